@@ -40,10 +40,10 @@ namespace GARRERIA.AccBusiness
 		public override void LoadFields()
 		{
             FieldCollection=new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "KEY_COLUMN",DbType.String,true));            
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LOT_NO",DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MANU_DATE",DbType.Date,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPIRED_DATE",DbType.Date,false));                        
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "KEY_COLUMN",DbType.String,true));            
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOT_NO",DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MANU_DATE",DbType.Date,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPIRED_DATE",DbType.Date,false));                        
 		}
     }
 }

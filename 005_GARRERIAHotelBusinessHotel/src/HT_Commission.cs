@@ -42,14 +42,14 @@ namespace GARRERIA.HotelBusiness.Hotel
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BUSINESS_SOURCE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMISSION_TYPE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMISSION", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VALID_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BUSINESS_SOURCE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMISSION_TYPE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMISSION", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALID_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
         }
 
         public override void SetRole()
@@ -66,13 +66,13 @@ namespace GARRERIA.HotelBusiness.Hotel
             // DataSet is not loaded a second time.
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "ACTIVE=1");
             }
         }
 
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "ACTIVE=1");
         }
         /// <summary>
         /// Finds the commission for a source and type on a date. The newest row with VALID_DATE on

@@ -49,14 +49,14 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             FieldCollection = new List<FieldInfo>()
             {
-                  GARRERIAMain.FieldManager.CreateFieldInfo(TableName, CSDICFields.PR_KEY, DbType.Guid, true),
-                  GARRERIAMain.FieldManager.CreateFieldInfo(TableName, CSFields.BUSINESS_SOURCE_ID, DbType.String, false),
-                  GARRERIAMain.FieldManager.CreateFieldInfo(TableName, CSFields.DISCOUNT_TYPE, DbType.String, false),
-                  GARRERIAMain.FieldManager.CreateFieldInfo(TableName, CSFields.DISCOUNT, DbType.Currency, false),
-                  GARRERIAMain.FieldManager.CreateFieldInfo(TableName, CSFields.VALID_DATE, DbType.Date, false),
-                  GARRERIAMain.FieldManager.CreateFieldInfo(TableName, CSFields.ACTIVE, DbType.Boolean, false),
-                  GARRERIAMain.FieldManager.CreateFieldInfo(TableName, CSFields.USER_ID, DbType.String, false),
-                  GARRERIAMain.FieldManager.CreateFieldInfo(TableName, CSFields.ORGANIZATION_ID, DbType.String, false),
+                  GARRERIAMain.FieldManager.GetFieldInfo(TableName, CSDICFields.PR_KEY, DbType.Guid, true),
+                  GARRERIAMain.FieldManager.GetFieldInfo(TableName, CSFields.BUSINESS_SOURCE_ID, DbType.String, false),
+                  GARRERIAMain.FieldManager.GetFieldInfo(TableName, CSFields.DISCOUNT_TYPE, DbType.String, false),
+                  GARRERIAMain.FieldManager.GetFieldInfo(TableName, CSFields.DISCOUNT, DbType.Currency, false),
+                  GARRERIAMain.FieldManager.GetFieldInfo(TableName, CSFields.VALID_DATE, DbType.Date, false),
+                  GARRERIAMain.FieldManager.GetFieldInfo(TableName, CSFields.ACTIVE, DbType.Boolean, false),
+                  GARRERIAMain.FieldManager.GetFieldInfo(TableName, CSFields.USER_ID, DbType.String, false),
+                  GARRERIAMain.FieldManager.GetFieldInfo(TableName, CSFields.ORGANIZATION_ID, DbType.String, false),
             };
         }
 
@@ -81,13 +81,13 @@ namespace GARRERIA.HotelBusiness.Hotel
             // it. RefreshDm always reloads it.
             if (DataSet.Tables.IndexOf(CSDecisionMaker.DM_PR_DETAIL) < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, CSDecisionMaker.DM_PR_DETAIL, CSDICFields.PR_DETAIL_ID + "," + CSDICFields.PR_DETAIL_NAME, CSFields.ACTIVE + "=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, CSDecisionMaker.DM_PR_DETAIL, CSDICFields.PR_DETAIL_ID + "," + CSDICFields.PR_DETAIL_NAME, CSFields.ACTIVE + "=1");
             }
         }
 
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, CSDecisionMaker.DM_PR_DETAIL, CSDICFields.PR_DETAIL_ID + "," + CSDICFields.PR_DETAIL_NAME, CSFields.ACTIVE + "=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, CSDecisionMaker.DM_PR_DETAIL, CSDICFields.PR_DETAIL_ID + "," + CSDICFields.PR_DETAIL_NAME, CSFields.ACTIVE + "=1");
 
         }
 

@@ -119,31 +119,31 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             //kiem tra neu chua co trong Bo nho thi moi load
             if (this.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
 
             if (this.DataSet.Tables.IndexOf("DM_GUEST") < 0)
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_GUEST", "GUEST_ID,GUEST_FIRST_NAME,GUEST_LAST_NAME", "1=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_GUEST", "GUEST_ID,GUEST_FIRST_NAME,GUEST_LAST_NAME", "1=1");
 
             if (this.DataSet.Tables.IndexOf("DM_VAT_TAX") < 0)
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
 
             if (this.DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
 
             if (this.DataSet.Tables.IndexOf("DM_ROOM_CLASS") < 0)
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,PAX,ROOM_CLASS_COLOR", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,PAX,ROOM_CLASS_COLOR", "ACTIVE=1");
             
             if (this.DataSet.Tables.IndexOf("DM_ROOM") < 0)
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME,PHONE_EXTENSION", "1=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME,PHONE_EXTENSION", "1=1");
            
             if (this.DataSet.Tables.IndexOf("DM_SERVICE") < 0)
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_SERVICE", "1=1");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_SERVICE", "1=1");
 
             if (this.DataSet.Tables.IndexOf("SEC_USER") < 0)
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "SEC_USER", "USER_ID,USER_NAME", "1=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SEC_USER", "USER_ID,USER_NAME", "1=1");
 
             if (this.DataSet.Tables.IndexOf("DM_PAYMENT_METHOD") < 0)
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PAYMENT_METHOD", "1=1");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_PAYMENT_METHOD", "1=1");
 
             //Load FOLIO_IN_HOUSE
             if (this.DataSet.Tables.IndexOf("FOLIO_IN_HOUSE") < 0)
@@ -153,11 +153,11 @@ namespace GARRERIA.HotelBusiness.Hotel
             }
             
             if (this.DataSet.Tables.IndexOf("SYS_TRAN") < 0)
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
             
             if (this.DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + this.TranId + "' and ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + this.TranId + "' and ACTIVE=1");
 
                 // The _ORIG copy holds the same formulas retargeted to the *_ORIG columns; a field
                 // and formula are renamed together so that one formula chain stays consistent.
@@ -196,23 +196,23 @@ namespace GARRERIA.HotelBusiness.Hotel
 
         public override void RefreshDm()
         {
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
 
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_GUEST", "GUEST_ID,GUEST_FIRST_NAME,GUEST_LAST_NAME", "1=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_GUEST", "GUEST_ID,GUEST_FIRST_NAME,GUEST_LAST_NAME", "1=1");
             
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
             
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
             
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,PAX,ROOM_CLASS_COLOR", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,PAX,ROOM_CLASS_COLOR", "ACTIVE=1");
             
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME,PHONE_EXTENSION", "1=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME,PHONE_EXTENSION", "1=1");
            
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_SERVICE", "1=1");
+            this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_SERVICE", "1=1");
 
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "SEC_USER", "USER_ID,USER_NAME", "1=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SEC_USER", "USER_ID,USER_NAME", "1=1");
 
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PAYMENT_METHOD", "1=1");
+            this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_PAYMENT_METHOD", "1=1");
 
             //Load FOLIO_IN_HOUSE
             if (this.DataSet.Tables.IndexOf("FOLIO_IN_HOUSE") >= 0)
@@ -221,9 +221,9 @@ namespace GARRERIA.HotelBusiness.Hotel
             this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand("select PR_KEY,ROOM_ID,ROOM_CLASS_ID,DEPART_DATE,PR_KEY_BOOKING_DETAIL from HT_FOLIO where " + this.GetOrganizationFilter() + " AND STATUS = '" + HotelEnum.FolioStatus.Checked_In.ToString() + "'"), this.DataSet, "FOLIO_IN_HOUSE");
             this.DataSet.Tables["FOLIO_IN_HOUSE"].PrimaryKey = new DataColumn[] { this.DataSet.Tables["FOLIO_IN_HOUSE"].Columns["PR_KEY"] };
 
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
 
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + this.TranId + "' and ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + this.TranId + "' and ACTIVE=1");
 
             // The _ORIG table is dropped and rebuilt from the freshly loaded formulas, so it never
             // keeps formulas from an earlier load.
@@ -277,7 +277,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                     // line's EXCHANGE_RATE; lines in the main currency copy the _ORIG values
                     // unchanged. The cast expects both CURRENCY_ID and EXCHANGE_RATE to be
                     // non-null.
-                    if ((string)row["CURRENCY_ID"] != this.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+                    if ((string)row["CURRENCY_ID"] != this.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
                     {
                         decimal exchange_rate = (decimal)row["EXCHANGE_RATE"];
 
@@ -347,7 +347,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             // SERVICE_AMOUNT.
             decimal exchange_rate = (decimal)row["EXCHANGE_RATE"];
 
-            if ((string)row["CURRENCY_ID"] != this.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if ((string)row["CURRENCY_ID"] != this.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
@@ -391,7 +391,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                     row[fieldname] = Functions.Round((decimal)value, this.GARRERIAMain.TPSTVND);
                     break;
                 case "QUANTITY":
-                    row[fieldname] = Functions.Round((decimal)value, (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
                     break;
                 case "UNIT_PRICE":
                     row[fieldname] = Functions.Round((decimal)value, this.GARRERIAMain.TPDGVND);
@@ -485,7 +485,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 try
                 {
                     //checking permission
-                    if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("DETAILED_PERMISSION")))
+                    if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("DETAILED_PERMISSION")))
                     {
                         if (ObjectList[0].DataTable.Rows.Count > 0)
                         {
@@ -533,7 +533,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                             if (Convert.ToBoolean(GetConfigValue("AUTO_TRAN_NO")) && TranNoField.Length > 0 && ObjectList[0].DataTable.Rows.Count > 0 && ObjectList[0].DataTable.Rows[0].RowState != DataRowState.Deleted)
                             {
                                 strOldTranNoBilling = ObjectList[0].DataTable.Rows[0][TranNoField].ToString();
-                                if (strOldTranNoBilling == GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                                if (strOldTranNoBilling == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                                     ObjectList[0].DataTable.Rows[0][TranNoField] = GetTranNoTemp(tran);
                             }
 
@@ -556,7 +556,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 UpdateOtherData(tran);
 
                                 //Cap nhat chinh thuc so chungtu
-                                if (strOldTranNoBilling == GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                                if (strOldTranNoBilling == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                                     GetTranNo(tran);
 
                                 if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.OffLine)
@@ -574,7 +574,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 // With nothing to write, the placeholder number and other
                                 // transaction numbers are restored so the unsaved record shows as
                                 // before.
-                                if (strOldTranNoBilling == GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                                if (strOldTranNoBilling == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                                     ObjectList[0].DataTable.Rows[0][TranNoField] = strOldTranNoBilling;
                                 RestoreOtherTranNo(strOldTranNoTmp);
 
@@ -593,7 +593,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 }
                 catch (GARRERIAException)
                 {
-                    if (strOldTranNoBilling == GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                    if (strOldTranNoBilling == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                         ObjectList[0].DataTable.Rows[0][TranNoField] = strOldTranNoBilling;
                     RestoreOtherTranNo(strOldTranNoTmp);
 
@@ -608,7 +608,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 }
                 catch (Exception ex)
                 {
-                    if (strOldTranNoBilling == GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                    if (strOldTranNoBilling == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                         ObjectList[0].DataTable.Rows[0][TranNoField] = strOldTranNoBilling;
                     RestoreOtherTranNo(strOldTranNoTmp);
                     try

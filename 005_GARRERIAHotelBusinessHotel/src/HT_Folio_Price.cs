@@ -59,7 +59,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 }
                 else
                 {
-                    sql = sql + " where " + base.Condittion + " AND DATE >= " + base.GARRERIAMain.BuildParameterName("DAY_START") + " AND DATE <= " + base.GARRERIAMain.BuildParameterName("DAY_END") + " AND " + base.GARRERIAMain.IdManager.Filter(base.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID);
+                    sql = sql + " where " + base.Condittion + " AND DATE >= " + base.GARRERIAMain.BuildParameterName("DAY_START") + " AND DATE <= " + base.GARRERIAMain.BuildParameterName("DAY_END") + " AND " + base.GARRERIAMain.IdManager.GetStringValue(base.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID);
                 }
             }
             else if (base.IsOrganizationFilter)
@@ -68,7 +68,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             }
             else
             {
-                sql = sql + " where DATE >= " + base.GARRERIAMain.BuildParameterName("DAY_START") + " AND DATE <= " + base.GARRERIAMain.BuildParameterName("DAY_END") + " AND " + base.GARRERIAMain.IdManager.Filter(base.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID);
+                sql = sql + " where DATE >= " + base.GARRERIAMain.BuildParameterName("DAY_START") + " AND DATE <= " + base.GARRERIAMain.BuildParameterName("DAY_END") + " AND " + base.GARRERIAMain.IdManager.GetStringValue(base.TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID);
             }
             if (base.IdField.Length > 0)
             {
@@ -125,12 +125,12 @@ namespace GARRERIA.HotelBusiness.Hotel
         public override void LoadFields()
         {
             base.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_KEY", DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_KEY_HT_FOLIO", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_KEY_BOOKING_DETAIL", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "DATE", DbType.Date, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PRICE", DbType.Decimal, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ORGANIZATION_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_KEY", DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_KEY_HT_FOLIO", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_KEY_BOOKING_DETAIL", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DATE", DbType.Date, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PRICE", DbType.Decimal, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ORGANIZATION_ID", DbType.String, false));
         }
 
         public override void SetRole()

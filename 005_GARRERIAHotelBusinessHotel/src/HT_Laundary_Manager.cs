@@ -169,8 +169,8 @@ namespace GARRERIA.HotelBusiness.Hotel
                     return;
                 }
                 string str = this.mHt_Laundary.DataTable.Rows[0]["currency_id"].ToString();
-                int num2 = (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-                if (str != base.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+                int num2 = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+                if (str != base.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
                 {
                     if (row.RowState != DataRowState.Deleted)
                     {
@@ -218,56 +218,56 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             if (base.DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_EXCHANGE_RATE") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_EXCHANGE_RATE", "CURRENCY_ID,EXCHANGE_RATE,VALID_DATE", "1=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_EXCHANGE_RATE", "CURRENCY_ID,EXCHANGE_RATE,VALID_DATE", "1=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_VAT_TAX") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("SYS_TRAN") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + base.TranId + "' and ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + base.TranId + "' and ACTIVE=1");
                 this.RefreshSysCalulation();
             }
             if (base.DataSet.Tables.IndexOf("DM_ITEM") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,UNIT_ID", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,UNIT_ID", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_PR_KEY_LINK") < 0)
             {
                 // Only folios with OPEN status in the user's organizations are offered as links,
                 // so a voucher cannot be posted to a closed folio.
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_NAME,PR_DETAIL_ID", "1=1", "SELECT HT_FOLIO.PR_KEY,HT_FOLIO.ROOM_ID,HT_FOLIO.PR_DETAIL_ID,DM_ROOM.ROOM_NAME FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE " + this.GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.OPEN.ToString() + "'");
+                base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_NAME,PR_DETAIL_ID", "1=1", "SELECT HT_FOLIO.PR_KEY,HT_FOLIO.ROOM_ID,HT_FOLIO.PR_DETAIL_ID,DM_ROOM.ROOM_NAME FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE " + this.GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.OPEN.ToString() + "'");
             }
             if (base.DataSet.Tables.IndexOf("DM_GUEST") < 0)
             {
                 // The "1=0" filter goes with an explicit query; the table is refilled by
                 // ReLoadGuest once a folio is chosen.
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_GUEST", "GUEST_ID,ROOM_ID,LAST_NAME,FIRST_NAME", "1=0", "SELECT HT_FOLIO_GUEST.GUEST_ID,HT_FOLIO.ROOM_ID,HT_FOLIO.FIRST_NAME,HT_FOLIO.LAST_NAME FROM HT_FOLIO_GUEST INNER JOIN HT_FOLIO ON HT_FOLIO.PR_KEY = HT_FOLIO_GUEST.FR_KEY WHERE " + this.GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.OPEN.ToString() + "' ");
+                base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "DM_GUEST", "GUEST_ID,ROOM_ID,LAST_NAME,FIRST_NAME", "1=0", "SELECT HT_FOLIO_GUEST.GUEST_ID,HT_FOLIO.ROOM_ID,HT_FOLIO.FIRST_NAME,HT_FOLIO.LAST_NAME FROM HT_FOLIO_GUEST INNER JOIN HT_FOLIO ON HT_FOLIO.PR_KEY = HT_FOLIO_GUEST.FR_KEY WHERE " + this.GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.OPEN.ToString() + "' ");
             }
             if (base.DataSet.Tables.IndexOf("DM_ROOM") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_UNIT") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,REC_PR_DETAIL_ID,PR_DETAIL_NAME,PR_DETAIL_CLASS_ID,CONTACT_PERSON,ADDRESS,TAX_FILE_NUMBER,PHONE,FAX,EMAIL,PR_ACCOUNT_ID,PRICE_LEVEL_ID ", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,REC_PR_DETAIL_ID,PR_DETAIL_NAME,PR_DETAIL_CLASS_ID,CONTACT_PERSON,ADDRESS,TAX_FILE_NUMBER,PHONE,FAX,EMAIL,PR_ACCOUNT_ID,PRICE_LEVEL_ID ", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
             }
         }
 
@@ -296,20 +296,20 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// </summary>
         public override void RefreshDm()
         {
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "1=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_EXCHANGE_RATE", "CURRENCY_ID,EXCHANGE_RATE,VALID_DATE", "1=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + base.TranId + "' and ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "1=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_EXCHANGE_RATE", "CURRENCY_ID,EXCHANGE_RATE,VALID_DATE", "1=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + base.TranId + "' and ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
             // This second DM_VAT_TAX load requests fewer columns than the first in this method.
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME", "ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,UNIT_ID", "ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_NAME,PR_DETAIL_ID", "1=1", "SELECT HT_FOLIO.PR_KEY,HT_FOLIO.ROOM_ID,HT_FOLIO.PR_DETAIL_ID,DM_ROOM.ROOM_NAME FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE " + this.GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.OPEN.ToString() + "'");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_GUEST", "GUEST_ID,ROOM_ID,LAST_NAME,FIRST_NAME", "1=0", "SELECT HT_FOLIO_GUEST.GUEST_ID,HT_FOLIO.ROOM_ID,HT_FOLIO.FIRST_NAME,HT_FOLIO.LAST_NAME FROM HT_FOLIO_GUEST INNER JOIN HT_FOLIO ON HT_FOLIO.PR_KEY = HT_FOLIO_GUEST.FR_KEY WHERE " + this.GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.OPEN.ToString() + "' ");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,REC_PR_DETAIL_ID,PR_DETAIL_NAME,PR_DETAIL_CLASS_ID,CONTACT_PERSON,ADDRESS,TAX_FILE_NUMBER,PHONE,FAX,EMAIL,PR_ACCOUNT_ID,PRICE_LEVEL_ID ", "ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,UNIT_ID", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_NAME,PR_DETAIL_ID", "1=1", "SELECT HT_FOLIO.PR_KEY,HT_FOLIO.ROOM_ID,HT_FOLIO.PR_DETAIL_ID,DM_ROOM.ROOM_NAME FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE " + this.GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.OPEN.ToString() + "'");
+            base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "DM_GUEST", "GUEST_ID,ROOM_ID,LAST_NAME,FIRST_NAME", "1=0", "SELECT HT_FOLIO_GUEST.GUEST_ID,HT_FOLIO.ROOM_ID,HT_FOLIO.FIRST_NAME,HT_FOLIO.LAST_NAME FROM HT_FOLIO_GUEST INNER JOIN HT_FOLIO ON HT_FOLIO.PR_KEY = HT_FOLIO_GUEST.FR_KEY WHERE " + this.GetOrganizationFilter().Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.OPEN.ToString() + "' ");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,REC_PR_DETAIL_ID,PR_DETAIL_NAME,PR_DETAIL_CLASS_ID,CONTACT_PERSON,ADDRESS,TAX_FILE_NUMBER,PHONE,FAX,EMAIL,PR_ACCOUNT_ID,PRICE_LEVEL_ID ", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
         }
 
         /// <summary>
@@ -389,15 +389,15 @@ namespace GARRERIA.HotelBusiness.Hotel
                 case "AMOUNT":
                 case "VAT_TAX_AMOUNT":
                 case "DISCOUNT_AMOUNT":
-                    row[fieldname] = Functions.Round((decimal) value, (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+                    row[fieldname] = Functions.Round((decimal) value, (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
                     break;
 
                 case "QUANTITY":
-                    row[fieldname] = Functions.Round((decimal) value, (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
+                    row[fieldname] = Functions.Round((decimal) value, (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
                     break;
 
                 case "UNIT_PRICE":
-                    row[fieldname] = Functions.Round((decimal) value, (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                    row[fieldname] = Functions.Round((decimal) value, (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
                     break;
 
                 default:

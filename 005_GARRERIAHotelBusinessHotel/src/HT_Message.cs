@@ -113,26 +113,26 @@ namespace GARRERIA.HotelBusiness.Hotel
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROOM_ID", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "GUEST_ID", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "GUEST_FIRST_NAME", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "GUEST_LAST_NAME", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MESSAGE_DATE", DbType.Date));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MESSAGE_HOUR", DbType.Int16));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MESSAGE_MINUTE", DbType.Int16));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MESSAGE_TIME", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MESSAGE_DESCRIPTION", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SENDER_NAME", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SENDER_PHONE", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROOM_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GUEST_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GUEST_FIRST_NAME", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GUEST_LAST_NAME", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MESSAGE_DATE", DbType.Date));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MESSAGE_HOUR", DbType.Int16));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MESSAGE_MINUTE", DbType.Int16));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MESSAGE_TIME", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MESSAGE_DESCRIPTION", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SENDER_NAME", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SENDER_PHONE", DbType.String));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RECEIVED_DATE", DbType.Date));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RECEIVED_HOUR", DbType.Int16));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RECEIVED_MINUTE", DbType.Int16));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RECEIVED_TIME", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECEIVED_DATE", DbType.Date));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECEIVED_HOUR", DbType.Int16));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECEIVED_MINUTE", DbType.Int16));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECEIVED_TIME", DbType.String));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MESSAGE_STATUS", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MESSAGE_STATUS", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String));
             // The guest names come from the join with DM_GUEST and are not columns of HT_MESSAGE,
             // so they are excluded from writes.
             ExcludedFieldList = "GUEST_FIRST_NAME,GUEST_LAST_NAME";
@@ -146,14 +146,14 @@ namespace GARRERIA.HotelBusiness.Hotel
             {
                 // Guests are loaded without an active filter, unlike rooms and organizations, so
                 // messages for inactive guests still show a name.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_GUEST",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_GUEST",
                                                     "GUEST_ID,GUEST_LAST_NAME,GUEST_FIRST_NAME,GUEST_TITLE",
                                                     "1=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_ROOM") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM",
                                                 "ROOM_ID,ROOM_NAME",
                                                 "ACTIVE=1");
             }
@@ -161,7 +161,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
 
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION",
                                                 "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE",
                                                 "ACTIVE=1");
 
@@ -226,13 +226,13 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             // Unlike LoadOtherDm, this reloads all lookups unconditionally, so a folio-limited
             // DM_GUEST is replaced by the full list.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_GUEST",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_GUEST",
                                                     "GUEST_ID,GUEST_LAST_NAME,GUEST_FIRST_NAME,GUEST_TITLE",
                                                     "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM",
                                                 "ROOM_ID,ROOM_NAME",
                                                 "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION",
                                                 "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE",
                                                 "ACTIVE=1");
         }

@@ -58,19 +58,19 @@ namespace GARRERIA.HotelBusiness.Hotel
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                      "ROOM_CLASS_ID", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                      "ITEM_ID", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_NAME", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY_DEFAULT", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY_USE", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Int16));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PLUS", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MINUS", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TAX_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_NAME", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY_DEFAULT", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY_USE", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Int16));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLUS", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MINUS", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TAX_ID", DbType.String));
         }
 
         public override void SetRole()
@@ -94,20 +94,20 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             if (DataSet.Tables.IndexOf("DM_ROOM_CLASS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM_CLASS",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM_CLASS",
                                                         "ROOM_CLASS_ID,ROOM_CLASS_NAME",
                                                         "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_ITEM") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM",
                                                         "ITEM_ID,ITEM_NAME",
                                                         "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_VAT_TAX") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_TAX",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_TAX",
                                         "VAT_TAX_ID,VAT_TAX_NAME",
                                         "ACTIVE=1");
             }
@@ -118,14 +118,14 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM_CLASS",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM_CLASS",
                                                     "ROOM_CLASS_ID,ROOM_CLASS_NAME",
                                                     "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM",
                                                     "ITEM_ID,ITEM_NAME",
                                                     "ACTIVE=1");
 
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_TAX",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_TAX",
                                         "VAT_TAX_ID,VAT_TAX_NAME",
                                         "ACTIVE=1");
         }

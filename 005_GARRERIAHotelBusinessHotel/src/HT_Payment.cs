@@ -37,22 +37,22 @@ namespace GARRERIA.HotelBusiness.Hotel
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_NO", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_DATE", DbType.Date));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE", DbType.Date));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                      "PR_DETAIL_ID", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADDRESS", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONTACT_PERSON", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_TOTAL", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADDRESS", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTACT_PERSON", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_TOTAL", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                      "HT_SHIFT_PR_KEY", DbType.Guid));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                      "ORGANIZATION_ID", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                      "IS_TRANSFER", DbType.Boolean));
         }
 

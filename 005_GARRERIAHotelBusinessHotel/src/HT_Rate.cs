@@ -39,20 +39,20 @@ namespace GARRERIA.HotelBusiness.Hotel
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROOM_CLASS_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RATE_TYPE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SEASON_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MARKET_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BUSINESS_SOURCE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CURRENCY_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RATE", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXTRA_ADULT", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXTRA_CHILD", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VALID_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_HOLIDAYS", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_WEEKEND", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROOM_CLASS_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RATE_TYPE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SEASON_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MARKET_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BUSINESS_SOURCE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURRENCY_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RATE", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXTRA_ADULT", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXTRA_CHILD", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALID_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_HOLIDAYS", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_WEEKEND", DbType.Int16, false));
 
         }
 
@@ -101,27 +101,27 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_RATE_TYPE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_RATE_TYPE", "RATE_TYPE_ID,RATE_TYPE_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_RATE_TYPE", "RATE_TYPE_ID,RATE_TYPE_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_SEASON") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_SEASON", "SEASON_ID,SEASON_NAME", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_SEASON", "SEASON_ID,SEASON_NAME", "1=1");
             }
             if (DataSet.Tables.IndexOf("DM_MARKET") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_ROOM_CLASS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
             }
         }
 
@@ -131,12 +131,12 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_RATE_TYPE", "RATE_TYPE_ID,RATE_TYPE_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_SEASON", "SEASON_ID,SEASON_NAME", "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_RATE_TYPE", "RATE_TYPE_ID,RATE_TYPE_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_SEASON", "SEASON_ID,SEASON_NAME", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
         }
         
         /// <summary>
@@ -151,7 +151,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             // Holidays are matched as "day/month" with no leading zeros. For example, 5 March
             // becomes "5/3", so the HOLIDAYS system variable must list dates in that same form. A
             // holiday takes priority over a weekend check.
-            if (Functions.InListRelative(datecharge.Day + "/" + datecharge.Month,(string)GARRERIAMain.SystemVars.GetSystemVars("HOLIDAYS")))
+            if (Functions.InListRelative(datecharge.Day + "/" + datecharge.Month,(string)GARRERIAMain.SystemVars.GetSystemVar("HOLIDAYS")))
             {
                 // The fallback order is the same in every branch. First all keys are tried, then
                 // season is dropped, then market, then source. After that only source is kept,
@@ -235,7 +235,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 short weekend = 0;
                 // DayOfWeek.ToString() gives English names such as "Saturday", so the WEEKEND
                 // system variable has to hold names in that form.
-                if (Functions.InListRelative(datecharge.DayOfWeek.ToString(), (string)GARRERIAMain.SystemVars.GetSystemVars("WEEKEND")))
+                if (Functions.InListRelative(datecharge.DayOfWeek.ToString(), (string)GARRERIAMain.SystemVars.GetSystemVar("WEEKEND")))
                 {
                     weekend = 1;
                 }
@@ -319,7 +319,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             DataView dv;
             // Holiday matching works the same way as in the overload above, using "day/month" text
             // compared against the HOLIDAYS system variable.
-            if (Functions.InListRelative(datecharge.Day + "/" + datecharge.Month, (string)GARRERIAMain.SystemVars.GetSystemVars("HOLIDAYS")))
+            if (Functions.InListRelative(datecharge.Day + "/" + datecharge.Month, (string)GARRERIAMain.SystemVars.GetSystemVar("HOLIDAYS")))
             {
                 // extra_adult is put into the filter as a plain number. A value of 2, for example,
                 // only matches rows that store 2.
@@ -393,7 +393,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 // Weekend detection works the same way as in the overload above. The is_holidays
                 // flag is not checked on this path.
                 short weekend = 0;
-                if (Functions.InListRelative(datecharge.DayOfWeek.ToString(), (string)GARRERIAMain.SystemVars.GetSystemVars("WEEKEND")))
+                if (Functions.InListRelative(datecharge.DayOfWeek.ToString(), (string)GARRERIAMain.SystemVars.GetSystemVar("WEEKEND")))
                 {
                     weekend = 1;
                 }

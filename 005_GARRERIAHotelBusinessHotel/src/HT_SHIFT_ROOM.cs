@@ -22,49 +22,49 @@ namespace GARRERIA.HotelBusiness.Hotel
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY", System.Data.DbType.Guid, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "FR_KEY", System.Data.DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "LIST_ORDER", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY_FOLIO", System.Data.DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CURRENT_ROOM_ID", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ROOM_ID", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ARRIVE_DATE", System.Data.DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ARRIVE_HOUR", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ARRIVE_MINUTE", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ARRIVE_TIME", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DEPART_DATE", System.Data.DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DEPART_HOUR", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DEPART_MINUTE", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DEPART_TIME", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", System.Data.DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FR_KEY", System.Data.DbType.Guid, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LIST_ORDER", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY_FOLIO", System.Data.DbType.Guid, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CURRENT_ROOM_ID", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ROOM_ID", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ARRIVE_DATE", System.Data.DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ARRIVE_HOUR", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ARRIVE_MINUTE", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ARRIVE_TIME", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPART_DATE", System.Data.DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPART_HOUR", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPART_MINUTE", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPART_TIME", System.Data.DbType.String, false));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "OPENING_BALANCE", System.Data.DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CHARGE_ROOM", System.Data.DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CHARGE_HOURLY", System.Data.DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CHARGE_AFTER", System.Data.DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CHARGE_BEFORE", System.Data.DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CHARGE_LAUNDARY", System.Data.DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CHARGE_MINIBAR", System.Data.DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CHARGE_PHONE", System.Data.DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CHARGE_RESTAURANT", System.Data.DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CHARGE_OTHER", System.Data.DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ENDING_BALANCE", System.Data.DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PAYMENT", System.Data.DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PAYMENT_MONEY", System.Data.DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PAYMENT_DEPOSIT", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OPENING_BALANCE", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CHARGE_ROOM", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CHARGE_HOURLY", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CHARGE_AFTER", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CHARGE_BEFORE", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CHARGE_LAUNDARY", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CHARGE_MINIBAR", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CHARGE_PHONE", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CHARGE_RESTAURANT", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CHARGE_OTHER", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ENDING_BALANCE", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PAYMENT", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PAYMENT_MONEY", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PAYMENT_DEPOSIT", System.Data.DbType.Currency, false));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DEBIT", System.Data.DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DEPOSIT", System.Data.DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DEPOSIT_RETURN", System.Data.DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "IS_CHECK_OUT", System.Data.DbType.Int16, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "NOTES", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "LOSS", System.Data.DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "VAT_AMOUNT", System.Data.DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DISCOUNT_AMOUNT", System.Data.DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SERVICE_AMOUNT", System.Data.DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PAYMENT_TRANSFER", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEBIT", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPOSIT", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPOSIT_RETURN", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_CHECK_OUT", System.Data.DbType.Int16, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTES", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LOSS", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VAT_AMOUNT", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DISCOUNT_AMOUNT", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SERVICE_AMOUNT", System.Data.DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PAYMENT_TRANSFER", System.Data.DbType.Currency, false));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GUEST_NAME", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "IS_BOOKING", System.Data.DbType.Int16, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GUEST_NAME", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_BOOKING", System.Data.DbType.Int16, false));
 
             // These columns come from the HT_FOLIO join, not from HT_SHIFT_ROOM, so they are
             // excluded; leaving one out of this list would put a column the table lacks into the

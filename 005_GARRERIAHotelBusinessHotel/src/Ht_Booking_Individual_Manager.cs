@@ -112,78 +112,78 @@ namespace GARRERIA.HotelBusiness.Hotel
                 // type.
                 if (TranId == HotelEnum.BookingIndividualType.DAY_BOOKING.ToString())
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_RATE_TYPE", "RATE_TYPE_ID,RATE_TYPE_NAME", "ACTIVE=1 and IS_DAY =1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_RATE_TYPE", "RATE_TYPE_ID,RATE_TYPE_NAME", "ACTIVE=1 and IS_DAY =1");
                 }
                 else if (TranId == HotelEnum.BookingIndividualType.HOUR_BOOKING.ToString())
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_RATE_TYPE", "RATE_TYPE_ID,RATE_TYPE_NAME", "ACTIVE=1 and IS_HOUR =1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_RATE_TYPE", "RATE_TYPE_ID,RATE_TYPE_NAME", "ACTIVE=1 and IS_HOUR =1");
                 }
                 else
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_RATE_TYPE", "RATE_TYPE_ID,RATE_TYPE_NAME", "ACTIVE=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_RATE_TYPE", "RATE_TYPE_ID,RATE_TYPE_NAME", "ACTIVE=1");
                 }
                
             }
             if (DataSet.Tables.IndexOf("DM_VAT_TAX") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_COUNTRY") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_COUNTRY", "COUNTRY_ID,COUNTRY_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_COUNTRY", "COUNTRY_ID,COUNTRY_NAME", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,PHONE,FAX,EMAIL", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,PHONE,FAX,EMAIL", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_RELIGION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_RELIGION", "RELIGION_ID,RELIGION_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_RELIGION", "RELIGION_ID,RELIGION_NAME", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_NATIONALITY") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_NATIONALITY", "NATIONALITY_ID,NATIONALITY_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_NATIONALITY", "NATIONALITY_ID,NATIONALITY_NAME", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_MARKET") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_SEASON") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_SEASON", "SEASON_ID,SEASON_NAME,MONTH_START,DAY_START,MONTH_END,DAY_END", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_SEASON", "SEASON_ID,SEASON_NAME,MONTH_START,DAY_START,MONTH_END,DAY_END", "1=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_ROOM_CLASS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,PAX,ROOM_CLASS_COLOR", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,PAX,ROOM_CLASS_COLOR", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_GUEST_LIST") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_GUEST_LIST", "", "1=1", "select * from DM_GUEST");
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_GUEST_LIST", "", "1=1", "select * from DM_GUEST");
             }
 
             if (DataSet.Tables.IndexOf("SYS_TRAN") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
             {
                 // The formula copy must be rebuilt whenever SYS_TRAN_CALCULATION is loaded, or the
                 // *_ORIG formulas go stale.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
                 this.RefreshSysCalulation();
             }
            
@@ -240,29 +240,29 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             if (TranId == HotelEnum.BookingIndividualType.DAY_BOOKING.ToString())
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_RATE_TYPE", "RATE_TYPE_ID,RATE_TYPE_NAME", "ACTIVE=1 and IS_DAY =1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_RATE_TYPE", "RATE_TYPE_ID,RATE_TYPE_NAME", "ACTIVE=1 and IS_DAY =1");
             }
             else if (TranId == HotelEnum.BookingIndividualType.HOUR_BOOKING.ToString())
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_RATE_TYPE", "RATE_TYPE_ID,RATE_TYPE_NAME", "ACTIVE=1 and IS_HOUR =1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_RATE_TYPE", "RATE_TYPE_ID,RATE_TYPE_NAME", "ACTIVE=1 and IS_HOUR =1");
             }
             else
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_RATE_TYPE", "RATE_TYPE_ID,RATE_TYPE_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_RATE_TYPE", "RATE_TYPE_ID,RATE_TYPE_NAME", "ACTIVE=1");
             }
             
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_RELIGION", "RELIGION_ID,RELIGION_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_NATIONALITY", "NATIONALITY_ID,NATIONALITY_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,PHONE,FAX,EMAIL", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_COUNTRY", "COUNTRY_ID,COUNTRY_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_SEASON", "SEASON_ID,SEASON_NAME,MONTH_START,DAY_START,MONTH_END,DAY_END", "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,PAX,ROOM_CLASS_COLOR", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_GUEST_LIST", "", "1=1", "select * from DM_GUEST");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_RELIGION", "RELIGION_ID,RELIGION_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_NATIONALITY", "NATIONALITY_ID,NATIONALITY_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,PHONE,FAX,EMAIL", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_COUNTRY", "COUNTRY_ID,COUNTRY_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_SEASON", "SEASON_ID,SEASON_NAME,MONTH_START,DAY_START,MONTH_END,DAY_END", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,PAX,ROOM_CLASS_COLOR", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_GUEST_LIST", "", "1=1", "select * from DM_GUEST");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
             RefreshSysCalulation();
         }
 
@@ -342,7 +342,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 {
                     // With automatic numbering on, the placeholder number is set so a new number
                     // is issued on save.
-                    drNew[TranNoField] = GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO");
+                    drNew[TranNoField] = GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO");
                 }
                 
                 drNew.EndEdit();
@@ -455,7 +455,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                         decimal unitprice = 0;
                         // The nightly price comes from configured rates by date when USE_HT_RATE
                         // is set, otherwise from the folio's own price for that date.
-                        if ((bool)GARRERIAMain.SystemVars.GetSystemVars("USE_HT_RATE"))
+                        if ((bool)GARRERIAMain.SystemVars.GetSystemVar("USE_HT_RATE"))
                         {
                             unitprice = GetHTRate(dat_tmp);
                         }
@@ -539,13 +539,13 @@ namespace GARRERIA.HotelBusiness.Hotel
                 case "SERVICE_AMOUNT":
                 case "TOTAL_AMOUNT":
                 case "AMOUNT":
-                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
                     break;
                 case "QUANTITY":
-                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
                     break;
                 case "UNIT_PRICE":
-                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
                     break;
                 default:
                      row[fieldname] = value;
@@ -634,7 +634,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                         {
                             newRow["GUEST_FIRST_NAME"] = dr["GUEST_FIRST_NAME"];
                             newRow["GUEST_LAST_NAME"] = dr["GUEST_LAST_NAME"];
-                            newRow["GUEST_CLASS_ID"] = GARRERIAMain.SystemVars.GetSystemVars("DEFAULT_GUEST_CLASS_ID");
+                            newRow["GUEST_CLASS_ID"] = GARRERIAMain.SystemVars.GetSystemVar("DEFAULT_GUEST_CLASS_ID");
                             newRow["GUEST_TITLE"] = dr["GUEST_TITLE"];
                             newRow["GUEST_ADDRESS"] = dr["GUEST_ADDRESS"];
                             newRow["COUNTRY_ID"] = dr["COUNTRY_ID"];

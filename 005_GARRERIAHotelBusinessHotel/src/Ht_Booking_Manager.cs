@@ -78,45 +78,45 @@ namespace GARRERIA.HotelBusiness.Hotel
             // reloads all of them unconditionally.
             if (DataSet.Tables.IndexOf("DM_MARKET") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_RATE_TYPE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_RATE_TYPE", "RATE_TYPE_ID,RATE_TYPE_NAME", "ACTIVE=1 and IS_DAY =1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_RATE_TYPE", "RATE_TYPE_ID,RATE_TYPE_NAME", "ACTIVE=1 and IS_DAY =1");
             }
             if (DataSet.Tables.IndexOf("DM_VAT_TAX") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,PHONE,FAX,EMAIL", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,PHONE,FAX,EMAIL", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_COUNTRY") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_COUNTRY", "COUNTRY_ID,COUNTRY_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_COUNTRY", "COUNTRY_ID,COUNTRY_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_ROOM_CLASS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,PAX", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,PAX", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_SEASON") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_SEASON", "SEASON_ID,SEASON_NAME,MONTH_START,DAY_START,MONTH_END,DAY_END", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_SEASON", "SEASON_ID,SEASON_NAME,MONTH_START,DAY_START,MONTH_END,DAY_END", "1=1");
             }
             if (DataSet.Tables.IndexOf("SYS_TRAN") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
             }
             // The calculation copy is rebuilt only when the formulas are loaded, so it always
             // matches them.
             if (DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
                 RefreshSysCalulation();
             }
 
@@ -183,16 +183,16 @@ namespace GARRERIA.HotelBusiness.Hotel
         }
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_RATE_TYPE", "RATE_TYPE_ID,RATE_TYPE_NAME", "ACTIVE=1 and IS_DAY =1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,PHONE,FAX,EMAIL", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_COUNTRY", "COUNTRY_ID,COUNTRY_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,PAX", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_SEASON", "SEASON_ID,SEASON_NAME,MONTH_START,DAY_START,MONTH_END,DAY_END", "1=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_RATE_TYPE", "RATE_TYPE_ID,RATE_TYPE_NAME", "ACTIVE=1 and IS_DAY =1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,PHONE,FAX,EMAIL", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_COUNTRY", "COUNTRY_ID,COUNTRY_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,PAX", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_SEASON", "SEASON_ID,SEASON_NAME,MONTH_START,DAY_START,MONTH_END,DAY_END", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
             RefreshSysCalulation();
         }
         /// <summary>
@@ -329,7 +329,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 // With automatic numbering on, the copied number is replaced by
                                 // the empty-number placeholder, so a new number is assigned
                                 // instead of reusing the source's.
-                                row[this.TranNoField] = GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO");
+                                row[this.TranNoField] = GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO");
                             }
 
                         }
@@ -642,7 +642,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 // set, the rate table is looked up for each date. Otherwise the
                                 // price comes from per-day split prices, falling back to the row's
                                 // UNIT_PRICE_ORIG.
-                                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("USE_HT_RATE"))
+                                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("USE_HT_RATE"))
                                 {
                                     unitPrice = this.GetHTRate((string)rowBookingDetail["ROOM_CLASS_ID"], date);
                                 }
@@ -738,7 +738,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                     for (int i = 1; i <= numDays; i++)
                     {
                         decimal unitPrice = 0;
-                        if ((bool)GARRERIAMain.SystemVars.GetSystemVars("USE_HT_RATE"))
+                        if ((bool)GARRERIAMain.SystemVars.GetSystemVar("USE_HT_RATE"))
                         {
                             unitPrice = this.GetHTRate((string)row["ROOM_CLASS_ID"], date);
                         }
@@ -812,13 +812,13 @@ namespace GARRERIA.HotelBusiness.Hotel
                 case "SERVICE_AMOUNT":
                 case "TOTAL_AMOUNT":
                 case "AMOUNT":
-                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
                     break;
                 case "QUANTITY":
-                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
                     break;
                 case "UNIT_PRICE":
-                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
                     break;
                 default:
                     row[fieldname] = value;
@@ -957,7 +957,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                         rowGuest["GUEST_FIRST_NAME"] = rowFolio["FIRST_NAME"];
                                         rowGuest["GUEST_LAST_NAME"] = rowFolio["LAST_NAME"];
                                         rowGuest["GUEST_TITLE"] = string.Empty;
-                                        rowGuest["GUEST_CLASS_ID"] = GARRERIAMain.SystemVars.GetSystemVars("DEFAULT_GUEST_CLASS_ID");
+                                        rowGuest["GUEST_CLASS_ID"] = GARRERIAMain.SystemVars.GetSystemVar("DEFAULT_GUEST_CLASS_ID");
                                         rowGuest["GUEST_ADDRESS"] = string.Empty;
                                         rowGuest["COUNTRY_ID"] = ht_booking.DataTable.Rows[0]["COUNTRY_ID"];
                                         rowGuest["NATIONALITY_ID"] = string.Empty;
@@ -1173,7 +1173,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                             rowGuest["GUEST_FIRST_NAME"] = rowFolio["FIRST_NAME"];
                                             rowGuest["GUEST_LAST_NAME"] = rowFolio["LAST_NAME"];
                                             rowGuest["GUEST_TITLE"] = string.Empty;
-                                            rowGuest["GUEST_CLASS_ID"] = GARRERIAMain.SystemVars.GetSystemVars("DEFAULT_GUEST_CLASS_ID");
+                                            rowGuest["GUEST_CLASS_ID"] = GARRERIAMain.SystemVars.GetSystemVar("DEFAULT_GUEST_CLASS_ID");
                                             rowGuest["GUEST_ADDRESS"] = string.Empty;
                                             rowGuest["COUNTRY_ID"] = ht_booking.DataTable.Rows[0]["COUNTRY_ID"];
                                             rowGuest["NATIONALITY_ID"] = string.Empty;

@@ -45,49 +45,49 @@ namespace GARRERIA.HotelBusiness.Hotel
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY_LINK", System.Data.DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROOM_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DEPOSIT_DATE", System.Data.DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DEPOSIT_TYPE", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_METHOD_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CURRENCY_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXCHANGE_RATE", System.Data.DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY_LINK", System.Data.DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROOM_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPOSIT_DATE", System.Data.DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPOSIT_TYPE", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_METHOD_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURRENCY_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXCHANGE_RATE", System.Data.DbType.Currency, false));
             // DEPOSIT_AMOUNT_ORIG is the amount in CURRENCY_ID. DEPOSIT_AMOUNT is the amount the
             // shift and link totals below sum over.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DEPOSIT_AMOUNT_ORIG", System.Data.DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DEPOSIT_AMOUNT", System.Data.DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "HT_SHIFT_PR_KEY", System.Data.DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPOSIT_AMOUNT_ORIG", System.Data.DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPOSIT_AMOUNT", System.Data.DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HT_SHIFT_PR_KEY", System.Data.DbType.Guid, false));
         }
 
         public override void LoadOtherDm()
         {
             if (DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "1=1");
             // Only the two payment methods named by the system variables PAYMENT_METHOD_CASH and
             // PAYMENT_METHOD_TRANSFER are offered. Their values are inserted into the filter text
             // directly.
             if (DataSet.Tables.IndexOf("DM_PAYMENT_METHOD") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "PAYMENT_METHOD_ID = '" + GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_CASH").ToString() + "' OR PAYMENT_METHOD_ID = '" + GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_TRANSFER").ToString() + "'");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "PAYMENT_METHOD_ID = '" + GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_CASH").ToString() + "' OR PAYMENT_METHOD_ID = '" + GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_TRANSFER").ToString() + "'");
             if (DataSet.Tables.IndexOf("DM_ROOM") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "1=1");
             // Lists folios in CheckIn or CheckOut status with room names, as link targets. The
             // display columns are PR_KEY and ROOM_NAME.
             if (DataSet.Tables.IndexOf("DM_PR_KEY_LINK") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_NAME", "1=1", "SELECT HT_FOLIO.PR_KEY,HT_FOLIO.ROOM_ID,DM_ROOM.ROOM_NAME FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.CheckIn.ToString() + "' OR HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.CheckOut + "'");
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_NAME", "1=1", "SELECT HT_FOLIO.PR_KEY,HT_FOLIO.ROOM_ID,DM_ROOM.ROOM_NAME FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.CheckIn.ToString() + "' OR HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.CheckOut + "'");
         }
 
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "PAYMENT_METHOD_ID = '" + GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_CASH").ToString() + "' OR PAYMENT_METHOD_ID = '" + GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_TRANSFER").ToString() + "'");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "PAYMENT_METHOD_ID = '" + GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_CASH").ToString() + "' OR PAYMENT_METHOD_ID = '" + GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_TRANSFER").ToString() + "'");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "1=1");
             // This reload lists ROOM_ID and ROOM_NAME without PR_KEY, so the columns differ from
             // the ones LoadOtherDm loads into the same table.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_KEY_LINK", "ROOM_ID,ROOM_NAME", "1=1", "SELECT HT_FOLIO.ROOM_ID,DM_ROOM.ROOM_NAME FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.CheckIn.ToString() + "' OR HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.CheckOut + "'");
+            GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_PR_KEY_LINK", "ROOM_ID,ROOM_NAME", "1=1", "SELECT HT_FOLIO.ROOM_ID,DM_ROOM.ROOM_NAME FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.CheckIn.ToString() + "' OR HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.CheckOut + "'");
         }
 
         public override void SetRole()

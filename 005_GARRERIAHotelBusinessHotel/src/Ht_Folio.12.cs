@@ -51,7 +51,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             if (hours > 60)
             {
                 //Lam tron phut
-                quantity = hours % 60 < (int)GARRERIAMain.SystemVars.GetSystemVars("ROUND_MINUTE_TO_HOUR")
+                quantity = hours % 60 < (int)GARRERIAMain.SystemVars.GetSystemVar("ROUND_MINUTE_TO_HOUR")
                                ? Convert.ToInt16(hours / 60 + 0) : Convert.ToInt16(hours / 60 + 1);
             }
             else
@@ -80,7 +80,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                     // Only live, non-fixed room-day lines are removed when an hourly rate type
                     // applies. Rows with IS_FIX not 0 stay on the bill.
                     if (dr.RowState != DataRowState.Deleted && (short)dr["IS_FIX"] == 0 &&
-                        (string)dr["SERVICE_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_ROOM"))
+                        (string)dr["SERVICE_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_ROOM"))
                     {
                         listRowsDelete.Add(dr);
                     }
@@ -114,8 +114,8 @@ namespace GARRERIA.HotelBusiness.Hotel
             //lay gia theo gio
             decimal amountHours = GetHTRateHourly(quantity, checkinDate);
 
-            string service_id = (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_HOURLY");
-            string vat_tax_id = (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_HOURLY_VAT_TAX_ID");
+            string service_id = (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_HOURLY");
+            string vat_tax_id = (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_HOURLY_VAT_TAX_ID");
 
             DataRow foundRow = ht_folio_billing.GetServiceChargeHourly(service_id);
 
@@ -144,11 +144,11 @@ namespace GARRERIA.HotelBusiness.Hotel
                         //Ngay checkin
                         checkinDate = (DateTime)this.DataTable.Rows[0]["MOVE_DATE"];
 
-                        string service_id_daily = (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_ROOM");
-                        string vat_tax_id_daily = (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_ROOM_VAT_TAX_ID");
+                        string service_id_daily = (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_ROOM");
+                        string vat_tax_id_daily = (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_ROOM_VAT_TAX_ID");
 
                         foundRow["SERVICE_ID"] = service_id_daily;
-                        foundRow["DESCRIPTION"] = GARRERIAMain.TableManager.GetNameFieldValue(DataSet.Tables["DM_SERVICE"],
+                        foundRow["DESCRIPTION"] = GARRERIAMain.TableManager.GetRowValue(DataSet.Tables["DM_SERVICE"],
                                                                                      "DM_SERVICE", service_id_daily);
                         // ITEM_ID and ITEM_NAME are copied after SERVICE_ID and DESCRIPTION are
                         // set, so they mirror the new daily service.
@@ -162,11 +162,11 @@ namespace GARRERIA.HotelBusiness.Hotel
                         foundRow["VAT_TAX_ID"] = vat_tax_id_daily;
                         // VAT_TAX_RATE is kept as a fraction. For example, a stored rate of 10
                         // becomes 0.10.
-                        foundRow["VAT_TAX_RATE"] = Convert.ToDecimal(GARRERIAMain.TableManager.GetFieldValue(DataSet.Tables["DM_VAT_TAX"],
+                        foundRow["VAT_TAX_RATE"] = Convert.ToDecimal(GARRERIAMain.TableManager.GetRowValue(DataSet.Tables["DM_VAT_TAX"],
                                                                                                         vat_tax_id_daily, "VAT_TAX_RATE"))/100;
                         // USE_HT_RATE selects the rate-table price; otherwise the plain room price
                         // for that date is used.
-                        if ((bool)GARRERIAMain.SystemVars.GetSystemVars("USE_HT_RATE"))
+                        if ((bool)GARRERIAMain.SystemVars.GetSystemVar("USE_HT_RATE"))
                         {
                             foundRow["UNIT_PRICE_ORIG"] = GetHTRate(checkinDate);
                         }
@@ -336,9 +336,9 @@ namespace GARRERIA.HotelBusiness.Hotel
 
                                 row["QUANTITY"] = 1;
                                 row["VAT_TAX_ID"] = vat_tax_id_daily;
-                                row["VAT_TAX_RATE"] = Convert.ToDecimal(GARRERIAMain.TableManager.GetFieldValue(DataSet.Tables["DM_VAT_TAX"],
+                                row["VAT_TAX_RATE"] = Convert.ToDecimal(GARRERIAMain.TableManager.GetRowValue(DataSet.Tables["DM_VAT_TAX"],
                                                                                                               vat_tax_id_daily, "VAT_TAX_RATE")) / 100;
-                                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("USE_HT_RATE"))
+                                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("USE_HT_RATE"))
                                 {
                                     // Days numbered up to hoursPerDayRateType use the matching day
                                     // rate type; later days use the no-day rate type.
@@ -424,13 +424,13 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 // split is used; when it passes, the line goes to split 0.
                                 if (!Ht_Booking_Detail.CheckPrKeyBookingDetail(GARRERIAMain, pr_key_booking_detail))
                                 {
-                                    row["SPLIT_NO_ID"] = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_ID_DEFAULT"));
-                                    row["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_NAME_DEFAULT");
+                                    row["SPLIT_NO_ID"] = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_ID_DEFAULT"));
+                                    row["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_NAME_DEFAULT");
                                 }
                                 else
                                 {
                                     row["SPLIT_NO_ID"] = 0;
-                                    row["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_NAME_ZERO");
+                                    row["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_NAME_ZERO");
                                 }
 
                                 ht_folio_billing.ColumnValueChanged(row);
@@ -439,7 +439,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                             {
                                 // This existing row for a later day is repriced. Unlike the
                                 // check-in day above, it is not checked for IS_FIX.
-                                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("USE_HT_RATE"))
+                                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("USE_HT_RATE"))
                                 {
                                     if (rateTypeIdDay != string.Empty && i <= hoursPerDayRateType)
                                     {
@@ -566,20 +566,20 @@ namespace GARRERIA.HotelBusiness.Hotel
                     // AMOUNT_ORIG.
                     row["QUANTITY"] = quantity;
                     row["VAT_TAX_ID"] = vat_tax_id;
-                    row["VAT_TAX_RATE"] = Convert.ToDecimal(GARRERIAMain.TableManager.GetFieldValue(DataSet.Tables["DM_VAT_TAX"],
+                    row["VAT_TAX_RATE"] = Convert.ToDecimal(GARRERIAMain.TableManager.GetRowValue(DataSet.Tables["DM_VAT_TAX"],
                                                                                                vat_tax_id,
                                                                                                "VAT_TAX_RATE"))/100;
 
                     // Split defaults use the same booking-detail rule as the daily lines.
                     if (!Ht_Booking_Detail.CheckPrKeyBookingDetail(GARRERIAMain, pr_key_booking_detail))
                     {
-                        row["SPLIT_NO_ID"] = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_ID_DEFAULT"));
-                        row["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_NAME_DEFAULT");
+                        row["SPLIT_NO_ID"] = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_ID_DEFAULT"));
+                        row["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_NAME_DEFAULT");
                     }
                     else
                     {
                         row["SPLIT_NO_ID"] = 0;
-                        row["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_NAME_ZERO");
+                        row["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_NAME_ZERO");
                     }
 
                     if (rateTypeId != string.Empty)
@@ -611,8 +611,8 @@ namespace GARRERIA.HotelBusiness.Hotel
                         daysChanged++;
                     }
 
-                    string service_id_daily = (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_ROOM");
-                    string vat_tax_id_daily = (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_ROOM_VAT_TAX_ID");
+                    string service_id_daily = (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_ROOM");
+                    string vat_tax_id_daily = (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_ROOM_VAT_TAX_ID");
                     // The day index i starts at 1 here because no existing line covers the
                     // check-in day. Each pass writes or refreshes one dated line, starting at
                     // MOVE_DATE.
@@ -646,10 +646,10 @@ namespace GARRERIA.HotelBusiness.Hotel
 
                             row["QUANTITY"] = 1;
                             row["VAT_TAX_ID"] = vat_tax_id_daily;
-                            row["VAT_TAX_RATE"] = Convert.ToDecimal(GARRERIAMain.TableManager.GetFieldValue(DataSet.Tables["DM_VAT_TAX"],
+                            row["VAT_TAX_RATE"] = Convert.ToDecimal(GARRERIAMain.TableManager.GetRowValue(DataSet.Tables["DM_VAT_TAX"],
                                                                                                        vat_tax_id_daily,
                                                                                                        "VAT_TAX_RATE"))/100;
-                            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("USE_HT_RATE"))
+                            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("USE_HT_RATE"))
                             {
                                 if (rateTypeIdDay != string.Empty && i <= hoursPerDayRateType)
                                 {
@@ -767,13 +767,13 @@ namespace GARRERIA.HotelBusiness.Hotel
                             // line.
                             if (!Ht_Booking_Detail.CheckPrKeyBookingDetail(GARRERIAMain, pr_key_booking_detail))
                             {
-                                row["SPLIT_NO_ID"] = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_ID_DEFAULT"));
-                                row["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_NAME_DEFAULT");
+                                row["SPLIT_NO_ID"] = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_ID_DEFAULT"));
+                                row["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_NAME_DEFAULT");
                             }
                             else
                             {
                                 row["SPLIT_NO_ID"] = 0;
-                                row["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_NAME_ZERO");
+                                row["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_NAME_ZERO");
                             }
 
                             ht_folio_billing.ColumnValueChanged(row);
@@ -782,7 +782,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                         {
                             // Existing non-fixed lines are repriced with the same rate-type rule
                             // as new lines.
-                            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("USE_HT_RATE"))
+                            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("USE_HT_RATE"))
                             {
                                 if (rateTypeIdDay != string.Empty && i <= hoursPerDayRateType)
                                 {

@@ -100,7 +100,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 // The Guid.Empty row stands for guests with no group booking. PR_KEY_BOOKING
                 // defaults to the all-zero GUID in the guest query, so unmatched guests map to
                 // this entry.
-                DataSet.Tables["FILTER_HT_BOOKING"].Rows.Add(Guid.Empty, GARRERIAMain.MsgManager.GetMessage("BOOKING_INDIVIDUAL_NAME"));
+                DataSet.Tables["FILTER_HT_BOOKING"].Rows.Add(Guid.Empty, GARRERIAMain.MsgManager.Localize("BOOKING_INDIVIDUAL_NAME"));
                 // AcceptChanges keeps the added display row from looking like a pending insert.
                 DataSet.Tables["FILTER_HT_BOOKING"].AcceptChanges();
 
@@ -212,7 +212,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 DataSet.Tables["FILTER_HT_BOOKING"].PrimaryKey = new DataColumn[] { DataSet.Tables["FILTER_HT_BOOKING"].Columns["BOOKING_ID"] };
                 // The Guid.Empty row groups guests that have no booking, matching the all-zero
                 // default of PR_KEY_BOOKING.
-                DataSet.Tables["FILTER_HT_BOOKING"].Rows.Add(Guid.Empty, GARRERIAMain.MsgManager.GetMessage("BOOKING_INDIVIDUAL_NAME"));
+                DataSet.Tables["FILTER_HT_BOOKING"].Rows.Add(Guid.Empty, GARRERIAMain.MsgManager.Localize("BOOKING_INDIVIDUAL_NAME"));
                 DataSet.Tables["FILTER_HT_BOOKING"].AcceptChanges();
 
 
@@ -273,7 +273,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 DataSet.Tables["FILTER_HT_BOOKING"].PrimaryKey = new DataColumn[] { DataSet.Tables["FILTER_HT_BOOKING"].Columns["BOOKING_ID"] };
                 // The Guid.Empty row groups folios that have no booking, matching the all-zero
                 // default of PR_KEY_BOOKING.
-                DataSet.Tables["FILTER_HT_BOOKING"].Rows.Add(Guid.Empty, GARRERIAMain.MsgManager.GetMessage("BOOKING_INDIVIDUAL_NAME"));
+                DataSet.Tables["FILTER_HT_BOOKING"].Rows.Add(Guid.Empty, GARRERIAMain.MsgManager.Localize("BOOKING_INDIVIDUAL_NAME"));
                 DataSet.Tables["FILTER_HT_BOOKING"].AcceptChanges();
 
                 // The latest departure among folios arriving that day sets the last day column of
@@ -296,7 +296,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 }
 
                 //Phong (Danh sach phong se bao gom nhung phong nao da dat hoac nhung phong ranh)
-                sqlCommand = "SELECT DM_ROOM.ROOM_ID, DM_ROOM.ROOM_NAME + ' (' + DM_ROOM_CLASS.ROOM_CLASS_NAME + ')' AS ROOM_NAME, DM_FLOOR.FLOOR_NAME,DM_ROOM_CLASS.ROOM_CLASS_ID FROM DM_FLOOR RIGHT OUTER JOIN DM_ROOM ON DM_FLOOR.FLOOR_ID = DM_ROOM.FLOOR_ID LEFT OUTER JOIN DM_ROOM_CLASS ON DM_ROOM.ROOM_CLASS_ID = DM_ROOM_CLASS.ROOM_CLASS_ID WHERE " + GARRERIAMain.IdManager.Filter("DM_ROOM", GARRERIAMain.UserInfo.OrganizationID).Replace("ROOM_ID", "DM_ROOM.ROOM_ID");
+                sqlCommand = "SELECT DM_ROOM.ROOM_ID, DM_ROOM.ROOM_NAME + ' (' + DM_ROOM_CLASS.ROOM_CLASS_NAME + ')' AS ROOM_NAME, DM_FLOOR.FLOOR_NAME,DM_ROOM_CLASS.ROOM_CLASS_ID FROM DM_FLOOR RIGHT OUTER JOIN DM_ROOM ON DM_FLOOR.FLOOR_ID = DM_ROOM.FLOOR_ID LEFT OUTER JOIN DM_ROOM_CLASS ON DM_ROOM.ROOM_CLASS_ID = DM_ROOM_CLASS.ROOM_CLASS_ID WHERE " + GARRERIAMain.IdManager.GetStringValue("DM_ROOM", GARRERIAMain.UserInfo.OrganizationID).Replace("ROOM_ID", "DM_ROOM.ROOM_ID");
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, "PLAN_BY_ROOM");
                 DataSet.Tables["PLAN_BY_ROOM"].PrimaryKey = new DataColumn[] { DataSet.Tables["PLAN_BY_ROOM"].Columns["ROOM_ID"] };

@@ -175,7 +175,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                             // must parse as an integer; for example, 3 gives "000" for a public
                             // table and "111" for any other. A value of zero or less yields an
                             // empty string.
-                            int workstation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int workstation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
 
                             if(GARRERIAMain.CommunicateManager.IsPulic(TableName))
                             {
@@ -258,7 +258,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                             else
                             {
                                 string workstation_group_id = string.Empty;
-                                int workstation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                int workstation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
 
                                 if(GARRERIAMain.CommunicateManager.IsPulic("DM_GUEST"))
                                 {
@@ -335,7 +335,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                             else
                             {
                                 string workstation_group_id = string.Empty;
-                                int workstation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                int workstation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
 
                                 if(GARRERIAMain.CommunicateManager.IsPulic("HT_FOLIO_GUEST"))
                                 {
@@ -418,7 +418,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                             else
                             {
                                 string workstation_group_id = string.Empty;
-                                int workstation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                int workstation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
 
                                 if(GARRERIAMain.CommunicateManager.IsPulic("HT_FOLIO_BILLING"))
                                 {
@@ -495,7 +495,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                             else
                             {
                                 string workstation_group_id = string.Empty;
-                                int workstation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                int workstation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
 
                                 if(GARRERIAMain.CommunicateManager.IsPulic("HT_FOLIO_PAYMENT"))
                                 {

@@ -42,7 +42,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                     // between add, delete and edit for the whole save. If there is no function or
                     // no valid first row, no check runs at all. With detailed permission off, one
                     // generic update check always runs.
-                    if ((bool)GARRERIAMain.SystemVars.GetSystemVars("DETAILED_PERMISSION"))
+                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("DETAILED_PERMISSION"))
                     {
                         if (this.GARRERIAFunction != null)
                         {
@@ -207,7 +207,7 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             if (mUseIn == HotelEnum.FolioUseIn.CIN || mUseIn == HotelEnum.FolioUseIn.RIN || mUseIn == HotelEnum.FolioUseIn.O_O_O)
             {
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("DETAILED_PERMISSION"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("DETAILED_PERMISSION"))
                 {
                     if (this.GARRERIAFunction != null)
                     {
@@ -453,7 +453,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             // The organization filter names ROOM_CLASS_ID without a table, so it is qualified to
             // avoid an ambiguous column in the join.
             string sql = "SELECT DM_ROOM_CLASS.ROOM_CLASS_ID,DM_ROOM_CLASS.ROOM_CLASS_NAME, COUNT(*) AS COUNT FROM DM_ROOM RIGHT OUTER JOIN DM_ROOM_CLASS ON DM_ROOM.ROOM_CLASS_ID = DM_ROOM_CLASS.ROOM_CLASS_ID"
-                                            + " WHERE " + ftsmain.IdManager.Filter("DM_ROOM_CLASS", ftsmain.UserInfo.OrganizationID).Replace("ROOM_CLASS_ID", "DM_ROOM_CLASS.ROOM_CLASS_ID")
+                                            + " WHERE " + ftsmain.IdManager.GetStringValue("DM_ROOM_CLASS", ftsmain.UserInfo.OrganizationID).Replace("ROOM_CLASS_ID", "DM_ROOM_CLASS.ROOM_CLASS_ID")
                                             + " GROUP BY DM_ROOM_CLASS.ROOM_CLASS_ID, DM_ROOM_CLASS.ROOM_CLASS_NAME";
 
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
@@ -481,7 +481,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 }
 
                 // The organization table is loaded again on every day of the loop.
-                DataTable organizationTable = ftsmain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE =1");
+                DataTable organizationTable = ftsmain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE =1");
                 // A folio counts for a day when that day lies between arrival and departure, with
                 // both ends included. Both parameters therefore receive the same date.
                 sql = "SELECT ROOM_CLASS_ID,COUNT(*) AS COUNT FROM HT_FOLIO"

@@ -94,7 +94,7 @@ namespace GARRERIA.HotelBusiness.Hotel
 				"DM_FLOOR.FLOOR_NAME " +
 				"FROM DM_FLOOR RIGHT OUTER JOIN DM_ROOM ON DM_FLOOR.FLOOR_ID = DM_ROOM.FLOOR_ID " +
 				"LEFT OUTER JOIN DM_ROOM_CLASS ON DM_ROOM.ROOM_CLASS_ID = DM_ROOM_CLASS.ROOM_CLASS_ID " +
-				"WHERE " + ftsmain.IdManager.Filter("DM_ROOM", ftsmain.UserInfo.OrganizationID).Replace("ROOM_ID", "DM_ROOM.ROOM_ID");
+				"WHERE " + ftsmain.IdManager.GetStringValue("DM_ROOM", ftsmain.UserInfo.OrganizationID).Replace("ROOM_ID", "DM_ROOM.ROOM_ID");
 			DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
 			DataTable result = ftsmain.DbMain.LoadDataTable(cmd, "PLAN_BY_ROOM");
 			// A primary key is needed for Rows.Find on each folio read below.
@@ -116,7 +116,7 @@ namespace GARRERIA.HotelBusiness.Hotel
 				}
 			}
 
-			DataTable temp = ftsmain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE =1");
+			DataTable temp = ftsmain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE =1");
 
 			sql = "SELECT ROOM_ID, ARRIVE_DATE, DEPART_DATE, STATUS, PR_KEY FROM HT_FOLIO " +
 				"WHERE " + Dm_Organization.GetOrganizationFilter(ftsmain, temp) + " AND (ROOM_ID <>'') " 

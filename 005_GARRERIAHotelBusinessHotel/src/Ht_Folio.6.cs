@@ -51,8 +51,8 @@ namespace GARRERIA.HotelBusiness.Hotel
             // nothing to bill, so the user is not asked.
             if (czPercent == 0 && czAmount == 0)
                 return null;
-            string serviceID = ftsmain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_CHECK_IN_BEFORE");
-            string vatTaxID = ftsmain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_CHECK_IN_BEFORE_VAT_TAX_ID");
+            string serviceID = ftsmain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_CHECK_IN_BEFORE");
+            string vatTaxID = ftsmain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_CHECK_IN_BEFORE_VAT_TAX_ID");
             // If this service is already on the folio's billing, the early charge is not added
             // again.
             if (Ht_Folio_Billing.CheckExistsService(ftsmain, pr_key_folio, serviceID)) 
@@ -60,7 +60,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 return null;
             // Staff must confirm the charge; answering No returns null, and check-in goes ahead
             // without billing.
-            if (GARRERIAMessageBox.ShowYesNoMessage2(ftsmain.MsgManager.GetMessage("MSG_CHARGE_CHECK_IN_BEFORE")) == FMessageBoxButton.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage2(ftsmain.MsgManager.Localize("MSG_CHARGE_CHECK_IN_BEFORE")) == FMessageBoxButton.Yes)
             {
                 sql = "select ROOM_CLASS_ID,RATE_TYPE_ID,SEASON_ID,MARKET_ID,PR_DETAIL_ID,CURRENCY_ID,EXCHANGE_RATE from HT_FOLIO where PR_KEY = " + ftsmain.BuildParameterName("PR_KEY");
                 cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
@@ -77,7 +77,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                         dr["FR_KEY"] = pr_key_folio;
                         dr["FR_KEY_ORIG"] = pr_key_folio;
                         dr["SERVICE_ID"] = serviceID;
-                        DataRow service_rows = ftsmain.TableManager.LoadTable("DM_SERVICE").Rows.Find(dr["SERVICE_ID"]);
+                        DataRow service_rows = ftsmain.TableManager.LoadTableDefinition("DM_SERVICE").Rows.Find(dr["SERVICE_ID"]);
                         if (service_rows != null)
                         {
                             dr["DESCRIPTION"] = service_rows["SERVICE_NAME"];
@@ -103,27 +103,27 @@ namespace GARRERIA.HotelBusiness.Hotel
                         {
                             // A fixed amount is always billed in the main currency at an exchange
                             // rate of 1.
-                            dr["CURRENCY_ID"] = ftsmain.SystemVars.GetSystemVars("MAIN_CURRENCY");
+                            dr["CURRENCY_ID"] = ftsmain.SystemVars.GetSystemVar("MAIN_CURRENCY");
                             dr["EXCHANGE_RATE"] = 1;
                             dr["QUANTITY"] = 1;
                             dr["UNIT_PRICE_ORIG"] = czAmount;
                         }
                         dr["VAT_TAX_ID"] = vatTaxID;
                         // The tax table stores rates as whole percents, so 10 becomes 0.10 here.
-                        dr["VAT_TAX_RATE"] = Convert.ToDecimal(ftsmain.TableManager.GetFieldValue(ftsmain.TableManager.LoadTable("DM_VAT_TAX"), vatTaxID, "VAT_TAX_RATE")) / 100;
+                        dr["VAT_TAX_RATE"] = Convert.ToDecimal(ftsmain.TableManager.GetFieldValue(ftsmain.TableManager.LoadTableDefinition("DM_VAT_TAX"), vatTaxID, "VAT_TAX_RATE")) / 100;
 
                         // The split number depends on whether the folio's booking detail key
                         // passes CheckPrKeyBookingDetail. When it does not, the default split from
                         // the system variables is used; when it does, split 0 is used.
                         if (!Ht_Booking_Detail.CheckPrKeyBookingDetail(ftsmain, GetPrKeyBookingDetail(ftsmain, pr_key_folio)))
                         {
-                            dr["SPLIT_NO_ID"] = Convert.ToInt16(ftsmain.SystemVars.GetSystemVars("SPLIT_NO_ID_DEFAULT"));
-                            dr["SPLIT_NO_NAME"] = ftsmain.SystemVars.GetSystemVars("SPLIT_NO_NAME_DEFAULT");
+                            dr["SPLIT_NO_ID"] = Convert.ToInt16(ftsmain.SystemVars.GetSystemVar("SPLIT_NO_ID_DEFAULT"));
+                            dr["SPLIT_NO_NAME"] = ftsmain.SystemVars.GetSystemVar("SPLIT_NO_NAME_DEFAULT");
                         }
                         else
                         {
                             dr["SPLIT_NO_ID"] = 0;
-                            dr["SPLIT_NO_NAME"] = ftsmain.SystemVars.GetSystemVars("SPLIT_NO_NAME_ZERO");
+                            dr["SPLIT_NO_NAME"] = ftsmain.SystemVars.GetSystemVar("SPLIT_NO_NAME_ZERO");
                         }
                         dr.EndEdit();
                         // Recalculates the amounts derived from quantity and price before the row

@@ -427,8 +427,8 @@ namespace GARRERIA.HotelBusiness.Hotel
                 return;
 
 
-            string strServiceID = (string)this.GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_CHECK_OUT_AFTER");
-            string strVataID = (string)this.GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_CHECK_OUT_AFTER_VAT_TAX_ID");
+            string strServiceID = (string)this.GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_CHECK_OUT_AFTER");
+            string strVataID = (string)this.GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_CHECK_OUT_AFTER_VAT_TAX_ID");
 
 
             // Neu danh khoan nay da tinh roi -> exit;
@@ -437,7 +437,7 @@ namespace GARRERIA.HotelBusiness.Hotel
 
 
             //Hoi khach hang co muon tinh ksl khong: Nguoi VN quen check out gio trua roi.
-            if (GARRERIAMessageBox.ShowYesNoMessage2(this.GARRERIAMain.MsgManager.GetMessage("MSG_CHARGE_CHECK_OUT_AFTER")) == 1)
+            if (GARRERIAMessageBox.ShowYesNoMessage2(this.GARRERIAMain.MsgManager.Localize("MSG_CHARGE_CHECK_OUT_AFTER")) == 1)
             {
                 DataRow dr = ht_folio_billing.AddNew();
 
@@ -477,7 +477,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 else     //Tinh theo dong / gio
                 {
                     // A fixed amount is in the main currency, so the exchange rate is 1.
-                    dr["CURRENCY_ID"] = this.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString();
+                    dr["CURRENCY_ID"] = this.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString();
                     dr["EXCHANGE_RATE"] = 1;
                     dr["QUANTITY"] = 1;
 
@@ -487,7 +487,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 dr["VAT_TAX_ID"] = strVataID;
                 // The VAT rate is kept in DM_VAT_TAX as a whole percent and stored here as a
                 // fraction. For example, 10 becomes 0.1.
-                dr["VAT_TAX_RATE"] = Convert.ToDecimal(this.GARRERIAMain.TableManager.GetFieldValue(this.DataSet.Tables["DM_VAT_TAX"], strVataID, "VAT_TAX_RATE")) / 100;
+                dr["VAT_TAX_RATE"] = Convert.ToDecimal(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_VAT_TAX"], strVataID, "VAT_TAX_RATE")) / 100;
 
 
                 // Split number 0 with the ZERO name is used when the folio's booking detail key
@@ -496,13 +496,13 @@ namespace GARRERIA.HotelBusiness.Hotel
                 {
                     // SPLIT_NO_ID_DEFAULT must convert to a short number, or Convert.ToInt16
                     // throws.
-                    dr["SPLIT_NO_ID"] = Convert.ToInt16(this.GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_ID_DEFAULT"));
-                    dr["SPLIT_NO_NAME"] = this.GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_NAME_DEFAULT");
+                    dr["SPLIT_NO_ID"] = Convert.ToInt16(this.GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_ID_DEFAULT"));
+                    dr["SPLIT_NO_NAME"] = this.GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_NAME_DEFAULT");
                 }
                 else
                 {
                     dr["SPLIT_NO_ID"] = 0;
-                    dr["SPLIT_NO_NAME"] = this.GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_NAME_ZERO");
+                    dr["SPLIT_NO_NAME"] = this.GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_NAME_ZERO");
                 }
 
                 // The edit is closed before the recalculation hooks run, so they see the committed

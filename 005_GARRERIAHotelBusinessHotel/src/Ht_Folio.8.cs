@@ -50,15 +50,15 @@ namespace GARRERIA.HotelBusiness.Hotel
             // offered.
             if (CHARGE_PERCENT == 0 && AMOUNT == 0)
                 return;
-            String service_id = (string)ftsmain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_CHECK_OUT_AFTER");
-            String vat_tax_id = (string)ftsmain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_CHECK_OUT_AFTER_VAT_TAX_ID");
+            String service_id = (string)ftsmain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_CHECK_OUT_AFTER");
+            String vat_tax_id = (string)ftsmain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_CHECK_OUT_AFTER_VAT_TAX_ID");
             // The surcharge service may already be on the bill. Skipping here keeps repeated
             // checkout attempts from posting it twice.
             if (ht_folio_billing.CheckExistsService(service_id))
                 return;
             // Only an answer of 1 from the yes/no prompt posts the charge. Any other result leaves
             // the bill unchanged.
-            if (GARRERIAMessageBox.ShowYesNoMessage2(ftsmain.MsgManager.GetMessage("MSG_CHARGE_CHECK_OUT_AFTER")) == 1)
+            if (GARRERIAMessageBox.ShowYesNoMessage2(ftsmain.MsgManager.Localize("MSG_CHARGE_CHECK_OUT_AFTER")) == 1)
             {
                 sql = "select ROOM_CLASS_ID,RATE_TYPE_ID,SEASON_ID,MARKET_ID,PR_DETAIL_ID," +
                 "CURRENCY_ID,EXCHANGE_RATE from HT_FOLIO where PR_KEY = " +
@@ -78,7 +78,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                         dt_ht_charge_check_out_after["SERVICE_ID"] = service_id;
                         // When the service is missing from DM_SERVICE, DESCRIPTION and IS_VAT are
                         // left unset. ITEM_NAME then copies that unset DESCRIPTION.
-                        DataRow serVice = ftsmain.TableManager.LoadTable("DM_SERVICE").Rows.Find(dt_ht_charge_check_out_after["SERVICE_ID"]);
+                        DataRow serVice = ftsmain.TableManager.LoadTableDefinition("DM_SERVICE").Rows.Find(dt_ht_charge_check_out_after["SERVICE_ID"]);
                         if (serVice != null)
                         {
                             dt_ht_charge_check_out_after["DESCRIPTION"] = serVice["SERVICE_NAME"];
@@ -104,7 +104,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                         {
                             // A fixed amount is posted in the main currency, so the exchange rate
                             // is 1.
-                            dt_ht_charge_check_out_after["CURRENCY_ID"] = ftsmain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString();
+                            dt_ht_charge_check_out_after["CURRENCY_ID"] = ftsmain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString();
                             dt_ht_charge_check_out_after["EXCHANGE_RATE"] = 1;
                             dt_ht_charge_check_out_after["QUANTITY"] = 1;
                             dt_ht_charge_check_out_after["UNIT_PRICE_ORIG"] = AMOUNT;
@@ -112,19 +112,19 @@ namespace GARRERIA.HotelBusiness.Hotel
                         dt_ht_charge_check_out_after["VAT_TAX_ID"] = vat_tax_id;
                         // VAT_TAX_RATE in DM_VAT_TAX is read as a whole percent and stored as a
                         // fraction. For example, 10 becomes 0.1.
-                        dt_ht_charge_check_out_after["VAT_TAX_RATE"] = Convert.ToDecimal(ftsmain.TableManager.GetFieldValue(ftsmain.TableManager.LoadTable("DM_VAT_TAX"), vat_tax_id, "VAT_TAX_RATE")) / 100;
+                        dt_ht_charge_check_out_after["VAT_TAX_RATE"] = Convert.ToDecimal(ftsmain.TableManager.GetFieldValue(ftsmain.TableManager.LoadTableDefinition("DM_VAT_TAX"), vat_tax_id, "VAT_TAX_RATE")) / 100;
                         // The split assignment depends on the booking-detail check. When the check
                         // fails, the configured default split is used. Otherwise the row goes to
                         // split 0.
                         if (!Ht_Booking_Detail.CheckPrKeyBookingDetail(ftsmain, pr_key_booking_detail))
                         {
-                            dt_ht_charge_check_out_after["SPLIT_NO_ID"] = Convert.ToInt16(ftsmain.SystemVars.GetSystemVars("SPLIT_NO_ID_DEFAULT"));
-                            dt_ht_charge_check_out_after["SPLIT_NO_NAME"] = ftsmain.SystemVars.GetSystemVars("SPLIT_NO_NAME_DEFAULT");
+                            dt_ht_charge_check_out_after["SPLIT_NO_ID"] = Convert.ToInt16(ftsmain.SystemVars.GetSystemVar("SPLIT_NO_ID_DEFAULT"));
+                            dt_ht_charge_check_out_after["SPLIT_NO_NAME"] = ftsmain.SystemVars.GetSystemVar("SPLIT_NO_NAME_DEFAULT");
                         }
                         else
                         {
                             dt_ht_charge_check_out_after["SPLIT_NO_ID"] = 0;
-                            dt_ht_charge_check_out_after["SPLIT_NO_NAME"] = ftsmain.SystemVars.GetSystemVars("SPLIT_NO_NAME_ZERO");
+                            dt_ht_charge_check_out_after["SPLIT_NO_NAME"] = ftsmain.SystemVars.GetSystemVar("SPLIT_NO_NAME_ZERO");
                         }
 
 

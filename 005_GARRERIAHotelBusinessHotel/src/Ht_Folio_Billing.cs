@@ -51,7 +51,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             LoadFields();
             // The working split starts at the system default split and can be changed through
             // Split_No_Id.
-            mSplit_No_Id = Convert.ToInt16(base.GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_ID_DEFAULT"));
+            mSplit_No_Id = Convert.ToInt16(base.GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_ID_DEFAULT"));
             // These keys are display-only join columns and are left out when rows are written
             // back.
             base.ExcludedFieldList = "PR_KEY_BOOKING_DETAIL,PR_KEY_BOOKING";
@@ -65,7 +65,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             mPr_Key_Booking = pr_key_booking;
             LoadData();
             LoadFields();
-            mSplit_No_Id = Convert.ToInt16(base.GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_ID_DEFAULT"));
+            mSplit_No_Id = Convert.ToInt16(base.GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_ID_DEFAULT"));
             base.ExcludedFieldList = "PR_KEY_BOOKING_DETAIL,PR_KEY_BOOKING";
         }
 
@@ -78,7 +78,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 LoadData();
 
             LoadFields();
-            mSplit_No_Id = Convert.ToInt16(base.GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_ID_DEFAULT"));
+            mSplit_No_Id = Convert.ToInt16(base.GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_ID_DEFAULT"));
             base.ExcludedFieldList = "PR_KEY_BOOKING_DETAIL,PR_KEY_BOOKING";
         }
 
@@ -92,7 +92,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 LoadData();
 
             LoadFields();
-            mSplit_No_Id = Convert.ToInt16(base.GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_ID_DEFAULT"));
+            mSplit_No_Id = Convert.ToInt16(base.GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_ID_DEFAULT"));
             base.ExcludedFieldList = "PR_KEY_BOOKING_DETAIL,PR_KEY_BOOKING";
         }
 
@@ -102,7 +102,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             IsOrganizationFilter = true;
             mUseIn = usein;
             LoadFields();
-            mSplit_No_Id = Convert.ToInt16(base.GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_ID_DEFAULT"));
+            mSplit_No_Id = Convert.ToInt16(base.GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_ID_DEFAULT"));
             base.ExcludedFieldList = "PR_KEY_BOOKING_DETAIL,PR_KEY_BOOKING";
         }
 
@@ -114,69 +114,69 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY_ITEM", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LIST_ORDER", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "REFERENCE_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SERVICE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CURRENCY_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXCHANGE_RATE", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY_ITEM", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIST_ORDER", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REFERENCE_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SERVICE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURRENCY_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXCHANGE_RATE", DbType.Currency, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_PRICE", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_PRICE_ORIG", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_ORIG", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TAX_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TAX_RATE", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TAX_AMOUNT", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TAX_AMOUNT_ORIG", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TOTAL_AMOUNT", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TOTAL_AMOUNT_ORIG", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_PRICE", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_PRICE_ORIG", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_ORIG", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TAX_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TAX_RATE", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TAX_AMOUNT", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TAX_AMOUNT_ORIG", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_AMOUNT", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_AMOUNT_ORIG", DbType.Currency, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SPLIT_NO_ID", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SPLIT_NO_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SPLIT_NO_ID", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SPLIT_NO_NAME", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_GROUP_PAYMENT", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_PAYMENT", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CHECK", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_GROUP_PAYMENT", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_PAYMENT", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CHECK", DbType.Boolean, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NIGHT_AUDIT_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NIGHT_AUDIT_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DISCOUNT_RATE", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DISCOUNT_AMOUNT", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DISCOUNT_AMOUNT_ORIG", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISCOUNT_RATE", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISCOUNT_AMOUNT", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISCOUNT_AMOUNT_ORIG", DbType.Currency, false));
 
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ARRIVE_TIME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_HOUR", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_MINUTE", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_FIX", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "HT_SHIFT_PR_KEY_POST", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "HT_SHIFT_PR_KEY_PAYMENT", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_VAT", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_POSTED", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMISSION_RATE", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMISSION_AMOUNT", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMISSION_AMOUNT_ORIG", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ARRIVE_TIME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_HOUR", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_MINUTE", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_FIX", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HT_SHIFT_PR_KEY_POST", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HT_SHIFT_PR_KEY_PAYMENT", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_VAT", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_POSTED", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMISSION_RATE", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMISSION_AMOUNT", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMISSION_AMOUNT_ORIG", DbType.Currency, false));
             // PR_KEY_BOOKING exists only in night audit loads, where it is added by the query.
             if (mUseIn == HtFolioBillingUseIn.Nightaudit)
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY_BOOKING", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY_ORIG", DbType.Guid, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY_BOOKING", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY_ORIG", DbType.Guid, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SERVICE_RATE", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SERVICE_AMOUNT", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SERVICE_AMOUNT_ORIG", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SERVICE_RATE", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SERVICE_AMOUNT", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SERVICE_AMOUNT_ORIG", DbType.Currency, false));
         }
 
         public void AddFieldCollection(FieldInfo fieldinfo)
@@ -191,24 +191,24 @@ namespace GARRERIA.HotelBusiness.Hotel
         public override void LoadOtherDm()
         {
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,IS_NONE_VAT", "ACTIVE = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,IS_NONE_VAT", "ACTIVE = 1");
             if (DataSet.Tables.IndexOf("DM_VAT_TAX") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
             if (DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
             if (DataSet.Tables.IndexOf("SEC_USER") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "SEC_USER", "USER_ID,USER_NAME", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SEC_USER", "USER_ID,USER_NAME", "1=1");
             if (DataSet.Tables.IndexOf("DM_COUNTRY") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_COUNTRY", "COUNTRY_ID,COUNTRY_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_COUNTRY", "COUNTRY_ID,COUNTRY_NAME", "ACTIVE=1");
             if (DataSet.Tables.IndexOf("DM_SERVICE") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_SERVICE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_SERVICE", "ACTIVE=1");
             if (DataSet.Tables.IndexOf("DM_ITEM") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,UNIT_ID", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,UNIT_ID", "ACTIVE=1");
             if (DataSet.Tables.IndexOf("DM_PR_KEY_LINK") < 0)
             {
                 // Only current check-in folios that are not hourly are listed. CheckBusinessRules
                 // for the night audit rejects charges on any other folio.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_NAME", "1=1", "SELECT HT_FOLIO.PR_KEY,HT_FOLIO.ROOM_ID, HT_FOLIO.SEASON_ID, HT_FOLIO.MARKET_ID, HT_FOLIO.PR_DETAIL_ID, HT_FOLIO.RATE_TYPE_ID, HT_FOLIO.ROOM_CLASS_ID, HT_FOLIO.CURRENCY_ID,HT_FOLIO.PR_KEY_BOOKING_DETAIL,HT_FOLIO.DEPART_DATE,HT_FOLIO.ARRIVE_DATE,HT_FOLIO.ARRIVE_HOUR,HT_FOLIO.ARRIVE_MINUTE,HT_FOLIO.DISCOUNT_TYPE,HT_FOLIO.DISCOUNT_RATE,HT_FOLIO.COMMISSION_TYPE,HT_FOLIO.COMMISSION_RATE,HT_FOLIO.UNIT_PRICE_ORIG,DM_ROOM.ROOM_NAME,DM_ROOM.PHONE_EXTENSION FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE HT_FOLIO.HOURLY = 0 AND HT_FOLIO.STATUS = '" + FolioStatus.CurrentCheckIn.ToString() + "'");
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_NAME", "1=1", "SELECT HT_FOLIO.PR_KEY,HT_FOLIO.ROOM_ID, HT_FOLIO.SEASON_ID, HT_FOLIO.MARKET_ID, HT_FOLIO.PR_DETAIL_ID, HT_FOLIO.RATE_TYPE_ID, HT_FOLIO.ROOM_CLASS_ID, HT_FOLIO.CURRENCY_ID,HT_FOLIO.PR_KEY_BOOKING_DETAIL,HT_FOLIO.DEPART_DATE,HT_FOLIO.ARRIVE_DATE,HT_FOLIO.ARRIVE_HOUR,HT_FOLIO.ARRIVE_MINUTE,HT_FOLIO.DISCOUNT_TYPE,HT_FOLIO.DISCOUNT_RATE,HT_FOLIO.COMMISSION_TYPE,HT_FOLIO.COMMISSION_RATE,HT_FOLIO.UNIT_PRICE_ORIG,DM_ROOM.ROOM_NAME,DM_ROOM.PHONE_EXTENSION FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE HT_FOLIO.HOURLY = 0 AND HT_FOLIO.STATUS = '" + FolioStatus.CurrentCheckIn.ToString() + "'");
                 DataSet.Tables["DM_PR_KEY_LINK"].PrimaryKey = new DataColumn[] { DataSet.Tables["DM_PR_KEY_LINK"].Columns["PR_KEY"] };
             }
             if (DataSet.Tables.IndexOf("FILTER_HT_BOOKING") < 0)
@@ -221,7 +221,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             // columns. ColumnValueChanged(row, field) searches this copy, never the original.
             if (DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='BILLING' and ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='BILLING' and ACTIVE=1");
 
                 DataTable dt = DataSet.Tables["SYS_TRAN_CALCULATION"].Copy();
                 dt.TableName = "SYS_TRAN_CALCULATION_ORIG";
@@ -266,18 +266,18 @@ namespace GARRERIA.HotelBusiness.Hotel
         public override void RefreshDm()
         {
 
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,IS_NONE_VAT", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SEC_USER", "USER_ID,USER_NAME", "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_COUNTRY", "COUNTRY_ID,COUNTRY_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_SERVICE", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,UNIT_ID", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_NAME", "1=1", "SELECT HT_FOLIO.PR_KEY,HT_FOLIO.ROOM_ID, HT_FOLIO.SEASON_ID, HT_FOLIO.MARKET_ID, HT_FOLIO.PR_DETAIL_ID, HT_FOLIO.RATE_TYPE_ID, HT_FOLIO.ROOM_CLASS_ID, HT_FOLIO.CURRENCY_ID, HT_FOLIO.PR_KEY_BOOKING_DETAIL,HT_FOLIO.DEPART_DATE,HT_FOLIO.ARRIVE_DATE,HT_FOLIO.ARRIVE_HOUR,HT_FOLIO.ARRIVE_MINUTE,HT_FOLIO.DISCOUNT_TYPE,HT_FOLIO.DISCOUNT_RATE,HT_FOLIO.COMMISSION_TYPE,HT_FOLIO.COMMISSION_RATE,HT_FOLIO.UNIT_PRICE_ORIG,DM_ROOM.ROOM_NAME,DM_ROOM.PHONE_EXTENSION FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE HT_FOLIO.HOURLY = 0 AND HT_FOLIO.STATUS = '" + FolioStatus.CurrentCheckIn.ToString() + "'");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,IS_NONE_VAT", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SEC_USER", "USER_ID,USER_NAME", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_COUNTRY", "COUNTRY_ID,COUNTRY_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_SERVICE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,UNIT_ID", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_NAME", "1=1", "SELECT HT_FOLIO.PR_KEY,HT_FOLIO.ROOM_ID, HT_FOLIO.SEASON_ID, HT_FOLIO.MARKET_ID, HT_FOLIO.PR_DETAIL_ID, HT_FOLIO.RATE_TYPE_ID, HT_FOLIO.ROOM_CLASS_ID, HT_FOLIO.CURRENCY_ID, HT_FOLIO.PR_KEY_BOOKING_DETAIL,HT_FOLIO.DEPART_DATE,HT_FOLIO.ARRIVE_DATE,HT_FOLIO.ARRIVE_HOUR,HT_FOLIO.ARRIVE_MINUTE,HT_FOLIO.DISCOUNT_TYPE,HT_FOLIO.DISCOUNT_RATE,HT_FOLIO.COMMISSION_TYPE,HT_FOLIO.COMMISSION_RATE,HT_FOLIO.UNIT_PRICE_ORIG,DM_ROOM.ROOM_NAME,DM_ROOM.PHONE_EXTENSION FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE HT_FOLIO.HOURLY = 0 AND HT_FOLIO.STATUS = '" + FolioStatus.CurrentCheckIn.ToString() + "'");
             DataSet.Tables["DM_PR_KEY_LINK"].PrimaryKey = new DataColumn[] { DataSet.Tables["DM_PR_KEY_LINK"].Columns["PR_KEY"] };
 
 
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='BILLING' and ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='BILLING' and ACTIVE=1");
             DataSet.Tables["SYS_TRAN_CALCULATION_ORIG"].Clear();
             DataSet.Tables.Remove("SYS_TRAN_CALCULATION_ORIG");
 
@@ -463,7 +463,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 DataSet.Tables["FILTER_HT_BOOKING"].PrimaryKey = new DataColumn[] { DataSet.Tables["FILTER_HT_BOOKING"].Columns["BOOKING_ID"] };
                 // The empty-Guid row gives folios outside any group booking a name in the booking
                 // filter.
-                DataSet.Tables["FILTER_HT_BOOKING"].Rows.Add(new object[] { Guid.Empty, GARRERIAMain.MsgManager.GetMessage("BOOKING_INDIVIDUAL_NAME") });
+                DataSet.Tables["FILTER_HT_BOOKING"].Rows.Add(new object[] { Guid.Empty, GARRERIAMain.MsgManager.Localize("BOOKING_INDIVIDUAL_NAME") });
                 DataSet.Tables["FILTER_HT_BOOKING"].AcceptChanges();
 
                 LoadOtherDm();
@@ -717,7 +717,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 if (row.RowState != DataRowState.Deleted
                     && (Guid)row["FR_KEY"] == (Guid)row["FR_KEY_ORIG"]
                     && object.Equals(fr_key, row["FR_KEY"])
-                    && (string)row["SERVICE_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_ROOM"))
+                    && (string)row["SERVICE_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_ROOM"))
                     return true;
             }
 
@@ -743,7 +743,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             }
             else
             {
-                String service_id_charge_hourly = (String)base.GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_HOURLY");
+                String service_id_charge_hourly = (String)base.GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_HOURLY");
 
                 foreach (DataRow row in DataTable.Rows)
                 {
@@ -805,7 +805,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             // this cast.
             decimal exchangerate = (decimal)row["EXCHANGE_RATE"];
 
-            if (((string)row["CURRENCY_ID"]) != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (((string)row["CURRENCY_ID"]) != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
@@ -851,7 +851,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                     row[fieldname] = GARRERIA.Base.Utilities.Functions.Round((decimal)value, GARRERIAMain.TPSTVND);
                     break;
                 case "QUANTITY":
-                    row[fieldname] = GARRERIA.Base.Utilities.Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
+                    row[fieldname] = GARRERIA.Base.Utilities.Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
                     break;
                 case "UNIT_PRICE":
                     row[fieldname] = GARRERIA.Base.Utilities.Functions.Round((decimal)value, GARRERIAMain.TPDGVND);
@@ -962,11 +962,11 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             if ((bool)base.GetConfigValue("TRAN_NO_BY_ORGANIZATION"))
             {
-                return Functions.GetTranNo(mTran_Id, GetOrganizationID(), GARRERIAMain.DayStartOfCurrentYear.Year, GARRERIAMain, tran, (bool)GARRERIAMain.SystemVars.GetSystemVars("FIX_LENGTH_TRAN_NO"), (int)GARRERIAMain.SystemVars.GetSystemVars("TRAN_NO_LENGTH"), false);
+                return Functions.GetTranNo(mTran_Id, GetOrganizationID(), GARRERIAMain.DayStartOfCurrentYear.Year, GARRERIAMain, tran, (bool)GARRERIAMain.SystemVars.GetSystemVar("FIX_LENGTH_TRAN_NO"), (int)GARRERIAMain.SystemVars.GetSystemVar("TRAN_NO_LENGTH"), false);
             }
             else
             {
-                return Functions.GetTranNo(mTran_Id, string.Empty, GARRERIAMain.DayStartOfCurrentYear.Year, GARRERIAMain, tran, (bool)GARRERIAMain.SystemVars.GetSystemVars("FIX_LENGTH_TRAN_NO"), (int)GARRERIAMain.SystemVars.GetSystemVars("TRAN_NO_LENGTH"), false);
+                return Functions.GetTranNo(mTran_Id, string.Empty, GARRERIAMain.DayStartOfCurrentYear.Year, GARRERIAMain, tran, (bool)GARRERIAMain.SystemVars.GetSystemVar("FIX_LENGTH_TRAN_NO"), (int)GARRERIAMain.SystemVars.GetSystemVar("TRAN_NO_LENGTH"), false);
             }
         }
 
@@ -974,11 +974,11 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             if ((bool)base.GetConfigValue("TRAN_NO_BY_ORGANIZATION"))
             {
-                return Functions.GetTranNo(mTran_Id, GetOrganizationID(), GARRERIAMain.DayStartOfCurrentYear.Year, GARRERIAMain, tran, (bool)GARRERIAMain.SystemVars.GetSystemVars("FIX_LENGTH_TRAN_NO"), (int)GARRERIAMain.SystemVars.GetSystemVars("TRAN_NO_LENGTH"), true);
+                return Functions.GetTranNo(mTran_Id, GetOrganizationID(), GARRERIAMain.DayStartOfCurrentYear.Year, GARRERIAMain, tran, (bool)GARRERIAMain.SystemVars.GetSystemVar("FIX_LENGTH_TRAN_NO"), (int)GARRERIAMain.SystemVars.GetSystemVar("TRAN_NO_LENGTH"), true);
             }
             else
             {
-                return Functions.GetTranNo(mTran_Id, string.Empty, GARRERIAMain.DayStartOfCurrentYear.Year, GARRERIAMain, tran, (bool)GARRERIAMain.SystemVars.GetSystemVars("FIX_LENGTH_TRAN_NO"), (int)GARRERIAMain.SystemVars.GetSystemVars("TRAN_NO_LENGTH"), true);
+                return Functions.GetTranNo(mTran_Id, string.Empty, GARRERIAMain.DayStartOfCurrentYear.Year, GARRERIAMain, tran, (bool)GARRERIAMain.SystemVars.GetSystemVar("FIX_LENGTH_TRAN_NO"), (int)GARRERIAMain.SystemVars.GetSystemVar("TRAN_NO_LENGTH"), true);
             }
         }
 
@@ -1237,7 +1237,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                             row_new["FR_KEY"] = pr_key;
                             row_new["FR_KEY_ORIG"] = pr_key;
                             row_new["PR_KEY_ITEM"] = reader["PR_KEY"];
-                            row_new["SERVICE_ID"] = GARRERIAMain.SystemVars.GetSystemVars("SERVICE_RESTAURANT_ID");
+                            row_new["SERVICE_ID"] = GARRERIAMain.SystemVars.GetSystemVar("SERVICE_RESTAURANT_ID");
 
                             DataRow r_service = DataSet.Tables["DM_SERVICE"].Rows.Find(row_new["SERVICE_ID"]);
                             if (r_service != null)
@@ -1270,8 +1270,8 @@ namespace GARRERIA.HotelBusiness.Hotel
                             row_new["TOTAL_AMOUNT"] = reader["TOTAL_AMOUNT"];
                             row_new["TOTAL_AMOUNT_ORIG"] = reader["TOTAL_AMOUNT_ORIG"];
                             // New lines start on the default split from system settings.
-                            row_new["SPLIT_NO_ID"] = GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_ID_DEFAULT");
-                            row_new["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_NAME_DEFAULT");
+                            row_new["SPLIT_NO_ID"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_ID_DEFAULT");
+                            row_new["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_NAME_DEFAULT");
                             row_new.EndEdit();
                         }
                     }
@@ -1324,7 +1324,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                     if (row.RowState != DataRowState.Deleted
                         && (Guid)row["FR_KEY"] == (Guid)pr_key
                         && (Guid)row["PR_KEY_ITEM"] != Guid.Empty
-                        && (string)row["SERVICE_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_RESTAURANT_ID")
+                        && (string)row["SERVICE_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_RESTAURANT_ID")
                         && !keys.ContainsKey(row["PR_KEY_ITEM"])
                         && !SaleManager.HtIsExists(GARRERIAMain, row["PR_KEY_ITEM"])
                         && !PosIsExists(dbpos, row["PR_KEY_ITEM"]))
@@ -1333,7 +1333,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 else if (row.RowState != DataRowState.Deleted
                     && (Guid)row["FR_KEY"] == (Guid)pr_key
                     && (Guid)row["PR_KEY_ITEM"] != Guid.Empty
-                    && (string)row["SERVICE_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_RESTAURANT_ID")
+                    && (string)row["SERVICE_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_RESTAURANT_ID")
                     && !keys.ContainsKey(row["PR_KEY_ITEM"])
                     && !SaleManager.HtIsExists(GARRERIAMain, row["PR_KEY_ITEM"]))
                     deletedrows.Add(row);
@@ -1394,7 +1394,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                             row_new["FR_KEY"] = pr_key;
                             row_new["FR_KEY_ORIG"] = pr_key;
                             row_new["PR_KEY_ITEM"] = reader["PR_KEY"];
-                            row_new["SERVICE_ID"] = GARRERIAMain.SystemVars.GetSystemVars("SERVICE_MINIBAR_ID");
+                            row_new["SERVICE_ID"] = GARRERIAMain.SystemVars.GetSystemVar("SERVICE_MINIBAR_ID");
 
                             DataRow r_service = DataSet.Tables["DM_SERVICE"].Rows.Find(row_new["SERVICE_ID"]);
                             if (r_service != null)
@@ -1424,8 +1424,8 @@ namespace GARRERIA.HotelBusiness.Hotel
                             row_new["DISCOUNT_AMOUNT_ORIG"] = reader["DISCOUNT_AMOUNT_ORIG"];
                             row_new["TOTAL_AMOUNT"] = reader["TOTAL_AMOUNT"];
                             row_new["TOTAL_AMOUNT_ORIG"] = reader["TOTAL_AMOUNT_ORIG"];
-                            row_new["SPLIT_NO_ID"] = GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_ID_DEFAULT");
-                            row_new["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_NAME_DEFAULT");
+                            row_new["SPLIT_NO_ID"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_ID_DEFAULT");
+                            row_new["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_NAME_DEFAULT");
                             row_new.EndEdit();
                         }
                     }
@@ -1463,7 +1463,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 if (row.RowState != DataRowState.Deleted
                     && (Guid)row["FR_KEY"] == (Guid)pr_key
                     && (Guid)row["PR_KEY_ITEM"] != Guid.Empty
-                    && (string)row["SERVICE_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_MINIBAR_ID")
+                    && (string)row["SERVICE_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_MINIBAR_ID")
                     && !keys.ContainsKey(row["PR_KEY_ITEM"])
                     && !SaleManager.HtIsExists(GARRERIAMain, row["PR_KEY_ITEM"]))
                     deletedrows.Add(row);
@@ -1525,7 +1525,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                             row_new["FR_KEY"] = pr_key;
                             row_new["FR_KEY_ORIG"] = pr_key;
                             row_new["PR_KEY_ITEM"] = reader["PR_KEY"];
-                            row_new["SERVICE_ID"] = GARRERIAMain.SystemVars.GetSystemVars("SERVICE_LAUNDARY_ID");
+                            row_new["SERVICE_ID"] = GARRERIAMain.SystemVars.GetSystemVar("SERVICE_LAUNDARY_ID");
 
                             DataRow r_service = DataSet.Tables["DM_SERVICE"].Rows.Find(row_new["SERVICE_ID"]);
                             if (r_service != null)
@@ -1555,8 +1555,8 @@ namespace GARRERIA.HotelBusiness.Hotel
                             row_new["DISCOUNT_AMOUNT_ORIG"] = reader["DISCOUNT_AMOUNT_ORIG"];
                             row_new["TOTAL_AMOUNT"] = reader["TOTAL_AMOUNT"];
                             row_new["TOTAL_AMOUNT_ORIG"] = reader["TOTAL_AMOUNT_ORIG"];
-                            row_new["SPLIT_NO_ID"] = GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_ID_DEFAULT");
-                            row_new["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_NAME_DEFAULT");
+                            row_new["SPLIT_NO_ID"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_ID_DEFAULT");
+                            row_new["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_NAME_DEFAULT");
                             row_new.EndEdit();
                         }
                     }
@@ -1594,7 +1594,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 if (row.RowState != DataRowState.Deleted
                     && (Guid)row["FR_KEY"] == (Guid)pr_key
                     && (Guid)row["PR_KEY_ITEM"] != Guid.Empty
-                    && (string)row["SERVICE_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_LAUNDARY_ID")
+                    && (string)row["SERVICE_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_LAUNDARY_ID")
                     && !keys.ContainsKey(row["PR_KEY_ITEM"])
                     && !Ht_Laundary_Manager.IsExists(GARRERIAMain, row["PR_KEY_ITEM"]))
                     deletedrows.Add(row);
@@ -1637,7 +1637,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                     row["FR_KEY"] = pr_key;
                     row["FR_KEY_ORIG"] = pr_key;
                     row["PR_KEY_ITEM"] = reader["PR_KEY"];
-                    row["SERVICE_ID"] = GARRERIAMain.SystemVars.GetSystemVars("SERVICE_PHONE_ID");
+                    row["SERVICE_ID"] = GARRERIAMain.SystemVars.GetSystemVar("SERVICE_PHONE_ID");
 
                     DataRow r = DataSet.Tables["DM_SERVICE"].Rows.Find(row["SERVICE_ID"]);
                     if (r != null)
@@ -1657,14 +1657,14 @@ namespace GARRERIA.HotelBusiness.Hotel
                     row["UNIT_PRICE_ORIG"] = reader["AMOUNT"];
                     row["AMOUNT"] = reader["AMOUNT"];
                     row["AMOUNT_ORIG"] = reader["AMOUNT"];
-                    row["VAT_TAX_ID"] = GARRERIAMain.SystemVars.GetSystemVars("SERVICE_PHONE_ID_VAT_TAX_ID");
+                    row["VAT_TAX_ID"] = GARRERIAMain.SystemVars.GetSystemVar("SERVICE_PHONE_ID_VAT_TAX_ID");
 
                     r = DataSet.Tables["DM_VAT_TAX"].Rows.Find(row["VAT_TAX_ID"]);
                     if (r != null)
                         row["VAT_TAX_RATE"] = (decimal)r["VAT_TAX_RATE"] / 100;
 
-                    row["SPLIT_NO_ID"] = GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_ID_DEFAULT");
-                    row["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_NAME_DEFAULT");
+                    row["SPLIT_NO_ID"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_ID_DEFAULT");
+                    row["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_NAME_DEFAULT");
                     // Runs the formulas from the original unit price first, then converts to main
                     // currency. Reversing the order would convert values that are not yet
                     // computed.
@@ -1745,7 +1745,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                     row_new["FR_KEY"] = pr_key;
                                     row_new["FR_KEY_ORIG"] = pr_key;
                                     row_new["PR_KEY_ITEM"] = pr_key_item;
-                                    row_new["SERVICE_ID"] = GARRERIAMain.SystemVars.GetSystemVars("SERVICE_RESTAURANT_ID");
+                                    row_new["SERVICE_ID"] = GARRERIAMain.SystemVars.GetSystemVar("SERVICE_RESTAURANT_ID");
 
                                     DataRow r_service = DataSet.Tables["DM_SERVICE"].Rows.Find(row_new["SERVICE_ID"]);
                                     if (r_service != null)
@@ -1777,8 +1777,8 @@ namespace GARRERIA.HotelBusiness.Hotel
                                     row_new["DISCOUNT_AMOUNT_ORIG"] = reader["AMOUNT_DISCOUNT"];
                                     row_new["SERVICE_AMOUNT"] = reader["AMOUNT_SERVICE"];
                                     row_new["SERVICE_AMOUNT_ORIG"] = reader["AMOUNT_SERVICE"];
-                                    row_new["SPLIT_NO_ID"] = GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_ID_DEFAULT");
-                                    row_new["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_NAME_DEFAULT");
+                                    row_new["SPLIT_NO_ID"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_ID_DEFAULT");
+                                    row_new["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_NAME_DEFAULT");
                                     // The formulas are rerun from the discount so that totals
                                     // include the POS discount and service charge.
                                     ColumnValueChanged(row_new, "DISCOUNT_AMOUNT_ORIG");
@@ -1816,7 +1816,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                         if (row.RowState != DataRowState.Deleted
                             && (Guid)row["FR_KEY"] == (Guid)pr_key
                             && (Guid)row["PR_KEY_ITEM"] != Guid.Empty
-                            && (string)row["SERVICE_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_RESTAURANT_ID")
+                            && (string)row["SERVICE_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_RESTAURANT_ID")
                             && !keys.ContainsKey(row["PR_KEY_ITEM"])
                             && !PosIsExists(dbpos, row["PR_KEY_ITEM"]))
                             deletedrows.Add(row);

@@ -46,17 +46,17 @@ namespace GARRERIA.HotelBusiness.Hotel
 			FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 			// PR_KEY is the only field flagged true and FR_KEY points to the owning HT_FOLIO row;
 			// the guest count queries join on it.
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY", System.Data.DbType.Guid, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "FR_KEY", System.Data.DbType.Guid, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GUEST_ID", System.Data.DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GUEST_ARRIVE_DATE", System.Data.DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GUEST_ARRIVE_HOUR", System.Data.DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GUEST_ARRIVE_MINUTE", System.Data.DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GUEST_DEPART_DATE", System.Data.DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GUEST_DEPART_HOUR", System.Data.DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GUEST_DEPART_MINUTE", System.Data.DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GUEST_STATUS", System.Data.DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ORGANIZATION_ID", System.Data.DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", System.Data.DbType.Guid, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FR_KEY", System.Data.DbType.Guid, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GUEST_ID", System.Data.DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GUEST_ARRIVE_DATE", System.Data.DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GUEST_ARRIVE_HOUR", System.Data.DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GUEST_ARRIVE_MINUTE", System.Data.DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GUEST_DEPART_DATE", System.Data.DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GUEST_DEPART_HOUR", System.Data.DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GUEST_DEPART_MINUTE", System.Data.DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GUEST_STATUS", System.Data.DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", System.Data.DbType.String, false));
 		}
 		public override void CheckBusinessRules() {
 			base.CheckBusinessRules();

@@ -94,7 +94,7 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// </summary>
         public void BeginInitPayment(short split_no_id, object pr_key, string pr_detail_id)
         {
-            string paymentMehodCash = (string) base.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_CASH");
+            string paymentMehodCash = (string) base.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_CASH");
             foreach (DataRow currencyRow in base.DataSet.Tables["DM_CURRENCY"].Rows)
             {
                 if (currencyRow.RowState != DataRowState.Deleted)
@@ -144,7 +144,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                     }
                 }
             }
-            string paymentMethodDebit = (string) base.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEBIT");
+            string paymentMethodDebit = (string) base.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEBIT");
             foreach (DataRow paymentMehodRow in base.DataSet.Tables["DM_PAYMENT_METHOD"].Rows)
             {
                 // Debit and cash are skipped here because they are handled in the passes before
@@ -233,7 +233,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             // The rate is read before the deleted-state check, so a deleted row passed in here
             // fails on this read.
             decimal exchangeRate = (decimal) row["EXCHANGE_RATE"];
-            if (((string) row["CURRENCY_ID"]) != base.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (((string) row["CURRENCY_ID"]) != base.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
@@ -329,7 +329,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             decimal total = 0M;
             foreach (DataRow row in base.DataTable.Rows)
             {
-                if ((((row.RowState != DataRowState.Deleted) && (((string) row["PAYMENT_METHOD_ID"]) == ((string) base.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT")))) && (((short) row["SPLIT_NO_ID"]) > 0)))
+                if ((((row.RowState != DataRowState.Deleted) && (((string) row["PAYMENT_METHOD_ID"]) == ((string) base.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT")))) && (((short) row["SPLIT_NO_ID"]) > 0)))
                 {
                     total += (decimal) row["AMOUNT"];
                 }
@@ -345,7 +345,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             decimal total = 0M;
             foreach (DataRow row in base.DataTable.Rows)
             {
-                if ((((row.RowState != DataRowState.Deleted) && (((string) row["PAYMENT_METHOD_ID"]) == ((string) base.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT")))) && (((short) row["SPLIT_NO_ID"]) <= 0)))
+                if ((((row.RowState != DataRowState.Deleted) && (((string) row["PAYMENT_METHOD_ID"]) == ((string) base.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT")))) && (((short) row["SPLIT_NO_ID"]) <= 0)))
                 {
                     total += (decimal) row["AMOUNT"];
                 }
@@ -398,23 +398,23 @@ namespace GARRERIA.HotelBusiness.Hotel
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_KEY", DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "FR_KEY", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "LIST_ORDER", DbType.Int32, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "TRAN_DATE", DbType.Date, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "TRAN_HOUR", DbType.Int32, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "TRAN_MINUTE", DbType.Int32, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SPLIT_NO_ID", DbType.Int16, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PAYMENT_METHOD_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PAYMENT_METHOD_NAME", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "CURRENCY_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "EXCHANGE_RATE", DbType.Currency, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "AMOUNT_ORIG", DbType.Currency, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "AMOUNT", DbType.Currency, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ORGANIZATION_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "USER_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "HT_SHIFT_PR_KEY", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_DETAIL_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_KEY", DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "FR_KEY", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LIST_ORDER", DbType.Int32, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TRAN_DATE", DbType.Date, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TRAN_HOUR", DbType.Int32, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TRAN_MINUTE", DbType.Int32, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SPLIT_NO_ID", DbType.Int16, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PAYMENT_METHOD_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PAYMENT_METHOD_NAME", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CURRENCY_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EXCHANGE_RATE", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "AMOUNT_ORIG", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "AMOUNT", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ORGANIZATION_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "USER_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "HT_SHIFT_PR_KEY", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_DETAIL_ID", DbType.String, false));
         }
 
         /// <summary>
@@ -428,7 +428,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             Database db = ftsmain.DbMain;
             DbCommand sqlCommand = db.GetSqlStringCommand(sql);
             db.AddInParameter(sqlCommand, "PR_DETAIL_ID", DbType.String, pr_detail_id);
-            db.AddInParameter(sqlCommand, "PAYMENT_METHOD_ID", DbType.String, ftsmain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEBIT"));
+            db.AddInParameter(sqlCommand, "PAYMENT_METHOD_ID", DbType.String, ftsmain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEBIT"));
             if (dataset.Tables.IndexOf("PAYMENT") >= 0)
             {
                 dataset.Tables["PAYMENT"].Clear();
@@ -444,15 +444,15 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             if (base.DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_PAYMENT_METHOD") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,PHONE,FAX,EMAIL", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,PHONE,FAX,EMAIL", "ACTIVE=1");
             }
         }
 
@@ -473,9 +473,9 @@ namespace GARRERIA.HotelBusiness.Hotel
 
         public override void RefreshDm()
         {
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,PHONE,FAX,EMAIL", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,ADDRESS,PHONE,FAX,EMAIL", "ACTIVE=1");
         }
 
         /// <summary>

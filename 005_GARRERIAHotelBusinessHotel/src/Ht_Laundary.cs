@@ -50,20 +50,20 @@ namespace GARRERIA.HotelBusiness.Hotel
             FieldCollection = new List<FieldInfo>();
             // PR_KEY is the only field flagged true here, which marks it as the key; the others
             // are plain columns.
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY_LINK", DbType.Guid, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TRAN_ID", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TRAN_NO", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TRAN_DATE", DbType.Date, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ROOM_ID", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GUEST_ID", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "COMMENTS", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CURRENCY_ID", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "LAUNDARY_STATUS", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "VAT_TAX_ID", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DISCOUNT_RATE", DbType.Currency, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EXCHANGE_RATE", DbType.Currency, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY_LINK", DbType.Guid, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_ID", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_NO", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_DATE", DbType.Date, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ROOM_ID", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GUEST_ID", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COMMENTS", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CURRENCY_ID", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LAUNDARY_STATUS", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VAT_TAX_ID", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DISCOUNT_RATE", DbType.Currency, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXCHANGE_RATE", DbType.Currency, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));
         }
 
         public override DataRow AddNew()

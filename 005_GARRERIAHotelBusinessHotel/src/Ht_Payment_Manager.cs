@@ -44,14 +44,14 @@ namespace GARRERIA.HotelBusiness.Hotel
             // The guest list is loaded only if it is not already in the DataSet. RefreshDm always
             // reloads it.
             if (base.DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PR_DETAIL",
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_PR_DETAIL",
                     "PR_DETAIL_ID,REC_PR_DETAIL_ID,PR_DETAIL_NAME,PR_DETAIL_CLASS_ID,CONTACT_PERSON,ADDRESS,TAX_FILE_NUMBER,PHONE,FAX,EMAIL,PR_ACCOUNT_ID,PRICE_LEVEL_ID,IS_NONE_VAT ", "ACTIVE=1");
 
         }
 
         public override void RefreshDm()
         {
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PR_DETAIL",
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_PR_DETAIL",
                 "PR_DETAIL_ID,REC_PR_DETAIL_ID,PR_DETAIL_NAME,PR_DETAIL_CLASS_ID,CONTACT_PERSON,ADDRESS,TAX_FILE_NUMBER,PHONE,FAX,EMAIL,PR_ACCOUNT_ID,PRICE_LEVEL_ID,IS_NONE_VAT ", "ACTIVE=1");
 
         }
@@ -69,7 +69,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             // The real number is assigned later.
             if ((bool)base.GetConfigValue("AUTO_TRAN_NO") && base.TranNoField.Length > 0)
             {
-                row[base.TranNoField] = base.GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO");
+                row[base.TranNoField] = base.GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO");
                 row.EndEdit();
             }
 

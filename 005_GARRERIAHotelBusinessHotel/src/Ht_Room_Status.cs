@@ -57,14 +57,14 @@ namespace GARRERIA.HotelBusiness.Hotel
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROOM_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROOM_STATUS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROOM_CLASS_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FO_STATUS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RSV_STATUS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FLOOR_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CHECK_TEMP", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROOM_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROOM_STATUS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROOM_CLASS_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FO_STATUS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RSV_STATUS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FLOOR_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CHECK_TEMP", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
 
         }
 
@@ -85,13 +85,13 @@ namespace GARRERIA.HotelBusiness.Hotel
         public override void LoadOtherDm()
         {
             if (DataSet.Tables.IndexOf("DM_ROOM") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME,ROOM_CLASS_ID,FLOOR_ID", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME,ROOM_CLASS_ID,FLOOR_ID", "ACTIVE=1");
 
             if (DataSet.Tables.IndexOf("DM_ROOM_CLASS") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME", "ACTIVE=1");
 
             if (DataSet.Tables.IndexOf("DM_FLOOR") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_FLOOR", "FLOOR_ID,FLOOR_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_FLOOR", "FLOOR_ID,FLOOR_NAME", "ACTIVE=1");
         }
 
         /// <summary>
@@ -99,9 +99,9 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME,ROOM_CLASS_ID,FLOOR_ID", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_FLOOR", "FLOOR_ID,FLOOR_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME,ROOM_CLASS_ID,FLOOR_ID", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_FLOOR", "FLOOR_ID,FLOOR_NAME", "ACTIVE=1");
         }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace GARRERIA.HotelBusiness.Hotel
         public static void UpdateRoomStatus(GARRERIAMain ftsmain, object room_id, string room_status, DbTransaction tran)
         {
             if (room_status == RoomStatus.Dirty.ToString() &&
-                !(bool)ftsmain.SystemVars.GetSystemVars("CHANGE_ROOM_STATUS_TO_DIRTY"))
+                !(bool)ftsmain.SystemVars.GetSystemVar("CHANGE_ROOM_STATUS_TO_DIRTY"))
                 return;
 
             //update Housekeeping status
@@ -263,7 +263,7 @@ namespace GARRERIA.HotelBusiness.Hotel
         public static void UpdateRoomStatusGroup(GARRERIAMain ftsmain, object pr_key_booking, string room_status, DbTransaction tran)
         {
             if (room_status == RoomStatus.Dirty.ToString() &&
-                               !(bool)ftsmain.SystemVars.GetSystemVars("CHANGE_ROOM_STATUS_TO_DIRTY"))
+                               !(bool)ftsmain.SystemVars.GetSystemVar("CHANGE_ROOM_STATUS_TO_DIRTY"))
                 return;
 
             // The room list is comma-separated. Empty items, such as those from a trailing comma

@@ -85,45 +85,45 @@ namespace GARRERIA.HotelBusiness.Hotel
             // RefreshDm reloads them unconditionally.
             if (DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
             }
             if (DataSet.Tables.IndexOf("SYS_TRAN") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_ROOM") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ROOM", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_PR_KEY_LINK") < 0)
             {
                 // DM_PR_KEY_LINK maps the folios currently checked in for this organization to
                 // their rooms.
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_ID", "1=1", "SELECT PR_KEY,ROOM_ID FROM HT_FOLIO WHERE " + GetOrganizationFilter() + " AND STATUS = '" + HotelEnum.FolioStatus.CheckIn.ToString() + "'");
+                this.GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_ID", "1=1", "SELECT PR_KEY,ROOM_ID FROM HT_FOLIO WHERE " + GetOrganizationFilter() + " AND STATUS = '" + HotelEnum.FolioStatus.CheckIn.ToString() + "'");
             }
             if (DataSet.Tables.IndexOf("DM_SHIFT") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_SHIFT", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_SHIFT", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId.Replace("'", "''") + "' and ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId.Replace("'", "''") + "' and ACTIVE=1");
             }
         }
 
         public override void RefreshDm()
         {
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_ID", "1=1", "SELECT PR_KEY,ROOM_ID FROM HT_FOLIO WHERE " + GetOrganizationFilter() + " AND STATUS = '" + HotelEnum.FolioStatus.CheckIn.ToString() + "'");
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_SHIFT", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId.Replace("'", "''") + "' and ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ROOM", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_ID", "1=1", "SELECT PR_KEY,ROOM_ID FROM HT_FOLIO WHERE " + GetOrganizationFilter() + " AND STATUS = '" + HotelEnum.FolioStatus.CheckIn.ToString() + "'");
+            this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_SHIFT", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId.Replace("'", "''") + "' and ACTIVE=1");
         }
 
         public void ColumnValueChanged(DataRow row, string fieldName)
@@ -176,7 +176,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 case "ENDING_BALANCE":
                     // ENDING_BALANCE is rounded to the system's amount decimals. Other fields are
                     // stored as computed.
-                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
                     break;
                 default:
                     row[fieldname] = value;
@@ -384,36 +384,36 @@ namespace GARRERIA.HotelBusiness.Hotel
                         GARRERIAMain.DbMain.AddInParameter(dbCommand, "HT_SHIFT_PR_KEY_POST", DbType.Guid, GARRERIAMain.UserInfo.POSShiftKey);
                         // Hourly charges are excluded here. They are summed separately below by
                         // the shift they were paid in, not the shift they were posted in.
-                        GARRERIAMain.DbMain.AddInParameter(dbCommand, "SERVICE_ID", DbType.String, GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_HOURLY"));
+                        GARRERIAMain.DbMain.AddInParameter(dbCommand, "SERVICE_ID", DbType.String, GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_HOURLY"));
                         using (IDataReader rd = GARRERIAMain.DbMain.ExecuteReader(dbCommand))
                         {
                             while (rd.Read())
                             {
-                                if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_ROOM"))
+                                if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_ROOM"))
                                 {
                                     row["CHARGE_ROOM"] = rd[1];
                                 }
-                                else if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_CHECK_OUT_AFTER"))
+                                else if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_CHECK_OUT_AFTER"))
                                 {
                                     row["CHARGE_AFTER"] = rd[1];
                                 }
-                                else if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_CHECK_IN_BEFORE"))
+                                else if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_CHECK_IN_BEFORE"))
                                 {
                                     row["CHARGE_BEFORE"] = rd[1];
                                 }
-                                else if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_LAUNDARY_ID"))
+                                else if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_LAUNDARY_ID"))
                                 {
                                     row["CHARGE_LAUNDARY"] = rd[1];
                                 }
-                                else if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_MINIBAR_ID"))
+                                else if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_MINIBAR_ID"))
                                 {
                                     row["CHARGE_MINIBAR"] = rd[1];
                                 }
-                                else if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_PHONE_ID"))
+                                else if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_PHONE_ID"))
                                 {
                                     row["CHARGE_PHONE"] = rd[1];
                                 }
-                                else if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_RESTAURANT_ID"))
+                                else if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_RESTAURANT_ID"))
                                 {
                                     row["CHARGE_RESTAURANT"] = rd[1];
                                 }
@@ -434,7 +434,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                         dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
                         GARRERIAMain.DbMain.AddInParameter(dbCommand, "FR_KEY", DbType.Guid, row["PR_KEY_FOLIO"]);
                         GARRERIAMain.DbMain.AddInParameter(dbCommand, "HT_SHIFT_PR_KEY_PAYMENT", DbType.Guid, GARRERIAMain.UserInfo.POSShiftKey);
-                        GARRERIAMain.DbMain.AddInParameter(dbCommand, "SERVICE_ID", DbType.String, GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_HOURLY"));
+                        GARRERIAMain.DbMain.AddInParameter(dbCommand, "SERVICE_ID", DbType.String, GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_HOURLY"));
                         object oResult = GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
                         // SUM over no rows returns NULL, which the provider gives as DBNull. That
                         // case is stored as 0, so the formulas never see a null.
@@ -543,19 +543,19 @@ namespace GARRERIA.HotelBusiness.Hotel
                         {
                             while (rd.Read())
                             {
-                                if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEBIT"))
+                                if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEBIT"))
                                 {
                                     row["DEBIT"] = rd[1];
                                 }
-                                else if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT"))
+                                else if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT"))
                                 {
                                     row["PAYMENT_DEPOSIT"] = rd[1];
                                 }
-                                else if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT_RETURN"))
+                                else if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT_RETURN"))
                                 {
                                     row["DEPOSIT_RETURN"] = rd[1];
                                 }
-                                else if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_TRANSFER"))
+                                else if (rd.GetString(0) == (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_TRANSFER"))
                                 {
                                     row["PAYMENT_TRANSFER"] = rd[1];
                                 }
@@ -610,7 +610,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                     // With detailed permission on, the right checked depends on the header row
                     // state: add, delete or edit. Otherwise a single update right covers all
                     // three.
-                    if ((bool)GARRERIAMain.SystemVars.GetSystemVars("DETAILED_PERMISSION"))
+                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("DETAILED_PERMISSION"))
                     {
                         if (ObjectList[0].DataTable.Rows.Count > 0)
                         {
@@ -675,7 +675,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 // A placeholder transaction number is swapped for a temporary one
                                 // inside the transaction. The final number is taken by GetTranNo
                                 // after the rows are written.
-                                if (sTranNo == GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                                if (sTranNo == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                                 {
                                     ObjectList[0].DataTable.Rows[0][TranNoField] = GetTranNoTemp(null);
                                     CheckDuplicateTranNo();
@@ -719,7 +719,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                         " where HT_SHIFT_PR_KEY_POST = " + GARRERIAMain.BuildParameterName("HT_SHIFT_PR_KEY_POST") + " and SERVICE_ID <> " + GARRERIAMain.BuildParameterName("SERVICE_ID");
                                     dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSQL);
                                     GARRERIAMain.DbMain.AddInParameter(dbCommand, "HT_SHIFT_PR_KEY_POST", DbType.Guid, mPrevious_Pr_Key);
-                                    GARRERIAMain.DbMain.AddInParameter(dbCommand, "SERVICE_ID", DbType.String, GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_HOURLY"));
+                                    GARRERIAMain.DbMain.AddInParameter(dbCommand, "SERVICE_ID", DbType.String, GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_HOURLY"));
                                     if (GARRERIAMain.IsMultiSite)
                                     {
                                         Command command = new Command(dbCommand.CommandText, dbCommand.CommandTimeout, dbCommand.CommandType, null, UpdateRowSource.None);
@@ -756,7 +756,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                         " where HT_SHIFT_PR_KEY_POST = " + GARRERIAMain.BuildParameterName("HT_SHIFT_PR_KEY_POST") + " and SERVICE_ID <> " + GARRERIAMain.BuildParameterName("SERVICE_ID");
                                     dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSQL);
                                     GARRERIAMain.DbMain.AddInParameter(dbCommand, "HT_SHIFT_PR_KEY_POST", DbType.Guid, guidPrKeyPrevious);
-                                    GARRERIAMain.DbMain.AddInParameter(dbCommand, "SERVICE_ID", DbType.String, GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_HOURLY"));
+                                    GARRERIAMain.DbMain.AddInParameter(dbCommand, "SERVICE_ID", DbType.String, GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_HOURLY"));
                                     if (GARRERIAMain.IsMultiSite)
                                     {
                                         Command command = new Command(dbCommand.CommandText, dbCommand.CommandTimeout, dbCommand.CommandType, null, UpdateRowSource.None);
@@ -777,7 +777,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 }
                                 UpdateOtherData(oTransaction);
 
-                                if (sTranNo == GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                                if (sTranNo == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                                 {
                                     GetTranNo(oTransaction);
                                 }
@@ -810,7 +810,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                             {
                                 // With nothing to write, the temporary numbers are put back and
                                 // the empty transaction is rolled back.
-                                if (sTranNo == GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                                if (sTranNo == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                                 {
                                     ObjectList[0].DataTable.Rows[0][TranNoField] = sTranNo;
                                 }
@@ -830,7 +830,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                     // On failure the placeholder transaction number and the other numbers are
                     // restored so a retry starts clean. Rollback errors are ignored so they do not
                     // hide the original exception.
-                    if (sTranNo == GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                    if (sTranNo == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                     {
                         ObjectList[0].DataTable.Rows[0][TranNoField] = sTranNo;
                     }
@@ -846,7 +846,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 }
                 catch (Exception ex)
                 {
-                    if (sTranNo == GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                    if (sTranNo == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                     {
                         ObjectList[0].DataTable.Rows[0][TranNoField] = sTranNo;
                     }

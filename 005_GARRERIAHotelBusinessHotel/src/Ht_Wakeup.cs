@@ -73,20 +73,20 @@ namespace GARRERIA.HotelBusiness.Hotel
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY", System.Data.DbType.Guid, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ROOM_ID", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", System.Data.DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ROOM_ID", System.Data.DbType.String, false));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GUEST_ID", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GUEST_FIRST_NAME", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GUEST_LAST_NAME", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "WAKEUP_DATE", System.Data.DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "WAKEUP_HOUR", System.Data.DbType.Int16, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "WAKEUP_MINUTE", System.Data.DbType.Int16, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "WAKEUP_TIME", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GUEST_ID", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GUEST_FIRST_NAME", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GUEST_LAST_NAME", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WAKEUP_DATE", System.Data.DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WAKEUP_HOUR", System.Data.DbType.Int16, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WAKEUP_MINUTE", System.Data.DbType.Int16, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WAKEUP_TIME", System.Data.DbType.String, false));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "WAKEUP_NOTE", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "WAKEUP_STATUS", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ORGANIZATION_ID", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WAKEUP_NOTE", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WAKEUP_STATUS", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", System.Data.DbType.String, false));
 
             // Guest names come from the DM_GUEST join, so they are left out of the save.
             ExcludedFieldList = "GUEST_FIRST_NAME,GUEST_LAST_NAME";
@@ -96,17 +96,17 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             if (this.DataSet.Tables.IndexOf("DM_GUEST") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_GUEST", "GUEST_ID,GUEST_LAST_NAME,GUEST_FIRST_NAME,GUEST_TITLE", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_GUEST", "GUEST_ID,GUEST_LAST_NAME,GUEST_FIRST_NAME,GUEST_TITLE", "1=1");
             }
 
             if (this.DataSet.Tables.IndexOf("DM_ROOM") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "ACTIVE=1");
             }
 
             if (this.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
             }
         }
 
@@ -149,9 +149,9 @@ namespace GARRERIA.HotelBusiness.Hotel
 	
 	    public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(this.DataSet,"DM_GUEST", "GUEST_ID,GUEST_LAST_NAME,GUEST_FIRST_NAME,GUEST_TITLE", "1=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,"DM_GUEST", "GUEST_ID,GUEST_LAST_NAME,GUEST_FIRST_NAME,GUEST_TITLE", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
         }
     
         public override void SetRole()

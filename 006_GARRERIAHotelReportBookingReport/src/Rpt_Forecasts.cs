@@ -32,7 +32,7 @@ namespace GARRERIA.HotelReport.BookingReport
             HT_Folio_Price htfolioprice = null;
             // htfolioprice exists only when USE_HT_RATE is off. The else branch below uses it, so
             // both checks must read the same setting.
-            if (!(bool)this.GARRERIAMain.SystemVars.GetSystemVars("USE_HT_RATE"))
+            if (!(bool)this.GARRERIAMain.SystemVars.GetSystemVar("USE_HT_RATE"))
                 htfolioprice = new HT_Folio_Price(this.GARRERIAMain, ReportPeriod.DayStart, ReportPeriod.DayEnd);
             DataTable dt_tmp = new DataTable(Template_Table_Tmp);
             dt_tmp.Columns.Add("DATE", System.Type.GetType("System.DateTime"));
@@ -69,7 +69,7 @@ namespace GARRERIA.HotelReport.BookingReport
                         // A folio is never counted on its departure day.
                         if (date.CompareTo((DateTime)dr["DEPART_DATE"]) != 0)
                         {
-                            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("USE_HT_RATE"))
+                            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("USE_HT_RATE"))
                             {
                                 // This is the nightly rate for this date from the rate table. It
                                 // is converted with the folio's EXCHANGE_RATE only when its
@@ -77,7 +77,7 @@ namespace GARRERIA.HotelReport.BookingReport
                                 decimal amount = htrate.GetHTRate((string)dr["SEASON_ID"], (string)dr["MARKET_ID"], (string)dr["PR_DETAIL_ID"],
                                     (string)dr["RATE_TYPE_ID"], (string)dr["ROOM_CLASS_ID"], (string)dr["CURRENCY_ID"],
                                     date, date);
-                                if ((string)dr["CURRENCY_ID"] != this.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+                                if ((string)dr["CURRENCY_ID"] != this.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
                                     row["AMOUNT"] = Convert.ToDecimal(row["AMOUNT"]) + GARRERIA.Base.Utilities.Functions.GetAmount(this.GARRERIAMain, amount, dr["EXCHANGE_RATE"]);
                                 else
                                     row["AMOUNT"] = Convert.ToDecimal(row["AMOUNT"]) + amount;

@@ -27,7 +27,7 @@ namespace GARRERIA.HotelReport.BookingReport
             // the report filter is replaced by 1=1 so the rest of the filter still applies to
             // DM_COUNTRY. If the filter lacks that exact text, nothing is replaced.
             string strSql = "SELECT COUNTRY_ID,COUNTRY_NAME,0 as COUNT,0 as PAX FROM DM_COUNTRY WHERE " +
-                FilterString.Replace(Dm_Organization.GetOrganizationFilter(GARRERIAMain, GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1")), " 1=1");
+                FilterString.Replace(Dm_Organization.GetOrganizationFilter(GARRERIAMain, GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1")), " 1=1");
             System.Data.Common.DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, Template_Table_Tmp);
             foreach (DataRow row in this.DataSet.Tables[Template_Table_Tmp].Rows)

@@ -27,9 +27,9 @@ namespace GARRERIA.HotelReport.BookingReport
             // Message text sits inside an N'...' literal, so quotes must be doubled. Style 103
             // formats dates as day/month/year. With default NULL concatenation, a NULL ROOM_NAME
             // or ROOM_CLASS_NAME makes GROUP NULL.
-            sqlString += " N'" + EscapeSqlText(GARRERIAMain.MsgManager.GetMessage("RPT_LISTROOMACTIVITY_ROOM_NAME"))
-                + " : ' + ROOM_NAME + N', " + EscapeSqlText(GARRERIAMain.MsgManager.GetMessage("RPT_LISTROOMACTIVITY_ROOM_CLASS_NAME"))
-                + " : ' + ROOM_CLASS_NAME + N', " + EscapeSqlText(GARRERIAMain.MsgManager.GetMessage("RPT_LISTROOMACTIVITY_ARRIVE_DEPART_DATE")) + " :' + CONVERT(VARCHAR(20),ARRIVE_DATE,103) + ' - '";
+            sqlString += " N'" + EscapeSqlText(GARRERIAMain.MsgManager.Localize("RPT_LISTROOMACTIVITY_ROOM_NAME"))
+                + " : ' + ROOM_NAME + N', " + EscapeSqlText(GARRERIAMain.MsgManager.Localize("RPT_LISTROOMACTIVITY_ROOM_CLASS_NAME"))
+                + " : ' + ROOM_CLASS_NAME + N', " + EscapeSqlText(GARRERIAMain.MsgManager.Localize("RPT_LISTROOMACTIVITY_ARRIVE_DEPART_DATE")) + " :' + CONVERT(VARCHAR(20),ARRIVE_DATE,103) + ' - '";
             sqlString += " + CONVERT(VARCHAR(20),DEPART_DATE,103) AS 'GROUP' FROM HT_FOLIO_VIEW";
             // With a period from day 10 to day 20, a stay from 8 to 12 matches the first pair and
             // a stay from 18 to 25 matches the second.

@@ -25,7 +25,7 @@ namespace GARRERIA.HotelReport.BookingReport
                 " AND " + FilterString.Replace("PR_DETAIL_ID", "HT_FOLIO_PAYMENT.PR_DETAIL_ID") +
                 " GROUP BY HT_FOLIO_BILLING.TRAN_NO,HT_FOLIO_PAYMENT.TRAN_DATE,HT_FOLIO_PAYMENT.PR_DETAIL_ID,DM_PR_DETAIL.PR_DETAIL_NAME, HT_FOLIO_PAYMENT.AMOUNT,HT_FOLIO.ROOM_ID, HT_FOLIO.ARRIVE_DATE, HT_FOLIO.DEPART_DATE, HT_FOLIO_PAYMENT.PR_KEY";
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
-            GARRERIAMain.DbMain.AddInParameter(dbCommand, "PAYMENT_METHOD_ID", DbType.String, GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEBIT"));
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "PAYMENT_METHOD_ID", DbType.String, GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEBIT"));
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, Template_Table_Tmp);
             List<DataRow> drDelete = new List<DataRow>();
             foreach (DataRow dr in DataSet.Tables[Template_Table_Tmp].Rows)

@@ -76,7 +76,7 @@ namespace GARRERIA.HotelReport.BookingReport
         /// </summary>
         private decimal[] GetChargeRoomAmount(object pr_key) {
             // Which service counts as room charge is set in system variables, not here.
-            String serviceCharge = (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_ROOM");
+            String serviceCharge = (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_ROOM");
             String sql = "select sum(TOTAL_AMOUNT_ORIG) as TOTAL_AMOUNT_ORIG, sum(DISCOUNT_AMOUNT_ORIG) as DISCOUNT_AMOUNT_ORIG, sum(COMMISSION_AMOUNT_ORIG) as COMMISSION_AMOUNT_ORIG from HT_FOLIO_BILLING where FR_KEY_ORIG = " + GARRERIAMain.BuildParameterName("FR_KEY_ORIG") + " and SERVICE_ID = " + GARRERIAMain.BuildParameterName("SERVICE_ID") + " AND TRAN_DATE >= " + GARRERIAMain.BuildParameterName("TRAN_DATE_DAU") + " AND TRAN_DATE <= " + GARRERIAMain.BuildParameterName("TRAN_DATE_CUOI");
             DbCommand cmTemp = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmTemp, "FR_KEY_ORIG", DbType.Guid, pr_key);
@@ -98,7 +98,7 @@ namespace GARRERIA.HotelReport.BookingReport
         /// service differs.
         /// </summary>
         private decimal GetChargeHourlyAmount(object pr_key) {
-            String serviceCharge = (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_HOURLY");
+            String serviceCharge = (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_HOURLY");
             String sql = "select sum(TOTAL_AMOUNT_ORIG) as TOTAL_AMOUNT_ORIG from HT_FOLIO_BILLING where FR_KEY_ORIG = " + GARRERIAMain.BuildParameterName("FR_KEY_ORIG") + " and SERVICE_ID = " + GARRERIAMain.BuildParameterName("SERVICE_ID") + " AND TRAN_DATE >= " + GARRERIAMain.BuildParameterName("TRAN_DATE_DAU") + " AND TRAN_DATE <= " + GARRERIAMain.BuildParameterName("TRAN_DATE_CUOI");
             DbCommand cmTemp = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmTemp, "FR_KEY_ORIG", DbType.Guid, pr_key);
@@ -118,7 +118,7 @@ namespace GARRERIA.HotelReport.BookingReport
         /// Early check-in charge for the folio in the period, or 0 when there are no lines.
         /// </summary>
         private decimal GetChargeBeforeAmount(object pr_key) {
-            String serviceCharge = (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_CHECK_IN_BEFORE");
+            String serviceCharge = (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_CHECK_IN_BEFORE");
             String sql = "select sum(TOTAL_AMOUNT_ORIG) as TOTAL_AMOUNT_ORIG from HT_FOLIO_BILLING where FR_KEY_ORIG = " + GARRERIAMain.BuildParameterName("FR_KEY_ORIG") + " and SERVICE_ID = " + GARRERIAMain.BuildParameterName("SERVICE_ID") + " AND TRAN_DATE >= " + GARRERIAMain.BuildParameterName("TRAN_DATE_DAU") + " AND TRAN_DATE <= " + GARRERIAMain.BuildParameterName("TRAN_DATE_CUOI");
             DbCommand cmTemp = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmTemp, "FR_KEY_ORIG", DbType.Guid, pr_key);
@@ -136,7 +136,7 @@ namespace GARRERIA.HotelReport.BookingReport
         /// Late check-out charge for the folio in the period, or 0 when there are no lines.
         /// </summary>
         private decimal GetChargeAfterAmount(object pr_key) {
-            String serviceCharge = (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_CHECK_OUT_AFTER");
+            String serviceCharge = (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_CHECK_OUT_AFTER");
             String sql = "select sum(TOTAL_AMOUNT_ORIG) as TOTAL_AMOUNT_ORIG from HT_FOLIO_BILLING where FR_KEY_ORIG = " + GARRERIAMain.BuildParameterName("FR_KEY_ORIG") + " and SERVICE_ID = " + GARRERIAMain.BuildParameterName("SERVICE_ID") + " AND TRAN_DATE >= " + GARRERIAMain.BuildParameterName("TRAN_DATE_DAU") + " AND TRAN_DATE <= " + GARRERIAMain.BuildParameterName("TRAN_DATE_CUOI");
             DbCommand cmTemp = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmTemp, "FR_KEY_ORIG", DbType.Guid, pr_key);

@@ -21,7 +21,7 @@ namespace GARRERIA.HotelReport.BookingReport {
         public override void CalculateReport() {
             // One row per room with zero counters. The organization part of FilterString is
             // replaced by " 1=1", so rooms are not limited by organization.
-            String sql = "SELECT ROOM_ID,ROOM_NAME,0 as DAYS_OCCUPIED, 0 as DAYS_OUT_OF_ORDER, 0 as DAYS_TOTAL,0.0 as PERCENT_OCCUPIED FROM DM_ROOM WHERE " + FilterString.Replace(Dm_Organization.GetOrganizationFilter(GARRERIAMain, GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1")), " 1=1");
+            String sql = "SELECT ROOM_ID,ROOM_NAME,0 as DAYS_OCCUPIED, 0 as DAYS_OUT_OF_ORDER, 0 as DAYS_TOTAL,0.0 as PERCENT_OCCUPIED FROM DM_ROOM WHERE " + FilterString.Replace(Dm_Organization.GetOrganizationFilter(GARRERIAMain, GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1")), " 1=1");
             DbCommand cmTemp = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.LoadDataSet(cmTemp, DataSet, Template_Table_Tmp);
            

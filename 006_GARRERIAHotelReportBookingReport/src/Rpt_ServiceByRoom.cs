@@ -24,7 +24,7 @@ namespace GARRERIA.HotelReport.BookingReport {
         public override void CalculateReport() {
             // The organization part of FilterString is replaced by " 1=1", so rooms are not
             // limited by organization.
-            String sql = "SELECT ROOM_ID,ROOM_NAME FROM DM_ROOM WHERE " + FilterString.Replace(Dm_Organization.GetOrganizationFilter(GARRERIAMain, GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1")), " 1=1");
+            String sql = "SELECT ROOM_ID,ROOM_NAME FROM DM_ROOM WHERE " + FilterString.Replace(Dm_Organization.GetOrganizationFilter(GARRERIAMain, GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1")), " 1=1");
             // A room is kept if any of its folios matches the booking and folio filters. The folio
             // filter runs in a subquery over HT_FOLIO alone, so its names need no qualifying.
             if (FilterStringTables.Contains("DM_HT_BOOKING") && FilterStringTables["DM_HT_BOOKING"].ToString() != string.Empty) {

@@ -37,9 +37,9 @@ namespace GARRERIA.HRMBusiness
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(NOI_BO,ftsmain.ResourceManager.GetString("NOI-BO", "NOI_BO")),
-                new ItemCombobox(LIEN_PHAN_XUONG,ftsmain.ResourceManager.GetString("LIEN-PHAN-XUONG", "LIEN_PHAN_XUONG")),
-                new ItemCombobox(TOAN_NHA_MAY,ftsmain.ResourceManager.GetString("TOAN-NHA-MAY", "TOAN_NHA_MAY"))
+                new ItemCombobox(NOI_BO,ftsmain.ResourceManager.GetLocalizedText("NOI-BO", "NOI_BO")),
+                new ItemCombobox(LIEN_PHAN_XUONG,ftsmain.ResourceManager.GetLocalizedText("LIEN-PHAN-XUONG", "LIEN_PHAN_XUONG")),
+                new ItemCombobox(TOAN_NHA_MAY,ftsmain.ResourceManager.GetLocalizedText("TOAN-NHA-MAY", "TOAN_NHA_MAY"))
             };
         }
     }

@@ -39,11 +39,11 @@ namespace GARRERIA.HRMBusiness
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(DRAFT,ftsmain.ResourceManager.GetString("DRAFT", "DRAFT")),
-                new ItemCombobox(PENDING,ftsmain.ResourceManager.GetString("PENDING", "PENDING")),
-                new ItemCombobox(ACCEPTED,ftsmain.ResourceManager.GetString("ACCEPTED", "ACCEPTED")),
-                new ItemCombobox(REJECTED,ftsmain.ResourceManager.GetString("REJECTED", "REJECTED")),
-                new ItemCombobox(COMPLETED,ftsmain.ResourceManager.GetString("COMPLETED", "COMPLETED"))
+                new ItemCombobox(DRAFT,ftsmain.ResourceManager.GetLocalizedText("DRAFT", "DRAFT")),
+                new ItemCombobox(PENDING,ftsmain.ResourceManager.GetLocalizedText("PENDING", "PENDING")),
+                new ItemCombobox(ACCEPTED,ftsmain.ResourceManager.GetLocalizedText("ACCEPTED", "ACCEPTED")),
+                new ItemCombobox(REJECTED,ftsmain.ResourceManager.GetLocalizedText("REJECTED", "REJECTED")),
+                new ItemCombobox(COMPLETED,ftsmain.ResourceManager.GetLocalizedText("COMPLETED", "COMPLETED"))
             };
         }
     }

@@ -25,9 +25,9 @@ namespace GARRERIA.HRMBusiness
         {
             return new List<ItemCombobox>()
             {
-               new ItemCombobox(LOCKER_EMPTY, ftsmain.ResourceManager.GetString("Hr_LockerStatus","LOCKER_EMPTY")),
-               new ItemCombobox(LOCKER_IN_USE, ftsmain.ResourceManager.GetString("Hr_LockerStatus","LOCKER_IN_USE")),
-               new ItemCombobox(LOCKER_DAMAGED, ftsmain.ResourceManager.GetString("Hr_LockerStatus","LOCKER_DAMAGED"))
+               new ItemCombobox(LOCKER_EMPTY, ftsmain.ResourceManager.GetLocalizedText("Hr_LockerStatus","LOCKER_EMPTY")),
+               new ItemCombobox(LOCKER_IN_USE, ftsmain.ResourceManager.GetLocalizedText("Hr_LockerStatus","LOCKER_IN_USE")),
+               new ItemCombobox(LOCKER_DAMAGED, ftsmain.ResourceManager.GetLocalizedText("Hr_LockerStatus","LOCKER_DAMAGED"))
             };
         }
     }

@@ -34,9 +34,9 @@ namespace GARRERIA.HRMBusiness
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(NOT_ASSIGNED,ftsmain.ResourceManager.GetString("NOT_ASSIGNED", "NOT_ASSIGNED")),
-                new ItemCombobox(ASSIGNED,ftsmain.ResourceManager.GetString("ASSIGNED", "ASSIGNED")),
-                new ItemCombobox(COMPLETED,ftsmain.ResourceManager.GetString("COMPLETED", "COMPLETED"))
+                new ItemCombobox(NOT_ASSIGNED,ftsmain.ResourceManager.GetLocalizedText("NOT_ASSIGNED", "NOT_ASSIGNED")),
+                new ItemCombobox(ASSIGNED,ftsmain.ResourceManager.GetLocalizedText("ASSIGNED", "ASSIGNED")),
+                new ItemCombobox(COMPLETED,ftsmain.ResourceManager.GetLocalizedText("COMPLETED", "COMPLETED"))
             };
         }
     }

@@ -20,9 +20,9 @@ namespace GARRERIA.HRMBusiness
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(RECALL_RESIGNED, ftsmain.ResourceManager.GetString("Hr_RecallReason","RECALL_RESIGNED")),
-               new ItemCombobox(RECALL_DAMAGED, ftsmain.ResourceManager.GetString("Hr_LockerStatus","LOCKER_DAMAGED")),
-               new ItemCombobox(RECALL_TRANSFER, ftsmain.ResourceManager.GetString("Hr_RecallReason","RECALL_TRANSFER"))
+                new ItemCombobox(RECALL_RESIGNED, ftsmain.ResourceManager.GetLocalizedText("Hr_RecallReason","RECALL_RESIGNED")),
+               new ItemCombobox(RECALL_DAMAGED, ftsmain.ResourceManager.GetLocalizedText("Hr_LockerStatus","LOCKER_DAMAGED")),
+               new ItemCombobox(RECALL_TRANSFER, ftsmain.ResourceManager.GetLocalizedText("Hr_RecallReason","RECALL_TRANSFER"))
             };
         }
 

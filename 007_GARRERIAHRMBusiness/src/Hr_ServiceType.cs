@@ -24,11 +24,11 @@ namespace GARRERIA.HRMBusiness
         {
             return new List<ItemCombobox>()
             {
-               new ItemCombobox(SERVICE_ALLOCATE, ftsmain.ResourceManager.GetString("Hr_ServiceType","SERVICE_ALLOCATE")),
-               new ItemCombobox (SERVICE_RECALL, ftsmain.ResourceManager.GetString("Hr_ServiceType","SERVICE_RECALL")),
-               new ItemCombobox (SERVICE_REPAIR_TO_EMPTY, ftsmain.ResourceManager.GetString("Hr_ServiceType","SERVICE_REPAIR_TO_EMPTY")),
-               new ItemCombobox (SERVICE_PROBLEM, ftsmain.ResourceManager.GetString("Hr_ServiceType","SERVICE_PROBLEM")),
-               new ItemCombobox (SERVICE_INCIDENT, ftsmain.ResourceManager.GetString("Hr_ServiceType","SERVICE_INCIDENT"))
+               new ItemCombobox(SERVICE_ALLOCATE, ftsmain.ResourceManager.GetLocalizedText("Hr_ServiceType","SERVICE_ALLOCATE")),
+               new ItemCombobox (SERVICE_RECALL, ftsmain.ResourceManager.GetLocalizedText("Hr_ServiceType","SERVICE_RECALL")),
+               new ItemCombobox (SERVICE_REPAIR_TO_EMPTY, ftsmain.ResourceManager.GetLocalizedText("Hr_ServiceType","SERVICE_REPAIR_TO_EMPTY")),
+               new ItemCombobox (SERVICE_PROBLEM, ftsmain.ResourceManager.GetLocalizedText("Hr_ServiceType","SERVICE_PROBLEM")),
+               new ItemCombobox (SERVICE_INCIDENT, ftsmain.ResourceManager.GetLocalizedText("Hr_ServiceType","SERVICE_INCIDENT"))
             };
         }
     }

@@ -42,10 +42,10 @@ namespace GARRERIA.HRMBusiness
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "key", DbType.Guid, true));             
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "wir_name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "wir_description", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "wir_orders", DbType.Int16, false));           
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "key", DbType.Guid, true));             
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "wir_name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "wir_description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "wir_orders", DbType.Int16, false));           
             ExcludedFieldList = "";
         }
         public override void LoadData()

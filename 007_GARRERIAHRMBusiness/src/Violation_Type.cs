@@ -14,9 +14,9 @@ public static class Violation_Type
     {
         return new List<GARRERIA.Base.Classes.ItemCombobox>
         {
-            new GARRERIA.Base.Classes.ItemCombobox(REMINDER,garreriaMain.ResourceManager.GetString("HRMLIBRARYRESOURCE",REMINDER)),
-            new GARRERIA.Base.Classes.ItemCombobox(VIOLATION,garreriaMain.ResourceManager.GetString("HRMLIBRARYRESOURCE",VIOLATION)),
-            new GARRERIA.Base.Classes.ItemCombobox(RELAPSE,garreriaMain.ResourceManager.GetString("HRMLIBRARYRESOURCE",RELAPSE)),
+            new GARRERIA.Base.Classes.ItemCombobox(REMINDER,garreriaMain.ResourceManager.GetLocalizedText("HRMLIBRARYRESOURCE",REMINDER)),
+            new GARRERIA.Base.Classes.ItemCombobox(VIOLATION,garreriaMain.ResourceManager.GetLocalizedText("HRMLIBRARYRESOURCE",VIOLATION)),
+            new GARRERIA.Base.Classes.ItemCombobox(RELAPSE,garreriaMain.ResourceManager.GetLocalizedText("HRMLIBRARYRESOURCE",RELAPSE)),
         };
     }
     public static System.Data.DataTable Dm_Violation_Type(GARRERIA.Base.Systems.GARRERIAMain ftsmain)

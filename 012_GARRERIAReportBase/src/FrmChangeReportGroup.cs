@@ -33,7 +33,7 @@ namespace GARRERIA.ReportBase {
 
         private void InitFrmControl() {
             System.Data.DataSet dsdata = new System.Data.DataSet();
-            System.Data.DataTable dt = GARRERIAMain.TableManager.GetDataTableForName(dsdata, "tb_he_reportinfo");
+            System.Data.DataTable dt = GARRERIAMain.TableManager.LoadOrganizationTable(dsdata, "tb_he_reportinfo");
             // Each group is listed as its name, while the combo's edit value is the
             // reportgroup_code that is saved.
             this.ftscombocom_reportgroup.Set(GARRERIAMain, "tb_he_reportinfo", dsdata, "reportgroup_code", "reportgroup_name", Base.Controls.ComboComType.EditableValue, true);

@@ -318,7 +318,7 @@ namespace GARRERIA.ReportBase
                         }
                     }
                     base.GARRERIAMain.WaitDialogHide();
-                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetMessage("U0030"));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("U0030"));
                 }
             }
             catch (GARRERIAException exception)

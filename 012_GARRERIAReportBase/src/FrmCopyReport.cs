@@ -68,13 +68,13 @@ namespace GARRERIA.ReportBase
                 // here.
                 if (this.txtNewReportId.Textbox.Text.Trim() == string.Empty || this.txtNewReportName.Textbox.Text.Trim() == string.Empty)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("A110"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("A110"));
                 }
                 else
                 {
                     if (GARRERIA.Base.Utilities.Functions.IsTiengViet(this.txtNewReportId.Textbox.Text.Trim()))
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("A219"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("A219"));
                     }
                     else
                     {
@@ -88,7 +88,7 @@ namespace GARRERIA.ReportBase
 
                         if (resultDataSet.Tables["SOLTREPORT"].Rows.Count < 1)
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("A765"));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("A765"));
                             return;
                         }
 
@@ -145,7 +145,7 @@ namespace GARRERIA.ReportBase
                         // id and name are registered, the inputs are cleared, and the report
                         // buttons are rebuilt so the copy shows up.
                         GARRERIAMain.ResourceManager.ReloadResource();
-                        GARRERIAMain.ResourceManager.Add(this.txtNewReportId.Textbox.Text, this.txtNewReportName.Textbox.Text);
+                        GARRERIAMain.ResourceManager.GetLocalizedText(this.txtNewReportId.Textbox.Text, this.txtNewReportName.Textbox.Text);
                         this.txtNewReportId.Textbox.Text = string.Empty;
                         this.txtNewReportName.Textbox.Text = string.Empty;
                         GARRERIAMainForm.ApplicationMainWindow.LoadReportButton();

@@ -619,7 +619,7 @@ namespace GARRERIA.ReportBase
         /// </summary>
         public override void DeleteRecord()
         {
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage("DELETENOTICE")) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("DELETENOTICE")) == DialogResult.Yes)
             {
                 EndEdit();
                 int p = Functions.GetSourcePosition(gridParent.BindingContext[gridParent.DataSource, gridParent.DataMember]);

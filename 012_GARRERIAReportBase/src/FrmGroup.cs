@@ -191,11 +191,11 @@ public class FrmGroup : FrmBaseForm
         Category_005_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(string.Empty, string.Empty));
         foreach (DataRow row2 in dataTable2.Rows)
         {
-            int num2 = Category_001_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(row2["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableShowName(row2["Table_ID"].ToString())));
-            int value5 = Category_002_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(row2["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableShowName(row2["Table_ID"].ToString())));
-            int value6 = Category_003_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(row2["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableShowName(row2["Table_ID"].ToString())));
-            int value7 = Category_004_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(row2["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableShowName(row2["Table_ID"].ToString())));
-            int value8 = Category_005_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(row2["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableShowName(row2["Table_ID"].ToString())));
+            int num2 = Category_001_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(row2["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableMessage(row2["Table_ID"].ToString())));
+            int value5 = Category_002_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(row2["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableMessage(row2["Table_ID"].ToString())));
+            int value6 = Category_003_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(row2["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableMessage(row2["Table_ID"].ToString())));
+            int value7 = Category_004_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(row2["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableMessage(row2["Table_ID"].ToString())));
+            int value8 = Category_005_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(row2["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableMessage(row2["Table_ID"].ToString())));
         }
         // The table selection is restored whether or not the level's check box is on. If nothing
         // matches, the combo keeps its prior selection.

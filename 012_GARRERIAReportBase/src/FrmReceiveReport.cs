@@ -95,7 +95,7 @@ namespace GARRERIA.ReportBase
         }
         private void btnOpenFile_Click(object sender, EventArgs e)
         {
-            dlgOpen.Title = ((GARRERIAMainBase)GARRERIAMain).MsgManager.GetDefaultMessage("RECEIVE_TITLE");
+            dlgOpen.Title = ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("RECEIVE_TITLE");
             DialogResult res = this.dlgOpen.ShowDialog();
         }
 
@@ -113,7 +113,7 @@ namespace GARRERIA.ReportBase
                 CopyData();
                 GARRERIAMainForm.ApplicationMainWindow.LoadReportButton();
                 ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.ReloadAllResource();
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetDefaultMessage("MSG_RESULT"));
+                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_RESULT"));
                 this.Close();
             }
             catch (GARRERIAException ex)
@@ -329,7 +329,7 @@ namespace GARRERIA.ReportBase
             try
             {
                 if (!File.Exists(dlgOpen.FileName))
-                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetDefaultMessage("MSG_FILE_NO_RECEIVE"));
+                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_FILE_NO_RECEIVE"));
                 else
                     this.txtFile.Textbox.Text = dlgOpen.FileName;
 

@@ -31,7 +31,7 @@ namespace GARRERIA.ReportBase
             // whatever value it already had; the form still opens.
             try
             {
-                canAccess = BoolUnboxer.Unbox(base.GARRERIAMain.SystemVars.GetValue(StringPool.ReadPooledString(39621)));
+                canAccess = BoolUnboxer.Unbox(base.GARRERIAMain.SystemVars.GetSystemVar(StringPool.ReadPooledString(39621)));
             }
             catch
             {
@@ -58,7 +58,7 @@ namespace GARRERIA.ReportBase
             if (currentReport != null)
             {
                 Text = currentReport.Report_Name;
-                if (BoolUnboxer.Unbox(base.GARRERIAMain.SystemVars.GetValue(StringPool.ReadPooledString(39666))))
+                if (BoolUnboxer.Unbox(base.GARRERIAMain.SystemVars.GetSystemVar(StringPool.ReadPooledString(39666))))
                 {
                     checkFilter.Visible = EmbeddedData.ReadInt(21028) != 0;
                 }
@@ -134,7 +134,7 @@ namespace GARRERIA.ReportBase
             reportId = reportid;
             try
             {
-                canAccess = BoolUnboxer.Unbox(base.GARRERIAMain.SystemVars.GetValue(StringPool.ReadPooledString(39621)));
+                canAccess = BoolUnboxer.Unbox(base.GARRERIAMain.SystemVars.GetSystemVar(StringPool.ReadPooledString(39621)));
             }
             catch
             {
@@ -159,7 +159,7 @@ namespace GARRERIA.ReportBase
             if (currentReport != null)
             {
                 Text = currentReport.Report_Name;
-                if (BoolUnboxer.Unbox(base.GARRERIAMain.SystemVars.GetValue(StringPool.ReadPooledString(39666))))
+                if (BoolUnboxer.Unbox(base.GARRERIAMain.SystemVars.GetSystemVar(StringPool.ReadPooledString(39666))))
                 {
                     checkFilter.Visible = EmbeddedData.ReadInt(21124) != 0;
                 }
@@ -243,10 +243,10 @@ namespace GARRERIA.ReportBase
         {
             string tableName = StringPool.ReadPooledString(36198);
             fieldInfos = new List<FieldInfo>();
-            fieldInfos.Add(base.GARRERIAMain.FieldManager.GetField(tableName, StringPool.ReadPooledString(512), (DbType)EmbeddedData.ReadInt(17684), EmbeddedData.ReadInt(17688) != 0));
-            fieldInfos.Add(base.GARRERIAMain.FieldManager.GetField(tableName, StringPool.ReadPooledString(36227), (DbType)EmbeddedData.ReadInt(17692), EmbeddedData.ReadInt(17696) != 0));
-            fieldInfos.Add(base.GARRERIAMain.FieldManager.GetField(tableName, StringPool.ReadPooledString(13905), (DbType)EmbeddedData.ReadInt(17700), EmbeddedData.ReadInt(17704) != 0));
-            fieldInfos.Add(base.GARRERIAMain.FieldManager.GetField(tableName, StringPool.ReadPooledString(36252), (DbType)EmbeddedData.ReadInt(17708), EmbeddedData.ReadInt(17712) != 0));
+            fieldInfos.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, StringPool.ReadPooledString(512), (DbType)EmbeddedData.ReadInt(17684), EmbeddedData.ReadInt(17688) != 0));
+            fieldInfos.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, StringPool.ReadPooledString(36227), (DbType)EmbeddedData.ReadInt(17692), EmbeddedData.ReadInt(17696) != 0));
+            fieldInfos.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, StringPool.ReadPooledString(13905), (DbType)EmbeddedData.ReadInt(17700), EmbeddedData.ReadInt(17704) != 0));
+            fieldInfos.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, StringPool.ReadPooledString(36252), (DbType)EmbeddedData.ReadInt(17708), EmbeddedData.ReadInt(17712) != 0));
         }
 
         /// <summary>

@@ -113,7 +113,7 @@ namespace GARRERIA.ReportBase
                     // Blank entries in the filter list are not added to the combo.
                     if (currentReport.Filter_List[i].Trim() != string.Empty)
                     {
-                        int k = filterCombo.ComboBox.Properties.Items.Add(GARRERIAMain.TableManager.Get_TableTranslation(currentReport.Filter_List[i]));
+                        int k = filterCombo.ComboBox.Properties.Items.Add(GARRERIAMain.TableManager.LoadTableDefinition(currentReport.Filter_List[i]));
                     }//End If
                 }//End For
                 // Selecting the first item, when there is one, makes the combo start with a filter
@@ -130,7 +130,7 @@ namespace GARRERIA.ReportBase
                 {
                     if (mFilter_List[i].Trim() != string.Empty)
                     {
-                        int k = filterCombo.ComboBox.Properties.Items.Add(GARRERIAMain.TableManager.Get_TableTranslation(mFilter_List[i]));
+                        int k = filterCombo.ComboBox.Properties.Items.Add(GARRERIAMain.TableManager.LoadTableDefinition(mFilter_List[i]));
 
                     }//End If
                 }//End For
@@ -178,7 +178,7 @@ namespace GARRERIA.ReportBase
             }//End If
             // The FilterId translation table is loaded once and reused for every date row in the
             // loop.
-            DataTable translationTable = GARRERIAMain.TableManager.Get_TableTranslationTable("FilterId", "Filter_ID", "FilterId_Text");
+            DataTable translationTable = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("FilterId", "Filter_ID", "FilterId_Text");
             DataRowCollection rows;
             DataTable paramTable;
             // With Show_Lke_Nte set, the cached parameter table is used as it is. The _Nte and
@@ -201,7 +201,7 @@ namespace GARRERIA.ReportBase
                     // columns.
                     object[] dr = new object[this.fieldTable.Columns.Count];
                     dr[0] = row["Filter_ID"];
-                    dr[1] = GARRERIAMain.TableManager.Get_TableTranslation(row["Filter_ID"].ToString());
+                    dr[1] = GARRERIAMain.TableManager.LoadTableDefinition(row["Filter_ID"].ToString());
                     dr[3] = row["Filter_ID"];
                     // Only Date and Date_EndTm filters get the translation-and-code text in column
                     // 4. All other filters keep the raw Filter_ID there.
@@ -213,7 +213,7 @@ namespace GARRERIA.ReportBase
                     rows = this.fieldTable.Rows;
                     object[] dr = new object[this.fieldTable.Columns.Count];
                     dr[0] = row["Filter_ID"];
-                    dr[1] = GARRERIAMain.TableManager.Get_TableTranslation(row["Filter_ID"].ToString());
+                    dr[1] = GARRERIAMain.TableManager.LoadTableDefinition(row["Filter_ID"].ToString());
                     dr[3] = row["Filter_ID"];
                     dr[4] = row["Filter_ID"];
                     DataRow addedRow = rows.Add(dr);

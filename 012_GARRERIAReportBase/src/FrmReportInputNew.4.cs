@@ -1,14 +1,11 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using GARRERIA.Tools.Setting;
 using GARRERIARes = GARRERIA.Base.Resources.Languages.GARRERIA.Resource;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Handlers;
 using GARRERIA.Base.Common;
-using GARRERIA.Base.User_Interface;
 using GARRERIA.Base.Resources;
 using DevExpress.Entity.Model;
 using System.Data.Common;
@@ -26,7 +23,7 @@ namespace GARRERIA.ReportBase
             string strDisplayFieldName = GARRERIAMain.TableManager.GetDisplayField(pMaThamSo);
             string strDataFieldName = GARRERIAMain.TableManager.GetDisplayField(pMaThamSo);
 
-            if ((bool)GARRERIAMain.SystemVars.GetValue(SystemConstant.ERP_LANGUAGE))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar(SystemConstant.ERP_LANGUAGE))
             {
                 if (strDisplayFieldName == "ORGANIZATION_NM")
                 {

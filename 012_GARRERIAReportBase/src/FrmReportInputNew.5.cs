@@ -60,7 +60,7 @@ namespace GARRERIA.ReportBase
                         DataRow drt = this.fieldTable.Rows.Add(new object[]
                         {
                             mFilter_Value,
-                            this.GARRERIAMain.TableManager.GetTableCHName(mFilter_Value),
+                            this.GARRERIAMain.TableManager.GetTableMessage(mFilter_Value),
                             ndr["Column_Name"],
                             ndr["Column_Name_Alias"]
                         });
@@ -79,7 +79,7 @@ namespace GARRERIA.ReportBase
                         // The table title is looked up again here instead of being reused from the
                         // fieldTable row, so the two rows agree only as long as GetTableCHName
                         // returns the same result.
-                        Ndtd["TableCHName"] = this.GARRERIAMain.TableManager.GetTableCHName(mFilter_Value);
+                        Ndtd["TableCHName"] = this.GARRERIAMain.TableManager.GetTableMessage(mFilter_Value);
                         Ndtd["Column_Name"] = ndr["Column_Name"];
                         Ndtd["Column_Name_Alias"] = ndr["Column_Name_Alias"];
 
@@ -97,7 +97,7 @@ namespace GARRERIA.ReportBase
                         DataRow ndr = this.fieldTable.Rows.Add(new object[]
                         {
                             mFilter_Value,
-                            this.GARRERIAMain.TableManager.GetTableCHName(mFilter_Value),
+                            this.GARRERIAMain.TableManager.GetTableMessage(mFilter_Value),
                             dr["Column_Name"],
                             dr["Column_Name_Alias"]
                         });
@@ -113,7 +113,7 @@ namespace GARRERIA.ReportBase
                         }
 
                         Ndtd["Filter1"] = mFilter_Value;
-                        Ndtd["TableCHName"] = this.GARRERIAMain.TableManager.GetTableCHName(mFilter_Value);
+                        Ndtd["TableCHName"] = this.GARRERIAMain.TableManager.GetTableMessage(mFilter_Value);
                         Ndtd["Column_Name"] = dr["Column_Name"];
                         Ndtd["Column_Name_Alias"] = dr["Column_Name_Alias"];
                     }
@@ -134,7 +134,7 @@ namespace GARRERIA.ReportBase
                         DataRow drt = this.fieldTable.Rows.Add(new object[]
                         {
                             mFilter_Value,
-                            this.GARRERIAMain.TableManager.GetTableCHName(mFilter_Value),
+                            this.GARRERIAMain.TableManager.GetTableMessage(mFilter_Value),
                             ndr["Column_Name"],
                             ndr["Column_Name_Alias"]
                         });
@@ -152,7 +152,7 @@ namespace GARRERIA.ReportBase
                         }
 
                         Ndtd["Filter1"] = mFilter_Value;
-                        Ndtd["TableCHName"] = this.GARRERIAMain.TableManager.GetTableCHName(mFilter_Value);
+                        Ndtd["TableCHName"] = this.GARRERIAMain.TableManager.GetTableMessage(mFilter_Value);
                         Ndtd["Column_Name"] = ndr["Column_Name"];
                         Ndtd["Column_Name_Alias"] = ndr["Column_Name_Alias"];
 
@@ -172,7 +172,7 @@ namespace GARRERIA.ReportBase
                         DataRow ndr = this.fieldTable.Rows.Add(new object[]
                         {
                             mFilter_Value,
-                            this.GARRERIAMain.TableManager.GetTableCHName(mFilter_Value),
+                            this.GARRERIAMain.TableManager.GetTableMessage(mFilter_Value),
                             dr["Column_Name"],
                             dr["Column_Name_Alias"]
                         });
@@ -188,7 +188,7 @@ namespace GARRERIA.ReportBase
                         }
 
                         Ndtd["Filter1"] = mFilter_Value;
-                        Ndtd["TableCHName"] = this.GARRERIAMain.TableManager.GetTableCHName(mFilter_Value);
+                        Ndtd["TableCHName"] = this.GARRERIAMain.TableManager.GetTableMessage(mFilter_Value);
                         Ndtd["Column_Name"] = dr["Column_Name"];
                         Ndtd["Column_Name_Alias"] = dr["Column_Name_Alias"];
 

@@ -4,21 +4,15 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 
-using GARRERIA.Base.Databases;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Forms;
-using GARRERIA.Tools.Chooses.SQL;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using System.Data.OleDb;
 using DevExpress.XtraBars;
-using GARRERIA.Tools.Chooses.AutoComplete;
-using GARRERIA.Tools.Chooses.TreeList;
-using GARRERIA.Tools.Chooses.Grid;
-using GARRERIA.Base.Forms.UserControls;
 #endregion
 
 namespace GARRERIA.ReportBase

@@ -102,7 +102,7 @@ namespace GARRERIA.ReportBase
             // default of false.
             try
             {
-                canAccess = (bool)GARRERIAMain.SystemVars.GetGlobalSetupBoolean(StringPool.ReadPooledString(39621));
+                canAccess = (bool)GARRERIAMain.SystemVars.GetSystemVar(StringPool.ReadPooledString(39621));
             }
             catch
             {
@@ -126,7 +126,7 @@ namespace GARRERIA.ReportBase
 
             // The first visibility for checkFilter comes from this global setup flag. When the
             // report has a formula, the assignment in the next block overwrites it.
-            if ((bool)GARRERIAMain.SystemVars.GetGlobalSetupBoolean(StringPool.ReadPooledString(39666)))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar(StringPool.ReadPooledString(39666)))
             {
                 checkFilter.Visible = EmbeddedData.ReadInt(20840) != 0;
             }
@@ -222,7 +222,7 @@ namespace GARRERIA.ReportBase
             Type_Period = type_period;
             try
             {
-                canAccess = (bool)GARRERIAMain.SystemVars.GetGlobalSetupBoolean(StringPool.ReadPooledString(39621));
+                canAccess = (bool)GARRERIAMain.SystemVars.GetSystemVar(StringPool.ReadPooledString(39621));
             }
             catch
             {
@@ -240,7 +240,7 @@ namespace GARRERIA.ReportBase
             base.LoadLayout();
             this.Text = currentReport.Report_Name;
 
-            if ((bool)GARRERIAMain.SystemVars.GetGlobalSetupBoolean(StringPool.ReadPooledString(39666)))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar(StringPool.ReadPooledString(39666)))
             {
                 checkFilter.Visible = EmbeddedData.ReadInt(20932) != 0;
             }

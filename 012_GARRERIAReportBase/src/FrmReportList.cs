@@ -105,7 +105,7 @@ namespace GARRERIA.ReportBase
                 {
                     // The resource key is the form's type name plus ".ReportGroupList." plus the
                     // group ID. REPORT_GROUP_NAME is passed as the default text.
-                    string ResourceTitle = GARRERIAMain.ResourceManager.GetResourceMessage(typeof(FrmReportList) + ".ReportGroupList." + objRpgRow["REPORT_GROUPID"],
+                    string ResourceTitle = GARRERIAMain.ResourceManager.GetLocalizedText(typeof(FrmReportList) + ".ReportGroupList." + objRpgRow["REPORT_GROUPID"],
                        objRpgRow["REPORT_GROUP_NAME"].ToString());
 
                     // A group whose resolved title is empty is not added, so list positions need
@@ -187,7 +187,7 @@ namespace GARRERIA.ReportBase
                 {
                     // Reports without a resource title are left out of the list but stay in the
                     // table. The list can therefore be shorter than the table.
-                    string ResourceReportTitle = GARRERIAMain.ResourceManager.GetResourceMessage(objRptRow["Report_No"].ToString());
+                    string ResourceReportTitle = GARRERIAMain.ResourceManager.GetString(objRptRow["Report_No"].ToString());
                     if (ResourceReportTitle != string.Empty)
                     {
                         this.ReportListBox.Items.Add(new ObjectInfo(objRptRow["Report_No"].ToString(), ResourceReportTitle));
@@ -307,7 +307,7 @@ namespace GARRERIA.ReportBase
                     ObjectInfo objRptGroup = (ObjectInfo)this.ReportListBox.Items[this.ReportListBox.SelectedIndex];
                     // Nothing is deleted unless the user answers Yes. The statements after this
                     // run one after another, each as its own command.
-                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetResourceMessage("ReportBase.REPORT_DELETE_WARN")) == DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("ReportBase.REPORT_DELETE_WARN")) == DialogResult.Yes)
                     {
                         DbCommand deleteCommand = GARRERIAMain.DbMain.GetSqlStringCommand("DELETE FROM County where Report_No = @Report_No");
                         GARRERIAMain.DbMain.AddInParameter(deleteCommand, "@Report_No", DbType.String, objRptGroup.ID);
@@ -341,7 +341,7 @@ namespace GARRERIA.ReportBase
                 // The USE_NEW_REPORT_CONFIG_MODULE system variable decides which action is checked
                 // together with ExecuteAction: EditAction when it is true, UpdateAction otherwise.
                 // The cast expects the variable to hold a bool.
-                if ((bool)GARRERIAMain.SystemVars.GetVarValue("USE_NEW_REPORT_CONFIG_MODULE"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("USE_NEW_REPORT_CONFIG_MODULE"))
                 {
                     GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.REPORT_MANAGEMENT,
                         MIRORIAFunctionCollection.EXECU_REPORT_MANAGEMENT,

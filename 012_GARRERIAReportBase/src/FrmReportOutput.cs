@@ -284,11 +284,11 @@ public class FrmReportOutput : ReportForm
 	}
 	public void ExportTextTemplate()
 	{
-		string timeFormat = GARRERIAMain.ResourceManager.getSysVar("TIMEFORMAT" + m_GARRERIAReport.Report_ID,"");
-		string decimalZero = GARRERIAMain.ResourceManager.getSysVar("NUMBERZERO" + m_GARRERIAReport.Report_ID,"");
+		string timeFormat = GARRERIAMain.ResourceManager.GetLocalizedText("TIMEFORMAT" + m_GARRERIAReport.Report_ID,"");
+		string decimalZero = GARRERIAMain.ResourceManager.GetLocalizedText("NUMBERZERO" + m_GARRERIAReport.Report_ID,"");
 		// The separator defaults to a single space when no per-report setting exists; the time
 		// format and zero text default to empty.
-		string columnspace = GARRERIAMain.ResourceManager.getSysVar("COLUMNSPACE" + m_GARRERIAReport.Report_ID," "); 
+		string columnspace = GARRERIAMain.ResourceManager.GetLocalizedText("COLUMNSPACE" + m_GARRERIAReport.Report_ID," "); 
 		string filename = this.ShowSaveFileDialog("txt","Text files (*.txt)|*.txt", m_GARRERIAReport.Report_ID, string.Empty); 
 		// An empty file name means the save dialog returned no file, and that case also shows the
 		// error message.
@@ -372,17 +372,17 @@ public class FrmReportOutput : ReportForm
 				}
 				tw.Flush();
 				fs.Close(); 
-				GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.getSysVar("EXPORT_TEXT_SUCCESS","Export file text thành công !"));
+				GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("EXPORT_TEXT_SUCCESS","Export file text thành công !"));
 			}
 			catch(Exception ex)
 			{
 				GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
-				GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.getSysVar("EXPORT_TEXT_ERROR","Export file text bị lỗi !"));
+				GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("EXPORT_TEXT_ERROR","Export file text bị lỗi !"));
 			}			
 		}
 		else
 		{
-			GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.getSysVar("EXPORT_TEXT_ERROR","Export file text bị lỗi !"));
+			GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("EXPORT_TEXT_ERROR","Export file text bị lỗi !"));
 		}
 	}		
 

@@ -80,7 +80,7 @@ namespace GARRERIA.ReportBase
                 }
 
             }
-            dttable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableByModuleAndByTableType(StringPool.ReadPooledString(2744)
+            dttable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTableDefinition(StringPool.ReadPooledString(2744)
                                                                                              , StringPool.ReadPooledString(29402)
                                                                                              , StringPool.ReadPooledString(42478) + strWhere + StringPool.ReadPooledString(4156));
 
@@ -126,7 +126,7 @@ namespace GARRERIA.ReportBase
 
         private void brselectfile_Click(object sender, System.EventArgs e)
         {
-            this.sdSaveFile.Title = ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.GetMessage(StringPool.ReadPooledString(42767));
+            this.sdSaveFile.Title = ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(StringPool.ReadPooledString(42767));
 
             DialogResult result = sdSaveFile.ShowDialog();
 
@@ -139,7 +139,7 @@ namespace GARRERIA.ReportBase
                 base.GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.EXPORT_REPORT,
                                  MIRORIAFunctionCollection.EXECU_EXPORT_REPORT, DataAction.ExecuteAction, "");
 
-                pgbprogessbar = new GARRERIA.Base.Forms.FrmProgressBar(base.GARRERIAMain, this, ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.GetMessage(StringPool.ReadPooledString(42810)), string.Empty);
+                pgbprogessbar = new GARRERIA.Base.Forms.FrmProgressBar(base.GARRERIAMain, this, ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(StringPool.ReadPooledString(42810)), string.Empty);
                 pgbprogessbar.Show();
                 pgbprogessbar.SetValue(EmbeddedData.ReadInt(22140));
 
@@ -152,7 +152,7 @@ namespace GARRERIA.ReportBase
 
                 pgbprogessbar.SetValue(EmbeddedData.ReadInt(22144));
                 pgbprogessbar.Close();
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.GetMessage(StringPool.ReadPooledString(32758)));
+                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(StringPool.ReadPooledString(32758)));
             }
             catch (GARRERIAException ex)
             {

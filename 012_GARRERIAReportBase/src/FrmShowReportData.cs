@@ -75,17 +75,17 @@ namespace GARRERIA.ReportBase
                         // code gives no FieldInfo, and Init_Report skips it the same way.
                         if (col == "VC100")
                         {
-                            arField.Add(GARRERIAMain.FieldManager.ConvertFieldInfo(osys_report.Template_Table_Tmp, drow["Field_Name"].ToString(),
+                            arField.Add(GARRERIAMain.FieldManager.GetFieldInfo(osys_report.Template_Table_Tmp, drow["Field_Name"].ToString(),
                                 DbType.String, true));
                         }
                         else if (col == "N20D10")
                         {
-                            arField.Add(GARRERIAMain.FieldManager.ConvertFieldInfo(osys_report.Template_Table_Tmp, drow["Field_Name"].ToString(),
+                            arField.Add(GARRERIAMain.FieldManager.GetFieldInfo(osys_report.Template_Table_Tmp, drow["Field_Name"].ToString(),
                                 DbType.Decimal, false));
                         }
                         else if (col == "D8")
                         {
-                            arField.Add(GARRERIAMain.FieldManager.ConvertFieldInfo(osys_report.Template_Table_Tmp, drow["Field_Name"].ToString(),
+                            arField.Add(GARRERIAMain.FieldManager.GetFieldInfo(osys_report.Template_Table_Tmp, drow["Field_Name"].ToString(),
                                 DbType.Date, false));
                         }
                     }
@@ -108,17 +108,17 @@ namespace GARRERIA.ReportBase
                     string col = row["max_return_cols"].ToString().ToUpper();
                     if (col == "VC100")
                     {
-                        arField.Add(GARRERIAMain.FieldManager.ConvertFieldInfo(osys_report.Template_Table_Tmp, row["Field_Name"].ToString(),
+                        arField.Add(GARRERIAMain.FieldManager.GetFieldInfo(osys_report.Template_Table_Tmp, row["Field_Name"].ToString(),
                             DbType.String, true));
                     }
                     else if (col == "N20D10")
                     {
-                        arField.Add(GARRERIAMain.FieldManager.ConvertFieldInfo(osys_report.Template_Table_Tmp, row["Field_Name"].ToString(),
+                        arField.Add(GARRERIAMain.FieldManager.GetFieldInfo(osys_report.Template_Table_Tmp, row["Field_Name"].ToString(),
                             DbType.Decimal, false));
                     }
                     else if (col == "D8")
                     {
-                        arField.Add(GARRERIAMain.FieldManager.ConvertFieldInfo(osys_report.Template_Table_Tmp, row["Field_Name"].ToString(),
+                        arField.Add(GARRERIAMain.FieldManager.GetFieldInfo(osys_report.Template_Table_Tmp, row["Field_Name"].ToString(),
                             DbType.Date, false));
                     }
                 }
@@ -134,17 +134,17 @@ namespace GARRERIA.ReportBase
                         string col = row["max_return_cols"].ToString().ToUpper();
                         if (col == "VC100")
                         {
-                            arField.Add(GARRERIAMain.FieldManager.ConvertFieldInfo(osys_report.Template_Table_Tmp, row["Field_Name"].ToString(),
+                            arField.Add(GARRERIAMain.FieldManager.GetFieldInfo(osys_report.Template_Table_Tmp, row["Field_Name"].ToString(),
                                 DbType.String, true));
                         }
                         else if (col == "N20D10")
                         {
-                            arField.Add(GARRERIAMain.FieldManager.ConvertFieldInfo(osys_report.Template_Table_Tmp, row["Field_Name"].ToString(),
+                            arField.Add(GARRERIAMain.FieldManager.GetFieldInfo(osys_report.Template_Table_Tmp, row["Field_Name"].ToString(),
                                 DbType.Decimal, false));
                         }
                         else if (col == "D8")
                         {
-                            arField.Add(GARRERIAMain.FieldManager.ConvertFieldInfo(osys_report.Template_Table_Tmp, row["Field_Name"].ToString(),
+                            arField.Add(GARRERIAMain.FieldManager.GetFieldInfo(osys_report.Template_Table_Tmp, row["Field_Name"].ToString(),
                                 DbType.Date, false));
                         }
                     }
@@ -353,7 +353,7 @@ namespace GARRERIA.ReportBase
                     column.OptionsFilter.AllowFilter = true;
                     // The caption is looked up by field name. For a group table, line 325 looks it
                     // up by the table's name instead.
-                    column.Caption = GARRERIAMain.ResourceManager.GetText(osys_report.Report_ID, column.FieldName);
+                    column.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(osys_report.Report_ID, column.FieldName);
                     group.Add(column.FieldName);
                 }
 
@@ -367,7 +367,7 @@ namespace GARRERIA.ReportBase
                     column.VisibleIndex = li_order++;
                     column.Width = GARRERIAConvert.ToInt32(g2["Width"]);
                     column.OptionsFilter.AllowFilter = true;
-                    column.Caption = GARRERIAMain.ResourceManager.GetText(osys_report.Report_ID, GARRERIAMain.TableManager.GetTableName(osys_report.Group_Table[ii2]));
+                    column.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(osys_report.Report_ID, GARRERIAMain.TableManager.LoadTableDefinition(osys_report.Group_Table[ii2]));
                     group.Add(column.FieldName);                    
                 }
             }
@@ -387,17 +387,17 @@ namespace GARRERIA.ReportBase
                     column.VisibleIndex = GARRERIAConvert.ToInt32(drow["ORDER_NO"]) + li_order;
                     column.Width = GARRERIAConvert.ToInt32(drow["WIDTH"]);
                     column.OptionsFilter.AllowFilter = true;
-                    string columnCaption = GARRERIAMain.ResourceManager.GetText(osys_report.Report_ID, drow["FIELD_TITLE"].ToString());
+                    string columnCaption = GARRERIAMain.ResourceManager.GetLocalizedText(osys_report.Report_ID, drow["FIELD_TITLE"].ToString());
 
                     // When a title text exists, the caption is the field's text padded to 12
                     // characters and then followed by the title.
                     if (!String.IsNullOrEmpty(columnCaption))
                     {
-                        column.Caption = StringTool.RightPad(GARRERIAMain.ResourceManager.GetText(osys_report.Report_ID, drow["Field_Name"].ToString()), 12, columnCaption, ' ');
+                        column.Caption = StringTool.RightPad(GARRERIAMain.ResourceManager.GetLocalizedText(osys_report.Report_ID, drow["Field_Name"].ToString()), 12, columnCaption, ' ');
                     }
                     else
                     {
-                        column.Caption = GARRERIAMain.ResourceManager.GetText(osys_report.Report_ID, drow["Field_Name"].ToString());
+                        column.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(osys_report.Report_ID, drow["Field_Name"].ToString());
                     }
 
                     // Only TOTAL formula fields get a summary. It is Custom, so the grid's own

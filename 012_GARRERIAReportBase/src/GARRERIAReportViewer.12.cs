@@ -8,7 +8,6 @@ using System.Text.RegularExpressions;
 
 using DevExpress.XtraPrintingLinks;
 using DevExpress.XtraReports.UI;
-using Parameter;
 
 using GARRERIA.Base;
 using GARRERIA.Tools;

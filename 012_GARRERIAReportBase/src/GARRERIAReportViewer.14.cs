@@ -9,8 +9,6 @@ using GARRERIA.Base.Define;
 using DevExpress.XtraPrintingLinks;
 using DevExpress.XtraBars;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Entities;
-using GARRERIA.Base.Financial;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
@@ -64,7 +62,7 @@ namespace GARRERIA.ReportBase
                     titleCellDate_M.Name = GARRERIA.Base.GlobalConstant.COL_NAME;
                     // Title text, then the record marker and the detail row count with group
                     // separators, e.g. 12345 becomes "12,345" under a culture that uses commas.
-                    titleCellDate_M.Text = garreriaMain.ResourceManager.GetString(GlobalConstant.TITLE_KEY + report.Report_ID.ToString(), "").ToString() + GARRERIA.Base.GlobalConstant.RECORD_ID + report.CountRowDetail.ToString("N0");
+                    titleCellDate_M.Text = garreriaMain.ResourceManager.GetLocalizedText(GlobalConstant.TITLE_KEY + report.Report_ID.ToString(), "").ToString() + GARRERIA.Base.GlobalConstant.RECORD_ID + report.CountRowDetail.ToString("N0");
                     ApplyLabelLayout(titleCellDate_M, GARRERIA.Base.GlobalConstant.ALIGN_CENTER);
 
                     int tableLeft = 0;
@@ -114,7 +112,7 @@ namespace GARRERIA.ReportBase
                         xrTableCell3 = new XRTableCell();
                         int index = this.SummaryRow.Cells.Add(xrTableCell3);
                         xrTableCell3.Name = GARRERIA.Base.GlobalConstant.COL_NAME;
-                        xrTableCell3.Text = GARRERIA.Base.GlobalConstant.MA_DM.COLNAME_NKC + garreriaMain.MsgManager.GetMessage(GARRERIA.Base.GlobalConstant.MSG_CODE_INVENTORY);
+                        xrTableCell3.Text = GARRERIA.Base.GlobalConstant.MA_DM.COLNAME_NKC + garreriaMain.MsgManager.Localize(GARRERIA.Base.GlobalConstant.MSG_CODE_INVENTORY);
                         ApplyLabelLayout(xrTableCell3, GARRERIA.Base.GlobalConstant.ALIGN_CENTER);
                     }
                     else if (VprovalColName != detailColName)
@@ -239,7 +237,7 @@ namespace GARRERIA.ReportBase
                     xrTableCell3 = new XRTableCell();
                     int index2 = this.SummaryRow.Cells.Add(xrTableCell3);
                     xrTableCell3.Name = GARRERIA.Base.GlobalConstant.COL_NAME;
-                    xrTableCell3.Text = garreriaMain.MsgManager.GetMessage(GARRERIA.Base.GlobalConstant.MSG_CODE_INVENTORY);
+                    xrTableCell3.Text = garreriaMain.MsgManager.Localize(GARRERIA.Base.GlobalConstant.MSG_CODE_INVENTORY);
                     ApplyLabelLayout(xrTableCell3, GARRERIA.Base.GlobalConstant.ALIGN_CENTER);
 
                     int firstcellLeft = GARRERIA.Base.GlobalConstant.XR_TABLE_CELL_POSITION;

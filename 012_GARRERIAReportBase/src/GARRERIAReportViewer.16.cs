@@ -63,7 +63,7 @@ namespace GARRERIA.ReportBase
             }
 
             //--- Tìm kiếm trong language file
-            string strTransLator = this.garreriaMain.ResourceManager.GetResource("ORGANIZATION_NAME", "").ToString();
+            string strTransLator = this.garreriaMain.ResourceManager.GetLocalizedText("ORGANIZATION_NAME", "").ToString();
             // A non-empty translated ORGANIZATION_NAME from the language resources overrides both
             // of those names.
             if (!string.IsNullOrEmpty(strTransLator))
@@ -141,7 +141,7 @@ namespace GARRERIA.ReportBase
             }
 
             //--- Tìm kiếm trong language file
-            string strOrganizationName = this.garreriaMain.ResourceManager.GetResource("ORGANIZATION_NAME", "").ToString();
+            string strOrganizationName = this.garreriaMain.ResourceManager.GetLocalizedText("ORGANIZATION_NAME", "").ToString();
             // A non-empty translation replaces the detail company name as well.
             if (!string.IsNullOrEmpty(strOrganizationName))
             {
@@ -213,7 +213,7 @@ namespace GARRERIA.ReportBase
                 string strOrganizationAddress = this.garreriaMain.SystemVars["Organization_Address"].ToString();
                 // The translated address key carries the current language suffix, and a non-empty
                 // translation replaces the stored address.
-                string strLanguage = this.garreriaMain.ResourceManager.GetResource("Organization_Address_" + this.garreriaMain.Language, "").ToString();
+                string strLanguage = this.garreriaMain.ResourceManager.GetLocalizedText("Organization_Address_" + this.garreriaMain.Language, "").ToString();
                 if (strLanguage.Length != 0)
                 {
                     strOrganizationAddress = strLanguage;

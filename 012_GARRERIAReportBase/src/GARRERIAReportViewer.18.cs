@@ -101,7 +101,7 @@ namespace GARRERIA.ReportBase
 
                 XRLabel CF1 = new XRLabel();
                 CF1.Name = StringPool.ReadPooledString(47971);
-                CF1.Text = garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48643));
+                CF1.Text = garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48643));
                 int IndexCF1 = reportHeaderBand.Controls.Add(CF1);
                 // The captions sit directly left of the amounts. With 700/100 and width_caption
                 // 80, they start at Left 520.
@@ -113,7 +113,7 @@ namespace GARRERIA.ReportBase
 
                 XRLabel CF2 = new XRLabel();
                 CF2.Name = StringPool.ReadPooledString(48030);
-                CF2.Text = garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48656));
+                CF2.Text = garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48656));
                 int IndexCF2 = reportHeaderBand.Controls.Add(CF2);
                 reportHeaderBand.Controls[IndexCF2].Left = contentWidth - width_base - width_caption;
                 // Also offset by MF1's height rather than CF1's, which keeps each caption level
@@ -125,7 +125,7 @@ namespace GARRERIA.ReportBase
 
                 XRLabel NTF = new XRLabel();
                 NTF.Name = StringPool.ReadPooledString(48089);
-                NTF.Text = garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48669));
+                NTF.Text = garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48669));
                 int IndexNTF = reportHeaderBand.Controls.Add(NTF);
                 // The title sits left of the captions, on the first row only. With width_nte 120
                 // it starts at 400, and that value becomes xposition for the total group.
@@ -188,7 +188,7 @@ namespace GARRERIA.ReportBase
 
                 XRLabel CF1 = new XRLabel();
                 CF1.Name = StringPool.ReadPooledString(48238);
-                CF1.Text = garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48643));
+                CF1.Text = garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48643));
                 int IndexCF1 = reportHeaderBand.Controls.Add(CF1);
                 reportHeaderBand.Controls[IndexCF1].Left = contentWidth - width_base - width_caption;
                 reportHeaderBand.Controls[IndexCF1].Top = bottom;
@@ -198,7 +198,7 @@ namespace GARRERIA.ReportBase
 
                 XRLabel CF2 = new XRLabel();
                 CF2.Name = StringPool.ReadPooledString(48301);
-                CF2.Text = garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48656));
+                CF2.Text = garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48656));
                 int IndexCF2 = reportHeaderBand.Controls.Add(CF2);
                 reportHeaderBand.Controls[IndexCF2].Left = contentWidth - width_base - width_caption;
                 reportHeaderBand.Controls[IndexCF2].Top = bottom + reportHeaderBand.Controls[IndexMF1].Height;
@@ -209,7 +209,7 @@ namespace GARRERIA.ReportBase
 
                 XRLabel NTF = new XRLabel();
                 NTF.Name = StringPool.ReadPooledString(48364);
-                NTF.Text = garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48684));
+                NTF.Text = garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48684));
                 int IndexNTF = reportHeaderBand.Controls.Add(NTF);
                 // The title width here is width_extra, which is the only layout difference from
                 // the Nte group.
@@ -272,7 +272,7 @@ namespace GARRERIA.ReportBase
 
                 XRLabel CF1 = new XRLabel();
                 CF1.Name = StringPool.ReadPooledString(48493);
-                CF1.Text = garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48643));
+                CF1.Text = garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48643));
                 int IndexCF1 = reportHeaderBand.Controls.Add(CF1);
                 reportHeaderBand.Controls[IndexCF1].Left = xposition - width_base - width_caption;
                 reportHeaderBand.Controls[IndexCF1].Top = bottom;
@@ -282,7 +282,7 @@ namespace GARRERIA.ReportBase
 
                 XRLabel CF2 = new XRLabel();
                 CF2.Name = StringPool.ReadPooledString(48544);
-                CF2.Text = garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48656));
+                CF2.Text = garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48656));
                 int IndexCF2 = reportHeaderBand.Controls.Add(CF2);
                 reportHeaderBand.Controls[IndexCF2].Left = xposition - width_base - width_caption;
                 reportHeaderBand.Controls[IndexCF2].Top = bottom + reportHeaderBand.Controls[IndexMF1].Height;
@@ -292,7 +292,7 @@ namespace GARRERIA.ReportBase
 
                 XRLabel NTF = new XRLabel();
                 NTF.Name = StringPool.ReadPooledString(48595);
-                NTF.Text = garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48703));
+                NTF.Text = garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48703));
 
                 int IndexNTF = reportHeaderBand.Controls.Add(NTF);
                 // Control names differ in every group. This lets all three groups coexist in

@@ -88,24 +88,24 @@ namespace GARRERIA.ReportBase
             // the default assignments.
             seventhSetting = rpt.Order_Width;
             eighthSetting = rpt.Detail_Height;
-            groupColumnName = ftsmain.ResourceManager.GetResourceString(rpt.Report_ID + Support.StringPool.ReadPooledString(50828), Support.StringPool.ReadPooledString(18110));
-            dateRangeText = ftsmain.ResourceManager.GetResourceString(Support.StringPool.ReadPooledString(50855), "");
+            groupColumnName = ftsmain.ResourceManager.GetLocalizedText(rpt.Report_ID + Support.StringPool.ReadPooledString(50828), Support.StringPool.ReadPooledString(18110));
+            dateRangeText = ftsmain.ResourceManager.GetLocalizedText(Support.StringPool.ReadPooledString(50855), "");
             // Each colour setting is passed through ToString().Trim() before String2Color, so the
             // stored value is handled as text.
-            detailBackColor = Functions.String2Color(ftsmain.SystemVars.GetColorVars(Support.StringPool.ReadPooledString(50882)).ToString().Trim());
-            footerBackColor = Functions.String2Color(ftsmain.SystemVars.GetColorVars(Support.StringPool.ReadPooledString(50907)).ToString().Trim());
-            groupBackColor = Functions.String2Color(ftsmain.SystemVars.GetColorVars(Support.StringPool.ReadPooledString(50932)).ToString().Trim());
-            titleForeColor = Functions.String2Color(ftsmain.SystemVars.GetColorVars(Support.StringPool.ReadPooledString(50957)).ToString().Trim());
-            summaryForeColor = Functions.String2Color(ftsmain.SystemVars.GetColorVars(Support.StringPool.ReadPooledString(50982)).ToString().Trim());
-            gridLineColor = Functions.String2Color(ftsmain.SystemVars.GetColorVars(Support.StringPool.ReadPooledString(51007)).ToString().Trim());
-            alternateHighlightColor = Functions.String2Color(ftsmain.SystemVars.GetColorVars(Support.StringPool.ReadPooledString(51032)).ToString().Trim());
+            detailBackColor = Functions.String2Color(ftsmain.SystemVars.GetSystemVar(Support.StringPool.ReadPooledString(50882)).ToString().Trim());
+            footerBackColor = Functions.String2Color(ftsmain.SystemVars.GetSystemVar(Support.StringPool.ReadPooledString(50907)).ToString().Trim());
+            groupBackColor = Functions.String2Color(ftsmain.SystemVars.GetSystemVar(Support.StringPool.ReadPooledString(50932)).ToString().Trim());
+            titleForeColor = Functions.String2Color(ftsmain.SystemVars.GetSystemVar(Support.StringPool.ReadPooledString(50957)).ToString().Trim());
+            summaryForeColor = Functions.String2Color(ftsmain.SystemVars.GetSystemVar(Support.StringPool.ReadPooledString(50982)).ToString().Trim());
+            gridLineColor = Functions.String2Color(ftsmain.SystemVars.GetSystemVar(Support.StringPool.ReadPooledString(51007)).ToString().Trim());
+            alternateHighlightColor = Functions.String2Color(ftsmain.SystemVars.GetSystemVar(Support.StringPool.ReadPooledString(51032)).ToString().Trim());
 
             DataView dv;
             // Printed output gets a custom culture built from the user's separators and date
             // pattern. Spreadsheet output keeps the machine's current culture instead.
             if (rpt.Excel == false)
             {
-                captionText = ftsmain.SystemVars.GetSystemVars(Support.StringPool.ReadPooledString(51061)).ToString().Trim();
+                captionText = ftsmain.SystemVars.GetSystemVar(Support.StringPool.ReadPooledString(51061)).ToString().Trim();
                 // An empty group separator setting falls back to a pooled string. The empty value
                 // is never assigned to NumberGroupSeparator.
                 if (captionText == String.Empty) captionText = Support.StringPool.ReadPooledString(13468);
@@ -114,7 +114,7 @@ namespace GARRERIA.ReportBase
                 // settings. If the two settings hold the same text, formatted numbers become
                 // ambiguous.
                 culture.NumberFormat.NumberGroupSeparator = captionText;
-                culture.NumberFormat.NumberDecimalSeparator = ftsmain.SystemVars.GetSystemVars(Support.StringPool.ReadPooledString(50047)).ToString().Trim();
+                culture.NumberFormat.NumberDecimalSeparator = ftsmain.SystemVars.GetSystemVar(Support.StringPool.ReadPooledString(50047)).ToString().Trim();
                 System.Globalization.DateTimeFormatInfo dtinfo = new System.Globalization.DateTimeFormatInfo();
                 dtinfo.ShortDatePattern = Support.StringPool.ReadPooledString(37979);
                 // A fresh DateTimeFormatInfo replaces the culture's date format. Only the short
@@ -135,7 +135,7 @@ namespace GARRERIA.ReportBase
 
             // This is a direct cast, so it throws if the setting is missing or is not stored as a
             // boolean. It sits outside the try block below.
-            showDividerLine = (bool)ftsmain.SystemVars.GetSystemVars(Support.StringPool.ReadPooledString(45444));
+            showDividerLine = (bool)ftsmain.SystemVars.GetSystemVar(Support.StringPool.ReadPooledString(45444));
 
             // The view filters and sorts the report's field definitions. The first row it returns
             // can switch off isSettingEnabled.
@@ -155,34 +155,34 @@ namespace GARRERIA.ReportBase
             //取得用戶設定抬頭字串
             try
             {
-                title = ftsmain.SystemVars.GetSystemVars(Support.StringPool.ReadPooledString(50356)).ToString().Trim();
-                subtitle = ftsmain.SystemVars.GetSystemVars(Support.StringPool.ReadPooledString(47578)).ToString().Trim();
-                groupLevel = Convert.ToInt32(ftsmain.SystemVars.GetSystemVars(Support.StringPool.ReadPooledString(51122)).ToString());
-                resetTotals = Convert.ToBoolean(ftsmain.SystemVars.GetSystemVars(Support.StringPool.ReadPooledString(51183)).ToString());
+                title = ftsmain.SystemVars.GetSystemVar(Support.StringPool.ReadPooledString(50356)).ToString().Trim();
+                subtitle = ftsmain.SystemVars.GetSystemVar(Support.StringPool.ReadPooledString(47578)).ToString().Trim();
+                groupLevel = Convert.ToInt32(ftsmain.SystemVars.GetSystemVar(Support.StringPool.ReadPooledString(51122)).ToString());
+                resetTotals = Convert.ToBoolean(ftsmain.SystemVars.GetSystemVar(Support.StringPool.ReadPooledString(51183)).ToString());
 
-                groupFormat1 = ftsmain.SystemVars.GetSystemVars(Support.StringPool.ReadPooledString(51248)).ToString().Trim();
+                groupFormat1 = ftsmain.SystemVars.GetSystemVar(Support.StringPool.ReadPooledString(51248)).ToString().Trim();
                 // The report's own group number format wins over the system-wide format, but only
                 // when it is not an empty string.
                 if (rpt.Group_FormatNum[Support.EmbeddedData.ReadInt(30120)] != string.Empty)
                 {
                     groupFormat1 = rpt.Group_FormatNum[Support.EmbeddedData.ReadInt(30124)];
                 }
-                customerName = ftsmain.SystemVars.GetSystemVars(Support.StringPool.ReadPooledString(51287)).ToString().Trim();
+                customerName = ftsmain.SystemVars.GetSystemVar(Support.StringPool.ReadPooledString(51287)).ToString().Trim();
                 if (rpt.Group_FormatNum[Support.EmbeddedData.ReadInt(30128)] != string.Empty)
                 {
                     customerName = rpt.Group_FormatNum[Support.EmbeddedData.ReadInt(30132)];
                 }
-                fileName = ftsmain.SystemVars.GetSystemVars(Support.StringPool.ReadPooledString(51326)).ToString().Trim();
+                fileName = ftsmain.SystemVars.GetSystemVar(Support.StringPool.ReadPooledString(51326)).ToString().Trim();
                 if (rpt.Group_FormatNum[Support.EmbeddedData.ReadInt(30136)] != string.Empty)
                 {
                     fileName = rpt.Group_FormatNum[Support.EmbeddedData.ReadInt(30140)];
                 }
-                filterText = ftsmain.SystemVars.GetSystemVars(Support.StringPool.ReadPooledString(51365)).ToString().Trim();
+                filterText = ftsmain.SystemVars.GetSystemVar(Support.StringPool.ReadPooledString(51365)).ToString().Trim();
                 if (rpt.Group_FormatNum[Support.EmbeddedData.ReadInt(30144)] != string.Empty)
                 {
                     filterText = rpt.Group_FormatNum[Support.EmbeddedData.ReadInt(30148)];
                 }
-                groupFormat5 = ftsmain.SystemVars.GetSystemVars(Support.StringPool.ReadPooledString(51404)).ToString().Trim();
+                groupFormat5 = ftsmain.SystemVars.GetSystemVar(Support.StringPool.ReadPooledString(51404)).ToString().Trim();
                 if (rpt.Group_FormatNum[Support.EmbeddedData.ReadInt(30152)] != string.Empty)
                 {
                     groupFormat5 = rpt.Group_FormatNum[Support.EmbeddedData.ReadInt(30156)];

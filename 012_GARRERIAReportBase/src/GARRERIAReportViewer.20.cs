@@ -1,7 +1,6 @@
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
-using GARRERIA.Artikelportal;
 using GARRERIA.Base.Services;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
@@ -73,7 +72,7 @@ namespace GARRERIA.ReportBase
 
             PageInfo.Name = "PageInfo1";
             string fText = (garreriaMain.SystemVars["DATE"]).ToString();
-            string i18n = garreriaMain.ResourceManager.GetResource("REPORT_PRINT_Date", "");
+            string i18n = garreriaMain.ResourceManager.GetLocalizedText("REPORT_PRINT_Date", "");
             // A non-empty "REPORT_PRINT_Date" resource replaces the DATE system variable. Either
             // one is used as a format string, with Print_Date as argument {0}.
             if (!string.IsNullOrEmpty(i18n))

@@ -114,7 +114,7 @@ namespace GARRERIA.ReportBase
                 pi.TextAlignment = TextAlignment.MiddleLeft;
                 XRLabel infoLabel2 = new DevExpress.XtraReports.UI.XRLabel();
                 infoLabel2.Name = "infoLabel2";
-                infoLabel2.Text = garreriaMain.MsgManager.GetMessage("MF08010");
+                infoLabel2.Text = garreriaMain.MsgManager.Localize("MF08010");
                 pageFooterBand.Controls.Add(infoLabel2);
                 infoLabel2.Left = 349;
                 infoLabel2.Top = fy;
@@ -210,7 +210,7 @@ namespace GARRERIA.ReportBase
                 pi.TextAlignment = TextAlignment.MiddleLeft;
                 XRLabel infoLabel2 = new DevExpress.XtraReports.UI.XRLabel();
                 infoLabel2.Name = "infoLabel2";
-                infoLabel2.Text = garreriaMain.MsgManager.GetMessage("MF08010");
+                infoLabel2.Text = garreriaMain.MsgManager.Localize("MF08010");
                 pageFooterBand.Controls.Add(infoLabel2);
                 infoLabel2.Left = 349;
                 infoLabel2.Top = 0;

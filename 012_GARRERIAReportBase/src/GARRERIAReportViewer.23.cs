@@ -5,7 +5,6 @@ using GARRERIA.Base.Utilities;
 using DevExpress.XtraReports.UI;
 using GARRERIA.Base.Systems;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Audit;
 
 namespace GARRERIA.ReportBase
 {
@@ -24,7 +23,7 @@ namespace GARRERIA.ReportBase
                 labelPartTmp.Name = "labelPart";
                 // The label shows which file part this is, and it appears only when the report is
                 // split into several files.
-                labelPartTmp.Text = garreriaMain.MsgManager.GetMessage("Archivo") + " " + report.Part.ToString();
+                labelPartTmp.Text = garreriaMain.MsgManager.Localize("Archivo") + " " + report.Part.ToString();
                 pageHeaderBand.Controls.Add(labelPartTmp);
                 labelPartTmp.Left = 0;
                 labelPartTmp.Top = 0;
@@ -70,7 +69,7 @@ namespace GARRERIA.ReportBase
                 // returns only one of them.
                 int intNumCell = detailRow.Cells.Add(rowCellTmp);
                 rowCellTmp.Name = "Numero de Orden";
-                rowCellTmp.Text = garreriaMain.MsgManager.GetMessage("tkOrder");
+                rowCellTmp.Text = garreriaMain.MsgManager.Localize("tkOrder");
                 
                 
                 if (report.Show_Lke_Extra)
@@ -131,7 +130,7 @@ namespace GARRERIA.ReportBase
                         cellFixedTmp = new XRTableCell();
                         int intNumCell2 = footerRow.Cells.Add(cellFixedTmp);
                         cellFixedTmp.Name = strColumnNameTmp;
-                        cellFixedTmp.Text = garreriaMain.ResourceManager.GetString(report.Report_ID, dvColumTmp[r]["F_description_field"]?.ToString() + "_Extra");
+                        cellFixedTmp.Text = garreriaMain.ResourceManager.GetLocalizedText(report.Report_ID, dvColumTmp[r]["F_description_field"]?.ToString() + "_Extra");
                         ((XRLabel)cellFixedTmp).Angle = (float)System.Convert.ToInt32(dvColumTmp[r]["F_rotation_field"]);
                         cellFixedTmp.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
                     }
@@ -225,7 +224,7 @@ namespace GARRERIA.ReportBase
                         {
                             cellFixedTmp.BackColor = colorTmp;
                         }
-                        cellFixedTmp.Text = garreriaMain.ResourceManager.GetString(report.Report_ID, rowView["F_description_field"]?.ToString() + "_Extra");
+                        cellFixedTmp.Text = garreriaMain.ResourceManager.GetLocalizedText(report.Report_ID, rowView["F_description_field"]?.ToString() + "_Extra");
 
                         int intNumCell3 = footerRow.Cells.Add(cellFixedTmp);
                         ApplyLabelLayout(cellFixedTmp, "Order");

@@ -3,11 +3,9 @@ using System.Drawing;
 using System.Data;
 using System.ComponentModel;
 using DevExpress.XtraReports.UI;
-using GARRERIA.Base.Consts;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Structs;
 using GARRERIA.Tools;
 
 namespace GARRERIA.ReportBase

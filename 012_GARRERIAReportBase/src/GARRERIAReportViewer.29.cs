@@ -46,7 +46,7 @@ namespace GARRERIA.ReportBase
             XRLabel titleLabel, periodLabel;
             if (report.ShowCompanyNameExcel)
             {
-                string companyName = garreriaMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(StringPool.ReadPooledString(45516)).ToString();
+                string companyName = garreriaMain.SystemVars.GetSystemVar(StringPool.ReadPooledString(45516)).ToString();
                 if (companyName.Length == 0)
                 {
                     if (garreriaMain.UserInfo.ParentOrganizationID.Trim().Length > EmbeddedData.ReadInt(29312))
@@ -80,7 +80,7 @@ namespace GARRERIA.ReportBase
 
                     companyNameLabel.Width = report.LengthHeaderTextLeft;
                     companyNameLabel.Height = headerLineHeight;
-                    if (topLabel != null && (topLabel.Text != string.Empty || BoolUnboxer.Unbox(garreriaMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(StringPool.ReadPooledString(47678)))))
+                    if (topLabel != null && (topLabel.Text != string.Empty || BoolUnboxer.Unbox(garreriaMain.SystemVars.GetSystemVar(StringPool.ReadPooledString(47678)))))
                     {
                         companyNameLabel.TextAlignment = report.HeaderCompNameTextAlign;
                     }
@@ -105,12 +105,12 @@ namespace GARRERIA.ReportBase
             addressLabel = LabelHolder.Label;
             // The address line is shown only when this system flag is set; the same flag also
             // counts in the company name alignment check.
-            if (BoolUnboxer.Unbox(garreriaMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(StringPool.ReadPooledString(47678))))
+            if (BoolUnboxer.Unbox(garreriaMain.SystemVars.GetSystemVar(StringPool.ReadPooledString(47678))))
             {
                 // Add Address
                 addressLabel = new XRLabel();
                 addressLabel.Name = StringPool.ReadPooledString(47723);
-                addressLabel.Text = garreriaMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(StringPool.ReadPooledString(47754)).ToString();
+                addressLabel.Text = garreriaMain.SystemVars.GetSystemVar(StringPool.ReadPooledString(47754)).ToString();
 
                 reportHeaderBand.Controls.Add(addressLabel);
 

@@ -32,9 +32,9 @@ namespace GARRERIA.ReportBase
                 // negative shows the caption with the alternate ending instead, so a zero balance
                 // never shows a figure on either line.
                 if (this.report.BeginningBalanceNte > 0m)
-                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48703)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48669)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48643)), StringPool.ReadPooledString(37870), this.ConvertToText(this.report.BeginningBalanceNte));
+                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48703)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48669)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48643)), StringPool.ReadPooledString(37870), this.ConvertToText(this.report.BeginningBalanceNte));
                 else
-                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48703)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48669)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48643)), StringPool.ReadPooledString(50821));
+                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48703)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48669)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48643)), StringPool.ReadPooledString(50821));
 
                 // The label joins the band before it is positioned, and it is styled after that.
                 // Any later step that depends on the label being inside the band must keep this
@@ -66,9 +66,9 @@ namespace GARRERIA.ReportBase
                 // the wording on this line standing in for the sign. For example, -250 is shown
                 // through ConvertToText(250).
                 if (this.report.BeginningBalanceNte < 0m)
-                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48703)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48669)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48656)), StringPool.ReadPooledString(37870), this.ConvertToText(this.report.BeginningBalanceNte * -1m));
+                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48703)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48669)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48656)), StringPool.ReadPooledString(37870), this.ConvertToText(this.report.BeginningBalanceNte * -1m));
                 else
-                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48703)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48669)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48656)), StringPool.ReadPooledString(50821));
+                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48703)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48669)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48656)), StringPool.ReadPooledString(50821));
 
 
                 this.reportHeaderBand.Controls.Add(lblTotalFooter);
@@ -96,9 +96,9 @@ namespace GARRERIA.ReportBase
                 // Same sign rule as the Nte pair: the amount appears here only when the balance is
                 // strictly greater than zero.
                 if (this.report.BeginningBalance > 0m)
-                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48703)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48643)), StringPool.ReadPooledString(37870), this.ConvertToText(this.report.BeginningBalance));
+                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48703)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48643)), StringPool.ReadPooledString(37870), this.ConvertToText(this.report.BeginningBalance));
                 else
-                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48703)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48643)), StringPool.ReadPooledString(50821));
+                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48703)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48643)), StringPool.ReadPooledString(50821));
 
 
                 this.reportHeaderBand.Controls.Add(lblTotalFooter);
@@ -118,9 +118,9 @@ namespace GARRERIA.ReportBase
                 // Here a negative local balance is shown as its magnitude, so -250 appears through
                 // ConvertToText(250).
                 if (this.report.BeginningBalance < 0m)
-                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48703)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48656)), StringPool.ReadPooledString(37870), this.ConvertToText(this.report.BeginningBalance * -1m));
+                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48703)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48656)), StringPool.ReadPooledString(37870), this.ConvertToText(this.report.BeginningBalance * -1m));
                 else
-                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48703)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48656)), StringPool.ReadPooledString(50821));
+                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48703)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48656)), StringPool.ReadPooledString(50821));
 
 
                 this.reportHeaderBand.Controls.Add(lblTotalFooter);
@@ -148,9 +148,9 @@ namespace GARRERIA.ReportBase
 
                 // Only a strictly positive closing balance prints its amount on this line.
                 if (this.report.EndingBalanceNte > 0m)
-                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(49403)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48669)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48643)), StringPool.ReadPooledString(37870), this.ConvertToText(this.report.EndingBalanceNte));
+                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(49403)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48669)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48643)), StringPool.ReadPooledString(37870), this.ConvertToText(this.report.EndingBalanceNte));
                 else
-                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(49403)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48669)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48643)), StringPool.ReadPooledString(50821));
+                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(49403)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48669)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48643)), StringPool.ReadPooledString(50821));
 
                 this.reportHeaderBand.Controls.Add(lblTotalFooter);
                 lblTotalFooter.Left = EmbeddedData.ReadInt(29640);
@@ -170,9 +170,9 @@ namespace GARRERIA.ReportBase
                 // A negative closing balance is negated before it is converted to text, so the
                 // sign is carried by the wording, not by a minus.
                 if (this.report.EndingBalanceNte < 0m)
-                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(49403)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48669)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48656)), StringPool.ReadPooledString(37870), this.ConvertToText(this.report.EndingBalanceNte * -1m));
+                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(49403)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48669)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48656)), StringPool.ReadPooledString(37870), this.ConvertToText(this.report.EndingBalanceNte * -1m));
                 else
-                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(49403)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48669)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48656)), StringPool.ReadPooledString(50821));
+                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(49403)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48669)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48656)), StringPool.ReadPooledString(50821));
 
                 this.reportHeaderBand.Controls.Add(lblTotalFooter);
                 lblTotalFooter.Left = EmbeddedData.ReadInt(29708);
@@ -198,9 +198,9 @@ namespace GARRERIA.ReportBase
 
                 // Only a strictly positive closing local balance prints its amount on this line.
                 if (this.report.EndingBalance > 0m)
-                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(49403)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48643)), StringPool.ReadPooledString(37870), this.ConvertToText(this.report.EndingBalance));
+                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(49403)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48643)), StringPool.ReadPooledString(37870), this.ConvertToText(this.report.EndingBalance));
                 else
-                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(49403)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48643)), StringPool.ReadPooledString(50821));
+                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(49403)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48643)), StringPool.ReadPooledString(50821));
 
                 this.reportHeaderBand.Controls.Add(lblTotalFooter);
                 lblTotalFooter.Left = EmbeddedData.ReadInt(29740);
@@ -220,9 +220,9 @@ namespace GARRERIA.ReportBase
                 // A negative closing local balance is negated first, so -250 is shown through
                 // ConvertToText(250).
                 if (this.report.EndingBalance < 0m)
-                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(49403)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48656)), StringPool.ReadPooledString(37870), this.ConvertToText(this.report.EndingBalance * -1m));
+                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(49403)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48656)), StringPool.ReadPooledString(37870), this.ConvertToText(this.report.EndingBalance * -1m));
                 else
-                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(49403)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.GetMessage(StringPool.ReadPooledString(48656)), StringPool.ReadPooledString(50821));
+                    lblTotalFooter.Text = string.Concat(this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(49403)), StringPool.ReadPooledString(13468), this.garreriaMain.MsgManager.Localize(StringPool.ReadPooledString(48656)), StringPool.ReadPooledString(50821));
 
                 this.reportHeaderBand.Controls.Add(lblTotalFooter);
                 lblTotalFooter.Left = EmbeddedData.ReadInt(29772);

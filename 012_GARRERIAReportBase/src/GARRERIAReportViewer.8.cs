@@ -11,7 +11,6 @@ namespace GARRERIA.ReportBase
 {
 	public partial class GARRERIAReportViewer : GARRERIAReportViewerBase
 	{
-		private GARRERIAReport report;
 
 		/// <summary>
 		/// Aligns the cell by its display type, sets the number format on its first binding and on

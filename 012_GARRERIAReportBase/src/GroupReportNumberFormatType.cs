@@ -25,10 +25,10 @@ namespace GARRERIA.ReportBase
         {
             GARRERIA.Base.Classes.ItemCombobox[] _ret = new GARRERIA.Base.Classes.ItemCombobox[]
             {
-                new GARRERIA.Base.Classes.ItemCombobox(STYLE_None,ftsmain.ResourceManager.GetValue("Report.GroupStyle." +STYLE_None,STYLE_None)),
-                new GARRERIA.Base.Classes.ItemCombobox(STYLE_ABC,ftsmain.ResourceManager.GetValue("Report.GroupStyle." +STYLE_ABC,"ABC")),
-                new GARRERIA.Base.Classes.ItemCombobox(STYLE_I_II,ftsmain.ResourceManager.GetValue("Report.GroupStyle." +STYLE_I_II,"I/II")),
-                new GARRERIA.Base.Classes.ItemCombobox(STYLE_1_2,ftsmain.ResourceManager.GetValue("Report.GroupStyle." +STYLE_1_2,"1/2"))
+                new GARRERIA.Base.Classes.ItemCombobox(STYLE_None,ftsmain.ResourceManager.GetLocalizedText("Report.GroupStyle." +STYLE_None,STYLE_None)),
+                new GARRERIA.Base.Classes.ItemCombobox(STYLE_ABC,ftsmain.ResourceManager.GetLocalizedText("Report.GroupStyle." +STYLE_ABC,"ABC")),
+                new GARRERIA.Base.Classes.ItemCombobox(STYLE_I_II,ftsmain.ResourceManager.GetLocalizedText("Report.GroupStyle." +STYLE_I_II,"I/II")),
+                new GARRERIA.Base.Classes.ItemCombobox(STYLE_1_2,ftsmain.ResourceManager.GetLocalizedText("Report.GroupStyle." +STYLE_1_2,"1/2"))
             };
             // A new list is built on every call, so callers can change it without affecting other
             // callers.

@@ -116,7 +116,7 @@ namespace GARRERIA.ReportBase
             {
                 // On failure the message is shown and the partly built DataSet is still bound
                 // below.
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("33002"));
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("33002"));
             }
             this.DataSource = dsDataSource;
             // DataMember uses tablename, so it must match the name of the table added from the
@@ -158,19 +158,19 @@ namespace GARRERIA.ReportBase
                     string[] strPrintDate = new string[13];
                     strPrintDate[0] = this.GARRERIAMain.SystemVars["Print_User_Code"].ToString().Trim();
                     strPrintDate[1] = " ";
-                    strPrintDate[2] = GARRERIAMain.MsgManager.GetMessage("11054");
+                    strPrintDate[2] = GARRERIAMain.MsgManager.Localize("11054");
                     strPrintDate[3] = " ";
                     DateTime today = System.DateTime.Today;
                     strPrintDate[4] = today.Day.ToString().PadLeft(2, '0');
                     strPrintDate[5] = " ";
-                    strPrintDate[6] = GARRERIAMain.MsgManager.GetMessage("11055");
+                    strPrintDate[6] = GARRERIAMain.MsgManager.Localize("11055");
                     strPrintDate[7] = " ";
                     // Today is read again before month and year, so a call crossing midnight can
                     // mix parts of two dates.
                     today = System.DateTime.Today;
                     strPrintDate[8] = today.Month.ToString().PadLeft(2, '0');
                     strPrintDate[9] = " ";
-                    strPrintDate[10] = GARRERIAMain.MsgManager.GetMessage("11056");
+                    strPrintDate[10] = GARRERIAMain.MsgManager.Localize("11056");
                     strPrintDate[11] = " ";
                     today = System.DateTime.Today;
                     strPrintDate[12] = today.Year.ToString();

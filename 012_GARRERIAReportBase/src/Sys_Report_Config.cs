@@ -1,10 +1,7 @@
 using Support;
 using DevExpress.LookAndFeel;
 using GARRERIA.Base;
-using GARRERIA.Base.Helper;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utility;
-using GARRERIA.Tools.FileTools;
 using System.Data;
 
 namespace GARRERIA.ReportBase;

@@ -3,7 +3,6 @@ namespace GARRERIA.ReportBase
     using GARRERIA.Base.Classes;
     using GARRERIA.Base.Forms;
     using GARRERIA.Base.Systems;
-    using GARRERIA.Tools.Helper;
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;

@@ -8,13 +8,12 @@ using GARRERIA.Base.Systems;
 using Support;
 namespace GARRERIA.ReportBase
 {
-	public class Sys_Report_Formula_Detail:ObjectBase
+	public partial class Sys_Report_Formula_Detail:ObjectBase
 	{
       public override object GetDefaultValue(string fieldname)
       {
          return string.Empty;
       }
-      DataTable detailTable = null;
       private string ReplaceRelationships(string tableName, string alias, string sql, string newAlias)
       {
          System.Text.StringBuilder newSql = new System.Text.StringBuilder();

@@ -2,10 +2,7 @@ using Support;
 using DevExpress.LookAndFeel;
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Helper;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utility;
-using GARRERIA.Tools.FileTools;
 using System.Data;
 
 namespace GARRERIA.ReportBase;

@@ -3,8 +3,6 @@ namespace GARRERIA.ReportBase
     using GARRERIA.Base;
     using GARRERIA.Base.Business;
     using GARRERIA.Base.Classes;
-    using GARRERIA.Base.CustomAttributes;
-    using GARRERIA.Base.CustomClasses;
     using GARRERIA.Base.Forms;
     using GARRERIA.Base.Systems;
     using GARRERIA.Base.Utilities;
@@ -74,21 +72,21 @@ namespace GARRERIA.ReportBase
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.RegisterField(base.TableName, "Report_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.RegisterField(base.TableName, "Row_Del", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.RegisterField(base.TableName, "Row_Key", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.RegisterField(base.TableName, "Dtb_Key", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.RegisterField(base.TableName, "Fld_Key", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.RegisterField(base.TableName, "Over_Key", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.RegisterField(base.TableName, "Over_Table_Key", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.RegisterField(base.TableName, "Over_Field_Key", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.RegisterField(base.TableName, "Over_Val", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.RegisterField(base.TableName, "Org_Key", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.RegisterField(base.TableName, "Createby", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.RegisterField(base.TableName, "Createdate", DbType.DateTime, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.RegisterField(base.TableName, "Updateby", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.RegisterField(base.TableName, "Updatedate", DbType.DateTime, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.RegisterField(base.TableName, "Org_Id_Wrk", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Report_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Row_Del", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Row_Key", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Dtb_Key", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Key", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Over_Key", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Over_Table_Key", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Over_Field_Key", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Over_Val", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Org_Key", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Createby", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Createdate", DbType.DateTime, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Updateby", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Updatedate", DbType.DateTime, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Org_Id_Wrk", DbType.String, false));
         }
 
         public override void LoadData()
@@ -168,13 +166,13 @@ namespace GARRERIA.ReportBase
                 // Data table lookup, limited to the user's organization and excluding tables of
                 // type 'System'.
                 string condittion = Dm_Organization.GetOrganizationFilter(base.GARRERIAMain, null, Functions.GetOrganizationIdUser(base.GARRERIAMain)) + " and dtb_type <> 'System'";
-                DataTable table = base.GARRERIAMain.TableManager.cls_LoadList(base.DataSet, "Dm_Datatable", "Dm_Datatable", "dtb_name", condittion);
+                DataTable table = base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "Dm_Datatable", "Dm_Datatable", "dtb_name", condittion);
             }
             if (base.DataSet.Tables.IndexOf("Fld_Fields") < 0)
             {
                 // Field lookup, keyed by Fld_Key and limited to the user's organization.
                 string condittion = "Fld_Fields where " + Dm_Organization.GetOrganizationFilter(base.GARRERIAMain, null, Functions.GetOrganizationIdUser(base.GARRERIAMain));
-                DataTable table2 = base.GARRERIAMain.TableManager.cls_LoadList(base.DataSet, "Fld_Fields", "Fld_Key", "fld_name", condittion);
+                DataTable table2 = base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "Fld_Fields", "Fld_Key", "fld_name", condittion);
             }
         }
 
@@ -183,8 +181,8 @@ namespace GARRERIA.ReportBase
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable table = base.GARRERIAMain.TableManager.cls_LoadList(base.DataSet, "Dm_Datatable", "Dm_Datatable", "dtb_type <> 'System'");
-            DataTable table2 = base.GARRERIAMain.TableManager.cls_LoadList(base.DataSet, "Fld_Fields", "Fld_Key", Dm_Organization.GetOrganizationFilter(base.GARRERIAMain, null, Functions.GetOrganizationIdUser(base.GARRERIAMain)));
+            DataTable table = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Dm_Datatable", "Dm_Datatable", "dtb_type <> 'System'");
+            DataTable table2 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Fld_Fields", "Fld_Key", Dm_Organization.GetOrganizationFilter(base.GARRERIAMain, null, Functions.GetOrganizationIdUser(base.GARRERIAMain)));
         }
 
         /// <summary>

@@ -93,17 +93,17 @@ namespace GARRERIA.ReportBase
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "Report_ID",DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "Row_ID",DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "Col_ID",DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "Field_Type",DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "Field_Name",DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "Field_Info",DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "Font_Info",DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "Align",DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "Mask",DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "FN_Row_Start",DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "FN_Row_End",DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Report_ID",DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Row_ID",DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Col_ID",DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field_Type",DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field_Name",DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field_Info",DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Font_Info",DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Align",DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Mask",DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FN_Row_Start",DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FN_Row_End",DbType.String,false));
         }
 
         public override void LoadData()

@@ -173,7 +173,7 @@ namespace GARRERIA.ReportBase
                 case "txtFallback":
                     {
                         bool allowed = true;
-                        if ((bool)_garreriaMain.SystemVars.GetSystemVars("SaveProperty"))
+                        if ((bool)_garreriaMain.SystemVars.GetSystemVar("SaveProperty"))
                         {
                             if (!_garreriaMain.SecurityManager.CheckSecurityInvisible(GARRERIAFunctionCollection.REPORT_MANAGEMENT, MIRORIAFunctionCollection.EXECU_REPORT_MANAGEMENT, DataAction.EditAction, DataAction.ExecuteAction))
                             {

@@ -91,7 +91,7 @@ namespace GARRERIA.AccReport
             DataRow drNew = DataSet.Tables[Template_Table_Tmp].NewRow();
             drNew["RECORD_TYPE"] = "01";
             drNew["FONT_BOLD"] = 1;
-            drNew["ACCOUNT_NAME_CONTRA"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
+            drNew["ACCOUNT_NAME_CONTRA"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
             drNew["AMOUNT_DEBIT"] = ReportDebitCredit == DebitCredit.DEBCRD ?
                                     (BeginningBalance >= 0 ? BeginningBalance : 0) :
                                     ReportDebitCredit == DebitCredit.DEB ? BeginningBalance : 0;
@@ -105,21 +105,21 @@ namespace GARRERIA.AccReport
             drNew = DataSet.Tables[Template_Table_Tmp].NewRow();
             drNew["RECORD_TYPE"] = "04";
             drNew["FONT_BOLD"] = 1;
-            drNew["ACCOUNT_NAME_CONTRA"] = GARRERIAMain.MsgManager.GetMessage("TONG_PHAT_SINH");
+            drNew["ACCOUNT_NAME_CONTRA"] = GARRERIAMain.MsgManager.Localize("TONG_PHAT_SINH");
             drNew["AMOUNT_DEBIT"] = d[0];
             drNew["AMOUNT_CREDIT"] = c[0];
             DataSet.Tables[Template_Table_Tmp].Rows.Add(drNew);
             drNew = DataSet.Tables[Template_Table_Tmp].NewRow();
             drNew["RECORD_TYPE"] = "05";
             drNew["FONT_BOLD"] = 1;
-            drNew["ACCOUNT_NAME_CONTRA"] = GARRERIAMain.MsgManager.GetMessage("TONG_PHAT_SINH_LKE");
+            drNew["ACCOUNT_NAME_CONTRA"] = GARRERIAMain.MsgManager.Localize("TONG_PHAT_SINH_LKE");
             drNew["AMOUNT_DEBIT"] = LkeNo;
             drNew["AMOUNT_CREDIT"] = LkeCo;
             DataSet.Tables[Template_Table_Tmp].Rows.Add(drNew);
             drNew = DataSet.Tables[Template_Table_Tmp].NewRow();
             drNew["RECORD_TYPE"] = "06";
             drNew["FONT_BOLD"] = 1;
-            drNew["ACCOUNT_NAME_CONTRA"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
+            drNew["ACCOUNT_NAME_CONTRA"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
             drNew["AMOUNT_DEBIT"] = ReportDebitCredit == DebitCredit.DEBCRD ?
                                     (EndingBalance >= 0 ? EndingBalance : 0) :
                                     ReportDebitCredit == DebitCredit.DEB ? EndingBalance : 0;
@@ -129,7 +129,7 @@ namespace GARRERIA.AccReport
             DataSet.Tables[Template_Table_Tmp].Rows.Add(drNew);
             #endregion
             #region 005. Doi tai khoan ULS
-            DataTable dtAccountUls = GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS,ACCOUNT_NAME", "1=1");
+            DataTable dtAccountUls = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS,ACCOUNT_NAME", "1=1");
             if (PrintULSAccount)
             {
                 foreach (DataRow dr in DataSet.Tables[Template_Table_Tmp].Rows)
@@ -162,7 +162,7 @@ namespace GARRERIA.AccReport
                 drNew["RECORD_TYPE"] = "02";
                 drNew["ACCOUNT_ID"] = dr["ACCOUNT_ID"].ToString();
                 drNew["LIST_ORDER"] = "02";
-                drNew["ACCOUNT_NAME_CONTRA"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
+                drNew["ACCOUNT_NAME_CONTRA"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
                 drNew["AMOUNT_DEBIT"] = ReportDebitCredit == DebitCredit.DEBCRD ?
                                         (BeginningBalance >= 0 ? BeginningBalance : 0) :
                                         ReportDebitCredit == DebitCredit.DEB ? BeginningBalance : 0;
@@ -175,7 +175,7 @@ namespace GARRERIA.AccReport
                 drNew["RECORD_TYPE"] = "02";
                 drNew["ACCOUNT_ID"] = dr["ACCOUNT_ID"].ToString();
                 drNew["LIST_ORDER"] = "03";
-                drNew["ACCOUNT_NAME_CONTRA"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
+                drNew["ACCOUNT_NAME_CONTRA"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
                 drNew["AMOUNT_DEBIT"] = ReportDebitCredit == DebitCredit.DEBCRD ?
                                         (EndingBalance >= 0 ? EndingBalance : 0) :
                                         ReportDebitCredit == DebitCredit.DEB ? EndingBalance : 0;
@@ -220,8 +220,8 @@ namespace GARRERIA.AccReport
         {
             base.Prepare();
             //Lấy số chữ số thập phân phần tiền ghi sổ và phần tiền gốc
-            int DecimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int DecimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int DecimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int DecimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             //Format lại số lẻ
             DataRow drField = sys_reportfield.GetRow("AMOUNT_DEBIT");

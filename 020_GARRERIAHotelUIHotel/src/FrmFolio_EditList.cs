@@ -223,7 +223,7 @@ namespace GARRERIA.HotelUI.Hotel
 			{
 				// Yes saves and sets Ok. Cancel keeps the form open with its edits. No, or any
 				// other answer, throws the edits away.
-				DialogResult dg = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.MsgManager.GetMessage("MSG_UPDATE_CHANGE"));
+				DialogResult dg = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.MsgManager.Localize("MSG_UPDATE_CHANGE"));
 
 				if (dg == DialogResult.Yes)
 				{

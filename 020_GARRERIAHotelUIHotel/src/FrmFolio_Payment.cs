@@ -92,7 +92,7 @@ namespace GARRERIA.HotelUI.Hotel
         /// </summary>
         private void BindGrid()
         {
-            int decimal_placed = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE");
+            int decimal_placed = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE");
 
             this.grid.CreateGrid(
                 this.mHt_Folio_Payment.DataSet,
@@ -137,8 +137,8 @@ namespace GARRERIA.HotelUI.Hotel
                     {
                         decimal total_paid = 0;
                         // This variable holds the debit method id, not the cash one.
-                        string payment_cash = (string)this.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEBIT");
-                        string payment_deposit = (string)this.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT_RETURN");
+                        string payment_cash = (string)this.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEBIT");
+                        string payment_deposit = (string)this.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT_RETURN");
 
                         // Only grid rows are counted, and the grid is filtered to this split, so
                         // other splits never count toward the limit.
@@ -165,7 +165,7 @@ namespace GARRERIA.HotelUI.Hotel
                         // Example: a foreign-currency value of 100 at a rate of 25 adds the amount
                         // Functions.GetAmount returns for (100, 25) to the total. A main-currency
                         // value is added as it is.
-                        if ((string)dr_current["CURRENCY_ID"] != this.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+                        if ((string)dr_current["CURRENCY_ID"] != this.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
                         {
                             total_paid += Functions.GetAmount(
                                 base.GARRERIAMain,
@@ -274,9 +274,9 @@ namespace GARRERIA.HotelUI.Hotel
                                 e.Cancel = true;
                             }
                         }
-                        if ((string)drCurrent["PAYMENT_METHOD_ID"] == (string)this.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEBIT")
-                            || (string)drCurrent["PAYMENT_METHOD_ID"] == (string)this.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT")
-                            || (string)drCurrent["PAYMENT_METHOD_ID"] == (string)this.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT_RETURN"))
+                        if ((string)drCurrent["PAYMENT_METHOD_ID"] == (string)this.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEBIT")
+                            || (string)drCurrent["PAYMENT_METHOD_ID"] == (string)this.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT")
+                            || (string)drCurrent["PAYMENT_METHOD_ID"] == (string)this.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT_RETURN"))
                         {
                             e.Cancel = true;
                         }
@@ -305,7 +305,7 @@ namespace GARRERIA.HotelUI.Hotel
                 {
                     return;
                 }
-                string payment_cash = (string)this.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_CASH");
+                string payment_cash = (string)this.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_CASH");
                 string description = string.Empty;
                 if ((string)dr["PAYMENT_METHOD_ID"] == payment_cash)
                 {
@@ -438,8 +438,8 @@ namespace GARRERIA.HotelUI.Hotel
         /// </summary>
         private void SetDeposit()
         {
-            string payment_deposit = (string)this.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT");
-            string payment_deposit_return = (string)this.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT_RETURN");
+            string payment_deposit = (string)this.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT");
+            string payment_deposit_return = (string)this.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT_RETURN");
             decimal deposit_return = 0;
 
             foreach (DataRow dr in this.mHt_Folio_Payment.DataTable.Rows)
@@ -517,8 +517,8 @@ namespace GARRERIA.HotelUI.Hotel
 
             // Here too this variable holds the debit method id, and the next one holds the
             // deposit-return id.
-            string payment_cash = (string)this.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEBIT");
-            string payment_deposit = (string)this.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT_RETURN");
+            string payment_cash = (string)this.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEBIT");
+            string payment_deposit = (string)this.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT_RETURN");
 
             DataRow drDebit = null;
             DataRow drCurrentPayment = null;
@@ -533,7 +533,7 @@ namespace GARRERIA.HotelUI.Hotel
                         // When more than one main-currency cash row exists, the last one found is
                         // the one filled.
                         if (this.mIsFirst
-                            && (string)dr["PAYMENT_METHOD_ID"] == (string)this.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_CASH")
+                            && (string)dr["PAYMENT_METHOD_ID"] == (string)this.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_CASH")
                             && (string)dr["CURRENCY_ID"] == this.GARRERIAMain.MainCurrency)
                         {
                             drCurrentPayment = dr;
@@ -1108,7 +1108,7 @@ namespace GARRERIA.HotelUI.Hotel
                 DataRow dr = this.grid.ViewGrid.GetDataRow(i);
                 if (dr != null
                     && dr.RowState != DataRowState.Deleted
-                    && (string)dr["PAYMENT_METHOD_ID"] == (string)this.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEBIT"))
+                    && (string)dr["PAYMENT_METHOD_ID"] == (string)this.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEBIT"))
                 {
                     dr["PR_DETAIL_ID"] = this.txtPr_Detail_Id.txtID.EditValue;
                     dr.EndEdit();

@@ -110,26 +110,26 @@ namespace GARRERIA.HotelUI.Hotel
       FieldCollection = new List<FieldInfo>();
 
 
-      FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY_1", DbType.Guid, false));
-      FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "GUEST_STATUS", DbType.String, false));
-      FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "GUEST_FIRST_NAME", DbType.String, false));
-      FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "GUEST_LAST_NAME", DbType.String, false));
+      FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY_1", DbType.Guid, false));
+      FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GUEST_STATUS", DbType.String, false));
+      FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GUEST_FIRST_NAME", DbType.String, false));
+      FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GUEST_LAST_NAME", DbType.String, false));
 
-      FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROOM_CLASS_ID", DbType.String, false));
-      FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROOM_ID", DbType.String, false));
-      FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "GUEST_ID", DbType.String, false));
-      FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "GUEST_ARRIVE_DATE", DbType.Date, false));
-      FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "GUEST_ARRIVE_TIME", DbType.String, false));
+      FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROOM_CLASS_ID", DbType.String, false));
+      FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROOM_ID", DbType.String, false));
+      FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GUEST_ID", DbType.String, false));
+      FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GUEST_ARRIVE_DATE", DbType.Date, false));
+      FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GUEST_ARRIVE_TIME", DbType.String, false));
 
-      FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "GUEST_DEPART_DATE", DbType.Date, false));
-      FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "GUEST_DEPART_TIME", DbType.String, false));
-      FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IDENTITY_TYPE", DbType.String, false));
-      FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IDENTITY_NO", DbType.String, false));
-      FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IDENTITY_DATE", DbType.Date, false));
+      FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GUEST_DEPART_DATE", DbType.Date, false));
+      FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GUEST_DEPART_TIME", DbType.String, false));
+      FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IDENTITY_TYPE", DbType.String, false));
+      FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IDENTITY_NO", DbType.String, false));
+      FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IDENTITY_DATE", DbType.Date, false));
 
-      FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VISA_NO", DbType.String, false));
-      FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VISA_DATE", DbType.Date, false));
-      FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VISA_EXPIRE_DATE", DbType.Date, false));
+      FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VISA_NO", DbType.String, false));
+      FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VISA_DATE", DbType.Date, false));
+      FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VISA_EXPIRE_DATE", DbType.Date, false));
 
     }
 
@@ -335,16 +335,16 @@ namespace GARRERIA.HotelUI.Hotel
       // A table missing there is loaded from the database.
       if (ObjectManager == null)
       {
-        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,PAX,ROOM_CLASS_COLOR", "ACTIVE=1");
-        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "1=1");
-        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_GUEST", "GUEST_ID,GUEST_FIRST_NAME,GUEST_LAST_NAME", "1=1");
-        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,PAX,ROOM_CLASS_COLOR", "ACTIVE=1");
+        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "1=1");
+        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_GUEST", "GUEST_ID,GUEST_FIRST_NAME,GUEST_LAST_NAME", "1=1");
+        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
       }
       else
       {
         if (ObjectManager.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
         {
-          GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+          GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
         }
         else
         {
@@ -353,7 +353,7 @@ namespace GARRERIA.HotelUI.Hotel
 
         if (ObjectManager.DataSet.Tables.IndexOf("DM_ROOM_CLASS") < 0)
         {
-          GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,PAX,ROOM_CLASS_COLOR", "ACTIVE=1");
+          GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,PAX,ROOM_CLASS_COLOR", "ACTIVE=1");
         }
         else
         {
@@ -362,7 +362,7 @@ namespace GARRERIA.HotelUI.Hotel
 
         if (ObjectManager.DataSet.Tables.IndexOf("DM_ROOM") < 0)
         {
-          GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "1=1");
+          GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "1=1");
         }
         else
         {
@@ -371,7 +371,7 @@ namespace GARRERIA.HotelUI.Hotel
 
         if (ObjectManager.DataSet.Tables.IndexOf("DM_GUEST") < 0)
         {
-          GARRERIAMain.TableManager.LoadTable(DataSet, "DM_GUEST", "GUEST_ID,GUEST_FIRST_NAME,GUEST_LAST_NAME", "1=1");
+          GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_GUEST", "GUEST_ID,GUEST_FIRST_NAME,GUEST_LAST_NAME", "1=1");
         }
         else
         {

@@ -53,11 +53,11 @@ namespace GARRERIA.HotelUI.Hotel
             this.SetControls();
             this.LayoutItems();
             this.FocusControl = txtTranNo;
-            if( (bool)this.GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD") == true)
+            if( (bool)this.GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD") == true)
             {
                 this.NewRecord();
             }
-            else if( (bool)this.GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD") == true)
+            else if( (bool)this.GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD") == true)
             {
                 this.NextRecord();
             }
@@ -279,12 +279,12 @@ namespace GARRERIA.HotelUI.Hotel
         /// </summary>
         public override void BindGrid()
         {
-            int qdecimal = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int pdecimal = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int pdecimal_orig = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            int adecimal = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int adecimal_orig = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            int exdecimal = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE");
+            int qdecimal = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int pdecimal = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int pdecimal_orig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            int adecimal = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int adecimal_orig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int exdecimal = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE");
 
             this.grid.CreateGrid(this.ht_booking_manager.ht_booking_detail.DataSet, this.ht_booking_manager.ht_booking_detail.DataTable, this.ht_booking_manager.ht_booking_detail.TableName);
             this.grid.SetTextColumn(this.ht_booking_manager.ht_booking_detail.GetFieldInfo("PR_KEY"), false);

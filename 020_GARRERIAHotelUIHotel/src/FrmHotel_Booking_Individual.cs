@@ -152,13 +152,13 @@ namespace GARRERIA.HotelUI.Hotel
 
             // The NEW_RECORD_ON_LOAD system variable takes precedence; LAST_RECORD_ON_LOAD applies
             // only when it is off.
-            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD")))
+            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD")))
 			{
 				NewRecord();
 			}
 			else
 			{
-                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD")))
+                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD")))
 				{
 					NextRecord();
 				}
@@ -1565,7 +1565,7 @@ namespace GARRERIA.HotelUI.Hotel
             // Call_And_Guest transaction.
             if (this.TranId != HotelEnum.BookingIndividualType.Call_And_Guest.ToString())
             {
-                if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("USE_HT_RATE"))
+                if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("USE_HT_RATE"))
                 {
                     this.btnSplit_Price.Visible = true;
                 }
@@ -1591,13 +1591,13 @@ namespace GARRERIA.HotelUI.Hotel
                 // currency uses their _ORIG variants.
                 if (txtCurrency_ID.ComboBox.EditValue.ToString() == this.GARRERIAMain.MainCurrency)
 				{
-					decAmount = (int) this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-					decPrice = (int) this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
+					decAmount = (int) this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+					decPrice = (int) this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
 				}
 				else
 				{
-					decAmount = (int) this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-					decPrice = (int) this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
+					decAmount = (int) this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+					decPrice = (int) this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
 				}
 			}
 			txtUnitPrice.SetDecimalPlace(decPrice);
@@ -1846,7 +1846,7 @@ namespace GARRERIA.HotelUI.Hotel
 				if (this.ht_booking_individual_manager.ht_Folio.IsValidRow(0))
 				{
 					CheckSecurityBussiess(DataAction.EditAction);
-					string question = GARRERIAMain.MsgManager.GetMessage("DO_YOU_WANT_DETACH_GROUP_FROM") + " " + Ht_Booking_Manager.GetBookingName(GARRERIAMain, this.ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["PR_KEY_BOOKING_DETAIL"]) + "?";
+					string question = GARRERIAMain.MsgManager.Localize("DO_YOU_WANT_DETACH_GROUP_FROM") + " " + Ht_Booking_Manager.GetBookingName(GARRERIAMain, this.ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["PR_KEY_BOOKING_DETAIL"]) + "?";
 					if (GARRERIAMessageBox.ShowYesNoMessage(question) == DialogResult.Yes)
 					{
 						// Guid.Empty is the value that means "not attached to any group".

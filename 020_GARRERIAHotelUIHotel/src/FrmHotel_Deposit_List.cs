@@ -78,7 +78,7 @@ namespace GARRERIA.HotelUI.Hotel
         {
             // The cast requires GetSystemVars to return a boxed int. It sets how many decimals the
             // rate column shows.
-            int decimalexchangerate = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE");
+            int decimalexchangerate = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE");
 
             this.grid.CreateGrid(this.DataObject.DataSet, this.DataObject.DataTable, this.DataObject.TableName);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("PR_KEY"), false);

@@ -60,11 +60,11 @@ namespace GARRERIA.HotelUI.Hotel
             grid.ViewGrid.OptionsView.RowAutoHeight = true;
             // NEW_RECORD_ON_LOAD takes precedence. The casts throw if either system variable is
             // missing or not a bool.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
             {
                 NewRecord();
             }
-            else if ((bool)GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD"))
+            else if ((bool)GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
             {
                 NextRecord();
             }

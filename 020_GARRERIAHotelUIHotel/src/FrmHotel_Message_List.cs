@@ -366,7 +366,7 @@ namespace GARRERIA.HotelUI.Hotel
                 {
                     if (radioReceived.Checked)
                     {
-                        if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.GetMessage("MSG_UPDATE_HT_MESSAGE")) == DialogResult.Yes)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.Localize("MSG_UPDATE_HT_MESSAGE")) == DialogResult.Yes)
                         {
                             (DataObject as Ht_Message).Update2Pending(((ColumnView)grid.ViewGrid).GetDataRow(
                                 ((ColumnView)grid.ViewGrid).FocusedRowHandle)[Ht_Message.Ht_MessageEnum.PR_KEY]);

@@ -114,7 +114,7 @@ namespace GARRERIA.HotelUI.Hotel
         {
             // The DECIMAL_QTY system variable sets the number of decimals for both quantity
             // columns.
-            int decimalqty = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
+            int decimalqty = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
 
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
 

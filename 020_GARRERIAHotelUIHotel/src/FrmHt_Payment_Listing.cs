@@ -105,13 +105,13 @@ namespace GARRERIA.HotelUI.Hotel
             {
                 // Only active customers are loaded, so SetTextFooter shows no name for a row whose
                 // customer has since been deactivated.
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,REC_PR_DETAIL_ID,PR_DETAIL_NAME,PR_DETAIL_CLASS_ID,CONTACT_PERSON,ADDRESS,TAX_FILE_NUMBER,PHONE,FAX,EMAIL,PR_ACCOUNT_ID,PRICE_LEVEL_ID,IS_NONE_VAT ", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,REC_PR_DETAIL_ID,PR_DETAIL_NAME,PR_DETAIL_CLASS_ID,CONTACT_PERSON,ADDRESS,TAX_FILE_NUMBER,PHONE,FAX,EMAIL,PR_ACCOUNT_ID,PRICE_LEVEL_ID,IS_NONE_VAT ", "ACTIVE=1");
             }
             else
             {
                 if (this.ObjectManager.DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,REC_PR_DETAIL_ID,PR_DETAIL_NAME,PR_DETAIL_CLASS_ID,CONTACT_PERSON,ADDRESS,TAX_FILE_NUMBER,PHONE,FAX,EMAIL,PR_ACCOUNT_ID,PRICE_LEVEL_ID,IS_NONE_VAT ", "ACTIVE=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,REC_PR_DETAIL_ID,PR_DETAIL_NAME,PR_DETAIL_CLASS_ID,CONTACT_PERSON,ADDRESS,TAX_FILE_NUMBER,PHONE,FAX,EMAIL,PR_ACCOUNT_ID,PRICE_LEVEL_ID,IS_NONE_VAT ", "ACTIVE=1");
                 }
                 else
                 {
@@ -132,21 +132,21 @@ namespace GARRERIA.HotelUI.Hotel
             //khai bao FieldCollection
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TRAN_ID", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TRAN_NO", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TRAN_DATE", System.Data.DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "BILLING_NO", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "BILLING_DATE", System.Data.DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_ID", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_NO", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_DATE", System.Data.DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BILLING_NO", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BILLING_DATE", System.Data.DbType.Date, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_DETAIL_ID", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ADDRESS", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CONTACT_PERSON", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_DETAIL_ID", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ADDRESS", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CONTACT_PERSON", System.Data.DbType.String, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "USER_ID", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_ID", System.Data.DbType.String, false));
             
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "AMOUNT_TOTAL", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "AMOUNT", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "COMMENTS", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMOUNT_TOTAL", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMOUNT", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COMMENTS", System.Data.DbType.String, false));
         }
         #endregion
 
@@ -184,7 +184,7 @@ namespace GARRERIA.HotelUI.Hotel
             cboDataPeriod.ComboBox.SelectedIndex = 0;
 
             // DISPLAY_DATA_BY_YEAR must be a bool system variable, otherwise this cast throws.
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("DISPLAY_DATA_BY_YEAR"))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("DISPLAY_DATA_BY_YEAR"))
             {
                 txtDay_Start.DateTime.EditValue = this.GARRERIAMain.DayStartOfCurrentYear;
                 txtDay_End.DateTime.EditValue = this.GARRERIAMain.DayEndOfCurrentYear;
@@ -235,7 +235,7 @@ namespace GARRERIA.HotelUI.Hotel
                 {
                     // Shows the customer's name from the cached DM_PR_DETAIL table for the
                     // selected customer id.
-                    this.grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", value));
+                    this.grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", value));
                 }
                 else
                 {
@@ -304,7 +304,7 @@ namespace GARRERIA.HotelUI.Hotel
         #region - DeleteTransaction
         public override void DeleteTransaction(string tranid, object key)
         {
-            if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.GetMessage("MSG_DELETE_TRANSACTION_CONFIRM")) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.Localize("MSG_DELETE_TRANSACTION_CONFIRM")) == DialogResult.Yes)
             {
                 // A separate manager loads the single record by key, so deleting it does not
                 // affect the listing's own manager.

@@ -101,7 +101,7 @@ namespace GARRERIA.HotelUI.Hotel
                 this.txtDay_Start.DateTime.EditValue = this.GARRERIAMain.DayStartOfCurrentYear.AddYears(-1);
                 this.txtDay_End.DateTime.EditValue = this.GARRERIAMain.DayEndOfCurrentYear.AddYears(-1);
             }
-            else if ((bool)GARRERIAMain.SystemVars.GetSystemVars("DISPLAY_DATA_BY_YEAR"))
+            else if ((bool)GARRERIAMain.SystemVars.GetSystemVar("DISPLAY_DATA_BY_YEAR"))
             {
                 this.txtDay_Start.DateTime.EditValue = this.GARRERIAMain.DayStartOfCurrentYear;
                 this.txtDay_End.DateTime.EditValue = this.GARRERIAMain.DayEndOfCurrentYear;
@@ -130,8 +130,8 @@ namespace GARRERIA.HotelUI.Hotel
             // parent's tables are copied, so both must exist there.
             if (ObjectManager == null)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             }
             else
             {
@@ -139,7 +139,7 @@ namespace GARRERIA.HotelUI.Hotel
                 DataSet.Tables.Add(ObjectManager.DataSet.Tables["DM_ORGANIZATION"].Copy());
             }
             // Quotes in Tran_Class are doubled so the value stays a single SQL literal.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_NAME,TRAN_SUB_CLASS", "ACTIVE =1 AND TRAN_CLASS ='" + (Tran_Class ?? string.Empty).Replace("'", "''") + "'");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_NAME,TRAN_SUB_CLASS", "ACTIVE =1 AND TRAN_CLASS ='" + (Tran_Class ?? string.Empty).Replace("'", "''") + "'");
 
 
         }
@@ -149,15 +149,15 @@ namespace GARRERIA.HotelUI.Hotel
             // Set Field for Grid
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY_CTU", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SHIFT_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SHIFT_TIME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SHIFT_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY_CTU", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SHIFT_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SHIFT_TIME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SHIFT_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false));
 
         }
 
@@ -165,8 +165,8 @@ namespace GARRERIA.HotelUI.Hotel
         {
 
 
-            int decimal_qty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int decimal_qty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
             grid.CreateGrid(DataSet, DataTable, TableName);
 
@@ -464,7 +464,7 @@ namespace GARRERIA.HotelUI.Hotel
             }
 
 
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_DELETE_TRANSACTION_CONFIRM")) == System.Windows.Forms.DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("MSG_DELETE_TRANSACTION_CONFIRM")) == System.Windows.Forms.DialogResult.Yes)
             {
 
                 // A fresh manager reloads the shift by key. If the record is already gone, nothing
@@ -497,13 +497,13 @@ namespace GARRERIA.HotelUI.Hotel
                 switch (columnName)
                 {
                     case "EMPLOYEE_ID":
-                        grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(DataSet.Tables["HR_EMPLOYEE_INFO"], "HR_EMPLOYEE_INFO", code));
+                        grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(DataSet.Tables["HR_EMPLOYEE_INFO"], "HR_EMPLOYEE_INFO", code));
 
                         break;
 
                     case "SHIFT_ID":
 
-                        grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(DataSet.Tables["DM_SHIFT"], "DM_SHIFT", code));
+                        grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(DataSet.Tables["DM_SHIFT"], "DM_SHIFT", code));
                         break;
 
                     default:

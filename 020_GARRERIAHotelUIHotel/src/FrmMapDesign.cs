@@ -305,7 +305,7 @@ namespace GARRERIA.HotelUI.Hotel
                 // switches. Declining discards pending DM_ROOM edits.
                 if (mDesignObject != null && mDesignObject.Active && mDesignObject.IsChanged)
                 {
-                    if (GARRERIAMessageBox.ShowYesNoMessage(mGarreriaMain.MsgManager.GetMessage("DO_YOU_WANT_SAVE_CHANGES")) == DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(mGarreriaMain.MsgManager.Localize("DO_YOU_WANT_SAVE_CHANGES")) == DialogResult.Yes)
                     {
                         SaveChanges();
                     }
@@ -361,7 +361,7 @@ namespace GARRERIA.HotelUI.Hotel
                 }
                 if (mDesignObject != null && mDesignObject.IsChanged && isSaveDesign)
                 {
-                    if (GARRERIAMessageBox.ShowYesNoMessage(mGarreriaMain.MsgManager.GetMessage("DO_YOU_WANT_SAVE_CHANGES")) == DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(mGarreriaMain.MsgManager.Localize("DO_YOU_WANT_SAVE_CHANGES")) == DialogResult.Yes)
                     {
                         SaveChanges();
                     }

@@ -39,8 +39,8 @@ namespace GARRERIA.HotelUI.Hotel
 
         public override void BindGrid()
         {
-            int nDecQty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int nDecExRate = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE");
+            int nDecQty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int nDecExRate = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE");
 
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             // Set Các cột hiển thị trên Grid
@@ -113,9 +113,9 @@ namespace GARRERIA.HotelUI.Hotel
                     {
                         // Item code and name are editable only on laundry, minibar and phone
                         // lines. On every other service they stay locked.
-                        if ((string)row["SERVICE_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_LAUNDARY_ID") ||
-                            (string)row["SERVICE_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_MINIBAR_ID") ||
-                            (string)row["SERVICE_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("SERVICE_PHONE_ID"))
+                        if ((string)row["SERVICE_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_LAUNDARY_ID") ||
+                            (string)row["SERVICE_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_MINIBAR_ID") ||
+                            (string)row["SERVICE_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_PHONE_ID"))
                         {
                             e.Cancel = false;
                             break;
@@ -268,7 +268,7 @@ namespace GARRERIA.HotelUI.Hotel
 
                 // When the rate table is not used, the folio price source is rebuilt on each run,
                 // with the audit date as both ends of its range.
-                if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("USE_HT_RATE"))
+                if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("USE_HT_RATE"))
                 {
                     mHt_Folio_Price = new HT_Folio_Price(GARRERIAMain, dateNight_Audit.DateTime.DateTime, dateNight_Audit.DateTime.DateTime);
                 }
@@ -289,7 +289,7 @@ namespace GARRERIA.HotelUI.Hotel
                             //Lay danh sach order by cua prkey link
                             int nListOrder = ((Ht_Folio_Billing)DataObject).GetListOrderByFrKey(rowPrkeyLink["PR_KEY"]);
 
-                            lblText.Text = GARRERIAMain.MsgManager.GetMessage("PROGRESSBAR_PROCESSING") + " " + (string)rowPrkeyLink["ROOM_NAME"];
+                            lblText.Text = GARRERIAMain.MsgManager.Localize("PROGRESSBAR_PROCESSING") + " " + (string)rowPrkeyLink["ROOM_NAME"];
                             progressBar.EditValue = Convert.ToInt32(progressBar.EditValue) + 1;
 
                             #region "Tính tiền phòng"
@@ -302,7 +302,7 @@ namespace GARRERIA.HotelUI.Hotel
                                 rowNewman["FR_KEY"] = rowPrkeyLink["PR_KEY"];
                                 rowNewman["FR_KEY_ORIG"] = rowPrkeyLink["PR_KEY"];
                                 rowNewman["LIST_ORDER"] = nListOrder;
-                                rowNewman["SERVICE_ID"] = GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_ROOM");
+                                rowNewman["SERVICE_ID"] = GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_ROOM");
                                 rowNewman["TRAN_DATE"] = dateNight_Audit.DateTime.DateTime;
                                 rowNewman["NIGHT_AUDIT_DATE"] = dateNight_Audit.DateTime.DateTime;
                                 DataRow rowService = DataObject.DataSet.Tables["DM_SERVICE"].Rows.Find(rowNewman["SERVICE_ID"]);
@@ -319,7 +319,7 @@ namespace GARRERIA.HotelUI.Hotel
                                 rowNewman["CURRENCY_ID"] = rowPrkeyLink["CURRENCY_ID"];
                                 // The exchange rate is taken as of the audit date, not today.
                                 rowNewman["EXCHANGE_RATE"] = GARRERIA.ShareBusiness.Acc.Dm_Exchange_Rate.GetExchangeRate(GARRERIAMain, rowPrkeyLink["CURRENCY_ID"].ToString(), dateNight_Audit.DateTime.DateTime);
-                                rowNewman["VAT_TAX_ID"] = GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_ROOM_VAT_TAX_ID");
+                                rowNewman["VAT_TAX_ID"] = GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_ROOM_VAT_TAX_ID");
                                 rowService = DataObject.DataSet.Tables["DM_VAT_TAX"].Rows.Find(rowNewman["VAT_TAX_ID"]);
                                 if (rowService != null)
                                 {
@@ -327,7 +327,7 @@ namespace GARRERIA.HotelUI.Hotel
                                     // the row.
                                     rowNewman["VAT_TAX_RATE"] = (decimal)rowService["VAT_TAX_RATE"] / 100;
                                 }
-                                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("USE_HT_RATE"))
+                                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("USE_HT_RATE"))
                                 {
                                     decimal nPrice = mHt_Rate.GetHTRate((string)rowPrkeyLink["SEASON_ID"]
                                         , (string)rowPrkeyLink["MARKET_ID"]
@@ -436,13 +436,13 @@ namespace GARRERIA.HotelUI.Hotel
                                 // goes to the default split. Otherwise it goes to split 0.
                                 if(!Ht_Booking_Detail.CheckPrKeyBookingDetail(GARRERIAMain,rowPrkeyLink["PR_KEY_BOOKING_DETAIL"]))
                                 {
-                                    rowNewman["SPLIT_NO_ID"] = GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_ID_DEFAULT");
-                                    rowNewman["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_NAME_DEFAULT");
+                                    rowNewman["SPLIT_NO_ID"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_ID_DEFAULT");
+                                    rowNewman["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_NAME_DEFAULT");
                                 }
                                 else
                                 {
                                     rowNewman["SPLIT_NO_ID"] = 0;
-                                    rowNewman["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_NAME_ZERO");
+                                    rowNewman["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_NAME_ZERO");
                                 }
 
                                 rowNewman["PR_KEY_BOOKING_DETAIL"] = rowPrkeyLink["PR_KEY_BOOKING_DETAIL"];
@@ -470,7 +470,7 @@ namespace GARRERIA.HotelUI.Hotel
                         }
                     }
                 }
-                lblText.Text = GARRERIAMain.MsgManager.GetMessage("PROGRESSBAR_COMPLETE");
+                lblText.Text = GARRERIAMain.MsgManager.Localize("PROGRESSBAR_COMPLETE");
                 progressBar.EditValue = DataObject.DataSet.Tables["DM_PR_KEY_LINK"].Rows.Count;
                 #endregion
             }

@@ -345,8 +345,8 @@ namespace GARRERIA.HotelUI.Hotel
             txtUser_Id.txtID.EditValue = GARRERIAMain.UserInfo.UserID;
             // The casts expect these system variables to hold int values. Any other type throws
             // here, inside the constructor.
-            int decimal_qty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int decimal_exrate = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE");
+            int decimal_qty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decimal_exrate = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE");
             numExchange_Rate.SetDecimalPlace(decimal_exrate);
             numQuantity.SetDecimalPlace(decimal_qty);
             numUnit_Price.SetDecimalPlace(GARRERIAMain.TPDGVND);

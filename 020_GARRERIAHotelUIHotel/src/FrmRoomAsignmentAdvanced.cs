@@ -96,11 +96,11 @@ namespace GARRERIA.HotelUI.Hotel
 			gridFolio.SetTextColumn(mHt_Folio.GetFieldInfo("ROOM_ID"), false);
 			gridFolio.SetTextColumn(mHt_Folio.GetFieldInfo("FIRST_NAME"), false);
             gridFolio.SetTextColumn(mHt_Folio.GetFieldInfo("LAST_NAME"), false);
-            gridFolio.SetTextColumn(GARRERIAMain.FieldManager.CreateFieldInfo("HT_FOLIO", "GUEST_FIRST_NAME",System.Data.DbType.String, false), false);
-            gridFolio.SetTextColumn(GARRERIAMain.FieldManager.CreateFieldInfo("HT_FOLIO", "GUEST_LAST_NAME",System.Data.DbType.String, false), false);
+            gridFolio.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("HT_FOLIO", "GUEST_FIRST_NAME",System.Data.DbType.String, false), false);
+            gridFolio.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("HT_FOLIO", "GUEST_LAST_NAME",System.Data.DbType.String, false), false);
 			gridFolio.SetDateColumn(mHt_Folio.GetFieldInfo("ARRIVE_DATE"));
 			gridFolio.SetDateColumn(mHt_Folio.GetFieldInfo("DEPART_DATE"));
-            gridFolio.SetTextColumn(GARRERIAMain.FieldManager.CreateFieldInfo("HT_FOLIO", "PR_KEY_BOOKING", System.Data.DbType.String, false), false);
+            gridFolio.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("HT_FOLIO", "PR_KEY_BOOKING", System.Data.DbType.String, false), false);
 			gridFolio.BindData();
 			
 		}
@@ -646,12 +646,12 @@ namespace GARRERIA.HotelUI.Hotel
                 if (column.FieldName == "FLOOR_NAME")
                 {
                     column.Width = 100;
-                    column.Caption = this.GARRERIAMain.MsgManager.GetMessage("ROOM_ASIGNMENT_ADVANCED_FLOOR_NAME");
+                    column.Caption = this.GARRERIAMain.MsgManager.Localize("ROOM_ASIGNMENT_ADVANCED_FLOOR_NAME");
                 }
                 else if (column.FieldName == "ROOM_NAME")
                 {
                     column.Width = 150;
-                    column.Caption = this.GARRERIAMain.MsgManager.GetMessage("ROOM_ASIGNMENT_ADVANCED_ROOM_NAME");
+                    column.Caption = this.GARRERIAMain.MsgManager.Localize("ROOM_ASIGNMENT_ADVANCED_ROOM_NAME");
                     column.OptionsColumn.AllowMerge = DevExpress.Utils.DefaultBoolean.False;
                 }
                 else

@@ -374,13 +374,13 @@ namespace GARRERIA.HotelUI.Hotel
                 if (column.FieldName == "ROOM_CLASS_NAME")
                 {
                     column.Width        = 200;
-                    column.Caption      = this.GARRERIAMain.MsgManager.GetMessage("ROOM_CLASS_PLAN_ROOM_CLASS_NAME");
+                    column.Caption      = this.GARRERIAMain.MsgManager.Localize("ROOM_CLASS_PLAN_ROOM_CLASS_NAME");
                 }
                 else
                     if (column.FieldName == "COUNT")
                     {
                         column.Width        = 50;
-                        column.Caption      = this.GARRERIAMain.MsgManager.GetMessage("ROOM_CLASS_PLAN_TOTAL");
+                        column.Caption      = this.GARRERIAMain.MsgManager.Localize("ROOM_CLASS_PLAN_TOTAL");
                     }
                     else
                     {

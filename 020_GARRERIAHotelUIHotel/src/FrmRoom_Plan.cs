@@ -341,12 +341,12 @@ namespace GARRERIA.HotelUI.Hotel
                 if (col.FieldName == "FLOOR_NAME")
                 {
                     col.Width = 100;                  
-                    col.Caption = GARRERIAMain.MsgManager.GetMessage("ROOM_PLAN_FLOOR_NAME");
+                    col.Caption = GARRERIAMain.MsgManager.Localize("ROOM_PLAN_FLOOR_NAME");
                 }
                 else if (col.FieldName == "ROOM_NAME")
                 {
                     col.Width = 150;                  
-                    col.Caption = GARRERIAMain.MsgManager.GetMessage("ROOM_PLAN_ROOM_NAME");
+                    col.Caption = GARRERIAMain.MsgManager.Localize("ROOM_PLAN_ROOM_NAME");
                     col.OptionsColumn.AllowMerge = DevExpress.Utils.DefaultBoolean.True;
                 }
                 else

@@ -87,11 +87,11 @@ namespace GARRERIA.HotelUI.Hotel
 		private void BindGrid()
 		{
 			gridSource.CreateGrid(mScrtable);
-			gridSource.SetTextColumn(GARRERIAMain.FieldManager.CreateFieldInfo("SELECTROOMCHECKINS", "ROOM_ID", DbType.String, true), true);
+			gridSource.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("SELECTROOMCHECKINS", "ROOM_ID", DbType.String, true), true);
 			gridSource.BindDataTable();
 
 			gridDestination.CreateGrid(mDestable);
-			gridDestination.SetTextColumn(GARRERIAMain.FieldManager.CreateFieldInfo("SELECTROOMCHECKIND", "ROOM_ID", DbType.String, true), true);
+			gridDestination.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("SELECTROOMCHECKIND", "ROOM_ID", DbType.String, true), true);
 			gridDestination.BindDataTable();
 		}
 

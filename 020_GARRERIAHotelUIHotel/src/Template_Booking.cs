@@ -60,7 +60,7 @@ namespace GARRERIA.HotelUI.Hotel
                     row.ItemArray = (object[])row0.ItemArray.Clone();
                     // The room class id is overwritten in place with its display name, so the
                     // report shows the name in that column.
-                    row["ROOM_CLASS_ID"] = GARRERIAMain.TableManager.GetNameFieldValue(this.ManagerBase.DataSet.Tables["DM_ROOM_CLASS"], "DM_ROOM_CLASS", row["ROOM_CLASS_ID"].ToString());
+                    row["ROOM_CLASS_ID"] = GARRERIAMain.TableManager.GetRowValue(this.ManagerBase.DataSet.Tables["DM_ROOM_CLASS"], "DM_ROOM_CLASS", row["ROOM_CLASS_ID"].ToString());
                     // The deposit is looked up by the header's PR_KEY, so every printed room class
                     // row gets the same booking-wide deposit amount rather than a share of it.
                     row["DEPOSIT"] = Convert.ToDecimal(Ht_Deposit.GetAmountGroup(GARRERIAMain, mHt_Booking_Manager.ht_booking.DataTable.Rows[0]["PR_KEY"]));
@@ -80,28 +80,28 @@ namespace GARRERIA.HotelUI.Hotel
         }
         protected override string GetParameter(string paraname)
         {
-            int mRound = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int mRoundOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int mRound = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int mRoundOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             // Every booking field below is read from the first header row, so the manager must
             // hold a loaded booking.
             Ht_Booking_Manager mmanager = (Ht_Booking_Manager)this.ManagerBase;
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "COMPANY_ADDRESS":
-                   return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                   return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
                 case "COMPANY_PHONE":
                     // The fax is appended only when it is not blank. For example, phone 111 and
                     // fax 222 give "111 - 222", and with no fax the result is just "111".
-                    if ((GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim() == "" || GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim() == string.Empty))
-                        return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    if ((GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim() == "" || GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim() == string.Empty))
+                        return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                     else
-                        return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim() + " - " + GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                        return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim() + " - " + GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_FAX":
-                    return GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();                   
+                    return GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();                   
                 case "TRAN_NO":
                     return mmanager.ht_booking.DataTable.Rows[0]["TRAN_NO"].ToString();
                 case "TRAN_DATE":
@@ -121,17 +121,17 @@ namespace GARRERIA.HotelUI.Hotel
                 case "MARKET_ID":
                     return mmanager.ht_booking.DataTable.Rows[0]["MARKET_ID"].ToString();
                 case "MARKET_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(mmanager.DataSet.Tables["DM_MARKET"], "DM_MARKET", mmanager.ht_booking.DataTable.Rows[0]["MARKET_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(mmanager.DataSet.Tables["DM_MARKET"], "DM_MARKET", mmanager.ht_booking.DataTable.Rows[0]["MARKET_ID"].ToString());
                 case "RATE_TYPE_ID":
                     return mmanager.ht_booking.DataTable.Rows[0]["RATE_TYPE_ID"].ToString();
                 case "RATE_TYPE_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(mmanager.DataSet.Tables["DM_RATE_TYPE"], "DM_RATE_TYPE", mmanager.ht_booking.DataTable.Rows[0]["RATE_TYPE_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(mmanager.DataSet.Tables["DM_RATE_TYPE"], "DM_RATE_TYPE", mmanager.ht_booking.DataTable.Rows[0]["RATE_TYPE_ID"].ToString());
                 case "DISCOUNT_TYPE":
                     return mmanager.ht_booking.DataTable.Rows[0]["DISCOUNT_TYPE"].ToString();
                 case "DISCOUNT_TYPE_NAME":
                     // The message key is built from a prefix plus the stored type value, so every
                     // type value needs a matching message entry.
-                    return GARRERIAMain.MsgManager.GetMessage("DiscountType_"+mmanager.ht_booking.DataTable.Rows[0]["DISCOUNT_TYPE"].ToString());
+                    return GARRERIAMain.MsgManager.Localize("DiscountType_"+mmanager.ht_booking.DataTable.Rows[0]["DISCOUNT_TYPE"].ToString());
                 case "DISCOUNT_RATE":
                     // The rate is stored as a fraction and shown as a whole percent, so 0.15
                     // prints as "15%". The decimal cast throws if the column holds DBNull.
@@ -139,14 +139,14 @@ namespace GARRERIA.HotelUI.Hotel
                 case "COMMISSION_TYPE":
                     return mmanager.ht_booking.DataTable.Rows[0]["COMMISSION_TYPE"].ToString();
                 case "COMMISSION_TYPE_NAME":
-                    return GARRERIAMain.MsgManager.GetMessage("CommissionType_"+mmanager.ht_booking.DataTable.Rows[0]["COMMISSION_TYPE"].ToString());
+                    return GARRERIAMain.MsgManager.Localize("CommissionType_"+mmanager.ht_booking.DataTable.Rows[0]["COMMISSION_TYPE"].ToString());
                 case "COMMISSION_RATE":
                     // This uses the same fraction-to-percent formatting as DISCOUNT_RATE.
                     return Functions.ConvertToString2(Functions.Round((decimal)mmanager.ht_booking.DataTable.Rows[0]["COMMISSION_RATE"] * 100, 0), GARRERIAMain.GARRERIACultureInfo) + "%";
                 case "VAT_TAX_ID":
                     return mmanager.ht_booking.DataTable.Rows[0]["VAT_TAX_ID"].ToString();
                 case "VAT_TAX_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(mmanager.DataSet.Tables["DM_VAT_TAX"], "DM_VAT_TAX", mmanager.ht_booking.DataTable.Rows[0]["VAT_TAX_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(mmanager.DataSet.Tables["DM_VAT_TAX"], "DM_VAT_TAX", mmanager.ht_booking.DataTable.Rows[0]["VAT_TAX_ID"].ToString());
                 case "VAT_TAX_RATE":
                     return mmanager.ht_booking.DataTable.Rows[0]["VAT_TAX_RATE"].ToString();
                 case "SERVICE_RATE":
@@ -154,7 +154,7 @@ namespace GARRERIA.HotelUI.Hotel
                 case "PR_DETAIL_ID":
                     return mmanager.ht_booking.DataTable.Rows[0]["PR_DETAIL_ID"].ToString();
                 case "PR_DETAIL_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(mmanager.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", mmanager.ht_booking.DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(mmanager.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", mmanager.ht_booking.DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
                 case "BOOKING_NAME":
                     // The name is printed as last name, a comma, then first name, with no space
                     // between them.
@@ -168,7 +168,7 @@ namespace GARRERIA.HotelUI.Hotel
                 case "COUNTRY_ID":
                     return mmanager.ht_booking.DataTable.Rows[0]["COUNTRY_ID"].ToString();
                 case "COUNTRY_NAME":
-                        return GARRERIAMain.TableManager.GetNameFieldValue(mmanager.DataSet.Tables["DM_COUNTRY"], "DM_COUNTRY", mmanager.ht_booking.DataTable.Rows[0]["COUNTRY_ID"].ToString());
+                        return GARRERIAMain.TableManager.GetRowValue(mmanager.DataSet.Tables["DM_COUNTRY"], "DM_COUNTRY", mmanager.ht_booking.DataTable.Rows[0]["COUNTRY_ID"].ToString());
                 case "PHONE":
                     // As with the company phone, the guest fax is appended after " - " only when
                     // it is non-empty.
@@ -183,7 +183,7 @@ namespace GARRERIA.HotelUI.Hotel
                 case "CURRENCY_ID":
                     return mmanager.ht_booking.DataTable.Rows[0]["CURRENCY_ID"].ToString();
                 case "CURRENCY_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(mmanager.DataSet.Tables["DM_CURRENCY"], "DM_CURRENCY", mmanager.ht_booking.DataTable.Rows[0]["CURRENCY_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(mmanager.DataSet.Tables["DM_CURRENCY"], "DM_CURRENCY", mmanager.ht_booking.DataTable.Rows[0]["CURRENCY_ID"].ToString());
                 case "EXCHANGE_RATE":
                     return mmanager.ht_booking.DataTable.Rows[0]["EXCHANGE_RATE"].ToString();
                 case "COMMENTS":
@@ -191,7 +191,7 @@ namespace GARRERIA.HotelUI.Hotel
                 case "SEASON_ID":
                     return mmanager.ht_booking.DataTable.Rows[0]["SEASON_ID"].ToString();
                 case "SEASON_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(mmanager.DataSet.Tables["DM_SEASON"], "DM_SEASON", mmanager.ht_booking.DataTable.Rows[0]["SEASON_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(mmanager.DataSet.Tables["DM_SEASON"], "DM_SEASON", mmanager.ht_booking.DataTable.Rows[0]["SEASON_ID"].ToString());
                 case "STATUS":
                     return mmanager.ht_booking.DataTable.Rows[0]["STATUS"].ToString();
                 case "DEPOSIT":

@@ -62,7 +62,7 @@
                 {
                     DataRow rowNew = dtNew.NewRow();
                     rowNew.ItemArray = (object[])row.ItemArray.Clone();
-                    rowNew["ROOM_CLASS_ID"] = this.GARRERIAMain.TableManager.GetNameFieldValue(this.ManagerBase.DataSet.Tables["DM_ROOM_CLASS"], "DM_ROOM_CLASS", rowNew["ROOM_CLASS_ID"].ToString());
+                    rowNew["ROOM_CLASS_ID"] = this.GARRERIAMain.TableManager.GetRowValue(this.ManagerBase.DataSet.Tables["DM_ROOM_CLASS"], "DM_ROOM_CLASS", rowNew["ROOM_CLASS_ID"].ToString());
                     rowNew["DEPOSIT"] = Convert.ToDecimal(Ht_Deposit.GetAmountFolio(this.GARRERIAMain, this.mHt_Booking_Individual_Manager.ht_Folio.DataTable.Rows[0]["PR_KEY"]));
                     rowNew["BALANCE_AMOUNT"] = Convert.ToDecimal(rowNew["TOTAL_AMOUNT_ORIG"]) - Convert.ToDecimal(rowNew["DEPOSIT"]);
 
@@ -81,8 +81,8 @@
             protected override string GetParameter(string paraname)
             {
                 //Lấy các khai báo System
-                int DECIMAL_AMOUNT = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-                int DECIMAL_AMOUNT_ORIG = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+                int DECIMAL_AMOUNT = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+                int DECIMAL_AMOUNT_ORIG = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
                 Ht_Booking_Individual_Manager manager = (Ht_Booking_Individual_Manager)this.ManagerBase;
 
@@ -91,22 +91,22 @@
                 {
                     #region Công ty
                     case "COMPANY_NAME":
-                        return this.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                        return this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                     case "COMPANY_ADDRESS":
-                        return this.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                        return this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
                     case "COMPANY_PHONE":
-                        if (this.GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim() == "" || this.GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim() == string.Empty)
+                        if (this.GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim() == "" || this.GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim() == string.Empty)
                         {
-                            return this.GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                            return this.GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                         }
                         else
                         {
-                            return this.GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim() + " - " + this.GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                            return this.GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim() + " - " + this.GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                         }
                     case "COMPANY_FAX":
-                        return this.GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim(); 
+                        return this.GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim(); 
                     case "COMPANY_TAX_FILE_NUMBER":
-                        return this.GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                        return this.GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
                     #endregion
                     #region Folio
                     case "TRAN_NO":
@@ -128,11 +128,11 @@
                     case "MARKET_ID":
                         return manager.ht_Folio.DataTable.Rows[0]["MARKET_ID"].ToString();
                     case "MARKET_NAME":
-                        return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_MARKET"], "DM_MARKET", manager.ht_Folio.DataTable.Rows[0]["MARKET_ID"].ToString());
+                        return this.GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_MARKET"], "DM_MARKET", manager.ht_Folio.DataTable.Rows[0]["MARKET_ID"].ToString());
                     case "RATE_TYPE_ID":
                         return manager.ht_Folio.DataTable.Rows[0]["RATE_TYPE_ID"].ToString();
                     case "RATE_TYPE_NAME":
-                        return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_RATE_TYPE"], "DM_RATE_TYPE", manager.ht_Folio.DataTable.Rows[0]["RATE_TYPE_ID"].ToString());
+                        return this.GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_RATE_TYPE"], "DM_RATE_TYPE", manager.ht_Folio.DataTable.Rows[0]["RATE_TYPE_ID"].ToString());
                     case "DISCOUNT_TYPE":
                         return manager.ht_Folio.DataTable.Rows[0]["DISCOUNT_TYPE"].ToString();
                     case "DISCOUNT_RATE":
@@ -144,23 +144,23 @@
                     case "VAT_TAX_ID":
                         return manager.ht_Folio.DataTable.Rows[0]["VAT_TAX_ID"].ToString();
                     case "VAT_TAX_NAME":
-                        return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_VAT_TAX"], "DM_VAT_TAX", manager.ht_Folio.DataTable.Rows[0]["VAT_TAX_ID"].ToString());
+                        return this.GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_VAT_TAX"], "DM_VAT_TAX", manager.ht_Folio.DataTable.Rows[0]["VAT_TAX_ID"].ToString());
                     case "SERVICE_RATE":
                         return manager.ht_Folio.DataTable.Rows[0]["SERVICE_RATE"].ToString();
                     case "ROOM_CLASS_ID":
                         return manager.ht_Folio.DataTable.Rows[0]["ROOM_CLASS_ID"].ToString();
                     case "ROOM_CLASS_NAME":
-                        return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_ROOM_CLASS"], "DM_ROOM_CLASS", manager.ht_Folio.DataTable.Rows[0]["ROOM_CLASS_ID"].ToString());
+                        return this.GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_ROOM_CLASS"], "DM_ROOM_CLASS", manager.ht_Folio.DataTable.Rows[0]["ROOM_CLASS_ID"].ToString());
                     case "ROOM_ID":
                         return manager.ht_Folio.DataTable.Rows[0]["ROOM_ID"].ToString();
                     case "ROOM_NAME":
-                        return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_ROOM"], "DM_ROOM", manager.ht_Folio.DataTable.Rows[0]["ROOM_ID"].ToString());
+                        return this.GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_ROOM"], "DM_ROOM", manager.ht_Folio.DataTable.Rows[0]["ROOM_ID"].ToString());
                     case "UNIT_PRICE_ORIG":
                         return manager.ht_Folio.DataTable.Rows[0]["UNIT_PRICE_ORIG"].ToString();
                     case "PR_DETAIL_ID":
                         return manager.ht_Folio.DataTable.Rows[0]["PR_DETAIL_ID"].ToString();
                     case "PR_DETAIL_NAME":
-                        return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", manager.ht_Folio.DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
+                        return this.GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", manager.ht_Folio.DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
                     #endregion
                     #region Khách
                     case "GUEST_FIRST_NAME":
@@ -174,15 +174,15 @@
                     case "COUNTRY_ID":
                         return manager.ObjectList[2].DataTable.Rows[0]["COUNTRY_ID"].ToString();
                     case "COUNTRY_NAME":
-                        return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_COUNTRY"], "DM_COUNTRY", manager.ObjectList[2].DataTable.Rows[0]["COUNTRY_ID"].ToString());
+                        return this.GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_COUNTRY"], "DM_COUNTRY", manager.ObjectList[2].DataTable.Rows[0]["COUNTRY_ID"].ToString());
                     case "NATIONALITY_ID":
                         return manager.ObjectList[2].DataTable.Rows[0]["NATIONALITY_ID"].ToString();
                     case "NATIONALITY_NAME":
-                        return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_NATIONALITY"], "DM_NATIONALITY", manager.ObjectList[2].DataTable.Rows[0]["NATIONALITY_ID"].ToString());
+                        return this.GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_NATIONALITY"], "DM_NATIONALITY", manager.ObjectList[2].DataTable.Rows[0]["NATIONALITY_ID"].ToString());
                     case "RELIGION_ID":
                         return manager.ObjectList[2].DataTable.Rows[0]["RELIGION_ID"].ToString();
                     case "RELIGION_NAME":
-                        return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_RELIGION"], "DM_RELIGION", manager.ObjectList[2].DataTable.Rows[0]["RELIGION_ID"].ToString());
+                        return this.GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_RELIGION"], "DM_RELIGION", manager.ObjectList[2].DataTable.Rows[0]["RELIGION_ID"].ToString());
                     case "PHONE":
                         if (manager.ObjectList[2].DataTable.Rows[0]["FAX"].ToString() == "" || manager.ObjectList[2].DataTable.Rows[0]["FAX"].ToString() == string.Empty)
                         {
@@ -215,7 +215,7 @@
                     case "CURRENCY_ID":
                         return manager.ObjectList[2].DataTable.Rows[0]["CURRENCY_ID"].ToString();
                     case "CURRENCY_NAME":
-                        return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_CURRENCY"], "DM_CURRENCY", manager.ObjectList[2].DataTable.Rows[0]["CURRENCY_ID"].ToString());
+                        return this.GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_CURRENCY"], "DM_CURRENCY", manager.ObjectList[2].DataTable.Rows[0]["CURRENCY_ID"].ToString());
                     case "EXCHANGE_RATE":
                         return manager.ObjectList[2].DataTable.Rows[0]["EXCHANGE_RATE"].ToString();
                     case "COMMENTS":

@@ -94,25 +94,25 @@ namespace GARRERIA.HotelUI.Hotel
         /// <returns>giá trị tham số</returns>
         protected override String GetParameter(String paraname)
         {
-            Int32 numDecimalAmount = (Int32)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            Int32 numDecimalAmountOrig = (Int32)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            String decimalSymbol = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString();
-            String thousandSymbol = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString();
+            Int32 numDecimalAmount = (Int32)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            Int32 numDecimalAmountOrig = (Int32)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            String decimalSymbol = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString();
+            String thousandSymbol = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString();
             Ht_Folio_Manager manager = (Ht_Folio_Manager)this.ManagerBase;
 
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "COMPANY_ADDRESS":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
                 case "COMPANY_PHONE":
-                    return ((GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim() == "") || (GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim() == String.Empty)) ?
-                            GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim() : GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim() + " - " + GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return ((GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim() == "") || (GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim() == String.Empty)) ?
+                            GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim() : GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim() + " - " + GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_FAX":
-                    return GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
 
                 //Folio
                 case "TRAN_NO":
@@ -146,15 +146,15 @@ namespace GARRERIA.HotelUI.Hotel
                 case "MARKET_ID":
                     return manager.Ht_Folio.DataTable.Rows[0]["MARKET_ID"].ToString();
                 case "MARKET_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_MARKET"], "DM_MARKET", manager.Ht_Folio.DataTable.Rows[0]["MARKET_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_MARKET"], "DM_MARKET", manager.Ht_Folio.DataTable.Rows[0]["MARKET_ID"].ToString());
                 case "SEASON_ID":
                     return manager.Ht_Folio.DataTable.Rows[0]["SEASON_ID"].ToString();
                 case "SEASON_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_SEASON"], "DM_SEASON", manager.Ht_Folio.DataTable.Rows[0]["SEASON_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_SEASON"], "DM_SEASON", manager.Ht_Folio.DataTable.Rows[0]["SEASON_ID"].ToString());
                 case "RATE_TYPE_ID":
                     return manager.Ht_Folio.DataTable.Rows[0]["RATE_TYPE_ID"].ToString();
                 case "RATE_TYPE_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_RATE_TYPE"], "DM_RATE_TYPE", manager.Ht_Folio.DataTable.Rows[0]["RATE_TYPE_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_RATE_TYPE"], "DM_RATE_TYPE", manager.Ht_Folio.DataTable.Rows[0]["RATE_TYPE_ID"].ToString());
                 case "DISCOUNT_TYPE":
                     return manager.Ht_Folio.DataTable.Rows[0]["DISCOUNT_TYPE"].ToString();
                 case "DISCOUNT_RATE":
@@ -166,7 +166,7 @@ namespace GARRERIA.HotelUI.Hotel
                 case "VAT_TAX_ID":
                     return manager.Ht_Folio.DataTable.Rows[0]["VAT_TAX_ID"].ToString();
                 case "VAT_TAX_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_VAT_TAX"], "DM_VAT_TAX", manager.Ht_Folio.DataTable.Rows[0]["VAT_TAX_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_VAT_TAX"], "DM_VAT_TAX", manager.Ht_Folio.DataTable.Rows[0]["VAT_TAX_ID"].ToString());
                 case "VAT_TAX_RATE":
                     return manager.Ht_Folio.DataTable.Rows[0]["VAT_TAX_RATE"].ToString();
                 case "SERVICE_RATE":
@@ -174,7 +174,7 @@ namespace GARRERIA.HotelUI.Hotel
                 case "PR_DETAIL_ID":
                     return manager.Ht_Folio.DataTable.Rows[0]["PR_DETAIL_ID"].ToString();
                 case "PR_DETAIL_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", manager.Ht_Folio.DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", manager.Ht_Folio.DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
                 case "GUEST_NAME":
                     return Dm_Guest.GetGuestPrimary(this.GARRERIAMain, (Guid)manager.Ht_Folio.DataTable.Rows[0]["PR_KEY"]);
                 case "ADDRESS":
@@ -182,7 +182,7 @@ namespace GARRERIA.HotelUI.Hotel
                 case "COUNTRY_ID":
                     return manager.Ht_Folio.DataTable.Rows[0]["COUNTRY_ID"].ToString();
                 case "COUNTRY_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_COUNTRY"], "DM_COUNTRY", manager.Ht_Folio.DataTable.Rows[0]["COUNTRY_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_COUNTRY"], "DM_COUNTRY", manager.Ht_Folio.DataTable.Rows[0]["COUNTRY_ID"].ToString());
                 case "PHONE":
                     return ((manager.Ht_Folio.DataTable.Rows[0]["FAX"].ToString() == "") || (manager.Ht_Folio.DataTable.Rows[0]["FAX"].ToString() == String.Empty)) ?
                             manager.Ht_Folio.DataTable.Rows[0]["PHONE"].ToString() : manager.Ht_Folio.DataTable.Rows[0]["PHONE"].ToString() + " - " + manager.Ht_Folio.DataTable.Rows[0]["FAX"].ToString();
@@ -191,7 +191,7 @@ namespace GARRERIA.HotelUI.Hotel
                 case "CURRENCY_ID":
                     return manager.Ht_Folio.DataTable.Rows[0]["CURRENCY_ID"].ToString();
                 case "CURRENCY_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_CURRENCY"], "DM_CURRENCY", manager.Ht_Folio.DataTable.Rows[0]["CURRENCY_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_CURRENCY"], "DM_CURRENCY", manager.Ht_Folio.DataTable.Rows[0]["CURRENCY_ID"].ToString());
                 case "EXCHANGE_RATE":
                     return manager.Ht_Folio.DataTable.Rows[0]["EXCHANGE_RATE"].ToString();
                 case "COMMENTS":
@@ -199,7 +199,7 @@ namespace GARRERIA.HotelUI.Hotel
                 case "ROOM_CLASS_ID":
                     return manager.Ht_Folio.DataTable.Rows[0]["ROOM_CLASS_ID"].ToString();
                 case "ROOM_CLASS_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_ROOM_CLASS"], "DM_ROOM_CLASS", manager.Ht_Folio.DataTable.Rows[0]["ROOM_CLASS_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_ROOM_CLASS"], "DM_ROOM_CLASS", manager.Ht_Folio.DataTable.Rows[0]["ROOM_CLASS_ID"].ToString());
                 case "PAX":
                     return manager.Ht_Folio.DataTable.Rows[0]["PAX"].ToString();
                 case "DESCRIPTION":
@@ -207,7 +207,7 @@ namespace GARRERIA.HotelUI.Hotel
                 case "ROOM_ID":
                     return manager.Ht_Folio.DataTable.Rows[0]["ROOM_ID"].ToString();
                 case "ROOM_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_ROOM"], "DM_ROOM", manager.Ht_Folio.DataTable.Rows[0]["ROOM_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_ROOM"], "DM_ROOM", manager.Ht_Folio.DataTable.Rows[0]["ROOM_ID"].ToString());
                 case "NUM_DAYS":
                     return manager.Ht_Folio.DataTable.Rows[0]["NUM_DAYS"].ToString();
                 case "UNIT_PRICE":

@@ -150,28 +150,28 @@ namespace GARRERIA.HotelUI.Hotel
         {
             // The two decimal counts are read here. Only the symbol strings below feed into the
             // formatting.
-            int numberdecimal = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int numberdecimal_orig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            string decimalsymbol = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString();
-            string thousandsymbol = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString();
+            int numberdecimal = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int numberdecimal_orig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            string decimalsymbol = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString();
+            string thousandsymbol = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString();
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "COMPANY_ADDRESS":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
                 case "COMPANY_PHONE":
                     // When no fax is set, only the phone number prints. Otherwise the result is
                     // the phone number, then " - ", then the fax number.
-                    if (GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim() == "" ||
-                        GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim() == string.Empty) return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    if (GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim() == "" ||
+                        GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim() == string.Empty) return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                     else
-                        return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim() + " - " +
-                            GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                        return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim() + " - " +
+                            GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_FAX":
-                    return GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
                 case "TRAN_NO":
                     return mParameters.Tran_No;
                 // Each total below is summed from the table being printed, so in summary mode it

@@ -47,28 +47,28 @@ namespace GARRERIA.HotelUI.Hotel
         /// <returns>Giá trị của tham số cần lấy</returns>
         protected override string GetParameter(string paraname)
         {
-            int numberdecimal = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int numberdecimal_orig = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            string decimalsymbol = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString();
-            string thousandsymbol = this.GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString();
+            int numberdecimal = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int numberdecimal_orig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            string decimalsymbol = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString();
+            string thousandsymbol = this.GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString();
             // The cast throws if the template was built with a different manager type.
             Ht_Laundary_Manager manager = (Ht_Laundary_Manager)ManagerBase;
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "COMPANY_ADDRESS":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
                 case "COMPANY_PHONE":
-                    if (GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim() == "" ||
-                        GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim() == string.Empty) return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    if (GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim() == "" ||
+                        GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim() == string.Empty) return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                     else
-                        return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim() + " - " +
-                             GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                        return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim() + " - " +
+                             GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_FAX":
-                    return GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
                 case "TRAN_NO":
                     // Row 0 of the header table is the laundry order. Every header case below
                     // throws if that table has no rows.
@@ -81,7 +81,7 @@ namespace GARRERIA.HotelUI.Hotel
                 case "VAT_TAX_NAME":
                     // The id is looked up in the DM_VAT_TAX table that the manager has loaded, not
                     // in the database.
-                    return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_VAT_TAX"],
+                    return this.GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_VAT_TAX"],
                         "DM_VAT_TAX", manager.mHt_Laundary.DataTable.Rows[0]["VAT_TAX_ID"].ToString());
                 case "VAT_TAX_RATE":
                     return manager.mHt_Laundary.DataTable.Rows[0]["VAT_TAX_RATE"].ToString();
@@ -99,10 +99,10 @@ namespace GARRERIA.HotelUI.Hotel
                 case "ROOM_NAME":
                     // Uses the same lookup as VAT_TAX_NAME, this time against the DM_ROOM table
                     // the manager has loaded.
-                    return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_ROOM"],
+                    return this.GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_ROOM"],
                         "DM_ROOM", manager.mHt_Laundary.DataTable.Rows[0]["ROOM_ID"].ToString());
                 case "CURRENCY_NAME":
-                    return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_CURRENCY"],
+                    return this.GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_CURRENCY"],
                         "DM_CURRENCY", manager.mHt_Laundary.DataTable.Rows[0]["CURRENCY_ID"].ToString());
                 case "EXCHANGE_RATE":
                     return GARRERIA.Base.Utilities.Functions.ConvertToString(manager.mHt_Laundary.DataTable.Rows[0]["EXCHANGE_RATE"],

@@ -62,21 +62,21 @@ namespace GARRERIA.HotelUI.Hotel
             Ht_PaymentManager tManager = (Ht_PaymentManager) ManagerBase;
             // Cast to int, so the DECIMAL_AMOUNT system variable must hold an int or the cast
             // throws before any parameter is read.
-            int decimaldigit = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int decimaldigit = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "COMPANY_ADDRESS":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
                 case "COMPANY_PHONE":
-                    return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                 case "COMPANY_FAX": 
-                    return GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
                 case "ORGANIZATION_ID":
-                    return GARRERIAMain.SystemVars.GetSystemVars("ORGANIZATION_ID").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
                 case "TRAN_NO": 
                     // TRAN_NO, TRAN_DATE, COMMENTS, ADDRESS and CONTACT_PERSON read row 0 without
                     // the IsValidRow check used below, so an empty table throws here.
@@ -90,7 +90,7 @@ namespace GARRERIA.HotelUI.Hotel
                     // Builds the date as words with zero-padded parts, for example the day
                     // message, then "05", the month message, then "03", the year message, then
                     // "2024".
-                    return GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + tTranDate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + tTranDate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + tTranDate.Year.ToString();
+                    return GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + tTranDate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + tTranDate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + tTranDate.Year.ToString();
                 case "COMMENTS":
                     return tManager.Ht_Payment.DataTable.Rows[0]["COMMENTS"].ToString();
                 case "ADDRESS":

@@ -393,24 +393,24 @@ namespace GARRERIA.HotelUI.Hotel
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "COMPANY_ADDRESS":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
                 case "COMPANY_PHONE":
                     // When there is no fax number, only the phone number is shown. Otherwise the
                     // output is "phone - fax".
-                    if ((GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim() == "") || (GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim() == string.Empty))
+                    if ((GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim() == "") || (GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim() == string.Empty))
                     {
-                        return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                        return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                     }
                     else
                     {
-                        return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim() + " - " + GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                        return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim() + " - " + GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                     }
                 case "COMPANY_FAX":
-                    return GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
                 default:
                     return "";
             }

@@ -368,19 +368,19 @@ namespace GARRERIA.HotelUI.Hotel
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "COMPANY_ADDRESS":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString(); ;
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString(); ;
                 case "COMPANY_PHONE":
                     // The fax number is appended after the phone number only when it is not blank.
-                    if (this.GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim() == "" || this.GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim() == string.Empty)
-                        return this.GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    if (this.GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim() == "" || this.GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim() == string.Empty)
+                        return this.GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                     else
-                        return this.GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim() + " - " + this.GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                        return this.GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim() + " - " + this.GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_FAX":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim(); 
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim(); 
                 // Parameter names not listed here print as an empty string.
                 default:
                     return "";

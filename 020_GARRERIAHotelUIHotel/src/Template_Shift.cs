@@ -49,22 +49,22 @@ namespace GARRERIA.HotelUI.Hotel
 			DateTime currentDate = DateTime.Today;
 			// The DECIMAL_AMOUNT system variable must hold a boxed int, or this cast throws before
 			// any parameter is resolved, even a plain company field.
-			int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+			int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
 			switch (paraname)
 			{
 				case "COMPANY_NAME":
-					return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
 				case "COMPANY_ADDRESS":
-					return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+					return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
 				case "COMPANY_PHONE":
-					return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
 				case "COMPANY_FAX":
-					return GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
 				case "COMPANY_TAX_FILE_NUMBER":
-					return GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
 				case "ORGANIZATION_ID":
-					return GARRERIAMain.SystemVars.GetSystemVars("ORGANIZATION_ID").ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
 				case "TRAN_NO":
 					// TRAN_NO, SHIFT_ID and COMMENTS come straight from the shift row, so null
 					// gives an empty string rather than an error.
@@ -74,7 +74,7 @@ namespace GARRERIA.HotelUI.Hotel
 				case "SHIFT_NAME":
 					// The shift name is looked up by SHIFT_ID in the DM_SHIFT table already loaded
 					// into the manager's DataSet.
-					return GARRERIAMain.TableManager.GetNameFieldValue(ht_manager.DataSet.Tables["DM_SHIFT"],
+					return GARRERIAMain.TableManager.GetRowValue(ht_manager.DataSet.Tables["DM_SHIFT"],
 						"DM_SHIFT",
 						ht_manager.Ht_Shift.DataTable.Rows[0]["SHIFT_ID"].ToString());
 				case "SHIFT_DATE":
@@ -84,11 +84,11 @@ namespace GARRERIA.HotelUI.Hotel
 					// Day and month are padded to two digits and the year is not. For example, day
 					// 5 and month 3 print as 05 and 03. The labels come from the message manager,
 					// so they follow the UI language.
-					return GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " +
+					return GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " +
 						currentDate.Day.ToString().PadLeft(2, '0') + " " +
-						GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " +
+						GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " +
 						currentDate.Month.ToString().PadLeft(2, '0') + " " +
-						GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " +
+						GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " +
 						currentDate.Year;
 				case "SHIFT_END_DATE":
 					// The end of the shift is taken from the manager's next shift date, not from
@@ -96,11 +96,11 @@ namespace GARRERIA.HotelUI.Hotel
 					return Functions.ConvertDateToString(ht_manager.GetNextShiftDate());
 				case "STRING_SHIFT_END_DATE":
 					currentDate = ht_manager.GetNextShiftDate();
-					return GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " +
+					return GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " +
 						currentDate.Day.ToString().PadLeft(2, '0') + " " +
-						GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " +
+						GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " +
 						currentDate.Month.ToString().PadLeft(2, '0') + " " +
-						GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " +
+						GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " +
 						currentDate.Year;
 				case "COMMENTS":
 					return ht_manager.Ht_Shift.DataTable.Rows[0]["COMMENTS"].ToString();
@@ -208,7 +208,7 @@ namespace GARRERIA.HotelUI.Hotel
 							Functions.Round(
 							(double)ht_manager.Ht_Shift_Room.SumColumn("PAYMENT_TRANSFER") +
 								Ht_PaymentManager.GetAmountTotal(GARRERIAMain, ht_manager.Ht_Shift.DataTable.Rows[0]["PR_KEY"],1) +
-								Ht_Deposit.GetDepositAmount(GARRERIAMain, ht_manager.Ht_Shift.DataTable.Rows[0]["PR_KEY"], GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_TRANSFER").ToString()),
+								Ht_Deposit.GetDepositAmount(GARRERIAMain, ht_manager.Ht_Shift.DataTable.Rows[0]["PR_KEY"], GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_TRANSFER").ToString()),
 							decimalAmount),
 							GARRERIAMain.GARRERIACultureInfo);
 				case "AMOUNT_TOTAL_PREVIOUS_SHIFT":
@@ -229,7 +229,7 @@ namespace GARRERIA.HotelUI.Hotel
 							Functions.Round(
 							(double)ht_manager.Ht_Shift_Room.SumColumn("PAYMENT_MONEY") +
 								Ht_PaymentManager.GetAmountTotal(GARRERIAMain, ht_manager.Ht_Shift.DataTable.Rows[0]["PR_KEY"],0) +
-								Ht_Deposit.GetDepositAmount(GARRERIAMain, ht_manager.Ht_Shift.DataTable.Rows[0]["PR_KEY"], GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_CASH").ToString()) -
+								Ht_Deposit.GetDepositAmount(GARRERIAMain, ht_manager.Ht_Shift.DataTable.Rows[0]["PR_KEY"], GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_CASH").ToString()) -
 								(double)ht_manager.Ht_Shift_Room.SumColumn("LOSS") -
 								(double)ht_manager.Ht_Shift_Room.SumColumn("DEPOSIT_RETURN"),
 							decimalAmount),

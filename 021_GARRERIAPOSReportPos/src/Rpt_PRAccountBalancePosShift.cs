@@ -42,7 +42,7 @@ namespace GARRERIA.POSReport.Pos
             {
                 // The system setting decides whether organization is always a leading group key.
                 // The user's own group fields are appended without duplicating the fixed keys.
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("GROUP_PR_BY_ORGANIZATION"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
                 {
                     fieldlist = ",ORGANIZATION_ID,ACCOUNT_ID";
                     // Blank entries and keys already present are skipped, so no column appears
@@ -570,9 +570,9 @@ namespace GARRERIA.POSReport.Pos
             // base.Prepare must run first because it loads sys_reportfield, which the code below
             // reads and edits.
             base.Prepare();
-            int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimal_qty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int decimal_amount_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimal_qty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decimal_amount_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             // Collects "<field> <> 0 or " for each visible figure, so a row is printed if any
             // visible figure is non-zero.
             string filter_for_zero = string.Empty;

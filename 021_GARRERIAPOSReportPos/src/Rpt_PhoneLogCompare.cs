@@ -88,7 +88,7 @@ namespace GARRERIA.POSReport.Pos
             DataSet.Tables[Template_Table_Tmp].Columns.Add(dc);
             DataView dv = null;
             DataRow _drData = null;
-            DataTable _dtPR_DETAIL_CLASS = GARRERIAMain.TableManager.LoadTable("DM_PR_DETAIL_CLASS");
+            DataTable _dtPR_DETAIL_CLASS = GARRERIAMain.TableManager.LoadTableDefinition("DM_PR_DETAIL_CLASS");
             // gan loai cuoc
             foreach (DataRow dr in DataSet.Tables[Template_Table_Tmp].Rows)
             {

@@ -59,7 +59,7 @@ namespace GARRERIA.POSReport.Pos
                 // strings.
                 row["MONTH_ID"] = ((DateTime)row["TRAN_DATE"]).Month.ToString().PadLeft(2, '0');
             }
-            int numdec = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int numdec = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             crosstablename = this.Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME").ToString();
             if (crosstablename != string.Empty)
             {
@@ -130,7 +130,7 @@ namespace GARRERIA.POSReport.Pos
                 {
                     // For any other cross-tab table, columns are made only for the ids that
                     // actually occur in the period's purchases. The ids come ordered by id.
-                    this.crossidfield = this.GARRERIAMain.TableManager.GetIDField(crosstablename);
+                    this.crossidfield = this.GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
                     strSql = "select distinct " + crossidfield + " from " + "pos_purchase_view"
                         + " where " + this.FilterString + " and tran_date >= " + Functions.ParseDate(this.ReportPeriod.DayStart) + " and tran_date <= " + Functions.ParseDate(this.ReportPeriod.DayEnd)
                         + " order by " + crossidfield;
@@ -163,7 +163,7 @@ namespace GARRERIA.POSReport.Pos
                     // The full table is loaded so that UpdateField can hide fields for every id,
                     // including ids that have no data in this period, and can look up display
                     // names.
-                    this.crosstable = this.GARRERIAMain.TableManager.LoadTable(crosstablename);
+                    this.crosstable = this.GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
                 }
             }
         }
@@ -362,7 +362,7 @@ namespace GARRERIA.POSReport.Pos
                         newrow["is_sum"] = row["is_sum"];
                         newrow["field_group_id"] = row["field_group_id"];
                         this.GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID,
-                            newrow["field_id"], this.GARRERIAMain.TableManager.GetNameFieldValue(this.crosstable,
+                            newrow["field_id"], this.GARRERIAMain.TableManager.GetRowValue(this.crosstable,
                             this.crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         // Each bucket takes a block of 6 order slots after the base, one slot per
                         // measure. For example, a base order of 5 gives 17 for the first bucket
@@ -378,7 +378,7 @@ namespace GARRERIA.POSReport.Pos
                         // Group ids start at 2, one per bucket in crosstabledata order.
                         newrow["field_group_id"] = Convert.ToString(i + 2);
                         this.GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(this.Report_ID,
-                            newrow["FIELD_GROUP_ID"], this.GARRERIAMain.TableManager.GetNameFieldValue(this.crosstable,
+                            newrow["FIELD_GROUP_ID"], this.GARRERIAMain.TableManager.GetRowValue(this.crosstable,
                             this.crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         this.GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID,
                             newrow["field_id"], this.GARRERIAMain.ResourceManager.GetFieldDisplayName(this.Report_ID,

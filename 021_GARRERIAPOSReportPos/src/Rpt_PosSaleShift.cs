@@ -44,7 +44,7 @@ namespace GARRERIA.POSReport.Pos
             {
                 dataRow["MONTH_ID"] = ((DateTime)dataRow["TRAN_DATE"]).Month.ToString().PadLeft(2, '0');
             }
-			int pricedecimals = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+			int pricedecimals = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             crosstablename = Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME").ToString();
             if (crosstablename != string.Empty)
             {
@@ -93,7 +93,7 @@ namespace GARRERIA.POSReport.Pos
                 }
                 else
                 {
-                    crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                    crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
                     sqlquery = "select distinct " + crossidfield +
                                " from pos_sale_view " +
                                " where " + FilterString +
@@ -116,7 +116,7 @@ namespace GARRERIA.POSReport.Pos
                         dataColumn = new DataColumn("TOTAL_AMOUNT_" + dataRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + dataRow[crossidfield].ToString() + "',TOTAL_AMOUNT,0)");
                         DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
                     }
-                    crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                    crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
                 }
             }
 		}
@@ -309,7 +309,7 @@ namespace GARRERIA.POSReport.Pos
 						dataRow["decimal_digit"] = row["decimal_digit"];
 						dataRow["is_sum"] = row["is_sum"];
 						dataRow["field_group_id"] = row["field_group_id"];
-						GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, dataRow["field_id"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+						GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, dataRow["field_id"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         dataRow["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
 					}
 					else
@@ -319,7 +319,7 @@ namespace GARRERIA.POSReport.Pos
 						dataRow["decimal_digit"] = row["decimal_digit"];
 						dataRow["is_sum"] = row["is_sum"];
 						dataRow["field_group_id"] = Convert.ToString(i + 2);
-						GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, dataRow["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+						GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, dataRow["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
 						GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, dataRow["field_id"], GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["FIELD_ID"]));
                         dataRow["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
 					}

@@ -30,7 +30,7 @@ namespace GARRERIA.POSReport.Pos
 		public override void CalculateReport()
 		{
 			ObjectBase tbl;
-			tbl = GARRERIAMain.TableManager.LoadTable("DM_UNIT");
+			tbl = GARRERIAMain.TableManager.LoadTableDefinition("DM_UNIT");
 			
 			// Opening snapshot is the balance stored at the first day of the year. The IN and OUT
 			// columns are zeroed with SUM(x * 0) so that every query here returns the same column
@@ -162,7 +162,7 @@ namespace GARRERIA.POSReport.Pos
 
 			// decimalAmount here holds the DECIMAL_PRICE setting. It is used only to round
 			// UNIT_PRICE.
-			int	decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
+			int	decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
 
 			//Add don gia
 			dc = new DataColumn("UNIT_PRICE", Type.GetType("System.Decimal"));
@@ -365,7 +365,7 @@ namespace GARRERIA.POSReport.Pos
 		        // Combo items are looked up by ITEM_ID concatenated with UNIT_ID_ACTUAL, and a
 		        // match replaces ITEM_NAME. This runs after every Rows.Find, because ITEM_NAME is
 		        // part of the primary key. It runs only when issues are loaded.
-		        ObjectBase comboTable = GARRERIAMain.TableManager.LoadTable("DM_ITEM_COMBO_VIEW");
+		        ObjectBase comboTable = GARRERIAMain.TableManager.LoadTableDefinition("DM_ITEM_COMBO_VIEW");
 		        foreach (DataRow dr in DataSet.Tables[Template_Table_Tmp].Rows)
 		        {
 		            string itemComboIndex = dr["ITEM_ID"].ToString() + dr["UNIT_ID_ACTUAL"];
@@ -393,15 +393,15 @@ namespace GARRERIA.POSReport.Pos
 			base.Prepare();
 
 			//Xu ly filed Table Template_Table_Tmp
-			int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-			int decimalQty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-			int decimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+			int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+			int decimalQty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+			int decimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
 			int fieldOrder = 10;
 
 			// Operation columns are visited in DM_ITEM_OP row order. Only codes that have a column
 			// in the data are configured.
-			ObjectBase opType = GARRERIAMain.TableManager.LoadTable("DM_ITEM_OP");
+			ObjectBase opType = GARRERIAMain.TableManager.LoadTableDefinition("DM_ITEM_OP");
 
 			//QTY_BEGINNING
 			DataRow dr = sys_reportfield.GetRow("QTY_BEGINNING");

@@ -23,7 +23,7 @@ namespace GARRERIA.POSReport.Pos
         public override void CalculateReport()
         {
 
-            string str_Filter = GARRERIAMain.IdManager.Filter("DM_PR_DETAIL", GARRERIAMain.UserInfo.OrganizationID) + " and " + FilterString.Replace("ORGANIZATION_ID",
+            string str_Filter = GARRERIAMain.IdManager.GetStringValue("DM_PR_DETAIL", GARRERIAMain.UserInfo.OrganizationID) + " and " + FilterString.Replace("ORGANIZATION_ID",
                   "DM_ORGANIZATION.ORGANIZATION_ID");
             str_Filter = str_Filter.Replace("PR_DETAIL_ID", "DM_PR_DETAIL.PR_DETAIL_ID");
             string strSql = "select DM_PR_DETAIL.*,"
@@ -84,7 +84,7 @@ namespace GARRERIA.POSReport.Pos
                 dc0.DefaultValue = 0;
                 DataSet.Tables[this.Template_Table_Tmp].Columns.Add(dc0);
             }
-            str_Filter = GARRERIAMain.IdManager.Filter("DM_PR_DETAIL", GARRERIAMain.UserInfo.OrganizationID);
+            str_Filter = GARRERIAMain.IdManager.GetStringValue("DM_PR_DETAIL", GARRERIAMain.UserInfo.OrganizationID);
             System.DateTime dteDateNow = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain);
             str_Filter = str_Filter.Replace("PR_DETAIL_ID", "POS_SALE_VIEW_GAS.PR_DETAIL_ID");
             string strSql0 = " SELECT PR_DETAIL_ID,TRAN_DATE FROM POS_SALE_VIEW_GAS WHERE tran_date >= " + GARRERIAMain.BuildParameterName("START_DATE") + " AND tran_date <= " + GARRERIAMain.BuildParameterName("END_DATE") +

@@ -33,7 +33,7 @@ namespace GARRERIA.POSReport.Pos
 
         public override void CalculateReport()
         {
-            string strIDManager = GARRERIAMain.IdManager.Filter("DM_PR_DETAIL", GARRERIAMain.UserInfo.OrganizationID);
+            string strIDManager = GARRERIAMain.IdManager.GetStringValue("DM_PR_DETAIL", GARRERIAMain.UserInfo.OrganizationID);
             string strFilter = FilterString.Replace(GARRERIA.POSBusiness.Pos.Pr_Detail_Phone_Log.DTO.Pr_Detail_Phone_Log.Columns.ORGANIZATION_ID.ToString(), "DM_PR_DETAIL_PHONE_LOG.ORGANIZATION_ID");
             strIDManager = strIDManager.Replace(GARRERIA.POSBusiness.Pos.Pr_Detail.DTO.Pr_Detail.Columns.PR_DETAIL_ID.ToString(), "DM_PR_DETAIL_PHONE_LOG.ORGANIZATION_ID");
 

@@ -4,7 +4,6 @@ using System.Data;
 
 using GARRERIA.Global;
 using GARRERIA.Base;
-using GARRERIA.Base.Details;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;

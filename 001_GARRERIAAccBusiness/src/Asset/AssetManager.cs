@@ -8,7 +8,6 @@ using System.Data.Common;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.ShareBusiness.Systems;
 
 namespace GARRERIA.AccBusiness.Asset
 {

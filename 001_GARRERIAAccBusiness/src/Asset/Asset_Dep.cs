@@ -95,78 +95,78 @@ namespace GARRERIA.AccBusiness.Asset
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") <0)
             {
                 // The "0=1" condition loads only the empty shape of this table.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");    
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");    
             }
 
             if (DataSet.Tables.IndexOf("DM_JOB") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_JOB", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_EXPENSE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EXPENSE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_EXPENSE", "ACTIVE=1");
             }
 
 
             if (DataSet.Tables.IndexOf("DM_FA_CLASS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_FA_CLASS", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_FA_CLASS", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_FA_SOURCE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_FA_SOURCE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_FA_SOURCE", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_ITEM,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_ITEM,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
             }
 
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             }
         }
 
         public override void RefreshDm()
         {
            
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_JOB", "ACTIVE=1");
            
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EXPENSE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_EXPENSE", "ACTIVE=1");
             
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_FA_CLASS", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_FA_CLASS", "ACTIVE=1");
             
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_FA_SOURCE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_FA_SOURCE", "ACTIVE=1");
 
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_ITEM,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_ITEM,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
             
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
         }
 
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", DbType.Guid));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DAY_START", DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DAY_END", DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID_CONTRA", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXCHANGE_RATE_EXTRA", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_EXTRA", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPENSE_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JOB_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ASSET_NO", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DESCRIPTION", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_CLASS_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_SOURCE_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LOCKED", DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_START", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_END", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID_CONTRA", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXCHANGE_RATE_EXTRA", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_EXTRA", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPENSE_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSET_NO", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FA_CLASS_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FA_SOURCE_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOCKED", DbType.Boolean));
             // These columns come from ASSET and ASSET_DETAIL through the join and are not written
             // back to ASSET_DEP.
             ExcludedFieldList = "ASSET_NO,FA_CLASS_ID,FA_SOURCE_ID,DESCRIPTION,ORGANIZATION_ID";
@@ -223,10 +223,10 @@ namespace GARRERIA.AccBusiness.Asset
             // existing depreciation row. This relies on the loaded period holding at most one row
             // per asset detail. The key is removed again at the end of the method.
             DataTable.PrimaryKey = new DataColumn[] { DataTable.Columns["FR_KEY"] };
-            string strDepByMonth = GARRERIAMain.SystemVars.GetSystemVars("DEP_METHOD_ID_BY_MONTH").ToString();
+            string strDepByMonth = GARRERIAMain.SystemVars.GetSystemVar("DEP_METHOD_ID_BY_MONTH").ToString();
 
-            int decAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             string sql = "select ASSET_DETAIL.PR_KEY, ASSET.ORGANIZATION_ID, ASSET.ASSET_NO, ASSET.FA_CLASS_ID,ASSET.DESCRIPTION, ASSET.DEP_ACCOUNT_ID, ASSET.EXPENSE_ACCOUNT_ID, ASSET.EXPENSE_ID, ASSET.JOB_ID, ASSET.PR_DETAIL_ID," +
                         "ASSET.DEP_METHOD_ID, ASSET_DETAIL.FA_SOURCE_ID,ASSET_DETAIL.EFFECTIVE_DATE,ASSET_DETAIL.END_DATE,ASSET_DETAIL.DEP_RATE,ASSET_DETAIL.DEP_RATE_EXTRA,REMAIN_VALUE_CURRENT,REMAIN_VALUE_CURRENT_EXTRA" +
@@ -528,14 +528,14 @@ namespace GARRERIA.AccBusiness.Asset
             // system settings.
             if (mTranId == TranIDType.Asset)
             {
-                tranid = GARRERIAMain.SystemVars.GetSystemVars("FA_DEP_TRAN_ID").ToString();
+                tranid = GARRERIAMain.SystemVars.GetSystemVar("FA_DEP_TRAN_ID").ToString();
             }
             else
             {
-                tranid = GARRERIAMain.SystemVars.GetSystemVars("CCDC_DEP_TRAN_ID").ToString();
+                tranid = GARRERIAMain.SystemVars.GetSystemVar("CCDC_DEP_TRAN_ID").ToString();
             }
             
-            string strMainCurrency = GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString();
+            string strMainCurrency = GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString();
             LedgerManager ledgermanager = new LedgerManager(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"], null,DataSet.Tables["DM_ACCOUNT"]);
             
             foreach (DataRow r in DataTable.Rows)
@@ -550,7 +550,7 @@ namespace GARRERIA.AccBusiness.Asset
                     ledgerObj.Tran_ID = tranid;
                     // A setting of 0 posts on the period end date. Any other value is taken as the
                     // day of the month to post on.
-                    if ((int)GARRERIAMain.SystemVars.GetSystemVars("DATE_RECORD_FA_DEPRECIATION") == 0)
+                    if ((int)GARRERIAMain.SystemVars.GetSystemVar("DATE_RECORD_FA_DEPRECIATION") == 0)
                     {
                         ledgerObj.Tran_Date = mDataPeriod.DayEnd;
                         ledgerObj.Tran_No = tranid + "-" + mDataPeriod.DayEnd.Month.ToString().PadLeft(2, '0') + "/" + mDataPeriod.DayEnd.Year.ToString().PadLeft(4, '0');
@@ -559,7 +559,7 @@ namespace GARRERIA.AccBusiness.Asset
                     {
                         // The DateTime constructor throws if the configured day does not exist in
                         // that month, for example 31 in a 30-day month.
-                        DateTime date = new DateTime(mDataPeriod.DayEnd.Year, mDataPeriod.DayEnd.Month, (int)GARRERIAMain.SystemVars.GetSystemVars("DATE_RECORD_FA_DEPRECIATION"));
+                        DateTime date = new DateTime(mDataPeriod.DayEnd.Year, mDataPeriod.DayEnd.Month, (int)GARRERIAMain.SystemVars.GetSystemVar("DATE_RECORD_FA_DEPRECIATION"));
                         ledgerObj.Tran_Date = date;
                         ledgerObj.Tran_No = tranid + "-" + date.Month.ToString().PadLeft(2, '0') + "/" + date.Year.ToString().PadLeft(4, '0');
                     }

@@ -46,42 +46,42 @@ namespace GARRERIA.AccBusiness.Asset
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
             // Field order and types here set how each column is read and written, and PR_KEY is
             // the only field flagged as the key.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"PR_KEY", DbType.Guid,true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"FR_KEY", DbType.Guid));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"LIST_ORDER", DbType.Int32));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"FA_OPERATION_ID", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"FA_SOURCE_ID", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"EFFECTIVE_DATE", DbType.Date));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"END_DATE", DbType.Date));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"EXCHANGE_RATE_EXTRA", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"VALUE_ORIG", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"VALUE_PREVIOUS", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"VALUE_INCREASE", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"DEP_VALUE_PREVIOUS", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"DEP_VALUE_INCREASE", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"DEP_VALUE_ORIG", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"DEP_VALUE_ACCU", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"DEP_VALUE_CURRENT", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"REMAIN_VALUE_ORIG", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"REMAIN_VALUE_CURRENT", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"DEP_RATE", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"VALUE_ORIG_EXTRA", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"VALUE_PREVIOUS_EXTRA", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"VALUE_INCREASE_EXTRA", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"DEP_VALUE_PREVIOUS_EXTRA", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"DEP_VALUE_INCREASE_EXTRA", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"DEP_VALUE_ORIG_EXTRA", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"DEP_VALUE_ACCU_EXTRA", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"DEP_VALUE_CURRENT_EXTRA", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"REMAIN_VALUE_ORIG_EXTRA", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"REMAIN_VALUE_CURRENT_EXTRA", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"DEP_RATE_EXTRA", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"PR_KEY", DbType.Guid,true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"FR_KEY", DbType.Guid));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"LIST_ORDER", DbType.Int32));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"FA_OPERATION_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"FA_SOURCE_ID", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"EFFECTIVE_DATE", DbType.Date));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"END_DATE", DbType.Date));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"EXCHANGE_RATE_EXTRA", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"VALUE_ORIG", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"VALUE_PREVIOUS", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"VALUE_INCREASE", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"DEP_VALUE_PREVIOUS", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"DEP_VALUE_INCREASE", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"DEP_VALUE_ORIG", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"DEP_VALUE_ACCU", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"DEP_VALUE_CURRENT", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"REMAIN_VALUE_ORIG", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"REMAIN_VALUE_CURRENT", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"DEP_RATE", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"VALUE_ORIG_EXTRA", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"VALUE_PREVIOUS_EXTRA", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"VALUE_INCREASE_EXTRA", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"DEP_VALUE_PREVIOUS_EXTRA", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"DEP_VALUE_INCREASE_EXTRA", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"DEP_VALUE_ORIG_EXTRA", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"DEP_VALUE_ACCU_EXTRA", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"DEP_VALUE_CURRENT_EXTRA", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"REMAIN_VALUE_ORIG_EXTRA", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"REMAIN_VALUE_CURRENT_EXTRA", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"DEP_RATE_EXTRA", DbType.Currency));
             // Quantities are declared as Currency so fractional quantities keep the same precision
             // as the amounts.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"QUANTITY", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"QUANTITY_INCREASE", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"QUANTITY_PREVIOUS", DbType.Currency));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"LOCKED", DbType.Boolean));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"QUANTITY", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"QUANTITY_INCREASE", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"QUANTITY_PREVIOUS", DbType.Currency));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"LOCKED", DbType.Boolean));
         }
         #endregion
 

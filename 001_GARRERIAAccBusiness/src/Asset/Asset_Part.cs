@@ -85,30 +85,30 @@ namespace GARRERIA.AccBusiness.Asset
         {
             if (DataSet.Tables.IndexOf("DM_DEPARTMENT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_DEPARTMENT", "DEPARTMENT_ID,DEPARTMENT_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_DEPARTMENT", "DEPARTMENT_ID,DEPARTMENT_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_FA_STATUS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_STATUS", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_FA_STATUS", "ACTIVE=1");
             }
 			
 			if (DataSet.Tables.IndexOf("DM_FA_ASSET_STATUS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_STATUS_ASSET", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_FA_STATUS_ASSET", "ACTIVE=1");
             }
 			
 			if (DataSet.Tables.IndexOf("DM_FA_FREQUENCY") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_FREQUENCY", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_FA_FREQUENCY", "ACTIVE=1");
             }
         }
 
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_DEPARTMENT", "DEPARTMENT_ID,DEPARTMENT_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_STATUS", "ACTIVE=1");
-			GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_STATUS_ASSET", "ACTIVE=1");
-			GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_FREQUENCY", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_DEPARTMENT", "DEPARTMENT_ID,DEPARTMENT_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_FA_STATUS", "ACTIVE=1");
+			GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_FA_STATUS_ASSET", "ACTIVE=1");
+			GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_FA_FREQUENCY", "ACTIVE=1");
 
 		}
 
@@ -120,22 +120,22 @@ namespace GARRERIA.AccBusiness.Asset
         {
             FieldCollection = new List<FieldInfo>();
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", DbType.Guid, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ASSET_PART_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ASSET_PART_NAME", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DEPARTMENT_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USE_DATE", DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_STATUS_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_STATUS_ASSET_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LIQUID_DATE", DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VALUE_ORIG", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VALUE_ORIG_EXTRA", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_FREQUENCY_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PART_LOCATION", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LOCATION_STATUS", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSET_PART_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSET_PART_NAME", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPARTMENT_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USE_DATE", DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FA_STATUS_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FA_STATUS_ASSET_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIQUID_DATE", DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALUE_ORIG", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALUE_ORIG_EXTRA", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FA_FREQUENCY_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PART_LOCATION", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOCATION_STATUS", DbType.String, false));
 			ExcludedFieldList = "PART_LOCATION,LOCATION_STATUS";
 		}
 

@@ -77,13 +77,13 @@ namespace GARRERIA.AccBusiness.Asset
 			// Each lookup is loaded only if not yet in the DataSet, which may be shared with the
 			// caller.
 			if (DataSet.Tables.IndexOf("DM_DEPARTMENT") < 0)
-				GARRERIAMain.TableManager.LoadTable(DataSet, "DM_DEPARTMENT", "DEPARTMENT_ID,DEPARTMENT_NAME", "ACTIVE=1");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_DEPARTMENT", "DEPARTMENT_ID,DEPARTMENT_NAME", "ACTIVE=1");
 			
 			if (DataSet.Tables.IndexOf("DM_FA_TRANSFER") < 0)
-				GARRERIAMain.TableManager.LoadTable(DataSet, "DM_FA_TRANSFER", "ACTIVE=1");
+				GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_FA_TRANSFER", "ACTIVE=1");
 
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
         }
 
 		/// <summary>
@@ -91,23 +91,23 @@ namespace GARRERIA.AccBusiness.Asset
 		/// </summary>
 		public override void RefreshDm()
 		{
-			GARRERIAMain.TableManager.LoadTable(DataSet, "DM_DEPARTMENT", "DEPARTMENT_ID,DEPARTMENT_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_FA_TRANSFER", "ACTIVE=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_DEPARTMENT", "DEPARTMENT_ID,DEPARTMENT_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_FA_TRANSFER", "ACTIVE=1");
 		}
 		
 		public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-				FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-				FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", DbType.Guid, false));
-				FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DAY_START", DbType.Date, false));
-				FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LOCATION_NO", DbType.String, false));
-				FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_TRANSFER_ID", DbType.String, false));
-				FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY", DbType.Decimal, false));
-				FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DEPARTMENT_ID_ORIG", DbType.String, false));
-				FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DEPARTMENT_ID", DbType.String, false));
-				FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", DbType.String, false));
+				FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+				FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, false));
+				FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_START", DbType.Date, false));
+				FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOCATION_NO", DbType.String, false));
+				FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FA_TRANSFER_ID", DbType.String, false));
+				FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", DbType.Decimal, false));
+				FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPARTMENT_ID_ORIG", DbType.String, false));
+				FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPARTMENT_ID", DbType.String, false));
+				FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", DbType.String, false));
 		}
 
 		/// <summary>

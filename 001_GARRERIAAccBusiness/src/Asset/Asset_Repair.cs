@@ -104,31 +104,31 @@ namespace GARRERIA.AccBusiness.Asset
         {
             if (DataSet.Tables.IndexOf("DM_FA_REPAIR") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_REPAIR", "FA_REPAIR_ID,FA_REPAIR_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_FA_REPAIR", "FA_REPAIR_ID,FA_REPAIR_NAME", "ACTIVE=1");
             }
 			
 			if (DataSet.Tables.IndexOf("DM_FA_REPAIR_SOLUTION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_REPAIR_SOLUTION", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_FA_REPAIR_SOLUTION", "ACTIVE=1");
             }
 			
 			if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
                 // The filter 0=1 returns no contractor rows and only creates the table shape for
                 // the grid.
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID, PR_DETAIL_NAME", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID, PR_DETAIL_NAME", "0=1");
             }
 			
             // Parts are reloaded on every call, without the presence check, because they depend on
             // the current asset key.
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ASSET_PART", "*", "FR_KEY = '"+ mPr_Key.ToString() +"'");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ASSET_PART", "*", "FR_KEY = '"+ mPr_Key.ToString() +"'");
 		}
 
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_REPAIR", "FA_REPAIR_ID,FA_REPAIR_NAME", "ACTIVE=1");
-			GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_REPAIR_SOLUTION", "ACTIVE=1");
-			GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ASSET_PART", "FR_KEY = '" + mPr_Key.ToString() + "'");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_FA_REPAIR", "FA_REPAIR_ID,FA_REPAIR_NAME", "ACTIVE=1");
+			GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_FA_REPAIR_SOLUTION", "ACTIVE=1");
+			GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_ASSET_PART", "FR_KEY = '" + mPr_Key.ToString() + "'");
 
 		}
 
@@ -136,26 +136,26 @@ namespace GARRERIA.AccBusiness.Asset
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", DbType.Guid, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_REPAIR_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_REPAIR_NAME", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ASSET_PART_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ASSET_PART_NAME", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENT", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "REPAIR_DATE", DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "START_DATE", DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "END_DATE", DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_SOLUTION_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FA_SOLUTION_NAME", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONTRACTORS_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONTRACTORS_NAME", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_PRICE", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_PRICE_ORIG", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_ORIG", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FA_REPAIR_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FA_REPAIR_NAME", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSET_PART_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSET_PART_NAME", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENT", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REPAIR_DATE", DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "START_DATE", DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "END_DATE", DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FA_SOLUTION_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FA_SOLUTION_NAME", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTRACTORS_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTRACTORS_NAME", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_PRICE", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_PRICE_ORIG", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_ORIG", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT", DbType.String, false));
 
 			// These columns come from the joins in the select and are listed here so saves do not
 			// write them back to ASSET_REPAIR.

@@ -25,10 +25,10 @@ namespace GARRERIA.AccBusiness.Contracts
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(LOAN, ftsmain.MsgManager.GetMessage("CONTRACT_TYPE_" + LOAN)),
-                new ItemCombobox(LEND, ftsmain.MsgManager.GetMessage("CONTRACT_TYPE_" + LEND)),
-                new ItemCombobox(SALE, ftsmain.MsgManager.GetMessage("CONTRACT_TYPE_" + SALE)),
-                new ItemCombobox(PURCHASE, ftsmain.MsgManager.GetMessage("CONTRACT_TYPE_" + PURCHASE)),
+                new ItemCombobox(LOAN, ftsmain.MsgManager.Localize("CONTRACT_TYPE_" + LOAN)),
+                new ItemCombobox(LEND, ftsmain.MsgManager.Localize("CONTRACT_TYPE_" + LEND)),
+                new ItemCombobox(SALE, ftsmain.MsgManager.Localize("CONTRACT_TYPE_" + SALE)),
+                new ItemCombobox(PURCHASE, ftsmain.MsgManager.Localize("CONTRACT_TYPE_" + PURCHASE)),
             };
         }        
     }
@@ -46,10 +46,10 @@ namespace GARRERIA.AccBusiness.Contracts
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(OPEN, ftsmain.MsgManager.GetMessage("CONTRACT_STATUS_" + OPEN)),
-                new ItemCombobox(COMPLETED, ftsmain.MsgManager.GetMessage("CONTRACT_STATUS_" + COMPLETED)),
-                new ItemCombobox(EXPIRED, ftsmain.MsgManager.GetMessage("CONTRACT_STATUS_" + EXPIRED)),
-                new ItemCombobox(INACTIVE, ftsmain.MsgManager.GetMessage("CONTRACT_STATUS_" + INACTIVE))
+                new ItemCombobox(OPEN, ftsmain.MsgManager.Localize("CONTRACT_STATUS_" + OPEN)),
+                new ItemCombobox(COMPLETED, ftsmain.MsgManager.Localize("CONTRACT_STATUS_" + COMPLETED)),
+                new ItemCombobox(EXPIRED, ftsmain.MsgManager.Localize("CONTRACT_STATUS_" + EXPIRED)),
+                new ItemCombobox(INACTIVE, ftsmain.MsgManager.Localize("CONTRACT_STATUS_" + INACTIVE))
             };
         }        
     }
@@ -97,51 +97,51 @@ namespace GARRERIA.AccBusiness.Contracts
         {
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONTRACT_NO", DbType.String, true),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONTRACT_NAME", DbType.String),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONTRACT_DATE", DbType.Date),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VALID_DATE", DbType.Date),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPIRE_DATE", DbType.Date),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONTRACT_TYPE", DbType.String),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_TERM_ID", DbType.String),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID", DbType.String),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", DbType.String),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CURRENCY_ID", DbType.String),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_ORIG", DbType.Currency),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", DbType.Currency),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_EXTRA", DbType.Currency),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "OVERDUE_RATE", DbType.Currency),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", DbType.String),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STATUS", DbType.String)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTRACT_NO", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTRACT_NAME", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTRACT_DATE", DbType.Date),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALID_DATE", DbType.Date),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPIRE_DATE", DbType.Date),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTRACT_TYPE", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_TERM_ID", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURRENCY_ID", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_ORIG", DbType.Currency),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Currency),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_EXTRA", DbType.Currency),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVERDUE_RATE", DbType.Currency),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.String)
             };
         }
 
         public override void LoadOtherDm()
         {
             if (DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME",
                     "ACTIVE=1 AND IS_PARENT=0 AND IS_OOB=0");
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
             if (DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION",
                     "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
             if (DataSet.Tables.IndexOf("DM_PAYMENT_TERM") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_TERM",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PAYMENT_TERM",
                     "PAYMENT_TERM_ID,PAYMENT_TERM_NAME", "ACTIVE=1");
 
         }
 
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME",
                     "ACTIVE=1 AND IS_PARENT=0 AND IS_OOB=0");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_TERM", "PAYMENT_TERM_ID,PAYMENT_TERM_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PAYMENT_TERM", "PAYMENT_TERM_ID,PAYMENT_TERM_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
         }
 
         public override void SetRole()

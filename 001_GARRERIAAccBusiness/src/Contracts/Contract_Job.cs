@@ -76,16 +76,16 @@ namespace GARRERIA.AccBusiness.Contracts
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONTRACT_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JOB_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JOB_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPENSE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPENSE_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CURRENCY_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_ORIG", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_PRICE_ORIG", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTRACT_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPENSE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPENSE_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURRENCY_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_ORIG", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_PRICE_ORIG", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", DbType.Currency, false));
 
             // These three columns come from joins or a query parameter, not from CONTRACT_JOB, so
             // they are kept out of the fields that are written back.
@@ -100,18 +100,18 @@ namespace GARRERIA.AccBusiness.Contracts
         {
             if (DataSet.Tables.IndexOf("DM_JOB") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_EXPENSE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1");
             }
         }
 
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1");
         }
         public override void SetRole()
         {
@@ -185,7 +185,7 @@ namespace GARRERIA.AccBusiness.Contracts
         /// </summary>
         public void DataChanged(DataRow row)
         {
-            row["AMOUNT_ORIG"] = Functions.Round((decimal)row["QUANTITY"] * (decimal)row["UNIT_PRICE_ORIG"], (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG"));
+            row["AMOUNT_ORIG"] = Functions.Round((decimal)row["QUANTITY"] * (decimal)row["UNIT_PRICE_ORIG"], (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
 
             row.EndEdit();
         }

@@ -5,7 +5,6 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using System.Data.Common;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness.Acc;
 

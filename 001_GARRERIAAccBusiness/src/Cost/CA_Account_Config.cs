@@ -24,24 +24,24 @@ namespace GARRERIA.AccBusiness.Cost
       public override void LoadFields()
       {
           FieldCollection = new List<FieldInfo>();
-          FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-          FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DEBIT_CREDIT", DbType.String, false));
-          FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID", DbType.String, false));
-          FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID_CONTRA", DbType.String, false));
+          FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+          FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEBIT_CREDIT", DbType.String, false));
+          FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID", DbType.String, false));
+          FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID_CONTRA", DbType.String, false));
           // The NOT_ flags appear to pair with the field before each one, keeping the rule's
           // target and the option to exclude it in separate columns.
-          FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOT_ACCOUNT_CONTRA", DbType.Boolean, false));
-          FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JOB_ID", DbType.String, false));
-          FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOT_JOB", DbType.Boolean, false));
-          FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPENSE_CLASS_ID", DbType.String, false));
-          FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BY_ACCOUNT_CONTRA", DbType.Boolean, false));
-          FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BY_PR_DETAIL", DbType.Boolean, false));
-          FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BY_ITEM", DbType.Boolean, false));
-          FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BY_QUANTITY", DbType.Boolean, false));
-          FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COST_APPLICATION_ID", DbType.String, false));
-          FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BY_BALANCE", DbType.Boolean, false));
-          FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_LIST_ID", DbType.String, false));
-          FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOT_ORGANIZATION_LIST_ID", DbType.Boolean, false));
+          FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOT_ACCOUNT_CONTRA", DbType.Boolean, false));
+          FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_ID", DbType.String, false));
+          FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOT_JOB", DbType.Boolean, false));
+          FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPENSE_CLASS_ID", DbType.String, false));
+          FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BY_ACCOUNT_CONTRA", DbType.Boolean, false));
+          FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BY_PR_DETAIL", DbType.Boolean, false));
+          FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BY_ITEM", DbType.Boolean, false));
+          FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BY_QUANTITY", DbType.Boolean, false));
+          FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COST_APPLICATION_ID", DbType.String, false));
+          FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BY_BALANCE", DbType.Boolean, false));
+          FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_LIST_ID", DbType.String, false));
+          FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOT_ORGANIZATION_LIST_ID", DbType.Boolean, false));
  
       }
       
@@ -57,21 +57,21 @@ namespace GARRERIA.AccBusiness.Cost
             // Each lookup table is loaded only when missing, so tables already in the DataSet are
             // kept and not fetched again.
             if (DataSet.Tables.IndexOf("DM_ACCOUNT")<0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT","ACCOUNT_ID,ACCOUNT_NAME","ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT","ACCOUNT_ID,ACCOUNT_NAME","ACTIVE=1");
             if (DataSet.Tables.IndexOf("DM_EXPENSE_CLASS") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EXPENSE_CLASS","EXPENSE_CLASS_ID,EXPENSE_CLASS_NAME","ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_EXPENSE_CLASS","EXPENSE_CLASS_ID,EXPENSE_CLASS_NAME","ACTIVE=1");
             if (DataSet.Tables.IndexOf("DM_JOB") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB","JOB_ID,JOB_NAME","ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_JOB","JOB_ID,JOB_NAME","ACTIVE=1");
             // COST_APPLICATION is loaded without a column list or filter, unlike the three tables
             // above it.
             if (DataSet.Tables.IndexOf("COST_APPLICATION") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "COST_APPLICATION");
+                GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "COST_APPLICATION");
         }
           public override void RefreshDm()
         {
             // Only the account list is reloaded here; the other lookup tables stay as first
             // loaded.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT","ACCOUNT_ID,ACCOUNT_NAME","ACTIVE=1");            
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT","ACCOUNT_ID,ACCOUNT_NAME","ACTIVE=1");            
         }
           public override DataRow AddNew()
           {

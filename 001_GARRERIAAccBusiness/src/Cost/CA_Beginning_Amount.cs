@@ -173,18 +173,18 @@ namespace GARRERIA.AccBusiness.Cost
             //Field List
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DAY_START", DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "JOB_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EXPENSE_CLASS_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_START", DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXPENSE_CLASS_ID", DbType.String, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "JOB_NAME", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EXPENSE_CLASS_NAME", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_NAME", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "AMOUNT", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "AMOUNT_EXTRA", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_NAME", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXPENSE_CLASS_NAME", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_NAME", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMOUNT", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMOUNT_EXTRA", DbType.Currency, false));
 
             // Names come from joins for display only, and are left out when saving.
             this.ExcludedFieldList = "JOB_NAME,ITEM_NAME,EXPENSE_CLASS_NAME";
@@ -195,28 +195,28 @@ namespace GARRERIA.AccBusiness.Cost
             // reloads them unconditionally.
             if (base.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_JOB") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_ITEM") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_EXPENSE_CLASS") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EXPENSE_CLASS", "EXPENSE_CLASS_ID,EXPENSE_CLASS_NAME", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_EXPENSE_CLASS", "EXPENSE_CLASS_ID,EXPENSE_CLASS_NAME", "ACTIVE=1");
             }
         }
         public override void RefreshDm()
         {
 
-            base.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EXPENSE_CLASS", "EXPENSE_CLASS_ID,EXPENSE_CLASS_NAME", "ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_EXPENSE_CLASS", "EXPENSE_CLASS_ID,EXPENSE_CLASS_NAME", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
         }
         /// <summary>
         /// Computes opening work-in-progress for DayStart from the period that starts at
@@ -231,9 +231,9 @@ namespace GARRERIA.AccBusiness.Cost
             ResetData();
             string sql;
             DbCommand cmdDB;
-            int decimalamount = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimalamountorig = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            string materialid = base.GARRERIAMain.SystemVars.GetSystemVars("EXPENSE_ID_MATERIAL").ToString();
+            int decimalamount = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimalamountorig = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            string materialid = base.GARRERIAMain.SystemVars.GetSystemVar("EXPENSE_ID_MATERIAL").ToString();
             DataSet ds = new DataSet();
             string filtercolumn;
             string filtercode;
@@ -267,7 +267,7 @@ namespace GARRERIA.AccBusiness.Cost
             // product cost accounts expanded to their sub-accounts.
             sql = "select JOB_ID,EXPENSE_CLASS_ID,AMOUNT *0 AS AMOUNT_BEGINNING,AMOUNT_EXTRA * 0 AS AMOUNT_EXTRA_BEGINNING, AMOUNT * 0 AS QUANTITY_BEGINNING,  AMOUNT AS EXPENSE, AMOUNT_EXTRA AS EXPENSE_EXTRA, AMOUNT * 0 AS QUANTITY_FINISHED, AMOUNT * 0 AS QUANTITY_ENDING  from CA_EXPENSE_RESULT_VIEW WHERE DAY_START = " + Functions.ParseDate(daystartprevious) +
                             " AND DAY_END =" + Functions.ParseDate(this.DayStart.AddDays(-1)) + " and EXPENSE_CLASS_ID IN " + Functions.PopulateString(materialid) + " and " + filtercolumn + " = " + base.GARRERIAMain.BuildParameterName(filtercolumn) +
-                            " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(base.GARRERIAMain, base.GARRERIAMain.SystemVars.GetSystemVars("PRODUCT_COST_ACCOUNT_LIST").ToString())
+                            " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(base.GARRERIAMain, base.GARRERIAMain.SystemVars.GetSystemVar("PRODUCT_COST_ACCOUNT_LIST").ToString())
                             + " and " + organizationfilter;
             cmdDB = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             base.GARRERIAMain.DbMain.AddInParameter(cmdDB, filtercolumn, DbType.String, filtercode);
@@ -409,9 +409,9 @@ namespace GARRERIA.AccBusiness.Cost
             ResetData();
             string sql;
             DbCommand cmdDB;
-            string materialid = base.GARRERIAMain.SystemVars.GetSystemVars("EXPENSE_ID_MATERIAL").ToString();
-            int decimalamount = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimalamountorg = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            string materialid = base.GARRERIAMain.SystemVars.GetSystemVar("EXPENSE_ID_MATERIAL").ToString();
+            int decimalamount = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimalamountorg = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             DataSet ds = new DataSet();
             string filtercolumn;
             string filtercode;
@@ -441,7 +441,7 @@ namespace GARRERIA.AccBusiness.Cost
 
             sql = "select JOB_ID,EXPENSE_CLASS_ID,AMOUNT *0 AS AMOUNT_BEGINNING,AMOUNT_EXTRA * 0 AS AMOUNT_EXTRA_BEGINNING, AMOUNT * 0 AS QUANTITY_BEGINNING,  AMOUNT AS EXPENSE, AMOUNT_EXTRA AS EXPENSE_EXTRA, AMOUNT * 0 AS QUANTITY_FINISHED, AMOUNT * 0 AS QUANTITY_ENDING, AMOUNT *0 AS QUANTITY_ENDING_EQUIVALENT  from CA_EXPENSE_RESULT_VIEW WHERE DAY_START = " + Functions.ParseDate(daystartprevious) +
                             " AND DAY_END =" + Functions.ParseDate(this.DayStart.AddDays(-1)) + " and " + filtercolumn + " = " + base.GARRERIAMain.BuildParameterName(filtercolumn) +
-                            " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(base.GARRERIAMain, base.GARRERIAMain.SystemVars.GetSystemVars("PRODUCT_COST_ACCOUNT_LIST").ToString())
+                            " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(base.GARRERIAMain, base.GARRERIAMain.SystemVars.GetSystemVar("PRODUCT_COST_ACCOUNT_LIST").ToString())
                             + " and " + organizationfilter;
             cmdDB = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             base.GARRERIAMain.DbMain.AddInParameter(cmdDB, filtercolumn, DbType.String, filtercode);
@@ -580,9 +580,9 @@ namespace GARRERIA.AccBusiness.Cost
             ResetData();
             string sql;
             DbCommand cmdDB;
-            string materialid = base.GARRERIAMain.SystemVars.GetSystemVars("EXPENSE_ID_MATERIAL").ToString();
-            int decimalamount = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimalamountorg = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            string materialid = base.GARRERIAMain.SystemVars.GetSystemVar("EXPENSE_ID_MATERIAL").ToString();
+            int decimalamount = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimalamountorg = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             DataSet ds = new DataSet();
             DataSet ds1 = new DataSet();
             string filtercolumn;
@@ -612,7 +612,7 @@ namespace GARRERIA.AccBusiness.Cost
 
             sql = "select JOB_ID,EXPENSE_CLASS_ID,AMOUNT *0 AS AMOUNT_BEGINNING,AMOUNT_EXTRA * 0 AS AMOUNT_EXTRA_BEGINNING, AMOUNT * 0 AS QUANTITY_BEGINNING,  AMOUNT AS EXPENSE, AMOUNT_EXTRA AS EXPENSE_EXTRA, AMOUNT * 0 AS QUANTITY_FINISHED, AMOUNT * 0 AS QUANTITY_ENDING, AMOUNT *0 AS QUANTITY_ENDING_EQUIVALENT  from CA_EXPENSE_RESULT_VIEW WHERE DAY_START = " + Functions.ParseDate(daystartprevious) +
                             " AND DAY_END =" + Functions.ParseDate(this.DayStart.AddDays(-1)) + " and " + filtercolumn + " = " + base.GARRERIAMain.BuildParameterName(filtercolumn) +
-                            " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(base.GARRERIAMain, base.GARRERIAMain.SystemVars.GetSystemVars("PRODUCT_COST_ACCOUNT_LIST").ToString())
+                            " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(base.GARRERIAMain, base.GARRERIAMain.SystemVars.GetSystemVar("PRODUCT_COST_ACCOUNT_LIST").ToString())
                             + " and " + organizationfilter;
             cmdDB = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             base.GARRERIAMain.DbMain.AddInParameter(cmdDB, filtercolumn, DbType.String, filtercode);
@@ -781,8 +781,8 @@ namespace GARRERIA.AccBusiness.Cost
         private void DistributeItem(System.Data.DataSet ds1, DataSet ds, DateTime daystartprevious)
         {
             DataTable dt = ds1.Tables[TableName];
-            int decimalamount = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimalamountorg = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimalamount = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimalamountorg = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             Functions.GroupTable(ds, "TMP", "TMP", "JOB_ID,EXPENSE_CLASS_ID", "AMOUNT_BEGINNING,AMOUNT_EXTRA_BEGINNING,QUANTITY_BEGINNING,EXPENSE,EXPENSE_EXTRA,QUANTITY_FINISHED,QUANTITY_ENDING,QUANTITY_ENDING_EQUIVALENT");
             // The ratio period runs from the previous start to the day before the new start,

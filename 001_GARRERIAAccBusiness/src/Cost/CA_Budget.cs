@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System.Data;
-using GARRERIA.Global.Functions;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Objects;
 using GARRERIA.Base.Security;
 using GARRERIA.ShareBusiness;
 

@@ -70,27 +70,27 @@ namespace GARRERIA.AccBusiness.Cost
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DAY_START", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DAY_END", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID_CONTRA", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPENSE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPENSE_CLASS_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPENSE_CLASS_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JOB_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JOB_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_EXTRA", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COST_APPLICATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COST_APPLICATION_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_COMPLETED", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "APPLICATION_DATA", DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "APPLICATION_RESULT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_START", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_END", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID_CONTRA", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPENSE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPENSE_CLASS_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPENSE_CLASS_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_EXTRA", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COST_APPLICATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COST_APPLICATION_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_COMPLETED", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPLICATION_DATA", DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPLICATION_RESULT", DbType.String, false));
             // These are joined or display-only columns and are not written back.
             ExcludedFieldList = "COST_APPLICATION_NAME,APPLICATION_DATA,APPLICATION_RESULT,EXPENSE_CLASS_NAME,JOB_NAME";
         }
@@ -101,23 +101,23 @@ namespace GARRERIA.AccBusiness.Cost
         {
             if (DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ACCOUNT", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_DETAIL_ACCOUNT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_DETAIL_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_DETAIL_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_EXPENSE_CLASS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EXPENSE_CLASS", "EXPENSE_CLASS_ID,EXPENSE_CLASS_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_EXPENSE_CLASS", "EXPENSE_CLASS_ID,EXPENSE_CLASS_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_EXPENSE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME,EXPENSE_CLASS_ID", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME,EXPENSE_CLASS_ID", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_JOB") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("CA_ACCOUNT_CONFIG") < 0)
             {
@@ -125,11 +125,11 @@ namespace GARRERIA.AccBusiness.Cost
             }
             if (DataSet.Tables.IndexOf("COST_APPLICATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "COST_APPLICATION");
+                GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "COST_APPLICATION");
             }
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             }
 
             dm_account = new Dm_Account(GARRERIAMain, DataSet);
@@ -137,10 +137,10 @@ namespace GARRERIA.AccBusiness.Cost
         }
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_DETAIL_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "COST_APPLICATION");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_DETAIL_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "COST_APPLICATION");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
         }
         public override void LoadData()
         {
@@ -192,7 +192,7 @@ namespace GARRERIA.AccBusiness.Cost
             }
             // EXPENSE_ID is blanked before grouping when the system does not track expense ids, so
             // rows merge per expense class.
-            if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("CA_EXPENSE_BY_EXPENSE_ID"))
+            if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("CA_EXPENSE_BY_EXPENSE_ID"))
             {
                 foreach (DataRow dr in ds.Tables["CA_EXPENSE_TMP"].Rows)
                 {
@@ -200,7 +200,7 @@ namespace GARRERIA.AccBusiness.Cost
                 }
             }
 
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("CA_EXPENSE_BY_ORGANIZATION"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("CA_EXPENSE_BY_ORGANIZATION"))
             {
                 Functions.GroupTable(ds, "CA_EXPENSE_TMP", "CA_EXPENSE_TMP", "ORGANIZATION_ID,COST_APPLICATION_ID,ACCOUNT_ID,EXPENSE_CLASS_ID,EXPENSE_ID,JOB_ID,ACCOUNT_ID_CONTRA,PR_DETAIL_ID,ITEM_ID", "AMOUNT,AMOUNT_EXTRA,QUANTITY");
             }
@@ -219,7 +219,7 @@ namespace GARRERIA.AccBusiness.Cost
             // stored rows are deleted and saved, and the key is then set on the empty table.
             try
             {
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("CA_EXPENSE_BY_ORGANIZATION"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("CA_EXPENSE_BY_ORGANIZATION"))
                 {
                     DataTable.PrimaryKey = new DataColumn[] { DataTable.Columns["ORGANIZATION_ID"], DataTable.Columns["ACCOUNT_ID"], DataTable.Columns["ACCOUNT_ID_CONTRA"], DataTable.Columns["PR_DETAIL_ID"], DataTable.Columns["EXPENSE_CLASS_ID"], DataTable.Columns["EXPENSE_ID"], DataTable.Columns["JOB_ID"], DataTable.Columns["ITEM_ID"] };
                 }
@@ -232,7 +232,7 @@ namespace GARRERIA.AccBusiness.Cost
             {
                 DeleteAll();
                 UpdateData();
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("CA_EXPENSE_BY_ORGANIZATION"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("CA_EXPENSE_BY_ORGANIZATION"))
                 {
                     DataTable.PrimaryKey = new DataColumn[] { DataTable.Columns["ORGANIZATION_ID"], DataTable.Columns["ACCOUNT_ID"], DataTable.Columns["ACCOUNT_ID_CONTRA"], DataTable.Columns["PR_DETAIL_ID"], DataTable.Columns["EXPENSE_CLASS_ID"], DataTable.Columns["EXPENSE_ID"], DataTable.Columns["JOB_ID"], DataTable.Columns["ITEM_ID"] };
                 }
@@ -244,7 +244,7 @@ namespace GARRERIA.AccBusiness.Cost
             foreach (DataRow dr in ds.Tables["CA_EXPENSE_TMP"].Rows)
             {
                 object[] values;
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("CA_EXPENSE_BY_ORGANIZATION"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("CA_EXPENSE_BY_ORGANIZATION"))
                 {
                     values = new object[] { dr["ORGANIZATION_ID"], dr["ACCOUNT_ID"], dr["ACCOUNT_ID_CONTRA"], dr["PR_DETAIL_ID"], dr["EXPENSE_CLASS_ID"], dr["EXPENSE_ID"], dr["JOB_ID"], dr["ITEM_ID"] };
                 }
@@ -280,7 +280,7 @@ namespace GARRERIA.AccBusiness.Cost
                     // next Find works.
                     DataTable.PrimaryKey = null;
                     row = AddNew();
-                    if ((bool)GARRERIAMain.SystemVars.GetSystemVars("CA_EXPENSE_BY_ORGANIZATION"))
+                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("CA_EXPENSE_BY_ORGANIZATION"))
                     {
                         row["ORGANIZATION_ID"] = dr["ORGANIZATION_ID"];
                     }
@@ -289,9 +289,9 @@ namespace GARRERIA.AccBusiness.Cost
                     row["PR_DETAIL_ID"] = dr["PR_DETAIL_ID"];
                     row["EXPENSE_ID"] = dr["EXPENSE_ID"];
                     row["EXPENSE_CLASS_ID"] = dr["EXPENSE_CLASS_ID"];
-                    row["EXPENSE_CLASS_NAME"] = GARRERIAMain.TableManager.GetNameFieldValue(DataSet.Tables["DM_EXPENSE_CLASS"], "DM_EXPENSE_CLASS", dr["EXPENSE_CLASS_ID"].ToString());
+                    row["EXPENSE_CLASS_NAME"] = GARRERIAMain.TableManager.GetRowValue(DataSet.Tables["DM_EXPENSE_CLASS"], "DM_EXPENSE_CLASS", dr["EXPENSE_CLASS_ID"].ToString());
                     row["JOB_ID"] = dr["JOB_ID"];
-                    row["JOB_NAME"] = GARRERIAMain.TableManager.GetNameFieldValue(DataSet.Tables["DM_JOB"], "DM_JOB", dr["JOB_ID"].ToString());
+                    row["JOB_NAME"] = GARRERIAMain.TableManager.GetRowValue(DataSet.Tables["DM_JOB"], "DM_JOB", dr["JOB_ID"].ToString());
                     row["ITEM_ID"] = dr["ITEM_ID"];
                     row["AMOUNT"] = dr["AMOUNT"];
                     row["AMOUNT_EXTRA"] = dr["AMOUNT_EXTRA"];
@@ -300,9 +300,9 @@ namespace GARRERIA.AccBusiness.Cost
                     row["DAY_END"] = DayEnd;
                     row["IS_COMPLETED"] = 0;
                     row["COST_APPLICATION_ID"] = dr["COST_APPLICATION_ID"];
-                    row["COST_APPLICATION_NAME"] = GARRERIAMain.TableManager.GetNameFieldValue(DataSet.Tables["COST_APPLICATION"], "COST_APPLICATION", row["COST_APPLICATION_ID"].ToString());
+                    row["COST_APPLICATION_NAME"] = GARRERIAMain.TableManager.GetRowValue(DataSet.Tables["COST_APPLICATION"], "COST_APPLICATION", row["COST_APPLICATION_ID"].ToString());
                     row.EndEdit();
-                    if ((bool)GARRERIAMain.SystemVars.GetSystemVars("CA_EXPENSE_BY_ORGANIZATION"))
+                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("CA_EXPENSE_BY_ORGANIZATION"))
                     {
                         DataTable.PrimaryKey = new DataColumn[] { DataTable.Columns["ORGANIZATION_ID"], DataTable.Columns["ACCOUNT_ID"], DataTable.Columns["ACCOUNT_ID_CONTRA"], DataTable.Columns["PR_DETAIL_ID"], DataTable.Columns["EXPENSE_CLASS_ID"], DataTable.Columns["EXPENSE_ID"], DataTable.Columns["JOB_ID"], DataTable.Columns["ITEM_ID"] };
                     }
@@ -316,7 +316,7 @@ namespace GARRERIA.AccBusiness.Cost
             // already deleted rows be skipped.
             DataTable.PrimaryKey = null;
             //Bỏ đi các dòng rác
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("CA_EXPENSE_BY_ORGANIZATION"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("CA_EXPENSE_BY_ORGANIZATION"))
             {
                 ds.Tables["CA_EXPENSE_TMP"].PrimaryKey = new DataColumn[] { ds.Tables["CA_EXPENSE_TMP"].Columns["ORGANIZATION_ID"], ds.Tables["CA_EXPENSE_TMP"].Columns["ACCOUNT_ID"], ds.Tables["CA_EXPENSE_TMP"].Columns["ACCOUNT_ID_CONTRA"], ds.Tables["CA_EXPENSE_TMP"].Columns["PR_DETAIL_ID"], ds.Tables["CA_EXPENSE_TMP"].Columns["EXPENSE_CLASS_ID"], ds.Tables["CA_EXPENSE_TMP"].Columns["EXPENSE_ID"], ds.Tables["CA_EXPENSE_TMP"].Columns["JOB_ID"], ds.Tables["CA_EXPENSE_TMP"].Columns["ITEM_ID"] };
             }
@@ -330,7 +330,7 @@ namespace GARRERIA.AccBusiness.Cost
                 if (IsValidRow(row))
                 {
                     object[] values = { };
-                    if ((bool)GARRERIAMain.SystemVars.GetSystemVars("CA_EXPENSE_BY_ORGANIZATION"))
+                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("CA_EXPENSE_BY_ORGANIZATION"))
                     {
                         values = new object[] { row["ORGANIZATION_ID"], row["ACCOUNT_ID"], row["ACCOUNT_ID_CONTRA"], row["PR_DETAIL_ID"], row["EXPENSE_CLASS_ID"], row["EXPENSE_ID"], row["JOB_ID"], row["ITEM_ID"] };
                     }
@@ -476,7 +476,7 @@ namespace GARRERIA.AccBusiness.Cost
 
             // With IS_GAS, the warehouse summary table is rebuilt each run. The drop error is
             // ignored when the table does not exist yet.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_GAS"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_GAS"))
             {
                 try { GARRERIAMain.DbMain.ExecuteNonQuery(GARRERIAMain.DbMain.GetSqlStringCommand("DROP TABLE WAREHOUSE_SUMMARY")); }
                 catch (Exception) { }
@@ -530,7 +530,7 @@ namespace GARRERIA.AccBusiness.Cost
             ca_finished_quantity.LoadData();
             ca_finished_quantity.FillData();
 
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_GAS"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_GAS"))
             {
                 try { GARRERIAMain.DbMain.ExecuteNonQuery(GARRERIAMain.DbMain.GetSqlStringCommand("DROP TABLE WAREHOUSE_SUMMARY")); }
                 catch (Exception) { }
@@ -604,13 +604,13 @@ namespace GARRERIA.AccBusiness.Cost
         }
         private void ExecuteByAccount(DataTable destable, DataRow expenserow, DataRow costapplicationrow)
         {
-            int decimalqty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int decimalamt = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimalamtorig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimalqty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decimalamt = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimalamtorig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             DataTable dtab = null;
             // The COST_APPLICATION_ID_HOANGTIEN list is checked before the BY_ flags and wins over
             // them. Only the first flag set is used.
-            if (Functions.InListAbsolute(costapplicationrow["COST_APPLICATION_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVars("COST_APPLICATION_ID_HOANGTIEN").ToString()))
+            if (Functions.InListAbsolute(costapplicationrow["COST_APPLICATION_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVar("COST_APPLICATION_ID_HOANGTIEN").ToString()))
             {
                 dtab = mCost_Application.GetDataHoangRenbevan(costapplicationrow, DayStart, DayEnd);
             }
@@ -783,7 +783,7 @@ namespace GARRERIA.AccBusiness.Cost
                 return;
             }
 
-            string tranid = GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_PB").ToString();
+            string tranid = GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_PB").ToString();
             // The PR_KEY key allows rows to be looked up by their primary key while the ledger is
             // built.
             DataTable.PrimaryKey = new DataColumn[] { DataTable.Columns["PR_KEY"] };
@@ -809,7 +809,7 @@ namespace GARRERIA.AccBusiness.Cost
                             // The number is the transaction id, a dash, then the month as two
                             // digits and the year as four. Month 3 gives "03".
                             newledger.Tran_No = tranid + "-" + mDataPeriod.DayEnd.Month.ToString().PadLeft(2, '0') + "/" + mDataPeriod.DayEnd.Year.ToString().PadLeft(4, '0');
-                            newledger.Comments = GARRERIAMain.MsgManager.GetMessage("MSG_COST_APPLICATION_TRANSACTION_DESCRIPTION");
+                            newledger.Comments = GARRERIAMain.MsgManager.Localize("MSG_COST_APPLICATION_TRANSACTION_DESCRIPTION");
                             newledger.Description = newledger.Comments;
                             newledger.Description_Uls = newledger.Comments;
                             newledger.Currency_ID = GARRERIAMain.MainCurrency;
@@ -925,7 +925,7 @@ namespace GARRERIA.AccBusiness.Cost
             Restore();
             base.DeleteAll();
 
-            string tranid = GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_PB").ToString();
+            string tranid = GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_PB").ToString();
             Ledger.LedgerManager ledgermanager = new Ledger.LedgerManager(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"], DataLog, DataSet.Tables["DM_ACCOUNT"]);
             ledgermanager.RemoveAll(tranid, DayEnd);
             UpdateData();

@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Data;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Ini;
 using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.AccBusiness.Cost

@@ -162,13 +162,13 @@ namespace GARRERIA.AccBusiness.Cost
             DbCommand dbcmd;
             if (this.mJobClassId != string.Empty)
             {
-                sql = "select JOB_ID,ITEM_ID,SUM(QUANTITY) AS QUANTITY FROM WAREHOUSE_VIEW WHERE TRAN_ID IN " + this.GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_PRODUCT_RECEIVE").ToString().PopulateString() + " AND TRAN_DATE >= " + this.mDataPeriod.DayStart.ParseDate() + " AND TRAN_DATE <= " + this.mDataPeriod.DayEnd.ParseDate() + "  AND JOB_CLASS_ID = " + this.GARRERIAMain.BuildParameterName("JOB_CLASS_ID") + " and " + this.mOrganizationFilter + " group by JOB_ID,ITEM_ID";
+                sql = "select JOB_ID,ITEM_ID,SUM(QUANTITY) AS QUANTITY FROM WAREHOUSE_VIEW WHERE TRAN_ID IN " + this.GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_PRODUCT_RECEIVE").ToString().PopulateString() + " AND TRAN_DATE >= " + this.mDataPeriod.DayStart.ParseDate() + " AND TRAN_DATE <= " + this.mDataPeriod.DayEnd.ParseDate() + "  AND JOB_CLASS_ID = " + this.GARRERIAMain.BuildParameterName("JOB_CLASS_ID") + " and " + this.mOrganizationFilter + " group by JOB_ID,ITEM_ID";
                 dbcmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 this.GARRERIAMain.DbMain.AddInParameter(dbcmd, "JOB_CLASS_ID", DbType.String, this.mJobClassId);
             }
             else if (this.mJobId != string.Empty)
             {
-                sql = "select JOB_ID,ITEM_ID,SUM(QUANTITY) AS QUANTITY FROM WAREHOUSE_VIEW WHERE TRAN_ID IN " + this.GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_PRODUCT_RECEIVE").ToString().PopulateString() + " AND TRAN_DATE >= " + this.mDataPeriod.DayStart.ParseDate() + " AND TRAN_DATE <= " + this.mDataPeriod.DayEnd.ParseDate() + "  AND JOB_ID = " + this.GARRERIAMain.BuildParameterName("JOB_ID") + " and " + this.mOrganizationFilter + " group by JOB_ID,ITEM_ID";
+                sql = "select JOB_ID,ITEM_ID,SUM(QUANTITY) AS QUANTITY FROM WAREHOUSE_VIEW WHERE TRAN_ID IN " + this.GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_PRODUCT_RECEIVE").ToString().PopulateString() + " AND TRAN_DATE >= " + this.mDataPeriod.DayStart.ParseDate() + " AND TRAN_DATE <= " + this.mDataPeriod.DayEnd.ParseDate() + "  AND JOB_ID = " + this.GARRERIAMain.BuildParameterName("JOB_ID") + " and " + this.mOrganizationFilter + " group by JOB_ID,ITEM_ID";
                 dbcmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 this.GARRERIAMain.DbMain.AddInParameter(dbcmd, "JOB_ID", DbType.String, this.mJobId);
             }
@@ -176,7 +176,7 @@ namespace GARRERIA.AccBusiness.Cost
             {
                 // With no job filter, receipts without a job are left out, because they cannot be
                 // matched to any row.
-                sql = "select JOB_ID,ITEM_ID,SUM(QUANTITY) AS QUANTITY FROM WAREHOUSE_VIEW WHERE TRAN_ID IN " + this.GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_PRODUCT_RECEIVE").ToString().PopulateString() + " AND TRAN_DATE >= " + this.mDataPeriod.DayStart.ParseDate() + " AND TRAN_DATE <= " + this.mDataPeriod.DayEnd.ParseDate() + " AND JOB_ID <> '' and " + this.mOrganizationFilter + " group by JOB_ID,ITEM_ID";
+                sql = "select JOB_ID,ITEM_ID,SUM(QUANTITY) AS QUANTITY FROM WAREHOUSE_VIEW WHERE TRAN_ID IN " + this.GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_PRODUCT_RECEIVE").ToString().PopulateString() + " AND TRAN_DATE >= " + this.mDataPeriod.DayStart.ParseDate() + " AND TRAN_DATE <= " + this.mDataPeriod.DayEnd.ParseDate() + " AND JOB_ID <> '' and " + this.mOrganizationFilter + " group by JOB_ID,ITEM_ID";
                 dbcmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             }
             DataTable dt = this.GARRERIAMain.DbMain.LoadDataTable(dbcmd, "dt");
@@ -239,15 +239,15 @@ namespace GARRERIA.AccBusiness.Cost
         public override void LoadFields()
         {
             this.FieldCollection = new List<Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DAY_START", DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DAY_END", DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "JOB_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "JOB_NAME", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_NAME", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "QUANTITY", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_START", DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_END", DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_NAME", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_NAME", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QUANTITY", DbType.Currency, false));
             // The names come from joins, not from CA_FINISHED_QUANTITY, so they are kept out of
             // the fields written back.
             this.ExcludedFieldList = "JOB_NAME,ITEM_NAME";
@@ -259,23 +259,23 @@ namespace GARRERIA.AccBusiness.Cost
             // unconditionally.
             if (this.DataSet.Tables.IndexOf("DM_JOB") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME,JOB_CLASS_ID", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME,JOB_CLASS_ID", "ACTIVE=1");
             }
             if (this.DataSet.Tables.IndexOf("DM_ITEM") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1");
             }
             if (this.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             }
         }
 
         public override void RefreshDm()
         {
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME,JOB_CLASS_ID", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME,JOB_CLASS_ID", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
         }
 
         public decimal GetQuantity(string jobid, string itemid)

@@ -89,15 +89,15 @@ namespace GARRERIA.AccBusiness.Cost
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DAY_START", DbType.Date));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DAY_END", DbType.Date));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_START", DbType.Date));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_END", DbType.Date));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ORGANIZATION_ID"));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "JOB_ID"));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PREVIOUS_JOB_ID"));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "JOB_NAME"));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PREVIOUS_JOB_NAME"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "QUANTITY", DbType.Currency));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QUANTITY", DbType.Currency));
             // These come only from the joins and are excluded from what is saved.
             this.ExcludedFieldList = "JOB_NAME,PREVIOUS_JOB_NAME";
         }
@@ -111,19 +111,19 @@ namespace GARRERIA.AccBusiness.Cost
         {
             if (this.DataSet.Tables.IndexOf("DM_JOB") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
             }
             if (this.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             }
 
         }
 
         public override void RefreshDm()
         {
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
         }
 
         /// <summary>

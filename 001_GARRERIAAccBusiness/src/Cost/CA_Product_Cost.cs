@@ -31,9 +31,9 @@ namespace GARRERIA.AccBusiness.Cost
             this.LoadFields();
             // Rounding precisions: total amounts in the main currency, total amounts in the extra
             // currency, and unit prices. Both unit price columns round with tpdgvnd.
-            tpstvnd = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            tpstnte = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            tpdgvnd = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
+            tpstvnd = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            tpstnte = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            tpdgvnd = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
 
             this.IsOrganizationFilter = true;
             // The organization filter is built once, and its SQL text is appended to every query
@@ -110,20 +110,20 @@ namespace GARRERIA.AccBusiness.Cost
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DAY_START", DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DAY_END", DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "JOB_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EXPENSE_CLASS_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "JOB_NAME", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_NAME", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EXPENSE_CLASS_NAME", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "AMOUNT", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "AMOUNT_EXTRA", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "AMOUNT_UNIT", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "AMOUNT_UNIT_EXTRA", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_START", DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_END", DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXPENSE_CLASS_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_NAME", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_NAME", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXPENSE_CLASS_NAME", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMOUNT", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMOUNT_EXTRA", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMOUNT_UNIT", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMOUNT_UNIT_EXTRA", DbType.Currency, false));
            // The name columns come from joins and are excluded so they are never written back to
            // CA_PRODUCT_COST.
            this.ExcludedFieldList = "JOB_NAME,ITEM_NAME,EXPENSE_CLASS_NAME";
@@ -136,16 +136,16 @@ namespace GARRERIA.AccBusiness.Cost
         {
             if (this.DataSet.Tables.IndexOf("DM_JOB") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
             }
             if (this.DataSet.Tables.IndexOf("DM_ITEM") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1");
             }
           
             if (this.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             }
            
            
@@ -154,11 +154,11 @@ namespace GARRERIA.AccBusiness.Cost
         /// load lại các bảng danh mục
         /// </summary>
         public override void RefreshDm(){
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
            
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1");
            
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
           
         }
         /// <summary>
@@ -253,7 +253,7 @@ namespace GARRERIA.AccBusiness.Cost
                 " from CA_EXPENSE_RESULT_VIEW WHERE DAY_START = " + Functions.ParseDate(mDataPeriod.DayStart) + " AND DAY_END =" + Functions.ParseDate(mDataPeriod.DayEnd) +
                 " and " + strwhere + " = " + GARRERIAMain.BuildParameterName(strwhere) +
                 
-                " AND ACCOUNT_ID IN " +Functions.GetSubAccountFromList(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVars("PRODUCT_COST_ACCOUNT_LIST").ToString())
+                " AND ACCOUNT_ID IN " +Functions.GetSubAccountFromList(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar("PRODUCT_COST_ACCOUNT_LIST").ToString())
                  + " and " + mOrganizationFilter;
             
             cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(SQLSTR);
@@ -344,7 +344,7 @@ namespace GARRERIA.AccBusiness.Cost
                 + "" +
                 " from CA_EXPENSE_RESULT_VIEW WHERE DAY_START = " + Functions.ParseDate(mDataPeriod.DayStart) + " AND DAY_END =" + Functions.ParseDate(mDataPeriod.DayEnd) +
                 " and " + strwhere + " = " + GARRERIAMain.BuildParameterName(strwhere) +
-                " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVars("PRODUCT_COST_ACCOUNT_LIST").ToString())+ " and " + mOrganizationFilter;
+                " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar("PRODUCT_COST_ACCOUNT_LIST").ToString())+ " and " + mOrganizationFilter;
             
             cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(SQLSTR);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, strwhere, DbType.String, strwhere2);
@@ -385,9 +385,9 @@ namespace GARRERIA.AccBusiness.Cost
         private void DistributeItem(DataSet ds1, DataSet ds,DateTime daystart,DateTime dayend)
         {
             DataTable dt = ds1.Tables[this.TableName];
-            int decimalqty = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int decimalamount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimalamountorig = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimalqty = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decimalamount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimalamountorig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 						// Grouping first leaves one row per job and expense class, so each cost is
 						// spread exactly once.
 						Functions.GroupTable(ds, "TMP", "TMP", "JOB_ID,EXPENSE_CLASS_ID", "AMOUNT_BEGINNING,AMOUNT_EXTRA_BEGINNING,AMOUNT_ENDING,AMOUNT_EXTRA_ENDING,EXPENSE,EXPENSE_EXTRA,PREVIOUS_EXPENSE,PREVIOUS_EXPENSE_EXTRA,EXPENSE_DECREASE,EXPENSE_DECREASE_EXTRA");
@@ -850,7 +850,7 @@ namespace GARRERIA.AccBusiness.Cost
             CA_Finished_Quantity fq = new CA_Finished_Quantity(this.GARRERIAMain);
             fq.SetParameter(mDataPeriod, mJobClassId, mJobId);
             fq.LoadData();
-            GARRERIA.AccBusiness.Purchase.PurchaseManager pm = new GARRERIA.AccBusiness.Purchase.PurchaseManager(this.GARRERIAMain, this.GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_PRODUCT_RECEIVE").ToString());
+            GARRERIA.AccBusiness.Purchase.PurchaseManager pm = new GARRERIA.AccBusiness.Purchase.PurchaseManager(this.GARRERIAMain, this.GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_PRODUCT_RECEIVE").ToString());
             foreach (DataRow dr in this.DataSet.Tables["PRODUCT_COST_SUM"].Rows)
             {
                 // The finished quantity comes from CA_Finished_Quantity using the same period and

@@ -161,21 +161,21 @@ namespace GARRERIA.AccBusiness.Cost
         {
             // Automatic fill is turned off when allocation is manual or when no deferred-expense
             // accounts are configured.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("MANUAL_TOOL_ALLOCATION"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("MANUAL_TOOL_ALLOCATION"))
             {
                 return;
             }
 
-            if (GARRERIAMain.SystemVars.GetSystemVars("ACCOUNT_ID_DEFERRED_EXPENSE").ToString() == string.Empty)
+            if (GARRERIAMain.SystemVars.GetSystemVar("ACCOUNT_ID_DEFERRED_EXPENSE").ToString() == string.Empty)
             {
                 return;
             }
 
             // Stops when the allocation transaction is locked at the period end date.
-            if (!this.GARRERIAMain.Sys_Lock.CheckLockReturn(GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_PB_CCDC").ToString(), this.mDataPeriod.DayEnd))
+            if (!this.GARRERIAMain.Sys_Lock.CheckLockReturn(GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_PB_CCDC").ToString(), this.mDataPeriod.DayEnd))
                 return;
 
-            string[] accountList = GARRERIAMain.SystemVars.GetSystemVars("ACCOUNT_ID_DEFERRED_EXPENSE").ToString().Split(new char[] { ',' });
+            string[] accountList = GARRERIAMain.SystemVars.GetSystemVar("ACCOUNT_ID_DEFERRED_EXPENSE").ToString().Split(new char[] { ',' });
 
             // Starts the filter with "1 = 0" so each configured account prefix can be added as an
             // OR clause. Quotes are doubled to keep them inside the SQL literal.
@@ -326,8 +326,8 @@ namespace GARRERIA.AccBusiness.Cost
             // so running this twice never doubles the charge.
             UnAllocate();
 
-            int decimalDigits = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-			int decimalDigitsOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimalDigits = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+			int decimalDigitsOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             this.mTool_Allocation_Detail.LoadDataByMonth(mDataPeriod);
 
@@ -387,7 +387,7 @@ namespace GARRERIA.AccBusiness.Cost
 
                         // Day proration applies only when the entry date falls inside the period;
                         // older entries take the full monthly charge.
-                        if ((bool)GARRERIAMain.SystemVars.GetSystemVars("TOOL_ALLOCATION_BY_DATE_INCREASE")
+                        if ((bool)GARRERIAMain.SystemVars.GetSystemVar("TOOL_ALLOCATION_BY_DATE_INCREASE")
                             && DateTime.Compare(this.mDataPeriod.DayStart, (DateTime)dr["TRAN_DATE"]) <= 0)
                         {
                             // Day counts include both ends. Example: for a 30-day period with
@@ -567,7 +567,7 @@ namespace GARRERIA.AccBusiness.Cost
             // Loads this period's details so that DeleteAll removes only this period's rows.
             this.mTool_Allocation_Detail.LoadDataByMonth(mDataPeriod);
 
-            string tranIDToRemove = GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_PB_CCDC").ToString();
+            string tranIDToRemove = GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_PB_CCDC").ToString();
             LedgerManager removeManager = new LedgerManager(this.GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"], DataLog != null ? DataLog.Clone() : null, DataSet.Tables["DM_ACCOUNT"]);
             // Clears every ledger entry with the allocation transaction ID up to the period end
             // date, ahead of deleting the detail rows.
@@ -596,7 +596,7 @@ namespace GARRERIA.AccBusiness.Cost
         /// </summary>
         private void CreateLedger(DataTable dt)
         {
-            string tranIDToCreate = GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_PB_CCDC").ToString();
+            string tranIDToCreate = GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_PB_CCDC").ToString();
 
             dt.PrimaryKey = new DataColumn[] { dt.Columns["PR_KEY"] };
             LedgerManager ledgerManager = new LedgerManager(this.GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"], DataLog != null ? DataLog.Clone() : null, DataSet.Tables["DM_ACCOUNT"]);
@@ -669,32 +669,32 @@ namespace GARRERIA.AccBusiness.Cost
             //Danh sách Công trình
             if (this.DataSet.Tables.IndexOf("DM_JOB") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=" + (int)DataActive.Active);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=" + (int)DataActive.Active);
             }
 
             //Danh sách tài khoản
             if (this.DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=" + (int)DataActive.Active + " AND IS_PARENT=" + Convert.ToInt16(false) + " AND IS_OOB=" + Convert.ToInt16(false));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=" + (int)DataActive.Active + " AND IS_PARENT=" + Convert.ToInt16(false) + " AND IS_OOB=" + Convert.ToInt16(false));
             }
 
             //Danh sách tổ chức
             if (this.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=" + (int)DataActive.Active);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=" + (int)DataActive.Active);
             }
 
             //Danh sách phí
             if (this.DataSet.Tables.IndexOf("DM_EXPENSE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=" + (int)DataActive.Active);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=" + (int)DataActive.Active);
             }
             
             //Danh sách khoản mục công trình
             if (this.DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
                 // "0=1" loads the schema only, with no rows.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
             }
 
             if (this.DataSet.Tables.IndexOf("DM_ALLOCATION_METHOD") < 0)
@@ -709,17 +709,17 @@ namespace GARRERIA.AccBusiness.Cost
 
                 DataRow dr = dt.NewRow();
                 dr["ALLOCATION_METHOD"] = "0";
-                dr["ALLOCATION_METHOD_NAME"] = GARRERIAMain.MsgManager.GetMessage("MSG_ALLOCATION_METHOD_BY_MONTH");
+                dr["ALLOCATION_METHOD_NAME"] = GARRERIAMain.MsgManager.Localize("MSG_ALLOCATION_METHOD_BY_MONTH");
                 dt.Rows.Add(dr);
 
                 dr = dt.NewRow();
                 dr["ALLOCATION_METHOD"] = "1";
-                dr["ALLOCATION_METHOD_NAME"] = GARRERIAMain.MsgManager.GetMessage("MSG_ALLOCATION_METHOD_BY_RATE");
+                dr["ALLOCATION_METHOD_NAME"] = GARRERIAMain.MsgManager.Localize("MSG_ALLOCATION_METHOD_BY_RATE");
                 dt.Rows.Add(dr);
 
                 dr = dt.NewRow();
                 dr["ALLOCATION_METHOD"] = "2";
-                dr["ALLOCATION_METHOD_NAME"] = GARRERIAMain.MsgManager.GetMessage("MSG_ALLOCATION_METHOD_BY_QUARTER");
+                dr["ALLOCATION_METHOD_NAME"] = GARRERIAMain.MsgManager.Localize("MSG_ALLOCATION_METHOD_BY_QUARTER");
                 dt.Rows.Add(dr);
 
                 dt.AcceptChanges();
@@ -734,16 +734,16 @@ namespace GARRERIA.AccBusiness.Cost
         public override void RefreshDm()
         {
             //Danh sách tài khoản
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=" + (int)DataActive.Active + " AND IS_PARENT=" + Convert.ToInt16(false) + " AND IS_OOB=" + Convert.ToInt16(false));
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=" + (int)DataActive.Active + " AND IS_PARENT=" + Convert.ToInt16(false) + " AND IS_OOB=" + Convert.ToInt16(false));
 
             //Danh sách tổ chức
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=" + (int)DataActive.Active);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=" + (int)DataActive.Active);
 
             //Danh sách Công trình
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=" + (int)DataActive.Active);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=" + (int)DataActive.Active);
 
             //Danh sách phí
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=" + (int)DataActive.Active);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=" + (int)DataActive.Active);
 
         }
 
@@ -758,42 +758,42 @@ namespace GARRERIA.AccBusiness.Cost
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY_CTU", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));            
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COST_AMOUNT", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COST_AMOUNT_EXTRA", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY_CTU", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));            
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COST_AMOUNT", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COST_AMOUNT_EXTRA", DbType.Currency, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ALLOCATION_METHOD", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ALLOCATION_RATE", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ALLOCATION_METHOD", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ALLOCATION_RATE", DbType.Currency, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID_CONTRA", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPENSE_ACCOUNT_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID_CONTRA", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPENSE_ACCOUNT_ID", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPENSE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JOB_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPENSE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_ID", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CURRENT_MONTH_AMOUNT", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CURRENT_MONTH_AMOUNT_EXTRA", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURRENT_MONTH_AMOUNT", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURRENT_MONTH_AMOUNT_EXTRA", DbType.Currency, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCU_AMOUNT", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCU_AMOUNT_EXTRA", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCU_AMOUNT", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCU_AMOUNT_EXTRA", DbType.Currency, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "REMAIN_AMOUNT", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "REMAIN_AMOUNT_EXTRA", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMAIN_AMOUNT", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMAIN_AMOUNT_EXTRA", DbType.Currency, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORIG_COST_AMOUNT", DbType.Currency, false));            
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORIG_COST_AMOUNT_EXTRA", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORIG_COST_AMOUNT", DbType.Currency, false));            
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORIG_COST_AMOUNT_EXTRA", DbType.Currency, false));
 
 
             // The derived amounts are not saved to the database and are recomputed every time data
@@ -833,7 +833,7 @@ namespace GARRERIA.AccBusiness.Cost
                 if (IsValidRow(dr))
                 {
                     // The date rules apply only when allocation is automatic.
-                    if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("MANUAL_TOOL_ALLOCATION"))
+                    if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("MANUAL_TOOL_ALLOCATION"))
                     {
                         if (dr.RowState == DataRowState.Added)
                         {

@@ -92,18 +92,18 @@ namespace GARRERIA.AccBusiness.Cost
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DAY_START", DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DAY_END", DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_EXTRA", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_START", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_END", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_EXTRA", DbType.Currency));
         }
 
         public override void LoadOtherDm()
         {
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION",
                     "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
         }
     }

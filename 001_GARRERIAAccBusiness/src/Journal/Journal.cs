@@ -36,14 +36,14 @@ namespace GARRERIA.AccBusiness.Journal
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "REFERENCE_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STATUS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REFERENCE_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.String, false));
         }
 
         public override DataRow AddNew()
@@ -55,7 +55,7 @@ namespace GARRERIA.AccBusiness.Journal
 
             // The system variable is cast straight to bool, so it must be set and must hold a
             // boolean. Otherwise the cast throws.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("DRAFT_STATUS_ON_NEW"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("DRAFT_STATUS_ON_NEW"))
                 _nrow["status"] = "DRAFT";
             else
                 _nrow["status"] = "POSTED";

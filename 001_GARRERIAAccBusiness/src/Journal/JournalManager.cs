@@ -64,51 +64,51 @@ namespace GARRERIA.AccBusiness.Journal
         {
             // Load DataMaster
             if (DataSet.Tables.IndexOf("DM_CHAPTER") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CHAPTER", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_CHAPTER", "ACTIVE=1");
 
             if (DataSet.Tables.IndexOf("DM_FA_CLASS") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_FA_CLASS", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_FA_CLASS", "ACTIVE=1");
 
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet,
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                     "DM_PR_DETAIL",
                     "PR_DETAIL_ID,PR_DETAIL_NAME,CONTACT_PERSON,ADDRESS,TAX_FILE_NUMBER,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH",
                     "0=1");
 
             if (DataSet.Tables.IndexOf("DM_EXPENSE") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet,
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                     "DM_EXPENSE",
                     "EXPENSE_ID,EXPENSE_NAME",
                     "ACTIVE=1 and IS_PARENT=0");
 
             if (DataSet.Tables.IndexOf("DM_JOB") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet,
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                     "DM_JOB", "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY",
                     "ACTIVE=1 and IS_PARENT=0");
 
             if (DataSet.Tables.IndexOf("DM_WAREHOUSE") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME", "ACTIVE=1");
 
             if (DataSet.Tables.IndexOf("DM_ITEM") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,ITEM_CLASS_ID", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,ITEM_CLASS_ID", "ACTIVE=1");
 
             if (DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
             {
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
                 {
-                    GARRERIAMain.TableManager.LoadTable1(DataSet,
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                         "DM_ACCOUNT",
                         "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHAPTER,IS_CAPITAL_SOURCE",
                         "ACTIVE=1 AND IS_PARENT=0");
                 }
                 else
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet,
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                         "DM_ACCOUNT",
                         "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHAPTER,IS_CAPITAL_SOURCE",
                         "ACTIVE=1 AND IS_PARENT=0");
@@ -117,13 +117,13 @@ namespace GARRERIA.AccBusiness.Journal
 
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION",
                     "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "1=1");
             }
 
             if (DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION",
                     "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
 
                 // SYS_TRAN_CALCULATION_ORIG is a copy of the formula table where UNIT_PRICE,
@@ -161,29 +161,29 @@ namespace GARRERIA.AccBusiness.Journal
 
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CHAPTER", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_FA_CLASS", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet,
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_CHAPTER", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_FA_CLASS", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                     "DM_EXPENSE",
                     "EXPENSE_ID,EXPENSE_NAME",
                     "ACTIVE=1 and IS_PARENT=0");
-            GARRERIAMain.TableManager.LoadTable(DataSet,
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                     "DM_JOB",
                     "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY",
                     "ACTIVE=1 and IS_PARENT=0");
 
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
 
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
             {
-                GARRERIAMain.TableManager.LoadTable1(DataSet,
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                     "DM_ACCOUNT",
                     "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHAPTER,IS_CAPITAL_SOURCE",
                     "ACTIVE=1 AND IS_PARENT=0");
             }
             else
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet,
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                     "DM_ACCOUNT",
                     "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHAPTER,IS_CAPITAL_SOURCE",
                     "ACTIVE=1 AND IS_PARENT=0");
@@ -191,10 +191,10 @@ namespace GARRERIA.AccBusiness.Journal
 
             // Reloading the formulas here is what makes the RefreshSysCalculation call at the end
             // of this method necessary.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION",
                 "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
 
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION",
                     "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "1=1");
 
             RefreshSysCalculation(); 
@@ -251,29 +251,29 @@ namespace GARRERIA.AccBusiness.Journal
                 case "AMOUNT_CREDIT":
                     // The cast expects a decimal, so a formula that yields DBNull will throw here.
                     row[fieldname] = Functions.Round((decimal)value,
-                        (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+                        (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
                     break;
 
                 case "AMOUNT_DEBIT_ORIG":
                 case "AMOUNT_CREDIT_ORIG":
                     row[fieldname] = Functions.Round((decimal)value,
-                        (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG"));
+                        (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
                     break;
 
                 case "UNIT_PRICE":
                     row[fieldname] = Functions.Round((decimal)value,
-                        (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                        (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
                     break;
 
                 case "EXCHANGE_RATE":
                 case "EXCHANGE_RATE_EXTRA":
                     row[fieldname] = Functions.Round((decimal)value,
-                        (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE"));
+                        (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE"));
                     break;
 
                 case "QUANTITY":
                     row[fieldname] = Functions.Round((decimal)value,
-                        (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
+                        (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
                     break;
 
                 // Columns without a rounding rule are written unchanged.
@@ -293,11 +293,11 @@ namespace GARRERIA.AccBusiness.Journal
             if (journal.DataTable.Rows.Count == 0) return;
 
             string currencyid = row["currency_id"].ToString();
-            int translateDecimals = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int translateDecimals = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
             // When the line is in the main currency, the original and base values must stay equal,
             // so the _ORIG value is copied over before any formulas run.
-            if (currencyid == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString()
+            if (currencyid == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString()
                 && row.RowState != DataRowState.Deleted)
             {
                 if (fieldName == "AMOUNT_DEBIT_ORIG")
@@ -310,7 +310,7 @@ namespace GARRERIA.AccBusiness.Journal
 
             // A foreign-currency line runs the _ORIG formula set, so the converted columns are
             // never overwritten by formulas meant for the base currency.
-            if (currencyid != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (currencyid != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 ArrayList arrFieldName = new ArrayList();
                 DataView vw =
@@ -404,7 +404,7 @@ namespace GARRERIA.AccBusiness.Journal
                     // A rate of zero is treated as 1, so a missing rate leaves the amount
                     // unchanged rather than making it zero.
                     if (exchangerate == 0) exchangerate = 1;
-                    if (currencyid != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+                    if (currencyid != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
                     {
                         row["unit_price"] = Functions.GetAmount(GARRERIAMain, row["unit_price_orig"], exchangerate);
 
@@ -424,8 +424,8 @@ namespace GARRERIA.AccBusiness.Journal
 
             // If the main and second currency are the same, the _EXTRA amounts just mirror the
             // base amounts and no conversion is needed.
-            if (GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString() !=
-                GARRERIAMain.SystemVars.GetSystemVars("SECOND_CURRENCY").ToString())
+            if (GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString() !=
+                GARRERIAMain.SystemVars.GetSystemVar("SECOND_CURRENCY").ToString())
             {
                 foreach (DataRow row in journal_detail.DataTable.Rows)
                 {
@@ -471,7 +471,7 @@ namespace GARRERIA.AccBusiness.Journal
             if (exchangerate == 0) exchangerate = 1;
 
             if (row["currency_id"].ToString() !=
-                GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+                GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
@@ -523,7 +523,7 @@ namespace GARRERIA.AccBusiness.Journal
         public void SetOrigValue(DataRow row)
         {
             if (row["currency_id"].ToString() ==
-                GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+                GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 if (row.RowState != DataRowState.Deleted)
                 {

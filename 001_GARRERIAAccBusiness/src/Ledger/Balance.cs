@@ -14,7 +14,7 @@ namespace GARRERIA.AccBusiness.Ledger
 	/// Opening balance rows for one TRAN_ID and TRAN_DATE, with amounts in main (AMOUNT_*),
 	/// original (_ORIG) and second (_EXTRA) currency on a debit and a credit side.
 	/// </summary>
-	public class Balance:ObjectBase
+	public partial class Balance:ObjectBase
 	{
         private DateTime mTrandate;
         private string mTranId = string.Empty;
@@ -50,19 +50,19 @@ namespace GARRERIA.AccBusiness.Ledger
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Fields.PR_KEY, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Fields.ORGANIZATION_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Fields.TRAN_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Fields.TRAN_DATE, DbType.Date, false));        
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Fields.ACCOUNT_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Fields.CURRENCY_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Fields.AMOUNT_DEBIT, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Fields.AMOUNT_CREDIT, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Fields.AMOUNT_DEBIT_ORIG, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Fields.AMOUNT_CREDIT_ORIG, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Fields.AMOUNT_DEBIT_EXTRA, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Fields.AMOUNT_CREDIT_EXTRA, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, Fields.EXCHANGE_RATE, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.PR_KEY, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.ORGANIZATION_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.TRAN_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.TRAN_DATE, DbType.Date, false));        
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.ACCOUNT_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.CURRENCY_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.AMOUNT_DEBIT, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.AMOUNT_CREDIT, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.AMOUNT_DEBIT_ORIG, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.AMOUNT_CREDIT_ORIG, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.AMOUNT_DEBIT_EXTRA, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.AMOUNT_CREDIT_EXTRA, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.EXCHANGE_RATE, DbType.Currency, false));
             // DETAIL is built with a plain FieldInfo rather than through FieldManager for
             // TableName.
             FieldCollection.Add(new FieldInfo(Fields.DETAIL,DbType.String,false,false));           
@@ -158,40 +158,40 @@ namespace GARRERIA.AccBusiness.Ledger
             {
                 // With SHOW_ACCOUNT_ID_NAME_ULS set, ACCOUNT_NAME is built from the name plus the
                 // ULS id and ULS name.
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
                 {
-                    GARRERIAMain.TableManager.LoadTable1(DataSet, Tables.DM_ACCOUNT,"ACCOUNT_ID," + Dm_Account.Fields.ACCOUNT_NAME + " + '-' +  ACCOUNT_ID_ULS" + " + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.DM_ACCOUNT,"ACCOUNT_ID," + Dm_Account.Fields.ACCOUNT_NAME + " + '-' +  ACCOUNT_ID_ULS" + " + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0");
                 }
                 else
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, Tables.DM_ACCOUNT, "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.DM_ACCOUNT, "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0");
                 }
             }
             
             if (DataSet.Tables.IndexOf(Tables.DM_CURRENCY) < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet,Tables.DM_CURRENCY);
+                GARRERIAMain.TableManager.LoadOrganizationTable(DataSet,Tables.DM_CURRENCY);
             }
 
             if (DataSet.Tables.IndexOf(Tables.DM_ORGANIZATION) < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, Tables.DM_ORGANIZATION, "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.DM_ORGANIZATION, "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
             }
             
         }
 
         public override void RefreshDm()
         {
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
             {
-                GARRERIAMain.TableManager.LoadTable1(DataSet, Tables.DM_ACCOUNT,"ACCOUNT_ID," + Dm_Account.Fields.ACCOUNT_NAME + " + '-' +  ACCOUNT_ID_ULS" + " + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.DM_ACCOUNT,"ACCOUNT_ID," + Dm_Account.Fields.ACCOUNT_NAME + " + '-' +  ACCOUNT_ID_ULS" + " + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0");
             }
             else
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, Tables.DM_ACCOUNT, "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.DM_ACCOUNT, "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0");
             }
-            GARRERIAMain.TableManager.LoadTable(DataSet, Tables.DM_CURRENCY);
-            GARRERIAMain.TableManager.LoadTable(DataSet, Tables.DM_ORGANIZATION, "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, Tables.DM_CURRENCY);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.DM_ORGANIZATION, "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness.Acc;
+using GARRERIA.AccBusiness.Sale;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace GARRERIA.AccBusiness.Ledger
@@ -156,7 +157,7 @@ namespace GARRERIA.AccBusiness.Ledger
                 // failing on zero.
                 if (Amount_Orig != 0 && Amount != 0)
                 {
-                    return Functions.Round((Amount / Amount_Orig), (int)ftsmain.SystemVars.GetSystemVars(SystemVars.DECIMAL_EXCHANGE_RATE));
+                    return Functions.Round((Amount / Amount_Orig), (int)ftsmain.SystemVars.GetSystemVar(SystemVars.DECIMAL_EXCHANGE_RATE));
                 }
                 else return 1;
             }
@@ -164,7 +165,7 @@ namespace GARRERIA.AccBusiness.Ledger
             {
                 if (Amount_Orig != 0 && Amount != 0)
                 {
-                    return Functions.Round((Amount_Orig / Amount), (int)ftsmain.SystemVars.GetSystemVars(SystemVars.DECIMAL_EXCHANGE_RATE));
+                    return Functions.Round((Amount_Orig / Amount), (int)ftsmain.SystemVars.GetSystemVar(SystemVars.DECIMAL_EXCHANGE_RATE));
                 }
                 else return 1;
             }
@@ -180,7 +181,7 @@ namespace GARRERIA.AccBusiness.Ledger
             {
                 if (Amount_Extra != 0 && Amount != 0)
                 {
-                    return Functions.Round((Amount_Extra / Amount), (int)ftsmain.SystemVars.GetSystemVars(SystemVars.DECIMAL_EXCHANGE_RATE));
+                    return Functions.Round((Amount_Extra / Amount), (int)ftsmain.SystemVars.GetSystemVar(SystemVars.DECIMAL_EXCHANGE_RATE));
                 }
                 else return 1;
             }
@@ -188,7 +189,7 @@ namespace GARRERIA.AccBusiness.Ledger
             {
                 if (Amount_Extra != 0 && Amount != 0)
                 {
-                    return Functions.Round((Amount / Amount_Extra), (int)ftsmain.SystemVars.GetSystemVars(SystemVars.DECIMAL_EXCHANGE_RATE));
+                    return Functions.Round((Amount / Amount_Extra), (int)ftsmain.SystemVars.GetSystemVar(SystemVars.DECIMAL_EXCHANGE_RATE));
                 }
                 else return 1;
             }

@@ -5,11 +5,10 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.TransportBusiness.Classes;
 
 namespace GARRERIA.AccBusiness.Ledger
 {
-    public class Balance_Detail : GARRERIA.Base.Classes.ObjectBase
+    public partial class Balance_Detail : GARRERIA.Base.Classes.ObjectBase
     {
         private string mAccount_id;
         private string mCurrency_Id;

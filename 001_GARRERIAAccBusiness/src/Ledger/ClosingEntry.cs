@@ -44,19 +44,19 @@ namespace GARRERIA.AccBusiness.Ledger
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>{
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ENTRY_NO", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ENTRY_NAME", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ENTRY_ORDER", DbType.Int32, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_SRC", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_DES", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRANSFER_METHOD", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BY_PR_DETAIL", DbType.Boolean, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BY_EXPENSE", DbType.Boolean, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BY_JOB", DbType.Boolean, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BY_ITEM", DbType.Boolean, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Boolean, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false) 
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ENTRY_NO", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ENTRY_NAME", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ENTRY_ORDER", DbType.Int32, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_SRC", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_DES", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRANSFER_METHOD", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BY_PR_DETAIL", DbType.Boolean, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BY_EXPENSE", DbType.Boolean, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BY_JOB", DbType.Boolean, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BY_ITEM", DbType.Boolean, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Boolean, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false) 
             };
 
         }
@@ -91,30 +91,30 @@ namespace GARRERIA.AccBusiness.Ledger
             // not reloaded.
             if (DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB," +
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB," +
                     "IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID," +
                     "PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_OOB=0");
             }
 
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_DETAIL_ACCOUNT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_DETAIL_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_DETAIL_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
             }
             this.dm_account = new Dm_Account(GARRERIAMain, DataSet);
         }
 
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_DETAIL_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_DETAIL_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
             // Unlike LoadOtherDm, a refresh also drops parent accounts (IS_PARENT=0).
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK," +
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK," +
                 "IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0 AND IS_OOB=0");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
         }
 
         public override void CheckBusinessRules()
@@ -177,14 +177,14 @@ namespace GARRERIA.AccBusiness.Ledger
             LedgerManager ledgermanager = new LedgerManager(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"], this.DataLog, this.DataSet.Tables["DM_ACCOUNT"]);
             // Removes every closing posting in the date range under the closing transaction type,
             // whatever the entry number.
-            ledgermanager.RemoveAll(GARRERIAMain.SystemVars.GetSystemVars("CLOSING_ENTRY_TRAN_ID").ToString(), startdate, enddate);
+            ledgermanager.RemoveAll(GARRERIAMain.SystemVars.GetSystemVar("CLOSING_ENTRY_TRAN_ID").ToString(), startdate, enddate);
         }
 
         private void RemoveEntry(DateTime startdate, DateTime enddate, String entry_no, DbTransaction tran)
         {
             LedgerManager ledgermanager = new LedgerManager(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"], this.DataLog, this.DataSet.Tables["DM_ACCOUNT"], tran, true);
             // Removes only postings of one entry number, inside the caller's transaction.
-            ledgermanager.RemoveAllWithTranNo(GARRERIAMain.SystemVars.GetSystemVars("CLOSING_ENTRY_TRAN_ID").ToString(), startdate, enddate, entry_no, tran);
+            ledgermanager.RemoveAllWithTranNo(GARRERIAMain.SystemVars.GetSystemVar("CLOSING_ENTRY_TRAN_ID").ToString(), startdate, enddate, entry_no, tran);
         }
 
         private void RunEntry(DataRow row, DateTime startdate, DateTime enddate)
@@ -258,8 +258,8 @@ namespace GARRERIA.AccBusiness.Ledger
             {
                 String sql = string.Empty;
 
-                string tran_id = this.GARRERIAMain.SystemVars.GetSystemVars("CLOSING_ENTRY_TRAN_ID").ToString();
-                string main_currency = this.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString();
+                string tran_id = this.GARRERIAMain.SystemVars.GetSystemVar("CLOSING_ENTRY_TRAN_ID").ToString();
+                string main_currency = this.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString();
 
                 LedgerManager ledgermanager = new LedgerManager(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"], this.DataLog, this.DataSet.Tables["DM_ACCOUNT"]);
 

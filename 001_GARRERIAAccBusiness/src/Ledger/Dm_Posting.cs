@@ -33,22 +33,22 @@ namespace GARRERIA.AccBusiness.Ledger
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>{
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DAY_START", DbType.Date, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DAY_END", DbType.Date, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_NO", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_SOURCE_ID", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_OP_ID", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_ID", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOT_ITEM_ID", DbType.Boolean, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_CLASS_ID", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_CLASS_ID", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "WAREHOUSE_CLASS_ID", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Boolean, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ISSUE_RECEIVE", DbType.String, false) 
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_START", DbType.Date, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_END", DbType.Date, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_SOURCE_ID", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_OP_ID", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOT_ITEM_ID", DbType.Boolean, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_CLASS_ID", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_CLASS_ID", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WAREHOUSE_CLASS_ID", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Boolean, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ISSUE_RECEIVE", DbType.String, false) 
             };
 
         }

@@ -71,12 +71,12 @@ namespace GARRERIA.AccBusiness.Ledger
 
             if (this.DataSet.Tables.IndexOf("DM_ITEM_CLASS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM_CLASS", "ITEM_CLASS_ID,ITEM_CLASS_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM_CLASS", "ITEM_CLASS_ID,ITEM_CLASS_NAME", "ACTIVE=1");
             }
 
             if (this.DataSet.Tables.IndexOf("DM_ITEM") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1 and IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1 and IS_PARENT=0");
             }
 
             //For PR Detail
@@ -84,38 +84,38 @@ namespace GARRERIA.AccBusiness.Ledger
             {
                 // The 0=1 filter returns no rows, giving only the table's columns here; no PR
                 // detail rows are loaded.
-                GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
             }
             if (this.DataSet.Tables.IndexOf("DM_PR_DETAIL_CLASS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME", "ACTIVE=1");
             }
 
             if (this.DataSet.Tables.IndexOf("DM_JOB") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1 and IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1 and IS_PARENT=0");
             }
 
             if (this.DataSet.Tables.IndexOf("DM_EXPENSE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1 and IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1 and IS_PARENT=0");
             }
 
             if (this.DataSet.Tables.IndexOf("DM_ITEM_OP") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ACTIVE=1 and IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ACTIVE=1 and IS_PARENT=0");
             }
             if (this.DataSet.Tables.IndexOf("DM_ITEM_SOURCE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
             }
             if (this.DataSet.Tables.IndexOf("DM_WAREHOUSE_CLASS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_WAREHOUSE_CLASS", "WAREHOUSE_CLASS_ID,WAREHOUSE_CLASS_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_WAREHOUSE_CLASS", "WAREHOUSE_CLASS_ID,WAREHOUSE_CLASS_NAME", "ACTIVE=1");
             }
             if (this.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
             }
 
         }
@@ -127,15 +127,15 @@ namespace GARRERIA.AccBusiness.Ledger
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM_CLASS", "ITEM_CLASS_ID,ITEM_CLASS_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1 and IS_PARENT=0");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1 and IS_PARENT=0");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ACTIVE=1 and IS_PARENT=0");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_WAREHOUSE_CLASS", "WAREHOUSE_CLASS_ID,WAREHOUSE_CLASS_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1 and IS_PARENT=0");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM_CLASS", "ITEM_CLASS_ID,ITEM_CLASS_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1 and IS_PARENT=0");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1 and IS_PARENT=0");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ACTIVE=1 and IS_PARENT=0");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_WAREHOUSE_CLASS", "WAREHOUSE_CLASS_ID,WAREHOUSE_CLASS_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1 and IS_PARENT=0");
         }
 
         public override void CheckBusinessRules()

@@ -35,17 +35,17 @@ namespace GARRERIA.AccBusiness.Ledger
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "FR_KEY", DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "LIST_ORDER", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ACCOUNT_ID_DEBIT", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ACCOUNT_ID_CREDIT", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_DETAIL_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "JOB_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EXPENSE_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "POSTING_FORMULA", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "IS_VAT", DbType.Boolean, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "IS_WAREHOUSE", DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FR_KEY", DbType.Guid, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LIST_ORDER", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACCOUNT_ID_DEBIT", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACCOUNT_ID_CREDIT", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_DETAIL_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXPENSE_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSTING_FORMULA", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_VAT", DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_WAREHOUSE", DbType.Boolean, false));
         }
         #endregion
 

@@ -6,7 +6,6 @@ using GARRERIA.Global.Classes;
 using GARRERIA.Global.Interface;
 
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Definitions;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Business;
 

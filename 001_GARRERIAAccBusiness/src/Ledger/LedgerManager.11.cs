@@ -65,7 +65,7 @@ namespace GARRERIA.AccBusiness.Ledger
 									// IS_DOWNLOAD holds one flag per workstation. For example,
 									// with 3 workstations a public table gets "000" and any other
 									// table gets "111". A child site leaves it empty.
-									int count = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+									int count = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
 									if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
 									{
 										for (int index = 0; index < count; index++)
@@ -110,7 +110,7 @@ namespace GARRERIA.AccBusiness.Ledger
 		{
 			// Adjustments carry this transaction id. It is excluded from every source query so
 			// earlier adjustments do not feed back into the cost.
-			string _TranId = mGARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_CLTGCASH")+"";
+			string _TranId = mGARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_CLTGCASH")+"";
 			string systemCommand;
 			systemCommand = "select PR_KEY,TRAN_ID FROM LEDGER WHERE  ACCOUNT_ID=" + mGARRERIAMain.BuildParameterName("ACCOUNT_ID") + " AND DEBIT_CREDIT='CRD' AND TRAN_DATE >=" + GARRERIA.Base.Utilities.Functions.ParseDate(dataperiod.DayStart) +
 				" AND TRAN_DATE <= " + GARRERIA.Base.Utilities.Functions.ParseDate(dataperiod.DayEnd) + " AND TRAN_ID <> " + mGARRERIAMain.BuildParameterName("TRAN_ID") + "  ORDER BY TRAN_DATE ASC";
@@ -197,8 +197,8 @@ namespace GARRERIA.AccBusiness.Ledger
 			// WHERE 1=0 loads only the LEDGER_COST schema, giving an empty table to collect new
 			// cost rows.
 			mGARRERIAMain.DbMain.LoadDataSet(mGARRERIAMain.DbMain.GetSqlStringCommand("select * from LEDGER_COST WHERE 1=0"), costtotal, "LEDGER_COST");
-			string incomeid = mGARRERIAMain.SystemVars.GetSystemVars("ACCOUNT_ID_CLTG_INCOME") + "";
-			string expenseid = mGARRERIAMain.SystemVars.GetSystemVars("ACCOUNT_ID_CLTG_EXPENSE") + "";
+			string incomeid = mGARRERIAMain.SystemVars.GetSystemVar("ACCOUNT_ID_CLTG_INCOME") + "";
+			string expenseid = mGARRERIAMain.SystemVars.GetSystemVar("ACCOUNT_ID_CLTG_EXPENSE") + "";
 			// CURRENCY_ID on the income and expense accounts is cleared before adjustments are
 			// posted to them.
 			cmd = mGARRERIAMain.DbMain.GetSqlStringCommand("UPDATE DM_ACCOUNT SET CURRENCY_ID='' WHERE ACCOUNT_ID=" + mGARRERIAMain.BuildParameterName("ACCOUNT_ID"));
@@ -436,7 +436,7 @@ namespace GARRERIA.AccBusiness.Ledger
 								else
 								{
 									string Download = string.Empty;
-									int count = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+									int count = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
 									if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))
 									{
 										for (int index = 0; index < count; index++)

@@ -4,7 +4,6 @@ using GARRERIA.AccBusiness.Purchase;
 using GARRERIA.AccBusiness.Sale;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Interface;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.ShareBusiness.Acc;

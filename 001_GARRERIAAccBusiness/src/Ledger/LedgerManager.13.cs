@@ -229,7 +229,7 @@ namespace GARRERIA.AccBusiness.Ledger
         {
             // The system variable TRAN_ID_CLTGCN tags the adjustment entries, and the same value
             // is used to exclude and remove earlier ones.
-            string tranid = mGARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_CLTGCN").ToString();
+            string tranid = mGARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_CLTGCN").ToString();
             string organizationfilter = Dm_Organization.GetOrganizationFilter(mGARRERIAMain, mDmOrganization, mGARRERIAMain.UserInfo.OrganizationID);
             // " AND 1=1 " keeps the concatenated WHERE clause valid when no bank is given. BANK_ID
             // is bound only when the filter is present.
@@ -389,11 +389,11 @@ namespace GARRERIA.AccBusiness.Ledger
                     // only that bank's entries are removed.
                     if (bankid == string.Empty)
                     {
-                        RemoveAll(mGARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_CLTGCN").ToString(), dataperiod.DayEnd, accountid, tran);
+                        RemoveAll(mGARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_CLTGCN").ToString(), dataperiod.DayEnd, accountid, tran);
                     }
                     else
                     {
-                        RemoveAll(mGARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_CLTGCN").ToString(), dataperiod.DayEnd, accountid, bankid, tran);
+                        RemoveAll(mGARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_CLTGCN").ToString(), dataperiod.DayEnd, accountid, bankid, tran);
                     }
                     Update(tran);
 

@@ -101,7 +101,7 @@ namespace GARRERIA.AccBusiness.Ledger
 
             // The same account-prefix condition applies here. As a result, the balance-type lookup
             // and the partner-detail pass see only the accounts being closed.
-            DataTable dtDmAccount = mGARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS,ACCOUNT_NAME,ACCOUNT_TYPE_ID,BALANCE_TYPE,PARENT_ACCOUNT_ID,IS_OOB,IS_PR_DETAIL,IS_PARENT", "1=1" + condition);
+            DataTable dtDmAccount = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS,ACCOUNT_NAME,ACCOUNT_TYPE_ID,BALANCE_TYPE,PARENT_ACCOUNT_ID,IS_OOB,IS_PR_DETAIL,IS_PARENT", "1=1" + condition);
 
             sSql = string.Empty;
             foreach (DataRow rBalance in dsClosing.Tables["BALANCE"].Rows)

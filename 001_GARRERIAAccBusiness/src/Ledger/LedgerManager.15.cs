@@ -130,7 +130,7 @@ namespace GARRERIA.AccBusiness.Ledger
             // The account table is loaded once and reused for every row, both to look up balance
             // types and to find rows by ACCOUNT_ID. The Rows.Find call below depends on this table
             // having a primary key on ACCOUNT_ID.
-            DataTable dmAccountCache = mGARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS,ACCOUNT_NAME,ACCOUNT_TYPE_ID,BALANCE_TYPE,PARENT_ACCOUNT_ID,IS_OOB,IS_PR_DETAIL", "1=1");
+            DataTable dmAccountCache = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS,ACCOUNT_NAME,ACCOUNT_TYPE_ID,BALANCE_TYPE,PARENT_ACCOUNT_ID,IS_OOB,IS_PR_DETAIL", "1=1");
 
             strSql = string.Empty;
             foreach (DataRow dr in dataSet.Tables["BALANCE"].Rows)

@@ -66,7 +66,7 @@ namespace GARRERIA.AccBusiness.Ledger
             string strSqlCommandPr = string.Empty;
             // The account catalog is loaded once, before the loop, so the IsRelated checks inside
             // the loop reuse it instead of querying the database for each row.
-            DataTable dtAccount = mGARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS,ACCOUNT_NAME,ACCOUNT_TYPE_ID,BALANCE_TYPE,PARENT_ACCOUNT_ID,IS_OOB,IS_PR_DETAIL,IS_ITEM", "1=1");
+            DataTable dtAccount = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS,ACCOUNT_NAME,ACCOUNT_TYPE_ID,BALANCE_TYPE,PARENT_ACCOUNT_ID,IS_OOB,IS_PR_DETAIL,IS_ITEM", "1=1");
             foreach (DataRow drBalance in dsBalance.Tables["BALANCE"].Rows)
             {
                 // The four queries add to the same BALANCE_PR table. Debits keep their sign and

@@ -229,7 +229,7 @@ namespace GARRERIA.AccBusiness.Ledger
                             // NUMBER_WORKSTATION = 3 it is "000" for a public table and "111"
                             // otherwise. A child site leaves it empty. A value of zero or less
                             // gives an empty string, and a non-numeric value makes Convert throw.
-                            var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))/// xu ly public
                             {
                                 for (int i = 0; i < num; i++)
@@ -325,7 +325,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         else
                         {
                             var isdownload = string.Empty;
-                            var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))/// xu ly public
                             {
                                 for (int i = 0; i < num; i++)
@@ -434,7 +434,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         else
                         {
                             var isdownload = string.Empty;
-                            var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))/// xu ly public
                             {
                                 for (int i = 0; i < num; i++)
@@ -551,7 +551,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         else
                         {
                             var isdownload = string.Empty;
-                            var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsPulic("LEDGER"))/// xu ly public
                             {
                                 for (int i = 0; i < num; i++)

@@ -6,21 +6,14 @@ namespace GARRERIA.AccBusiness.Ledger
     using System.Data;
     using System.Data.Common;
     using GARRERIA.Base.Systems;
-    using GARRERIA.Base.Components;
     using GARRERIA.Global.Utilities;
     using GARRERIA.Global.Interface;
     using GARRERIA.Global.Classes;
-    using GARRERIA.Global.Exceptions;
-    using GARRERIA.Global.User;
     using GARRERIA.Global;
     using GARRERIA.Base.Business;
 
-    public class LedgerManager
+    public partial class LedgerManager
     {
-        private DataTable mDataLog = null;
-        private DataTable mDmOrganization = null;
-        private GARRERIAMain mGARRERIAMain = null;
-        public bool IsDataLog = false;
 
         /// <summary>
         /// Deletes the ledger rows of one transaction and date that carry the given bank and have

@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Business;
-using GARRERIA.Base.CacheManagement;
 
 namespace GARRERIA.AccBusiness.Ledger	
 {

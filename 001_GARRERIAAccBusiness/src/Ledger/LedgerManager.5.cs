@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 
-using GARRERIA.Base.Globals;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.Base.Systems;

@@ -4,11 +4,8 @@ using System.Data;
 
 //** GARRERIA
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.ShareBusiness.Enums;
-using GARRERIA.ShareBusiness.Referrences;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base;
-using GARRERIA.Base.Referrences;
 using GARRERIA.Base.Utilities;
 
 //** Data Management

@@ -3,12 +3,7 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Business;
-using GARRERIA.Base.Interface;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.TransportBusiness.Global;
-using GARRERIA.TransportBusiness.Sharing;
-using GARRERIA.ShareBusiness.Base;
-using GARRERIA.ShareBusiness.Sharing;
 
 namespace GARRERIA.AccBusiness.Ledger
 {

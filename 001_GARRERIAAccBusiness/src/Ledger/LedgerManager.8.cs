@@ -4,7 +4,6 @@ using System.Data;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Base.Data;
 using System.Linq;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.Acc;
@@ -13,10 +12,6 @@ namespace GARRERIA.AccBusiness.Ledger
 {
     public partial class LedgerManager
     {
-        DataTable mDmAccount;
-        DataTable mDmOrganization;
-
-        GARRERIAMain mGARRERIAMain;
 
         // Lay so du tai khoan den ngay mac dinh la so du han toan nam
         public decimal[] GetPRAccountBalanceHome(string organizationid, string account_id, string currencyid, string filter, DateTime todate)

@@ -162,7 +162,7 @@ namespace GARRERIA.AccBusiness.Ledger
 
         public void RateAdjustment(ReportPeriod dataperiod, string accountid, string adjaccountid, string currencyid, decimal exchangerate, decimal exchangerateextra)
         {
-            string tranidcltgcn = mGARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_CLTGCN").ToString();
+            string tranidcltgcn = mGARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_CLTGCN").ToString();
 
             string filterorganization = Dm_Organization.GetOrganizationFilter(mGARRERIAMain, mDmOrganization, mGARRERIAMain.UserInfo.OrganizationID);
 
@@ -234,7 +234,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         mGARRERIAMain.DbMain.BeginTransactionOnline();
                     // xoa nhung so lieu tham chieu cho den ngay phat sinh so du dau ky cltgcn
 
-                    RemoveAll(mGARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_CLTGCN").ToString(), dataperiod.DayEnd, accountid, dbTransaction);
+                    RemoveAll(mGARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_CLTGCN").ToString(), dataperiod.DayEnd, accountid, dbTransaction);
 
                     // post data to summary table
                     Update(dbTransaction);

@@ -5,13 +5,9 @@ using System.Data;
 using System.Data.SqlClient;
 using GARRERIA.Global.Classes;
 using GARRERIA.Global.Utilities;
-using GARRERIA.Global.Objects;
 using System.Data.Common;
 using GARRERIA.ShareBusiness.Acc;
 using Microsoft.Win32;
-using GARRERIA.ShareBusiness.Logs;
-using GARRERIA.Global.Functions;
-using GARRERIA.Tools.LogManger;
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.AccBusiness.Ledger

@@ -41,10 +41,10 @@ namespace GARRERIA.AccBusiness.Ledger
             }
             else
             {
-                this.mDmOrganization = this.mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                this.mDmOrganization = this.mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
 
-            this.mSys_Tran_Duplicate = this.mGARRERIAMain.TableManager.LoadTable("SYS_TRAN_DUPLICATE");
+            this.mSys_Tran_Duplicate = this.mGARRERIAMain.TableManager.LoadTableDefinition("SYS_TRAN_DUPLICATE");
             this.ledgerObjectList = new List<LedgerObject>();
             if (datalog != null)
             {
@@ -53,7 +53,7 @@ namespace GARRERIA.AccBusiness.Ledger
             else
             {
 
-                this.mDataLog = this.mGARRERIAMain.TableManager.LoadTable("DATA_LOG", "1=0");
+                this.mDataLog = this.mGARRERIAMain.TableManager.LoadTableWithFilter("DATA_LOG", "1=0");
 
             }
             // When dmaccount is null, mDmAccount stays null and is passed as null to the
@@ -78,9 +78,9 @@ namespace GARRERIA.AccBusiness.Ledger
             }
             else
             {
-                this.mDmOrganization = this.mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                this.mDmOrganization = this.mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
-            this.mSys_Tran_Duplicate = this.mGARRERIAMain.TableManager.LoadTable("SYS_TRAN_DUPLICATE");
+            this.mSys_Tran_Duplicate = this.mGARRERIAMain.TableManager.LoadTableDefinition("SYS_TRAN_DUPLICATE");
             this.ledgerObjectList = new List<LedgerObject>();
             if (datalog != null)
             {
@@ -88,7 +88,7 @@ namespace GARRERIA.AccBusiness.Ledger
             }
             else
             {
-                this.mDataLog = this.mGARRERIAMain.TableManager.LoadTable("DATA_LOG", "1=0");
+                this.mDataLog = this.mGARRERIAMain.TableManager.LoadTableWithFilter("DATA_LOG", "1=0");
 
             }
             if (dmaccount != null)
@@ -117,9 +117,9 @@ namespace GARRERIA.AccBusiness.Ledger
             }
             else
             {
-                this.mDmOrganization = this.mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                this.mDmOrganization = this.mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
-            this.mSys_Tran_Duplicate = this.mGARRERIAMain.TableManager.LoadTable("SYS_TRAN_DUPLICATE");
+            this.mSys_Tran_Duplicate = this.mGARRERIAMain.TableManager.LoadTableDefinition("SYS_TRAN_DUPLICATE");
             this.ledgerObjectList = new List<LedgerObject>();
             if (datalog != null)
             {
@@ -127,7 +127,7 @@ namespace GARRERIA.AccBusiness.Ledger
             }
             else
             {
-                this.mDataLog = this.mGARRERIAMain.TableManager.LoadTable("DATA_LOG", "1=0");
+                this.mDataLog = this.mGARRERIAMain.TableManager.LoadTableWithFilter("DATA_LOG", "1=0");
 
             }
             if (dmaccount != null)
@@ -358,7 +358,7 @@ namespace GARRERIA.AccBusiness.Ledger
                             string value = string.Empty;
                             // Convert.ToInt32 throws if NUMBER_WORKSTATION is not numeric; a value
                             // of 0 or less yields an empty flag string.
-                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
@@ -542,7 +542,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         else
                         {
                             string value = string.Empty;
-                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
@@ -628,7 +628,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         else
                         {
                             string value = string.Empty;
-                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
@@ -722,7 +722,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         else
                         {
                             string value = string.Empty;
-                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
@@ -822,7 +822,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         else
                         {
                             string value = string.Empty;
-                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
@@ -916,7 +916,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         else
                         {
                             string value = string.Empty;
-                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
@@ -998,7 +998,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         else
                         {
                             string value = string.Empty;
-                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
@@ -1091,7 +1091,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         else
                         {
                             string value = string.Empty;
-                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
@@ -1178,7 +1178,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         else
                         {
                             string value = string.Empty;
-                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
@@ -1319,7 +1319,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         else
                         {
                             string value = string.Empty;
-                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
@@ -1412,7 +1412,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         else
                         {
                             string value = string.Empty;
-                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
@@ -1524,7 +1524,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         else
                         {
                             string value = string.Empty;
-                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
@@ -1731,7 +1731,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         else
                         {
                             string value = string.Empty;
-                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsPulic("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)

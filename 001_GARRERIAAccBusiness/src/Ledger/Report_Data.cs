@@ -9,7 +9,6 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 
-using GARRERIA.ShareBusiness.Systems;
 
 using  GARRERIA.AccBusiness;
 

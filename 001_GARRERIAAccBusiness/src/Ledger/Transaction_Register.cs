@@ -77,22 +77,22 @@ namespace GARRERIA.AccBusiness.Ledger
 		public override void LoadFields()
 		{
 			FieldCollection = new List <FieldInfo >();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "REGISTER_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "REGISTER_DATE", DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_ORIG", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_EXTRA", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DAY_START", DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DAY_END", DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID_LIST", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID_DEBIT_LIST", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID_CREDIT_LIST", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CURRENCY_ID_LIST", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "REGISTER_METHOD", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "REGISTER_YEAR", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REGISTER_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REGISTER_DATE", DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_ORIG", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_EXTRA", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_START", DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_END", DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID_LIST", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID_DEBIT_LIST", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID_CREDIT_LIST", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURRENCY_ID_LIST", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REGISTER_METHOD", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REGISTER_YEAR", DbType.Int32, false));
 		
 		
 		}
@@ -103,31 +103,31 @@ namespace GARRERIA.AccBusiness.Ledger
 			//Load Account
 			if(DataSet.Tables.IndexOf("DM_ACCOUNT")<0)
 			{
-				GARRERIAMain.TableManager.LoadTable(DataSet,"DM_ACCOUNT","ACCOUNT_ID,ACCOUNT_NAME","ACTIVE=1");	
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_ACCOUNT","ACCOUNT_ID,ACCOUNT_NAME","ACTIVE=1");	
 			}
 			//load currency
 			if(DataSet.Tables.IndexOf("DM_CURRENCY")<0)
 			{
-				GARRERIAMain.TableManager.LoadTable(DataSet,"DM_CURRENCY");	
+				GARRERIAMain.TableManager.LoadOrganizationTable(DataSet,"DM_CURRENCY");	
 			}
 			//Load tran
 			if(DataSet.Tables.IndexOf("SYS_TRAN")<0)
 			{
-				GARRERIAMain.TableManager.LoadTable(DataSet,"SYS_TRAN","TRAN_ID,TRAN_NAME","ACTIVE=1");	
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"SYS_TRAN","TRAN_ID,TRAN_NAME","ACTIVE=1");	
 			}
 			//Organization
 			if(DataSet.Tables.IndexOf("DM_ORGANIZATION")<0)
 			{
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");	
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");	
 			}
 		}
 
 		public override void RefreshDm()
 		{
-			GARRERIAMain.TableManager.LoadTable(DataSet,"DM_ACCOUNT","ACCOUNT_ID,ACCOUNT_NAME","ACTIVE=1");	
-			GARRERIAMain.TableManager.LoadTable(DataSet,"DM_CURRENCY");	
-			GARRERIAMain.TableManager.LoadTable(DataSet,"SYS_TRAN","TRAN_ID,TRAN_NAME","ACTIVE=1");	
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");	
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"DM_ACCOUNT","ACCOUNT_ID,ACCOUNT_NAME","ACTIVE=1");	
+			GARRERIAMain.TableManager.LoadOrganizationTable(DataSet,"DM_CURRENCY");	
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"SYS_TRAN","TRAN_ID,TRAN_NAME","ACTIVE=1");	
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");	
 		}
 
 		public override void SetRole()
@@ -177,7 +177,7 @@ namespace GARRERIA.AccBusiness.Ledger
 			row["day_end"]=DataPeriod.DayEnd;
 			row["REGISTER_DATE"] = DataPeriod.DayEnd;
 			row["REGISTER_METHOD"] = REGISTER_METHOD_AUTO;
-			row["REGISTER_NO"]=GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO");
+			row["REGISTER_NO"]=GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO");
             row["ORGANIZATION_ID"] = GARRERIAMain.UserInfo.OrganizationID;
 			
 			row.EndEdit();
@@ -663,26 +663,26 @@ namespace GARRERIA.AccBusiness.Ledger
 			mTransactionListFieldCollection=new List <FieldInfo >();
 			// TransactionList must already exist. Every constructor runs LoadData or LoadEmptyData
 			// through the base class before this point, and both create it.
-			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TransactionList.TableName,"PR_KEY",DbType.Guid,false));
-			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TransactionList.TableName,"PR_KEY_DETAIL",DbType.Guid,false));
-			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TransactionList.TableName,"TRAN_ID",DbType.String,false));
-			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TransactionList.TableName,"TRAN_NO",DbType.String,false));
-			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TransactionList.TableName,"TRAN_DATE",DbType.Date,false));
-			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TransactionList.TableName,"COMMENTS",DbType.String,false));
-			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TransactionList.TableName,"DESCRIPTION",DbType.String,false));
-			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TransactionList.TableName,"ACCOUNT_ID",DbType.String,false));
-			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TransactionList.TableName,"ACCOUNT_ID_CONTRA",DbType.String,false));
-			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TransactionList.TableName,"CURRENCY_ID",DbType.String,false));
-			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TransactionList.TableName,"EXCHANGE_RATE",DbType.Currency,false));
-			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TransactionList.TableName,"AMOUNT_DEBIT",DbType.Currency,false));
-			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TransactionList.TableName,"AMOUNT_DEBIT_ORIG",DbType.Currency,false));
-			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TransactionList.TableName,"AMOUNT_DEBIT_EXTRA",DbType.Currency,false));
-			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TransactionList.TableName,"AMOUNT_CREDIT",DbType.Currency,false));
-			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TransactionList.TableName,"AMOUNT_CREDIT_ORIG",DbType.Currency,false));
-			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TransactionList.TableName,"AMOUNT_CREDIT_EXTRA",DbType.Currency,false));
-			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TransactionList.TableName,"PR_DETAIL_ID",DbType.String,false));
-			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TransactionList.TableName,"JOB_ID",DbType.String,false));
-			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TransactionList.TableName,"EXPENSE_ID",DbType.String,false));
+			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TransactionList.TableName,"PR_KEY",DbType.Guid,false));
+			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TransactionList.TableName,"PR_KEY_DETAIL",DbType.Guid,false));
+			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TransactionList.TableName,"TRAN_ID",DbType.String,false));
+			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TransactionList.TableName,"TRAN_NO",DbType.String,false));
+			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TransactionList.TableName,"TRAN_DATE",DbType.Date,false));
+			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TransactionList.TableName,"COMMENTS",DbType.String,false));
+			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TransactionList.TableName,"DESCRIPTION",DbType.String,false));
+			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TransactionList.TableName,"ACCOUNT_ID",DbType.String,false));
+			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TransactionList.TableName,"ACCOUNT_ID_CONTRA",DbType.String,false));
+			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TransactionList.TableName,"CURRENCY_ID",DbType.String,false));
+			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TransactionList.TableName,"EXCHANGE_RATE",DbType.Currency,false));
+			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TransactionList.TableName,"AMOUNT_DEBIT",DbType.Currency,false));
+			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TransactionList.TableName,"AMOUNT_DEBIT_ORIG",DbType.Currency,false));
+			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TransactionList.TableName,"AMOUNT_DEBIT_EXTRA",DbType.Currency,false));
+			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TransactionList.TableName,"AMOUNT_CREDIT",DbType.Currency,false));
+			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TransactionList.TableName,"AMOUNT_CREDIT_ORIG",DbType.Currency,false));
+			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TransactionList.TableName,"AMOUNT_CREDIT_EXTRA",DbType.Currency,false));
+			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TransactionList.TableName,"PR_DETAIL_ID",DbType.String,false));
+			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TransactionList.TableName,"JOB_ID",DbType.String,false));
+			mTransactionListFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TransactionList.TableName,"EXPENSE_ID",DbType.String,false));
 		}
 
 		public override void Clear()
@@ -715,7 +715,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     // With DETAILED_PERMISSION on, only the state of row 0 decides whether add,
                     // delete or edit rights are checked. Otherwise a single update right is
                     // checked.
-                    if ((bool)GARRERIAMain.SystemVars.GetSystemVars("DETAILED_PERMISSION") == true)
+                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("DETAILED_PERMISSION") == true)
                     {
                         if ((GARRERIAFunction != null) && (DataTable.Rows.Count > 0))
                         {
@@ -737,13 +737,13 @@ namespace GARRERIA.AccBusiness.Ledger
                     {
                         GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunction, DataAction.UpdateAction, string.Empty);
                     }
-					if(IsValidRow(0) && GetValue(0,"REGISTER_NO").ToString()==GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+					if(IsValidRow(0) && GetValue(0,"REGISTER_NO").ToString()==GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
 					{
 						// A register number still equal to the DF_EMPTY_TRANS_NO placeholder set
 						// by AddNew is replaced with a real number inside the open transaction.
 						// This must happen before base.UpdateData and UpdateLedger, since both the
 						// saved row and the ledger stamps use REGISTER_NO.
-						SetValue(0,"REGISTER_NO",Functions.GetTranNo(TranIDType.TransactionRegister, GetOrganizationID(),GARRERIAMain.DayStartOfCurrentYear.Year,GARRERIAMain,tran,(bool)GARRERIAMain.SystemVars.GetSystemVars("FIX_LENGTH_TRAN_NO"),(int)GARRERIAMain.SystemVars.GetSystemVars("TRAN_NO_LENGTH"),(bool)GARRERIAMain.SystemVars.GetSystemVars("TRAN_NO_BY_CODE"),true));
+						SetValue(0,"REGISTER_NO",Functions.GetTranNo(TranIDType.TransactionRegister, GetOrganizationID(),GARRERIAMain.DayStartOfCurrentYear.Year,GARRERIAMain,tran,(bool)GARRERIAMain.SystemVars.GetSystemVar("FIX_LENGTH_TRAN_NO"),(int)GARRERIAMain.SystemVars.GetSystemVar("TRAN_NO_LENGTH"),(bool)GARRERIAMain.SystemVars.GetSystemVar("TRAN_NO_BY_CODE"),true));
 					}
                     // The first save writes the register row so that UpdateLedger's NOT EXISTS
                     // checks see it and do not clear its ledger links.
@@ -924,7 +924,7 @@ namespace GARRERIA.AccBusiness.Ledger
 				lastrow["DAY_START"]=mDataPeriod.DayStart;
 				lastrow["DAY_END"]=mDataPeriod.DayEnd;
 				lastrow["REGISTER_DATE"] = mDataPeriod.DayEnd;
-                lastrow["REGISTER_NO"] = Functions.GetTranNo(TranIDType.TransactionRegister, GetOrganizationID(), GARRERIAMain.DayStartOfCurrentYear.Year, GARRERIAMain, null, (bool)GARRERIAMain.SystemVars.GetSystemVars("FIX_LENGTH_TRAN_NO"), (int)GARRERIAMain.SystemVars.GetSystemVars("TRAN_NO_LENGTH"), (bool)GARRERIAMain.SystemVars.GetSystemVars("TRAN_NO_BY_CODE"), true);
+                lastrow["REGISTER_NO"] = Functions.GetTranNo(TranIDType.TransactionRegister, GetOrganizationID(), GARRERIAMain.DayStartOfCurrentYear.Year, GARRERIAMain, null, (bool)GARRERIAMain.SystemVars.GetSystemVar("FIX_LENGTH_TRAN_NO"), (int)GARRERIAMain.SystemVars.GetSystemVar("TRAN_NO_LENGTH"), (bool)GARRERIAMain.SystemVars.GetSystemVar("TRAN_NO_BY_CODE"), true);
 				lastrow.EndEdit();
 			}
 			// The copies must be saved before RefreshAll, because RefreshAll re-stamps the ledger
@@ -981,7 +981,7 @@ namespace GARRERIA.AccBusiness.Ledger
 		/// </summary>
 		public static void ManualApply(GARRERIAMain ftsmain, DataRow row, string registerno, DateTime registerdate)
 		{
-			DataTable rotb = ftsmain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+			DataTable rotb = ftsmain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
 			string orgfilter = Dm_Organization.GetOrganizationFilter(ftsmain,rotb);
 			registerno = EscapeSqlText(registerno);
 

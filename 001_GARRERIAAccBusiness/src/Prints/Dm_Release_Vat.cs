@@ -8,7 +8,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Business;
 using GARRERIA.Base;
-using GARRERIA.AccBusiness.Sales;
 using System.Data.Common;
 using GARRERIA.ShareBusiness.Prints;
 
@@ -18,7 +17,7 @@ namespace GARRERIA.AccBusiness.Prints
     /// Class: Dm_Release_Vat
     /// Bảng phát hành hóa đơn GTGT
     /// </summary>
-    public class Dm_Release_Vat : ObjectBase
+    public partial class Dm_Release_Vat : ObjectBase
     {
         #region System
 

@@ -5,11 +5,7 @@ using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Systems.SecurityClasses;
-using GARRERIA.Base.Systems.Messages_1;
-using GARRERIA.Base.Classes.Components;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Base.DAO;
 using System.Windows.Forms;
 
 using System.ServiceModel;

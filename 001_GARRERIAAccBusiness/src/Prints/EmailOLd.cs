@@ -4,16 +4,11 @@ using System.Net.Mail;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Systems.SecurityClasses;
-using GARRERIA.Base.Systems.Messages_1;
-using GARRERIA.Base.Classes.Components;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DAO;
 using System.Windows.Forms;
 
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.Common;
-using GARRERIA.Base.Classes.Msg;
 
 namespace GARRERIA.AccBusiness.Prints
 {

@@ -13,7 +13,7 @@ namespace GARRERIA.AccBusiness.Prints
         public static object[] GetMailTemplate(GARRERIAMain mGARRERIAMain, string mTemplate_Id)
         {
             // Single quotes are doubled so the id stays inside the SQL string literal.
-            DataTable mTable =  mGARRERIAMain.TableManager.LoadTable("DM_EMAIL_TEMPLATE", "TEMPLATE_ID='" + (mTemplate_Id ?? string.Empty).Replace("'", "''") + "'");
+            DataTable mTable =  mGARRERIAMain.TableManager.LoadTableWithFilter("DM_EMAIL_TEMPLATE", "TEMPLATE_ID='" + (mTemplate_Id ?? string.Empty).Replace("'", "''") + "'");
             object[] mDataMail = new object[2];
             if (mTable.Rows.Count > 0)
             {
@@ -29,7 +29,7 @@ namespace GARRERIA.AccBusiness.Prints
         /// </summary>
         public static object[] GetSMSTemplate(GARRERIAMain mGARRERIAMain, string mTemplate_Id)
         {
-            DataTable mTable = mGARRERIAMain.TableManager.LoadTable("DM_EMAIL_TEMPLATE", "TEMPLATE_ID='" + (mTemplate_Id ?? string.Empty).Replace("'", "''") + "'");
+            DataTable mTable = mGARRERIAMain.TableManager.LoadTableWithFilter("DM_EMAIL_TEMPLATE", "TEMPLATE_ID='" + (mTemplate_Id ?? string.Empty).Replace("'", "''") + "'");
             object[] mDataMail = new object[2];
             if (mTable.Rows.Count > 0)
             {

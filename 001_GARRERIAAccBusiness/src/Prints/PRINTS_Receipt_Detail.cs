@@ -26,33 +26,33 @@ namespace GARRERIA.AccBusiness.Prints
 		{
 			FieldCollection = new List<FieldInfo>();
 			//Key fields
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_KEY", DbType.Guid, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "FR_KEY", DbType.Guid, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "LIST_ORDER", DbType.Int16, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PRINTS_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "BATCH_NO", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "BATCH_QUANTITY", DbType.Int16, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SERI_START", DbType.Int16, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SERI_END", DbType.Int16, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SERI_QUANTITY", DbType.Int16, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "QUANTITY", DbType.Int16, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "UNIT_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "UNIT_PRICE", DbType.Decimal, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "AMOUNT", DbType.Decimal, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PRINTS_NAME", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PRINTS_SERIE", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ACCOUNT_ID_COST", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ACCOUNT_ID_CONTRA", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "EXPENSE_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "JOB_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "EMPLOYEE_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "VALID_DATE_END", DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "VALID_DATE_START", DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ITEM_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SERIE_NO", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "EINV_FORM", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PRINTS_TYPE_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "METHOD_FORM", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_KEY", DbType.Guid, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "FR_KEY", DbType.Guid, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LIST_ORDER", DbType.Int16, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PRINTS_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "BATCH_NO", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "BATCH_QUANTITY", DbType.Int16, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SERI_START", DbType.Int16, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SERI_END", DbType.Int16, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SERI_QUANTITY", DbType.Int16, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "QUANTITY", DbType.Int16, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UNIT_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UNIT_PRICE", DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "AMOUNT", DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PRINTS_NAME", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PRINTS_SERIE", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ACCOUNT_ID_COST", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ACCOUNT_ID_CONTRA", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EXPENSE_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "JOB_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "VALID_DATE_END", DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "VALID_DATE_START", DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SERIE_NO", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EINV_FORM", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PRINTS_TYPE_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "METHOD_FORM", DbType.String, false));
 			// PRINTS_NAME comes from the join with DM_PRINTS in the load queries, so it is kept
 			// out of the fields written back to PRINTS_RECEIPT_DETAIL.
 			ExcludedFieldList = "PRINTS_NAME";
@@ -82,7 +82,7 @@ namespace GARRERIA.AccBusiness.Prints
                 }
                 else
                 {
-                    sql += " where " + Condittion + " AND " + GARRERIAMain.IdManager.Filter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                    sql += " where " + Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
                 }
 			}
 			else
@@ -90,7 +90,7 @@ namespace GARRERIA.AccBusiness.Prints
                 if (IsOrganizationFilter)
                     sql  += " where " + GetOrganizationFilter();
                 else
-                    sql += " where " + GARRERIAMain.IdManager.Filter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                    sql += " where " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
 			}
 			
 			// Clearing first keeps LoadDataSet from adding rows on top of the rows already loaded.

@@ -7,7 +7,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Controls;
-using GARRERIA.ShareBusiness.DataManipulation;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.ShareBusiness.Prints;
 using System.Collections;

@@ -29,7 +29,7 @@ namespace GARRERIA.AccBusiness.Prints
             {
                 // The active warehouse list is loaded once and then reused by later calls on this
                 // instance.
-                mDmWarehouse = GARRERIAMain.TableManager.LoadTable("DM_WAREHOUSE",
+                mDmWarehouse = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_WAREHOUSE",
                                             "WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID",
                                             "ACTIVE=1");
             }
@@ -221,7 +221,7 @@ namespace GARRERIA.AccBusiness.Prints
             int seri = 0;
             if (mDmWarehouse == null)
             {
-                mDmWarehouse = GARRERIAMain.TableManager.LoadTable("DM_WAREHOUSE",
+                mDmWarehouse = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_WAREHOUSE",
                                             "WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID",
                                             "ACTIVE=1");
             }

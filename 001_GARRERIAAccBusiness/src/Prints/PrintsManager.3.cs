@@ -2,7 +2,6 @@ using System;
 using GARRERIA.Global.Interface;
 using GARRERIA.Base.Controls;
 using System.Data;
-using GARRERIA.Manager.Interface;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Global.Utilities;
 using GARRERIA.Global.Classes;

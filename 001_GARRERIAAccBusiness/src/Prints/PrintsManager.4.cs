@@ -72,7 +72,7 @@ namespace GARRERIA.AccBusiness.Prints
                             // NUMBER_WORKSTATION sets the length of the flag string. For example,
                             // a value of 3 gives "000" or "111", and a value of 0 or less gives an
                             // empty string.
-                            int numberWorkStation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int numberWorkStation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             // When PRINTS is public or set to download, every workstation gets
                             // '0', so each one still has to fetch the entry. Otherwise every
                             // workstation gets '1', so none of them fetches it.
@@ -175,7 +175,7 @@ namespace GARRERIA.AccBusiness.Prints
                         else
                         {
                             string localDownLoadInfo = string.Empty;
-                            int numberWorkStation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int numberWorkStation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS"))
                             {
                                 for (int i = 0; i < numberWorkStation; i++)
@@ -268,7 +268,7 @@ namespace GARRERIA.AccBusiness.Prints
                         else
                         {
                             string localDownLoadInfo = string.Empty;
-                            int numberWorkStation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int numberWorkStation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS"))
                             {
                                 for (int i = 0; i < numberWorkStation; i++)
@@ -357,7 +357,7 @@ namespace GARRERIA.AccBusiness.Prints
                         else
                         {
                             string localDownLoadInfo = string.Empty;
-                            int numberWorkStation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int numberWorkStation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS"))
                             {
                                 for (int i = 0; i < numberWorkStation; i++)
@@ -447,7 +447,7 @@ namespace GARRERIA.AccBusiness.Prints
                         else
                         {
                             string localDownLoadInfo = string.Empty;
-                            int numberWorkStation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int numberWorkStation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS"))
                             {
                                 for (int i = 0; i < numberWorkStation; i++)

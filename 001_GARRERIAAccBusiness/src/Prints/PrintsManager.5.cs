@@ -69,7 +69,7 @@ namespace GARRERIA.AccBusiness.Prints
 							// NUMBER_WORKSTATION = 3 it is "000" for public or downloadable tables
 							// and "111" otherwise. With 0 workstations it is an empty string.
 							var largetDownload = string.Empty;
-							int numOfWorkstation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+							int numOfWorkstation = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
 							if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS") ||
 									GARRERIAMain.CommunicateManager.IsDownload("PRINTS"))
 							{
@@ -107,7 +107,7 @@ namespace GARRERIA.AccBusiness.Prints
 						conn.Open();
 						// Snapshot isolation is used only when the system variable is true. The
 						// cast requires that variable to hold a bool.
-						if ((bool)GARRERIAMain.SystemVars.GetSystemVars("USE_SNAPSHOT_TRANSACTION"))
+						if ((bool)GARRERIAMain.SystemVars.GetSystemVar("USE_SNAPSHOT_TRANSACTION"))
 						{
 							tran = conn.BeginTransaction(IsolationLevel.Snapshot);
 						}
@@ -189,7 +189,7 @@ namespace GARRERIA.AccBusiness.Prints
 		{
 			if (mDmOrganization == null)
 			{
-				mDmOrganization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+				mDmOrganization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
 			}
 			string strFlt = Dm_Organization.GetOrganizationFilter(GARRERIAMain, mDmOrganization);
 			DataSet ds = new DataSet();
@@ -248,7 +248,7 @@ namespace GARRERIA.AccBusiness.Prints
 			DataRow row = null;
 			if (mDmOrganization == null)
 			{
-				mDmOrganization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+				mDmOrganization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
 			}
 			// The organization filter here is scoped to the user's independent parent
 			// organization, not to the plain organization filter used elsewhere.
@@ -311,7 +311,7 @@ namespace GARRERIA.AccBusiness.Prints
 					tbl[7] = seri_no;
 					// The export type text is looked up as a message keyed "EXPORT_TYPE_" plus the
 					// type id.
-					tbl[8] = GARRERIAMain.MsgManager.GetMessage("EXPORT_TYPE_" + row["EXPORT_TYPE_ID"].ToString());
+					tbl[8] = GARRERIAMain.MsgManager.Localize("EXPORT_TYPE_" + row["EXPORT_TYPE_ID"].ToString());
 					tbl[9] = row["EXPORT_TYPE_ID"];
 				}
 			}
@@ -335,7 +335,7 @@ namespace GARRERIA.AccBusiness.Prints
 			}
 			// An empty class passes unchecked. A non-empty class must appear in
 			// WAREHOUSE_CLASS_ID_IN_USE, or the call throws.
-			if (warehouseclass != String.Empty && !Functions.InListAbsolute(warehouseclass, GARRERIAMain.SystemVars.GetSystemVars("WAREHOUSE_CLASS_ID_IN_USE").ToString().Trim()))
+			if (warehouseclass != String.Empty && !Functions.InListAbsolute(warehouseclass, GARRERIAMain.SystemVars.GetSystemVar("WAREHOUSE_CLASS_ID_IN_USE").ToString().Trim()))
 			{
 				throw new GARRERIAException(null, "MSG_INVALID_PRINTS_WAREHOUSE_ID_COSTING", "PRINTS", "WAREHOUSE_ID");
 			}
@@ -372,7 +372,7 @@ namespace GARRERIA.AccBusiness.Prints
 		{
 			if (mDmOrganization == null)
 			{
-				mDmOrganization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+				mDmOrganization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
 			}
 			string strFlt = Dm_Organization.GetOrganizationFilter(GARRERIAMain, mDmOrganization);
 			DataSet ds = new DataSet();
@@ -420,7 +420,7 @@ namespace GARRERIA.AccBusiness.Prints
 		{
 			// A warehouse not found in the table is checked as an empty class against
 			// WAREHOUSE_CLASS_ID_IN_USE.
-			if (Functions.InListAbsolute(dm_warehouse.Rows.Find(warehouse_id) != null ? dm_warehouse.Rows.Find(warehouse_id)["WAREHOUSE_CLASS_ID"].ToString().Trim() : String.Empty, GARRERIAMain.SystemVars.GetSystemVars("WAREHOUSE_CLASS_ID_IN_USE").ToString().Trim()))
+			if (Functions.InListAbsolute(dm_warehouse.Rows.Find(warehouse_id) != null ? dm_warehouse.Rows.Find(warehouse_id)["WAREHOUSE_CLASS_ID"].ToString().Trim() : String.Empty, GARRERIAMain.SystemVars.GetSystemVar("WAREHOUSE_CLASS_ID_IN_USE").ToString().Trim()))
 			{
 				return true;
 			}

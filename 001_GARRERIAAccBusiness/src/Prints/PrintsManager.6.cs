@@ -22,7 +22,7 @@ namespace GARRERIA.AccBusiness.Prints
 		{
 			if( mDmOrganization == null)
 			{
-				mDmOrganization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+				mDmOrganization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
 			}
 			// The organization filter is bound through ORG_ID, which AddFilterParameters always
 			// supplies from the current user.
@@ -33,9 +33,9 @@ namespace GARRERIA.AccBusiness.Prints
 			string hang_khuyenmai = " 1=1 ";
 
 			// When the setting is blank, warehouses of every class are included.
-			if( GARRERIAMain.SystemVars.GetSystemVars("WAREHOUSE_CLASS_ID_IN_USE").ToString().Trim() != string.Empty )
+			if( GARRERIAMain.SystemVars.GetSystemVar("WAREHOUSE_CLASS_ID_IN_USE").ToString().Trim() != string.Empty )
 			{
-				swarehouse_def = " WAREHOUSE_CLASS_ID not in " + Functions.PopulateString(GARRERIAMain.SystemVars.GetSystemVars("WAREHOUSE_CLASS_ID_IN_USE").ToString().Trim());
+				swarehouse_def = " WAREHOUSE_CLASS_ID not in " + Functions.PopulateString(GARRERIAMain.SystemVars.GetSystemVar("WAREHOUSE_CLASS_ID_IN_USE").ToString().Trim());
 			}
 
 			if( warehouse_id != string.Empty )
@@ -212,13 +212,13 @@ namespace GARRERIA.AccBusiness.Prints
 		{
 			if( mDmOrganization == null)
 			{
-				mDmOrganization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+				mDmOrganization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
 			}
 			string swhere = "1=1";
 
 			// The system variable must hold a bool, or this cast throws. When it is true, balances
 			// are limited to the user's independent parent organization.
-			if ( (bool)GARRERIAMain.SystemVars.GetSystemVars("CHECK_INV_WAREHOUSE_BY_ORG") == true )
+			if ( (bool)GARRERIAMain.SystemVars.GetSystemVar("CHECK_INV_WAREHOUSE_BY_ORG") == true )
 			{
 				swhere = Dm_Organization.GetOrganizationFilter(GARRERIAMain, mDmOrganization, 
 					Dm_Organization.GetIndependantParentOrganization(mDmOrganization, GARRERIAMain.UserInfo.OrganizationID) );
@@ -421,7 +421,7 @@ namespace GARRERIA.AccBusiness.Prints
 			string warehouse = string.Empty;		
 			// When the organization has no mapping, the warehouse stays empty and is still bound
 			// as the parameter.
-			System.Data.DataRow dr = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
+			System.Data.DataRow dr = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
 			if ( dr != null)
 			{
 				warehouse = dr["CANCEL_WAREHOUSE_ID"].ToString();

@@ -6,7 +6,6 @@ using System.Data.Common;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.ShareBusiness.Prints;
 using GARRERIA.Base.Business;
-using GARRERIA.Global.Objects;
 
 namespace GARRERIA.AccBusiness.Prints
 {

@@ -28,7 +28,7 @@ namespace GARRERIA.AccBusiness.Prints
             {
                 // The "1=0" filter loads only the DATA_LOG schema, which gives an empty table for
                 // building log rows.
-                this.mDataLog = this.GARRERIAMain.TableManager.LoadTable("DATA_LOG", "1=0");
+                this.mDataLog = this.GARRERIAMain.TableManager.LoadTableWithFilter("DATA_LOG", "1=0");
             }
         }
         public PrintsSummaryManager(GARRERIAMain ftsmain, DataTable dmorganization, DataTable dmwarehouse)
@@ -37,7 +37,7 @@ namespace GARRERIA.AccBusiness.Prints
             this.PrintsObjectList = new List<PrintsSummaryObject>();
             if (GARRERIAMain.IsMultiSite)
             {
-                this.mDataLog = GARRERIAMain.TableManager.LoadTable("DATA_LOG", "1=0");
+                this.mDataLog = GARRERIAMain.TableManager.LoadTableWithFilter("DATA_LOG", "1=0");
             }
             // mDmOrganization is stored here and is not read anywhere in this class.
             this.mDmOrganization = dmorganization;
@@ -170,7 +170,7 @@ namespace GARRERIA.AccBusiness.Prints
                                 // The IS_DOWNLOAD flag string gets one character per workstation,
                                 // so NUMBER_WORKSTATION = 3 gives "000" or "111". A zero or
                                 // negative count gives an empty string.
-                                int workstationnumber = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                int workstationnumber = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                                 // Tables that are public or set for download are marked '0' at
                                 // every workstation, and any other table is marked '1'.
                                 if (GARRERIAMain.CommunicateManager.IsPulic("prints_summary") || GARRERIAMain.CommunicateManager.IsDownload("prints_summary"))
@@ -304,7 +304,7 @@ namespace GARRERIA.AccBusiness.Prints
                             else
                             {
                                 string sDownload = string.Empty;
-                                int workstationnumber = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                int workstationnumber = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                                 if (this.GARRERIAMain.CommunicateManager.IsPulic("prints_summary") || this.GARRERIAMain.CommunicateManager.IsDownload("prints_summary"))
                                 {
                                     for (int i = 0; i < workstationnumber; i++)
@@ -393,7 +393,7 @@ namespace GARRERIA.AccBusiness.Prints
                         else
                         {
                             string sDownload = string.Empty;
-                            int workstationnumber = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int workstationnumber = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS_SUMMARY") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS_SUMMARY"))
                             {
                                 for (int i = 0; i < workstationnumber; i++)
@@ -485,7 +485,7 @@ namespace GARRERIA.AccBusiness.Prints
                         else
                         {
                             string sDownload = string.Empty;
-                            int workstationnumber = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int workstationnumber = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS_SUMMARY") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS_SUMMARY"))
                             {
                                 for (int i = 0; i < workstationnumber; i++)
@@ -575,7 +575,7 @@ namespace GARRERIA.AccBusiness.Prints
                         else
                         {
                             string sDownload = string.Empty;
-                            int workstationnumber = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int workstationnumber = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS_SUMMARY") || GARRERIAMain.CommunicateManager.IsDownload("PRINTS_SUMMARY"))
                             {
                                 for (int i = 0; i < workstationnumber; i++)
@@ -610,7 +610,7 @@ namespace GARRERIA.AccBusiness.Prints
                         cnn.Open();
                         // USE_SNAPSHOT_TRANSACTION must hold a boolean, or the cast throws before
                         // any delete runs.
-                        if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("USE_SNAPSHOT_TRANSACTION"))
+                        if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("USE_SNAPSHOT_TRANSACTION"))
                         {
                             tran = cnn.BeginTransaction(IsolationLevel.Snapshot);
                         }

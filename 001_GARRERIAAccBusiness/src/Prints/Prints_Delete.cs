@@ -48,27 +48,27 @@ namespace GARRERIA.AccBusiness.Prints
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_NO_DEL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_DATE_DEL", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS_DEL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FILE_PATH", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TRAN_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TRAN_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TRAN_SERIE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PRINTS_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADDRESS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_TYPE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EINV_TRAN_ID", DbType.String, false));           
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO_DEL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE_DEL", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS_DEL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FILE_PATH", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TRAN_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TRAN_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TRAN_SERIE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRINTS_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADDRESS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_TYPE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EINV_TRAN_ID", DbType.String, false));           
 
             // PR_DETAIL_NAME comes from the DM_PR_DETAIL join, so it is left out when the row is
             // saved.
@@ -87,31 +87,31 @@ namespace GARRERIA.AccBusiness.Prints
             {
                 if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME, ADDRESS, CONTACT_PERSON, EMAIL", "0=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME, ADDRESS, CONTACT_PERSON, EMAIL", "0=1");
                 }
                 if (DataSet.Tables.IndexOf("SYS_TRAN") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_NAME, TRAN_CLASS", "ACTIVE=1 AND TRAN_CLASS <> 'SYSTEM'");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_NAME, TRAN_CLASS", "ACTIVE=1 AND TRAN_CLASS <> 'SYSTEM'");
                 }
                 if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
                 }
                 if (DataSet.Tables.IndexOf("DM_PRINTS") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS", "PRINTS_ID,PRINTS_NAME, PRINTS_SERIE", "ACTIVE=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS", "PRINTS_ID,PRINTS_NAME, PRINTS_SERIE", "ACTIVE=1");
                 }
                 if (DataSet.Tables.IndexOf("DM_PRINTS_BATCH") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS_BATCH", "*", "ACTIVE=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS_BATCH", "*", "ACTIVE=1");
                 }
                 if (DataSet.Tables.IndexOf("DM_DEPARTMENT") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_DEPARTMENT", "*", "ACTIVE=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_DEPARTMENT", "*", "ACTIVE=1");
                 }
                 if (DataSet.Tables.IndexOf("DM_WAREHOUSE") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE", "*", "ACTIVE=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE", "*", "ACTIVE=1");
                 }
             }
         }
@@ -120,12 +120,12 @@ namespace GARRERIA.AccBusiness.Prints
         {
             // Unlike LoadOtherDm, this reloads SYS_TRAN without TRAN_CLASS and does not reload
             // DM_PR_DETAIL.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_NAME", "ACTIVE=1 AND TRAN_CLASS <> 'SYSTEM'");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS", "PRINTS_ID,PRINTS_NAME, PRINTS_SERIE", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS_BATCH", "*", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_DEPARTMENT", "*", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE", "*", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_NAME", "ACTIVE=1 AND TRAN_CLASS <> 'SYSTEM'");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS", "PRINTS_ID,PRINTS_NAME, PRINTS_SERIE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS_BATCH", "*", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_DEPARTMENT", "*", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE", "*", "ACTIVE=1");
             
         }
         #endregion RefreshDm
@@ -192,7 +192,7 @@ namespace GARRERIA.AccBusiness.Prints
                     {
                         if (Dm_Organization.IsDependentChild(GARRERIAMain, GetDm("DM_ORGANIZATION"), value, GARRERIAMain.UserInfo.OrganizationID))
                         {
-                            if (!((bool)GARRERIAMain.SystemVars.GetSystemVars("ALLOW_EDIT_DEPENDENT_ORG")))
+                            if (!((bool)GARRERIAMain.SystemVars.GetSystemVar("ALLOW_EDIT_DEPENDENT_ORG")))
                             {
                                 throw new GARRERIAException("MSG_NOT_ALLOW_UPDATE_OTHER_ORGANIZATION");
                             }
@@ -209,7 +209,7 @@ namespace GARRERIA.AccBusiness.Prints
                     {
                         if (Dm_Organization.IsDependentChild(GARRERIAMain, GetDm("DM_ORGANIZATION"), value, GARRERIAMain.UserInfo.OrganizationID))
                         {
-                            if (!((bool)GARRERIAMain.SystemVars.GetSystemVars("ALLOW_EDIT_DEPENDENT_ORG")))
+                            if (!((bool)GARRERIAMain.SystemVars.GetSystemVar("ALLOW_EDIT_DEPENDENT_ORG")))
                             {
                                 throw new GARRERIAException("MSG_NOT_ALLOW_UPDATE_OTHER_ORGANIZATION");
                             }
@@ -227,7 +227,7 @@ namespace GARRERIA.AccBusiness.Prints
                     {
                         if (Dm_Organization.IsDependentChild(GARRERIAMain, GetDm("DM_ORGANIZATION"), NewOrg, GARRERIAMain.UserInfo.OrganizationID))
                         {
-                            if (!((bool)GARRERIAMain.SystemVars.GetSystemVars("ALLOW_EDIT_DEPENDENT_ORG")))
+                            if (!((bool)GARRERIAMain.SystemVars.GetSystemVar("ALLOW_EDIT_DEPENDENT_ORG")))
                             {
                                 throw new GARRERIAException("MSG_NOT_ALLOW_UPDATE_OTHER_ORGANIZATION");
                             }
@@ -239,7 +239,7 @@ namespace GARRERIA.AccBusiness.Prints
                     {
                         if (Dm_Organization.IsDependentChild(GARRERIAMain, GetDm("DM_ORGANIZATION"), OldOrg, GARRERIAMain.UserInfo.OrganizationID))
                         {
-                            if (!((bool)GARRERIAMain.SystemVars.GetSystemVars("ALLOW_EDIT_DEPENDENT_ORG")))
+                            if (!((bool)GARRERIAMain.SystemVars.GetSystemVar("ALLOW_EDIT_DEPENDENT_ORG")))
                             {
                                 throw new GARRERIAException("MSG_NOT_ALLOW_UPDATE_OTHER_ORGANIZATION");
                             }
@@ -348,7 +348,7 @@ namespace GARRERIA.AccBusiness.Prints
             // The stock places come from the mapping row of the signed-in user's organization, not
             // from the record's ORGANIZATION_ID. When no mapping row exists, both warehouse IDs
             // stay empty.
-            DataRow rowOrgMapping = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
+            DataRow rowOrgMapping = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
 
 
             if (rowOrgMapping != null)
@@ -545,7 +545,7 @@ namespace GARRERIA.AccBusiness.Prints
             int Batch_Quantity;
             string DeleteWarehouse = string.Empty;
             string LossWarehouse = string.Empty;
-            DataRow rowOrgMapping = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
+            DataRow rowOrgMapping = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
 
             if (rowOrgMapping != null)
             {
@@ -693,7 +693,7 @@ namespace GARRERIA.AccBusiness.Prints
             int Batch_Quantity;
             string ReleaseWarehouse = string.Empty;
             string CancelWarehouse = string.Empty;
-            DataRow rowOrgMapping = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
+            DataRow rowOrgMapping = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
 
 
             if (rowOrgMapping != null)
@@ -920,7 +920,7 @@ namespace GARRERIA.AccBusiness.Prints
             int Batch_Quantity;
 
             string CancelWarehouse = string.Empty;
-            DataRow rowOrgMapping = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
+            DataRow rowOrgMapping = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
 
 
             if (rowOrgMapping != null)

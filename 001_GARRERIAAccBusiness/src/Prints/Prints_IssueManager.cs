@@ -5,7 +5,6 @@ using System.Collections;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Resources;
 using GARRERIA.Base.Utilities;
 using GARRERIA.AccBusiness.Ledger;
 using GARRERIA.Base.Business;

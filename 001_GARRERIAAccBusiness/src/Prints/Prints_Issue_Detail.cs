@@ -29,33 +29,33 @@ namespace GARRERIA.AccBusiness.Prints
 		public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", DbType.Guid));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LIST_ORDER", DbType.Int16));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PRINTS_ID", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_ID", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PRINTS_NAME", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BATCH_NO", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SERI_START", DbType.Int16));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SERI_END", DbType.Int16));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PRINTS_SERIE", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SERI_QUANTITY", DbType.Int16));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY", DbType.Int16));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BATCH_QUANTITY", DbType.Int16));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_PRICE", DbType.Int16));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", DbType.Int16));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RECEIPT_DATE", DbType.Date));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID_COST", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID_CONTRA", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPENSE_ID", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JOB_ID", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SERI_NO_OLD", DbType.Int16));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PRINTS_SERIE_OLD", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EMPLOYEE_ID", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VALID_DATE_END", DbType.Date));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VALID_DATE_START", DbType.Date));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_ID", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SERIE_NO", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIST_ORDER", DbType.Int16));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRINTS_ID", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_ID", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRINTS_NAME", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BATCH_NO", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SERI_START", DbType.Int16));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SERI_END", DbType.Int16));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRINTS_SERIE", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SERI_QUANTITY", DbType.Int16));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", DbType.Int16));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BATCH_QUANTITY", DbType.Int16));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_PRICE", DbType.Int16));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Int16));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECEIPT_DATE", DbType.Date));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID_COST", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID_CONTRA", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPENSE_ID", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_ID", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SERI_NO_OLD", DbType.Int16));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRINTS_SERIE_OLD", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALID_DATE_END", DbType.Date));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALID_DATE_START", DbType.Date));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SERIE_NO", DbType.String));
 
 			// PRINTS_NAME comes from the DM_PRINTS join in the load queries, not from the detail
 			// table itself. It is kept out of the table's own field list for that reason.
@@ -81,7 +81,7 @@ namespace GARRERIA.AccBusiness.Prints
 				}
 				else
 				{
-					sql += " where " + Condittion + " AND " + GARRERIAMain.IdManager.Filter(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+					sql += " where " + Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
 				}
 			}
 			else
@@ -92,7 +92,7 @@ namespace GARRERIA.AccBusiness.Prints
 				}
 				else
 				{
-					sql += " where " + GARRERIAMain.IdManager.Filter(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+					sql += " where " + GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
 				}
 			}
 			// Clearing first stops rows from an earlier load from mixing with the new result.

@@ -42,25 +42,25 @@ namespace GARRERIA.AccBusiness.Prints
 		public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_NO", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_DATE", DbType.Date));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TK_CODE", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TK_NAME", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TK_TYPE", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MCQT_TRAN_NO", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MCQT_TRAN_DATE", DbType.Date));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_PR_DETAIL_ID", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONTACT_PERSON", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TAX_FILE_NUMBER", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PLACES", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MDVQHNSach", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STATUS", DbType.String));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MA_GDICH", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE", DbType.Date));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TK_CODE", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TK_NAME", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TK_TYPE", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MCQT_TRAN_NO", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MCQT_TRAN_DATE", DbType.Date));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_PR_DETAIL_ID", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTACT_PERSON", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TAX_FILE_NUMBER", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLACES", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MDVQHNSach", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MA_GDICH", DbType.String));
 		}
 
 		/// <summary>

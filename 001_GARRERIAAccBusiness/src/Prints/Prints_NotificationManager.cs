@@ -990,7 +990,7 @@ namespace GARRERIA.AccBusiness.Prints
                 {
                     dr["CONTACT_PERSON"] = drPrdetail["CONTACT_PERSON"];
                     dr["TAX_FILE_NUMBER"] = drPrdetail["TAX_FILE_NUMBER"];
-                    dr["PLACES"] = this.GARRERIAMain.TableManager.GetNameFieldValue(GetDm("DM_PROVINCES"), "DM_PROVINCES", drPrdetail["Province_id"].ToString()); 
+                    dr["PLACES"] = this.GARRERIAMain.TableManager.GetRowValue(GetDm("DM_PROVINCES"), "DM_PROVINCES", drPrdetail["Province_id"].ToString()); 
                 }
             }
         }

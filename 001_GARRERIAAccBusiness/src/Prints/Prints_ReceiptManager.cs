@@ -6,11 +6,9 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Collections;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Business;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.ShareBusiness.Ser;
 using GARRERIA.ShareBusiness.Prints;
 using GARRERIA.AccBusiness.Ledger;
 

@@ -38,17 +38,17 @@ namespace GARRERIA.AccBusiness.Prints
 		{
 			FieldCollection = new List<FieldInfo>();
 			//Key fields
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_KEY", DbType.Guid, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_KEY", DbType.Guid, true));
 			// FR_KEY holds the parent receipt's PR_KEY and is set in AddNew, so it must stay in
 			// the field list for the link to be saved.
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "FR_KEY", DbType.Guid, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "LIST_ORDER", DbType.Int16, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_DETAIL_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "DESCRIPTION", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SERIES", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "DAY_START", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "DAY_END", DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "REGISTRY_FORM", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "FR_KEY", DbType.Guid, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LIST_ORDER", DbType.Int16, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_DETAIL_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DESCRIPTION", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SERIES", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DAY_START", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DAY_END", DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "REGISTRY_FORM", DbType.String, false));
 		}
 		public override void LoadDataByFrkey(object fr_key)
 		{

@@ -38,16 +38,16 @@ namespace GARRERIA.AccBusiness.Prints
 		{
 			FieldCollection = new List<FieldInfo>();
 			//Key fields
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_KEY", DbType.Guid, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_KEY", DbType.Guid, true));
 			// Filled in AddNew with the current receipt's PR_KEY.
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "FR_KEY", DbType.Guid, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "LIST_ORDER", DbType.Int16, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_DETAIL_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "DESCRIPTION", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "TAX_FILE_NUMBER", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "DAY_START", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "DAY_END", DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "COMMENTS", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "FR_KEY", DbType.Guid, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LIST_ORDER", DbType.Int16, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_DETAIL_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DESCRIPTION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TAX_FILE_NUMBER", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DAY_START", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DAY_END", DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "COMMENTS", DbType.String, false));
 		}
 		public override void LoadDataByFrkey(object fr_key)
 		{
@@ -109,7 +109,7 @@ namespace GARRERIA.AccBusiness.Prints
         {
             if (NoDanhmuc == false && DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME, ADDRESS, CONTACT_PERSON, EMAIL, PR_DETAIL_CLASS_ID", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME, ADDRESS, CONTACT_PERSON, EMAIL, PR_DETAIL_CLASS_ID", "0=1");
             }
         }
     }

@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections.Generic;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Global.Helpers;
 namespace GARRERIA.AccBusiness.Prints
 {
     #region Print_Reg

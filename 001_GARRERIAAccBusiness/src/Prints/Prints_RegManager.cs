@@ -9,7 +9,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Views;
 using GARRERIA.Tools;
 using GARRERIA.AccBusiness.Systems;
 

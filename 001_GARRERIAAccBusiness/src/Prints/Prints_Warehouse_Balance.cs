@@ -37,30 +37,30 @@ namespace GARRERIA.AccBusiness.Prints
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "WAREHOUSE_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PRINTS_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PRINTS_NAME", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BATCH_NO", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PRINTS_SERIE", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY", DbType.Int16, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SERI_QUANTITY", DbType.Int16, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BATCH_QUANTITY", DbType.Int16, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SERI_START", DbType.Int16, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SERI_END", DbType.Int16, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_PRICE", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RECEIPT_DATE", DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RECEIPT_TRAN_NO", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VALID_DATE_END", DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VALID_DATE_START", DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SERIE_NO", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WAREHOUSE_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRINTS_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRINTS_NAME", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BATCH_NO", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRINTS_SERIE", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", DbType.Int16, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SERI_QUANTITY", DbType.Int16, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BATCH_QUANTITY", DbType.Int16, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SERI_START", DbType.Int16, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SERI_END", DbType.Int16, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_PRICE", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECEIPT_DATE", DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECEIPT_TRAN_NO", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALID_DATE_END", DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALID_DATE_START", DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SERIE_NO", DbType.String, false));
 
             // PRINTS_NAME is filled by the join, so it is left out of saving.
             ExcludedFieldList = "PRINTS_NAME";
@@ -107,12 +107,12 @@ namespace GARRERIA.AccBusiness.Prints
 
         public override void RefreshDm()
         {
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PRINTS", "*", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PRINTS_BATCH", "*", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PRINTS", "*", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PRINTS_BATCH", "*", "ACTIVE=1");
         }
         /// <summary>
         /// Each lookup table is loaded only when the DataSet does not hold it yet, so tables loaded
@@ -122,36 +122,36 @@ namespace GARRERIA.AccBusiness.Prints
         {
             if (DataSet.Tables.IndexOf("DM_ITEM") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE = 1");
 
             }
             if (DataSet.Tables.IndexOf("DM_WAREHOUSE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME", "ACTIVE=1");
 
             }
             if (DataSet.Tables.IndexOf("DM_UNIT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
 
             }
 
             if (DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
 
             }
 
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
 
             }
 
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
                 // The 0=1 condition loads only the structure of DM_PR_DETAIL.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
 
             }
 
@@ -159,12 +159,12 @@ namespace GARRERIA.AccBusiness.Prints
 
             if (DataSet.Tables.IndexOf("DM_PRINTS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS", "*", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS", "*", "ACTIVE=1");
 
             }
             if (DataSet.Tables.IndexOf("DM_PRINTS_BATCH") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS_BATCH", "*", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS_BATCH", "*", "ACTIVE=1");
 
             }
            
@@ -204,7 +204,7 @@ namespace GARRERIA.AccBusiness.Prints
 
         public void DataChanged(DataRow row, string fieldname)
         {
-            int intDecimal = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int intDecimal = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             // Amount is recalculated only when quantity or price changes, and is rounded to the
             // DECIMAL_AMOUNT system setting.
             if (fieldname == "QUANTITY" || fieldname == "UNIT_PRICE")

@@ -6,8 +6,6 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Database;
-using GARRERIA.Base.Filters;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using Microsoft.Practices.EnterpriseLibrary.Data;

@@ -3,12 +3,10 @@ using System.Data;
 using System.Xml;
 using System.Collections.Generic;
 using System.Data.Common;
-using GARRERIA.Base.Entities;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Global.Enums;
 using GARRERIA.ShareBusiness.Prints;
 
 namespace GARRERIA.AccBusiness.Prints

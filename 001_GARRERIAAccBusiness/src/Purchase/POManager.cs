@@ -68,7 +68,7 @@ namespace GARRERIA.AccBusiness.Purchase
         /// </summary>
         public bool IsReturn
         {
-            get { return GlobalFunctions.InList(TranId, GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_RETURN").ToString()); }
+            get { return GlobalFunctions.InList(TranId, GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_RETURN").ToString()); }
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace GARRERIA.AccBusiness.Purchase
                     // this table.
                     if (DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA",
                                                        "TRAN_ID='" + TranId + "' and ACTIVE=1");
                         var tabletemp = DataSet.Tables["SYS_TRAN_CALCULATION"].Copy();
                         tabletemp.TableName = "SYS_TRAN_CALCULATION_ORIG";
@@ -210,55 +210,55 @@ namespace GARRERIA.AccBusiness.Purchase
 
                 case "DM_PR_DETAIL":
                     if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL",
                             "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID",
                             "0=1");
                     break;
 
                 case "SYS_TRAN":
                     if (DataSet.Tables.IndexOf("SYS_TRAN") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN",
                             "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
                     break;
                 case "HR_EMPLOYEE_INFO":
                     if (DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO",
                             "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL",
                             "1=1");
                     break;
                 case "DM_MARKET":
                     if (DataSet.Tables.IndexOf("DM_MARKET") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
                     break;
                 case "DM_ITEM_OP":
                     if (DataSet.Tables.IndexOf("DM_ITEM_OP") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME",
                                                   "ACTIVE=1 AND OP_TYPE='"+ IssueReceive.RECEIVE +"' AND IS_PARENT=0");
                     break;
                 case "DM_WAREHOUSE":
                     if (DataSet.Tables.IndexOf("DM_WAREHOUSE") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME",
                                                    "ACTIVE=1");
                     break;
                 case "DM_PO_CLASS":
                     if (DataSet.Tables.IndexOf("DM_PO_CLASS") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PO_CLASS", "PO_CLASS_ID,PO_CLASS_NAME",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PO_CLASS", "PO_CLASS_ID,PO_CLASS_NAME",
                                                    "ACTIVE=1");
                     break;
                 case "DM_ITEM_SOURCE":
                     if (DataSet.Tables.IndexOf("DM_ITEM_SOURCE") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME",
                                                    "ACTIVE=1");
                     break;
                 case "DM_JOB":
                     if (DataSet.Tables.IndexOf("DM_JOB") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_JOB",
                                                    "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY",
                                                    "ACTIVE=1 AND IS_PARENT=0");
                     break;
                 case "DM_CURRENCY":
                     if (DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME",
                                                    "ACTIVE=1");
                     break;
                 case "DM_ITEM":
@@ -266,13 +266,13 @@ namespace GARRERIA.AccBusiness.Purchase
                     {
                         if (GetConfigValue("ITEM_TYPE_ID_LIST").ToString() == string.Empty)
                         {
-                            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM",
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM",
                                                            "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE,IMPORT_TAX_RATE",
                                                            "ACTIVE=1 AND IS_PARENT=0");
                         }
                         else
                         {
-                            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM",
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM",
                                 "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE,IMPORT_TAX_RATE",
                                 "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " +
                                 Functions.PopulateString(GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
@@ -282,27 +282,27 @@ namespace GARRERIA.AccBusiness.Purchase
                     break;
                 case "DM_UNIT":
                     if (DataSet.Tables.IndexOf("DM_UNIT") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_UNIT", "ACTIVE=1");
                     break;
                 case "DM_VAT_TAX":
                     if (DataSet.Tables.IndexOf("DM_VAT_TAX") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE",
                                                    "ACTIVE=1");
                     break;
                 case "DM_ORGANIZATION":
                     if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION",
                                                    "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS",
                                                    "ACTIVE=1");
                     break;
                 case "DM_PAYMENT_METHOD":
                     if (DataSet.Tables.IndexOf("DM_PAYMENT_METHOD") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME",
                                                    "ACTIVE=1");
                     break;
                 case "DM_PAYMENT_TERM":
                     if (DataSet.Tables.IndexOf("DM_PAYMENT_TERM") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_TERM", "PAYMENT_TERM_ID,PAYMENT_TERM_NAME,DUE_DATE_TYPE,DUE_DAYS",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PAYMENT_TERM", "PAYMENT_TERM_ID,PAYMENT_TERM_NAME,DUE_DATE_TYPE,DUE_DAYS",
                                                    "ACTIVE=1");
                     break;
             }
@@ -314,41 +314,41 @@ namespace GARRERIA.AccBusiness.Purchase
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME",
                                         "ACTIVE=1 AND OP_TYPE='" + IssueReceive.RECEIVE +"' AND IS_PARENT=0");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PO_CLASS", "PO_CLASS_ID,PO_CLASS_NAME",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PO_CLASS", "PO_CLASS_ID,PO_CLASS_NAME",
                                           "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME",
                                         "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO",
                                            "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL",
                                            "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY",
                                        "ACTIVE=1 AND IS_PARENT=0");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
             if (GetConfigValue("ITEM_TYPE_ID_LIST").ToString() == string.Empty)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM",
                                                "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE,IMPORT_TAX_RATE",
                                                "ACTIVE=1 AND IS_PARENT=0");
             }
             else
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM",
                        "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE,IMPORT_TAX_RATE",
                        "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " +
                        Functions.PopulateString(GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
             }
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE",
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_UNIT", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE",
                                        "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION",
                                        "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS",
                                        "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_TERM", "PAYMENT_TERM_ID,PAYMENT_TERM_NAME,DUE_DATE_TYPE,DUE_DAYS",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PAYMENT_TERM", "PAYMENT_TERM_ID,PAYMENT_TERM_NAME,DUE_DATE_TYPE,DUE_DAYS",
                                                    "ACTIVE=1");
             RefreshSysCalculation();
         }
@@ -360,7 +360,7 @@ namespace GARRERIA.AccBusiness.Purchase
         /// </summary>
         private void RefreshSysCalculation()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA",
                                                       "TRAN_ID='" + TranId + "' and ACTIVE=1");
 
             DataSet.Tables["SYS_TRAN_CALCULATION_ORIG"].Clear();
@@ -482,16 +482,16 @@ namespace GARRERIA.AccBusiness.Purchase
                     break;
                 case "UNIT_PRICE":
                 case "UNIT_PRICE_WH":
-                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
                     break;
                 case "UNIT_PRICE_ORIG":
                     row[fieldname] = Functions.Round((decimal) value,
-                                                      (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG"));
+                                                      (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG"));
                     break;
                 case "QUANTITY":
                 case "QUANTITY_EXTRA":
                 case "QUANTITY_WH":
-                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
                     break;
                 // Fields not listed are stored without rounding.
                 default:
@@ -516,10 +516,10 @@ namespace GARRERIA.AccBusiness.Purchase
             var excrate = (decimal)po.DataTable.Rows[0]["exchange_rate"];
             var curid = po.DataTable.Rows[0]["currency_id"].ToString();
 
-            var decimalnumber = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            var decimalnumber = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             // Foreign currency drives the calculation from the _ORIG rules. The home values are
             // then derived from them through SetHomeValue.
-            if (curid != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (curid != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 // The home value of the changed field is brought up to date before the dependent
                 // formulas run.
@@ -606,8 +606,8 @@ namespace GARRERIA.AccBusiness.Purchase
             var excrate = (decimal)po.DataTable.Rows[0]["exchange_rate"];
             var curid = po.DataTable.Rows[0]["currency_id"].ToString();
 
-            var decimalnumber = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            if (curid != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            var decimalnumber = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            if (curid != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
 
                 foreach (DataRow row in po_detail.DataTable.Rows)
@@ -698,9 +698,9 @@ namespace GARRERIA.AccBusiness.Purchase
 
             var excrate = (decimal)po.DataTable.Rows[0]["exchange_rate"];
             var curid = po.DataTable.Rows[0]["currency_id"].ToString();
-            var decimalnumber = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            var decimalnumber = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
-            if (curid != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (curid != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 foreach (DataRow row in po_detail.DataTable.Rows)
                 {
@@ -758,9 +758,9 @@ namespace GARRERIA.AccBusiness.Purchase
 
             var excrate = (decimal)po.DataTable.Rows[0]["exchange_rate"];
             var curid = po.DataTable.Rows[0]["currency_id"].ToString();
-            var decimalnumber = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            var decimalnumber = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
-            if (curid == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (curid == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
@@ -971,7 +971,7 @@ namespace GARRERIA.AccBusiness.Purchase
                                                                         row["unit_id_wh"].ToString());
                 // When FORCE_UNIT_EXTRA_AS_UNIT is set, the extra quantity always equals the
                 // quantity and no conversion is done.
-                if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+                if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
                 {
                     row["quantity_extra"] = quantityconversion.ConvertQuantity((decimal)row["quantity"],
                                                                          row["unit_id"].ToString(),
@@ -987,7 +987,7 @@ namespace GARRERIA.AccBusiness.Purchase
                     row["unit_price_wh"] = Functions.Round(((decimal)row["unit_price"] *
                                              (decimal)row["quantity"]) /
                                             (decimal)row["quantity_wh"],
-                                            (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                                            (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
                 }
                 else
                 {
@@ -1007,7 +1007,7 @@ namespace GARRERIA.AccBusiness.Purchase
                 row["unit_price_wh"] = Functions.Round(((decimal)row["unit_price"] *
                                              (decimal)row["quantity"]) /
                                             (decimal)row["quantity_wh"],
-                                            (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                                            (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
             }
             else
             {
@@ -1172,8 +1172,8 @@ namespace GARRERIA.AccBusiness.Purchase
             var excrate = (decimal)po.DataTable.Rows[0]["exchange_rate"];
             var curid = po.DataTable.Rows[0]["currency_id"].ToString();
 
-            var decimalnumber = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            if (curid == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            var decimalnumber = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            if (curid == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 foreach (DataRow row in po_detail.DataTable.Rows)
                 {
@@ -1203,7 +1203,7 @@ namespace GARRERIA.AccBusiness.Purchase
             }
             string curid = po.DataTable.Rows[0]["currency_id"].ToString();
 
-            if (curid == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (curid == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
@@ -1342,7 +1342,7 @@ namespace GARRERIA.AccBusiness.Purchase
             InsertConfigValue("ITEM_TYPE_ID_LIST", "STRING",
                                               string.Empty);
             InsertConfigValue("FORCE_WH_UNIT_CONVERSION", "BOOLEAN",
-                                              (bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_WH_UNIT_CONVERSION"));
+                                              (bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_WH_UNIT_CONVERSION"));
             InsertConfigValue("DEFAULT_PO_IS_ONCE", "BOOLEAN",
                   true);
         }
@@ -1355,14 +1355,14 @@ namespace GARRERIA.AccBusiness.Purchase
         {
             if (GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString() == string.Empty)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL",
                          "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID",
                          "0=1");
 
             }
             else
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL",
                         "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID",
                         "0=1 AND PR_DETAIL_TYPE_ID IN " + Functions.PopulateString(GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString()));
             }
@@ -1377,20 +1377,20 @@ namespace GARRERIA.AccBusiness.Purchase
         {
             if (GetConfigValue("ITEM_TYPE_ID_LIST").ToString() == string.Empty)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM",
                                               "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE,IMPORT_TAX_RATE",
                                               "ACTIVE=1 AND IS_PARENT=0");
             }
             else
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM",
                         "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE,IMPORT_TAX_RATE",
                         "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " +
                         Functions.PopulateString(GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
             }
 
 
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_CLASS", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ITEM_CLASS", "ACTIVE=1");
 
         }
 
@@ -1916,7 +1916,7 @@ namespace GARRERIA.AccBusiness.Purchase
         {
             if (DataSet.Tables.IndexOf("DM_ITEM_VB") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_VB", "ITEM_ID,UNIT_ID,VB_ID", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_VB", "ITEM_ID,UNIT_ID,VB_ID", "ACTIVE=1");
             }
             DataView dv = new DataView(GetDm("DM_ITEM_VB"), "ITEM_ID='" + itemid + "' and UNIT_ID='" + unitid + "'", string.Empty, DataViewRowState.CurrentRows);
             if (dv.Count > 0)

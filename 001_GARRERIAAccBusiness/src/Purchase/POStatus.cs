@@ -24,10 +24,10 @@ namespace GARRERIA.AccBusiness.Purchase
 
             return new List<ItemCombobox>() 
             {
-               new ItemCombobox(PENDING_APPROVAL, ftsmain.MsgManager.GetMessage("PO_STATUS_" + PENDING_APPROVAL)),
-               new ItemCombobox(APPROVED, ftsmain.MsgManager.GetMessage("PO_STATUS_" + APPROVED)),
-               new ItemCombobox(RECEIVED, ftsmain.MsgManager.GetMessage("PO_STATUS_" + RECEIVED)),
-               new ItemCombobox(CANCEL, ftsmain.MsgManager.GetMessage("PO_STATUS_" + CANCEL)),
+               new ItemCombobox(PENDING_APPROVAL, ftsmain.MsgManager.Localize("PO_STATUS_" + PENDING_APPROVAL)),
+               new ItemCombobox(APPROVED, ftsmain.MsgManager.Localize("PO_STATUS_" + APPROVED)),
+               new ItemCombobox(RECEIVED, ftsmain.MsgManager.Localize("PO_STATUS_" + RECEIVED)),
+               new ItemCombobox(CANCEL, ftsmain.MsgManager.Localize("PO_STATUS_" + CANCEL)),
             };
         }
     }

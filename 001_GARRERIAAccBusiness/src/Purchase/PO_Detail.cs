@@ -12,7 +12,6 @@ namespace GARRERIA.AccBusiness.Purchase
 
     using GARRERIA.Global;
 
-    using GARRERIA.ShareBusiness.Global;
 
 
     [Serializable]

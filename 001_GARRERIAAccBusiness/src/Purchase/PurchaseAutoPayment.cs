@@ -5,7 +5,6 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.AccBusiness.Ledger;
-using GARRERIA.AccBusiness.Credit;
 
 namespace GARRERIA.AccBusiness.Purchase
 {

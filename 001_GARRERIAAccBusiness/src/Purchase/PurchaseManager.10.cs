@@ -11,14 +11,9 @@ using GARRERIA.AccBusiness.Sale;
 
 namespace GARRERIA.AccBusiness.Purchase
 {
-    [Serializable]
-    public class PurchaseManager : ManagerBase
+    public partial class PurchaseManager : ManagerBase
     {
 
-        [NonSerialized]
-        GARRERIA.AccBusiness.Sale.HesovcfManager mHesovcfManager;
-        public Purchase purchase;
-        public Purchase_Detail purchase_detail;
 
         /// <summary>
         /// Fills purchaseManager with a new document copied from this purchase. Its own data is
@@ -235,11 +230,11 @@ namespace GARRERIA.AccBusiness.Purchase
             DataRow item = GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
             if(item != null)
             {
-                if(item["ITEM_CLASS_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVars("VB_ITEM_CLASS").ToString())
+                if(item["ITEM_CLASS_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString())
                 {
                     if(Convert.ToBoolean(GetConfigValue("GET_PURCHASE_PRICE")))
                     {
-                        row["PRICE_LEVEL_ID"] = GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID");
+                        row["PRICE_LEVEL_ID"] = GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID");
                         GetPurchasePrice(row);
                     }
                 }
@@ -271,7 +266,7 @@ namespace GARRERIA.AccBusiness.Purchase
         /// </summary>
         public void SetAccountIdCost(DataRow row)
         {
-            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("COST_ACCOUNT_ID_BY_WAREHOUSE")) == true)
+            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("COST_ACCOUNT_ID_BY_WAREHOUSE")) == true)
             {
                 // The header must be valid, because the warehouse may be read from it.
                 if (!purchase.IsValidRow(0))
@@ -338,7 +333,7 @@ namespace GARRERIA.AccBusiness.Purchase
         {
             if (mHesovcfManager == null)
                 mHesovcfManager = new HesovcfManager(GARRERIAMain, DataSet);
-            int digit_qty = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
+            int digit_qty = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
             HesoVcfWcf gethesovcf = mHesovcfManager.GetHeso_VcfHeso_Wcf((decimal)row["TEMPERATURE"], (decimal)row["DENSITY"]);
             if (gethesovcf != null)
             {
@@ -448,7 +443,7 @@ namespace GARRERIA.AccBusiness.Purchase
                         total += (decimal)row["QUANTITY"];
                 }
             }
-            int digit_amount = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+            int digit_amount = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
 
             // A total of zero (no valid rows, or all amounts or quantities zero) leaves every
             // row's purchase cost unchanged instead of dividing by zero.
@@ -527,7 +522,7 @@ namespace GARRERIA.AccBusiness.Purchase
         /// </summary>
         public override void PrepareUpdateData()
         {
-            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("DETAILED_PERMISSION")))
+            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("DETAILED_PERMISSION")))
             {
                 if (ObjectList[0].DataTable.Rows.Count > 0)
                 {
@@ -547,7 +542,7 @@ namespace GARRERIA.AccBusiness.Purchase
             // Pending edits are committed before JOB_ID is filled and the rules are checked, so
             // they see the current values.
             this.EndEdit();
-            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("USE_JOB_MAPPING")))
+            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("USE_JOB_MAPPING")))
             {
                 foreach (DataRow dr in purchase_detail.DataTable.Rows)
                 {

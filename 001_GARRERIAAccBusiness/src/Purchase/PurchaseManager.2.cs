@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
-using GARRERIA.AccBusiness.Agency;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.ShareBusiness.Agency;
 using GARRERIA.Base.Classes;
 using GARRERIA.AccBusiness.Sale;
 using GARRERIA.Base.Forms;

@@ -24,9 +24,9 @@ namespace GARRERIA.AccBusiness.Purchase
 
             decimal exrate = (decimal)purchase.DataTable.Rows[0]["exchange_rate"];
             string currencyid = purchase.DataTable.Rows[0]["currency_id"].ToString();
-            decimal decimalamount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            decimal decimalamount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
-            if (currencyid == this.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (currencyid == this.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 foreach (DataRow row in purchase_detail.DataTable.Rows)
                 {
@@ -58,11 +58,11 @@ namespace GARRERIA.AccBusiness.Purchase
 
             decimal exrate = (decimal)purchase.DataTable.Rows[0]["exchange_rate"];
             string currencyid = purchase.DataTable.Rows[0]["currency_id"].ToString();
-            decimal decimalamount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            decimal decimalamount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
             // For a foreign currency the _ORIG amounts are left alone, and only the cost-of-goods
             // unit price is recalculated.
-            if (currencyid != this.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (currencyid != this.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 if (row.RowState != DataRowState.Deleted)  
                     this.CalculateCOGUnitPrice(row);        
@@ -100,7 +100,7 @@ namespace GARRERIA.AccBusiness.Purchase
         {
             if ((decimal)row["quantity_wh"] != 0)
             {
-                row["COG_Unit_Price"] = Functions.Round((decimal)row["COG_AMOUNT"] / (decimal)row["QUANTITY_WH"], (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                row["COG_Unit_Price"] = Functions.Round((decimal)row["COG_AMOUNT"] / (decimal)row["QUANTITY_WH"], (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
             }
             else
             {
@@ -317,7 +317,7 @@ namespace GARRERIA.AccBusiness.Purchase
 
             // Kiem tra khong cho sua neu phieu mua hang da thanh toan
             if (purchase.DataTable.Rows.Count > 0 && purchase.DataTable.Rows[0].RowState != DataRowState.Added
-                && ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("ALLOW_CHANGE_AFTER_PAYMENT")) == false && (bool)this.GARRERIAMain.SystemVars.GetSystemVars("PR_PAYMENT_DETAIL") == false)
+                && ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("ALLOW_CHANGE_AFTER_PAYMENT")) == false && (bool)this.GARRERIAMain.SystemVars.GetSystemVar("PR_PAYMENT_DETAIL") == false)
             {
                 Guid prKey = Guid.Empty;
                 DataRow row = purchase.DataTable.Rows[0];
@@ -432,7 +432,7 @@ namespace GARRERIA.AccBusiness.Purchase
         /// </summary>
         public void SetQuantityWH(DataRow row)
         {
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("FORCE_WH_UNIT_CONVERSION"))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("FORCE_WH_UNIT_CONVERSION"))
             {
                 if (quantityconversion == null)
                 {
@@ -442,7 +442,7 @@ namespace GARRERIA.AccBusiness.Purchase
                 decimal wq = quantityconversion.ConvertQuantity((decimal)row["quantity"], row["unit_id"].ToString(), row["unit_id_wh"].ToString());
 
                 decimal eq;
-                if (!(bool)this.GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+                if (!(bool)this.GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
                 {
                     eq = quantityconversion.ConvertQuantity((decimal)row["quantity"], row["unit_id"].ToString(), row["unit_id_extra"].ToString());
                     // A conversion result of zero leaves QUANTITY_EXTRA as it was, so a value the
@@ -479,7 +479,7 @@ namespace GARRERIA.AccBusiness.Purchase
                     // The unit price is rescaled so the line total stays the same. For example, 2
                     // boxes at 12 each, converted to 24 pieces, gives 12 * 2 / 24 = 0.50 per
                     // piece.
-                    up = Functions.Round(((decimal)row["unit_price"] * (decimal)row["quantity"] / (decimal)row["quantity_wh"]), (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                    up = Functions.Round(((decimal)row["unit_price"] * (decimal)row["quantity"] / (decimal)row["quantity_wh"]), (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
                 }
                 if (up != (decimal)row["UNIT_PRICE_WH"])
                 {
@@ -501,7 +501,7 @@ namespace GARRERIA.AccBusiness.Purchase
             row["quantity"] = quantityconversion.ConvertQuantityReverse((decimal)row["quantity_wh"], row["unit_id"].ToString(), row["unit_id_wh"].ToString());
             if ((decimal)row["quantity_wh"] != 0)
             {
-                row["unit_price_wh"] = Functions.Round(((decimal)row["unit_price"] * (decimal)row["quantity"] / (decimal)row["quantity_wh"]), (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                row["unit_price_wh"] = Functions.Round(((decimal)row["unit_price"] * (decimal)row["quantity"] / (decimal)row["quantity_wh"]), (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
             }
             else
             {
@@ -515,7 +515,7 @@ namespace GARRERIA.AccBusiness.Purchase
         {
             if ((decimal)row["quantity_wh"] != 0)
             {
-                row["unit_price_wh"] = Functions.Round(((decimal)row["unit_price"] * (decimal)row["quantity"] / (decimal)row["quantity_wh"]), (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                row["unit_price_wh"] = Functions.Round(((decimal)row["unit_price"] * (decimal)row["quantity"] / (decimal)row["quantity_wh"]), (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
             }
             else
             {
@@ -583,7 +583,7 @@ namespace GARRERIA.AccBusiness.Purchase
                 // With detailed permissions, the right to check depends on the header row state:
                 // added needs add, deleted needs delete, and anything else needs edit. Without
                 // detailed permissions, one general update right covers all three.
-                if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("DETAILED_PERMISSION"))
+                if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("DETAILED_PERMISSION"))
                 {
                     if (this.ObjectList[0].DataTable.Rows.Count > 0)
                     {
@@ -632,7 +632,7 @@ namespace GARRERIA.AccBusiness.Purchase
                         // configured placeholder to decide whether to fetch a final number or
                         // restore the old one.
                         originalTranNoEmpty = this.ObjectList[0].DataTable.Rows[0][this.TranNoField].ToString();
-                        if (originalTranNoEmpty == this.GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                        if (originalTranNoEmpty == this.GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                         {
                             // The temporary number must be checked again, because it did not exist
                             // when CheckBusinessRules ran its duplicate check.
@@ -656,7 +656,7 @@ namespace GARRERIA.AccBusiness.Purchase
 
                         // The final number is fetched only after the rows are written and inside
                         // the same transaction, so a rollback also releases the number.
-                        if (originalTranNoEmpty == this.GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                        if (originalTranNoEmpty == this.GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                             this.GetTranNo(tran);
 
                         this.UpdateOtherTranNo(tran);
@@ -666,7 +666,7 @@ namespace GARRERIA.AccBusiness.Purchase
                         // Nothing is left to write, so the placeholder is restored and the unused
                         // transaction is rolled back. Errors from the rollback are swallowed so
                         // they cannot hide the real outcome.
-                        if (originalTranNoEmpty == this.GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                        if (originalTranNoEmpty == this.GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                             this.ObjectList[0].DataTable.Rows[0][this.TranNoField] = originalTranNoEmpty;
 
                         this.RestoreOtherTranNo(originalOtherTranNoEmpty);
@@ -684,7 +684,7 @@ namespace GARRERIA.AccBusiness.Purchase
             {
                 // The placeholder is restored before rethrowing, so the form shows the placeholder
                 // again and not a temporary number that was never saved.
-                if (originalTranNoEmpty == this.GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                if (originalTranNoEmpty == this.GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                     this.ObjectList[0].DataTable.Rows[0][this.TranNoField] = originalTranNoEmpty;
 
                 this.RestoreOtherTranNo(originalOtherTranNoEmpty);
@@ -702,7 +702,7 @@ namespace GARRERIA.AccBusiness.Purchase
             }
             catch (Exception ex)
             {
-                if (originalTranNoEmpty == this.GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                if (originalTranNoEmpty == this.GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                     this.ObjectList[0].DataTable.Rows[0][this.TranNoField] = originalTranNoEmpty;
 
                 this.RestoreOtherTranNo(originalOtherTranNoEmpty);

@@ -4,7 +4,6 @@ using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.AccBusiness.Logics;
 using GARRERIA.AccBusiness.Ledger;
 using GARRERIA.AccBusiness.Warehouse;
 

@@ -35,9 +35,9 @@ namespace GARRERIA.AccBusiness.Purchase
                     return;
                 }
                 if (TranId == TranIDType.Ntl)
-                    mVatTransaction.TranId = GARRERIAMain.SystemVars.GetSystemVars(ShareBusiness.ShareRepository.Vars.VAT_SALE_TRAN_ID).ToString();
+                    mVatTransaction.TranId = GARRERIAMain.SystemVars.GetSystemVar(ShareBusiness.ShareRepository.Vars.VAT_SALE_TRAN_ID).ToString();
                 else
-                    mVatTransaction.TranId = GARRERIAMain.SystemVars.GetSystemVars(ShareBusiness.ShareRepository.Vars.VAT_PURCHASE_TRAN_ID).ToString();
+                    mVatTransaction.TranId = GARRERIAMain.SystemVars.GetSystemVar(ShareBusiness.ShareRepository.Vars.VAT_PURCHASE_TRAN_ID).ToString();
                 foreach (DataRow r in purchase_detail.DataTable.Rows)
                 {
                     if (r.RowState != DataRowState.Deleted)
@@ -69,7 +69,7 @@ namespace GARRERIA.AccBusiness.Purchase
                         rw.Item_Name = (String)r["Description"];
                         // With TAX_REPORT_BY_SECOND_CURRENCY on, VAT is reported from the *_extra
                         // columns instead of the base-currency ones.
-                        if ((bool)GARRERIAMain.SystemVars.GetSystemVars(ShareBusiness.ShareRepository.Vars.TAX_REPORT_BY_SECOND_CURRENCY))
+                        if ((bool)GARRERIAMain.SystemVars.GetSystemVar(ShareBusiness.ShareRepository.Vars.TAX_REPORT_BY_SECOND_CURRENCY))
                         {
                             if (TranId == TranIDType.Ntl)
                             {
@@ -142,7 +142,7 @@ namespace GARRERIA.AccBusiness.Purchase
                                 rw.Debit_Credit = DebitCredit.DEB;
                             }
                         rw.Comments = (String)dr["Comments"];
-                        if ((bool)GARRERIAMain.SystemVars.GetSystemVars(ShareBusiness.ShareRepository.Vars.USING_VAT_TRAN_SERIE))
+                        if ((bool)GARRERIAMain.SystemVars.GetSystemVar(ShareBusiness.ShareRepository.Vars.USING_VAT_TRAN_SERIE))
                         {
                             if (TranId == TranIDType.Ntl)
                             {
@@ -152,16 +152,16 @@ namespace GARRERIA.AccBusiness.Purchase
                                 if (rw.Vat_Tran_No.Trim().Length != 0 && rw.Account_ID.Trim().Length != 0 &&
                                     rw.Pr_Detail_Name.Trim().Length != 0 && rw.Vat_Tax_Id.Trim().Length != 0)
                                     mVatTransaction.Add(rw.Copy());
-                                else if (rw.Vat_Tax_Id.Length != 0 && rw.Vat_Tran_No.Trim().Length != 0 && (bool)GARRERIAMain.SystemVars.GetSystemVars(ShareBusiness.ShareRepository.Vars.SHOW_VAT_WARNING))
-                                    GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.GetMessage("MSG_WARNING_VAT_SALE"));
+                                else if (rw.Vat_Tax_Id.Length != 0 && rw.Vat_Tran_No.Trim().Length != 0 && (bool)GARRERIAMain.SystemVars.GetSystemVar(ShareBusiness.ShareRepository.Vars.SHOW_VAT_WARNING))
+                                    GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.Localize("MSG_WARNING_VAT_SALE"));
                             }
                             else
                                 if (rw.Vat_Tran_No.Trim().Length != 0 && rw.Account_ID.Trim().Length != 0 &&
                                 rw.Pr_Detail_Name.Trim().Length != 0 && rw.Vat_Tax_Id.Trim().Length != 0 && rw.Vat_Purchase_Id.Trim().Length != 0)
                                     mVatTransaction.Add(rw.Copy());
                                 else
-                                    if (rw.Vat_Tax_Id.Length != 0 && rw.Vat_Tran_No.Trim().Length != 0 && (bool)GARRERIAMain.SystemVars.GetSystemVars(ShareBusiness.ShareRepository.Vars.SHOW_VAT_WARNING))
-                                        GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.GetMessage("MSG_WARNING_VAT_PURCHASE"));
+                                    if (rw.Vat_Tax_Id.Length != 0 && rw.Vat_Tran_No.Trim().Length != 0 && (bool)GARRERIAMain.SystemVars.GetSystemVar(ShareBusiness.ShareRepository.Vars.SHOW_VAT_WARNING))
+                                        GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.Localize("MSG_WARNING_VAT_PURCHASE"));
                         }
                         else
                             if (TranId == TranIDType.Ntl)
@@ -171,16 +171,16 @@ namespace GARRERIA.AccBusiness.Purchase
                                     rw.Item_Name.Trim().Length != 0 && rw.Pr_Detail_Name.Trim().Length != 0 && rw.Vat_Tax_Id.Trim().Length != 0)
                                     mVatTransaction.Add(rw.Copy());
                                 else
-                                    if (rw.Vat_Tran_No.Trim().Length != 0 && (bool)GARRERIAMain.SystemVars.GetSystemVars(ShareBusiness.ShareRepository.Vars.SHOW_VAT_WARNING))
-                                        GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.GetMessage("MSG_WARNING_VAT_SALE"));
+                                    if (rw.Vat_Tran_No.Trim().Length != 0 && (bool)GARRERIAMain.SystemVars.GetSystemVar(ShareBusiness.ShareRepository.Vars.SHOW_VAT_WARNING))
+                                        GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.Localize("MSG_WARNING_VAT_SALE"));
                             }
                             else
                                 if (rw.Vat_Tran_No.Trim().Length != 0 && rw.Account_ID.Trim().Length != 0 &&
                                 rw.Item_Name.Trim().Length != 0 && rw.Pr_Detail_Name.Trim().Length != 0 && rw.Vat_Tax_Id.Trim().Length != 0)
                                     mVatTransaction.Add(rw.Copy());
                                 else
-                                    if (rw.Vat_Tran_No.Trim().Length != 0 && (bool)GARRERIAMain.SystemVars.GetSystemVars(ShareBusiness.ShareRepository.Vars.SHOW_VAT_WARNING))
-                                        GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.GetMessage("MSG_WARNING_VAT_PURCHASE"));
+                                    if (rw.Vat_Tran_No.Trim().Length != 0 && (bool)GARRERIAMain.SystemVars.GetSystemVar(ShareBusiness.ShareRepository.Vars.SHOW_VAT_WARNING))
+                                        GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.Localize("MSG_WARNING_VAT_PURCHASE"));
                     }
                 }
                 if (dr.RowState != DataRowState.Added)
@@ -255,9 +255,9 @@ namespace GARRERIA.AccBusiness.Purchase
         public void SetProductCost(ReportPeriod dataperiod, String jobid, String itemid, decimal amount, decimal amount_extra, decimal quantity)
         {
             String orgfilter = GetOrganizationFilter();
-            int decimal_price = (int)GARRERIAMain.SystemVars.GetSystemVars(ShareBusiness.ShareRepository.Vars.DECIMAL_PRICE);
-            int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVars(ShareBusiness.ShareRepository.Vars.DECIMAL_AMOUNT);
-            int decimal_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVars(ShareBusiness.ShareRepository.Vars.DECIMAL_AMOUNT_ORIG);
+            int decimal_price = (int)GARRERIAMain.SystemVars.GetSystemVar(ShareBusiness.ShareRepository.Vars.DECIMAL_PRICE);
+            int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVar(ShareBusiness.ShareRepository.Vars.DECIMAL_AMOUNT);
+            int decimal_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVar(ShareBusiness.ShareRepository.Vars.DECIMAL_AMOUNT_ORIG);
             decimal u_price = 0;
             decimal u_price_orig = 0;
             decimal u_price_extra = 0;
@@ -405,8 +405,8 @@ namespace GARRERIA.AccBusiness.Purchase
                 string accountID = purchase.DataTable.Rows[0]["ACCOUNT_ID_PR"].ToString();
                 if (!Sys_Tran_Duplicate.IsDuplicate(GARRERIAMain, TranId, accountID) && Dm_Account.GetAccountType(GARRERIAMain, accountID) == AccountType.CASH && purchase.DataTable.Rows[0]["REFERENCE_NO"].ToString() == string.Empty)
                 {
-                    purchase.DataTable.Rows[0]["REFERENCE_NO"] = Functions.GetTranNo(TranIDType.PC, GetOrganizationID(), GARRERIAMain.DayStartOfCurrentYear.Year, GARRERIAMain, tran, (bool)GARRERIAMain.SystemVars.GetSystemVars(ShareBusiness.ShareRepository.Vars.FIX_LENGTH_TRAN_NO),
-                        (int)GARRERIAMain.SystemVars.GetSystemVars(ShareBusiness.ShareRepository.Vars.TRAN_NO_LENGTH), (bool)GARRERIAMain.SystemVars.GetSystemVars(ShareBusiness.ShareRepository.Vars.TRAN_NO_BY_CODE), false);
+                    purchase.DataTable.Rows[0]["REFERENCE_NO"] = Functions.GetTranNo(TranIDType.PC, GetOrganizationID(), GARRERIAMain.DayStartOfCurrentYear.Year, GARRERIAMain, tran, (bool)GARRERIAMain.SystemVars.GetSystemVar(ShareBusiness.ShareRepository.Vars.FIX_LENGTH_TRAN_NO),
+                        (int)GARRERIAMain.SystemVars.GetSystemVar(ShareBusiness.ShareRepository.Vars.TRAN_NO_LENGTH), (bool)GARRERIAMain.SystemVars.GetSystemVar(ShareBusiness.ShareRepository.Vars.TRAN_NO_BY_CODE), false);
                     return purchase.DataTable.Rows[0]["REFERENCE_NO"].ToString();
                 }
             }
@@ -421,8 +421,8 @@ namespace GARRERIA.AccBusiness.Purchase
                 {
                     // The call with a true last argument returns nothing to the caller. Empty is
                     // returned so that nothing is restored.
-                    Functions.GetTranNo(TranIDType.PC, GetOrganizationID(), GARRERIAMain.DayStartOfCurrentYear.Year, GARRERIAMain, tran, (bool)GARRERIAMain.SystemVars.GetSystemVars(ShareBusiness.ShareRepository.Vars.FIX_LENGTH_TRAN_NO),
-                       (int)GARRERIAMain.SystemVars.GetSystemVars(ShareBusiness.ShareRepository.Vars.TRAN_NO_LENGTH), (bool)GARRERIAMain.SystemVars.GetSystemVars(ShareBusiness.ShareRepository.Vars.TRAN_NO_BY_CODE), true);
+                    Functions.GetTranNo(TranIDType.PC, GetOrganizationID(), GARRERIAMain.DayStartOfCurrentYear.Year, GARRERIAMain, tran, (bool)GARRERIAMain.SystemVars.GetSystemVar(ShareBusiness.ShareRepository.Vars.FIX_LENGTH_TRAN_NO),
+                       (int)GARRERIAMain.SystemVars.GetSystemVar(ShareBusiness.ShareRepository.Vars.TRAN_NO_LENGTH), (bool)GARRERIAMain.SystemVars.GetSystemVar(ShareBusiness.ShareRepository.Vars.TRAN_NO_BY_CODE), true);
                     return String.Empty; 
                 }
             }

@@ -47,7 +47,7 @@ namespace GARRERIA.AccBusiness.Purchase
             base.InsertConfigValue("TOTAL_PRINT_OUTPUT_LINE", "INT", 0);
             // Unlike the other options, this one takes its default from the system-wide setting of
             // the same name. The cast throws if that setting is not a boolean.
-            base.InsertConfigValue("DRAFT_STATUS_ON_NEW", "BOOLEAN", (bool) base.GARRERIAMain.SystemVars.GetSystemVars("DRAFT_STATUS_ON_NEW"));
+            base.InsertConfigValue("DRAFT_STATUS_ON_NEW", "BOOLEAN", (bool) base.GARRERIAMain.SystemVars.GetSystemVar("DRAFT_STATUS_ON_NEW"));
             base.InsertConfigValue("VAT_PAY_TO_VENDOR", "BOOLEAN", true);
             base.InsertConfigValue("BLOCK_WAREHOUSE_ID", "STRING", string.Empty);
             base.InsertConfigValue("DIVIDE_LOT_NO", "BOOLEAN", false);
@@ -82,7 +82,7 @@ namespace GARRERIA.AccBusiness.Purchase
                     // The override applies only when a fixed price level is configured. The
                     // non-empty check stops an empty PRICE_LEVEL_ID from matching an empty setting
                     // and wiping VAT on every line.
-                    if (detailrow["PRICE_LEVEL_ID"].ToString() == base.GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() && base.GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
+                    if (detailrow["PRICE_LEVEL_ID"].ToString() == base.GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() && base.GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
                     {
                         detailrow["VAT_TAX_ID"] = string.Empty;
                         detailrow["VAT_TAX_RATE"] = 0;
@@ -119,14 +119,14 @@ namespace GARRERIA.AccBusiness.Purchase
                     }
                     // This must run after the rate lookup above, so that lines at the fixed price
                     // level always end with no VAT code and a rate of 0.
-                    if (detailrow["PRICE_LEVEL_ID"].ToString() == base.GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() && base.GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
+                    if (detailrow["PRICE_LEVEL_ID"].ToString() == base.GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() && base.GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
                     {
                         detailrow["VAT_TAX_ID"] = string.Empty;
                         detailrow["VAT_TAX_RATE"] = 0;
                     }
                     detailrow["ACCOUNT_ID_COST"] = row["ACCOUNT_ID_COST"];
                     this.GetFixedPrice(detailrow);
-                    if ((bool) base.GARRERIAMain.SystemVars.GetSystemVars("USE_JOB_MAPPING"))
+                    if ((bool) base.GARRERIAMain.SystemVars.GetSystemVar("USE_JOB_MAPPING"))
                     {
                         // The job is resolved from organization, operation, item and item status.
                         // An empty result leaves any job already on the row unchanged.
@@ -328,12 +328,12 @@ namespace GARRERIA.AccBusiness.Purchase
         {
             if (this.GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString() == string.Empty)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1");
             }
             else
             {
                 // PopulateString builds the IN list from the configured string.
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1 AND PR_DETAIL_TYPE_ID IN " + Functions.PopulateString(this.GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString()));
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1 AND PR_DETAIL_TYPE_ID IN " + Functions.PopulateString(this.GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString()));
             }
         }
 
@@ -346,15 +346,15 @@ namespace GARRERIA.AccBusiness.Purchase
         {
             if (this.GetConfigValue("ITEM_TYPE_ID_LIST").ToString() == string.Empty)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE,IMPORT_TAX_RATE", "ACTIVE=1 AND IS_PARENT=0");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE,IMPORT_TAX_RATE", "ACTIVE=1 AND IS_PARENT=0");
             }
             else
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE,IMPORT_TAX_RATE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(this.GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE,IMPORT_TAX_RATE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(this.GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
             }
             // The item classes are reloaded with the items so that class lookups match the new
             // item list.
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM_CLASS", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "DM_ITEM_CLASS", "ACTIVE=1");
         }
 
         /// <summary>

@@ -41,7 +41,7 @@ namespace GARRERIA.AccBusiness.Purchase
                 // The fixed price level uses the issue-side price list. All other levels use the
                 // receive side. The empty-string check stops an unset system value from matching
                 // an empty level.
-                if (price_level_id == GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() && GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
+                if (price_level_id == GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() && GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
                 {
                     // Each price source is created on first use and kept for later lines.
                     if (salepricediscount == null)
@@ -435,7 +435,7 @@ namespace GARRERIA.AccBusiness.Purchase
             // the same table.
             if (DataSet.Tables.IndexOf("DM_POSTING_VIEW") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_POSTING_VIEW", "DAY_START,DAY_END,ITEM_SOURCE_ID,ITEM_OP_ID,ITEM_CLASS_ID,ITEM_ID,PR_DETAIL_CLASS_ID,WAREHOUSE_CLASS_ID,ISSUE_RECEIVE,NOT_ITEM_ID,ACCOUNT_ID_DEBIT,ACCOUNT_ID_CREDIT,POSTING_FORMULA,PR_DETAIL_ID,JOB_ID,EXPENSE_ID,IS_VAT,IS_WAREHOUSE", "ACTIVE=1 AND ISSUE_RECEIVE='N'");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_POSTING_VIEW", "DAY_START,DAY_END,ITEM_SOURCE_ID,ITEM_OP_ID,ITEM_CLASS_ID,ITEM_ID,PR_DETAIL_CLASS_ID,WAREHOUSE_CLASS_ID,ISSUE_RECEIVE,NOT_ITEM_ID,ACCOUNT_ID_DEBIT,ACCOUNT_ID_CREDIT,POSTING_FORMULA,PR_DETAIL_ID,JOB_ID,EXPENSE_ID,IS_VAT,IS_WAREHOUSE", "ACTIVE=1 AND ISSUE_RECEIVE='N'");
                 foreach (DataRow r in DataSet.Tables["DM_POSTING_VIEW"].Rows)
                 {
                     // Each list is wrapped in commas so filters can match whole entries with LIKE

@@ -7,9 +7,7 @@ using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.AccBusiness.Partners;
 using GARRERIA.AccBusiness.Sale;
-using GARRERIA.AccBusiness.Categories;
 using GARRERIA.AccBusiness.Contracts;
 using GARRERIA.AccBusiness.Warehouse;
 using GARRERIA.TransportBusiness;
@@ -358,7 +356,7 @@ namespace GARRERIA.AccBusiness.Purchase
                 // Lines priced at the fixed level carry no VAT, overriding the item's rate set
                 // above. The empty-level check stops lines with no price level from matching when
                 // the system variable is empty.
-                if (row["PRICE_LEVEL_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() && GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
+                if (row["PRICE_LEVEL_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() && GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
                 {
                     row["VAT_TAX_ID"] = string.Empty;
                     row["VAT_TAX_RATE"] = 0;

@@ -132,7 +132,7 @@ namespace GARRERIA.AccBusiness.Purchase
             {
                 // True when TranId is in the TRAN_ID_RETURN list held in system variables. It is
                 // read again on every access.
-                return Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(TranId, GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_RETURN").ToString());
+                return Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(TranId, GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_RETURN").ToString());
             }
         }
 
@@ -211,10 +211,10 @@ namespace GARRERIA.AccBusiness.Purchase
                             // The filter changes with whether PR_DETAIL_TYPE_ID_LIST is
                             // configured. Either way the table is loaded only once per DataSet.
                             if (GetConfigValue(Constant.PR_DETAIL_TYPE_ID_LIST).ToString() == string.Empty)
-                                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID",
+                                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID",
                                                         "0=1");
                             else
-                                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID",
+                                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID",
                                                         "0=1" + " AND " + PrDetailColumn.PR_DETAIL_TYPE_ID + " IN " + GetConfigValue(Constant.PR_DETAIL_TYPE_ID_LIST).ToString().PopulateString());
                               
                         }
@@ -227,75 +227,75 @@ namespace GARRERIA.AccBusiness.Purchase
                         // Only TRAN_ID, TRAN_CLASS and TRAN_SUB_CLASS of active transactions are
                         // loaded.
                         if (DataSet.Tables.IndexOf(LedgerTable.SYS_TRAN) < 0)
-                             GARRERIAMain.TableManager.LoadTable(DataSet, LedgerTable.SYS_TRAN, "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, LedgerTable.SYS_TRAN, "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
                         break;
                     }
                 case HrTable.HR_EMPLOYEE_INFO:
                     {
                         if (DataSet.Tables.IndexOf(HrTable.HR_EMPLOYEE_INFO) < 0)
-                             GARRERIAMain.TableManager.LoadTable(DataSet, HrTable.HR_EMPLOYEE_INFO, "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
+                             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, HrTable.HR_EMPLOYEE_INFO, "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
                          break;
                    
                     }
                 case DmTable.DM_EXPENSE: 
                     {
                         if (DataSet.Tables.IndexOf(DmTable.DM_EXPENSE) < 0)
-                             GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_EXPENSE, "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1 and IS_PARENT=0");
+                             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTable.DM_EXPENSE, "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1 and IS_PARENT=0");
                         break;
                     }
 
                 case DmTable.DM_MARKET: 
                     {
                         if (DataSet.Tables.IndexOf(DmTable.DM_MARKET) < 0)
-                             GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_MARKET, "MARKET_ID,MARKET_NAME", "ACTIVE=1");
+                             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTable.DM_MARKET, "MARKET_ID,MARKET_NAME", "ACTIVE=1");
                         break;
                     }
                 case DmTable.DM_ITEM_OP:
                     {
                         if (DataSet.Tables.IndexOf(DmTable.DM_ITEM_OP) < 0)
-                            GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_ITEM_OP, "ITEM_OP_ID,ITEM_OP_NAME,VB_ITEM_OP_ID,OP_TYPE", "ACTIVE=1 AND OP_TYPE='" + IssueReceive.RECEIVE + "' and IS_PARENT=0");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTable.DM_ITEM_OP, "ITEM_OP_ID,ITEM_OP_NAME,VB_ITEM_OP_ID,OP_TYPE", "ACTIVE=1 AND OP_TYPE='" + IssueReceive.RECEIVE + "' and IS_PARENT=0");
                         break;
                     }
                 case DmTable.DM_WAREHOUSE: 
                     {
                         if (DataSet.Tables.IndexOf(DmTable.DM_WAREHOUSE) < 0)
-                             GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_WAREHOUSE, "WAREHOUSE_ID,WAREHOUSE_CLASS_ID,WAREHOUSE_NAME,ORGANIZATION_ID,ROOM_ID,COST_ACCOUNT_ID", "ACTIVE=1 AND IS_PARENT=0");
+                             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTable.DM_WAREHOUSE, "WAREHOUSE_ID,WAREHOUSE_CLASS_ID,WAREHOUSE_NAME,ORGANIZATION_ID,ROOM_ID,COST_ACCOUNT_ID", "ACTIVE=1 AND IS_PARENT=0");
                         break;
                     }
                 case DmTable.DM_ITEM_SOURCE: 
                     {
                         if (DataSet.Tables.IndexOf(DmTable.DM_ITEM_SOURCE) < 0)
-                             GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_ITEM_SOURCE, "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
+                             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTable.DM_ITEM_SOURCE, "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
                         break;
                     }
                 case DmTable.DM_ITEM_STATUS: 
                     {
                         if (DataSet.Tables.IndexOf(DmTable.DM_ITEM_STATUS) < 0)
-                             GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_ITEM_STATUS, "ITEM_STATUS_ID,ITEM_STATUS_NAME", "ACTIVE=1");
+                             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTable.DM_ITEM_STATUS, "ITEM_STATUS_ID,ITEM_STATUS_NAME", "ACTIVE=1");
                         break;
                     }
                 case DmTable.DM_VEHICLE: 
                     {
                         if (DataSet.Tables.IndexOf(DmTable.DM_VEHICLE) < 0)
-                             GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_VEHICLE, "VEHICLE_ID,VEHICLE_TYPE_ID", "ACTIVE=1");
+                             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTable.DM_VEHICLE, "VEHICLE_ID,VEHICLE_TYPE_ID", "ACTIVE=1");
                         break;
                     }
                 case DmTable.DM_VAT_PURCHASE:
                     {
                         if (DataSet.Tables.IndexOf(DmTable.DM_VAT_PURCHASE) < 0)
-                            GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_VAT_PURCHASE, "VAT_PURCHASE_ID,VAT_PURCHASE_NAME", "1=1");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTable.DM_VAT_PURCHASE, "VAT_PURCHASE_ID,VAT_PURCHASE_NAME", "1=1");
                         break;
                     }
                 case DmTable.DM_JOB:
                     {
                         if (DataSet.Tables.IndexOf(DmTable.DM_JOB) < 0)
-                            GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_JOB, "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY", "ACTIVE=1 and IS_PARENT=0");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTable.DM_JOB, "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY", "ACTIVE=1 and IS_PARENT=0");
                         break;
                     }
                 case DmTable.DM_CURRENCY:
                     {
                         if (DataSet.Tables.IndexOf(DmTable.DM_CURRENCY) < 0)
-                            GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_CURRENCY, "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTable.DM_CURRENCY, "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
                         break;
                     }
                 case DmTable.DM_ITEM:
@@ -304,64 +304,64 @@ namespace GARRERIA.AccBusiness.Purchase
                         // not empty. Otherwise every active leaf item is loaded.
                         if (DataSet.Tables.IndexOf(DmTable.DM_ITEM) < 0)
                             if (GetConfigValue(Constant.ITEM_TYPE_ID_LIST).ToString() == string.Empty)
-                                GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_ITEM, "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE,IMPORT_TAX_RATE",
+                                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTable.DM_ITEM, "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE,IMPORT_TAX_RATE",
                                                       "ACTIVE=1 AND IS_PARENT=0");
                             else
-                                GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_ITEM, "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE,IMPORT_TAX_RATE",
+                                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTable.DM_ITEM, "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE,IMPORT_TAX_RATE",
                                                     "ACTIVE=1 AND IS_PARENT=0" + " AND " + ItemColumn.ITEM_TYPE_ID + " IN " + GetConfigValue(Constant.ITEM_TYPE_ID_LIST).ToString().PopulateString());
                         break;
                     }
                 case DmTable.DM_UNIT:
                     {
                         if (DataSet.Tables.IndexOf(DmTable.DM_UNIT) < 0)
-                            GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_UNIT, "ACTIVE=1");
+                            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, DmTable.DM_UNIT, "ACTIVE=1");
                         break;
                     }
                 case DmTable.DM_PRICE_LEVEL:
                     {
                         if (DataSet.Tables.IndexOf(DmTable.DM_PRICE_LEVEL) < 0)
-                            GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_PRICE_LEVEL, "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTable.DM_PRICE_LEVEL, "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
                         break;
                     }
                 case DmTable.DM_ACCOUNT:
                     {
                         if (DataSet.Tables.IndexOf(DmTable.DM_ACCOUNT) < 0)
-                            if ((bool)GARRERIAMain.SystemVars.GetSystemVars(Variables.SHOW_ACCOUNT_ID_NAME_ULS))
-                                GARRERIAMain.TableManager.LoadTable1(DataSet, DmTable.DM_ACCOUNT, "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE",
+                            if ((bool)GARRERIAMain.SystemVars.GetSystemVar(Variables.SHOW_ACCOUNT_ID_NAME_ULS))
+                                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTable.DM_ACCOUNT, "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE",
                                                      "ACTIVE=1 AND IS_PARENT=0 AND IS_OOB=0");
                             else
-                                GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_ACCOUNT, "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE",
+                                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTable.DM_ACCOUNT, "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE",
                                                      "ACTIVE=1 AND IS_PARENT=0 AND IS_OOB=0");
                         break;
                     }
                 case DmTable.DM_JOB_ITEM:
                     {
                         if (DataSet.Tables.IndexOf(DmTable.DM_JOB_ITEM) < 0)
-                            GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_JOB_ITEM, "1=1");
+                            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, DmTable.DM_JOB_ITEM, "1=1");
                         break;
                     }
                 case DmTable.DM_VAT_TAX:
                     {
                         if (DataSet.Tables.IndexOf(DmTable.DM_VAT_TAX) < 0)
-                            GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_VAT_TAX, "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTable.DM_VAT_TAX, "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
                         break;
                     }
                 case DmTable.DM_ORGANIZATION:
                     {
                         if (DataSet.Tables.IndexOf(DmTable.DM_ORGANIZATION) < 0)
-                            GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_ORGANIZATION, "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTable.DM_ORGANIZATION, "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
                         break;
                     }
                 case DmTable.DM_PAYMENT_METHOD:
                     {
                         if (DataSet.Tables.IndexOf(DmTable.DM_PAYMENT_METHOD) < 0)
-                            GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_PAYMENT_METHOD, "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "ACTIVE=1");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTable.DM_PAYMENT_METHOD, "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "ACTIVE=1");
                         break;
                     }
                 case DmTable.DM_PAYMENT_TERM:
                     {
                         if (DataSet.Tables.IndexOf(DmTable.DM_PAYMENT_TERM) < 0)
-                            GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_PAYMENT_TERM, "PAYMENT_TERM_ID,PAYMENT_TERM_NAME,DUE_DATE_TYPE,DUE_DAYS", "ACTIVE=1");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTable.DM_PAYMENT_TERM, "PAYMENT_TERM_ID,PAYMENT_TERM_NAME,DUE_DATE_TYPE,DUE_DAYS", "ACTIVE=1");
                         break;
                     }
                 case ContractTable.CONTRACT:
@@ -371,11 +371,11 @@ namespace GARRERIA.AccBusiness.Purchase
                         // cached list follows whatever IsReturn was then.
                         if (DataSet.Tables.IndexOf(ContractTable.CONTRACT) < 0)
                             if (IsReturn)
-                                GARRERIAMain.TableManager.LoadTable(DataSet, ContractTable.CONTRACT,
+                                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, ContractTable.CONTRACT,
                                     "CONTRACT_NO,CONTRACT_NAME,CONTRACT_TYPE,CONTRACT_DATE,ACCOUNT_ID,PR_DETAIL_ID,CURRENCY_ID,PAYMENT_TERM_ID",
                                     "Contract_Type='" + ContractType.SALE + "' AND " + GetOrganizationFilter());
                             else
-                                GARRERIAMain.TableManager.LoadTable(DataSet, ContractTable.CONTRACT,
+                                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, ContractTable.CONTRACT,
                                     "CONTRACT_NO,CONTRACT_NAME,CONTRACT_TYPE,CONTRACT_DATE,ACCOUNT_ID,PR_DETAIL_ID,CURRENCY_ID,PAYMENT_TERM_ID",
                                     "CONTRACT_TYPE='" + ContractType.PURCHASE + "' AND " + GetOrganizationFilter());
                         break;
@@ -383,7 +383,7 @@ namespace GARRERIA.AccBusiness.Purchase
                 case DmTable.DM_SHIPPING_METHOD:
                     {
                         if (DataSet.Tables.IndexOf(DmTable.DM_SHIPPING_METHOD) < 0)
-                            GARRERIAMain.TableManager.LoadTable(DataSet, DmTable.DM_SHIPPING_METHOD, "SHIPPING_METHOD_ID,SHIPPING_METHOD_NAME", "ACTIVE=1");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTable.DM_SHIPPING_METHOD, "SHIPPING_METHOD_ID,SHIPPING_METHOD_NAME", "ACTIVE=1");
                         break;
                     }
                 case LedgerTable.SYS_TRAN_CALCULATION:
@@ -393,7 +393,7 @@ namespace GARRERIA.AccBusiness.Purchase
                             // Only formulas for the current TranId are loaded. The table is cached
                             // under a fixed name, so a later TranId change does not reload it
                             // through this method.
-                            GARRERIAMain.TableManager.LoadTable(DataSet, LedgerTable.SYS_TRAN_CALCULATION, "FIELD_ID,FORMULA", "TRAN_ID='" +TranId+ "' and ACTIVE=1");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, LedgerTable.SYS_TRAN_CALCULATION, "FIELD_ID,FORMULA", "TRAN_ID='" +TranId+ "' and ACTIVE=1");
                             foreach ( DataRow drSYS_TRAN_CALCULATION in DataSet.Tables[LedgerTable.SYS_TRAN_CALCULATION].Rows)
                             {
                                 // Each "A.AND.B" in a formula becomes "A AND B". AcceptChanges

@@ -50,9 +50,9 @@ namespace GARRERIA.AccBusiness.Purchase
             mBalanceObject = balanceobject;
             this.LoadData();
 
-            mCurrencyIdVND = GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString();
-            mMainCurrencyId = GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString();
-            mSecondCurrencyId = GARRERIAMain.SystemVars.GetSystemVars("SECOND_CURRENCY").ToString();
+            mCurrencyIdVND = GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString();
+            mMainCurrencyId = GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString();
+            mSecondCurrencyId = GARRERIAMain.SystemVars.GetSystemVar("SECOND_CURRENCY").ToString();
         }
 
         public PurchasePaymentManager(GARRERIAMain ftsmain, LedgerObject ledgerobject, BalanceObject balanceobject, bool loadunpaiddata)
@@ -65,9 +65,9 @@ namespace GARRERIA.AccBusiness.Purchase
 
             this.LoadData();
 
-            mCurrencyIdVND = GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString();
-            mMainCurrencyId = GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString();
-            mSecondCurrencyId = GARRERIAMain.SystemVars.GetSystemVars("SECOND_CURRENCY").ToString();
+            mCurrencyIdVND = GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString();
+            mMainCurrencyId = GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString();
+            mSecondCurrencyId = GARRERIAMain.SystemVars.GetSystemVar("SECOND_CURRENCY").ToString();
         }
 
         public PurchasePaymentManager(GARRERIAMain ftsmain, DataSet ds, bool loadunpaiddata, LedgerObject ledgerobject, BalanceObject balanceobject)
@@ -80,9 +80,9 @@ namespace GARRERIA.AccBusiness.Purchase
             mBalanceObject = balanceobject;
             this.LoadData();
 
-            mCurrencyIdVND = GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString();
-            mMainCurrencyId = GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString();
-            mSecondCurrencyId = GARRERIAMain.SystemVars.GetSystemVars("SECOND_CURRENCY").ToString();
+            mCurrencyIdVND = GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString();
+            mMainCurrencyId = GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString();
+            mSecondCurrencyId = GARRERIAMain.SystemVars.GetSystemVar("SECOND_CURRENCY").ToString();
         }
         #endregion
 
@@ -340,34 +340,34 @@ namespace GARRERIA.AccBusiness.Purchase
         {
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,IS_SUB_PR", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,IS_SUB_PR", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
             {
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
                 {
-                    GARRERIAMain.TableManager.LoadTable1(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' + ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' + ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
                 }
                 else
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
                 }
             }
 
             if (DataSet.Tables.IndexOf("SYS_TRAN") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "SYS_TRAN", "ACTIVE=1");
             }
         }
         #endregion
@@ -402,8 +402,8 @@ namespace GARRERIA.AccBusiness.Purchase
 
         private void FillPayment(DataRow row, decimal amount_orig, decimal amount, decimal amount_extra)
         {
-            int DECIMAL_AMOUNT = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int DECIMAL_AMOUNT_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int DECIMAL_AMOUNT = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int DECIMAL_AMOUNT_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             row["pr_key_payment"] = Pr_Key_Detail;
             row["tran_id"] = Tran_ID;
             decimal maxpaymentorig = 0;
@@ -485,7 +485,7 @@ namespace GARRERIA.AccBusiness.Purchase
                     mPurchase_Payment.EndEdit();
 
                     // Tao chung tu loi lo ty gia
-                    if ((bool)GARRERIAMain.SystemVars.GetSystemVars("CREATE_EXCHANGE_RATE_REALIZATION"))
+                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("CREATE_EXCHANGE_RATE_REALIZATION"))
                         this.CreateLedger(tran);
 
                     mPurchase_Payment.UpdateData(tran);
@@ -525,9 +525,9 @@ namespace GARRERIA.AccBusiness.Purchase
             //  + Remove voucher
             LedgerManager ledgermanager = new GARRERIA.AccBusiness.Ledger.LedgerManager(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"], null, DataSet.Tables["DM_ACCOUNT"]);
 
-            string TRAN_ID_CLTG = GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_CLTG").ToString();
-            string account_income = GARRERIAMain.SystemVars.GetSystemVars("ACCOUNT_ID_CLTG_INCOME").ToString();
-            string account_expense = GARRERIAMain.SystemVars.GetSystemVars("ACCOUNT_ID_CLTG_EXPENSE").ToString();
+            string TRAN_ID_CLTG = GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_CLTG").ToString();
+            string account_income = GARRERIAMain.SystemVars.GetSystemVar("ACCOUNT_ID_CLTG_INCOME").ToString();
+            string account_expense = GARRERIAMain.SystemVars.GetSystemVar("ACCOUNT_ID_CLTG_EXPENSE").ToString();
 
             if (account_expense == string.Empty || account_income == string.Empty)
                 return;
@@ -559,8 +559,8 @@ namespace GARRERIA.AccBusiness.Purchase
             ledgerobject.Contact_Person = string.Empty;
             ledgerobject.Address = string.Empty;
             ledgerobject.Comments = string.Empty;
-            ledgerobject.Description = GARRERIAMain.MsgManager.GetMessage("MSG_CTU_CLTG");
-            ledgerobject.Description_Uls = GARRERIAMain.MsgManager.GetMessage("MSG_CTU_CLTG");
+            ledgerobject.Description = GARRERIAMain.MsgManager.Localize("MSG_CTU_CLTG");
+            ledgerobject.Description_Uls = GARRERIAMain.MsgManager.Localize("MSG_CTU_CLTG");
             ledgerobject.Exchange_Rate = 1;
             ledgerobject.Exchange_Rate_Extra = 1;
             ledgerobject.Pr_Detail_ID = Pr_Detail_ID;
@@ -660,7 +660,7 @@ namespace GARRERIA.AccBusiness.Purchase
 
         public static void LedgerListing(GARRERIAMain ftsmain, DataSet ds, DateTime daystart, DateTime dayend, string accountid, string prdetailid, string organizationfilter)
         {
-            if ((bool)ftsmain.SystemVars.GetSystemVars("PR_PAYMENT_DETAIL"))
+            if ((bool)ftsmain.SystemVars.GetSystemVar("PR_PAYMENT_DETAIL"))
             {
                 LedgerListingDetail(ftsmain, ds, daystart, dayend, accountid, prdetailid, organizationfilter);
                 return;
@@ -688,21 +688,21 @@ namespace GARRERIA.AccBusiness.Purchase
 
             string filter = string.Empty;
 
-            if ((bool)ftsmain.SystemVars.GetSystemVars("PAYMENT_FOR_SUB_ORGANIZATION"))
-                filter = Dm_Organization.GetOrganizationFilter(ftsmain, ftsmain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_SUB_PR", "ACTIVE=1"));
+            if ((bool)ftsmain.SystemVars.GetSystemVar("PAYMENT_FOR_SUB_ORGANIZATION"))
+                filter = Dm_Organization.GetOrganizationFilter(ftsmain, ftsmain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_SUB_PR", "ACTIVE=1"));
             else
-                filter = "ORGANIZATION_ID in " + Functions.PopulateString(Dm_Organization.GetSubPRChildOrganizationList(ftsmain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_SUB_PR", "ACTIVE=1"), ftsmain.UserInfo.OrganizationID));
+                filter = "ORGANIZATION_ID in " + Functions.PopulateString(Dm_Organization.GetSubPRChildOrganizationList(ftsmain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_SUB_PR", "ACTIVE=1"), ftsmain.UserInfo.OrganizationID));
 
             string sqlstm = "select PR_KEY_DETAIL as PR_KEY_CTU,PR_KEY_DETAIL, ORGANIZATION_ID,TRAN_ID, TRAN_NO,TRAN_DATE,DESCRIPTION, ACCOUNT_ID, '' as ACCOUNT_ID_CONTRA,PR_DETAIL_ID,CURRENCY_ID,AMOUNT, AMOUNT_ORIG, AMOUNT_ORIG * 0 as PAYMENT_AMOUNT_ORIG  FROM LEDGER  WHERE IS_BOOKED=1 AND ACCOUNT_ID IN (select ACCOUNT_ID FROM DM_ACCOUNT WHERE IS_PAYMENT=1 AND ACCOUNT_TYPE_ID IN ('" + AccountType.ACCOUNT_PAYABLE + "','" + AccountType.OTHER_CURRENT_LIABILITY + "')) AND DEBIT_CREDIT = '" + DebitCredit.DEB + "' and TRAN_ID <> " + ftsmain.BuildParameterName("TRAN_ID") + " and " + filter + " and LEDGER.ACCOUNT_ID='" + accountid + "' and LEDGER.TRAN_DATE >= " + Functions.ParseDate(daystart) + " and LEDGER.TRAN_DATE <= " + Functions.ParseDate(dayend);
                                       
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sqlstm);
-            ftsmain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, ftsmain.SystemVars.GetSystemVars("TRAN_ID_CLTG"));
+            ftsmain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, ftsmain.SystemVars.GetSystemVar("TRAN_ID_CLTG"));
             ftsmain.DbMain.LoadDataSet(cmd, ds, "PAYMENT_LISTING");
 
             sqlstm ="select PURCHASE_PAYMENT.PR_KEY_PAYMENT AS PR_KEY_CTU,PURCHASE_PAYMENT.PR_KEY_PAYMENT AS PR_KEY_DETAIL, PURCHASE_PAYMENT.TRAN_ID,LEDGER1.ORGANIZATION_ID, LEDGER1.TRAN_NO,LEDGER1.TRAN_DATE, LEDGER1.DESCRIPTION, LEDGER1.ACCOUNT_ID, '' as ACCOUNT_ID_CONTRA,LEDGER1.PR_DETAIL_ID,LEDGER1.CURRENCY_ID, AMOUNT_ORIG * 0 AS AMOUNT, AMOUNT_ORIG * 0 AS AMOUNT_ORIG, PAYMENT_AMOUNT_ORIG AS PAYMENT_AMOUNT_ORIG FROM PURCHASE_PAYMENT, (SELECT PR_KEY,PR_KEY_DETAIL,DEBIT_CREDIT,IS_BOOKED,ORGANIZATION_ID,TRAN_ID,TRAN_NO,TRAN_DATE,DESCRIPTION,ACCOUNT_ID,PR_DETAIL_ID,CURRENCY_ID,SUM(AMOUNT_ORIG) AS AMOUNT_ORIG FROM LEDGER  GROUP BY PR_KEY,PR_KEY_DETAIL,DEBIT_CREDIT,IS_BOOKED,ORGANIZATION_ID,TRAN_ID,TRAN_NO,TRAN_DATE,DESCRIPTION,ACCOUNT_ID,PR_DETAIL_ID,CURRENCY_ID) LEDGER1 WHERE PURCHASE_PAYMENT.TRAN_ID=LEDGER1.TRAN_ID AND PURCHASE_PAYMENT.PR_KEY_PAYMENT =  LEDGER1.PR_KEY_DETAIL AND LEDGER1.DEBIT_CREDIT='" + DebitCredit.DEB + "' AND IS_BOOKED=1 and ACCOUNT_ID='" + accountid + "' AND ACCOUNT_ID IN (select ACCOUNT_ID FROM DM_ACCOUNT WHERE IS_PAYMENT=1 AND ACCOUNT_TYPE_ID IN ('" + AccountType.ACCOUNT_PAYABLE + "','" + AccountType.OTHER_CURRENT_LIABILITY + "')) and LEDGER1.TRAN_ID <> " + ftsmain.BuildParameterName("TRAN_ID") + " and " + filter.Replace("ORGANIZATION_ID", "LEDGER1.ORGANIZATION_ID") + " and LEDGER1.TRAN_DATE >= " + Functions.ParseDate(daystart) + " and LEDGER1.TRAN_DATE <= " + Functions.ParseDate(dayend);
 
             cmd = ftsmain.DbMain.GetSqlStringCommand(sqlstm);
-            ftsmain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, ftsmain.SystemVars.GetSystemVars("TRAN_ID_CLTG"));
+            ftsmain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, ftsmain.SystemVars.GetSystemVar("TRAN_ID_CLTG"));
             ftsmain.DbMain.LoadDataSet(cmd, ds, "PAYMENT_LISTING");
 
 
@@ -747,10 +747,10 @@ namespace GARRERIA.AccBusiness.Purchase
 
             if (filter == string.Empty)
             {
-                if ((bool)ftsmain.SystemVars.GetSystemVars("PAYMENT_FOR_SUB_ORGANIZATION"))
-                    filter = Dm_Organization.GetOrganizationFilter(ftsmain, ftsmain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_SUB_PR", "ACTIVE=1"));
+                if ((bool)ftsmain.SystemVars.GetSystemVar("PAYMENT_FOR_SUB_ORGANIZATION"))
+                    filter = Dm_Organization.GetOrganizationFilter(ftsmain, ftsmain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_SUB_PR", "ACTIVE=1"));
                 else
-                    filter = "ORGANIZATION_ID in " + Functions.PopulateString(Dm_Organization.GetSubPRChildOrganizationList(ftsmain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_SUB_PR", "ACTIVE=1"), ftsmain.UserInfo.OrganizationID));
+                    filter = "ORGANIZATION_ID in " + Functions.PopulateString(Dm_Organization.GetSubPRChildOrganizationList(ftsmain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_SUB_PR", "ACTIVE=1"), ftsmain.UserInfo.OrganizationID));
             }
 
             string accountfilter = string.Empty;
@@ -776,13 +776,13 @@ namespace GARRERIA.AccBusiness.Purchase
             string sqlstm = "select PR_KEY_DETAIL as PR_KEY_CTU,PR_KEY_DETAIL, ORGANIZATION_ID,TRAN_ID, TRAN_NO,TRAN_DATE,DESCRIPTION, ACCOUNT_ID, '' as ACCOUNT_ID_CONTRA,PR_DETAIL_ID,CURRENCY_ID,AMOUNT, AMOUNT_ORIG, AMOUNT_ORIG * 0 as PAYMENT_AMOUNT_ORIG  FROM LEDGER_PAYMENT  WHERE IS_BOOKED=1 AND "+ accountfilter +" AND "+ prdetailfilter +" AND DEBIT_CREDIT = '" + DebitCredit.DEB + "' AND TRAN_ID <> " + ftsmain.BuildParameterName("TRAN_ID") + " and " + filter + " and LEDGER_PAYMENT.TRAN_DATE >= " + Functions.ParseDate(daystart) + " and LEDGER_PAYMENT.TRAN_DATE <= " + Functions.ParseDate(dayend);
 
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sqlstm);
-            ftsmain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, ftsmain.SystemVars.GetSystemVars("TRAN_ID_CLTG"));
+            ftsmain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, ftsmain.SystemVars.GetSystemVar("TRAN_ID_CLTG"));
             ftsmain.DbMain.LoadDataSet(cmd, ds, "PAYMENT_LISTING");
 
             sqlstm = "select LEDGER_PAYMENT.PR_KEY_DETAIL as PR_KEY_CTU,LEDGER_PAYMENT.PR_KEY_DETAIL, LEDGER_PAYMENT.ORGANIZATION_ID,LEDGER_PAYMENT.TRAN_ID, LEDGER_PAYMENT.TRAN_NO,LEDGER_PAYMENT.TRAN_DATE,LEDGER_PAYMENT.DESCRIPTION, LEDGER_PAYMENT.ACCOUNT_ID, '' as ACCOUNT_ID_CONTRA,LEDGER_PAYMENT.PR_DETAIL_ID,LEDGER_PAYMENT.CURRENCY_ID,LEDGER_PAYMENT.AMOUNT * 0 AS AMOUNT, LEDGER_PAYMENT.AMOUNT_ORIG * 0 AS AMOUNT_ORIG, PURCHASE_PAYMENT.PAYMENT_AMOUNT_ORIG  as PAYMENT_AMOUNT_ORIG  FROM LEDGER_PAYMENT,PURCHASE_PAYMENT  WHERE LEDGER_PAYMENT.PR_KEY_DETAIL=PURCHASE_PAYMENT.PR_KEY_PAYMENT AND LEDGER_PAYMENT.TRAN_ID=PURCHASE_PAYMENT.TRAN_ID AND " + accountfilter + " AND " + prdetailfilter +" AND DEBIT_CREDIT = '" + DebitCredit.DEB + "' AND LEDGER_PAYMENT.TRAN_ID <> " + ftsmain.BuildParameterName("TRAN_ID") + " and " + filter + " and LEDGER_PAYMENT.TRAN_DATE >= " + Functions.ParseDate(daystart) + " and LEDGER_PAYMENT.TRAN_DATE <= " + Functions.ParseDate(dayend);
 
             cmd = ftsmain.DbMain.GetSqlStringCommand(sqlstm);
-            ftsmain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, ftsmain.SystemVars.GetSystemVars("TRAN_ID_CLTG"));
+            ftsmain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, ftsmain.SystemVars.GetSystemVar("TRAN_ID_CLTG"));
             ftsmain.DbMain.LoadDataSet(cmd, ds, "PAYMENT_LISTING");
 
 
@@ -822,8 +822,8 @@ namespace GARRERIA.AccBusiness.Purchase
         public void PaymentAmountOrigChanged(DataRow row)
         {
             CheckPaymentValid(row);
-            int DECIMAL_AMOUNT = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int DECIMAL_AMOUNT_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int DECIMAL_AMOUNT = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int DECIMAL_AMOUNT_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             row["pr_key_payment"] = Pr_Key_Detail;
             row["tran_id"] = Tran_ID;
 
@@ -862,8 +862,8 @@ namespace GARRERIA.AccBusiness.Purchase
         public void PaymentAmountChanged(DataRow row)
         {
             CheckPaymentValid(row);
-            int DECIMAL_AMOUNT = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int DECIMAL_AMOUNT_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int DECIMAL_AMOUNT = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int DECIMAL_AMOUNT_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             row["pr_key_payment"] = Pr_Key_Detail;
             row["tran_id"] = Tran_ID;
 

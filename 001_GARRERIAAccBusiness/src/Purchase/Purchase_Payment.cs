@@ -3,12 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Exceptions;
 using GARRERIA.Base.Utilities;
-using GARRERIA.ShareBusiness.Account;
-using GARRERIA.ShareBusiness.Distribution;
-using GARRERIA.ShareBusiness.Distribution2;
-using GARRERIA.ShareBusiness.Draw;
 using GARRERIA.ShareBusiness.POS;
 using System.Data.Common;
 

@@ -15,7 +15,7 @@ namespace GARRERIA.AccBusiness.Purchase
 
 		public Purchase_Price(GARRERIAMain ftsmain,string fill) : base(ftsmain,"purchase_price")
 		{
-            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("PURCHASE_PRICE_BY_ORGANIZATION")))
+            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("PURCHASE_PRICE_BY_ORGANIZATION")))
             {
                 IsOrganizationFilter = true;
             }
@@ -41,7 +41,7 @@ namespace GARRERIA.AccBusiness.Purchase
 
 		public Purchase_Price(GARRERIAMain ftsmain,DataSet ds) : base(ftsmain,ds,"purchase_price")
         {
-            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("PURCHASE_PRICE_BY_ORGANIZATION")))
+            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("PURCHASE_PRICE_BY_ORGANIZATION")))
             {
                 IsOrganizationFilter = true;
             }
@@ -54,29 +54,29 @@ namespace GARRERIA.AccBusiness.Purchase
 		public override void LoadFields()
 		{
             FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"PR_KEY",DbType.Guid,true));			
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"PR_KEY",DbType.Guid,true));			
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"PR_DETAIL_CLASS_ID",DbType.String,false));	
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"PR_DETAIL_CLASS_ID",DbType.String,false));	
 									
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"PR_DETAIL_ID",DbType.String,false));	
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"PR_DETAIL_ID",DbType.String,false));	
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"ITEM_ID",DbType.String,false));	
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ITEM_ID",DbType.String,false));	
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"ITEM_NAME",DbType.String,false));	
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ITEM_NAME",DbType.String,false));	
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"ITEM_CLASS_ID",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ITEM_CLASS_ID",DbType.String,false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VALID_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALID_DATE", DbType.Date, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VALID_HOUR", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALID_HOUR", DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VALID_MINUTE", DbType.Int32, false));	
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALID_MINUTE", DbType.Int32, false));	
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"CURRENCY_ID",DbType.String,false));	
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"CURRENCY_ID",DbType.String,false));	
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"UNIT_PRICE_ORIG",DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"UNIT_PRICE_ORIG",DbType.Decimal,false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
 			
 			// ITEM_NAME and ITEM_CLASS_ID come from the DM_ITEM join in LoadData and are kept out
 			// of the saved field list.
@@ -88,35 +88,35 @@ namespace GARRERIA.AccBusiness.Purchase
             //Load other master tables 
             if (DataSet.Tables.IndexOf("DM_ITEM") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,ITEM_CLASS_ID", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,ITEM_CLASS_ID", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL_CLASS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
                 // The filter 0=1 loads only the structure of the detail table, with no rows.
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
             }
             if (DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_ITEM_CLASS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM_CLASS", "ITEM_CLASS_ID,ITEM_CLASS_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM_CLASS", "ITEM_CLASS_ID,ITEM_CLASS_NAME", "ACTIVE=1");
             }
         }
 
         public override void RefreshDm()
         {
             //Load data after update
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,ITEM_CLASS_ID", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM_CLASS", "ITEM_CLASS_ID,ITEM_CLASS_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,ITEM_CLASS_ID", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM_CLASS", "ITEM_CLASS_ID,ITEM_CLASS_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME", "ACTIVE=1");
         }
 
         public void FillWithItem()
@@ -124,9 +124,9 @@ namespace GARRERIA.AccBusiness.Purchase
             DataRow r;
             // Rows are pre-filled only when prices are not kept per detail. With
             // UNIT_PRICE_BY_PR_DETAIL on, nothing is added, but the data is still saved below.
-            if (!Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("UNIT_PRICE_BY_PR_DETAIL")))
+            if (!Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("UNIT_PRICE_BY_PR_DETAIL")))
             {
-                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("UNIT_PRICE_BY_CLASS")))
+                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("UNIT_PRICE_BY_CLASS")))
                 {
                     // Cross join of active detail classes and active items. NOT EXISTS skips pairs
                     // that already have a price, so running the fill again adds no duplicates.
@@ -139,7 +139,7 @@ namespace GARRERIA.AccBusiness.Purchase
                         r["ITEM_CLASS_id"] = sr["ITEM_CLASS_id"];
                         r["ITEM_NAME"] = sr["ITEM_NAME"];
                         r["PR_DETAIL_CLASS_id"] = sr["PR_DETAIL_CLASS_id"];
-                        r["currency_id"] = GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY");
+                        r["currency_id"] = GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY");
                     }
                 }
                 else
@@ -154,7 +154,7 @@ namespace GARRERIA.AccBusiness.Purchase
                         r["item_id"] = sr["item_id"];
                         r["ITEM_CLASS_id"] = sr["ITEM_CLASS_id"];
                         r["ITEM_NAME"] = sr["ITEM_NAME"];
-                        r["currency_id"] = GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY");
+                        r["currency_id"] = GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY");
                     }
                 }
             } 
@@ -168,8 +168,8 @@ namespace GARRERIA.AccBusiness.Purchase
         {
             DataRow r;
             r = base.AddNew();
-            r["currency_id"]=GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY");            
-            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("PURCHASE_PRICE_BY_ORGANIZATION")))
+            r["currency_id"]=GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY");            
+            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("PURCHASE_PRICE_BY_ORGANIZATION")))
             {
                 // The organization is stamped from the current user, so GetPurchasePrice, which
                 // filters on the same value, finds rows this user adds.
@@ -189,7 +189,7 @@ namespace GARRERIA.AccBusiness.Purchase
             string organizationid = string.Empty;
             // With per-organization prices off, rows are stored with an empty ORGANIZATION_ID (see
             // AddNew), so the lookup must match the empty string too.
-            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("PURCHASE_PRICE_BY_ORGANIZATION")))
+            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("PURCHASE_PRICE_BY_ORGANIZATION")))
             {
                 organizationid = GARRERIAMain.UserInfo.OrganizationID;
             }

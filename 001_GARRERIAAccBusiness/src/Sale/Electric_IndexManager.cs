@@ -8,7 +8,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.DbUtilities;
 
 namespace GARRERIA.AccBusiness.Sale
 {

@@ -5,7 +5,6 @@ using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.DbUtilities;
 using GARRERIA.ShareBusiness.Acc;
 
 namespace GARRERIA.AccBusiness.Sale

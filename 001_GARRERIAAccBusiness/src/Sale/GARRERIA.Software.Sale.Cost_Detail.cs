@@ -26,22 +26,22 @@ namespace GARRERIA.AccBusiness.Sale
 		public override void LoadFields()
 		{
 			FieldCollection=new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY",DbType.Guid,true)); 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY",DbType.Guid,false)); 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LIST_ORDER",DbType.Int32,false)); 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID",DbType.String,false)); 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_NAME",DbType.String,false)); 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPENSE_CONTENT_ID",DbType.String,false));                
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPENSE_CONTENT_NAME",DbType.String,false)); 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPENSE_ID",DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_OP_ID",DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", DbType.String,false));       
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_REVENUE",DbType.Currency,false)); 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_COST",DbType.Currency,false));        
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DETAIL_ACTIVE",DbType.Boolean,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SALE_TRAN_NO",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_ID",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_NAME",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY",DbType.Guid,true)); 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY",DbType.Guid,false)); 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIST_ORDER",DbType.Int32,false)); 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID",DbType.String,false)); 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_NAME",DbType.String,false)); 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPENSE_CONTENT_ID",DbType.String,false));                
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPENSE_CONTENT_NAME",DbType.String,false)); 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPENSE_ID",DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_OP_ID",DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", DbType.String,false));       
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_REVENUE",DbType.Currency,false)); 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_COST",DbType.Currency,false));        
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DETAIL_ACTIVE",DbType.Boolean,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SALE_TRAN_NO",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_NAME",DbType.String,false));
 			
 			// These three names come from joined lookup tables in the load queries, so they are
 			// listed here to keep them out of the table's own columns.

@@ -30,28 +30,28 @@ namespace GARRERIA.AccBusiness.Sale
 		public override void LoadFields()
 		{
 			FieldCollection=new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY",DbType.Guid,true));                                             
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_NO",DbType.String,false));                                          
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_DATE",DbType.Date,false));     
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MONTH",DbType.Int16,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RECORDED_BY",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VERIFIED_BY",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TOTAL_USED",DbType.Currency,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LOT_NO",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TIME",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MULTIPLIER",DbType.Int16,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TOTAL_AMOUNT_ORIG",DbType.Currency,false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT",DbType.Currency,false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TAX_ID",DbType.String,false));   
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CURRENCY_ID",DbType.String,false));       
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DESCRIPTION",DbType.String,false));                                             
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_ORIG",DbType.Currency,false));                                                   
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_VAT",DbType.Currency,false)); 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_ORIG_VAT",DbType.Currency,false));                  								 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TOTAL_AMOUNT",DbType.Currency,false)); 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXCHANGE_RATE_EXTRA",DbType.Currency,false));                                                    
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY",DbType.Guid,true));                                             
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO",DbType.String,false));                                          
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE",DbType.Date,false));     
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MONTH",DbType.Int16,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECORDED_BY",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VERIFIED_BY",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_USED",DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOT_NO",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIME",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MULTIPLIER",DbType.Int16,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_AMOUNT_ORIG",DbType.Currency,false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT",DbType.Currency,false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TAX_ID",DbType.String,false));   
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURRENCY_ID",DbType.String,false));       
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION",DbType.String,false));                                             
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_ORIG",DbType.Currency,false));                                                   
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_VAT",DbType.Currency,false)); 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_ORIG_VAT",DbType.Currency,false));                  								 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_AMOUNT",DbType.Currency,false)); 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXCHANGE_RATE_EXTRA",DbType.Currency,false));                                                    
 		}
 		
 		/// <summary>

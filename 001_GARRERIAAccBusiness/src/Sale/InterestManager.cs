@@ -68,26 +68,26 @@ namespace GARRERIA.AccBusiness.Sale
         {
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,CONTACT_PERSON,ADDRESS,TAX_FILE_NUMBER,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,CONTACT_PERSON,ADDRESS,TAX_FILE_NUMBER,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH", "0=1");
             }
             if (DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0");
             }
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
             {
                 // Single quotes in the transaction id are doubled so the id stays inside the
                 // filter literal.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + (this.TranId ?? string.Empty).Replace("'", "''") + "' and ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + (this.TranId ?? string.Empty).Replace("'", "''") + "' and ACTIVE=1");
 
                 // Keeps a second copy of the formulas under SYS_TRAN_CALCULATION_ORIG.
                 // ColumnValueChanged reads this copy when the document is in a foreign currency.
@@ -99,10 +99,10 @@ namespace GARRERIA.AccBusiness.Sale
         }
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + (this.TranId ?? string.Empty).Replace("'", "''") + "' and ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + (this.TranId ?? string.Empty).Replace("'", "''") + "' and ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             RefreshCalculation();
         }
         private void RefreshCalculation()
@@ -122,16 +122,16 @@ namespace GARRERIA.AccBusiness.Sale
                 case "AMOUNT":
                     // Each amount kind is rounded to its own precision from the system variables.
                     // Any other field is stored unrounded.
-                    row[fieldname] = Functions.Round((decimal)value, (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
                     break;
                 case "AMOUNT_ORIG":
                 case "UNPAID_AMOUNT_ORIG":
                 case "DEBT_AMOUNT_ORIG":
-                    row[fieldname] = Functions.Round((decimal)value, (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
                     break;
                 case "EXCHANGE_RATE":
                 case "EXCHANGE_RATE_EXTRA":
-                    row[fieldname] = Functions.Round((decimal)value, (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE"));
                     break;
                 default:
                     row[fieldname] = value;
@@ -144,13 +144,13 @@ namespace GARRERIA.AccBusiness.Sale
             if (interest.DataTable.Rows.Count == 0) return;
             string currencyid = interest.GetValue("CURRENCY_ID").ToString();
             // In the main currency, AMOUNT simply mirrors AMOUNT_ORIG, with no conversion.
-            if (currencyid == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString() && row.RowState != DataRowState.Deleted && fieldName=="AMOUNT_ORIG")
+            if (currencyid == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString() && row.RowState != DataRowState.Deleted && fieldName=="AMOUNT_ORIG")
             {
                 row["AMOUNT"] = row["AMOUNT_ORIG"];
 
             }       
                 
-            if (currencyid != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (currencyid != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 ArrayList arr = new ArrayList();
                 // In a foreign currency the formulas come from the SYS_TRAN_CALCULATION_ORIG copy.
@@ -225,7 +225,7 @@ namespace GARRERIA.AccBusiness.Sale
                     // A zero exchange rate is treated as 1, so a missing rate leaves AMOUNT equal
                     // to AMOUNT_ORIG instead of zeroing it.
                     if (exchangeRate == decimal.Zero) exchangeRate = decimal.One;
-                    if (currencyid != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+                    if (currencyid != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
                     {
 
                         row["AMOUNT"] = Functions.GetAmount(this.GARRERIAMain, row["AMOUNT_orig"], exchangeRate);
@@ -253,7 +253,7 @@ namespace GARRERIA.AccBusiness.Sale
 
             string currencyid = interest.GetValue("CURRENCY_ID").ToString();
 
-            if (currencyid != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (currencyid != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
@@ -271,7 +271,7 @@ namespace GARRERIA.AccBusiness.Sale
         {
             string currencyid = interest.GetValue("CURRENCY_ID").ToString();
 
-            if (currencyid == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString() && row.RowState != DataRowState.Deleted) row["AMOUNT_ORIG"] =  row["AMOUNT"];
+            if (currencyid == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString() && row.RowState != DataRowState.Deleted) row["AMOUNT_ORIG"] =  row["AMOUNT"];
            
         }
         public override void CheckBusinessRules()
@@ -586,7 +586,7 @@ namespace GARRERIA.AccBusiness.Sale
             if (interest.DataTable.Rows.Count == 0) return;
 
             string currencyid = interest.GetValue("CURRENCY_ID").ToString();
-            if (currencyid == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (currencyid == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 foreach (DataRow row in interest_detail.DataTable.Rows)
                 {
@@ -602,7 +602,7 @@ namespace GARRERIA.AccBusiness.Sale
         {
             if (interest.DataTable.Rows.Count == 0) return;
             string currencyid = interest.GetValue("CURRENCY_ID").ToString();
-            if (currencyid == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (currencyid == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
@@ -728,7 +728,7 @@ namespace GARRERIA.AccBusiness.Sale
         {
             string sql;
             DbCommand objCommand;
-            if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("PR_DETAIL_BY_ITEM"))
+            if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("PR_DETAIL_BY_ITEM"))
             {
                 // Every query loaded into this table returns the same columns under the same
                 // names, so their rows append into one table. SUM(LEDGER.AMOUNT*0) yields a
@@ -788,7 +788,7 @@ namespace GARRERIA.AccBusiness.Sale
             GARRERIAMain.DbMain.LoadDataSet(objCommand, DataSet, tablename);
 
             DataColumn col;
-            if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("PR_DETAIL_BY_ITEM"))
+            if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("PR_DETAIL_BY_ITEM"))
             {
                 foreach (DataRow row in DataSet.Tables[tablename].Rows)
                 {

@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Global.Tools;
-using GARRERIA.TransportBusiness.Remote;
-using GARRERIA.Global.Systems;
-using GARRERIA.Enums;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.AccBusiness.Enums;
 using GARRERIA.ShareBusiness;
@@ -57,14 +53,14 @@ namespace GARRERIA.AccBusiness.Sale
             FieldCollection = new List<FieldInfo>();
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RECEIVE_DATE", DbType.Date, false));//fieldname, type, isFieldPrimaryKey
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPIRED_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LOT_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOT_NO", DbType.String, false));
             // UNIT_PRICE is the one field marked as primary key, so rows are keyed by price rather
             // than by lot or serial number.
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_PRICE", DbType.Currency, true));
             // QUANTITY and the size fields use Currency for fixed-point decimals, not because they
             // hold money.
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Currency, false));
 
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_HEIGHT", DbType.Currency, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_WIDTH", DbType.Currency, false));

@@ -41,17 +41,17 @@ namespace GARRERIA.AccBusiness.Sale
 		{
             FieldCollection = new List<FieldInfo>();
 			// PRINTS_SERIE is declared as a date, not a string.
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"PRINTS_SERIE",DbType.Date,false));			
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"PRINTS_SERIE",DbType.Date,false));			
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"RECEIPT_DATE",DbType.Date,false));	
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"RECEIPT_DATE",DbType.Date,false));	
 								
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"UNIT_PRICE",DbType.Currency,true));				
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"UNIT_PRICE",DbType.Currency,true));				
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"QUANTITY",DbType.Currency,false));	
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"QUANTITY",DbType.Currency,false));	
 								
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"AMOUNT",DbType.Currency,false));	
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"AMOUNT",DbType.Currency,false));	
 								
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"BATCH_QUANTITY",DbType.Currency,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"BATCH_QUANTITY",DbType.Currency,false));
         }
 
 		#endregion

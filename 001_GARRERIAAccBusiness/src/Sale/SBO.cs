@@ -45,31 +45,31 @@ namespace GARRERIA.AccBusiness.Sale
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"PR_KEY",DbType.Guid,true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));			
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"TRAN_ID",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"TRAN_NO",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"TRAN_DATE",DbType.Date,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "APPROVE_DATE", DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "RELEASE_DATE", DbType.Date, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"EMPLOYEE_ID",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"MARKET_ID",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"CURRENCY_ID",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"EXCHANGE_RATE",DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EXCHANGE_RATE_EXTRA", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_DETAIL_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_DETAIL_NAME", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"CONTACT_PERSON",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"ADDRESS",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"TAX_FILE_NUMBER",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"PAYMENT_METHOD_ID",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"PAYMENT_TERM_ID",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"CREDIT_LIMIT",DbType.Currency,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"CREDIT_LIMIT1",DbType.Currency,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"COMMENTS",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"STATUS",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"USER_ID",DbType.String,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"APPROVER_ID",DbType.String,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"PR_KEY",DbType.Guid,true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));			
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"TRAN_ID",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"TRAN_NO",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"TRAN_DATE",DbType.Date,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "APPROVE_DATE", DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RELEASE_DATE", DbType.Date, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"EMPLOYEE_ID",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"MARKET_ID",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CURRENCY_ID",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"EXCHANGE_RATE",DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXCHANGE_RATE_EXTRA", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_DETAIL_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_DETAIL_NAME", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CONTACT_PERSON",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"ADDRESS",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"TAX_FILE_NUMBER",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"PAYMENT_METHOD_ID",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"PAYMENT_TERM_ID",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CREDIT_LIMIT",DbType.Currency,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CREDIT_LIMIT1",DbType.Currency,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"COMMENTS",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"STATUS",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"USER_ID",DbType.String,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"APPROVER_ID",DbType.String,false));
 		}
 
         public override DataRow AddNew()

@@ -175,104 +175,104 @@ namespace GARRERIA.AccBusiness.Sale
 						// "0=1" loads no rows: only the column layout, optionally limited to the
 						// listed partner types. Rows are fetched one by one through GetRowByID.
 						if (System.Convert.ToString(GetConfigValue("PR_DETAIL_TYPE_ID_LIST"))==string.Empty)
-							GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL",	"PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID","0=1");
+							GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL",	"PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID","0=1");
 						else
-							GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL",	"PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID","0=1 AND PR_DETAIL_TYPE_ID IN " + Functions.PopulateString(System.Convert.ToString(GetConfigValue("PR_DETAIL_TYPE_ID_LIST"))));
+							GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL",	"PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID","0=1 AND PR_DETAIL_TYPE_ID IN " + Functions.PopulateString(System.Convert.ToString(GetConfigValue("PR_DETAIL_TYPE_ID_LIST"))));
 					}		
 					break;
 				case "SYS_TRAN":
 					if (this.DataSet.Tables.IndexOf("SYS_TRAN")<0) 
 					{	
-						GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN",		"TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS","ACTIVE=1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN",		"TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS","ACTIVE=1");
 					}
 					break;	
 				case "HR_EMPLOYEE_INFO":
 					if (this.DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO")<0) 
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO","EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL",	"1=1");		
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO","EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL",	"1=1");		
 					}
 					break;		
 				case "DM_MARKET":
 					if (this.DataSet.Tables.IndexOf("DM_MARKET")<0) 
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_MARKET","MARKET_ID,MARKET_NAME",	"ACTIVE=1");		
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_MARKET","MARKET_ID,MARKET_NAME",	"ACTIVE=1");		
 					}
 					break;
 				case "DM_WAREHOUSE":
 					if (this.DataSet.Tables.IndexOf("DM_WAREHOUSE")<0) 
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME","ACTIVE=1");		
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME","ACTIVE=1");		
 					}
 					break;
 				case "DM_ITEM_SOURCE":
 					if (this.DataSet.Tables.IndexOf("DM_ITEM_SOURCE")<0) 
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME","ACTIVE=1");		
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME","ACTIVE=1");		
 					}
 					break;
 				case "DM_JOB":
 					if (this.DataSet.Tables.IndexOf("DM_JOB")<0) 
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "ACTIVE=1 AND IS_PARENT=0");
+						GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_JOB", "ACTIVE=1 AND IS_PARENT=0");
 					}
 					break;
 				case "DM_ITEM_CLASS1":
 					if (this.DataSet.Tables.IndexOf("DM_ITEM_CLASS1")<0) 
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_CLASS1", "ITEM_CLASS1_ID,ITEM_CLASS1_NAME",	"ACTIVE=1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_CLASS1", "ITEM_CLASS1_ID,ITEM_CLASS1_NAME",	"ACTIVE=1");
 					}
 					break;
 				case "DM_CURRENCY":
 					if (this.DataSet.Tables.IndexOf("DM_CURRENCY")<0) 
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
 					}
 					break;
 				case "DM_ITEM":
 					if (this.DataSet.Tables.IndexOf("DM_ITEM")<0) 
 					{
 						if (System.Convert.ToString(GetConfigValue("ITEM_TYPE_ID_LIST"))==string.Empty)
-                            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE","ACTIVE=1 AND IS_PARENT=0");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE","ACTIVE=1 AND IS_PARENT=0");
                         else
-                            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(System.Convert.ToString(GetConfigValue("ITEM_TYPE_ID_LIST"))));
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(System.Convert.ToString(GetConfigValue("ITEM_TYPE_ID_LIST"))));
 					}
 					break;
 				case "DM_UNIT":
 					if (this.DataSet.Tables.IndexOf("DM_UNIT")<0) 
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "ACTIVE=1");
+						GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_UNIT", "ACTIVE=1");
 					}
 					break;
 				case "DM_PAYMENT_TERM":
 					if (this.DataSet.Tables.IndexOf("DM_PAYMENT_TERM")<0) 
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_TERM", "ACTIVE=1");		
+						GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_PAYMENT_TERM", "ACTIVE=1");		
 					}
 					break;
 				case "DM_PAYMENT_METHOD":
 					if (this.DataSet.Tables.IndexOf("DM_PAYMENT_METHOD")<0) 
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_METHOD", "ACTIVE=1");		
+						GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_PAYMENT_METHOD", "ACTIVE=1");		
 					}
 					break;
 				case "DM_VAT_TAX":
 					if (this.DataSet.Tables.IndexOf("DM_VAT_TAX")<0) 
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");		
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");		
 						
 					}
 					break;
 				case "DM_ORGANIZATION":
 					if (this.DataSet.Tables.IndexOf("DM_ORGANIZATION")<0) 
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");		
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");		
 						
 					}
 					break;
 				case "SEC_USER":
 					if (this.DataSet.Tables.IndexOf("SEC_USER")<0) 
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "SEC_USER", "ACTIVE=1");		
+						GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "SEC_USER", "ACTIVE=1");		
 					}
 					break;
 				case "SYS_TRAN_CALCULATION":
@@ -283,7 +283,7 @@ namespace GARRERIA.AccBusiness.Sale
 					{
 						// The transaction id is quoted inline with single quotes doubled; a null
 						// id becomes an empty string.
-						GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION","FIELD_ID,FORMULA", "TRAN_ID='" + (base.TranId ?? string.Empty).Replace("'", "''") + "' and ACTIVE=1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION","FIELD_ID,FORMULA", "TRAN_ID='" + (base.TranId ?? string.Empty).Replace("'", "''") + "' and ACTIVE=1");
 
 						DataTable newTable = DataSet.Tables["SYS_TRAN_CALCULATION"].Copy();
 						newTable.TableName = "SYS_TRAN_CALCULATION_ORIG";
@@ -343,38 +343,38 @@ namespace GARRERIA.AccBusiness.Sale
 		public override void RefreshDm()
 		{
 			// Load Master Table: Other entites
-			GARRERIAMain.TableManager.LoadTable(DataSet, "DM_MARKET","MARKET_ID,MARKET_NAME",	"ACTIVE=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_MARKET","MARKET_ID,MARKET_NAME",	"ACTIVE=1");
 			
-			GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME", "ACTIVE=1");		
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME", "ACTIVE=1");		
 		
-			GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME",	"ACTIVE=1");	
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME",	"ACTIVE=1");	
 
-			GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO","EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL",	"1=1");		
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO","EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL",	"1=1");		
 
-			GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "ACTIVE=1 AND IS_PARENT=0");					
+			GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_JOB", "ACTIVE=1 AND IS_PARENT=0");					
 				
-			GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME",	"ACTIVE=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME",	"ACTIVE=1");
 
 			if (System.Convert.ToString(GetConfigValue("ITEM_TYPE_ID_LIST"))==string.Empty)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE","ACTIVE=1 AND IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE","ACTIVE=1 AND IS_PARENT=0");
             else
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(System.Convert.ToString(GetConfigValue("ITEM_TYPE_ID_LIST"))));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(System.Convert.ToString(GetConfigValue("ITEM_TYPE_ID_LIST"))));
             
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_UNIT", "ACTIVE=1");
 
-			GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_TERM", "ACTIVE=1");
+			GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_PAYMENT_TERM", "ACTIVE=1");
 
-			GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_METHOD", "ACTIVE=1");			
+			GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_PAYMENT_METHOD", "ACTIVE=1");			
 
-			GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");		
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");		
 	
-			GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION","FIELD_ID,FORMULA", "TRAN_ID='" + (base.TranId ?? string.Empty).Replace("'", "''") + "' and ACTIVE=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION","FIELD_ID,FORMULA", "TRAN_ID='" + (base.TranId ?? string.Empty).Replace("'", "''") + "' and ACTIVE=1");
 
-			GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");		
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");		
 
-			GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN",		"TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS","ACTIVE=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN",		"TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS","ACTIVE=1");
 
-			GARRERIAMain.TableManager.LoadTable(DataSet, "SEC_USER","ACTIVE=1");		
+			GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "SEC_USER","ACTIVE=1");		
 			
 			RefreshSysCalculation();
 		}
@@ -502,12 +502,12 @@ namespace GARRERIA.AccBusiness.Sale
 				case "EXPORT_TAX_AMOUNT_ORIG":
 				case "TOTAL_AMOUNT_ORIG":
 					// Foreign amounts use their own decimal setting, separate from home amounts.
-					row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG"));
+					row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
 					break;
 
 				case "UNIT_PRICE":
 				case "UNIT_PRICE_WH":
-					row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+					row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
 					break;
 
 				case "UNIT_PRICE_ORIG":
@@ -516,7 +516,7 @@ namespace GARRERIA.AccBusiness.Sale
 				case "QUANTITY_WH":
 					// The foreign unit price is rounded with the quantity precision (DECIMAL_QTY),
 					// not the price precision.
-					row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
+					row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
 					break;
 
 				default :
@@ -537,9 +537,9 @@ namespace GARRERIA.AccBusiness.Sale
 
 			decimal		excRate		= (decimal)		sbo.DataTable.Rows[0]["EXCHANGE_RATE"];
 			string		currencyID	= sbo.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-			int			round		= (int)			GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+			int			round		= (int)			GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
-			if( currencyID != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString() )
+			if( currencyID != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString() )
 			{
 				SetHomeValue(row, fieldName);
 
@@ -628,7 +628,7 @@ namespace GARRERIA.AccBusiness.Sale
 
 			decimal		excRate		= (decimal)		sbo.DataTable.Rows[0]["EXCHANGE_RATE"];
 			string		currencyID	= sbo.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-			int			round		= (int)			GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+			int			round		= (int)			GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
 			if( currencyID != GARRERIAMain.MainCurrency )
 			{
@@ -711,10 +711,10 @@ namespace GARRERIA.AccBusiness.Sale
 
 			decimal		excRate		= (decimal)		sbo.DataTable.Rows[0]["EXCHANGE_RATE"];
 			string		currencyID	= sbo.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-			int			round		= (int)			GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+			int			round		= (int)			GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
  
 
-			if( currencyID != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString() )
+			if( currencyID != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString() )
 			{
 				foreach (DataRow row in sbo_detail.DataTable.Rows)
 				{
@@ -765,11 +765,11 @@ namespace GARRERIA.AccBusiness.Sale
 
 			decimal	excRate				= (decimal)		sbo.DataTable.Rows[0]["EXCHANGE_RATE"];
 			string	currencyID			= sbo.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-			int		round				= Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+			int		round				= Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
  
 
 			// Only home-currency orders are touched; for a foreign order this method does nothing.
-			if( currencyID == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString() )
+			if( currencyID == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString() )
 			{
 				if( row.RowState != DataRowState.Deleted )
 				{
@@ -929,7 +929,7 @@ namespace GARRERIA.AccBusiness.Sale
 		{
 			// The whole conversion runs only when FORCE_WH_UNIT_CONVERSION is on; otherwise the
 			// warehouse fields are left as they are.
-			if( (bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_WH_UNIT_CONVERSION") )
+			if( (bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_WH_UNIT_CONVERSION") )
 			{
 				// 13482
 				if (quantityconversion==null)
@@ -944,7 +944,7 @@ namespace GARRERIA.AccBusiness.Sale
 					row["UNIT_ID_WH"].ToString());
 				
 				//Process qty 2
-				if( !(bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT") )
+				if( !(bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT") )
 				{
 					row["QUANTITY_EXTRA"] = quantityconversion.ConvertQuantity(
 						(decimal)row["QUANTITY"], 
@@ -961,7 +961,7 @@ namespace GARRERIA.AccBusiness.Sale
 				if( (decimal)row["QUANTITY_WH"] != 0 )
 				{
 					//Hàm này dùng để tính toán
-					row["UNIT_PRICE_WH"] = Functions.Round(((decimal)row["UNIT_PRICE"] * (decimal)row["QUANTITY"]) / (decimal)row["QUANTITY_WH"], (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+					row["UNIT_PRICE_WH"] = Functions.Round(((decimal)row["UNIT_PRICE"] * (decimal)row["QUANTITY"]) / (decimal)row["QUANTITY_WH"], (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
 				}
 				else
 				{
@@ -984,7 +984,7 @@ namespace GARRERIA.AccBusiness.Sale
 			if( (decimal)row["QUANTITY_WH"] != 0 )
 			{
 				//Hàm này dùng để tính toán
-				row["UNIT_PRICE_WH"] = Functions.Round(((decimal)row["UNIT_PRICE"] * (decimal)row["QUANTITY"]) / (decimal)row["QUANTITY_WH"], (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+				row["UNIT_PRICE_WH"] = Functions.Round(((decimal)row["UNIT_PRICE"] * (decimal)row["QUANTITY"]) / (decimal)row["QUANTITY_WH"], (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
 			}
 			else
 			{
@@ -1159,7 +1159,7 @@ namespace GARRERIA.AccBusiness.Sale
 			}
 
 			// Only home-currency orders are mirrored; foreign orders are left unchanged.
-			if( sbo.DataTable.Rows[0]["CURRENCY_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString() )
+			if( sbo.DataTable.Rows[0]["CURRENCY_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString() )
 			{
 				foreach( DataRow row in sbo_detail.DataTable.Rows )
 				{
@@ -1184,7 +1184,7 @@ namespace GARRERIA.AccBusiness.Sale
 			{
 				return;
 			}
-			if( sbo.DataTable.Rows[0]["CURRENCY_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString() )
+			if( sbo.DataTable.Rows[0]["CURRENCY_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString() )
 			{
 				if( row.RowState != DataRowState.Deleted )
 				{
@@ -1221,7 +1221,7 @@ namespace GARRERIA.AccBusiness.Sale
 
 			// The _EXTRA amounts are rebuilt only when a second currency other than the main one
 			// is in use.
-			if( GARRERIAMain.SecondCurrency != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString() )
+			if( GARRERIAMain.SecondCurrency != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString() )
 			{
 				foreach( DataRow row in sbo_detail.DataTable.Rows )
 				{
@@ -1279,7 +1279,7 @@ namespace GARRERIA.AccBusiness.Sale
 							// With automatic numbering the copy gets the empty-number placeholder,
 							// so a new number is issued and the copy cannot collide with its
 							// source.
-							newRow[TranNoField] = GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO");
+							newRow[TranNoField] = GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO");
 						}
 						//Luôn luôn thiết lập status là PENDING
 						newRow["STATUS"] = SBOStatus.PENDING_APPROVAL;
@@ -1295,19 +1295,19 @@ namespace GARRERIA.AccBusiness.Sale
 		public void RefreshDmPrDetail()
 		{
             if (System.Convert.ToString(GetConfigValue("PR_DETAIL_TYPE_ID_LIST")) == string.Empty)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1");
             else
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1 AND PR_DETAIL_TYPE_ID IN " + Functions.PopulateString(System.Convert.ToString(GetConfigValue("PR_DETAIL_TYPE_ID_LIST"))));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1 AND PR_DETAIL_TYPE_ID IN " + Functions.PopulateString(System.Convert.ToString(GetConfigValue("PR_DETAIL_TYPE_ID_LIST"))));
         }
 
 		public void RefreshDmItem()
 		{
             if (System.Convert.ToString(GetConfigValue("ITEM_TYPE_ID_LIST")) == string.Empty)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0");
             else
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(System.Convert.ToString(GetConfigValue("ITEM_TYPE_ID_LIST"))));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(System.Convert.ToString(GetConfigValue("ITEM_TYPE_ID_LIST"))));
         
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_CLASS", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ITEM_CLASS", "ACTIVE=1");
 		
 		}
 

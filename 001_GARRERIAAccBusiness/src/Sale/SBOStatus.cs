@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using GARRERIA.Tools.Collections;
-using GARRERIA.Tools.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;

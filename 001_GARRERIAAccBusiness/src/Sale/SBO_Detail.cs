@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GARRERIA.Tools.Collections;
-using GARRERIA.Tools.Systems;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
@@ -15,7 +13,7 @@ namespace GARRERIA.AccBusiness.Sale
     /// against master-data tables held by the SBOManager.
     /// </summary>
     [Serializable]
-    public class SBO_Detail : ObjectBase
+    public partial class SBO_Detail : ObjectBase
     {
         private SBOManager mSBOManager;
         /// <summary>

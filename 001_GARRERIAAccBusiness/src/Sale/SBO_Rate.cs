@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GARRERIA.Tools.Collections;
-using GARRERIA.Tools.Systems;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
@@ -16,7 +14,7 @@ namespace GARRERIA.AccBusiness.Sale
     /// rate and a valid-from date.
     /// </summary>
     [Serializable]
-    public class SBO_Rate : ObjectBase
+    public partial class SBO_Rate : ObjectBase
     {
         private object mFr_Key;
         /// <summary>

@@ -8,9 +8,7 @@ using GARRERIA.Base.Utilities;
 using GARRERIA.Tools;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data;
-using GARRERIA.Base.Reports;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Message;
 using GARRERIA.Base.Business;
 
 namespace GARRERIA.AccBusiness.Sale

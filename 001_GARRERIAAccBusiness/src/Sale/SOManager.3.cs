@@ -9,7 +9,6 @@ using GARRERIA.Base.Security;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Classes;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.TransportBusiness.Acc;
 
 
 namespace GARRERIA.AccBusiness.Sale

@@ -8,7 +8,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Tools;
 using GARRERIA.AccBusiness.Sale;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.Tools.StringTool;
 #pragma warning disable 125
 
 namespace GARRERIA.AccBusiness.Sale

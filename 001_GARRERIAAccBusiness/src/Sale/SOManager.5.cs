@@ -429,7 +429,7 @@ namespace GARRERIA.AccBusiness.Sale
             this.InsertConfigValue("CREATE_SCADA", "BOOLEAN", false);
             // Follows the system-wide setting. The cast throws if that variable is missing or not
             // a boolean.
-            this.InsertConfigValue("FORCE_WH_UNIT_CONVERSION", "BOOLEAN", (bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_WH_UNIT_CONVERSION"));
+            this.InsertConfigValue("FORCE_WH_UNIT_CONVERSION", "BOOLEAN", (bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_WH_UNIT_CONVERSION"));
 
             // The default target types for issues, invoices, internal transfers, sales and sale
             // instructions. They must match the TranId values tested in CreateSaleTransaction, or

@@ -6,18 +6,12 @@ using GARRERIA.Tools;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.ShareBusiness.Business;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Utilities;
-using GARRERIA.AccBusiness.Invt;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.AccBusiness.Feedback;
 using GARRERIA.Global;
-using GARRERIA.AccBusiness.Ar_ExternalTransactions;
-using GARRERIA.AccBusiness.Charge;
 using System.Security.AccessControl;
 using GARRERIA.AccBusiness.Ledger;
-using GARRERIA.AccBusiness.Misa;
 
 
 namespace GARRERIA.AccBusiness.Sale

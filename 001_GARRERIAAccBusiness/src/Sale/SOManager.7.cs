@@ -10,7 +10,6 @@ using GARRERIA.Base.Business;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.Tools;
 using GARRERIA.TransportBusiness.TP;
-using GARRERIA.ShareBusiness.EInvoice;
 
 namespace GARRERIA.AccBusiness.Sale
 {
@@ -19,12 +18,9 @@ namespace GARRERIA.AccBusiness.Sale
     /// keeps per-line instructed, delivered and invoiced totals, deposit lines, status, due dates
     /// and transport orders in step with it.
     /// </summary>
-    [Serializable]
-    public class SOManager : ManagerBase
+    public partial class SOManager : ManagerBase
     {
         #region Public Members
-        public SO so;
-        public SO_Detail so_detail;
         /// <summary>
         /// Recomputes QUANTITY_SII, QUANTITY_DELIVERY and QUANTITY_INVOICE for every line from
         /// linked documents, matching each line by its own PR_DETAIL_ID, ITEM_ID and ITEM_OP_ID.

@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.Base.Classes;
-using GARRERIA.AccBusiness.Inventory;
 
 namespace GARRERIA.AccBusiness.Sale {
     public partial class SOManager : ManagerBase {

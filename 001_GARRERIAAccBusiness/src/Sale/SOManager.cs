@@ -99,8 +99,8 @@ namespace GARRERIA.AccBusiness.Sale
             try
             {
                 DateTime so_tran_date = DateTime.Today;
-                string so_tran_soure_id = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("TRAN_ID_EXPORT_FROM_SO").ToString().Trim();
-                string so_tran_invoice_id = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("TRAN_ID_INVOICE_EXPORT_FROM_SO").ToString().Trim();
+                string so_tran_soure_id = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("TRAN_ID_EXPORT_FROM_SO").ToString().Trim();
+                string so_tran_invoice_id = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("TRAN_ID_INVOICE_EXPORT_FROM_SO").ToString().Trim();
                 string so_tran_id = string.Empty;
                 string so_tran_no = string.Empty;
                 string stock_id = string.Empty;
@@ -224,60 +224,60 @@ namespace GARRERIA.AccBusiness.Sale
                         // returns no rows.
                         if (GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString() == string.Empty)
                         {
-                            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1");
                         }
                         else
                         {
-                            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1 AND PR_DETAIL_TYPE_ID IN " + GARRERIA.Base.Utilities.Functions.PopulateString(this.GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString()));
+                            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1 AND PR_DETAIL_TYPE_ID IN " + GARRERIA.Base.Utilities.Functions.PopulateString(this.GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString()));
                         }
                     }
                     break;
                 case "HR_EMPLOYEE_INFO":
                     if (this.DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
                     }
                     break;
                 case "SYS_TRAN":
                     if (this.DataSet.Tables.IndexOf("SYS_TRAN") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_NAME,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_NAME,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
                     }
                     break;
                 case "DM_MARKET":
                     if (this.DataSet.Tables.IndexOf("DM_MARKET") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
                     }
                     break;
                 case "DM_WAREHOUSE":
                     if (this.DataSet.Tables.IndexOf("DM_WAREHOUSE") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,ORGANIZATION_ID,ROOM_ID,DEPARTMENT_ID", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,ORGANIZATION_ID,ROOM_ID,DEPARTMENT_ID", "ACTIVE=1");
                     }
                     break;
                 case "DM_ITEM_SOURCE":
                     if (this.DataSet.Tables.IndexOf("DM_ITEM_SOURCE") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
                     }
                     break;
                 case "DM_PRICE_LEVEL":
                     if (this.DataSet.Tables.IndexOf("DM_PRICE_LEVEL") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
                     }
                     break;
                 case "DM_JOB":
                     if (this.DataSet.Tables.IndexOf("DM_JOB") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
                     }
                     break;
                 case "DM_CURRENCY":
                     if (this.DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
                     }
                     break;
                 case "DM_ITEM":
@@ -287,54 +287,54 @@ namespace GARRERIA.AccBusiness.Sale
                         // items of the listed types are loaded.
                         if (GetConfigValue("ITEM_TYPE_ID_LIST").ToString() == string.Empty)
                         {
-                            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ITEM_CLASS1_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ITEM_CLASS1_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0");
                         }
                         else
                         {
-                            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ITEM_CLASS1_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + GARRERIA.Base.Utilities.Functions.PopulateString(GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
+                            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ITEM_CLASS1_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + GARRERIA.Base.Utilities.Functions.PopulateString(GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
                         }
                     }
                     break;
                 case "DM_ITEM_OP":
                     if (this.DataSet.Tables.IndexOf("DM_ITEM_OP") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME,OP_TYPE,VB_ITEM_OP_ID", "ACTIVE=1 AND IS_PARENT=0");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME,OP_TYPE,VB_ITEM_OP_ID", "ACTIVE=1 AND IS_PARENT=0");
                     }
                     break;
                 case "DM_UNIT":
                     if (this.DataSet.Tables.IndexOf("DM_UNIT") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "ACTIVE=1");
                     }
                     break;
                 case "DM_PAYMENT_TERM":
                     if (this.DataSet.Tables.IndexOf("DM_PAYMENT_TERM") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PAYMENT_TERM", "PAYMENT_TERM_ID,PAYMENT_TERM_NAME,DUE_DATE_TYPE,DUE_DAYS", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PAYMENT_TERM", "PAYMENT_TERM_ID,PAYMENT_TERM_NAME,DUE_DATE_TYPE,DUE_DAYS", "ACTIVE=1");
                     }
                     break;
                 case "DM_PAYMENT_METHOD":
                     if (this.DataSet.Tables.IndexOf("DM_PAYMENT_METHOD") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "ACTIVE=1");
                     }
                     break;
                 case "DM_SHIPPING_METHOD":
                     if (this.DataSet.Tables.IndexOf("DM_SHIPPING_METHOD") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_SHIPPING_METHOD", "SHIPPING_METHOD_ID,SHIPPING_METHOD_NAME", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_SHIPPING_METHOD", "SHIPPING_METHOD_ID,SHIPPING_METHOD_NAME", "ACTIVE=1");
                     }
                     break;
                 case "DM_VEHICLE":
                     if (this.DataSet.Tables.IndexOf("DM_VEHICLE") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VEHICLE", "VEHICLE_ID,VOLUME_COMPARTMENT_1,VOLUME_COMPARTMENT_2,VOLUME_COMPARTMENT_3,VOLUME_COMPARTMENT_4,VOLUME_COMPARTMENT_5,VOLUME_COMPARTMENT_6,VOLUME_COMPARTMENT_7,VOLUME_COMPARTMENT_8,VEHICLE_TYPE_ID", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_VEHICLE", "VEHICLE_ID,VOLUME_COMPARTMENT_1,VOLUME_COMPARTMENT_2,VOLUME_COMPARTMENT_3,VOLUME_COMPARTMENT_4,VOLUME_COMPARTMENT_5,VOLUME_COMPARTMENT_6,VOLUME_COMPARTMENT_7,VOLUME_COMPARTMENT_8,VEHICLE_TYPE_ID", "ACTIVE=1");
                     }
                     break;
                 case "DM_VAT_TAX":
                     if (this.DataSet.Tables.IndexOf("DM_VAT_TAX") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
                     }
                     break;
                 case "DM_ACCOUNT":
@@ -342,26 +342,26 @@ namespace GARRERIA.AccBusiness.Sale
                     {
                         // With the ULS flag on, the account name column shows both names joined,
                         // built by the SQL expression through LoadTable1.
-                        if ((bool)GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
+                        if ((bool)GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
                         {
-                            GARRERIAMain.TableManager.LoadTable1(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
                         }
                         else
                         {
-                            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+                            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
                         }
                     }
                     break;
                 case "DM_ORGANIZATION":
                     if (this.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
                     }
                     break;
                 case "SEC_USER":
                     if (this.DataSet.Tables.IndexOf("SEC_USER") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "SEC_USER", "USER_ID,USER_NAME", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SEC_USER", "USER_ID,USER_NAME", "ACTIVE=1");
                     }
                     break;
                 case "SYS_TRAN_CALCULATION":
@@ -372,7 +372,7 @@ namespace GARRERIA.AccBusiness.Sale
                         // SYS_TRAN_CALCULATION_ORIG loads and derives both tables together, once
                         // per DataSet. The rules are filtered by this.TranId at load time, so a
                         // later TranId change does not reload them here.
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + this.TranId + "' and ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + this.TranId + "' and ACTIVE=1");
                         // The copy is taken before any renaming, so SYS_TRAN_CALCULATION keeps the
                         // base-currency field ids and formulas, and only the copy is rewritten for
                         // the original-currency fields.

@@ -32,92 +32,92 @@ namespace GARRERIA.AccBusiness.Sale
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
             // PR_KEY is the one field created with the extra true flag; FR_KEY below links the
             // line to its order header.
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", System.Data.DbType.Guid));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LIST_ORDER", System.Data.DbType.Int32));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_SOURCE_ID", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_OP_ID", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PRICE_LEVEL_ID", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "WAREHOUSE_ID", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_NAME", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JOB_ID", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_ID", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DESCRIPTION", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DESCRIPTION_ULS", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_ID", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_ID_WH", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_ID_EXTRA", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", System.Data.DbType.Guid));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIST_ORDER", System.Data.DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_SOURCE_ID", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_OP_ID", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRICE_LEVEL_ID", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WAREHOUSE_ID", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_NAME", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_ID", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION_ULS", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_ID", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_ID_WH", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_ID_EXTRA", System.Data.DbType.String));
 
             // QUANTITY is the ordered amount; the three quantities below accumulate what later
             // steps consumed, each including the earlier ones.
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", System.Data.DbType.Currency));
 
             //Amount quantity by delivery
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY_DELIVERY", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY_DELIVERY", System.Data.DbType.Currency));
             //Amount quantity by SII + Delivery
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY_SII", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY_SII", System.Data.DbType.Currency));
             //Amount quantity by Invoice + SII + Delivery
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY_INVOICE", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY_EXTRA", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY_INVOICE", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY_EXTRA", System.Data.DbType.Currency));
             // QUANTITY_WH is checked against QUANTITY in CheckBusinessRules when
             // FORCE_WH_UNIT_CONVERSION is on.
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY_WH", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_PRICE_ORIG", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_PRICE", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_PRICE_WH", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_ORIG", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_EXTRA", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_INCOME_AMOUNT_ORIG", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_INCOME_AMOUNT", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_INCOME_AMOUNT_EXTRA", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TAX_ID", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TAX_RATE", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TAX_AMOUNT_ORIG", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TAX_AMOUNT", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TAX_AMOUNT_EXTRA", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPORT_TAX_RATE", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPORT_TAX_AMOUNT", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPORT_TAX_AMOUNT_ORIG", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPORT_TAX_AMOUNT_EXTRA", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DISCOUNT_RATE", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DISCOUNT_AMOUNT_ORIG", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DISCOUNT_AMOUNT", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DISCOUNT_AMOUNT_EXTRA", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LUX_TAX_RATE", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LUX_TAX_AMOUNT_ORIG", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LUX_TAX_AMOUNT", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LUX_TAX_AMOUNT_EXTRA", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TOTAL_AMOUNT_ORIG", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TOTAL_AMOUNT", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TOTAL_AMOUNT_EXTRA", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TOTAL_AMOUNT_INVOICE", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY_WH", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_PRICE_ORIG", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_PRICE", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_PRICE_WH", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_ORIG", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_EXTRA", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_INCOME_AMOUNT_ORIG", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_INCOME_AMOUNT", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_INCOME_AMOUNT_EXTRA", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TAX_ID", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TAX_RATE", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TAX_AMOUNT_ORIG", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TAX_AMOUNT", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TAX_AMOUNT_EXTRA", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPORT_TAX_RATE", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPORT_TAX_AMOUNT", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPORT_TAX_AMOUNT_ORIG", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPORT_TAX_AMOUNT_EXTRA", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISCOUNT_RATE", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISCOUNT_AMOUNT_ORIG", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISCOUNT_AMOUNT", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISCOUNT_AMOUNT_EXTRA", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LUX_TAX_RATE", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LUX_TAX_AMOUNT_ORIG", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LUX_TAX_AMOUNT", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LUX_TAX_AMOUNT_EXTRA", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_AMOUNT_ORIG", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_AMOUNT", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_AMOUNT_EXTRA", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_AMOUNT_INVOICE", System.Data.DbType.Currency));
 
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DELIVERY_TIME", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DELIVERY_TIME", System.Data.DbType.String));
 
             // These three flags and the three running quantities above are reset together whenever
             // a line is copied.
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_SII", System.Data.DbType.Boolean));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_DELIVERED", System.Data.DbType.Boolean));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_INVOICED", System.Data.DbType.Boolean));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_SII", System.Data.DbType.Boolean));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_DELIVERED", System.Data.DbType.Boolean));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_INVOICED", System.Data.DbType.Boolean));
 
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_HEIGHT", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_WIDTH", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_DEPTH", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_SIZE", System.Data.DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_LOCATION", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_SERI_NO", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_SERI_NO1", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_SERI_NO2", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_GRADE_ID", System.Data.DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_STATUS_ID", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_HEIGHT", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_WIDTH", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_DEPTH", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_SIZE", System.Data.DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_LOCATION", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_SERI_NO", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_SERI_NO1", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_SERI_NO2", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_GRADE_ID", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_STATUS_ID", System.Data.DbType.String));
 
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_GRADE1_ID", System.Data.DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_GRADE1_ID", System.Data.DbType.String));
             
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RECEIVE_DATE", System.Data.DbType.Date));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECEIVE_DATE", System.Data.DbType.Date));
 
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMPARTMENT_NO", System.Data.DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPARTMENT_NO", System.Data.DbType.Int32));
 
             // These four columns come from joins or computed expressions in the load queries, not
             // from the detail table itself, so they are listed as excluded here.
@@ -226,7 +226,7 @@ namespace GARRERIA.AccBusiness.Sale
                     // With conversion forced, QUANTITY and QUANTITY_WH must both be zero or both
                     // be nonzero. For example, 5 and 0 fails, 0 and 0 passes. The casts assume
                     // both columns are non-null decimals.
-                    if ((bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_WH_UNIT_CONVERSION"))
+                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_WH_UNIT_CONVERSION"))
                     {
                         if ((decimal)drDetail["QUANTITY"] != 0 && (decimal)drDetail["QUANTITY_WH"] == 0)
                         {

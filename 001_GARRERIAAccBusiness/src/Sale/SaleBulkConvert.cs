@@ -5,7 +5,6 @@ using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.Dm;
 using GARRERIA.Global;
 using GARRERIA.Base.Utilities;
 using GARRERIA.AccBusiness.Ledger;

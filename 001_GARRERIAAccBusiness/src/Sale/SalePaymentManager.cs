@@ -41,9 +41,9 @@ namespace GARRERIA.AccBusiness.Sale
 			this.mBalanceObject = balanceobject;
 
 			this.LoadData();
-			this.mCurrencyIdVND = GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString();
-			this.mMainCurrencyId = GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString();
-			this.mSecondCurrencyId = GARRERIAMain.SystemVars.GetSystemVars("SECOND_CURRENCY").ToString();
+			this.mCurrencyIdVND = GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString();
+			this.mMainCurrencyId = GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString();
+			this.mSecondCurrencyId = GARRERIAMain.SystemVars.GetSystemVar("SECOND_CURRENCY").ToString();
 		}
         public SalePaymentManager(GARRERIA.Base.Systems.GARRERIAMain ftsmain, LedgerObject ledgerobject, BalanceObject balanceobject,bool loadunpaiddata)
         {
@@ -54,9 +54,9 @@ namespace GARRERIA.AccBusiness.Sale
             this.mBalanceObject = balanceobject;
 
             this.LoadData();
-            this.mCurrencyIdVND = GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString();
-            this.mMainCurrencyId = GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString();
-            this.mSecondCurrencyId = GARRERIAMain.SystemVars.GetSystemVars("SECOND_CURRENCY").ToString();
+            this.mCurrencyIdVND = GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString();
+            this.mMainCurrencyId = GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString();
+            this.mSecondCurrencyId = GARRERIAMain.SystemVars.GetSystemVar("SECOND_CURRENCY").ToString();
         }
         public SalePaymentManager(GARRERIAMain ftsmain, DataSet ds, bool loadunpaiddata,LedgerObject ledgerobject, BalanceObject balanceobject)
         {
@@ -68,9 +68,9 @@ namespace GARRERIA.AccBusiness.Sale
             this.mBalanceObject = balanceobject;
 
             this.LoadData();
-            this.mCurrencyIdVND = GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString();
-            this.mMainCurrencyId = GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString();
-            this.mSecondCurrencyId = GARRERIAMain.SystemVars.GetSystemVars("SECOND_CURRENCY").ToString();
+            this.mCurrencyIdVND = GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString();
+            this.mMainCurrencyId = GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString();
+            this.mSecondCurrencyId = GARRERIAMain.SystemVars.GetSystemVar("SECOND_CURRENCY").ToString();
         }
 		public System.Data.DataSet DataSet
 		{
@@ -343,31 +343,31 @@ namespace GARRERIA.AccBusiness.Sale
 		{
 			if (this.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
 			{
-				this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,IS_SUB_PR", "ACTIVE=1");
+				this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,IS_SUB_PR", "ACTIVE=1");
 			}
             if (this.DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1");
             }
             if (this.DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
             }
             if (this.DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
             {
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
                 {
-                    this.GARRERIAMain.TableManager.LoadTable1(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' + ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' + ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
                 }
                 else
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
                 }
             }
 
 			if (this.DataSet.Tables.IndexOf("SYS_TRAN") < 0)
 			{
-				this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN", "ACTIVE=1");
+				this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "SYS_TRAN", "ACTIVE=1");
 			}
 		}
 
@@ -401,8 +401,8 @@ namespace GARRERIA.AccBusiness.Sale
 
 		private void FillPayment(DataRow row, decimal amount_orig, decimal amount, decimal amount_extra)
 		{
-			int decimalamount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-			int decimalorigamount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+			int decimalamount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+			int decimalorigamount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
 			row["pr_key_payment"] = this.Pr_Key_Detail;
 			row["tran_id"] = this.Tran_ID;
@@ -483,7 +483,7 @@ namespace GARRERIA.AccBusiness.Sale
 					mSale_Payment.DeleteUnpaidData();
 					mSale_Payment.EndEdit();
 
-					if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("CREATE_EXCHANGE_RATE_REALIZATION"))
+					if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("CREATE_EXCHANGE_RATE_REALIZATION"))
 					{
 						CreateLedger(tran);
 					}
@@ -525,9 +525,9 @@ namespace GARRERIA.AccBusiness.Sale
 		private void CreateLedger(DbTransaction tran)
 		{
 			LedgerManager mLedgerManager = new LedgerManager(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"], null, DataSet.Tables["DM_ACCOUNT"]);
-			string tran_idauto = mGARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_CLTG").ToString();
-			string account_id_credit = mGARRERIAMain.SystemVars.GetSystemVars("ACCOUNT_ID_CLTG_INCOME").ToString();
-			string account_id_debet = mGARRERIAMain.SystemVars.GetSystemVars("ACCOUNT_ID_CLTG_EXPENSE").ToString();
+			string tran_idauto = mGARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_CLTG").ToString();
+			string account_id_credit = mGARRERIAMain.SystemVars.GetSystemVar("ACCOUNT_ID_CLTG_INCOME").ToString();
+			string account_id_debet = mGARRERIAMain.SystemVars.GetSystemVar("ACCOUNT_ID_CLTG_EXPENSE").ToString();
 			if (account_id_debet == string.Empty || account_id_credit == string.Empty) return;
 
 			mLedgerManager.RemoveAll(tran_idauto, Pr_Key_Detail, tran);
@@ -559,8 +559,8 @@ namespace GARRERIA.AccBusiness.Sale
 			clgo_new.Contact_Person = string.Empty;
 			clgo_new.Address = string.Empty;
 			clgo_new.Comments = string.Empty;
-			clgo_new.Description = this.GARRERIAMain.MsgManager.GetMessage("MSG_CTU_CLTG");
-			clgo_new.Description_Uls = this.GARRERIAMain.MsgManager.GetMessage("MSG_CTU_CLTG");
+			clgo_new.Description = this.GARRERIAMain.MsgManager.Localize("MSG_CTU_CLTG");
+			clgo_new.Description_Uls = this.GARRERIAMain.MsgManager.Localize("MSG_CTU_CLTG");
 			clgo_new.Exchange_Rate = decimal.One;
 			clgo_new.Exchange_Rate_Extra = decimal.One;
 			clgo_new.Pr_Detail_ID = this.Pr_Detail_ID;
@@ -661,7 +661,7 @@ namespace GARRERIA.AccBusiness.Sale
         }
 		public static void LedgerListing(GARRERIAMain ftsmain, DataSet ds, DateTime daystart, DateTime dayend, string accountid, string prdetailid, string organizationfilter)
 		{
-			if ((bool)ftsmain.SystemVars.GetSystemVars("PR_PAYMENT_DETAIL"))
+			if ((bool)ftsmain.SystemVars.GetSystemVar("PR_PAYMENT_DETAIL"))
 			{
                 SalePaymentManager.LedgerListingDetail(ftsmain, ds, daystart, dayend, accountid, prdetailid, organizationfilter);
             }
@@ -684,19 +684,19 @@ namespace GARRERIA.AccBusiness.Sale
 			}
 
 			string whereclause = "";
-			if ((bool)ftsmain.SystemVars.GetSystemVars("PAYMENT_FOR_SUB_ORGANIZATION"))
+			if ((bool)ftsmain.SystemVars.GetSystemVar("PAYMENT_FOR_SUB_ORGANIZATION"))
 			{
-				whereclause = Dm_Organization.GetOrganizationFilter(ftsmain, ftsmain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_SUB_PR", "ACTIVE=1"));
+				whereclause = Dm_Organization.GetOrganizationFilter(ftsmain, ftsmain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_SUB_PR", "ACTIVE=1"));
 			}
 			else
 			{
-				whereclause = "ORGANIZATION_ID in " + Functions.PopulateString(Dm_Organization.GetSubPRChildOrganizationList(ftsmain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_SUB_PR", "ACTIVE=1"), ftsmain.UserInfo.OrganizationID));
+				whereclause = "ORGANIZATION_ID in " + Functions.PopulateString(Dm_Organization.GetSubPRChildOrganizationList(ftsmain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_SUB_PR", "ACTIVE=1"), ftsmain.UserInfo.OrganizationID));
 			}
 
 			string sql = "select PR_KEY_DETAIL as PR_KEY_CTU,PR_KEY_DETAIL, ORGANIZATION_ID,TRAN_ID, TRAN_NO,TRAN_DATE,DESCRIPTION, ACCOUNT_ID, '' as ACCOUNT_ID_CONTRA,PR_DETAIL_ID,CURRENCY_ID,AMOUNT, AMOUNT_ORIG, AMOUNT_ORIG * 0 as PAYMENT_AMOUNT_ORIG  FROM LEDGER";
 			sql += "  WHERE IS_BOOKED=1 AND ACCOUNT_ID IN (select ACCOUNT_ID FROM DM_ACCOUNT WHERE IS_PAYMENT=1 AND ACCOUNT_TYPE_ID IN ('" + AccountType.ACCOUNT_RECEIVABLE + "','" + AccountType.OTHER_CURRENT_ASSET + "')) AND DEBIT_CREDIT = '" + DebitCredit.CRD + "' and TRAN_ID <> " + ftsmain.BuildParameterName("TRAN_ID") + " and " + whereclause + " and LEDGER.ACCOUNT_ID=" + ftsmain.BuildParameterName("ACCOUNT") + " and LEDGER.TRAN_DATE >= " + Functions.ParseDate(daystart) + " and LEDGER.TRAN_DATE <= " + Functions.ParseDate(dayend);
 			DbCommand command = ftsmain.DbMain.GetSqlStringCommand(sql);
-			ftsmain.DbMain.AddInParameter(command, "TRAN_ID", DbType.String, ftsmain.SystemVars.GetSystemVars("TRAN_ID_CLTG"));
+			ftsmain.DbMain.AddInParameter(command, "TRAN_ID", DbType.String, ftsmain.SystemVars.GetSystemVar("TRAN_ID_CLTG"));
 			ftsmain.DbMain.AddInParameter(command, "ACCOUNT", DbType.String, accountid);
 
 			ftsmain.DbMain.LoadDataSet(command, ds, "PAYMENT_LISTING");
@@ -708,7 +708,7 @@ namespace GARRERIA.AccBusiness.Sale
 			sql += "AND LEDGER1.DEBIT_CREDIT='" + DebitCredit.CRD + "' AND IS_BOOKED=1 and ACCOUNT_ID=" + ftsmain.BuildParameterName("ACCOUNT") + " AND ACCOUNT_ID IN (select ACCOUNT_ID FROM DM_ACCOUNT WHERE IS_PAYMENT=1 AND ACCOUNT_TYPE_ID IN ('" + AccountType.ACCOUNT_RECEIVABLE + "','" + AccountType.OTHER_CURRENT_ASSET + "')) and LEDGER1.TRAN_ID <> " + ftsmain.BuildParameterName("TRAN_ID") + " and " + whereclause.Replace("ORGANIZATION_ID", "LEDGER1.ORGANIZATION_ID") + " and LEDGER1.TRAN_DATE >= " + Functions.ParseDate(daystart) + " and LEDGER1.TRAN_DATE <= " + Functions.ParseDate(dayend);
 			command = ftsmain.DbMain.GetSqlStringCommand(sql);
 			ftsmain.DbMain.AddInParameter(command, "ACCOUNT", DbType.String, accountid);
-			ftsmain.DbMain.AddInParameter(command, "TRAN_ID", DbType.String, ftsmain.SystemVars.GetSystemVars("TRAN_ID_CLTG"));
+			ftsmain.DbMain.AddInParameter(command, "TRAN_ID", DbType.String, ftsmain.SystemVars.GetSystemVar("TRAN_ID_CLTG"));
 
 			ftsmain.DbMain.LoadDataSet(command, ds, "PAYMENT_LISTING");
 
@@ -769,13 +769,13 @@ namespace GARRERIA.AccBusiness.Sale
             string whereclause = organizationfilterpara;
             if (whereclause == string.Empty)
             {
-                if ((bool)ftsmain.SystemVars.GetSystemVars("PAYMENT_FOR_SUB_ORGANIZATION"))
+                if ((bool)ftsmain.SystemVars.GetSystemVar("PAYMENT_FOR_SUB_ORGANIZATION"))
                 {
-                    whereclause = Dm_Organization.GetOrganizationFilter(ftsmain, ftsmain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_SUB_PR", "ACTIVE=1"));
+                    whereclause = Dm_Organization.GetOrganizationFilter(ftsmain, ftsmain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_SUB_PR", "ACTIVE=1"));
                 }
                 else
                 {
-                    whereclause = "ORGANIZATION_ID in " + Functions.PopulateString(Dm_Organization.GetSubPRChildOrganizationList(ftsmain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_SUB_PR", "ACTIVE=1"), ftsmain.UserInfo.OrganizationID));
+                    whereclause = "ORGANIZATION_ID in " + Functions.PopulateString(Dm_Organization.GetSubPRChildOrganizationList(ftsmain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_SUB_PR", "ACTIVE=1"), ftsmain.UserInfo.OrganizationID));
                 }
             }
 
@@ -804,7 +804,7 @@ namespace GARRERIA.AccBusiness.Sale
             sql += "  WHERE IS_BOOKED=1 AND " + account_id + " AND " + prdetail_id + " AND DEBIT_CREDIT = '" + DebitCredit.CRD + "' AND TRAN_ID <> " + ftsmain.BuildParameterName("TRAN_ID") + " and " + whereclause + " and LEDGER_PAYMENT.TRAN_DATE >= " + Functions.ParseDate(daystart) + " and LEDGER_PAYMENT.TRAN_DATE <= " + Functions.ParseDate(dayend);
             DbCommand command = ftsmain.DbMain.GetSqlStringCommand(sql);
             AddListingParameters(ftsmain, command, accountid, prdetailid);
-            ftsmain.DbMain.AddInParameter(command, "TRAN_ID", DbType.String, ftsmain.SystemVars.GetSystemVars("TRAN_ID_CLTG"));
+            ftsmain.DbMain.AddInParameter(command, "TRAN_ID", DbType.String, ftsmain.SystemVars.GetSystemVar("TRAN_ID_CLTG"));
 
             ftsmain.DbMain.LoadDataSet(command, ds, "PAYMENT_LISTING");
 
@@ -813,7 +813,7 @@ namespace GARRERIA.AccBusiness.Sale
             sql += " WHERE LEDGER_PAYMENT.PR_KEY_DETAIL=SALE_PAYMENT.PR_KEY_PAYMENT AND LEDGER_PAYMENT.TRAN_ID=SALE_PAYMENT.TRAN_ID AND " + account_id + " AND " + prdetail_id + " AND DEBIT_CREDIT = '" + DebitCredit.CRD + "' AND LEDGER_PAYMENT.TRAN_ID <> " + ftsmain.BuildParameterName("TRAN_ID") + " and " + whereclause + " and LEDGER_PAYMENT.TRAN_DATE >= " + Functions.ParseDate(daystart) + " and LEDGER_PAYMENT.TRAN_DATE <= " + Functions.ParseDate(dayend);
             command = ftsmain.DbMain.GetSqlStringCommand(sql);
             AddListingParameters(ftsmain, command, accountid, prdetailid);
-            ftsmain.DbMain.AddInParameter(command, "TRAN_ID", DbType.String, ftsmain.SystemVars.GetSystemVars("TRAN_ID_CLTG"));
+            ftsmain.DbMain.AddInParameter(command, "TRAN_ID", DbType.String, ftsmain.SystemVars.GetSystemVar("TRAN_ID_CLTG"));
 
             ftsmain.DbMain.LoadDataSet(command, ds, "PAYMENT_LISTING");
 
@@ -857,8 +857,8 @@ namespace GARRERIA.AccBusiness.Sale
 		{
 			CheckPaymentValid(row);
 
-			int decimalamount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-			int decimalorigamount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+			int decimalamount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+			int decimalorigamount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
 			row["pr_key_payment"] = this.Pr_Key_Detail;
 			row["tran_id"] = this.Tran_ID;
@@ -895,8 +895,8 @@ namespace GARRERIA.AccBusiness.Sale
         {
 			CheckPaymentValid(row);
 
-			int decimalamount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-			int decimalorigamount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+			int decimalamount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+			int decimalorigamount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
 			row["pr_key_payment"] = this.Pr_Key_Detail;
 			row["tran_id"] = this.Tran_ID;

@@ -127,7 +127,7 @@ namespace GARRERIA.AccBusiness.Sale
             pricelevelid = EscapeSql(pricelevelid);
             currencyid = EscapeSql(currencyid);
             // lay gia ban cho theo don hang,
-            if (((bool)mGARRERIAMain.SystemVars.GetSystemVars("SALE_PRICE_BY_ORGANIZATION")))
+            if (((bool)mGARRERIAMain.SystemVars.GetSystemVar("SALE_PRICE_BY_ORGANIZATION")))
             {
                 // The ancestor list is used in its own order after an own-organisation match
                 // fails, so its order decides which parent's price wins.
@@ -282,7 +282,7 @@ namespace GARRERIA.AccBusiness.Sale
             pricelevelid = EscapeSql(pricelevelid);
             currencyid = EscapeSql(currencyid);
             // lay gia ban cho theo don hang,
-            if (((bool)mGARRERIAMain.SystemVars.GetSystemVars("SALE_PRICE_BY_ORGANIZATION")))
+            if (((bool)mGARRERIAMain.SystemVars.GetSystemVar("SALE_PRICE_BY_ORGANIZATION")))
             {
                 // The ancestors of the given organisation are used, not those of the user's
                 // organisation.
@@ -427,7 +427,7 @@ namespace GARRERIA.AccBusiness.Sale
             unitid = EscapeSql(unitid);
             pricelevelid = EscapeSql(pricelevelid);
             currencyid = EscapeSql(currencyid);
-            if ((bool)mGARRERIAMain.SystemVars.GetSystemVars("SALE_PRICE_BY_ORGANIZATION"))
+            if ((bool)mGARRERIAMain.SystemVars.GetSystemVar("SALE_PRICE_BY_ORGANIZATION"))
             {
                 List<string> organizations = Dm_Organization.GetParentOrganizationList(dmorganization, mGARRERIAMain.UserInfo.OrganizationID);
 

@@ -48,13 +48,13 @@ namespace GARRERIA.AccBusiness.Sale
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));	// PR_KEY
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", DbType.Guid, false));	// FR_KEY
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_NAME", DbType.String, false));	// PR_DETAIL_NAME
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADDRESS", DbType.String, false));	// ADDRESS
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_METHOD_ID", DbType.String, false));	// PAYMENT_METHOD_ID
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONTACT_PERSON", DbType.String, false));	// CONTACT_PERSON
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", DbType.String, false));	// COMMENTS
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));	// PR_KEY
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, false));	// FR_KEY
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_NAME", DbType.String, false));	// PR_DETAIL_NAME
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADDRESS", DbType.String, false));	// ADDRESS
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_METHOD_ID", DbType.String, false));	// PAYMENT_METHOD_ID
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTACT_PERSON", DbType.String, false));	// CONTACT_PERSON
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", DbType.String, false));	// COMMENTS
         }
         public override void LoadData()
         {
@@ -93,13 +93,13 @@ namespace GARRERIA.AccBusiness.Sale
             // Loads the active payment methods only when the dataset does not already hold that
             // table, so repeated calls do not reload it.
             if (DataSet.Tables.IndexOf("DM_PAYMENT_METHOD") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "ACTIVE=1");
         }
         public override void RefreshDm()
         {
             // Always reloads the payment method list, unlike LoadOtherDm, so that lookups see the
             // current data.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_METHOD", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_PAYMENT_METHOD", "ACTIVE=1");
         }
         public override DataRow AddNew()
         {
@@ -136,28 +136,28 @@ namespace GARRERIA.AccBusiness.Sale
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));	// PR_KEY
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", DbType.Guid, false));	// FR_KEY
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY_ISSUE", DbType.Guid, false));	// PR_KEY_ISSUE
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID", DbType.String, false));	// TRAN_ID
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));	// TRAN_DATE
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_NO", DbType.String, false));	// TRAN_NO
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_ID", DbType.String, false));	// ITEM_ID
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DESCRIPTION", DbType.String, false));	// DESCRIPTION
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_ID", DbType.String, false));	// UNIT_ID
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY", DbType.Currency, false));	// QUANTITY
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY_ORIG", DbType.Currency, false));	// QUANTITY_ORIG
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_PRICE_ORIG", DbType.Decimal, false));	// UNIT_PRICE_ORIG
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_PRICE", DbType.Currency, false));	// UNIT_PRICE
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_ORIG", DbType.Currency, false));	// AMOUNT_ORIG
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TAX_ID", DbType.String, false));	// VAT_TAX_ID
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TAX_RATE", DbType.Currency, false));	// VAT_TAX_RATE
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", DbType.Currency, false));	// AMOUNT
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TAX_AMOUNT_ORIG", DbType.Currency, false));	// VAT_TAX_AMOUNT_ORIG
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TAX_AMOUNT", DbType.Currency, false));	// VAT_TAX_AMOUNT
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DISCOUNT_RATE", DbType.Currency, false));	// DISCOUNT_RATE
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DISCOUNT_AMOUNT_ORIG", DbType.Currency, false));	// DISCOUNT_AMOUNT_ORIG
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DISCOUNT_AMOUNT", DbType.Currency, false));	// DISCOUNT_AMOUNT
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));	// PR_KEY
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, false));	// FR_KEY
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY_ISSUE", DbType.Guid, false));	// PR_KEY_ISSUE
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID", DbType.String, false));	// TRAN_ID
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));	// TRAN_DATE
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO", DbType.String, false));	// TRAN_NO
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", DbType.String, false));	// ITEM_ID
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, false));	// DESCRIPTION
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_ID", DbType.String, false));	// UNIT_ID
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", DbType.Currency, false));	// QUANTITY
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY_ORIG", DbType.Currency, false));	// QUANTITY_ORIG
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_PRICE_ORIG", DbType.Decimal, false));	// UNIT_PRICE_ORIG
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_PRICE", DbType.Currency, false));	// UNIT_PRICE
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_ORIG", DbType.Currency, false));	// AMOUNT_ORIG
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TAX_ID", DbType.String, false));	// VAT_TAX_ID
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TAX_RATE", DbType.Currency, false));	// VAT_TAX_RATE
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Currency, false));	// AMOUNT
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TAX_AMOUNT_ORIG", DbType.Currency, false));	// VAT_TAX_AMOUNT_ORIG
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TAX_AMOUNT", DbType.Currency, false));	// VAT_TAX_AMOUNT
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISCOUNT_RATE", DbType.Currency, false));	// DISCOUNT_RATE
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISCOUNT_AMOUNT_ORIG", DbType.Currency, false));	// DISCOUNT_AMOUNT_ORIG
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISCOUNT_AMOUNT", DbType.Currency, false));	// DISCOUNT_AMOUNT
 
             // QUANTITY_ORIG exists only in the query result, so it is excluded to keep it from
             // being treated as a table column.
@@ -205,8 +205,8 @@ namespace GARRERIA.AccBusiness.Sale
         /// </summary>
         public void QuantityChanged(DataRow row)
         {
-            int decimalDigit = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimalDigitOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimalDigit = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimalDigitOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             // Rescales only when the quantity actually changed and a baseline exists; a zero
             // QUANTITY_ORIG would make the division below throw, so such rows keep their amounts

@@ -8,7 +8,6 @@ using GARRERIA.Base.Forms;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
 using GARRERIA.ShareBusiness.Acc;
-using GARRERIA.TransportBusiness.BL;
 
 
 namespace GARRERIA.AccBusiness.Sale

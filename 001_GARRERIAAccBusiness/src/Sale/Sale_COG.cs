@@ -4,7 +4,6 @@ using System.Data;
 using GARRERIA.Base;
 using GARRERIA.Global;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Misc;
 using GARRERIA.Base.Systems;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.Common;

@@ -23,7 +23,7 @@ namespace GARRERIA.AccBusiness.Sale
 		/// </summary>
 		public Sale_CostManager(GARRERIAMain ftsmain, string tran_id) : base(ftsmain,tran_id)
 		{
-            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("SALE_COST_BY_ORGANIZATION")))
+            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("SALE_COST_BY_ORGANIZATION")))
             {
                 this.IsOrganizationFilter = true;
                 AllowCreateOtherOrg = true;
@@ -73,33 +73,33 @@ namespace GARRERIA.AccBusiness.Sale
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
                 // Structure only: 0=1 loads no detail rows.
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
             }
             if (DataSet.Tables.IndexOf("DM_ITEM_OP") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_EXPENSE_CONTENT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_EXPENSE_CONTENT", "EXPENSE_CONTENT_ID,EXPENSE_CONTENT_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_EXPENSE_CONTENT", "EXPENSE_CONTENT_ID,EXPENSE_CONTENT_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_ITEM") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
             }
         }
 
         public override void RefreshDm()
         {
             //Load data after update
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_EXPENSE_CONTENT", "EXPENSE_CONTENT_ID,EXPENSE_CONTENT_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_EXPENSE_CONTENT", "EXPENSE_CONTENT_ID,EXPENSE_CONTENT_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
         }
 
 		public override void CheckBusinessRules()

@@ -5,7 +5,6 @@ using System.Data.Common;
 using GARRERIA.ShareBusiness.Acc;
 
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Common;
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.AccBusiness.Sale

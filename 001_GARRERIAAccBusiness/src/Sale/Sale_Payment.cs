@@ -2,12 +2,10 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Collections.Generic;
-using GARRERIA.Base.Interface;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Business;
-using GARRERIA.Base.Models;
 using GARRERIA.ShareBusiness.Acc;
 
 namespace GARRERIA.AccBusiness.Sale

@@ -42,29 +42,29 @@ namespace GARRERIA.AccBusiness.Sale
         {
             //  Information fields
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));            
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID", DbType.String));            
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_NO", DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_DATE", DbType.Date));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));            
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID", DbType.String));            
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE", DbType.Date));
 
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MONTH", DbType.Int16));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RECORDED_BY", DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VERIFIED_BY", DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TOTAL_USED", DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LOT_NO", DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TIME", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MONTH", DbType.Int16));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECORDED_BY", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VERIFIED_BY", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_USED", DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOT_NO", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIME", DbType.String));
             
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TOTAL_AMOUNT_ORIG", DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TAX_ID", DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CURRENCY_ID", DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DESCRIPTION", DbType.String));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_ORIG", DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_VAT", DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_ORIG_VAT", DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TOTAL_AMOUNT", DbType.Currency));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXCHANGE_RATE_EXTRA", DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_AMOUNT_ORIG", DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TAX_ID", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURRENCY_ID", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_ORIG", DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_VAT", DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_ORIG_VAT", DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_AMOUNT", DbType.Currency));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXCHANGE_RATE_EXTRA", DbType.Currency));
         }
         public override DataRow AddNew()
         {

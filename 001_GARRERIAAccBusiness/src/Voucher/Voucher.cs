@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Objects;
 using GARRERIA.Base.Systems;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.ShareBusiness.Acc;

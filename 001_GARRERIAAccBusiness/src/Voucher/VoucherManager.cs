@@ -19,7 +19,7 @@ using GARRERIA.AccBusiness.Purchase;
 
 namespace GARRERIA.AccBusiness.Voucher {
     [Serializable]
-    public class VoucherManager : ManagerBase {
+    public partial class VoucherManager : ManagerBase {
 
         #region Members
         [NonSerialized]
@@ -81,10 +81,10 @@ namespace GARRERIA.AccBusiness.Voucher {
 
                 // With SHOW_ACCOUNT_ID_NAME_ULS the display name joins the local and ULS names and
                 // codes. LoadTable1 is used for this computed column.
-                if ((Boolean)this.GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
-                    this.GARRERIAMain.TableManager.LoadTable1(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0" + isPosStr);
+                if ((Boolean)this.GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' +  ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0" + isPosStr);
                 else
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0" + isPosStr);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0" + isPosStr);
             }
         }
 
@@ -108,48 +108,48 @@ namespace GARRERIA.AccBusiness.Voucher {
                     // An empty PR_DETAIL_TYPE_ID_LIST gives an empty table with the right columns.
                     // Both branches carry 0=1, so this lookup always starts empty here.
                     if (this.GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString() == string.Empty) {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1");
                     }
                     else {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1 AND PR_DETAIL_TYPE_ID IN " + Functions.PopulateString(this.GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString()));
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID", "0=1 AND PR_DETAIL_TYPE_ID IN " + Functions.PopulateString(this.GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString()));
                     }
 
                     break;
                 case "DM_BANK":
                     if (this.DataSet.Tables.IndexOf("DM_BANK") >= 0)
                         break;
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_BANK", "BANK_ID,BANK_NAME + ',' + BANK_BRANCH AS BANK_NAME,BANK_BRANCH,BANK_ACCOUNT", "ACTIVE=1");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_BANK", "BANK_ID,BANK_NAME + ',' + BANK_BRANCH AS BANK_NAME,BANK_BRANCH,BANK_ACCOUNT", "ACTIVE=1");
 
                     break;
                 case "DM_EXPENSE":
                     if (this.DataSet.Tables.IndexOf("DM_EXPENSE") >= 0)
                         break;
 
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1 and IS_PARENT=0");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1 and IS_PARENT=0");
                     break;
                 case "DM_FA_CLASS":
                     if (this.DataSet.Tables.IndexOf("DM_FA_CLASS") >= 0)
                         break;
 
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FA_CLASS", "ACTIVE=1");
+                    this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_FA_CLASS", "ACTIVE=1");
                     break;
                 case "DM_CHAPTER":
                     if (this.DataSet.Tables.IndexOf("DM_CHAPTER") >= 0)
                         break;
 
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_CHAPTER", "ACTIVE=1");
+                    this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_CHAPTER", "ACTIVE=1");
                     break;
                 case "DM_JOB":
                     if (this.DataSet.Tables.IndexOf("DM_JOB") >= 0)
                         break;
 
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY", "ACTIVE=1 and IS_PARENT=0");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY", "ACTIVE=1 and IS_PARENT=0");
                     break;
                 case "DM_CURRENCY":
                     if (this.DataSet.Tables.IndexOf("DM_CURRENCY") >= 0)
                         break;
 
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
                     break;
                 case "DM_ITEM":
                     if (this.DataSet.Tables.IndexOf("DM_ITEM") >= 0)
@@ -158,10 +158,10 @@ namespace GARRERIA.AccBusiness.Voucher {
                     // An empty ITEM_TYPE_ID_LIST means every active leaf item. Otherwise the list
                     // is expanded into an IN clause by Functions.PopulateString.
                     if (this.GetConfigValue("ITEM_TYPE_ID_LIST").ToString() == string.Empty) {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0");
                     }
                     else {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(this.GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(this.GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
                     }
                     break;
                 case "DM_ACCOUNT":
@@ -170,59 +170,59 @@ namespace GARRERIA.AccBusiness.Voucher {
 
                     String isPosStr = (Boolean)this.GetConfigValue("IS_POS") ? " AND IS_POS=1" : string.Empty;
 
-                    if ((Boolean)this.GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
-                        this.GARRERIAMain.TableManager.LoadTable1(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' + ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0" + isPosStr);
+                    if ((Boolean)this.GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' + ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0" + isPosStr);
                     else
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0" + isPosStr);
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0" + isPosStr);
                     break;
                 case "DM_CASH_BANK_ACCOUNT":
                     if (this.DataSet.Tables.IndexOf("DM_CASH_BANK_ACCOUNT") >= 0)
                         break;
 
-                    if ((Boolean)this.GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
-                        this.GARRERIAMain.TableManager.LoadTable1(this.DataSet, "DM_CASH_BANK_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' + ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+                    if ((Boolean)this.GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CASH_BANK_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' + ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
                     else
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_CASH_BANK_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CASH_BANK_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
 
                     break;
                 case "DM_BANK_ACCOUNT":
                     if (this.DataSet.Tables.IndexOf("DM_BANK_ACCOUNT") >= 0)
                         break;
 
-                    if ((Boolean)this.GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
-                        this.GARRERIAMain.TableManager.LoadTable1(this.DataSet, "DM_BANK_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' + ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+                    if ((Boolean)this.GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_BANK_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' + ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
                     else
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_BANK_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_BANK_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
 
                     break;
                 case "DM_CASH_ACCOUNT":
                     if (this.DataSet.Tables.IndexOf("DM_CASH_ACCOUNT") >= 0)
                         break;
 
-                    if ((Boolean)this.GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
-                        this.GARRERIAMain.TableManager.LoadTable1(this.DataSet, "DM_CASH_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' + ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+                    if ((Boolean)this.GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CASH_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' + ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
                     else
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_CASH_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CASH_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
 
                     break;
                 case "CONTRACT":
                     if (this.DataSet.Tables.IndexOf("CONTRACT") >= 0)
                         break;
 
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "CONTRACT", "CONTRACT_NO,CONTRACT_NAME,CONTRACT_TYPE,CONTRACT_DATE,ACCOUNT_ID,PR_DETAIL_ID,CURRENCY_ID", this.GetOrganizationFilter());
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "CONTRACT", "CONTRACT_NO,CONTRACT_NAME,CONTRACT_TYPE,CONTRACT_DATE,ACCOUNT_ID,PR_DETAIL_ID,CURRENCY_ID", this.GetOrganizationFilter());
 
                     break;
                 case "DM_ORGANIZATION":
                     if (this.DataSet.Tables.IndexOf("DM_ORGANIZATION") >= 0)
                         break;
 
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "1=1");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "1=1");
                     break;
                 case "DM_POS_SHIFT_PR_KEY":
                     if (this.DataSet.Tables.IndexOf("DM_POS_SHIFT_PR_KEY") >= 0)
                         break;
 
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");
                     break;                    
                 case "SYS_TRAN_CALCULATION":
                 case "SYS_TRAN_CALCULATION_ORIG":
@@ -232,7 +232,7 @@ namespace GARRERIA.AccBusiness.Voucher {
                     if (this.DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") >= 0)
                         break;
 
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + this.TranId + "' and ACTIVE=1");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + this.TranId + "' and ACTIVE=1");
 
                     // The copy is taken after the base load, so the two tables hold the same rows
                     // and differ only in the _ORIG names.
@@ -274,46 +274,46 @@ namespace GARRERIA.AccBusiness.Voucher {
         /// </summary>
         public override void RefreshDm() {
 
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1 and IS_PARENT=0");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_BANK", "BANK_ID,BANK_NAME + ',' + BANK_BRANCH AS BANK_NAME,BANK_BRANCH,BANK_ACCOUNT", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY", "ACTIVE=1 and IS_PARENT=0");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1 and IS_PARENT=0");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_BANK", "BANK_ID,BANK_NAME + ',' + BANK_BRANCH AS BANK_NAME,BANK_BRANCH,BANK_ACCOUNT", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY", "ACTIVE=1 and IS_PARENT=0");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
 
             if (this.GetConfigValue("ITEM_TYPE_ID_LIST").ToString() == string.Empty) {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0");
             }
             else {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(this.GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(this.GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
             }
 
             String isPosStr = (Boolean)this.GetConfigValue("IS_POS") ? " AND IS_POS=1" : string.Empty;
 
-            if ((Boolean)this.GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
-                this.GARRERIAMain.TableManager.LoadTable1(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' + ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0" + isPosStr);
+            if ((Boolean)this.GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' + ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0" + isPosStr);
             else
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0" + isPosStr);
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_BANK,IS_VAT,IS_OOB,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0" + isPosStr);
 
-            if ((Boolean)this.GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
-                this.GARRERIAMain.TableManager.LoadTable1(this.DataSet, "DM_CASH_BANK_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' + ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+            if ((Boolean)this.GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CASH_BANK_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' + ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
             else
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_CASH_BANK_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CASH_BANK_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
 
-            if ((Boolean)this.GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
-                this.GARRERIAMain.TableManager.LoadTable1(this.DataSet, "DM_BANK_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' + ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+            if ((Boolean)this.GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_BANK_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' + ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
             else
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_BANK_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_BANK_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
 
-            if ((Boolean)this.GARRERIAMain.SystemVars.GetSystemVars("SHOW_ACCOUNT_ID_NAME_ULS"))
-                this.GARRERIAMain.TableManager.LoadTable1(this.DataSet, "DM_CASH_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' + ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+            if ((Boolean)this.GARRERIAMain.SystemVars.GetSystemVar("SHOW_ACCOUNT_ID_NAME_ULS"))
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CASH_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME + '-' + ACCOUNT_ID_ULS + ':'  + ACCOUNT_NAME_ULS as ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
             else
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_CASH_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CASH_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_OOB,IS_BANK,IS_QUANTITY,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_POS,IS_CHECK,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
 
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + this.TranId + "' and ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + this.TranId + "' and ACTIVE=1");
 
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "CONTRACT", "CONTRACT_NO,CONTRACT_NAME,CONTRACT_TYPE,CONTRACT_DATE,ACCOUNT_ID,PR_DETAIL_ID,CURRENCY_ID", this.GetOrganizationFilter());
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "CONTRACT", "CONTRACT_NO,CONTRACT_NAME,CONTRACT_TYPE,CONTRACT_DATE,ACCOUNT_ID,PR_DETAIL_ID,CURRENCY_ID", this.GetOrganizationFilter());
 
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "1=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "1=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");
 
             this.RefreshSysCalculation();
         }
@@ -323,7 +323,7 @@ namespace GARRERIA.AccBusiness.Voucher {
         /// change so formulas from the previous transaction type are not kept.
         /// </summary>
         private void RefreshSysCalculation() {
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + this.TranId + "' and ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + this.TranId + "' and ACTIVE=1");
 
             DataTable origTablecol = this.GetDm("SYS_TRAN_CALCULATION").Copy();
             origTablecol.TableName = "SYS_TRAN_CALCULATION_ORIG";
@@ -370,18 +370,18 @@ namespace GARRERIA.AccBusiness.Voucher {
                 case "INTEREST_AMOUNT":
                 case "TOTAL_AMOUNT":
 
-                    row[fieldname] = Functions.Round((Decimal)value, (Int32)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+                    row[fieldname] = Functions.Round((Decimal)value, (Int32)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
                     break;
                 case "AMOUNT_ORIG":
                 case "INTEREST_AMOUNT_ORIG":
                 case "TOTAL_AMOUNT_ORIG":
-                    row[fieldname] = Functions.Round((Decimal)value, (Int32)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG"));
+                    row[fieldname] = Functions.Round((Decimal)value, (Int32)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
                     break;
                 case "UNIT_PRICE":
-                    row[fieldname] = Functions.Round((Decimal)value, (Int32)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                    row[fieldname] = Functions.Round((Decimal)value, (Int32)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
                     break;
                 case "QUANTITY":
-                    row[fieldname] = Functions.Round((Decimal)value, (Int32)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
+                    row[fieldname] = Functions.Round((Decimal)value, (Int32)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
                     break;
                 default:
                     row[fieldname] = value;
@@ -406,11 +406,11 @@ namespace GARRERIA.AccBusiness.Voucher {
             else {
                 currencyid = row["currency_id"].ToString();
             }
-            Int32 decimalAmount = (Int32)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            Int32 decimalAmount = (Int32)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
             // In the main currency the original and converted amounts are the same value, so an
             // edit to an _ORIG field is copied straight across.
-            if (currencyid == this.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString()
+            if (currencyid == this.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString()
                 && row.RowState != DataRowState.Deleted) {
                 if (fieldName == "AMOUNT_ORIG") {
                     row["AMOUNT"] = row["AMOUNT_ORIG"];
@@ -425,7 +425,7 @@ namespace GARRERIA.AccBusiness.Voucher {
                     row["TOTAL_AMOUNT"] = row["TOTAL_AMOUNT_ORIG"];
                 }
             }
-            if (currencyid != this.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString()) {
+            if (currencyid != this.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString()) {
                 ArrayList colListStr = new ArrayList();
 
                 // In a foreign currency the user edits the _ORIG fields, so recalculation runs on
@@ -562,7 +562,7 @@ namespace GARRERIA.AccBusiness.Voucher {
                         exchangeRate = 1;
                     }
 
-                    if (currencyid != this.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString()) {
+                    if (currencyid != this.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString()) {
                         // Example: unit_price_orig 10 at rate 25000 gives unit_price 250000,
                         // before the rounding applied by Functions.GetAmount.
                         row["unit_price"] = Functions.GetAmount(this.GARRERIAMain, row["unit_price_orig"], exchangeRate);
@@ -602,7 +602,7 @@ namespace GARRERIA.AccBusiness.Voucher {
                     // When the main and second currencies differ, AMOUNT_EXTRA is computed by
                     // Functions.GetAmountExtra from the original and main amounts. When they are
                     // the same, it simply mirrors AMOUNT.
-                    if (this.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString() != this.GARRERIAMain.SystemVars.GetSystemVars("SECOND_CURRENCY").ToString()) {
+                    if (this.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString() != this.GARRERIAMain.SystemVars.GetSystemVar("SECOND_CURRENCY").ToString()) {
                         row["AMOUNT_EXTRA"] = Functions.GetAmountExtra(this.GARRERIAMain, currencyid, row["AMOUNT_ORIG"], row["AMOUNT"], extraExchangeRate);
                     }
                     else {
@@ -636,7 +636,7 @@ namespace GARRERIA.AccBusiness.Voucher {
                 exchangeRate = 1;
             }
 
-            if (currencyid != this.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString()) {
+            if (currencyid != this.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString()) {
                 if (row.RowState != DataRowState.Deleted) {
                     row["unit_price"] = Functions.GetAmount(this.GARRERIAMain, row["unit_price_orig"], exchangeRate);
                     row["AMOUNT"] = Functions.GetAmount(this.GARRERIAMain, row["AMOUNT_orig"], exchangeRate);
@@ -705,7 +705,7 @@ namespace GARRERIA.AccBusiness.Voucher {
             if (exchangeRate == 0) {
                 exchangeRate = 1;
             }
-            if (currencyid == this.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString()
+            if (currencyid == this.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString()
                 && row.RowState != DataRowState.Deleted) {
                 row["AMOUNT_ORIG"] = row["AMOUNT"];
                 row["INTEREST_AMOUNT_ORIG"] = row["INTEREST_AMOUNT"];
@@ -803,8 +803,8 @@ namespace GARRERIA.AccBusiness.Voucher {
             // changed or deleted.
             if (this.voucher.DataTable.Rows.Count > 0
                 && this.voucher.DataTable.Rows[0].RowState != DataRowState.Added
-                && !(Boolean)this.GARRERIAMain.SystemVars.GetSystemVars("ALLOW_CHANGE_AFTER_PAYMENT")
-                && !(Boolean)this.GARRERIAMain.SystemVars.GetSystemVars("PR_PAYMENT_DETAIL")) {
+                && !(Boolean)this.GARRERIAMain.SystemVars.GetSystemVar("ALLOW_CHANGE_AFTER_PAYMENT")
+                && !(Boolean)this.GARRERIAMain.SystemVars.GetSystemVar("PR_PAYMENT_DETAIL")) {
 
                 foreach (DataRow detailRow in this.voucher_detail.DataTable.Rows) {
                     Guid prKey = Guid.Empty;
@@ -2141,7 +2141,7 @@ namespace GARRERIA.AccBusiness.Voucher {
                     }
 
                     foreach (Guid key in ledgerKeyRemove) {
-                        this.mLedgerManager.RemoveAll(this.GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_CLTG").ToString(), key);
+                        this.mLedgerManager.RemoveAll(this.GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_CLTG").ToString(), key);
                     }
                 }
             }
@@ -2471,7 +2471,7 @@ namespace GARRERIA.AccBusiness.Voucher {
             this.InsertConfigValue("ITEM_TYPE_ID_LIST", DataType.STRING, string.Empty);
             this.InsertConfigValue("OOB_ACCOUNT_ID", DataType.STRING, string.Empty);
 
-            this.InsertConfigValue("DRAFT_STATUS_ON_NEW", DataType.BOOLEAN, (Boolean)this.GARRERIAMain.SystemVars.GetSystemVars("DRAFT_STATUS_ON_NEW"));
+            this.InsertConfigValue("DRAFT_STATUS_ON_NEW", DataType.BOOLEAN, (Boolean)this.GARRERIAMain.SystemVars.GetSystemVar("DRAFT_STATUS_ON_NEW"));
             this.InsertConfigValue("FUTURE_DAYS_ALLOW", DataType.INT, 0);
             this.InsertConfigValue("SHOW_CURRENT_BALANCE", DataType.BOOLEAN, (Boolean)false);
             this.InsertConfigValue("SHOW_CURRENT_BALANCE_HEADER", DataType.BOOLEAN, (Boolean)false);
@@ -2632,14 +2632,14 @@ namespace GARRERIA.AccBusiness.Voucher {
         /// currency amounts and remaining balances are recomputed.
         /// </summary>
         public void PaymentDataChanged(DataRow row, String fieldname) {
-            Int32 decimalOrig = (Int32)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            Int32 decimalOrig = (Int32)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             // A VND policy-debt currency uses main-amount precision for its original amounts.
             if (row["POLICY_DEBT_CURRENCY_ID"].ToString() == this.GARRERIAMain.VNDCurrency) {
-                decimalOrig = (Int32)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                decimalOrig = (Int32)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
 
-            Int32 decimalAmount = (Int32)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            String vndCurrencyId = this.GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString();
+            Int32 decimalAmount = (Int32)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            String vndCurrencyId = this.GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString();
 
             DataView dvSource = new DataView(this.voucher_detail.DataTable, "PR_KEY='"
                 + row["FR_KEY"].ToString() + "'", string.Empty, DataViewRowState.CurrentRows);
@@ -2675,7 +2675,7 @@ namespace GARRERIA.AccBusiness.Voucher {
                             row["AMOUNT"] = GARRERIA.Base.Utilities.Functions.Round(
                                 (Decimal)dvSource[0]["AMOUNT"] *
                                 (Decimal)row["AMOUNT_ORIG"] /
-                                (Decimal)dvSource[0]["AMOUNT_ORIG"], (Int32)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+                                (Decimal)dvSource[0]["AMOUNT_ORIG"], (Int32)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
                         }
 
                         row["GOODS_AMOUNT_ORIG"] = row["AMOUNT_ORIG"];
@@ -2725,11 +2725,11 @@ namespace GARRERIA.AccBusiness.Voucher {
                             if ((Decimal)dvSource[0]["AMOUNT_ORIG"] > 0) {
                                 row["GOODS_AMOUNT"] = GARRERIA.Base.Utilities.Functions.Round((Decimal)row["GOODS_AMOUNT_ORIG"] *
                                     (Decimal)dvSource[0]["AMOUNT"] /
-                                    (Decimal)dvSource[0]["AMOUNT_ORIG"], (Int32)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+                                    (Decimal)dvSource[0]["AMOUNT_ORIG"], (Int32)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
 
                                 row["VAT_TAX_AMOUNT"] = GARRERIA.Base.Utilities.Functions.Round((Decimal)row["VAT_TAX_AMOUNT_ORIG"] *
                                        (Decimal)dvSource[0]["AMOUNT"] /
-                                       (Decimal)dvSource[0]["AMOUNT_ORIG"], (Int32)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+                                       (Decimal)dvSource[0]["AMOUNT_ORIG"], (Int32)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
                             }
                             else {
                                 row["GOODS_AMOUNT"] = 0;
@@ -2774,7 +2774,7 @@ namespace GARRERIA.AccBusiness.Voucher {
                             if ((Decimal)dvSource[0]["AMOUNT_ORIG"] > 0) {
                                 row["VAT_TAX_AMOUNT"] = GARRERIA.Base.Utilities.Functions.Round((Decimal)row["VAT_TAX_AMOUNT_ORIG"] *
                                        (Decimal)dvSource[0]["AMOUNT"] /
-                                       (Decimal)dvSource[0]["AMOUNT_ORIG"], (Int32)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+                                       (Decimal)dvSource[0]["AMOUNT_ORIG"], (Int32)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
                             }
                             else {
                                 row["VAT_TAX_AMOUNT"] = 0;

@@ -7,7 +7,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Interfaces;
 using GARRERIA.ShareBusiness.Acc;
 
 namespace GARRERIA.AccBusiness.Voucher

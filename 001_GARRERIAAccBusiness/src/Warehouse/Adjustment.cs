@@ -8,8 +8,6 @@ using GARRERIA.AccBusiness.Purchase;
 using GARRERIA.ShareBusiness.Acc;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Collections;
-using GARRERIA.Base.Exceptions;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Security;

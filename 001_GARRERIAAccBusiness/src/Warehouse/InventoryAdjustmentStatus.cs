@@ -22,10 +22,10 @@ namespace GARRERIA.AccBusiness.Warehouse
             // The label key is the prefix plus the code itself, so changing a code's value also
             // changes which translated message it looks up. A new list is built on each call, in
             // the order shown.
-            return new List<ItemCombobox>(){new ItemCombobox(MISTAKE_NO_REVENUE,ftsmain.MsgManager.GetMessage("INVENTORY_ADJUSTMENT_STATUS_"+MISTAKE_NO_REVENUE)),
-            new ItemCombobox(MISTAKE_REVENUE,ftsmain.MsgManager.GetMessage("INVENTORY_ADJUSTMENT_STATUS_"+MISTAKE_REVENUE)),
-            new ItemCombobox(LOSS,ftsmain.MsgManager.GetMessage("INVENTORY_ADJUSTMENT_STATUS_"+LOSS)),
-            new ItemCombobox(BROKEN,ftsmain.MsgManager.GetMessage("INVENTORY_ADJUSTMENT_STATUS_"+BROKEN)),
+            return new List<ItemCombobox>(){new ItemCombobox(MISTAKE_NO_REVENUE,ftsmain.MsgManager.Localize("INVENTORY_ADJUSTMENT_STATUS_"+MISTAKE_NO_REVENUE)),
+            new ItemCombobox(MISTAKE_REVENUE,ftsmain.MsgManager.Localize("INVENTORY_ADJUSTMENT_STATUS_"+MISTAKE_REVENUE)),
+            new ItemCombobox(LOSS,ftsmain.MsgManager.Localize("INVENTORY_ADJUSTMENT_STATUS_"+LOSS)),
+            new ItemCombobox(BROKEN,ftsmain.MsgManager.Localize("INVENTORY_ADJUSTMENT_STATUS_"+BROKEN)),
             };
         }
     }

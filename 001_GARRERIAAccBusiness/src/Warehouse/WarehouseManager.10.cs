@@ -18,7 +18,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             // active organizations are loaded.
             if (mDmOrganization == null)
             {
-                mDmOrganization = this.mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID",
+                mDmOrganization = this.mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID",
                      "ACTIVE=1");
             }
             // The same organization filter is applied to every balance query below.
@@ -31,7 +31,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             // When this system variable is set, quantities come from QUANTITY_EXTRA and the unit
             // from UNIT_ID_ACTUAL. Both are aliased as QUANTITY and UNIT_ID, so callers see the
             // same shape either way.
-            if ((bool)this.mGARRERIAMain.SystemVars.GetSystemVars("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
+            if ((bool)this.mGARRERIAMain.SystemVars.GetSystemVar("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL"))
             {
                 // Every query returns the same column names, with the zero-valued SUM(...*0)
                 // columns included, so that all four result sets load into one BALANCE table.
@@ -106,7 +106,7 @@ namespace GARRERIA.AccBusiness.Warehouse
 
             // Loaded once for the lookups inside the loop, instead of querying the database for
             // each row.
-            DataTable mItems = this.mGARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ACCOUNT_ID_COST", "1=1");
+            DataTable mItems = this.mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ACCOUNT_ID_COST", "1=1");
 
             //Xử lý alloc giá DQB giá hạch toán
             foreach (DataRow row in mds.Tables["BALANCE"].Rows)

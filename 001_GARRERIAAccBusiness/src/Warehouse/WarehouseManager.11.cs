@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Runtime;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.TableCacheFactory;
 using GARRERIA.Base.Utilities;
 using GARRERIA.ShareBusiness.Acc;
 namespace GARRERIA.AccBusiness.Warehouse

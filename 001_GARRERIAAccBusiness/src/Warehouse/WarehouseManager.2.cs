@@ -76,7 +76,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                                     // NUMBER_WORKSTATION = 3 that is "000" or "111". A value of
                                     // zero or less gives an empty string.
                                     string _children = string.Empty;
-                                    int _numberWs = Convert.ToInt32(this.mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                    int _numberWs = Convert.ToInt32(this.mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                                     if (mGARRERIAMain.CommunicateManager.IsPulic("WAREHOUSE"))
                                     {
                                         for (int i = 0; i < _numberWs; i++)
@@ -133,7 +133,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             // it, so changes to active organizations are not seen until it is reset.
             if (mDmOrganization == null)
             {
-                this.mDmOrganization = mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                this.mDmOrganization = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
             string sqlOrganization = Dm_Organization.GetOrganizationFilter(this.mGARRERIAMain, this.mDmOrganization);
 
@@ -184,7 +184,7 @@ namespace GARRERIA.AccBusiness.Warehouse
         {
             if (mDmOrganization == null)
             {
-                this.mDmOrganization = mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                this.mDmOrganization = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
             string sqlOrganization = Dm_Organization.GetOrganizationFilter(this.mGARRERIAMain, this.mDmOrganization);
 

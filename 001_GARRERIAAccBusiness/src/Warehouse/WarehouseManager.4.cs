@@ -73,7 +73,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             // Example: amount 1000 over quantity 40 gives 25, rounded to DECIMAL_PRICE places.
             if (quantity != 0)
                 unitPrice = Functions.Round(unitAmount / quantity,
-                    (int)mGARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                    (int)mGARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
 
             return new decimal[] { quantity, unitPrice, unitAmount, unitAmountExtra };
         }
@@ -99,18 +99,18 @@ namespace GARRERIA.AccBusiness.Warehouse
             // The organization table is loaded lazily. GetOrganizationFilter needs it, and it is
             // reused on later calls.
             if (mDmOrganization == null)
-                mDmOrganization = mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION",
+                mDmOrganization = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION",
                     "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
 
             string organization = Dm_Organization.GetOrganizationFilter(mGARRERIAMain, mDmOrganization);
 
-            int DECIMAL_QTY = (int)mGARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int DECIMAL_PRICE = (int)mGARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int DECIMAL_PRICE_ORIG = (int)mGARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            string RECEIVE_TRAN_ID_NOT_CALCULATED = mGARRERIAMain.SystemVars.GetSystemVars("RECEIVE_TRAN_ID_NOT_CALCULATED").ToString();
-            string ISSUE_TRAN_ID_NOT_CALCULATED = mGARRERIAMain.SystemVars.GetSystemVars("ISSUE_TRAN_ID_NOT_CALCULATED").ToString();
-            string RECEIVE_TRAN_ID_APPLIED = mGARRERIAMain.SystemVars.GetSystemVars("RECEIVE_TRAN_ID_APPLIED").ToString();
-            string ISSUE_TRAN_ID_NOT_APPLIED = mGARRERIAMain.SystemVars.GetSystemVars("ISSUE_TRAN_ID_NOT_APPLIED").ToString();
+            int DECIMAL_QTY = (int)mGARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int DECIMAL_PRICE = (int)mGARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int DECIMAL_PRICE_ORIG = (int)mGARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            string RECEIVE_TRAN_ID_NOT_CALCULATED = mGARRERIAMain.SystemVars.GetSystemVar("RECEIVE_TRAN_ID_NOT_CALCULATED").ToString();
+            string ISSUE_TRAN_ID_NOT_CALCULATED = mGARRERIAMain.SystemVars.GetSystemVar("ISSUE_TRAN_ID_NOT_CALCULATED").ToString();
+            string RECEIVE_TRAN_ID_APPLIED = mGARRERIAMain.SystemVars.GetSystemVar("RECEIVE_TRAN_ID_APPLIED").ToString();
+            string ISSUE_TRAN_ID_NOT_APPLIED = mGARRERIAMain.SystemVars.GetSystemVar("ISSUE_TRAN_ID_NOT_APPLIED").ToString();
             if (RECEIVE_TRAN_ID_NOT_CALCULATED == string.Empty)
                 RECEIVE_TRAN_ID_NOT_CALCULATED = "ABCDEFXYZ";
             if (ISSUE_TRAN_ID_NOT_APPLIED == string.Empty)
@@ -165,7 +165,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             sqlstring = "SELECT WAREHOUSE.ITEM_ID, SUM(QUANTITY*-1) AS QUANTITY, SUM(AMOUNT*-1) AS AMOUNT, SUM(AMOUNT_EXTRA*-1) AS AMOUNT_EXTRA FROM WAREHOUSE inner join dm_item on warehouse.item_id=dm_item.item_id " +
                 " WHERE Tran_date >= " + Functions.ParseDate(dataperiod.DayStart) + " and tran_date <= " +
                 Functions.ParseDate(dataperiod.DayEnd) + " AND ISSUE_RECEIVE = '" + IssueReceive.ISSUE +
-                "' " + " and TRAN_ID IN " + Functions.PopulateString(mGARRERIAMain.SystemVars.GetSystemVars("ISSUE_TRAN_ID_NOT_APPLIED").ToString()) +
+                "' " + " and TRAN_ID IN " + Functions.PopulateString(mGARRERIAMain.SystemVars.GetSystemVar("ISSUE_TRAN_ID_NOT_APPLIED").ToString()) +
                 " " + " AND COST_METHOD = '" + CostMethod.BQ + "' and " + organization + " GROUP BY WAREHOUSE.ITEM_ID";
             dbCommand = mGARRERIAMain.DbMain.GetSqlStringCommand(sqlstring);
             mGARRERIAMain.DbMain.LoadDataSet(dbCommand, warehouse, "TMPDATA");
@@ -220,7 +220,7 @@ namespace GARRERIA.AccBusiness.Warehouse
         /// </summary>
         private decimal GetLastPeriodUnitPrice(string warehouseid, string itemid, ReportPeriod dataperiod)
         {
-            string lastperiodnotcalc = mGARRERIAMain.SystemVars.GetSystemVars("ISSUE_TRAN_ID_NOT_APPLIED").ToString();
+            string lastperiodnotcalc = mGARRERIAMain.SystemVars.GetSystemVar("ISSUE_TRAN_ID_NOT_APPLIED").ToString();
             if (lastperiodnotcalc == string.Empty)
                 lastperiodnotcalc = "ABCXYZ";
             string sqlstring = "SELECT TOP 1 UNIT_PRICE FROM WAREHOUSE WHERE  WAREHOUSE_ID=" + mGARRERIAMain.BuildParameterName("WAREHOUSE_ID") +
@@ -246,14 +246,14 @@ namespace GARRERIA.AccBusiness.Warehouse
         /// </summary>
         private void UpdatePrice(DataView warehouseview, string item_id, decimal quantity, decimal unit_price, decimal unit_price_extra, decimal amount, decimal amount_extra)
         {
-            int DECIMAL_PRICE = (int)mGARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            string RECEIVE_TRAN_ID_NOT_CALCULATED = mGARRERIAMain.SystemVars.GetSystemVars("RECEIVE_TRAN_ID_NOT_CALCULATED").ToString();
-            string ISSUE_TRAN_ID_NOT_CALCULATED = mGARRERIAMain.SystemVars.GetSystemVars("ISSUE_TRAN_ID_NOT_CALCULATED").ToString();
-            string RECEIVE_TRAN_ID_APPLIED = mGARRERIAMain.SystemVars.GetSystemVars("RECEIVE_TRAN_ID_APPLIED").ToString();
-            string ISSUE_TRAN_ID_NOT_APPLIED = mGARRERIAMain.SystemVars.GetSystemVars("ISSUE_TRAN_ID_NOT_APPLIED").ToString();
-            string TRAN_ID_WAREHOUSE_TRANSFER = mGARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_WAREHOUSE_TRANSFER").ToString();
-            int DECIMAL_AMOUNT = (int)mGARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int DECIMAL_AMOUNT_ORIG = (int)mGARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int DECIMAL_PRICE = (int)mGARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            string RECEIVE_TRAN_ID_NOT_CALCULATED = mGARRERIAMain.SystemVars.GetSystemVar("RECEIVE_TRAN_ID_NOT_CALCULATED").ToString();
+            string ISSUE_TRAN_ID_NOT_CALCULATED = mGARRERIAMain.SystemVars.GetSystemVar("ISSUE_TRAN_ID_NOT_CALCULATED").ToString();
+            string RECEIVE_TRAN_ID_APPLIED = mGARRERIAMain.SystemVars.GetSystemVar("RECEIVE_TRAN_ID_APPLIED").ToString();
+            string ISSUE_TRAN_ID_NOT_APPLIED = mGARRERIAMain.SystemVars.GetSystemVar("ISSUE_TRAN_ID_NOT_APPLIED").ToString();
+            string TRAN_ID_WAREHOUSE_TRANSFER = mGARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_WAREHOUSE_TRANSFER").ToString();
+            int DECIMAL_AMOUNT = (int)mGARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int DECIMAL_AMOUNT_ORIG = (int)mGARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             DataRowView[] rows = warehouseview.FindRows(item_id);
             decimal quantityTemplUpdated = 0;
             decimal amountTemplUpdated = 0;
@@ -324,14 +324,14 @@ namespace GARRERIA.AccBusiness.Warehouse
         /// </summary>
         private void UpdatePrice(DataView warehouseview, DataView warehouseview1, string warehouseid, string item_id, decimal quantity, decimal unit_price, decimal unit_price_extra, decimal amount, decimal amount_extra)
         {
-            int DECIMAL_PRICE = (int)mGARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            string RECEIVE_TRAN_ID_NOT_CALCULATED = mGARRERIAMain.SystemVars.GetSystemVars("RECEIVE_TRAN_ID_NOT_CALCULATED").ToString();
-            string ISSUE_TRAN_ID_NOT_CALCULATED = mGARRERIAMain.SystemVars.GetSystemVars("ISSUE_TRAN_ID_NOT_CALCULATED").ToString();
-            string RECEIVE_TRAN_ID_APPLIED = mGARRERIAMain.SystemVars.GetSystemVars("RECEIVE_TRAN_ID_APPLIED").ToString();
-            string ISSUE_TRAN_ID_NOT_APPLIED = mGARRERIAMain.SystemVars.GetSystemVars("ISSUE_TRAN_ID_NOT_APPLIED").ToString();
-            string TRAN_ID_WAREHOUSE_TRANSFER = mGARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_WAREHOUSE_TRANSFER").ToString();
-            int DECIMAL_AMOUNT = (int)mGARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int DECIMAL_AMOUNT_ORIG = (int)mGARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int DECIMAL_PRICE = (int)mGARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            string RECEIVE_TRAN_ID_NOT_CALCULATED = mGARRERIAMain.SystemVars.GetSystemVar("RECEIVE_TRAN_ID_NOT_CALCULATED").ToString();
+            string ISSUE_TRAN_ID_NOT_CALCULATED = mGARRERIAMain.SystemVars.GetSystemVar("ISSUE_TRAN_ID_NOT_CALCULATED").ToString();
+            string RECEIVE_TRAN_ID_APPLIED = mGARRERIAMain.SystemVars.GetSystemVar("RECEIVE_TRAN_ID_APPLIED").ToString();
+            string ISSUE_TRAN_ID_NOT_APPLIED = mGARRERIAMain.SystemVars.GetSystemVar("ISSUE_TRAN_ID_NOT_APPLIED").ToString();
+            string TRAN_ID_WAREHOUSE_TRANSFER = mGARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_WAREHOUSE_TRANSFER").ToString();
+            int DECIMAL_AMOUNT = (int)mGARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int DECIMAL_AMOUNT_ORIG = (int)mGARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             DataRowView[] rows = warehouseview.FindRows(new object[2] { warehouseid, item_id });
             // rows1 holds the receiving rows ('N') for this warehouse and item. They are given the
             // issuing side's price when a transfer issue is met.

@@ -24,7 +24,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             {
                 // The organization table is loaded once and cached in the field; later calls reuse
                 // it, so changes made after the first load are not seen here.
-                mDmOrganization = mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                mDmOrganization = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
             string organizationfilter = Dm_Organization.GetOrganizationFilter(mGARRERIAMain, mDmOrganization);
 
@@ -127,7 +127,7 @@ namespace GARRERIA.AccBusiness.Warehouse
         {
             if (mDmOrganization == null)
             {
-                mDmOrganization = mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                mDmOrganization = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
             string organizationfilter = Dm_Organization.GetOrganizationFilter(mGARRERIAMain, mDmOrganization);
 
@@ -135,7 +135,7 @@ namespace GARRERIA.AccBusiness.Warehouse
 
             // The system variable holds the receipt transaction ids; PopulateString turns them
             // into the IN list used below.
-            string receive = ((object)mGARRERIAMain.SystemVars.GetSystemVars("RECEIVE_TRAN_ID_APPLIED")).ToString();
+            string receive = ((object)mGARRERIAMain.SystemVars.GetSystemVar("RECEIVE_TRAN_ID_APPLIED")).ToString();
 
             //get ledger
             mGARRERIAMain.DbMain.LoadDataSet(mGARRERIAMain.DbMain.GetSqlStringCommand(
@@ -191,7 +191,7 @@ namespace GARRERIA.AccBusiness.Warehouse
         {
             if (mDmOrganization == null)
             {
-                mDmOrganization = mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                mDmOrganization = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
             string organizationfilter = Dm_Organization.GetOrganizationFilter(mGARRERIAMain, mDmOrganization);
 
@@ -291,7 +291,7 @@ namespace GARRERIA.AccBusiness.Warehouse
         {
             if (mDmOrganization == null)
             {
-                mDmOrganization = mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                mDmOrganization = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
             string organizationfilter = Dm_Organization.GetOrganizationFilter(mGARRERIAMain, mDmOrganization);
 
@@ -384,7 +384,7 @@ namespace GARRERIA.AccBusiness.Warehouse
         {
             if (mDmOrganization == null)
             {
-                mDmOrganization = mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                mDmOrganization = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
             string organizationfilter = Dm_Organization.GetOrganizationFilter(mGARRERIAMain, mDmOrganization);
 

@@ -20,7 +20,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             // will not see organisations activated after the first load.
             if (this.mDmOrganization == null)
             {
-                this.mDmOrganization = this.mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                this.mDmOrganization = this.mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
             // This fragment is pasted into every query below as raw SQL, so it must be a complete
             // boolean condition.
@@ -101,7 +101,7 @@ namespace GARRERIA.AccBusiness.Warehouse
         {
             if (this.mDmOrganization == null)
             {
-                this.mDmOrganization = this.mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                this.mDmOrganization = this.mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
             string strOrganizationDatabaseName = Dm_Organization.GetOrganizationFilter(this.mGARRERIAMain, this.mDmOrganization);
 
@@ -146,7 +146,7 @@ namespace GARRERIA.AccBusiness.Warehouse
         {
             if (this.mDmOrganization == null)
             {
-                this.mDmOrganization = this.mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                this.mDmOrganization = this.mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
             string strOrganizationDatabaseName = Dm_Organization.GetOrganizationFilter(this.mGARRERIAMain, this.mDmOrganization);
 
@@ -212,7 +212,7 @@ namespace GARRERIA.AccBusiness.Warehouse
         {
             if (this.mDmOrganization == null)
             {
-                this.mDmOrganization = this.mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                this.mDmOrganization = this.mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
             string strOrganizationDatabaseName = Dm_Organization.GetOrganizationFilter(this.mGARRERIAMain, this.mDmOrganization);
 

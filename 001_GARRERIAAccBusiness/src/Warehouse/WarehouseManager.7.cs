@@ -4,7 +4,6 @@ using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Base.Entities;
 using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.AccBusiness.Warehouse

@@ -23,7 +23,7 @@ namespace GARRERIA.AccBusiness.Warehouse
         {
             if (mDmOrganization == null)
             {
-                mDmOrganization = mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                mDmOrganization = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
             string org_Filter = Dm_Organization.GetOrganizationFilter(mGARRERIAMain, mDmOrganization);
             DataSet ds = new DataSet();
@@ -31,7 +31,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             // When this setting is on, quantities come from QUANTITY_EXTRA and the unit is
             // UNIT_ID_ACTUAL. Otherwise QUANTITY and the item's own UNIT_ID are used. All four
             // queries in a branch must use the same columns, because they all load into one table.
-            if (Convert.ToBoolean(mGARRERIAMain.SystemVars.GetSystemVars("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL")))
+            if (Convert.ToBoolean(mGARRERIAMain.SystemVars.GetSystemVar("WAREHOUSE_BALANCE_BY_UNIT_ID_ACTUAL")))
             {
             	// The zero-valued QUANTITY_OUT and QUANTITY_IN columns give every query the same
             	// column set, so LoadDataSet can append all results into BALANCE.
@@ -102,14 +102,14 @@ namespace GARRERIA.AccBusiness.Warehouse
         {
             if (mDmOrganization == null)
             {
-                mDmOrganization = mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                mDmOrganization = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
-            bool showVatWarning = Convert.ToBoolean(mGARRERIAMain.SystemVars.GetSystemVars("SHOW_VAT_WARNING"));
+            bool showVatWarning = Convert.ToBoolean(mGARRERIAMain.SystemVars.GetSystemVar("SHOW_VAT_WARNING"));
             // The VAT warning is turned off while sales are re-saved in bulk. It is restored only
             // at the end, so an exception partway through leaves it off.
-            mGARRERIAMain.SystemVars.SetSystemVar("SHOW_VAT_WARNING", false);
+            mGARRERIAMain.SystemVars.SetSystemVarBool("SHOW_VAT_WARNING", false);
             string org_Filter;
-            if (Convert.ToBoolean(mGARRERIAMain.SystemVars.GetSystemVars("CALCULATE_ITEM_COST_FOR_SUB_ORG")))
+            if (Convert.ToBoolean(mGARRERIAMain.SystemVars.GetSystemVar("CALCULATE_ITEM_COST_FOR_SUB_ORG")))
             {
                 org_Filter = Dm_Organization.GetOrganizationFilter(mGARRERIAMain, mDmOrganization);
             }
@@ -122,7 +122,7 @@ namespace GARRERIA.AccBusiness.Warehouse
 
             // Only warehouses that hold period sales of items with COST_METHOD 'NTXT' are listed,
             // so warehouses without such sales are never recalculated.
-            string strSQL = "select WAREHOUSE_ID FROM SALE_ALL_VIEW WHERE TRAN_ID  NOT IN " + Functions.PopulateString(Convert.ToString(mGARRERIAMain.SystemVars.GetSystemVars("ISSUE_TRAN_ID_NOT_APPLIED"))) + " AND TRAN_DATE >=" + Functions.ParseDate(dataperiod.DayStart) + " AND TRAN_DATE <= " + Functions.ParseDate(dataperiod.DayEnd) + " AND " + org_Filter + " AND EXISTS(SELECT 'TRUE' FROM SYS_TRAN WHERE SYS_TRAN.TRAN_ID=SALE_ALL_VIEW.TRAN_ID AND SYS_TRAN.TRAN_SUB_CLASS <> 'PTHUK') AND EXISTS(SELECT 'TRUE' FROM  DM_ITEM WHERE  SALE_ALL_VIEW.ITEM_ID=DM_ITEM.ITEM_ID AND DM_ITEM.COST_METHOD='NTXT') GROUP BY WAREHOUSE_ID";
+            string strSQL = "select WAREHOUSE_ID FROM SALE_ALL_VIEW WHERE TRAN_ID  NOT IN " + Functions.PopulateString(Convert.ToString(mGARRERIAMain.SystemVars.GetSystemVar("ISSUE_TRAN_ID_NOT_APPLIED"))) + " AND TRAN_DATE >=" + Functions.ParseDate(dataperiod.DayStart) + " AND TRAN_DATE <= " + Functions.ParseDate(dataperiod.DayEnd) + " AND " + org_Filter + " AND EXISTS(SELECT 'TRUE' FROM SYS_TRAN WHERE SYS_TRAN.TRAN_ID=SALE_ALL_VIEW.TRAN_ID AND SYS_TRAN.TRAN_SUB_CLASS <> 'PTHUK') AND EXISTS(SELECT 'TRUE' FROM  DM_ITEM WHERE  SALE_ALL_VIEW.ITEM_ID=DM_ITEM.ITEM_ID AND DM_ITEM.COST_METHOD='NTXT') GROUP BY WAREHOUSE_ID";
             DataTable tbWarhouse = mGARRERIAMain.DbMain.LoadDataTable(mGARRERIAMain.DbMain.GetSqlStringCommand(strSQL), "DM_WAREHOUSE");
 
             foreach (DataRow wh in tbWarhouse.Rows)
@@ -168,13 +168,13 @@ namespace GARRERIA.AccBusiness.Warehouse
                     // The ITEM_TYPE_ID value is passed as a parameter. This branch has no
                     // TRAN_SUB_CLASS <> 'PTHUK' condition, while the branch without an item type
                     // does have it.
-                    strSQL = "select * FROM SALE WHERE TRAN_ID  NOT IN " + Functions.PopulateString(Convert.ToString(mGARRERIAMain.SystemVars.GetSystemVars("ISSUE_TRAN_ID_NOT_APPLIED"))) + " AND TRAN_DATE >=" + Functions.ParseDate(dataperiod.DayStart) + " AND TRAN_DATE <= " + Functions.ParseDate(dataperiod.DayEnd) + " AND " + org_Filter + " AND EXISTS(SELECT 'TRUE' FROM SALE_DETAIL, DM_ITEM WHERE SALE.PR_KEY=SALE_DETAIL.FR_KEY  AND SALE_DETAIL.ITEM_ID=DM_ITEM.ITEM_ID AND DM_ITEM.COST_METHOD='NTXT' " + wh_Filter.Replace("WAREHOUSE_ID", "SALE_DETAIL.WAREHOUSE_ID") + " AND DM_ITEM.ITEM_TYPE_ID=" + mGARRERIAMain.BuildParameterName("ITEM_TYPE_ID") + ")ORDER BY TRAN_DATE,TRAN_NO ASC";
+                    strSQL = "select * FROM SALE WHERE TRAN_ID  NOT IN " + Functions.PopulateString(Convert.ToString(mGARRERIAMain.SystemVars.GetSystemVar("ISSUE_TRAN_ID_NOT_APPLIED"))) + " AND TRAN_DATE >=" + Functions.ParseDate(dataperiod.DayStart) + " AND TRAN_DATE <= " + Functions.ParseDate(dataperiod.DayEnd) + " AND " + org_Filter + " AND EXISTS(SELECT 'TRUE' FROM SALE_DETAIL, DM_ITEM WHERE SALE.PR_KEY=SALE_DETAIL.FR_KEY  AND SALE_DETAIL.ITEM_ID=DM_ITEM.ITEM_ID AND DM_ITEM.COST_METHOD='NTXT' " + wh_Filter.Replace("WAREHOUSE_ID", "SALE_DETAIL.WAREHOUSE_ID") + " AND DM_ITEM.ITEM_TYPE_ID=" + mGARRERIAMain.BuildParameterName("ITEM_TYPE_ID") + ")ORDER BY TRAN_DATE,TRAN_NO ASC";
                     saleCommand = mGARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
                     mGARRERIAMain.DbMain.AddInParameter(saleCommand, "ITEM_TYPE_ID", DbType.String, itemtype ?? string.Empty);
                 }
                 else
                 {
-                    strSQL = "select * FROM SALE WHERE TRAN_ID  NOT IN " + Functions.PopulateString(Convert.ToString(mGARRERIAMain.SystemVars.GetSystemVars("ISSUE_TRAN_ID_NOT_APPLIED"))) + " AND TRAN_DATE >=" + Functions.ParseDate(dataperiod.DayStart) + " AND TRAN_DATE <= " + Functions.ParseDate(dataperiod.DayEnd) + " AND " + org_Filter + " AND EXISTS(SELECT 'TRUE' FROM SYS_TRAN WHERE SYS_TRAN.TRAN_ID=SALE.TRAN_ID AND SYS_TRAN.TRAN_SUB_CLASS <> 'PTHUK') AND EXISTS(SELECT 'TRUE' FROM SALE_DETAIL, DM_ITEM WHERE SALE.PR_KEY=SALE_DETAIL.FR_KEY  AND SALE_DETAIL.ITEM_ID=DM_ITEM.ITEM_ID AND DM_ITEM.COST_METHOD='NTXT' " + wh_Filter.Replace("WAREHOUSE_ID", "SALE_DETAIL.WAREHOUSE_ID") + " )ORDER BY TRAN_DATE,TRAN_NO ASC";
+                    strSQL = "select * FROM SALE WHERE TRAN_ID  NOT IN " + Functions.PopulateString(Convert.ToString(mGARRERIAMain.SystemVars.GetSystemVar("ISSUE_TRAN_ID_NOT_APPLIED"))) + " AND TRAN_DATE >=" + Functions.ParseDate(dataperiod.DayStart) + " AND TRAN_DATE <= " + Functions.ParseDate(dataperiod.DayEnd) + " AND " + org_Filter + " AND EXISTS(SELECT 'TRUE' FROM SYS_TRAN WHERE SYS_TRAN.TRAN_ID=SALE.TRAN_ID AND SYS_TRAN.TRAN_SUB_CLASS <> 'PTHUK') AND EXISTS(SELECT 'TRUE' FROM SALE_DETAIL, DM_ITEM WHERE SALE.PR_KEY=SALE_DETAIL.FR_KEY  AND SALE_DETAIL.ITEM_ID=DM_ITEM.ITEM_ID AND DM_ITEM.COST_METHOD='NTXT' " + wh_Filter.Replace("WAREHOUSE_ID", "SALE_DETAIL.WAREHOUSE_ID") + " )ORDER BY TRAN_DATE,TRAN_NO ASC";
                     saleCommand = mGARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
                 }
 
@@ -214,7 +214,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                     }
                 }
             }
-            mGARRERIAMain.SystemVars.SetSystemVar("SHOW_VAT_WARNING", showVatWarning);
+            mGARRERIAMain.SystemVars.SetSystemVarBool("SHOW_VAT_WARNING", showVatWarning);
         }
 
     }

@@ -46,7 +46,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             const string subOrg = "CALCULATE_ITEM_COST_FOR_SUB_ORG";
             // The system variable must hold a bool, or the cast throws. When true,
             // sub-organisations are included via the organisation filter.
-            if ((bool)this.mGARRERIAMain.SystemVars.GetSystemVars(subOrg))
+            if ((bool)this.mGARRERIAMain.SystemVars.GetSystemVar(subOrg))
             {
                 filter = Dm_Organization.GetOrganizationFilter(this.mGARRERIAMain, mDmOrganization);
             }
@@ -56,13 +56,13 @@ namespace GARRERIA.AccBusiness.Warehouse
             }
 
             const string decqty = "DECIMAL_QTY";
-            int qtydec = (int)this.mGARRERIAMain.SystemVars.GetSystemVars(decqty);
+            int qtydec = (int)this.mGARRERIAMain.SystemVars.GetSystemVar(decqty);
             const string decprice = "DECIMAL_PRICE";
-            int pricedec = (int)this.mGARRERIAMain.SystemVars.GetSystemVars(decprice);
+            int pricedec = (int)this.mGARRERIAMain.SystemVars.GetSystemVar(decprice);
             const string pricedecorig = "DECIMAL_PRICE_ORIG";
-            int pricedecorg = (int)this.mGARRERIAMain.SystemVars.GetSystemVars(pricedecorig);
+            int pricedecorg = (int)this.mGARRERIAMain.SystemVars.GetSystemVar(pricedecorig);
 
-            string tran_id_notcalculated = this.mGARRERIAMain.SystemVars.GetSystemVars("RECEIVE_TRAN_ID_NOT_CALCULATED").ToString();
+            string tran_id_notcalculated = this.mGARRERIAMain.SystemVars.GetSystemVar("RECEIVE_TRAN_ID_NOT_CALCULATED").ToString();
 
             // An empty setting is replaced so the value passed to PopulateString is never empty.
             if (tran_id_notcalculated == string.Empty)
@@ -70,13 +70,13 @@ namespace GARRERIA.AccBusiness.Warehouse
                 tran_id_notcalculated = "ABCXYZABC";
             }
 
-            string issuetran_id_notcalculated = this.mGARRERIAMain.SystemVars.GetSystemVars("ISSUE_TRAN_ID_NOT_CALCULATED").ToString();
+            string issuetran_id_notcalculated = this.mGARRERIAMain.SystemVars.GetSystemVar("ISSUE_TRAN_ID_NOT_CALCULATED").ToString();
 
-            string tran_id_not_applied = this.mGARRERIAMain.SystemVars.GetSystemVars("RECEIVE_TRAN_ID_APPLIED").ToString();
+            string tran_id_not_applied = this.mGARRERIAMain.SystemVars.GetSystemVar("RECEIVE_TRAN_ID_APPLIED").ToString();
 
-            string isstranid = this.mGARRERIAMain.SystemVars.GetSystemVars("ISSUE_TRAN_ID_NOT_APPLIED").ToString();
+            string isstranid = this.mGARRERIAMain.SystemVars.GetSystemVar("ISSUE_TRAN_ID_NOT_APPLIED").ToString();
 
-            string transfer = this.mGARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_WAREHOUSE_TRANSFER").ToString();
+            string transfer = this.mGARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_WAREHOUSE_TRANSFER").ToString();
 
 
             DataSet ds = new DataSet();
@@ -227,7 +227,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                         else
                         {
                             string downloadby = string.Empty;
-                            int numberDownloadServer = Convert.ToInt32(this.mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int numberDownloadServer = Convert.ToInt32(this.mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             // One flag character per workstation: all '0' when the table is
                             // public, otherwise all '1'. Example: NUMBER_WORKSTATION = 3 gives
                             // "000" or "111".

@@ -15,7 +15,7 @@ namespace GARRERIA.AccBusiness.Warehouse
     /// Posts and deletes the WAREHOUSE rows of a transaction. On multi-site setups each change is
     /// also written to DATA_LOG in the same database transaction, so other sites can replay it.
     /// </summary>
-    public class WarehouseManager
+    public partial class WarehouseManager
     {
         public bool IsDataLog = true;
         private DataTable mBlankWarehouse;
@@ -42,7 +42,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                 if (datalog != null)
                     mDataLog = datalog.Clone();
                 else
-                    mDataLog = mGARRERIAMain.TableManager.LoadTable("DATA_LOG", "1=0");
+                    mDataLog = mGARRERIAMain.TableManager.LoadTableWithFilter("DATA_LOG", "1=0");
             }
             // The "1=0" filter matches no rows. It loads only the WAREHOUSE column layout, which
             // Update clones to build the rows it inserts.
@@ -185,7 +185,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                                 // example, 3 workstations give "000" when the table is public and
                                 // "111" when it is not. A value of 0 gives an empty string, and a
                                 // non-numeric value makes Convert.ToInt32 throw.
-                                var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                                 if (mGARRERIAMain.CommunicateManager.IsPulic("WAREHOUSE"))
                                 {
                                     for (int i = 0; i < num; i++)
@@ -301,7 +301,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                             else
                             {
                                 string download = string.Empty;
-                                var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                                 if (mGARRERIAMain.CommunicateManager.IsPulic("WAREHOUSE"))
                                 {
                                     for (int i = 0; i < num; i++)
@@ -345,7 +345,7 @@ namespace GARRERIA.AccBusiness.Warehouse
             // The organisation list is loaded on first use, limited to active organisations. It is
             // then kept in the field for later calls.
             if (mDmOrganization == null)
-                mDmOrganization = mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION",
+                mDmOrganization = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION",
                                                                   "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             // The filter is appended after " and " in both the select and the delete. This keeps
             // the logged keys and the deleted rows the same set.
@@ -391,7 +391,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                             else
                             {
                                 string download = string.Empty;
-                                var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                                 if (mGARRERIAMain.CommunicateManager.IsPulic("WAREHOUSE"))
                                 {
                                     for (int i = 0; i < num; i++)
@@ -475,7 +475,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                             else
                             {
                                 string download = string.Empty;
-                                var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                                 if (mGARRERIAMain.CommunicateManager.IsPulic("WAREHOUSE"))
                                 {
                                     for (int i = 0; i < num; i++)
@@ -555,7 +555,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                             else
                             {
                                 string download = string.Empty;
-                                var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                var num = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                                 if (mGARRERIAMain.CommunicateManager.IsPulic("WAREHOUSE"))
                                 {
                                     for (int i = 0; i < num; i++)

@@ -71,8 +71,8 @@ namespace GARRERIA.AccUI.Asset
         {
             // Precision for quantities and amounts comes from the system settings, so book, actual
             // and difference columns always show the same number of decimals.
-            int decimalQty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int decimalAmt = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int decimalQty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decimalAmt = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             grid.SetTextColumn(DataObject.GetFieldInfo("PR_KEY"),false);
             grid.SetDateColumn(DataObject.GetFieldInfo("ADJUSTMENT_DATE"));
@@ -146,7 +146,7 @@ namespace GARRERIA.AccUI.Asset
                 // The stored figures are reloaded first. If the user then declines the prompt, the
                 // grid shows the saved data rather than fresh book figures.
                 mAdjustment_Asset_Part.LoadData();
-                if (GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.MsgManager.GetMessage("MSG_DELETE_CURRENT_DATA")) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.MsgManager.Localize("MSG_DELETE_CURRENT_DATA")) == DialogResult.Yes)
                 {
                     // Parameters are set again because FillData recalculates the book quantity and
                     // value from the same date, asset and adjustment keys that the constructor

@@ -87,11 +87,11 @@ namespace GARRERIA.AccUI.Asset
 		{
 			// Decimal settings are cast straight to int, so each system variable must hold a boxed
 			// int or the cast throws.
-			int iDecimalQty = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-			int iDecimalPrice = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-			int iDecimalOrigPrice = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-			int iDecimalAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-			int iDecimalOrigAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+			int iDecimalQty = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+			int iDecimalPrice = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+			int iDecimalOrigPrice = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+			int iDecimalAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+			int iDecimalOrigAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
 			this.grid.CreateGrid(this.mAsset_Dep.DataSet, this.mAsset_Dep.DataTable, this.mAsset_Dep.TableName);
 			//buoc khoi tao GetFIeldInfo
@@ -155,19 +155,19 @@ namespace GARRERIA.AccUI.Asset
 			switch (fieldname)
 			{
 				case "FA_SOURCE_ID":
-					base.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.DataObject.DataSet.Tables["DM_FA_SOURCE"], "DM_FA_SOURCE", cellvalue));
+					base.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataObject.DataSet.Tables["DM_FA_SOURCE"], "DM_FA_SOURCE", cellvalue));
 					break;
 				case "FA_CLASS_ID":
-					base.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.DataObject.DataSet.Tables["DM_FA_CLASS"], "DM_FA_CLASS", cellvalue));
+					base.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataObject.DataSet.Tables["DM_FA_CLASS"], "DM_FA_CLASS", cellvalue));
 					break;
 				case "PR_DETAIL_ID":
-					base.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.DataObject.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", cellvalue));
+					base.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataObject.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", cellvalue));
 					break;
 				case "EXPENSE_ID":
-					base.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.DataObject.DataSet.Tables["DM_EXPENSE"], "DM_EXPENSE", cellvalue));
+					base.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataObject.DataSet.Tables["DM_EXPENSE"], "DM_EXPENSE", cellvalue));
 					break;
 				case "JOB_ID":
-					base.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.DataObject.DataSet.Tables["DM_JOB"], "DM_JOB", cellvalue));
+					base.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataObject.DataSet.Tables["DM_JOB"], "DM_JOB", cellvalue));
 					break;
 				default:
 					this.grid.SetTextFooter(string.Empty);
@@ -199,7 +199,7 @@ namespace GARRERIA.AccUI.Asset
 				// handler without the user being asked.
 				mAsset_Dep.CheckLastPeriod();
 
-				DialogResult drResult = GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_CONFIRM_FA_DEP_DELETE"));
+				DialogResult drResult = GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("MSG_CONFIRM_FA_DEP_DELETE"));
 				if (drResult == DialogResult.Yes) mAsset_Dep.DeleteDepreciation();
 			}
 			catch (Exception ex)

@@ -68,12 +68,12 @@ namespace GARRERIA.AccUI.Asset
         #region "BindGrid"
         public override void BindGrid()
         {
-            int mDecimalQty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int mDecimalPrice = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int mDecimalPriceOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            int mDecimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int mDecimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            int mDecimalExchangeRate = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE");
+            int mDecimalQty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int mDecimalPrice = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int mDecimalPriceOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            int mDecimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int mDecimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int mDecimalExchangeRate = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE");
 
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             Grid.SetTextColumn(DataObject.GetFieldInfo("PR_KEY"), false);

@@ -143,7 +143,7 @@ namespace GARRERIA.AccUI.Asset
             int iCount = this.DataObject.DataTable.Rows.Count;           
             if (iCount > 0 && iRow == iCount - 1)
             {
-                if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage("ARE_YOU_SURE_TO_DETELE")) == DialogResult.Yes)
+                if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("ARE_YOU_SURE_TO_DETELE")) == DialogResult.Yes)
                 {
                     base.DeleteRecord();
                     this.DataObject.UpdateData();

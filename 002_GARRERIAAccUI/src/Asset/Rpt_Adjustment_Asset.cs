@@ -76,16 +76,16 @@ namespace GARRERIA.AccUI.Asset
 
         protected override string GetParameter(string paraname)
         {
-            int decimalval = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimalvalOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimalval = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimalvalOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             switch (paraname)
             {
-                case "COMPANY_NAME": return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
-                case "COMPANY_ADDRESS": return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
-                case "COMPANY_PHONE": return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
-                case "COMPANY_FAX": return GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
-                case "COMPANY_TAX_FILE_NUMBER": return GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();                
-                case "ORGANIZATION_ID": return GARRERIAMain.SystemVars.GetSystemVars("ORGANIZATION_ID").ToString().Trim();
+                case "COMPANY_NAME": return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
+                case "COMPANY_ADDRESS": return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
+                case "COMPANY_PHONE": return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
+                case "COMPANY_FAX": return GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
+                case "COMPANY_TAX_FILE_NUMBER": return GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();                
+                case "ORGANIZATION_ID": return GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
                 // Only row 0 is read, so an empty table throws here and in the cases below.
                 case "PR_DETAIL_ID": return base.DataSet.Tables[tablename].Rows[0]["PR_DETAIL_ID"].ToString();
                 case "PR_DETAIL_NAME": return GARRERIAMain.TableManager.GetNameFieldValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", base.DataSet.Tables[tblAdjustment.TableName].Rows[0]["PR_DETAIL_ID"].ToString());
@@ -95,9 +95,9 @@ namespace GARRERIA.AccUI.Asset
                     DateTime dt = (DateTime)base.DataSet.Tables[tblAdjustment.TableName].Rows[0]["ADJUSTMENT_DATE"];
                     // Day and month are padded to two digits, so day 7 and month 3 print as 07 and
                     // 03. The year is not padded.
-                    return GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + dt.Day.ToString().PadLeft(2, '0') +
-                        " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + dt.Month.ToString().PadLeft(2, '0') +
-                        " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") +" " + dt.Year.ToString();
+                    return GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + dt.Day.ToString().PadLeft(2, '0') +
+                        " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + dt.Month.ToString().PadLeft(2, '0') +
+                        " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") +" " + dt.Year.ToString();
                
             }
             // Unknown parameter names yield an empty string.

@@ -99,22 +99,22 @@ namespace GARRERIA.AccUI.Asset
             switch (parametername)
             {
                 case "COMPANY_NAME":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
 
                 case "COMPANY_ADDRESS":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
 
                 case "COMPANY_PHONE":
-                    return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                     
                 case "COMPANY_FAX":
-                    return GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
 
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
 
                 case "ORGANIZATION_ID":
-                    return GARRERIAMain.SystemVars.GetSystemVars("ORGANIZATION_ID").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
                 case "ASSET_ID":
                     return ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["ASSET_ID"].ToString();
 
@@ -153,9 +153,9 @@ namespace GARRERIA.AccUI.Asset
                     if (manager.ObjectList[0].DataTable.Rows[0]["LIQUID_DATE"].ToString() != "")
                     {
                         DateTime rdtm = (DateTime)manager.ObjectList[0].DataTable.Rows[0]["LIQUID_DATE"];
-                        return GARRERIAMain.MsgManager.GetMessage("MSG_DAY").ToLower() + " " + rdtm.Day.ToString().PadLeft(2, '0').ToLower() + " " +
-                                GARRERIAMain.MsgManager.GetMessage("MSG_MONTH").ToLower() + " " + rdtm.Month.ToString().PadLeft(2, '0').ToLower() + " " +
-                                GARRERIAMain.MsgManager.GetMessage("MSG_YEAR").ToLower() + " " + rdtm.Year.ToString().ToLower();
+                        return GARRERIAMain.MsgManager.Localize("MSG_DAY").ToLower() + " " + rdtm.Day.ToString().PadLeft(2, '0').ToLower() + " " +
+                                GARRERIAMain.MsgManager.Localize("MSG_MONTH").ToLower() + " " + rdtm.Month.ToString().PadLeft(2, '0').ToLower() + " " +
+                                GARRERIAMain.MsgManager.Localize("MSG_YEAR").ToLower() + " " + rdtm.Year.ToString().ToLower();
                     }
                     return "";
                 // Only the year of USE_DATE is printed, and only when the column is not DBNull.
@@ -171,21 +171,21 @@ namespace GARRERIA.AccUI.Asset
                 // PURCHASE_DATE without a null check.
                 case "STRING_TRAN_DATE":
                     DateTime rdtmPUR_ASSET_DATE1 = (DateTime)manager.ObjectList[0].DataTable.Rows[0]["PURCHASE_DATE"];
-                    return GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + rdtmPUR_ASSET_DATE1.Day.ToString().PadLeft(2, '0') + " " +
-                            GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + rdtmPUR_ASSET_DATE1.Month.ToString().PadLeft(2, '0') + " " +
-                            GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + rdtmPUR_ASSET_DATE1.Year.ToString();
+                    return GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + rdtmPUR_ASSET_DATE1.Day.ToString().PadLeft(2, '0') + " " +
+                            GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + rdtmPUR_ASSET_DATE1.Month.ToString().PadLeft(2, '0') + " " +
+                            GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + rdtmPUR_ASSET_DATE1.Year.ToString();
                 case "FA_CLASS_ID":
                     return ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["FA_CLASS_ID"].ToString();
 
                 case "FA_CLASS_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_FA_CLASS"], "DM_FA_CLASS", ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["FA_CLASS_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_FA_CLASS"], "DM_FA_CLASS", ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["FA_CLASS_ID"].ToString());
 
                 case "OBJECT_USE_ID":
                     return ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["PR_DETAIL_ID"].ToString();
 
 
                 case "FA_STATUS":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_FA_STATUS"], "DM_FA_STATUS", ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["FA_STATUS_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_FA_STATUS"], "DM_FA_STATUS", ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["FA_STATUS_ID"].ToString());
 
                     
 
@@ -202,29 +202,29 @@ namespace GARRERIA.AccUI.Asset
                     return ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["JOB_ID"].ToString();
 
                 case "JOB_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_JOB"], "DM_JOB", ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["JOB_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_JOB"], "DM_JOB", ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["JOB_ID"].ToString());
 
                 case "EXPENSE_ID":
                     return ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["EXPENSE_ID"].ToString();
 
                 case "EXPENSE_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_EXPENSE"], "DM_EXPENSE", ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["EXPENSE_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_EXPENSE"], "DM_EXPENSE", ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["EXPENSE_ID"].ToString());
 
                 // The source id comes from the first unlocked detail row, or from the first detail
                 // row when none is unlocked. The detail table must then have at least one row.
                 case "FA_SOURCE_NAME":
                     if (dv.Count > 0)
                     {
-                        return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_FA_SOURCE"], "DM_FA_SOURCE", dv[0]["FA_SOURCE_ID"].ToString());
+                        return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_FA_SOURCE"], "DM_FA_SOURCE", dv[0]["FA_SOURCE_ID"].ToString());
                     }
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_FA_SOURCE"], "DM_FA_SOURCE", manager.ObjectList[1].DataTable.Rows[0]["FA_SOURCE_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_FA_SOURCE"], "DM_FA_SOURCE", manager.ObjectList[1].DataTable.Rows[0]["FA_SOURCE_ID"].ToString());
 
                 case "FA_OPERATION_NAME":
                     if (dv.Count > 0)
                     {
-                        return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_FA_OPERATION"], "DM_FA_OPERATION", dv[0]["FA_OPERATION_ID"].ToString());
+                        return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_FA_OPERATION"], "DM_FA_OPERATION", dv[0]["FA_OPERATION_ID"].ToString());
                     }
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_FA_OPERATION"], "DM_FA_OPERATION", ((Asset)manager.ObjectList[1]).DataTable.Rows[0]["FA_OPERATION_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_FA_OPERATION"], "DM_FA_OPERATION", ((Asset)manager.ObjectList[1]).DataTable.Rows[0]["FA_OPERATION_ID"].ToString());
 
 
                 case "DEP_LENGTH":
@@ -234,7 +234,7 @@ namespace GARRERIA.AccUI.Asset
                 // The method name comes from the message table under the key DEP_METHOD_ followed
                 // by the method id, so a new method id needs a matching message key.
                 case "DEP_METHOD":
-                    return GARRERIAMain.MsgManager.GetMessage("DEP_METHOD_" + ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["DEP_METHOD_ID"].ToString());
+                    return GARRERIAMain.MsgManager.Localize("DEP_METHOD_" + ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["DEP_METHOD_ID"].ToString());
                     
 
 
@@ -242,24 +242,24 @@ namespace GARRERIA.AccUI.Asset
                 case "FA_ID_NAME":
                     return ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["ASSET_NO"].ToString() + " - " + ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["DESCRIPTION"].ToString();
                 case "FA_CLASS_ID_NAME":
-                    return ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["FA_CLASS_ID"].ToString() + " - " + GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_FA_CLASS"], "DM_FA_CLASS", ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["FA_CLASS_ID"].ToString());
+                    return ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["FA_CLASS_ID"].ToString() + " - " + GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_FA_CLASS"], "DM_FA_CLASS", ((Asset)manager.ObjectList[0]).DataTable.Rows[0]["FA_CLASS_ID"].ToString());
 
                 // This prints "id - name" from the same row choice as FA_SOURCE_NAME.
                 case "FA_SOURCE_ID_NAME":
                     if (dv.Count > 0)
                     {
-                        return dv[0]["FA_SOURCE_ID"].ToString() + " - " + GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_FA_SOURCE"], "DM_FA_SOURCE", dv[0]["FA_SOURCE_ID"].ToString());
+                        return dv[0]["FA_SOURCE_ID"].ToString() + " - " + GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_FA_SOURCE"], "DM_FA_SOURCE", dv[0]["FA_SOURCE_ID"].ToString());
                     }
-                    return ((Asset)manager.ObjectList[1]).DataTable.Rows[0]["FA_SOURCE_ID"].ToString() + " - " + GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_FA_SOURCE"], "DM_FA_SOURCE", ((Asset)manager.ObjectList[1]).DataTable.Rows[0]["FA_SOURCE_ID"].ToString());
+                    return ((Asset)manager.ObjectList[1]).DataTable.Rows[0]["FA_SOURCE_ID"].ToString() + " - " + GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_FA_SOURCE"], "DM_FA_SOURCE", ((Asset)manager.ObjectList[1]).DataTable.Rows[0]["FA_SOURCE_ID"].ToString());
 
                 // This prints "id - name" from the same row choice as FA_OPERATION_NAME.
                 case "FA_OPERATION_ID_NAME":
                     if (dv.Count > 0)
                     {
-                        return dv[0]["FA_OPERATION_ID"].ToString() + " - " + GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_FA_OPERATION"], "DM_FA_OPERATION", dv[0]["FA_OPERATION_ID"].ToString());
+                        return dv[0]["FA_OPERATION_ID"].ToString() + " - " + GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_FA_OPERATION"], "DM_FA_OPERATION", dv[0]["FA_OPERATION_ID"].ToString());
                     }
                     return ((Asset)manager.ObjectList[1]).DataTable.Rows[0]["FA_OPERATION_ID"].ToString() + " - " +
-                            GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_FA_OPERATION"], "DM_FA_OPERATION", ((Asset)manager.ObjectList[1]).DataTable.Rows[0]["FA_OPERATION_ID"].ToString());
+                            GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_FA_OPERATION"], "DM_FA_OPERATION", ((Asset)manager.ObjectList[1]).DataTable.Rows[0]["FA_OPERATION_ID"].ToString());
 
                 case "OBJECT_USE_ID_NAME":
                     // Unlike the other name lookups, this one passes no cached table, so it

@@ -95,11 +95,11 @@ namespace GARRERIA.AccUI.Contracts
         public override void BindGrid()
         {
                       
-            int decimalQty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int decimalPriceOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
+            int decimalQty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decimalPriceOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
             // The (int) unboxing casts require each system variable to be stored as a boxed int.
             // Any other type throws InvalidCastException.
-            int decimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 		    
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             grid.SetDateColumn(DataObject.GetFieldInfo("DUE_DATE"));

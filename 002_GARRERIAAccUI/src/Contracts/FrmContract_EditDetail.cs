@@ -596,9 +596,9 @@ namespace GARRERIA.AccUI.Contracts
             // precision, while the original and extra amounts share the original-currency
             // precision. For example, with DECIMAL_AMOUNT_ORIG = 2, an extra amount shows as
             // 1,234.50.
-            int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimalOrigAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            int decimalEchRate = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE");
+            int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimalOrigAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int decimalEchRate = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE");
 
             txtAccount_Id.Set(GARRERIAMain, DataObject.DataSet, "DM_ACCOUNT", false);
             txtCurrency_Id.Set(GARRERIAMain, DataObject.DataSet, "DM_CURRENCY", false);

@@ -99,12 +99,12 @@ namespace GARRERIA.AccUI.Contracts
 		{
 			// Each setting is unboxed straight to int, so a value stored as any other type throws
 			// InvalidCastException.
-			int DECIMAL_QTY = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-			int DECIMAL_PRICE = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-			int DECIMAL_PRICE_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-			int DECIMAL_AMOUNT = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int DECIMAL_AMOUNT_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            int DECIMAL_EXCHANGE_RATE = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE");
+			int DECIMAL_QTY = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+			int DECIMAL_PRICE = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+			int DECIMAL_PRICE_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+			int DECIMAL_AMOUNT = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int DECIMAL_AMOUNT_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int DECIMAL_EXCHANGE_RATE = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE");
 
 			grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
 

@@ -97,9 +97,9 @@ namespace GARRERIA.AccUI.Contracts
 		public override void BindGrid()
 		{
 
-			int DECIMAL_QTY = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-			int DECIMAL_PRICE_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-			int DECIMAL_AMOUNT_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+			int DECIMAL_QTY = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+			int DECIMAL_PRICE_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+			int DECIMAL_AMOUNT_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
 			grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
 

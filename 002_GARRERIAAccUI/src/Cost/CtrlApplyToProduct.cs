@@ -54,7 +54,7 @@ namespace GARRERIA.AccUI.Cost
                 // ApplyToProduct must follow LoadData, since it writes the costs just loaded; the
                 // success message appears only if both finish without throwing.
                 this.mCA_Product_Cost.ApplyToProduct();
-                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetMessage("MSG_OPERATION_COMPLETED"));
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("MSG_OPERATION_COMPLETED"));
             }
             catch (Exception exception)
             {

@@ -50,11 +50,11 @@ namespace GARRERIA.AccUI.Cost
         {
             // These three decimal settings are read but not used; only the two amount settings
             // feed the columns below.
-            int num = (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int num2 = (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int num3 = (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            int mDecimalsAmount = (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int mDecimalsAmountExtra = (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int num = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int num2 = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int num3 = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            int mDecimalsAmount = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int mDecimalsAmountExtra = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             this.grid.CreateGrid(this.mCA_Beginning_Amount.DataSet, this.mCA_Beginning_Amount.DataTable, this.mCA_Beginning_Amount.TableName);
             this.grid.SetTextColumn(this.mCA_Beginning_Amount.GetFieldInfo("PR_KEY"), false);
             this.grid.SetDateColumn(this.mCA_Beginning_Amount.GetFieldInfo("DAY_START"));
@@ -110,7 +110,7 @@ namespace GARRERIA.AccUI.Cost
                 }
                 // The grid is not reloaded after valuation, so new amounts appear only after the
                 // next reload, such as the one following an edit.
-                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetMessage("MSG_OPERATION_COMPLETED"));
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("MSG_OPERATION_COMPLETED"));
             }
             catch (Exception exception)
             {

@@ -76,11 +76,11 @@ namespace GARRERIA.AccUI.Cost
 
         private void BindGrid()
         {
-            var decimalQty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            var decimalPrice = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            var decimalPriceOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            var decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            var decimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            var decimalQty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            var decimalPrice = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            var decimalPriceOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            var decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            var decimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             grid.CreateGrid(mCA_Previous_Product_Cost.DataSet, mCA_Previous_Product_Cost.DataTable, mCA_Previous_Product_Cost.TableName);
             grid.SetTextColumn(mCA_Previous_Product_Cost.GetFieldInfo("PR_KEY"), false);
             grid.SetDateColumn(mCA_Previous_Product_Cost.GetFieldInfo("DAY_START"));

@@ -78,11 +78,11 @@ namespace GARRERIA.AccUI.Cost
 
         private void BindGrid()
         {
-            var decimalQty = (int) GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            var decimalPrice = (int) GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            var decimalPriceOrig = (int) GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            var decimalAmount = (int) GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            var decimalAmountOrig = (int) GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            var decimalQty = (int) GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            var decimalPrice = (int) GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            var decimalPriceOrig = (int) GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            var decimalAmount = (int) GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            var decimalAmountOrig = (int) GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             grid.CreateGrid(mCA_Product_Cost.DataSet, mCA_Product_Cost.DataTable, mCA_Product_Cost.TableName);
 
             grid.SetTextColumn(mCA_Product_Cost.GetFieldInfo("PR_KEY"), false);
@@ -116,7 +116,7 @@ namespace GARRERIA.AccUI.Cost
                 // Passing true selects product coefficients by quantity, and passing false selects
                 // the non-quantity ratios.
                 mCA_Product_Cost.CalculateProductCost(mProductCostMethod,rdoItemRadio.Checked);
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_OPERATION_COMPLETED"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_OPERATION_COMPLETED"));
             }
             catch (Exception ex)
             {

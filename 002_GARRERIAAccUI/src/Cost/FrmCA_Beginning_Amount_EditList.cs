@@ -63,7 +63,7 @@ namespace GARRERIA.AccUI.Cost
 
             System.Collections.ArrayList collPeri;
             // COSTING_BY_MONTH chooses between monthly and quarterly periods for the picker.
-            if (((bool)GARRERIAMain.SystemVars.GetSystemVars("COSTING_BY_MONTH")) == true)
+            if (((bool)GARRERIAMain.SystemVars.GetSystemVar("COSTING_BY_MONTH")) == true)
                 collPeri = ReportPeriod.LoadReportPeriodByMonth(GARRERIAMain);
             else
                 collPeri = ReportPeriod.LoadReportPeriodByQuarter(GARRERIAMain);
@@ -77,11 +77,11 @@ namespace GARRERIA.AccUI.Cost
         public override void BindGrid()
         {
             // Thiết lập số thập phân
-            int decQty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int decPrice = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int decPriceOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            int decAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decQty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decPrice = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int decPriceOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            int decAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             Grid.CreateGrid(mCA_Beginning_Amount.DataSet, mCA_Beginning_Amount.DataTable, mCA_Beginning_Amount.TableName);
             Grid.SetTextColumn(mCA_Beginning_Amount.GetFieldInfo("PR_KEY"), false);

@@ -52,11 +52,11 @@ namespace GARRERIA.AccUI.Cost
 
         public override void BindGrid()
         {
-            int decimalQUANTITY = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int decimalPRICE = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int decimalPRICEOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            int decimalAMOUNT = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimalAMOUNTOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimalQUANTITY = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decimalPRICE = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int decimalPRICEOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            int decimalAMOUNT = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimalAMOUNTOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             this.grid.CreateGrid(this.mCA_Beginning_Quantity.DataSet, this.mCA_Beginning_Quantity.DataTable,
                 this.mCA_Beginning_Quantity.TableName);

@@ -165,13 +165,13 @@ namespace GARRERIA.AccUI.Cost
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("EXPENSE_NAME"), false);
 			// Decimal places come from system settings. QUANTITY uses DECIMAL_QTY, the plain
 			// amounts use DECIMAL_AMOUNT, and the _EXTRA columns use DECIMAL_AMOUNT_ORIG.
-			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("QUANTITY"), (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
-			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("ORIGINAL_AMOUNT"), (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
-			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("ORIGINAL_AMOUNT_EXTRA"), (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG"));
-			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("AMOUNT"), (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
-			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("AMOUNT_EXTRA"), (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG"));
-			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("ACTUAL"), (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
-			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("ACTUAL_EXTRA"), (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG"));
+			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("QUANTITY"), (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
+			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("ORIGINAL_AMOUNT"), (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
+			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("ORIGINAL_AMOUNT_EXTRA"), (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
+			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("AMOUNT"), (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
+			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("AMOUNT_EXTRA"), (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
+			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("ACTUAL"), (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
+			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("ACTUAL_EXTRA"), (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
 						
 			grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("ORGANIZATION_ID"), 
 				this.DataObject.DataSet.Tables["DM_ORGANIZATION"],
@@ -188,7 +188,7 @@ namespace GARRERIA.AccUI.Cost
 				// The user must first confirm that all current records will be deleted. In either
 				// mode the copy runs only when the picker returns Yes, and the picker is closed in
 				// both cases.
-				if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_DELETE_ALL_CURRENT_RECORD_CONFIRM")) == System.Windows.Forms.DialogResult.Yes)
+				if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("MSG_DELETE_ALL_CURRENT_RECORD_CONFIRM")) == System.Windows.Forms.DialogResult.Yes)
 				{
 					if (mByPeriod)
 					{

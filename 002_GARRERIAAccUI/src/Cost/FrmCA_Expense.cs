@@ -54,11 +54,11 @@ namespace GARRERIA.AccUI.Cost
             // COSTING_BY_MONTH, and quarterly periods as the fallback when neither flag is set.
             // Both values are cast straight to bool and throw if a setting is missing or of
             // another type.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("COSTING_BY_ALL"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("COSTING_BY_ALL"))
             {
                 elReportPeriod = ReportPeriod.LoadReportPeriod(GARRERIAMain, false);
             }
-            else if ((bool)GARRERIAMain.SystemVars.GetSystemVars("COSTING_BY_MONTH"))
+            else if ((bool)GARRERIAMain.SystemVars.GetSystemVar("COSTING_BY_MONTH"))
             {
                 elReportPeriod = ReportPeriod.LoadReportPeriodByMonth(GARRERIAMain);
             }
@@ -95,11 +95,11 @@ namespace GARRERIA.AccUI.Cost
         }
         public override void BindGrid()
         {
-            int DecimalQty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int DecimalPrice = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int DecimalPrice_Orig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            int DecimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int DecimalAmount_Orig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int DecimalQty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int DecimalPrice = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int DecimalPrice_Orig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            int DecimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int DecimalAmount_Orig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             //Set show Grid
             grid.CreateGrid(this.mCA_Expense.DataSet, this.mCA_Expense.DataTable, this.mCA_Expense.TableName);
@@ -377,7 +377,7 @@ namespace GARRERIA.AccUI.Cost
                 if (CheckChanged() != ChangedStatus.CanceledCondition)
                 {
                     ((CA_Expense)DataObject).Execute();
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_OPERATION_COMPLETED"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_OPERATION_COMPLETED"));
                 }
             }
             catch (GARRERIA.Base.Systems.GARRERIAException ex)
@@ -455,7 +455,7 @@ namespace GARRERIA.AccUI.Cost
                 // Unlike allocation, delete-all runs without the check for unsaved changes and
                 // without a confirmation prompt.
                 mCA_Expense.DeleteAll();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_OPERATION_COMPLETED"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_OPERATION_COMPLETED"));
             }
             catch (GARRERIA.Base.Systems.GARRERIAException ex)
             {
@@ -479,7 +479,7 @@ namespace GARRERIA.AccUI.Cost
                 {
                     DataRow row = Grid.ViewGrid.GetDataRow(grid.ViewGrid.FocusedRowHandle);
                     mCA_Expense.Execute(row);
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_OPERATION_COMPLETED"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_OPERATION_COMPLETED"));
                 }
             }
             catch (GARRERIA.Base.Systems.GARRERIAException ex)

@@ -124,9 +124,9 @@ namespace GARRERIA.AccUI.Cost
         {
             // These system variables must hold boxed ints. They set the decimal places for
             // quantity, amount and the second-currency amount.
-            int decimalQty = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int decimalAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimalAmountOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimalQty = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decimalAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimalAmountOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             this.grid.CreateGrid(this.mCA_Expense_Result.DataSet, this.mCA_Expense_Result.DataTable, this.mCA_Expense_Result.TableName);
 
             this.grid.SetTextColumn(this.mCA_Expense_Result.GetFieldInfo("PR_KEY"), false);

@@ -168,7 +168,7 @@ namespace GARRERIA.AccUI.Cost
             ArrayList dataPeriod;
 
             // COSTING_BY_MONTH must hold a boxed bool. It picks monthly or quarterly periods.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("COSTING_BY_MONTH"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("COSTING_BY_MONTH"))
             {
                 dataPeriod = ReportPeriod.LoadReportPeriodByMonth(this.GARRERIAMain);
             }
@@ -201,7 +201,7 @@ namespace GARRERIA.AccUI.Cost
         public override void BindGrid()
         {
 
-            int decimalQty = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
+            int decimalQty = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
             this.grid.CreateGrid(this.mCA_Finished_Quantity.DataSet, this.mCA_Finished_Quantity.DataTable, this.mCA_Finished_Quantity.TableName);
 
             this.grid.SetTextColumn(this.mCA_Finished_Quantity.GetFieldInfo("PR_KEY"), false);

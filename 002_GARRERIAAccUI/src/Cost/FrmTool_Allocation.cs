@@ -43,7 +43,7 @@ namespace GARRERIA.AccUI.Cost
             mTool_Allocation.DataPeriod = (GARRERIA.Base.Systems.ReportPeriod)txtDataPeriod.ComboBox.SelectedItem;
             mIsLoading = false;
             mTool_Allocation.LoadData();
-            txtAccount_Id_Deffered_Expense.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVars("ACCOUNT_ID_DEFERRED_EXPENSE");
+            txtAccount_Id_Deffered_Expense.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("ACCOUNT_ID_DEFERRED_EXPENSE");
         }
 
         public FrmTool_Allocation(GARRERIA.Base.Systems.GARRERIAMain ftsmain, DataSet ds, string tablename, string condition, string val, bool allowempty)
@@ -54,7 +54,7 @@ namespace GARRERIA.AccUI.Cost
             ConfigGrid();
             ConfigAction();
             LoadLayout();
-            txtAccount_Id_Deffered_Expense.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVars("ACCOUNT_ID_DEFERRED_EXPENSE");
+            txtAccount_Id_Deffered_Expense.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("ACCOUNT_ID_DEFERRED_EXPENSE");
         }
         public override void LoadData()
         {
@@ -64,9 +64,9 @@ namespace GARRERIA.AccUI.Cost
         }
         public override  void BindGrid()
         {
-            var decimalqty = (Int32)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            var decimalamount = (Int32)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            var decimalamountorig = (Int32)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            var decimalqty = (Int32)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            var decimalamount = (Int32)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            var decimalamountorig = (Int32)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             grid.SetTextColumn(DataObject.GetFieldInfo("PR_KEY"), false);
             grid.SetTextColumn(DataObject.GetFieldInfo("PR_KEY_CTU"), false);
@@ -146,13 +146,13 @@ namespace GARRERIA.AccUI.Cost
             switch (field)
             {
                 case "PR_DETAIL_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(DataObject.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", val));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(DataObject.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", val));
                     break;
                 case "EXPENSE_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(DataObject.DataSet.Tables["DM_EXPENSE"], "DM_EXPENSE", val));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(DataObject.DataSet.Tables["DM_EXPENSE"], "DM_EXPENSE", val));
                     break;
                 case "JOB_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(DataObject.DataSet.Tables["DM_JOB"], "DM_JOB", val));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(DataObject.DataSet.Tables["DM_JOB"], "DM_JOB", val));
                     break;
                 default:
                     grid.SetTextFooter(string.Empty);
@@ -206,7 +206,7 @@ namespace GARRERIA.AccUI.Cost
             try
             {
                 GetItems.GetList(GARRERIAMain, "dm_account", txtAccount_Id_Deffered_Expense.Textbox);
-                GARRERIAMain.SystemVars.SetSystemVar("ACCOUNT_ID_DEFERRED_EXPENSE", txtAccount_Id_Deffered_Expense.Textbox.EditValue.ToString());
+                GARRERIAMain.SystemVars.SetSystemVarString("ACCOUNT_ID_DEFERRED_EXPENSE", txtAccount_Id_Deffered_Expense.Textbox.EditValue.ToString());
             }
             catch (Exception ex)
             {

@@ -87,8 +87,8 @@ namespace GARRERIA.AccUI.Journal
             }
             // Both settings are cast straight to bool, so a missing or non-boolean system variable
             // throws here. NEW_RECORD_ON_LOAD wins when both are set.
-            bool newrecord = (bool)GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD");
-            bool lastrecord = (bool)GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD");
+            bool newrecord = (bool)GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD");
+            bool lastrecord = (bool)GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD");
             if (newrecord)
             {
                 NewRecord();
@@ -127,8 +127,8 @@ namespace GARRERIA.AccUI.Journal
                 FocusControl = txtTran_No;
             }
 
-            bool newrecord = (bool)GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD");
-            bool lastrecord = (bool)GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD");
+            bool newrecord = (bool)GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD");
+            bool lastrecord = (bool)GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD");
             if (newrecord)
             {
                 NewRecord();
@@ -206,12 +206,12 @@ namespace GARRERIA.AccUI.Journal
         /// </summary>
         public override void BindGrid()
         {
-            int decqty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int decprice = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int decpriceorig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            int decamt = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decamtorig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            int decexchange_rate = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE");
+            int decqty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decprice = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int decpriceorig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            int decamt = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decamtorig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int decexchange_rate = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE");
 
             Grid.CreateGrid(
                 ObjectManager.DataSet,
@@ -429,35 +429,35 @@ namespace GARRERIA.AccUI.Journal
             switch (colname)
             {
                 case "ACCOUNT_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(journalmanager.DataSet.Tables["DM_ACCOUNT"], "DM_ACCOUNT", colvalue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(journalmanager.DataSet.Tables["DM_ACCOUNT"], "DM_ACCOUNT", colvalue));
                     break;
 
                 case "EXPENSE_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(journalmanager.DataSet.Tables["DM_EXPENSE"], "DM_EXPENSE", colvalue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(journalmanager.DataSet.Tables["DM_EXPENSE"], "DM_EXPENSE", colvalue));
                     break;
 
                 case "PR_DETAIL_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(journalmanager.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", colvalue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(journalmanager.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", colvalue));
                     break;
 
                 case "JOB_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(journalmanager.DataSet.Tables["DM_JOB"], "DM_JOB", colvalue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(journalmanager.DataSet.Tables["DM_JOB"], "DM_JOB", colvalue));
                     break;
 
                 case "WAREHOUSE_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(journalmanager.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE", colvalue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(journalmanager.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE", colvalue));
                     break;
 
                 case "ITEM_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(journalmanager.DataSet.Tables["DM_ITEM"], "DM_ITEM", colvalue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(journalmanager.DataSet.Tables["DM_ITEM"], "DM_ITEM", colvalue));
                     break;
 
                 case "CHAPTER_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(journalmanager.DataSet.Tables["DM_CHAPTER"], "DM_CHAPTER", colvalue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(journalmanager.DataSet.Tables["DM_CHAPTER"], "DM_CHAPTER", colvalue));
                     break;
 
                 case "CAPITAL_SOURCE_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(journalmanager.DataSet.Tables["DM_FA_SOURCE"], "DM_FA_SOURCE", colvalue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(journalmanager.DataSet.Tables["DM_FA_SOURCE"], "DM_FA_SOURCE", colvalue));
                     break;
                 default:
                     Grid.SetTextFooter(string.Empty);

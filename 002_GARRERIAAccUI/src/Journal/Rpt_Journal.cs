@@ -119,15 +119,15 @@ namespace GARRERIA.AccUI.Journal
         {
             // Read on every call, even for parameters that never use them; both system variables
             // must exist and hold an int or every parameter lookup fails.
-            int numberdecimal = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int numberdecimal_orig = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int numberdecimal = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int numberdecimal_orig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             JournalManager manager = (JournalManager)this.ManagerBase;
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "COMPANY_ADDRESS":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
                 case "ORGANIZATION_ID":
                     // Header values come from the first row of the master object; an empty master
                     // table throws here and in the other header cases.
@@ -144,7 +144,7 @@ namespace GARRERIA.AccUI.Journal
                     // Builds a label-based date from localized messages, with day and month padded
                     // to two digits, e.g. 5 March 2024 gives "<MSG_DAY> 05 <MSG_MONTH> 03
                     // <MSG_YEAR> 2024".
-                    return this.GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + tran_date_c.Day.ToString().PadLeft(2, '0') + " " + this.GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + tran_date_c.Month.ToString().PadLeft(2, '0') + " " + this.GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + tran_date_c.Year.ToString();
+                    return this.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + tran_date_c.Day.ToString().PadLeft(2, '0') + " " + this.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + tran_date_c.Month.ToString().PadLeft(2, '0') + " " + this.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + tran_date_c.Year.ToString();
                 case "COMMENTS":
                     return ((GARRERIA.Base.Classes.ObjectBase)manager.ObjectList[0]).DataTable.Rows[0]["COMMENTS"].ToString();
                 case "CURRENCY_ID":

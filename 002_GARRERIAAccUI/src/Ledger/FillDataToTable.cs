@@ -34,8 +34,8 @@ namespace GARRERIA.AccUI.Ledger
 
             // Both symbols come from system variables; a blank thousand symbol is replaced by a
             // single space, so numbers are still grouped.
-            decimalsymbol = garreriaMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString();
-            thousandsymbol = this.garreriaMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+            decimalsymbol = garreriaMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString();
+            thousandsymbol = this.garreriaMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
             if (thousandsymbol == "")
             {
                 thousandsymbol = " ";

@@ -73,9 +73,9 @@ namespace GARRERIA.AccUI.Ledger {
 		public override void BindGrid() {
 			// Decimal places for each amount column come from system variables; the extra-currency
 			// columns use TPSTEXTRA instead.
-			int amountdecimals = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-			int amountorigdecimals = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-			int exratedecimals = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE");
+			int amountdecimals = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+			int amountorigdecimals = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+			int exratedecimals = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE");
 
 			this.grid.CreateGrid(this.DataObject.DataSet, this.DataObject.DataTable, this.DataObject.TableName);
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo("PR_KEY"), false);
@@ -133,7 +133,7 @@ namespace GARRERIA.AccUI.Ledger {
 							// After the dialog closes, the detail is checked against the row and a
 							// mismatch is only reported, not blocked.
 							if (!((Balance)this.DataObject).IsValidDetail(r)) {
-								GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("MSG_MISMATCH_ACCOUNT_DETAIL"));
+								GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("MSG_MISMATCH_ACCOUNT_DETAIL"));
 							}
 						}
 					}

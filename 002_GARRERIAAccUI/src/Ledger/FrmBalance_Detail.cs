@@ -104,10 +104,10 @@ namespace GARRERIA.AccUI.Ledger
 		{
             // The decimal places for each kind of number column come from system settings, so
             // amounts, quantities and prices each follow their own precision.
-            int mAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int mAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            int mQty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int mPrice = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
+            int mAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int mAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int mQty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int mPrice = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             grid.SetTextColumn(DataObject.GetFieldInfo("PR_KEY"), false);
             grid.SetTextColumn(DataObject.GetFieldInfo("FR_KEY"), false);
@@ -356,10 +356,10 @@ namespace GARRERIA.AccUI.Ledger
             switch (mColumnName)
             {
                 case "EXPENSE_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(DataObject.DataSet.Tables["DM_EXPENSE"], "DM_EXPENSE", mValue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(DataObject.DataSet.Tables["DM_EXPENSE"], "DM_EXPENSE", mValue));
                     break;
                 case "ITEM_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(DataObject.DataSet.Tables["DM_ITEM"], "DM_ITEM", mValue));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(DataObject.DataSet.Tables["DM_ITEM"], "DM_ITEM", mValue));
                     break;
                 // Any other column clears the footer, so a name from an earlier cell does not stay
                 // on screen.

@@ -150,9 +150,9 @@ namespace GARRERIA.AccUI.Ledger
         {
             // These casts to int throw if the system variables are missing or not boxed ints. The
             // values are decimal places used below for the quantity and amount columns.
-            int decAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            int decQty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
+            int decAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int decQty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
 
             grid.CreateGrid(this.DataObject.DataSet, this.DataObject.DataTable, this.DataObject.TableName);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("PR_KEY"), false);

@@ -98,11 +98,11 @@ namespace GARRERIA.AccUI.Ledger
                 // The period list follows the costing setting, checked in a fixed order: whole
                 // period first, then month, and quarter when neither flag is set. Each flag is
                 // unboxed to bool, so a null or non-bool system value throws.
-                if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("COSTING_BY_ALL"))
+                if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("COSTING_BY_ALL"))
                 {
                     prePeriodList = ReportPeriod.LoadReportPeriod(this.GARRERIAMain, false);
                 }
-                else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("COSTING_BY_MONTH"))
+                else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("COSTING_BY_MONTH"))
                 {
                     prePeriodList = ReportPeriod.LoadReportPeriodByMonth(this.GARRERIAMain);
                 }
@@ -121,7 +121,7 @@ namespace GARRERIA.AccUI.Ledger
                     ((ClosingEntry)this.DataObject).RunEntry(fgp.Period.DayStart, fgp.Period.DayEnd);
                     // The message shows only after both steps return; if the run throws, the
                     // removal done just before it is not undone here.
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("MSG_OPERATION_COMPLETED"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("MSG_OPERATION_COMPLETED"));
                 }               
             }
             catch (GARRERIAException exce)
@@ -143,11 +143,11 @@ namespace GARRERIA.AccUI.Ledger
             try
             {
                 ArrayList prePeriodList;
-                if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("COSTING_BY_ALL"))
+                if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("COSTING_BY_ALL"))
                 {
                     prePeriodList = ReportPeriod.LoadReportPeriod(this.GARRERIAMain, false);
                 }
-                else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("COSTING_BY_MONTH"))
+                else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("COSTING_BY_MONTH"))
                 {
                     prePeriodList = ReportPeriod.LoadReportPeriodByMonth(this.GARRERIAMain);
                 }

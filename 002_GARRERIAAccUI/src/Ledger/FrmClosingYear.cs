@@ -33,7 +33,7 @@ namespace GARRERIA.AccUI.Ledger
         private void SetControls() {
             DataSet ds = new DataSet();
             // Only organizations with ACTIVE=1 are offered.
-            GARRERIAMain.TableManager.LoadTable(ds, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(ds, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME", "ACTIVE=1");
 
             txtOrganization_ID.Set(GARRERIAMain, ds, "DM_ORGANIZATION", false);
             cboType.Set(ClosingYearType.GetClosingYearTypeList(GARRERIAMain));
@@ -69,7 +69,7 @@ namespace GARRERIA.AccUI.Ledger
                     wManager.ClosingYearWareHouse(Convert.ToDateTime(txtDay_Start.DateTime.EditValue).Date, txtOrganization_ID.txtID.EditValue.ToString());
                 }
                 // Reached only when no closing call threw.
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_OPERATION_COMPLETED"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_OPERATION_COMPLETED"));
             } catch (Exception ex) {
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
@@ -92,7 +92,7 @@ namespace GARRERIA.AccUI.Ledger
         private void cmdAccList_Click(object sender, EventArgs e) {
             try {
                 // Only accounts with ACTIVE=1 are listed.
-                DataTable tblData = GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACTIVE=1");
+                DataTable tblData = GARRERIAMain.TableManager.LoadTableWithFilter("DM_ACCOUNT", "ACTIVE=1");
                 GetItems.GetList(GARRERIAMain, tblData, "ACCOUNT_ID", "ACCOUNT_NAME", txtAccount_Id.Textbox);
             } catch (Exception exception) {
                 GARRERIAMain.ExceptionManager.ProcessException(exception);

@@ -64,7 +64,7 @@ namespace GARRERIA.AccUI.Ledger
             //load account
             if (ObjectManager == null)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
             }
             else
             {
@@ -79,10 +79,10 @@ namespace GARRERIA.AccUI.Ledger
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID_DEBIT", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID_CREDIT", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID_DEBIT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID_CREDIT", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Decimal, false));
         }
 
         #endregion
@@ -93,7 +93,7 @@ namespace GARRERIA.AccUI.Ledger
         {
             // This is the number of decimal places used to display AMOUNT, read from the system
             // settings.
-            int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             grid.CreateGrid(DataSet, DataTable, TableName);
 
             grid.SetDateColumn(GetFieldInfo("TRAN_DATE"));
@@ -113,7 +113,7 @@ namespace GARRERIA.AccUI.Ledger
             DataTable.Clear();
             // The window runs strictly after the last push date up to today inclusive, so days
             // already pushed are not selected again.
-            DateTime tuNgay = Convert.ToDateTime(GARRERIAMain.SystemVars.GetSystemVars("DAY_LAST_PUSH"));
+            DateTime tuNgay = Convert.ToDateTime(GARRERIAMain.SystemVars.GetSystemVar("DAY_LAST_PUSH"));
             DateTime denNgay = DateTime.Today;
 
             // Rows are paired by direction: a debit entry keeps its account as the debit side and
@@ -258,7 +258,7 @@ namespace GARRERIA.AccUI.Ledger
                 // leaves the window unchanged, so the next load selects the same entries again.
                 if (!isError)
                 {
-                    GARRERIAMain.SystemVars.SetSystemVar("DAY_LAST_PUSH", strDay + "/" + strMonth + "/" + strYear);
+                    GARRERIAMain.SystemVars.SetSystemVarString("DAY_LAST_PUSH", strDay + "/" + strMonth + "/" + strYear);
                     this.Close();
                 }
             }

@@ -111,7 +111,7 @@ namespace GARRERIA.AccUI.Ledger
             mDataSet = new DataSet();
             // The filter and the select both limit rows to the five classes handled in
             // btnPrint_Click. TRAN_CLASS is loaded so each TRAN_ID can be mapped to its class.
-            GARRERIAMain.TableManager.LoadTable(mDataSet, "SYS_TRAN", "TRAN_ID,TRAN_NAME,TRAN_CLASS", "ACTIVE=1 and TRAN_CLASS in ('KT','SALE','PURCHASE','SO','JOURNAL')", "SELECT TRAN_ID,TRAN_NAME FROM SYS_TRAN WHERE ACTIVE=1 and TRAN_CLASS in ('KT','SALE','PURCHASE','SO','JOURNAL') ORDER BY TRAN_CLASS,TRAN_ID");
+            GARRERIAMain.TableManager.LoadTableByCommand(mDataSet, "SYS_TRAN", "TRAN_ID,TRAN_NAME,TRAN_CLASS", "ACTIVE=1 and TRAN_CLASS in ('KT','SALE','PURCHASE','SO','JOURNAL')", "SELECT TRAN_ID,TRAN_NAME FROM SYS_TRAN WHERE ACTIVE=1 and TRAN_CLASS in ('KT','SALE','PURCHASE','SO','JOURNAL') ORDER BY TRAN_CLASS,TRAN_ID");
         }
 
         private void LoadOutputList()
@@ -271,7 +271,7 @@ namespace GARRERIA.AccUI.Ledger
                                 }
                             }
                             else
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_INVOICE_NOT_FOUND"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_INVOICE_NOT_FOUND"));
                             break;
                         case "SALE":
                             // Only the ARINVOICE and PTHUK types pass the VAT flag as true to
@@ -301,7 +301,7 @@ namespace GARRERIA.AccUI.Ledger
                                 }
                             }
                             else
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_INVOICE_NOT_FOUND"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_INVOICE_NOT_FOUND"));
                             break;
                         case "PURCHASE":
                             // Only the APINVOICE and PTK types pass the VAT flag as true to
@@ -331,7 +331,7 @@ namespace GARRERIA.AccUI.Ledger
                                 }
                             }
                             else
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_INVOICE_NOT_FOUND"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_INVOICE_NOT_FOUND"));
                             break;
                         case "SO":
                             strSql = "select * from SO where " + sql_where + " ORDER BY TRAN_DATE,TRAN_NO";
@@ -353,7 +353,7 @@ namespace GARRERIA.AccUI.Ledger
                                 }
                             }
                             else
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_INVOICE_NOT_FOUND"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_INVOICE_NOT_FOUND"));
                             break;
                         case "JOURNAL":
                             strSql = "select * from JOURNAL where " + sql_where + " ORDER BY TRAN_DATE,TRAN_NO";
@@ -376,7 +376,7 @@ namespace GARRERIA.AccUI.Ledger
                                 }
                             }
                             else
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_INVOICE_NOT_FOUND"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_INVOICE_NOT_FOUND"));
                             break;
                     }
             }

@@ -48,7 +48,7 @@ namespace GARRERIA.AccUI.Ledger
         {
             InitializeComponent();
             LoadLayout();
-            QD = GARRERIAMain.SystemVars.GetSystemVars("ACCOUNTING_DECREE").ToString();
+            QD = GARRERIAMain.SystemVars.GetSystemVar("ACCOUNTING_DECREE").ToString();
             ArrayList list = ReportPeriod.LoadReportPeriod(GARRERIAMain, false);
             cboKybaocao.Set(list);
             // Assumes LoadReportPeriod returns at least one period. An empty list makes index 0
@@ -373,7 +373,7 @@ namespace GARRERIA.AccUI.Ledger
             DataTable dttb = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(sql), "sys_report");
             foreach (DataRow drw in dttb.Rows)
             {
-                ObjectInfo ob = new ObjectInfo(drw["report_id"].ToString(), GARRERIAMain.ResourceManager.GetReportName(drw["report_id"].ToString()));
+                ObjectInfo ob = new ObjectInfo(drw["report_id"].ToString(), GARRERIAMain.ResourceManager.GetString(drw["report_id"].ToString()));
                 lstView.Items.Add(ob);
             }
             dttb.Clear();
@@ -387,8 +387,8 @@ namespace GARRERIA.AccUI.Ledger
             posTable = 1;
             // Row 1, column 2 of table 1 receives the company name, and row 2, column 2 receives
             // the address.
-            FillDataToTable.FillDataToCell(GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString(), posTable, 1, 2);
-            FillDataToTable.FillDataToCell(GARRERIAMain.SystemVars.GetSystemVars("ADDRESS").ToString(), posTable, 2, 2);
+            FillDataToTable.FillDataToCell(GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString(), posTable, 1, 2);
+            FillDataToTable.FillDataToCell(GARRERIAMain.SystemVars.GetSystemVar("ADDRESS").ToString(), posTable, 2, 2);
 
             // Text3 to Text5 are text boxes in the template. They receive the period name and its
             // start and end dates, formatted in the current culture's short date format.
@@ -404,7 +404,7 @@ namespace GARRERIA.AccUI.Ledger
             // table 2 and advances one table per list item. The template must hold its tables in
             // the same order as lstView, which is sorted by REPORT_ID.
             posTable = 2;
-            DataTable dtbOrg = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+            DataTable dtbOrg = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             GARRERIA.AccReport.Ledger.Rpt_FinancialReport objRpt;
             foreach (ObjectInfo item in lstView.Items)
             {

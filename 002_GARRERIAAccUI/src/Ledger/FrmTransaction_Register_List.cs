@@ -140,8 +140,8 @@ namespace GARRERIA.AccUI.Ledger
 		public override void BindGrid()
 		{
 			// Both casts throw if the system variable is not stored as an int.
-			int decformat = (int) this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-			int decformat_orig = (int) this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+			int decformat = (int) this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+			int decformat_orig = (int) this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
 
 			// The grid is created before its columns are configured, and BindData comes last.
@@ -188,7 +188,7 @@ namespace GARRERIA.AccUI.Ledger
 			try
 			{
 				// Message hỏi có thực sự muốn Copy không
-				if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.GetMessage("MSG_DELETE_ALL_CURRENT_RECORD_CONFIRM")) == DialogResult.Yes)
+				if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.Localize("MSG_DELETE_ALL_CURRENT_RECORD_CONFIRM")) == DialogResult.Yes)
 				{
 					FrmGetPeriod frmgetperiod = new FrmGetPeriod(this.GARRERIAMain);
 					// The copy runs only on Yes; the dialog is closed either way.

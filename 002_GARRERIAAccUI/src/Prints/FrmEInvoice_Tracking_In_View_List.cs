@@ -51,7 +51,7 @@ namespace GARRERIA.AccUI.Prints
             this.txtDay_End.DateTime.EditValue = DateTime.Today.Date;
             // The status update button is shown only to users whose ID appears in the
             // USER_VISIABLE_SENT_TCT system setting. The designer hides it by default.
-            if(Functions.InListAbsolute(GARRERIAMain.UserInfo.UserID, GARRERIAMain.SystemVars.GetSystemVars("USER_VISIABLE_SENT_TCT").ToString()))
+            if(Functions.InListAbsolute(GARRERIAMain.UserInfo.UserID, GARRERIAMain.SystemVars.GetSystemVar("USER_VISIABLE_SENT_TCT").ToString()))
             {
                 cmdUpdateStatus.Visible = true;
             }
@@ -581,7 +581,7 @@ namespace GARRERIA.AccUI.Prints
                     try
                     {
                         System.IO.File.WriteAllText(oDia.FileName, drow["DATA_IN"].ToString());
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_GET_XML_FILE_SUCESSFUL"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_GET_XML_FILE_SUCESSFUL"));
                     }
                     catch (Exception ex)
                     {
@@ -610,7 +610,7 @@ namespace GARRERIA.AccUI.Prints
                     try
                     {
                         System.IO.File.WriteAllText(oDia.FileName, drow["DATA_OUT"].ToString());
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_GET_XML_FILE_SUCESSFUL"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_GET_XML_FILE_SUCESSFUL"));
                     }
                     catch (Exception ex)
                     {
@@ -639,7 +639,7 @@ namespace GARRERIA.AccUI.Prints
                     try
                     {
                         System.IO.File.WriteAllText(oDia.FileName, drow["DATA999"].ToString());
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_GET_XML_FILE_SUCESSFUL"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_GET_XML_FILE_SUCESSFUL"));
                     }
                     catch (Exception ex)
                     {
@@ -695,7 +695,7 @@ namespace GARRERIA.AccUI.Prints
                 // message appears only if it returns without throwing.
                 PrintsExport.ExportReportDS(this.GARRERIAMain, fileMand401, fileTotalInv, folderReport);
 
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_SENT_REPORT_SUCCESSFUL"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_SENT_REPORT_SUCCESSFUL"));
             }
             catch (Exception ex)
             {

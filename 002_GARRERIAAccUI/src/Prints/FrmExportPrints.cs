@@ -55,7 +55,7 @@ namespace GARRERIA.AccUI.Prints
                 {
                     this.mDataPeriod = period;
                     this.ExportData();
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("MSG_JOB_COMPLETE"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("MSG_JOB_COMPLETE"));
                 }
             }
             catch (Exception ex)
@@ -93,7 +93,7 @@ namespace GARRERIA.AccUI.Prints
             // touched.
             if (this.mTaxFolder == string.Empty)
             {
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("MSG_INVALID_TAX_FOLDER"));
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("MSG_INVALID_TAX_FOLDER"));
                 return;
             }
 
@@ -114,7 +114,7 @@ namespace GARRERIA.AccUI.Prints
 
             string subpath = string.Empty;
 
-            subpath = this.GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+            subpath = this.GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
             
             // Only the start and end months are checked, not days or years. A period running from
             // month 1, 4, 7 or 10 to month 3, 6, 9 or 12 respectively gets a quarter code; any
@@ -129,11 +129,11 @@ namespace GARRERIA.AccUI.Prints
                 // The target is <tax folder>\DataFiles\<TAX_FILE_NUMBER>\. That directory must
                 // already exist, or the FileStream constructor throws and btnOk_Click routes the
                 // exception to the exception manager.
-                subpath = this.mTaxFolder + "\\DataFiles\\" + this.GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim() + "\\BC26_AC_BLP_" + this.GetQuater(this.mDataPeriod) + this.mDataPeriod.DayEnd.Year.ToString() + ".XML";
+                subpath = this.mTaxFolder + "\\DataFiles\\" + this.GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim() + "\\BC26_AC_BLP_" + this.GetQuater(this.mDataPeriod) + this.mDataPeriod.DayEnd.Year.ToString() + ".XML";
             }
             else
             {
-                subpath = this.mTaxFolder + "\\DataFiles\\" + this.GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim() + "\\BC26_AC_BLP_" + this.mDataPeriod.DayEnd.Month.ToString().PadLeft(2, '0') + this.mDataPeriod.DayEnd.Year.ToString() + ".XML";
+                subpath = this.mTaxFolder + "\\DataFiles\\" + this.GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim() + "\\BC26_AC_BLP_" + this.mDataPeriod.DayEnd.Month.ToString().PadLeft(2, '0') + this.mDataPeriod.DayEnd.Year.ToString() + ".XML";
             }            
                         
 
@@ -186,7 +186,7 @@ namespace GARRERIA.AccUI.Prints
             // Data rows begin at sheet row 22, and each report row takes the next row number.
             int countrow = 22;
 
-            DataTable tableprints = this.GARRERIAMain.TableManager.LoadTable("DM_PRINTS");
+            DataTable tableprints = this.GARRERIAMain.TableManager.LoadTableDefinition("DM_PRINTS");
 
             foreach (DataRowView taxRowView in taxRowDataView)
             {
@@ -312,7 +312,7 @@ namespace GARRERIA.AccUI.Prints
         /// </summary>
         private string GetOrganizationFilter()
         {
-            DataTable dmorganization = this.GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,TAX_FILE_NUMBER", "ACTIVE =1");
+            DataTable dmorganization = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,TAX_FILE_NUMBER", "ACTIVE =1");
             List<string> childs = GetChild(dmorganization, this.GARRERIAMain.UserInfo.OrganizationID);
             childs.Add(this.GARRERIAMain.UserInfo.OrganizationID);
 

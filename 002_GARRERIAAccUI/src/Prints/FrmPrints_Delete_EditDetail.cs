@@ -521,7 +521,7 @@ namespace GARRERIA.AccUI.Prints
             // With IS_NEW_XML on, the report name comes from the sale itself and the template's
             // REPORT_NAME is only a fallback. That fallback reads rowPrints without a null check,
             // so a PRINTS_ID missing from DM_PRINTS throws here.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
             {
                 reportname = PrintsExport.GetReportName(GARRERIAMain, DataObject.DataTable.Rows[0]["FR_KEY"].ToString());
                 if (reportname == string.Empty)
@@ -559,7 +559,7 @@ namespace GARRERIA.AccUI.Prints
                 // Output format follows the SIGNATURE_BY setting. For any value other than "PDF"
                 // or "XML", filepath stays empty and that empty path is still passed to the
                 // upload.
-                if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "PDF")
+                if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "PDF")
                 {
                     // File name is number_template_serie_today. Slashes become underscores so they
                     // cannot form subfolders. For example, number 0000123, template 01GTKT0/001,
@@ -570,15 +570,15 @@ namespace GARRERIA.AccUI.Prints
                     // MSG_DELETED_PRINTS, and any other non-cancel type gets MSG_LOSS_PRINTS.
                     if (cboTran_Type.ComboBox.EditValue.ToString() == GARRERIA.ShareBusiness.Prints.PrintsDeleteType.DELETE)
                     {
-                        PrintsExport.ExportPdfTemp(GARRERIAMain, filepdf, filepath, GARRERIAMain.MsgManager.GetMessage("MSG_DELETED_PRINTS"));
+                        PrintsExport.ExportPdfTemp(GARRERIAMain, filepdf, filepath, GARRERIAMain.MsgManager.Localize("MSG_DELETED_PRINTS"));
                     }
                     else
                     {
-                        PrintsExport.ExportPdfTemp(GARRERIAMain, filepdf, filepath, GARRERIAMain.MsgManager.GetMessage("MSG_LOSS_PRINTS"));
+                        PrintsExport.ExportPdfTemp(GARRERIAMain, filepdf, filepath, GARRERIAMain.MsgManager.Localize("MSG_LOSS_PRINTS"));
                     }
                         
                 }
-                else if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "XML")
+                else if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "XML")
                 {
                     filepath = forderinvoice + "\\" + DataObject.DataTable.Rows[0]["VAT_TRAN_NO"].ToString().Replace("/", "_") + "_" + DataObject.DataTable.Rows[0]["PRINTS_ID"].ToString().Replace("/", "_") + "_" + DataObject.DataTable.Rows[0]["VAT_TRAN_SERIE"].ToString().Replace("/", "_") + "_" + DateTime.Today.ToString("yyyy-MM-dd") + ".xml";
                     PrintsExport.ExportXmlDelete(GARRERIAMain, DataObject.DataTable.Rows[0]["VAT_TRAN_NO"].ToString(), DataObject.DataTable.Rows[0]["PRINTS_ID"].ToString(), DataObject.DataTable.Rows[0]["VAT_TRAN_SERIE"].ToString(), filepdf, filepath, cboTran_Type.ComboBox.EditValue.ToString(),xml_type);

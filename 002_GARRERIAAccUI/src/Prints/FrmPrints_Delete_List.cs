@@ -112,12 +112,12 @@ namespace GARRERIA.AccUI.Prints
 
         public override void BindGrid()
         {
-            int decqty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int decprice = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int decpriceorig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            int decamount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decamountorig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            int decexchangerate = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE");
+            int decqty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decprice = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int decpriceorig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            int decamount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decamountorig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int decexchangerate = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE");
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             grid.SetTextColumn(DataObject.GetFieldInfo("PR_KEY"), false);
             grid.SetTextColumn(DataObject.GetFieldInfo("TRAN_ID"), false);

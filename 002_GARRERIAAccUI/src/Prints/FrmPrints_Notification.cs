@@ -107,14 +107,14 @@ namespace GARRERIA.AccUI.Prints
             this.toolbar.CopyVisible = DevExpress.XtraBars.BarItemVisibility.Never;
             // These system variables are cast straight to bool, so both must be defined as
             // booleans.
-            Object o = GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD");
+            Object o = GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD");
             if ((bool)o == true)
             {
                 this.NewRecord();
             }
             else
             {
-                Object o2 = GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD");
+                Object o2 = GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD");
                 if ((bool)o2 == true)
                 {
                     this.NextRecord();
@@ -142,14 +142,14 @@ namespace GARRERIA.AccUI.Prints
             FocusControl = this.txtTran_No;
             this.grid.ViewGrid.OptionsView.RowAutoHeight = true;
             this.toolbar.CopyVisible = DevExpress.XtraBars.BarItemVisibility.Never;
-            Object o = GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD");
+            Object o = GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD");
             if ((bool)o == true)
             {
                 this.NewRecord();
             }
             else
             {
-                Object o2 = GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD");
+                Object o2 = GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD");
                 if ((bool)o2 == true)
                 {
                     this.NextRecord();
@@ -243,7 +243,7 @@ namespace GARRERIA.AccUI.Prints
             Grid.SetDateColumn(this.mPrints_NotificationManager.mPrints_Notification_Detail.GetFieldInfo("VAT_TRAN_DATE"));
             // Schema version "2.1.0" selects a different set of notification types for the
             // NOTIFICATION_TYPE column.
-            if ((this.GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_TBSS")).ToString() == "2.1.0")
+            if ((this.GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_TBSS")).ToString() == "2.1.0")
             {
                 Grid.SetComboMultiColumn(this.mPrints_NotificationManager.mPrints_Notification_Detail.GetFieldInfo("NOTIFICATION_TYPE"), NotificationType.GetNotificationTypeND70List(GARRERIAMain));
             }
@@ -466,7 +466,7 @@ namespace GARRERIA.AccUI.Prints
                         // the user's organization id, with single quotes doubled so the id cannot
                         // break the SQL string; a null id becomes empty and matches every
                         // organization.
-                        this.GARRERIAMain.TableManager.LoadTable(this.mPrints_NotificationManager.DataSet, "DM_PRINTS", "*"
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.mPrints_NotificationManager.DataSet, "DM_PRINTS", "*"
                             , "ACTIVE = 1 AND ORGANIZATION_ID LIKE '%" + (GARRERIAMain.UserInfo.OrganizationID ?? string.Empty).Replace("'", "''") + "%'");                        
                         // The lookup itself runs with "1=1" because the filtering was already
                         // applied when the table was loaded.
@@ -526,7 +526,7 @@ namespace GARRERIA.AccUI.Prints
                     switch (col.FieldName.ToUpper())
                     {
                         case "PRINTS_ID":
-                            this.GARRERIAMain.TableManager.LoadTable(this.mPrints_NotificationManager.DataSet, "DM_PRINTS", "*"
+                            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.mPrints_NotificationManager.DataSet, "DM_PRINTS", "*"
                                 , "ACTIVE = 1 AND ORGANIZATION_ID LIKE '%" + (GARRERIAMain.UserInfo.OrganizationID ?? string.Empty).Replace("'", "''") + "%'");
                             ProcessGridColumn(gr, ed, "DM_PRINTS", "1=1", nrow, col);
                             // e.Value is replaced with the editor value set by the lookup so the

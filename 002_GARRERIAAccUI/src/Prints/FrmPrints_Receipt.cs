@@ -95,11 +95,11 @@ namespace GARRERIA.AccUI.Prints
 
             // The NEW_RECORD_ON_LOAD system variable takes precedence over LAST_RECORD_ON_LOAD. If
             // neither is set, the form opens with no record moved to.
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD") == true)
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD") == true)
             {
                 this.NewRecord();
             }
-            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD") == true)
+            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD") == true)
             {
                 this.NextRecord();
             }
@@ -132,11 +132,11 @@ namespace GARRERIA.AccUI.Prints
             //---
             grid.ViewGrid.OptionsView.RowAutoHeight = true;
 
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD") == true)
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD") == true)
             {
                 this.NewRecord();
             }
-            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD") == true)
+            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD") == true)
             {
                 this.NextRecord();
             }
@@ -310,11 +310,11 @@ namespace GARRERIA.AccUI.Prints
                         {
                             // The organization id is embedded in a SQL string literal, so single
                             // quotes are doubled. For example, O'K becomes O''K.
-                            this.GARRERIAMain.TableManager.LoadTable(this.mPrints_ReceiptManager.DataSet, "DM_PRINTS", "*", "ACTIVE = 1 AND (ORGANIZATION_ID = '' OR (PRINTS_ID IN (SELECT PRINTS_ID FROM PRINTS_REG_DETAIL) AND ORGANIZATION_ID LIKE '%" + this.GARRERIAMain.UserInfo.OrganizationID.Replace("'", "''") + "%'))");
+                            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.mPrints_ReceiptManager.DataSet, "DM_PRINTS", "*", "ACTIVE = 1 AND (ORGANIZATION_ID = '' OR (PRINTS_ID IN (SELECT PRINTS_ID FROM PRINTS_REG_DETAIL) AND ORGANIZATION_ID LIKE '%" + this.GARRERIAMain.UserInfo.OrganizationID.Replace("'", "''") + "%'))");
                         }
                         else
                         {
-                            this.GARRERIAMain.TableManager.LoadTable(this.mPrints_ReceiptManager.DataSet, "DM_PRINTS", "*", "ACTIVE = 1 AND ORGANIZATION_ID LIKE '%" + this.GARRERIAMain.UserInfo.OrganizationID.Replace("'", "''") + "%' ");
+                            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.mPrints_ReceiptManager.DataSet, "DM_PRINTS", "*", "ACTIVE = 1 AND ORGANIZATION_ID LIKE '%" + this.GARRERIAMain.UserInfo.OrganizationID.Replace("'", "''") + "%' ");
                         }
                         // DM_PRINTS has just been reloaded with the filter above, so "1=1" here
                         // adds no further restriction.
@@ -495,12 +495,12 @@ namespace GARRERIA.AccUI.Prints
                             // organization and does not add prints with an empty organization.
                             if ((bool)this.mPrints_ReceiptManager.GetConfigValue("USE_PRINTS_REG") == true)
                             {
-                                this.GARRERIAMain.TableManager.LoadTable(this.mPrints_ReceiptManager.DataSet, "DM_PRINTS", "*", "ACTIVE = 1 AND PRINTS_ID IN (SELECT PRINTS_ID FROM PRINTS_REG_DETAIL) AND ORGANIZATION_ID LIKE '%" + this.GARRERIAMain.UserInfo.OrganizationID.Replace("'", "''") + "%'");
+                                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.mPrints_ReceiptManager.DataSet, "DM_PRINTS", "*", "ACTIVE = 1 AND PRINTS_ID IN (SELECT PRINTS_ID FROM PRINTS_REG_DETAIL) AND ORGANIZATION_ID LIKE '%" + this.GARRERIAMain.UserInfo.OrganizationID.Replace("'", "''") + "%'");
 
                             }
                             else
                             {
-                                this.GARRERIAMain.TableManager.LoadTable(this.mPrints_ReceiptManager.DataSet, "DM_PRINTS", "*", "ACTIVE = 1 AND ORGANIZATION_ID LIKE '%" + this.GARRERIAMain.UserInfo.OrganizationID.Replace("'", "''") + "%' ");
+                                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.mPrints_ReceiptManager.DataSet, "DM_PRINTS", "*", "ACTIVE = 1 AND ORGANIZATION_ID LIKE '%" + this.GARRERIAMain.UserInfo.OrganizationID.Replace("'", "''") + "%' ");
                             }
                             this.ProcessGridColumn(gr, edit, "DM_PRINTS", "1=1", rtrow, col);
                             // e.Value is replaced by the resolved editor value, so the cell keeps

@@ -76,13 +76,13 @@ namespace GARRERIA.AccUI.Prints
 
             // NEW_RECORD_ON_LOAD wins over LAST_RECORD_ON_LOAD; when both are set only a new
             // record is started.
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD"))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
             {
                 NewRecord();
                 return;
             }
             //else call last record
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD"))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
             {
                 NextRecord();
             }
@@ -113,13 +113,13 @@ namespace GARRERIA.AccUI.Prints
             this.FocusControl = this.txtTran_No;
             grid.ViewGrid.OptionsView.RowAutoHeight = true;
 
-            if (((bool)this.GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD")))
+            if (((bool)this.GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD")))
             {
                 this.NewRecord();
                 return;
             }
             //else call last record
-            if (((bool)this.GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD")))
+            if (((bool)this.GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD")))
             {
                 this.NextRecord();
             }
@@ -411,7 +411,7 @@ namespace GARRERIA.AccUI.Prints
                     // Reloads DM_PRINTS each time so the lookup sees only active forms whose
                     // ORGANIZATION_ID contains the user's organization; quotes are doubled because
                     // the value is pasted into the filter text.
-                    this.GARRERIAMain.TableManager.LoadTable(this.mPrints_RegManager.DataSet, "DM_PRINTS", "*", "ACTIVE = 1 AND ORGANIZATION_ID LIKE '%" + (this.GARRERIAMain.UserInfo.OrganizationID ?? string.Empty).Replace("'", "''") + "%'");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.mPrints_RegManager.DataSet, "DM_PRINTS", "*", "ACTIVE = 1 AND ORGANIZATION_ID LIKE '%" + (this.GARRERIAMain.UserInfo.OrganizationID ?? string.Empty).Replace("'", "''") + "%'");
                     base.ProcessLookupColumn(gr, textbox, "DM_PRINTS", "1=1", nrow, ncol, null, null);
                     mPrints_RegManager.Prints_Changed(dr);
                 }
@@ -459,7 +459,7 @@ namespace GARRERIA.AccUI.Prints
                         // The organization filter is matched with LIKE '%…%', so an empty user
                         // organization matches every active row; single quotes are doubled so the
                         // value cannot end the SQL string literal.
-                        this.GARRERIAMain.TableManager.LoadTable(this.mPrints_RegManager.DataSet, "DM_PRINTS", "*", "ACTIVE = 1 AND ORGANIZATION_ID LIKE '%" + (this.GARRERIAMain.UserInfo.OrganizationID ?? string.Empty).Replace("'", "''") + "%'");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.mPrints_RegManager.DataSet, "DM_PRINTS", "*", "ACTIVE = 1 AND ORGANIZATION_ID LIKE '%" + (this.GARRERIAMain.UserInfo.OrganizationID ?? string.Empty).Replace("'", "''") + "%'");
                         this.ProcessGridColumn(gr, textbox, "DM_PRINTS", "1=1", nRow, gridColumn, null, null);
                         // Hands the resolved lookup value back to the editor; without this the
                         // grid would keep the typed text rather than the value ProcessGridColumn
@@ -539,7 +539,7 @@ namespace GARRERIA.AccUI.Prints
                         // once the dialog is confirmed and no file is stored.
                         throw new GARRERIAException("FILE_NOT_EXIT");
                     }
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("MSG_OPERATION_COMPLETED"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("MSG_OPERATION_COMPLETED"));
                 }
             }
             catch (GARRERIAException ft)

@@ -208,7 +208,7 @@ namespace GARRERIA.AccUI.Prints
 		/// </summary>
 		public void DataChanged(DataRow row, string fieldname)
 		{
-			int decimalAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+			int decimalAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
 			if (fieldname == "QUANTITY" || fieldname == "UNIT_PRICE")
 			{

@@ -343,17 +343,17 @@ namespace GARRERIA.AccUI.Prints
                 LoadDm("DM_WAREHOUSE");
                 // The filter 0=1 loads the customer table's columns but no rows; the customer box
                 // fetches rows on demand.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL"
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL"
                     ,"PR_DETAIL_ID,PR_DETAIL_NAME, ADDRESS, EMAIL"
                     , "0=1");
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION"
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION"
                     , "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE"
                     , "1=1");
             }
 
             // SYS_TRAN must be loaded with TRAN_ID as its primary key. Every action uses Rows.Find
             // on TRAN_ID to choose between the SALE manager and the POS manager.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN"
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN"
             , "TRAN_ID,TRAN_NAME,TRAN_SUB_CLASS,TRAN_CLASS"
             , "active=1");
         }
@@ -363,22 +363,22 @@ namespace GARRERIA.AccUI.Prints
             switch (tablename)
             {
                 case "DM_WAREHOUSE":
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE",
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE",
                                                    "WAREHOUSE_ID,WAREHOUSE_NAME",
                                                    "ACTIVE=1");
                     break;
                 case "DM_PR_DETAIL":
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL"
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL"
                     , "PR_DETAIL_ID,PR_DETAIL_NAME"
                     , "0=1");
                     break;
                 case "DM_ACCOUNT":
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT"
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT"
                     , "ACCOUNT_ID,ACCOUNT_NAME"
                     , "ACTIVE=1");
                     break;
                 case "DM_ORGANIZATION":
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION"
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION"
                     , "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE"
                     , "ACTIVE=1");
                     break;
@@ -394,35 +394,35 @@ namespace GARRERIA.AccUI.Prints
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TRAN_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TRAN_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TRAN_NO_OLD", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PRINTS_SERIE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TEMPLATE_PRINTS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PRINTS_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "WAREHOUSE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STATUS_PRINTS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STATUS_MAIL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STATUS_SMS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STATUS_CONVERT", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TAG", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TAG_MAIL", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONTACT_PERSON", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EMAIL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VERIFICATION_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STATUS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "INVOICE_VIEW", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADJUST_TRAN_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STATUS_CQT", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "XML_TYPE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TRAN_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TRAN_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TRAN_NO_OLD", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRINTS_SERIE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TEMPLATE_PRINTS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRINTS_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WAREHOUSE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_PRINTS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_MAIL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_SMS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_CONVERT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TAG", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TAG_MAIL", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTACT_PERSON", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMAIL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VERIFICATION_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INVOICE_VIEW", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADJUST_TRAN_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_CQT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "XML_TYPE", DbType.String, false));
         }
         /// <summary>
         /// Bind Data for Grid.
@@ -431,11 +431,11 @@ namespace GARRERIA.AccUI.Prints
         {
             #region Số lẻ hiển thị
 
-            int decimalqty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int decimalprice = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int decimalpricecur = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            int decimalamount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimalamountcur = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimalqty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decimalprice = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int decimalpricecur = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            int decimalamount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimalamountcur = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             #endregion
 
             grid.CreateGrid(DataSet, DataTable, TableName);
@@ -525,7 +525,7 @@ namespace GARRERIA.AccUI.Prints
                         // With IS_NEW_XML on, the report name comes from the default
                         // DM_INVOICE_FILE entry for this form and serie, and falls back to
                         // DM_PRINTS when there is none.
-                        if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML")) == true)
+                        if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML")) == true)
                         {
                             DbCommand invoiceFileCommand = GARRERIAMain.DbMain.GetSqlStringCommand(@"SELECT TOP 1 REPORT_NAME FROM DM_INVOICE_FILE WHERE PRINTS_ID = @PRINTS_ID AND PRINTS_SERIE = @PRINTS_SERIE AND IS_DEFAULT = 1");
                             AddParameter(invoiceFileCommand, "@PRINTS_ID", prints_id);
@@ -925,11 +925,11 @@ namespace GARRERIA.AccUI.Prints
                 switch (fieldname)
                 {
                     case "ORGANIZATION_ID":
-                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(DataSet.Tables["DM_ORGANIZATION"], "DM_ORGANIZATION"
+                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(DataSet.Tables["DM_ORGANIZATION"], "DM_ORGANIZATION"
                             , value));
                         break;
                     case "WAREHOUSE_ID":
-                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE"
+                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE"
                             , value));
                         break;
                     default:
@@ -985,7 +985,7 @@ namespace GARRERIA.AccUI.Prints
                     txtDay_Start.DateTime.EditValue = reportPeriod.DayStart;
                     txtDay_End.DateTime.EditValue = reportPeriod.DayEnd;
 
-                    if ((bool)GARRERIAMain.SystemVars.GetSystemVars("AUTO_DATA_LISTING"))
+                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("AUTO_DATA_LISTING"))
                     {
                         Filter();
                     }
@@ -1005,7 +1005,7 @@ namespace GARRERIA.AccUI.Prints
         private void txtDay_Start_Leave(object sender, EventArgs e)
         {
             // Leaving a date box refreshes only if its value changed and AUTO_DATA_LISTING is on.
-            if (this.txtDay_Start.IsChanged == true && (bool)GARRERIAMain.SystemVars.GetSystemVars("AUTO_DATA_LISTING"))
+            if (this.txtDay_Start.IsChanged == true && (bool)GARRERIAMain.SystemVars.GetSystemVar("AUTO_DATA_LISTING"))
             {
                 Filter();
             }
@@ -1019,7 +1019,7 @@ namespace GARRERIA.AccUI.Prints
         /// <param name="e"></param>
         private void txtDay_End_Leave(object sender, EventArgs e)
         {
-            if (this.txtDay_End.IsChanged == true && (bool)GARRERIAMain.SystemVars.GetSystemVars("AUTO_DATA_LISTING"))
+            if (this.txtDay_End.IsChanged == true && (bool)GARRERIAMain.SystemVars.GetSystemVar("AUTO_DATA_LISTING"))
             {
                 Filter();
             }
@@ -1222,7 +1222,7 @@ namespace GARRERIA.AccUI.Prints
                         }
                         else
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_INVOICE_ERROR_DATE"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_INVOICE_ERROR_DATE"));
                         }
                     }
                     
@@ -1312,11 +1312,11 @@ namespace GARRERIA.AccUI.Prints
             // SIGNATURE_BY decides which stored file is attached: PDF reads the signed PDF, and
             // XML reads the mail rendering of the XML. For any other value the attachment stays
             // empty.
-            if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "PDF")
+            if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "PDF")
             {
                 filePDF = PrintsExport.ReadFile(GARRERIAMain, voucherManaer.ObjectList[0].GetValue("PR_KEY").ToString(), report_name);
             }
-            else if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "XML")
+            else if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "XML")
             {
                 filePDF = PrintsExport.ReadFileToMail(GARRERIAMain, voucherManaer.ObjectList[0].GetValue("PR_KEY").ToString(), report_name);
             }
@@ -1330,7 +1330,7 @@ namespace GARRERIA.AccUI.Prints
             }
             
             string thousand_symbol = string.Empty;
-            thousand_symbol = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+            thousand_symbol = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
             // An empty thousand separator falls back to a space and an empty decimal separator to
             // a comma, so 1234567.5 is shown as 1 234 567,5.
             if (thousand_symbol == "")
@@ -1339,7 +1339,7 @@ namespace GARRERIA.AccUI.Prints
             }
 
             string decimal_symbol = string.Empty;
-            decimal_symbol = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+            decimal_symbol = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
             if (decimal_symbol == "")
             {
                 decimal_symbol = ",";
@@ -1420,11 +1420,11 @@ namespace GARRERIA.AccUI.Prints
                 xml_type = print["XML_TYPE"].ToString();
             }
 
-            if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "PDF")
+            if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "PDF")
             {
                 filePDF = PrintsExport.ReadFile(GARRERIAMain, voucherManaer.ObjectList[0].GetValue("PR_KEY").ToString(), report_name);
             }
-            else if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "XML")
+            else if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "XML")
             {
                 filePDF = PrintsExport.ReadFileConvertToMail(GARRERIAMain, voucherManaer.ObjectList[0].GetValue("PR_KEY").ToString(), report_name, xml_type);
             }
@@ -1438,14 +1438,14 @@ namespace GARRERIA.AccUI.Prints
             }
             
             string thousand_symbol = string.Empty;
-            thousand_symbol = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+            thousand_symbol = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
             if (thousand_symbol == "")
             {
                 thousand_symbol = " ";
             }
 
             string decimal_symbol = string.Empty;
-            decimal_symbol = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+            decimal_symbol = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
             if (decimal_symbol == "")
             {
                 decimal_symbol = ",";
@@ -1520,11 +1520,11 @@ namespace GARRERIA.AccUI.Prints
                 }
             }
             
-            if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "PDF")
+            if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "PDF")
             {
                 filePDF = PrintsExport.ReadFile(GARRERIAMain, voucherManaer.ObjectList[0].GetValue("PR_KEY").ToString(), report_name);
             }
-            else if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "XML")
+            else if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "XML")
             {
                 filePDF = PrintsExport.ReadFileValidToMail(GARRERIAMain, voucherManaer.ObjectList[0].GetValue("PR_KEY").ToString(), report_name);
             }
@@ -1538,14 +1538,14 @@ namespace GARRERIA.AccUI.Prints
             }
             
             string thousand_symbol = string.Empty;
-            thousand_symbol = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+            thousand_symbol = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
             if (thousand_symbol == "")
             {
                 thousand_symbol = " ";
             }
 
             string decimal_symbol = string.Empty;
-            decimal_symbol = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+            decimal_symbol = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
             if (decimal_symbol == "")
             {
                 decimal_symbol = ",";
@@ -1727,11 +1727,11 @@ namespace GARRERIA.AccUI.Prints
 
                                 string code = PrintsExport.GetverificationCode(GARRERIAMain, row["PRINTS_ID"].ToString(), row["PRINTS_SERIE"].ToString(), row["VAT_TRAN_NO"].ToString());
 
-                                if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "PDF")
+                                if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "PDF")
                                 {
                                     ExportToPdf(voucherManaer, row, code, row["PR_KEY"].ToString());
                                 }
-                                else if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "XML")
+                                else if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "XML")
                                 {
 
                                     string report_name = string.Empty;
@@ -1747,7 +1747,7 @@ namespace GARRERIA.AccUI.Prints
                                         type = print["XML_TYPE"].ToString();
                                     }
 
-                                    if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML")) == true)
+                                    if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML")) == true)
                                     {
                                         report_name = PrintsExport.GetReportName(GARRERIAMain, row["PR_KEY"].ToString());
                                     }
@@ -1842,7 +1842,7 @@ namespace GARRERIA.AccUI.Prints
 
                     DataRow print = ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID", printsId);
 
-                    if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML")) == true)
+                    if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML")) == true)
                     {
                         DbCommand invoiceFileCommand = GARRERIAMain.DbMain.GetSqlStringCommand(@"SELECT TOP 1 REPORT_NAME FROM DM_INVOICE_FILE WHERE PRINTS_ID = @PRINTS_ID AND PRINTS_SERIE = @PRINTS_SERIE AND IS_DEFAULT = 1");
                         AddParameter(invoiceFileCommand, "@PRINTS_ID", printsId);
@@ -2051,7 +2051,7 @@ namespace GARRERIA.AccUI.Prints
             bool issued = false;
             // The cancel reason is optional. Closing the reason dialog without Yes leaves log
             // empty, and the cancellation still goes ahead.
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_CANCEL_PRINTS")) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("MSG_CANCEL_PRINTS")) == DialogResult.Yes)
             {
                 FrmGetString getString = new FrmGetString("Lý do huỷ", "Lý do:");
 
@@ -2303,7 +2303,7 @@ namespace GARRERIA.AccUI.Prints
 
                 print = ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID", printsId);
 
-                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML")) == true)
+                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML")) == true)
                 {
                     DbCommand invoiceFileCommand = GARRERIAMain.DbMain.GetSqlStringCommand(@"SELECT TOP 1 REPORT_NAME FROM DM_INVOICE_FILE WHERE PRINTS_ID = @PRINTS_ID AND PRINTS_SERIE = @PRINTS_SERIE AND IS_DEFAULT = 1");
                     AddParameter(invoiceFileCommand, "@PRINTS_ID", printsId);
@@ -2440,14 +2440,14 @@ namespace GARRERIA.AccUI.Prints
                 string invoice_desc = string.Empty;
 
                 string thousand_symbol = string.Empty;
-                thousand_symbol = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+                thousand_symbol = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
                 if (thousand_symbol == "")
                 {
                     thousand_symbol = " ";
                 }
 
                 string decimal_symbol = string.Empty;
-                decimal_symbol = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+                decimal_symbol = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
                 if (decimal_symbol == "")
                 {
                     decimal_symbol = ",";
@@ -2476,7 +2476,7 @@ namespace GARRERIA.AccUI.Prints
                     // UNIT_ID is then replaced by the unit name for display.
                     rowNew.ItemArray = (object[])rowDt.ItemArray.Clone();
 
-                    rowNew["UNIT_ID"] = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", rowNew["UNIT_ID"].ToString());
+                    rowNew["UNIT_ID"] = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", rowNew["UNIT_ID"].ToString());
 
                     tableClone.Rows.Add(rowNew);
                 }
@@ -2581,9 +2581,9 @@ namespace GARRERIA.AccUI.Prints
                             rowtable["ITEM_CLASS_ID"] = "01";
                         }
 
-                        if (GARRERIAMain.SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString() != string.Empty)
+                        if (GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString() != string.Empty)
                         {
-                            if (Functions.InListAbsolute(rowtable["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString()))
+                            if (Functions.InListAbsolute(rowtable["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString()))
                             {
                                 rowtable["ITEM_CLASS_ID"] = "01";
                             }
@@ -2660,7 +2660,7 @@ namespace GARRERIA.AccUI.Prints
                 foreach (DataRow drClone in tableClone.Rows)
                 {
                     // itemCount counts lines whose class differs from VB_ITEM_CLASS.
-                    if (drClone["ITEM_CLASS_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVars("VB_ITEM_CLASS").ToString().Trim())
+                    if (drClone["ITEM_CLASS_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString().Trim())
                     {
                         itemCount += 1;
                     }
@@ -2686,14 +2686,14 @@ namespace GARRERIA.AccUI.Prints
                     case "STRINGVATTRANDATE":
 
                         DateTime vatTranDate = (DateTime)row["VAT_TRAN_DATE"];
-                        invoice_desc = GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + vatTranDate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + vatTranDate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + vatTranDate.Year;
+                        invoice_desc = GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + vatTranDate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + vatTranDate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + vatTranDate.Year;
 
 
                         break;
                     case "STRINGVATTRANDATE2":
 
                         DateTime vatTranDate2 = (DateTime)row["VAT_TRAN_DATE"];
-                        invoice_desc = GARRERIAMain.MsgManager.GetMessage("MSG_DAY2") + " " + vatTranDate2.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH2") + " " + vatTranDate2.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR2") + " " + vatTranDate2.Year;
+                        invoice_desc = GARRERIAMain.MsgManager.Localize("MSG_DAY2") + " " + vatTranDate2.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH2") + " " + vatTranDate2.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR2") + " " + vatTranDate2.Year;
 
 
                         break;
@@ -2767,22 +2767,22 @@ namespace GARRERIA.AccUI.Prints
                         {
                             if (PrintsExport.SumColumn(tableClone, "TOTAL_AMOUNT") < 0)
                             {
-                                totalAmountChar = new GARRERIAReadNumberVN().DocRenbevan(PrintsExport.SumColumn(tableClone, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                                totalAmountChar = new GARRERIAReadNumberVN().DocRenbevan(PrintsExport.SumColumn(tableClone, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                             }
                             else
                             {
-                                totalAmountChar = new GARRERIAReadNumberVN().DocRenbevan(PrintsExport.SumColumn(tableClone, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                                totalAmountChar = new GARRERIAReadNumberVN().DocRenbevan(PrintsExport.SumColumn(tableClone, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                             }
                         }
                         else
                         {
                             if (PrintsExport.SumColumn(tableClone_Only, "TOTAL_AMOUNT") < 0)
                             {
-                                totalAmountChar = new GARRERIAReadNumberVN().DocRenbevan(PrintsExport.SumColumn(tableClone_Only, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                                totalAmountChar = new GARRERIAReadNumberVN().DocRenbevan(PrintsExport.SumColumn(tableClone_Only, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                             }
                             else
                             {
-                                totalAmountChar = new GARRERIAReadNumberVN().DocRenbevan(PrintsExport.SumColumn(tableClone_Only, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                                totalAmountChar = new GARRERIAReadNumberVN().DocRenbevan(PrintsExport.SumColumn(tableClone_Only, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                             }
                         }
 
@@ -2805,7 +2805,7 @@ namespace GARRERIA.AccUI.Prints
 
                         sign_date = voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"].ToString();
 
-                        invoice_desc = GARRERIAMain.MsgManager.GetMessage("MSG_DAY").ToLower() + " " + ((DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"]).Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH").ToLower() + " " + ((DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"]).Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR").ToLower() + " " + ((DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"]).Year;
+                        invoice_desc = GARRERIAMain.MsgManager.Localize("MSG_DAY").ToLower() + " " + ((DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"]).Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH").ToLower() + " " + ((DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"]).Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR").ToLower() + " " + ((DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"]).Year;
                         break;
                     case "ITEM":
 
@@ -2935,7 +2935,7 @@ namespace GARRERIA.AccUI.Prints
                                 rowItem["List_Order"] = i;
                             }
 
-                            rowItem["UNIT_ID"] = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", rowItem["UNIT_ID"].ToString());
+                            rowItem["UNIT_ID"] = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", rowItem["UNIT_ID"].ToString());
                         }
                         break;
                     case "LISTORDER":

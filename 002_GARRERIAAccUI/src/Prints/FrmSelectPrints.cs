@@ -47,9 +47,9 @@ namespace GARRERIA.AccUI.Prints
         {
             // Each cast to int throws if the stored system value is null or not a boxed int, so
             // the form cannot open without these three settings.
-            int qtyDec = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int priceDec = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int amountDec = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int qtyDec = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int priceDec = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int amountDec = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
             // The grid must be created from the data table before any column is configured, and
             // bound only after all columns are set.

@@ -187,7 +187,7 @@ namespace GARRERIA.AccUI.Prints
             GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(SqlQuery), DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
 
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_NAME,TRAN_SUB_CLASS", "active=1 and tran_class='" + this.Tran_Class + "'");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_NAME,TRAN_SUB_CLASS", "active=1 and tran_class='" + this.Tran_Class + "'");
         }
 
         public override void LoadDm(string tablename)
@@ -195,13 +195,13 @@ namespace GARRERIA.AccUI.Prints
             switch (tablename)
             {
                 case "DM_PR_DETAIL":
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PR_DETAIL_CLASS_ID,ADDRESS,TAX_FILE_NUMBER,IDENTITY_NO", "0=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PR_DETAIL_CLASS_ID,ADDRESS,TAX_FILE_NUMBER,IDENTITY_NO", "0=1");
                     break;
                 case "DM_PRINTS":
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PRINTS", "*", "ACTIVE=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PRINTS", "*", "ACTIVE=1");
                     break;
                 case "DM_INVOICE_FILE":
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_INVOICE_FILE", "*", "1=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_INVOICE_FILE", "*", "1=1");
                     break;
             }
         }
@@ -209,40 +209,40 @@ namespace GARRERIA.AccUI.Prints
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TRAN_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TRAN_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TRAN_SERIE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TEMPLATE_PRINTS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PRINTS_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TRAN_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TRAN_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TRAN_SERIE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TEMPLATE_PRINTS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRINTS_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_NAME", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TAG", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONTACT_PERSON", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EMAIL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VERIFICATION_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STATUS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "REPORT_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "INVOICE_VIEW", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TAX_FILE_NUMBER", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MA_GDICH", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TAG", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTACT_PERSON", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMAIL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VERIFICATION_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REPORT_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INVOICE_VIEW", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TAX_FILE_NUMBER", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MA_GDICH", DbType.String, false));
         }
 
         public override void BindGrid()
         {
-            int num_decimal_qty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int num_decimal_price = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int num_decimal_pprice = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            int num_decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int num_decimal_amount_original = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int num_decimal_qty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int num_decimal_price = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int num_decimal_pprice = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            int num_decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int num_decimal_amount_original = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             grid.CreateGrid(DataSet, DataTable, TableName);
 
@@ -346,7 +346,7 @@ namespace GARRERIA.AccUI.Prints
             this.grid.ViewGrid.OptionsBehavior.Editable = true;
             // The send, restore and invalid-invoice buttons are shown only to users listed in the
             // USER_VISIABLE_SENT_TCT system variable.
-            if (Functions.InListAbsolute(GARRERIAMain.UserInfo.UserID, GARRERIAMain.SystemVars.GetSystemVars("USER_VISIABLE_SENT_TCT").ToString()))
+            if (Functions.InListAbsolute(GARRERIAMain.UserInfo.UserID, GARRERIAMain.SystemVars.GetSystemVar("USER_VISIABLE_SENT_TCT").ToString()))
             {
                 this.cmdSent_TVAN.Visible = true;
                 this.cmdUndoDelete.Visible = true;
@@ -380,7 +380,7 @@ namespace GARRERIA.AccUI.Prints
             this.DataSet.Clear();
             this.DataSet.AcceptChanges();
 
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
             
             PrintsManager prm = new PrintsManager(GARRERIAMain);
             
@@ -759,7 +759,7 @@ namespace GARRERIA.AccUI.Prints
                     Filter();
                     this.grid.Focus();
                     this.grid.Refresh();
-                    var dlgResult = GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_GEN_SUCCESSFUL"));
+                    var dlgResult = GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_GEN_SUCCESSFUL"));
                 }
             }
             catch (Exception ex)
@@ -792,7 +792,7 @@ namespace GARRERIA.AccUI.Prints
                 // With IS_NEW_XML on, the report is the default DM_INVOICE_FILE entry for this
                 // print ID and series. When there is no such entry, the print definition's
                 // REPORT_NAME is used instead.
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
                 {
                     DbCommand command = GARRERIAMain.DbMain.GetSqlStringCommand("SELECT TOP 1 REPORT_NAME FROM DM_INVOICE_FILE WHERE PRINTS_ID = " + GARRERIAMain.BuildParameterName("PRINTS_ID") + " AND PRINTS_SERIE = " + GARRERIAMain.BuildParameterName("PRINTS_SERIE") + " AND IS_DEFAULT = 1");
                     GARRERIAMain.DbMain.AddInParameter(command, "PRINTS_ID", DbType.String, printsID);
@@ -995,7 +995,7 @@ namespace GARRERIA.AccUI.Prints
                                     }
                                     // This message is shown even when the chosen file no longer
                                     // exists and nothing was written.
-                                    var msgResult1 = Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_UPDATE_XML_FILE_SUCESSFUL"));
+                                    var msgResult1 = Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_UPDATE_XML_FILE_SUCESSFUL"));
                                 }
                                 catch (Exception ex)
                                 {

@@ -67,11 +67,11 @@ namespace GARRERIA.AccUI.Prints
         {
             string thousand_symbol = "";
             string code = string.Empty;
-            thousand_symbol = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+            thousand_symbol = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
             // An empty setting falls back to a space as the thousands separator.
             if (thousand_symbol == "") { thousand_symbol = " "; }
             string decimal_symbol = string.Empty;
-            decimal_symbol = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+            decimal_symbol = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
             // An empty setting falls back to a comma as the decimal separator.
             if (decimal_symbol == "") { decimal_symbol = ","; }
 
@@ -140,7 +140,7 @@ namespace GARRERIA.AccUI.Prints
                 it.itemName = dr["ITEM_NAME"].ToString();
                 it.unitCodeWh = dr["UNIT_ID_WH"].ToString();
                 it.unitCode = dr["UNIT_ID"].ToString();
-                it.unitName = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID"].ToString());
+                it.unitName = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID"].ToString());
                 it.unitPrice = Convert.ToDecimal(dr["UNIT_PRICE"]);
                 it.quantity = Convert.ToDecimal(dr["QUANTITY"]);
                 it.quantityWh = Convert.ToDecimal(dr["QUANTITY_WH"]);
@@ -163,7 +163,7 @@ namespace GARRERIA.AccUI.Prints
                     itVB.itemCode = dr["ITEM_ID"].ToString();
                     itVB.itemName = dr["ITEM_NAME"].ToString();
                     itVB.unitCode = dr["UNIT_ID"].ToString();
-                    itVB.unitName = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID"].ToString());
+                    itVB.unitName = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID"].ToString());
                     itVB.unitPrice = Convert.ToDecimal(dr["UNIT_PRICE"]);
                     itVB.quantityIssue = Convert.ToDecimal(dr["QUANTITY_ISSUE"]);
                     itVB.quantityReceipt = Convert.ToDecimal(dr["QUANTITY_RECEIPT"]);
@@ -312,15 +312,15 @@ namespace GARRERIA.AccUI.Prints
             DateTime dt = (DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
             // Day and month are padded to two digits. For example, 5 March 2024 gives "<MSG_DAY>
             // 05 <MSG_MONTH> 03 <MSG_YEAR> 2024", with the words taken from the message table.
-            string transdate = GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + dt.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + dt.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + dt.Year.ToString();
+            string transdate = GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + dt.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + dt.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + dt.Year.ToString();
             idata.submittedDateString = transdate;
             GARRERIA.ShareBusiness.POS.invoice x = new GARRERIA.ShareBusiness.POS.invoice();
             x.invoiceData = idata;
             // The XML must be written to filename before signing, because the signing call
             // receives that same path as input and writes its result to filename2.
             CreateXML(x, filename, path);
-            string api = GARRERIAMain.SystemVars.GetSystemVars("TOKEN_URL").ToString();
-            string api2 = GARRERIAMain.SystemVars.GetSystemVars("SIGN_URL").ToString();
+            string api = GARRERIAMain.SystemVars.GetSystemVar("TOKEN_URL").ToString();
+            string api2 = GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL").ToString();
             // The token and signing endpoints come from system settings, and the credentials and
             // key come from the print row. The last argument names the element to sign.
             if (GARRERIACertificate.SignSavis(GARRERIAMain, api, printrow["USER_SIGN"].ToString(), printrow["PASSWORD_SIGN"].ToString(), api2, voucherManaer.ObjectList[0].DataTable.Rows[0]["PR_KEY"].ToString(), filename, printrow["KEY_CERT"].ToString(), name, filename2, printrow["PR_DETAIL_NAME_EN"].ToString(), printrow["XML_TYPE"].ToString(), "HDon"))

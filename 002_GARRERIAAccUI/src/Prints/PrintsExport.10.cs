@@ -21,13 +21,13 @@ namespace GARRERIA.AccUI.Prints
             // Get Thousand SYMBOL
             string Thousand_Symbol = string.Empty;
             DataSet DsVatRelationship = new DataSet();
-            Thousand_Symbol = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+            Thousand_Symbol = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
             // A blank setting falls back to a space as the thousands separator.
             if (Thousand_Symbol == "") Thousand_Symbol = " ";
 
             // Get Decimal SYMBOL
             string strDecimal_Symbol = string.Empty;
-            strDecimal_Symbol = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+            strDecimal_Symbol = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
             // A blank setting falls back to a comma as the decimal separator.
             if (strDecimal_Symbol == "") strDecimal_Symbol = ",";
 
@@ -62,7 +62,7 @@ namespace GARRERIA.AccUI.Prints
                 // The header's TRAN_NO goes into LDDNBo. The issuing employee is written by name,
                 // looked up from the HR employee table.
                 NBan.LDDNBo = voucherManaer.ObjectList[0].DataTable.Rows[0]["TRAN_NO"].ToString();
-                NBan.HVTNXHang = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("HR_EMPLOYEE_INFO"), "HR_EMPLOYEE_INFO", voucherManaer.ObjectList[0].DataTable.Rows[0]["EMPLOYEE_ID"].ToString());
+                NBan.HVTNXHang = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("HR_EMPLOYEE_INFO"), "HR_EMPLOYEE_INFO", voucherManaer.ObjectList[0].DataTable.Rows[0]["EMPLOYEE_ID"].ToString());
                 NBan.TNVChuyen = voucherManaer.ObjectList[0].DataTable.Rows[0]["DRIVER_NAME"].ToString();
                 NBan.PTVChuyen = voucherManaer.ObjectList[0].DataTable.Rows[0]["VEHICLE_ID"].ToString();
 
@@ -103,7 +103,7 @@ namespace GARRERIA.AccUI.Prints
                     // The copy is taken before UNIT_ID is overwritten with the unit name. From
                     // here on UNIT_ID in dtSaleReport holds a name rather than an id.
                     dr.ItemArray = (object[])drSale.ItemArray.Clone();
-                    dr["UNIT_ID"] = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID"].ToString());
+                    dr["UNIT_ID"] = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID"].ToString());
                     dtSaleReport.Rows.Add(dr);
                 }
 
@@ -212,7 +212,7 @@ namespace GARRERIA.AccUI.Prints
                         }
 
                         // Hàng Cấp đổi vỏ : không chiu thuế
-                        if (GARRERIAMain.SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString() != string.Empty && Functions.InListAbsolute(row["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString()))
+                        if (GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString() != string.Empty && Functions.InListAbsolute(row["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString()))
                         {
                             row["ITEM_CLASS_ID"] = "01";
                         }
@@ -412,11 +412,11 @@ namespace GARRERIA.AccUI.Prints
                         // point it already holds a name, not an id.
                         if (dr["UNIT_ID_WH"].ToString() == string.Empty)
                         {
-                            hd.DVTinh = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID"].ToString());//Unit_Id_WH
+                            hd.DVTinh = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID"].ToString());//Unit_Id_WH
                         }
                         else
                         {
-                            hd.DVTinh = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID_WH"].ToString());//Unit_Id_WH
+                            hd.DVTinh = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID_WH"].ToString());//Unit_Id_WH
                         }
                         
                         // For ITEM_OP_ID "11180101" a negative price, quantity or amount is
@@ -533,7 +533,7 @@ namespace GARRERIA.AccUI.Prints
                         ttin = new ShareBusiness.Prints.HD.TTin();
                         ttin.TTruong = "TDVTVB";
                         ttin.KDLieu = "string";
-                        ttin.DLieu = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID_WH"].ToString());
+                        ttin.DLieu = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID_WH"].ToString());
                         TTins.Add(ttin);
 
                         ttin = new ShareBusiness.Prints.HD.TTin();
@@ -626,15 +626,15 @@ namespace GARRERIA.AccUI.Prints
                 // fixed "2.0.0".
                 if (GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString()) == ShareBusiness.Prints.TemplatePrints.MAU1)
                 {
-                    TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_HDGTGT").ToString();
+                    TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_HDGTGT").ToString();
                 }
                 else if (GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString()) == ShareBusiness.Prints.TemplatePrints.MAU2)
                 {
-                    TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_HDBH").ToString();
+                    TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_HDBH").ToString();
                 }
                 else if (GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString()) == ShareBusiness.Prints.TemplatePrints.MAU6)
                 {
-                    TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_PXK").ToString();
+                    TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_PXK").ToString();
                 }
                 else
                 {
@@ -771,8 +771,8 @@ namespace GARRERIA.AccUI.Prints
                 // Date in words, day and month padded to two digits: the 5th of March gives day
                 // "05" and month "03". The words come from message resources, with one set for
                 // Vietnamese and one for the foreign-language line.
-                string VI = GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + tranDate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + tranDate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + tranDate.Year.ToString();
-                string ENG = GARRERIAMain.MsgManager.GetMessage("MSG_DAY2") + " " + tranDate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH2") + " " + tranDate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR2") + " " + tranDate.Year.ToString();
+                string VI = GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + tranDate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + tranDate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + tranDate.Year.ToString();
+                string ENG = GARRERIAMain.MsgManager.Localize("MSG_DAY2") + " " + tranDate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH2") + " " + tranDate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR2") + " " + tranDate.Year.ToString();
 
                 List<ShareBusiness.Prints.HD.TTin> lstTTKhacHDon = new List<ShareBusiness.Prints.HD.TTin>();
                 ShareBusiness.Prints.HD.TTin invoiceElement = new ShareBusiness.Prints.HD.TTin();
@@ -913,7 +913,7 @@ namespace GARRERIA.AccUI.Prints
                 invoiceElement = new ShareBusiness.Prints.HD.TTin();
                 invoiceElement.TTruong = "TKho";
                 invoiceElement.KDLieu = "string";
-                invoiceElement.DLieu = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", voucherManaer.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+                invoiceElement.DLieu = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", voucherManaer.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
                 lstTTKhacHDon.Add(invoiceElement);
 
                 // Nguồn hàng
@@ -948,7 +948,7 @@ namespace GARRERIA.AccUI.Prints
                 invoiceElement = new ShareBusiness.Prints.HD.TTin();
                 invoiceElement.TTruong = "DVi";
                 invoiceElement.KDLieu = "string";
-                invoiceElement.DLieu = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
+                invoiceElement.DLieu = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
                 lstTTKhacHDon.Add(invoiceElement);
 
                 // Cong cu

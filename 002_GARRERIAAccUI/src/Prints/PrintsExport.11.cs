@@ -20,13 +20,13 @@ namespace GARRERIA.AccUI.Prints
             // separator.
             string THOUSAND_SYMBOL = string.Empty;
             DataSet Rpt_Data_Main = new DataSet();
-            THOUSAND_SYMBOL = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+            THOUSAND_SYMBOL = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
             if (THOUSAND_SYMBOL == "")
             {
                 THOUSAND_SYMBOL = " ";
             }
             string DECIMAL_SYMBOL = string.Empty;
-            DECIMAL_SYMBOL = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+            DECIMAL_SYMBOL = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
             if (DECIMAL_SYMBOL == "")
             {
                 DECIMAL_SYMBOL = ",";
@@ -81,7 +81,7 @@ namespace GARRERIA.AccUI.Prints
                     if (drInfo["TRAN_CLASS"].ToString()=="POS_SALE")
                     {
                         nBan.MCHang = voucherManaer.ObjectList[0].DataTable.Rows[0]["ORGANIZATION_ID"].ToString();
-                        nBan.TCHang = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", voucherManaer.ObjectList[0].DataTable.Rows[0]["ORGANIZATION_ID"].ToString());
+                        nBan.TCHang = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", voucherManaer.ObjectList[0].DataTable.Rows[0]["ORGANIZATION_ID"].ToString());
                     }
                 }
                 #endregion
@@ -245,9 +245,9 @@ namespace GARRERIA.AccUI.Prints
                         {
                             rowSale["ITEM_CLASS_ID"] = "01";
                         }
-                        if (GARRERIAMain.SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString() != string.Empty)
+                        if (GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString() != string.Empty)
                         {
-                            if (Functions.InListAbsolute(rowSale["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString()))
+                            if (Functions.InListAbsolute(rowSale["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString()))
                             {
                                 rowSale["ITEM_CLASS_ID"] = "01";
                             }
@@ -480,11 +480,11 @@ namespace GARRERIA.AccUI.Prints
                         // name is looked up.
                         if (dr["UNIT_ID_WH"].ToString() == string.Empty)
                         {
-                            hhdvu.DVTinh = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID"].ToString()); //T4
+                            hhdvu.DVTinh = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID"].ToString()); //T4
                         }
                         else
                         {
-                            hhdvu.DVTinh = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID_WH"].ToString());
+                            hhdvu.DVTinh = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID_WH"].ToString());
                         }
                         // For operation "11180101" on a non-adjustment invoice, negative unit
                         // price, quantity, amount and discount are written as positive values.
@@ -644,7 +644,7 @@ namespace GARRERIA.AccUI.Prints
                         ttin = new HD.TTin();
                         ttin.TTruong = "TDVTVB";
                         ttin.KDLieu = "string";
-                        ttin.DLieu = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID_WH"].ToString());
+                        ttin.DLieu = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID_WH"].ToString());
                         listTtinOther.Add(ttin);
                         ttin = new HD.TTin();
                         ttin.TTruong = "DGiaVB";
@@ -748,19 +748,19 @@ namespace GARRERIA.AccUI.Prints
                     // total gets the increase phrase in front.
                     if (SumColumn(dtrptsale, "TOTAL_AMOUNT") < 0)
                     {
-                        strTgTTTBChu2 = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dtrptsale, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"))).Replace("Âm", "Điều chỉnh giảm");
+                        strTgTTTBChu2 = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dtrptsale, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"))).Replace("Âm", "Điều chỉnh giảm");
                     }
                     else
                     {
-                        strTgTTTBChu2 = "Điều chỉnh tăng " + new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dtrptsale, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                        strTgTTTBChu2 = "Điều chỉnh tăng " + new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dtrptsale, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                     }
                     if (dec_TgTTTBSo < 0)
                     {
-                        strTgTTTBChu = new GARRERIAReadNumberVN().DocRenbevan(dec_TgTTTBSo, GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"))).Replace("Âm","Điều chỉnh giảm");   
+                        strTgTTTBChu = new GARRERIAReadNumberVN().DocRenbevan(dec_TgTTTBSo, GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"))).Replace("Âm","Điều chỉnh giảm");   
                     }
                     else
                     {
-                        strTgTTTBChu = "Điều chỉnh tăng " + new GARRERIAReadNumberVN().DocRenbevan(dec_TgTTTBSo, GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                        strTgTTTBChu = "Điều chỉnh tăng " + new GARRERIAReadNumberVN().DocRenbevan(dec_TgTTTBSo, GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                     }
                 }
                 else
@@ -771,8 +771,8 @@ namespace GARRERIA.AccUI.Prints
                     decGetSumShell2 = Math.Round(SumColumn(dtCopy, "TOTAL_AMOUNT"), 0);
                     dec_TgTThue = Math.Round(SumGas(dtCopy,"VAT_TAX_AMOUNT",voucherManaer,GARRERIAMain), 0);
                     TCKhau = Math.Round(SumColumn(dtCopy, "DISCOUNT_AMOUNT"), 0);
-                    strTgTTTBChu2 = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dtCopy, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
-                    strTgTTTBChu = new GARRERIAReadNumberVN().DocRenbevan(dec_TgTTTBSo, GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                    strTgTTTBChu2 = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dtCopy, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
+                    strTgTTTBChu = new GARRERIAReadNumberVN().DocRenbevan(dec_TgTTTBSo, GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                 }
 
                 decimal TCKhau1 = 0;
@@ -809,11 +809,11 @@ namespace GARRERIA.AccUI.Prints
                         }
                         if (SumColumn(dtCopy, "TOTAL_AMOUNT") < 0 && dtAdjMaster.Rows.Count == 0)
                         {
-                            strTgTTTBChu2 = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dtCopy, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                            strTgTTTBChu2 = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dtCopy, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
                         if (dec_TgTTTBSo < 0 && dtAdjMaster.Rows.Count == 0)
                         {
-                            strTgTTTBChu = new GARRERIAReadNumberVN().DocRenbevan(dec_TgTTTBSo * -1, GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                            strTgTTTBChu = new GARRERIAReadNumberVN().DocRenbevan(dec_TgTTTBSo * -1, GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
 
                         if (Rpt_Data_Main.Tables["TBL_CHECK"].Rows[0]["ITEM_OP_ID"].ToString() == "11180101" && System.Convert.ToDecimal(Rpt_Data_Main.Tables["TBL_CHECK"].Rows[0]["AMOUNT"]) < 0 && dtAdjMaster.Rows.Count == 0)
@@ -940,15 +940,15 @@ namespace GARRERIA.AccUI.Prints
                 // type gets "2.0.0".
                 if (GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU1)
                 {
-                    tTChung.PBan = ((object)GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_HDGTGT")).ToString();
+                    tTChung.PBan = ((object)GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_HDGTGT")).ToString();
                 }
                 else if (GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU2)
                 {
-                    tTChung.PBan = ((object)GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_HDBH")).ToString();
+                    tTChung.PBan = ((object)GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_HDBH")).ToString();
                 }
                 else if (GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU6)
                 {
-                    tTChung.PBan = ((object)GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_PXK")).ToString();
+                    tTChung.PBan = ((object)GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_PXK")).ToString();
                 }
                 else
                 {
@@ -959,7 +959,7 @@ namespace GARRERIA.AccUI.Prints
                 tTChung.SHDon = voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_NO"].ToString();
                 tTChung.NLap = ((DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"]).ToString("yyyy-MM-dd");
                 tTChung.KHHDon = printrow["PRINTS_SERIE"].ToString();
-                tTChung.HTTToan = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
+                tTChung.HTTToan = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
                 tTChung.DVTTe = voucherManaer.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString();
                 tTChung.TGia = Math.Round(System.Convert.ToDecimal(voucherManaer.ObjectList[0].DataTable.Rows[0]["EXCHANGE_RATE"]), 0);
                 HD.TTHDLQuan tTHDLQuan = new HD.TTHDLQuan();
@@ -1121,8 +1121,8 @@ namespace GARRERIA.AccUI.Prints
                     strStock = voucherManaer.ObjectList[1].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString();
                 }
                 DateTime dt2 = (DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"];
-                string readday = GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + dt2.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + dt2.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + dt2.Year;
-                string readdayE = GARRERIAMain.MsgManager.GetMessage("MSG_DAY2") + " " + dt2.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH2") + " " + dt2.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR2") + " " + dt2.Year;
+                string readday = GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + dt2.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + dt2.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + dt2.Year;
+                string readdayE = GARRERIAMain.MsgManager.Localize("MSG_DAY2") + " " + dt2.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH2") + " " + dt2.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR2") + " " + dt2.Year;
                 List<HD.TTin> listttinkhac = new List<HD.TTin>();
                 HD.TTin ttk = new HD.TTin();
                 ttk.TTruong = "SumPage"; //T3
@@ -1210,7 +1210,7 @@ namespace GARRERIA.AccUI.Prints
                 ttk = new HD.TTin();
                 ttk.TTruong = "TKho"; //T3
                 ttk.KDLieu = "string"; //T6
-                ttk.DLieu = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", voucherManaer.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+                ttk.DLieu = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", voucherManaer.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
                 listttinkhac.Add(ttk);
                 ttk = new HD.TTin();
                 ttk.TTruong = "NgHang"; //T3
@@ -1235,7 +1235,7 @@ namespace GARRERIA.AccUI.Prints
                 ttk = new HD.TTin();
                 ttk.TTruong = "DVi"; //T3
                 ttk.KDLieu = "string"; //T6
-                ttk.DLieu = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
+                ttk.DLieu = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
                 listttinkhac.Add(ttk);
                 ttk = new HD.TTin();
                 ttk.TTruong = "CCu"; //T3
@@ -1255,7 +1255,7 @@ namespace GARRERIA.AccUI.Prints
                 ttk.DLieu = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain).Date.ToString("yyyy-MM-dd");
                 listttinkhac.Add(ttk);
                 DateTime dtNKyChu = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain).Date;
-                string strNKyChu = GARRERIAMain.MsgManager.GetMessage("MSG_DAY").ToLower() + " " + dtNKyChu.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH").ToLower() + " " + dtNKyChu.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR").ToLower()+ " "+ dtNKyChu.Year.ToString();
+                string strNKyChu = GARRERIAMain.MsgManager.Localize("MSG_DAY").ToLower() + " " + dtNKyChu.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH").ToLower() + " " + dtNKyChu.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR").ToLower()+ " "+ dtNKyChu.Year.ToString();
                 ttk = new HD.TTin();
                 ttk.TTruong = "NKChu"; //T3
                 ttk.KDLieu = "string"; //T6
@@ -1316,7 +1316,7 @@ namespace GARRERIA.AccUI.Prints
 
                 #endregion
             }
-            else if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML") && report_name!= "RPT_HD01")
+            else if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML") && report_name!= "RPT_HD01")
             {
                 #region Invoice For Tax Code ShareBusiness.Prints
                 invoiceData invoiceData = new ShareBusiness.Prints.invoiceData();
@@ -1362,7 +1362,7 @@ namespace GARRERIA.AccUI.Prints
                 invoiceData.comments = voucherManaer.ObjectList[0].DataTable.Rows[0]["COMMENTS"].ToString();
                 invoiceData.buyerCode = voucherManaer.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString();
                 payment payment = new payment();
-                payment.paymentMethodName = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
+                payment.paymentMethodName = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
                 payment.paymentAmount = string.Empty;
                 invoiceData.payments = payment;
                 invoiceData.delivery = string.Empty;
@@ -1383,7 +1383,7 @@ namespace GARRERIA.AccUI.Prints
                     rowRptSale.ItemArray = ((object[])(dumRow.ItemArray.Clone()));
                     // In this layout UNIT_ID is overwritten with the unit name before grouping, so
                     // grouping by UNIT_ID merges on the name.
-                    rowRptSale["UNIT_ID"] = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", rowRptSale["UNIT_ID"].ToString());
+                    rowRptSale["UNIT_ID"] = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", rowRptSale["UNIT_ID"].ToString());
                     dtrptsale.Rows.Add(rowRptSale);
                 }
                 DataColumn column = new DataColumn("UNIT_PRICE_NO_VAT", System.Type.GetType("System.Decimal"), "IIF(QUANTITY <> 0, AMOUNT/QUANTITY,0)");
@@ -1466,9 +1466,9 @@ namespace GARRERIA.AccUI.Prints
                         {
                             rowSale["ITEM_CLASS_ID"] = "01";
                         }
-                        if (GARRERIAMain.SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString() != string.Empty)
+                        if (GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString() != string.Empty)
                         {
-                            if (Functions.InListAbsolute(rowSale["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString()))
+                            if (Functions.InListAbsolute(rowSale["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString()))
                             {
                                 rowSale["ITEM_CLASS_ID"] = "01";
                             }
@@ -1532,7 +1532,7 @@ namespace GARRERIA.AccUI.Prints
                 int liColumnCounts = 0;
                 foreach (object objItem in dtrptsale.Rows)
                 {
-                    if (((DataRow)objItem)["ITEM_CLASS_ID"].ToString() != ((object)GARRERIAMain.SystemVars.GetSystemVars("VB_ITEM_CLASS")).ToString().Trim())
+                    if (((DataRow)objItem)["ITEM_CLASS_ID"].ToString() != ((object)GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS")).ToString().Trim())
                     {
                         liColumnCounts += 1;
                     }
@@ -1664,7 +1664,7 @@ namespace GARRERIA.AccUI.Prints
                         item.itemName = dr["DESCRIPTION"].ToString();
                         item.unitCodeWh = dr["UNIT_ID_WH"].ToString();
                         item.unitCode = dr["UNIT_ID"].ToString();
-                        item.unitName = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID"].ToString());
+                        item.unitName = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID"].ToString());
                         item.unitPrice = (decimal)dr["UNIT_PRICE"];
                         // Without a receiving warehouse the warehouse quantity is printed; with
                         // one, the sales quantity.
@@ -1702,7 +1702,7 @@ namespace GARRERIA.AccUI.Prints
                         itemVB.itemCode = dr["ITEM_ID"].ToString();
                         itemVB.itemName = dr["DESCRIPTION"].ToString();
                         itemVB.unitCode = dr["UNIT_ID"].ToString();
-                        itemVB.unitName = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID"].ToString());
+                        itemVB.unitName = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID"].ToString());
                         itemVB.unitPrice = (decimal)dr["UNIT_PRICE"];
                         itemVB.quantityIssue = (decimal)dr["QUANTITY_ISSUE"];
                         itemVB.quantityReceipt = (decimal)dr["QUANTITY_RECEIPT"];
@@ -1766,11 +1766,11 @@ namespace GARRERIA.AccUI.Prints
                     }
                     if (SumColumn(dtrptsale, "TOTAL_AMOUNT") < 0)
                     {
-                        GetStringTotalAmount = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dtrptsale, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                        GetStringTotalAmount = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dtrptsale, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                     }
                     else
                     {
-                        GetStringTotalAmount = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dtrptsale, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                        GetStringTotalAmount = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dtrptsale, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                     }                    
                 }
                 else
@@ -1818,12 +1818,12 @@ namespace GARRERIA.AccUI.Prints
                     if (SumColumn(dtCopy, "TOTAL_AMOUNT") < 0)
                     {
                         GetStringTotalAmount = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dtCopy, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency,
-                                    System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                                    System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                     }
                     else
                     {
                         GetStringTotalAmount = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dtCopy, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency,
-                                    System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                                    System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                     }
                 }
                 // The single breakdown rate comes from the first goods row with a tax id. A
@@ -1867,10 +1867,10 @@ namespace GARRERIA.AccUI.Prints
                 invoiceData.discountAmount = 0;
                 invoiceData.isDiscountAmtPos = false;
                 invoiceData.userDefines = GARRERIAMain.UserInfo.UserName;
-                invoiceData.sellerLegalName2 = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
+                invoiceData.sellerLegalName2 = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
                 invoiceData.buyerContactPersonName = voucherManaer.ObjectList[0].DataTable.Rows[0]["CONTACT_PERSON"].ToString();
                 invoiceData.warehouseCode = voucherManaer.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString();
-                invoiceData.warehouseName = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", voucherManaer.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+                invoiceData.warehouseName = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", voucherManaer.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
                 string strStock = string.Empty;
                 if ((bool)voucherManaer.GetConfigValue("ITEM_SOURCE_ID_ON_HEADER"))
                 {
@@ -1882,19 +1882,19 @@ namespace GARRERIA.AccUI.Prints
                 }
                 invoiceData.itemSoureId = strStock;
                 DateTime dt2 = (DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
-                string readday = GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + dt2.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + dt2.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + dt2.Year;
+                string readday = GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + dt2.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + dt2.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + dt2.Year;
                 invoiceData.submittedDateString = readday;
                 invoiceData.itemopCode = voucherManaer.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString();
-                invoiceData.shippingmethodName = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_SHIPPING_METHOD"), "DM_SHIPPING_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["SHIPPING_METHOD_ID"].ToString());
+                invoiceData.shippingmethodName = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_SHIPPING_METHOD"), "DM_SHIPPING_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["SHIPPING_METHOD_ID"].ToString());
                 invoiceData.IsConvert = false;
                 invoiceData.IsIni = false;
                 invoiceData.IsPhathanh = true;
                 DateTime dt3 = (DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"];
-                string readday2 = GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + dt3.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + dt3.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + dt3.Year;
+                string readday2 = GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + dt3.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + dt3.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + dt3.Year;
                 invoiceData.invoiceIssuedDateString = readday2;
                 invoiceData.convertName = string.Empty;
                 invoiceData.convertDate = string.Empty;
-                string readday3 = GARRERIAMain.MsgManager.GetMessage("MSG_DAY2") + " " + dt3.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH2") + " " + dt3.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR2") + " " + dt3.Year;
+                string readday3 = GARRERIAMain.MsgManager.Localize("MSG_DAY2") + " " + dt3.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH2") + " " + dt3.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR2") + " " + dt3.Year;
                 invoiceData.invoiceIssuedDateString2 = readday3;
                 string stComments = string.Empty;
                 // A replacement sets adjustmentType "2". An adjustment then overrides it with "3",
@@ -1947,7 +1947,7 @@ namespace GARRERIA.AccUI.Prints
                     invoiceData.driverName = string.Empty;
                 }
                 DateTime dt4 = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain).Date;
-                string strNKyChu = GARRERIAMain.MsgManager.GetMessage("MSG_DAY").ToLower() + " " + dt4.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH").ToLower() + " " + dt4.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR").ToLower() + " " + dt4.Year;
+                string strNKyChu = GARRERIAMain.MsgManager.Localize("MSG_DAY").ToLower() + " " + dt4.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH").ToLower() + " " + dt4.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR").ToLower() + " " + dt4.Year;
                 invoiceData.signedDateString = strNKyChu;
                 invoiceData.sellerFax = printrow["FAX"].ToString();
                 invoiceData.totalAmountShell = GetSumShell;
@@ -1968,7 +1968,7 @@ namespace GARRERIA.AccUI.Prints
                 norroNiabject.Bank_Name = printrow["BANK_NAME"].ToString();
                 norroNiabject.Bank_Account = printrow["BANK_ACCOUNT"].ToString();
                 norroNiabject.Pr_Detail_Name2 = printrow["PR_DETAIL_NAME2"].ToString();
-                norroNiabject.Organization_Name = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
+                norroNiabject.Organization_Name = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
                 norroNiabject.User_Name = GARRERIAMain.UserInfo.UserName;
 
                 DataRow drSingleTax = ObjectBase.GetRowByID(GARRERIAMain, "DM_PR_DETAIL", "PHONE,FAX,BANK_ACCOUNT,BANK_NAME", "PR_DETAIL_ID", voucherManaer.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
@@ -1994,7 +1994,7 @@ namespace GARRERIA.AccUI.Prints
                     buyerObject.Fax = string.Empty;
                 }
                 buyerObject.Contact_Person = voucherManaer.ObjectList[0].DataTable.Rows[0]["CONTACT_PERSON"].ToString();
-                buyerObject.Payment_Method_Name = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
+                buyerObject.Payment_Method_Name = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
                 if (drSingleTax != null)
                 {
                     buyerObject.Bank_Account = drSingleTax["BANK_ACCOUNT"].ToString();
@@ -2013,7 +2013,7 @@ namespace GARRERIA.AccUI.Prints
                 }
                 buyerObject.Comments = voucherManaer.ObjectList[0].DataTable.Rows[0]["COMMENTS"].ToString();
                 buyerObject.Warehouse_Id = voucherManaer.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString();
-                buyerObject.Warehouse_Name = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", voucherManaer.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+                buyerObject.Warehouse_Name = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", voucherManaer.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
                 buyerObject.Id = voucherManaer.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString();
                 string strStock = string.Empty;
                 if ((bool)voucherManaer.GetConfigValue("ITEM_SOURCE_ID_ON_HEADER"))
@@ -2026,10 +2026,10 @@ namespace GARRERIA.AccUI.Prints
                 }
                 buyerObject.Item_Source_Id = strStock;
                 DateTime dt2 = (DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
-                string readday = GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + dt2.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + dt2.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + dt2.Year;
+                string readday = GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + dt2.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + dt2.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + dt2.Year;
                 buyerObject.String_Tran_Date = readday;
                 buyerObject.Item_Op_Id = voucherManaer.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString();
-                buyerObject.Shipping_Method_Name = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_SHIPPING_METHOD"), "DM_SHIPPING_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["SHIPPING_METHOD_ID"].ToString());
+                buyerObject.Shipping_Method_Name = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_SHIPPING_METHOD"), "DM_SHIPPING_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["SHIPPING_METHOD_ID"].ToString());
 
                 List<ItemObject> listItem = new List<ItemObject>();
                 List<ItemVBObject> listItemVB = new List<ItemVBObject>();
@@ -2047,7 +2047,7 @@ namespace GARRERIA.AccUI.Prints
                     DataRow rowRptSale = dtrptsale.NewRow();
                     rowRptSale.ItemArray = ((object[])(dumRow.ItemArray.Clone()));
                     //Them danh sach don vi tinh ban hàng
-                    rowRptSale["UNIT_ID"] = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", rowRptSale["UNIT_ID"].ToString());
+                    rowRptSale["UNIT_ID"] = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", rowRptSale["UNIT_ID"].ToString());
                     dtrptsale.Rows.Add(rowRptSale);
                 }
                 DataColumn column = new DataColumn("UNIT_PRICE_NO_VAT", System.Type.GetType("System.Decimal"), "IIF(QUANTITY <> 0, AMOUNT/QUANTITY,0)");
@@ -2128,9 +2128,9 @@ namespace GARRERIA.AccUI.Prints
                         {
                             rowSale["ITEM_CLASS_ID"] = "01";
                         }
-                        if (GARRERIAMain.SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString() != string.Empty)
+                        if (GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString() != string.Empty)
                         {
-                            if (Functions.InListAbsolute(rowSale["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString()))
+                            if (Functions.InListAbsolute(rowSale["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString()))
                             {
                                 rowSale["ITEM_CLASS_ID"] = "01";
                             }
@@ -2190,7 +2190,7 @@ namespace GARRERIA.AccUI.Prints
                 int liColumnCounts = 0;
                 foreach (object objItem in dtrptsale.Rows)
                 {
-                    if (((DataRow)objItem)["ITEM_CLASS_ID"].ToString() != ((object)GARRERIAMain.SystemVars.GetSystemVars("VB_ITEM_CLASS")).ToString().Trim())
+                    if (((DataRow)objItem)["ITEM_CLASS_ID"].ToString() != ((object)GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS")).ToString().Trim())
                     {
                         liColumnCounts += 1;
                     }
@@ -2451,11 +2451,11 @@ namespace GARRERIA.AccUI.Prints
                     }
                     if (SumColumn(dtrptsale, "TOTAL_AMOUNT") < 0)
                     {
-                        atrTotalAmountChange = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dtrptsale, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                        atrTotalAmountChange = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dtrptsale, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                     }
                     else
                     {
-                        atrTotalAmountChange = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dtrptsale, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                        atrTotalAmountChange = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dtrptsale, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                     }
                 }
                 else
@@ -2513,12 +2513,12 @@ namespace GARRERIA.AccUI.Prints
                     if (SumColumn(dtCopy, "TOTAL_AMOUNT") < 0)
                     {
                         atrTotalAmountChange = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dtCopy, "TOTAL_AMOUNT") * -1,
-                            GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                            GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                     }
                     else
                     {
                         atrTotalAmountChange = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dtCopy, "TOTAL_AMOUNT"),
-                            GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                            GARRERIAMain.MainCurrency, System.Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                     }
                 }
 
@@ -2576,11 +2576,11 @@ namespace GARRERIA.AccUI.Prints
                 invoiceDataObject.Is_Ini = false;
                 invoiceDataObject.Is_Phathanh = true;
                 DateTime dt3 = (DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"];
-                string readday2 = GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + dt3.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + dt3.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + dt3.Year;
+                string readday2 = GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + dt3.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + dt3.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + dt3.Year;
                 invoiceDataObject.String_Vat_Tran_Date = readday2;
                 invoiceDataObject.Converter_Name = string.Empty;
                 invoiceDataObject.Convert_Date = string.Empty;
-                string readday3 = GARRERIAMain.MsgManager.GetMessage("MSG_DAY2") + " " + dt3.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH2") + " " + dt3.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR2") + " " + dt3.Year;
+                string readday3 = GARRERIAMain.MsgManager.Localize("MSG_DAY2") + " " + dt3.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH2") + " " + dt3.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR2") + " " + dt3.Year;
                 invoiceDataObject.String_Vat_Tran_Date2 = readday3;
                 string stComments = string.Empty;
                 if (dtRepMaster.Rows.Count > 0)
@@ -2640,7 +2640,7 @@ namespace GARRERIA.AccUI.Prints
                 // The sign date comes from the server clock, as in the other layouts.
                 invoiceDataObject.Sign_Date = Functions.ConvertDateToString(Functions.GetDateTimeServer(GARRERIAMain));
                 DateTime dt4 = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain).Date;
-                string strNKyChu = GARRERIAMain.MsgManager.GetMessage("MSG_DAY").ToLower() + " " + dt4.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH").ToLower() + " " + dt4.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR").ToLower() + " " + dt4.Year;
+                string strNKyChu = GARRERIAMain.MsgManager.Localize("MSG_DAY").ToLower() + " " + dt4.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH").ToLower() + " " + dt4.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR").ToLower() + " " + dt4.Year;
                 invoiceDataObject.String_Sign_Date = strNKyChu;
                 invoiceDataObject.Sign_Name = printrow["PR_DETAIL_NAME_EN"].ToString().ToUpper();
                 invoiceDataObject.Comments = voucherManaer.ObjectList[0].DataTable.Rows[0]["COMMENTS2"].ToString();
@@ -2648,20 +2648,20 @@ namespace GARRERIA.AccUI.Prints
                 #endregion
             }
 
-            string stTokenUrl = ((object)GARRERIAMain.SystemVars.GetSystemVars("TOKEN_URL")).ToString();
-            string stSignUrl = ((object)GARRERIAMain.SystemVars.GetSystemVars("SIGN_URL")).ToString();
+            string stTokenUrl = ((object)GARRERIAMain.SystemVars.GetSystemVar("TOKEN_URL")).ToString();
+            string stSignUrl = ((object)GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL")).ToString();
             string stTT= "1";
             // The signing mode and endpoint follow the XML type: "2" with SIGN_URL for the XMLTT78
             // layout, "1" with SIGN_URL_TT32 for both older layouts.
             if (printrow["XML_TYPE"].ToString() == "XMLTT78")
             {
                 stTT = "2";  
-                stSignUrl = ((object)GARRERIAMain.SystemVars.GetSystemVars("SIGN_URL")).ToString();
+                stSignUrl = ((object)GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL")).ToString();
             }
             else
             {
                 stTT = "1";
-                stSignUrl = ((object)GARRERIAMain.SystemVars.GetSystemVars("SIGN_URL_TT32")).ToString();
+                stSignUrl = ((object)GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL_TT32")).ToString();
             }
             // Signing comes before uploading. When signing fails the method returns false and
             // nothing is uploaded, but the unsigned file written by CreateXML stays on disk.

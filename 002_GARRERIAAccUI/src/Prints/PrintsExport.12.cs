@@ -45,7 +45,7 @@ namespace GARRERIA.AccUI.Prints
         {
             string thousand_symbol_in = string.Empty;
             DataSet ds_in = new DataSet();
-            thousand_symbol_in = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+            thousand_symbol_in = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
             // An empty thousand separator is replaced by a space, and an empty decimal separator
             // by a comma, before any number is formatted.
             if (thousand_symbol_in == "")
@@ -54,7 +54,7 @@ namespace GARRERIA.AccUI.Prints
             }
 
             string decimal_symbol_in = string.Empty;
-            decimal_symbol_in = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+            decimal_symbol_in = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
             if (decimal_symbol_in == "")
             {
                 decimal_symbol_in = ",";
@@ -99,7 +99,7 @@ namespace GARRERIA.AccUI.Prints
                 // Assumes the header table holds at least one row. Every header field in this
                 // method reads row 0.
                 nb.LDDNBo = voucherManaer.ObjectList[0].DataTable.Rows[0]["TRAN_NO"].ToString();
-                nb.HVTNXHang = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("HR_EMPLOYEE_INFO"), "HR_EMPLOYEE_INFO", voucherManaer.ObjectList[0].DataTable.Rows[0]["EMPLOYEE_ID"].ToString());
+                nb.HVTNXHang = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("HR_EMPLOYEE_INFO"), "HR_EMPLOYEE_INFO", voucherManaer.ObjectList[0].DataTable.Rows[0]["EMPLOYEE_ID"].ToString());
                 nb.TNVChuyen = voucherManaer.ObjectList[0].DataTable.Rows[0]["DRIVER_NAME"].ToString();
                 nb.PTVChuyen = voucherManaer.ObjectList[0].DataTable.Rows[0]["VEHICLE_ID"].ToString();
 
@@ -235,7 +235,7 @@ namespace GARRERIA.AccUI.Prints
                             drt["ITEM_CLASS_ID"] = "01";
                         }
 
-                        if (GARRERIAMain.SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString() != "" && Functions.InListAbsolute(drt["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString()))
+                        if (GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString() != "" && Functions.InListAbsolute(drt["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString()))
                         {
                             drt["ITEM_CLASS_ID"] = "01";
                         }
@@ -466,11 +466,11 @@ namespace GARRERIA.AccUI.Prints
 
                         if (drt["UNIT_ID_WH"].ToString() == string.Empty)
                         {
-                            HHDV.DVTinh = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", drt["UNIT_ID"].ToString());
+                            HHDV.DVTinh = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", drt["UNIT_ID"].ToString());
                         }
                         else
                         {
-                            HHDV.DVTinh = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", drt["UNIT_ID_WH"].ToString());
+                            HHDV.DVTinh = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", drt["UNIT_ID_WH"].ToString());
                         }
 
                         // For operation "11180101", a negative price, quantity or amount is
@@ -600,7 +600,7 @@ namespace GARRERIA.AccUI.Prints
                         TTK3 = new GARRERIA.ShareBusiness.Prints.HD.TTin();
                         TTK3.TTruong = "TDVTVB";
                         TTK3.KDLieu = "string";
-                        TTK3.DLieu = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", drt["UNIT_ID_WH"].ToString());
+                        TTK3.DLieu = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", drt["UNIT_ID_WH"].ToString());
                         TTKhac.Add(TTK3);
 
                         TTK3 = new GARRERIA.ShareBusiness.Prints.HD.TTin();
@@ -741,15 +741,15 @@ namespace GARRERIA.AccUI.Prints
                 //Template
                 if (GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU1)
                 {
-                    TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_HDGTGT").ToString();
+                    TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_HDGTGT").ToString();
                 }
                 else if (GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU2)
                 {
-                    TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_HDBH").ToString();
+                    TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_HDBH").ToString();
                 }
                 else if (GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU6)
                 {
-                    TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_PXK").ToString();
+                    TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_PXK").ToString();
                 }
                 else
                 {
@@ -956,23 +956,23 @@ namespace GARRERIA.AccUI.Prints
                     ptnhap2 = voucherManaer.ObjectList[1].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString();
                 }
 
-                string NLChu = GARRERIAMain.MsgManager.GetMessage("MSG_DAY")
+                string NLChu = GARRERIAMain.MsgManager.Localize("MSG_DAY")
                                     + " " + ((DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"]).Day.ToString().PadLeft(2, '0') +
-                                    " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH")
-                                    + " " + ((DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"]).Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR")
+                                    " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH")
+                                    + " " + ((DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"]).Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR")
                                     + " " + ((DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"]).Year;
 
-                string NLChu2 = GARRERIAMain.MsgManager.GetMessage("MSG_DAY")
+                string NLChu2 = GARRERIAMain.MsgManager.Localize("MSG_DAY")
                                     + " " + ((DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"]).Day.ToString().PadLeft(2, '0') +
-                                    " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH")
-                                    + " " + ((DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"]).Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR")
+                                    " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH")
+                                    + " " + ((DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"]).Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR")
                                     + " " + ((DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"]).Year;
 
-                string NLChu3 = GARRERIAMain.MsgManager.GetMessage("MSG_DAY2")
+                string NLChu3 = GARRERIAMain.MsgManager.Localize("MSG_DAY2")
                             + " " + ((DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"]).Day.ToString().PadLeft(2, '0')
-                            + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH2")
+                            + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH2")
                             + " " + ((DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"]).Month.ToString().PadLeft(2, '0') + " "
-                            + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR2") + " "
+                            + GARRERIAMain.MsgManager.Localize("MSG_YEAR2") + " "
                             + ((DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"]).Year;
 
                 List<GARRERIA.ShareBusiness.Prints.HD.TTin> TTKhacOut = new List<GARRERIA.ShareBusiness.Prints.HD.TTin>();
@@ -1098,7 +1098,7 @@ namespace GARRERIA.AccUI.Prints
                 TTK = new GARRERIA.ShareBusiness.Prints.HD.TTin();
                 TTK.TTruong = "DVi";
                 TTK.KDLieu = "string";
-                TTK.DLieu = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
+                TTK.DLieu = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
                 TTKhacOut.Add(TTK);
 
                 TTK = new GARRERIA.ShareBusiness.Prints.HD.TTin();
@@ -1121,11 +1121,11 @@ namespace GARRERIA.AccUI.Prints
 
                 // The signing date and its text come from the server clock, not from the voucher.
                 DateTime server_date = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain).Date;
-                string NKChu = GARRERIAMain.MsgManager.GetMessage("MSG_DAY").ToLower()
+                string NKChu = GARRERIAMain.MsgManager.Localize("MSG_DAY").ToLower()
                                + " " + server_date.Day.ToString().PadLeft(2, '0')
-                               + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH").ToLower()
+                               + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH").ToLower()
                                + " " + server_date.Month.ToString().PadLeft(2, '0') + " "
-                               + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR").ToLower() + " "
+                               + GARRERIAMain.MsgManager.Localize("MSG_YEAR").ToLower() + " "
                                + server_date.Year;
 
 
@@ -1191,8 +1191,8 @@ namespace GARRERIA.AccUI.Prints
                 CreateXML(hdon, filename, path, pr_key);
             }
             //Lay duong dan tu System Table
-            string token_url = GARRERIAMain.SystemVars.GetSystemVars("TOKEN_URL").ToString();
-            string sign_url = GARRERIAMain.SystemVars.GetSystemVars("SIGN_URL").ToString();
+            string token_url = GARRERIAMain.SystemVars.GetSystemVar("TOKEN_URL").ToString();
+            string sign_url = GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL").ToString();
             string sing_type = "1";
 
             // XMLTT78 signs with type "2" via SIGN_URL. All other types sign with type "1" via
@@ -1200,12 +1200,12 @@ namespace GARRERIA.AccUI.Prints
             if (printrow["XML_TYPE"].ToString() == "XMLTT78")
             {
                 sing_type = "2";
-                sign_url = GARRERIAMain.SystemVars.GetSystemVars("SIGN_URL").ToString();
+                sign_url = GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL").ToString();
             }
             else
             {
                 sing_type = "1"; //CLoud TT32
-                sign_url = GARRERIAMain.SystemVars.GetSystemVars("SIGN_URL_TT32").ToString();
+                sign_url = GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL_TT32").ToString();
             }
 
             // The upload happens only after a successful signature. A failed signature returns

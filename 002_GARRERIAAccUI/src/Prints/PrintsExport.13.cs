@@ -185,15 +185,15 @@ namespace GARRERIA.AccUI.Prints
                 // passed every time, so the first match picks the PBan setting.
                 if (GetPrintsType(GARRERIAMain, rowData["PRINTS_ID"].ToString(),rowData["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU1)
                 {
-                    _TTChung.PBan = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("PBAN_XML_TDIEP_HDGTGT").ToString();
+                    _TTChung.PBan = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PBAN_XML_TDIEP_HDGTGT").ToString();
                 }
                 else if (GetPrintsType(GARRERIAMain, rowData["PRINTS_ID"].ToString(),rowData["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU2)
                 {
-                    _TTChung.PBan = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("PBAN_XML_TDIEP_HDBH").ToString();
+                    _TTChung.PBan = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PBAN_XML_TDIEP_HDBH").ToString();
                 }
                 else if (GetPrintsType(GARRERIAMain, rowData["PRINTS_ID"].ToString(),rowData["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU6)
                 {
-                    _TTChung.PBan = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("PBAN_XML_TDIEP_PXK").ToString();
+                    _TTChung.PBan = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PBAN_XML_TDIEP_PXK").ToString();
                 }
                 else
                 {
@@ -203,12 +203,12 @@ namespace GARRERIA.AccUI.Prints
                 
                 // The sender code is the MNGUI setting, trimmed and stripped of dashes, with "K"
                 // in front. For example, "AB-12" gives "KAB12".
-                _TTChung.MNGui = "K"+((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("MNGUI").ToString().Trim().Replace("-","");
+                _TTChung.MNGui = "K"+((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-","");
                 _TTChung.MNNhan = "TCT";
                 _TTChung.MLTDiep = "203";
                 // Message id is the sender code plus a new GUID in upper case without dashes. A
                 // call always gets a fresh id, so a resend is a new message.
-                _TTChung.MTDiep = "K" + ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-","");
+                _TTChung.MTDiep = "K" + ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-","");
                 _TTChung.MTDTChieu = string.Empty;
                 _TTChung.MST = rowData["TAX_FILE_NUMBER"].ToString().Trim();
                 _TTChung.SLuong = 1;
@@ -293,25 +293,25 @@ namespace GARRERIA.AccUI.Prints
 
                 if (GetPrintsType(GARRERIAMain, rowData["PRINTS_ID"].ToString(), rowData["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU1)
                 {
-                    _TTChung.PBan = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("PBAN_XML_TDIEP_HDGTGT").ToString();
+                    _TTChung.PBan = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PBAN_XML_TDIEP_HDGTGT").ToString();
                 }
                 else if (GetPrintsType(GARRERIAMain, rowData["PRINTS_ID"].ToString(), rowData["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU2)
                 {
-                    _TTChung.PBan = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("PBAN_XML_TDIEP_HDBH").ToString();
+                    _TTChung.PBan = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PBAN_XML_TDIEP_HDBH").ToString();
                 }
                 else if (GetPrintsType(GARRERIAMain, rowData["PRINTS_ID"].ToString(), rowData["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU6)
                 {
-                    _TTChung.PBan = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("PBAN_XML_TDIEP_PXK").ToString();
+                    _TTChung.PBan = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PBAN_XML_TDIEP_PXK").ToString();
                 }
                 else
                 {
                     _TTChung.PBan = "2.0.0";
                 }
 
-                _TTChung.MNGui = "K" + ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("MNGUI").ToString().Trim().Replace("-", "");
+                _TTChung.MNGui = "K" + ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "");
                 _TTChung.MNNhan = "TCT";
                 _TTChung.MLTDiep = "203";
-                _TTChung.MTDiep = "K" + ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-", "");
+                _TTChung.MTDiep = "K" + ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-", "");
                 _TTChung.MTDTChieu = string.Empty;
                 _TTChung.MST = rowData["TAX_FILE_NUMBER"].ToString().Trim();
                 _TTChung.SLuong = 1;

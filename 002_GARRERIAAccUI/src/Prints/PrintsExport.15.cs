@@ -103,7 +103,7 @@ namespace GARRERIA.AccUI.Prints
                                           string lky, string ky, short ldau, short slan, DataRow printrow, Guid prKey)
         {
             string mThousandSymbol = string.Empty;
-            mThousandSymbol = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+            mThousandSymbol = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
             // Empty settings fall back to a space as the thousands separator and a comma as the
             // decimal separator. These are used only when formatting the non-special tax rates
             // below.
@@ -112,7 +112,7 @@ namespace GARRERIA.AccUI.Prints
                 mThousandSymbol = " ";
             }
             string mDecimalSymbol = string.Empty;
-            mDecimalSymbol = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+            mDecimalSymbol = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
             if (mDecimalSymbol == "")
             {
                 mDecimalSymbol = ",";
@@ -305,8 +305,8 @@ namespace GARRERIA.AccUI.Prints
                 {
                     type = "1";
                 }
-                string url_token = GARRERIAMain.SystemVars.GetSystemVars("TOKEN_URL").ToString();
-                string url_sign = GARRERIAMain.SystemVars.GetSystemVars("SIGN_URL").ToString();
+                string url_token = GARRERIAMain.SystemVars.GetSystemVar("TOKEN_URL").ToString();
+                string url_sign = GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL").ToString();
                 //ky ban dau
                 if (GARRERIACertificate.SignSavisTT78(GARRERIAMain, printrow["USER_SIGN"].ToString(), url_sign,
                                         prKey.ToString(), filename, filename2, printrow["PR_DETAIL_NAME_EN"].ToString(), printrow["XML_TYPE"].ToString(), "TBSS", type))
@@ -322,10 +322,10 @@ namespace GARRERIA.AccUI.Prints
                     // The sender code is "K" followed by MNGUI with its dashes removed. The
                     // message id adds an uppercase GUID without dashes to that, giving a new id on
                     // every send.
-                    ttchungTD.MNGui = "K" + GARRERIAMain.SystemVars.GetSystemVars("MNGUI").ToString().Trim().Replace("-", "");
+                    ttchungTD.MNGui = "K" + GARRERIAMain.SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "");
                     ttchungTD.MNNhan = "TCT";
                     ttchungTD.MLTDiep = "400";
-                    ttchungTD.MTDiep = "K" + GARRERIAMain.SystemVars.GetSystemVars("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-", "");
+                    ttchungTD.MTDiep = "K" + GARRERIAMain.SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-", "");
                     ttchungTD.MTDTChieu = string.Empty;
                     ttchungTD.MST = dt11.Rows[0]["TAX_FILE_NUMBER"].ToString().Trim();
                     ttchungTD.SLuong = 1;

@@ -236,15 +236,15 @@ namespace GARRERIA.AccUI.Prints
             // other than MAU1, MAU2 or MAU6 falls back to version "2.0.0".
             if (GetPrintsType(GARRERIAMain, rowPrints["PRINTS_ID"].ToString(), rowPrints["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU1)
             {
-                ttchung.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_TDIEP_HDGTGT").ToString();
+                ttchung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_TDIEP_HDGTGT").ToString();
             }
             else if (GetPrintsType(GARRERIAMain, rowPrints["PRINTS_ID"].ToString(), rowPrints["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU2)
             {
-                ttchung.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_TDIEP_HDBH").ToString();
+                ttchung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_TDIEP_HDBH").ToString();
             }
             else if (GetPrintsType(GARRERIAMain, rowPrints["PRINTS_ID"].ToString(), rowPrints["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU6)
             {
-                ttchung.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_TDIEP_PXK").ToString();
+                ttchung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_TDIEP_PXK").ToString();
             }
             else
             {
@@ -254,14 +254,14 @@ namespace GARRERIA.AccUI.Prints
 
             // Dashes are stripped here as well, so the sender code and the prefix of MTDiep always
             // match.
-            ttchung.MNGui = "K" + GARRERIAMain.SystemVars.GetSystemVars("MNGUI").ToString().Trim().Replace("-","");
+            ttchung.MNGui = "K" + GARRERIAMain.SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-","");
             ttchung.MNNhan = "TCT";
             ttchung.MLTDiep = "203";
             // The message id is "K", then the sender code with its dashes removed, then a new GUID
             // in upper case with no dashes. For example, MNGUI "AB-12" gives "KAB12" followed by
             // 32 hex characters. A new id is made on every call, so regenerating a message never
             // reuses an id.
-            ttchung.MTDiep = "K" + GARRERIAMain.SystemVars.GetSystemVars("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-","");
+            ttchung.MTDiep = "K" + GARRERIAMain.SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-","");
 
             ttchung.MTDTChieu = string.Empty;
             ttchung.MST = rowPrints["TAX_FILE_NUMBER"].ToString().Trim();

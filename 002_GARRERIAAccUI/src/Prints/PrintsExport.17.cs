@@ -344,7 +344,7 @@ namespace GARRERIA.AccUI.Prints
             var ttchung = new TTChung();
             // PBan is read from the PBAN_XML_PHTD system variable. If GetSystemVars returns null,
             // ToString throws here.
-            ttchung.PBan = (GARRERIAMain.SystemVars.GetSystemVars(@"PBAN_XML_PHTD")).ToString();
+            ttchung.PBan = (GARRERIAMain.SystemVars.GetSystemVar(@"PBAN_XML_PHTD")).ToString();
             ttchung.MNGui = mst.Replace("-", "");
             ttchung.MNNhan = "TCT";
             ttchung.MLTDiep = "999";

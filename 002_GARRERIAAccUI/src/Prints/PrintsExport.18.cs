@@ -49,11 +49,11 @@ namespace GARRERIA.AccUI.Prints
                 string thousand_symbol = string.Empty;
                 // đã sửa theo phòng tài chính thuế gửi ký dấu ' '--
                 DataSet IS_SYNTHETIC = new DataSet();
-                thousand_symbol = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+                thousand_symbol = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
                 // An empty system setting falls back to a space as the thousands separator.
                 if (thousand_symbol == "") thousand_symbol = " ";
                 string decimal_symbol = string.Empty;
-                decimal_symbol = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+                decimal_symbol = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
                 // An empty system setting falls back to a comma as the decimal separator.
                 if (decimal_symbol == "") decimal_symbol = ",";
                 string sqlReferNoCheckAdjust = string.Empty;
@@ -147,7 +147,7 @@ namespace GARRERIA.AccUI.Prints
                         newrow.ItemArray = row.ItemArray.Clone() as object[];
                         // UNIT_ID is overwritten with the unit name, so later code that reads
                         // UNIT_ID from rptSales sees the name.
-                        newrow["UNIT_ID"] = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", newrow["UNIT_ID"].ToString());
+                        newrow["UNIT_ID"] = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", newrow["UNIT_ID"].ToString());
                         rptSales.Rows.Add(newrow);
                     }
                     // Expression column for the price without VAT. It gives 0 for a zero quantity
@@ -240,7 +240,7 @@ namespace GARRERIA.AccUI.Prints
                                 StmpRow["ITEM_CLASS_ID"] = "01";
                             }
                             //Hàm trả lại cho đại lý vật chứa gas
-                            if (GARRERIAMain.SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString() != string.Empty && Functions.InListAbsolute(StmpRow["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString()))
+                            if (GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString() != string.Empty && Functions.InListAbsolute(StmpRow["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString()))
                             {
                                 StmpRow["ITEM_CLASS_ID"] = "01";
                             }
@@ -457,11 +457,11 @@ namespace GARRERIA.AccUI.Prints
                             {
                                 // The warehouse unit is used when present; otherwise the sales
                                 // unit is used.
-                                hhdVu.DVTinh = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", row["UNIT_ID"].ToString());
+                                hhdVu.DVTinh = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", row["UNIT_ID"].ToString());
                             }
                             else
                             {
-                                hhdVu.DVTinh = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", row["UNIT_ID_WH"].ToString());
+                                hhdVu.DVTinh = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", row["UNIT_ID_WH"].ToString());
                             }
                             // Price, quantity, amount and discount are rounded to whole numbers
                             // before they go into the XML.
@@ -598,7 +598,7 @@ namespace GARRERIA.AccUI.Prints
                             ADDrownum = new GARRERIA.ShareBusiness.Prints.HD.TTin();
                             ADDrownum.TTruong = "TDVTVB";
                             ADDrownum.KDLieu = "string";
-                            ADDrownum.DLieu = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", row["UNIT_ID_WH"].ToString());
+                            ADDrownum.DLieu = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", row["UNIT_ID_WH"].ToString());
                             TrtKhac.Add(ADDrownum);
                             ADDrownum = new GARRERIA.ShareBusiness.Prints.HD.TTin();
                             ADDrownum.TTruong = "DGiaVB";
@@ -675,21 +675,21 @@ namespace GARRERIA.AccUI.Prints
                         // rather than a minus sign.
                         if (SumColumn(rptSales, "TOTAL_AMOUNT") < 0)
                         {
-                            TgTTTBChu = new GARRERIA.Base.Utilities.GARRERIAReadNumberVN().DocRenbevan(SumColumn(rptSales, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"))).Replace("Âm", "Điều chỉnh giảm");
+                            TgTTTBChu = new GARRERIA.Base.Utilities.GARRERIAReadNumberVN().DocRenbevan(SumColumn(rptSales, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"))).Replace("Âm", "Điều chỉnh giảm");
                         }
                         else
                         {
-                            TgTTTBChu = new GARRERIA.Base.Utilities.GARRERIAReadNumberVN().DocRenbevan(SumColumn(rptSales, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                            TgTTTBChu = new GARRERIA.Base.Utilities.GARRERIAReadNumberVN().DocRenbevan(SumColumn(rptSales, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
                         // Same replacement for the amount in words built from TgTTTBSo. That text
                         // goes into TgTTTBChu in the XML payment block.
                         if (TgTTTBSo < 0)
                         {
-                            tthdCLQuan = new GARRERIA.Base.Utilities.GARRERIAReadNumberVN().DocRenbevan(TgTTTBSo, GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"))).Replace("Âm", "Điều chỉnh giảm");
+                            tthdCLQuan = new GARRERIA.Base.Utilities.GARRERIAReadNumberVN().DocRenbevan(TgTTTBSo, GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"))).Replace("Âm", "Điều chỉnh giảm");
                         }
                         else
                         {
-                            tthdCLQuan = new GARRERIA.Base.Utilities.GARRERIAReadNumberVN().DocRenbevan(TgTTTBSo, GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                            tthdCLQuan = new GARRERIA.Base.Utilities.GARRERIAReadNumberVN().DocRenbevan(TgTTTBSo, GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
                     }
                     else
@@ -702,8 +702,8 @@ namespace GARRERIA.AccUI.Prints
                         TTCKTMai = Math.Round(SumColumn(tmpissue, "DISCOUNT_AMOUNT"), 0);
                         // Without an adjustment, the amount-in-words text is built directly from
                         // the totals with no sign handling.
-                        TgTTTBChu = new GARRERIA.Base.Utilities.GARRERIAReadNumberVN().DocRenbevan(SumColumn(tmpissue, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
-                        tthdCLQuan = new GARRERIA.Base.Utilities.GARRERIAReadNumberVN().DocRenbevan(TgTTTBSo, GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                        TgTTTBChu = new GARRERIA.Base.Utilities.GARRERIAReadNumberVN().DocRenbevan(SumColumn(tmpissue, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
+                        tthdCLQuan = new GARRERIA.Base.Utilities.GARRERIAReadNumberVN().DocRenbevan(TgTTTBSo, GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                     }
                     /*Phần HD vật phẩm chúng tôi lấy lại bảng tạm này thể hiện các loại dịch vụ của hàng hóa*/
                     List<LTSuat> dataVATThueXuat = new List<LTSuat>();
@@ -757,15 +757,15 @@ namespace GARRERIA.AccUI.Prints
                     // "2.0.0".
                     if (GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString()) == GARRERIA.ShareBusiness.Prints.TemplatePrints.MAU1)
                     {
-                        TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_HDGTGT").ToString();
+                        TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_HDGTGT").ToString();
                     }
                     else if (GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString()) == GARRERIA.ShareBusiness.Prints.TemplatePrints.MAU2)
                     {
-                        TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_HDBH").ToString();
+                        TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_HDBH").ToString();
                     }
                     else if (GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString()) == GARRERIA.ShareBusiness.Prints.TemplatePrints.MAU6)
                     {
-                        TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_PXK").ToString();
+                        TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_PXK").ToString();
                     }
                     else
                     {
@@ -777,7 +777,7 @@ namespace GARRERIA.AccUI.Prints
                     // Dates in the XML are written as yyyy-MM-dd.
                     TTChung.NLap = ((DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"]).ToString("yyyy-MM-dd");
                     TTChung.KHHDon = printrow["PRINTS_SERIE"].ToString();
-                    TTChung.HTTToan = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
+                    TTChung.HTTToan = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
                     invoiceData invoice = new invoiceData();
                    
                     // 29/07/2021 Chỉ lấy tỉ giá từ mã tiền
@@ -954,8 +954,8 @@ namespace GARRERIA.AccUI.Prints
                     DateTime vatdate = (DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"];
                     // Issue date in words from message texts, with day and month padded to two
                     // digits. For example, day 5 of month 3 gives "05" and "03".
-                    string nl = GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + vatdate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + vatdate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + vatdate.Year.ToString();
-                    string nlbl = GARRERIAMain.MsgManager.GetMessage("MSG_DAY2") + " " + vatdate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH2") + " " + vatdate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR2") + " " + vatdate.Year.ToString();
+                    string nl = GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + vatdate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + vatdate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + vatdate.Year.ToString();
+                    string nlbl = GARRERIAMain.MsgManager.Localize("MSG_DAY2") + " " + vatdate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH2") + " " + vatdate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR2") + " " + vatdate.Year.ToString();
                     List<GARRERIA.ShareBusiness.Prints.HD.TTin> AddInfo = new List<GARRERIA.ShareBusiness.Prints.HD.TTin>();
                     GARRERIA.ShareBusiness.Prints.HD.TTin ADDrownum = new GARRERIA.ShareBusiness.Prints.HD.TTin();
                     ADDrownum.TTruong = "SumPage";
@@ -1045,7 +1045,7 @@ namespace GARRERIA.AccUI.Prints
                     ADDrownum = new GARRERIA.ShareBusiness.Prints.HD.TTin();
                     ADDrownum.TTruong = "TKho";
                     ADDrownum.KDLieu = "string";
-                    ADDrownum.DLieu = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", voucherManaer.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+                    ADDrownum.DLieu = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", voucherManaer.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
                     AddInfo.Add(ADDrownum);
                     ADDrownum = new GARRERIA.ShareBusiness.Prints.HD.TTin();
                     ADDrownum.TTruong = "NgHang";
@@ -1070,7 +1070,7 @@ namespace GARRERIA.AccUI.Prints
                     ADDrownum = new GARRERIA.ShareBusiness.Prints.HD.TTin();
                     ADDrownum.TTruong = "DVi";
                     ADDrownum.KDLieu = "string";
-                    ADDrownum.DLieu = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
+                    ADDrownum.DLieu = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
                     AddInfo.Add(ADDrownum);
                     ADDrownum = new GARRERIA.ShareBusiness.Prints.HD.TTin();
                     ADDrownum.TTruong = "CCu";
@@ -1089,7 +1089,7 @@ namespace GARRERIA.AccUI.Prints
                     ADDrownum.DLieu = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain).Date.ToString("yyyy-MM-dd");
                     AddInfo.Add(ADDrownum);
                     DateTime daynow = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain).Date;
-                    string nldc = GARRERIAMain.MsgManager.GetMessage("MSG_DAY").ToLower() + " " + daynow.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH").ToLower() + " " + daynow.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR").ToLower() + " " + daynow.Year.ToString();
+                    string nldc = GARRERIAMain.MsgManager.Localize("MSG_DAY").ToLower() + " " + daynow.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH").ToLower() + " " + daynow.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR").ToLower() + " " + daynow.Year.ToString();
                     ADDrownum = new GARRERIA.ShareBusiness.Prints.HD.TTin();
                     ADDrownum.TTruong = "NKChu";
                     ADDrownum.KDLieu = "string";
@@ -1127,8 +1127,8 @@ namespace GARRERIA.AccUI.Prints
                     // filename2.
                     CreateXML(hdon, filename, path, pr_key);
                 }  
-            string ky = GARRERIAMain.SystemVars.GetSystemVars("TOKEN_URL").ToString();
-            string mabos = GARRERIAMain.SystemVars.GetSystemVars("SIGN_URL").ToString();
+            string ky = GARRERIAMain.SystemVars.GetSystemVar("TOKEN_URL").ToString();
+            string mabos = GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL").ToString();
             // The signing call receives type "2" for the XMLTT78 format and "1" otherwise.
             string loai = "1";
             if (printrow["XML_TYPE"].ToString() == "XMLTT78")

@@ -67,7 +67,7 @@ namespace GARRERIA.AccUI.Prints
             clientPathReturnTBao = forderPath + "\\" + Guid.NewGuid().ToString() + "_" + DateTime.Today.ToString("yyyy-MM-dd") + ".xml";
             StringWriter stringWriter = new StringWriter();
             string thousandSymbol = string.Empty;
-            thousandSymbol = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+            thousandSymbol = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
             // Empty settings fall back to a space for thousands and a comma for decimals; these
             // feed only the rate formatting below.
             if (thousandSymbol == "")
@@ -75,7 +75,7 @@ namespace GARRERIA.AccUI.Prints
                 thousandSymbol = " ";
             }
             string decimalSymbol = string.Empty;
-            decimalSymbol = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+            decimalSymbol = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
             if (decimalSymbol == "")
             {
                 decimalSymbol = ",";
@@ -291,8 +291,8 @@ namespace GARRERIA.AccUI.Prints
                     }
 
                     // tokenurl is read but not passed to the signer.
-                    string tokenurl = GARRERIAMain.SystemVars.GetSystemVars("TOKEN_URL").ToString();
-                    string signurl = GARRERIAMain.SystemVars.GetSystemVars("SIGN_URL").ToString();
+                    string tokenurl = GARRERIAMain.SystemVars.GetSystemVar("TOKEN_URL").ToString();
+                    string signurl = GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL").ToString();
 
                     //Ký số file xml
                     Boolean signres = GARRERIACertificate.SignSavisTT78(GARRERIAMain, printrow["USER_SIGN"].ToString(), signurl, Guid.NewGuid().ToString(), clientPathTBaoMST, clientPathReturnTBao, printrow["PR_DETAIL_NAME_EN"].ToString(), printrow["XML_TYPE"].ToString(), "BTH", type_sign);
@@ -309,12 +309,12 @@ namespace GARRERIA.AccUI.Prints
 
                         GARRERIA.ShareBusiness.Prints.TD.TTChung infodetail = new GARRERIA.ShareBusiness.Prints.TD.TTChung();
                         infodetail.PBan = "2.0.0";
-                        infodetail.MNGui = "K" + GARRERIAMain.SystemVars.GetSystemVars("MNGUI").ToString().Trim().Replace("-", "");
+                        infodetail.MNGui = "K" + GARRERIAMain.SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "");
                         infodetail.MNNhan = "TCT";
                         infodetail.MLTDiep = "400";
                         // The message id is "K", the sender code without dashes, then an
                         // upper-case GUID without dashes, so it is unique per message.
-                        infodetail.MTDiep = "K" + GARRERIAMain.SystemVars.GetSystemVars("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-", "");
+                        infodetail.MTDiep = "K" + GARRERIAMain.SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-", "");
                         infodetail.MTDTChieu = string.Empty;
                         infodetail.MST = printrow["TAX_FILE_NUMBER"].ToString().Trim();
                         infodetail.SLuong = 1;
@@ -564,9 +564,9 @@ namespace GARRERIA.AccUI.Prints
             string thousandSymbol = string.Empty;
             // thousandSymbol and decimalSymbol are set only when the settings are empty and are
             // not read after this.
-            if (GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim() == "") thousandSymbol = " ";
+            if (GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim() == "") thousandSymbol = " ";
             string decimalSymbol = string.Empty;
-            if (GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim() == "") decimalSymbol = ",";
+            if (GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim() == "") decimalSymbol = ",";
 
 
             NBan ban = new NBan();
@@ -627,7 +627,7 @@ namespace GARRERIA.AccUI.Prints
             DLHDon dLHDon = new DLHDon();
             GARRERIA.ShareBusiness.Prints.HD.TTChung infodetail = new GARRERIA.ShareBusiness.Prints.HD.TTChung();
             NDHDon nDHDon = new NDHDon();
-            infodetail.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_HDGTGT").ToString();
+            infodetail.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_HDGTGT").ToString();
             infodetail.THDon = "Hóa đơn điện tử giá trị gia tăng";
             infodetail.KHMSHDon = "1";
             infodetail.SHDon = vattranno;
@@ -660,8 +660,8 @@ namespace GARRERIA.AccUI.Prints
             HDon inv = new HDon();
             inv.DLHDon = dLHDon;
             CreateXML(inv, filename, path, prKey);
-            tokenurl = GARRERIAMain.SystemVars.GetSystemVars("TOKEN_URL").ToString();
-            string signurl = GARRERIAMain.SystemVars.GetSystemVars("SIGN_URL").ToString();
+            tokenurl = GARRERIAMain.SystemVars.GetSystemVar("TOKEN_URL").ToString();
+            string signurl = GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL").ToString();
                 GARRERIACertificate.SignSavisTT78(GARRERIAMain, printrow["USER_SIGN"].ToString(), signurl, prKey, filename, string.Empty, printrow["PR_DETAIL_NAME_EN"].ToString(), printrow["XML_TYPE"].ToString(), "HDon", "2");
 
         }
@@ -681,15 +681,15 @@ namespace GARRERIA.AccUI.Prints
             // gets "2.0.0". GetPrintsType is called up to three times with the same arguments.
             if (GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU1)
             {
-                infodetail.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_TDIEP_HDGTGT").ToString();
+                infodetail.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_TDIEP_HDGTGT").ToString();
             }
             else if (GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU2)
             {
-                infodetail.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_TDIEP_HDBH").ToString();
+                infodetail.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_TDIEP_HDBH").ToString();
             }
             else if (GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU6)
             {
-                infodetail.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_TDIEP_PXK").ToString();
+                infodetail.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_TDIEP_PXK").ToString();
             }
             else
             {
@@ -697,11 +697,11 @@ namespace GARRERIA.AccUI.Prints
 
             }
 
-            infodetail.MNGui = "K" + GARRERIAMain.SystemVars.GetSystemVars("MNGUI").ToString().Trim().Replace("-", "");
+            infodetail.MNGui = "K" + GARRERIAMain.SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "");
             infodetail.MNNhan = "TCT";
             // Message type 203 is used for a single invoice here, while the summary uses 400.
             infodetail.MLTDiep = "203";
-            infodetail.MTDiep = "K" + GARRERIAMain.SystemVars.GetSystemVars("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-", "");
+            infodetail.MTDiep = "K" + GARRERIAMain.SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-", "");
             infodetail.MTDTChieu = string.Empty;
             // The tax number is fixed to the sample seller used in the invoice, not read from the
             // template.

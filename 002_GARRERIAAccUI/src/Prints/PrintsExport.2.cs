@@ -391,7 +391,7 @@ namespace GARRERIA.AccUI.Prints
                     // SIGNATURE_BY decides the output. "XML" renders HTML and PDF through the
                     // stylesheet and shows the print form. "PDF" hands the PDF path to the shell.
                     // Any other value shows nothing.
-                    if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "XML")
+                    if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "XML")
                     {
 
                         // Rows[0] throws when the table is empty. That error is swallowed by the
@@ -405,7 +405,7 @@ namespace GARRERIA.AccUI.Prints
                         // after the preview is done.
                         new FrmPrintPrints(GARRERIAMain, tempPath + "\\" + file_name_html, tempPath + "\\" + file_name_pdf,pr_key).ShowDialog();
                     }
-                    else if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "PDF")
+                    else if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "PDF")
                     {
                         System.Diagnostics.Process.Start(tempPath + "\\" + file_name_pdf);
 
@@ -484,7 +484,7 @@ namespace GARRERIA.AccUI.Prints
 
                 try
                 {
-                    if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "XML")
+                    if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "XML")
                     {
 
                         ReadFileXsl(GARRERIAMain, dt_report.Rows[0]["REPORT_NAME"].ToString(), dt_report.Rows[0]["PRINTS_ID"].ToString(), dt_report.Rows[0]["VAT_TRAN_SERIE"].ToString(), tempPath);
@@ -494,7 +494,7 @@ namespace GARRERIA.AccUI.Prints
 
                         new FrmPrintPrints(GARRERIAMain, tempPath + "\\" + file_name_html, tempPath + "\\" + file_name_pdf, pr_key).ShowDialog();
                     }
-                    else if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "PDF")
+                    else if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "PDF")
                     {
                         System.Diagnostics.Process.Start(tempPath + "\\" + file_name_pdf);
 
@@ -558,7 +558,7 @@ namespace GARRERIA.AccUI.Prints
 
                 // Errors from the stylesheet lookup or the transforms are not caught here and
                 // reach the caller.
-                if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "XML")
+                if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "XML")
                 {
                     ReadFileXsl(GARRERIAMain, dt_report.Rows[0]["REPORT_NAME"].ToString(), dt_report.Rows[0]["PRINTS_ID"].ToString(), dt_report.Rows[0]["VAT_TRAN_SERIE"].ToString(),tempPath);
 
@@ -617,7 +617,7 @@ namespace GARRERIA.AccUI.Prints
                     File.WriteAllBytes(tempPath + "\\" + file_name, bytes);
                 }
 
-                if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "XML")
+                if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "XML")
                 {
                     // Rows[0] throws when PDF_FILE_CONVERT has no row for the key.
                     ReadFileXsl(GARRERIAMain, dt_report.Rows[0]["REPORT_NAME"].ToString(), dt_report.Rows[0]["PRINTS_ID"].ToString(), dt_report.Rows[0]["VAT_TRAN_SERIE"].ToString(), tempPath);

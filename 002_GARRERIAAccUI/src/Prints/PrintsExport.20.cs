@@ -55,24 +55,24 @@ namespace GARRERIA.AccUI.Prints
         public static bool ExportReportDS(GARRERIAMain GARRERIAMain, string filename, string filename2, string path)
         {
             string catalogWhere = string.Empty;
-            string ommited = ((GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL")).ToString().Trim() == "" == true) ? "" : (GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL")).ToString();
-            string decimalSeparator = ((GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL")).ToString().Trim() == "" == true) ? "" : (GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL")).ToString();
+            string ommited = ((GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL")).ToString().Trim() == "" == true) ? "" : (GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL")).ToString();
+            string decimalSeparator = ((GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL")).ToString().Trim() == "" == true) ? "" : (GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL")).ToString();
             DataSet _DataSetExport = new DataSet();
             string sql = string.Empty;
             // Doubling single quotes keeps the configured tax code a single SQL string literal
             // when it is concatenated into the queries.
-            string exportMst = (GARRERIAMain.SystemVars.GetSystemVars("MST_TEST")).ToString().Replace("'", "''");
+            string exportMst = (GARRERIAMain.SystemVars.GetSystemVar("MST_TEST")).ToString().Replace("'", "''");
 
 
             #region "xuat toan bo"
             //Generate XML
             TTChung _TTChung = new TTChung
             {
-                PBan = (GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_BCDS")).ToString(),
-                MNGui = "K" + (GARRERIAMain.SystemVars.GetSystemVars("MNGUI")).ToString().Trim().Replace("-", ""),
+                PBan = (GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_BCDS")).ToString(),
+                MNGui = "K" + (GARRERIAMain.SystemVars.GetSystemVar("MNGUI")).ToString().Trim().Replace("-", ""),
                 MNNhan = "TCT",   
                 MLTDiep = "901",
-                MTDiep = "K" + (GARRERIAMain.SystemVars.GetSystemVars("MNGUI")).ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-", "")
+                MTDiep = "K" + (GARRERIAMain.SystemVars.GetSystemVar("MNGUI")).ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-", "")
             };
 
             DLieu _DLieu = new DLieu();

@@ -133,13 +133,13 @@ namespace GARRERIA.AccUI.Prints
         //Task đăng ký xuất hóa đơn máy tính tiền
         public static string GetXmlTKhai(Base.Systems.GARRERIAMain GARRERIAMain, Prints_ReceiptManager voucherManaer, string filename, string filename2, string name, string path, string pr_key, DataRow printrow)
         {
-            var thousand_symbol = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim() == "" ?
+            var thousand_symbol = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim() == "" ?
                              "" :
-                             GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+                             GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
 
-            var numberOfCurrencyDigits = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim() == "" ?
+            var numberOfCurrencyDigits = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim() == "" ?
                                          "" :
-                                         GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+                                         GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
             //
             var ds = default(DataSet);
             ds = new DataSet();
@@ -148,11 +148,11 @@ namespace GARRERIA.AccUI.Prints
             // for a change. The same NEW test picks the envelope version further down.
             if (voucherManaer.mPrint_Receipt.GetValue("TK_FORM").ToString() == "NEW")
             {
-                tT78_2024.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_TKHAI").ToString();
+                tT78_2024.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_TKHAI").ToString();
             }
             else
             {
-                tT78_2024.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_TKHAI_TDTT").ToString();
+                tT78_2024.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_TKHAI_TDTT").ToString();
             }
             tT78_2024.MSo = voucherManaer.ObjectList[0].DataTable.Rows[0]["TK_CODE"].ToString();
             tT78_2024.Ten = voucherManaer.ObjectList[0].DataTable.Rows[0]["TK_NAME"].ToString();
@@ -584,8 +584,8 @@ namespace GARRERIA.AccUI.Prints
             // The unsigned declaration is written to filename first, because the signing call
             // reads it from there.
             CreateXML(itm1, filename, path, pr_key);
-            string token_url = GARRERIAMain.SystemVars.GetSystemVars("TOKEN_URL").ToString();
-            string sign_url = GARRERIAMain.SystemVars.GetSystemVars("SIGN_URL").ToString();
+            string token_url = GARRERIAMain.SystemVars.GetSystemVar("TOKEN_URL").ToString();
+            string sign_url = GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL").ToString();
             string DS_ADMIN = "1";
             // XMLTT78 filings sign with mode "2", all others with mode "1".
             if (printrow["XML_TYPE"].ToString() == "XMLTT78")
@@ -609,21 +609,21 @@ namespace GARRERIA.AccUI.Prints
                 ShareBusiness.Prints.TD.TTChung TTChung = new ShareBusiness.Prints.TD.TTChung();
                 if (voucherManaer.mPrint_Receipt.GetValue("TK_FORM").ToString() == "NEW")
                 {
-                    TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_TDIEP_TKHAI").ToString();
+                    TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_TDIEP_TKHAI").ToString();
                 }
                 else
                 {
-                    TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_TDIEP_TKHAI_TDTT").ToString();
+                    TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_TDIEP_TKHAI_TDTT").ToString();
                 }
                 // The sender code is "K" followed by MNGUI with its hyphens removed. The receiver
                 // code and message type are fixed.
-                TTChung.MNGui = "K" + GARRERIAMain.SystemVars.GetSystemVars("MNGUI").ToString().Trim().Replace("-", "");
+                TTChung.MNGui = "K" + GARRERIAMain.SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "");
                 TTChung.MNNhan = "TCT";
                 TTChung.MLTDiep = "100";
                 // The message id is the sender code plus a new GUID in upper case without hyphens,
                 // which is 32 hex digits. So every call produces a different id, even for the same
                 // filing.
-                MTDiep_ED = "K" + GARRERIAMain.SystemVars.GetSystemVars("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-", "");
+                MTDiep_ED = "K" + GARRERIAMain.SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-", "");
                 TTChung.MTDiep = MTDiep_ED;
                 TTChung.MTDTChieu = String.Empty;
                 // The tax number is trimmed here but not in the declaration body.

@@ -135,7 +135,7 @@ namespace GARRERIA.AccUI.Prints
                     // The setting is cast directly to bool, so a null or non-bool value throws
                     // here. When true, the result is a zip path. Otherwise it is the XML path and
                     // the PDF path joined by ";".
-                    if (((bool)GARRERIAMain.SystemVars.GetSystemVars("EMAIL_BY_API")) == true)
+                    if (((bool)GARRERIAMain.SystemVars.GetSystemVar("EMAIL_BY_API")) == true)
                         _FileNameUrl1 = CompressFile(_FileNameUrl, _ZipFileName);
                     else
                         _FileNameUrl1 = _FileNameUrl + "\\" + _PdfFileName + ";" + _FileNameUrl + "\\" + _PdfFileName1;
@@ -223,7 +223,7 @@ namespace GARRERIA.AccUI.Prints
                             File.WriteAllBytes(_FileNameUrl + "\\" + _PdfFileName, _data);
                         }
                     }
-                    if (((bool)GARRERIAMain.SystemVars.GetSystemVars("EMAIL_BY_API")) == true)
+                    if (((bool)GARRERIAMain.SystemVars.GetSystemVar("EMAIL_BY_API")) == true)
                         _FileNameUrl1 = CompressFile(_FileNameUrl, _ZipFileName);
                     else
                         _FileNameUrl1 = _FileNameUrl + "\\" + _PdfFileName + ";" + _FileNameUrl + "\\" + _PdfFileName1;
@@ -314,7 +314,7 @@ namespace GARRERIA.AccUI.Prints
                             File.WriteAllBytes(_FileNameUrl + "\\" + _PdfFileName, _data);
                         }
                     }
-                    if (((bool)GARRERIAMain.SystemVars.GetSystemVars("EMAIL_BY_API")) == true)
+                    if (((bool)GARRERIAMain.SystemVars.GetSystemVar("EMAIL_BY_API")) == true)
                         _FileNameUrl1 = CompressFile(_FileNameUrl, _ZipFileName);
                     else
                         _FileNameUrl1 = _FileNameUrl + "\\" + _PdfFileName + ";" + _FileNameUrl + "\\" + _PdfFileName1;
@@ -392,7 +392,7 @@ namespace GARRERIA.AccUI.Prints
                             File.WriteAllBytes(_FileNameUrl + "\\" + _PdfFileName, _data);
                         }
                     }
-                    if (((bool)GARRERIAMain.SystemVars.GetSystemVars("EMAIL_BY_API")) == true)
+                    if (((bool)GARRERIAMain.SystemVars.GetSystemVar("EMAIL_BY_API")) == true)
                         _FileNameUrl1 = CompressFile(_FileNameUrl, _ZipFileName);
                     else
                         _FileNameUrl1 = _FileNameUrl + "\\" + _PdfFileName + ";" + _FileNameUrl + "\\" + _PdfFileName1;

@@ -328,11 +328,11 @@ namespace GARRERIA.AccUI.Prints
             {
                 // EMAIL_BY_API chooses between the mail API and direct sending. Both branches
                 // build the same recipients, subject and body.
-                if ((bool)ftsmain.SystemVars.GetSystemVars("EMAIL_BY_API"))
+                if ((bool)ftsmain.SystemVars.GetSystemVar("EMAIL_BY_API"))
                 {
                     GARRERIA.AccBusiness.Prints.EmailOLd myEmailAPI = new GARRERIA.AccBusiness.Prints.EmailOLd(ftsmain);
-                    myEmailAPI.From = ftsmain.SystemVars.GetSystemVars("MAIL_ADDRESS").ToString();
-                    myEmailAPI.Password = ftsmain.SystemVars.GetSystemVars("MAIL_PASSWORD").ToString();
+                    myEmailAPI.From = ftsmain.SystemVars.GetSystemVar("MAIL_ADDRESS").ToString();
+                    myEmailAPI.Password = ftsmain.SystemVars.GetSystemVar("MAIL_PASSWORD").ToString();
                     myEmailAPI.DisplayName = "Hoá đơn điện tử VALDENOR";
 
                     string mailenabled = string.Empty;
@@ -401,8 +401,8 @@ namespace GARRERIA.AccUI.Prints
                                               .Replace("[vat_tran_no]", vat_tran_no)
                                               .Replace("[verification_code]", verification_code)
                                               .Replace("[pr_detail_name_eng]", pr_detail_eng)
-                                              .Replace("[support_phone_number]", ftsmain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString())
-                                              .Replace("[support_email]", ftsmain.SystemVars.GetSystemVars("EMAIL").ToString())
+                                              .Replace("[support_phone_number]", ftsmain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString())
+                                              .Replace("[support_email]", ftsmain.SystemVars.GetSystemVar("EMAIL").ToString())
                                               .Replace("[total_amount]", total_amount)
                            .Replace("[prints_pr_detail]", prints_pr_detail);
                     }
@@ -417,8 +417,8 @@ namespace GARRERIA.AccUI.Prints
                     myEmailAPI.vat_tran_no = vat_tran_no;
                     myEmailAPI.verification_code = verification_code;
                     myEmailAPI.pr_detail_eng = pr_detail_eng;
-                    myEmailAPI.support_phone_number = ftsmain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString();
-                    myEmailAPI.support_email = ftsmain.SystemVars.GetSystemVars("EMAIL").ToString();
+                    myEmailAPI.support_phone_number = ftsmain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString();
+                    myEmailAPI.support_email = ftsmain.SystemVars.GetSystemVar("EMAIL").ToString();
                     myEmailAPI.total_amount = total_amount;
                     myEmailAPI.prints_pr_detail = prints_pr_detail;
 
@@ -433,15 +433,15 @@ namespace GARRERIA.AccUI.Prints
                     ShareUI.Common.Email.Email email = new ShareUI.Common.Email.Email(ftsmain);
                     // When the flag is set, organisations whose ID starts with "8" send from a
                     // separate account.
-                    if ((bool)ftsmain.SystemVars.GetSystemVars("USE_SEPERATE_EMAIL_FOR_SG") && ftsmain.UserInfo.OrganizationID.Length >= 1 && ftsmain.UserInfo.OrganizationID.Substring(0, 1) == "8")
+                    if ((bool)ftsmain.SystemVars.GetSystemVar("USE_SEPERATE_EMAIL_FOR_SG") && ftsmain.UserInfo.OrganizationID.Length >= 1 && ftsmain.UserInfo.OrganizationID.Substring(0, 1) == "8")
                     {
                         email.From = "invoice.south@mail.example";
                         email.Password = "<SEPARATE_MAIL_PASSWORD>";
                     }
                     else
                     {
-                        email.From = ftsmain.SystemVars.GetSystemVars("MAIL_ADDRESS").ToString();
-                        email.Password = ftsmain.SystemVars.GetSystemVars("MAIL_PASSWORD").ToString();
+                        email.From = ftsmain.SystemVars.GetSystemVar("MAIL_ADDRESS").ToString();
+                        email.Password = ftsmain.SystemVars.GetSystemVar("MAIL_PASSWORD").ToString();
                     }
                     email.DisplayName = "Hoá đơn điện tử VALDENOR";
 
@@ -500,8 +500,8 @@ namespace GARRERIA.AccUI.Prints
                                               .Replace("[vat_tran_no]", vat_tran_no)
                                               .Replace("[verification_code]", verification_code)
                                               .Replace("[pr_detail_name_eng]", pr_detail_eng)
-                                              .Replace("[support_phone_number]", ftsmain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString())
-                                              .Replace("[support_email]", ftsmain.SystemVars.GetSystemVars("EMAIL").ToString())
+                                              .Replace("[support_phone_number]", ftsmain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString())
+                                              .Replace("[support_email]", ftsmain.SystemVars.GetSystemVar("EMAIL").ToString())
                                               .Replace("[total_amount]", total_amount)
                            .Replace("[prints_pr_detail]", prints_pr_detail);
                     }
@@ -528,9 +528,9 @@ namespace GARRERIA.AccUI.Prints
         {
             try
             {
-                string URL_API = garreriaMain.SystemVars.GetSystemVars("SEND_SMS_LINK_API").ToString();
-                string User_Id = garreriaMain.SystemVars.GetSystemVars("SEND_SMS_USER_ID").ToString();
-                string Pass = garreriaMain.SystemVars.GetSystemVars("SEND_SMS_PASS").ToString();
+                string URL_API = garreriaMain.SystemVars.GetSystemVar("SEND_SMS_LINK_API").ToString();
+                string User_Id = garreriaMain.SystemVars.GetSystemVar("SEND_SMS_USER_ID").ToString();
+                string Pass = garreriaMain.SystemVars.GetSystemVar("SEND_SMS_PASS").ToString();
                 string notificationid = "999";
 
                 // The SMS body uses the second element of the MAIL_PH SMS template. It has no
@@ -543,8 +543,8 @@ namespace GARRERIA.AccUI.Prints
                               .Replace("[prints_id]", printsid)
                               .Replace("[vat_tran_no]", vat_tran_no)
                               .Replace("[verification_code]", verification_code)
-                              .Replace("[support_phone_number]", garreriaMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString())
-                              .Replace("[support_email]", garreriaMain.SystemVars.GetSystemVars("EMAIL").ToString());
+                              .Replace("[support_phone_number]", garreriaMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString())
+                              .Replace("[support_email]", garreriaMain.SystemVars.GetSystemVar("EMAIL").ToString());
 
                 // Values are placed into the query string as they are, without URL encoding.
                 string requestUri = URL_API + "api/SendSMS/Send_Sms_Print/?phone=" + prdetailphone + "&comments=" + comments + "&is_tv=0&user_sms=" +

@@ -50,9 +50,9 @@ namespace GARRERIA.AccUI.Prints
                 System.Net.ServicePointManager.Expect100Continue = true;
 
                 //Get URL_SEND_SMS_ZNS
-                string smsUrl = garreriaMain.SystemVars.GetSystemVars("URL_SEND_SMS_ZNS").ToString();
-                string authorization = garreriaMain.SystemVars.GetSystemVars("AUTHORIZATION_SEND_SMS_ZNS").ToString();
-                string from = garreriaMain.SystemVars.GetSystemVars("FROM_SEND_SMS_ZNS").ToString();
+                string smsUrl = garreriaMain.SystemVars.GetSystemVar("URL_SEND_SMS_ZNS").ToString();
+                string authorization = garreriaMain.SystemVars.GetSystemVar("AUTHORIZATION_SEND_SMS_ZNS").ToString();
+                string from = garreriaMain.SystemVars.GetSystemVar("FROM_SEND_SMS_ZNS").ToString();
                 string mobilePhone = string.Empty;
                 string prDetailName = String.Empty;
                 string prDetailClassId = String.Empty;
@@ -579,7 +579,7 @@ namespace GARRERIA.AccUI.Prints
                 // Besides the fixed "2.0.0", the accepted versions come from three system
                 // variables, trimmed, so a new schema version can be enabled by configuration
                 // without changing code.
-                if (_root != null && (_clientversion == "2.0.0" || _clientversion == GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_HDGTGT").ToString().Trim() || _clientversion == GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_HDBH").ToString().Trim() || _clientversion == GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_PXK").ToString().Trim()))
+                if (_root != null && (_clientversion == "2.0.0" || _clientversion == GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_HDGTGT").ToString().Trim() || _clientversion == GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_HDBH").ToString().Trim() || _clientversion == GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_PXK").ToString().Trim()))
                 {
 
                     object[] _status = GetStatusPrintsConvert(GARRERIAMain, vat_tran_no, prints_id, vat_tran_serie);
@@ -712,7 +712,7 @@ namespace GARRERIA.AccUI.Prints
                     _root.ChildNodes[21].InnerText = _cdoi_date;
                 }
             }
-            else if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML"))
+            else if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
             {
                 XmlElement _root = _doc.DocumentElement["InvoiceData"];
                 _root.FirstChild.InnerText = "true";

@@ -69,8 +69,8 @@ namespace GARRERIA.AccUI.Prints
                     // the TTKhac/TTin extension block below may be added.
                     String tdiep_dulieu = node.ChildNodes[0].ChildNodes[0].InnerText;
 
-                    if (node != null && (tdiep_dulieu == "2.0.0" || tdiep_dulieu == (GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_HDGTGT")).ToString().Trim()
-                        || tdiep_dulieu == (GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_HDBH")).ToString().Trim() || tdiep_dulieu == (GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_PXK")).ToString().Trim()))
+                    if (node != null && (tdiep_dulieu == "2.0.0" || tdiep_dulieu == (GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_HDGTGT")).ToString().Trim()
+                        || tdiep_dulieu == (GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_HDBH")).ToString().Trim() || tdiep_dulieu == (GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_PXK")).ToString().Trim()))
                     {
                         XmlNode TTKhac = xmldoc.DocumentElement["DLHDon"].ChildNodes[2];
                         // Counted before appending, so this count is the index the new TTin
@@ -135,7 +135,7 @@ namespace GARRERIA.AccUI.Prints
             {
                 // Without the new-XML setting only the "InvoiceData" layout is expected; with it
                 // the "inv:" layout is tried first, falling back to "InvoiceData".
-                if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML"))
+                if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
                 {
                     XmlNode node = xmldoc.DocumentElement["InvoiceData"];
                     if (tran_type == PrintsDeleteType.DELETE)
@@ -327,7 +327,7 @@ namespace GARRERIA.AccUI.Prints
                 // Gas totals take every row whose item class differs from the VB_ITEM_CLASS
                 // setting; SumShell takes exactly those rows, so the two totals together cover all
                 // non-null rows.
-                if (row["ITEM_CLASS_ID"].ToString() !=  ((garreriaMain.SystemVars.GetSystemVars("VB_ITEM_CLASS"))).ToString() && row[fieldname] != DBNull.Value)
+                if (row["ITEM_CLASS_ID"].ToString() !=  ((garreriaMain.SystemVars.GetSystemVar("VB_ITEM_CLASS"))).ToString() && row[fieldname] != DBNull.Value)
                 {
                     value += (decimal)row[fieldname];
                 }
@@ -339,7 +339,7 @@ namespace GARRERIA.AccUI.Prints
             decimal value = 0;
             foreach (DataRow row in dt.Rows)
             {
-                if (row["ITEM_CLASS_ID"].ToString() == ((garreriaMain.SystemVars.GetSystemVars("VB_ITEM_CLASS"))).ToString() && row[fieldname] != DBNull.Value)
+                if (row["ITEM_CLASS_ID"].ToString() == ((garreriaMain.SystemVars.GetSystemVar("VB_ITEM_CLASS"))).ToString() && row[fieldname] != DBNull.Value)
                 {
                     value += (decimal)row[fieldname];
                 }
@@ -582,7 +582,7 @@ namespace GARRERIA.AccUI.Prints
             }
 
             DataRow rowprints = ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID,PR_DETAIL_NAME,TAX_FILE_NUMBER,XML_TYPE,USER_SIGN,PR_DETAIL_NAME_EN,PRINTS_SERIE,REPORT_NAME,TEMPLATE_PRINTS", "PRINTS_ID", PRINTS_ID);
-            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML")))
+            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML")))
             {
                 // The default template for the print series wins; the print's own REPORT_NAME is
                 // used when none is marked default.
@@ -631,7 +631,7 @@ namespace GARRERIA.AccUI.Prints
             string rarName = string.Empty;
             // API delivery sends one zip of the whole folder; otherwise the XML and HTML paths are
             // passed joined by ";".
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("EMAIL_BY_API"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("EMAIL_BY_API"))
             {
                 //rar
                 rarName = CompressFile(strPath, rar_name);
@@ -642,13 +642,13 @@ namespace GARRERIA.AccUI.Prints
             }
 
             string ThousandSymbol = string.Empty;
-            ThousandSymbol = (GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL")).ToString().Trim();
+            ThousandSymbol = (GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL")).ToString().Trim();
             // An empty thousand symbol becomes a space, and an empty decimal symbol becomes a
             // comma, keeping the formatted total readable.
             if (ThousandSymbol == "") ThousandSymbol = " ";
 
             string DecimalSymbol = string.Empty;
-            DecimalSymbol = (GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL")).ToString().Trim();
+            DecimalSymbol = (GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL")).ToString().Trim();
             if (DecimalSymbol == "") DecimalSymbol = ",";
 
             string TotalAmount = Functions.ConvertToString(SumColumn(voucherManaer.ObjectList[1].DataTable, "TOTAL_AMOUNT"), DecimalSymbol, ThousandSymbol);

@@ -45,7 +45,7 @@ namespace GARRERIA.AccUI.Prints
             XmlNode xReceipt = xDoc.DocumentElement["InvoiceData"];
             // The IS_NEW_XML system variable must hold a boxed bool, or the cast throws. When it
             // is true the element is looked up by its prefixed name.
-            if ((bool) GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML"))
+            if ((bool) GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
                 xReceipt = xDoc.DocumentElement["inv:invoiceData"];
             else
                 xReceipt = xDoc.DocumentElement["InvoiceData"];
@@ -531,7 +531,7 @@ namespace GARRERIA.AccUI.Prints
         public static string CallApiTCTPOST(GARRERIAMain GARRERIAMain, string listinput)
         {
             // API_TCT must be set in the system variables; a missing value throws on ToString.
-            var API_TCT = GARRERIAMain.SystemVars.GetSystemVars("API_TCT").ToString().Trim();
+            var API_TCT = GARRERIAMain.SystemVars.GetSystemVar("API_TCT").ToString().Trim();
             // The body is sent as UTF-8 with a JSON media type, so listinput must already be a
             // JSON string.
             var content = new StringContent(listinput, Encoding.UTF8);

@@ -24,11 +24,11 @@ namespace GARRERIA.AccUI.Prints
             // The thousands separator falls back to a single space when the setting is blank.
             // ConvertToString would otherwise get an empty separator, and large amounts would
             // print as one run of digits.
-            numSymbol = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+            numSymbol = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
             if (numSymbol == "") { numSymbol = " "; }
 
             string DigitSymbol = string.Empty;
-            DigitSymbol = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+            DigitSymbol = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
             // The decimal separator falls back to a comma when the setting is blank. It must then
             // differ from the thousands separator, or formatted amounts become ambiguous.
             if (DigitSymbol == "") { DigitSymbol = ","; }
@@ -78,7 +78,7 @@ namespace GARRERIA.AccUI.Prints
                 if (Return != null && Return["TRAN_CLASS"].ToString() == "POS_SALE")
                 {
                     ban.MCHang = voucherManaer.ObjectList[0].DataTable.Rows[0]["ORGANIZATION_ID"].ToString();
-                    ban.TCHang = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", voucherManaer.ObjectList[0].DataTable.Rows[0]["ORGANIZATION_ID"].ToString());
+                    ban.TCHang = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", voucherManaer.ObjectList[0].DataTable.Rows[0]["ORGANIZATION_ID"].ToString());
 
                 }
                 // Only these five columns are fetched for the buyer. Anything else the buyer block
@@ -145,7 +145,7 @@ namespace GARRERIA.AccUI.Prints
 
                     // UNIT_ID is overwritten with the unit's display name. From here on, UNIT_ID
                     // in dt2 holds a name, not a code.
-                    r["UNIT_ID"] = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", r["UNIT_ID"].ToString());
+                    r["UNIT_ID"] = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", r["UNIT_ID"].ToString());
 
                     dt2.Rows.Add(r);
                     
@@ -257,7 +257,7 @@ namespace GARRERIA.AccUI.Prints
 
                         // The METHOD_IE_SHELL_GAS check is skipped when the setting is empty, so
                         // an empty list never forces every line into class "01".
-                        if (GARRERIAMain.SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString() != string.Empty && Functions.InListAbsolute(tmprow["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString()))
+                        if (GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString() != string.Empty && Functions.InListAbsolute(tmprow["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString()))
                         {
                             tmprow["ITEM_CLASS_ID"] = "01";
                         }
@@ -490,11 +490,11 @@ namespace GARRERIA.AccUI.Prints
                         // lookup is made with a name.
                         if (recdr["UNIT_ID_WH"].ToString() == string.Empty)
                         {
-                            hhdvu.DVTinh = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", recdr["UNIT_ID"].ToString());
+                            hhdvu.DVTinh = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", recdr["UNIT_ID"].ToString());
                         }
                         else
                         {
-                            hhdvu.DVTinh = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", recdr["UNIT_ID_WH"].ToString());
+                            hhdvu.DVTinh = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", recdr["UNIT_ID_WH"].ToString());
                         }
 
                         // Lines with operation 11180101 are shown with positive figures unless
@@ -679,7 +679,7 @@ namespace GARRERIA.AccUI.Prints
                         rowinfo1 = new TTin();
                         rowinfo1.TTruong = "TDVTVB";
                         rowinfo1.KDLieu = "string";
-                        rowinfo1.DLieu = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", recdr["UNIT_ID_WH"].ToString());
+                        rowinfo1.DLieu = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", recdr["UNIT_ID_WH"].ToString());
                         rowinfo.Add(rowinfo1);
 
                         rowinfo1 = new TTin();
@@ -758,19 +758,19 @@ namespace GARRERIA.AccUI.Prints
                         // For a negative total the words begin with "Âm" from the number reader.
                         // It is swapped for the decrease wording so the total reads as an
                         // adjustment, not as a negative amount.
-                        totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"))).Replace("Âm", "Điều chỉnh giảm");
+                        totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"))).Replace("Âm", "Điều chỉnh giảm");
                     }
                     else
                     {
-                        totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                        totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                     }
                     if (totalamountgas < 0)
                     {
-                        totalgasstring = new GARRERIAReadNumberVN().DocRenbevan(totalamountgas, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"))).Replace("Âm", "Điều chỉnh giảm");
+                        totalgasstring = new GARRERIAReadNumberVN().DocRenbevan(totalamountgas, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"))).Replace("Âm", "Điều chỉnh giảm");
                     }
                     else
                     {
-                        totalgasstring = new GARRERIAReadNumberVN().DocRenbevan(totalamountgas, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                        totalgasstring = new GARRERIAReadNumberVN().DocRenbevan(totalamountgas, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                     }
 
                 }
@@ -783,8 +783,8 @@ namespace GARRERIA.AccUI.Prints
                     totalmoney = Math.Round(SumColumn(dt3, "TOTAL_AMOUNT"), 0);
                     totalvatamount = Math.Round(SumGas(dt3, "VAT_TAX_AMOUNT", voucherManaer, GARRERIAMain), 0);
                     discountvatamount = Math.Round(SumColumn(dt3, "DISCOUNT_AMOUNT"), 0);
-                    totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
-                    totalgasstring = new GARRERIAReadNumberVN().DocRenbevan(totalamountgas, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                    totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
+                    totalgasstring = new GARRERIAReadNumberVN().DocRenbevan(totalamountgas, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
 
                 }
 
@@ -822,13 +822,13 @@ namespace GARRERIA.AccUI.Prints
                         }
                         if (SumColumn(dt3, "TOTAL_AMOUNT") < 0 && vatadjusttable.Rows.Count == 0)
                         {
-                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
                         // totalamountgas was already made positive just above, so this condition
                         // can only hold when the earlier flip did not apply.
                         if (totalamountgas < 0 && vatadjusttable.Rows.Count == 0)
                         {
-                            totalgasstring = new GARRERIAReadNumberVN().DocRenbevan(totalamountgas * -1, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                            totalgasstring = new GARRERIAReadNumberVN().DocRenbevan(totalamountgas * -1, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
 
                         if (rptreference.Tables["TBL_CHECK"].Rows[0]["ITEM_OP_ID"].ToString() == "11180101" && Convert.ToDecimal(rptreference.Tables["TBL_CHECK"].Rows[0]["AMOUNT"]) < 0 && vatadjusttable.Rows.Count == 0)
@@ -922,15 +922,15 @@ namespace GARRERIA.AccUI.Prints
                 // comparison.
                 if ((GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString())) == GARRERIA.ShareBusiness.Prints.TemplatePrints.MAU1)
                 {
-                    ttc.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_HDGTGT").ToString();
+                    ttc.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_HDGTGT").ToString();
                 }
                 else if ((GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString())) == GARRERIA.ShareBusiness.Prints.TemplatePrints.MAU2)
                 {
-                    ttc.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_HDBH").ToString();
+                    ttc.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_HDBH").ToString();
                 }
                 else if ((GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString())) == GARRERIA.ShareBusiness.Prints.TemplatePrints.MAU6)
                 {
-                    ttc.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_PXK").ToString();
+                    ttc.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_PXK").ToString();
                 }
                 else
                 {
@@ -941,7 +941,7 @@ namespace GARRERIA.AccUI.Prints
                 ttc.SHDon = voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_NO"].ToString();
                 ttc.NLap = ((DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"]).ToString("yyyy-MM-dd");
                 ttc.KHHDon = printrow["PRINTS_SERIE"].ToString();
-                ttc.HTTToan = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
+                ttc.HTTToan = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
                 ttc.DVTTe = voucherManaer.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString();
                 // The exchange rate is rounded to a whole number, so fractional rates lose their
                 // decimals in this layout.
@@ -1114,8 +1114,8 @@ namespace GARRERIA.AccUI.Prints
 
                 DateTime date = (DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"];
 
-                string nlchu = GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + date.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + date.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + date.Year;
-                string nlchuE = GARRERIAMain.MsgManager.GetMessage("MSG_DAY2") + " " + date.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH2") + " " + date.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR2") + " " + date.Year;
+                string nlchu = GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + date.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + date.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + date.Year;
+                string nlchuE = GARRERIAMain.MsgManager.Localize("MSG_DAY2") + " " + date.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH2") + " " + date.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR2") + " " + date.Year;
 
                 List<TTin> ttkhac = new List<TTin>();
                 TTin ttkhac1 = new TTin();
@@ -1222,7 +1222,7 @@ namespace GARRERIA.AccUI.Prints
                 ttkhac1 = new TTin();
                 ttkhac1.TTruong = "TKho";
                 ttkhac1.KDLieu = "string";
-                ttkhac1.DLieu = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", voucherManaer.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+                ttkhac1.DLieu = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", voucherManaer.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
                 ttkhac.Add(ttkhac1);
 
                 ttkhac1 = new TTin();
@@ -1270,7 +1270,7 @@ namespace GARRERIA.AccUI.Prints
                 ttkhac1 = new TTin();
                 ttkhac1.TTruong = "DVi";
                 ttkhac1.KDLieu = "string";
-                ttkhac1.DLieu = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
+                ttkhac1.DLieu = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
                 ttkhac.Add(ttkhac1);
 
                 ttkhac1 = new TTin();
@@ -1320,7 +1320,7 @@ namespace GARRERIA.AccUI.Prints
             {
                 // The invoiceData layout is used when IS_NEW_XML is set, except for report
                 // RPT_HD01, which always takes the oldest layout.
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML") && report_name != "RPT_HD01")
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML") && report_name != "RPT_HD01")
                 {
                     invoiceData invoice = new invoiceData();
 
@@ -1376,7 +1376,7 @@ namespace GARRERIA.AccUI.Prints
                     invoice.buyerCode = voucherManaer.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString();
 
                     GARRERIA.ShareBusiness.Prints.payment paymentobj = new ShareBusiness.Prints.payment();
-                    paymentobj.paymentMethodName = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
+                    paymentobj.paymentMethodName = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
                     paymentobj.paymentAmount = string.Empty;
 
                     invoice.payments = paymentobj;
@@ -1399,7 +1399,7 @@ namespace GARRERIA.AccUI.Prints
                         DataRow r = dt2.NewRow();
                         r.ItemArray = (object[])tmprow.ItemArray.Clone();
 
-                        r["UNIT_ID"] = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", r["UNIT_ID"].ToString());
+                        r["UNIT_ID"] = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", r["UNIT_ID"].ToString());
 
                         dt2.Rows.Add(r);
                     }
@@ -1495,7 +1495,7 @@ namespace GARRERIA.AccUI.Prints
                                 tmprow["ITEM_CLASS_ID"] = "01";
                             }
 
-                            if (GARRERIAMain.SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString() != string.Empty && Functions.InListAbsolute(tmprow["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString()))
+                            if (GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString() != string.Empty && Functions.InListAbsolute(tmprow["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString()))
                             {
                                 tmprow["ITEM_CLASS_ID"] = "01";
                             }
@@ -1565,7 +1565,7 @@ namespace GARRERIA.AccUI.Prints
                     int count = 0;
                     foreach (var row in dt2.Rows)
                     {
-                        if (((DataRow)row)["ITEM_CLASS_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVars("VB_ITEM_CLASS").ToString().Trim())
+                        if (((DataRow)row)["ITEM_CLASS_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString().Trim())
                         {
                             count++;
                         }
@@ -1712,7 +1712,7 @@ namespace GARRERIA.AccUI.Prints
                             itemobj.unitCode = recdr["UNIT_ID"].ToString();
 
                             itemobj.unitCodeWh = recdr["UNIT_ID_WH"].ToString();
-                            itemobj.unitName = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", recdr["UNIT_ID"].ToString());
+                            itemobj.unitName = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", recdr["UNIT_ID"].ToString());
 
                             itemobj.unitPrice = (decimal)recdr["UNIT_PRICE"];
                             // The quantity shown is the warehouse quantity unless the header has a
@@ -1758,7 +1758,7 @@ namespace GARRERIA.AccUI.Prints
 
                             itemvbobj.itemName = recdr["DESCRIPTION"].ToString();
                             itemvbobj.unitCode = recdr["UNIT_ID"].ToString();
-                            itemvbobj.unitName = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", recdr["UNIT_ID"].ToString());
+                            itemvbobj.unitName = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", recdr["UNIT_ID"].ToString());
                             itemvbobj.unitPrice = (decimal)recdr["UNIT_PRICE"];
                             itemvbobj.quantityIssue = (decimal)recdr["QUANTITY_ISSUE"];
                             itemvbobj.quantityReceipt = (decimal)recdr["QUANTITY_RECEIPT"];
@@ -1837,11 +1837,11 @@ namespace GARRERIA.AccUI.Prints
                         }
                         if (SumColumn(dt2, "TOTAL_AMOUNT") < 0)
                         {
-                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
                         else
                         {
-                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
                         
                     }
@@ -1889,11 +1889,11 @@ namespace GARRERIA.AccUI.Prints
                         }
                         if (SumColumn(dt3, "TOTAL_AMOUNT") < 0)
                         {
-                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
                         else
                         {
-                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
                         
                     }
@@ -1939,10 +1939,10 @@ namespace GARRERIA.AccUI.Prints
                     #endregion
 
                     invoice.userDefines = GARRERIAMain.UserInfo.UserName;
-                    invoice.sellerLegalName2 = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
+                    invoice.sellerLegalName2 = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
                     invoice.buyerContactPersonName = voucherManaer.ObjectList[0].DataTable.Rows[0]["CONTACT_PERSON"].ToString(); 
                     invoice.warehouseCode = voucherManaer.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString();
-                    invoice.warehouseName = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", voucherManaer.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+                    invoice.warehouseName = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", voucherManaer.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
                     
                     invoice.totalAmountShell = totalshellamount;
                     invoice.signName = string.Empty;
@@ -1958,20 +1958,20 @@ namespace GARRERIA.AccUI.Prints
                     invoice.itemSoureId = itemsoureid;
                     // Ngày
                     DateTime date = (DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
-                    string nlchu = GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + date.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + date.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + date.Year;
+                    string nlchu = GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + date.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + date.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + date.Year;
                     invoice.submittedDateString = nlchu;
                     invoice.itemopCode = voucherManaer.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString();
                    
-                    invoice.shippingmethodName = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_SHIPPING_METHOD"), "DM_SHIPPING_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["SHIPPING_METHOD_ID"].ToString());
+                    invoice.shippingmethodName = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_SHIPPING_METHOD"), "DM_SHIPPING_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["SHIPPING_METHOD_ID"].ToString());
                     invoice.IsConvert = false;
                     invoice.IsIni = false;
                     invoice.IsPhathanh = false;
                     DateTime vatdate = (DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"];
-                    string vatnlchu = GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + vatdate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + vatdate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + vatdate.Year;
+                    string vatnlchu = GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + vatdate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + vatdate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + vatdate.Year;
                     invoice.invoiceIssuedDateString = vatnlchu;
                     invoice.convertName = string.Empty;
                     invoice.convertDate = string.Empty;
-                    string vatnlchuE = GARRERIAMain.MsgManager.GetMessage("MSG_DAY2") + " " + vatdate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH2") + " " + vatdate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR2") + " " + vatdate.Year;
+                    string vatnlchuE = GARRERIAMain.MsgManager.Localize("MSG_DAY2") + " " + vatdate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH2") + " " + vatdate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR2") + " " + vatdate.Year;
                     invoice.invoiceIssuedDateString2 = vatnlchuE;
                     string comment_rep = string.Empty;
                     if (vatreplacetable.Rows.Count > 0)
@@ -2019,7 +2019,7 @@ namespace GARRERIA.AccUI.Prints
                         invoice.driverName = string.Empty;
                     }
                     DateTime signeddate = Functions.GetDateTimeServer(GARRERIAMain).Date;
-                    string signeddatestring = GARRERIAMain.MsgManager.GetMessage("MSG_DAY").ToLower() + " " + signeddate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH").ToLower() + " " + signeddate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR").ToLower() + " " + signeddate.Year;
+                    string signeddatestring = GARRERIAMain.MsgManager.Localize("MSG_DAY").ToLower() + " " + signeddate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH").ToLower() + " " + signeddate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR").ToLower() + " " + signeddate.Year;
                     invoice.signedDateString = signeddatestring;
                     invoice.sellerFax = printrow["FAX"].ToString();
                     if (Is_Cancel)
@@ -2049,7 +2049,7 @@ namespace GARRERIA.AccUI.Prints
                     seller.Bank_Name = printrow["BANK_NAME"].ToString();
                     seller.Bank_Account = printrow["BANK_ACCOUNT"].ToString();
                     seller.Pr_Detail_Name2 = printrow["PR_DETAIL_NAME2"].ToString();
-                    seller.Organization_Name = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
+                    seller.Organization_Name = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_ORGANIZATION"), "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
                     seller.User_Name = GARRERIAMain.UserInfo.UserName;
                     DataRow prdetailobj = ObjectBase.GetRowByID(GARRERIAMain, "DM_PR_DETAIL", "PHONE,FAX,BANK_ACCOUNT,BANK_NAME", "PR_DETAIL_ID", voucherManaer.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
                     GARRERIA.ShareBusiness.Prints.BuyerObject buyer = new ShareBusiness.Prints.BuyerObject();
@@ -2073,7 +2073,7 @@ namespace GARRERIA.AccUI.Prints
                         buyer.Fax = string.Empty;
                     }
                     buyer.Contact_Person = voucherManaer.ObjectList[0].DataTable.Rows[0]["CONTACT_PERSON"].ToString();
-                    buyer.Payment_Method_Name = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
+                    buyer.Payment_Method_Name = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
                     if (prdetailobj != null)
                     {
                         buyer.Bank_Account = prdetailobj["BANK_ACCOUNT"].ToString();
@@ -2092,7 +2092,7 @@ namespace GARRERIA.AccUI.Prints
                     }
                     buyer.Comments = voucherManaer.ObjectList[0].DataTable.Rows[0]["COMMENTS"].ToString();
                     buyer.Warehouse_Id = voucherManaer.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString();
-                    buyer.Warehouse_Name = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", voucherManaer.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+                    buyer.Warehouse_Name = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", voucherManaer.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
                     buyer.Id = voucherManaer.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString();
                     string item_source_id = string.Empty;
                     if ((bool)voucherManaer.GetConfigValue("ITEM_SOURCE_ID_ON_HEADER")) {
@@ -2103,10 +2103,10 @@ namespace GARRERIA.AccUI.Prints
                     buyer.Item_Source_Id = item_source_id;
                     // Format Ngày xuất hóa đơn
                     DateTime date = (DateTime)voucherManaer.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
-                    string nlchu = GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + date.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + date.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + date.Year;
+                    string nlchu = GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + date.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + date.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + date.Year;
                     buyer.String_Tran_Date = nlchu;
                     buyer.Item_Op_Id = voucherManaer.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString();
-                    buyer.Shipping_Method_Name = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_SHIPPING_METHOD"), "DM_SHIPPING_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["SHIPPING_METHOD_ID"].ToString());
+                    buyer.Shipping_Method_Name = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_SHIPPING_METHOD"), "DM_SHIPPING_METHOD", voucherManaer.ObjectList[0].DataTable.Rows[0]["SHIPPING_METHOD_ID"].ToString());
                     #region
                     List<ShareBusiness.Prints.ItemObject> items = new List<ShareBusiness.Prints.ItemObject>();
                     List<ShareBusiness.Prints.ItemVBObject> itemvbs = new List<ShareBusiness.Prints.ItemVBObject>();
@@ -2124,7 +2124,7 @@ namespace GARRERIA.AccUI.Prints
                         DataRow r = dt2.NewRow();
                         r.ItemArray = (object[])tmprow.ItemArray.Clone();
 
-                        r["UNIT_ID"] = GARRERIAMain.TableManager.GetNameFieldValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", r["UNIT_ID"].ToString());
+                        r["UNIT_ID"] = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", r["UNIT_ID"].ToString());
 
                         dt2.Rows.Add(r);
                     }
@@ -2222,7 +2222,7 @@ namespace GARRERIA.AccUI.Prints
                                 tmprow["ITEM_CLASS_ID"] = "01";
                             }
 
-                            if (GARRERIAMain.SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString() != string.Empty && Functions.InListAbsolute(tmprow["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString()))
+                            if (GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString() != string.Empty && Functions.InListAbsolute(tmprow["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString()))
                             {
                                 tmprow["ITEM_CLASS_ID"] = "01";
                             }
@@ -2291,7 +2291,7 @@ namespace GARRERIA.AccUI.Prints
                     int count = 0;
                     foreach (var row in dt2.Rows)
                     {
-                        if (((DataRow)row)["ITEM_CLASS_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVars("VB_ITEM_CLASS").ToString().Trim())
+                        if (((DataRow)row)["ITEM_CLASS_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString().Trim())
                         {
                             count++;
                         }
@@ -2518,11 +2518,11 @@ namespace GARRERIA.AccUI.Prints
                         }
                         if (SumColumn(dt2, "TOTAL_AMOUNT") < 0)
                         {
-                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
                         else
                         {
-                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
 
                     }
@@ -2570,11 +2570,11 @@ namespace GARRERIA.AccUI.Prints
                         }
                         if (SumColumn(dt3, "TOTAL_AMOUNT") < 0)
                         {
-                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
                         else
                         {
-                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT")));
+                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
 
                     }
@@ -2657,7 +2657,7 @@ namespace GARRERIA.AccUI.Prints
                         InvoiceData.Is_Ini = false;
                         InvoiceData.Is_Phathanh = false;
                         DateTime vatdate = vat_date;
-                        string vatnlchu = GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + vatdate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + vatdate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + vatdate.Year;
+                        string vatnlchu = GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + vatdate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + vatdate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + vatdate.Year;
                         InvoiceData.String_Vat_Tran_Date = vatnlchu;
                         InvoiceData.Converter_Name = string.Empty;
                         InvoiceData.Convert_Date = string.Empty;
@@ -2672,7 +2672,7 @@ namespace GARRERIA.AccUI.Prints
                             InvoiceData.Is_Rep = false;
                         }
 
-                        vatnlchu = GARRERIAMain.MsgManager.GetMessage("MSG_DAY2") + " " + vatdate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH2") + " " + vatdate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR2") + " " + vatdate.Year;
+                        vatnlchu = GARRERIAMain.MsgManager.Localize("MSG_DAY2") + " " + vatdate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH2") + " " + vatdate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR2") + " " + vatdate.Year;
                         InvoiceData.String_Vat_Tran_Date2 = vatnlchu;
                         InvoiceData.Comment_Rep = comment_rep;
                         string comment_edit = string.Empty;
@@ -2718,7 +2718,7 @@ namespace GARRERIA.AccUI.Prints
                         }
                         InvoiceData.Sign_Date = GARRERIA.Base.Utilities.Functions.ConvertDateToString(Functions.GetDateTimeServer(GARRERIAMain).Date);
                         DateTime signeddate = Functions.GetDateTimeServer(GARRERIAMain).Date;
-                        string signeddatestring = GARRERIAMain.MsgManager.GetMessage("MSG_DAY").ToLower() + " " + signeddate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH").ToLower() + " " + signeddate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR").ToLower() + " " + signeddate.Year;
+                        string signeddatestring = GARRERIAMain.MsgManager.Localize("MSG_DAY").ToLower() + " " + signeddate.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH").ToLower() + " " + signeddate.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR").ToLower() + " " + signeddate.Year;
                         InvoiceData.String_Sign_Date = signeddatestring;
                         InvoiceData.Sign_Name = string.Empty;
                         InvoiceData.Comments = voucherManaer.ObjectList[0].DataTable.Rows[0]["COMMENTS2"].ToString();

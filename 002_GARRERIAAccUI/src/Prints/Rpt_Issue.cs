@@ -75,14 +75,14 @@ namespace GARRERIA.AccUI.Prints
                 rowReport.ItemArray = (object[])row.ItemArray.Clone();
                 // The unit code is replaced with its name in place. From here on UNIT_ID in the
                 // report holds a display name and no longer a code.
-                rowReport["UNIT_ID"] = GARRERIAMain.TableManager.GetNameFieldValue(
+                rowReport["UNIT_ID"] = GARRERIAMain.TableManager.GetRowValue(
                     ManagerBase.DataSet.Tables["DM_UNIT"],
                     "DM_UNIT",
                     rowReport["UNIT_ID"].ToString());
 
                 // The employee lookup reads the table through GetDm, while the unit lookup reads
                 // it straight from the manager's DataSet.
-                rowReport["EMPLOYEE_NAME"] = GARRERIAMain.TableManager.GetNameFieldValue(
+                rowReport["EMPLOYEE_NAME"] = GARRERIAMain.TableManager.GetRowValue(
                     ManagerBase.GetDm("HR_EMPLOYEE_INFO"),
                     "HR_EMPLOYEE_INFO",
                     rowReport["EMPLOYEE_ID"].ToString());
@@ -105,26 +105,26 @@ namespace GARRERIA.AccUI.Prints
         {
             // Neither decimal setting is read in any case except STRING_AMOUNT, which uses
             // intCurrency.
-            int intCurrency = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int intCurrencyOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int intCurrency = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int intCurrencyOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             Prints_IssueManager manager = (Prints_IssueManager)ManagerBase;
             
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "COMPANY_ADDRESS":
                     // The three parts are always joined with commas, so a blank district still
                     // leaves two commas side by side.
-                    return GARRERIAMain.SystemVars.GetSystemVars("ADDRESS").ToString().Trim() + ","
-                        + GARRERIAMain.SystemVars.GetSystemVars("DISTRICT").ToString().Trim() + ","
-                        + GARRERIAMain.SystemVars.GetSystemVars("CITY").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("ADDRESS").ToString().Trim() + ","
+                        + GARRERIAMain.SystemVars.GetSystemVar("DISTRICT").ToString().Trim() + ","
+                        + GARRERIAMain.SystemVars.GetSystemVar("CITY").ToString().Trim();
                 case "COMPANY_PHONE":
-                    return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                 case "COMPANY_FAX":
-                    return GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
 
                 case "TRAN_NO":
                     return manager.ObjectList[0].DataTable.Rows[0]["TRAN_NO"].ToString();
@@ -148,11 +148,11 @@ namespace GARRERIA.AccUI.Prints
                 case "COMMENTS":
                     return manager.ObjectList[0].DataTable.Rows[0]["COMMENTS"].ToString();
                 case "WAREHOUSE_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_WAREHOUSE"],
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_WAREHOUSE"],
                                                                   "DM_WAREHOUSE",
                                                                   manager.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
                 case "RECEIVE_WAREHOUSE_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_WAREHOUSE"],
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_WAREHOUSE"],
                                                                   "DM_WAREHOUSE",
                                                                   manager.ObjectList[0].DataTable.Rows[0]["RECEIVE_WAREHOUSE_ID"].ToString());
 
@@ -162,16 +162,16 @@ namespace GARRERIA.AccUI.Prints
                     return manager.DataSet.Tables["DM_WAREHOUSE"].Rows.Find(manager.ObjectList[0].DataTable.Rows[0]["RECEIVE_WAREHOUSE_ID"])["ORGANIZATION_ID"
                         ].ToString();
                 case "RECEIVE_ORGANIZATION_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_ORGANIZATION"],
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_ORGANIZATION"],
                                                                   "DM_ORGANIZATION",
                                                                   manager.DataSet.Tables["DM_WAREHOUSE"].Rows.Find(manager.ObjectList[0].DataTable.Rows[0]["RECEIVE_WAREHOUSE_ID"])["ORGANIZATION_ID"].ToString());
                 case "ORGANIZATION_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_ORGANIZATION"],
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_ORGANIZATION"],
                                                                   "DM_ORGANIZATION",
                                                                   manager.ObjectList[0].DataTable.Rows[0]["ORGANIZATION_ID"].ToString());
 
                 case "EMPLOYEE_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["HR_EMPLOYEE_INFO"],
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["HR_EMPLOYEE_INFO"],
                                                                   "HR_EMPLOYEE_INFO",
                                                                   manager.ObjectList[0].DataTable.Rows[0]["EMPLOYEE_ID"].ToString());
                 
@@ -179,7 +179,7 @@ namespace GARRERIA.AccUI.Prints
                     return manager.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString();
 
                 case "ITEM_OP_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_ITEM_OP"],
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_ITEM_OP"],
                                                                   "DM_ITEM_OP",
                                                                   manager.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString());
 
@@ -198,30 +198,30 @@ namespace GARRERIA.AccUI.Prints
                     return manager.ObjectList[0].DataTable.Rows[0]["EXPENSE_ID"].ToString();
 
                 case "EXPENSE_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_EXPENSE"],
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_EXPENSE"],
                                                                   "DM_EXPENSE",
                                                                   manager.ObjectList[0].DataTable.Rows[0]["EXPENSE_ID"].ToString());
 
                 case "JOB_ID":
                     // JOB_ID returns a looked-up name here, not the raw code, while JOB_NAME
                     // builds a message key with the EXPORT_TYPE_ prefix from the job code.
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_JOB"],
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_JOB"],
                                                                   "DM_JOB",
                                                                   manager.ObjectList[0].DataTable.Rows[0]["JOB_ID"].ToString());
                 case "JOB_NAME":
-                    return GARRERIAMain.MsgManager.GetMessage("EXPORT_TYPE_" + manager.ObjectList[0].DataTable.Rows[0]["JOB_ID"].ToString());
+                    return GARRERIAMain.MsgManager.Localize("EXPORT_TYPE_" + manager.ObjectList[0].DataTable.Rows[0]["JOB_ID"].ToString());
 			
                 case "EXPORT_TYPE_ID":
                     return manager.ObjectList[0].DataTable.Rows[0]["EXPORT_TYPE_ID"].ToString();
 
                 case "EXPORT_TYPE_NAME":
-                    return GARRERIAMain.MsgManager.GetMessage("EXPORT_TYPE_" + manager.ObjectList[0].DataTable.Rows[0]["EXPORT_TYPE_ID"].ToString());
+                    return GARRERIAMain.MsgManager.Localize("EXPORT_TYPE_" + manager.ObjectList[0].DataTable.Rows[0]["EXPORT_TYPE_ID"].ToString());
 			
                 case "ACCOUNT_ID_DEBIT":
                     return manager.ObjectList[0].DataTable.Rows[0]["ACCOUNT_ID_DEBIT"].ToString();
 
                 case "ACCOUNT_NAME_DEBIT":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_ACCOUNT"],
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_ACCOUNT"],
                                                                   "DM_ACCOUNT",
                                                                   manager.ObjectList[0].DataTable.Rows[0]["ACCOUNT_ID_DEBIT"].ToString());
 
@@ -229,7 +229,7 @@ namespace GARRERIA.AccUI.Prints
                     return manager.ObjectList[0].DataTable.Rows[0]["ACCOUNT_ID_CREDIT"].ToString();
 
                 case "ACCOUNT_NAME_CREDIT":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_ACCOUNT"],
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_ACCOUNT"],
                                                                   "DM_ACCOUNT",
                                                                   manager.ObjectList[0].DataTable.Rows[0]["ACCOUNT_ID_CREDIT"].ToString());
 

@@ -79,18 +79,18 @@ namespace GARRERIA.AccUI.Prints
 			switch (paraname) 
 			{
 				case "COMPANY_NAME":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
 				case "COMPANY_ADDRESS":
                     // Joins the address, district and city with commas; an empty part still leaves
                     // its comma.
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("ADDRESS").ToString().Trim() + "," + base.GARRERIAMain.SystemVars.GetSystemVars("DISTRICT").ToString().Trim()
-                          + "," + base.GARRERIAMain.SystemVars.GetSystemVars("CITY").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("ADDRESS").ToString().Trim() + "," + base.GARRERIAMain.SystemVars.GetSystemVar("DISTRICT").ToString().Trim()
+                          + "," + base.GARRERIAMain.SystemVars.GetSystemVar("CITY").ToString().Trim();
 				case "COMPANY_PHONE":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
 				case "COMPANY_FAX":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
 				case "COMPANY_TAX_FILE_NUMBER":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
                 case "SERI_NO":
                     return mSeri_No.ToString();
                 case "PRINTS_ID":

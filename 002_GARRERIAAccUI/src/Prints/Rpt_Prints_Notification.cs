@@ -60,10 +60,10 @@ namespace GARRERIA.AccUI.Prints
                 // The code is overwritten with a message looked up by a prefixed key, for example
                 // type 2 gives the key "PRINTS_NOTITYPE_2". The column must accept string values
                 // for this to work.
-                rowReport["PRINTS_TYPE_ID"] = GARRERIAMain.MsgManager.GetMessage("PRINTS_NOTITYPE_"+rowReport["PRINTS_TYPE_ID"].ToString());
+                rowReport["PRINTS_TYPE_ID"] = GARRERIAMain.MsgManager.Localize("PRINTS_NOTITYPE_"+rowReport["PRINTS_TYPE_ID"].ToString());
                 // The same in-place swap is made for the notification type, so the report shows
                 // labels, not codes.
-                rowReport["NOTIFICATION_TYPE"] = GARRERIAMain.MsgManager.GetMessage("NOTIFICATION_TYPE_" + rowReport["NOTIFICATION_TYPE"].ToString());
+                rowReport["NOTIFICATION_TYPE"] = GARRERIAMain.MsgManager.Localize("NOTIFICATION_TYPE_" + rowReport["NOTIFICATION_TYPE"].ToString());
                 dtReport.Rows.Add(rowReport);
             }
             dtReport.AcceptChanges();
@@ -78,28 +78,28 @@ namespace GARRERIA.AccUI.Prints
         /// </summary>
         protected override string GetParameter(string paraname)
         {
-            int intCurrency = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int intCurrencyOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int intCurrency = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int intCurrencyOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             Prints_NotificationManager manager = (Prints_NotificationManager)ManagerBase;
 
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "COMPANY_ADDRESS":
-                    return GARRERIAMain.SystemVars.GetSystemVars("ADDRESS").ToString().Trim() + ","
-                        + GARRERIAMain.SystemVars.GetSystemVars("DISTRICT").ToString().Trim() + ","
-                        + GARRERIAMain.SystemVars.GetSystemVars("CITY").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("ADDRESS").ToString().Trim() + ","
+                        + GARRERIAMain.SystemVars.GetSystemVar("DISTRICT").ToString().Trim() + ","
+                        + GARRERIAMain.SystemVars.GetSystemVar("CITY").ToString().Trim();
                 // COMPANY_EMAIL is not in the parameter list, so this case is not reached through
                 // it. Unlike the other company fields, the value is not trimmed.
                 case "COMPANY_EMAIL":
-                    return GARRERIAMain.SystemVars.GetSystemVars("EMAIL").ToString();
+                    return GARRERIAMain.SystemVars.GetSystemVar("EMAIL").ToString();
                 case "COMPANY_PHONE":
-                    return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                 case "COMPANY_FAX":
-                    return GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
 
                 case "TRAN_NO":
                     return manager.ObjectList[0].DataTable.Rows[0]["TRAN_NO"].ToString();
@@ -110,7 +110,7 @@ namespace GARRERIA.AccUI.Prints
                 case "COMMENTS":
                     return manager.ObjectList[0].DataTable.Rows[0]["COMMENTS"].ToString();
                 case "ORGANIZATION_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_ORGANIZATION"],
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_ORGANIZATION"],
                                                                   "DM_ORGANIZATION",
                                                                   manager.ObjectList[0].DataTable.Rows[0]["ORGANIZATION_ID"].ToString());
                 case "PR_DETAIL_ID":
@@ -127,7 +127,7 @@ namespace GARRERIA.AccUI.Prints
                 case "TK_TYPE":
                     // The type code becomes a translated label through a "TK_TYPE_" prefixed
                     // message key.
-                    return GARRERIAMain.MsgManager.GetMessage("TK_TYPE_" + manager.ObjectList[0].DataTable.Rows[0]["TK_TYPE"].ToString());
+                    return GARRERIAMain.MsgManager.Localize("TK_TYPE_" + manager.ObjectList[0].DataTable.Rows[0]["TK_TYPE"].ToString());
                 case "MCQT_TRAN_NO":
                     return manager.ObjectList[0].DataTable.Rows[0]["MCQT_TRAN_NO"].ToString();
                 case "MCQT_TRAN_DATE":
@@ -137,7 +137,7 @@ namespace GARRERIA.AccUI.Prints
                     return manager.ObjectList[0].DataTable.Rows[0]["VAT_PR_DETAIL_ID"].ToString();
                 case "VAT_PR_DETAIL_NAME":
                     // The VAT detail name is looked up in DM_VAT_COMPANY, not DM_PR_DETAIL.
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_VAT_COMPANY"],
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_VAT_COMPANY"],
                                                                   "DM_VAT_COMPANY",
                                                                   manager.ObjectList[0].DataTable.Rows[0]["VAT_PR_DETAIL_ID"].ToString());
                 case "CONTACT_PERSON":

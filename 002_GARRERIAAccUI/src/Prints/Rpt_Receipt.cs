@@ -73,8 +73,8 @@ namespace GARRERIA.AccUI.Prints
                 newRow.ItemArray = (object[])dr.ItemArray.Clone();
                 // UNIT_ID is overwritten with the unit's display name, so the printed column shows
                 // a name rather than the key. The source row keeps the original ID.
-                newRow["UNIT_ID"] = GARRERIAMain.TableManager.GetNameFieldValue(ManagerBase.DataSet.Tables["DM_UNIT"], "DM_UNIT", newRow["UNIT_ID"].ToString());
-                newRow["EMPLOYEE_NAME"] = GARRERIAMain.TableManager.GetNameFieldValue(ManagerBase.GetDm("HR_EMPLOYEE_INFO"), "HR_EMPLOYEE_INFO", newRow["EMPLOYEE_ID"].ToString());
+                newRow["UNIT_ID"] = GARRERIAMain.TableManager.GetRowValue(ManagerBase.DataSet.Tables["DM_UNIT"], "DM_UNIT", newRow["UNIT_ID"].ToString());
+                newRow["EMPLOYEE_NAME"] = GARRERIAMain.TableManager.GetRowValue(ManagerBase.GetDm("HR_EMPLOYEE_INFO"), "HR_EMPLOYEE_INFO", newRow["EMPLOYEE_ID"].ToString());
                 dt.Rows.Add(newRow);
                 // This only compares against the previous row, so a value that comes back after a
                 // different one is added again. A, B, A gives "A,B,A,".
@@ -83,17 +83,17 @@ namespace GARRERIA.AccUI.Prints
                     // Each new value is put in front of the list, so the labels come out in
                     // reverse order of first appearance. For example, forms A, A, B give "B,A,"
                     // before the last comma is trimmed.
-                    einv_form = GARRERIAMain.MsgManager.GetMessage("EINV_FORM_" + dr["EINV_FORM"].ToString()) + "," + einv_form;
+                    einv_form = GARRERIAMain.MsgManager.Localize("EINV_FORM_" + dr["EINV_FORM"].ToString()) + "," + einv_form;
                     einv = dr["EINV_FORM"].ToString();
                 }
                 if (printstypeTemp != dr["PRINTS_TYPE_ID"].ToString())
                 {
-                    printstype = GARRERIAMain.MsgManager.GetMessage("TEMPLATE_PRINTS_" + dr["PRINTS_TYPE_ID"].ToString()) + "," + printstype;
+                    printstype = GARRERIAMain.MsgManager.Localize("TEMPLATE_PRINTS_" + dr["PRINTS_TYPE_ID"].ToString()) + "," + printstype;
                     printstypeTemp = dr["PRINTS_TYPE_ID"].ToString();
                 }
                 if (methodformTemp != dr["METHOD_FORM"].ToString())
                 {
-                    methodform = GARRERIAMain.MsgManager.GetMessage("METHOD_FORM_" + dr["METHOD_FORM"].ToString()) + "," + methodform;
+                    methodform = GARRERIAMain.MsgManager.Localize("METHOD_FORM_" + dr["METHOD_FORM"].ToString()) + "," + methodform;
                     methodformTemp = dr["METHOD_FORM"].ToString();
                 }
            }
@@ -122,23 +122,23 @@ namespace GARRERIA.AccUI.Prints
         {
             // These are unboxed with a direct cast, so the system variables must be stored as int
             // or this throws. Only the amount-decimals value is used below.
-            int dectail = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decorig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int dectail = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decorig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             Prints_ReceiptManager manager = (Prints_ReceiptManager)ManagerBase;
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "COMPANY_ADDRESS":
-                    return GARRERIAMain.SystemVars.GetSystemVars("ADDRESS").ToString().Trim()
-                        + "," + GARRERIAMain.SystemVars.GetSystemVars("DISTRICT").ToString().Trim()
-                        + "," + GARRERIAMain.SystemVars.GetSystemVars("CITY").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("ADDRESS").ToString().Trim()
+                        + "," + GARRERIAMain.SystemVars.GetSystemVar("DISTRICT").ToString().Trim()
+                        + "," + GARRERIAMain.SystemVars.GetSystemVar("CITY").ToString().Trim();
                 case "COMPANY_PHONE":
-                    return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                 case "COMPANY_FAX":
-                    return GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
                 case "TRAN_NO":
                     return manager.ObjectList[0].DataTable.Rows[0]["TRAN_NO"].ToString();
                 case "TRAN_DATE":
@@ -153,15 +153,15 @@ namespace GARRERIA.AccUI.Prints
                 case "COMMENTS":
                     return manager.ObjectList[0].DataTable.Rows[0]["COMMENTS"].ToString();
                 case "WAREHOUSE_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE", manager.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE", manager.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
                 case "ORGANIZATION_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_ORGANIZATION"], "DM_ORGANIZATION", manager.ObjectList[0].DataTable.Rows[0]["ORGANIZATION_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_ORGANIZATION"], "DM_ORGANIZATION", manager.ObjectList[0].DataTable.Rows[0]["ORGANIZATION_ID"].ToString());
                 case "EMPLOYEE_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["HR_EMPLOYEE_INFO"], "HR_EMPLOYEE_INFO", manager.ObjectList[0].DataTable.Rows[0]["EMPLOYEE_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["HR_EMPLOYEE_INFO"], "HR_EMPLOYEE_INFO", manager.ObjectList[0].DataTable.Rows[0]["EMPLOYEE_ID"].ToString());
                 case "ITEM_OP_ID":
                     return manager.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString();
                 case "ITEM_OP_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_ITEM_OP"], "DM_ITEM_OP", manager.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_ITEM_OP"], "DM_ITEM_OP", manager.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString());
                 case "PR_DETAIL_ID":
                     return manager.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString();
                 case "PR_DETAIL_NAME":
@@ -171,19 +171,19 @@ namespace GARRERIA.AccUI.Prints
                 case "EXPENSE_ID":
                     return manager.ObjectList[0].DataTable.Rows[0]["EXPENSE_ID"].ToString();
                 case "EXPENSE_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_EXPENSE"], "DM_EXPENSE", manager.ObjectList[0].DataTable.Rows[0]["EXPENSE_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_EXPENSE"], "DM_EXPENSE", manager.ObjectList[0].DataTable.Rows[0]["EXPENSE_ID"].ToString());
                 case "JOB_ID":
                     return manager.ObjectList[0].DataTable.Rows[0]["JOB_ID"].ToString();
                 case "JOB_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_JOB"], "DM_JOB", manager.ObjectList[0].DataTable.Rows[0]["JOB_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_JOB"], "DM_JOB", manager.ObjectList[0].DataTable.Rows[0]["JOB_ID"].ToString());
                 case "ACCOUNT_ID_DEBIT":
                     return manager.ObjectList[0].DataTable.Rows[0]["ACCOUNT_ID_DEBIT"].ToString();
                 case "ACCOUNT_NAME_DEBIT":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_ACCOUNT"], "DM_ACCOUNT", manager.ObjectList[0].DataTable.Rows[0]["ACCOUNT_ID_DEBIT"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_ACCOUNT"], "DM_ACCOUNT", manager.ObjectList[0].DataTable.Rows[0]["ACCOUNT_ID_DEBIT"].ToString());
                 case "ACCOUNT_ID_CREDIT":
                     return manager.ObjectList[0].DataTable.Rows[0]["ACCOUNT_ID_CREDIT"].ToString();
                 case "ACCOUNT_NAME_CREDIT":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_ACCOUNT"], "DM_ACCOUNT", manager.ObjectList[0].DataTable.Rows[0]["ACCOUNT_ID_CREDIT"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_ACCOUNT"], "DM_ACCOUNT", manager.ObjectList[0].DataTable.Rows[0]["ACCOUNT_ID_CREDIT"].ToString());
                 case "AMOUNT":
                     // AMOUNT and STRING_AMOUNT both add up the whole detail column, so the figures
                     // and the words always describe the same total.
@@ -191,7 +191,7 @@ namespace GARRERIA.AccUI.Prints
                 case "STRING_AMOUNT":
                     return new GARRERIAReadNumberVN().DocRenbevan(((Prints_Receipt_Detail)manager.ObjectList[1]).SumColumn("AMOUNT"),GARRERIAMain.MainCurrency,dectail);
                 case "TK_FORM":
-                    return GARRERIAMain.MsgManager.GetMessage("TK_FORM_" + manager.ObjectList[0].DataTable.Rows[0]["TK_FORM"].ToString());
+                    return GARRERIAMain.MsgManager.Localize("TK_FORM_" + manager.ObjectList[0].DataTable.Rows[0]["TK_FORM"].ToString());
                 case "TK_CODE":
                     return manager.ObjectList[0].DataTable.Rows[0]["TK_FORM"].ToString();
                 case "TK_NAME":
@@ -199,7 +199,7 @@ namespace GARRERIA.AccUI.Prints
                 case "VAT_PR_DETAIL_ID":
                     return manager.ObjectList[0].DataTable.Rows[0]["VAT_PR_DETAIL_ID"].ToString();
                 case "VAT_PR_DETAIL_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_VAT_COMPANY"], "DM_VAT_COMPANY", manager.ObjectList[0].DataTable.Rows[0]["VAT_PR_DETAIL_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_VAT_COMPANY"], "DM_VAT_COMPANY", manager.ObjectList[0].DataTable.Rows[0]["VAT_PR_DETAIL_ID"].ToString());
                 case "TAX_FILE_NUMBER":
                     return manager.ObjectList[0].DataTable.Rows[0]["TAX_FILE_NUMBER"].ToString();
                 case "PHONE":
@@ -219,7 +219,7 @@ namespace GARRERIA.AccUI.Prints
                 case "TRANSFER_FORM":
                     // The message key prefix here is TRANSFORM_FORM_, which does not match the
                     // parameter name.
-                    return GARRERIAMain.MsgManager.GetMessage("TRANSFORM_FORM_" + manager.ObjectList[0].DataTable.Rows[0]["TRANSFER_FORM"].ToString());
+                    return GARRERIAMain.MsgManager.Localize("TRANSFORM_FORM_" + manager.ObjectList[0].DataTable.Rows[0]["TRANSFER_FORM"].ToString());
                 case "DESCRIPTION":
                     return manager.ObjectList[0].DataTable.Rows[0]["DESCRIPTION"].ToString();
                 case "EINV_FORM":

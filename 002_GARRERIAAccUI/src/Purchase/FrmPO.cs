@@ -148,13 +148,13 @@ namespace GARRERIA.AccUI.Purchase
             //  Based on Config, view the first record on loading
             //		or do a new record
 
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
             {
                 NewRecord();
             }
             else
             {
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
                 {
                     NextRecord();
                 }
@@ -197,13 +197,13 @@ namespace GARRERIA.AccUI.Purchase
             //  Based on Config, view the first record on loading
             //		or do a new record
 
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
             {
                 NewRecord();
             }
             else
             {
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
                 {
                     NextRecord();
                 }
@@ -345,11 +345,11 @@ namespace GARRERIA.AccUI.Purchase
         {
             //  Create grid
 
-            int DecimalQty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");  
-            int DecimalPrice = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");  
-            int DecimalPriceOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            int DecimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");  
-            int DecimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG"); 
+            int DecimalQty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");  
+            int DecimalPrice = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");  
+            int DecimalPriceOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            int DecimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");  
+            int DecimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"); 
         
             // The grid is built over the detail table. Every column set up below must exist in
             // po_detail or GetFieldInfo has nothing to return.
@@ -489,8 +489,8 @@ namespace GARRERIA.AccUI.Purchase
 
             txtVat_Tax.Set(GARRERIAMain, ObjectManager.DataSet, "DM_VAT_TAX", true);
             
-            txtExchange_Rate.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE"));
-            txtExchange_Rate_Extra.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE"));
+            txtExchange_Rate.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE"));
+            txtExchange_Rate_Extra.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE"));
             txtImport_Tax.SetDecimalPlacePercent(1);
             txtDiscount.SetDecimalPlacePercent(1);
 
@@ -831,8 +831,8 @@ namespace GARRERIA.AccUI.Purchase
                 grid.ViewGrid.Columns["TOTAL_AMOUNT_ORIG"].VisibleIndex = grid.ViewGrid.Columns["TOTAL_AMOUNT"].VisibleIndex;
                 grid.ViewGrid.Columns["PURCHASE_COST_ORIG"].VisibleIndex = grid.ViewGrid.Columns["PURCHASE_COST"].VisibleIndex;
 
-                var decimalAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-                int decimalAmountOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+                var decimalAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+                int decimalAmountOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
                 txtTotal_Amount.SetDecimalPlace(decimalAmount);
                 txtTotal_Amount_Orig.SetDecimalPlace(decimalAmountOrig);
                 txtPurchase_Cost.SetDecimalPlace(decimalAmount);
@@ -856,8 +856,8 @@ namespace GARRERIA.AccUI.Purchase
                 grid.ViewGrid.Columns["LUX_TAX_AMOUNT_ORIG"].Visible = false;
                 grid.ViewGrid.Columns["PURCHASE_COST_ORIG"].Visible = false;
 
-                var decimalAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-                int decimalAmountOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+                var decimalAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+                int decimalAmountOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
                 // In main currency every header amount, including the "orig" total, uses
                 // main-currency precision.
                 txtTotal_Amount_Orig.SetDecimalPlace(decimalAmount);
@@ -896,7 +896,7 @@ namespace GARRERIA.AccUI.Purchase
                 // A currency other than the system main currency enables the rate and shows the
                 // original-currency columns. An order with no header row is treated as main
                 // currency.
-                if (pomanager.po.DataTable.Rows[0]["CURRENCY_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+                if (pomanager.po.DataTable.Rows[0]["CURRENCY_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
                 {
                     txtExchange_Rate.Enabled = true;
                     ShowHideNte(true);
@@ -910,7 +910,7 @@ namespace GARRERIA.AccUI.Purchase
 
                 // The supplier name becomes editable for the generic customer only. Other
                 // suppliers leave its enabled state as it was.
-                if (txtPr_Detail_Id.txtID.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVars("GENERIC_CUSTOMER_ID").ToString())
+                if (txtPr_Detail_Id.txtID.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVar("GENERIC_CUSTOMER_ID").ToString())
                 {
                     txtPr_Detail_Name.Enabled = true;
                 }
@@ -982,22 +982,22 @@ namespace GARRERIA.AccUI.Purchase
                 case "UNIT_ID":
                 case "UNIT_ID_WH":
                 case "UNIT_ID_EXTRA":
-                    Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(pomanager.GetDm("DM_UNIT"), "DM_UNIT", columnvalue));
+                    Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(pomanager.GetDm("DM_UNIT"), "DM_UNIT", columnvalue));
                     break;
                 case "ITEM_OP_ID":
-                    Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(pomanager.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", columnvalue));
+                    Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(pomanager.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", columnvalue));
                     break;
                 case "PR_DETAIL_ID":
-                    Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(pomanager.GetDm("DM_PR_DETAIL"), "DM_PR_DETAIL", columnvalue));
+                    Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(pomanager.GetDm("DM_PR_DETAIL"), "DM_PR_DETAIL", columnvalue));
                     break;
                 case "WAREHOUSE_ID":
-                    Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(pomanager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", columnvalue));
+                    Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(pomanager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", columnvalue));
                     break;
                 case "JOB_ID":
-                    Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(pomanager.GetDm("DM_JOB"), "DM_JOB", columnvalue));
+                    Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(pomanager.GetDm("DM_JOB"), "DM_JOB", columnvalue));
                     break;
                 case "EMPLOYEE_ID":
-                    Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(pomanager.GetDm("HR_EMPLOYEE_INFO"), "HR_EMPLOYEE_INFO", columnvalue));
+                    Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(pomanager.GetDm("HR_EMPLOYEE_INFO"), "HR_EMPLOYEE_INFO", columnvalue));
                     break;
                 default:
                     Grid.SetTextFooter(string.Empty);
@@ -1213,7 +1213,7 @@ namespace GARRERIA.AccUI.Purchase
                 {
                     // The name box is opened for editing only when the generic customer ID is
                     // chosen. This is so a one-off supplier name can be typed.
-                    if (txtPr_Detail_Id.txtID.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVars("GENERIC_CUSTOMER_ID").ToString())
+                    if (txtPr_Detail_Id.txtID.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVar("GENERIC_CUSTOMER_ID").ToString())
                     {
                         txtPr_Detail_Name.Enabled = true;
                         txtPr_Detail_Name.Focus();
@@ -1911,7 +1911,7 @@ namespace GARRERIA.AccUI.Purchase
                     // Which column gets corrected depends on whether the order currency differs
                     // from the main currency. This is the same test UpdateInfo uses to show or
                     // hide the _ORIG columns.
-                    if (pomanager.po.DataTable.Rows[0]["CURRENCY_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+                    if (pomanager.po.DataTable.Rows[0]["CURRENCY_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
                     {
                         // The header amount is in original currency here. The gap between it and
                         // the sum of the line _ORIG values is added to the first detail row only,

@@ -34,12 +34,12 @@ namespace GARRERIA.AccUI.Purchase
 			// Decimal places come from system settings, so rounding shown in the grid follows the
 			// company configuration. The *_ORIG values are for amounts in the transaction
 			// currency, and the others are for the main currency.
-			int iDecimalQty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-			int iDecimalPrice = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int iDecimalPriceOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            int iDecimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int iDecimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            int iDecimalEchangeRate = (int) GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE");
+			int iDecimalQty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+			int iDecimalPrice = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int iDecimalPriceOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            int iDecimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int iDecimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int iDecimalEchangeRate = (int) GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE");
 
 			Grid.CreateGrid(this.ObjectManager.DataSet, this.purchasemanager.purchase_detail.DataTable,
 							this.purchasemanager.purchase_detail.TableName);
@@ -219,8 +219,8 @@ namespace GARRERIA.AccUI.Purchase
 			this.txtPr_Detail_Name.SetTextLength(purchasemanager.purchase.GetFieldInfo("PR_DETAIL_NAME"));
 			// thiết lập hiển thị số thập phân
 			this.txtVat_Tax.Set(GARRERIAMain, ObjectManager.DataSet, "DM_VAT_TAX", true);
-			this.txtExchange_Rate.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE"));
-			this.txtExchange_Rate_Extra.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE"));
+			this.txtExchange_Rate.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE"));
+			this.txtExchange_Rate_Extra.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE"));
 			// Import tax and discount percentages show with 1 decimal, matching IMPORT_TAX_RATE
 			// and DISCOUNT_RATE in the grid.
 			this.txtImport_Tax.SetDecimalPlacePercent(1);

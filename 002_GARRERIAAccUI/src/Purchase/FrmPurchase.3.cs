@@ -381,8 +381,8 @@ namespace GARRERIA.AccUI.Purchase
 				// In foreign currency, the totals for total amount, cost of goods and purchase
 				// cost keep the main-currency precision. The original-currency total, taxes,
 				// discount, remaining amount and amount use DECIMAL_AMOUNT_ORIG.
-				int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-				int decimal_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+				int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+				int decimal_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 				txtTotal_Amount.SetDecimalPlace(decimal_amount);
 				txtTotal_Amount_Orig.SetDecimalPlace(decimal_amount_orig);
 				txtCOG_Amount.SetDecimalPlace(decimal_amount);
@@ -410,8 +410,8 @@ namespace GARRERIA.AccUI.Purchase
 				Grid.ViewGrid.Columns["EMPLOYEE_COMMISSION_ORIG"].Visible = false;
 				Grid.ViewGrid.Columns["COG_AMOUNT_ORIG"].Visible = false;
 				Grid.ViewGrid.Columns["PURCHASE_COST_ORIG"].Visible = false;
-				int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-				int decimal_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+				int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+				int decimal_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
 				// In a single currency, every amount field, including the _Orig total, uses the
 				// main-currency precision.
@@ -454,7 +454,7 @@ namespace GARRERIA.AccUI.Purchase
 			{
 				// Currencies are compared as strings. The exchange rate can only be edited for a
 				// foreign-currency voucher.
-				if (purchasemanager.purchase.DataTable.Rows[0]["CURRENCY_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+				if (purchasemanager.purchase.DataTable.Rows[0]["CURRENCY_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
 				{
 					txtExchange_Rate.Enabled = true;
 					ShowHideNte(true);
@@ -466,7 +466,7 @@ namespace GARRERIA.AccUI.Purchase
 				}
 				// The detail name can be typed only for the generic customer id. This code never
 				// disables it again when the id changes to another customer.
-				if (txtPr_Detail_Id.txtID.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVars("GENERIC_CUSTOMER_ID").ToString())
+				if (txtPr_Detail_Id.txtID.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVar("GENERIC_CUSTOMER_ID").ToString())
 				{
 					txtPr_Detail_Name.Enabled = true;
 				}

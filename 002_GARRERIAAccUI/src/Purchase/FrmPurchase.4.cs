@@ -22,39 +22,39 @@ namespace GARRERIA.AccUI.Purchase
                 case "ACCOUNT_ID":
                 case "ACCOUNT_ID_COST":
                     // The cost account and the main account share the account list.
-                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.purchasemanager.GetDm("DM_ACCOUNT"), "DM_ACCOUNT", this.Grid.CurrentCellValue.ToString()));
+                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.purchasemanager.GetDm("DM_ACCOUNT"), "DM_ACCOUNT", this.Grid.CurrentCellValue.ToString()));
                     break;
                 case "PR_DETAIL_ID_ITEM":
-                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.purchasemanager.GetDm("DM_PR_DETAIL"), "DM_PR_DETAIL",this.Grid.CurrentCellValue.ToString()));
+                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.purchasemanager.GetDm("DM_PR_DETAIL"), "DM_PR_DETAIL",this.Grid.CurrentCellValue.ToString()));
                     break;
                 case "UNIT_ID":
                 case "UNIT_ID_WH":
                 case "UNIT_ID_EXTRA":
-                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.purchasemanager.GetDm("DM_UNIT"), "DM_UNIT", this.Grid.CurrentCellValue.ToString()));
+                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.purchasemanager.GetDm("DM_UNIT"), "DM_UNIT", this.Grid.CurrentCellValue.ToString()));
                     break;
                 case "EXPENSE_ID":
-                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.purchasemanager.GetDm("DM_EXPENSE"), "DM_EXPENSE",this.Grid.CurrentCellValue.ToString()));
+                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.purchasemanager.GetDm("DM_EXPENSE"), "DM_EXPENSE",this.Grid.CurrentCellValue.ToString()));
                     break;
                 case "ITEM_OP_ID":
-                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.purchasemanager.GetDm("DM_ITEM_OP"), "DM_ITEM_OP",this.Grid.CurrentCellValue.ToString()));
+                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.purchasemanager.GetDm("DM_ITEM_OP"), "DM_ITEM_OP",this.Grid.CurrentCellValue.ToString()));
                     break;
                 case "ITEM_STATUS_ID":
-                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.purchasemanager.GetDm("DM_ITEM_STATUS"), "DM_ITEM_STATUS",this.Grid.CurrentCellValue.ToString()));
+                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.purchasemanager.GetDm("DM_ITEM_STATUS"), "DM_ITEM_STATUS",this.Grid.CurrentCellValue.ToString()));
                     break;
                 case "ITEM_SOURCE_ID":
-                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.purchasemanager.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE",this.Grid.CurrentCellValue.ToString()));
+                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.purchasemanager.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE",this.Grid.CurrentCellValue.ToString()));
                     break;
                 case "PRICE_LEVEL_ID":
-                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.purchasemanager.GetDm("DM_PRICE_LEVEL"), "DM_PRICE_LEVEL",this.Grid.CurrentCellValue.ToString()));
+                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.purchasemanager.GetDm("DM_PRICE_LEVEL"), "DM_PRICE_LEVEL",this.Grid.CurrentCellValue.ToString()));
                     break;
                 case "WAREHOUSE_ID":
-                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.purchasemanager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE",this.Grid.CurrentCellValue.ToString()));
+                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.purchasemanager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE",this.Grid.CurrentCellValue.ToString()));
                     break;
                 case "JOB_ID":
-                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.purchasemanager.GetDm("DM_JOB"), "DM_JOB",this.Grid.CurrentCellValue.ToString()));
+                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.purchasemanager.GetDm("DM_JOB"), "DM_JOB",this.Grid.CurrentCellValue.ToString()));
                     break;
                 case "EMPLOYEE_ID":
-                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.purchasemanager.GetDm("HR_EMPLOYEE_INFO"), "HR_EMPLOYEE_INFO",this.Grid.CurrentCellValue.ToString()));
+                    this.Grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.purchasemanager.GetDm("HR_EMPLOYEE_INFO"), "HR_EMPLOYEE_INFO",this.Grid.CurrentCellValue.ToString()));
                     break;
                 default:
                     this.Grid.SetTextFooter(string.Empty);
@@ -277,7 +277,7 @@ namespace GARRERIA.AccUI.Purchase
                 }
                 // Only the generic customer gets an editable, focused name, so a one-off name can
                 // be typed for it.
-                if (this.txtPr_Detail_Name.Visible && this.txtPr_Detail_Id.txtID.EditValue.ToString()==this.GARRERIAMain.SystemVars.GetSystemVars("GENERIC_CUSTOMER_ID").ToString())
+                if (this.txtPr_Detail_Name.Visible && this.txtPr_Detail_Id.txtID.EditValue.ToString()==this.GARRERIAMain.SystemVars.GetSystemVar("GENERIC_CUSTOMER_ID").ToString())
                 {
                     this.txtPr_Detail_Name.Enabled = true;
                     this.txtPr_Detail_Name.Focus();

@@ -75,8 +75,8 @@ namespace GARRERIA.AccUI.Purchase
                                 // A row on the fixed price level carries no VAT. The check
                                 // requires the system setting to be non-empty, so rows with an
                                 // empty price level don't match an unset setting.
-                                if (this.purchasemanager.purchase_detail.GetValue(Grid.ViewGrid.GetDataRow(rowhandle), "PRICE_LEVEL_ID").ToString() == GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString()
-                                    && GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
+                                if (this.purchasemanager.purchase_detail.GetValue(Grid.ViewGrid.GetDataRow(rowhandle), "PRICE_LEVEL_ID").ToString() == GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString()
+                                    && GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
                                 {
                                     base.grid.SetValue(rowhandle, "VAT_TAX_ID", string.Empty);
                                     base.grid.SetValue(rowhandle, "VAT_TAX_RATE", 0);
@@ -134,8 +134,8 @@ namespace GARRERIA.AccUI.Purchase
                                 purchasemanager.SetJobId(dr, edit.EditValue.ToString());
                                 e.Value = edit.EditValue;
 
-                                if (this.purchasemanager.purchase_detail.GetValue(Grid.ViewGrid.GetDataRow(rowhandle), "PRICE_LEVEL_ID").ToString() == GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString()
-                                    && GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
+                                if (this.purchasemanager.purchase_detail.GetValue(Grid.ViewGrid.GetDataRow(rowhandle), "PRICE_LEVEL_ID").ToString() == GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString()
+                                    && GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
                                 {
                                     base.grid.SetValue(rowhandle, "VAT_TAX_ID", string.Empty);
                                     base.grid.SetValue(rowhandle, "VAT_TAX_RATE", 0);
@@ -229,8 +229,8 @@ namespace GARRERIA.AccUI.Purchase
                             // Same fixed price level rule as for items: choosing the fixed level
                             // clears the VAT code and sets the rate to 0 before prices are
                             // fetched.
-                            if (edit.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString()
-                                && GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
+                            if (edit.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString()
+                                && GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
                             {
                                 base.grid.SetValue(rowhandle, "VAT_TAX_ID", string.Empty);
                                 base.grid.SetValue(rowhandle, "VAT_TAX_RATE", 0);

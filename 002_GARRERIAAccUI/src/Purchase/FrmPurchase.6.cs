@@ -50,7 +50,7 @@ namespace GARRERIA.AccUI.Purchase
                             // blanked and its rate zeroed. The check on an empty
                             // FIXED_PRICE_LEVEL_ID stops lines with no price level from matching
                             // an unset system value.
-                            if (purchasemanager.purchase_detail.GetValue(Grid.ViewGrid.GetDataRow(nrow), "PRICE_LEVEL_ID").ToString() == GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() && GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
+                            if (purchasemanager.purchase_detail.GetValue(Grid.ViewGrid.GetDataRow(nrow), "PRICE_LEVEL_ID").ToString() == GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() && GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
                             {
                                 grid.SetValue(nrow, "VAT_TAX_ID", string.Empty);
                                 grid.SetValue(nrow, "VAT_TAX_RATE", 0);
@@ -87,7 +87,7 @@ namespace GARRERIA.AccUI.Purchase
                             ProcessLookupColumn(Grid, textbox, "dm_item", "1=1", nrow, ncol, new string[] { "description", "unit_id", "unit_id_wh", "unit_id_extra", "import_tax_rate", "lux_tax_rate", "warranty_period", "account_id_cost", "account_id_return", "account_id_cogs" }, new string[] { "item_name", "unit_id", "unit_id", "unit_id_extra", "import_tax_rate", "luxury_tax_rate", "warranty_period", "account_id_cost", "account_id_return", "account_id_sale_cost" });
                             row = Grid.ViewGrid.GetDataRow(nrow);
                             purchasemanager.SetJobId(row);
-                            if (purchasemanager.purchase_detail.GetValue(Grid.ViewGrid.GetDataRow(nrow), "PRICE_LEVEL_ID").ToString() == GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() && GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
+                            if (purchasemanager.purchase_detail.GetValue(Grid.ViewGrid.GetDataRow(nrow), "PRICE_LEVEL_ID").ToString() == GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() && GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
                             {
                                 grid.SetValue(nrow, "VAT_TAX_ID", string.Empty);
                                 grid.SetValue(nrow, "VAT_TAX_RATE", 0);
@@ -138,7 +138,7 @@ namespace GARRERIA.AccUI.Purchase
                         // This uses the same fixed-price rule as the item lookup. Here the typed
                         // price-level code is compared directly, because the row may not hold it
                         // yet.
-                        if (textbox.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() && GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
+                        if (textbox.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() && GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
                         {
                             grid.SetValue(nrow, "VAT_TAX_ID", string.Empty);
                             grid.SetValue(nrow, "VAT_TAX_RATE", 0);

@@ -188,7 +188,7 @@ namespace GARRERIA.AccUI.Purchase
                     UpdateInfo();
                     if (IsDifferentPPPP)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_DIFFERRENCE_PR_DETAIL_ID"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_DIFFERRENCE_PR_DETAIL_ID"));
                     }
                 }
 
@@ -374,7 +374,7 @@ namespace GARRERIA.AccUI.Purchase
 
                     // For a document that is not in the main currency, the _ORIG (foreign) column
                     // is balanced. Otherwise the base-currency column is balanced.
-                    if (purchasemanager.purchase.DataTable.Rows[0]["CURRENCY_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+                    if (purchasemanager.purchase.DataTable.Rows[0]["CURRENCY_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
                     {
                         // newValue is the gap between the footer amount and the current sum. A gap
                         // of zero leaves the lines untouched.

@@ -157,11 +157,11 @@ namespace GARRERIA.AccUI.Purchase
 
             // NEW_RECORD_ON_LOAD is checked first and wins when both flags are set. Both values
             // are unboxed to bool, so a missing or non-boolean setting throws here.
-            if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD"))
+            if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
             {
                 this.NewRecord();
             }
-            else if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD"))
+            else if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
             {
                 this.NextRecord();
             }
@@ -199,11 +199,11 @@ namespace GARRERIA.AccUI.Purchase
                 this.FocusControl = txtTran_No;
             }
 
-            if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD"))
+            if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
             {
                 this.NewRecord();
             }
-            else if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD"))
+            else if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
             {
                 this.NextRecord();
             }
@@ -246,11 +246,11 @@ namespace GARRERIA.AccUI.Purchase
                 this.MdiParent = null;
             }
 
-            if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD"))
+            if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
             {
                 this.NewRecord();
             }
-            else if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD"))
+            else if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
             {
                 this.NextRecord();
             }

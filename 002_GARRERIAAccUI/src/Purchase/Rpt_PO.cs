@@ -102,7 +102,7 @@ namespace GARRERIA.AccUI.Purchase
 				
 				// Replaces the unit ID with its name from DM_UNIT, so the printout shows names
 				// instead of codes.
-				mRow_extend["UNIT_ID"] = GARRERIAMain.TableManager.GetNameFieldValue(ManagerBase.GetDm("DM_UNIT"), "DM_UNIT", mRow_extend["UNIT_ID"].ToString());
+				mRow_extend["UNIT_ID"] = GARRERIAMain.TableManager.GetRowValue(ManagerBase.GetDm("DM_UNIT"), "DM_UNIT", mRow_extend["UNIT_ID"].ToString());
 				mTablePO_Detail_ex.Rows.Add(mRow_extend);
 			}
 			// Marks every copied row as Unchanged, so the report table carries no pending edits.
@@ -123,8 +123,8 @@ namespace GARRERIA.AccUI.Purchase
             // Read on every call and unboxed straight to int. The system variable must hold an int
             // or the cast throws. DECIMAL_AMOUNT is used for main-currency wording and
             // DECIMAL_AMOUNT_ORIG for the order and second currencies.
-            int iDEC_AMOUNT = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int iDEC_AMOUNT_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int iDEC_AMOUNT = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int iDEC_AMOUNT_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             GARRERIA.AccBusiness.Purchase.POManager mManager = (GARRERIA.AccBusiness.Purchase.POManager)ManagerBase;
             // The partner is looked up by the header's PR_DETAIL_ID. When no row matches, the
             // PHONE and FAX cases print blank.
@@ -136,21 +136,21 @@ namespace GARRERIA.AccUI.Purchase
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return ((GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME")).ToString()).Trim();
+                    return ((GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME")).ToString()).Trim();
 
                 case "COMPANY_ADDRESS":
-                    return (GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS")).ToString();
+                    return (GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS")).ToString();
 
                 case "COMPANY_PHONE":
-                    return ((GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER")).ToString()).Trim();
+                    return ((GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER")).ToString()).Trim();
 
                 case "COMPANY_FAX":
-                    return ((GARRERIAMain.SystemVars.GetSystemVars("FAX")).ToString()).Trim();
+                    return ((GARRERIAMain.SystemVars.GetSystemVar("FAX")).ToString()).Trim();
 
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return ((GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER")).ToString()).Trim();
+                    return ((GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER")).ToString()).Trim();
                 case "ORGANIZATION_ID":
-                    return ((GARRERIAMain.SystemVars.GetSystemVars("ORGANIZATION_ID")).ToString()).Trim();
+                    return ((GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_ID")).ToString()).Trim();
 
                 case "TRAN_NO":
                     return (((PO)mManager.ObjectList[0]).DataTable.Rows[0]["TRAN_NO"]).ToString();
@@ -204,7 +204,7 @@ namespace GARRERIA.AccUI.Purchase
                 case "PAYMENT_METHOD_ID":
                     return (((PO)mManager.ObjectList[0]).DataTable.Rows[0]["PAYMENT_METHOD_ID"]).ToString();
                 case "PAYMENT_METHOD_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(mManager.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", mManager.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(mManager.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", mManager.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
 
                 case "TAX_FILE_NUMBER":
                     return (((PO)mManager.ObjectList[0]).DataTable.Rows[0]["TAX_FILE_NUMBER"]).ToString();
@@ -216,18 +216,18 @@ namespace GARRERIA.AccUI.Purchase
                     return mManager.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString();
 
                 case "WAREHOUSE_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(mManager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", ((PO)mManager.ObjectList[0]).DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(mManager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", ((PO)mManager.ObjectList[0]).DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
 
                 case "ITEM_OP_ID":
                     return mManager.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString();
                 case "ITEM_OP_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(mManager.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", mManager.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(mManager.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", mManager.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString());
 
                 case "ITEM_SOURCE_ID":
                     return mManager.ObjectList[0].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString();
 
                 case "ITEM_SOURCE_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(mManager.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE", mManager.ObjectList[0].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(mManager.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE", mManager.ObjectList[0].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString());
 
                 case "TRAN_DATE":
                     // A direct cast to DateTime, so a DBNull date throws here instead of printing
@@ -241,14 +241,14 @@ namespace GARRERIA.AccUI.Purchase
                 // four-digit year.
                 case "STRING_TRAN_DATE":
                     DateTime mTranDate = (DateTime)mManager.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
-                    return GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + mTranDate.Day.ToString().PadLeft(2, '0') + " "
-                                + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + mTranDate.Month.ToString().PadLeft(2, '0') + " " +
-                                GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + mTranDate.Year.ToString();
+                    return GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + mTranDate.Day.ToString().PadLeft(2, '0') + " "
+                                + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + mTranDate.Month.ToString().PadLeft(2, '0') + " " +
+                                GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + mTranDate.Year.ToString();
                 case "STRING_RELEASE_DATE":
                     DateTime mReleaseDate = (DateTime)mManager.ObjectList[0].DataTable.Rows[0]["RELEASE_DATE"];
-                    return GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + mReleaseDate.Day.ToString().PadLeft(2, '0') + " "
-                                + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + mReleaseDate.Month.ToString().PadLeft(2, '0') + " " +
-                                GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + mReleaseDate.Year.ToString();
+                    return GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + mReleaseDate.Day.ToString().PadLeft(2, '0') + " "
+                                + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + mReleaseDate.Month.ToString().PadLeft(2, '0') + " " +
+                                GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + mReleaseDate.Year.ToString();
 
                 case "COMMENTS":
                     return (((PO)mManager.ObjectList[0]).DataTable.Rows[0]["COMMENTS"]).ToString();

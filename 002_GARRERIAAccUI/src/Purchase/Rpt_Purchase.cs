@@ -83,7 +83,7 @@ namespace GARRERIA.AccUI.Purchase
         {
             this.DataSet = new DataSet();
             
-            DataTable dtWarehouse = GARRERIAMain.TableManager.LoadTable("dm_warehouse");
+            DataTable dtWarehouse = GARRERIAMain.TableManager.LoadTableDefinition("dm_warehouse");
             
             //tạo ra table mới như cấu trúc của bảng chi tiết
             DataTable dt = ManagerBase.ObjectList[1].DataTable;
@@ -101,7 +101,7 @@ namespace GARRERIA.AccUI.Purchase
                 // The unit ID is overwritten with its display name, so in the report table UNIT_ID
                 // holds a name, not a key. Anything that needs the real unit ID must read the
                 // source detail table.
-                newrow["UNIT_ID"] = GARRERIAMain.TableManager.GetNameFieldValue(ManagerBase.GetDm("DM_UNIT"), "DM_UNIT", newrow["UNIT_ID"].ToString());
+                newrow["UNIT_ID"] = GARRERIAMain.TableManager.GetRowValue(ManagerBase.GetDm("DM_UNIT"), "DM_UNIT", newrow["UNIT_ID"].ToString());
                 newdt.Rows.Add(newrow);
             }
             // Computed column evaluated by the DataTable itself. IIF returns 0 when QUANTITY is 0,
@@ -122,7 +122,7 @@ namespace GARRERIA.AccUI.Purchase
                 // before the padding below.
                 foreach (DataRow row in newdt.Rows)
                 {
-                    row["ITEM_CLASS_ID"] = GARRERIAMain.TableManager.GetNameFieldValue(ManagerBase.GetDm("DM_ITEM"), "DM_ITEM", row["ITEM_ID"].ToString());
+                    row["ITEM_CLASS_ID"] = GARRERIAMain.TableManager.GetRowValue(ManagerBase.GetDm("DM_ITEM"), "DM_ITEM", row["ITEM_ID"].ToString());
                     // Rows.Find matches on the warehouse table's primary key and returns null when
                     // no row matches. In that case the name is left empty.
                     row["WAREHOUSE_NAME"] = dtWarehouse.Rows.Find(row["WAREHOUSE_ID"])!=null? dtWarehouse.Rows.Find(row["WAREHOUSE_ID"])["WAREHOUSE_NAME"]:string.Empty;
@@ -221,9 +221,9 @@ namespace GARRERIA.AccUI.Purchase
       /// </summary>
       protected override string GetParameter(string paraname)
       {
-          int M_FRACTION_AMOUNT = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-          int M_FRACTION_AMOUNT_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-          int M_FRACTION_QTY = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
+          int M_FRACTION_AMOUNT = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+          int M_FRACTION_AMOUNT_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+          int M_FRACTION_QTY = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
 
           PurchaseManager ds = (PurchaseManager)this.ManagerBase;
           
@@ -239,12 +239,12 @@ namespace GARRERIA.AccUI.Purchase
           switch (paraname)
           {
               #region Thông tin chung
-              case "COMPANY_NAME": return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
-              case "COMPANY_ADDRESS": return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
-              case "COMPANY_PHONE": return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
-              case "COMPANY_FAX": return GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
-              case "COMPANY_TAX_FILE_NUMBER": return GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
-              case "ORGANIZATION_ID": return GARRERIAMain.SystemVars.GetSystemVars("ORGANIZATION_ID").ToString().Trim();
+              case "COMPANY_NAME": return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
+              case "COMPANY_ADDRESS": return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
+              case "COMPANY_PHONE": return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
+              case "COMPANY_FAX": return GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
+              case "COMPANY_TAX_FILE_NUMBER": return GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
+              case "ORGANIZATION_ID": return GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
 
               #endregion
 
@@ -266,15 +266,15 @@ namespace GARRERIA.AccUI.Purchase
               case "EMPLOYEE_FAX": return rwEmp != null ? rwEmp["FAX"].ToString() : string.Empty;
               case "EMPLOYEE_NAME": return rwEmp!=null?rwEmp["PR_DETAIL_NAME"].ToString():string.Empty;
               case "PAYMENT_METHOD_ID": return ds.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString();
-              case "PAYMENT_METHOD_NAME": return GARRERIAMain.TableManager.GetNameFieldValue(ds.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", ds.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
+              case "PAYMENT_METHOD_NAME": return GARRERIAMain.TableManager.GetRowValue(ds.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", ds.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
               case "TAX_FILE_NUMBER": return ds.ObjectList[0].DataTable.Rows[0]["TAX_FILE_NUMBER"].ToString();
               case "PR_DETAIL_ID": return ds.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString();
               case "PR_DETAIL_NAME": return ds.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_NAME"].ToString();
               case "WAREHOUSE_ID": return ds.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString();
-              case "WAREHOUSE_NAME": return GARRERIAMain.TableManager.GetNameFieldValue(ds.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", ds.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+              case "WAREHOUSE_NAME": return GARRERIAMain.TableManager.GetRowValue(ds.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", ds.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
               case "VEHICLE_ID": return ds.ObjectList[0].DataTable.Rows[0]["VEHICLE_ID"].ToString();
               case "ITEM_OP_ID": return ds.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString();
-              case "ITEM_OP_NAME": return GARRERIAMain.TableManager.GetNameFieldValue(ds.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", ds.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString());
+              case "ITEM_OP_NAME": return GARRERIAMain.TableManager.GetRowValue(ds.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", ds.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString());
               // A config flag decides whether the item source comes from the header or from the
               // first detail row.
               case "ITEM_SOURCE_ID": return (bool)ds.GetConfigValue("ITEM_SOURCE_ID_ON_HEADER") ? ds.ObjectList[0].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString() : ds.ObjectList[1].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString();
@@ -285,10 +285,10 @@ namespace GARRERIA.AccUI.Purchase
                   // Day and month are padded to two digits between localized labels. For example,
                   // 5 March 2024 gives the day label, then "05", the month label, "03", the year
                   // label and "2024".
-                  return  GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " "+ da1.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + da1.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + da1.Year.ToString();
+                  return  GARRERIAMain.MsgManager.Localize("MSG_DAY") + " "+ da1.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + da1.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + da1.Year.ToString();
               case "STRING_VAT_TRAN_DATE":
                   DateTime da11 = (DateTime)ds.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"];
-                  return GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + da11.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + da11.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + da11.Year.ToString();
+                  return GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + da11.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + da11.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + da11.Year.ToString();
               case "COMMENTS": return ds.ObjectList[0].DataTable.Rows[0]["COMMENTS"].ToString();
 
               #endregion
@@ -327,13 +327,13 @@ namespace GARRERIA.AccUI.Purchase
               case "STRING_AMOUNT_ORIG":
                   // The original-currency amount passes both the currency ID and its name from
                   // DM_CURRENCY, next to the separate decimal setting for original amounts.
-                  return (new GARRERIAReadNumberVN()).DocRenbevan(((Purchase_Detail)ds.ObjectList[1]).SumColumn("AMOUNT_ORIG"),ds.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), GARRERIAMain.TableManager.GetNameFieldValue(ds.GetDm("DM_CURRENCY"), "DM_CURRENCY", ds.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString()), M_FRACTION_AMOUNT_ORIG);
+                  return (new GARRERIAReadNumberVN()).DocRenbevan(((Purchase_Detail)ds.ObjectList[1]).SumColumn("AMOUNT_ORIG"),ds.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), GARRERIAMain.TableManager.GetRowValue(ds.GetDm("DM_CURRENCY"), "DM_CURRENCY", ds.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString()), M_FRACTION_AMOUNT_ORIG);
               case "STRING_AMOUNT_EXTRA":
                   return (new GARRERIAReadNumberVN()).DocRenbevan(((Purchase_Detail)ds.ObjectList[1]).SumColumn("AMOUNT_EXTRA"), GARRERIAMain.SecondCurrency, M_FRACTION_AMOUNT_ORIG);
               case "STRING_COG_AMOUNT":
                   return (new GARRERIAReadNumberVN()).DocRenbevan(((Purchase_Detail)ds.ObjectList[1]).SumColumn("COG_AMOUNT"), GARRERIAMain.MainCurrency, M_FRACTION_AMOUNT);
               case "STRING_COG_AMOUNT_ORIG":
-                  return (new GARRERIAReadNumberVN()).DocRenbevan(((Purchase_Detail)ds.ObjectList[1]).SumColumn("COG_AMOUNT_ORIG"), ds.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), GARRERIAMain.TableManager.GetNameFieldValue(ds.GetDm("DM_CURRENCY"), "DM_CURRENCY", ds.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString()), M_FRACTION_AMOUNT_ORIG);
+                  return (new GARRERIAReadNumberVN()).DocRenbevan(((Purchase_Detail)ds.ObjectList[1]).SumColumn("COG_AMOUNT_ORIG"), ds.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), GARRERIAMain.TableManager.GetRowValue(ds.GetDm("DM_CURRENCY"), "DM_CURRENCY", ds.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString()), M_FRACTION_AMOUNT_ORIG);
               case "STRING_COG_AMOUNT_EXTRA":
                   return (new GARRERIAReadNumberVN()).DocRenbevan(((Purchase_Detail)ds.ObjectList[1]).SumColumn("COG_AMOUNT_EXTRA"), GARRERIAMain.SecondCurrency, M_FRACTION_AMOUNT_ORIG);
               case "STRING_FIXED_AMOUNT":
@@ -342,7 +342,7 @@ namespace GARRERIA.AccUI.Purchase
               case "STRING_TOTAL_AMOUNT":
                   return (new GARRERIAReadNumberVN()).DocRenbevan(((Purchase_Detail)ds.ObjectList[1]).SumColumn("TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, M_FRACTION_AMOUNT);
               case "STRING_TOTAL_AMOUNT_ORIG":
-                  return (new GARRERIAReadNumberVN()).DocRenbevan(((Purchase_Detail)ds.ObjectList[1]).SumColumn("TOTAL_AMOUNT_ORIG"), ds.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), GARRERIAMain.TableManager.GetNameFieldValue(ds.GetDm("DM_CURRENCY"), "DM_CURRENCY", ds.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString()), M_FRACTION_AMOUNT_ORIG);
+                  return (new GARRERIAReadNumberVN()).DocRenbevan(((Purchase_Detail)ds.ObjectList[1]).SumColumn("TOTAL_AMOUNT_ORIG"), ds.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), GARRERIAMain.TableManager.GetRowValue(ds.GetDm("DM_CURRENCY"), "DM_CURRENCY", ds.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString()), M_FRACTION_AMOUNT_ORIG);
               case "STRING_TOTAL_AMOUNT_EXTRA":
                   return (new GARRERIAReadNumberVN()).DocRenbevan(((Purchase_Detail)ds.ObjectList[1]).SumColumn("TOTAL_AMOUNT_EXTRA"), GARRERIAMain.SecondCurrency, M_FRACTION_AMOUNT_ORIG);
 

@@ -265,7 +265,7 @@ namespace GARRERIA.AccUI.Sale
             DataSet ds = new DataSet();
             // The condition 0=1 returns no rows, so this only builds the DM_PR_DETAIL structure in
             // ds. The control itself is given the unfiltered condition 1=1.
-            GARRERIAMain.TableManager.LoadTable(ds, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(ds, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
             txtPr_Detail_ID.Set(GARRERIAMain, ds, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "1=1", false);
 
             //
@@ -280,7 +280,7 @@ namespace GARRERIA.AccUI.Sale
             // The flag is read the opposite way round here. The checkbox is offered only when
             // PAYMENT_FOR_SUB_ORGANIZATION is false, because cmdOK reads chProcessSubOrg only in
             // that branch. When true, one pass uses the organization filter instead.
-            if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_FOR_SUB_ORGANIZATION"))
+            if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_FOR_SUB_ORGANIZATION"))
             {
                 chProcessSubOrg.Visible = true;
                 chProcessSubOrg.CheckBox.Checked = true;
@@ -305,13 +305,13 @@ namespace GARRERIA.AccUI.Sale
             try
             {
                 //Load danh muc hach toan
-                DataTable dmAccount = GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACTIVE=1");
-                DataTable dmOrganization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ACTIVE=1");
+                DataTable dmAccount = GARRERIAMain.TableManager.LoadTableWithFilter("DM_ACCOUNT", "ACTIVE=1");
+                DataTable dmOrganization = GARRERIAMain.TableManager.LoadTableWithFilter("DM_ORGANIZATION", "ACTIVE=1");
                 string organizationFilter = string.Empty;
 
                 // One pass for the current organization, using the filter from
                 // GetOrganizationFilter. IS_SUB_PR is not consulted in this branch.
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_FOR_SUB_ORGANIZATION"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_FOR_SUB_ORGANIZATION"))
                 {
                     organizationFilter = GARRERIA.Base.Business.Dm_Organization.GetOrganizationFilter(GARRERIAMain, dmOrganization, GARRERIAMain.UserInfo.OrganizationID);
                     // The account box holds a comma-separated list. For example, "131,331," splits

@@ -41,8 +41,8 @@ namespace GARRERIA.AccUI.Sale
             txtSBO_Tran_No.Set(GARRERIAMain, ObjectManager.DataSet, "DM_SBO", "1=1", true, false);
 
             // Both exchange rate boxes use the same DECIMAL_EXCHANGE_RATE precision.
-            txtExchange_Rate.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE"));
-            txtExchange_Rate_Extra.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE"));
+            txtExchange_Rate.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE"));
+            txtExchange_Rate_Extra.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE"));
             txtTran_No.SetCase(true);
             txtSBO_Tran_No.SetCase(true);
             // Text limits come from the order table's field definitions, so input cannot exceed
@@ -248,8 +248,8 @@ namespace GARRERIA.AccUI.Sale
                 }      
                 // Here c is the decimal count for main-currency amounts and n the count for
                 // foreign-currency amounts.
-                int c = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-                int n = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+                int c = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+                int n = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
                 // The total stays in main-currency precision while the other footer amounts switch
                 // to foreign precision. For example, with DECIMAL_AMOUNT 0 and DECIMAL_AMOUNT_ORIG
                 // 2, the total shows 1500 and the amount shows 12.50.
@@ -270,8 +270,8 @@ namespace GARRERIA.AccUI.Sale
                 Grid.ViewGrid.Columns["TOTAL_AMOUNT_ORIG"].Visible = false;
                 Grid.ViewGrid.Columns["EXPORT_TAX_AMOUNT_ORIG"].Visible = false;
                 Grid.ViewGrid.Columns["LUX_TAX_AMOUNT_ORIG"].Visible = false;
-                int c = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-                int n = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+                int c = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+                int n = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
                 txtTotal_Amount.SetDecimalPlace(c);
                 // In main currency every footer amount uses the main-currency precision, and n is
                 // not used.
@@ -299,7 +299,7 @@ namespace GARRERIA.AccUI.Sale
                 // The order counts as foreign when its currency differs from the MAIN_CURRENCY
                 // system variable. Only then can the exchange rate be edited and the _ORIG columns
                 // be shown.
-                if (somanager.so.DataTable.Rows[0]["CURRENCY_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+                if (somanager.so.DataTable.Rows[0]["CURRENCY_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
                 {
                     txtExchange_Rate.Enabled = true;                                        
                     ShowHideNte(true);
@@ -313,7 +313,7 @@ namespace GARRERIA.AccUI.Sale
                 // The customer name box is enabled only when the order uses the generic customer
                 // ID, so a one-off buyer's name can be typed in. This method never disables it
                 // again.
-                if (txtPr_Detail_Id.txtID.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVars("GENERIC_CUSTOMER_ID").ToString())
+                if (txtPr_Detail_Id.txtID.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVar("GENERIC_CUSTOMER_ID").ToString())
                 {
                     txtPr_Detail_Name.Enabled = true;
                 }
@@ -425,28 +425,28 @@ namespace GARRERIA.AccUI.Sale
             switch (fieldName)
             {
                 case "ITEM_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(somanager.GetDm("DM_ITEM"), "DM_ITEM", value));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_ITEM"), "DM_ITEM", value));
                     break;
                 case "ITEM_SOURCE_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(somanager.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE", value));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE", value));
                     break;
                 case "ITEM_OP_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(somanager.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", value));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", value));
                     break;
                 case "WAREHOUSE_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(somanager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", value));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", value));
                     break;
                 case "PR_DETAIL_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(somanager.GetDm("DM_PR_DETAIL"), "DM_PR_DETAIL", value));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_PR_DETAIL"), "DM_PR_DETAIL", value));
                     break;
                 case "JOB_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(somanager.GetDm("DM_JOB"), "DM_JOB", value));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_JOB"), "DM_JOB", value));
                     break;
                 case "UNIT_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(somanager.GetDm("DM_UNIT"), "DM_UNIT", value));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_UNIT"), "DM_UNIT", value));
                     break;
                 case "PRICE_LEVEL_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(somanager.GetDm("DM_PRICE_LEVEL"), "DM_PRICE_LEVEL", value));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_PRICE_LEVEL"), "DM_PRICE_LEVEL", value));
                     break;
 
                 // Columns without a lookup clear the footer so the name from a previous cell does

@@ -97,7 +97,7 @@ namespace GARRERIA.AccUI.Sale
         /// </summary>
         private void CurrencyChanged(object sender)
         {
-            if (!txtCurrency_Id.Visible || txtCurrency_Id.txtID.Text.Trim() == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (!txtCurrency_Id.Visible || txtCurrency_Id.txtID.Text.Trim() == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 txtExchange_Rate.NumericTextBox.EditValue = 1;
                 somanager.so.SetValue(0, "EXCHANGE_RATE", 1);
@@ -163,7 +163,7 @@ namespace GARRERIA.AccUI.Sale
                 somanager.GetDiscountRate();
                 UpdateBottom();
                 // For the generic customer, the name box is opened for typing a one-off name.
-                if (txtPr_Detail_Name.Visible && txtPr_Detail_Id.txtID.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVars("GENERIC_CUSTOMER_ID").ToString())
+                if (txtPr_Detail_Name.Visible && txtPr_Detail_Id.txtID.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVar("GENERIC_CUSTOMER_ID").ToString())
                 {
                     txtPr_Detail_Name.Enabled = true;
                     txtPr_Detail_Name.Focus();
@@ -287,7 +287,7 @@ namespace GARRERIA.AccUI.Sale
                                 // the tax the item lookup just copied is cleared. An empty
                                 // FIXED_PRICE_LEVEL_ID setting turns this rule off, so blank price
                                 // levels are not matched.
-                                if (somanager.so_detail.GetValue(((ColumnView)Grid.ViewGrid).GetDataRow(row), "PRICE_LEVEL_ID").ToString() == GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() && GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
+                                if (somanager.so_detail.GetValue(((ColumnView)Grid.ViewGrid).GetDataRow(row), "PRICE_LEVEL_ID").ToString() == GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() && GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
                                 {
                                     grid.SetValue(row, "VAT_TAX_ID", string.Empty);
                                     grid.SetValue(row, "VAT_TAX_RATE", 0);
@@ -319,7 +319,7 @@ namespace GARRERIA.AccUI.Sale
                                     new String[] { "ITEM_NAME", "UNIT_ID", "UNIT_ID", "UNIT_ID_EXTRA", "EXPORT_TAX_RATE", "LUXURY_TAX_RATE" });
                                 e.Value = box.EditValue;
                                 DataRow drNew = ((ColumnView)Grid.ViewGrid).GetDataRow(row);
-                                if (somanager.so_detail.GetValue(((ColumnView)Grid.ViewGrid).GetDataRow(row), "PRICE_LEVEL_ID").ToString() == GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() && GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
+                                if (somanager.so_detail.GetValue(((ColumnView)Grid.ViewGrid).GetDataRow(row), "PRICE_LEVEL_ID").ToString() == GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() && GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
                                 {
                                     grid.SetValue(row, "VAT_TAX_ID", string.Empty);
                                     grid.SetValue(row, "VAT_TAX_RATE", 0);
@@ -392,7 +392,7 @@ namespace GARRERIA.AccUI.Sale
                             // the new level before the row is recalculated.
                             ProcessGridColumn(Grid, box, "DM_PRICE_LEVEL", "1=1", row, column, null, null);
                             e.Value = box.EditValue;
-                            if (box.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() && GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
+                            if (box.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() && GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
                             {
                                 grid.SetValue(row, "VAT_TAX_ID", string.Empty);
                                 grid.SetValue(row, "VAT_TAX_RATE", 0);

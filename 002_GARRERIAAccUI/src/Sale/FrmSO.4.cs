@@ -57,8 +57,8 @@ namespace GARRERIA.AccUI.Sale
                             // tax the item lookup just copied is cleared. The non-empty test stops
                             // a line with no price level from matching when the setting itself is
                             // blank.
-                            if (somanager.so_detail.GetValue(ViewGrid.GetDataRow(nrow), "PRICE_LEVEL_ID").ToString() == GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() &&
-                                GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
+                            if (somanager.so_detail.GetValue(ViewGrid.GetDataRow(nrow), "PRICE_LEVEL_ID").ToString() == GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() &&
+                                GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
                             {
                                 grid.SetValue(nrow, "VAT_TAX_ID", string.Empty);
                                 grid.SetValue(nrow, "VAT_TAX_RATE", 0);
@@ -87,8 +87,8 @@ namespace GARRERIA.AccUI.Sale
                             // This is the same fixed-price-level rule as the branch above. It
                             // applies only to whatever tax is already on the row, because this
                             // branch copies no VAT_TAX_ID from the item.
-                            if (somanager.so_detail.GetValue(ViewGrid.GetDataRow(nrow), "PRICE_LEVEL_ID").ToString() == GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() &&
-                                GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
+                            if (somanager.so_detail.GetValue(ViewGrid.GetDataRow(nrow), "PRICE_LEVEL_ID").ToString() == GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() &&
+                                GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
                             {
                                 grid.SetValue(nrow, "VAT_TAX_ID", string.Empty);
                                 grid.SetValue(nrow, "VAT_TAX_RATE", 0);
@@ -140,8 +140,8 @@ namespace GARRERIA.AccUI.Sale
                         // The new price level is read from the lookup text box, because it is the
                         // value just chosen. Choosing the fixed price level clears the line's VAT
                         // before the price is fetched.
-                        if (textbox.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() &&
-                            GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
+                        if (textbox.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() &&
+                            GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty)
                         {
                             grid.SetValue(nrow, "VAT_TAX_ID", string.Empty);
                             grid.SetValue(nrow, "VAT_TAX_RATE", 0);

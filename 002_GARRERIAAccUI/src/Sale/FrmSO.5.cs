@@ -342,7 +342,7 @@ namespace GARRERIA.AccUI.Sale
 					// For a foreign currency order the typed value is in the original currency, so
 					// the _ORIG column is adjusted. For the main currency the base column is
 					// adjusted instead.
-					if (somanager.so.DataTable.Rows[0]["CURRENCY_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+					if (somanager.so.DataTable.Rows[0]["CURRENCY_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
 					{
 						// Only the difference goes onto the first detail row, and the other lines
 						// stay as they were. For example, lines summing to 100 with 120 typed give

@@ -136,11 +136,11 @@ namespace GARRERIA.AccUI.Sale
 
             // A new record takes priority over moving to the last record when both startup
             // settings are on; the casts assume both settings hold booleans.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
             {
                 this.NewRecord();
             }
-            else if ((bool)GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD"))
+            else if ((bool)GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
             {
                 this.NextRecord();
             }
@@ -181,11 +181,11 @@ namespace GARRERIA.AccUI.Sale
 
             // Unlike the first constructor, this one does not call UpdateInfo when neither startup
             // setting is on.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
             {
                 this.NewRecord();
             }
-            else if ((bool)GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD"))
+            else if ((bool)GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
             {
                 this.NextRecord();
             }
@@ -291,11 +291,11 @@ namespace GARRERIA.AccUI.Sale
         public override void BindGrid()
         {
             //Config for numeric columns
-            int decimal_qty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int decimal_price = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int decimal_price_orig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimal_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimal_qty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decimal_price = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int decimal_price_orig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimal_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             // The grid has to be created on the detail table before any column is configured, and
             // BindData is called only after all columns are set.

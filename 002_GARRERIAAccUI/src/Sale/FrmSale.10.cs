@@ -32,7 +32,7 @@ namespace GARRERIA.AccUI.Sale
             // Issuing the invoice together with saving runs only when the system flag is on and
             // the header row still exists; after a delete the header row is Deleted and none of
             // its values may be read.
-            if ((Boolean)GARRERIAMain.SystemVars.GetSystemVars("IS_ADD_RELEASE_TOGETHER")
+            if ((Boolean)GARRERIAMain.SystemVars.GetSystemVar("IS_ADD_RELEASE_TOGETHER")
                 && salemanager.sale.DataTable.Rows.Count > 0 && salemanager.sale.DataTable.Rows[0].RowState != DataRowState.Deleted)
             {
                 // The voucher number is checked for duplicates before any invoice number is taken,
@@ -290,7 +290,7 @@ namespace GARRERIA.AccUI.Sale
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_INVOICE_ERROR_DATE"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_INVOICE_ERROR_DATE"));
                             }
                         }
                     }
@@ -362,7 +362,7 @@ namespace GARRERIA.AccUI.Sale
                     }
                     // With IS_NEW_XML the report name stored for the original invoice is used
                     // first, falling back to the template's REPORT_NAME.
-                    if ((Boolean)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML"))
+                    if ((Boolean)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
                     {
                         tempName = PrintsExport.GetReportName(GARRERIAMain, salemanager.sale.GetValue("REPLACE_PR_KEY").ToString());
                         if (tempName == string.Empty)
@@ -702,7 +702,7 @@ namespace GARRERIA.AccUI.Sale
 
                     // A foreign-currency voucher adjusts the ORIG columns; a main-currency voucher
                     // adjusts the base columns.
-                    if (salemanager.sale.DataTable.Rows[0]["CURRENCY_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+                    if (salemanager.sale.DataTable.Rows[0]["CURRENCY_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
                     {
                         decimal temp = mTotal - salemanager.sale_detail.SumColumn(mSum_Column_orig);
 

@@ -107,7 +107,7 @@ namespace GARRERIA.AccUI.Sale
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_INVOICE_ERROR_DATE"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_INVOICE_ERROR_DATE"));
                             }
                         }
                     }
@@ -399,7 +399,7 @@ namespace GARRERIA.AccUI.Sale
             // With IS_NEW_XML set, the report file comes from the default DM_INVOICE_FILE row for
             // this template and series, and falls back to the template's own REPORT_NAME when
             // there is none.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
             {
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand("SELECT REPORT_NAME FROM DM_INVOICE_FILE WHERE PRINTS_ID = @PRINTS_ID AND PRINTS_SERIE = @PRINTS_SERIE AND IS_DEFAULT = 1");
                 AddCommandParameter(cmd, "@PRINTS_ID", PRINTS_ID);

@@ -360,7 +360,7 @@ namespace GARRERIA.AccUI.Sale
 
         private void CurrencyChanged(object sender)
         {
-            if (!txtCurrency_Id.Visible || txtCurrency_Id.txtID.Text.Trim() == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (!txtCurrency_Id.Visible || txtCurrency_Id.txtID.Text.Trim() == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 txtExchange_Rate.NumericTextBox.EditValue = 1;
                 salemanager.sale.SetValue(0, "EXCHANGE_RATE", 1);

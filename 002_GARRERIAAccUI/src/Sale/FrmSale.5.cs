@@ -65,7 +65,7 @@ namespace GARRERIA.AccUI.Sale
                             // A row on the fixed price level carries no VAT. The check on an empty
                             // FIXED_PRICE_LEVEL_ID keeps rows with a blank price level from
                             // matching when that system variable is unset.
-                            if ((salemanager.sale_detail.GetValue(Grid.ViewGrid.GetDataRow(nrow), "PRICE_LEVEL_ID")).ToString() ==((string)GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID")  ).ToString() && ((string)GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID")  ).ToString() != string.Empty)
+                            if ((salemanager.sale_detail.GetValue(Grid.ViewGrid.GetDataRow(nrow), "PRICE_LEVEL_ID")).ToString() ==((string)GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID")  ).ToString() && ((string)GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID")  ).ToString() != string.Empty)
                             {
                                 grid.SetValue(nrow, "VAT_TAX_ID", string.Empty);
                                 grid.SetValue(nrow, "VAT_TAX_RATE", 0);
@@ -131,7 +131,7 @@ namespace GARRERIA.AccUI.Sale
                             {
                                 grid.SetValue(nrow, "ACCOUNT_ID", string.Empty);
                             }
-                            if ((salemanager.sale_detail.GetValue(Grid.ViewGrid.GetDataRow(nrow), "PRICE_LEVEL_ID")).ToString() == ((string)GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID")).ToString() && ((string)GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID")).ToString() != string.Empty)
+                            if ((salemanager.sale_detail.GetValue(Grid.ViewGrid.GetDataRow(nrow), "PRICE_LEVEL_ID")).ToString() == ((string)GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID")).ToString() && ((string)GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID")).ToString() != string.Empty)
                             {
                                 grid.SetValue(nrow, "VAT_TAX_ID", string.Empty);
                                 grid.SetValue(nrow, "VAT_TAX_RATE", 0);
@@ -207,11 +207,11 @@ namespace GARRERIA.AccUI.Sale
                                 // row whose operation belongs to no group may pick only operations
                                 // outside all three groups. Each group is checked only when its
                                 // list is not empty.
-                                if (Functions.InListAbsolute(drv["ITEM_OP_ID"].ToString(),((String)GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_PROMOTION_ITEM_OP_ID"))) && ((String)GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_PROMOTION_ITEM_OP_ID")) !=string.Empty)
-                                    ProcessLookupColumn(gr, textbox, "DM_ITEM_OP", "ITEM_OP_ID IN " + Functions.PopulateString(((String)GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_PROMOTION_ITEM_OP_ID")).ToString()), nrow, ncol);
+                                if (Functions.InListAbsolute(drv["ITEM_OP_ID"].ToString(),((String)GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_PROMOTION_ITEM_OP_ID"))) && ((String)GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_PROMOTION_ITEM_OP_ID")) !=string.Empty)
+                                    ProcessLookupColumn(gr, textbox, "DM_ITEM_OP", "ITEM_OP_ID IN " + Functions.PopulateString(((String)GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_PROMOTION_ITEM_OP_ID")).ToString()), nrow, ncol);
                                 else
-                                    if (Functions.InListAbsolute(drv["ITEM_OP_ID"].ToString(), ((String)GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_DISCOUNT_ITEM_OP_ID"))) && ((String)GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_DISCOUNT_ITEM_OP_ID")) != string.Empty)
-                                        ProcessLookupColumn(gr, textbox, "DM_ITEM_OP", "ITEM_OP_ID IN " + Functions.PopulateString(((String)GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_DISCOUNT_ITEM_OP_ID")).ToString()), nrow, ncol);
+                                    if (Functions.InListAbsolute(drv["ITEM_OP_ID"].ToString(), ((String)GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_DISCOUNT_ITEM_OP_ID"))) && ((String)GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_DISCOUNT_ITEM_OP_ID")) != string.Empty)
+                                        ProcessLookupColumn(gr, textbox, "DM_ITEM_OP", "ITEM_OP_ID IN " + Functions.PopulateString(((String)GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_DISCOUNT_ITEM_OP_ID")).ToString()), nrow, ncol);
                                     else
                                         if (Functions.InListAbsolute(drv["ITEM_OP_ID"].ToString(), ((String)salemanager.GetConfigValue("ITEM_OP_ID_VB"))) && ((String)salemanager.GetConfigValue("ITEM_OP_ID_VB")) != string.Empty)
                                             ProcessLookupColumn(gr, textbox, "DM_ITEM_OP", "ITEM_OP_ID IN " + Functions.PopulateString(((String)salemanager.GetConfigValue("ITEM_OP_ID_VB")).ToString()), nrow, ncol);
@@ -220,9 +220,9 @@ namespace GARRERIA.AccUI.Sale
                                                 ProcessLookupColumn(gr, textbox, "DM_ITEM_OP", "1=1", nrow, ncol);
                                             else
                                             {
-                                                string queryItemOPID = "ITEM_OP_ID NOT IN " + Functions.PopulateString(((String)GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_PROMOTION_ITEM_OP_ID")).ToString())
+                                                string queryItemOPID = "ITEM_OP_ID NOT IN " + Functions.PopulateString(((String)GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_PROMOTION_ITEM_OP_ID")).ToString())
                                                     + " AND ITEM_OP_ID NOT IN "
-                                                    + Functions.PopulateString(((String)GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_DISCOUNT_ITEM_OP_ID")).ToString()) + " AND ITEM_OP_ID NOT IN "
+                                                    + Functions.PopulateString(((String)GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_DISCOUNT_ITEM_OP_ID")).ToString()) + " AND ITEM_OP_ID NOT IN "
                                                     + Functions.PopulateString(((String)salemanager.GetConfigValue("ITEM_OP_ID_VB")).ToString());
                                                 ProcessLookupColumn(gr, textbox, "DM_ITEM_OP", queryItemOPID, nrow, ncol);
                                             }
@@ -244,7 +244,7 @@ namespace GARRERIA.AccUI.Sale
                         ProcessLookupColumn(gr, textbox, "DM_PRICE_LEVEL", @"1=1", nrow, ncol);
                         // Choosing the fixed price level clears the VAT on the row, the same rule
                         // that applies after an item lookup.
-                        if ((textbox.EditValue.ToString()) == ((string)GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID")).ToString() && ((string)GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID")).ToString() != string.Empty)
+                        if ((textbox.EditValue.ToString()) == ((string)GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID")).ToString() && ((string)GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID")).ToString() != string.Empty)
                         {
                             grid.SetValue(nrow, "VAT_TAX_ID", string.Empty);
                             grid.SetValue(nrow, "VAT_TAX_RATE", 0);

@@ -158,8 +158,8 @@ namespace GARRERIA.AccUI.Sale
                                 // cleared and the rate is set to 0. The check requires the system
                                 // setting to be non-empty, so empty price levels on other rows do
                                 // not match.
-                                if (salemanager.sale_detail.GetValue(Grid.ViewGrid.GetDataRow(rowHandle), "PRICE_LEVEL_ID").ToString() == GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() &&
-                                    GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty
+                                if (salemanager.sale_detail.GetValue(Grid.ViewGrid.GetDataRow(rowHandle), "PRICE_LEVEL_ID").ToString() == GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() &&
+                                    GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty
                                     )
                                 {
                                     //Banh nieu 100k debit 131100
@@ -261,8 +261,8 @@ namespace GARRERIA.AccUI.Sale
                                     grid.SetValue(rowHandle, "ACCOUNT_ID", string.Empty);
                                 }
 
-                                if (salemanager.sale_detail.GetValue(Grid.ViewGrid.GetDataRow(rowHandle), "PRICE_LEVEL_ID").ToString() == GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() &&
-                                    GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty
+                                if (salemanager.sale_detail.GetValue(Grid.ViewGrid.GetDataRow(rowHandle), "PRICE_LEVEL_ID").ToString() == GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() &&
+                                    GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty
                                     )
                                 {
                                     //Banh nieu 100k debit 131100
@@ -367,23 +367,23 @@ namespace GARRERIA.AccUI.Sale
                                     // unset setting never restricts the lookup.
                                     if (
                                         Functions.InListRelative(item_op_id,
-                                            GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_PROMOTION_ITEM_OP_ID")
-                                                .ToString()) && GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_PROMOTION_ITEM_OP_ID").ToString() != string.Empty)
+                                            GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_PROMOTION_ITEM_OP_ID")
+                                                .ToString()) && GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_PROMOTION_ITEM_OP_ID").ToString() != string.Empty)
                                     {
 
                                         ProcessLookupColumn(Grid, editor, "DM_ITEM_OP",
-                                           "ITEM_OP_ID IN " + Functions.PopulateString(GARRERIAMain.SystemVars.GetSystemVars(
+                                           "ITEM_OP_ID IN " + Functions.PopulateString(GARRERIAMain.SystemVars.GetSystemVar(
                                                "EINVOICE_PROMOTION_ITEM_OP_ID")
                                                .ToString()), rowHandle, col);
                                     }
                                     else
                                         if (
                                         Functions.InListRelative(item_op_id,
-                                            GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_DISCOUNT_ITEM_OP_ID")
-                                                .ToString()) && GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_DISCOUNT_ITEM_OP_ID").ToString() != string.Empty)
+                                            GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_DISCOUNT_ITEM_OP_ID")
+                                                .ToString()) && GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_DISCOUNT_ITEM_OP_ID").ToString() != string.Empty)
                                     {
                                         ProcessLookupColumn(Grid, editor, "DM_ITEM_OP",
-                                           "ITEM_OP_ID IN " + Functions.PopulateString(GARRERIAMain.SystemVars.GetSystemVars(
+                                           "ITEM_OP_ID IN " + Functions.PopulateString(GARRERIAMain.SystemVars.GetSystemVar(
                                                "EINVOICE_DISCOUNT_ITEM_OP_ID")
                                                .ToString()), rowHandle, col);
                                     }
@@ -405,10 +405,10 @@ namespace GARRERIA.AccUI.Sale
                                     else
                                     {
                                         var str = "ITEM_OP_ID NOT IN " +
-                                               Functions.PopulateString(GARRERIAMain.SystemVars.GetSystemVars(
+                                               Functions.PopulateString(GARRERIAMain.SystemVars.GetSystemVar(
                                                    "EINVOICE_PROMOTION_ITEM_OP_ID")
                                                    .ToString()) + " AND ITEM_OP_ID NOT IN " +
-                                               Functions.PopulateString(GARRERIAMain.SystemVars.GetSystemVars(
+                                               Functions.PopulateString(GARRERIAMain.SystemVars.GetSystemVar(
                                                    "EINVOICE_DISCOUNT_ITEM_OP_ID")
                                                    .ToString()) + " AND ITEM_OP_ID NOT IN " +
                                                Functions.PopulateString(salemanager.GetConfigValue("ITEM_OP_ID_VB").ToString());
@@ -446,8 +446,8 @@ namespace GARRERIA.AccUI.Sale
                             e.Value = editor.EditValue;
                             // Choosing the fixed price level clears VAT before prices are fetched,
                             // the same as when an item is chosen.
-                            if (editor.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() &&
-                                GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty
+                            if (editor.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() &&
+                                GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString() != string.Empty
                                 )
                             {
                                 //Banh nieu 100k debit 131100

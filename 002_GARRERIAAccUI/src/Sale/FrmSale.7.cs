@@ -526,7 +526,7 @@ namespace GARRERIA.AccUI.Sale
             // The name field opens for typing only when the chosen customer equals the
             // GENERIC_CUSTOMER_ID system value; for any other customer its enabled state is left
             // as it was.
-            if (txtPr_Detail_Name.Visible && txtPr_Detail_Id.txtID.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVars("GENERIC_CUSTOMER_ID").ToString())
+            if (txtPr_Detail_Name.Visible && txtPr_Detail_Id.txtID.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVar("GENERIC_CUSTOMER_ID").ToString())
             {
                 txtPr_Detail_Name.Enabled = true;
                 txtPr_Detail_Name.Focus();

@@ -121,8 +121,8 @@ namespace GARRERIA.AccUI.Sale
 
             // Both exchange-rate boxes use the DECIMAL_EXCHANGE_RATE system setting, so they
             // always show the same precision.
-            txtExchange_Rate.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE"));
-            txtExchange_Rate_Extra.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE"));
+            txtExchange_Rate.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE"));
+            txtExchange_Rate_Extra.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE"));
             txtDeposit_Amount.SetDecimalPlace(GARRERIAMain.TPSTVND);
             txtToPaidAmount.SetDecimalPlace(GARRERIAMain.TPSTVND);
             // Document numbers are forced to upper case as they are typed.
@@ -170,7 +170,7 @@ namespace GARRERIA.AccUI.Sale
                 cmdSelectIssue.Visible = false;
                 cmdSelectIssue.Enabled = false;
             }
-            txtQuantity.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
+            txtQuantity.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
             txtAdjust_Type.Set(PrintAdjust.GetPrintAdjustList(GARRERIAMain));
 
             cboPrints_Id.Set(GARRERIAMain,"DM_PRINTS",ObjectManager.DataSet,"PRINTS_ID","PRINTS_NAME",ComboComType.Detail,false);
@@ -284,8 +284,8 @@ namespace GARRERIA.AccUI.Sale
                 }
                 // When foreign currency is shown, the original-currency boxes use
                 // DECIMAL_AMOUNT_ORIG and the converted totals use DECIMAL_AMOUNT.
-                int intAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-                int intAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+                int intAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+                int intAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
                 txtTotal_Amount.SetDecimalPlace(intAmount);
                 txtTotal_Amount_Orig.SetDecimalPlace(intAmountOrig);
                 txtCOG_Amount.SetDecimalPlace(intAmount);
@@ -312,8 +312,8 @@ namespace GARRERIA.AccUI.Sale
                 Grid.ViewGrid.Columns["SALE_COST_ORIG"].Visible = false;
                 // With foreign currency hidden, every amount box falls back to DECIMAL_AMOUNT,
                 // including txtTotal_Amount_Orig.
-                int intAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-                int intAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+                int intAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+                int intAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
                 txtTotal_Amount_Orig.SetDecimalPlace(intAmount);
                 txtTotal_Amount.SetDecimalPlace(intAmount);
                 txtCOG_Amount.SetDecimalPlace(intAmount);

@@ -57,7 +57,7 @@ namespace GARRERIA.AccUI.Sale
                 // The exchange rate only means something when the voucher currency differs from
                 // the main currency. For the main currency the field is disabled.
                 if (salemanager.sale.DataTable.Rows[0]["CURRENCY_ID"].ToString() !=
-                    this.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+                    this.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
                 {
                     this.txtExchange_Rate.Enabled = true;
                     ShowHideNte(true);
@@ -70,7 +70,7 @@ namespace GARRERIA.AccUI.Sale
                 // The customer name can be typed only for the generic customer. Other customers
                 // take their name from the customer record.
                 if (txtPr_Detail_Id.txtID.EditValue.ToString() ==
-                    this.GARRERIAMain.SystemVars.GetSystemVars("GENERIC_CUSTOMER_ID").ToString())
+                    this.GARRERIAMain.SystemVars.GetSystemVar("GENERIC_CUSTOMER_ID").ToString())
                 {
                     this.txtPr_Detail_Name.Enabled = true;
                    
@@ -143,7 +143,7 @@ namespace GARRERIA.AccUI.Sale
             // after this block would run in Add or Edit mode when e-invoicing is on.
             if ((bool)salemanager.GetConfigValue("USE_EINVOICE"))
             {
-                DataTable dtOrgMapping = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION_MAPPING");
+                DataTable dtOrgMapping = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION_MAPPING");
                 DataRow rowOrg = null;
                 DateTime startVatDate = DateTime.MinValue;
                 if (this.Mode == DataMode.Add)
@@ -200,7 +200,7 @@ namespace GARRERIA.AccUI.Sale
                         // Only users listed in USER_EDIT_SALE_LIST may change the VAT date and
                         // voucher number once the e-invoice date applies. For everyone else these
                         // fields are read-only.
-                        if (Functions.InListAbsolute(GARRERIAMain.UserInfo.UserID, GARRERIAMain.SystemVars.GetSystemVars("USER_EDIT_SALE_LIST").ToString()))
+                        if (Functions.InListAbsolute(GARRERIAMain.UserInfo.UserID, GARRERIAMain.SystemVars.GetSystemVar("USER_EDIT_SALE_LIST").ToString()))
                         {
                             this.txtVat_Tran_Date.Enabled = true;
                             this.txtTran_No.Enabled = true;
@@ -219,7 +219,7 @@ namespace GARRERIA.AccUI.Sale
                         // USER_EDIT_SALE_LIST still keep the VAT and voucher groups.
                         if (salemanager.CheckIsExistUseSeri())//dang dung phat hanh roi, khong cho sua ma hoa
                         {
-                            if (Functions.InListAbsolute(GARRERIAMain.UserInfo.UserID, GARRERIAMain.SystemVars.GetSystemVars("USER_EDIT_SALE_LIST").ToString()))
+                            if (Functions.InListAbsolute(GARRERIAMain.UserInfo.UserID, GARRERIAMain.SystemVars.GetSystemVar("USER_EDIT_SALE_LIST").ToString()))
                             {
                                 this.groupVat.Enabled = true;
                                 this.groupVoucher.Enabled = true;

@@ -204,11 +204,11 @@ namespace GARRERIA.AccUI.Sale
             // NEW_RECORD_ON_LOAD wins over LAST_RECORD_ON_LOAD when both are true. If neither is
             // set, the form opens without moving to any record. Both values are cast straight to
             // bool, so a missing or non-bool setting throws here.
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD"))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
             {
                 this.NewRecord();
             }
-            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD"))
+            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
             {
                 // NextRecord is called to reach the latest record, since the form is still
                 // positioned before any row at this point.
@@ -249,11 +249,11 @@ namespace GARRERIA.AccUI.Sale
                 base.FocusControl = txtTran_No;
             }
 
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD"))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
             {
                 this.NewRecord();
             }
-            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD"))
+            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
             {
                 this.NextRecord();
             }
@@ -299,11 +299,11 @@ namespace GARRERIA.AccUI.Sale
                 this.MdiParent = null;
             }
 
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD"))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
             {
                 this.NewRecord();
             }
-            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD"))
+            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
             {
                 this.NextRecord();
             }

@@ -196,11 +196,11 @@ namespace GARRERIA.AccUI.Sale
             this.grid.CreateGrid(base.DataObject.DataSet, base.DataObject.DataTable, base.DataObject.TableName);
             // Decimal places come from system settings, so grid precision follows the company
             // setup. The cast assumes each setting is stored as an int.
-            int qty = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int price = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int priceorig = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            int amount = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int amountorig = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int qty = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int price = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int priceorig = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            int amount = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int amountorig = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             this.grid.SetButton(base.DataObject.GetFieldInfo("DETAIL"), "...");
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("PR_KEY_CTU"), false);
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("ORGANIZATION_ID"), true);

@@ -142,7 +142,7 @@ namespace GARRERIA.AccUI.Sale
                 {
                     // The display name comes from resource key "TRANNAME_" plus the id, and falls
                     // back to the raw id.
-                    list.Add(new ItemCombobox(row["TRAN_ID"].ToString(), base.GARRERIAMain.ResourceManager.GetValue("TRANNAME_" + row["tran_id"].ToString(), row["tran_id"].ToString())));
+                    list.Add(new ItemCombobox(row["TRAN_ID"].ToString(), base.GARRERIAMain.ResourceManager.GetLocalizedText("TRANNAME_" + row["tran_id"].ToString(), row["tran_id"].ToString())));
                 }
             }
             this.txtNewTransaction.Set(list);

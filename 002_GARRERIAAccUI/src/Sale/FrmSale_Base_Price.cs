@@ -91,11 +91,11 @@ namespace GARRERIA.AccUI.Sale
 				this.FocusControl = this.txtOrganization_ID;
 			else this.FocusControl = this.txtTran_No;
 
-			if ((bool)GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD"))
+			if ((bool)GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
 			{
 				this.NewRecord();
 			}
-			else if ((bool)GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD"))
+			else if ((bool)GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
 			{
 				this.NextRecord();
 			}
@@ -124,11 +124,11 @@ namespace GARRERIA.AccUI.Sale
 				this.FocusControl = this.txtOrganization_ID;
 			else this.FocusControl = this.txtTran_No;
 			
-			if ((bool)GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD"))
+			if ((bool)GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
 			{
 				this.NewRecord();
 			}
-			else if ((bool)GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD"))
+			else if ((bool)GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
 			{
 				this.NextRecord();
 			}
@@ -443,12 +443,12 @@ namespace GARRERIA.AccUI.Sale
 		
 		public override void BindGrid()
 		{
-			int decQty		= (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-			int decPrice	= (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");	// Thap phan don gia ban
-			int decOrigPrice	= (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");	// Thap phan don gia ban
-			int decAmount	= (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-			int decOrigAmount	= (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-			int decRate		= (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE");
+			int decQty		= (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+			int decPrice	= (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");	// Thap phan don gia ban
+			int decOrigPrice	= (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");	// Thap phan don gia ban
+			int decAmount	= (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+			int decOrigAmount	= (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+			int decRate		= (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE");
 
 			// Columns set to false are not editable here; ITEM_NAME and PR_DETAIL_NAME are filled
 			// in by the lookups on ITEM_ID and PR_DETAIL_ID.
@@ -498,7 +498,7 @@ namespace GARRERIA.AccUI.Sale
 			base.LoadLayout (ftsmain);
 
 			//Neu co nhieu don vi 
-			if ((bool)GARRERIAMain.SystemVars.GetSystemVars("SALE_PRICE_BY_ORGANIZATION"))
+			if ((bool)GARRERIAMain.SystemVars.GetSystemVar("SALE_PRICE_BY_ORGANIZATION"))
 			{
 				this.txtOrganization_ID.Visible	= true;
 			}

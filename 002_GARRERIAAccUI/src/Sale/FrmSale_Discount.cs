@@ -90,9 +90,9 @@ namespace GARRERIA.AccUI.Sale
             // These system variables are unboxed to bool, so a missing or non-bool value throws
             // here. NEW_RECORD_ON_LOAD wins over LAST_RECORD_ON_LOAD; when neither is set, only
             // the display is refreshed.
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD"))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
                 NewRecord();
-            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD"))
+            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
                 NextRecord();
             else
                 UpdateInfo();
@@ -113,9 +113,9 @@ namespace GARRERIA.AccUI.Sale
             SetControls();
             LayoutItems();
             this.FocusControl = this.txtDiscount_ID;
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD"))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
                 NewRecord();
-            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD"))
+            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
                 NextRecord();
             else
                 UpdateInfo();
@@ -175,13 +175,13 @@ namespace GARRERIA.AccUI.Sale
         {
             // Of these precision settings, only DECIMAL_QTY and DECIMAL_PRICE_ORIG are applied to
             // columns below. They are still read, and unboxed to int, on every call.
-            int DECIMAL_QTY = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int DECIMAL_PRICE = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int DECIMAL_PRICE_ORIG = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            int DECIMAL_AMOUNT = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int DECIMAL_AMOUNT_ORIG = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int DECIMAL_QTY = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int DECIMAL_PRICE = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int DECIMAL_PRICE_ORIG = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            int DECIMAL_AMOUNT = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int DECIMAL_AMOUNT_ORIG = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
-            int DECIMAL_EXCHANGE_RATE = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE");
+            int DECIMAL_EXCHANGE_RATE = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE");
 
             // The grid must be created on the detail table before any column is configured, and
             // BindData comes last, after all the column editors are set.
@@ -229,7 +229,7 @@ namespace GARRERIA.AccUI.Sale
             base.LoadLayout(ftsmain);
             // The organisation field is shown only when sales prices are kept per organisation.
             // The flag is unboxed to bool and throws if it is not one.
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("SALE_PRICE_BY_ORGANIZATION"))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("SALE_PRICE_BY_ORGANIZATION"))
                 txtOrganization_ID.Visible = true;
             else txtOrganization_ID.Visible = false;
         }

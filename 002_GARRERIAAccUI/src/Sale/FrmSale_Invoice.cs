@@ -50,11 +50,11 @@ namespace GARRERIA.AccUI.Sale
             {
                 // Decimal places for each numeric column come from system settings; the casts
                 // assume each setting is stored as an int.
-                int decimal_qty = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-                int decimal_price = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-                int decimal_price_orig = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-                int decimal_amount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-                int decimal_amount_orig = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+                int decimal_qty = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+                int decimal_price = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+                int decimal_price_orig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+                int decimal_amount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+                int decimal_amount_orig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
                 grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
                 Grid.SetTextColumn(DataObject.GetFieldInfo("TRAN_ID"), false);
                 Grid.SetDateColumn(DataObject.GetFieldInfo("TRAN_DATE"));

@@ -76,12 +76,12 @@ namespace GARRERIA.AccUI.Sale
 
         public override void BindGrid()
         {
-            int quantity = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int price = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int priceorig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
+            int quantity = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int price = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int priceorig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
 
-            int amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int amountorig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int amountorig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             // The base grid has to be created before any Set*Column call, since those configure
             // columns of the table bound here.

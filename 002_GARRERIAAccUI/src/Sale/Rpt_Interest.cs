@@ -123,8 +123,8 @@ namespace GARRERIA.AccUI.Sale
 		{
 			// The system variables must hold boxed ints, or the casts throw. These values set how
 			// many decimals the amounts in words carry.
-			var decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-			var decimalOriginalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+			var decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+			var decimalOriginalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             InterestManager mngrIn = (InterestManager)ManagerBase;
 			// The customer lookup runs for every parameter. A missing customer gives null, and the
@@ -133,15 +133,15 @@ namespace GARRERIA.AccUI.Sale
 			switch (paraname)
 			{
 				case "COMPANY_NAME":
-					return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
 				case "COMPANY_ADDRESS":
-					return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+					return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
 				case "COMPANY_PHONE":
-					return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
 				case "COMPANY_FAX":
-					return GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
 				case "COMPANY_TAX_FILE_NUMBER":
-					return GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
                 case "TRAN_NO":
                     return ((Interest)mngrIn.ObjectList[0]).DataTable.Rows[0]["TRAN_NO"].ToString();
                 case "PHONE":
@@ -160,9 +160,9 @@ namespace GARRERIA.AccUI.Sale
                     // Builds a date such as "<day> 05 <month> 03 <year> 2024", with the words
                     // coming from the message table and day and month padded to two digits.
                     DateTime from_date = (DateTime)mngrIn.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
-                    return  GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + from_date.Day.ToString().PadLeft(2, '0') 
-                        + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + from_date.Month.ToString().PadLeft(2, '0') 
-                        + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + from_date.Year.ToString();
+                    return  GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + from_date.Day.ToString().PadLeft(2, '0') 
+                        + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + from_date.Month.ToString().PadLeft(2, '0') 
+                        + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + from_date.Year.ToString();
                 case "COMMENTS":
                     return ((Interest)mngrIn.ObjectList[0]).DataTable.Rows[0]["COMMENTS"].ToString();
                 case "ACCOUNT_ID":

@@ -89,7 +89,7 @@ namespace GARRERIA.AccUI.Sale
             // When the system variable is on, lines that match in item, description, both units
             // and both unit prices are merged, and the quantity, amount, VAT, total and discount
             // columns listed are summed.
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("IS_SUM_WAREHOUSE_TRAN_OUTPUT"))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("IS_SUM_WAREHOUSE_TRAN_OUTPUT"))
             {
                 Functions.GroupTable(result, oDataGroup.TableName, oDataGroup.TableName, "ITEM_ID,DESCRIPTION,UNIT_ID,UNIT_ID_EXTRA,UNIT_PRICE,COG_UNIT_PRICE", "QUANTITY,QUANTITY_EXTRA,AMOUNT,AMOUNT_EXTRA,AMOUNT_ORIG,VAT_TAX_AMOUNT,VAT_TAX_AMOUNT_EXTRA,VAT_TAX_AMOUNT_ORIG,TOTAL_AMOUNT,TOTAL_AMOUNT_EXTRA,TOTAL_AMOUNT_ORIG,DISCOUNT_AMOUNT,DISCOUNT_AMOUNT_EXTRA,DISCOUNT_AMOUNT_ORIG");
                 
@@ -113,7 +113,7 @@ namespace GARRERIA.AccUI.Sale
                 nRow.ItemArray = (object[])row.ItemArray.Clone();
                 // From here on UNIT_ID holds the unit's display name, not its ID, so nothing after
                 // this point can look up units by it.
-                nRow["UNIT_ID"] = this.GARRERIAMain.TableManager.GetNameFieldValue(this.ManagerBase.GetDm("DM_UNIT"), "DM_UNIT", nRow["UNIT_ID"].ToString());
+                nRow["UNIT_ID"] = this.GARRERIAMain.TableManager.GetRowValue(this.ManagerBase.GetDm("DM_UNIT"), "DM_UNIT", nRow["UNIT_ID"].ToString());
                 oTable.Rows.Add(nRow);
             }
 
@@ -157,7 +157,7 @@ namespace GARRERIA.AccUI.Sale
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
-                    row["JOB_NAME"] = this.GARRERIAMain.TableManager.GetNameFieldValue(
+                    row["JOB_NAME"] = this.GARRERIAMain.TableManager.GetRowValue(
                         this.ManagerBase.GetDm("DM_JOB"), "DM_JOB", row["JOB_ID"].ToString());
                     // Rows.Find works only when DM_ITEM has a primary key. If the item is not
                     // found, ORIGIN keeps its empty default.
@@ -184,8 +184,8 @@ namespace GARRERIA.AccUI.Sale
             #region + Get data Decimal(round) +
             // Main-currency amounts are spelled out with DECIMAL_AMOUNT places, and original and
             // second-currency amounts with DECIMAL_AMOUNT_ORIG places.
-            int scaleAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int scaleAmountOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int scaleAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int scaleAmountOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             #endregion
 
             SBOManager manager = (SBOManager)this.ManagerBase;
@@ -200,22 +200,22 @@ namespace GARRERIA.AccUI.Sale
             switch (paraname)
             {
                 case "COMPANY_NAME":                                
-                    return  this.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return  this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
 
                 case "COMPANY_ADDRESS":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
 
                 case "COMPANY_PHONE":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
 
                 case "COMPANY_FAX":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
 
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
 
                 case "ORGANIZATION_ID":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("ORGANIZATION_ID").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
 
                 case "TRAN_NO":
                     return ((SBO)manager.ObjectList[0]).DataTable.Rows[0]["TRAN_NO"].ToString();
@@ -289,19 +289,19 @@ namespace GARRERIA.AccUI.Sale
                     return ((SBO)manager.ObjectList[0]).DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString();
 
                 case "PAYMENT_METHOD_NAME":
-                    return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", ((SBO)manager.ObjectList[0]).DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
+                    return this.GARRERIAMain.TableManager.GetRowValue(manager.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", ((SBO)manager.ObjectList[0]).DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
 
                 case "PAYMENT_TERM_ID":
                     return ((SBO)manager.ObjectList[0]).DataTable.Rows[0]["PAYMENT_TERM_ID"].ToString();
 
                 case "PAYMENT_TERM_NAME":
-                    return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.GetDm("DM_PAYMENT_TERM"), "DM_PAYMENT_TERM", ((SBO)manager.ObjectList[0]).DataTable.Rows[0]["PAYMENT_TERM_ID"].ToString());
+                    return this.GARRERIAMain.TableManager.GetRowValue(manager.GetDm("DM_PAYMENT_TERM"), "DM_PAYMENT_TERM", ((SBO)manager.ObjectList[0]).DataTable.Rows[0]["PAYMENT_TERM_ID"].ToString());
 
                 case "APPROVER_ID":
                     return ((SBO)manager.ObjectList[0]).DataTable.Rows[0]["APPROVER_ID"].ToString();
 
                 case "APPROVER_NAME":
-                    return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.GetDm("SYS_USER"), "SYS_USER", ((SBO)manager.ObjectList[0]).DataTable.Rows[0]["APPROVER_ID"].ToString());
+                    return this.GARRERIAMain.TableManager.GetRowValue(manager.GetDm("SYS_USER"), "SYS_USER", ((SBO)manager.ObjectList[0]).DataTable.Rows[0]["APPROVER_ID"].ToString());
 
                 case "PR_DETAIL_NAME":
                     return ((SBO)manager.ObjectList[0]).DataTable.Rows[0]["PR_DETAIL_NAME"].ToString();
@@ -324,16 +324,16 @@ namespace GARRERIA.AccUI.Sale
                     DateTime date = (DateTime)manager.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
                     // Day and month are padded to two digits, so day 5 prints as "05". The words
                     // come from the message manager in the current language.
-                    return this.GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + date.Day.ToString().PadLeft(2, '0') + " " +
-                           this.GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + date.Month.ToString().PadLeft(2, '0') + " " +
-                           this.GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + date.Year.ToString();
+                    return this.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + date.Day.ToString().PadLeft(2, '0') + " " +
+                           this.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + date.Month.ToString().PadLeft(2, '0') + " " +
+                           this.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + date.Year.ToString();
                 case "COMMENTS":
                     return ((SBO)manager.ObjectList[0]).DataTable.Rows[0]["COMMENTS"].ToString();
 
                 case "STATUS":
                     // The status text comes from a message key built from the status value, so
                     // status 2 reads the key "SO_STATUS_2".
-                    return this.GARRERIAMain.MsgManager.GetMessage("SO_STATUS_" + ((SBO)manager.ObjectList[0]).DataTable.Rows[0]["STATUS"].ToString());
+                    return this.GARRERIAMain.MsgManager.Localize("SO_STATUS_" + ((SBO)manager.ObjectList[0]).DataTable.Rows[0]["STATUS"].ToString());
 
                 case "CURRENCY_ID":
                     return ((SBO)manager.ObjectList[0]).DataTable.Rows[0]["CURRENCY_ID"].ToString();

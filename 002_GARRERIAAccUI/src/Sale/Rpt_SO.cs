@@ -62,7 +62,7 @@ namespace GARRERIA.AccUI.Sale
             // When this system variable is on, lines sharing item, warehouse, operation, partner,
             // description, units and prices are merged into one row. The listed quantity and
             // amount columns are summed.
-            if ((bool) base.GARRERIAMain.SystemVars.GetSystemVars("IS_SUM_WAREHOUSE_TRAN_OUTPUT"))
+            if ((bool) base.GARRERIAMain.SystemVars.GetSystemVar("IS_SUM_WAREHOUSE_TRAN_OUTPUT"))
             {
                 Functions.GroupTable(dataSet, source.TableName, source.TableName, "ITEM_ID,WAREHOUSE_ID,ITEM_OP_ID,PR_DETAIL_ID,DESCRIPTION,UNIT_ID,UNIT_ID_EXTRA,UNIT_PRICE,COG_UNIT_PRICE", "QUANTITY,QUANTITY_EXTRA,AMOUNT,AMOUNT_EXTRA,AMOUNT_ORIG,VAT_TAX_AMOUNT,VAT_TAX_AMOUNT_EXTRA,VAT_TAX_AMOUNT_ORIG,TOTAL_AMOUNT,TOTAL_AMOUNT_EXTRA,TOTAL_AMOUNT_ORIG,DISCOUNT_AMOUNT,DISCOUNT_AMOUNT_EXTRA,DISCOUNT_AMOUNT_ORIG");
                 source = dataSet.Tables[source.TableName];
@@ -78,10 +78,10 @@ namespace GARRERIA.AccUI.Sale
                 row2.ItemArray = (object[]) row.ItemArray.Clone();
                 // UNIT_ID and ITEM_OP_ID are overwritten with display text, so the report table no
                 // longer holds the raw unit id.
-                row2["UNIT_ID"] = base.GARRERIAMain.TableManager.GetNameFieldValue(base.ManagerBase.GetDm("DM_UNIT"), "DM_UNIT", row2["UNIT_ID"].ToString());
+                row2["UNIT_ID"] = base.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_UNIT"), "DM_UNIT", row2["UNIT_ID"].ToString());
                 // A DBNull operation id becomes an empty string here, so the text then starts with
                 // "-" followed by whatever name lookup returns for an empty id.
-                row2["ITEM_OP_ID"] = row2["ITEM_OP_ID"]?.ToString() + "-" + base.GARRERIAMain.TableManager.GetNameFieldValue(base.ManagerBase.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", row2["ITEM_OP_ID"].ToString());
+                row2["ITEM_OP_ID"] = row2["ITEM_OP_ID"]?.ToString() + "-" + base.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", row2["ITEM_OP_ID"].ToString());
                 target.Rows.Add(row2);
             }
             // JOB_NAME and ORIGIN are added after the rows are copied, because the copied
@@ -128,7 +128,7 @@ namespace GARRERIA.AccUI.Sale
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
-                    row["JOB_NAME"] = base.GARRERIAMain.TableManager.GetNameFieldValue(base.ManagerBase.GetDm("DM_JOB"), "DM_JOB", row["JOB_ID"].ToString());
+                    row["JOB_NAME"] = base.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_JOB"), "DM_JOB", row["JOB_ID"].ToString());
                     row["PR_DETAIL_NAME"] = base.GARRERIAMain.TableManager.GetNameFieldValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", row["PR_DETAIL_ID"].ToString());
                     // ORIGIN stays at its empty default when the item id is not found in DM_ITEM.
                     DataRow row2 = base.ManagerBase.GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
@@ -152,8 +152,8 @@ namespace GARRERIA.AccUI.Sale
         {
             // Decimal places for amounts in the main currency. The second value is used for
             // original-currency and second-currency amounts.
-            int num = (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int num2 = (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int num = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int num2 = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             SOManager managerBase = (SOManager) base.ManagerBase;
             // Partner row for the header's PR_DETAIL_ID; it feeds PHONE and FAX.
             DataRow row = ObjectBase.GetRowByID(base.GARRERIAMain, "DM_PR_DETAIL", "PR_DETAIL_ID", managerBase.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
@@ -167,22 +167,22 @@ namespace GARRERIA.AccUI.Sale
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
 
                 case "COMPANY_ADDRESS":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
 
                 case "COMPANY_PHONE":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
 
                 case "COMPANY_FAX":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
 
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
 
                 case "ORGANIZATION_ID":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("ORGANIZATION_ID").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
 
                 case "TRAN_NO":
                     return ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["TRAN_NO"].ToString();
@@ -252,19 +252,19 @@ namespace GARRERIA.AccUI.Sale
                     return ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString();
 
                 case "PAYMENT_METHOD_NAME":
-                    return base.GARRERIAMain.TableManager.GetNameFieldValue(managerBase.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
+                    return base.GARRERIAMain.TableManager.GetRowValue(managerBase.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
 
                 case "PAYMENT_TERM_ID":
                     return ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["PAYMENT_TERM_ID"].ToString();
 
                 case "PAYMENT_TERM_NAME":
-                    return base.GARRERIAMain.TableManager.GetNameFieldValue(managerBase.GetDm("DM_PAYMENT_TERM"), "DM_PAYMENT_TERM", ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["PAYMENT_TERM_ID"].ToString());
+                    return base.GARRERIAMain.TableManager.GetRowValue(managerBase.GetDm("DM_PAYMENT_TERM"), "DM_PAYMENT_TERM", ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["PAYMENT_TERM_ID"].ToString());
 
                 case "SHIPPING_METHOD_ID":
                     return ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["SHIPPING_METHOD_ID"].ToString();
 
                 case "SHIPPING_METHOD_NAME":
-                    return base.GARRERIAMain.TableManager.GetNameFieldValue(managerBase.GetDm("DM_SHIPPING_METHOD"), "DM_SHIPPING_METHOD", ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["SHIPPING_METHOD_ID"].ToString());
+                    return base.GARRERIAMain.TableManager.GetRowValue(managerBase.GetDm("DM_SHIPPING_METHOD"), "DM_SHIPPING_METHOD", ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["SHIPPING_METHOD_ID"].ToString());
 
                 case "VEHICLE_ID":
                     return ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["VEHICLE_ID"].ToString();
@@ -273,25 +273,25 @@ namespace GARRERIA.AccUI.Sale
                     return ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["DRIVER_NAME"].ToString();
 
                 case "VEHICLE_NAME":
-                    return base.GARRERIAMain.TableManager.GetNameFieldValue(managerBase.GetDm("DM_VEHICLE"), "DM_VEHICLE", ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["VEHICLE_ID"].ToString());
+                    return base.GARRERIAMain.TableManager.GetRowValue(managerBase.GetDm("DM_VEHICLE"), "DM_VEHICLE", ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["VEHICLE_ID"].ToString());
 
                 case "APPROVER_ID":
                     return ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["APPROVER_ID"].ToString();
 
                 case "APPROVER_NAME":
-                    return base.GARRERIAMain.TableManager.GetNameFieldValue(managerBase.GetDm("SYS_USER"), "SYS_USER", ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["APPROVER_ID"].ToString());
+                    return base.GARRERIAMain.TableManager.GetRowValue(managerBase.GetDm("SYS_USER"), "SYS_USER", ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["APPROVER_ID"].ToString());
 
                 case "ITEM_SOURCE_ID":
                     return ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString();
 
                 case "ITEM_SOURCE_NAME":
-                    return base.GARRERIAMain.TableManager.GetNameFieldValue(managerBase.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE", ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString());
+                    return base.GARRERIAMain.TableManager.GetRowValue(managerBase.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE", ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString());
 
                 case "ITEM_OP_ID":
                     return ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["ITEM_OP_ID"].ToString();
 
                 case "ITEM_OP_NAME":
-                    return base.GARRERIAMain.TableManager.GetNameFieldValue(managerBase.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["ITEM_OP_ID"].ToString());
+                    return base.GARRERIAMain.TableManager.GetRowValue(managerBase.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["ITEM_OP_ID"].ToString());
 
                 case "PR_DETAIL_NAME":
                     if (!((bool) managerBase.GetConfigValue("PR_DETAIL_ID_ON_HEADER")))
@@ -319,7 +319,7 @@ namespace GARRERIA.AccUI.Sale
                     return ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["WAREHOUSE_ID"].ToString();
 
                 case "WAREHOUSE_NAME":
-                    return base.GARRERIAMain.TableManager.GetNameFieldValue(managerBase.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+                    return base.GARRERIAMain.TableManager.GetRowValue(managerBase.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
 
                 case "TRAN_DATE":
                     // These direct DateTime casts assume the header column holds a value. A DBNull
@@ -345,14 +345,14 @@ namespace GARRERIA.AccUI.Sale
                     DateTime tranDate = (DateTime) managerBase.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
                     string str3 = tranDate.Day.ToString().PadLeft(2, '0');
                     string str4 = tranDate.Month.ToString().PadLeft(2, '0');
-                    return base.GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + str3 + " " + base.GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + str4 + " " + base.GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + tranDate.Year.ToString();
+                    return base.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + str3 + " " + base.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + str4 + " " + base.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + tranDate.Year.ToString();
                 }
                 case "STRING_PAYMENT_DATE":
                 {
                     DateTime time = managerBase.GetPaymentDate();
                     string str5 = time.Day.ToString().PadLeft(2, '0');
                     string str6 = time.Month.ToString().PadLeft(2, '0');
-                    return base.GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + str5 + " " + base.GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + str6 + " " + base.GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + time.Year.ToString();
+                    return base.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + str5 + " " + base.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + str6 + " " + base.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + time.Year.ToString();
                 }
                 case "COMMENTS":
                     return ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["COMMENTS"].ToString();
@@ -360,7 +360,7 @@ namespace GARRERIA.AccUI.Sale
                 case "STATUS":
                     // The status code is turned into a message key, so status 2 reads message
                     // "SO_STATUS_2".
-                    return base.GARRERIAMain.MsgManager.GetMessage("SO_STATUS_" + ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["STATUS"].ToString());
+                    return base.GARRERIAMain.MsgManager.Localize("SO_STATUS_" + ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["STATUS"].ToString());
 
                 case "CURRENCY_ID":
                     return ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["CURRENCY_ID"].ToString();

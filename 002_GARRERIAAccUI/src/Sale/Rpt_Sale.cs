@@ -151,7 +151,7 @@ namespace GARRERIA.AccUI.Sale
                 newrow.ItemArray = (object[])row.ItemArray.Clone();
                 // From here on UNIT_ID holds the unit name, not the id. Anything downstream that
                 // expects an id in UNIT_ID sees the name instead.
-                newrow["UNIT_ID"] = ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).TableManager.GetNameFieldValue(base.ManagerBase.GetDm("DM_UNIT"), "DM_UNIT",newrow["UNIT_ID"].ToString());
+                newrow["UNIT_ID"] = ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(base.ManagerBase.GetDm("DM_UNIT"), "DM_UNIT",newrow["UNIT_ID"].ToString());
                 table.Rows.Add(newrow);
             }
             //Don gia truoc thue
@@ -226,8 +226,8 @@ namespace GARRERIA.AccUI.Sale
 
                     // This override applies only when METHOD_IE_SHELL_GAS is set. An empty setting
                     // leaves the class from DM_ITEM in place.
-                    if (((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString() != string.Empty
-                        && Functions.InListAbsolute(row["ITEM_OP_ID"].ToString(), ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("METHOD_IE_SHELL_GAS").ToString()))
+                    if (((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString() != string.Empty
+                        && Functions.InListAbsolute(row["ITEM_OP_ID"].ToString(), ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString()))
                     {//Tạm xem là hạng mục vì hiện tại ko có cột item_grade1_id
                         row["ITEM_CLASS_ID"] = "01";
                     }
@@ -304,7 +304,7 @@ namespace GARRERIA.AccUI.Sale
             {//chỉ đếm những d dòng hàng ko phải là xăng dầu
                 // Only rows whose class differs from the trimmed VB_ITEM_CLASS count toward the
                 // line limit. Rows of that class take no printed line slot here.
-                if (row["ITEM_CLASS_ID"].ToString() != ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("VB_ITEM_CLASS").ToString().Trim())
+                if (row["ITEM_CLASS_ID"].ToString() != ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString().Trim())
                     countrows++;
             }
             DataRow myRow = null;
@@ -340,9 +340,9 @@ namespace GARRERIA.AccUI.Sale
             // The contract table or the DM_SBO table is chosen here, and CONTRACT_DATE reads the
             // matching date column from it. The choice must stay in step with that column.
             if (Convert.ToBoolean(base.ManagerBase.GetConfigValue("USE_CONTRACT")))
-                dm_contract = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadTable("CONTRACT", "CONTRACT_NO = '" + base.ManagerBase.ObjectList[0].DataTable.Rows[0]["SBO_TRAN_NO"].ToString().Replace("'", "''") + "'");
+                dm_contract = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableWithFilter("CONTRACT", "CONTRACT_NO = '" + base.ManagerBase.ObjectList[0].DataTable.Rows[0]["SBO_TRAN_NO"].ToString().Replace("'", "''") + "'");
             else
-                dm_contract = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadTable("DM_SBO", "SBO_TRAN_NO = '" + base.ManagerBase.ObjectList[0].DataTable.Rows[0]["SBO_TRAN_NO"].ToString().Replace("'", "''") + "'");
+                dm_contract = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableWithFilter("DM_SBO", "SBO_TRAN_NO = '" + base.ManagerBase.ObjectList[0].DataTable.Rows[0]["SBO_TRAN_NO"].ToString().Replace("'", "''") + "'");
         }
 
         private void FillPromotion()
@@ -362,7 +362,7 @@ namespace GARRERIA.AccUI.Sale
                     if (dv.Count > 0)
                     {
                         dv[0].Row["PROMOTION_ITEM_ID"] = row_proomotion["ITEM_ID"];
-                        dv[0].Row["PROMOTION_ITEM_NAME"] = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetNameFieldValue(base.ManagerBase.GetDm("DM_ITEM"), "DM_ITEM",row_proomotion["ITEM_ID"].ToString());
+                        dv[0].Row["PROMOTION_ITEM_NAME"] = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(base.ManagerBase.GetDm("DM_ITEM"), "DM_ITEM",row_proomotion["ITEM_ID"].ToString());
                         // Quantities from several promotion rows with the same item accumulate on
                         // the first matching detail row.
                         dv[0].Row["PROMOTION_QUANTITY"] = (decimal)dv[0].Row["PROMOTION_QUANTITY"] + (decimal)row_proomotion["QUANTITY"];
@@ -380,7 +380,7 @@ namespace GARRERIA.AccUI.Sale
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
-                    row["JOB_NAME"] = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetNameFieldValue(base.ManagerBase.GetDm("DM_JOB"), "DM_JOB", row["JOB_ID"].ToString());
+                    row["JOB_NAME"] = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(base.ManagerBase.GetDm("DM_JOB"), "DM_JOB", row["JOB_ID"].ToString());
                     DataRow findrow = base.ManagerBase.GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
                     if (findrow != null) row["ORIGIN"] = findrow["ORIGIN"];
                     row.AcceptChanges();
@@ -430,9 +430,9 @@ namespace GARRERIA.AccUI.Sale
         {
             // These lookups run on every parameter request, so every call needs a header row at
             // index 0.
-            int decimal_amount = (int)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimal_amount_orig = (int)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            int decimal_qty = (int)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("DECIMAL_QTY");
+            int decimal_amount = (int)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimal_amount_orig = (int)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int decimal_qty = (int)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("DECIMAL_QTY");
             ManagerBase mb = base.ManagerBase;
             DataRow dr = ObjectBase.GetRowByID(GARRERIAMain,"DM_PR_DETAIL", "PR_DETAIL_ID", mb.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
             DataRow dr_Prints = ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID", mb.ObjectList[0].DataTable.Rows[0]["PRINTS_ID"].ToString());
@@ -453,31 +453,31 @@ namespace GARRERIA.AccUI.Sale
             {
                                 
                 case "COMPANY_NAME":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
 
 
                 case "COMPANY_ADDRESS":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
                 case "COMPANY_PHONE":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                 case "COMPANY_FAX":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
                 case "OFFICIAL_PARENT_COMPANY_NAME":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("OFFICIAL_PARENT_COMPANY_NAME").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("OFFICIAL_PARENT_COMPANY_NAME").ToString().Trim();
                 case "OFFICIAL_COMPANY_NAME":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("OFFICIAL_COMPANY_NAME").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("OFFICIAL_COMPANY_NAME").ToString().Trim();
                 case "OFFICIAL_ADDRESS":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("OFFICIAL_ADDRESS").ToString();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("OFFICIAL_ADDRESS").ToString();
                 case "OFFICIAL_PHONE":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("OFFICIAL_PHONE").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("OFFICIAL_PHONE").ToString().Trim();
                 case "OFFICIAL_FAX":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("OFFICIAL_FAX").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("OFFICIAL_FAX").ToString().Trim();
                 case "OFFICIAL_TAX_FILE_NUMBER":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("OFFICIAL_TAX_FILE_NUMBER").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("OFFICIAL_TAX_FILE_NUMBER").ToString().Trim();
                 case "ORGANIZATION_ID":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("ORGANIZATION_ID").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
                 case "TRAN_NO":
                     return ((GARRERIA.AccBusiness.Sale.Sale)mb.ObjectList[0]).DataTable.Rows[0]["TRAN_NO"].ToString();
                 case "REFERENCE_NO":
@@ -589,11 +589,11 @@ namespace GARRERIA.AccUI.Sale
                 case "PAYMENT_METHOD_ID":
                     return ((GARRERIA.AccBusiness.Sale.Sale)mb.ObjectList[0]).DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString();
                 case "PAYMENT_METHOD_NAME":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetNameFieldValue(mb.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", mb.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
+                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", mb.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
                 case "PAYMENT_TERM_ID":
                     return ((GARRERIA.AccBusiness.Sale.Sale)mb.ObjectList[0]).DataTable.Rows[0]["PAYMENT_TERM_ID"].ToString();
                 case "PAYMENT_TERM_NAME":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetNameFieldValue(mb.GetDm("DM_PAYMENT_TERM"), "DM_PAYMENT_TERM", mb.ObjectList[0].DataTable.Rows[0]["PAYMENT_TERM_ID"].ToString());
+                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_PAYMENT_TERM"), "DM_PAYMENT_TERM", mb.ObjectList[0].DataTable.Rows[0]["PAYMENT_TERM_ID"].ToString());
                 case "PR_DETAIL_NAME":
                     return ((GARRERIA.AccBusiness.Sale.Sale)mb.ObjectList[0]).DataTable.Rows[0]["PR_DETAIL_NAME"].ToString();
                 case "PR_DETAIL_ID":
@@ -601,19 +601,19 @@ namespace GARRERIA.AccUI.Sale
                 case "WAREHOUSE_ID":
                     return mb.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString();
                 case "WAREHOUSE_NAME":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetNameFieldValue(mb.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", mb.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", mb.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
                 case "ITEM_OP_ID":
                     return mb.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString();
                 case "ITEM_OP_NAME":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetNameFieldValue(mb.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", mb.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString());
+                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", mb.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString());
                 case "ITEM_OP_ID_DETAIL_1":
                     return mb.ObjectList[1].DataTable.Rows[0]["ITEM_OP_ID"].ToString();
                 case "ITEM_OP_NAME_DETAIL_1":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetNameFieldValue(mb.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", mb.ObjectList[1].DataTable.Rows[0]["ITEM_OP_ID"].ToString());
+                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", mb.ObjectList[1].DataTable.Rows[0]["ITEM_OP_ID"].ToString());
                 case "SHIPPING_METHOD_ID":
                     return mb.ObjectList[0].DataTable.Rows[0]["SHIPPING_METHOD_ID"].ToString();
                 case "SHIPPING_METHOD_NAME":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetNameFieldValue(mb.GetDm("DM_SHIPPING_METHOD"), "DM_SHIPPING_METHOD", mb.ObjectList[0].DataTable.Rows[0]["SHIPPING_METHOD_ID"].ToString());
+                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_SHIPPING_METHOD"), "DM_SHIPPING_METHOD", mb.ObjectList[0].DataTable.Rows[0]["SHIPPING_METHOD_ID"].ToString());
                 case "ITEM_SOURCE_ID":
                     if ((bool)mb.GetConfigValue("ITEM_SOURCE_ID_ON_HEADER"))
                         return mb.ObjectList[0].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString();
@@ -621,11 +621,11 @@ namespace GARRERIA.AccUI.Sale
                         return mb.ObjectList[1].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString();
                 case "ITEM_SOURCE_NAME":
                     if ((bool)mb.GetConfigValue("ITEM_SOURCE_ID_ON_HEADER"))
-                        return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetNameFieldValue(mb.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE", mb.ObjectList[0].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString());
+                        return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE", mb.ObjectList[0].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString());
                     else
-                        return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetNameFieldValue(mb.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE", mb.ObjectList[1].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString());
+                        return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE", mb.ObjectList[1].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString());
                 case "WAREHOUSE_NAME_RECEIVE":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetNameFieldValue(mb.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", ((GARRERIA.AccBusiness.Sale.Sale)mb.ObjectList[0]).DataTable.Rows[0]["WAREHOUSE_ID_RECEIVE"].ToString());
+                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", ((GARRERIA.AccBusiness.Sale.Sale)mb.ObjectList[0]).DataTable.Rows[0]["WAREHOUSE_ID_RECEIVE"].ToString());
                 case "VEHICLE_ID":
                     return mb.ObjectList[0].DataTable.Rows[0]["VEHICLE_ID"].ToString();
                 case "DRIVER_NAME":
@@ -659,20 +659,20 @@ namespace GARRERIA.AccUI.Sale
 
                 case "STRING_TRAN_DATE":
                     DateTime date = (DateTime)mb.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
-                    return ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("MSG_DAY") + " "
-                            + date.Day.ToString().PadLeft(2, '0') + " " + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("MSG_MONTH") + " "
-                            + date.Month.ToString().PadLeft(2, '0') + " " + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("MSG_YEAR") + " " + date.Year.ToString();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_DAY") + " "
+                            + date.Day.ToString().PadLeft(2, '0') + " " + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_MONTH") + " "
+                            + date.Month.ToString().PadLeft(2, '0') + " " + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_YEAR") + " " + date.Year.ToString();
                 case "STRING_PAYMENT_DATE":
                     DateTime date1 = (DateTime)mb.ObjectList[0].DataTable.Rows[0]["PAYMENT_DATE"];
-                    return ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("MSG_DAY") + " "
-                            + date1.Day.ToString().PadLeft(2, '0') + " " + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("MSG_MONTH") + " "
-                            + date1.Month.ToString().PadLeft(2, '0') + " " + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("MSG_YEAR") + " " + date1.Year.ToString();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_DAY") + " "
+                            + date1.Day.ToString().PadLeft(2, '0') + " " + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_MONTH") + " "
+                            + date1.Month.ToString().PadLeft(2, '0') + " " + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_YEAR") + " " + date1.Year.ToString();
 
                 case "STRING_VAT_TRAN_DATE":
                     DateTime date2 = (DateTime)mb.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"];
-                    return ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("MSG_DAY") + " "
-                            + date2.Day.ToString().PadLeft(2, '0') + " " + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("MSG_MONTH") + " "
-                            + date2.Month.ToString().PadLeft(2, '0') + " " + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("MSG_YEAR") + " " + date2.Year.ToString();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_DAY") + " "
+                            + date2.Day.ToString().PadLeft(2, '0') + " " + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_MONTH") + " "
+                            + date2.Month.ToString().PadLeft(2, '0') + " " + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_YEAR") + " " + date2.Year.ToString();
 
                 case "COMMENTS":
                     return ((GARRERIA.AccBusiness.Sale.Sale)mb.ObjectList[0]).DataTable.Rows[0]["COMMENTS"].ToString();
@@ -711,17 +711,17 @@ namespace GARRERIA.AccUI.Sale
                 case "STRING_AMOUNT":
                     return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("AMOUNT"), ((GARRERIAMainBase)this.GARRERIAMain).MainCurrency, decimal_amount);
                 case "STRING_AMOUNT_ORIG":
-                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("AMOUNT_ORIG"), mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetNameFieldValue(mb.GetDm("DM_CURRENCY"),"DM_CURRENCY", mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString()), decimal_amount_orig);
+                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("AMOUNT_ORIG"), mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_CURRENCY"),"DM_CURRENCY", mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString()), decimal_amount_orig);
                 case "STRING_COG_AMOUNT":
                     return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("COG_AMOUNT"), ((GARRERIAMainBase)this.GARRERIAMain).MainCurrency, decimal_amount);
                 case "STRING_COG_AMOUNT_ORIG":
-                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("COG_AMOUNT_ORIG"), mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetNameFieldValue(mb.GetDm("DM_CURRENCY"), "DM_CURRENCY", mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString()), decimal_amount_orig);
+                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("COG_AMOUNT_ORIG"), mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_CURRENCY"), "DM_CURRENCY", mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString()), decimal_amount_orig);
                 case "STRING_FIXED_AMOUNT":
                     return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("FIXED_AMOUNT"), ((GARRERIAMainBase)this.GARRERIAMain).MainCurrency, decimal_amount);
                 case "STRING_TOTAL_AMOUNT":
                     return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("TOTAL_AMOUNT"), ((GARRERIAMainBase)this.GARRERIAMain).MainCurrency, decimal_amount);
                 case "STRING_TOTAL_AMOUNT_ORIG":
-                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("TOTAL_AMOUNT_ORIG"), mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetNameFieldValue(mb.GetDm("DM_CURRENCY"), "DM_CURRENCY", mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString()), decimal_amount_orig);
+                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("TOTAL_AMOUNT_ORIG"), mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_CURRENCY"), "DM_CURRENCY", mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString()), decimal_amount_orig);
                 case "STRING_AMOUNT_EN":
                     return GARRERIAReadNumber.changeCurrencyToWords(System.Convert.ToDouble(SumColumn("AMOUNT")), ((GARRERIAMainBase)this.GARRERIAMain).MainCurrency);
                 case "STRING_AMOUNT_ORIG_EN":
@@ -825,7 +825,7 @@ namespace GARRERIA.AccUI.Sale
                     if (base.DataSet.Tables["SALE_ADJUST_INFO"].Rows.Count > 0)
                     {
                         payment_method_id = base.DataSet.Tables["SALE_ADJUST_INFO"].Rows[0]["PAYMENT_METHOD_ID"].ToString();
-                        payment_method_name = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetNameFieldValue(mb.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", payment_method_id);
+                        payment_method_name = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", payment_method_id);
                     }
                     return payment_method_name;
                 case "TEMPLATE_SERIE":
@@ -1021,7 +1021,7 @@ namespace GARRERIA.AccUI.Sale
                 // SumGas and SumShell split the rows on VB_ITEM_CLASS without trimming, so
                 // together they cover every row. Blank padding rows have class "01" and fall on
                 // whichever side that class belongs to.
-                if (row["ITEM_CLASS_ID"].ToString()!= ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("VB_ITEM_CLASS").ToString())
+                if (row["ITEM_CLASS_ID"].ToString()!= ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString())
                 {                    
                     if (row[fieldname] != DBNull.Value)
                         result += (decimal)row[fieldname];
@@ -1035,7 +1035,7 @@ namespace GARRERIA.AccUI.Sale
             decimal result = 0;
             foreach (DataRow row in this.DataSet.Tables[this.DataMember].Rows)
             {
-                if (row["ITEM_CLASS_ID"].ToString() == ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("VB_ITEM_CLASS").ToString())
+                if (row["ITEM_CLASS_ID"].ToString() == ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString())
                 {                    
                     if (row[fieldname] != DBNull.Value)
                         result += (decimal)row[fieldname];

@@ -91,25 +91,25 @@ namespace GARRERIA.AccUI.Sale
         protected override string GetParameter(string paraname)
         {
             //Decimal Number
-            int iDecimalDigit = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int iDecimalDigitOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int iDecimalDigit = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int iDecimalDigitOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             Sale_Base_PriceManager m_Manager = (Sale_Base_PriceManager)this.ManagerBase;
 
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
 
                 case "COMPANY_ADDRESS":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
 
                 case "COMPANY_PHONE":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                 case "COMPANY_FAX":
-                   return this.GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                   return this.GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
 
                 case "PRICE_LEVEL_ID":
                     return ((Sale_Base_Price)m_Manager.ObjectList[0]).DataTable.Rows[0]["PRICE_LEVEL_ID"].ToString();

@@ -102,13 +102,13 @@ namespace GARRERIA.AccUI.Sale
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "COMPANY_ADDRESS":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
                 case "COMPANY_PHONE":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                 case "COMPANY_FAX":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "NGAY_GIO" :
                     // Today's date is written as day, month and year with no leading zeros, for
                     // example 5 /3 /2024.

@@ -55,8 +55,8 @@ namespace GARRERIA.AccUI.Systems
         /// </summary>
         public override void Execute()
         {
-            DataTable tblOrganization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID='" + GARRERIAMain.UserInfo.OrganizationID + "'");
-            DataTable tblAll = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION");
+            DataTable tblOrganization = GARRERIAMain.TableManager.LoadTableWithFilter("DM_ORGANIZATION", "ORGANIZATION_ID='" + GARRERIAMain.UserInfo.OrganizationID + "'");
+            DataTable tblAll = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION");
             this.mOrganizationFilter = Base.Business.Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, tblAll);
             // The application's own OO_SERVICE_URL setting takes precedence over the transfer
             // service's config file. It is read into a field so the checks below can test it for

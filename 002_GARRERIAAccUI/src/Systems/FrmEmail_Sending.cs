@@ -145,7 +145,7 @@ namespace GARRERIA.AccUI.Systems
                 // The primary key makes Rows.Find below a key lookup on ORGANIZATION_ID; DISTINCT
                 // in the query keeps that key unique.
                 dtOrganization.PrimaryKey = new DataColumn[] { dtOrganization.Columns["ORGANIZATION_ID"] };
-                DataTable dt_org = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ACTIVE=1");
+                DataTable dt_org = GARRERIAMain.TableManager.LoadTableWithFilter("DM_ORGANIZATION", "ACTIVE=1");
                 foreach (DataRow org in dt_org.Rows)
                 {
                     if (dtOrganization.Rows.Find(org["ORGANIZATION_ID"]) != null)
@@ -293,7 +293,7 @@ and prints.STATUS_PRINTS ='PHATHANH'
             string new_reportname = string.Empty;
             // With IS_NEW_XML on, the report name tied to this record's PR_KEY is used first,
             // falling back to DM_PRINTS.REPORT_NAME when that is empty.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
             {
                 new_reportname = GARRERIA.AccUI.Prints.PrintsExport.GetReportName(GARRERIAMain, voucherManaer.ObjectList[0].GetValue("PR_KEY").ToString());
                 if (new_reportname == string.Empty && dr != null)

@@ -141,7 +141,7 @@ namespace GARRERIA.AccUI.Systems
         private void SetControls()
         {
             DataSet ds = new DataSet();
-            base.GARRERIAMain.TableManager.LoadTable(ds, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "IS_PARENT=0 AND IS_OOB = 0 AND ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(ds, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "IS_PARENT=0 AND IS_OOB = 0 AND ACTIVE=1");
             // Both combos are bound to the same DataSet of active, non-parent accounts.
             this.txtAccount_Id_Last_Year.Set(base.GARRERIAMain, "DM_ACCOUNT", ds, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.DataSet, false);
             this.txtAccount_Id_This_Year.Set(base.GARRERIAMain, "DM_ACCOUNT", ds, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.DataSet, false);
@@ -174,7 +174,7 @@ namespace GARRERIA.AccUI.Systems
                 // because there is no data to close.
                 if (DateTime.Compare(base.GARRERIAMain.DayStartOfFirstYear, date) > 0)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetMessage("MSG_INVALID_YEAR"));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("MSG_INVALID_YEAR"));
                 }
                 else
                 {
@@ -284,7 +284,7 @@ namespace GARRERIA.AccUI.Systems
                         row["AMOUNT_CREDIT_EXTRA"] = 0;
                     }
                     balance.UpdateData();
-                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetMessage("MSG_JOB_COMPLETE"));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("MSG_JOB_COMPLETE"));
                     base.Close();
                 }
             }

@@ -76,10 +76,10 @@ namespace GARRERIA.AccUI.Systems
         private void SetControls()
         {
             System.Data.DataSet dsData = new System.Data.DataSet();
-            GARRERIAMain.TableManager.LoadTable(dsData, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "1=1");
-            GARRERIAMain.TableManager.LoadTable(dsData, "DM_PR_DETAIL", "1=0");
-            GARRERIAMain.TableManager.LoadTable(dsData, "DM_CURRENCY");
-            GARRERIAMain.TableManager.LoadTable(dsData, "SYS_TRAN", "TRAN_CLASS <> 'SYSTEM'");
+            GARRERIAMain.TableManager.LoadLocalizedTable(dsData, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "1=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(dsData, "DM_PR_DETAIL", "1=0");
+            GARRERIAMain.TableManager.LoadOrganizationTable(dsData, "DM_CURRENCY");
+            GARRERIAMain.TableManager.LoadTableByFilter(dsData, "SYS_TRAN", "TRAN_CLASS <> 'SYSTEM'");
 
             txtAccount_Id_Cltg_Expense.Set(GARRERIAMain, "DM_ACCOUNT", dsData, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.ComboList, false);
             txtAccount_Id_Cltg_Income.Set(GARRERIAMain, "DM_ACCOUNT", dsData, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.ComboList, false);
@@ -95,35 +95,35 @@ namespace GARRERIA.AccUI.Systems
         {
             // Each flag is unboxed straight to bool, so a system variable that is missing or holds
             // a non-bool value throws here and the form fails in its constructor.
-            chkCost_Method_By_Item_Class.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVars("COST_METHOD_BY_ITEM_CLASS");
-            chkDisplay_Data_By_Year.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVars("DISPLAY_DATA_BY_YEAR");
-            chkLast_Record_On_Load.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD");
-            chkNew_Record_On_Load.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD");
-            chkUnit_Price_By_Class.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVars("UNIT_PRICE_BY_CLASS");
-            chkUnit_Price_By_Pr_Detail.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVars("UNIT_PRICE_BY_PR_DETAIL");
-            chkVat_Journal_Summary.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVars("VAT_JOURNAL_SUMMARY");
-            chkDetailed_Permission.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVars("DETAILED_PERMISSION");
-            chkDRAFT_STATUS_ON_NEW.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVars("DRAFT_STATUS_ON_NEW");
-            chkIS_SUM_WAREHOUSE_TRAN_OUTPUT.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVars("IS_SUM_WAREHOUSE_TRAN_OUTPUT");
+            chkCost_Method_By_Item_Class.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVar("COST_METHOD_BY_ITEM_CLASS");
+            chkDisplay_Data_By_Year.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVar("DISPLAY_DATA_BY_YEAR");
+            chkLast_Record_On_Load.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD");
+            chkNew_Record_On_Load.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD");
+            chkUnit_Price_By_Class.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVar("UNIT_PRICE_BY_CLASS");
+            chkUnit_Price_By_Pr_Detail.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVar("UNIT_PRICE_BY_PR_DETAIL");
+            chkVat_Journal_Summary.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVar("VAT_JOURNAL_SUMMARY");
+            chkDetailed_Permission.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVar("DETAILED_PERMISSION");
+            chkDRAFT_STATUS_ON_NEW.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVar("DRAFT_STATUS_ON_NEW");
+            chkIS_SUM_WAREHOUSE_TRAN_OUTPUT.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVar("IS_SUM_WAREHOUSE_TRAN_OUTPUT");
 
             // The checkbox shows the inverse of COSTING_BY_MONTH: checked means the stored flag is
             // false. SetValues inverts it back, so both lines must change together or the setting
             // flips on every save.
-            chkCOSTING_BY_MONTH.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVars("COSTING_BY_MONTH") ? false : true;
+            chkCOSTING_BY_MONTH.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVar("COSTING_BY_MONTH") ? false : true;
 
-            this.txtAccount_Id_Cltg_Expense.ComboBox.EditValue = GARRERIAMain.SystemVars.GetSystemVars("ACCOUNT_ID_CLTG_EXPENSE");
-            this.txtAccount_Id_Cltg_Income.ComboBox.EditValue = GARRERIAMain.SystemVars.GetSystemVars("ACCOUNT_ID_CLTG_INCOME");
-            this.txtGeneric_Customer_Id.ComboBox.EditValue = GARRERIAMain.SystemVars.GetSystemVars("GENERIC_CUSTOMER_ID");
-            this.txtCurrency_Id_Vnd.ComboBox.EditValue = GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND");
+            this.txtAccount_Id_Cltg_Expense.ComboBox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("ACCOUNT_ID_CLTG_EXPENSE");
+            this.txtAccount_Id_Cltg_Income.ComboBox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("ACCOUNT_ID_CLTG_INCOME");
+            this.txtGeneric_Customer_Id.ComboBox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("GENERIC_CUSTOMER_ID");
+            this.txtCurrency_Id_Vnd.ComboBox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND");
 
-            this.txtAccount_Id_Deferred_Expense.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVars("ACCOUNT_ID_DEFERRED_EXPENSE");
+            this.txtAccount_Id_Deferred_Expense.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("ACCOUNT_ID_DEFERRED_EXPENSE");
 
-            this.txtReceive_Tran_Id_Not_Calculated.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVars("RECEIVE_TRAN_ID_NOT_CALCULATED");
-            this.txtIssue_Tran_Id_Not_Calculated.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVars("ISSUE_TRAN_ID_NOT_CALCULATED");
-            this.txtReceive_Tran_Id_Applied.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVars("RECEIVE_TRAN_ID_APPLIED");
-            this.txtIssue_Tran_Id_Not_Applied.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVars("ISSUE_TRAN_ID_NOT_APPLIED");
+            this.txtReceive_Tran_Id_Not_Calculated.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("RECEIVE_TRAN_ID_NOT_CALCULATED");
+            this.txtIssue_Tran_Id_Not_Calculated.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("ISSUE_TRAN_ID_NOT_CALCULATED");
+            this.txtReceive_Tran_Id_Applied.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("RECEIVE_TRAN_ID_APPLIED");
+            this.txtIssue_Tran_Id_Not_Applied.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("ISSUE_TRAN_ID_NOT_APPLIED");
 
-            this.txtDATE_RECORD_FA_DEPRECIATION.UpDown.EditValue = GARRERIAMain.SystemVars.GetSystemVars("DATE_RECORD_FA_DEPRECIATION");
+            this.txtDATE_RECORD_FA_DEPRECIATION.UpDown.EditValue = GARRERIAMain.SystemVars.GetSystemVar("DATE_RECORD_FA_DEPRECIATION");
         }
 
         /// <summary>
@@ -132,42 +132,42 @@ namespace GARRERIA.AccUI.Systems
         /// </summary>
         private void SetValues()
         {
-            GARRERIAMain.SystemVars.SetSystemVar("COST_METHOD_BY_ITEM_CLASS", this.chkCost_Method_By_Item_Class.CheckBox.Checked);
-            GARRERIAMain.SystemVars.SetSystemVar("DISPLAY_DATA_BY_YEAR", this.chkDisplay_Data_By_Year.CheckBox.Checked);
-            GARRERIAMain.SystemVars.SetSystemVar("LAST_RECORD_ON_LOAD", this.chkLast_Record_On_Load.CheckBox.Checked);
-            GARRERIAMain.SystemVars.SetSystemVar("NEW_RECORD_ON_LOAD", this.chkNew_Record_On_Load.CheckBox.Checked);
-            GARRERIAMain.SystemVars.SetSystemVar("UNIT_PRICE_BY_CLASS", this.chkUnit_Price_By_Class.CheckBox.Checked);
-            GARRERIAMain.SystemVars.SetSystemVar("UNIT_PRICE_BY_PR_DETAIL", this.chkUnit_Price_By_Pr_Detail.CheckBox.Checked);
-            GARRERIAMain.SystemVars.SetSystemVar("VAT_JOURNAL_SUMMARY", this.chkVat_Journal_Summary.CheckBox.Checked);
-            GARRERIAMain.SystemVars.SetSystemVar("DETAILED_PERMISSION", this.chkDetailed_Permission.CheckBox.Checked);
-            GARRERIAMain.SystemVars.SetSystemVar("DRAFT_STATUS_ON_NEW", this.chkDRAFT_STATUS_ON_NEW.CheckBox.Checked);
-            GARRERIAMain.SystemVars.SetSystemVar("IS_SUM_WAREHOUSE_TRAN_OUTPUT", this.chkIS_SUM_WAREHOUSE_TRAN_OUTPUT.CheckBox.Checked);
+            GARRERIAMain.SystemVars.SetSystemVarBool("COST_METHOD_BY_ITEM_CLASS", this.chkCost_Method_By_Item_Class.CheckBox.Checked);
+            GARRERIAMain.SystemVars.SetSystemVarBool("DISPLAY_DATA_BY_YEAR", this.chkDisplay_Data_By_Year.CheckBox.Checked);
+            GARRERIAMain.SystemVars.SetSystemVarBool("LAST_RECORD_ON_LOAD", this.chkLast_Record_On_Load.CheckBox.Checked);
+            GARRERIAMain.SystemVars.SetSystemVarBool("NEW_RECORD_ON_LOAD", this.chkNew_Record_On_Load.CheckBox.Checked);
+            GARRERIAMain.SystemVars.SetSystemVarBool("UNIT_PRICE_BY_CLASS", this.chkUnit_Price_By_Class.CheckBox.Checked);
+            GARRERIAMain.SystemVars.SetSystemVarBool("UNIT_PRICE_BY_PR_DETAIL", this.chkUnit_Price_By_Pr_Detail.CheckBox.Checked);
+            GARRERIAMain.SystemVars.SetSystemVarBool("VAT_JOURNAL_SUMMARY", this.chkVat_Journal_Summary.CheckBox.Checked);
+            GARRERIAMain.SystemVars.SetSystemVarBool("DETAILED_PERMISSION", this.chkDetailed_Permission.CheckBox.Checked);
+            GARRERIAMain.SystemVars.SetSystemVarBool("DRAFT_STATUS_ON_NEW", this.chkDRAFT_STATUS_ON_NEW.CheckBox.Checked);
+            GARRERIAMain.SystemVars.SetSystemVarBool("IS_SUM_WAREHOUSE_TRAN_OUTPUT", this.chkIS_SUM_WAREHOUSE_TRAN_OUTPUT.CheckBox.Checked);
 
             // Inverted to match LoadValues; a checked box stores COSTING_BY_MONTH = false, an
             // unchecked box stores true.
-            GARRERIAMain.SystemVars.SetSystemVar("COSTING_BY_MONTH", this.chkCOSTING_BY_MONTH.CheckBox.Checked ? false : true);
+            GARRERIAMain.SystemVars.SetSystemVarBool("COSTING_BY_MONTH", this.chkCOSTING_BY_MONTH.CheckBox.Checked ? false : true);
 
             // ToString on EditValue throws if the combo has no selection, and the exception goes
             // to cmdOK_Click's handler. Variables saved before the throw stay saved, so a failed
             // save can leave the settings partly written.
-            GARRERIAMain.SystemVars.SetSystemVar("ACCOUNT_ID_CLTG_EXPENSE", this.txtAccount_Id_Cltg_Expense.ComboBox.EditValue.ToString());
-            GARRERIAMain.SystemVars.SetSystemVar("ACCOUNT_ID_CLTG_INCOME", this.txtAccount_Id_Cltg_Income.ComboBox.EditValue.ToString());
-            GARRERIAMain.SystemVars.SetSystemVar("GENERIC_CUSTOMER_ID", this.txtGeneric_Customer_Id.ComboBox.EditValue.ToString());
-            GARRERIAMain.SystemVars.SetSystemVar("CURRENCY_ID_VND", this.txtCurrency_Id_Vnd.ComboBox.EditValue.ToString());
+            GARRERIAMain.SystemVars.SetSystemVarString("ACCOUNT_ID_CLTG_EXPENSE", this.txtAccount_Id_Cltg_Expense.ComboBox.EditValue.ToString());
+            GARRERIAMain.SystemVars.SetSystemVarString("ACCOUNT_ID_CLTG_INCOME", this.txtAccount_Id_Cltg_Income.ComboBox.EditValue.ToString());
+            GARRERIAMain.SystemVars.SetSystemVarString("GENERIC_CUSTOMER_ID", this.txtGeneric_Customer_Id.ComboBox.EditValue.ToString());
+            GARRERIAMain.SystemVars.SetSystemVarString("CURRENCY_ID_VND", this.txtCurrency_Id_Vnd.ComboBox.EditValue.ToString());
 
             // The deferred-expense account and the four transaction codes are filled only by the
             // lookup buttons, since their text boxes are disabled; a value that was never set
             // reaches ToString here unchanged.
-            GARRERIAMain.SystemVars.SetSystemVar("ACCOUNT_ID_DEFERRED_EXPENSE", this.txtAccount_Id_Deferred_Expense.Textbox.EditValue.ToString());
+            GARRERIAMain.SystemVars.SetSystemVarString("ACCOUNT_ID_DEFERRED_EXPENSE", this.txtAccount_Id_Deferred_Expense.Textbox.EditValue.ToString());
 
-            GARRERIAMain.SystemVars.SetSystemVar("RECEIVE_TRAN_ID_NOT_CALCULATED", this.txtReceive_Tran_Id_Not_Calculated.Textbox.EditValue.ToString());
-            GARRERIAMain.SystemVars.SetSystemVar("ISSUE_TRAN_ID_NOT_CALCULATED", this.txtIssue_Tran_Id_Not_Calculated.Textbox.EditValue.ToString());
-            GARRERIAMain.SystemVars.SetSystemVar("RECEIVE_TRAN_ID_APPLIED", this.txtReceive_Tran_Id_Applied.Textbox.EditValue.ToString());
-            GARRERIAMain.SystemVars.SetSystemVar("ISSUE_TRAN_ID_NOT_APPLIED", this.txtIssue_Tran_Id_Not_Applied.Textbox.EditValue.ToString());
+            GARRERIAMain.SystemVars.SetSystemVarString("RECEIVE_TRAN_ID_NOT_CALCULATED", this.txtReceive_Tran_Id_Not_Calculated.Textbox.EditValue.ToString());
+            GARRERIAMain.SystemVars.SetSystemVarString("ISSUE_TRAN_ID_NOT_CALCULATED", this.txtIssue_Tran_Id_Not_Calculated.Textbox.EditValue.ToString());
+            GARRERIAMain.SystemVars.SetSystemVarString("RECEIVE_TRAN_ID_APPLIED", this.txtReceive_Tran_Id_Applied.Textbox.EditValue.ToString());
+            GARRERIAMain.SystemVars.SetSystemVarString("ISSUE_TRAN_ID_NOT_APPLIED", this.txtIssue_Tran_Id_Not_Applied.Textbox.EditValue.ToString());
 
             // The depreciation day is stored as text, while LoadValues hands the stored value
             // straight to the up-down. The designer limits it to 0 through 28.
-            GARRERIAMain.SystemVars.SetSystemVar("DATE_RECORD_FA_DEPRECIATION", this.txtDATE_RECORD_FA_DEPRECIATION.UpDown.EditValue.ToString());
+            GARRERIAMain.SystemVars.SetSystemVarString("DATE_RECORD_FA_DEPRECIATION", this.txtDATE_RECORD_FA_DEPRECIATION.UpDown.EditValue.ToString());
         }
 
         private void cmdAccount_Id_Deferred_Expense_Click(object sender, EventArgs e)

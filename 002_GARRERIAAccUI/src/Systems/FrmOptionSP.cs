@@ -33,12 +33,12 @@ namespace GARRERIA.AccUI.Systems
         private void BindGrid()
         {
             grid.CreateGrid(mDataTable);
-            grid.SetTextColumn(this.GARRERIAMain.FieldManager.CreateFieldInfo("OPTIONSP", "tran_no", DbType.String, false), false);
-            grid.SetNumberColumn(this.GARRERIAMain.FieldManager.CreateFieldInfo("OPTIONSP", "amount", DbType.Decimal, false), this.GARRERIAMain.TPSTVND);
-            grid.SetCheckColumn(this.GARRERIAMain.FieldManager.CreateFieldInfo("OPTIONSP", "checked", DbType.Boolean, false));
+            grid.SetTextColumn(this.GARRERIAMain.FieldManager.GetFieldInfo("OPTIONSP", "tran_no", DbType.String, false), false);
+            grid.SetNumberColumn(this.GARRERIAMain.FieldManager.GetFieldInfo("OPTIONSP", "amount", DbType.Decimal, false), this.GARRERIAMain.TPSTVND);
+            grid.SetCheckColumn(this.GARRERIAMain.FieldManager.GetFieldInfo("OPTIONSP", "checked", DbType.Boolean, false));
             if (this.mDataTable.Columns.IndexOf("is_vat") >= 0)
             {
-                grid.SetCheckColumn(this.GARRERIAMain.FieldManager.CreateFieldInfo("OPTIONSP", "is_vat", DbType.Boolean, false));
+                grid.SetCheckColumn(this.GARRERIAMain.FieldManager.GetFieldInfo("OPTIONSP", "is_vat", DbType.Boolean, false));
             }
             grid.BindDataTable();
             grid.CheckBoxChanged += new CheckBoxChangedEventHandler(grid_CheckBoxChanged);

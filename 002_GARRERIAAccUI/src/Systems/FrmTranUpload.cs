@@ -41,15 +41,15 @@ namespace GARRERIA.AccUI.Systems
                 this.btnDelete.Enabled = false;
             }
 
-            FTP_URI = this.GARRERIAMain.SystemVars.GetSystemVars("FTP_URI").ToString();
+            FTP_URI = this.GARRERIAMain.SystemVars.GetSystemVar("FTP_URI").ToString();
             if (mDirectory.Length > 0)
             {
                 // mDirectory is appended as given, so it must carry its own separator against the
                 // configured base. An empty string keeps every attachment in the base location.
                 FTP_URI += mDirectory;
             }
-            FTP_USER_ID = this.GARRERIAMain.SystemVars.GetSystemVars("FTP_USER_ID").ToString();
-            FTP_PASSWORD = this.GARRERIAMain.SystemVars.GetSystemVars("FTP_PASSWORD").ToString();
+            FTP_USER_ID = this.GARRERIAMain.SystemVars.GetSystemVar("FTP_USER_ID").ToString();
+            FTP_PASSWORD = this.GARRERIAMain.SystemVars.GetSystemVar("FTP_PASSWORD").ToString();
 
             this.LoadUploadList();
         }
@@ -74,7 +74,7 @@ namespace GARRERIA.AccUI.Systems
                     // "a.pdf".
                     if (CheckExistFile(filename))
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("MSG_FILE_UPLOAD_IS_EXITS"));
+                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("MSG_FILE_UPLOAD_IS_EXITS"));
                         return;
                     }
 
@@ -84,7 +84,7 @@ namespace GARRERIA.AccUI.Systems
                     FTP_Manager.Upload(this.FTP_URI, fpfile, this.FTP_USER_ID, this.FTP_PASSWORD);
                     Sys_Tran_Upload.Insert(this.GARRERIAMain, this.FR_KEY, filename, size, "");
                     this.LoadUploadList();
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("MSG_FILE_UPLOAD_SUCCESS"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("MSG_FILE_UPLOAD_SUCCESS"));
                 }
             }
             catch (Exception ex)
@@ -127,7 +127,7 @@ namespace GARRERIA.AccUI.Systems
                         // The server file is found by the listed name alone. Two transactions that
                         // share a directory and a file name therefore read the same file.
                         FTP_Manager.Download(this.FTP_URI, this.FTP_USER_ID, this.FTP_PASSWORD, obj.FileName, SaveFileDialog1.FileName);
-                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("MSG_FILE_DOWNLOAD_SUCCESS"));
+                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("MSG_FILE_DOWNLOAD_SUCCESS"));
                     }
                 }
             }
@@ -147,14 +147,14 @@ namespace GARRERIA.AccUI.Systems
                 TransactionUploadObject obj = this.lsbUploadFile.SelectedItem as TransactionUploadObject;
                 if (obj != null)
                 {
-                    if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.GetMessage("MSG_DELETE_RECORD_CONFIRM")) == DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.Localize("MSG_DELETE_RECORD_CONFIRM")) == DialogResult.Yes)
                     {
                         // The server file is removed before the row. If the row delete fails, the
                         // list still shows a file that can no longer be downloaded.
                         FTP_Manager.Delete(this.FTP_URI, obj.FileName, this.FTP_USER_ID, this.FTP_PASSWORD);
                         Sys_Tran_Upload.Delete(this.GARRERIAMain, obj.Pr_Key);
                         this.LoadUploadList();
-                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("MSG_FILE_DELETE_SUCCESS"));
+                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("MSG_FILE_DELETE_SUCCESS"));
                     }
                 }
             }

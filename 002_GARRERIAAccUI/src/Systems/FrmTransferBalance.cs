@@ -39,14 +39,14 @@ namespace GARRERIA.AccUI.Systems
             DataSet ds = new DataSet();
             // Only active leaf accounts are offered, since balances are carried only for accounts
             // that are not parents.
-            base.GARRERIAMain.TableManager.LoadTable(ds, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1 AND IS_PARENT=0");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(ds, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1 AND IS_PARENT=0");
             this.txtAccount_ID.Set(base.GARRERIAMain, "DM_ACCOUNT", ds, "ACCOUNT_ID", "ACCOUNT_NAME", ComboComType.MultiSelect, false);
         }
         private void SetValues()
         {
-            this.txCompanyName.Textbox.EditValue = base.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME");
+            this.txCompanyName.Textbox.EditValue = base.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME");
             // The new year defaults to one year after the current year's start date.
-            this.txtNewStartDate.DateTime.EditValue = ((DateTime)base.GARRERIAMain.SystemVars.GetSystemVars("DAY_START_YEAR")).AddYears(1);
+            this.txtNewStartDate.DateTime.EditValue = ((DateTime)base.GARRERIAMain.SystemVars.GetSystemVar("DAY_START_YEAR")).AddYears(1);
             this.txCompanyName.Enabled = false;
             this.txtNewStartDate.Enabled = true;
             this.chkAPRTransfer.CheckBox.Checked = false;
@@ -120,7 +120,7 @@ namespace GARRERIA.AccUI.Systems
                 {
                     this.TransferWarehouse();
                 }
-                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetMessage("MSG_OPERATION_COMPLETED"));
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("MSG_OPERATION_COMPLETED"));
                 base.Close();
             }
             catch (Exception ex)
@@ -195,7 +195,7 @@ namespace GARRERIA.AccUI.Systems
             // Only tables keyed by a business code are copied. Tables with no ID field, or keyed
             // by the PR_KEY surrogate, are skipped because that key could not match rows across
             // the two databases.
-            string iDField = base.GARRERIAMain.TableManager.GetIDField(tablename);
+            string iDField = base.GARRERIAMain.TableManager.GetKeyColumn(tablename);
             if (iDField != string.Empty && iDField != "PR_KEY")
             {
                 // Runs on the main connection and writes across databases: it copies only the
@@ -663,7 +663,7 @@ namespace GARRERIA.AccUI.Systems
             this.mDbNew.ExecuteNonQuery(this.mDbNew.GetSqlStringCommand("delete from TOOL_ALLOCATION WHERE TRAN_DATE <=" + Functions.ParseDate(base.GARRERIAMain.DayEndOfCurrentYear)));
             // DECIMAL_AMOUNT is read from the system settings and must be stored as an int, or the
             // cast throws.
-            int value = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int value = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             Tool_Allocation tool_Allocation = new Tool_Allocation(base.GARRERIAMain)
             {
                 DataPeriod = new Base.Systems.ReportPeriod(string.Empty, base.GARRERIAMain.DayStartOfFirstYear, base.GARRERIAMain.DayStartOfCurrentYear, base.GARRERIAMain.DayEndOfCurrentYear, base.GARRERIAMain.DayStartOfCurrentYear)

@@ -22,33 +22,33 @@ namespace GARRERIA.AccUI.Systems
             // item mnuExit reads key "FRM_MAINFORM_MNU_mnuExit". If the key has no value, the
             // caption from the designer is passed as the fallback and stays. Renaming an item in
             // the designer changes its key.
-            this.mnuChangePassword.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.mnuChangePassword.Name, this.mnuChangePassword.Caption);
-            this.mnuPreference.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.mnuPreference.Name, this.mnuPreference.Caption);
-            this.btnDmTranDuplicate.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.btnDmTranDuplicate.Name, this.btnDmTranDuplicate.Caption);
-            this.cmdUserAdmin.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.cmdUserAdmin.Name, this.cmdUserAdmin.Caption);
-            this.btnLOCK.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.btnLOCK.Name, this.btnLOCK.Caption);
-            this.mnuBackup.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.mnuBackup.Name, this.mnuBackup.Caption);
-            this.mnuRestore.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.mnuRestore.Name, this.mnuRestore.Caption);
-            this.btnPackDatabase.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.btnPackDatabase.Name, this.btnPackDatabase.Caption);
-            this.btnResetPrkey.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.btnResetPrkey.Name, this.btnResetPrkey.Caption);
-            this.btnReportList.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.btnReportList.Name, this.btnReportList.Caption);
-            this.btnExportReport.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.btnExportReport.Name, this.btnExportReport.Caption);
-            this.btnImportReport.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.btnImportReport.Name, this.btnImportReport.Caption);
-            this.btnConfig.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.btnConfig.Name, this.btnConfig.Caption);
-            this.btnRegister.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.btnRegister.Name, this.btnRegister.Caption);
-            this.btnSys_Tran_No.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.btnSys_Tran_No.Name, this.btnSys_Tran_No.Caption);
-            this.mnuExit.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.mnuExit.Name, this.mnuExit.Caption);
-            this.mnuServer.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.mnuServer.Name, this.mnuServer.Caption);
-            this.btnHelp.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.btnHelp.Name, this.btnHelp.Caption);
-            this.mnuLogging.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.mnuLogging.Name, this.mnuLogging.Caption);
-            this.btnRefreshTransaction.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.btnRefreshTransaction.Name, this.btnRefreshTransaction.Caption);
-            this.btnTransferRevenue.Caption = mGARRERIAMain.ResourceManager.GetValue("FRM_MAINFORM_MNU_" + this.btnTransferRevenue.Name, this.btnTransferRevenue.Caption);
+            this.mnuChangePassword.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.mnuChangePassword.Name, this.mnuChangePassword.Caption);
+            this.mnuPreference.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.mnuPreference.Name, this.mnuPreference.Caption);
+            this.btnDmTranDuplicate.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.btnDmTranDuplicate.Name, this.btnDmTranDuplicate.Caption);
+            this.cmdUserAdmin.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.cmdUserAdmin.Name, this.cmdUserAdmin.Caption);
+            this.btnLOCK.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.btnLOCK.Name, this.btnLOCK.Caption);
+            this.mnuBackup.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.mnuBackup.Name, this.mnuBackup.Caption);
+            this.mnuRestore.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.mnuRestore.Name, this.mnuRestore.Caption);
+            this.btnPackDatabase.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.btnPackDatabase.Name, this.btnPackDatabase.Caption);
+            this.btnResetPrkey.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.btnResetPrkey.Name, this.btnResetPrkey.Caption);
+            this.btnReportList.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.btnReportList.Name, this.btnReportList.Caption);
+            this.btnExportReport.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.btnExportReport.Name, this.btnExportReport.Caption);
+            this.btnImportReport.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.btnImportReport.Name, this.btnImportReport.Caption);
+            this.btnConfig.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.btnConfig.Name, this.btnConfig.Caption);
+            this.btnRegister.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.btnRegister.Name, this.btnRegister.Caption);
+            this.btnSys_Tran_No.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.btnSys_Tran_No.Name, this.btnSys_Tran_No.Caption);
+            this.mnuExit.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.mnuExit.Name, this.mnuExit.Caption);
+            this.mnuServer.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.mnuServer.Name, this.mnuServer.Caption);
+            this.btnHelp.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.btnHelp.Name, this.btnHelp.Caption);
+            this.mnuLogging.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.mnuLogging.Name, this.mnuLogging.Caption);
+            this.btnRefreshTransaction.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.btnRefreshTransaction.Name, this.btnRefreshTransaction.Caption);
+            this.btnTransferRevenue.Caption = mGARRERIAMain.ResourceManager.GetLocalizedText("FRM_MAINFORM_MNU_" + this.btnTransferRevenue.Name, this.btnTransferRevenue.Caption);
             
 
             // Both system variables are compared as exact, case-sensitive strings in the switches
             // below.
-            string companytype = ftsmain.SystemVars.GetSystemVars("COMPANY_TYPE").ToString();
-            string accountsystype = ftsmain.SystemVars.GetSystemVars("ACCOUNTING_DECREE").ToString();
+            string companytype = ftsmain.SystemVars.GetSystemVar("COMPANY_TYPE").ToString();
+            string accountsystype = ftsmain.SystemVars.GetSystemVar("ACCOUNTING_DECREE").ToString();
             //default
             btnPurchaseCost.Visibility = BarItemVisibility.Always;
             btnTaxReturn.Visibility = BarItemVisibility.Never;
@@ -257,7 +257,7 @@ namespace GARRERIA.AccUI.Systems
         {
             // Rows.Find only works when the loaded table has a primary key, and the tranid is
             // matched against that key.
-            DataTable dtTranCode = mGARRERIAMain.TableManager.LoadTable("SYS_TRAN", "TRAN_ID,TRAN_CLASS", "1=1");
+            DataTable dtTranCode = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("SYS_TRAN", "TRAN_ID,TRAN_CLASS", "1=1");
             DataRow foundRow = dtTranCode.Rows.Find(tranid);
             // An unknown tranid opens nothing and shows no message. The same happens for a
             // TRAN_CLASS not listed below.

@@ -136,7 +136,7 @@ namespace GARRERIA.AccUI.Vat
                     mDataPeriod = reportPeriod;
 
                     ExportData();
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_JOB_COMPLETE"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_JOB_COMPLETE"));
                 }
             }
             catch (Exception err)
@@ -189,7 +189,7 @@ namespace GARRERIA.AccUI.Vat
 
             if (mTaxFolder == string.Empty)
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("MSG_INVALID_TAX_FOLDER")); return;
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG_INVALID_TAX_FOLDER")); return;
             }
 
             GARRERIAMessageBox.ShowInfoMessage("Chức năng này làm việc với phiên bản HTKK 3.3.0");
@@ -256,11 +256,11 @@ namespace GARRERIA.AccUI.Vat
                 (mDataPeriod.DayStart.Month == 7 && mDataPeriod.DayEnd.Month == 9) ||
                 (mDataPeriod.DayStart.Month == 10 && mDataPeriod.DayEnd.Month == 12))
             {
-                taxXMLFileName = mTaxFolder + "\\DataFiles\\" + GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim() + "\\" + "01_GTGT_Q" + GetQuater(mDataPeriod) + mDataPeriod.DayEnd.Year.ToString() + ".XML";
+                taxXMLFileName = mTaxFolder + "\\DataFiles\\" + GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim() + "\\" + "01_GTGT_Q" + GetQuater(mDataPeriod) + mDataPeriod.DayEnd.Year.ToString() + ".XML";
             }
             else
             {
-                taxXMLFileName = mTaxFolder + "\\DataFiles\\" + GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim() + "\\" + "01_GTGT_" + mDataPeriod.DayEnd.Month.ToString().PadLeft(2, '0') + mDataPeriod.DayEnd.Year.ToString() + ".XML";
+                taxXMLFileName = mTaxFolder + "\\DataFiles\\" + GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim() + "\\" + "01_GTGT_" + mDataPeriod.DayEnd.Month.ToString().PadLeft(2, '0') + mDataPeriod.DayEnd.Year.ToString() + ".XML";
             }
 
             GARRERIAReport report = new Rpt_FinancialReport("RPT_TKVAT", base.GARRERIAMain);
@@ -391,11 +391,11 @@ namespace GARRERIA.AccUI.Vat
                 (mDataPeriod.DayStart.Month == 7 && mDataPeriod.DayEnd.Month == 9) ||
                 (mDataPeriod.DayStart.Month == 10 && mDataPeriod.DayEnd.Month == 12))
             {
-                taxXMLFileName = mTaxFolder + "\\DataFiles\\" + GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim() + "\\" + "02_GTGT_Q" + GetQuater(mDataPeriod) + mDataPeriod.DayEnd.Year.ToString() + ".XML";
+                taxXMLFileName = mTaxFolder + "\\DataFiles\\" + GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim() + "\\" + "02_GTGT_Q" + GetQuater(mDataPeriod) + mDataPeriod.DayEnd.Year.ToString() + ".XML";
             }
             else
             {
-                taxXMLFileName = mTaxFolder + "\\DataFiles\\" + GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim() + "\\" + "02_GTGT_" + mDataPeriod.DayEnd.Month.ToString().PadLeft(2, '0') + mDataPeriod.DayEnd.Year.ToString() + ".XML";
+                taxXMLFileName = mTaxFolder + "\\DataFiles\\" + GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim() + "\\" + "02_GTGT_" + mDataPeriod.DayEnd.Month.ToString().PadLeft(2, '0') + mDataPeriod.DayEnd.Year.ToString() + ".XML";
             }
 
             GARRERIAReport report = new Rpt_FinancialReport("RPT_TKVAT", base.GARRERIAMain);
@@ -504,11 +504,11 @@ namespace GARRERIA.AccUI.Vat
                 (mDataPeriod.DayStart.Month == 7 && mDataPeriod.DayEnd.Month == 9) ||
                 (mDataPeriod.DayStart.Month == 10 && mDataPeriod.DayEnd.Month == 12))
             {
-                taxXMLFileName = mTaxFolder + "\\DataFiles\\" + GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim() + "\\" + "01_2_GTGT_Q" + GetQuater(mDataPeriod) + mDataPeriod.DayEnd.Year.ToString() + ".XML";
+                taxXMLFileName = mTaxFolder + "\\DataFiles\\" + GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim() + "\\" + "01_2_GTGT_Q" + GetQuater(mDataPeriod) + mDataPeriod.DayEnd.Year.ToString() + ".XML";
             }
             else
             {
-                taxXMLFileName = mTaxFolder + "\\DataFiles\\" + GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim() + "\\" + "01_2_GTGT_" + mDataPeriod.DayEnd.Month.ToString().PadLeft(2, '0') + mDataPeriod.DayEnd.Year.ToString() + ".XML";
+                taxXMLFileName = mTaxFolder + "\\DataFiles\\" + GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim() + "\\" + "01_2_GTGT_" + mDataPeriod.DayEnd.Month.ToString().PadLeft(2, '0') + mDataPeriod.DayEnd.Year.ToString() + ".XML";
             }
 
             GARRERIAReport report = new Rpt_VATJournal("RPT_VATJOURNALPURCHASE", base.GARRERIAMain, DebitCredit.DEB);
@@ -788,11 +788,11 @@ namespace GARRERIA.AccUI.Vat
                 (mDataPeriod.DayStart.Month == 7 && mDataPeriod.DayEnd.Month == 9) ||
                 (mDataPeriod.DayStart.Month == 10 && mDataPeriod.DayEnd.Month == 12))
             {
-                taxXMLFileName = mTaxFolder + "\\DataFiles\\" + GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim() + "\\" + "02_1_GTGT_Q" + GetQuater(mDataPeriod) + mDataPeriod.DayEnd.Year.ToString() + ".XML";
+                taxXMLFileName = mTaxFolder + "\\DataFiles\\" + GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim() + "\\" + "02_1_GTGT_Q" + GetQuater(mDataPeriod) + mDataPeriod.DayEnd.Year.ToString() + ".XML";
             }
             else
             {
-                taxXMLFileName = mTaxFolder + "\\DataFiles\\" + GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim() + "\\02_1_GTGT_" + mDataPeriod.DayEnd.Month.ToString().PadLeft(2, '0') + mDataPeriod.DayEnd.Year.ToString() + ".XML";
+                taxXMLFileName = mTaxFolder + "\\DataFiles\\" + GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim() + "\\02_1_GTGT_" + mDataPeriod.DayEnd.Month.ToString().PadLeft(2, '0') + mDataPeriod.DayEnd.Year.ToString() + ".XML";
             }
 
             GARRERIAReport report = new Rpt_VATJournal("RPT_VATJOURNALPURCHASE", base.GARRERIAMain, DebitCredit.DEB);
@@ -907,18 +907,18 @@ namespace GARRERIA.AccUI.Vat
             string taxXMLFileName = string.Empty;
 
             // This value is replaced by the full path in both branches below.
-            taxXMLFileName = GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+            taxXMLFileName = GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
 
             if ((mDataPeriod.DayStart.Month == 1 && mDataPeriod.DayEnd.Month == 3) ||
                 (mDataPeriod.DayStart.Month == 4 && mDataPeriod.DayEnd.Month == 6) ||
                 (mDataPeriod.DayStart.Month == 7 && mDataPeriod.DayEnd.Month == 9) ||
                 (mDataPeriod.DayStart.Month == 10 && mDataPeriod.DayEnd.Month == 12))
             {
-                taxXMLFileName = mTaxFolder + "\\DataFiles\\" + GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim() + "\\" + "01_1_GTGT_Q" + GetQuater(mDataPeriod) + mDataPeriod.DayEnd.Year.ToString() + ".XML";
+                taxXMLFileName = mTaxFolder + "\\DataFiles\\" + GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim() + "\\" + "01_1_GTGT_Q" + GetQuater(mDataPeriod) + mDataPeriod.DayEnd.Year.ToString() + ".XML";
             }
             else
             {
-                taxXMLFileName = mTaxFolder + "\\DataFiles\\" + GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim() + "\\" + "01_1_GTGT_" + mDataPeriod.DayEnd.Month.ToString().PadLeft(2, '0') + mDataPeriod.DayEnd.Year.ToString() + ".XML";
+                taxXMLFileName = mTaxFolder + "\\DataFiles\\" + GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim() + "\\" + "01_1_GTGT_" + mDataPeriod.DayEnd.Month.ToString().PadLeft(2, '0') + mDataPeriod.DayEnd.Year.ToString() + ".XML";
             }
 
             GARRERIAReport report = new Rpt_VATJournal("RPT_VATJOURNALSALE", base.GARRERIAMain, DebitCredit.CRD);
@@ -1364,7 +1364,7 @@ namespace GARRERIA.AccUI.Vat
         /// </summary>
         private string GetOrganizationFilter()
         {
-            DataTable dmorganization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION",
+            DataTable dmorganization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION",
                                        "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,TAX_FILE_NUMBER", "ACTIVE =1");
 
             List<string> datalist = GetChild(dmorganization,GARRERIAMain.UserInfo.OrganizationID);

@@ -57,21 +57,21 @@ namespace GARRERIA.AccUI.Vat
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return ((this).GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME")).ToString().Trim();
+                    return ((this).GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME")).ToString().Trim();
                 case "COMPANY_ADDRESS":
-                    return ((this).GARRERIAMain.SystemVars.GetSystemVars("ADDRESS")).ToString().Trim();
+                    return ((this).GARRERIAMain.SystemVars.GetSystemVar("ADDRESS")).ToString().Trim();
                 case "DISTRICT":
-                    return ((this).GARRERIAMain.SystemVars.GetSystemVars("DISTRICT")).ToString().Trim();
+                    return ((this).GARRERIAMain.SystemVars.GetSystemVar("DISTRICT")).ToString().Trim();
                 case "CITY":
-                    return ((this).GARRERIAMain.SystemVars.GetSystemVars("CITY")).ToString().Trim();
+                    return ((this).GARRERIAMain.SystemVars.GetSystemVar("CITY")).ToString().Trim();
                 case "PHONE_NUMBER":
-                    return ((this).GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER")).ToString().Trim();
+                    return ((this).GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER")).ToString().Trim();
                 case "FAX":
-                    return ((this).GARRERIAMain.SystemVars.GetSystemVars("FAX")).ToString().Trim();
+                    return ((this).GARRERIAMain.SystemVars.GetSystemVar("FAX")).ToString().Trim();
                 case "EMAIL":
-                    return ((this).GARRERIAMain.SystemVars.GetSystemVars("EMAIL")).ToString().Trim();
+                    return ((this).GARRERIAMain.SystemVars.GetSystemVar("EMAIL")).ToString().Trim();
                 case "TAX_FILE_NUMBER":
-                    return ((this).GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER")).ToString().Trim();
+                    return ((this).GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER")).ToString().Trim();
                 case "REPORT_PERIOD":
                     return mReportPeriod;
                 case "ID_11":

@@ -79,10 +79,10 @@ namespace GARRERIA.AccUI.Voucher
         public override void BindGrid()
         {
             // The casts throw unless these system variables hold boxed ints.
-            int sTPSTDEC = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int sTPSVDEC = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            int decimalQty = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int decimalPrice = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
+            int sTPSTDEC = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int sTPSVDEC = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int decimalQty = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decimalPrice = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
             this.grid.CreateGrid(base.DataObject.DataSet, base.DataObject.DataTable, base.DataObject.TableName);
             this.grid.SetCheckColumn(base.DataObject.GetFieldInfo("IS_CLEAR"));
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("PR_KEY"), false);

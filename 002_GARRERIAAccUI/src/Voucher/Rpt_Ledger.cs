@@ -100,8 +100,8 @@ namespace GARRERIA.AccUI.Voucher
 
             DataTable tbl = this.DataSet.Tables[tblLerger.TableName];
 
-            dm_account = GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT");
-            DataTable dm_job = GARRERIAMain.TableManager.LoadTable("DM_JOB");
+            dm_account = GARRERIAMain.TableManager.LoadTableDefinition("DM_ACCOUNT");
+            DataTable dm_job = GARRERIAMain.TableManager.LoadTableDefinition("DM_JOB");
 
             // Adding the column again to the same table throws DuplicateNameException, so this
             // must run only once per table.
@@ -136,15 +136,15 @@ namespace GARRERIA.AccUI.Voucher
         {
             // Both settings are read and unboxed on every parameter request. Line totals use
             // DECIMAL_AMOUNT, and the original and extra totals use DECIMAL_AMOUNT_ORIG.
-            int amountroundto = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"); ;
-            int orgamountroundto = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int amountroundto = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"); ;
+            int orgamountroundto = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             DataRow rowaccount = dm_account.Rows.Find(this.tblLerger.Rows[0]["ACCOUNT_ID"]);
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "COMPANY_ADDRESS":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
                 case "ORGANIZATION_ID":
                     return this.tblLerger.Rows[0]["ORGANIZATION_ID"].ToString();
                 case "TRAN_NO":
@@ -155,7 +155,7 @@ namespace GARRERIA.AccUI.Voucher
                     DateTime date = (DateTime)this.tblLerger.Rows[0]["TRAN_DATE"];
                     // The day and month are padded to two digits. For example, 5 March 2024 gives
                     // the day text, "05", the month text, "03", the year text and "2024".
-                    return GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + date.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + date.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + date.Year.ToString();
+                    return GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + date.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + date.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + date.Year.ToString();
                 case "COMMENTS":
                     return this.tblLerger.Rows[0]["COMMENTS"].ToString();
                 case "ACCOUNT_ID":

@@ -192,8 +192,8 @@ namespace GARRERIA.AccUI.Voucher
 		{
 			// Both decimal settings are cast straight to int, so they must be stored as boxed int
 			// values.
-			int roundAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-			int roundAmountOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+			int roundAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+			int roundAmountOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 			VoucherManager _manager = (VoucherManager) this.ManagerBase;
 			DataRow row_detail=null;
 			
@@ -216,9 +216,9 @@ namespace GARRERIA.AccUI.Voucher
 			switch (paraname)
 			{
 				case "COMPANY_NAME":
-					return this.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+					return this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
 				case "COMPANY_ADDRESS":
-					return this.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+					return this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
 				case "ORGANIZATION_ID":
 					return ((GARRERIA.AccBusiness.Voucher.Voucher)_manager.ObjectList[0]).DataTable.Rows[0]["ORGANIZATION_ID"].ToString();
 				case "TRAN_NO":
@@ -235,7 +235,7 @@ namespace GARRERIA.AccUI.Voucher
 					return Functions.ConvertDateToString((DateTime)_manager.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"]);
 				case "STRING_TRAN_DATE":
 					DateTime date = (DateTime)_manager.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
-					return this.GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " "  + date.Day.ToString().PadLeft(2,'0') + " " + this.GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + date.Month.ToString().PadLeft(2,'0') + " " + this.GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + date.Year.ToString();
+					return this.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " "  + date.Day.ToString().PadLeft(2,'0') + " " + this.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + date.Month.ToString().PadLeft(2,'0') + " " + this.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + date.Year.ToString();
 
 				case "COMMENTS":
                     // An empty header comment falls back to the first detail line's description.

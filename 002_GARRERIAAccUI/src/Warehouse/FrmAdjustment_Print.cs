@@ -144,7 +144,7 @@ namespace GARRERIA.AccUI.Warehouse
                 saveFile.FileName = "data";
                 saveFile.Filter = "Report File (*.repx)|*.repx";
                 saveFile.FileOk += new System.ComponentModel.CancelEventHandler(this.saveFile_FileOk);
-                saveFile.Title = GARRERIAMain.MsgManager.GetMessage("MSG_REPORTEXPORT_FILE");
+                saveFile.Title = GARRERIAMain.MsgManager.Localize("MSG_REPORTEXPORT_FILE");
                 saveFile.ShowDialog();
             }
         }
@@ -156,7 +156,7 @@ namespace GARRERIA.AccUI.Warehouse
                 FrmTranPrint.TransactionOutputObject TransactionOutput = listReport.SelectedItem as FrmTranPrint.TransactionOutputObject;
                 if (TransactionOutput != null)
                 {
-                    FrmGetString str = new FrmGetString(GARRERIAMain.MsgManager.GetMessage("MSG_TRAN_OUTPUT_TITLE"), GARRERIAMain.MsgManager.GetMessage("MSG_TRAN_OUTPUT"));
+                    FrmGetString str = new FrmGetString(GARRERIAMain.MsgManager.Localize("MSG_TRAN_OUTPUT_TITLE"), GARRERIAMain.MsgManager.Localize("MSG_TRAN_OUTPUT"));
 
                     if (str.ShowDialog() == DialogResult.Yes)
                     {
@@ -223,7 +223,7 @@ namespace GARRERIA.AccUI.Warehouse
                 FrmTranPrint.TransactionOutputObject TransactionOutput = listReport.SelectedItem as FrmTranPrint.TransactionOutputObject;
                 // Only rows marked as copies (Is_Copy == 1) can be removed; for any other template
                 // the button does nothing, with no message, and the confirmation is never shown.
-                if (TransactionOutput != null && TransactionOutput.Is_Copy == 1 && GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_DELETE_RECORD_CONFIRM")) == DialogResult.Yes)
+                if (TransactionOutput != null && TransactionOutput.Is_Copy == 1 && GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("MSG_DELETE_RECORD_CONFIRM")) == DialogResult.Yes)
                 {
                     string DeleteCmd = "delete from SYS_TRAN_OUTPUT_NO_TRAN where pr_key = " + GARRERIAMain.BuildParameterName("pr_key");
                     System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(DeleteCmd);
@@ -297,7 +297,7 @@ namespace GARRERIA.AccUI.Warehouse
             listReport.Items.Clear();
             // Resolves the nearest independent parent organization, so templates stored under that
             // parent are offered to its child organizations too.
-            string ParentOrganizationID = Dm_Organization.GetIndependantParentOrganization(GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1"), GARRERIAMain.UserInfo.OrganizationID);
+            string ParentOrganizationID = Dm_Organization.GetIndependantParentOrganization(GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1"), GARRERIAMain.UserInfo.OrganizationID);
             // Lists templates for this transaction that are stored with an empty organization
             // (shared), the user's own organization, or its independent parent. Ordering by key
             // keeps the built-in templates ahead of later copies when keys increase over time.
@@ -330,7 +330,7 @@ namespace GARRERIA.AccUI.Warehouse
                 if (GARRERIA.Base.Utilities.Functions.FileExists(((OpenFileDialog)sender).FileName))
                 {
 
-                    FrmGetString str = new FrmGetString(GARRERIAMain.MsgManager.GetMessage("MSG_TRAN_OUTPUT_TITLE"), GARRERIAMain.MsgManager.GetMessage("MSG_TRAN_OUTPUT"));
+                    FrmGetString str = new FrmGetString(GARRERIAMain.MsgManager.Localize("MSG_TRAN_OUTPUT_TITLE"), GARRERIAMain.MsgManager.Localize("MSG_TRAN_OUTPUT"));
 
                     if (str.ShowDialog() == DialogResult.Yes)
                     {

@@ -118,10 +118,10 @@ namespace GARRERIA.AccUI.Warehouse
         {
             // Decimal places come from system variables, and each cast assumes an int is stored.
             // For example, DECIMAL_QTY = 3 shows a quantity as 12.500.
-            int qtydecimalplace = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int pricedecimalplace = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int amountdecimalplace = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int amountorigdecimalplace = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int qtydecimalplace = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int pricedecimalplace = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int amountdecimalplace = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int amountorigdecimalplace = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             grid.SetTextColumn(DataObject.GetFieldInfo("PR_KEY"), false);

@@ -131,10 +131,10 @@ namespace GARRERIA.AccUI.Warehouse
         {
             // Number of decimals for each numeric column comes from the system settings; quantity
             // columns share one setting and AMOUNT_EXTRA uses the original-currency setting.
-            int decimalQty = (Int32)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int decimalPrice = (Int32)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int decimalAmount = (Int32)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimalAmountorig = (Int32)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimalQty = (Int32)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decimalPrice = (Int32)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int decimalAmount = (Int32)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimalAmountorig = (Int32)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
 
             grid.SetTextColumn(this.DataObject.GetFieldInfo("PR_KEY"), false);

@@ -64,7 +64,7 @@ namespace GARRERIA.AccUI.Warehouse
             // With AUTO_DATA_LISTING on, the list requeries itself when the period, the dates or
             // the form activation change. The filter panel and the search button are then hidden.
             // With it off, the user picks filters and presses the button.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("AUTO_DATA_LISTING"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("AUTO_DATA_LISTING"))
             {
                 groupControl.Visible = true;
                 groupFilter.Visible = false;
@@ -133,22 +133,22 @@ namespace GARRERIA.AccUI.Warehouse
             // set after loading.
             base.DataTable = base.DataSet.Tables[TableName];
             //Bảng master
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM_CLASS", "ITEM_CLASS_ID,ITEM_CLASS_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM_STATUS", "ITEM_STATUS_ID,ITEM_STATUS_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1"); 
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_JOB_CLASS", "JOB_CLASS_ID,JOB_CLASS_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_EXPENSE_CLASS", "EXPENSE_CLASS_ID,EXPENSE_CLASS_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM_CLASS", "ITEM_CLASS_ID,ITEM_CLASS_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM_STATUS", "ITEM_STATUS_ID,ITEM_STATUS_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_EXPENSE", "EXPENSE_ID,EXPENSE_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1"); 
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_JOB_CLASS", "JOB_CLASS_ID,JOB_CLASS_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_EXPENSE_CLASS", "EXPENSE_CLASS_ID,EXPENSE_CLASS_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME", "ACTIVE=1");
             // Only these transaction classes are loaded. LoadTransaction and DeleteTransaction
             // look up a row's TRAN_ID here, so a row from any other class finds no match and is
             // neither opened nor deleted.
-            GARRERIAMain.TableManager.LoadTable(base.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_NAME,TRAN_CLASS", "active=1 AND (TRAN_CLASS='SALE' OR TRAN_CLASS='PURCHASE' or TRAN_CLASS='POS_SALE' OR TRAN_CLASS='POS_PURCHASE')");
+            GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_NAME,TRAN_CLASS", "active=1 AND (TRAN_CLASS='SALE' OR TRAN_CLASS='PURCHASE' or TRAN_CLASS='POS_SALE' OR TRAN_CLASS='POS_PURCHASE')");
         }
 
         public override void LoadFields()
@@ -159,176 +159,176 @@ namespace GARRERIA.AccUI.Warehouse
             base.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
             //PR_KEY_CTU
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_KEY_CTU", DbType.Guid, false)); //0
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_KEY_CTU", DbType.Guid, false)); //0
 
             //PR_KEY_WAREHOUSE
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_KEY_WAREHOUSE", DbType.Guid, false)); //1
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_KEY_WAREHOUSE", DbType.Guid, false)); //1
 
             //PR_KEY
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_KEY", DbType.Guid, false)); //2
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_KEY", DbType.Guid, false)); //2
 
             //PR_KEY_DETAIL
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_KEY_DETAIL", DbType.Guid, false)); //3
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_KEY_DETAIL", DbType.Guid, false)); //3
 
             //Đơn vị
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ORGANIZATION_ID", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ORGANIZATION_ID", DbType.String, false));
 
             //Nhập xuất
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ISSUE_RECEIVE", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ISSUE_RECEIVE", DbType.String, false));
 
             //Đơn vị
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ORGANIZATION_ID", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ORGANIZATION_ID", DbType.String, false));
 
             //Loại giao dịch
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "TRAN_ID", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TRAN_ID", DbType.String, false));
 
             //Số TK
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "TRAN_NO", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TRAN_NO", DbType.String, false));
 
             //Ngày giao dịch
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "TRAN_DATE", DbType.Date, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TRAN_DATE", DbType.Date, false));
 
             //Số Hóa đơn
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "VAT_TRAN_NO", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "VAT_TRAN_NO", DbType.String, false));
 
             //Giải trình
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "COMMENTS", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "COMMENTS", DbType.String, false));
 
             //Ca
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SHIFT_ID", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SHIFT_ID", DbType.String, false));
 
             //Ngày ca
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SHIFT_DATE", DbType.Date, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SHIFT_DATE", DbType.Date, false));
 
             //Kho hàng
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "WAREHOUSE_ID", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "WAREHOUSE_ID", DbType.String, false));
 
             //Tên kho
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "WAREHOUSE_NAME", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "WAREHOUSE_NAME", DbType.String, false));
 
             //Kho xuất hàng
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "WAREHOUSE_ID_ISSUE", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "WAREHOUSE_ID_ISSUE", DbType.String, false));
 
             //Loại kho
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "WAREHOUSE_CLASS_ID", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "WAREHOUSE_CLASS_ID", DbType.String, false));
 
             //Nguồn hàng
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ITEM_SOURCE_ID", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_SOURCE_ID", DbType.String, false));
 
             //Tình Trạng hàng
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ITEM_STATUS_ID", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_STATUS_ID", DbType.String, false));
 
             //Mã hàng
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ITEM_ID", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_ID", DbType.String, false));
 
             //Lô hàng
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "LOT_NO", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LOT_NO", DbType.String, false));
 
             //Ngày sản xuất
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "MANU_DATE", DbType.Date, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "MANU_DATE", DbType.Date, false));
             
             //Ngày nhập
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "RECEIVE_DATE", DbType.Date, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "RECEIVE_DATE", DbType.Date, false));
             
             //Hạn SD
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "EXPIRED_TERM", DbType.Int32, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EXPIRED_TERM", DbType.Int32, false));
 
             //Ngày hết hạn
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "EXPIRED_DATE", DbType.Date, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EXPIRED_DATE", DbType.Date, false));
 
             //Tên Sản phẩm
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "DESCRIPTION", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DESCRIPTION", DbType.String, false));
 
             //Diễn giải
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "DESCRIPTION_ULS", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DESCRIPTION_ULS", DbType.String, false));
 
             //Số lượng
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "QUANTITY", DbType.Currency, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "QUANTITY", DbType.Currency, false));
 
             //Số lượng quy đổi
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "QUANTITY_EXTRA", DbType.Currency, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "QUANTITY_EXTRA", DbType.Currency, false));
 
             //Đơn giá
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "UNIT_PRICE", DbType.Currency, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UNIT_PRICE", DbType.Currency, false));
 
             //Trị giá NT
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "AMOUNT", DbType.Currency, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "AMOUNT", DbType.Currency, false));
 
             //Trị giá VND
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "AMOUNT_EXTRA", DbType.Currency, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "AMOUNT_EXTRA", DbType.Currency, false));
 
             //Tài khoản
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ACCOUNT_ID", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ACCOUNT_ID", DbType.String, false));
 
             //Tài khoản đối ứng
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ACCOUNT_ID_CONTRA", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ACCOUNT_ID_CONTRA", DbType.String, false));
 
             //Hợp đồng
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "EXPENSE_ID", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EXPENSE_ID", DbType.String, false));
 
             //Khế ước
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_DETAIL_ID", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_DETAIL_ID", DbType.String, false));
 
             //Khế ước
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_DETAIL_CLASS_ID", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_DETAIL_CLASS_ID", DbType.String, false));
 
             //Công trình #
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "JOB_ID", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "JOB_ID", DbType.String, false));
 
             //Ptối x-nhập
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ITEM_OP_ID", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_OP_ID", DbType.String, false));
 
             //Loại hàng
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ITEM_CLASS_ID", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_CLASS_ID", DbType.String, false));
 
             //Loại công trình
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "JOB_CLASS_ID", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "JOB_CLASS_ID", DbType.String, false));
 
             //ĐVT KHO
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "UNIT_ID_WH", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UNIT_ID_WH", DbType.String, false));
 
             //ĐVT Chínhr
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "UNIT_ID_ACTUAL", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UNIT_ID_ACTUAL", DbType.String, false));
 
             //ĐVT QUYĐỔI
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "UNIT_ID_EXTRA", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UNIT_ID_EXTRA", DbType.String, false));
 
             //PP_TINH_GIA_XUAT
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "COST_METHOD", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "COST_METHOD", DbType.String, false));
 
             //Cao
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ITEM_HEIGHT", DbType.Currency, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_HEIGHT", DbType.Currency, false));
 
             //Rộng
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ITEM_WIDTH", DbType.Currency, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_WIDTH", DbType.Currency, false));
 
             //Dài
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ITEM_DEPTH", DbType.Currency, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_DEPTH", DbType.Currency, false));
 
             //Thể tích
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ITEM_SIZE", DbType.Currency, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_SIZE", DbType.Currency, false));
 
             // VỊ trí
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ITEM_LOCATION", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_LOCATION", DbType.String, false));
 
             // số sê ri 
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ITEM_SERI_NO", DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ITEM_SERI_NO1", DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ITEM_SERI_NO2", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_SERI_NO", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_SERI_NO1", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_SERI_NO2", DbType.String, false));
 
             // Cấp độ hàng
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ITEM_GRADE_ID", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_GRADE_ID", DbType.String, false));
         }
 
         public override void BindGrid()
         {
             // Decimal places come from system variables, so quantities, prices and amounts follow
             // the company's settings instead of fixed widths.
-            int decimalQty = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int decimalPrice = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int decimalPriceOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            int decimalAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimalAmountOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimalQty = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decimalPrice = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int decimalPriceOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            int decimalAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimalAmountOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             //Tạo grid
             grid.CreateGrid(base.DataSet, base.DataTable, TableName);
@@ -411,7 +411,7 @@ namespace GARRERIA.AccUI.Warehouse
 
             // The starting range is either the whole current year or the current calendar month,
             // from its first day to its last.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("DISPLAY_DATA_BY_YEAR")) //Hiển thị theo năm ==> cần tham số để cho phép hiển thị theo năm với phương thức hai điều kiện
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("DISPLAY_DATA_BY_YEAR")) //Hiển thị theo năm ==> cần tham số để cho phép hiển thị theo năm với phương thức hai điều kiện
             {
                 txtDay_Start.DateTime.EditValue = GARRERIAMain.DayStartOfCurrentYear;
                 txtDay_End.DateTime.EditValue = GARRERIAMain.DayEndOfCurrentYear;
@@ -608,7 +608,7 @@ namespace GARRERIA.AccUI.Warehouse
         /// </summary>
         public override void DeleteTransaction(string tranid, object key)
         {
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_DELETE_TRANSACTION_CONFIRM")) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("MSG_DELETE_TRANSACTION_CONFIRM")) == DialogResult.Yes)
             {
                 //Tìm TRAN_CLASS
                 DataRow dr = DataSet.Tables["SYS_TRAN"].Rows.Find(tranid);
@@ -764,32 +764,32 @@ namespace GARRERIA.AccUI.Warehouse
                 {
                     case "ACCOUNT_ID":
                     case "ACCOUNT_ID_CONTRA":
-                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.DataSet.Tables["DM_ACCOUNT"], "DM_ACCOUNT", text));
+                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_ACCOUNT"], "DM_ACCOUNT", text));
                         break;
                     case "ITEM_ID":
-                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.DataSet.Tables["DM_ITEM"], "DM_ITEM", text));
+                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_ITEM"], "DM_ITEM", text));
                         break;
                     case "ITEM_OP_ID":
-                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.DataSet.Tables["DM_ITEM_OP"], "DM_ITEM_OP", text));
+                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_ITEM_OP"], "DM_ITEM_OP", text));
                         break;
                     case "WAREHOUSE_ID":
                     case "WAREHOUSE_ID_ISSUE":
-                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE", text));
+                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE", text));
                         break;
                     case "ITEM_CLASS_ID":
-                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.DataSet.Tables["DM_ITEM_CLASS"], "DM_ITEM_CLASS", text));
+                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_ITEM_CLASS"], "DM_ITEM_CLASS", text));
                         break;
                     case "EXPENSE_ID":
-                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.DataSet.Tables["DM_EXPENSE"], "DM_EXPENSE", text));
+                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_EXPENSE"], "DM_EXPENSE", text));
                         break;
                     case "JOB_ID":
-                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.DataSet.Tables["DM_JOB"], "DM_JOB", text));
+                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_JOB"], "DM_JOB", text));
                         break;
                     case "PR_DETAIL_ID":
-                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", text));
+                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", text));
                         break;
                     case "JOB_CLASS_ID":
-                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetNameFieldValue(this.DataSet.Tables["DM_JOB_CLASS"], "DM_JOB_CLASS", text));
+                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_JOB_CLASS"], "DM_JOB_CLASS", text));
                         break;
                     default:
                         grid.SetTextFooter(string.Empty);
@@ -867,7 +867,7 @@ namespace GARRERIA.AccUI.Warehouse
                     ReportPeriod period = (ReportPeriod)cboDataPeriod.ComboBox.SelectedItem;
                     txtDay_Start.DateTime.EditValue = period.DayStart;
                     txtDay_End.DateTime.EditValue = period.DayEnd;
-                    if ((bool)GARRERIAMain.SystemVars.GetSystemVars("AUTO_DATA_LISTING"))
+                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("AUTO_DATA_LISTING"))
                         this.Filter();
                 }
             }
@@ -885,7 +885,7 @@ namespace GARRERIA.AccUI.Warehouse
         {
             // IsChanged keeps the database from being queried again when the user only tabs
             // through the date box without editing it.
-            if (txtDay_Start.IsChanged && (bool)GARRERIAMain.SystemVars.GetSystemVars("AUTO_DATA_LISTING"))
+            if (txtDay_Start.IsChanged && (bool)GARRERIAMain.SystemVars.GetSystemVar("AUTO_DATA_LISTING"))
             {
                 this.Filter();   
             }
@@ -893,7 +893,7 @@ namespace GARRERIA.AccUI.Warehouse
 
         private void txtDay_End_Leave(object sender, EventArgs e)
         {
-            if (txtDay_End.IsChanged && (bool)GARRERIAMain.SystemVars.GetSystemVars("AUTO_DATA_LISTING"))
+            if (txtDay_End.IsChanged && (bool)GARRERIAMain.SystemVars.GetSystemVar("AUTO_DATA_LISTING"))
             {
                 this.Filter();    
             }
@@ -903,7 +903,7 @@ namespace GARRERIA.AccUI.Warehouse
         {
             // In auto mode the list is requeried every time the form is activated, so it picks up
             // documents edited or deleted in other windows.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("AUTO_DATA_LISTING"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("AUTO_DATA_LISTING"))
                 this.Filter();
         }
 

@@ -41,7 +41,7 @@ namespace GARRERIA.AccUI.Warehouse {
 
             // When this system setting is on, only rows whose BOOK_QUANTITY is nonzero are
             // printed. The cast assumes the setting holds a bool.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("PRINT_ADJUSTMENT_BY_CONDITION"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("PRINT_ADJUSTMENT_BY_CONDITION"))
             {
                 DataView v = new DataView(table, "BOOK_QUANTITY <>0 ", "", DataViewRowState.CurrentRows);
                 // ToTable builds a separate table, so the columns added later do not touch the
@@ -110,8 +110,8 @@ namespace GARRERIA.AccUI.Warehouse {
             col.DefaultValue = string.Empty;
             this.tblAdjustment.Columns.Add(col);
 
-            DataTable tblItem = this.GARRERIAMain.TableManager.LoadTable("dm_item", "active=1");
-            DataTable tblItemClass = this.GARRERIAMain.TableManager.LoadTable("dm_item_class", "active=1");
+            DataTable tblItem = this.GARRERIAMain.TableManager.LoadTableWithFilter("dm_item", "active=1");
+            DataTable tblItemClass = this.GARRERIAMain.TableManager.LoadTableWithFilter("dm_item_class", "active=1");
 
             foreach (DataRow dr in tblAdjustment.Rows)
             {
@@ -141,7 +141,7 @@ namespace GARRERIA.AccUI.Warehouse {
             this.DataSet.Tables.Add(this.tblAdjustment);
             this.DataMember = this.tblAdjustment.TableName;
             this.DataSource = this.DataSet;
-            tblWarehouse = GARRERIAMain.TableManager.LoadTable("DM_WAREHOUSE");
+            tblWarehouse = GARRERIAMain.TableManager.LoadTableDefinition("DM_WAREHOUSE");
         }
 
         /// <summary>
@@ -151,23 +151,23 @@ namespace GARRERIA.AccUI.Warehouse {
         protected override string GetParameter(string paraname) {
             // Read on every call, even for names that do not use it. The casts assume integer
             // settings.
-            int decimal_number_ori = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimal_number_org = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            DataTable dtWarehouse = this.GARRERIAMain.TableManager.LoadTable("DM_WAREHOUSE");
+            int decimal_number_ori = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimal_number_org = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            DataTable dtWarehouse = this.GARRERIAMain.TableManager.LoadTableDefinition("DM_WAREHOUSE");
 
             switch (paraname) {
                 case "COMPANY_NAME":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "COMPANY_ADDRESS":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
                 case "COMPANY_PHONE":
-                    return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                 case "COMPANY_FAX":
-                    return GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
                 case "ORGANIZATION_ID":
-                    return GARRERIAMain.SystemVars.GetSystemVars("ORGANIZATION_ID").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
                 case "WAREHOUSE_ID":
                     // The warehouse comes from the first row only, and an empty table gives an
                     // empty string.
@@ -176,24 +176,24 @@ namespace GARRERIA.AccUI.Warehouse {
                     else return string.Empty;
                 case "WAREHOUSE_NAME":
                     if (this.DataSet.Tables[this.tablename].Rows.Count > 0)
-                        return GARRERIAMain.TableManager.GetNameFieldValue(dtWarehouse, "DM_WAREHOUSE", this.DataSet.Tables[tblAdjustment.TableName].Rows[0]["WAREHOUSE_ID"].ToString());
+                        return GARRERIAMain.TableManager.GetRowValue(dtWarehouse, "DM_WAREHOUSE", this.DataSet.Tables[tblAdjustment.TableName].Rows[0]["WAREHOUSE_ID"].ToString());
                     else return string.Empty;
                 case "ADJUST_DATE":
                     return Functions.ConvertDateToString(mAdjust_date);
                 case "STRING_ADJUST_DATE":
                     // Day and month are padded to two digits, so day 5 of month 3 prints as "05"
                     // and "03", each after its localized label. The year prints in full.
-                    return this.GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + mAdjust_date.Day.ToString().PadLeft(2, '0') + " "
-                        + this.GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + mAdjust_date.Month.ToString().PadLeft(2, '0') + " "
-                        + this.GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + mAdjust_date.Year.ToString();
+                    return this.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + mAdjust_date.Day.ToString().PadLeft(2, '0') + " "
+                        + this.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + mAdjust_date.Month.ToString().PadLeft(2, '0') + " "
+                        + this.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + mAdjust_date.Year.ToString();
                 case "CURRENT_DATE":
                     // The print date is taken when this parameter is read, not when the report was
                     // built.
                     return Functions.ConvertDateToString(DateTime.Now);
                 case "STRING_CURRENT_DATE":
-                    return this.GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + DateTime.Now.Day.ToString().PadLeft(2, '0') + " "
-                        + this.GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + DateTime.Now.Month.ToString().PadLeft(2, '0') + " "
-                        + this.GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + DateTime.Now.Year.ToString();
+                    return this.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + DateTime.Now.Day.ToString().PadLeft(2, '0') + " "
+                        + this.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + DateTime.Now.Month.ToString().PadLeft(2, '0') + " "
+                        + this.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + DateTime.Now.Year.ToString();
             }
             // A name with no case here prints as an empty string.
             return "";

@@ -52,23 +52,23 @@ namespace CastHelpers
             this.FieldCollection = new List<FieldInfo>();
             // The last argument is true only when the field name contains the checkbox marker from
             // FieldType.CHECKBOX.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfomation(this.TableName, fieldsogrid_band_config.Key, DbType.String, fieldsogrid_band_config.Key.IndexOf(FieldType.CHECKBOX) > -1));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfomation(this.TableName, fieldsogrid_band_config.Caption, DbType.String, fieldsogrid_band_config.Caption.IndexOf(FieldType.CHECKBOX) > -1));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfomation(this.TableName, fieldsogrid_band_config.Font_Family, DbType.String, fieldsogrid_band_config.Font_Family.IndexOf(FieldType.CHECKBOX) > -1));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfomation(this.TableName, fieldsogrid_band_config.Font_Size, DbType.String, fieldsogrid_band_config.Font_Size.IndexOf(FieldType.CHECKBOX) > -1));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfomation(this.TableName, fieldsogrid_band_config.Font_Style, DbType.String, fieldsogrid_band_config.Font_Style.IndexOf(FieldType.CHECKBOX) > -1));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfomation(this.TableName, fieldsogrid_band_config.Foreground, DbType.String, fieldsogrid_band_config.Foreground.IndexOf(FieldType.CHECKBOX) > -1));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfomation(this.TableName, fieldsogrid_band_config.Background, DbType.String, fieldsogrid_band_config.Background.IndexOf(FieldType.CHECKBOX) > -1));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfomation(this.TableName, fieldsogrid_band_config.Text_Options, DbType.String, fieldsogrid_band_config.Text_Options.IndexOf(FieldType.CHECKBOX) > -1));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfomation(this.TableName, fieldsogrid_band_config.Horz_Alignment, DbType.String, fieldsogrid_band_config.Horz_Alignment.IndexOf(FieldType.CHECKBOX) > -1));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfomation(this.TableName, fieldsogrid_band_config.Vert_Alignment, DbType.String, fieldsogrid_band_config.Vert_Alignment.IndexOf(FieldType.CHECKBOX) > -1));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfomation(this.TableName, fieldsogrid_band_config.Word_Wrap, DbType.String, fieldsogrid_band_config.Word_Wrap.IndexOf(FieldType.CHECKBOX) > -1));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, fieldsogrid_band_config.Key, DbType.String, fieldsogrid_band_config.Key.IndexOf(FieldType.CHECKBOX) > -1));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, fieldsogrid_band_config.Caption, DbType.String, fieldsogrid_band_config.Caption.IndexOf(FieldType.CHECKBOX) > -1));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, fieldsogrid_band_config.Font_Family, DbType.String, fieldsogrid_band_config.Font_Family.IndexOf(FieldType.CHECKBOX) > -1));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, fieldsogrid_band_config.Font_Size, DbType.String, fieldsogrid_band_config.Font_Size.IndexOf(FieldType.CHECKBOX) > -1));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, fieldsogrid_band_config.Font_Style, DbType.String, fieldsogrid_band_config.Font_Style.IndexOf(FieldType.CHECKBOX) > -1));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, fieldsogrid_band_config.Foreground, DbType.String, fieldsogrid_band_config.Foreground.IndexOf(FieldType.CHECKBOX) > -1));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, fieldsogrid_band_config.Background, DbType.String, fieldsogrid_band_config.Background.IndexOf(FieldType.CHECKBOX) > -1));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, fieldsogrid_band_config.Text_Options, DbType.String, fieldsogrid_band_config.Text_Options.IndexOf(FieldType.CHECKBOX) > -1));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, fieldsogrid_band_config.Horz_Alignment, DbType.String, fieldsogrid_band_config.Horz_Alignment.IndexOf(FieldType.CHECKBOX) > -1));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, fieldsogrid_band_config.Vert_Alignment, DbType.String, fieldsogrid_band_config.Vert_Alignment.IndexOf(FieldType.CHECKBOX) > -1));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, fieldsogrid_band_config.Word_Wrap, DbType.String, fieldsogrid_band_config.Word_Wrap.IndexOf(FieldType.CHECKBOX) > -1));
             // Locked and is_expanded are the only fields defined as Boolean. All the other fields,
             // numeric ones included, are defined as strings.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfomation(this.TableName, fieldsogrid_band_config.Locked, DbType.Boolean, fieldsogrid_band_config.Locked.IndexOf(FieldType.CHECKBOX) > -1));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfomation(this.TableName, fieldsogrid_band_config.Sort_Order, DbType.String, fieldsogrid_band_config.Sort_Order.IndexOf(FieldType.CHECKBOX) > -1));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfomation(this.TableName, fieldsogrid_band_config.Fixed, DbType.String, fieldsogrid_band_config.Fixed.IndexOf(FieldType.CHECKBOX) > -1));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfomation(this.TableName, fieldsogrid_band_config.is_expanded, DbType.Boolean, fieldsogrid_band_config.is_expanded.IndexOf(FieldType.CHECKBOX) > -1));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, fieldsogrid_band_config.Locked, DbType.Boolean, fieldsogrid_band_config.Locked.IndexOf(FieldType.CHECKBOX) > -1));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, fieldsogrid_band_config.Sort_Order, DbType.String, fieldsogrid_band_config.Sort_Order.IndexOf(FieldType.CHECKBOX) > -1));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, fieldsogrid_band_config.Fixed, DbType.String, fieldsogrid_band_config.Fixed.IndexOf(FieldType.CHECKBOX) > -1));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, fieldsogrid_band_config.is_expanded, DbType.Boolean, fieldsogrid_band_config.is_expanded.IndexOf(FieldType.CHECKBOX) > -1));
         }
         public override void LoadData()
         {

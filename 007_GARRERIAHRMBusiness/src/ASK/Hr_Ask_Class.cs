@@ -26,15 +26,15 @@ namespace GARRERIA.HRMBusiness.ASK
             var description = values.Columns.Add("DESCRIPTION", typeof(string));
             // GetString falls back to the given English text when no localized entry exists.
             values.Rows.Add(new object[] { COMPETENCY_CORE,
-                garreriaMain.ResourceManager.GetString("COMPETENCY." + COMPETENCY_CORE, "Core") });
+                garreriaMain.ResourceManager.GetLocalizedText("COMPETENCY." + COMPETENCY_CORE, "Core") });
             values.Rows.Add(new object[] { COMPETENCY_MANAGEMENT,
-                garreriaMain.ResourceManager.GetString("COMPETENCY." + COMPETENCY_MANAGEMENT, "Management") });
+                garreriaMain.ResourceManager.GetLocalizedText("COMPETENCY." + COMPETENCY_MANAGEMENT, "Management") });
             values.Rows.Add(new object[] { COMPETENCY_LEADER,
-                garreriaMain.ResourceManager.GetString("COMPETENCY." + COMPETENCY_LEADER, "Leader") });
+                garreriaMain.ResourceManager.GetLocalizedText("COMPETENCY." + COMPETENCY_LEADER, "Leader") });
             values.Rows.Add(new object[] { COMPETENCY_CAPACITY,
-                garreriaMain.ResourceManager.GetString("COMPETENCY." + COMPETENCY_CAPACITY, "Capactity") });
+                garreriaMain.ResourceManager.GetLocalizedText("COMPETENCY." + COMPETENCY_CAPACITY, "Capactity") });
             values.Rows.Add(new object[] { COMPETENCY_SKILL,
-                garreriaMain.ResourceManager.GetString("COMPETENCY." + COMPETENCY_SKILL, "Skill") });
+                garreriaMain.ResourceManager.GetLocalizedText("COMPETENCY." + COMPETENCY_SKILL, "Skill") });
             // AcceptChanges marks the rows Unchanged, so the table reads as unmodified data, not
             // as pending inserts.
             values.AcceptChanges();

@@ -20,9 +20,9 @@ namespace GARRERIA.HRMBusiness.ASK
             // Resource keys use the "COMPANY." prefix. The literal is the fallback when no entry
             // is found.
             values.Rows.Add(new object[] { HALF_YEAR,
-                garreriaMain.ResourceManager.GetString("COMPANY." + HALF_YEAR, "6 Tháng") });
+                garreriaMain.ResourceManager.GetLocalizedText("COMPANY." + HALF_YEAR, "6 Tháng") });
             values.Rows.Add(new object[] { WHOLE_YEAR,
-                garreriaMain.ResourceManager.GetString("COMPANY." + WHOLE_YEAR, "1 Năm") });
+                garreriaMain.ResourceManager.GetLocalizedText("COMPANY." + WHOLE_YEAR, "1 Năm") });
             values.AcceptChanges();
             // A primary key on VALUE allows Rows.Find lookups. Duplicate values would make this
             // assignment throw.

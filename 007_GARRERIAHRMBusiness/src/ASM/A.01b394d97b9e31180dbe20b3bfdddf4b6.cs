@@ -94,33 +94,33 @@ namespace GARRERIA.HRMBusiness.ASM
 			// already loaded.
 			if ( mDataSet.Tables.IndexOf("BS_ASSET") < 0 )
 			{
-				DataTable tTable10 = GARRERIAMain.TableManager.CreateTable(mDataSet, "BS_ASSET", "BS_ASSET", "ASSET_ID");
+				DataTable tTable10 = GARRERIAMain.TableManager.LoadLocalizedTable(mDataSet, "BS_ASSET", "BS_ASSET", "ASSET_ID");
 			}
 			if ( mDataSet.Tables.IndexOf("HR_EMPLOYEE") < 0 )
 			{
-				DataTable tTable11 = GARRERIAMain.TableManager.CreateTable(mDataSet, "HR_EMPLOYEE", "HR_EMPLOYEE", "EMPLOYEE_ID");
+				DataTable tTable11 = GARRERIAMain.TableManager.LoadLocalizedTable(mDataSet, "HR_EMPLOYEE", "HR_EMPLOYEE", "EMPLOYEE_ID");
 			}
 			if ( mDataSet.Tables.IndexOf("SY_USER") < 0 )
 			{
-				DataTable tTable12 = GARRERIAMain.TableManager.CreateTable(mDataSet, "SY_USER", "SY_USER", "USER_ID");
+				DataTable tTable12 = GARRERIAMain.TableManager.LoadLocalizedTable(mDataSet, "SY_USER", "SY_USER", "USER_ID");
 			}
 			if ( mDataSet.Tables.IndexOf("SY_USER_M") < 0 )
 			{
 				// SY_USER is loaded a second time as SY_USER_M, and BS_TRAN as BS_TRAN_STABLE, so
 				// two lookups can share one source table under separate names.
-				DataTable tTable13 = GARRERIAMain.TableManager.CreateTable(mDataSet, "SY_USER", "SY_USER_M", "USER_ID");
+				DataTable tTable13 = GARRERIAMain.TableManager.LoadLocalizedTable(mDataSet, "SY_USER", "SY_USER_M", "USER_ID");
 			}
 			if ( mDataSet.Tables.IndexOf("BS_TRAN") < 0 )
 			{
-				DataTable tTable14 = GARRERIAMain.TableManager.CreateTable(mDataSet, "BS_TRAN", "BS_TRAN", "TRAN_ID");
+				DataTable tTable14 = GARRERIAMain.TableManager.LoadLocalizedTable(mDataSet, "BS_TRAN", "BS_TRAN", "TRAN_ID");
 			}
 			if ( mDataSet.Tables.IndexOf("BS_TRAN_STABLE") < 0 )
 			{
-				DataTable tTable15 = GARRERIAMain.TableManager.CreateTable(mDataSet, "BS_TRAN", "BS_TRAN_STABLE", "TRAN_ID");
+				DataTable tTable15 = GARRERIAMain.TableManager.LoadLocalizedTable(mDataSet, "BS_TRAN", "BS_TRAN_STABLE", "TRAN_ID");
 			}
 			if ( mDataSet.Tables.IndexOf("HR_THLV_SHIFT_COM") < 0 )
 			{
-				DataTable tTable16 = GARRERIAMain.TableManager.CreateTable(mDataSet, "HR_THLV_SHIFT_COM", "HR_THLV_SHIFT_COM", "SHIFT_ID");
+				DataTable tTable16 = GARRERIAMain.TableManager.LoadLocalizedTable(mDataSet, "HR_THLV_SHIFT_COM", "HR_THLV_SHIFT_COM", "SHIFT_ID");
 			}
 		}
 
@@ -128,7 +128,7 @@ namespace GARRERIA.HRMBusiness.ASM
 		{
 			// Unlike LoadDm, this has no existence check, so the employee list is always built
 			// again.
-			DataTable tTable = GARRERIAMain.TableManager.CreateTable(mDataSet, "HR_EMPLOYEE", "HR_EMPLOYEE", "EMPLOYEE_ID");
+			DataTable tTable = GARRERIAMain.TableManager.LoadLocalizedTable(mDataSet, "HR_EMPLOYEE", "HR_EMPLOYEE", "EMPLOYEE_ID");
 		}
 
 		/// <summary>
@@ -145,7 +145,7 @@ namespace GARRERIA.HRMBusiness.ASM
 				{
 					// A number is filled in only when numbering is turned on in the settings and a
 					// number field is set.
-					mTarget["TRAN_NO"] = GARRERIAMain.SystemVars.GetValue(SystemVarInfo.FTSHRM_NEW_NO);
+					mTarget["TRAN_NO"] = GARRERIAMain.SystemVars.GetSystemVar(SystemVarInfo.FTSHRM_NEW_NO);
 				}
 			}
 

@@ -61,17 +61,17 @@ namespace GARRERIA.HRMBusiness.ASM
 			// adds the same fields twice.
 			base.FieldCollection = new List<FieldInfo>();
 			// ROW_ID is the only field created with true as its last argument.
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ROW_ID", DbType.Int32, true ));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REQUIREMENT_ID", DbType.Int32, false ));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ASSET_ID", DbType.Int32, false ));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ASSET_NO", DbType.String, false ));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ASSET_NAME", DbType.String, false ));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ASSET_CLASS_ID", DbType.Int32, false ));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ASSET_CLASS_CODE", DbType.String, false ));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REQUEST_QTY", DbType.Int32, false ));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REASON", DbType.String, false ));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "STATUS", DbType.String, false ));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "NOTE", DbType.String, false ));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ROW_ID", DbType.Int32, true ));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REQUIREMENT_ID", DbType.Int32, false ));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_ID", DbType.Int32, false ));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_NO", DbType.String, false ));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_NAME", DbType.String, false ));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_CLASS_ID", DbType.Int32, false ));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_CLASS_CODE", DbType.String, false ));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REQUEST_QTY", DbType.Int32, false ));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REASON", DbType.String, false ));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS", DbType.String, false ));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", DbType.String, false ));
 			// An empty exclusion list means none of the fields above are left out.
 			this.ExcludedFieldList = "";
 		}
@@ -88,11 +88,11 @@ namespace GARRERIA.HRMBusiness.ASM
 				// Here HR_EMPLOYEE is keyed by EMPLOYEE_CODE, while the manager keys it by
 				// EMPLOYEE_ID. Whichever call runs first decides the key, because the table is
 				// never created twice.
-				DataTable tTable2 = GARRERIAMain.TableManager.CreateTable(mDataSet, "HR_EMPLOYEE", "HR_EMPLOYEE", "EMPLOYEE_CODE");
+				DataTable tTable2 = GARRERIAMain.TableManager.LoadLocalizedTable(mDataSet, "HR_EMPLOYEE", "HR_EMPLOYEE", "EMPLOYEE_CODE");
 			}
 			if ( mDataSet.Tables.IndexOf("SY_USER") < 0 )
 			{
-				DataTable tTable3 = GARRERIAMain.TableManager.CreateTable(mDataSet, "SY_USER", "SY_USER", "USER_ID");
+				DataTable tTable3 = GARRERIAMain.TableManager.LoadLocalizedTable(mDataSet, "SY_USER", "SY_USER", "USER_ID");
 			}
 		}
 	}

@@ -22,8 +22,8 @@ namespace GARRERIA.HRMBusiness.ASM
         public static List<ItemCombobox> GetAllTypeInventory(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> lst = new List<ItemCombobox>() {
-                new ItemCombobox(Iventory_Periodic,ftsmain.MsgManager.GetMessage("As_Asset_Inventory_Period")),
-                new ItemCombobox(Iventory_Weirdo,ftsmain.MsgManager.GetMessage("As_Asset_Inventory_Weirdo")),
+                new ItemCombobox(Iventory_Periodic,ftsmain.MsgManager.Localize("As_Asset_Inventory_Period")),
+                new ItemCombobox(Iventory_Weirdo,ftsmain.MsgManager.Localize("As_Asset_Inventory_Weirdo")),
 
         };
             return lst;
@@ -32,8 +32,8 @@ namespace GARRERIA.HRMBusiness.ASM
         public static List<ItemCombobox> GetAllStatusInventory(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> lst = new List<ItemCombobox>() {
-                new ItemCombobox(Status_Plan,ftsmain.MsgManager.GetMessage("As_Asset_Inventory_Status_Plan")),
-                new ItemCombobox(Status_Perform,ftsmain.MsgManager.GetMessage("As_Asset_Inventory_Status_Perform")),
+                new ItemCombobox(Status_Plan,ftsmain.MsgManager.Localize("As_Asset_Inventory_Status_Plan")),
+                new ItemCombobox(Status_Perform,ftsmain.MsgManager.Localize("As_Asset_Inventory_Status_Perform")),
 
         };
             return lst;

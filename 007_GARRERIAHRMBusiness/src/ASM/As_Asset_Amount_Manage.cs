@@ -87,19 +87,19 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Code", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Name", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Unit", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Balance", DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "TransImport", DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "TransferOut", DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "NewInOutBalence", DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Used", DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "TransferIn", DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Received", DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "CallBack", DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Cancel", DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "EmployeeId", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Code", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Unit", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Balance", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TransImport", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TransferOut", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NewInOutBalence", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Used", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TransferIn", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Received", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CallBack", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Cancel", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EmployeeId", DbType.String, true));
             // An empty exclusion list means none of the fields above is left out.
             this.ExcludedFieldList = "";
         }
@@ -264,7 +264,7 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             if (this.DataSet.Tables.IndexOf("V_HRM_EMPLOYEE") < 0)
             {
-                DataTable _dataTable = GARRERIAMain.TableManager.CreateTableData(this.DataSet, "V_HRM_EMPLOYEE", "EmployeeId", "Code,LastName,FirstName,OrgStructureID");
+                DataTable _dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "V_HRM_EMPLOYEE", "EmployeeId", "Code,LastName,FirstName,OrgStructureID");
             }
         }
     }

@@ -50,20 +50,20 @@ namespace GARRERIA.HRMBusiness.ASM
 		public override void LoadFields()
 		{
 			this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, FieldConstant.PR_KEY, DbType.Decimal, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, FieldConstant.ASSET_NO, DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, FieldConstant.ASSET_KEY, DbType.Decimal, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, FieldConstant.ASSETDEP_TRAN_TYPE, DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, ModuleField.ASSET_COST, DbType.Decimal, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, FieldConstant.ASSETDEP_TRAN_MONTH, DbType.Decimal, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, FieldConstant.ASSETDEP_TRAN_PERCENT, DbType.Decimal, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, FieldConstant.ASSETDEP_TRAN_VALUE, DbType.Decimal, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, FieldConstant.ASSETDEP_TRAN_PURCHASE, DbType.Decimal, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, FieldConstant.ASSETDEP_TRAN_ORG, DbType.Decimal, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, FieldConstant.ACC_SH_KEY, DbType.Decimal, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, FieldConstant.ACC_CR_KEY, DbType.Decimal, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, FieldConstant.ACC_DR_KEY, DbType.Decimal, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, FieldConstant.REMARK, DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldConstant.PR_KEY, DbType.Decimal, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldConstant.ASSET_NO, DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldConstant.ASSET_KEY, DbType.Decimal, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldConstant.ASSETDEP_TRAN_TYPE, DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, ModuleField.ASSET_COST, DbType.Decimal, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldConstant.ASSETDEP_TRAN_MONTH, DbType.Decimal, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldConstant.ASSETDEP_TRAN_PERCENT, DbType.Decimal, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldConstant.ASSETDEP_TRAN_VALUE, DbType.Decimal, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldConstant.ASSETDEP_TRAN_PURCHASE, DbType.Decimal, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldConstant.ASSETDEP_TRAN_ORG, DbType.Decimal, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldConstant.ACC_SH_KEY, DbType.Decimal, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldConstant.ACC_CR_KEY, DbType.Decimal, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldConstant.ACC_DR_KEY, DbType.Decimal, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldConstant.REMARK, DbType.String, false));
 		}
 
 		/// <summary>
@@ -75,11 +75,11 @@ namespace GARRERIA.HRMBusiness.ASM
 			{
 				// Each lookup table is loaded only if absent, so a shared DataSet is not reloaded.
 				if(this.DataSet.Tables.IndexOf(AccountSubject.ModuleTableName) < 0)
-					GARRERIAMain.TableManager.LoadTableByID(this.DataSet, AccountSubject.ModuleTableName, AccountSubject.ModuleTableName
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, AccountSubject.ModuleTableName, AccountSubject.ModuleTableName
 						, AccountSubject.ModulePrimaryColumn);
 
 				if(this.DataSet.Tables.IndexOf(ModuleTable.ASSET_TABLE) < 0)
-					GARRERIAMain.TableManager.LoadTableByID(this.DataSet, ModuleTable.ASSET_TABLE, ModuleTable.ASSET_TABLE
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, ModuleTable.ASSET_TABLE, ModuleTable.ASSET_TABLE
 						, ModuleField.PK);
 
 				if(this.DataSet.Tables.IndexOf(ModuleTable.STATUS_TABLE) < 0)
@@ -89,21 +89,21 @@ namespace GARRERIA.HRMBusiness.ASM
 				}
 
 				if(this.DataSet.Tables.IndexOf(EmployeeInfo.ModuleTableName) < 0)
-					GARRERIAMain.TableManager.LoadTableByID(this.DataSet, EmployeeInfo.ModuleTableName, EmployeeInfo.ModuleTableName
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, EmployeeInfo.ModuleTableName, EmployeeInfo.ModuleTableName
 						, EmployeeInfo.ModulePrimaryColumn);
 
 				if(this.DataSet.Tables.IndexOf(Depart.ModuleTableName) < 0)
-					GARRERIAMain.TableManager.LoadTableByID(this.DataSet, Depart.ModuleTableName, Depart.ModuleTableName
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Depart.ModuleTableName, Depart.ModuleTableName
 						, Depart.ModulePrimaryColumn);
 
 				if(this.DataSet.Tables.IndexOf(Asset_Group.ModuleTableName) < 0)
-					GARRERIAMain.TableManager.LoadTableByID(this.DataSet, Asset_Group.ModuleTableName, Asset_Group.ModuleTableName
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Asset_Group.ModuleTableName, Asset_Group.ModuleTableName
 						, Asset_Group.ModulePrimaryColumn);
 
 				if(this.DataSet.Tables.IndexOf(ModuleTable.PERIOD_FAC_TABLE) < 0)
 				{
 					string periodQuery = SqlInformation.As_Assets_Dep_Detail;
-					GARRERIAMain.TableManager.LoadTableByID(this.DataSet, ModuleTable.PERIOD_FAC_TABLE, ModuleTable.PERIOD_FAC_TABLE
+					GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, ModuleTable.PERIOD_FAC_TABLE, ModuleTable.PERIOD_FAC_TABLE
 						, FieldConstant.PERIOD_KEY, periodQuery);
 				}
 			}

@@ -69,25 +69,25 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_Field(TableName, "pr_Account_Uid", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_Field(TableName, "pr_Organization_Id", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_Field(TableName, "Document_Num", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_Field(TableName, "Status_Inventory", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_Field(TableName, "Date_Inventory", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_Field(TableName, "Date_Implementation", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_Field(TableName, "Date_Results", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_Field(TableName, "Group_Assets", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_Field(TableName, "Approved", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_Field(TableName, "Document_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_Field(TableName, "Type_Inventory", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_Field(TableName, "Description", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_Field(TableName, "Status", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_Field(TableName, "Work_Flow_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_Field(TableName, "Send_Mail", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_Field(TableName, "Begin_date", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_Field(TableName, "Approved_Date", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_Field(TableName, "employee_id_check", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_Field(TableName, "employee_id_approved", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_Account_Uid", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_Organization_Id", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Document_Num", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status_Inventory", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date_Inventory", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date_Implementation", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date_Results", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Group_Assets", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approved", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Document_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type_Inventory", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Work_Flow_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Send_Mail", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Begin_date", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approved_Date", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id_check", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id_approved", DbType.Guid, true));
         }
 
         public override void LoadEmptyData()
@@ -164,19 +164,19 @@ namespace GARRERIA.HRMBusiness.ASM
             {
                 if (DataSet.Tables.IndexOf("As_Office") < 0)
                 {
-                    GARRERIAMain.TableManager.Add_DataTable_Comboboxed_Column_Filter(DataSet, "As_Office", "As_Office_Id", "Code");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "As_Office", "As_Office_Id", "Code");
                 }
                 if (DataSet.Tables.IndexOf("As_Asset_Type") < 0)
                 {
-                    GARRERIAMain.TableManager.Add_DataTable_Comboboxed_Column_Filter(DataSet, "As_Asset_Type", "As_Asset_Type_Id", "Code");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "As_Asset_Type", "As_Asset_Type_Id", "Code");
                 }
                 if (DataSet.Tables.IndexOf("As_Commodity_Group") < 0)
                 {
-                    GARRERIAMain.TableManager.Add_DataTable_Comboboxed_Column_Filter(DataSet, "As_Commodity_Group", "As_Commodity_Group_Id", "Code");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "As_Commodity_Group", "As_Commodity_Group_Id", "Code");
                 }
                 if (DataSet.Tables.IndexOf("In_Type_DM") < 0)
                 {
-                    GARRERIAMain.TableManager.Add_DataTable_Comboboxed_Column_Filter(DataSet, "In_Type_DM", "In_Type_DM_Id", "Code");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "In_Type_DM", "In_Type_DM_Id", "Code");
                 }
                 if (DataSet.Tables.IndexOf("As_Request_Type") < 0)
                 {
@@ -190,7 +190,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 }
                 if (DataSet.Tables.IndexOf("All_Status") < 0)
                 {
-                    GARRERIAMain.TableManager.Add_DataTable_Comboboxed_Column_Filter(DataSet, "All_Status", "pr_ItemSubList_Id", "Code");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "All_Status", "pr_ItemSubList_Id", "Code");
                 }
                 if (DataSet.Tables.IndexOf("All_Type_Inventory") < 0)
                 {
@@ -231,7 +231,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 }
                 if (DataSet.Tables.IndexOf("Hr_Object") < 0)
                 {
-                    GARRERIAMain.TableManager.Add_DataTable_Comboboxed_Column_Filter(DataSet, "Hr_Object", "Hr_Object_Id", "Code");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Object", "Hr_Object_Id", "Code");
                 }
             }
             mDateInventoryYear = GARRERIAMain.Get_Date_Asset_Inventory();

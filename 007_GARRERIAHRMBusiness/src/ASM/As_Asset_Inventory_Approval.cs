@@ -65,14 +65,14 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "as_asset_inventory_approvalid", DbType.Guid, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "as_asset_inventory_approvalname", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "as_asset_inventory_approvalcode", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "approvalstatusid", DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "commentapproval", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "employeeid", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "fr_key", DbType.Guid, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "iventory_type", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "as_asset_inventory_approvalid", DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "as_asset_inventory_approvalname", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "as_asset_inventory_approvalcode", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "approvalstatusid", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "commentapproval", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employeeid", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fr_key", DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "iventory_type", DbType.String, true));
             // An empty list means no field is left out.
             this.ExcludedFieldList = "";
         }

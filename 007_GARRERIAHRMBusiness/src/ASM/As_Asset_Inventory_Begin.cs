@@ -53,25 +53,25 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "as_asset_inventory_beginid", DbType.Guid, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "as_asset_inventory_beginname", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "as_asset_inventory_begincode", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "fr_key", DbType.Guid, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "organization_code", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "organization_name", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "employeeid", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "employee_name", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "merchandiser_id", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "merchandiser_name", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "location_code", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "location_name", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "group_code", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "group_name", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "payroll_staffing", DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "difference", DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "user_perform", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "taglist", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "scanlist", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "as_asset_inventory_beginid", DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "as_asset_inventory_beginname", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "as_asset_inventory_begincode", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fr_key", DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "organization_code", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "organization_name", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employeeid", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_name", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "merchandiser_id", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "merchandiser_name", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "location_code", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "location_name", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "group_code", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "group_name", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "payroll_staffing", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "difference", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "user_perform", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "taglist", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "scanlist", DbType.String, true));
         }
 
         public override void LoadEmptyData()
@@ -161,7 +161,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 // second copy of the table.
                 if (this.DataSet.Tables.IndexOf("Xbf_User_UserName") < 0)
                 {
-                    DataTable dtUser = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Xbf_User_UserName", "qh_(null,null)", "Cap_user");
+                    DataTable dtUser = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Xbf_User_UserName", "qh_(null,null)", "Cap_user");
                 }
             }
         }

@@ -112,22 +112,22 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             this.FieldCollection = new List<FieldInfo>();
             
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreaterTableField(this.TableName, "fx_key", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreaterTableField(this.TableName, "fr_key", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fx_key", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fr_key", DbType.Int32, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreaterTableField(this.TableName, "asset_id", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreaterTableField(this.TableName, "employee_id", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "asset_id", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", DbType.Int32, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreaterTableField(this.TableName, "profile_price", DbType.Decimal,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreaterTableField(this.TableName, "type_asset_status_id", DbType.Int32,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "profile_price", DbType.Decimal,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "type_asset_status_id", DbType.Int32,false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreaterTableField(this.TableName, "occurrences_id", DbType.Int32,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreaterTableField(this.TableName, "loss_id", DbType.Int32,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreaterTableField(this.TableName, "asset_loss_status", DbType.Int32,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreaterTableField(this.TableName, "stated_losses", DbType.Decimal,false));   
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "occurrences_id", DbType.Int32,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "loss_id", DbType.Int32,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "asset_loss_status", DbType.Int32,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "stated_losses", DbType.Decimal,false));   
             
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreaterTableField(this.TableName, "confirm_employee_id", DbType.Int32,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreaterTableField(this.TableName, "doc_date", DbType.DateTime,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "confirm_employee_id", DbType.Int32,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "doc_date", DbType.DateTime,false));
 
 
 

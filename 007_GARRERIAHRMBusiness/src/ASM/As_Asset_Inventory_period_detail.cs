@@ -79,12 +79,12 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreaterTableField(this.TableName, "fx_key", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreaterTableField(this.TableName, "fr_key", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fx_key", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fr_key", DbType.Int32, false));
             // Unlike the inventory detail, this record carries period_id.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreaterTableField(this.TableName, "period_id", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreaterTableField(this.TableName, "asset_id", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreaterTableField(this.TableName, "employee_id", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "period_id", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "asset_id", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", DbType.Int32, false));
 
             // An empty exclusion list means no field, the id included, is left out of the editable
             // set.

@@ -159,68 +159,68 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Year_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Month_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Year_Month", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Assets_ID", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Employee_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Organization_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Assets_Shared_Percent", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Status", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Note", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Date_Create", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Date_Update", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Staff_Create", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Staff_Update", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "HO_ACCEPT", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "HO_ACCEPT_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "HO_ACCEPT_STAFF", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "HRM_ACCEPT", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "HRM_ACCEPT_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "HRM_ACCEPT_STAFF", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "MA_QR", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TT", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Assets_Condition_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Asset_Day_Return", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Asset_Days_Number", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Department_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Debit_Account_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Controll_Account_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Credit_Account_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Description", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TransCategory_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "MODEL", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "SERI", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "SHIFT_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "STATUS_TASK_HRM", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "STATUS_TASK_HO", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "VAT_PERCENT", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "VAT_MONEY", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "AMOUNT_INCLUDE_VAT", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "PositionApplyDate", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "GUARANTEE", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "GUARANTEE_STAFF", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "PositionStartDate", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "PositionEndDate", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Asset_Loss", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "PRICE_INCLUDE_VAT", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Year_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Month_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Year_Month", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Assets_ID", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Organization_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Assets_Shared_Percent", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Date_Create", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Date_Update", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Staff_Create", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Staff_Update", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HO_ACCEPT", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HO_ACCEPT_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HO_ACCEPT_STAFF", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HRM_ACCEPT", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HRM_ACCEPT_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HRM_ACCEPT_STAFF", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MA_QR", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TT", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Assets_Condition_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Asset_Day_Return", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Asset_Days_Number", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Department_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Debit_Account_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Controll_Account_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Credit_Account_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TransCategory_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MODEL", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SERI", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SHIFT_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS_TASK_HRM", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS_TASK_HO", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VAT_PERCENT", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VAT_MONEY", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMOUNT_INCLUDE_VAT", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PositionApplyDate", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GUARANTEE", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GUARANTEE_STAFF", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PositionStartDate", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PositionEndDate", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Asset_Loss", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PRICE_INCLUDE_VAT", DbType.Decimal, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Assets_Class_Allocation_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Assets_Group_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Asset_Source_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Assets_Method_Allocation_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Assets_Type_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Assets_Status_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "BUY_UNIT_PRICE", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REAL_UNIT_PRICE", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ORIGINAL_COST", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TITLE_JOB", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TITLE_STAFF", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ORGANIZATION_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DEPARTMENT_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "PA_STAFF", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "PA_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Assets_Class_Allocation_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Assets_Group_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Asset_Source_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Assets_Method_Allocation_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Assets_Type_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Assets_Status_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BUY_UNIT_PRICE", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REAL_UNIT_PRICE", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORIGINAL_COST", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TITLE_JOB", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TITLE_STAFF", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPARTMENT_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PA_STAFF", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PA_DATE", DbType.DateTime, true));
             ExcludedFieldList = "ID";
         }
 
@@ -334,54 +334,54 @@ AND j.EMPLOYEE_CHANGE = a.EMPLOYEE_ID
                 }
                 if (this.DataSet.Tables.IndexOf(GARRERIAListName.As_Assets_Health) < 0)
                 {
-                    DataTable dter = GARRERIAMain.TableManager.CreateUserTable(this.DataSet, GARRERIAListName.As_Assets_Health, "SELECT * FROM As_Assets_Health with(nolock) ORDER BY Assets_ID", "Assets_Health_Name");
+                    DataTable dter = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAListName.As_Assets_Health, "SELECT * FROM As_Assets_Health with(nolock) ORDER BY Assets_ID", "Assets_Health_Name");
                 }
                 if (this.DataSet.Tables.IndexOf(GARRERIAListName.As_Assets_Condition) < 0)
                 {
-                    DataTable ter = GARRERIAMain.TableManager.CreateUserTable(this.DataSet, GARRERIAListName.As_Assets_Condition, "SELECT * FROM As_Asset_Condition with(nolock) ORDER BY Assets_Condition_ID", "As_Condition_NAME");
+                    DataTable ter = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAListName.As_Assets_Condition, "SELECT * FROM As_Asset_Condition with(nolock) ORDER BY Assets_Condition_ID", "As_Condition_NAME");
                 }
                 if (this.DataSet.Tables.IndexOf(GARRERIAListName.As_Assets_Status) < 0)
                 {
-                    DataTable test = GARRERIAMain.TableManager.CreateUserTable(this.DataSet, GARRERIAListName.As_Assets_Status, "SELECT * FROM AS_Assets_Status with(nolock) ORDER BY Assets_Status_ID", "ASSETS_STATUS_NAME");
+                    DataTable test = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAListName.As_Assets_Status, "SELECT * FROM AS_Assets_Status with(nolock) ORDER BY Assets_Status_ID", "ASSETS_STATUS_NAME");
                 }
                 if (this.DataSet.Tables.IndexOf(GARRERIAListName.As_Tracking_Status) < 0)
                 {
-                    DataTable ter4 = GARRERIAMain.TableManager.CreateUserTable(this.DataSet, GARRERIAListName.As_Tracking_Status, "SELECT * FROM AS_Tracking_Status where deleted=0 ORDER BY TRACKING_STATUS_ID", "TRACKING_STATUS_NAME");
+                    DataTable ter4 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAListName.As_Tracking_Status, "SELECT * FROM AS_Tracking_Status where deleted=0 ORDER BY TRACKING_STATUS_ID", "TRACKING_STATUS_NAME");
                 }
                 if (this.DataSet.Tables.IndexOf(GARRERIAListName.As_Assets_Warehouse) < 0)
                 {
-                    DataTable ter5 = GARRERIAMain.TableManager.CreateUserTable(this.DataSet, GARRERIAListName.As_Assets_Warehouse, "SELECT * FROM AS_Assets_Warehouse with(nolock) ORDER BY DELETED, ASSETS_WAREHOUSE_NO", "Warehouse_Name");
+                    DataTable ter5 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAListName.As_Assets_Warehouse, "SELECT * FROM AS_Assets_Warehouse with(nolock) ORDER BY DELETED, ASSETS_WAREHOUSE_NO", "Warehouse_Name");
                 }
                 if (this.DataSet.Tables.IndexOf(GARRERIAListName.As_CASE_UNCOMPLETED_ASSET) < 0)
                 {
-                    DataTable ter4_1 = GARRERIAMain.TableManager.CreateUserTable(this.DataSet, GARRERIAListName.As_CASE_UNCOMPLETED_ASSET, "SELECT * FROM dbo.As_CASE_UNCOMPLETED_ASSET WITH(NOLOCK) ORDER BY CASE_UNCOMPLETED_NO", "CASE_UNCOMPLETED_NAME");
+                    DataTable ter4_1 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAListName.As_CASE_UNCOMPLETED_ASSET, "SELECT * FROM dbo.As_CASE_UNCOMPLETED_ASSET WITH(NOLOCK) ORDER BY CASE_UNCOMPLETED_NO", "CASE_UNCOMPLETED_NAME");
                 }
                 if (this.DataSet.Tables.IndexOf(GARRERIAListName.As_Assets_Group) < 0)
                 {
-                    DataTable dtar3 = GARRERIAMain.TableManager.CreateUserTable(this.DataSet, GARRERIAListName.As_Assets_Group, "SELECT * FROM dbo.AS_Assets_Group  WITH (NOLOCK) where Deleted = 0 and TemplateGroup = 1 ORDER BY Asset_Group_Id", "Asset_Group_Name");
+                    DataTable dtar3 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAListName.As_Assets_Group, "SELECT * FROM dbo.AS_Assets_Group  WITH (NOLOCK) where Deleted = 0 and TemplateGroup = 1 ORDER BY Asset_Group_Id", "Asset_Group_Name");
                 }
                 if (this.DataSet.Tables.IndexOf(GARRERIAListName.As_Assets_Type) < 0)
                 {
-                    DataTable dtar4 = GARRERIAMain.TableManager.CreateUserTable(this.DataSet, GARRERIAListName.As_Assets_Type, "SELECT * FROM dbo.AS_Assets_Type  WITH (NOLOCK) where Deleted = 0 and TemplateType =1 ORDER BY Asset_Type_Id", "Asset_Type_Name");
+                    DataTable dtar4 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAListName.As_Assets_Type, "SELECT * FROM dbo.AS_Assets_Type  WITH (NOLOCK) where Deleted = 0 and TemplateType =1 ORDER BY Asset_Type_Id", "Asset_Type_Name");
                 }
                
 
                 if (this.DataSet.Tables.IndexOf(GARRERIAListName.As_Assets_Source) < 0)
                 {
-                    DataTable dtrl = GARRERIAMain.TableManager.CreateUserTable(this.DataSet, GARRERIAListName.As_Assets_Source, "SELECT * FROM dbo.AS_Assets_Source WITH(NOLOCK)WHERE DELETED = 0 ORDER BY Asset_Source_Id", "Asset_Source_Name");
+                    DataTable dtrl = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAListName.As_Assets_Source, "SELECT * FROM dbo.AS_Assets_Source WITH(NOLOCK)WHERE DELETED = 0 ORDER BY Asset_Source_Id", "Asset_Source_Name");
                 }
 
                 if (this.DataSet.Tables.IndexOf(GARRERIAListName.As_Assets_Method_Allocation) < 0)
                 {
-                    DataTable dtrl1 = GARRERIAMain.TableManager.CreateUserTable(this.DataSet, GARRERIAListName.As_Assets_Method_Allocation, "SELECT * FROM dbo.AS_Assets_Method_Allocation WITH(NOLOCK)WHERE DELETED = 0 ORDER BY Assets_Method_Allocation_ID", "Assets_Method_Allocation_Name");
+                    DataTable dtrl1 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAListName.As_Assets_Method_Allocation, "SELECT * FROM dbo.AS_Assets_Method_Allocation WITH(NOLOCK)WHERE DELETED = 0 ORDER BY Assets_Method_Allocation_ID", "Assets_Method_Allocation_Name");
                 }
                 if (this.DataSet.Tables.IndexOf(GARRERIAListName.As_Transfer_Category) < 0)
                 {
-                    DataTable dter3 = GARRERIAMain.TableManager.CreateUserTable(this.DataSet, GARRERIAListName.As_Transfer_Category, "SELECT * FROM  AS_Transfer_Category WITH (NOLOCK) where DELETED = 0 ORDER BY TransCategory_Id", "TransCategory_Name");
+                    DataTable dter3 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAListName.As_Transfer_Category, "SELECT * FROM  AS_Transfer_Category WITH (NOLOCK) where DELETED = 0 ORDER BY TransCategory_Id", "TransCategory_Name");
                 }
                 if (this.DataSet.Tables.IndexOf(GARRERIAListName.HRM_Shift) < 0)
                 {
-                    DataTable dt9 = GARRERIAMain.TableManager.CreateUserTable(this.DataSet, GARRERIAListName.HRM_Shift, "SELECT * FROM dbo.HRM_Shift WITH(NOLOCK) WHERE DELETED = 0 ORDER BY Shift_ID", "Shift_Name");
+                    DataTable dt9 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAListName.HRM_Shift, "SELECT * FROM dbo.HRM_Shift WITH(NOLOCK) WHERE DELETED = 0 ORDER BY Shift_ID", "Shift_Name");
                 }
 
                 if (this.DataSet.Tables.IndexOf(GARRERIAListName.HRM_Employee) < 0)
@@ -394,25 +394,25 @@ AND j.EMPLOYEE_CHANGE = a.EMPLOYEE_ID
                     }
                     else
                     {
-                        DataTable dap = GARRERIAMain.TableManager.CreateUserTable(this.DataSet, GARRERIAListName.HRM_Employee, "SELECT * FROM dbo.HRM_Employee WITH(NOLOCK) WHERE DELETED = 0 ORDER BY EMPLOYEE_ID", "EMPLOYEE_NAME");
+                        DataTable dap = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAListName.HRM_Employee, "SELECT * FROM dbo.HRM_Employee WITH(NOLOCK) WHERE DELETED = 0 ORDER BY EMPLOYEE_ID", "EMPLOYEE_NAME");
 
                     }
                 }
 
                 if (this.DataSet.Tables.IndexOf(GARRERIAListName.As_Assets_Class_Allocation) < 0)
                 {
-                    DataTable dtre1 = GARRERIAMain.TableManager.CreateUserTable(this.DataSet, GARRERIAListName.As_Assets_Class_Allocation, "SELECT * FROM dbo.AS_Assets_Class_Allocation WITH(NOLOCK)WHERE DELETED = 0 ORDER BY Assets_Class_Allocation_ID", "Assets_Class_Allocation_Name");
+                    DataTable dtre1 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAListName.As_Assets_Class_Allocation, "SELECT * FROM dbo.AS_Assets_Class_Allocation WITH(NOLOCK)WHERE DELETED = 0 ORDER BY Assets_Class_Allocation_ID", "Assets_Class_Allocation_Name");
                 }
 
                 if (this.DataSet.Tables.IndexOf(GARRERIAListName.HRM_Position) < 0)
                 {
                     if ((int)GARRERIAMain.Customer == GARRERIACustomer.Tornenia)
                     {
-                        DataTable dap1 = GARRERIAMain.TableManager.CreateUserTable(this.DataSet, GARRERIAListName.HRM_Position, "SELECT * FROM dbo.HRM_Position WITH(NOLOCK) WHERE DELETED = 0 ORDER BY POSITION_ID", "POSITION_NAME_EN");
+                        DataTable dap1 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAListName.HRM_Position, "SELECT * FROM dbo.HRM_Position WITH(NOLOCK) WHERE DELETED = 0 ORDER BY POSITION_ID", "POSITION_NAME_EN");
                     }
                     else
                     {
-                        DataTable dap2 = GARRERIAMain.TableManager.CreateUserTable(this.DataSet, GARRERIAListName.HRM_Position, "SELECT * FROM dbo.HRM_Position WITH(NOLOCK) WHERE DELETED = 0 ORDER BY POSITION_ID", "POSITION_NAME");
+                        DataTable dap2 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAListName.HRM_Position, "SELECT * FROM dbo.HRM_Position WITH(NOLOCK) WHERE DELETED = 0 ORDER BY POSITION_ID", "POSITION_NAME");
                     }
                 }
            
@@ -423,7 +423,7 @@ AND j.EMPLOYEE_CHANGE = a.EMPLOYEE_ID
 
                 if (this.DataSet.Tables.IndexOf(GARRERIAListName.As_Assets_Class) < 0)
                 {
-                    DataTable dt21 = GARRERIAMain.TableManager.CreateUserTable(this.DataSet, GARRERIAListName.As_Assets_Class, "SELECT * FROM dbo.AS_Assets_Class WITH(NOLOCK) WHERE DELETED = 0 ORDER BY ASSETS_CLASS_ID", "ASSETS_CLASS_NAME");
+                    DataTable dt21 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAListName.As_Assets_Class, "SELECT * FROM dbo.AS_Assets_Class WITH(NOLOCK) WHERE DELETED = 0 ORDER BY ASSETS_CLASS_ID", "ASSETS_CLASS_NAME");
                 }
             }
             Employee_ID_Manager = GARRERIAMain.SystemVars.GetSystemVar("USER.EMPLOYEE.ID")?.ToString() ?? string.Empty;

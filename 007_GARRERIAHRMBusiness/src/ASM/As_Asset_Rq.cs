@@ -112,19 +112,19 @@ namespace GARRERIA.HRMBusiness.ASM
                 //1. Load DM Loại tài sản
                 if (DataSet.Tables.IndexOf("FM_INVENTORY_CATEGORY") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.GetTable(DataSet, "FM_INVENTORY_CATEGORY", "SELECT PK_NO,CODE,NAME FROM FM_INVENTORY_CATEGORY WHERE NVL(DEACTIVE,0)=0");
+                    DataTable dt = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "FM_INVENTORY_CATEGORY", "SELECT PK_NO,CODE,NAME FROM FM_INVENTORY_CATEGORY WHERE NVL(DEACTIVE,0)=0");
                 }
 
                 //2. Load DM Tài sản
                 if (DataSet.Tables.IndexOf("FM_INVENTORY_TYPE") < 0)
                 {
-                    DataTable ft = GARRERIAMain.TableManager.GetTable(DataSet, "FM_INVENTORY_TYPE", "SELECT PK_NO,INV_NAME,INV_CODE,INV_CATEGORY FROM FM_INVENTORY_TYPE WHERE NVL(DEACTIVE,0)=0");
+                    DataTable ft = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "FM_INVENTORY_TYPE", "SELECT PK_NO,INV_NAME,INV_CODE,INV_CATEGORY FROM FM_INVENTORY_TYPE WHERE NVL(DEACTIVE,0)=0");
                 }
 
                 //3. Load DM kho
                 if (DataSet.Tables.IndexOf("FM_WH") < 0)
                 {
-                    DataTable ge = GARRERIAMain.TableManager.GetTable(DataSet, "FM_WH", "SELECT * FROM FM_WH WHERE NVL(DEACTIVE,0)=0");
+                    DataTable ge = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "FM_WH", "SELECT * FROM FM_WH WHERE NVL(DEACTIVE,0)=0");
                 }
 
                 //4. Load DM Kho xuat hang
@@ -132,7 +132,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 {
                     // Each name is shown as NAME(CODE). This filter uses DEACTIVE = 0 without NVL,
                     // so rows where DEACTIVE is null are left out.
-                    DataTable gp = GARRERIAMain.TableManager.GetTable(DataSet, "AS_WH_OUT_TYPE", "SELECT PK_NO, NAME || '(' || CODE || ')' AS NAME FROM AS_WH_OUT_TYPE WHERE DEACTIVE = 0");
+                    DataTable gp = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "AS_WH_OUT_TYPE", "SELECT PK_NO, NAME || '(' || CODE || ')' AS NAME FROM AS_WH_OUT_TYPE WHERE DEACTIVE = 0");
                 }
 
                 //5. loai phieu yeu cau ( Yeu cau trang thiet bi)
@@ -158,7 +158,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 //7. Load DM Kho xuat hang
                 if (DataSet.Tables.IndexOf("FM_WH1") < 0)
                 {
-                    DataTable gh = GARRERIAMain.TableManager.GetTable(DataSet, "FM_WH1", "SELECT PK_NO, NAME || '(' || CODE || ')' AS NAME FROM AS_WH_OUT_TYPE WHERE DEACTIVE = 0");
+                    DataTable gh = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "FM_WH1", "SELECT PK_NO, NAME || '(' || CODE || ')' AS NAME FROM AS_WH_OUT_TYPE WHERE DEACTIVE = 0");
                 }
             }
         }

@@ -76,16 +76,16 @@ namespace GARRERIA.HRMBusiness.ASM
                     // in square brackets.
                     if ((int)this.GARRERIAMain.Customer == 4)
                     {
-                        var xxyy = this.GARRERIAMain.TableManager.LoadDataTableFromMasterDB(this.DataSet, "As_Asset_Type", "Name", "Description, ImgMd5, Unit");
+                        var xxyy = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "As_Asset_Type", "Name", "Description, ImgMd5, Unit");
                     }
                     else
                     {
-                        var xxyy = this.GARRERIAMain.TableManager.LoadDataTableFromMasterDB(this.DataSet, "As_Asset_Type", "[Name]", "[Description], [ImgMd5], Unit");
+                        var xxyy = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "As_Asset_Type", "[Name]", "[Description], [ImgMd5], Unit");
                     }
                 }
                 if (this.DataSet.Tables.IndexOf("As_Asset_Rq") < 0)
                 {
-                    var xxyy = this.GARRERIAMain.TableManager.LoadDataTableFromMasterDB(this.DataSet, "As_Asset_Rq", "Subject", "Status, Remark");
+                    var xxyy = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "As_Asset_Rq", "Subject", "Status, Remark");
                 }
 
                 if (this.DataSet.Tables.IndexOf("HR_Department") < 0)
@@ -96,7 +96,7 @@ namespace GARRERIA.HRMBusiness.ASM
                     {
                         // Restricts departments to the signed-in employee's own; single quotes in
                         // the employee id are doubled so it stays inside the SQL literal.
-                        var xxyy = this.GARRERIAMain.TableManager.LoadDataTableFromMasterDB(this.DataSet, "HR_Department", "DepartmentName,Users", $"HR_Department_Id in " +
+                        var xxyy = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_Department", "DepartmentName,Users", $"HR_Department_Id in " +
                        $"(select HR_Department_Id from HR_Employee where HR_Employee_Id = '{$"{this.GARRERIAMain.UserInfo.EmployeeId}".Replace("'", "''")}')");
                     }
                 }

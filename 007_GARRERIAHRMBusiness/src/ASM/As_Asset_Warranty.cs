@@ -100,32 +100,32 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "PR_KEY", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "REQUEST_DATE", DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "EFFECT_DATE", DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "END_DATE", DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ASSETS_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "EMPLOYEE_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "EMPLOYEE_ID_TRANSFER", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "EMPLOYEE_ID_EFFECT", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, End_User.EMPLOYEE_ID_MNG, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "EMPLOYEE_NAME_MNG", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "DESCRIPTION", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ASSETS_QUANTITY", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "MEMO", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CATEGORY_QUOTA", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "COST", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "OBJECT_WARRANTIES", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ASSETS_PRICE", DbType.Currency));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ORG_CONTLY", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "NOTE", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "JOB_TRAN_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Field.CATEGORY_TRANSACTION, DbType.Int32));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "WORK_MAIL_MNG", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Job_Tran_Status.CATEGORY_STATUS, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, End_User.USER_ID, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CREATEDDATE", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "MODIFIEDDATE", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REQUEST_DATE", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EFFECT_DATE", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "END_DATE", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSETS_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID_TRANSFER", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID_EFFECT", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, End_User.EMPLOYEE_ID_MNG, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_NAME_MNG", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSETS_QUANTITY", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MEMO", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CATEGORY_QUOTA", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COST", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OBJECT_WARRANTIES", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSETS_PRICE", DbType.Currency));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG_CONTLY", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Field.CATEGORY_TRANSACTION, DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORK_MAIL_MNG", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Job_Tran_Status.CATEGORY_STATUS, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, End_User.USER_ID, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATEDDATE", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIEDDATE", DbType.DateTime));
 
             // These columns are listed as excluded, and they include values that come from joins
             // and computed SQL columns such as WARRANTY_STATUS and PR_ORG_CONTLY_.
@@ -140,32 +140,32 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             if (DataSet.Tables.IndexOf("as_assets") < 0)
             {
-                var tb = GARRERIAMain.TableManager.LoadTableByTreeNodeSign(DataSet, "as_assets", "ASSETS_ID", "ASSETS_NAME");
+                var tb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "as_assets", "ASSETS_ID", "ASSETS_NAME");
 
             }
             if (DataSet.Tables.IndexOf("org_contly") < 0)
             {
-                var tb = GARRERIAMain.TableManager.LoadTableByTreeNodeSign(DataSet, "org_contly", "PR_KEY", "CONTLY_NAME");
+                var tb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "org_contly", "PR_KEY", "CONTLY_NAME");
 
             }
             if (DataSet.Tables.IndexOf("gen_category_property") < 0)
             {
-                var tb = GARRERIAMain.TableManager.LoadTableByTreeNodeSign(DataSet, "gen_category_property", "ASSETS_ID", "PROPERTY_NAME");
+                var tb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "gen_category_property", "ASSETS_ID", "PROPERTY_NAME");
 
             }
             if (DataSet.Tables.IndexOf("org_object") < 0)
             {
-                var tb = GARRERIAMain.TableManager.LoadTableByTreeNodeSign(DataSet, "org_object", "OBJECT_ID", "OBJECT_NAME");
+                var tb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "org_object", "OBJECT_ID", "OBJECT_NAME");
 
             }
             if (DataSet.Tables.IndexOf("org_cost") < 0)
             {
-                var tb = GARRERIAMain.TableManager.LoadTableByTreeNodeSign(DataSet, "org_cost", "COST_ID", "COST_NAME");
+                var tb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "org_cost", "COST_ID", "COST_NAME");
 
             }
             if (DataSet.Tables.IndexOf("gen_cost_type_assets") < 0)
             {
-                var tb = GARRERIAMain.TableManager.LoadTableByTreeNodeSign(DataSet, "gen_cost_type_assets", "COST_TYPE_ID", "COST_TYPE_NAME");
+                var tb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "gen_cost_type_assets", "COST_TYPE_ID", "COST_TYPE_NAME");
 
             }
             if (DataSet.Tables.IndexOf("As_Warranty_Status") < 0)
@@ -174,7 +174,7 @@ namespace GARRERIA.HRMBusiness.ASM
             }
             if (DataSet.Tables.IndexOf("assets_transfer") < 0)
             {
-                var tb = GARRERIAMain.TableManager.LoadTableByTreeNodeSign(DataSet, "assets_transfer", "PR_KEY", "CODE_REQUEST");
+                var tb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "assets_transfer", "PR_KEY", "CODE_REQUEST");
             }
         }
         public override void SetRole()

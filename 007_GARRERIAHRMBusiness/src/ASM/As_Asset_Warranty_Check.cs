@@ -42,19 +42,19 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "LAST_UPDATETIME", DbType.Date, false));           
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "LAST_UPDATEUSER", DbType.String, false));           
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CREATETIME", DbType.Date, false));            
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CREATEUSER", DbType.String, false));           
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "WARRANTY_CODE", DbType.String, false));           
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "NAME", DbType.String, false));           
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DESCRIPTION", DbType.String, false));            
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DIAGNOSIS_CODE", DbType.String, false));           
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PRODUCT_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "WARRANTY_STATUS_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "REMARK", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UPDATETIME", DbType.Date, false));           
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UPDATEUSER", DbType.String, false));           
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATETIME", DbType.Date, false));            
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATEUSER", DbType.String, false));           
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WARRANTY_CODE", DbType.String, false));           
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NAME", DbType.String, false));           
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, false));            
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DIAGNOSIS_CODE", DbType.String, false));           
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRODUCT_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WARRANTY_STATUS_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMARK", DbType.String, false));
             // RECEIVED_DATE is registered as a string field even though it holds a date.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "RECEIVED_DATE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECEIVED_DATE", DbType.String, false));
             base.ExcludedFieldList = "";
         }
 
@@ -64,17 +64,17 @@ namespace GARRERIA.HRMBusiness.ASM
             // table that is already present is kept as it is and is not refreshed.
             if (DataSet.Tables.IndexOf(COSTCENTER_INFO_DBNAME) == -1)
             {
-                DataTable dtCostCenter = GARRERIAMain.TableManager.CreateTableWithData(DataSet, COSTCENTER_INFO_DBNAME, COSTCENTER_INFO_SQLSTR, COSTCENTER_INFO_PRIMARYKEY);
+                DataTable dtCostCenter = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, COSTCENTER_INFO_DBNAME, COSTCENTER_INFO_SQLSTR, COSTCENTER_INFO_PRIMARYKEY);
             }
 
             if (DataSet.Tables.IndexOf(DIAGNOSIS_SHORT_INFO_DBNAME) == -1)
             {
-                DataTable dtDiagnosis = GARRERIAMain.TableManager.CreateTableWithData(DataSet, DIAGNOSIS_SHORT_INFO_DBNAME, DIAGNOSIS_SHORT_INFO_SQLSTR, DIAGNOSIS_SHORT_INFO_PRIMARYKEY);
+                DataTable dtDiagnosis = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DIAGNOSIS_SHORT_INFO_DBNAME, DIAGNOSIS_SHORT_INFO_SQLSTR, DIAGNOSIS_SHORT_INFO_PRIMARYKEY);
             }
 
             if (DataSet.Tables.IndexOf(PRODUCT_INFO_DBNAME) == -1)
             {
-                DataTable dtProductInfo = GARRERIAMain.TableManager.CreateTableWithData(DataSet, PRODUCT_INFO_DBNAME, PRODUCT_INFO_SQLSTR, PRODUCT_INFO_PRIMARYKEY);
+                DataTable dtProductInfo = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, PRODUCT_INFO_DBNAME, PRODUCT_INFO_SQLSTR, PRODUCT_INFO_PRIMARYKEY);
             }
             
         }

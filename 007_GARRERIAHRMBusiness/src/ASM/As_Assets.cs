@@ -78,71 +78,71 @@ namespace GARRERIA.HRMBusiness.ASM
 		{
 			FieldCollection = new List<FieldInfo>();
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Assets_No,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Assets_Card,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Assets_Name,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Assets_Name_Other,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Nom_Fab,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Serial,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Model,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Assets_Group_Id,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Assets_Type_Id,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Pr_Organization_Id,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Init_Organization,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Employee_ID_Manager,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.IS_Pool,DbType.Int32,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Quantity,DbType.Decimal,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.WARRANTY_PERIOD,DbType.Decimal,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Asset_Status_Id,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.WARRANTY_STATUS_ID,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Original_Price,DbType.Decimal,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Original_Price2,DbType.Decimal,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Original_Price_USD,DbType.Decimal,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Accumulated_Depreciation_Amt,DbType.Decimal,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Residual_Value,DbType.Decimal,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Residual_Value_USD,DbType.Decimal,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Asset_Class_Id,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Asset_Source_Id,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Department_ID,DbType.Int32,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Ngay_Cap_Nhat,DbType.DateTime,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Ngay_Nhap,DbType.DateTime,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Ngay_Ket_Thuc,DbType.DateTime,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Warranty_End_Date,DbType.DateTime,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Year_Start,DbType.DateTime,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Warranty_Start_Date,DbType.DateTime,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Number_Of_Remaining_Days,DbType.Int32,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Monthly_Depreciation_Amt,DbType.Decimal,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Monthly_Depreciation_Amt_USD,DbType.Decimal,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Remark,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.PIC,DbType.Byte,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Barcode,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Created_By,DbType.Int32,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Created_At,DbType.DateTime,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Modified_By,DbType.Int32,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Modified_At,DbType.DateTime,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Is_Update_Checked,DbType.Boolean,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Updated_At,DbType.DateTime,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Updated_By,DbType.Int32,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Is_Not_Used,DbType.Boolean,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Asset_Allocation_No,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Source_Of_Asset,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Specifications,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Maintenace_Type_ID,DbType.Int32,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Alert_Maintenace_Before_X_Days,DbType.Int32,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.DepreciationMethod,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Origin_Price_Type,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Assets_Adj_By_Department,DbType.Int32,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Assets_Adj_Diff_By_Department,DbType.Decimal,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Remaining_Value_By_Department,DbType.Decimal,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Manufacture_Date,DbType.DateTime,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Original_Price_Remaining,DbType.Decimal,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Is_Parent,DbType.Int32,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Parent_Id,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Assets_Org_Name,DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Accumulated_Depreciation_Amt2,DbType.Decimal,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Upgrade_Cost,DbType.Decimal,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Components_Cost,DbType.Decimal,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIAFieldList.Assets_QR_Code,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Assets_No,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Assets_Card,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Assets_Name,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Assets_Name_Other,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Nom_Fab,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Serial,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Model,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Assets_Group_Id,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Assets_Type_Id,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Pr_Organization_Id,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Init_Organization,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Employee_ID_Manager,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.IS_Pool,DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Quantity,DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.WARRANTY_PERIOD,DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Asset_Status_Id,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.WARRANTY_STATUS_ID,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Original_Price,DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Original_Price2,DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Original_Price_USD,DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Accumulated_Depreciation_Amt,DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Residual_Value,DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Residual_Value_USD,DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Asset_Class_Id,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Asset_Source_Id,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Department_ID,DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Ngay_Cap_Nhat,DbType.DateTime,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Ngay_Nhap,DbType.DateTime,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Ngay_Ket_Thuc,DbType.DateTime,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Warranty_End_Date,DbType.DateTime,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Year_Start,DbType.DateTime,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Warranty_Start_Date,DbType.DateTime,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Number_Of_Remaining_Days,DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Monthly_Depreciation_Amt,DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Monthly_Depreciation_Amt_USD,DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Remark,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.PIC,DbType.Byte,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Barcode,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Created_By,DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Created_At,DbType.DateTime,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Modified_By,DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Modified_At,DbType.DateTime,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Is_Update_Checked,DbType.Boolean,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Updated_At,DbType.DateTime,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Updated_By,DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Is_Not_Used,DbType.Boolean,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Asset_Allocation_No,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Source_Of_Asset,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Specifications,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Maintenace_Type_ID,DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Alert_Maintenace_Before_X_Days,DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.DepreciationMethod,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Origin_Price_Type,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Assets_Adj_By_Department,DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Assets_Adj_Diff_By_Department,DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Remaining_Value_By_Department,DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Manufacture_Date,DbType.DateTime,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Original_Price_Remaining,DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Is_Parent,DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Parent_Id,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Assets_Org_Name,DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Accumulated_Depreciation_Amt2,DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Upgrade_Cost,DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Components_Cost,DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIAFieldList.Assets_QR_Code,DbType.String,false));
 
 
 			 ExcludedFieldList = GARRERIAFieldList.its;
@@ -339,82 +339,82 @@ namespace GARRERIA.HRMBusiness.ASM
 
                  if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.TABLE.DM_Assets_Group) < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TABLE.DM_Assets_Group, TABLE.DM_Assets_GroupFieldList.Id, string.Empty);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.DM_Assets_Group, TABLE.DM_Assets_GroupFieldList.Id, string.Empty);
                 }
 
 
                  if (DataSet.Tables.IndexOf(TABLE.DM_Asset_Status) < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TABLE.DM_Asset_Status, TABLE.DM_Asset_StatusFieldList.Id, string.Empty);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.DM_Asset_Status, TABLE.DM_Asset_StatusFieldList.Id, string.Empty);
                 }
 
                  if (DataSet.Tables.IndexOf(TABLE.DM_Asset_Source) < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TABLE.DM_Asset_Source, TABLE.DM_Asset_SourceFieldList.Id, string.Empty);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.DM_Asset_Source, TABLE.DM_Asset_SourceFieldList.Id, string.Empty);
                 }
 
                  if (DataSet.Tables.IndexOf(TABLE.DM_Asset_Type) < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TABLE.DM_Asset_Type, TABLE.DM_Asset_TypeFieldList.Id, string.Empty);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.DM_Asset_Type, TABLE.DM_Asset_TypeFieldList.Id, string.Empty);
                 }
 
                 if (DataSet.Tables.IndexOf(TABLE.DM_Asset_Class) < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TABLE.DM_Asset_Class, TABLE.DM_Asset_ClassFieldList.Id, string.Empty);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.DM_Asset_Class, TABLE.DM_Asset_ClassFieldList.Id, string.Empty);
                 } if (DataSet.Tables.IndexOf(TABLE.DM_Asset_Adj_By_Department) < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TABLE.DM_Asset_Adj_By_Department, TABLE.DM_Asset_Adj_By_DepartmentFieldList.Id, string.Empty);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.DM_Asset_Adj_By_Department, TABLE.DM_Asset_Adj_By_DepartmentFieldList.Id, string.Empty);
                 }if (DataSet.Tables.IndexOf(TABLE.DM_As_Asset_Type_Assets) < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TABLE.DM_As_Asset_Type_Assets, TABLE.DM_As_Asset_Type_AssetsFieldList.Id, string.Empty);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.DM_As_Asset_Type_Assets, TABLE.DM_As_Asset_Type_AssetsFieldList.Id, string.Empty);
                 }if (DataSet.Tables.IndexOf(TABLE.DM_Origin_Price_Type) < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TABLE.DM_Origin_Price_Type, TABLE.DM_Origin_Price_TypeFieldList.Id, string.Empty);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.DM_Origin_Price_Type, TABLE.DM_Origin_Price_TypeFieldList.Id, string.Empty);
                 }
 
                  if (DataSet.Tables.IndexOf(TABLE.DM_Depreciation_Method) < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TABLE.DM_Depreciation_Method, TABLE.DM_Depreciation_MethodFieldList.Id, string.Empty);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.DM_Depreciation_Method, TABLE.DM_Depreciation_MethodFieldList.Id, string.Empty);
                 }
 
                  if (DataSet.Tables.IndexOf(TABLE.DM_As_Asset_Livestock_Type) < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TABLE.DM_As_Asset_Livestock_Type, TABLE.DM_As_Asset_Livestock_TypeFieldList.Id, string.Empty);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.DM_As_Asset_Livestock_Type, TABLE.DM_As_Asset_Livestock_TypeFieldList.Id, string.Empty);
                 }
 
                  if (DataSet.Tables.IndexOf(TABLE.DM_As_Livestock_Status) < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TABLE.DM_As_Livestock_Status, TABLE.DM_As_Livestock_StatusFieldList.Id, string.Empty);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.DM_As_Livestock_Status, TABLE.DM_As_Livestock_StatusFieldList.Id, string.Empty);
                 }
 
                  if (DataSet.Tables.IndexOf(TABLE.DM_Accounting_Type) < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TABLE.DM_Accounting_Type, TABLE.DM_Accounting_TypeFieldList.Id, string.Empty);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.DM_Accounting_Type, TABLE.DM_Accounting_TypeFieldList.Id, string.Empty);
                 }
 
                  if (DataSet.Tables.IndexOf(TABLE.DM_Budget_Type) < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TABLE.DM_Budget_Type, TABLE.DM_Budget_TypeFieldList.Id, string.Empty);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.DM_Budget_Type, TABLE.DM_Budget_TypeFieldList.Id, string.Empty);
                 }
 
                  if (DataSet.Tables.IndexOf(TABLE.DM_Job) < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TABLE.DM_Job, TABLE.DM_JobFieldList.Id, string.Empty);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.DM_Job, TABLE.DM_JobFieldList.Id, string.Empty);
                 }
 
                  if (DataSet.Tables.IndexOf(TABLE.DM_Property_Types) < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TABLE.DM_Property_Types, TABLE.DM_Property_TypesFieldList.Id, string.Empty);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.DM_Property_Types, TABLE.DM_Property_TypesFieldList.Id, string.Empty);
                 }
 
                  if (DataSet.Tables.IndexOf(TABLE.DM_TT_Debt_Account_Code) < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TABLE.DM_TT_Debt_Account_Code, TABLE.DM_TT_Debt_Account_CodeFieldList.Id, string.Empty);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.DM_TT_Debt_Account_Code, TABLE.DM_TT_Debt_Account_CodeFieldList.Id, string.Empty);
                 }
 
                  if (DataSet.Tables.IndexOf(TABLE.TAB) < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TABLE.TAB, TABLE.TABFieldList.Tab, string.Empty);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.TAB, TABLE.TABFieldList.Tab, string.Empty);
                 }
 
                 if (DataSet.Tables.IndexOf(TABLE.DM_As_Ward) < 0)
@@ -427,7 +427,7 @@ namespace GARRERIA.HRMBusiness.ASM
                     }
                     else
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, TABLE.DM_As_Ward, TABLE.DM_As_WardFieldList.Id, string.Empty);
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.DM_As_Ward, TABLE.DM_As_WardFieldList.Id, string.Empty);
                     }
                 }
 
@@ -438,7 +438,7 @@ namespace GARRERIA.HRMBusiness.ASM
 
                 if (DataSet.Tables.IndexOf(TABLE.PT_WARANTY_STATUS) < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, TABLE.PT_WARANTY_STATUS, TABLE.PT_WARANTY_STATUSFieldList.ID, GARRERIATablesList.AllUser);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.PT_WARANTY_STATUS, TABLE.PT_WARANTY_STATUSFieldList.ID, GARRERIATablesList.AllUser);
                 }
 
                  if (DataSet.Tables.IndexOf(TABLE.AS_MAINTENACE_TYPE) < 0)

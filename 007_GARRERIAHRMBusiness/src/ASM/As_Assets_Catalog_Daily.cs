@@ -36,12 +36,12 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             base.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "child_id", System.Data.DbType.String, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "parent_id", System.Data.DbType.String, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "amount", System.Data.DbType.Double, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "hrm_employee_id", System.Data.DbType.String, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "description", System.Data.DbType.String, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "hrm_organization_id", System.Data.DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "child_id", System.Data.DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "parent_id", System.Data.DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "amount", System.Data.DbType.Double, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "hrm_employee_id", System.Data.DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "description", System.Data.DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "hrm_organization_id", System.Data.DbType.String, true));
 
             base.ExcludedFieldList = @"";
 
@@ -106,7 +106,7 @@ namespace GARRERIA.HRMBusiness.ASM
             // not add it again.
             if (base.DataSet.Tables.IndexOf(@"hrm_employee_catalog_integration") < 0)
             {
-                GARRERIAMain.TableManager.CreateTableSchema(base.DataSet, @"hrm_employee_catalog_integration", @"id", @"name");
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, @"hrm_employee_catalog_integration", @"id", @"name");
             }
         }
 

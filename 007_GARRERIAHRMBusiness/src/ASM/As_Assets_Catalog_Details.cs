@@ -39,19 +39,19 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             this.FieldCollection = new List<Base.Systems.FieldInfo>();
             #region Set Field
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "ID", DbType.Decimal, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "ASSETS_NO", DbType.AnsiString, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "ASSETS_DATE", DbType.Date, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "ASSETS_CODE", DbType.AnsiString, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "DESCRIPTION", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "SOURCES", DbType.Int64, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "UNIT_ID", DbType.Int64, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "NATION_ID", DbType.Int64, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "ASSETS_GROUP_ID", DbType.Int64, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.Int64, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "STATUS", DbType.Int64, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "PRICE", DbType.Decimal, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "ASSETS_SERIES", DbType.AnsiString, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.Decimal, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETS_NO", DbType.AnsiString, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETS_DATE", DbType.Date, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETS_CODE", DbType.AnsiString, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESCRIPTION", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SOURCES", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNIT_ID", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NATION_ID", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETS_GROUP_ID", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PRICE", DbType.Decimal, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETS_SERIES", DbType.AnsiString, true));
 
             #endregion
 
@@ -84,11 +84,11 @@ namespace GARRERIA.HRMBusiness.ASM
             }
 			if (this.DataSet.Tables.IndexOf("AS_V_ASSETS_GROUP") < 0)
             {
-                base.GARRERIAMain.TableManager.AddDataTable(this.DataSet, "AS_V_ASSETS_GROUP", "ID", "ASSETS_GROUP_NAME");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "AS_V_ASSETS_GROUP", "ID", "ASSETS_GROUP_NAME");
             }
 			if (this.DataSet.Tables.IndexOf("AS_V_NATION") < 0)
             {
-                base.GARRERIAMain.TableManager.AddDataTable(this.DataSet, "AS_V_NATION", "ID", "NATION_NAME");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "AS_V_NATION", "ID", "NATION_NAME");
             }
 			
         }

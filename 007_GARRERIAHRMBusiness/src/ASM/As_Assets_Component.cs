@@ -37,22 +37,22 @@ namespace GARRERIA.HRMBusiness.ASM
 		{
 			//Load Fields
 			FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo( TableName, "AssetComp_Code", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo( TableName, "Assets_No", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo( TableName, "Branch_Code", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo( TableName, "Department_Code", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo( TableName, "Division_Code", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo( TableName, "Section_Code", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo( TableName, "Assets_Group_ID", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo( TableName, "Assets_Class", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo( TableName, "Org_ID", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo( TableName, "Description", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo( TableName, "Specification", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo( TableName, "Fr_key", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo( TableName, "Status_Code", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo( TableName, "Status_Date", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo( TableName, "Effective_Date", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo( TableName, "Effective_DateExt", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "AssetComp_Code", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Assets_No", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Branch_Code", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Department_Code", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Division_Code", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Section_Code", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Assets_Group_ID", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Assets_Class", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Org_ID", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Description", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Specification", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Fr_key", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Status_Code", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Status_Date", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Effective_Date", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Effective_DateExt", DbType.String, true));
 
 			this.ExcludedFieldList = "";
 		}
@@ -61,17 +61,17 @@ namespace GARRERIA.HRMBusiness.ASM
 		{
 			if (DataSet.Tables.IndexOf("As_Assets_Component") < 0)
 			{
-				DataTable dt = GARRERIAMain.TableManager.AddTable(DataSet, "As_Assets_Component", "Assets_No", "Assets_No,AssetComp_Code");
+				DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "As_Assets_Component", "Assets_No", "Assets_No,AssetComp_Code");
 			}	
 
 			if (DataSet.Tables.IndexOf("Hr_Functional_Position") < 0)
 			{
-				DataTable dt = GARRERIAMain.TableManager.AddTable(DataSet, "Hr_Functional_Position", "Assets_No", "Employee_ID,Functional_ID");
+				DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Functional_Position", "Assets_No", "Employee_ID,Functional_ID");
 			}	
 
 			if (DataSet.Tables.IndexOf("Ass_Group_AssetComponent") < 0)
 			{
-				DataTable dt = GARRERIAMain.TableManager.AddTable(DataSet, "Ass_Group_AssetComponent", "Assets_No", "Assets_No");
+				DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Ass_Group_AssetComponent", "Assets_No", "Assets_No");
 			}	
 
 		}

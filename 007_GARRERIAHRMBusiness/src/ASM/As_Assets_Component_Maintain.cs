@@ -133,14 +133,14 @@ namespace GARRERIA.HRMBusiness.ASM
             }
             if (DataSet.Tables.IndexOf("Co_Department") == -1)
             {
-                DataTable codepartment_Ref_Dt = GARRERIAMain.TableManager.GetTable(DataSet, "Co_Department", "Department_Code", "Department_Name");
+                DataTable codepartment_Ref_Dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Co_Department", "Department_Code", "Department_Name");
             }
 
             if (DataSet.Tables.IndexOf("As_Assets_Maintain") == -1)
             {
                 // The asset list is keyed by Assets_Code, the column AddNewFromCompoment searches
                 // on.
-                DataTable course_Ref_Dt = GARRERIAMain.TableManager.GetTable(DataSet, "As_Assets_Maintain", "Assets_Code", "Assets_Code");
+                DataTable course_Ref_Dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "As_Assets_Maintain", "Assets_Code", "Assets_Code");
             }
         }
 

@@ -39,31 +39,31 @@ public  string Isyear =string.Empty;
 		public override void LoadFields()
 		{
 			FieldCollection =new List<FieldInfo>();
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "AssetsDaily_ID", DbType.Int64, false));
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "AssetsWorking_No", DbType.String, false));
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "AssetsDaily_Quantity", DbType.Double, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AssetsDaily_ID", DbType.Int64, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AssetsWorking_No", DbType.String, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AssetsDaily_Quantity", DbType.Double, false));
 
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "AssetsDaily_MoneyUse", DbType.Double, false));
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "AssetsDaily_TimeUse", DbType.Double, false));
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "AssetsDaily_OtherUse", DbType.Double, false));
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "AssetsDaily_TotalValUse", DbType.Double, false));
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "AssetsDaily_CostUse", DbType.Double, false));
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "AssetsDaily_KHTH", DbType.String, false));
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "AssetsDaily_DoneUser", DbType.String, false));
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "AssetsDaily_DoneDate", DbType.String, false));
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "AssetsDaily_Date", DbType.DateTime, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AssetsDaily_MoneyUse", DbType.Double, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AssetsDaily_TimeUse", DbType.Double, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AssetsDaily_OtherUse", DbType.Double, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AssetsDaily_TotalValUse", DbType.Double, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AssetsDaily_CostUse", DbType.Double, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AssetsDaily_KHTH", DbType.String, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AssetsDaily_DoneUser", DbType.String, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AssetsDaily_DoneDate", DbType.String, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AssetsDaily_Date", DbType.DateTime, false));
 
 
 
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "Contract_No", DbType.String, false));
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "Person_ID", DbType.String, false));
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "HREmployee_ID", DbType.Int64, false));
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "AssetsDaily_ApproveReq", DbType.String, false));
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "Assets_No", DbType.String, false));
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "AssetsDaily_Comment", DbType.String, false));
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "AssetsDaily_UserName", DbType.String, false));
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "AssetsDaily_EnterDate", DbType.DateTime, false));
-			FieldCollection .Add (GARRERIAMain.FieldManager.GetField(TableName, "AssetsDaily_Status", DbType.String, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Contract_No", DbType.String, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Person_ID", DbType.String, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HREmployee_ID", DbType.Int64, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AssetsDaily_ApproveReq", DbType.String, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Assets_No", DbType.String, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AssetsDaily_Comment", DbType.String, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AssetsDaily_UserName", DbType.String, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AssetsDaily_EnterDate", DbType.DateTime, false));
+			FieldCollection .Add (GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AssetsDaily_Status", DbType.String, false));
 			ExcludedFieldList = "AssetsDaily_ID";
 			
 		}
@@ -75,7 +75,7 @@ public  string Isyear =string.Empty;
 			// reload does not query it twice.
 			if (DataSet.Tables.IndexOf("Person") < 0)
 			{
-                DataTable drPerson = GARRERIAMain.TableManager.CreateTable(DataSet,"Person", TableName,  "Person_ID");				
+                DataTable drPerson = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Person", TableName,  "Person_ID");				
 			}
 			if (DataSet.Tables.IndexOf("As_Assets") < 0)
 			{
@@ -85,19 +85,19 @@ public  string Isyear =string.Empty;
 			}
 			if (DataSet.Tables.IndexOf("As_Asset_Cat") < 0)
 			{
-                DataTable dr = GARRERIAMain.TableManager.CreateTable(DataSet, "As_Asset_Cat", TableName, "Assetcat_ID");				
+                DataTable dr = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "As_Asset_Cat", TableName, "Assetcat_ID");				
 			}
 			if (DataSet.Tables.IndexOf("HREmployee") < 0)
 			{
-                DataTable dra = GARRERIAMain.TableManager.CreateTable(DataSet, "HREmployee", TableName, "Person_ID");				
+                DataTable dra = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HREmployee", TableName, "Person_ID");				
 			}
 			if (DataSet.Tables.IndexOf("As_Product_Type") < 0)
 			{
-                DataTable dir = GARRERIAMain.TableManager.CreateTable(DataSet, "As_Product_Type", TableName, "Producct_Type");				
+                DataTable dir = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "As_Product_Type", TableName, "Producct_Type");				
 			}
 			if (DataSet.Tables.IndexOf("CRMCompany") < 0)
 			{
-                DataTable drl = GARRERIAMain.TableManager.CreateTable(DataSet, "CRMCompany", TableName, "Company_ID");				
+                DataTable drl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "CRMCompany", TableName, "Company_ID");				
 			}
 			if (DataSet.Tables.IndexOf("As_Assets_Daily") < 0)
 			{
@@ -106,7 +106,7 @@ public  string Isyear =string.Empty;
 			}
 			if (DataSet.Tables.IndexOf("HRArea") < 0)
 			{
-                DataTable dro = GARRERIAMain.TableManager.CreateTable(DataSet, "HRArea", TableName, "Area_ID");				
+                DataTable dro = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRArea", TableName, "Area_ID");				
 			}
 		}
 		

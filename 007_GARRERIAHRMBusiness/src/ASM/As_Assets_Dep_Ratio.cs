@@ -50,33 +50,33 @@ namespace GARRERIA.HRMBusiness.ASM
 
             // Each field's size is compared with Constants.C_Activized, and the result is passed
             // as the flag argument instead of the size itself.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, BaseFields.Code, DbType.String, 20 == Constants.C_Activized));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, BaseFields.Code, DbType.String, 20 == Constants.C_Activized));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, BaseFields.Name, DbType.String, 50 == Constants.C_Activized));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, BaseFields.Name, DbType.String, 50 == Constants.C_Activized));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, Constants.Categories.AS_ASSETS_FIELD, DbType.String, 15 == Constants.C_Activized));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Categories.AS_ASSETS_FIELD, DbType.String, 15 == Constants.C_Activized));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, Constants.Categories.AS_ASSETS_TYPE_FIELD, DbType.String, 25 == Constants.C_Activized));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Categories.AS_ASSETS_TYPE_FIELD, DbType.String, 25 == Constants.C_Activized));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, Constants.Categories.AS_ASSETS_GROUP_FIELD, DbType.String, 9 == Constants.C_Activized));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Categories.AS_ASSETS_GROUP_FIELD, DbType.String, 9 == Constants.C_Activized));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, Constants.Categories.AS_ASSETS_CLASS_FIELD, DbType.String, 25 == Constants.C_Activized));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Categories.AS_ASSETS_CLASS_FIELD, DbType.String, 25 == Constants.C_Activized));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, Constants.K_D005, DbType.String, 25 == Constants.C_Activized));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.K_D005, DbType.String, 25 == Constants.C_Activized));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, Constants.K_D006, DbType.String, 25 == Constants.C_Activized));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.K_D006, DbType.String, 25 == Constants.C_Activized));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, Constants.K_D007, DbType.String, 25 == Constants.C_Activized));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.K_D007, DbType.String, 25 == Constants.C_Activized));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, Constants.Categories.AS_ASSETS_NO, DbType.String, 25 == Constants.C_Activized));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Categories.AS_ASSETS_NO, DbType.String, 25 == Constants.C_Activized));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, Constants.Categories.AS_ASSETS_DEP_RATIO, DbType.Decimal, 6 == Constants.C_Activized));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Categories.AS_ASSETS_DEP_RATIO, DbType.Decimal, 6 == Constants.C_Activized));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, BaseFields.Status, DbType.Int32, 9 == Constants.C_Activized));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, BaseFields.Status, DbType.Int32, 9 == Constants.C_Activized));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SurveyRateCode", DbType.String, 25 == Constants.C_Activized));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SurveyRateCode", DbType.String, 25 == Constants.C_Activized));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, BaseFields.Description, DbType.String, 255 == Constants.C_Activized));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, BaseFields.Description, DbType.String, 255 == Constants.C_Activized));
         }
 
         /// <summary>
@@ -93,21 +93,21 @@ namespace GARRERIA.HRMBusiness.ASM
                 {
                     // The returned table is not used; the call is kept because GetTable receives
                     // the DataSet.
-                    DataTable dtAs_Assets = this.GARRERIAMain.TableManager.GetTable(this.DataSet, Constants.Categories.AS_ASSETS, Constants.C_Rp_Function, Constants.C_Rp_Controller);
+                    DataTable dtAs_Assets = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.Categories.AS_ASSETS, Constants.C_Rp_Function, Constants.C_Rp_Controller);
                 }
 
                 if (this.DataSet.Tables.IndexOf(Constants.Categories.AS_ASSETS_GROUP) < 0)
                 {
-                    DataTable dtAs_Assets_Group = this.GARRERIAMain.TableManager.GetTable(this.DataSet, Constants.Categories.AS_ASSETS_GROUP, Constants.C_Rp_Function, Constants.C_Rp_Controller);
+                    DataTable dtAs_Assets_Group = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.Categories.AS_ASSETS_GROUP, Constants.C_Rp_Function, Constants.C_Rp_Controller);
                 }
 
                 if (this.DataSet.Tables.IndexOf(Constants.Categories.AS_ASSETS_CLASS) < 0)
                 {
-                    DataTable dtAsClass = this.GARRERIAMain.TableManager.GetTable(this.DataSet, Constants.Categories.AS_ASSETS_CLASS, Constants.C_Rp_Function, Constants.C_Rp_Controller);
+                    DataTable dtAsClass = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.Categories.AS_ASSETS_CLASS, Constants.C_Rp_Function, Constants.C_Rp_Controller);
                 }
                 if (this.DataSet.Tables.IndexOf(Constants.Categories.AS_ASSETS_TYPE) < 0)
                 {
-                    DataTable dtAs_Assets_Type = this.GARRERIAMain.TableManager.GetTable(this.DataSet, Constants.Categories.AS_ASSETS_TYPE, Constants.C_Rp_Function, Constants.C_Rp_Controller);
+                    DataTable dtAs_Assets_Type = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.Categories.AS_ASSETS_TYPE, Constants.C_Rp_Function, Constants.C_Rp_Controller);
                 }
             }
         }

@@ -40,38 +40,38 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ASSETS_DETAIL_ID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ASSETS_ID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TAX_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ASSETS_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TOOLS_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CHIP_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ASSETS_ALLOCATION_ID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STATUS_ID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ASSETS_STATUS_ID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PURCHASE_LOCATION_ID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "GUARANTEE_LOCATION_ID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "RECEIVE_NOTE_DETAIL_ID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ALLOCATION_LOCATION_ID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "LIS_REP_TYPE_ID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CONTRACT_ID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ASSETS_BOOK_ID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "START_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "END_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "LIQUIDATION_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "LIQUIDATION_PRICE", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ASSETS_REASON_ID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "WARRANTY_MONTH", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "QUANTITY", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PRICE", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EXCISE", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "BALANCE", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "QUANTITY_REMAIN", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "BALANCE_REMAIN", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TIME_MONTH", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "MONTH_NORM", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DECREASE_QUANTITY", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DECREASE_BALANCE", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSETS_DETAIL_ID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSETS_ID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TAX_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSETS_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOOLS_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CHIP_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSETS_ALLOCATION_ID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_ID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSETS_STATUS_ID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURCHASE_LOCATION_ID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GUARANTEE_LOCATION_ID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECEIVE_NOTE_DETAIL_ID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ALLOCATION_LOCATION_ID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIS_REP_TYPE_ID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTRACT_ID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSETS_BOOK_ID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "START_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "END_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIQUIDATION_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIQUIDATION_PRICE", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSETS_REASON_ID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WARRANTY_MONTH", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRICE", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXCISE", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BALANCE", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY_REMAIN", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BALANCE_REMAIN", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIME_MONTH", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MONTH_NORM", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DECREASE_QUANTITY", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DECREASE_BALANCE", DbType.Double, false));
             // ASSETS_DETAIL_ID is listed as a field but excluded, so the key is kept out of
             // whatever uses ExcludedFieldList.
             ExcludedFieldList = "ASSETS_DETAIL_ID";
@@ -83,7 +83,7 @@ namespace GARRERIA.HRMBusiness.ASM
             // of adding a second one.
             if (this.DataSet.Tables.IndexOf("AS_ASSETS") < 0)
             {
-                DataTable o_AsAssetsDm = GARRERIAMain.TableManager.CreateTableInDataSet(this.DataSet, "AS_ASSETS", "assets_id", "Id");
+                DataTable o_AsAssetsDm = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "AS_ASSETS", "assets_id", "Id");
             }
         }
 

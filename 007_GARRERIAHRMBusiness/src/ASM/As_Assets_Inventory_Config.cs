@@ -31,12 +31,12 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ASSETS_DETAIL_ID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "MANAGE_BY", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DESCRIPTION", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UPDATE_ASSETS_LOCATION_ID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSETS_DETAIL_ID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MANAGE_BY", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATE_ASSETS_LOCATION_ID", DbType.Double, false));
         }
 
         public override void LoadOtherDm()
@@ -49,12 +49,12 @@ namespace GARRERIA.HRMBusiness.ASM
                 {
                     // Asset items are keyed on ASSETS_DETAIL_ID, the same column this config
                     // stores.
-                    DataTable o_AsDtDm = GARRERIAMain.TableManager.CreateTableInDataSet(this.DataSet, "AS_ASSETS_DETAILS", "ASSETS_DETAIL_ID", "ASSETS_DETAIL_ID");
+                    DataTable o_AsDtDm = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "AS_ASSETS_DETAILS", "ASSETS_DETAIL_ID", "ASSETS_DETAIL_ID");
                 }
 
                 if (this.DataSet.Tables.IndexOf("AS_ASSETS_LOCATION") < 0)
                 {
-                    DataTable o_AsLocaDm = GARRERIAMain.TableManager.CreateTableInDataSet(this.DataSet, "AS_ASSETS_LOCATION", "id", "Id");
+                    DataTable o_AsLocaDm = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "AS_ASSETS_LOCATION", "id", "Id");
                 }
             }
         }

@@ -46,20 +46,20 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddMapping(this.TableName, "Id_Asset", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddMapping(this.TableName, "Marketing_Plan_ID", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Id_Asset", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Marketing_Plan_ID", DbType.Int32, false));
             // CreatDate is mapped as a string, unlike TrxDate, which is mapped as a DateTime.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddMapping(this.TableName, "CreatDate", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddMapping(this.TableName, "Bpart_ID", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddMapping(this.TableName, "PLTrx_ID", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddMapping(this.TableName, "PLType_ID", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddMapping(this.TableName, "PLTypeRow_ID", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddMapping(this.TableName, "Kind_Asset", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddMapping(this.TableName, "Value_Processed", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddMapping(this.TableName, "Project_ID", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddMapping(this.TableName, "CrtUserID", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddMapping(this.TableName, "CrtUserName", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddMapping(this.TableName, "TrxDate", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreatDate", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Bpart_ID", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PLTrx_ID", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PLType_ID", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PLTypeRow_ID", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Kind_Asset", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Value_Processed", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Project_ID", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CrtUserID", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CrtUserName", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TrxDate", DbType.DateTime, false));
         }
 
         /// <summary>
@@ -74,18 +74,18 @@ namespace GARRERIA.HRMBusiness.ASM
                 // Each lookup table is added only when the DataSet does not already hold a table
                 // of that name, so calling this again never loads a duplicate.
                 if (this.DataSet.Tables.IndexOf("As_Assets") < 0)
-                    GARRERIAMain.TableManager.AddReferenceTable(this.DataSet, "As_Assets", "id", "name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "As_Assets", "id", "name");
 
                 if (this.DataSet.Tables.IndexOf("FD_Bpartner") < 0)
-                    GARRERIAMain.TableManager.AddReferenceTable(this.DataSet, "FD_Bpartner", "id", "name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "FD_Bpartner", "id", "name");
                 if (this.DataSet.Tables.IndexOf("FD_PLType") < 0)
-                    GARRERIAMain.TableManager.AddReferenceTable(this.DataSet, "FD_PLType", "id", "name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "FD_PLType", "id", "name");
                 if (this.DataSet.Tables.IndexOf("FD_Bpartner") < 0)
-                    GARRERIAMain.TableManager.AddReferenceTable(this.DataSet, "FD_Bpartner", "id", "name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "FD_Bpartner", "id", "name");
                 if (this.DataSet.Tables.IndexOf("As_Assets_Group") < 0)
-                    GARRERIAMain.TableManager.AddReferenceTable(this.DataSet, "As_Assets_Group", "id", "name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "As_Assets_Group", "id", "name");
                 if (this.DataSet.Tables.IndexOf("As_Assets_Type") < 0)
-                    GARRERIAMain.TableManager.AddReferenceTable(this.DataSet, "As_Assets_Type", "id", "name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "As_Assets_Type", "id", "name");
 
             }
         }

@@ -217,30 +217,30 @@ namespace GARRERIA.HRMBusiness.ASM
 			{
 				if (DataSet.Tables.IndexOf("E_Organization_Main_DM") < 0)
 				{
-				   System.Data.DataTable srv = this.GARRERIAMain.TableManager.GetDataTable(this.DataSet, "E_Organization_Main_DM", "DM", "E_Organization_Main_DM");
+				   System.Data.DataTable srv = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "E_Organization_Main_DM", "DM", "E_Organization_Main_DM");
 				}
 			 
 				if (DataSet.Tables.IndexOf("As_Assets_Assets_Name_DM") < 0)
 				{
-					System.Data.DataTable poms = this.GARRERIAMain.TableManager.GetDataTable(this.DataSet, "As_Assets_Assets_Name_DM", "DM", "As_Assets_Assets_Name_DM");
+					System.Data.DataTable poms = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "As_Assets_Assets_Name_DM", "DM", "As_Assets_Assets_Name_DM");
 				}
 				if (DataSet.Tables.IndexOf("As_Assets_Assets_Type_DM") < 0)
 				{
-					System.Data.DataTable poms = this.GARRERIAMain.TableManager.GetDataTable(this.DataSet, "As_Assets_Assets_Type_DM", "DM", "As_Assets_Assets_Type_DM");
+					System.Data.DataTable poms = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "As_Assets_Assets_Type_DM", "DM", "As_Assets_Assets_Type_DM");
 				}
 				if (DataSet.Tables.IndexOf("As_Assets_Category_DM") < 0)
 				{
-					System.Data.DataTable poms = this.GARRERIAMain.TableManager.GetDataTable(this.DataSet, "As_Assets_Category_DM", "DM", "As_Assets_Category_DM");
+					System.Data.DataTable poms = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "As_Assets_Category_DM", "DM", "As_Assets_Category_DM");
 				}
 				
 				if (DataSet.Tables.IndexOf("As_Assets_Model_DM") < 0)
 				{
-					System.Data.DataTable poms = this.GARRERIAMain.TableManager.GetDataTable(this.DataSet, "As_Assets_Model_DM", "DM", "As_Assets_Model_DM");
+					System.Data.DataTable poms = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "As_Assets_Model_DM", "DM", "As_Assets_Model_DM");
 				}
 			 
 				if (DataSet.Tables.IndexOf("As_Assets_Work_Site_DM") < 0)
 				{
-					System.Data.DataTable poms = this.GARRERIAMain.TableManager.GetDataTable(this.DataSet, "As_Assets_Work_Site_DM", "DM", "As_Assets_Work_Site_DM");
+					System.Data.DataTable poms = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "As_Assets_Work_Site_DM", "DM", "As_Assets_Work_Site_DM");
 					}
 
 				// The supplier list keeps only suppliers of assets that are not deleted and are
@@ -258,7 +258,7 @@ namespace GARRERIA.HRMBusiness.ASM
 																"As_Assets_Assets AS T5 " +
 															"WHERE " +
 																$"T5.operation<>'del' AND(T5.operation= 'new' OR((T5.operation= 'upd' OR T5.operation= 'fix') AND ISNULL(T5.update_time, T5.create_date) between '{Functions.ParseDate(StartDate)}' and '{Functions.ParseDate(EndDate)}')))";
-					System.Data.DataTable poms = this.GARRERIAMain.TableManager.GetDataTable(this.DataSet, "As_Assets_Supplier_DM", "DM", "", condtion);
+					System.Data.DataTable poms = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "As_Assets_Supplier_DM", "DM", "", condtion);
 				}
 
 				// Status lookup built in memory from the Hr_Maintenance_Status values; the names
@@ -320,10 +320,10 @@ namespace GARRERIA.HRMBusiness.ASM
 														"As_Assets_Assets AS T5 " +
 													"WHERE " +
 														$"T5.operation<>'del' AND(T5.operation= 'new' OR((T5.operation= 'upd' OR T5.operation= 'fix') AND ISNULL(T5.update_time, T5.create_date) between '{Functions.ParseDate(StartDate)}' and '{Functions.ParseDate(EndDate)}')))";
-			System.Data.DataTable supplier = this.GARRERIAMain.TableManager.GetDataTable(this.DataSet, "As_Assets_Supplier_DM", "DM", "", condtion);
-			System.Data.DataTable model = this.GARRERIAMain.TableManager.GetDataTable(this.DataSet, "As_Assets_Model_DM", "DM", "");
-			System.Data.DataTable category = this.GARRERIAMain.TableManager.GetDataTable(this.DataSet, "As_Assets_Category_DM", "DM", "");
-			System.Data.DataTable type = this.GARRERIAMain.TableManager.GetDataTable(this.DataSet, "As_Assets_Assets_Type_DM", "DM", "");
+			System.Data.DataTable supplier = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "As_Assets_Supplier_DM", "DM", "", condtion);
+			System.Data.DataTable model = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "As_Assets_Model_DM", "DM", "");
+			System.Data.DataTable category = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "As_Assets_Category_DM", "DM", "");
+			System.Data.DataTable type = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "As_Assets_Assets_Type_DM", "DM", "");
 		}
 
 		/// <summary>

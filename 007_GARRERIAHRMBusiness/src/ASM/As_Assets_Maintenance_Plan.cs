@@ -819,35 +819,35 @@ namespace GARRERIA.HRMBusiness.ASM
             }
             if (base.DataSet.Tables.IndexOf(As_Assets_Catalog.TABLE_NAME) < 0)
             {
-                DataTable inputTable = base.GARRERIAMain.TableManager.LoadTableFromCatalog(base.DataSet, As_Assets_Catalog.TABLE_NAME, As_Assets_Catalog.Field.ASSETS_CATALOG_ID, As_Assets_Catalog.Field.CATALOG_NAME);
+                DataTable inputTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, As_Assets_Catalog.TABLE_NAME, As_Assets_Catalog.Field.ASSETS_CATALOG_ID, As_Assets_Catalog.Field.CATALOG_NAME);
             }
             if (base.DataSet.Tables.IndexOf(As_Assets_Status.TABLE_NAME) < 0)
             {
-                DataTable table3 = base.GARRERIAMain.TableManager.LoadTableFromCatalog(base.DataSet, As_Assets_Status.TABLE_NAME, As_Assets_Status.Field.STATUS, As_Assets_Status.Field.STATUS_NAME);
+                DataTable table3 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, As_Assets_Status.TABLE_NAME, As_Assets_Status.Field.STATUS, As_Assets_Status.Field.STATUS_NAME);
             }
             if (base.DataSet.Tables.IndexOf(Asset_Maintain_Type.TABLE_NAME) < 0)
             {
-                DataTable table4 = base.GARRERIAMain.TableManager.LoadTableFromCatalog(base.DataSet, Asset_Maintain_Type.TABLE_NAME, Asset_Maintain_Type.Field.RECURRING, Asset_Maintain_Type.Field.RECURRING_NAME);
+                DataTable table4 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Asset_Maintain_Type.TABLE_NAME, Asset_Maintain_Type.Field.RECURRING, Asset_Maintain_Type.Field.RECURRING_NAME);
             }
             if (base.DataSet.Tables.IndexOf(Hr_Maintenance_Status.TABLE_NAME) < 0)
             {
-                DataTable table5 = base.GARRERIAMain.TableManager.LoadTableFromCatalog(base.DataSet, Hr_Maintenance_Status.TABLE_NAME, Hr_Maintenance_Status.Field.STATUS, Hr_Maintenance_Status.Field.STATUS_NAME);
+                DataTable table5 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Hr_Maintenance_Status.TABLE_NAME, Hr_Maintenance_Status.Field.STATUS, Hr_Maintenance_Status.Field.STATUS_NAME);
             }
             if (base.DataSet.Tables.IndexOf(As_Maintain_Log_Status.TABLE_NAME) < 0)
             {
-                DataTable table6 = base.GARRERIAMain.TableManager.LoadTableFromCatalog(base.DataSet, As_Maintain_Log_Status.TABLE_NAME, As_Maintain_Log_Status.Field.STATUS, As_Maintain_Log_Status.Field.STATUS_NAME);
+                DataTable table6 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, As_Maintain_Log_Status.TABLE_NAME, As_Maintain_Log_Status.Field.STATUS, As_Maintain_Log_Status.Field.STATUS_NAME);
             }
             if (base.DataSet.Tables.IndexOf("Dm_Organization") < 0)
             {
-                DataTable tableOrganization = base.GARRERIAMain.TableManager.LoadTableFromCatalog(base.DataSet, "Dm_Organization", "organization_id", Hr_Maintenance_Status.Field.STATUS_NAME);
+                DataTable tableOrganization = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Dm_Organization", "organization_id", Hr_Maintenance_Status.Field.STATUS_NAME);
             }
             if (base.DataSet.Tables.IndexOf("Dm_Assets_Type") < 0)
             {
-                DataTable tableAssetsType = base.GARRERIAMain.TableManager.LoadTableFromCatalog(base.DataSet, "Dm_Assets_Type", "assets_type_id", Hr_Maintenance_Status.Field.STATUS_NAME);
+                DataTable tableAssetsType = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Dm_Assets_Type", "assets_type_id", Hr_Maintenance_Status.Field.STATUS_NAME);
             }
             if (base.DataSet.Tables.IndexOf("Dm_Department") < 0)
             {
-                DataTable tableDepartment = base.GARRERIAMain.TableManager.LoadTableFromCatalog(base.DataSet, "Dm_Department", "department_id", Hr_Maintenance_Status.Field.STATUS_NAME);
+                DataTable tableDepartment = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Dm_Department", "department_id", Hr_Maintenance_Status.Field.STATUS_NAME);
             }
             if (base.DataSet.Tables.IndexOf(As_Assets_Catalog_Status.TABLE_NAME) < 0)
             {
@@ -860,7 +860,7 @@ namespace GARRERIA.HRMBusiness.ASM
                     this.StartDate.ToString("yyyy-MM-dd"), "' AND '", this.EndDate.ToString("yyyy-MM-dd"),
                     "') ORDER BY code_id" };
                 string str = GARRERIA.Base.Utilities.Strings.BuildString(strArray);
-                DataTable table11 = base.GARRERIAMain.TableManager.LoadTableFromCatalog(base.DataSet, As_Assets_Catalog_Status.TABLE_NAME, As_Rotation_Assets_Status_Manager.Field.STATUS, As_Assets_Status.Field.STATUS_NAME, str);
+                DataTable table11 = base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, As_Assets_Catalog_Status.TABLE_NAME, As_Rotation_Assets_Status_Manager.Field.STATUS, As_Assets_Status.Field.STATUS_NAME, str);
             }
             if (base.DataSet.Tables.IndexOf(Maintain_Type.TABLE_NAME) < 0)
             {
@@ -890,12 +890,12 @@ namespace GARRERIA.HRMBusiness.ASM
             }
             if (base.DataSet.Tables.IndexOf(Hr_Maintenance_Status.TABLE_NAME) < 0)
             {
-                DataTable table9 = base.GARRERIAMain.TableManager.LoadTableFromCatalog(base.DataSet, Hr_Maintenance_Status.TABLE_NAME, Hr_Maintenance_Status.Field.STATUS, Hr_Maintenance_Status.Field.STATUS_NAME);
+                DataTable table9 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Hr_Maintenance_Status.TABLE_NAME, Hr_Maintenance_Status.Field.STATUS, Hr_Maintenance_Status.Field.STATUS_NAME);
             }
             if (base.DataSet.Tables.IndexOf("Assets_Maintenance_Plan_Status") < 0)
             {
                 string sqlPlanStatus = "SELECT status, status_name FROM assets_maintenance_plan_status ORDER BY status";
-                DataTable table10 = base.GARRERIAMain.TableManager.LoadTableFromCatalog(base.DataSet, "Assets_Maintenance_Plan_Status", As_Assets_Status.Field.STATUS, As_Assets_Status.Field.STATUS_NAME, sqlPlanStatus);
+                DataTable table10 = base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "Assets_Maintenance_Plan_Status", As_Assets_Status.Field.STATUS, As_Assets_Status.Field.STATUS_NAME, sqlPlanStatus);
             }
         }
 
@@ -911,7 +911,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 this.StartDate.ToString("yyyy-MM-dd"), "' AND '", this.EndDate.ToString("yyyy-MM-dd"),
                 "') ORDER BY code_id" };
             string sqlCommand = GARRERIA.Base.Utilities.Strings.BuildString(texts);
-            DataTable table = base.GARRERIAMain.TableManager.LoadTableFromCatalog(base.DataSet, As_Assets_Catalog_Status.TABLE_NAME, "status", As_Assets_Status.Field.STATUS_NAME, sqlCommand);
+            DataTable table = base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, As_Assets_Catalog_Status.TABLE_NAME, "status", As_Assets_Status.Field.STATUS_NAME, sqlCommand);
         }
 
         /// <summary>

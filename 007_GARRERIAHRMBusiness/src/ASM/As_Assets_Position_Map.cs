@@ -36,41 +36,41 @@ namespace GARRERIA.HRMBusiness.ASM
 			// The list is rebuilt on each call, so calling this twice does not add the fields
 			// twice.
 			this.FieldCollection = new List<FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"Id",DbType.Int64,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"AssetCode",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"SecretKey",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"MacAddress",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"Model",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"Brand",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"Type",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"Series",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"DateOfManufacture",DbType.DateTime,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"Place",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"Warranty",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"Note",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"StartingTime",DbType.DateTime,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"EndingTime",DbType.DateTime,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"Condition",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"AssetStatus",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"Amount",DbType.Double,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"Amortization",DbType.Double,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"Accessory",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"OriginalLocation",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"RecordLog",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"RecordNote",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"CreatedDate",DbType.DateTime,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"UpdatedDate",DbType.DateTime,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"CreatedUserId",DbType.Int64,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"UpdatedUserId",DbType.Int64,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"UpdatedStampNum",DbType.Int64,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"UpdatedLogDate",DbType.DateTime,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"DeletedFlag",DbType.Int16,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"ExtRefInt1",DbType.Int64,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"ExtRefInt2",DbType.Int64,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"ExtRefStr1",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"ExtRefStr2",DbType.String,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"ExtRefDate1",DbType.DateTime,false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"ExtRefDate2",DbType.DateTime,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Id",DbType.Int64,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"AssetCode",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"SecretKey",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"MacAddress",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Model",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Brand",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Type",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Series",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"DateOfManufacture",DbType.DateTime,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Place",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Warranty",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Note",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"StartingTime",DbType.DateTime,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"EndingTime",DbType.DateTime,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Condition",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"AssetStatus",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Amount",DbType.Double,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Amortization",DbType.Double,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Accessory",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"OriginalLocation",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"RecordLog",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"RecordNote",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"CreatedDate",DbType.DateTime,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"UpdatedDate",DbType.DateTime,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"CreatedUserId",DbType.Int64,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"UpdatedUserId",DbType.Int64,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"UpdatedStampNum",DbType.Int64,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"UpdatedLogDate",DbType.DateTime,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"DeletedFlag",DbType.Int16,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ExtRefInt1",DbType.Int64,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ExtRefInt2",DbType.Int64,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ExtRefStr1",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ExtRefStr2",DbType.String,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ExtRefDate1",DbType.DateTime,false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ExtRefDate2",DbType.DateTime,false));
 			// Fields named here, comma separated, are left out of the editable set: the key, the
 			// audit stamps and the ExtRef slots.
 			this.ExcludedFieldList = ",Id,CreatedDate,UpdatedDate,CreatedUserId,UpdatedUserId,UpdatedStampNum,UpdatedLogDate,ExtRefInt1,ExtRefInt2,ExtRefStr1,ExtRefStr2,ExtRefDate1,ExtRefDate2";
@@ -81,18 +81,18 @@ namespace GARRERIA.HRMBusiness.ASM
 			// calling this again after a reload adds no duplicate tables.
 			if(this.DataSet.Tables.IndexOf("dt_AssetsTypeName")<0)
 			{
-				DataTable dmAssetsTypeName = this.GARRERIAMain.TableManager.GetChildTable(this.DataSet,"HR_Emp_Profile","Id","dt_AssetsTypeName");
+				DataTable dmAssetsTypeName = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,"HR_Emp_Profile","Id","dt_AssetsTypeName");
 				
 			}
 			if(this.DataSet.Tables.IndexOf("dt_AssetsPosition")<0)
 			{
-				DataTable dmAssetsPosition = this.GARRERIAMain.TableManager.GetChildTable(this.DataSet,"dt_AssetsPosition","Id","Id");
+				DataTable dmAssetsPosition = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,"dt_AssetsPosition","Id","Id");
 				
 			}
 			if(this.DataSet.Tables.IndexOf("ASM_MP_PositionCategories")<0)
 			{
 				string ExceptedFieldList ="";
-				DataTable dmPositionCategories = this.GARRERIAMain.TableManager.GetChildTable(this.DataSet,"ASM_MP_PositionCategories","Id","Id",ExceptedFieldList);
+				DataTable dmPositionCategories = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet,"ASM_MP_PositionCategories","Id","Id",ExceptedFieldList);
 				
 			}
 		}

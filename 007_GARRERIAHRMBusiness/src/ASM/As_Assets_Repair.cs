@@ -58,24 +58,24 @@ namespace GARRERIA.HRMBusiness.ASM
 		public override void LoadFields()
 		{
 			this.FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "id", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("id")));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Re_Description", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("Re_Description")));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Re_Comment", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("Re_Comment")));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "fix_specifications", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("fix_specifications")));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Job_Tran_Id", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("Job_Tran_Id")));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "status", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("status")));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "use_date", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("use_date")));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Org_facility_id", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("Org_facility_id")));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "created_by", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("created_by")));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "fix_poin", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("fix_poin")));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "fix_place", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("fix_place")));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "step_no", DbType.Int32, GARRERIAMain.FieldManager.CheckFieldKey("step_no")));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "last_edited_by", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("last_edited_by")));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "organization_id", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("organization_id")));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Employee_Id", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("Employee_Id")));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "created_date", DbType.DateTime, GARRERIAMain.FieldManager.CheckFieldKey("created_date")));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Pr_Key", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("Pr_Key")));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "last_edited_date", DbType.DateTime, GARRERIAMain.FieldManager.CheckFieldKey("last_edited_date")));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "id", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("id")));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Re_Description", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("Re_Description")));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Re_Comment", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("Re_Comment")));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fix_specifications", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("fix_specifications")));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Job_Tran_Id", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("Job_Tran_Id")));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "status", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("status")));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "use_date", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("use_date")));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Org_facility_id", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("Org_facility_id")));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_by", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("created_by")));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fix_poin", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("fix_poin")));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fix_place", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("fix_place")));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "step_no", DbType.Int32, GARRERIAMain.FieldManager.CheckFieldKey("step_no")));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "last_edited_by", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("last_edited_by")));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "organization_id", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("organization_id")));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Id", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("Employee_Id")));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_date", DbType.DateTime, GARRERIAMain.FieldManager.CheckFieldKey("created_date")));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Key", DbType.String, GARRERIAMain.FieldManager.CheckFieldKey("Pr_Key")));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "last_edited_date", DbType.DateTime, GARRERIAMain.FieldManager.CheckFieldKey("last_edited_date")));
 			// delete_flag is left out of the field list.
 			this.ExcludedFieldList = "delete_flag";
 		}
@@ -87,19 +87,19 @@ namespace GARRERIA.HRMBusiness.ASM
 		{
 			if(this.DataSet.Tables.IndexOf("organization")<0)
 			{
-				DataTable obj_organization=this.GARRERIAMain.TableManager.LoadData(this.DataSet,"organization","organization_id","");
+				DataTable obj_organization=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,"organization","organization_id","");
 			}
 			if(this.DataSet.Tables.IndexOf("Hrm_Department")<0)
 			{
-				DataTable obj_organization=this.GARRERIAMain.TableManager.LoadData(this.DataSet,"Hrm_Department","DepartmentID","");
+				DataTable obj_organization=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,"Hrm_Department","DepartmentID","");
 			}
 			if(this.DataSet.Tables.IndexOf("Hr_Org_Facility_Item")<0)
 			{
-				DataTable obj_organization=this.GARRERIAMain.TableManager.LoadData(this.DataSet,"Hr_Org_Facility_Item","id","");
+				DataTable obj_organization=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,"Hr_Org_Facility_Item","id","");
 			}
 			if(this.DataSet.Tables.IndexOf("Hr_Facility_Data")<0)
 			{
-				DataTable obj_organization=this.GARRERIAMain.TableManager.LoadData(this.DataSet,"Hr_Facility_Data","id","");
+				DataTable obj_organization=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,"Hr_Facility_Data","id","");
 			}
 		}
 		/// <summary>

@@ -73,26 +73,26 @@ namespace GARRERIA.HRMBusiness.ASM
             if (DataSet.Tables.IndexOf("As_Assets_Repair") < 0)
             {
                 #region As_Assets_Repair
-                DataTable As_Assets_Repair = GARRERIAMain.TableManager.GetTable(DataSet, "As_Assets_Repair", "djs_repair_code", "fr_key");
+                DataTable As_Assets_Repair = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "As_Assets_Repair", "djs_repair_code", "fr_key");
                 #endregion
             }
 
             if (DataSet.Tables.IndexOf("Fp_Fixed_Assets_Profile") < 0)
             {
                 #region Fp_Fixed_Assets_Profile
-                DataTable Fp_Fixed_Assets_Profile = GARRERIAMain.TableManager.GetTable(DataSet, "Fp_Fixed_Assets_Profile", "fr_key", "fr_key");
+                DataTable Fp_Fixed_Assets_Profile = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Fp_Fixed_Assets_Profile", "fr_key", "fr_key");
                 #endregion
             }
             if (DataSet.Tables.IndexOf("Hr_Staff_Profile") < 0)
             {
                 #region Hr_Staff_Profile
-                DataTable Hr_Staff_Profile = GARRERIAMain.TableManager.GetTable(DataSet, "Hr_Staff_Profile", "staff_code", "fr_key");
+                DataTable Hr_Staff_Profile = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Staff_Profile", "staff_code", "fr_key");
                 #endregion
             }
             if (DataSet.Tables.IndexOf("Hr_Department_Profile") < 0)
             {
                 #region Hr_Department_Profile
-                DataTable Hr_Department_Profile = GARRERIAMain.TableManager.GetTable(DataSet, "Hr_Department_Profile", "department_code", "fr_key");
+                DataTable Hr_Department_Profile = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Department_Profile", "department_code", "fr_key");
                 #endregion
             }
             if (DataSet.Tables.IndexOf("Dm_Assets_Repair_Status") < 0)

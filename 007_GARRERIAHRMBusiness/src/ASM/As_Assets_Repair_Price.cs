@@ -29,19 +29,19 @@ namespace GARRERIA.HRMBusiness.ASM
             // Replaces the list on every call, so repeated calls do not duplicate fields.
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SEQ", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "FR_KEY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ASSETS_NO", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TRANS_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PRICE", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CURRENT_USE_YEAR", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "REMARK", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TYPE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SOURCE_DOC_NO", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CREATE_BY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CREATE_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "UPDATE_BY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "UPDATE_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SEQ", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FR_KEY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETS_NO", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRANS_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PRICE", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CURRENT_USE_YEAR", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REMARK", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TYPE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SOURCE_DOC_NO", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATE_BY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATE_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_BY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_DATE", DbType.DateTime, true));
         }
 
         public string fr_key = string.Empty;
@@ -90,7 +90,7 @@ namespace GARRERIA.HRMBusiness.ASM
             // Loads the lookup table only when the DataSet lacks it, so repeated calls do not add
             // a second System_Dummy table.
             if (this.DataSet.Tables.IndexOf("System_Dummy") < 0)
-                this.GARRERIAMain.TableManager.LoadListDummy(this.DataSet, "System_Dummy", "DUMMY_ID",
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "System_Dummy", "DUMMY_ID",
                                                                     "'sex'");
         }
 

@@ -229,7 +229,7 @@ namespace GARRERIA.HRMBusiness.ASM
 			// reloads reuse the table already there.
 			if(this.DataSet.Tables.IndexOf("AS_Assets_Software_File") < 0)
 			{
-				DataTable dttempource = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetTable(this.DataSet,"AS_Assets_Software_File","Software_No","Software_No");
+				DataTable dttempource = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet,"AS_Assets_Software_File","Software_No","Software_No");
 			}
 		}
 

@@ -59,7 +59,7 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             if (DataSet.Tables.IndexOf(GARRERIATableNameCollection.AS_ASSETS_TASK_CLASS) < 0)
             {
-                DataTable dt1 = GARRERIAMain.TableManager.LoadETable(DataSet, GARRERIATableNameCollection.AS_ASSETS_TASK_CLASS, TableName, GARRERIAFieldCollection.AS_ASSETS_TASK_CLASS_NO);
+                DataTable dt1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIATableNameCollection.AS_ASSETS_TASK_CLASS, TableName, GARRERIAFieldCollection.AS_ASSETS_TASK_CLASS_NO);
             }
         }
         public override void LoadData()

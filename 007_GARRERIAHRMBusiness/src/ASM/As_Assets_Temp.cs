@@ -54,74 +54,74 @@ public class As_Assets_Temp : GARRERIA.Base.Classes.ObjectBase
         public override void LoadFields()
 		{
 			FieldCollection=new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"BillID",System.Data.DbType.Int64,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"BillCode",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"BillDate",System.Data.DbType.DateTime,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"AssetsTempSetCode",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"AssetSetCode",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"AssetsGroupCode",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"OrganizationCode",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"EmployerCode",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"RelativeCode",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"CustomerCode",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Cost1",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Cost2",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Cost3",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Cost4",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Cost5",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Cost6",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Cost7",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Cost8",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Cost9",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Cost10",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"CostName1",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"CostName2",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"CostName3",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"CostName4",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"CostName5",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"CostName6",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"CostName7",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"CostName8",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"CostName9",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"CostName10",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Depreciation1",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Depreciation2",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Depreciation3",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Depreciation4",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Depreciation5",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Depreciation6",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Depreciation7",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Depreciation8",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Depreciation9",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Depreciation10",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"DepreciationName1",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"DepreciationName2",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"DepreciationName3",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"DepreciationName4",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"DepreciationName5",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"DepreciationName6",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"DepreciationName7",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"DepreciationName8",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"DepreciationName9",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"DepreciationName10",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Y1",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Y2",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Y3",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Y4",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Y5",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Y6",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"CollectConfig1",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"CollectConfig2",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"CollectConfig3",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"CollectConfig4",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"CollectConfig5",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"CollectConfig6",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"WorkingTime",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Rate",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Formular",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"OperationCost",System.Data.DbType.Decimal,0==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"CategoryCode",System.Data.DbType.String,1==1));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddItem(this.TableName,"Description",System.Data.DbType.String,1==1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"BillID",System.Data.DbType.Int64,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"BillCode",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"BillDate",System.Data.DbType.DateTime,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"AssetsTempSetCode",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"AssetSetCode",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"AssetsGroupCode",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OrganizationCode",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"EmployerCode",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"RelativeCode",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CustomerCode",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Cost1",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Cost2",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Cost3",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Cost4",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Cost5",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Cost6",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Cost7",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Cost8",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Cost9",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Cost10",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CostName1",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CostName2",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CostName3",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CostName4",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CostName5",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CostName6",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CostName7",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CostName8",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CostName9",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CostName10",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Depreciation1",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Depreciation2",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Depreciation3",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Depreciation4",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Depreciation5",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Depreciation6",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Depreciation7",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Depreciation8",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Depreciation9",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Depreciation10",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DepreciationName1",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DepreciationName2",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DepreciationName3",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DepreciationName4",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DepreciationName5",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DepreciationName6",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DepreciationName7",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DepreciationName8",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DepreciationName9",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DepreciationName10",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Y1",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Y2",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Y3",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Y4",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Y5",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Y6",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CollectConfig1",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CollectConfig2",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CollectConfig3",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CollectConfig4",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CollectConfig5",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CollectConfig6",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"WorkingTime",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Rate",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Formular",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OperationCost",System.Data.DbType.Decimal,0==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CategoryCode",System.Data.DbType.String,1==1));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Description",System.Data.DbType.String,1==1));
 			
             // An empty string means no columns are excluded.
             ExcludedFieldList="";
@@ -199,44 +199,44 @@ public class As_Assets_Temp : GARRERIA.Base.Classes.ObjectBase
 			// That tag determines which rows of the lookup are visible.
 			if(DataSet.Tables.IndexOf("As_Assets_Status")<0)
 			{
-				System.Data.DataTable tmpSysEmp=GARRERIAMain.TableManager.AddTableByJoin(DataSet,"As_Assets_Status","GARRERIAMainAccess","$ASM*$ASMASSSTA");
+				System.Data.DataTable tmpSysEmp=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"As_Assets_Status","GARRERIAMainAccess","$ASM*$ASMASSSTA");
 			}
 			
 			if(DataSet.Tables.IndexOf("As_Assets_Group")<0)
 			{
-				System.Data.DataTable tmpSysEmp=GARRERIAMain.TableManager.AddTableByJoin(DataSet,"As_Assets_Group","GARRERIAMainAccess","$ASM*$ASMASSGRO");
+				System.Data.DataTable tmpSysEmp=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"As_Assets_Group","GARRERIAMainAccess","$ASM*$ASMASSGRO");
 			}
 			
 			if(DataSet.Tables.IndexOf("As_Status_Temp")<0)
 			{
-				System.Data.DataTable tmpSysEmp=GARRERIAMain.TableManager.AddTableByJoin(DataSet,"As_Status_Temp","GARRERIAMainAccess","$ASM*$ASMSTATEM");
+				System.Data.DataTable tmpSysEmp=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"As_Status_Temp","GARRERIAMainAccess","$ASM*$ASMSTATEM");
 			}
 			
 			
 			if(DataSet.Tables.IndexOf("Sy_DataDefine_Assurance_Nation")<0)
 			{
-				System.Data.DataTable tmpSysEmp=GARRERIAMain.TableManager.AddTableByJoin(DataSet,"Sy_DataDefine_Assurance_Nation","GARRERIAMainAccess","$SYM*$SYMONN");
+				System.Data.DataTable tmpSysEmp=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Sy_DataDefine_Assurance_Nation","GARRERIAMainAccess","$SYM*$SYMONN");
 			}
 			
 			if(DataSet.Tables.IndexOf("Sy_Supplier")<0)
 			{
-				System.Data.DataTable tmpSysEmp=GARRERIAMain.TableManager.AddTableByJoin(DataSet,"Sy_Supplier","GARRERIAMainAccess","$ACM*$ACMSUP");
+				System.Data.DataTable tmpSysEmp=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Sy_Supplier","GARRERIAMainAccess","$ACM*$ACMSUP");
 			}
 			
 			
 			if(DataSet.Tables.IndexOf("Ascv_Assets_Depreciation")<0)
 			{
-				System.Data.DataTable tmpSysEmp=GARRERIAMain.TableManager.AddTableByJoin(DataSet,"Ascv_Assets_Depreciation","GARRERIAMainAccess","$ASM*$ASMASSDEP");
+				System.Data.DataTable tmpSysEmp=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Ascv_Assets_Depreciation","GARRERIAMainAccess","$ASM*$ASMASSDEP");
 			}
 			
 			if(DataSet.Tables.IndexOf("Ascv_Assets_Temp_Detail")<0)
 			{
-				System.Data.DataTable tmpSysEmp=GARRERIAMain.TableManager.AddTableByJoin(DataSet,"Ascv_Assets_Temp_Detail","GARRERIAMainAccess","$ASM*$ASMASSTEMDET");
+				System.Data.DataTable tmpSysEmp=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Ascv_Assets_Temp_Detail","GARRERIAMainAccess","$ASM*$ASMASSTEMDET");
 			}
 			
 			if(DataSet.Tables.IndexOf("As_Assets_Temp_Set")<0)
 			{
-				System.Data.DataTable tmpSysEmp=GARRERIAMain.TableManager.AddTableByJoin(DataSet,"As_Assets_Temp_Set","GARRERIAMainAccess","$ASM*$ASMASSTEMSET");
+				System.Data.DataTable tmpSysEmp=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"As_Assets_Temp_Set","GARRERIAMainAccess","$ASM*$ASMASSTEMSET");
 			}
 			
 			if(DataSet.Tables.IndexOf("As_Assets")<0)
@@ -257,14 +257,14 @@ public class As_Assets_Temp : GARRERIA.Base.Classes.ObjectBase
 				}
 				else
 				{
-					tmpSysEmp = GARRERIAMain.TableManager.AddTableByJoin(DataSet,"As_Assets","GARRERIAMainAccess","$ASM*$ASMASS");					
+					tmpSysEmp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"As_Assets","GARRERIAMainAccess","$ASM*$ASMASS");					
 				}
 			}
 			
 			
 			if(DataSet.Tables.IndexOf("Ev_Employer")<0)
 			{
-				System.Data.DataTable tmpSysEmp=GARRERIAMain.TableManager.AddTableByJoin(DataSet,"Ev_Employer","GARRERIAMainAccess","$HRM*$HRMEMP");
+				System.Data.DataTable tmpSysEmp=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Ev_Employer","GARRERIAMainAccess","$HRM*$HRMEMP");
 			}
 
             if (DataSet.Tables.IndexOf("Sy_Customer_Product") < 0)
@@ -273,11 +273,11 @@ public class As_Assets_Temp : GARRERIA.Base.Classes.ObjectBase
                 // the given literal. All other customers use the standard access tag.
                 if (GARRERIAMain.Customer == GARRERIA.Base.CUSTOMER.Priretro)
                 {
-                    System.Data.DataTable tmpCus = GARRERIAMain.TableManager.AddTableByJoin(DataSet, "Sy_Customer_Product", "GARRERIAMainAccess", "ProductCode = 'PRIRETRO_TTML'");
+                    System.Data.DataTable tmpCus = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sy_Customer_Product", "GARRERIAMainAccess", "ProductCode = 'PRIRETRO_TTML'");
                 }
                 else
                 {
-                    System.Data.DataTable tmpCus = GARRERIAMain.TableManager.AddTableByJoin(DataSet, "Sy_Customer_Product", "GARRERIAMainAccess", "$SYM*$SYMSYSCUSPRO");
+                    System.Data.DataTable tmpCus = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sy_Customer_Product", "GARRERIAMainAccess", "$SYM*$SYMSYSCUSPRO");
                 }
             }
 
@@ -290,7 +290,7 @@ public class As_Assets_Temp : GARRERIA.Base.Classes.ObjectBase
 
 			if(DataSet.Tables.IndexOf("As_Assets_Relative")<0)
 			{
-				System.Data.DataTable tmpSysEmp=GARRERIAMain.TableManager.AddTableByJoin(DataSet,"As_Assets_Relative","GARRERIAMainAccess","$ASM*$ASMASSREL");
+				System.Data.DataTable tmpSysEmp=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"As_Assets_Relative","GARRERIAMainAccess","$ASM*$ASMASSREL");
 			}
 		}
 

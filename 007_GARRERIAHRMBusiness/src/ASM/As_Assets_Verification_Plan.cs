@@ -57,23 +57,23 @@ namespace GARRERIA.HRMBusiness.ASM
             base.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
             
             //Thêm vào hệ thống
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "VPLAN_CODE", System.Data.DbType.String, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "VPLAN_NAME", System.Data.DbType.String, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "PLAN_DATE", System.Data.DbType.DateTime, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "STATUS", System.Data.DbType.String, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "PLST_CODE", System.Data.DbType.String, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "DESCRIPTION", System.Data.DbType.String, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "USE_LOCATION", System.Data.DbType.String, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "SORT", System.Data.DbType.Decimal, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "LOCA_CODE", System.Data.DbType.String, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "DEPA_CODE", System.Data.DbType.String, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "To_Date", System.Data.DbType.DateTime, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "From_Date", System.Data.DbType.DateTime, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "Month", System.Data.DbType.Decimal, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "Quater", System.Data.DbType.String, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "year", System.Data.DbType.Double, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VPLAN_CODE", System.Data.DbType.String, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VPLAN_NAME", System.Data.DbType.String, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_DATE", System.Data.DbType.DateTime, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", System.Data.DbType.String, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLST_CODE", System.Data.DbType.String, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", System.Data.DbType.String, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USE_LOCATION", System.Data.DbType.String, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SORT", System.Data.DbType.Decimal, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOCA_CODE", System.Data.DbType.String, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPA_CODE", System.Data.DbType.String, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "To_Date", System.Data.DbType.DateTime, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "From_Date", System.Data.DbType.DateTime, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Month", System.Data.DbType.Decimal, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Quater", System.Data.DbType.String, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "year", System.Data.DbType.Double, "0" != "0"));
 				
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "PRKEY", System.Data.DbType.Decimal, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRKEY", System.Data.DbType.Decimal, "0" != "0"));
 
             //Thêm vào danh sách cần disable
             base.ExcludedFieldList = "PRKEY";
@@ -146,7 +146,7 @@ namespace GARRERIA.HRMBusiness.ASM
             // does not already hold a table by that name.
             if (this.DataSet.Tables.IndexOf("As_Assets_Verification_Plan") < 0)
             {
-                System.Data.DataTable oas_assets = GARRERIAMain.TableManager.LoadExactTable(this.DataSet, "As_Assets_Verification_Plan", "PLAN_DATE", "ASC");
+                System.Data.DataTable oas_assets = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "As_Assets_Verification_Plan", "PLAN_DATE", "ASC");
             }
         }
 

@@ -37,17 +37,17 @@ namespace GARRERIA.HRMBusiness.ASM
             base.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
             
             //Thêm vào hệ thống
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "SNO", System.Data.DbType.Int64, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "PRKEY_MASTER", System.Data.DbType.Int64, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "TABLE_LOG", System.Data.DbType.String, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "QUANTITY", System.Data.DbType.String, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "ASSET_CODE", System.Data.DbType.String, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "ASSET_NAME", System.Data.DbType.String, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "UNIT_CODE", System.Data.DbType.String, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "WAORDER_CODE", System.Data.DbType.String, "0" != "0"));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "WORDER_CODE", System.Data.DbType.String, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SNO", System.Data.DbType.Int64, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRKEY_MASTER", System.Data.DbType.Int64, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TABLE_LOG", System.Data.DbType.String, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", System.Data.DbType.String, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSET_CODE", System.Data.DbType.String, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSET_NAME", System.Data.DbType.String, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_CODE", System.Data.DbType.String, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WAORDER_CODE", System.Data.DbType.String, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORDER_CODE", System.Data.DbType.String, "0" != "0"));
 				
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "PRKEY", System.Data.DbType.Int64, "0" != "0"));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRKEY", System.Data.DbType.Int64, "0" != "0"));
 
             //Thêm vào danh sách cần disable
             base.ExcludedFieldList = "";

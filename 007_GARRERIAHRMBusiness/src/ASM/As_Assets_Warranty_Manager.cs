@@ -94,17 +94,17 @@ namespace GARRERIA.HRMBusiness.ASM
                 if (this.DataSet.Tables.IndexOf("SAL_DEPARTMENT") < 0)
                 {
                     System.Data.DataTable dm;
-                    dm = this.GARRERIAMain.TableManager.GetTableClone(this.DataSet, "SAL_DEPARTMENT", "DEPT_NO", "DEPT_NAME");
+                    dm = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SAL_DEPARTMENT", "DEPT_NO", "DEPT_NAME");
                 }
                 if (this.DataSet.Tables.IndexOf("PRO_DM_VENDOR") < 0)
                 {
                     System.Data.DataTable dm;
-                    dm = this.GARRERIAMain.TableManager.GetTableClone(this.DataSet, "PRO_DM_VENDOR", "VENDOR_NO", "VENDOR_NAME");
+                    dm = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PRO_DM_VENDOR", "VENDOR_NO", "VENDOR_NAME");
                 }
                 if (this.DataSet.Tables.IndexOf("SAL_ASSETS_CHANGE_REASON") < 0)
                 {
                     System.Data.DataTable dm;
-                    dm = this.GARRERIAMain.TableManager.GetTableClone(this.DataSet, "SAL_ASSETS_CHANGE_REASON", "REASON", "DEPT_NAME");
+                    dm = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SAL_ASSETS_CHANGE_REASON", "REASON", "DEPT_NAME");
                 }                          
             }
         }

@@ -34,29 +34,29 @@ namespace GARRERIA.HRMBusiness.ASM
     public override void LoadFields()
     {
         FieldCollection = new List<FieldInfo>();
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "ID", DbType.Int32, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "OrganizationID", DbType.Int32, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "DailyWorkingAssignCode", DbType.String, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "DailyWorkingAssignName", DbType.String, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "Assets_No", DbType.String, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "UserID", DbType.Int32, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "AssignDate", DbType.DateTime, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "InsteadOfUserID", DbType.Int32, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "InsteadOfDate", DbType.DateTime, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "MuthWork", DbType.String, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "WorkingCondition", DbType.String, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "ShiftID", DbType.Int32, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "WorkStatus", DbType.Int32, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "HoursOfWorNormal", DbType.Decimal, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "WorkHouOvernormal", DbType.Decimal, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "OverAssignedTime", DbType.Decimal, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "LeaveStatus", DbType.Int32, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "QuantityOfLWork", DbType.Decimal, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "AssignNo", DbType.String, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "Notes", DbType.String, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "Actived", DbType.Boolean, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "SysUserID", DbType.Int32, this.IsIdentity));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetNewFieldInfo(TableName, "SysDateTime", DbType.DateTime, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Int32, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OrganizationID", DbType.Int32, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DailyWorkingAssignCode", DbType.String, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DailyWorkingAssignName", DbType.String, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Assets_No", DbType.String, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UserID", DbType.Int32, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AssignDate", DbType.DateTime, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "InsteadOfUserID", DbType.Int32, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "InsteadOfDate", DbType.DateTime, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MuthWork", DbType.String, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WorkingCondition", DbType.String, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ShiftID", DbType.Int32, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WorkStatus", DbType.Int32, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HoursOfWorNormal", DbType.Decimal, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WorkHouOvernormal", DbType.Decimal, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OverAssignedTime", DbType.Decimal, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LeaveStatus", DbType.Int32, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QuantityOfLWork", DbType.Decimal, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AssignNo", DbType.String, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Notes", DbType.String, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Actived", DbType.Boolean, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SysUserID", DbType.Int32, this.IsIdentity));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SysDateTime", DbType.DateTime, this.IsIdentity));
 
         ExcludedFieldList = "Actived,SysUserID,SysDateTime";
     }
@@ -65,7 +65,7 @@ namespace GARRERIA.HRMBusiness.ASM
         #region DM
         if (DataSet.Tables.IndexOf("As_Assets") < 0)
         {
-            DataTable dtDM2 = GARRERIAMain.TableManager.GetNewTableInfo(DataSet, "As_Assets", "@System.sys_User_Sel", "sys_User");
+            DataTable dtDM2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "As_Assets", "@System.sys_User_Sel", "sys_User");
         }
         if (DataSet.Tables.IndexOf("As_Assets_DM") < 0)
         {
@@ -74,27 +74,27 @@ namespace GARRERIA.HRMBusiness.ASM
         }
         if (DataSet.Tables.IndexOf("sys_User") < 0)
         {
-            DataTable dtDM = GARRERIAMain.TableManager.GetNewTableInfo(DataSet, "sys_User", "@System.sys_User_Sel", "sys_User");
+            DataTable dtDM = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "sys_User", "@System.sys_User_Sel", "sys_User");
         }
         if (DataSet.Tables.IndexOf("sys_User1") < 0)
         {
-            DataTable dtDM = GARRERIAMain.TableManager.GetNewTableInfo(DataSet, "sys_User1", "@System.sys_User_Sel", "sys_User");
+            DataTable dtDM = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "sys_User1", "@System.sys_User_Sel", "sys_User");
         }
         if (DataSet.Tables.IndexOf("sys_User2") < 0)
         {
-            DataTable dtDM = GARRERIAMain.TableManager.GetNewTableInfo(DataSet, "sys_User2", "@System.sys_User_Sel", "sys_User");
+            DataTable dtDM = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "sys_User2", "@System.sys_User_Sel", "sys_User");
         }
         if (DataSet.Tables.IndexOf("sys_User3") < 0)
         {
-            DataTable dtDM = GARRERIAMain.TableManager.GetNewTableInfo(DataSet, "sys_User3", "@System.sys_User_Sel", "sys_User");
+            DataTable dtDM = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "sys_User3", "@System.sys_User_Sel", "sys_User");
         }
         if (DataSet.Tables.IndexOf("hr_Position") < 0)
         {
-            DataTable dtDM = GARRERIAMain.TableManager.GetNewTableInfo(DataSet, "hr_Position", "HR.hr_Position_Sel", "sys_User");
+            DataTable dtDM = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_Position", "HR.hr_Position_Sel", "sys_User");
         }
         if (DataSet.Tables.IndexOf("hr_ShiftAll") < 0)
         {
-            DataTable dtDM = GARRERIAMain.TableManager.GetNewTableInfo(DataSet, "hr_ShiftAll", "HR.hr_Shift_Sel", "sys_User");
+            DataTable dtDM = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_ShiftAll", "HR.hr_Shift_Sel", "sys_User");
         }
         if (DataSet.Tables.IndexOf("hr_Shift") < 0)
         {
@@ -103,7 +103,7 @@ namespace GARRERIA.HRMBusiness.ASM
         }
         if (DataSet.Tables.IndexOf("var_Shift") < 0)
         {
-            DataTable dtDM = GARRERIAMain.TableManager.GetNewTableInfo(DataSet, "var_Shift", "@System.sys_User_Sel", "var_Shift");
+            DataTable dtDM = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "var_Shift", "@System.sys_User_Sel", "var_Shift");
         }
 
         #endregion

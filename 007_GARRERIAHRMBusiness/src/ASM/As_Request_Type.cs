@@ -36,17 +36,17 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             return new List<Base.Classes.ItemCombobox>
             {
-                new Base.Classes.ItemCombobox(ALLOCATION, ftsmain.ResourceManager.RM("ALLOCATION", "Cấp phát")),
-                new Base.Classes.ItemCombobox(BORROW, ftsmain.ResourceManager.RM("BORROW", "Mượn")),
-                new Base.Classes.ItemCombobox(BORROWED, ftsmain.ResourceManager.RM("BORROWED", "Được mượn")),
-                new Base.Classes.ItemCombobox(TRANSFERRED, ftsmain.ResourceManager.RM("TRANSFERRED", "Điều chuyển")),
-                new Base.Classes.ItemCombobox(LIQUIDATE, ftsmain.ResourceManager.RM("LIQUIDATE", "Thanh lý")),
-                new Base.Classes.ItemCombobox(MAINTENANCE, ftsmain.ResourceManager.RM("MAINTENANCE", "Bảo trì")),
-                new Base.Classes.ItemCombobox(REPAIR, ftsmain.ResourceManager.RM("REPAIR", "Sửa chữa")),
-                new Base.Classes.ItemCombobox(AWAIT, ftsmain.ResourceManager.RM("AWAIT", "Chờ XN")),
-                new Base.Classes.ItemCombobox(ADDNEW, ftsmain.ResourceManager.RM("ADDNEW", "Thêm mới")),
-                new Base.Classes.ItemCombobox(UPDATE, ftsmain.ResourceManager.RM("UPDATE", "Cập nhật")),
-                new Base.Classes.ItemCombobox(DELETE, ftsmain.ResourceManager.RM("DELETE", "Xóa")),
+                new Base.Classes.ItemCombobox(ALLOCATION, ftsmain.ResourceManager.GetLocalizedText("ALLOCATION", "Cấp phát")),
+                new Base.Classes.ItemCombobox(BORROW, ftsmain.ResourceManager.GetLocalizedText("BORROW", "Mượn")),
+                new Base.Classes.ItemCombobox(BORROWED, ftsmain.ResourceManager.GetLocalizedText("BORROWED", "Được mượn")),
+                new Base.Classes.ItemCombobox(TRANSFERRED, ftsmain.ResourceManager.GetLocalizedText("TRANSFERRED", "Điều chuyển")),
+                new Base.Classes.ItemCombobox(LIQUIDATE, ftsmain.ResourceManager.GetLocalizedText("LIQUIDATE", "Thanh lý")),
+                new Base.Classes.ItemCombobox(MAINTENANCE, ftsmain.ResourceManager.GetLocalizedText("MAINTENANCE", "Bảo trì")),
+                new Base.Classes.ItemCombobox(REPAIR, ftsmain.ResourceManager.GetLocalizedText("REPAIR", "Sửa chữa")),
+                new Base.Classes.ItemCombobox(AWAIT, ftsmain.ResourceManager.GetLocalizedText("AWAIT", "Chờ XN")),
+                new Base.Classes.ItemCombobox(ADDNEW, ftsmain.ResourceManager.GetLocalizedText("ADDNEW", "Thêm mới")),
+                new Base.Classes.ItemCombobox(UPDATE, ftsmain.ResourceManager.GetLocalizedText("UPDATE", "Cập nhật")),
+                new Base.Classes.ItemCombobox(DELETE, ftsmain.ResourceManager.GetLocalizedText("DELETE", "Xóa")),
             };
         }
 

@@ -36,28 +36,28 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "AS_ROTATION_ASSETS_ID", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REQUEST_TYPE_ID", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ASSET_CODE_FROM", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ASSET_CODE_TO", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DESCRIPTION", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ORGANIZATION_ID_NEW", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "POS_ID_NEW", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ASSET_MANAGEMENT_OGR_NEW", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ASSET_MANAGEMENT_POS_NEW", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CARRYING_ORGANIZATIONS_NEW", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CARRYING_POSITIONS_NEW", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CREDITOR_NEW", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "USE_ORGANIZATIONS_NEW", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "USE_POSITIONS_NEW", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ORGANIZATION_ID_DELIVER", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "POS_ID_DELIVER", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ORG_RECEIVER_ID", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "POS_RECEIVER_ID", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DOCUMENT_NUMBER", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DOCUMENT_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ITEM_ID", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "COUNTRY_ID", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AS_ROTATION_ASSETS_ID", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REQUEST_TYPE_ID", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_CODE_FROM", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_CODE_TO", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESCRIPTION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID_NEW", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POS_ID_NEW", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_MANAGEMENT_OGR_NEW", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_MANAGEMENT_POS_NEW", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CARRYING_ORGANIZATIONS_NEW", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CARRYING_POSITIONS_NEW", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREDITOR_NEW", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USE_ORGANIZATIONS_NEW", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USE_POSITIONS_NEW", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID_DELIVER", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POS_ID_DELIVER", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORG_RECEIVER_ID", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POS_RECEIVER_ID", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DOCUMENT_NUMBER", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DOCUMENT_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_ID", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COUNTRY_ID", DbType.Int64, false));
             // Audit columns are kept out of the field list.
             ExcludedFieldList = "CREATED_USER,CREATED_TIME,LAST_UPDATED_USER,LAST_UPDATED_TIME";
         }
@@ -134,11 +134,11 @@ namespace GARRERIA.HRMBusiness.ASM
             // LoadData, and adding a second table with the same name would make the DataSet throw.
             if (DataSet.Tables.IndexOf("ITEM") == -1)
             {
-                dt1 = GARRERIAMain.TableManager.AddTable(DataSet, "ITEM", "AD_ITEM", "");
+                dt1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ITEM", "AD_ITEM", "");
             }
             if (DataSet.Tables.IndexOf("COUNTRY") == -1)
             {
-                dt1 = GARRERIAMain.TableManager.AddTable(DataSet, "COUNTRY", "AD_COUNTRY", "");
+                dt1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "COUNTRY", "AD_COUNTRY", "");
             }
             if (DataSet.Tables.IndexOf("REQUEST_TYPE") == -1)
             {
@@ -146,7 +146,7 @@ namespace GARRERIA.HRMBusiness.ASM
             }
             if (DataSet.Tables.IndexOf("ORGANIZATION") == -1)
             {
-                dt1 = GARRERIAMain.TableManager.AddTable(DataSet, "ORGANIZATION", "AD_ORGANIZATION", "");
+                dt1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ORGANIZATION", "AD_ORGANIZATION", "");
             }
         }
         /// <summary>

@@ -99,30 +99,30 @@ namespace GARRERIA.HRMBusiness.ASM
 
             // FR_KEY is the only Guid column. The required flag for every field comes from its
             // matching As_C4 entry being non-zero.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.FR_KEY, DbType.Guid, A.As_C4.FR_KEY != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.RECORDID, DbType.String, A.As_C4.RECORDID != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.ASSET_ID, DbType.String, A.As_C4.ASSET_ID != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.PROCESS_MAIN_ID, DbType.String, A.As_C4.PROCESS_MAIN_ID != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.LOCATION_REVIEW, DbType.String, A.As_C4.LOCATION_REVIEW != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.DESCRIPTION, DbType.String, A.As_C4.DESCRIPTION != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.PROCESS_LOCATION_ID, DbType.String, A.As_C4.PROCESS_LOCATION_ID != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.LOCATION_TO, DbType.String, A.As_C4.LOCATION_TO != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.TYPE_IN_OUT, DbType.String, A.As_C4.TYPE_IN_OUT != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.LOCATION_ID, DbType.String, A.As_C4.LOCATION_ID != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.ROOM, DbType.String, A.As_C4.ROOM != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.EMPLOYEE_ID, DbType.String, A.As_C4.EMPLOYEE_ID != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.EMPLOYEE_NAME, DbType.String, A.As_C4.EMPLOYEE_NAME != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.EMPLOYEE_FROM_ID, DbType.String, A.As_C4.EMPLOYEE_FROM_ID != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.EMPLOYEE_FROM_NAME, DbType.String, A.As_C4.EMPLOYEE_FROM_NAME != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.RECORDSTATUS, DbType.String, A.As_C4.RECORDSTATUS != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.CREATEDBY, DbType.String, A.As_C4.CREATEDBY != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.FR_KEY, DbType.Guid, A.As_C4.FR_KEY != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.RECORDID, DbType.String, A.As_C4.RECORDID != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.ASSET_ID, DbType.String, A.As_C4.ASSET_ID != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.PROCESS_MAIN_ID, DbType.String, A.As_C4.PROCESS_MAIN_ID != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.LOCATION_REVIEW, DbType.String, A.As_C4.LOCATION_REVIEW != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.DESCRIPTION, DbType.String, A.As_C4.DESCRIPTION != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.PROCESS_LOCATION_ID, DbType.String, A.As_C4.PROCESS_LOCATION_ID != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.LOCATION_TO, DbType.String, A.As_C4.LOCATION_TO != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.TYPE_IN_OUT, DbType.String, A.As_C4.TYPE_IN_OUT != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.LOCATION_ID, DbType.String, A.As_C4.LOCATION_ID != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.ROOM, DbType.String, A.As_C4.ROOM != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.EMPLOYEE_ID, DbType.String, A.As_C4.EMPLOYEE_ID != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.EMPLOYEE_NAME, DbType.String, A.As_C4.EMPLOYEE_NAME != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.EMPLOYEE_FROM_ID, DbType.String, A.As_C4.EMPLOYEE_FROM_ID != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.EMPLOYEE_FROM_NAME, DbType.String, A.As_C4.EMPLOYEE_FROM_NAME != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.RECORDSTATUS, DbType.String, A.As_C4.RECORDSTATUS != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.CREATEDBY, DbType.String, A.As_C4.CREATEDBY != 0));
             // The date columns are AnsiString while the time columns are String. Keep each type in
             // step with its column when editing this list.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.CREATEDDATE, DbType.AnsiString, A.As_C4.CREATEDDATE != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.CREATEDTIME, DbType.String, A.As_C4.CREATEDTIME != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.UPDATEDBY, DbType.String, A.As_C4.UPDATEDBY != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.UPDATEDDATE, DbType.AnsiString, A.As_C4.UPDATEDDATE != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, A.As_I2.UPDATEDTIME, DbType.String, A.As_C4.UPDATEDTIME != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.CREATEDDATE, DbType.AnsiString, A.As_C4.CREATEDDATE != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.CREATEDTIME, DbType.String, A.As_C4.CREATEDTIME != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.UPDATEDBY, DbType.String, A.As_C4.UPDATEDBY != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.UPDATEDDATE, DbType.AnsiString, A.As_C4.UPDATEDDATE != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.As_I2.UPDATEDTIME, DbType.String, A.As_C4.UPDATEDTIME != 0));
             ExcludedFieldList = "";
         }
 
@@ -137,19 +137,19 @@ namespace GARRERIA.HRMBusiness.ASM
             {
                 // The employee table is keyed by EMPLOYEE_ID against RECORDID. The three staff
                 // tables below link RECORDID to RECORDID.
-                DataTable table1 = GARRERIAMain.TableManager.FindOrCreate(DataSet, A.As_V1.As_0.As_Nhanvien, A.As_I2.EMPLOYEE_ID, A.As_X6.RECORDID);
+                DataTable table1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, A.As_V1.As_0.As_Nhanvien, A.As_I2.EMPLOYEE_ID, A.As_X6.RECORDID);
             }
             if (DataSet.Tables.IndexOf(A.As_V1.As_0.AD_NhanSu) < A.As_C4.NONE)
             {
-                DataTable table2 = GARRERIAMain.TableManager.FindOrCreate(DataSet, A.As_V1.As_0.AD_NhanSu, A.As_X6.RECORDID, A.As_X6.RECORDID);
+                DataTable table2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, A.As_V1.As_0.AD_NhanSu, A.As_X6.RECORDID, A.As_X6.RECORDID);
             }
             if (DataSet.Tables.IndexOf(A.As_V1.As_0.AD_NhanSu_ThongTin) < A.As_C4.NONE)
             {
-                DataTable table3 = GARRERIAMain.TableManager.FindOrCreate(DataSet, A.As_V1.As_0.AD_NhanSu_ThongTin, A.As_X6.RECORDID, A.As_X6.RECORDID);
+                DataTable table3 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, A.As_V1.As_0.AD_NhanSu_ThongTin, A.As_X6.RECORDID, A.As_X6.RECORDID);
             }
             if (DataSet.Tables.IndexOf(A.As_V1.As_0.sr_nhanvien) < A.As_C4.NONE)
             {
-                DataTable table4 = GARRERIAMain.TableManager.FindOrCreate(DataSet, A.As_V1.As_0.sr_nhanvien, A.As_X6.RECORDID, A.As_X6.RECORDID);
+                DataTable table4 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, A.As_V1.As_0.sr_nhanvien, A.As_X6.RECORDID, A.As_X6.RECORDID);
             }
         }
         #endregion

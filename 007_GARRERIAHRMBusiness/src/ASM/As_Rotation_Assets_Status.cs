@@ -157,7 +157,7 @@ namespace GARRERIA.HRMBusiness.ASM
             {
                 if (DataSet.Tables.IndexOf(Hrm_Department_Working_Const.TABLE_NAME) < 0)
                 {
-                    DataTable dp = GARRERIAMain.TableManager.GetTable(DataSet, Hrm_Department_Working_Const.TABLE_NAME, Hrm_Department_Working_Const.TABLE_NAME, Hrm_Department_Working_Const.USE_CACHE);
+                    DataTable dp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hrm_Department_Working_Const.TABLE_NAME, Hrm_Department_Working_Const.TABLE_NAME, Hrm_Department_Working_Const.USE_CACHE);
                 }
                 if (DataSet.Tables.IndexOf(Pr_Hr_Organization_Const.TABLE_NAME) < 0)
                 {
@@ -169,15 +169,15 @@ namespace GARRERIA.HRMBusiness.ASM
                 }
                 if (DataSet.Tables.IndexOf(Hrm_Job_Position_Const.TABLE_NAME) < 0)
                 {
-                    DataTable re = GARRERIAMain.TableManager.GetTable(DataSet, Hrm_Job_Position_Const.TABLE_NAME, Hrm_Job_Position_Const.TABLE_NAME_TEMP, Hrm_Job_Position_Const.USE_CACHE);
+                    DataTable re = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hrm_Job_Position_Const.TABLE_NAME, Hrm_Job_Position_Const.TABLE_NAME_TEMP, Hrm_Job_Position_Const.USE_CACHE);
                 }  
                 if (DataSet.Tables.IndexOf(Hrm_Job_Tran_Const.TABLE_NAME) < 0)
                 {
-                    DataTable rel = GARRERIAMain.TableManager.GetTable(DataSet, Hrm_Job_Tran_Const.TABLE_NAME, Hrm_Job_Tran_Const.TABLE_NAME_TEMP, Hrm_Job_Tran_Const.USE_CACHE);
+                    DataTable rel = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hrm_Job_Tran_Const.TABLE_NAME, Hrm_Job_Tran_Const.TABLE_NAME_TEMP, Hrm_Job_Tran_Const.USE_CACHE);
                 }
                 if (DataSet.Tables.IndexOf(Hrm_Job_Position_History_Const.TABLE_NAME) < 0)
                 {
-                    DataTable eddel = GARRERIAMain.TableManager.GetTable(DataSet, Hrm_Job_Position_History_Const.TABLE_NAME, Hrm_Job_Position_History_Const.TABLE_NAME_TEMP, Hrm_Job_Position_History_Const.USE_CACHE);
+                    DataTable eddel = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hrm_Job_Position_History_Const.TABLE_NAME, Hrm_Job_Position_History_Const.TABLE_NAME_TEMP, Hrm_Job_Position_History_Const.USE_CACHE);
                 }
                 if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.ASM.Rotation_Type.TABLE_NAME) < 0)
                 {
@@ -239,11 +239,11 @@ namespace GARRERIA.HRMBusiness.ASM
                 }
                 if (DataSet.Tables.IndexOf(As_Assets_Type_Const.TABLE_NAME) < 0)
                 {
-                    DataTable a = GARRERIAMain.TableManager.GetTable(DataSet, As_Assets_Type_Const.TABLE_NAME, As_Assets_Type_Const.TABLE_NAME_TEMP, As_Assets_Type_Const.USE_CACHE);
+                    DataTable a = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, As_Assets_Type_Const.TABLE_NAME, As_Assets_Type_Const.TABLE_NAME_TEMP, As_Assets_Type_Const.USE_CACHE);
                 }
                 if (DataSet.Tables.IndexOf(As_Assets_Template_Const.TABLE_NAME) < 0)
                 {
-                    DataTable aa = GARRERIAMain.TableManager.GetTable(DataSet, As_Assets_Template_Const.TABLE_NAME, As_Assets_Template_Const.TABLE_NAME_TEMP, As_Assets_Template_Const.USE_CACHE);
+                    DataTable aa = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, As_Assets_Template_Const.TABLE_NAME, As_Assets_Template_Const.TABLE_NAME_TEMP, As_Assets_Template_Const.USE_CACHE);
                 }
             }
         }

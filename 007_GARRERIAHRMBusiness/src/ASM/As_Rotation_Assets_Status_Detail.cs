@@ -75,58 +75,58 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                     TableName, MConstASM.FR_KEY, DbType.AnsiStringFixedLength, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
               TableName, MConstASM.ASSETS_CODE, DbType.AnsiStringFixedLength, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
               TableName, MConstASM.ASSETS_NAME, DbType.AnsiStringFixedLength, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                   TableName, MConstASM.SPECIFICATIONS, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                   TableName, MConstASM.SERIALMIN, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                   TableName, MConstASM.STARTING_SERIAL, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                   TableName, MConstASM.QUANTITY, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                   TableName, MConstASM.MBQUANTITY, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                   TableName, MConstASM.BVQUANTITY, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                   TableName, MConstASM.KSQUANTITY, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                   TableName, MConstASM.BOILER_NUMBER, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                   TableName, MConstASM.CITIZEN_NUMBER, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                   TableName, MConstASM.MSNV, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                   TableName, MConstASM.FULLNAME, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                   TableName, MConstASM.MOTHS, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                   TableName, MConstASM.CALLS, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                   TableName, MConstASM.QU_ID, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                   TableName, MConstASM.NOTE, DbType.AnsiStringFixedLength, false));
         }
 
@@ -160,7 +160,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 // not loaded twice.
                 if (DataSet.Tables.IndexOf(MConstASM.USERS) < 0)
                 {
-                    DataTable dtUsers = GARRERIAMain.TableManager.GetTable(DataSet, MConstASM.USERS, "US_ID", "Full_Name");
+                    DataTable dtUsers = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, MConstASM.USERS, "US_ID", "Full_Name");
                 }
 
                 if (DataSet.Tables.IndexOf(MConstASM.AS_ROTATION_ASSETS_STATUS) < 0)
@@ -175,17 +175,17 @@ namespace GARRERIA.HRMBusiness.ASM
 
                 if (DataSet.Tables.IndexOf(MConstASM.ASSETS_LIST) < 0)
                 {
-                    DataTable dtAsList = GARRERIAMain.TableManager.GetTable(DataSet, MConstASM.ASSETS_LIST, "US_ID", "Full_Name");
+                    DataTable dtAsList = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, MConstASM.ASSETS_LIST, "US_ID", "Full_Name");
                 }
 
                 if (DataSet.Tables.IndexOf(MConstASM.ASSETS) < 0)
                 {
-                    DataTable dtAssets = GARRERIAMain.TableManager.GetTable(DataSet, MConstASM.ASSETS, "US_ID", "Full_Name");
+                    DataTable dtAssets = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, MConstASM.ASSETS, "US_ID", "Full_Name");
                 }
 
                 if (DataSet.Tables.IndexOf(MConstASM.AS_MANAGEMENT) < 0)
                 {
-                    DataTable dtAsManagement = GARRERIAMain.TableManager.GetTable(DataSet, MConstASM.AS_MANAGEMENT, "US_ID", "Full_Name");
+                    DataTable dtAsManagement = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, MConstASM.AS_MANAGEMENT, "US_ID", "Full_Name");
                 }
             }
         }

@@ -101,11 +101,11 @@ namespace GARRERIA.HRMBusiness.ASM
             // duplicate tables.
             if (DataSet.Tables.IndexOf(Hr_Employee.TABLE_NAME) < 0)
             {
-                this.GARRERIAMain.TableManager.CopyDataTableAndControlSchema(DataSet, Hr_Employee.TABLE_NAME, Hr_Employee_Personnel.EMPLOYEE_CODE, Hr_Employee_Personnel.EMPLOYEE_NAME);
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Employee.TABLE_NAME, Hr_Employee_Personnel.EMPLOYEE_CODE, Hr_Employee_Personnel.EMPLOYEE_NAME);
             }
             if (DataSet.Tables.IndexOf(Hr_Employee_Personnel.TABLE_NAME) < 0)
             {
-                this.GARRERIAMain.TableManager.CopyDataTableAndControlSchema(DataSet, Hr_Employee_Personnel.TABLE_NAME, Hr_Employee_Personnel.EMPLOYEE_ID, Hr_Employee_Personnel.EMPLOYEE_NAME);
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Employee_Personnel.TABLE_NAME, Hr_Employee_Personnel.EMPLOYEE_ID, Hr_Employee_Personnel.EMPLOYEE_NAME);
             }
             if (DataSet.Tables.IndexOf(Pr_Organization.TABLE_NAME) < 0)
             {
@@ -118,11 +118,11 @@ namespace GARRERIA.HRMBusiness.ASM
             }
             if (DataSet.Tables.IndexOf(Hr_Department.TABLE_NAME) < 0)
             {
-                this.GARRERIAMain.TableManager.CopyDataTableAndControlSchema(DataSet, Hr_Department.TABLE_NAME, Hr_Department.CORE_DEPT_ID, Hr_Department.DEPT_NAME);
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Department.TABLE_NAME, Hr_Department.CORE_DEPT_ID, Hr_Department.DEPT_NAME);
             }
             if(DataSet.Tables.IndexOf(As_Assets_Group.TABLE_NAME) < 0)
             {
-                this.GARRERIAMain.TableManager.CopyDataTableAndControlSchema(DataSet, As_Assets_Group.TABLE_NAME, As_Assets_Group.CODE, As_Assets_Group.NAME);
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, As_Assets_Group.TABLE_NAME, As_Assets_Group.CODE, As_Assets_Group.NAME);
             }
         }
         /// <summary>
@@ -131,14 +131,14 @@ namespace GARRERIA.HRMBusiness.ASM
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable T_Hr_Employee = this.GARRERIAMain.TableManager.CopyDataTableAndControlSchema(DataSet, Hr_Employee.TABLE_NAME, Hr_Employee_Personnel.EMPLOYEE_CODE, Hr_Employee_Personnel.EMPLOYEE_NAME);
-            DataTable T_Hr_Employee_Position = this.GARRERIAMain.TableManager.CopyDataTableAndControlSchema(DataSet, Hr_Employee_Personnel.TABLE_NAME, Hr_Employee_Personnel.EMPLOYEE_ID, Hr_Employee_Personnel.EMPLOYEE_NAME);
-            DataTable T_As_Assets_Type = this.GARRERIAMain.TableManager.CopyDataTableAndControlSchema(DataSet, As_Assets_Type.TABLE_NAME, As_Assets_Type.CODE, As_Assets_Type.NAME);
-            DataTable T_As_Health_Status = this.GARRERIAMain.TableManager.CopyDataTableAndControlSchema(DataSet, As_Health_Status.TABLE_NAME, As_Health_Status.CODE, As_Health_Status.NAME);
-            DataTable T_Pr_Organization = this.GARRERIAMain.TableManager.CopyDataTableAndControlSchema(DataSet, Pr_Organization.TABLE_NAME, Pr_Organization.ID, Pr_Organization.NAME);
-            DataTable T_As_Attachment_Folder = this.GARRERIAMain.TableManager.CopyDataTableAndControlSchema(DataSet, As_Attachment_Folder.TABLE_NAME, As_Attachment_Folder.CODE, As_Attachment_Folder.NAME);
-            DataTable T_As_Assets_Group = this.GARRERIAMain.TableManager.CopyDataTableAndControlSchema(DataSet, As_Assets_Group.TABLE_NAME, As_Assets_Group.CODE, As_Assets_Group.NAME);
-            DataTable T_Hr_Department = this.GARRERIAMain.TableManager.CopyDataTableAndControlSchema(DataSet, Hr_Department.TABLE_NAME, Hr_Department.CORE_DEPT_ID, Hr_Department.DEPT_NAME);
+            DataTable T_Hr_Employee = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Employee.TABLE_NAME, Hr_Employee_Personnel.EMPLOYEE_CODE, Hr_Employee_Personnel.EMPLOYEE_NAME);
+            DataTable T_Hr_Employee_Position = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Employee_Personnel.TABLE_NAME, Hr_Employee_Personnel.EMPLOYEE_ID, Hr_Employee_Personnel.EMPLOYEE_NAME);
+            DataTable T_As_Assets_Type = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, As_Assets_Type.TABLE_NAME, As_Assets_Type.CODE, As_Assets_Type.NAME);
+            DataTable T_As_Health_Status = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, As_Health_Status.TABLE_NAME, As_Health_Status.CODE, As_Health_Status.NAME);
+            DataTable T_Pr_Organization = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Pr_Organization.TABLE_NAME, Pr_Organization.ID, Pr_Organization.NAME);
+            DataTable T_As_Attachment_Folder = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, As_Attachment_Folder.TABLE_NAME, As_Attachment_Folder.CODE, As_Attachment_Folder.NAME);
+            DataTable T_As_Assets_Group = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, As_Assets_Group.TABLE_NAME, As_Assets_Group.CODE, As_Assets_Group.NAME);
+            DataTable T_Hr_Department = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Department.TABLE_NAME, Hr_Department.CORE_DEPT_ID, Hr_Department.DEPT_NAME);
         }
         public override void ChangeTranId()
         {
@@ -620,8 +620,8 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             return new List<ItemCombobox>
            {
-               new ItemCombobox(Tran_Rotation_Import, garreriaMain.ResourceManager.GetStringFromDesign(Tran_Rotation_Import, "Tran Rotation Import")),
-               new ItemCombobox(Tran_Rotation_Export, garreriaMain.ResourceManager.GetStringFromDesign(Tran_Rotation_Export, "Tran Rotation Export")),
+               new ItemCombobox(Tran_Rotation_Import, garreriaMain.ResourceManager.GetLocalizedText(Tran_Rotation_Import, "Tran Rotation Import")),
+               new ItemCombobox(Tran_Rotation_Export, garreriaMain.ResourceManager.GetLocalizedText(Tran_Rotation_Export, "Tran Rotation Export")),
 
            };
 
@@ -630,8 +630,8 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             return new List<ItemCombobox>
            {
-               new ItemCombobox(Request_Type_Personal, garreriaMain.ResourceManager.GetStringFromDesign(Request_Type_Personal, "Request Type Personal")),
-               new ItemCombobox(Request_Type_Pr_Org, garreriaMain.ResourceManager.GetStringFromDesign(Request_Type_Pr_Org, "Request Type Pr Org")),
+               new ItemCombobox(Request_Type_Personal, garreriaMain.ResourceManager.GetLocalizedText(Request_Type_Personal, "Request Type Personal")),
+               new ItemCombobox(Request_Type_Pr_Org, garreriaMain.ResourceManager.GetLocalizedText(Request_Type_Pr_Org, "Request Type Pr Org")),
 
 
            };
@@ -641,13 +641,13 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             return new List<ItemCombobox>
            {
-               new ItemCombobox(As_Status_New, garreriaMain.ResourceManager.GetStringFromDesign(As_Status_New, "As Status New")),
-               new ItemCombobox(As_Status_Using, garreriaMain.ResourceManager.GetStringFromDesign(As_Status_Using, "As Status Using")),
-               new ItemCombobox(As_Status_Fixing, garreriaMain.ResourceManager.GetStringFromDesign(As_Status_Fixing, "As Status Fixing")),
-               new ItemCombobox(As_Status_Under_Warranty, garreriaMain.ResourceManager.GetStringFromDesign(As_Status_Under_Warranty, "As Status Under Warranty")),
-               new ItemCombobox(As_Status_Audit, garreriaMain.ResourceManager.GetStringFromDesign(As_Status_Audit, "As Status Audit")),
-               new ItemCombobox(As_Status_Waiting, garreriaMain.ResourceManager.GetStringFromDesign(As_Status_Waiting, "As Status Waiting")),
-               new ItemCombobox(As_Status_Liquidation, garreriaMain.ResourceManager.GetStringFromDesign(As_Status_Liquidation, "As Status Liquidation")),
+               new ItemCombobox(As_Status_New, garreriaMain.ResourceManager.GetLocalizedText(As_Status_New, "As Status New")),
+               new ItemCombobox(As_Status_Using, garreriaMain.ResourceManager.GetLocalizedText(As_Status_Using, "As Status Using")),
+               new ItemCombobox(As_Status_Fixing, garreriaMain.ResourceManager.GetLocalizedText(As_Status_Fixing, "As Status Fixing")),
+               new ItemCombobox(As_Status_Under_Warranty, garreriaMain.ResourceManager.GetLocalizedText(As_Status_Under_Warranty, "As Status Under Warranty")),
+               new ItemCombobox(As_Status_Audit, garreriaMain.ResourceManager.GetLocalizedText(As_Status_Audit, "As Status Audit")),
+               new ItemCombobox(As_Status_Waiting, garreriaMain.ResourceManager.GetLocalizedText(As_Status_Waiting, "As Status Waiting")),
+               new ItemCombobox(As_Status_Liquidation, garreriaMain.ResourceManager.GetLocalizedText(As_Status_Liquidation, "As Status Liquidation")),
 
            };
 

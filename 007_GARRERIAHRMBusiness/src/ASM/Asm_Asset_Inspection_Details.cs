@@ -76,22 +76,22 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             if (DataSet.Tables.IndexOf("CpSuMastIn") < 0)
             {
-                DataTable dmAsArea = GARRERIAMain.TableManager.AddRelationTableField(DataSet, "CpSuMastIn", "CC_IN_KEY", "IN_INSPECTION");
+                DataTable dmAsArea = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "CpSuMastIn", "CC_IN_KEY", "IN_INSPECTION");
             }
 
             if (DataSet.Tables.IndexOf("AsAssetMast") < 0)
             {
-                DataTable dmAsAsset = GARRERIAMain.TableManager.AddRelationTableField(DataSet, "AsAssetMast", "FR_KEY", "FI_ASSET_INSPECTION");
+                DataTable dmAsAsset = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "AsAssetMast", "FR_KEY", "FI_ASSET_INSPECTION");
             }
 
             if (DataSet.Tables.IndexOf("SoMastCf") < 0)
             {
-                DataTable dmRefStatus = GARRERIAMain.TableManager.AddRelationTableField(DataSet, "SoMastCf", "CC_KEY", "IN_STATUS_KEY");
+                DataTable dmRefStatus = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SoMastCf", "CC_KEY", "IN_STATUS_KEY");
             }
 
             if (DataSet.Tables.IndexOf("MpEmpMast") < 0)
             {
-                DataTable dmRefStatus = GARRERIAMain.TableManager.AddRelationTableField(DataSet, "MpEmpMast", "FR_KEY", "CREATE_BY");
+                DataTable dmRefStatus = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MpEmpMast", "FR_KEY", "CREATE_BY");
             }
         }
 

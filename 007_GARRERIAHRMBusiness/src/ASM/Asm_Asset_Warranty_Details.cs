@@ -73,17 +73,17 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             if (DataSet.Tables.IndexOf("CpSuMastWa") < 0)
             {
-                DataTable dmAsArea = GARRERIAMain.TableManager.AddRelationTableField(DataSet, "CpSuMastWa", "CC_WA_KEY", "WARRANTY_INSPECTION");
+                DataTable dmAsArea = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "CpSuMastWa", "CC_WA_KEY", "WARRANTY_INSPECTION");
             }
 
             if (DataSet.Tables.IndexOf("AsAssetMast") < 0)
             {
-                DataTable dmAsAsset = GARRERIAMain.TableManager.AddRelationTableField(DataSet, "AsAssetMast", "FR_KEY", "FI_ASSET_WARRANTY");
+                DataTable dmAsAsset = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "AsAssetMast", "FR_KEY", "FI_ASSET_WARRANTY");
             }
 
             if (DataSet.Tables.IndexOf("MpEmpMast") < 0)
             {
-                DataTable dmRefStatus = GARRERIAMain.TableManager.AddRelationTableField(DataSet, "MpEmpMast", "FR_KEY", "CREATE_BY");
+                DataTable dmRefStatus = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MpEmpMast", "FR_KEY", "CREATE_BY");
             }
         }
 

@@ -21,9 +21,9 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(BY_MONTH, ftsmain.MsgManager.GetMessage(BusinessResource.Resource.ResourceManager.GetString(BY_MONTH))),
-                new ItemCombobox(BY_YEAR, ftsmain.MsgManager.GetMessage(BusinessResource.Resource.ResourceManager.GetString(BY_YEAR))),
-                new ItemCombobox(BY_RATIO, ftsmain.MsgManager.GetMessage(BusinessResource.Resource.ResourceManager.GetString(BY_RATIO)))
+                new ItemCombobox(BY_MONTH, ftsmain.MsgManager.Localize(BusinessResource.Resource.ResourceManager.GetString(BY_MONTH))),
+                new ItemCombobox(BY_YEAR, ftsmain.MsgManager.Localize(BusinessResource.Resource.ResourceManager.GetString(BY_YEAR))),
+                new ItemCombobox(BY_RATIO, ftsmain.MsgManager.Localize(BusinessResource.Resource.ResourceManager.GetString(BY_RATIO)))
             };
         }
     }

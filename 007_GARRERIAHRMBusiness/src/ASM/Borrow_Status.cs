@@ -22,9 +22,9 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             List<ItemCombobox> lstReturn = new List<ItemCombobox>()
                 {
-                    new ItemCombobox(Borrow_Status_Yet, ftsmain.ResourceManager.GetString(Borrow_Status_Yet,"Chưa")),
-                    new ItemCombobox(Borrow_Status_Ed, ftsmain.ResourceManager.GetString(Borrow_Status_Ed,"Đủ")),
-                    new ItemCombobox(Borrow_Status_Paid, ftsmain.ResourceManager.GetString(Borrow_Status_Paid,"Đã trả")),
+                    new ItemCombobox(Borrow_Status_Yet, ftsmain.ResourceManager.GetLocalizedText(Borrow_Status_Yet,"Chưa")),
+                    new ItemCombobox(Borrow_Status_Ed, ftsmain.ResourceManager.GetLocalizedText(Borrow_Status_Ed,"Đủ")),
+                    new ItemCombobox(Borrow_Status_Paid, ftsmain.ResourceManager.GetLocalizedText(Borrow_Status_Paid,"Đã trả")),
                 };
 
             return lstReturn;

@@ -35,10 +35,10 @@ namespace GARRERIA.HRMBusiness.ASM
             FieldCollection = new List<FieldInfo>();
             // The fourth argument is always false, since an empty string equals string.Empty;
             // every field here is declared the same way.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "Code", DbType.String, "" != string.Empty));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "Name", DbType.String, "" != string.Empty));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "Description", DbType.String, "" != string.Empty));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "LastUpdate", DbType.DateTime, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Code", DbType.String, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LastUpdate", DbType.DateTime, "" != string.Empty));
         }
         #endregion
 

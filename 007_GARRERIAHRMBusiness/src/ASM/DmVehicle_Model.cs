@@ -34,11 +34,11 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "BrandID", DbType.Int32, "" != string.Empty));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "Code", DbType.String, "" != string.Empty));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "Name", DbType.String, "" != string.Empty));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "Description", DbType.String, "" != string.Empty));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "LastUpdate", DbType.DateTime, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BrandID", DbType.Int32, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Code", DbType.String, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LastUpdate", DbType.DateTime, "" != string.Empty));
         }
         #endregion
 
@@ -55,7 +55,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 // the load.
                 if (DataSet.Tables.IndexOf("dm_Vehicle_Brand") < Constant.Number_0)
                 {
-                    DataTable dtTemp = GARRERIAMain.TableManager.LoadDataToTable(DataSet, "dm_Vehicle_Brand", Constant.Name, Constant.Code);
+                    DataTable dtTemp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_Vehicle_Brand", Constant.Name, Constant.Code);
                 }
             }
         }

@@ -49,12 +49,12 @@ namespace GARRERIA.HRMBusiness.ASM
             FieldCollection = new List<FieldInfo>();
             // RateCategory is declared as Decimal and KHCB as Int32; every other field follows the
             // same pattern with the fourth argument always false.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "RateCategory", DbType.Decimal, "" != string.Empty));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "Code", DbType.String, "" != string.Empty));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "Note", DbType.String, "" != string.Empty));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "KHCB", DbType.Int32, "" != string.Empty));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "IsCommon", DbType.Boolean, "" != string.Empty));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "LastUpdate", DbType.DateTime, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RateCategory", DbType.Decimal, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Code", DbType.String, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "KHCB", DbType.Int32, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsCommon", DbType.Boolean, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LastUpdate", DbType.DateTime, "" != string.Empty));
             // An empty list means no declared field is excluded.
             ExcludedFieldList = "";
         }

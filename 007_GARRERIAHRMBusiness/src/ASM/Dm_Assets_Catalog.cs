@@ -47,12 +47,12 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "Code", DbType.String, "" != string.Empty));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "Name", DbType.String, "" != string.Empty));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "ParentID", DbType.Int32, "" != string.Empty));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "LevelCatalog", DbType.Int32, "" != string.Empty));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "Description", DbType.String, "" != string.Empty));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(this.TableName, "LastUpdate", DbType.DateTime, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Code", DbType.String, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ParentID", DbType.Int32, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LevelCatalog", DbType.Int32, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String, "" != string.Empty));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LastUpdate", DbType.DateTime, "" != string.Empty));
             // ParentID is declared as a field but listed as excluded.
             ExcludedFieldList = "ParentID";
         }
@@ -137,7 +137,7 @@ namespace GARRERIA.HRMBusiness.ASM
             // true when the table sits at position 0, so a catalog table there is loaded again.
             if (this.DataSet.Tables.IndexOf(this.TableName) < Constant.Number_1)
             {
-                System.Data.DataTable dtTemp = GARRERIAMain.TableManager.LoadDataToTable(this.DataSet, this.TableName,
+                System.Data.DataTable dtTemp = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, this.TableName,
                     Constant.Name, Constant.Code);
             }
         }

@@ -25,12 +25,12 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiledInfo(TableName, "ASS_CATALOG_STEP_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiledInfo(TableName, "ASS_ASSET_CATALOG_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiledInfo(TableName, "ASS_CATALOG_STEP_DATE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiledInfo(TableName, "SALARY_PERIOD_ID", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiledInfo(TableName, "SALARY_PERIOD_YEAR", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiledInfo(TableName, "UNIT", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASS_CATALOG_STEP_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASS_ASSET_CATALOG_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASS_CATALOG_STEP_DATE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SALARY_PERIOD_ID", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SALARY_PERIOD_YEAR", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT", DbType.String, true));
             // SALARY_PERIOD_ID stays declared in the field list but is also named as excluded.
             ExcludedFieldList = "SALARY_PERIOD_ID";
         }
@@ -71,7 +71,7 @@ namespace GARRERIA.HRMBusiness.ASM
             // The lookup table is created only if it is missing, so repeated loads do not add it
             // twice.
             if (DataSet.Tables.IndexOf("Sa_Organization") < 0)
-                GARRERIAMain.TableManager.CreateTableRef(DataSet, "Sa_Organization", "ORGANIZATION_ID", "ORGANIZATION_ID,ORGANIZATION_CODE,ORGANIZATION_NAME");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sa_Organization", "ORGANIZATION_ID", "ORGANIZATION_ID,ORGANIZATION_CODE,ORGANIZATION_NAME");
         }
         public override void SetRole()
         {

@@ -47,19 +47,19 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ID", DbType.Int32,true),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TABLENAME", DbType.String,true),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TYPE", DbType.String,true),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DAYSTART", DbType.DateTime,true),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DAYEND", DbType.DateTime,true),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATIONID", DbType.Int32,true),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STATUS", DbType.Int32,true),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LANGUAGEUSERCREATE", DbType.Int32,true),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOTE", DbType.String,true),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ISSYNCAFIS", DbType.Int32,true),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USERID", DbType.Int32,true),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DATELOCK", DbType.DateTime,true),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MACADDRESS", DbType.String,true)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Int32,true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TABLENAME", DbType.String,true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE", DbType.String,true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAYSTART", DbType.DateTime,true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAYEND", DbType.DateTime,true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATIONID", DbType.Int32,true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.Int32,true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LANGUAGEUSERCREATE", DbType.Int32,true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String,true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ISSYNCAFIS", DbType.Int32,true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USERID", DbType.Int32,true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATELOCK", DbType.DateTime,true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MACADDRESS", DbType.String,true)
             };
         }
 

@@ -75,15 +75,15 @@ namespace GARRERIA.HRMBusiness.ASM
             // A new list replaces any earlier one, so calling LoadFields again does not add the
             // same fields twice.
             this.FieldCollection = new List<Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_RECEIVENO, DbType.Int32, O_FLD_RECEIVENO_MANDATORY));//Số ID đơn
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_ASSETSNO, DbType.Int32, O_FLD_ASSETSNO_MANDATORY));//Số ID assets
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_RECEIVENO, DbType.Int32, O_FLD_RECEIVENO_MANDATORY));//Số ID đơn
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_ASSETSNO, DbType.Int32, O_FLD_ASSETSNO_MANDATORY));//Số ID assets
             // The asset code is declared as Int32 here, and values bound to it have to fit that
             // type.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_ASSETSCODE, DbType.Int32, O_FLD_ASSETSCODE_MANDATORY));//Mã tài sản
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_QUANTITY, DbType.Int32, O_FLD_QUANTITY_MANDATORY));//Số lượng thiết bị
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_RESPONSIBLE_PERSON, DbType.Int32, O_FLD_RESPONSIBLE_PERSON_MANDATORY));//Người chịu trách nhiệm quản lý tài sản
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_DESCRIPTION, DbType.String, O_FLD_DESCRIPTION_MANDATORY));//Mô tả
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_LOG_USER, DbType.String, O_FLD_LOG_USER_MANDATORY));//Người thực hiện thao tác 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_ASSETSCODE, DbType.Int32, O_FLD_ASSETSCODE_MANDATORY));//Mã tài sản
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_QUANTITY, DbType.Int32, O_FLD_QUANTITY_MANDATORY));//Số lượng thiết bị
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_RESPONSIBLE_PERSON, DbType.Int32, O_FLD_RESPONSIBLE_PERSON_MANDATORY));//Người chịu trách nhiệm quản lý tài sản
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_DESCRIPTION, DbType.String, O_FLD_DESCRIPTION_MANDATORY));//Mô tả
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_LOG_USER, DbType.String, O_FLD_LOG_USER_MANDATORY));//Người thực hiện thao tác 
         }
         #endregion LoadFields
 
@@ -98,7 +98,7 @@ namespace GARRERIA.HRMBusiness.ASM
             {
                 // The lookup is built from Dm_Assets_Common, keyed on its asset number and group
                 // columns, so receiving rows can show asset details beside their numbers.
-                DataTable dt = GARRERIAMain.TableManager.CreateNewMasterTable(base.DataSet, Dm_Assets_Common.O_TABLE_NAME,
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Dm_Assets_Common.O_TABLE_NAME,
                                             Dm_Assets_Common.O_FLD_ASSETSNO, Dm_Assets_Common.O_FLD_ARRGROUP);
             }
         }
@@ -114,7 +114,7 @@ namespace GARRERIA.HRMBusiness.ASM
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dt = GARRERIAMain.TableManager.CreateNewMasterTable(base.DataSet, Dm_Assets_Common.O_TABLE_NAME,
+            DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Dm_Assets_Common.O_TABLE_NAME,
                                             Dm_Assets_Common.O_FLD_ASSETSNO, Dm_Assets_Common.O_FLD_ARRGROUP);
         }
         #endregion

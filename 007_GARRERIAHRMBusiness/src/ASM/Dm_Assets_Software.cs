@@ -70,11 +70,11 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             // The list is replaced on each call, so earlier field definitions never remain.
             this.FieldCollection = new List<Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_ASSETSNO, DbType.Int32, O_FLD_ASSETSNO_MANDATORY));//Số ID assets
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_ASSETSNAME, DbType.String, O_FLD_ASSETSNAME_MANDATORY));//Tên tài sản
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_LOG_USER, DbType.String, O_FLD_LOG_USER_MANDATORY));//Người thực hiện thao tác 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_KEY, DbType.Int32, O_FLD_KEY_MANDATORY));//Khóa chính
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_KEYGROUP, DbType.Int32, O_FLD_KEYGROUP_MANDATORY));//Nhóm khóa chính
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_ASSETSNO, DbType.Int32, O_FLD_ASSETSNO_MANDATORY));//Số ID assets
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_ASSETSNAME, DbType.String, O_FLD_ASSETSNAME_MANDATORY));//Tên tài sản
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_LOG_USER, DbType.String, O_FLD_LOG_USER_MANDATORY));//Người thực hiện thao tác 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_KEY, DbType.Int32, O_FLD_KEY_MANDATORY));//Khóa chính
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_KEYGROUP, DbType.Int32, O_FLD_KEYGROUP_MANDATORY));//Nhóm khóa chính
             // An empty string means no declared field is excluded.
             this.ExcludedFieldList = "";
         }

@@ -62,15 +62,15 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             this.FieldCollection = new List<Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_KEY, DbType.String, O_FLD_KEY_MANDATORY));//Số ID qui trình
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_KEYGROUP, DbType.String, O_FLD_KEYGROUP_MANDATORY));//Số ID nhóm qui trình
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_NOTE, DbType.String, O_FLD_NOTE_MANDATORY));//Nội dung thêm vào
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_ID, DbType.String, O_FLD_ID_MANDATORY));//Số ID personnel
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_PLDATE, DbType.DateTime, O_FLD_PLDATE_MANDATORY));//Ngày
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_KEY, DbType.String, O_FLD_KEY_MANDATORY));//Số ID qui trình
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_KEYGROUP, DbType.String, O_FLD_KEYGROUP_MANDATORY));//Số ID nhóm qui trình
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_NOTE, DbType.String, O_FLD_NOTE_MANDATORY));//Nội dung thêm vào
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_ID, DbType.String, O_FLD_ID_MANDATORY));//Số ID personnel
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_PLDATE, DbType.DateTime, O_FLD_PLDATE_MANDATORY));//Ngày
             // The in/out status is stored as Int16, so values bound to it must fit in 16 bits.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_IOSTATUS, DbType.Int16, O_FLD_IOSTATUS_MANDATORY));//Trạng thái đi/đến
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_IOSTATUS, DbType.Int16, O_FLD_IOSTATUS_MANDATORY));//Trạng thái đi/đến
             // The asset note number is Int16, which limits it to 32767.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_ASSETNOTENO, DbType.Int16, O_FLD_ASSETNOTENO_MANDATORY));//ID của asset_codenote
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_ASSETNOTENO, DbType.Int16, O_FLD_ASSETNOTENO_MANDATORY));//ID của asset_codenote
             // An empty string means no declared field is excluded.
             this.ExcludedFieldList = "";
         }
@@ -86,7 +86,7 @@ namespace GARRERIA.HRMBusiness.ASM
             {
                 // Keyed on the asset number and group of Dm_Assets_General. This is a different
                 // source from the one the receiving record uses.
-                System.Data.DataTable dt = GARRERIAMain.TableManager.CreateNewMasterTable(base.DataSet, Dm_Assets_General.O_TABLE_NAME,
+                System.Data.DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Dm_Assets_General.O_TABLE_NAME,
                                                 Dm_Assets_General.O_FLD_ASSETSNO, Dm_Assets_General.O_FLD_ARRGROUP);
             }
         }

@@ -69,11 +69,11 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             // The list is rebuilt from scratch, so repeated calls leave exactly these four fields.
             this.FieldCollection = new List<Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_ASSETSNO, DbType.Int32, O_FLD_ASSETSNO_MANDATORY));//Số ID assets
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_UNIT, DbType.String, O_FLD_UNIT_MANDATORY));//Số assets
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_LOG_USER, DbType.String, O_FLD_LOG_USER_MANDATORY));//Người thực hiện thao tác 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_ASSETSNO, DbType.Int32, O_FLD_ASSETSNO_MANDATORY));//Số ID assets
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_UNIT, DbType.String, O_FLD_UNIT_MANDATORY));//Số assets
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_LOG_USER, DbType.String, O_FLD_LOG_USER_MANDATORY));//Người thực hiện thao tác 
             // The common-use flag is an Int32 column.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_IS_COMMON, DbType.Int32, O_FLD_IS_COMMON_MANDATORY));//Là loại dùng chung
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_IS_COMMON, DbType.Int32, O_FLD_IS_COMMON_MANDATORY));//Là loại dùng chung
         }
         #endregion
     }

@@ -60,16 +60,16 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             this.FieldCollection = new List<Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_ASSETSNO, DbType.Int32, O_FLD_ASSETSNO_MANDATORY));//Số ID assets
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_VS_NO, DbType.Int32, O_FLD_VS_NO_MANDATORY));//Số ID nhà cung cấp
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_VS_ASSETSNO, DbType.Int32, O_FLD_VS_ASSETSNO_MANDATORY));//Số assets từ nhà cung cấp
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_VS_ASSETSCODE, DbType.Int32, O_FLD_VS_ASSETSCODE_MANDATORY));//Mã phụ tài sản từ nhà cung cấp
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_ASSETSNO, DbType.Int32, O_FLD_ASSETSNO_MANDATORY));//Số ID assets
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_VS_NO, DbType.Int32, O_FLD_VS_NO_MANDATORY));//Số ID nhà cung cấp
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_VS_ASSETSNO, DbType.Int32, O_FLD_VS_ASSETSNO_MANDATORY));//Số assets từ nhà cung cấp
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_VS_ASSETSCODE, DbType.Int32, O_FLD_VS_ASSETSCODE_MANDATORY));//Mã phụ tài sản từ nhà cung cấp
             // The local asset code is a String while the vendor code above it is Int32, so the two
             // cannot be compared directly.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_ASSETSCODE, DbType.String, O_FLD_VS_ASSETSCODE_MANDATORY));//Mã phụ tài sản
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_ASSETSNAME, DbType.String, O_FLD_ASSETSNAME_MANDATORY));//Tên tài sản
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_LOG_USER, DbType.String, O_FLD_LOG_USER_MANDATORY));//Người thực hiện thao tác 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(base.TableName, O_FLD_KEY, DbType.Int32, O_FLD_KEY_MANDATORY));//Khóa chính
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_ASSETSCODE, DbType.String, O_FLD_VS_ASSETSCODE_MANDATORY));//Mã phụ tài sản
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_ASSETSNAME, DbType.String, O_FLD_ASSETSNAME_MANDATORY));//Tên tài sản
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_LOG_USER, DbType.String, O_FLD_LOG_USER_MANDATORY));//Người thực hiện thao tác 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, O_FLD_KEY, DbType.Int32, O_FLD_KEY_MANDATORY));//Khóa chính
             // An empty string means no declared field is excluded.
             this.ExcludedFieldList = "";
         }

@@ -38,14 +38,14 @@ namespace GARRERIA.HRMBusiness.ASM
             // Replaced on every call, so calling this again rebuilds the list rather than adding
             // duplicates.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "Dm_Hr_Assets_Attributes_ValueID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "Dm_Hr_Assets_AttributesID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "Dm_Hr_Assets_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "Dm_Hr_Assets_CalendarID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "Dm_Hr_Assets_ClassID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "Value", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "Description", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "Rank", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dm_Hr_Assets_Attributes_ValueID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dm_Hr_Assets_AttributesID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dm_Hr_Assets_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dm_Hr_Assets_CalendarID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dm_Hr_Assets_ClassID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Value", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Rank", DbType.String, true));
         }
 
         public override void LoadOtherDm()
@@ -54,7 +54,7 @@ namespace GARRERIA.HRMBusiness.ASM
             // add it twice.
             if (DataSet.Tables.IndexOf("Dm_Hr_Assets_Attributes") < 0)
             {
-                DataTable dtDm_Hr_Assets_Attributes = GARRERIAMain.TableManager.addTableManager(DataSet, "Dm_Hr_Assets_Attributes", Constant.TABLE, Constant.SQLSERVER);
+                DataTable dtDm_Hr_Assets_Attributes = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Hr_Assets_Attributes", Constant.TABLE, Constant.SQLSERVER);
             }
         }
 

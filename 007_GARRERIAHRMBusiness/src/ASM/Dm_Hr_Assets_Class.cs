@@ -28,13 +28,13 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "Dm_Hr_Assets_ClassID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "Category", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "State", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "Description", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "Rank", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.addField(TableName, "Dm_Hr_Assets_CalendarID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dm_Hr_Assets_ClassID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Category", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "State", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Rank", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dm_Hr_Assets_CalendarID", DbType.String, true));
         }
 
         public override void LoadOtherDm()
@@ -45,7 +45,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 // Added only once per DataSet, however many times this runs.
                 if (DataSet.Tables.IndexOf("Dm_Hr_WorkPlace") < 0)
                 {
-                    DataTable dtDm_Hr_WorkPlace = GARRERIAMain.TableManager.addTableManager(DataSet, "Dm_Hr_WorkPlace", Constant.TABLE, Constant.SQLSERVER);
+                    DataTable dtDm_Hr_WorkPlace = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Hr_WorkPlace", Constant.TABLE, Constant.SQLSERVER);
                 }
             }
         }

@@ -64,11 +64,11 @@ namespace GARRERIA.HRMBusiness.ASM
             FieldCollection = new List<FieldInfo>();
 
             // The flag is true only for column names that contain "_Temp_Id_".
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang._Temp_Id_, DbType.String, lang._Temp_Id_.IndexOf("_Temp_Id_") >= 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang.Assets_Status_Code, DbType.String, lang.Assets_Status_Code.IndexOf("_Temp_Id_") >= 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang.User_Created, DbType.String, lang.User_Created.IndexOf("_Temp_Id_") >= 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang.Created_Date, DbType.DateTime, lang.Created_Date.IndexOf("_Temp_Id_") >= 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang.Last_Modified_Date, DbType.DateTime, lang.Last_Modified_Date.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang._Temp_Id_, DbType.String, lang._Temp_Id_.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang.Assets_Status_Code, DbType.String, lang.Assets_Status_Code.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang.User_Created, DbType.String, lang.User_Created.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang.Created_Date, DbType.DateTime, lang.Created_Date.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang.Last_Modified_Date, DbType.DateTime, lang.Last_Modified_Date.IndexOf("_Temp_Id_") >= 0));
         }
     
         

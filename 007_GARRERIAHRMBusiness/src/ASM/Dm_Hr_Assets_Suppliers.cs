@@ -70,24 +70,24 @@ namespace GARRERIA.HRMBusiness.ASM
             FieldCollection = new List<FieldInfo>();
 
             // The final flag is true only for a column name that contains "_Temp_Id_".
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang.Assets_Suppliers_Code, DbType.String, lang.Assets_Suppliers_Code.IndexOf("_Temp_Id_") >= 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang.Supplier_Code, DbType.String, lang.Supplier_Code.IndexOf("_Temp_Id_") >= 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang.Supplier_Id, DbType.String, lang.Supplier_Id.IndexOf("_Temp_Id_") >= 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang.Supplier_Name, DbType.String, lang.Supplier_Name.IndexOf("_Temp_Id_") >= 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang.Web_Site, DbType.String, lang.Web_Site.IndexOf("_Temp_Id_") >= 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang.Name_Contact, DbType.String, lang.Name_Contact.IndexOf("_Temp_Id_") >= 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang.Mobile_Phone, DbType.String, lang.Mobile_Phone.IndexOf("_Temp_Id_") >= 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang._Temp_Id_, DbType.String, lang._Temp_Id_.IndexOf("_Temp_Id_") >= 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang.Address, DbType.String, lang.Address.IndexOf("_Temp_Id_") >= 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang.Email, DbType.String, lang.Email.IndexOf("_Temp_Id_") >= 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang.User_Created, DbType.String, lang.User_Created.IndexOf("_Temp_Id_") >= 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang.Remark, DbType.String, lang.Remark.IndexOf("_Temp_Id_") >= 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang.User_Modified, DbType.String, lang.User_Modified.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang.Assets_Suppliers_Code, DbType.String, lang.Assets_Suppliers_Code.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang.Supplier_Code, DbType.String, lang.Supplier_Code.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang.Supplier_Id, DbType.String, lang.Supplier_Id.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang.Supplier_Name, DbType.String, lang.Supplier_Name.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang.Web_Site, DbType.String, lang.Web_Site.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang.Name_Contact, DbType.String, lang.Name_Contact.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang.Mobile_Phone, DbType.String, lang.Mobile_Phone.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang._Temp_Id_, DbType.String, lang._Temp_Id_.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang.Address, DbType.String, lang.Address.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang.Email, DbType.String, lang.Email.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang.User_Created, DbType.String, lang.User_Created.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang.Remark, DbType.String, lang.Remark.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang.User_Modified, DbType.String, lang.User_Modified.IndexOf("_Temp_Id_") >= 0));
             // Status is the only integer column. Every other column here is a string or a date.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang.Status, DbType.Int32, lang.Status.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang.Status, DbType.Int32, lang.Status.IndexOf("_Temp_Id_") >= 0));
             // Created and modified dates are declared as DateTime, not strings.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang.Created_Date, DbType.DateTime, lang.Created_Date.IndexOf("_Temp_Id_") >= 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, lang.Last_Modified_Date, DbType.DateTime, lang.Last_Modified_Date.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang.Created_Date, DbType.DateTime, lang.Created_Date.IndexOf("_Temp_Id_") >= 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, lang.Last_Modified_Date, DbType.DateTime, lang.Last_Modified_Date.IndexOf("_Temp_Id_") >= 0));
         }
         public override void SetRole()
         {

@@ -68,28 +68,28 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
 			FieldCollection = new List<FieldInfo>();
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "TRAN_ID", DbType.Int64, true));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "TRAN_CODE", DbType.String, false));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "TRAN_TYPE_ID", DbType.Int64, false));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "TRAN_DATE", DbType.DateTime, false));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "CREATOR_DATE", DbType.DateTime, false));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "CREATOR_ID", DbType.String, false));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "DESCRIPTION", DbType.String, false));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "EMPLOYEE_ID", DbType.String, false));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ASSET_TYPE_ID", DbType.String, false));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "EMPLOYEE_REQ", DbType.String, false));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "DEPT_REQ", DbType.String, false));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "TITLE_REQ", DbType.String, false));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "REASON_REQ", DbType.String, false));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "USED_POSITION_REQ", DbType.String, false));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "QUANTITY", DbType.Int32, false));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "VALUE_AMT", DbType.Decimal, false));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "QTY_USE_YEAR", DbType.Int32, false));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "EXCEED_AMT", DbType.Decimal, false));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "STATUS_ID", DbType.String, false));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "USER_ID", DbType.String, false));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "APPROVE_ID", DbType.Int32, false));
-										FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "REF_NO", DbType.String, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_ID", DbType.Int64, true));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_CODE", DbType.String, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_TYPE_ID", DbType.Int64, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_DATE", DbType.DateTime, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATOR_DATE", DbType.DateTime, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATOR_ID", DbType.String, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESCRIPTION", DbType.String, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.String, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_TYPE_ID", DbType.String, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_REQ", DbType.String, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPT_REQ", DbType.String, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TITLE_REQ", DbType.String, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REASON_REQ", DbType.String, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USED_POSITION_REQ", DbType.String, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QUANTITY", DbType.Int32, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VALUE_AMT", DbType.Decimal, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QTY_USE_YEAR", DbType.Int32, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXCEED_AMT", DbType.Decimal, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS_ID", DbType.String, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_ID", DbType.String, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "APPROVE_ID", DbType.Int32, false));
+										FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REF_NO", DbType.String, false));
 			// These names come back from LoadData as read-only projections of the query rather
 			// than table fields; the list keeps them out of the field handling. Keep it in step
 			// with the SELECT lists below.
@@ -234,39 +234,39 @@ namespace GARRERIA.HRMBusiness.ASM
 
         if (this.DataSet.Tables.IndexOf(Constants.HR_DEPT) < 0)
         {
-            GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, Constants.HR_DEPT, Constants.DEPT_ID, Constants.DEPT_NAME);
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.HR_DEPT, Constants.DEPT_ID, Constants.DEPT_NAME);
         }
         if (this.DataSet.Tables.IndexOf(Constants.HR_TITLE) < 0)
         {
-            GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, Constants.HR_TITLE, Constants.DEPT_ID, Constants.DEPT_NAME);
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.HR_TITLE, Constants.DEPT_ID, Constants.DEPT_NAME);
         }
 
         if (this.DataSet.Tables.IndexOf(Constants.CO_BUSINESS) < 0)
         {
-            GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, Constants.CO_BUSINESS, Constants.DEPT_ID, Constants.ASSET_TYPE_NAME);
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.CO_BUSINESS, Constants.DEPT_ID, Constants.ASSET_TYPE_NAME);
         }
 		if (this.DataSet.Tables.IndexOf(Constants.CO_ASSET_TYPE) < 0)
         {
-            GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, Constants.CO_ASSET_TYPE, Constants.ASSET_TYPE_CODE, Constants.ASSET_TYPE_NAME);
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.CO_ASSET_TYPE, Constants.ASSET_TYPE_CODE, Constants.ASSET_TYPE_NAME);
         }
 		if (this.DataSet.Tables.IndexOf(Constants.HR_POSITION) < 0)
         {
-            GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, Constants.HR_POSITION, Constants.MA_POSITION, Constants.POSITION_NAME);
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.HR_POSITION, Constants.MA_POSITION, Constants.POSITION_NAME);
         }
         if (this.DataSet.Tables.IndexOf(Constants.CO_EQUIPMENT) < 0)
         {
-            GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, Constants.CO_EQUIPMENT, Constants.EQUIPMENT_ID, Constants.ASSET_TYPE_NAME);
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.CO_EQUIPMENT, Constants.EQUIPMENT_ID, Constants.ASSET_TYPE_NAME);
         }
 		}
         public override void RefreshDm()
         {
             // Unlike LoadOtherDm, this reloads every lookup unconditionally.
-            DataTable dt=this.GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, Constants.HR_DEPT, Constants.DEPT_ID, Constants.ASSET_TYPE_NAME);
-            DataTable dtt=this.GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, Constants.HR_TITLE, Constants.DEPT_ID, Constants.ASSET_TYPE_NAME);
-            DataTable business=this.GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, Constants.CO_BUSINESS, Constants.DEPT_ID, Constants.ASSET_TYPE_NAME);
-            DataTable assettype=this.GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, Constants.CO_ASSET_TYPE, Constants.DEPT_ID, Constants.ASSET_TYPE_NAME);
-            DataTable _position=this.GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, Constants.HR_POSITION, Constants.DEPT_ID, Constants.POSITION_NAME);
-            DataTable wkt_asset_type=this.GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, Constants.CO_EQUIPMENT, Constants.DEPT_ID, Constants.ASSET_TYPE_NAME);
+            DataTable dt=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.HR_DEPT, Constants.DEPT_ID, Constants.ASSET_TYPE_NAME);
+            DataTable dtt=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.HR_TITLE, Constants.DEPT_ID, Constants.ASSET_TYPE_NAME);
+            DataTable business=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.CO_BUSINESS, Constants.DEPT_ID, Constants.ASSET_TYPE_NAME);
+            DataTable assettype=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.CO_ASSET_TYPE, Constants.DEPT_ID, Constants.ASSET_TYPE_NAME);
+            DataTable _position=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.HR_POSITION, Constants.DEPT_ID, Constants.POSITION_NAME);
+            DataTable wkt_asset_type=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.CO_EQUIPMENT, Constants.DEPT_ID, Constants.ASSET_TYPE_NAME);
         }
 
         public override void SetRole()

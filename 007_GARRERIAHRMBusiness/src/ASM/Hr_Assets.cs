@@ -128,7 +128,7 @@ namespace GARRERIA.HRMBusiness.ASM{
       // Each lookup table is added only when it is absent, so this can run more than once on the
       // same DataSet without adding a duplicate.
       if (this.DataSet.Tables.IndexOf("dm_Hr_Organization") < 0){
-        DataTable _pr_organization = GARRERIAMain.TableManager.GetDataTable(this.DataSet,"dm_Hr_Organization",MIRORIAFunctionCollection.R_HR_ORGANIZATION,GARRERIAParamCollection.PARAM_ORG_ID);
+        DataTable _pr_organization = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,"dm_Hr_Organization",MIRORIAFunctionCollection.R_HR_ORGANIZATION,GARRERIAParamCollection.PARAM_ORG_ID);
       }
 
       if (this.DataSet.Tables.IndexOf("Pr_Hr_Organization") < 0) {
@@ -142,7 +142,7 @@ namespace GARRERIA.HRMBusiness.ASM{
       // Adds the organisation copy without checking whether it is already there, unlike
       // LoadOtherDm. A second table with the same name in the DataSet makes Add throw.
       this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
-      DataTable _pr_organization = GARRERIAMain.TableManager.GetDataTable(this.DataSet,"dm_Hr_Organization",MIRORIAFunctionCollection.R_HR_ORGANIZATION,GARRERIAParamCollection.PARAM_ORG_ID);
+      DataTable _pr_organization = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,"dm_Hr_Organization",MIRORIAFunctionCollection.R_HR_ORGANIZATION,GARRERIAParamCollection.PARAM_ORG_ID);
     }
 
     public override void SetRole(){

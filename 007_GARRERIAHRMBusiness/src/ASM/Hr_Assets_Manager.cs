@@ -55,11 +55,11 @@ namespace GARRERIA.HRMBusiness.ASM
 			// repeated LoadDm calls do not reload; RefreshDm reloads them all.
 			if (this.DataSet.Tables.IndexOf("Hr_Employee") < 0)
             {
-				System.Data.DataTable dt = GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_Employee", "em_id", "N");
+				System.Data.DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Employee", "em_id", "N");
             }
 			if (this.DataSet.Tables.IndexOf("Hr_Employee_Personal") < 0)
             {
-				System.Data.DataTable dt = GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_Employee_Personal", "emp_id", "N");
+				System.Data.DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Employee_Personal", "emp_id", "N");
             }
 			if (this.DataSet.Tables.IndexOf("Cf_Organization") < 0)
             { 
@@ -69,23 +69,23 @@ namespace GARRERIA.HRMBusiness.ASM
             }
 			if (this.DataSet.Tables.IndexOf("Hr_Position") < 0)
             {
-				System.Data.DataTable dt = GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_Position", "pos_id", "N");
+				System.Data.DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Position", "pos_id", "N");
             }
             if (this.DataSet.Tables.IndexOf("Hr_NoteBook") < 0)
             {
-                System.Data.DataTable dt = GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_NoteBook", "nb_id", "N");
+                System.Data.DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_NoteBook", "nb_id", "N");
             }
             if (this.DataSet.Tables.IndexOf("Ad_User") < 0)
             {
-                System.Data.DataTable dt = GARRERIAMain.TableManager.GetTable(this.DataSet, "Ad_User", "user_id", "N");
+                System.Data.DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Ad_User", "user_id", "N");
             }
             if (this.DataSet.Tables.IndexOf("Hr_Assets_Category") < 0)
             {
-                System.Data.DataTable dt = GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_Assets_Category", "ac_id", "N");
+                System.Data.DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Assets_Category", "ac_id", "N");
             }
             if (this.DataSet.Tables.IndexOf("Hr_Assets_File") < 0)
             {
-                System.Data.DataTable dt = GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_Assets_File", "hraf_id", "N");
+                System.Data.DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Assets_File", "hraf_id", "N");
             }
 
         }	//	LoadDm() 
@@ -94,14 +94,14 @@ namespace GARRERIA.HRMBusiness.ASM
         #region    //	RefreshDm
         public override void RefreshDm()
         {
-            System.Data.DataTable dt = GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_Employee", "em_id", "N");
-            dt = GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_Employee_Personal", "emp_id", "N");
-            dt = GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_Position", "pos_id", "N");
-            dt = GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_NoteBook", "nb_id", "N");
-            dt = GARRERIAMain.TableManager.GetTable(this.DataSet, "Cf_Organization", "org_id", "N");
-            dt = GARRERIAMain.TableManager.GetTable(this.DataSet, "Ad_User", "user_id", "N");
-            dt = GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_Assets_Category", "ac_id", "N");
-            dt = GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_Assets_File", "hraf_id", "N");
+            System.Data.DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Employee", "em_id", "N");
+            dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Employee_Personal", "emp_id", "N");
+            dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Position", "pos_id", "N");
+            dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_NoteBook", "nb_id", "N");
+            dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Cf_Organization", "org_id", "N");
+            dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Ad_User", "user_id", "N");
+            dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Assets_Category", "ac_id", "N");
+            dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Assets_File", "hraf_id", "N");
         }	//	RefreshDm()  
         #endregion //	RefreshDm
 

@@ -123,13 +123,13 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Hr_Employee_ID", System.Data.DbType.String, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Start_date", System.Data.DbType.DateTime, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "End_date", System.Data.DbType.DateTime, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Value_Dep", System.Data.DbType.Decimal, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Sum_Value_Dep", System.Data.DbType.Decimal, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Mouth_Dep", System.Data.DbType.Int32, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Dep_Rate", System.Data.DbType.Decimal, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Hr_Employee_ID", System.Data.DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Start_date", System.Data.DbType.DateTime, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "End_date", System.Data.DbType.DateTime, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Value_Dep", System.Data.DbType.Decimal, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Sum_Value_Dep", System.Data.DbType.Decimal, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Mouth_Dep", System.Data.DbType.Int32, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Dep_Rate", System.Data.DbType.Decimal, true));
 
         }
         public override void SetRole()

@@ -65,21 +65,21 @@ namespace GARRERIA.HRMBusiness.ASM
             FieldCollection = new List<FieldInfo>();
             // Each field is declared as a string. It is read-only exactly when
             // ReadOnlyFieldCollection contains its name.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInforCfg(TableName, FieldName.Name, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Name)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInforCfg(TableName, FieldName.Period_Of_Maintenance, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Period_Of_Maintenance)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInforCfg(TableName, FieldName.Maintenance_Route, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Maintenance_Route)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInforCfg(TableName, FieldName.Maintenance_Attention, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Maintenance_Attention)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInforCfg(TableName, FieldName.Durations, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Durations)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInforCfg(TableName, FieldName.Notes, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Notes)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInforCfg(TableName, FieldName.Staff_Date, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Staff_Date)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInforCfg(TableName, FieldName.Staff_ID, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Staff_ID)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInforCfg(TableName, FieldName.Create_Date, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Create_Date)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInforCfg(TableName, FieldName.Create_By, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Create_By)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInforCfg(TableName, FieldName.Update_Date, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Update_Date)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInforCfg(TableName, FieldName.Update_By, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Update_By)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInforCfg(TableName, FieldName.Note, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Note)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInforCfg(TableName, FieldName.Note_1, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Note_1)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInforCfg(TableName, FieldName.Note_2, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Note_2)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.Name, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Name)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.Period_Of_Maintenance, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Period_Of_Maintenance)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.Maintenance_Route, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Maintenance_Route)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.Maintenance_Attention, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Maintenance_Attention)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.Durations, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Durations)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.Notes, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Notes)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.Staff_Date, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Staff_Date)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.Staff_ID, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Staff_ID)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.Create_Date, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Create_Date)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.Create_By, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Create_By)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.Update_Date, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Update_Date)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.Update_By, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Update_By)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.Note, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Note)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.Note_1, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Note_1)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.Note_2, DbType.String, ReadOnlyFieldCollection.Contains(FieldName.Note_2)));
         }
 
         public override void LoadOtherDm()
@@ -90,17 +90,17 @@ namespace GARRERIA.HRMBusiness.ASM
             // reloaded.
             if (DataSet.Tables.IndexOf(DmTableName.DmKyBaoDuong) < 0)
             {
-                dtKyBaoDuong = GARRERIAMain.TableManager.GetTable(DataSet, DmTableName.DmKyBaoDuong, DmTableName.DmKyBaoDuong, Language.CurrentLanguage);
+                dtKyBaoDuong = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTableName.DmKyBaoDuong, DmTableName.DmKyBaoDuong, Language.CurrentLanguage);
             }
             DataTable dtTuyenBaoDuong;
             if (DataSet.Tables.IndexOf(DmTableName.DmTuyenBaoDuong) < 0)
             {
-                dtTuyenBaoDuong = GARRERIAMain.TableManager.GetTable(DataSet, DmTableName.DmTuyenBaoDuong, DmTableName.DmTuyenBaoDuong, Language.CurrentLanguage);
+                dtTuyenBaoDuong = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTableName.DmTuyenBaoDuong, DmTableName.DmTuyenBaoDuong, Language.CurrentLanguage);
             }
             DataTable dtChuYBaoTri;
             if (DataSet.Tables.IndexOf(DmTableName.DmChuYBaoTri) < 0)
             {
-                dtChuYBaoTri = GARRERIAMain.TableManager.GetTable(DataSet, DmTableName.DmChuYBaoTri, DmTableName.DmChuYBaoTri, Language.CurrentLanguage);
+                dtChuYBaoTri = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTableName.DmChuYBaoTri, DmTableName.DmChuYBaoTri, Language.CurrentLanguage);
             }
         }
 
@@ -110,9 +110,9 @@ namespace GARRERIA.HRMBusiness.ASM
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dtKyBaoDuong = GARRERIAMain.TableManager.GetTable(DataSet, DmTableName.DmKyBaoDuong, DmTableName.DmKyBaoDuong, Language.CurrentLanguage);
-            DataTable dtTuyenBaoDuong = GARRERIAMain.TableManager.GetTable(DataSet, DmTableName.DmTuyenBaoDuong, DmTableName.DmTuyenBaoDuong, Language.CurrentLanguage);
-            DataTable dtChuYBaoTri = GARRERIAMain.TableManager.GetTable(DataSet, DmTableName.DmChuYBaoTri, DmTableName.DmChuYBaoTri, Language.CurrentLanguage);
+            DataTable dtKyBaoDuong = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTableName.DmKyBaoDuong, DmTableName.DmKyBaoDuong, Language.CurrentLanguage);
+            DataTable dtTuyenBaoDuong = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTableName.DmTuyenBaoDuong, DmTableName.DmTuyenBaoDuong, Language.CurrentLanguage);
+            DataTable dtChuYBaoTri = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DmTableName.DmChuYBaoTri, DmTableName.DmChuYBaoTri, Language.CurrentLanguage);
         }
 
 

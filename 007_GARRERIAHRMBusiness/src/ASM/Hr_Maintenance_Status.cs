@@ -24,10 +24,10 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             // Each label key is "Prod_Prodtree.Wait" followed by the value. For example, Finish
             // gives "Prod_Prodtree.WaitFinish".
-            return new List<GARRERIA.Base.Classes.ItemCombobox>() {  new GARRERIA.Base.Classes.ItemCombobox(Wait,ftsmain.MsgManager.GetString("Prod_Prodtree.Wait" + Wait))
-                                              , new GARRERIA.Base.Classes.ItemCombobox(Finish,ftsmain.MsgManager.GetString("Prod_Prodtree.Wait" + Finish))
-                                              , new GARRERIA.Base.Classes.ItemCombobox(Cancel,ftsmain.MsgManager.GetString("Prod_Prodtree.Wait" + Cancel))
-			                                  , new GARRERIA.Base.Classes.ItemCombobox(Broken,ftsmain.MsgManager.GetString("Prod_Prodtree.Wait" + Broken))};
+            return new List<GARRERIA.Base.Classes.ItemCombobox>() {  new GARRERIA.Base.Classes.ItemCombobox(Wait,ftsmain.MsgManager.Localize("Prod_Prodtree.Wait" + Wait))
+                                              , new GARRERIA.Base.Classes.ItemCombobox(Finish,ftsmain.MsgManager.Localize("Prod_Prodtree.Wait" + Finish))
+                                              , new GARRERIA.Base.Classes.ItemCombobox(Cancel,ftsmain.MsgManager.Localize("Prod_Prodtree.Wait" + Cancel))
+			                                  , new GARRERIA.Base.Classes.ItemCombobox(Broken,ftsmain.MsgManager.Localize("Prod_Prodtree.Wait" + Broken))};
         }
     }
 }

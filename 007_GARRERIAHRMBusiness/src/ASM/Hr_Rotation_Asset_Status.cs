@@ -23,10 +23,10 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(Wait,ftsmain.MsgManager.GetMessage("RotationAssetStatus" + Wait)),
-                new ItemCombobox(Has_Received,ftsmain.MsgManager.GetMessage("RotationAssetStatus" + Has_Received)),
-                new ItemCombobox(Not_Received,ftsmain.MsgManager.GetMessage("RotationAssetStatus" + Not_Received)),
-                new ItemCombobox(Cancel,ftsmain.MsgManager.GetMessage("RotationAssetStatus" + Cancel)),
+                new ItemCombobox(Wait,ftsmain.MsgManager.Localize("RotationAssetStatus" + Wait)),
+                new ItemCombobox(Has_Received,ftsmain.MsgManager.Localize("RotationAssetStatus" + Has_Received)),
+                new ItemCombobox(Not_Received,ftsmain.MsgManager.Localize("RotationAssetStatus" + Not_Received)),
+                new ItemCombobox(Cancel,ftsmain.MsgManager.Localize("RotationAssetStatus" + Cancel)),
             };
         }
     }

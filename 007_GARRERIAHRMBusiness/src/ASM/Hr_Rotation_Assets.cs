@@ -55,24 +55,24 @@ namespace GARRERIA.HRMBusiness.ASM
 		public override void LoadFields()
 		{
 			this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInit(TableName, MIRORIAFieldCollection.Code, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInit(TableName, MIRORIAFieldCollection.Description, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInit(TableName, MIRORIAFieldCollection.Description_Other, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInit(TableName, MIRORIAFieldCollection.Notes, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInit(TableName, MIRORIAFieldCollection.Is_Private, DbType.Boolean, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInit(TableName, MIRORIAFieldCollection.Br_Code, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInit(TableName, MIRORIAFieldCollection.Dept_Code, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInit(TableName, MIRORIAFieldCollection.Created_By, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInit(TableName, MIRORIAFieldCollection.Created_On, DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInit(TableName, MIRORIAFieldCollection.Modified_By, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInit(TableName, MIRORIAFieldCollection.Modified_On, DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInit(TableName, MIRORIAFieldCollection.Posted_By, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInit(TableName, MIRORIAFieldCollection.Posted_On, DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInit(TableName, MIRORIAFieldCollection.Row_Id, DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MIRORIAFieldCollection.Code, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MIRORIAFieldCollection.Description, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MIRORIAFieldCollection.Description_Other, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MIRORIAFieldCollection.Notes, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MIRORIAFieldCollection.Is_Private, DbType.Boolean, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MIRORIAFieldCollection.Br_Code, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MIRORIAFieldCollection.Dept_Code, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MIRORIAFieldCollection.Created_By, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MIRORIAFieldCollection.Created_On, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MIRORIAFieldCollection.Modified_By, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MIRORIAFieldCollection.Modified_On, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MIRORIAFieldCollection.Posted_By, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MIRORIAFieldCollection.Posted_On, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MIRORIAFieldCollection.Row_Id, DbType.Guid, true));
             // The parent transaction id and Br2_Code are the only fields registered with false as
             // the last argument; all other fields pass true.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInit(TableName, MIRORIAFieldCollection.Rotation_Assets_Tran_Id, DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.FieldInit(TableName, MIRORIAFieldCollection.Br2_Code, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MIRORIAFieldCollection.Rotation_Assets_Tran_Id, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MIRORIAFieldCollection.Br2_Code, DbType.String, false));
 		}
 
 		public override void LoadOtherDm()
@@ -81,20 +81,20 @@ namespace GARRERIA.HRMBusiness.ASM
 			// Each lookup table is added only if the DataSet lacks it, so a DataSet shared with
 			// other objects is not loaded twice.
 			if (DataSet.Tables.IndexOf(MIRORIARefCollection.Brcode.RefTable)==-1) 
-            { GARRERIAMain.TableManager.AddRefTable(DataSet, MIRORIARefCollection.Brcode.RefTable, MIRORIATableCollection.System_Broffice, MIRORIAFieldCollection.Br_Code); }
+            { GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, MIRORIARefCollection.Brcode.RefTable, MIRORIATableCollection.System_Broffice, MIRORIAFieldCollection.Br_Code); }
             if (DataSet.Tables.IndexOf(MIRORIARefCollection.Employee.RefTable)==-1) 
-            { GARRERIAMain.TableManager.AddRefTable(DataSet, MIRORIARefCollection.Employee.RefTable, MIRORIATableCollection.Hr_Tm_Employee_Details, MIRORIAFieldCollection.Br_Code); }
+            { GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, MIRORIARefCollection.Employee.RefTable, MIRORIATableCollection.Hr_Tm_Employee_Details, MIRORIAFieldCollection.Br_Code); }
             if (DataSet.Tables.IndexOf(MIRORIARefCollection.Deptcode.RefTable)==-1) 
-            { GARRERIAMain.TableManager.AddRefTable(DataSet, MIRORIARefCollection.Deptcode.RefTable, MIRORIATableCollection.System_Dept, MIRORIAFieldCollection.Br_Code); }
+            { GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, MIRORIARefCollection.Deptcode.RefTable, MIRORIATableCollection.System_Dept, MIRORIAFieldCollection.Br_Code); }
 		}
 		
 		public override void RefreshDm()
 		{
 			// Unlike LoadOtherDm, these calls run without checking the DataSet first, so a refresh
 			// reloads all three lookup tables; the returned tables are not used here.
-			DataTable br = GARRERIAMain.TableManager.AddRefTable(DataSet, MIRORIARefCollection.Brcode.RefTable, MIRORIATableCollection.System_Broffice, MIRORIAFieldCollection.Br_Code);
-			DataTable em = GARRERIAMain.TableManager.AddRefTable(DataSet, MIRORIARefCollection.Employee.RefTable, MIRORIATableCollection.Hr_Tm_Employee_Details, MIRORIAFieldCollection.Br_Code);
-            DataTable dep = GARRERIAMain.TableManager.AddRefTable(DataSet, MIRORIARefCollection.Deptcode.RefTable, MIRORIATableCollection.System_Dept, MIRORIAFieldCollection.Br_Code);
+			DataTable br = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, MIRORIARefCollection.Brcode.RefTable, MIRORIATableCollection.System_Broffice, MIRORIAFieldCollection.Br_Code);
+			DataTable em = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, MIRORIARefCollection.Employee.RefTable, MIRORIATableCollection.Hr_Tm_Employee_Details, MIRORIAFieldCollection.Br_Code);
+            DataTable dep = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, MIRORIARefCollection.Deptcode.RefTable, MIRORIATableCollection.System_Dept, MIRORIAFieldCollection.Br_Code);
 		}
 		#endregion
 

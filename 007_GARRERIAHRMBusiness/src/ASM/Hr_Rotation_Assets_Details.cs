@@ -43,28 +43,28 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "rrtm_assetname", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "rrsample", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Hrm_Vacation_Requests_Key", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Employee_Key", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Employee_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "rptyname", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "rrttypdesc", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "rptypdesc", DbType.String, true));            
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "rrryname", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "rrttypcode", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "rrsflag", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "rptypcode", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "rrpayrolkey", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "rrryaflg", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "rrryabenfl", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "HRM_Rotation_Types_DL_DRTYTYYLKEY", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "HRM_Rotation_Types_TR_DRYTARKEY", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "HR_Rotation_Periods_DL_DRYADLKEY", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "HR_Rotation_Periods_TR_DRYADARKEY", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "HR_Rotation_Types_Details_DL_DRYTYDLKEY", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "HR_Rotation_Types_Details_TR_DRYTYDARKEY", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "HR_Rotation_Purchase_Types_DL_DRPRTYDLKEY", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrtm_assetname", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrsample", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hrm_Vacation_Requests_Key", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Key", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rptyname", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrttypdesc", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rptypdesc", DbType.String, true));            
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrryname", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrttypcode", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrsflag", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rptypcode", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrpayrolkey", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrryaflg", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrryabenfl", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HRM_Rotation_Types_DL_DRTYTYYLKEY", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HRM_Rotation_Types_TR_DRYTARKEY", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HR_Rotation_Periods_DL_DRYADLKEY", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HR_Rotation_Periods_TR_DRYADARKEY", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HR_Rotation_Types_Details_DL_DRYTYDLKEY", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HR_Rotation_Types_Details_TR_DRYTYDARKEY", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HR_Rotation_Purchase_Types_DL_DRPRTYDLKEY", DbType.Int32, true));
             // The key column is excluded from the field list, and so is kept out of the columns
             // written from FieldCollection.
             ExcludedFieldList = "Hr_Rotation_Assets_Details_Key";
@@ -84,12 +84,12 @@ namespace GARRERIA.HRMBusiness.ASM
             // LoadData calls on a shared DataSet do not reload it.
             if (DataSet.Tables.IndexOf("HRM_Rotation_Types_DL") < 0)
             {
-                DataTable m_HRM_Rotation_Types_DL = GARRERIAMain.TableManager.LoadData(DataSet, "HRM_Rotation_Types_DL", "TRMD_Rotation_Types_DL_By_System", "HRM_Rotation_Types_DL", "Dummy_LookUp");
+                DataTable m_HRM_Rotation_Types_DL = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HRM_Rotation_Types_DL", "TRMD_Rotation_Types_DL_By_System", "HRM_Rotation_Types_DL", "Dummy_LookUp");
             }
 
             if (DataSet.Tables.IndexOf("v_HR_Purchase_ByEmployee") < 0)
             {
-                DataTable m_v_HR_Purchase_ByEmployee = GARRERIAMain.TableManager.LoadData(DataSet, "v_HR_Purchase_ByEmployee", "TRMD_v_HR_Purchase_ByEmployee", "v_HR_Purchase_ByEmployee");
+                DataTable m_v_HR_Purchase_ByEmployee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "v_HR_Purchase_ByEmployee", "TRMD_v_HR_Purchase_ByEmployee", "v_HR_Purchase_ByEmployee");
             }
         }
 
@@ -97,8 +97,8 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             // Unlike LoadOtherDm, this reloads both lookup tables unconditionally, and the
             // rotation types are loaded without the extra argument used there.
-            DataTable m_HRM_Rotation_Types_DL = GARRERIAMain.TableManager.LoadData(DataSet, "HRM_Rotation_Types_DL", "TRMD_Rotation_Types_DL_By_System", "HRM_Rotation_Types_DL");
-            DataTable m_v_HR_Purchase_ByEmployee = GARRERIAMain.TableManager.LoadData(DataSet, "v_HR_Purchase_ByEmployee", "TRMD_v_HR_Purchase_ByEmployee", "v_HR_Purchase_ByEmployee");
+            DataTable m_HRM_Rotation_Types_DL = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_Rotation_Types_DL", "TRMD_Rotation_Types_DL_By_System", "HRM_Rotation_Types_DL");
+            DataTable m_v_HR_Purchase_ByEmployee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "v_HR_Purchase_ByEmployee", "TRMD_v_HR_Purchase_ByEmployee", "v_HR_Purchase_ByEmployee");
         }
 
         public override void SetRole()

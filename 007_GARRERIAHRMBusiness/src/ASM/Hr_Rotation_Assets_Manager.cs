@@ -62,11 +62,11 @@ namespace GARRERIA.HRMBusiness.ASM
             // tables.
             if (DataSet.Tables.IndexOf("GARRERIA_MO_MESSAGES") < 0)
             {
-                GARRERIAMain.TableManager.AddTableFromTableDef(DataSet, "GARRERIA_MO_MESSAGES", "", "");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "GARRERIA_MO_MESSAGES", "", "");
             }
             if (DataSet.Tables.IndexOf("GARRERIA_MO_DOCTYPE") < 0)
             {
-                GARRERIAMain.TableManager.AddTableFromTableDef(DataSet, "GARRERIA_MO_DOCTYPE", "", "");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "GARRERIA_MO_DOCTYPE", "", "");
             }
             if (DataSet.Tables.IndexOf("Pr_Hr_Organization") < 0)
             {
@@ -79,9 +79,9 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             // Unlike LoadDm, this reloads all three tables without checking whether they already
             // exist.
-            DataTable table3 = GARRERIAMain.TableManager.AddTableFromTableDef(DataSet, "Pr_Hr_Organization", "", "");
-            DataTable table = GARRERIAMain.TableManager.AddTableFromTableDef(DataSet, "GARRERIA_MO_MESSAGES", "", "");
-            DataTable table1 = GARRERIAMain.TableManager.AddTableFromTableDef(DataSet, "GARRERIA_MO_DOCTYPE", "", "");
+            DataTable table3 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Organization", "", "");
+            DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "GARRERIA_MO_MESSAGES", "", "");
+            DataTable table1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "GARRERIA_MO_DOCTYPE", "", "");
         }
 
         /// <summary>

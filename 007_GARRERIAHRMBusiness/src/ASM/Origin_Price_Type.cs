@@ -20,8 +20,8 @@ namespace GARRERIA.HRMBusiness.ASM
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(Price_Type_Bugdet, ftsmain.MsgManager.GetMessage(BusinessResource.Resource.ResourceManager.GetString(Price_Type_Bugdet))),
-                new ItemCombobox(Price_Type_Other, ftsmain.MsgManager.GetMessage(BusinessResource.Resource.ResourceManager.GetString(Price_Type_Other)))
+                new ItemCombobox(Price_Type_Bugdet, ftsmain.MsgManager.Localize(BusinessResource.Resource.ResourceManager.GetString(Price_Type_Bugdet))),
+                new ItemCombobox(Price_Type_Other, ftsmain.MsgManager.Localize(BusinessResource.Resource.ResourceManager.GetString(Price_Type_Other)))
             };
         }
     }

@@ -39,14 +39,14 @@ namespace GARRERIA.HRMBusiness.ASM
             // the field declaration order.
             List<ItemCombobox> lstReturn = new List<ItemCombobox>()
                 {
-                    new ItemCombobox(Rotation_Type_Transfer, garreriaMain.ResourceManager.GetString(Rotation_Type_Transfer,"Chuyển kho")),
-                    new ItemCombobox(Rotation_Type_Allocation, garreriaMain.ResourceManager.GetString(Rotation_Type_Allocation,"Cấp phát")),
-                    new ItemCombobox(Rotation_Type_Pre_Liquidation, garreriaMain.ResourceManager.GetString(Rotation_Type_Pre_Liquidation,"Yêu cầu thanh lý")),
-                    new ItemCombobox(Rotation_Type_Liquidation, garreriaMain.ResourceManager.GetString(Rotation_Type_Liquidation,"Thanh lý")),
-                    new ItemCombobox(Rotation_Type_Borrow, garreriaMain.ResourceManager.GetString(Rotation_Type_Borrow,"Cho mượn")),
-                    new ItemCombobox(Rotation_Type_Return, garreriaMain.ResourceManager.GetString(Rotation_Type_Return,"Trả")),
-                    new ItemCombobox(Rotation_Type_ChangeStatus, garreriaMain.ResourceManager.GetString(Rotation_Type_ChangeStatus,"Thay đổi trạng thái")),
-                    new ItemCombobox(Rotation_Type_Buy, garreriaMain.ResourceManager.GetString(Rotation_Type_Buy,"Mua")),
+                    new ItemCombobox(Rotation_Type_Transfer, garreriaMain.ResourceManager.GetLocalizedText(Rotation_Type_Transfer,"Chuyển kho")),
+                    new ItemCombobox(Rotation_Type_Allocation, garreriaMain.ResourceManager.GetLocalizedText(Rotation_Type_Allocation,"Cấp phát")),
+                    new ItemCombobox(Rotation_Type_Pre_Liquidation, garreriaMain.ResourceManager.GetLocalizedText(Rotation_Type_Pre_Liquidation,"Yêu cầu thanh lý")),
+                    new ItemCombobox(Rotation_Type_Liquidation, garreriaMain.ResourceManager.GetLocalizedText(Rotation_Type_Liquidation,"Thanh lý")),
+                    new ItemCombobox(Rotation_Type_Borrow, garreriaMain.ResourceManager.GetLocalizedText(Rotation_Type_Borrow,"Cho mượn")),
+                    new ItemCombobox(Rotation_Type_Return, garreriaMain.ResourceManager.GetLocalizedText(Rotation_Type_Return,"Trả")),
+                    new ItemCombobox(Rotation_Type_ChangeStatus, garreriaMain.ResourceManager.GetLocalizedText(Rotation_Type_ChangeStatus,"Thay đổi trạng thái")),
+                    new ItemCombobox(Rotation_Type_Buy, garreriaMain.ResourceManager.GetLocalizedText(Rotation_Type_Buy,"Mua")),
                 };
 
             return lstReturn;

@@ -38,11 +38,11 @@ namespace GARRERIA.HRMBusiness.ASSETS
 		public override void LoadFields()
 		{
 			this.FieldCollection = new List<FieldInfo>();
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, PiSQL.AccessoryIdField, DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, PiSQL.AssetsNoField, DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, PiSQL.AccessoryField3, DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, PiSQL.AccessoryField4, DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, PiSQL.AccessoryField5, DbType.Int32, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, PiSQL.AccessoryIdField, DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, PiSQL.AssetsNoField, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, PiSQL.AccessoryField3, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, PiSQL.AccessoryField4, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, PiSQL.AccessoryField5, DbType.Int32, false));
 		}
 		
         public override void LoadOtherDm()

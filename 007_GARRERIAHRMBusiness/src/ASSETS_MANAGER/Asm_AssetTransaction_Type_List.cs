@@ -14,9 +14,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             List<ItemCombobox> collection = new List<ItemCombobox>();
 
-            collection.Add(new ItemCombobox(BY_MONTH, ftsmain.MsgManager.GetName(CmStr.Str_Format("BASE_Combobox_", BY_MONTH))));
-            collection.Add(new ItemCombobox(BY_YEAR, ftsmain.MsgManager.GetName(CmStr.Str_Format("BASE_Combobox_", BY_YEAR))));
-            collection.Add(new ItemCombobox(BY_RATIO, ftsmain.MsgManager.GetName(CmStr.Str_Format("BASE_Combobox_", BY_RATIO))));
+            collection.Add(new ItemCombobox(BY_MONTH, ftsmain.MsgManager.Localize(CmStr.Str_Format("BASE_Combobox_", BY_MONTH))));
+            collection.Add(new ItemCombobox(BY_YEAR, ftsmain.MsgManager.Localize(CmStr.Str_Format("BASE_Combobox_", BY_YEAR))));
+            collection.Add(new ItemCombobox(BY_RATIO, ftsmain.MsgManager.Localize(CmStr.Str_Format("BASE_Combobox_", BY_RATIO))));
 
             return collection;
         }
@@ -32,8 +32,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             List<ItemCombobox> collection = new List<ItemCombobox>();
 
-            collection.Add(new ItemCombobox(Price_Type_Bugdet, ftsmain.MsgManager.GetName(CmStr.Str_Format("BASE_Combobox_", Price_Type_Bugdet))));
-            collection.Add(new ItemCombobox(Price_Type_Other, ftsmain.MsgManager.GetName(CmStr.Str_Format("BASE_Combobox_", Price_Type_Other))));
+            collection.Add(new ItemCombobox(Price_Type_Bugdet, ftsmain.MsgManager.Localize(CmStr.Str_Format("BASE_Combobox_", Price_Type_Bugdet))));
+            collection.Add(new ItemCombobox(Price_Type_Other, ftsmain.MsgManager.Localize(CmStr.Str_Format("BASE_Combobox_", Price_Type_Other))));
 
             return collection;
         }

@@ -19,8 +19,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(BY_MONTH,ftsmain.MsgManager.GetString("Tinh_Dinh_Dinh_Mat_Dung_Theo" + BY_MONTH)),
-                new ItemCombobox(BY_YEAR,ftsmain.MsgManager.GetString("Tinh_Dinh_Dinh_Mat_Dung_Theo" + BY_YEAR))
+                new ItemCombobox(BY_MONTH,ftsmain.MsgManager.Localize("Tinh_Dinh_Dinh_Mat_Dung_Theo" + BY_MONTH)),
+                new ItemCombobox(BY_YEAR,ftsmain.MsgManager.Localize("Tinh_Dinh_Dinh_Mat_Dung_Theo" + BY_YEAR))
             };
         }
     }

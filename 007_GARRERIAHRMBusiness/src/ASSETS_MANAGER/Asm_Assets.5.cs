@@ -47,77 +47,77 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 }
                 if (this.DataSet.Tables.IndexOf("Dm_Giatri_Ts") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_Giatri_Ts", "VALUE_FIELD", "TEXT_FIELD");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Giatri_Ts", "VALUE_FIELD", "TEXT_FIELD");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Dm_AST_Origin_Price") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_AST_Origin_Price", "VALUE_FIELD", "TEXT_FIELD");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_AST_Origin_Price", "VALUE_FIELD", "TEXT_FIELD");
                 }
                 if (this.DataSet.Tables.IndexOf("Dm_AST_Exploitation_Status") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_AST_Exploitation_Status", "EXP_ID", "TEXT_FIELD");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_AST_Exploitation_Status", "EXP_ID", "TEXT_FIELD");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Dm_AST_Handling_Status") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_AST_Handling_Status", "VALUE_FIELD", "TEXT_FIELD");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_AST_Handling_Status", "VALUE_FIELD", "TEXT_FIELD");
                 }
                 if (this.DataSet.Tables.IndexOf("Dm_AST_Mortage_status") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_AST_Mortage_status", "VALUE_FIELD", "TEXT_FIELD");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_AST_Mortage_status", "VALUE_FIELD", "TEXT_FIELD");
                 }
                 if (this.DataSet.Tables.IndexOf("Dm_AST_Object_to_Use") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_AST_Object_to_Use", "VALUE_FIELD", "TEXT_FIELD");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_AST_Object_to_Use", "VALUE_FIELD", "TEXT_FIELD");
                 }
                 if (this.DataSet.Tables.IndexOf("Dm_NCC_KB_KDV") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_NCC_KB_KDV", "VALUE_FIELD", "TEXT_FIELD");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_NCC_KB_KDV", "VALUE_FIELD", "TEXT_FIELD");
                 }
                 if (this.DataSet.Tables.IndexOf("Dm_Assets_origin_type") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_Assets_origin_type", "VALUE_FIELD", "TEXT_FIELD");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Assets_origin_type", "VALUE_FIELD", "TEXT_FIELD");
                 }
                 if (this.DataSet.Tables.IndexOf("Dm_Relation_Person") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_Relation_Person", "VALUE_FIELD", "TEXT_FIELD");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Relation_Person", "VALUE_FIELD", "TEXT_FIELD");
                 }
                 if (this.DataSet.Tables.IndexOf("Dm_Asm_Lookup_11") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_Asm_Lookup_11", "VALUE_FIELD", "LOOKUP_TEXT_A");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Asm_Lookup_11", "VALUE_FIELD", "LOOKUP_TEXT_A");
                 }
                 if (this.DataSet.Tables.IndexOf("Dm_Asm_Lookup_12") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_Asm_Lookup_12", "VALUE_FIELD", "LOOKUP_TEXT_A");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Asm_Lookup_12", "VALUE_FIELD", "LOOKUP_TEXT_A");
                 }
                 if (this.DataSet.Tables.IndexOf("Dm_Asm_Lookup_13") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_Asm_Lookup_13", "VALUE_FIELD", "TEXT_FIELD");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Asm_Lookup_13", "VALUE_FIELD", "TEXT_FIELD");
                 }
                 if (this.DataSet.Tables.IndexOf("Dm_Asm_Lookup_14") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_Asm_Lookup_14", "VALUE_FIELD", "TEXT_FIELD");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Asm_Lookup_14", "VALUE_FIELD", "TEXT_FIELD");
                 }
                 if (this.DataSet.Tables.IndexOf("Dm_Asm_Lookup_15") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_Asm_Lookup_15", "VALUE_FIELD", "LOOKUP_TEXT_B");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Asm_Lookup_15", "VALUE_FIELD", "LOOKUP_TEXT_B");
                 }
                 if (this.DataSet.Tables.IndexOf("Dm_Asm_Lookup_16") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_Asm_Lookup_16", "VALUE_FIELD", "LOOKUP_TEXT_B");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Asm_Lookup_16", "VALUE_FIELD", "LOOKUP_TEXT_B");
                 }
                 if (this.DataSet.Tables.IndexOf("Dm_Asm_Lookup_17") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_Asm_Lookup_17", "VALUE_FIELD", "LOOKUP_TEXT_B");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Asm_Lookup_17", "VALUE_FIELD", "LOOKUP_TEXT_B");
                 }
                 if (this.DataSet.Tables.IndexOf("Dm_Asm_Lookup_18") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_Asm_Lookup_18", "VALUE_FIELD", "LOOKUP_TEXT_C");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Asm_Lookup_18", "VALUE_FIELD", "LOOKUP_TEXT_C");
                 }
                 if (this.DataSet.Tables.IndexOf("Dm_Asm_Lookup_19") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_Asm_Lookup_19", "LOOKUP_VALUE_D", "LOOKUP_TEXT_D");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Asm_Lookup_19", "LOOKUP_VALUE_D", "LOOKUP_TEXT_D");
                 }
                 if (this.DataSet.Tables.IndexOf("Dm_Oraganization_Assets") < 0)
                 {
@@ -125,11 +125,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     // name; every other customer keys by the plain name.
                     if ((int)GARRERIAMain.Customer == 104)
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_Oraganization_Assets", "Organization_Name_Alter", "Organization_Name");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Oraganization_Assets", "Organization_Name_Alter", "Organization_Name");
                     }
                     else
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_Oraganization_Assets", "Organization_Name", "TEXT_FIELD");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Oraganization_Assets", "Organization_Name", "TEXT_FIELD");
                     }
                 }
 
@@ -158,7 +158,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     }
                     else
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "Customers", "OBJECT_ID", "TEXT_FIELD");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Customers", "OBJECT_ID", "TEXT_FIELD");
                     }
                 }
                 if (this.DataSet.Tables.IndexOf("Maintence_Type") < 0)

@@ -60,11 +60,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             if (DataSet.Tables.IndexOf(Tables.Asm_Assets_Component.Asm_Assets_Component_Get) < 0)
             {
-                    GARRERIAMain.TableManager.GetTable(DataSet, Tables.Asm_Assets_Component.Asm_Assets_Component_Get, Tables.Asm_Assets_Component.Table, Tables.Asm_Assets_Component.Fields);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.Asm_Assets_Component.Asm_Assets_Component_Get, Tables.Asm_Assets_Component.Table, Tables.Asm_Assets_Component.Fields);
             }
             if (DataSet.Tables.IndexOf(Tables.Asm_Assets_Component.Asm_Assets_Component4_Get) < 0)
             {
-                GARRERIAMain.TableManager.GetTable(DataSet, Tables.Asm_Assets_Component.Asm_Assets_Component4_Get, Fields.Asm_Assets_Component4_Get._Table_Name, Fields.Asm_Assets_Component4_Get._Fields);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.Asm_Assets_Component.Asm_Assets_Component4_Get, Fields.Asm_Assets_Component4_Get._Table_Name, Fields.Asm_Assets_Component4_Get._Fields);
             }
         }
     }

@@ -54,15 +54,15 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             base.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "ID", DbType.Int64, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "ASSETS_ID", DbType.Guid, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "ASSETS_TYPE_ID", DbType.Guid, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "ASSETS_GROUP_ID", DbType.Guid, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "START_DATE", DbType.Date, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "END_DATE", DbType.Date, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "ISMANAGE", DbType.Boolean, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "APPROVE_EMPLOYEE", DbType.Guid, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "DESCRIPTION", DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ID", DbType.Int64, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ASSETS_ID", DbType.Guid, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ASSETS_TYPE_ID", DbType.Guid, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ASSETS_GROUP_ID", DbType.Guid, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "START_DATE", DbType.Date, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "END_DATE", DbType.Date, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ISMANAGE", DbType.Boolean, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPROVE_EMPLOYEE", DbType.Guid, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DESCRIPTION", DbType.String, false));
         }
 
         public override void LoadEmptyData()
@@ -107,17 +107,17 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 // reuse it.
                 if (base.DataSet.Tables.IndexOf("VW_ASM_CATEGORY_ASSETS") < 0)
                 {
-                    DataTable addTable = this.GARRERIAMain.TableManager.CreateTable(base.DataSet, "VW_ASM_CATEGORY_ASSETS", "asm_assets", "ASSETS_ID, ASSETS_NAME");
+                    DataTable addTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "VW_ASM_CATEGORY_ASSETS", "asm_assets", "ASSETS_ID, ASSETS_NAME");
                 }
 
                 if (base.DataSet.Tables.IndexOf("VW_ASM_CATEGORY_BRANCHS") < 0)
                 {
-                    DataTable addTable = this.GARRERIAMain.TableManager.CreateTable(base.DataSet, "VW_ASM_CATEGORY_BRANCHS", "asm_assets", "BRANCH_ID, BRANCH_CODE, BRANCH_NAME");
+                    DataTable addTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "VW_ASM_CATEGORY_BRANCHS", "asm_assets", "BRANCH_ID, BRANCH_CODE, BRANCH_NAME");
                 }
 
                 if (base.DataSet.Tables.IndexOf("VW_HRM_INSURANCE_REGISTION") < 0)
                 {
-                    DataTable addTable = this.GARRERIAMain.TableManager.CreateTable(base.DataSet, "VW_HRM_INSURANCE_REGISTION", "asm_assets", "ASSETS_ID, ASSETS_NAME");
+                    DataTable addTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "VW_HRM_INSURANCE_REGISTION", "asm_assets", "ASSETS_ID, ASSETS_NAME");
                 }
             }
         }

@@ -68,22 +68,22 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // Khoi tao field collection.
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ASSETS_TYPE_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ASSETS_GROUP_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ASSETS_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "START_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "END_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TOTAL_DAY", DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DATA", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "PROVIDE_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "NOTE", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CREATE_BY", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CREATE_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "UPDATE_BY", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "UPDATE_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ICON", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DESCRIPTIONS_REPORT", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETS_TYPE_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETS_GROUP_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETS_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "START_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "END_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_DAY", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATA", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PROVIDE_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATE_BY", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATE_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_BY", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ICON", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESCRIPTIONS_REPORT", DbType.String, true));
             // Nhung field phan hinh.
             this.ExcludedFieldList = "'ORDERNO',PHOTO,THUMBNAIL_PHOTO,'THUMBNAIL_PHOTO',THUMBNAILT_PHOTO,'TEMP'";
         }
@@ -191,19 +191,19 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             if (!this.NoDanhmuc)
             {
                 if (this.DataSet.Tables.IndexOf("ASM_ASSETS_GROUP") < 0)
-                    GARRERIAMain.TableManager.CreateTable(this.DataSet, "ASM_ASSETS_GROUP", this.TableName, "ASSETS_GROUP_ID");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASM_ASSETS_GROUP", this.TableName, "ASSETS_GROUP_ID");
                 if (this.DataSet.Tables.IndexOf("ASM_ASSETS_TYPE") < 0)
-                    GARRERIAMain.TableManager.CreateTable(this.DataSet, "ASM_ASSETS_TYPE", this.TableName, "ASSETS_TYPE_ID");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASM_ASSETS_TYPE", this.TableName, "ASSETS_TYPE_ID");
                 if (this.DataSet.Tables.IndexOf("ASM_ASSETS_LIST") < 0)
-                    GARRERIAMain.TableManager.CreateTable(this.DataSet, "ASM_ASSETS_LIST", this.TableName, "ASSETS_ID");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASM_ASSETS_LIST", this.TableName, "ASSETS_ID");
                 if (this.DataSet.Tables.IndexOf("DMST_DEPARTMENT") < 0)
-                    GARRERIAMain.TableManager.CreateTable(this.DataSet, "DMST_DEPARTMENT", this.TableName, "DEPARTMENT_ID");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DMST_DEPARTMENT", this.TableName, "DEPARTMENT_ID");
                 // Employees are linked through CREATE_BY, which ties the record's creator to an
                 // employee.
                 if (this.DataSet.Tables.IndexOf("HRM_EMPLOYEE") < 0)
-                    GARRERIAMain.TableManager.CreateTable(this.DataSet, "HRM_EMPLOYEE", this.TableName, "CREATE_BY");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_EMPLOYEE", this.TableName, "CREATE_BY");
                 if (this.DataSet.Tables.IndexOf("ASM_SUPPLIERS") < 0)
-                    GARRERIAMain.TableManager.CreateTable(this.DataSet, "ASM_SUPPLIERS", this.TableName, "SUPPLIERS_ID");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASM_SUPPLIERS", this.TableName, "SUPPLIERS_ID");
             }
         }
 

@@ -56,23 +56,23 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             FieldCollection = new List<Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFields(TableName, "Asset_Warranty_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFields(TableName, "Asset_Id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFields(TableName, "Asset_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFields(TableName, "Comment", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFields(TableName, "Warranty_Company", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFields(TableName, "StartDate", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFields(TableName, "EndDate", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFields(TableName, "Cost", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFields(TableName, "Status", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFields(TableName, "Sort", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFields(TableName, "Asset_Type_Id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFields(TableName, "Create_Date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFields(TableName, "Update_Date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFields(TableName, "Is_Warranty", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFields(TableName, "Is_Maintenance", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFields(TableName, "WarrantyMonth", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFields(TableName, "MaintenanceMonth", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Asset_Warranty_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Asset_Id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Asset_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Comment", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Warranty_Company", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StartDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EndDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Cost", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sort", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Asset_Type_Id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Update_Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Warranty", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Maintenance", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WarrantyMonth", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MaintenanceMonth", DbType.Decimal, false));
 
             // These names match the public filter fields of this class.
             ExcludedFieldList = "Assets_Type_Id,Assets_Group_Id,StartDate,EndDate,isManage";
@@ -185,23 +185,23 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 // repeated calls do not add it twice.
                 if (DataSet.Tables.IndexOf("ASM_ASSETS") < 0)
                 {
-                    DataTable TableASM_ASSETS = GARRERIAMain.TableManager.AddMoreTable(DataSet, "ASM_ASSETS", "Assets_Id", "Assets_Name");
+                    DataTable TableASM_ASSETS = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ASM_ASSETS", "Assets_Id", "Assets_Name");
                 }
                 if (DataSet.Tables.IndexOf("HRM_COUNTRY") < 0)
                 {
-                    DataTable TableHRM_COUNTRY = GARRERIAMain.TableManager.AddMoreTable(DataSet, "HRM_COUNTRY", "Country_Id", "Country_Name");
+                    DataTable TableHRM_COUNTRY = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_COUNTRY", "Country_Id", "Country_Name");
                 }
                 if (DataSet.Tables.IndexOf("EDU_YEAR") < 0)
                 {
-                    DataTable TableEDU_YEAR = GARRERIAMain.TableManager.AddMoreTable(DataSet, "EDU_YEAR", "Year_Id", "Year_Name");
+                    DataTable TableEDU_YEAR = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "EDU_YEAR", "Year_Id", "Year_Name");
                 }
                 if (DataSet.Tables.IndexOf("HRM_DEGREE") < 0)
                 {
-                    DataTable TableHRM_DEGREE = GARRERIAMain.TableManager.AddMoreTable(DataSet, "HRM_DEGREE", "Degree_Id", "Degree_Name");
+                    DataTable TableHRM_DEGREE = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_DEGREE", "Degree_Id", "Degree_Name");
                 }
                 if (DataSet.Tables.IndexOf("HRM_RANK") < 0)
                 {
-                    DataTable TableHRM_RANK = GARRERIAMain.TableManager.AddMoreTable(DataSet, "HRM_RANK", "Rank_Id", "Rank_Name");
+                    DataTable TableHRM_RANK = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_RANK", "Rank_Id", "Rank_Name");
                 }
             }
         }

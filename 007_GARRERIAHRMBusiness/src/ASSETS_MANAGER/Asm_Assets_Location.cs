@@ -80,36 +80,36 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             base.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "ASSETS_ID", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "ALIAS", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "LATITUDE", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "LONGITUDE", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "DESC", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "CODE", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "NR_ASSET", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "POSTION", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "IS_PRIMARY", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "STATUS_USE", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ASSETS_ID", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ALIAS", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "LATITUDE", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "LONGITUDE", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "DESC", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "CODE", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "NR_ASSET", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "POSTION", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "IS_PRIMARY", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "STATUS_USE", DbType.String, true));
 
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "DESC_DETAIL", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "EFFECT_DATE", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "ASSETS_STATUS_CURRENT", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "STATUS_USED", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "DESC_STATUS", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "DESC_ASSETS_CONDITION", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "QUANTITY", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "ASSETS_CATEGORY_ID", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "TRANSFER_DATE", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "HANDOVER_DATE", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "HANDOVER_EMP_ID", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "HANDOVER_EMP_CODE", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "RECEIVE_EMP_ID", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "RECEIVE_EMP_CODE", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "ADD_WORK_FUNCTION_ID", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "FROM_WORK_FUNCTION_ID", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "TO_WORK_FUNCTION_ID", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "COND_BEFORE_HANDOVER", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "COND_AFTER_HANDOVER", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "DESC_DETAIL", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "EFFECT_DATE", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ASSETS_STATUS_CURRENT", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "STATUS_USED", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "DESC_STATUS", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "DESC_ASSETS_CONDITION", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "QUANTITY", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ASSETS_CATEGORY_ID", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "TRANSFER_DATE", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "HANDOVER_DATE", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "HANDOVER_EMP_ID", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "HANDOVER_EMP_CODE", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "RECEIVE_EMP_ID", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "RECEIVE_EMP_CODE", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ADD_WORK_FUNCTION_ID", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "FROM_WORK_FUNCTION_ID", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "TO_WORK_FUNCTION_ID", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "COND_BEFORE_HANDOVER", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "COND_AFTER_HANDOVER", DbType.String, true));
 
             // These fields stay registered in FieldCollection but are listed as excluded. Only
             // STATUS_USE is also missing from the select statement.
@@ -127,32 +127,32 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             {
                 // The lookup is filtered by the current LangId and ordered by CODE. The local
                 // variable is not used; GetTable adds the table to the DataSet.
-                DataTable dtprovince = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetTable(this.DataSet, "HRM_PROVINCE", "LANG_ID=" + this.LangId, "CODE");
+                DataTable dtprovince = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HRM_PROVINCE", "LANG_ID=" + this.LangId, "CODE");
             }
 
             if (this.DataSet.Tables.IndexOf("ASM_ASSETS_CATEGORY") < 0)
             {
-                DataTable dtcategory = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetTable(this.DataSet, "ASM_ASSETS_CATEGORY", "LANG_ID=" + this.LangId, "CODE");
+                DataTable dtcategory = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "ASM_ASSETS_CATEGORY", "LANG_ID=" + this.LangId, "CODE");
             }
 
             if (this.DataSet.Tables.IndexOf("HRM_OPTION_ENTRY") < 0)
             {
-                DataTable dtoptionentry = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetTable(this.DataSet, "HRM_OPTION_ENTRY", "LANG_ID=" + this.LangId, "CODE");
+                DataTable dtoptionentry = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HRM_OPTION_ENTRY", "LANG_ID=" + this.LangId, "CODE");
             }
 
             if (this.DataSet.Tables.IndexOf("HRM_EMPLOYEE") < 0)
             {
-                DataTable dtemployee = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetTable(this.DataSet, "HRM_EMPLOYEE", "LANG_ID=" + this.LangId, "CODE");
+                DataTable dtemployee = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HRM_EMPLOYEE", "LANG_ID=" + this.LangId, "CODE");
             }
 
             if (this.DataSet.Tables.IndexOf("HRM_WORK_FUNCTION") < 0)
             {
-                DataTable dtworkfunction = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetTable(this.DataSet, "HRM_WORK_FUNCTION", "LANG_ID=" + this.LangId, "CODE");
+                DataTable dtworkfunction = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HRM_WORK_FUNCTION", "LANG_ID=" + this.LangId, "CODE");
             }
 
             if (this.DataSet.Tables.IndexOf("HRM_DISTRICT") < 0)
             {
-                DataTable dtdistrict = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetTable(this.DataSet, "HRM_DISTRICT", "LANG_ID=" + this.LangId, "CODE");
+                DataTable dtdistrict = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HRM_DISTRICT", "LANG_ID=" + this.LangId, "CODE");
             }
         }
 

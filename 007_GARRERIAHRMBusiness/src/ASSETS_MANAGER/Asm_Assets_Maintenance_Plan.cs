@@ -82,36 +82,36 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 		public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "auto_id", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "frequency_id", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "assets_no", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "pr_key_month", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "status_month", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "equipment_month", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "created_user_id_month", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "created_date_month", DbType.DateTime, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "last_edited_user_id_month", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "last_edited_date_month", DbType.DateTime, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "exec_date", DbType.DateTime, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "exec_person", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "approved_date", DbType.DateTime, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "approved_by", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "executor_department", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "description_of_asset_condition", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "note", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "approved_department", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "mnt_period", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "is_disable_month", DbType.Boolean, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "interactive", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "comment_month", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "content", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "mfg_date", DbType.DateTime, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "cal_date", DbType.DateTime, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "tolerance", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "certificate", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "init_date", DbType.DateTime, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "hm_price", DbType.Decimal, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "ref", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "auto_id", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "frequency_id", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "assets_no", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_key_month", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "status_month", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "equipment_month", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_user_id_month", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_date_month", DbType.DateTime, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "last_edited_user_id_month", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "last_edited_date_month", DbType.DateTime, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "exec_date", DbType.DateTime, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "exec_person", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "approved_date", DbType.DateTime, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "approved_by", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "executor_department", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "description_of_asset_condition", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "note", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "approved_department", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "mnt_period", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_disable_month", DbType.Boolean, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "interactive", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "comment_month", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "content", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "mfg_date", DbType.DateTime, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "cal_date", DbType.DateTime, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "tolerance", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "certificate", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "init_date", DbType.DateTime, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hm_price", DbType.Decimal, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ref", DbType.Int32, true));
 			// The id column is kept out of the field handling, alongside the auto_id field defined
 			// above.
 			this.ExcludedFieldList = "id";
@@ -134,35 +134,35 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 			}
 			if (this.DataSet.Tables.IndexOf("Asm_Assets_Catalog") < 0)
 			{
-				this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "Asm_Assets_Catalog", "auto_id", "Asm_Assets_Catalog.auto_id");
+				this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Asm_Assets_Catalog", "auto_id", "Asm_Assets_Catalog.auto_id");
 			}
 			if (this.DataSet.Tables.IndexOf("Asm_FrequencyType") < 0)
 			{
-				this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "Asm_FrequencyType", "frequency_id", "frequency_name");
+				this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Asm_FrequencyType", "frequency_id", "frequency_name");
 			}
 			if (this.DataSet.Tables.IndexOf("Asm_Categories") < 0)
 			{
-				this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "Asm_Categories", "id", "Asm_Categories.id");
+				this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Asm_Categories", "id", "Asm_Categories.id");
 			}
 			if (this.DataSet.Tables.IndexOf("Asm_Assets") < 0)
 			{
-				this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "Asm_Assets", "assets_no", "Asm_Assets.assets_no");
+				this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Asm_Assets", "assets_no", "Asm_Assets.assets_no");
 			}
 			if (this.DataSet.Tables.IndexOf("Asm_Assets_Log") < 0)
 			{
-				DataTable _DataTable = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "Asm_Assets_Log", "auto_id", "Asm_Assets_Log.auto_id");
+				DataTable _DataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Asm_Assets_Log", "auto_id", "Asm_Assets_Log.auto_id");
 			}
 			if (this.DataSet.Tables.IndexOf("Hrm_Human_Profile") < 0)
 			{
-				DataTable _DataTable = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "Hrm_Human_Profile", "hrm_id", "Hrm_Human_Profile.hrm_id");
+				DataTable _DataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hrm_Human_Profile", "hrm_id", "Hrm_Human_Profile.hrm_id");
 			}
             if (base.DataSet.Tables.IndexOf("Asm_Maintenance_Tools_Info") < 0)
             {
-                DataTable _DataTable = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "Asm_Maintenance_Tools_Info", "auto_id", "Asm_Maintenance_Tools_Info.auto_id");
+                DataTable _DataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Asm_Maintenance_Tools_Info", "auto_id", "Asm_Maintenance_Tools_Info.auto_id");
             }
             if (base.DataSet.Tables.IndexOf("Asm_Assets_Maintenance_Tools") < 0)
             {
-                DataTable _DataTable = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "Asm_Assets_Maintenance_Tools", "apmID", "apmID");
+                DataTable _DataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Asm_Assets_Maintenance_Tools", "apmID", "apmID");
             }
 			// tbl40_2 is created only once per DataSet. Changing StartDate or EndDate later has no
 			// effect on it until RefreshDm runs.
@@ -173,7 +173,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 				// this call.
 				string[] strArr = { "SELECT * FROM Asm_Assets_Log WHERE start_date >= '", this.StartDate.ToString(GARRERIAConstant.DateFormatSql), "' AND '", this.EndDate.ToString(GARRERIAConstant.DateFormatSql), "' >= end_date UNION SELECT * FROM Asm_Assets_Log WHERE start_date >= '", this.StartDate.ToString(GARRERIAConstant.DateFormatSql), "' AND '", this.EndDate.ToString(GARRERIAConstant.DateFormatSql), "' >= end_date" };
 				string Join = String.Concat(strArr);
-				DataTable _DataTable = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "tbl40_2", "assets_no", "Asm_Assets_List.assets_no", Join);
+				DataTable _DataTable = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "tbl40_2", "assets_no", "Asm_Assets_List.assets_no", Join);
 			}
             // The status lookup is built in memory with string ids "0", "1" and "2" to match the
             // string status_month field.
@@ -196,13 +196,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             }
 			if (this.DataSet.Tables.IndexOf("Asm_Assets") < 0)
 			{
-				this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "Asm_Assets", "assets_no", "assets_name");
+				this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Asm_Assets", "assets_no", "assets_name");
 			}
             if (DataSet.Tables.IndexOf("Asm_Check_Level") < 0)
             {
 
                 string _sqlstring = "SELECT * FROM Asm_Check_Level";
-                DataTable _DataTable = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "Asm_Check_Level", "id", "Asm_Check_Level.id", _sqlstring);
+                DataTable _DataTable = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Asm_Check_Level", "id", "Asm_Check_Level.id", _sqlstring);
 
             }
 		}
@@ -252,7 +252,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 			// up new dates after LoadOtherDm has already created the table.
 			string[] pstr = {"SELECT * FROM Asm_Assets_Log WHERE start_date >= '",StartDate.ToString(GARRERIAConstant.DateFormatSql),"' AND '", EndDate.ToString(GARRERIAConstant.DateFormatSql),"' >= end_date UNION SELECT * FROM Asm_Assets_Log WHERE start_date >= '",StartDate.ToString(GARRERIAConstant.DateFormatSql),"' AND '",EndDate.ToString(GARRERIAConstant.DateFormatSql),"' >= end_date"};
 			string strSql = String.Concat(pstr);
-			GARRERIAMain.TableManager.CreateTable(this.DataSet, "tbl40_2", "assets_no", "Asm_Assets_List.assets_no", strSql);
+			GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "tbl40_2", "assets_no", "Asm_Assets_List.assets_no", strSql);
 		}
 		public override void SetRole()
 		{

@@ -34,38 +34,38 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "id", System.Data.DbType.Int32, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Assets_ID", System.Data.DbType.Int32, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "log_date", System.Data.DbType.DateTime, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "log_period", System.Data.DbType.Int32, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "cost", System.Data.DbType.Decimal, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "profit", System.Data.DbType.Decimal, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "note", System.Data.DbType.String, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "totaldays", System.Data.DbType.Decimal, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "weekends", System.Data.DbType.Decimal, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "holidays", System.Data.DbType.Decimal, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "sundays_trafic_jam", System.Data.DbType.Decimal, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "sundays", System.Data.DbType.Decimal, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "saturday_half_day", System.Data.DbType.Decimal, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "saturday", System.Data.DbType.Decimal, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "rainings_totaldays", System.Data.DbType.Decimal, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "rainings", System.Data.DbType.Decimal, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "rainings_days", System.Data.DbType.Decimal, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "paid_holidays", System.Data.DbType.Decimal, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "independence_day_in_week", System.Data.DbType.Decimal, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "days_off_payed", System.Data.DbType.Decimal, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "constant_money", System.Data.DbType.Decimal, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "workdays", System.Data.DbType.Decimal, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "matrixday", System.Data.DbType.Decimal, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "working_hours", System.Data.DbType.Decimal, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "in_matrix", System.Data.DbType.Decimal, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "transaction_type", System.Data.DbType.String, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "price", System.Data.DbType.Int32, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "logstatus", System.Data.DbType.Int32, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "asms_assets_name", System.Data.DbType.String, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "asms_code", System.Data.DbType.String, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "asms_assets_group_name", System.Data.DbType.String, !(false)));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "asms_assets_type_name", System.Data.DbType.String, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "id", System.Data.DbType.Int32, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Assets_ID", System.Data.DbType.Int32, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "log_date", System.Data.DbType.DateTime, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "log_period", System.Data.DbType.Int32, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "cost", System.Data.DbType.Decimal, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "profit", System.Data.DbType.Decimal, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "note", System.Data.DbType.String, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "totaldays", System.Data.DbType.Decimal, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "weekends", System.Data.DbType.Decimal, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "holidays", System.Data.DbType.Decimal, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "sundays_trafic_jam", System.Data.DbType.Decimal, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "sundays", System.Data.DbType.Decimal, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "saturday_half_day", System.Data.DbType.Decimal, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "saturday", System.Data.DbType.Decimal, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rainings_totaldays", System.Data.DbType.Decimal, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rainings", System.Data.DbType.Decimal, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rainings_days", System.Data.DbType.Decimal, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "paid_holidays", System.Data.DbType.Decimal, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "independence_day_in_week", System.Data.DbType.Decimal, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "days_off_payed", System.Data.DbType.Decimal, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "constant_money", System.Data.DbType.Decimal, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "workdays", System.Data.DbType.Decimal, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "matrixday", System.Data.DbType.Decimal, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "working_hours", System.Data.DbType.Decimal, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "in_matrix", System.Data.DbType.Decimal, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "transaction_type", System.Data.DbType.String, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "price", System.Data.DbType.Int32, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "logstatus", System.Data.DbType.Int32, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "asms_assets_name", System.Data.DbType.String, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "asms_code", System.Data.DbType.String, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "asms_assets_group_name", System.Data.DbType.String, !(false)));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "asms_assets_type_name", System.Data.DbType.String, !(false)));
             this.ExcludedFieldList = "id";
         }
 
@@ -75,23 +75,23 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             {
                 if (this.DataSet.Tables.IndexOf("DM_Assets") < 0)
                 {
-                    DataTable dm_Assets = GARRERIAMain.TableManager.CreateTable(this.DataSet, "DM_Assets", "ID", "NAME");
+                    DataTable dm_Assets = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_Assets", "ID", "NAME");
                 }
                 if (this.DataSet.Tables.IndexOf("DM_Assets_Group") < 0)
                 {
-                    DataTable dm_Assets_Group = GARRERIAMain.TableManager.CreateTable(this.DataSet, "DM_Assets_Group", "ID", "NAME");
+                    DataTable dm_Assets_Group = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_Assets_Group", "ID", "NAME");
                 }
                 if (this.DataSet.Tables.IndexOf("DM_Assets_Type") < 0)
                 {
-                    DataTable dm_Assets_Type = GARRERIAMain.TableManager.CreateTable(this.DataSet, "DM_Assets_Type", "ID", "NAME");
+                    DataTable dm_Assets_Type = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_Assets_Type", "ID", "NAME");
                 }
                 if (this.DataSet.Tables.IndexOf("DM_Employee") < 0)
                 {
-                    DataTable dm_Employee = GARRERIAMain.TableManager.CreateTable(this.DataSet, "DM_Employee", "ID", "FULL_NAME");
+                    DataTable dm_Employee = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_Employee", "ID", "FULL_NAME");
                 }
                 if (this.DataSet.Tables.IndexOf("DM_Organization") < 0)
                 {
-                    DataTable dm_Organization = GARRERIAMain.TableManager.CreateTable(this.DataSet, "DM_Organization", "ID", "FULL_NAME");
+                    DataTable dm_Organization = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_Organization", "ID", "FULL_NAME");
                 }
             }
         }

@@ -24,9 +24,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(Borrow_Status_Yet, ftsmain.ResourceManager.GetResourceString(Borrow_Status_Yet, "Chưa trả")),
-                new ItemCombobox(Borrow_Status_Ed, ftsmain.ResourceManager.GetResourceString(Borrow_Status_Ed, "Đã trả")),
-                new ItemCombobox(Borrow_Status_Paid, ftsmain.ResourceManager.GetResourceString(Borrow_Status_Paid, "Đã thanh lý"))
+                new ItemCombobox(Borrow_Status_Yet, ftsmain.ResourceManager.GetLocalizedText(Borrow_Status_Yet, "Chưa trả")),
+                new ItemCombobox(Borrow_Status_Ed, ftsmain.ResourceManager.GetLocalizedText(Borrow_Status_Ed, "Đã trả")),
+                new ItemCombobox(Borrow_Status_Paid, ftsmain.ResourceManager.GetLocalizedText(Borrow_Status_Paid, "Đã thanh lý"))
             };
         }
     }

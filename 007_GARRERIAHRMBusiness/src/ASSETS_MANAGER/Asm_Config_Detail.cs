@@ -22,10 +22,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             dt.TableName = "ASM_CONFIG_COLLECTION";
             DataColumn colASM_CONFIG_COLLECTION_ID = dt.Columns.Add("ASM_CONFIG_COLLECTION_ID", typeof(string));
             DataColumn ColASM_DEPRECIATION = dt.Columns.Add("ASM_DEPRECIATION", typeof(string));
-            dt.Rows.Add(new object[] { MATERIAL, ftsmain.ResourceManager.GetResourceString(MATERIAL, "Chất liệu") });
-            dt.Rows.Add(new object[] { JOB, ftsmain.ResourceManager.GetResourceString(JOB, "Chuyên ngành") });
-            dt.Rows.Add(new object[] { EXPENSE, ftsmain.ResourceManager.GetResourceString(EXPENSE, "Nguồn chi") });
-            dt.Rows.Add(new object[] { POSITION, ftsmain.ResourceManager.GetResourceString(POSITION, "Vị Trí") });
+            dt.Rows.Add(new object[] { MATERIAL, ftsmain.ResourceManager.GetLocalizedText(MATERIAL, "Chất liệu") });
+            dt.Rows.Add(new object[] { JOB, ftsmain.ResourceManager.GetLocalizedText(JOB, "Chuyên ngành") });
+            dt.Rows.Add(new object[] { EXPENSE, ftsmain.ResourceManager.GetLocalizedText(EXPENSE, "Nguồn chi") });
+            dt.Rows.Add(new object[] { POSITION, ftsmain.ResourceManager.GetLocalizedText(POSITION, "Vị Trí") });
             // Accepting changes marks the seeded rows as unchanged, so they are not picked up as
             // new rows.
             dt.AcceptChanges();

@@ -62,13 +62,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // INACTIVE are integers.
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.GetItemFieldInfo(TableName, "ASM_DM_ASSETS_COUNTRY_ID", DbType.Int32, true),
-                GARRERIAMain.FieldManager.GetItemFieldInfo(TableName, "CODE", DbType.String, true),
-                GARRERIAMain.FieldManager.GetItemFieldInfo(TableName, "NAME", DbType.String),
-                GARRERIAMain.FieldManager.GetItemFieldInfo(TableName, "DESCRIPTION", DbType.String),
-                GARRERIAMain.FieldManager.GetItemFieldInfo(TableName, "NOTE", DbType.String),
-                GARRERIAMain.FieldManager.GetItemFieldInfo(TableName, "SORT_ORDER", DbType.Int32),
-                GARRERIAMain.FieldManager.GetItemFieldInfo(TableName, "INACTIVE", DbType.Int32)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASM_DM_ASSETS_COUNTRY_ID", DbType.Int32, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CODE", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NAME", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SORT_ORDER", DbType.Int32),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INACTIVE", DbType.Int32)
            };
         }
     }

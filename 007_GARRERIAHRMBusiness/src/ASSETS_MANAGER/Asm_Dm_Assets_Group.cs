@@ -50,18 +50,18 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             this.FieldCollection = new global::System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "ASSETS_GROUP_ID", DbType.String, string.IsNullOrEmpty("1")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "GROUP_ID", DbType.String, string.IsNullOrEmpty("2")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "COMPANY_CODE", DbType.String, string.IsNullOrEmpty("3")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "USED_YEARS", DbType.Int32, string.IsNullOrEmpty("4")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "CREATED_BY", DbType.String, string.IsNullOrEmpty("6")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "CREATED_DATE", DbType.DateTime, string.IsNullOrEmpty("")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "UPDATED_BY", DbType.String, string.IsNullOrEmpty("1")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "UPDATED_DATE", DbType.DateTime, string.IsNullOrEmpty("")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "IS_ACTIVE", DbType.String, string.IsNullOrEmpty("")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "REMARK", DbType.String, string.IsNullOrEmpty("13")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "DESCRIPTIONS", DbType.String, string.IsNullOrEmpty("13")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "ORGANIZATION_CODE", DbType.String, string.IsNullOrEmpty("13")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETS_GROUP_ID", DbType.String, string.IsNullOrEmpty("1")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUP_ID", DbType.String, string.IsNullOrEmpty("2")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COMPANY_CODE", DbType.String, string.IsNullOrEmpty("3")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USED_YEARS", DbType.Int32, string.IsNullOrEmpty("4")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_BY", DbType.String, string.IsNullOrEmpty("6")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_DATE", DbType.DateTime, string.IsNullOrEmpty("")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATED_BY", DbType.String, string.IsNullOrEmpty("1")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATED_DATE", DbType.DateTime, string.IsNullOrEmpty("")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_ACTIVE", DbType.String, string.IsNullOrEmpty("")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REMARK", DbType.String, string.IsNullOrEmpty("13")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESCRIPTIONS", DbType.String, string.IsNullOrEmpty("13")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_CODE", DbType.String, string.IsNullOrEmpty("13")));
         }
 
         public override void LoadOtherDm()
@@ -72,7 +72,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 // This checks by name so a table already present in the DataSet is not loaded a
                 // second time.
                 if (this.DataSet.Tables.IndexOf("AssetsManager_DM_Assets_Group") < 0)
-                    this.GARRERIAMain.TableManager.LoadDataTable(DataSet, "AssetsManager_DM_Assets_Group", "ASSETS_GROUP_ID", "DESCRIPTIONS");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "AssetsManager_DM_Assets_Group", "ASSETS_GROUP_ID", "DESCRIPTIONS");
             }
         }
 

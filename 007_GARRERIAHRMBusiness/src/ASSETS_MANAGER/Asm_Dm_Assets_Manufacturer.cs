@@ -45,17 +45,17 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             FieldCollection = new global::System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "MANUFACTURER_ID", DbType.String, string.IsNullOrEmpty("2")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "MANUFACTURER_NAME", DbType.String, string.IsNullOrEmpty("13")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "MANUFACTURER_NAME_EN", DbType.String, string.IsNullOrEmpty("13")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "COMPANY_CODE", DbType.Boolean, string.IsNullOrEmpty("1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CREATED_BY", DbType.String, string.IsNullOrEmpty("6")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CREATED_DATE", DbType.DateTime, string.IsNullOrEmpty("")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "UPDATED_BY", DbType.String, string.IsNullOrEmpty("1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "UPDATED_DATE", DbType.DateTime, string.IsNullOrEmpty("")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "IS_ACTIVE", DbType.String, string.IsNullOrEmpty("")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "REMARK", DbType.String, string.IsNullOrEmpty("13")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "DESCRIPTIONS", DbType.String, string.IsNullOrEmpty("13")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MANUFACTURER_ID", DbType.String, string.IsNullOrEmpty("2")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MANUFACTURER_NAME", DbType.String, string.IsNullOrEmpty("13")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MANUFACTURER_NAME_EN", DbType.String, string.IsNullOrEmpty("13")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPANY_CODE", DbType.Boolean, string.IsNullOrEmpty("1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY", DbType.String, string.IsNullOrEmpty("6")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, string.IsNullOrEmpty("")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATED_BY", DbType.String, string.IsNullOrEmpty("1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATED_DATE", DbType.DateTime, string.IsNullOrEmpty("")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_ACTIVE", DbType.String, string.IsNullOrEmpty("")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMARK", DbType.String, string.IsNullOrEmpty("13")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTIONS", DbType.String, string.IsNullOrEmpty("13")));
         }
     }
 }

@@ -44,15 +44,15 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             FieldCollection = new global::System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "REASON_CODE", DbType.String, string.IsNullOrEmpty("5")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "REASON_NAME", DbType.String, string.IsNullOrEmpty("8")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "REMARKS", DbType.String, string.IsNullOrEmpty("13")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ORGANIZATION_CODE", DbType.String, string.IsNullOrEmpty("13")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "COMPANY_CODE", DbType.Boolean, string.IsNullOrEmpty("8")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CREATED_BY", DbType.String, string.IsNullOrEmpty("6")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CREATED_DATE", DbType.DateTime, string.IsNullOrEmpty("")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "UPDATED_BY", DbType.String, string.IsNullOrEmpty("1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "UPDATED_DATE", DbType.DateTime, string.IsNullOrEmpty("")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REASON_CODE", DbType.String, string.IsNullOrEmpty("5")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REASON_NAME", DbType.String, string.IsNullOrEmpty("8")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMARKS", DbType.String, string.IsNullOrEmpty("13")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_CODE", DbType.String, string.IsNullOrEmpty("13")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPANY_CODE", DbType.Boolean, string.IsNullOrEmpty("8")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY", DbType.String, string.IsNullOrEmpty("6")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, string.IsNullOrEmpty("")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATED_BY", DbType.String, string.IsNullOrEmpty("1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATED_DATE", DbType.DateTime, string.IsNullOrEmpty("")));
         }
     }
 }

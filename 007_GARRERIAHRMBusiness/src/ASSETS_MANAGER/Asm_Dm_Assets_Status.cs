@@ -50,11 +50,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
     public override void LoadFields()
     {
       this.FieldCollection = new List<FieldInfo>();
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.CreateField(this.TableName, GStrings.StringTable.Get(440034), (System.Data.DbType) GStrings.NumberTable.Get(588796), GStrings.NumberTable.Get(588800) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.CreateField(this.TableName, GStrings.StringTable.Get(440074), (System.Data.DbType) GStrings.NumberTable.Get(588804), GStrings.NumberTable.Get(588808) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.CreateField(this.TableName, GStrings.StringTable.Get(12435), (System.Data.DbType) GStrings.NumberTable.Get(588812), GStrings.NumberTable.Get(588816) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.CreateField(this.TableName, GStrings.StringTable.Get(11982), (System.Data.DbType) GStrings.NumberTable.Get(588820), GStrings.NumberTable.Get(588824) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.CreateField(this.TableName, GStrings.StringTable.Get(427536), (System.Data.DbType) GStrings.NumberTable.Get(588828), GStrings.NumberTable.Get(588832) != 0));
+      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(440034), (System.Data.DbType) GStrings.NumberTable.Get(588796), GStrings.NumberTable.Get(588800) != 0));
+      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(440074), (System.Data.DbType) GStrings.NumberTable.Get(588804), GStrings.NumberTable.Get(588808) != 0));
+      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(12435), (System.Data.DbType) GStrings.NumberTable.Get(588812), GStrings.NumberTable.Get(588816) != 0));
+      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(11982), (System.Data.DbType) GStrings.NumberTable.Get(588820), GStrings.NumberTable.Get(588824) != 0));
+      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(427536), (System.Data.DbType) GStrings.NumberTable.Get(588828), GStrings.NumberTable.Get(588832) != 0));
     }
 
     /// <summary>

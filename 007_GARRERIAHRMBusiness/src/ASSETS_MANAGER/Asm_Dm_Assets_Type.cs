@@ -44,12 +44,12 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             FieldCollection = new List<FieldInfo>(); // BẮT Buộc Cũng Phải Khai Báo
             // TypeId is declared as a string here. Asm_Dm_Assets_TypeV2 maps the same table with
             // TypeId as Int16.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "TypeId", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "TypeName", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "comment", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TypeId", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TypeName", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "comment", System.Data.DbType.String, true));
             // islock is the only column passed false for the last argument.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "islock", System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "createby", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "islock", System.Data.DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "createby", System.Data.DbType.String, true));
         }
     }
 }

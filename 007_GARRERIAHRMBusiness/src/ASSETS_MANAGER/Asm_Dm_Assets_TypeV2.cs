@@ -45,12 +45,12 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             //tạo custom field
             FieldCollection = new List<FieldInfo>(); // BẮT Buộc Cũng Phải Khai Báo
             // TypeId is Int16 here, unlike the String type in Asm_Dm_Assets_Type.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "TypeId", System.Data.DbType.Int16, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "TypeName", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "comment", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TypeId", System.Data.DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TypeName", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "comment", System.Data.DbType.String, true));
             // islock is the only column passed false for the last argument.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "islock", System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "createby", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "islock", System.Data.DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "createby", System.Data.DbType.String, true));
         }
     }
 }

@@ -49,19 +49,19 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             //tạo custom field
             FieldCollection = new List<FieldInfo>(); // BẮT Buộc Cũng Phải Khai Báo
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "VendorId", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "VendorName", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "Tel", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "Fax", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "Address", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VendorId", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VendorName", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tel", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fax", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Address", System.Data.DbType.String, true));
             // TaxCode and the phone fields are declared as strings, so they are not parsed as
             // numbers.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "TaxCode", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "ContactName", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "ContactPosition", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "comment", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "islock", System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "createby", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TaxCode", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ContactName", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ContactPosition", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "comment", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "islock", System.Data.DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "createby", System.Data.DbType.String, true));
         }
     }
 }

@@ -41,11 +41,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             //tạo custom field
             FieldCollection = new List<FieldInfo>(); // BẮT Buộc Cũng Phải Khai Báo
             // The list holds five columns, and islock is the only one passed false.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "id", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "name", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "comment", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "islock", System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateDatabaseField(TableName, "createby", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "name", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "comment", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "islock", System.Data.DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "createby", System.Data.DbType.String, true));
         }
     }
 }

@@ -273,11 +273,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 //table dm
                 if (this.DataSet.Tables.IndexOf(TableConstant.Pr_Hr_Decision) < 0)
                 {
-                    DataTable dtDecLeaveExcessPolicy = this.GARRERIAMain.TableManager.CreateDataTable(DataSet, TableConstant.Pr_Hr_Decision);
+                    DataTable dtDecLeaveExcessPolicy = this.GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, TableConstant.Pr_Hr_Decision);
                 }
                 if (this.DataSet.Tables.IndexOf(TableConstant.Pr_Hr_Leave_Excess_Policy) < 0)
                 {
-                    DataTable dtDecLeaveExcessPolicy = this.GARRERIAMain.TableManager.CreateDataTable(DataSet, TableConstant.Pr_Hr_Leave_Excess_Policy);
+                    DataTable dtDecLeaveExcessPolicy = this.GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, TableConstant.Pr_Hr_Leave_Excess_Policy);
                 }
                 if (this.DataSet.Tables.IndexOf("Pr_Hr_Organization") < 0)
                 {
@@ -285,30 +285,30 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 }
                 if (this.DataSet.Tables.IndexOf("Pr_Hr_Job_Grade") < 0)
                 {
-                    DataTable dtJobGrade = this.GARRERIAMain.TableManager.CreateDataTable(DataSet, TableConstant.Pr_Hr_Job_Grade);
+                    DataTable dtJobGrade = this.GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, TableConstant.Pr_Hr_Job_Grade);
                 }
                 if (this.DataSet.Tables.IndexOf("Pr_Hr_Job_Title") < 0)
                 {
-                    DataTable dtJobTitle = this.GARRERIAMain.TableManager.CreateDataTable(DataSet, TableConstant.Pr_Hr_Job_Title);
+                    DataTable dtJobTitle = this.GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, TableConstant.Pr_Hr_Job_Title);
                 }
                 if (this.DataSet.Tables.IndexOf("Asm_Code_Reference") < 0)
                 {
-                    DataTable dtAsm_Code_Reference = this.GARRERIAMain.TableManager.CreateDataTable(DataSet, TableConstant.Asm_Code_Reference);
+                    DataTable dtAsm_Code_Reference = this.GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, TableConstant.Asm_Code_Reference);
                 }
                 if (this.DataSet.Tables.IndexOf("Pr_Hr_Employee_Info") < 0)
                 {
                     // The organization filter removes the "Pr_Hr_Employee." prefix so the
                     // condition fits the employee info table.
-                    DataTable dtEmployee = this.GARRERIAMain.TableManager.CreateDataTable(DataSet, TableConstant.Pr_Hr_Employee_Info, OrganizationFilter: GetOrganizationFilter() + " AND " + GetPrOrganizationFilter().Replace("Pr_Hr_Employee.", ""));
+                    DataTable dtEmployee = this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TableConstant.Pr_Hr_Employee_Info, OrganizationFilter: GetOrganizationFilter() + " AND " + GetPrOrganizationFilter().Replace("Pr_Hr_Employee.", ""));
                 }
               
                 if (this.DataSet.Tables.IndexOf(TableConstant.Pr_Econtract_Common) < 0)
                 {
-                    DataTable dtAsm_Code_Reference = this.GARRERIAMain.TableManager.CreateDataTable(DataSet, TableConstant.Pr_Econtract_Common);
+                    DataTable dtAsm_Code_Reference = this.GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, TableConstant.Pr_Econtract_Common);
                 }
                 if (this.DataSet.Tables.IndexOf(TableConstant.Pr_Econtract_Common_Detail) < 0)
                 {
-                    DataTable dtAsm_Code_Reference = this.GARRERIAMain.TableManager.CreateDataTable(DataSet, TableConstant.Pr_Econtract_Common_Detail);
+                    DataTable dtAsm_Code_Reference = this.GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, TableConstant.Pr_Econtract_Common_Detail);
                 }
                 if (this.DataSet.Tables.IndexOf("Asm_Priority") < 0)
                 {
@@ -382,7 +382,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             row[TableConstant.Create_Id] = GARRERIAMain.UserInfo.UserID;
             row[TableConstant.Job_Tran_Id] = Job_Tran_Id;
             row[TableConstant.Status] = Job_Tran_Status.DRAFT;
-            row[TableConstant.Status_Name] = GARRERIAMain.ResourceManager.GetResourceByKey(Message.Systems, Languages.JOB_DRAFT);
+            row[TableConstant.Status_Name] = GARRERIAMain.ResourceManager.GetLocalizedText(Message.Systems, Languages.JOB_DRAFT);
 
             row[TableConstant.Reject_Noti] = string.Empty;
             row[TableConstant.Asset_Tag] = string.Empty;

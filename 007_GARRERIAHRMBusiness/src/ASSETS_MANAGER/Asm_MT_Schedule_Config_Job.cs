@@ -69,22 +69,22 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             if (base.DataSet.Tables.IndexOf("PR_HR_EMPLOYEE") < (int)EnumIsIdentity.IsTrue)
             {
                 // The local is never read; the call is made for its effect on base.DataSet.
-                DataTable DM_PR_HR_EMPLOYEE = GARRERIAMain.TableManager.GetDataTable(base.DataSet, "PR_HR_EMPLOYEE", "FIRST_NAME", "EMPLOYEE_ID");
+                DataTable DM_PR_HR_EMPLOYEE = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "PR_HR_EMPLOYEE", "FIRST_NAME", "EMPLOYEE_ID");
             }
             if (base.DataSet.Tables.IndexOf("MT_SCHEDULE_CONFIG_JOB") < (int)EnumIsIdentity.IsTrue)
             {
-                DataTable DM_MT_SCHEDULE_CONFIG_JOB = GARRERIAMain.TableManager.GetDataTable(base.DataSet, "MT_SCHEDULE_CONFIG_JOB", "CODE", "");
+                DataTable DM_MT_SCHEDULE_CONFIG_JOB = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "MT_SCHEDULE_CONFIG_JOB", "CODE", "");
             }
             if (base.DataSet.Tables.IndexOf("MT_SCHEDULE_CONFIG_HEADER") < (int)EnumIsIdentity.IsTrue)
             {
-                DataTable DM_MT_SCHEDULE_CONFIG_HEADER = GARRERIAMain.TableManager.GetDataTable(base.DataSet, "MT_SCHEDULE_CONFIG_HEADER", "DESCRIPTION", "");
+                DataTable DM_MT_SCHEDULE_CONFIG_HEADER = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "MT_SCHEDULE_CONFIG_HEADER", "DESCRIPTION", "");
             }
             if (base.DataSet.Tables.IndexOf("ML_GN_ORGANIZATION") < (int)EnumIsIdentity.IsTrue)
             {
                 // Organizations are limited twice: by the general organization filter and by the
                 // PR filter with its column renamed. For example, "PR_ORGANIZATION_KEY IN (...)"
                 // becomes "ORGANIZATION_KEY IN (...)".
-                DataTable DM_ML_GN_ORGANIZATION = GARRERIAMain.TableManager.GetDataTable(base.DataSet, "ML_GN_ORGANIZATION", "NAME", string.Concat(base.GetOrganizationFilter(), " AND (ORGANIZATION_KEY IN (", base.GetPrOrganizationFilter().Replace("PR_ORGANIZATION_KEY", "ORGANIZATION_KEY"), "))"));
+                DataTable DM_ML_GN_ORGANIZATION = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "ML_GN_ORGANIZATION", "NAME", string.Concat(base.GetOrganizationFilter(), " AND (ORGANIZATION_KEY IN (", base.GetPrOrganizationFilter().Replace("PR_ORGANIZATION_KEY", "ORGANIZATION_KEY"), "))"));
             }
         }
 

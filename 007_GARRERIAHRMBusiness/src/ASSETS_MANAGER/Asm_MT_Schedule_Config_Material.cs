@@ -65,17 +65,17 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // never fetched again.
             if (base.DataSet.Tables.IndexOf("PR_HR_EMPLOYEE") < (int)EnumIsIdentity.IsTrue)
             {
-                DataTable DM_PR_HR_EMPLOYEE = GARRERIAMain.TableManager.GetDataTable(base.DataSet, "PR_HR_EMPLOYEE", "FIRST_NAME", "EMPLOYEE_ID");
+                DataTable DM_PR_HR_EMPLOYEE = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "PR_HR_EMPLOYEE", "FIRST_NAME", "EMPLOYEE_ID");
             }
             if (base.DataSet.Tables.IndexOf("MT_SCHEDULE_CONFIG_JOB") < (int)EnumIsIdentity.IsTrue)
             {
-                DataTable DM_MT_SCHEDULE_CONFIG_JOB = GARRERIAMain.TableManager.GetDataTable(base.DataSet, "MT_SCHEDULE_CONFIG_JOB", "CODE", "");
+                DataTable DM_MT_SCHEDULE_CONFIG_JOB = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "MT_SCHEDULE_CONFIG_JOB", "CODE", "");
             }
             if (base.DataSet.Tables.IndexOf("ML_AM_MATERIAL") < (int)EnumIsIdentity.IsTrue)
             {
                 // Materials are listed by MATERIAL_ID with an empty filter, so every row is
                 // loaded.
-                DataTable DM_ML_AM_MATERIAL = GARRERIAMain.TableManager.GetDataTable(base.DataSet, "ML_AM_MATERIAL", "MATERIAL_ID", "");
+                DataTable DM_ML_AM_MATERIAL = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "ML_AM_MATERIAL", "MATERIAL_ID", "");
             }
         }
 

@@ -82,11 +82,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 			// ID and name pairs.
 			if (DataSet.Tables.IndexOf("TEMP_ASSET") < 0)
 			{
-				var tbTemp = GARRERIAMain.TableManager.CreateTemplateTable(DataSet, "TEMP_ASSET", "HR_EMP", " EMP_ID ASSET_ID, EMP_NAME ASSET_NAME ");
+				var tbTemp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "TEMP_ASSET", "HR_EMP", " EMP_ID ASSET_ID, EMP_NAME ASSET_NAME ");
 			}
 			if (DataSet.Tables.IndexOf("TEMP_LOOKUP") < 0)
 			{
-				var tbLookup = GARRERIAMain.TableManager.CreateTemplateTable(DataSet, "TEMP_LOOKUP", "HR_EMP", " EMP_ID LOOKUP_ID, EMP_NAME LOOKUP_NAME ");
+				var tbLookup = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "TEMP_LOOKUP", "HR_EMP", " EMP_ID LOOKUP_ID, EMP_NAME LOOKUP_NAME ");
 			}
 		}
 

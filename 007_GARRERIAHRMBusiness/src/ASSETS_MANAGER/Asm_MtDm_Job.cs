@@ -69,20 +69,20 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 
             // Job_id is the only column created with the last argument true. The other job columns
             // pass false.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, FieldName.Job_id, DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, FieldName.Job_name, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, FieldName.Book_id, DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, FieldName.Job_start, DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, FieldName.Job_end, DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, FieldName.Job_duration, DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, FieldName.Job_repeat, DbType.Int16, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, FieldName.Job_starttime, DbType.Int16, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, FieldName.Job_repeat_hour, DbType.Int16, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, FieldName.Job_repeat_munite, DbType.Int16, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, FieldName.Job_priority, DbType.Int16, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, FieldName.Type_id, DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, FieldName.Job_remark, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, FieldName.Group_id, DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Job_id, DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Job_name, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Book_id, DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Job_start, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Job_end, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Job_duration, DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Job_repeat, DbType.Int16, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Job_starttime, DbType.Int16, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Job_repeat_hour, DbType.Int16, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Job_repeat_munite, DbType.Int16, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Job_priority, DbType.Int16, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Type_id, DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Job_remark, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Group_id, DbType.Int32, false));
             #endregion
             // Job_id is the column named here as excluded.
             this.ExcludedFieldList = FieldName.Job_id;
@@ -96,11 +96,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 // The IndexOf check stops a lookup table that is already in the DataSet from being
                 // created and loaded a second time.
                 if (this.DataSet.Tables.IndexOf(NameTable.Asm_MtDm_Job_Group) < NDucCommon.NO_INDEX_OF)
-                    GARRERIAMain.TableManager.CreateTable(this.DataSet, NameTable.Asm_MtDm_Job_Group, NameTable.Asm_MtDm_Job_Group, "*");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, NameTable.Asm_MtDm_Job_Group, NameTable.Asm_MtDm_Job_Group, "*");
                 if (this.DataSet.Tables.IndexOf(NameTable.Asm_MtDm_Job_Type) < NDucCommon.NO_INDEX_OF)
-                    GARRERIAMain.TableManager.CreateTable(this.DataSet, NameTable.Asm_MtDm_Job_Type, NameTable.Asm_MtDm_Job_Type, "*");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, NameTable.Asm_MtDm_Job_Type, NameTable.Asm_MtDm_Job_Type, "*");
                 if (this.DataSet.Tables.IndexOf(NameTable.Asm_MtDm_Assets) < NDucCommon.NO_INDEX_OF)
-                    GARRERIAMain.TableManager.CreateTable(this.DataSet, NameTable.Asm_MtDm_Assets, NameTable.Asm_MtDm_Assets, "*");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, NameTable.Asm_MtDm_Assets, NameTable.Asm_MtDm_Assets, "*");
             }
         }
 

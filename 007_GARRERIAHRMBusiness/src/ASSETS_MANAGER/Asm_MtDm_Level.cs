@@ -59,18 +59,18 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 			// A new list is created on every call, so calling LoadFields again replaces the
 			// registered fields instead of adding duplicates.
 			base.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRMConstFieldNames.LCODE, DbType.AnsiStringFixedLength, true));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRMConstFieldNames.VNAME, DbType.AnsiStringFixedLength, true));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRMConstFieldNames.MAXDAYS, DbType.Double, true));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRMConstFieldNames.COEFFICIENT, DbType.Double, true));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRMConstFieldNames.GUID, DbType.AnsiStringFixedLength, true));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRMConstFieldNames.LUPD, DbType.AnsiStringFixedLength, true));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRMConstFieldNames.UPERSON, DbType.AnsiStringFixedLength, true));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRMConstFieldNames.UGID, DbType.AnsiStringFixedLength, true));
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRMConstFieldNames.UDEPT, DbType.AnsiStringFixedLength, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRMConstFieldNames.LCODE, DbType.AnsiStringFixedLength, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRMConstFieldNames.VNAME, DbType.AnsiStringFixedLength, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRMConstFieldNames.MAXDAYS, DbType.Double, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRMConstFieldNames.COEFFICIENT, DbType.Double, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRMConstFieldNames.GUID, DbType.AnsiStringFixedLength, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRMConstFieldNames.LUPD, DbType.AnsiStringFixedLength, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRMConstFieldNames.UPERSON, DbType.AnsiStringFixedLength, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRMConstFieldNames.UGID, DbType.AnsiStringFixedLength, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRMConstFieldNames.UDEPT, DbType.AnsiStringFixedLength, true));
 			// DEL_IF is registered as Double like MAXDAYS and COEFFICIENT, not as a string like
 			// the other audit columns.
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRMConstFieldNames.DEL_IF, DbType.Double, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRMConstFieldNames.DEL_IF, DbType.Double, true));
 		}
 		#endregion
 	}

@@ -51,89 +51,89 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // Fields keep the order in which they are added.
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "ID"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "GROUP_MATERIAL"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUP_MATERIAL"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "CODENO"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CODENO"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "NAME"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "UNIT"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNIT"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "LOCATION_ID"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LOCATION_ID"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "GROUP_ID"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUP_ID"
                 , DbType.Int16, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "UNIT_ID"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNIT_ID"
                 , DbType.Int16, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "USING_TIME"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USING_TIME"
                 , DbType.Int32, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "USING_UNIT"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USING_UNIT"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "LOCATION"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LOCATION"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "BARCODE"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BARCODE"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "SERIAL_NUMBER"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SERIAL_NUMBER"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "ASSETS_TYPE"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETS_TYPE"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "ASSETS_TYPE_ID"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETS_TYPE_ID"
                 , DbType.Int16, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "ASSETS_CODE_DETAIL"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETS_CODE_DETAIL"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "BARCODE_ASSETS"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BARCODE_ASSETS"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "OWNER"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OWNER"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "OWNER_NOTE"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OWNER_NOTE"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "OWNER_PHONE"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OWNER_PHONE"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "CONDITION"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CONDITION"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "ASSESSMENT"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSESSMENT"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "EVALUATION"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EVALUATION"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "MATERIAL_THUA_ID"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MATERIAL_THUA_ID"
                 , DbType.Int16, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "USING_MONTH"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USING_MONTH"
                 , DbType.Int16, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "DEPARTMENT"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPARTMENT"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "OFFICE"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OFFICE"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "ASSETS_STATUS"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETS_STATUS"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "MAINTENANCE_TIME"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MAINTENANCE_TIME"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "ASSETS_NO"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETS_NO"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "MATERIAL_ID"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MATERIAL_ID"
                 , DbType.Int16, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "SALARY"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALARY"
                 , DbType.Double, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "OWNER_ID"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OWNER_ID"
                 , DbType.Int16, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "CODENO_MANUAL"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CODENO_MANUAL"
                 , DbType.Int16, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "CHUYEN_KHOA"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CHUYEN_KHOA"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "REMARK"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REMARK"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "MA_TAI_SAN"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MA_TAI_SAN"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "INPUT_YEAR"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INPUT_YEAR"
                 , DbType.Int16, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "CREATED_DATE"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_DATE"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "CREATED_BY"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_BY"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "MODIFIED_DATE"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MODIFIED_DATE"
                 , DbType.String, Convert.ToInt32(0) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "MODIFIED_BY"
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MODIFIED_BY"
                 , DbType.String, Convert.ToInt32(0) != 0));
         }
         /// <summary>
@@ -151,29 +151,29 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 // not added a second time.
                 if (this.DataSet.Tables.IndexOf("DM_TOOLS") < 0)
                 {
-                    DataTable _tblDM_TOOLS = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "DM_TOOLS", "ID", "CODENO");
+                    DataTable _tblDM_TOOLS = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_TOOLS", "ID", "CODENO");
                 }
 
                 if (this.DataSet.Tables.IndexOf("DM_V_EMPLOYEE") < 0)
                 {
-                    DataTable _tblDM_V_EMPLOYEE = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "DM_V_EMPLOYEE", "ID", "CODENO");
+                    DataTable _tblDM_V_EMPLOYEE = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_V_EMPLOYEE", "ID", "CODENO");
                 }
 
                 if (this.DataSet.Tables.IndexOf("DM_DEPARTMENT") < 0)
                 {
                     // This table and the next pass "CODENO", "ID" in that order, while the others
                     // pass "ID", "CODENO".
-                    DataTable _tblDM_DEPARTMENT = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "DM_DEPARTMENT", "CODENO", "ID");
+                    DataTable _tblDM_DEPARTMENT = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_DEPARTMENT", "CODENO", "ID");
                 }
 
                 if (this.DataSet.Tables.IndexOf("DM_OFFICE_IN_DEPARTMENT") < 0)
                 {
-                    DataTable _tblDM_OFFICE_IN_DEPARTMENT = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "DM_OFFICE_IN_DEPARTMENT", "CODENO", "ID");
+                    DataTable _tblDM_OFFICE_IN_DEPARTMENT = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_OFFICE_IN_DEPARTMENT", "CODENO", "ID");
                 }
 
                 if (this.DataSet.Tables.IndexOf("ASM_PHANBO_MATERIAL") < 0)
                 {
-                    DataTable _tblASM_PHANBO_MATERIAL = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "ASM_PHANBO_MATERIAL", "ID", "CODENO");
+                    DataTable _tblASM_PHANBO_MATERIAL = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASM_PHANBO_MATERIAL", "ID", "CODENO");
                 }
             }
         }

@@ -67,14 +67,14 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // The list is replaced, not appended to, so calling this twice leaves exactly the six
             // fields below.
             this.FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(this.TableName, "Group_no", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(this.TableName, "Group_NM", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(this.TableName, "id", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(this.TableName, "Note", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Group_no", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Group_NM", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "id", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String, false)); 
             // Assets_no and Assets_Type are declared as table fields here as well as being public
             // members of the class.
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(this.TableName, "Assets_no", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(this.TableName, "Assets_Type", DbType.String, false));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Assets_no", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Assets_Type", DbType.String, false));     
         }
         #endregion
     }

@@ -65,13 +65,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             // The list is recreated on each call, so fields never pile up in duplicate.
             this.FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(this.TableName, "Type_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(this.TableName, "Type_name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(this.TableName, "id", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type_name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "id", DbType.Int64, false));
             // The field is spelled "note" here but "Note" in the group and team tables.
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(this.TableName, "note", DbType.String, false));  
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(this.TableName, "Assets_no", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(this.TableName, "Assets_Type", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "note", DbType.String, false));  
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Assets_no", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Assets_Type", DbType.String, false)); 
         }
         #endregion 
     }

@@ -56,13 +56,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(TableName, "Department_no", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(TableName, "Department_name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(TableName, "Department_Type", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(TableName, "Note", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(TableName, "Head_no", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(TableName, "Assets_no", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(TableName, "Assets_Type", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Department_no", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Department_name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Department_Type", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Head_no", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Assets_no", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Assets_Type", DbType.String, false)); 
         }
 
         /// <summary>
@@ -77,14 +77,14 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 {
                     // Team lookup keyed by Department_no with Department_name as the display
                     // column; the returned table is not used.
-                    DataTable dtImportOrder = GARRERIAMain.TableManager.InitTableDuLieu(DataSet, "Asm_MtDm_Team", "Department_no", "Department_name");
+                    DataTable dtImportOrder = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Asm_MtDm_Team", "Department_no", "Department_name");
                 }
                 // The name differs in case from the class's "Asm_MtDm_Material_Type";
                 // DataTableCollection.IndexOf matches names case-insensitively only when no
                 // case-exact match exists.
                 if (DataSet.Tables.IndexOf("Asm_MtDm_Material_type") < 0)
                 {
-                    DataTable dtImportOrder = GARRERIAMain.TableManager.InitTableDuLieu(DataSet, "Asm_MtDm_Material_type", "type_no", "type_name");
+                    DataTable dtImportOrder = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Asm_MtDm_Material_type", "type_no", "type_name");
                 } 
             }
         }

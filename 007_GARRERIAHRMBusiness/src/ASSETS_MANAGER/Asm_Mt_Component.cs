@@ -47,14 +47,14 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             FieldCollection = new List<FieldInfo>();
             // Date is declared as a string, not a date type.
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(TableName, "Date", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(TableName, "Note", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(TableName, "Id", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(TableName, "EmployeeNo", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Id", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmployeeNo", DbType.String, false));
             // component_id is a string, while the Md_Component lookup below is keyed by Id.
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(TableName, "component_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(TableName, "WinFormID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitFieldDefault(TableName, "Assets_no", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "component_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WinFormID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Assets_no", DbType.String, false));
         }
 
         /// <summary>
@@ -69,11 +69,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 {
                     // Employee lookup: EmployeeNo is the key and Name is the display column; the
                     // returned table is not used.
-                    DataTable dtImportOrder = GARRERIAMain.TableManager.InitTableDuLieu(DataSet, "Fptbl_Employee", "EmployeeNo", "Name");
+                    DataTable dtImportOrder = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Fptbl_Employee", "EmployeeNo", "Name");
                 }
                 if (DataSet.Tables.IndexOf("Md_Component") < 0)
                 {
-                    DataTable dtImportOrder = GARRERIAMain.TableManager.InitTableDuLieu(DataSet, "Md_Component", "Id", "Name");
+                    DataTable dtImportOrder = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Md_Component", "Id", "Name");
                 }
             }
         }

@@ -57,14 +57,14 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             // The list is rebuilt on each call, so calling it again does not duplicate fields.
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.ConstructFieldInfo(this.TableName, FIELD_NAME.PR_KEY, DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.ConstructFieldInfo(this.TableName, FIELD_NAME.ACCOUNT_ID, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.ConstructFieldInfo(this.TableName, FIELD_NAME.CREATE_DATE, DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.ConstructFieldInfo(this.TableName, FIELD_NAME.TIME_STAMP, DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.ConstructFieldInfo(this.TableName, FIELD_NAME.PO_KEY, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.ConstructFieldInfo(this.TableName, FIELD_NAME.FR_KEY, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.ConstructFieldInfo(this.TableName, FIELD_NAME.ON_RECEIPT, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.ConstructFieldInfo(this.TableName, FIELD_NAME.CONFIG_TYPE, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_NAME.PR_KEY, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_NAME.ACCOUNT_ID, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_NAME.CREATE_DATE, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_NAME.TIME_STAMP, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_NAME.PO_KEY, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_NAME.FR_KEY, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_NAME.ON_RECEIPT, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_NAME.CONFIG_TYPE, DbType.String, false));
         }
 
         public override void LoadOtherDm()
@@ -82,19 +82,19 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 {
                     // Assets and employees are appended with FR_KEY as the first key, while the
                     // other lookups use PR_KEY for both keys.
-                    DataTable dt = GARRERIAMain.TableManager.AppendTable(DataSet, TableList.ASM_MT_ASSETS_TABLE, FIELD_NAME.FR_KEY, FIELD_NAME.PR_KEY);
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableList.ASM_MT_ASSETS_TABLE, FIELD_NAME.FR_KEY, FIELD_NAME.PR_KEY);
                 }
                 if (DataSet.Tables.IndexOf(TableList.ASM_MT_ASSET_GROUP_TABLE) < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.AppendTable(DataSet, TableList.ASM_MT_ASSET_GROUP_TABLE, FIELD_NAME.PR_KEY, FIELD_NAME.PR_KEY);
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableList.ASM_MT_ASSET_GROUP_TABLE, FIELD_NAME.PR_KEY, FIELD_NAME.PR_KEY);
                 }
                 if (DataSet.Tables.IndexOf(TableList.STD_MT_DEFAULT_VALUE_TABLE) < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.AppendTable(DataSet, TableList.STD_MT_DEFAULT_VALUE_TABLE, FIELD_NAME.PR_KEY, FIELD_NAME.PR_KEY);
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableList.STD_MT_DEFAULT_VALUE_TABLE, FIELD_NAME.PR_KEY, FIELD_NAME.PR_KEY);
                 }
                 if (DataSet.Tables.IndexOf(TableList.STD_MT_EMPLOYEE_TABLE) < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.AppendTable(DataSet, TableList.STD_MT_EMPLOYEE_TABLE, FIELD_NAME.FR_KEY, FIELD_NAME.PR_KEY);
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableList.STD_MT_EMPLOYEE_TABLE, FIELD_NAME.FR_KEY, FIELD_NAME.PR_KEY);
                 }
             }
         }

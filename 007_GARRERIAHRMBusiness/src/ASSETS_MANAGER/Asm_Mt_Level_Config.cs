@@ -46,13 +46,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "level", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "from_user", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "to_user", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "description", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "created_user", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "created_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "total_spend", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "level", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "from_user", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "to_user", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "created_user", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "created_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "total_spend", DbType.Decimal, false));
         }
         /// <summary>
         /// Adds the related lookup tables to the shared DataSet, keyed by guid. Nothing is loaded
@@ -66,23 +66,23 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 // table already put there by another object is kept and not loaded twice.
                 if (DataSet.Tables.IndexOf("hrm_personal") < 0)
                 {
-                    DataTable tbl = GARRERIAMain.TableManager.LoadData(DataSet, "hrm_personal", "guid", "v_hrm_combin_inf");
+                    DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hrm_personal", "guid", "v_hrm_combin_inf");
                 }
                 if (DataSet.Tables.IndexOf("hrm_emp_go_on_bussiness") < 0)
                 {
-                    DataTable tbl = GARRERIAMain.TableManager.LoadData(DataSet, "hrm_emp_go_on_bussiness", "guid", "v_hrm_emp_go_on_bussiness");
+                    DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hrm_emp_go_on_bussiness", "guid", "v_hrm_emp_go_on_bussiness");
                 }
                 if (DataSet.Tables.IndexOf("hrm_supplier") < 0)
                 {
-                    DataTable tbl = GARRERIAMain.TableManager.LoadData(DataSet, "hrm_supplier", "guid", "v_hrm_supplier");
+                    DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hrm_supplier", "guid", "v_hrm_supplier");
                 }
                 if (DataSet.Tables.IndexOf("hrm_org_structure") < 0)
                 {
-                    DataTable tbl = GARRERIAMain.TableManager.LoadData(DataSet, "hrm_org_structure", "guid", "v_hrm_org_structure");
+                    DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hrm_org_structure", "guid", "v_hrm_org_structure");
                 }
                 if (DataSet.Tables.IndexOf("asm_mt_car_rent") < 0)
                 {
-                    DataTable tbl = GARRERIAMain.TableManager.LoadData(DataSet, "asm_mt_car_rent", "guid", "v_asm_mt_car_rent");
+                    DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "asm_mt_car_rent", "guid", "v_asm_mt_car_rent");
                 }
             }
         }

@@ -112,19 +112,19 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // calls therefore do not query the lookups again.
             if (DataSet.Tables.IndexOf("Asm_Assets_Maintenance") == -1)
             {
-                DataTable dtasm_assets_maintenance = GARRERIAMain.TableManager.LoadDataTable(DataSet, "Asm_Assets_Maintenance", "a.assets_type", "Select assets_type , description From asm_assets_maintenance");
+                DataTable dtasm_assets_maintenance = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Asm_Assets_Maintenance", "a.assets_type", "Select assets_type , description From asm_assets_maintenance");
             }
 
             if (DataSet.Tables.IndexOf("Asm_Status") == -1)
             {
-                DataTable dtasm_status = GARRERIAMain.TableManager.LoadDataTable(DataSet, "Asm_Status", "a.status", "Select code , name From Adm_Datalist Where number_id=10110 Order by code");
+                DataTable dtasm_status = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Asm_Status", "a.status", "Select code , name From Adm_Datalist Where number_id=10110 Order by code");
             }
 
             // Asm_Status1 runs the same query as Asm_Status but is bound to "status" instead of
             // "a.status".
             if (DataSet.Tables.IndexOf("Asm_Status1") == -1)
             {
-                DataTable dtasm_status1 = GARRERIAMain.TableManager.LoadDataTable(DataSet, "Asm_Status1", "status", "Select code , name From Adm_Datalist Where number_id=10110 Order by code");
+                DataTable dtasm_status1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Asm_Status1", "status", "Select code , name From Adm_Datalist Where number_id=10110 Order by code");
             }
 
             if (DataSet.Tables.IndexOf("Asm_Assets_Item") == -1)

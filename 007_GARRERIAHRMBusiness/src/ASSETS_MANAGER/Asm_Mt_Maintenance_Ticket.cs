@@ -43,38 +43,38 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateInt32Field(base.TableName, UtilityList.ROW_ID, DbType.Decimal, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateGuidField(base.TableName, UtilityList.FILE_GUID, DbType.Guid, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateStringField(base.TableName, AssetsManager.EMPLOYEE_ID, DbType.String, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateStringField(base.TableName, AssetsManager.ASSETS_ID, DbType.String, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateStringField(base.TableName, AssetsManager.TICKET_CONTENT, DbType.String, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateDateTimeField(base.TableName, AssetsManager.TICKET_DATE, DbType.DateTime, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateStringField(base.TableName, AssetsManager.IS_DAMAGE, DbType.String, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateStringField(base.TableName, AssetsManager.IS_LOST, DbType.String, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateDateTimeField(base.TableName, AssetsManager.START_DATE_TIME, DbType.DateTime, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateDateTimeField(base.TableName, AssetsManager.ESTIMATED_FINISH_TIME, DbType.DateTime, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateDateTimeField(base.TableName, AssetsManager.FINISH_TIME, DbType.DateTime, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateDateTimeField(base.TableName, AssetsManager.ASSIGN_DATE, DbType.DateTime, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateDateTimeField(base.TableName, AssetsManager.ACCEPT_DATE, DbType.DateTime, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateStringField(base.TableName, AssetsManager.PR_ORG, DbType.String, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateDateTimeField(base.TableName, AssetsManager.CREATE_DATE, DbType.DateTime, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateDateTimeField(base.TableName, AssetsManager.UPDATE_DATE, DbType.DateTime, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateStringField(base.TableName, AssetsManager.STATUS, DbType.String, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateDoubleField(base.TableName, AssetsManager.COST, DbType.Decimal, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateStringField(base.TableName, AssetsManager.CREATOR, DbType.String, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateStringField(base.TableName, AssetsManager.JOB_TRAN_ID, DbType.String, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateStringField(base.TableName, AssetsManager.STATUS_ID, DbType.String, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateStringField(base.TableName, AssetsManager.CREATOR_NAME, DbType.String, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateDateTimeField(base.TableName, AssetsManager.ASSIGN_LAST_DATE, DbType.DateTime, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateDateTimeField(base.TableName, AssetsManager.STATUS_LAST_DATE, DbType.DateTime, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateStringField(base.TableName, AssetsManager.HANDLE_TYPE, DbType.String, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateStringField(base.TableName, AssetsManager.PRIORITY_ID, DbType.String, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateStringField(base.TableName, AssetsManager.PRIORITY_DESCRIPTION, DbType.String, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateStringField(base.TableName, AssetsManager.HANDLER, DbType.String, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateStringField(base.TableName, AssetsManager.ASSETS_TYPE, DbType.String, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateDateTimeField(base.TableName, AssetsManager.START_DATE, DbType.DateTime, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateDateTimeField(base.TableName, AssetsManager.END_DATE, DbType.DateTime, this.IsCheckId));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateGuidField(base.TableName, AssetsManager.ROW_GUID, DbType.Guid, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, UtilityList.ROW_ID, DbType.Decimal, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, UtilityList.FILE_GUID, DbType.Guid, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.EMPLOYEE_ID, DbType.String, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.ASSETS_ID, DbType.String, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.TICKET_CONTENT, DbType.String, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.TICKET_DATE, DbType.DateTime, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.IS_DAMAGE, DbType.String, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.IS_LOST, DbType.String, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.START_DATE_TIME, DbType.DateTime, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.ESTIMATED_FINISH_TIME, DbType.DateTime, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.FINISH_TIME, DbType.DateTime, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.ASSIGN_DATE, DbType.DateTime, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.ACCEPT_DATE, DbType.DateTime, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.PR_ORG, DbType.String, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.CREATE_DATE, DbType.DateTime, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.UPDATE_DATE, DbType.DateTime, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.STATUS, DbType.String, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.COST, DbType.Decimal, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.CREATOR, DbType.String, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.JOB_TRAN_ID, DbType.String, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.STATUS_ID, DbType.String, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.CREATOR_NAME, DbType.String, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.ASSIGN_LAST_DATE, DbType.DateTime, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.STATUS_LAST_DATE, DbType.DateTime, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.HANDLE_TYPE, DbType.String, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.PRIORITY_ID, DbType.String, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.PRIORITY_DESCRIPTION, DbType.String, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.HANDLER, DbType.String, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.ASSETS_TYPE, DbType.String, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.START_DATE, DbType.DateTime, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.END_DATE, DbType.DateTime, this.IsCheckId));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, AssetsManager.ROW_GUID, DbType.Guid, this.IsCheckId));
             base.ExcludedFieldList = (UtilityList.ROW_GUID + ",");
         }
         private string Get_TableName_Alias()
@@ -348,11 +348,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             {
                 if (base.DataSet.Tables.IndexOf("Sale_Rental_Customer_Damage_Cost") < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateStructure(this.DataSet, "Sale_Rental_Customer_Damage_Cost", "Project_Employee", "(Select '' as XX)");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Sale_Rental_Customer_Damage_Cost", "Project_Employee", "(Select '' as XX)");
                 }
                 if (base.DataSet.Tables.IndexOf("Sale_Rental_Customer_Chargeable_Items") < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateStructure(this.DataSet, "Sale_Rental_Customer_Chargeable_Items", "Project_Employee", "(Select '' as XX)");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Sale_Rental_Customer_Chargeable_Items", "Project_Employee", "(Select '' as XX)");
                 }
                 if (base.DataSet.Tables.IndexOf("Pr_Employee") < 0)
                 {
@@ -362,38 +362,38 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 }
                 if (base.DataSet.Tables.IndexOf("Pr_Hr_Department") < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateStructure(this.DataSet, "Pr_Hr_Department", "Project_Employee", "(Select '' as XX)");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Hr_Department", "Project_Employee", "(Select '' as XX)");
                 }
                 if (base.DataSet.Tables.IndexOf("Pr_Hr_Section") < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateStructure(this.DataSet, "Pr_Hr_Section", "Project_Employee", "(Select '' as XX)");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Hr_Section", "Project_Employee", "(Select '' as XX)");
                 }
                 if (base.DataSet.Tables.IndexOf("Asm_Mt_Assets_Type") < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateStructure(this.DataSet, "Asm_Mt_Assets_Type", "Project_Employee", "(Select '' as XX)");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Asm_Mt_Assets_Type", "Project_Employee", "(Select '' as XX)");
                 }
                 if (base.DataSet.Tables.IndexOf("HANDLER_BY") < 0)
                 {
                     // The HANDLER_BY lookup is restricted by the organization filter, with PR_ORG
                     // qualified to PR_HR_ORGANIZATION so the column name is not ambiguous in the
                     // joined query.
-                    this.GARRERIAMain.TableManager.CreateStructure(this.DataSet, "HANDLER_BY", "Project_Employee", string.Concat(this.GetOrganizationFilter(), "WHERE ", GetPrOrganizationFilter().Replace("PR_ORG","PR_HR_ORGANIZATION.PR_ORG"), " "));
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HANDLER_BY", "Project_Employee", string.Concat(this.GetOrganizationFilter(), "WHERE ", GetPrOrganizationFilter().Replace("PR_ORG","PR_HR_ORGANIZATION.PR_ORG"), " "));
                 }
                 if (base.DataSet.Tables.IndexOf("Pr_Org_ProHr_Employee") < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateStructure(this.DataSet, "Pr_Org_ProHr_Employee", "Project_Employee", "(Select '' as XX)");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Org_ProHr_Employee", "Project_Employee", "(Select '' as XX)");
                 }
                 if (base.DataSet.Tables.IndexOf("Pr_Hr_Suspension") < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateStructure(this.DataSet, "Pr_Hr_Suspension", "Project_Employee", "(Select '' as XX)");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Hr_Suspension", "Project_Employee", "(Select '' as XX)");
                 }
                 if (base.DataSet.Tables.IndexOf("Pr_ProHr_Employee_V2") < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateStructure(this.DataSet, "Pr_ProHr_Employee_V2", "Project_Employee", "(Select '' as XX)");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_ProHr_Employee_V2", "Project_Employee", "(Select '' as XX)");
                 }
                 if (base.DataSet.Tables.IndexOf("Pr_Job_Tran_Status") < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateStructure(this.DataSet, "Pr_Job_Tran_Status", "Project_Employee", "(Select '' as XX)");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Job_Tran_Status", "Project_Employee", "(Select '' as XX)");
                 }
                 if (base.DataSet.Tables.IndexOf("Asm_Mt_Priority") < 0)
                 {
@@ -516,7 +516,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             dataRow[AssetsManager.CREATOR] = this.GARRERIAMain.UserInfo.UserID;
             dataRow[AssetsManager.JOB_TRAN_ID] = Job_Tran_Id;
             dataRow[AssetsManager.STATUS_ID] = Job_Tran_Config_Employee_Step.EMPLOYEE_STEP[Job_Tran_Status.DRAFT];
-            dataRow[AssetsManager.CREATOR_NAME] = GARRERIAMain.ResourceManager.GetLang(CBO_MODULE.HRM, "N_THE_HE_THONG");
+            dataRow[AssetsManager.CREATOR_NAME] = GARRERIAMain.ResourceManager.GetLocalizedText(CBO_MODULE.HRM, "N_THE_HE_THONG");
             dataRow[AssetsManager.HANDLE_TYPE] = string.Empty;
             dataRow[AssetsManager.PRIORITY_ID] = string.Empty;
             dataRow[AssetsManager.PRIORITY_DESCRIPTION] = string.Empty;

@@ -38,41 +38,41 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Asm_Mt_Ticket_Schedule_Id", DbType.Guid, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Title", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Description", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "pr_data", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Theme_Colors", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Employee_Id", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Start_Date", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Pattern", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Repeat_Date", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Repeat", DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "User_Id", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Note", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Free_Time", DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Employee_Request_Id", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Job_Tran_Id", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Status", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Organization_Id", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Organization_Name", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Employee_Request_UpDown", DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Step_Employee_Id", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Active_Id", DbType.Guid, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Ot_Time", DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Nc_Time", DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Total_Time", DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "pr_hr_type_id", DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Active", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Step_Name", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Limit_Time", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Limit_Time_Ot", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Index", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Emp_Name", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Emp_Code", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Repeat_Key", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Repair_Status_Id", DbType.Guid, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(TableName, "Priority_Id", DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Asm_Mt_Ticket_Schedule_Id", DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Title", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_data", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Theme_Colors", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Start_Date", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pattern", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Repeat_Date", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Repeat", DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "User_Id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Free_Time", DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Request_Id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Organization_Id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Organization_Name", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Request_UpDown", DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Step_Employee_Id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Active_Id", DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ot_Time", DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Nc_Time", DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total_Time", DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_hr_type_id", DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Active", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Step_Name", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Limit_Time", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Limit_Time_Ot", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Index", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Emp_Name", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Emp_Code", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Repeat_Key", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Repair_Status_Id", DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Priority_Id", DbType.Guid, true));
             this.ExcludedFieldList = "Job_Tran_Id, Step_Employee_Id, AM_Status_Id";
         }
         private string _sqlSelect()
@@ -351,12 +351,12 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             {
                 if (this.DataSet.Tables.IndexOf("Dm_Organization") < 0)
                 {
-                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.CreateReferenceTable(
+                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                         this.DataSet, "Dm_Organization", "Id", "Full_Name");
                 }
                 if (this.DataSet.Tables.IndexOf("Employee") < 0)
                 {
-                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.CreateReferenceTable(
+                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                         this.DataSet, "Employee", "Id", "Full_Name");
                 }
                 if (this.DataSet.Tables.IndexOf("Pr_Hr_Organization") < 0)
@@ -367,48 +367,48 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 }
                 if (this.DataSet.Tables.IndexOf("Job.Job_Tran") < 0)
                 {
-                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.CreateReferenceTable(
+                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                         this.DataSet, "Job.Job_Tran", "Id", "Full_Name");
                 }
                 if (this.DataSet.Tables.IndexOf("Job_Tran_Status") < 0)
                 {
-                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.CreateReferenceTable(
+                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                         this.DataSet, "Job_Tran_Status", "Id", "Full_Name");
                 }
                 if (this.DataSet.Tables.IndexOf("Emp_Tran") < 0)
                 {
-                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.CreateReferenceTable(
+                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                         this.DataSet, "Emp_Tran", "Id", "Full_Name");
                 }
                 if (this.DataSet.Tables.IndexOf("Pr_Employee") < 0)
                 {
                     // The employee lookup is limited by the organization filters. The
                     // pr_hr_organization prefix is renamed to the P alias.
-                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.CreateReferenceTable(
+                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                         this.DataSet, "Pr_Employee", "Pr_Employee_Id",
                         string.Concat(this.GetOrganizationFilter(), " and ",
                         this.GetPrOrganizationFilter().Replace("pr_hr_organization", "P"), " "));
                 }
                 if (this.DataSet.Tables.IndexOf("Job_Tran_Process") < 0)
                 {
-                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.CreateReferenceTable(
+                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                         this.DataSet, "Job_Tran_Process", "Job_Tran_Process_Id",
                         "Process_Name");
                 }
                 if (this.DataSet.Tables.IndexOf("Asm_Category") < 0)
                 {
-                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.CreateReferenceTable(
+                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                         this.DataSet, "Asm_Category", "Asm_Category_Id", "Name");
                 }
                 if (this.DataSet.Tables.IndexOf("pr_employee_transfer") < 0)
                 {
-                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.CreateReferenceTable(
+                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                         this.DataSet, "pr_employee_transfer", "employee_transfer_id",
                         "Name");
                 }
                 if (this.DataSet.Tables.IndexOf("pr_employee_transfer_detail") < 0)
                 {
-                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.CreateReferenceTable(
+                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                         this.DataSet, "pr_employee_transfer_detail", "employee_transfer_detail_id",
                         "Name");
                 }
@@ -483,7 +483,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             row["Employee_Request_Id"] = string.Empty;
             row["Job_Tran_Id"] = Job_Tran_Id;
             row["Status"] = Job_Tran_Status.DRAFT;
-            row["Index"] = GARRERIAMain.ResourceManager.GetResourceString(
+            row["Index"] = GARRERIAMain.ResourceManager.GetLocalizedText(
                 "Message_Error_System", "E_0049");
             row["Organization_Id"] = string.Empty;
             row["Organization_Name"] = string.Empty;

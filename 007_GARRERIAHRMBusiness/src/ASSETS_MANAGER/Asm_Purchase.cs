@@ -58,43 +58,43 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "Pr_Key", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "Status", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "employee_create", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "pr_organization", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "Day_Start", DbType.Date, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "Day_End", DbType.Date, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "years", DbType.Int32, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Key", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_create", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_organization", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_Start", DbType.Date, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_End", DbType.Date, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "years", DbType.Int32, false));
 
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "update_name", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "update_date", DbType.DateTime, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "update_stamp", DbType.DateTime, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "update_user", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "update_by", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "org_level_id", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "isonline", DbType.Boolean, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "status_register", DbType.Int32, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "job_tran_id", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "fr_key", DbType.Guid, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "organization_id", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "employee_id", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "organization", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "Full_Name", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "Pr_Seq_By_year", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "Fp_Key", DbType.Guid, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "common_object_type", DbType.Int32, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "des_number", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "des_content", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "des_invoice", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "employee_id_update", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "organization_id", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "filter_value", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rotary_type", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "request_type", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "fk_emp_id", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "ischemical", DbType.Boolean, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "istelephone", DbType.Boolean, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "suppliers_id", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "update_name", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "update_date", DbType.DateTime, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "update_stamp", DbType.DateTime, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "update_user", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "update_by", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "org_level_id", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "isonline", DbType.Boolean, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "status_register", DbType.Int32, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_tran_id", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fr_key", DbType.Guid, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "organization_id", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "organization", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Full_Name", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Seq_By_year", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fp_Key", DbType.Guid, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "common_object_type", DbType.Int32, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "des_number", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "des_content", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "des_invoice", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id_update", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "organization_id", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "filter_value", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rotary_type", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "request_type", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fk_emp_id", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ischemical", DbType.Boolean, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "istelephone", DbType.Boolean, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "suppliers_id", DbType.String, false));
 
             this.ExcludedFieldList = "Pr_Key, update_stamp";
         }
@@ -104,19 +104,19 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             {
                 if (this.DataSet.Tables.IndexOf("hr_employee") < 0)
                 {
-                    DataTable dtEmployee = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "hr_employee", GARRERIA.HRMBusiness.HrEmployee.HrEmployee.SchemaTableName);
+                    DataTable dtEmployee = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "hr_employee", GARRERIA.HRMBusiness.HrEmployee.HrEmployee.SchemaTableName);
                 }
                 if (this.DataSet.Tables.IndexOf("hr_device_group_guard") < 0)
                 {
-                    DataTable dtNV = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "hr_device_group_guard", GARRERIA.HRMBusiness.HrDeviceGroup.HrDeviceGroupExcute.SchemaTableName);
+                    DataTable dtNV = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "hr_device_group_guard", GARRERIA.HRMBusiness.HrDeviceGroup.HrDeviceGroupExcute.SchemaTableName);
                 }
                 if (this.DataSet.Tables.IndexOf("hr_employee_timekeeper") < 0)
                 {
-                    DataTable dtNV = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "hr_employee_timekeeper", GARRERIA.HRMBusiness.HrEmployee.HrEmployee.SchemaTableName);
+                    DataTable dtNV = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "hr_employee_timekeeper", GARRERIA.HRMBusiness.HrEmployee.HrEmployee.SchemaTableName);
                 }
                 if (this.DataSet.Tables.IndexOf("hr_employee_setting") < 0)
                 {
-                    DataTable dtNV = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "hr_employee_setting", GARRERIA.HRMBusiness.HrEmployee.HrEmployee.SchemaTableName);
+                    DataTable dtNV = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "hr_employee_setting", GARRERIA.HRMBusiness.HrEmployee.HrEmployee.SchemaTableName);
                 }
                 if (this.DataSet.Tables.IndexOf("hr_organization") < 0)
                 {

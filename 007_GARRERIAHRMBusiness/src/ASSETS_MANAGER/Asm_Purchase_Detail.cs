@@ -55,30 +55,30 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 			// A new list replaces any earlier one, so calling this again does not add duplicate
 			// fields. Field order follows the order of the Add calls.
 			this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"Fr_Key", DbType.String, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"Rf_Key", DbType.String, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"Lot_No", DbType.String, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"Invoice_No", DbType.String, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"Aod_No", DbType.String, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"Category_ID", DbType.String, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"Category_description", DbType.String, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"Asset_description", DbType.String, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"Asset_description_2", DbType.String, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"Asset_description_3", DbType.String, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"Financial_Description", DbType.String, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"Unit", DbType.String, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"Type_Of_Depreciation", DbType.String, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"Depreciation_method", DbType.String, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"Useful_life_in_months", DbType.String, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"Quantity", DbType.Int32, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"Amount", DbType.Int32, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"Amount_Detail", DbType.Double, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"Starting_Period", DbType.String, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"Transaction_Date", DbType.DateTime, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"warehouse_id", DbType.Int32, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"status", DbType.String, true));
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"group_id", DbType.String, true));		
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateField(this.TableName,"supplier_id", DbType.String, true));		
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Fr_Key", DbType.String, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Rf_Key", DbType.String, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Lot_No", DbType.String, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Invoice_No", DbType.String, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Aod_No", DbType.String, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Category_ID", DbType.String, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Category_description", DbType.String, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Asset_description", DbType.String, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Asset_description_2", DbType.String, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Asset_description_3", DbType.String, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Financial_Description", DbType.String, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Unit", DbType.String, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Type_Of_Depreciation", DbType.String, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Depreciation_method", DbType.String, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Useful_life_in_months", DbType.String, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Quantity", DbType.Int32, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Amount", DbType.Int32, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Amount_Detail", DbType.Double, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Starting_Period", DbType.String, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Transaction_Date", DbType.DateTime, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"warehouse_id", DbType.Int32, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"status", DbType.String, true));
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"group_id", DbType.String, true));		
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"supplier_id", DbType.String, true));		
 
 			// Fr_Key is declared as a field but is listed as excluded, so the base class treats it
 			// apart from the other columns.
@@ -125,21 +125,21 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 				// DataSet shared with other objects therefore reuses tables already loaded, and
 				// running this twice adds nothing.
 				if (this.DataSet.Tables.IndexOf("Asm_Asset_Category") < 0)
-					this.GARRERIAMain.TableManager.Create_Table_Have_DataSource(this.DataSet, "Asm_Asset_Category", "GARRERIAId", "");
+					this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Asm_Asset_Category", "GARRERIAId", "");
 				if (this.DataSet.Tables.IndexOf("Asm_Type_Of_Depreciation") < 0)
-					this.GARRERIAMain.TableManager.Create_Table_Have_DataSource(this.DataSet, "Asm_Type_Of_Depreciation", "GARRERIAId", "");
+					this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Asm_Type_Of_Depreciation", "GARRERIAId", "");
 				if (this.DataSet.Tables.IndexOf("Asm_Depreciation_Method") < 0)
-					this.GARRERIAMain.TableManager.Create_Table_Have_DataSource(this.DataSet, "Asm_Depreciation_Method", "GARRERIAId", "");
+					this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Asm_Depreciation_Method", "GARRERIAId", "");
 				if (this.DataSet.Tables.IndexOf("Asm_Useful_Life_In_Months") < 0)
-					this.GARRERIAMain.TableManager.Create_Table_Have_DataSource(this.DataSet, "Asm_Useful_Life_In_Months", "GARRERIAId", "");
+					this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Asm_Useful_Life_In_Months", "GARRERIAId", "");
 				if (this.DataSet.Tables.IndexOf("Hr_Supplier_All") < 0)
-					this.GARRERIAMain.TableManager.Create_Table_Have_DataSource(this.DataSet, "Hr_Supplier_All", "GARRERIAId", "");
+					this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Supplier_All", "GARRERIAId", "");
 				if (this.DataSet.Tables.IndexOf("Co_Detail_Nature") < 0)
-					this.GARRERIAMain.TableManager.Create_Table_Have_DataSource(this.DataSet, "Co_Detail_Nature", "GARRERIAId", "");
+					this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Co_Detail_Nature", "GARRERIAId", "");
 				if (this.DataSet.Tables.IndexOf("Co_Financial") < 0)
-					this.GARRERIAMain.TableManager.Create_Table_Have_DataSource(this.DataSet, "Co_Financial", "GARRERIAId", "");
+					this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Co_Financial", "GARRERIAId", "");
 				if (this.DataSet.Tables.IndexOf("Asm_Asset") < 0)
-					this.GARRERIAMain.TableManager.Create_Table_Have_DataSource(this.DataSet, "Asm_Asset", "GARRERIAId", "");
+					this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Asm_Asset", "GARRERIAId", "");
 			}	
 		}
 		public override void SetRole()

@@ -77,23 +77,23 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 if (DataSet.Tables.IndexOf("ap_nhomchiphi") < 0)
                 {
                     // Tên table: ap_nhomchiphi   Db
-                    DataTable dtap_nhomchiphi = this.GARRERIAMain.TableManager.LoadDataTable(DataSet, "ap_nhomchiphi", TableNameType.Db, "ap_nhomchiphi_key");
+                    DataTable dtap_nhomchiphi = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ap_nhomchiphi", TableNameType.Db, "ap_nhomchiphi_key");
                 }
                 if (DataSet.Tables.IndexOf("ap_supplier") < 0)
                 {
                     // Tên table: ap_supplier   Db
-                    DataTable dtap_supplier = this.GARRERIAMain.TableManager.LoadDataTable(DataSet, "ap_supplier", TableNameType.Db, "sys_supplier_key");
+                    DataTable dtap_supplier = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ap_supplier", TableNameType.Db, "sys_supplier_key");
                 }
                 if (DataSet.Tables.IndexOf("sys_user") < 0)
                 {
                     // Tên table: sys_user   Db
-                    DataTable dtsys_user = this.GARRERIAMain.TableManager.LoadDataTable(DataSet, "sys_user", TableNameType.Db, "sys_user_key");
+                    DataTable dtsys_user = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "sys_user", TableNameType.Db, "sys_user_key");
                 }
 
                 if (DataSet.Tables.IndexOf("sys_user") < 0)
                 {
                     // Tên table: sys_user   Db
-                    DataTable dtsys_user = this.GARRERIAMain.TableManager.LoadDataTable(DataSet, "sys_user", TableNameType.Db, "sys_group_key");
+                    DataTable dtsys_user = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "sys_user", TableNameType.Db, "sys_group_key");
                 }
 
             }

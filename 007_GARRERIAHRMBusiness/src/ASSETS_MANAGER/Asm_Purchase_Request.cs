@@ -61,25 +61,25 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             FieldCollection = new List<FieldInfo>();
             // Pr_Key and ORG_CODE are both flagged as key fields.
             FieldCollection.Add(
-                GARRERIAMain.FieldManager.CreateField(TableName, "Pr_Key", DbType.String, pkflag: true));
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Key", DbType.String, pkflag: true));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PR_TYPE_ID"));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PR_CURRENCY_CODE"));
             FieldCollection.Add(
-                GARRERIAMain.FieldManager.CreateField(TableName, "ORG_CODE", DbType.String, pkflag: true));
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG_CODE", DbType.String, pkflag: true));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PR_TYPE_NAME"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TERMINATE", DbType.Int16));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TERMINATE", DbType.Int16));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "WARRANTY_CARD"));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PURCHASE_ID"));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "NOTE"));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "MODULE_ID"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DAY_CREATE", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_CREATE", DbType.DateTime));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "WARRANTY_DATE"));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INDOV"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PR_DATE_START", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PR_DATE_END", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EQUIPMENT", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DATE_START", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DATE_END", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EQUIPMENT", DbType.String));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EQUIPMENT_INFO"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ASSIGNMENT_FROM", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSIGNMENT_FROM", DbType.DateTime));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "REASON"));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PR_TOTAL_AMOUNT"));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PR_PRICE"));
@@ -87,9 +87,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STEP_COMMENT"));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STEP_POSITION"));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "WARRANTY_END"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STEP_DATE", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STEP_DATE", DbType.DateTime));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STEP_FILE"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "JOB_TRAN_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_ID", DbType.String));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STATUS"));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ORDER_STEP"));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STEP_EMPLOYEE_ID"));
@@ -97,7 +97,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PR_ORGANIZATION"));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_CURRENT_ID"));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STEP_1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "FR_KEY", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.String));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_CREATE"));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PR_ORGANIZATION_NAME"));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_CREATE_NAME"));
@@ -127,14 +127,14 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             {
                 if (DataSet.Tables.IndexOf(TableNames.ASM_OFFICE_EQUIP) < 0)
                 {
-                    var tableOffice = GARRERIAMain.TableManager.CreateTableDouble(DataSet, TableNames.ASM_OFFICE_EQUIP,
+                    var tableOffice = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.ASM_OFFICE_EQUIP,
                         "ID,NAME",
                         "ID as ValueMember,ID+'--'+NAME as DisplayMember");
                 }
 
                 if (DataSet.Tables.IndexOf(TableNames.ASM_PRODUCT) < 0)
                 {
-                    var tableProduct = GARRERIAMain.TableManager.CreateTableDouble(DataSet, TableNames.ASM_PRODUCT,
+                    var tableProduct = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.ASM_PRODUCT,
                         "ID,NAME",
                         "ID as ValueMember,ID+'--'+NAME as DisplayMember");
                 }
@@ -142,14 +142,14 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 if (DataSet.Tables.IndexOf(TableNames.Pr_Hr_Employee_Promote) < 0)
                 {
                     var tableDm_Employee_Promote =
-                        GARRERIAMain.TableManager.CreateTableDouble(DataSet, TableNames.Pr_Hr_Employee_Promote,
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.Pr_Hr_Employee_Promote,
                             "ID,NAME",
                             "ID as ValueMember,ID+'--'+NAME as DisplayMember");
                 }
 
                 if (DataSet.Tables.IndexOf("ASM_ASSETS_TYPE") < 0)
                 {
-                    var tableAssetsType = GARRERIAMain.TableManager.CreateTableDouble(DataSet, "ASM_ASSETS_TYPE",
+                    var tableAssetsType = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ASM_ASSETS_TYPE",
                         "ID,NAME",
                         "ID as ValueMember,ID+'--'+NAME as DisplayMember");
                 }
@@ -158,14 +158,14 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 {
                     // An employee with an empty name shows just the id. GroupMember carries the
                     // organization so the list can be grouped.
-                    var tableDm_Employee = GARRERIAMain.TableManager.CreateTableDouble(DataSet, TableNames.Pr_Hr_Employee,
+                    var tableDm_Employee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.Pr_Hr_Employee,
                         "EmployeeId,EmployeeName,PR_ORGANIZATION",
                         "EmployeeId as ValueMember,case when ISNULL(EmployeeName,'')='' then EmployeeId else EmployeeId + ' - ' + EmployeeName end as DisplayMember, PR_ORGANIZATION as GroupMember");
                 }
 
                 if (DataSet.Tables.IndexOf("ASM_UNIT") < 0)
                 {
-                    var tableUnit = GARRERIAMain.TableManager.CreateTableDouble(DataSet, "ASM_UNIT",
+                    var tableUnit = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ASM_UNIT",
                         "ID,NAME",
                         "ID as ValueMember,ID+'--'+NAME as DisplayMember");
                 }
@@ -181,14 +181,14 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 
                 if (DataSet.Tables.IndexOf(TableNames.Pr_Pl_Department) < 0)
                 {
-                    var tableDm_Depart = GARRERIAMain.TableManager.CreateTableDouble(DataSet, TableNames.Pr_Pl_Department,
+                    var tableDm_Depart = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.Pr_Pl_Department,
                         "ID,NAME",
                         "ID as ValueMember,ID+' - '+NAME as DisplayMember");
                 }
 
                 if (DataSet.Tables.IndexOf(TableNames.Pr_Hr_Group) < 0)
                 {
-                    var tableDm_Group = GARRERIAMain.TableManager.CreateTableDouble(DataSet, TableNames.Pr_Hr_Group,
+                    var tableDm_Group = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.Pr_Hr_Group,
                         "ID,NAME",
                         "ID as ValueMember,ID+' - '+NAME as DisplayMember");
                 }
@@ -212,7 +212,7 @@ where NAME_STATUS ='DANG_CAP_PHAT'";
 
                 if (DataSet.Tables.IndexOf("ASM_SUPPLIER") < 0)
                 {
-                    var tableSupplier = GARRERIAMain.TableManager.CreateTableDouble(DataSet, "ASM_SUPPLIER",
+                    var tableSupplier = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ASM_SUPPLIER",
                         "ID,NAME",
                         "ID as ValueMember,NAME as DisplayMember");
                 }

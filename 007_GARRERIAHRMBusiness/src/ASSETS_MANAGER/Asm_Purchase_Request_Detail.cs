@@ -86,24 +86,24 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // The list is rebuilt on every call, so calling LoadFields again replaces the fields
             // instead of adding duplicates.
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Fields.PR_KEY, System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Fields.FR_KEY, System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Fields.PRD_ORDER, System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Fields.PRD_UNIT_QUANTITY, System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Fields.PRD_UNIT_PRICE, System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Fields.PRD_DISCOUNT_RATE, System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Fields.PRD_VAT_RATE, System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Fields.PRD_COMMENT, System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Fields.Ctype_Id, System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Fields.Am_Id, System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Fields.Hv_Code, System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Fields.Hv_Level, System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Fields.Wg_Id, System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Fields.Cs_Id, System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Fields.Effected_Date, System.Data.DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Fields.Pdc_Expiration_Date, System.Data.DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Fields.Ga_Ex_Code, System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Fields.Cp_Id, System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.PR_KEY, System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.FR_KEY, System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.PRD_ORDER, System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.PRD_UNIT_QUANTITY, System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.PRD_UNIT_PRICE, System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.PRD_DISCOUNT_RATE, System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.PRD_VAT_RATE, System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.PRD_COMMENT, System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.Ctype_Id, System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.Am_Id, System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.Hv_Code, System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.Hv_Level, System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.Wg_Id, System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.Cs_Id, System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.Effected_Date, System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.Pdc_Expiration_Date, System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.Ga_Ex_Code, System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.Cp_Id, System.Data.DbType.String, false));
             
         }
 
@@ -168,37 +168,37 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.Database.Tables.ASM_PURCHASE_REQUEST) < 1)
                 {
                     //Load Table ASM_PURCHASE_REQUEST
-                    GARRERIAMain.TableManager.LoadTableOnDataSet(DataSet, GARRERIA.HRMBusiness.Database.Tables.ASM_PURCHASE_REQUEST, GARRERIA.HRMBusiness.Database.Fields.FR_KEY, GARRERIA.HRMBusiness.Database.Fields.FR_CODE);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.HRMBusiness.Database.Tables.ASM_PURCHASE_REQUEST, GARRERIA.HRMBusiness.Database.Fields.FR_KEY, GARRERIA.HRMBusiness.Database.Fields.FR_CODE);
                 }
                 if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.Database.Tables.ASM_CATALOGUE_TYPE) < 1)
                 {
                     //Load Table ASM_CATALOGUE_TYPE
-                    GARRERIAMain.TableManager.LoadTableOnDataSet(DataSet, GARRERIA.HRMBusiness.Database.Tables.ASM_CATALOGUE_TYPE, GARRERIA.HRMBusiness.Database.Fields.CTYPE_ID, GARRERIA.HRMBusiness.Database.Fields.CTYPE_NAME);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.HRMBusiness.Database.Tables.ASM_CATALOGUE_TYPE, GARRERIA.HRMBusiness.Database.Fields.CTYPE_ID, GARRERIA.HRMBusiness.Database.Fields.CTYPE_NAME);
                 }
                 if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.Database.Tables.ASM_ASSETS_MANAGER) < 1)
                 {
                     //Load Table ASM_ASSETS_MANAGER
-                    GARRERIAMain.TableManager.LoadTableOnDataSet(DataSet, GARRERIA.HRMBusiness.Database.Tables.ASM_ASSETS_MANAGER, GARRERIA.HRMBusiness.Database.Fields.AM_ID, GARRERIA.HRMBusiness.Database.Fields.AM_NAME);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.HRMBusiness.Database.Tables.ASM_ASSETS_MANAGER, GARRERIA.HRMBusiness.Database.Fields.AM_ID, GARRERIA.HRMBusiness.Database.Fields.AM_NAME);
                 }
                 if (DataSet.Tables.IndexOf(GARRERIA.ShareBusiness.Database.Tables.HRM_ORGS) < 1)
                 {
                     //Load Table HRM_ORGS
-                    GARRERIAMain.TableManager.LoadTableOnDataSet(DataSet, GARRERIA.ShareBusiness.Database.Tables.HRM_ORGS, GARRERIA.ShareBusiness.Database.Fields.ORG_ID, GARRERIA.ShareBusiness.Database.Fields.ORG_NAME);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.ShareBusiness.Database.Tables.HRM_ORGS, GARRERIA.ShareBusiness.Database.Fields.ORG_ID, GARRERIA.ShareBusiness.Database.Fields.ORG_NAME);
                 }
                 if (DataSet.Tables.IndexOf(GARRERIA.ShareBusiness.Database.Tables.HRM_WORK_GROUPS) < 1)
                 {
                     //Load Table HRM_WORK_GROUPS
-                    GARRERIAMain.TableManager.LoadTableOnDataSet(DataSet, GARRERIA.ShareBusiness.Database.Tables.HRM_WORK_GROUPS, GARRERIA.ShareBusiness.Database.Fields.WG_ID, GARRERIA.ShareBusiness.Database.Fields.WG_NAME);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.ShareBusiness.Database.Tables.HRM_WORK_GROUPS, GARRERIA.ShareBusiness.Database.Fields.WG_ID, GARRERIA.ShareBusiness.Database.Fields.WG_NAME);
                 }
                 if (DataSet.Tables.IndexOf(GARRERIA.ShareBusiness.Database.Tables.BIZ_CITY) < 1)
                 {
                     //Load Table BIZ_CITY
-                    GARRERIAMain.TableManager.LoadTableOnDataSet(DataSet, GARRERIA.ShareBusiness.Database.Tables.BIZ_CITY, GARRERIA.ShareBusiness.Database.Fields.CITY_ID, GARRERIA.ShareBusiness.Database.Fields.CITY_NAME);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.ShareBusiness.Database.Tables.BIZ_CITY, GARRERIA.ShareBusiness.Database.Fields.CITY_ID, GARRERIA.ShareBusiness.Database.Fields.CITY_NAME);
                 }
                 if (DataSet.Tables.IndexOf(GARRERIA.ShareBusiness.Database.Tables.BIZ_SUPPLIER) < 1)
                 {
                     //Load Table BIZ_SUPPLIER
-                    GARRERIAMain.TableManager.LoadTableOnDataSet(DataSet, GARRERIA.ShareBusiness.Database.Tables.BIZ_SUPPLIER, GARRERIA.ShareBusiness.Database.Fields.CS_ID, GARRERIA.ShareBusiness.Database.Fields.CS_NAME);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.ShareBusiness.Database.Tables.BIZ_SUPPLIER, GARRERIA.ShareBusiness.Database.Fields.CS_ID, GARRERIA.ShareBusiness.Database.Fields.CS_NAME);
                 }
                 
             }

@@ -44,45 +44,45 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Pr_Key", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "purchase_name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Status", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "pr_CreateBy", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "emp_note", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "manager_note", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Create_Date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "years", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "FR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "fr_Key_uuid", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "fr_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "fr_NameEN", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Sig_Key", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Day_Start", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Day_End", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Personal_Key", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Cost_Key", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CCost_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CCost_NameEN", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ProTypeId", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "prot_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "prot_NameEN", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "pr_organization", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Job_tran_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "JobProgress_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Pro_Key", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Project_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "PLAN_KEY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "planName", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "contract_Key", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Contract_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "pr_Browser", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Sig_Keythanh", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "purchase_request", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "mRequest", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Employee_Key", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "employee_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "employee_NameEN", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "employee_create", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Key", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "purchase_name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_CreateBy", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "emp_note", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "manager_note", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_Date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "years", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fr_Key_uuid", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fr_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fr_NameEN", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sig_Key", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Day_Start", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Day_End", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Personal_Key", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Cost_Key", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CCost_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CCost_NameEN", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ProTypeId", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "prot_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "prot_NameEN", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_organization", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_tran_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JobProgress_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pro_Key", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Project_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_KEY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "planName", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "contract_Key", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Contract_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_Browser", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sig_Keythanh", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "purchase_request", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "mRequest", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Key", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_NameEN", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_create", DbType.String, true));
 
             // Semicolon-separated list of the same column names registered above; a column added
             // to or removed from FieldCollection needs the matching change here.
@@ -102,47 +102,47 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             {
                 if (DataSet.Tables.IndexOf("HRM_DM_FRDEFINITION") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, "HRM_DM_FRDEFINITION", "fr_key", "fr_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_DM_FRDEFINITION", "fr_key", "fr_Name");
                 }
 
                 if (DataSet.Tables.IndexOf("AC_FIN_PERSONAL") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, "AC_FIN_PERSONAL", "Personal_Key", "Personal_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "AC_FIN_PERSONAL", "Personal_Key", "Personal_Name");
                 }
 
                 if (DataSet.Tables.IndexOf("AC_CATALOG_COST") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, "AC_CATALOG_COST", "Cost_Key", "Cost_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "AC_CATALOG_COST", "Cost_Key", "Cost_Name");
                 }
 
                 if (DataSet.Tables.IndexOf("RC_RECRUITMENT_JOBTYPE") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, "RC_RECRUITMENT_JOBTYPE", "prot_key", "prot_name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "RC_RECRUITMENT_JOBTYPE", "prot_key", "prot_name");
                 }
 
                 if (DataSet.Tables.IndexOf("HRM_CATALOG_JOBPROJECT") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, "HRM_CATALOG_JOBPROJECT", "Project_key", "project_name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_CATALOG_JOBPROJECT", "Project_key", "project_name");
                 }
 
                 if (DataSet.Tables.IndexOf("PROJ_PROPROJECT") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, "PROJ_PROPROJECT", "Project_key", "Project_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PROJ_PROPROJECT", "Project_key", "Project_Name");
                 }
 
                 if (DataSet.Tables.IndexOf("PROJ_PROPLAN") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, "PROJ_PROPLAN", "plan_key", "Plan_name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PROJ_PROPLAN", "plan_key", "Plan_name");
                 }
 
                 if (DataSet.Tables.IndexOf("SALE_CONTRACT") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, "SALE_CONTRACT", "Contract_key", "Contract_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SALE_CONTRACT", "Contract_key", "Contract_Name");
                 }
 
                 if (DataSet.Tables.IndexOf("HRM_EMPLOYEE") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, "HRM_EMPLOYEE", "Employee_Key", "employee_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_EMPLOYEE", "Employee_Key", "employee_Name");
                 }
             }
         }

@@ -50,27 +50,27 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "Pr_Key", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "Pr_Name", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "Quantity", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "Unit_Id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "UnitPrice", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "Into_Money", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "Tax_Percent", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "Tax_Amount", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "Depreciative_Type", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "Year_Use", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "Month_Use", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "Date_Use", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "Pr_Type_1", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "Pr_Type_2", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "Pr_Type_3", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "Pr_Type_4", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "Pr_Organization", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "Money_Type", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "Branch_Id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "Department_Id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(this.TableName, "Note", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Key", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Name", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Quantity", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Unit_Id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UnitPrice", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Into_Money", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tax_Percent", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tax_Amount", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Depreciative_Type", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Year_Use", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Month_Use", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Date_Use", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Type_1", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Type_2", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Type_3", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Type_4", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Organization", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Money_Type", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Branch_Id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Department_Id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String, false));
         }
 
         /// <summary>
@@ -83,17 +83,17 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             {
                 if (DataSet.Tables.IndexOf("Cat_Unit_Id") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableFromTableSource(this.DataSet, "Cat_Unit_Id", "Selected", "SELECT_ROW=0");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Cat_Unit_Id", "Selected", "SELECT_ROW=0");
                 }
 
                 if (DataSet.Tables.IndexOf("Pr_Organization_Request") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableFromTableSource(this.DataSet, "Pr_Organization_Request", "Selected", "SELECT_ROW=0");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Organization_Request", "Selected", "SELECT_ROW=0");
                 }
 
                 if (DataSet.Tables.IndexOf("Cat_Money_Type") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableFromTableSource(this.DataSet, "Cat_Money_Type", "DESCRIPTION", "CATEGORY_ID='USEID'");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Cat_Money_Type", "DESCRIPTION", "CATEGORY_ID='USEID'");
                 }
 
                 if (DataSet.Tables.IndexOf("Pr_Hr_Organization") < 0)
@@ -105,17 +105,17 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 
                 if (DataSet.Tables.IndexOf("Pr_Organization_Request") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableFromTableSource(this.DataSet, "Pr_Organization_Request", "Selected", "SELECT_ROW=0");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Organization_Request", "Selected", "SELECT_ROW=0");
                 }
 
                 if (DataSet.Tables.IndexOf("Pr_Organization") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableFromTableSource(this.DataSet, "Pr_Organization", "Selected", "SELECT_ROW=0");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Organization", "Selected", "SELECT_ROW=0");
                 }
 
                 if (DataSet.Tables.IndexOf("Pr_Hr_Organization_Accounting") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableFromTableSource(this.DataSet, "Pr_Hr_Organization_Accounting", "Selected", "SELECT_ROW=0");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Hr_Organization_Accounting", "Selected", "SELECT_ROW=0");
                 }
             }
         }

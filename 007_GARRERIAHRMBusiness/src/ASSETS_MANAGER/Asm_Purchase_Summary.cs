@@ -56,75 +56,75 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "PR_KEY", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "ASM_ID", DbType.AnsiString, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "EMPLOYEE_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "PURCHASE_DATE", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "DATE_INPUT", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "ASM_TYPE_KEY", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASM_ID", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURCHASE_DATE", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_INPUT", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASM_TYPE_KEY", DbType.AnsiString, false));
             // QUANTITY is declared as a string type, not a number.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "QUANTITY", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "PR_ORGANIZATION_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "DESCRIPTION", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "IS_INSTALLMENT", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "INSTALLMENT_PAID", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "INSTALLMENT_NUMBER", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "PRICE_ORG", DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "PRICE_IN", DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "PERCENT_REMNANT", DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "REALITY_REMNANT", DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "PERIOD", DbType.Boolean, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "PERIOD_LIQUIDATION", DbType.Boolean, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "LIQUIDATION_TIME_ID", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "LIQUIDATION_TIME", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "ACCOUNTING_START", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "DATE_CHANGE", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "PARENT_KEY", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "STATUS", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "CHANGE_STATUS", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "UNIT", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "FR_KEY", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "BATCH_NUMBER", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "EXM_REQUEST_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "REQUEST_DEPARTMENT", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "EXPLANATION", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "PXM_HEADER_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "PXM_LINE_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "ASM_ASSET_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "ASM_ASSET_USE_LOG_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "PXK_HEADER_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "PXK_LINE_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "ASM_CATEGORY_TYPE_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "COMPANY_CODE", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "COMPANY_CODE_SHORT", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "ASSET_TYPE_CODE", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "ASSET_TYPE_CODE_SHORT", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "CREATION_YEAR", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "TOOLS_SERIAL_NUMBER", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "TAG_NUMBER", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "ASM_PURCHASE_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "YEAR_ORDER", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "JOB_TRAN_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "REF_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "COST_OBJECTS", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "CREATION_MONTH", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "IS_REPAIR", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "TOOLS_USE_STATUS", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "EMPLOYEE_OLD_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "DEPARTMENT_OLD_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "REQUEST_EXPLAIN", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "MODIFY_BY", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "MODIFY_DATE", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "CREATED_BY", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "CREATED_DATE", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "WAREHOUSE_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "WAREHOUSE_AREA_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORGANIZATION_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_INSTALLMENT", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INSTALLMENT_PAID", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INSTALLMENT_NUMBER", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRICE_ORG", DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRICE_IN", DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERCENT_REMNANT", DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REALITY_REMNANT", DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERIOD", DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERIOD_LIQUIDATION", DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIQUIDATION_TIME_ID", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIQUIDATION_TIME", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNTING_START", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_CHANGE", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PARENT_KEY", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CHANGE_STATUS", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BATCH_NUMBER", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXM_REQUEST_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REQUEST_DEPARTMENT", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPLANATION", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PXM_HEADER_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PXM_LINE_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASM_ASSET_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASM_ASSET_USE_LOG_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PXK_HEADER_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PXK_LINE_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASM_CATEGORY_TYPE_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPANY_CODE", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPANY_CODE_SHORT", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSET_TYPE_CODE", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSET_TYPE_CODE_SHORT", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATION_YEAR", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOOLS_SERIAL_NUMBER", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TAG_NUMBER", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASM_PURCHASE_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "YEAR_ORDER", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REF_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COST_OBJECTS", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATION_MONTH", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_REPAIR", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOOLS_USE_STATUS", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_OLD_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPARTMENT_OLD_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REQUEST_EXPLAIN", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFY_BY", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFY_DATE", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WAREHOUSE_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WAREHOUSE_AREA_ID", DbType.AnsiString, false));
             // BINARY_DATA is declared as a binary field.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "BINARY_DATA", DbType.Binary, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "QUANTITY_APPLY", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "JSON_INSTALLMENT", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "APPROVAL_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldAttribute(TableName, "NOTE_ORDER", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BINARY_DATA", DbType.Binary, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY_APPLY", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JSON_INSTALLMENT", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVAL_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE_ORDER", DbType.AnsiString, false));
             
 
             //Excluded field, which is not in LIST_FILD in Table "HRM_TABLES"
@@ -143,33 +143,33 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
               
                 if (this.DataSet.Tables.IndexOf("HRM_EMPLOYEE") < 0)
                 {
-                    DataTable vHRM_EMPLOYEE = GARRERIAMain.TableManager.AddDMTable(this.DataSet, "HRM_EMPLOYEE", GARRERIATableCategories.HRM, GARRERIATableTypes.DMNV);
+                    DataTable vHRM_EMPLOYEE = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_EMPLOYEE", GARRERIATableCategories.HRM, GARRERIATableTypes.DMNV);
                 }
                 if (this.DataSet.Tables.IndexOf("HRM_DEPARTMENT") < 0)
                 {
-                    DataTable vHRM_DEPARTMENT = GARRERIAMain.TableManager.AddDMTable(this.DataSet, "HRM_DEPARTMENT", GARRERIATableCategories.HRM, GARRERIATableTypes.DEPARTMENT);
+                    DataTable vHRM_DEPARTMENT = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_DEPARTMENT", GARRERIATableCategories.HRM, GARRERIATableTypes.DEPARTMENT);
                 }
                 if (this.DataSet.Tables.IndexOf("HRM_DM_CHUNG") < 0)
                 {
                     // These lookups are fetched by explicit table name rather than by table type.
-                    DataTable vHRM_DM_CHUNG = GARRERIAMain.TableManager.AddDMTable(this.DataSet, "HRM_DM_CHUNG", "SYS_GARRERIA_OPR", "HRM_DM_CHUNG");
+                    DataTable vHRM_DM_CHUNG = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_DM_CHUNG", "SYS_GARRERIA_OPR", "HRM_DM_CHUNG");
                 }
                 if (this.DataSet.Tables.IndexOf("ASM_ASSETS_TYPE") < 0)
                 {
-                    DataTable vASM_ASSETS_TYPE = GARRERIAMain.TableManager.AddDMTable(this.DataSet, "ASM_ASSETS_TYPE", "SYS_GARRERIA_OPR", "ASM_ASSETS_TYPE");
+                    DataTable vASM_ASSETS_TYPE = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASM_ASSETS_TYPE", "SYS_GARRERIA_OPR", "ASM_ASSETS_TYPE");
                 }
                 if (this.DataSet.Tables.IndexOf("ASM_TOOLS_TYPE") < 0)
                 {
-                    DataTable vASM_TOOLS_TYPE = GARRERIAMain.TableManager.AddDMTable(this.DataSet, "ASM_TOOLS_TYPE", "SYS_GARRERIA_OPR", "ASM_TOOLS_TYPE");
+                    DataTable vASM_TOOLS_TYPE = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASM_TOOLS_TYPE", "SYS_GARRERIA_OPR", "ASM_TOOLS_TYPE");
                 }
                 if (this.DataSet.Tables.IndexOf("PR_ORGANIZATION") < 0)
                 {
-                    DataTable vPR_ORGANIZATION = GARRERIAMain.TableManager.AddDMTable(this.DataSet, "PR_ORGANIZATION", "SYS_GARRERIA_OPR", "PR_ORGANIZATION");
+                    DataTable vPR_ORGANIZATION = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_ORGANIZATION", "SYS_GARRERIA_OPR", "PR_ORGANIZATION");
                 }
                 
                 if (this.DataSet.Tables.IndexOf("ASM_ASSETS_CATEGORY_TYPE") < 0)
                 {
-                    DataTable vASM_ASSETS_CATEGORY_TYPE = GARRERIAMain.TableManager.AddDMTable(this.DataSet, "ASM_ASSETS_CATEGORY_TYPE", "SYS_GARRERIA_OPR", "ASM_ASSETS_CATEGORY_TYPE");
+                    DataTable vASM_ASSETS_CATEGORY_TYPE = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASM_ASSETS_CATEGORY_TYPE", "SYS_GARRERIA_OPR", "ASM_ASSETS_CATEGORY_TYPE");
                 }
             }
         }

@@ -26,8 +26,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // Personal comes first, so it is the first entry in the control.
             List<ItemCombobox> list = new List<ItemCombobox>()
             {
-                new ItemCombobox((Request_Type_Personal), garreriaMain.ResourceManager.GetString(Request_Type_Personal, "Cấp phát cho cá nhân")),
-                new ItemCombobox(Request_Type_Pr_Org, garreriaMain.ResourceManager.GetString(Request_Type_Pr_Org, "Cấp phát cho bộ phận")),
+                new ItemCombobox((Request_Type_Personal), garreriaMain.ResourceManager.GetLocalizedText(Request_Type_Personal, "Cấp phát cho cá nhân")),
+                new ItemCombobox(Request_Type_Pr_Org, garreriaMain.ResourceManager.GetLocalizedText(Request_Type_Pr_Org, "Cấp phát cho bộ phận")),
             };
             return list;
         }

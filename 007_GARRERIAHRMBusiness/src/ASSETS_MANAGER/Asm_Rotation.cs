@@ -109,38 +109,38 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // The list is rebuilt on each call, so calling LoadFields again replaces the earlier
             // fields rather than adding to them.
             base.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Semployee_id, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Sfrom_employee_id, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Srotation_type, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Srotation_type_id, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Serial, DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Sassets_No, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Drday_start, DbType.DateTime, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Drday_end, DbType.DateTime, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Sref_no, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Snote, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Smanager_check, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Scost_id, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Sproject_id, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Svhc_id, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Svat_tu, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Todep_id, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Sjob_tran_id, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Sjob_tran_status, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Sto_employee_id, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Slist_last_employee_id, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Slist_pr_key, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Store_Id, DbType.String, true));            
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Smanager, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Sstep_employee_id, DbType.String, true));            
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Litem_id, DbType.String, true));            
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Sreceiver_id, DbType.String, true));            
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Sreason, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Ssend_by, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Ssend_to, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Scontact_id, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Sdescription, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, Constants.Columns.Sattach_file, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Semployee_id, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Sfrom_employee_id, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Srotation_type, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Srotation_type_id, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Serial, DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Sassets_No, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Drday_start, DbType.DateTime, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Drday_end, DbType.DateTime, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Sref_no, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Snote, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Smanager_check, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Scost_id, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Sproject_id, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Svhc_id, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Svat_tu, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Todep_id, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Sjob_tran_id, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Sjob_tran_status, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Sto_employee_id, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Slist_last_employee_id, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Slist_pr_key, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Store_Id, DbType.String, true));            
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Smanager, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Sstep_employee_id, DbType.String, true));            
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Litem_id, DbType.String, true));            
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Sreceiver_id, DbType.String, true));            
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Sreason, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Ssend_by, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Ssend_to, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Scontact_id, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Sdescription, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Columns.Sattach_file, DbType.String, true));
             // An empty list means no field is excluded.
             base.ExcludedFieldList = "";
         }
@@ -202,55 +202,55 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 
                 if (DataSet.Tables.IndexOf(Constants.TableView.Asm_Assets_Info) < 0)
                 {
-                    DataTable c = GARRERIAMain.TableManager.AddDmTable(DataSet, Constants.TableView.Asm_Assets_Info, Constants.Columns.Sassets_patten, Constants.Columns.Sname);
+                    DataTable c = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.TableView.Asm_Assets_Info, Constants.Columns.Sassets_patten, Constants.Columns.Sname);
 
                 }
 
                 if (DataSet.Tables.IndexOf(Constants.TableView.Fn_Department_View) < 0)
                 {
-                    DataTable c = GARRERIAMain.TableManager.AddDmTable(DataSet, Constants.TableView.Fn_Department_View, Constants.Columns.Sdep_name, Constants.Columns.Sdep_id);
+                    DataTable c = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.TableView.Fn_Department_View, Constants.Columns.Sdep_name, Constants.Columns.Sdep_id);
 
                 }
                 if (DataSet.Tables.IndexOf(Constants.TableView.Fn_Store_View) < 0)
                 {
-                    DataTable c = GARRERIAMain.TableManager.AddDmTable(DataSet, Constants.TableView.Fn_Store_View, Constants.Columns.Sid, Constants.Columns.Sname);
+                    DataTable c = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.TableView.Fn_Store_View, Constants.Columns.Sid, Constants.Columns.Sname);
                 }
                 if (DataSet.Tables.IndexOf(Constants.TableView.Asm_Head_View) < 0)
                 {
-                    DataTable c = GARRERIAMain.TableManager.AddDmTable(DataSet, Constants.TableView.Asm_Head_View, Constants.Columns.Sid, Constants.Columns.Sname);
+                    DataTable c = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.TableView.Asm_Head_View, Constants.Columns.Sid, Constants.Columns.Sname);
 
                 }
                 if (DataSet.Tables.IndexOf(Constants.TableView.Asm_Vat_Tu_View) < 0)
                 {
-                    DataTable c = GARRERIAMain.TableManager.AddDmTable(DataSet, Constants.TableView.Asm_Vat_Tu_View, Constants.Columns.Sid, Constants.Columns.Sname);
+                    DataTable c = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.TableView.Asm_Vat_Tu_View, Constants.Columns.Sid, Constants.Columns.Sname);
 
                 }
                 if (DataSet.Tables.IndexOf(Constants.TableView.Asm_Cost_View) < 0)
                 {
-                    DataTable c = GARRERIAMain.TableManager.AddDmTable(DataSet, Constants.TableView.Asm_Cost_View, Constants.Columns.Sid, Constants.Columns.Sfull_name);
+                    DataTable c = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.TableView.Asm_Cost_View, Constants.Columns.Sid, Constants.Columns.Sfull_name);
 
                 }
                 if (DataSet.Tables.IndexOf(Constants.TableView.Asm_Employee_Info_View) < 0)
                 {
-                    DataTable c = GARRERIAMain.TableManager.AddDmTable(DataSet, Constants.TableView.Asm_Employee_Info_View, Constants.Columns.Sid, Constants.Columns.Sfull_name);
+                    DataTable c = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.TableView.Asm_Employee_Info_View, Constants.Columns.Sid, Constants.Columns.Sfull_name);
 
                 }
                 if (DataSet.Tables.IndexOf(Constants.TableView.Asm_Project_View) < 0)
                 {
-                    DataTable c = GARRERIAMain.TableManager.AddDmTable(DataSet, Constants.TableView.Asm_Project_View, Constants.Columns.Sid, Constants.Columns.Sfull_name);
+                    DataTable c = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.TableView.Asm_Project_View, Constants.Columns.Sid, Constants.Columns.Sfull_name);
 
                 }
                 if (DataSet.Tables.IndexOf(Constants.TableView.Asm_Vhc_View) < 0)
                 {
-                    DataTable c = GARRERIAMain.TableManager.AddDmTable(DataSet, Constants.TableView.Asm_Vhc_View, Constants.Columns.Sid, Constants.Columns.Sfull_name);
+                    DataTable c = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.TableView.Asm_Vhc_View, Constants.Columns.Sid, Constants.Columns.Sfull_name);
                 }
                 if (DataSet.Tables.IndexOf(Constants.TableView.Asm_Item_View) < 0)
                 {
-                    DataTable c = GARRERIAMain.TableManager.AddDmTable(DataSet, Constants.TableView.Asm_Item_View, Constants.Columns.Sid, Constants.Columns.Sproject_code);
+                    DataTable c = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.TableView.Asm_Item_View, Constants.Columns.Sid, Constants.Columns.Sproject_code);
                 }
                 if (DataSet.Tables.IndexOf(Constants.TableView.Asm_Receiver_View) < 0)
                 {
-                    DataTable c = GARRERIAMain.TableManager.AddDmTable(DataSet, Constants.TableView.Asm_Receiver_View, Constants.Columns.Sid, Constants.Columns.Sproject_code);
+                    DataTable c = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.TableView.Asm_Receiver_View, Constants.Columns.Sid, Constants.Columns.Sproject_code);
                 }
 
                 // The request-type list is copied from ItemCombobox items into a table so it can

@@ -103,38 +103,38 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "TRAN_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "EMPLOYEE_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "REQUEST_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "PR_ASSETS", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "DAY_START", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "DAY_END", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "FILE_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "NOTE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "ORG_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "INPUT_EMPLOYEE_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "INPUT_ORG_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "INPUT_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "PR_KEY", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REQUEST_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ASSETS", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_START", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_END", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FILE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INPUT_EMPLOYEE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INPUT_ORG_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INPUT_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Decimal, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "RETURN_DATE_END", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "BANK_RETURN", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "REFUND_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "REFUND_TYPE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "REFUND_AMOUNT", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "REFUND_PAYMENT", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RETURN_DATE_END", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BANK_RETURN", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REFUND_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REFUND_TYPE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REFUND_AMOUNT", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REFUND_PAYMENT", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "ROTATION_TYPE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "JOB_TRAN_STATUS_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "STEP_EMPLOYEE_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "STEP_EMPLOYEE_ID_1", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "STEP_EMPLOYEE_ID_2", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "STEP_EMPLOYEE_ID_3", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROTATION_TYPE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_STATUS_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STEP_EMPLOYEE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STEP_EMPLOYEE_ID_1", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STEP_EMPLOYEE_ID_2", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STEP_EMPLOYEE_ID_3", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "CREATE_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "CREATE_USER", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "EDIT_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInstance(TableName, "EDIT_USER", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_USER", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EDIT_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EDIT_USER", DbType.String, true));
 
             ExcludedFieldList = "TRAN_ID";
         }
@@ -200,36 +200,36 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 {
                     // "1 = 2" and "2=1" bring in only the schema; these tables are filled later as
                     // needed.
-                    this.GARRERIAMain.TableManager.LoadDataToTable(DataSet, "FIM_ASSETS_VIEW", "FIM_ASSETS_VIEW", "1 = 2");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "FIM_ASSETS_VIEW", "FIM_ASSETS_VIEW", "1 = 2");
                 }
 
                 if (DataSet.Tables.IndexOf("FIM_MANAGER_ASSETS_VIEW") < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadDataToTable(DataSet, "FIM_MANAGER_ASSETS_VIEW", "FIM_ASSETS_MANAGER", "1 = 2");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "FIM_MANAGER_ASSETS_VIEW", "FIM_ASSETS_MANAGER", "1 = 2");
                 }
                 if (DataSet.Tables.IndexOf("HR_VIEW_SHCOOL") < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadDataToTable(DataSet, "HR_VIEW_SHCOOL", "HR_VIEW_SHCOOL", "1 = 2");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_VIEW_SHCOOL", "HR_VIEW_SHCOOL", "1 = 2");
                 }
                 if (DataSet.Tables.IndexOf("ASM_FORM_ASSETS_LENDING") < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadDataToTable(DataSet, "ASM_FORM_ASSETS_LENDING", "ASM_FORM_ASSETS_LENDING", "1 = 2");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ASM_FORM_ASSETS_LENDING", "ASM_FORM_ASSETS_LENDING", "1 = 2");
                 }
                 if (DataSet.Tables.IndexOf("FWASM_ROTATION_ASSETS_LENDING") < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadDataToTable(DataSet, "FWASM_ROTATION_ASSETS_LENDING", "FWASM_ROTATION_ASSETS_LENDING", "1 = 2");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "FWASM_ROTATION_ASSETS_LENDING", "FWASM_ROTATION_ASSETS_LENDING", "1 = 2");
                 }
                 if (DataSet.Tables.IndexOf("OUTSIDE_PR_ASSETS_VIEW") < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadDataToTable(DataSet, "OUTSIDE_PR_ASSETS_VIEW", "OUTSIDE_PR_ASSETS_VIEW", "2=1");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "OUTSIDE_PR_ASSETS_VIEW", "OUTSIDE_PR_ASSETS_VIEW", "2=1");
                 }
                 if (DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO_VIEW") < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadDataToTable(DataSet, "HR_EMPLOYEE_INFO_VIEW", "HR_EMPLOYEE_INFO_VIEW", "2=1");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO_VIEW", "HR_EMPLOYEE_INFO_VIEW", "2=1");
                 }
                 if (DataSet.Tables.IndexOf("FIM_ASSETS_REQUEST_VIEW") < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadDataToTable(DataSet, "FIM_ASSETS_REQUEST_VIEW", "FIM_ASSETS_REQUEST_VIEW", "1 = 2");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "FIM_ASSETS_REQUEST_VIEW", "FIM_ASSETS_REQUEST_VIEW", "1 = 2");
                 }
 
                 //Request type

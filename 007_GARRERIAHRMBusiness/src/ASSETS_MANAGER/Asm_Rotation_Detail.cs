@@ -173,51 +173,51 @@ order by rd.sortindex";
             // The list is rebuilt on every call, so calling it twice does not duplicate fields.
             // Only PR_KEY and FR_KEY are passed true; every other field is passed false.
             base.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "PR_KEY", DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "FR_KEY", DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "ASSET_TYPE_ID", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "PR_QTY", DbType.Int32, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "D_ITEM_PR", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "PR_RQ_DETAIL", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "D_ITEM_QUANTITY", DbType.Decimal, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "INSTALLED_LOCATION_ID", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "B_ISSTICK", DbType.Int32, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "B_PRINT", DbType.Int32, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "L_NUMBERING_SCHEME_ID", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "L_COST_CENTER_ID", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "L_GL_CODE_COMBINATION_ID", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "L_FINANCE_PROFILE_ID", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "L_PROJECT_ID", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "L_PLAN_ID", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "L_SOURCE_ID", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "L_SEGMENT1_ID", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "L_SEGMENT2_ID", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "L_SEGMENT3_ID", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "L_LAYOUT_ID", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "L_CUSTOM_ID", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "L_RESOURCE_ID", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "L_RESOURCE_ID2", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "C_NOTES", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "L_LOCATION_ID", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "SORTINDEX", DbType.Int32, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "INACTIVE", DbType.Int32, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "CREATED_BY", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "CREATED_DATE", DbType.Date, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "LAST_UPD_BY", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "LAST_UPD_DATE", DbType.Date, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "ATTRIBUTE1", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "ATTRIBUTE2", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "ATTRIBUTE3", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "ATTRIBUTE4", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "ATTRIBUTE5", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "ATTRIBUTE6", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "ATTRIBUTE7", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "ATTRIBUTE8", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "ATTRIBUTE9", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "ATTRIBUTE10", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "PR_INDATE", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "PR_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "ROTATION_LOCATION_ID", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_KEY", DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "FR_KEY", DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ASSET_TYPE_ID", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_QTY", DbType.Int32, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "D_ITEM_PR", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_RQ_DETAIL", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "D_ITEM_QUANTITY", DbType.Decimal, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "INSTALLED_LOCATION_ID", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "B_ISSTICK", DbType.Int32, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "B_PRINT", DbType.Int32, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "L_NUMBERING_SCHEME_ID", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "L_COST_CENTER_ID", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "L_GL_CODE_COMBINATION_ID", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "L_FINANCE_PROFILE_ID", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "L_PROJECT_ID", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "L_PLAN_ID", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "L_SOURCE_ID", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "L_SEGMENT1_ID", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "L_SEGMENT2_ID", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "L_SEGMENT3_ID", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "L_LAYOUT_ID", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "L_CUSTOM_ID", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "L_RESOURCE_ID", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "L_RESOURCE_ID2", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "C_NOTES", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "L_LOCATION_ID", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SORTINDEX", DbType.Int32, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "INACTIVE", DbType.Int32, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CREATED_BY", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CREATED_DATE", DbType.Date, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LAST_UPD_BY", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LAST_UPD_DATE", DbType.Date, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ATTRIBUTE1", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ATTRIBUTE2", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ATTRIBUTE3", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ATTRIBUTE4", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ATTRIBUTE5", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ATTRIBUTE6", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ATTRIBUTE7", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ATTRIBUTE8", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ATTRIBUTE9", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ATTRIBUTE10", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_INDATE", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ROTATION_LOCATION_ID", DbType.Guid, false));
         }
 
         public override void LoadOtherDm()
@@ -231,23 +231,23 @@ order by rd.sortindex";
                 // them again.
                 if (base.DataSet.Tables.IndexOf("AMV_RT_ONLY") < 0)
                 {
-                    base.GARRERIAMain.TableManager.LoadTableDm(base.DataSet, "AMV_RT_ONLY", "Asm_Rotation_Detail_Amv_Rt_Only_Dm", "Asm_Rotation_Detail");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "AMV_RT_ONLY", "Asm_Rotation_Detail_Amv_Rt_Only_Dm", "Asm_Rotation_Detail");
                 }
                 if (base.DataSet.Tables.IndexOf("ITEM_TYPE_ID") < 0)
                 {
-                    base.GARRERIAMain.TableManager.LoadTableDm(base.DataSet, "ITEM_TYPE_ID", "Asm_Rotation_Detail_Item_Type_Id_Dm", "Asm_Rotation_Detail");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "ITEM_TYPE_ID", "Asm_Rotation_Detail_Item_Type_Id_Dm", "Asm_Rotation_Detail");
                 }
                 if (base.DataSet.Tables.IndexOf("ASSET_TYPE_ID") < 0)
                 {
-                    base.GARRERIAMain.TableManager.LoadTableDm(base.DataSet, "ASSET_TYPE_ID", "Asm_Rotation_Detail_Asset_Type_Id_Dm", "Asm_Rotation_Detail");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "ASSET_TYPE_ID", "Asm_Rotation_Detail_Asset_Type_Id_Dm", "Asm_Rotation_Detail");
                 }
                 if (base.DataSet.Tables.IndexOf("AM_INV_LOC_DM") < 0)
                 {
-                    base.GARRERIAMain.TableManager.LoadTableDm(base.DataSet, "AM_INV_LOC_DM", "Asm_Rotation_Detail_Am_Inv_Loc_Dm", "Asm_Rotation_Detail");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "AM_INV_LOC_DM", "Asm_Rotation_Detail_Am_Inv_Loc_Dm", "Asm_Rotation_Detail");
                 }
                 if (base.DataSet.Tables.IndexOf("ROTATION_LOCATION_ID") < 0)
                 {
-                    base.GARRERIAMain.TableManager.LoadTableDm(base.DataSet, "ROTATION_LOCATION_ID", "Asm_Rotation_Detail_Rotation_Location_Id_Dm", "Asm_Rotation_Detail");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "ROTATION_LOCATION_ID", "Asm_Rotation_Detail_Rotation_Location_Id_Dm", "Asm_Rotation_Detail");
                 }
             }
         }

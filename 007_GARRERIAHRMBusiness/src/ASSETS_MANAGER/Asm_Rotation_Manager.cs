@@ -478,8 +478,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(Tran_Rotation_Import, garreriaMain.ResourceManager.ResString(Tran_Rotation_Import, "Import")),
-                new ItemCombobox(Tran_Rotation_Export, garreriaMain.ResourceManager.ResString(Tran_Rotation_Export, "Export")),
+                new ItemCombobox(Tran_Rotation_Import, garreriaMain.ResourceManager.GetLocalizedText(Tran_Rotation_Import, "Import")),
+                new ItemCombobox(Tran_Rotation_Export, garreriaMain.ResourceManager.GetLocalizedText(Tran_Rotation_Export, "Export")),
 
             };
         }
@@ -487,8 +487,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(Request_Type_Personal, garreriaMain.ResourceManager.ResString(Request_Type_Personal, "Cá nhân")),
-                new ItemCombobox(Request_Type_Pr_Org, garreriaMain.ResourceManager.ResString(Request_Type_Pr_Org, "Phòng ban")),
+                new ItemCombobox(Request_Type_Personal, garreriaMain.ResourceManager.GetLocalizedText(Request_Type_Personal, "Cá nhân")),
+                new ItemCombobox(Request_Type_Pr_Org, garreriaMain.ResourceManager.GetLocalizedText(Request_Type_Pr_Org, "Phòng ban")),
 
             };
         }
@@ -497,13 +497,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(As_Status_New, garreriaMain.ResourceManager.ResString(As_Status_New, "New")),
-                new ItemCombobox(As_Status_Using, garreriaMain.ResourceManager.ResString(As_Status_Using, "Using")),
-                new ItemCombobox(As_Status_Fixing, garreriaMain.ResourceManager.ResString(As_Status_Fixing, "Fixing")),
-                new ItemCombobox(As_Status_Under_Warranty, garreriaMain.ResourceManager.ResString(As_Status_Under_Warranty, "Under warranty")),
-                new ItemCombobox(As_Status_Audit, garreriaMain.ResourceManager.ResString(As_Status_Audit, "Audit")),
-                new ItemCombobox(As_Status_Waiting, garreriaMain.ResourceManager.ResString(As_Status_Waiting, "Waiting")),
-                new ItemCombobox(As_Status_Liquidation, garreriaMain.ResourceManager.ResString(As_Status_Liquidation, "Liquidation")),
+                new ItemCombobox(As_Status_New, garreriaMain.ResourceManager.GetLocalizedText(As_Status_New, "New")),
+                new ItemCombobox(As_Status_Using, garreriaMain.ResourceManager.GetLocalizedText(As_Status_Using, "Using")),
+                new ItemCombobox(As_Status_Fixing, garreriaMain.ResourceManager.GetLocalizedText(As_Status_Fixing, "Fixing")),
+                new ItemCombobox(As_Status_Under_Warranty, garreriaMain.ResourceManager.GetLocalizedText(As_Status_Under_Warranty, "Under warranty")),
+                new ItemCombobox(As_Status_Audit, garreriaMain.ResourceManager.GetLocalizedText(As_Status_Audit, "Audit")),
+                new ItemCombobox(As_Status_Waiting, garreriaMain.ResourceManager.GetLocalizedText(As_Status_Waiting, "Waiting")),
+                new ItemCombobox(As_Status_Liquidation, garreriaMain.ResourceManager.GetLocalizedText(As_Status_Liquidation, "Liquidation")),
             };
         }
     }

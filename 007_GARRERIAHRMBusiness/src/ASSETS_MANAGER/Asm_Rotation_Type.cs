@@ -33,14 +33,14 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // without affecting others.
             return new List<ItemCombobox>
             {
-                new ItemCombobox(Rotation_Type_Transfer,  garreriaMain.ResourceManager.GetResourceString(Rotation_Type_Transfer,  Class_Asm_Rotation_Assets.GetInstance().TableName)),
-                new ItemCombobox(Rotation_Type_Allocation, garreriaMain.ResourceManager.GetResourceString(Rotation_Type_Allocation, Class_Asm_Rotation_Assets.GetInstance().TableName) ),
-                new ItemCombobox(Rotation_Type_Pre_Liquidation, garreriaMain.ResourceManager.GetResourceString(Rotation_Type_Pre_Liquidation, Class_Asm_Rotation_Assets.GetInstance().TableName) ),
-                new ItemCombobox(Rotation_Type_Liquidation, garreriaMain.ResourceManager.GetResourceString(Rotation_Type_Liquidation, Class_Asm_Rotation_Assets.GetInstance().TableName) ),
-                new ItemCombobox(Rotation_Type_Borrow, garreriaMain.ResourceManager.GetResourceString(Rotation_Type_Borrow, Class_Asm_Rotation_Assets.GetInstance().TableName) ),
-                new ItemCombobox(Rotation_Type_Return, garreriaMain.ResourceManager.GetResourceString(Rotation_Type_Return, Class_Asm_Rotation_Assets.GetInstance().TableName) ),
-                new ItemCombobox(Rotation_Type_ChangeStatus, garreriaMain.ResourceManager.GetResourceString(Rotation_Type_ChangeStatus, Class_Asm_Rotation_Assets.GetInstance().TableName) ),
-                new ItemCombobox(Rotation_Type_Buy, garreriaMain.ResourceManager.GetResourceString(Rotation_Type_Buy, Class_Asm_Rotation_Assets.GetInstance().TableName) )
+                new ItemCombobox(Rotation_Type_Transfer,  garreriaMain.ResourceManager.GetLocalizedText(Rotation_Type_Transfer,  Class_Asm_Rotation_Assets.GetInstance().TableName)),
+                new ItemCombobox(Rotation_Type_Allocation, garreriaMain.ResourceManager.GetLocalizedText(Rotation_Type_Allocation, Class_Asm_Rotation_Assets.GetInstance().TableName) ),
+                new ItemCombobox(Rotation_Type_Pre_Liquidation, garreriaMain.ResourceManager.GetLocalizedText(Rotation_Type_Pre_Liquidation, Class_Asm_Rotation_Assets.GetInstance().TableName) ),
+                new ItemCombobox(Rotation_Type_Liquidation, garreriaMain.ResourceManager.GetLocalizedText(Rotation_Type_Liquidation, Class_Asm_Rotation_Assets.GetInstance().TableName) ),
+                new ItemCombobox(Rotation_Type_Borrow, garreriaMain.ResourceManager.GetLocalizedText(Rotation_Type_Borrow, Class_Asm_Rotation_Assets.GetInstance().TableName) ),
+                new ItemCombobox(Rotation_Type_Return, garreriaMain.ResourceManager.GetLocalizedText(Rotation_Type_Return, Class_Asm_Rotation_Assets.GetInstance().TableName) ),
+                new ItemCombobox(Rotation_Type_ChangeStatus, garreriaMain.ResourceManager.GetLocalizedText(Rotation_Type_ChangeStatus, Class_Asm_Rotation_Assets.GetInstance().TableName) ),
+                new ItemCombobox(Rotation_Type_Buy, garreriaMain.ResourceManager.GetLocalizedText(Rotation_Type_Buy, Class_Asm_Rotation_Assets.GetInstance().TableName) )
             };
         }
     }

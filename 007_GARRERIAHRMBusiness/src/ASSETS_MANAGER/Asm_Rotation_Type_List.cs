@@ -33,15 +33,15 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // resources they look the same in the control while keeping separate codes.
             List<ItemCombobox> list = new List<ItemCombobox>()
             {
-                new ItemCombobox(Asm_Rotation_Type_Transfer, garreriaMain.ResourceManager.GetString(Asm_Rotation_Type_Transfer, "Bàn giao tài sản")),
-                new ItemCombobox(Asm_Rotation_Type_Allocation, garreriaMain.ResourceManager.GetString(Asm_Rotation_Type_Allocation, "Cấp phát tài sản")),
-                new ItemCombobox(Asm_Rotation_Type_Pre_Liquidation, garreriaMain.ResourceManager.GetString(Asm_Rotation_Type_Pre_Liquidation, "Đề nghị thanh lý tài sản")),
-                new ItemCombobox(Asm_Rotation_Type_Liquidation, garreriaMain.ResourceManager.GetString(Asm_Rotation_Type_Liquidation, "Thanh lý tài sản")),
-                new ItemCombobox(Asm_Rotation_Type_Borrow, garreriaMain.ResourceManager.GetString(Asm_Rotation_Type_Borrow, "Gián nợ tài sản")),
-                new ItemCombobox(Asm_Rotation_Type_Return, garreriaMain.ResourceManager.GetString(Asm_Rotation_Type_Return, "Thu hồi tài sản")),
-                new ItemCombobox(Asm_Rotation_Type_ChangeStatus, garreriaMain.ResourceManager.GetString(Asm_Rotation_Type_ChangeStatus, "Thay đổi hiện trạng tài sản")),
-                new ItemCombobox(Asm_Rotation_Type_Buy, garreriaMain.ResourceManager.GetString(Asm_Rotation_Type_Buy, "Mua tài sản")),
-                new ItemCombobox(Asm_Rotation_Type_Transfer_Mobile, garreriaMain.ResourceManager.GetString(Asm_Rotation_Type_Transfer_Mobile, "Bàn giao tài sản")),
+                new ItemCombobox(Asm_Rotation_Type_Transfer, garreriaMain.ResourceManager.GetLocalizedText(Asm_Rotation_Type_Transfer, "Bàn giao tài sản")),
+                new ItemCombobox(Asm_Rotation_Type_Allocation, garreriaMain.ResourceManager.GetLocalizedText(Asm_Rotation_Type_Allocation, "Cấp phát tài sản")),
+                new ItemCombobox(Asm_Rotation_Type_Pre_Liquidation, garreriaMain.ResourceManager.GetLocalizedText(Asm_Rotation_Type_Pre_Liquidation, "Đề nghị thanh lý tài sản")),
+                new ItemCombobox(Asm_Rotation_Type_Liquidation, garreriaMain.ResourceManager.GetLocalizedText(Asm_Rotation_Type_Liquidation, "Thanh lý tài sản")),
+                new ItemCombobox(Asm_Rotation_Type_Borrow, garreriaMain.ResourceManager.GetLocalizedText(Asm_Rotation_Type_Borrow, "Gián nợ tài sản")),
+                new ItemCombobox(Asm_Rotation_Type_Return, garreriaMain.ResourceManager.GetLocalizedText(Asm_Rotation_Type_Return, "Thu hồi tài sản")),
+                new ItemCombobox(Asm_Rotation_Type_ChangeStatus, garreriaMain.ResourceManager.GetLocalizedText(Asm_Rotation_Type_ChangeStatus, "Thay đổi hiện trạng tài sản")),
+                new ItemCombobox(Asm_Rotation_Type_Buy, garreriaMain.ResourceManager.GetLocalizedText(Asm_Rotation_Type_Buy, "Mua tài sản")),
+                new ItemCombobox(Asm_Rotation_Type_Transfer_Mobile, garreriaMain.ResourceManager.GetLocalizedText(Asm_Rotation_Type_Transfer_Mobile, "Bàn giao tài sản")),
             };
             // A new list is built on each call, so a caller may change it without affecting later
             // calls.

@@ -23,9 +23,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             //Thực hiện load Combobox
             return new List<ItemCombobox>
              {
-                new ItemCombobox(HIGHT, ftsmain.ResourceManager.GetString(HIGHT, "Cao"),"0"),
-                new ItemCombobox(NORMAL, ftsmain.ResourceManager.GetString(NORMAL, "Bình thường"),"0"),
-                new ItemCombobox(LOW, ftsmain.ResourceManager.GetString(LOW, "Thấp"),"0")
+                new ItemCombobox(HIGHT, ftsmain.ResourceManager.GetLocalizedText(HIGHT, "Cao"),"0"),
+                new ItemCombobox(NORMAL, ftsmain.ResourceManager.GetLocalizedText(NORMAL, "Bình thường"),"0"),
+                new ItemCombobox(LOW, ftsmain.ResourceManager.GetLocalizedText(LOW, "Thấp"),"0")
               };
         }
 

@@ -26,10 +26,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             //Thực hiện load Combobox
             return new List<ItemCombobox>
              {
-                new ItemCombobox(CALENDAR, ftsmain.ResourceManager.GetString(CALENDAR, "Theo lịch")),
-                new ItemCombobox(PRODUCT, ftsmain.ResourceManager.GetString(PRODUCT, "Theo sản lượng")),
-                new ItemCombobox(WORKING_TIME, ftsmain.ResourceManager.GetString(WORKING_TIME, "Theo giờ làm việc")),
-                new ItemCombobox(OTHER, ftsmain.ResourceManager.GetString(OTHER,"Khác"))
+                new ItemCombobox(CALENDAR, ftsmain.ResourceManager.GetLocalizedText(CALENDAR, "Theo lịch")),
+                new ItemCombobox(PRODUCT, ftsmain.ResourceManager.GetLocalizedText(PRODUCT, "Theo sản lượng")),
+                new ItemCombobox(WORKING_TIME, ftsmain.ResourceManager.GetLocalizedText(WORKING_TIME, "Theo giờ làm việc")),
+                new ItemCombobox(OTHER, ftsmain.ResourceManager.GetLocalizedText(OTHER,"Khác"))
               };
         }
 

@@ -53,10 +53,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.STATUS_WORK_ID1, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.STATUS_WORK_ID2, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.ORD, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.CON_SUMARY, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.STATUS_WORK_ID1, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.STATUS_WORK_ID2, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.ORD, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.CON_SUMARY, System.Data.DbType.Int16, false));
         }
     }
 
@@ -97,18 +97,18 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.REPORT_CUSTOMER, System.Data.DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.UPDATE_PROBLEM, System.Data.DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.REPORTER, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.NAME, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.EMPLOYEE_ID, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.STATUS_ID, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.TYPE_UPDATE, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.WORKING_STATUS, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.NUMBER_TICKET_HISTORY, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.ORD, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.DESCRIPTIONS_REPORTER, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.DESCRIPTION, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.REPORT_CUSTOMER, System.Data.DbType.DateTime, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.UPDATE_PROBLEM, System.Data.DbType.DateTime, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.REPORTER, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.NAME, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.EMPLOYEE_ID, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.STATUS_ID, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.TYPE_UPDATE, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.WORKING_STATUS, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.NUMBER_TICKET_HISTORY, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.ORD, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.DESCRIPTIONS_REPORTER, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.DESCRIPTION, System.Data.DbType.Int16, false));
         }
         /// <summary>
         /// Adds each related lookup table to the shared DataSet only when a table of that name is
@@ -118,22 +118,22 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             if (base.DataSet.Tables.IndexOf(DatabaseFieldTable.MT_TICKET) < 0)
             {
-                DataTable dtAsm_MtDm_Ticket = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetTable(DataSet, DatabaseFieldTable.MT_TICKET, DatabaseFieldInfo.EID, DatabaseFieldInfo.TICKET_ID);
+                DataTable dtAsm_MtDm_Ticket = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, DatabaseFieldTable.MT_TICKET, DatabaseFieldInfo.EID, DatabaseFieldInfo.TICKET_ID);
             }
             if (base.DataSet.Tables.IndexOf(DatabaseFieldTable.USERS) < 0)
             {
-                DataTable dtAsm_MtDm_Users = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetTable(DataSet, DatabaseFieldTable.USERS, DatabaseFieldInfo.REPORT_USER_ID, string.Empty);
+                DataTable dtAsm_MtDm_Users = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, DatabaseFieldTable.USERS, DatabaseFieldInfo.REPORT_USER_ID, string.Empty);
             }
             if (base.DataSet.Tables.IndexOf(DatabaseFieldTable.EXT_LIST_VALUE) < 0)
             {
-                DataTable dtAsm_MtDm_Ext_List_Value = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetTable(DataSet, DatabaseFieldTable.EXT_LIST_VALUE, DatabaseFieldInfo.TTLV_ID, string.Empty);
+                DataTable dtAsm_MtDm_Ext_List_Value = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, DatabaseFieldTable.EXT_LIST_VALUE, DatabaseFieldInfo.TTLV_ID, string.Empty);
             }
             if (base.DataSet.Tables.IndexOf(DatabaseFieldTable.MTDM_EXTLIST_INFO_TTLT) < 0)
             {
                 // The organization filter and the PR organization filter are joined with "and";
                 // the second has its "WHERE" text removed so it can sit inside the parentheses as
                 // a plain condition.
-                DataTable dtAsm_MtDm_Mtdm_Extlist_Info_Ttlt = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetTable(DataSet, DatabaseFieldTable.MTDM_EXTLIST_INFO_TTLT, DatabaseFieldInfo.ROLE_ID_INPUT, string.Format(@"{0} and ({1})", this.GetOrganizationFilter(), this.GetPrOrganizationFilter().Replace("WHERE", "")));
+                DataTable dtAsm_MtDm_Mtdm_Extlist_Info_Ttlt = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, DatabaseFieldTable.MTDM_EXTLIST_INFO_TTLT, DatabaseFieldInfo.ROLE_ID_INPUT, string.Format(@"{0} and ({1})", this.GetOrganizationFilter(), this.GetPrOrganizationFilter().Replace("WHERE", "")));
             }
         }
         /// <summary>
@@ -227,14 +227,14 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.NAME, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.ACTION, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.STATUS, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.ACT_MODULE, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.DES_Q, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.ORD, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.DES_STATUS, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, DatabaseFieldInfo.ORG_ID, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.NAME, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.ACTION, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.STATUS, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.ACT_MODULE, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.DES_Q, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.ORD, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.DES_STATUS, System.Data.DbType.Int16, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.ORG_ID, System.Data.DbType.Int16, false));
         }
     }
 

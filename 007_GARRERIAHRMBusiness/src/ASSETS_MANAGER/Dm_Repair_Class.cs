@@ -26,10 +26,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             //Thực hiện load Combobox
             return new List<ItemCombobox>
              {
-                new ItemCombobox(BROKEN, ftsmain.ResourceManager.GetString(BROKEN, "Hỏng")),
-                new ItemCombobox(ERROR, ftsmain.ResourceManager.GetString(ERROR,"Lỗi")),
-                new ItemCombobox(MAINTENANCE, ftsmain.ResourceManager.GetString(MAINTENANCE,"Bảo trì")),
-                new ItemCombobox(OTHER, ftsmain.ResourceManager.GetString(OTHER,"Khác"))
+                new ItemCombobox(BROKEN, ftsmain.ResourceManager.GetLocalizedText(BROKEN, "Hỏng")),
+                new ItemCombobox(ERROR, ftsmain.ResourceManager.GetLocalizedText(ERROR,"Lỗi")),
+                new ItemCombobox(MAINTENANCE, ftsmain.ResourceManager.GetLocalizedText(MAINTENANCE,"Bảo trì")),
+                new ItemCombobox(OTHER, ftsmain.ResourceManager.GetLocalizedText(OTHER,"Khác"))
               };
         }
 

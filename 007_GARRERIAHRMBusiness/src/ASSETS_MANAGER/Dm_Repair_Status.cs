@@ -27,10 +27,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             //Thực hiện load Combobox
             return new List<ItemCombobox>
              {
-                new ItemCombobox(INIT, ftsmain.ResourceManager.GetString(INIT, "Khởi tạo")),
-                new ItemCombobox(PROCESS, ftsmain.ResourceManager.GetString(PROCESS, "Đang xử lý")),
-                new ItemCombobox(DONE, ftsmain.ResourceManager.GetString(DONE,"Hoàn thành")),
-                new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetString(CANCEL,"Huỷ"))
+                new ItemCombobox(INIT, ftsmain.ResourceManager.GetLocalizedText(INIT, "Khởi tạo")),
+                new ItemCombobox(PROCESS, ftsmain.ResourceManager.GetLocalizedText(PROCESS, "Đang xử lý")),
+                new ItemCombobox(DONE, ftsmain.ResourceManager.GetLocalizedText(DONE,"Hoàn thành")),
+                new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetLocalizedText(CANCEL,"Huỷ"))
               };
         }
 

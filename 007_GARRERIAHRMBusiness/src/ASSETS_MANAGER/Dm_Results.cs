@@ -24,9 +24,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         //Thực hiện load Combobox
             return new List<ItemCombobox>
              {
-                new ItemCombobox(GOOD, ftsmain.ResourceManager.GetString(GOOD, "Hiện trạng")),
-                new ItemCombobox(NORMAL, ftsmain.ResourceManager.GetString(NORMAL,"Hiện trạng")),
-                new ItemCombobox(BAD, ftsmain.ResourceManager.GetString(BAD,"Hiện trạng"))
+                new ItemCombobox(GOOD, ftsmain.ResourceManager.GetLocalizedText(GOOD, "Hiện trạng")),
+                new ItemCombobox(NORMAL, ftsmain.ResourceManager.GetLocalizedText(NORMAL,"Hiện trạng")),
+                new ItemCombobox(BAD, ftsmain.ResourceManager.GetLocalizedText(BAD,"Hiện trạng"))
               };
         }
 

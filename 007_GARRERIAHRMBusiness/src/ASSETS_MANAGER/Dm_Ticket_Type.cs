@@ -23,8 +23,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             //Thực hiện load Combobox
             return new List<ItemCombobox>
              {
-                new ItemCombobox(PLAN, ftsmain.ResourceManager.GetString(PLAN, "Kế hoạch")),
-                new ItemCombobox(ISSUE, ftsmain.ResourceManager.GetString(ISSUE,"Phát sinh")),
+                new ItemCombobox(PLAN, ftsmain.ResourceManager.GetLocalizedText(PLAN, "Kế hoạch")),
+                new ItemCombobox(ISSUE, ftsmain.ResourceManager.GetLocalizedText(ISSUE,"Phát sinh")),
 
               };
         }

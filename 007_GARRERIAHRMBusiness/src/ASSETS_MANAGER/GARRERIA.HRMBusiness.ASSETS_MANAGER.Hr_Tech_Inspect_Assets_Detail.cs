@@ -60,17 +60,17 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
             // Every field is registered with false as the last argument, including QTY as Double
             // and DATE_CHECK as DateTime.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddD(TableName, "ASSETS_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddD(TableName, "BRANCH_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddD(TableName, "DESCRIPTION", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddD(TableName, "CONDITION_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddD(TableName, "LOCATION_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddD(TableName, "USE_TYPE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddD(TableName, "COMPLETED", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddD(TableName, "PHOTO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddD(TableName, "ASSETS_GROUP_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddD(TableName, "QTY", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddD(TableName, "DATE_CHECK", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSETS_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BRANCH_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONDITION_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOCATION_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USE_TYPE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPLETED", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PHOTO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSETS_GROUP_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QTY", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_CHECK", DbType.DateTime, false));
             ExcludedFieldList = "ASSETS_NO,FR_KEY";
         }
 
@@ -81,12 +81,12 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 // Each lookup table is added only when missing, so repeated loads reuse it.
                 if (DataSet.Tables.IndexOf("HR_MAPPING_ASS_LOCATION") < 0)
                 {
-                    System.Data.DataTable dt = GARRERIAMain.TableManager.Add(DataSet, "HR_MAPPING_ASS_LOCATION", "Hr_Mapping_Ass_Location", "LOCATION_NO");
+                    System.Data.DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_MAPPING_ASS_LOCATION", "Hr_Mapping_Ass_Location", "LOCATION_NO");
                 }
 
                 if (DataSet.Tables.IndexOf("HR_BRANCH") < 0)
                 {
-                    System.Data.DataTable dt = GARRERIAMain.TableManager.Add(DataSet, "HR_BRANCH", "Hr_Branch", "BRANCH_NO");
+                    System.Data.DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_BRANCH", "Hr_Branch", "BRANCH_NO");
                 }
             }
         }

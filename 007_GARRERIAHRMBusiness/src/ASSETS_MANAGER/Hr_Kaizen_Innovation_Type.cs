@@ -42,11 +42,11 @@ IsCheckId = true;
 		{
 			FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 // The boolean differs per field: false for Id and both Int32 flags, true for the code and name.
-FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Id", DbType.String, false));
-FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "ItemCode", DbType.String, true));
-FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "ItemName", DbType.String, true));
-FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "IsImprovements", DbType.Int32, false));
-FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "IsInnovation", DbType.Int32, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Id", DbType.String, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ItemCode", DbType.String, true));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ItemName", DbType.String, true));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsImprovements", DbType.Int32, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsInnovation", DbType.Int32, false));
 		}
 #endregion 
 	}

@@ -107,7 +107,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         /// </summary>
         public System.Data.DataSet GetAssetByInputMonth_V2()
         {
-            string branchNo = this.GARRERIAMain.SystemVars.GetValue("CurrentBranchNo").ToString();
+            string branchNo = this.GARRERIAMain.SystemVars.GetSystemVar("CurrentBranchNo").ToString();
             DataTable rs = new DataTable();
             DataSet dt = new DataSet();
             string sqlCommand = "SELECT * from Hr_Asset_Property WHERE BELONG_YEAR>=@BELONG_YEAR and BELONG_YEAR<=@END_YEAR";

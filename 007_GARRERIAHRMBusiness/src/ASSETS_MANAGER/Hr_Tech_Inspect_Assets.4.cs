@@ -195,7 +195,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // Hour 6 is used unless St_DefaultStartWork parses as a date/time. Only its hour is
             // kept, so "07:30" gives 7.
             int DefaultStartHour = 6;
-            object objStartWorkHour = base.GARRERIAMain.SystemVars.GetValue("St_DefaultStartWork");
+            object objStartWorkHour = base.GARRERIAMain.SystemVars.GetSystemVar("St_DefaultStartWork");
             if (objStartWorkHour != null)
             {
                 if (DateTime.TryParse(objStartWorkHour.ToString(), out var dt))

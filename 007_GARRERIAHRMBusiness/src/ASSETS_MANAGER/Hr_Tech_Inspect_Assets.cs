@@ -69,30 +69,30 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 			// Every field is passed the same final argument, true. The DbType given here is what
 			// FieldManager records, not the type of the matching C# member. For example, TASK_ID
 			// is a string on this class but is registered as DbType.DateTime.
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "Hr_Tech_Inspect_Assets_Id", DbType.Binary, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "TASK_ID", DbType.DateTime, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "Input_Day", DbType.Int16, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "IS_DAY", DbType.Boolean, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "GROUP_ID", DbType.DateTime, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "TYPE_ID", DbType.DateTime, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "ROOM_ID", DbType.DateTime, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "BLOCK_ID", DbType.DateTime, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "Working_ID", DbType.DateTime, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "ASSETS_NO", DbType.Binary, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "Job_Tran_Id", DbType.Binary, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "Working_status", DbType.Binary, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "CHECK_INTERVAL_ID", DbType.DateTime, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "Start_Years", DbType.Int32, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "End_Years", DbType.Int32, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "DayStart", DbType.Int32, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "DayEnd", DbType.Int32, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "DataStatus", DbType.Double, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "CreatedDate", DbType.Int32, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "CreatedBy", DbType.Binary, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "LastEditedDate", DbType.Int32, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "LastEditedBy", DbType.Binary, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "TimeCheck", DbType.Int32, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddField(this.TableName, "input_date", DbType.Int16, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Hr_Tech_Inspect_Assets_Id", DbType.Binary, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "TASK_ID", DbType.DateTime, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Input_Day", DbType.Int16, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "IS_DAY", DbType.Boolean, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "GROUP_ID", DbType.DateTime, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "TYPE_ID", DbType.DateTime, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ROOM_ID", DbType.DateTime, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "BLOCK_ID", DbType.DateTime, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Working_ID", DbType.DateTime, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ASSETS_NO", DbType.Binary, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Job_Tran_Id", DbType.Binary, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Working_status", DbType.Binary, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "CHECK_INTERVAL_ID", DbType.DateTime, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Start_Years", DbType.Int32, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "End_Years", DbType.Int32, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "DayStart", DbType.Int32, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "DayEnd", DbType.Int32, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "DataStatus", DbType.Double, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "CreatedDate", DbType.Int32, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "CreatedBy", DbType.Binary, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "LastEditedDate", DbType.Int32, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "LastEditedBy", DbType.Binary, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "TimeCheck", DbType.Int32, true));
+			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "input_date", DbType.Int16, true));
 			// Names listed here are excluded from the field list's normal handling.
 			// Time_CheckRepire is excluded although LoadFields never registers it.
 			this.ExcludedFieldList = "Hr_Tech_Inspect_Assets_Id,Start_Years,End_Years,Input_Day,Time_CheckRepire";
@@ -110,11 +110,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 			// adds no duplicate tables.
 			if (base.DataSet.Tables.IndexOf("Pr_Tech_Group") < 0)
 			{
-				DataTable techGroupTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.AddNewsTable(base.DataSet, "Pr_Tech_Group", "Pr_Tech_Group_Id", "Pr_Tech_Working_List_Id");
+				DataTable techGroupTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Group", "Pr_Tech_Group_Id", "Pr_Tech_Working_List_Id");
 			}
 			if (base.DataSet.Tables.IndexOf("Pr_Tech_Working_List") < 0)
 			{
-				DataTable workingListTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.AddNewsTable(base.DataSet, "Pr_Tech_Working_List", "Pr_Tech_Group_Id", "Pr_Tech_Working_List_Id");
+				DataTable workingListTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Working_List", "Pr_Tech_Group_Id", "Pr_Tech_Working_List_Id");
 			}
 			if (base.DataSet.Tables.IndexOf("PR_TECH_WORKING_TYPE") < 0)
 			{
@@ -125,15 +125,15 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 			}
 			if (base.DataSet.Tables.IndexOf("Pr_Tech_Room") < 0)
 			{
-				DataTable roomTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.AddNewsTable(base.DataSet, "Pr_Tech_Room", "Pr_Tech_Group_Id", "PR_TECH_WORKING_TYPE");
+				DataTable roomTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Room", "Pr_Tech_Group_Id", "PR_TECH_WORKING_TYPE");
 			}
 			if (base.DataSet.Tables.IndexOf("Pr_Tech_Type") < 0)
 			{
-				DataTable techTypeTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.AddNewsTable(base.DataSet, "Pr_Tech_Type", "Pr_Tech_Group_Id", "PR_TECH_WORKING_TYPE");
+				DataTable techTypeTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Type", "Pr_Tech_Group_Id", "PR_TECH_WORKING_TYPE");
 			}
 			if (base.DataSet.Tables.IndexOf("Pr_Su_Block") < 0)
 			{
-				DataTable blockTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.AddNewsTable(base.DataSet, "Pr_Su_Block", "Pr_Tech_Group_Id", "Pr_Tech_Type_Id");
+				DataTable blockTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Pr_Su_Block", "Pr_Tech_Group_Id", "Pr_Tech_Type_Id");
 			}
 			if (base.DataSet.Tables.IndexOf("DATA_ASSETS") < 0)
 			{
@@ -159,27 +159,27 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 				// Pr_Organization_Cha_Id IS NULL" means rows with no parent organization are not
 				// let in by that clause. The Replace only matches that exact spelling, so any
 				// change to the text from GetPrOrganizationFilter stops it from matching.
-				DataTable organizationTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.AddNewsTable(base.DataSet, "Pr_Organization", "Pr_Organization_Id", this.GetOrganizationFilter() + " AND " + this.GetPrOrganizationFilter().Replace("OR Pr_Organization_Cha_Id IS NULL", string.Empty) + " ORDER BY Code");
+				DataTable organizationTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Pr_Organization", "Pr_Organization_Id", this.GetOrganizationFilter() + " AND " + this.GetPrOrganizationFilter().Replace("OR Pr_Organization_Cha_Id IS NULL", string.Empty) + " ORDER BY Code");
 			}
 			if (base.DataSet.Tables.IndexOf("pr_Organization_link") < 0)
 			{
-				DataTable organizationLinkTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.AddNewsTable(base.DataSet, "pr_Organization_link", "workingtype_id", "Pr_Tech_Type_Id");
+				DataTable organizationLinkTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "pr_Organization_link", "workingtype_id", "Pr_Tech_Type_Id");
 			}
 			if (base.DataSet.Tables.IndexOf("Pr_Su_Block_Id") < 0)
 			{
-				DataTable blockIdTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.AddNewsTable(base.DataSet, "Pr_Su_Block_Id", "Pr_Tech_Group_Id", "Pr_Tech_Type_Id");
+				DataTable blockIdTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Pr_Su_Block_Id", "Pr_Tech_Group_Id", "Pr_Tech_Type_Id");
 			}
 			if (base.DataSet.Tables.IndexOf("Pr_Tech_Sp_WorkType") < 0)
 			{
-				DataTable specialWorkTypeTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.AddNewsTable(base.DataSet, "Pr_Tech_Sp_WorkType", "Pr_Tech_Group_Id", "Pr_Tech_Room_Id");
+				DataTable specialWorkTypeTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Sp_WorkType", "Pr_Tech_Group_Id", "Pr_Tech_Room_Id");
 			}
 			if (base.DataSet.Tables.IndexOf("Pr_Tech_Check_Interval") < 0)
 			{
-				DataTable checkIntervalTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.AddNewsTable(base.DataSet, "Pr_Tech_Check_Interval", "Pr_Tech_Group_Id", "Pr_Tech_Room_Id");
+				DataTable checkIntervalTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Check_Interval", "Pr_Tech_Group_Id", "Pr_Tech_Room_Id");
 			}
 			if (base.DataSet.Tables.IndexOf("Pr_Tech_Task") < 0)
 			{
-				DataTable taskTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.AddNewsTable(base.DataSet, "Pr_Tech_Task", "Pr_Tech_Group_Id", "Pr_Tech_Assets_Id");
+				DataTable taskTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Task", "Pr_Tech_Group_Id", "Pr_Tech_Assets_Id");
 			}
 		}
 	}

@@ -305,23 +305,23 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // not from the loaded data.
             if (paraname ==VP_FROM_DT)
             {
-                return GARRERIAMain.SystemVars.GetSystemVarValue(VP_FROM_DT).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(VP_FROM_DT).ToString().Trim();
             }
             if (paraname == VP_TO_DT)
             {
-                return GARRERIAMain.SystemVars.GetSystemVarValue(VP_TO_DT).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(VP_TO_DT).ToString().Trim();
             }
             if (paraname == VP_CO_CBU)
             {
-                return GARRERIAMain.SystemVars.GetSystemVarValue(VP_CO_CBU).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(VP_CO_CBU).ToString().Trim();
             }
             if (paraname == VP_LANGUAGE)
             {
-                return GARRERIAMain.SystemVars.GetSystemVarValue(VP_LANGUAGE).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(VP_LANGUAGE).ToString().Trim();
             }
             if (paraname == VP_UNIT_CODE)
             {
-                return GARRERIAMain.SystemVars.GetSystemVarValue(VP_UNIT_CODE).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(VP_UNIT_CODE).ToString().Trim();
             }
 
             if (paraname == "VP_DATE")
@@ -330,15 +330,15 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 // separators. For example, 5 July 2024 gives day "05", month "07" and year "2024".
                 string[] para = new string[11];
 
-                para[0] = GARRERIAMain.MsgManager.GetLabel("THE");
+                para[0] = GARRERIAMain.MsgManager.Localize("THE");
                 para[1] = "";
                 para[2] = DateTime.Today.Day.ToString("00");
                 para[3] = "";
-                para[4] = GARRERIAMain.MsgManager.GetLabel("MONTH");
+                para[4] = GARRERIAMain.MsgManager.Localize("MONTH");
                 para[5] = "";
                 para[6] = DateTime.Today.Month.ToString("00");
                 para[7] = "";
-                para[8] = GARRERIAMain.MsgManager.GetLabel("YEAR");
+                para[8] = GARRERIAMain.MsgManager.Localize("YEAR");
                 para[9] = "";
                 para[10] = DateTime.Today.Year.ToString();
 

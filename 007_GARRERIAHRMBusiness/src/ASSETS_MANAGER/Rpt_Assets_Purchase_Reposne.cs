@@ -125,19 +125,19 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             switch (paraname)
             {
                 case "COMPANY"://Company
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("COMPANY").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY").ToString().Trim();
                 case "REPORTTITLE"://Title
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("TITLE").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("TITLE").ToString().Trim();
                 case "PATH"://Path Image
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("PATH_IMAGE").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("PATH_IMAGE").ToString().Trim();
                 case "ADDRESS"://Address.
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("ADDRESS").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("ADDRESS").ToString().Trim();
                 case "USERFULLNAME"://User full name
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("USERFULLNAME").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("USERFULLNAME").ToString().Trim();
                 case "Column2":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("COLUMN2").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("COLUMN2").ToString().Trim();
                 case "Column23":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("COLUMN23").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("COLUMN23").ToString().Trim();
 
             }
 

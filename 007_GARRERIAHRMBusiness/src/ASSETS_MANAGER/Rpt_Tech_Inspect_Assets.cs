@@ -253,32 +253,32 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             switch (paraname)
             {
                 case "Company":
-                    return GARRERIAMain.SystemVars.GetSystemVars("Company").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Company").ToString().Trim();
                 case "Branch":
-                    return GARRERIAMain.SystemVars.GetSystemVars("Division").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Division").ToString().Trim();
                 case "User":
-                    return GARRERIAMain.SystemVars.GetSystemVars("User").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("User").ToString().Trim();
                 case "AppDate":
-                    return GARRERIAMain.SystemVars.GetSystemVars("AppDate").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("AppDate").ToString().Trim();
                 case "AppUser":
-                    return GARRERIAMain.SystemVars.GetSystemVars("InLoginName").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("InLoginName").ToString().Trim();
                 case "Address":
-                    return GARRERIAMain.SystemVars.GetSystemVars("CompanyAddress").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CompanyAddress").ToString().Trim();
                 case "TaxCode":
-                    return GARRERIAMain.SystemVars.GetSystemVars("CompanyTaxCode").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CompanyTaxCode").ToString().Trim();
                 // DDD builds the printed date line, alternating message texts with today's day,
                 // month and year, separated by empty strings.
                 case "DDD":
                     string[] pDDD = new string[11];
-                    pDDD[0] = GARRERIAMain.MsgManager.GetMessage("140196");
+                    pDDD[0] = GARRERIAMain.MsgManager.Localize("140196");
                     pDDD[1] = string.Empty;
                     pDDD[2] = DateTime.Today.Day.ToString();
                     pDDD[3] = string.Empty;
-                    pDDD[4] = GARRERIAMain.MsgManager.GetMessage("140197");
+                    pDDD[4] = GARRERIAMain.MsgManager.Localize("140197");
                     pDDD[5] = string.Empty;
                     pDDD[6] = DateTime.Today.Month.ToString();
                     pDDD[7] = string.Empty;
-                    pDDD[8] = GARRERIAMain.MsgManager.GetMessage("140198");
+                    pDDD[8] = GARRERIAMain.MsgManager.Localize("140198");
                     pDDD[9] = string.Empty;
                     pDDD[10] = DateTime.Today.Year.ToString();
                     return string.Concat(pDDD);

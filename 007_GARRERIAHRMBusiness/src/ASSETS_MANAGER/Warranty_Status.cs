@@ -16,8 +16,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             dtWarrantyStatus.TableName = "Warranty_Status";
             DataColumn CODE = dtWarrantyStatus.Columns.Add("CODE", typeof(string));
             DataColumn NAME = dtWarrantyStatus.Columns.Add("NAME", typeof(string));
-            dtWarrantyStatus.Rows.Add(new object[] { EXPIRED, ftsmain.ResourceManager.GetResourceValue("Warranty_Status." + EXPIRED, EXPIRED) });
-            dtWarrantyStatus.Rows.Add(new object[] { EXPIRY, ftsmain.ResourceManager.GetResourceValue("Warranty_Status." + EXPIRY, EXPIRY) });
+            dtWarrantyStatus.Rows.Add(new object[] { EXPIRED, ftsmain.ResourceManager.GetLocalizedText("Warranty_Status." + EXPIRED, EXPIRED) });
+            dtWarrantyStatus.Rows.Add(new object[] { EXPIRY, ftsmain.ResourceManager.GetLocalizedText("Warranty_Status." + EXPIRY, EXPIRY) });
             dtWarrantyStatus.AcceptChanges();
             dtWarrantyStatus.PrimaryKey = new DataColumn[] { dtWarrantyStatus.Columns["CODE"] };
             return dtWarrantyStatus;

@@ -29,19 +29,19 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         {
             base.FieldCollection = new List<FieldInfo>();
             base.FieldCollection.Add(
-                base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Assets_Group", DbType.String,
+                base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Assets_Group", DbType.String,
                                                           true));
             base.FieldCollection.Add(
-                base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Assets_Group_Name", DbType.String,
+                base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Assets_Group_Name", DbType.String,
                                                           true));
             base.FieldCollection.Add(
-                base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "dm_Assets_type", DbType.String,
+                base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "dm_Assets_type", DbType.String,
                                                           true));
             base.FieldCollection.Add(
-                base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "dm_assets_type_name", DbType.String,
+                base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "dm_assets_type_name", DbType.String,
                                                           true));
             base.FieldCollection.Add(
-                base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "num_order", DbType.Int32,
+                base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "num_order", DbType.Int32,
                                                           true));
         }
 
@@ -56,7 +56,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                 // it twice would collide on the table name.
                 if (base.DataSet.Tables.IndexOf("Dm_assets_group") < 0)
                 {
-                    var dt = base.GARRERIAMain.TableManager.CreateDataTable(base.DataSet, "Dm_assets_group", "Assets_Group", "Assets_Group_Name");
+                    var dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Dm_assets_group", "Assets_Group", "Assets_Group_Name");
                 }
                 #endregion
             }

@@ -24,9 +24,9 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
             List<ItemCombobox> lst = new List<ItemCombobox>();
             // The third argument is a tag, so the print value can read HIGH while the stored ID
             // stays HIGHT.
-            lst.Add(new ItemCombobox(HIGHT, ftsmain.ResourceManager.GetResource(HIGHT, "Cao").ToString(), "HIGH"));
-            lst.Add(new ItemCombobox(NORMAL, ftsmain.ResourceManager.GetResource(NORMAL, "Bình thường").ToString(), "NORMAL"));
-            lst.Add(new ItemCombobox(LOW, ftsmain.ResourceManager.GetResource(LOW, "Thấp").ToString(), "LOW"));
+            lst.Add(new ItemCombobox(HIGHT, ftsmain.ResourceManager.GetLocalizedText(HIGHT, "Cao").ToString(), "HIGH"));
+            lst.Add(new ItemCombobox(NORMAL, ftsmain.ResourceManager.GetLocalizedText(NORMAL, "Bình thường").ToString(), "NORMAL"));
+            lst.Add(new ItemCombobox(LOW, ftsmain.ResourceManager.GetLocalizedText(LOW, "Thấp").ToString(), "LOW"));
             return lst;
         }
 

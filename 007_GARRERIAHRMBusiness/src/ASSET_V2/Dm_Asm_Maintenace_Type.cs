@@ -27,10 +27,10 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         public static List<ItemCombobox> GetAllStatus(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> lst = new List<ItemCombobox>();
-            lst.Add(new ItemCombobox(CALENDAR, ftsmain.ResourceManager.GetResource(CALENDAR, "Mốc lịch").ToString()));
-            lst.Add(new ItemCombobox(PRODUCT, ftsmain.ResourceManager.GetResource(PRODUCT, "Sản lượng").ToString()));
-            lst.Add(new ItemCombobox(WORKING_TIME, ftsmain.ResourceManager.GetResource(WORKING_TIME, "Giờ làm việc").ToString()));
-            lst.Add(new ItemCombobox(OTHER, ftsmain.ResourceManager.GetResource(OTHER, "Khác").ToString()));
+            lst.Add(new ItemCombobox(CALENDAR, ftsmain.ResourceManager.GetLocalizedText(CALENDAR, "Mốc lịch").ToString()));
+            lst.Add(new ItemCombobox(PRODUCT, ftsmain.ResourceManager.GetLocalizedText(PRODUCT, "Sản lượng").ToString()));
+            lst.Add(new ItemCombobox(WORKING_TIME, ftsmain.ResourceManager.GetLocalizedText(WORKING_TIME, "Giờ làm việc").ToString()));
+            lst.Add(new ItemCombobox(OTHER, ftsmain.ResourceManager.GetLocalizedText(OTHER, "Khác").ToString()));
             return lst;
         }
 

@@ -51,19 +51,19 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         {
             base.FieldCollection = new List<FieldInfo>();
             base.FieldCollection.Add(
-                base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Assets_no", DbType.String,
+                base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Assets_no", DbType.String,
                                                           true));
             base.FieldCollection.Add(
-                base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Dm_Assets_Type", DbType.String,
+                base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Dm_Assets_Type", DbType.String,
                                                           true));
             base.FieldCollection.Add(
-                base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "reference", DbType.String,
+                base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "reference", DbType.String,
                                                           true));
             base.FieldCollection.Add(
-                base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "descriptions", DbType.String,
+                base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "descriptions", DbType.String,
                                                           true));
             base.FieldCollection.Add(
-                base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "num_order", DbType.Int32,
+                base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "num_order", DbType.Int32,
                                                           true));
         }
 
@@ -79,7 +79,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                     string E15 = string.Empty;
                     try
                     {
-                         E15 = base.GARRERIAMain.SystemVars.GetSystemvarData("E15").ToString();
+                         E15 = base.GARRERIAMain.SystemVars.GetSystemVar("E15").ToString();
                     }
                     catch (Exception)
                     {
@@ -112,7 +112,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         {
             // The select condition comes from system settings, and the Assets_no field is bound as
             // a parameter below instead of being built into the text.
-            string sql = SQLCommandFormat.GetSQLString("DM_ASSET_ACCESSORY", base.GARRERIAMain.SystemVars.GetSelectCondition("Dm_Asset_Accessory"));
+            string sql = SQLCommandFormat.GetSQLString("DM_ASSET_ACCESSORY", base.GARRERIAMain.SystemVars.GetSystemVar("Dm_Asset_Accessory"));
 
             var cmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 
@@ -138,7 +138,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         public DataTable GetDataAccessory(string assetType)
         {
             DataTable DtResult = new DataTable();
-            string sql = SQLCommandFormat.GetSQLString("DM_ASSET_ACCESSORY_GETDATA", this.GARRERIAMain.SystemVars.GetSelectConditionWhere(""));
+            string sql = SQLCommandFormat.GetSQLString("DM_ASSET_ACCESSORY_GETDATA", this.GARRERIAMain.SystemVars.GetSystemVar(""));
             var cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "dm_Assets_type", DbType.String, assetType);
             return this.GARRERIAMain.DbMain.LoadDataTable(cmd, base.TableName);

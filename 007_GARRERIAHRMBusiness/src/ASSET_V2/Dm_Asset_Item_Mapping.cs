@@ -41,13 +41,13 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "ID", DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Assets_No", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Updated_ID", DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Updated_By", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Updated_Date", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Remark", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Status_ID", DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Assets_No", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Updated_ID", DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Updated_By", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Updated_Date", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Remark", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status_ID", DbType.Decimal, true));
         }
 
         public override void LoadOtherDm()
@@ -56,7 +56,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
             {
                 if (DataSet.Tables.IndexOf("Dm_Active_Status") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.AddTable(this.DataSet, "Dm_Active_Status", "id", "name");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Active_Status", "id", "name");
                 }
 
                 // Lookup tables are added only when absent, so repeated LoadData calls do not

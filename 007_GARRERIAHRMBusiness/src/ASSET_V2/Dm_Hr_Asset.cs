@@ -83,22 +83,22 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         {
             if(!NoDanhmuc)
             {
-                if (DataSet.Tables.IndexOf(C.HR_POSITION) < 0) GARRERIAMain.TableManager.CreateTableServe(DataSet,C.HR_POSITION,C.ID,string.Empty);
-                if (DataSet.Tables.IndexOf(C.HR_EMPLOYEE) < 0) GARRERIAMain.TableManager.CreateTableServe(DataSet,C.HR_EMPLOYEE,C.ID,string.Empty);
+                if (DataSet.Tables.IndexOf(C.HR_POSITION) < 0) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,C.HR_POSITION,C.ID,string.Empty);
+                if (DataSet.Tables.IndexOf(C.HR_EMPLOYEE) < 0) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,C.HR_EMPLOYEE,C.ID,string.Empty);
                 if (DataSet.Tables.IndexOf(C.HR_ORGANIZATION) < 0)
                 {
                     string condition = C.HR_ORGANIZATION_FILTER;
-                    GARRERIAMain.TableManager.CreateTableServe(DataSet,C.HR_ORGANIZATION,C.ID,C.LANG_ORG_NAME,condition);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet,C.HR_ORGANIZATION,C.ID,C.LANG_ORG_NAME,condition);
                 }
-                if (DataSet.Tables.IndexOf(C.GT_WORKPLACE) < 0) GARRERIAMain.TableManager.CreateTableServe(DataSet,C.GT_WORKPLACE,C.ID,string.Empty);
+                if (DataSet.Tables.IndexOf(C.GT_WORKPLACE) < 0) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,C.GT_WORKPLACE,C.ID,string.Empty);
             }
         }
 
         public override void RefreshDm()
         {
-            DataTable dtEmp = GARRERIAMain.TableManager.CreateTableServe(DataSet,C.HR_EMPLOYEE,C.ID,string.Empty);
-            DataTable dt = GARRERIAMain.TableManager.CreateTableServe(DataSet,C.HR_POSITION,C.ID,string.Empty);
-            DataTable dtWorkplace = GARRERIAMain.TableManager.CreateTableServe(DataSet,C.GT_WORKPLACE,C.ID,string.Empty);
+            DataTable dtEmp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,C.HR_EMPLOYEE,C.ID,string.Empty);
+            DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,C.HR_POSITION,C.ID,string.Empty);
+            DataTable dtWorkplace = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,C.GT_WORKPLACE,C.ID,string.Empty);
         }
 
         public override void LoadEmptyData()

@@ -27,10 +27,10 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         public static List<ItemCombobox> GetAllStatus(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> lst = new List<ItemCombobox>();
-            lst.Add(new ItemCombobox(BROKEN, ftsmain.ResourceManager.GetResource(BROKEN, "Hư hỏng").ToString()));
-            lst.Add(new ItemCombobox(ERROR, ftsmain.ResourceManager.GetResource(ERROR, "Sự cố").ToString()));
-            lst.Add(new ItemCombobox(MAINTENANCE, ftsmain.ResourceManager.GetResource(MAINTENANCE, "Bảo dưỡng").ToString()));
-            lst.Add(new ItemCombobox(OTHER, ftsmain.ResourceManager.GetResource(OTHER, "Khác").ToString()));
+            lst.Add(new ItemCombobox(BROKEN, ftsmain.ResourceManager.GetLocalizedText(BROKEN, "Hư hỏng").ToString()));
+            lst.Add(new ItemCombobox(ERROR, ftsmain.ResourceManager.GetLocalizedText(ERROR, "Sự cố").ToString()));
+            lst.Add(new ItemCombobox(MAINTENANCE, ftsmain.ResourceManager.GetLocalizedText(MAINTENANCE, "Bảo dưỡng").ToString()));
+            lst.Add(new ItemCombobox(OTHER, ftsmain.ResourceManager.GetLocalizedText(OTHER, "Khác").ToString()));
             return lst;
         }
 

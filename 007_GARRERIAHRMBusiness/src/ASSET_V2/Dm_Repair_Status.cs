@@ -31,12 +31,12 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
             List<ItemCombobox> lst = new List<ItemCombobox>();
             // The Vietnamese text is the fallback shown when the resource manager has no entry for
             // the key.
-            lst.Add(new ItemCombobox(INIT,ftsmain.ResourceManager.GetResource(INIT,"Lập phiếu").ToString()));
-            lst.Add(new ItemCombobox(CHECK, ftsmain.ResourceManager.GetResource(CHECK, "Kiểm tra").ToString()));
-            lst.Add(new ItemCombobox(APPROVE, ftsmain.ResourceManager.GetResource(APPROVE, "Duyệt").ToString()));
-            lst.Add(new ItemCombobox(PROCESS, ftsmain.ResourceManager.GetResource(PROCESS, "XL yêu cầu").ToString()));
-            lst.Add(new ItemCombobox(DONE, ftsmain.ResourceManager.GetResource(DONE, "Hoàn thành").ToString()));
-            lst.Add(new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetResource(CANCEL, "Hủy").ToString()));
+            lst.Add(new ItemCombobox(INIT,ftsmain.ResourceManager.GetLocalizedText(INIT,"Lập phiếu").ToString()));
+            lst.Add(new ItemCombobox(CHECK, ftsmain.ResourceManager.GetLocalizedText(CHECK, "Kiểm tra").ToString()));
+            lst.Add(new ItemCombobox(APPROVE, ftsmain.ResourceManager.GetLocalizedText(APPROVE, "Duyệt").ToString()));
+            lst.Add(new ItemCombobox(PROCESS, ftsmain.ResourceManager.GetLocalizedText(PROCESS, "XL yêu cầu").ToString()));
+            lst.Add(new ItemCombobox(DONE, ftsmain.ResourceManager.GetLocalizedText(DONE, "Hoàn thành").ToString()));
+            lst.Add(new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetLocalizedText(CANCEL, "Hủy").ToString()));
             return lst;
         }
 

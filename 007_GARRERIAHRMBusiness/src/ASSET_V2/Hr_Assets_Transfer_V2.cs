@@ -118,15 +118,15 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                 // avoids a second load on repeated calls.
                 if (DataSet.Tables.IndexOf("hr_Employee") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.GetTableInfo(DataSet, "hr_Employee", "GARRERIA.DataTable", "empl_no");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_Employee", "GARRERIA.DataTable", "empl_no");
                 }
                 if (DataSet.Tables.IndexOf("hr_Org_Asset_Def") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.GetTableInfo(DataSet, "hr_Org_Asset_Def", "GARRERIA.DataTable", "empl_no");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_Org_Asset_Def", "GARRERIA.DataTable", "empl_no");
                 }
                 if (DataSet.Tables.IndexOf("hr_error_trans") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.GetTableInfo(DataSet, "hr_error_trans", "GARRERIA.DataTable", "empl_no");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_error_trans", "GARRERIA.DataTable", "empl_no");
                 }
 
             }
@@ -135,8 +135,8 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         {
             // Unlike LoadOtherDm, this reloads the two lookup tables whether or not they are
             // present.
-            DataTable dt = GARRERIAMain.TableManager.GetTableInfo(DataSet, "hr_Employee", "GARRERIA.DataTable", "empl_no");
-            DataTable dtg =GARRERIAMain.TableManager.GetTableInfo(DataSet, "hr_Org_Asset_Def", "GARRERIA.DataTable", "empl_no");
+            DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_Employee", "GARRERIA.DataTable", "empl_no");
+            DataTable dtg =GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_Org_Asset_Def", "GARRERIA.DataTable", "empl_no");
 
         }
 

@@ -53,42 +53,42 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
 		public override void LoadFields()
 		{
 			FieldCollection =  new System.Collections.Generic.List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(29), DbType.AnsiString, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(0), DbType.AnsiString, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(1), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(32), DbType.DateTime, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(2), DbType.AnsiString, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(3), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(4), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(5), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(6), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(7), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(48), DbType.DateTime, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(8), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(31), DbType.AnsiString, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(9), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(10), DbType.AnsiString, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(11), DbType.AnsiString, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(12), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(13), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(14), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(15), DbType.AnsiString, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(16), DbType.AnsiString, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(17), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(18), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(19), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(20), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(21), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(22), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(23), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(24), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(25), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(45), DbType.AnsiString, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(26), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(27), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(33), DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(34), DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, GetValue.Text(36), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(29), DbType.AnsiString, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(0), DbType.AnsiString, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(1), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(32), DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(2), DbType.AnsiString, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(3), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(4), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(5), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(6), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(7), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(48), DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(8), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(31), DbType.AnsiString, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(9), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(10), DbType.AnsiString, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(11), DbType.AnsiString, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(12), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(13), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(14), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(15), DbType.AnsiString, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(16), DbType.AnsiString, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(17), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(18), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(19), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(20), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(21), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(22), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(23), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(24), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(25), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(45), DbType.AnsiString, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(26), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(27), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(33), DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(34), DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GetValue.Text(36), DbType.String, false));
 			ExcludedFieldList = GetValue.Text(86);
 		}
 
@@ -169,15 +169,15 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
 			{
 				if(DataSet.Tables.IndexOf(GetValue.Text(96))<0)
 				{
-                    GARRERIAMain.TableManager.AddTable(DataSet, GetValue.Text(96), GetValue.Text(97), GetValue.Text(98));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GetValue.Text(96), GetValue.Text(97), GetValue.Text(98));
                 }
 				if(DataSet.Tables.IndexOf(GetValue.Text(99))<0)
 				{
-                    GARRERIAMain.TableManager.AddTable(DataSet, GetValue.Text(99), GetValue.Text(97), GetValue.Text(100));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GetValue.Text(99), GetValue.Text(97), GetValue.Text(100));
                 }
 				if(DataSet.Tables.IndexOf(GetValue.Text(101))<0)
 				{
-                    GARRERIAMain.TableManager.AddTable(DataSet, GetValue.Text(101), GetValue.Text(97), GetValue.Text(98));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GetValue.Text(101), GetValue.Text(97), GetValue.Text(98));
                 }
             }
 		}
@@ -188,8 +188,8 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
 		public override void RefreshDm()
 		{
             // Unlike LoadOtherDm, this reloads the lookup tables unconditionally.
-            GARRERIAMain.TableManager.AddTable(DataSet, GetValue.Text(96), GetValue.Text(97), GetValue.Text(98));
-            GARRERIAMain.TableManager.AddTable(DataSet, GetValue.Text(99), GetValue.Text(97), GetValue.Text(98));
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GetValue.Text(96), GetValue.Text(97), GetValue.Text(98));
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GetValue.Text(99), GetValue.Text(97), GetValue.Text(98));
         }
 		
 		public void Load_Asset_Org_Last()
@@ -286,7 +286,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
 			{
 				// A system setting decides which permission a delete requires: the delete right,
 				// or the update and edit rights.
-				if(GetValue.ToBool(GARRERIAMain.SystemVars.GetItem(GetValue.Text(109))))
+				if(GetValue.ToBool(GARRERIAMain.SystemVars.GetSystemVar(GetValue.Text(109))))
 				{
                     GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunction, mMIRORIAFunction, DataAction.DeleteAction, "");
                 }
@@ -315,7 +315,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
 							{
 								conn.Open();
 
-                                if (GetValue.ToBool(GARRERIAMain.SystemVars.GetItem(GetValue.Text(112))))
+                                if (GetValue.ToBool(GARRERIAMain.SystemVars.GetSystemVar(GetValue.Text(112))))
                                 {
                                     tran = conn.BeginTransaction(IsolationLevel.ReadUncommitted);
                                 }

@@ -53,37 +53,37 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ASSET_ID", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "SERIAL_NO", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ASSET_NAME", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "SPECIFICATION", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ASSET_GROUP_ID", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ASSET_GROUP_NAME", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ASSET_GRNAME", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ASSET_TYPE_ID", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ASSET_TYPE_NAME", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "NATION_COUNTRY_ID", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "NATION_COUNTRY_NAME", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "MANUFACTURER_GROUP_ID", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "MANUFACTURER_GROUP_NAME", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "MANUFACTURER_ID", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "MANUFACTURER_NAME", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ORGSTRUCTURE_ID", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ORGSTRUCTURE_NAME", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ORGSTRUCTURE_FULLNAME", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "SHIFT", DbType.Int16, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "LAST_CHECK_DATE", DbType.DateTime, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "NEXT_CHECK_DATE", DbType.DateTime, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ASSET_STATUS_ID", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ASSET_STATUS_NAME", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "NOTE", DbType.String, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "PURCHASED_DATE", DbType.DateTime, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "PURCHASED_PRICE", DbType.Int64, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "RECEIVE_DATE", DbType.DateTime, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "REGISTER_DATE", DbType.DateTime, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "REQUEST_NO", DbType.Decimal, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ROW_ID", DbType.Int64, this.TableName != ""));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ACTIVE", DbType.Decimal, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_ID", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SERIAL_NO", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_NAME", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SPECIFICATION", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_GROUP_ID", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_GROUP_NAME", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_GRNAME", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_TYPE_ID", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_TYPE_NAME", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NATION_COUNTRY_ID", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NATION_COUNTRY_NAME", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MANUFACTURER_GROUP_ID", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MANUFACTURER_GROUP_NAME", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MANUFACTURER_ID", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MANUFACTURER_NAME", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGSTRUCTURE_ID", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGSTRUCTURE_NAME", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGSTRUCTURE_FULLNAME", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SHIFT", DbType.Int16, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LAST_CHECK_DATE", DbType.DateTime, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NEXT_CHECK_DATE", DbType.DateTime, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_STATUS_ID", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_STATUS_NAME", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", DbType.String, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PURCHASED_DATE", DbType.DateTime, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PURCHASED_PRICE", DbType.Int64, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECEIVE_DATE", DbType.DateTime, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REGISTER_DATE", DbType.DateTime, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REQUEST_NO", DbType.Decimal, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ROW_ID", DbType.Int64, this.TableName != ""));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACTIVE", DbType.Decimal, this.TableName != ""));
         }
 
 
@@ -119,23 +119,23 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
             {
                 if (this.DataSet.Tables.IndexOf("ASSET_MANU") < 0)
                 {
-                    DataTable dataTable = this.GARRERIAMain.TableManager.Add_Dm_Table(this.DataSet, "ASSET_MANU", "ASSET_MANU", "V_ASSET_MANU");
+                    DataTable dataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASSET_MANU", "ASSET_MANU", "V_ASSET_MANU");
                 }
                 if (this.DataSet.Tables.IndexOf("ASSET_MANU_V2") < 0)
                 {
-                    DataTable dataTable = this.GARRERIAMain.TableManager.Add_Dm_Table(this.DataSet, "ASSET_MANU_V2", "ASSET_MANU", "V_ASSET_MANU");
+                    DataTable dataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASSET_MANU_V2", "ASSET_MANU", "V_ASSET_MANU");
                 }
                 if (this.DataSet.Tables.IndexOf("DEPARTMENT") < 0)
                 {
-                    DataTable dataTable = this.GARRERIAMain.TableManager.Add_Dm_Table(this.DataSet, "DEPARTMENT", "DEPARTMENT", "V_ORGSTRUCTURE_V2");
+                    DataTable dataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DEPARTMENT", "DEPARTMENT", "V_ORGSTRUCTURE_V2");
                 }
                 if (this.DataSet.Tables.IndexOf("DEPARTMENT_V2") < 0)
                 {
-                    DataTable dataTable = this.GARRERIAMain.TableManager.Add_Dm_Table(this.DataSet, "DEPARTMENT_V2", "DEPARTMENT", "V_ORGSTRUCTURE_V2");
+                    DataTable dataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DEPARTMENT_V2", "DEPARTMENT", "V_ORGSTRUCTURE_V2");
                 }
                 if (this.DataSet.Tables.IndexOf("ASSET_TYPE_V2") < 0)
                 {
-                    DataTable dataTable = this.GARRERIAMain.TableManager.Add_Dm_Table(this.DataSet, "ASSET_TYPE_V2", "ASSET_TYPE", "V_ASSET_TYPE");
+                    DataTable dataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASSET_TYPE_V2", "ASSET_TYPE", "V_ASSET_TYPE");
                     return;
                 }
             }
@@ -143,14 +143,14 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
             {
                 if (this.DataSet.Tables.IndexOf("ASSET_MANU") < 0)
                 {
-                    DataTable dataTable = this.GARRERIAMain.TableManager.Add_Dm_Table(this.DataSet, "ASSET_MANU", "ASSET_MANU", "V_ASSET_MANU");
+                    DataTable dataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASSET_MANU", "ASSET_MANU", "V_ASSET_MANU");
                 }
             }
         }
 
         public override void RefreshDm()
         {
-            this.GARRERIAMain.TableManager.Add_Dm_Table(this.DataSet, "ASSET_MANU", "ASSET_MANU", "V_ASSET_MANU");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASSET_MANU", "ASSET_MANU", "V_ASSET_MANU");
         }
 
 

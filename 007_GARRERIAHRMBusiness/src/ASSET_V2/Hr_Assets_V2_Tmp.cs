@@ -171,7 +171,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
             {
                 if (DataSet.Tables.IndexOf(GARRERIAConstant.TableName.Shared_Bank_Type) == -1)
                 {
-                    DataTable nsntbl = GARRERIAMain.TableManager.LoadDataTable(DataSet, GARRERIAConstant.TableName.Shared_Bank_Type
+                    DataTable nsntbl = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, GARRERIAConstant.TableName.Shared_Bank_Type
                         , "Type_ID", MyConstants.VERSION, string.Empty);
                 }
             }
@@ -179,7 +179,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
             {
                 if (DataSet.Tables.IndexOf(GARRERIAConstant.TableName.Shared_Bank_Type) == -1)
                 {
-                    var bankTypeTable = GARRERIAMain.TableManager.LoadDataTable(DataSet, GARRERIAConstant.TableName.Shared_Bank_Type
+                    var bankTypeTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, GARRERIAConstant.TableName.Shared_Bank_Type
                         , "Type_ID", MyConstants.VERSION, string.Empty);
                 }
             }
@@ -188,7 +188,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
 
         public override void RefreshDm()
         {
-            var bankTypeTable = GARRERIAMain.TableManager.LoadDataTable(DataSet, GARRERIAConstant.TableName.Shared_Bank_Type
+            var bankTypeTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, GARRERIAConstant.TableName.Shared_Bank_Type
                         , "Type_ID", MyConstants.VERSION, string.Empty);
         }
 

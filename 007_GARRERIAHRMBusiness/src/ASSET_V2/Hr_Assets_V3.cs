@@ -64,77 +64,77 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "job_name", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "asset_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "asset_name", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "ki_qc_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "Id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "asset_type_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "user_buy_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "asset_group_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "org_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "supplier_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "asset_brand_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "asset_unit_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "hr_job_title_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "whpo_details_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "un_org_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "asset_value_debit", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "asset_value", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "asset_value_end", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "asset_value_credit", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "asset_value_days", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "asset_value_days_end", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "depreciation_months", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "depreciation_benefit_value", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "dep_interval", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "jf_receive", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "jf_receive_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "hr_job_register_buy_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "date_appointment", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "date_start_use", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "date_in_hday", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "date_out_hday", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "years_use", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "years_use_end", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "row_counter", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "ki_qc_from", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "ki_qc_to", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "ki_qc_year", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "ki_qc_value_cost", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "ki_qc_month", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "last_date", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "Id_Gender", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "hr_machine_groupId", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "mplace", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "note", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "work_status", DbType.Int32, true));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "CREATED_BY", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "CREATED_DATE", DbType.DateTime, true));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "UPDATED_BY", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "UPDATED_DATE", DbType.DateTime, true));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "DELETED", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "Is_Finance", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "user_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "approved", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "assets_group_type_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "albiz_asset_branch_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "resl_status_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "asset_owner_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "asset_status_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "qc_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "m_commit_date", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "asset_branch_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "asset_technical_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "department", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "hr_assets_repair_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "asset_technical_str", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "region_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "grade_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "description", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "date_goodwill", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "active", DbType.Int32, true));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.AddField(base.TableName, "asset_status", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "job_name", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_code", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_name", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "ki_qc_code", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Id", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_type_code", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "user_buy_id", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_group_code", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "org_code", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "supplier_id", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_brand_code", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_unit_code", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "hr_job_title_id", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "whpo_details_id", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "un_org_id", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_value_debit", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_value", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_value_end", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_value_credit", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_value_days", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_value_days_end", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "depreciation_months", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "depreciation_benefit_value", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "dep_interval", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "jf_receive", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "jf_receive_code", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "hr_job_register_buy_id", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "date_appointment", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "date_start_use", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "date_in_hday", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "date_out_hday", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "years_use", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "years_use_end", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "row_counter", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "ki_qc_from", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "ki_qc_to", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "ki_qc_year", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "ki_qc_value_cost", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "ki_qc_month", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "last_date", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Id_Gender", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "hr_machine_groupId", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "mplace", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "note", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "work_status", DbType.Int32, true));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "CREATED_BY", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "CREATED_DATE", DbType.DateTime, true));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "UPDATED_BY", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "UPDATED_DATE", DbType.DateTime, true));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "DELETED", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Is_Finance", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "user_id", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "approved", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "assets_group_type_id", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "albiz_asset_branch_id", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "resl_status_id", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_owner_code", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_status_code", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "qc_code", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "m_commit_date", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_branch_id", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_technical_code", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "department", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "hr_assets_repair_id", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_technical_str", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "region_id", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "grade_id", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "description", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "date_goodwill", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "active", DbType.Int32, true));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_status", DbType.String, false));
         }
 
         public override void LoadData()
@@ -200,7 +200,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                 // not reload lists.
                 if (base.DataSet.Tables.IndexOf("HR_BUSINESS") < 0)
                 {
-                    DataTable datatable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.AddTable(base.DataSet, "HR_BUSINESS", "id", string.Empty, "org_code in  (select  code from hr_org )  ");
+                    DataTable datatable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByCommand(base.DataSet, "HR_BUSINESS", "id", string.Empty, "org_code in  (select  code from hr_org )  ");
                     DataTable dmTemplate = base.DataSet.Tables["HR_BUSINESS"];
                     DataColumn[] columns = new DataColumn[1];
                     columns[0] = base.DataSet.Tables["HR_BUSINESS"].Columns["Code"];
@@ -210,44 +210,44 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                 }
                 if (base.DataSet.Tables.IndexOf("HR_ORGANIZATION") < 0)
                 {
-                    DataTable datatable2 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.AddTable(base.DataSet, "HR_ORGANIZATION", "id", "lvl not in(0) ");
+                    DataTable datatable2 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "HR_ORGANIZATION", "id", "lvl not in(0) ");
                 }
                 if (base.DataSet.Tables.IndexOf("ASSET_STATUS_V3") < 0)
                 {
-                    DataTable datatable3 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.AddTable(base.DataSet, "ASSET_STATUS_V3", "id", "lvl not in(0) ");
+                    DataTable datatable3 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "ASSET_STATUS_V3", "id", "lvl not in(0) ");
                 }
                 if (base.DataSet.Tables.IndexOf("ASSET_ORGINATION") < 0)
                 {
-                    DataTable datatable4 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.AddTable(base.DataSet, "ASSET_ORGINATION", "id", string.Empty);
+                    DataTable datatable4 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "ASSET_ORGINATION", "id", string.Empty);
                 }
                 if (base.DataSet.Tables.IndexOf("HR_EMPLOYEE_V3") < 0)
                 {
-                    DataTable datatable5 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.AddTable(base.DataSet, "HR_EMPLOYEE_V3", "id", string.Empty);
+                    DataTable datatable5 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "HR_EMPLOYEE_V3", "id", string.Empty);
                 }
                 if (base.DataSet.Tables.IndexOf("HR_JOB_REGISTER_BUY") < 0)
                 {
-                    DataTable datatable6 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.AddTable(base.DataSet, "HR_JOB_REGISTER_BUY", "Id", string.Empty);
+                    DataTable datatable6 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "HR_JOB_REGISTER_BUY", "Id", string.Empty);
                 }
                 if (base.DataSet.Tables.IndexOf("HR_ASSET_STATUS") < 0)
                 {
-                    DataTable datatable7 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.AddTable(base.DataSet, "HR_ASSET_STATUS", "id", "lvl not in(0) ");
+                    DataTable datatable7 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "HR_ASSET_STATUS", "id", "lvl not in(0) ");
                 }
                 if (base.DataSet.Tables.IndexOf("HR_RESL_STATUS") < 0)
                 {
-                    DataTable datatable11 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.AddTable(base.DataSet, "HR_RESL_STATUS", "id", "Id<>'00000000-0000-0000-0000-000000000000'");
+                    DataTable datatable11 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "HR_RESL_STATUS", "id", "Id<>'00000000-0000-0000-0000-000000000000'");
                     return;
                 }
             }
             else if (base.DataSet.Tables.IndexOf("HR_ORGANIZATION") < 0)
             {
-                DataTable datatable12 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.AddTable(base.DataSet, "HR_ORGANIZATION", "id", "lvl not in(0) ");
+                DataTable datatable12 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "HR_ORGANIZATION", "id", "lvl not in(0) ");
             }
         }
 
         public override void RefreshDm()
         {
             // Reloads the organization list regardless of whether it is already present.
-            DataTable datatable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.AddTable(base.DataSet, "HR_ORGANIZATION", "id", "lvl not in(0) ");
+            DataTable datatable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "HR_ORGANIZATION", "id", "lvl not in(0) ");
         }
 
         public override void SetRole()

@@ -51,34 +51,34 @@ public class Hr_Inv_Asset : ObjectBase
             FieldCollection = new List<FieldInfo>();
             
 
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.CODE, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.TRAN_ID, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.NOTE, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.DATE_RECEIVED, DbType.DateTime, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.DATE_RETURNED, DbType.DateTime, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.PRICE, DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.AMOUNT, DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.IS_CHARGEABLE, DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.DATE_APPROVED, DbType.DateTime, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.CODE, DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.TRAN_ID, DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.NOTE, DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.DATE_RECEIVED, DbType.DateTime, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.DATE_RETURNED, DbType.DateTime, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.PRICE, DbType.Decimal, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.AMOUNT, DbType.Decimal, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.IS_CHARGEABLE, DbType.Decimal, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.DATE_APPROVED, DbType.DateTime, true));
 
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.EMPLOYEE_CODE, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.EMPLOYEE_NAME, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.DEPARTMENT_CODE, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.DEPARTMENT_NAME, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.POSITION_CODE, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.POSITION_NAME, DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.EMPLOYEE_CODE, DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.EMPLOYEE_NAME, DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.DEPARTMENT_CODE, DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.DEPARTMENT_NAME, DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.POSITION_CODE, DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.POSITION_NAME, DbType.String, true));
 
 
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.ASSETS_ID, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.ASSETS_NAME, DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.ASSETS_ID, DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.ASSETS_NAME, DbType.String, true));
 
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.ORGANIZATION_ID, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.IS_APPROVED, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.APPROVED_BY, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.CREATED_BY, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.MODIFIED_BY, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.MEMO_EXPENSE, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetInstanceField(TableName, ColumNames.EXPENSE_CODE, DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.ORGANIZATION_ID, DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.IS_APPROVED, DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.APPROVED_BY, DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.CREATED_BY, DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.MODIFIED_BY, DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.MEMO_EXPENSE, DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.EXPENSE_CODE, DbType.String, true));
         }
 
         public override DataRow AddNew()

@@ -128,23 +128,23 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         /// </summary>
         public override void LoadDm()
         {
-            if (DataSet.Tables.IndexOf("dm_hr_asset") < 0) GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_hr_asset", "asset_id", "asset_name");
-            if (DataSet.Tables.IndexOf("dm_hr_organization") < 0) GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_hr_organization", "organization_code", "organization_name");
-            if (DataSet.Tables.IndexOf("dm_department") < 0) GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_department", "department_id", "department_name");
-            if (DataSet.Tables.IndexOf("dm_hr_asset_group") < 0) GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_hr_asset_group", "asset_group_id", "asset_group_name");
-            if (DataSet.Tables.IndexOf("dm_hr_asset_type") < 0) GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_hr_asset_type", "asset_type_id", "asset_type_name");
-            if (DataSet.Tables.IndexOf("dm_hr_asset_sub") < 0) GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_hr_asset_sub", "asset_sub_id");
-            if (DataSet.Tables.IndexOf("dm_hr_asset_condition") < 0) GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_hr_asset_condition", "condition_id");
-            if (DataSet.Tables.IndexOf("dm_hr_asset_entry_type") < 0) GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_hr_asset_entry_type", "entry_type_id");
-            if (DataSet.Tables.IndexOf("dm_hr_asset_manufacturer") < 0) GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_hr_asset_manufacturer", "manufacturer_id", "manufacturer_name");
-            if (DataSet.Tables.IndexOf("dm_asset_supplier_usergroup") < 0) GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_asset_supplier_usergroup", "supplier_usergroup_id");
-            if (DataSet.Tables.IndexOf("dm_hr_unit") < 0) GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_hr_unit", "unit_id");
-            if (DataSet.Tables.IndexOf("dm_employee") < 0) GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_employee", "employee_id", "employee_name");
+            if (DataSet.Tables.IndexOf("dm_hr_asset") < 0) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_hr_asset", "asset_id", "asset_name");
+            if (DataSet.Tables.IndexOf("dm_hr_organization") < 0) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_hr_organization", "organization_code", "organization_name");
+            if (DataSet.Tables.IndexOf("dm_department") < 0) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_department", "department_id", "department_name");
+            if (DataSet.Tables.IndexOf("dm_hr_asset_group") < 0) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_hr_asset_group", "asset_group_id", "asset_group_name");
+            if (DataSet.Tables.IndexOf("dm_hr_asset_type") < 0) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_hr_asset_type", "asset_type_id", "asset_type_name");
+            if (DataSet.Tables.IndexOf("dm_hr_asset_sub") < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "dm_hr_asset_sub", "asset_sub_id");
+            if (DataSet.Tables.IndexOf("dm_hr_asset_condition") < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "dm_hr_asset_condition", "condition_id");
+            if (DataSet.Tables.IndexOf("dm_hr_asset_entry_type") < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "dm_hr_asset_entry_type", "entry_type_id");
+            if (DataSet.Tables.IndexOf("dm_hr_asset_manufacturer") < 0) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_hr_asset_manufacturer", "manufacturer_id", "manufacturer_name");
+            if (DataSet.Tables.IndexOf("dm_asset_supplier_usergroup") < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "dm_asset_supplier_usergroup", "supplier_usergroup_id");
+            if (DataSet.Tables.IndexOf("dm_hr_unit") < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "dm_hr_unit", "unit_id");
+            if (DataSet.Tables.IndexOf("dm_employee") < 0) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_employee", "employee_id", "employee_name");
             if (DataSet.Tables.IndexOf("dm_format") < 0)
             {
                 // dm_format is limited to rows of the current TranId. The dm_format_sql copy below
                 // is built only on this first load; later rebuilds go through RecomputeDetailSQL.
-                GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_format", "format_id", String.Concat("tran_id = '", TranId, "'"));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_format", "format_id", String.Concat("tran_id = '", TranId, "'"));
                 DataTable dt = DataSet.Tables["dm_format"].Copy();
                 dt.TableName = "dm_format_sql";
                 DataSet.Tables.Add(dt);
@@ -191,17 +191,17 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dm_hr_organization_tran = GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_hr_organization", "organization_code", "organization_name");
-            DataTable dm_hr_asset_tran = GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_hr_asset", "asset_id", "asset_name");
-            DataTable dm_department_tran = GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_department", "department_id", "department_name");
-            DataTable dm_hr_asset_group_tran = GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_hr_asset_group", "asset_group_id");
-            DataTable dm_hr_asset_entry_type_tran = GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_hr_asset_entry_type", "entry_type_id");
-            DataTable dm_hr_asset_type_tran = GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_hr_asset_type", "asset_type_id", "asset_type_name");
-            DataTable dm_asset_supplier_usergroup_tran = GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_asset_supplier_usergroup", "supplier_usergroup_id");
-            DataTable dm_hr_asset_manufacturer_tran = GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_hr_asset_manufacturer", "manufacturer_id", "manufacturer_name");
-            DataTable dm_hr_unit_tran = GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_hr_unit", "unit_id");
-            DataTable dm_employee_tran = GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_employee", "employee_id", "employee_name");
-            DataTable dm_format_tran = GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_format", "format_id", String.Concat("tran_id = '", TranId, "'"));
+            DataTable dm_hr_organization_tran = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_hr_organization", "organization_code", "organization_name");
+            DataTable dm_hr_asset_tran = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_hr_asset", "asset_id", "asset_name");
+            DataTable dm_department_tran = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_department", "department_id", "department_name");
+            DataTable dm_hr_asset_group_tran = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "dm_hr_asset_group", "asset_group_id");
+            DataTable dm_hr_asset_entry_type_tran = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "dm_hr_asset_entry_type", "entry_type_id");
+            DataTable dm_hr_asset_type_tran = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_hr_asset_type", "asset_type_id", "asset_type_name");
+            DataTable dm_asset_supplier_usergroup_tran = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "dm_asset_supplier_usergroup", "supplier_usergroup_id");
+            DataTable dm_hr_asset_manufacturer_tran = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_hr_asset_manufacturer", "manufacturer_id", "manufacturer_name");
+            DataTable dm_hr_unit_tran = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "dm_hr_unit", "unit_id");
+            DataTable dm_employee_tran = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_employee", "employee_id", "employee_name");
+            DataTable dm_format_tran = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_format", "format_id", String.Concat("tran_id = '", TranId, "'"));
 
             #region format length sql
 
@@ -226,7 +226,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                 {
                     // The number comes from the system variable new_tran_no, and only when
                     // AutoGenTranNo is on and a number field is configured.
-                    row1[TranNoField] = GARRERIAMain.SystemVars.GetValueString("new_tran_no");
+                    row1[TranNoField] = GARRERIAMain.SystemVars.GetSystemVar("new_tran_no");
                 }
             }
             // The first detail line takes its entry_type_id from the header.
@@ -281,7 +281,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                         {
                             if (TranNoField.Length > 0)
                             {
-                                row1[TranNoField] = GARRERIAMain.SystemVars.GetValueString("new_tran_no");
+                                row1[TranNoField] = GARRERIAMain.SystemVars.GetSystemVar("new_tran_no");
                             }
                         }
                     }
@@ -518,7 +518,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                 DateTime tran_date = ObjectList[0].DataTable.Rows[0]["tran_date"].ToDateTime();
 
                 String itemCode = row["item_id"].ToString();
-                String price = GARRERIAMain.SystemVars.GetValueString("SalesPriceSystem").ToString();
+                String price = GARRERIAMain.SystemVars.GetSystemVar("SalesPriceSystem").ToString();
                 ColumnValueChanged(row, "sale_price");
             }
         }
@@ -560,7 +560,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         {
             if (row["quantity"].ToDecimal() != 0)
             {
-                row["voucher_price_convert"] = GARRERIA.Base.Utilities.Functions.Round((row["voucher_price"].ToDecimal() * row["voucher_quantity"].ToDecimal()) / row["quantity"].ToDecimal(), GARRERIAMain.SystemVars.GetValueString("DecimalPlaces").ToInt());
+                row["voucher_price_convert"] = GARRERIA.Base.Utilities.Functions.Round((row["voucher_price"].ToDecimal() * row["voucher_quantity"].ToDecimal()) / row["quantity"].ToDecimal(), GARRERIAMain.SystemVars.GetSystemVar("DecimalPlaces").ToInt());
             }
             else
             {
@@ -748,7 +748,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         }
         public string GetVBID(string itemid, string unitid)
         {
-            if (DataSet.Tables.IndexOf("dm_item_unit") < 0) GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_item_unit", "item_id", "unit_id");
+            if (DataSet.Tables.IndexOf("dm_item_unit") < 0) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_item_unit", "item_id", "unit_id");
             DataTable working = DataSet.Tables["dm_item_unit"];
             string[] strSql = new string[5];
             // Single quotes are doubled so that the ids stay inside the quoted DataView filter.

@@ -37,30 +37,30 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.WAREHOUSE_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.ORGANIZATION_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.YEAR_BEGIN_BALANCE_DATE, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.UPDATE_BASE_DATE, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.CREATED_USER_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.CREATED_DATE, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.CREATED_WORKSTATION, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.MODIFIED_USER_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.MODIFIED_DATE, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.MODIFIED_WORKSTATION, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.STATUS, DbType.Byte, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.NOTE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.RECORD_STATUS, DbType.Byte, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.LOCK_RECORD, DbType.Byte, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.LOCK_RECORD_UNIT_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.DELETED_USER_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.DELETED_DATE, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.DELETED_WORKSTATION, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.VERIFIED_USER_ID, DbType.String, true));        //xac nhan su dung
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.VERIFIED_DATE, DbType.DateTime, true));         //xac nhan su dung
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.VERIFIED_WORKSTATION, DbType.String, true));    //xac nhan su dung
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.APPROVED_USER_ID, DbType.String, true));        //xac nhan su dung
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.APPROVED_DATE, DbType.DateTime, true));         //xac nhan su dung
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Fields.APPROVED_WORKSTATION, DbType.String, true));   //xac nhan su dung
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.WAREHOUSE_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.ORGANIZATION_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.YEAR_BEGIN_BALANCE_DATE, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.UPDATE_BASE_DATE, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.CREATED_USER_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.CREATED_DATE, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.CREATED_WORKSTATION, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.MODIFIED_USER_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.MODIFIED_DATE, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.MODIFIED_WORKSTATION, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.STATUS, DbType.Byte, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.NOTE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.RECORD_STATUS, DbType.Byte, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.LOCK_RECORD, DbType.Byte, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.LOCK_RECORD_UNIT_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.DELETED_USER_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.DELETED_DATE, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.DELETED_WORKSTATION, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.VERIFIED_USER_ID, DbType.String, true));        //xac nhan su dung
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.VERIFIED_DATE, DbType.DateTime, true));         //xac nhan su dung
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.VERIFIED_WORKSTATION, DbType.String, true));    //xac nhan su dung
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.APPROVED_USER_ID, DbType.String, true));        //xac nhan su dung
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.APPROVED_DATE, DbType.DateTime, true));         //xac nhan su dung
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Fields.APPROVED_WORKSTATION, DbType.String, true));   //xac nhan su dung
 
 
 
@@ -111,28 +111,28 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
             {
                 // The returned table is not used here; the call is kept for the table it leaves in
                 // the DataSet.
-                DataTable dtTempStatus = GARRERIAMain.TableManager.GetDataTableFromTextTranslate(DataSet, TableName.HR_STATUS_TABLE, Fields.STATUS_ID, Fields.DESCRIPTION);
+                DataTable dtTempStatus = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.HR_STATUS_TABLE, Fields.STATUS_ID, Fields.DESCRIPTION);
             }
             if (DataSet.Tables.IndexOf(TableName.HR_ORGANIZATION_TABLE) < 0)
             {
-                DataTable dtOrganization = GARRERIAMain.TableManager.GetDataTableFromTextTranslate(DataSet, TableName.HR_ORGANIZATION_TABLE, Fields.ID, Fields.NAME);
+                DataTable dtOrganization = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.HR_ORGANIZATION_TABLE, Fields.ID, Fields.NAME);
             }
             if (DataSet.Tables.IndexOf(TableName.ASSET_WAREHOUSE_TABLE) < 0)
             {
-                DataTable dtWarehouse = GARRERIAMain.TableManager.GetDataTableFromTextTranslate(DataSet, TableName.ASSET_WAREHOUSE_TABLE, Fields.ID, Fields.DESCRIPTION);
+                DataTable dtWarehouse = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.ASSET_WAREHOUSE_TABLE, Fields.ID, Fields.DESCRIPTION);
             }
             if (DataSet.Tables.IndexOf(TableName.ASSET_UNITS_OF_COUNT_GROUP_TABLE) < 0)
             {
-                DataTable dtTempUnitsOfCount = GARRERIAMain.TableManager.GetDataTableFromTextTranslate(DataSet, TableName.ASSET_UNITS_OF_COUNT_GROUP_TABLE, Fields.ID, Fields.DESCRIPTION);
+                DataTable dtTempUnitsOfCount = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.ASSET_UNITS_OF_COUNT_GROUP_TABLE, Fields.ID, Fields.DESCRIPTION);
             }
             if (DataSet.Tables.IndexOf(TableName.BASE_UNITS_RULE_TABLE) < 0)
             {
-                DataTable dtTempUnits = GARRERIAMain.TableManager.GetDataTableFromTextTranslate(DataSet, TableName.BASE_UNITS_RULE_TABLE, Fields.ID, Fields.DESCRIPTION);
+                DataTable dtTempUnits = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.BASE_UNITS_RULE_TABLE, Fields.ID, Fields.DESCRIPTION);
             }
             if (DataSet.Tables.IndexOf(TableName.ASSET_DM_FILTER_TABLE) < 0)
             {
                 // This lookup is keyed on ITEM_ID, not ID as in the other lookups.
-                DataTable dtTempWarehouse = GARRERIAMain.TableManager.GetDataTableFromTextTranslate(DataSet, TableName.ASSET_DM_FILTER_TABLE, Fields.ITEM_ID, Fields.DESCRIPTION);
+                DataTable dtTempWarehouse = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.ASSET_DM_FILTER_TABLE, Fields.ITEM_ID, Fields.DESCRIPTION);
             }
         }
         #endregion

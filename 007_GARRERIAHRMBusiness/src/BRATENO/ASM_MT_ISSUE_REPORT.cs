@@ -113,23 +113,23 @@ namespace GARRERIA.HRMBusiness.BRATENO
                 // several objects and a table name may appear only once in a DataSet.
                 if (DataSet.Tables.IndexOf("HRM_EMPLOYEE") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableToDataSet(DataSet, "HRM_EMPLOYEE");
+                    GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "HRM_EMPLOYEE");
                 }
                 if (DataSet.Tables.IndexOf("VNHR_HU_USER_GROUP") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableToDataSet(DataSet, "VNHR_HU_USER_GROUP");
+                    GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "VNHR_HU_USER_GROUP");
                 }
                 if (DataSet.Tables.IndexOf("VNHR_BC_REPORT_TYPE") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableToDataSet(DataSet, "VNHR_BC_REPORT_TYPE");
+                    GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "VNHR_BC_REPORT_TYPE");
                 }
                 if (DataSet.Tables.IndexOf("VNHR_BC_REPORT_TYPE_LEVEL1") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableToDataSet(DataSet, "VNHR_BC_REPORT_TYPE_LEVEL1");
+                    GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "VNHR_BC_REPORT_TYPE_LEVEL1");
                 }
                 if (DataSet.Tables.IndexOf("VNHR_BC_REPORT_TYPE_LEVEL2") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableToDataSet(DataSet, "VNHR_BC_REPORT_TYPE_LEVEL2");
+                    GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "VNHR_BC_REPORT_TYPE_LEVEL2");
                 }
             }
         } 

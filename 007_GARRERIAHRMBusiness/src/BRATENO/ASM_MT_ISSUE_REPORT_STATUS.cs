@@ -87,11 +87,11 @@ namespace GARRERIA.HRMBusiness.BRATENO
                 // unique and the dataset may already hold it.
                 if (DataSet.Tables.IndexOf("ASM_MT_ISSUE_REPORT") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableToDataSet(DataSet, "ASM_MT_ISSUE_REPORT");
+                    GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "ASM_MT_ISSUE_REPORT");
                 }
                 if (DataSet.Tables.IndexOf("HRM_EMPLOYEE") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableToDataSet(DataSet, "HRM_EMPLOYEE");
+                    GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "HRM_EMPLOYEE");
                 }
             }
         }

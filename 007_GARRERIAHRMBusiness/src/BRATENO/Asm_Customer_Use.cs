@@ -120,40 +120,40 @@ namespace GARRERIA.HRMBusiness.BRATENO
             // Rebuilt from scratch on every call, so calling this again does not stack up
             // duplicate lists.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CUSTOMER_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADDRESS_REGISTED", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADDRESS_CONTACT", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LATITUDE", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LONGITUDE", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNS_STATUS", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CUSTOMER_STATUS", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CUSTOMER_USER", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LAST_CONTRACT_ASSETS", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BIRTHDAY", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CUSTOMER_CALL_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LAST_FIX_MAINTEN_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LAST_FIX_MAINTEN_USER", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LAST_FIX_MAINTEN_JOB", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LAST_FIX_TOBACCO_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LAST_FIX_TOBACCO_USER", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LAST_FIX_TOBACCO_JOB", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CUSTOMER_CARE_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CUSTOMER_CARE_USER", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CUSTOMER_CARE_JOB", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOTE_CUSTOMER", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOTE_TOBACCO_AREA", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOTE_TOBACCO", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOTE_MAINTENANCE_CONTRACT", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ASSETS_ID", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ASSETS_PHASE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ASSETS_STATUS", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ASSETS_USER", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOTE_PHYSICAL_ASSETS", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOTE_SOFTWARE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOTE_SALE_CONDITION", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ASSIGN_ITEM_REVENUE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ASSIGN_CUSTOMER_USER", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CUSTOMER_STATUS", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CUSTOMER_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADDRESS_REGISTED", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADDRESS_CONTACT", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LATITUDE", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LONGITUDE", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNS_STATUS", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CUSTOMER_STATUS", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CUSTOMER_USER", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_CONTRACT_ASSETS", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BIRTHDAY", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CUSTOMER_CALL_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_FIX_MAINTEN_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_FIX_MAINTEN_USER", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_FIX_MAINTEN_JOB", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_FIX_TOBACCO_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_FIX_TOBACCO_USER", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_FIX_TOBACCO_JOB", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CUSTOMER_CARE_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CUSTOMER_CARE_USER", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CUSTOMER_CARE_JOB", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE_CUSTOMER", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE_TOBACCO_AREA", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE_TOBACCO", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE_MAINTENANCE_CONTRACT", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSETS_ID", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSETS_PHASE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSETS_STATUS", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSETS_USER", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE_PHYSICAL_ASSETS", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE_SOFTWARE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE_SALE_CONDITION", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSIGN_ITEM_REVENUE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSIGN_CUSTOMER_USER", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CUSTOMER_STATUS", DbType.String, true));
             // These audit and approval columns are kept out of the field list above.
             ExcludedFieldList = "ID,CREATE_BY,CREATE_DATE,MODIFY_BY,MODIFY_DATE,APPROVAL_STATUS,APPROVAL_BY,APPROVAL_DATE,APPROVAL_INFO,HISTORY_APPROVAL,STORE_ID";
         }
@@ -164,13 +164,13 @@ namespace GARRERIA.HRMBusiness.BRATENO
             if (!NoDanhmuc)
             {
                 if (DataSet.Tables.IndexOf("DM_LOOKUP_1") < 0)
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_LOOKUP_1", "FIELD_LIST", "CONDITION_A");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_LOOKUP_1", "FIELD_LIST", "CONDITION_A");
                 if (DataSet.Tables.IndexOf("DM_LOOKUP_2") < 0)
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_LOOKUP_2", "FIELD_LIST", "CONDITION_A");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_LOOKUP_2", "FIELD_LIST", "CONDITION_A");
                 if (DataSet.Tables.IndexOf("DM_LOOKUP_3") < 0)
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_LOOKUP_3", "FIELD_LIST", "CONDITION_B");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_LOOKUP_3", "FIELD_LIST", "CONDITION_B");
                 if (DataSet.Tables.IndexOf("DM_LOOKUP_4") < 0)
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_LOOKUP_4", "FIELD_LIST", "CONDITION_B");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_LOOKUP_4", "FIELD_LIST", "CONDITION_B");
             }
         }
         string strSql()
@@ -281,10 +281,10 @@ namespace GARRERIA.HRMBusiness.BRATENO
         /// </summary>
         public DataRow LoadDataLocation(DataRow nr, DataRow row)
         {
-            string Key = ((object)GARRERIAMain.SystemVars.GetObjectValue("GGAPAPIKEY")).ToString();
+            string Key = ((object)GARRERIAMain.SystemVars.GetSystemVar("GGAPAPIKEY")).ToString();
             string Address = row["ADDRESS_CONTACT"].ToString();
-            string URI = ((object)GARRERIAMain.SystemVars.GetObjectValue("GGAPAPI")).ToString();
-            string GeocodeKey = ((object)GARRERIAMain.SystemVars.GetObjectValue("GGAPGEOCODEKEY")).ToString();
+            string URI = ((object)GARRERIAMain.SystemVars.GetSystemVar("GGAPAPI")).ToString();
+            string GeocodeKey = ((object)GARRERIAMain.SystemVars.GetSystemVar("GGAPGEOCODEKEY")).ToString();
             // The format arguments are out of order: {1} is the API path, {0} the escaped address
             // and {2} the key. EscapeDataString turns "12 Main St" into "12%20Main%20St", so
             // spaces and symbols cannot break the query string.

@@ -39,13 +39,13 @@ namespace GARRERIA.HRMBusiness.BRATENO
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "id", DbType.Int32, Convert.ToInt32("1") != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "assets_id", DbType.Int32, Convert.ToInt32("1") != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "brand_id", DbType.Int32, Convert.ToInt32("1") != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "type_id", DbType.Int32, Convert.ToInt32("1") != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "status", DbType.Int32, Convert.ToInt32("1") != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id", DbType.Int32, Convert.ToInt32("1") != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "assets_id", DbType.Int32, Convert.ToInt32("1") != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "brand_id", DbType.Int32, Convert.ToInt32("1") != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "type_id", DbType.Int32, Convert.ToInt32("1") != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "status", DbType.Int32, Convert.ToInt32("1") != 0));
             // serial is registered as Int32, so values must be numeric.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "serial", DbType.Int32, Convert.ToInt32("1") != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "serial", DbType.Int32, Convert.ToInt32("1") != 0));
         }
         public override void LoadOtherDm()
         {
@@ -55,7 +55,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
                 // add a second copy of the table.
                 if (DataSet.Tables.IndexOf("S_IOT_Asset_Brand") < Convert.ToInt32("0"))
                 {
-                    DataTable mdt = GARRERIAMain.TableManager.AddTable(DataSet, "S_IOT_Asset_Brand", "IOT_Asset_BrandListing", "Asm_IOT_Asset_Device");
+                    DataTable mdt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "S_IOT_Asset_Brand", "IOT_Asset_BrandListing", "Asm_IOT_Asset_Device");
                 }
             }
         }

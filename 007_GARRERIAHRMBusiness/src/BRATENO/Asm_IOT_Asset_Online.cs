@@ -63,43 +63,43 @@ namespace GARRERIA.HRMBusiness.BRATENO
 		{
 			FieldCollection = new List<FieldInfo>();
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Assets_Id", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Department_id", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Department_name", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Customer_id", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Customer_name", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Mcu_id", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Model_name", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Serial_number", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Activation_date", DbType.DateTime, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Working_pressure", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Compressor_pressure", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Motor_temperature", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Oiltank_glevel", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Full_hours", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Load_hours", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Filter_glevel", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Oilseparator_glevel", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Limit_oiltank_glevel", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Limit_filter_glevel", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Limit_oilseparator_glevel", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Gps_longitude", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Gps_latitude", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Track_time", DbType.DateTime, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Create_datetime_location", DbType.DateTime, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Min_interval_data", DbType.Int32, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Max_interval_data", DbType.Int32, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Is_use_power", DbType.Int32, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Location", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Working_status", DbType.Int32, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Working_time_loaded", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Working_time_idled", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Working_time_shutdown", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Working_time_error", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Total_energy_usage", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Maintenance_reminder", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Error_code", DbType.String, Is_Edit_ID));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldData(TableName, "Status", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Assets_Id", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Department_id", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Department_name", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Customer_id", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Customer_name", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Mcu_id", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Model_name", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Serial_number", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Activation_date", DbType.DateTime, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Working_pressure", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Compressor_pressure", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Motor_temperature", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Oiltank_glevel", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Full_hours", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Load_hours", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Filter_glevel", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Oilseparator_glevel", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Limit_oiltank_glevel", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Limit_filter_glevel", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Limit_oilseparator_glevel", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Gps_longitude", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Gps_latitude", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Track_time", DbType.DateTime, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_datetime_location", DbType.DateTime, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Min_interval_data", DbType.Int32, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Max_interval_data", DbType.Int32, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_use_power", DbType.Int32, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Location", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Working_status", DbType.Int32, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Working_time_loaded", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Working_time_idled", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Working_time_shutdown", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Working_time_error", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total_energy_usage", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Maintenance_reminder", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Error_code", DbType.String, Is_Edit_ID));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, Is_Edit_ID));
 
 			// Assets_Id is listed as excluded from the generic field handling.
 			ExcludedFieldList = "Assets_Id";
@@ -112,12 +112,12 @@ namespace GARRERIA.HRMBusiness.BRATENO
 		public override void LoadOtherDm()
 		{
 			if(DataSet.Tables.IndexOf("Ams_Customer")<0) 
-				GARRERIAMain.TableManager.AddRelateTable(DataSet,"Ams_Customer","Customer_id","Customer_id");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Ams_Customer","Customer_id","Customer_id");
 			if(DataSet.Tables.IndexOf("Ams_Assets")<0) 
-				GARRERIAMain.TableManager.AddRelateTable(DataSet,"Ams_Assets","Assets_Id","Assets_Id");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Ams_Assets","Assets_Id","Assets_Id");
 			// Ams_Order is linked on Assets_id. Ams_Assets is linked on Assets_Id.
 			if(DataSet.Tables.IndexOf("Ams_Order")<0) 
-				GARRERIAMain.TableManager.AddRelateTable(DataSet,"Ams_Order","Assets_id","Assets_id");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Ams_Order","Assets_id","Assets_id");
 		}
 
         private string LoadSql()
@@ -252,8 +252,8 @@ namespace GARRERIA.HRMBusiness.BRATENO
         public DataRow LoadDataLocation(DataRow nr, DataRow row)
         {
             var address = row["Location"].ToString();
-            string ApiUrl = GARRERIAMain.SystemVars.GetVar("Map_Api").ToString();
-            string key = GARRERIAMain.SystemVars.GetVar("Map_Api_Key").ToString();
+            string ApiUrl = GARRERIAMain.SystemVars.GetSystemVar("Map_Api").ToString();
+            string key = GARRERIAMain.SystemVars.GetSystemVar("Map_Api_Key").ToString();
             // The address is percent-encoded so spaces, commas and ampersands cannot break the
             // query string. For example, "12 Main St" becomes "12%20Main%20St". The key is
             // appended unencoded, exactly as stored in Map_Api_Key.

@@ -166,37 +166,37 @@ namespace GARRERIA.HRMBusiness.BRATENO
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "assets_id", DbType.String, "1" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "device_id", DbType.String, "1" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "emp_id", DbType.String, "1" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "install_date", DbType.String, "1" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "status_id", DbType.String, "1" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "waranty_start", DbType.String, "1" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "waranty_end", DbType.String, "1" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "ngay_bao_bao_duong_tiep", DbType.String, "1" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "thoi_han_bao_hanh", DbType.String, "1" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "thoi_han_su_dung", DbType.String, "1" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "nha_san_xuat", DbType.String, "1" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "assets_id", DbType.String, "1" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "device_id", DbType.String, "1" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "emp_id", DbType.String, "1" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "install_date", DbType.String, "1" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "status_id", DbType.String, "1" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "waranty_start", DbType.String, "1" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "waranty_end", DbType.String, "1" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ngay_bao_bao_duong_tiep", DbType.String, "1" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "thoi_han_bao_hanh", DbType.String, "1" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "thoi_han_su_dung", DbType.String, "1" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "nha_san_xuat", DbType.String, "1" == "1"));
             // The flag is false for nam_san_xuat, the work_flow_* fields and the audit fields, and
             // true for all the others.
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "nam_san_xuat", DbType.String, "0" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "loaichung_loi_id", DbType.String, "1" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "loaiphu_loi_id", DbType.String, "1" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "dvknang_sua_chua_id", DbType.String, "1" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "ngay_xu_ly", DbType.String, "1" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "ly_do_chi_tiet", DbType.String, "1" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "ket_qua_xu_ly", DbType.String, "1" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "ngay_tra_ket_qua", DbType.String, "1" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "ghi_chu", DbType.String, "1" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "work_flow_id", DbType.String, "0" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "work_flow_step_id", DbType.String, "0" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "work_flow_status", DbType.String, "0" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "creator", DbType.String, "0" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "create_datetime", DbType.String, "0" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "modifier", DbType.String, "0" == "1"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "modify_datetime", DbType.String, "0" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "nam_san_xuat", DbType.String, "0" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "loaichung_loi_id", DbType.String, "1" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "loaiphu_loi_id", DbType.String, "1" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "dvknang_sua_chua_id", DbType.String, "1" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ngay_xu_ly", DbType.String, "1" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ly_do_chi_tiet", DbType.String, "1" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ket_qua_xu_ly", DbType.String, "1" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ngay_tra_ket_qua", DbType.String, "1" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ghi_chu", DbType.String, "1" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "work_flow_id", DbType.String, "0" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "work_flow_step_id", DbType.String, "0" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "work_flow_status", DbType.String, "0" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "creator", DbType.String, "0" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "create_datetime", DbType.String, "0" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "modifier", DbType.String, "0" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "modify_datetime", DbType.String, "0" == "1"));
             // type is the only field declared as Int32; every other field is a String.
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "type", DbType.Int32, "1" == "1"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "type", DbType.Int32, "1" == "1"));
         }
     }
 }

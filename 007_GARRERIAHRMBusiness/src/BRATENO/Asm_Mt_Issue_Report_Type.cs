@@ -53,12 +53,12 @@ namespace GARRERIA.HRMBusiness.BRATENO
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfoFromColumn(TableName, "Report_Type_Id", DbType.String, ("Y").ToUpper().Trim()=="Y"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfoFromColumn(TableName, "Issue_Type_Parent_Id", DbType.String, ("Y").ToUpper().Trim() == "Y"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfoFromColumn(TableName, "Report_Type_Code", DbType.String, ("Y").ToUpper().Trim() == "Y"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfoFromColumn(TableName, "Report_Type_Name", DbType.String, ("Y").ToUpper().Trim() == "Y"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfoFromColumn(TableName, "Unit_Type_Id", DbType.String, ("Y").ToUpper().Trim() == "Y"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfoFromColumn(TableName, "Note", DbType.String, ("Y").ToUpper().Trim() == "Y"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Report_Type_Id", DbType.String, ("Y").ToUpper().Trim()=="Y"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Issue_Type_Parent_Id", DbType.String, ("Y").ToUpper().Trim() == "Y"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Report_Type_Code", DbType.String, ("Y").ToUpper().Trim() == "Y"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Report_Type_Name", DbType.String, ("Y").ToUpper().Trim() == "Y"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Unit_Type_Id", DbType.String, ("Y").ToUpper().Trim() == "Y"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, ("Y").ToUpper().Trim() == "Y"));
         }
 
         public override void LoadOtherDm()
@@ -70,11 +70,11 @@ namespace GARRERIA.HRMBusiness.BRATENO
                 // never add a second table with the same name.
                 if (DataSet.Tables.IndexOf("Asm_Mt_Issue_Type") < 0)
                 {
-                    DataTable dataTable_Asm_Mt_Issue_Type = GARRERIAMain.TableManager.CreateTable(DataSet, "Asm_Mt_Issue_Type", "S", "Issue_Type_Id,Issue_Type_Code,Issue_Type_Name");
+                    DataTable dataTable_Asm_Mt_Issue_Type = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Asm_Mt_Issue_Type", "S", "Issue_Type_Id,Issue_Type_Code,Issue_Type_Name");
                 }
                 if (DataSet.Tables.IndexOf("Cat_Unit_Type") < 0)
                 {
-                    DataTable dataTable_Cat_Unit_Type = GARRERIAMain.TableManager.CreateTable(DataSet, "Cat_Unit_Type", "S", "Unit_Type_Id,Unit_Type_Code,Unit_Type_Name");
+                    DataTable dataTable_Cat_Unit_Type = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Cat_Unit_Type", "S", "Unit_Type_Id,Unit_Type_Code,Unit_Type_Name");
                 }
             }
         }

@@ -54,19 +54,19 @@ namespace GARRERIA.HRMBusiness.BRATENO
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfoFromColumn(TableName, "Bio_START_DATE", DbType.DateTime, ("Y").ToUpper().Trim()=="Y"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfoFromColumn(TableName, "Bio_END_DATE", DbType.DateTime, ("Y").ToUpper().Trim() == "Y"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfoFromColumn(TableName, "Bio_Type_Id", DbType.String, ("Y").ToUpper().Trim() == "Y"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfoFromColumn(TableName, "Type_Detail", DbType.String, ("Y").ToUpper().Trim() == "Y"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Bio_START_DATE", DbType.DateTime, ("Y").ToUpper().Trim()=="Y"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Bio_END_DATE", DbType.DateTime, ("Y").ToUpper().Trim() == "Y"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Bio_Type_Id", DbType.String, ("Y").ToUpper().Trim() == "Y"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type_Detail", DbType.String, ("Y").ToUpper().Trim() == "Y"));
             // Prices are stored as Int32, so fractional amounts are not kept.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfoFromColumn(TableName, "Import_Price", DbType.Int32, ("Y").ToUpper().Trim() == "Y"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfoFromColumn(TableName, "Sale_Price", DbType.Int32, ("Y").ToUpper().Trim() == "Y"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfoFromColumn(TableName, "Status", DbType.String, ("Y").ToUpper().Trim() == "Y"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfoFromColumn(TableName, "Note", DbType.String, ("Y").ToUpper().Trim() == "Y"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfoFromColumn(TableName, "Created_Date", DbType.DateTime, ("Y").ToUpper().Trim() == "Y"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfoFromColumn(TableName, "Created_By", DbType.String, ("Y").ToUpper().Trim() == "Y"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfoFromColumn(TableName, "Modified_By", DbType.String, ("Y").ToUpper().Trim() == "Y"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfoFromColumn(TableName, "Modified_Date", DbType.DateTime, ("Y").ToUpper().Trim() == "Y"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Import_Price", DbType.Int32, ("Y").ToUpper().Trim() == "Y"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sale_Price", DbType.Int32, ("Y").ToUpper().Trim() == "Y"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, ("Y").ToUpper().Trim() == "Y"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, ("Y").ToUpper().Trim() == "Y"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_Date", DbType.DateTime, ("Y").ToUpper().Trim() == "Y"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_By", DbType.String, ("Y").ToUpper().Trim() == "Y"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_By", DbType.String, ("Y").ToUpper().Trim() == "Y"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_Date", DbType.DateTime, ("Y").ToUpper().Trim() == "Y"));
         }
 
         public override void LoadOtherDm()
@@ -78,7 +78,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
                 // second table with the same name.
                 if (DataSet.Tables.IndexOf("Bio_Biomass_Type") < 0)
                 {
-                    DataTable dataTable_Bio_Biomass_Type = GARRERIAMain.TableManager.CreateTable(DataSet, "Bio_Biomass_Type", "S", "Bio_Type_Id,Bio_Type_Code,Type_Name");
+                    DataTable dataTable_Bio_Biomass_Type = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Bio_Biomass_Type", "S", "Bio_Type_Id,Bio_Type_Code,Type_Name");
                 }
             }
         }

@@ -54,12 +54,12 @@ namespace GARRERIA.HRMBusiness.BRATENO
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldDef(TableName, "Provider_Id", DbType.Int64, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldDef(TableName, "Provider_Code", DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldDef(TableName, "Provider_Name", DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldDef(TableName, "List_Order", DbType.Int32, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldDef(TableName, "Is_Actived", DbType.Boolean, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldDef(TableName, "Description", DbType.String, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Provider_Id", DbType.Int64, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Provider_Code", DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Provider_Name", DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "List_Order", DbType.Int32, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Actived", DbType.Boolean, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, 1 == 1));
         }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
                 // created twice.
                 if (DataSet.Tables.IndexOf("Bio_Dm_Biomass_Type") < 0)
                 {
-                    var dt = GARRERIAMain.TableManager.TableInstance(DataSet, "Bio_Dm_Biomass_Type", "Bio_Dm_Provider", "Bio_Dm_Provider");
+                    var dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Bio_Dm_Biomass_Type", "Bio_Dm_Provider", "Bio_Dm_Provider");
                 }
             }
         }

@@ -50,14 +50,14 @@ namespace GARRERIA.HRMBusiness.BRATENO
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldDef(TableName, "Type_Code", DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldDef(TableName, "Type_Name", DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldDef(TableName, "List_Order", DbType.Int32, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldDef(TableName, "Description", DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type_Code", DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type_Name", DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "List_Order", DbType.Int32, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, 1 == 0));
             // Here Biomass_Type_Id and Is_Actived pass true as the last flag, while the other four
             // fields pass false.
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldDef(TableName, "Biomass_Type_Id", DbType.Int64, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldDef(TableName, "Is_Actived", DbType.Boolean, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Biomass_Type_Id", DbType.Int64, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Actived", DbType.Boolean, 1 == 1));
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
             {
                 if (DataSet.Tables.IndexOf("Bio_Estimate_Type") < 0)
                 {
-                    var dt = GARRERIAMain.TableManager.TableInstance(DataSet, "Bio_Estimate_Type", "Bio_Estimate_Type", "Bio_Estimate_Type");
+                    var dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Bio_Estimate_Type", "Bio_Estimate_Type", "Bio_Estimate_Type");
                 }
             }
         }

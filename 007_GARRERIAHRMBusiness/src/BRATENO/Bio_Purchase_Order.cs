@@ -93,7 +93,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
 				// not add a second table with the same name.
 				if (DataSet.Tables.IndexOf("Bio_Item") < 0)
 				{
-					System.Data.DataTable dtBio_Item = GARRERIAMain.TableManager.GetDataTableAutoAddToDataSet(DataSet, "Bio_Item", "ItemName", "Bio_Item_ID");
+					System.Data.DataTable dtBio_Item = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Bio_Item", "ItemName", "Bio_Item_ID");
 				}
 				if (DataSet.Tables.IndexOf("Bio_Material") < 0)
 				{
@@ -104,7 +104,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
 
 				if (DataSet.Tables.IndexOf("Hr_Site") < 0)
 				{
-					System.Data.DataTable dtHr_Site = GARRERIAMain.TableManager.GetDataTableAutoAddToDataSet(DataSet, "Hr_Site", "ItemName", "Bio_Item_ID");
+					System.Data.DataTable dtHr_Site = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Site", "ItemName", "Bio_Item_ID");
 				}
 			}
 		}

@@ -46,11 +46,11 @@ namespace GARRERIA.HRMBusiness.BRATENO
 		{
 			FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 			// Customer_Status is the only field created with the true flag.
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCreate(TableName, "Customer_Status", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCreate(TableName, "Customer_Status_Name", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCreate(TableName, "Note", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCreate(TableName, "Is_Active", DbType.Boolean, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCreate(TableName, "Created_By", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Customer_Status", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Customer_Status_Name", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Active", DbType.Boolean, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_By", DbType.String, false));
 		}
 
 		public override  void LoadOtherDm()
@@ -60,11 +60,11 @@ namespace GARRERIA.HRMBusiness.BRATENO
 			{
 				if (DataSet.Tables.IndexOf("Sys_Dm_User") < 1)
 				{
-					DataTable tbl1 = GARRERIAMain.TableManager.GetTableCreate(DataSet, "Sys_Dm_User", "UserID", "Full_name");
+					DataTable tbl1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sys_Dm_User", "UserID", "Full_name");
 				}
 				if (DataSet.Tables.IndexOf("Crm_Dm_Customer_Group") < 2)
 				{
-					DataTable tbl1 = GARRERIAMain.TableManager.GetTableCreate(DataSet, "Crm_Dm_Customer_Group", "UserID", "Full_name");
+					DataTable tbl1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Crm_Dm_Customer_Group", "UserID", "Full_name");
 				}
 			}
 		}

@@ -114,8 +114,8 @@ namespace GARRERIA.HRMBusiness.BRATENO
         {
             if (!NoDanhmuc)
             {
-                if (DataSet.Tables.IndexOf("Crm_Dm_CustomerTypePartner") < 0) { GARRERIAMain.TableManager.LoadTable(DataSet, "Crm_Dm_CustomerTypePartner"); }
-                if (DataSet.Tables.IndexOf("Crm_Dm_CustomerProfesstional") < 0) { GARRERIAMain.TableManager.LoadTable(DataSet, "Crm_Dm_CustomerProfesstional"); }
+                if (DataSet.Tables.IndexOf("Crm_Dm_CustomerTypePartner") < 0) { GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "Crm_Dm_CustomerTypePartner"); }
+                if (DataSet.Tables.IndexOf("Crm_Dm_CustomerProfesstional") < 0) { GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "Crm_Dm_CustomerProfesstional"); }
             }
         }
 

@@ -68,17 +68,17 @@ namespace GARRERIA.HRMBusiness.Building {
 		}
 		public override void LoadFields() {
 			FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "pr_key", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ref_key", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "name", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "address", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "fax", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "tel", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "email", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "remark", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "website", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "oth_number", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "swift", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_key", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ref_key", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "name", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "address", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fax", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "tel", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "email", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "remark", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "website", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "oth_number", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "swift", DbType.String, false));
 		}
 
 		/// <summary>
@@ -113,12 +113,12 @@ namespace GARRERIA.HRMBusiness.Building {
 			// Builds the group lookup table only if the DataSet lacks it, so repeated calls do not
 			// add it twice.
 			if(DataSet.Tables.IndexOf("um_group_dm")<0) {
-				DataTable dt0 = GARRERIAMain.TableManager.CreateTable(DataSet, "um_group_dm", "group");
+				DataTable dt0 = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "um_group_dm", "group");
 			}
 		}
 		public override void RefreshDm() {
 			// Unlike LoadOtherDm, this always rebuilds the group lookup table.
-			DataTable dt0 = GARRERIAMain.TableManager.CreateTable(DataSet, "um_group_dm", "group");
+			DataTable dt0 = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "um_group_dm", "group");
 		}
 		/// <summary>
 		/// A new row takes the current pr_key as its ref_key, linking it to that building; with a

@@ -52,19 +52,19 @@ namespace GARRERIA.HRMBusiness.Building
         {
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "fr_key", DbType.Guid, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "real_no", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "building_id", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "building_name", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "act_time", DbType.Decimal));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "act_time_vc", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "adddate", DbType.DateTime));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "adduser", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "upddate", DbType.DateTime));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "upduser", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "rec_hide", DbType.Boolean));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "tstmp", DbType.Binary));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "note", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fr_key", DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "real_no", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "building_id", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "building_name", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "act_time", DbType.Decimal));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "act_time_vc", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "adddate", DbType.DateTime));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "adduser", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "upddate", DbType.DateTime));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "upduser", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rec_hide", DbType.Boolean));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "tstmp", DbType.Binary));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "note", DbType.String));
 
             // tstmp is declared as a field but listed as excluded, so it stays out of the set of
             // fields the base class writes.

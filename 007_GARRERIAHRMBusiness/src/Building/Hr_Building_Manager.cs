@@ -400,23 +400,23 @@ namespace GARRERIA.HRMBusiness.Building
 					// Each list is loaded only once per data set; RefreshDm loads them again on
 					// purpose.
 					if(base.DataSet.Tables.IndexOf(Hr_Building_Table.HR_BUILDING_TRAN) < 0)
-                        base.GARRERIAMain.TableManager.GetTableData(base.DataSet, Hr_Building_Table.HR_BUILDING_TRAN, Hr_Building_Table.TRANTYPE_ID, Hr_Building_Table.TRANTYPE_NAME);
+                        base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Hr_Building_Table.HR_BUILDING_TRAN, Hr_Building_Table.TRANTYPE_ID, Hr_Building_Table.TRANTYPE_NAME);
 					break;
                 case Dm_Table.ITEM:
                     if (base.DataSet.Tables.IndexOf(Dm_Table.ITEM) < 0)
-                        base.GARRERIAMain.TableManager.GetTableData(base.DataSet, Dm_Table.ITEM, Dm_Table.ITEM_ID, Dm_Table.OBSOLETE);
+                        base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Dm_Table.ITEM, Dm_Table.ITEM_ID, Dm_Table.OBSOLETE);
                     break;
                 case Dm_Table.EMPLOYEE:
                     if (base.DataSet.Tables.IndexOf(Dm_Table.EMPLOYEE) < 0)
-                        base.GARRERIAMain.TableManager.GetTableData(base.DataSet, Dm_Table.EMPLOYEE, Dm_Table.EMPLOYEE_ID, Dm_Table.EMPLOYEE_NAME);
+                        base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Dm_Table.EMPLOYEE, Dm_Table.EMPLOYEE_ID, Dm_Table.EMPLOYEE_NAME);
                     break;
                 case Hr_Building_Table.HR_BUILDING_TYPE:
                     if (base.DataSet.Tables.IndexOf(Hr_Building_Table.HR_BUILDING_TYPE) < 0)
-                        base.GARRERIAMain.TableManager.GetTableData(base.DataSet, Hr_Building_Table.HR_BUILDING_TYPE, Hr_Building_Table.BUILDING_TYPE_ID, Hr_Building_Table.BUILDING_TYPE_NAME);
+                        base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Hr_Building_Table.HR_BUILDING_TYPE, Hr_Building_Table.BUILDING_TYPE_ID, Hr_Building_Table.BUILDING_TYPE_NAME);
                     break;
                 case Hr_Building_Table.HR_EQUIPMENT:
                     if (base.DataSet.Tables.IndexOf(Hr_Building_Table.HR_EQUIPMENT) < 0)
-                        base.GARRERIAMain.TableManager.GetTableData(base.DataSet, Hr_Building_Table.HR_EQUIPMENT, Hr_Building_Table.EQUIPMENT_ID, Hr_Building_Table.EQUIPMENT_NAME);
+                        base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Hr_Building_Table.HR_EQUIPMENT, Hr_Building_Table.EQUIPMENT_ID, Hr_Building_Table.EQUIPMENT_NAME);
                     break;
                 case Dm_Table.SECUSER:
 					if(base.DataSet.Tables.IndexOf(Dm_Table.SECUSER) < 0)
@@ -425,43 +425,43 @@ namespace GARRERIA.HRMBusiness.Building
                         // in the template setting are loaded.
                         if (base.GetConfigValue(ConfigVariables.TRAN_TEMPLATE).ToString() == string.Empty)
                         {
-                            base.GARRERIAMain.TableManager.GetTableData(base.DataSet, Dm_Table.SECUSER, Dm_Table.USER_ID, Dm_Table.COMP_NAME);
+                            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Dm_Table.SECUSER, Dm_Table.USER_ID, Dm_Table.COMP_NAME);
                         }
                         else
                         {
-                            base.GARRERIAMain.TableManager.GetTableData(base.DataSet, Dm_Table.SECUSER, Dm_Table.USER_ID,
+                            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Dm_Table.SECUSER, Dm_Table.USER_ID,
                                 Dm_Table.USER_ID + " IN " + Functions.PopulateString(base.GetConfigValue(ConfigVariables.TRAN_TEMPLATE).ToString()));
                         }
                     }
                     break;
                 case Dm_Table.ORGANIZATION_TYPE:
                     if (base.DataSet.Tables.IndexOf(Dm_Table.ORGANIZATION_TYPE) < 0)
-                        base.GARRERIAMain.TableManager.GetTableData(base.DataSet, Dm_Table.ORGANIZATION_TYPE, Dm_Table.ORGANIZATION_TYPE_ID, Dm_Table.ORGANIZATION_TYPE_NAME);
+                        base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Dm_Table.ORGANIZATION_TYPE, Dm_Table.ORGANIZATION_TYPE_ID, Dm_Table.ORGANIZATION_TYPE_NAME);
                     break;
 				case Dm_Table.ORGANIZATION:
 					if(base.DataSet.Tables.IndexOf(Dm_Table.ORGANIZATION) < 0)
-                        base.GARRERIAMain.TableManager.GetTableData(base.DataSet, Dm_Table.ORGANIZATION, Dm_Organization.ORGANIZATION_ID, Dm_Organization.ORG_NAME);
+                        base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Dm_Table.ORGANIZATION, Dm_Organization.ORGANIZATION_ID, Dm_Organization.ORG_NAME);
 					break;
 			}
 		}
 
 		public override void RefreshDm()
 		{
-            DataTable dt = base.GARRERIAMain.TableManager.GetTableData(base.DataSet, Dm_Table.ITEM, Dm_Table.ITEM_ID, Dm_Table.OBSOLETE);
-			dt = base.GARRERIAMain.TableManager.GetTableData(base.DataSet, Dm_Table.EMPLOYEE, Dm_Table.EMPLOYEE_ID, Dm_Table.EMPLOYEE_NAME);
+            DataTable dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Dm_Table.ITEM, Dm_Table.ITEM_ID, Dm_Table.OBSOLETE);
+			dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Dm_Table.EMPLOYEE, Dm_Table.EMPLOYEE_ID, Dm_Table.EMPLOYEE_NAME);
 
             if (base.GetConfigValue(ConfigVariables.TRAN_TEMPLATE).ToString() == string.Empty)
             {
-                dt = base.GARRERIAMain.TableManager.GetTableData(base.DataSet, Dm_Table.SECUSER, Dm_Table.USER_ID, Dm_Table.COMP_NAME);
+                dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Dm_Table.SECUSER, Dm_Table.USER_ID, Dm_Table.COMP_NAME);
             }
             else
             {
-                dt = base.GARRERIAMain.TableManager.GetTableData(base.DataSet, Dm_Table.SECUSER, Dm_Table.USER_ID,
+                dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Dm_Table.SECUSER, Dm_Table.USER_ID,
                     Dm_Table.USER_ID + " IN " + Functions.PopulateString(base.GetConfigValue(ConfigVariables.TRAN_TEMPLATE).ToString()));
             }
-            dt = base.GARRERIAMain.TableManager.GetTableData(base.DataSet, GARRERIA.Base.Business.Dm_Table.ORGANIZATION_TYPE, GARRERIA.Base.Business.Dm_Table.ORGANIZATION_TYPE_ID, GARRERIA.Base.Business.Dm_Table.ORGANIZATION_TYPE_NAME);
-            dt = base.GARRERIAMain.TableManager.GetTableData(base.DataSet, Dm_Table.ORGANIZATION, Dm_Organization.ORGANIZATION_ID, Dm_Organization.ORG_NAME);
-            dt = base.GARRERIAMain.TableManager.GetTableData(base.DataSet, Hr_Building_Table.HR_BUILDING_TRAN, Hr_Building_Table.TRANTYPE_ID, Hr_Building_Table.TRANTYPE_NAME);
+            dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, GARRERIA.Base.Business.Dm_Table.ORGANIZATION_TYPE, GARRERIA.Base.Business.Dm_Table.ORGANIZATION_TYPE_ID, GARRERIA.Base.Business.Dm_Table.ORGANIZATION_TYPE_NAME);
+            dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Dm_Table.ORGANIZATION, Dm_Organization.ORGANIZATION_ID, Dm_Organization.ORG_NAME);
+            dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Hr_Building_Table.HR_BUILDING_TRAN, Hr_Building_Table.TRANTYPE_ID, Hr_Building_Table.TRANTYPE_NAME);
 		}
 		#endregion
 
@@ -470,14 +470,14 @@ namespace GARRERIA.HRMBusiness.Building
 			DataTable dt;
 			if(base.GetConfigValue(ConfigVariables.TRAN_TEMPLATE).ToString() == string.Empty)
 			{
-				dt=base.GARRERIAMain.TableManager.GetTableData(base.DataSet, Dm_Table.SECUSER, Dm_Table.USER_ID, Dm_Table.COMP_NAME);
+				dt=base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Dm_Table.SECUSER, Dm_Table.USER_ID, Dm_Table.COMP_NAME);
 			}
 			else
 			{
-				dt=base.GARRERIAMain.TableManager.GetTableData(base.DataSet, Dm_Table.SECUSER, Dm_Table.USER_ID, 
+				dt=base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Dm_Table.SECUSER, Dm_Table.USER_ID, 
 					Dm_Table.USER_ID + " IN " + Functions.PopulateString(base.GetConfigValue(ConfigVariables.TRAN_TEMPLATE).ToString()));
 			}
-			dt=base.GARRERIAMain.TableManager.GetTableData(base.DataSet, Dm_Table.UNIT, Dm_Table.UNIT_NAME);
+			dt=base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, Dm_Table.UNIT, Dm_Table.UNIT_NAME);
 		}
 
         #region Remove empty row

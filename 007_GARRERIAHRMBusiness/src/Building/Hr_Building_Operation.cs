@@ -39,17 +39,17 @@ namespace GARRERIA.HRMBusiness.Building {
 
 		public override void LoadFields() {
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "FR_KEY", DbType.Guid, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "BUILDING_ID", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "BUILDING_NAME", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "REMARK", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "UPDATE_BY", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "UPDATE_DATE", DbType.DateTime, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "UPDATE_PROGRAM", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ROW_VERSION", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "START_DATE", DbType.DateTime, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "END_DATE", DbType.DateTime, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "SPR_BUSINESSUNIT", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BUILDING_ID", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BUILDING_NAME", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMARK", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATE_BY", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATE_DATE", DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATE_PROGRAM", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROW_VERSION", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "START_DATE", DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "END_DATE", DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SPR_BUSINESSUNIT", DbType.String, true));
 			// FR_KEY and SPR_BUSINESSUNIT are registered as fields but listed here as excluded.
 			ExcludedFieldList = "FR_KEY,SPR_BUSINESSUNIT";
 		}

@@ -30,9 +30,9 @@ namespace GARRERIA.HRMBusiness.Building
             // every call.
             return new List<ItemCombobox>()
             {
-                new ItemCombobox((ELECTRIC),ftsmain.ResourceManager.GetResource("HR_FIXED_ASSEST" + ELECTRIC,"Chi phí tiền điện")),
-                new ItemCombobox((GROUND),ftsmain.ResourceManager.GetResource("HR_FIXED_ASSEST" + GROUND,"Chi phí tiền mặt bằng")),
-                new ItemCombobox((OTHER_COSTS),ftsmain.ResourceManager.GetResource("HR_FIXED_ASSEST" + OTHER_COSTS,"Chi phí mắt bằng"))
+                new ItemCombobox((ELECTRIC),ftsmain.ResourceManager.GetLocalizedText("HR_FIXED_ASSEST" + ELECTRIC,"Chi phí tiền điện")),
+                new ItemCombobox((GROUND),ftsmain.ResourceManager.GetLocalizedText("HR_FIXED_ASSEST" + GROUND,"Chi phí tiền mặt bằng")),
+                new ItemCombobox((OTHER_COSTS),ftsmain.ResourceManager.GetLocalizedText("HR_FIXED_ASSEST" + OTHER_COSTS,"Chi phí mắt bằng"))
 
             };
         }

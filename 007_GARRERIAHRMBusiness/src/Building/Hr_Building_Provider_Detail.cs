@@ -96,19 +96,19 @@ namespace GARRERIA.HRMBusiness.Building
             // The collection is rebuilt on every call, so calling this twice does not
             // double-register fields.
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "pr_key", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "pr_name", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "pr_contact_name", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "pr_img", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "pr_email", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "pr_phone", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "pr_address", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "dt_cre", DbType.DateTime, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "id_cre", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "co_key", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "des", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "com_desc", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "chk_use", DbType.String, Convert.ToBoolean(1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_key", DbType.String, Convert.ToBoolean(1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_name", DbType.String, Convert.ToBoolean(1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_contact_name", DbType.String, Convert.ToBoolean(1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_img", DbType.String, Convert.ToBoolean(1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_email", DbType.String, Convert.ToBoolean(1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_phone", DbType.String, Convert.ToBoolean(1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_address", DbType.String, Convert.ToBoolean(1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "dt_cre", DbType.DateTime, Convert.ToBoolean(1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "id_cre", DbType.String, Convert.ToBoolean(1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "co_key", DbType.String, Convert.ToBoolean(1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "des", DbType.String, Convert.ToBoolean(1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "com_desc", DbType.String, Convert.ToBoolean(1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "chk_use", DbType.String, Convert.ToBoolean(1)));
         }
         public override void LoadData()
         {
@@ -148,13 +148,13 @@ where pr_key=" + this.GARRERIAMain.DataTypeConvert("pr_key");
             // duplicate it.
             if (!(this.DataSet.Tables.IndexOf("__structure") >= 0))
             {
-                System.Data.DataTable dtstru = GARRERIAMain.TableManager.AddTable(this.DataSet, "__structure", "tablename,itemorder,multilanguage", "fd_companyaddress1");
+                System.Data.DataTable dtstru = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "__structure", "tablename,itemorder,multilanguage", "fd_companyaddress1");
             }
         }
         public override void RefreshDm()
         {
 
-            System.Data.DataTable dtdm = GARRERIAMain.TableManager.AddTable(this.DataSet, "__structure", "tbl_save_col", "fd_companyaddress1");
+            System.Data.DataTable dtdm = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "__structure", "tbl_save_col", "fd_companyaddress1");
 
         }
 

@@ -568,27 +568,27 @@ namespace GARRERIA.HRMBusiness.Building
 			if (tname == TableName.Hr_Employees)
 			{
 				if (DataSet.Tables.IndexOf(TableName.Hr_Employees) < 0)
-					GARRERIAMain.TableManager.CreateTable(DataSet, TableName.Hr_Employees, TableName.Building_Pc_Types, FieldName.EMPLOYEE_ID);
+					GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.Hr_Employees, TableName.Building_Pc_Types, FieldName.EMPLOYEE_ID);
 			}
 			else if (tname == TableName.Pr_Tran_Types)
 			{
 				if (DataSet.Tables.IndexOf(TableName.Pr_Tran_Types) < 0)
-					GARRERIAMain.TableManager.CreateTable(DataSet, TableName.Pr_Tran_Types, TableName.Pr_Tran_Pays, ColumnName.ClassNameCode);
+					GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.Pr_Tran_Types, TableName.Pr_Tran_Pays, ColumnName.ClassNameCode);
 			}
 			else if (tname == TableName.Pr_Tran_Materials)
 			{
 				if (DataSet.Tables.IndexOf(TableName.Pr_Tran_Materials) < 0)
-					GARRERIAMain.TableManager.CreateTable(DataSet, TableName.Pr_Tran_Materials, TableName.Ko_Tran_Items_Util, ColumnName.ClassNameCode);
+					GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.Pr_Tran_Materials, TableName.Ko_Tran_Items_Util, ColumnName.ClassNameCode);
 			}
 			else if (tname == TableName.Hr_Poulations)
 			{
 				if (DataSet.Tables.IndexOf(TableName.Hr_Poulations) < 0)
-					GARRERIAMain.TableManager.CreateTable(DataSet, TableName.Hr_Poulations, TableName.Hr_Food_Materials, ColumnName.ClassNameCode);
+					GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.Hr_Poulations, TableName.Hr_Food_Materials, ColumnName.ClassNameCode);
 			}
 			else if (tname == TableName.Ko_Poulations)
 			{
 				if (DataSet.Tables.IndexOf(TableName.Ko_Poulations) < 0)
-					GARRERIAMain.TableManager.CreateTable(DataSet, TableName.Ko_Poulations, TableName.Building_Pc_Units, ColumnName.ClassNameCode);
+					GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.Ko_Poulations, TableName.Building_Pc_Units, ColumnName.ClassNameCode);
 			}
 			else if (tname == TableName.Hr_Customer_Kinds)
 			{
@@ -597,25 +597,25 @@ namespace GARRERIA.HRMBusiness.Building
 					// With an empty Provider_Type_Single config the provider list falls back to
 					// single-type providers. Otherwise it is limited to the configured type ids.
 					if (GetConfigValue(CP.Config.Provider_Type_Single_CODE).ToString() == string.Empty)
-						GARRERIAMain.TableManager.CreateTable(DataSet, TableName.Hr_Customer_Kinds, TableName.Providers, "Provider_Type_Single = 1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.Hr_Customer_Kinds, TableName.Providers, "Provider_Type_Single = 1");
 					else
-						GARRERIAMain.TableManager.CreateTable(DataSet, TableName.Hr_Customer_Kinds, TableName.Providers, "Provider_Type_Id IN " + Functions.PopulateString(GetConfigValue(CP.Config.Provider_Type_Single_CODE).ToString()));
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.Hr_Customer_Kinds, TableName.Providers, "Provider_Type_Id IN " + Functions.PopulateString(GetConfigValue(CP.Config.Provider_Type_Single_CODE).ToString()));
 				}
 			}
 			else if (tname == TableName.Hr_Datasources)
 			{
 				if (DataSet.Tables.IndexOf(TableName.Hr_Datasources) < 0)
-					GARRERIAMain.TableManager.CreateTable(DataSet, TableName.Hr_Datasources, TableName.Datasources, ColumnName.ClassNameCode);
+					GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.Hr_Datasources, TableName.Datasources, ColumnName.ClassNameCode);
 			}
 			else if (tname == TableName.Dm_Organization)
 			{
 				if (DataSet.Tables.IndexOf(TableName.Dm_Organization) < 0)
-					GARRERIAMain.TableManager.CreateTable(DataSet, TableName.Dm_Organization, TableName.Organizations, ColumnName.ClassNameCode);
+					GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.Dm_Organization, TableName.Organizations, ColumnName.ClassNameCode);
 			}
 			else if (tname == TableName.Pr_Poulations)
 			{
 				if (DataSet.Tables.IndexOf(TableName.Pr_Poulations) < 0)
-					GARRERIAMain.TableManager.CreateTable(DataSet, TableName.Pr_Poulations, ColumnName.ClassNameCode);
+					GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TableName.Pr_Poulations, ColumnName.ClassNameCode);
 			}
 		}
 
@@ -625,37 +625,37 @@ namespace GARRERIA.HRMBusiness.Building
 		/// </summary>
 		public override void RefreshDm()
 		{
-			DataTable dt = GARRERIAMain.TableManager.CreateTable(DataSet, "Pr_Poulations_Filter", TableName.Poulations, "Address = '" + Fr_key.ToString().Replace("'", "''") + "'");
-			DataTable dtEmp = GARRERIAMain.TableManager.CreateTable(DataSet, TableName.Hr_Employees, TableName.Building_Pc_Types, FieldName.EMPLOYEE_ID);
+			DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Poulations_Filter", TableName.Poulations, "Address = '" + Fr_key.ToString().Replace("'", "''") + "'");
+			DataTable dtEmp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.Hr_Employees, TableName.Building_Pc_Types, FieldName.EMPLOYEE_ID);
 
-			DataTable dtPoulation = GARRERIAMain.TableManager.CreateTable(DataSet, TableName.Hr_Poulations, TableName.Hr_Food_Materials, ColumnName.ClassNameCode);
+			DataTable dtPoulation = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.Hr_Poulations, TableName.Hr_Food_Materials, ColumnName.ClassNameCode);
 
 			if (GetConfigValue(CP.Config.Provider_Type_Single_CODE).ToString() == string.Empty)
 			{
-				DataTable dtProvider = GARRERIAMain.TableManager.CreateTable(DataSet, TableName.Hr_Customer_Kinds, TableName.Providers, "Provider_Type_Single = 1");
+				DataTable dtProvider = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.Hr_Customer_Kinds, TableName.Providers, "Provider_Type_Single = 1");
 			}
 			else
 			{
-				DataTable dtProvider = GARRERIAMain.TableManager.CreateTable(DataSet, TableName.Hr_Customer_Kinds, TableName.Providers, "Provider_Type_Id IN " + Functions.PopulateString(GetConfigValue(CP.Config.Provider_Type_Single_CODE).ToString()));
+				DataTable dtProvider = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.Hr_Customer_Kinds, TableName.Providers, "Provider_Type_Id IN " + Functions.PopulateString(GetConfigValue(CP.Config.Provider_Type_Single_CODE).ToString()));
 			}
 
-			DataTable dtDatasource = GARRERIAMain.TableManager.CreateTable(DataSet, TableName.Hr_Datasources, TableName.Datasources, ColumnName.ClassNameCode);
-			DataTable dtOrg = GARRERIAMain.TableManager.CreateTable(DataSet, TableName.Dm_Organization, TableName.Organizations, ColumnName.ClassNameCode);
-			DataTable dtTranType = GARRERIAMain.TableManager.CreateTable(DataSet, TableName.Pr_Tran_Types, TableName.Pr_Tran_Pays, ColumnName.ClassNameCode);
+			DataTable dtDatasource = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.Hr_Datasources, TableName.Datasources, ColumnName.ClassNameCode);
+			DataTable dtOrg = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.Dm_Organization, TableName.Organizations, ColumnName.ClassNameCode);
+			DataTable dtTranType = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.Pr_Tran_Types, TableName.Pr_Tran_Pays, ColumnName.ClassNameCode);
 		}
 
 		public void RefreshDmItem()
 		{
 			if (GetConfigValue(CP.Config.Provider_Type_Single_CODE).ToString() == string.Empty)
 			{
-				DataTable dtProvider = GARRERIAMain.TableManager.CreateTable(DataSet, TableName.Hr_Customer_Kinds, TableName.Providers, "Provider_Type_Single = 1");
+				DataTable dtProvider = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.Hr_Customer_Kinds, TableName.Providers, "Provider_Type_Single = 1");
 			}
 			else
 			{
-				DataTable dtProvider = GARRERIAMain.TableManager.CreateTable(DataSet, TableName.Hr_Customer_Kinds, TableName.Providers, "Provider_Type_Id IN " + Functions.PopulateString(GetConfigValue(CP.Config.Provider_Type_Single_CODE).ToString()));
+				DataTable dtProvider = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.Hr_Customer_Kinds, TableName.Providers, "Provider_Type_Id IN " + Functions.PopulateString(GetConfigValue(CP.Config.Provider_Type_Single_CODE).ToString()));
 			}
 
-			DataTable dtSeafood = GARRERIAMain.TableManager.CreateTable(DataSet, TableName.Hr_Food_Materials, ColumnName.ClassNameCode);
+			DataTable dtSeafood = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TableName.Hr_Food_Materials, ColumnName.ClassNameCode);
 		}
 
 		/// <summary>

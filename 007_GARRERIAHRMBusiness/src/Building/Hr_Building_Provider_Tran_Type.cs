@@ -31,10 +31,10 @@ namespace GARRERIA.HRMBusiness.Building
             // order is the order offered. NEW_PRO is not among the items.
             return new List<ItemCombobox>()
             {
-                new ItemCombobox((BID_PRO),ftsmain.MsgManager.GetMessage("Photu" + BID_PRO)),
-                new ItemCombobox((CONTRACT_PRO),ftsmain.MsgManager.GetMessage("Photu" + CONTRACT_PRO)),
-                new ItemCombobox((WIRING_PRO),ftsmain.MsgManager.GetMessage("Photu" + WIRING_PRO)),
-                new ItemCombobox((ACCEPT_PRO),ftsmain.MsgManager.GetMessage("Photu" + ACCEPT_PRO)),
+                new ItemCombobox((BID_PRO),ftsmain.MsgManager.Localize("Photu" + BID_PRO)),
+                new ItemCombobox((CONTRACT_PRO),ftsmain.MsgManager.Localize("Photu" + CONTRACT_PRO)),
+                new ItemCombobox((WIRING_PRO),ftsmain.MsgManager.Localize("Photu" + WIRING_PRO)),
+                new ItemCombobox((ACCEPT_PRO),ftsmain.MsgManager.Localize("Photu" + ACCEPT_PRO)),
 
             };
         }

@@ -31,10 +31,10 @@ namespace GARRERIA.HRMBusiness.Building
             // the order written here.
             return new List<ItemCombobox>()
             {
-                new ItemCombobox((CONTRACT),ftsmain.MsgManager.GetMessage("Photu" + CONTRACT)),
-                new ItemCombobox((DESIGN),ftsmain.MsgManager.GetMessage("Photu" + DESIGN)),
-                new ItemCombobox((CONSTRUCTION),ftsmain.MsgManager.GetMessage("Photu" + CONSTRUCTION)),
-                new ItemCombobox((WIRING),ftsmain.MsgManager.GetMessage("Photu" + WIRING)),
+                new ItemCombobox((CONTRACT),ftsmain.MsgManager.Localize("Photu" + CONTRACT)),
+                new ItemCombobox((DESIGN),ftsmain.MsgManager.Localize("Photu" + DESIGN)),
+                new ItemCombobox((CONSTRUCTION),ftsmain.MsgManager.Localize("Photu" + CONSTRUCTION)),
+                new ItemCombobox((WIRING),ftsmain.MsgManager.Localize("Photu" + WIRING)),
              
             };
         }

@@ -47,43 +47,43 @@ namespace GARRERIA.HRMBusiness.Building
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "Key", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "PIT", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "Company_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "Company_Address", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "EForm_Number", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "EForm_Date", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "Contract_Date", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "Apply_Date", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "Apply_Reason", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "Reject_Reason", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "Reason_Requirement", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "Note", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "Status", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "File_HardCopy_Status", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "File_HardCopy_Status_Note", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "Attachment_File", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "Attachment_Status", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "Attachment_List", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "Status_Reject_Extend", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "EForm_Evidence_Attach", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "EForm_Evidence_Status", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "EForm_Evidence_List", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "Contract_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "Note_Internal", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "Company_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "FPI_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "FPI_Department", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "FPI_Position", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "FPI_Phone", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "FPI_Email", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "Level", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "PIN_Full_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "PIN_Phone", DbType.String, true));
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "PIN_Email", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "Key", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "PIT", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "Company_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "Company_Address", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "EForm_Number", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "EForm_Date", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "Contract_Date", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "Apply_Date", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "Apply_Reason", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "Reject_Reason", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "Reason_Requirement", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "File_HardCopy_Status", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "File_HardCopy_Status_Note", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "Attachment_File", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "Attachment_Status", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "Attachment_List", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "Status_Reject_Extend", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "EForm_Evidence_Attach", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "EForm_Evidence_Status", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "EForm_Evidence_List", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "Contract_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "Note_Internal", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "Company_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "FPI_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "FPI_Department", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "FPI_Position", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "FPI_Phone", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "FPI_Email", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "Level", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "PIN_Full_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "PIN_Phone", DbType.String, true));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "PIN_Email", DbType.String, true));
             // Tran_Id is registered as not nullable and is also named in ExcludedFieldList below.
             // Its value comes from AddNew, not from the user.
-            FieldCollection.Add(GARRERIAMainBase.FieldManager.CreateField(TableName, "Tran_Id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMainBase.FieldManager.GetFieldInfo(TableName, "Tran_Id", DbType.String, false));
             // Only Tran_Id is excluded. Assigning this string replaces any earlier list.
             ExcludedFieldList = "Tran_Id";
         }

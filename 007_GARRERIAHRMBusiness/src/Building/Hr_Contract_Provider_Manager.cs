@@ -60,17 +60,17 @@ namespace GARRERIA.HRMBusiness.Building
             if (DataSet.Tables.IndexOf(Fgl_Voucher_Class.TableName) < 0)
             {
                 DataTable dt2;
-                dt2 = GARRERIAMain.TableManager.GetTable(DataSet, Fgl_Voucher_Class.TableName, Fgl_Voucher_Class.PrKeyField, Fgl_Voucher_Class.CodeField);
+                dt2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Fgl_Voucher_Class.TableName, Fgl_Voucher_Class.PrKeyField, Fgl_Voucher_Class.CodeField);
             }
             if (DataSet.Tables.IndexOf(Fgl_Set_Prefix.TableName) < 0)
             {
                 DataTable dt2;
-                dt2 = GARRERIAMain.TableManager.GetTable(DataSet, Fgl_Set_Prefix.TableName, Fgl_Set_Prefix.IdField, Fgl_Set_Prefix.CodeField);
+                dt2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Fgl_Set_Prefix.TableName, Fgl_Set_Prefix.IdField, Fgl_Set_Prefix.CodeField);
             }
             if (DataSet.Tables.IndexOf(Hr_Shift.TableName) < 0)
             {
                 DataTable dt2;
-                dt2 = GARRERIAMain.TableManager.GetTable(DataSet, Hr_Shift.TableName, Hr_Shift.PrKeyField, Hr_Shift.CodeField);
+                dt2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Shift.TableName, Hr_Shift.PrKeyField, Hr_Shift.CodeField);
             }
         }
 
@@ -78,9 +78,9 @@ namespace GARRERIA.HRMBusiness.Building
         {
             // Unlike LoadDm, this fetches all three lookups every time, whether or not they are
             // already present.
-            DataTable dt = GARRERIAMain.TableManager.GetTable(DataSet, Fgl_Voucher_Class.TableName, Fgl_Voucher_Class.DescriptionField, Fgl_Voucher_Class.CodeField);
-            DataTable dt1 = GARRERIAMain.TableManager.GetTable(DataSet, Fgl_Set_Prefix.TableName, Fgl_Set_Prefix.NameField, Fgl_Set_Prefix.CodeField);
-            DataTable dt2 = GARRERIAMain.TableManager.GetTable(DataSet, Hr_Shift.TableName, Hr_Shift.PrKeyField, Hr_Shift.CodeField);
+            DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Fgl_Voucher_Class.TableName, Fgl_Voucher_Class.DescriptionField, Fgl_Voucher_Class.CodeField);
+            DataTable dt1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Fgl_Set_Prefix.TableName, Fgl_Set_Prefix.NameField, Fgl_Set_Prefix.CodeField);
+            DataTable dt2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Shift.TableName, Hr_Shift.PrKeyField, Hr_Shift.CodeField);
         }
 
         /// <summary>

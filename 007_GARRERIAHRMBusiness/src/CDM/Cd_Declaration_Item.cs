@@ -33,35 +33,35 @@ namespace GARRERIA.HRMBusiness.CDM
             this.FieldCollection = new List<FieldInfo>();
             // Fields are registered in this order; the boolean is true for every field except
             // Declaration_Id and Fr_Key, the two values that select rows in LoadData.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "No", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ServiceGroup_Id", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Declaration_Id", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Fr_Key", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Fr_Version", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Alloc_Date", DbType.DateTime, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Status", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Creator", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Create_Date", DbType.DateTime, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Editor", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Edit_Date", DbType.DateTime, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Remark", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ApproveInfo", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Approver", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Approve_Date", DbType.DateTime, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Staff_Id", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Staff_FullName", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Position_Id", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Position_Name", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Dept_Id1", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Dept_Id2", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Dept_Id3", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Dept_Id4", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Dept_Name1", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Dept_Name2", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Dept_Name3", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Dept_Name4", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Dept_Id_UpFC", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Dept_FC_UpdateNote", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "No", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ServiceGroup_Id", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Declaration_Id", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fr_Key", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fr_Version", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Alloc_Date", DbType.DateTime, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Creator", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_Date", DbType.DateTime, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Editor", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Edit_Date", DbType.DateTime, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Remark", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ApproveInfo", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Approver", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Approve_Date", DbType.DateTime, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Staff_Id", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Staff_FullName", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Position_Id", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Position_Name", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dept_Id1", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dept_Id2", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dept_Id3", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dept_Id4", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dept_Name1", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dept_Name2", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dept_Name3", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dept_Name4", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dept_Id_UpFC", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dept_FC_UpdateNote", DbType.String, true));
         }
         public override void LoadData()
         {
@@ -105,21 +105,21 @@ namespace GARRERIA.HRMBusiness.CDM
                 // a DataSet shared with other objects do not duplicate tables.
                 if (this.DataSet.Tables.IndexOf("Declaration") < 0)
                 {
-                    DataTable _NgonNgu = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "Declaration", "Declaration_Id", "Declaration_Name");
+                    DataTable _NgonNgu = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Declaration", "Declaration_Id", "Declaration_Name");
                 }
                 // Declaration_Bonus is keyed by the same Declaration_Id and Declaration_Name
                 // columns as Declaration.
                 if (this.DataSet.Tables.IndexOf("Declaration_Bonus") < 0)
                 {
-                    DataTable _MonthSource = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "Declaration_Bonus", "Declaration_Id", "Declaration_Name");
+                    DataTable _MonthSource = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Declaration_Bonus", "Declaration_Id", "Declaration_Name");
                 }
                 if (this.DataSet.Tables.IndexOf("Period_Option") < 0)
                 {
-                    DataTable _Area = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "Period_Option", "Period_Option_Id", "Period_Option_Name");
+                    DataTable _Area = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Period_Option", "Period_Option_Id", "Period_Option_Name");
                 }
                 if (this.DataSet.Tables.IndexOf("Visa_Category") < 0)
                 {
-                    DataTable _Amt_Class = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "Visa_Category", "Visa_Category_Id", "Visa_Category_Name");
+                    DataTable _Amt_Class = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Visa_Category", "Visa_Category_Id", "Visa_Category_Name");
                 }
             }
         }

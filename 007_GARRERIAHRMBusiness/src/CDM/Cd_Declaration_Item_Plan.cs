@@ -33,33 +33,33 @@ namespace GARRERIA.HRMBusiness.CDM
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.getStringFieldData(TableName, "Id", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getStringFieldData(TableName, "Declaration_Id", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getStringFieldData(TableName, "Table_Code", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getStringFieldData(TableName, "Code", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getStringFieldData(TableName, "Name", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getNumberFieldData(TableName, "Unit_Id", DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getStringFieldData(TableName, "Unit_Name", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getNumberFieldData(TableName, "Num", DbType.Decimal, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getNumberFieldData(TableName, "Num_Extant", DbType.Decimal, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getNumberFieldData(TableName, "Status", DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getStringFieldData(TableName, "Status_Name", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getNumberFieldData(TableName, "Status_Qc", DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getStringFieldData(TableName, "Status_Qc_Name", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getStringFieldData(TableName, "Tsbj_Value", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getStringFieldData(TableName, "Tnkt_Value", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getStringFieldData(TableName, "Fr_Code", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getNumberFieldData(TableName, "Num_Order", DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getStringFieldData(TableName, "Num_Order_Rq", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Id", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Declaration_Id", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Table_Code", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Code", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Unit_Id", DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Unit_Name", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Num", DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Num_Extant", DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status_Name", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status_Qc", DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status_Qc_Name", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tsbj_Value", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tnkt_Value", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fr_Code", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Num_Order", DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Num_Order_Rq", DbType.String, true));
 			FieldCollection.Add(GARRERIAMain.FieldManager.getDateFieldData(TableName, "Modifed_Date"));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getNumberFieldData(TableName, "Modifed_By", DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getNumberFieldData(TableName, "Quater", DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getStringFieldData(TableName, "Remake", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getNumberFieldData(TableName, "Month", DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getNumberFieldData(TableName, "Month_Of_Quarter", DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getNumberFieldData(TableName, "Supervision_Type", DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getNumberFieldData(TableName, "STT", DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getStringFieldData(TableName, "STT_Lcd", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modifed_By", DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Quater", DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Remake", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Month", DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Month_Of_Quarter", DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Supervision_Type", DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STT", DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STT_Lcd", DbType.String, true));
 			// Il_Supervision_Table is left out of the field handling.
 			ExcludedFieldList = "Il_Supervision_Table";
         }
@@ -87,11 +87,11 @@ namespace GARRERIA.HRMBusiness.CDM
 				if(DataSet.Tables.IndexOf("Cd_Supervision_Table")<1)
 				{
 					// The result is not used; the call is relied on to put the table into DataSet.
-					DataTable dtFt_D = GARRERIAMain.TableManager.getTableName(DataSet, "Cd_Supervision_Table", "Id","Name");
+					DataTable dtFt_D = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Cd_Supervision_Table", "Id","Name");
 				}
 				if(DataSet.Tables.IndexOf("Cd_Fr_Code")<1)
 				{
-					DataTable dt_Fr_Code = GARRERIAMain.TableManager.getTableName(DataSet, "Cd_Fr_Code", "Code", "Name");
+					DataTable dt_Fr_Code = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Cd_Fr_Code", "Code", "Name");
 				}
 				if(DataSet.Tables.IndexOf("Cd_Supervision_Type_Lcd")<1)
 				{

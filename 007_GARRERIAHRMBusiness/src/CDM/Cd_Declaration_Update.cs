@@ -50,15 +50,15 @@ namespace GARRERIA.HRMBusiness.CDM
         public override void LoadFields()
         {            
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, cls_Tbl_Cd_Declaration_Update.Field_CRUser, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, cls_Tbl_Cd_Declaration_Update.Field_CRDate, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, cls_Tbl_Cd_Declaration_Update.Field_Cont, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, cls_Tbl_Cd_Declaration_Update.Field_Ship, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, cls_Tbl_Cd_Declaration_Update.Field_Declaration, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, cls_Tbl_Cd_Declaration_Update.Field_Day_Start, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, cls_Tbl_Cd_Declaration_Update.Field_Day_End, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, cls_Tbl_Cd_Declaration_Update.Field_UMuser, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, cls_Tbl_Cd_Declaration_Update.Field_UMdate, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Tbl_Cd_Declaration_Update.Field_CRUser, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Tbl_Cd_Declaration_Update.Field_CRDate, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Tbl_Cd_Declaration_Update.Field_Cont, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Tbl_Cd_Declaration_Update.Field_Ship, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Tbl_Cd_Declaration_Update.Field_Declaration, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Tbl_Cd_Declaration_Update.Field_Day_Start, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Tbl_Cd_Declaration_Update.Field_Day_End, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Tbl_Cd_Declaration_Update.Field_UMuser, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Tbl_Cd_Declaration_Update.Field_UMdate, DbType.DateTime, true));
             // CRUser and CRDate are listed as excluded fields while CRDate is still set on new
             // rows during the business-rule check.
             ExcludedFieldList = "CRUser;CRDate";            
@@ -115,11 +115,11 @@ namespace GARRERIA.HRMBusiness.CDM
                 // repeated calls or a shared DataSet never load it twice.
                 if (DataSet.Tables.IndexOf(cls_Plus_Minus.Dm_Cont) < 0)
                 {
-                    DataTable dtCont = GARRERIAMain.TableManager.LoadTable(DataSet, cls_Plus_Minus.Dm_Cont, cls_Tbl_Cd_Declaration_Update.Field_Declaration, cls_Plus_Minus.Dm_Cont__Field_Cont);
+                    DataTable dtCont = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, cls_Plus_Minus.Dm_Cont, cls_Tbl_Cd_Declaration_Update.Field_Declaration, cls_Plus_Minus.Dm_Cont__Field_Cont);
                 }
                 if (DataSet.Tables.IndexOf(cls_Plus_Minus.Dm_Ship) < 0)
                 {
-                    DataTable dtShip = GARRERIAMain.TableManager.LoadTable(DataSet, cls_Plus_Minus.Dm_Ship, cls_Plus_Minus.Dm_Ship__Field_Ship, cls_Plus_Minus.Dm_Cont__Field_Cont);
+                    DataTable dtShip = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, cls_Plus_Minus.Dm_Ship, cls_Plus_Minus.Dm_Ship__Field_Ship, cls_Plus_Minus.Dm_Cont__Field_Cont);
                 }
             }
         }

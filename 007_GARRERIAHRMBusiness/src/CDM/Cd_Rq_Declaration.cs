@@ -74,15 +74,15 @@ namespace GARRERIA.HRMBusiness.CDM
                 // not reload tables already present.
                 if (this.DataSet.Tables.IndexOf(ConstHRM.C_NameTable_D_HR_Employee) < 0)
                 {
-                    DataTable ds = this.GARRERIAMain.TableManager.GetSchemaDanhMuc(this.DataSet, ConstHRM.C_NameTable_D_HR_Employee, Base_EmployeeInfo.C_SPSelectAll, ConstHRM.C_DataSource);
+                    DataTable ds = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, ConstHRM.C_NameTable_D_HR_Employee, Base_EmployeeInfo.C_SPSelectAll, ConstHRM.C_DataSource);
                 }
                 if (this.DataSet.Tables.IndexOf(ConstHRM.C_NameTable_D_CD_Personal_Income_Tax_Code) < 0)
                 {
-                    DataTable P = this.GARRERIAMain.TableManager.GetSchemaDanhMuc(this.DataSet, ConstHRM.C_NameTable_D_CD_Personal_Income_Tax_Code, PIT_Code.C_SPSelectAll, ConstHRM.C_DataSource);
+                    DataTable P = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, ConstHRM.C_NameTable_D_CD_Personal_Income_Tax_Code, PIT_Code.C_SPSelectAll, ConstHRM.C_DataSource);
                 }
                 if (this.DataSet.Tables.IndexOf(ConstHRM.C_NameTable_D_CD_PD_Dependent) < 0)
                 {
-                    DataTable D = this.GARRERIAMain.TableManager.GetSchemaDanhMuc(this.DataSet, ConstHRM.C_NameTable_D_CD_PD_Dependent, Dependent.C_SPSelectAll, ConstHRM.C_DataSource);
+                    DataTable D = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, ConstHRM.C_NameTable_D_CD_PD_Dependent, Dependent.C_SPSelectAll, ConstHRM.C_DataSource);
                 }
                 #region Loadb cha cua bang detail
                 if (this.DataSet.Tables.IndexOf(ConstHRM.C_NameTable_D_CD_Declaration_Detail) < 0)
@@ -92,11 +92,11 @@ namespace GARRERIA.HRMBusiness.CDM
                     // of being passed as a parameter.
                     if(ConstHRM.IsCheckUserGroup(ConstHRM.C_Disable_TrangThai_Cua_Giai_Trinh, this.GARRERIAMain.UserInfo.UserGroupID))
                     {
-                        DataTable dr = this.GARRERIAMain.TableManager.GetSchemaDanhMuc(this.DataSet, ConstHRM.C_NameTable_D_CD_Declaration_Detail, Declaration_Detail.C_SPSelectAll, Declaration_Detail.C_TFL_Employee_Id + " = " + ConstHRM.C_DBQuotationmask + this.GARRERIAMain.UserInfo.EmployeeId + ConstHRM.C_DBQuotationmask);
+                        DataTable dr = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, ConstHRM.C_NameTable_D_CD_Declaration_Detail, Declaration_Detail.C_SPSelectAll, Declaration_Detail.C_TFL_Employee_Id + " = " + ConstHRM.C_DBQuotationmask + this.GARRERIAMain.UserInfo.EmployeeId + ConstHRM.C_DBQuotationmask);
                     }
                     else
                     {
-                        DataTable dr = this.GARRERIAMain.TableManager.GetSchemaDanhMuc(this.DataSet, ConstHRM.C_NameTable_D_CD_Declaration_Detail, Declaration_Detail.C_SPSelectAll, ConstHRM.C_DataSource);
+                        DataTable dr = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, ConstHRM.C_NameTable_D_CD_Declaration_Detail, Declaration_Detail.C_SPSelectAll, ConstHRM.C_DataSource);
                     }
 
                 }

@@ -169,23 +169,23 @@ namespace GARRERIA.HRMBusiness.CDM
             {
                 if (DataSet.Tables.IndexOf(Declaration_Status_DM) < 0)
                 {
-                    GARRERIAMain.TableManager.CreateTable(DataSet, Declaration_Status_DM, BusinessConstant.DECLARATIONSTATUS_TABLENAME, COLHT);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Declaration_Status_DM, BusinessConstant.DECLARATIONSTATUS_TABLENAME, COLHT);
                 }
                 if (DataSet.Tables.IndexOf(Cont_DM) < 0)
                 {
-                    GARRERIAMain.TableManager.CreateTable(DataSet, Cont_DM, Cont_DB, COLHT);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Cont_DM, Cont_DB, COLHT);
                 }
                 if (DataSet.Tables.IndexOf(Cont_1_DM) < 0)
                 {
-                    GARRERIAMain.TableManager.CreateTable(DataSet, Cont_1_DM, Cont_1_DB, COLHT);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Cont_1_DM, Cont_1_DB, COLHT);
                 }
                 if (DataSet.Tables.IndexOf(Cont_2_DM) < 0)
                 {
-                    GARRERIAMain.TableManager.CreateTable(DataSet, Cont_2_DM, Cont_2_DB, COLHT);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Cont_2_DM, Cont_2_DB, COLHT);
                 }
                 if (DataSet.Tables.IndexOf(BondedInPort_DM) < 0)
                 {
-                    GARRERIAMain.TableManager.CreateTable(DataSet, BondedInPort_DM, BondedInPort_DB, COLHT);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, BondedInPort_DM, BondedInPort_DB, COLHT);
                 }
                 // This list and the two below are built in memory from Cd_Supervision_Type rather
                 // than by the table manager, with the two columns Id and Name.
@@ -244,7 +244,7 @@ namespace GARRERIA.HRMBusiness.CDM
                 }
                 if (DataSet.Tables.IndexOf(SOCOption_DM) < 0)
                 {
-                    GARRERIAMain.TableManager.CreateTable(DataSet, SOCOption_DM, SOCOption_DB, COLHT);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, SOCOption_DM, SOCOption_DB, COLHT);
                 }
             }
         }

@@ -91,32 +91,32 @@ namespace GARRERIA.HRMBusiness.CDM
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Declaration_No", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "DeclarationID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Container_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "ManifestID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "BillID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "BillIDType", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Remarks", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Declaration_Date", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Customs", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Verify_Date", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Verify_Name", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Verify_Title", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Supervion_Decision_No", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Supervion_Decision_Date", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Declaration_No", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DeclarationID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Container_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ManifestID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BillID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BillIDType", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Remarks", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Declaration_Date", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Customs", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Verify_Date", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Verify_Name", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Verify_Title", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Supervion_Decision_No", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Supervion_Decision_Date", DbType.DateTime, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Type", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Type_Presenter", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Status", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Cancel_Status", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Fr_Key_Ref", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "CreatedDate", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "ChangedDate", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Createdby", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Changedby", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "IsProcess", DbType.Int16, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "IsStatus", DbType.Int16, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type_Presenter", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Cancel_Status", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fr_Key_Ref", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreatedDate", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ChangedDate", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Createdby", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Changedby", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsProcess", DbType.Int16, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsStatus", DbType.Int16, false));
 
             // These columns are listed as excluded from the object's field handling.
             this.ExcludedFieldList = "Combine, Packagekind_Net, Item_Name";
@@ -236,19 +236,19 @@ namespace GARRERIA.HRMBusiness.CDM
                 // with the same name to a DataSet throws, so repeated calls rely on these checks.
                 if (this.DataSet.Tables.IndexOf(Main.TableName.CoQuanHaiQuan) < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddInfoTable(this.DataSet, Main.TableName.CoQuanHaiQuan, "DeclarationID", "Declaration_Office_Name");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Main.TableName.CoQuanHaiQuan, "DeclarationID", "Declaration_Office_Name");
                 }
                 if (this.DataSet.Tables.IndexOf(Main.TableName.VanBan) < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddInfoTable(this.DataSet, Main.TableName.VanBan, "Supervion_Decision_No", "Supervion_Decision_Name");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Main.TableName.VanBan, "Supervion_Decision_No", "Supervion_Decision_Name");
                 }
                 if (this.DataSet.Tables.IndexOf(Main.TableName.DoanhNghiep) < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddInfoTable(this.DataSet, Main.TableName.DoanhNghiep, "Verify_Name", "Verify_Name");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Main.TableName.DoanhNghiep, "Verify_Name", "Verify_Name");
                 }
                 if (this.DataSet.Tables.IndexOf(Main.TableName.DonViTinh( Main.DBType )) < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddInfoTable(this.DataSet, Main.TableName.DonViTinh( Main.DBType ), "Qty_Unit", "Qty_Unit_Name");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Main.TableName.DonViTinh( Main.DBType ), "Qty_Unit", "Qty_Unit_Name");
                 }
 
                 // Loại hình Khai báo
@@ -263,17 +263,17 @@ namespace GARRERIA.HRMBusiness.CDM
                     DataRow rowType = dataTypeCat.NewRow();
                     rowType["Dm_ID"] = "S";
                     // The second argument is the text shown when the resource key is not found.
-                    rowType["Dm_Name"] = GARRERIAMain.ResourceManager.GetString("LOAI_HINH_BO_SUNG", "New Declaration");
+                    rowType["Dm_Name"] = GARRERIAMain.ResourceManager.GetLocalizedText("LOAI_HINH_BO_SUNG", "New Declaration");
                     dataTypeCat.Rows.Add(rowType);
 
                     rowType = dataTypeCat.NewRow();
                     rowType["Dm_ID"] = "M";
-                    rowType["Dm_Name"] = GARRERIAMain.ResourceManager.GetString("LOAI_HINH_SUA_DOI", "Modified Declaration");
+                    rowType["Dm_Name"] = GARRERIAMain.ResourceManager.GetLocalizedText("LOAI_HINH_SUA_DOI", "Modified Declaration");
                     dataTypeCat.Rows.Add(rowType);
 
                     rowType = dataTypeCat.NewRow();
                     rowType["Dm_ID"] = "C";
-                    rowType["Dm_Name"] = GARRERIAMain.ResourceManager.GetString("LOAI_HINH_HUY_BO", "Cancelled Declaration");
+                    rowType["Dm_Name"] = GARRERIAMain.ResourceManager.GetLocalizedText("LOAI_HINH_HUY_BO", "Cancelled Declaration");
                     dataTypeCat.Rows.Add(rowType);
 
                     DataSet.Tables.Add(dataTypeCat);
@@ -291,27 +291,27 @@ namespace GARRERIA.HRMBusiness.CDM
 
                     DataRow rowGARRERIA = dataTypeCat.NewRow();
                     rowGARRERIA["Dm_ID"] = Job_Tran_Status.CHECK;
-                    rowGARRERIA["Dm_Name"] = GARRERIAMain.ResourceManager.GetString(string.Concat(@"V-PDC-STATUS-", Job_Tran_Status.CHECK), @"V-PDC Processed OK");
+                    rowGARRERIA["Dm_Name"] = GARRERIAMain.ResourceManager.GetLocalizedText(string.Concat(@"V-PDC-STATUS-", Job_Tran_Status.CHECK), @"V-PDC Processed OK");
                     dataTypeCat.Rows.Add(rowGARRERIA);
 
                     rowGARRERIA = dataTypeCat.NewRow();
                     rowGARRERIA["Dm_ID"] = Job_Tran_Status.APPROVED;
-                    rowGARRERIA["Dm_Name"] = GARRERIAMain.ResourceManager.GetString(string.Concat(@"V-PDC-STATUS-", Job_Tran_Status.APPROVED), @"V-Approved");
+                    rowGARRERIA["Dm_Name"] = GARRERIAMain.ResourceManager.GetLocalizedText(string.Concat(@"V-PDC-STATUS-", Job_Tran_Status.APPROVED), @"V-Approved");
                     dataTypeCat.Rows.Add(rowGARRERIA);
 
                     rowGARRERIA = dataTypeCat.NewRow();
                     rowGARRERIA["Dm_ID"] = Job_Tran_Status.WAITEDIT;
-                    rowGARRERIA["Dm_Name"] = GARRERIAMain.ResourceManager.GetString(string.Concat(@"V-PDC-STATUS-", Job_Tran_Status.WAITEDIT), @"- Waiting to modify a declaration content");
+                    rowGARRERIA["Dm_Name"] = GARRERIAMain.ResourceManager.GetLocalizedText(string.Concat(@"V-PDC-STATUS-", Job_Tran_Status.WAITEDIT), @"- Waiting to modify a declaration content");
                     dataTypeCat.Rows.Add(rowGARRERIA);
 
                     rowGARRERIA = dataTypeCat.NewRow();
                     rowGARRERIA["Dm_ID"] = Job_Tran_Status.WAITCANCEL;
-                    rowGARRERIA["Dm_Name"] = GARRERIAMain.ResourceManager.GetString(string.Concat(@"V-PDC-STATUS-", Job_Tran_Status.WAITCANCEL), @"- Wait for the cancel a declaration");
+                    rowGARRERIA["Dm_Name"] = GARRERIAMain.ResourceManager.GetLocalizedText(string.Concat(@"V-PDC-STATUS-", Job_Tran_Status.WAITCANCEL), @"- Wait for the cancel a declaration");
                     dataTypeCat.Rows.Add(rowGARRERIA);
 
                     rowGARRERIA = dataTypeCat.NewRow();
                     rowGARRERIA["Dm_ID"] = Job_Tran_Status.CANCEL;
-                    rowGARRERIA["Dm_Name"] = GARRERIAMain.ResourceManager.GetString(string.Concat(@"V-PDC-STATUS-", Job_Tran_Status.CANCEL), @"V-Cancelled");
+                    rowGARRERIA["Dm_Name"] = GARRERIAMain.ResourceManager.GetLocalizedText(string.Concat(@"V-PDC-STATUS-", Job_Tran_Status.CANCEL), @"V-Cancelled");
                     dataTypeCat.Rows.Add(rowGARRERIA);
 
                     DataSet.Tables.Add(dataTypeCat);

@@ -105,27 +105,27 @@ namespace GARRERIA.HRMBusiness.CDM
                 if (this.DataSet.Tables.IndexOf("Cd_Supervision") < 0)
                 {
 
-                    System.Data.DataTable ds = this.GARRERIAMain.TableManager.GetTableStruct(this.DataSet, "Cd_Supervision", "Cd_Supervision_Shift", "1=2");
+                    System.Data.DataTable ds = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Cd_Supervision", "Cd_Supervision_Shift", "1=2");
                 }
                 if (this.DataSet.Tables.IndexOf("CD_CONFIRM_TYPE") < 0)
                 {
 
-                    System.Data.DataTable fs = this.GARRERIAMain.TableManager.GetTableStruct(this.DataSet, "CD_CONFIRM_TYPE", "CD_CONFIRM_TYPE", "1=2");
+                    System.Data.DataTable fs = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "CD_CONFIRM_TYPE", "CD_CONFIRM_TYPE", "1=2");
                 }
                 if (this.DataSet.Tables.IndexOf("CD_Declaration_Type") < 0)
                 {
 
-                    System.Data.DataTable gd = this.GARRERIAMain.TableManager.GetTableStruct(this.DataSet, "CD_Declaration_Type", "CD_Declaration_Type", "1=2");
+                    System.Data.DataTable gd = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "CD_Declaration_Type", "CD_Declaration_Type", "1=2");
                 }
                 if (this.DataSet.Tables.IndexOf("CD_NO_TIMEKEEPING_TYPE") < 0)
                 {
 
-                    System.Data.DataTable go = this.GARRERIAMain.TableManager.GetTableStruct(this.DataSet, "CD_NO_TIMEKEEPING_TYPE", "CD_NO_TIMEKEEPING_TYPE", "1=2");
+                    System.Data.DataTable go = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "CD_NO_TIMEKEEPING_TYPE", "CD_NO_TIMEKEEPING_TYPE", "1=2");
                 }
                 if (this.DataSet.Tables.IndexOf("CD_OVERTIME_PROCEDURE_TYPE") < 0)
                 {
 
-                    System.Data.DataTable gz = this.GARRERIAMain.TableManager.GetTableStruct(this.DataSet, "CD_OVERTIME_PROCEDURE_TYPE", "CD_OVERTIME_PROCEDURE_TYPE", "1=2");
+                    System.Data.DataTable gz = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "CD_OVERTIME_PROCEDURE_TYPE", "CD_OVERTIME_PROCEDURE_TYPE", "1=2");
                 }
                 // The job-transfer status lookup is built in memory with one value/display pair
                 // per Job_Tran_Status constant. Each display text comes from the resource manager,
@@ -138,27 +138,27 @@ namespace GARRERIA.HRMBusiness.CDM
 
                     DataRow r = c.NewRow();
                     r["job_tran_status_val"] = Job_Tran_Status.CHECK;
-                    r["job_tran_status_disp"] = this.GARRERIAMain.ResourceManager.GetResourceStr(Job_Tran_Status.CheckToString(Job_Tran_Status.CHECK),"CHỜ DUYỆT");
+                    r["job_tran_status_disp"] = this.GARRERIAMain.ResourceManager.GetLocalizedText(Job_Tran_Status.CheckToString(Job_Tran_Status.CHECK),"CHỜ DUYỆT");
                     c.Rows.Add(r);
 
                     r = c.NewRow();
                     r["job_tran_status_val"] = Job_Tran_Status.APPROVED;
-                    r["job_tran_status_disp"] = this.GARRERIAMain.ResourceManager.GetResourceStr(Job_Tran_Status.CheckToString(Job_Tran_Status.APPROVED),"ĐÃ DUYỆT");
+                    r["job_tran_status_disp"] = this.GARRERIAMain.ResourceManager.GetLocalizedText(Job_Tran_Status.CheckToString(Job_Tran_Status.APPROVED),"ĐÃ DUYỆT");
                     c.Rows.Add(r);
 
                     r = c.NewRow();
                     r["job_tran_status_val"] = Job_Tran_Status.WAITEDIT;
-                    r["job_tran_status_disp"] = this.GARRERIAMain.ResourceManager.GetResourceStr(Job_Tran_Status.CheckToString(Job_Tran_Status.WAITEDIT),"CHỜ ĐIỀU CHỈNH");
+                    r["job_tran_status_disp"] = this.GARRERIAMain.ResourceManager.GetLocalizedText(Job_Tran_Status.CheckToString(Job_Tran_Status.WAITEDIT),"CHỜ ĐIỀU CHỈNH");
                     c.Rows.Add(r);
 
                     r = c.NewRow();
                     r["job_tran_status_val"] = Job_Tran_Status.WAITCANCEL;
-                    r["job_tran_status_disp"] = this.GARRERIAMain.ResourceManager.GetResourceStr(Job_Tran_Status.CheckToString(Job_Tran_Status.WAITCANCEL),"CHỜ HUỶ");
+                    r["job_tran_status_disp"] = this.GARRERIAMain.ResourceManager.GetLocalizedText(Job_Tran_Status.CheckToString(Job_Tran_Status.WAITCANCEL),"CHỜ HUỶ");
                     c.Rows.Add(r);
 
                     r = c.NewRow();
                     r["job_tran_status_val"] = Job_Tran_Status.CANCEL;
-                    r["job_tran_status_disp"] = this.GARRERIAMain.ResourceManager.GetResourceStr(Job_Tran_Status.CheckToString(Job_Tran_Status.CANCEL),"ĐÃ HUỶ");
+                    r["job_tran_status_disp"] = this.GARRERIAMain.ResourceManager.GetLocalizedText(Job_Tran_Status.CheckToString(Job_Tran_Status.CANCEL),"ĐÃ HUỶ");
                     c.Rows.Add(r);                   
                     // The table is added only after all five rows are filled, so the DataSet never
                     // holds a partial status list.

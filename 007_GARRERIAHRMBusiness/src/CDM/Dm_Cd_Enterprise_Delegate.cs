@@ -33,11 +33,11 @@ namespace GARRERIA.HRMBusiness.CDM
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, FieldName.CD_ENTERPRISE_DELEGATE_ID, DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, FieldName.CD_ENTERPRISE_ID, DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, FieldName.FULL_REPRESENT_NAME, DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, FieldName.DELEGATE_NAME, DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, FieldName.POSITION_NAME, DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.CD_ENTERPRISE_DELEGATE_ID, DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.CD_ENTERPRISE_ID, DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.FULL_REPRESENT_NAME, DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.DELEGATE_NAME, DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.POSITION_NAME, DbType.String));
         }
     }
 }

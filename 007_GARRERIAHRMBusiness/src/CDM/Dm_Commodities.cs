@@ -58,13 +58,13 @@ namespace GARRERIA.HRMBusiness.CDM
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Constant.COLUMN_ID, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Constant.COLUMNIDSHORT_COMMODITIES, DbType.Int32));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Constant.COLUMNDESSHORT_COMMODITIES, DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Constant.COLUMNDESLONG_COMMODITIES, DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Constant.COLUMNREMARKS_COMMODITIES, DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Constant.COLUMNSTANDARD_COMMODITIES, DbType.Byte));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Constant.COLUMNUPDATECOUNTER, DbType.Int32));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constant.COLUMN_ID, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constant.COLUMNIDSHORT_COMMODITIES, DbType.Int32));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constant.COLUMNDESSHORT_COMMODITIES, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constant.COLUMNDESLONG_COMMODITIES, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constant.COLUMNREMARKS_COMMODITIES, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constant.COLUMNSTANDARD_COMMODITIES, DbType.Byte));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constant.COLUMNUPDATECOUNTER, DbType.Int32));
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace GARRERIA.HRMBusiness.CDM
         {
             //*********** Load Other Data Table ****************
             if(this.DataSet.Tables.IndexOf("Package")<0)
-                GARRERIAMain.TableManager.CreateTable(this.DataSet,"Package","smpTblPackage");
+                GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet,"Package","smpTblPackage");
 
         }
 
@@ -136,11 +136,11 @@ namespace GARRERIA.HRMBusiness.CDM
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Constant.COLUMNIDCASE_CONTAINER, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Constant.COLUMNDESCASE_CONTAINER, DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Constant.COLUMNREMARKS_CONTAINER, DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Constant.COLUMNUPDATECOUNTER, DbType.Int32));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Constant.COLUMNSTANDARD_COMMODITIES,DbType.Byte));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constant.COLUMNIDCASE_CONTAINER, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constant.COLUMNDESCASE_CONTAINER, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constant.COLUMNREMARKS_CONTAINER, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constant.COLUMNUPDATECOUNTER, DbType.Int32));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constant.COLUMNSTANDARD_COMMODITIES,DbType.Byte));
         }
     }
 
@@ -181,11 +181,11 @@ namespace GARRERIA.HRMBusiness.CDM
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Constant.COLUMNIDSHORT_COUNTRY_CDM, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Constant.COLUMNDESSHORT_COUNTRY_CDM, DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Constant.COLUMNREMARKS_COUNTRY_CDM, DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Constant.COLUMNSTANDARD_COMMODITIES, DbType.Byte));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Constant.COLUMNUPDATECOUNTER, DbType.Int32));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constant.COLUMNIDSHORT_COUNTRY_CDM, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constant.COLUMNDESSHORT_COUNTRY_CDM, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constant.COLUMNREMARKS_COUNTRY_CDM, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constant.COLUMNSTANDARD_COMMODITIES, DbType.Byte));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constant.COLUMNUPDATECOUNTER, DbType.Int32));
         }
     }
 }

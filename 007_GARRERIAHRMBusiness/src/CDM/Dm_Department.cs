@@ -56,13 +56,13 @@ namespace GARRERIA.HRMBusiness.CDM
 		public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, GARRERIAResource.Department, DbType.String, GARRERIAUtils.CBool(GARRERIAResource.GARRERIA_0)));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, GARRERIAResource.Name, DbType.String, GARRERIAUtils.CBool(GARRERIAResource.GARRERIA_1)));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, GARRERIAResource.Hide, DbType.Boolean, GARRERIAUtils.CBool(GARRERIAResource.GARRERIA_0)));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, GARRERIAResource.Time, DbType.Time, GARRERIAUtils.CBool(GARRERIAResource.GARRERIA_0)));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, GARRERIAResource.Time_Cancel, DbType.Time, GARRERIAUtils.CBool(GARRERIAResource.GARRERIA_0)));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, GARRERIAResource.Time_SaT, DbType.Time, GARRERIAUtils.CBool(GARRERIAResource.GARRERIA_0)));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, GARRERIAResource.ShortKey, DbType.String, GARRERIAUtils.CBool(GARRERIAResource.GARRERIA_0)));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAResource.Department, DbType.String, GARRERIAUtils.CBool(GARRERIAResource.GARRERIA_0)));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAResource.Name, DbType.String, GARRERIAUtils.CBool(GARRERIAResource.GARRERIA_1)));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAResource.Hide, DbType.Boolean, GARRERIAUtils.CBool(GARRERIAResource.GARRERIA_0)));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAResource.Time, DbType.Time, GARRERIAUtils.CBool(GARRERIAResource.GARRERIA_0)));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAResource.Time_Cancel, DbType.Time, GARRERIAUtils.CBool(GARRERIAResource.GARRERIA_0)));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAResource.Time_SaT, DbType.Time, GARRERIAUtils.CBool(GARRERIAResource.GARRERIA_0)));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAResource.ShortKey, DbType.String, GARRERIAUtils.CBool(GARRERIAResource.GARRERIA_0)));
 		}
 		#endregion
 		#region CheckRule()

@@ -55,15 +55,15 @@ namespace GARRERIA.HRMBusiness.CDM
 			FieldCollection = new List<FieldInfo>();
             // The final argument is the constant result of comparing the size with zero, so every
             // field here passes true.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.getFieldInfoByTablename(this.TableName, "Dm_EnterpriseId", DbType.String, 20 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.getFieldInfoByTablename(this.TableName, "EnterpriseName", DbType.String, 200 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.getFieldInfoByTablename(this.TableName, "TypeFC", DbType.Int32, 4 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.getFieldInfoByTablename(this.TableName, "Dm_CompanyID", DbType.String, 20 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.getFieldInfoByTablename(this.TableName, "Unit", DbType.String, 20 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.getFieldInfoByTablename(this.TableName, "IsAttendance", DbType.Boolean, 1 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.getFieldInfoByTablename(this.TableName, "IsShowOnList", DbType.Boolean, 1 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.getFieldInfoByTablename(this.TableName, "Remark", DbType.String, 4000 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.getFieldInfoByTablename(this.TableName, "Creator", DbType.String, 60 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_EnterpriseId", DbType.String, 20 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EnterpriseName", DbType.String, 200 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TypeFC", DbType.Int32, 4 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_CompanyID", DbType.String, 20 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Unit", DbType.String, 20 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsAttendance", DbType.Boolean, 1 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsShowOnList", DbType.Boolean, 1 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Remark", DbType.String, 4000 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Creator", DbType.String, 60 != 0));
         }
 		#endregion
 		#region "CheckBusinessRules"

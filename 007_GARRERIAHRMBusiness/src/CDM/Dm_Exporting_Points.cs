@@ -45,15 +45,15 @@ namespace GARRERIA.HRMBusiness.CDM
         {
             // The list is rebuilt on every call, so calling this twice does not duplicate fields.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, Constant.CodeCol, DbType.AnsiStringFixedLength, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, Constant.NameCol, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, Constant.DocIDCol, DbType.AnsiStringFixedLength, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, Constant.DescriptionCol, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constant.CodeCol, DbType.AnsiStringFixedLength, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constant.NameCol, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constant.DocIDCol, DbType.AnsiStringFixedLength, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constant.DescriptionCol, DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, Constant.CreatedDateCol, DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, Constant.LastEditdDateCol, DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constant.CreatedDateCol, DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constant.LastEditdDateCol, DbType.DateTime));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, Constant.InactiveCol, DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constant.InactiveCol, DbType.Int32));
         }
 
         public override void CheckBusinessRules()

@@ -46,16 +46,16 @@ namespace GARRERIA.HRMBusiness.CDM
 		public override void LoadFields()
 		{
 			base.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Location_Clearancet", DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Location_ID", DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Location_Name", DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Department", DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Address", DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Description", DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Comment", DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "Amount", DbType.Decimal, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "ModifiedUser", DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, "ModifiedDate", DbType.DateTime, false));            
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Location_Clearancet", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Location_ID", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Location_Name", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Department", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Address", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Description", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Comment", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Amount", DbType.Decimal, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ModifiedUser", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ModifiedDate", DbType.DateTime, false));            
 		}	
 		
 		public override void LoadOtherDm()
@@ -64,12 +64,12 @@ namespace GARRERIA.HRMBusiness.CDM
 			// not add it twice.
 			if (base.DataSet.Tables.IndexOf("Dm_Location_Clearancet") < 0)
 			{
-				DataTable iDm_Location_Clearancet = GARRERIAMain.TableManager.AddTable(base.DataSet , "Dm_Location_Clearancet", "Code_Name", "");
+				DataTable iDm_Location_Clearancet = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet , "Dm_Location_Clearancet", "Code_Name", "");
 			}		
 			
 			if (base.DataSet.Tables.IndexOf("Dc_PhieuDeNghi") < 0)
 			{
-				DataTable iDc_PhieuDeNghi = GARRERIAMain.TableManager.AddTable(base.DataSet , "Dc_PhieuDeNghi", "Code_Name", "");
+				DataTable iDc_PhieuDeNghi = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet , "Dc_PhieuDeNghi", "Code_Name", "");
 			}		
 			
 		}		

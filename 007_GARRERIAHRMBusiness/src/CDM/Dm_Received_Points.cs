@@ -75,13 +75,13 @@ namespace GARRERIA.HRMBusiness.CDM
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Dm_Received_Points_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Dm_Received_Points_Name", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Dm_Received_Points_NameEN", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Dm_Received_Points_Note", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Dm_Received_Points_Order", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "NguoiNhap", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "NgayNhap", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Received_Points_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Received_Points_Name", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Received_Points_NameEN", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Received_Points_Note", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Received_Points_Order", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NguoiNhap", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NgayNhap", DbType.DateTime, false));
         }
         #endregion
 
@@ -92,7 +92,7 @@ namespace GARRERIA.HRMBusiness.CDM
             // skips the load.
             if (this.DataSet.Tables.IndexOf("Dm_BillStatusList") < 0)
             {
-                DataTable dm = this.GARRERIAMain.TableManager.LoadDataTable(this.DataSet, "Dm_BillStatusList", "Dm_BillStatusList", string.Empty);
+                DataTable dm = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_BillStatusList", "Dm_BillStatusList", string.Empty);
             }
         }
         #endregion

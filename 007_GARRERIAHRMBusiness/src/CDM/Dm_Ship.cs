@@ -79,12 +79,12 @@ namespace GARRERIA.HRMBusiness.CDM
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Dm_ShipID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Dm_ShipName", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Dm_ShipNameEN", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Dm_ShipNote", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "NguoiNhap", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "NgayNhap", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_ShipID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_ShipName", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_ShipNameEN", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_ShipNote", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NguoiNhap", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NgayNhap", DbType.DateTime, false));
         }
         #endregion
         #endregion

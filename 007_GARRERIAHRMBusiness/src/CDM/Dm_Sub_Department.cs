@@ -91,7 +91,7 @@ namespace GARRERIA.HRMBusiness.CDM
 			// and skips the query.
 			if (this.DataSet.Tables.IndexOf("Dm_Department") < 0)
 			{
-				DataTable Dm_Department = this.GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, "Dm_Department", "Dm_Department", "SELECT * FROM Dm_Department order by SortOrder, Code");
+				DataTable Dm_Department = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Department", "Dm_Department", "SELECT * FROM Dm_Department order by SortOrder, Code");
 			}
 
 		}

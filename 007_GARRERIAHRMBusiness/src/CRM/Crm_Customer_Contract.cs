@@ -45,52 +45,52 @@ namespace GARRERIA.HRMBusiness.CRM
         {
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.AddField(TableName, "Customer_Contract_Key", DbType.Decimal, true),
-                GARRERIAMain.FieldManager.AddField(TableName, "Customer_Contract_No", DbType.String, true),
-                GARRERIAMain.FieldManager.AddField(TableName, "Customer_Contract_Desc", DbType.String, true),
-                GARRERIAMain.FieldManager.AddField(TableName, "Customer", DbType.Decimal, true),
-                GARRERIAMain.FieldManager.AddField(TableName, "Contact_Address", DbType.Decimal, true),
-                 GARRERIAMain.FieldManager.AddField(TableName, "Day", DbType.Decimal, true),
-                GARRERIAMain.FieldManager.AddField(TableName, "Signed_Date", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Effective_Date", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Expire_Date", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Responsible_CFund", DbType.Decimal),
-                GARRERIAMain.FieldManager.AddField(TableName, "Active_Flag", DbType.Decimal, true),
-                GARRERIAMain.FieldManager.AddField(TableName, "Description", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Month_Payroll", DbType.Decimal),
-                GARRERIAMain.FieldManager.AddField(TableName, "Date_Payroll", DbType.Decimal),            
-                GARRERIAMain.FieldManager.AddField(TableName, "Summary", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Max_Total_Amount", DbType.Decimal),
-                GARRERIAMain.FieldManager.AddField(TableName, "Contract_Term", DbType.Decimal),
-                GARRERIAMain.FieldManager.AddField(TableName, "Addendum_Content", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Addendum_Flag", DbType.Decimal),
-                GARRERIAMain.FieldManager.AddField(TableName, "Account_Number", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Bank_Name", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Bank_Branch", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Tax_Number", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Authority_Personnel", DbType.Decimal),
-                GARRERIAMain.FieldManager.AddField(TableName, "Authority_Personnel_Position", DbType.Decimal),
-                GARRERIAMain.FieldManager.AddField(TableName, "Represent_Customer", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Present_Position_Customer", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Customer_Contact_Position", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Customer_Contact_Name", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Customer_Contact_Phone_Number", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Customer_Contact_Email", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Company_Rep_Position", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Company_Representative", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Company_Representative_Name", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Authorize_Personnel", DbType.Decimal),
-                GARRERIAMain.FieldManager.AddField(TableName, "Authorize_Personnel_Name", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Phone_Number", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Email", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Authorize_Personnel_Position", DbType.String),
-                GARRERIAMain.FieldManager.AddField(TableName, "Company_Authority_Personnel", DbType.Decimal),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Customer_Contract_Key", DbType.Decimal, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Customer_Contract_No", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Customer_Contract_Desc", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Customer", DbType.Decimal, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Contact_Address", DbType.Decimal, true),
+                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Day", DbType.Decimal, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Signed_Date", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Effective_Date", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Expire_Date", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Responsible_CFund", DbType.Decimal),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Active_Flag", DbType.Decimal, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Month_Payroll", DbType.Decimal),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date_Payroll", DbType.Decimal),            
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Summary", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Max_Total_Amount", DbType.Decimal),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Contract_Term", DbType.Decimal),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Addendum_Content", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Addendum_Flag", DbType.Decimal),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Account_Number", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Bank_Name", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Bank_Branch", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tax_Number", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Authority_Personnel", DbType.Decimal),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Authority_Personnel_Position", DbType.Decimal),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Represent_Customer", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Present_Position_Customer", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Customer_Contact_Position", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Customer_Contact_Name", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Customer_Contact_Phone_Number", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Customer_Contact_Email", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Company_Rep_Position", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Company_Representative", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Company_Representative_Name", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Authorize_Personnel", DbType.Decimal),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Authorize_Personnel_Name", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Phone_Number", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Email", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Authorize_Personnel_Position", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Company_Authority_Personnel", DbType.Decimal),
                 GARRERIAMain.FieldManager.AddField(TableName, "Cost_Coordination", DbType.Decimal,false, true),
-                GARRERIAMain.FieldManager.AddField(TableName, "Create_BY", DbType.Decimal),
-                GARRERIAMain.FieldManager.AddField(TableName, "Create_Date", DbType.Date),
-                GARRERIAMain.FieldManager.AddField(TableName, "Update_BY", DbType.Decimal),
-                GARRERIAMain.FieldManager.AddField(TableName, "Update_Date", DbType.Date),
-                GARRERIAMain.FieldManager.AddField(TableName, "Factory", DbType.Decimal)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_BY", DbType.Decimal),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_Date", DbType.Date),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Update_BY", DbType.Decimal),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Update_Date", DbType.Date),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Factory", DbType.Decimal)
             };            
             
             // These two column names are kept out of the handling of FieldCollection fields. They
@@ -130,19 +130,19 @@ namespace GARRERIA.HRMBusiness.CRM
         public override void LoadOtherDm()
         {   
             if (DataSet.Tables.IndexOf("Dm_Payment_Method") < 0)
-                GARRERIAMain.TableManager.AddTable(DataSet, "Dm_Payment_Method", "Payment_Method_Key", "Name");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Payment_Method", "Payment_Method_Key", "Name");
 
             if (DataSet.Tables.IndexOf("Dm_Employment_Type") < 0)
-                GARRERIAMain.TableManager.AddTable(DataSet, "Dm_Employment_Type", "Employment_Type_Key", "Name");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Employment_Type", "Employment_Type_Key", "Name");
 
             if (DataSet.Tables.IndexOf("Dm_Tax_Type") < 0)
-                GARRERIAMain.TableManager.AddTable(DataSet, "Dm_Tax_Type", "Tax_Type_Key", "Name");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Tax_Type", "Tax_Type_Key", "Name");
 
             if (DataSet.Tables.IndexOf("Dm_Employee_Status") < 0)
             {
                 // Only status names in the language given by Dm_Employee_Status.DLV are loaded.
                 var sql = $"SELECT Employee_Status_Key,Employee_Status_Name FROM Dm_Employee_Status WITH(NOLOCK) Where Lang_ID = '{Dm_Employee_Status.DLV}'";
-                GARRERIAMain.TableManager.AddTable(DataSet, "Dm_Employee_Status", "Employee_Status_Key", "Employee_Status_Name", sql);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_Employee_Status", "Employee_Status_Key", "Employee_Status_Name", sql);
             }
         }
         public override void SetRole()

@@ -103,7 +103,7 @@ namespace GARRERIA.HRMBusiness.CRM
         {
             // Load Bảng danh mục Hr_Employee
             if (DataSet.Tables.IndexOf("Hr_Employee") < 0)
-                GARRERIAMain.TableManager.CreateTable(DataSet, "Hr_Employee", "THANHVIEN", "Employee_Code");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", "THANHVIEN", "Employee_Code");
         }
     }
 }

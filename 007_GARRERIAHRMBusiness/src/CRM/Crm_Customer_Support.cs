@@ -57,26 +57,26 @@ namespace GARRERIA.HRMBusiness.CRM
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.CUSTOMERSUPPORTID, System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.CUSTOMERID, System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.EMPLOYEEID, System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.SERVICEREQUIREMENTS, System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.REQUESTCONTENT, System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.INTERACTIONRESULTS, System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.CONTENTDONE, System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.STARTTIME, System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.FINISHTIME, System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.STATUS, System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.ISREPORT, System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.DESCRIPTION, System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.NOTE, System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.CREATEDDATE, System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.CREATEDBY, System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.UPDATEDDATE, System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.UPDATEDBY, System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.Cat_Status.CODE, System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.CORPORATENAME, System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.EMPLOYEECODE, System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.CUSTOMERSUPPORTID, System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.CUSTOMERID, System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.EMPLOYEEID, System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.SERVICEREQUIREMENTS, System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.REQUESTCONTENT, System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.INTERACTIONRESULTS, System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.CONTENTDONE, System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.STARTTIME, System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.FINISHTIME, System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.STATUS, System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.ISREPORT, System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.DESCRIPTION, System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.NOTE, System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.CREATEDDATE, System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.CREATEDBY, System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.UPDATEDDATE, System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.UPDATEDBY, System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.Cat_Status.CODE, System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.CORPORATENAME, System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.EMPLOYEECODE, System.Data.DbType.String, true));
             // The exclusion list is set after the fields are built, so it applies to the whole
             // list above, including the joined columns.
             this.ExcludedFieldList = GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.EXCLUDEDFIELDLIST;
@@ -117,22 +117,22 @@ namespace GARRERIA.HRMBusiness.CRM
             // lookup table only once. Repeated calls add nothing.
             if (this.DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.HR.Hrm_Employee.TABLE) < 0)
             {
-                this.GARRERIAMain.TableManager.AddToDataSet(this.DataSet, GARRERIA.HRMBusiness.HR.Hrm_Employee.TABLE, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.HRM_EMPLOYEE_FIELDS, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.LOOKUP_CONDITION);
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.HRMBusiness.HR.Hrm_Employee.TABLE, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.HRM_EMPLOYEE_FIELDS, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.LOOKUP_CONDITION);
             }
             if (this.DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.CRM.Crm_Customer.TABLE) < 0)
             {
-                this.GARRERIAMain.TableManager.AddToDataSet(this.DataSet, GARRERIA.HRMBusiness.CRM.Crm_Customer.TABLE, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.CRM_CUSTOMER_FIELDS, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.LOOKUP_CONDITION);
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.HRMBusiness.CRM.Crm_Customer.TABLE, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.CRM_CUSTOMER_FIELDS, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.LOOKUP_CONDITION);
             }
             if (this.DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.Cat_Status.TABLE) < 0)
             {
-                this.GARRERIAMain.TableManager.AddToDataSet(this.DataSet, GARRERIA.HRMBusiness.Cat_Status.TABLE, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.CAT_STATUS_FIELDS, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.LOOKUP_CONDITION);
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.HRMBusiness.Cat_Status.TABLE, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.CAT_STATUS_FIELDS, GARRERIA.HRMBusiness.CRM.Crm_Customer_Support.LOOKUP_CONDITION);
             }
             if (this.DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.HR.Dm_Employee_Status.TABLE) < 0)
             {
                 // The status name is wrapped in single quotes in plain SQL text, so the DLV value
                 // must not itself contain a quote.
                 string filter = GARRERIA.HRMBusiness.HR.Dm_Employee_Status.STATUSNAME + "<>'" + GARRERIA.HRMBusiness.HR.Dm_Employee_Status.DLV + "'";
-                this.GARRERIAMain.TableManager.AddToDataSet(this.DataSet, GARRERIA.HRMBusiness.HR.Dm_Employee_Status.TABLE, GARRERIA.HRMBusiness.HR.Dm_Employee_Status.EMPLOYEESTATUSID, GARRERIA.HRMBusiness.HR.Dm_Employee_Status.STATUSNAME, filter);
+                this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, GARRERIA.HRMBusiness.HR.Dm_Employee_Status.TABLE, GARRERIA.HRMBusiness.HR.Dm_Employee_Status.EMPLOYEESTATUSID, GARRERIA.HRMBusiness.HR.Dm_Employee_Status.STATUSNAME, filter);
             }
         }
     }

@@ -46,11 +46,11 @@ namespace GARRERIA.HRMBusiness.CRM
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.HR.Dm_Contract_Pay_Rate.CONTRACTPAYRATEID, System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.HR.Dm_Contract_Pay.CONTRACTPAYID, System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.HR.Dm_Employee.LASTNAME, System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.HR.Dm_Employee.FIRSTNAME, System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, GARRERIA.HRMBusiness.HR.Dm_Contract_Pay.CODE, System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.HR.Dm_Contract_Pay_Rate.CONTRACTPAYRATEID, System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.HR.Dm_Contract_Pay.CONTRACTPAYID, System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.HR.Dm_Employee.LASTNAME, System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.HR.Dm_Employee.FIRSTNAME, System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.HR.Dm_Contract_Pay.CODE, System.Data.DbType.String, true));
         }
 
         public override void LoadData()
@@ -101,14 +101,14 @@ namespace GARRERIA.HRMBusiness.CRM
             {
                 string tempconditionvql = string.Empty;
                 tempconditionvql = GARRERIA.Base.GARRERIAConstant.NEGATIVECASECONDITION1;
-                this.GARRERIAMain.TableManager.AddToDataSet(this.DataSet, GARRERIA.HRMBusiness.HR.Dm_Employee.TABLE, GARRERIA.HRMBusiness.HR.Dm_Employee_Status.EMPLOYEESTATUSID, GARRERIA.HRMBusiness.HR.Dm_Employee_Status.STATUSNAME, tempconditionvql);
+                this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, GARRERIA.HRMBusiness.HR.Dm_Employee.TABLE, GARRERIA.HRMBusiness.HR.Dm_Employee_Status.EMPLOYEESTATUSID, GARRERIA.HRMBusiness.HR.Dm_Employee_Status.STATUSNAME, tempconditionvql);
             }
             if (this.DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.HR.Dm_Employee_Status.TABLE) < 0)
             {
                 // The status name is embedded as a quoted literal, so the DLV value must stay free
                 // of single quotes.
                 string filter = GARRERIA.HRMBusiness.HR.Dm_Employee_Status.STATUSNAME + "<>'" + GARRERIA.HRMBusiness.HR.Dm_Employee_Status.DLV + "'";
-                this.GARRERIAMain.TableManager.AddToDataSet(this.DataSet, GARRERIA.HRMBusiness.HR.Dm_Employee_Status.TABLE, GARRERIA.HRMBusiness.HR.Dm_Employee_Status.EMPLOYEESTATUSID, GARRERIA.HRMBusiness.HR.Dm_Employee_Status.STATUSNAME, filter);
+                this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, GARRERIA.HRMBusiness.HR.Dm_Employee_Status.TABLE, GARRERIA.HRMBusiness.HR.Dm_Employee_Status.EMPLOYEESTATUSID, GARRERIA.HRMBusiness.HR.Dm_Employee_Status.STATUSNAME, filter);
             }
         }
     }

@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                 if (DataSet.Tables.IndexOf("Pr_Organization") < DMTABLEINDEX)
                 {
                     string select = "select * from pr_Organization";
-                    DataTable tblPrOrg = this.GARRERIAMain.TableManager.InitComboBoxLoadByWhere(DataSet, "Pr_Organization", "", "", select);
+                    DataTable tblPrOrg = this.GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Pr_Organization", "", "", select);
                 }
 
             }

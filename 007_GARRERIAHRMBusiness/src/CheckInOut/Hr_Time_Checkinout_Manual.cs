@@ -71,7 +71,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
             // Name columns.
             if (DataSet.Tables.IndexOf("Pr_Organization") < DMTABLEINDEX)
             {
-                DataTable tblPrOrg = this.GARRERIAMain.TableManager.InitComboBoxLoadByWhere(DataSet, "Pr_Organization", "Code", "Name");
+                DataTable tblPrOrg = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Organization", "Code", "Name");
             }
 
 

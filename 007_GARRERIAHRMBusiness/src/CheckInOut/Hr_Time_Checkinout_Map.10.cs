@@ -138,7 +138,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
             var key_Document_EX_Type = 0;
             try
             {
-                key_Document_EX_Type = Convert.ToInt32(GARRERIAMain.SystemVars.KeyID("SPDOCTEXDAY"));
+                key_Document_EX_Type = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("SPDOCTEXDAY"));
             }
             catch (Exception)
             {
@@ -626,7 +626,7 @@ AND Convert(date, A.[ExpiredDate]) >= CONVERT(DATE, CTE_EMP_DATE.[LOG_DATETIME])
                     int hour_cutlogtime = 0;
                     // If the setting itself is missing, the exception is caught below and the
                     // method returns false.
-                    string auto_work_time_end = GARRERIAMain.SystemVars.KeyID("AUTO_WORK_TIME_END").ToString().Trim();
+                    string auto_work_time_end = GARRERIAMain.SystemVars.GetSystemVar("AUTO_WORK_TIME_END").ToString().Trim();
 
                     if (string.IsNullOrEmpty(auto_work_time_end))
                     {

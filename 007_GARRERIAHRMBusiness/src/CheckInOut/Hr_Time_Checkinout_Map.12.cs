@@ -156,11 +156,11 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                         string note_category = string.Empty;
                         if ("en-US" == ((Base.Systems.GARRERIAMainBase)this.GARRERIAMain).Language)
                         {
-                            note_category = ((Base.Systems.GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString(Base.ResourceType.MESSAGE, "MASS_APPROVE_DOC");
+                            note_category = ((Base.Systems.GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(Base.ResourceType.MESSAGE, "MASS_APPROVE_DOC");
                         }
                         else
                         {
-                            note_category = ((Base.Systems.GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString(Base.ResourceType.MESSAGE, "MASS_APPROVE_DOC_VN");
+                            note_category = ((Base.Systems.GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(Base.ResourceType.MESSAGE, "MASS_APPROVE_DOC_VN");
                         }
                         // Coordinates that cannot be parsed become 0, which gives a position of
                         // 0,0. The distance test below still runs with it.
@@ -331,7 +331,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                 binds[4] = ") p5";
                 binds[5] = GARRERIAFunctionManage.ATTR;
                 binds[6] = "@step_no";
-                binds[7] = ((Base.Systems.GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString(Base.ResourceType.CHECK_SCRIPT, Base.PropertiesName.STEP_NO);
+                binds[7] = ((Base.Systems.GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(Base.ResourceType.CHECK_SCRIPT, Base.PropertiesName.STEP_NO);
                 binds[8] = Functions.PAGING_NOT;
                 return Functions.BindParams(binds) + "" + Environment.NewLine;
             }

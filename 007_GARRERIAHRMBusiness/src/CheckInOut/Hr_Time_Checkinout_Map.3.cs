@@ -18,13 +18,13 @@ namespace GARRERIA.HRMBusiness.CheckInOut
             if (NoDanhmuc) return;
             if (DataSet.Tables.IndexOf(Job_Tran_ChangeStatus.TableName) < 0)
             {
-                DataTable dtjobtran = GARRERIAMain.TableManager.LoadSchema(DataSet, Job_Tran_ChangeStatus.TableName, "Hr_Time_Checkinout", " Job_Tran_Group_Id = '" + Job_Tran_Group.CHECKIN + "'");
+                DataTable dtjobtran = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Job_Tran_ChangeStatus.TableName, "Hr_Time_Checkinout", " Job_Tran_Group_Id = '" + Job_Tran_Group.CHECKIN + "'");
             }
             if (GARRERIAMain.IsWeb)
             {
                 if (DataSet.Tables.IndexOf(Hr_Organization.TableName) < 0)
                 {
-                    DataTable dthr = GARRERIAMain.TableManager.LoadSchema(DataSet, Hr_Organization.TableName, Hr_Organization_Map.TableName, Hr_Organization_Map.TableName);
+                    DataTable dthr = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Organization.TableName, Hr_Organization_Map.TableName, Hr_Organization_Map.TableName);
                 }
             }
             else
@@ -36,7 +36,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
             }
             if (DataSet.Tables.IndexOf(Sys_Changestatus.TableName) < 0)
             {
-                DataTable sys = GARRERIAMain.TableManager.LoadSchema(DataSet, Sys_Changestatus.TableName, Sys_Changestatus_Map.TableName, Sys_Changestatus_Map.TableName);
+                DataTable sys = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Sys_Changestatus.TableName, Sys_Changestatus_Map.TableName, Sys_Changestatus_Map.TableName);
             }
             if (DataSet.Tables.IndexOf(Job_Tran_Status.TableName) < 0)
             {
@@ -44,7 +44,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
             }
             if (DataSet.Tables.IndexOf(Job_Tran_Status_Map.TableName) < 0)
             {
-                DataTable dtjot = GARRERIAMain.TableManager.LoadSchema(DataSet, Job_Tran_Status_Map.TableName, Hr_Organization_Map.TableName, Job_Tran_Status_Map.TableName);
+                DataTable dtjot = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Job_Tran_Status_Map.TableName, Hr_Organization_Map.TableName, Job_Tran_Status_Map.TableName);
             }
         }
         public override void LoadData()

@@ -31,7 +31,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
             {
                 sql = StringTable.Get(2111139) + Functions.PopulateString(Step.listPrOrg);
                 var _with1 = ((GARRERIAMainBase)GARRERIAMain).TableManager;
-                _with1.LoadTable(DataSet, StringTable.Get(1558731), StringTable.Get(5553), StringTable.Get(13907), sql);
+                _with1.LoadTableByCommand(DataSet, StringTable.Get(1558731), StringTable.Get(5553), StringTable.Get(13907), sql);
             }   
             var formats = new string[7];
             formats[0] = StringTable.Get(7044859);

@@ -201,7 +201,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
             {
                 // A missing or unreadable week-start setting leaves 0, which selects the
                 // employee-based job type.
-                p_week_start = ObjectSystem.Convert.ToInt16(GARRERIAMain.SystemVars.GetValue("WEEK_START_HRM"));
+                p_week_start = ObjectSystem.Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("WEEK_START_HRM"));
             }
             catch (Exception)
             {

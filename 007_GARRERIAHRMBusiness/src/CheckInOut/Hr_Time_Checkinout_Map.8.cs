@@ -25,7 +25,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
 
             try
             {
-                minites = Convert.ToInt32(GARRERIAMain.SystemVars.GetValues("hrm_kt_thoigianquet_theongaygap"));
+                minites = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("hrm_kt_thoigianquet_theongaygap"));
             }
             catch (Exception) { }
 
@@ -33,7 +33,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
             string inSet = string.Empty;
             try
             {
-                inSet = GARRERIAMain.SystemVars.GetValues("isProbIsApplyWorkHour").ToString();
+                inSet = GARRERIAMain.SystemVars.GetSystemVar("isProbIsApplyWorkHour").ToString();
             }
             catch (Exception) { }
 

@@ -20,21 +20,21 @@ namespace GARRERIA.HRMBusiness.Common
 			// here.
 			if (ID.Equals(AccountTypeReceive.Email))
 			{
-				sName = garreriaMain.ResourceManager.GetStringResource("LANGDBOBJECT_DMCOMMON_NAME_" + AccountTypeReceive.Email.ToUpper(), AccountTypeReceive.Email);
+				sName = garreriaMain.ResourceManager.GetLocalizedText("LANGDBOBJECT_DMCOMMON_NAME_" + AccountTypeReceive.Email.ToUpper(), AccountTypeReceive.Email);
 			}
 			else if (ID.Equals(AccountTypeReceive.Zalo))
 			{
-				sName = garreriaMain.ResourceManager.GetStringResource("LANGDBOBJECT_DMCOMMON_NAME_" + AccountTypeReceive.Zalo.ToUpper(), AccountTypeReceive.Zalo);
+				sName = garreriaMain.ResourceManager.GetLocalizedText("LANGDBOBJECT_DMCOMMON_NAME_" + AccountTypeReceive.Zalo.ToUpper(), AccountTypeReceive.Zalo);
 			}
 			else if (ID.Equals(AccountTypeReceive.Fcm))
 			{
-				sName = garreriaMain.ResourceManager.GetStringResource("LANGDBOBJECT_DMCOMMON_NAME_" + AccountTypeReceive.Fcm.ToUpper(), AccountTypeReceive.Fcm);
+				sName = garreriaMain.ResourceManager.GetLocalizedText("LANGDBOBJECT_DMCOMMON_NAME_" + AccountTypeReceive.Fcm.ToUpper(), AccountTypeReceive.Fcm);
 			}
 			else
 			{
 				// Any other ID uses the same resource key pattern and shows the ID itself when no
 				// translation exists.
-				sName = garreriaMain.ResourceManager.GetStringResource("LANGDBOBJECT_DMCOMMON_NAME_" + ID.ToUpper(), ID);
+				sName = garreriaMain.ResourceManager.GetLocalizedText("LANGDBOBJECT_DMCOMMON_NAME_" + ID.ToUpper(), ID);
 			}
 
 			return sName;

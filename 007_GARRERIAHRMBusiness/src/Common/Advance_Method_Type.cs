@@ -24,8 +24,8 @@ namespace GARRERIA.HRMBusiness.Common
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(Type_Unit_Day, garreRiaMain.ResourceManager.GetString("HRM_DM_ADVANCE_METHOD_TYPE_ENUM_"+Type_Unit_Day,"Unit Day")),
-                new ItemCombobox(Type_Percent, garreRiaMain.ResourceManager.GetString("HRM_DM_ADVANCE_METHOD_TYPE_ENUM_"+Type_Percent,"Percent"))
+                new ItemCombobox(Type_Unit_Day, garreRiaMain.ResourceManager.GetLocalizedText("HRM_DM_ADVANCE_METHOD_TYPE_ENUM_"+Type_Unit_Day,"Unit Day")),
+                new ItemCombobox(Type_Percent, garreRiaMain.ResourceManager.GetLocalizedText("HRM_DM_ADVANCE_METHOD_TYPE_ENUM_"+Type_Percent,"Percent"))
             };
         }
     }

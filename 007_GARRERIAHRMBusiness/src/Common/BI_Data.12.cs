@@ -27,7 +27,7 @@ namespace GARRERIA.HRMBusiness.Common
             // The organization table is loaded with the joined level_name column unless level_name
             // already sits at column index 3 or later. The parent lookup below reads this table.
             if (dt_org_structure == null || dt_org_structure.Columns.IndexOf("level_name") < 3)
-                dt_org_structure = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadDataTable("HRM_DM_ORGANIZATION", "a1.*,a41.level_name", "");
+                dt_org_structure = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTableDefinition("HRM_DM_ORGANIZATION", "a1.*,a41.level_name", "");
 
 
             //Filter organization
@@ -113,7 +113,7 @@ namespace GARRERIA.HRMBusiness.Common
                 {
                     // If reading the WorkPlace system variable throws, the list is left empty and
                     // no workplace filter is written into the text.
-                    brchIds = ((System.Object)(((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("WorkPlace"))).ToString();
+                    brchIds = ((System.Object)(((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("WorkPlace"))).ToString();
                 }
                 catch
                 {
@@ -212,10 +212,10 @@ namespace GARRERIA.HRMBusiness.Common
         {
             // Each label comes from the message key "TBaoCaoBieuDo" followed by the type code.
             // Only four of the eight type codes are offered here.
-            List<ItemCombobox> itemcol = new List<GARRERIA.Base.Classes.ItemCombobox>() { new ItemCombobox(CHART_NEW_QUIT_BY_DAY, ((GARRERIAMainBase)ftsmain).MsgManager.GetMsgString("TBaoCaoBieuDo" + CHART_NEW_QUIT_BY_DAY)),
-                                                                                        new ItemCombobox(CHART_NEW_QUIT_BY_MONTH,((GARRERIAMainBase)ftsmain).MsgManager.GetMsgString("TBaoCaoBieuDo" + CHART_NEW_QUIT_BY_MONTH)),
-                                                                                        new ItemCombobox(CHART_NEW_QUIT_ORGANIZATION_BY_MONTH,((GARRERIAMainBase)ftsmain).MsgManager.GetMsgString("TBaoCaoBieuDo" + CHART_NEW_QUIT_ORGANIZATION_BY_MONTH)),
-                                                                                       new ItemCombobox(CHART_MANPOWER_DAILY,((GARRERIAMainBase)ftsmain).MsgManager.GetMsgString("TBaoCaoBieuDo" + CHART_MANPOWER_DAILY))};
+            List<ItemCombobox> itemcol = new List<GARRERIA.Base.Classes.ItemCombobox>() { new ItemCombobox(CHART_NEW_QUIT_BY_DAY, ((GARRERIAMainBase)ftsmain).MsgManager.Localize("TBaoCaoBieuDo" + CHART_NEW_QUIT_BY_DAY)),
+                                                                                        new ItemCombobox(CHART_NEW_QUIT_BY_MONTH,((GARRERIAMainBase)ftsmain).MsgManager.Localize("TBaoCaoBieuDo" + CHART_NEW_QUIT_BY_MONTH)),
+                                                                                        new ItemCombobox(CHART_NEW_QUIT_ORGANIZATION_BY_MONTH,((GARRERIAMainBase)ftsmain).MsgManager.Localize("TBaoCaoBieuDo" + CHART_NEW_QUIT_ORGANIZATION_BY_MONTH)),
+                                                                                       new ItemCombobox(CHART_MANPOWER_DAILY,((GARRERIAMainBase)ftsmain).MsgManager.Localize("TBaoCaoBieuDo" + CHART_MANPOWER_DAILY))};
             return itemcol;
         }
 

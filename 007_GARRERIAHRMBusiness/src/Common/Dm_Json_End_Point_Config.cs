@@ -75,16 +75,16 @@ namespace GARRERIA.HRMBusiness.Common
             // The list is rebuilt on every call, so a second call replaces the fields rather than
             // adding duplicates.
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfoReq(this.TableName, "END_POINT_CODE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfoReq(this.TableName, "JS_TABLE_CODE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfoReq(this.TableName, "END_POINT_ADDITIONAL_PARAM", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfoReq(this.TableName, "END_POINT_URL", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "END_POINT_CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JS_TABLE_CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "END_POINT_ADDITIONAL_PARAM", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "END_POINT_URL", DbType.String, true));
             // INTERVAL is held as a string while INTERVAL_OPTION is an Int32, so the two columns
             // carry values of different types.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfoReq(this.TableName, "INTERVAL", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfoReq(this.TableName, "INTERVAL_OPTION", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfoReq(this.TableName, "IS_DISABLE", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfoReq(this.TableName, "GENERATIVE_FIELDS", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INTERVAL", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INTERVAL_OPTION", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_DISABLE", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GENERATIVE_FIELDS", DbType.String, true));
         }
         /// <summary>
         /// Thiết lập quyền

@@ -82,15 +82,15 @@ namespace GARRERIA.HRMBusiness.Common
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfoReq(this.TableName, "GENERATIVE_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfoReq(this.TableName, "END_POINT_CODE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfoReq(this.TableName, "JSON_BODY", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfoReq(this.TableName, "JSON_BODY_0", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfoReq(this.TableName, "JSON_BODY_1", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfoReq(this.TableName, "JSON_BODY_2", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfoReq(this.TableName, "GENERATION_TIME", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfoReq(this.TableName, "MESSAGE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfoReq(this.TableName, "STATUS", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GENERATIVE_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "END_POINT_CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JSON_BODY", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JSON_BODY_0", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JSON_BODY_1", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JSON_BODY_2", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GENERATION_TIME", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MESSAGE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS", DbType.Int32, true));
         }
         /// <summary>
         /// Doc du lieu theo khoang ngay

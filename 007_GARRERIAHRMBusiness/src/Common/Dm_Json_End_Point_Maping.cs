@@ -81,7 +81,7 @@ namespace GARRERIA.HRMBusiness.Common
         {
             if (DataSet.Tables.IndexOf("dm_block") < 0)
             {
-                var dmblock = GARRERIAMain.TableManager.GetDataTable(DataSet, "dm_block", "block_code", "block_name");
+                var dmblock = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_block", "block_code", "block_name");
             }
         }
 

@@ -47,10 +47,10 @@ namespace GARRERIA.HRMBusiness.Common
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoCreate(TableName, "Code", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoCreate(TableName, "Name", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoCreate(TableName, "Description", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfoCreate(TableName, "SortOrder", System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Code", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SortOrder", System.Data.DbType.Int32, true));
         }
     }
 
@@ -78,19 +78,19 @@ namespace GARRERIA.HRMBusiness.Common
             result.Rows.Add(new object[]
             {
                 "SQL",
-                garreriaMain.ResourceManager.GetResourceValue("Soltelix.Base.Dm_Measure_Type", "SQL")
+                garreriaMain.ResourceManager.GetLocalizedText("Soltelix.Base.Dm_Measure_Type", "SQL")
             });
 
             result.Rows.Add(new object[]
             {
                 "FORMULA",
-                garreriaMain.ResourceManager.GetResourceValue("Soltelix.Base.Dm_Measure_Type", "FORMULA")
+                garreriaMain.ResourceManager.GetLocalizedText("Soltelix.Base.Dm_Measure_Type", "FORMULA")
             });
 
             result.Rows.Add(new object[]
             {
                 "MANUAL",
-                garreriaMain.ResourceManager.GetResourceValue("Soltelix.Base.Dm_Measure_Type", "MANUAL")
+                garreriaMain.ResourceManager.GetLocalizedText("Soltelix.Base.Dm_Measure_Type", "MANUAL")
             });
 
             return result;
@@ -116,13 +116,13 @@ namespace GARRERIA.HRMBusiness.Common
             result.Rows.Add(new object[]
             {
                 "SUM",
-                garreriaMain.ResourceManager.GetResourceValue("Soltelix.Base.Time_Aggr_Type", "SUM")
+                garreriaMain.ResourceManager.GetLocalizedText("Soltelix.Base.Time_Aggr_Type", "SUM")
             });
 
             result.Rows.Add(new object[]
             {
                 "AVG",
-                garreriaMain.ResourceManager.GetResourceValue("Soltelix.Base.Time_Aggr_Type", "AVG")
+                garreriaMain.ResourceManager.GetLocalizedText("Soltelix.Base.Time_Aggr_Type", "AVG")
             });
 
             return result;
@@ -148,19 +148,19 @@ namespace GARRERIA.HRMBusiness.Common
             result.Rows.Add(new object[]
             {
                 "DAY",
-                garreriaMain.ResourceManager.GetResourceValue("Soltelix.Base.Time_Grain", "DAY")
+                garreriaMain.ResourceManager.GetLocalizedText("Soltelix.Base.Time_Grain", "DAY")
             });
 
             result.Rows.Add(new object[]
             {
                 "MONTH",
-                garreriaMain.ResourceManager.GetResourceValue("Soltelix.Base.Time_Grain", "MONTH")
+                garreriaMain.ResourceManager.GetLocalizedText("Soltelix.Base.Time_Grain", "MONTH")
             });
 
             result.Rows.Add(new object[]
             {
                 "YEAR",
-                garreriaMain.ResourceManager.GetResourceValue("Soltelix.Base.Time_Grain", "YEAR")
+                garreriaMain.ResourceManager.GetLocalizedText("Soltelix.Base.Time_Grain", "YEAR")
             });
 
             return result;

@@ -36,15 +36,15 @@ namespace GARRERIA.HRMBusiness.Common
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Description", DbType.String, (bool)true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Item_Id", DbType.Int32, (bool)false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Title_EN", DbType.String, (bool)true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Title_VN", DbType.String, (bool)true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Function_Export", DbType.String, (bool)true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "List_Function", DbType.String, (bool)true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Status", DbType.Int32, (bool)false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Description_VN", DbType.String, (bool)true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Store_Name", DbType.String, (bool)false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, (bool)true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Item_Id", DbType.Int32, (bool)false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Title_EN", DbType.String, (bool)true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Title_VN", DbType.String, (bool)true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Function_Export", DbType.String, (bool)true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "List_Function", DbType.String, (bool)true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.Int32, (bool)false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description_VN", DbType.String, (bool)true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Store_Name", DbType.String, (bool)false));
         }
 
         /// <summary>

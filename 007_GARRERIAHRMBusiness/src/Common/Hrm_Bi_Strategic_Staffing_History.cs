@@ -37,21 +37,21 @@ namespace GARRERIA.HRMBusiness.Common
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "ID", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "fr_key_department", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "fr_key_department_pare", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "code_level", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "ord_level", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "fr_key_position", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "fr_key_job", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "fr_id_cv_master", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "job_date", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "job_code", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "status", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "comment", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "application_user", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "insert_time", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "last_update", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ID", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "fr_key_department", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "fr_key_department_pare", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "code_level", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ord_level", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "fr_key_position", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "fr_key_job", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "fr_id_cv_master", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "job_date", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "job_code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "status", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "comment", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "application_user", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "insert_time", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "last_update", DbType.DateTime, false));
             ExcludedFieldList = "ID";
         }
 

@@ -47,34 +47,34 @@ namespace GARRERIA.HRMBusiness.Common
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "Json", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "End_Date", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "Start_Date", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "status", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "Type", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "version", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "employee_id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "name", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "json_login", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "PrOrganization_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "pr_struct_job_level_id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "username", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "recruitment_request_plan_id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "recruitment_request_level_id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "ix_ref", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "created_date", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "modified_date", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "modified_by_id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "editable_status_id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "created_by_id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "organization_id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "code", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "Job_Tran_Status_Id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "DecissionForm_Tran_Id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "approved_by_id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "process_status_id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateGetField(this.TableName, "isWeb", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Json", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "End_Date", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Start_Date", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "status", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "version", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "name", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "json_login", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PrOrganization_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_struct_job_level_id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "username", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "recruitment_request_plan_id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "recruitment_request_level_id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ix_ref", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_date", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "modified_date", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "modified_by_id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "editable_status_id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_by_id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "organization_id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "code", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Job_Tran_Status_Id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DecissionForm_Tran_Id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "approved_by_id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "process_status_id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "isWeb", DbType.Int32, false));
             // These columns are listed as excluded for the base class's field handling.
             // editable_status_id also appears in FieldCollection above.
             this.ExcludedFieldList = "record_status,editable_status_id";
@@ -197,7 +197,7 @@ namespace GARRERIA.HRMBusiness.Common
             // second table with the same name.
             if (DataSet.Tables.IndexOf("tblPrOrganizationPeriod") < 0)
             {
-                DataTable tblPrOrganizationPeriod = GARRERIAMain.TableManager.CreateTableForAlias(DataSet, "tblPrOrganizationPeriod", "Pr_Organization_Id", "ID");
+                DataTable tblPrOrganizationPeriod = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "tblPrOrganizationPeriod", "Pr_Organization_Id", "ID");
             }
         }
         /// <summary>

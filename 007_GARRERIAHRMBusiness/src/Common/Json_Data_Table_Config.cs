@@ -50,16 +50,16 @@ namespace GARRERIA.HRMBusiness.Common
             this.FieldCollection = new List<FieldInfo>();
             // The second argument marks id, database_system_id, is_sql_view and is_use_token
             // differently from the text columns.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "id", DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "database_system_id", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "table_name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id", DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "database_system_id", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "table_name", DbType.String, false));
             // Brackets are kept in the column names because desc and admin are SQL keywords.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "[desc]", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "[desc_Trans]", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "is_sql_view", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "inside_api_name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "is_use_token", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "[admin]", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[desc]", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[desc_Trans]", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_sql_view", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "inside_api_name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_use_token", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[admin]", DbType.String, false));
 
         }
 

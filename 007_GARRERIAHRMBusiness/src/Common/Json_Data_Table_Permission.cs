@@ -63,20 +63,20 @@ namespace GARRERIA.HRMBusiness.Common
         {
             base.FieldCollection = new List<FieldInfo>();
 
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "PK_SEQ", DbType.Int32, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "json_data_table_name", DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "user_id", DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "permit_flag", DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "acc_flag", DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "upd_flag", DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "del_flag", DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "ext1", DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "ext2", DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PK_SEQ", DbType.Int32, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "json_data_table_name", DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "user_id", DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "permit_flag", DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "acc_flag", DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "upd_flag", DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "del_flag", DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ext1", DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ext2", DbType.String, false));
 
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "create_date", DbType.DateTime, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "create_user", DbType.String));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "update_date", DbType.DateTime));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "update_user", DbType.String));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "create_date", DbType.DateTime, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "create_user", DbType.String));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "update_date", DbType.DateTime));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "update_user", DbType.String));
         }
 
         public override void SetRole()
@@ -90,7 +90,7 @@ namespace GARRERIA.HRMBusiness.Common
             // table.
             if (this.DataSet.Tables.IndexOf("json_data_table_name") < 0)
             {
-                DataTable ch = this.GARRERIAMain.TableManager.LoadMaster(this.DataSet, "json_data_table_name", "JSON_DATA_TABLE_NAME_ID", "DATA_TABLE_NAME");
+                DataTable ch = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "json_data_table_name", "JSON_DATA_TABLE_NAME_ID", "DATA_TABLE_NAME");
             }
         }
         public override void CheckBusinessRules()

@@ -34,8 +34,8 @@ namespace GARRERIA.HRMBusiness.Common
         {
             base.FieldCollection = new List<FieldInfo>();
 
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "LOGFILE", DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "DESCRIPTION", DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LOGFILE", DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DESCRIPTION", DbType.String, false));
         }
 
         public override void SetRole()
@@ -71,10 +71,10 @@ namespace GARRERIA.HRMBusiness.Common
                 // Every other table name gets four fixed rows, with the value in LOGFILE and a
                 // localized DESCRIPTION that falls back to the English text given here.
                 DataRow newRow;
-                newRow = this.DataTable.Rows.Add(new Object[] { "menu_param", this.GARRERIAMain.ResourceManager.GetMessage("DESCRIPTION01", "Menu and Function parameters") });
-                newRow = this.DataTable.Rows.Add(new Object[] { "function_flag", this.GARRERIAMain.ResourceManager.GetMessage("DESCRIPTION02", "Menu and Function authorization") });
-                newRow = this.DataTable.Rows.Add(new Object[] { "edit_top_flag", this.GARRERIAMain.ResourceManager.GetMessage("DESCRIPTION03", "Menu and Function authorization for executing only their own line") });
-                newRow = this.DataTable.Rows.Add(new Object[] { "stored_param", this.GARRERIAMain.ResourceManager.GetMessage("DESCRIPTION04", "Preserved function parameters") });
+                newRow = this.DataTable.Rows.Add(new Object[] { "menu_param", this.GARRERIAMain.ResourceManager.GetLocalizedText("DESCRIPTION01", "Menu and Function parameters") });
+                newRow = this.DataTable.Rows.Add(new Object[] { "function_flag", this.GARRERIAMain.ResourceManager.GetLocalizedText("DESCRIPTION02", "Menu and Function authorization") });
+                newRow = this.DataTable.Rows.Add(new Object[] { "edit_top_flag", this.GARRERIAMain.ResourceManager.GetLocalizedText("DESCRIPTION03", "Menu and Function authorization for executing only their own line") });
+                newRow = this.DataTable.Rows.Add(new Object[] { "stored_param", this.GARRERIAMain.ResourceManager.GetLocalizedText("DESCRIPTION04", "Preserved function parameters") });
             }
         }
 

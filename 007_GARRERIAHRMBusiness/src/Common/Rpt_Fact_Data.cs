@@ -59,17 +59,17 @@ namespace GARRERIA.HRMBusiness.Common
         public override void LoadFields()
         {
             base.FieldCollection=new List<FieldInfo>();             
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.InitField(base.TableName,@"personal_id",DbType.Guid,false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.InitField(base.TableName, @"maso", DbType.String, false)); 
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.InitField(base.TableName, @"hoten", DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.InitField(base.TableName, @"bophan", DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.InitField(base.TableName, @"youtube", DbType.Decimal, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.InitField(base.TableName, @"facebook", DbType.Decimal, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.InitField(base.TableName, @"insta", DbType.Decimal, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.InitField(base.TableName, @"website", DbType.Decimal, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.InitField(base.TableName, @"tiktok", DbType.Decimal, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.InitField(base.TableName, @"tuoitinh", DbType.Decimal, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.InitField(base.TableName, @"thubinh", DbType.Decimal, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,@"personal_id",DbType.Guid,false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, @"maso", DbType.String, false)); 
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, @"hoten", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, @"bophan", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, @"youtube", DbType.Decimal, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, @"facebook", DbType.Decimal, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, @"insta", DbType.Decimal, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, @"website", DbType.Decimal, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, @"tiktok", DbType.Decimal, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, @"tuoitinh", DbType.Decimal, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, @"thubinh", DbType.Decimal, false));
         }
 
          public override void LoadOtherDm()
@@ -81,11 +81,11 @@ namespace GARRERIA.HRMBusiness.Common
                 // LoadData calls do not add duplicate tables.
                 if (base.DataSet.Tables.IndexOf(@"QuanHe") < 0)
                 {
-                    DataTable quanHeTable = GARRERIAMain.TableManager.NewTable(this.DataSet, @"QuanHe", @"_Table.QuanHe_list", "");
+                    DataTable quanHeTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, @"QuanHe", @"_Table.QuanHe_list", "");
                 }
                 if (base.DataSet.Tables.IndexOf(@"grp_phongban") < 0)
                 {
-                    DataTable phongBanTable = GARRERIAMain.TableManager.NewTable(this.DataSet, @"grp_phongban", @"_Table.grp_phongban_get", "number = 0 ");
+                    DataTable phongBanTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, @"grp_phongban", @"_Table.grp_phongban_get", "number = 0 ");
                 }
                 if (base.DataSet.Tables.IndexOf(@"Time_Grain") < 0)
                     this.DataSet.Tables.Add(Time_Grain.Load(base.GARRERIAMain));

@@ -72,16 +72,16 @@ namespace GARRERIA.HRMBusiness.Common
         public override void LoadFields()
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(TableName, "GROUP_CODE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(TableName, "DEPARTMENT_CODE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(TableName, "FACT_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(TableName, "EMPLOYEE_CODE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(TableName, "FORM_CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GROUP_CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPARTMENT_CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FACT_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FORM_CODE", DbType.String, true));
             // Each measure code becomes a decimal column after the five key columns.
             listTemp = GetListMeasureGroup();
             foreach (string item in listTemp)
             {
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(TableName, item, DbType.Decimal, true));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, item, DbType.Decimal, true));
             }
 
             // Builds a quoted, comma-joined list of the measure codes, such as 'A','B'.
@@ -97,11 +97,11 @@ namespace GARRERIA.HRMBusiness.Common
                 // calls do not add it twice.
                 if (this.DataSet.Tables.IndexOf("TBL_COMM_DEPARTMENT") < 0)
                 {
-                    this.GARRERIAMain.TableManager.Add(this.DataSet, "TBL_COMM_DEPARTMENT", "DEPARTMENT_CODE", "VW_COMM_DEPARTMENT");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "TBL_COMM_DEPARTMENT", "DEPARTMENT_CODE", "VW_COMM_DEPARTMENT");
                 }
                 if (this.DataSet.Tables.IndexOf("TBL_HRM_EMPLOYEE") < 0)
                 {
-                    this.GARRERIAMain.TableManager.Add(this.DataSet, "TBL_HRM_EMPLOYEE", "EMPLOYEE_CODE", "VW_HRM_EMPLOYEE");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "TBL_HRM_EMPLOYEE", "EMPLOYEE_CODE", "VW_HRM_EMPLOYEE");
                 }
             }
 

@@ -70,7 +70,7 @@ namespace GARRERIA.HRMBusiness.Common
             // DataSet does not already hold it, so repeated loads do not add duplicates.
             if (NoDanhmuc == false)
             {
-                if (DataSet.Tables.IndexOf("dm_measure") < 0) { GARRERIAMain.TableManager.LoadOtherDm(DataSet, "dm_measure", "measure_id", "measure_name_loc"); }
+                if (DataSet.Tables.IndexOf("dm_measure") < 0) { GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_measure", "measure_id", "measure_name_loc"); }
                 if (DataSet.Tables.IndexOf("dm_measure_type") < 0) { this.DataSet.Tables.Add(Dm_Measure_Type.Load(GARRERIAMain)); }
                 if (DataSet.Tables.IndexOf("time_aggr_type") < 0) { this.DataSet.Tables.Add(Time_Aggr_Type.Load(GARRERIAMain)); }
                 if (DataSet.Tables.IndexOf("time_grain") < 0) { this.DataSet.Tables.Add(Time_Grain.Load(GARRERIAMain)); }

@@ -40,29 +40,29 @@ namespace GARRERIA.HRMBusiness.Common
     public override void LoadFields()
     {
       this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "d_create", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "tran_type", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "date_email", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "employee_id", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "pr_key", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "tran_no", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "d_sent", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "show_delete", DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "emp_id", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "list_to", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "list_cc", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "list_bcc", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "subject_email", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "content_email", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "file_mail", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "file_nm", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "sent", DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "pr_key_email", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "error_sent", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "status", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "note", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "type_mail", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetTableFieldInfo(base.TableName, "file_pass", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "d_create", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "tran_type", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "date_email", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "employee_id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "pr_key", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "tran_no", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "d_sent", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "show_delete", DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "emp_id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "list_to", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "list_cc", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "list_bcc", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "subject_email", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "content_email", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "file_mail", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "file_nm", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "sent", DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "pr_key_email", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "error_sent", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "status", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "note", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "type_mail", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "file_pass", DbType.String, true));
       // d_create is left out of the field list handled here.
       this.ExcludedFieldList = "d_create";
     }

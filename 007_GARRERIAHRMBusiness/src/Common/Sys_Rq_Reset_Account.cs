@@ -31,18 +31,18 @@ namespace GARRERIA.HRMBusiness.Common
 		public override void LoadFields()
 		{
 			this.FieldCollection = new List<FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName,"APP_PROFILECODE",DbType.String,true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName,"EMPLOYEE_NAME",DbType.String,true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName,"JTITLE_NAME",DbType.Int32,true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName,"CMP_NAME",DbType.String,true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName,"ISMANAGE",DbType.Int32,true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName,"ISFINGER",DbType.String,true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName,"CODE_FINGER",DbType.String,true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName,"ISDEVICE",DbType.String,true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName,"MID_FINGER",DbType.String,true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName,"MNAME_FINGER",DbType.String,true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName,"MACHINENAME",DbType.String,true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName,"CARD_NUMBER",DbType.Int32,true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"APP_PROFILECODE",DbType.String,true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"EMPLOYEE_NAME",DbType.String,true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"JTITLE_NAME",DbType.Int32,true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CMP_NAME",DbType.String,true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"ISMANAGE",DbType.Int32,true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"ISFINGER",DbType.String,true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CODE_FINGER",DbType.String,true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"ISDEVICE",DbType.String,true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"MID_FINGER",DbType.String,true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"MNAME_FINGER",DbType.String,true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"MACHINENAME",DbType.String,true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CARD_NUMBER",DbType.Int32,true));
 			// These audit columns are left out of the field handling.
 			this.ExcludedFieldList = "APP_CREATEUSER,APP_CREATEDATETIME,APP_LASTMODIFYUSER,APP_LASTMODIFYDATETIME";
 

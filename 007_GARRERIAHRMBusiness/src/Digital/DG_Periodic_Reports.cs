@@ -90,12 +90,12 @@ namespace GARRERIA.HRMBusiness.Digital
 
                 if (DataSet.Tables.IndexOf("PR_DEPT_PROJECTS") < 0)
                 {
-                    DataTable dtDG_DM_INCIDENT = GARRERIAMain.TableManager.GetTableStruct(DataSet, "PR_DEPT_PROJECTS", "*", "");
+                    DataTable dtDG_DM_INCIDENT = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_DEPT_PROJECTS", "*", "");
                 }
                 if (DataSet.Tables.IndexOf("PR_WORKS") < 0)
                 {
                     string typeReturn = " WHERE PROJECT_ID IN (SELECT P_KEY FROM MB_PROJECTS WHERE O_KEY IN (SELECT O_KEY FROM MB_ORG_CHART_MANAGER))";
-                    DataTable dtDM_WORK = GARRERIAMain.TableManager.GetTableStruct(DataSet, "PR_WORKS"
+                    DataTable dtDM_WORK = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "PR_WORKS"
                         , "*", "", typeReturn);
                 }
                 if (DataSet.Tables.IndexOf("Dg_Type_Report") < 0)
@@ -108,7 +108,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 }
                 if (DataSet.Tables.IndexOf("ORGANIZATIONNAME") < 0)
                 {
-                    DataTable dt_MB_ORG_PROFILE = GARRERIAMain.TableManager.GetTableStruct(DataSet, "ORGANIZATIONNAME", "O_KEY,O_NAME",
+                    DataTable dt_MB_ORG_PROFILE = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ORGANIZATIONNAME", "O_KEY,O_NAME",
                       GetOrganizationFilter() + @" "
                     + GetPrOrganizationFilter().Replace("PR_ORGANIZATION", "O_KEY") + " AND O_KEY!='0'");
                 }
@@ -122,12 +122,12 @@ namespace GARRERIA.HRMBusiness.Digital
                 {
                     string typeWorks = string.Format("(SELECT 'MB_PROJECTS' AS TABLE_NAME FROM DM_CUSTOM_PERMISION WHERE DEPT_KEY = '{0}' AND TABLE_TYPE ='{1}' AND EMP_KEY ='{2}')"
                                 , "", Dm_Type_Premission_Approval.PROJECT, "");
-                    DataTable dt_Works = GARRERIAMain.TableManager.GetTableStruct(DataSet, "MB_PROJECTS"
+                    DataTable dt_Works = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "MB_PROJECTS"
                         , "*", "", typeWorks);
                 }
                 if (DataSet.Tables.IndexOf("EMPLOYEE_ORGANIZATION") < 0)
                 {
-                    DataTable dtDM_EMPLOYEE_ORGANIZATION = GARRERIAMain.TableManager.GetTableStruct(DataSet, "EMPLOYEE_ORGANIZATION"
+                    DataTable dtDM_EMPLOYEE_ORGANIZATION = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "EMPLOYEE_ORGANIZATION"
                         , "*", "");
 
                 }

@@ -19,9 +19,9 @@ namespace GARRERIA.HRMBusiness.Digital
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(USING, garreRiaMain.MsgManager.GetResString(USING)),
-                new ItemCombobox(MAINTENANCE, garreRiaMain.MsgManager.GetResString(MAINTENANCE)),
-                new ItemCombobox(ACTIVE, garreRiaMain.MsgManager.GetResString(ACTIVE)),
+                new ItemCombobox(USING, garreRiaMain.MsgManager.Localize(USING)),
+                new ItemCombobox(MAINTENANCE, garreRiaMain.MsgManager.Localize(MAINTENANCE)),
+                new ItemCombobox(ACTIVE, garreRiaMain.MsgManager.Localize(ACTIVE)),
             };
         }
 

@@ -36,11 +36,11 @@ namespace GARRERIA.HRMBusiness.Digital
 		public override void LoadFields()
 		{
 			base.FieldCollection = new List<FieldInfo>();
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "ID", DbType.Int32, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Code", DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Name", DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Description", DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "IsActive", DbType.Boolean, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.Int32, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Code", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsActive", DbType.Boolean, true));
 		}
 
 		/// <summary>
@@ -59,12 +59,12 @@ namespace GARRERIA.HRMBusiness.Digital
 			if (this.DataSet.Tables.IndexOf(TableName.Dm_Warehouse.ToString()) < 0)
 			{
 				// Warehouse is cloned with sys_Structure passed as the second table name.
-				DataTable Warehouse = this.GARRERIAMain.TableManager.GetCloneTable(this.DataSet, TableName.Dm_Warehouse.ToString(), TableName.sys_Structure.ToString(), "");
+				DataTable Warehouse = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.Dm_Warehouse.ToString(), TableName.sys_Structure.ToString(), "");
 			}
 
 			if (this.DataSet.Tables.IndexOf(TableName.sys_Vocabulary.ToString()) < 0)
 			{
-				DataTable sys_Vocabulary = this.GARRERIAMain.TableManager.GetCloneTable(this.DataSet, TableName.sys_Vocabulary.ToString(), TableName.sys_VocabularyName.ToString(), "");
+				DataTable sys_Vocabulary = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.sys_Vocabulary.ToString(), TableName.sys_VocabularyName.ToString(), "");
 			}
 		}
 	}

@@ -31,12 +31,12 @@ namespace GARRERIA.HRMBusiness.Digital
 		public override void LoadFields()
 		{
 			base.FieldCollection = new List<FieldInfo>();
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Description", DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Code", DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "IsActive", DbType.Boolean, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Code", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsActive", DbType.Boolean, true));
 			// ID is declared as a string here, while the other catalogues declare ID as Int32.
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "ID", DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Name", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String, true));
 		}
 	}
 }

@@ -36,26 +36,26 @@ namespace GARRERIA.HRMBusiness.Digital
 		public override void LoadFields()
 		{
 			base.FieldCollection = new List<FieldInfo>();
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Code", DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Value", DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "IsActive", DbType.Boolean, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Description", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Code", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Value", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsActive", DbType.Boolean, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String, true));
 			// Type_ID is a string here, though Dm_Valve declares its Type_ID as Int32.
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Type_ID", DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Structure_ID", DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Parent_ID", DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Cap_ID", DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "POS", DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "IPAddress", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type_ID", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Structure_ID", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Parent_ID", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Cap_ID", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POS", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IPAddress", DbType.String, true));
 			// Port, ID and MaxCount are the only Int32 fields; every other field except IsActive
 			// is a string.
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "Port", DbType.Int32, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "ID", DbType.Int32, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "IdentityCode", DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "LocationID", DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "MaxCount", DbType.Int32, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "UIConfig", DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetMasterFieldInfo(this.TableName, "CountryCode", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Port", DbType.Int32, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.Int32, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IdentityCode", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LocationID", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MaxCount", DbType.Int32, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UIConfig", DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CountryCode", DbType.String, true));
 		}
 
 		/// <summary>
@@ -74,14 +74,14 @@ namespace GARRERIA.HRMBusiness.Digital
 			// matters only as a table in the DataSet.
 			if (this.DataSet.Tables.IndexOf(TableName.Dm_Country.ToString()) < 0)
 			{
-				DataTable Dm_Country = this.GARRERIAMain.TableManager.GetCloneTable(this.DataSet, TableName.Dm_Country.ToString(), TableName.sys_Structure.ToString(), "");
+				DataTable Dm_Country = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.Dm_Country.ToString(), TableName.sys_Structure.ToString(), "");
 			}
 
 			if (this.DataSet.Tables.IndexOf(TableName.sys_Vocabulary.ToString()) < 0)
 			{
 				// sys_Vocabulary is cloned with sys_VocabularyName passed as the second table
 				// name, the same call Dm_Technology_System makes.
-				DataTable sys_Vocabulary = this.GARRERIAMain.TableManager.GetCloneTable(this.DataSet, TableName.sys_Vocabulary.ToString(), TableName.sys_VocabularyName.ToString(), "");
+				DataTable sys_Vocabulary = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.sys_Vocabulary.ToString(), TableName.sys_VocabularyName.ToString(), "");
 			}
 		}
 	}

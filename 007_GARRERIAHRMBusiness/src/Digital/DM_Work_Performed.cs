@@ -62,7 +62,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 // repeated calls add no duplicate.
                 if (DataSet.Tables.IndexOf("AAAAAAAAAAA1M3AIAK38") < 0)
                 {
-                    DataTable tA1 = GARRERIAMain.TableManager.LoadDanhMuc(DataSet, "AAAAAAAAAAA1M3AIAK38", "AAAAAAAAAAA1E8AIAcw2", "_Work_Performed");
+                    DataTable tA1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "AAAAAAAAAAA1M3AIAK38", "AAAAAAAAAAA1E8AIAcw2", "_Work_Performed");
                 }
 
             }

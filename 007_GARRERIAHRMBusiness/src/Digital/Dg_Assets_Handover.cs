@@ -58,17 +58,17 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "PR_KEY", System.Data.DbType.Guid, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "EMPLOYEE_ID", System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "ASSET_ID", System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "QUANTITY", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "HANDOVER_DATE", System.Data.DbType.DateTime, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "DESCRIPTION", System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "ASSET_TYPE", System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "STATUS", System.Data.DbType.Int32, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "NOTE", System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "ACTIVE", System.Data.DbType.Int32, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "USER_ID", System.Data.DbType.Int32, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", System.Data.DbType.Guid, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_ID", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QUANTITY", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HANDOVER_DATE", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESCRIPTION", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_TYPE", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS", System.Data.DbType.Int32, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACTIVE", System.Data.DbType.Int32, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_ID", System.Data.DbType.Int32, true));
         }
 
         public override DataRow AddNew()
@@ -92,7 +92,7 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 if (DataSet.Tables.IndexOf("HR_EMPLOYEE") < 0)
                 {
-                    DataTable dtEmployee = GARRERIAMain.TableManager.GetDataTable(DataSet, "HR_EMPLOYEE", "EMPLOYEE_ID", "EMPLOYEE_NAME");
+                    DataTable dtEmployee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE", "EMPLOYEE_ID", "EMPLOYEE_NAME");
                 }
                 if (DataSet.Tables.IndexOf("DG_DM_ASSET_STATUS") < 0)
                 {

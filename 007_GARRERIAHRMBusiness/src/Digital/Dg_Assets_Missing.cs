@@ -55,18 +55,18 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             this.FieldCollection = new List<Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "FR_KEY", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "TYPE_ASSET", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "TYPE_ASSET_NAME", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "CODE", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "NAME", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "STATUS", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "STATUS_DESC", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "DATE_CHECK", DbType.Date, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "TIMECHECK", DbType.Date, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "LOCATION", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "NOTE", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "JSON", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "FR_KEY", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "TYPE_ASSET", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "TYPE_ASSET_NAME", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "CODE", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "NAME", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "STATUS", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "STATUS_DESC", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "DATE_CHECK", DbType.Date, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "TIMECHECK", DbType.Date, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "LOCATION", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "NOTE", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "JSON", DbType.AnsiString, true));
             // These columns are excluded from the field list although they are listed above; the
             // lookup description columns and JSON sit in the table but are not saved as fields.
             this.ExcludedFieldList = "STATUS_DESC,TYPE_ASSET_NAME,JSON";
@@ -104,11 +104,11 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 if (this.DataSet.Tables.IndexOf("AD_DVCS") < 0)
                 {
-                    ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTable(this.DataSet, "AD_DVCS", "A.MA_THUE", "DISPLAYNAME");
+                    ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "AD_DVCS", "A.MA_THUE", "DISPLAYNAME");
                 }
                 if (this.DataSet.Tables.IndexOf("DG_DM_ASSET_TYPE") < 0)
                 {
-                    ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTable(this.DataSet, "DG_DM_ASSET_TYPE", "A.CODE", "DISPLAYNAME");
+                    ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "DG_DM_ASSET_TYPE", "A.CODE", "DISPLAYNAME");
                 }
                 if (this.DataSet.Tables.IndexOf("DG_DM_ASSET_STATUS") < 0)
                 {

@@ -21,10 +21,10 @@ namespace GARRERIA.HRMBusiness.Digital
         public static System.Collections.Generic.List<GARRERIA.Base.Classes.ItemCombobox> ListDgAssetStatus(GARRERIA.Base.Systems.GARRERIAMain garreRiaMain)
         {
             var list_result = new System.Collections.Generic.List<GARRERIA.Base.Classes.ItemCombobox> {
-            new GARRERIA.Base.Classes.ItemCombobox(DSD, garreRiaMain.ResourceManager.Localization(DSD, "Đang sử dụng")),
-            new GARRERIA.Base.Classes.ItemCombobox(LACK, garreRiaMain.ResourceManager.Localization(LACK, "Thiếu")),
-            new GARRERIA.Base.Classes.ItemCombobox(BROKEN, garreRiaMain.ResourceManager.Localization(BROKEN, "Bị hỏng")),
-            new GARRERIA.Base.Classes.ItemCombobox(KSD, garreRiaMain.ResourceManager.Localization(KSD, "Khong sử dụng")),
+            new GARRERIA.Base.Classes.ItemCombobox(DSD, garreRiaMain.ResourceManager.GetLocalizedText(DSD, "Đang sử dụng")),
+            new GARRERIA.Base.Classes.ItemCombobox(LACK, garreRiaMain.ResourceManager.GetLocalizedText(LACK, "Thiếu")),
+            new GARRERIA.Base.Classes.ItemCombobox(BROKEN, garreRiaMain.ResourceManager.GetLocalizedText(BROKEN, "Bị hỏng")),
+            new GARRERIA.Base.Classes.ItemCombobox(KSD, garreRiaMain.ResourceManager.GetLocalizedText(KSD, "Khong sử dụng")),
                 
             };
             return list_result;

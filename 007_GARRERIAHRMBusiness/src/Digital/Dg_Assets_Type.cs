@@ -20,11 +20,11 @@ namespace GARRERIA.HRMBusiness.Digital
         public static System.Collections.Generic.List<GARRERIA.Base.Classes.ItemCombobox> ListDgAssetType(GARRERIA.Base.Systems.GARRERIAMain garreRiaMain)
         {
             var list_result = new System.Collections.Generic.List<GARRERIA.Base.Classes.ItemCombobox> {
-            new GARRERIA.Base.Classes.ItemCombobox(HC, garreRiaMain.ResourceManager.Localization(HC, "Hậu cần")),
-            new GARRERIA.Base.Classes.ItemCombobox(HN, garreRiaMain.ResourceManager.Localization(HN, "Hành Nghĩa")),
-            new GARRERIA.Base.Classes.ItemCombobox(THVT, garreRiaMain.ResourceManager.Localization(THVT, "Tài sản TH-VT")),
-            new GARRERIA.Base.Classes.ItemCombobox(PCCC, garreRiaMain.ResourceManager.Localization(PCCC, "PCCC")),
-            new GARRERIA.Base.Classes.ItemCombobox(TSCD, garreRiaMain.ResourceManager.Localization(TSCD, "Tài sản CĐ"))
+            new GARRERIA.Base.Classes.ItemCombobox(HC, garreRiaMain.ResourceManager.GetLocalizedText(HC, "Hậu cần")),
+            new GARRERIA.Base.Classes.ItemCombobox(HN, garreRiaMain.ResourceManager.GetLocalizedText(HN, "Hành Nghĩa")),
+            new GARRERIA.Base.Classes.ItemCombobox(THVT, garreRiaMain.ResourceManager.GetLocalizedText(THVT, "Tài sản TH-VT")),
+            new GARRERIA.Base.Classes.ItemCombobox(PCCC, garreRiaMain.ResourceManager.GetLocalizedText(PCCC, "PCCC")),
+            new GARRERIA.Base.Classes.ItemCombobox(TSCD, garreRiaMain.ResourceManager.GetLocalizedText(TSCD, "Tài sản CĐ"))
             };
             return list_result;
         }

@@ -42,17 +42,17 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             this.FieldCollection = new List<Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "FR_KEY", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "PERNR", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "FULL_NAME", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "ORGEH", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "PLANS", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "PLANS_NAME", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "STELL_NAME", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "LEVEL_NAME", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "APP_STATUS", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "APP_TYPE", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(base.TableName, "JSON_QR", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "FR_KEY", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "PERNR", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "FULL_NAME", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "ORGEH", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "PLANS", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "PLANS_NAME", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "STELL_NAME", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "LEVEL_NAME", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "APP_STATUS", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "APP_TYPE", DbType.AnsiString, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "JSON_QR", DbType.AnsiString, true));
             // JSON_QR is described as a field but is left out of the field list.
             this.ExcludedFieldList = "JSON_QR";
         }
@@ -62,7 +62,7 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 if (this.DataSet.Tables.IndexOf("AD_DVCS") < 0)
                 {
-                    ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTable(this.DataSet, "AD_DVCS", "A.CODE", "DISPLAYNAME");
+                    ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "AD_DVCS", "A.CODE", "DISPLAYNAME");
                 }
             }
         }

@@ -30,17 +30,17 @@ namespace GARRERIA.HRMBusiness.Digital
         public static List<ItemCombobox> GetAllStatus(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> list = new List<ItemCombobox>();
-            list.Add(new ItemCombobox(ERROR_SEAL_1, ftsmain.ResourceManager.GetString(ERROR_SEAL_1, "PO Number")));
+            list.Add(new ItemCombobox(ERROR_SEAL_1, ftsmain.ResourceManager.GetLocalizedText(ERROR_SEAL_1, "PO Number")));
 
-            list.Add(new ItemCombobox(ERROR_SEAL_2, ftsmain.ResourceManager.GetString(ERROR_SEAL_2, "Item Number")));
+            list.Add(new ItemCombobox(ERROR_SEAL_2, ftsmain.ResourceManager.GetLocalizedText(ERROR_SEAL_2, "Item Number")));
 
-            list.Add(new ItemCombobox(ERROR_SEAL_3, ftsmain.ResourceManager.GetString(ERROR_SEAL_3, "Invoice number")));
-
-
-            list.Add(new ItemCombobox(ERROR_SEAL_4, ftsmain.ResourceManager.GetString(ERROR_SEAL_4, "Group vendor")));
+            list.Add(new ItemCombobox(ERROR_SEAL_3, ftsmain.ResourceManager.GetLocalizedText(ERROR_SEAL_3, "Invoice number")));
 
 
-            list.Add(new ItemCombobox(ERROR_SEAL_5, ftsmain.ResourceManager.GetString(ERROR_SEAL_5, "Vendor region")));
+            list.Add(new ItemCombobox(ERROR_SEAL_4, ftsmain.ResourceManager.GetLocalizedText(ERROR_SEAL_4, "Group vendor")));
+
+
+            list.Add(new ItemCombobox(ERROR_SEAL_5, ftsmain.ResourceManager.GetLocalizedText(ERROR_SEAL_5, "Vendor region")));
             return list;
 
         }

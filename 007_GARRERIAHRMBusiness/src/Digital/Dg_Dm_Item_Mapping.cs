@@ -49,18 +49,18 @@ namespace GARRERIA.HRMBusiness.Digital
             // Replaces the field list on each call, so calling this again does not add duplicate
             // fields.
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo("Dg_Dm_Item_Mapping", "ID", DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo("Dg_Dm_Item_Mapping", "Dg_Dm_Export_ID", DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo("Dg_Dm_Item_Mapping", "OrderItemtype", DbType.Int32, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo("Dg_Dm_Item_Mapping", "ItemNumber", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo("Dg_Dm_Item_Mapping", "PoInvoiceType", DbType.Int32, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo("Dg_Dm_Item_Mapping", "VendorGroup", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo("Dg_Dm_Item_Mapping", "OrgType", DbType.Int32, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo("Dg_Dm_Item_Mapping", "Description", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo("Dg_Dm_Item_Mapping", "IsActive", DbType.Boolean, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo("Dg_Dm_Item_Mapping", "OrderType", DbType.Int32, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo("Dg_Dm_Item_Mapping", "InvoiceType", DbType.Int32, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo("Dg_Dm_Item_Mapping", "VendorRegion", DbType.Int32, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo("Dg_Dm_Item_Mapping", "ID", DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo("Dg_Dm_Item_Mapping", "Dg_Dm_Export_ID", DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo("Dg_Dm_Item_Mapping", "OrderItemtype", DbType.Int32, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo("Dg_Dm_Item_Mapping", "ItemNumber", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo("Dg_Dm_Item_Mapping", "PoInvoiceType", DbType.Int32, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo("Dg_Dm_Item_Mapping", "VendorGroup", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo("Dg_Dm_Item_Mapping", "OrgType", DbType.Int32, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo("Dg_Dm_Item_Mapping", "Description", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo("Dg_Dm_Item_Mapping", "IsActive", DbType.Boolean, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo("Dg_Dm_Item_Mapping", "OrderType", DbType.Int32, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo("Dg_Dm_Item_Mapping", "InvoiceType", DbType.Int32, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo("Dg_Dm_Item_Mapping", "VendorRegion", DbType.Int32, true));
         }
 
         /// <summary>
@@ -75,40 +75,40 @@ namespace GARRERIA.HRMBusiness.Digital
                 // DataSets never add a duplicate table name.
                 if (base.DataSet.Tables.IndexOf("Dg_Dm_Export") < 0)
                 {
-                    base.GARRERIAMain.TableManager.CreateDataTable(base.DataSet, "Dg_Dm_Export", "ID", "ID,Name");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Dg_Dm_Export", "ID", "ID,Name");
                 }
                 if (base.DataSet.Tables.IndexOf("Dg_Dm_Item_Type") < 0)
                 {
-                    base.GARRERIAMain.TableManager.CreateDataTable(base.DataSet, "Dg_Dm_Item_Type", "ID", "ID,Name");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Dg_Dm_Item_Type", "ID", "ID,Name");
                 }
                 if (base.DataSet.Tables.IndexOf("Dg_Dm_Po_Invoice") < 0)
                 {
-                    base.GARRERIAMain.TableManager.CreateDataTable(base.DataSet, "Dg_Dm_Po_Invoice", "ID", "ID,Name");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Dg_Dm_Po_Invoice", "ID", "ID,Name");
                 }
                 if (base.DataSet.Tables.IndexOf("Dg_Dm_Vendor_Group") < 0)
                 {
-                    base.GARRERIAMain.TableManager.CreateDataTable(base.DataSet, "Dg_Dm_Vendor_Group", "ID", "ID,Name");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Dg_Dm_Vendor_Group", "ID", "ID,Name");
                 }
                 if (base.DataSet.Tables.IndexOf("Dg_Dm_Org") < 0)
                 {
-                    base.GARRERIAMain.TableManager.CreateDataTable(base.DataSet, "Dg_Dm_Org", "ID", "ID,Name");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Dg_Dm_Org", "ID", "ID,Name");
                 }
                 if (base.DataSet.Tables.IndexOf("Dg_Dm_Order") < 0)
                 {
-                    base.GARRERIAMain.TableManager.CreateDataTable(base.DataSet, "Dg_Dm_Order", "ID", "ID,Name");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Dg_Dm_Order", "ID", "ID,Name");
                 }
                 if (base.DataSet.Tables.IndexOf("Dg_Dm_Invoice") < 0)
                 {
-                    base.GARRERIAMain.TableManager.CreateDataTable(base.DataSet, "Dg_Dm_Invoice", "ID", "ID,Name");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Dg_Dm_Invoice", "ID", "ID,Name");
                 }
                 // The two region lists are keyed by Code, not ID, unlike the other lists.
                 if (base.DataSet.Tables.IndexOf("Dg_Dm_Region_Ica") < 0)
                 {
-                    base.GARRERIAMain.TableManager.CreateDataTable(base.DataSet, "Dg_Dm_Region_Ica", "Code", "Code,Name");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Dg_Dm_Region_Ica", "Code", "Code,Name");
                 }
                 if (base.DataSet.Tables.IndexOf("Dg_Dm_Region_Japan") < 0)
                 {
-                    base.GARRERIAMain.TableManager.CreateDataTable(base.DataSet, "Dg_Dm_Region_Japan", "Code", "Code,Name");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Dg_Dm_Region_Japan", "Code", "Code,Name");
                 }
                 // This table comes from Dg_Export_Type in code rather than from TableManager. The
                 // check uses the name "Dg_Dm_Digital_Source_Region", so the built table must carry

@@ -34,11 +34,11 @@ namespace GARRERIA.HRMBusiness.Digital
         {
             // Rebuilt from scratch on each call, so fields are never listed twice.
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo("Dg_Dm_Job", "ID", DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo("Dg_Dm_Job", "CreationDate", DbType.DateTime, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo("Dg_Dm_Job", "Name", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo("Dg_Dm_Job", "Description", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo("Dg_Dm_Job", "Type", DbType.Int32, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo("Dg_Dm_Job", "ID", DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo("Dg_Dm_Job", "CreationDate", DbType.DateTime, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo("Dg_Dm_Job", "Name", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo("Dg_Dm_Job", "Description", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo("Dg_Dm_Job", "Type", DbType.Int32, true));
         }
     }
 }

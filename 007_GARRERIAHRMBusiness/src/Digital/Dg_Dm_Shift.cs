@@ -38,19 +38,19 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ShiftID", DbType.AnsiString, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ShiftName", DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ShiftNameEnglish", DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "FromHour", DbType.DateTime, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ToHour", DbType.DateTime, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "RestHour", DbType.Decimal, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ShiftType", DbType.Decimal, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "FromHourRegistra", DbType.DateTime, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ToHourRegistra", DbType.DateTime, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ModifiedDate", DbType.DateTime, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ModifiedBy", DbType.AnsiString, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CreatedDate", DbType.DateTime, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DoUser", DbType.AnsiStringFixedLength, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ShiftID", DbType.AnsiString, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ShiftName", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ShiftNameEnglish", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FromHour", DbType.DateTime, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ToHour", DbType.DateTime, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RestHour", DbType.Decimal, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ShiftType", DbType.Decimal, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FromHourRegistra", DbType.DateTime, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ToHourRegistra", DbType.DateTime, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ModifiedDate", DbType.DateTime, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ModifiedBy", DbType.AnsiString, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreatedDate", DbType.DateTime, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DoUser", DbType.AnsiStringFixedLength, false));
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 if (this.DataSet.Tables.IndexOf("GD_SYS_RoleList") < 0)
                 {
-                    DataTable dtDepartment = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "GD_SYS_RoleList", "RoleID", "GD_SYS_RoleList");
+                    DataTable dtDepartment = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "GD_SYS_RoleList", "RoleID", "GD_SYS_RoleList");
                 }
             }
         }

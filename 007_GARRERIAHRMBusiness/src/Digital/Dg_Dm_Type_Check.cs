@@ -39,10 +39,10 @@ namespace GARRERIA.HRMBusiness.Digital
 
             // Replaces any field list set earlier. Only these four columns are described.
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TypeCheckID", DbType.AnsiString, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TypeCheckName", DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ModifiedBy", DbType.AnsiString, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ModifiedDate", DbType.DateTime, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TypeCheckID", DbType.AnsiString, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TypeCheckName", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ModifiedBy", DbType.AnsiString, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ModifiedDate", DbType.DateTime, false));
         }
 
         #endregion

@@ -26,24 +26,24 @@ namespace GARRERIA.HRMBusiness.Digital
 		public override void LoadFields()
 		{
 			base.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "DATE_USED", DbType.DateTime,1!= 0));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE", DbType.Int32,1!= 0));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "IN_OUT_MODE", DbType.Int32,1!= 0));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "TAP_TYPE", DbType.Int32,1!= 0));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "END_DISPLAY", DbType.Int32,1!= 0));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "HOLIDAY", DbType.Int32,1!= 0));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "LATE", DbType.Int32,1!= 0));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "WORK", DbType.Int32,1!= 0));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "ERRIN", DbType.Int32,1!= 0));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "ERROUT", DbType.Int32,1!= 0));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "HOUR_TYPE", DbType.Int32,1!= 0));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "BRANCH_CODE", DbType.String,1!= 0));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_CODE", DbType.String,1!= 0));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "NOTE", DbType.String,1!= 0));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "DEVICE_NO", DbType.String,1!= 0));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "BRANCH", DbType.String,1!= 0));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "IMPORT_TIME", DbType.String,1!= 0));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(base.TableName, "DIVISION_NAME", DbType.String,1!= 0));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DATE_USED", DbType.DateTime,1!= 0));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE", DbType.Int32,1!= 0));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "IN_OUT_MODE", DbType.Int32,1!= 0));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TAP_TYPE", DbType.Int32,1!= 0));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "END_DISPLAY", DbType.Int32,1!= 0));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "HOLIDAY", DbType.Int32,1!= 0));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LATE", DbType.Int32,1!= 0));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "WORK", DbType.Int32,1!= 0));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ERRIN", DbType.Int32,1!= 0));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ERROUT", DbType.Int32,1!= 0));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "HOUR_TYPE", DbType.Int32,1!= 0));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "BRANCH_CODE", DbType.String,1!= 0));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_CODE", DbType.String,1!= 0));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "NOTE", DbType.String,1!= 0));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DEVICE_NO", DbType.String,1!= 0));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "BRANCH", DbType.String,1!= 0));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "IMPORT_TIME", DbType.String,1!= 0));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DIVISION_NAME", DbType.String,1!= 0));
 		}
 		public override void LoadOtherDm()
 		{
@@ -53,7 +53,7 @@ namespace GARRERIA.HRMBusiness.Digital
 			{
 				if (base.DataSet.Tables.IndexOf("DG_DM_IN_OUT_MODE") < 0)
 				{
-					DataTable dr = base.GARRERIAMain.TableManager.DG_DM_IN_OUT_MODE(base.DataSet, "DG_DM_IN_OUT_MODE", "IN_OUT_MODE", "MODE_NAME");
+					DataTable dr = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DG_DM_IN_OUT_MODE", "IN_OUT_MODE", "MODE_NAME");
 				}
 				if (base.DataSet.Tables.IndexOf("DG_DM_TAP_TYPE") < 0)
 				{

@@ -288,19 +288,19 @@ namespace GARRERIA.HRMBusiness.Digital
                 // so repeated loads reuse it.
                 if (DataSet.Tables.IndexOf(Globals.StringManager.GetString("Dg_Export_Detail___675488", "HR_ORGANIZATION")) < 0)
                 {
-                    GARRERIAMain.TableManager.AppendDmTable(DataSet, Globals.StringManager.GetString("Dg_Export_Detail___784511", "HR_ORGANIZATION"), Globals.StringManager.GetString("Dg_Export_Detail___49186", "ORG_ID"), Globals.StringManager.GetString("Dg_Export_Detail___798241", "ORG_NAME"));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Globals.StringManager.GetString("Dg_Export_Detail___784511", "HR_ORGANIZATION"), Globals.StringManager.GetString("Dg_Export_Detail___49186", "ORG_ID"), Globals.StringManager.GetString("Dg_Export_Detail___798241", "ORG_NAME"));
                 }
 
                 if (DataSet.Tables.IndexOf(Globals.StringManager.GetString("Dg_Export_Detail___460659", "KIND_JOB_DEFINE_DETAIL")) < 0)
                 {
-                    GARRERIAMain.TableManager.AppendDmTable(DataSet, Globals.StringManager.GetString("Dg_Export_Detail___763224", "KIND_JOB_DEFINE_DETAIL"), Globals.StringManager.GetString("Dg_Export_Detail___49186", "ORG_ID"), Globals.StringManager.GetString("Dg_Export_Detail___798241", "ORG_NAME"));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Globals.StringManager.GetString("Dg_Export_Detail___763224", "KIND_JOB_DEFINE_DETAIL"), Globals.StringManager.GetString("Dg_Export_Detail___49186", "ORG_ID"), Globals.StringManager.GetString("Dg_Export_Detail___798241", "ORG_NAME"));
                 }
 
                 if (DataSet.Tables.IndexOf(Globals.StringManager.GetString("Dg_Export_Detail___309847", "PR_HR_ORGANIZATION")) < 0)
                 {
                     // Department-level organisations only, limited to the user's Pr organisation
                     // filter, with the alias column renamed to ORG_ID.
-                    GARRERIAMain.TableManager.AppendDmTable(DataSet, Globals.StringManager.GetString("Dg_Export_Detail___897309", "PR_HR_ORGANIZATION"), Globals.StringManager.GetString("Dg_Export_Detail___426188", "HR_ORGANIZATION"), GetOrganizationFilter() + Globals.StringManager.GetString("Dg_Export_Detail___13094", " AND ") + GetPrOrganizationFilter().Replace(Globals.StringManager.GetString("Dg_Export_Detail___397428", "Alias.PR_ORG"), Globals.StringManager.GetString("Dg_Export_Detail___524226", "ORG_ID")) + Globals.StringManager.GetString("Dg_Export_Detail___418852", " AND IS_DEPARTMENT = 1"));    //Chỉ lấy đơn vị phòng ban
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Globals.StringManager.GetString("Dg_Export_Detail___897309", "PR_HR_ORGANIZATION"), Globals.StringManager.GetString("Dg_Export_Detail___426188", "HR_ORGANIZATION"), GetOrganizationFilter() + Globals.StringManager.GetString("Dg_Export_Detail___13094", " AND ") + GetPrOrganizationFilter().Replace(Globals.StringManager.GetString("Dg_Export_Detail___397428", "Alias.PR_ORG"), Globals.StringManager.GetString("Dg_Export_Detail___524226", "ORG_ID")) + Globals.StringManager.GetString("Dg_Export_Detail___418852", " AND IS_DEPARTMENT = 1"));    //Chỉ lấy đơn vị phòng ban
                 }
 
                 if (DataSet.Tables.IndexOf(Globals.StringManager.GetString("Dg_Export_Detail___303767", "Pr_AD_Org")) < 0)

@@ -53,15 +53,15 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Dg_Export_Items_Id", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Export_ID", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Export_Items_ID", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Export_Type", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Employee_ID", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Brandcode_ID", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Sale_Manager_Id", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Export_Transfer_ID", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Dg_Export_ID", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dg_Export_Items_Id", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Export_ID", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Export_Items_ID", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Export_Type", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_ID", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Brandcode_ID", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sale_Manager_Id", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Export_Transfer_ID", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dg_Export_ID", DbType.Int64, false));
         }
         public override void LoadOtherDm()
         {
@@ -72,23 +72,23 @@ namespace GARRERIA.HRMBusiness.Digital
                 // repeated loads or a DataSet shared with other objects do not add it twice.
                 if (DataSet.Tables.IndexOf("Dg_Dm_Export_Items") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.InitTable(DataSet, "Dg_Dm_Export_Items", "Export_Items_ID", "Export_Items_Name");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dg_Dm_Export_Items", "Export_Items_ID", "Export_Items_Name");
                 }
                 if (DataSet.Tables.IndexOf("Dg_Dm_Export_Transfer") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.InitTable(DataSet, "Dg_Dm_Export_Transfer", "Export_Transfer_ID", "Export_Transfer_Code");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dg_Dm_Export_Transfer", "Export_Transfer_ID", "Export_Transfer_Code");
                 }
                 if (DataSet.Tables.IndexOf("Dg_Dm_General") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.InitTable(DataSet, "Dg_Dm_General", "Gen_ID", "Gen_Code");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dg_Dm_General", "Gen_ID", "Gen_Code");
                 }
                 if (DataSet.Tables.IndexOf("Dg_Dm_Gender") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.InitTable(DataSet, "Dg_Dm_Gender", "Dg_Gender_ID", "Dg_Gender_Name");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dg_Dm_Gender", "Dg_Gender_ID", "Dg_Gender_Name");
                 }
                 if (DataSet.Tables.IndexOf("Dg_Dm_Gift") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.InitTable(DataSet, "Dg_Dm_Gift", "Dg_Dm_Gift_ID", "Dg_Gift_Name");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dg_Dm_Gift", "Dg_Dm_Gift_ID", "Dg_Gift_Name");
                 }
                 if (DataSet.Tables.IndexOf("Dg_Dm_Export_Type") < 0)
                 {
@@ -98,7 +98,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 }
                 if (DataSet.Tables.IndexOf("Dg_Dm_Others_Type") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.InitTable(DataSet, "Dg_Dm_Others_Type", "Dg_Others_Type_ID", "Dg_Others_Type_Name");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dg_Dm_Others_Type", "Dg_Others_Type_ID", "Dg_Others_Type_Name");
                 }
             }
         }

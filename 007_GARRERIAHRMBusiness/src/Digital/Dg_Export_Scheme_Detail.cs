@@ -63,14 +63,14 @@ namespace GARRERIA.HRMBusiness.Digital
             
             // Every field gets the same last argument, true only when the client setting
             // UseOrganizationFilter is exactly "1".
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "PS_ID_NUM", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "PS_NUM", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "MA_NGACH", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "TEN_NGACH", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "MA_DV", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "TEN_DV", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "MA_VTCV", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "TEN_VTCV", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PS_ID_NUM", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PS_NUM", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MA_NGACH", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEN_NGACH", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MA_DV", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEN_DV", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MA_VTCV", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEN_VTCV", DbType.String, this.GARRERIAMain.GetValueFromClientConfiguration("UseOrganizationFilter") == "1"));
             
             
 
@@ -211,7 +211,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 if (this.DataSet.Tables.IndexOf("CreatedBy") < 0)
                 {
 
-                    DataTable mytable = this.GARRERIAMain.TableManager.GlobalCopyTable(this.DataSet, "CreatedBy", "UserID", "HoVaTen");
+                    DataTable mytable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "CreatedBy", "UserID", "HoVaTen");
                                        
                 }
 

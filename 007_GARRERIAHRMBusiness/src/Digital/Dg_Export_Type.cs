@@ -27,9 +27,9 @@ namespace GARRERIA.HRMBusiness.Digital
         /// </summary>
         public static List<ItemCombobox> GetAllStatus(GARRERIAMain ftsmain)
         {
-            List<ItemCombobox> mylist = new List<ItemCombobox>() { new ItemCombobox(Dg_Export_Type.XITEC,ftsmain.ResourceManager.GetDataCaption(Dg_Export_Type.XITEC,"DM_EXPORT_TYPE")),
-            new ItemCombobox(Dg_Export_Type.WAGON,ftsmain.ResourceManager.GetDataCaption(Dg_Export_Type.WAGON,"DM_EXPORT_TYPE")),
-              new ItemCombobox(Dg_Export_Type.SEA,ftsmain.ResourceManager.GetDataCaption(Dg_Export_Type.SEA,"DM_EXPORT_TYPE"))
+            List<ItemCombobox> mylist = new List<ItemCombobox>() { new ItemCombobox(Dg_Export_Type.XITEC,ftsmain.ResourceManager.GetLocalizedText(Dg_Export_Type.XITEC,"DM_EXPORT_TYPE")),
+            new ItemCombobox(Dg_Export_Type.WAGON,ftsmain.ResourceManager.GetLocalizedText(Dg_Export_Type.WAGON,"DM_EXPORT_TYPE")),
+              new ItemCombobox(Dg_Export_Type.SEA,ftsmain.ResourceManager.GetLocalizedText(Dg_Export_Type.SEA,"DM_EXPORT_TYPE"))
             };
             return mylist;
         }

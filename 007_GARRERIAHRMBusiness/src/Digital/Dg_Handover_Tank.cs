@@ -30,15 +30,15 @@ namespace GARRERIA.HRMBusiness.Digital
         {
             // Field list is rebuilt on each call, so repeated calls do not duplicate entries.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "ho_so_id", DbType.Int32, true ));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "tank_id", DbType.Int32, true ));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "lot_id", DbType.Int32, true ));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "reason_id", DbType.Int32, true ));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "de_xuat_id", DbType.Int32, true ));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "nguoi_lap_id", DbType.Int32, true ));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "nguoi_xac_nhan_id", DbType.Int32, true ));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "mo_ta_hang_hoa", DbType.String, true ));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "ghi_chu", DbType.String, true ));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ho_so_id", DbType.Int32, true ));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "tank_id", DbType.Int32, true ));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "lot_id", DbType.Int32, true ));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "reason_id", DbType.Int32, true ));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "de_xuat_id", DbType.Int32, true ));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "nguoi_lap_id", DbType.Int32, true ));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "nguoi_xac_nhan_id", DbType.Int32, true ));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "mo_ta_hang_hoa", DbType.String, true ));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ghi_chu", DbType.String, true ));
         }
         public override void LoadOtherDm()
         {
@@ -47,7 +47,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 // The unit-of-measure list is built only once per DataSet; a second call finds
                 // "dvt" and leaves it as it is.
                 if (DataSet.Tables.IndexOf("dvt") < 0) {
-                 DataTable table = GARRERIAMain.TableManager.CreateDataTable(DataSet, "dvt", "dvt_id", "ten_dvt");       
+                 DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dvt", "dvt_id", "ten_dvt");       
                 }
             }
         }

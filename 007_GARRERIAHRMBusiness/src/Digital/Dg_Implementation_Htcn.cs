@@ -62,25 +62,25 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Dg_Implementation_Htcn_Id", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Plan_Tran_Id", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Employee_Tran_Id", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "T_Check_Date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Start_Time", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "End_Time", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Result", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Manday", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Hours_Total", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Note", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Dg_Purpose_Tran_Id", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Dg_Calculate_Htcn_Tran_Id", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Dg_Content_Htcn_Tran_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Location_Tran_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Job_Tran_Id", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Create_User", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Write_User", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Create_Date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Write_Date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dg_Implementation_Htcn_Id", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Plan_Tran_Id", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Tran_Id", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "T_Check_Date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Start_Time", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "End_Time", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Result", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Manday", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hours_Total", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dg_Purpose_Tran_Id", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dg_Calculate_Htcn_Tran_Id", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dg_Content_Htcn_Tran_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Location_Tran_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Id", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_User", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Write_User", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_Date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Write_Date", DbType.DateTime, true));
         }
         public string GetStringField()
         {
@@ -170,36 +170,36 @@ namespace GARRERIA.HRMBusiness.Digital
                 // never adds a second table with the same name.
                 if (DataSet.Tables.IndexOf("Employee_Dm") < 0)
                 {
-                    GARRERIAMain.TableManager.AddField(DataSet, "Employee_Dm", "vw_Employee", "Dg_Plan_Tran.Employee_Tran_Id = vw_Employee.Employee_Tran_Id");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Employee_Dm", "vw_Employee", "Dg_Plan_Tran.Employee_Tran_Id = vw_Employee.Employee_Tran_Id");
                 }
                 if (DataSet.Tables.IndexOf("Employee_Dm_Sup") < 0)
                 {
-                    GARRERIAMain.TableManager.AddField(DataSet, "Employee_Dm_Sup", "vw_Employee", "vw_Employee_Dm.Employee_Tran_Id = vw_Employee_Sup.Employee_Tran_Id");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Employee_Dm_Sup", "vw_Employee", "vw_Employee_Dm.Employee_Tran_Id = vw_Employee_Sup.Employee_Tran_Id");
                 }
                 if (DataSet.Tables.IndexOf("Kd_Position_Tran") < 0)
                 {
-                    GARRERIAMain.TableManager.AddField(DataSet, "Kd_Position_Tran", "vw_Position", "Dg_Plan_Tran.Kd_Position_Tran_Id = vw_Position.Kd_Position_Tran_Id");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Kd_Position_Tran", "vw_Position", "Dg_Plan_Tran.Kd_Position_Tran_Id = vw_Position.Kd_Position_Tran_Id");
                 }
                 if (DataSet.Tables.IndexOf("Dg_Checkclock_Htcn_Dm") < 0)
                 {
-                    GARRERIAMain.TableManager.AddField(DataSet, "Dg_Checkclock_Htcn_Dm", "vw_Dg_Checkclock_Htcn", "Dg_Plan_Tran.Dg_Checkclock_Htcn_Tran_Id = vw_Dg_Checkclock_Htcn.Dg_Checkclock_Htcn_Tran_Id");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dg_Checkclock_Htcn_Dm", "vw_Dg_Checkclock_Htcn", "Dg_Plan_Tran.Dg_Checkclock_Htcn_Tran_Id = vw_Dg_Checkclock_Htcn.Dg_Checkclock_Htcn_Tran_Id");
                 }
                 if (DataSet.Tables.IndexOf("Dg_Location_Dm") < 0)
                 {
-                    GARRERIAMain.TableManager.AddField(DataSet, "Dg_Location_Dm", "vw_Dg_Location_Htcn", "Dg_Plan_Tran.Location_Tran_Id = vw_Dg_Location_Htcn.Dg_Location_Tran_Id");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dg_Location_Dm", "vw_Dg_Location_Htcn", "Dg_Plan_Tran.Location_Tran_Id = vw_Dg_Location_Htcn.Dg_Location_Tran_Id");
                 }
                 if (DataSet.Tables.IndexOf("Dg_Global_Group_Tran") < 0)
                 {
-                    GARRERIAMain.TableManager.AddField(DataSet, "Dg_Global_Group_Tran", "vw_Dg_Global_Group", "Dg_Plan_Tran.Global_Group_Tran_Id = vw_Dg_Global_Group.Dg_Global_Group_Tran");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dg_Global_Group_Tran", "vw_Dg_Global_Group", "Dg_Plan_Tran.Global_Group_Tran_Id = vw_Dg_Global_Group.Dg_Global_Group_Tran");
                 }
                 if (DataSet.Tables.IndexOf("Dg_Plan_Detail_Dm") < 0)
                 {
-                    GARRERIAMain.TableManager.AddField(DataSet, "Dg_Plan_Detail_Dm", "vw_Dg_Plan_Detail", "Dg_Plan_Tran.Plan_Tran_Detail_Id = vw_Dg_Plan_Detail.Plan_Tran_Detail_Id");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dg_Plan_Detail_Dm", "vw_Dg_Plan_Detail", "Dg_Plan_Tran.Plan_Tran_Detail_Id = vw_Dg_Plan_Detail.Plan_Tran_Detail_Id");
                 }
 
                 if (DataSet.Tables.IndexOf("Dg_Calculate_Htcn_Dm") < 0)
                 {
-                    GARRERIAMain.TableManager.AddField(DataSet, "Dg_Calculate_Htcn_Dm", "vw_Calculate_Htcn", "Dg_Plan_Tran.Dg_Calculate_Htcn_Tran_Id = vw_Calculate_Htcn.Dg_Calculate_Htcn_Tran_Id");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dg_Calculate_Htcn_Dm", "vw_Calculate_Htcn", "Dg_Plan_Tran.Dg_Calculate_Htcn_Tran_Id = vw_Calculate_Htcn.Dg_Calculate_Htcn_Tran_Id");
                 }
                 // The purpose lookup is built from Job_Tran_Id as it stands on the first call;
                 // setting Job_Tran_Id later does not rebuild it while the table exists.

@@ -60,15 +60,15 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfoByFieldName(this.TableName, CIDField.IDFIELD, DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfoByFieldName(this.TableName, CColumnName.RELATION_ID, DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfoByFieldName(this.TableName, CColumnName.COLUMN_NAME, DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfoByFieldName(this.TableName, CColumnName.ORDINAL_POSITION, DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfoByFieldName(this.TableName, CColumnName.FIXED_VALUE, DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfoByFieldName(this.TableName, CFieldName.DESCRIPTION, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CIDField.IDFIELD, DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CColumnName.RELATION_ID, DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CColumnName.COLUMN_NAME, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CColumnName.ORDINAL_POSITION, DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CColumnName.FIXED_VALUE, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CFieldName.DESCRIPTION, DbType.String, true));
             // ID_CATEGORY_MAP_TABLE is typed as a string here, while the mapping value class
             // registers the same column name as Int32.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfoByFieldName(this.TableName, CColumnName.ID_CATEGORY_MAP_TABLE, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CColumnName.ID_CATEGORY_MAP_TABLE, DbType.String, true));
             
             base.LoadFields();
         }
@@ -198,7 +198,7 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 if (this.DataSet.Tables.IndexOf(CTableName.TABLE__CATEGORY_COLUMN) < 0)
                 {
-                    DataTable newCategoryColumnTable = this.GARRERIAMain.TableManager.GetClonedOtherDmTable(this.DataSet
+                    DataTable newCategoryColumnTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet
                                                                                             , CTableName.TABLE__CATEGORY_COLUMN
                                                                                             , CColumnName.COLUMN_NAME
                                                                                             , CColumnCaption.OTHER_DM_EMPTY_ROW);
@@ -206,7 +206,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 }
                 if (this.DataSet.Tables.IndexOf(CTableName.TABLE__CATEGORY_MAP_TABLE) < 0)
                 {
-                    DataTable newCategoryMaptableTable = this.GARRERIAMain.TableManager.GetClonedOtherDmTable(this.DataSet
+                    DataTable newCategoryMaptableTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet
                                                                                             , CTableName.TABLE__CATEGORY_MAP_TABLE
                                                                                             , CColumnName.TABLE_NAME
                                                                                             , CColumnCaption.OTHER_DM_EMPTY_ROW);
@@ -214,7 +214,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 }
                 if (this.DataSet.Tables.IndexOf(CTableName.TABLE__EDIT_COLUMN) < 0)
                 {
-                    DataTable newEditColumnTable = this.GARRERIAMain.TableManager.GetClonedOtherDmTable(this.DataSet
+                    DataTable newEditColumnTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet
                                                                                             , CTableName.TABLE__EDIT_COLUMN
                                                                                             , CColumnName.COLUMN_ID
                                                                                             , CColumnCaption.OTHER_DM_EMPTY_ROW);
@@ -224,7 +224,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 // by the other lists.
                 if (this.DataSet.Tables.IndexOf(CTableName.TABLE__DATATABLE_LOOKUPTABLE) < 0)
                 {
-                    DataTable newDataTableLookupTable = this.GARRERIAMain.TableManager.GetClonedOtherDmTable(this.DataSet
+                    DataTable newDataTableLookupTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet
                                                                                             , CTableName.TABLE__DATATABLE_LOOKUPTABLE
                                                                                             , CColumnName.ID_DATATABLE
                                                                                             , CColumnCaption.OTHER_DM_EMPTY_ROW_ALL);

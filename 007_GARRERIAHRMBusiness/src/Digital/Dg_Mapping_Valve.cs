@@ -57,13 +57,13 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfoByFieldName(this.TableName, CIDField.IDFIELD, DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfoByFieldName(this.TableName, CColumnName.COLUMN_ID, DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfoByFieldName(this.TableName, CColumnName.ID_CATEGORY_MAP_TABLE, DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfoByFieldName(this.TableName, CColumnName.ID_CATEGORY_OPTION, DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfoByFieldName(this.TableName, CFieldName.DESCRIPTION, DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfoByFieldName(this.TableName, CColumnName.VALVE, DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfoByFieldName(this.TableName, CColumnName.OP, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CIDField.IDFIELD, DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CColumnName.COLUMN_ID, DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CColumnName.ID_CATEGORY_MAP_TABLE, DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CColumnName.ID_CATEGORY_OPTION, DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CFieldName.DESCRIPTION, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CColumnName.VALVE, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CColumnName.OP, DbType.String, true));
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 if (this.DataSet.Tables.IndexOf(CTableName.TABLE__TABLE_STATUS) < 0)
                 {
-                    DataTable newTableStatusTable = this.GARRERIAMain.TableManager.GetClonedOtherDmTable(this.DataSet
+                    DataTable newTableStatusTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet
                                                                                             , CTableName.TABLE__TABLE_STATUS
                                                                                             , CColumnName.TABLE_ID
                                                                                             , CColumnCaption.OTHER_DM_EMPTY_ROW);
@@ -84,7 +84,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 }
                 if (this.DataSet.Tables.IndexOf(CTableName.TABLE__CATEGORY_MAP_TABLE) < 0)
                 {
-                    DataTable newTableStatusTable = this.GARRERIAMain.TableManager.GetClonedOtherDmTable(this.DataSet
+                    DataTable newTableStatusTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet
                                                                                             , CTableName.TABLE__CATEGORY_MAP_TABLE
                                                                                             , CColumnName.TABLE_NAME
                                                                                             , CColumnCaption.OTHER_DM_EMPTY_ROW);
@@ -105,7 +105,7 @@ namespace GARRERIA.HRMBusiness.Digital
                     // The edit column list uses a different empty-row caption from the one the
                     // import scheme detail class uses for the same table; whichever class loads
                     // first decides which version the shared DataSet holds.
-                    DataTable EditColumnTable = this.GARRERIAMain.TableManager.GetClonedOtherDmTable(this.DataSet
+                    DataTable EditColumnTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet
                                                                                             , CTableName.TABLE__EDIT_COLUMN
                                                                                             , CColumnName.COLUMN_ID
                                                                                             , CColumnCaption.OTHER_DM_EMPTY_DATATABLE_IS_NULL);
@@ -113,7 +113,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 }
                 if (this.DataSet.Tables.IndexOf(CTableName.TABLE__CATEGORY_OPTION) < 0)
                 {
-                    DataTable newCategoryOptionTable = this.GARRERIAMain.TableManager.GetClonedOtherDmTable(this.DataSet
+                    DataTable newCategoryOptionTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet
                                                                                             , CTableName.TABLE__CATEGORY_OPTION
                                                                                             , CColumnName.ID_CATEGORY_OPTION
                                                                                             , CColumnCaption.OTHER_DM_EMPTY_ROW);

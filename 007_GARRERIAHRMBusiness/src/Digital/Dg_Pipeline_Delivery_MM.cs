@@ -54,22 +54,22 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Id", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Note", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ShipId", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CodeShip", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ShipDate", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PortId", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CreatedBy", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CreatedDate", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UpdatedDate", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CreatedDateString", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UOM", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TicketNo", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ChuyenMua", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "FalgStatus", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DocType", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IsSale", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Id", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ShipId", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CodeShip", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ShipDate", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PortId", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedBy", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedDate", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UpdatedDate", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedDateString", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UOM", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TicketNo", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ChuyenMua", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FalgStatus", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DocType", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsSale", DbType.Guid, true));
             // These are the display columns that GetCommand adds through joins and that do not
             // belong to Dg_Bunker_Pipeline itself.
             ExcludedFieldList = "ShipCode,CustomerName,PortName,FromPortName,TypeOilName,DepoOutputName,DepositLocationName,SizeMM,SizeMMName,IssueNotifyCode,WarehouseId,WarehouseName";
@@ -115,17 +115,17 @@ namespace GARRERIA.HRMBusiness.Digital
                 // do not add it twice.
                 if (DataSet.Tables.IndexOf("Dg_Location") < 0)
                 {
-                    DataTable table = GARRERIAMain.TableManager.CreateTableManager(DataSet, "Dg_Location", "LocationCode", "LocationName");
+                    DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dg_Location", "LocationCode", "LocationName");
                 }
 
                 if (DataSet.Tables.IndexOf("Dg_Ship_Name") < 0)
                 {
-                    DataTable table = GARRERIAMain.TableManager.CreateTableManager(DataSet, "Dg_Ship_Name", "ShipCode", "LocationName");
+                    DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dg_Ship_Name", "ShipCode", "LocationName");
                 }
 
                 if (DataSet.Tables.IndexOf("Dg_Customer") < 0)
                 {
-                    DataTable table = GARRERIAMain.TableManager.CreateTableManager(DataSet, "Dg_Customer", "CustomerCode", "CustomerName");
+                    DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dg_Customer", "CustomerCode", "CustomerName");
                 }
             }
         }

@@ -38,41 +38,41 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Pr_Key", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Pr_Key_Source", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Pr_Key_Ref", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Employee_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Start_Plan", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Pr_Depart_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Note", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Ins_Employee_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Fr_key", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Job_Position_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Job_Tran_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Status", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Date_Plan", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "ins_tran_status", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Ins_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Upd_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Ins_by", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Upd_by", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Reason_Not_Approve", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "ins_tran_reason", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "ins_ins_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "ins_content", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "ins_time_duration", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Pr_organization_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "End_Plan", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Depart_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Group_level_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Position_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "ins_ins_by", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "ins_start_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "ins_start_by", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Description", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Ord", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfoByTableName(TableName, "Edu_Program_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Key", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Key_Source", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Key_Ref", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Start_Plan", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Depart_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ins_Employee_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fr_key", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Position_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date_Plan", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ins_tran_status", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ins_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Upd_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ins_by", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Upd_by", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Reason_Not_Approve", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ins_tran_reason", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ins_ins_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ins_content", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ins_time_duration", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_organization_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "End_Plan", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Depart_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Group_level_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Position_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ins_ins_by", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ins_start_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ins_start_by", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ord", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Edu_Program_Id", DbType.String, true));
             
 
             ExcludedFieldList = "#;~";
@@ -347,11 +347,11 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 if (DataSet.Tables.IndexOf("Epr_employee") < 0)
                 {
-                    GARRERIAMain.TableManager.HRM_GetTableCache(DataSet, "Epr_employee", "*", "1=0");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Epr_employee", "*", "1=0");
                 }
                 if (DataSet.Tables.IndexOf("__cpt_employee") < 0)
                 {
-                    GARRERIAMain.TableManager.HRM_GetTableCache(DataSet, "__cpt_employee", "*", "1=0");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "__cpt_employee", "*", "1=0");
                 }
                 if (DataSet.Tables.IndexOf("Pr_Hr_Organization") < 0)
                 {
@@ -456,7 +456,7 @@ namespace GARRERIA.HRMBusiness.Digital
             row["Date_Plan"] = DateTime.Today;
             row["Job_Tran_Id"] = Job_Tran_Id;
             row["Status"] = Job_Tran_Status.DRAFT;
-            row["Description"] = GARRERIAMain.ResourceManager.GetString("NewRecord", "New record");
+            row["Description"] = GARRERIAMain.ResourceManager.GetLocalizedText("NewRecord", "New record");
             row["Fr_key"] = Guid.Empty;
             row["Note"] = 0;
             row["Ins_Employee_Id"] = string.Empty;

@@ -49,62 +49,62 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "PR_KEY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "REF_KEY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "BRANCH", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "DESC_TRAN", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "VEHICLE_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "LOCATION_FROM_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "LOCATION_TO_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FROM_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "PLAN_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "VOY_NBR", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "PETRO_LINE_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "INPUT_TYPE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "PLAN_TYPE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "PIPE_LINE_TYPE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "NOTE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "TYPE_TYPE_TK", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "STATUS", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "INS_PR_ORG_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "PR_ORG_CONFIG_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "JOB_TRAN_CONFIG_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "JOB_TRAN_APPROVE_ID", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "JOB_TRAN_STATUS_REF_ID", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "WH_STAFF_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FIELD_01", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "QUANTITY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "JOB_TRAN_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "JOB_TRAN_STATUS_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "INS_DATETIME", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "MOD_DATETIME", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "INS_PR_USER_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "MOD_PR_USER_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FIELD_02", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FIELD_03", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FIELD_04", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FIELD_05", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FIELD_06", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FIELD_07", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FIELD_08", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FIELD_09", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FIELD_10", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "TO_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FIELD_11", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FIELD_12", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FIELD_13", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "STEP_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FIELD_14", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "PERSONAL_SEQ", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "TOTAL_AMOUNT", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FIELD_15", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FIELD_16", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FIELD_17", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "JOB_TRAN_STATUS_REF_REASON", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FIELD_18", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FIELD_19", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateIDField(TableName, "FIELD_20", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REF_KEY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BRANCH", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESC_TRAN", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VEHICLE_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOCATION_FROM_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOCATION_TO_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FROM_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VOY_NBR", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PETRO_LINE_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INPUT_TYPE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_TYPE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PIPE_LINE_TYPE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE_TYPE_TK", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INS_PR_ORG_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORG_CONFIG_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_CONFIG_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_APPROVE_ID", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_STATUS_REF_ID", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WH_STAFF_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_01", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_STATUS_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INS_DATETIME", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MOD_DATETIME", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INS_PR_USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MOD_PR_USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_02", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_03", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_04", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_05", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_06", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_07", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_08", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_09", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_10", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TO_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_11", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_12", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_13", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STEP_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_14", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERSONAL_SEQ", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_AMOUNT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_15", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_16", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_17", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_STATUS_REF_REASON", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_18", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_19", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_20", DbType.String, false));
             // These audit and key columns are filled in UpdateData or GetPr_key, not taken from
             // the field list.
             ExcludedFieldList = "|PR_KEY|INS_PR_USER_ID|MOD_PR_USER_ID|INS_DATETIME|MOD_DATETIME|";
@@ -381,10 +381,10 @@ namespace GARRERIA.HRMBusiness.Digital
             if (!NoDanhmuc)
             {
                 if (DataSet.Tables.IndexOf("HR_VIW_JOB_TRAN_STATUS") < 0)
-                    GARRERIAMain.TableManager.AddMappingTable(DataSet, "HR_VIW_JOB_TRAN_STATUS", "ID", "NAME_VN");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_VIW_JOB_TRAN_STATUS", "ID", "NAME_VN");
 
                 if (DataSet.Tables.IndexOf("HR_VIW_PR_HR_EMPLOYEE_FT") < 0)
-                    GARRERIAMain.TableManager.AddMappingTable(DataSet, "HR_VIW_PR_HR_EMPLOYEE_FT", "ID", "NAME_VN");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_VIW_PR_HR_EMPLOYEE_FT", "ID", "NAME_VN");
 
                 if (DataSet.Tables.IndexOf("HR_VIW_PR_HR_ORGANIZATION") < 0)
                     DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
@@ -421,7 +421,7 @@ namespace GARRERIA.HRMBusiness.Digital
             DR["PLAN_DATE"] = DateTime.Today;
             DR["JOB_TRAN_ID"] = Job_Tran_Id;
             DR["JOB_TRAN_STATUS_ID"] = Job_Tran_Status.DRAFT;
-            DR["JOB_TRAN_STATUS_REF_REASON"] = GARRERIAMain.ResourceManager.GetResourceKey("STired1", "REF_REASON");
+            DR["JOB_TRAN_STATUS_REF_REASON"] = GARRERIAMain.ResourceManager.GetLocalizedText("STired1", "REF_REASON");
             // This fresh Guid stays unless a manager row below supplies its own approve id.
             DR["JOB_TRAN_APPROVE_ID"] = Guid.NewGuid();
             DR["JOB_TRAN_STATUS_REF_ID"] = 0;
@@ -528,7 +528,7 @@ namespace GARRERIA.HRMBusiness.Digital
             string str = string.Empty;
             DateTime today = DateTime.Today;
             // A missing system variable leaves the prefix empty instead of failing.
-            try { str = GARRERIAMain.SystemVars.Target("HR_DIGITAL_PR_KEY").ToString(); } catch (Exception) { }
+            try { str = GARRERIAMain.SystemVars.GetSystemVar("HR_DIGITAL_PR_KEY").ToString(); } catch (Exception) { }
             // An unreadable PLAN_DATE falls back to today's date.
             try { today = Convert.ToDateTime(row["PLAN_DATE"]); } catch (Exception) { }
             string s = string.Concat(str, today.ToString(@"yyyyMMdd"), "001");

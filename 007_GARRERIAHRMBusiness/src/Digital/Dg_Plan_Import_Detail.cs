@@ -179,15 +179,15 @@ namespace GARRERIA.HRMBusiness.Digital
                 {
                     // Plan_Import_Info is joined on Dg_Plan_Import_Id against its Id column; the
                     // two lookups below follow the same pattern.
-                    System.Data.DataTable fdanhmuc = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Plan_Import_Info", "Dg_Plan_Import_Id", "Id");
+                    System.Data.DataTable fdanhmuc = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Plan_Import_Info", "Dg_Plan_Import_Id", "Id");
                 }
                 if (this.DataSet.Tables.IndexOf("EPRSS_Pit_Info") < 0)
                 {
-                    System.Data.DataTable fdanhmuc = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "EPRSS_Pit_Info", "Employee_Pit_Id", "Id");
+                    System.Data.DataTable fdanhmuc = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "EPRSS_Pit_Info", "Employee_Pit_Id", "Id");
                 }
                 if (this.DataSet.Tables.IndexOf("PR_Job_Title_Info") < 0)
                 {
-                    System.Data.DataTable fdanhmuc = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "PR_Job_Title_Info", "Job_Title_Id", "Id");
+                    System.Data.DataTable fdanhmuc = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_Job_Title_Info", "Job_Title_Id", "Id");
                 }
             }
         }

@@ -48,23 +48,23 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields() 
         {
             this.FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Plan_Id", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Media_Tech_Id", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Start_Date", DbType.DateTime, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "End_Date", DbType.DateTime, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Cancel_Start_Date", DbType.DateTime, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Cancel_End_Date", DbType.DateTime, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Status", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Remark", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Delete_Flag", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Plan_No", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Date", DbType.DateTime, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Org_Id", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Create_User", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Create_Date", DbType.DateTime, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Side_Id", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Paid_Media", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Plan_Id", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Media_Tech_Id", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Start_Date", DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "End_Date", DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Cancel_Start_Date", DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Cancel_End_Date", DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Remark", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Delete_Flag", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Plan_No", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date", DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Org_Id", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_User", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_Date", DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Side_Id", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Paid_Media", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, false));
             ExcludedFieldList = "";
         }
         
@@ -177,27 +177,27 @@ namespace GARRERIA.HRMBusiness.Digital
                 // repeated loads reuse the first copy.
                 if (DataSet.Tables.IndexOf("Media_Side") < 0)
                 {
-                    DataTable dhang =  GARRERIAMain.TableManager.GetTable(DataSet, "Media_Side", "Description", "Media_Id");
+                    DataTable dhang =  GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Media_Side", "Description", "Media_Id");
                 }
                 if (DataSet.Tables.IndexOf("Media_Manager") < 0)
                 {
-                    DataTable dlops =  GARRERIAMain.TableManager.GetTable(DataSet, "Media_Manager", "Code", "Media_Id");
+                    DataTable dlops =  GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Media_Manager", "Code", "Media_Id");
                 }
                 if (DataSet.Tables.IndexOf("Media_Tech") < 0)
                 {
-                    DataTable debuyer =  GARRERIAMain.TableManager.GetTable(DataSet, "Media_Tech", "Description", "Media_Tech_Id");
+                    DataTable debuyer =  GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Media_Tech", "Description", "Media_Tech_Id");
                 }
                 if (DataSet.Tables.IndexOf("Plan_Tech") < 0)
                 {
-                    DataTable dexporter =  GARRERIAMain.TableManager.GetTable(DataSet, "Plan_Tech", "Description", "Media_Id");
+                    DataTable dexporter =  GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Plan_Tech", "Description", "Media_Id");
                 }
                 if (DataSet.Tables.IndexOf("Media_Brand") < 0)
                 {
-                    DataTable dpaketgrup =  GARRERIAMain.TableManager.GetTable(DataSet, "Media_Brand", "Description", "Media_Id");
+                    DataTable dpaketgrup =  GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Media_Brand", "Description", "Media_Id");
                 }
                 if (DataSet.Tables.IndexOf("Plan") < 0)
                 {
-                    DataTable dplanning =  GARRERIAMain.TableManager.GetTable(DataSet, "Plan", "Description", "Media_Id");
+                    DataTable dplanning =  GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Plan", "Description", "Media_Id");
                 }
             }
         }

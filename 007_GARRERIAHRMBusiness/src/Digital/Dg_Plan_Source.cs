@@ -285,11 +285,11 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 if (DataSet.Tables.IndexOf(GARRERIA.Global.TableName.Tbl_Hr_Position) < 0)
                 {
-                    DataTable dataTable7 = GARRERIAMain.TableManager.GetTable(DataSet, GARRERIA.Global.TableName.Tbl_Hr_Position, "POSITION_ID", "POSITION_NAME");
+                    DataTable dataTable7 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.Global.TableName.Tbl_Hr_Position, "POSITION_ID", "POSITION_NAME");
                 }
                 if (DataSet.Tables.IndexOf(GARRERIA.Global.TableName.Hr_Department) < 0)
                 {
-                    DataTable dataTable16 = GARRERIAMain.TableManager.GetTable(DataSet, GARRERIA.Global.TableName.Hr_Department, "Dg_Department_ID", "Dg_Department_Name");
+                    DataTable dataTable16 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.Global.TableName.Hr_Department, "Dg_Department_ID", "Dg_Department_Name");
                 }
                 if (DataSet.Tables.IndexOf(GARRERIA.Global.TableName.Hr_Organization) < 0)
                 {
@@ -299,7 +299,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 }
                 if (DataSet.Tables.IndexOf(GARRERIA.Global.TableName.Hr_Area) < 0)
                 {
-                    DataTable dataTable8 = GARRERIAMain.TableManager.GetTable(DataSet, GARRERIA.Global.TableName.Hr_Area, "AREA_ID", "AREA_NAME");
+                    DataTable dataTable8 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.Global.TableName.Hr_Area, "AREA_ID", "AREA_NAME");
                 }
             }
         }
@@ -312,7 +312,7 @@ namespace GARRERIA.HRMBusiness.Digital
             dataRow[_Date] = DateTime.Today;
             dataRow[_Job_Tran_Id] = Job_Tran_Id;
             dataRow[_Status] = Job_Tran_Status.DRAFT;
-            dataRow[_Remark] = GARRERIAMain.ResourceManager.GetString(GARRERIA.Global.Resource.Remark, GARRERIAMain.LanguageType.ToString());
+            dataRow[_Remark] = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.Global.Resource.Remark, GARRERIAMain.LanguageType.ToString());
             // Guid.Empty acts as the default status id until a manager step or a workflow action
             // replaces it.
             dataRow[_Job_Tran_Status_Id] = Guid.Empty;

@@ -41,20 +41,20 @@ namespace GARRERIA.HRMBusiness.Digital
             // holds the type for that value.
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.AddField(TableName, "QTY_DEMAND", DbType.Decimal, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "PTNV_ID_DEMAND", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "DN_QTY", DbType.Decimal, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "PTNV_ID_DN_QTY", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "REASON_DNS", DbType.Decimal, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "PTNV_ID_REASON_DNS", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "YCTD", DbType.Decimal, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "PTNV_ID_YCTD", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "REASON_YCTD", DbType.Decimal, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "PTNV_ID_REASON_YCTD", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "TCGT", DbType.Decimal, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "PTNV_ID_TCGT", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "OVERTIME", DbType.Decimal, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "PTNV_ID_OVERTIME", DbType.String, false) };
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QTY_DEMAND", DbType.Decimal, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PTNV_ID_DEMAND", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DN_QTY", DbType.Decimal, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PTNV_ID_DN_QTY", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REASON_DNS", DbType.Decimal, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PTNV_ID_REASON_DNS", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "YCTD", DbType.Decimal, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PTNV_ID_YCTD", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REASON_YCTD", DbType.Decimal, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PTNV_ID_REASON_YCTD", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TCGT", DbType.Decimal, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PTNV_ID_TCGT", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVERTIME", DbType.Decimal, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PTNV_ID_OVERTIME", DbType.String, false) };
             // These columns stay out of the field list; they hold the row key, the owning user and
             // the pay period, which the load methods filter on.
             ExcludedFieldList = "ID,USER_ID,PAYMENT_PERIOD_ID";
@@ -77,7 +77,7 @@ namespace GARRERIA.HRMBusiness.Digital
                     // Without the object's own organisation filter, two manager filters are both
                     // applied, one on the user's organisation id and one on the organisation plus
                     // user id, and a row must pass both.
-                    commandText = string.Concat(new string[] { commandText, SqlKeyCollections.Common.KeyPhrase.AND, Condittion, " AND ", GARRERIAMain.IdManager.GetOrganizationFilter(TableName, GARRERIAMain.UserInfo.OrganizationID), " AND ", GARRERIAMain.OrgManager.GetOrganizationFilter(TableName, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID) });
+                    commandText = string.Concat(new string[] { commandText, SqlKeyCollections.Common.KeyPhrase.AND, Condittion, " AND ", GARRERIAMain.IdManager.GetStringValue(TableName, GARRERIAMain.UserInfo.OrganizationID), " AND ", GARRERIAMain.OrgManager.GetOrganizationFilter(TableName, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID) });
                 }
             }
             else if (IsOrganizationFilter)
@@ -86,7 +86,7 @@ namespace GARRERIA.HRMBusiness.Digital
             }
             else
             {
-                commandText = string.Concat(new string[] { commandText, SqlKeyCollections.Common.KeyPhrase.AND, GARRERIAMain.IdManager.GetOrganizationFilter(TableName, GARRERIAMain.UserInfo.OrganizationID), " AND ", GARRERIAMain.OrgManager.GetOrganizationFilter(TableName, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID) });
+                commandText = string.Concat(new string[] { commandText, SqlKeyCollections.Common.KeyPhrase.AND, GARRERIAMain.IdManager.GetStringValue(TableName, GARRERIAMain.UserInfo.OrganizationID), " AND ", GARRERIAMain.OrgManager.GetOrganizationFilter(TableName, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID) });
             }
             if (IdField.Length != 0)
             {
@@ -162,23 +162,23 @@ namespace GARRERIA.HRMBusiness.Digital
                 // already loaded or shared are kept.
                 if (DataSet.Tables.IndexOf(SqlKeyCollections.Common.TableName.T_GENERAL_OBJECT) < 0)
                 {
-                    GARRERIAMain.TableManager.CreateEmptyTable(DataSet, SqlKeyCollections.Common.TableName.T_GENERAL_OBJECT, "GENERALOBJECT_ID", SqlKeyCollections.Common.Key.GE_GENERAL_OBJECT);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, SqlKeyCollections.Common.TableName.T_GENERAL_OBJECT, "GENERALOBJECT_ID", SqlKeyCollections.Common.Key.GE_GENERAL_OBJECT);
                 }
                 if (DataSet.Tables.IndexOf("JB_Plan_Source_type") < 0)
                 {
-                    GARRERIAMain.TableManager.CreateEmptyTable(DataSet, "JB_Plan_Source_type", "PTNV_ID", SqlKeyCollections.Common.Key.GE_GENERAL_OBJECT);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "JB_Plan_Source_type", "PTNV_ID", SqlKeyCollections.Common.Key.GE_GENERAL_OBJECT);
                 }
                 if (DataSet.Tables.IndexOf("Digital_PTNV") < 0)
                 {
-                    GARRERIAMain.TableManager.CreateEmptyTable(DataSet, "Digital_PTNV", "PTNV_ID", SqlKeyCollections.Common.Key.GE_GENERAL_OBJECT);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Digital_PTNV", "PTNV_ID", SqlKeyCollections.Common.Key.GE_GENERAL_OBJECT);
                 }
                 if (DataSet.Tables.IndexOf("Digital_PTNV2") < 0)
                 {
-                    GARRERIAMain.TableManager.CreateEmptyTable(DataSet, "Digital_PTNV2", "PTNV_ID", SqlKeyCollections.Common.Key.GE_GENERAL_OBJECT);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Digital_PTNV2", "PTNV_ID", SqlKeyCollections.Common.Key.GE_GENERAL_OBJECT);
                 }
                 if (DataSet.Tables.IndexOf("JB_Plan_Source_Sum_Demand_Type") < 0)
                 {
-                    GARRERIAMain.TableManager.CreateEmptyTable(DataSet, "JB_Plan_Source_Sum_Demand_Type", "PTNV_ID", SqlKeyCollections.Common.Key.GE_GENERAL_OBJECT);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "JB_Plan_Source_Sum_Demand_Type", "PTNV_ID", SqlKeyCollections.Common.Key.GE_GENERAL_OBJECT);
                 }
             }
         }

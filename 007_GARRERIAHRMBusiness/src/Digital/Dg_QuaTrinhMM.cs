@@ -53,31 +53,31 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.ID, DbType.Int32, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.CAN_ID, DbType.Int32, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.STEEL_ID, DbType.String, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.DATE_ON, DbType.DateTime, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.ON_DATE, DbType.DateTime, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.OFF_DATE, DbType.DateTime, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.COUNT_DS, DbType.Int32, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.HOUR_COUNT, DbType.Decimal, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.WORK_LOST, DbType.Decimal, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.PROBLEM_PLAN, DbType.Int32, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.PROBLEM_UNPLAN, DbType.Int32, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.PLACE, DbType.String, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.BROKENRESULTS, DbType.String, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.REPAIRRESULTS, DbType.String, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.ENFORCEMENT, DbType.String, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.EMPLOYEE, DbType.String, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.MANAGEMENT, DbType.String, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.CONFIRM_MANAGEMENT, DbType.String, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.CONCLUDE, DbType.String, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.SHIFT_CODE, DbType.Int32, true));
-			this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.CREATE_WHEN, DbType.DateTime, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.TYPELOG, DbType.Int32, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.FALL_LOG_ID, DbType.String, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.IMG_PATH, DbType.String, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.PROCESS_LOG_ID, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.ID, DbType.Int32, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.CAN_ID, DbType.Int32, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.STEEL_ID, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.DATE_ON, DbType.DateTime, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.ON_DATE, DbType.DateTime, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.OFF_DATE, DbType.DateTime, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.COUNT_DS, DbType.Int32, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.HOUR_COUNT, DbType.Decimal, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.WORK_LOST, DbType.Decimal, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.PROBLEM_PLAN, DbType.Int32, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.PROBLEM_UNPLAN, DbType.Int32, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.PLACE, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.BROKENRESULTS, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.REPAIRRESULTS, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.ENFORCEMENT, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.EMPLOYEE, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.MANAGEMENT, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.CONFIRM_MANAGEMENT, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.CONCLUDE, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.SHIFT_CODE, DbType.Int32, true));
+			this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.CREATE_WHEN, DbType.DateTime, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.TYPELOG, DbType.Int32, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.FALL_LOG_ID, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.IMG_PATH, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.PROCESS_LOG_ID, DbType.String, true));
         }
 
         public override void LoadData()
@@ -182,20 +182,20 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.ID, DbType.Int32, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.CODE, DbType.String, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.HTCN_PR_KEY, DbType.Guid, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.MACH_CODE, DbType.String, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.GROUP_CODE, DbType.String, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.TYPE_VALVE, DbType.String, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.VALVE_CODE, DbType.String, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.DATE, DbType.DateTime, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.SHIFT, DbType.String, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.STATUS, DbType.String, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.EXTEND_STATUS, DbType.Boolean, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.ANNUAL_STATUS, DbType.Boolean, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.FAIL_REASON, DbType.String, true));
-            this.FieldCollection.Add(mGARRERIAMain.FieldManager.AddContructFieldInfo(this.TableName, FIELD.CA_LANV, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.ID, DbType.Int32, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.CODE, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.HTCN_PR_KEY, DbType.Guid, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.MACH_CODE, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.GROUP_CODE, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.TYPE_VALVE, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.VALVE_CODE, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.DATE, DbType.DateTime, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.SHIFT, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.STATUS, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.EXTEND_STATUS, DbType.Boolean, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.ANNUAL_STATUS, DbType.Boolean, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.FAIL_REASON, DbType.String, true));
+            this.FieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD.CA_LANV, DbType.String, true));
         }
 
         public override void LoadData()
@@ -237,7 +237,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 // not duplicate tables.
                 if (DataSet.Tables.IndexOf(TABLE.HRM_CONG_TY) < 0)
                 {
-                    DataTable congtyDt = mGARRERIAMain.TableManager.LoadTable(DataSet, TABLE.HRM_CONG_TY, "FR_KEY", "TEN_VIET_TAT");
+                    DataTable congtyDt = mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TABLE.HRM_CONG_TY, "FR_KEY", "TEN_VIET_TAT");
                 }
 
                 if (DataSet.Tables.IndexOf(TABLE.DG_FAIL_REASON) < 0)
@@ -247,7 +247,7 @@ namespace GARRERIA.HRMBusiness.Digital
 
                 if (DataSet.Tables.IndexOf(BASE_TABLE.SM_USER) < 0)
                 {
-                    DataTable congtyDt = mGARRERIAMain.TableManager.LoadTable(DataSet, BASE_TABLE.SM_USER, "PR_KEY", "FULL_NAME");
+                    DataTable congtyDt = mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, BASE_TABLE.SM_USER, "PR_KEY", "FULL_NAME");
                 }
             }
         }

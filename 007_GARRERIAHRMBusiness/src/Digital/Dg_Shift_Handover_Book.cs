@@ -33,41 +33,41 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "PR_KEY", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Pr_Org", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Shift_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Company_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Work_Place_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "CREATED_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "MODIFIED_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Employee_Security", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Employee_Mee", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Note_Job", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Note_Job_Other", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Note_Mee", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Note_Mee_Other", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Note_Security", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Employee_Job", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Note_QL", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "RECORD_STATUS", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Job_Tran_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "WORK_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "STATUS", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Job_PR_KEY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "SORT_ORDER", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Allow_Status", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "CREATED_USER", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Content", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Suggest", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Working_Lead", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "NOTE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Remarks", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Job_Tran_Tkht_Id", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Job_Tran_Tkht_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "EMPLOYEE_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Employee_Security_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Employee_Mee_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Employee_Job_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Org", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Shift_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Company_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Work_Place_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Security", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Mee", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note_Job", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note_Job_Other", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note_Mee", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note_Mee_Other", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note_Security", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Job", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note_QL", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECORD_STATUS", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORK_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_PR_KEY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SORT_ORDER", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Allow_Status", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_USER", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Content", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Suggest", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Working_Lead", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Remarks", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Tkht_Id", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Tkht_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Security_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Mee_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Job_Name", DbType.String, true));
             // These three names are filter parameters used by LoadData and are not columns of the
             // table. They are listed here so saves leave them out.
             ExcludedFieldList = "@Pr_Org,@Start,@End";
@@ -119,27 +119,27 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 if (DataSet.Tables.IndexOf("VW_EMPLOYEE") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "VW_EMPLOYEE", "*", "IS_CHOOSE = 0");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "VW_EMPLOYEE", "*", "IS_CHOOSE = 0");
                 }
                 if (DataSet.Tables.IndexOf("DG_DM_WORKPLACE") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DG_DM_WORKPLACE", "PR_KEY, NAME", "");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DG_DM_WORKPLACE", "PR_KEY, NAME", "");
                 }
                 if (DataSet.Tables.IndexOf("VW_EMPLOYEE_REASON") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "VW_EMPLOYEE_REASON", "*", "IS_CHOOSE = 0");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "VW_EMPLOYEE_REASON", "*", "IS_CHOOSE = 0");
                 }
                 if (DataSet.Tables.IndexOf("SYS_COMPANY") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_COMPANY", "PR_KEY, NAME_VN, NAME_EN, NAME_CN", "1 = 1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_COMPANY", "PR_KEY, NAME_VN, NAME_EN, NAME_CN", "1 = 1");
                 }
                 if (DataSet.Tables.IndexOf("HR_EMPLOYEE_OCCUPATION_REASON") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_OCCUPATION_REASON", "*", "");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_OCCUPATION_REASON", "*", "");
                 }
                 if (DataSet.Tables.IndexOf("DG_DM_WORK_CONTENT") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DG_DM_WORK_CONTENT", "*", "");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DG_DM_WORK_CONTENT", "*", "");
                 }
                 if (DataSet.Tables.IndexOf("DG_DM_STATUS_HANDOVER") < 0)
                 {
@@ -147,7 +147,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 }
                 if (DataSet.Tables.IndexOf("MES_QUALITY_REASON") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "MES_QUALITY_REASON", "*", "IS_CHOOSE = 0");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MES_QUALITY_REASON", "*", "IS_CHOOSE = 0");
                 }
             }
         }

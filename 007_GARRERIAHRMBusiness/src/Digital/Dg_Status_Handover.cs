@@ -29,14 +29,14 @@ namespace GARRERIA.HRMBusiness.Digital
         /// </summary>
         public static System.Collections.Generic.List<GARRERIA.Base.Classes.ItemCombobox> GetListStatusHandover(GARRERIA.Base.Systems.GARRERIAMain garreRiaMain)
         {
-            var list_result = new System.Collections.Generic.List<GARRERIA.Base.Classes.ItemCombobox> { new GARRERIA.Base.Classes.ItemCombobox(DRAFT, garreRiaMain.ResourceManager.Localization(DRAFT, "Nháp")),
-            new GARRERIA.Base.Classes.ItemCombobox(SEND, garreRiaMain.ResourceManager.Localization(SEND, "Gửi")),
-            new GARRERIA.Base.Classes.ItemCombobox(REJECT, garreRiaMain.ResourceManager.Localization(REJECT, "Từ chối")),
-            new GARRERIA.Base.Classes.ItemCombobox(RECHECK, garreRiaMain.ResourceManager.Localization(RECHECK, "Kiểm tra lại")),
-            new GARRERIA.Base.Classes.ItemCombobox(CONFIRM, garreRiaMain.ResourceManager.Localization(CONFIRM, "Xác nhận")),
-            new GARRERIA.Base.Classes.ItemCombobox(CANCEL, garreRiaMain.ResourceManager.Localization(CANCEL, "Hủy bỏ")),
-            new GARRERIA.Base.Classes.ItemCombobox(REQUEST_BOSS, garreRiaMain.ResourceManager.Localization(REQUEST_BOSS, "Yêu cầu cấp trên")),
-            new GARRERIA.Base.Classes.ItemCombobox(UPDATE, garreRiaMain.ResourceManager.Localization(UPDATE, "Cập nhật")),
+            var list_result = new System.Collections.Generic.List<GARRERIA.Base.Classes.ItemCombobox> { new GARRERIA.Base.Classes.ItemCombobox(DRAFT, garreRiaMain.ResourceManager.GetLocalizedText(DRAFT, "Nháp")),
+            new GARRERIA.Base.Classes.ItemCombobox(SEND, garreRiaMain.ResourceManager.GetLocalizedText(SEND, "Gửi")),
+            new GARRERIA.Base.Classes.ItemCombobox(REJECT, garreRiaMain.ResourceManager.GetLocalizedText(REJECT, "Từ chối")),
+            new GARRERIA.Base.Classes.ItemCombobox(RECHECK, garreRiaMain.ResourceManager.GetLocalizedText(RECHECK, "Kiểm tra lại")),
+            new GARRERIA.Base.Classes.ItemCombobox(CONFIRM, garreRiaMain.ResourceManager.GetLocalizedText(CONFIRM, "Xác nhận")),
+            new GARRERIA.Base.Classes.ItemCombobox(CANCEL, garreRiaMain.ResourceManager.GetLocalizedText(CANCEL, "Hủy bỏ")),
+            new GARRERIA.Base.Classes.ItemCombobox(REQUEST_BOSS, garreRiaMain.ResourceManager.GetLocalizedText(REQUEST_BOSS, "Yêu cầu cấp trên")),
+            new GARRERIA.Base.Classes.ItemCombobox(UPDATE, garreRiaMain.ResourceManager.GetLocalizedText(UPDATE, "Cập nhật")),
             };
             return list_result;
         }

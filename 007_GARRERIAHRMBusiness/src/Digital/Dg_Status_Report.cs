@@ -27,11 +27,11 @@ namespace GARRERIA.HRMBusiness.Digital
         {
             List<ItemCombobox> ListReport = new List<ItemCombobox>
             {
-                new ItemCombobox(CANCEL, garreRiaMain.ResourceManager.GetResourceMessage(CANCEL,"Hủy")),
-                new ItemCombobox(HASNT_COME, garreRiaMain.ResourceManager.GetResourceMessage(HASNT_COME,"Chưa đến")),
-                new ItemCombobox(COMMING, garreRiaMain.ResourceManager.GetResourceMessage(COMMING,"Sắp đến")),
-                new ItemCombobox(ARRIVED, garreRiaMain.ResourceManager.GetResourceMessage(ARRIVED,"Đã đến giờ")),
-                new ItemCombobox(OVERDUE, garreRiaMain.ResourceManager.GetResourceMessage(OVERDUE,"Quá hạn"))
+                new ItemCombobox(CANCEL, garreRiaMain.ResourceManager.GetLocalizedText(CANCEL,"Hủy")),
+                new ItemCombobox(HASNT_COME, garreRiaMain.ResourceManager.GetLocalizedText(HASNT_COME,"Chưa đến")),
+                new ItemCombobox(COMMING, garreRiaMain.ResourceManager.GetLocalizedText(COMMING,"Sắp đến")),
+                new ItemCombobox(ARRIVED, garreRiaMain.ResourceManager.GetLocalizedText(ARRIVED,"Đã đến giờ")),
+                new ItemCombobox(OVERDUE, garreRiaMain.ResourceManager.GetLocalizedText(OVERDUE,"Quá hạn"))
             };
 
             return ListReport;

@@ -92,7 +92,7 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 if (this.DataSet.Tables.IndexOf("DG_DM_TANK") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.GetTable(this.DataSet, "DG_DM_TANK", "tank_id", "tank_name");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DG_DM_TANK", "tank_id", "tank_name");
                 }
             }
         }

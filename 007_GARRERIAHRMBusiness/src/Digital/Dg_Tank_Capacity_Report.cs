@@ -72,24 +72,24 @@ namespace GARRERIA.HRMBusiness.Digital
             // The field list is rebuilt on every call, so calling it again replaces the fields
             // instead of adding duplicates.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Id", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Code", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Fr__TimeWork", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Fr__TimeEnd", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "AllHours", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "CompactionHours", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Tank1", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Tank2", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Tank3", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Tank4", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Tank_Capacity", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Tank_Fuel_Uesd", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Tank_Fuel_Saving", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Tank_Fuel_Ratio_Consumption", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "CreatedDate", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "UpdatedDate", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Location", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "ModifiedBy", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Id", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fr__TimeWork", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fr__TimeEnd", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AllHours", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CompactionHours", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tank1", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tank2", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tank3", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tank4", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tank_Capacity", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tank_Fuel_Uesd", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tank_Fuel_Saving", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tank_Fuel_Ratio_Consumption", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UpdatedDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Location", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ModifiedBy", DbType.Guid, false));
             ExcludedFieldList =
                 "Id,Code,Fr__TimeWork,Fr__TimeEnd,AllHours,CompactionHours,Tank1,Tank2,Tank3,Tank4,Tank_Capacity,Tank_Fuel_Uesd,Tank_Fuel_Saving,Tank_Fuel_Ratio_Consumption,CreatedDate,UpdatedDate,Location,ModifiedBy";
         }
@@ -171,15 +171,15 @@ namespace GARRERIA.HRMBusiness.Digital
                 if (DataSet.Tables.IndexOf("DM_LOCATION") < 0)
                 {
                     // Only active locations and employees are loaded, while every tank is loaded.
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_LOCATION", "LOCATION_ID,LOCATION_NAME", "ACTIVE=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_LOCATION", "LOCATION_ID,LOCATION_NAME", "ACTIVE=1");
                 }
                 if (DataSet.Tables.IndexOf("DM_TANK") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_TANK", "TANK_ID,TANK_NAME", "1=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_TANK", "TANK_ID,TANK_NAME", "1=1");
                 }
                 if (DataSet.Tables.IndexOf("DM_EMPLOYEE") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EMPLOYEE", "EMPLOYEE_ID,EMPLOYEE_NAME", "ACTIVE=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_EMPLOYEE", "EMPLOYEE_ID,EMPLOYEE_NAME", "ACTIVE=1");
                 }
             }
         }
@@ -259,19 +259,19 @@ namespace GARRERIA.HRMBusiness.Digital
             // while LoadOtherDm loads only id and name.
             if (DataSet.Tables.IndexOf("DM_LOCATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_LOCATION", "LOCATION_ID,LOCATION_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_LOCATION", "LOCATION_ID,LOCATION_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_TANK") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_TANK", "*", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_TANK", "*", "1=1");
             }
             if (DataSet.Tables.IndexOf("DM_DEVICE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_DEVICE", "*", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_DEVICE", "*", "1=1");
             }
             if (DataSet.Tables.IndexOf("DM_MACHINE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_MACHINE", "*", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_MACHINE", "*", "1=1");
             }
         }
 

@@ -43,31 +43,31 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "PR_KEY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TRANS_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "CREATED_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "LAST_UPDATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TRANS_TYPE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "HARDWARE_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "ERROR_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "BRANCH_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "PE_RECORD_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TRANS_STATUS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "STREAMING_STATE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "JOB_TRANS_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "MACHINE_TRANS_TYPE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "MACHINE_TRANS_STATUS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "QUEST_TRANS_TYPE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "QUEST_TRANS_STATUS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "COMPANY_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "PR_STATUS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "PR_CREATOR", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "STAFF_RANK_ID_OF_EMPLOYEE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "STAFF_TITLE_ID_OF_EMPLOYEE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "POSITION_ID_OF_EMPLOYEE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "ORGANIZATION_ID_OF_EMPLOYEE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "USER_INPUT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRANS_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UPDATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRANS_TYPE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HARDWARE_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ERROR_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BRANCH_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PE_RECORD_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRANS_STATUS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STREAMING_STATE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRANS_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MACHINE_TRANS_TYPE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MACHINE_TRANS_STATUS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUEST_TRANS_TYPE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUEST_TRANS_STATUS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPANY_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_STATUS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_CREATOR", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STAFF_RANK_ID_OF_EMPLOYEE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STAFF_TITLE_ID_OF_EMPLOYEE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POSITION_ID_OF_EMPLOYEE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID_OF_EMPLOYEE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_INPUT", DbType.String, false));
             ExcludedFieldList = "Sex_V,Date_Of_Birth_V,Temp_Residence_V,Temp_Residence_From_V,Temp_Residence_To_V,Org_Name_V,";
         }
         public void GetPr_key(DataRow row)
@@ -162,21 +162,21 @@ namespace GARRERIA.HRMBusiness.Digital
                 }
                 if (DataSet.Tables.IndexOf("PR_HR_STAFF_RANK") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.NewMasterTable(DataSet, "PR_HR_STAFF_RANK", "PR_Key", "PR_Name");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_HR_STAFF_RANK", "PR_Key", "PR_Name");
                 }
                 if (DataSet.Tables.IndexOf("PR_HR_STAFF_TITLE") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.NewMasterTable(DataSet, "PR_HR_STAFF_TITLE", "PR_Key", "PR_Name");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_HR_STAFF_TITLE", "PR_Key", "PR_Name");
                 }
                 if (DataSet.Tables.IndexOf("") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.NewMasterTable(DataSet, "", "PR_Key", "PR_Name");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "", "PR_Key", "PR_Name");
                 }
                 if (DataSet.Tables.IndexOf("HR_Dm_POSITION") < 0)
                 {
                     // The organisation filter is reused with its key column renamed to the
                     // position table's responsible-organisation column.
-                    DataTable dt = GARRERIAMain.TableManager.NewMasterTable(DataSet, "HR_Dm_POSITION", "HR_PO_POSITION_CODE", GetOrganizationFilter() + "and" + GetPrOrganizationFilter().Replace("PR_Key", "HR_PO_RESPONSIBILITY_ORG_ID") + "");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_Dm_POSITION", "HR_PO_POSITION_CODE", GetOrganizationFilter() + "and" + GetPrOrganizationFilter().Replace("PR_Key", "HR_PO_RESPONSIBILITY_ORG_ID") + "");
                 }
             }
         }

@@ -46,24 +46,24 @@ namespace GARRERIA.HRMBusiness.Digital
         {
             FieldCollection = new List<Base.Systems.FieldInfo>
             {
-                GARRERIAMain.FieldManager.GetField(TableName, "TRAN_KEY", DbType.Decimal, true),
-                GARRERIAMain.FieldManager.GetField(TableName, "TRAN_NO", DbType.String, false),
-                GARRERIAMain.FieldManager.GetField(TableName, "LINE_NUM", DbType.Decimal, true),
-                GARRERIAMain.FieldManager.GetField(TableName, "TANK_KEY", DbType.Decimal, true),
-                GARRERIAMain.FieldManager.GetField(TableName, "VOLUME_BEF", DbType.Decimal, true),
-                GARRERIAMain.FieldManager.GetField(TableName, "VOLUME", DbType.Decimal, true),
-                GARRERIAMain.FieldManager.GetField(TableName, "VOLUME_TOTAL", DbType.Decimal, true),
-                GARRERIAMain.FieldManager.GetField(TableName, "VOLUME_AFT", DbType.Decimal, true),
-                GARRERIAMain.FieldManager.GetField(TableName, "TEMPERATURE", DbType.Decimal, true),
-                GARRERIAMain.FieldManager.GetField(TableName, "DENSITY", DbType.Decimal, true),
-                GARRERIAMain.FieldManager.GetField(TableName, "WEIGHT", DbType.Decimal, true),
-                GARRERIAMain.FieldManager.GetField(TableName, "WATER_LEVEL", DbType.Decimal, true),
-                GARRERIAMain.FieldManager.GetField(TableName, "WATER_VOLUME", DbType.Decimal, true),
-                GARRERIAMain.FieldManager.GetField(TableName, "VOLUME_AT_15", DbType.Decimal, true),
-                GARRERIAMain.FieldManager.GetField(TableName, "VCF", DbType.Decimal, true),
-                GARRERIAMain.FieldManager.GetField(TableName, "TANK_HEIGHT_BEF", DbType.Decimal, true),
-                GARRERIAMain.FieldManager.GetField(TableName, "TANK_HEIGHT_AFT", DbType.Decimal, true),
-                GARRERIAMain.FieldManager.GetField(TableName, "ISCONFIRM", DbType.String, false)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_KEY", DbType.Decimal, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LINE_NUM", DbType.Decimal, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TANK_KEY", DbType.Decimal, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VOLUME_BEF", DbType.Decimal, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VOLUME", DbType.Decimal, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VOLUME_TOTAL", DbType.Decimal, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VOLUME_AFT", DbType.Decimal, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TEMPERATURE", DbType.Decimal, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DENSITY", DbType.Decimal, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WEIGHT", DbType.Decimal, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WATER_LEVEL", DbType.Decimal, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WATER_VOLUME", DbType.Decimal, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VOLUME_AT_15", DbType.Decimal, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VCF", DbType.Decimal, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TANK_HEIGHT_BEF", DbType.Decimal, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TANK_HEIGHT_AFT", DbType.Decimal, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ISCONFIRM", DbType.String, false)
             };
         }
 
@@ -78,11 +78,11 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 if (DataSet.Tables.IndexOf("DG_TANK") < 0)
                 {
-                    var dsDgTank = GARRERIAMain.TableManager.LoadTable(DataSet, "DG_TANK", "TANK_NO", "TANK_KEY");
+                    var dsDgTank = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DG_TANK", "TANK_NO", "TANK_KEY");
                 }
                 if (DataSet.Tables.IndexOf("DG_TRANSACTION") < 0)
                 {
-                    var dsDgTank = GARRERIAMain.TableManager.LoadTable(DataSet, "DG_TRANSACTION", "TRAN_TYPE", "TRAN_NO");
+                    var dsDgTank = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DG_TRANSACTION", "TRAN_TYPE", "TRAN_NO");
                 }
                 if (DataSet.Tables.IndexOf("DM_TRANSACTION_TYP") < 0)
                 {

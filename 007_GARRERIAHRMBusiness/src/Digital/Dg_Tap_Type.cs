@@ -19,9 +19,9 @@ namespace GARRERIA.HRMBusiness.Digital
         public static System.Collections.Generic.List<GARRERIA.Base.Classes.ItemCombobox> ListDgTapType(GARRERIA.Base.Systems.GARRERIAMain garreRiaMain)
         {
             var list_result = new System.Collections.Generic.List<GARRERIA.Base.Classes.ItemCombobox> {
-            new GARRERIA.Base.Classes.ItemCombobox(XITEC, garreRiaMain.ResourceManager.Localization(XITEC, "XITEC")),
-            new GARRERIA.Base.Classes.ItemCombobox(PORT, garreRiaMain.ResourceManager.Localization(PORT, "PORT")),
-            new GARRERIA.Base.Classes.ItemCombobox(WAGON, garreRiaMain.ResourceManager.Localization(WAGON, "WAGON")),
+            new GARRERIA.Base.Classes.ItemCombobox(XITEC, garreRiaMain.ResourceManager.GetLocalizedText(XITEC, "XITEC")),
+            new GARRERIA.Base.Classes.ItemCombobox(PORT, garreRiaMain.ResourceManager.GetLocalizedText(PORT, "PORT")),
+            new GARRERIA.Base.Classes.ItemCombobox(WAGON, garreRiaMain.ResourceManager.GetLocalizedText(WAGON, "WAGON")),
             };
             return list_result;
         }

@@ -43,14 +43,14 @@ namespace GARRERIA.HRMBusiness.Digital
         {
             //  FieldInfo: Tên bảng, Tên field, Kiểu dữ liệu, Bắt buộc nhập
             this.FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFKey(TableName, "FR_KEY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldMDKey(TableName, "MDKEY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MDKEY", DbType.String, true));
             // TRANS_TYPE is built as a lookup-key field like MDKEY, so its values are expected to
             // match codes in the request-type lookup table.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldMDKey(TableName, "TRANS_TYPE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IS_MAIN", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "REMARK", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TRANS_CODE", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRANS_TYPE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_MAIN", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMARK", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRANS_CODE", DbType.String));
 
         }
 

@@ -24,11 +24,11 @@ namespace GARRERIA.HRMBusiness.Digital
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(IMPORT, ftsmain.ResourceManager.GetResString(IMPORT, "Nhập kho")),
-                new ItemCombobox(EXPORT, ftsmain.ResourceManager.GetResString(EXPORT, "Xuất kho")),
-                new ItemCombobox(CHANGE, ftsmain.ResourceManager.GetResString(CHANGE, "Đổi bồn")),
-                new ItemCombobox(IMPORT_OTHER, ftsmain.ResourceManager.GetResString(IMPORT_OTHER, "Nhập khác")),
-                new ItemCombobox(EXPORT_OTHER, ftsmain.ResourceManager.GetResString(EXPORT_OTHER, "Xuất khác"))
+                new ItemCombobox(IMPORT, ftsmain.ResourceManager.GetLocalizedText(IMPORT, "Nhập kho")),
+                new ItemCombobox(EXPORT, ftsmain.ResourceManager.GetLocalizedText(EXPORT, "Xuất kho")),
+                new ItemCombobox(CHANGE, ftsmain.ResourceManager.GetLocalizedText(CHANGE, "Đổi bồn")),
+                new ItemCombobox(IMPORT_OTHER, ftsmain.ResourceManager.GetLocalizedText(IMPORT_OTHER, "Nhập khác")),
+                new ItemCombobox(EXPORT_OTHER, ftsmain.ResourceManager.GetLocalizedText(EXPORT_OTHER, "Xuất khác"))
             };
         }
 
@@ -58,9 +58,9 @@ namespace GARRERIA.HRMBusiness.Digital
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetResString(CANCEL, "Hủy")),
-                new ItemCombobox(IMPORTING, ftsmain.ResourceManager.GetResString(IMPORTING, "Đang nhập")),
-                new ItemCombobox(APPROVED, ftsmain.ResourceManager.GetResString(APPROVED, "Hoàn Tất")),
+                new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetLocalizedText(CANCEL, "Hủy")),
+                new ItemCombobox(IMPORTING, ftsmain.ResourceManager.GetLocalizedText(IMPORTING, "Đang nhập")),
+                new ItemCombobox(APPROVED, ftsmain.ResourceManager.GetLocalizedText(APPROVED, "Hoàn Tất")),
             };
         }
 

@@ -53,22 +53,22 @@ namespace GARRERIA.HRMBusiness.Digital
         {
             // The fallback text for SEFE and NO_SEFE reads the opposite way to the code names, so
             // check meaning before relying on either.
-            var list_result = new System.Collections.Generic.List<GARRERIA.Base.Classes.ItemCombobox> { new GARRERIA.Base.Classes.ItemCombobox(SEFE, garreRiaMain.ResourceManager.Localization(SEFE, "SEFE không kèm theo")),
-            new GARRERIA.Base.Classes.ItemCombobox(NO_SEFE, garreRiaMain.ResourceManager.Localization(NO_SEFE, "SEFE kèm theo")),
-            new GARRERIA.Base.Classes.ItemCombobox(RESPONSE, garreRiaMain.ResourceManager.Localization(RESPONSE, "Trả lời")),
-            new GARRERIA.Base.Classes.ItemCombobox(NO_RESPONSE, garreRiaMain.ResourceManager.Localization(NO_RESPONSE, "Không trả lời")),
-            new GARRERIA.Base.Classes.ItemCombobox(MIXED, garreRiaMain.ResourceManager.Localization(MIXED, "Hỗn hợp")),
-            new GARRERIA.Base.Classes.ItemCombobox(NO_MIXED, garreRiaMain.ResourceManager.Localization(NO_MIXED, "Không Hỗn hợp")),
-            new GARRERIA.Base.Classes.ItemCombobox(PROCESSING,garreRiaMain.ResourceManager.Localization(PROCESSING, "Xử lý")),
-            new GARRERIA.Base.Classes.ItemCombobox(NO_PROCESSING,garreRiaMain.ResourceManager.Localization(NO_PROCESSING, "Không Xử lý")),
-            new GARRERIA.Base.Classes.ItemCombobox(ENOUGH, garreRiaMain.ResourceManager.Localization(ENOUGH, "Đầy đủ")),
-            new GARRERIA.Base.Classes.ItemCombobox(NO_ENOUGH, garreRiaMain.ResourceManager.Localization(NO_ENOUGH, "Không đầy đủ")),
-            new GARRERIA.Base.Classes.ItemCombobox(TRUE, garreRiaMain.ResourceManager.Localization(TRUE, "Đúng")),
-            new GARRERIA.Base.Classes.ItemCombobox(NO_TRUE, garreRiaMain.ResourceManager.Localization(NO_TRUE, "Không đúng")),
-            new GARRERIA.Base.Classes.ItemCombobox(CORRECT, garreRiaMain.ResourceManager.Localization(CORRECT, "Chính xác")),
-            new GARRERIA.Base.Classes.ItemCombobox(NO_CORRECT, garreRiaMain.ResourceManager.Localization(NO_CORRECT, "Không Chính xác")),
-            new GARRERIA.Base.Classes.ItemCombobox(YES, garreRiaMain.ResourceManager.Localization(YES, "Có")),
-            new GARRERIA.Base.Classes.ItemCombobox(NO_YES, garreRiaMain.ResourceManager.Localization(NO_YES, "Không")),
+            var list_result = new System.Collections.Generic.List<GARRERIA.Base.Classes.ItemCombobox> { new GARRERIA.Base.Classes.ItemCombobox(SEFE, garreRiaMain.ResourceManager.GetLocalizedText(SEFE, "SEFE không kèm theo")),
+            new GARRERIA.Base.Classes.ItemCombobox(NO_SEFE, garreRiaMain.ResourceManager.GetLocalizedText(NO_SEFE, "SEFE kèm theo")),
+            new GARRERIA.Base.Classes.ItemCombobox(RESPONSE, garreRiaMain.ResourceManager.GetLocalizedText(RESPONSE, "Trả lời")),
+            new GARRERIA.Base.Classes.ItemCombobox(NO_RESPONSE, garreRiaMain.ResourceManager.GetLocalizedText(NO_RESPONSE, "Không trả lời")),
+            new GARRERIA.Base.Classes.ItemCombobox(MIXED, garreRiaMain.ResourceManager.GetLocalizedText(MIXED, "Hỗn hợp")),
+            new GARRERIA.Base.Classes.ItemCombobox(NO_MIXED, garreRiaMain.ResourceManager.GetLocalizedText(NO_MIXED, "Không Hỗn hợp")),
+            new GARRERIA.Base.Classes.ItemCombobox(PROCESSING,garreRiaMain.ResourceManager.GetLocalizedText(PROCESSING, "Xử lý")),
+            new GARRERIA.Base.Classes.ItemCombobox(NO_PROCESSING,garreRiaMain.ResourceManager.GetLocalizedText(NO_PROCESSING, "Không Xử lý")),
+            new GARRERIA.Base.Classes.ItemCombobox(ENOUGH, garreRiaMain.ResourceManager.GetLocalizedText(ENOUGH, "Đầy đủ")),
+            new GARRERIA.Base.Classes.ItemCombobox(NO_ENOUGH, garreRiaMain.ResourceManager.GetLocalizedText(NO_ENOUGH, "Không đầy đủ")),
+            new GARRERIA.Base.Classes.ItemCombobox(TRUE, garreRiaMain.ResourceManager.GetLocalizedText(TRUE, "Đúng")),
+            new GARRERIA.Base.Classes.ItemCombobox(NO_TRUE, garreRiaMain.ResourceManager.GetLocalizedText(NO_TRUE, "Không đúng")),
+            new GARRERIA.Base.Classes.ItemCombobox(CORRECT, garreRiaMain.ResourceManager.GetLocalizedText(CORRECT, "Chính xác")),
+            new GARRERIA.Base.Classes.ItemCombobox(NO_CORRECT, garreRiaMain.ResourceManager.GetLocalizedText(NO_CORRECT, "Không Chính xác")),
+            new GARRERIA.Base.Classes.ItemCombobox(YES, garreRiaMain.ResourceManager.GetLocalizedText(YES, "Có")),
+            new GARRERIA.Base.Classes.ItemCombobox(NO_YES, garreRiaMain.ResourceManager.GetLocalizedText(NO_YES, "Không")),
             };
             return list_result;
         }

@@ -20,10 +20,10 @@ namespace GARRERIA.HRMBusiness.Digital
         public static System.Collections.Generic.List<GARRERIA.Base.Classes.ItemCombobox> ListDgTypeReport(GARRERIA.Base.Systems.GARRERIAMain garreRiaMain)
         {
             var list_result = new System.Collections.Generic.List<GARRERIA.Base.Classes.ItemCombobox> {
-            new GARRERIA.Base.Classes.ItemCombobox(E_DAY, garreRiaMain.ResourceManager.Localization(E_DAY, "E_DAY")),
-            new GARRERIA.Base.Classes.ItemCombobox(E_MONTH, garreRiaMain.ResourceManager.Localization(E_MONTH, "E_MONTH")),
-            new GARRERIA.Base.Classes.ItemCombobox(E_QUARTERLY, garreRiaMain.ResourceManager.Localization(E_QUARTERLY, "E_QUARTERLY")),
-            new GARRERIA.Base.Classes.ItemCombobox(E_YEAR, garreRiaMain.ResourceManager.Localization(E_YEAR, "E_YEAR")),
+            new GARRERIA.Base.Classes.ItemCombobox(E_DAY, garreRiaMain.ResourceManager.GetLocalizedText(E_DAY, "E_DAY")),
+            new GARRERIA.Base.Classes.ItemCombobox(E_MONTH, garreRiaMain.ResourceManager.GetLocalizedText(E_MONTH, "E_MONTH")),
+            new GARRERIA.Base.Classes.ItemCombobox(E_QUARTERLY, garreRiaMain.ResourceManager.GetLocalizedText(E_QUARTERLY, "E_QUARTERLY")),
+            new GARRERIA.Base.Classes.ItemCombobox(E_YEAR, garreRiaMain.ResourceManager.GetLocalizedText(E_YEAR, "E_YEAR")),
             };
             return list_result;
         }

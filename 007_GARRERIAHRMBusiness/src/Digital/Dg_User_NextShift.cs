@@ -58,12 +58,12 @@ namespace GARRERIA.HRMBusiness.Digital
         {
             //  FieldInfo: Tên bảng, Tên field, Kiểu dữ liệu, Bắt buộc nhập
             this.FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFKey(TableName, "USER_NO", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "SHIFT_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "QUARTERS", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "REMARK", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateMDKeyField(TableName, "MDKEY", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "REGIS_TIME", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_NO", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SHIFT_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUARTERS", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMARK", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MDKEY", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REGIS_TIME", DbType.DateTime));
 
         }
 
@@ -79,7 +79,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 {
                     // The returned table is not used here; only the call itself is made, with the
                     // DataSet passed in.
-                    DataTable dm = GARRERIAMain.TableManager.GetEmptyData(DataSet, DBNAME.DG_DM_SHIFT_ID, MDKEY.CODE, OTHER.BRANCH);
+                    DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DBNAME.DG_DM_SHIFT_ID, MDKEY.CODE, OTHER.BRANCH);
                 }
 
                 // Bảng vị trí
@@ -87,13 +87,13 @@ namespace GARRERIA.HRMBusiness.Digital
                 {
                     // The quarters lookup is keyed by MDKEY.GRADE, while the shift and office
                     // lookups use MDKEY.CODE.
-                    DataTable dm = GARRERIAMain.TableManager.GetEmptyData(DataSet, DBNAME.DM_QUARTERS, MDKEY.GRADE, OTHER.BRANCH);
+                    DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DBNAME.DM_QUARTERS, MDKEY.GRADE, OTHER.BRANCH);
                 }
 
                 // Bảng khu vực phần mềm
                 if (DataSet.Tables.IndexOf(DBNAME.DM_OFFICE_SOURCE) < 0)
                 {
-                    DataTable dm = GARRERIAMain.TableManager.GetEmptyData(DataSet, DBNAME.DM_OFFICE_SOURCE, MDKEY.CODE, OTHER.BRANCH);
+                    DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DBNAME.DM_OFFICE_SOURCE, MDKEY.CODE, OTHER.BRANCH);
                 }
             }
         }

@@ -57,12 +57,12 @@ namespace GARRERIA.HRMBusiness.Digital
         {
             //  FieldInfo: Tên bảng, Tên field, Kiểu dữ liệu, Bắt buộc nhập
             this.FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFKey(TableName, "USER_NO", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "FR_KEY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "FR_ROW_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "REMARK", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateMDKeyField(TableName, "MDKEY", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "REGIS_TIME", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_NO", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_ROW_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMARK", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MDKEY", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REGIS_TIME", DbType.DateTime));
             // REGIS_TIME is set as the excluded field after the field list is built.
             this.ExcludedFieldList = FIELD.REGIS_TIME;
         }
@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 // Bảng thông tin nhân viên
                 if (DataSet.Tables.IndexOf(DBNAME.DM_EMP) < 0)
                 {
-                    DataTable dm = GARRERIAMain.TableManager.GetEmptyData(DataSet, DBNAME.DM_EMP, MDKEY.CODE, OTHER.BRANCH);
+                    DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DBNAME.DM_EMP, MDKEY.CODE, OTHER.BRANCH);
                 }
             }
         }

@@ -45,10 +45,10 @@ namespace GARRERIA.HRMBusiness.Digital
             //  FieldInfo: Tên bảng, Tên field, Kiểu dữ liệu, Bắt buộc nhập
             this.FieldCollection = new List<FieldInfo>();
             // Both PART_CODE and PART_NAME are required; MDKEY is the generated key field.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PART_CODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PART_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateMDKeyField(TableName, "MDKEY", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "REGIS_TIME", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PART_CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PART_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MDKEY", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REGIS_TIME", DbType.DateTime));
 
         }
     }

@@ -45,10 +45,10 @@ namespace GARRERIA.HRMBusiness.Digital
             //  FieldInfo: Tên bảng, Tên field, Kiểu dữ liệu, Bắt buộc nhập
             this.FieldCollection = new List<FieldInfo>();
             // FEED_BACK is the only required field; FEED_TYPE is an optional integer.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "FEED_BACK", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "FEED_TYPE", DbType.Int32));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateMDKeyField(TableName, "MDKEY", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "REGIS_TIME", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FEED_BACK", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FEED_TYPE", DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MDKEY", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REGIS_TIME", DbType.DateTime));
 
         }
     }

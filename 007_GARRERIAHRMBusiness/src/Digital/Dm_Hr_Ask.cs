@@ -77,7 +77,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 // rejects with an exception.
                 if (this.DataSet.Tables.IndexOf("HR_ASK") < 0)
                 {
-                    var dtHR_ASK = this.GARRERIAMain.TableManager.CreateDataTableReflection(DataSet, "HR_ASK", "GARRERIA.HRMBusiness.Digital", "t_hr_ask");
+                    var dtHR_ASK = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_ASK", "GARRERIA.HRMBusiness.Digital", "t_hr_ask");
                 }
 
                 if (this.DataSet.Tables.IndexOf("HR_ASK_CLASS") < 0)

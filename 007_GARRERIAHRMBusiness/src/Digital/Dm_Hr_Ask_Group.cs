@@ -48,11 +48,11 @@ namespace GARRERIA.HRMBusiness.Digital
         {
             base.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
             // The fourth argument is false only for the ERP code; the other fields pass true.
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(base.TableName, FieldObject.CodeErp, DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(base.TableName, FieldObject.GroupName, DbType.String, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(base.TableName, FieldObject.Description, DbType.String, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(base.TableName, FieldObject.CreateBy, DbType.Int32, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(base.TableName, FieldObject.UpdateBy, DbType.Int32, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldObject.CodeErp, DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldObject.GroupName, DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldObject.Description, DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldObject.CreateBy, DbType.Int32, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldObject.UpdateBy, DbType.Int32, true));
         }
         #endregion
     }

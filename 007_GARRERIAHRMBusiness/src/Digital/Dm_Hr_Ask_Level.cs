@@ -36,14 +36,14 @@ namespace GARRERIA.HRMBusiness.Digital
         {
             base.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
             // The boolean flag is the only field created with false as the last argument.
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(base.TableName, FieldObject.IsNdv, DbType.Boolean, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(base.TableName, FieldObject.LevelId, DbType.Int32, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(base.TableName, FieldObject.LevelName, DbType.String, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(base.TableName, FieldObject.LevelDescription, DbType.String, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(base.TableName, FieldObject.LevelCode, DbType.String, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(base.TableName, FieldObject.LevelCodeERP, DbType.String, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(base.TableName, FieldObject.CreateBy, DbType.Int32, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(base.TableName, FieldObject.UpdateBy, DbType.Int32, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldObject.IsNdv, DbType.Boolean, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldObject.LevelId, DbType.Int32, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldObject.LevelName, DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldObject.LevelDescription, DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldObject.LevelCode, DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldObject.LevelCodeERP, DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldObject.CreateBy, DbType.Int32, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldObject.UpdateBy, DbType.Int32, true));
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 // the DataSet.
                 if (this.DataSet.Tables.IndexOf(DigitalObject.DmHrAskGroup) < 0)
                 {
-                    DataTable dm_hr_ask_group = this.GARRERIAMain.TableManager.CreateDataTable(this.DataSet, DigitalObject.DmHrAskGroup, BusinessObject.DmHrGroupName, HRMObject.AccessProcHrGroup);
+                    DataTable dm_hr_ask_group = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DigitalObject.DmHrAskGroup, BusinessObject.DmHrGroupName, HRMObject.AccessProcHrGroup);
                 }
             }
         }

@@ -159,7 +159,7 @@ namespace GARRERIA.HRMBusiness.Digital
 
                 if (DataSet.Tables.IndexOf("Hr_Ask_Class") < 0)
                 {
-                    var dt = GARRERIAMain.TableManager.CreateTable(DataSet, "Hr_Ask_Class", "Group_ID", "Name");
+                    var dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Ask_Class", "Group_ID", "Name");
                     foreach (DataRow row in DataSet.Tables["Hr_Ask_Class"].Rows)
                     {
                         var dr = row;
@@ -172,11 +172,11 @@ namespace GARRERIA.HRMBusiness.Digital
                 }
                 if (DataSet.Tables.IndexOf("Hr_Ask_Reason") < 0)
                 {
-                    var dt = GARRERIAMain.TableManager.CreateTable(DataSet, "Hr_Ask_Reason", "Reason_ID", "Name");
+                    var dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Ask_Reason", "Reason_ID", "Name");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Employees") < 0)
                 {
-                    var dt = GARRERIAMain.TableManager.CreateTable(DataSet, "Hr_Employees", "Employee_ID", "Name");
+                    var dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employees", "Employee_ID", "Name");
                 }
 
                 if (DataSet.Tables.IndexOf("Hr_Ask_Type") < 0)

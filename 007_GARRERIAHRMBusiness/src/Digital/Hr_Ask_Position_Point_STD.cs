@@ -51,15 +51,15 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.HrPointCode, DbType.String,true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.CompetencyCode, DbType.String,true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.CreatedBy, DbType.String,true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.UpdatedBy, DbType.String,true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.CreatedDate, DbType.DateTime,true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.UpdatedDate, DbType.DateTime,true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.CreatedActs, DbType.String,true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.InsertedBy, DbType.String,true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.HrAskId, DbType.String,true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.HrPointCode, DbType.String,true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.CompetencyCode, DbType.String,true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.CreatedBy, DbType.String,true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.UpdatedBy, DbType.String,true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.CreatedDate, DbType.DateTime,true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.UpdatedDate, DbType.DateTime,true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.CreatedActs, DbType.String,true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.InsertedBy, DbType.String,true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.HrAskId, DbType.String,true));
         }
 
         /// <summary>
@@ -123,15 +123,15 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 if (DataSet.Tables.IndexOf(TableNameList.Hr_Competency) < 0)
                 {
-                    DataTable dmHr_Competency = GARRERIAMain.TableManager.CreateRelationTable(DataSet, TableNameList.Hr_Competency, F.CompetencyCode, PropertyTable.Code);
+                    DataTable dmHr_Competency = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNameList.Hr_Competency, F.CompetencyCode, PropertyTable.Code);
                 }
                 if (DataSet.Tables.IndexOf(TableNameList.Hr_Ask) < 0)
                 {
-                    DataTable dmHr_Ask = GARRERIAMain.TableManager.CreateRelationTable(DataSet, TableNameList.Hr_Ask, F.HrAskId, PropertyTable.Code);
+                    DataTable dmHr_Ask = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNameList.Hr_Ask, F.HrAskId, PropertyTable.Code);
                 }
                 if (DataSet.Tables.IndexOf(TableNameList.Hr_Position_Point) < 0)
                 {
-                    DataTable dmHr_Position_Point = GARRERIAMain.TableManager.CreateRelationTable(DataSet, TableNameList.Hr_Position_Point, F.HrPointCode, PropertyTable.Code);
+                    DataTable dmHr_Position_Point = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNameList.Hr_Position_Point, F.HrPointCode, PropertyTable.Code);
                 }
             }
         }

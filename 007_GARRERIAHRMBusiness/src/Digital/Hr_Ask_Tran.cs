@@ -45,39 +45,39 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Ask_Tran_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Ask_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Ask_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Ask_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Pr_Key", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Employee_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Cv_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Cv_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Description", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ask_Tran_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ask_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ask_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ask_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Key", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Cv_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Cv_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Ask_Type", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Accept_Ask_Type", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Accept_Ask_Date", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Day_Start", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Day_End", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Ask_Total_Hour", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Ask_Total_Hour_Use", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ask_Type", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Accept_Ask_Type", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Accept_Ask_Date", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Day_Start", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Day_End", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ask_Total_Hour", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ask_Total_Hour_Use", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Status_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Pending_Emp", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Pending_Pos_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Content_Email", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Confirm_Emp_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Confirm_Emp_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Confirm_Pos_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Confirm_Pos_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Register_Emp", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Register_Emp_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Register_Pos_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pending_Emp", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pending_Pos_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Content_Email", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Confirm_Emp_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Confirm_Emp_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Confirm_Pos_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Confirm_Pos_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Register_Emp", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Register_Emp_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Register_Pos_Name", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Comment", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Temp_Reject", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetAcceptFieldTable(TableName, "Comment_Status_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Comment", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Temp_Reject", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Comment_Status_Id", DbType.String, true));
 
             // These names are left out of the field-based handling even though most of them are
             // also in FieldCollection. TOTAL is excluded without being declared above.
@@ -108,37 +108,37 @@ namespace GARRERIA.HRMBusiness.Digital
                 // EN, not the session language.
                 if (DataSet.Tables.IndexOf("HR_ASK") < 0)
                 {
-                    GARRERIAMain.TableManager.AddNewTable(DataSet, "HR_ASK", "*", "LANG_CODE = [EN]");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_ASK", "*", "LANG_CODE = [EN]");
                 }
 
                 if (DataSet.Tables.IndexOf("HR_ASK_TYPE") < 0)
                 {
-                    GARRERIAMain.TableManager.AddNewTable(DataSet, "HR_ASK_TYPE", "*", "LANG_CODE = [EN]");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_ASK_TYPE", "*", "LANG_CODE = [EN]");
                 }
 
                 if (DataSet.Tables.IndexOf("HR_DM_HOTEL") < 0)
                 {
-                    GARRERIAMain.TableManager.AddNewTable(DataSet, "HR_DM_HOTEL", "HOTEL_ID, HOTEL_NAME", "LANG_CODE = [EN]");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_DM_HOTEL", "HOTEL_ID, HOTEL_NAME", "LANG_CODE = [EN]");
                 }
 
                 if (DataSet.Tables.IndexOf("HR_DM_KIND_OF_EXPENSE") < 0)
                 {
-                    GARRERIAMain.TableManager.AddNewTable(DataSet, "HR_DM_KIND_OF_EXPENSE", "KIND_OF_EXPENSE_ID, KIND_OF_EXPENSE_NAME", "LANG_CODE = [EN]");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_DM_KIND_OF_EXPENSE", "KIND_OF_EXPENSE_ID, KIND_OF_EXPENSE_NAME", "LANG_CODE = [EN]");
                 }
 
                 if (DataSet.Tables.IndexOf("HR_DM_LEVEL_JOB") < 0)
                 {
-                    GARRERIAMain.TableManager.AddNewTable(DataSet, "HR_DM_LEVEL_JOB", "*", "LANG_CODE = [EN]");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_DM_LEVEL_JOB", "*", "LANG_CODE = [EN]");
                 }
 
                 if (DataSet.Tables.IndexOf("HR_DM_POSITION") < 0)
                 {
-                    GARRERIAMain.TableManager.AddNewTable(DataSet, "HR_DM_POSITION", "POSITION_ID, POS_CODE, POSITION_NAME", "LANG_CODE = [EN]");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_DM_POSITION", "POSITION_ID, POS_CODE, POSITION_NAME", "LANG_CODE = [EN]");
                 }
 
                 if (DataSet.Tables.IndexOf("JOB_TRAN_STATUS") < 0)
                 {
-                    GARRERIAMain.TableManager.AddNewTable(DataSet, "JOB_TRAN_STATUS", "STATUS_ID, STATUS_NAME, STATUS_NOTE", "LANG_CODE = [EN]");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "JOB_TRAN_STATUS", "STATUS_ID, STATUS_NAME, STATUS_NOTE", "LANG_CODE = [EN]");
                 }
 
                 // This table is built by Hr_Ask_Type.ASK_TYPE rather than loaded through

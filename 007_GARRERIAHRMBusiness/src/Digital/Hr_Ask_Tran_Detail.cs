@@ -35,14 +35,14 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "Ascription", System.Data.DbType.Guid, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "Employee_Id", System.Data.DbType.Guid, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "Pr_Key", System.Data.DbType.Guid, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "Fr_Key", System.Data.DbType.Guid, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "Create_By", System.Data.DbType.Int32, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "Create_At", System.Data.DbType.DateTime, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "Modify_By", System.Data.DbType.Int32, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "Modify_At", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ascription", System.Data.DbType.Guid, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Id", System.Data.DbType.Guid, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Key", System.Data.DbType.Guid, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fr_Key", System.Data.DbType.Guid, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_By", System.Data.DbType.Int32, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_At", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modify_By", System.Data.DbType.Int32, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modify_At", System.Data.DbType.DateTime, true));
             FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "Srcid"));
             FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldCollection(this.TableName, "Srcorgid"));
             // Employee_Id is registered above yet listed here as excluded.
@@ -69,19 +69,19 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 if (DataSet.Tables.IndexOf("HR_DM_PERSONAL_DETAIL") < 0)
                 {
-                    DataTable dtPersonalDetail = GARRERIAMain.TableManager.GetDataTable(DataSet, "HR_DM_PERSONAL_DETAIL", "Employee_Id", "Id");
+                    DataTable dtPersonalDetail = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_DM_PERSONAL_DETAIL", "Employee_Id", "Id");
                 }
                 if (DataSet.Tables.IndexOf("HR_PROFESSIONAL") < 0)
                 {
-                    DataTable dtProfessional = GARRERIAMain.TableManager.GetDataTable(DataSet, "HR_PROFESSIONAL", "ID_PROFESSIONAL", "PROFESSIONAL_NAME");
+                    DataTable dtProfessional = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_PROFESSIONAL", "ID_PROFESSIONAL", "PROFESSIONAL_NAME");
                 }
                 if (DataSet.Tables.IndexOf("GARRERIA_DM_APP_ST") < 0)
                 {
-                    DataTable dtProfessional = GARRERIAMain.TableManager.GetDataTable(DataSet, "GARRERIA_DM_APP_ST", "Srcorgid", "Srcname");
+                    DataTable dtProfessional = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "GARRERIA_DM_APP_ST", "Srcorgid", "Srcname");
                 }
                 if (DataSet.Tables.IndexOf("GARRERIA_DM_APP_ST") < 0)
                 {
-                    DataTable dtProfessional = GARRERIAMain.TableManager.GetDataTable(DataSet, "GARRERIA_DM_APP_ST", "Srcorgid", "Srcname");
+                    DataTable dtProfessional = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "GARRERIA_DM_APP_ST", "Srcorgid", "Srcname");
                 }
             }
         }

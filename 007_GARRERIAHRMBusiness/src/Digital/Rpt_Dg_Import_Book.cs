@@ -397,15 +397,15 @@ namespace GARRERIA.HRMBusiness.Digital
                 // message manager.
                 case "SETNUMBER":
                     string[] Date = new string[11];
-                    Date[0] = GARRERIAMain.MsgManager.GetMsg(msgs.REP_LABEL_DATE);
+                    Date[0] = GARRERIAMain.MsgManager.Localize(msgs.REP_LABEL_DATE);
                     Date[1] = " ";
                     Date[2] = DateTime.Today.Day.ToString();
                     Date[3] = " ";
-                    Date[4] = GARRERIAMain.MsgManager.GetMsg(msgs.REP_LABEL_MONTH);
+                    Date[4] = GARRERIAMain.MsgManager.Localize(msgs.REP_LABEL_MONTH);
                     Date[5] = " ";
                     Date[6] = DateTime.Today.Month.ToString();
                     Date[7] = " ";
-                    Date[8] = GARRERIAMain.MsgManager.GetMsg(msgs.REP_LABEL_YEAR);
+                    Date[8] = GARRERIAMain.MsgManager.Localize(msgs.REP_LABEL_YEAR);
                     Date[9] = " ";
                     Date[10] = DateTime.Today.Year.ToString();
                     return string.Concat(Date);

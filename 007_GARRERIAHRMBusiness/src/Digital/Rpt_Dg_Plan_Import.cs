@@ -256,24 +256,24 @@ namespace GARRERIA.HRMBusiness.Digital
             switch (paraname)
             {
                 case "user_id":
-                    return GARRERIAMain.SystemVars.GetSystemVars("user_id").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("user_id").ToString().Trim();
                 case "company_name":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "emp_id":
-                    return GARRERIAMain.SystemVars.GetSystemVars("emp_id").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("emp_id").ToString().Trim();
                 case "store":
-                    return GARRERIAMain.SystemVars.GetSystemVars("STORE_ID").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("STORE_ID").ToString().Trim();
                 case "company_logo":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_LOGO").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_LOGO").ToString().Trim();
                 case "pr_key":
-                    return GARRERIAMain.SystemVars.GetSystemVars("GROUP_ID").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("GROUP_ID").ToString().Trim();
                 case "company_address":
-                    return GARRERIAMain.SystemVars.GetSystemVars("company_address").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("company_address").ToString().Trim();
                 case "day_param":
                     // Builds the printed date from the localized DAY, MONTH and YEAR messages and
                     // today's numbers. Day and month are not zero-padded, so the 5th prints as
                     // "5".
-                    return GARRERIAMain.MsgManager.GetMessage("DAY") + " " + DateTime.Today.Day.ToString() + " " + GARRERIAMain.MsgManager.GetMessage("MONTH") + " " + DateTime.Today.Month.ToString() + " " + GARRERIAMain.MsgManager.GetMessage("YEAR") + " " + DateTime.Today.Year.ToString();
+                    return GARRERIAMain.MsgManager.Localize("DAY") + " " + DateTime.Today.Day.ToString() + " " + GARRERIAMain.MsgManager.Localize("MONTH") + " " + DateTime.Today.Month.ToString() + " " + GARRERIAMain.MsgManager.Localize("YEAR") + " " + DateTime.Today.Year.ToString();
             }
             // Any name not handled above returns an empty string. This includes report_title and
             // report_footer, which GetPrarameterList still announces.

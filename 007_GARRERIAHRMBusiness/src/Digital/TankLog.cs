@@ -46,69 +46,69 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "recID",
                 System.Data.DbType.Guid,
                 true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "level",
                 System.Data.DbType.Double,
                 true));
 
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "timeSend",
                 System.Data.DbType.DateTime,
                 true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "cccd",
                 System.Data.DbType.String,
                 true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "tank_code",
                 System.Data.DbType.Int64,
                 true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "temp",
                 System.Data.DbType.Double,
                 true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "gross_weight",
                 System.Data.DbType.Double,
                 true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "weight",
                 System.Data.DbType.Double,
                 true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "status",
                 System.Data.DbType.Double,
                 true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "datetime",
                 System.Data.DbType.DateTime,
                 true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "datetimeInsert",
                 System.Data.DbType.DateTime,
                 true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "employeeCode",
                 System.Data.DbType.String,
                 true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "type",
                 System.Data.DbType.Double,
                 true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "infoBranch",
                 System.Data.DbType.String,
                 true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "date",
                 System.Data.DbType.DateTime,
                 true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "branchcode",
                 System.Data.DbType.String,
                 true));

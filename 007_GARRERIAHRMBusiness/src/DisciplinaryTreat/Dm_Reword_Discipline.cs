@@ -43,12 +43,12 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "code", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "name", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "type", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "code", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "name", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "type", System.Data.DbType.String, false));
             // money is Decimal and cannot be null; only note allows null.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "money", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "note", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "money", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "note", System.Data.DbType.String, true));
         }
 
         public override void LoadOtherDm()

@@ -80,27 +80,27 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
 		public override void LoadFields()
 		{
 			FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_BREACH_OF_DISCIPLINE_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_EMPLOYEE_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_JOB_TRAN_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_BREACH_OF_DISCIPLINE_TYPE_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_DATE, DbType.DateTime, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_REASONS, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_ORG_DEPT_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_NOTE, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_CREATED_DATE, DbType.DateTime, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_MODIFIED_DATE, DbType.DateTime, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_SUBMISSION_DATE, DbType.DateTime, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_JOB_TRAN_STATUS_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_LIST_RESPONSIBLE_PEOPLE, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_LIST_INFO_PEOPLE, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_LIST_CC_PEOPLE, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_STATUS, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_PUNISHMENT_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_REGISTER_FIRE_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_ORGANIZATION_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_INSERTED_USER_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Dt_Data.FIELD_UPDATED_USER_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_BREACH_OF_DISCIPLINE_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_EMPLOYEE_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_JOB_TRAN_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_BREACH_OF_DISCIPLINE_TYPE_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_DATE, DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_REASONS, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_ORG_DEPT_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_NOTE, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_CREATED_DATE, DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_MODIFIED_DATE, DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_SUBMISSION_DATE, DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_JOB_TRAN_STATUS_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_LIST_RESPONSIBLE_PEOPLE, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_LIST_INFO_PEOPLE, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_LIST_CC_PEOPLE, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_STATUS, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_PUNISHMENT_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_REGISTER_FIRE_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_ORGANIZATION_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_INSERTED_USER_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dt_Data.FIELD_UPDATED_USER_ID, DbType.String, true));
 			ExcludedFieldList = " ";
 		}
 
@@ -263,13 +263,13 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
                 //Load table Phòng Ban
                 if (DataSet.Tables.IndexOf(Dt_Data.CODE_TABLE_ORG_DEPT) < 0)
                 {
-                    DataTable dtDm = GARRERIAMain.TableManager.CreateDmTable(DataSet, Dt_Data.CODE_TABLE_ORG_DEPT, Dt_Data.FIELD_ORG_DEPT_NAME, Dt_Data.PRKEY_MA);
+                    DataTable dtDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dt_Data.CODE_TABLE_ORG_DEPT, Dt_Data.FIELD_ORG_DEPT_NAME, Dt_Data.PRKEY_MA);
                 }
                 
                 //Load table Breach of discipline type
                 if (DataSet.Tables.IndexOf(Dt_Data.CODE_TABLE_BREACH_OF_DISCIPLINE_TYPE) < 0)
                 {
-                    DataTable dtDm = GARRERIAMain.TableManager.CreateDmTable(DataSet, Dt_Data.CODE_TABLE_BREACH_OF_DISCIPLINE_TYPE, Dt_Data.FIELD_BREACH_OF_DISCIPLINE_TYPE_NAME, Dt_Data.PRKEY_MA);
+                    DataTable dtDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dt_Data.CODE_TABLE_BREACH_OF_DISCIPLINE_TYPE, Dt_Data.FIELD_BREACH_OF_DISCIPLINE_TYPE_NAME, Dt_Data.PRKEY_MA);
                 }
 
                 //Load table Organization
@@ -283,7 +283,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
                 //Load table Inserted user
                 if (DataSet.Tables.IndexOf(Dt_Data.CODE_TABLE_INSERTED) < 0)
                 {
-                    DataTable dtDm = GARRERIAMain.TableManager.CreateDmTable(DataSet, Dt_Data.CODE_TABLE_INSERTED, Dt_Data.FIELD_INSERT_FULL_NAME, Dt_Data.PRKEY_MA);
+                    DataTable dtDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dt_Data.CODE_TABLE_INSERTED, Dt_Data.FIELD_INSERT_FULL_NAME, Dt_Data.PRKEY_MA);
                 }
 
                 //Load table Punishment
@@ -291,7 +291,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
                 {
                     // Punishments are limited to rows whose deposit-way value is
                     // Dt_Statistic.PUNISHMENT.
-                    DataTable dtDm = GARRERIAMain.TableManager.CreateDmTable(DataSet, Dt_Data.CODE_TABLE_PUNISHMENT, Dt_Data.FIELD_PUNISHMENT_NAME, Dt_Data.FIELD_DEPOSIT_WAY + " IN ('" + Dt_Statistic.PUNISHMENT + @"')");
+                    DataTable dtDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dt_Data.CODE_TABLE_PUNISHMENT, Dt_Data.FIELD_PUNISHMENT_NAME, Dt_Data.FIELD_DEPOSIT_WAY + " IN ('" + Dt_Statistic.PUNISHMENT + @"')");
                 }
 
                 //Load table Fire register
@@ -299,7 +299,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
                 {
                     // Fire register entries are filtered with the same deposit-way value as
                     // punishments.
-                    DataTable dtDm = GARRERIAMain.TableManager.CreateDmTable(DataSet, Dt_Data.CODE_TABLE_FIRE_REGISTER, Dt_Data.FIELD_FIRE_REGISTER_NAME, Dt_Data.FIELD_DEPOSIT_WAY + " IN ('" + Dt_Statistic.PUNISHMENT + @"')");
+                    DataTable dtDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dt_Data.CODE_TABLE_FIRE_REGISTER, Dt_Data.FIELD_FIRE_REGISTER_NAME, Dt_Data.FIELD_DEPOSIT_WAY + " IN ('" + Dt_Statistic.PUNISHMENT + @"')");
                 }
 
                 //Load table Status

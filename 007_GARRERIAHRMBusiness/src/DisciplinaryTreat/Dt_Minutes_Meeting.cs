@@ -49,28 +49,28 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
         {
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.CreateField(TableName, "Pr_Key", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "Creator", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "Mod_User", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "Trans_Date", DbType.DateTime, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "Content_ID", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "Creation_Time", DbType.DateTime, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "Mod_Time", DbType.DateTime, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "Template_Id", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "Step", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "Employee_ID", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "Name_Chairman", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "Start", DbType.DateTime, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "End", DbType.DateTime, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "Location_Meeting", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "Reason", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "Object_Meeting", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "Guest", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "Task_Meeting", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "General_Request", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "Job_Tran_Status_Id", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "Note", DbType.String, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, "Status_Id", DbType.String, false)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Key", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Creator", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Mod_User", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Trans_Date", DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Content_ID", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Creation_Time", DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Mod_Time", DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Template_Id", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Step", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_ID", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name_Chairman", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Start", DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "End", DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Location_Meeting", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Reason", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Object_Meeting", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Guest", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Task_Meeting", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "General_Request", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Status_Id", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status_Id", DbType.String, false)
             };
             // These columns are kept out of the generic field handling; Start and End are also
             // public members on this class, where they act as the date-range filter for LoadData.
@@ -220,7 +220,7 @@ and (dt.Start between ",
             {
                 if (DataSet.Tables.IndexOf("dt_statistic") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableToDataSet(DataSet, "dt_statistic", string.Empty, "DM_DisciplinaryTreatment");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dt_statistic", string.Empty, "DM_DisciplinaryTreatment");
                 }
                 // The check is on the table name "DM_Template", so the table returned by
                 // Dm_Meeting_Status must carry that name, or it will be added again on every call.
@@ -230,7 +230,7 @@ and (dt.Start between ",
                 }
                 if (DataSet.Tables.IndexOf("DM_CaseRecord") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableToDataSet(DataSet, "DM_CaseRecord", string.Empty, string.Format(" category = '{0}'", Dt_Statistic.PUNISHMENT));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CaseRecord", string.Empty, string.Format(" category = '{0}'", Dt_Statistic.PUNISHMENT));
                 }
             }
         }

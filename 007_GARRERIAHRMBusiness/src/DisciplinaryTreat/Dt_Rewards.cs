@@ -239,22 +239,22 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
                 // that name. DataSet.Tables.Add throws on a duplicate name, so repeated loads
                 // would fail without these checks.
                 if (DataSet.Tables.IndexOf("Dt_Rewards_Kyluat") < 0)
-                    GARRERIAMain.TableManager.GetTableDm(DataSet, "Dt_Rewards_Kyluat", "dm_id", "dm_name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dt_Rewards_Kyluat", "dm_id", "dm_name");
 
                 if (DataSet.Tables.IndexOf("Dt_Rewards_KyluatHinhthuc") < 0)
-                    GARRERIAMain.TableManager.GetTableDm(DataSet, "Dt_Rewards_KyluatHinhthuc", "dm_id", "dm_name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dt_Rewards_KyluatHinhthuc", "dm_id", "dm_name");
 
                 if (DataSet.Tables.IndexOf("KhenThuongHinhthuc") < 0)
                     DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
 
                 if (DataSet.Tables.IndexOf("KyLuatLevel") < 0)
-                    GARRERIAMain.TableManager.GetTableDm(DataSet, "KyLuatLevel", "Level_Id", "Pr_Org_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "KyLuatLevel", "Level_Id", "Pr_Org_Name");
 
                 if (DataSet.Tables.IndexOf("Dt_Rewards_KhenThuong") < 0)
-                    GARRERIAMain.TableManager.GetTableDm(DataSet, "Dt_Rewards_KhenThuong", "dm_id", "sm_name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dt_Rewards_KhenThuong", "dm_id", "sm_name");
 
                 if (DataSet.Tables.IndexOf("KyLuatPhuongPhap") < 0)
-                    GARRERIAMain.TableManager.GetTableDm(DataSet, "KyLuatPhuongPhap", "dm_id", "Dm_Pp_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "KyLuatPhuongPhap", "dm_id", "Dm_Pp_Name");
 
                 if (DataSet.Tables.IndexOf("Dt_Rewards_Status") < 0)
                     DataSet.Tables.Add(Dt_Statistic.Dm_Discipline_Status(GARRERIAMain));

@@ -42,25 +42,25 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PR_KEY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ORG_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DEPT_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPL_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "MEETING_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "SESSION", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "FROM_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TO_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STANDS", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DISCUSSION", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "RESULT", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "WORK_ACCORDING", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "REQUIREMENT", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ACHIEVING", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "OTHER_OPINION", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STATUS_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "APPROVE_CODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "SLINE", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "GID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPT_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPL_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MEETING_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SESSION", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FROM_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TO_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STANDS", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISCUSSION", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RESULT", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORK_ACCORDING", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REQUIREMENT", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACHIEVING", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTHER_OPINION", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVE_CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SLINE", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GID", DbType.String, true));
             // PR_KEY is excluded from the generic field handling. It is assigned by GetPr_key
             // instead.
             ExcludedFieldList = "PR_KEY";
@@ -182,7 +182,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
                 // Repeated loads therefore neither duplicate tables nor throw on a name clash.
                 if (this.DataSet.Tables.IndexOf("DM_ORG") < 0)
                 {
-                    DataTable dmOrg = GARRERIAMain.TableManager.LoadDataTable(this.DataSet, "DM_ORG", "CODE_ORG", "CTCODE");
+                    DataTable dmOrg = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORG", "CODE_ORG", "CTCODE");
                 }
 
                 if (this.DataSet.Tables.IndexOf("DM_MeetingStatus") < 0)
@@ -191,7 +191,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
                 }
                 if (this.DataSet.Tables.IndexOf("DM_DEPT") < 0)
                 {
-                    DataTable dmDept = GARRERIAMain.TableManager.LoadDataTable(this.DataSet, "DM_DEPT", "DEPT_ID", "TYPE_ID = '" + Dt_Statistic.REWORD + "'");
+                    DataTable dmDept = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_DEPT", "DEPT_ID", "TYPE_ID = '" + Dt_Statistic.REWORD + "'");
                 }
             }
         }
@@ -270,7 +270,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
             try{
             // Mail is switched off system-wide by the MAIL_ACTIVE variable. When it is off, the
             // method returns with nothing sent and nothing logged.
-            if (!ConvertUtils.ToBoolean(ftsmain.SystemVars.GetValue(SysVar.MAIL_ACTIVE)))
+            if (!ConvertUtils.ToBoolean(ftsmain.SystemVars.GetSystemVar(SysVar.MAIL_ACTIVE)))
                     return;
                 // Send Email
                 if (!String.IsNullOrEmpty(list_to))

@@ -38,18 +38,18 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
 		public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "soquyetdinh", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "ngayquyetdinh", DbType.Date, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "employee_id", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "position_name", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "department_name", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "tenhinhthuctheodoi", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "lydodanhhgia", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "ngayhethieuluc", DbType.Date, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "ngayketthuc", DbType.Date, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "fr_key", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "dt_self_criticism_maxtrix_id", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "is_final_result", DbType.Double, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "soquyetdinh", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ngayquyetdinh", DbType.Date, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "position_name", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "department_name", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "tenhinhthuctheodoi", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "lydodanhhgia", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ngayhethieuluc", DbType.Date, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ngayketthuc", DbType.Date, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fr_key", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "dt_self_criticism_maxtrix_id", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_final_result", DbType.Double, true));
 			// ngayketthuc is declared as a field but listed as excluded, so the base class can
 			// treat it apart from the other fields.
 			ExcludedFieldList = "ngayketthuc";
@@ -98,7 +98,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
 				// Lookup tables are added only when absent, so repeated loads reuse them and never
 				// add a second table with the same name.
 				if (DataSet.Tables.IndexOf("com_employee") == -1)
-					GARRERIAMain.TableManager.EmployeeSl(DataSet, "com_employee", "employee_id", "full_name,employee_code");
+					GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "com_employee", "employee_id", "full_name,employee_code");
 				if (DataSet.Tables.IndexOf("dm_punishment_status") == -1)
 					DataSet.Tables.Add(Dt_Statistic.Dm_Punishment_Status(GARRERIAMain));
 			}

@@ -127,7 +127,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
                 // twice.
                 if (this.DataSet.Tables.IndexOf(TN_VIOLATION_CONTENT) < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddNewTableKey(this.DataSet, TN_VIOLATION_CONTENT, this.GARRERIAMain.ConnectionRegInfo.DatabaseProduct, EP_ST_VIOLATION_CONTENT);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TN_VIOLATION_CONTENT, this.GARRERIAMain.ConnectionRegInfo.DatabaseProduct, EP_ST_VIOLATION_CONTENT);
                 }
             }
         }

@@ -53,10 +53,10 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
             // second argument, so every label depends on the resource manager of the supplied
             // ftsmain.
             return new List<ItemCombobox>() {
-                new ItemCombobox(MAKE_A_REPORT, ftsmain.ResourceManager.GetString(MAKE_A_REPORT, "Lập báo cáo")),
-                new ItemCombobox(PROCESSING, ftsmain.ResourceManager.GetString(PROCESSING, "Đang xử lí")),
-                new ItemCombobox(COMPLETE, ftsmain.ResourceManager.GetString(COMPLETE, "Hoàn tất")),
-                new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetString(CANCEL, "Hủy bỏ")),
+                new ItemCombobox(MAKE_A_REPORT, ftsmain.ResourceManager.GetLocalizedText(MAKE_A_REPORT, "Lập báo cáo")),
+                new ItemCombobox(PROCESSING, ftsmain.ResourceManager.GetLocalizedText(PROCESSING, "Đang xử lí")),
+                new ItemCombobox(COMPLETE, ftsmain.ResourceManager.GetLocalizedText(COMPLETE, "Hoàn tất")),
+                new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetLocalizedText(CANCEL, "Hủy bỏ")),
             };
         }
         /// <summary>
@@ -90,10 +90,10 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
         public static List<ItemCombobox> GetDataSanction(GARRERIA.Base.Systems.GARRERIAMain ftsmain)
         {
             return new List<ItemCombobox>() {
-                new ItemCombobox(ADMONISHED, ftsmain.ResourceManager.GetString(ADMONISHED, "Khiển trách")),
-                new ItemCombobox(REPRIMAND, ftsmain.ResourceManager.GetString(REPRIMAND, "Khiển trách kèm quyết định phạt tiền bồi thường")),
-                new ItemCombobox(SUSPENDED, ftsmain.ResourceManager.GetString(SUSPENDED, "Đình chỉ công tác")),
-                new ItemCombobox(DISMISSAL, ftsmain.ResourceManager.GetString(DISMISSAL, "Buộc thôi việc")),
+                new ItemCombobox(ADMONISHED, ftsmain.ResourceManager.GetLocalizedText(ADMONISHED, "Khiển trách")),
+                new ItemCombobox(REPRIMAND, ftsmain.ResourceManager.GetLocalizedText(REPRIMAND, "Khiển trách kèm quyết định phạt tiền bồi thường")),
+                new ItemCombobox(SUSPENDED, ftsmain.ResourceManager.GetLocalizedText(SUSPENDED, "Đình chỉ công tác")),
+                new ItemCombobox(DISMISSAL, ftsmain.ResourceManager.GetLocalizedText(DISMISSAL, "Buộc thôi việc")),
 
             };
         }
@@ -121,11 +121,11 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
         public static List<ItemCombobox> GetDataMeeting(GARRERIA.Base.Systems.GARRERIAMain ftsmain)
         {
             return new List<ItemCombobox>() {
-                new ItemCombobox(CREATED, ftsmain.ResourceManager.GetString(CREATED, "Đã tạo")),
-                new ItemCombobox(MEETING, ftsmain.ResourceManager.GetString(MEETING, "Họp Hội đồng TT")),
-                new ItemCombobox(END, ftsmain.ResourceManager.GetString(END, "Kết thúc")),
-                new ItemCombobox(APPROVED, ftsmain.ResourceManager.GetString(APPROVED, "Đã Duyệt")),
-                new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetString(CANCEL, "Hủy bỏ")),
+                new ItemCombobox(CREATED, ftsmain.ResourceManager.GetLocalizedText(CREATED, "Đã tạo")),
+                new ItemCombobox(MEETING, ftsmain.ResourceManager.GetLocalizedText(MEETING, "Họp Hội đồng TT")),
+                new ItemCombobox(END, ftsmain.ResourceManager.GetLocalizedText(END, "Kết thúc")),
+                new ItemCombobox(APPROVED, ftsmain.ResourceManager.GetLocalizedText(APPROVED, "Đã Duyệt")),
+                new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetLocalizedText(CANCEL, "Hủy bỏ")),
             };
         }
         public static DataTable Dm_Meeting_Status(GARRERIA.Base.Systems.GARRERIAMain ftsmain)
@@ -152,8 +152,8 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
         public static List<ItemCombobox> GetDataRDType(GARRERIA.Base.Systems.GARRERIAMain ftsmain)
         {
             return new List<ItemCombobox>() {
-                new ItemCombobox(PUNISHMENT, ftsmain.ResourceManager.GetString(PUNISHMENT, "Phạt")),
-                new ItemCombobox(REWORD, ftsmain.ResourceManager.GetString(REWORD, "Thưởng"))
+                new ItemCombobox(PUNISHMENT, ftsmain.ResourceManager.GetLocalizedText(PUNISHMENT, "Phạt")),
+                new ItemCombobox(REWORD, ftsmain.ResourceManager.GetLocalizedText(REWORD, "Thưởng"))
             };
         }
         public static DataTable Dm_RD_TYPE(GARRERIA.Base.Systems.GARRERIAMain ftsmain)

@@ -133,11 +133,11 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
             {
                 if (DataSet.Tables.IndexOf("DM_PUNISHMENT_LEVEL") < 0)
                 {
-                    System.Data.DataTable dt = GARRERIAMain.TableManager.AddTableByGroupName(DataSet, "DM_PUNISHMENT_LEVEL", "DT_PUNISH_FORM_GROUP", "PUNISHMENT_LEVEL_FORM");
+                    System.Data.DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PUNISHMENT_LEVEL", "DT_PUNISH_FORM_GROUP", "PUNISHMENT_LEVEL_FORM");
                 }
                 if (DataSet.Tables.IndexOf("HR_VIOLATION_CAUSE") < 0)
                 {
-                    System.Data.DataTable dt = GARRERIAMain.TableManager.AddTableByGroupName(DataSet, "HR_VIOLATION_CAUSE", "VIOLATION_FORM", "VIOLATION_CAUSE");
+                    System.Data.DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_VIOLATION_CAUSE", "VIOLATION_FORM", "VIOLATION_CAUSE");
                 }
                 if (DataSet.Tables.IndexOf("DM_PUNISHMENT_STATUS") < 0)
                 {

@@ -39,18 +39,18 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.Field(TableName, "Status", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Field(TableName, "EmployeeCode", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Field(TableName, "EmployeeName", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Field(TableName, "Description", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Field(TableName, "PunisDate", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Field(TableName, "EffectDate", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Field(TableName, "ToDate", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Field(TableName, "JobName", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Field(TableName, "DepartmentName", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Field(TableName, "WorkingUnitName", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Field(TableName, "ProvinceId", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Field(TableName, "CreateUserId", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmployeeCode", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmployeeName", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PunisDate", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EffectDate", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ToDate", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JobName", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DepartmentName", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WorkingUnitName", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ProvinceId", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreateUserId", DbType.String, false));
 			// ID is excluded from the field list written back to the table.
 			ExcludedFieldList = "ID";
         }
@@ -124,11 +124,11 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
                 // twice to the DataSet.
                 if (DataSet.Tables.IndexOf(Constants.Dm_Reasons) < 0)
                 {
-                    DataTable Dm_Reasons = GARRERIAMain.TableManager.AddTable(DataSet, Constants.Dm_Reasons, Constants.colId, Constants.colReasonName);
+                    DataTable Dm_Reasons = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.Dm_Reasons, Constants.colId, Constants.colReasonName);
                 }
                 if (DataSet.Tables.IndexOf(Constants.Dm_Departments) < 0)
                 {
-                    DataTable Dm_Departments = GARRERIAMain.TableManager.AddTable(DataSet, Constants.Dm_Departments, Constants.colId, Constants.colDepartmentName);
+                    DataTable Dm_Departments = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.Dm_Departments, Constants.colId, Constants.colDepartmentName);
                 }
                 if (DataSet.Tables.IndexOf(Constants.Dm_Punishment_Status) < 0)
                 {

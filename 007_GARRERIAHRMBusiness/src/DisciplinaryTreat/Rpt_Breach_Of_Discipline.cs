@@ -189,29 +189,29 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
             switch (paraname)
             {
                 case "OrganizationName":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("OrganizationName").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("OrganizationName").ToString().Trim();
                 case "DecisionNo":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("UserOrgName").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("UserOrgName").ToString().Trim();
                 case "Address":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("GroupOrgName").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("GroupOrgName").ToString().Trim();
                 case "OrganizationAddress":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("OrgAddress").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("OrgAddress").ToString().Trim();
                 case "OrganizationPhone":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("OrgPhone").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("OrgPhone").ToString().Trim();
                 case "Footer":
                     // The footer joins three messages, each followed by a space and then today's
                     // day, month or year. For the 5th of March this gives msg1 + " 5 " + msg2 + "
                     // 3 " + msg3 + " " + year.
                     string[] array = new string[11];
-                    array[0] = base.GARRERIAMain.MsgManager.GetMsg("201908070006");
+                    array[0] = base.GARRERIAMain.MsgManager.Localize("201908070006");
                     array[1] = " ";
                     array[2] = DateTime.Today.Day.ToString();
                     array[3] = " ";
-                    array[4] = base.GARRERIAMain.MsgManager.GetMsg("201908070007");
+                    array[4] = base.GARRERIAMain.MsgManager.Localize("201908070007");
                     array[5] = " ";
                     array[6] = DateTime.Today.Month.ToString();
                     array[7] = " ";
-                    array[8] = base.GARRERIAMain.MsgManager.GetMsg("201908070008");
+                    array[8] = base.GARRERIAMain.MsgManager.Localize("201908070008");
                     array[9] = " ";
                     array[10] = DateTime.Today.Year.ToString();
                     return System.String.Concat(array);

@@ -208,7 +208,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
 				case "Print_Date":
 					// Builds the print date from today's day, month and year, each preceded by its
 					// localized label text.
-					string[] date_Time = new string[] { GARRERIAMain.MsgManager.GetMessageText("DByMonthDByYear"), " ", System.DateTime.Today.Day.ToString(), " ", GARRERIAMain.MsgManager.GetMessageText("TC_TH"), " ", System.DateTime.Today.Month.ToString(), " ", GARRERIAMain.MsgManager.GetMessageText("DM_TH"), " ", System.DateTime.Today.Year.ToString() };
+					string[] date_Time = new string[] { GARRERIAMain.MsgManager.Localize("DByMonthDByYear"), " ", System.DateTime.Today.Day.ToString(), " ", GARRERIAMain.MsgManager.Localize("TC_TH"), " ", System.DateTime.Today.Month.ToString(), " ", GARRERIAMain.MsgManager.Localize("DM_TH"), " ", System.DateTime.Today.Year.ToString() };
 					return Utility.MergeStrings(date_Time);
 			}
 			// Parameter names not listed in GetPrarameterList return an empty string.

@@ -177,15 +177,15 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
                 // three times, so a run that crosses midnight could mix two days.
                 string[] result = new string[11];
 
-                result[0] = GARRERIAMain.MsgManager.GetText("MSG_HRM_DEPT");
+                result[0] = GARRERIAMain.MsgManager.Localize("MSG_HRM_DEPT");
                 result[1] = " ";
                 result[2] = DateTime.Today.Day.ToString();
                 result[3] = " ";
-                result[4] = GARRERIAMain.MsgManager.GetText("MSG_MONTH");
+                result[4] = GARRERIAMain.MsgManager.Localize("MSG_MONTH");
                 result[5] = " ";
                 result[6] = DateTime.Today.Month.ToString();
                 result[7] = " ";
-                result[8] = GARRERIAMain.MsgManager.GetText("MSG_YEAR");
+                result[8] = GARRERIAMain.MsgManager.Localize("MSG_YEAR");
                 result[9] = " ";
                 result[10] = DateTime.Today.Year.ToString();
 

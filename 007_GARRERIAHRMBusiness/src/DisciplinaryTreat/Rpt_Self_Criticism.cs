@@ -137,25 +137,25 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat {
             {
                 // Throws if the system variable is missing, since ToString is called on its result
                 // without a null check.
-                return ((object)GARRERIAMain.SystemVars.get_GetValue(cf60debdbad1bdeea0b0f6f50ebc79051(402751))).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar(cf60debdbad1bdeea0b0f6f50ebc79051(402751))).ToString().Trim();
             }
             else if (paraname == cf60debdbad1bdeea0b0f6f50ebc79051(402776))
             {
                 // The parameter name and the system variable key differ here and in the branches
                 // below. Keep each pair together when renaming.
-                return ((object)GARRERIAMain.SystemVars.get_GetValue(cf60debdbad1bdeea0b0f6f50ebc79051(402927))).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar(cf60debdbad1bdeea0b0f6f50ebc79051(402927))).ToString().Trim();
             }
             else if (paraname == cf60debdbad1bdeea0b0f6f50ebc79051(402807))
             {
-                return ((object)GARRERIAMain.SystemVars.get_GetValue(cf60debdbad1bdeea0b0f6f50ebc79051(175089))).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar(cf60debdbad1bdeea0b0f6f50ebc79051(175089))).ToString().Trim();
             }
             else if (paraname == cf60debdbad1bdeea0b0f6f50ebc79051(402834))
             {
-                return ((object)GARRERIAMain.SystemVars.get_GetValue(cf60debdbad1bdeea0b0f6f50ebc79051(154934))).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar(cf60debdbad1bdeea0b0f6f50ebc79051(154934))).ToString().Trim();
             }
             else if (paraname == cf60debdbad1bdeea0b0f6f50ebc79051(402857))
             {
-                return ((object)GARRERIAMain.SystemVars.get_GetValue(cf60debdbad1bdeea0b0f6f50ebc79051(402942))).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar(cf60debdbad1bdeea0b0f6f50ebc79051(402942))).ToString().Trim();
             }
             else if (paraname == cf60debdbad1bdeea0b0f6f50ebc79051(402904))
             {
@@ -163,15 +163,15 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat {
                 // separator between parts. Day and month carry no leading zero, for example 5 and
                 // 3 rather than 05 and 03.
                 var ngay_truyen = new string[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420564)];
-                ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420568)] = GARRERIAMain.MsgManager.GetMessage(cf60debdbad1bdeea0b0f6f50ebc79051(402973));
+                ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420568)] = GARRERIAMain.MsgManager.Localize(cf60debdbad1bdeea0b0f6f50ebc79051(402973));
                 ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420572)] = cf60debdbad1bdeea0b0f6f50ebc79051(5021);
                 ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420576)] = DateTime.Today.Day.ToString();
                 ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420580)] = cf60debdbad1bdeea0b0f6f50ebc79051(5021);
-                ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420584)] = GARRERIAMain.MsgManager.GetMessage(cf60debdbad1bdeea0b0f6f50ebc79051(402988));
+                ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420584)] = GARRERIAMain.MsgManager.Localize(cf60debdbad1bdeea0b0f6f50ebc79051(402988));
                 ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420588)] = cf60debdbad1bdeea0b0f6f50ebc79051(5021);
                 ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420592)] = DateTime.Today.Month.ToString();
                 ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420596)] = cf60debdbad1bdeea0b0f6f50ebc79051(5021);
-                ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420600)] = GARRERIAMain.MsgManager.GetMessage(cf60debdbad1bdeea0b0f6f50ebc79051(403007));
+                ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420600)] = GARRERIAMain.MsgManager.Localize(cf60debdbad1bdeea0b0f6f50ebc79051(403007));
                 ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420604)] = cf60debdbad1bdeea0b0f6f50ebc79051(5021);
                 ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420608)] = DateTime.Today.Year.ToString();
                 return string.Concat(ngay_truyen);

@@ -117,40 +117,40 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat {
             }
             if (paraname == cf60debdbad1bdeea0b0f6f50ebc79051(402751))
             {
-                return ((object)GARRERIAMain.SystemVars.get_GetValue(cf60debdbad1bdeea0b0f6f50ebc79051(402751))).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar(cf60debdbad1bdeea0b0f6f50ebc79051(402751))).ToString().Trim();
             }
             else if (paraname == cf60debdbad1bdeea0b0f6f50ebc79051(402776))
             {
                 // Parameter names and system variable keys differ here. Keep each pair together
                 // when editing.
-                return ((object)GARRERIAMain.SystemVars.get_GetValue(cf60debdbad1bdeea0b0f6f50ebc79051(402927))).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar(cf60debdbad1bdeea0b0f6f50ebc79051(402927))).ToString().Trim();
             }
             else if (paraname == cf60debdbad1bdeea0b0f6f50ebc79051(402807))
             {
-                return ((object)GARRERIAMain.SystemVars.get_GetValue(cf60debdbad1bdeea0b0f6f50ebc79051(175089))).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar(cf60debdbad1bdeea0b0f6f50ebc79051(175089))).ToString().Trim();
             }
             else if (paraname == cf60debdbad1bdeea0b0f6f50ebc79051(402834))
             {
-                return ((object)GARRERIAMain.SystemVars.get_GetValue(cf60debdbad1bdeea0b0f6f50ebc79051(154934))).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar(cf60debdbad1bdeea0b0f6f50ebc79051(154934))).ToString().Trim();
             }
             else if (paraname == cf60debdbad1bdeea0b0f6f50ebc79051(402857))
             {
-                return ((object)GARRERIAMain.SystemVars.get_GetValue(cf60debdbad1bdeea0b0f6f50ebc79051(402942))).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar(cf60debdbad1bdeea0b0f6f50ebc79051(402942))).ToString().Trim();
             }
             else if (paraname == cf60debdbad1bdeea0b0f6f50ebc79051(402904))
             {
                 // Built as message text, separator, value for each of day, month and year, and
                 // joined with no extra spacing.
                 var ngay_truyen = new string[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420628)];
-                ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420632)] = GARRERIAMain.MsgManager.GetMessage(cf60debdbad1bdeea0b0f6f50ebc79051(402973));
+                ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420632)] = GARRERIAMain.MsgManager.Localize(cf60debdbad1bdeea0b0f6f50ebc79051(402973));
                 ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420636)] = cf60debdbad1bdeea0b0f6f50ebc79051(5021);
                 ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420640)] = DateTime.Today.Day.ToString();
                 ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420644)] = cf60debdbad1bdeea0b0f6f50ebc79051(5021);
-                ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420648)] = GARRERIAMain.MsgManager.GetMessage(cf60debdbad1bdeea0b0f6f50ebc79051(402988));
+                ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420648)] = GARRERIAMain.MsgManager.Localize(cf60debdbad1bdeea0b0f6f50ebc79051(402988));
                 ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420652)] = cf60debdbad1bdeea0b0f6f50ebc79051(5021);
                 ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420656)] = DateTime.Today.Month.ToString();
                 ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420660)] = cf60debdbad1bdeea0b0f6f50ebc79051(5021);
-                ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420664)] = GARRERIAMain.MsgManager.GetMessage(cf60debdbad1bdeea0b0f6f50ebc79051(403007));
+                ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420664)] = GARRERIAMain.MsgManager.Localize(cf60debdbad1bdeea0b0f6f50ebc79051(403007));
                 ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420668)] = cf60debdbad1bdeea0b0f6f50ebc79051(5021);
                 ngay_truyen[cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(420672)] = DateTime.Today.Year.ToString();
                 return string.Concat(ngay_truyen);

@@ -176,7 +176,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 if (this.DataSet.Tables.IndexOf("DM_COMPANY") < 0)
                 {
-                    this.GARRERIAMain.TableManager.FillDataTable(this.DataSet, "DM_COMPANY", GARRERIATables.DM_COMPANY, GlobalEnums.NameOrAlias.Name);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_COMPANY", GARRERIATables.DM_COMPANY, GlobalEnums.NameOrAlias.Name);
                 }
                 if (this.DataSet.Tables.IndexOf("PERIOD_EVALUATION") < 0)
                 {
@@ -184,12 +184,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 }
                 if (this.DataSet.Tables.IndexOf("DM_STRUCTURE_SALARY") < 0)
                 {
-                    this.GARRERIAMain.TableManager.FillDataTable(this.DataSet, "DM_STRUCTURE_SALARY", GARRERIATables.DM_STRUCTURE_SALARY, GlobalEnums.NameOrAlias.Code);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_STRUCTURE_SALARY", GARRERIATables.DM_STRUCTURE_SALARY, GlobalEnums.NameOrAlias.Code);
                 }
 
                 if (this.DataSet.Tables.IndexOf("HRE_BRIEF_UNIT") < 0)
                 {
-                    this.GARRERIAMain.TableManager.FillDataTable(this.DataSet, "HRE_BRIEF_UNIT", GARRERIATables.HRE_BRIEF_UNIT, GlobalEnums.NameOrAlias.Code);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRE_BRIEF_UNIT", GARRERIATables.HRE_BRIEF_UNIT, GlobalEnums.NameOrAlias.Code);
                 }
 
             }

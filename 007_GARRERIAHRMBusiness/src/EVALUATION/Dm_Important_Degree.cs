@@ -47,12 +47,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "degree_id", DbType.AnsiString, ALLOW_NULL: false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "degree_name", DbType.AnsiString, ALLOW_NULL: false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "degree_id", DbType.AnsiString, ALLOW_NULL: false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "degree_name", DbType.AnsiString, ALLOW_NULL: false));
             // comment is required here, unlike in the convert catalog where it may be null.
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "comment", DbType.AnsiString, ALLOW_NULL: false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "sys_date", DbType.DateTime, ALLOW_NULL: false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "sys_user", DbType.AnsiString, ALLOW_NULL: false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "comment", DbType.AnsiString, ALLOW_NULL: false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sys_date", DbType.DateTime, ALLOW_NULL: false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sys_user", DbType.AnsiString, ALLOW_NULL: false));
         }
 
         public override void SetRole()

@@ -59,7 +59,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 if (DataSet.Tables.IndexOf("DM_MBO_CLASS") < 2)
                 {
-                    this.GARRERIAMain.TableManager.AddTableRelation(DataSet, "DM_MBO_CLASS", "DM_MBO_GROUP", "PR_MBO");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_MBO_CLASS", "DM_MBO_GROUP", "PR_MBO");
                 }
             }
         }

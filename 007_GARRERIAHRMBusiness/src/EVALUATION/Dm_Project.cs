@@ -36,37 +36,37 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
 
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, HrDb.PID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "education_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "regdate", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "time_send", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "organization_id", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "GROUP_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "employee_id", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "employee_id_request", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "leader_id", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "user_name", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Estimated_Duration", DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "priority", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "estimated_finish", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "actual_finish", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "job_tran_status_id", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Comments", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Actual_Progress", DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Estimated_Cost", DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Actual_Cost", DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Estimated_Quantity", DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Actual_Quantity", DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "task_progress_id", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "referencecode", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "estimated_start", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "actual_start", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "organization_id_request", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "customer_id", DbType.String)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "incharge_leader", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "project_status_id", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "project_status_comments", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "type_id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HrDb.PID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "education_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "regdate", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "time_send", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "organization_id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GROUP_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id_request", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "leader_id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "user_name", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Estimated_Duration", DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "priority", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "estimated_finish", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "actual_finish", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "job_tran_status_id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Comments", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Actual_Progress", DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Estimated_Cost", DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Actual_Cost", DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Estimated_Quantity", DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Actual_Quantity", DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "task_progress_id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "referencecode", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "estimated_start", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "actual_start", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "organization_id_request", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "customer_id", DbType.String)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "incharge_leader", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "project_status_id", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "project_status_comments", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "type_id", DbType.String));
             // These two columns are registered as fields but listed here as excluded, so the base
             // class leaves them out of the columns it handles.
             ExcludedFieldList = "regdate,organization_id_request";
@@ -112,32 +112,32 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                     // organizations in the user's ListPrOrganizationID.
                     if (Functions.Check(IsGROUP_PR, "Y"))
                     {
-                        GARRERIAMain.TableManager.GetTable(DataSet, Project_Name.TABLE_NAME, Project_Name.ID_FIELD, Project_Name.NAME_FIELD, "ORGANIZATION_ID IN (" + Functions.PopulateString(GARRERIAMain.UserInfo.ListPrOrganizationID) + ")");
+                        GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Project_Name.TABLE_NAME, Project_Name.ID_FIELD, Project_Name.NAME_FIELD, "ORGANIZATION_ID IN (" + Functions.PopulateString(GARRERIAMain.UserInfo.ListPrOrganizationID) + ")");
                     }
                     else
                     {
-                        GARRERIAMain.TableManager.GetTable(DataSet, Project_Name.TABLE_NAME, Project_Name.ID_FIELD, Hr_Employee_Info.NAME_FIELD);
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Project_Name.TABLE_NAME, Project_Name.ID_FIELD, Hr_Employee_Info.NAME_FIELD);
                     }
                 }
                 if (DataSet.Tables.IndexOf(Hr_Employee_Info.DEFAULT_TABLE_NAME) < 0)
                 {
-                    GARRERIAMain.TableManager.GetTable(DataSet, Hr_Employee_Info.DEFAULT_TABLE_NAME, Hr_Employee_Info.EMPLOYEE_ID_FIELD, Hr_Employee_Info.NAME_FIELD);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Employee_Info.DEFAULT_TABLE_NAME, Hr_Employee_Info.EMPLOYEE_ID_FIELD, Hr_Employee_Info.NAME_FIELD);
                 }
                 if (DataSet.Tables.IndexOf(Customer_Name.TABLE_NAME) < 0)
                 {
-                    GARRERIAMain.TableManager.GetTable(DataSet, Customer_Name.TABLE_NAME, Customer_Name.ID_FIELD, Customer_Name.NAME_FIELD);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Customer_Name.TABLE_NAME, Customer_Name.ID_FIELD, Customer_Name.NAME_FIELD);
 
                 }
                 if (DataSet.Tables.IndexOf(Customer_Customer.TABLE_NAME) < 0)
                 {
                     // The organization filter is rewritten to use pr_organization_id, so customers
                     // are matched on that column and not on ORGANIZATION_ID.
-                    GARRERIAMain.TableManager.GetTable(DataSet, Customer_Customer.TABLE_NAME, Customer_Customer.ID_FIELD, GetOrganizationFilter() + " AND (" + GetPrOrganizationFilter().Replace("ORGANIZATION_ID", "pr_organization_id") + ")");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Customer_Customer.TABLE_NAME, Customer_Customer.ID_FIELD, GetOrganizationFilter() + " AND (" + GetPrOrganizationFilter().Replace("ORGANIZATION_ID", "pr_organization_id") + ")");
 
                 }
                 if (DataSet.Tables.IndexOf(Task_Progress.TABLE_NAME) < 0)
                 {
-                    GARRERIAMain.TableManager.GetTable(DataSet, Task_Progress.TABLE_NAME, Task_Progress.ID_FIELD, Task_Progress.NAME_FIELD);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Task_Progress.TABLE_NAME, Task_Progress.ID_FIELD, Task_Progress.NAME_FIELD);
                     DataTable tblTask = DataSet.Tables[Task_Progress.TABLE_NAME];
                     // The primary key on task_progress_id lets callers look rows up with
                     // Rows.Find, which throws on a table without a key.
@@ -149,7 +149,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 if (DataSet.Tables.IndexOf(Dm_Type_Premission_Approval.TABLE_NAME) < 0)
                 {
                     string str1 = "TYPE_ID = '" + ShareBusiness.HR.Dm_Type_Premission_Approval.PROJECT + "'";
-                    GARRERIAMain.TableManager.GetTable(DataSet, Dm_Type_Premission_Approval.TABLE_NAME, Dm_Type_Premission_Approval.ID_FIELD, Dm_Type_Premission_Approval.NAME_FIELD, str1);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Dm_Type_Premission_Approval.TABLE_NAME, Dm_Type_Premission_Approval.ID_FIELD, Dm_Type_Premission_Approval.NAME_FIELD, str1);
                 }
                 if (DataSet.Tables.IndexOf(Job_Tran_Status_Name.TABLE_NAME) < 0)
                 {
@@ -171,7 +171,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 }
                 if (DataSet.Tables.IndexOf(Job_Severity.TABLE_NAME) < 0)
                 {
-                    GARRERIAMain.TableManager.GetTable(DataSet, Job_Severity.TABLE_NAME, Job_Severity.ID_FIELD, Job_Severity.NAME_FIELD);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Job_Severity.TABLE_NAME, Job_Severity.ID_FIELD, Job_Severity.NAME_FIELD);
                 }
                 if (DataSet.Tables.IndexOf(Project_Status.TABLE_NAME) < 0)
                 {
@@ -290,7 +290,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                     if (DataSet.Tables.IndexOf(Dm_Type_Premission_Approval.TABLE_NAME) < 0)
                     {
                         string str1 = "TYPE_ID = '" + ShareBusiness.HR.Dm_Type_Premission_Approval.PROJECT + "'";
-                        GARRERIAMain.TableManager.GetTable(DataSet, Dm_Type_Premission_Approval.TABLE_NAME, Dm_Type_Premission_Approval.ID_FIELD, Dm_Type_Premission_Approval.NAME_FIELD, str1);
+                        GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Dm_Type_Premission_Approval.TABLE_NAME, Dm_Type_Premission_Approval.ID_FIELD, Dm_Type_Premission_Approval.NAME_FIELD, str1);
                     }
                     string st = string.Empty;
                     if (DataSet.Tables[Dm_Type_Premission_Approval.TABLE_NAME].Rows.Count > 0)
@@ -799,7 +799,7 @@ WHERE TST.PROJECT_ID=@pListIDKey AND A.EMPLOYEE_ID IS NOT NULL";
             if (DataSet.Tables.IndexOf(Dm_Type_Premission_Approval.TABLE_NAME) < 0)
             {
                 string str1 = "TYPE_ID = '" + ShareBusiness.HR.Dm_Type_Premission_Approval.PROJECT + "'";
-                GARRERIAMain.TableManager.GetTable(DataSet, Dm_Type_Premission_Approval.TABLE_NAME, Dm_Type_Premission_Approval.ID_FIELD, Dm_Type_Premission_Approval.NAME_FIELD, str1);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Dm_Type_Premission_Approval.TABLE_NAME, Dm_Type_Premission_Approval.ID_FIELD, Dm_Type_Premission_Approval.NAME_FIELD, str1);
             }
             // Single quotes are doubled so that values containing apostrophes do not break the
             // DataTable.Select expression. A null employee_id is matched as empty.

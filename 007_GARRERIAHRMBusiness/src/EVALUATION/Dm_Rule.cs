@@ -57,13 +57,13 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "education_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "education_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "note", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "fusion", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "inactive", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "InputUserid", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "InputDate", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "education_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "education_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "note", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fusion", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "inactive", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "InputUserid", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "InputDate", DbType.DateTime, true));
         }
 
         /// <summary>

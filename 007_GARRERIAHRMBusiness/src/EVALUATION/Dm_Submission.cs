@@ -48,46 +48,46 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             FieldCollection = new List<FieldInfo>();
             // Field order and names must match the columns returned by the load queries, because
             // the base class maps rows through this list.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "TRAN_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "TRANSFER_TO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "TRANSFER_AT", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "TRANSFER_BY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "APPROVED_TO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "APPROVED_AT", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "APPROVED_BY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "EVALUATION_TYPE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "SUBJECT_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "TITLE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "EVALUATION_BATCH_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "EVALUATION_BATCH_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "JOB_TRAN_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "JOB_TRAN_STATUS_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "MAX_EMP_PROCESS_STEP", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "MIN_REJECT_STATUS_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "MAX_REJECT_STATUS_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "EMP_PROCESS_STEP_NOW", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "EMP_PROCESS_STEP_NEXT", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "EMP_PROCESS_STEP_NEXT_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "EMP_REJECT", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "ORG_REJECT_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "ORG_REJECT_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "TRANSFER_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "MAC", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "APPROVED_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "ORG_APPROVED_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "ORG_APPROVED_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "SUBJECT_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "REASON_STAGNATE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "TRANSFER_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "FULL_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "EMPLOYEE_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "PR_ORG_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "ORG_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "ORG_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "HAVE_MILITARY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "TITLE_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "SUBJECT_TYPE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRANSFER_TO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRANSFER_AT", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRANSFER_BY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVED_TO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVED_AT", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVED_BY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EVALUATION_TYPE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SUBJECT_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TITLE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EVALUATION_BATCH_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EVALUATION_BATCH_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_STATUS_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MAX_EMP_PROCESS_STEP", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MIN_REJECT_STATUS_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MAX_REJECT_STATUS_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMP_PROCESS_STEP_NOW", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMP_PROCESS_STEP_NEXT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMP_PROCESS_STEP_NEXT_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMP_REJECT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG_REJECT_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG_REJECT_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRANSFER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MAC", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVED_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG_APPROVED_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG_APPROVED_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SUBJECT_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REASON_STAGNATE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRANSFER_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FULL_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORG_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HAVE_MILITARY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TITLE_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SUBJECT_TYPE_ID", DbType.String, false));
             // SUBJECT_NAME and TITLE_NAME are display columns only. They are listed here so they
             // stay out of what is written back to the table.
             ExcludedFieldList = "SUBJECT_NAME,TITLE_NAME";
@@ -109,11 +109,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 }
                 if (DataSet.Tables.IndexOf("DM_SUBJECT") < 0)
                 {
-                    DataTable tbl = GARRERIAMain.TableManager.GetDataTable(DataSet, "DM_SUBJECT", "CODE", "NAME");
+                    DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_SUBJECT", "CODE", "NAME");
                 }
                 if (DataSet.Tables.IndexOf("DM_GENERAL") < 0)
                 {
-                    DataTable tbl = GARRERIAMain.TableManager.GetDataTable(DataSet, "DM_GENERAL", "CODE", "NAME");
+                    DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_GENERAL", "CODE", "NAME");
                 }
                 if (DataSet.Tables.IndexOf("EVALUATION_DM_EVALUATION_TYPE") < 0)
                 {

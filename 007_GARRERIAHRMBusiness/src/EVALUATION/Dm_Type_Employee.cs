@@ -17,22 +17,22 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
 			dr = dtable.NewRow();
 			dr[PK_DM_Type_Employee_Id] = MEMBER;
-			dr[PK_DM_Type_Employee_Name] = garreriaMain.ResourceManager.GetString(DISPLAY_TABLE_NAME, DISPLAY_EMPLOYEE_TYPE_MEMBER);
+			dr[PK_DM_Type_Employee_Name] = garreriaMain.ResourceManager.GetLocalizedText(DISPLAY_TABLE_NAME, DISPLAY_EMPLOYEE_TYPE_MEMBER);
 			dtable.Rows.Add(dr);
 
 			dr = dtable.NewRow();
 			dr[PK_DM_Type_Employee_Id] = DEPUTY;
-			dr[PK_DM_Type_Employee_Name] = garreriaMain.ResourceManager.GetString(DISPLAY_TABLE_NAME, DISPLAY_EMPLOYEE_TYPE_DEPUTY);
+			dr[PK_DM_Type_Employee_Name] = garreriaMain.ResourceManager.GetLocalizedText(DISPLAY_TABLE_NAME, DISPLAY_EMPLOYEE_TYPE_DEPUTY);
 			dtable.Rows.Add(dr);
 
 			dr = dtable.NewRow();
 			dr[PK_DM_Type_Employee_Id] = LEADER;
-			dr[PK_DM_Type_Employee_Name] = garreriaMain.ResourceManager.GetString(DISPLAY_TABLE_NAME, DISPLAY_EMPLOYEE_TYPE_LEADER);
+			dr[PK_DM_Type_Employee_Name] = garreriaMain.ResourceManager.GetLocalizedText(DISPLAY_TABLE_NAME, DISPLAY_EMPLOYEE_TYPE_LEADER);
 			dtable.Rows.Add(dr);
 
 			dr = dtable.NewRow();
 			dr[PK_DM_Type_Employee_Id] = SECRETARY;
-			dr[PK_DM_Type_Employee_Name] = garreriaMain.ResourceManager.GetString(DISPLAY_TABLE_NAME, DISPLAY_EMPLOYEE_TYPE_SECRETARY);
+			dr[PK_DM_Type_Employee_Name] = garreriaMain.ResourceManager.GetLocalizedText(DISPLAY_TABLE_NAME, DISPLAY_EMPLOYEE_TYPE_SECRETARY);
 			dtable.Rows.Add(dr);
 
 			return dtable;

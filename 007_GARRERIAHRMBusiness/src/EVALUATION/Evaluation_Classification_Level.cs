@@ -25,11 +25,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         public static List<Base.Classes.ItemCombobox> GetListClassification_Level(Base.Systems.GARRERIAMain garreRiaMain)
         {
             return new List<Base.Classes.ItemCombobox>(){
-                 new Base.Classes.ItemCombobox(Evaluation_Classification_Level.LEVEL_A, garreRiaMain.ResourceManager.GetString("Evaluation_Resource.LEVEL_A",Evaluation_Classification_Level.LEVEL_A)),
-                 new Base.Classes.ItemCombobox(Evaluation_Classification_Level.LEVEL_B, garreRiaMain.ResourceManager.GetString("Evaluation_Resource.LEVEL_B",Evaluation_Classification_Level.LEVEL_B)),
-                 new Base.Classes.ItemCombobox(Evaluation_Classification_Level.LEVEL_C, garreRiaMain.ResourceManager.GetString("Evaluation_Resource.LEVEL_C",Evaluation_Classification_Level.LEVEL_C)),
-                 new Base.Classes.ItemCombobox(Evaluation_Classification_Level.LEVEL_D, garreRiaMain.ResourceManager.GetString("Evaluation_Resource.LEVEL_D",Evaluation_Classification_Level.LEVEL_D)),
-                 new Base.Classes.ItemCombobox(Evaluation_Classification_Level.LEVEL_E, garreRiaMain.ResourceManager.GetString("Evaluation_Resource.LEVEL_E",Evaluation_Classification_Level.LEVEL_E)),
+                 new Base.Classes.ItemCombobox(Evaluation_Classification_Level.LEVEL_A, garreRiaMain.ResourceManager.GetLocalizedText("Evaluation_Resource.LEVEL_A",Evaluation_Classification_Level.LEVEL_A)),
+                 new Base.Classes.ItemCombobox(Evaluation_Classification_Level.LEVEL_B, garreRiaMain.ResourceManager.GetLocalizedText("Evaluation_Resource.LEVEL_B",Evaluation_Classification_Level.LEVEL_B)),
+                 new Base.Classes.ItemCombobox(Evaluation_Classification_Level.LEVEL_C, garreRiaMain.ResourceManager.GetLocalizedText("Evaluation_Resource.LEVEL_C",Evaluation_Classification_Level.LEVEL_C)),
+                 new Base.Classes.ItemCombobox(Evaluation_Classification_Level.LEVEL_D, garreRiaMain.ResourceManager.GetLocalizedText("Evaluation_Resource.LEVEL_D",Evaluation_Classification_Level.LEVEL_D)),
+                 new Base.Classes.ItemCombobox(Evaluation_Classification_Level.LEVEL_E, garreRiaMain.ResourceManager.GetLocalizedText("Evaluation_Resource.LEVEL_E",Evaluation_Classification_Level.LEVEL_E)),
             };
         }
 
@@ -52,26 +52,26 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
             DataRow row1 = rowCollect.Add(new object[]
             {
-            LEVEL_A, garreRiaMain.ResourceManager.GetString("Evaluation_Resource.LEVEL_A", Evaluation_Classification_Level.LEVEL_A)
+            LEVEL_A, garreRiaMain.ResourceManager.GetLocalizedText("Evaluation_Resource.LEVEL_A", Evaluation_Classification_Level.LEVEL_A)
             });
 
             DataRow row2 = rowCollect.Add(new object[]
             {
-            LEVEL_B, garreRiaMain.ResourceManager.GetString("Evaluation_Resource.LEVEL_B", Evaluation_Classification_Level.LEVEL_B)
+            LEVEL_B, garreRiaMain.ResourceManager.GetLocalizedText("Evaluation_Resource.LEVEL_B", Evaluation_Classification_Level.LEVEL_B)
             });
 
             DataRow row3 = rowCollect.Add(new object[]
             {
-            LEVEL_C, garreRiaMain.ResourceManager.GetString("Evaluation_Resource.LEVEL_C", Evaluation_Classification_Level.LEVEL_C)
+            LEVEL_C, garreRiaMain.ResourceManager.GetLocalizedText("Evaluation_Resource.LEVEL_C", Evaluation_Classification_Level.LEVEL_C)
             });
             DataRow row4 = rowCollect.Add(new object[]
             {
-            LEVEL_D, garreRiaMain.ResourceManager.GetString("Evaluation_Resource.LEVEL_D", Evaluation_Classification_Level.LEVEL_D)
+            LEVEL_D, garreRiaMain.ResourceManager.GetLocalizedText("Evaluation_Resource.LEVEL_D", Evaluation_Classification_Level.LEVEL_D)
             });
 
             DataRow row5 = rowCollect.Add(new object[]
             {
-              LEVEL_E, garreRiaMain.ResourceManager.GetString("Evaluation_Resource.LEVEL_E", Evaluation_Classification_Level.LEVEL_E)
+              LEVEL_E, garreRiaMain.ResourceManager.GetLocalizedText("Evaluation_Resource.LEVEL_E", Evaluation_Classification_Level.LEVEL_E)
             });
 
             // Marks every added row Unchanged, so a grid bound to this table reports no pending

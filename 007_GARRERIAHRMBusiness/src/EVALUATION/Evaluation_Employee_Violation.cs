@@ -65,31 +65,31 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "EvaluateEmployeeViolationId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "JobTranId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "StatusId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "SenderId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "EmployeeId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CreateId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CreateDate", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ModifyId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ModifyDate", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ApprovedId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ApprovedDate", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ApprovedLevelId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ResponseId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ResponseDate", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ScopeApproved", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ScopeCommunicate", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ScopeFinal", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "PublicUserId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "PublicDate", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ExpiryDate", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "UploadedFiles", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Reason", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Proposal", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Comment", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Mission", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EvaluateEmployeeViolationId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JobTranId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "StatusId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SenderId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EmployeeId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreateId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreateDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ModifyId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ModifyDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ApprovedId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ApprovedDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ApprovedLevelId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ResponseId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ResponseDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ScopeApproved", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ScopeCommunicate", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ScopeFinal", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PublicUserId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PublicDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ExpiryDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UploadedFiles", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Reason", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Proposal", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Comment", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Mission", DbType.String, false));
             ExcludedFieldList = "|JobStatusName|JobPriorityName|JobPriorityName|";
         }
 
@@ -99,32 +99,32 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             // duplicates.
             if (DataSet.Tables.IndexOf("sysEVALUATION_EMPLOYEE_VIOLATION_DETAIL") < 0)
             {
-                var dtbl = GARRERIAMain.TableManager.CreateTable(this.DataSet, "sysEVALUATION_EMPLOYEE_VIOLATION_DETAIL", "sysEVALUATION_EMPLOYEE_VIOLATION_DETAIL", this.TableName);
+                var dtbl = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "sysEVALUATION_EMPLOYEE_VIOLATION_DETAIL", "sysEVALUATION_EMPLOYEE_VIOLATION_DETAIL", this.TableName);
             }
 
             if (DataSet.Tables.IndexOf("sysJOB_TRAN") < 0)
             {
-                var dtbl = GARRERIAMain.TableManager.CreateTable(this.DataSet, "sysJOB_TRAN", "JobTranId", this.TableName);
+                var dtbl = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "sysJOB_TRAN", "JobTranId", this.TableName);
             }
 
             if (DataSet.Tables.IndexOf("PayProcedure") < 0)
             {
-                var dtbl = GARRERIAMain.TableManager.CreateTable(this.DataSet, "PayProcedure", "ProcedureId", this.TableName);
+                var dtbl = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PayProcedure", "ProcedureId", this.TableName);
             }
 
             if (DataSet.Tables.IndexOf("PayType") < 0)
             {
-                var dtbl = GARRERIAMain.TableManager.CreateTable(this.DataSet, "PayType", "TypeId", this.TableName);
+                var dtbl = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PayType", "TypeId", this.TableName);
             }
 
             if (DataSet.Tables.IndexOf("sysEMPLOYEE") < 0)
             {
-                var dtbl = GARRERIAMain.TableManager.CreateTable(this.DataSet, "sysEMPLOYEE", "EmployeeId", this.TableName);
+                var dtbl = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "sysEMPLOYEE", "EmployeeId", this.TableName);
             }
 
             if (DataSet.Tables.IndexOf("sysJOB_TRAN_STATUS") < 0)
             {
-                var dtbl = GARRERIAMain.TableManager.CreateTable(this.DataSet, "sysJOB_TRAN_STATUS", "StatusId", this.TableName);
+                var dtbl = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "sysJOB_TRAN_STATUS", "StatusId", this.TableName);
             }
         }
 

@@ -21,23 +21,23 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 		public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(this.TableName, PKDM_Evaluation_Plan_Ins_Emp_Id, DbType.Guid, HIDDENCOLUMN == 1 ? true: false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(this.TableName, PKDM_Staff_Id, DbType.Guid, HIDDENCOLUMN == 1 ? true: false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(this.TableName, PK_DM_Staff_Name, DbType.String, HIDDENCOLUMN == 1 ? true: false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(this.TableName, PKDM_Department_Id, DbType.Guid, HIDDENCOLUMN == 1 ? true: false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(this.TableName, PKDM_Evaluation_Plan_Ins_Id, DbType.Guid, HIDDENCOLUMN == 1 ? true: false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(this.TableName, PK_Org_Chart_Name, DbType.String, HIDDENCOLUMN == 1 ? true: false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(this.TableName, PK_DM_Type_Employee_Id, DbType.String, HIDDENCOLUMN == 1 ? true: false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(this.TableName, PK_DM_Type_Employee_Name, DbType.String, HIDDENCOLUMN == 1 ? true: false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(this.TableName, PK_DM_Workforce_Id, DbType.Guid, HIDDENCOLUMN == 1 ? true: false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(this.TableName, PK_DM_Workforce_Name, DbType.String, HIDDENCOLUMN == 1 ? true: false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(this.TableName, PK_DM_Emp_Cat_ID, DbType.Guid, HIDDENCOLUMN == 1 ? true: false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(this.TableName, PK_DM_Emp_Cat_Name, DbType.String, HIDDENCOLUMN == 1 ? true: false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(this.TableName, PK_DM_Position_Id, DbType.Guid, HIDDENCOLUMN == 1 ? true: false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(this.TableName, PK_DM_Position_Name, DbType.String, HIDDENCOLUMN == 1 ? true: false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(this.TableName, STATUS, DbType.String, HIDDENCOLUMN == 1 ? true: false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(this.TableName, REMARK, DbType.String, HIDDENCOLUMN == 1 ? true : false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(this.TableName, FK_EVAL_SELF_ASSESSMENT_ID, DbType.Guid, HIDDENCOLUMN == 1 ? true : false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PKDM_Evaluation_Plan_Ins_Emp_Id, DbType.Guid, HIDDENCOLUMN == 1 ? true: false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PKDM_Staff_Id, DbType.Guid, HIDDENCOLUMN == 1 ? true: false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PK_DM_Staff_Name, DbType.String, HIDDENCOLUMN == 1 ? true: false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PKDM_Department_Id, DbType.Guid, HIDDENCOLUMN == 1 ? true: false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PKDM_Evaluation_Plan_Ins_Id, DbType.Guid, HIDDENCOLUMN == 1 ? true: false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PK_Org_Chart_Name, DbType.String, HIDDENCOLUMN == 1 ? true: false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PK_DM_Type_Employee_Id, DbType.String, HIDDENCOLUMN == 1 ? true: false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PK_DM_Type_Employee_Name, DbType.String, HIDDENCOLUMN == 1 ? true: false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PK_DM_Workforce_Id, DbType.Guid, HIDDENCOLUMN == 1 ? true: false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PK_DM_Workforce_Name, DbType.String, HIDDENCOLUMN == 1 ? true: false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PK_DM_Emp_Cat_ID, DbType.Guid, HIDDENCOLUMN == 1 ? true: false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PK_DM_Emp_Cat_Name, DbType.String, HIDDENCOLUMN == 1 ? true: false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PK_DM_Position_Id, DbType.Guid, HIDDENCOLUMN == 1 ? true: false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PK_DM_Position_Name, DbType.String, HIDDENCOLUMN == 1 ? true: false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, STATUS, DbType.String, HIDDENCOLUMN == 1 ? true: false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, REMARK, DbType.String, HIDDENCOLUMN == 1 ? true : false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FK_EVAL_SELF_ASSESSMENT_ID, DbType.Guid, HIDDENCOLUMN == 1 ? true : false));
 
             ExcludedFieldList = "FK_EVAL_SELF_ASSESSMENT_ID, FKDM_Evaluation_Plan_Ins_Id, PK_DM_Type_Employee_Id, PK_DM_Type_Employee_Name";
         }

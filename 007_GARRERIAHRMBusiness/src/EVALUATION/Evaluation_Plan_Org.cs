@@ -97,7 +97,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 if (DataSet.Tables.IndexOf("31283") < 0)
                 {
-                    DataTable dr = GARRERIAMain.TableManager.GetTable(DataSet, "31283", "Dm_Batch", "*");
+                    DataTable dr = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "31283", "Dm_Batch", "*");
                 }
                 if (DataSet.Tables.IndexOf("85069") < 0)
                 {
@@ -107,7 +107,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 }
                 if (DataSet.Tables.IndexOf("85242") < 0)
                 {
-                    DataTable gd = GARRERIAMain.TableManager.GetTable(DataSet, "85242", "Dm_Batch", "*");
+                    DataTable gd = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "85242", "Dm_Batch", "*");
                 }
                 if (DataSet.Tables.IndexOf("4526513") < 0)
                 {

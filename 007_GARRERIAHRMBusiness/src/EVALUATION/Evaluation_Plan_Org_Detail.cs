@@ -81,7 +81,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 if (DataSet.Tables.IndexOf("HRM_Job_Tran_V") < 0)
                 {
-                    DataTable dmjob = GARRERIAMain.TableManager.LoadTable(this.DataSet, "HRM_Job_Tran_V", "V", "HRM_Job_Tran_V");
+                    DataTable dmjob = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_Job_Tran_V", "V", "HRM_Job_Tran_V");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Evaluation_Type") < 0)
                 {
@@ -93,7 +93,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 }
                 if (DataSet.Tables.IndexOf("HRM_Dm_Organization") < 0)
                 {
-                    DataTable dm = GARRERIAMain.TableManager.LoadTable(this.DataSet, "HRM_Dm_Organization", "V", "HRM_Dm_Organization");
+                    DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_Dm_Organization", "V", "HRM_Dm_Organization");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Status") < 0)
                 {
@@ -101,7 +101,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 }
                 if (DataSet.Tables.IndexOf("HRM_Dm_Position") < 0)
                 {
-                    DataTable dm = GARRERIAMain.TableManager.LoadTable(this.DataSet, "HRM_Dm_Position", "V", "HRM_Dm_Position");
+                    DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_Dm_Position", "V", "HRM_Dm_Position");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Evaluation_Period") < 0)
                 {
@@ -118,7 +118,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                             WHERE 1 = 2";
             // Hr_Evaluation_Steps_Name is a fixed localized text, the Evaluator and Aspect
             // messages joined by ";", repeated on every row.
-            qry = string.Format(qry, "Id", "Plan_No", "Employee_Evaluator_Id", "N'" + GARRERIAMain.ResourceManager.MsgString(Constants.Evaluator) + ";" + GARRERIAMain.ResourceManager.MsgString(Constants.Aspect) + "'", "HRM_Evaluation_Plan_Org_Detail");
+            qry = string.Format(qry, "Id", "Plan_No", "Employee_Evaluator_Id", "N'" + GARRERIAMain.ResourceManager.GetString(Constants.Evaluator) + ";" + GARRERIAMain.ResourceManager.GetString(Constants.Aspect) + "'", "HRM_Evaluation_Plan_Org_Detail");
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(qry);
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
@@ -129,7 +129,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             string qry = @"SELECT {0},'' as Hr_Evaluation_Cycle_Name ,{1},{2},'' as Job_Name,'' as Transaction_Status_Name,{3} as Hr_Evaluation_Steps_Name,
                             '' as Hr_Evaluation_Cycle_Code,'' as Job_Code,'' as Transaction_Status_Code,'' as Hr_Evaluation_Steps_Code FROM [{4}] 
                             Where 1=1";
-            qry = string.Format(qry, "Id", "Plan_No", "Employee_Evaluator_Id", "N'" + GARRERIAMain.ResourceManager.MsgString(Constants.Evaluator) + ";" + GARRERIAMain.ResourceManager.MsgString(Constants.Aspect) + "'", "HRM_Evaluation_Plan_Org_Detail");
+            qry = string.Format(qry, "Id", "Plan_No", "Employee_Evaluator_Id", "N'" + GARRERIAMain.ResourceManager.GetString(Constants.Evaluator) + ";" + GARRERIAMain.ResourceManager.GetString(Constants.Aspect) + "'", "HRM_Evaluation_Plan_Org_Detail");
             DbCommand cmd;
             if (isView)
             {
@@ -177,7 +177,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             string qry = @"SELECT {0},'' as Hr_Evaluation_Cycle_Name ,{1},{2},'' as Job_Name,'' as Transaction_Status_Name,{3} as Hr_Evaluation_Steps_Name,
                             '' as Hr_Evaluation_Cycle_Code,'' as Job_Code,'' as Transaction_Status_Code,'' as Hr_Evaluation_Steps_Code FROM [{4}] 
                             WHERE [Id]=@Id";
-            qry = string.Format(qry, "Id", "Plan_No", "Employee_Evaluator_Id", "N'" + GARRERIAMain.ResourceManager.MsgString(Constants.Evaluator) + ";" + GARRERIAMain.ResourceManager.MsgString(Constants.Aspect) + "'", "HRM_Evaluation_Plan_Org_Detail");
+            qry = string.Format(qry, "Id", "Plan_No", "Employee_Evaluator_Id", "N'" + GARRERIAMain.ResourceManager.GetString(Constants.Evaluator) + ";" + GARRERIAMain.ResourceManager.GetString(Constants.Aspect) + "'", "HRM_Evaluation_Plan_Org_Detail");
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(qry);
             // idvalue must be a Guid or its string form; any other text makes Guid.Parse throw
             // before the query runs.

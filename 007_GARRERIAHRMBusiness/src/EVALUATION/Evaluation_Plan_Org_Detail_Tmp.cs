@@ -43,134 +43,134 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Pr_Key", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Plan_No", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Kpi_Code", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Kpi_Describe", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Unit_Id", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Fg_Kpi_Type", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Day_Start", System.Data.DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Day_End", System.Data.DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Goal", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Real", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Rank", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv01", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv02", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Comments", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Weight_Percent", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Points", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Type_Cal", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Base_Line", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Evaluation_Type_Id", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Evaluation_Fg_Parent_Id", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Key", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Plan_No", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Kpi_Code", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Kpi_Describe", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Unit_Id", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fg_Kpi_Type", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_Start", System.Data.DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_End", System.Data.DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Goal", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Real", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Rank", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv01", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv02", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Comments", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Weight_Percent", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Points", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type_Cal", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Base_Line", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_Type_Id", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_Fg_Parent_Id", System.Data.DbType.String, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Goal_1", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Real_1", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Rank_1", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv01_1", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv02_1", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Weight_Percent_1", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Points_1", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Base_Line_1", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Goal_1", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Real_1", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Rank_1", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv01_1", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv02_1", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Weight_Percent_1", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Points_1", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Base_Line_1", System.Data.DbType.Decimal, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Goal_2", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Real_2", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Rank_2", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv01_2", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv02_2", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Weight_Percent_2", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Points_2", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Base_Line_2", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Goal_2", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Real_2", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Rank_2", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv01_2", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv02_2", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Weight_Percent_2", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Points_2", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Base_Line_2", System.Data.DbType.Decimal, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Goal_3", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Real_3", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Rank_3", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv01_3", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv02_3", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Weight_Percent_3", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Points_3", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Base_Line_3", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Goal_3", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Real_3", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Rank_3", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv01_3", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv02_3", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Weight_Percent_3", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Points_3", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Base_Line_3", System.Data.DbType.Decimal, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Goal_4", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Real_4", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Rank_4", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv01_4", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv02_4", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Weight_Percent_4", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Points_4", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Base_Line_4", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Goal_4", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Real_4", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Rank_4", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv01_4", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv02_4", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Weight_Percent_4", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Points_4", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Base_Line_4", System.Data.DbType.Decimal, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Goal_5", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Real_5", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Rank_5", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv01_5", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv02_5", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Weight_Percent_5", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Points_5", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Base_Line_5", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Goal_5", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Real_5", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Rank_5", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv01_5", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv02_5", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Weight_Percent_5", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Points_5", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Base_Line_5", System.Data.DbType.Decimal, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Goal_6", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Real_6", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Rank_6", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv01_6", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv02_6", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Weight_Percent_6", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Points_6", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Base_Line_6", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Goal_6", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Real_6", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Rank_6", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv01_6", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv02_6", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Weight_Percent_6", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Points_6", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Base_Line_6", System.Data.DbType.Decimal, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Goal_7", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Real_7", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Rank_7", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv01_7", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv02_7", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Weight_Percent_7", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Points_7", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Base_Line_7", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Goal_7", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Real_7", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Rank_7", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv01_7", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv02_7", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Weight_Percent_7", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Points_7", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Base_Line_7", System.Data.DbType.Decimal, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Goal_8", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Real_8", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Rank_8", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv01_8", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv02_8", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Weight_Percent_8", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Points_8", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Base_Line_8", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Goal_8", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Real_8", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Rank_8", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv01_8", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv02_8", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Weight_Percent_8", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Points_8", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Base_Line_8", System.Data.DbType.Decimal, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Goal_9", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Real_9", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Rank_9", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv01_9", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv02_9", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Weight_Percent_9", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Points_9", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Base_Line_9", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Goal_9", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Real_9", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Rank_9", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv01_9", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv02_9", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Weight_Percent_9", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Points_9", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Base_Line_9", System.Data.DbType.Decimal, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Goal_10", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Real_10", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Rank_10", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv01_10", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv02_10", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Weight_Percent_10", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Points_10", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Base_Line_10", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Goal_10", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Real_10", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Rank_10", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv01_10", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv02_10", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Weight_Percent_10", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Points_10", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Base_Line_10", System.Data.DbType.Decimal, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Goal_11", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Real_11", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Rank_11", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv01_11", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv02_11", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Weight_Percent_11", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Points_11", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Base_Line_11", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Goal_11", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Real_11", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Rank_11", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv01_11", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv02_11", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Weight_Percent_11", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Points_11", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Base_Line_11", System.Data.DbType.Decimal, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Goal_12", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Real_12", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Rank_12", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv01_12", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Result_Lv02_12", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Weight_Percent_12", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Points_12", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Base_Line_12", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Goal_12", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Real_12", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Rank_12", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv01_12", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Result_Lv02_12", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Weight_Percent_12", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Points_12", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Base_Line_12", System.Data.DbType.Decimal, false));
 
             this.ExcludedFieldList = "Pr_Key|Plan_No|Kpi_Code|Kpi_Describe|Unit_Id|Fg_Kpi_Type|Day_Start|Day_End|Result_Goal|Result_Real|Result_Rank|Result_Lv01|Result_Lv02|Comments|Weight_Percent|Points|Type_Cal|Base_Line|Evaluation_Type_Id|Evaluation_Fg_Parent_Id|Result_Goal_1|Result_Real_1|Result_Rank_1|Result_Lv01_1|Result_Lv02_1|Weight_Percent_1|Points_1|Base_Line_1|Result_Goal_2|Result_Real_2|Result_Rank_2|Result_Lv01_2|Result_Lv02_2|Weight_Percent_2|Points_2|Base_Line_2|Result_Goal_3|Result_Real_3|Result_Rank_3|Result_Lv01_3|Result_Lv02_3|Weight_Percent_3|Points_3|Base_Line_3|Result_Goal_4|Result_Real_4|Result_Rank_4|Result_Lv01_4|Result_Lv02_4|Weight_Percent_4|Points_4|Base_Line_4|Result_Goal_5|Result_Real_5|Result_Rank_5|Result_Lv01_5|Result_Lv02_5|Weight_Percent_5|Points_5|Base_Line_5|Result_Goal_6|Result_Real_6|Result_Rank_6|Result_Lv01_6|Result_Lv02_6|Weight_Percent_6|Points_6|Base_Line_6|Result_Goal_7|Result_Real_7|Result_Rank_7|Result_Lv01_7|Result_Lv02_7|Weight_Percent_7|Points_7|Base_Line_7|Result_Goal_8|Result_Real_8|Result_Rank_8|Result_Lv01_8|Result_Lv02_8|Weight_Percent_8|Points_8|Base_Line_8|Result_Goal_9|Result_Real_9|Result_Rank_9|Result_Lv01_9|Result_Lv02_9|Weight_Percent_9|Points_9|Base_Line_9|Result_Goal_10|Result_Real_10|Result_Rank_10|Result_Lv01_10|Result_Lv02_10|Weight_Percent_10|Points_10|Base_Line_10|Result_Goal_11|Result_Real_11|Result_Rank_11|Result_Lv01_11|Result_Lv02_11|Weight_Percent_11|Points_11|Base_Line_11|Result_Goal_12|Result_Real_12|Result_Rank_12|Result_Lv01_12|Result_Lv02_12|Weight_Percent_12|Points_12|Base_Line_12";
             List<string> lstField = new List<string>();
@@ -178,23 +178,23 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             // suffixes do not all match the month columns 1 to 12 that CreateDataTableTmp adds.
             for (int i = 1; i <= 52; i = i + 4)
             {
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, string.Format("Kpi_Code_Month_{0}", i), System.Data.DbType.String, false));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, string.Format("Kpi_Code_Month_{0}", i), System.Data.DbType.String, false));
                 lstField.Add(string.Format("Kpi_Code_Month_{0}", i));
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, string.Format("Describe_Month_{0}", i), System.Data.DbType.String, false));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, string.Format("Describe_Month_{0}", i), System.Data.DbType.String, false));
                 lstField.Add(string.Format("Describe_Month_{0}", i));
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, string.Format("Method_Date_Month_{0}", i), System.Data.DbType.String, false));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, string.Format("Method_Date_Month_{0}", i), System.Data.DbType.String, false));
                 lstField.Add(string.Format("Method_Date_Month_{0}", i));
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, string.Format("Comments_Month_{0}", i), System.Data.DbType.String, false));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, string.Format("Comments_Month_{0}", i), System.Data.DbType.String, false));
                 lstField.Add(string.Format("Comments_Month_{0}", i));
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, string.Format("Result_Goal_Month_{0}", i), System.Data.DbType.Decimal, false));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, string.Format("Result_Goal_Month_{0}", i), System.Data.DbType.Decimal, false));
                 lstField.Add(string.Format("Result_Goal_Month_{0}", i));
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, string.Format("Result_Real_Month_{0}", i), System.Data.DbType.Decimal, false));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, string.Format("Result_Real_Month_{0}", i), System.Data.DbType.Decimal, false));
                 lstField.Add(string.Format("Result_Real_Month_{0}", i));
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, string.Format("Result_Rank_Month_{0}", i), System.Data.DbType.Decimal, false));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, string.Format("Result_Rank_Month_{0}", i), System.Data.DbType.Decimal, false));
                 lstField.Add(string.Format("Result_Rank_Month_{0}", i));
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, string.Format("Result_Lv01_Month_{0}", i), System.Data.DbType.Decimal, false));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, string.Format("Result_Lv01_Month_{0}", i), System.Data.DbType.Decimal, false));
                 lstField.Add(string.Format("Result_Lv01_Month_{0}", i));
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, string.Format("Result_Lv02_Month_{0}", i), System.Data.DbType.Decimal, false));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, string.Format("Result_Lv02_Month_{0}", i), System.Data.DbType.Decimal, false));
                 lstField.Add(string.Format("Result_Lv02_Month_{0}", i));
             }
 
@@ -219,7 +219,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 if (this.DataSet.Tables.IndexOf("dmnsd") < 0)
                 {
-                    DataTable dt_dmnsd = this.GARRERIAMain.TableManager.InitTable(this.DataSet,
+                    DataTable dt_dmnsd = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                         "dmnsd", "Name", "Id");
                 }
 
@@ -237,7 +237,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 #region "Dm_Kpi_Code"
                 if (this.DataSet.Tables.IndexOf("Dm_Evaluation_Code") < 0)
                 {
-                    DataTable dtDm_Evaluation_Code = GARRERIAMain.TableManager.InitTable(DataSet
+                    DataTable dtDm_Evaluation_Code = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet
         , "Dm_Evaluation_Code", "Name", "Id");
                 }
                 #endregion
@@ -251,7 +251,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
                 if (this.DataSet.Tables.IndexOf("Dm_Evaluation_Method") < 0)
                 {
-                    DataTable dt_Dm_Evaluation_Method = GARRERIAMain.TableManager.InitTable(this.DataSet, "Dm_Evaluation_Method", "Name", "Id");
+                    DataTable dt_Dm_Evaluation_Method = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Evaluation_Method", "Name", "Id");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Dm_Evaluation_Type") < 0)

@@ -44,27 +44,27 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.PR_KEY, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.PR_KEY_COPY, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.PLAN_NO, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.TYPE_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.EMPLOYEE_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.EMPLOYEE_NAME, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.EVALUATION_DATE, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.EVALUATION_CYCLE, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.STATUS_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.STATUS_NAME, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.EVALUATION_NAME, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.EVALUATION_SCORE, DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.EVALUATION_SCORE_FIGURES, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.EVALUATION_NOTE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.EVALUATION_FILE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.EVALUATION_OF, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.CREATION_DATE, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.CREATED_BY, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.MODIFIED_DATE, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.MODIFIED_BY, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Main.ColumnName.JOB_TRAN_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.PR_KEY, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.PR_KEY_COPY, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.PLAN_NO, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.TYPE_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.EMPLOYEE_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.EMPLOYEE_NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.EVALUATION_DATE, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.EVALUATION_CYCLE, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.STATUS_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.STATUS_NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.EVALUATION_NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.EVALUATION_SCORE, DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.EVALUATION_SCORE_FIGURES, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.EVALUATION_NOTE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.EVALUATION_FILE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.EVALUATION_OF, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.CREATION_DATE, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.CREATED_BY, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.MODIFIED_DATE, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.MODIFIED_BY, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Main.ColumnName.JOB_TRAN_ID, DbType.String, true));
 
             ExcludedFieldList = Main.ColumnName.PR_KEY + Dic.Comma + Main.ColumnName.PR_KEY_COPY;
         }
@@ -260,7 +260,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 if (DataSet.Tables.IndexOf(Main.TableName.EVALUATION_TYPE) < 1)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, Main.TableName.EVALUATION_TYPE,
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Main.TableName.EVALUATION_TYPE,
                         Main.ColumnName.TYPE_ID,
                         Main.ColumnName.TYPE_NAME);
                 }
@@ -271,19 +271,19 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 }
                 if (DataSet.Tables.IndexOf(Main.TableName.HR_EMPLOYEE_INFO) < 1)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, Main.TableName.HR_EMPLOYEE_INFO,
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Main.TableName.HR_EMPLOYEE_INFO,
                         Main.ColumnName.EMPLOYEE_ID,
                         Main.ColumnName.EMPLOYEE_NAME);
                 }
                 if (DataSet.Tables.IndexOf(Main.TableName.JOB_TRAN) < 1)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, Main.TableName.JOB_TRAN,
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Main.TableName.JOB_TRAN,
                         Main.ColumnName.JOB_TRAN_ID,
                         Main.ColumnName.CODE_REQ);
                 }
                 if (DataSet.Tables.IndexOf(Main.TableName.STATUS_STEP) < 1)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, Main.TableName.STATUS_STEP,
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Main.TableName.STATUS_STEP,
                         Main.ColumnName.STATUS_ID,
                         Main.ColumnName.NAME);
                 }

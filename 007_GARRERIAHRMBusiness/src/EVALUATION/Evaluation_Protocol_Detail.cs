@@ -29,23 +29,23 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "EVALUATION_PROTOCOL_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "EVALUATION_PROTOCOL_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "REQUEST_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "EVALUATION_CONTRACT_KEY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "EVALUATION_TYPE_KEY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "BEGIN_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "END_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "QUANTITY", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "STATUS", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "ToHop", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "ACCEPTANCE_RESULTS", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "SENT_CANDIDATE", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "SAVE_DRAFT", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "NOTE_CANDIDATE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "USER_INSERTED", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DATE_INSERTED", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "ACTIVE", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EVALUATION_PROTOCOL_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EVALUATION_PROTOCOL_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REQUEST_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EVALUATION_CONTRACT_KEY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EVALUATION_TYPE_KEY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BEGIN_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "END_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ToHop", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCEPTANCE_RESULTS", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SENT_CANDIDATE", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SAVE_DRAFT", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE_CANDIDATE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_INSERTED", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_INSERTED", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
             // The list is comma-delimited with a leading and trailing comma, so a lookup for
             // ",NAME," matches whole names only; new columns keep that form.
             ExcludedFieldList = ",EVALUATION_PROTOCOL_KEY,EVALUATION_PROTOCOL_ID,REQUEST_NAME,EVALUATION_CONTRACT_KEY,EVALUATION_TYPE_KEY,BEGIN_DATE,END_DATE,QUANTITY,STATUS,ToHop,ACCEPTANCE_RESULTS,SENT_CANDIDATE,SAVE_DRAFT,NOTE_CANDIDATE,USER_INSERTED,DATE_INSERTED,TIME_INSERTED,USER_UPDATED,DATE_UPDATED,TIME_UPDATED,UPDATE_ID,ACTIVE,";
@@ -119,7 +119,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 {
                     // LoadDm is called for the DataSet it is given; the returned table is not used
                     // here.
-                    DataTable Dm = GARRERIAMain.TableManager.LoadDm(DataSet, "DM_DEPARTMENT", "DEPARTMENT_KEY", "DEPARTMENT_NAME");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_DEPARTMENT", "DEPARTMENT_KEY", "DEPARTMENT_NAME");
                 }
             }
         }

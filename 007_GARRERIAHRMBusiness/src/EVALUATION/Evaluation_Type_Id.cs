@@ -66,9 +66,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
             return new System.Collections.Generic.List<Base.Classes.ItemCombobox>
             {
-                new Base.Classes.ItemCombobox(KPI,garreRiaMain.ResourceManager.GetString("CATEGORY_CONTRACT_ID_KPI",KPI)),
-                new Base.Classes.ItemCombobox(KCI,garreRiaMain.ResourceManager.GetString("CATEGORY_CONTRACT_ID_KCI",KCI)),
-                new Base.Classes.ItemCombobox(MBO,garreRiaMain.ResourceManager.GetString("CATEGORY_CONTRACT_ID_MBO",MBO))
+                new Base.Classes.ItemCombobox(KPI,garreRiaMain.ResourceManager.GetLocalizedText("CATEGORY_CONTRACT_ID_KPI",KPI)),
+                new Base.Classes.ItemCombobox(KCI,garreRiaMain.ResourceManager.GetLocalizedText("CATEGORY_CONTRACT_ID_KCI",KCI)),
+                new Base.Classes.ItemCombobox(MBO,garreRiaMain.ResourceManager.GetLocalizedText("CATEGORY_CONTRACT_ID_MBO",MBO))
             };
         }
         /// <summary>
@@ -85,19 +85,19 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
             //Mô tả dữ liệu từng dòng
 
-            tb.Rows.Add(new object[] { PERIOD, garreriaMain.ResourceManager.GetString("Dm_EVALUATION_PERIOD_PERIOD",PERIOD) }); //Cả kỳ
+            tb.Rows.Add(new object[] { PERIOD, garreriaMain.ResourceManager.GetLocalizedText("Dm_EVALUATION_PERIOD_PERIOD",PERIOD) }); //Cả kỳ
 
-            tb.Rows.Add(new object[] { DAY, garreriaMain.ResourceManager.GetString("Dm_EVALUATION_PERIOD_DAY", DAY) });
+            tb.Rows.Add(new object[] { DAY, garreriaMain.ResourceManager.GetLocalizedText("Dm_EVALUATION_PERIOD_DAY", DAY) });
 
-            tb.Rows.Add(new object[] { MONTH, garreriaMain.ResourceManager.GetString("Dm_EVALUATION_PERIOD_MONTH",MONTH) });
+            tb.Rows.Add(new object[] { MONTH, garreriaMain.ResourceManager.GetLocalizedText("Dm_EVALUATION_PERIOD_MONTH",MONTH) });
 
-            tb.Rows.Add(new object[] { LAST_MONTH, garreriaMain.ResourceManager.GetString("Dm_EVALUATION_PERIOD_LAST_MONTH", LAST_MONTH) });
+            tb.Rows.Add(new object[] { LAST_MONTH, garreriaMain.ResourceManager.GetLocalizedText("Dm_EVALUATION_PERIOD_LAST_MONTH", LAST_MONTH) });
 
-            tb.Rows.Add(new object[] { FIRST_MONTH, garreriaMain.ResourceManager.GetString("Dm_EVALUATION_PERIOD_FIRST_MONTH", FIRST_MONTH) });
+            tb.Rows.Add(new object[] { FIRST_MONTH, garreriaMain.ResourceManager.GetLocalizedText("Dm_EVALUATION_PERIOD_FIRST_MONTH", FIRST_MONTH) });
 
-            tb.Rows.Add(new object[] { QUARTER, garreriaMain.ResourceManager.GetString("Dm_EVALUATION_PERIOD_QUARTER", QUARTER) });
+            tb.Rows.Add(new object[] { QUARTER, garreriaMain.ResourceManager.GetLocalizedText("Dm_EVALUATION_PERIOD_QUARTER", QUARTER) });
 
-            tb.Rows.Add(new object[] { YEAR, garreriaMain.ResourceManager.GetString("Dm_EVALUATION_PERIOD_YEAR", YEAR) });
+            tb.Rows.Add(new object[] { YEAR, garreriaMain.ResourceManager.GetLocalizedText("Dm_EVALUATION_PERIOD_YEAR", YEAR) });
 
             //Đấy dữ liệu vào bảng 
             
@@ -122,9 +122,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             DataColumn colPeriodName = tb.Columns.Add("PeriodName", typeof(string));
 
             //Mô tả dữ liệu từng dòng
-            tb.Rows.Add(new object[] { KPI, garreRiaMain.ResourceManager.GetString("CATEGORY_CONTRACT_ID_KPI", KPI) });
-            tb.Rows.Add(new object[] { KCI, garreRiaMain.ResourceManager.GetString("CATEGORY_CONTRACT_ID_KCI", KCI) });
-            tb.Rows.Add(new object[] { MBO, garreRiaMain.ResourceManager.GetString("CATEGORY_CONTRACT_ID_MBO", MBO) });
+            tb.Rows.Add(new object[] { KPI, garreRiaMain.ResourceManager.GetLocalizedText("CATEGORY_CONTRACT_ID_KPI", KPI) });
+            tb.Rows.Add(new object[] { KCI, garreRiaMain.ResourceManager.GetLocalizedText("CATEGORY_CONTRACT_ID_KCI", KCI) });
+            tb.Rows.Add(new object[] { MBO, garreRiaMain.ResourceManager.GetLocalizedText("CATEGORY_CONTRACT_ID_MBO", MBO) });
             
 
             //Đấy dữ liệu vào bảng 
@@ -145,8 +145,8 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             DataColumn colPeriodName = tb.Columns.Add("PeriodName", typeof(string));
 
             //Mô tả dữ liệu từng dòng
-            tb.Rows.Add(new object[] { OK, garreRiaMain.ResourceManager.GetString("Dm_EVALUATION_STATUS_OK", OK) });
-            tb.Rows.Add(new object[] { NotOK, garreRiaMain.ResourceManager.GetString("Dm_EVALUATION_STATUS_NOT_OK", NotOK) });
+            tb.Rows.Add(new object[] { OK, garreRiaMain.ResourceManager.GetLocalizedText("Dm_EVALUATION_STATUS_OK", OK) });
+            tb.Rows.Add(new object[] { NotOK, garreRiaMain.ResourceManager.GetLocalizedText("Dm_EVALUATION_STATUS_NOT_OK", NotOK) });
 
             //Đấy dữ liệu vào bảng 
 
@@ -167,9 +167,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             DataColumn colPeriodName = tb.Columns.Add("PeriodName", typeof(string));
 
             //Mô tả dữ liệu từng dòng
-            tb.Rows.Add(new object[] { IS_EVALUATING, garreRiaMain.ResourceManager.GetString("IS_EVALUATING", "In progress") }); 
-            tb.Rows.Add(new object[] { IS_EVALUATED, garreRiaMain.ResourceManager.GetString("IS_EVALUATED", "Evaluated") });
-            tb.Rows.Add(new object[] { IS_NOT_INITIAL, garreRiaMain.ResourceManager.GetString("IS_NOT_INITIAL", "Not initialized") });
+            tb.Rows.Add(new object[] { IS_EVALUATING, garreRiaMain.ResourceManager.GetLocalizedText("IS_EVALUATING", "In progress") }); 
+            tb.Rows.Add(new object[] { IS_EVALUATED, garreRiaMain.ResourceManager.GetLocalizedText("IS_EVALUATED", "Evaluated") });
+            tb.Rows.Add(new object[] { IS_NOT_INITIAL, garreRiaMain.ResourceManager.GetLocalizedText("IS_NOT_INITIAL", "Not initialized") });
 
             //Đấy dữ liệu vào bảng 
 
@@ -193,9 +193,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             DataColumn colPeriodName = tb.Columns.Add("PeriodName", typeof(string));
 
             //Mô tả dữ liệu từng dòng
-            tb.Rows.Add(new object[] { RECURRENT, garreriaMain.ResourceManager.GetString("Dm_Submission_Tran_Type_"+ RECURRENT, RECURRENT) });
-            tb.Rows.Add(new object[] { TOPIC, garreriaMain.ResourceManager.GetString("Dm_Submission_Tran_Type_" + TOPIC, TOPIC) });
-            tb.Rows.Add(new object[] { SUDDEN, garreriaMain.ResourceManager.GetString("Dm_Submission_Tran_Type_" + SUDDEN, SUDDEN) }); 
+            tb.Rows.Add(new object[] { RECURRENT, garreriaMain.ResourceManager.GetLocalizedText("Dm_Submission_Tran_Type_"+ RECURRENT, RECURRENT) });
+            tb.Rows.Add(new object[] { TOPIC, garreriaMain.ResourceManager.GetLocalizedText("Dm_Submission_Tran_Type_" + TOPIC, TOPIC) });
+            tb.Rows.Add(new object[] { SUDDEN, garreriaMain.ResourceManager.GetLocalizedText("Dm_Submission_Tran_Type_" + SUDDEN, SUDDEN) }); 
 
             //Đấy dữ liệu vào bảng 
 
@@ -217,8 +217,8 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             DataColumn colPeriodName = tb.Columns.Add("PeriodName", typeof(string));
 
             //Mô tả dữ liệu từng dòng
-            tb.Rows.Add(new object[] { REGULARLY, garreriaMain.ResourceManager.GetString("Dm_Exec_Status_" + REGULARLY, REGULARLY) }); 
-            tb.Rows.Add(new object[] { NOW, garreriaMain.ResourceManager.GetString("Dm_Exec_Status_" + NOW, NOW) }); 
+            tb.Rows.Add(new object[] { REGULARLY, garreriaMain.ResourceManager.GetLocalizedText("Dm_Exec_Status_" + REGULARLY, REGULARLY) }); 
+            tb.Rows.Add(new object[] { NOW, garreriaMain.ResourceManager.GetLocalizedText("Dm_Exec_Status_" + NOW, NOW) }); 
             
 
             //Đấy dữ liệu vào bảng 
@@ -241,8 +241,8 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             DataColumn colPeriodName = tb.Columns.Add("PeriodName", typeof(string));
 
             //Mô tả dữ liệu từng dòng
-            tb.Rows.Add(new object[] { PRESENTATION, garreriaMain.ResourceManager.GetString("Dm_Submission_Tran_Type_" + PRESENTATION, PRESENTATION) });
-            tb.Rows.Add(new object[] { DECISION, garreriaMain.ResourceManager.GetString("Dm_Submission_Tran_Type_" + DECISION, DECISION) });
+            tb.Rows.Add(new object[] { PRESENTATION, garreriaMain.ResourceManager.GetLocalizedText("Dm_Submission_Tran_Type_" + PRESENTATION, PRESENTATION) });
+            tb.Rows.Add(new object[] { DECISION, garreriaMain.ResourceManager.GetLocalizedText("Dm_Submission_Tran_Type_" + DECISION, DECISION) });
 
 
             //Đấy dữ liệu vào bảng 

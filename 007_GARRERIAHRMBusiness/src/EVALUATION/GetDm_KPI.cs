@@ -49,17 +49,17 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             dtRow[FileName.C_CODE] = DataGlobal.ENUM_COLLECTIVE_TYPE;
             // The second argument is the fallback text, so when the resource key is missing the
             // name shows the raw code instead of being empty.
-            dtRow[FileName.C_NAME] = garreRiaMain.ResourceManager.GetString("Evaluation_KPI_Common_Collective_Type", DataGlobal.ENUM_COLLECTIVE_TYPE);
+            dtRow[FileName.C_NAME] = garreRiaMain.ResourceManager.GetLocalizedText("Evaluation_KPI_Common_Collective_Type", DataGlobal.ENUM_COLLECTIVE_TYPE);
             dt.Rows.Add(dtRow);
 
             dtRow = dt.NewRow();
             dtRow[FileName.C_CODE] = DataGlobal.ENUM_PERSONAL_LEVEL1;
-            dtRow[FileName.C_NAME] = garreRiaMain.ResourceManager.GetString("Evaluation_KPI_Common_Personal_Type1", DataGlobal.ENUM_PERSONAL_LEVEL1);
+            dtRow[FileName.C_NAME] = garreRiaMain.ResourceManager.GetLocalizedText("Evaluation_KPI_Common_Personal_Type1", DataGlobal.ENUM_PERSONAL_LEVEL1);
             dt.Rows.Add(dtRow);
 
             dtRow = dt.NewRow();
             dtRow[FileName.C_CODE] = DataGlobal.ENUM_PERSONAL_LEVEL2;
-            dtRow[FileName.C_NAME] = garreRiaMain.ResourceManager.GetString("Evaluation_KPI_Common_Personal_Type2", DataGlobal.ENUM_PERSONAL_LEVEL2);
+            dtRow[FileName.C_NAME] = garreRiaMain.ResourceManager.GetLocalizedText("Evaluation_KPI_Common_Personal_Type2", DataGlobal.ENUM_PERSONAL_LEVEL2);
             dt.Rows.Add(dtRow);
 
             return dt;
@@ -78,22 +78,22 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             dtRow[FileName.C_CODE] = KPI_WAITTING;
             // Status names reuse shared status resource keys, so changing those entries also
             // changes other screens that use them.
-            dtRow[FileName.C_NAME] = garreriaMain.ResourceManager.GetString(FileName.C_STATUS_JIM_Waiting, KPI_WAITTING);
+            dtRow[FileName.C_NAME] = garreriaMain.ResourceManager.GetLocalizedText(FileName.C_STATUS_JIM_Waiting, KPI_WAITTING);
             dt.Rows.Add(dtRow);
 
             dtRow = dt.NewRow();
             dtRow[FileName.C_CODE] = KPI_PROCESSING;
-            dtRow[FileName.C_NAME] = garreriaMain.ResourceManager.GetString(FileName.C_STATUS_JIM_PROCESSING, KPI_PROCESSING);
+            dtRow[FileName.C_NAME] = garreriaMain.ResourceManager.GetLocalizedText(FileName.C_STATUS_JIM_PROCESSING, KPI_PROCESSING);
             dt.Rows.Add(dtRow);
 
             dtRow = dt.NewRow();
             dtRow[FileName.C_CODE] = KPI_DONE;
-            dtRow[FileName.C_NAME] = garreriaMain.ResourceManager.GetString(FileName.C_TRANG_THAI_HOAN_THANH, KPI_DONE);
+            dtRow[FileName.C_NAME] = garreriaMain.ResourceManager.GetLocalizedText(FileName.C_TRANG_THAI_HOAN_THANH, KPI_DONE);
             dt.Rows.Add(dtRow);
 
             dtRow = dt.NewRow();
             dtRow[FileName.C_CODE] = KPI_CANCEL;
-            dtRow[FileName.C_NAME] = garreriaMain.ResourceManager.GetString(FileName.C_TRANG_THAI_HUY, KPI_CANCEL);
+            dtRow[FileName.C_NAME] = garreriaMain.ResourceManager.GetLocalizedText(FileName.C_TRANG_THAI_HUY, KPI_CANCEL);
             dt.Rows.Add(dtRow);
 
             return dt;
@@ -109,12 +109,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             dtRow[FileName.C_CODE] = DataGlobal.C_EVATION_LEVEL_LOW;
             // The display names use the equal and greater comparison resource keys, so the low
             // group shows as "equal" and the high group as "greater".
-            dtRow[FileName.C_NAME] = garreriaMain.ResourceManager.GetString(FileName.c_BHXH_Eq, DataGlobal.C_EVATION_LEVEL_LOW);
+            dtRow[FileName.C_NAME] = garreriaMain.ResourceManager.GetLocalizedText(FileName.c_BHXH_Eq, DataGlobal.C_EVATION_LEVEL_LOW);
             dt.Rows.Add(dtRow);
 
             dtRow = dt.NewRow();
             dtRow[FileName.C_CODE] = DataGlobal.C_EVATION_LEVEL_HIGHT;
-            dtRow[FileName.C_NAME] = garreriaMain.ResourceManager.GetString(FileName.c_BHXH_Greater, DataGlobal.C_EVATION_LEVEL_HIGHT);
+            dtRow[FileName.C_NAME] = garreriaMain.ResourceManager.GetLocalizedText(FileName.c_BHXH_Greater, DataGlobal.C_EVATION_LEVEL_HIGHT);
             dt.Rows.Add(dtRow);
 
             return dt;

@@ -27,11 +27,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             List<ItemCombobox> oPro = new List<ItemCombobox>
                 {
                     new ItemCombobox(Compliance_OK,
-                                     ftsmain.ResourceManager.GetString("Contract_Compliance_Type", Compliance_OK)),
+                                     ftsmain.ResourceManager.GetLocalizedText("Contract_Compliance_Type", Compliance_OK)),
                     new ItemCombobox(Compliance_CC,
-                                     ftsmain.ResourceManager.GetString("Contract_Compliance_Type", Compliance_CC)),
+                                     ftsmain.ResourceManager.GetLocalizedText("Contract_Compliance_Type", Compliance_CC)),
                     new ItemCombobox(Compliance_NN,
-                                     ftsmain.ResourceManager.GetString("Contract_Compliance_Type", Compliance_NN))
+                                     ftsmain.ResourceManager.GetLocalizedText("Contract_Compliance_Type", Compliance_NN))
                 };
 
             return oPro;

@@ -25,9 +25,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             List<ItemCombobox> oPro = new List<ItemCombobox>
                 {
                     new ItemCombobox(EvaluationResultType_OK,
-                                     ftsmain.ResourceManager.GetString("EvaluationResultType", EvaluationResultType_OK)),
+                                     ftsmain.ResourceManager.GetLocalizedText("EvaluationResultType", EvaluationResultType_OK)),
                     new ItemCombobox(EvaluationResultType_NG,
-                                     ftsmain.ResourceManager.GetString("EvaluationResultType", EvaluationResultType_NG))
+                                     ftsmain.ResourceManager.GetLocalizedText("EvaluationResultType", EvaluationResultType_NG))
                 };
 
             return oPro;

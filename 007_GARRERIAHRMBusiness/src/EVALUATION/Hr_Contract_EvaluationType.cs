@@ -25,9 +25,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             List<ItemCombobox> oPro = new List<ItemCombobox>
                 {
                     new ItemCombobox(EVALUATION_STAFF,
-                                     ftsmain.ResourceManager.GetString("ContractSalaryType", EVALUATION_STAFF)),
+                                     ftsmain.ResourceManager.GetLocalizedText("ContractSalaryType", EVALUATION_STAFF)),
                     new ItemCombobox(EVALUATION_WORKER,
-                                     ftsmain.ResourceManager.GetString("ContractSalaryType", EVALUATION_WORKER))
+                                     ftsmain.ResourceManager.GetLocalizedText("ContractSalaryType", EVALUATION_WORKER))
                 };
 
             return oPro;

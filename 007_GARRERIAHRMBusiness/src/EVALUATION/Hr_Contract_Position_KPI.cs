@@ -33,21 +33,21 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "POSITION_ID", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CONTRACT_TYPE_ID", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DATETIME", System.Data.DbType.DateTime, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DAY_START", System.Data.DbType.DateTime, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DAY_END", System.Data.DbType.DateTime, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "NOTICE", System.Data.DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PROCESS_DOC_ID", System.Data.DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STATUS", System.Data.DbType.Int32, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PROGRESS_STATUS", System.Data.DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CREATED_DATE", System.Data.DbType.DateTime, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CREATED_USER", System.Data.DbType.Int32, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "LASTEST_UPDATE", System.Data.DbType.DateTime, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UPDATED_USER", System.Data.DbType.Int32, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DOCUMENT_ID", System.Data.DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TEMP", System.Data.DbType.Int32, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POSITION_ID", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTRACT_TYPE_ID", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATETIME", System.Data.DbType.DateTime, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_START", System.Data.DbType.DateTime, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_END", System.Data.DbType.DateTime, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTICE", System.Data.DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PROCESS_DOC_ID", System.Data.DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", System.Data.DbType.Int32, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PROGRESS_STATUS", System.Data.DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", System.Data.DbType.DateTime, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_USER", System.Data.DbType.Int32, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LASTEST_UPDATE", System.Data.DbType.DateTime, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATED_USER", System.Data.DbType.Int32, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DOCUMENT_ID", System.Data.DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TEMP", System.Data.DbType.Int32, false));
         }
 
         public override void LoadOtherDm()
@@ -59,29 +59,29 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 // does not add a duplicate table of the same name.
                 if (DataSet.Tables.IndexOf("Sys_Position") < 0)
                 {
-                    DataTable dtPos = GARRERIAMain.TableManager.CreateLookupTable(DataSet, "Sys_Position", "POSITION_ID", "POSITION_NAME");
+                    DataTable dtPos = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sys_Position", "POSITION_ID", "POSITION_NAME");
                 }
                 if (DataSet.Tables.IndexOf("HR_CONTRACT_TYPE") < 0)
                 {
-                    DataTable dtContractType = GARRERIAMain.TableManager.CreateLookupTable(DataSet, "HR_CONTRACT_TYPE", "CONTRACT_TYPE_ID", "CONTRACT_TYPE_NAME");
+                    DataTable dtContractType = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_CONTRACT_TYPE", "CONTRACT_TYPE_ID", "CONTRACT_TYPE_NAME");
                 }
                 if (DataSet.Tables.IndexOf("HR_DEGREE") < 0)
                 {
-                    DataTable degree = GARRERIAMain.TableManager.CreateLookupTable(DataSet, "HR_DEGREE", "DEGREE_ID", "DEGREE");
+                    DataTable degree = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_DEGREE", "DEGREE_ID", "DEGREE");
                 }
                 if (DataSet.Tables.IndexOf("Sys_Employee") < 0)
                 {
-                    DataTable emp = GARRERIAMain.TableManager.CreateLookupTable(DataSet, "Sys_Employee", "EMPLOYEE_ID", "EMPLOYEE_NAME");
+                    DataTable emp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sys_Employee", "EMPLOYEE_ID", "EMPLOYEE_NAME");
                 }
                 //List BPHT
                 if (DataSet.Tables.IndexOf("HR_SYS_POSITION_BPHT_LIST") < 0)
                 {                   
                     // The system variable's value is passed through PopulateString, and the result
                     // is placed inside the quotes of the IN clause.
-                    string orgs = GARRERIAMain.SystemVars.GetSystemVars("HR_SYS_POSITION_BPHT").ToString();
+                    string orgs = GARRERIAMain.SystemVars.GetSystemVar("HR_SYS_POSITION_BPHT").ToString();
                     orgs = Functions.PopulateString(orgs);
                     string sql = string.Format(@"SELECT POSITION_ID, POSITION_NAME FROM SYS_POSITION WHERE POSITION_ID IN('{0}')", orgs);
-                    DataTable dt = GARRERIAMain.TableManager.CreateLookupTable(DataSet, "HR_SYS_POSITION_BPHT_LIST", "POSITION_ID", "POSITION_NAME", sql);
+                    DataTable dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HR_SYS_POSITION_BPHT_LIST", "POSITION_ID", "POSITION_NAME", sql);
                 }
             }
         }

@@ -337,22 +337,22 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 // duplicates, which DataTableCollection.Add would reject.
                 if (DataSet.Tables.IndexOf(HRM.TN.HR_EMPLOYEE_INFO_3) < 0)
                 {
-                    GARRERIAMain.TableManager.GetOtherDMTable(DataSet, HRM.TN.HR_EMPLOYEE_INFO_3);
+                    GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, HRM.TN.HR_EMPLOYEE_INFO_3);
                 }
 
                 if (DataSet.Tables.IndexOf(HRM.TN.HR_EVALUATION_LIST) < 0)
                 {
-                    GARRERIAMain.TableManager.GetOtherDMTable(DataSet, HRM.TN.HR_EVALUATION_LIST);
+                    GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, HRM.TN.HR_EVALUATION_LIST);
                 }
 
                 if (DataSet.Tables.IndexOf(HRM.TN.HR_POSITION) < 0)
                 {
-                    GARRERIAMain.TableManager.GetOtherDMTable(DataSet, HRM.TN.HR_POSITION);
+                    GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, HRM.TN.HR_POSITION);
                 }
 
                 if (DataSet.Tables.IndexOf(HRM.TN.HR_DEPARTMENT) < 0)
                 {
-                    GARRERIAMain.TableManager.GetOtherDMTable(DataSet, HRM.TN.HR_DEPARTMENT);
+                    GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, HRM.TN.HR_DEPARTMENT);
                 }
 
                 // The evaluation-type lookup does not come from the database. It is built in
@@ -381,12 +381,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
                 if (DataSet.Tables.IndexOf(HRM.TN.CATEGORY) < 0)
                 {
-                    GARRERIAMain.TableManager.GetOtherDMTable(DataSet, HRM.TN.CATEGORY);
+                    GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, HRM.TN.CATEGORY);
                 }
 
                 if (DataSet.Tables.IndexOf(HRM.TN.HR_POSITION_EVALUATIUON) < 0)
                 {
-                    GARRERIAMain.TableManager.GetOtherDMTable(DataSet, HRM.TN.HR_POSITION_EVALUATIUON);
+                    GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, HRM.TN.HR_POSITION_EVALUATIUON);
                 }
             }
 
@@ -703,7 +703,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 // The parent-key adjustment only runs when the system variable converts to true. A
                 // missing or unconvertible value throws, and the catch below absorbs that
                 // exception.
-                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("")))
+                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("")))
                 {
                     switch (TableNameDif)
                     {

@@ -132,32 +132,32 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             DataRow dr = Dm.NewRow();
             dr["KEY"] = A;
             // The letter itself is passed as the second argument to the resource lookup.
-            dr["VALUE"] = ftsmain.ResourceManager.GetString(string.Format(GARRERIAMain.DebugLanguagePath, "Dm_Rate", A), A);
+            dr["VALUE"] = ftsmain.ResourceManager.GetLocalizedText(string.Format(GARRERIAMain.DebugLanguagePath, "Dm_Rate", A), A);
             Dm.Rows.Add(dr);
 
             dr = Dm.NewRow();
             dr["KEY"] = B;
-            dr["VALUE"] = ftsmain.ResourceManager.GetString(string.Format(GARRERIAMain.DebugLanguagePath, "Dm_Rate", B), B);
+            dr["VALUE"] = ftsmain.ResourceManager.GetLocalizedText(string.Format(GARRERIAMain.DebugLanguagePath, "Dm_Rate", B), B);
             Dm.Rows.Add(dr);
 
             dr = Dm.NewRow();
             dr["KEY"] = C;
-            dr["VALUE"] = ftsmain.ResourceManager.GetString(string.Format(GARRERIAMain.DebugLanguagePath, "Dm_Rate", C), C);
+            dr["VALUE"] = ftsmain.ResourceManager.GetLocalizedText(string.Format(GARRERIAMain.DebugLanguagePath, "Dm_Rate", C), C);
             Dm.Rows.Add(dr);
 
             dr = Dm.NewRow();
             dr["KEY"] = D;
-            dr["VALUE"] = ftsmain.ResourceManager.GetString(string.Format(GARRERIAMain.DebugLanguagePath, "Dm_Rate", D), D);
+            dr["VALUE"] = ftsmain.ResourceManager.GetLocalizedText(string.Format(GARRERIAMain.DebugLanguagePath, "Dm_Rate", D), D);
             Dm.Rows.Add(dr);
 
             dr = Dm.NewRow();
             dr["KEY"] = E;
-            dr["VALUE"] = ftsmain.ResourceManager.GetString(string.Format(GARRERIAMain.DebugLanguagePath, "Dm_Rate", E), E);
+            dr["VALUE"] = ftsmain.ResourceManager.GetLocalizedText(string.Format(GARRERIAMain.DebugLanguagePath, "Dm_Rate", E), E);
             Dm.Rows.Add(dr);
 
             dr = Dm.NewRow();
             dr["KEY"] = F;
-            dr["VALUE"] = ftsmain.ResourceManager.GetString(string.Format(GARRERIAMain.DebugLanguagePath, "Dm_Rate", F), F);
+            dr["VALUE"] = ftsmain.ResourceManager.GetLocalizedText(string.Format(GARRERIAMain.DebugLanguagePath, "Dm_Rate", F), F);
             Dm.Rows.Add(dr);
 
 

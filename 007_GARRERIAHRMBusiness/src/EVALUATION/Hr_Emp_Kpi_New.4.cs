@@ -16,43 +16,43 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 					{
 						// Each addTableDm call passes the name the guard checks, so calling this
 						// method again does not reload the table.
-						DataTable View_International_T = GARRERIAMain.TableManager.addTableDm(DataSet, "International_T", "International_T", "International_Name");
+						DataTable View_International_T = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "International_T", "International_T", "International_Name");
 					}
 
 					// Echelon_Type_Id_T
 					if (DataSet.Tables.IndexOf("Echelon_Type_Id_T") < 0)
 					{
-						DataTable View_Echelon_Type_Id_T = GARRERIAMain.TableManager.addTableDm(DataSet, "Echelon_Type_Id_T", "Echelon_Type_Id_T", "Echelon_Name");
+						DataTable View_Echelon_Type_Id_T = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Echelon_Type_Id_T", "Echelon_Type_Id_T", "Echelon_Name");
 					}
 
 					// Dm_Rank_Id_T
 					if (DataSet.Tables.IndexOf("Dm_Rank_Id_T") < 0)
 					{
-						DataTable View_Dm_Rank_Id_T = GARRERIAMain.TableManager.addTableDm(DataSet, "Dm_Rank_Id_T", "Dm_Rank_Id_T", "Dm_Rank_Name");
+						DataTable View_Dm_Rank_Id_T = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Rank_Id_T", "Dm_Rank_Id_T", "Dm_Rank_Name");
 					}
 
 					// Dm_Position_Id_T
 					if (DataSet.Tables.IndexOf("Dm_Position_Id_T") < 0)
 					{
-						DataTable View_Dm_Position_Id_T = GARRERIAMain.TableManager.addTableDm(DataSet, "Dm_Position_Id_T", "Dm_Position_Id_T", "Dm_Position_Name");
+						DataTable View_Dm_Position_Id_T = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Position_Id_T", "Dm_Position_Id_T", "Dm_Position_Name");
 					}
 
 					// Dm_Type_Id_T
 					if (DataSet.Tables.IndexOf("Dm_Type_Id_T") < 0)
 					{
-						DataTable View_Dm_Type_Id_T = GARRERIAMain.TableManager.addTableDm(DataSet, "Dm_Type_Id_T", "Dm_Type_Id_T", "Dm_Type_Name");
+						DataTable View_Dm_Type_Id_T = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Type_Id_T", "Dm_Type_Id_T", "Dm_Type_Name");
 					}
 
 					// Post_Type_T
 					if (DataSet.Tables.IndexOf("Post_Type_T") < 0)
 					{
-						DataTable View_Post_Type_T = GARRERIAMain.TableManager.addTableDm(DataSet, "Post_Type_T", "Post_Type_T", "Post_Name");
+						DataTable View_Post_Type_T = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Post_Type_T", "Post_Type_T", "Post_Name");
 					}
 
 					// Rank_Type_T
 					if (DataSet.Tables.IndexOf("Rank_Type_T") < 0)
 					{
-						DataTable View_Rank_Type_T = GARRERIAMain.TableManager.addTableDm(DataSet, "Rank_Type_T", "Rank_Type_T", "Rank_Name");
+						DataTable View_Rank_Type_T = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Rank_Type_T", "Rank_Type_T", "Rank_Name");
 					}
 
 					// Dm_Level
@@ -95,7 +95,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 					{
 						// The display column name is Evaluation_Type_Id.KPI followed by
 						// "Dm_Evaluation_Type_Name".
-						DataTable View_Dm_Evaluation_Type = GARRERIAMain.TableManager.addTableDm(DataSet, "Dm_Evaluation_Type", "Dm_Evaluation_Type", string.Concat("", Evaluation_Type_Id.KPI, "Dm_Evaluation_Type_Name"));
+						DataTable View_Dm_Evaluation_Type = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Evaluation_Type", "Dm_Evaluation_Type", string.Concat("", Evaluation_Type_Id.KPI, "Dm_Evaluation_Type_Name"));
 					}
 				}
 			}

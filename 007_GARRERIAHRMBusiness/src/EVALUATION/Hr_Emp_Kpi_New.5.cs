@@ -26,20 +26,20 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             this.DataTable.Clear();
 
             var sqlCommand = Resources.SelectListFormat
-                + Hr_Candidates_Rec_Status.PASS_REVIEW + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.GetString(Hr_Candidates_Rec_Status.PASS_REVIEW) + Resources.SqlStatusWhen
-                + Hr_Candidates_Rec_Status.PASS_INTERVIEW + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.GetString(Hr_Candidates_Rec_Status.PASS_INTERVIEW) + Resources.SqlStatusWhen
-                + Hr_Candidates_Rec_Status.PASS_TEST + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.GetString(Hr_Candidates_Rec_Status.PASS_TEST) + Resources.SqlStatusWhen
-                + Hr_Candidates_Rec_Status.WAIT_CONTRACT + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.GetString(Hr_Candidates_Rec_Status.WAIT_CONTRACT) + Resources.SqlStatusWhen
-                + Hr_Candidates_Rec_Status.IS_EMPLOYEE + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.GetString(Hr_Candidates_Rec_Status.IS_EMPLOYEE) + Resources.SqlStatusWhen
-                + Hr_Candidates_Rec_Status.IS_OFFICIAL + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.GetString(Hr_Candidates_Rec_Status.IS_OFFICIAL) + Resources.SqlRecStatusCase
-                + Hr_Candidates_Rec_Status.Not_Join_Recruitment + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.GetString(Hr_Candidates_Rec_Status.Not_Join_Recruitment) + Resources.SqlRecStatusWhen
-                + Hr_Candidates_Rec_Status.New_Join_Recruitment + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.GetString(Hr_Candidates_Rec_Status.New_Join_Recruitment) + Resources.SqlRecStatusWhen
-                + Hr_Candidates_Rec_Status.Joining_Recruitment + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.GetString(Hr_Candidates_Rec_Status.Joining_Recruitment) + Resources.SqlRecStatusWhen
-                + Hr_Candidates_Rec_Status.Fail_Recruitment + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.GetString(Hr_Candidates_Rec_Status.Fail_Recruitment) + Resources.SqlRecStatusWhen
-                + Hr_Candidates_Rec_Status.Waiting_browse + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.GetString(Hr_Candidates_Rec_Status.Waiting_browse) + Resources.SqlRecStatusWhen
-                + Hr_Candidates_Rec_Status.Can_Approved + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.GetString(Hr_Candidates_Rec_Status.Can_Approved) + Resources.SqlRecStatusWhen
-                + Hr_Candidates_Rec_Status.Is_Employee + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.GetString(Hr_Candidates_Rec_Status.Is_Employee) + Resources.SqlRecStatusWhen
-                + Hr_Candidates_Rec_Status.Is_Official + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.GetString(Hr_Candidates_Rec_Status.Is_Official) + Resources.SqlEvaluationTypeCase
+                + Hr_Candidates_Rec_Status.PASS_REVIEW + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_REVIEW) + Resources.SqlStatusWhen
+                + Hr_Candidates_Rec_Status.PASS_INTERVIEW + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_INTERVIEW) + Resources.SqlStatusWhen
+                + Hr_Candidates_Rec_Status.PASS_TEST + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_TEST) + Resources.SqlStatusWhen
+                + Hr_Candidates_Rec_Status.WAIT_CONTRACT + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.WAIT_CONTRACT) + Resources.SqlStatusWhen
+                + Hr_Candidates_Rec_Status.IS_EMPLOYEE + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.IS_EMPLOYEE) + Resources.SqlStatusWhen
+                + Hr_Candidates_Rec_Status.IS_OFFICIAL + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.IS_OFFICIAL) + Resources.SqlRecStatusCase
+                + Hr_Candidates_Rec_Status.Not_Join_Recruitment + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.Not_Join_Recruitment) + Resources.SqlRecStatusWhen
+                + Hr_Candidates_Rec_Status.New_Join_Recruitment + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.New_Join_Recruitment) + Resources.SqlRecStatusWhen
+                + Hr_Candidates_Rec_Status.Joining_Recruitment + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.Joining_Recruitment) + Resources.SqlRecStatusWhen
+                + Hr_Candidates_Rec_Status.Fail_Recruitment + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.Fail_Recruitment) + Resources.SqlRecStatusWhen
+                + Hr_Candidates_Rec_Status.Waiting_browse + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.Waiting_browse) + Resources.SqlRecStatusWhen
+                + Hr_Candidates_Rec_Status.Can_Approved + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.Can_Approved) + Resources.SqlRecStatusWhen
+                + Hr_Candidates_Rec_Status.Is_Employee + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.Is_Employee) + Resources.SqlRecStatusWhen
+                + Hr_Candidates_Rec_Status.Is_Official + Resources.SqlStatusThen + this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.Is_Official) + Resources.SqlEvaluationTypeCase
                 + Evaluation_Type_Id.RECURRENT + Resources.SqlEvaluationTypeThen + this.GARRERIAMain.ResourceManager.GetString(Resources.EvaluationTypeKey + Evaluation_Type_Id.RECURRENT, Resources.Recurrent) + Resources.SqlEvaluationTypeWhenTopic
                 + Evaluation_Type_Id.TOPIC + Resources.SqlEvaluationTypeThen + this.GARRERIAMain.ResourceManager.GetString(Resources.EvaluationTypeKey + Evaluation_Type_Id.TOPIC, Resources.Topic) + Resources.SqlEvaluationTypeWhenSudden
                 + Evaluation_Type_Id.SUDDEN + Resources.SqlEvaluationTypeThen + this.GARRERIAMain.ResourceManager.GetString(Resources.EvaluationTypeKey + Evaluation_Type_Id.SUDDEN, Resources.Sudden) + Resources.MANAGER

@@ -28,59 +28,59 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             sqlCommand = sqlCommand.Replace("testedStatus", "'" + Hr_Candidates_Rec_Status.PASS_REVIEW + "'");
             sqlCommand = sqlCommand.Replace("testPropertyCode", "'TESTED'");
             // The message is wrapped in N'...' so SQL Server treats it as Unicode text.
-            sqlCommand = sqlCommand.Replace("@testedIsExistMessage", "N'" + GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.PASS_REVIEW) + "'");
+            sqlCommand = sqlCommand.Replace("@testedIsExistMessage", "N'" + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_REVIEW) + "'");
             sqlCommand = sqlCommand.Replace("interviewedStatus", "'" + Hr_Candidates_Rec_Status.PASS_INTERVIEW + "'");
             sqlCommand = sqlCommand.Replace("interviewPropertyCode", "'TESTED'");
-            sqlCommand = sqlCommand.Replace("@interviewedIsExistMessage", "N'" + GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.PASS_INTERVIEW) + "'");
+            sqlCommand = sqlCommand.Replace("@interviewedIsExistMessage", "N'" + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_INTERVIEW) + "'");
             sqlCommand = sqlCommand.Replace("testsuccessStatus", "'" + Hr_Candidates_Rec_Status.PASS_TEST + "'");
             sqlCommand = sqlCommand.Replace("testsuccessPropertyCode", "'TESTED'");
-            sqlCommand = sqlCommand.Replace("@testsuccessIsExistMessage", "N'" + GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.PASS_TEST) + "'");
+            sqlCommand = sqlCommand.Replace("@testsuccessIsExistMessage", "N'" + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_TEST) + "'");
             sqlCommand = sqlCommand.Replace("okContractsStatus", "'" + Hr_Candidates_Rec_Status.WAIT_CONTRACT + "'");
             sqlCommand = sqlCommand.Replace("okContractsPropertyCode", "'TESTED'");
-            sqlCommand = sqlCommand.Replace("@okContractsIsExistMessage", "N'" + GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.WAIT_CONTRACT) + "'");
+            sqlCommand = sqlCommand.Replace("@okContractsIsExistMessage", "N'" + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.WAIT_CONTRACT) + "'");
             sqlCommand = sqlCommand.Replace("examineStatus", "'" + Hr_Candidates_Rec_Status.IS_EMPLOYEE + "'");
             sqlCommand = sqlCommand.Replace("examinePropertyCode", "'TESTED'");
-            sqlCommand = sqlCommand.Replace("@examineIsExistMessage", "N'" + GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.IS_EMPLOYEE) + "'");
+            sqlCommand = sqlCommand.Replace("@examineIsExistMessage", "N'" + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.IS_EMPLOYEE) + "'");
             sqlCommand = sqlCommand.Replace("offcialStatus", "'" + Hr_Candidates_Rec_Status.IS_OFFICIAL + "'");
             sqlCommand = sqlCommand.Replace("offcialPropertyCode", "'TESTED'");
-            sqlCommand = sqlCommand.Replace("@offcialIsExistMessage", "N'" + GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.IS_OFFICIAL) + "'");
+            sqlCommand = sqlCommand.Replace("@offcialIsExistMessage", "N'" + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.IS_OFFICIAL) + "'");
             sqlCommand = sqlCommand.Replace("contractsStatus", "'" + Hr_Candidates_Rec_Status.Not_Join_Recruitment + "'");
             sqlCommand = sqlCommand.Replace("contractsPropertyCod", "'TESTED'");
-            sqlCommand = sqlCommand.Replace("@contractsIsExistMessage", "N'" + GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.Not_Join_Recruitment) + "'");
+            sqlCommand = sqlCommand.Replace("@contractsIsExistMessage", "N'" + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.Not_Join_Recruitment) + "'");
             sqlCommand = sqlCommand.Replace("contractsStatus", "'" + Hr_Candidates_Rec_Status.New_Join_Recruitment + "'");
             sqlCommand = sqlCommand.Replace("contractsPropertyCod", "'TESTED'");
-            sqlCommand = sqlCommand.Replace("@contractsIsExistMessage", "N'" + GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.New_Join_Recruitment) + "'");
+            sqlCommand = sqlCommand.Replace("@contractsIsExistMessage", "N'" + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.New_Join_Recruitment) + "'");
             sqlCommand = sqlCommand.Replace("contractsStatus", "'" + Hr_Candidates_Rec_Status.Joining_Recruitment + "'");
             sqlCommand = sqlCommand.Replace("contractsPropertyCod", "'TESTED'");
-            sqlCommand = sqlCommand.Replace("@contractsIsExistMessage", "N'" + GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.Joining_Recruitment) + "'");
+            sqlCommand = sqlCommand.Replace("@contractsIsExistMessage", "N'" + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.Joining_Recruitment) + "'");
             sqlCommand = sqlCommand.Replace("contractsStatus", "'" + Hr_Candidates_Rec_Status.Fail_Recruitment + "'");
             sqlCommand = sqlCommand.Replace("contractsPropertyCod", "'TESTED'");
-            sqlCommand = sqlCommand.Replace("@contractsIsExistMessage", "N'" + GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.Fail_Recruitment) + "'");
+            sqlCommand = sqlCommand.Replace("@contractsIsExistMessage", "N'" + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.Fail_Recruitment) + "'");
             sqlCommand = sqlCommand.Replace("contractsStatus", "'" + Hr_Candidates_Rec_Status.Waiting_browse + "'");
             sqlCommand = sqlCommand.Replace("contractsPropertyCod", "'TESTED'");
-            sqlCommand = sqlCommand.Replace("@contractsIsExistMessage", "N'" + GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.Waiting_browse) + "'");
+            sqlCommand = sqlCommand.Replace("@contractsIsExistMessage", "N'" + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.Waiting_browse) + "'");
             sqlCommand = sqlCommand.Replace("contractsStatus", "'" + Hr_Candidates_Rec_Status.Can_Approved + "'");
             sqlCommand = sqlCommand.Replace("contractsPropertyCod", "'TESTED'");
-            sqlCommand = sqlCommand.Replace("@contractsIsExistMessage", "N'" + GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.Can_Approved) + "'");
+            sqlCommand = sqlCommand.Replace("@contractsIsExistMessage", "N'" + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.Can_Approved) + "'");
             sqlCommand = sqlCommand.Replace("contractsStatus", "'" + Hr_Candidates_Rec_Status.Is_Employee + "'");
             sqlCommand = sqlCommand.Replace("contractsPropertyCod", "'TESTED'");
-            sqlCommand = sqlCommand.Replace("@contractsIsExistMessage", "N'" + GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.Is_Employee) + "'");
+            sqlCommand = sqlCommand.Replace("@contractsIsExistMessage", "N'" + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.Is_Employee) + "'");
             sqlCommand = sqlCommand.Replace("contractsStatus", "'" + Hr_Candidates_Rec_Status.Is_Official + "'");
             sqlCommand = sqlCommand.Replace("contractsPropertyCod", "'TESTED'");
-            sqlCommand = sqlCommand.Replace("@contractsIsExistMessage", "N'" + GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.Is_Official) + "'");
+            sqlCommand = sqlCommand.Replace("@contractsIsExistMessage", "N'" + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.Is_Official) + "'");
             // The evaluation-type tokens are filled with type ids and resource strings, while the
             // tokens above use candidate status values.
             sqlCommand = sqlCommand.Replace("evaltypeStatus", "'" + Evaluation_Type_Id.RECURRENT + "'");
             sqlCommand = sqlCommand.Replace("evaltypePropertyCod", "'EVALUATION_TYPE'");
             // The resource key is "EX" followed by the type id, and "#ISEXISTEDMSG#" is passed as
             // the second argument to GetString.
-            sqlCommand = sqlCommand.Replace("@evaltypeIsExistMessage", "N'" + GARRERIAMain.ResourceManager.GetString("EX" + Evaluation_Type_Id.RECURRENT, "#ISEXISTEDMSG#") + "'");
+            sqlCommand = sqlCommand.Replace("@evaltypeIsExistMessage", "N'" + GARRERIAMain.ResourceManager.GetLocalizedText("EX" + Evaluation_Type_Id.RECURRENT, "#ISEXISTEDMSG#") + "'");
             sqlCommand = sqlCommand.Replace("evaltypeStatus", "'" + Evaluation_Type_Id.TOPIC + "'");
             sqlCommand = sqlCommand.Replace("evaltypePropertyCod", "'EVALUATION_TYPE'");
-            sqlCommand = sqlCommand.Replace("@evaltypeIsExistMessage", "N'" + GARRERIAMain.ResourceManager.GetString("EX" + Evaluation_Type_Id.TOPIC, "#ISEXISTEDMSG#") + "'");
+            sqlCommand = sqlCommand.Replace("@evaltypeIsExistMessage", "N'" + GARRERIAMain.ResourceManager.GetLocalizedText("EX" + Evaluation_Type_Id.TOPIC, "#ISEXISTEDMSG#") + "'");
             sqlCommand = sqlCommand.Replace("evaltypeStatus", "'" + Evaluation_Type_Id.SUDDEN + "'");
             sqlCommand = sqlCommand.Replace("evaltypePropertyCod", "'EVALUATION_TYPE'");
-            sqlCommand = sqlCommand.Replace("@evaltypeIsExistMessage", "N'" + GARRERIAMain.ResourceManager.GetString("EX" + Evaluation_Type_Id.SUDDEN, "#ISEXISTEDMSG#") + "'");
+            sqlCommand = sqlCommand.Replace("@evaltypeIsExistMessage", "N'" + GARRERIAMain.ResourceManager.GetLocalizedText("EX" + Evaluation_Type_Id.SUDDEN, "#ISEXISTEDMSG#") + "'");
             sqlCommand = sqlCommand.Replace("hr_evaluation_recur", "Hr_Evaluation_Recur");
 
             // The final text is sent as a plain SQL string, and only the id is bound as a
@@ -108,7 +108,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 // Convert.ToBoolean accepts only "True"/"False" text (any case) or a boolean. Any
                 // other value throws and is swallowed by the empty catch.
-                isDraft = Convert.ToBoolean(GARRERIAMain.SystemVars.EnsureRead("HRS_JOB_OFFER_ENABLE_DRAFT"));
+                isDraft = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("HRS_JOB_OFFER_ENABLE_DRAFT"));
             }
             catch { }
 

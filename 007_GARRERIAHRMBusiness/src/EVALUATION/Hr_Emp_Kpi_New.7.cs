@@ -26,7 +26,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             base.CheckBusinessRules();
             if (base.DataSet.Tables.IndexOf("obj_grade") < 0)
             {
-                DataTable dataTable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.CreateTable(base.DataSet, "obj_grade", "evaluation_id", "type_id");
+                DataTable dataTable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "obj_grade", "evaluation_id", "type_id");
                 DataTable dataTable2 = base.DataSet.Tables["obj_grade"];
                 DataColumn[] array = new DataColumn[1];
                 array[0] = base.DataSet.Tables["obj_grade"].Columns["evaluation_id"];
@@ -35,7 +35,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             bool boolean_ = false;
             try
             {
-                boolean_ = Convert.ToBoolean(((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetValue("Update_Line"));
+                boolean_ = Convert.ToBoolean(((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("Update_Line"));
             }
             catch
             {
@@ -85,7 +85,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
             try
             {
-                Convert.ToBoolean(((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetValue("EvaluationData"));
+                Convert.ToBoolean(((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("EvaluationData"));
             }
             catch
             {

@@ -71,114 +71,114 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             // A new list on every call, so calling it again replaces the fields instead of
             // duplicating them.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Id", DbType.String, "Id".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Employee_Id", DbType.String, "Employee_Id".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Rank_Id", DbType.String, "Rank_Id".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Position_Id", DbType.String, "Position_Id".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Level_Id", DbType.String, "Level_Id".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Division_Id", DbType.String, "Division_Id".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Title_Kpi", DbType.String, "Title_Kpi".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Id", DbType.String, "Id".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Id", DbType.String, "Employee_Id".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Rank_Id", DbType.String, "Rank_Id".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Position_Id", DbType.String, "Position_Id".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Level_Id", DbType.String, "Level_Id".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Division_Id", DbType.String, "Division_Id".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Title_Kpi", DbType.String, "Title_Kpi".Equals(this.IdField)));
             // Kpi_Percentage is the only Int32 field here. Most score and percentage columns are
             // declared as strings, so values reaching the table keep their text form.
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Kpi_Percentage", DbType.Int32, "Kpi_Percentage".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Kpi_Format", DbType.String, "Kpi_Format".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Target", DbType.String, "Target".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Kpi_Calculation", DbType.String, "Kpi_Calculation".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Kpi_Frequency", DbType.String, "Kpi_Frequency".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Kpi_Source", DbType.String, "Kpi_Source".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Kpi_Evidence", DbType.String, "Kpi_Evidence".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Status_Id", DbType.String, "Status_Id".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Refer_Manager_Percentage", DbType.String, "Refer_Manager_Percentage".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Refer_Manager", DbType.String, "Refer_Manager".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Kpi_Unit", DbType.String, "Kpi_Unit".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Plan_Of_Action", DbType.String, "Plan_Of_Action".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Adr_Pro", DbType.String, "Adr_Pro".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Remark", DbType.String, "Remark".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Real_Data", DbType.String, "Real_Data".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Eval_Percent_Man_Self", DbType.String, "Eval_Percent_Man_Self".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Eval_Formula_Man_Self", DbType.String, "Eval_Formula_Man_Self".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Eval_Total_Man_Self", DbType.String, "Eval_Total_Man_Self".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Eval_Point_Man_Self", DbType.String, "Eval_Point_Man_Self".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Eval_Detail_Man_Self", DbType.String, "Eval_Detail_Man_Self".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Eval_Point_Manager", DbType.String, "Eval_Point_Manager".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_Manager", DbType.String, "Evaluation_Manager".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Eval_Detail_Man", DbType.String, "Eval_Detail_Man".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Eval_Point_Adjustment", DbType.String, "Eval_Point_Adjustment".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Eval_Adjustment", DbType.String, "Eval_Adjustment".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Eval_Detail_Adjustment", DbType.String, "Eval_Detail_Adjustment".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Master_Status_Id", DbType.String, "Master_Status_Id".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Master_Comment", DbType.String, "Master_Comment".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Eval_Percent_Mas", DbType.String, "Eval_Percent_Mas".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Eval_Formula_Mas", DbType.String, "Eval_Formula_Mas".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Eval_Total_Mas", DbType.String, "Eval_Total_Mas".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Eval_Point_Mas", DbType.String, "Eval_Point_Mas".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Eval_Detail_Mas", DbType.String, "Eval_Detail_Mas".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Eval_Point_Up_Manager", DbType.String, "Eval_Point_Up_Manager".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_Up_Manager", DbType.String, "Evaluation_Up_Manager".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Eval_Detail_Up_Man", DbType.String, "Eval_Detail_Up_Man".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "List_Evaluation", DbType.String, "List_Evaluation".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Create_User", DbType.String, "Create_User".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Create_Date", DbType.DateTime, "Create_Date".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Edit_User", DbType.String, "Edit_User".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Kpi_Percentage", DbType.Int32, "Kpi_Percentage".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Kpi_Format", DbType.String, "Kpi_Format".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Target", DbType.String, "Target".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Kpi_Calculation", DbType.String, "Kpi_Calculation".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Kpi_Frequency", DbType.String, "Kpi_Frequency".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Kpi_Source", DbType.String, "Kpi_Source".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Kpi_Evidence", DbType.String, "Kpi_Evidence".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status_Id", DbType.String, "Status_Id".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Refer_Manager_Percentage", DbType.String, "Refer_Manager_Percentage".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Refer_Manager", DbType.String, "Refer_Manager".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Kpi_Unit", DbType.String, "Kpi_Unit".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Plan_Of_Action", DbType.String, "Plan_Of_Action".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Adr_Pro", DbType.String, "Adr_Pro".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Remark", DbType.String, "Remark".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Real_Data", DbType.String, "Real_Data".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Eval_Percent_Man_Self", DbType.String, "Eval_Percent_Man_Self".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Eval_Formula_Man_Self", DbType.String, "Eval_Formula_Man_Self".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Eval_Total_Man_Self", DbType.String, "Eval_Total_Man_Self".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Eval_Point_Man_Self", DbType.String, "Eval_Point_Man_Self".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Eval_Detail_Man_Self", DbType.String, "Eval_Detail_Man_Self".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Eval_Point_Manager", DbType.String, "Eval_Point_Manager".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_Manager", DbType.String, "Evaluation_Manager".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Eval_Detail_Man", DbType.String, "Eval_Detail_Man".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Eval_Point_Adjustment", DbType.String, "Eval_Point_Adjustment".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Eval_Adjustment", DbType.String, "Eval_Adjustment".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Eval_Detail_Adjustment", DbType.String, "Eval_Detail_Adjustment".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Master_Status_Id", DbType.String, "Master_Status_Id".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Master_Comment", DbType.String, "Master_Comment".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Eval_Percent_Mas", DbType.String, "Eval_Percent_Mas".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Eval_Formula_Mas", DbType.String, "Eval_Formula_Mas".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Eval_Total_Mas", DbType.String, "Eval_Total_Mas".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Eval_Point_Mas", DbType.String, "Eval_Point_Mas".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Eval_Detail_Mas", DbType.String, "Eval_Detail_Mas".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Eval_Point_Up_Manager", DbType.String, "Eval_Point_Up_Manager".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_Up_Manager", DbType.String, "Evaluation_Up_Manager".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Eval_Detail_Up_Man", DbType.String, "Eval_Detail_Up_Man".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "List_Evaluation", DbType.String, "List_Evaluation".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_User", DbType.String, "Create_User".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_Date", DbType.DateTime, "Create_Date".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Edit_User", DbType.String, "Edit_User".Equals(this.IdField)));
             // The name is spelled Edit_date while ExcludedFieldList uses Edit_Date. Any name match
             // done against that list has to tolerate the case difference.
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Edit_date", DbType.DateTime, "Edit_date".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Weight_Ty_Le", DbType.String, "Weight_Ty_Le".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Weight_Point", DbType.String, "Weight_Point".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Cot1_Display_Point", DbType.String, "Cot1_Display_Point".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Cot2_Display_Point", DbType.String, "Cot2_Display_Point".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Cot3_Display_Point", DbType.String, "Cot3_Display_Point".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Cot4_Display_Point", DbType.String, "Cot4_Display_Point".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Cot5_Display_Point", DbType.String, "Cot5_Display_Point".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Cot6_Display_Point", DbType.String, "Cot6_Display_Point".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Cot7_Display_Point", DbType.String, "Cot7_Display_Point".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Cot8_Display_Point", DbType.String, "Cot8_Display_Point".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "note_Status_Id", DbType.String, "note_Status_Id".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Kpi_Type", DbType.String, "Kpi_Type".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Percent_Kpi_Self_Eval", DbType.String, "Percent_Kpi_Self_Eval".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Percent_Ting_Self_Eval", DbType.String, "Percent_Ting_Self_Eval".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Percent_Td_Self_Eval", DbType.String, "Percent_Td_Self_Eval".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Percent_Manager_Self_Eval", DbType.String, "Percent_Manager_Self_Eval".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Percent_Own", DbType.String, "Percent_Own".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Percent_Kpi_Manager_Eval", DbType.String, "Percent_Kpi_Manager_Eval".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Percent_Ting_Manager_Eval", DbType.String, "Percent_Ting_Manager_Eval".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Percent_Td_Manager_Eval", DbType.String, "Percent_Td_Manager_Eval".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Percent_Manager", DbType.String, "Percent_Manager".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Percent_Manager_Manager_Eval", DbType.String, "Percent_Manager_Manager_Eval".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Qa_Date", DbType.String, "Qa_Date".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Position_QA", DbType.String, "Position_QA".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Comment_QA", DbType.String, "Comment_QA".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "QA_Account", DbType.String, "QA_Account".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_Today", DbType.String, "Evaluation_Today".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_Month", DbType.String, "Evaluation_Month".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_FirstMonth", DbType.String, "Evaluation_FirstMonth".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_SecondMonth", DbType.String, "Evaluation_SecondMonth".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_ThirdMonth", DbType.String, "Evaluation_ThirdMonth".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_FourthMonth", DbType.String, "Evaluation_FourthMonth".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_FifthMonth", DbType.String, "Evaluation_FifthMonth".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_SixthMonth", DbType.String, "Evaluation_SixthMonth".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_SeventhMonth", DbType.String, "Evaluation_SeventhMonth".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_EightMonth", DbType.String, "Evaluation_EightMonth".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_NineMonth", DbType.String, "Evaluation_NineMonth".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_TenMonth", DbType.String, "Evaluation_TenMonth".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_ElevenMonth", DbType.String, "Evaluation_ElevenMonth".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_TwelfthMonth", DbType.String, "Evaluation_TwelfthMonth".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_PeriodInYear", DbType.String, "Evaluation_PeriodInYear".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_FirstPeriodInYear", DbType.String, "Evaluation_FirstPeriodInYear".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_SecondPeriodInYear", DbType.String, "Evaluation_SecondPeriodInYear".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_ThirdPeriodInYear", DbType.String, "Evaluation_ThirdPeriodInYear".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_FourthPeriodInYear", DbType.String, "Evaluation_FourthPeriodInYear".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_FifthPeriodInYear", DbType.String, "Evaluation_FifthPeriodInYear".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_SixthPeriodInYear", DbType.String, "Evaluation_SixthPeriodInYear".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_SeventhPeriodInYear", DbType.String, "Evaluation_SeventhPeriodInYear".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_EightPeriodInYear", DbType.String, "Evaluation_EightPeriodInYear".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_NinePeriodInYear", DbType.String, "Evaluation_NinePeriodInYear".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_TenPeriodInYear", DbType.String, "Evaluation_TenPeriodInYear".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_ElevenPeriodInYear", DbType.String, "Evaluation_ElevenPeriodInYear".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Evaluation_TwelfthPeriodInYear", DbType.String, "Evaluation_TwelfthPeriodInYear".Equals(this.IdField)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "No", DbType.String, "No".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Edit_date", DbType.DateTime, "Edit_date".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Weight_Ty_Le", DbType.String, "Weight_Ty_Le".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Weight_Point", DbType.String, "Weight_Point".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Cot1_Display_Point", DbType.String, "Cot1_Display_Point".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Cot2_Display_Point", DbType.String, "Cot2_Display_Point".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Cot3_Display_Point", DbType.String, "Cot3_Display_Point".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Cot4_Display_Point", DbType.String, "Cot4_Display_Point".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Cot5_Display_Point", DbType.String, "Cot5_Display_Point".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Cot6_Display_Point", DbType.String, "Cot6_Display_Point".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Cot7_Display_Point", DbType.String, "Cot7_Display_Point".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Cot8_Display_Point", DbType.String, "Cot8_Display_Point".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "note_Status_Id", DbType.String, "note_Status_Id".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Kpi_Type", DbType.String, "Kpi_Type".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Percent_Kpi_Self_Eval", DbType.String, "Percent_Kpi_Self_Eval".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Percent_Ting_Self_Eval", DbType.String, "Percent_Ting_Self_Eval".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Percent_Td_Self_Eval", DbType.String, "Percent_Td_Self_Eval".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Percent_Manager_Self_Eval", DbType.String, "Percent_Manager_Self_Eval".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Percent_Own", DbType.String, "Percent_Own".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Percent_Kpi_Manager_Eval", DbType.String, "Percent_Kpi_Manager_Eval".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Percent_Ting_Manager_Eval", DbType.String, "Percent_Ting_Manager_Eval".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Percent_Td_Manager_Eval", DbType.String, "Percent_Td_Manager_Eval".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Percent_Manager", DbType.String, "Percent_Manager".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Percent_Manager_Manager_Eval", DbType.String, "Percent_Manager_Manager_Eval".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Qa_Date", DbType.String, "Qa_Date".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Position_QA", DbType.String, "Position_QA".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Comment_QA", DbType.String, "Comment_QA".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QA_Account", DbType.String, "QA_Account".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_Today", DbType.String, "Evaluation_Today".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_Month", DbType.String, "Evaluation_Month".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_FirstMonth", DbType.String, "Evaluation_FirstMonth".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_SecondMonth", DbType.String, "Evaluation_SecondMonth".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_ThirdMonth", DbType.String, "Evaluation_ThirdMonth".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_FourthMonth", DbType.String, "Evaluation_FourthMonth".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_FifthMonth", DbType.String, "Evaluation_FifthMonth".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_SixthMonth", DbType.String, "Evaluation_SixthMonth".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_SeventhMonth", DbType.String, "Evaluation_SeventhMonth".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_EightMonth", DbType.String, "Evaluation_EightMonth".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_NineMonth", DbType.String, "Evaluation_NineMonth".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_TenMonth", DbType.String, "Evaluation_TenMonth".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_ElevenMonth", DbType.String, "Evaluation_ElevenMonth".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_TwelfthMonth", DbType.String, "Evaluation_TwelfthMonth".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_PeriodInYear", DbType.String, "Evaluation_PeriodInYear".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_FirstPeriodInYear", DbType.String, "Evaluation_FirstPeriodInYear".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_SecondPeriodInYear", DbType.String, "Evaluation_SecondPeriodInYear".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_ThirdPeriodInYear", DbType.String, "Evaluation_ThirdPeriodInYear".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_FourthPeriodInYear", DbType.String, "Evaluation_FourthPeriodInYear".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_FifthPeriodInYear", DbType.String, "Evaluation_FifthPeriodInYear".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_SixthPeriodInYear", DbType.String, "Evaluation_SixthPeriodInYear".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_SeventhPeriodInYear", DbType.String, "Evaluation_SeventhPeriodInYear".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_EightPeriodInYear", DbType.String, "Evaluation_EightPeriodInYear".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_NinePeriodInYear", DbType.String, "Evaluation_NinePeriodInYear".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_TenPeriodInYear", DbType.String, "Evaluation_TenPeriodInYear".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_ElevenPeriodInYear", DbType.String, "Evaluation_ElevenPeriodInYear".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation_TwelfthPeriodInYear", DbType.String, "Evaluation_TwelfthPeriodInYear".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "No", DbType.String, "No".Equals(this.IdField)));
             // Parent_Prkey is set by AddNew on every new row.
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Parent_Prkey", DbType.String, "Parent_Prkey".Equals(this.IdField)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Parent_Prkey", DbType.String, "Parent_Prkey".Equals(this.IdField)));
 
             // Names in this list are left to the base class or database rather than written from
             // the row. Some, such as Pr_Key, Del_Flag and Owner_Id, are not in FieldCollection at
@@ -200,14 +200,14 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                     // GetTableFields is assumed to add its result to this.DataSet under the given
                     // name. The return value is not used; the IndexOf guard above relies on that
                     // name.
-                    var dt = this.GARRERIAMain.TableManager.GetTableFields(this.DataSet, "Hr_Employee", "*", "1=1");
+                    var dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Employee", "*", "1=1");
                 }
 
                 // The name is spelled Hr_Empployee_lk in both the check and the load. Renaming one
                 // without the other makes the guard miss and the table load again.
                 if (this.DataSet.Tables.IndexOf("Hr_Empployee_lk") < 0)
                 {
-                    var ft = this.GARRERIAMain.TableManager.GetTableFields(this.DataSet, "Hr_Empployee_lk", "*", "1=1");
+                    var ft = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Empployee_lk", "*", "1=1");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Dm_Status") < 0)
@@ -217,7 +217,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
                 if (this.DataSet.Tables.IndexOf("Dm_Kpi") < 0)
                 {
-                    var gm = this.GARRERIAMain.TableManager.GetTableFields(this.DataSet, "Dm_Kpi", "*", "1=1");
+                    var gm = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Kpi", "*", "1=1");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Dm_Kpi_Calculation") < 0)
@@ -249,7 +249,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 {
                     // Positions are exposed with Name_Position aliased as Name, so they bind the
                     // same way as the other Id/Name lookups.
-                    var id = this.GARRERIAMain.TableManager.GetTableFields(this.DataSet, "Hr_Posision", "*", "1=1", "A.Name_Position AS [Name]");
+                    var id = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Hr_Posision", "*", "1=1", "A.Name_Position AS [Name]");
                 }
             }
         }
@@ -282,7 +282,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                         "	    WHEN A.KPIType = N'Kỹ năng' Then 'QL3' End),  " +
                         "A.Type_Calculation,A.Id ASC";
             // The resource lookup falls back to the given text when the key is missing.
-            s[1] = this.GARRERIAMain.ResourceManager.GetString("HR_EMP_KPI_NEW_DETAIL_TITLE_SEL", "Trắc nghiệm");
+            s[1] = this.GARRERIAMain.ResourceManager.GetLocalizedText("HR_EMP_KPI_NEW_DETAIL_TITLE_SEL", "Trắc nghiệm");
             s[2] = "@Format";
             s[3] = _lstMonth(true);
             s[4] = "QA";
@@ -347,7 +347,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                         "WHERE A.Rank_Id IN (LevelType) " +
                         "AND A.Del_Flag = '0' and A.Active = '1' ";
 
-            s[1] = this.GARRERIAMain.ResourceManager.GetString("HR_EMP_KPI_NEW_DETAIL_TITLE_SEL", "Trắc nghiệm");
+            s[1] = this.GARRERIAMain.ResourceManager.GetLocalizedText("HR_EMP_KPI_NEW_DETAIL_TITLE_SEL", "Trắc nghiệm");
             s[2] = "@Target";
             s[3] = Job_Tran_Status.CANCEL;
             s[4] = "@Title_Kpi";
@@ -418,7 +418,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 // The parent-key edit runs only when the Editing_Kpi_Percentage system variable is
                 // true.
-                if (Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetVarValue("Editing_Kpi_Percentage")))
+                if (Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVar("Editing_Kpi_Percentage")))
                 {
                     Hr_Position_Kpi hr_Eval_Tem = new Hr_Position_Kpi(this.GARRERIAMain, false, false);
                     var reDt = hr_Eval_Tem.Edit_ParentPrKey(DataTable, this.IdField);
@@ -454,7 +454,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 // A failed conversion is caught and leaves month at 0, which selects the full
                 // list.
-                month = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetVarValue("EVALUATION_MONTH_NOW"));
+                month = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("EVALUATION_MONTH_NOW"));
             }
             catch
             {

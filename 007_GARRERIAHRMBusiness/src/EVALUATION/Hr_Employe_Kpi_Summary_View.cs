@@ -33,18 +33,18 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             // The field list is rebuilt on every call, so calling it twice does not duplicate
             // entries.
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Employe_Id", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Employe_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Department_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Position_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Hr_Job_Title_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Hr_Rank_Title_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Joining_Date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Total", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Hr_Average_Point", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employe_Id", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employe_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Department_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Position_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Job_Title_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Rank_Title_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Joining_Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Average_Point", DbType.Int32, false));
             // Tong_Diem is filled from the same column as Hr_Average_Point, so both always hold
             // the same value.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Tong_Diem", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tong_Diem", DbType.Int32, false));
         }
         public override void LoadEmptyData()
         {

@@ -73,12 +73,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
                     DataRow r = dm.NewRow();
                     r[Dm_search_status.col_search_status_id] = Job_Tran_Status.CANCEL;
-                    r[Dm_search_status.col_search_status_name] = this.GARRERIAMain.ResourceManager.GetString("hrm_lblJob_Tran_Status_Id", "Trạng thái hủy");
+                    r[Dm_search_status.col_search_status_name] = this.GARRERIAMain.ResourceManager.GetLocalizedText("hrm_lblJob_Tran_Status_Id", "Trạng thái hủy");
                     dm.Rows.Add(r);
 
                     r = dm.NewRow();
                     r[Dm_search_status.col_search_status_id] = Job_Tran_Status.APPROVED;
-                    r[Dm_search_status.col_search_status_name] = this.GARRERIAMain.ResourceManager.GetString("hrm_lblJob_Tran_Status_Id_Approved", "Trạng thái duyệt");
+                    r[Dm_search_status.col_search_status_name] = this.GARRERIAMain.ResourceManager.GetLocalizedText("hrm_lblJob_Tran_Status_Id_Approved", "Trạng thái duyệt");
                     dm.Rows.Add(r);
 
                     this.DataSet.Tables.Add(dm);
@@ -115,7 +115,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
             if(this.DataSet.Tables.IndexOf(Pr_Parameter.TableName) < 0)
             {
-                DataTable pr = this.GARRERIAMain.TableManager.DesignPr_Parameter(this.DataSet, Pr_Parameter.TableName, Pr_Parameter.col_parameter_name, Pr_Parameter.col_parameter_group);
+                DataTable pr = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Pr_Parameter.TableName, Pr_Parameter.col_parameter_name, Pr_Parameter.col_parameter_group);
             }
         }
 
@@ -138,7 +138,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 // A missing or unconvertible register value is swallowed and leaves isDraft false.
                 // A new row then starts in CHECK rather than DRAFT.
-                isDraft = Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetApplication_Register(GARRERIA.Base.Functions.GARRERIAFunction.DRAFT_JOB));
+                isDraft = Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVar(GARRERIA.Base.Functions.GARRERIAFunction.DRAFT_JOB));
             }
             catch { }
 
@@ -162,7 +162,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 // resource message is raised as an exception.
                 if(ds.Tables[Job_Tran_Config_Employee_Step.TableName].Rows.Count == 0)
                 {
-                    throw new Exception(this.GARRERIAMain.ResourceManager.GetString("NoJobConfig", "Nhân sự hiện tại không nằm trong quy trình phiếu.\nVui lòng kiểm tra lại quy trình."));
+                    throw new Exception(this.GARRERIAMain.ResourceManager.GetLocalizedText("NoJobConfig", "Nhân sự hiện tại không nằm trong quy trình phiếu.\nVui lòng kiểm tra lại quy trình."));
                 }
 
                 // The job, object and organization type come from the first configuration row. The

@@ -40,7 +40,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             bool app_password = false;
             try
             {
-                app_password = Convert.ToBoolean(GARRERIAMain.SystemVars.GetVar(Base.Global.SQL.SYSTEM.HR_REPORT_APP_PASSWORD));
+                app_password = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar(Base.Global.SQL.SYSTEM.HR_REPORT_APP_PASSWORD));
             }
             catch { };
 

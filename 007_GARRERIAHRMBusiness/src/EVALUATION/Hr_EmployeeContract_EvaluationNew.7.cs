@@ -115,7 +115,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             bool blSkipCheck = false;
             try
             {
-                blSkipCheck = Convert.ToBoolean(GARRERIAMain.SystemVars.ConfigValue("UPDATE_BACKWARD_V95TET"));
+                blSkipCheck = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("UPDATE_BACKWARD_V95TET"));
 
             }
             catch (Exception)

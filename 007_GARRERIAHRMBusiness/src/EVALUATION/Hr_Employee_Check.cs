@@ -96,21 +96,21 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateSimpleField(this.TableName, FieldData.EMPLOYEE_ID_FLD, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateSimpleField(this.TableName, FieldData.FULL_NAME_FLD, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateSimpleField(this.TableName, FieldData.SHORT_NAME_FLD, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateSimpleField(this.TableName, FieldData.CHECK_NO_FLD, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateSimpleField(this.TableName, FieldData.EMPLOYEE_STATUS_FLD, DbType.Byte, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateSimpleField(this.TableName, FieldData.GENDER_FLD, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateSimpleField(this.TableName, FieldData.BIRTH_DATE_FLD, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateSimpleField(this.TableName, FieldData.BIRTH_PLACE_FLD, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateSimpleField(this.TableName, FieldData.CITIZEN_ID_FLD, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateSimpleField(this.TableName, FieldData.CARD_ISSUE_DATE_FLD, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateSimpleField(this.TableName, FieldData.CARD_ISSUE_PLACE_FLD, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateSimpleField(this.TableName, FieldData.PICTURE_FLD, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateSimpleField(this.TableName, Hr_Employee_DM.BY_KPI_FLD, DbType.Int16, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateSimpleField(this.TableName, Hr_Employee_DM.BY_MBO_FLD, DbType.Int16, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateSimpleField(this.TableName, FieldData.ORG_ID_FLD, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldData.EMPLOYEE_ID_FLD, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldData.FULL_NAME_FLD, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldData.SHORT_NAME_FLD, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldData.CHECK_NO_FLD, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldData.EMPLOYEE_STATUS_FLD, DbType.Byte, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldData.GENDER_FLD, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldData.BIRTH_DATE_FLD, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldData.BIRTH_PLACE_FLD, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldData.CITIZEN_ID_FLD, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldData.CARD_ISSUE_DATE_FLD, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldData.CARD_ISSUE_PLACE_FLD, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldData.PICTURE_FLD, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_DM.BY_KPI_FLD, DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_DM.BY_MBO_FLD, DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldData.ORG_ID_FLD, DbType.String, true));
 
             // EMPLOYEE_ID and CHECK_DATE are excluded from the generic field handling. The ID is
             // the lookup key, and CHECK_DATE is not in FieldCollection.
@@ -246,27 +246,27 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             // Each lookup table is added only if the DataSet does not already have it, so repeated
             // calls never duplicate tables.
             if (DataSet.Tables.IndexOf(Hr_Employee_TimeTable_DM.TABLE_NAME) < 0)
-                GARRERIAMain.TableManager.GetDataTable(this.DataSet, Hr_Employee_TimeTable_DM.TABLE_NAME, "*", Hr_Employee_TimeTable_DM.TIMETABLE_ID_FLD);
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Employee_TimeTable_DM.TABLE_NAME, "*", Hr_Employee_TimeTable_DM.TIMETABLE_ID_FLD);
             if (DataSet.Tables.IndexOf(FieldData.ORG_TABLE) < 0)
                 DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             if (DataSet.Tables.IndexOf(Hr_Contract_DM.TABLE_NAME) < 0)
-                GARRERIAMain.TableManager.GetDataTable(this.DataSet, Hr_Contract_DM.TABLE_NAME, FieldData.EMPLOYEE_ID_FLD);
+                GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, Hr_Contract_DM.TABLE_NAME, FieldData.EMPLOYEE_ID_FLD);
             if (DataSet.Tables.IndexOf(Hr_Employee_Leave_DM.TABLE_NAME) < 0)
-                GARRERIAMain.TableManager.GetDataTable(this.DataSet, Hr_Employee_Leave_DM.TABLE_NAME, FieldData.EMPLOYEE_ID_FLD);
+                GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, Hr_Employee_Leave_DM.TABLE_NAME, FieldData.EMPLOYEE_ID_FLD);
             if (DataSet.Tables.IndexOf(Hr_Transfer_DM.TABLE_NAME) < 0)
-                GARRERIAMain.TableManager.GetDataTable(this.DataSet, Hr_Transfer_DM.TABLE_NAME, FieldData.EMPLOYEE_ID_FLD);
+                GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, Hr_Transfer_DM.TABLE_NAME, FieldData.EMPLOYEE_ID_FLD);
             if (DataSet.Tables.IndexOf(Hr_Salary_DM.TABLE_NAME) < 0)
-                GARRERIAMain.TableManager.GetDataTable(this.DataSet, Hr_Salary_DM.TABLE_NAME, FieldData.EMPLOYEE_ID_FLD);
+                GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, Hr_Salary_DM.TABLE_NAME, FieldData.EMPLOYEE_ID_FLD);
         }
         
 
         public override void RefreshDm()
         {
-            DataTable leaveTable = GARRERIAMain.TableManager.GetDataTable(this.DataSet, Hr_Employee_Leave_DM.TABLE_NAME, FieldData.EMPLOYEE_ID_FLD);
-            DataTable timeTable = GARRERIAMain.TableManager.GetDataTable(this.DataSet, Hr_Employee_TimeTable_DM.TABLE_NAME, "*", Hr_Employee_TimeTable_DM.TIMETABLE_ID_FLD);
-            DataTable contractTable = GARRERIAMain.TableManager.GetDataTable(this.DataSet, Hr_Contract_DM.TABLE_NAME, FieldData.EMPLOYEE_ID_FLD);
-            DataTable moveTable = GARRERIAMain.TableManager.GetDataTable(this.DataSet, Hr_Transfer_DM.TABLE_NAME, FieldData.EMPLOYEE_ID_FLD);
-            DataTable salaryTable = GARRERIAMain.TableManager.GetDataTable(this.DataSet, Hr_Salary_DM.TABLE_NAME, FieldData.EMPLOYEE_ID_FLD);
+            DataTable leaveTable = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, Hr_Employee_Leave_DM.TABLE_NAME, FieldData.EMPLOYEE_ID_FLD);
+            DataTable timeTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Employee_TimeTable_DM.TABLE_NAME, "*", Hr_Employee_TimeTable_DM.TIMETABLE_ID_FLD);
+            DataTable contractTable = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, Hr_Contract_DM.TABLE_NAME, FieldData.EMPLOYEE_ID_FLD);
+            DataTable moveTable = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, Hr_Transfer_DM.TABLE_NAME, FieldData.EMPLOYEE_ID_FLD);
+            DataTable salaryTable = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, Hr_Salary_DM.TABLE_NAME, FieldData.EMPLOYEE_ID_FLD);
         }
         public override DataRow AddNew()
         {

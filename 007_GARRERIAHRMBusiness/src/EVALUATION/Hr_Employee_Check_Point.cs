@@ -130,32 +130,32 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
             base.FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "employee_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "note", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "created_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "salary", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "employee_status", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "modified_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "created_user_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "modified_computer_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "modified_user_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "created_computer_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "pr_organization_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "start_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "end_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "evaluation_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "approved", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "performance_point", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "com_point", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "strength_point", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "eva_point", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "pc01_employee_status_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "performance_salary_convert", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "com_salary_convert", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "strength_salary_convert", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "eva_salary_convert", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "pr_eva_convert_result_currency_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "salary", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_status", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "modified_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_user_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "modified_computer_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "modified_user_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_computer_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_organization_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "start_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "end_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "evaluation_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "approved", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "performance_point", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "com_point", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "strength_point", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "eva_point", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pc01_employee_status_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "performance_salary_convert", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "com_salary_convert", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "strength_salary_convert", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "eva_salary_convert", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_eva_convert_result_currency_id", DbType.String, false));
 
             // These names are display or joined columns held in the table. They are listed as
             // excluded so they are not treated as columns of Hr_Employee_Check_Point.
@@ -357,7 +357,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             // DataSet are kept as they are.
             if (DataSet.Tables.IndexOf(Constants.TABLE.HR_EMPLOYEE) < Constants.BEGIN_INDEX)
             {
-                DataTable user_table = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, Constants.TABLE.HR_EMPLOYEE, "Code", "Name");
+                DataTable user_table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.TABLE.HR_EMPLOYEE, "Code", "Name");
             }
 
             if (DataSet.Tables.IndexOf(HumanResourceTableCollection.HR_ORGANIZATION) < Constants.BEGIN_INDEX)
@@ -369,38 +369,38 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
             if (DataSet.Tables.IndexOf(HumanResourceTableCollection.HR_DEPARTMENT) < Constants.BEGIN_INDEX)
             {
-                DataTable hr_department = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, HumanResourceTableCollection.HR_DEPARTMENT, "Code,Name");
+                DataTable hr_department = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, HumanResourceTableCollection.HR_DEPARTMENT, "Code,Name");
             }
 
             if (DataSet.Tables.IndexOf(HumanResourceTableCollection.HR_PC01_LABOR_CONTRACT) < Constants.BEGIN_INDEX)
             {
-                DataTable pc01_labor_contract_table = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, HumanResourceTableCollection.HR_PC01_LABOR_CONTRACT, "Code,Name");
+                DataTable pc01_labor_contract_table = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, HumanResourceTableCollection.HR_PC01_LABOR_CONTRACT, "Code,Name");
             }
 
             if (DataSet.Tables.IndexOf(HumanResourceTableCollection.HR_EVA_TEMPLATE) < Constants.BEGIN_INDEX)
             {
-                DataTable hr_eva_template_table = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, HumanResourceTableCollection.HR_EVA_TEMPLATE, "Code,Name");
+                DataTable hr_eva_template_table = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, HumanResourceTableCollection.HR_EVA_TEMPLATE, "Code,Name");
             }
 
             if (DataSet.Tables.IndexOf(Constants.TABLE.HR_EMPLOYEE_CHECK_POINT_EVALUATION) < Constants.BEGIN_INDEX)
             {
-                DataTable hr_employee_check_point_evaluation_table = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, Constants.TABLE.HR_EMPLOYEE_CHECK_POINT_EVALUATION, "Code,Name");
+                DataTable hr_employee_check_point_evaluation_table = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Constants.TABLE.HR_EMPLOYEE_CHECK_POINT_EVALUATION, "Code,Name");
             }
 
             if (DataSet.Tables.IndexOf(Constants.TABLE.HR_EVA_CONVERT_RESULT) < Constants.BEGIN_INDEX)
             {
-                DataTable hr_eva_convert_result_table = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, Constants.TABLE.HR_EVA_CONVERT_RESULT,
+                DataTable hr_eva_convert_result_table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.TABLE.HR_EVA_CONVERT_RESULT,
                     "start_date,end_date,point_from,point_to,pr_eva_convert_result_currency_id,note", "Code,Name");
             }
 
             if (DataSet.Tables.IndexOf(HumanResourceTableCollection.HR_EVA_CONVERT_RESULT_CURRENCY) < Constants.BEGIN_INDEX)
             {
-                DataTable hr_eva_convert_result_currency_table = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, HumanResourceTableCollection.HR_EVA_CONVERT_RESULT_CURRENCY, "Code,Name");
+                DataTable hr_eva_convert_result_currency_table = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, HumanResourceTableCollection.HR_EVA_CONVERT_RESULT_CURRENCY, "Code,Name");
             }
 
             if (DataSet.Tables.IndexOf(HumanResourceTableCollection.HR_EVA_TEMPLATE_GROUP) < Constants.BEGIN_INDEX)
             {
-                DataTable hr_eva_template_group_table = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, HumanResourceTableCollection.HR_EVA_TEMPLATE_GROUP, "Code,Name");
+                DataTable hr_eva_template_group_table = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, HumanResourceTableCollection.HR_EVA_TEMPLATE_GROUP, "Code,Name");
             }
         }
 
@@ -409,20 +409,20 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable pc01_labor_contract_table = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, HumanResourceTableCollection.HR_PC01_LABOR_CONTRACT, "Code,Name");
+            DataTable pc01_labor_contract_table = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, HumanResourceTableCollection.HR_PC01_LABOR_CONTRACT, "Code,Name");
 
-            DataTable user_table = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, Constants.TABLE.HR_EMPLOYEE, "Code", "Name");
+            DataTable user_table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.TABLE.HR_EMPLOYEE, "Code", "Name");
 
-            DataTable hr_department = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, HumanResourceTableCollection.HR_DEPARTMENT, "Code,Name");
+            DataTable hr_department = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, HumanResourceTableCollection.HR_DEPARTMENT, "Code,Name");
 
-            DataTable hr_eva_template_table = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, HumanResourceTableCollection.HR_EVA_TEMPLATE, "Code,Name");
+            DataTable hr_eva_template_table = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, HumanResourceTableCollection.HR_EVA_TEMPLATE, "Code,Name");
 
-            DataTable hr_eva_convert_result_table = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, Constants.TABLE.HR_EVA_CONVERT_RESULT,
+            DataTable hr_eva_convert_result_table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.TABLE.HR_EVA_CONVERT_RESULT,
                 "start_date,end_date,point_from,point_to,pr_eva_convert_result_currency_id,note", "Code,Name");
 
-            DataTable hr_eva_convert_result_currency_table = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, HumanResourceTableCollection.HR_EVA_CONVERT_RESULT_CURRENCY, "Code,Name");
+            DataTable hr_eva_convert_result_currency_table = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, HumanResourceTableCollection.HR_EVA_CONVERT_RESULT_CURRENCY, "Code,Name");
 
-            DataTable hr_eva_template_group_table = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, HumanResourceTableCollection.HR_EVA_TEMPLATE_GROUP, "Code,Name");
+            DataTable hr_eva_template_group_table = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, HumanResourceTableCollection.HR_EVA_TEMPLATE_GROUP, "Code,Name");
         }
 
         public override DataRow AddNew()

@@ -40,61 +40,61 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "CREATED_BY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "CREATED_BY_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "FR_KEY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "INDICATORS_CODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "IS_MANUAL_EVALUATION", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "MODIFIED_BY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "MODIFIED_BY_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "MODIFIED_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "NOTE1", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "NOTE2", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "NOTE3", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "NOTE4", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "NOTE5", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "TARGET_CONFIRM", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "TARGET_EMPLOYEE", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "TARGET_EMPLOYEE13", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "TARGET_EMPLOYEE14", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "TARGET_EMPLOYEE15", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "TARGET_EMPLOYEE16", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "TARGET_EMPLOYEE17", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "TARGET_EMPLOYEE18", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "TARGET_EMPLOYEE19", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "TARGET_EMPLOYEE20", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "TARGET_EMPLOYEE21", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "TARGET_EMPLOYEE22", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "TARGET_EMPLOYEE23", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "TARGET_EMPLOYEE24", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "TARGET_EMPLOYEE25", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "TARGET_EMPLOYEE26", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "TARGET_EMPLOYEE27", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "TARGET_EMPLOYEE28", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "TARGET_EMPLOYEE29", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "TARGET_EMPLOYEE30", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "MODIFIED_BY_ALL", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "MODIFIED_EMPLOYEE", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "V_TARGET_CONFIRM", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "V_WEIGHT", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "LAST_MONTH_TARGET", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "IN_YEAR_MONTH_TARGET", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "SELECT_APPROACH_L2", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "SELECT_APPROACH_L3", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "RESULT_IN_YEAR_MONTH_TARGET", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "RESULT_LASTMONTH_TARGET", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "RESULT_LASTMONTH_TARGET_NEW", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "SELECT_APPROACH_EMPLOYEE_L2", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "SELECT_APPROACH_EMPLOYEE_L3", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "SELECT_APPROACH_CONFIRM_L2", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "SELECT_APPROACH_CONFIRM_L3", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "V_RESULT_CONFIRM_L2", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "V_RESULT_CONFIRM_L3", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "V_TARGET_EMPLOYEE", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "MODIFIED_BY_EMPLOYEE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "MODIFIED_EMPLOYEE_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldBusinessByType(TableName, "EVALUATION_KPI_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INDICATORS_CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_MANUAL_EVALUATION", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_BY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_BY_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE1", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE2", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE3", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE4", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE5", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_CONFIRM", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_EMPLOYEE", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_EMPLOYEE13", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_EMPLOYEE14", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_EMPLOYEE15", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_EMPLOYEE16", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_EMPLOYEE17", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_EMPLOYEE18", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_EMPLOYEE19", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_EMPLOYEE20", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_EMPLOYEE21", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_EMPLOYEE22", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_EMPLOYEE23", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_EMPLOYEE24", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_EMPLOYEE25", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_EMPLOYEE26", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_EMPLOYEE27", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_EMPLOYEE28", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_EMPLOYEE29", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_EMPLOYEE30", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_BY_ALL", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_EMPLOYEE", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "V_TARGET_CONFIRM", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "V_WEIGHT", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_MONTH_TARGET", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IN_YEAR_MONTH_TARGET", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SELECT_APPROACH_L2", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SELECT_APPROACH_L3", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RESULT_IN_YEAR_MONTH_TARGET", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RESULT_LASTMONTH_TARGET", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RESULT_LASTMONTH_TARGET_NEW", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SELECT_APPROACH_EMPLOYEE_L2", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SELECT_APPROACH_EMPLOYEE_L3", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SELECT_APPROACH_CONFIRM_L2", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SELECT_APPROACH_CONFIRM_L3", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "V_RESULT_CONFIRM_L2", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "V_RESULT_CONFIRM_L3", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "V_TARGET_EMPLOYEE", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_BY_EMPLOYEE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_EMPLOYEE_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EVALUATION_KPI_ID", DbType.String, false));
             this.ExcludedFieldList = "|MODIFIED_DATE|CREATED_DATE|AUTOID|CREATED_BY_NAME|MODIFIED_BY_NAME|MODIFIED_EMPLOYEE_NAME|";
         }
         public override void LoadData()
@@ -195,7 +195,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 if (DataSet.Tables.IndexOf("HR_EMPLOYEE") < 0)
                 {
-                    DataTable db = this.GARRERIAMain.TableManager.AddTableHaveNoKey(DataSet, "HR_EMPLOYEE", "EMPLOYEE_ID", "EMPLOYEE_NAME");
+                    DataTable db = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE", "EMPLOYEE_ID", "EMPLOYEE_NAME");
                 }
 
             }

@@ -39,67 +39,67 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.EMPLOYEE_KPI_ID, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.EMPLOYEE_ID_REVIEWED, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.EMPLOYEE_ID, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.CATEGORY_ID, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.START_DATE, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.END_DATE, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.POSITION_HISTORY_ID, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.KPI_ID, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.PERFORMANCE_UNIT_ID, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.TARGET_LT, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.POINT, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.POINT_TYPE_ID, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.TOTAL, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.TOTAL_CHECK, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.KPI_LEVEL_POINT1_FISRT, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.STATUS_GROUP_ID, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.TOTAL_APPROVE, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.KPI_LEVEL_POINT1_VALUE, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.STATUS_CHECK_ID, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.STATUS_APPROVED_ID, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.STATUS_CHECK, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.STATUS_APPROVED, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.KPI_LEVEL_POINT3_VALUE, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.UPDATE_DATE, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.EMPLOYEE_ID_UPDATE, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.KPI_LEVEL_POINT3_FISRT, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.KPI_LEVEL_POINT5, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.KPI_LEVEL_POINT5_VALUE, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.KPI_NAME, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.RESULT_GROUP, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.RESULT_GROUP_CHECK, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.KPI_LEVEL_POINT5_FISRT, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.OBJECT_PROCEDURE_ID, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.TARGET_ACHIEVED, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.KPI_LEVEL_POINT1, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.KPI_LEVEL_POINT3, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.PROCEDURE_NAME, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.CREATE_USER, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.RESULT_GROUP_ID, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.RESULT_GROUP_NAME, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.COMMENT, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.COMMENT_CHECK, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.COMMENT_APPROVE, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.CAUSES_HAS_BEEN_COMPLETE_SOLUTION, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.CAUSES_HAS_BEEN_COMPLETE_SOLUTION_CHECK, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.GROUP_ID, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.POSITION_NAME_CHECK, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.CATEGORY_NAME, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.OBJECT_RESULT_ID, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.POINT_CHECK, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.REALITY_POINT, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.OBJECT_RESULT_NAME, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.UNIT_RESULT_ID, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.RESULT_GROUP_CHECK_ID, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.RESULT_GROUP_APPROVED_ID, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.RESULT_GROUP_CHECK_NAME, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.RESULT_GROUP_APPROVED_NAME, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.COMPLETION_PERCENT, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.STATUS_GROUP, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.POINT_APPROVE, DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, GARRERIAFrameworkMain.COMMENT1, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.EMPLOYEE_KPI_ID, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.EMPLOYEE_ID_REVIEWED, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.EMPLOYEE_ID, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.CATEGORY_ID, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.START_DATE, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.END_DATE, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.POSITION_HISTORY_ID, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.KPI_ID, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.PERFORMANCE_UNIT_ID, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.TARGET_LT, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.POINT, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.POINT_TYPE_ID, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.TOTAL, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.TOTAL_CHECK, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.KPI_LEVEL_POINT1_FISRT, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.STATUS_GROUP_ID, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.TOTAL_APPROVE, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.KPI_LEVEL_POINT1_VALUE, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.STATUS_CHECK_ID, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.STATUS_APPROVED_ID, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.STATUS_CHECK, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.STATUS_APPROVED, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.KPI_LEVEL_POINT3_VALUE, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.UPDATE_DATE, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.EMPLOYEE_ID_UPDATE, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.KPI_LEVEL_POINT3_FISRT, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.KPI_LEVEL_POINT5, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.KPI_LEVEL_POINT5_VALUE, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.KPI_NAME, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.RESULT_GROUP, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.RESULT_GROUP_CHECK, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.KPI_LEVEL_POINT5_FISRT, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.OBJECT_PROCEDURE_ID, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.TARGET_ACHIEVED, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.KPI_LEVEL_POINT1, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.KPI_LEVEL_POINT3, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.PROCEDURE_NAME, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.CREATE_USER, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.RESULT_GROUP_ID, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.RESULT_GROUP_NAME, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.COMMENT, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.COMMENT_CHECK, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.COMMENT_APPROVE, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.CAUSES_HAS_BEEN_COMPLETE_SOLUTION, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.CAUSES_HAS_BEEN_COMPLETE_SOLUTION_CHECK, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.GROUP_ID, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.POSITION_NAME_CHECK, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.CATEGORY_NAME, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.OBJECT_RESULT_ID, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.POINT_CHECK, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.REALITY_POINT, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.OBJECT_RESULT_NAME, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.UNIT_RESULT_ID, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.RESULT_GROUP_CHECK_ID, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.RESULT_GROUP_APPROVED_ID, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.RESULT_GROUP_CHECK_NAME, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.RESULT_GROUP_APPROVED_NAME, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.COMPLETION_PERCENT, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.STATUS_GROUP, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.POINT_APPROVE, DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFrameworkMain.COMMENT1, DbType.AnsiString, true));
             ExcludedFieldList = GARRERIAVariableApp.EMPLOYEE_KPI_EXCLUDED_FIELDS;
 
         }
@@ -128,33 +128,33 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
             if (DataSet.Tables.IndexOf(GARRERIAFrameworkMain.CATEGORY) < 0)
             {
-                GARRERIAMain.TableManager.AddNewTable(DataSet, GARRERIAFrameworkMain.CATEGORY, GARRERIASqlID.CATEGORY, GARRERIAVariableApp.MODULE_EVALUATION);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAFrameworkMain.CATEGORY, GARRERIASqlID.CATEGORY, GARRERIAVariableApp.MODULE_EVALUATION);
             }
             if (DataSet.Tables.IndexOf(GARRERIAFrameworkMain.KPI_LEVEL) < 0)
             {
-                GARRERIAMain.TableManager.AddNewTable(DataSet, GARRERIAFrameworkMain.KPI_LEVEL, GARRERIASqlID.KPI_LEVEL, GARRERIAVariableApp.MODULE_EVALUATION);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAFrameworkMain.KPI_LEVEL, GARRERIASqlID.KPI_LEVEL, GARRERIAVariableApp.MODULE_EVALUATION);
             }
             if (DataSet.Tables.IndexOf(GARRERIAFrameworkMain.EVALUATION_TYPE) < 0)
             {
-                GARRERIAMain.TableManager.AddNewTable(DataSet, GARRERIAFrameworkMain.EVALUATION_TYPE, GARRERIASqlID.EVALUATION_TYPE, GARRERIAVariableApp.MODULE_EVALUATION);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAFrameworkMain.EVALUATION_TYPE, GARRERIASqlID.EVALUATION_TYPE, GARRERIAVariableApp.MODULE_EVALUATION);
             }
             if (DataSet.Tables.IndexOf(GARRERIAFrameworkMain.EMPLOYEE) < 0)
             {
-                GARRERIAMain.TableManager.AddNewTable(DataSet, GARRERIAFrameworkMain.EMPLOYEE, GARRERIASqlID.EMPLOYEE, GARRERIAVariableApp.MODULE_HR);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAFrameworkMain.EMPLOYEE, GARRERIASqlID.EMPLOYEE, GARRERIAVariableApp.MODULE_HR);
             }
             if (DataSet.Tables.IndexOf(GARRERIAFrameworkMain.DEPARTMENT) < 0)
             {
-                GARRERIAMain.TableManager.AddNewTable(DataSet, GARRERIAFrameworkMain.DEPARTMENT, GARRERIASqlID.DEPARTMENT, GARRERIAVariableApp.MODULE_HR);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAFrameworkMain.DEPARTMENT, GARRERIASqlID.DEPARTMENT, GARRERIAVariableApp.MODULE_HR);
             }
         }
 
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.AddNewTable(DataSet, GARRERIAFrameworkMain.CATEGORY, GARRERIASqlID.CATEGORY, GARRERIAVariableApp.MODULE_EVALUATION);
-            GARRERIAMain.TableManager.AddNewTable(DataSet, GARRERIAFrameworkMain.KPI_LEVEL, GARRERIASqlID.KPI_LEVEL, GARRERIAVariableApp.MODULE_EVALUATION);
-            GARRERIAMain.TableManager.AddNewTable(DataSet, GARRERIAFrameworkMain.EVALUATION_TYPE, GARRERIASqlID.EVALUATION_TYPE, GARRERIAVariableApp.MODULE_EVALUATION);
-            GARRERIAMain.TableManager.AddNewTable(DataSet, GARRERIAFrameworkMain.EMPLOYEE, GARRERIASqlID.EMPLOYEE, GARRERIAVariableApp.MODULE_HR);
-            GARRERIAMain.TableManager.AddNewTable(DataSet, GARRERIAFrameworkMain.DEPARTMENT, GARRERIASqlID.DEPARTMENT, GARRERIAVariableApp.MODULE_HR);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAFrameworkMain.CATEGORY, GARRERIASqlID.CATEGORY, GARRERIAVariableApp.MODULE_EVALUATION);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAFrameworkMain.KPI_LEVEL, GARRERIASqlID.KPI_LEVEL, GARRERIAVariableApp.MODULE_EVALUATION);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAFrameworkMain.EVALUATION_TYPE, GARRERIASqlID.EVALUATION_TYPE, GARRERIAVariableApp.MODULE_EVALUATION);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAFrameworkMain.EMPLOYEE, GARRERIASqlID.EMPLOYEE, GARRERIAVariableApp.MODULE_HR);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAFrameworkMain.DEPARTMENT, GARRERIASqlID.DEPARTMENT, GARRERIAVariableApp.MODULE_HR);
         }
 
         public override void LoadEmptyData()
@@ -412,7 +412,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             string content = string.Empty;
             try
             {
-                bool IsSendEmail = Functions.CObjToBoolean(GarreriaMain.SystemVars.GetAppConfig(ApplicationPrgConfigCollection.SERVER_SEND_EMAIL_KEY));
+                bool IsSendEmail = Functions.CObjToBoolean(GarreriaMain.SystemVars.GetSystemVar(ApplicationPrgConfigCollection.SERVER_SEND_EMAIL_KEY));
                 if (!IsSendEmail)
                     return;
                 string sql = GARRERIASqlID.GET_USER_BASED_ON_EMPLOYEE1;

@@ -40,23 +40,23 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
             FieldCollection = new List<Base.Systems.FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Detail_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Hr_Evaluation_RMID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Employee_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Create_Date, DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Modify_Date, DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Target_Num, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Supporter_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Port_Code, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Running_Num, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Pr_Org_Detail_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Unit_Code, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Yori, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Pass_Kpi, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Used_Status, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Create_By, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Approved_By, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Check_By, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Detail_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Hr_Evaluation_RMID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Employee_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Create_Date, DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Modify_Date, DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Target_Num, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Supporter_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Port_Code, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Running_Num, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Pr_Org_Detail_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Unit_Code, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Yori, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Pass_Kpi, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Used_Status, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Create_By, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Approved_By, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Stingray.EVALUATION.Hr_Employee_Kpi_Detail.Check_By, DbType.String, false));
 
             ExcludedFieldList = Stingray.EVALUATION.Hr_Employee_Kpi_Detail.ExcludedFieldList;
         }

@@ -42,12 +42,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 				// the rows already in memory. RefreshDm is the way to reload them.
 				if (DataSet.Tables.IndexOf("Hr_Kpi_Measure") < 0)
 				{
-					((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTable(DataSet, "Hr_Kpi_Measure", "Hr_Kpi_Measure_Select", "");
+					((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Kpi_Measure", "Hr_Kpi_Measure_Select", "");
 				}
 
 				if (DataSet.Tables.IndexOf("Hr_Category_Detail") < 0)
 				{
-					((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTable(DataSet, "Hr_Category_Detail", "Hr_Category_Detail_Select", "");
+					((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Category_Detail", "Hr_Category_Detail_Select", "");
 				}
 			}
 		}
@@ -57,8 +57,8 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 		/// </summary>
 		public override void RefreshDm()
 		{
-			((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTable(DataSet, "Hr_Kpi_Measure", "Hr_Kpi_Measure_Select", "");
-			((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTable(DataSet, "Hr_Category_Detail", "Hr_Category_Detail_Select", "");
+			((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Kpi_Measure", "Hr_Kpi_Measure_Select", "");
+			((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Category_Detail", "Hr_Category_Detail_Select", "");
 		}
 
 		public override void LoadEmptyData()

@@ -40,7 +40,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             int count = DsData.Tables[1].AsEnumerable().Count(attendstatus => attendstatus.Field<decimal>("ATTENDSTATUS") == 1);
             string emplist = string.Join(",", DsData.Tables[1].AsEnumerable().Where(attendstatus => attendstatus.Field<decimal>("ATTENDSTATUS") >= 1).Select(attendstatus => attendstatus.Field<string>("EMPLOYEE_ID")).ToArray());
             _ = DsData.Tables["DAY_RESULTS"].Rows.Add(new object[] {
-                GarreriaMain.SystemVars.GetSystemVars("TVAN_STAFF_ID"),
+                GarreriaMain.SystemVars.GetSystemVar("TVAN_STAFF_ID"),
                 null,
                 null,
                 null,
@@ -79,7 +79,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 }
             }
             object[] values = new object[] {
-                GarreriaMain.SystemVars.GetSystemVars("SD_STAFF_ID"),
+                GarreriaMain.SystemVars.GetSystemVar("SD_STAFF_ID"),
                 lateSoon,
                 Honour_Contents
             };

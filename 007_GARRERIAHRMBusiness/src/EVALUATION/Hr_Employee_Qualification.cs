@@ -41,29 +41,29 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ID", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Start_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "End_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Content", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IMPORTANT_DEGREE_ID_Value", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IMPORTANT_DEGREE_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DEGREE_OF_DELAY_ID_Value", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DEGREE_OF_DELAY_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEES_KNOW_ID_Value", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEES_KNOW_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEES_BEHAVE_ID_Value", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEES_BEHAVE_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Score_coefficient", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UPDATE_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UPDATE_BY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Update_version_number", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Data_period", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Manager_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "LOCK", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "COMMENTS", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "FILE_DOWLOAD", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CAUSE_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Start_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "End_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Content", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IMPORTANT_DEGREE_ID_Value", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IMPORTANT_DEGREE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEGREE_OF_DELAY_ID_Value", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEGREE_OF_DELAY_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEES_KNOW_ID_Value", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEES_KNOW_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEES_BEHAVE_ID_Value", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEES_BEHAVE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Score_coefficient", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATE_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATE_BY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Update_version_number", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Data_period", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Manager_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOCK", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FILE_DOWLOAD", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CAUSE_DATE", DbType.DateTime, true));
 
         }
 
@@ -123,23 +123,23 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
             if (DataSet.Tables.IndexOf("HR_Employee_Qualification_DM") < 0)
             {
-                var dt = GARRERIAMain.TableManager.CreateTable(DataSet, "HR_Employee_Qualification_DM", "ID", "Name");
+                var dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_Employee_Qualification_DM", "ID", "Name");
             }
             if (DataSet.Tables.IndexOf("CAT_IMPORTANCE_ASSESSMENT") < 0)
             {
-                var dt = GARRERIAMain.TableManager.CreateTable(DataSet, "CAT_IMPORTANCE_ASSESSMENT", "ID", "Name");
+                var dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "CAT_IMPORTANCE_ASSESSMENT", "ID", "Name");
             }
             if (DataSet.Tables.IndexOf("CAT_TYPE_EVALUATION_CLASSIFICATION") < 0)
             {
-                var dt = GARRERIAMain.TableManager.CreateTable(DataSet, "CAT_TYPE_EVALUATION_CLASSIFICATION", "ID", "Name");
+                var dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "CAT_TYPE_EVALUATION_CLASSIFICATION", "ID", "Name");
             }
             if (DataSet.Tables.IndexOf("HR_EMPLOYEE_IMPORTANT_DEGREE") < 0)
             {
-                var dt = GARRERIAMain.TableManager.CreateTable(DataSet, "HR_EMPLOYEE_IMPORTANT_DEGREE", "ID", "Name");
+                var dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_IMPORTANT_DEGREE", "ID", "Name");
             }
             if (DataSet.Tables.IndexOf("HR_EMPLOYEE_DEGREE_OF_DELAY") < 0)
             {
-                var dt = GARRERIAMain.TableManager.CreateTable(DataSet, "HR_EMPLOYEE_DEGREE_OF_DELAY", "ID", "Name");
+                var dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_DEGREE_OF_DELAY", "ID", "Name");
             }
             if (DataSet.Tables.IndexOf("HR_EMPLOYEE_BASIC") < 0)
             {
@@ -147,11 +147,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 // than passed as a parameter; a null id becomes an empty string and the query
                 // matches nothing.
                 string sql = "select * from HR_EMPLOYEE_BASIC where EMPLOYEE_ID = '" + (EMPLOYEE_ID ?? string.Empty).Replace("'", "''") + "'";
-                var dt = GARRERIAMain.TableManager.CreateTable(DataSet, "HR_EMPLOYEE_BASIC", sql);
+                var dt = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_EMPLOYEE_BASIC", sql);
             }
             if (DataSet.Tables.IndexOf("HR_EVALUATION_CLASSIFICATION_ID") < 0)
             {
-                var dt = GARRERIAMain.TableManager.CreateTable(DataSet, "HR_EVALUATION_CLASSIFICATION_ID", "ID", "NAME");
+                var dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EVALUATION_CLASSIFICATION_ID", "ID", "NAME");
             }
         }
         /// <summary>
@@ -160,14 +160,14 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         /// </summary>
         public override void RefreshDm()
         {
-            var dt0 = GARRERIAMain.TableManager.CreateTable(DataSet, "HR_Employee_Qualification_DM", "ID", "Name");
-            var dt1 = GARRERIAMain.TableManager.CreateTable(DataSet, "CAT_IMPORTANCE_ASSESSMENT", "ID", "Name");
-            var dt2 = GARRERIAMain.TableManager.CreateTable(DataSet, "CAT_TYPE_EVALUATION_CLASSIFICATION", "ID", "Name");
-            var dt3 = GARRERIAMain.TableManager.CreateTable(DataSet, "HR_EMPLOYEE_IMPORTANT_DEGREE", "ID", "Name");
-            var dt4 = GARRERIAMain.TableManager.CreateTable(DataSet, "HR_EMPLOYEE_DEGREE_OF_DELAY", "ID", "Name");
-            var dt6 = GARRERIAMain.TableManager.CreateTable(DataSet, "HR_EVALUATION_CLASSIFICATION_ID", "ID", "NAME");
+            var dt0 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_Employee_Qualification_DM", "ID", "Name");
+            var dt1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "CAT_IMPORTANCE_ASSESSMENT", "ID", "Name");
+            var dt2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "CAT_TYPE_EVALUATION_CLASSIFICATION", "ID", "Name");
+            var dt3 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_IMPORTANT_DEGREE", "ID", "Name");
+            var dt4 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_DEGREE_OF_DELAY", "ID", "Name");
+            var dt6 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EVALUATION_CLASSIFICATION_ID", "ID", "NAME");
             string sql = "select * from HR_EMPLOYEE_BASIC where EMPLOYEE_ID = '" + (EMPLOYEE_ID ?? string.Empty).Replace("'", "''") + "'";
-            var dt5 = GARRERIAMain.TableManager.CreateTable(DataSet, "HR_EMPLOYEE_BASIC", sql);
+            var dt5 = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_EMPLOYEE_BASIC", sql);
         }
         #endregion
         #region Xu ly cac logic lien quan den view: Load - AddNew - UpdateData - DeleteRow

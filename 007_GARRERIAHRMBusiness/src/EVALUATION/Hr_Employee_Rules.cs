@@ -43,31 +43,31 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "EMPLOYEE_SHIFT_ID", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "EMPLOYEE_ID", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "POSITION_ID", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "FROM_DATE", System.Data.DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TO_DATE", System.Data.DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TITLE_ID", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TITLE_GROUP_CODE", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TITLE_LEVEL", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "ORG_DEPT", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "PERFORMANCE_MANAGEMENT", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "BY_LOCATION", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "BY_SHOP", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "BT_AUTO_SIGN_IN", System.Data.DbType.Int16, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "BT_REAL_TIME", System.Data.DbType.Int16, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "BT_FLASH_TIME", System.Data.DbType.Int16, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "BT_CHI_TIEU_LD", System.Data.DbType.Int16, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "LOGIN_ID", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "MODIFIED_EMP_DATE", System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "DATE_COMPUTE", System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "MODIFIED_DATE", System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "MODIFIED_USER", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "IS_CHANGED", System.Data.DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "CREATED_USER", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "CREATED_DATE", System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TEMP1", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_SHIFT_ID", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POSITION_ID", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FROM_DATE", System.Data.DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TO_DATE", System.Data.DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TITLE_ID", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TITLE_GROUP_CODE", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TITLE_LEVEL", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG_DEPT", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERFORMANCE_MANAGEMENT", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BY_LOCATION", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BY_SHOP", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT_AUTO_SIGN_IN", System.Data.DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT_REAL_TIME", System.Data.DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT_FLASH_TIME", System.Data.DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT_CHI_TIEU_LD", System.Data.DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOGIN_ID", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_EMP_DATE", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_COMPUTE", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_DATE", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_USER", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_CHANGED", System.Data.DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_USER", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TEMP1", System.Data.DbType.String, false));
             ExcludedFieldList = "TEMP1";
         }
 
@@ -90,23 +90,23 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
             if (DataSet.Tables.IndexOf("HR_EMPLOYEE") < 0)
             {
-                DataTable HR_EMPLOYEE = GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE", "EMPLOYEE_ID", "SELECT_EMPLOYEE_LIST");
+                DataTable HR_EMPLOYEE = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE", "EMPLOYEE_ID", "SELECT_EMPLOYEE_LIST");
             }
             if (DataSet.Tables.IndexOf("HR_EMPLOY_SHIFT") < 0)
             {
-                DataTable HR_EMPLOY_SHIFT = GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOY_SHIFT", "EMPLOYEE_SHIFT_ID", "SELECT_EMPLOYEE_LIST");
+                DataTable HR_EMPLOY_SHIFT = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOY_SHIFT", "EMPLOYEE_SHIFT_ID", "SELECT_EMPLOYEE_LIST");
             }
             if (DataSet.Tables.IndexOf("HR_POSITION_TITLE") < 0)
             {
-                DataTable HR_POSITION_TITLE = GARRERIAMain.TableManager.LoadTable(DataSet, "HR_POSITION_TITLE", "TITLE_ID", "TITLE_CODE");
+                DataTable HR_POSITION_TITLE = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_POSITION_TITLE", "TITLE_ID", "TITLE_CODE");
             }
 
         }
         public override void RefreshDm()
         {
-            DataTable HR_EMPLOYEE = GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE", "EMPLOYEE_ID", "SELECT_EMPLOYEE_LIST");
-            DataTable HR_EMPLOY_SHIFT = GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOY_SHIFT", "EMPLOYEE_SHIFT_ID", "SELECT_EMPLOYEE_LIST");
-            DataTable HR_POSITION_TITLE = GARRERIAMain.TableManager.LoadTable(DataSet, "HR_POSITION_TITLE", "TITLE_ID", "TITLE_CODE");
+            DataTable HR_EMPLOYEE = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE", "EMPLOYEE_ID", "SELECT_EMPLOYEE_LIST");
+            DataTable HR_EMPLOY_SHIFT = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOY_SHIFT", "EMPLOYEE_SHIFT_ID", "SELECT_EMPLOYEE_LIST");
+            DataTable HR_POSITION_TITLE = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_POSITION_TITLE", "TITLE_ID", "TITLE_CODE");
         }
 
         public override void LoadEmptyData()

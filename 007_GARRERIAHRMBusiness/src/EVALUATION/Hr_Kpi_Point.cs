@@ -100,18 +100,18 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             // The list is replaced rather than appended to, so calling this again does not
             // duplicate fields.
             base.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, base.GARRERIAMain.BusinessListDescriptionInvariant(0x9ef9, 0x51109e), DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, base.GARRERIAMain.BusinessListDescriptionInvariant(0x97e90, 0x51109e), DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, base.GARRERIAMain.BusinessListDescriptionInvariant(0x9c71, 0x51109e), DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, base.GARRERIAMain.BusinessListDescriptionInvariant(0x2bfcd, 0x51109e), DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, base.GARRERIAMain.BusinessListDescriptionInvariant(0x3d9c1, 0x51109e), DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, base.GARRERIAMain.BusinessListDescriptionInvariant(0x3d9e2, 0x51109e), DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, base.GARRERIAMain.BusinessListDescriptionInvariant(0x987b9, 0x51109e), DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, base.GARRERIAMain.BusinessListDescriptionInvariant(0x9c0b6, 0x51109e), DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, base.GARRERIAMain.BusinessListDescriptionInvariant(0x17fa3, 0x51109e), DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, base.GARRERIAMain.BusinessListDescriptionInvariant(0x9ef9, 0x51109e), DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, base.GARRERIAMain.BusinessListDescriptionInvariant(0x97e90, 0x51109e), DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, base.GARRERIAMain.BusinessListDescriptionInvariant(0x9c71, 0x51109e), DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, base.GARRERIAMain.BusinessListDescriptionInvariant(0x2bfcd, 0x51109e), DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, base.GARRERIAMain.BusinessListDescriptionInvariant(0x3d9c1, 0x51109e), DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, base.GARRERIAMain.BusinessListDescriptionInvariant(0x3d9e2, 0x51109e), DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, base.GARRERIAMain.BusinessListDescriptionInvariant(0x987b9, 0x51109e), DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, base.GARRERIAMain.BusinessListDescriptionInvariant(0x9c0b6, 0x51109e), DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, base.GARRERIAMain.BusinessListDescriptionInvariant(0x17fa3, 0x51109e), DbType.String, false));
             // Only the last field is a Boolean, and the check rules filter on the active flag
             // being 1.
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, base.GARRERIAMain.BusinessListDescriptionInvariant(0x3c49c5, 0x51109e), DbType.Boolean, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, base.GARRERIAMain.BusinessListDescriptionInvariant(0x3c49c5, 0x51109e), DbType.Boolean, false));
         }
 
         public override void LoadOtherDm()
@@ -123,15 +123,15 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 // repeated calls do not add duplicates.
                 if (base.DataSet.Tables.IndexOf(base.GARRERIAMain.BusinessListDescriptionInvariant(0xc7e47, 0x51109e)) < 0)
                 {
-                    DataTable table = base.GARRERIAMain.TableManager.CreateTable(base.DataSet, base.GARRERIAMain.BusinessListDescriptionInvariant(0xc7e47, 0x51109e), base.GARRERIAMain.BusinessListDescriptionInvariant(0x12c30, 0x51109e), base.GARRERIAMain.BusinessListDescriptionInvariant(0x12c72, 0x51109e));
+                    DataTable table = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, base.GARRERIAMain.BusinessListDescriptionInvariant(0xc7e47, 0x51109e), base.GARRERIAMain.BusinessListDescriptionInvariant(0x12c30, 0x51109e), base.GARRERIAMain.BusinessListDescriptionInvariant(0x12c72, 0x51109e));
                 }
                 if (base.DataSet.Tables.IndexOf(base.GARRERIAMain.BusinessListDescriptionInvariant(0x9b95, 0x51109e)) < 0)
                 {
-                    DataTable table2 = base.GARRERIAMain.TableManager.CreateTable(base.DataSet, base.GARRERIAMain.BusinessListDescriptionInvariant(0x9b95, 0x51109e), base.GARRERIAMain.BusinessListDescriptionInvariant(0x12c30, 0x51109e), base.GARRERIAMain.BusinessListDescriptionInvariant(0x12c72, 0x51109e));
+                    DataTable table2 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, base.GARRERIAMain.BusinessListDescriptionInvariant(0x9b95, 0x51109e), base.GARRERIAMain.BusinessListDescriptionInvariant(0x12c30, 0x51109e), base.GARRERIAMain.BusinessListDescriptionInvariant(0x12c72, 0x51109e));
                 }
                 if (base.DataSet.Tables.IndexOf(base.GARRERIAMain.BusinessListDescriptionInvariant(0x3c4a3b, 0x51109e)) < 0)
                 {
-                    DataTable table3 = base.GARRERIAMain.TableManager.CreateTable(base.DataSet, base.GARRERIAMain.BusinessListDescriptionInvariant(0x3c4a3b, 0x51109e), base.GARRERIAMain.BusinessListDescriptionInvariant(0x12c30, 0x51109e), base.GARRERIAMain.BusinessListDescriptionInvariant(0x12c72, 0x51109e));
+                    DataTable table3 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, base.GARRERIAMain.BusinessListDescriptionInvariant(0x3c4a3b, 0x51109e), base.GARRERIAMain.BusinessListDescriptionInvariant(0x12c30, 0x51109e), base.GARRERIAMain.BusinessListDescriptionInvariant(0x12c72, 0x51109e));
                 }
             }
         }

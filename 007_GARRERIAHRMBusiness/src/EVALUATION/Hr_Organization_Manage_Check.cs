@@ -67,17 +67,17 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Register(this.TableName, FRTFRTable.Org_Id, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Register(this.TableName, FRTFRTable.Org_Path, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Register(this.TableName, FRTFRTable.Org_Lv, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Register(this.TableName, FRTFRTable.Org_Parent, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Register(this.TableName, FRTFRTable.M_Organizational_Unit_Code, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Register(this.TableName, FRTFRTable.Employee_ID, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Register(this.TableName, FRTFRTable.Employee_Name, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Register(this.TableName, FRTFRTable.Position_ID, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Register(this.TableName, FRTFRTable.Position_Name, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Register(this.TableName, FRTFRTable.Branch_ID, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Register(this.TableName, FRTFRTable.Branch_Name, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FRTFRTable.Org_Id, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FRTFRTable.Org_Path, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FRTFRTable.Org_Lv, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FRTFRTable.Org_Parent, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FRTFRTable.M_Organizational_Unit_Code, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FRTFRTable.Employee_ID, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FRTFRTable.Employee_Name, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FRTFRTable.Position_ID, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FRTFRTable.Position_Name, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FRTFRTable.Branch_ID, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FRTFRTable.Branch_Name, DbType.String, true));
             ExcludedFieldList = FRTSRTable.Hr_Organization_Manage_Check + "," +
                                 FieldManager.SysKey;
         }
@@ -208,7 +208,7 @@ select
             if (DataSet.Tables.IndexOf(FRTSRTable.Hr_Employee) < 0)
             {
                 string sqlEmployeeStr = @"SELECT * FROM " + FRTSRTable.Hr_Employee + " WHERE " + FRTFRTable.Employee_Status + "<>'" + Hr_Default_Values.GetEmployee_Status_Default(GARRERIAMain) + "'";
-                DataTable tblEmployee = GARRERIAMain.TableManager.LoadDataTable(DataSet, FRTSRTable.Hr_Employee, sqlEmployeeStr);
+                DataTable tblEmployee = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, FRTSRTable.Hr_Employee, sqlEmployeeStr);
             }
             if (DataSet.Tables.IndexOf(FRTSRTable.Hr_Organization) < 0)
             {

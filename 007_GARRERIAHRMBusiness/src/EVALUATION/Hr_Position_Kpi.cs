@@ -215,23 +215,23 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 }
                 if (this.DataSet.Tables.IndexOf(TableNames.STA_COLOR_TABLE) < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateCacheTable(this.DataSet, TableNames.STA_COLOR_TABLE, Hr_Evaluation_Period_Report.Hr_Evaluation_Period_ReportTable.FLD_COLOR, Hr_Evaluation_Period_Report.Hr_Evaluation_Period_ReportTable.FLD_NORMAL);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableNames.STA_COLOR_TABLE, Hr_Evaluation_Period_Report.Hr_Evaluation_Period_ReportTable.FLD_COLOR, Hr_Evaluation_Period_Report.Hr_Evaluation_Period_ReportTable.FLD_NORMAL);
                 };
                 if (this.DataSet.Tables.IndexOf(TableNames.HR_POSITION_KPI_SETUP_TABLE) < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateCacheTable(this.DataSet, TableNames.HR_POSITION_KPI_SETUP_TABLE, Hr_Position_Kpi_Setup_Id.Hr_Position_Kpi_SetupTable.FLD_NOTE);
+                    this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, TableNames.HR_POSITION_KPI_SETUP_TABLE, Hr_Position_Kpi_Setup_Id.Hr_Position_Kpi_SetupTable.FLD_NOTE);
                 };
                 if (this.DataSet.Tables.IndexOf(TableNames.SYS_USER_TABLE) < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateCacheTable(this.DataSet, TableNames.SYS_USER_TABLE, Sys_User.Sys_UserTable.FLD_USER_ID, Hr_Evaluation_Period_Report.Hr_Evaluation_Period_ReportTable.FLD_NORMAL);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableNames.SYS_USER_TABLE, Sys_User.Sys_UserTable.FLD_USER_ID, Hr_Evaluation_Period_Report.Hr_Evaluation_Period_ReportTable.FLD_NORMAL);
                 };
                 if (this.DataSet.Tables.IndexOf(TableNames.HR_LINE_TABLE) < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateCacheTable(this.DataSet, TableNames.HR_LINE_TABLE, Sys_User.Sys_UserTable.FLD_USER_ID, Hr_Evaluation_Period_Report.Hr_Evaluation_Period_ReportTable.FLD_NORMAL);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableNames.HR_LINE_TABLE, Sys_User.Sys_UserTable.FLD_USER_ID, Hr_Evaluation_Period_Report.Hr_Evaluation_Period_ReportTable.FLD_NORMAL);
                 };
                 if (this.DataSet.Tables.IndexOf(TableNames.HR_EVALUATION_PERIOD_TABLE) < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateCacheTable(this.DataSet, TableNames.HR_EVALUATION_PERIOD_TABLE, Sys_User.Sys_UserTable.FLD_USER_ID, Hr_Evaluation_Period_Report.Hr_Evaluation_Period_ReportTable.FLD_NORMAL);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableNames.HR_EVALUATION_PERIOD_TABLE, Sys_User.Sys_UserTable.FLD_USER_ID, Hr_Evaluation_Period_Report.Hr_Evaluation_Period_ReportTable.FLD_NORMAL);
                 };
                 if (this.DataSet.Tables.IndexOf(FLD_EVALUATION_TYPE_ID) < 0)
                 {
@@ -239,17 +239,17 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 };
                 if (this.DataSet.Tables.IndexOf(TableNames.HR_POSITION_LEVEL_TABLE) < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateCacheTable(this.DataSet, TableNames.HR_POSITION_LEVEL_TABLE, Sys_User.Sys_UserTable.FLD_USER_ID, Hr_Position_Level.Hr_Position_LevelTable.FLD_NAME, Hr_Position_Level.Hr_Position_LevelTable.FLD_NOTE);
+                    this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, TableNames.HR_POSITION_LEVEL_TABLE, Sys_User.Sys_UserTable.FLD_USER_ID, Hr_Position_Level.Hr_Position_LevelTable.FLD_NAME, Hr_Position_Level.Hr_Position_LevelTable.FLD_NOTE);
                 };
             }
         }
         public override void RefreshDm()
         {
             DataTable dt =
-            this.GARRERIAMain.TableManager.CreateCacheTable(this.DataSet, TableNames.HR_POSITION_TABLE
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableNames.HR_POSITION_TABLE
                 , Position_Id.Position_IdTable.FLD_POSITION_ID, Position_Id.Position_IdTable.FLD_POSITION_CHUC_DANH);
             DataTable dt1 =
-            this.GARRERIAMain.TableManager.CreateCacheTable(this.DataSet, TableNames.STA_COLOR_TABLE
+            this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, TableNames.STA_COLOR_TABLE
                 , Hr_Evaluation_Period_Report.Hr_Evaluation_Period_ReportTable.FLD_COLOR);
         }
         public override void LoadData()

@@ -82,17 +82,17 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetProperty(TableName, FieldNames.ID, DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetProperty(TableName, FieldNames.FR_KEY, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetProperty(TableName, FieldNames.KPI_ID, DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetProperty(TableName, FieldNames.START_DATE, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetProperty(TableName, FieldNames.END_DATE, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetProperty(TableName, FieldNames.EXPIRE, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetProperty(TableName, FieldNames.REASON, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetProperty(TableName, FieldNames.COMMENT, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetProperty(TableName, FieldNames.UNIT, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetProperty(TableName, FieldNames.TARGET, DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetProperty(TableName, FieldNames.WEIGHT, DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNames.ID, DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNames.FR_KEY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNames.KPI_ID, DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNames.START_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNames.END_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNames.EXPIRE, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNames.REASON, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNames.COMMENT, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNames.UNIT, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNames.TARGET, DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNames.WEIGHT, DbType.Double, false));
             // ID is kept out of the listed fields.
             ExcludedFieldList = FieldNames.ID;
         }
@@ -103,7 +103,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             // the same DataSet do not add it twice.
             if (DataSet.Tables.IndexOf(CategoryPerformanceName.CATEGORY_PERFORMANCE) < 0)
             {
-                GARRERIAMain.TableManager.AddColumnPrimaryKeyRelation(DataSet, CategoryPerformanceName.CATEGORY_PERFORMANCE, GlobalConst.TABLE_HR_CATEGORY_PERFORMANCE, FieldNames.KPI_ID);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, CategoryPerformanceName.CATEGORY_PERFORMANCE, GlobalConst.TABLE_HR_CATEGORY_PERFORMANCE, FieldNames.KPI_ID);
             }
         }
 

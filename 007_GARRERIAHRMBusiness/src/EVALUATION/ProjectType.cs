@@ -25,25 +25,25 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             string result = string.Empty;
             if (ID == ProjectType.Project)
             {
-                result = garreriaMain.ResourceManager.LoadString("HELP_SHORT_INFO", "ITEM_PROJECT_TYPE_PROJECT");
+                result = garreriaMain.ResourceManager.GetLocalizedText("HELP_SHORT_INFO", "ITEM_PROJECT_TYPE_PROJECT");
             }
             else if (ID == ProjectType.Internal)
             {
-                result = garreriaMain.ResourceManager.LoadString("HELP_SHORT_INFO", "ITEM_PROJECT_TYPE_INTERNAL");
+                result = garreriaMain.ResourceManager.GetLocalizedText("HELP_SHORT_INFO", "ITEM_PROJECT_TYPE_INTERNAL");
             }
             else if (ID == ProjectType.External)
             {
-                result = garreriaMain.ResourceManager.LoadString("HELP_SHORT_INFO", "ITEM_PROJECT_TYPE_EXTERNAL");
+                result = garreriaMain.ResourceManager.GetLocalizedText("HELP_SHORT_INFO", "ITEM_PROJECT_TYPE_EXTERNAL");
             }
             else if (ID == ProjectType.Directly)
             {
-                result = garreriaMain.ResourceManager.LoadString("HELP_SHORT_INFO", "ITEM_PROJECT_TYPE_DIRECTLY");
+                result = garreriaMain.ResourceManager.GetLocalizedText("HELP_SHORT_INFO", "ITEM_PROJECT_TYPE_DIRECTLY");
             }
             else
             {
                 // Unknown codes still get a label. The default text passed here is the code
                 // itself.
-                result = garreriaMain.ResourceManager.LoadString(MLanguage.TableName + ID, ID);
+                result = garreriaMain.ResourceManager.GetLocalizedText(MLanguage.TableName + ID, ID);
             }
             return result;
         }

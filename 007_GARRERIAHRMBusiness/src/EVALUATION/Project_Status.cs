@@ -23,17 +23,17 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
             if (ID == Project_Status.Draft)
             {
-                return garreriaMain.ResourceManager.LoadString(MLanguage.TableName + Project_Status.Draft, "Nháp");
+                return garreriaMain.ResourceManager.GetLocalizedText(MLanguage.TableName + Project_Status.Draft, "Nháp");
             }
             else if (ID == Project_Status.Pending)
             {
-                return garreriaMain.ResourceManager.LoadString(MLanguage.TableName + Project_Status.Pending, "Đang thực hiện");
+                return garreriaMain.ResourceManager.GetLocalizedText(MLanguage.TableName + Project_Status.Pending, "Đang thực hiện");
             }
             else if (ID == Project_Status.Finish)
             {
-                return garreriaMain.ResourceManager.LoadString(MLanguage.TableName + Project_Status.Finish, "Hoàn thành");
+                return garreriaMain.ResourceManager.GetLocalizedText(MLanguage.TableName + Project_Status.Finish, "Hoàn thành");
             }
-            return garreriaMain.ResourceManager.LoadString(MLanguage.TableName + ID, ID);
+            return garreriaMain.ResourceManager.GetLocalizedText(MLanguage.TableName + ID, ID);
         }
 
         public static DataTable GetDataTable(GARRERIAMain garreriaMain)

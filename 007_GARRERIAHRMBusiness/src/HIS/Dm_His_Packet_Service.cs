@@ -52,11 +52,11 @@ namespace GARRERIA.HRMBusiness.HIS
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, DmField.TepGoi_Id, DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, DmField.DV_Id, DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, DmField.KieuThanhRenbevanMacDinh, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, DmField.CreatedBy, DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, DmField.CreatedDate, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DmField.TepGoi_Id, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DmField.DV_Id, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DmField.KieuThanhRenbevanMacDinh, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DmField.CreatedBy, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DmField.CreatedDate, DbType.DateTime, false));
         }
         public override void CheckBusinessRules()
         {

@@ -49,12 +49,12 @@ namespace GARRERIA.HRMBusiness.HIS
         {
             this.FieldCollection = new List<FieldInfo>();
             // DoiTac_Id is the column later used as the primary key in LoadEmptyData.
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, DmField.DoiTac_Id, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DmField.DoiTac_Id, DbType.Int64, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, DmField.Ten, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, DmField.LoaiDoiTac_Id, DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, DmField.CreatedBy, DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, DmField.CreatedDate, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DmField.Ten, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DmField.LoaiDoiTac_Id, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DmField.CreatedBy, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DmField.CreatedDate, DbType.DateTime, false));
         }
         public override void CheckBusinessRules()
         {
@@ -116,7 +116,7 @@ namespace GARRERIA.HRMBusiness.HIS
             // shared DataSet, from adding the table twice.
             if (this.DataSet.Tables.IndexOf(DmTable.DM_HIS_PARTNER_TYPE) < 0)
             {
-                GARRERIAMain.TableManager.Add(this.DataSet, DmTable.DM_HIS_PARTNER_TYPE, TableResult.Mandatory, DmTable.DM_HIS_PARTNER_TYPE);
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DmTable.DM_HIS_PARTNER_TYPE, TableResult.Mandatory, DmTable.DM_HIS_PARTNER_TYPE);
             }
         }
 

@@ -46,14 +46,14 @@ namespace GARRERIA.HRMBusiness.HIS
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, DmField.LoaiDoiTac_Id, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DmField.LoaiDoiTac_Id, DbType.Int64, false));
             // Ten_LoaiDoiTac and Ma_LoaiDoiTac are both strings; the code column is declared last,
             // after the audit fields.
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, DmField.Ten_LoaiDoiTac, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DmField.Ten_LoaiDoiTac, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, DmField.CreatedBy, DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, DmField.CreatedDate, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, DmField.Ma_LoaiDoiTac, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DmField.CreatedBy, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DmField.CreatedDate, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DmField.Ma_LoaiDoiTac, DbType.String, false));
         }
         public override void CheckBusinessRules()
         {

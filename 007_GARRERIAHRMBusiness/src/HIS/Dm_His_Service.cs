@@ -53,17 +53,17 @@ using System.Data.Common;
             this.FieldCollection = new List<FieldInfo>();
             // The false flag on code and name, and true on the others, is the per-field setting
             // given to the field manager; only these two are false.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, B.Fields__Service_Code, DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, B.Fields__Service_Name, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, B.Fields__Service_Code, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, B.Fields__Service_Name, DbType.String, false));
             // The price is kept as a whole 64-bit number, not a decimal.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, B.Fields__Normal_Price, DbType.Int64, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, B.Fields_HIErrorCode, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, B.Fields_HIMessage, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, B.Fields_ID, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, B.Fields_Service_Group_Code, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, B.Fields_Service_Type_Code, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, B.Fields_Create_Uid, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, B.Fields_Create_Date, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, B.Fields__Normal_Price, DbType.Int64, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, B.Fields_HIErrorCode, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, B.Fields_HIMessage, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, B.Fields_ID, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, B.Fields_Service_Group_Code, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, B.Fields_Service_Type_Code, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, B.Fields_Create_Uid, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, B.Fields_Create_Date, DbType.DateTime, true));
         }
         #endregion
 
@@ -87,11 +87,11 @@ using System.Data.Common;
             // keeps its loaded group and type tables and a second call adds no duplicate.
             if (this.DataSet.Tables.IndexOf(Dm_His_Service_Type.B.ClassName) < 0)
             {
-                DataTable dt_His_Service_Type = GARRERIAMain.TableManager.CreateDataTableManager(DataSet, Dm_His_Service_Type.B.ClassName, Dm_His_Service_Type.B.ClassNameGet, Dm_His_Service_Type.B.MaTableName);
+                DataTable dt_His_Service_Type = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_His_Service_Type.B.ClassName, Dm_His_Service_Type.B.ClassNameGet, Dm_His_Service_Type.B.MaTableName);
             }
             if (this.DataSet.Tables.IndexOf(Dm_His_Service_Group.B.ClassName) < 0)
             {
-                DataTable dt_His_Service_Group = GARRERIAMain.TableManager.CreateDataTableManager(DataSet, Dm_His_Service_Group.B.ClassName, Dm_His_Service_Group.B.ClassNameGet, Dm_His_Service_Group.B.MaTableName);
+                DataTable dt_His_Service_Group = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_His_Service_Group.B.ClassName, Dm_His_Service_Group.B.ClassNameGet, Dm_His_Service_Group.B.MaTableName);
             }
         }
         /// <summary>

@@ -47,12 +47,12 @@ using System.Data.Common;
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, B.Fields_Group_Name, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, B.Fields_Group_Name, DbType.String, true));
             // The numeric ID is the one field here with a false flag, and it is the key set in
             // LoadEmptyData.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, B.Fields_ID, DbType.Int64, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, B.Fields_Create_Uid, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, B.Fields_Create_Date, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, B.Fields_ID, DbType.Int64, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, B.Fields_Create_Uid, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, B.Fields_Create_Date, DbType.DateTime, true));
 
         }
         #endregion

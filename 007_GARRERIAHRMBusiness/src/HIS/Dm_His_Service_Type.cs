@@ -47,10 +47,10 @@ using System.Data.Common;
         {
             this.FieldCollection = new List<FieldInfo>();
             // The type code and ID carry a false flag, and the creator and date fields carry true.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, B.Fields_Type_Code, DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, B.Fields_ID, DbType.Int64, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, B.Fields_Create_Uid, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, B.Fields_Create_Date, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, B.Fields_Type_Code, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, B.Fields_ID, DbType.Int64, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, B.Fields_Create_Uid, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, B.Fields_Create_Date, DbType.DateTime, true));
 
         }
         #endregion

@@ -48,17 +48,17 @@ namespace GARRERIA.HRMBusiness.HIS
             data.Rows.Add(new object[] 
                                         {  
                                            RATE ,
-                                           garreriaMain.ResourceManager.GetString(Common.Instance().GetString(14) + RATE, Common.Instance().GetString(15)),
+                                           garreriaMain.ResourceManager.GetLocalizedText(Common.Instance().GetString(14) + RATE, Common.Instance().GetString(15)),
                                         });
             data.Rows.Add(new object[] 
                                         {  
                                            SERVICERATE ,
-                                           garreriaMain.ResourceManager.GetString(Common.Instance().GetString(14) + SERVICERATE, Common.Instance().GetString(18)),
+                                           garreriaMain.ResourceManager.GetLocalizedText(Common.Instance().GetString(14) + SERVICERATE, Common.Instance().GetString(18)),
                                         });
             data.Rows.Add(new object[] 
                                         {  
                                            UPRICE ,
-                                           garreriaMain.ResourceManager.GetString(Common.Instance().GetString(14) + UPRICE, Common.Instance().GetString(21)),
+                                           garreriaMain.ResourceManager.GetLocalizedText(Common.Instance().GetString(14) + UPRICE, Common.Instance().GetString(21)),
                                         });
             return data;
         }
@@ -77,27 +77,27 @@ namespace GARRERIA.HRMBusiness.HIS
             data.Rows.Add(new object[] 
                                         {  
                                            ASSIGN ,
-                                           garreriaMain.ResourceManager.GetString(Common.Instance().GetString(14) + ASSIGN, Common.Instance().GetString(27)),
+                                           garreriaMain.ResourceManager.GetLocalizedText(Common.Instance().GetString(14) + ASSIGN, Common.Instance().GetString(27)),
                                         });
             data.Rows.Add(new object[] 
                                         {  
                                            DONE ,
-                                           garreriaMain.ResourceManager.GetString(Common.Instance().GetString(14) + DONE, Common.Instance().GetString(30)),
+                                           garreriaMain.ResourceManager.GetLocalizedText(Common.Instance().GetString(14) + DONE, Common.Instance().GetString(30)),
                                         });
             data.Rows.Add(new object[] 
                                         {  
                                            REFE ,
-                                           garreriaMain.ResourceManager.GetString(Common.Instance().GetString(14) + REFE, Common.Instance().GetString(33)),
+                                           garreriaMain.ResourceManager.GetLocalizedText(Common.Instance().GetString(14) + REFE, Common.Instance().GetString(33)),
                                         });
             data.Rows.Add(new object[] 
                                         {  
                                            FEE_SER,
-                                           garreriaMain.ResourceManager.GetString(Common.Instance().GetString(14) + FEE_SER, Common.Instance().GetString(36)),
+                                           garreriaMain.ResourceManager.GetLocalizedText(Common.Instance().GetString(14) + FEE_SER, Common.Instance().GetString(36)),
                                         });
             data.Rows.Add(new object[] 
                                         {  
                                            ALL ,
-                                           garreriaMain.ResourceManager.GetString(Common.Instance().GetString(14) + ALL, Common.Instance().GetString(39)),
+                                           garreriaMain.ResourceManager.GetLocalizedText(Common.Instance().GetString(14) + ALL, Common.Instance().GetString(39)),
                                         });
             return data;
         }

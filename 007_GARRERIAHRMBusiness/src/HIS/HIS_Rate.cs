@@ -32,7 +32,7 @@ namespace GARRERIA.HRMBusiness.HIS
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TYPECODE", DbType.String, 19));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TYPENAME", DbType.String, 99));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEECODE", DbType.String, 19));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "FULLNAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FULLNAME", DbType.String, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "WORKTYPENAME", DbType.String, 99));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TOTAL", DbType.String, 99));
         }
@@ -105,7 +105,7 @@ namespace GARRERIA.HRMBusiness.HIS
             {
                 // The returned table is not kept here; this relies on GetTable placing
                 // HIS_WORKTYPE in the DataSet.
-                DataTable dataTable = GARRERIAMain.TableManager.GetTable(DataSet, "HIS_WORKTYPE", "CODE", "NAME");
+                DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HIS_WORKTYPE", "CODE", "NAME");
             }
             if (DataSet.Tables.IndexOf("HIS_EMPLOYEE") < 0)
             {

@@ -29,19 +29,19 @@ namespace GARRERIA.HRMBusiness.HIS
         {
 
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "DepartmentId", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "DepartmentName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "Employee_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "Num_Trans", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "first_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "last_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "Name_Employee", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "Name_Department", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "TeamId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "TeamName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "completedDate", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "CenterId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(TableName, "CenterName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DepartmentId", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DepartmentName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Num_Trans", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "first_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "last_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name_Employee", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name_Department", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TeamId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TeamName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "completedDate", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CenterId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CenterName", DbType.String, false));
         }
 
         public override void LoadOtherDm()
@@ -50,22 +50,22 @@ namespace GARRERIA.HRMBusiness.HIS
             {
                 if (DataSet.Tables.IndexOf("DEPARTMENT") < 0)
                 {
-                    DataTable dm = GARRERIAMain.TableManager.LoadDataTableForeign(DataSet, "DEPARTMENT", "DepartmentId:DepartmentName", "");
+                    DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DEPARTMENT", "DepartmentId:DepartmentName", "");
                 }
 
                 if (DataSet.Tables.IndexOf("EMPLOYEE") < 0)
                 {
-                    DataTable dm = GARRERIAMain.TableManager.LoadDataTableForeign(DataSet, "EMPLOYEE", "Employee_Id:last_Name+first_Name", "");
+                    DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "EMPLOYEE", "Employee_Id:last_Name+first_Name", "");
                 }
 
                 if (DataSet.Tables.IndexOf("EMPLOYEE_TEAM") < 0)
                 {
-                    DataTable dm = GARRERIAMain.TableManager.LoadDataTableForeign(DataSet, "EMPLOYEE_TEAM", "TeamId=Employee_Id:TeamName=last_Name+first_Name", "");
+                    DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "EMPLOYEE_TEAM", "TeamId=Employee_Id:TeamName=last_Name+first_Name", "");
                 }
 
                 if (DataSet.Tables.IndexOf("HIS_CENTER") < 0)
                 {
-                    DataTable dm = GARRERIAMain.TableManager.LoadDataTableForeign(DataSet, "HIS_CENTER", "CenterId:CenterName", "");
+                    DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HIS_CENTER", "CenterId:CenterName", "");
                 }
                  
             }

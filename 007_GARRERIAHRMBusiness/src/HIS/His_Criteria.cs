@@ -37,13 +37,13 @@ namespace GARRERIA.HRMBusiness.HIS
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "code", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "name", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "A_si_prt_nam_1", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "A_si_prt_nam_4", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "A_os_anl_cst_4", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "stg_cdo", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "rowstate", DbType.Int64));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "code", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "name", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "A_si_prt_nam_1", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "A_si_prt_nam_4", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "A_os_anl_cst_4", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "stg_cdo", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rowstate", DbType.Int64));
         }        
 
         public override void CheckBusinessRules()
@@ -57,11 +57,11 @@ namespace GARRERIA.HRMBusiness.HIS
             // already placed in the shared DataSet is neither reloaded nor duplicated.
             if (this.DataSet.Tables.IndexOf("hs_lab_dm") < 0)
             {
-                DataTable dt2 =this.GARRERIAMain.TableManager.LoadTableData(this.DataSet, "hs_lab_dm", "ser_no", "key");
+                DataTable dt2 =this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hs_lab_dm", "ser_no", "key");
             }
             if (this.DataSet.Tables.IndexOf("freepatient") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.LoadTableData(this.DataSet, "freepatient", "hs_p_no", "key");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "freepatient", "hs_p_no", "key");
             }
         }
 

@@ -29,34 +29,34 @@ namespace GARRERIA.HRMBusiness.HIS
         {
             this.FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.AddField(this.TableName, "ID", DbType.Int32)
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "Day_Input", DbType.DateTime, true)
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "Patient_Id", DbType.String, true)
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "Full_Name", DbType.String, true)
+                GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.Int32)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_Input", DbType.DateTime, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Patient_Id", DbType.String, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Full_Name", DbType.String, true)
 
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "Service_Id", DbType.String, true)
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "Service_Type_Id", DbType.String, true)
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "Department_Id", DbType.String, true)
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "SoLuongDV", DbType.Decimal, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Service_Id", DbType.String, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Service_Type_Id", DbType.String, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Department_Id", DbType.String, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SoLuongDV", DbType.Decimal, true)
                 
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "TotalPrice", DbType.Decimal, true)
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "TotalPriceReal", DbType.Decimal, true)
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "TyLeAuto", DbType.Decimal, true)
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "idBN_ChiuTraRieng", DbType.String, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TotalPrice", DbType.Decimal, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TotalPriceReal", DbType.Decimal, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TyLeAuto", DbType.Decimal, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "idBN_ChiuTraRieng", DbType.String, true)
 
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "medical_Record_Id", DbType.String, true)
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "Doctor_Chidinh_Id", DbType.String, true)
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "Doctor_RunDV_Id", DbType.String, true)
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "Doctor_RunDV_Full_Name", DbType.String, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "medical_Record_Id", DbType.String, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Doctor_Chidinh_Id", DbType.String, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Doctor_RunDV_Id", DbType.String, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Doctor_RunDV_Full_Name", DbType.String, true)
 
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "Type_Kinh_Id", DbType.String, true)
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "Type_Mt_Khac_Id", DbType.String, true)
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "Type_DV_Id", DbType.String, true)
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "Type_Tmh_Id", DbType.String, true)
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "Type_Rhm_Id", DbType.String, true)
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "Type_TK_Id", DbType.String, true)
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "Type_Nhas_Id", DbType.String, true)
-                , GARRERIAMain.FieldManager.AddField(this.TableName, "Type_THBV_Id", DbType.String, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type_Kinh_Id", DbType.String, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type_Mt_Khac_Id", DbType.String, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type_DV_Id", DbType.String, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type_Tmh_Id", DbType.String, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type_Rhm_Id", DbType.String, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type_TK_Id", DbType.String, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type_Nhas_Id", DbType.String, true)
+                , GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type_THBV_Id", DbType.String, true)
             };
 
             // ID is listed here so it is kept apart from the other declared fields. It is also the

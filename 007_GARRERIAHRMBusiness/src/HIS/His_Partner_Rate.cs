@@ -50,25 +50,25 @@ namespace GARRERIA.HRMBusiness.HIS
             // repeated calls or a shared DataSet do not load it twice.
             if (DataSet.Tables.IndexOf(His_Partner.TABLE_NAME) < 0)
             {
-                var dmTable = GARRERIAMain.TableManager.GetTableBussiness(DataSet, His_Partner.TABLE_NAME, tableRef.TABLE_NAME_HRM_DIMENSION_REF, tableRef.TABLE_NAME_HRM_DIMENSION_REF_SHORT_FIELDS);
+                var dmTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, His_Partner.TABLE_NAME, tableRef.TABLE_NAME_HRM_DIMENSION_REF, tableRef.TABLE_NAME_HRM_DIMENSION_REF_SHORT_FIELDS);
             }
             if (DataSet.Tables.IndexOf(His_HOSPITAL.TABLE_NAME) < 0)
             {
-                var dmTable = GARRERIAMain.TableManager.GetTableBussiness(DataSet, His_HOSPITAL.TABLE_NAME, tableRef.TABLE_NAME_AUD_HOSPITAL, tableRef.TABLE_NAME_AUD_HOSPITAL_SHORT_FIELD);
+                var dmTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, His_HOSPITAL.TABLE_NAME, tableRef.TABLE_NAME_AUD_HOSPITAL, tableRef.TABLE_NAME_AUD_HOSPITAL_SHORT_FIELD);
             }
             if (DataSet.Tables.IndexOf(TEAMPartner.TABLE_NAME) < 0)
             {
                 // The team and group lookups here and below share the same source table and short
                 // field list, and differ only in the table name they are added under.
-                var dmTable = GARRERIAMain.TableManager.GetTableBussiness(DataSet, TEAMPartner.TABLE_NAME, tableRef.TABLE_NAME_AUD_DOCTOR, tableRef.TABLE_NAME_HRM_DIMENSION_REF_SHORT_FIELDS);
+                var dmTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TEAMPartner.TABLE_NAME, tableRef.TABLE_NAME_AUD_DOCTOR, tableRef.TABLE_NAME_HRM_DIMENSION_REF_SHORT_FIELDS);
             }
             if (DataSet.Tables.IndexOf(His_Partner_Team.TABLE_NAME) < 0)
             {
-                var dmTable = GARRERIAMain.TableManager.GetTableBussiness(DataSet, His_Partner_Team.TABLE_NAME, tableRef.TABLE_NAME_AUD_DOCTOR, tableRef.TABLE_NAME_HRM_DIMENSION_REF_SHORT_FIELDS);
+                var dmTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, His_Partner_Team.TABLE_NAME, tableRef.TABLE_NAME_AUD_DOCTOR, tableRef.TABLE_NAME_HRM_DIMENSION_REF_SHORT_FIELDS);
             }
             if (DataSet.Tables.IndexOf(His_Partner_Group.TABLE_NAME) < 0)
             {
-                var dmTable = GARRERIAMain.TableManager.GetTableBussiness(DataSet, His_Partner_Group.TABLE_NAME, tableRef.TABLE_NAME_AUD_DOCTOR, tableRef.TABLE_NAME_HRM_DIMENSION_REF_SHORT_FIELDS);
+                var dmTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, His_Partner_Group.TABLE_NAME, tableRef.TABLE_NAME_AUD_DOCTOR, tableRef.TABLE_NAME_HRM_DIMENSION_REF_SHORT_FIELDS);
             }
         }
         public override void LoadData()

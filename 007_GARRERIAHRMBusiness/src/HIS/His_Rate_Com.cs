@@ -24,25 +24,25 @@ namespace GARRERIA.HRMBusiness.HIS
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, ApplicationVariables.Company_Id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, ApplicationVariables.Employee_Id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EmpName", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LateCome", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "hourLateCome", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EarlyLeave", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "hourEarlyLeave", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Overtime", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NightWeekday", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NightHoliday", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NightWeekend", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DayWeekday", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DayHoliday", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DayWeekend", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LeaveFactor", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ConhHourLate", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ApplicationVariables.Company_Id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ApplicationVariables.Employee_Id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmpName", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LateCome", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hourLateCome", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EarlyLeave", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hourEarlyLeave", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Overtime", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NightWeekday", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NightHoliday", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NightWeekend", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DayWeekday", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DayHoliday", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DayWeekend", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LeaveFactor", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ConhHourLate", DbType.Double, true));
             // TempLeave is the only Decimal field; every other measure is Double.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TempLeave", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ClosingAndWorking", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TempLeave", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ClosingAndWorking", DbType.Double, true));
         }
         public override void LoadOtherDm()
         {
@@ -54,15 +54,15 @@ namespace GARRERIA.HRMBusiness.HIS
                 // again never adds a second copy of the company, department or employee table.
                 if (DataSet.Tables.IndexOf(GARRERIAMain.TableManager.TableBase.CompanyInfo) < 0)
                 {
-                    DataTable dtCompany = GARRERIAMain.TableManager.ImportAndSaveSchema(DataSet, GARRERIAMain.TableManager.TableBase.CompanyInfo, ApplicationVariables.Company_Id, "CompNameLang");
+                    DataTable dtCompany = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAMain.TableManager.TableBase.CompanyInfo, ApplicationVariables.Company_Id, "CompNameLang");
                 }
                 if (DataSet.Tables.IndexOf(GARRERIAMain.TableManager.TableBase.DepartmentInfo) < 0)
                 {
-                    DataTable dtDepartment = GARRERIAMain.TableManager.ImportAndSaveSchema(DataSet, GARRERIAMain.TableManager.TableBase.DepartmentInfo, ApplicationVariables.Department_Id, ApplicationVariables.Department_Name_Viet);
+                    DataTable dtDepartment = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAMain.TableManager.TableBase.DepartmentInfo, ApplicationVariables.Department_Id, ApplicationVariables.Department_Name_Viet);
                 }
                 if (DataSet.Tables.IndexOf(GARRERIAMain.TableManager.TableBase.EmployeeInfo) < 0)
                 {
-                    DataTable dtEmployee = GARRERIAMain.TableManager.ImportAndSaveSchema(DataSet, GARRERIAMain.TableManager.TableBase.EmployeeInfo, ApplicationVariables.Employee_Id, ApplicationVariables.Fullname_Vie);
+                    DataTable dtEmployee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAMain.TableManager.TableBase.EmployeeInfo, ApplicationVariables.Employee_Id, ApplicationVariables.Fullname_Vie);
 
                 }
             }

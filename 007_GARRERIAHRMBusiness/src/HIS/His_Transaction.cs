@@ -75,65 +75,65 @@ namespace GARRERIA.HRMBusiness.HIS
 		public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Organization_Id", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Employee_Name_Vns", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Transaction_Id", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Invoice_Date", DbType.Date, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Date_Entered", DbType.Date, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Invoice_No", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DocumentRef_No", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DocumentRef_Date", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Serial_No", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Department_Id", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Department_Name_Vns", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Service_Id", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Service_Name_Vns", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Quantity", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Unit_Price", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Amount", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Service_Rate", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Unit_Id", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Note", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Patient_Id", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Patient_Name", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Employee_Id", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Employee_Ref_Id", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Employee_Assign_Id", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Employee_Assign_Name_Vns", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Donepart", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Employee_Done_Id", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Employee_Done_Name_Vns", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Partner_Ref_Id", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Partner_Ref_Name_Vns", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Partner_Employee_Id", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "HIS_Serv_Segment_Name", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Commission_Assign_Amount", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Commission_Done_Amount", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Commission_Refer_Amount", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Commission_Fee_Sevice_Amount", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Commission_Doctor_Amount", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Commission_Nurse_Amount", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Fee_Service_Rate", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Assign_Doctor_Rate", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Done_Doctor_Rate", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Ref_Doctor_Rate", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ServiceComCategory_Id", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ServiceComCategory_Name_Vns", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Partner_Id", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Partner_Name_Vns", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Vat_Rate", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Vat_Amount", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Total_Amount", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Date_Modified", DbType.Date, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ServiceGroup_Exam_Id", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ServiceGroup_Exam_Name_Vns", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "WorkingDay_Delay", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "WorkingDay_Late", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PartnerBalance_Amount", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Department_Name_Etn", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Employee_Ref_Name_Vns", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Transaction_Type", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Source_Id", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Organization_Id", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Name_Vns", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Transaction_Id", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Invoice_Date", DbType.Date, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date_Entered", DbType.Date, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Invoice_No", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DocumentRef_No", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DocumentRef_Date", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Serial_No", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Department_Id", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Department_Name_Vns", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Service_Id", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Service_Name_Vns", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Quantity", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Unit_Price", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Amount", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Service_Rate", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Unit_Id", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Patient_Id", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Patient_Name", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Id", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Ref_Id", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Assign_Id", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Assign_Name_Vns", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Donepart", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Done_Id", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Done_Name_Vns", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Partner_Ref_Id", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Partner_Ref_Name_Vns", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Partner_Employee_Id", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HIS_Serv_Segment_Name", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Commission_Assign_Amount", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Commission_Done_Amount", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Commission_Refer_Amount", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Commission_Fee_Sevice_Amount", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Commission_Doctor_Amount", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Commission_Nurse_Amount", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fee_Service_Rate", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Assign_Doctor_Rate", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Done_Doctor_Rate", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ref_Doctor_Rate", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ServiceComCategory_Id", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ServiceComCategory_Name_Vns", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Partner_Id", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Partner_Name_Vns", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Vat_Rate", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Vat_Amount", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total_Amount", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date_Modified", DbType.Date, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ServiceGroup_Exam_Id", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ServiceGroup_Exam_Name_Vns", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WorkingDay_Delay", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WorkingDay_Late", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PartnerBalance_Amount", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Department_Name_Etn", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Ref_Name_Vns", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Transaction_Type", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Source_Id", DbType.String, true));
             ExcludedFieldList = "Service_Name_Vns,Employee_Name_Vns,Department_Name_Vns,Department_Name_Etn,Employee_Assign_Name_Vns,Employee_Done_Name_Vns,Partner_Ref_Name_Vns,Partner_Name_Vns,ServiceGroup_Exam_Name_Vns,HIS_Serv_Segment_Name";
 		}
 
@@ -155,31 +155,31 @@ namespace GARRERIA.HRMBusiness.HIS
 		{
 			if (DataSet.Tables.IndexOf("DmEmployee") < 0)
 			{
-                DataTable tbl = GARRERIAMain.TableManager.CreateCopyDataTable(DataSet, "DmEmployee", "GARRERIA.HRMBusiness.HR.Employee.DataEmployee,GARRERIA.HRMBusiness", "GARRERIA.HRMBusiness.HR.Employee.DataEmployee");
+                DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DmEmployee", "GARRERIA.HRMBusiness.HR.Employee.DataEmployee,GARRERIA.HRMBusiness", "GARRERIA.HRMBusiness.HR.Employee.DataEmployee");
 			}
 			if (DataSet.Tables.IndexOf("DmCommissionKind") < 0)
 			{
-				DataTable tbl = GARRERIAMain.TableManager.CreateCopyDataTable(DataSet, "DmCommissionKind", "GARRERIA.HRMBusiness.HIS.DmCommission.DataCommissionKind", "GARRERIA.HRMBusiness.HIS.DmCommission.DataCommissionKind");
+				DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DmCommissionKind", "GARRERIA.HRMBusiness.HIS.DmCommission.DataCommissionKind", "GARRERIA.HRMBusiness.HIS.DmCommission.DataCommissionKind");
 			}
 			if (DataSet.Tables.IndexOf("DmDoctor") < 0)
 			{
-				DataTable tbl = GARRERIAMain.TableManager.CreateCopyDataTable(DataSet, "DmDoctor", "GARRERIA.HRMBusiness.HR.HRDmEmployee.DmEmployee.DataEmployee", "GARRERIA.HRMBusiness.HR.HRDmEmployee.DmEmployee.DataEmployee");
+				DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DmDoctor", "GARRERIA.HRMBusiness.HR.HRDmEmployee.DmEmployee.DataEmployee", "GARRERIA.HRMBusiness.HR.HRDmEmployee.DmEmployee.DataEmployee");
 			}
 			if (DataSet.Tables.IndexOf("DmHisPartner") < 0)
 			{
-				DataTable tbl = GARRERIAMain.TableManager.CreateCopyDataTable(DataSet, "DmHisPartner", "GARRERIA.HRMBusiness.HIS.HisDmPartner.DmPartner.DataPartner", "GARRERIA.HRMBusiness.HIS.HisDmPartner.DmPartner.DataPartner");
+				DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DmHisPartner", "GARRERIA.HRMBusiness.HIS.HisDmPartner.DmPartner.DataPartner", "GARRERIA.HRMBusiness.HIS.HisDmPartner.DmPartner.DataPartner");
 			}
 
 			if (DataSet.Tables.IndexOf("DmDepartment") < 0)
 			{
-				DataTable tbl = GARRERIAMain.TableManager.CreateCopyDataTable(DataSet, "DmDepartment", "GARRERIA.HRMBusiness.HR.HRDmEmployee.DmDepartment.DataDepartment", "GARRERIA.HRMBusiness.HR.HRDmEmployee.DmDepartment.DataDepartment");
+				DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DmDepartment", "GARRERIA.HRMBusiness.HR.HRDmEmployee.DmDepartment.DataDepartment", "GARRERIA.HRMBusiness.HR.HRDmEmployee.DmDepartment.DataDepartment");
 			}
 			if (DataSet.Tables.IndexOf("DmServiceGroup") < 0)
 			{
 				string filter = string.Empty;
 				filter = GetOrganizationFilter();
                 // Only the groups in this organization that are marked for computation are loaded.
-                DataTable tbl2 = GARRERIAMain.TableManager.CreateCopyDataTable(DataSet, "DmServiceGroup", filter + " AND IsBelongToComputation = 1");
+                DataTable tbl2 = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DmServiceGroup", filter + " AND IsBelongToComputation = 1");
 			}
 			if (DataSet.Tables.IndexOf("DmCommissionType") < 0)
 			{
@@ -189,7 +189,7 @@ namespace GARRERIA.HRMBusiness.HIS
 
 		public override void RefreshDm()
 		{			
-			DataTable tbl2 = GARRERIAMain.TableManager.CreateCopyDataTable(DataSet, "DmEmployee", "GARRERIA.HRMBusiness.HR.Employee.DataEmployee,GARRERIA.HRMBusiness", "GARRERIA.HRMBusiness.HR.Employee.DataEmployee");
+			DataTable tbl2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DmEmployee", "GARRERIA.HRMBusiness.HR.Employee.DataEmployee,GARRERIA.HRMBusiness", "GARRERIA.HRMBusiness.HR.Employee.DataEmployee");
 		}
 
 		public override void LoadData()
@@ -251,14 +251,14 @@ namespace GARRERIA.HRMBusiness.HIS
 
 			if(DataSet.Tables.IndexOf("DmEmployee") < 0)
 			{
-                DataTable tbl = GARRERIAMain.TableManager.CreateCopyDataTable(DataSet, "DmEmployee", "GARRERIA.HRMBusiness.HR.HRDmEmployee.DmEmployee.DataEmployee,GARRERIA.HRMBusiness", "GARRERIA.HRMBusiness.HR.Employee.DataEmployee");
+                DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DmEmployee", "GARRERIA.HRMBusiness.HR.HRDmEmployee.DmEmployee.DataEmployee,GARRERIA.HRMBusiness", "GARRERIA.HRMBusiness.HR.Employee.DataEmployee");
 			}
 
 			//ListLevel_PartTime
-			ListLevel_PartTime = GARRERIAMain.ResourceManager.GetString("His_ListLevel_PartTime", "1").ToString();
+			ListLevel_PartTime = GARRERIAMain.ResourceManager.GetLocalizedText("His_ListLevel_PartTime", "1").ToString();
 			// This names the partner column that marks a partner as paid per service.
 			// CalculationSalaryDoctor reads it, so LoadData must run before that method.
-			ColumCheckIsService = GARRERIAMain.ResourceManager.GetString("His_ColumCheckIsService", "IsService").ToString();
+			ColumCheckIsService = GARRERIAMain.ResourceManager.GetLocalizedText("His_ColumCheckIsService", "IsService").ToString();
 		}
 
 		/// <summary>
@@ -296,7 +296,7 @@ namespace GARRERIA.HRMBusiness.HIS
             // day.
             DateTime dateGetData = new DateTime(pDateChangeEnd.Year, pDateChangeEnd.Month, pDateChangeEnd.Day);
             string sql = string.Empty;
-            ServiceGroup_Exam_Id = GARRERIAMain.ResourceManager.GetString("His_BaseCommision_ServiceGroup", "01");
+            ServiceGroup_Exam_Id = GARRERIAMain.ResourceManager.GetLocalizedText("His_BaseCommision_ServiceGroup", "01");
 
             string[] parameter = new string[6];
             parameter[0] = @"SELECT Invoice_No, Employee_Ref_Id, Service_Id, Service_Rate 
@@ -659,7 +659,7 @@ namespace GARRERIA.HRMBusiness.HIS
 
 				if(DataSet.Tables.IndexOf("DmEmployee") < 0)
 				{
-                    DataTable tbl = GARRERIAMain.TableManager.CreateCopyDataTable(DataSet, "DmEmployee", "GARRERIA.HRMBusiness.HR.Employee.DataEmployee,GARRERIA.HRMBusiness", "GARRERIA.HRMBusiness.HR.Employee.DataEmployee");
+                    DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DmEmployee", "GARRERIA.HRMBusiness.HR.Employee.DataEmployee,GARRERIA.HRMBusiness", "GARRERIA.HRMBusiness.HR.Employee.DataEmployee");
 				}
 
 				#region Dm_His_Partner

@@ -27,17 +27,17 @@ namespace GARRERIA.HRMBusiness.HIS
             rows.Add(new object[]
             {
                 INVOICE,
-                garreriaMain.ResourceManager.GetString("lang_his_" + INVOICE, "Hóa đơn")
+                garreriaMain.ResourceManager.GetLocalizedText("lang_his_" + INVOICE, "Hóa đơn")
             });
             rows.Add(new object[]
             {
                 TOTAL_MONTH,
-                garreriaMain.ResourceManager.GetString("lang_his_" + TOTAL_MONTH , "Tông tháng")
+                garreriaMain.ResourceManager.GetLocalizedText("lang_his_" + TOTAL_MONTH , "Tông tháng")
             });
             rows.Add(new object[]
             {
                 TEAM_TRAN,
-                garreriaMain.ResourceManager.GetString("lang_his_" + TEAM_TRAN, "Theo team")
+                garreriaMain.ResourceManager.GetLocalizedText("lang_his_" + TEAM_TRAN, "Theo team")
             });
             return data;
         }

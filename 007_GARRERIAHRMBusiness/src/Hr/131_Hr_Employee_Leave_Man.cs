@@ -33,16 +33,16 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "LeaveID", DbType.Int32, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "DepartmentID", DbType.Int32, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "EmployeeID", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "LeaveEmpName", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "DateStart", DbType.DateTime, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "TimeStart", DbType.Int32, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "DateEnd", DbType.DateTime, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "TimeEnd", DbType.Int32, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "LeaveDay", DbType.Decimal, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "LeaveHour", DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LeaveID", DbType.Int32, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DepartmentID", DbType.Int32, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmployeeID", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LeaveEmpName", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DateStart", DbType.DateTime, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TimeStart", DbType.Int32, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DateEnd", DbType.DateTime, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TimeEnd", DbType.Int32, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LeaveDay", DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LeaveHour", DbType.Decimal, true));
         }
 
         public override void LoadOtherDm()
@@ -51,7 +51,7 @@ namespace GARRERIA.HRMBusiness.HR
             // once, because a DataSet rejects a second table with the same name.
             if (this.DataSet.Tables.IndexOf("Hr_Employee_Detail_Full_") < 0)
             {
-                var mt = GARRERIAMain.TableManager.AddTable(this.DataSet, "Hr_Employee_Detail_Full_", "Hr_Employee", "EmployeeID");
+                var mt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Employee_Detail_Full_", "Hr_Employee", "EmployeeID");
             }
         }
 
@@ -98,26 +98,26 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "LeaveID", DbType.Int32, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "DepartmentID", DbType.Int32, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "DepartmentName", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "EmployeeID", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "LeaveEmpName", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "EmpName", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "DateStart", DbType.DateTime, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "TimeStart", DbType.Int32, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "LeaveDayRange", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "DateEnd", DbType.DateTime, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "TimeEnd", DbType.Int32, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "LeaveNewHourRange", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "LeaveDay", DbType.Decimal, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "LeaveHour", DbType.Decimal, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "DateApp", DbType.DateTime, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "AppDay", DbType.Decimal, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "AppHour", DbType.Decimal, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "Reason", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "AdminUserName", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "TypeName", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LeaveID", DbType.Int32, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DepartmentID", DbType.Int32, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DepartmentName", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmployeeID", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LeaveEmpName", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmpName", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DateStart", DbType.DateTime, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TimeStart", DbType.Int32, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LeaveDayRange", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DateEnd", DbType.DateTime, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TimeEnd", DbType.Int32, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LeaveNewHourRange", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LeaveDay", DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LeaveHour", DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DateApp", DbType.DateTime, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AppDay", DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AppHour", DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Reason", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AdminUserName", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TypeName", DbType.String, true));
 
         }
         public override void LoadOtherDm()

@@ -33,15 +33,15 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (ID == ACC_PENDING)
             {
-                return garreriaMain.ResourceManager.ResourceFromFile("HReType_v3.xml" + ID, ""+"ACC_PENDING");
+                return garreriaMain.ResourceManager.GetLocalizedText("HReType_v3.xml" + ID, ""+"ACC_PENDING");
             }
             else if (ID == ACC_ACCEPT)
             {
-                return garreriaMain.ResourceManager.ResourceFromFile("HReType_v3.xml" + ID, "" + "ACC_ACCEPT");
+                return garreriaMain.ResourceManager.GetLocalizedText("HReType_v3.xml" + ID, "" + "ACC_ACCEPT");
             }
             else
             {
-                return garreriaMain.ResourceManager.ResourceFromFile("HReType_v3.xml" + ID, "" + ID);
+                return garreriaMain.ResourceManager.GetLocalizedText("HReType_v3.xml" + ID, "" + ID);
             }
         }
 
@@ -56,8 +56,8 @@ namespace GARRERIA.HRMBusiness.HR
             DataColumn colID = data.Columns.Add("id", typeof(string));
             DataColumn colName = data.Columns.Add("name", typeof(string));
 
-            DataRow drAccPending = data.Rows.Add(new object[] { ACC_PENDING, garreriaMain.ResourceManager.ResourceFromFile("HReType_v3.xml" + ACC_PENDING, "" + "ACC_PENDING") });
-            DataRow drAccAccept = data.Rows.Add(new object[] { ACC_ACCEPT, garreriaMain.ResourceManager.ResourceFromFile("HReType_v3.xml" + ACC_ACCEPT, "" + "ACC_ACCEPT") });
+            DataRow drAccPending = data.Rows.Add(new object[] { ACC_PENDING, garreriaMain.ResourceManager.GetLocalizedText("HReType_v3.xml" + ACC_PENDING, "" + "ACC_PENDING") });
+            DataRow drAccAccept = data.Rows.Add(new object[] { ACC_ACCEPT, garreriaMain.ResourceManager.GetLocalizedText("HReType_v3.xml" + ACC_ACCEPT, "" + "ACC_ACCEPT") });
 
             // AcceptChanges before setting the key so the rows read as unchanged and are not seen
             // as new inserts by anything bound to the table.
@@ -74,8 +74,8 @@ namespace GARRERIA.HRMBusiness.HR
         {
             return new Dictionary<string, string>()
             {
-                { ACC_PENDING,      garreriaMain.ResourceManager.ResourceFromFile("HReType_v3.xml" + ACC_PENDING, ""+ACC_PENDING)},
-                { ACC_ACCEPT,      garreriaMain.ResourceManager.ResourceFromFile("HReType_v3.xml" + ACC_ACCEPT, ""+ACC_ACCEPT)}
+                { ACC_PENDING,      garreriaMain.ResourceManager.GetLocalizedText("HReType_v3.xml" + ACC_PENDING, ""+ACC_PENDING)},
+                { ACC_ACCEPT,      garreriaMain.ResourceManager.GetLocalizedText("HReType_v3.xml" + ACC_ACCEPT, ""+ACC_ACCEPT)}
             };
         }
 

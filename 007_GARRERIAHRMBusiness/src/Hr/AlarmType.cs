@@ -36,14 +36,14 @@ namespace GARRERIA.HRMBusiness.HR
         public static List<ItemCombobox> GetComBoList(GARRERIAMain ftsmain) {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(BIRTHDAY,ftsmain.ResourceManager.GetString("AlarmType", BIRTHDAY)),
-                new ItemCombobox(CONTRACT,ftsmain.ResourceManager.GetString("AlarmType", CONTRACT)),
-                new ItemCombobox(IDENTITY,ftsmain.ResourceManager.GetString("AlarmType", IDENTITY)),
-                new ItemCombobox(PASSPORT,ftsmain.ResourceManager.GetString("AlarmType", PASSPORT)),
-                new ItemCombobox(HEALTH,ftsmain.ResourceManager.GetString("AlarmType", HEALTH)),
-                new ItemCombobox(CERTIFICATION,ftsmain.ResourceManager.GetString("AlarmType", CERTIFICATION)),
-                new ItemCombobox(VISA,ftsmain.ResourceManager.GetString("AlarmType", VISA)),
-                new ItemCombobox(WORK_PERMIT,ftsmain.ResourceManager.GetString("AlarmType", WORK_PERMIT)),                
+                new ItemCombobox(BIRTHDAY,ftsmain.ResourceManager.GetLocalizedText("AlarmType", BIRTHDAY)),
+                new ItemCombobox(CONTRACT,ftsmain.ResourceManager.GetLocalizedText("AlarmType", CONTRACT)),
+                new ItemCombobox(IDENTITY,ftsmain.ResourceManager.GetLocalizedText("AlarmType", IDENTITY)),
+                new ItemCombobox(PASSPORT,ftsmain.ResourceManager.GetLocalizedText("AlarmType", PASSPORT)),
+                new ItemCombobox(HEALTH,ftsmain.ResourceManager.GetLocalizedText("AlarmType", HEALTH)),
+                new ItemCombobox(CERTIFICATION,ftsmain.ResourceManager.GetLocalizedText("AlarmType", CERTIFICATION)),
+                new ItemCombobox(VISA,ftsmain.ResourceManager.GetLocalizedText("AlarmType", VISA)),
+                new ItemCombobox(WORK_PERMIT,ftsmain.ResourceManager.GetLocalizedText("AlarmType", WORK_PERMIT)),                
             };
         }
     }  

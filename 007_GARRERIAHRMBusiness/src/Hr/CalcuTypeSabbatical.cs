@@ -21,10 +21,10 @@ namespace GARRERIA.HRMBusiness.HR
             // The first item has an empty value so the combo box can show no choice.
             return new List<ItemCombobox>()
             {
-                new ItemCombobox("", garreRiaMain.ResourceManager.GetResourceByChar(ResourceKeys.NoneItemComboBox, ResourceKeys.NoneItemComboBox)),
-                new ItemCombobox(FUTURE, garreRiaMain.ResourceManager.GetResourceByChar(ResourceKeys.ItemCombobox + "" + FUTURE, ResourceKeys.Sabbatical + FUTURE)),
-                new ItemCombobox(PRESENT, garreRiaMain.ResourceManager.GetResourceByChar(ResourceKeys.ItemCombobox + "" + PRESENT, ResourceKeys.Sabbatical + PRESENT)),
-                new ItemCombobox(PAST, garreRiaMain.ResourceManager.GetResourceByChar(ResourceKeys.ItemCombobox + "" + PAST, ResourceKeys.Sabbatical + PAST)),
+                new ItemCombobox("", garreRiaMain.ResourceManager.GetLocalizedText(ResourceKeys.NoneItemComboBox, ResourceKeys.NoneItemComboBox)),
+                new ItemCombobox(FUTURE, garreRiaMain.ResourceManager.GetLocalizedText(ResourceKeys.ItemCombobox + "" + FUTURE, ResourceKeys.Sabbatical + FUTURE)),
+                new ItemCombobox(PRESENT, garreRiaMain.ResourceManager.GetLocalizedText(ResourceKeys.ItemCombobox + "" + PRESENT, ResourceKeys.Sabbatical + PRESENT)),
+                new ItemCombobox(PAST, garreRiaMain.ResourceManager.GetLocalizedText(ResourceKeys.ItemCombobox + "" + PAST, ResourceKeys.Sabbatical + PAST)),
            };
 
 

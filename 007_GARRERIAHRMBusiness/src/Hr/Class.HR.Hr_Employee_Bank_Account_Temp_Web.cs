@@ -60,15 +60,15 @@ namespace GARRERIA.HRMBusiness.HR
             // Replaces any earlier field list, so calling this again does not add duplicate
             // entries.
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Guidstr", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Account_No", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Full_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Bank_Code", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Bank_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Bank_Branch", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Employee_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Employee_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Is_Matched", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Guidstr", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Account_No", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Full_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Bank_Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Bank_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Bank_Branch", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Employee_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Employee_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Is_Matched", DbType.String, false));
         }
         public override void LoadData()
         {

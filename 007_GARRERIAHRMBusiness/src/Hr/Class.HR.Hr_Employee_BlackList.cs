@@ -35,20 +35,20 @@ namespace GARRERIA.HRMBusiness.HR
         {
 
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Employee_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Employee_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Employee_Type", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Reason", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Date_Reason", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Related_To", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Relationship", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Employer_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Date_Employer", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Identity_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Update_By", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Note", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Is_External", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(base.TableName, "Blacklist_Group", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Employee_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Employee_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Employee_Type", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Reason", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Date_Reason", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Related_To", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Relationship", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Employer_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Date_Employer", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Identity_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Update_By", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Is_External", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Blacklist_Group", DbType.String, false));
             
 
             // These two columns stay in the field list but are named as excluded, in the format
@@ -70,7 +70,7 @@ namespace GARRERIA.HRMBusiness.HR
             // Employee_TypeName comes back null.
             string sqlcommand = "Select *,tbl_Hr_Cat_Employee_Type.Name_VN As Employee_TypeName From tbl_Hr_Cat_Employee_Blacklist Left join tbl_Hr_Cat_Employee_Type On tbl_Hr_Cat_Employee_Blacklist.Employee_Type = tbl_Hr_Cat_Employee_Type.Employee_Type ";
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlcommand);
-            GARRERIAMain.DbMain.AddInParameter(cmd, "Unit", DbType.String, GARRERIAMain.SystemVars.GetValue("Unit").ToString());
+            GARRERIAMain.DbMain.AddInParameter(cmd, "Unit", DbType.String, GARRERIAMain.SystemVars.GetSystemVar("Unit").ToString());
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
         }
@@ -80,7 +80,7 @@ namespace GARRERIA.HRMBusiness.HR
             // schema for new entries.
             string sqlcommand = "Select * From tbl_Hr_Cat_Employee_Blacklist Where 'A'='B'";
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlcommand);
-            GARRERIAMain.DbMain.AddInParameter(cmd, "Unit", DbType.String, GARRERIAMain.SystemVars.GetValue("Unit").ToString());
+            GARRERIAMain.DbMain.AddInParameter(cmd, "Unit", DbType.String, GARRERIAMain.SystemVars.GetSystemVar("Unit").ToString());
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
             DataTable dt = DataSet.Tables[TableName];
@@ -125,7 +125,7 @@ namespace GARRERIA.HRMBusiness.HR
             base.LoadOtherDm();
             //Danh mục phụ
             if (base.DataSet.Tables.IndexOf("tbl_Hr_Cat_Employee_Type") < 0)
-                GARRERIAMain.TableManager.CreateTableCategory(base.DataSet, "tbl_Hr_Cat_Employee_Type", "Employee_Type", "Name_VN");
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "tbl_Hr_Cat_Employee_Type", "Employee_Type", "Name_VN");
         }
 
         #endregion

@@ -168,7 +168,7 @@ namespace GARRERIA.HRMBusiness.HR
                     };
 
                         string SelectCommand_Organization = GARRERIAStatementExtension.Get_Query_Select_Cmd(arrOrganization);
-                        DataTable tCheck = GARRERIAMain.TableManager.LoadSchemaDataTable(
+                        DataTable tCheck = GARRERIAMain.TableManager.LoadTableByCommand(
                             DataSet,
                             TABLE_NAME_HR_ORGANIZATION,
                             GARRERIATableSchemaCollection.PR_HR_ORGANIZATION,
@@ -179,16 +179,16 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (DataSet.Tables.IndexOf(TABLE_NAME_EMPLOYEE) < 0)
                 {
-                    DataTable tCheck = GARRERIAMain.TableManager.LoadSchemaDataTable(DataSet, TABLE_NAME_EMPLOYEE, TABLE_NAME_EMPLOYEE_AND_EMPLOYEE_ID);
+                    DataTable tCheck = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TABLE_NAME_EMPLOYEE, TABLE_NAME_EMPLOYEE_AND_EMPLOYEE_ID);
                 }
                 if (DataSet.Tables.IndexOf(HR_CATETORIES_ABSENCE_TABLE.TABLE_NAME) < 0)
                 {
-                    DataTable tCheck = GARRERIAMain.TableManager.LoadSchemaDataTable(DataSet, HR_CATETORIES_ABSENCE_TABLE.TABLE_NAME, TABLE_NAME_EMPLOYEE);
+                    DataTable tCheck = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, HR_CATETORIES_ABSENCE_TABLE.TABLE_NAME, TABLE_NAME_EMPLOYEE);
                     
                 }
                 if (DataSet.Tables.IndexOf(TABLE_PR_HR_SAB_CONFIG) < 0)
                 {
-                    DataTable tCheck = GARRERIAMain.TableManager.LoadSchemaDataTable(DataSet, TABLE_PR_HR_SAB_CONFIG, TABLE_NAME_EMPLOYEE);
+                    DataTable tCheck = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TABLE_PR_HR_SAB_CONFIG, TABLE_NAME_EMPLOYEE);
 
                 }
             }

@@ -63,14 +63,14 @@ namespace GARRERIA.HRMBusiness.HR
                 // per DataSet, even if this method runs again.
                 if (this.DataSet.Tables.IndexOf(LangTableMapping.GetTableName(TableNames.hr_identity)) < 0)
                 {
-                    System.Data.DataTable hr_identity = this.GARRERIAMain.TableManager.GetTable(this.DataSet, LangTableMapping.GetTableName(TableNames.hr_identity), LangFields.id, LangFields.organization);
+                    System.Data.DataTable hr_identity = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, LangTableMapping.GetTableName(TableNames.hr_identity), LangFields.id, LangFields.organization);
                 }
 
                 // The device lookup is keyed by id with organization, the same pair used for the
                 // staff lookup above.
                 if (this.DataSet.Tables.IndexOf(LangTableMapping.GetTableName(TableNames.dg_device)) < 0)
                 {
-                    System.Data.DataTable dg_device = this.GARRERIAMain.TableManager.GetTable(this.DataSet, LangTableMapping.GetTableName(TableNames.dg_device), LangFields.id, LangFields.organization);
+                    System.Data.DataTable dg_device = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, LangTableMapping.GetTableName(TableNames.dg_device), LangFields.id, LangFields.organization);
                 }
             }
         }

@@ -62,14 +62,14 @@ namespace GARRERIA.HRMBusiness.HR
                 // in the DataSet.
                 if (this.DataSet.Tables.IndexOf(LangTableMapping.GetTableName(TableNames.hr_identity)) < 0)
                 {
-                    System.Data.DataTable hr_identity = this.GARRERIAMain.TableManager.GetTable(this.DataSet, LangTableMapping.GetTableName(TableNames.hr_identity), LangFields.id, LangFields.organization);
+                    System.Data.DataTable hr_identity = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, LangTableMapping.GetTableName(TableNames.hr_identity), LangFields.id, LangFields.organization);
                 }
 
                 if (this.DataSet.Tables.IndexOf(LangTableMapping.GetTableName(TableNames.hr_organization_charts)) < 0)
                 {
                     // Unlike the staff lookup, this one takes its key and display columns from
                     // TableOther, not LangFields.
-                    System.Data.DataTable hr_organization_charts = this.GARRERIAMain.TableManager.GetTable(this.DataSet, LangTableMapping.GetTableName(TableNames.hr_organization_charts), TableOther.id_organization_charts, TableOther.hr_organization_charts);
+                    System.Data.DataTable hr_organization_charts = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, LangTableMapping.GetTableName(TableNames.hr_organization_charts), TableOther.id_organization_charts, TableOther.hr_organization_charts);
                 }
             }
         }

@@ -60,15 +60,15 @@ namespace GARRERIA.HRMBusiness.HR
             // A new list is built on every call, so calling this again replaces the columns rather
             // than adding duplicates.
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(421757), (DbType)Obfuscation.NumberStore.Get(421060), Obfuscation.NumberStore.Get(421064) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(421784), (DbType)Obfuscation.NumberStore.Get(421068), Obfuscation.NumberStore.Get(421072) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(5211561), (DbType)Obfuscation.NumberStore.Get(421076), Obfuscation.NumberStore.Get(421080) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(5211598), (DbType)Obfuscation.NumberStore.Get(421084), Obfuscation.NumberStore.Get(421088) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(36292), (DbType)Obfuscation.NumberStore.Get(421092), Obfuscation.NumberStore.Get(421096) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(427536), (DbType)Obfuscation.NumberStore.Get(421100), Obfuscation.NumberStore.Get(421104) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(153666), (DbType)Obfuscation.NumberStore.Get(421108), Obfuscation.NumberStore.Get(421112) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(12435), (DbType)Obfuscation.NumberStore.Get(421116), Obfuscation.NumberStore.Get(421120) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(11982), (DbType)Obfuscation.NumberStore.Get(421124), Obfuscation.NumberStore.Get(421128) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(421757), (DbType)Obfuscation.NumberStore.Get(421060), Obfuscation.NumberStore.Get(421064) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(421784), (DbType)Obfuscation.NumberStore.Get(421068), Obfuscation.NumberStore.Get(421072) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(5211561), (DbType)Obfuscation.NumberStore.Get(421076), Obfuscation.NumberStore.Get(421080) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(5211598), (DbType)Obfuscation.NumberStore.Get(421084), Obfuscation.NumberStore.Get(421088) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(36292), (DbType)Obfuscation.NumberStore.Get(421092), Obfuscation.NumberStore.Get(421096) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(427536), (DbType)Obfuscation.NumberStore.Get(421100), Obfuscation.NumberStore.Get(421104) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(153666), (DbType)Obfuscation.NumberStore.Get(421108), Obfuscation.NumberStore.Get(421112) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(12435), (DbType)Obfuscation.NumberStore.Get(421116), Obfuscation.NumberStore.Get(421120) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(11982), (DbType)Obfuscation.NumberStore.Get(421124), Obfuscation.NumberStore.Get(421128) != 0));
             // An empty string here means no column is left out.
             this.ExcludedFieldList = "";
         }

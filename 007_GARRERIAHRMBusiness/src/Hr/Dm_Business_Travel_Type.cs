@@ -31,12 +31,12 @@ namespace GARRERIA.HRMBusiness.HR
 
             // The list is replaced on each call, so repeated calls do not duplicate columns.
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(5211755), (DbType)Obfuscation.NumberStore.Get(421132), Obfuscation.NumberStore.Get(421136) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(5211802), (DbType)Obfuscation.NumberStore.Get(421140), Obfuscation.NumberStore.Get(421144) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(5211853), (DbType)Obfuscation.NumberStore.Get(421148), Obfuscation.NumberStore.Get(421152) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(5211910), (DbType)Obfuscation.NumberStore.Get(421156), Obfuscation.NumberStore.Get(421160) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(11982), (DbType)Obfuscation.NumberStore.Get(421164), Obfuscation.NumberStore.Get(421168) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(12435), (DbType)Obfuscation.NumberStore.Get(421172), Obfuscation.NumberStore.Get(421176) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(5211755), (DbType)Obfuscation.NumberStore.Get(421132), Obfuscation.NumberStore.Get(421136) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(5211802), (DbType)Obfuscation.NumberStore.Get(421140), Obfuscation.NumberStore.Get(421144) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(5211853), (DbType)Obfuscation.NumberStore.Get(421148), Obfuscation.NumberStore.Get(421152) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(5211910), (DbType)Obfuscation.NumberStore.Get(421156), Obfuscation.NumberStore.Get(421160) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(11982), (DbType)Obfuscation.NumberStore.Get(421164), Obfuscation.NumberStore.Get(421168) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(12435), (DbType)Obfuscation.NumberStore.Get(421172), Obfuscation.NumberStore.Get(421176) != 0));
         }
 
         /// <summary>

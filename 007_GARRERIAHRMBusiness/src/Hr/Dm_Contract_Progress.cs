@@ -57,13 +57,13 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // Built fresh on every call, so calling it again does not add the same columns twice.
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(5212020), (DbType)Obfuscation.NumberStore.Get(421180), Obfuscation.NumberStore.Get(421184) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(5212061), (DbType)Obfuscation.NumberStore.Get(421188), Obfuscation.NumberStore.Get(421192) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(5212106), (DbType)Obfuscation.NumberStore.Get(421196), Obfuscation.NumberStore.Get(421200) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(5212157), (DbType)Obfuscation.NumberStore.Get(421204), Obfuscation.NumberStore.Get(421208) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(11982), (DbType)Obfuscation.NumberStore.Get(421212), Obfuscation.NumberStore.Get(421216) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(12435), (DbType)Obfuscation.NumberStore.Get(421220), Obfuscation.NumberStore.Get(421224) != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Obfuscation.StringStore.Get(3370149), (DbType)Obfuscation.NumberStore.Get(421228), Obfuscation.NumberStore.Get(421232) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(5212020), (DbType)Obfuscation.NumberStore.Get(421180), Obfuscation.NumberStore.Get(421184) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(5212061), (DbType)Obfuscation.NumberStore.Get(421188), Obfuscation.NumberStore.Get(421192) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(5212106), (DbType)Obfuscation.NumberStore.Get(421196), Obfuscation.NumberStore.Get(421200) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(5212157), (DbType)Obfuscation.NumberStore.Get(421204), Obfuscation.NumberStore.Get(421208) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(11982), (DbType)Obfuscation.NumberStore.Get(421212), Obfuscation.NumberStore.Get(421216) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(12435), (DbType)Obfuscation.NumberStore.Get(421220), Obfuscation.NumberStore.Get(421224) != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Obfuscation.StringStore.Get(3370149), (DbType)Obfuscation.NumberStore.Get(421228), Obfuscation.NumberStore.Get(421232) != 0));
         }
 
 

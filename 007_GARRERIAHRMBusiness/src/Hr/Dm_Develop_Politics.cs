@@ -95,31 +95,31 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
 		{	
 			this.FieldCollection = new List<FieldInfo>();			
-		    this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,FieldNameConstant.DEVELOP_CODE,DbType.String, false));	
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,FieldNameConstant.EMPLOYEE_ID,DbType.String, false));		
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,FieldNameConstant.TYPE_ID,DbType.String, false));			
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, FieldNameConstant.GROUP_ID, DbType.String, false));	
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,FieldNameConstant.SESSION_ID,DbType.String, false));		
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,FieldNameConstant.WORKPLACE_ID,DbType.String, false));		
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,FieldNameConstant.REMARK,DbType.String, false));			
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,FieldNameConstant.CURRENCY_ID,DbType.String, false));			
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,FieldNameConstant.DEVELOP_TYPE,DbType.String, false));		
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,FieldNameConstant.DEVELOP_MANY,DbType.String, false));			
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,FieldNameConstant.STATUS,DbType.String, false));		
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,FieldNameConstant.CREATED_BY,DbType.String, false));		
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,FieldNameConstant.CREATED_DATE,DbType.DateTime, false));		
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,FieldNameConstant.MODIFIED_BY,DbType.String, false));		
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,FieldNameConstant.MODIFIED_DATE,DbType.DateTime, false));			
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, FieldNameConstant.FROM_DATE, DbType.DateTime, false));			
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, FieldNameConstant.TO_DATE, DbType.DateTime, false));			
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, FieldNameConstant.ATTACH_FILE_1, DbType.String, false));			
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, FieldNameConstant.ATTACH_FILE_2, DbType.String, false));			
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, FieldNameConstant.ATTACH_FILE_3, DbType.String, false));			
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, FieldNameConstant.NOTE_1, DbType.String, false));			
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, FieldNameConstant.NOTE_2, DbType.String, false));			
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, FieldNameConstant.NOTE_3, DbType.String, false));			
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, FieldNameConstant.IS_PAID, DbType.Int32, false));			
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, FieldNameConstant.TOTAL_MONEY, DbType.Decimal, false));
+		    this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,FieldNameConstant.DEVELOP_CODE,DbType.String, false));	
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,FieldNameConstant.EMPLOYEE_ID,DbType.String, false));		
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,FieldNameConstant.TYPE_ID,DbType.String, false));			
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNameConstant.GROUP_ID, DbType.String, false));	
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,FieldNameConstant.SESSION_ID,DbType.String, false));		
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,FieldNameConstant.WORKPLACE_ID,DbType.String, false));		
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,FieldNameConstant.REMARK,DbType.String, false));			
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,FieldNameConstant.CURRENCY_ID,DbType.String, false));			
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,FieldNameConstant.DEVELOP_TYPE,DbType.String, false));		
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,FieldNameConstant.DEVELOP_MANY,DbType.String, false));			
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,FieldNameConstant.STATUS,DbType.String, false));		
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,FieldNameConstant.CREATED_BY,DbType.String, false));		
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,FieldNameConstant.CREATED_DATE,DbType.DateTime, false));		
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,FieldNameConstant.MODIFIED_BY,DbType.String, false));		
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,FieldNameConstant.MODIFIED_DATE,DbType.DateTime, false));			
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNameConstant.FROM_DATE, DbType.DateTime, false));			
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNameConstant.TO_DATE, DbType.DateTime, false));			
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNameConstant.ATTACH_FILE_1, DbType.String, false));			
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNameConstant.ATTACH_FILE_2, DbType.String, false));			
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNameConstant.ATTACH_FILE_3, DbType.String, false));			
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNameConstant.NOTE_1, DbType.String, false));			
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNameConstant.NOTE_2, DbType.String, false));			
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNameConstant.NOTE_3, DbType.String, false));			
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNameConstant.IS_PAID, DbType.Int32, false));			
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNameConstant.TOTAL_MONEY, DbType.Decimal, false));
 		}
 
 		public override void LoadOtherDm()
@@ -129,12 +129,12 @@ namespace GARRERIA.HRMBusiness.HR
                 // Each lookup table is created only if the DataSet does not already hold it, so a
                 // DataSet shared with other objects is not loaded twice.
                 if (this.DataSet.Tables.IndexOf(TableNameConstant.DM_PROG_REWARD_CLASSIFY) < 0)
-                    this.GARRERIAMain.TableManager.CreateDmTable(this.DataSet, TableNameConstant.DM_PROG_REWARD_CLASSIFY, TableNameConstant.DM_PROG_REWARD_WARE);
+                    this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, TableNameConstant.DM_PROG_REWARD_CLASSIFY, TableNameConstant.DM_PROG_REWARD_WARE);
                 if (this.DataSet.Tables.IndexOf(TableNameConstant.DM_EMPLOYEE) < 0)
-                    this.GARRERIAMain.TableManager.CreateDmTable(this.DataSet, TableNameConstant.DM_EMPLOYEE, TableNameConstant.ALL, TableNameConstant.DM_PROG_REWARD_WARE);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableNameConstant.DM_EMPLOYEE, TableNameConstant.ALL, TableNameConstant.DM_PROG_REWARD_WARE);
                
                 if (this.DataSet.Tables.IndexOf(TableNameConstant.DM_EMPLOYEE_DEVELOP_TYPE) < 0)
-                    this.GARRERIAMain.TableManager.CreateDmTable(this.DataSet, TableNameConstant.DM_EMPLOYEE_DEVELOP_TYPE, TableNameConstant.ALL, Constant.ACTIVE_CONDITION);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableNameConstant.DM_EMPLOYEE_DEVELOP_TYPE, TableNameConstant.ALL, Constant.ACTIVE_CONDITION);
 			}
 		}
 
@@ -148,14 +148,14 @@ namespace GARRERIA.HRMBusiness.HR
             // With an empty Type_id the classify list uses the default condition and the employee
             // list uses DM_PROG_REWARD_TOTAL. Otherwise both lists are narrowed by the same
             // classify filter.
-            DataTable dmc = this.GARRERIAMain.TableManager.CreateDmTable(this.DataSet, TableNameConstant.DM_PROG_REWARD_CLASSIFY,
+            DataTable dmc = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, TableNameConstant.DM_PROG_REWARD_CLASSIFY,
                 string.IsNullOrEmpty(this.Type_id) ? Constant.DEFAULT_CONDITION : classifyFilter);
 
-            DataTable dm = this.GARRERIAMain.TableManager.CreateDmTable(this.DataSet, TableNameConstant.DM_EMPLOYEE, 
+            DataTable dm = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableNameConstant.DM_EMPLOYEE, 
                 TableNameConstant.ALL, 
                 string.IsNullOrEmpty(this.Type_id) ? TableNameConstant.DM_PROG_REWARD_TOTAL : classifyFilter); 
 
-            DataTable dmedt = this.GARRERIAMain.TableManager.CreateDmTable(this.DataSet, TableNameConstant.DM_EMPLOYEE_DEVELOP_TYPE, TableNameConstant.ALL, Constant.DEFAULT_CONDITION);
+            DataTable dmedt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableNameConstant.DM_EMPLOYEE_DEVELOP_TYPE, TableNameConstant.ALL, Constant.DEFAULT_CONDITION);
         
         }
         public override void SetRole()

@@ -67,7 +67,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // GetDataTable receives the DataSet, and the result is not stored here; the
                 // contract lookup is expected to end up inside that DataSet.
-                DataTable tbl = GARRERIAMain.TableManager.GetDataTable(DataSet, DMSystem.DM_HOP_DONG_DANG_UP, SQLManager.Get_DM_Hop_Dong_Dang_Sua, "Dm_Hop_Dong_Lao_Dong");
+                DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DMSystem.DM_HOP_DONG_DANG_UP, SQLManager.Get_DM_Hop_Dong_Dang_Sua, "Dm_Hop_Dong_Lao_Dong");
             }
         }
 

@@ -43,17 +43,17 @@ namespace GARRERIA.HRMBusiness.HR
 		public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();	
-			FieldCollection.Add(GARRERIAMain.FieldManager.FieldGet(TableName,Business_Hrm.EmployeeStatus.FieldStatusIdKey,DbType.String, Business_Hrm.EmployeeStatus.FieldStatusIdKeyAllowNull));
-			FieldCollection.Add(GARRERIAMain.FieldManager.FieldGet(TableName,Business_Hrm.EmployeeStatus.FieldStatusIdNameKey,DbType.String, Business_Hrm.EmployeeStatus.FieldStatusIdNameAllowNull));
-			FieldCollection.Add(GARRERIAMain.FieldManager.FieldGet(TableName,Business_Hrm.EmployeeStatus.FieldStatusIdContentKey,DbType.String, Business_Hrm.EmployeeStatus.FieldStatusIdContentAllowNull));
-			FieldCollection.Add(GARRERIAMain.FieldManager.FieldGet(TableName,Business_Hrm.EmployeeStatus.FieldPointKey,DbType.Int32, Business_Hrm.EmployeeStatus.FieldPointAllowNull));
-			FieldCollection.Add(GARRERIAMain.FieldManager.FieldGet(TableName,Business_Hrm.EmployeeStatus.FieldLimitPayInsuranceKey,DbType.Int32, Business_Hrm.EmployeeStatus.FieldLimitPayInsuranceAllowNull));
-			FieldCollection.Add(GARRERIAMain.FieldManager.FieldGet(TableName,Business_Hrm.EmployeeStatus.FieldTimeKeepingAdvanceKey,DbType.Int32, Business_Hrm.EmployeeStatus.FieldTimeKeepingAdvanceAllowNull));
-			FieldCollection.Add(GARRERIAMain.FieldManager.FieldGet(TableName,Business_Hrm.EmployeeStatus.FieldIsAdvanceNoLimitKey,DbType.Int32, Business_Hrm.EmployeeStatus.FieldIsAdvanceNoLimitAllowNull));
-			FieldCollection.Add(GARRERIAMain.FieldManager.FieldGet(TableName,Business_Hrm.EmployeeStatus.FieldOrderBy4ShowKey,DbType.Int32, Business_Hrm.EmployeeStatus.FieldOrderBy4ShowAllowNull));
-			FieldCollection.Add(GARRERIAMain.FieldManager.FieldGet(TableName,Business_Hrm.EmployeeStatus.FieldVncChartOfAccountKey,DbType.String, Business_Hrm.EmployeeStatus.FieldVncChartOfAccountAllowNull));
-			FieldCollection.Add(GARRERIAMain.FieldManager.FieldGet(TableName,Business_Hrm.EmployeeStatus.FieldExChartOfAccountKey,DbType.String, Business_Hrm.EmployeeStatus.FieldExChartOfAccountAllowNull));
-			FieldCollection.Add(GARRERIAMain.FieldManager.FieldGet(TableName,Business_Hrm.EmployeeStatus.FieldIsWorkingKey,DbType.Int32, Business_Hrm.EmployeeStatus.FieldIsWorkingAllowNull));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Business_Hrm.EmployeeStatus.FieldStatusIdKey,DbType.String, Business_Hrm.EmployeeStatus.FieldStatusIdKeyAllowNull));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Business_Hrm.EmployeeStatus.FieldStatusIdNameKey,DbType.String, Business_Hrm.EmployeeStatus.FieldStatusIdNameAllowNull));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Business_Hrm.EmployeeStatus.FieldStatusIdContentKey,DbType.String, Business_Hrm.EmployeeStatus.FieldStatusIdContentAllowNull));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Business_Hrm.EmployeeStatus.FieldPointKey,DbType.Int32, Business_Hrm.EmployeeStatus.FieldPointAllowNull));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Business_Hrm.EmployeeStatus.FieldLimitPayInsuranceKey,DbType.Int32, Business_Hrm.EmployeeStatus.FieldLimitPayInsuranceAllowNull));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Business_Hrm.EmployeeStatus.FieldTimeKeepingAdvanceKey,DbType.Int32, Business_Hrm.EmployeeStatus.FieldTimeKeepingAdvanceAllowNull));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Business_Hrm.EmployeeStatus.FieldIsAdvanceNoLimitKey,DbType.Int32, Business_Hrm.EmployeeStatus.FieldIsAdvanceNoLimitAllowNull));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Business_Hrm.EmployeeStatus.FieldOrderBy4ShowKey,DbType.Int32, Business_Hrm.EmployeeStatus.FieldOrderBy4ShowAllowNull));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Business_Hrm.EmployeeStatus.FieldVncChartOfAccountKey,DbType.String, Business_Hrm.EmployeeStatus.FieldVncChartOfAccountAllowNull));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Business_Hrm.EmployeeStatus.FieldExChartOfAccountKey,DbType.String, Business_Hrm.EmployeeStatus.FieldExChartOfAccountAllowNull));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Business_Hrm.EmployeeStatus.FieldIsWorkingKey,DbType.Int32, Business_Hrm.EmployeeStatus.FieldIsWorkingAllowNull));
         }
 		#endregion
 		#region Set Role

@@ -28,14 +28,14 @@ namespace GARRERIA.HRMBusiness.HR
             base.FieldCollection = new List<FieldInfo>();
             // The last argument is a comparison of a length with zero, so every field here passes
             // true. The lengths 5, 100, 255, 1 and 10 are not passed on themselves.
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, ((t.RPStr(3441023))), DbType.AnsiString, ((5 != 0))));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, ((t.RPStr(3447341))), DbType.AnsiString, ((100 != 0))));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, ((t.RPStr(3447419))), DbType.AnsiString, ((255 != 0))));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, ((t.RPStr(204262))), DbType.AnsiString, ((1 != 0))));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, ((t.RPStr(7411))), DbType.AnsiString, ((1 != 0))));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, ((t.RPStr(7436))), DbType.AnsiString, ((1 != 0))));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, ((t.RPStr(12435))), DbType.AnsiString, ((255 != 0))));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, ((t.RPStr(3447378))), DbType.AnsiString, ((10 != 0))));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(3441023))), DbType.AnsiString, ((5 != 0))));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(3447341))), DbType.AnsiString, ((100 != 0))));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(3447419))), DbType.AnsiString, ((255 != 0))));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(204262))), DbType.AnsiString, ((1 != 0))));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(7411))), DbType.AnsiString, ((1 != 0))));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(7436))), DbType.AnsiString, ((1 != 0))));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(12435))), DbType.AnsiString, ((255 != 0))));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(3447378))), DbType.AnsiString, ((10 != 0))));
             // This name is also in the field collection above, so it is both defined and listed as
             // excluded.
             base.ExcludedFieldList = ((t.RPStr(3447378)));
@@ -65,7 +65,7 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     // This uses the same table name that Dm_WorkShop_Locker passes to its base, so
                     // both work on the same table.
-                    DataTable theTable = GARRERIAMain.TableManager.LoadTable(base.DataSet, (t.RPStr(3447822)), (t.RPStr(6729201)), (t.RPStr(37454)));
+                    DataTable theTable = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, (t.RPStr(3447822)), (t.RPStr(6729201)), (t.RPStr(37454)));
                 }
             }
         }

@@ -48,13 +48,13 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldGet(TableName, Business_Hrm.DmFormReward.FieldFormReward, DbType.String, Business_Hrm.DmFormReward.FieldFormRewardAllowNull));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldGet(TableName, Business_Hrm.DmFormReward.FieldNameKey, DbType.String, Business_Hrm.DmFormReward.FieldNameAllowNull));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldGet(TableName, Business_Hrm.DmFormReward.FieldTypeKey, DbType.String, Business_Hrm.DmFormReward.FieldTypeAllowNull));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldGet(TableName, Business_Hrm.DmFormReward.FieldContentKey, DbType.String, Business_Hrm.DmFormReward.FieldContentAllowNull));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldGet(TableName, Business_Hrm.DmFormReward.FieldOrderbyKey, DbType.Int32, Business_Hrm.DmFormReward.FieldOrderbyAllowNull));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldGet(TableName, Business_Hrm.DmFormReward.FieldFormATK, DbType.String, Business_Hrm.DmFormReward.FieldFormATKAllowNull));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldGet(TableName, Business_Hrm.DmFormReward.FieldFormLE, DbType.String, Business_Hrm.DmFormReward.FieldFormLEAllowNull));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Business_Hrm.DmFormReward.FieldFormReward, DbType.String, Business_Hrm.DmFormReward.FieldFormRewardAllowNull));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Business_Hrm.DmFormReward.FieldNameKey, DbType.String, Business_Hrm.DmFormReward.FieldNameAllowNull));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Business_Hrm.DmFormReward.FieldTypeKey, DbType.String, Business_Hrm.DmFormReward.FieldTypeAllowNull));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Business_Hrm.DmFormReward.FieldContentKey, DbType.String, Business_Hrm.DmFormReward.FieldContentAllowNull));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Business_Hrm.DmFormReward.FieldOrderbyKey, DbType.Int32, Business_Hrm.DmFormReward.FieldOrderbyAllowNull));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Business_Hrm.DmFormReward.FieldFormATK, DbType.String, Business_Hrm.DmFormReward.FieldFormATKAllowNull));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Business_Hrm.DmFormReward.FieldFormLE, DbType.String, Business_Hrm.DmFormReward.FieldFormLEAllowNull));
         }
         #endregion
         #region Set Role

@@ -44,32 +44,32 @@ namespace GARRERIA.HRMBusiness.HR
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 
             //Load field name
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create_Field( //  DOCUMENT
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo( //  DOCUMENT
                  this.TableName,
                  GlobalsBusiness.FIELD_DOCUMENT,
                  DbType.String,
                  0 != 0));
 
             // Every field here is a string; the last argument is false for each of them.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create_Field(
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_DOCUMENT_DETAIL,
                  DbType.String,
                  0 != 0));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create_Field(
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.DESCRIPTION,
                  DbType.String,
                  0 != 0));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create_Field(
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.DESCRIPTION_2,
                  DbType.String,
                  0 != 0));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create_Field(
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_PREFIX,
                  DbType.String,

@@ -106,25 +106,25 @@ namespace GARRERIA.HRMBusiness.HR
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 
             //Load field name
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create_Field(
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.DES_COL_GROUPSALARYTYPE,
                  DbType.String,
                  0 != 0));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create_Field(
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_GROUPSALARYTYPE,
                  DbType.String,
                  0 != 0));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create_Field(
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_DESCRIPTION,
                  DbType.String,
                  0 != 0));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create_Field(
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_DESCRIPTION1,
                  DbType.String,

@@ -40,26 +40,26 @@ namespace GARRERIA.HRMBusiness.HR
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 
             //Load field name
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create_Field(
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_MEALTYPE,
                  DbType.String,
                  0 != 0));
 
             // The time field is a double, unlike the string fields around it.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create_Field(
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_TIMEEATEN,
                  DbType.Double,
                  0 != 0));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create_Field(
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_DESCRIPTION,
                  DbType.String,
                  0 != 0));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create_Field(
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_DESCRIPTION_2,
                  DbType.String,

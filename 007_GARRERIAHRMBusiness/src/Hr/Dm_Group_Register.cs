@@ -57,25 +57,25 @@ namespace GARRERIA.HRMBusiness.HR
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 
             //Load field name
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create_Field(
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_GROUPREGISTER,
                  DbType.String,
                  0 != 0));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create_Field(
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_DESCRIPTION,
                  DbType.String,
                  0 != 0));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create_Field(
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_DESCRIPTION_2,
                  DbType.String,
                  0 != 0));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create_Field(
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_PREFIX,
                  DbType.String,

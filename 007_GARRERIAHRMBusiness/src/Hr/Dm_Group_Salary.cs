@@ -73,23 +73,23 @@ namespace GARRERIA.HRMBusiness.HR
         {
             FieldCollection = new System.Collections.Generic.List<Base.Systems.FieldInfo>();
             // The last argument flags the field; GROUP_NAME is the only field passed true here.
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, DmGroupSalary.GROUP_SALARY_ID,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DmGroupSalary.GROUP_SALARY_ID,
                                                                   DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, DmGroupSalary.GROUP_NAME,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DmGroupSalary.GROUP_NAME,
                                                                   DbType.String, 1 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, DmGroupSalary.SHORT_NAME,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DmGroupSalary.SHORT_NAME,
                                                                   DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, DmGroupSalary.NAME_BY_LAW,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DmGroupSalary.NAME_BY_LAW,
                                                                   DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, GARRERIAParameter.NOTES,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAParameter.NOTES,
                                                                   DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, GARRERIAParameter.UPDATE_USER_ID,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAParameter.UPDATE_USER_ID,
                                                                   DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, GARRERIAParameter.UPDATE_DATE,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAParameter.UPDATE_DATE,
                                                                   DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, GARRERIAParameter.GROUP_GROUP_ID,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAParameter.GROUP_GROUP_ID,
                                                                   DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, GARRERIAParameter.SYSTEM_TYPE_ID,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAParameter.SYSTEM_TYPE_ID,
                                                                   DbType.String, 0 != 0));
         }
 
@@ -100,7 +100,7 @@ namespace GARRERIA.HRMBusiness.HR
             // repeated calls do not load it twice.
             if (DataSet.Tables.IndexOf(Constants.DM_GROUP_SALARY_TYPE) < 0)
             {
-                DataTable dtTemp = GARRERIAMain.TableManager.NewTable(DataSet, Constants.DM_GROUP_SALARY_TYPE,
+                DataTable dtTemp = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Constants.DM_GROUP_SALARY_TYPE,
                     Constants.SELECT_DM_GROUP_SALARY_TYPE);
             }
         }
@@ -109,7 +109,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // Unlike LoadOtherDm, this always reloads the type lookup, so callers use it when the
             // lookup table must be fresh.
-            DataTable dtTemp = GARRERIAMain.TableManager.NewTable(DataSet, Constants.DM_GROUP_SALARY_TYPE,
+            DataTable dtTemp = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Constants.DM_GROUP_SALARY_TYPE,
                 Constants.SELECT_DM_GROUP_SALARY_TYPE);
            
         }

@@ -92,13 +92,13 @@ namespace GARRERIA.HRMBusiness.HR
         {
             this.FieldCollection = new List<FieldInfo>()
             {
-                GARRERIAMain.FieldManager.NewField(TableName, "student_id", DbType.String, true),
-                GARRERIAMain.FieldManager.NewField(TableName, "group_mail_id", DbType.String, true),
-                GARRERIAMain.FieldManager.NewField(TableName, "group_mail_name", DbType.String, true),
-                GARRERIAMain.FieldManager.NewField(TableName, "group_mail", DbType.String, true),
-                GARRERIAMain.FieldManager.NewField(TableName, "values_value", DbType.String, true),
-                GARRERIAMain.FieldManager.NewField(TableName, "subject_mail", DbType.String, true),
-                GARRERIAMain.FieldManager.NewField(TableName, "quatity_mail", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "student_id", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "group_mail_id", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "group_mail_name", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "group_mail", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "values_value", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "subject_mail", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "quatity_mail", DbType.String, true),
             };
             // student_id is declared as a field but listed as excluded.
             this.ExcludedFieldList = "student_id";

@@ -65,25 +65,25 @@ namespace GARRERIA.HRMBusiness.HR
             // fill.
             this.FieldCollection = new List<FieldInfo>
             {
-                this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Hr_Auto_Info_Id", DbType.Int32, false),
-                this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Hr_Auto_Info_Type", DbType.String, false),
-                this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Hr_Auto_Info_Group", DbType.String, false),
-                this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Hr_Auto_Info_Name", DbType.String, false),
-                this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Hr_Auto_Info_Code", DbType.String, false),
-                this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Hr_Auto_Info_From", DbType.String, false),
-                this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Hr_Auto_Info_To", DbType.String, false),
-                this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Hr_Auto_Info_Display", DbType.String, false),
-                this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Hr_Auto_Info_Description", DbType.String, false),
-                this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Row_Id", DbType.String, false),
-                this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Updated_By", DbType.String, false),
-                this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Updated_Date", DbType.DateTime, false),
-                this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Md_Tinh", DbType.String, false),
-                this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Md_Cloai", DbType.String, false),
-                this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Md_Nguon", DbType.String, false),
-                this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Trang_Thai", DbType.String, false),
-                this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "User_Tao", DbType.String, false),
-                this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Ngay_Tao", DbType.DateTime, false),
-                this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Ghi_Chu", DbType.String, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Auto_Info_Id", DbType.Int32, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Auto_Info_Type", DbType.String, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Auto_Info_Group", DbType.String, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Auto_Info_Name", DbType.String, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Auto_Info_Code", DbType.String, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Auto_Info_From", DbType.String, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Auto_Info_To", DbType.String, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Auto_Info_Display", DbType.String, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Auto_Info_Description", DbType.String, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Row_Id", DbType.String, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Updated_By", DbType.String, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Updated_Date", DbType.DateTime, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Md_Tinh", DbType.String, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Md_Cloai", DbType.String, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Md_Nguon", DbType.String, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Trang_Thai", DbType.String, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "User_Tao", DbType.String, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ngay_Tao", DbType.DateTime, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ghi_Chu", DbType.String, false),
             };
         }
 
@@ -171,21 +171,21 @@ namespace GARRERIA.HRMBusiness.HR
                     sqlstatement = "Dm_Md_Nguon_Md_Ngay_Tiep_Nhan_GetDM";
                     // All three lookups are given the same two column names, "Md_Tinh_Md_Ct" and
                     // "Md_Nguon_Name".
-                    var fldmOktWork = this.GARRERIAMain.TableManager.LoadOtherDm(this.DataSet, "Dm_Md_Nguon_Md_Ngay_Tiep_Nhan", "Md_Tinh_Md_Ct", "Md_Nguon_Name", sqlstatement);
+                    var fldmOktWork = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Dm_Md_Nguon_Md_Ngay_Tiep_Nhan", "Md_Tinh_Md_Ct", "Md_Nguon_Name", sqlstatement);
                     break;
                 #endregion
 
                 #region Dm_Md_Tinh_Md_Ct
                 case "Dm_Md_Tinh_Md_Ct":
                     sqlstatement = "Dm_Md_Tinh_Md_Ct_GetDM";
-                    var dmRefOnlyCompany = this.GARRERIAMain.TableManager.LoadOtherDm(this.DataSet, "Dm_Md_Tinh_Md_Ct", "Md_Tinh_Md_Ct", "Md_Nguon_Name", sqlstatement);
+                    var dmRefOnlyCompany = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Dm_Md_Tinh_Md_Ct", "Md_Tinh_Md_Ct", "Md_Nguon_Name", sqlstatement);
                     break;
                 #endregion
 
                 #region Dm_Dr_Nguon_Matching_Doctor
                 case "Dm_Dr_Nguon_Matching_Doctor":
                     sqlstatement = "Dm_Dr_Nguon_Matching_Doctor_GetDM";
-                    var fldmDrNguonMatchingDoctor = this.GARRERIAMain.TableManager.LoadOtherDm(this.DataSet, "Dm_Dr_Nguon_Matching_Doctor", "Md_Tinh_Md_Ct", "Md_Nguon_Name", sqlstatement);
+                    var fldmDrNguonMatchingDoctor = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Dm_Dr_Nguon_Matching_Doctor", "Md_Tinh_Md_Ct", "Md_Nguon_Name", sqlstatement);
                     break;
                 #endregion
 

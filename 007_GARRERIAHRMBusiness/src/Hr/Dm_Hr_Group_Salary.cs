@@ -173,13 +173,13 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (DataSet.Tables.IndexOf("EMPLOYEE_TRANFER_SALARY_NEW_GROUP_SALARY_TEMPATE") < 0)
             {
-                GARRERIAMain.TableManager.CreateTable(DataSet, "EMPLOYEE_TRANFER_SALARY_NEW_GROUP_SALARY_TEMPATE", "Dm_Group_Salary", "Stt,Group_Salary_Id,Level_Salary");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "EMPLOYEE_TRANFER_SALARY_NEW_GROUP_SALARY_TEMPATE", "Dm_Group_Salary", "Stt,Group_Salary_Id,Level_Salary");
             }
          }
 
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.CreateTable(DataSet, "EMPLOYEE_TRANFER_SALARY_NEW_GROUP_SALARY_TEMPATE", "Dm_Group_Salary", "Stt,Group_Salary_Id,Level_Salary");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "EMPLOYEE_TRANFER_SALARY_NEW_GROUP_SALARY_TEMPATE", "Dm_Group_Salary", "Stt,Group_Salary_Id,Level_Salary");
         }
 
         public DateTime GetDateTimeLastRecord()

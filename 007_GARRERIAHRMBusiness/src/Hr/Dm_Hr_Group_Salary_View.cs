@@ -98,41 +98,41 @@ namespace GARRERIA.HRMBusiness.HR
             FieldCollection = new List<FieldInfo>();
 
             // ID Columns
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.ID, DbType.String, IsPrimaryKey: true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.ID, DbType.String, IsPrimaryKey: true));
             // Links each decision to its employee; DECISION_NO below is flagged unique across the
             // table.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.EMPLOYEE_ID, DbType.String, IsForeignKey: true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.EMPLOYEE_ID, DbType.String, IsForeignKey: true));
 
             // Code Colmns
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.DECISION_NO, DbType.String, IsUnique: true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.DECISION_NO, DbType.String, IsUnique: true));
 
             // String Columns
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.DECISION_TYPE, DbType.Byte));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.TITLE_EMPLOYEE, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.SPECIALIZED_NAME, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.STAFF_GRADE_NAME, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.STAFF_RANK_NAME, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.CAREER_TITLE_NAME, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.GROUP_SCALE_NAME, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.COEFFICIENT, DbType.Byte));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.REMARKS, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.DECISION_TYPE, DbType.Byte));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.TITLE_EMPLOYEE, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.SPECIALIZED_NAME, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.STAFF_GRADE_NAME, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.STAFF_RANK_NAME, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.CAREER_TITLE_NAME, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.GROUP_SCALE_NAME, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.COEFFICIENT, DbType.Byte));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.REMARKS, DbType.String));
 
             // Decimal Columns
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.SALARY_1, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.SALARY_2, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.BASIC_SALARY_1, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.BASIC_SALARY_2, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.CORRECT_CAREER, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.SENIORITY, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.SENIORITY_1, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.SENIORITY_2, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.SENIORITY_ALLOWANCE, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.PERCENTAGE_SENIORITY, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.PERCENTAGE_PROFESSIONAL_TITLE, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.PERCENTAGE_CAREER, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.SALARY_1, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.SALARY_2, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.BASIC_SALARY_1, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.BASIC_SALARY_2, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.CORRECT_CAREER, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.SENIORITY, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.SENIORITY_1, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.SENIORITY_2, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.SENIORITY_ALLOWANCE, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.PERCENTAGE_SENIORITY, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.PERCENTAGE_PROFESSIONAL_TITLE, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.PERCENTAGE_CAREER, DbType.Decimal));
 
             // Date Columns
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.DATE_VALID, DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.DATE_VALID, DbType.Date));
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (this.DataSet.Tables.IndexOf(ConDTO.HRM_TITLE_EMPLOYEE_INFO) < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.AddDataTable(this.DataSet, ConDTO.HRM_TITLE_EMPLOYEE_INFO, FIELD.TITLE_EMPLOYEE_ID, FIELD.TITLE_EMPLOYEE_ID);
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, ConDTO.HRM_TITLE_EMPLOYEE_INFO, FIELD.TITLE_EMPLOYEE_ID, FIELD.TITLE_EMPLOYEE_ID);
             }
         }
 

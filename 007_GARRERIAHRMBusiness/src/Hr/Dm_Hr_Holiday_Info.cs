@@ -60,16 +60,16 @@ namespace GARRERIA.HRMBusiness.HR
             FieldCollection = new List<FieldInfo>();
 
             // ID Columns
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.ID, DbType.String, IsPrimaryKey: true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.ID, DbType.String, IsPrimaryKey: true));
 
             // String Columns
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.YEAR, DbType.Byte));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.DAY_OFF_3, DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.DATE_START, DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.DATE_END, DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.COEFFICIENT, DbType.Byte));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.DESCRIPTION, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldDef(TableName, FIELD.USER_ID, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.YEAR, DbType.Byte));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.DAY_OFF_3, DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.DATE_START, DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.DATE_END, DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.COEFFICIENT, DbType.Byte));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.DESCRIPTION, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD.USER_ID, DbType.String));
 
             // Entity State Columns
             ExcludedFieldList = FIELD.USER_ID;
@@ -87,7 +87,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (this.DataSet.Tables.IndexOf(ConDTO.HRM_TITLE_EMPLOYEE) < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.AddDataTable(this.DataSet, ConDTO.HRM_TITLE_EMPLOYEE, FIELD.USER_ID);
+                DataTable dt = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, ConDTO.HRM_TITLE_EMPLOYEE, FIELD.USER_ID);
             }
         }
 
@@ -97,7 +97,7 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dt = this.GARRERIAMain.TableManager.AddDataTable(this.DataSet, ConDTO.HRM_TITLE_EMPLOYEE, FIELD.USER_ID);
+            DataTable dt = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, ConDTO.HRM_TITLE_EMPLOYEE, FIELD.USER_ID);
         }
 
 

@@ -56,23 +56,23 @@ namespace GARRERIA.HRMBusiness.HR
             // The list is rebuilt on every call, so calling this again replaces the field set
             // rather than adding to it.
             FieldCollection = new List<FieldInfo>();
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"arise_date", System.Data.DbType.DateTime, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"approved", System.Data.DbType.String, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"authorized", System.Data.DbType.String, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"department", System.Data.DbType.String, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"mission_purpose", System.Data.DbType.String, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"code", System.Data.DbType.String, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"note", System.Data.DbType.String, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"valid_status", System.Data.DbType.Int32, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"type_mission", System.Data.DbType.String, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"stauts_mission", System.Data.DbType.Int32, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"mission_stauts", System.Data.DbType.Int32, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"mission_level", System.Data.DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"arise_date", System.Data.DbType.DateTime, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"approved", System.Data.DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"authorized", System.Data.DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"department", System.Data.DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"mission_purpose", System.Data.DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"code", System.Data.DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"note", System.Data.DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"valid_status", System.Data.DbType.Int32, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"type_mission", System.Data.DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"stauts_mission", System.Data.DbType.Int32, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"mission_stauts", System.Data.DbType.Int32, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"mission_level", System.Data.DbType.String, false));
         // "id" is the only field passed true, which sets it apart from the other fields.
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"id", System.Data.DbType.String, true));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"record_status", System.Data.DbType.Int32, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"created_by", System.Data.DbType.String, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"created_date", System.Data.DbType.DateTime, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"id", System.Data.DbType.String, true));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"record_status", System.Data.DbType.Int32, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"created_by", System.Data.DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"created_date", System.Data.DbType.DateTime, false));
 
         }
         public override void SetRole()
@@ -117,11 +117,11 @@ namespace GARRERIA.HRMBusiness.HR
             // add no second copy.
             if(DataSet.Tables.IndexOf("hr_mission_purpose")<0)
             {
-            DataTable hr_mission_Info = GARRERIAMain.TableManager.AddTableAuto(DataSet, "hr_mission_purpose", TableName, "mission_code");
+            DataTable hr_mission_Info = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_mission_purpose", TableName, "mission_code");
             }
             if(DataSet.Tables.IndexOf("hr_mission_costs")<0)
             {
-            DataTable hr_mission_costs = GARRERIAMain.TableManager.AddTableAuto(DataSet, "hr_mission_costs", TableName, "mission_code");
+            DataTable hr_mission_costs = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_mission_costs", TableName, "mission_code");
             }
             
         }
@@ -129,8 +129,8 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // Unlike LoadOtherDm, this calls AddTableAuto for both detail tables with no check on
             // whether they already exist.
-            DataTable hr_mission_Info = GARRERIAMain.TableManager.AddTableAuto(DataSet, "hr_mission_purpose", TableName, "mission_code");
-            DataTable hr_mission_costs = GARRERIAMain.TableManager.AddTableAuto(DataSet, "hr_mission_costs", TableName, "mission_code");
+            DataTable hr_mission_Info = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_mission_purpose", TableName, "mission_code");
+            DataTable hr_mission_costs = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_mission_costs", TableName, "mission_code");
         }
     }
 }

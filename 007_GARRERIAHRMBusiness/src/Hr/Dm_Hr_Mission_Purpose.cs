@@ -51,12 +51,12 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"created_by", System.Data.DbType.String, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"mission_purpose", System.Data.DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"created_by", System.Data.DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"mission_purpose", System.Data.DbType.String, false));
         // "id" is the only field passed true, which sets it apart from the other fields.
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"id", System.Data.DbType.String, true));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"record_status", System.Data.DbType.Int32, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"created_date", System.Data.DbType.DateTime, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"id", System.Data.DbType.String, true));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"record_status", System.Data.DbType.Int32, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"created_date", System.Data.DbType.DateTime, false));
 
         }
         public override void SetRole()

@@ -38,23 +38,23 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"id_request_employee", System.Data.DbType.String, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"record_status", System.Data.DbType.Int32, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"id_request_employee", System.Data.DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"record_status", System.Data.DbType.Int32, false));
         // age_min is declared as a string, so any numeric comparison on it needs a conversion
         // first.
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"age_min", System.Data.DbType.String, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"created_by", System.Data.DbType.String, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"quantity", System.Data.DbType.Int32, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"experience", System.Data.DbType.String, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"id", System.Data.DbType.String, true));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"certificate", System.Data.DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"age_min", System.Data.DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"created_by", System.Data.DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"quantity", System.Data.DbType.Int32, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"experience", System.Data.DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"id", System.Data.DbType.String, true));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"certificate", System.Data.DbType.String, false));
         // salary_end and salary_start are declared as Currency, but nothing here checks that the
         // start is not above the end.
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"salary_end", System.Data.DbType.Currency, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"salary_start", System.Data.DbType.Currency, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"request_description", System.Data.DbType.String, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"created_date", System.Data.DbType.DateTime, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"sex", System.Data.DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"salary_end", System.Data.DbType.Currency, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"salary_start", System.Data.DbType.Currency, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"request_description", System.Data.DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"created_date", System.Data.DbType.DateTime, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"sex", System.Data.DbType.String, false));
 
         }
         /// <summary>

@@ -28,10 +28,10 @@ namespace GARRERIA.HRMBusiness.HR
             base.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
             // This is the only Decimal field among these lists. Its flag is true because 5 is not
             // zero.
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, ((t.RPStr(6729355))), DbType.Decimal, ((5 != 0))));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, ((t.RPStr(3448545))), DbType.AnsiString, ((255 != 0))));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, ((t.RPStr(12435))), DbType.AnsiString, ((255 != 0))));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, ((t.RPStr(7411))), DbType.AnsiString, ((1 != 0))));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(6729355))), DbType.Decimal, ((5 != 0))));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(3448545))), DbType.AnsiString, ((255 != 0))));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(12435))), DbType.AnsiString, ((255 != 0))));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(7411))), DbType.AnsiString, ((1 != 0))));
         }
 
         public override void LoadData()

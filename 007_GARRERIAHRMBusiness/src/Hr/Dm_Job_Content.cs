@@ -80,17 +80,17 @@ namespace GARRERIA.HRMBusiness.HR
 
                 // Only the empty structure of the organization table is loaded, with all columns;
                 // no rows are read.
-                DataTable Hr_Organization = GARRERIAMain.TableManager.LoadEmptyDataTable(DataSet, TableName.HR_ORGANIZATION_TABLE, TableName.HR_MODULE, F.ALL);
+                DataTable Hr_Organization = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.HR_ORGANIZATION_TABLE, TableName.HR_MODULE, F.ALL);
             }
 
             if (DataSet.Tables.IndexOf(TableName.HR_CUST_FILTER_TABLE) < 0)
             {
-                DataTable Hrm_Cust_Filter = GARRERIAMain.TableManager.LoadEmptyDataTable(DataSet, TableName.HR_CUST_FILTER_TABLE, TableName.HR_MODULE, F.ALL);
+                DataTable Hrm_Cust_Filter = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.HR_CUST_FILTER_TABLE, TableName.HR_MODULE, F.ALL);
             }
 
             if (DataSet.Tables.IndexOf(TableName.HR_JOB_GROUP_TABLE) < 0)
             {
-                DataTable Hr_Job_Group = GARRERIAMain.TableManager.LoadEmptyDataTable(DataSet, TableName.HR_JOB_GROUP_TABLE, TableName.HR_MODULE, F.ALL);
+                DataTable Hr_Job_Group = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.HR_JOB_GROUP_TABLE, TableName.HR_MODULE, F.ALL);
             }
 
             if (DataSet.Tables.IndexOf(TableName.DM_JOB_PRIORITY_LEVEL) < 0)

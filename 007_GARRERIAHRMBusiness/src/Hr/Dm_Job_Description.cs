@@ -133,7 +133,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (DataSet.Tables.IndexOf(TableName.HR_JOB_LEVEL_TABLE) < 0)
             {
                 // Only the empty structure of the job-level table is loaded; no rows are read.
-                DataTable pr = GARRERIAMain.TableManager.LoadEmptyDataTable(DataSet, TableName.HR_JOB_LEVEL_TABLE, TableName.HR_MODULE, F.ALL);
+                DataTable pr = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.HR_JOB_LEVEL_TABLE, TableName.HR_MODULE, F.ALL);
             }
         }
 

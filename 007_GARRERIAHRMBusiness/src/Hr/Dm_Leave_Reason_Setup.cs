@@ -42,12 +42,12 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ID", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "IS_HOURS_LEAVE", System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "IS_DEDUCT", System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SPIRIT", System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "NO", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "REMARKS", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_HOURS_LEAVE", System.Data.DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_DEDUCT", System.Data.DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SPIRIT", System.Data.DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NO", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REMARKS", System.Data.DbType.String, true));
         }
         public override void LoadOtherDm()
         {
@@ -57,19 +57,19 @@ namespace GARRERIA.HRMBusiness.HR
                 // loading the same table twice would collide in the shared DataSet.
                 if (this.DataSet.Tables.IndexOf("Dm_Leave_Type_Setup") < 0)
                 {
-                    DataTable ds = this.GARRERIAMain.TableManager.LoadDynamicDataTable(this.DataSet, "Dm_Leave_Type_Setup", CommonConstants.INT_KEY_TABLE, "LEAVE_TYPE_NO");
+                    DataTable ds = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Leave_Type_Setup", CommonConstants.INT_KEY_TABLE, "LEAVE_TYPE_NO");
                 }
 
                 if (this.DataSet.Tables.IndexOf("LeaveAboutJobTransaction") < 0)
                 {
                     string cmd = HRMTableNames.ProcJobTransactionCombo(HRMConstants.JOB_TRANGROUP_LEAVE_ABOUT, JobOfferManagement.Job_Tran_Group.LEAVE_ABOUT);
-                    DataTable fw = this.GARRERIAMain.TableManager.LoadDynamicDataTable(this.DataSet, "LeaveAboutJobTransaction", CommonConstants.SYS_VALUE, CommonConstants.SYS_DISPLAY, cmd);
+                    DataTable fw = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "LeaveAboutJobTransaction", CommonConstants.SYS_VALUE, CommonConstants.SYS_DISPLAY, cmd);
                 }
 
                 if (this.DataSet.Tables.IndexOf("LeaveHoursJobTransaction") < 0)
                 {
                     string cmd = HRMTableNames.ProcJobTransactionCombo(HRMConstants.JOB_TRANGROUP_LEAVE_HOURS, JobOfferManagement.Job_Tran_Group.LEAVE_HOURS);
-                    DataTable fw = this.GARRERIAMain.TableManager.LoadDynamicDataTable(this.DataSet, "LeaveHoursJobTransaction", CommonConstants.SYS_VALUE, CommonConstants.SYS_DISPLAY, cmd);
+                    DataTable fw = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "LeaveHoursJobTransaction", CommonConstants.SYS_VALUE, CommonConstants.SYS_DISPLAY, cmd);
                 }
             }
         }
@@ -91,7 +91,7 @@ namespace GARRERIA.HRMBusiness.HR
         public override void RefreshDm()
         {
             // Combo ds
-            DataTable ds = this.GARRERIAMain.TableManager.LoadDynamicDataTable(this.DataSet, "Dm_Leave_Type_Setup", CommonConstants.INT_KEY_TABLE, "LEAVE_TYPE_NO");
+            DataTable ds = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Leave_Type_Setup", CommonConstants.INT_KEY_TABLE, "LEAVE_TYPE_NO");
         }
         #endregion
 

@@ -30,16 +30,16 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, HRMConstants.KEY_DM_DYNAMIC, System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ACTIVE", System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DESCRIPTION", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HRMConstants.KEY_DM_DYNAMIC, System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACTIVE", System.Data.DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESCRIPTION", System.Data.DbType.String, true));
             // STRING_ID and UNIT_PRICE are both Int32, so prices hold whole units only.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "STRING_ID", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "UNIT_PRICE", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STRING_ID", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNIT_PRICE", System.Data.DbType.Int32, true));
             // FROM_DATE and TO_DATE bound the period an item applies to; no order between them is
             // enforced here.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "FROM_DATE", System.Data.DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TO_DATE", System.Data.DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FROM_DATE", System.Data.DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TO_DATE", System.Data.DbType.DateTime, true));
         }
 
         /// <summary>
@@ -55,12 +55,12 @@ namespace GARRERIA.HRMBusiness.HR
                 // Combo ds
                 if (this.DataSet.Tables.IndexOf("Dm_Mealtype_Setup") < 0)
                 {
-                    DataTable ss = this.GARRERIAMain.TableManager.LoadDynamicDataTable(this.DataSet, "Dm_Mealtype_Setup", CommonConstants.SYS_VALUE, CommonConstants.SYS_DISPLAY);
+                    DataTable ss = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Mealtype_Setup", CommonConstants.SYS_VALUE, CommonConstants.SYS_DISPLAY);
                 }
 
                 if (this.DataSet.Tables.IndexOf("Dm_Nan_Work_Setup") < 0)
                 {
-                    DataTable qw = this.GARRERIAMain.TableManager.LoadDynamicDataTable(this.DataSet, "Dm_Nan_Work_Setup", CommonConstants.SYS_VALUE, CommonConstants.SYS_DISPLAY);
+                    DataTable qw = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Nan_Work_Setup", CommonConstants.SYS_VALUE, CommonConstants.SYS_DISPLAY);
                 }
             }
         }

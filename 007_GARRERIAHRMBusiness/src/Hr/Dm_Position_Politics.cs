@@ -69,12 +69,12 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Get(TableName, Fld_Position_Politics, DbType.Int32, Fld_Position_Politics_Len != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Get(TableName, Fld_Position_Type, DbType.String, Fld_Position_Type_Len != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Get(TableName, Fld_Position_Name, DbType.String, Fld_Position_Name_Len != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Get(TableName, Fld_Party_Cell_Name, DbType.String, Fld_Party_Cell_Name_Len != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Get(TableName, Fld_Party_Cell_Type, DbType.String, Fld_Party_Cell_Type_Len != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Get(TableName, Fld_Note, DbType.String, Fld_Note_Len != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld_Position_Politics, DbType.Int32, Fld_Position_Politics_Len != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld_Position_Type, DbType.String, Fld_Position_Type_Len != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld_Position_Name, DbType.String, Fld_Position_Name_Len != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld_Party_Cell_Name, DbType.String, Fld_Party_Cell_Name_Len != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld_Party_Cell_Type, DbType.String, Fld_Party_Cell_Type_Len != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld_Note, DbType.String, Fld_Note_Len != 0));
         }
 
         public override void LoadData()

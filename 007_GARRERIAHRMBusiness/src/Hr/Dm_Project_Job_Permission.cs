@@ -47,7 +47,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (DataSet.Tables.IndexOf("Dm_Project_Job") < 0)
             {
                 string FieldDate = "";
-                System.Data.DataTable dtDm_Project_Job = GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Project_Job", "Pr_Organization", "ORGANIZATION_ID", FieldDate);
+                System.Data.DataTable dtDm_Project_Job = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_Project_Job", "Pr_Organization", "ORGANIZATION_ID", FieldDate);
             }
             // The organisation lookup is a copy of the shared table, so edits to it do not reach
             // the original, and it is added only when missing to avoid a duplicate table name.

@@ -48,9 +48,9 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Get(TableName, Fld_Rating_Register_Code, DbType.String, Fld_Rating_Register_Code_Len != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Get(TableName, Fld_Rating_Register_Name, DbType.String, Fld_Rating_Register_Name_Len != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Get(TableName, Fld_Note, DbType.String, Fld_Note_Len != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld_Rating_Register_Code, DbType.String, Fld_Rating_Register_Code_Len != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld_Rating_Register_Name, DbType.String, Fld_Rating_Register_Name_Len != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld_Note, DbType.String, Fld_Note_Len != 0));
         }
 
         /// <summary>

@@ -30,13 +30,13 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Get(TableName, Fld_Decision_Reward_Id, DbType.Int32, Fld_Decision_Reward_Id_Len != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Get(TableName, Fld_Decision_Reward_Employee_Id, DbType.Int32, Fld_Decision_Reward_Employee_Id_Len != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Get(TableName, Fld_Type_Reward, DbType.String, Fld_Type_Reward_Len != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld_Decision_Reward_Id, DbType.Int32, Fld_Decision_Reward_Id_Len != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld_Decision_Reward_Employee_Id, DbType.Int32, Fld_Decision_Reward_Employee_Id_Len != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld_Type_Reward, DbType.String, Fld_Type_Reward_Len != 0));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Get(TableName, Fld_Reward_Id, DbType.String, Fld_Reward_Id_Len != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Get(TableName, Fld_Date_Submitted, DbType.DateTime, Fld_Date_Submitted_Len != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Get(TableName, Fld_Note, DbType.String, Fld_Note_Len != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld_Reward_Id, DbType.String, Fld_Reward_Id_Len != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld_Date_Submitted, DbType.DateTime, Fld_Date_Submitted_Len != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld_Note, DbType.String, Fld_Note_Len != 0));
         }
 
         /// <summary>
@@ -116,8 +116,8 @@ namespace GARRERIA.HRMBusiness.HR
             // is missing, "TT" is shown as "TT".
             return new List<ItemCombobox>
             {
-                new ItemCombobox(ARMORIAL,garreriaMain.ResourceManager.GetString(ARMORIAL,ARMORIAL)),
-                new ItemCombobox(INSIGNIA,garreriaMain.ResourceManager.GetString(INSIGNIA,INSIGNIA))
+                new ItemCombobox(ARMORIAL,garreriaMain.ResourceManager.GetLocalizedText(ARMORIAL,ARMORIAL)),
+                new ItemCombobox(INSIGNIA,garreriaMain.ResourceManager.GetLocalizedText(INSIGNIA,INSIGNIA))
             };
         }
     }

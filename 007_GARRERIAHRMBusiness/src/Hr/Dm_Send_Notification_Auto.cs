@@ -31,11 +31,11 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Get(TableName, Fld_Employee_Login_Id, DbType.String, Fld_Employee_Login_Id_Len != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Get(TableName, Fld_Employee_Login_Name, DbType.String, Fld_Employee_Login_Name_Len != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Get(TableName, Fld_Pr_Org_Id, DbType.String, Fld_Pr_Org_Id_Len != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Get(TableName, Fld_Pr_Org_Name, DbType.String, Fld_Pr_Org_Name_Len != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Get(TableName, Fld_Note, DbType.String, Fld_Note_Len != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld_Employee_Login_Id, DbType.String, Fld_Employee_Login_Id_Len != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld_Employee_Login_Name, DbType.String, Fld_Employee_Login_Name_Len != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld_Pr_Org_Id, DbType.String, Fld_Pr_Org_Id_Len != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld_Pr_Org_Name, DbType.String, Fld_Pr_Org_Name_Len != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld_Note, DbType.String, Fld_Note_Len != 0));
         }
 
         /// <summary>

@@ -48,17 +48,17 @@ namespace GARRERIA.HRMBusiness.HR
 
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, MIRORIAFieldCollection.SENY_UID, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, MIRORIAFieldCollection.SENY_UID, DbType.String, true));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, MIRORIAFieldCollection.START_YEAR, DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, MIRORIAFieldCollection.END_YEAR, DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, MIRORIAFieldCollection.QUALIFY_YEAR, DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, MIRORIAFieldCollection.START_YEAR, DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, MIRORIAFieldCollection.END_YEAR, DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, MIRORIAFieldCollection.QUALIFY_YEAR, DbType.Int32, false));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, MIRORIAFieldCollection.IS_SPECIAL, DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, MIRORIAFieldCollection.IS_SPECIAL, DbType.Int32, false));
 
             //date create
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, MIRORIAFieldCollection.DATE_CREATE, DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, MIRORIAFieldCollection.CREATOR, DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, MIRORIAFieldCollection.DATE_CREATE, DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, MIRORIAFieldCollection.CREATOR, DbType.DateTime, false));
 
 
         }

@@ -23,7 +23,7 @@ namespace GARRERIA.HRMBusiness.HR
             // names, dates, yearly totals, previous-year totals, sort and active flags, audit
             // columns, then the repeated numeric columns. The collection keeps this order.
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Year_Sabbatical_Id",
                         DbType.Int64,
@@ -31,7 +31,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Year_Period_Id",
                         DbType.Int32,
@@ -39,7 +39,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Year_Period_Local_Id",
                         DbType.String,
@@ -47,7 +47,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Year_Period_Local_Name",
                         DbType.String,
@@ -55,7 +55,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Sabbatical_Local_Id",
                         DbType.String,
@@ -63,7 +63,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Sabbatical_Localname",
                         DbType.String,
@@ -71,7 +71,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Department_Id",
                         DbType.Int32,
@@ -79,7 +79,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Department_Local_Id",
                         DbType.String,
@@ -87,7 +87,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Department_Local_Name",
                         DbType.String,
@@ -95,7 +95,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Nationality_Id",
                         DbType.Int32,
@@ -105,7 +105,7 @@ namespace GARRERIA.HRMBusiness.HR
             // The column name Nationality_Locall_Id is spelled this way and must match the table
             // exactly.
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Nationality_Locall_Id",
                         DbType.String,
@@ -113,7 +113,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Nationality_Localname",
                         DbType.String,
@@ -123,7 +123,7 @@ namespace GARRERIA.HRMBusiness.HR
             // Period_From and Period_To are the only period dates in the record. They are stored
             // as DateTime, with no separate date-only type.
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Period_From",
                         DbType.DateTime,
@@ -131,7 +131,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Period_To",
                         DbType.DateTime,
@@ -142,7 +142,7 @@ namespace GARRERIA.HRMBusiness.HR
             // counts. The previous-year block below uses the same seven names with the _Prev_Year
             // suffix, in the same order, so a pair can be matched by name.
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Days_Off_Year",
                         DbType.Decimal,
@@ -150,7 +150,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Paid_Leave_Year",
                         DbType.Decimal,
@@ -158,7 +158,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Holiday_Year",
                         DbType.Decimal,
@@ -166,7 +166,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Unpaid_Leave_Year",
                         DbType.Decimal,
@@ -174,7 +174,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Weekend_Drill_Year",
                         DbType.Decimal,
@@ -182,7 +182,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Weekend_Off_Year",
                         DbType.Decimal,
@@ -190,7 +190,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Social_Leave_Year",
                         DbType.Decimal,
@@ -200,7 +200,7 @@ namespace GARRERIA.HRMBusiness.HR
             // This block mirrors the seven yearly totals above, name for name and in the same
             // order. Add or remove a total in both blocks together.
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Days_Off_Prev_Year",
                         DbType.Decimal,
@@ -208,7 +208,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Paid_Leave_Prev_Year",
                         DbType.Decimal,
@@ -216,7 +216,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Holiday_Prev_Year",
                         DbType.Decimal,
@@ -224,7 +224,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Unpaid_Leave_Prev_Year",
                         DbType.Decimal,
@@ -232,7 +232,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Weekend_Drill_Prev_Year",
                         DbType.Decimal,
@@ -240,7 +240,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Weekend_Off_Prev_Year",
                         DbType.Decimal,
@@ -248,7 +248,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Social_Leave_Prev_Year",
                         DbType.Decimal,
@@ -256,7 +256,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Sorted",
                         DbType.Int32,
@@ -264,7 +264,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Active",
                         DbType.Int32,
@@ -274,7 +274,7 @@ namespace GARRERIA.HRMBusiness.HR
             // The audit user columns use AnsiStringFixedLength, which is not the String type used
             // for the name columns, so values are sent as fixed-length non-Unicode text.
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Created_By",
                         DbType.AnsiStringFixedLength,
@@ -282,7 +282,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Created_Date",
                         DbType.DateTime,
@@ -290,7 +290,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Last_Updated_By",
                         DbType.AnsiStringFixedLength,
@@ -298,7 +298,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             this.FieldCollection.Add(
-                    GARRERIAMain.FieldManager.GetBulkField(
+                    GARRERIAMain.FieldManager.GetFieldInfo(
                         this.TableName,
                         "Time_Updated",
                         DbType.DateTime,
@@ -319,21 +319,21 @@ namespace GARRERIA.HRMBusiness.HR
                 // rather than listing all eighteen of one prefix together. Keep this order if
                 // anything reads the fields by position.
                 this.FieldCollection.Add(
-                       GARRERIAMain.FieldManager.GetBulkField(
+                       GARRERIAMain.FieldManager.GetFieldInfo(
                            this.TableName,
                             this.PrefixFieldName(Cl_Dm_Timesheet_Year_Sabbatical.FM_Staff + "_", i.ToString()),
                            DbType.Decimal,
                            false));
 
                 this.FieldCollection.Add(
-                      GARRERIAMain.FieldManager.GetBulkField(
+                      GARRERIAMain.FieldManager.GetFieldInfo(
                           this.TableName,
                            this.PrefixFieldName(Cl_Dm_Timesheet_Year_Sabbatical.FM_Staff + "_", (i + 1).ToString()),
                           DbType.Decimal,
                           false));
 
                 this.FieldCollection.Add(
-                      GARRERIAMain.FieldManager.GetBulkField(
+                      GARRERIAMain.FieldManager.GetFieldInfo(
                           this.TableName,
                            this.PrefixFieldName(Cl_Dm_Timesheet_Year_Sabbatical.FM_Staff + "_", (i + 2).ToString()),
                           DbType.Decimal,
@@ -343,21 +343,21 @@ namespace GARRERIA.HRMBusiness.HR
                 // suffixes must appear here so the three prefixes stay aligned on suffixes 1 to
                 // 18.
                 this.FieldCollection.Add(
-                      GARRERIAMain.FieldManager.GetBulkField(
+                      GARRERIAMain.FieldManager.GetFieldInfo(
                           this.TableName,
                            this.PrefixFieldName(Cl_Dm_Timesheet_Year_Sabbatical.FM_Wor + "_", i.ToString()),
                           DbType.Decimal,
                           false));
 
                 this.FieldCollection.Add(
-                      GARRERIAMain.FieldManager.GetBulkField(
+                      GARRERIAMain.FieldManager.GetFieldInfo(
                           this.TableName,
                            this.PrefixFieldName(Cl_Dm_Timesheet_Year_Sabbatical.FM_Wor + "_", (i + 1).ToString()),
                           DbType.Decimal,
                           false));
 
                 this.FieldCollection.Add(
-                      GARRERIAMain.FieldManager.GetBulkField(
+                      GARRERIAMain.FieldManager.GetFieldInfo(
                           this.TableName,
                            this.PrefixFieldName(Cl_Dm_Timesheet_Year_Sabbatical.FM_Wor + "_", (i + 2).ToString()),
                           DbType.Decimal,
@@ -365,21 +365,21 @@ namespace GARRERIA.HRMBusiness.HR
 
                 // These are the same three suffixes again under FM_Org, and they close the pass.
                 this.FieldCollection.Add(
-                      GARRERIAMain.FieldManager.GetBulkField(
+                      GARRERIAMain.FieldManager.GetFieldInfo(
                           this.TableName,
                            this.PrefixFieldName(Cl_Dm_Timesheet_Year_Sabbatical.FM_Org + "_", i.ToString()),
                           DbType.Decimal,
                           false));
 
                 this.FieldCollection.Add(
-                      GARRERIAMain.FieldManager.GetBulkField(
+                      GARRERIAMain.FieldManager.GetFieldInfo(
                           this.TableName,
                            this.PrefixFieldName(Cl_Dm_Timesheet_Year_Sabbatical.FM_Org + "_", (i + 1).ToString()),
                           DbType.Decimal,
                           false));
 
                 this.FieldCollection.Add(
-                      GARRERIAMain.FieldManager.GetBulkField(
+                      GARRERIAMain.FieldManager.GetFieldInfo(
                           this.TableName,
                            this.PrefixFieldName(Cl_Dm_Timesheet_Year_Sabbatical.FM_Org + "_", (i + 2).ToString()),
                           DbType.Decimal,

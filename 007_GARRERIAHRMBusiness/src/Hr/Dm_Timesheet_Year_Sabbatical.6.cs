@@ -440,7 +440,7 @@ namespace GARRERIA.HRMBusiness.HR {
 								}
 								// This message is also placed in error when the run succeeds, so
 								// callers must not treat a non-empty error as failure.
-								error = GARRERIAMain.ResourceManager.GetString(GARRERIA.Base.Global.GARRERIAGlobal.GetCompanyName(), GARRERIA.Base.Utilities.Global.ArraySign(84));
+								error = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.Base.Global.GARRERIAGlobal.GetCompanyName(), GARRERIA.Base.Utilities.Global.ArraySign(84));
 							} catch (Exception Ex) {
 								// Exceptions are logged here and not rethrown, so the method still
 								// returns true after a failure partway through.

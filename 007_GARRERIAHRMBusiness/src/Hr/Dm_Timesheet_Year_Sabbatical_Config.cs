@@ -62,25 +62,25 @@ namespace GARRERIA.HRMBusiness.HR
             // The field list is rebuilt on each call, so calling it again does not add duplicate
             // fields.
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "FORM_NAME", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "MONTH", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "VALUE", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "STT", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "STT_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "SHORT_NAME", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "NAME_1", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "NAME_2", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "NAME_3", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "NAME_0", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "P1", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "P2", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "P3", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "P4", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "P5", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "P6", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "P7", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "P8", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "NOTE", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FORM_NAME", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MONTH", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VALUE", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STT", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STT_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SHORT_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME_1", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME_2", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME_3", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME_0", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "P1", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "P2", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "P3", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "P4", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "P5", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "P6", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "P7", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "P8", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", DbType.String, false));
             this.ExcludedFieldList = "RANK_ID,NOTE";
         }
 

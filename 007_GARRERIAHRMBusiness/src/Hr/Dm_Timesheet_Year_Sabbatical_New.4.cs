@@ -248,7 +248,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 			if (DataSet.Tables.IndexOf(Tables.Timekeep_Contract) < 0)
 			{
-				DataTable tblLeaveCalc = GARRERIAMain.TableManager.CreateTable(DataSet, Tables.Timekeep_Contract, Parameters.Year, Fields.Year);
+				DataTable tblLeaveCalc = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.Timekeep_Contract, Parameters.Year, Fields.Year);
 			}
 		}
 

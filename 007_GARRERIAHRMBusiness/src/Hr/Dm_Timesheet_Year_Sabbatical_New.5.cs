@@ -24,7 +24,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // With CALC_ONLY on, security is checked only when a function is set and the table
                 // has rows, and then only for the actions flagged; otherwise update and edit
                 // rights are always checked.
-                if (base.GARRERIAMain.SystemVars.GetSystemVars("CALC_ONLY").ConvertToBoolean())
+                if (base.GARRERIAMain.SystemVars.GetSystemVar("CALC_ONLY").ConvertToBoolean())
                 {
                     if (GARRERIAFunction != null || mMIRORIAFunction != null)
                     {

@@ -63,34 +63,34 @@ namespace GARRERIA.HRMBusiness.HR
         {
             FieldCollection = new List<Base.Systems.FieldInfo>
 			{
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.AddFieldNamesDataSet(TableName, GARRERIA.Base.Data.AYRA.FieldNames.EMPLOYEEID, DbType.String, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.AddFieldNamesDataSet(TableName, GARRERIA.Base.Data.AYRA.FieldNames.FULLNAME, DbType.String, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.AddFieldNamesDataSet(TableName, GARRERIA.Base.Data.AYRA.FieldNames.ORGANIZATIONID, DbType.String, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.AddFieldNamesDataSet(TableName, GARRERIA.Base.Data.AYRA.FieldNames.ORGANIZATIONNAME, DbType.String, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.AddFieldNamesDataSet(TableName, GARRERIA.Base.Data.AYRA.FieldNames.STATUS, DbType.String, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.AddFieldNamesDataSet(TableName, GARRERIA.Base.Data.AYRA.FieldNames.EMPLOYEEORGREF, DbType.String, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.AddFieldNamesDataSet(TableName, GARRERIA.Base.Data.AYRA.FieldNames.GROUPNAME, DbType.String, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.AddFieldNamesDataSet(TableName, GARRERIA.Base.Data.AYRA.FieldNames.JOBPOSITIONNAME, DbType.String, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.AddFieldNamesDataSet(TableName, GARRERIA.Base.Data.AYRA.FieldNames.CONTRACTDATEBEGIN, DbType.DateTime, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.AddFieldNamesDataSet(TableName, GARRERIA.Base.Data.AYRA.FieldNames.PROBATIONENDDATE, DbType.DateTime, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.AddFieldNamesDataSet(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SB_BASIS_DAY, DbType.Decimal, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.AddFieldNamesDataSet(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SB_BASIS_REMAINDER, DbType.Decimal, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.AddFieldNamesDataSet(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SB_NONAPPLICABLE, DbType.Decimal, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.AddFieldNamesDataSet(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SBF_1COMPANY, DbType.Decimal, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.AddFieldNamesDataSet(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SBF_6COMPANY, DbType.Decimal, false)
+				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.EMPLOYEEID, DbType.String, false),
+				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.FULLNAME, DbType.String, false),
+				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.ORGANIZATIONID, DbType.String, false),
+				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.ORGANIZATIONNAME, DbType.String, false),
+				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.STATUS, DbType.String, false),
+				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.EMPLOYEEORGREF, DbType.String, false),
+				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.GROUPNAME, DbType.String, false),
+				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.JOBPOSITIONNAME, DbType.String, false),
+				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.CONTRACTDATEBEGIN, DbType.DateTime, false),
+				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.PROBATIONENDDATE, DbType.DateTime, false),
+				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SB_BASIS_DAY, DbType.Decimal, false),
+				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SB_BASIS_REMAINDER, DbType.Decimal, false),
+				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SB_NONAPPLICABLE, DbType.Decimal, false),
+				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SBF_1COMPANY, DbType.Decimal, false),
+				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SBF_6COMPANY, DbType.Decimal, false)
 			};
             // Cash and date fields exist for indexes 1 to 12, but company fields only for indexes
             // 1 to 6.
             for (int i = 1; i <= 12; i++)
             {
-                FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldNamesDataSet(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SBF_CASH_YEAR + Globals.ObjectConverter.ConvertToString(i), DbType.Decimal, false));
-                FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldNamesDataSet(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SBF_DATE_YEAR + Globals.ObjectConverter.ConvertToString(i), DbType.DateTime, false));
+                FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SBF_CASH_YEAR + Globals.ObjectConverter.ConvertToString(i), DbType.Decimal, false));
+                FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SBF_DATE_YEAR + Globals.ObjectConverter.ConvertToString(i), DbType.DateTime, false));
                 if (i <= 6)
                 {
-                    FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldNamesDataSet(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SBF_COMPANY_YEAR + Globals.ObjectConverter.ConvertToString(i), DbType.DateTime, false));
+                    FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SBF_COMPANY_YEAR + Globals.ObjectConverter.ConvertToString(i), DbType.DateTime, false));
                 }
             }
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldNamesDataSet(TableName, GARRERIA.Base.Data.AYRA.FieldNames.RECORDSTATUS, DbType.Int32));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.RECORDSTATUS, DbType.Int32));
             // RECORDSTATUS is registered but left out of the field list used for writing.
             ExcludedFieldList = GARRERIA.Base.Data.AYRA.FieldNames.RECORDSTATUS;
         }
@@ -1006,7 +1006,7 @@ namespace GARRERIA.HRMBusiness.HR
             }
             if (DataSet.Tables.IndexOf(GARRERIA.Base.Data.AYRA.TableNames.DM_TIMESHEET_YEAR_SABBATICAL_TMP) < 0)
             {
-                System.Data.DataTable dtSbTmp = GARRERIAMain.TableManager.CreateTable(DataSet, GARRERIA.Base.Data.AYRA.TableNames.DM_TIMESHEET_YEAR_SABBATICAL_TMP,
+                System.Data.DataTable dtSbTmp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.Base.Data.AYRA.TableNames.DM_TIMESHEET_YEAR_SABBATICAL_TMP,
                 GARRERIA.Base.Data.AYRA.TableNames.PR_HR_CONTRACT, GARRERIA.Base.Data.AYRA.FieldNames.EMPLOYEEID);
             }
         }

@@ -48,11 +48,11 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRColumns.Travel_Business_Destination_Id, DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRColumns.Sort, DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRColumns.IsActive, DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRColumns.Created_By, DbType.Int64, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRColumns.Created_Date, DbType.Date, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRColumns.Travel_Business_Destination_Id, DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRColumns.Sort, DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRColumns.IsActive, DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRColumns.Created_By, DbType.Int64, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRColumns.Created_Date, DbType.Date, true));
         }
 
         public override void LoadData()
@@ -93,14 +93,14 @@ namespace GARRERIA.HRMBusiness.HR
             //*************************************************
             if (DataSet.Tables.IndexOf(HRTables.DM_CONTROL_LIST) < 0)
             {
-                DataTable tb = GARRERIAMain.TableManager.LoadDmTable(DataSet, HRTables.DM_CONTROL_LIST, HRColumns.Id, HRColumns.Name);
+                DataTable tb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, HRTables.DM_CONTROL_LIST, HRColumns.Id, HRColumns.Name);
             }
 
             if (DataSet.Tables.IndexOf(HRTables.Dm_EMPLOYEE_TT_DLV) < 0)
             {
                 // Only employees of status DLV who are still working go into this list.
                 string strCondition = String.Format(HRWhereClause.EmployeeInWorking, Dm_Employee_Status.DLV);
-                DataTable tb = GARRERIAMain.TableManager.LoadDmTable(DataSet, HRTables.Dm_EMPLOYEE_TT_DLV, HRColumns.REF_ID, HRColumns.EMPLOYEE_NAME, strCondition);
+                DataTable tb = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, HRTables.Dm_EMPLOYEE_TT_DLV, HRColumns.REF_ID, HRColumns.EMPLOYEE_NAME, strCondition);
             }
 
         }

@@ -52,20 +52,20 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRColumns.Tree_Position_Id, DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRColumns.Sort, DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRColumns.IsActive, DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRColumns.Register_Status, DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRColumns.Status_Date, DbType.Int64, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRColumns.Depend_Tree_Position_Id, DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRColumns.Set_Approve, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRColumns.Forward_To, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRColumns.Position_Group, DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRColumns.Tree_Position_Circulars_Id, DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRColumns.Created_By, DbType.Int64, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRColumns.Created_Date, DbType.Date, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRColumns.Edited_By, DbType.Int64, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, HRColumns.Edited_Date, DbType.Date, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRColumns.Tree_Position_Id, DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRColumns.Sort, DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRColumns.IsActive, DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRColumns.Register_Status, DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRColumns.Status_Date, DbType.Int64, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRColumns.Depend_Tree_Position_Id, DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRColumns.Set_Approve, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRColumns.Forward_To, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRColumns.Position_Group, DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRColumns.Tree_Position_Circulars_Id, DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRColumns.Created_By, DbType.Int64, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRColumns.Created_Date, DbType.Date, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRColumns.Edited_By, DbType.Int64, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, HRColumns.Edited_Date, DbType.Date, true));
         }
 
         public override void LoadData()

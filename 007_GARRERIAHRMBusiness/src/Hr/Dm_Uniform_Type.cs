@@ -42,15 +42,15 @@ namespace GARRERIA.HRMBusiness.HR
         {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFields(this.TableName, "UNIFORM_ID", System.Data.DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFields(this.TableName, "UNIFORM_TYPE_NAME", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFields(this.TableName, "UNIFORM_TYPE_NAME_EN", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFields(this.TableName, "UNIFORM_TYPE_NAME_OTHER", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFields(this.TableName, "CONTRACT_CLASSIFY", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFields(this.TableName, "UM_UM_GROUP_ID", System.Data.DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFields(this.TableName, "NO_ORDER", System.Data.DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFields(this.TableName, "QUOTA_GROUP", System.Data.DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFields(this.TableName, "UNIFORM_TYPE_CODE", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNIFORM_ID", System.Data.DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNIFORM_TYPE_NAME", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNIFORM_TYPE_NAME_EN", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNIFORM_TYPE_NAME_OTHER", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CONTRACT_CLASSIFY", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UM_UM_GROUP_ID", System.Data.DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NO_ORDER", System.Data.DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QUOTA_GROUP", System.Data.DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNIFORM_TYPE_CODE", System.Data.DbType.String, true));
         }
 
         public override void SetRole()
@@ -163,7 +163,7 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadOtherDm()
         {
             if (this.DataSet.Tables.IndexOf("Dm_Contract_Type") < 0)
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_Contract_Type", "001");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Dm_Contract_Type", "001");
         }
 
         #region -- Static Method --

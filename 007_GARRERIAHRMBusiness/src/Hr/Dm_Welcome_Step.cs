@@ -48,15 +48,15 @@ namespace GARRERIA.HRMBusiness.HR
             // The list is replaced, not appended to, so calling this again never duplicates
             // fields.
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Welcome_Step_Code", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Welcome_Step_Name", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Default_Title", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Default_Content", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Welcome_Step_Code", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Welcome_Step_Name", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Default_Title", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Default_Content", System.Data.DbType.String, true));
             // Order_Number is declared as a string, so any ordering by it is text order unless
             // converted.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Order_Number", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Image_Attach_Id", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Menu_Code", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Order_Number", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Image_Attach_Id", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Menu_Code", System.Data.DbType.String, true));
         }
     }
 }

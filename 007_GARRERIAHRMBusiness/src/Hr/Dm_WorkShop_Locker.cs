@@ -27,12 +27,12 @@ namespace GARRERIA.HRMBusiness.HR
             base.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
             // Every flag here is true because each length is non-zero. The lengths match the
             // same-named fields in Dm_Floop_Locker.
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, ((t.RPStr(3447341))), DbType.AnsiString, ((100 != 0))));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, ((t.RPStr(3447378))), DbType.AnsiString, ((10 != 0))));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, ((t.RPStr(204262))), DbType.AnsiString, ((1 != 0))));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, ((t.RPStr(12435))), DbType.AnsiString, ((255 != 0))));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, ((t.RPStr(7411))), DbType.AnsiString, ((1 != 0))));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(base.TableName, ((t.RPStr(7436))), DbType.AnsiString, ((1 != 0))));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(3447341))), DbType.AnsiString, ((100 != 0))));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(3447378))), DbType.AnsiString, ((10 != 0))));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(204262))), DbType.AnsiString, ((1 != 0))));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(12435))), DbType.AnsiString, ((255 != 0))));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(7411))), DbType.AnsiString, ((1 != 0))));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(7436))), DbType.AnsiString, ((1 != 0))));
         }
 
         public override void LoadData()

@@ -55,24 +55,24 @@ namespace GARRERIA.HRMBusiness.HR
 		{
 		     // A new list replaces any earlier one, so repeated calls never add duplicate fields.
 		     FieldCollection = new List<FieldInfo>();
-		    FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "EMPLOYEE_ID", DbType.String, GARRERIAMain.SettingManager.KeyStringLength));
-		    FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "BOOK_ID", DbType.String, GARRERIAMain.SettingManager.KeyStringLength));
-		    FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "OUT_ID", DbType.String, GARRERIAMain.SettingManager.KeyStringLength));
-		    FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "IN_ID", DbType.String, GARRERIAMain.SettingManager.KeyStringLength));
-		    FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DATE_IN", DbType.DateTime));
-		    FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "MONTH_IN", DbType.DateTime));
-		    FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DATE_OUT", DbType.DateTime));
-		    FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DATE_BOOK_OUT", DbType.DateTime));
-		    FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "USER_ID", DbType.String, GARRERIAMain.SettingManager.KeyStringLength));
-		    FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "COMP_ID", DbType.String, GARRERIAMain.SettingManager.KeyStringLength));
-		    FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ORG_ID", DbType.String, GARRERIAMain.SettingManager.KeyStringLength));
-		    FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DATECREATED", DbType.DateTime));
-		    FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "USERCREATED", DbType.String, GARRERIAMain.SettingManager.KeyStringLength));
-		    FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DATEUPDATED", DbType.DateTime));
-		    FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "USERUPDATED", DbType.String, GARRERIAMain.SettingManager.KeyStringLength));
-		    FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "STATUS", DbType.Int32));
+		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.String, GARRERIAMain.SettingManager.KeyStringLength));
+		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BOOK_ID", DbType.String, GARRERIAMain.SettingManager.KeyStringLength));
+		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OUT_ID", DbType.String, GARRERIAMain.SettingManager.KeyStringLength));
+		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IN_ID", DbType.String, GARRERIAMain.SettingManager.KeyStringLength));
+		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATE_IN", DbType.DateTime));
+		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MONTH_IN", DbType.DateTime));
+		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATE_OUT", DbType.DateTime));
+		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATE_BOOK_OUT", DbType.DateTime));
+		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_ID", DbType.String, GARRERIAMain.SettingManager.KeyStringLength));
+		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COMP_ID", DbType.String, GARRERIAMain.SettingManager.KeyStringLength));
+		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORG_ID", DbType.String, GARRERIAMain.SettingManager.KeyStringLength));
+		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATECREATED", DbType.DateTime));
+		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USERCREATED", DbType.String, GARRERIAMain.SettingManager.KeyStringLength));
+		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATEUPDATED", DbType.DateTime));
+		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USERUPDATED", DbType.String, GARRERIAMain.SettingManager.KeyStringLength));
+		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS", DbType.Int32));
 		    FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "NOTE", DbType.String, 255));
-		    FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "MONTH_OUT", DbType.DateTime));
+		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MONTH_OUT", DbType.DateTime));
 		    ExcludedFieldList	= "EMP ID,DATECREATED,USERCREATED,DATEUPDATED,USERUPDATED,STATUS,NOTE";
 		}
 		
@@ -83,17 +83,17 @@ namespace GARRERIA.HRMBusiness.HR
 			// filled are kept. The WHERE 1 = 2 queries return no rows, only the column layout.
 			if(DataSet.Tables.IndexOf("INSURANCE") < 0)
 			{
-				System.Data.DataTable ins = GARRERIAMain.TableManager.CreateTable(DataSet, "INSURANCE", "INSURANCE_ID", "SELECT * FROM INS_INSURANCE WHERE 1 = 2");
+				System.Data.DataTable ins = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "INSURANCE", "INSURANCE_ID", "SELECT * FROM INS_INSURANCE WHERE 1 = 2");
 			}
 			if(DataSet.Tables.IndexOf("INS_PLAN") < 0)
 			{
-				System.Data.DataTable plans = GARRERIAMain.TableManager.CreateTable(DataSet, "INS_PLAN", "INS_PLAN_ID", "SELECT * FROM INS_INSURANCE WHERE 1 = 2");
+				System.Data.DataTable plans = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "INS_PLAN", "INS_PLAN_ID", "SELECT * FROM INS_INSURANCE WHERE 1 = 2");
 			}
 			if(DataSet.Tables.IndexOf("POSITION") < 0)
 			{
 				// FULL_NAME joins the position name with its province, district and ward names
 				// into one display string.
-				System.Data.DataTable pos = GARRERIAMain.TableManager.CreateTable(DataSet, "POSITION", "POSITION_ID", "SELECT POSITION_ED.*, POSITION_NAME_ED || N': Tỉnh/TP '|| PROVINCE_NAME_ED|| N', Quận/Huyện '|| DISTRICT_NAME_ED || N', Xã/Phường '||WARD_NAME_ED as FULL_NAME FROM POSITION_ED WHERE 1 = 2");
+				System.Data.DataTable pos = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "POSITION", "POSITION_ID", "SELECT POSITION_ED.*, POSITION_NAME_ED || N': Tỉnh/TP '|| PROVINCE_NAME_ED|| N', Quận/Huyện '|| DISTRICT_NAME_ED || N', Xã/Phường '||WARD_NAME_ED as FULL_NAME FROM POSITION_ED WHERE 1 = 2");
 			}
 		}
 		
@@ -103,9 +103,9 @@ namespace GARRERIA.HRMBusiness.HR
 		/// </summary>
 		public override void RefreshDm()
 		{
-		    System.Data.DataTable ins = GARRERIAMain.TableManager.CreateTable(DataSet, "INSURANCE", "INSURANCE_ID", "SELECT * FROM INS_INSURANCE WHERE 1 = 2");
-		    System.Data.DataTable plans = GARRERIAMain.TableManager.CreateTable(DataSet, "INS_PLAN", "INS_PLAN_ID", "SELECT * FROM INS_INSURANCE WHERE 1 = 2");
-		    System.Data.DataTable pos = GARRERIAMain.TableManager.CreateTable(DataSet, "POSITION", "POSITION_ID", "SELECT POSITION_ED.*, POSITION_NAME_ED || N': Tỉnh/TP '|| PROVINCE_NAME_ED|| N', Quận/Huyện '|| DISTRICT_NAME_ED || N', Xã/Phường '||WARD_NAME_ED as FULL_NAME FROM POSITION_ED WHERE 1 = 2");
+		    System.Data.DataTable ins = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "INSURANCE", "INSURANCE_ID", "SELECT * FROM INS_INSURANCE WHERE 1 = 2");
+		    System.Data.DataTable plans = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "INS_PLAN", "INS_PLAN_ID", "SELECT * FROM INS_INSURANCE WHERE 1 = 2");
+		    System.Data.DataTable pos = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "POSITION", "POSITION_ID", "SELECT POSITION_ED.*, POSITION_NAME_ED || N': Tỉnh/TP '|| PROVINCE_NAME_ED|| N', Quận/Huyện '|| DISTRICT_NAME_ED || N', Xã/Phường '||WARD_NAME_ED as FULL_NAME FROM POSITION_ED WHERE 1 = 2");
 	     }
 		
 	    

@@ -46,53 +46,53 @@ namespace GARRERIA.HRMBusiness.HR
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Internal_Request_Id, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Country, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Job_Tran_Group_Id, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Job_Type_Id, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Priority_Level_Id, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Day_Start, (DbType)VarType.Vardate, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Day_End, (DbType)VarType.Vardate, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Employee_Id, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Position_Fnc_Id, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Pr_Org_Id, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Job_Tran_Id, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Status_Id, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Is_Transfer, (DbType)VarType.Vardecimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Manager_Id_New, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Content, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Manager_Pr_Org_Id, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Reason_Reject, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Comment, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Pr_Org_Id_Old, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Position_Fnc_Id_Old, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Work_Place_Id_Old, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Pr_Org_Id_To, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Position_Fnc_Id_To, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Pr_Org_Name_Old, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Position_Fnc_Name_Old, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Work_Place_Id_To, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Pr_Org_Name_To, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Position_Fnc_Name_To, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Related_Id, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Day_Request, (DbType)VarType.Vardate, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Day_Effect, (DbType)VarType.Vardate, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Total_Time, (DbType)VarType.Vardecimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Full_Name, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Time_Unit_Id, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Position_Fnc_Name, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Pr_Org_Id_List, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Pr_Org_Name, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Resource_Id, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Key_Id, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Job_Type_Name, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Resource_Id_List, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Manager_Name, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Manager_Pr_Org_Name_New, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Job_Tran_Group_Name, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Manager_Pr_Org_Name, (DbType)VarType.Varstring, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Step_Num, (DbType)VarType.Vardecimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Key.Step_Employee_Id_List, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Internal_Request_Id, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Country, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Job_Tran_Group_Id, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Job_Type_Id, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Priority_Level_Id, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Day_Start, (DbType)VarType.Vardate, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Day_End, (DbType)VarType.Vardate, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Employee_Id, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Position_Fnc_Id, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Pr_Org_Id, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Job_Tran_Id, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Status_Id, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Is_Transfer, (DbType)VarType.Vardecimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Manager_Id_New, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Content, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Manager_Pr_Org_Id, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Reason_Reject, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Comment, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Pr_Org_Id_Old, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Position_Fnc_Id_Old, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Work_Place_Id_Old, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Pr_Org_Id_To, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Position_Fnc_Id_To, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Pr_Org_Name_Old, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Position_Fnc_Name_Old, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Work_Place_Id_To, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Pr_Org_Name_To, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Position_Fnc_Name_To, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Related_Id, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Day_Request, (DbType)VarType.Vardate, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Day_Effect, (DbType)VarType.Vardate, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Total_Time, (DbType)VarType.Vardecimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Full_Name, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Time_Unit_Id, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Position_Fnc_Name, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Pr_Org_Id_List, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Pr_Org_Name, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Resource_Id, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Key_Id, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Job_Type_Name, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Resource_Id_List, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Manager_Name, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Manager_Pr_Org_Name_New, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Job_Tran_Group_Name, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Manager_Pr_Org_Name, (DbType)VarType.Varstring, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Step_Num, (DbType)VarType.Vardecimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Key.Step_Employee_Id_List, (DbType)VarType.Varstring, false));
 
             // Fields in this exclusion list are left out by the base save logic, even though they
             // are declared above.
@@ -110,7 +110,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // name.
                 if (this.DataSet.Tables.IndexOf(Job_Type.TABLE_NAME) < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, Job_Type.TABLE_NAME, Job_Type.ID_FIELD_NAME, Job_Type.NAME_FIELD_NAME);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Job_Type.TABLE_NAME, Job_Type.ID_FIELD_NAME, Job_Type.NAME_FIELD_NAME);
                 }
                 if (this.DataSet.Tables.IndexOf(Hrm_Job.Job_Priority_Level.TABLE_NAME) < 0)
                 {
@@ -119,15 +119,15 @@ namespace GARRERIA.HRMBusiness.HR
                 if (this.DataSet.Tables.IndexOf(Job_Tran_Group.TABLE_NAME) < 0)
                 {
                     // Only workflow-type transfer groups are loaded.
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, Job_Tran_Group.TABLE_NAME, Job_Tran_Group.ID_FIELD_NAME, Job_Tran_Group.NAME_FIELD_NAME, "and isnull(group_type,'') = '" + Job_Tran_Group.WORKFLOW + "'");
+                    GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, Job_Tran_Group.TABLE_NAME, Job_Tran_Group.ID_FIELD_NAME, Job_Tran_Group.NAME_FIELD_NAME, "and isnull(group_type,'') = '" + Job_Tran_Group.WORKFLOW + "'");
                 }
                 if (this.DataSet.Tables.IndexOf(Pr_Org.TABLE_NAME) < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, Pr_Org.TABLE_NAME, Pr_Org.ID_FIELD_NAME, Pr_Org.NAME_FIELD_NAME);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Pr_Org.TABLE_NAME, Pr_Org.ID_FIELD_NAME, Pr_Org.NAME_FIELD_NAME);
                 }
                 if (this.DataSet.Tables.IndexOf(Position_Fnc.Position_Fnc.TABLE_NAME) < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, Position_Fnc.Position_Fnc.TABLE_NAME, Position_Fnc.Position_Fnc.ID_FIELD_NAME, Position_Fnc.Position_Fnc.NAME_FIELD_NAME);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Position_Fnc.Position_Fnc.TABLE_NAME, Position_Fnc.Position_Fnc.ID_FIELD_NAME, Position_Fnc.Position_Fnc.NAME_FIELD_NAME);
                 }
             }
         }
@@ -421,7 +421,7 @@ namespace GARRERIA.HRMBusiness.HR
 
             // The resource text is taken from the DRAFT key before SetManager runs. It therefore
             // reflects DRAFT even though the status becomes CHECK right after.
-            newRow[Key.Resource_Id_List] = this.GARRERIAMain.ResourceManager.GetString(Message.YESNO_EMPTY + Job_Tran_Status.DRAFT, Resource.FTSMAIN_NOTIFICATION_TYPE);
+            newRow[Key.Resource_Id_List] = this.GARRERIAMain.ResourceManager.GetLocalizedText(Message.YESNO_EMPTY + Job_Tran_Status.DRAFT, Resource.FTSMAIN_NOTIFICATION_TYPE);
 
             this.SetManager(newRow);
 

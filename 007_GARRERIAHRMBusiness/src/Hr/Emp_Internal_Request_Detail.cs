@@ -37,59 +37,59 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.ID_MASTER, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.EMP, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.EMP_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.BEGIN_TIME, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.IN_OUT, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.FROMWHERE, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.TOWHERE, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.NOTE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.ID_MASTER, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.EMP, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.EMP_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.BEGIN_TIME, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.IN_OUT, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.FROMWHERE, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.TOWHERE, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.NOTE, DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.EID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.LAST_UPDATE_TIME, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.MCODE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.TYPE_PRESENCE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.TABLE_NAME, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.IS_UPDATE, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.IN_OUT_HOLDER, DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.ID_PROVINCE, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.PROVINCE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.ID_DISTRICT, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.DISTRICT, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.ID_COMMUNE, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.COMMUNE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.HOME_NUMBER, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.STREET, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.ADDRESS, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.ADDRESS_FULL, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.WARD, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.CITY, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.KEY_MAP, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.REQUEST_TIME, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.DEVICE_CODE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.FLAGSUNC, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.DATETIME_MAPPING, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.EID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.LAST_UPDATE_TIME, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.MCODE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.TYPE_PRESENCE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.TABLE_NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.IS_UPDATE, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.IN_OUT_HOLDER, DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.ID_PROVINCE, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.PROVINCE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.ID_DISTRICT, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.DISTRICT, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.ID_COMMUNE, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.COMMUNE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.HOME_NUMBER, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.STREET, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.ADDRESS, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.ADDRESS_FULL, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.WARD, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.CITY, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.KEY_MAP, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.REQUEST_TIME, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.DEVICE_CODE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.FLAGSUNC, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.DATETIME_MAPPING, DbType.DateTime, true));
             // The attachment column is declared only on request, which keeps the binary data out
             // of ordinary loads.
             if (isLoad_FILE_ATTACH)
             {
-                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.FILE_ATTACH, DbType.Byte, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.FILE_ATTACH, DbType.Byte, true));
             }
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.LATITUDE, DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.LONGITUDE, DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.ACC_HDFP_ID, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.Main_BE_ID, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.GROUPTABLE_ID, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.RECOGNIZER_ID, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.ISKHUONMAT, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.ISNHANVANTAY, DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.ISNHANVANTAYFromWrongType, DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.LATITUDE, DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.LONGITUDE, DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.ACC_HDFP_ID, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.Main_BE_ID, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.GROUPTABLE_ID, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.RECOGNIZER_ID, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.ISKHUONMAT, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.ISNHANVANTAY, DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.ISNHANVANTAYFromWrongType, DbType.Boolean, true));
             // SignStatus holds the numeric status. HasSigned below is its readable text, computed
             // in the query rather than read from a stored column.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.SignStatus, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.HasSigned, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldRef(TableName, HRMFieldName.GARRERIA, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.SignStatus, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.HasSigned, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMFieldName.GARRERIA, DbType.Int32, true));
 
             // LAST_UPDATE_TIME and EID are always excluded. This list is rebuilt from scratch on
             // every call, so repeated calls do not add duplicate entries.

@@ -52,7 +52,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // The name check stops the lookup table from being appended a second time when this is
             // called again on the same DataSet.
-            if (this.DataSet.Tables.IndexOf("Emp_Relationship_Type") < 0) this.GARRERIAMain.TableManager.AppendTable(this.DataSet, "Emp_Relationship_Type", "Relationship_Type_Id", "Relationship_Type_Id");
+            if (this.DataSet.Tables.IndexOf("Emp_Relationship_Type") < 0) this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Emp_Relationship_Type", "Relationship_Type_Id", "Relationship_Type_Id");
 
         }
         public override void LoadEmptyData()

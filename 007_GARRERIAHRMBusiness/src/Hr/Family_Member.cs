@@ -36,32 +36,32 @@ namespace GARRERIA.HRMBusiness.HR
             row[Hr_Discipline_Name.COL_ID] = FAMER;
             // The code doubles as the resource key; when no translation is found the second
             // argument is shown, so the English code appears as the label.
-            row[Hr_Discipline_Name.COL_NAME] = garreriaMain.ResourceManager.GetString(FAMER, "FAMER");
+            row[Hr_Discipline_Name.COL_NAME] = garreriaMain.ResourceManager.GetLocalizedText(FAMER, "FAMER");
             table.Rows.Add(row);
 
             row = table.NewRow();
             row[Hr_Discipline_Name.COL_ID] = WORKER;
-            row[Hr_Discipline_Name.COL_NAME] = garreriaMain.ResourceManager.GetString(WORKER, "WORKER");
+            row[Hr_Discipline_Name.COL_NAME] = garreriaMain.ResourceManager.GetLocalizedText(WORKER, "WORKER");
             table.Rows.Add(row);
 
             row = table.NewRow();
             row[Hr_Discipline_Name.COL_ID] = OFFICIALS;
-            row[Hr_Discipline_Name.COL_NAME] = garreriaMain.ResourceManager.GetString(OFFICIALS, "OFFICIALS");
+            row[Hr_Discipline_Name.COL_NAME] = garreriaMain.ResourceManager.GetLocalizedText(OFFICIALS, "OFFICIALS");
             table.Rows.Add(row);
 
             row = table.NewRow();
             row[Hr_Discipline_Name.COL_ID] = BUSINESSMEN;
-            row[Hr_Discipline_Name.COL_NAME] = garreriaMain.ResourceManager.GetString(BUSINESSMEN, "BUSINESSMEN");
+            row[Hr_Discipline_Name.COL_NAME] = garreriaMain.ResourceManager.GetLocalizedText(BUSINESSMEN, "BUSINESSMEN");
             table.Rows.Add(row);
 
             row = table.NewRow();
             row[Hr_Discipline_Name.COL_ID] = SMALL_BUSINESS;
-            row[Hr_Discipline_Name.COL_NAME] = garreriaMain.ResourceManager.GetString(SMALL_BUSINESS, "SMALL_BUSINESS");
+            row[Hr_Discipline_Name.COL_NAME] = garreriaMain.ResourceManager.GetLocalizedText(SMALL_BUSINESS, "SMALL_BUSINESS");
             table.Rows.Add(row);
 
             row = table.NewRow();
             row[Hr_Discipline_Name.COL_ID] = OTHER;
-            row[Hr_Discipline_Name.COL_NAME] = garreriaMain.ResourceManager.GetString(OTHER, "OTHER");
+            row[Hr_Discipline_Name.COL_NAME] = garreriaMain.ResourceManager.GetLocalizedText(OTHER, "OTHER");
             table.Rows.Add(row);
 
             // Rows keep this order, which is the order the pick list shows them: six rows, one per

@@ -28,7 +28,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // The code itself is passed as the second argument, in the same place where
             // GetDataTable passes the Vietnamese name.
-            return garreRiaMain.ResourceManager.GetString("GARRERIA.HRMBusiness.HR.FeedBack_Status." + ID, ID);
+            return garreRiaMain.ResourceManager.GetLocalizedText("GARRERIA.HRMBusiness.HR.FeedBack_Status." + ID, ID);
 
         }
 
@@ -41,11 +41,11 @@ namespace GARRERIA.HRMBusiness.HR
             var columnName = table.Columns.Add("NAME", typeof(System.String));
             // Rows are added in display order rather than code order, so DRAFT and WITHDRAW come
             // after the sent, answered and emailed states.
-            table.Rows.Add(new object[] { SENT, garreRiaMain.ResourceManager.GetString("GARRERIA.HRMBusiness.HR.FeedBack_Status." + SENT, "Đã gửi") });
-            table.Rows.Add(new object[] { ANSWERED, garreRiaMain.ResourceManager.GetString("GARRERIA.HRMBusiness.HR.FeedBack_Status." + ANSWERED, "Đã trả lời") });
-            table.Rows.Add(new object[] { EMAILED, garreRiaMain.ResourceManager.GetString("GARRERIA.HRMBusiness.HR.FeedBack_Status." + EMAILED, "Đã email") });
-            table.Rows.Add(new object[] { DRAFT, garreRiaMain.ResourceManager.GetString("GARRERIA.HRMBusiness.HR.FeedBack_Status." + DRAFT, "Nháp") });
-            table.Rows.Add(new object[] { WITHDRAW, garreRiaMain.ResourceManager.GetString("GARRERIA.HRMBusiness.HR.FeedBack_Status." + WITHDRAW, "Rút lại") });
+            table.Rows.Add(new object[] { SENT, garreRiaMain.ResourceManager.GetLocalizedText("GARRERIA.HRMBusiness.HR.FeedBack_Status." + SENT, "Đã gửi") });
+            table.Rows.Add(new object[] { ANSWERED, garreRiaMain.ResourceManager.GetLocalizedText("GARRERIA.HRMBusiness.HR.FeedBack_Status." + ANSWERED, "Đã trả lời") });
+            table.Rows.Add(new object[] { EMAILED, garreRiaMain.ResourceManager.GetLocalizedText("GARRERIA.HRMBusiness.HR.FeedBack_Status." + EMAILED, "Đã email") });
+            table.Rows.Add(new object[] { DRAFT, garreRiaMain.ResourceManager.GetLocalizedText("GARRERIA.HRMBusiness.HR.FeedBack_Status." + DRAFT, "Nháp") });
+            table.Rows.Add(new object[] { WITHDRAW, garreRiaMain.ResourceManager.GetLocalizedText("GARRERIA.HRMBusiness.HR.FeedBack_Status." + WITHDRAW, "Rút lại") });
 
             // AcceptChanges leaves the rows as unchanged rather than pending inserts. The TID key
             // is set afterwards, so the codes must stay unique or setting the key fails.

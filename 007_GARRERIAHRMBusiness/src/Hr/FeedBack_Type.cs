@@ -24,7 +24,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // This name comes from the message manager with only the key. GetDataTable reads the
             // resource manager and passes a Vietnamese name as the second argument.
-            return garreRiaMain.MsgManager.GetMessageDescription("GARRERIA.HRMBusiness.HR.FeedBack_Type." + ID);
+            return garreRiaMain.MsgManager.Localize("GARRERIA.HRMBusiness.HR.FeedBack_Type." + ID);
 
         }
 
@@ -34,9 +34,9 @@ namespace GARRERIA.HRMBusiness.HR
             table.TableName = "HR_FEEDBACK_TYPE";
             var columnTranId = table.Columns.Add("TID", typeof(System.String));
             var columnName = table.Columns.Add("NAME", typeof(System.String));
-            table.Rows.Add(new object[] { QUESTION, garreRiaMain.ResourceManager.GetString("GARRERIA.HRMBusiness.HR.FeedBack_Type." + QUESTION, "Kiến nghị") });
-            table.Rows.Add(new object[] { FEEDBACK, garreRiaMain.ResourceManager.GetString("GARRERIA.HRMBusiness.HR.FeedBack_Type." + FEEDBACK, "Phản hồi") });
-            table.Rows.Add(new object[] { DIFFERENT, garreRiaMain.ResourceManager.GetString("GARRERIA.HRMBusiness.HR.FeedBack_Type." + DIFFERENT, "Khác") });
+            table.Rows.Add(new object[] { QUESTION, garreRiaMain.ResourceManager.GetLocalizedText("GARRERIA.HRMBusiness.HR.FeedBack_Type." + QUESTION, "Kiến nghị") });
+            table.Rows.Add(new object[] { FEEDBACK, garreRiaMain.ResourceManager.GetLocalizedText("GARRERIA.HRMBusiness.HR.FeedBack_Type." + FEEDBACK, "Phản hồi") });
+            table.Rows.Add(new object[] { DIFFERENT, garreRiaMain.ResourceManager.GetLocalizedText("GARRERIA.HRMBusiness.HR.FeedBack_Type." + DIFFERENT, "Khác") });
             // The rows are marked unchanged first, and then TID becomes the key, so the three
             // codes must remain distinct.
             table.AcceptChanges();

@@ -60,20 +60,20 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, HR_NOTIFICATIONS_LOG._sent_aw, DbType.DateTime2, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, HR_NOTIFICATIONS_LOG._fr_key, DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, HR_NOTIFICATIONS_LOG._computer, DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, HR_NOTIFICATIONS_LOG._computer_ip, DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, HR_NOTIFICATIONS_LOG._content, DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, HR_NOTIFICATIONS_LOG._email_to_add, DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, HR_NOTIFICATIONS_LOG._email_cc_add, DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, HR_NOTIFICATIONS_LOG._email_bcc_add, DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, HR_NOTIFICATIONS_LOG._employee_id, DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, HR_NOTIFICATIONS_LOG._notifications_type, DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, HR_NOTIFICATIONS_LOG._organization_id, DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, HR_NOTIFICATIONS_LOG._is_send_email, DbType.Int16, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, HR_NOTIFICATIONS_LOG._is_send_sms, DbType.Int16, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, HR_NOTIFICATIONS_LOG._is_send_zalo, DbType.Int16, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_NOTIFICATIONS_LOG._sent_aw, DbType.DateTime2, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_NOTIFICATIONS_LOG._fr_key, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_NOTIFICATIONS_LOG._computer, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_NOTIFICATIONS_LOG._computer_ip, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_NOTIFICATIONS_LOG._content, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_NOTIFICATIONS_LOG._email_to_add, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_NOTIFICATIONS_LOG._email_cc_add, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_NOTIFICATIONS_LOG._email_bcc_add, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_NOTIFICATIONS_LOG._employee_id, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_NOTIFICATIONS_LOG._notifications_type, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_NOTIFICATIONS_LOG._organization_id, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_NOTIFICATIONS_LOG._is_send_email, DbType.Int16, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_NOTIFICATIONS_LOG._is_send_sms, DbType.Int16, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_NOTIFICATIONS_LOG._is_send_zalo, DbType.Int16, true));
             ExcludedFieldList = HR_NOTIFICATIONS_LOG._fr_key;
         }
         public override void SetRole()
@@ -343,18 +343,18 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // A missing or unreadable MailKit setting leaves the flag false, so the SMTP
                 // client path is used.
-                IsSendEmail_MailKit = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("_Is_SendEmail_MailKit").ToString());
+                IsSendEmail_MailKit = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("_Is_SendEmail_MailKit").ToString());
             }
             catch { }
 
-            string SMTPHost = GARRERIAMain.SystemVars.GetValue("_SMTP_MAILSERVER").ToString();
-            string EmailFrom = GARRERIAMain.SystemVars.GetValue("_SMTP_FROM_ADDRESS").ToString();
-            string Pass = Functions.Decrypt(GARRERIAMain.SystemVars.GetValue("_SMTP_FROM_PASSWORD").ToString());
-            int SMTPPort = System.Convert.ToInt16(GARRERIAMain.SystemVars.GetValue("_SMTP_MAIL_SERVER_PORT").ToString());
-            int Timeout = System.Convert.ToInt32(GARRERIAMain.SystemVars.GetValue("_SMTP_MAILSERVER_TIMEOUT").ToString());
-            bool EnableSSL = System.Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("_SMTP_SERVER_IS_SSL"));
-            string EmailFromName = this.GARRERIAMain.SystemVars.GetValue("_EMAIL_ADDRESS").ToString();
-            string EmailTo = this.GARRERIAMain.SystemVars.GetValue("_NOTICE_SERVICE_MAIL").ToString();
+            string SMTPHost = GARRERIAMain.SystemVars.GetSystemVar("_SMTP_MAILSERVER").ToString();
+            string EmailFrom = GARRERIAMain.SystemVars.GetSystemVar("_SMTP_FROM_ADDRESS").ToString();
+            string Pass = Functions.Decrypt(GARRERIAMain.SystemVars.GetSystemVar("_SMTP_FROM_PASSWORD").ToString());
+            int SMTPPort = System.Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("_SMTP_MAIL_SERVER_PORT").ToString());
+            int Timeout = System.Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("_SMTP_MAILSERVER_TIMEOUT").ToString());
+            bool EnableSSL = System.Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("_SMTP_SERVER_IS_SSL"));
+            string EmailFromName = this.GARRERIAMain.SystemVars.GetSystemVar("_EMAIL_ADDRESS").ToString();
+            string EmailTo = this.GARRERIAMain.SystemVars.GetSystemVar("_NOTICE_SERVICE_MAIL").ToString();
             // Mail is sent only when the setting is longer than 5 characters after trimming,
             // contains the comma token and does not contain the semicolon token. Otherwise the
             // method skips sending and falls through to "Notokensendemail".

@@ -84,10 +84,10 @@ namespace GARRERIA.HRMBusiness.HR
                 GARRERIAMain.FieldManager.NewFieldInfo(TableName,"employee_id",DbType.String,32,false),
                 GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Employee_Id_Reg",DbType.String,32,false),
                 GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Job_Tran_Id",DbType.String,32,false),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Day_Start",DbType.DateTime),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Day_End",DbType.DateTime),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Day_Start",DbType.DateTime),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Day_End",DbType.DateTime),
                 GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Main_Reason",DbType.String,1500),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Travel_Reason",DbType.Binary),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Travel_Reason",DbType.Binary),
                 GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Hr_Loc_Work_Id",DbType.String,32),
                 GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Hr_LOT_Status_Day_Start",DbType.String,32),
                 GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Hr_LOT_Status_Day_End",DbType.String,32),
@@ -97,17 +97,17 @@ namespace GARRERIA.HRMBusiness.HR
                 GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Contact_Note",DbType.String,500),
                 GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Commander_Remark",DbType.String,-1),
                 GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Hr_Commander_Id",DbType.Int32,32),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Commander_Submitted",DbType.DateTime),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Commander_Submitted",DbType.DateTime),
                 GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Commander_Feedback",DbType.String,-1),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Commander_Approved",DbType.DateTime),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Commander_Approved",DbType.DateTime),
                 GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Nsd_Employee_Id",DbType.String,32,false),
                 GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Nsd_Progress_Id",DbType.Int32,32),
                 GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Nsd_Remark",DbType.String,-1),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Nsd_Submitted",DbType.DateTime),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Nsd_Submitted",DbType.DateTime),
                 GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Nsd_Progress_Approved",DbType.String,-1),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Received_Result",DbType.DateTime),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Received_Result",DbType.DateTime),
                 GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Accountant_Accept",DbType.Int32,32),
-                GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Hr_Travel_Template_Id",DbType.Int64),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Hr_Travel_Template_Id",DbType.Int64),
                 GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Hr_Business_Travel_Id",DbType.Int64,32,false),
                 GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Accountant_Confirm_Rm",DbType.String,-1),
                 GARRERIAMain.FieldManager.NewFieldInfo(TableName,"Job_Contact_Id",DbType.Int32,32),
@@ -140,7 +140,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (base.DataSet.Tables.IndexOf("Hr_LOT_Status_day_start") < 0)
                 {
-                    DataTable tableHr_LOT_Status_day_start = GARRERIAMain.TableManager.AddTable(base.DataSet, "Hr_LOT_Status_day_start", "Dm", "Hr_LOT_Status");
+                    DataTable tableHr_LOT_Status_day_start = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Hr_LOT_Status_day_start", "Dm", "Hr_LOT_Status");
                 }
                 if (base.DataSet.Tables.IndexOf("Hr_Leave_Reason") < 0)
                 {
@@ -148,7 +148,7 @@ namespace GARRERIA.HRMBusiness.HR
                     // restricts leave reasons to those whose Reason_Type equals
                     // Dm_Type_Premission_Approval.CT_Leave.
                     string leaveReasonFilter = string.Concat(new object[] { "Hr_Leave_Reason", "|", "Reason_Type", "|", "Reason_Type='", Dm_Type_Premission_Approval.CT_Leave, "'" });
-                    DataTable tableHr_Leave_Reason = GARRERIAMain.TableManager.AddTable(base.DataSet, "Hr_Leave_Reason", "Dm", "Hr_Leave_Reason", leaveReasonFilter);
+                    DataTable tableHr_Leave_Reason = GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "Hr_Leave_Reason", "Dm", "Hr_Leave_Reason", leaveReasonFilter);
                 }
                 if (base.DataSet.Tables.IndexOf("Hw_Transportion_Type") < 0)
                 {
@@ -162,7 +162,7 @@ namespace GARRERIA.HRMBusiness.HR
                     }
                     catch (Exception)
                     {/* ignore this exception */ }
-                    DataTable tableHw_Transportion_Type = GARRERIAMain.TableManager.AddTable(base.DataSet, "Hw_Transportion_Type", "Dm"
+                    DataTable tableHw_Transportion_Type = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Hw_Transportion_Type", "Dm"
                    , "Hw_Transportion_Type" + "|" + "Transportion_Type_Id" + "|" + "Transportion_Type_Id in ( " + Functions.PopulateString(transportion_type) + " ) ");
                 }
                 if (base.DataSet.Tables.IndexOf("Hr_LOT_Status_day_start") < 0)
@@ -627,7 +627,7 @@ namespace GARRERIA.HRMBusiness.HR
                                 }
                                 catch (Exception)
                                 {/* ignore this exception */ }
-                                DataTable tableHw_Transportion_Type = GARRERIAMain.TableManager.AddTable(base.DataSet, "Hr_Leave_Reason", "Dm"
+                                DataTable tableHw_Transportion_Type = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Hr_Leave_Reason", "Dm"
                                , "Hw_Transportion_Type" + "|" + "Transportion_Type_Id" + "|" + "Transportion_Type_Id in ( " + Functions.PopulateString(transportion_type) + " ) ");
                             }
                             // The lookup yields the working weekdays for the reason as a comma
@@ -831,7 +831,7 @@ namespace GARRERIA.HRMBusiness.HR
                                     }
                                     catch (Exception)
                                     {/* ignore this exception */ }
-                                    DataTable tableHw_Transportion_Type = this.GARRERIAMain.TableManager.AddTable(this.DataSet, tablename, "Dm", "Hw_Transportion_Type|Transportion_Type_Id|Transportion_Type_Id in ( " + Functions.PopulateString(transportion_type) + " ) ");
+                                    DataTable tableHw_Transportion_Type = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, tablename, "Dm", "Hw_Transportion_Type|Transportion_Type_Id|Transportion_Type_Id in ( " + Functions.PopulateString(transportion_type) + " ) ");
                                 }
 
                                 string A = Dm_Hr_Leave_Reason.GetList_Working_Day(this.DataSet.Tables[tablename], Functions.PopulateString(row4["Hr_Leave_Reason_Id"]));

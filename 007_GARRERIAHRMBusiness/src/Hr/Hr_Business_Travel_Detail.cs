@@ -38,17 +38,17 @@ namespace GARRERIA.HRMBusiness.HR
         {
             this.FieldCollection = new List<FieldInfo>();
             // The expression evaluates to true only for id; every other field gets false.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Find(this.TableName, "id", DbType.String, (false) && true || true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Find(this.TableName, "Hr_Or_Staff", DbType.String, (false) && true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Find(this.TableName, "Group_U_Id", DbType.String, (false) && true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Find(this.TableName, "Start_Date", DbType.Date, (false) && true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Find(this.TableName, "End_Date", DbType.Date, (false) && true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Find(this.TableName, "Da_Ung", DbType.String, (false) && true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Find(this.TableName, "So_Ngay", DbType.Int32, (false) && true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Find(this.TableName, "Time_Management", DbType.DateTime, (false) && true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Find(this.TableName, "Time_Create", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Find(this.TableName, "Create_U_Id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Find(this.TableName, "Location", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "id", DbType.String, (false) && true || true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Or_Staff", DbType.String, (false) && true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Group_U_Id", DbType.String, (false) && true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Start_Date", DbType.Date, (false) && true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "End_Date", DbType.Date, (false) && true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Da_Ung", DbType.String, (false) && true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "So_Ngay", DbType.Int32, (false) && true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Time_Management", DbType.DateTime, (false) && true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Time_Create", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_U_Id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Location", DbType.String, false));
             // id is left out of the field list used for writes, so it is never sent as an ordinary
             // column.
             this.ExcludedFieldList = "id";

@@ -61,14 +61,14 @@ namespace GARRERIA.HRMBusiness.HR
         {
             this.FieldCollection = new List<FieldInfo>();
             // Only Certification_Group_Id evaluates to true here; all other fields get false.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Find(this.TableName, "Certification_Group_Id", DbType.String, (false) && true || true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Find(this.TableName, "Full_Name", DbType.String, (false) && true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Find(this.TableName, "Certification_Id", DbType.String, (false) && true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Find(this.TableName, "Reasons", DbType.String, (false) && true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Find(this.TableName, "BRANCH", DbType.String, (false) && true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Find(this.TableName, "Create_U_Id", DbType.String, (false) && true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Find(this.TableName, "Create_Date", DbType.DateTime, (false) && true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Find(this.TableName, "Check_Code", DbType.String, (false) && true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Certification_Group_Id", DbType.String, (false) && true || true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Full_Name", DbType.String, (false) && true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Certification_Id", DbType.String, (false) && true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Reasons", DbType.String, (false) && true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BRANCH", DbType.String, (false) && true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_U_Id", DbType.String, (false) && true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_Date", DbType.DateTime, (false) && true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Check_Code", DbType.String, (false) && true));
         }
 
         #endregion Loadfield

@@ -80,22 +80,22 @@ namespace GARRERIA.HRMBusiness.HR
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Key", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Position_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Key", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Position_id", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CERTIFICATION_TYPE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STARTDATE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ENDDATE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Note", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CERTIFICATION_TYPE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STARTDATE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ENDDATE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CreateDate", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CreateUser", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ModifyDate", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ModifyUser", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "StatusFlag", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ID", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DeleteFlag", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreateDate", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreateUser", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ModifyDate", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ModifyUser", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StatusFlag", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DeleteFlag", DbType.String, true));
             // These audit and status fields are listed as excluded.
             ExcludedFieldList = "ModifyUser,ModifyDate,CreateUser,CreateDate,StatusFlag,ID,DeleteFlag";
 
@@ -116,15 +116,15 @@ namespace GARRERIA.HRMBusiness.HR
             if (NoDanhmuc!= true)
              {
                 if (DataSet.Tables.IndexOf("View_HR_Certification_Position") < 0)
-                    GARRERIAMain.TableManager.LoadDataTable(DataSet, "View_HR_Certification_Position", "BANG_CAP_CHUYEN_MON", "VALUE1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "View_HR_Certification_Position", "BANG_CAP_CHUYEN_MON", "VALUE1");
 
                 if (DataSet.Tables.IndexOf("HR_GroupData") < 0)
-                    GARRERIAMain.TableManager.LoadDataTable(DataSet, "HR_GroupData", "BANK", "BankCode");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_GroupData", "BANK", "BankCode");
 
                 // This loads the same BANK source as HR_GroupData under a second table name,
                 // giving two separate copies.
                 if (DataSet.Tables.IndexOf("HR_GroupData_cl") < 0)
-                    GARRERIAMain.TableManager.LoadDataTable(DataSet, "HR_GroupData_cl", "BANK", "BankCode");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_GroupData_cl", "BANK", "BankCode");
             }
 
 

@@ -64,30 +64,30 @@ namespace GARRERIA.HRMBusiness.HR
             // again does not duplicate fields.
             FieldCollection = new List<FieldInfo>();
             // Each field's last argument is true only when its search setting is exactly "=0".
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Certification_ID, DbType.Guid, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Certification_ID_Search)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Code, DbType.String, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Code_Search)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Name, DbType.String, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Name_Search)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Description, DbType.String, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Description_Search)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Issue_Date, DbType.DateTime, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Issue_Date_Search)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_PM_Certification_Group, DbType.Int64, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_PM_Certification_Group_Search)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_PM_Certification_Kind, DbType.Int64, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_PM_Certification_Kind_Search)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Source, DbType.String, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Source_Search)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Source_Country, DbType.Int64, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Source_Country_Search)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Source_Province, DbType.Guid, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Source_Province_Search)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Source_District, DbType.Guid, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Source_District_Search)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Source_Ward, DbType.Guid, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Source_Ward_Search)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Academic_Rank_ID, DbType.Guid, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Academic_Rank_ID_Search)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Education_ID, DbType.Guid, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Education_ID_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Certification_ID, DbType.Guid, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Certification_ID_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Code, DbType.String, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Code_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Name, DbType.String, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Name_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Description, DbType.String, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Description_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Issue_Date, DbType.DateTime, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Issue_Date_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_PM_Certification_Group, DbType.Int64, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_PM_Certification_Group_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_PM_Certification_Kind, DbType.Int64, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_PM_Certification_Kind_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Source, DbType.String, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Source_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Source_Country, DbType.Int64, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Source_Country_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Source_Province, DbType.Guid, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Source_Province_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Source_District, DbType.Guid, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Source_District_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Source_Ward, DbType.Guid, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Source_Ward_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Academic_Rank_ID, DbType.Guid, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Academic_Rank_ID_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Education_ID, DbType.Guid, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Education_ID_Search)));
             // The code field is added a second time here, so the collection holds two entries for
             // it.
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Code, DbType.String, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Code_Search)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Languague_Rank_ID, DbType.Guid, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Languague_Rank_ID_Search)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Languague_ID, DbType.Guid, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Languague_ID_Search)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Reward_Name, DbType.Guid, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Reward_Name_Search)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Decision_Number, DbType.String, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Decision_Number_Search)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Decision_Date, DbType.DateTime, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Decision_Date_Search)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Convert_Money, DbType.Guid, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Convert_Money_Search)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Convert_Rate_Money, DbType.Decimal, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Convert_Rate_Money_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Code, DbType.String, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Code_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Languague_Rank_ID, DbType.Guid, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Languague_Rank_ID_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Languague_ID, DbType.Guid, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Languague_ID_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Reward_Name, DbType.Guid, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Reward_Name_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Decision_Number, DbType.String, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Decision_Number_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Decision_Date, DbType.DateTime, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Decision_Date_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Convert_Money, DbType.Guid, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Convert_Money_Search)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Certification_Temp_Web_MetaData.c_Convert_Rate_Money, DbType.Decimal, "=0".Equals(Hr_Certification_Temp_Web_MetaData.c_Convert_Rate_Money_Search)));
         }
         public override void LoadData()
         {

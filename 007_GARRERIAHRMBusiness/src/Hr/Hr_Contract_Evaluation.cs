@@ -105,12 +105,12 @@ namespace GARRERIA.HRMBusiness.HR
             // RefreshDm reloads them without this check.
             if (this.DataSet.Tables.IndexOf(MConstant.HrContractEvaluationDetailComment) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.GetDataTable(this.DataSet, MConstant.HrContractEvaluationDetailComment, Constant.Role, Constant.All);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, MConstant.HrContractEvaluationDetailComment, Constant.Role, Constant.All);
             }
             if (this.DataSet.Tables.IndexOf(MConstant.HrEvaluationLevel) < 0)
             {
                 string tblLikRef = Constant.FrKey;
-                DataTable dt_hr_level = GARRERIAMain.TableManager.GetDataTable(this.DataSet, MConstant.HrEvaluationLevel, Constant.Role, Constant.All, tblLikRef);
+                DataTable dt_hr_level = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, MConstant.HrEvaluationLevel, Constant.Role, Constant.All, tblLikRef);
                 DataTable dtable = DataSet.Tables[MConstant.HrEvaluationLevel];
                 // Keying levels on Fr_Key_Level lets rows look up a level with Rows.Find.
                 dtable.PrimaryKey = new DataColumn[] { DataSet.Tables[MConstant.HrEvaluationLevel].Columns["Fr_Key_Level"] };
@@ -119,9 +119,9 @@ namespace GARRERIA.HRMBusiness.HR
 
         public override void RefreshDm()
         {
-            DataTable dt = GARRERIAMain.TableManager.GetDataTable(this.DataSet, MConstant.HrContractEvaluationDetailComment, Constant.Role, Constant.All);
+            DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, MConstant.HrContractEvaluationDetailComment, Constant.Role, Constant.All);
             string tblLikRef = Constant.FrKey;
-            DataTable dt_hr_level = GARRERIAMain.TableManager.GetDataTable(this.DataSet, MConstant.HrEvaluationLevel, Constant.Role, Constant.All, tblLikRef);
+            DataTable dt_hr_level = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, MConstant.HrEvaluationLevel, Constant.Role, Constant.All, tblLikRef);
             DataTable dtable = DataSet.Tables[MConstant.HrEvaluationLevel];
             dtable.PrimaryKey = new DataColumn[] { DataSet.Tables[MConstant.HrEvaluationLevel].Columns["Fr_Key_Level"] };
         }

@@ -26,9 +26,9 @@ namespace GARRERIA.HRMBusiness.HR
         {
             List<ItemCombobox> resut = new List<ItemCombobox>
             {
-                new ItemCombobox(DAY, ftsmain.MsgManager.GetMsg(string.Format("Item.{0}", DAY))),
-                new ItemCombobox(MONTH, ftsmain.MsgManager.GetMsg(string.Format("Item.{0}", MONTH))),
-                new ItemCombobox(YEAR, ftsmain.MsgManager.GetMsg(string.Format("Item.{0}", YEAR))),
+                new ItemCombobox(DAY, ftsmain.MsgManager.Localize(string.Format("Item.{0}", DAY))),
+                new ItemCombobox(MONTH, ftsmain.MsgManager.Localize(string.Format("Item.{0}", MONTH))),
+                new ItemCombobox(YEAR, ftsmain.MsgManager.Localize(string.Format("Item.{0}", YEAR))),
             };
 
             return resut;

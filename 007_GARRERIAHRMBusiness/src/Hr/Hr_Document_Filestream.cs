@@ -90,35 +90,35 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(7285), (DbType)Numbers.Get(437464), Numbers.Get(437468) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(71900), (DbType)Numbers.Get(437472), Numbers.Get(437476) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(3925798), (DbType)Numbers.Get(437480), Numbers.Get(437484) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(1211252), (DbType)Numbers.Get(437488), Numbers.Get(437492) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(215465), (DbType)Numbers.Get(437496), Numbers.Get(437500) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(5337392), (DbType)Numbers.Get(437504), Numbers.Get(437508) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(36984), (DbType)Numbers.Get(437512), Numbers.Get(437516) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(36334), (DbType)Numbers.Get(437520), Numbers.Get(437524) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(1212367), (DbType)Numbers.Get(437528), Numbers.Get(437532) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(5337415), (DbType)Numbers.Get(437536), Numbers.Get(437540) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(5337432), (DbType)Numbers.Get(437544), Numbers.Get(437548) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(5337451), (DbType)Numbers.Get(437552), Numbers.Get(437556) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(5337478), (DbType)Numbers.Get(437560), Numbers.Get(437564) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(5337505), (DbType)Numbers.Get(437568), Numbers.Get(437572) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(11982), (DbType)Numbers.Get(437576), Numbers.Get(437580) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(12435), (DbType)Numbers.Get(437584), Numbers.Get(437588) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(5337524), (DbType)Numbers.Get(437592), Numbers.Get(437596) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(3926450), (DbType)Numbers.Get(437600), Numbers.Get(437604) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(3871632), (DbType)Numbers.Get(437608), Numbers.Get(437612) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(5337547), (DbType)Numbers.Get(437616), Numbers.Get(437620) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(36371), (DbType)Numbers.Get(437624), Numbers.Get(437628) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(36412), (DbType)Numbers.Get(437632), Numbers.Get(437636) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(36334), (DbType)Numbers.Get(437640), Numbers.Get(437644) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(5337556), (DbType)Numbers.Get(437648), Numbers.Get(437652) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(4025373), (DbType)Numbers.Get(437656), Numbers.Get(437660) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(72050), (DbType)Numbers.Get(437664), Numbers.Get(437668) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(5311182), (DbType)Numbers.Get(437672), Numbers.Get(437676) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(5311205), (DbType)Numbers.Get(437680), Numbers.Get(437684) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Strings.Get(5337583), (DbType)Numbers.Get(437688), Numbers.Get(437692) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(7285), (DbType)Numbers.Get(437464), Numbers.Get(437468) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(71900), (DbType)Numbers.Get(437472), Numbers.Get(437476) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(3925798), (DbType)Numbers.Get(437480), Numbers.Get(437484) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(1211252), (DbType)Numbers.Get(437488), Numbers.Get(437492) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(215465), (DbType)Numbers.Get(437496), Numbers.Get(437500) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(5337392), (DbType)Numbers.Get(437504), Numbers.Get(437508) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(36984), (DbType)Numbers.Get(437512), Numbers.Get(437516) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(36334), (DbType)Numbers.Get(437520), Numbers.Get(437524) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(1212367), (DbType)Numbers.Get(437528), Numbers.Get(437532) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(5337415), (DbType)Numbers.Get(437536), Numbers.Get(437540) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(5337432), (DbType)Numbers.Get(437544), Numbers.Get(437548) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(5337451), (DbType)Numbers.Get(437552), Numbers.Get(437556) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(5337478), (DbType)Numbers.Get(437560), Numbers.Get(437564) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(5337505), (DbType)Numbers.Get(437568), Numbers.Get(437572) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(11982), (DbType)Numbers.Get(437576), Numbers.Get(437580) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(12435), (DbType)Numbers.Get(437584), Numbers.Get(437588) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(5337524), (DbType)Numbers.Get(437592), Numbers.Get(437596) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(3926450), (DbType)Numbers.Get(437600), Numbers.Get(437604) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(3871632), (DbType)Numbers.Get(437608), Numbers.Get(437612) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(5337547), (DbType)Numbers.Get(437616), Numbers.Get(437620) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(36371), (DbType)Numbers.Get(437624), Numbers.Get(437628) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(36412), (DbType)Numbers.Get(437632), Numbers.Get(437636) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(36334), (DbType)Numbers.Get(437640), Numbers.Get(437644) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(5337556), (DbType)Numbers.Get(437648), Numbers.Get(437652) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(4025373), (DbType)Numbers.Get(437656), Numbers.Get(437660) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(72050), (DbType)Numbers.Get(437664), Numbers.Get(437668) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(5311182), (DbType)Numbers.Get(437672), Numbers.Get(437676) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(5311205), (DbType)Numbers.Get(437680), Numbers.Get(437684) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Get(5337583), (DbType)Numbers.Get(437688), Numbers.Get(437692) != 0));
             ExcludedFieldList = Strings.Get(5337606);
         }
 
@@ -130,7 +130,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (DataSet.Tables.IndexOf(Strings.Get(3514654)) < 0)
             {
-                DataTable tblinfo = GARRERIAMain.TableManager.GetTable(DataSet, Strings.Get(3514654), Strings.Get(37454));
+                DataTable tblinfo = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Strings.Get(3514654), Strings.Get(37454));
             }
             if (DataSet.Tables.IndexOf(Strings.Get(31283)) < 0)
             {
@@ -140,7 +140,7 @@ namespace GARRERIA.HRMBusiness.HR
 
         public override void RefreshDm()
         {
-            DataTable tblinfo = GARRERIAMain.TableManager.GetTable(DataSet, Strings.Get(3514654), Strings.Get(37454));
+            DataTable tblinfo = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Strings.Get(3514654), Strings.Get(37454));
             DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
         }
 
@@ -244,7 +244,7 @@ namespace GARRERIA.HRMBusiness.HR
                     arr1[4] = Strings.Get(71643);
                     cmd = string.Concat(arr1);
 
-                    DataTable tblinfo1 = GARRERIAMain.TableManager.GetTable(DataSet, Strings.Get(105930), Strings.Get(5553), Strings.Get(13907), cmd);
+                    DataTable tblinfo1 = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Strings.Get(105930), Strings.Get(5553), Strings.Get(13907), cmd);
                 }
             }
         }

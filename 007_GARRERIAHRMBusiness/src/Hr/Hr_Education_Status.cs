@@ -30,10 +30,10 @@ namespace GARRERIA.HRMBusiness.HR
         {
             List<ItemCombobox> resut = new List<ItemCombobox>
             {
-                new ItemCombobox(SUBMIT, ftsmain.MsgManager.GetMsg(string.Format("Item.{0}", SUBMIT))),
-                new ItemCombobox(NOT_SUBMIT, ftsmain.MsgManager.GetMsg(string.Format("Item.{0}", NOT_SUBMIT))),
-                new ItemCombobox(BORROWED, ftsmain.MsgManager.GetMsg(string.Format("Item.{0}", BORROWED))),
-                new ItemCombobox(PAY_BACK, ftsmain.MsgManager.GetMsg(string.Format("Item.{0}", PAY_BACK))),
+                new ItemCombobox(SUBMIT, ftsmain.MsgManager.Localize(string.Format("Item.{0}", SUBMIT))),
+                new ItemCombobox(NOT_SUBMIT, ftsmain.MsgManager.Localize(string.Format("Item.{0}", NOT_SUBMIT))),
+                new ItemCombobox(BORROWED, ftsmain.MsgManager.Localize(string.Format("Item.{0}", BORROWED))),
+                new ItemCombobox(PAY_BACK, ftsmain.MsgManager.Localize(string.Format("Item.{0}", PAY_BACK))),
             };
 
             return resut;

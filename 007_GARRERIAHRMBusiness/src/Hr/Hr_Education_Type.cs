@@ -26,8 +26,8 @@ namespace GARRERIA.HRMBusiness.HR
         {
             List<ItemCombobox> resut = new List<ItemCombobox>
             {
-                new ItemCombobox(ORIGIN, ftsmain.MsgManager.GetMsg(string.Format("Item.{0}", ORIGIN))),
-                new ItemCombobox(NOTARIZE, ftsmain.MsgManager.GetMsg(string.Format("Item.{0}", NOTARIZE))),
+                new ItemCombobox(ORIGIN, ftsmain.MsgManager.Localize(string.Format("Item.{0}", ORIGIN))),
+                new ItemCombobox(NOTARIZE, ftsmain.MsgManager.Localize(string.Format("Item.{0}", NOTARIZE))),
             };
 
             return resut;

@@ -23,7 +23,7 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public static List<ItemCombobox> GetStatusAccept(GARRERIAMain ftsmain)
         {
-            return new List<ItemCombobox> { new ItemCombobox(Waiting, ftsmain.MsgManager.GetText("GlobalText." + Waiting)), new ItemCombobox(Reject, ftsmain.MsgManager.GetText("GlobalText." + Reject)), new ItemCombobox(Approved, ftsmain.MsgManager.GetText("GlobalText." + Approved)) };
+            return new List<ItemCombobox> { new ItemCombobox(Waiting, ftsmain.MsgManager.Localize("GlobalText." + Waiting)), new ItemCombobox(Reject, ftsmain.MsgManager.Localize("GlobalText." + Reject)), new ItemCombobox(Approved, ftsmain.MsgManager.Localize("GlobalText." + Approved)) };
         }
         public static DataTable GetDmStatusAccept(GARRERIAMain ftsmain)
         {
@@ -34,9 +34,9 @@ namespace GARRERIA.HRMBusiness.HR
             // Stt is the primary key, so each status code may appear only once; adding a duplicate
             // row throws a ConstraintException, and lookups by code use this key.
             dt.PrimaryKey = new DataColumn[1] { dt.Columns["Stt"] };
-            dt.Rows.Add(Waiting, ftsmain.MsgManager.GetText("GlobalText." + Waiting));
-            dt.Rows.Add(Reject, ftsmain.MsgManager.GetText("GlobalText." + Reject));
-            dt.Rows.Add(Approved, ftsmain.MsgManager.GetText("GlobalText." + Approved));
+            dt.Rows.Add(Waiting, ftsmain.MsgManager.Localize("GlobalText." + Waiting));
+            dt.Rows.Add(Reject, ftsmain.MsgManager.Localize("GlobalText." + Reject));
+            dt.Rows.Add(Approved, ftsmain.MsgManager.Localize("GlobalText." + Approved));
             return dt;
         }
        

@@ -174,39 +174,39 @@ namespace GARRERIA.HRMBusiness.HR
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EMPLOYEE_NAME", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ORGANIZATION_NAME", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_ORGANIZATION_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "POSITION_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "WORK_PLACE_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "HOME_ADDRESS_VN", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "HOME_ADDRESS_EN", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "HOME_PROVINCE_ID", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "HOME_COMMUNES_ID", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "HOME_ADDRESS", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TEMP_ADDRESS_VN", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TEMP_ADDRESS_EN", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TEMP_PROVINCE_ID", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TEMP_COMMUNES_ID", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TEMP_ADDRESS", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PERMANENT_ADDRESS", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PER_PROVINCE_ID", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PER_COMMUNES_ID", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DM_PROVINCE_ID", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DM_COMMUNES_ID", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "RACE_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "HOME_PROVINCE_NAME", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "HOME_COMMUNES_NAME", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PER_PROVINCE_NAME", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PER_COMMUNES_NAME", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TEMP_PROVINCE_NAME", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TEMP_COMMUNES_NAME", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "BLOOD_GROUP", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "HOME_PROVINCE_ID_OLD", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TEMP_PROVINCE_ID_OLD", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "HOME_COMMUNES_ID_OLD", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TEMP_COMMUNES_ID_OLD", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_ORGANIZATION_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WORK_PLACE_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HOME_ADDRESS_VN", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HOME_ADDRESS_EN", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HOME_PROVINCE_ID", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HOME_COMMUNES_ID", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HOME_ADDRESS", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEMP_ADDRESS_VN", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEMP_ADDRESS_EN", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEMP_PROVINCE_ID", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEMP_COMMUNES_ID", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEMP_ADDRESS", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PERMANENT_ADDRESS", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PER_PROVINCE_ID", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PER_COMMUNES_ID", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DM_PROVINCE_ID", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DM_COMMUNES_ID", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RACE_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HOME_PROVINCE_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HOME_COMMUNES_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PER_PROVINCE_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PER_COMMUNES_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEMP_PROVINCE_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEMP_COMMUNES_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BLOOD_GROUP", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HOME_PROVINCE_ID_OLD", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEMP_PROVINCE_ID_OLD", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HOME_COMMUNES_ID_OLD", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEMP_COMMUNES_ID_OLD", DbType.String, false));
 
             // EMPLOYEE_ID and the display-name columns are listed as excluded fields for the base
             // class.
@@ -271,18 +271,18 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (this.DataSet.Tables.IndexOf(DanhMuc.NHOMMAU) < 0)
                 {
-                    DataTable dtNHOMMAU = GARRERIAMain.TableManager.AddTable(this.DataSet, DanhMuc.NHOMMAU, "_name", "_id");
+                    DataTable dtNHOMMAU = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DanhMuc.NHOMMAU, "_name", "_id");
                 }
 
                 if (this.DataSet.Tables.IndexOf(DanhMuc.HR_ORGANIZATION_BUSINESS) < 0)
                 {
                     string filter = this.GetOrganizationFilter();
-                    DataTable dtPHONGBAN = GARRERIAMain.TableManager.AddTable(this.DataSet, DanhMuc.HR_ORGANIZATION_BUSINESS, "ORGANIZATION_ID", "PARENT_ID", filter);
+                    DataTable dtPHONGBAN = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, DanhMuc.HR_ORGANIZATION_BUSINESS, "ORGANIZATION_ID", "PARENT_ID", filter);
                 }
 
                 if (this.DataSet.Tables.IndexOf(DanhMuc.HR_DIEM_LAMVIEC) < 0)
                 {
-                    DataTable dtPHONGBAN = GARRERIAMain.TableManager.AddTable(this.DataSet, DanhMuc.HR_DIEM_LAMVIEC, "PW_AREA_CARD_CODE", "PARENT_ID");
+                    DataTable dtPHONGBAN = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DanhMuc.HR_DIEM_LAMVIEC, "PW_AREA_CARD_CODE", "PARENT_ID");
                 }
 
                 if (this.DataSet.Tables.IndexOf(DanhMuc.PR_ORGANIZATION) < 0)
@@ -294,20 +294,20 @@ namespace GARRERIA.HRMBusiness.HR
 
                 if (this.DataSet.Tables.IndexOf("Hr_Employee") < 0)
                 {
-                    DataTable dtEMPLOYEE = GARRERIAMain.TableManager.AddTable(this.DataSet, "Hr_Employee", "_id", "PARENT_ID");
+                    DataTable dtEMPLOYEE = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Employee", "_id", "PARENT_ID");
                 }
 
                 if (this.DataSet.Tables.IndexOf(DanhMuc.RACE) < 0)
                 {
-                    DataTable dtRACE = GARRERIAMain.TableManager.AddTable(this.DataSet, DanhMuc.RACE, "_name", "_id");
+                    DataTable dtRACE = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DanhMuc.RACE, "_name", "_id");
                 }
                 if (this.DataSet.Tables.IndexOf(DanhMuc.PROVINCE) < 0)
                 {
-                    DataTable dtNHOMMAU = GARRERIAMain.TableManager.AddTable(this.DataSet, DanhMuc.PROVINCE, "_name", "_id");
+                    DataTable dtNHOMMAU = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DanhMuc.PROVINCE, "_name", "_id");
                 }
                 if (this.DataSet.Tables.IndexOf(DanhMuc.COMMUNES) < 0)
                 {
-                    DataTable dtNHOMMAU = GARRERIAMain.TableManager.AddTable(this.DataSet, DanhMuc.COMMUNES, "_name", "_id");
+                    DataTable dtNHOMMAU = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DanhMuc.COMMUNES, "_name", "_id");
                 }
             }
         }

@@ -92,70 +92,70 @@ namespace GARRERIA.HRMBusiness.HR
         {
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Emp_Overtime_Request_Info.EMPLOYEE_ID, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.EMPLOYEE_NAME, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info._EMPLOYEE_NAME, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.EMPLOYEE_STATUS, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.DEPT_ID, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.DEPT_CODE, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.DEPT_NAME, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.TEAM_ID, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.TEAM_CODE, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.TEAM_NAME, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.JOB_ID, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.JOB_CODE, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.JOB_NAME, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.ORG_CODE, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.ORG_NAME, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.START_DATE, DbType.DateTime, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.END_DATE, DbType.DateTime, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.EMAIL, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.MOBIPHONE, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.HOMEPHONE, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.ADDRESS, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.NATIONALITY_ID, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.NATIONAL_CODE, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.NATIONAL_NAME, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.SEX, DbType.Int16, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.BIRTHDAY, DbType.DateTime, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.IDCARD_CODE, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.IDCARD_PLACE, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.IDCARD_DATE, DbType.DateTime, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.IDCARD_EXPIREDATE, DbType.DateTime, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.IDCARD_STATUS, DbType.Int32, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.NATIONAL_CHECK, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.HEALTH_CHECK, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.CERTIFICATE_CHECK, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.LP_CHECK, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.PASSPORT_CHECK, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.TEMPORARY_CHECK, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.OTHER_CHECK, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.ISLUNARDATE, DbType.Int16, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.VISA_NO, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.VISA_PLACE, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.VISA_DATE, DbType.DateTime, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.VISA_EXPIREDATE, DbType.DateTime, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.VISA_STATUS, DbType.Int16, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.LP_NO, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.LP_PLACE, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.LP_DATE, DbType.DateTime, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.LP_EXPIREDATE, DbType.DateTime, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.LP_STATUS, DbType.Int16, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.PASSPORT_CODE, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.PASSPORT_PLACE, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.PASSPORT_DATE, DbType.DateTime, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.PASSPORT_EXPIREDATE, DbType.DateTime, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.PASSPORT_STATUS, DbType.Int16, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.TEMPORARY_NO, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.TEMPORARY_PLACE, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.TEMPORARY_DATE, DbType.DateTime, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.TEMPORARY_EXPIREDATE, DbType.DateTime, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.TEMPORARY_STATUS, DbType.Int16, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.WORKPERMIT_NO, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.WORKPERMIT_PLACE, DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.WORKPERMIT_DATE, DbType.DateTime, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.WORKPERMIT_EXPIREDATE, DbType.DateTime, false),
-                GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee_Alarm_Info.WORKPERMIT_STATUS, DbType.Int16, false)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Emp_Overtime_Request_Info.EMPLOYEE_ID, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.EMPLOYEE_NAME, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info._EMPLOYEE_NAME, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.EMPLOYEE_STATUS, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.DEPT_ID, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.DEPT_CODE, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.DEPT_NAME, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.TEAM_ID, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.TEAM_CODE, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.TEAM_NAME, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.JOB_ID, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.JOB_CODE, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.JOB_NAME, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.ORG_CODE, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.ORG_NAME, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.START_DATE, DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.END_DATE, DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.EMAIL, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.MOBIPHONE, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.HOMEPHONE, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.ADDRESS, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.NATIONALITY_ID, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.NATIONAL_CODE, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.NATIONAL_NAME, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.SEX, DbType.Int16, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.BIRTHDAY, DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.IDCARD_CODE, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.IDCARD_PLACE, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.IDCARD_DATE, DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.IDCARD_EXPIREDATE, DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.IDCARD_STATUS, DbType.Int32, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.NATIONAL_CHECK, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.HEALTH_CHECK, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.CERTIFICATE_CHECK, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.LP_CHECK, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.PASSPORT_CHECK, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.TEMPORARY_CHECK, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.OTHER_CHECK, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.ISLUNARDATE, DbType.Int16, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.VISA_NO, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.VISA_PLACE, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.VISA_DATE, DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.VISA_EXPIREDATE, DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.VISA_STATUS, DbType.Int16, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.LP_NO, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.LP_PLACE, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.LP_DATE, DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.LP_EXPIREDATE, DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.LP_STATUS, DbType.Int16, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.PASSPORT_CODE, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.PASSPORT_PLACE, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.PASSPORT_DATE, DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.PASSPORT_EXPIREDATE, DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.PASSPORT_STATUS, DbType.Int16, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.TEMPORARY_NO, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.TEMPORARY_PLACE, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.TEMPORARY_DATE, DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.TEMPORARY_EXPIREDATE, DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.TEMPORARY_STATUS, DbType.Int16, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.WORKPERMIT_NO, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.WORKPERMIT_PLACE, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.WORKPERMIT_DATE, DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.WORKPERMIT_EXPIREDATE, DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Alarm_Info.WORKPERMIT_STATUS, DbType.Int16, false)
             };
 
         }
@@ -169,7 +169,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (DataSet.Tables.IndexOf("") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "", "");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "", "");
             }
             if (DataSet.Tables.IndexOf("") < 0)
             {
@@ -180,15 +180,15 @@ namespace GARRERIA.HRMBusiness.HR
             }
             if (DataSet.Tables.IndexOf("") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "", "");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "", "");
             }
             if (DataSet.Tables.IndexOf("") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "", "");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "", "");
             }
             if (DataSet.Tables.IndexOf("") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "", "");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "", "");
             }
         }
 
@@ -198,10 +198,10 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "", "");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "", "");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "", "");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "", "");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "", "");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "", "");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "", "");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "", "");
         }
 
         /// <summary>

@@ -60,36 +60,36 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.HR_EMPLOYEE_APPENDIX_CODE, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.HR_EMPLOYEE_APPENDIX_DESCRIPTION, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.HR_EMPLOYEE_APPENDIX_TYPE_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.HR_EMPLOYEE_APPENDIX_DAY, DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.JOB_TRAN_STATUS_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.EMPLOYEE_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.HR_EMPLOYEE_APPENDIX_START_DATE, DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.HR_EMPLOYEE_APPENDIX_END_DATE, DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.HR_EMPLOYEE_APPENDIX_STATUS, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.HR_EMPLOYEE_APPENDIX_STATUS_DES, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.HR_EMPLOYEE_APPENDIX_NOTE, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.HR_EMPLOYEE_APPENDIX_CODE, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.HR_EMPLOYEE_APPENDIX_DESCRIPTION, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.HR_EMPLOYEE_APPENDIX_TYPE_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.HR_EMPLOYEE_APPENDIX_DAY, DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.JOB_TRAN_STATUS_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.EMPLOYEE_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.HR_EMPLOYEE_APPENDIX_START_DATE, DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.HR_EMPLOYEE_APPENDIX_END_DATE, DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.HR_EMPLOYEE_APPENDIX_STATUS, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.HR_EMPLOYEE_APPENDIX_STATUS_DES, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.HR_EMPLOYEE_APPENDIX_NOTE, DbType.String, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.HR_CONTRACT_TEMPLATE_HTML, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.HR_CONTRACT_TEMPLATE_PRINT, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.HR_CONTRACT_TEMPLATE_STATUS, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.HR_CONTRACT_TEMPLATE_HTML, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.HR_CONTRACT_TEMPLATE_PRINT, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.HR_CONTRACT_TEMPLATE_STATUS, DbType.String, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.HR_CONTRACT_APPENDIX_ORACLE_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.JOB_TRAN_CONFIG_EMPLOYEE_ORACLE_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.JOB_TRAN_CONFIG_EMPLOYEE_EMAIL, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.HR_CONTRACT_APPENDIX_ORACLE_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.JOB_TRAN_CONFIG_EMPLOYEE_ORACLE_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.JOB_TRAN_CONFIG_EMPLOYEE_EMAIL, DbType.String, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.GC_CONTRACT_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "HR_CONTRACT_CONFIRM_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.HR_CONTRACT_CONFIRM_CONTRACT_NUMBER, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.GC_CONTRACT_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HR_CONTRACT_CONFIRM_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.HR_CONTRACT_CONFIRM_CONTRACT_NUMBER, DbType.String, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.HR_CONTRACT_APPENDIX_NUMBER, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.HR_CONTRACT_CONFIRM_DATE, DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.HR_CONTRACT_APPENDIX_NOTE, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.HR_CONTRACT_CONFIRM_CODE_TITLE, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.LCV_REQUIREMENT_TYPE_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, SQLServerField.PR_ORG_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.HR_CONTRACT_APPENDIX_NUMBER, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.HR_CONTRACT_CONFIRM_DATE, DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.HR_CONTRACT_APPENDIX_NOTE, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.HR_CONTRACT_CONFIRM_CODE_TITLE, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.LCV_REQUIREMENT_TYPE_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SQLServerField.PR_ORG_ID, DbType.String, false));
 
 
             // This text column is left out of the field handling for the table.
@@ -152,7 +152,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // it a second time.
                 if (this.DataSet.Tables.IndexOf("dm_HR_CONTRACT_APPENDIX_4") < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddRpt_DataSourceSql(this.DataSet, "dm_HR_CONTRACT_APPENDIX_4", "dm_HR_CONTRACT_APPENDIX_4", @"SELECT * FROM V_HR_CONTRACT_APPENDIX_4");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "dm_HR_CONTRACT_APPENDIX_4", "dm_HR_CONTRACT_APPENDIX_4", @"SELECT * FROM V_HR_CONTRACT_APPENDIX_4");
                 }
             } 
         }

@@ -47,17 +47,17 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "pr_key", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "fr_key", System.Data.DbType.Decimal,true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "assets_id", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "employee_id", System.Data.DbType.String,true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "fullname", System.Data.DbType.String,true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "department_id", System.Data.DbType.String,true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "department_name", System.Data.DbType.String,true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "assets_code", System.Data.DbType.String,true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "assets_name", System.Data.DbType.String,true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "stock_name", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "quantity", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_key", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fr_key", System.Data.DbType.Decimal,true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "assets_id", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", System.Data.DbType.String,true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fullname", System.Data.DbType.String,true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "department_id", System.Data.DbType.String,true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "department_name", System.Data.DbType.String,true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "assets_code", System.Data.DbType.String,true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "assets_name", System.Data.DbType.String,true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "stock_name", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "quantity", System.Data.DbType.Decimal, true));
             // The trailing comma is kept in the list; pr_key and fr_key are the two key columns
             // left out of the field list.
             ExcludedFieldList = "pr_key,fr_key,";
@@ -74,14 +74,14 @@ namespace GARRERIA.HRMBusiness.HR
             // reloads it unconditionally.
             if (this.DataSet.Tables.IndexOf("view_stock") < 0)
             {
-                System.Data.DataTable l_view_stock = GARRERIAMain.TableManager.LoadDataTable(this.DataSet, "view_stock", null, "view_stock");
+                System.Data.DataTable l_view_stock = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "view_stock", null, "view_stock");
             }
         }
 
 
         public override void RefreshDm()
         {
-            System.Data.DataTable l_view_stock = GARRERIAMain.TableManager.LoadDataTable(this.DataSet, "view_stock", null, "view_stock");
+            System.Data.DataTable l_view_stock = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "view_stock", null, "view_stock");
         }
 
         public override void LoadData()

@@ -60,14 +60,14 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // Employee lookup is loaded through hr_department so it is restricted by
                 // department.
-                System.Data.DataTable l_view_employee = GARRERIAMain.TableManager.LoadDataTable(this.DataSet, "view_employee", "hr_department", "view_employee");
+                System.Data.DataTable l_view_employee = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "view_employee", "hr_department", "view_employee");
             }
             
         }
 
         public override void RefreshDm()
         {
-            System.Data.DataTable l_view_employee = GARRERIAMain.TableManager.LoadDataTable(this.DataSet, "view_employee", "hr_department", "view_employee");
+            System.Data.DataTable l_view_employee = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "view_employee", "hr_department", "view_employee");
         }
 
 

@@ -83,18 +83,18 @@ namespace GARRERIA.HRMBusiness.HR
 
             this.FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.CreateField(TableName, GARRERIA.Base.Business.Database.EMPLOYEE_ID, System.Data.DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, GARRERIA.Base.Business.Database.EMPLOYEE_FULL_NAME, System.Data.DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, GARRERIA.Base.Business.Database.EMPLOYEE_SHORT_NAME, System.Data.DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, GARRERIA.Base.Business.Database.ORGANIZATION_ID, System.Data.DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, GARRERIA.Base.Business.Database.ORGANIZATION_NAME, System.Data.DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, GARRERIA.Base.Business.Database.ORGANIZATION_SHORT_NAME, System.Data.DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, GARRERIA.Base.Business.Database.BANK_ID, System.Data.DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, GARRERIA.Base.Business.Database.BANK_NAME, System.Data.DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, GARRERIA.Base.Business.Database.NOTE, DbType.String, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, GARRERIA.Base.Business.Database.ACCOUNT_NAME, System.Data.DbType.String, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, GARRERIA.Base.Business.Database.ACCOUNT_NO, DbType.String, false),
-                GARRERIAMain.FieldManager.CreateField(TableName, GARRERIA.Base.Business.Database.IS_MAIN_ACC, DbType.Boolean, false)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Business.Database.EMPLOYEE_ID, System.Data.DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Business.Database.EMPLOYEE_FULL_NAME, System.Data.DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Business.Database.EMPLOYEE_SHORT_NAME, System.Data.DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Business.Database.ORGANIZATION_ID, System.Data.DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Business.Database.ORGANIZATION_NAME, System.Data.DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Business.Database.ORGANIZATION_SHORT_NAME, System.Data.DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Business.Database.BANK_ID, System.Data.DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Business.Database.BANK_NAME, System.Data.DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Business.Database.NOTE, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Business.Database.ACCOUNT_NAME, System.Data.DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Business.Database.ACCOUNT_NO, DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Business.Database.IS_MAIN_ACC, DbType.Boolean, false)
             };
             // These names come from the joined tables, not from Hr_Employee_Bank_Account. Listing
             // them here keeps them out of the fields written back on save.
@@ -232,11 +232,11 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (this.DataSet.Tables.IndexOf(GARRERIA.Base.Business.Database.DM_ORGANIZATION) < 0)
             {
-                DataTable dmOrg = this.GARRERIAMain.TableManager.CopyDataTable(this.DataSet, GARRERIA.Base.Business.Database.DM_ORGANIZATION, GARRERIA.Base.Business.Database.ORGANIZATION_ID);
+                DataTable dmOrg = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, GARRERIA.Base.Business.Database.DM_ORGANIZATION, GARRERIA.Base.Business.Database.ORGANIZATION_ID);
             }
             if (this.DataSet.Tables.IndexOf(GARRERIA.Base.Business.Database.HR_EMPLOYEE) < 0)
             {
-                DataTable hremp = this.GARRERIAMain.TableManager.CopyDataTable(this.DataSet, GARRERIA.Base.Business.Database.HR_EMPLOYEE, GARRERIA.Base.Business.Database.EMPLOYEE_ID, GARRERIA.Base.Business.Database.EMPLOYEE_FULL_NAME);
+                DataTable hremp = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.Base.Business.Database.HR_EMPLOYEE, GARRERIA.Base.Business.Database.EMPLOYEE_ID, GARRERIA.Base.Business.Database.EMPLOYEE_FULL_NAME);
                 // The key on EMPLOYEE_ID is what lets Employee_ID_Change find employees with
                 // Rows.Find. It is set only when the table is first added here.
                 this.DataSet.Tables[GARRERIA.Base.Business.Database.HR_EMPLOYEE].PrimaryKey = new DataColumn[] { this.DataSet.Tables[GARRERIA.Base.Business.Database.HR_EMPLOYEE].Columns[GARRERIA.Base.Business.Database.EMPLOYEE_ID] };
@@ -254,8 +254,8 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dmOrg = this.GARRERIAMain.TableManager.CopyDataTable(this.DataSet, GARRERIA.Base.Business.Database.DM_ORGANIZATION, GARRERIA.Base.Business.Database.ORGANIZATION_ID);
-            DataTable hremp = this.GARRERIAMain.TableManager.CopyDataTable(this.DataSet, GARRERIA.Base.Business.Database.HR_EMPLOYEE, GARRERIA.Base.Business.Database.EMPLOYEE_ID, GARRERIA.Base.Business.Database.EMPLOYEE_FULL_NAME);
+            DataTable dmOrg = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, GARRERIA.Base.Business.Database.DM_ORGANIZATION, GARRERIA.Base.Business.Database.ORGANIZATION_ID);
+            DataTable hremp = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.Base.Business.Database.HR_EMPLOYEE, GARRERIA.Base.Business.Database.EMPLOYEE_ID, GARRERIA.Base.Business.Database.EMPLOYEE_FULL_NAME);
         }
 
         public override void LoadEmptyData()

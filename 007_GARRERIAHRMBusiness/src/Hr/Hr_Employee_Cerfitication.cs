@@ -86,25 +86,25 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName, "ID", DbType.Int64, false));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName, "FR_KEY", DbType.Guid, false));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName, "EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName, "START_DATE", DbType.DateTime, false));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName, "END_DATE", DbType.DateTime, false));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName, "CERTIFICATION_TYPE", DbType.Int64, false));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName, "CERTIFICATION_DATE", DbType.DateTime, false));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName, "RESULT", DbType.String, false));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName, "LEFT_REASON_ID", DbType.String, false));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName, "CERTIFICATION_ID", DbType.String, false));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName, "CERTIFICATION_NAME", DbType.String, false));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName, "CENTER_ID", DbType.String, false));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName, "RESULT_REMARK", DbType.String, false));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName, "CLASSIFICATION_ID_PRE", DbType.String, false));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName, "CLASSIFICATION_ID", DbType.String, false));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName, "SPECIALIZED_ID_PRE", DbType.String, false));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName, "SPECIALIZED_ID", DbType.String, false));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName, "SPECIALIZED_LEVEL", DbType.String, false));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName, "EXCEPT_ID", DbType.String, false));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ID", DbType.Int64, false));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "FR_KEY", DbType.Guid, false));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "START_DATE", DbType.DateTime, false));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "END_DATE", DbType.DateTime, false));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CERTIFICATION_TYPE", DbType.Int64, false));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CERTIFICATION_DATE", DbType.DateTime, false));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "RESULT", DbType.String, false));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LEFT_REASON_ID", DbType.String, false));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CERTIFICATION_ID", DbType.String, false));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CERTIFICATION_NAME", DbType.String, false));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CENTER_ID", DbType.String, false));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "RESULT_REMARK", DbType.String, false));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CLASSIFICATION_ID_PRE", DbType.String, false));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CLASSIFICATION_ID", DbType.String, false));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SPECIALIZED_ID_PRE", DbType.String, false));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SPECIALIZED_ID", DbType.String, false));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SPECIALIZED_LEVEL", DbType.String, false));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EXCEPT_ID", DbType.String, false));
 
 
 
@@ -129,31 +129,31 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (DataSet.Tables.IndexOf("Dm_Cer_Classification") < 0)
                 {
-                    DataTable tableName = this.GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Cer_Classification", "ORDER BY CLASSIFICATION_ID", "OrderByName");
+                    DataTable tableName = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Cer_Classification", "ORDER BY CLASSIFICATION_ID", "OrderByName");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Cer_Except") < 0)
                 {
-                    DataTable tableName = this.GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Cer_Except", "ORDER BY EXCEPT_ID", "OrderByName");
+                    DataTable tableName = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Cer_Except", "ORDER BY EXCEPT_ID", "OrderByName");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Cer_Specialized") < 0)
                 {
-                    DataTable tableName4 = this.GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Cer_Specialized", "ORDER BY SPECIALIZED_ID", "OrderByName");
+                    DataTable tableName4 = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Cer_Specialized", "ORDER BY SPECIALIZED_ID", "OrderByName");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Education_Level") < 0)
                 {
-                    DataTable tableName5 = this.GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Education_Level", "ORDER BY EDUCATION_LEVEL_ID", "OrderByName");
+                    DataTable tableName5 = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Education_Level", "ORDER BY EDUCATION_LEVEL_ID", "OrderByName");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Education_Type") < 0)
                 {
-                    DataTable tableName6 = this.GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Education_Type", "ORDER BY EDUCATION_TYPE_ID", "OrderByName");
+                    DataTable tableName6 = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Education_Type", "ORDER BY EDUCATION_TYPE_ID", "OrderByName");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Lang_Level") < 0)
                 {
-                    DataTable tableName7 = this.GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Lang_Level", "ORDER BY LANG_LEVEL_ID", "OrderByName");
+                    DataTable tableName7 = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Lang_Level", "ORDER BY LANG_LEVEL_ID", "OrderByName");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Certification") < 0)
                 {
-                    DataTable tableName8 = this.GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Certification", "ORDER BY CERTIFICATION_ID", "OrderByName");
+                    DataTable tableName8 = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Certification", "ORDER BY CERTIFICATION_ID", "OrderByName");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Lang_Type") < 0)
                 {
@@ -168,11 +168,11 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable Dm_Cer_Classification = this.GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Cer_Classification", "ORDER BY CLASSIFICATION_ID", "OrderByName");
-            DataTable Dm_Cer_Except = this.GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Cer_Except", "ORDER BY EXCEPT_ID", "OrderByName");
-            DataTable Dm_Cer_Specialized = this.GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Cer_Specialized", "ORDER BY SPECIALIZED_ID", "OrderByName");
-            DataTable Dm_Education_Level = this.GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Education_Level", "ORDER BY EDUCATION_LEVEL_ID", "OrderByName");
-            DataTable Dm_Lang_Level = this.GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Lang_Level", "ORDER BY LANG_LEVEL_ID", "OrderByName");
+            DataTable Dm_Cer_Classification = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Cer_Classification", "ORDER BY CLASSIFICATION_ID", "OrderByName");
+            DataTable Dm_Cer_Except = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Cer_Except", "ORDER BY EXCEPT_ID", "OrderByName");
+            DataTable Dm_Cer_Specialized = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Cer_Specialized", "ORDER BY SPECIALIZED_ID", "OrderByName");
+            DataTable Dm_Education_Level = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Education_Level", "ORDER BY EDUCATION_LEVEL_ID", "OrderByName");
+            DataTable Dm_Lang_Level = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Lang_Level", "ORDER BY LANG_LEVEL_ID", "OrderByName");
 
             DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
         }

@@ -96,8 +96,8 @@ namespace GARRERIA.HRMBusiness.HR
                                 // second.
                                 try
                                 {
-                                    canAutoContractEffectiveDate = Convert.ToBoolean(garreriaMain.SystemVars.GetValueOfVar("cfg.CanAutoContractEffectiveDate"));
-                                    ChangeFormatWithDot = Convert.ToBoolean(garreriaMain.SystemVars.GetValueOfVar("cfg.Hr_ChangeFormat_WithDot"));
+                                    canAutoContractEffectiveDate = Convert.ToBoolean(garreriaMain.SystemVars.GetSystemVar("cfg.CanAutoContractEffectiveDate"));
+                                    ChangeFormatWithDot = Convert.ToBoolean(garreriaMain.SystemVars.GetSystemVar("cfg.Hr_ChangeFormat_WithDot"));
                                 }
                                 catch { }
 

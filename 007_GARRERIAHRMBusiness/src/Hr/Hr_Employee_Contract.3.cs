@@ -80,17 +80,17 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (this.DataSet.Tables.IndexOf("HR_EMPLOYEE") < 0)
                 {
-                    DataTable tbl_HR_EMPLOYEE = GARRERIAMain.TableManager.CreateTable(this.DataSet, "HR_EMPLOYEE", "HR_EMPLOYEE");
+                    DataTable tbl_HR_EMPLOYEE = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "HR_EMPLOYEE", "HR_EMPLOYEE");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Pr_Type") < 0)
                 {
                     // Pr_Type is built from the same HR_EMPLOYEE source as the employee lookup.
-                    DataTable tbl_ty = GARRERIAMain.TableManager.CreateTable(this.DataSet, "Pr_Type", "HR_EMPLOYEE");
+                    DataTable tbl_ty = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Pr_Type", "HR_EMPLOYEE");
                 }
                 if (this.DataSet.Tables.IndexOf("PR_ORGANIZATION") < 0)
                 {
-                    DataTable tbl_org = GARRERIAMain.TableManager.CreateTable(this.DataSet, "PR_ORGANIZATION", "Pr_ORGANIZATION", "HRM_LIST_ORDER");
+                    DataTable tbl_org = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_ORGANIZATION", "Pr_ORGANIZATION", "HRM_LIST_ORDER");
                 }
             }           
         }
@@ -108,9 +108,9 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // Unlike LoadOtherDm, this rebuilds all three tables unconditionally and ignores
             // NoDanhmuc.
-            DataTable tbl_l = GARRERIAMain.TableManager.CreateTable(this.DataSet, "HR_EMPLOYEE", "HR_EMPLOYEE");
-            DataTable tbl_ty = GARRERIAMain.TableManager.CreateTable(this.DataSet, "Pr_Type", "HR_EMPLOYEE");
-            DataTable tbl_org = GARRERIAMain.TableManager.CreateTable(this.DataSet, "PR_ORGANIZATION", "Pr_ORGANIZATION", "HRM_LIST_ORDER");
+            DataTable tbl_l = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "HR_EMPLOYEE", "HR_EMPLOYEE");
+            DataTable tbl_ty = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Pr_Type", "HR_EMPLOYEE");
+            DataTable tbl_org = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_ORGANIZATION", "Pr_ORGANIZATION", "HRM_LIST_ORDER");
         }
 
         public string GetOrganizationIDbyID(string pr_organization_id)

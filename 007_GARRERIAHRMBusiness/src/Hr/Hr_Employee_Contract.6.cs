@@ -130,7 +130,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // be read without another query.
                 if (DataSet.Tables.IndexOf(TableList.Work_Status) < 0)
                 {
-                    GARRERIAMain.TableManager.Append(DataSet, TableList.Work_Status, UpdateType.None);
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TableList.Work_Status, UpdateType.None);
                 }
                 if (DataSet.Tables[TableList.Work_Status] != null)
                 {
@@ -187,7 +187,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (DataSet.Tables.IndexOf(TableList.Work_Status) < 0)
                 {
-                    GARRERIAMain.TableManager.Append(DataSet, TableList.Work_Status, UpdateType.None);
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TableList.Work_Status, UpdateType.None);
                 }
                 if (DataSet.Tables[TableList.Work_Status] != null)
                 {

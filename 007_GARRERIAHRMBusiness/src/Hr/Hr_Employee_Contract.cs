@@ -148,128 +148,128 @@ namespace GARRERIA.HRMBusiness.HR
             // instead of adding duplicates.
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
             //Key field
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "ID", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.Int32, true));
             //Ma chuc danh
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "POSITION_ID", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION_ID", DbType.Int32, true));
             // CONTRACT_ID is separate from CONTRACT_NO, the string column that holds the contract
             // number.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "CONTRACT_ID", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CONTRACT_ID", DbType.Int32, true));
             //Don Vi
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "OGRANIZATION_ID", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OGRANIZATION_ID", DbType.Int32, true));
             //Don Vi Quan ly
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "PR_OGRANIZATION_ID", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_OGRANIZATION_ID", DbType.Int32, true));
             //Nhan vien
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "EMPLOYEE_ID", DbType.Int64, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.Int64, true));
             //Ma trinh do LV
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "QUALIFICAT_ID", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "RECORD_STATE", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "APPROVERID", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "APPROVED", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QUALIFICAT_ID", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECORD_STATE", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "APPROVERID", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "APPROVED", DbType.Int32, false));
             // EFFECTIVE_DATE is stored on the row. The private effective_date field is not linked
             // to it by code in this class.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "EFFECTIVE_DATE", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "CONTRACT_NO", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EFFECTIVE_DATE", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CONTRACT_NO", DbType.String, false));
             //FIRST NAME
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "FIRST_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FIRST_NAME", DbType.String, false));
             //LAST NAME       
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "LAST_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LAST_NAME", DbType.String, false));
             //MIDDLE NAME           
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "MIDDLE_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MIDDLE_NAME", DbType.String, false));
             // EXPIRY_DATE is nullable like the other non-key date columns, since it is registered
             // with false.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "EXPIRY_DATE", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXPIRY_DATE", DbType.DateTime, false));
 
             //ngay cap so 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "MAKE_DATE", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "WIT_NOISINH", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MAKE_DATE", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WIT_NOISINH", DbType.String, false));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "NOTE", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", DbType.String, false));
             // The AMT_ amounts are whole-number Int64 values. The RPT_ and INC_RATE_ columns below
             // are Decimal, and the ALW_ columns are Int32.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "AMT_BASE", DbType.Int64, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "AMT_PER", DbType.Int64, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMT_BASE", DbType.Int64, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMT_PER", DbType.Int64, false));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "AMT_PRO", DbType.Int64, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "AMT_LUNCH", DbType.Int64, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "AMT_DESK", DbType.Int64, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "AMT_PHONE", DbType.Int64, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMT_PRO", DbType.Int64, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMT_LUNCH", DbType.Int64, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMT_DESK", DbType.Int64, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMT_PHONE", DbType.Int64, false));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "AMT_HAZ_A", DbType.Int64, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "AMT_HAZ_B", DbType.Int64, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "AMT_HAZ_C", DbType.Int64, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "AMT_HAZ_D", DbType.Int64, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "AMT_ADV", DbType.Int64, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMT_HAZ_A", DbType.Int64, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMT_HAZ_B", DbType.Int64, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMT_HAZ_C", DbType.Int64, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMT_HAZ_D", DbType.Int64, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMT_ADV", DbType.Int64, false));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "TAX_CODE", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "PARENT_ID", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TAX_CODE", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PARENT_ID", DbType.Int32, false));
             // Most allowance names come in matching AMT_, RPT_, INC_RATE_ and ALW_ columns, but
             // not every set is complete. There is no INC_RATE_HAZ_A, and INC_RATE_LUNC is spelled
             // differently from the other sets. Adding an allowance means adding each column it
             // needs.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "RPT_HAZ_A", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "RPT_HAZ_B", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "RPT_HAZ_C", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "RPT_HAZ_D", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "RPT_LUNCH", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "RPT_PER", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "RPT_PHONE", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "RPT_PRO", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RPT_HAZ_A", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RPT_HAZ_B", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RPT_HAZ_C", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RPT_HAZ_D", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RPT_LUNCH", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RPT_PER", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RPT_PHONE", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RPT_PRO", DbType.Decimal, false));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "RPT_DESK", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "RPT_ADV", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "RPT_CHECK", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RPT_DESK", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RPT_ADV", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RPT_CHECK", DbType.Decimal, false));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "INC_RATE_B", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "INC_RATE_C", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "INC_RATE_D", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "INC_RATE_LUNC", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "INC_RATE_PER", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "INC_RATE_PHONE", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "INC_RATE_PRO", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "INC_RATE_DESK", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "INC_RATE_ADV", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "INC_RATE_CHECK", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INC_RATE_B", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INC_RATE_C", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INC_RATE_D", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INC_RATE_LUNC", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INC_RATE_PER", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INC_RATE_PHONE", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INC_RATE_PRO", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INC_RATE_DESK", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INC_RATE_ADV", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INC_RATE_CHECK", DbType.Decimal, false));
 
             // WORK_LOC_ID is declared as Decimal, not as an integer like the other id columns.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "WORK_LOC_ID", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "STEP_ID", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WORK_LOC_ID", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STEP_ID", DbType.Int32, false));
             //MUCLUONG TV
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "PROBATIONARY_RATE", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PROBATIONARY_RATE", DbType.Decimal, false));
             //MUCLUONG LV
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "BASIC_RATE", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BASIC_RATE", DbType.Decimal, false));
             //tong muc luong
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "SALARY_TOTAL", DbType.Int64, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALARY_TOTAL", DbType.Int64, false));
             //so tai khoan
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "ACCOUNT_NO", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACCOUNT_NO", DbType.String, false));
             // ten tai khoan
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "ACCOUNT_RECEIVE", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACCOUNT_RECEIVE", DbType.String, false));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "HOME_TOWN", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "SALARY_STRUCTURE", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HOME_TOWN", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALARY_STRUCTURE", DbType.String, false));
             // DATE_IND is a separate DateTime column from EFFECTIVE_DATE and EXPIRY_DATE.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "DATE_IND", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATE_IND", DbType.DateTime, false));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "BRANCH_ID", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "HOUSE_NO", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BRANCH_ID", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HOUSE_NO", DbType.String, false));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "WIT_NAME", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "WIT_NAME2", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "ALW_PRO", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "ALW_ALL", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WIT_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WIT_NAME2", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALW_PRO", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALW_ALL", DbType.Int32, false));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "ALW_ADV", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "ALW_CHECK", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALW_ADV", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALW_CHECK", DbType.Int32, false));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "ALW_DESK", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "ALW_HAZ_A", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALW_DESK", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALW_HAZ_A", DbType.Int32, false));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "ALW_HAZ_B", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "ALW_HAZ_C", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALW_HAZ_B", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALW_HAZ_C", DbType.Int32, false));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "ALW_HAZ_D", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "ALW_LUNCH", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "ALW_PER", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.createFieldNoIncrement(this.TableName, "ALW_PHONE", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALW_HAZ_D", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALW_LUNCH", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALW_PER", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALW_PHONE", DbType.Int32, false));
 
             // The names are separated by commas with no spaces. RPT_HAZ_D is registered above and
             // also listed here. INORDER is listed here but not registered above.

@@ -278,13 +278,13 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // Lookup tables are loaded only when missing, so repeated calls do not add duplicate
             // tables to the DataSet.
-            if (this.DataSet.Tables.IndexOf(SystemTables.DATABASE_TABLE_HR_EMPLOYEE) < 0) GARRERIAMain.TableManager.GetADODataTable(this.DataSet, SystemTables.DATABASE_TABLE_HR_EMPLOYEE, SystemTables.DATABASE_TABLE_COMMON_CODE);
-            if (this.DataSet.Tables.IndexOf(SystemTables.DATABASE_TABLE_CORE_ORGANIZATION) < 0) GARRERIAMain.TableManager.GetADODataTable(this.DataSet, SystemTables.DATABASE_TABLE_CORE_ORGANIZATION, SystemTables.DATABASE_TABLE_CORE_ORGANIZATION_GROUP, SystemTables.DATABASE_TABLE_COMMON_CODE);
+            if (this.DataSet.Tables.IndexOf(SystemTables.DATABASE_TABLE_HR_EMPLOYEE) < 0) GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, SystemTables.DATABASE_TABLE_HR_EMPLOYEE, SystemTables.DATABASE_TABLE_COMMON_CODE);
+            if (this.DataSet.Tables.IndexOf(SystemTables.DATABASE_TABLE_CORE_ORGANIZATION) < 0) GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, SystemTables.DATABASE_TABLE_CORE_ORGANIZATION, SystemTables.DATABASE_TABLE_CORE_ORGANIZATION_GROUP, SystemTables.DATABASE_TABLE_COMMON_CODE);
         }
         public override void RefreshDm()
         {
-            DataTable pDataTableEmployee = this.GARRERIAMain.TableManager.GetADODataTable(DataSet, SystemTables.DATABASE_TABLE_HR_EMPLOYEE, SystemTables.DATABASE_TABLE_COMMON_CODE);
-            DataTable pDataTableOrgazition = this.GARRERIAMain.TableManager.GetADODataTable(DataSet, SystemTables.DATABASE_TABLE_CORE_ORGANIZATION, SystemTables.DATABASE_TABLE_CORE_ORGANIZATION_GROUP, SystemTables.DATABASE_TABLE_COMMON_CODE);
+            DataTable pDataTableEmployee = this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DATABASE_TABLE_HR_EMPLOYEE, SystemTables.DATABASE_TABLE_COMMON_CODE);
+            DataTable pDataTableOrgazition = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, SystemTables.DATABASE_TABLE_CORE_ORGANIZATION, SystemTables.DATABASE_TABLE_CORE_ORGANIZATION_GROUP, SystemTables.DATABASE_TABLE_COMMON_CODE);
         }
         public override void CheckBusinessRules()
         {
@@ -628,7 +628,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (!(DataSet.Tables.IndexOf(SystemTables.DATABASE_TABLE_HR_POSITION) >= 0))
             {
                 String extensionDataTable = MessagesVariables.GARRERIA_exceptionList["EmployeeEx_List_Subordinate"] as string;
-                GARRERIAMain.TableManager.GetADODataTable(DataSet, SystemTables.DATABASE_TABLE_HR_POSITION, string.Empty, string.Empty, extensionDataTable);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, SystemTables.DATABASE_TABLE_HR_POSITION, string.Empty, string.Empty, extensionDataTable);
             }
             // Values are inserted straight into the filter expression, so an id containing a quote
             // breaks the filter syntax.

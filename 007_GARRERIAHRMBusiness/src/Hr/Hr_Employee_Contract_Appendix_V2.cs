@@ -46,63 +46,63 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "CONTRACT_APPENDIX_ID", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "FR_KEY", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "CONTRACT_APPENDIX_NO", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "CONTRACT_APPENDIX_NAME", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "PR_JOB_ID", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "PR_JOB_NAME", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_TEAM_CODE", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "DIRECTOR_ID", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "DIRECTOR_NAME", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "NOTE", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "PR_ORGANIZATION_NAME", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "CONTRACT_TYPE_NAME", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "RESOURCE_EMAIL", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "RESOURCE_PHONE", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "MANAGER_ID", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_EMPLOYEE_TYPE", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_EMPLOYEE_STATUS", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_EMPLOYEE_DATE", DbType.DateTime));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_EMPLOYEE_APPROVE", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_MANAGER_MANAGEMENT", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_EMPLOYEE_MANAGEMENT", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_MANAGER_TYPE", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_MANAGER_STATUS", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_MANAGER_DATE", DbType.DateTime));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_MANAGER_APPROVE", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_MANAGER_TICKED", DbType.Boolean));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_EMPLOYEE_TICKED", DbType.Boolean));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "CONTRACT_APPENDIX_TYPE", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "HR_EMPLOYEE_CONTRACT_ID", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "ORGANIZATION_ID", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "PR_ORGANIZATION_ID", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "PR_ORGANIZATION_CODE_NAME", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "MANAGER_NAME", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "ORGANIZATION_ID_NAME", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_TEAM_2", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_TEAM_2_STATUS", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "EMPLOYEE_ID", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "FULLNAME", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_TEAM_3_STATUS", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_TEAM_3_NAME", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_TEAM_1_NAME", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_MANAGER_TYPE_NAME", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_MANAGER_STATUS_NAME", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_EMPLOYEE_TYPE_NAME", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_EMPLOYEE_STATUS_NAME", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_TEAM_1", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_TEAM_1_STATUS", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_TEAM_3", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_TEAM_2_NAME", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_MANAGER_EMPLOYEE_ID", DbType.Int32));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SIGN_TEAM_1_STATUS_NAME", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CONTRACT_APPENDIX_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FR_KEY", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CONTRACT_APPENDIX_NO", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CONTRACT_APPENDIX_NAME", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_JOB_ID", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_JOB_NAME", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_TEAM_CODE", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DIRECTOR_ID", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DIRECTOR_NAME", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_ORGANIZATION_NAME", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CONTRACT_TYPE_NAME", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RESOURCE_EMAIL", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RESOURCE_PHONE", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MANAGER_ID", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_EMPLOYEE_TYPE", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_EMPLOYEE_STATUS", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_EMPLOYEE_DATE", DbType.DateTime));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_EMPLOYEE_APPROVE", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_MANAGER_MANAGEMENT", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_EMPLOYEE_MANAGEMENT", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_MANAGER_TYPE", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_MANAGER_STATUS", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_MANAGER_DATE", DbType.DateTime));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_MANAGER_APPROVE", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_MANAGER_TICKED", DbType.Boolean));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_EMPLOYEE_TICKED", DbType.Boolean));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CONTRACT_APPENDIX_TYPE", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HR_EMPLOYEE_CONTRACT_ID", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_ORGANIZATION_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_ORGANIZATION_CODE_NAME", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MANAGER_NAME", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID_NAME", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_TEAM_2", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_TEAM_2_STATUS", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FULLNAME", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_TEAM_3_STATUS", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_TEAM_3_NAME", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_TEAM_1_NAME", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_MANAGER_TYPE_NAME", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_MANAGER_STATUS_NAME", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_EMPLOYEE_TYPE_NAME", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_EMPLOYEE_STATUS_NAME", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_TEAM_1", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_TEAM_1_STATUS", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_TEAM_3", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_TEAM_2_NAME", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_MANAGER_EMPLOYEE_ID", DbType.Int32));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_TEAM_1_STATUS_NAME", DbType.String));
 
             // FILE_CONTENT is added to the field list only when the binary column is also selected
             // by getSignTeam; both depend on the same flag and must stay in step.
             if (isLoadFileContent)
             {
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "FILE_CONTENT", DbType.Binary));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FILE_CONTENT", DbType.Binary));
             }
 
             this.ExcludedFieldList = "COUNTRY_ID,PROVINCE_ID,DISTRICT_ID,QUENQUAN,THUONGTRU,TAMTRU,SIGN_MANAGER_MANAGEMENT,SIGN_EMPLOYEE_MANAGEMENT,HR_EMPLOYEE_TYPE_ID,LIEN_HE_TP,BILL_CODE,CONTRACT_APPENDIX_DATE,MANAGEMENT_FIXING,ALL_CUSTOMER_NAME,BILL_OF_CUSTOMER_AD,BILL_OF_CUSTOMER_ID,ENTITLED_LOCATION_REQUIREMENT,PR_DEPARTMENT_LEVEL_5_ID,PR_ORGANIZATION_PLACE_WORK_ID,PR_WORK_LOCATION_NAME,PR_ORGANIZATION_TYPE,SALFACTOR,CUSTOMER_ID,CUSTOMER_NAME,CUSTOMER_INFO,SIGN_MANAGER_EMPLOYEE_ID";
@@ -365,11 +365,11 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // EVRIVO_EMPLOYEE and JOB_COMMON are created filtered by HR_ORGANIZATION, so that
                 // table must be added first.
-                DataTable dtblLoad = GARRERIAMain.TableManager.CreateTable(this.DataSet, Tables.EVRIVO_EMPLOYEE, string.Empty, string.Empty, Tables.HR_ORGANIZATION);
+                DataTable dtblLoad = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, Tables.EVRIVO_EMPLOYEE, string.Empty, string.Empty, Tables.HR_ORGANIZATION);
             }
             if (DataSet.Tables.IndexOf(Tables.JOB_COMMON) < 0)
             {
-                DataTable dtblLoad = GARRERIAMain.TableManager.CreateTable(this.DataSet, Tables.JOB_COMMON, string.Empty, string.Empty, Tables.HR_ORGANIZATION);
+                DataTable dtblLoad = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, Tables.JOB_COMMON, string.Empty, string.Empty, Tables.HR_ORGANIZATION);
             }
             if (DataSet.Tables.IndexOf(Tables.TM_ORGANIZATION) < 0)
             {
@@ -466,7 +466,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (DataSet.Tables.IndexOf(Tables.HR_ALLAVAN_ORGANIZATION_MANAGER) < 0)
             {
                 string sql = string.Format(@"select * from HR_ALLAVAN_ORGANIZATION_MANAGER where UPPER(MANAGE)= @user_id#");
-                DataTable dtbl = GARRERIAMain.TableManager.CreateTable(this.DataSet, Tables.HR_ALLAVAN_ORGANIZATION_MANAGER, string.Empty, string.Empty, sql);
+                DataTable dtbl = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, Tables.HR_ALLAVAN_ORGANIZATION_MANAGER, string.Empty, string.Empty, sql);
             }
             // The ids are placed inside quotes in a DataTable filter expression, so an id that
             // contains a quote makes Select throw.
@@ -528,7 +528,7 @@ namespace GARRERIA.HRMBusiness.HR
                     var sql = Constant_ContractAppendix.SQL_HR_EMPLOYEE_TC;
                     if (!string.IsNullOrEmpty(employeelist))
                         sql = string.Concat(sql, " and EMPLOYEE_ID in (", Functions.PopulateString(employeelist), ")");
-                    DataTable dt_employee = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, Constant_ContractAppendix.HR_EMPLOYEE_TC, "", "", sql);
+                    DataTable dt_employee = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, Constant_ContractAppendix.HR_EMPLOYEE_TC, "", "", sql);
                 }
 
                 DataTable employees = DataSet.Tables[Constant_ContractAppendix.HR_EMPLOYEE_TC];

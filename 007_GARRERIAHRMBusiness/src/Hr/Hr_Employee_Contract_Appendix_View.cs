@@ -47,8 +47,8 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // Status and category IDs are read from the message resources and spliced into the
             // query text as literal text, not as parameters.
-            _Defaut_Status_ID = FTSM.MsgManager.GetString(Consts.REFCODE_HR_NEW_APPENDIX_STATUS_NEW);
-            _Defaut_CategoryID = FTSM.MsgManager.GetString(Consts.REFCODE_HR_NEW_APPENDIX_CATEGORY_NEW);
+            _Defaut_Status_ID = FTSM.MsgManager.Localize(Consts.REFCODE_HR_NEW_APPENDIX_STATUS_NEW);
+            _Defaut_CategoryID = FTSM.MsgManager.Localize(Consts.REFCODE_HR_NEW_APPENDIX_CATEGORY_NEW);
             // Basic salary ID is bound later as the CODE parameter of the query.
             _Defaut_Idx1 = FTSM.SystemVars.GetSystemVar(CommonVars.BASIC_SALARY_ID).ToString();
 
@@ -63,8 +63,8 @@ namespace GARRERIA.HRMBusiness.HR
         public Hr_Employee_Contract_Appendix_View(GARRERIAMain ftsmain, bool isempty)
             : base(ftsmain, Hr_Tables.TABLE_HR_EMPLOYEE_CONTRACT)
         {
-            _Defaut_Status_ID = FTSM.MsgManager.GetString(Consts.REFCODE_HR_NEW_APPENDIX_STATUS_NEW);
-            _Defaut_CategoryID = FTSM.MsgManager.GetString(Consts.REFCODE_HR_NEW_APPENDIX_CATEGORY_NEW);
+            _Defaut_Status_ID = FTSM.MsgManager.Localize(Consts.REFCODE_HR_NEW_APPENDIX_STATUS_NEW);
+            _Defaut_CategoryID = FTSM.MsgManager.Localize(Consts.REFCODE_HR_NEW_APPENDIX_CATEGORY_NEW);
             _Defaut_Idx1 = FTSM.SystemVars.GetSystemVar(CommonVars.BASIC_SALARY_ID).ToString();
             if (!isempty)
             {
@@ -95,102 +95,102 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.BRANCH_ID, DbType.Int32, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.CONTRACT_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.DEPARTMENT_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.ORG_STRUCTURE_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.BANK_ACCOUNT, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.BANK_TAXCODE, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.BANK_NAME, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.BANK_ACCOUNT_TYPE, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.CURRENCY_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.MEAL_ALLOWANCE, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.PHONE_ALLOWANCE, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.TRADE_UNION_TO_DATE, DbType.Date, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.TRADE_UNION_FROM_DATE, DbType.Date, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.TRADE_UNION_STATUS_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.Hr_CONTRACT.Col_CONTRACT_PERIOD_MONTH, DbType.Int32, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.CONTRACT_TERM_DATE, DbType.DateTime, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.CONTRACT_START_DATE, DbType.DateTime, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.POINT_PAYROLL, DbType.Double, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.UNIFORM_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.UNIFORM_SIZE_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.JOB_TITLE_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.EMP_STATUS_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.FILED_OF_WORK, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.QUALIFICATION_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_RANK_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.CONTRACT_TYPE_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_SCALE_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.BANK_ACC_CUSTOMER_NAME, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.CONTRACT_SIGN_DATE, DbType.DateTime, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.EMP_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.GI_COL_GENDER, DbType.Int32, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.GI_COL_FIRST_NAME, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.GI_COL_MIDLE_NAME, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.GI_COL_LAST_NAME, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.CONTRACT_SIGN_STATUS_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.CONTRACT_SIGN_BY, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.COL_COST_CENTER_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.Hr_CONTRACT.COL_CONTRACT_VERSION, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.COL_CONTRACT_CHANGE_TYPE_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.COL_CONTRACT_FILE, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.Hr_CONTRACT.COL_EXTEND_COUNT, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.EMP_TYPE_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.CLASSIFICATION_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.DEFAULT_ROLE_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.PERFORMANCE_SALARY_PERCENTAGE, DbType.Decimal, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.Hr_CONTRACT.COL_LENGTH_OF_SERVICE_CALC_DATE, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.Hr_CONTRACT.COL_WORK_PERMIT_ID, DbType.Int32, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.WEEKDAY_OVERTIME_ALLOWANCE, DbType.Int32, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.WEEKDAY_NIGHT_SHIFT_ALLOWANCE, DbType.Int32, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.WEEKEND_OVERTIME_ALLOWANCE, DbType.Int32, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.WEEKEND_NIGHT_SHIFT_ALLOWANCE, DbType.Int32, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.RESPONSIBLE_ALLOWANCE_AMOUNT, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.INSURANCE_SALARY_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.BROKER_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.FUNCTION_ID, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.MANAGE_ALLOWANCE, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.WORKING_TIME_REGIME_ID_1, DbType.String, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.CONTRACT_COUNT_NORMALLY, DbType.Double, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_PREPAID_PERCENTAGE, DbType.Double, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_1, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_2, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_3, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_4, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_5, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_6, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_7, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_8, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_9, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_10, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_11, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_12, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_13, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_14, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_15, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_16, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_17, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_18, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_19, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_20, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_21, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_22, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_23, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_24, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_25, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_26, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_27, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_28, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_29, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_30, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_31, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_32, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_33, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_34, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_35, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.SALARY_ALLOWANCE_36, DbType.Currency, true));
-            this.FieldCollection.Add(FTSM.FieldManager.MakeField(TableName, Hr_Fields.Hr_COMPUTE_PAYROLL.IS_SHOW_PAYROLL, DbType.Int16, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.BRANCH_ID, DbType.Int32, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.CONTRACT_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.DEPARTMENT_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.ORG_STRUCTURE_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.BANK_ACCOUNT, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.BANK_TAXCODE, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.BANK_NAME, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.BANK_ACCOUNT_TYPE, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.CURRENCY_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.MEAL_ALLOWANCE, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.PHONE_ALLOWANCE, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.TRADE_UNION_TO_DATE, DbType.Date, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.TRADE_UNION_FROM_DATE, DbType.Date, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.TRADE_UNION_STATUS_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.Hr_CONTRACT.Col_CONTRACT_PERIOD_MONTH, DbType.Int32, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.CONTRACT_TERM_DATE, DbType.DateTime, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.CONTRACT_START_DATE, DbType.DateTime, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.POINT_PAYROLL, DbType.Double, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.UNIFORM_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.UNIFORM_SIZE_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.JOB_TITLE_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.EMP_STATUS_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.FILED_OF_WORK, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.QUALIFICATION_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_RANK_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.CONTRACT_TYPE_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_SCALE_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.BANK_ACC_CUSTOMER_NAME, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.CONTRACT_SIGN_DATE, DbType.DateTime, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.EMP_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.GI_COL_GENDER, DbType.Int32, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.GI_COL_FIRST_NAME, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.GI_COL_MIDLE_NAME, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.GI_COL_LAST_NAME, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.CONTRACT_SIGN_STATUS_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.CONTRACT_SIGN_BY, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.COL_COST_CENTER_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.Hr_CONTRACT.COL_CONTRACT_VERSION, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.COL_CONTRACT_CHANGE_TYPE_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.COL_CONTRACT_FILE, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.Hr_CONTRACT.COL_EXTEND_COUNT, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.EMP_TYPE_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.CLASSIFICATION_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.DEFAULT_ROLE_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.PERFORMANCE_SALARY_PERCENTAGE, DbType.Decimal, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.Hr_CONTRACT.COL_LENGTH_OF_SERVICE_CALC_DATE, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.Hr_CONTRACT.COL_WORK_PERMIT_ID, DbType.Int32, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.WEEKDAY_OVERTIME_ALLOWANCE, DbType.Int32, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.WEEKDAY_NIGHT_SHIFT_ALLOWANCE, DbType.Int32, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.WEEKEND_OVERTIME_ALLOWANCE, DbType.Int32, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.WEEKEND_NIGHT_SHIFT_ALLOWANCE, DbType.Int32, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.RESPONSIBLE_ALLOWANCE_AMOUNT, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.INSURANCE_SALARY_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.BROKER_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.FUNCTION_ID, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.MANAGE_ALLOWANCE, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.WORKING_TIME_REGIME_ID_1, DbType.String, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.CONTRACT_COUNT_NORMALLY, DbType.Double, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_PREPAID_PERCENTAGE, DbType.Double, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_1, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_2, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_3, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_4, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_5, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_6, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_7, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_8, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_9, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_10, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_11, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_12, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_13, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_14, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_15, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_16, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_17, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_18, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_19, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_20, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_21, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_22, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_23, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_24, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_25, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_26, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_27, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_28, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_29, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_30, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_31, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_32, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_33, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_34, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_35, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.SALARY_ALLOWANCE_36, DbType.Currency, true));
+            this.FieldCollection.Add(FTSM.FieldManager.GetFieldInfo(TableName, Hr_Fields.Hr_COMPUTE_PAYROLL.IS_SHOW_PAYROLL, DbType.Int16, true));
 
         }
 
@@ -205,17 +205,17 @@ namespace GARRERIA.HRMBusiness.HR
             }
             if (this.DataSet.Tables.IndexOf(Hr_Tables.TABLE_HR_CONTRACT_SIGN_STATUS) < 0)
             {
-                DataTable CONTRACT_SIGN_STATUS = FTSM.TableManager.GetTempTable(this.DataSet,
+                DataTable CONTRACT_SIGN_STATUS = FTSM.TableManager.LoadTableByFilter(this.DataSet,
                     Hr_Tables.TABLE_HR_CONTRACT_SIGN_STATUS, Hr_Fields.NAME);
             }
             if (this.DataSet.Tables.IndexOf(Hr_Tables.TABLE_HR_CONTRACT_CHANGE_TYPE) < 0)
             {
-                DataTable tempTable = FTSM.TableManager.GetTempTable(
+                DataTable tempTable = FTSM.TableManager.LoadLocalizedTable(
                     this.DataSet, Hr_Tables.TABLE_HR_CONTRACT_CHANGE_TYPE, Hr_Fields.ID, Hr_Fields.DESCRIPTION);
             }
             if (this.DataSet.Tables.IndexOf(CommonTables.PR_PAYROLL_ITEM) < 0)
             {
-                DataTable permit = FTSM.TableManager.GetTempTable(
+                DataTable permit = FTSM.TableManager.LoadLocalizedTable(
                     this.DataSet, CommonTables.PR_PAYROLL_ITEM, CommonTables.IDX, Hr_Fields.NAME);
             }
         }
@@ -225,12 +225,12 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dmSTATUS = FTSM.TableManager.GetTempTable(this.DataSet, Hr_Tables.TABLE_HR_CONTRACT_SIGN_STATUS, Hr_Fields.NAME);
+            DataTable dmSTATUS = FTSM.TableManager.LoadTableByFilter(this.DataSet, Hr_Tables.TABLE_HR_CONTRACT_SIGN_STATUS, Hr_Fields.NAME);
 
 
-            DataTable dmCHANGE = FTSM.TableManager.GetTempTable(this.DataSet, Hr_Tables.TABLE_HR_CONTRACT_CHANGE_TYPE, Hr_Fields.NAME);
+            DataTable dmCHANGE = FTSM.TableManager.LoadTableByFilter(this.DataSet, Hr_Tables.TABLE_HR_CONTRACT_CHANGE_TYPE, Hr_Fields.NAME);
 
-            DataTable dmPermit = FTSM.TableManager.GetTempTable(
+            DataTable dmPermit = FTSM.TableManager.LoadLocalizedTable(
                 this.DataSet, CommonTables.PR_PAYROLL_ITEM, CommonTables.IDX, Hr_Fields.NAME);
         }
         /// <summary>

@@ -337,22 +337,22 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (this.DataSet.Tables.IndexOf("HR_CONTRACT_TYPE") < 0)
                 {
-                    DataTable contract_type_dt = this.GARRERIAMain.TableManager.LoadOtherDataTable(
+                    DataTable contract_type_dt = this.GARRERIAMain.TableManager.LoadTableByFilter(
                        this.DataSet, "HR_CONTRACT_TYPE", string.Empty);
                 }
                 if (this.DataSet.Tables.IndexOf("HR_WORK_PLACE") < 0)
                 {
-                    DataTable work_place_dt = this.GARRERIAMain.TableManager.LoadOtherDataTable(
+                    DataTable work_place_dt = this.GARRERIAMain.TableManager.LoadTableByFilter(
                     this.DataSet, "HR_WORK_PLACE", string.Empty);
                 }
                 if (this.DataSet.Tables.IndexOf("HR_JOB_POSITION") < 0)
                 {
-                    DataTable job_position_dt = this.GARRERIAMain.TableManager.LoadOtherDataTable(
+                    DataTable job_position_dt = this.GARRERIAMain.TableManager.LoadTableByFilter(
                     this.DataSet, "HR_JOB_POSITION", string.Empty);
                 }
                 if (this.DataSet.Tables.IndexOf("HR_JOB_TITLE") < 0)
                 {
-                    DataTable job_title_dt = this.GARRERIAMain.TableManager.LoadOtherDataTable(
+                    DataTable job_title_dt = this.GARRERIAMain.TableManager.LoadTableByFilter(
                     this.DataSet, "HR_JOB_TITLE", string.Empty);
                 }
 
@@ -361,16 +361,16 @@ namespace GARRERIA.HRMBusiness.HR
 
         public override void RefreshDm()
         {
-            DataTable contract_type_dt = this.GARRERIAMain.TableManager.LoadOtherDataTable(
+            DataTable contract_type_dt = this.GARRERIAMain.TableManager.LoadTableByFilter(
                         this.DataSet, "HR_CONTRACT_TYPE", string.Empty);
 
-            DataTable work_place_dt = this.GARRERIAMain.TableManager.LoadOtherDataTable(
+            DataTable work_place_dt = this.GARRERIAMain.TableManager.LoadTableByFilter(
                         this.DataSet, "HR_WORK_PLACE", string.Empty);
 
-            DataTable job_position_dt = this.GARRERIAMain.TableManager.LoadOtherDataTable(
+            DataTable job_position_dt = this.GARRERIAMain.TableManager.LoadTableByFilter(
             this.DataSet, "HR_JOB_POSITION", string.Empty);
 
-            DataTable job_title_dt = this.GARRERIAMain.TableManager.LoadOtherDataTable(
+            DataTable job_title_dt = this.GARRERIAMain.TableManager.LoadTableByFilter(
                         this.DataSet, "HR_JOB_TITLE", string.Empty);
         }
 
@@ -1105,7 +1105,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (DataSet.Tables.IndexOf("HR_CONTRACT_TYPE") < 0)
                 {
-                    DataTable dtctype = this.GARRERIAMain.TableManager.LoadOtherDataTable(this.DataSet, "HR_CONTRACT_TYPE", "NORDER");
+                    DataTable dtctype = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "HR_CONTRACT_TYPE", "NORDER");
                 }
 
                 if (DataSet.Tables["HR_CONTRACT_TYPE"] != null)

@@ -226,10 +226,10 @@ namespace GARRERIA.HRMBusiness.HR
         {
             List<ItemCombobox> listEvaluate_health = new List<ItemCombobox>()
             {
-                new ItemCombobox("0", ftsmain.ResourceManager.GetString("TINH_TRANG_DA_LAU_BENH", "0")),
-                new ItemCombobox("1", ftsmain.ResourceManager.GetString("TINH_TRANG_BINH_THUONG_CO_BENH_NHE", "1")),
-                new ItemCombobox("2", ftsmain.ResourceManager.GetString("TINH_TRANG_KHOE_MANH_BAT_THUONG", "2")),
-                new ItemCombobox("3", ftsmain.ResourceManager.GetString("TINH_TRANG_KHOE_MANH_TUYET_DOI", "3"))
+                new ItemCombobox("0", ftsmain.ResourceManager.GetLocalizedText("TINH_TRANG_DA_LAU_BENH", "0")),
+                new ItemCombobox("1", ftsmain.ResourceManager.GetLocalizedText("TINH_TRANG_BINH_THUONG_CO_BENH_NHE", "1")),
+                new ItemCombobox("2", ftsmain.ResourceManager.GetLocalizedText("TINH_TRANG_KHOE_MANH_BAT_THUONG", "2")),
+                new ItemCombobox("3", ftsmain.ResourceManager.GetLocalizedText("TINH_TRANG_KHOE_MANH_TUYET_DOI", "3"))
             };
             return listEvaluate_health;
         }

@@ -146,169 +146,169 @@ namespace GARRERIA.HRMBusiness.HR
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Sex, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Company, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Sex, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Company, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Employee_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Name, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Workingunit_Position_Id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Position, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Workingunit_Id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Workingunit_Char_1, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Workingunit_Position_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Position, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Workingunit_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Workingunit_Char_1, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Workingunit, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Workingunit, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Start_Date, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.End_Date, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Start_Date, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.End_Date, DbType.DateTime, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Birthdate, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Hr_Employee_Id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Hr_Contract_Unit_Type_Id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Period, DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Contract_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Birthdate, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Hr_Employee_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Hr_Contract_Unit_Type_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Period, DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Contract_Id, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Contract_Type_Id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Contract_Type_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Contract_Type_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Contract_Type_Name, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Hr_Contract_Id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Hr_Contract_Name, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Hr_Contract_Char_3, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Hr_Contract_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Hr_Contract_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Hr_Contract_Char_3, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Date_In, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Date_In, DbType.DateTime, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Org, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Parent_Org, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Org, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Parent_Org, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Workingunit_Pr_Organization_Id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Workingunit_Organization_Id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Identification, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Hr_Organization_Name, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.File_Path, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Image_Width, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Image_Height, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Workingunit_Pr_Organization_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Workingunit_Organization_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Identification, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Hr_Organization_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.File_Path, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Image_Width, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Image_Height, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Hr_Position_Title_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Hr_Position_Title_Id, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Hr_Position_Title_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Hr_Position_Title_Name, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Is_Has_Contract, DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Employee_Group, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Is_Has_Contract, DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Group, DbType.String, false));
             
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Parent_Position_Title, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Parent_Position_Title, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Contract_Esign_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Contract_Esign_Id, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Contract_Seri, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Contract_Seri, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Contract_Number, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Contract_Number, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Hr_Contract_Esign_Seri_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Hr_Contract_Esign_Seri_Name, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Hr_Contract_Is_This_Extended, DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Hr_Contract_Is_This_Extended, DbType.Int16, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Invoice_Display, DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Invoice_Display, DbType.Int16, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Contract_Date, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Contract_Date, DbType.DateTime, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Employee_Status, DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Status, DbType.Int16, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Question_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Question_Id, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Employee_Point, DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Point, DbType.Int16, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Grade_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Grade_Name, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Company_Org_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Company_Org_Id, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Hr_Employee_Work_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Hr_Employee_Work_Name, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Nation_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Nation_Name, DbType.String, false));
             
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Passport_Issued, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Passport_Issued, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Ethnic_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Ethnic_Name, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Religion, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Religion, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Evaluation_Point, DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Evaluation_Point, DbType.Int16, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Hr_Evaluation_Status_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Hr_Evaluation_Status_Name, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Work_Place_Code, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Work_Place_Code, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Full_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Full_Name, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Staff_Code, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Staff_Code, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Start_Date_Label, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.End_Date_Label, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Start_Date_Label, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.End_Date_Label, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Quick_Code, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Quick_Code, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Hr_Employee_Group_Id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Org_Office_Name, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Branch_Code, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Branch_Address, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Company_Address, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Hr_Employee_Group_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Org_Office_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Branch_Code, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Branch_Address, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Company_Address, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Org_Office_Char_8, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Org_Office_Char_7, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Org_Office_Char_6, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Org_Office_Char_5, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Org_Office_Char_4, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Org_Office_Char_3, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Org_Office_Char_2, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Org_Office_Char_1, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Organization_Group_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Org_Office_Char_8, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Org_Office_Char_7, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Org_Office_Char_6, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Org_Office_Char_5, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Org_Office_Char_4, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Org_Office_Char_3, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Org_Office_Char_2, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Org_Office_Char_1, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Organization_Group_Id, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Employee_Office_Name, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Employee_Office_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Office_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Office_Id, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Branch, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Employee_Char_12, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Employee_Char_11, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Employee_Char_10, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Employee_Char_9, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Employee_Char_8, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Employee_Char_7, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Employee_Char_6, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Employee_Char_5, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Employee_Char_4, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Employee_Char_1, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Branch_Id, DbType.String, false));
-
-
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Is_Last_Contract, DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Branch, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Char_12, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Char_11, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Char_10, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Char_9, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Char_8, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Char_7, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Char_6, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Char_5, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Char_4, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Char_1, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Branch_Id, DbType.String, false));
 
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Org_Office_Is_Main_Branch, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Org_Office_Id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Union_Member, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Union_Member_Number, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Union_Member_Name, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Business_Group_Id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Evaluation_Approver_Id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Personalidnumber, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Company_Org_Parent_Id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Tax_Company_Id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Identification_Date, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Company_Province_City_Code, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Company_Province_City_Name, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Attached_Document, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Tax_Is_Consign_Attached_Document, DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Invoice_Type, DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Attribute, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Rate, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Cal_Quantity, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Cal_Amount, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Mst, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Note, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Attached_Document_Number, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Is_Last_Contract, DbType.Int16, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Employee_Char_3, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Employee_Char_2, DbType.String, false));
+
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Org_Office_Is_Main_Branch, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Org_Office_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Union_Member, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Union_Member_Number, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Union_Member_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Business_Group_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Evaluation_Approver_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Personalidnumber, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Company_Org_Parent_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Tax_Company_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Identification_Date, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Company_Province_City_Code, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Company_Province_City_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Attached_Document, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Tax_Is_Consign_Attached_Document, DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Invoice_Type, DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Attribute, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Rate, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Cal_Quantity, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Cal_Amount, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Mst, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Note, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Attached_Document_Number, DbType.String, false));
+
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Char_3, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Char_2, DbType.String, false));
             // Employee_Char_1 is added a second time here; the list keeps both entries.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, F.Employee_Char_1, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Char_1, DbType.String, false));
             
             // Employee_Status is named in the excluded list (table name, a bar, then the field),
             // so the base class handles it apart from the editable fields.
@@ -349,13 +349,13 @@ namespace GARRERIA.HRMBusiness.HR
                     DataRow row = dt.NewRow();
                     // The CANCEL id stands for the "none" entry in this lookup.
                     row[F.Hr_Evaluation_Status_Id] = JobOfferManagement.Job_Tran_Status.CANCEL;
-                    row[F.Hr_Evaluation_Status_Name] = GARRERIAMain.ResourceManager.GetString(R.None, R.Alert);
+                    row[F.Hr_Evaluation_Status_Name] = GARRERIAMain.ResourceManager.GetLocalizedText(R.None, R.Alert);
                     dt.Rows.Add(row);
 
                     row = dt.NewRow();
                     // The APPROVED id is labelled as an evaluated contract.
                     row[F.Hr_Evaluation_Status_Id] = JobOfferManagement.Job_Tran_Status.APPROVED;
-                    row[F.Hr_Evaluation_Status_Name] = GARRERIAMain.ResourceManager.GetString(R.Form_Terminate_Contract, R.Label_Contract_Evaluated);
+                    row[F.Hr_Evaluation_Status_Name] = GARRERIAMain.ResourceManager.GetLocalizedText(R.Form_Terminate_Contract, R.Label_Contract_Evaluated);
                     dt.Rows.Add(row);
 
 
@@ -374,29 +374,29 @@ namespace GARRERIA.HRMBusiness.HR
 
                 if (DataSet.Tables.IndexOf(T.Hr_Organization_Type) < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.CreateEmptyTable(DataSet, T.Hr_Organization_Type, GARRERIATableManager.IDIndex);
+                    DataTable dt = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, T.Hr_Organization_Type, GARRERIATableManager.IDIndex);
                 }
 
                 if (DataSet.Tables.IndexOf(T.Hr_Contract_Unit_Type) < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.CreateEmptyTable(DataSet, T.Hr_Contract_Unit_Type, GARRERIATableManager.IDIndex);
+                    DataTable dt = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, T.Hr_Contract_Unit_Type, GARRERIATableManager.IDIndex);
                 }
 
                 if (DataSet.Tables.IndexOf(T.Company_Org) < 0)
                 {
                     // Company_Org and the later tables are created with both a group index and an
                     // ID index.
-                    DataTable dt = GARRERIAMain.TableManager.CreateEmptyTable(DataSet, T.Company_Org, GARRERIATableManager.GroupIndex, GARRERIATableManager.IDIndex);
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, T.Company_Org, GARRERIATableManager.GroupIndex, GARRERIATableManager.IDIndex);
                 }
 
                 if (DataSet.Tables.IndexOf(T.Hr_Bank) < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.CreateEmptyTable(DataSet, T.Hr_Bank, GARRERIATableManager.GroupIndex, GARRERIATableManager.IDIndex);
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, T.Hr_Bank, GARRERIATableManager.GroupIndex, GARRERIATableManager.IDIndex);
                 }
 
                 if (DataSet.Tables.IndexOf(T.Org) < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.CreateEmptyTable(DataSet, T.Org, GARRERIATableManager.GroupIndex, GARRERIATableManager.IDIndex);
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, T.Org, GARRERIATableManager.GroupIndex, GARRERIATableManager.IDIndex);
                 }
             }
         }
@@ -407,11 +407,11 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dt1 = GARRERIAMain.TableManager.CreateEmptyTable(DataSet, T.Hr_Contract_Unit_Type, GARRERIATableManager.IDIndex);
-            DataTable dt2 = GARRERIAMain.TableManager.CreateEmptyTable(DataSet, T.Company_Org, GARRERIATableManager.IDIndex);
+            DataTable dt1 = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, T.Hr_Contract_Unit_Type, GARRERIATableManager.IDIndex);
+            DataTable dt2 = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, T.Company_Org, GARRERIATableManager.IDIndex);
 
-            DataTable dt6 = GARRERIAMain.TableManager.CreateEmptyTable(DataSet, T.Hr_Bank, GARRERIATableManager.GroupIndex, GARRERIATableManager.IDIndex);
-            DataTable dt7 = GARRERIAMain.TableManager.CreateEmptyTable(DataSet, T.Org, GARRERIATableManager.GroupIndex, GARRERIATableManager.IDIndex);
+            DataTable dt6 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, T.Hr_Bank, GARRERIATableManager.GroupIndex, GARRERIATableManager.IDIndex);
+            DataTable dt7 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, T.Org, GARRERIATableManager.GroupIndex, GARRERIATableManager.IDIndex);
         }
 
         /// <summary>
@@ -489,7 +489,7 @@ namespace GARRERIA.HRMBusiness.HR
                             FROM VW_Hr_Employee_Contract_Exp AS c
                            WHERE (c.Employee_Status = @Employee_Status) AND c.Is_Delete <> 1 AND (c.Is_Last_Contract = 1 OR c.Is_Last_Contract IS NULL)"
                             , status
-                            , GARRERIAMain.ResourceManager.GetString(R.Male, R.Label)
+                            , GARRERIAMain.ResourceManager.GetLocalizedText(R.Male, R.Label)
 
                             , Sign_Type.SIGN_OTP
                             , Sign_Type.GetName(GARRERIAMain, Sign_Type.SIGN_OTP)
@@ -712,7 +712,7 @@ namespace GARRERIA.HRMBusiness.HR
                                 FROM VW_Hr_Employee_Contract_Exp AS c
                                WHERE (CAST(c.Start_Date as DATE) = @Start_Date)"
                             , status
-                            , GARRERIAMain.ResourceManager.GetString(R.Male, R.Label)
+                            , GARRERIAMain.ResourceManager.GetLocalizedText(R.Male, R.Label)
 
                             , Sign_Type.SIGN_OTP
                             , Sign_Type.GetName(GARRERIAMain, Sign_Type.SIGN_OTP)
@@ -936,7 +936,7 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     // An empty lookup table is created on demand, so the loop below can run even
                     // when no unit types were loaded.
-                    DataTable dt = GARRERIAMain.TableManager.CreateEmptyTable(DataSet, T.Hr_Contract_Unit_Type, GARRERIATableManager.IDIndex);
+                    DataTable dt = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, T.Hr_Contract_Unit_Type, GARRERIATableManager.IDIndex);
                 }
 
                 if (DataSet.Tables[T.Hr_Contract_Unit_Type] != null)
@@ -1032,7 +1032,7 @@ namespace GARRERIA.HRMBusiness.HR
 
                 if (DataSet.Tables.IndexOf(T.Hr_Contract_Unit_Type) < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.CreateEmptyTable(DataSet, T.Hr_Contract_Unit_Type, GARRERIATableManager.IDIndex);
+                    DataTable dt = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, T.Hr_Contract_Unit_Type, GARRERIATableManager.IDIndex);
                 }
 
                 if (DataSet.Tables[T.Hr_Contract_Unit_Type] != null)

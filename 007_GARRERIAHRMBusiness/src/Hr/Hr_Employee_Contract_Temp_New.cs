@@ -42,39 +42,39 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.PR_KEY, DbType.Guid, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.EMPLOYEE_ID, DbType.Guid, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.CONTRACT_CONTENT, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.CONTRACT_TYPE_ID, DbType.Guid, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.CONTRACT_FROMTIME, DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.CONTRACT_EXPIREDTIME, DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.NOTE, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.REF_CONTRACT_NUMBER, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.FITTING_DAYS, DbType.Int16, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.EXCEED_TIME_STATUS, DbType.Int16, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.IL_SIGN_ID, DbType.Guid, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.ORGANIZATION_ID, DbType.Guid, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.CONTRACT_VARIABLE_CONTENTS, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.CONTRACT_VARIABLE_TEMPLATE_ID, DbType.Guid, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.CONTRACT_VARIABLE_TYPE_ID, DbType.Guid, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.AUTOMATIC_ROW_FORMAT, DbType.Int16, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.JOB_TRAN_REASON, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.BT_CONTRACT_SKILL_DRAGGED_ROW_INDEX, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.CREATE_BY, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.LAST_UPDATE_BY, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.CREATE_USER, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.LAST_UPDATE_DATE, DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.ISEMAIL, DbType.Int16, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.WARNING_NO1, DbType.Int16, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.WARNING_NO2, DbType.Int16, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.PR_ORGANIZATION_ID, DbType.Guid, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.JOB_TRAN_STATUS, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.LAST_UPDATE_USER, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.WARNING_NO3, DbType.Int16, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.CREATE_DATE, DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.ROW_STATE, DbType.Int16, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.FR_KEY_INFO, DbType.Guid, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoFromTable(TableName, Hr_Employee_Contract_Temp_New_Name.FR_KEY, DbType.Guid, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.PR_KEY, DbType.Guid, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.EMPLOYEE_ID, DbType.Guid, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.CONTRACT_CONTENT, DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.CONTRACT_TYPE_ID, DbType.Guid, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.CONTRACT_FROMTIME, DbType.DateTime, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.CONTRACT_EXPIREDTIME, DbType.DateTime, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.NOTE, DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.REF_CONTRACT_NUMBER, DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.FITTING_DAYS, DbType.Int16, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.EXCEED_TIME_STATUS, DbType.Int16, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.IL_SIGN_ID, DbType.Guid, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.ORGANIZATION_ID, DbType.Guid, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.CONTRACT_VARIABLE_CONTENTS, DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.CONTRACT_VARIABLE_TEMPLATE_ID, DbType.Guid, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.CONTRACT_VARIABLE_TYPE_ID, DbType.Guid, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.AUTOMATIC_ROW_FORMAT, DbType.Int16, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.JOB_TRAN_REASON, DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.BT_CONTRACT_SKILL_DRAGGED_ROW_INDEX, DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.CREATE_BY, DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.LAST_UPDATE_BY, DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.CREATE_USER, DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.LAST_UPDATE_DATE, DbType.DateTime, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.ISEMAIL, DbType.Int16, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.WARNING_NO1, DbType.Int16, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.WARNING_NO2, DbType.Int16, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.PR_ORGANIZATION_ID, DbType.Guid, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.JOB_TRAN_STATUS, DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.LAST_UPDATE_USER, DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.WARNING_NO3, DbType.Int16, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.CREATE_DATE, DbType.DateTime, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.ROW_STATE, DbType.Int16, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.FR_KEY_INFO, DbType.Guid, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Contract_Temp_New_Name.FR_KEY, DbType.Guid, 0 != 0));
 
             // CONTRACT_CONTENT is registered as a field but kept out of the excluded list's
             // processing.
@@ -131,9 +131,9 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (!NoDanhmuc)
             {
-                if (DataSet.Tables.IndexOf((string)TableNames.NV_HR_CONTRACT_TYPE) < 0) GARRERIAMain.TableManager.GetTable(DataSet, TableNames.NV_HR_CONTRACT_TYPE, TableNames.NH_HR_CONTRACT);
-                if (DataSet.Tables.IndexOf((string)TableNames.NV_HR_CONTRACT_TEMPLATE) < 0) GARRERIAMain.TableManager.GetTable(DataSet, TableNames.NV_HR_CONTRACT_TEMPLATE, TableNames.NH_HR_CONTRACT);
-                if (DataSet.Tables.IndexOf((string)TableNames.NV_HR_ORGANIZATION) < 0) GARRERIAMain.TableManager.GetTable(DataSet, TableNames.NV_HR_ORGANIZATION, TableNames.NH_ORGANIZATION_DEPARTMENT, Hr_Organization_Name.FR_KEY);
+                if (DataSet.Tables.IndexOf((string)TableNames.NV_HR_CONTRACT_TYPE) < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TableNames.NV_HR_CONTRACT_TYPE, TableNames.NH_HR_CONTRACT);
+                if (DataSet.Tables.IndexOf((string)TableNames.NV_HR_CONTRACT_TEMPLATE) < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TableNames.NV_HR_CONTRACT_TEMPLATE, TableNames.NH_HR_CONTRACT);
+                if (DataSet.Tables.IndexOf((string)TableNames.NV_HR_ORGANIZATION) < 0) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.NV_HR_ORGANIZATION, TableNames.NH_ORGANIZATION_DEPARTMENT, Hr_Organization_Name.FR_KEY);
             }
 
         }
@@ -477,7 +477,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // The contract type table is loaded here if it is missing, so this method also
                 // works before LoadOtherDm has run.
-                if (DataSet.Tables.IndexOf((string)TableNames.NV_HR_CONTRACT_TYPE) < 0) GARRERIAMain.TableManager.GetTable(DataSet, TableNames.NV_HR_CONTRACT_TYPE, TableNames.NH_HR_CONTRACT);
+                if (DataSet.Tables.IndexOf((string)TableNames.NV_HR_CONTRACT_TYPE) < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TableNames.NV_HR_CONTRACT_TYPE, TableNames.NH_HR_CONTRACT);
                 if (DataSet.Tables[TableNames.NV_HR_CONTRACT_TYPE] != null)
                 {
                     foreach (DataRow drv in DataSet.Tables[TableNames.NV_HR_CONTRACT_TYPE].Rows)

@@ -43,29 +43,29 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "hr_employee_contract_id", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "hr_employee_id", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "note", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "is_active", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "sl_area_id", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "hr_organization_id", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "bu_shop_id", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "bu_photo_studio_id", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "hr_salary_id", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "salary_percent", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "medical_insurance", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "hr_employee_number", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "hr_employee_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "hr_employee_idcard_no", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "hr_employee_idcard_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "hr_employee_idcard_loc", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "hr_employee_dob", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "hr_employee_effective_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "bu_shop_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "hr_organization_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "sl_area_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "hr_salary_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "bu_photo_studio_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hr_employee_contract_id", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hr_employee_id", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "note", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_active", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sl_area_id", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hr_organization_id", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "bu_shop_id", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "bu_photo_studio_id", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hr_salary_id", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "salary_percent", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "medical_insurance", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hr_employee_number", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hr_employee_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hr_employee_idcard_no", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hr_employee_idcard_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hr_employee_idcard_loc", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hr_employee_dob", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hr_employee_effective_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "bu_shop_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hr_organization_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sl_area_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hr_salary_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "bu_photo_studio_name", DbType.String, true));
             // These are the display columns added from joined data. Every name here must match a
             // field created above.
             ExcludedFieldList = "hr_employee_number,hr_employee_name,hr_employee_idcard_no,hr_employee_idcard_date,hr_employee_idcard_loc,hr_employee_dob,hr_employee_effective_date,bu_shop_name,hr_organization_name,sl_area_name,hr_salary_name,bu_photo_studio_name";
@@ -130,18 +130,18 @@ namespace GARRERIA.HRMBusiness.HR
             // query them again.
             if (DataSet.Tables.IndexOf(DM_HR_ORGANIZATION) < 0)
             {
-                var dt = this.GARRERIAMain.TableManager.CreateTable(DataSet, DM_HR_ORGANIZATION, DbConstant.CONDITION_ALL);
+                var dt = this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, DM_HR_ORGANIZATION, DbConstant.CONDITION_ALL);
             }
             if (DataSet.Tables.IndexOf(DM_SL_AREA) < 0)
             {
-                var dt = this.GARRERIAMain.TableManager.CreateTable(DataSet, DM_SL_AREA, DbConstant.CONDITION_ALL);
+                var dt = this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, DM_SL_AREA, DbConstant.CONDITION_ALL);
             }
 
             if (DataSet.Tables.IndexOf(DbConstant.TABLE_HR_SALARY) < 0)
             {
                 // Salary grades are limited to active rows, unlike the organization and area
                 // lists, which take all rows.
-                var dt = this.GARRERIAMain.TableManager.CreateTable(DataSet, DbConstant.TABLE_HR_SALARY, DbConstant.TABLE_ALIAS, DbConstant.CONDITION_ALL_ACTIVE);
+                var dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DbConstant.TABLE_HR_SALARY, DbConstant.TABLE_ALIAS, DbConstant.CONDITION_ALL_ACTIVE);
             }
 
         }

@@ -480,7 +480,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // load danh mucj hợp đồng
                 if (DataSet.Tables.IndexOf("hr_emp_contract_type") < 0)
                 {
-                    DataTable tabe_contracttype = GARRERIAMain.TableManager.GetTable(DataSet, "hr_emp_contract_type", "", "");
+                    DataTable tabe_contracttype = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_emp_contract_type", "", "");
                 }
 
                 // load dữ liệu phòng ban
@@ -493,7 +493,7 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     string _select = "Employee_Name as manager_name, employee_code as manager_code";
 
-                    DataTable tableemp = GARRERIAMain.TableManager.GetTable(DataSet, "hr_employee", "", "", _select);
+                    DataTable tableemp = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "hr_employee", "", "", _select);
                 }
                 // load dữ liệu khi checkbox chọn loại xem
                 if (DataSet.Tables.IndexOf("tr_emp_type") < 0)
@@ -503,7 +503,7 @@ namespace GARRERIA.HRMBusiness.HR
             }
             if (DataSet.Tables.IndexOf("Transfer_Register") < 0)
             {
-                DataTable table_transfer = GARRERIAMain.TableManager.GetTable(DataSet, "Transfer_Register", "", "");
+                DataTable table_transfer = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Transfer_Register", "", "");
             }
         }
         #endregion
@@ -768,7 +768,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (!DataSet.Tables.Contains(Hr_EmployeeCollection.HR_EMPLOYEE))
             {
                 string _select = "Employee_Name as manager_name, employee_code as manager_code";
-                DataTable tableemp = GARRERIAMain.TableManager.GetTable(DataSet, Hr_EmployeeCollection.HR_EMPLOYEE, string.Empty, string.Empty, _select);
+                DataTable tableemp = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Hr_EmployeeCollection.HR_EMPLOYEE, string.Empty, string.Empty, _select);
             }
 
             DataRow[] dtrow = DataSet.Tables[Hr_EmployeeCollection.HR_EMPLOYEE].Select("employee_code = '" + employee_id + "'");
@@ -817,7 +817,7 @@ namespace GARRERIA.HRMBusiness.HR
                         {
                             _select = _select + " WHERE employee_code IN " + Functions.PopulateString(employeelist) + " ";
                         }
-                        DataTable tableemp = GARRERIAMain.TableManager.GetTable(DataSet, Hr_EmployeeCollection.HR_EMPLOYEE, string.Empty, string.Empty, _select);
+                        DataTable tableemp = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Hr_EmployeeCollection.HR_EMPLOYEE, string.Empty, string.Empty, _select);
                     }
                     templateHtm = new Rpt_Email_Employee_EContract(GARRERIAMain, row["pr_key"].ToString(),OTP);
                     if (row.Table.Columns.Contains("employee_name"))

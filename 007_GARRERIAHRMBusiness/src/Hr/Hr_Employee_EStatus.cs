@@ -57,9 +57,9 @@ namespace GARRERIA.HRMBusiness.HR
             FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_EMPLOYEE_EID", DbType.String, 50));
             FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_KEY_EID", DbType.String, 50));
             FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "EMPLOYEE_ID", DbType.String, 50));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "TRAN_DATE", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE", DbType.DateTime));
             FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_ORGANIZATION_ID", DbType.String, 20));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "ESTATUS_DATA", DbType.Binary));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ESTATUS_DATA", DbType.Binary));
             FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "MANAGER_ID", DbType.String, 50));
             FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "MANAGER_SIGN_TYPE", DbType.String, 50));
             FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "EMPLOYEE_SIGN_TYPE", DbType.String, 50));
@@ -71,17 +71,17 @@ namespace GARRERIA.HRMBusiness.HR
             FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "TEXT", DbType.String, 500));
             FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "TYPE_DATA", DbType.String, 50));
             FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "EMPLOYEE_ONLINE_ESTATUS", DbType.String, 50));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "EMPLOYEE_LAST_LOGON_DATE", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_LAST_LOGON_DATE", DbType.DateTime));
             FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "EMPLOYEE_LAST_BROWSER_VS", DbType.String, 50));
             FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "EMPLOYEE_LAST_IP", DbType.String, 50));
             FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "OP_ADD", DbType.String, 50));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "OP_ADD_TIME", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "DELETED", DbType.Int16));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OP_ADD_TIME", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DELETED", DbType.Int16));
             FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PR_KEY_TRAN_NO_TEM", DbType.String, 50));
             FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "ESTATUS_NO", DbType.String, 50));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "EMPLOYEE_SIGN_DATE", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "MANAGER_SIGN_DATE", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "HSM_DATE", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_SIGN_DATE", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MANAGER_SIGN_DATE", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HSM_DATE", DbType.DateTime));
             FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "CREATE_EMPLOYEE_ID", DbType.String, 50));
             // PR_EMPLOYEE_EID is listed but excluded.
             ExcludedFieldList = "PR_EMPLOYEE_EID";
@@ -256,24 +256,24 @@ namespace GARRERIA.HRMBusiness.HR
                 if (DataSet.Tables.IndexOf("Hr_Sign_Config") < 0)
                 {
                     string sql_config = "select * from Hr_Sign_Config";
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "Hr_Sign_Config", "ID", "ACTIVE=1", sql_config);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Sign_Config", "ID", "ACTIVE=1", sql_config);
                 }
                 if (DataSet.Tables.IndexOf("Hr_Contract_Type") < 0)
                 {
                     string sql_contract_type = "select * from Hr_Contract_Type";
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "Hr_Contract_Type", "ID", "ACTIVE=1", sql_contract_type);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Contract_Type", "ID", "ACTIVE=1", sql_contract_type);
                 }
                 if (DataSet.Tables.IndexOf("Pr_Hr_Personal_Information") < 0)
                 {
                     string sql_employee = "select EMPLOYEE_ID, FIRST_NAME + MID_NAME + ' ' + LAST_NAME as EMPLOYEE_NAME, PR_ORGANIZATION_ID from Pr_Hr_Personal_Information";
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "Pr_Hr_Personal_Information", "ID", "1=1", sql_employee);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Pr_Hr_Personal_Information", "ID", "1=1", sql_employee);
                     DataTable employee_table = DataSet.Tables["Pr_Hr_Personal_Information"];
                     // The key on EMPLOYEE_ID lets callers find an employee with Rows.Find.
                     employee_table.PrimaryKey = new DataColumn[] { DataSet.Tables["Pr_Hr_Personal_Information"].Columns["EMPLOYEE_ID"] };
                 }
                 if (DataSet.Tables.IndexOf("Hr_Rank") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "Hr_Rank", "ID", "1=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Rank", "ID", "1=1");
                 }
             }
         }
@@ -332,7 +332,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (DataSet.Tables.IndexOf("Hr_Manager") < 0)
             {
                 string sql_manager = "select Hr_Manager.*, Pr_Hr_Personal_Information.FIRST_NAME + Pr_Hr_Personal_Information.MID_NAME + ' ' + Pr_Hr_Personal_Information.LAST_NAME as MANAGER_NAME from Hr_Manager left join Pr_Hr_Personal_Information on Pr_Hr_Personal_Information.EMPLOYEE_ID=Hr_Manager.EMPLOYEE_ID";
-                GARRERIAMain.TableManager.LoadTable(DataSet, "Hr_Manager", string.Empty, string.Empty, sql_manager);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Manager", string.Empty, string.Empty, sql_manager);
             }
             // The employee filter is built by string concatenation, so an apostrophe in the id
             // changes the filter expression.

@@ -101,24 +101,24 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldByDbType(this.TableName, Hr_Employee_Education_Table.g_Update_Time, DbType.DateTime, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldByDbType(this.TableName, Hr_Employee_Education_Table.g_Update_User, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldByDbType(this.TableName, Hr_Employee_Education_Table.g_Update_Machine, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldByDbType(this.TableName, Hr_Employee_Education_Table.g_HR_EMPLOYEE_ID, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldByDbType(this.TableName, Hr_Employee_Education_Table.g_order_id, DbType.Int32, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldByDbType(this.TableName, Hr_Employee_Education_Table.g_start_year, DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldByDbType(this.TableName, Hr_Employee_Education_Table.g_start_month, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldByDbType(this.TableName, Hr_Employee_Education_Table.g_due_time, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldByDbType(this.TableName, Hr_Employee_Education_Table.g_education_code, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldByDbType(this.TableName, Hr_Employee_Education_Table.g_education_specialization_code, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldByDbType(this.TableName, Hr_Employee_Education_Table.g_education_type_code, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldByDbType(this.TableName, Hr_Employee_Education_Table.g_school_code, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldByDbType(this.TableName, Hr_Employee_Education_Table.g_remark, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldByDbType(this.TableName, Hr_Employee_Education_Table.g_internal_seminar, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldByDbType(this.TableName, Hr_Employee_Education_Table.g_external_seminar, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldByDbType(this.TableName, Hr_Employee_Education_Table.g_internal_seminar_results, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldByDbType(this.TableName, Hr_Employee_Education_Table.g_stay_schoolroom, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldByDbType(this.TableName, Hr_Employee_Education_Table.g_dimission, DbType.Boolean, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Education_Table.g_Update_Time, DbType.DateTime, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Education_Table.g_Update_User, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Education_Table.g_Update_Machine, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Education_Table.g_HR_EMPLOYEE_ID, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Education_Table.g_order_id, DbType.Int32, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Education_Table.g_start_year, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Education_Table.g_start_month, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Education_Table.g_due_time, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Education_Table.g_education_code, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Education_Table.g_education_specialization_code, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Education_Table.g_education_type_code, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Education_Table.g_school_code, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Education_Table.g_remark, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Education_Table.g_internal_seminar, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Education_Table.g_external_seminar, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Education_Table.g_internal_seminar_results, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Education_Table.g_stay_schoolroom, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Education_Table.g_dimission, DbType.Boolean, false));
 
             // The client host name column is listed as excluded from this object's fields.
             this.ExcludedFieldList = Hr_Employee_Education_Table.g_ClientHostName;
@@ -149,47 +149,47 @@ namespace GARRERIA.HRMBusiness.HR
                 //Hr_Organization
                 if (this.DataSet.Tables.IndexOf(PR_Organization_Table.g_TableName) < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, PR_Organization_Table.g_TableName, PR_Organization_Table.g_LawCode, PR_Organization_Table.g_OrganizationCode);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, PR_Organization_Table.g_TableName, PR_Organization_Table.g_LawCode, PR_Organization_Table.g_OrganizationCode);
                 }
                 //Hr_Employee
                 if (this.DataSet.Tables.IndexOf(Hr_Employee_Table.g_TableName) < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, Hr_Employee_Table.g_TableName, PR_Organization_Table.g_LawCode, Hr_Employee_Table.g_employee_id);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Employee_Table.g_TableName, PR_Organization_Table.g_LawCode, Hr_Employee_Table.g_employee_id);
                 }
                 //HR_DM_Education
                 if (this.DataSet.Tables.IndexOf(HR_DM_Education_Table.g_TableName) < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, HR_DM_Education_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Education_Table.g_education_code);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HR_DM_Education_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Education_Table.g_education_code);
                 }
                 //HR_DM_Education_School
                 if (this.DataSet.Tables.IndexOf(HR_DM_Education_School_Table.g_TableName) < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, HR_DM_Education_School_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Education_School_Table.g_education_school_code);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HR_DM_Education_School_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Education_School_Table.g_education_school_code);
                 }
                 //HR_DM_Education_Specialization
                 if (this.DataSet.Tables.IndexOf(HR_DM_Education_Specialization_Table.g_TableName) < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, HR_DM_Education_Specialization_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Education_Specialization_Table.g_education_specialization_code);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HR_DM_Education_Specialization_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Education_Specialization_Table.g_education_specialization_code);
                 }
                 //HR_DM_Education_Type
                 if (this.DataSet.Tables.IndexOf(HR_DM_Education_Type_Table.g_TableName) < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, HR_DM_Education_Type_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Education_Type_Table.g_education_type_code);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HR_DM_Education_Type_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Education_Type_Table.g_education_type_code);
                 }
                 //HR_DM_Seminar_List
                 if (this.DataSet.Tables.IndexOf(HR_DM_Seminar_List_Table.g_TableName) < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, HR_DM_Seminar_List_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Seminar_List_Table.g_seminar_code);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HR_DM_Seminar_List_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Seminar_List_Table.g_seminar_code);
                 }
                 //HR_DM_Stay_SchoolRoom
                 if (this.DataSet.Tables.IndexOf(HR_DM_Stay_SchoolRoom_Table.g_TableName) < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, HR_DM_Stay_SchoolRoom_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Stay_SchoolRoom_Table.g_stay_schoolroom_code);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HR_DM_Stay_SchoolRoom_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Stay_SchoolRoom_Table.g_stay_schoolroom_code);
                 }
                 //GB_YesNo_Status
                 if (this.DataSet.Tables.IndexOf(GB_YesNo_Status_Table.g_TableName) < 0)
                 {
-                    this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, GB_YesNo_Status_Table.g_TableName, PR_Organization_Table.g_LawCode, GB_YesNo_Status_Table.g_YN_Status_Code);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GB_YesNo_Status_Table.g_TableName, PR_Organization_Table.g_LawCode, GB_YesNo_Status_Table.g_YN_Status_Code);
                 }
                 //Add a copy of the organization table if missing
                 if (this.DataSet.Tables.IndexOf(PR_Organization_Table.g_TableName) < 0)
@@ -204,23 +204,23 @@ namespace GARRERIA.HRMBusiness.HR
         public override void RefreshDm()
         {
             //PR_Organization
-            this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, PR_Organization_Table.g_TableName, PR_Organization_Table.g_LawCode, PR_Organization_Table.g_OrganizationCode);
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, PR_Organization_Table.g_TableName, PR_Organization_Table.g_LawCode, PR_Organization_Table.g_OrganizationCode);
             //Hr_Employee
-            this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, Hr_Employee_Table.g_TableName, PR_Organization_Table.g_LawCode, Hr_Employee_Table.g_employee_id);
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Employee_Table.g_TableName, PR_Organization_Table.g_LawCode, Hr_Employee_Table.g_employee_id);
             //HR_DM_Education
-            this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, HR_DM_Education_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Education_Table.g_education_code);
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HR_DM_Education_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Education_Table.g_education_code);
             //HR_DM_Education_School
-            this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, HR_DM_Education_School_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Education_School_Table.g_education_school_code);
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HR_DM_Education_School_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Education_School_Table.g_education_school_code);
             //HR_DM_Education_Specialization
-            this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, HR_DM_Education_Specialization_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Education_Specialization_Table.g_education_specialization_code);
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HR_DM_Education_Specialization_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Education_Specialization_Table.g_education_specialization_code);
             //HR_DM_Education_Type
-            this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, HR_DM_Education_Type_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Education_Type_Table.g_education_type_code);
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HR_DM_Education_Type_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Education_Type_Table.g_education_type_code);
             //HR_DM_Seminar_List
-            this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, HR_DM_Seminar_List_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Seminar_List_Table.g_seminar_code);
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HR_DM_Seminar_List_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Seminar_List_Table.g_seminar_code);
             //HR_DM_Stay_SchoolRoom
-            this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, HR_DM_Stay_SchoolRoom_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Stay_SchoolRoom_Table.g_stay_schoolroom_code);
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HR_DM_Stay_SchoolRoom_Table.g_TableName, PR_Organization_Table.g_LawCode, HR_DM_Stay_SchoolRoom_Table.g_stay_schoolroom_code);
             //GB_YesNo_Status
-            this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, GB_YesNo_Status_Table.g_TableName, PR_Organization_Table.g_LawCode, GB_YesNo_Status_Table.g_YN_Status_Code);
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GB_YesNo_Status_Table.g_TableName, PR_Organization_Table.g_LawCode, GB_YesNo_Status_Table.g_YN_Status_Code);
             //Add a copy of the organization table if missing
             if (this.DataSet.Tables.IndexOf(PR_Organization_Table.g_TableName) < 0)
             {

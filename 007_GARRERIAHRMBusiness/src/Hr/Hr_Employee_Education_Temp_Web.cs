@@ -71,28 +71,28 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Employee_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "BaseEducation_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Code", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "HighSchoolName", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "SpecializeName", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "SchoolYearName", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "StartDate", DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "EndDate", DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "FactFinishedDate", DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "StoppedDate", DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "ReasonStop", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "EducationType_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "WorkType", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "TrainingMasterCode_List", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "FinishedDate", DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "TrainingAddress", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Reason", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Note", DbType.String, false));            
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "OrderIndex", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Confirmed", DbType.Boolean, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "EnterpriseList", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "EducationLevel", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BaseEducation_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Code", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HighSchoolName", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SpecializeName", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SchoolYearName", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "StartDate", DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EndDate", DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FactFinishedDate", DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "StoppedDate", DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ReasonStop", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EducationType_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WorkType", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TrainingMasterCode_List", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FinishedDate", DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TrainingAddress", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Reason", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String, false));            
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OrderIndex", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Confirmed", DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EnterpriseList", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EducationLevel", DbType.String, false));
         }
 
         public override void LoadData()
@@ -136,12 +136,12 @@ namespace GARRERIA.HRMBusiness.HR
             // shared by several objects is fetched once.
             if (base.DataSet.Tables.IndexOf("HrD_BaseEducation") < 0)
             {
-                GARRERIAMain.TableManager.LoadLinkTable(base.DataSet, "HrD_BaseEducation", "BaseEducation_ID", "ID");
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HrD_BaseEducation", "BaseEducation_ID", "ID");
             }
 
             if (base.DataSet.Tables.IndexOf("HrD_Employee") < 0)
             {
-                GARRERIAMain.TableManager.LoadLinkTable(base.DataSet, "HrD_Employee", "Employee_ID", "Code");
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HrD_Employee", "Employee_ID", "Code");
             }
 
             if (base.DataSet.Tables.IndexOf("Hr_HighSchool") < 0)
@@ -149,7 +149,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // Only schools whose CancelBYID is null are listed, so cancelled schools cannot be
                 // chosen.
                 string sqlwhere = " and CancelBYID is null";
-                GARRERIAMain.TableManager.LoadLinkTable(base.DataSet, "Hr_HighSchool", "HighSchoolList", "HighSchoolList", sqlwhere);
+                GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "Hr_HighSchool", "HighSchoolList", "HighSchoolList", sqlwhere);
             }
         }
 

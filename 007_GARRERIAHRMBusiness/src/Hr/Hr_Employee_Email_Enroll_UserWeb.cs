@@ -49,11 +49,11 @@ namespace GARRERIA.HRMBusiness.HR
         {
             this.FieldCollection = new List<FieldInfo>()
             {
-                this.GARRERIAMain.FieldManager.loadField(this.TableName, Field.EMPLOYEE_ID, System.Data.DbType.String, Field.EMPLOYEE_ID == this.IdField),
-                this.GARRERIAMain.FieldManager.loadField(this.TableName, Field.WEB_KEY, System.Data.DbType.String, Field.WEB_KEY == this.IdField),
-                this.GARRERIAMain.FieldManager.loadField(this.TableName, Field.WEB_PASS, System.Data.DbType.String, Field.WEB_PASS == this.IdField),
-                this.GARRERIAMain.FieldManager.loadField(this.TableName, Field.EMAIL_PASS, System.Data.DbType.String, Field.EMAIL_PASS == this.IdField),
-                this.GARRERIAMain.FieldManager.loadField(this.TableName, Field.EMAIL_REMAIN, System.Data.DbType.String, Field.EMAIL_REMAIN == this.IdField)
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Field.EMPLOYEE_ID, System.Data.DbType.String, Field.EMPLOYEE_ID == this.IdField),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Field.WEB_KEY, System.Data.DbType.String, Field.WEB_KEY == this.IdField),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Field.WEB_PASS, System.Data.DbType.String, Field.WEB_PASS == this.IdField),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Field.EMAIL_PASS, System.Data.DbType.String, Field.EMAIL_PASS == this.IdField),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Field.EMAIL_REMAIN, System.Data.DbType.String, Field.EMAIL_REMAIN == this.IdField)
                 
             };
 

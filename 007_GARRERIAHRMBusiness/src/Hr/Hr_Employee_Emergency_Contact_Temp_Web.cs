@@ -69,27 +69,27 @@ namespace GARRERIA.HRMBusiness.HR
             // Replaces any previous list, so calling this twice does not duplicate fields.
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Employee_ID", DbType.String, true != false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Company_ID", DbType.String, true != false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Hr_Employee_Virtual", DbType.String, true != false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Emergency_Fullname", DbType.String, true != false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Contact_Dependents", DbType.String, true != false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Contact_Birth_Date", DbType.DateTime, true != false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Contact_Birth_Date_Lunar", DbType.DateTime, true != false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Job_Title_ID", DbType.String, true != false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Address", DbType.String, true != false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Home_Phone", DbType.String, true != false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Mobile", DbType.String, true != false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Office_Phone", DbType.String, true != false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Fax", DbType.String, true != false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Email", DbType.String, true != false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Yahoo_Skype", DbType.String, true != false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Nationality_ID", DbType.String, true != false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Province_ID", DbType.String, true != false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "District_ID", DbType.String, true != false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Ward_ID", DbType.String, true != false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Sorting", DbType.Int32, true != false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Deactive", DbType.Boolean, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_ID", DbType.String, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Company_ID", DbType.String, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Employee_Virtual", DbType.String, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Emergency_Fullname", DbType.String, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Contact_Dependents", DbType.String, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Contact_Birth_Date", DbType.DateTime, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Contact_Birth_Date_Lunar", DbType.DateTime, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Title_ID", DbType.String, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Address", DbType.String, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Home_Phone", DbType.String, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Mobile", DbType.String, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Office_Phone", DbType.String, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fax", DbType.String, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Email", DbType.String, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Yahoo_Skype", DbType.String, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Nationality_ID", DbType.String, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Province_ID", DbType.String, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "District_ID", DbType.String, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ward_ID", DbType.String, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sorting", DbType.Int32, true != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Deactive", DbType.Boolean, true != false));
         }
 
         public override void LoadData()
@@ -123,7 +123,7 @@ namespace GARRERIA.HRMBusiness.HR
             // it.
             if (DataSet.Tables.IndexOf("Ha_Ward_Management") < 0)
             {
-                DataTable dmwardid = GARRERIAMain.TableManager.CreateTableDM(DataSet, "Ha_Ward_Management", "Ward_ID", "Ward_Name_VN");
+                DataTable dmwardid = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Ha_Ward_Management", "Ward_ID", "Ward_Name_VN");
             }
         }
 

@@ -85,33 +85,33 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "feedback_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "employee_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "feedback_type", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "feedback_content", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "feedback_start", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "feedback_end", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "feedback_status", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "feedback_from", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "feedback_to", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "feedback_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "feedback_type", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "feedback_content", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "feedback_start", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "feedback_end", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "feedback_status", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "feedback_from", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "feedback_to", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "feedback_cc", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "feedback_content_reply", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "organization_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(5656498), DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(5656537), DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(5656582), DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(7298), DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(5656619), DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(5656660), DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(5656715), DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "employee_name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(94610), DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(5656774), DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(5656821), DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(5656868), DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(5656895), DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(5656936), DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "feedback_cc", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "feedback_content_reply", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "organization_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(5656498), DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(5656537), DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(5656582), DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(7298), DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(5656619), DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(5656660), DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(5656715), DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(94610), DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(5656774), DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(5656821), DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(5656868), DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(5656895), DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(5656936), DbType.String, false));
             ExcludedFieldList = "employee_send_to,status_facility";
         }
 
@@ -254,25 +254,25 @@ namespace GARRERIA.HRMBusiness.HR
             if (NoDanhmuc) return;
             if (DataSet.Tables.IndexOf(StringTable.Get(31283)) < 0)
             {
-                GARRERIAMain.TableManager.DanhmucDataTable(DataSet, StringTable.Get(31283), 
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(31283), 
                                                                                                                         StringTable.Get(85163), 
                                                                                                                         StringTable.Get(37454));
             }
             if (DataSet.Tables.IndexOf(StringTable.Get(629809)) < 0)
             {
-                GARRERIAMain.TableManager.DanhmucDataTable(DataSet, StringTable.Get(629809), 
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(629809), 
                                                                                                                         StringTable.Get(5553), 
                                                                                                                         StringTable.Get(13907));
             }
             if (DataSet.Tables.IndexOf(StringTable.Get(85069)) < 0)
             {
-                GARRERIAMain.TableManager.DanhmucDataTable(DataSet, StringTable.Get(85069), 
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(85069), 
                                                                                                                         StringTable.Get(5659119), 
                                                                                                                         StringTable.Get(37454));
             }
             if (DataSet.Tables.IndexOf(StringTable.Get(13236)) < 0)
             {
-                GARRERIAMain.TableManager.DanhmucDataTable(DataSet, StringTable.Get(13236), 
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(13236), 
                                                                                                                         StringTable.Get(151659), 
                                                                                                                         StringTable.Get(37454));
             }
@@ -332,7 +332,7 @@ namespace GARRERIA.HRMBusiness.HR
             row[StringTable.Get(5656582)] = FeedBack_Status.DRAFT;
             // If the resource key built from the prefix and the DRAFT code is not found, the given
             // fallback text is used.
-            row[StringTable.Get(5656895)] = GARRERIAMain.ResourceManager.GetString(string.Concat(StringTable.Get(1497882), FeedBack_Status.DRAFT), StringTable.Get(11000));
+            row[StringTable.Get(5656895)] = GARRERIAMain.ResourceManager.GetLocalizedText(string.Concat(StringTable.Get(1497882), FeedBack_Status.DRAFT), StringTable.Get(11000));
             return row;
         }
         /// <summary>
@@ -389,7 +389,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                                                 StringTable.Get(5021));
                     }
                     
-                    DataTable employees = GARRERIAMain.TableManager.DanhmucDataTable(DataSet, StringTable.Get(2153115), 
+                    DataTable employees = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, StringTable.Get(2153115), 
                                                                                                                     string.Empty, string.Empty, 
                                                                                                                     par);
                 }

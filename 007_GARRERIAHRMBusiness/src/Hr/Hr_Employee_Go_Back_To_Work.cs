@@ -106,7 +106,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (Hr_Position.TableName == tablename)
             {
                 if (this.DataSet.Tables.IndexOf(Hr_Position.TableName) < 0)
-                    this.GARRERIAMain.TableManager.CreateTable(this.DataSet, Hr_Position.TableName, "EMPLOYEE_ID");
+                    this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, Hr_Position.TableName, "EMPLOYEE_ID");
 
                 return;
             }
@@ -114,7 +114,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (Hr_Contract.TableName == tablename)
             {
                 if (this.DataSet.Tables.IndexOf(Hr_Contract.TableName) < 0)
-                    this.GARRERIAMain.TableManager.CreateTable(this.DataSet, Hr_Contract.TableName, Hr_Contract.CONTRACT_TABLENAME, "EMPLOYEE_ID", Hr_Contract.CONTRACT_ID);
+                    this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, Hr_Contract.TableName, Hr_Contract.CONTRACT_TABLENAME, "EMPLOYEE_ID", Hr_Contract.CONTRACT_ID);
 
                 return;
             }

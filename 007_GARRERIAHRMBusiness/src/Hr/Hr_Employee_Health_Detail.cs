@@ -24,10 +24,10 @@ namespace GARRERIA.HRMBusiness.HR
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(LOAI1, garreriaMain.ResourceManager.GetTerm("Hr_Employee_Health_Status_" + LOAI1, "Chưa có giấy chứng nhận")),
-                new ItemCombobox(LOAI2, garreriaMain.ResourceManager.GetTerm("Hr_Employee_Health_Status_" + LOAI2, "Đã có giấy chứng nhận")),
-                new ItemCombobox(LOAI3, garreriaMain.ResourceManager.GetTerm("Hr_Employee_Health_Status_" + LOAI3, "Sắp hết hạn")),
-                new ItemCombobox(LOAI4, garreriaMain.ResourceManager.GetTerm("Hr_Employee_Health_Status_" + LOAI4, "Hết hạn"))
+                new ItemCombobox(LOAI1, garreriaMain.ResourceManager.GetLocalizedText("Hr_Employee_Health_Status_" + LOAI1, "Chưa có giấy chứng nhận")),
+                new ItemCombobox(LOAI2, garreriaMain.ResourceManager.GetLocalizedText("Hr_Employee_Health_Status_" + LOAI2, "Đã có giấy chứng nhận")),
+                new ItemCombobox(LOAI3, garreriaMain.ResourceManager.GetLocalizedText("Hr_Employee_Health_Status_" + LOAI3, "Sắp hết hạn")),
+                new ItemCombobox(LOAI4, garreriaMain.ResourceManager.GetLocalizedText("Hr_Employee_Health_Status_" + LOAI4, "Hết hạn"))
             };
         }
 
@@ -106,7 +106,7 @@ namespace GARRERIA.HRMBusiness.HR
 
                 if (DataSet.Tables.IndexOf("dmhr_Employee_Health_Status_Certificate") < 0)
                 {
-                    base.GARRERIAMain.TableManager.CreateComboBoxDataTable(this.DataSet, "dmhr_Employee_Health_Status_Certificate", "Id", "Name");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "dmhr_Employee_Health_Status_Certificate", "Id", "Name");
                 }
             }
         }

@@ -40,28 +40,28 @@ namespace GARRERIA.HRMBusiness.HR
 
             // Columns are added in the order of the main table structure. RECORD_ID is the only
             // field created with false.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "RECORD_ID", DbType.Guid, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "EMPLOYEE_ID", DbType.Guid, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "STATUS_CODE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "FROM_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "JOB_STATUS_ID", DbType.Guid, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "ORG_STRUCTURE_ITEM_ID", DbType.Guid));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "ORGCH_STRUCTURE_ITEM_ID", DbType.Guid, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "BRANCH_ID", DbType.Guid));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "DEPARTMENT_ID", DbType.Guid));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "TEAM_ID", DbType.Guid));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "POSITION_ID", DbType.Guid));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "JOB_TITLE_ID", DbType.Guid));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "JOB_LEVEL_ID", DbType.Guid));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "CONTRACT_STATUS", DbType.Guid));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECORD_ID", DbType.Guid, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS_CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FROM_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_STATUS_ID", DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORG_STRUCTURE_ITEM_ID", DbType.Guid));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGCH_STRUCTURE_ITEM_ID", DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BRANCH_ID", DbType.Guid));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPARTMENT_ID", DbType.Guid));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEAM_ID", DbType.Guid));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION_ID", DbType.Guid));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_TITLE_ID", DbType.Guid));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_LEVEL_ID", DbType.Guid));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CONTRACT_STATUS", DbType.Guid));
             // The probation date fields are created without a DbType, unlike the typed date
             // fields.
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "PROBATION_FROM_DATE"));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "PROBATION_TO_DATE"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "PERIOD_OF_PROBATION", DbType.Decimal));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "TO_DATE", DbType.DateTime));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "PERIOD_OF_WORK_COUNTRY", DbType.Decimal));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "PERIOD_OF_WORK_COMPANY", DbType.Decimal));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PERIOD_OF_PROBATION", DbType.Decimal));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TO_DATE", DbType.DateTime));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PERIOD_OF_WORK_COUNTRY", DbType.Decimal));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PERIOD_OF_WORK_COMPANY", DbType.Decimal));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "FROM_DATE_VN"));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "PROBATION_FROM_DATE_VN"));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldNew(this.TableName, "PROBATION_TO_DATE_VN"));

@@ -53,14 +53,14 @@ namespace GARRERIA.HRMBusiness.HR
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Data_Owner", DbType.Object, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Employee_ID", DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Birth_Day", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Joined_Date", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Age", DbType.Int64, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Job_Title_ID", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Job_Level_ID", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Remark", DbType.Object, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Data_Owner", DbType.Object, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_ID", DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Birth_Day", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Joined_Date", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Age", DbType.Int64, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Job_Title_ID", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Job_Level_ID", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Remark", DbType.Object, false));
         }
         public override void SetRole()
         {
@@ -145,8 +145,8 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (this.DataTable.Rows.Count > 0)
                 {
-                    string t1 = this.GARRERIAMain.MsgManager.GetMessage("Year_s");
-                    string t2 = this.GARRERIAMain.MsgManager.GetMessage("Month_s");
+                    string t1 = this.GARRERIAMain.MsgManager.Localize("Year_s");
+                    string t2 = this.GARRERIAMain.MsgManager.Localize("Month_s");
                     foreach (DataRow r in this.DataTable.Rows)
                     {
                         // Only added or modified rows are recalculated, so deleted rows, whose

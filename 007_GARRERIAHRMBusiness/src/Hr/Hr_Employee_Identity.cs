@@ -41,18 +41,18 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldSystem(this.TableName, "EMPLOYEE_ID", DbType.String, this.GARRERIAMain.IsCheckSecurityNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldSystem(this.TableName, "TYPE_IDENTITY", DbType.String, this.GARRERIAMain.IsCheckSecurityNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldSystem(this.TableName, "ID_NUMBER", DbType.String, this.GARRERIAMain.IsCheckSecurityNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldSystem(this.TableName, "DETAIL", DbType.String, this.GARRERIAMain.IsCheckSecurityNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldSystem(this.TableName, "WORK_FROM", DbType.DateTime, this.GARRERIAMain.IsCheckSecurityNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldSystem(this.TableName, "WORK_UNTIL", DbType.DateTime, this.GARRERIAMain.IsCheckSecurityNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldSystem(this.TableName, "WORK_FROM_STR", DbType.String, this.GARRERIAMain.IsCheckSecurityNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldSystem(this.TableName, "WORK_UNTIL_STR", DbType.String, this.GARRERIAMain.IsCheckSecurityNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldSystem(this.TableName, "ADDRESS", DbType.String, this.GARRERIAMain.IsCheckSecurityNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldSystem(this.TableName, "ISSUE_PLACE", DbType.String, this.GARRERIAMain.IsCheckSecurityNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldSystem(this.TableName, "ISSUE_PLACE_NAME", DbType.String, this.GARRERIAMain.IsCheckSecurityNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldSystem(this.TableName, "ISSUE_DATE", DbType.DateTime, this.GARRERIAMain.IsCheckSecurityNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.String, this.GARRERIAMain.IsCheckSecurityNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TYPE_IDENTITY", DbType.String, this.GARRERIAMain.IsCheckSecurityNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID_NUMBER", DbType.String, this.GARRERIAMain.IsCheckSecurityNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DETAIL", DbType.String, this.GARRERIAMain.IsCheckSecurityNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WORK_FROM", DbType.DateTime, this.GARRERIAMain.IsCheckSecurityNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WORK_UNTIL", DbType.DateTime, this.GARRERIAMain.IsCheckSecurityNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WORK_FROM_STR", DbType.String, this.GARRERIAMain.IsCheckSecurityNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WORK_UNTIL_STR", DbType.String, this.GARRERIAMain.IsCheckSecurityNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ADDRESS", DbType.String, this.GARRERIAMain.IsCheckSecurityNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ISSUE_PLACE", DbType.String, this.GARRERIAMain.IsCheckSecurityNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ISSUE_PLACE_NAME", DbType.String, this.GARRERIAMain.IsCheckSecurityNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ISSUE_DATE", DbType.DateTime, this.GARRERIAMain.IsCheckSecurityNew));
         }
 
         public override void LoadData()

@@ -37,9 +37,9 @@ namespace GARRERIA.HRMBusiness.HR
             // key.
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(IDENTITY, ftsmain.MsgManager.GetMessage("MsgHrEducationClass1" + IDENTITY)),
-                new ItemCombobox(PASSPORT, ftsmain.MsgManager.GetMessage("MsgHrEducationClass1" + PASSPORT)),
-                new ItemCombobox(WORK_PERMIT, ftsmain.MsgManager.GetMessage("MsgHrEducationClass1" + WORK_PERMIT)),
+                new ItemCombobox(IDENTITY, ftsmain.MsgManager.Localize("MsgHrEducationClass1" + IDENTITY)),
+                new ItemCombobox(PASSPORT, ftsmain.MsgManager.Localize("MsgHrEducationClass1" + PASSPORT)),
+                new ItemCombobox(WORK_PERMIT, ftsmain.MsgManager.Localize("MsgHrEducationClass1" + WORK_PERMIT)),
             };
         }
     }

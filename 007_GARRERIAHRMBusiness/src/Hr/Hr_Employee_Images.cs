@@ -48,8 +48,8 @@ namespace GARRERIA.HRMBusiness.HR
         public Hr_Employee_Images(GARRERIAMain ftsmain, bool isempty)
             : base(ftsmain, "HR_EMPLOYEE_IMAGE")
         {
-            _height = Convert.ToInt16(GARRERIAMain.SystemVars.GetProperty("IMAGE_WIDTH"));
-            _width = Convert.ToInt16(GARRERIAMain.SystemVars.GetProperty("IMAGE_HEIGHT"));
+            _height = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("IMAGE_WIDTH"));
+            _width = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("IMAGE_HEIGHT"));
 
             // With isempty set, no data is loaded, but the field list is still declared.
             if (!isempty)
@@ -63,8 +63,8 @@ namespace GARRERIA.HRMBusiness.HR
         public Hr_Employee_Images(GARRERIAMain ftsmain, string employee_id)
             : base(ftsmain, "HR_EMPLOYEE_IMAGE")
         {
-            _height = Convert.ToInt16(GARRERIAMain.SystemVars.GetProperty("IMAGE_WIDTH"));
-            _width = Convert.ToInt16(GARRERIAMain.SystemVars.GetProperty("IMAGE_HEIGHT"));
+            _height = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("IMAGE_WIDTH"));
+            _width = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("IMAGE_HEIGHT"));
             this.employee_ID = employee_id;
 
             LoadData();
@@ -75,8 +75,8 @@ namespace GARRERIA.HRMBusiness.HR
         public Hr_Employee_Images(GARRERIAMain ftsmain, DataSet ds, bool nodanhmuc, string employee_id)
             : base(ftsmain, ds, nodanhmuc, "HR_EMPLOYEE_IMAGE")
         {
-            _height = Convert.ToInt16(GARRERIAMain.SystemVars.GetProperty("IMAGE_WIDTH"));
-            _width = Convert.ToInt16(GARRERIAMain.SystemVars.GetProperty("IMAGE_HEIGHT"));
+            _height = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("IMAGE_WIDTH"));
+            _width = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("IMAGE_HEIGHT"));
             this.employee_ID = employee_id;
 
             LoadData();
@@ -87,8 +87,8 @@ namespace GARRERIA.HRMBusiness.HR
         public Hr_Employee_Images(GARRERIAMain ftsmain, bool isempty, bool nodanhmuc)
             : base(ftsmain, "HR_EMPLOYEE_IMAGE", nodanhmuc)
         {
-            _height = Convert.ToInt16(GARRERIAMain.SystemVars.GetProperty("IMAGE_WIDTH"));
-            _width = Convert.ToInt16(GARRERIAMain.SystemVars.GetProperty("IMAGE_HEIGHT"));
+            _height = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("IMAGE_WIDTH"));
+            _width = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("IMAGE_HEIGHT"));
             if (!isempty)
             {
                 LoadData();
@@ -100,8 +100,8 @@ namespace GARRERIA.HRMBusiness.HR
         public Hr_Employee_Images(GARRERIAMain ftsmain, bool isempty, bool nodanhmuc, string employeeID)
             : base(ftsmain, "HR_EMPLOYEE_IMAGE", nodanhmuc)
         {
-            _height = Convert.ToInt16(GARRERIAMain.SystemVars.GetProperty("IMAGE_WIDTH"));
-            _width = Convert.ToInt16(GARRERIAMain.SystemVars.GetProperty("IMAGE_HEIGHT"));
+            _height = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("IMAGE_WIDTH"));
+            _width = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("IMAGE_HEIGHT"));
             this.employee_ID = employeeID;
             if (!isempty)
             {
@@ -144,19 +144,19 @@ namespace GARRERIA.HRMBusiness.HR
             FieldCollection = new List<FieldInfo>();
 
             //Khai trường dữ liệu
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "EMPLOYEE_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "EMPLOYEE_PHOTO", DbType.Binary, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "IDENTITY_BEFORE_PHOTO", DbType.Binary, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "IDENTITY_AFTER_PHOTO", DbType.Binary, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Identity_No", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "EmpGroupID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Full_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Gender", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Employment_Type", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Employment_Status", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Id_Issue_Date", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Title_Id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Id_Place", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_PHOTO", DbType.Binary, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IDENTITY_BEFORE_PHOTO", DbType.Binary, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IDENTITY_AFTER_PHOTO", DbType.Binary, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Identity_No", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmpGroupID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Full_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Gender", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employment_Type", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employment_Status", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Id_Issue_Date", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Title_Id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Id_Place", DbType.String, false));
 
             //Loại trừ các trường không có trong bảng
             ExcludedFieldList = "CREATED_BY, CREATED_DATE, CREATED_DEVICE, UPDATED_BY, UPDATED_DATE, UPDATED_DEVICE";
@@ -305,7 +305,7 @@ namespace GARRERIA.HRMBusiness.HR
                     DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
                 }
                 if (this.DataSet.Tables.IndexOf("PR_CODETABLE") < 0)
-                    GARRERIAMain.TableManager.AddLinkedTable(DataSet, "PR_CODETABLE", "CODE", "PR_CODETABLE");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_CODETABLE", "CODE", "PR_CODETABLE");
 
             }
         }

@@ -47,69 +47,69 @@ namespace GARRERIA.HRMBusiness.HR
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Hr_Employee_Salary_Recover_Id", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Effective", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Effective_Date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Remind", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Remind_Date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "SendMail", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Accept_Status", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Accept_Employee_Id", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Note", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Employee_Status", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Employee_Id", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Supervisor_Id", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Supervisor_Reason", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Supervisor_Status", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Supervisor_Last_Modified_By", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Supervisor_Last_Modified_By_Id", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Supervisor_Last_Modified_Date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Status", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Group_On_Id", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Group_On", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Organization_Id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Organization", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Position_Id", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Position", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Salary_type", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Currency_Id", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Currency_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Exchange_Rate", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Position_Coefficient", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Position_Coefficient_Str", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Basic_Sal_Convert", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Salary_Level", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Attendance_Convert", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Attendance_Convert_Str", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Kpi_Convert", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Kpi_Convert_Str", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Ability_Convert", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Ability_Convert_Str", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Responsibility_Convert", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Responsibility_Convert_Str", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Total_Coefficient", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Total_Coefficient_Str", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Multiple_Coefficient", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Calculate_Salary", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Old_Salary", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Meals_Allowance", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Fuel_Allowance", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Phone_Allowance", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Residence_Allowance", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Other_Allowance", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Add_Dedution", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Add_Dedution_Amount", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Add_Allowance", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Add_Allowance_Amount", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Increase_Total_Salary", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Basic_Sal_Contract", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Basic_Sal_Fortmonth", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Last_Modified_By", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Last_Modified_By_Id", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Last_Modified_Date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Created_By", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Created_By_Id", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Created_Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Employee_Salary_Recover_Id", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Effective", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Effective_Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Remind", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Remind_Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SendMail", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Accept_Status", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Accept_Employee_Id", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Status", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Id", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Supervisor_Id", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Supervisor_Reason", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Supervisor_Status", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Supervisor_Last_Modified_By", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Supervisor_Last_Modified_By_Id", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Supervisor_Last_Modified_Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Status", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Group_On_Id", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Group_On", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Organization_Id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Organization", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Position_Id", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Position", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Salary_type", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Currency_Id", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Currency_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Exchange_Rate", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Position_Coefficient", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Position_Coefficient_Str", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Basic_Sal_Convert", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Salary_Level", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Attendance_Convert", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Attendance_Convert_Str", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Kpi_Convert", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Kpi_Convert_Str", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Ability_Convert", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Ability_Convert_Str", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Responsibility_Convert", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Responsibility_Convert_Str", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Total_Coefficient", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Total_Coefficient_Str", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Multiple_Coefficient", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Calculate_Salary", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Old_Salary", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Meals_Allowance", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fuel_Allowance", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Phone_Allowance", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Residence_Allowance", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Other_Allowance", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Add_Dedution", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Add_Dedution_Amount", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Add_Allowance", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Add_Allowance_Amount", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Increase_Total_Salary", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Basic_Sal_Contract", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Basic_Sal_Fortmonth", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Last_Modified_By", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Last_Modified_By_Id", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Last_Modified_Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_By", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_By_Id", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_Date", DbType.DateTime, false));
 
         }
         public override void LoadOtherDm()
@@ -119,13 +119,13 @@ namespace GARRERIA.HRMBusiness.HR
             // name.
             if (DataSet.Tables.IndexOf("Hr_Organization") < 0) this.DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             // The position table is added only when this DataSet does not already hold one.
-            if (DataSet.Tables.IndexOf("Hr_Position") < 0) GARRERIAMain.TableManager.AddTable(DataSet, "Hr_Position", TableName);
+            if (DataSet.Tables.IndexOf("Hr_Position") < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Position", TableName);
         }
         public override void RefreshDm()
         {
             // Unlike LoadOtherDm, this adds the position table without first checking whether it
             // exists. The returned table is not used.
-            DataTable tempdm = GARRERIAMain.TableManager.AddTable(this.DataSet, "Hr_Position", this.TableName);
+            DataTable tempdm = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Position", this.TableName);
         }
         public override void LoadData()
         {

@@ -70,254 +70,254 @@ namespace GARRERIA.HRMBusiness.HR
 
             // The IsKey constants are integers; any non-zero value marks the column as part of the
             // key.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.HR_HR_EMPLOYEE_INFO_EXTEND_ID,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.HR_HR_EMPLOYEE_INFO_EXTEND_ID_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_2,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_2_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_5,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_5_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_6,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_6_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_7,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_7_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_8,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_8_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_11,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_11_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_12,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_12_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_13,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_13_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_15,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_15_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_16,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_16_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_17,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_17_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_18,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_18_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_19,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_19_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_20,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_20_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_21,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_21_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_23,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_23_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_24,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_24_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_25,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_25_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_26,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_26_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_27,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_27_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_28,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_28_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_29,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_29_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_30,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_30_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_31,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_31_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_32,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_32_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_33,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_33_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_34,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_34_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_35,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_35_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_36,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_36_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_37,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_37_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_38,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_38_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_39,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_39_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_40,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_40_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_41,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_41_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_42,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_42_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_43,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_43_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_44,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_44_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_45,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_45_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_46,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_46_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_47,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_47_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_48,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_48_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_49,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_49_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.ID_50,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.ID_50_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.HR_ORGANIZATION_ID,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.HR_ORGANIZATION_ID_IsKey != 0));
 
 			// The audit user columns are AnsiString, not Int32 like the ID columns, so their
 			// parameters must not be sent as Unicode strings.
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.CREATED_BY,
                 DbType.AnsiString,
                 Hr_Employee_Info_Extend_Constants.CREATED_BY_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.CREATED_DATE,
                 DbType.DateTime,
                 Hr_Employee_Info_Extend_Constants.CREATED_DATE_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.MODIFIED_BY,
                 DbType.AnsiString,
                 Hr_Employee_Info_Extend_Constants.MODIFIED_BY_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.MODIFIED_DATE,
                 DbType.DateTime,
                 Hr_Employee_Info_Extend_Constants.MODIFIED_DATE_IsKey != 0));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, 
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
 			    Hr_Employee_Info_Extend_Constants.HR_PR_ORGANIZATION_ID,
                 DbType.Int32,
                 Hr_Employee_Info_Extend_Constants.HR_PR_ORGANIZATION_ID_IsKey != 0));
@@ -418,7 +418,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // The organization lookup combines the general organization filter with the user's
                 // organization filter. The employee table name in that filter is rewritten to the
                 // organization table's short name so it matches the lookup query.
-                GARRERIAMain.TableManager.CreateLookupTable(DataSet, Hr_Organization_Constants.TABLE_NAME, Hr_Organization_Constants.HR_ORGANIZATION_ID, GetOrganizationFilter() + " AND " + this.GetPrOrganizationFilter().Replace(Hr_Employee_Constants.TABLE_NAME, Hr_Organization_Constants.TABLE_NAME_SHORT), Hr_Organization_Constants.ORGANIZATION_NAME);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Hr_Organization_Constants.TABLE_NAME, Hr_Organization_Constants.HR_ORGANIZATION_ID, GetOrganizationFilter() + " AND " + this.GetPrOrganizationFilter().Replace(Hr_Employee_Constants.TABLE_NAME, Hr_Organization_Constants.TABLE_NAME_SHORT), Hr_Organization_Constants.ORGANIZATION_NAME);
             }
 
             if (DataSet.Tables.IndexOf(Pr_Organization_Constants.TABLE_NAME) < 0)

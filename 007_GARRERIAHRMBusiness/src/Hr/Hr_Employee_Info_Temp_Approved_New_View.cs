@@ -59,31 +59,31 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Ft_Document_ID", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Document_Org_No", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Document_Org_Date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Document_Apply_Date", DbType.DateTime, true));            
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Document_Status", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Document_Description", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Pr_Organization_ID_Create", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Pr_Organization_ID", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Pr_Person_ID_Manager_Direct", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Pr_Person_ID", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Pr_Contract_Type_ID_Old", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Pr_Contract_Type_ID_New", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Pr_Organization_Title_ID_Old", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Pr_Organization_Title_ID_New", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Organization_Title_Description", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Pr_Organization_Pos_Old", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Pr_Organization_Pos_New", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Work_Place_Old", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Pr_Overtime_ID_New", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Work_Place_New", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Pr_Salary_Level_ID", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Pr_Grade_ID", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Pr_WT_Schedule_ID_New", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Salary_OT", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, "Pr_Allowance_Table_ID", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ft_Document_ID", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Document_Org_No", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Document_Org_Date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Document_Apply_Date", DbType.DateTime, true));            
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Document_Status", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Document_Description", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Organization_ID_Create", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Organization_ID", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Person_ID_Manager_Direct", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Person_ID", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Contract_Type_ID_Old", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Contract_Type_ID_New", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Organization_Title_ID_Old", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Organization_Title_ID_New", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Organization_Title_Description", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Organization_Pos_Old", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Organization_Pos_New", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Work_Place_Old", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Overtime_ID_New", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Work_Place_New", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Salary_Level_ID", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Grade_ID", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_WT_Schedule_ID_New", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Salary_OT", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Allowance_Table_ID", DbType.Int64, true));
         }
 
         public override void LoadData()

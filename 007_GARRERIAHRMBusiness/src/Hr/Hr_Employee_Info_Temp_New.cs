@@ -51,125 +51,125 @@ namespace GARRERIA.HRMBusiness.HR
             // duplicate entries.
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(36984), (DbType)IntConstants.Get(465284), IntConstants.Get(465288) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(156623), (DbType)IntConstants.Get(465292), IntConstants.Get(465296) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(156644), (DbType)IntConstants.Get(465300), IntConstants.Get(465304) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(38149), (DbType)IntConstants.Get(465308), IntConstants.Get(465312) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(32115), (DbType)IntConstants.Get(465316), IntConstants.Get(465320) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(38176), (DbType)IntConstants.Get(465324), IntConstants.Get(465328) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1001605), (DbType)IntConstants.Get(465332), IntConstants.Get(465336) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(46051), (DbType)IntConstants.Get(465340), IntConstants.Get(465344) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1247620), (DbType)IntConstants.Get(465348), IntConstants.Get(465352) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(38183), (DbType)IntConstants.Get(465356), IntConstants.Get(465360) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(38206), (DbType)IntConstants.Get(465364), IntConstants.Get(465368) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(38245), (DbType)IntConstants.Get(465372), IntConstants.Get(465376) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(38286), (DbType)IntConstants.Get(465380), IntConstants.Get(465384) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1227573), (DbType)IntConstants.Get(465388), IntConstants.Get(465392) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1227612), (DbType)IntConstants.Get(465396), IntConstants.Get(465400) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1227653), (DbType)IntConstants.Get(465404), IntConstants.Get(465408) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1033046), (DbType)IntConstants.Get(465412), IntConstants.Get(465416) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1033075), (DbType)IntConstants.Get(465420), IntConstants.Get(465424) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1033120), (DbType)IntConstants.Get(465428), IntConstants.Get(465432) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1033167), (DbType)IntConstants.Get(465436), IntConstants.Get(465440) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(153987), (DbType)IntConstants.Get(465444), IntConstants.Get(465448) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(3346111), (DbType)IntConstants.Get(465452), IntConstants.Get(465456) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1227742), (DbType)IntConstants.Get(465460), IntConstants.Get(465464) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5694135), (DbType)IntConstants.Get(465468), IntConstants.Get(465472) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5694168), (DbType)IntConstants.Get(465476), IntConstants.Get(465480) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1224582), (DbType)IntConstants.Get(465484), IntConstants.Get(465488) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1224603), (DbType)IntConstants.Get(465492), IntConstants.Get(465496) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1224626), (DbType)IntConstants.Get(465500), IntConstants.Get(465504) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1210812), (DbType)IntConstants.Get(465508), IntConstants.Get(465512) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1210833), (DbType)IntConstants.Get(465516), IntConstants.Get(465520) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(312404), (DbType)IntConstants.Get(465524), IntConstants.Get(465528) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1247911), (DbType)IntConstants.Get(465532), IntConstants.Get(465536) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(94610), (DbType)IntConstants.Get(465540), IntConstants.Get(465544) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5369291), (DbType)IntConstants.Get(465548), IntConstants.Get(465552) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5369308), (DbType)IntConstants.Get(465556), IntConstants.Get(465560) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1250217), (DbType)IntConstants.Get(465564), IntConstants.Get(465568) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5459219), (DbType)IntConstants.Get(465572), IntConstants.Get(465576) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5459262), (DbType)IntConstants.Get(465580), IntConstants.Get(465584) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1099060), (DbType)IntConstants.Get(465588), IntConstants.Get(465592) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(38398), (DbType)IntConstants.Get(465596), IntConstants.Get(465600) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1099091), (DbType)IntConstants.Get(465604), IntConstants.Get(465608) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1760260), (DbType)IntConstants.Get(465612), IntConstants.Get(465616) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5694303), (DbType)IntConstants.Get(465620), IntConstants.Get(465624) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(271501), (DbType)IntConstants.Get(465628), IntConstants.Get(465632) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(500906), (DbType)IntConstants.Get(465636), IntConstants.Get(465640) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(12172), (DbType)IntConstants.Get(465644), IntConstants.Get(465648) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1644421), (DbType)IntConstants.Get(465652), IntConstants.Get(465656) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(331949), (DbType)IntConstants.Get(465660), IntConstants.Get(465664) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(374054), (DbType)IntConstants.Get(465668), IntConstants.Get(465672) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(38328), (DbType)IntConstants.Get(465676), IntConstants.Get(465680) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(38365), (DbType)IntConstants.Get(465684), IntConstants.Get(465688) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(2088316), (DbType)IntConstants.Get(465692), IntConstants.Get(465696) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(2088355), (DbType)IntConstants.Get(465700), IntConstants.Get(465704) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(2088394), (DbType)IntConstants.Get(465708), IntConstants.Get(465712) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(12435), (DbType)IntConstants.Get(465716), IntConstants.Get(465720) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1228360), (DbType)IntConstants.Get(465724), IntConstants.Get(465728) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1228389), (DbType)IntConstants.Get(465732), IntConstants.Get(465736) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(3043422), (DbType)IntConstants.Get(465740), IntConstants.Get(465744) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1247643), (DbType)IntConstants.Get(465748), IntConstants.Get(465752) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1247690), (DbType)IntConstants.Get(465756), IntConstants.Get(465760) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1227694), (DbType)IntConstants.Get(465764), IntConstants.Get(465768) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(961972), (DbType)IntConstants.Get(465772), IntConstants.Get(465776) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(961993), (DbType)IntConstants.Get(465780), IntConstants.Get(465784) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(962016), (DbType)IntConstants.Get(465788), IntConstants.Get(465792) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(962039), (DbType)IntConstants.Get(465796), IntConstants.Get(465800) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(962066), (DbType)IntConstants.Get(465804), IntConstants.Get(465808) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5699843), (DbType)IntConstants.Get(465812), IntConstants.Get(465816) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1227983), (DbType)IntConstants.Get(465820), IntConstants.Get(465824) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1228059), (DbType)IntConstants.Get(465828), IntConstants.Get(465832) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1228012), (DbType)IntConstants.Get(465836), IntConstants.Get(465840) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1228104), (DbType)IntConstants.Get(465844), IntConstants.Get(465848) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1227721), (DbType)IntConstants.Get(465852), IntConstants.Get(465856) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(2088433), (DbType)IntConstants.Get(465860), IntConstants.Get(465864) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(2488331), (DbType)IntConstants.Get(465868), IntConstants.Get(465872) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1132584), (DbType)IntConstants.Get(465876), IntConstants.Get(465880) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1132603), (DbType)IntConstants.Get(465884), IntConstants.Get(465888) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1132628), (DbType)IntConstants.Get(465892), IntConstants.Get(465896) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1132653), (DbType)IntConstants.Get(465900), IntConstants.Get(465904) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1132711), (DbType)IntConstants.Get(465908), IntConstants.Get(465912) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1132769), (DbType)IntConstants.Get(465916), IntConstants.Get(465920) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1132827), (DbType)IntConstants.Get(465924), IntConstants.Get(465928) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1247963), (DbType)IntConstants.Get(465932), IntConstants.Get(465936) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1247982), (DbType)IntConstants.Get(465940), IntConstants.Get(465944) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1248007), (DbType)IntConstants.Get(465948), IntConstants.Get(465952) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1248032), (DbType)IntConstants.Get(465956), IntConstants.Get(465960) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1248059), (DbType)IntConstants.Get(465964), IntConstants.Get(465968) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1248086), (DbType)IntConstants.Get(465972), IntConstants.Get(465976) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1248113), (DbType)IntConstants.Get(465980), IntConstants.Get(465984) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5699997), (DbType)IntConstants.Get(465988), IntConstants.Get(465992) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5700018), (DbType)IntConstants.Get(465996), IntConstants.Get(466000) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5700039), (DbType)IntConstants.Get(466004), IntConstants.Get(466008) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5700068), (DbType)IntConstants.Get(466012), IntConstants.Get(466016) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(95473), (DbType)IntConstants.Get(466020), IntConstants.Get(466024) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5699708), (DbType)IntConstants.Get(466028), IntConstants.Get(466032) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5369518), (DbType)IntConstants.Get(466036), IntConstants.Get(466040) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5699739), (DbType)IntConstants.Get(466044), IntConstants.Get(466048) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5699772), (DbType)IntConstants.Get(466052), IntConstants.Get(466056) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5459307), (DbType)IntConstants.Get(466060), IntConstants.Get(466064) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5459346), (DbType)IntConstants.Get(466068), IntConstants.Get(466072) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5459385), (DbType)IntConstants.Get(466076), IntConstants.Get(466080) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5459424), (DbType)IntConstants.Get(466084), IntConstants.Get(466088) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5699874), (DbType)IntConstants.Get(466092), IntConstants.Get(466096) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1001946), (DbType)IntConstants.Get(466100), IntConstants.Get(466104) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1001973), (DbType)IntConstants.Get(466108), IntConstants.Get(466112) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1002004), (DbType)IntConstants.Get(466116), IntConstants.Get(466120) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(3614889), (DbType)IntConstants.Get(466124), IntConstants.Get(466128) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(156569), (DbType)IntConstants.Get(466132), IntConstants.Get(466136) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1205188), (DbType)IntConstants.Get(466140), IntConstants.Get(466144) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(2267746), (DbType)IntConstants.Get(466148), IntConstants.Get(466152) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(7298), (DbType)IntConstants.Get(466156), IntConstants.Get(466160) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(79309), (DbType)IntConstants.Get(466164), IntConstants.Get(466168) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(84536), (DbType)IntConstants.Get(466172), IntConstants.Get(466176) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(215673), (DbType)IntConstants.Get(466180), IntConstants.Get(466184) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(7285), (DbType)IntConstants.Get(466188), IntConstants.Get(466192) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(11982), (DbType)IntConstants.Get(466196), IntConstants.Get(466200) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(405940), (DbType)IntConstants.Get(466204), IntConstants.Get(466208) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(1205215), (DbType)IntConstants.Get(466212), IntConstants.Get(466216) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5597661), (DbType)IntConstants.Get(466220), IntConstants.Get(466224) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(215465), (DbType)IntConstants.Get(466228), IntConstants.Get(466232) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(36984), (DbType)IntConstants.Get(465284), IntConstants.Get(465288) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(156623), (DbType)IntConstants.Get(465292), IntConstants.Get(465296) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(156644), (DbType)IntConstants.Get(465300), IntConstants.Get(465304) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(38149), (DbType)IntConstants.Get(465308), IntConstants.Get(465312) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(32115), (DbType)IntConstants.Get(465316), IntConstants.Get(465320) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(38176), (DbType)IntConstants.Get(465324), IntConstants.Get(465328) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1001605), (DbType)IntConstants.Get(465332), IntConstants.Get(465336) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(46051), (DbType)IntConstants.Get(465340), IntConstants.Get(465344) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1247620), (DbType)IntConstants.Get(465348), IntConstants.Get(465352) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(38183), (DbType)IntConstants.Get(465356), IntConstants.Get(465360) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(38206), (DbType)IntConstants.Get(465364), IntConstants.Get(465368) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(38245), (DbType)IntConstants.Get(465372), IntConstants.Get(465376) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(38286), (DbType)IntConstants.Get(465380), IntConstants.Get(465384) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1227573), (DbType)IntConstants.Get(465388), IntConstants.Get(465392) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1227612), (DbType)IntConstants.Get(465396), IntConstants.Get(465400) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1227653), (DbType)IntConstants.Get(465404), IntConstants.Get(465408) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1033046), (DbType)IntConstants.Get(465412), IntConstants.Get(465416) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1033075), (DbType)IntConstants.Get(465420), IntConstants.Get(465424) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1033120), (DbType)IntConstants.Get(465428), IntConstants.Get(465432) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1033167), (DbType)IntConstants.Get(465436), IntConstants.Get(465440) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(153987), (DbType)IntConstants.Get(465444), IntConstants.Get(465448) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(3346111), (DbType)IntConstants.Get(465452), IntConstants.Get(465456) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1227742), (DbType)IntConstants.Get(465460), IntConstants.Get(465464) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5694135), (DbType)IntConstants.Get(465468), IntConstants.Get(465472) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5694168), (DbType)IntConstants.Get(465476), IntConstants.Get(465480) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1224582), (DbType)IntConstants.Get(465484), IntConstants.Get(465488) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1224603), (DbType)IntConstants.Get(465492), IntConstants.Get(465496) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1224626), (DbType)IntConstants.Get(465500), IntConstants.Get(465504) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1210812), (DbType)IntConstants.Get(465508), IntConstants.Get(465512) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1210833), (DbType)IntConstants.Get(465516), IntConstants.Get(465520) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(312404), (DbType)IntConstants.Get(465524), IntConstants.Get(465528) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1247911), (DbType)IntConstants.Get(465532), IntConstants.Get(465536) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(94610), (DbType)IntConstants.Get(465540), IntConstants.Get(465544) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5369291), (DbType)IntConstants.Get(465548), IntConstants.Get(465552) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5369308), (DbType)IntConstants.Get(465556), IntConstants.Get(465560) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1250217), (DbType)IntConstants.Get(465564), IntConstants.Get(465568) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5459219), (DbType)IntConstants.Get(465572), IntConstants.Get(465576) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5459262), (DbType)IntConstants.Get(465580), IntConstants.Get(465584) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1099060), (DbType)IntConstants.Get(465588), IntConstants.Get(465592) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(38398), (DbType)IntConstants.Get(465596), IntConstants.Get(465600) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1099091), (DbType)IntConstants.Get(465604), IntConstants.Get(465608) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1760260), (DbType)IntConstants.Get(465612), IntConstants.Get(465616) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5694303), (DbType)IntConstants.Get(465620), IntConstants.Get(465624) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(271501), (DbType)IntConstants.Get(465628), IntConstants.Get(465632) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(500906), (DbType)IntConstants.Get(465636), IntConstants.Get(465640) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(12172), (DbType)IntConstants.Get(465644), IntConstants.Get(465648) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1644421), (DbType)IntConstants.Get(465652), IntConstants.Get(465656) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(331949), (DbType)IntConstants.Get(465660), IntConstants.Get(465664) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(374054), (DbType)IntConstants.Get(465668), IntConstants.Get(465672) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(38328), (DbType)IntConstants.Get(465676), IntConstants.Get(465680) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(38365), (DbType)IntConstants.Get(465684), IntConstants.Get(465688) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(2088316), (DbType)IntConstants.Get(465692), IntConstants.Get(465696) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(2088355), (DbType)IntConstants.Get(465700), IntConstants.Get(465704) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(2088394), (DbType)IntConstants.Get(465708), IntConstants.Get(465712) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(12435), (DbType)IntConstants.Get(465716), IntConstants.Get(465720) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1228360), (DbType)IntConstants.Get(465724), IntConstants.Get(465728) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1228389), (DbType)IntConstants.Get(465732), IntConstants.Get(465736) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(3043422), (DbType)IntConstants.Get(465740), IntConstants.Get(465744) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1247643), (DbType)IntConstants.Get(465748), IntConstants.Get(465752) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1247690), (DbType)IntConstants.Get(465756), IntConstants.Get(465760) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1227694), (DbType)IntConstants.Get(465764), IntConstants.Get(465768) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(961972), (DbType)IntConstants.Get(465772), IntConstants.Get(465776) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(961993), (DbType)IntConstants.Get(465780), IntConstants.Get(465784) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(962016), (DbType)IntConstants.Get(465788), IntConstants.Get(465792) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(962039), (DbType)IntConstants.Get(465796), IntConstants.Get(465800) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(962066), (DbType)IntConstants.Get(465804), IntConstants.Get(465808) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5699843), (DbType)IntConstants.Get(465812), IntConstants.Get(465816) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1227983), (DbType)IntConstants.Get(465820), IntConstants.Get(465824) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1228059), (DbType)IntConstants.Get(465828), IntConstants.Get(465832) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1228012), (DbType)IntConstants.Get(465836), IntConstants.Get(465840) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1228104), (DbType)IntConstants.Get(465844), IntConstants.Get(465848) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1227721), (DbType)IntConstants.Get(465852), IntConstants.Get(465856) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(2088433), (DbType)IntConstants.Get(465860), IntConstants.Get(465864) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(2488331), (DbType)IntConstants.Get(465868), IntConstants.Get(465872) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1132584), (DbType)IntConstants.Get(465876), IntConstants.Get(465880) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1132603), (DbType)IntConstants.Get(465884), IntConstants.Get(465888) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1132628), (DbType)IntConstants.Get(465892), IntConstants.Get(465896) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1132653), (DbType)IntConstants.Get(465900), IntConstants.Get(465904) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1132711), (DbType)IntConstants.Get(465908), IntConstants.Get(465912) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1132769), (DbType)IntConstants.Get(465916), IntConstants.Get(465920) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1132827), (DbType)IntConstants.Get(465924), IntConstants.Get(465928) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1247963), (DbType)IntConstants.Get(465932), IntConstants.Get(465936) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1247982), (DbType)IntConstants.Get(465940), IntConstants.Get(465944) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1248007), (DbType)IntConstants.Get(465948), IntConstants.Get(465952) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1248032), (DbType)IntConstants.Get(465956), IntConstants.Get(465960) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1248059), (DbType)IntConstants.Get(465964), IntConstants.Get(465968) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1248086), (DbType)IntConstants.Get(465972), IntConstants.Get(465976) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1248113), (DbType)IntConstants.Get(465980), IntConstants.Get(465984) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5699997), (DbType)IntConstants.Get(465988), IntConstants.Get(465992) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5700018), (DbType)IntConstants.Get(465996), IntConstants.Get(466000) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5700039), (DbType)IntConstants.Get(466004), IntConstants.Get(466008) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5700068), (DbType)IntConstants.Get(466012), IntConstants.Get(466016) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(95473), (DbType)IntConstants.Get(466020), IntConstants.Get(466024) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5699708), (DbType)IntConstants.Get(466028), IntConstants.Get(466032) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5369518), (DbType)IntConstants.Get(466036), IntConstants.Get(466040) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5699739), (DbType)IntConstants.Get(466044), IntConstants.Get(466048) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5699772), (DbType)IntConstants.Get(466052), IntConstants.Get(466056) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5459307), (DbType)IntConstants.Get(466060), IntConstants.Get(466064) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5459346), (DbType)IntConstants.Get(466068), IntConstants.Get(466072) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5459385), (DbType)IntConstants.Get(466076), IntConstants.Get(466080) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5459424), (DbType)IntConstants.Get(466084), IntConstants.Get(466088) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5699874), (DbType)IntConstants.Get(466092), IntConstants.Get(466096) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1001946), (DbType)IntConstants.Get(466100), IntConstants.Get(466104) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1001973), (DbType)IntConstants.Get(466108), IntConstants.Get(466112) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1002004), (DbType)IntConstants.Get(466116), IntConstants.Get(466120) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(3614889), (DbType)IntConstants.Get(466124), IntConstants.Get(466128) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(156569), (DbType)IntConstants.Get(466132), IntConstants.Get(466136) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1205188), (DbType)IntConstants.Get(466140), IntConstants.Get(466144) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(2267746), (DbType)IntConstants.Get(466148), IntConstants.Get(466152) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(7298), (DbType)IntConstants.Get(466156), IntConstants.Get(466160) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(79309), (DbType)IntConstants.Get(466164), IntConstants.Get(466168) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(84536), (DbType)IntConstants.Get(466172), IntConstants.Get(466176) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(215673), (DbType)IntConstants.Get(466180), IntConstants.Get(466184) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(7285), (DbType)IntConstants.Get(466188), IntConstants.Get(466192) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(11982), (DbType)IntConstants.Get(466196), IntConstants.Get(466200) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(405940), (DbType)IntConstants.Get(466204), IntConstants.Get(466208) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(1205215), (DbType)IntConstants.Get(466212), IntConstants.Get(466216) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5597661), (DbType)IntConstants.Get(466220), IntConstants.Get(466224) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(215465), (DbType)IntConstants.Get(466228), IntConstants.Get(466232) != 0));
         }
 
         /// <summary>
@@ -213,37 +213,37 @@ namespace GARRERIA.HRMBusiness.HR
                 #region LoadData
 
                 if (DataSet.Tables.IndexOf(StringTable.Get(1013915)) < 0)
-                    GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(1013915), StringTable.Get(1229105), StringTable.Get(13907));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(1013915), StringTable.Get(1229105), StringTable.Get(13907));
 
                 if (DataSet.Tables.IndexOf(StringTable.Get(157925)) < 0)
-                    GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(157925), StringTable.Get(13907));
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, StringTable.Get(157925), StringTable.Get(13907));
 
                 if (DataSet.Tables.IndexOf(StringTable.Get(1225516)) < 0)
-                    GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(1225516), StringTable.Get(13907));
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, StringTable.Get(1225516), StringTable.Get(13907));
 
                 if (DataSet.Tables.IndexOf(StringTable.Get(1225495)) < 0)
-                    GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(1225495), StringTable.Get(13907));
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, StringTable.Get(1225495), StringTable.Get(13907));
 
                 if (DataSet.Tables.IndexOf(StringTable.Get(5703459)) < 0)
-                    GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(5703459), StringTable.Get(5703492), StringTable.Get(13907));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(5703459), StringTable.Get(5703492), StringTable.Get(13907));
 
                 if (DataSet.Tables.IndexOf(StringTable.Get(5703559)) < 0)
-                    GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(5703559), StringTable.Get(5703596), StringTable.Get(13907));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(5703559), StringTable.Get(5703596), StringTable.Get(13907));
 
                 if (DataSet.Tables.IndexOf(StringTable.Get(5703671)) < 0)
-                    GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(5703671), StringTable.Get(5703700), StringTable.Get(13907));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(5703671), StringTable.Get(5703700), StringTable.Get(13907));
 
                 if (DataSet.Tables.IndexOf(StringTable.Get(5659955)) < 0)
-                    GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(5659955), StringTable.Get(5660006), StringTable.Get(13907), StringTable.Get(5703747));
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, StringTable.Get(5659955), StringTable.Get(5660006), StringTable.Get(13907), StringTable.Get(5703747));
 
                 if (DataSet.Tables.IndexOf(StringTable.Get(44936)) < 0)
-                    GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(44936), StringTable.Get(37454));
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, StringTable.Get(44936), StringTable.Get(37454));
 
                 if (DataSet.Tables.IndexOf(StringTable.Get(44973)) < 0)
-                    GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(44973), StringTable.Get(37454));
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, StringTable.Get(44973), StringTable.Get(37454));
 
                 if (DataSet.Tables.IndexOf(StringTable.Get(1232084)) < 0)
-                    GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(1232084), StringTable.Get(37454));
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, StringTable.Get(1232084), StringTable.Get(37454));
 
                 // With this key, Rows.Find works on the table, and duplicate values in the column
                 // make the assignment throw. It is the column name also used as the parameter in
@@ -251,7 +251,7 @@ namespace GARRERIA.HRMBusiness.HR
                 if (DataSet.Tables.IndexOf(StringTable.Get(1136756)) < 0)
                 {
                     string c = StringTable.Get(5729703);
-                    GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(1136756), StringTable.Get(5553), StringTable.Get(13907), c);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, StringTable.Get(1136756), StringTable.Get(5553), StringTable.Get(13907), c);
                     DataTable dtemInfo1 = DataSet.Tables[StringTable.Get(1136756)];
                     DataColumn[] key = new DataColumn[1];
                     key[0] = DataSet.Tables[StringTable.Get(1136756)].Columns[StringTable.Get(1224897)];
@@ -261,20 +261,20 @@ namespace GARRERIA.HRMBusiness.HR
                 if (DataSet.Tables.IndexOf(StringTable.Get(1136779)) < 0)
                 {
                     string c = StringTable.Get(5731627);
-                    GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(1136779), StringTable.Get(5553), StringTable.Get(13907), c);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, StringTable.Get(1136779), StringTable.Get(5553), StringTable.Get(13907), c);
                 }
 
                 if (DataSet.Tables.IndexOf(StringTable.Get(157822)) < 0)
-                    GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(157822), StringTable.Get(5553), StringTable.Get(13907));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(157822), StringTable.Get(5553), StringTable.Get(13907));
 
                 if (DataSet.Tables.IndexOf(StringTable.Get(3545852)) < 0)
-                    GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(3545852), StringTable.Get(5553), StringTable.Get(37454));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(3545852), StringTable.Get(5553), StringTable.Get(37454));
 
                 if (DataSet.Tables.IndexOf(StringTable.Get(418473)) < 0)
-                    GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(418473), StringTable.Get(5553), StringTable.Get(37454));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(418473), StringTable.Get(5553), StringTable.Get(37454));
 
                 if (DataSet.Tables.IndexOf(StringTable.Get(85242)) < 0)
-                    GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(85242), StringTable.Get(5553), StringTable.Get(37454));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(85242), StringTable.Get(5553), StringTable.Get(37454));
 
                 #endregion
             }
@@ -284,17 +284,17 @@ namespace GARRERIA.HRMBusiness.HR
         public override void RefreshDm()
         {
             // Unlike LoadOtherDm, these tables are fetched again on every call.
-            GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(1013915), StringTable.Get(1229105), StringTable.Get(13907));
-            GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(157925), StringTable.Get(326950), StringTable.Get(13907));
-            GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(1225516), StringTable.Get(5704074), StringTable.Get(13907));
-            GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(1225495), StringTable.Get(5111663), StringTable.Get(13907));
-            GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(5703459), StringTable.Get(5703492), StringTable.Get(13907));
-            GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(5703559), StringTable.Get(5703596), StringTable.Get(13907));
-            GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(5703671), StringTable.Get(5703700), StringTable.Get(13907));
-            GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(5659955), StringTable.Get(5660006), StringTable.Get(13907), StringTable.Get(5703747));
-            GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(44936), StringTable.Get(37454));
-            GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(44973), StringTable.Get(37454));
-            GARRERIAMain.TableManager.GetDatatable(DataSet, StringTable.Get(1232084), StringTable.Get(5553), StringTable.Get(37454));
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(1013915), StringTable.Get(1229105), StringTable.Get(13907));
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(157925), StringTable.Get(326950), StringTable.Get(13907));
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(1225516), StringTable.Get(5704074), StringTable.Get(13907));
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(1225495), StringTable.Get(5111663), StringTable.Get(13907));
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(5703459), StringTable.Get(5703492), StringTable.Get(13907));
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(5703559), StringTable.Get(5703596), StringTable.Get(13907));
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(5703671), StringTable.Get(5703700), StringTable.Get(13907));
+            GARRERIAMain.TableManager.LoadTableByCommand(DataSet, StringTable.Get(5659955), StringTable.Get(5660006), StringTable.Get(13907), StringTable.Get(5703747));
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, StringTable.Get(44936), StringTable.Get(37454));
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, StringTable.Get(44973), StringTable.Get(37454));
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(1232084), StringTable.Get(5553), StringTable.Get(37454));
         }
 
 
@@ -369,8 +369,8 @@ namespace GARRERIA.HRMBusiness.HR
             // private rule
             base.CheckBusinessRules();
 
-            bool bCapitalizeFullName = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue(StringTable.Get(1243143)));
-            int nYear = Convert.ToInt32(GARRERIAMain.SystemVars.GetValue(StringTable.Get(1243180)));
+            bool bCapitalizeFullName = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(1243143)));
+            int nYear = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(1243180)));
             // The age cutoff uses the server date, while the stamps below use the local clock.
             DateTime dCurrentDate = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(this.GARRERIAMain);
             int m_intRow = 0;
@@ -449,13 +449,13 @@ namespace GARRERIA.HRMBusiness.HR
                     if (drFound[StringTable.Get(36984)].ToString() != nRow[StringTable.Get(36984)].ToString())
                     {
                         string[] messageParts = new string[8];
-                        messageParts[0] = GARRERIAMain.ResourceManager.GetString(StringTable.Get(1773615), StringTable.Get(1773640));
+                        messageParts[0] = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1773615), StringTable.Get(1773640));
                         messageParts[1] = StringTable.Get(458628);
                         messageParts[2] = nRow[StringTable.Get(36984)].ToString();
                         messageParts[3] = StringTable.Get(6630);
                         messageParts[4] = drFound[IntConstants.Get(466360)].ToString();
                         messageParts[5] = StringTable.Get(5021);
-                        messageParts[6] = GARRERIAMain.ResourceManager.GetString(StringTable.Get(1243612), StringTable.Get(5703232));
+                        messageParts[6] = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1243612), StringTable.Get(5703232));
                         messageParts[7] = nRow[StringTable.Get(38183)].ToString();
                         string message = string.Concat(messageParts);
                         throw new GARRERIAException(null, StringTable.Get(1243612), TableName, message, IntConstants.Get(466376));
@@ -807,7 +807,7 @@ namespace GARRERIA.HRMBusiness.HR
         public bool Check_Identity_No_Duplycate(string employee_id, string pIDENTITY_NO, out DataRow dr)
         {
             // With the option off, no search is made and no duplicate is reported.
-            if (!Convert.ToBoolean(GARRERIAMain.SystemVars.GetOptionValue(StringTable.Get(1355441))))
+            if (!Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(1355441))))
             {
                 dr = null;
                 return false;
@@ -882,9 +882,9 @@ namespace GARRERIA.HRMBusiness.HR
 
                 // numberFormat is a .NET numeric format string applied to the counter, and format
                 // is the prefix template. Both are read from system variables on each call.
-                string numberFormat = garreriaMain.SystemVars.GetValue(StringTable.Get(1204964)).ToString();
+                string numberFormat = garreriaMain.SystemVars.GetSystemVar(StringTable.Get(1204964)).ToString();
 
-                string format = garreriaMain.SystemVars.GetValue(StringTable.Get(5712555)).ToString();
+                string format = garreriaMain.SystemVars.GetSystemVar(StringTable.Get(5712555)).ToString();
 
                 // The hashtable must hold all three keys. A missing key yields null, ToString()
                 // throws, and the catch below rolls tran back.
@@ -919,7 +919,7 @@ namespace GARRERIA.HRMBusiness.HR
                     string groupPositionIdFree = GARRERIA.ShareBusiness.HR.Dm_Position.GetGroupPositionId(garreriaMain, groupPositionId);
                     if (groupPositionIdFree == string.Empty)
                     {
-                        errMsg = garreriaMain.ResourceManager.GetString(StringTable.Get(5712689), StringTable.Get(5712732));
+                        errMsg = garreriaMain.ResourceManager.GetLocalizedText(StringTable.Get(5712689), StringTable.Get(5712732));
                         return errMsg;
                     }
                     else
@@ -1099,7 +1099,7 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 else
                 {
-                    if (Convert.ToBoolean(garreriaMain.SystemVars.GetValue(StringTable.Get(5714109))))
+                    if (Convert.ToBoolean(garreriaMain.SystemVars.GetSystemVar(StringTable.Get(5714109))))
                     {
                         // The employee number is reused when its text parses as an Int32: 125
                         // gives 125. A value printed with decimals, such as 125.00, or one above
@@ -1160,7 +1160,7 @@ namespace GARRERIA.HRMBusiness.HR
             // msg is always assigned. With the option off, it stays empty and false is returned
             // without a query.
             msg = string.Empty;
-            if (!Convert.ToBoolean(ftsmain.SystemVars.GetOptionValue(StringTable.Get(1355441))))
+            if (!Convert.ToBoolean(ftsmain.SystemVars.GetSystemVar(StringTable.Get(1355441))))
             {
                 return false;
             }

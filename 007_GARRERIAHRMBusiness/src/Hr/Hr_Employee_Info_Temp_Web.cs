@@ -297,57 +297,57 @@ namespace GARRERIA.HRMBusiness.HR
 			if(GARRERIAMain.Customer == Customer.SYDAZO)
 			{
 				if(dr["sex"].ToString() == "")
-					throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("sexchuanhapgioitinh","sexchuanhapgioitinh"));
+					throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("sexchuanhapgioitinh","sexchuanhapgioitinh"));
 	            if(dr["dateofbirth"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("dateofbirthchuanhapngaysinh","dateofbirthchuanhapngaysinh"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("dateofbirthchuanhapngaysinh","dateofbirthchuanhapngaysinh"));
 				if(dr["address"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("addresschuanhapdiachi","addresschuanhapdiachi"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("addresschuanhapdiachi","addresschuanhapdiachi"));
 				if(dr["telephone"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("telephonechuanhapsodienthoai","telephonechuanhapsodienthoai"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("telephonechuanhapsodienthoai","telephonechuanhapsodienthoai"));
 				if(dr["id_cardno"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("id_cardnochuanhapcmnd","id_cardnochuanhapcmnd"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("id_cardnochuanhapcmnd","id_cardnochuanhapcmnd"));
 	            if(dr["waiting_plan_date"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("waiting_plan_datechuanhapngaydudinhlamviec","waiting_plan_datechuanhapngaydudinhlamviec"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("waiting_plan_datechuanhapngaydudinhlamviec","waiting_plan_datechuanhapngaydudinhlamviec"));
 				if(dr["maritalstatus"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("maritalstatuschuanhaptinhtranghonnhan","maritalstatuschuanhaptinhtranghonnhan"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("maritalstatuschuanhaptinhtranghonnhan","maritalstatuschuanhaptinhtranghonnhan"));
 				if(dr["emergency_contact_name"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("emergency_contact_namechuanhapnguoilienhekhancap","emergency_contact_namechuanhapnguoilienhekhancap"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("emergency_contact_namechuanhapnguoilienhekhancap","emergency_contact_namechuanhapnguoilienhekhancap"));
 				if(dr["emergency_contact_phone"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("emergency_contact_phonechuanhapsodienthoaikhancap","emergency_contact_phonechuanhapsodienthoaikhancap"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("emergency_contact_phonechuanhapsodienthoaikhancap","emergency_contact_phonechuanhapsodienthoaikhancap"));
 				if(dr["certificate_name"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("certificate_namechuanhaptrinhdochuyenmon","certificate_namechuanhaptrinhdochuyenmon"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("certificate_namechuanhaptrinhdochuyenmon","certificate_namechuanhaptrinhdochuyenmon"));
 				if(dr["d_schoolfaculty_id"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("d_schoolfaculty_idchuanhaptruongchuyenmon","d_schoolfaculty_idchuanhaptruongchuyenmon"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("d_schoolfaculty_idchuanhaptruongchuyenmon","d_schoolfaculty_idchuanhaptruongchuyenmon"));
 				if(dr["speciality"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("specialitychuanhapchuyennganh","specialitychuanhapchuyennganh"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("specialitychuanhapchuyennganh","specialitychuanhapchuyennganh"));
 				if(dr["citydeptheadoffice"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("citydeptheadofficechuanhapchinhanhnhanluong","citydeptheadofficechuanhapchinhanhnhanluong"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("citydeptheadofficechuanhapchinhanhnhanluong","citydeptheadofficechuanhapchinhanhnhanluong"));
 				if(dr["visa"].ToString() == "")
-					throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("visachuanhapvisa","visachuanhapvisa"));
+					throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("visachuanhapvisa","visachuanhapvisa"));
 				if(dr["bank"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("ngansacchuanhapnganhangnhanluong","ngansacchuanhapnganhangnhanluong"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("ngansacchuanhapnganhangnhanluong","ngansacchuanhapnganhangnhanluong"));
 				if(dr["bank_no"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("bankchuanhapsotaikhoan","bankchuanhapsotaikhoan"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("bankchuanhapsotaikhoan","bankchuanhapsotaikhoan"));
 				if(dr["birthplacename"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("birthplacenamechuanhapnoisinh","birthplacenamechuanhapnoisinh"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("birthplacenamechuanhapnoisinh","birthplacenamechuanhapnoisinh"));
 				if(dr["nationality"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("nationalitychuanhapquoctich","nationalitychuanhapquoctich"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("nationalitychuanhapquoctich","nationalitychuanhapquoctich"));
 				if(dr["province"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("nationalitychuanhaptinhthanhpho","nationalitychuanhaptinhthanhpho"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("nationalitychuanhaptinhthanhpho","nationalitychuanhaptinhthanhpho"));
 				if(dr["district"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("nationalitychuanhapquanhuyen","nationalitychuanhapquanhuyen"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("nationalitychuanhapquanhuyen","nationalitychuanhapquanhuyen"));
 				if(dr["commune"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("nationalitychuanhapxaphuong","nationalitychuanhapxaphuong"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("nationalitychuanhapxaphuong","nationalitychuanhapxaphuong"));
 				if(dr["communication_street"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("communication_addresschuanhapdiachihientai","communication_addresschuanhapdiachihientai"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("communication_addresschuanhapdiachihientai","communication_addresschuanhapdiachihientai"));
 				if(dr["temp_province"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("temp_provincechuanhaptinhthanhpho","temp_provincechuanhaptinhthanhpho"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("temp_provincechuanhaptinhthanhpho","temp_provincechuanhaptinhthanhpho"));
 				if(dr["temp_district"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("temp_districtchuanhapquanhuyen","temp_districtchuanhapquanhuyen"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("temp_districtchuanhapquanhuyen","temp_districtchuanhapquanhuyen"));
 				if(dr["temp_commune"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("temp_communechuanhapxaphuong","temp_communechuanhapxaphuong"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("temp_communechuanhapxaphuong","temp_communechuanhapxaphuong"));
 				if(dr["temp_street"].ToString() == "")
-		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("temp_addresschuanhapdiachithuongtru","temp_addresschuanhapdiachithuongtru"));
+		            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("temp_addresschuanhapdiachithuongtru","temp_addresschuanhapdiachithuongtru"));
 			}
 
             // The current address is built as street, commune, district, province. For example,
@@ -441,7 +441,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // Single quotes are doubled because the id is placed inside a quoted literal in
                 // the filter text. A null id becomes an empty literal.
                 string strdistrictid = "HR_DISTRICT_ID = '" + (GARRERIAMain.UserInfo.EmployeeId ?? string.Empty).Replace("'", "''") + "'";
-                System.Data.DataTable dtDistrict = GARRERIAMain.TableManager.LoadTableStructureByTableName(DataSet, "Hr_District", "HR_DISTRICT_ID", "COLUMN_LISTID", strdistrictid);
+                System.Data.DataTable dtDistrict = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_District", "HR_DISTRICT_ID", "COLUMN_LISTID", strdistrictid);
             }
         }
 

@@ -289,13 +289,13 @@ namespace GARRERIA.HRMBusiness.HR
                 // loaded even when NoDanhmuc is set; the lookup lists below are skipped when it is
                 // set.
                 string strWhere = SqlConstant.StrWhereClauseIf("EmployeeId", Employee_Id, GARRERIAFrameworkVariable.And);
-                var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Hr_Employee", "*", "Hr_Employee", strWhere);
+                var result = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Employee", "*", "Hr_Employee", strWhere);
             }
 
             if (DataSet.Tables.IndexOf("Hr_Employee_Vihicle") < 0)
             {
                 string strWhere = SqlConstant.StrWhereClauseIf("EmployeeId", Employee_Id, GARRERIAFrameworkVariable.And);
-                var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Hr_Employee_Vihicle", "*", "Hr_Employee_Vihicle", strWhere);
+                var result = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Employee_Vihicle", "*", "Hr_Employee_Vihicle", strWhere);
             }
 
             if (DataSet.Tables.IndexOf("Hr_Certification") < 0)
@@ -305,7 +305,7 @@ namespace GARRERIA.HRMBusiness.HR
                 string strWhere = SqlConstant.StrWhereClauseIf("EmployeeId", Employee_Id, GARRERIAFrameworkVariable.And) 
                     + " and Org_Type = 'Hr_Certification' and Year(StartDate) >= Year(getdate())";
 
-                var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Hr_Certification", "*", "Hr_Certification", strWhere);
+                var result = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Certification", "*", "Hr_Certification", strWhere);
             }
 
             if (!NoDanhmuc)
@@ -325,98 +325,98 @@ namespace GARRERIA.HRMBusiness.HR
                 if (DataSet.Tables.IndexOf("Pr_Hr_Level") < 0)
                 {
                     string strWhere = "and Org_Type = 'Hr_Level'";
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Pr_Hr_Level", "*", "Pr_Hr", strWhere);
+                    var result = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Pr_Hr_Level", "*", "Pr_Hr", strWhere);
                 }
 
                 if (DataSet.Tables.IndexOf("Hr_University_Level") < 0)
                 {
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Hr_University_Level", "*", "Hr_University_Level");
+                    var result = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_University_Level", "*", "Hr_University_Level");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Certification_Level") < 0)
                 {
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Hr_Certification_Level", "*", "Hr_Certification_Level");
+                    var result = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Certification_Level", "*", "Hr_Certification_Level");
                 }
 
                 if (DataSet.Tables.IndexOf("Art_Position_Category") < 0)
                 {
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Art_Position_Category", "*", "Art_Position_Category");
+                    var result = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Art_Position_Category", "*", "Art_Position_Category");
                 }
 
                 if (DataSet.Tables.IndexOf("Hr_Employee_Type") < 0)
                 {
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Hr_Employee_Type", "*", "Hr_Employee_Type");
+                    var result = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Type", "*", "Hr_Employee_Type");
                 }
 
                 if (DataSet.Tables.IndexOf("Hr_Personal_Type") < 0)
                 {
                     // Several lookups here are merged under their own table name while the fourth
                     // argument names a different source; keep each pairing as it is when editing.
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Hr_Personal_Type", "*", "Hr_Employee_Type");
+                    var result = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Personal_Type", "*", "Hr_Employee_Type");
                 }
 
                 if (DataSet.Tables.IndexOf("Hr_Group_Classification") < 0)
                 {
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Hr_Group_Classification", "*", "Hr_Employee_Type");
+                    var result = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Group_Classification", "*", "Hr_Employee_Type");
                 }
 
                 if (DataSet.Tables.IndexOf("Art_Position_Relationship") < 0)
                 {
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Art_Position_Relationship", "*", "Hr_Employee_Type");
+                    var result = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Art_Position_Relationship", "*", "Hr_Employee_Type");
                 }
                 
                 if (DataSet.Tables.IndexOf("Hr_Relationship") < 0)
                 {
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Hr_Relationship", "*", "Hr_Employee_Type");
+                    var result = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Relationship", "*", "Hr_Employee_Type");
                 }
                 
                 if (DataSet.Tables.IndexOf("Art_Insurance_Place") < 0)
                 {
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Art_Insurance_Place", "*", "Hr_Employee_Type");
+                    var result = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Art_Insurance_Place", "*", "Hr_Employee_Type");
                 }
 
                 if (DataSet.Tables.IndexOf("Art_Checkin_Place") < 0)
                 {
                     string strWhere = "and Inactive = 0";
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Art_Checkin_Place", "*", "Hr_Employee_Type", strWhere);
+                    var result = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Art_Checkin_Place", "*", "Hr_Employee_Type", strWhere);
                 }
 
                 if (DataSet.Tables.IndexOf("Tab_Currency") < 0)
                 {
                     string strWhere = "and Inactive = 0";
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Tab_Currency", "*", "Tab_Currency", strWhere);
+                    var result = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Tab_Currency", "*", "Tab_Currency", strWhere);
                 }
                 if (DataSet.Tables.IndexOf("Hr_Employee_Nationality") < 0)
                 {
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Hr_Employee_Nationality", "*", "Hr_Employee_Gender");
+                    var result = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Nationality", "*", "Hr_Employee_Gender");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Reg_Religion") < 0)
                 {
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Hr_Reg_Religion", "*", "Hr_Employee_Gender");
+                    var result = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Reg_Religion", "*", "Hr_Employee_Gender");
                 }
 
                 if (DataSet.Tables.IndexOf("Pr_Hr_Career") < 0)
                 {
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Pr_Hr_Career", "*", "Pr_Hr_Career");
+                    var result = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Career", "*", "Pr_Hr_Career");
                 }
 
                 if (DataSet.Tables.IndexOf("Pr_Hr_Education") < 0)
                 {
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Pr_Hr_Education", "*", "Pr_Hr_Education");
+                    var result = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Education", "*", "Pr_Hr_Education");
                 }
 
                 if (DataSet.Tables.IndexOf("Hr_Language_Level") < 0)
                 {
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Hr_Language_Level", "*", "Pr_Hr_Education");
+                    var result = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Language_Level", "*", "Pr_Hr_Education");
                 }
 
                 if (DataSet.Tables.IndexOf("Hr_Employee_Education_Type") < 0)
                 {
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Hr_Employee_Education_Type", "*", "Pr_Hr_Education");
+                    var result = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Education_Type", "*", "Pr_Hr_Education");
                 }
 
                 if (DataSet.Tables.IndexOf("Hr_Resource_Recruit") < 0)
                 {
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Hr_Resource_Recruit", "*", "Tfh_Plan");
+                    var result = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Resource_Recruit", "*", "Tfh_Plan");
                 }
 
                 // The sex list is built in memory from Hr_Employee_Sex.GetEmployeeSexList as a
@@ -442,7 +442,7 @@ namespace GARRERIA.HRMBusiness.HR
 
                 if (DataSet.Tables.IndexOf("Hr_Marriaged_Status") < 0)
                 {
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Hr_Marriaged_Status", "*", "Hr_Employee_Type");
+                    var result = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Marriaged_Status", "*", "Hr_Employee_Type");
                 }
 
                 if (DataSet.Tables.IndexOf("Pr_Hr_Provines") < 0)
@@ -450,14 +450,14 @@ namespace GARRERIA.HRMBusiness.HR
                     // Only the Pr_Hr_Id column is loaded, and it is made the primary key so rows
                     // can be found by id; duplicate Pr_Hr_Id values would make the key assignment
                     // throw.
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Pr_Hr_Provines", "Pr_Hr_Id", "Pr_Hr");
+                    var result = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Provines", "Pr_Hr_Id", "Pr_Hr");
                     DataTable table = DataSet.Tables["Pr_Hr_Provines"];
                     table.PrimaryKey = new DataColumn[] { table.Columns["Pr_Hr_Id"] };
                 }
 
                 if (DataSet.Tables.IndexOf("Pr_Hr_District") < 0)
                 {
-                    var result = GARRERIAMain.TableManager.MergeTableElement(DataSet, "Pr_Hr_District", "Pr_Hr_Id", "Pr_Hr");
+                    var result = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_District", "Pr_Hr_Id", "Pr_Hr");
                     DataTable table = DataSet.Tables["Pr_Hr_District"];
                     table.PrimaryKey = new DataColumn[] { table.Columns["Pr_Hr_Id"] };
                 }

@@ -44,184 +44,184 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "LocalCurrencyID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "CurrencyID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "CurrencyVelue", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "BankAccount", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "BankAccount2", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "SalaryMethodId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "BankId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "BankName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "SBankId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "SBankName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "BankAccountName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "SBankAccountName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "BankBranchsId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "BranchsName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "SBankBranchsId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "SBranchsName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "HowToReceive", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ReceivedPlace", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "SHowToReceive", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "SReceivedPlace", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "BankCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OT", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ExcludeAttendancePay", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "HealthCareNoPay", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "BirthdayAllowance", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "SourceLeave", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "RoomFCNCharge", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "RoomFCNChargeMoney", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTUseManagePlan", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ExcludeAttendance", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTWeekend", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTHoliday", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTClosedTime", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTGoldenTime", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "RuleWeekendName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "RuleHolidayName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "RuleClosedTimeName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "RuleGoldenTimeName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTSystem", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OT150", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OT200", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OT300", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "TaxCalculate", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "SocialInsurranceNoPay", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "UnemployeeInsurranceNoPay", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "CheckListId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTNoPay", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ExceptWeekendHoliday", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ExceptWeekendHolidayTimes", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "STT", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "IsOutSub", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "RoomFCNChargedType", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "HouseServicesNoPay", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "WalfareServicesNoPay", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "JobFunctionId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "JobFunctionNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "JobFunctionNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ContractCityApprovalDate", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ProbationDay", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ProbationDayLunar", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ProbationStatus", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "AddressOn", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "EmergencyID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "EmergencyName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "CategoryID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "CategoryNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "CategoryNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "SubAccPaid", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "SubAccReceive", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "JoinCompanyDate", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ContractIdCountry", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ContractCountryNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ContractCountryNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "Phone1", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "Phone", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "SocialInsuranceRate", DbType.Single));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "UnemployeeInsuranceRate", DbType.Single));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "TradeUnionPointRate", DbType.Double));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ContractChargedType", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ContractChargedBy", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "InsuranceRegisterType", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "PitChargeMethod", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "BookNumber", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "CurrencyNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "CurrencyNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "BankAccountN", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "BankAccount2N", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "SalaryMethodNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "SalaryMethodNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ExcludeAttendancePayNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ExcludeAttendancePayNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "HealthCareNoPayNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "HealthCareNoPayNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "BirthdayAllowanceNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "BirthdayAllowanceNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "RoomFCNChargeNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "RoomFCNChargedTypeNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "RoomFCNChargedTypeNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTUseManagePlanNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTUseManagePlanNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ExcludeAttendanceNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ExcludeAttendanceNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTWeekendNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTWeekendNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTHolidayNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTHolidayNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTClosedTimeNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTClosedTimeNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTGoldenTimeNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTGoldenTimeNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "RuleWeekendNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "RuleWeekendNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "RuleHolidayNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "RuleHolidayNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "RuleClosedTimeNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "RuleClosedTimeNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "RuleGoldenTimeNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "RuleGoldenTimeNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTSystemNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTSystemNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OT150NameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OT150NameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OT200NameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OT200NameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OT300NameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OT300NameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "TaxCalculateNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "TaxCalculateNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "SocialInsurranceNoPayNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "SocialInsurranceNoPayNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "UnemployeeInsurranceNoPayNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "UnemployeeInsurranceNoPayNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "CheckListNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "CheckListNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTNoPayNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OTNoPayNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ExceptWeekendHolidayNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ExceptWeekendHolidayNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "IsOutSubName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "HouseServicesNoPayV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "HouseServicesNoPayE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "WalfareServicesNoPayV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "WalfareServicesNoPayE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "NameVJobFunction", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "NameEJobFunction", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ContractCityApprovalName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "AddressOnV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "AddressOnE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "NationalityID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "EmergencyAddressV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "EmergencyNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "EmergencyAddressE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "EmergencyNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "CategoryNameVHD", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "CategoryNameEHD", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ContractIdCountryName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ContractChargedTypeName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ContractChargedByName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "InsuranceRegisterTypeName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "PitChargeMethodName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "SourceLeaveName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "Model", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "DepartmentId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OrganizationId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "JobFunctionHighId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "DepartmentNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "DepartmentNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OrganizationNameV", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OrganizationNameE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "DepartmentFulName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "OrganizationFulName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "JobFunctionHighId_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "ContractTypeName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "EmployeeFaceUrl3", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateObject(TableName, "LevelIDName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LocalCurrencyID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CurrencyID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CurrencyVelue", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BankAccount", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BankAccount2", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SalaryMethodId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BankId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BankName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SBankId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SBankName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BankAccountName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SBankAccountName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BankBranchsId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BranchsName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SBankBranchsId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SBranchsName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HowToReceive", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ReceivedPlace", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SHowToReceive", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SReceivedPlace", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BankCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExcludeAttendancePay", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HealthCareNoPay", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BirthdayAllowance", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SourceLeave", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RoomFCNCharge", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RoomFCNChargeMoney", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTUseManagePlan", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExcludeAttendance", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTWeekend", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTHoliday", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTClosedTime", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTGoldenTime", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RuleWeekendName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RuleHolidayName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RuleClosedTimeName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RuleGoldenTimeName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTSystem", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT150", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT200", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT300", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TaxCalculate", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SocialInsurranceNoPay", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UnemployeeInsurranceNoPay", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CheckListId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTNoPay", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExceptWeekendHoliday", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExceptWeekendHolidayTimes", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STT", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsOutSub", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RoomFCNChargedType", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HouseServicesNoPay", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WalfareServicesNoPay", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JobFunctionId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JobFunctionNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JobFunctionNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ContractCityApprovalDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ProbationDay", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ProbationDayLunar", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ProbationStatus", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AddressOn", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmergencyID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmergencyName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CategoryID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CategoryNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CategoryNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SubAccPaid", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SubAccReceive", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JoinCompanyDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ContractIdCountry", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ContractCountryNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ContractCountryNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Phone1", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Phone", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SocialInsuranceRate", DbType.Single));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UnemployeeInsuranceRate", DbType.Single));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TradeUnionPointRate", DbType.Double));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ContractChargedType", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ContractChargedBy", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "InsuranceRegisterType", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PitChargeMethod", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BookNumber", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CurrencyNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CurrencyNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BankAccountN", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BankAccount2N", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SalaryMethodNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SalaryMethodNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExcludeAttendancePayNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExcludeAttendancePayNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HealthCareNoPayNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HealthCareNoPayNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BirthdayAllowanceNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BirthdayAllowanceNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RoomFCNChargeNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RoomFCNChargedTypeNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RoomFCNChargedTypeNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTUseManagePlanNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTUseManagePlanNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExcludeAttendanceNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExcludeAttendanceNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTWeekendNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTWeekendNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTHolidayNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTHolidayNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTClosedTimeNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTClosedTimeNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTGoldenTimeNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTGoldenTimeNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RuleWeekendNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RuleWeekendNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RuleHolidayNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RuleHolidayNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RuleClosedTimeNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RuleClosedTimeNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RuleGoldenTimeNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RuleGoldenTimeNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTSystemNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTSystemNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT150NameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT150NameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT200NameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT200NameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT300NameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT300NameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TaxCalculateNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TaxCalculateNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SocialInsurranceNoPayNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SocialInsurranceNoPayNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UnemployeeInsurranceNoPayNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UnemployeeInsurranceNoPayNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CheckListNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CheckListNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTNoPayNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTNoPayNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExceptWeekendHolidayNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExceptWeekendHolidayNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsOutSubName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HouseServicesNoPayV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HouseServicesNoPayE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WalfareServicesNoPayV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WalfareServicesNoPayE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NameVJobFunction", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NameEJobFunction", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ContractCityApprovalName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AddressOnV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AddressOnE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NationalityID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmergencyAddressV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmergencyNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmergencyAddressE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmergencyNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CategoryNameVHD", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CategoryNameEHD", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ContractIdCountryName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ContractChargedTypeName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ContractChargedByName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "InsuranceRegisterTypeName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PitChargeMethodName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SourceLeaveName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Model", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DepartmentId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OrganizationId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JobFunctionHighId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DepartmentNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DepartmentNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OrganizationNameV", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OrganizationNameE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DepartmentFulName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OrganizationFulName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JobFunctionHighId_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ContractTypeName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmployeeFaceUrl3", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LevelIDName", DbType.String, false));
             ExcludedFieldList = "ID";
         }
 
@@ -405,7 +405,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (DataSet.Tables.IndexOf("cp_listcurrency") < 0)
                 {
-                    DataTable dtnew1 = GARRERIAMain.TableManager.ReadTable(DataSet, "cp_listcurrency", "dmCurrencies", "DESC");
+                    DataTable dtnew1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "cp_listcurrency", "dmCurrencies", "DESC");
                 }
 
                 if (DataSet.Tables.IndexOf("dm_organization") < 0)
@@ -425,54 +425,54 @@ namespace GARRERIA.HRMBusiness.HR
                     string strfind = "ShortID DESC";
                     // Banks are read with an extra "ShortID DESC" argument passed after the sort
                     // direction.
-                    DataTable dtnew4 = GARRERIAMain.TableManager.ReadTable(DataSet, "Dmbank", "dmBanks", "DESC", strfind);
+                    DataTable dtnew4 = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dmbank", "dmBanks", "DESC", strfind);
                 }
 
                 if (DataSet.Tables.IndexOf("DmDmBankBranchs") < 0)
                 {
-                    DataTable dtnew5 = GARRERIAMain.TableManager.ReadTable(DataSet, "DmDmBankBranchs", "DmBankBranchs", "DESC");
+                    DataTable dtnew5 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DmDmBankBranchs", "DmBankBranchs", "DESC");
                 }
 
                 if (DataSet.Tables.IndexOf("Dmhowtorec") < 0)
                 {
-                    DataTable dtnew6 = GARRERIAMain.TableManager.ReadTable(DataSet, "Dmhowtorec", "DmHowToRecs", "DESC");
+                    DataTable dtnew6 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dmhowtorec", "DmHowToRecs", "DESC");
                 }
 
                 if (DataSet.Tables.IndexOf("DmPlaceToReceive") < 0)
                 {
-                    DataTable dtnew7 = GARRERIAMain.TableManager.ReadTable(DataSet, "DmPlaceToReceive", "DmPlaceToReceives", "DESC");
+                    DataTable dtnew7 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DmPlaceToReceive", "DmPlaceToReceives", "DESC");
                 }
 
                 if (DataSet.Tables.IndexOf("cp_pa_excluded") < 0)
                 {
                     // cp_pa_excludeds is read three times under different names (here, _so and
                     // _uemp) so each exclusion field can bind to its own list.
-                    DataTable dtnew8 = GARRERIAMain.TableManager.ReadTable(DataSet, "cp_pa_excluded", "cp_pa_excludeds", "DESC");
+                    DataTable dtnew8 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "cp_pa_excluded", "cp_pa_excludeds", "DESC");
                 }
 
                 if (DataSet.Tables.IndexOf("dmcp_attendance_otrulewe") < 0)
                 {
-                    DataTable dtnew9 = GARRERIAMain.TableManager.ReadTable(DataSet, "dmcp_attendance_otrulewe", "cp_attendance_otrulewes", "DESC");
+                    DataTable dtnew9 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dmcp_attendance_otrulewe", "cp_attendance_otrulewes", "DESC");
                 }
 
                 if (DataSet.Tables.IndexOf("dmcp_attendance_otruleho") < 0)
                 {
-                    DataTable dtnew10 = GARRERIAMain.TableManager.ReadTable(DataSet, "dmcp_attendance_otruleho", "cp_attendance_otruleholds", "DESC");
+                    DataTable dtnew10 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dmcp_attendance_otruleho", "cp_attendance_otruleholds", "DESC");
                 }
 
                 if (DataSet.Tables.IndexOf("dmcp_attendance_otrulecl") < 0)
                 {
-                    DataTable dtnew11 = GARRERIAMain.TableManager.ReadTable(DataSet, "dmcp_attendance_otrulecl", "cp_attendance_otrulecls", "DESC");
+                    DataTable dtnew11 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dmcp_attendance_otrulecl", "cp_attendance_otrulecls", "DESC");
                 }
 
                 if (DataSet.Tables.IndexOf("dmcp_attendance_otrulego") < 0)
                 {
-                    DataTable dtnew12 = GARRERIAMain.TableManager.ReadTable(DataSet, "dmcp_attendance_otrulego", "cp_attendance_otrulegos", "DESC");
+                    DataTable dtnew12 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dmcp_attendance_otrulego", "cp_attendance_otrulegos", "DESC");
                 }
 
                 if (DataSet.Tables.IndexOf("cp_attendance_otused") < 0)
                 {
-                    DataTable dtnew13 = GARRERIAMain.TableManager.ReadTable(DataSet, "cp_attendance_otused", "cp_attendance_othours", "DESC");
+                    DataTable dtnew13 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "cp_attendance_otused", "cp_attendance_othours", "DESC");
                 }
 
                 if (DataSet.Tables.IndexOf("cp_attendance_otusedrate") < 0)
@@ -480,49 +480,49 @@ namespace GARRERIA.HRMBusiness.HR
                     // The same rate source is read into separate tables for the 150 and 200
                     // columns, each filtered by its Rate value.
                     string strfind150 = "Rate = 150";
-                    DataTable dtnew14 = GARRERIAMain.TableManager.ReadTable(DataSet, "cp_attendance_otusedrate", "cp_attendance_otrates", "DESC", strfind150);
+                    DataTable dtnew14 = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "cp_attendance_otusedrate", "cp_attendance_otrates", "DESC", strfind150);
                 }
 
                 if (DataSet.Tables.IndexOf("cp_attendance_otusedrate200") < 0)
                 {
                     string strfind200 = "Rate = 200";
-                    DataTable dtnew15 = GARRERIAMain.TableManager.ReadTable(DataSet, "cp_attendance_otusedrate200", "cp_attendance_otrates", "DESC", strfind200);
+                    DataTable dtnew15 = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "cp_attendance_otusedrate200", "cp_attendance_otrates", "DESC", strfind200);
                 }
 
                 if (DataSet.Tables.IndexOf("cp_attendance_otusedrate300") < 0)
                 {
                     // This list is read with no rate filter, so it holds every rate, not just 300.
-                    DataTable dtnew16 = GARRERIAMain.TableManager.ReadTable(DataSet, "cp_attendance_otusedrate300", "cp_attendance_otrates", "DESC");
+                    DataTable dtnew16 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "cp_attendance_otusedrate300", "cp_attendance_otrates", "DESC");
                 }
 
                 if (DataSet.Tables.IndexOf("cp_paying_taxcalculate") < 0)
                 {
-                    DataTable dtnew17 = GARRERIAMain.TableManager.ReadTable(DataSet, "cp_paying_taxcalculate", "cp_paying_taxcalculates", "DESC");
+                    DataTable dtnew17 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "cp_paying_taxcalculate", "cp_paying_taxcalculates", "DESC");
                 }
 
                 if (DataSet.Tables.IndexOf("cp_pa_excluded_so") < 0)
                 {
-                    DataTable dtnew18 = GARRERIAMain.TableManager.ReadTable(DataSet, "cp_pa_excluded_so", "cp_pa_excludeds", "DESC");
+                    DataTable dtnew18 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "cp_pa_excluded_so", "cp_pa_excludeds", "DESC");
                 }
 
                 if (DataSet.Tables.IndexOf("cp_pa_excluded_uemp") < 0)
                 {
-                    DataTable dtnew19 = GARRERIAMain.TableManager.ReadTable(DataSet, "cp_pa_excluded_uemp", "cp_pa_excludeds", "DESC");
+                    DataTable dtnew19 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "cp_pa_excluded_uemp", "cp_pa_excludeds", "DESC");
                 }
 
                 if (DataSet.Tables.IndexOf("cp_allowancecheck") < 0)
                 {
-                    DataTable dtnew20 = GARRERIAMain.TableManager.ReadTable(DataSet, "cp_allowancecheck", "cp_allowancechecks", "DESC");
+                    DataTable dtnew20 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "cp_allowancecheck", "cp_allowancechecks", "DESC");
                 }
 
                 if (DataSet.Tables.IndexOf("cp_attendance_otuebyplantype") < 0)
                 {
-                    DataTable dtnew21 = GARRERIAMain.TableManager.ReadTable(DataSet, "cp_attendance_otuebyplantype", "cp_attendance_otuebyplantypes", "DESC");
+                    DataTable dtnew21 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "cp_attendance_otuebyplantype", "cp_attendance_otuebyplantypes", "DESC");
                 }
 
                 if (DataSet.Tables.IndexOf("pr_hr_jobfunction") < 0)
                 {
-                    DataTable dtnew22 = GARRERIAMain.TableManager.ReadTable(DataSet, "pr_hr_jobfunction", "pr_hr_jobfunctions", "DESC");
+                    DataTable dtnew22 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_hr_jobfunction", "pr_hr_jobfunctions", "DESC");
                 }
 
                 if (DataSet.Tables.IndexOf("Hr_Employee_Type") < 0)
@@ -530,7 +530,7 @@ namespace GARRERIA.HRMBusiness.HR
                     // The employee id is quoted by doubling single quotes before it goes into the
                     // filter text, and a null id becomes empty, so the list is limited to the
                     // levels tied to the current user.
-                    DataTable dtnew23 = GARRERIAMain.TableManager.ReadTable(DataSet, "Hr_Employee_Type", "View_Hr_Level_Hr_Employee_Types", "LevelID IN (SELECT LevelID FROM View_Hr_Level_Hr_Employee_Types WHERE EmployeeID = '" + (GARRERIAMain.UserInfo.EmployeeId ?? string.Empty).Replace("'", "''") + "')");
+                    DataTable dtnew23 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Type", "View_Hr_Level_Hr_Employee_Types", "LevelID IN (SELECT LevelID FROM View_Hr_Level_Hr_Employee_Types WHERE EmployeeID = '" + (GARRERIAMain.UserInfo.EmployeeId ?? string.Empty).Replace("'", "''") + "')");
                 }
 
                 if (DataSet.Tables.IndexOf("Dm_Sex") < 0)

@@ -20,7 +20,7 @@ namespace GARRERIA.HRMBusiness.HR
                     // shared cache.
                     if (GARRERIAMain.TableDm_Organization != null)
                         DataSet.Tables.Add(GARRERIAMain.TableDm_Organization.Copy());
-                    else GARRERIAMain.TableManager.AppendTable(DataSet, "dm_organization", "Organization_Id", "Organization_Name");
+                    else GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_organization", "Organization_Id", "Organization_Name");
                 }
 
                 if (DataSet.Tables.IndexOf("pr_hr_organization") < 0)
@@ -42,65 +42,65 @@ namespace GARRERIA.HRMBusiness.HR
                         // before ORDER BY, while the second filter follows it and therefore can
                         // only append to the ordering.
                         var strSql = string.Concat(items);
-                        GARRERIAMain.TableManager.AppendTable(DataSet, "pr_hr_organization", "Id", "Organization_Name", strSql);
+                        GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "pr_hr_organization", "Id", "Organization_Name", strSql);
                     }
                 }
 
                 if (DataSet.Tables.IndexOf("dm_Employee_Type") < 0)
                 {
-                    GARRERIAMain.TableManager.AppendTable(DataSet, "dm_Employee_Type", "Employee_Type_Id", "Employee_Type_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_Employee_Type", "Employee_Type_Id", "Employee_Type_Name");
                 }
 
                 if (DataSet.Tables.IndexOf("dm_CongViec") < 0)
                 {
-                    GARRERIAMain.TableManager.AppendTable(DataSet, "dm_CongViec", "CongViec_Id", "CongViec_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_CongViec", "CongViec_Id", "CongViec_Name");
                 }
 
                 if (DataSet.Tables.IndexOf("dm_huyen") < 0)
                 {
-                    GARRERIAMain.TableManager.AppendTable(DataSet, "dm_huyen", "Huyen_Id", "Huyen_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_huyen", "Huyen_Id", "Huyen_Name");
                 }
 
                 if (DataSet.Tables.IndexOf("dm_tinh") < 0)
                 {
-                    GARRERIAMain.TableManager.AppendTable(DataSet, "dm_tinh", "Tinh_Id", "Tinh_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_tinh", "Tinh_Id", "Tinh_Name");
                 }
 
                 if (DataSet.Tables.IndexOf("dm_xa") < 0)
                 {
-                    GARRERIAMain.TableManager.AppendTable(DataSet, "dm_xa", "Xa_Id", "Xa_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_xa", "Xa_Id", "Xa_Name");
                 }
 
                 if (DataSet.Tables.IndexOf("dm_dantoc") < 0)
                 {
-                    GARRERIAMain.TableManager.AppendTable(DataSet, "dm_dantoc", "DanToc_Id", "DanToc_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_dantoc", "DanToc_Id", "DanToc_Name");
                 }
 
                 if (DataSet.Tables.IndexOf("dm_quoctich") < 0)
                 {
                     // Only the key column is passed for nationality and religion, unlike the other
                     // lists, which also pass a name column.
-                    GARRERIAMain.TableManager.AppendTable(DataSet, "dm_quoctich", "QuocTich_Id");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "dm_quoctich", "QuocTich_Id");
                 }
 
                 if (DataSet.Tables.IndexOf("dm_tongiao") < 0)
                 {
-                    GARRERIAMain.TableManager.AppendTable(DataSet, "dm_tongiao", "TonGiao_Id");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "dm_tongiao", "TonGiao_Id");
                 }
 
                 if (DataSet.Tables.IndexOf("dm_Chucdanh") < 0)
                 {
-                    GARRERIAMain.TableManager.AppendTable(DataSet, "dm_Chucdanh", "ChucDanh_Id", "ChucDanh_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_Chucdanh", "ChucDanh_Id", "ChucDanh_Name");
                 }
 
                 if (DataSet.Tables.IndexOf("dm_Employee_Type_Org") < 0)
                 {
-                    GARRERIAMain.TableManager.AppendTable(DataSet, "dm_Employee_Type_Org", "Employee_Type_Id", "Employee_Type_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_Employee_Type_Org", "Employee_Type_Id", "Employee_Type_Name");
                 }
 
                 if (DataSet.Tables.IndexOf("Dm_TdGD") < 0)
                 {
-                    GARRERIAMain.TableManager.AppendTable(DataSet, "Dm_TdGD", "tdgd_id", "tdgd_name", "");
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_TdGD", "tdgd_id", "tdgd_name", "");
                     var dmTdGd = DataSet.Tables["Dm_TdGD"];
                     // The primary key is set to order_number rather than the tdgd_id passed above,
                     // so Rows.Find on this table looks up by order_number. This assumes the loaded
@@ -109,35 +109,35 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (DataSet.Tables.IndexOf("dm_CNComboTree") < 0)
                 {
-                    GARRERIAMain.TableManager.AppendTable(DataSet, "dm_CNComboTree", "Id", "CNComboTree_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_CNComboTree", "Id", "CNComboTree_Name");
                 }
                 if (DataSet.Tables.IndexOf("dm_GioiTinh") < 0)
                 {
-                    GARRERIAMain.TableManager.AppendTable(DataSet, "dm_GioiTinh", "GioiTinh_Id", "GioiTinh_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_GioiTinh", "GioiTinh_Id", "GioiTinh_Name");
                 }
                 if (DataSet.Tables.IndexOf("ShareDm_WorkShift_View") < 0)
                 {
-                    GARRERIAMain.TableManager.AppendTable(DataSet, "ShareDm_WorkShift_View", "WorkShift_Id", "WorkShift_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ShareDm_WorkShift_View", "WorkShift_Id", "WorkShift_Name");
                 }
                 if (DataSet.Tables.IndexOf("dm_KTGiayToTuyThan") < 0)
                 {
-                    GARRERIAMain.TableManager.AppendTable(DataSet, "dm_KTGiayToTuyThan", "KTGiayTo_Id", "KTGiayTo_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_KTGiayToTuyThan", "KTGiayTo_Id", "KTGiayTo_Name");
                 }
                 if (DataSet.Tables.IndexOf("dm_KTGiayToTuyThanBoSung") < 0)
                 {
-                    GARRERIAMain.TableManager.AppendTable(DataSet, "dm_KTGiayToTuyThanBoSung", "KTGiayTo_Id", "KTGiayTo_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_KTGiayToTuyThanBoSung", "KTGiayTo_Id", "KTGiayTo_Name");
                 }
                 if (DataSet.Tables.IndexOf("dm_LyDoChuyenCN") < 0)
                 {
-                    GARRERIAMain.TableManager.AppendTable(DataSet, "dm_LyDoChuyenCN", "LyDoChuyenCN_Id", "LyDoChuyenCN_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_LyDoChuyenCN", "LyDoChuyenCN_Id", "LyDoChuyenCN_Name");
                 }
                 if (DataSet.Tables.IndexOf("dm_TrangThaiNV") < 0)
                 {
-                    GARRERIAMain.TableManager.AppendTable(DataSet, "dm_TrangThaiNV", "TrangThaiNV_Id", "TrangThaiNV_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_TrangThaiNV", "TrangThaiNV_Id", "TrangThaiNV_Name");
                 }
                 if (DataSet.Tables.IndexOf("dm_Hr_ShiftCode") < 0)
                 {
-                    GARRERIAMain.TableManager.AppendTable(DataSet, "dm_Hr_ShiftCode", "ShiftCode", "ShiftCode");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_Hr_ShiftCode", "ShiftCode", "ShiftCode");
                 }
 
             }
@@ -151,28 +151,28 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            var tableDmOrganization = GARRERIAMain.TableManager.AppendTable(DataSet, "dm_organization", "Organization_Id",
+            var tableDmOrganization = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_organization", "Organization_Id",
                 "Organization_Name");
 
-            var tableDmCongViec = GARRERIAMain.TableManager.AppendTable(DataSet, "dm_CongViec", "CongViec_Id",
+            var tableDmCongViec = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_CongViec", "CongViec_Id",
                 "CongViec_Name");
 
-            var tableDmHuyen = GARRERIAMain.TableManager.AppendTable(DataSet, "dm_huyen", "Huyen_Id",
+            var tableDmHuyen = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_huyen", "Huyen_Id",
                 "Huyen_Name");
 
-            var tableDmTinh = GARRERIAMain.TableManager.AppendTable(DataSet, "dm_tinh", "Tinh_Id",
+            var tableDmTinh = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_tinh", "Tinh_Id",
                 "Tinh_Name");
 
-            var tableDmXa = GARRERIAMain.TableManager.AppendTable(DataSet, "dm_xa", "Xa_Id", "Xa_Name");
+            var tableDmXa = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_xa", "Xa_Id", "Xa_Name");
 
-            var tableDmDanToc = GARRERIAMain.TableManager.AppendTable(DataSet, "dm_dantoc", "DanToc_Id",
+            var tableDmDanToc = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_dantoc", "DanToc_Id",
                 "DanToc_Name");
 
-            var tableDmQuoctich = GARRERIAMain.TableManager.AppendTable(DataSet, "dm_quoctich", "QuocTich_Id");
+            var tableDmQuoctich = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "dm_quoctich", "QuocTich_Id");
 
-            var tableDmTonGiao = GARRERIAMain.TableManager.AppendTable(DataSet, "dm_tongiao", "TonGiao_Id");
+            var tableDmTonGiao = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "dm_tongiao", "TonGiao_Id");
 
-            var tableDmChucDanh = GARRERIAMain.TableManager.AppendTable(DataSet, "dm_Chucdanh", "ChucDanh_Id",
+            var tableDmChucDanh = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_Chucdanh", "ChucDanh_Id",
                 "ChucDanh_Name");
         }
 

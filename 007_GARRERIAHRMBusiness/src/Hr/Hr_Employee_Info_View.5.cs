@@ -184,13 +184,13 @@ namespace GARRERIA.HRMBusiness.HR
                                 if (dr_check["EmployeeID"].ToString() != dr["EmployeeID"].ToString())
                                 {
                                     string[] message = new string[8];
-                                    message[0] = GARRERIAMain.ResourceManager.GetResource("Tại hàng", "At row");
+                                    message[0] = GARRERIAMain.ResourceManager.GetLocalizedText("Tại hàng", "At row");
                                     message[1] = " ";
                                     message[2] = dr["EmployeeID"].ToString();
                                     message[3] = " - ";
                                     message[4] = dr_check["EmployeeID"].ToString();
                                     message[5] = "\r\n";
-                                    message[6] = GARRERIAMain.ResourceManager.GetResource("Trùng số CMT %1 với mã nhân viên %2 tại hàng %3", "Duplicate ID %1 with employee ID  %2 at row %3");
+                                    message[6] = GARRERIAMain.ResourceManager.GetLocalizedText("Trùng số CMT %1 với mã nhân viên %2 tại hàng %3", "Duplicate ID %1 with employee ID  %2 at row %3");
                                     message[7] = dr["IdentityNo"].ToString();
 
 
@@ -210,13 +210,13 @@ namespace GARRERIA.HRMBusiness.HR
                         if (Functions.NVL(Hr_Employee_BlackList.CheckEmployeeBlackList(GARRERIAMain, dr["IdentityNo"].ToString()),"")!="")
                         {
                             string[] messages = new string[8];
-                            messages[0] = GARRERIAMain.ResourceManager.GetResource("Tại hàng", "At row");
+                            messages[0] = GARRERIAMain.ResourceManager.GetLocalizedText("Tại hàng", "At row");
                             messages[1] = " ";
                             messages[2] = dr["EmployeeID"].ToString();
                             messages[3] = " - ";
                             messages[4] = dr["EmployeeName"].ToString();
                             messages[5] = "\r\n";
-                            messages[6] = GARRERIAMain.ResourceManager.GetResource("Số CMT % 1 nằm tronh Blacklist", "ID No % 1 is in Blacklist");
+                            messages[6] = GARRERIAMain.ResourceManager.GetLocalizedText("Số CMT % 1 nằm tronh Blacklist", "ID No % 1 is in Blacklist");
                             messages[7] = dr["IdentityNo"].ToString();
 
                            

@@ -153,7 +153,7 @@ namespace GARRERIA.HRMBusiness.HR
                     {
                         if (dr["JOB_TITLE_ID"].ToString().Length == 32)
                         {
-                            dr["JOB_TITLE_ID"] = ftsmain.MsgManager.GetName(string.Format("select JOB_TITLE_NAME from HR_Job_Title where JOB_TITLE_ID='{0}'", dr["JOB_TITLE_ID"].ToString().Replace("'", "''")));
+                            dr["JOB_TITLE_ID"] = ftsmain.MsgManager.Localize(string.Format("select JOB_TITLE_NAME from HR_Job_Title where JOB_TITLE_ID='{0}'", dr["JOB_TITLE_ID"].ToString().Replace("'", "''")));
                             dr["ETHNIC_ID"] = Dm_Ethnics.GetEthincsName(ftsmain, dr["ETHNIC_ID"].ToString());
 
                             string vthis = dr["NATIONALITY_ID"].ToString();

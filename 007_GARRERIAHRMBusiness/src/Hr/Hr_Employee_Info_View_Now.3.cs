@@ -73,7 +73,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // so repeated calls keep existing rows; RefreshDm is the path that reloads.
                 if (DataSet.Tables.IndexOf("Im_Address") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTableView(DataSet, "Im_Address", "v311", "Hr_Position_Info");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Im_Address", "v311", "Hr_Position_Info");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Organization") < 0)
                 {
@@ -84,58 +84,58 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (DataSet.Tables.IndexOf("Hr_Employee_Level") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTableView(DataSet, "Hr_Employee_Level", "Hr_Employee_Level_LaborDisputeView", "Hr_Employee_Info");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Level", "Hr_Employee_Level_LaborDisputeView", "Hr_Employee_Info");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Employee_Position") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTableView(DataSet, "Hr_Employee_Position", "Hr_Employee_Position_LetterView", "Hr_Employee_Info");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Position", "Hr_Employee_Position_LetterView", "Hr_Employee_Info");
                 }
                 if (DataSet.Tables.IndexOf("Com_Faction") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTableView(DataSet, "Com_Faction", "Hr_HopDong_HeSoView", "Hr_Employee_Info");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Com_Faction", "Hr_HopDong_HeSoView", "Hr_Employee_Info");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Employee_AccountView") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTableView(DataSet, "Hr_Employee_AccountView", "Hr_Employee_AccountView_All", "Hr_Employee_Info");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_AccountView", "Hr_Employee_AccountView_All", "Hr_Employee_Info");
                 }
                 if (DataSet.Tables.IndexOf("Com_Ethnic") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTableView(DataSet, "Com_Ethnic", "Com_Ethnic", "Hr_Employee_Info");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Com_Ethnic", "Com_Ethnic", "Hr_Employee_Info");
                 }
                 if (DataSet.Tables.IndexOf("Com_Nationality") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTableView(DataSet, "Com_Nationality", "Com_Nationality", "Hr_Employee_Info");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Com_Nationality", "Com_Nationality", "Hr_Employee_Info");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Employee_Type") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTableView(DataSet, "Hr_Employee_Type", "Hr_Position_Info");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Employee_Type", "Hr_Position_Info");
                 }
                 if (DataSet.Tables.IndexOf("Im_Industry") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTableView(DataSet, "Im_Industry", "Hr_Position_Info");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Im_Industry", "Hr_Position_Info");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Supplier") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTableView(DataSet, "Hr_Supplier", "Hr_Supplier", "Hr_Position_Info");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Supplier", "Hr_Supplier", "Hr_Position_Info");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Supplier_Skill") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTableView(DataSet, "Hr_Supplier_Skill", "Hr_Supplier", "Hr_Employee_Info");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Supplier_Skill", "Hr_Supplier", "Hr_Employee_Info");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Skill") < 0)
                 {
                     // Only rows matching this filter are loaded into Hr_Skill.
                     string specialFilter = "Type = 'Basic'";
-                    GARRERIAMain.TableManager.LoadTableView(DataSet, "Hr_Skill", "Hr_Supplier", "Hr_Employee_Info", specialFilter);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Skill", "Hr_Supplier", "Hr_Employee_Info", specialFilter);
                 }
                 if (DataSet.Tables.IndexOf("Hr_Skill") < 0)
                 {
                     string specialFilter = "Type = 'Office'";
-                    GARRERIAMain.TableManager.LoadTableView(DataSet, "Hr_Skill", "Hr_Supplier", "Hr_Employee_Info", specialFilter);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Skill", "Hr_Supplier", "Hr_Employee_Info", specialFilter);
                 }
                 if (DataSet.Tables.IndexOf("Com_Country") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTableView(DataSet, "Com_Country", "Hr_Supplier", "Hr_Employee_Info");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Com_Country", "Hr_Supplier", "Hr_Employee_Info");
                 }
             }
         }
@@ -147,15 +147,15 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTableView(DataSet, "Im_Address", "Hr_Organization", "Hr_Position_Info");
-            GARRERIAMain.TableManager.LoadTableView(DataSet, "Hr_Employee_Position", "Hr_Employee_Position_LetterView", "Hr_Employee_Info");
-            GARRERIAMain.TableManager.LoadTableView(DataSet, "Com_Faction", "Hr_HopDong_HeSoView", "Hr_Employee_Info");
-            GARRERIAMain.TableManager.LoadTableView(DataSet, "Hr_Employee_AccountView", "Hr_Employee_AccountView_All", "Hr_Employee_Info");
-            GARRERIAMain.TableManager.LoadTableView(DataSet, "Com_Ethnic", "Com_Ethnic", "Hr_Employee_Info");
-            GARRERIAMain.TableManager.LoadTableView(DataSet, "Com_Nationality", "Com_Nationality", "Hr_Employee_Info");
-            GARRERIAMain.TableManager.LoadTableView(DataSet, "Hr_Employee_Type", "Hr_Position_Info");
-            GARRERIAMain.TableManager.LoadTableView(DataSet, "Im_Industry", "Hr_Position_Info");
-            GARRERIAMain.TableManager.LoadTableView(DataSet, "Hr_Supplier", "Hr_Supplier", "Hr_Position_Info");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Im_Address", "Hr_Organization", "Hr_Position_Info");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Position", "Hr_Employee_Position_LetterView", "Hr_Employee_Info");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Com_Faction", "Hr_HopDong_HeSoView", "Hr_Employee_Info");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_AccountView", "Hr_Employee_AccountView_All", "Hr_Employee_Info");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Com_Ethnic", "Com_Ethnic", "Hr_Employee_Info");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Com_Nationality", "Com_Nationality", "Hr_Employee_Info");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Employee_Type", "Hr_Position_Info");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Im_Industry", "Hr_Position_Info");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Supplier", "Hr_Supplier", "Hr_Position_Info");
         }
     }
 }

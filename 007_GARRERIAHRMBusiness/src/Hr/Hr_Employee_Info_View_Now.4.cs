@@ -25,10 +25,10 @@ namespace GARRERIA.HRMBusiness.HR
 
 
             var bool_Auto_GenCode_EmeCode = System.Convert.ToBoolean(
-                this.GARRERIAMain.SystemVars.GetSystemParameter(
+                this.GARRERIAMain.SystemVars.GetSystemVar(
                     GARRERIA.Base.Enums.GARRERIA_SystemVars_DB_Enum.Auto_GenCode_EmeCode));
 
-            var restrict_Age = System.Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemParameter(
+            var restrict_Age = System.Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar(
                     GARRERIA.Base.Enums.GARRERIA_SystemVars_DB_Enum.restrict_Age));
 
             var dt_system = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(this.GARRERIAMain);
@@ -143,14 +143,14 @@ namespace GARRERIA.HRMBusiness.HR
                                 // Format5 separators sit between the two employee codes and before
                                 // the identity number.
                                 string[] arrFmtMSG000000008 = GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.constFormat_Identity;
-                                arrFmtMSG000000008[GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Format_Meaning] = this.GARRERIAMain.ResourceManager.GetString("Mnu_HR_Hr_Employee_Infor",
+                                arrFmtMSG000000008[GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Format_Meaning] = this.GARRERIAMain.ResourceManager.GetLocalizedText("Mnu_HR_Hr_Employee_Infor",
                                                                                   "Mnu_HR_Hr_Employee_Infor");
                                 arrFmtMSG000000008[GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Format_Format1] = BusinessMessages.MSG000000002;
                                 arrFmtMSG000000008[GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Format_Format2] = dr[ColumnName.EmployeeID].ToString();
                                 arrFmtMSG000000008[GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Format_Format3] = GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.constMid;
                                 arrFmtMSG000000008[GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Format_Format4] = drOld[ColumnName.EmployeeID].ToString();
                                 arrFmtMSG000000008[GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Format_Format5] = GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.constMasseur;
-                                arrFmtMSG000000008[GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Format_Format6] = this.GARRERIAMain.ResourceManager.GetString("Tbl_HR_Employee_Infor",
+                                arrFmtMSG000000008[GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Format_Format6] = this.GARRERIAMain.ResourceManager.GetLocalizedText("Tbl_HR_Employee_Infor",
                                                                                     BusinessMessages.MSG000000272);
                                 arrFmtMSG000000008[GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Format_Format7] = dr[ColumnName.Identification].ToString();
                                 string strMSG000000008 = string.Concat(arrFmtMSG000000008);
@@ -170,14 +170,14 @@ namespace GARRERIA.HRMBusiness.HR
                         // and joining them in slot order. The text therefore depends on each index
                         // constant pointing at the intended slot.
                         string[] arrFmtMSG000000008 = GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.constFormat_Identity;
-                        arrFmtMSG000000008[GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Format_Meaning] = this.GARRERIAMain.ResourceManager.GetString("Mnu_HR_Hr_Employee_Infor",
+                        arrFmtMSG000000008[GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Format_Meaning] = this.GARRERIAMain.ResourceManager.GetLocalizedText("Mnu_HR_Hr_Employee_Infor",
                                                                           "Mnu_HR_Hr_Employee_Infor");
                         arrFmtMSG000000008[GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Format_Format1] = BusinessMessages.MSG000000002;
                         arrFmtMSG000000008[GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Format_Format2] = dr[ColumnName.EmployeeID].ToString();
                         arrFmtMSG000000008[GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Format_Format3] = GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.constMid;
                         arrFmtMSG000000008[GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Format_Format4] = dr[ColumnName.EmployeeName].ToString();
                         arrFmtMSG000000008[GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Format_Format5] = GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.constMasseur;
-                        arrFmtMSG000000008[GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Format_Format6] = this.GARRERIAMain.ResourceManager.GetString("Tbl_HR_Employee_BlackList",
+                        arrFmtMSG000000008[GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Format_Format6] = this.GARRERIAMain.ResourceManager.GetLocalizedText("Tbl_HR_Employee_BlackList",
                                                                            BusinessMessages.MSG000000182);
                         arrFmtMSG000000008[GARRERIA_Format_Bussiness_Constant.Check_Business_Constant.const_Format_Format7] = dr[ColumnName.Identification].ToString();
                         string strMSG000000008 = string.Concat(arrFmtMSG000000008);

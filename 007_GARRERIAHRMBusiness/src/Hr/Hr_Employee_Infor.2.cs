@@ -156,7 +156,7 @@ namespace GARRERIA.HRMBusiness.HR
             // member. The value at typeId + 4 becomes the column flag, where any nonzero value
             // gives true and zero gives false. TableName is passed with every column, so the
             // fields are created against whatever table name is set when this runs.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(nameId), (DbType)ConstantTable.Get(typeId), ConstantTable.Get(typeId + 4) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(nameId), (DbType)ConstantTable.Get(typeId), ConstantTable.Get(typeId + 4) != 0));
         }
     }
 }

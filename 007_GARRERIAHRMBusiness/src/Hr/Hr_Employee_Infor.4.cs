@@ -116,7 +116,7 @@ namespace GARRERIA.HRMBusiness.HR
                                 // Only the first ten slots are filled; String.Concat treats the
                                 // unused null entries as empty.
                                 string[] lst = new string[14];
-                                lst[0] = this.GARRERIAMain.ResourceManager.GetString("DUPLYCATEFOUND","vi-VN");
+                                lst[0] = this.GARRERIAMain.ResourceManager.GetLocalizedText("DUPLYCATEFOUND","vi-VN");
                                 lst[1] = this.ObjectDescription;
                                 lst[2] = dr["EmployeeID"].ToString();
                                 lst[3] = ":";
@@ -140,7 +140,7 @@ namespace GARRERIA.HRMBusiness.HR
                     {
 
                         string[] lst = new string[14];
-                        lst[0] = this.GARRERIAMain.ResourceManager.GetString("DUPLYCATEFOUND", "vi-VN");
+                        lst[0] = this.GARRERIAMain.ResourceManager.GetLocalizedText("DUPLYCATEFOUND", "vi-VN");
                         lst[1] = this.GARRERIAMain.ResourceManager.GetString("BLACKLIST");
                         lst[2] = dr["EmployeeID"].ToString();
                         lst[3] = ":";

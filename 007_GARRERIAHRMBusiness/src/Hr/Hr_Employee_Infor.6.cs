@@ -19,67 +19,67 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     // The returned table is not kept. The check above looks the table up by its
                     // first-argument name, so the two names must stay identical.
-                    DataTable dm_quocgia = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Dm_Quocgia", "Hrlc_Dm_Quocgia", "All_View");
+                    DataTable dm_quocgia = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Quocgia", "Hrlc_Dm_Quocgia", "All_View");
                 }
                 if (this.DataSet.Tables.IndexOf("Dmkv") < 0)
                 {
-                    DataTable dmkv = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Dmkv", "All_View");
+                    DataTable dmkv = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Dmkv", "All_View");
                 }
                 if (this.DataSet.Tables.IndexOf("Hr_Chungchi") < 0)
                 {
-                    DataTable hr_chungchi = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Chungchi", "All_View");
+                    DataTable hr_chungchi = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Chungchi", "All_View");
                 }
                 if (this.DataSet.Tables.IndexOf("Hr_Bank") < 0)
                 {
-                    DataTable hr_bank = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Bank", "All_View");
+                    DataTable hr_bank = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Bank", "All_View");
                 }
                 if (this.DataSet.Tables.IndexOf("Hr_Chucdanh") < 0)
                 {
-                    DataTable hr_chucdanh = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Chucdanh", "Dm_Position", "All_View");
+                    DataTable hr_chucdanh = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Chucdanh", "Dm_Position", "All_View");
                 }
                 if (this.DataSet.Tables.IndexOf("Hr_Chucvu") < 0)
                 {
-                    DataTable hr_chucVu = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Chucvu", "Dm_Positionlevel", "All_View");
+                    DataTable hr_chucVu = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Chucvu", "Dm_Positionlevel", "All_View");
                 }
                 if (this.DataSet.Tables.IndexOf("Hr_Congtytrinhdo") < 0)
                 {
-                    DataTable hr_congtytrinhdo = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Congtytrinhdo", "Dm_Trinhdo_Congty", "All_View");
+                    DataTable hr_congtytrinhdo = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Congtytrinhdo", "Dm_Trinhdo_Congty", "All_View");
                 }
                 if (this.DataSet.Tables.IndexOf("Hr_Dissolve_Type") < 0)
                 {
-                    DataTable hr_dissolve_Type = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Dissolve_Type", "All_View");
+                    DataTable hr_dissolve_Type = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Dissolve_Type", "All_View");
                 }
                 if (this.DataSet.Tables.IndexOf("Hr_Education") < 0)
                 {
-                    DataTable hr_Education = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Education", "All_View");
+                    DataTable hr_Education = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Education", "All_View");
                 }
                 if (this.DataSet.Tables.IndexOf("Hr_Employee_Type") < 0)
                 {
-                    DataTable hr_Employee_Type = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Employee_Type", "All_View");
+                    DataTable hr_Employee_Type = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Employee_Type", "All_View");
                 }
                 if (this.DataSet.Tables.IndexOf("Hr_Languagelevel") < 0)
                 {
-                    DataTable hr_LanguageLevel = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Languagelevel", "All_View");
+                    DataTable hr_LanguageLevel = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Languagelevel", "All_View");
                 }
                 if (this.DataSet.Tables.IndexOf("Hr_Insurance_Work_History") < 0)
                 {
                     string reason = "Nghỉ ốm";
                     // The reason text is passed as the extra trailing argument to the loader,
                     // alongside an empty second argument.
-                    DataTable Hr_Insurance_Work_History = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Insurance_Work_History", "", "All_View", reason);
+                    DataTable Hr_Insurance_Work_History = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Hr_Insurance_Work_History", "", "All_View", reason);
                 }
                 if (this.DataSet.Tables.IndexOf("Hr_Insurance_Pregnancy_History") < 0)
                 {
                     string reason = "Chế độ thai sản";
-                    DataTable Hr_Insurance_Pregnancy_History = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Insurance_Pregnancy_History", "", "All_View", reason);
+                    DataTable Hr_Insurance_Pregnancy_History = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Hr_Insurance_Pregnancy_History", "", "All_View", reason);
                 }
                 if (this.DataSet.Tables.IndexOf("Hr_Nghenghiep") < 0)
                 {
-                    DataTable Hr_Nghenghiep = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Nghenghiep", "", "All_View");
+                    DataTable Hr_Nghenghiep = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Nghenghiep", "", "All_View");
                 }
                 if (this.DataSet.Tables.IndexOf("Hr_Nghesatthach") < 0)
                 {
-                    DataTable Hr_Nghesatthach = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Nghesatthach", "", "All_View");
+                    DataTable Hr_Nghesatthach = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Nghesatthach", "", "All_View");
                 }
                 if (this.DataSet.Tables.IndexOf("Hr_Employee_Sex") < 0)
                 {
@@ -90,19 +90,19 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (this.DataSet.Tables.IndexOf("Hr_Incur_History") < 0)
                 {
-                    DataTable Hr_Incur_History = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Incur_History", "", "All_View");
+                    DataTable Hr_Incur_History = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Incur_History", "", "All_View");
                 }
                 if (this.DataSet.Tables.IndexOf("Hr_Insurance_History") < 0)
                 {
-                    DataTable Hr_Insurance_History = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Insurance_History", "", "All_View");
+                    DataTable Hr_Insurance_History = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Insurance_History", "", "All_View");
                 }
                 if (this.DataSet.Tables.IndexOf("Hr_Thuhuong") < 0)
                 {
-                    DataTable Hr_Thuhuong = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Thuhuong", "", "All_View");
+                    DataTable Hr_Thuhuong = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Thuhuong", "", "All_View");
                 }
                 if (this.DataSet.Tables.IndexOf("Hr_Position_Grade") < 0)
                 {
-                    DataTable Hr_Position_Grade = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Position_Grade", "", "All_View");
+                    DataTable Hr_Position_Grade = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Position_Grade", "", "All_View");
                 }
             }
         }
@@ -134,17 +134,17 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dm_quocgia = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Dm_Quocgia", "Hrlc_Dm_Quocgia", "All_View");
-            DataTable dmkv = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Dmkv", "Htc_Dmkv", "All_View");
-            DataTable hrChungchi = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Chungchi", "All_View");
-            DataTable hrBank = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Bank", "All_View");
-            DataTable hr_chucdanh = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Chucdanh", "Dm_Position", "All_View");
-            DataTable hr_chucVu = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Chucvu", "Dm_Positionlevel", "All_View");
-            DataTable hr_congtytrinhdo = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Congtytrinhdo", "Dm_Trinhdo_Congty", "All_View");
-            DataTable hr_dissolve_Type = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Dissolve_Type", "All_View");
-            DataTable hr_Education = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Education", "All_View");
-            DataTable hr_Employee_Type = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Employee_Type", "All_View");
-            DataTable hr_LanguageLevel = this.GARRERIAMain.TableManager.TableType2DataTable(this.DataSet, "Hr_Languagelevel", "", "All_View");
+            DataTable dm_quocgia = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Quocgia", "Hrlc_Dm_Quocgia", "All_View");
+            DataTable dmkv = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dmkv", "Htc_Dmkv", "All_View");
+            DataTable hrChungchi = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Chungchi", "All_View");
+            DataTable hrBank = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Bank", "All_View");
+            DataTable hr_chucdanh = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Chucdanh", "Dm_Position", "All_View");
+            DataTable hr_chucVu = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Chucvu", "Dm_Positionlevel", "All_View");
+            DataTable hr_congtytrinhdo = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Congtytrinhdo", "Dm_Trinhdo_Congty", "All_View");
+            DataTable hr_dissolve_Type = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Dissolve_Type", "All_View");
+            DataTable hr_Education = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Education", "All_View");
+            DataTable hr_Employee_Type = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Employee_Type", "All_View");
+            DataTable hr_LanguageLevel = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Languagelevel", "", "All_View");
         }
 
         /// <summary>

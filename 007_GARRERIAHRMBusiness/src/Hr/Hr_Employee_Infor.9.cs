@@ -33,7 +33,7 @@ namespace GARRERIA.HRMBusiness.HR
 
                     // Saved only after the procedure succeeds, using server time rather than
                     // client time.
-                    garreriaMain.SystemVars.SetUserConfig("Hr_Employee_Info_Last_Updated", Functions.GetShortDateTimeServer(garreriaMain).ToString("yyyy-MM-dd HH:mm:ss"));
+                    garreriaMain.SystemVars.SetSystemVarString("Hr_Employee_Info_Last_Updated", Functions.GetShortDateTimeServer(garreriaMain).ToString("yyyy-MM-dd HH:mm:ss"));
                 }
             }
             catch (System.Exception ex)

@@ -25,7 +25,7 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public Hr_Employee_Infor(GARRERIAMain ftsmain) : base(ftsmain, "Hr_Employee_Infor")
         {
-            _Organization_ID = GARRERIAMain.SystemVars.GetSystemString("Default_Organization_ID").ToString();
+            _Organization_ID = GARRERIAMain.SystemVars.GetSystemVar("Default_Organization_ID").ToString();
             LoadData();
             LoadFields();
         }

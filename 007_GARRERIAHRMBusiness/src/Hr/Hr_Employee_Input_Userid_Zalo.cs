@@ -29,29 +29,29 @@ namespace GARRERIA.HRMBusiness.HR
         {
             base.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "Employee_Id", DbType.String, true));
+            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Employee_Id", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "Full_Name", DbType.String, true));
+            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Full_Name", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "Details", DbType.String, true));
+            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Details", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "hr_company_wit_query", DbType.String, true));
+            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_company_wit_query", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "hr_company_name", DbType.String, true));
+            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_company_name", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "hr_department_code", DbType.String, true));
+            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_department_code", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "hr_parent_department_code", DbType.String, true));
+            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_parent_department_code", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "hr_department_name", DbType.String, true));
+            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_department_name", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "hr_position_name", DbType.String, true));
+            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_position_name", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "PhysicalPath", DbType.String, true));
+            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "PhysicalPath", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "Equipment_Programming_Code", DbType.String, true));
+            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Equipment_Programming_Code", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "equipment_creator", DbType.String, true));
+            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "equipment_creator", DbType.String, true));
 
 
             base.ExcludedFieldList = string.Empty;
@@ -131,7 +131,7 @@ FROM Hr_Employee_Info_View_Now emp
             if (this.DataSet.Tables.IndexOf(HROfflineDataSetConstants.Hr_Employee_Input_Userid_Zalo) < 0)
             {
 
-                DataTable dt = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadDataTable(this.DataSet, HROfflineDataSetConstants.Hr_Employee_Input_Userid_Zalo,"ModifiedByEmployee", "ModifiedDate");
+                DataTable dt = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, HROfflineDataSetConstants.Hr_Employee_Input_Userid_Zalo,"ModifiedByEmployee", "ModifiedDate");
             }
         }
     }

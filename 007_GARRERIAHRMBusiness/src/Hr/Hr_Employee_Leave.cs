@@ -130,19 +130,19 @@ namespace GARRERIA.HRMBusiness.HR
         {                        
             FieldCollection = new List<FieldInfo>
                 {
-                    GARRERIAMain.FieldManager.GetFieldDefine(TableName, "note", DbType.String,false),
-                    GARRERIAMain.FieldManager.GetFieldDefine(TableName, "employee_id", DbType.String,false),
-                    GARRERIAMain.FieldManager.GetFieldDefine(TableName, "start_date", DbType.DateTime,false),
-                    GARRERIAMain.FieldManager.GetFieldDefine(TableName, "reason_id", DbType.String,false),
-                    GARRERIAMain.FieldManager.GetFieldDefine(TableName, "status", DbType.String,false),
-                    GARRERIAMain.FieldManager.GetFieldDefine(TableName, "organization_id", DbType.String,false),
-                    GARRERIAMain.FieldManager.GetFieldDefine(TableName, "recurrency", DbType.String,false),
-                    GARRERIAMain.FieldManager.GetFieldDefine(TableName, "user_id", DbType.String,false),
-                    GARRERIAMain.FieldManager.GetFieldDefine(TableName, "create_by", DbType.String,false),
-                    GARRERIAMain.FieldManager.GetFieldDefine(TableName, "create_date", DbType.DateTime,false),
-                    GARRERIAMain.FieldManager.GetFieldDefine(TableName, "position_id", DbType.String,false),
-                    GARRERIAMain.FieldManager.GetFieldDefine(TableName, "id_key", DbType.Guid,false),
-                    GARRERIAMain.FieldManager.GetFieldDefine(TableName, "create_local", DbType.String,false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "note", DbType.String,false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.String,false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "start_date", DbType.DateTime,false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "reason_id", DbType.String,false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "status", DbType.String,false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "organization_id", DbType.String,false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "recurrency", DbType.String,false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "user_id", DbType.String,false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "create_by", DbType.String,false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "create_date", DbType.DateTime,false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "position_id", DbType.String,false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id_key", DbType.Guid,false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "create_local", DbType.String,false),
                 };
         }
         public override void LoadOtherDm()
@@ -151,13 +151,13 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (DataSet.Tables.IndexOf("Hr_LEAVE_REASON") < 0)
                 {
-                    DataTable hr_leave_reason = GARRERIAMain.TableManager.GetTableFromDatabase(DataSet, "Hr_LEAVE_REASON", "*", "");
+                    DataTable hr_leave_reason = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_LEAVE_REASON", "*", "");
                 }
             }
         }      
         public override void RefreshDm()
         {
-            DataTable hr_leave_reason = GARRERIAMain.TableManager.GetTableFromDatabase(DataSet, "Hr_LEAVE_REASON", "*", "");
+            DataTable hr_leave_reason = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_LEAVE_REASON", "*", "");
         }
         public override void LoadData()
         {

@@ -86,88 +86,88 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // Khởi tạo bộ nhớ chứa thông tin các field
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "ABOUT_ID", DbType.Guid, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "LEAVE_ID", DbType.Guid, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "UPDATE_USER", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "CREATE_USER", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_ID", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "PR_ORGANIZATION_ID", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_NAME", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMAIL", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "REASON_ID", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "NOTE", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "APPROVE_EMPLOYEE_ID", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "APPROVE_DATE", DbType.DateTime, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "APPROVE_NOTE", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "CANCEL_NOTE", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "CREATE_EMPLOYEE_ID", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "START_DATE", DbType.DateTime, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "END_DATE", DbType.DateTime, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "NUMBER_OF_DAY", DbType.Decimal, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "STATUS_LEAVE", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "CREATE_DATE", DbType.DateTime, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "UPDATE_DATE", DbType.DateTime, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "GARRERIA_USER_ID", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "START_TIME", DbType.Boolean, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "END_TIME", DbType.Boolean, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "INCLUDE_HOLIDAY", DbType.Boolean, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "ATTACH_FILE", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "MAIL_TO", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "MAIL_CC", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "MAIL_BCC", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "SUB_EMPLOYEE_ID", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "SUB_EMPLOYEE", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "HANDOVER_NOTE", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "WORKFLOW_ID", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "ORGANIZATION_ID", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "DEPARTMENT_ID", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "PR_POSITION_ID", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "PR_JOB_ID", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "JOB_TITLE_ID", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "POSITION_ID", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "GROUP_ID", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "APPROVER_ID_1", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "APPROVE_STATUS_1", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "APPROVER_ID_2", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "APPROVE_STATUS_2", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "APPROVER_ID_3", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "APPROVE_NOTE_1", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "APPROVE_NOTE_2", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "APPROVE_NOTE_3", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "APPROVE_STATUS_3", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "PHONE", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "ADDRESS", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "CONTACT_NOTE", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "DESCRIPTION", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "CODE", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "STATUS", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "IS_ACTIVE", DbType.Boolean, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "TIMESHEET_MONTH", DbType.Int32, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "TIMESHEET_YEAR", DbType.Int32, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "IS_TIMESHEET", DbType.Boolean, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "REASON_NAME", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "APPROVE_DATE_1", DbType.DateTime, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "APPROVE_DATE_2", DbType.DateTime, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "APPROVE_DATE_3", DbType.DateTime, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "SEND_MAIL_1", DbType.Boolean, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "SEND_MAIL_2", DbType.Boolean, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "SEND_MAIL_3", DbType.Boolean, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "SEND_MAIL_NOTE", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "REPLACE_EMPLOYEE_ID", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "ORG_PATH_INDEX", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "ATTACH_PATH", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "WORK_PLACE", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "CANCEL_DATE", DbType.DateTime, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "CANCEL_USER", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "IS_SEND_MAIL", DbType.Boolean, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "SEND_MAIL_DATE", DbType.DateTime, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "CUSTOM_1", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "CUSTOM_2", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "CUSTOM_3", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "CUSTOM_4", DbType.String, UseUnicode == true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "DATE", DbType.DateTime, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ABOUT_ID", DbType.Guid, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LEAVE_ID", DbType.Guid, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UPDATE_USER", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CREATE_USER", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_ID", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_ORGANIZATION_ID", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_NAME", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMAIL", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "REASON_ID", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "NOTE", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPROVE_EMPLOYEE_ID", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPROVE_DATE", DbType.DateTime, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPROVE_NOTE", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CANCEL_NOTE", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CREATE_EMPLOYEE_ID", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "START_DATE", DbType.DateTime, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "END_DATE", DbType.DateTime, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "NUMBER_OF_DAY", DbType.Decimal, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "STATUS_LEAVE", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CREATE_DATE", DbType.DateTime, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UPDATE_DATE", DbType.DateTime, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "GARRERIA_USER_ID", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "START_TIME", DbType.Boolean, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "END_TIME", DbType.Boolean, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "INCLUDE_HOLIDAY", DbType.Boolean, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ATTACH_FILE", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "MAIL_TO", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "MAIL_CC", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "MAIL_BCC", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SUB_EMPLOYEE_ID", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SUB_EMPLOYEE", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "HANDOVER_NOTE", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "WORKFLOW_ID", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ORGANIZATION_ID", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DEPARTMENT_ID", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_POSITION_ID", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_JOB_ID", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "JOB_TITLE_ID", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "POSITION_ID", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "GROUP_ID", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPROVER_ID_1", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPROVE_STATUS_1", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPROVER_ID_2", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPROVE_STATUS_2", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPROVER_ID_3", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPROVE_NOTE_1", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPROVE_NOTE_2", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPROVE_NOTE_3", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPROVE_STATUS_3", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PHONE", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ADDRESS", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CONTACT_NOTE", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DESCRIPTION", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CODE", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "STATUS", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "IS_ACTIVE", DbType.Boolean, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TIMESHEET_MONTH", DbType.Int32, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TIMESHEET_YEAR", DbType.Int32, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "IS_TIMESHEET", DbType.Boolean, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "REASON_NAME", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPROVE_DATE_1", DbType.DateTime, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPROVE_DATE_2", DbType.DateTime, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPROVE_DATE_3", DbType.DateTime, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SEND_MAIL_1", DbType.Boolean, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SEND_MAIL_2", DbType.Boolean, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SEND_MAIL_3", DbType.Boolean, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SEND_MAIL_NOTE", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "REPLACE_EMPLOYEE_ID", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ORG_PATH_INDEX", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ATTACH_PATH", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "WORK_PLACE", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CANCEL_DATE", DbType.DateTime, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CANCEL_USER", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "IS_SEND_MAIL", DbType.Boolean, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SEND_MAIL_DATE", DbType.DateTime, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CUSTOM_1", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CUSTOM_2", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CUSTOM_3", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CUSTOM_4", DbType.String, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DATE", DbType.DateTime, UseUnicode == true));
             //Cột Pr_Job_Tran_ID dùng để lưu trữ Pr_Job_Tran_Id phân công công việc cho nhân viên
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "PR_JOB_TRAN_ID", DbType.Guid, UseUnicode == true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_JOB_TRAN_ID", DbType.Guid, UseUnicode == true));
             // These columns are named in ExcludedFieldList, so the base class treats them apart
             // from the other registered fields.
             base.ExcludedFieldList = "START_DATE,END_DATE,DATE,WORKFLOW_ID,PR_POSITION_ID,PR_ORGANIZATION_ID,POSITION_ID,ORGANIZATION_ID";
@@ -311,16 +311,16 @@ namespace GARRERIA.HRMBusiness.HR
                     // columns.
                     if (((GARRERIAMain)GARRERIAMain).IsWeb)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, HrTables.HR_LEAVE_REASON, FieldSets._list, FieldNames.REASON_NAME);
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, HrTables.HR_LEAVE_REASON, FieldSets._list, FieldNames.REASON_NAME);
                     }
                     else
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, HrTables.HR_LEAVE_REASON, FieldSets._list, FieldNames.REASON_NAME_replace);
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, HrTables.HR_LEAVE_REASON, FieldSets._list, FieldNames.REASON_NAME_replace);
                     }
                 }
                 if (DataSet.Tables.IndexOf(HrTables.HR_EMPLOYEE_POSITION) < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, HrTables.HR_EMPLOYEE_POSITION, FieldSets._list, FieldNames.PR_ORGANIZATION_ID);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, HrTables.HR_EMPLOYEE_POSITION, FieldSets._list, FieldNames.PR_ORGANIZATION_ID);
                 }
 
                 if (DataSet.Tables.IndexOf("HR_ORGANIZATION") < 0)
@@ -332,17 +332,17 @@ namespace GARRERIA.HRMBusiness.HR
                     strings[3] = GetPrOrganizationFilter();
                     strings[4] = " ";
                     string condition = String.Concat(strings);
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "HR_ORGANIZATION", FieldSets._list, "ORGANIZATION_ID,ORGANIZATION_NAME", condition);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HR_ORGANIZATION", FieldSets._list, "ORGANIZATION_ID,ORGANIZATION_NAME", condition);
                 }
 
                 if (DataSet.Tables.IndexOf(HrTables.HR_POSITION) < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, HrTables.HR_POSITION, FieldSets._list, "ISNULL(ACTIVE,1) = 1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, HrTables.HR_POSITION, FieldSets._list, "ISNULL(ACTIVE,1) = 1");
                 }
 
                 if (DataSet.Tables.IndexOf("HR_PR_POSITION") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "HR_PR_POSITION", FieldSets._list, "ISNULL(ACTIVE,1) = 1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_PR_POSITION", FieldSets._list, "ISNULL(ACTIVE,1) = 1");
                 }
             }
         }
@@ -354,16 +354,16 @@ namespace GARRERIA.HRMBusiness.HR
                 if (DataSet.Tables.IndexOf(HrTables.HR_EMPLOYEE) < 0)
                 {
                     string condition = string.Concat("EMPLOYEE_ID IN (SELECT EMPLOYEE_ID FROM HR_EMPLOYEE WHERE ", mOrganizationFilter, ")");
-                    DataTable tb1 = GARRERIAMain.TableManager.LoadTable(DataSet, HrTables.HR_EMPLOYEE, FieldSets._list, condition);
+                    DataTable tb1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, HrTables.HR_EMPLOYEE, FieldSets._list, condition);
                 }
             }          
         }
         public override void RefreshDm()
         {
             //Load HR_LEAVE_REASON
-            DataTable tb1 = GARRERIAMain.TableManager.LoadTable(DataSet, HrTables.HR_LEAVE_REASON, FieldSets._load_name);
+            DataTable tb1 = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, HrTables.HR_LEAVE_REASON, FieldSets._load_name);
             string condition = string.Concat("EMPLOYEE_ID IN (SELECT EMPLOYEE_ID FROM HR_EMPLOYEE_LEAVE_ABOUT WHERE ", mOrganizationFilter, ")");
-            DataTable employee_organization_emp = GARRERIAMain.TableManager.LoadTable(DataSet, HrTables.HR_EMPLOYEE, FieldSets._list, BusinessRuleFileds.EMPLOYEE_TRIAL, condition);
+            DataTable employee_organization_emp = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, HrTables.HR_EMPLOYEE, FieldSets._list, BusinessRuleFileds.EMPLOYEE_TRIAL, condition);
 
             // With several organizations the method returns after loading the organization list.
             // The active-only organization load below then runs only in the single-organization
@@ -371,12 +371,12 @@ namespace GARRERIA.HRMBusiness.HR
             if (((GARRERIAMain)GARRERIAMain).IsMultiOrganization == true)
             {
                 condition = string.Concat("ORGANIZATION_ID IN (SELECT ORGANIZATION_ID FROM HR_ORGANIZATION WHERE ", GetOrganizationFilter(), " )");
-                DataTable employee_positon_organiation = GARRERIAMain.TableManager.LoadTable(DataSet, "HR_ORGANIZATION", FieldSets._list, GetOrganizationFilter(), condition);
+                DataTable employee_positon_organiation = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HR_ORGANIZATION", FieldSets._list, GetOrganizationFilter(), condition);
                 return;
             }
 
             condition = "ISNULL(ACTIVE,1) = 1 ";
-            DataTable organization = GARRERIAMain.TableManager.LoadTable(DataSet, "HR_ORGANIZATION", FieldSets._list, "ORGANIZATION_ID,ORGANIZATION_NAME", condition);
+            DataTable organization = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HR_ORGANIZATION", FieldSets._list, "ORGANIZATION_ID,ORGANIZATION_NAME", condition);
         }
 
         #endregion ---------- Load edit (Table_Name,Danhmuc,...) ----------
@@ -918,7 +918,7 @@ namespace GARRERIA.HRMBusiness.HR
 
                 if (reason_day > max_day)
                 {
-                    sql = string.Concat(GARRERIAMain.ResourceManager.GetString(HrMessage.REASON_DAY_EXCEED_MAX_DAY, HrMessage.DUYET_XIN_PHEP),
+                    sql = string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(HrMessage.REASON_DAY_EXCEED_MAX_DAY, HrMessage.DUYET_XIN_PHEP),
                         SpecialCharater.CarriageReturn + "reason_day: ", reason_day.ToString("####0.###"),
                         SpecialCharater.CarriageReturn + "max_day: ", max_day.ToString("####0.###"));
                 }
@@ -1112,7 +1112,7 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     // When the reason's maximum is exceeded, the user must confirm. Answering no
                     // returns zero and leaves nothing saved.
-                    if (GARRERIAMessageBox.ShowYesNoMessage(String.Concat(data, "\r\n", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetString(HrMessage.Do_Tiep, HrMessage.DUYET_XIN_PHEP))) != System.Windows.Forms.DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(String.Concat(data, "\r\n", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText(HrMessage.Do_Tiep, HrMessage.DUYET_XIN_PHEP))) != System.Windows.Forms.DialogResult.Yes)
                     {
                         return decimal.Zero;
                     }

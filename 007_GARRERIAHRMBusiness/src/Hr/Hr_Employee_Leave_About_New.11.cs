@@ -36,7 +36,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 SQL = "W_Data_Organization_History_Pro ";
                 SQL += Functions.PopulateString(job.listPrOrg);
-                DataTable ptable = GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Emp_Org", "@Organization_History_Id", "''", SQL);
+                DataTable ptable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_Emp_Org", "@Organization_History_Id", "''", SQL);
             }
             SQL = "W_Hr_Employee_Leave_Report_About";
             string sCompare = UserType;

@@ -262,7 +262,7 @@ namespace GARRERIA.HRMBusiness.HR
                 array[3] = GetPrOrganizationFilter().Replace("pr_organization_id", "pr_branch_id");
                 array[4] = " order by sort_order";
                 var SQLScript = string.Concat(array);
-                GARRERIAMain.TableManager.LoadTable(DataSet, "Pr_Branch", "id", "text", SQLScript);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Pr_Branch", "id", "text", SQLScript);
             }
             if (DataSet.Tables.IndexOf("hr_leave_reason") < 0)
             {
@@ -279,30 +279,30 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     if (!string.IsNullOrEmpty(text))
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet,
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                             "hr_leave_reason", "id",
                             string.Concat("select leave_reason_id AS id, leave_reason_name_multi AS TEXT ,types_of_org, is_vice_director, sort_order,is_payroll,(CASE WHEN @is_web=1 THEN leave_reason_name_eng WHEN 1=1 THEN leave_reason_name_multi ELSE leave_reason_name_multi END) AS text  from hr_leave_reason where e_status=0 and leave_reason_id in ", Functions.PopulateString(text)));
                     }
                     else
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "hr_leave_reason", "id",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_leave_reason", "id",
                             "select leave_reason_id AS id, leave_reason_name_multi AS TEXT ,types_of_org, is_vice_director, sort_order,is_payroll,(CASE WHEN @is_web=1 THEN leave_reason_name_eng WHEN 1=1 THEN leave_reason_name_multi ELSE leave_reason_name_multi END) AS text  from hr_leave_reason  where e_status=0 order by sort_order asc");
                     }
                 }
                 else if (!string.IsNullOrEmpty(text))
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "hr_leave_reason", "id",
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_leave_reason", "id",
                         string.Concat("select leave_reason_id AS id, leave_reason_name_multi AS TEXT ,types_of_org, is_vice_director, sort_order,is_payroll,(CASE WHEN @is_web=1 THEN leave_reason_name_eng WHEN 1=1 THEN leave_reason_name_multi ELSE leave_reason_name_multi END) AS text  from hr_leave_reason where e_status=0 and leave_reason_id in ", Functions.PopulateString(text)));
                 }
                 else
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "hr_leave_reason", "id",
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_leave_reason", "id",
                         "select leave_reason_id AS id, leave_reason_name_multi AS TEXT ,types_of_org, is_vice_director, sort_order,is_payroll,(CASE WHEN @is_web=1 THEN leave_reason_name_eng WHEN 1=1 THEN leave_reason_name_multi ELSE leave_reason_name_multi END) AS text  from hr_leave_reason  where e_status=0 order by sort_order asc");
                 }
             }
             if (DataSet.Tables.IndexOf("Pr_Department") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "Pr_Department", "id", "text");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Department", "id", "text");
             }
             if (DataSet.Tables.IndexOf("Pr_Organization") < 0)
             {
@@ -310,12 +310,12 @@ namespace GARRERIA.HRMBusiness.HR
             }
             if (DataSet.Tables.IndexOf("Pr_Status_Permission") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "Pr_Status_Permission", "id", "text");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Status_Permission", "id", "text");
             }
             if (DataSet.Tables.IndexOf("hr_job_tran_status") < 0)
             {
                 var tSQLScript = "select distinct '' AS id, '' AS text UNION ALL select job_tran_status_id AS id, job_Tran_status_name_multi AS text from hr_job_tran_status where types_of_org='3' ";
-                GARRERIAMain.TableManager.LoadTable(DataSet, "hr_job_tran_status", "id", "text", tSQLScript);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "hr_job_tran_status", "id", "text", tSQLScript);
             }
         }
     }

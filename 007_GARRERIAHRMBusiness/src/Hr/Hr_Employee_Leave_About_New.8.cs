@@ -172,22 +172,22 @@ namespace GARRERIA.HRMBusiness.HR
                     if (!string.IsNullOrEmpty(should_hr_employee_filter))
                     {
                         // The "1 = 1" prefix lets the optional filter be appended with AND.
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "Hr_Employee", "ManagementBO", string.Format("1 = 1 AND {0}", Functions.PopulateString(should_hr_employee_filter)));
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", "ManagementBO", string.Format("1 = 1 AND {0}", Functions.PopulateString(should_hr_employee_filter)));
                     }
                     else
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "Hr_Employee", "ManagementBO", "1 = 1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", "ManagementBO", "1 = 1");
                     }
                 }
                 else
                 {
                     if (!string.IsNullOrEmpty(should_hr_employee_filter))
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "Hr_Employee", "ManagementBO", string.Format("1 = 1 AND {0}", Functions.PopulateString(should_hr_employee_filter)));
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", "ManagementBO", string.Format("1 = 1 AND {0}", Functions.PopulateString(should_hr_employee_filter)));
                     }
                     else
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "Hr_Employee", "ManagementBO", "1 = 1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", "ManagementBO", "1 = 1");
                     }
                 }
             }

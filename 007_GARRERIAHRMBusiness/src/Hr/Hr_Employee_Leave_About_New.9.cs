@@ -44,7 +44,7 @@ namespace GARRERIA.HRMBusiness.HR
             // read, even when it is empty.
             if (DataSet.Tables.IndexOf("Hr_Job_Tran_Config_Employee_Step") < 0)
             {
-                DataTable dtmp = ((GARRERIAMainBase)GARRERIAMain).TableManager.CreatHrJobTranConfigEmployeeStep(DataSet, "Hr_Job_Tran_Config_Employee_Step", "job_tran_config_employee_step_id");
+                DataTable dtmp = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(DataSet, "Hr_Job_Tran_Config_Employee_Step", "job_tran_config_employee_step_id");
             }
             DataRow[] rows = DataSet.Tables["Hr_Job_Tran_Config_Employee_Step"].Select();
             Dictionary<string, string> managersByJobTranConfigId = new Dictionary<string, string>();
@@ -77,7 +77,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // When the config has no step manager, the flow is chosen from the
                 // lockdate_leave_damuc system value, which is read as 0 if unset. A value of 0
                 // leaves job_tran_id unchanged.
-                var lockdate_leave_damuc = Convert.ToDecimal(((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetValue("lockdate_leave_damuc") ?? "0");
+                var lockdate_leave_damuc = Convert.ToDecimal(((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("lockdate_leave_damuc") ?? "0");
                 if (lockdate_leave_damuc != 0)
                 {
                     // The request's total_day is compared with that threshold. With a threshold of

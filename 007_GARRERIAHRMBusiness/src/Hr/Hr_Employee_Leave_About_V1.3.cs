@@ -129,32 +129,32 @@ namespace GARRERIA.HRMBusiness.HR
                     // The web client also gets the code column.
                     if (GARRERIAMain.IsWeb == true)
                     {
-                        DataTable tbDocType = GARRERIAMain.TableManager.GetTable(this.DataSet, "hr_doc_type_hr_v", "ma_dm", "code,ten_dm");
+                        DataTable tbDocType = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_doc_type_hr_v", "ma_dm", "code,ten_dm");
                     }
                     else
                     {
-                        DataTable tbDocType = GARRERIAMain.TableManager.GetTable(this.DataSet, "hr_doc_type_hr_v", "ma_dm", "ten_dm");
+                        DataTable tbDocType = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_doc_type_hr_v", "ma_dm", "ten_dm");
                     }
                 }
                 if (this.DataSet.Tables.IndexOf("hr_Employee") < 0)
                 {
-                    DataTable tbemp = GARRERIAMain.TableManager.GetTable(this.DataSet, "hr_Employee", "id", "employee_finger_id,employee_fullname,employee_leave_day");
+                    DataTable tbemp = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_Employee", "id", "employee_finger_id,employee_fullname,employee_leave_day");
                 }
 
                 if (this.DataSet.Tables.IndexOf("hr_org_info_hr") < 0)
                 {
-                    DataTable tbOrgInfo = GARRERIAMain.TableManager.GetTable(this.DataSet, "hr_org_info_hr", "id", "ma_dm, ten_dm");
+                    DataTable tbOrgInfo = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_org_info_hr", "id", "ma_dm, ten_dm");
                 }
                 if (this.DataSet.Tables.IndexOf("hr_Organization") < 0)
                 {
-                    DataTable tbOrg = GARRERIAMain.TableManager.GetTable(this.DataSet, "hr_Organization", "id", "ma_dm, ten_dm");
+                    DataTable tbOrg = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_Organization", "id", "ma_dm, ten_dm");
                 }
                 if (this.DataSet.Tables.IndexOf("hr_pr_org") < 0)
                 {
                     // This filter needs both the organisation and the pr-organisation condition to
                     // hold.
                     String strFillter = Functions.String.Join("(", this.GetOrganizationFilter(), ") AND (", this.GetPrOrganizationFilter(), ")");
-                    DataTable tbPrOrg = GARRERIAMain.TableManager.GetTable(this.DataSet, "hr_pr_org", "ma_dm", "ten_dm", strFillter);
+                    DataTable tbPrOrg = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "hr_pr_org", "ma_dm", "ten_dm", strFillter);
 
                 }
             }

@@ -312,7 +312,7 @@ namespace GARRERIA.HRMBusiness.HR {
 						DateTime from_date = DateTime.Today;
 						DateTime to_date = DateTime.Today;
 						bool lb_found = false;
-						if (Convert.ToBoolean(GARRERIAMain.SystemVars.InfoFixedByKey(FieldInfo.Fieldname.USING_SABBATICAL))) {
+						if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar(FieldInfo.Fieldname.USING_SABBATICAL))) {
 							string ls_error = string.Empty;
 							DataSet dataSet = new DataSet();
 							// A failed calculation throws only when it returns an error text. A

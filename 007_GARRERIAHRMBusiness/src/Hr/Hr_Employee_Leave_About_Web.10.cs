@@ -40,7 +40,7 @@ namespace GARRERIA.HRMBusiness.HR
             // The setup table is created once per DataSet and reused on later calls.
             if (DataSet.Tables.IndexOf(SYS_ReasonSetup_FieldName.TableName) < 0)
             {
-                GARRERIAMain.TableManager.CreateTable(DataSet, SYS_ReasonSetup_FieldName.TableName, CreateTimeType.Update);
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SYS_ReasonSetup_FieldName.TableName, CreateTimeType.Update);
             }
             DataTable vdtbReasonSetup = DataSet.Tables[SYS_ReasonSetup_FieldName.TableName];
             // Rows.Find needs a primary key, so EmployeeCode is set as the key each time before

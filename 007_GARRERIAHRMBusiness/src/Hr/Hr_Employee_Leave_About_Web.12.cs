@@ -34,7 +34,7 @@ namespace GARRERIA.HRMBusiness.HR
                     DataTable table_Temp = new DataTable();
                     decimal advence = Dm_Hr_Leave_Reason.GetReason_Advence(this.DataSet.Tables[FN.Dm_Hr_Leave_Reason], row[FN.LEAVE_CODE].ToString().Trim());
                     bool found = false;
-                    if (Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetUserProfile("IS_SOCIAL_INSURANCE")))
+                    if (Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVar("IS_SOCIAL_INSURANCE")))
                     {
                         string Temp = string.Empty; DataSet Tempda = new DataSet();
                         DateTime dt_start = Convert.ToDateTime(row[FN.WORK_START]);

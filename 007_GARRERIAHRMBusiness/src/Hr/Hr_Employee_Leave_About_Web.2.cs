@@ -167,7 +167,7 @@ namespace GARRERIA.HRMBusiness.HR
             ExcludedFieldList = "IdentityField";
             // The value is cast to object before ToString, so a null system variable throws a
             // NullReferenceException here rather than giving an empty name.
-            ModuleName = ((object)GARRERIAMain.SystemVars.GetSystemVars("ModuleName")).ToString();
+            ModuleName = ((object)GARRERIAMain.SystemVars.GetSystemVar("ModuleName")).ToString();
             // Replace changes every occurrence of "Cls", not only the first, and is
             // case-sensitive. For example, "HRMClsDll" becomes "HRMBCDll".
             ModuleName = ModuleName.Replace("Cls", "BC");
@@ -181,7 +181,7 @@ namespace GARRERIA.HRMBusiness.HR
             }
             // ModuleName2 is taken as stored, with none of the Cls-to-BC or trimming steps applied
             // to ModuleName, so the two names can follow different forms.
-            ModuleName2 = ((object)GARRERIAMain.SystemVars.GetSystemVars("ModuleName2")).ToString();
+            ModuleName2 = ((object)GARRERIAMain.SystemVars.GetSystemVar("ModuleName2")).ToString();
         }
     }
 }

@@ -161,7 +161,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // turns email off.
                 try
                 {
-                    sendMail = Convert.ToInt32(main.SystemVars.GetValue(""));
+                    sendMail = Convert.ToInt32(main.SystemVars.GetSystemVar(""));
                 }
                 catch (Exception)
                 {
@@ -181,7 +181,7 @@ namespace GARRERIA.HRMBusiness.HR
                     // back to the normal step email.
                     try
                     {
-                        skipLogin = Convert.ToInt32(main.SystemVars.GetValue(""));
+                        skipLogin = Convert.ToInt32(main.SystemVars.GetSystemVar(""));
                     }
                     catch (Exception)
                     {

@@ -35,7 +35,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (DataSet.Tables.IndexOf(TableName.Hr_Organization_Table) < 0)
             {
                 commandText = Hr_Organization_Columns.Pr_Organization_Id + Functions.PopulateString(mJob_Step.listPrOrg);
-                var data1 = GARRERIAMain.TableManager.Append(DataSet, TableName.Hr_Organization_Table, Hr_Organization_Columns.Organization_Id, Dm_Organization_Columns.Organization_Name, commandText);
+                var data1 = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, TableName.Hr_Organization_Table, Hr_Organization_Columns.Organization_Id, Dm_Organization_Columns.Organization_Name, commandText);
             }
             commandText = string.Concat(new string[]
             {

@@ -110,7 +110,7 @@ namespace GARRERIA.HRMBusiness.HR
 
                 if (this.DataSet.Tables.IndexOf(Global.DataSetConstant.Position) < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.FillCommon(this.DataSet, Global.DataSetConstant.Position, Global.TableName.HR_POSITION, string.Empty);
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Global.DataSetConstant.Position, Global.TableName.HR_POSITION, string.Empty);
                 }
 
                 
@@ -121,7 +121,7 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (this.DataSet.Tables.IndexOf(Global.TableName.Hr_LOT_Followup_Action) < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.FillCommon(this.DataSet, Global.TableName.Hr_LOT_Followup_Action, Global.Hr_LOT_Followup_Action.CONTAINER_NAME, string.Format(Global.Hr_LOT_Followup_Action.COLUMN_GROUP_IS, JobOfferManagement.Job_Tran_Group.LEAVE, Global.Hr_LOT_Followup_Action.CONTAINER_NAME_OP));
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Global.TableName.Hr_LOT_Followup_Action, Global.Hr_LOT_Followup_Action.CONTAINER_NAME, string.Format(Global.Hr_LOT_Followup_Action.COLUMN_GROUP_IS, JobOfferManagement.Job_Tran_Group.LEAVE, Global.Hr_LOT_Followup_Action.CONTAINER_NAME_OP));
                 }
 
           
@@ -143,7 +143,7 @@ namespace GARRERIA.HRMBusiness.HR
                         + "') OR O.Org_Structure_Id IN (SELECT Org_Structure_Id FROM TB_HR_EMPLOYEE_ADDRESS WHERE Employee_Id = '" + GARRERIAMain.UserInfo.EmployeeId
                         + "') OR O.Created_By = '" + GARRERIAMain.UserInfo.EmployeeId + "'";
 
-                    DataTable dt = GARRERIAMain.TableManager.FillCommon(this.DataSet, Global.DataSetConstant.Organization, Global.TableName.HR_ORG_STRUCTURE, string.Empty, sql1);
+                    DataTable dt = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, Global.DataSetConstant.Organization, Global.TableName.HR_ORG_STRUCTURE, string.Empty, sql1);
                 }
             }
         }

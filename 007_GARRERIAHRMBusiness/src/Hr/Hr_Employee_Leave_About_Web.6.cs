@@ -63,12 +63,12 @@ namespace GARRERIA.HRMBusiness.HR
                     if (GARRERIAMain.IsMultiOrganization == true)
                     {
                         string orgText = String.Format(@"'{0}'", GetOrganizationFilter());
-                        base.GARRERIAMain.TableManager.Load(base.DataSet, "GetMyLeave_Info", "0", GetOrganizationFilter(), orgText);
+                        base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "GetMyLeave_Info", "0", GetOrganizationFilter(), orgText);
                     }
                     else
                     {
                         string orgText = "";
-                        base.GARRERIAMain.TableManager.Load(base.DataSet, "GetMyLeave_Info", "0", "", orgText);
+                        base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "GetMyLeave_Info", "0", "", orgText);
                     }
                 }
             }

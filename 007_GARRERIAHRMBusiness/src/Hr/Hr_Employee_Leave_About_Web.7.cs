@@ -40,7 +40,7 @@ namespace  GARRERIA.HRMBusiness.HR
             // fail on a missing table.
             if (!DataSet.Tables.Contains(Hr_Employee_Leave_About_Table.TABLE_NAME))
             {
-                var dtLeaveType = GARRERIAMain.TableManager.GetTableWithEmptyRow(DataSet, Hr_Employee_Leave_About_Table.TABLE_NAME, Hr_Employee_Leave_About_Field.LEAVETYPEID);
+                var dtLeaveType = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_Employee_Leave_About_Table.TABLE_NAME, Hr_Employee_Leave_About_Field.LEAVETYPEID);
             }
             // Only leave types flagged to check time are mapped from ID to code; a duplicate ID
             // would make ToDictionary throw.

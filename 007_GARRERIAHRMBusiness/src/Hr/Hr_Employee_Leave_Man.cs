@@ -59,31 +59,31 @@ namespace GARRERIA.HRMBusiness.HR
 
             // TranId is the only field registered with the last argument set to true. Every other
             // field passes false.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "TranId", DbType.String, (System.Convert.ToInt32("1")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "TranNo", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "TranDate", DbType.DateTime, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "TranType", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "Remark", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "BranchId", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "UserId", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "OrganizationId", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "VnNvName", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "VnNvTime", DbType.Int32, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "VnNvPrice", DbType.Double, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "VnNvPercent", DbType.Double, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "LeaveId", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "TuNgay", DbType.DateTime, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "DenNgay", DbType.DateTime, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "NgayCong", DbType.Double, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "StatusId", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "EmployeeId", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "CaId", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "TranObjectId", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "IsPhep", DbType.Int32, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "HoTen", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "Status", DbType.Int32, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "StatusName", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddDbField(TableName, "StatusShow", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TranId", DbType.String, (System.Convert.ToInt32("1")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TranNo", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TranDate", DbType.DateTime, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TranType", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Remark", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BranchId", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UserId", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OrganizationId", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VnNvName", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VnNvTime", DbType.Int32, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VnNvPrice", DbType.Double, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VnNvPercent", DbType.Double, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LeaveId", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TuNgay", DbType.DateTime, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DenNgay", DbType.DateTime, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NgayCong", DbType.Double, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StatusId", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmployeeId", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CaId", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TranObjectId", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsPhep", DbType.Int32, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HoTen", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.Int32, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StatusName", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StatusShow", DbType.String, (System.Convert.ToInt32("0")) != (System.Convert.ToInt32("0"))));
         }
 
         /// <summary>
@@ -97,14 +97,14 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 string sql1 = "select * from Hr_Leave order by Lv_Type,Lv_Description";
                 // Keyed by LeaveId and sorted by type, then description.
-                DataTable tb = GARRERIAMain.TableManager.LoadFromSql(DataSet, "Hr_Leave_Temp", "LeaveId", "", sql1);
+                DataTable tb = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Leave_Temp", "LeaveId", "", sql1);
             }
 
             if (DataSet.Tables.IndexOf("Hr_Employee_Temp") < (System.Convert.ToInt32("0")))
             {
                 // Uses the overload that takes a column list with its own FROM clause, loading
                 // only Code and HoTen.
-                DataTable tb = GARRERIAMain.TableManager.LoadFromSql(DataSet, "Hr_Employee_Temp", "Code, HoTen FROM Hr_Employee", "");
+                DataTable tb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Temp", "Code, HoTen FROM Hr_Employee", "");
             }
 
             if (DataSet.Tables.IndexOf("Hr_Employee_Leave_Group_Temp") < (System.Convert.ToInt32("0")))
@@ -112,14 +112,14 @@ namespace GARRERIA.HRMBusiness.HR
                 // Selects the leave groups of the signed-in user's employee, not the employee on
                 // the record.
                 string sql1 = GARRERIATextUtils.ConcatStrArgs("SELECT * FROM Hr_Employee_Leave_Group WHERE EmployeeId = ", GARRERIAMain.TextUtils.ConvertToSqlString(GARRERIAMain.UserInfo.EmployeeId), " ORDER BY GroupId;");
-                DataTable tb = GARRERIAMain.TableManager.LoadFromSql(DataSet, "Hr_Employee_Leave_Group_Temp", "GroupId", "", sql1);
+                DataTable tb = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Employee_Leave_Group_Temp", "GroupId", "", sql1);
                 // Reads TranObjectId from the first group row and uses it as an EmployeeId to load
                 // that employee's groups as the approver table. If the user has no group row,
                 // Rows[0] throws here.
                 string sql2 = GARRERIATextUtils.ConcatStrArgs("SELECT * FROM Hr_Employee_Leave_Group WHERE EmployeeId = ", GARRERIAMain.TextUtils.ConvertToSqlString(DataSet.Tables["Hr_Employee_Leave_Group_Temp"].Rows[(System.Convert.ToInt32("0"))]["TranObjectId"].ToString()), " ORDER BY GroupId;");
                 // Added inside the same check as the group table, so it is loaded only together
                 // with it.
-                DataTable tbApprove = GARRERIAMain.TableManager.LoadFromSql(DataSet, "Hr_Employee_Leave_Group_Approve_Temp", "GroupId", "", sql2);
+                DataTable tbApprove = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Employee_Leave_Group_Approve_Temp", "GroupId", "", sql2);
             }
 
             if (DataSet.Tables.IndexOf("Hr_Rule_Leave_Temp") < (System.Convert.ToInt32("0")))
@@ -127,7 +127,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // Matches SecCode against the current user's EmployeeId and keeps only the
                 // add-field and form-entry columns.
                 string sql1 = GARRERIATextUtils.ConcatStrArgs("SELECT NghiPhepAddField, NghiPhepFormEntry FROM Hr_Rule_Leave WHERE SecCode = ", GARRERIAMain.TextUtils.ConvertToSqlString(GARRERIAMain.UserInfo.EmployeeId), " ORDER BY SecCode;");
-                DataTable tb = GARRERIAMain.TableManager.LoadFromSql(DataSet, "Hr_Rule_Leave_Temp", "SecCode", "", sql1);
+                DataTable tb = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Rule_Leave_Temp", "SecCode", "", sql1);
             }
 
             if (DataSet.Tables.IndexOf("CheckStatus_Temp") < (System.Convert.ToInt32("0")))

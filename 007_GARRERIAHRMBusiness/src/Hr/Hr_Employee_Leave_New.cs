@@ -106,55 +106,55 @@ namespace GARRERIA.HRMBusiness.HR
             // The list is rebuilt on every call, so calling this again replaces the fields rather
             // than adding to them.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldSec(TableName, "In_organization_id"
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "In_organization_id"
      , DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldSec(TableName, "Date_ot"
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date_ot"
      , DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldSec(TableName, "Hr_employee_planning_id"
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_employee_planning_id"
      , DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldSec(TableName, "Type_id"
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type_id"
      , DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldSec(TableName, "Employee_status"
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_status"
      , DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldSec(TableName, "Comment"
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Comment"
      , DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldSec(TableName, "Hr_plan_hour_ot_id"
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_plan_hour_ot_id"
      , DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldSec(TableName, "Is_special"
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_special"
      , DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldSec(TableName, "Is_approve"
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_approve"
      , DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldSec(TableName, "Approve_level"
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approve_level"
      , DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldSec(TableName, "Next_approve_level"
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Next_approve_level"
      , DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldSec(TableName, "Approve_name"
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approve_name"
      , DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldSec(TableName, "Is_custom"
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_custom"
      , DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldSec(TableName, "Approve_date"
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approve_date"
      , DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldSec(TableName, "Created_by"
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_by"
      , DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldSec(TableName, "SPECIAL_LEAVE_CAT"
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SPECIAL_LEAVE_CAT"
      , DbType.String, true));
             // MARRIAGE is the only field declared as Date rather than DateTime.
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldSec(TableName, "MARRIAGE"
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MARRIAGE"
      , DbType.Date, true));
         }
         // Load bang tim kiem
@@ -384,7 +384,7 @@ namespace GARRERIA.HRMBusiness.HR
                     arr[7] = ") AS uni_tables";
                     string sql = ConvertHelper.StringArrayToString(arr);
 
-                    System.Data.DataTable tb = GARRERIAMain.TableManager.GARRERIA_LoadTable(this.DataSet, "Organization", TableNameDefaul, "Organization_id", sql);
+                    System.Data.DataTable tb = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Organization", TableNameDefaul, "Organization_id", sql);
 
                 }
             }
@@ -394,7 +394,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // A default row is added when the table is first loaded. Every column is filled
                 // first, with an empty string, today's date or 0, so no column is left null. Then
                 // the key fields are set.
-                DataTable tbHr_Id_Management_TNIT = GARRERIAMain.TableManager.GARRERIA_LoadTable(this.DataSet, "Hr_Id_Management_TNIT", TableNameDefaul, "Hr_Id_Management_id");
+                DataTable tbHr_Id_Management_TNIT = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Id_Management_TNIT", TableNameDefaul, "Hr_Id_Management_id");
                 DataRow drHr_Id_Management_TNIT = DataSet.Tables["Hr_Id_Management_TNIT"].NewRow();
                 foreach (DataColumn dc in DataSet.Tables["Hr_Id_Management_TNIT"].Columns)
                 {
@@ -424,7 +424,7 @@ namespace GARRERIA.HRMBusiness.HR
             // is already in the DataSet.
             if (DataSet.Tables.IndexOf("Hr_Hour_Type") < 0)
             {
-                DataTable tbHr_Hour_Type = GARRERIAMain.TableManager.GARRERIA_LoadTable(this.DataSet, "Hr_Hour_Type", TableNameDefaul, "Hr_Hour_Type_id");
+                DataTable tbHr_Hour_Type = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Hour_Type", TableNameDefaul, "Hr_Hour_Type_id");
             }
         }
         #endregion
@@ -436,9 +436,9 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // Unlike LoadOtherDm, this reloads both tables unconditionally to pick up current
             // values.
-            GARRERIAMain.TableManager.GARRERIA_LoadTable(this.DataSet, "Hr_Employee_Hour_Count_New", TableNameDefaul, "Hr_employee_id");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Employee_Hour_Count_New", TableNameDefaul, "Hr_employee_id");
 
-            GARRERIAMain.TableManager.GARRERIA_LoadTable(this.DataSet, "Hr_Hour_Type", TableNameDefaul, "Hr_Hour_Type_id");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Hour_Type", TableNameDefaul, "Hr_Hour_Type_id");
         }
         #endregion refresh
     }

@@ -73,15 +73,15 @@ namespace GARRERIA.HRMBusiness.HR
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>
             {
-                ((GARRERIAMainBase)GARRERIAMain).FieldManager.FieldInfo(TableName, "Employee_id", DbType.String, true), //Mã nhân viên
-                ((GARRERIAMainBase)GARRERIAMain).FieldManager.FieldInfo(TableName, "Fullname", DbType.String, true), //Tên nhân viên
-                ((GARRERIAMainBase)GARRERIAMain).FieldManager.FieldInfo(TableName, "Employee_type_name", DbType.String, true), // Loại nhân viên
-                ((GARRERIAMainBase)GARRERIAMain).FieldManager.FieldInfo(TableName, "Organization_name", DbType.String, true), //Bộ phận
-                ((GARRERIAMainBase)GARRERIAMain).FieldManager.FieldInfo(TableName, "Section_name", DbType.String, true), //Nhóm
-                ((GARRERIAMainBase)GARRERIAMain).FieldManager.FieldInfo(TableName, "Job_name", DbType.String, true), // Chức danh
-                ((GARRERIAMainBase)GARRERIAMain).FieldManager.FieldInfo(TableName, "Grade_name", DbType.String, true), // Cấp bậc
-                ((GARRERIAMainBase)GARRERIAMain).FieldManager.FieldInfo(TableName, "Position_name", DbType.String, true), // Vị trí
-                ((GARRERIAMainBase)GARRERIAMain).FieldManager.FieldInfo(TableName, "Description", DbType.String, true)
+                ((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Employee_id", DbType.String, true), //Mã nhân viên
+                ((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Fullname", DbType.String, true), //Tên nhân viên
+                ((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Employee_type_name", DbType.String, true), // Loại nhân viên
+                ((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Organization_name", DbType.String, true), //Bộ phận
+                ((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Section_name", DbType.String, true), //Nhóm
+                ((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Job_name", DbType.String, true), // Chức danh
+                ((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Grade_name", DbType.String, true), // Cấp bậc
+                ((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Position_name", DbType.String, true), // Vị trí
+                ((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true)
             };
         }
 
@@ -276,7 +276,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (DataSet.Tables.IndexOf("Hr_Employee_Leave_Plan") < 0)
             {
-                var dt_plan = ((GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "Hr_Employee_Leave_Plan", "*", "Is_actived = 1");
+                var dt_plan = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Leave_Plan", "*", "Is_actived = 1");
                 DataSet.Tables["Hr_Employee_Leave_Plan"].PrimaryKey = new DataColumn[] { DataSet.Tables["Hr_Employee_Leave_Plan"].Columns["Leave_plan_id"] };
             }
 
@@ -286,7 +286,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // the condition would start with " AND".
                 if (!mOrganizationFilter.Equals(string.Empty))
                 {
-                    var dt_employee = ((GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "Hr_Employee", "*", mOrganizationFilter + " AND Is_actived = 1");
+                    var dt_employee = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", "*", mOrganizationFilter + " AND Is_actived = 1");
                 }
             }
         }
@@ -297,8 +297,8 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            var dt1_hrcpm = ((GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "Hr_Employee_Leave_Plan", "*", "Is_actived = 1");
-            var dt_per = ((GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "Hr_Employee", "*", mOrganizationFilter + " AND Is_actived = 1");
+            var dt1_hrcpm = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Leave_Plan", "*", "Is_actived = 1");
+            var dt_per = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", "*", mOrganizationFilter + " AND Is_actived = 1");
         }
     }
 }

@@ -113,15 +113,15 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // The list is rebuilt on every call, so calling this again does not duplicate fields.
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Employee_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Employee_Code", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Employee_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Organization_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Organization_Code", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Organization_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Shift_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Shift_Code", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Holiday_Amount", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Organization_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Organization_Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Organization_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Shift_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Shift_Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Holiday_Amount", DbType.Double, false));
         }
 
         /// <summary>
@@ -439,7 +439,7 @@ namespace GARRERIA.HRMBusiness.HR
                 else
                 {
                     var mySelectQuery = SqlStringUtils.GetOrganizationsSqlString(GetOrganizationFilter(), GetPrOrganizationFilter());
-                    GARRERIAMain.TableManager.CreateTable(DataSet, "Pr_Organization", "Organization_ID", "Organization_Name", mySelectQuery);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Pr_Organization", "Organization_ID", "Organization_Name", mySelectQuery);
                         
                 }
             }
@@ -447,13 +447,13 @@ namespace GARRERIA.HRMBusiness.HR
             // create Hr_Shift table
             if (DataSet.Tables.IndexOf("Hr_Shift") < 0)
             {
-                GARRERIAMain.TableManager.CreateTable(DataSet, "Hr_Shift", "Shift_Code", "Shift_Id");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Shift", "Shift_Code", "Shift_Id");
                 // Shift rows are keyed by Shift_Id, so lookups by id can use Rows.Find.
                 DataSet.Tables["Hr_Shift"].PrimaryKey = new[] { DataSet.Tables["Hr_Shift"].Columns["Shift_Id"] };
             }
 
             if (DataSet.Tables.IndexOf("Hr_Block") < 0)
-                GARRERIAMain.TableManager.CreateTable(DataSet, "Hr_Block", "BLOCK_ID", "BLOCK_NAME");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Block", "BLOCK_ID", "BLOCK_NAME");
         }
 
 
@@ -462,8 +462,8 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.CreateTable(DataSet, "Hr_Shift", "Shift_Code", "Shift_Id");
-            GARRERIAMain.TableManager.CreateTable(DataSet, "Hr_Block", "BLOCK_ID", "BLOCK_NAME");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Shift", "Shift_Code", "Shift_Id");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Block", "BLOCK_ID", "BLOCK_NAME");
         }
 
         #endregion

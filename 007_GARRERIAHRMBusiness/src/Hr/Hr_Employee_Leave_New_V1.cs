@@ -46,34 +46,34 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"FR_KEY",DbType.String));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"EMPLOYEE_CODE",DbType.String));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"LEAVE_DATE",DbType.DateTime));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"LEAVE_COUNT",DbType.Decimal));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"LEAVE_CODE",DbType.String));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"STOCK_CODE",DbType.String));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"REASON",DbType.String));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"DESCRIPTION",DbType.String));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"STATUS",DbType.String));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"CREATED_BY",DbType.String));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"CREATED_DATETIME",DbType.DateTime));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"MODIFIED_BY",DbType.String));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"MODIFIED_DATETIME",DbType.DateTime));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"DELETED",DbType.String));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"CHECKED_QLT_BY",DbType.String));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"CHECKED_QLT_DATETIME",DbType.DateTime));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"APPROVED_QLT_BY",DbType.String));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"APPROVED_QLT_DATETIME",DbType.DateTime));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"CHECKED_QLK_BY",DbType.String));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"CHECKED_QLK_DATETIME",DbType.DateTime));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"APPROVED_QLK_BY",DbType.String));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"APPROVED_QLK_DATETIME",DbType.DateTime));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"HR",DbType.String));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"LEAVE_COUNT_DECREMENT",DbType.Decimal));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"APPROVED_BY",DbType.String));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"APPROVED_DATETIME",DbType.DateTime));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"CT_NVHC",DbType.String));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"CKH_BGD",DbType.String));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"FR_KEY",DbType.String));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"EMPLOYEE_CODE",DbType.String));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"LEAVE_DATE",DbType.DateTime));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"LEAVE_COUNT",DbType.Decimal));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"LEAVE_CODE",DbType.String));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"STOCK_CODE",DbType.String));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"REASON",DbType.String));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DESCRIPTION",DbType.String));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"STATUS",DbType.String));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CREATED_BY",DbType.String));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CREATED_DATETIME",DbType.DateTime));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"MODIFIED_BY",DbType.String));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"MODIFIED_DATETIME",DbType.DateTime));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DELETED",DbType.String));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CHECKED_QLT_BY",DbType.String));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CHECKED_QLT_DATETIME",DbType.DateTime));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"APPROVED_QLT_BY",DbType.String));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"APPROVED_QLT_DATETIME",DbType.DateTime));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CHECKED_QLK_BY",DbType.String));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CHECKED_QLK_DATETIME",DbType.DateTime));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"APPROVED_QLK_BY",DbType.String));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"APPROVED_QLK_DATETIME",DbType.DateTime));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"HR",DbType.String));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"LEAVE_COUNT_DECREMENT",DbType.Decimal));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"APPROVED_BY",DbType.String));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"APPROVED_DATETIME",DbType.DateTime));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CT_NVHC",DbType.String));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CKH_BGD",DbType.String));
             // LEAVE_COUNT_DECREMENT is declared as a field but left out through ExcludedFieldList.
             ExcludedFieldList = "LEAVE_COUNT_DECREMENT";
 		}
@@ -142,7 +142,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // fetch it again.
                 if (DataSet.Tables.IndexOf("HR_EMPLOYEE") < 0)
                 {
-                    this.GARRERIAMain.TableManager.GetTableWithoutQuery(DataSet, "HR_EMPLOYEE", "E", "EMPLOYEE_NAME");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE", "E", "EMPLOYEE_NAME");
                 }
             }
         }

@@ -31,161 +31,161 @@ namespace GARRERIA.HRMBusiness.HR
             FieldCollection = new List<FieldInfo>();
 
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Employee_Code", System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Code", System.Data.DbType.AnsiString, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Full_Name", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Full_Name", System.Data.DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Fr_Key", System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fr_Key", System.Data.DbType.Guid, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Manager_Fr_Key", System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Manager_Fr_Key", System.Data.DbType.Guid, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Manager_Full_Name", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Manager_Full_Name", System.Data.DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Manager_Employee_Code", System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Manager_Employee_Code", System.Data.DbType.AnsiString, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Employee_Status", System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Status", System.Data.DbType.AnsiString, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Calender_Fr_Key", System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Calender_Fr_Key", System.Data.DbType.Guid, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Group_Name", System.Data.DbType.Byte, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Group_Name", System.Data.DbType.Byte, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Datetime", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Datetime", System.Data.DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Sub_Weight", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sub_Weight", System.Data.DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "EndWeight", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EndWeight", System.Data.DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "TimeSheet_Number", System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TimeSheet_Number", System.Data.DbType.AnsiString, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Parent", System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Parent", System.Data.DbType.Guid, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "From_Hour", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "From_Hour", System.Data.DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "To_Hour", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "To_Hour", System.Data.DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "IsAll_Day", System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsAll_Day", System.Data.DbType.Int32, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Factor", System.Data.DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Factor", System.Data.DbType.Double, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Organization_Name", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Organization_Name", System.Data.DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Pr_Organization_Name", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Organization_Name", System.Data.DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Total_Hours", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total_Hours", System.Data.DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Total_Minus", System.Data.DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total_Minus", System.Data.DbType.Double, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Department_Code", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Department_Code", System.Data.DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Department_Name", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Department_Name", System.Data.DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Child_Department_Code", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Child_Department_Code", System.Data.DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Child_Department_Name", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Child_Department_Name", System.Data.DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Organization_Code", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Organization_Code", System.Data.DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Pr_Organization_Code", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Organization_Code", System.Data.DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Day", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Day", System.Data.DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Date", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date", System.Data.DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Time_In1", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_In1", System.Data.DbType.Time, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Time_In3", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_In3", System.Data.DbType.Time, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Time_In4", System.Data.DbType.Time, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Time_Out1", System.Data.DbType.Time, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Time_Out3", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_In4", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_Out1", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_Out3", System.Data.DbType.Time, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Time_Out4", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_Out4", System.Data.DbType.Time, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "TimeIn", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TimeIn", System.Data.DbType.Time, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "TimeOut", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TimeOut", System.Data.DbType.Time, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Time_Section1", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_Section1", System.Data.DbType.Time, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Time_Section3", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_Section3", System.Data.DbType.Time, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Time_Section4", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_Section4", System.Data.DbType.Time, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Time_Section1_2", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_Section1_2", System.Data.DbType.Time, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Time_Section3_2", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_Section3_2", System.Data.DbType.Time, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Time_Section4_2", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_Section4_2", System.Data.DbType.Time, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Time_Work", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_Work", System.Data.DbType.Time, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Shift_Division", System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Shift_Division", System.Data.DbType.Int32, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Start_Time", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Start_Time", System.Data.DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "End_Time", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "End_Time", System.Data.DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Late", System.Data.DbType.Byte, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Late", System.Data.DbType.Byte, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Early", System.Data.DbType.Byte, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Early", System.Data.DbType.Byte, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Is_Lock", System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Lock", System.Data.DbType.Guid, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Node1", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Node1", System.Data.DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Node2", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Node2", System.Data.DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Node3", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Node3", System.Data.DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Node4", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Node4", System.Data.DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Node5", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Node5", System.Data.DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Node6", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Node6", System.Data.DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Node7", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Node7", System.Data.DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Node8", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Node8", System.Data.DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Node9", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Node9", System.Data.DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Node10", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Node10", System.Data.DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Calculate_Mode", System.Data.DbType.Byte, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Calculate_Mode", System.Data.DbType.Byte, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "TL", System.Data.DbType.Byte, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TL", System.Data.DbType.Byte, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Employee_Type", System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Type", System.Data.DbType.AnsiString, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Working_Status", System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Working_Status", System.Data.DbType.AnsiString, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Limit_Late", System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Limit_Late", System.Data.DbType.AnsiString, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Limit_Early", System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Limit_Early", System.Data.DbType.AnsiString, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Sub", System.Data.DbType.Byte, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sub", System.Data.DbType.Byte, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Time_In2", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_In2", System.Data.DbType.Time, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Time_Out2", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_Out2", System.Data.DbType.Time, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Time_Section2", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_Section2", System.Data.DbType.Time, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Time_Section2_2", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_Section2_2", System.Data.DbType.Time, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Total_Work_Time", System.Data.DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total_Work_Time", System.Data.DbType.Double, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "IsExcluded", System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsExcluded", System.Data.DbType.Int32, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Default_Time_In", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Default_Time_In", System.Data.DbType.Time, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Break", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Break", System.Data.DbType.Time, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "TimeOVTOIL", System.Data.DbType.Time, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TimeOVTOIL", System.Data.DbType.Time, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "OverTime_End_Time", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OverTime_End_Time", System.Data.DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "OverTime_Start_Time", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OverTime_Start_Time", System.Data.DbType.DateTime, true));
 
             ExcludedFieldList = "";
 
@@ -298,22 +298,22 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     if (!string.IsNullOrEmpty(organizationID))
                     {
-                        GARRERIAMain.TableManager.FillVNData(DataSet, "Hr_Organization", "Global", "HR_SEL_00_239" + Functions.PopulateString(organizationID));
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", "Global", "HR_SEL_00_239" + Functions.PopulateString(organizationID));
                     }
                     else
                     {
-                        GARRERIAMain.TableManager.FillVNData(DataSet, "Hr_Organization", "Global", "Hr_Organization_Is_Authorized_Leave");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", "Global", "Hr_Organization_Is_Authorized_Leave");
                     }
                 }
                 else
                 {
                     if (!string.IsNullOrEmpty(organizationID))
                     {
-                        GARRERIAMain.TableManager.FillVNData(DataSet, "Hr_Organization", "Global", "Hr_Organization_Is_Authorized_Leave_Web" + Functions.PopulateString(organizationID));
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", "Global", "Hr_Organization_Is_Authorized_Leave_Web" + Functions.PopulateString(organizationID));
                     }
                     else
                     {
-                        GARRERIAMain.TableManager.FillVNData(DataSet, "Hr_Organization", "Global", "Hr_Organization_Is_Authorized_Leave_Web_Temp");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", "Global", "Hr_Organization_Is_Authorized_Leave_Web_Temp");
                     }
                 }
             }
@@ -321,7 +321,7 @@ namespace GARRERIA.HRMBusiness.HR
             //add hr_calendar
             if (DataSet.Tables.IndexOf("Hr_Calendar") < 0)
             {
-                GARRERIAMain.TableManager.FillVNData(DataSet, "Hr_Calendar", "Hr_Calendar_SelectWhere", GetOrganizationFilter() + " AND " + this.GetPrOrganizationFilter().Replace("Pr_Organization_Fr_Key", "Organization_Fr_Key") + "Hr_Calendar_SelectOther");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Calendar", "Hr_Calendar_SelectWhere", GetOrganizationFilter() + " AND " + this.GetPrOrganizationFilter().Replace("Pr_Organization_Fr_Key", "Organization_Fr_Key") + "Hr_Calendar_SelectOther");
             }
         }
 

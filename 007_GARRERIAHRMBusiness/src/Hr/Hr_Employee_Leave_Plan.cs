@@ -35,36 +35,36 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "HR_EMPLOYEE_LEAVE_ID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "TIME_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "ORGANIZATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "FROM_TIME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "START_TIME", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "END_TIME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "CREATE_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "MODIFY_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "CREATED_BY", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "MODIFIED_BY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "ATTACHMENT_NUM", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "STEP_EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "REASON", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "NOTE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "JOB_TRAN_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "STATUS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "REF_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "LEAVE_ID", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "NUM_HOUR", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "HALF", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "TO_TIME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "FROM_HH", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "TO_HH", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "FROM_MI", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "TO_MI", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "PL_ORGANIZATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "L12", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "L24", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, "L36", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_EMPLOYEE_LEAVE_ID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIME_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FROM_TIME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "START_TIME", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "END_TIME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFY_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_BY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ATTACHMENT_NUM", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STEP_EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REASON", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REF_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LEAVE_ID", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NUM_HOUR", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HALF", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TO_TIME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FROM_HH", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TO_HH", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FROM_MI", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TO_MI", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PL_ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "L12", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "L24", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "L36", DbType.String, false));
 
             ExcludedFieldList = "FROM_HH,FROM_MI,TO_HH,TO_MI,L12,L24,L36,L48";
         }
@@ -78,17 +78,17 @@ namespace GARRERIA.HRMBusiness.HR
                 // LoadOtherDm again does not add duplicate tables.
                 if (DataSet.Tables.IndexOf("BL_LEAVE_TYPE") < 0)
                 {
-                    var dmTemp = GARRERIAMain.TableManager.CreateNewTable(DataSet, "BL_LEAVE_TYPE", "BL_LEAVE_TYPE_ID", "C3117D3F-905C-43DA-BDF0-C53CB5096A5F");
+                    var dmTemp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "BL_LEAVE_TYPE", "BL_LEAVE_TYPE_ID", "C3117D3F-905C-43DA-BDF0-C53CB5096A5F");
                 }
                 if (DataSet.Tables.IndexOf("BL_ABSENCE") < 0)
                 {
-                    var dmTemp = GARRERIAMain.TableManager.CreateNewTable(DataSet, "BL_ABSENCE", "BL_LEAVE_TYPE_ID", "C3117D3F-905C-43DA-BDF0-C53CB5096A5F");
+                    var dmTemp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "BL_ABSENCE", "BL_LEAVE_TYPE_ID", "C3117D3F-905C-43DA-BDF0-C53CB5096A5F");
                 }
                 if (DataSet.Tables.IndexOf("VW_PR_EMPLOYEE") < 0)
                 {
                     // The organization filter is rewritten from ORGANIZATION_ID to
                     // ORGANIZATION_KEY, the column name used for this filter on VW_PR_EMPLOYEE.
-                    var dmTemp = GARRERIAMain.TableManager.CreateNewTable(DataSet, "VW_PR_EMPLOYEE", "PR_EMPLOYEE_ID", GetOrganizationFilter() + " and " + GetPrOrganizationFilter().Replace("ORGANIZATION_ID", "ORGANIZATION_KEY") + " ");
+                    var dmTemp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "VW_PR_EMPLOYEE", "PR_EMPLOYEE_ID", GetOrganizationFilter() + " and " + GetPrOrganizationFilter().Replace("ORGANIZATION_ID", "ORGANIZATION_KEY") + " ");
                 }
                 if (DataSet.Tables.IndexOf("PR_ORGANIZATION") < 0)
                 {
@@ -98,7 +98,7 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (DataSet.Tables.IndexOf("BL_TIME") < 0)
                 {
-                    var dmTemp = GARRERIAMain.TableManager.CreateNewTable(DataSet, "BL_TIME", "BL_TIME_ID", "C3117D3F-905C-43DA-BDF0-C53CB5096A5F");
+                    var dmTemp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "BL_TIME", "BL_TIME_ID", "C3117D3F-905C-43DA-BDF0-C53CB5096A5F");
                 }
             }
         }
@@ -325,7 +325,7 @@ namespace GARRERIA.HRMBusiness.HR
             row["MODIFIED_BY"] = GARRERIAMain.UserInfo.UserID;
             row["JOB_TRAN_ID"] = Job_Tran_Id;
             row["STATUS"] = Job_Tran_Status.DRAFT;
-            row["PL_ORGANIZATION_ID"] = GARRERIAMain.ResourceManager.GetFieldValue("HR_EMPLOYEE_LEAVE_HEAD", "ORGANIZATION_ID");
+            row["PL_ORGANIZATION_ID"] = GARRERIAMain.ResourceManager.GetLocalizedText("HR_EMPLOYEE_LEAVE_HEAD", "ORGANIZATION_ID");
             row["LEAVE_ID"] = new Guid();
             row["ATTACHMENT_NUM"] = 0;
             row["STEP_EMPLOYEE_ID"] = string.Empty;

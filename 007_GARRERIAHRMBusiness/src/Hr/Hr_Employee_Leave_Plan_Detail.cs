@@ -46,16 +46,16 @@ namespace GARRERIA.HRMBusiness.Hr
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.New(TableName, "FR_KEY",  DbType.String,  1*ConstantClass.IS_READONLY),
-                GARRERIAMain.FieldManager.New(TableName, "CA_CODE",  DbType.String,  1*ConstantClass.IS_READONLY),
-                GARRERIAMain.FieldManager.New(TableName, "MULTIPLIER",  DbType.Decimal,  1*ConstantClass.IS_READONLY),
-                GARRERIAMain.FieldManager.New(TableName, "COUNT_REMEMBER",  DbType.String,  7*ConstantClass.IS_READONLY),
-                GARRERIAMain.FieldManager.New(TableName, "JOB_TRAN_ID",  DbType.Decimal,  (short)1*ConstantClass.IS_READONLY),
-                GARRERIAMain.FieldManager.New(TableName, "EMPLOYEE_ID",  DbType.String,  1*ConstantClass.IS_READONLY),
-                GARRERIAMain.FieldManager.New(TableName, "START_DATE",  DbType.DateTime,  1*ConstantClass.IS_READONLY),
-                GARRERIAMain.FieldManager.New(TableName, "END_DATE",  DbType.DateTime,  (short)1*ConstantClass.IS_READONLY),
-                GARRERIAMain.FieldManager.New(TableName, "USER_ID",  DbType.Decimal,  (short)1*ConstantClass.IS_READONLY),
-                GARRERIAMain.FieldManager.New(TableName, "COMMENTS",  DbType.String,  (short)1*ConstantClass.IS_READONLY)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY",  DbType.String,  1*ConstantClass.IS_READONLY),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CA_CODE",  DbType.String,  1*ConstantClass.IS_READONLY),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MULTIPLIER",  DbType.Decimal,  1*ConstantClass.IS_READONLY),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COUNT_REMEMBER",  DbType.String,  7*ConstantClass.IS_READONLY),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_ID",  DbType.Decimal,  (short)1*ConstantClass.IS_READONLY),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID",  DbType.String,  1*ConstantClass.IS_READONLY),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "START_DATE",  DbType.DateTime,  1*ConstantClass.IS_READONLY),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "END_DATE",  DbType.DateTime,  (short)1*ConstantClass.IS_READONLY),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID",  DbType.Decimal,  (short)1*ConstantClass.IS_READONLY),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS",  DbType.String,  (short)1*ConstantClass.IS_READONLY)
             };
 
             ExcludedFieldList = "CA_CODE,MULTIPLIER,JOB_TRAN_ID,USER_ID,COMMENTS";

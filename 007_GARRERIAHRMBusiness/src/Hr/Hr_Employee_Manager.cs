@@ -565,104 +565,104 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadDm()
         {
             if (DataSet.Tables.IndexOf(SystemTables.DataTable_hr_employee_status) < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_employee_status,
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_employee_status,
                                                   SystemTables.DataField_Employee_ID);
 
             if (DataSet.Tables.IndexOf(SystemTables.DataTable_sc_company_information) < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_sc_company_information,
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_sc_company_information,
                                                   SystemTables.DataField_COMPANY_ID);
             if (DataSet.Tables.IndexOf(SystemTables.DataTable_pr_organization) < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_pr_organization,
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_pr_organization,
                                                   SystemTables.DataField_PR_ORGANIZATION_ID);
             if (DataSet.Tables.IndexOf(SystemTables.DataTable_hr_employee_calendar_work) < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_employee_calendar_work,
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_employee_calendar_work,
                                                   SystemTables.DataField_Employee_ID);
             if (DataSet.Tables.IndexOf(SystemTables.DataTable_hr_workposition_department) < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_workposition_department,
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_workposition_department,
                                                   SystemTables.DataField_WORKPOSITION_ID);
             if (DataSet.Tables.IndexOf(SystemTables.DataTable_hr_workplace) < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_workplace,
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_workplace,
                                                   SystemTables.DataField_WORKPLACE_ID);
             if (DataSet.Tables.IndexOf(SystemTables.DataTable_hr_title_levels) < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_title_levels,
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_title_levels,
                                                   SystemTables.DataField_LEVEL_ID);
             if (DataSet.Tables.IndexOf(SystemTables.DataTable_hr_contract_type) < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_contract_type,
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_contract_type,
                                                   SystemTables.DataField_CONTRACT_TYPE);
             // Concurrent positions and contracts are loaded with END_DATE as an extra argument to
             // GetDataTable.
             if (DataSet.Tables.IndexOf(SystemTables.DataTable_hr_employee_position_concurrently) < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_employee_position_concurrently,
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, SystemTables.DataTable_hr_employee_position_concurrently,
                                                   SystemTables.DataField_Employee_ID, SystemTables.DataField_END_DATE);
             if (DataSet.Tables.IndexOf(SystemTables.DataTable_hr_sc_provinces) < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_sc_provinces,
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_sc_provinces,
                                                   SystemTables.DataField_PROVINCE_ID);
             if (DataSet.Tables.IndexOf(SystemTables.DataTable_hr_sc_districts) < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_sc_districts,
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_sc_districts,
                                                   SystemTables.DataField_PROVINCE_ID);
             if (DataSet.Tables.IndexOf(SystemTables.DataTable_hr_sc_communes) < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_sc_communes,
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_sc_communes,
                                                   SystemTables.DataField_DISTRICT_ID);
             if (DataSet.Tables.IndexOf(SystemTables.DataTable_hr_sc_countrys) < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_sc_countrys,
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_sc_countrys,
                                                   SystemTables.DataField_COUNTRY_ID);
             if (DataSet.Tables.IndexOf(SystemTables.DataTable_hr_sc_nationality) < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_sc_nationality,
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_sc_nationality,
                                                   SystemTables.DataField_NATION);
             if (DataSet.Tables.IndexOf(SystemTables.DataTable_hr_sc_religions) < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_sc_religions,
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_sc_religions,
                                                   SystemTables.DataField_RELIGION);
             if (DataSet.Tables.IndexOf("sc_hr_level") < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, "sc_hr_level", "org_level_id");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "sc_hr_level", "org_level_id");
             // hr_candidates must be present for AddNewData to find the candidate row.
             if (DataSet.Tables.IndexOf("hr_candidates") < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, "hr_candidates", SystemTables.DataField_CANDIDATES_ID);
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "hr_candidates", SystemTables.DataField_CANDIDATES_ID);
 
 
             if (DataSet.Tables.IndexOf("hr_sc_countrys") < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, "hr_sc_countrys", "hr_sc_countrys");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "hr_sc_countrys", "hr_sc_countrys");
 
             if (DataSet.Tables.IndexOf("hr_employee") < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, "hr_employee", SystemTables.DataField_Employee_ID);
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "hr_employee", SystemTables.DataField_Employee_ID);
 
             if (DataSet.Tables.IndexOf("hr_employee_contract") < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, "hr_employee_contract", SystemTables.DataField_Employee_ID,
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_employee_contract", SystemTables.DataField_Employee_ID,
                                                   SystemTables.DataField_END_DATE);
 
             if (DataSet.Tables.IndexOf("hr_employee_images") < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, "hr_employee_images", SystemTables.DataField_Employee_ID);
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "hr_employee_images", SystemTables.DataField_Employee_ID);
 
             if (DataSet.Tables.IndexOf("hr_sc_provinces") < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, "hr_sc_provinces", "hr_sc_provinces", "ProvinceName");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_sc_provinces", "hr_sc_provinces", "ProvinceName");
 
             if (DataSet.Tables.IndexOf("hr_sc_districts") < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, "hr_sc_districts", "hr_sc_districts", "DistrictName");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_sc_districts", "hr_sc_districts", "DistrictName");
 
             if (DataSet.Tables.IndexOf("hr_sc_communes") < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, "hr_sc_communes", "hr_sc_communes", "CommunesName");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_sc_communes", "hr_sc_communes", "CommunesName");
 
 
             if (DataSet.Tables.IndexOf("hr_sc_religions") < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, "hr_sc_religions", "hr_sc_religions", "Religion");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_sc_religions", "hr_sc_religions", "Religion");
 
             if (DataSet.Tables.IndexOf("hr_sc_nationality") < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, "hr_sc_nationality", "hr_sc_nationality", "Nationality");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_sc_nationality", "hr_sc_nationality", "Nationality");
 
             if (DataSet.Tables.IndexOf("hr_title_levels") < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, "hr_title_levels", "hr_title_levels", "LEVEL_ID");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_title_levels", "hr_title_levels", "LEVEL_ID");
 
 
             if (DataSet.Tables.IndexOf("hr_decide_book_date") < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, "hr_decide_book_date", "hr_decide_book_date");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "hr_decide_book_date", "hr_decide_book_date");
 
             if (DataSet.Tables.IndexOf("pr_organization") < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, "pr_organization", "pr_organization", "pr_organization_NAME");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_organization", "pr_organization", "pr_organization_NAME");
             if (DataSet.Tables.IndexOf("hr_workposition") < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, "hr_workposition", "hr_workposition", "workposition_NAME");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_workposition", "hr_workposition", "workposition_NAME");
             if (DataSet.Tables.IndexOf("hr_workplace") < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, "hr_workplace", "hr_workplace", "WORKPLACE_NAME");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_workplace", "hr_workplace", "WORKPLACE_NAME");
             if (DataSet.Tables.IndexOf("hr_employee_position_concurrently") < 0)
-                GARRERIAMain.TableManager.GetDataTable(DataSet, "hr_employee_position_concurrently", "hr_employee_position_concurrently", "WORKPLACE_NAME");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_employee_position_concurrently", "hr_employee_position_concurrently", "WORKPLACE_NAME");
         }
 
         /// <summary>
@@ -674,13 +674,13 @@ namespace GARRERIA.HRMBusiness.HR
             if (tablename == "hr_employee_history")
             {
                 if (DataSet.Tables.IndexOf("hr_employee_history") < 0)
-                    GARRERIAMain.TableManager.GetDataTable(DataSet, "hr_employee_history",
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "hr_employee_history",
                                                       SystemTables.DataField_Employee_ID);
             }
             else if (tablename == "hr_employee_address")
             {
                 if (DataSet.Tables.IndexOf("hr_employee_address") < 0)
-                    GARRERIAMain.TableManager.GetDataTable(DataSet, "hr_employee_address",
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_employee_address",
                                                       "hr_employee_address", "EMPLOYEE_ID");
             }
         }
@@ -688,39 +688,39 @@ namespace GARRERIA.HRMBusiness.HR
         /// <summary>Load thông tin danh mục</summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_employee_status,
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_employee_status,
                                               SystemTables.DataField_Employee_ID);
-            GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_pr_organization,
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_pr_organization,
                                               SystemTables.DataField_PR_ORGANIZATION_ID);
-            GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_workposition_department,
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_workposition_department,
                                               SystemTables.DataField_WORKPOSITION_ID);
-            GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_employee_history,
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_employee_history,
                                               SystemTables.DataField_Employee_ID);
-            GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_employee_contract_status,
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_employee_contract_status,
                                               SystemTables.DataField_Employee_ID);
-            GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_employee_contract,
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_employee_contract,
                                               SystemTables.DataField_Employee_ID);
-            GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_workplace,
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_workplace,
                                               SystemTables.DataField_Employee_ID);
-            GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_title_levels,
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_title_levels,
                                               SystemTables.DataField_Employee_ID);
-            GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_contract_type,
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_contract_type,
                                               SystemTables.DataField_Employee_ID);
-            GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_employee_position_concurrently,
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_employee_position_concurrently,
                                               SystemTables.DataField_Employee_ID);
-            GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_sc_provinces,
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_sc_provinces,
                                               SystemTables.DataField_Employee_ID);
-            GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_sc_districts,
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_sc_districts,
                                               SystemTables.DataField_Employee_ID);
-            GARRERIAMain.TableManager.GetDataTable(DataSet, "hr_candidates",
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "hr_candidates",
                                               SystemTables.DataField_Employee_ID);
-            GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_sc_communes,
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_sc_communes,
                                               SystemTables.DataField_Employee_ID);
-            GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_sc_countrys,
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_sc_countrys,
                                               SystemTables.DataField_Employee_ID);
-            GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_sc_nationality,
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_sc_nationality,
                                               SystemTables.DataField_Employee_ID);
-            GARRERIAMain.TableManager.GetDataTable(DataSet, SystemTables.DataTable_hr_sc_religions,
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, SystemTables.DataTable_hr_sc_religions,
                                               SystemTables.DataField_Employee_ID);
         }
 

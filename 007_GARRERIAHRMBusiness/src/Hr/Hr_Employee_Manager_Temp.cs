@@ -674,96 +674,96 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (DataSet.Tables.IndexOf(Hr_Empl_Education_Level.FG_TABLE_NAME) < 0)
             {
-                DataTable dr = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Empl_Education_Level.FG_TABLE_NAME, Hr_Empl_Education_Level.BG_TABLE_NAME, Hr_Empl_Education_Level.FC_ID);
+                DataTable dr = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Empl_Education_Level.FG_TABLE_NAME, Hr_Empl_Education_Level.BG_TABLE_NAME, Hr_Empl_Education_Level.FC_ID);
             }
 
             if (DataSet.Tables.IndexOf(Hr_Org_Marital_Status.FG_TABLE_NAME) < 0)
             {
-                DataTable fr = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Org_Marital_Status.FG_TABLE_NAME, Hr_Org_Marital_Status.BG_TABLE_NAME, Hr_Org_Marital_Status.FC_ID);
+                DataTable fr = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Org_Marital_Status.FG_TABLE_NAME, Hr_Org_Marital_Status.BG_TABLE_NAME, Hr_Org_Marital_Status.FC_ID);
             } // end if
 
             if (DataSet.Tables.IndexOf(Hr_Org_Infor.FG_TABLE_NAME) < 0)
             {
-                DataTable gc = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Org_Infor.FG_TABLE_NAME, Hr_Org_Infor.BG_TABLE_NAME, Hr_Org_Infor.FC_ID);
+                DataTable gc = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Org_Infor.FG_TABLE_NAME, Hr_Org_Infor.BG_TABLE_NAME, Hr_Org_Infor.FC_ID);
             } // end if
 
             if (DataSet.Tables.IndexOf(Hr_Empl_Level.FG_TABLE_NAME) < 0)
             {
-                DataTable gn = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Empl_Level.FG_TABLE_NAME, Hr_Empl_Level.BG_TABLE_NAME, Hr_Empl_Level.FC_ID);
+                DataTable gn = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Empl_Level.FG_TABLE_NAME, Hr_Empl_Level.BG_TABLE_NAME, Hr_Empl_Level.FC_ID);
             } // end if
 
             if (DataSet.Tables.IndexOf(Hr_Char_Type.FG_TABLE_NAME) < 0)
             {
-                DataTable gx = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Char_Type.FG_TABLE_NAME, Hr_Char_Type.FC_ID);
+                DataTable gx = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_Char_Type.FG_TABLE_NAME, Hr_Char_Type.FC_ID);
             } // end if
 
             if (DataSet.Tables.IndexOf(Hr_Org_Nation.FG_TABLE_NAME) < 0)
             {
-                DataTable hl = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Org_Nation.FG_TABLE_NAME, Hr_Org_Nation.BG_TABLE_NAME, Hr_Org_Nation.FC_ID);
+                DataTable hl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Org_Nation.FG_TABLE_NAME, Hr_Org_Nation.BG_TABLE_NAME, Hr_Org_Nation.FC_ID);
             } // end if
 
             if (DataSet.Tables.IndexOf(Hr_Blood_Type.FG_TABLE_NAME) < 0)
             {
-                DataTable ht = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Blood_Type.FG_TABLE_NAME, Hr_Blood_Type.BG_TABLE_NAME, Hr_Blood_Type.FC_ID);
+                DataTable ht = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Blood_Type.FG_TABLE_NAME, Hr_Blood_Type.BG_TABLE_NAME, Hr_Blood_Type.FC_ID);
             } // end if
 
             if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.PR.Pr_Malpractice_Type.FG_TABLE_NAME) < 0)
             {
-                DataTable hx = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, GARRERIA.HRMBusiness.PR.Pr_Malpractice_Type.FG_TABLE_NAME, Hr_Religion_Type.BG_TABLE_NAME, Hr_Religion_Type.FC_ID);
+                DataTable hx = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.HRMBusiness.PR.Pr_Malpractice_Type.FG_TABLE_NAME, Hr_Religion_Type.BG_TABLE_NAME, Hr_Religion_Type.FC_ID);
             } // end if
 
             if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.PR.Pr_Susperded_Type.FG_TABLE_NAME) < 0)
             {
-                DataTable id = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, GARRERIA.HRMBusiness.PR.Pr_Susperded_Type.FG_TABLE_NAME, Hr_Religion_Type.BG_TABLE_NAME, Hr_Religion_Type.FC_ID);
+                DataTable id = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.HRMBusiness.PR.Pr_Susperded_Type.FG_TABLE_NAME, Hr_Religion_Type.BG_TABLE_NAME, Hr_Religion_Type.FC_ID);
             } // end if
 
             if (DataSet.Tables.IndexOf(PR.Pr_Ethnic.FG_TABLE_NAME) < 0)
             {
-                DataTable iz = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, PR.Pr_Ethnic.FG_TABLE_NAME, PR.Pr_Ethnic.FC_ID);
+                DataTable iz = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, PR.Pr_Ethnic.FG_TABLE_NAME, PR.Pr_Ethnic.FC_ID);
             }
             if (DataSet.Tables.IndexOf(PR.Pr_Nation.FG_TABLE_NAME) < 0)
             {
-                DataTable hr = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, PR.Pr_Nation.FG_TABLE_NAME, Hr_Religion_Type.BG_TABLE_NAME, PR.Pr_Nation.FC_ID);
+                DataTable hr = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, PR.Pr_Nation.FG_TABLE_NAME, Hr_Religion_Type.BG_TABLE_NAME, PR.Pr_Nation.FC_ID);
             }
             if (DataSet.Tables.IndexOf(Hr_Specialized.FG_TABLE_NAME) < 0)
             {
-                DataTable jv = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Specialized.FG_TABLE_NAME, Hr_Religion_Type.BG_TABLE_NAME, Hr_Specialized.FC_ID);
+                DataTable jv = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Specialized.FG_TABLE_NAME, Hr_Religion_Type.BG_TABLE_NAME, Hr_Specialized.FC_ID);
             }
 
             // Provinces and districts are loaded with their active-only filter.
             if (DataSet.Tables.IndexOf(Hr_Provinces.FG_TABLE_NAME) < 0)
             {
                 string provinceFilter = Hr_Provinces.FILTER_ACTIVE;
-                DataTable gt = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Provinces.FG_TABLE_NAME, Hr_Religion_Type.BG_TABLE_NAME, Hr_Provinces.FC_ID, provinceFilter);
+                DataTable gt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Hr_Provinces.FG_TABLE_NAME, Hr_Religion_Type.BG_TABLE_NAME, Hr_Provinces.FC_ID, provinceFilter);
             }
             if (DataSet.Tables.IndexOf(Hr_Districts.FG_TABLE_NAME) < 0)
             {
                 string districtFilter = Hr_Districts.FILTER_ACTIVE;
-                DataTable gz = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Districts.FG_TABLE_NAME, Hr_Religion_Type.BG_TABLE_NAME, Hr_Districts.FC_ID, districtFilter);
+                DataTable gz = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Hr_Districts.FG_TABLE_NAME, Hr_Religion_Type.BG_TABLE_NAME, Hr_Districts.FC_ID, districtFilter);
             }
             if (DataSet.Tables.IndexOf(Hr_Communes.FG_TABLE_NAME) < 0)
             {
-                DataTable hf = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Communes.FG_TABLE_NAME, Hr_Religion_Type.BG_TABLE_NAME, Hr_Communes.FC_ID);
+                DataTable hf = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Communes.FG_TABLE_NAME, Hr_Religion_Type.BG_TABLE_NAME, Hr_Communes.FC_ID);
             }
             if (DataSet.Tables.IndexOf(Hr_Religion_Type.FG_TABLE_NAME) < 0)
             {
-                DataTable lo = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Religion_Type.FG_TABLE_NAME, Hr_Religion_Type.FC_ID);
+                DataTable lo = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_Religion_Type.FG_TABLE_NAME, Hr_Religion_Type.FC_ID);
             } // end if
             if (DataSet.Tables.IndexOf(Hr_Bank.FG_TABLE_NAME) < 0)
             {
-                DataTable ly = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Bank.FG_TABLE_NAME, Hr_Bank.FC_ID);
+                DataTable ly = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_Bank.FG_TABLE_NAME, Hr_Bank.FC_ID);
             }
             if (DataSet.Tables.IndexOf(Hr_Health_Status.FG_TABLE_NAME) < 0)
             {
-                DataTable mi = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Health_Status.FG_TABLE_NAME, Hr_Health_Status.FC_ID);
+                DataTable mi = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_Health_Status.FG_TABLE_NAME, Hr_Health_Status.FC_ID);
             }
             if (DataSet.Tables.IndexOf(Hr_Language.FG_TABLE_NAME) < 0)
             {
-                DataTable ms = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Language.FG_TABLE_NAME, Hr_Language.FC_ID);
+                DataTable ms = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_Language.FG_TABLE_NAME, Hr_Language.FC_ID);
             }
             if (DataSet.Tables.IndexOf(Hr_Computer_Skill.FG_TABLE_NAME) < 0)
             {
-                DataTable nc = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Computer_Skill.FG_TABLE_NAME, Hr_Computer_Skill.FC_ID);
+                DataTable nc = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_Computer_Skill.FG_TABLE_NAME, Hr_Computer_Skill.FC_ID);
             }
         } // end public override void LoadDm()
 
@@ -777,14 +777,14 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (DataSet.Tables.IndexOf(Hr_Education_Level_View.FG_TABLE_NAME) < 0)
                 {
-                    DataTable ei = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Education_Level_View.FG_TABLE_NAME, Hr_Education_Level_View.FC_ID);
+                    DataTable ei = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_Education_Level_View.FG_TABLE_NAME, Hr_Education_Level_View.FC_ID);
                 } // end if
             }
             else if (tablename == Hr_Employee_Level_View.FG_TABLE_NAME)
             {
                 if (DataSet.Tables.IndexOf(Hr_Employee_Level_View.FG_TABLE_NAME) < 0)
                 {
-                    DataTable fv = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Employee_Level_View.FG_TABLE_NAME, Hr_Education_Level_View.BG_TABLE_NAME, Hr_Education_Level_View.FC_ID, Hr_Employee_Level_View.FC_ID);
+                    DataTable fv = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Hr_Employee_Level_View.FG_TABLE_NAME, Hr_Education_Level_View.BG_TABLE_NAME, Hr_Education_Level_View.FC_ID, Hr_Employee_Level_View.FC_ID);
                 } // end if
             }
         }
@@ -793,26 +793,26 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable as1 = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Empl_Education_Level.FG_TABLE_NAME, Hr_Empl_Education_Level.BG_TABLE_NAME, Hr_Empl_Education_Level.FC_ID);
-            DataTable ds = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Org_Infor.FG_TABLE_NAME, Hr_Org_Infor.BG_TABLE_NAME, Hr_Org_Infor.FC_ID);
+            DataTable as1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Empl_Education_Level.FG_TABLE_NAME, Hr_Empl_Education_Level.BG_TABLE_NAME, Hr_Empl_Education_Level.FC_ID);
+            DataTable ds = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Org_Infor.FG_TABLE_NAME, Hr_Org_Infor.BG_TABLE_NAME, Hr_Org_Infor.FC_ID);
 
-            DataTable fn = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, PR.Pr_Ethnic.FG_TABLE_NAME, PR.Pr_Ethnic.FC_ID);
-            DataTable fu = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, PR.Pr_Nation.FG_TABLE_NAME, PR.Pr_Nation.BG_TABLE_NAME, PR.Pr_Nation.FC_ID);
+            DataTable fn = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, PR.Pr_Ethnic.FG_TABLE_NAME, PR.Pr_Ethnic.FC_ID);
+            DataTable fu = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, PR.Pr_Nation.FG_TABLE_NAME, PR.Pr_Nation.BG_TABLE_NAME, PR.Pr_Nation.FC_ID);
 
-            DataTable ga = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Education_Level_View.FG_TABLE_NAME, Hr_Education_Level_View.FC_ID);
-            DataTable gg = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Char_Type.FG_TABLE_NAME, Hr_Char_Type.FC_ID);
+            DataTable ga = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_Education_Level_View.FG_TABLE_NAME, Hr_Education_Level_View.FC_ID);
+            DataTable gg = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_Char_Type.FG_TABLE_NAME, Hr_Char_Type.FC_ID);
 
-            DataTable gn = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Org_Infor_View.FG_TABLE_NAME, Hr_Org_Infor_View.BG_TABLE_NAME, Hr_Org_Infor_View.FC_ID);
+            DataTable gn = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Org_Infor_View.FG_TABLE_NAME, Hr_Org_Infor_View.BG_TABLE_NAME, Hr_Org_Infor_View.FC_ID);
 
-            DataTable gt = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Provinces.FG_TABLE_NAME, Hr_Provinces.FC_ID);
-            DataTable gz = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Districts.FG_TABLE_NAME, Hr_Districts.FC_ID);
-            DataTable hf = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Communes.FG_TABLE_NAME, Hr_Communes.FC_ID);
+            DataTable gt = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_Provinces.FG_TABLE_NAME, Hr_Provinces.FC_ID);
+            DataTable gz = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_Districts.FG_TABLE_NAME, Hr_Districts.FC_ID);
+            DataTable hf = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_Communes.FG_TABLE_NAME, Hr_Communes.FC_ID);
 
-            DataTable hl = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Religion_Type.FG_TABLE_NAME, Hr_Religion_Type.FC_ID);
-            DataTable hr = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Bank.FG_TABLE_NAME, Hr_Bank.FC_ID);
-            DataTable hx = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Health_Status.FG_TABLE_NAME, Hr_Health_Status.FC_ID);
+            DataTable hl = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_Religion_Type.FG_TABLE_NAME, Hr_Religion_Type.FC_ID);
+            DataTable hr = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_Bank.FG_TABLE_NAME, Hr_Bank.FC_ID);
+            DataTable hx = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_Health_Status.FG_TABLE_NAME, Hr_Health_Status.FC_ID);
 
-            DataTable id = GARRERIAMain.TableManager.BusinessObjectTableLoad(DataSet, Hr_Language.FG_TABLE_NAME, Hr_Language.FC_ID);
+            DataTable id = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_Language.FG_TABLE_NAME, Hr_Language.FC_ID);
         } // end public override void RefreshDm()
 
         public override void UpdateData()

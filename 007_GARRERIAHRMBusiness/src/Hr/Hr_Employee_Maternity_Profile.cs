@@ -388,7 +388,7 @@ namespace GARRERIA.HRMBusiness.HR
                               // The first row that fails stops the check with an exception that
                               // carries the table, the id field and the row number. Later rows are
                               // not examined.
-                              throw new GARRERIA.Base.Systems.GARRERIAException(null, this.GARRERIAMain.ResourceManager.GetGlobalizationString("${CORE_GB_TITLE_INFORMATION}", "${CRUD_HR_EMPLOYEE_ADDRESS_EMPLOYEE_BE_EMPTY}"),
+                              throw new GARRERIA.Base.Systems.GARRERIAException(null, this.GARRERIAMain.ResourceManager.GetLocalizedText("${CORE_GB_TITLE_INFORMATION}", "${CRUD_HR_EMPLOYEE_ADDRESS_EMPLOYEE_BE_EMPTY}"),
                                   this.TableName, this.IdField, nCount); 
                           }
                       }
@@ -423,7 +423,7 @@ namespace GARRERIA.HRMBusiness.HR
               // rewritten to ORGANIZATION_ROOT_ID so the filter matches on the root column. The
               // returned table is held in a local variable; what counts is that the table is added
               // to the DataSet under the name HrOrganization.
-              DataTable organisationTable = GARRERIAMain.TableManager.LoadHr_Organization(DataSet, "HrOrganization", _Constants.CRUD_HR_ORGANIZATION, this.GetOrganizationFilter() + " AND " +
+              DataTable organisationTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HrOrganization", _Constants.CRUD_HR_ORGANIZATION, this.GetOrganizationFilter() + " AND " +
                       this.GetPrOrganizationFilter().Replace("ORGANIZATION_ID", "ORGANIZATION_ROOT_ID"), _Constants.NOCHECK);
           }
       }

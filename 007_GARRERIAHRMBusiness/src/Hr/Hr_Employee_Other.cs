@@ -402,7 +402,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // RefreshDm reloads both unconditionally.
                 if (this.DataSet.Tables.IndexOf("Kt_Decide") < 0)
                 {
-                    DataTable TableDecide = this.GARRERIAMain.TableManager.ReloadTableCache(this.DataSet,
+                    DataTable TableDecide = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                         "Kt_Decide", "VS_STATE", "DECIDE_ID");
                 }
 
@@ -410,11 +410,11 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     // Job positions are filtered by VS_STATE equal to the numeric Customer value.
                     string sFilter = "VS_STATE = " + (int)this.GARRERIAMain.Customer;
-                    DataTable Hr_Job_Position = this.GARRERIAMain.TableManager.ReloadTableCache(this.DataSet,
+                    DataTable Hr_Job_Position = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet,
                    "Hr_Job_Position", "VS_STATE", "JOB_POSITION_ID", sFilter);
                 }
 
-                this._mUseInsurSetting = Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVars("USE_INSUR_SETTING"));
+                this._mUseInsurSetting = Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVar("USE_INSUR_SETTING"));
 
             }
         }
@@ -422,9 +422,9 @@ namespace GARRERIA.HRMBusiness.HR
         public override void RefreshDm()
         {
             string sFilter = "VS_STATE = " + (int)this.GARRERIAMain.Customer;
-            DataTable Hr_Job_Position = this.GARRERIAMain.TableManager.ReloadTableCache(this.DataSet,
+            DataTable Hr_Job_Position = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet,
                 "Hr_Job_Position", "VS_STATE", "JOB_POSITION_ID", sFilter);
-            DataTable TableDecide = this.GARRERIAMain.TableManager.ReloadTableCache(this.DataSet,
+            DataTable TableDecide = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                 "Kt_Decide", "VS_STATE", "DECIDE_ID");
         }
 

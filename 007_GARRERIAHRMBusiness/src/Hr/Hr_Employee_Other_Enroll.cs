@@ -82,7 +82,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // Convert.ToBoolean throws if the system variable holds text other than a boolean
             // form, so loading fails at this line, before any query runs.
-            bool _UsedAccSys = Convert.ToBoolean(this.GARRERIAMain.SystemVars.Get("UsedAccSys"));
+            bool _UsedAccSys = Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVar("UsedAccSys"));
 
             string _strSQL = Hr_Employee_Other_EnrollFactory.SELECT_BY_ID;
 
@@ -150,13 +150,13 @@ namespace GARRERIA.HRMBusiness.HR
             // isSyAc is only set here. UpdateData, DeleteInData and CheckBusinessRules all read
             // it, so accounting sync stays off until LoadOtherDm has run, whether through LoadData
             // or LoadEmptyData.
-            this.isSyAc = Convert.ToBoolean(this.GARRERIAMain.SystemVars.Get(SystemConstant.BUSINESS_VAR_TT_ACC_SYNC));
+            this.isSyAc = Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVar(SystemConstant.BUSINESS_VAR_TT_ACC_SYNC));
             // Each lookup table is added only if the DataSet lacks it. That lets LoadOtherDm run
             // again on the same DataSet without a duplicate table name error from
             // DataTableCollection.Add.
             if (this.DataSet.Tables.IndexOf(DataConstant.TABLE_PR_DETAIL) < 0)
             {
-                DataTable dtPr_Detail = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, DataConstant.TABLE_PR_DETAIL, DataConstant.TABLE_PR_DETAIL_TO_DIC, JoinType.INNER_JOIN);
+                DataTable dtPr_Detail = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DataConstant.TABLE_PR_DETAIL, DataConstant.TABLE_PR_DETAIL_TO_DIC, JoinType.INNER_JOIN);
             }
             if (this.DataSet.Tables.IndexOf(DataConstant.TABLE_PR_ORGANIZATION) < 0)
             {
@@ -170,11 +170,11 @@ namespace GARRERIA.HRMBusiness.HR
             }
             if (this.DataSet.Tables.IndexOf(DataConstant.TABLE_HR_JOB_TITLE) < 0)
             {
-                DataTable dtHr_Job_Title = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, DataConstant.TABLE_HR_JOB_TITLE, DataConstant.TABLE_HR_JOB_TITLE_TO_DIC, JoinType.LEFT_JOIN);
+                DataTable dtHr_Job_Title = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DataConstant.TABLE_HR_JOB_TITLE, DataConstant.TABLE_HR_JOB_TITLE_TO_DIC, JoinType.LEFT_JOIN);
             }
             if (this.DataSet.Tables.IndexOf(DataConstant.TABLE_SV_VIEW_EMPLOYEE_YPE) < 0)
             {
-                DataTable dtdm_employee_type = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, DataConstant.TABLE_SV_VIEW_EMPLOYEE_YPE, DataConstant.TABLE_DM_EMPLOYEE_TYPE_TO_HR_EMPLOYEE, JoinType.INNER_JOIN);
+                DataTable dtdm_employee_type = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DataConstant.TABLE_SV_VIEW_EMPLOYEE_YPE, DataConstant.TABLE_DM_EMPLOYEE_TYPE_TO_HR_EMPLOYEE, JoinType.INNER_JOIN);
             }
 
         }
@@ -184,9 +184,9 @@ namespace GARRERIA.HRMBusiness.HR
             // Unlike LoadOtherDm, nothing here checks whether the tables already exist. The caller
             // must have removed the lookup tables first, or Add throws on the duplicate name.
             this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
-            DataTable dtPr_Detail = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, DataConstant.TABLE_PR_DETAIL, DataConstant.TABLE_PR_DETAIL_TO_DIC, JoinType.INNER_JOIN);
-            DataTable dtdm_employee_type = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, DataConstant.TABLE_SV_VIEW_EMPLOYEE_YPE, DataConstant.TABLE_DM_EMPLOYEE_TYPE_TO_HR_EMPLOYEE, JoinType.INNER_JOIN);
-            DataTable dtHr_Job_Title = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, DataConstant.TABLE_HR_JOB_TITLE, DataConstant.TABLE_HR_JOB_TITLE_TO_DIC, JoinType.LEFT_JOIN);
+            DataTable dtPr_Detail = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DataConstant.TABLE_PR_DETAIL, DataConstant.TABLE_PR_DETAIL_TO_DIC, JoinType.INNER_JOIN);
+            DataTable dtdm_employee_type = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DataConstant.TABLE_SV_VIEW_EMPLOYEE_YPE, DataConstant.TABLE_DM_EMPLOYEE_TYPE_TO_HR_EMPLOYEE, JoinType.INNER_JOIN);
+            DataTable dtHr_Job_Title = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DataConstant.TABLE_HR_JOB_TITLE, DataConstant.TABLE_HR_JOB_TITLE_TO_DIC, JoinType.LEFT_JOIN);
             DataTable dtpr_control_panel = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, DataConstant.TABLE_PR_CONTROL_PANEL, DataConstant.TABLE_PR_CONTROL_PANEL_TO_ACC_PR_CONTROL_PANEL, JoinType.LEFT_JOIN, DataConstant.FIELD_PR_CONTROL_PANEL_PR_CONTROL_PANEL_ID, DataConstant.FIELD_ACC_PR_CONTROL_PANEL_PR_CONTROL_PANEL_ID);
 
         }
@@ -316,15 +316,15 @@ namespace GARRERIA.HRMBusiness.HR
                             {
                                 if (!StringUtil.IsEquals(_drFind[GARRERIAMain.TablePr_Employee.FIELD_HR_EMPLOYEE_HR_EMPLOYEE_ID].ToString(), _dr[GARRERIAMain.TablePr_Employee.FIELD_HR_EMPLOYEE_HR_EMPLOYEE_ID].ToString()))
                                 {
-                                    string _strErrorParam = this.GARRERIAMain.ResourceManager.Get(ResourceCollection.HR_EMPLOYEE_RESOURCES_EMPLOYEE_NAME,ResourceCollection.HR_EMPLOYEE_RESOURCES_EMPLOYEE_NAME)
+                                    string _strErrorParam = this.GARRERIAMain.ResourceManager.GetLocalizedText(ResourceCollection.HR_EMPLOYEE_RESOURCES_EMPLOYEE_NAME,ResourceCollection.HR_EMPLOYEE_RESOURCES_EMPLOYEE_NAME)
                                         + StringUtil.SEMI_COLON
                                         + _dr[GARRERIAMain.TablePr_Employee.FIELD_HR_EMPLOYEE_HR_EMPLOYEE_ID].ToString()
                                         + StringUtil.SEMI_COLON
-                                        + this.GARRERIAMain.ResourceManager.Get(ResourceCollection.GARRERIA_RESOURCES_DUPLICATED)
+                                        + this.GARRERIAMain.ResourceManager.GetString(ResourceCollection.GARRERIA_RESOURCES_DUPLICATED)
                                         + StringUtil.SEMI_COLON
                                         + _drFind[GARRERIAMain.TablePr_Employee.FIELD_HR_EMPLOYEE_HR_EMPLOYEE_ID].ToString()
                                         + StringUtil.SEMI_COLON
-                                        + this.GARRERIAMain.ResourceManager.Get(ResourceCollection.GARRERIA_RESOURCES_RECORD)
+                                        + this.GARRERIAMain.ResourceManager.GetString(ResourceCollection.GARRERIA_RESOURCES_RECORD)
                                         + StringUtil.COLON
                                         + _dr[GARRERIAMain.TablePr_Employee.FIELD_HR_EMPLOYEE_CARD_CODE].ToString();
 
@@ -339,15 +339,15 @@ namespace GARRERIA.HRMBusiness.HR
                         {
                             if (!StringUtil.IsEquals(_drFind[GARRERIAMain.TablePr_Employee.FIELD_HR_EMPLOYEE_HR_EMPLOYEE_ID].ToString(), _dr[GARRERIAMain.TablePr_Employee.FIELD_HR_EMPLOYEE_HR_EMPLOYEE_ID].ToString()))
                             {
-                                string _strErrorParam = this.GARRERIAMain.ResourceManager.Get(ResourceCollection.HR_LIST_CARD_CODE_RESOURCES_FORM_TEXT,ResourceCollection.HR_LIST_CARD_CODE_RESOURCES_FORM_TEXT)
+                                string _strErrorParam = this.GARRERIAMain.ResourceManager.GetLocalizedText(ResourceCollection.HR_LIST_CARD_CODE_RESOURCES_FORM_TEXT,ResourceCollection.HR_LIST_CARD_CODE_RESOURCES_FORM_TEXT)
                                     + StringUtil.SEMI_COLON
                                     + _dr[GARRERIAMain.TablePr_Employee.FIELD_HR_EMPLOYEE_HR_EMPLOYEE_ID].ToString()
                                     + StringUtil.SEMI_COLON
-                                    + this.GARRERIAMain.ResourceManager.Get(ResourceCollection.GARRERIA_RESOURCES_DUPLICATED)
+                                    + this.GARRERIAMain.ResourceManager.GetString(ResourceCollection.GARRERIA_RESOURCES_DUPLICATED)
                                     + StringUtil.SEMI_COLON
                                     + _drFind[GARRERIAMain.TablePr_Employee.FIELD_HR_EMPLOYEE_HR_EMPLOYEE_ID].ToString()
                                     + StringUtil.SEMI_COLON
-                                    + this.GARRERIAMain.ResourceManager.Get(ResourceCollection.GARRERIA_RESOURCES_RECORD)
+                                    + this.GARRERIAMain.ResourceManager.GetString(ResourceCollection.GARRERIA_RESOURCES_RECORD)
                                     + StringUtil.COLON
                                     + _dr[GARRERIAMain.TablePr_Employee.FIELD_CARDNO].ToString();
 
@@ -367,15 +367,15 @@ namespace GARRERIA.HRMBusiness.HR
                                 // when the two strings differ.
                                 if (!StringUtil.IsEquals(_strDup, _dr[Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_HR_EMPLOYEE_ID].ToString()))
                                 {
-                                    string _strErrorParam = this.GARRERIAMain.ResourceManager.Get(ResourceCollection.HR_LIST_CARD_CODE_RESOURCES_FORM_TEXT, ResourceCollection.HR_LIST_CARD_CODE_RESOURCES_FORM_TEXT)
+                                    string _strErrorParam = this.GARRERIAMain.ResourceManager.GetLocalizedText(ResourceCollection.HR_LIST_CARD_CODE_RESOURCES_FORM_TEXT, ResourceCollection.HR_LIST_CARD_CODE_RESOURCES_FORM_TEXT)
                                         + StringUtil.SEMI_COLON
                                         + _dr[GARRERIAMain.TablePr_Employee.FIELD_HR_EMPLOYEE_HR_EMPLOYEE_ID].ToString()
                                         + StringUtil.SEMI_COLON
-                                        + this.GARRERIAMain.ResourceManager.Get(ResourceCollection.GARRERIA_RESOURCES_DUPLICATED)
+                                        + this.GARRERIAMain.ResourceManager.GetString(ResourceCollection.GARRERIA_RESOURCES_DUPLICATED)
                                         + StringUtil.SEMI_COLON
                                         + _strDup
                                         + StringUtil.SEMI_COLON
-                                        + this.GARRERIAMain.ResourceManager.Get(ResourceCollection.GARRERIA_RESOURCES_RECORD)
+                                        + this.GARRERIAMain.ResourceManager.GetString(ResourceCollection.GARRERIA_RESOURCES_RECORD)
                                         + StringUtil.COLON
                                         + _dr[GARRERIAMain.TablePr_Employee.FIELD_HR_EMPLOYEE_CARD_CODE].ToString();
 

@@ -43,44 +43,44 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "FR_KEY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "OTP", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IDENTITY_NO", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IDENTITY_DATE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IDENTITY_ADD", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "GENDER", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "MARITIAL_STATUS", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "BIRTHDATE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ADD_WORK", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PROVINCE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DISTRICT", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PRECINCT", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CITIZEN", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PASSPORT", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PASSPORT_DATE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PASSPORT_PLACE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PHONE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INSERT_BY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INSERT_DATE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EDIT_BY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EDIT_DATE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ROW_STATE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STATUS", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ENROLL_NUMBER", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IDENTITY_PLACE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "NATIONALITY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "NATION", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EDUCATION", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "FOREIGN_LANGUAGE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "BIRTHPLACE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "RELIGION", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMAIL", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TEL", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "FULLNAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "SEGMENT", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "MODIFIER_BY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTP", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IDENTITY_NO", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IDENTITY_DATE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IDENTITY_ADD", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GENDER", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MARITIAL_STATUS", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BIRTHDATE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADD_WORK", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PROVINCE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISTRICT", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRECINCT", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CITIZEN", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PASSPORT", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PASSPORT_DATE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PASSPORT_PLACE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PHONE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INSERT_BY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INSERT_DATE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EDIT_BY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EDIT_DATE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROW_STATE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ENROLL_NUMBER", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IDENTITY_PLACE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NATIONALITY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NATION", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EDUCATION", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FOREIGN_LANGUAGE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BIRTHPLACE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RELIGION", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMAIL", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TEL", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FULLNAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SEGMENT", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIER_BY", DbType.String, true));
             // EMPLOYEE_ID is listed as excluded even though it is registered above.
             ExcludedFieldList = "EMPLOYEE_ID";
         }
@@ -131,20 +131,20 @@ namespace GARRERIA.HRMBusiness.HR
                 // Load các quốc gia
                 if (DataSet.Tables.IndexOf("Sys_Country") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.GetDataTable(DataSet, "Sys_Country", "COUNTRY_NAME", "COUNTRY_CODE");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sys_Country", "COUNTRY_NAME", "COUNTRY_CODE");
                 }
                 if (DataSet.Tables.IndexOf("Risk_Country") < 0)
                 {
                     string FildSort = "COUNTRY_CODE";
-                    DataTable dtCountriesRisk = GARRERIAMain.TableManager.GetDataTable(DataSet, "Risk_Country", "COUNTRY_CODE", "COUNTRY_CODE",FildSort);
+                    DataTable dtCountriesRisk = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Risk_Country", "COUNTRY_CODE", "COUNTRY_CODE",FildSort);
                 }
                 if (DataSet.Tables.IndexOf("HR_EXPLANATION_DEGREE") < 0)
                 {
-                    DataTable gd = GARRERIAMain.TableManager.GetDataTable(DataSet, "HR_EXPLANATION_DEGREE", "EXPLANATION_DEGREE", "EXPLANATION_DEGREE");
+                    DataTable gd = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EXPLANATION_DEGREE", "EXPLANATION_DEGREE", "EXPLANATION_DEGREE");
                 }
                 if (DataSet.Tables.IndexOf("IVS_Nation") < 0)
                 {
-                    DataTable go = GARRERIAMain.TableManager.GetDataTable(DataSet, "IVS_Nation", "EXPLANATION_DEGREE", "EXPLANATION_DEGREE");
+                    DataTable go = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "IVS_Nation", "EXPLANATION_DEGREE", "EXPLANATION_DEGREE");
                 }
             }
         }
@@ -244,15 +244,15 @@ namespace GARRERIA.HRMBusiness.HR
             msg = string.Empty;
             // When the NON_PRIMERNATIONAL system setting is false, the duplicate check is skipped
             // and true, meaning not duplicated, is returned without querying.
-            if (!Convert.ToBoolean(ftsmain.SystemVars.GetSystemVars("NON_PRIMERNATIONAL")))
+            if (!Convert.ToBoolean(ftsmain.SystemVars.GetSystemVar("NON_PRIMERNATIONAL")))
             {
                 return true;
             }
             else
             {
                 string sql = SqlConstName.CORE.CHECK_IDENTITY_NO;
-                string sessionID = ftsmain.SystemVars.GetSystemVars("SESSION_COMPANY_CODE").ToString();
-                bool isTaxCompany = Convert.ToBoolean(ftsmain.SystemVars.GetSystemVars("IS_TAX_COMPANY"));
+                string sessionID = ftsmain.SystemVars.GetSystemVar("SESSION_COMPANY_CODE").ToString();
+                bool isTaxCompany = Convert.ToBoolean(ftsmain.SystemVars.GetSystemVar("IS_TAX_COMPANY"));
                 // Tax companies also join property records with status '02' and require
                 // CURRENCY_KEY to match the session company code.
                 if (isTaxCompany)

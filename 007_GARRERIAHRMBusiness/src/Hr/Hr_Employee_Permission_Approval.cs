@@ -48,23 +48,23 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             mFieldCollection = new List<FieldInfo>();
-            mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "V_ID", DbType.Int64, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_ID", DbType.Int64, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PR_ORGANIZATION_ID", DbType.Int64, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TYPE_PERMISSION", DbType.StringFixedLength, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STATUS_ID", DbType.StringFixedLength, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DAY_START", DbType.DateTime, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DAY_END", DbType.DateTime, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CONFIRMER_ID", DbType.Int64, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CONFIRM_DATE", DbType.DateTime, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "APPROVE_ID", DbType.Int64, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "APPROVE_DATE", DbType.DateTime, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "RECEIVE_TO", DbType.Int64, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PROCESS_ID", DbType.Int64, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "COMMENTS", DbType.String, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "AUTOID", DbType.Int64, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TYPE_TABLE", DbType.String, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "SEQUENCE_ORG", DbType.Int64, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "V_ID", DbType.Int64, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.Int64, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORGANIZATION_ID", DbType.Int64, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE_PERMISSION", DbType.StringFixedLength, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_ID", DbType.StringFixedLength, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_START", DbType.DateTime, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_END", DbType.DateTime, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONFIRMER_ID", DbType.Int64, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONFIRM_DATE", DbType.DateTime, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVE_ID", DbType.Int64, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVE_DATE", DbType.DateTime, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECEIVE_TO", DbType.Int64, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PROCESS_ID", DbType.Int64, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", DbType.String, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AUTOID", DbType.Int64, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE_TABLE", DbType.String, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SEQUENCE_ORG", DbType.Int64, false));
             // V_ID is listed as excluded.
             mExludedFieldList = "V_ID";
         }

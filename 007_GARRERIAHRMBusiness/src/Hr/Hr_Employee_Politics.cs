@@ -66,40 +66,40 @@ namespace GARRERIA.HRMBusiness.HR
 		public override void LoadFields()
 		{
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.EMPLOYEE_ID, DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.SEQ_NO, DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.FROM_DATE, DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.POLITICAL_LEVEL_ID, DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.POLITICAL_POSITION, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.PC_ID, DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.SCHOOL_YEAR, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.TRAINING_TYPE_ID, DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.TO_DATE, DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.TRAINING_RELATION_ID, DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.RECEIPT_DATE, DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.REMARK, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.CHECK_DATE, DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.CHECK_BY, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.CREATED_BY, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.CREATED_DATE, DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.LAST_UPDATE_BY, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.LAST_UPDATE_DATE, DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.NOTES, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.TRAINING_MAJOR_ID, DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.TRAINING_PLACE, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.TRAINING_FORM_ID, DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.SCHOOL_ID, DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.INSTITUTE_LEVEL_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.QUALIFY_LEVEL_ID, DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.QUALIFY_CENTER_ID, DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.GRADE, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.MODE_OF_STUDY_ID, DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.PAPER_NAME, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.REGISTER_CATEGORY_ID, DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.HR_STATUS, DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.SYN_REF_ID, DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.SYN_COMMENTS, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, FieldNames.SOTHE_BAOHIEM, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.EMPLOYEE_ID, DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.SEQ_NO, DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.FROM_DATE, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.POLITICAL_LEVEL_ID, DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.POLITICAL_POSITION, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.PC_ID, DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.SCHOOL_YEAR, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.TRAINING_TYPE_ID, DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.TO_DATE, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.TRAINING_RELATION_ID, DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.RECEIPT_DATE, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.REMARK, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.CHECK_DATE, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.CHECK_BY, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.CREATED_BY, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.CREATED_DATE, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.LAST_UPDATE_BY, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.LAST_UPDATE_DATE, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.NOTES, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.TRAINING_MAJOR_ID, DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.TRAINING_PLACE, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.TRAINING_FORM_ID, DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.SCHOOL_ID, DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.INSTITUTE_LEVEL_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.QUALIFY_LEVEL_ID, DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.QUALIFY_CENTER_ID, DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.GRADE, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.MODE_OF_STUDY_ID, DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.PAPER_NAME, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.REGISTER_CATEGORY_ID, DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.HR_STATUS, DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.SYN_REF_ID, DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.SYN_COMMENTS, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNames.SOTHE_BAOHIEM, DbType.String, false));
 
 		}
 
@@ -110,15 +110,15 @@ namespace GARRERIA.HRMBusiness.HR
 			if(!this.NoDanhmuc){
 				if(this.DataSet.Tables.IndexOf(ObjectNames.DM_TRAINING_FORM)<0)
 				{
-					this.GARRERIAMain.TableManager.AddTableToDataSet(this.DataSet, ObjectNames.DM_TRAINING_FORM, FieldNames.TRAINING_FORM_ID, ObjectNames.ROOT_GUID);
+					this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, ObjectNames.DM_TRAINING_FORM, FieldNames.TRAINING_FORM_ID, ObjectNames.ROOT_GUID);
 				}
 				if(this.DataSet.Tables.IndexOf(ObjectNames.DM_POLITICAL_LEVEL)<0)
 				{
-					this.GARRERIAMain.TableManager.AddTableToDataSet(this.DataSet, ObjectNames.DM_POLITICAL_LEVEL, FieldNames.POLITICAL_LEVEL_ID, ObjectNames.ROOT_GUID);
+					this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, ObjectNames.DM_POLITICAL_LEVEL, FieldNames.POLITICAL_LEVEL_ID, ObjectNames.ROOT_GUID);
 				}
 				if(this.DataSet.Tables.IndexOf(ObjectNames.DM_SCHOOL)<0)
 				{
-					this.GARRERIAMain.TableManager.AddTableToDataSet(this.DataSet, ObjectNames.DM_SCHOOL, FieldNames.SCHOOL_ID, ObjectNames.ROOT_GUID);
+					this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, ObjectNames.DM_SCHOOL, FieldNames.SCHOOL_ID, ObjectNames.ROOT_GUID);
 				}
 			}
 		}
@@ -127,9 +127,9 @@ namespace GARRERIA.HRMBusiness.HR
 		{
 			// Unlike LoadOtherDm, this re-adds all three lookup tables without checking NoDanhmuc
 			// or whether they already exist.
-			DataTable dtDmTraining_Form=this.GARRERIAMain.TableManager.AddTableToDataSet(this.DataSet, ObjectNames.DM_TRAINING_FORM, FieldNames.TRAINING_FORM_ID, ObjectNames.ROOT_GUID);
-			DataTable dtDmPolitical_Level=this.GARRERIAMain.TableManager.AddTableToDataSet(this.DataSet, ObjectNames.DM_POLITICAL_LEVEL, FieldNames.POLITICAL_LEVEL_ID, ObjectNames.ROOT_GUID);
-			DataTable dtDmSchool=this.GARRERIAMain.TableManager.AddTableToDataSet(this.DataSet, ObjectNames.DM_SCHOOL, FieldNames.SCHOOL_ID, ObjectNames.ROOT_GUID);
+			DataTable dtDmTraining_Form=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, ObjectNames.DM_TRAINING_FORM, FieldNames.TRAINING_FORM_ID, ObjectNames.ROOT_GUID);
+			DataTable dtDmPolitical_Level=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, ObjectNames.DM_POLITICAL_LEVEL, FieldNames.POLITICAL_LEVEL_ID, ObjectNames.ROOT_GUID);
+			DataTable dtDmSchool=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, ObjectNames.DM_SCHOOL, FieldNames.SCHOOL_ID, ObjectNames.ROOT_GUID);
 		}
 
 		public override void SetRole()

@@ -88,40 +88,40 @@ namespace GARRERIA.HRMBusiness.HR
 
             // The fields are declared in the order the field manager builds parameters from. A
             // column missing here is not handled by the base save.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.ID, DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.EMPLOYEE_ID, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_TYPE, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.ISDEFAULT, DbType.Boolean, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.ID, DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.EMPLOYEE_ID, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_TYPE, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.ISDEFAULT, DbType.Boolean, true));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.STARTDATE, DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.ENDDATE, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.STARTDATE, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.ENDDATE, DbType.DateTime, true));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_NO, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_DATE, DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_AUTH, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_DOCNO, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_DOCDATE, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_NO, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_DATE, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_AUTH, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_DOCNO, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_DOCDATE, DbType.DateTime, true));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_AUTHID, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_SPECIALIZATION, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_SPEC_GRADE, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_AUTHID, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_SPECIALIZATION, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_SPEC_GRADE, DbType.String, true));
 
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_OVER_TIME_END, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_OVER_TIME_END, DbType.String, true));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_RESIGN_DATE, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_RESIGN_DATE, DbType.DateTime, true));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_RESIGN_REASON, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_RESIGN_REASON, DbType.String, true));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_RESIGN_FROMDATE, DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_RESIGN_TODATE, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_RESIGN_FROMDATE, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.POLITICS_LEVEL_RESIGN_TODATE, DbType.DateTime, true));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.REMARK, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.CREATED_BY, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.CREATED_DATE, DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.LAST_EDITED_BY, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.LAST_EDITED_DATE, DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.SIGN, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.REMARK, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.CREATED_BY, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.CREATED_DATE, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.LAST_EDITED_BY, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.LAST_EDITED_DATE, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Politics_LevelTable.SIGN, DbType.String, true));
         }
         /// <summary>
         /// Ties permission checks for this object to the CRUD function for employee political
@@ -139,11 +139,11 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (this.DataSet.Tables.IndexOf(Dmdoituongtable.TABLE_NAME) < 0)
                 {
-                    DataTable dmdoituong = this.GARRERIAMain.TableManager.CreateDataTable(this.DataSet, Dmdoituongtable.TABLE_NAME, Dmdoituongtable.TABLE_NAME, string.Empty);
+                    DataTable dmdoituong = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Dmdoituongtable.TABLE_NAME, Dmdoituongtable.TABLE_NAME, string.Empty);
                 }
                 if (this.DataSet.Tables.IndexOf(Dmnguoithamgiatable.TABLE_NAME) < 0)
                 {
-                    DataTable dmnguoithamgia = this.GARRERIAMain.TableManager.CreateDataTable(this.DataSet, Dmnguoithamgiatable.TABLE_NAME, Dmnguoithamgiatable.TABLE_NAME, string.Empty);
+                    DataTable dmnguoithamgia = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Dmnguoithamgiatable.TABLE_NAME, Dmnguoithamgiatable.TABLE_NAME, string.Empty);
                 }
             }
         }
@@ -152,8 +152,8 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dmdoituong = this.GARRERIAMain.TableManager.CreateDataTable(this.DataSet, Dmdoituongtable.TABLE_NAME, Dmdoituongtable.TABLE_NAME, string.Empty);
-            DataTable dmnguoithamgia = this.GARRERIAMain.TableManager.CreateDataTable(this.DataSet, Dmnguoithamgiatable.TABLE_NAME, Dmnguoithamgiatable.TABLE_NAME, string.Empty);
+            DataTable dmdoituong = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Dmdoituongtable.TABLE_NAME, Dmdoituongtable.TABLE_NAME, string.Empty);
+            DataTable dmnguoithamgia = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Dmnguoithamgiatable.TABLE_NAME, Dmnguoithamgiatable.TABLE_NAME, string.Empty);
         }
 
         public override void LoadData()

@@ -138,71 +138,71 @@ namespace GARRERIA.HRMBusiness.HR
 
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "EMPLOYEE_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "START_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "FINAL_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "WORK_PLACE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "LEVEL_CODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "ORGANIZATION_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "NEW_EMPLOYEE_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "NEW_ORGANIZATION_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "NEW_WORK_PLACE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "NEW_LEVEL_CODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "INSERT_TIME", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "LAST_UPDATED_BY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "POSITION_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "NEW_POSITION_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DESCRIPTION", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "ORDER_NO", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "TRANSFER_TYPE_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "TYPE_OF_ORGA_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "AUTO_DETAIL", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "ORGDETAILCODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "JOBTITLE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "WORK_SCHEDULE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "CASHIER_ROOM", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "EMPLOYEE_TYPE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "SALARY_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "EMPLOYEE_CLASS", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "COST_CENTER_CODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "REASON_CODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DECISIONNO", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DECISIONDATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "STATUS_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "LAST_UPDATED_RECORD", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "NEWSTATUS_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "NEW_SALARY_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "NEW_CAREER_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "NEW_CASHIER_ROOM", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "INSERTED_BY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "YOUTHUNION", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "NEW_YOUTHUNION", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "TAXTABLENO", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "NEW_TAXTABLENO", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "COMPANY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "COST_CENTER_CODE_ALLOCATION", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "UNION_CODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "NEW_UNION_CODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "IS_MANAGER", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "ALLOW_SHIFT_WEEK", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "SHIFT_WEEK_LIMIT", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "ALLOW_SPLIT_SHIFT", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "SPLIT_SHIFT_LIMIT", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "IS_DATA_POSSESSOR", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "ANNUAL_BUDGET", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "SEQ_ORG", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "INSERT_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DUEDATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "IS_RESIGN", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "RESIGN_STATUS_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "WORK_PLACE_DETAIL_CODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "REASON_DETAIL_CODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "PR_ORGANIZATION_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "OTHER_COST_CENTER_CODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "NEW_COST_CENTER_CODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "NEW_WORK_SCHEDULE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "NEW_ORGDETAILCODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "NOTE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "START_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FINAL_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORK_PLACE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LEVEL_CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NEW_EMPLOYEE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NEW_ORGANIZATION_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NEW_WORK_PLACE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NEW_LEVEL_CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INSERT_TIME", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UPDATED_BY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POSITION_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NEW_POSITION_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORDER_NO", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRANSFER_TYPE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE_OF_ORGA_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AUTO_DETAIL", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGDETAILCODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOBTITLE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORK_SCHEDULE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CASHIER_ROOM", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_TYPE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SALARY_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_CLASS", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COST_CENTER_CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REASON_CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DECISIONNO", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DECISIONDATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UPDATED_RECORD", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NEWSTATUS_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NEW_SALARY_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NEW_CAREER_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NEW_CASHIER_ROOM", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INSERTED_BY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "YOUTHUNION", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NEW_YOUTHUNION", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TAXTABLENO", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NEW_TAXTABLENO", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPANY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COST_CENTER_CODE_ALLOCATION", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNION_CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NEW_UNION_CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_MANAGER", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ALLOW_SHIFT_WEEK", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SHIFT_WEEK_LIMIT", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ALLOW_SPLIT_SHIFT", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SPLIT_SHIFT_LIMIT", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_DATA_POSSESSOR", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ANNUAL_BUDGET", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SEQ_ORG", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INSERT_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DUEDATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_RESIGN", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RESIGN_STATUS_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORK_PLACE_DETAIL_CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REASON_DETAIL_CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORGANIZATION_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTHER_COST_CENTER_CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NEW_COST_CENTER_CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NEW_WORK_SCHEDULE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NEW_ORGDETAILCODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String, true));
 
             ExcludedFieldList = "";
         }
@@ -223,65 +223,65 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (DataSet.Tables.IndexOf("Hr_Organization") < 0)
                 {
-                    DataTable o_Hr_Organization = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Hr_Organization", "Hr_Organization", "*");
+                    DataTable o_Hr_Organization = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", "Hr_Organization", "*");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Job_Position") < 0)
                 {
                     string s_Conditon = " ";
-                    DataTable ojofPosition = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Hr_Job_Position", "VALUE_KEY", "*", s_Conditon);
+                    DataTable ojofPosition = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Job_Position", "VALUE_KEY", "*", s_Conditon);
                 }
                 if (DataSet.Tables.IndexOf("Hr_Employee_Status") < 0)
                 {
                     string s_Conditon = " ";
-                    DataTable otype = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Hr_Employee_Status", "STATUS_ID", "*", s_Conditon);
+                    DataTable otype = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Employee_Status", "STATUS_ID", "*", s_Conditon);
                 }
                 if (DataSet.Tables.IndexOf("Hr_Work_Shift") < 0)
                 {
-                    DataTable o_HrWorkShift = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Hr_Work_Shift", "WORK_SHIFT_ID", "*");
+                    DataTable o_HrWorkShift = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Work_Shift", "WORK_SHIFT_ID", "*");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Work_Shift_Override") < 0)
                 {
-                    DataTable o_HrWorkShiftOverride = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Hr_Work_Shift_Override", "VALUE_KEY", "*");
+                    DataTable o_HrWorkShiftOverride = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Work_Shift_Override", "VALUE_KEY", "*");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Additional_FingerPrint") < 0)
                 {
-                    DataTable o_add_fp_time = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Hr_Additional_FingerPrint", "VALUE_KEY", "*");
+                    DataTable o_add_fp_time = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Additional_FingerPrint", "VALUE_KEY", "*");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Job_Level") < 0)
                 {
-                    DataTable o_HrJobLevel = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Dm_Job_Level", "VALUE_KEY", "*");
+                    DataTable o_HrJobLevel = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Job_Level", "VALUE_KEY", "*");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Project") < 0)
                 {
-                    DataTable o_Project = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Dm_Project", "PROJECT_ID", "*");
+                    DataTable o_Project = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Project", "PROJECT_ID", "*");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Book_Resource_Room") < 0)
                 {
                     string s_Conditon = " ";
-                    DataTable o_Resource_Room = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Dm_Book_Resource_Room", "VALUE_KEY", "*", s_Conditon);
+                    DataTable o_Resource_Room = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_Book_Resource_Room", "VALUE_KEY", "*", s_Conditon);
                 }
                 if (DataSet.Tables.IndexOf("Hr_Employee_Infor") < 0)
                 {
                     string s_Conditon = GetOrganizationFilter() + " AND " +
                                         GetPrOrganizationFilter().Replace("ORGANIZATION_ID", "PR_ORGANIZATION_ID") +
                                         " AND STATUS_ID = '" + Dm_Employee_Status.DLV + "'";
-                    DataTable o_Employee = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Hr_Employee_Infor", "TL_MATCH_CODE", s_Conditon);
+                    DataTable o_Employee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Infor", "TL_MATCH_CODE", s_Conditon);
                 }
                 if (DataSet.Tables.IndexOf("Dm_Book_Resource") < 0)
                 {
-                    DataTable o_Resource = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Dm_Book_Resource", "*");
+                    DataTable o_Resource = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Dm_Book_Resource", "*");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Organization_Type") < 0)
                 {
-                    DataTable o_OrganizationType = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Hr_Organization_Type", "*");
+                    DataTable o_OrganizationType = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Organization_Type", "*");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Career_Move") < 0)
                 {
-                    DataTable o_CareerMove = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Hr_Career_Move", "*");
+                    DataTable o_CareerMove = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Career_Move", "*");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Resign_Status") < 0)
                 {
-                    DataTable o_ResignStatus = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Hr_Resign_Status", "*");
+                    DataTable o_ResignStatus = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Resign_Status", "*");
                 }
             }
         }
@@ -296,14 +296,14 @@ namespace GARRERIA.HRMBusiness.HR
 
             s_condition = GetOrganizationFilter();
             DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
-            DataTable ojofPosition = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Hr_Job_Position", "VALUE_KEY", "*");
-            DataTable otype = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Hr_Employee_Status", "STATUS_ID", "*");
-            DataTable o_HrWorkShift = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Hr_Work_Shift", "WORK_SHIFT_ID", "*");
-            DataTable o_Project = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Dm_Project", "PROJECT_ID", "*");
-            DataTable o_add_fp_time = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Hr_Additional_FingerPrint", "VALUE_KEY", "*");
-            DataTable o_HrWorkShiftOverride = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Hr_Work_Shift_Override", "VALUE_KEY", "*");
-            DataTable o_HrJobLevel = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Dm_Job_Level", "VALUE_KEY", "*");
-            DataTable o_Resource_Room = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Dm_Book_Resource_Room", "VALUE_KEY", "*", " ");
+            DataTable ojofPosition = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Job_Position", "VALUE_KEY", "*");
+            DataTable otype = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Status", "STATUS_ID", "*");
+            DataTable o_HrWorkShift = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Work_Shift", "WORK_SHIFT_ID", "*");
+            DataTable o_Project = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Project", "PROJECT_ID", "*");
+            DataTable o_add_fp_time = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Additional_FingerPrint", "VALUE_KEY", "*");
+            DataTable o_HrWorkShiftOverride = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Work_Shift_Override", "VALUE_KEY", "*");
+            DataTable o_HrJobLevel = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Job_Level", "VALUE_KEY", "*");
+            DataTable o_Resource_Room = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_Book_Resource_Room", "VALUE_KEY", "*", " ");
 
         }
         /// <summary>
@@ -688,11 +688,11 @@ namespace GARRERIA.HRMBusiness.HR
         {
             try
             {
-                String s_api_url = GARRERIAMain.SystemVars.get_GlobalValue(GARRERIA.Base.Systems.GARRERIAMain._appConfigKey[GARRERIA.Global.cls_GlobalID.TL_ENABLE_WEBAPI].Key).ToString();
+                String s_api_url = GARRERIAMain.SystemVars.GetSystemVar(GARRERIA.Base.Systems.GARRERIAMain._appConfigKey[GARRERIA.Global.cls_GlobalID.TL_ENABLE_WEBAPI].Key).ToString();
                 if (s_api_url.Length > 0)
                 {
-                    String s_user = GARRERIAMain.SystemVars.get_GlobalValue(GARRERIA.Base.Systems.GARRERIAMain._appConfigKey[GARRERIA.Global.cls_GlobalID.TL_WEBAPI_URL].Key).ToString();
-                    String s_password = GARRERIAMain.SystemVars.get_GlobalValue(GARRERIA.Base.Systems.GARRERIAMain._appConfigKey[GARRERIA.Global.cls_GlobalID.TL_WEBAPI_PORT].Key).ToString();
+                    String s_user = GARRERIAMain.SystemVars.GetSystemVar(GARRERIA.Base.Systems.GARRERIAMain._appConfigKey[GARRERIA.Global.cls_GlobalID.TL_WEBAPI_URL].Key).ToString();
+                    String s_password = GARRERIAMain.SystemVars.GetSystemVar(GARRERIA.Base.Systems.GARRERIAMain._appConfigKey[GARRERIA.Global.cls_GlobalID.TL_WEBAPI_PORT].Key).ToString();
 
                     // next_approve_id becomes the ORGANIZATION_ID of the row with the latest
                     // START_DATE; the passed value is used only when the table is empty.
@@ -924,7 +924,7 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     if (IdFieldType == DbType.AnsiStringFixedLength)
                     {
-                        string tableKey = GARRERIAMain.TableManager.GetTableKeyByString(TableName);
+                        string tableKey = GARRERIAMain.TableManager.LoadTableDefinition(TableName);
                         if (tableKey != string.Empty)
                         {
                             new_row[IdField] = tableKey;
@@ -974,7 +974,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (DataSet.Tables.IndexOf("Hr_Job_Position") < 0)
                 {
-                    DataTable otbl = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Hr_Job_Position", "VALUE_KEY", "*");
+                    DataTable otbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Job_Position", "VALUE_KEY", "*");
                 }
                 // Rows.Find needs a single-column key, so POSITION_ID is set as the key when the
                 // table has none.
@@ -991,7 +991,7 @@ namespace GARRERIA.HRMBusiness.HR
                         row["WORK_PLACE_DETAIL_CODE"] = tr["WORK_PLACE_DETAIL_CODE"].ToString();
                     }
                     int so_thang = Convert.ToInt32(tr["DURATION_MONTH"]);
-                    if (!Convert.ToBoolean(GARRERIAMain.SystemVars.get_GlobalValue("TL_USE_OLD_PROCESS")))
+                    if (!Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("TL_USE_OLD_PROCESS")))
                     {
                         if (so_thang > 0)
                         {
@@ -1022,7 +1022,7 @@ namespace GARRERIA.HRMBusiness.HR
                         if (DataSet.Tables.IndexOf("Hr_Employee_Level") < 0)
                         {
                             string s_condition = " ";
-                            DataTable otbl = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Hr_Employee_Level", "VALUE_KEY", "*", s_condition);
+                            DataTable otbl = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Employee_Level", "VALUE_KEY", "*", s_condition);
                         }
                         if (DataSet.Tables["Hr_Employee_Level"].PrimaryKey.Length != 1)
                         {
@@ -1037,7 +1037,7 @@ namespace GARRERIA.HRMBusiness.HR
                         }
                         else
                         {
-                            throw new System.Exception(GARRERIAMain.ResourceManager.GetString("TL_ERROR_20070604", "Không tìm thấy cấp độ đang chọn, báo phòng kỹ thuật!! "));
+                            throw new System.Exception(GARRERIAMain.ResourceManager.GetLocalizedText("TL_ERROR_20070604", "Không tìm thấy cấp độ đang chọn, báo phòng kỹ thuật!! "));
                         }
                     }
                 }

@@ -190,74 +190,74 @@ namespace GARRERIA.HRMBusiness.HR
                     if (GARRERIAMain.IsMultiOrganization)
                     {
                         string filterOrg = Functions.StringAnd(GetOrganizationFilter(), Dm_Organization.Status_RecordFilter());
-                        DataTable DtDm_Organization = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Dm_Organization", "organization_id", GetOrganizationFilter(), filterOrg);
+                        DataTable DtDm_Organization = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_Organization", "organization_id", GetOrganizationFilter(), filterOrg);
                     }
                     else
                     {
                         string filter = "organization_type_id<>'SW'";
-                        DataTable DtDm_Organization = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Dm_Organization", "organization_id", "", filter);
+                        DataTable DtDm_Organization = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_Organization", "organization_id", "", filter);
                     }
                 }
                 if (DataSet.Tables.IndexOf("Dm_Position") < 0)
                 {
                     string filterRM = Dm_Position.Status_RecordFilter();
-                    DataTable DtDm_Position = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Dm_Position", "Position_id", "", filterRM);
+                    DataTable DtDm_Position = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_Position", "Position_id", "", filterRM);
                 }
                 if (DataSet.Tables.IndexOf("Dm_Allowance_Utility_Group") < 0)
                 {
                     string filterRM = Dm_Allowance_Utility_Group.Status_RecordFilter();
-                    DataTable DtDm_Allowance_Utility_Group = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Dm_Allowance_Utility_Group", "Allowance_Utility_Group_id", "", filterRM);
+                    DataTable DtDm_Allowance_Utility_Group = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_Allowance_Utility_Group", "Allowance_Utility_Group_id", "", filterRM);
                 }
                 if (DataSet.Tables.IndexOf("Dm_Financial_Utilities") < 0)
                 {
-                    DataTable DtReason = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Dm_Financial_Utilities", "financial_utilities_id", "");
+                    DataTable DtReason = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Financial_Utilities", "financial_utilities_id", "");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Office_Equipment") < 0)
                 {
-                    DataTable DtReason = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Dm_Office_Equipment", "office_equipment_id", "");
+                    DataTable DtReason = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Office_Equipment", "office_equipment_id", "");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Level") < 0)
                 {
-                    DataTable DtReason = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Dm_Level", "level_id", "");
+                    DataTable DtReason = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Level", "level_id", "");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Career_Transition") < 0)
                 {
-                    DataTable DtReason = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Dm_Career_Transition", "career_transition_id", "");
+                    DataTable DtReason = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Career_Transition", "career_transition_id", "");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Shift_Schedule") < 0)
                 {
-                    DataTable DtReason = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Dm_Shift_Schedule", "Shift_Schedule_id", "");
+                    DataTable DtReason = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Shift_Schedule", "Shift_Schedule_id", "");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Position_Group") < 0)
                 {
                     string filterRM = Dm_Position_Group.Status_RecordFilter();
-                    DataTable DtReason = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Dm_Position_Group", "position_group_id", "", filterRM);
+                    DataTable DtReason = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_Position_Group", "position_group_id", "", filterRM);
                 }
                 if (DataSet.Tables.IndexOf("Hr_Employee") < 0)
                 {
                     // Employees are limited to the user's organization and pay organization, and
                     // exclude the DLV status. The pay-organization column is qualified with the
                     // table name because the filter is written against hr_employee.
-                    DataTable DtReason = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Hr_Employee", "employee_id",
+                    DataTable DtReason = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", "employee_id",
                         this.GetOrganizationFilter()
                         + " and " + this.GetPrOrganizationFilter().Replace("pr_organization_id", "hr_employee.pr_organization_id")
                         + " and hr_employee.employee_status_id<>'" + Dm_Employee_Status.DLV + "'");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Payroll_Group") < 0)
                 {
-                    DataTable DtReason = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Hr_Payroll_Group", "Hr_Payroll_Group_id");
+                    DataTable DtReason = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Payroll_Group", "Hr_Payroll_Group_id");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Policy_Group") < 0)
                 {
-                    DataTable DtReason = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Hr_Policy_Group", "Hr_Policy_Group_id");
+                    DataTable DtReason = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Policy_Group", "Hr_Policy_Group_id");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Team") < 0)
                 {
-                    DataTable DtReason = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Hr_Team", "Hr_Team_id");
+                    DataTable DtReason = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Team", "Hr_Team_id");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Sub_Team") < 0)
                 {
-                    DataTable DtReason = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Dm_Sub_Team", "Dm_Sub_team_id");
+                    DataTable DtReason = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Dm_Sub_Team", "Dm_Sub_team_id");
                 }
             }
             #endregion
@@ -274,14 +274,14 @@ namespace GARRERIA.HRMBusiness.HR
             // Adding this table throws a DuplicateNameException if Pr_Hr_Organization is already
             // in the DataSet, for example after GetOrganization has run.
             DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
-            DataTable DtDm_Position = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Dm_Position", "Position_id", "");
-            DataTable DtDm_Allowance_Utility_Group = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Dm_Allowance_Utility_Group", "Allowance_Utility_Group_id", "");
-            DataTable DtDm_Financial_Utilities = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Dm_Financial_Utilities", "financial_utilities_id", "");
-            DataTable DtDm_Shift_Schedule = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Dm_Shift_Schedule", "Shift_Schedule_id", "");
-            DataTable DtDm_Level = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Dm_Level", "level_id", "");
-            DataTable DtDm_Office_Equipment = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Dm_Office_Equipment", "office_equipment_id", "");
-            DataTable DtDm_Career_Transition = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Dm_Career_Transition", "career_transition_id", "");
-            DataTable DtDm_Position_Group = GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Dm_Position_Group", "position_group_id", "", Dm_Position_Group.Status_RecordFilter());
+            DataTable DtDm_Position = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Position", "Position_id", "");
+            DataTable DtDm_Allowance_Utility_Group = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Allowance_Utility_Group", "Allowance_Utility_Group_id", "");
+            DataTable DtDm_Financial_Utilities = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Financial_Utilities", "financial_utilities_id", "");
+            DataTable DtDm_Shift_Schedule = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Shift_Schedule", "Shift_Schedule_id", "");
+            DataTable DtDm_Level = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Level", "level_id", "");
+            DataTable DtDm_Office_Equipment = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Office_Equipment", "office_equipment_id", "");
+            DataTable DtDm_Career_Transition = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Career_Transition", "career_transition_id", "");
+            DataTable DtDm_Position_Group = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_Position_Group", "position_group_id", "", Dm_Position_Group.Status_RecordFilter());
         }
 
         public override void LoadEmptyData()
@@ -692,7 +692,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (DataTable.Rows.Count > 0)
             {
                 if (!DataSet.Tables.Contains("Dm_Position"))
-                    GARRERIAMain.TableManager.LoadDataSetTable(DataSet, "Dm_Position", "Position_id", "");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Position", "Position_id", "");
                 foreach (DataRow positionRow in DataSet.Tables["Dm_Position"].Rows)
                 {
                     if (row["position_id"].ToString().Equals(positionRow["position_id"].ToString()))

@@ -72,33 +72,33 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_PR_EMPLOYEE_EMPLOYEE_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_START_DATE, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_END_DATE, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_ORG_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_PR_ORGANIZATION_SALARY_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_DAY_CD, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_DAY_BH, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_PR_CONTRACT_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_CATALOG_TYPE_DECLARE_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_NOTE, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_SERIES, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_PR_TITLE_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_LINK_EDIT, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_CREATED_BY, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_CREATED_DATE, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_MODIFIED_BY, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_MODIFIED_DATE, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_PR_CONTRACT_APPENDIX_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_PR_CONTRACT_ID_NEW, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_PR_CONTRACT_APPENDIX_ID_NEW, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_VIEW_ORGANIZATION_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_SALARY_POINT_BASIC, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_SALARY_POINT_EXTRA, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_SALARY_POINT_RANGE, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_SALARY_POINT_QUALIFICATION, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(TableName, Hr_Employee_Position_Data.C_SALARY_POINT_AN, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_PR_EMPLOYEE_EMPLOYEE_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_START_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_END_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_ORG_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_PR_ORGANIZATION_SALARY_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_DAY_CD, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_DAY_BH, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_PR_CONTRACT_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_CATALOG_TYPE_DECLARE_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_NOTE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_SERIES, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_PR_TITLE_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_LINK_EDIT, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_CREATED_BY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_CREATED_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_MODIFIED_BY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_MODIFIED_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_PR_CONTRACT_APPENDIX_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_PR_CONTRACT_ID_NEW, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_PR_CONTRACT_APPENDIX_ID_NEW, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_VIEW_ORGANIZATION_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_SALARY_POINT_BASIC, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_SALARY_POINT_EXTRA, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_SALARY_POINT_RANGE, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_SALARY_POINT_QUALIFICATION, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Position_Data.C_SALARY_POINT_AN, DbType.Decimal, false));
 
             ExcludedFieldList = Hr_Employee_Position_Data.C_MODIFIED_DATE;
         }
@@ -117,19 +117,19 @@ namespace GARRERIA.HRMBusiness.HR
             if (DataSet.Tables.IndexOf(GARRERIATableCollection.PR_ORGANIZATION) < 0)
                 DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             if (DataSet.Tables.IndexOf(GARRERIATableCollection.POSITION) < 0)
-                GARRERIAMain.TableManager.AddOtherTableToDataSetDm(DataSet, GARRERIATableCollection.POSITION, "A", Dm_Posotion.C_VIEW);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIATableCollection.POSITION, "A", Dm_Posotion.C_VIEW);
             if (DataSet.Tables.IndexOf(GARRERIATableCollection.PR_KIND_LABOR_LEVEL) < 0)
-                GARRERIAMain.TableManager.AddOtherTableToDataSetDm(DataSet, GARRERIATableCollection.PR_KIND_LABOR_LEVEL, "A", Dm_Kind_Labor_Level.C_VIEW);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIATableCollection.PR_KIND_LABOR_LEVEL, "A", Dm_Kind_Labor_Level.C_VIEW);
             if (DataSet.Tables.IndexOf(GARRERIATableCollection.PR_POSITION_JOB_DES) < 0)
-                GARRERIAMain.TableManager.AddOtherTableToDataSetDm(DataSet, GARRERIATableCollection.PR_POSITION_JOB_DES, "A", Dm_Hr_Employee_Position_Job_Des.C_VIEW);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIATableCollection.PR_POSITION_JOB_DES, "A", Dm_Hr_Employee_Position_Job_Des.C_VIEW);
             if (DataSet.Tables.IndexOf(GARRERIATableCollection.PR_POSITION_TITLE_VALUE) < 0)
-                GARRERIAMain.TableManager.AddOtherTableToDataSetDm(DataSet, GARRERIATableCollection.PR_POSITION_TITLE_VALUE, "A", Dm_Hr_Posotion_Title.C_VIEW);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIATableCollection.PR_POSITION_TITLE_VALUE, "A", Dm_Hr_Posotion_Title.C_VIEW);
             if (DataSet.Tables.IndexOf(GARRERIATableCollection.PR_WORKING_FORM) < 0)
-                GARRERIAMain.TableManager.AddOtherTableToDataSetDm(DataSet, GARRERIATableCollection.PR_WORKING_FORM, "A", Dm_Hr_Working_Form.C_VIEW);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIATableCollection.PR_WORKING_FORM, "A", Dm_Hr_Working_Form.C_VIEW);
             if (DataSet.Tables.IndexOf(GARRERIATableCollection.PR_EMPLOYEE_BASIC_VIEW) < 0)
-                GARRERIAMain.TableManager.AddOtherTableToDataSetDm(DataSet, GARRERIATableCollection.PR_EMPLOYEE_BASIC_VIEW, "A", Dm_Hr_Employee_Basic.LIST_DESTINATION_DECISION);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIATableCollection.PR_EMPLOYEE_BASIC_VIEW, "A", Dm_Hr_Employee_Basic.LIST_DESTINATION_DECISION);
             if (DataSet.Tables.IndexOf(GARRERIATableCollection.PR_CONTRACT_TYPE_VIEW) < 0)
-                GARRERIAMain.TableManager.AddOtherTableToDataSetDm(DataSet, GARRERIATableCollection.PR_CONTRACT_TYPE_VIEW, "A", Dm_Hr_Contract_Type.C_VIEW_TYPE_CONTRACT);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIATableCollection.PR_CONTRACT_TYPE_VIEW, "A", Dm_Hr_Contract_Type.C_VIEW_TYPE_CONTRACT);
 
         }
 
@@ -137,13 +137,13 @@ namespace GARRERIA.HRMBusiness.HR
         {
             var org = GetOrganizationFilter();
             DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
-            var posotion = GARRERIAMain.TableManager.AddOtherTableToDataSetDm(DataSet, GARRERIATableCollection.POSITION, "A", Dm_Posotion.C_VIEW);
-            var kind_labor_level = GARRERIAMain.TableManager.AddOtherTableToDataSetDm(DataSet, GARRERIATableCollection.PR_KIND_LABOR_LEVEL, "A", Dm_Kind_Labor_Level.C_VIEW);
-            var tblHr_Employee_Position_Job_Des = GARRERIAMain.TableManager.AddOtherTableToDataSetDm(DataSet, GARRERIATableCollection.PR_POSITION_JOB_DES, "A", Dm_Hr_Employee_Position_Job_Des.C_VIEW);
-            var tblHr_Posotion_Title = GARRERIAMain.TableManager.AddOtherTableToDataSetDm(DataSet, GARRERIATableCollection.PR_POSITION_TITLE_VALUE, "A", Dm_Hr_Posotion_Title.C_VIEW);
-            var tblHrlabor_structure = GARRERIAMain.TableManager.AddOtherTableToDataSetDm(DataSet, GARRERIATableCollection.PR_WORKING_FORM, "A", Dm_Hr_Working_Form.C_VIEW);
-            var tbl_employee_basic = GARRERIAMain.TableManager.AddOtherTableToDataSetDm(DataSet, GARRERIATableCollection.PR_EMPLOYEE_BASIC_VIEW, "A", Dm_Hr_Employee_Basic.LIST_DESTINATION_DECISION);
-            var tbl_contract_type = GARRERIAMain.TableManager.AddOtherTableToDataSetDm(DataSet, GARRERIATableCollection.PR_CONTRACT_TYPE_VIEW, "A", Dm_Hr_Contract_Type.C_VIEW_TYPE_CONTRACT);
+            var posotion = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIATableCollection.POSITION, "A", Dm_Posotion.C_VIEW);
+            var kind_labor_level = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIATableCollection.PR_KIND_LABOR_LEVEL, "A", Dm_Kind_Labor_Level.C_VIEW);
+            var tblHr_Employee_Position_Job_Des = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIATableCollection.PR_POSITION_JOB_DES, "A", Dm_Hr_Employee_Position_Job_Des.C_VIEW);
+            var tblHr_Posotion_Title = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIATableCollection.PR_POSITION_TITLE_VALUE, "A", Dm_Hr_Posotion_Title.C_VIEW);
+            var tblHrlabor_structure = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIATableCollection.PR_WORKING_FORM, "A", Dm_Hr_Working_Form.C_VIEW);
+            var tbl_employee_basic = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIATableCollection.PR_EMPLOYEE_BASIC_VIEW, "A", Dm_Hr_Employee_Basic.LIST_DESTINATION_DECISION);
+            var tbl_contract_type = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIATableCollection.PR_CONTRACT_TYPE_VIEW, "A", Dm_Hr_Contract_Type.C_VIEW_TYPE_CONTRACT);
         }
 
         public override void LoadEmptyData()

@@ -54,59 +54,59 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.FR_KEY, DbType.Guid, true));//Business key
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.DEP_KEY, DbType.Guid, true));//Organization
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.POS_KEY, DbType.Guid, true));//Position
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.LVL_KEY, DbType.Guid, true));//Level Code 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.CARE_KEY, DbType.Guid, true));//Career
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.BRCH_KEY, DbType.Guid, true));//Branch
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.EMP_KEY, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.EMP_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.PRE_DEP_KEY, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.PRE_POS_KEY, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.REP_DEP_KEY, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.REP_POS_KEY, DbType.Guid, true));//Report Position key 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.APVER_DEP_KEY, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.APVER_POS_KEY, DbType.Guid, true));//Report Position key
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.COM_POS_KEY, DbType.Guid, true));//Compare Position key
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.REL_CMP_KEY, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.REL_DEP_KEY, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.WORK_PLC, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.PRE_WORK_PLC, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.BEG_DT, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.END_DT, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.NOTE, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.NOTE_DOCUMENT, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.PRE_EMP_KEY, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.CLASS, DbType.String, false));//Salary Class
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.SER_NUM, DbType.Double, false));//Serial Number for insert or delete
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.GRP_KEY, DbType.Guid, true));//Group HM
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.STT, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.CONF_ST, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.CONF_BY, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.CONF_DT, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.LAST_CONF_ST, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.DURATION, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.DURATION_TY, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.BEG_DFR_AM, DbType.Decimal, false));//Date Effect variable percent
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.BEG_DFR_PCT, DbType.Decimal, false));//Date Effect Fix
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.END_DFR_AM, DbType.Decimal, false));//Date Effect Fix
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.END_DFR_PCT, DbType.Decimal, false));//Date Effect variable percent
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.GR_MODE, DbType.Boolean, false));//Cách tính lương nhóm //1 - Tính lương bình quân trong nhóm / 0 - tính lương theo bậc
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.GR_CLASS_MODE, DbType.Boolean, false));//1 - Tính lương theo Class nhóm / 0 tính lương theo từng Class
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.GR_MEMBER_NO, DbType.Int32, false));//Số lượng nhân viên của nhóm 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.GR_CLASS, DbType.String, false));//Salary Class của nhóm 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.Status, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.LAST_UPDATED, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.ACTIVATION, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.TMP_NA, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.TMPADR1, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.TMPADR2, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.TMPSTC, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.TMP_POS_CODE, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.TMP_POS_NAME, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.TMP_LVL, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAFieldInfo(TableName, FieldName.TMP_DEP, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.FR_KEY, DbType.Guid, true));//Business key
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.DEP_KEY, DbType.Guid, true));//Organization
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.POS_KEY, DbType.Guid, true));//Position
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.LVL_KEY, DbType.Guid, true));//Level Code 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.CARE_KEY, DbType.Guid, true));//Career
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.BRCH_KEY, DbType.Guid, true));//Branch
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.EMP_KEY, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.EMP_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.PRE_DEP_KEY, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.PRE_POS_KEY, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.REP_DEP_KEY, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.REP_POS_KEY, DbType.Guid, true));//Report Position key 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.APVER_DEP_KEY, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.APVER_POS_KEY, DbType.Guid, true));//Report Position key
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.COM_POS_KEY, DbType.Guid, true));//Compare Position key
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.REL_CMP_KEY, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.REL_DEP_KEY, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.WORK_PLC, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.PRE_WORK_PLC, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.BEG_DT, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.END_DT, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.NOTE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.NOTE_DOCUMENT, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.PRE_EMP_KEY, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.CLASS, DbType.String, false));//Salary Class
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.SER_NUM, DbType.Double, false));//Serial Number for insert or delete
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.GRP_KEY, DbType.Guid, true));//Group HM
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.STT, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.CONF_ST, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.CONF_BY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.CONF_DT, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.LAST_CONF_ST, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.DURATION, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.DURATION_TY, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.BEG_DFR_AM, DbType.Decimal, false));//Date Effect variable percent
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.BEG_DFR_PCT, DbType.Decimal, false));//Date Effect Fix
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.END_DFR_AM, DbType.Decimal, false));//Date Effect Fix
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.END_DFR_PCT, DbType.Decimal, false));//Date Effect variable percent
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.GR_MODE, DbType.Boolean, false));//Cách tính lương nhóm //1 - Tính lương bình quân trong nhóm / 0 - tính lương theo bậc
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.GR_CLASS_MODE, DbType.Boolean, false));//1 - Tính lương theo Class nhóm / 0 tính lương theo từng Class
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.GR_MEMBER_NO, DbType.Int32, false));//Số lượng nhân viên của nhóm 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.GR_CLASS, DbType.String, false));//Salary Class của nhóm 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.Status, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.LAST_UPDATED, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.ACTIVATION, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.TMP_NA, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.TMPADR1, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.TMPADR2, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.TMPSTC, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.TMP_POS_CODE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.TMP_POS_NAME, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.TMP_LVL, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldName.TMP_DEP, DbType.String, false));
             // The field names in this comma-separated list must match the FieldName constants
             // added above.
             ExcludedFieldList = "FR_KEY,EMP_KEY,EMP_ID,STT,CONF_ST,CONF_BY,CONF_DT,GR_MODE,GR_CLASS_MODE,GR_MEMBER_NO,GR_CLASS,ACTIVATION,TMP_NA,TMPADR1,TMPADR2,TMPSTC,TMP_POS_CODE,TMP_POS_NAME,TMP_LVL,TMP_DEP,LAST_CONF_ST,PRE_EMP_KEY";
@@ -205,7 +205,7 @@ namespace GARRERIA.HRMBusiness.HR
                     // Inactive levels are still loaded when their fr_key matches @fr_key, so a
                     // record that points at a retired entry can still show it.
                     string sqlstr2 = "select * from PR_HR_LEVEL where (ACTIVATION = 1 or fr_key = @fr_key)";
-                    GARRERIAMain.TableManager.InnitFromView(DataSet, "PR_HR_LEVEL", "LVL_CODE"
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "PR_HR_LEVEL", "LVL_CODE"
                                                , "fr_key", sqlstr2);
                 }
 
@@ -213,32 +213,32 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     // Inactive careers are still loaded when their fr_key matches @fr_key.
                     string sqlstr3 = "select * from PR_HR_CAREER where (ACTIVATION = 1 or fr_key = @fr_key)";
-                    GARRERIAMain.TableManager.InnitFromView(DataSet, "PR_HR_CAREER", "CARE_CODE"
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "PR_HR_CAREER", "CARE_CODE"
                                                , "fr_key", sqlstr3);
                 }
                 if (DataSet.Tables.IndexOf("PR_HR_STATUS") < 0)
                 {
-                    GARRERIAMain.TableManager.InnitFromView(DataSet, "PR_HR_STATUS", "CD"
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_HR_STATUS", "CD"
                                                , "fr_key");
                 }
                 if (DataSet.Tables.IndexOf("PR_HR_POSITION") < 0)
                 {
-                    GARRERIAMain.TableManager.InnitFromView(DataSet, "PR_HR_POSITION", "POS_CODE"
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_HR_POSITION", "POS_CODE"
                                                , "fr_key");
                 }
                 if (DataSet.Tables.IndexOf("PR_HR_BRANCH") < 0)
                 {
-                    GARRERIAMain.TableManager.InnitFromView(DataSet, "PR_HR_BRANCH", "BRCH_CODE"
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_HR_BRANCH", "BRCH_CODE"
                                                , "fr_key");
                 }
                 if (DataSet.Tables.IndexOf("PR_HR_EMPLOYEE") < 0)
                 {
-                    GARRERIAMain.TableManager.InnitFromView(DataSet, "PR_HR_EMPLOYEE", "EMP_ID"
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_HR_EMPLOYEE", "EMP_ID"
                                                , "fr_key");
                 }
                 if (DataSet.Tables.IndexOf("PR_HR_GROUP_CODE") < 0)
                 {
-                    GARRERIAMain.TableManager.InnitFromView(DataSet, "PR_HR_GROUP_CODE", "CODE"
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_HR_GROUP_CODE", "CODE"
                                                , "fr_key");
                 }
 
@@ -246,37 +246,37 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     // Inactive relations are still loaded when their fr_key matches @fr_key.
                     string sqlcud1 = "select * from PR_HR_ORGANIZATION_REL where (ACTIVATION = 1 or fr_key = @fr_key)";
-                    GARRERIAMain.TableManager.InnitFromView(DataSet, "PR_HR_ORGANIZATION_REL", "REL_DEP_CODE"
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "PR_HR_ORGANIZATION_REL", "REL_DEP_CODE"
                                                , "fr_key", sqlcud1);
                 }
                 if (DataSet.Tables.IndexOf("PR_HR_CATEGORY_UPDATED") < 0)
                 {
-                    GARRERIAMain.TableManager.InnitFromView(DataSet, "PR_HR_CATEGORY_UPDATED", "fr_key");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "PR_HR_CATEGORY_UPDATED", "fr_key");
                 }
                 if (DataSet.Tables.IndexOf("PR_HR_JOB_OFFER_CANDIDATE") < 0)
                 {
-                    GARRERIAMain.TableManager.InnitFromView(DataSet, "PR_HR_JOB_OFFER_CANDIDATE", "fr_key");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "PR_HR_JOB_OFFER_CANDIDATE", "fr_key");
                 }
 
                 if (DataSet.Tables.IndexOf("PR_HR_COMPARE_POSITION") < 0)
                 {
-                    GARRERIAMain.TableManager.InnitFromView(DataSet, "PR_HR_COMPARE_POSITION", "fr_key");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "PR_HR_COMPARE_POSITION", "fr_key");
                 }
 
                 if (DataSet.Tables.IndexOf("PR_HR_COMPARE_LEVEL") < 0)
                 {
-                    GARRERIAMain.TableManager.InnitFromView(DataSet, "PR_HR_COMPARE_LEVEL", "fr_key");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "PR_HR_COMPARE_LEVEL", "fr_key");
                 }
 
                 if (DataSet.Tables.IndexOf("PR_HR_TEMPLATE_DOC") < 0)
                 {
-                    GARRERIAMain.TableManager.InnitFromView(DataSet, "PR_HR_TEMPLATE_DOC", "TMP_NA"
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_HR_TEMPLATE_DOC", "TMP_NA"
                                                , "fr_key");
                 }
 
                 if (DataSet.Tables.IndexOf("PR_HR_TEMPLATE_TITLE") < 0)
                 {
-                    GARRERIAMain.TableManager.InnitFromView(DataSet, "PR_HR_TEMPLATE_TITLE", "TMP_NA"
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_HR_TEMPLATE_TITLE", "TMP_NA"
                                                , "fr_key");
                 }
             }

@@ -75,37 +75,37 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         { 
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.EMPLOYEE_ID    , DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.EFFECTIVE_DATE  , DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.EXPIRED_DATE    , DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.POSITION_ID     , DbType.String, false)); 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.POSITION_STATUS , DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.JOB_TITLE_ID    , DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.WORK_PLACE_ID   , DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.WORK_UNIT_ID    , DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.LOCATION        , DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.JOB_GROUP_ID    , DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.SALARY_LEVEL_ID , DbType.String, false)); 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.LEVEL_ID        , DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.JOB_POSITION_ID , DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.POSITION_NAME   , DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.POSITION_TYPE   , DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.MA_CHUC_VU     , DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.MANAGER_ID     , DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.MANAGER_ASSIST_ID , DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.WEBTV_SITECODE, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.ENTITY_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.DEPARTMENT_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.TEAM_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.GROUP_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.CONG_CU_DUNG_CHUNG, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.TIMEKEEPING_NO_CARD_GROUPID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.PROFESIONAL_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.CASHIER_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.WORK_HOUR_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.VUNG, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.ADMINISTRATIVE_LEVEL, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Hr_Employee_Position_Temp.DIRECT_LEADER, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.EMPLOYEE_ID    , DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.EFFECTIVE_DATE  , DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.EXPIRED_DATE    , DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.POSITION_ID     , DbType.String, false)); 
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.POSITION_STATUS , DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.JOB_TITLE_ID    , DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.WORK_PLACE_ID   , DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.WORK_UNIT_ID    , DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.LOCATION        , DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.JOB_GROUP_ID    , DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.SALARY_LEVEL_ID , DbType.String, false)); 
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.LEVEL_ID        , DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.JOB_POSITION_ID , DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.POSITION_NAME   , DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.POSITION_TYPE   , DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.MA_CHUC_VU     , DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.MANAGER_ID     , DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.MANAGER_ASSIST_ID , DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.WEBTV_SITECODE, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.ENTITY_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.DEPARTMENT_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.TEAM_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.GROUP_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.CONG_CU_DUNG_CHUNG, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.TIMEKEEPING_NO_CARD_GROUPID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.PROFESIONAL_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.CASHIER_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.WORK_HOUR_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.VUNG, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.ADMINISTRATIVE_LEVEL, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Employee_Position_Temp.DIRECT_LEADER, DbType.String, false));
         }
 
         public override void LoadData()

@@ -38,16 +38,16 @@ namespace GARRERIA.HRMBusiness.HR
             FieldCollection = new List<FieldInfo>();
             // The last argument of each AddField call is a flag. "Convert.ToInt32(0) == 1" always
             // gives false, and "Convert.ToInt32(1) == 1" always gives true.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "is_order_by_week", DbType.Int32, Convert.ToInt32(0) == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "order_by", DbType.String, Convert.ToInt32(1) == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "control_type_id", DbType.Int32, Convert.ToInt32(1) == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "method_records_id", DbType.Int32, Convert.ToInt32(0) == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "wages_control_type", DbType.Int32, Convert.ToInt32(0) == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "payroll_payment_id", DbType.Int32, Convert.ToInt32(1) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_order_by_week", DbType.Int32, Convert.ToInt32(0) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "order_by", DbType.String, Convert.ToInt32(1) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "control_type_id", DbType.Int32, Convert.ToInt32(1) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "method_records_id", DbType.Int32, Convert.ToInt32(0) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "wages_control_type", DbType.Int32, Convert.ToInt32(0) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "payroll_payment_id", DbType.Int32, Convert.ToInt32(1) == 1));
             // shift_id is registered as a string, not as an Int32 like the other ids.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "shift_id", DbType.String, Convert.ToInt32(0) == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "source_data_id", DbType.Int32, Convert.ToInt32(0) == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "wages_name", DbType.String, Convert.ToInt32(1) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "shift_id", DbType.String, Convert.ToInt32(0) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "source_data_id", DbType.Int32, Convert.ToInt32(0) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "wages_name", DbType.String, Convert.ToInt32(1) == 1));
         }
     }
 }

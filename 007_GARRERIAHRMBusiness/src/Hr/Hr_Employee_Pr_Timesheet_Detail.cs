@@ -36,13 +36,13 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "is_order_by_week", DbType.Int32, Convert.ToInt32(1) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_order_by_week", DbType.Int32, Convert.ToInt32(1) == 1));
             // qty_hour is a Double, so fractional hours such as 7.5 are kept.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "qty_hour", DbType.Double, Convert.ToInt32(1) == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "wages_id", DbType.Int32, Convert.ToInt32(0) == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "wages_name", DbType.String, Convert.ToInt32(1) == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "payroll_payment_id", DbType.Int32, Convert.ToInt32(1) == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "employee_id", DbType.Int32, Convert.ToInt32(0) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "qty_hour", DbType.Double, Convert.ToInt32(1) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "wages_id", DbType.Int32, Convert.ToInt32(0) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "wages_name", DbType.String, Convert.ToInt32(1) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "payroll_payment_id", DbType.Int32, Convert.ToInt32(1) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.Int32, Convert.ToInt32(0) == 1));
         }
     }
 }

@@ -39,7 +39,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // The company lookup table is built once per DataSet from the same visible company
                 // list.
                 sql = Functions.Format("Organization_Id in ({0})", Functions.PopulateString(Hr_Emp_Priotity.listPrOrg));
-                DataTable dt = GARRERIAMain.TableManager.CreateTable(DataSet, "Hr_Emp_Process_Organization", "Organization_Id", "Organization_Id, Abbreviation, Name", sql);
+                DataTable dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Emp_Process_Organization", "Organization_Id", "Organization_Id, Abbreviation, Name", sql);
             }
             // The base query leaves out drafts and keeps only records whose company is in the
             // visible list. Every later filter is appended with AND, so none of them can widen

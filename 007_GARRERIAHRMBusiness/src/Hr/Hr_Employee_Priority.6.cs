@@ -143,39 +143,39 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (DataSet.Tables.IndexOf("Pr_Organization") < 0)
                 {
-                    DataTable Pr_Organization = GARRERIAMain.TableManager.LoadDataTable(DataSet, "Pr_Organization", "Pr_Organization", "List_Data");
+                    DataTable Pr_Organization = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Organization", "Pr_Organization", "List_Data");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Organization") < 0)
                 {
-                    DataTable Hr_Organization = GARRERIAMain.TableManager.LoadDataTable(DataSet, "Hr_Organization", "Hr_Organization", "List_Data");
+                    DataTable Hr_Organization = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", "Hr_Organization", "List_Data");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Employee_View") < 0)
                 {
-                    DataTable Employee = GARRERIAMain.TableManager.LoadDataTable(DataSet, "Hr_Employee_View", "Hr_Employee", "List_Employee_Data");
+                    DataTable Employee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_View", "Hr_Employee", "List_Employee_Data");
                 }
 
                 if (DataSet.Tables.IndexOf("Pr_Organization_View") < 0)
                 {
                     string sqlText = "Is_Manager = 1 AND " + this.GetOrganizationFilter() + " AND " + this.GetPrOrganizationFilter() + " AND 'Is_Manager' = 'Is_Manager'";
-                    DataTable Pr_Organization_View = GARRERIAMain.TableManager.LoadDataTable(DataSet, "Pr_Organization_View", "Hr_Employee", "List_Employee_Pr_Organization", sqlText);
+                    DataTable Pr_Organization_View = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Pr_Organization_View", "Hr_Employee", "List_Employee_Pr_Organization", sqlText);
                 }
 
                 if (DataSet.Tables.IndexOf("Pr_Organization_Manager") < 0)
                 {
                     // The organization filter is rewritten to use the Pr_Organization_ID column,
                     // which is the name this data source uses.
-                    DataTable Pr_Organization_Manager = GARRERIAMain.TableManager.LoadDataTable(DataSet, "Pr_Organization_Manager", "List_Organization_Data_Priority", this.GetOrganizationFilter()+ SQLHelperBase.AndCode + this.GetPrOrganizationFilter().Replace("Organization_ID", "Pr_Organization_ID") + " AND Hr_Organization_Id = '90e36772cbc34f999fe0a0202afebe33'");
+                    DataTable Pr_Organization_Manager = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Organization_Manager", "List_Organization_Data_Priority", this.GetOrganizationFilter()+ SQLHelperBase.AndCode + this.GetPrOrganizationFilter().Replace("Organization_ID", "Pr_Organization_ID") + " AND Hr_Organization_Id = '90e36772cbc34f999fe0a0202afebe33'");
                 }
 
                 if (DataSet.Tables.IndexOf("Employee_Manager_Pr_Organizations") < 0)
                 {
-                    DataTable Employee_Manager_Pr_Organizations = GARRERIAMain.TableManager.LoadDataTable(DataSet, "Employee_Manager_Pr_Organizations", "Hr_Employee", "List_Employee_Manager");
+                    DataTable Employee_Manager_Pr_Organizations = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Employee_Manager_Pr_Organizations", "Hr_Employee", "List_Employee_Manager");
                 }
 
                 if (DataSet.Tables.IndexOf("Hr_Title_Manager") < 0)
                 {
                     // Loads the same data source as the table above under a second table name.
-                    DataTable Hr_Title_Manager = GARRERIAMain.TableManager.LoadDataTable(DataSet, "Hr_Title_Manager", "Hr_Employee", "List_Employee_Manager");
+                    DataTable Hr_Title_Manager = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Title_Manager", "Hr_Employee", "List_Employee_Manager");
                 }
             }
         }

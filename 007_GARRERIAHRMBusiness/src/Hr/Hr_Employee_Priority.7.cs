@@ -19,10 +19,10 @@ namespace GARRERIA.HRMBusiness.HR
         public override void RefreshDm()
         {
             // hr_employee
-            DataTable dataTableHr_Employee = GARRERIAMain.TableManager.GetTable(DataSet, T_Hr_Employee, A_Hr_Employee_Name);
+            DataTable dataTableHr_Employee = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, T_Hr_Employee, A_Hr_Employee_Name);
 
             // hr_employee_job_history
-            DataTable dataTableHr_Employee_Job_History = GARRERIAMain.TableManager.GetTable(DataSet
+            DataTable dataTableHr_Employee_Job_History = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet
                     , T_Hr_Employee_Job_History, A_Hr_Employee_Job_History_Id
                     , string.Concat(GetOrganizationFilter()
                     , A_Organization_Id, GetPrOrganizationFilter().Replace(A_Hr_Employee_Position_Id, A_Hr_Position_Id)
@@ -41,16 +41,16 @@ namespace GARRERIA.HRMBusiness.HR
             // organization scope.
             String query = GARRERIAStringUtil.Format(param);
 
-            DataTable dataTablePr_Organization = GARRERIAMain.TableManager.GetTable(DataSet
+            DataTable dataTablePr_Organization = GARRERIAMain.TableManager.LoadTableByCommand(DataSet
                     , T_Pr_Organization, A_Pr_Organization_Id, A_Pr_Organization_Name
                     , query);
 
             // hr_position
-            DataTable dataTableHr_position = GARRERIAMain.TableManager.GetTable(DataSet
+            DataTable dataTableHr_position = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet
                     , T_Hr_Position, A_Pr_Organization_Id, A_Hr_Position_Name);
 
             // hr_list_detail
-            DataTable dataTableHr_List_Detail = GARRERIAMain.TableManager.GetTable(DataSet
+            DataTable dataTableHr_List_Detail = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet
                     , T_Hr_List_Detail, A_Pr_Organization_Id, A_Hr_Position_Name);
         }
 
@@ -70,7 +70,7 @@ namespace GARRERIA.HRMBusiness.HR
             // The value is read from the system clock only once, while the field is empty. After
             // that every new row reuses the same value until the field is cleared.
             if (c9708bde1d27dcaf59acc361e00c30f83 == "")
-                c9708bde1d27dcaf59acc361e00c30f83 = GARRERIAMain.SystemVars.GetVar(SysVar.GARRERIA_SYS_DATE_TIME_NOW).ToString();
+                c9708bde1d27dcaf59acc361e00c30f83 = GARRERIAMain.SystemVars.GetSystemVar(SysVar.GARRERIA_SYS_DATE_TIME_NOW).ToString();
 
             drCurrent[A_In_Out_Id] = c9708bde1d27dcaf59acc361e00c30f83;
             drCurrent[A_Om_In_Out_Type_Id] = IN_OUT_TYPE_OVERTIME;
@@ -101,7 +101,7 @@ namespace GARRERIA.HRMBusiness.HR
             // This uses the same cached value as AddNew, so desktop and web rows created in one
             // session share it.
             if (c9708bde1d27dcaf59acc361e00c30f83 == "")
-                c9708bde1d27dcaf59acc361e00c30f83 = GARRERIAMain.SystemVars.GetVar(SysVar.GARRERIA_SYS_DATE_TIME_NOW).ToString();
+                c9708bde1d27dcaf59acc361e00c30f83 = GARRERIAMain.SystemVars.GetSystemVar(SysVar.GARRERIA_SYS_DATE_TIME_NOW).ToString();
 
             drCurrent[A_Hr_Employee_Id] = GARRERIAMain.UserInfo.EmployeeId;
             drCurrent[A_Job_Tran_Id] = Job_Tran_Id;
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.HR
             drCurrent[A_Om_In_Out_Reason_Id] = OVERTIME_REASON_DEFAULT;
             drCurrent[A_Job_Tran_Status_Id] = Job_Tran_Status.DRAFT;
             // The resource key is the status prefix, an underscore, and the draft status value.
-            drCurrent[A_Job_Tran_Status_Name] = GARRERIAMain.ResourceManager.GetResouceValue(String.Format(C_HR_JOB_TRAN_STATUS+"_{0}", Job_Tran_Status.DRAFT), RESOURCE_MP_USER);
+            drCurrent[A_Job_Tran_Status_Name] = GARRERIAMain.ResourceManager.GetLocalizedText(String.Format(C_HR_JOB_TRAN_STATUS+"_{0}", Job_Tran_Status.DRAFT), RESOURCE_MP_USER);
             drCurrent[A_Description] = DateTime.Now;
 
             if ((drCurrent.Table).Columns.Contains(A_Update_By_Id))

@@ -69,22 +69,22 @@ namespace GARRERIA.HRMBusiness.HR
             // A new list replaces the field collection, so calling this again does not duplicate
             // fields.
             this.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.Add(this.TableName, "EMPLOYEE_ID", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.Add(this.TableName, "RELATIVE_CODE", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.Add(this.TableName, "RELATIVE_NAME", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.Add(this.TableName, "BUSINESS_PHONE", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.Add(this.TableName, "MBI_CODE", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.Add(this.TableName, "LIONS", DbType.Int32, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.Add(this.TableName, "PROVINCE_NAME", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.Add(this.TableName, "DISTRICT_NAME", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.Add(this.TableName, "PRECINCT_NAME", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.Add(this.TableName, "ADDRESS", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.Add(this.TableName, "MOBILE", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.Add(this.TableName, "EMAIL", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.Add(this.TableName, "USERPASS", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.Add(this.TableName, "MBI_NAME", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.Add(this.TableName, "REGISTER_DATE", DbType.DateTime, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.Add(this.TableName, "PERIOD_ID", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "RELATIVE_CODE", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "RELATIVE_NAME", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "BUSINESS_PHONE", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "MBI_CODE", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "LIONS", DbType.Int32, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "PROVINCE_NAME", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "DISTRICT_NAME", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "PRECINCT_NAME", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ADDRESS", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "MOBILE", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "EMAIL", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "USERPASS", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "MBI_NAME", DbType.String, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "REGISTER_DATE", DbType.DateTime, false));
+            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "PERIOD_ID", DbType.String, false));
             
             // The ID and identity columns are excluded, so they are left out of the fields that
             // get written.
@@ -179,7 +179,7 @@ namespace GARRERIA.HRMBusiness.HR
             // A later call leaves the existing rows and their SCREENS_NAME as they are.
             if (base.DataSet.Tables.IndexOf("SECURITY_ROLE") < 0)
             {
-                DataTable SECURITY_ROLE = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.Init_Data_Table(base.DataSet, "SECURITY_ROLE", "ROLE_ID", "FUNCTIONS", "SCREENS");
+                DataTable SECURITY_ROLE = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByCommand(base.DataSet, "SECURITY_ROLE", "ROLE_ID", "FUNCTIONS", "SCREENS");
                 foreach (DataRow dr in base.DataSet.Tables["SECURITY_ROLE"].Rows)
                 {
                     if (dr.RowState != DataRowState.Deleted)
@@ -220,19 +220,19 @@ namespace GARRERIA.HRMBusiness.HR
             }
             if (base.DataSet.Tables.IndexOf("SUBSYSTEM") < 0)
             {
-                DataTable SUBSYSTEM = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.Init_Data_Table(base.DataSet, "SUBSYSTEM", "CHANGE_NEW_DATE");
+                DataTable SUBSYSTEM = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "SUBSYSTEM", "CHANGE_NEW_DATE");
             }
             if (base.DataSet.Tables.IndexOf("HR_UNIT") < 0)
             {
-                DataTable HR_UNIT = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.Init_Data_Table(base.DataSet, "HR_UNIT", "CHANGE_NEW_DATE");
+                DataTable HR_UNIT = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "HR_UNIT", "CHANGE_NEW_DATE");
             }
             if (base.DataSet.Tables.IndexOf("HR_EMPLOYEE_LEAVERULE") < 0)
             {
-                DataTable HR_EMPLOYEE_LEAVERULE = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.Init_Data_Table(base.DataSet, "HR_EMPLOYEE_LEAVERULE", "ROLE_ID", "CHANGE_NEW_DATE");
+                DataTable HR_EMPLOYEE_LEAVERULE = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "HR_EMPLOYEE_LEAVERULE", "ROLE_ID", "CHANGE_NEW_DATE");
             }
             if (base.DataSet.Tables.IndexOf("SECURITY_USER_ROLE") < 0)
             {
-                DataTable SECURITY_USER_ROLE = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.Init_Data_Table(base.DataSet, "SECURITY_USER_ROLE", "ROLE_ID", "CHANGE_NEW_DATE");
+                DataTable SECURITY_USER_ROLE = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "SECURITY_USER_ROLE", "ROLE_ID", "CHANGE_NEW_DATE");
             }
 
         }
@@ -242,7 +242,7 @@ namespace GARRERIA.HRMBusiness.HR
             
             // Reinitialises SECURITY_ROLE on every call, without the existence check used in
             // LoadOtherDm.
-            DataTable SECURITY_ROLE = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.Init_Data_Table(base.DataSet, "SECURITY_ROLE", "ROLE_ID", "FUNCTIONS");       
+            DataTable SECURITY_ROLE = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "SECURITY_ROLE", "ROLE_ID", "FUNCTIONS");       
             foreach (DataRow dr in base.DataSet.Tables["SECURITY_ROLE"].Rows)
             {
                 if (dr.RowState != DataRowState.Deleted)

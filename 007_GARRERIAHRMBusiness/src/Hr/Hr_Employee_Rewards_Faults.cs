@@ -97,24 +97,24 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BaseFieldInfo(TableName, CommonKey.FieldName_ID, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BaseFieldInfo(TableName, CommonKey.FieldName_EMPLOYEE_ID, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BaseFieldInfo(TableName, CommonKey.FieldName_REWARD_FAULT_TYPE, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BaseFieldInfo(TableName, CommonKey.FieldName_REASON, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BaseFieldInfo(TableName, CommonKey.FieldName_FORMAL, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BaseFieldInfo(TableName, CommonKey.FieldName_DEDUCT, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BaseFieldInfo(TableName, CommonKey.FieldName_ENFORCER, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BaseFieldInfo(TableName, CommonKey.FieldName_ENFORCER_DATE, DbType.Date, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BaseFieldInfo(TableName, CommonKey.FieldName_RF_DATE, DbType.Date, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BaseFieldInfo(TableName, CommonKey.FieldName_REMARK, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BaseFieldInfo(TableName, CommonKey.FieldName_RFO, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BaseFieldInfo(TableName, CommonKey.FieldName_WORKSTATUS, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BaseFieldInfo(TableName, CommonKey.FieldName_RECORD_DATE, DbType.Date, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BaseFieldInfo(TableName, CommonKey.FieldName_RECORDER, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BaseFieldInfo(TableName, CommonKey.FieldName_UPDATE_DATE, DbType.Date, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BaseFieldInfo(TableName, CommonKey.FieldName_UPDATE_USER, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BaseFieldInfo(TableName, CommonKey.FieldName_UPDATE_MACHINE, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.BaseFieldInfo(TableName, CommonKey.FieldName_ACTIVE, DbType.Boolean, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, CommonKey.FieldName_ID, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, CommonKey.FieldName_EMPLOYEE_ID, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, CommonKey.FieldName_REWARD_FAULT_TYPE, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, CommonKey.FieldName_REASON, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, CommonKey.FieldName_FORMAL, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, CommonKey.FieldName_DEDUCT, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, CommonKey.FieldName_ENFORCER, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, CommonKey.FieldName_ENFORCER_DATE, DbType.Date, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, CommonKey.FieldName_RF_DATE, DbType.Date, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, CommonKey.FieldName_REMARK, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, CommonKey.FieldName_RFO, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, CommonKey.FieldName_WORKSTATUS, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, CommonKey.FieldName_RECORD_DATE, DbType.Date, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, CommonKey.FieldName_RECORDER, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, CommonKey.FieldName_UPDATE_DATE, DbType.Date, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, CommonKey.FieldName_UPDATE_USER, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, CommonKey.FieldName_UPDATE_MACHINE, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, CommonKey.FieldName_ACTIVE, DbType.Boolean, false));
         }
 
         /// <summary>
@@ -226,7 +226,7 @@ namespace GARRERIA.HRMBusiness.HR
                     // filter is set and the table is not already in the DataSet.
                     if (Filter != string.Empty)
                     {
-                        DataTable dt_employee = GARRERIAMain.TableManager.GetTable(DataSet, CommonKey.TABLE_NAME_HR_EMPLOYEE, FilterKey.GetEqualCondition(CommonKey.FieldName_EMPLOYEE_ID, Filter));
+                        DataTable dt_employee = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, CommonKey.TABLE_NAME_HR_EMPLOYEE, FilterKey.GetEqualCondition(CommonKey.FieldName_EMPLOYEE_ID, Filter));
                     }
                 }
 
@@ -234,7 +234,7 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     if (Filter != string.Empty)
                     {
-                        DataTable dt_shift_type = GARRERIAMain.TableManager.GetTable(DataSet, CommonKey.TABLE_NAME_HR_EMPLOYEE_SHIFT_TYPE, FilterKey.GetEqualCondition(CommonKey.FieldName_EMPLOYEE_ID, Filter));
+                        DataTable dt_shift_type = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, CommonKey.TABLE_NAME_HR_EMPLOYEE_SHIFT_TYPE, FilterKey.GetEqualCondition(CommonKey.FieldName_EMPLOYEE_ID, Filter));
                     }
                 }
 
@@ -243,7 +243,7 @@ namespace GARRERIA.HRMBusiness.HR
                     // The type lookup excludes the type whose code equals the
                     // SYS_VAR_EMPLOYEE_WORKING_STATUS system variable. That value is joined into
                     // the SQL text, not passed as a parameter.
-                    DataTable dt_rewards_faults_type = GARRERIAMain.TableManager.GetTable(DataSet, CommonKey.TABLE_NAME_HR_REWARDS_FAULTS_DESRIPTION, CommonKey.FieldName_REWARD_FAULT_TYPE, CommonKey.FieldName_REWARD_FAULT_TYPE + " <> '" + garreriaMainVar.SystemVars.GetValueToString(CommonKey.SYS_VAR_EMPLOYEE_WORKING_STATUS) + "'");
+                    DataTable dt_rewards_faults_type = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, CommonKey.TABLE_NAME_HR_REWARDS_FAULTS_DESRIPTION, CommonKey.FieldName_REWARD_FAULT_TYPE, CommonKey.FieldName_REWARD_FAULT_TYPE + " <> '" + garreriaMainVar.SystemVars.GetSystemVar(CommonKey.SYS_VAR_EMPLOYEE_WORKING_STATUS) + "'");
                 }
             }
         }
@@ -251,9 +251,9 @@ namespace GARRERIA.HRMBusiness.HR
         // Refresh các danh mục phụ
         public override void RefreshDm()
         {
-            DataTable dt_employee = GARRERIAMain.TableManager.GetTable(DataSet, CommonKey.TABLE_NAME_HR_EMPLOYEE, FilterKey.GetEqualCondition(CommonKey.FieldName_EMPLOYEE_ID, Filter));
-            DataTable dt_shift_type = GARRERIAMain.TableManager.GetTable(DataSet, CommonKey.TABLE_NAME_HR_EMPLOYEE_SHIFT_TYPE, FilterKey.GetEqualCondition(CommonKey.FieldName_EMPLOYEE_ID, Filter));
-            DataTable dt_product_types = GARRERIAMain.TableManager.GetTable(DataSet, CommonKey.TABLE_NAME_HR_REWARDS_FAULTS_DESRIPTION, CommonKey.FieldName_REWARD_FAULT_TYPE, CommonKey.FieldName_REWARD_FAULT_TYPE + " <> '" + garreriaMainVar.SystemVars.GetValueToString(CommonKey.SYS_VAR_EMPLOYEE_WORKING_STATUS) + "'");
+            DataTable dt_employee = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, CommonKey.TABLE_NAME_HR_EMPLOYEE, FilterKey.GetEqualCondition(CommonKey.FieldName_EMPLOYEE_ID, Filter));
+            DataTable dt_shift_type = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, CommonKey.TABLE_NAME_HR_EMPLOYEE_SHIFT_TYPE, FilterKey.GetEqualCondition(CommonKey.FieldName_EMPLOYEE_ID, Filter));
+            DataTable dt_product_types = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, CommonKey.TABLE_NAME_HR_REWARDS_FAULTS_DESRIPTION, CommonKey.FieldName_REWARD_FAULT_TYPE, CommonKey.FieldName_REWARD_FAULT_TYPE + " <> '" + garreriaMainVar.SystemVars.GetSystemVar(CommonKey.SYS_VAR_EMPLOYEE_WORKING_STATUS) + "'");
 
         }
 

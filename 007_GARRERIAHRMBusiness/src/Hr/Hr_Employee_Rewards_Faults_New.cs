@@ -87,60 +87,60 @@ namespace GARRERIA.HRMBusiness.HR
             
             // The id column is the only field marked false in this list. Every other column is
             // marked true.
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "employee_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "type_rf", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "serules_ref_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "serules_ref_type", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "date_rf", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "rules_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "rules_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "rules_unit", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "filter_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "filter_conditions", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "filter_levels", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "rf_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "rf_code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "rf_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "rf_method", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "rf_value", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "rf_unit", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "add_type", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "source_detail_id ", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "reason", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "reason_code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "note", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "month_affect", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "branch_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "department_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "division_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "team_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "regency_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "staff_type_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "card_type_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "source_detail_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "sys_ma_doi_tuong", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "created_by", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "created_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "created_machine", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "modified_by", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "modified_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "md_lcodeid", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "md_mauthememid", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "modified_machine", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "md_mauthenum", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "md_lcomid", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "md_lbranchid", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "md_lsubdeptid", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "md_lgroupid", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "md_lstaffid", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "md_mfuncid", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "md_mrwmid", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "md_mfuncidext", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "ml_mlangid", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "md_mlockid", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "record_state", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "md_mfuncgroupid ", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "type_rf", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "serules_ref_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "serules_ref_type", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "date_rf", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "rules_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "rules_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "rules_unit", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "filter_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "filter_conditions", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "filter_levels", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "rf_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "rf_code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "rf_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "rf_method", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "rf_value", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "rf_unit", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "add_type", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "source_detail_id ", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "reason", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "reason_code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "note", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "month_affect", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "branch_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "department_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "division_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "team_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "regency_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "staff_type_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "card_type_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "source_detail_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sys_ma_doi_tuong", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "created_by", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "created_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "created_machine", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "modified_by", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "modified_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "md_lcodeid", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "md_mauthememid", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "modified_machine", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "md_mauthenum", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "md_lcomid", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "md_lbranchid", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "md_lsubdeptid", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "md_lgroupid", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "md_lstaffid", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "md_mfuncid", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "md_mrwmid", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "md_mfuncidext", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ml_mlangid", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "md_mlockid", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "record_state", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "md_mfuncgroupid ", DbType.String, true));
         }
         
         /// <summary>
@@ -217,26 +217,26 @@ namespace GARRERIA.HRMBusiness.HR
                 // The contract view and the employee table share the same filter_condition,
                 // wrapped in parentheses. When no condition is set, "1=1" loads every row.
                 if (filter_condition != string.Empty)
-                    this.GARRERIAMain.TableManager.BuildTableMapping(DataSet, "hr_view_hopdong_nhanvien",
+                    this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "hr_view_hopdong_nhanvien",
                         string.Concat("(", filter_condition, ")"));
                 else
-                    this.GARRERIAMain.TableManager.BuildTableMapping(DataSet, "hr_view_hopdong_nhanvien", "1=1");
+                    this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "hr_view_hopdong_nhanvien", "1=1");
             }
 
             if (DataSet.Tables.IndexOf("hr_employee") < 0)
             {
                 if (filter_condition != string.Empty)
-                    this.GARRERIAMain.TableManager.BuildTableMapping(DataSet, "hr_employee",
+                    this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "hr_employee",
                         string.Concat("(", filter_condition, ")"));
                 else
-                    this.GARRERIAMain.TableManager.BuildTableMapping(DataSet, "hr_employee", "1=1");
+                    this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "hr_employee", "1=1");
             }
 
             // Positions are limited to the CURRENT_YEAR system variable, so changing that variable
             // changes which positions are loaded.
             if (DataSet.Tables.IndexOf("hr_employee_position") < 0)
-                this.GARRERIAMain.TableManager.BuildTableMapping(DataSet, "hr_employee_position", "*",
-                    string.Concat("(year_position = ", mGARRERIAMain.SystemVars.GetSystemVars("CURRENT_YEAR").ToString(), ")"));
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_employee_position", "*",
+                    string.Concat("(year_position = ", mGARRERIAMain.SystemVars.GetSystemVar("CURRENT_YEAR").ToString(), ")"));
         }
 
         /// <summary>
@@ -245,14 +245,14 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dt1 = GARRERIAMain.TableManager.BuildTableMapping(DataSet, "hr_view_hopdong_nhanvien",
+            DataTable dt1 = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "hr_view_hopdong_nhanvien",
                 string.Concat("(", filter_condition, ")"));
 
-            DataTable dt2 = GARRERIAMain.TableManager.BuildTableMapping(DataSet, "hr_employee",
+            DataTable dt2 = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "hr_employee",
                 string.Concat("(", filter_condition, ")"));
 
-            DataTable dt3 = GARRERIAMain.TableManager.BuildTableMapping(DataSet, "hr_employee_position", "*",
-                string.Concat("(year_position = ", mGARRERIAMain.SystemVars.GetSystemVars("CURRENT_YEAR").ToString(), ")"));
+            DataTable dt3 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_employee_position", "*",
+                string.Concat("(year_position = ", mGARRERIAMain.SystemVars.GetSystemVar("CURRENT_YEAR").ToString(), ")"));
         }
         /// <summary>
         /// A new row inherits the loaded employee. Under the all-employees id "-1" it starts with

@@ -81,7 +81,7 @@ namespace GARRERIA.HRMBusiness.HR
                 if (this.DataSet.Tables.IndexOf(MasterTableName.HR_DM_PART) < 0)
                 {
                     shareDMId = "#" + MasterTableName.HR_DM_PART + "#";
-                    GARRERIAMain.TableManager.CreateSelectTable(this.DataSet, MasterTableName.HR_DM_PART, "PART_ID,PART_CD,PART_NAME", "GET_DATE(GETDATE()) BETWEEN EIS.dbo.GET_DATE(DATE_EFFTIVE)  AND EIS.dbo.GET_DATE(INELIGIBLE_DATE)", shareDMId);
+                    GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, MasterTableName.HR_DM_PART, "PART_ID,PART_CD,PART_NAME", "GET_DATE(GETDATE()) BETWEEN EIS.dbo.GET_DATE(DATE_EFFTIVE)  AND EIS.dbo.GET_DATE(INELIGIBLE_DATE)", shareDMId);
                 }
 
             }
@@ -90,7 +90,7 @@ namespace GARRERIA.HRMBusiness.HR
         public override void RefreshDm()
         {
             // The refresh reloads all parts with no effective-date filter, unlike the first load.
-            GARRERIAMain.TableManager.CreateSelectTable(this.DataSet, MasterTableName.HR_DM_PART, "PART_ID,PART_CD,PART_NAME");
+            GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, MasterTableName.HR_DM_PART, "PART_ID,PART_CD,PART_NAME");
         }
 
         #endregion ========================== Load Methods ==========================
@@ -258,7 +258,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // Sending is switched off unless the HRM_SENDMAIL_APPROVE global setting has a
                 // value; the method then returns without logging.
-                if (string.IsNullOrEmpty(GARRERIAMain.SystemVars.GetGlobalSettings("HRM_SENDMAIL_APPROVE")))
+                if (string.IsNullOrEmpty(GARRERIAMain.SystemVars.GetSystemVar("HRM_SENDMAIL_APPROVE")))
                 {
                     return;
                 }

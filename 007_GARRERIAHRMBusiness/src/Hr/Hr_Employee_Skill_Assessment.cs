@@ -39,37 +39,37 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Id", System.Data.DbType.Int64, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Pr_Organization_Id", System.Data.DbType.Int64, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Employee_Id", System.Data.DbType.Int64, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Evalution_Id", System.Data.DbType.Int64, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Data_Type", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Date_Start", System.Data.DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Date_End", System.Data.DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Create_By_Id", System.Data.DbType.Int64, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Create_Date", System.Data.DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Lastupdate_By_Id", System.Data.DbType.Int64, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Lastupdate_Date", System.Data.DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Rank_Common", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Rank_Manage", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Rank_Improve", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Rank_Project", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Rank_Prize", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Rank_Penalize", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Rank_Late", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Recruitment_Id", System.Data.DbType.Int64, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Note", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Is_Active", System.Data.DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "GARRERIA_Import_Template_Id", System.Data.DbType.Int64, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "GARRERIA_Export_Excel_Master_Id", System.Data.DbType.Int64, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "GARRERIA_Workflow_Id", System.Data.DbType.Int64, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "GARRERIA_Workflow_Instance", System.Data.DbType.Int64, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "GARRERIA_Workflow_State_Id", System.Data.DbType.Int64, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "GARRERIA_Workflow_State_Code", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "GARRERIA_Workflow_State", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Discipline_Id", System.Data.DbType.Int64, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "last_process_workflow_id", System.Data.DbType.Int64, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "last_process_state_id", System.Data.DbType.Int64, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Id", System.Data.DbType.Int64, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Organization_Id", System.Data.DbType.Int64, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Id", System.Data.DbType.Int64, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evalution_Id", System.Data.DbType.Int64, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Data_Type", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Date_Start", System.Data.DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Date_End", System.Data.DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_By_Id", System.Data.DbType.Int64, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_Date", System.Data.DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Lastupdate_By_Id", System.Data.DbType.Int64, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Lastupdate_Date", System.Data.DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Rank_Common", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Rank_Manage", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Rank_Improve", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Rank_Project", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Rank_Prize", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Rank_Penalize", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Rank_Late", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Recruitment_Id", System.Data.DbType.Int64, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Is_Active", System.Data.DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GARRERIA_Import_Template_Id", System.Data.DbType.Int64, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GARRERIA_Export_Excel_Master_Id", System.Data.DbType.Int64, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GARRERIA_Workflow_Id", System.Data.DbType.Int64, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GARRERIA_Workflow_Instance", System.Data.DbType.Int64, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GARRERIA_Workflow_State_Id", System.Data.DbType.Int64, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GARRERIA_Workflow_State_Code", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GARRERIA_Workflow_State", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Discipline_Id", System.Data.DbType.Int64, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "last_process_workflow_id", System.Data.DbType.Int64, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "last_process_state_id", System.Data.DbType.Int64, true));
             // Fields listed here are left out of the generic field handling of the base class;
             // Evalution_Id and Date_End are not in the list.
             this.ExcludedFieldList = "Pr_Organization_Id,Employee_Id,Date_Start,Create_By_Id,Create_Date,Lastupdate_By_Id,Lastupdate_Date,GARRERIA_Import_Template_Id,GARRERIA_Export_Excel_Master_Id,GARRERIA_Workflow_Id,GARRERIA_Workflow_Instance,GARRERIA_Workflow_State_Id,GARRERIA_Workflow_State_Code,GARRERIA_Workflow_State,last_process_workflow_id,last_process_state_id";
@@ -173,7 +173,7 @@ namespace GARRERIA.HRMBusiness.HR
             }
             if (this.DataSet.Tables.IndexOf("Hr_Employee_Skill_Assessment_FindFilter") < 0)
             {
-                DataTable dtFindFilter = this.GARRERIAMain.TableManager.GetSchemaTable(this.DataSet, "Hr_Employee_Skill_Assessment_FindFilter", "Id", "TextField");
+                DataTable dtFindFilter = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Employee_Skill_Assessment_FindFilter", "Id", "TextField");
             }
 
             // This lookup holds the fixed choices for Evalution_Id; ImportData relies on it by

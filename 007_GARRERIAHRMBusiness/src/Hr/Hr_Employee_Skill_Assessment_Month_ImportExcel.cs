@@ -86,7 +86,7 @@ namespace GARRERIA.HRMBusiness.HR
         }
         public override void LoadData()
         {
-            string conditionList = GARRERIAMain.SystemVars.GetSystemVars(Str.ConditionList).ToString();
+            string conditionList = GARRERIAMain.SystemVars.GetSystemVar(Str.ConditionList).ToString();
             // Populate string into array string
             string[] prams = new string[15];
             prams[0] = Str.Hr_Employee_Skill_Assessment_Month;

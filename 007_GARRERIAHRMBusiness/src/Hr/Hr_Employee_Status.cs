@@ -405,15 +405,15 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (this.DataSet.Tables.IndexOf("Hr_Employee_Status") < Variant.VAR_ZERO)
                 {
-                    System.Data.DataTable dt = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_Employee_Status", Variant.sValues, "employee_status_id");
+                    System.Data.DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Employee_Status", Variant.sValues, "employee_status_id");
                 }
                 if (this.DataSet.Tables.IndexOf("Hr_Employee_Status_Dtl") < Variant.VAR_ZERO)
                 {
-                    System.Data.DataTable dt1 = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_Employee_Status_Dtl", Variant.sValues, "Reason_not_in_action");
+                    System.Data.DataTable dt1 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Employee_Status_Dtl", Variant.sValues, "Reason_not_in_action");
                 }
                 if (this.DataSet.Tables.IndexOf("Hr_TypeEmployee") < Variant.VAR_ZERO)
                 {
-                    System.Data.DataTable dt2 = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_TypeEmployee", Variant.sValues, "Reason_not_in_action");
+                    System.Data.DataTable dt2 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_TypeEmployee", Variant.sValues, "Reason_not_in_action");
                 }
                 if (this.DataSet.Tables.IndexOf("Pr_Organization") < Variant.VAR_ZERO)
                 {
@@ -422,7 +422,7 @@ namespace GARRERIA.HRMBusiness.HR
                 if (this.DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.Common.TableName.PR_ORGANIZATION_TABLE) < Variant.VAR_ZERO)
                 {
                     string filter = " (COALESCE(is_stopped, 0) = 0 OR status = 'A') ";
-                    DataTable dt = this.GARRERIAMain.TableManager.GetTable(this.DataSet, GARRERIA.HRMBusiness.Common.TableName.PR_ORGANIZATION_TABLE, Variant.sValues, "hr_organization_id", filter);
+                    DataTable dt = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, GARRERIA.HRMBusiness.Common.TableName.PR_ORGANIZATION_TABLE, Variant.sValues, "hr_organization_id", filter);
                     DataTable prTable = this.DataSet.Tables[GARRERIA.HRMBusiness.Common.TableName.PR_ORGANIZATION_TABLE];
                     prTable.PrimaryKey = new DataColumn[] { prTable.Columns["employee_id"] };
                 }
@@ -433,21 +433,21 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (tablename == "Hr_Employee_Status")
             {
-                DataTable dt = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_Employee_Status", Variant.sValues, "is_leave_reason = " + Convert.ToInt16(is_leave_reason));
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Employee_Status", Variant.sValues, "is_leave_reason = " + Convert.ToInt16(is_leave_reason));
             }
             else if (tablename == GARRERIA.HRMBusiness.Common.TableName.HR_ORGANIZATION_TABLE)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_Employee_Status", Variant.sValues, "Reason_not_in_action");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Employee_Status", Variant.sValues, "Reason_not_in_action");
             }
         }
 
         public override void RefreshDm()
         {
-            DataTable dt = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_Employee_Status", Variant.sValues
+            DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Employee_Status", Variant.sValues
                     , "Reason_not_in_action");
-            DataTable dt1 = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_TypeEmployee", Variant.sValues
+            DataTable dt1 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_TypeEmployee", Variant.sValues
                 , "Reason_not_in_action");
-            DataTable dt2 = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Pr_Organization", Variant.sValues, "Reason_not_in_action");
+            DataTable dt2 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Organization", Variant.sValues, "Reason_not_in_action");
         }
         #endregion
 

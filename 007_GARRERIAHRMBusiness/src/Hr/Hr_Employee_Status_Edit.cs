@@ -90,32 +90,32 @@ namespace GARRERIA.HRMBusiness.HR
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.IDName, DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.ProductIDName, DbType.String, false));            
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.DateName, DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.ContentName, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.CompanyName, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.AddressName, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.CommentName, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.Mobile_PhoneName, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.Home_PhoneName, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.IsActivedName, DbType.Boolean, false));            
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.StatusName, DbType.String, false));            
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.DateImportName, DbType.DateTime, false));            
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.CodeFromExcel, DbType.String, false));            
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.HeSoLuongName, DbType.Decimal, false));            
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.ApproveName, DbType.String, false));            
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.EmployeeStatus, DbType.String, false));            
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.Start_DateName, DbType.DateTime, false));            
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.NguoiKyDescName, DbType.String, false));            
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.NguoiKyGiaoviecName, DbType.String, false));            
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.NguoiKyGiaoViecDesc, DbType.String, false));            
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.DieuChinhThanhId, DbType.Int32, false));            
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.DieuChinhFromId, DbType.Int32, false));            
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.DieuChinhFromIdName, DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.EmployeeId, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.OrganizationIDName, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get_FieldInfo(this.TableName, GARRERIAGlobal.DieuChinhThanhIdName, DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.IDName, DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.ProductIDName, DbType.String, false));            
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.DateName, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.ContentName, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.CompanyName, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.AddressName, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.CommentName, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.Mobile_PhoneName, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.Home_PhoneName, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.IsActivedName, DbType.Boolean, false));            
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.StatusName, DbType.String, false));            
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.DateImportName, DbType.DateTime, false));            
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.CodeFromExcel, DbType.String, false));            
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.HeSoLuongName, DbType.Decimal, false));            
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.ApproveName, DbType.String, false));            
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.EmployeeStatus, DbType.String, false));            
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.Start_DateName, DbType.DateTime, false));            
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.NguoiKyDescName, DbType.String, false));            
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.NguoiKyGiaoviecName, DbType.String, false));            
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.NguoiKyGiaoViecDesc, DbType.String, false));            
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.DieuChinhThanhId, DbType.Int32, false));            
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.DieuChinhFromId, DbType.Int32, false));            
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.DieuChinhFromIdName, DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.EmployeeId, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.OrganizationIDName, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAGlobal.DieuChinhThanhIdName, DbType.Int32, false));
         }
 
         /// <summary>
@@ -207,12 +207,12 @@ namespace GARRERIA.HRMBusiness.HR
 
             if (this.DataSet.Tables.IndexOf(GARRERIAGlobal.Pr_ContractTypesTableName) < 0)
             {
-                DataTable tb = this.GARRERIAMain.TableManager.GetTable(this.DataSet, GARRERIAGlobal.Pr_ContractTypesTableName, GARRERIAGlobal.Pr_Hr_ContractTableName, GARRERIAGlobal.ContractTypeSortName);
+                DataTable tb = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAGlobal.Pr_ContractTypesTableName, GARRERIAGlobal.Pr_Hr_ContractTableName, GARRERIAGlobal.ContractTypeSortName);
             }
 
             if (this.DataSet.Tables.IndexOf(GARRERIAGlobal.Hr_Working_ModeTableName) < 0)
             {
-                DataTable tb = this.GARRERIAMain.TableManager.GetTable(this.DataSet, GARRERIAGlobal.Hr_Working_ModeTableName, GARRERIAGlobal.Pr_Working_ModeTableName, GARRERIAGlobal.Working_ModeName);
+                DataTable tb = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAGlobal.Hr_Working_ModeTableName, GARRERIAGlobal.Pr_Working_ModeTableName, GARRERIAGlobal.Working_ModeName);
             }
 
             #region lấy ra du lieu ls tinh trang lam viec
@@ -220,7 +220,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 string sql = String.Empty;
                 sql = GetOrganizationFilter();
-                DataTable tb = this.GARRERIAMain.TableManager.GetTable(this.DataSet, GARRERIAGlobal.Pr_Hr_Employee_StateTableName, sql + GARRERIAGlobal.EmployeeStateSortCommand);
+                DataTable tb = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, GARRERIAGlobal.Pr_Hr_Employee_StateTableName, sql + GARRERIAGlobal.EmployeeStateSortCommand);
             }
             #endregion
         }
@@ -230,9 +230,9 @@ namespace GARRERIA.HRMBusiness.HR
             string sql = string.Empty;
             sql = GetOrganizationFilter();
 
-            DataTable tb = this.GARRERIAMain.TableManager.GetTable(this.DataSet, GARRERIAGlobal.Pr_Hr_Employee_StateTableName, sql + GARRERIAGlobal.EmployeeStateSortCommand);
+            DataTable tb = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, GARRERIAGlobal.Pr_Hr_Employee_StateTableName, sql + GARRERIAGlobal.EmployeeStateSortCommand);
 
-            DataTable tb1 = this.GARRERIAMain.TableManager.GetTable(this.DataSet, GARRERIAGlobal.Pr_ContractTypesTableName, GARRERIAGlobal.Pr_Hr_ContractTableName, GARRERIAGlobal.ContractTypeName);
+            DataTable tb1 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAGlobal.Pr_ContractTypesTableName, GARRERIAGlobal.Pr_Hr_ContractTableName, GARRERIAGlobal.ContractTypeName);
         }
 
         /// <summary>

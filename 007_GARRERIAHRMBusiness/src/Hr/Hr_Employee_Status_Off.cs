@@ -69,34 +69,34 @@ namespace GARRERIA.HRMBusiness.HR
             FieldCollection = new List<FieldInfo>();
             // Every field is registered through CreateFieldPrimary with the flag set to false,
             // including non-key columns.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.EMPLOYEE_STATUS_OFF_NO, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.EMPLOYEE_ID, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.STATUS_OFF_ID, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.START_DATE, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.END_DATE, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.REQUIRED_RECIPE, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.SYSTEM_OFF, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.MONTH_OFF, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.YEAR_OFF, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.IS_PAID, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.PHONE, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.ADDRESS_LEAVE, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.DESCRIPTION, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.ARR_FILE, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.IS_DELETED, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.STATUS, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.APPROVED_BY, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.APPROVED_DATE, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.EMPLOYEE_WORK, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.REMARK, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.ADDRESS, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.OUT_ORG, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.IN_ORG, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.APPLY_DATE, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.REPLACE_BY, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.REG_DATE, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.REMARK_GROUP, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldPrimary(TableName, Hr_Employee_Status_Off_Key.WORK_LOCATION, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.EMPLOYEE_STATUS_OFF_NO, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.EMPLOYEE_ID, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.STATUS_OFF_ID, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.START_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.END_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.REQUIRED_RECIPE, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.SYSTEM_OFF, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.MONTH_OFF, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.YEAR_OFF, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.IS_PAID, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.PHONE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.ADDRESS_LEAVE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.DESCRIPTION, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.ARR_FILE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.IS_DELETED, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.STATUS, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.APPROVED_BY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.APPROVED_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.EMPLOYEE_WORK, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.REMARK, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.ADDRESS, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.OUT_ORG, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.IN_ORG, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.APPLY_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.REPLACE_BY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.REG_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.REMARK_GROUP, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee_Status_Off_Key.WORK_LOCATION, DbType.String, false));
             // FULL_NAME is excluded from the field list, so it is not treated as one of this
             // table's fields.
             ExcludedFieldList = Hr_Employee_Status_Off_Key.FULL_NAME;
@@ -112,23 +112,23 @@ namespace GARRERIA.HRMBusiness.HR
                 // duplicate tables to DataSet.
                 if (DataSet.Tables.IndexOf(An_Employee.TABLE_NAME) < 0)
                 {
-                    var dr = GARRERIAMain.TableManager.CreateChildTable(DataSet, An_Employee.TABLE_NAME, Hr_Employee_Status_Off_Key.EMPLOYEE_ID, An_Employee.EMPLOYEE_ID);
+                    var dr = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, An_Employee.TABLE_NAME, Hr_Employee_Status_Off_Key.EMPLOYEE_ID, An_Employee.EMPLOYEE_ID);
                 }
                 if (DataSet.Tables.IndexOf(Hr_Status_Off.TABLE_NAME) < 0)
                 {
-                    var fr = GARRERIAMain.TableManager.CreateChildTable(DataSet, Hr_Status_Off.TABLE_NAME, Hr_Employee_Status_Off_Key.EMPLOYEE_ID, An_Employee.EMPLOYEE_ID);
+                    var fr = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Status_Off.TABLE_NAME, Hr_Employee_Status_Off_Key.EMPLOYEE_ID, An_Employee.EMPLOYEE_ID);
                 }
                 if (DataSet.Tables.IndexOf(Ad_Generalcode.TABLE_NAME) < 0)
                 {
-                    var gc = GARRERIAMain.TableManager.CreateChildTable(DataSet, Ad_Generalcode.TABLE_NAME, Hr_Employee_Status_Off_Key.EMPLOYEE_ID, An_Employee.EMPLOYEE_ID);
+                    var gc = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Ad_Generalcode.TABLE_NAME, Hr_Employee_Status_Off_Key.EMPLOYEE_ID, An_Employee.EMPLOYEE_ID);
                 }
                 if (DataSet.Tables.IndexOf(Ad_Generalname.TABLE_NAME) < 0)
                 {
-                    var gn = GARRERIAMain.TableManager.CreateChildTable(DataSet, Ad_Generalname.TABLE_NAME, Hr_Employee_Status_Off_Key.EMPLOYEE_ID, An_Employee.EMPLOYEE_ID);
+                    var gn = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Ad_Generalname.TABLE_NAME, Hr_Employee_Status_Off_Key.EMPLOYEE_ID, An_Employee.EMPLOYEE_ID);
                 }
                 if (DataSet.Tables.IndexOf(Ad_Organization.TABLE_NAME) < 0)
                 {
-                    var gy = GARRERIAMain.TableManager.CreateChildTable(DataSet, Ad_Organization.TABLE_NAME, Hr_Employee_Status_Off_Key.PR_ORGANIZATION_ID, Ad_Organization.ORGANIZATION_ID);
+                    var gy = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Ad_Organization.TABLE_NAME, Hr_Employee_Status_Off_Key.PR_ORGANIZATION_ID, Ad_Organization.ORGANIZATION_ID);
                 }
                 if (DataSet.Tables.IndexOf(View_all_employee.TABLE_NAME) < 0)
                 {
@@ -141,7 +141,7 @@ namespace GARRERIA.HRMBusiness.HR
                     arFilter[3] = GetPrOrganizationFilter();
                     arFilter[4] = "";
                     string ia = string.Concat(arFilter);
-                    DataTable hd = GARRERIAMain.TableManager.CreateChildTable(DataSet, View_all_employee.TABLE_NAME, Hr_Employee_Status_Off_Key.EMPLOYEE_ID, Hr_Employee_Status_Off_Key.PR_ORGANIZATION_ID, ia);
+                    DataTable hd = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, View_all_employee.TABLE_NAME, Hr_Employee_Status_Off_Key.EMPLOYEE_ID, Hr_Employee_Status_Off_Key.PR_ORGANIZATION_ID, ia);
                 }
             }
         }

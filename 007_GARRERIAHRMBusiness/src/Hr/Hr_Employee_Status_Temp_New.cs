@@ -64,49 +64,49 @@ namespace GARRERIA.HRMBusiness.HR
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_AUTO_KEY, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_AUTO_KEY, DbType.Guid, true));
 
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_EMPLOYEE_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_FR_KEY, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_DATE_FROM, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_DATE_TO, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_STATUS_IS_WORKING, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_NEW_EMPLOYEE_STATUS, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_UPDATE_SALARY, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_NOTE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_STATUS_IS_WORKING, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_DEPARMENT_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_PROJECT_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_DEPENDANT_DEPENDANT_KEY, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_DESIGNATION_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_APPOINTMENT_DATE, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_LABOUR_CONTACT_START_DATE, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_SUB_DEPARMENT_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_JOIN_DATE, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_LABOUR_CONTACT_END_DATE, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_COM_SETTING_DATA_DIVISION_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_COM_SETTING_DATA_AREA_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_DATA_BRANCH_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_SPOUSE_NAME, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_IS_PART_TIME, DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_NOT_ID_CARD, DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_NATIVE_COUNTRY_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_MANAGER_NAME, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_EMPLOYEE_PRODUCTIVITY_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_CREATE_BY_FORM, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_RELEASE_IDCARD_DATE, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_RELEASE_IDCARD_PLACE, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_WORK_LOCATION, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_LEVEL_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_JOB_POSITION_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_CONTRACT_TYPE, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_IS_RECRUITMENT_COST, DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_RECRUITMENT_COST, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_EMPLOYEE_RETURN_LEVEL_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_RECRUITMENT_INDENT, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_AGENIO_RANK, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, COLUMN_MODIFIED_USER, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_EMPLOYEE_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_FR_KEY, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_DATE_FROM, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_DATE_TO, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_STATUS_IS_WORKING, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_NEW_EMPLOYEE_STATUS, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_UPDATE_SALARY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_NOTE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_STATUS_IS_WORKING, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_DEPARMENT_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_PROJECT_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_DEPENDANT_DEPENDANT_KEY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_DESIGNATION_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_APPOINTMENT_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_LABOUR_CONTACT_START_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_SUB_DEPARMENT_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_JOIN_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_LABOUR_CONTACT_END_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_COM_SETTING_DATA_DIVISION_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_COM_SETTING_DATA_AREA_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_DATA_BRANCH_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_SPOUSE_NAME, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_IS_PART_TIME, DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_NOT_ID_CARD, DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_NATIVE_COUNTRY_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_MANAGER_NAME, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_EMPLOYEE_PRODUCTIVITY_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_CREATE_BY_FORM, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_RELEASE_IDCARD_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_RELEASE_IDCARD_PLACE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_WORK_LOCATION, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_LEVEL_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_JOB_POSITION_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_CONTRACT_TYPE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_IS_RECRUITMENT_COST, DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_RECRUITMENT_COST, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_EMPLOYEE_RETURN_LEVEL_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_RECRUITMENT_INDENT, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_AGENIO_RANK, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, COLUMN_MODIFIED_USER, DbType.String, false));
 
             this.ExcludedFieldList = COLUMN_EMPLOYEE_ID;
         }
@@ -200,7 +200,7 @@ namespace GARRERIA.HRMBusiness.HR
                 #region Quy trinh tuyển dụng
                 if (this.DataSet.Tables.IndexOf(QUY_TRINH_TUYEN_DUNG) < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, QUY_TRINH_TUYEN_DUNG, INITIAL_DATA_DIVISION, "ADMIN");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, QUY_TRINH_TUYEN_DUNG, INITIAL_DATA_DIVISION, "ADMIN");
                 }
                 #endregion
 
@@ -208,7 +208,7 @@ namespace GARRERIA.HRMBusiness.HR
                 #region CAP BAC
                 if (this.DataSet.Tables.IndexOf(JOB_LEVEL) < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, JOB_LEVEL, INITIAL_DATA_DIVISION, "ADMIN");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, JOB_LEVEL, INITIAL_DATA_DIVISION, "ADMIN");
                 }
                 #endregion
 
@@ -216,7 +216,7 @@ namespace GARRERIA.HRMBusiness.HR
                 #region HR EMPLOYEE
                 if (this.DataSet.Tables.IndexOf(HR_EMPLOYEE) < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, HR_EMPLOYEE, INITIAL_DATA_DIVISION, "ADMIN");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HR_EMPLOYEE, INITIAL_DATA_DIVISION, "ADMIN");
                 }
                 #endregion
 
@@ -224,14 +224,14 @@ namespace GARRERIA.HRMBusiness.HR
                 #region BACK GROUND RETURN LEVEL
                 if (this.DataSet.Tables.IndexOf(HR_BACK_GROUND_RETURN_LEVEL) < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, HR_BACK_GROUND_RETURN_LEVEL, INITIAL_DATA_DIVISION, "ADMIN");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HR_BACK_GROUND_RETURN_LEVEL, INITIAL_DATA_DIVISION, "ADMIN");
                 }
                 #endregion
 
                 #region DM EMPLOYEE STATUS
                 if (this.DataSet.Tables.IndexOf(DM_EMPLOYEE_STATUS) < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, DM_EMPLOYEE_STATUS, INITIAL_DATA_DIVISION, "ADMIN");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DM_EMPLOYEE_STATUS, INITIAL_DATA_DIVISION, "ADMIN");
                 }
                 #endregion
 
@@ -240,7 +240,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // HR_EMPLOYEE_STATUS_TEMP_NEW_DIVISION instead of INITIAL_DATA_DIVISION.
                 if (this.DataSet.Tables.IndexOf(COM_SETTING_DATA_DIVISION) < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, COM_SETTING_DATA_DIVISION, HR_EMPLOYEE_STATUS_TEMP_NEW_DIVISION, "ADMIN");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, COM_SETTING_DATA_DIVISION, HR_EMPLOYEE_STATUS_TEMP_NEW_DIVISION, "ADMIN");
                 }
                 #endregion
 

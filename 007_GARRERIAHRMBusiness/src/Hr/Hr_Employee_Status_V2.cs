@@ -46,39 +46,39 @@ namespace GARRERIA.HRMBusiness.HR
             // The last argument is a flag written as an expression: "true && true" gives true and
             // "true && false" gives false, so p_entry_no, pr_organization_id, the audit columns
             // and Revision are created with it off.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Hr_v3_Employee_Status_ID", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "p_entry_no", DbType.String, true && false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "para0", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "para1", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "para2", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "para3", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "para4", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Para5", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "para6", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "para7", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "para8", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "para9", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "para10", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "para11", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "para12", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "para13", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "para14", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "para15", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "para16", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "para17", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "para18", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "para19", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "p_mo_ta", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Hr_v3_employee_id", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "pr_organization_id", DbType.String, true && false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "User_ID", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Language_Code", DbType.String, true && true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Created_by", DbType.String, true && false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Created_date", DbType.DateTime, true && false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Modified_by", DbType.String, true && false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Modified_date", DbType.DateTime, true && false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Revision", DbType.Int32, true && false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Status", DbType.Int32, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_v3_Employee_Status_ID", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "p_entry_no", DbType.String, true && false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "para0", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "para1", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "para2", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "para3", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "para4", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Para5", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "para6", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "para7", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "para8", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "para9", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "para10", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "para11", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "para12", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "para13", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "para14", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "para15", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "para16", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "para17", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "para18", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "para19", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "p_mo_ta", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_v3_employee_id", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_organization_id", DbType.String, true && false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "User_ID", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Language_Code", DbType.String, true && true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_by", DbType.String, true && false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_date", DbType.DateTime, true && false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_by", DbType.String, true && false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_date", DbType.DateTime, true && false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Revision", DbType.Int32, true && false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.Int32, true && true));
             // User_ID and Language_Code are still added to FieldCollection above; this list names
             // them separately for exclusion.
             ExcludedFieldList = "User_ID,Language_Code";
@@ -165,16 +165,16 @@ namespace GARRERIA.HRMBusiness.HR
             // duplicate tables.
             if (DataSet.Tables.IndexOf("Hr_Employee") < 0)
             {
-                DataTable fHr_Employee = GARRERIAMain.TableManager.AddTable(DataSet, "Hr_Employee", PrimaryKey, ScreenTableInfo[0].ToString());
+                DataTable fHr_Employee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", PrimaryKey, ScreenTableInfo[0].ToString());
             }
             if (this.DataSet.Tables.IndexOf("Pr_Organization") < 0)
             {
-                DataTable fPr_Organization = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "Pr_Organization", this.PrimaryKey, ScreenTableInfo[0].ToString());
+                DataTable fPr_Organization = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Organization", this.PrimaryKey, ScreenTableInfo[0].ToString());
             }
 
             if (this.DataSet.Tables.IndexOf("Pr_Employee") < 0)
             {
-                DataTable fPr_Employee = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "Pr_Employee", this.PrimaryKey, ScreenTableInfo[0].ToString());
+                DataTable fPr_Employee = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Employee", this.PrimaryKey, ScreenTableInfo[0].ToString());
             }
             if (this.DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
             {
@@ -186,7 +186,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 string fsql = " Select User_ID,User_No,User_Name,Status from [User] ";
 
-                DataTable fUser = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "User", this.PrimaryKey, ScreenTableInfo[0].ToString(), fsql);
+                DataTable fUser = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "User", this.PrimaryKey, ScreenTableInfo[0].ToString(), fsql);
                 DataTable fDataTable = this.DataSet.Tables["User"];
                 // The User table is given User_ID as its primary key, so rows can be found by key
                 // and duplicate User_ID values are rejected.
@@ -198,7 +198,7 @@ namespace GARRERIA.HRMBusiness.HR
             // already exists by this point.
             if (this.DataSet.Tables.IndexOf("Pr_Organization") < 0)
             {
-                DataTable fPr_Organization = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "Pr_Organization", this.PrimaryKey, ScreenTableInfo[0].ToString());
+                DataTable fPr_Organization = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Organization", this.PrimaryKey, ScreenTableInfo[0].ToString());
             }
         }  
         #endregion

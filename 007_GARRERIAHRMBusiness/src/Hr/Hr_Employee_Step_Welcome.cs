@@ -45,11 +45,11 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "department_id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "employee_id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "created_date", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "created_by", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "is_completed", DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "department_id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "created_date", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "created_by", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_completed", DbType.Boolean, false));
         }
 
         #endregion

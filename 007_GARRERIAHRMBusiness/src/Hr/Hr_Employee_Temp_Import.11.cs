@@ -24,48 +24,48 @@ namespace GARRERIA.HRMBusiness.HR
             // LoadOtherDm again keeps tables already loaded.
             if (this.DataSet.Tables.IndexOf("Dm_BoPhan_To".Trim()) < 0)
             {
-                this.GARRERIAMain.TableManager.UpdateTable(this.DataSet, "Dm_BoPhan_To".Trim(), "Ma_BoPhan");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Dm_BoPhan_To".Trim(), "Ma_BoPhan");
             }
             #endregion
 
             #region "Bang Dm_BoPhan_Nhom"
             if (this.DataSet.Tables.IndexOf("Dm_BoPhan_Nhom".Trim()) < 0)
             {
-                this.GARRERIAMain.TableManager.UpdateTable(this.DataSet, "Dm_BoPhan_Nhom".Trim(), "Ma_BoPhan");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Dm_BoPhan_Nhom".Trim(), "Ma_BoPhan");
             }
             #endregion
 
             #region "Bang Dm_ChucDanh_Nhom"
             if (this.DataSet.Tables.IndexOf("Dm_ChucDanh_Nhom".Trim()) < 0)
             {
-                this.GARRERIAMain.TableManager.UpdateTable(this.DataSet, "Dm_ChucDanh_Nhom".Trim(), "Ma_ChucDanh", "Ma_Nha_May");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_ChucDanh_Nhom".Trim(), "Ma_ChucDanh", "Ma_Nha_May");
             }
             #endregion
 
             #region "Bang Dm_NhomNV"
             if (this.DataSet.Tables.IndexOf("Dm_NhomNV".Trim()) < 0)
             {
-                this.GARRERIAMain.TableManager.UpdateTable(this.DataSet, "Dm_NhomNV".Trim(), "Ma_Nhom_Nv", "Ma_Nha_May");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_NhomNV".Trim(), "Ma_Nhom_Nv", "Ma_Nha_May");
             }
             #endregion
 
             #region "Bang Hr_ChucDanh"
             if (this.DataSet.Tables.IndexOf("Hr_ChucDanh".Trim()) < 0)
             {
-                this.GARRERIAMain.TableManager.UpdateTable(this.DataSet, "Hr_ChucDanh".Trim(), "Ma_ChucDanh", "Ma_Nha_May");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_ChucDanh".Trim(), "Ma_ChucDanh", "Ma_Nha_May");
             }
             #endregion
             #region "Bang Hr_ChucVu"
             if (this.DataSet.Tables.IndexOf("Hr_ChucVu".Trim()) < 0)
             {
-                this.GARRERIAMain.TableManager.UpdateTable(this.DataSet, "Hr_ChucVu".Trim(), "Ma_ChucVu", "Ma_Nha_May");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_ChucVu".Trim(), "Ma_ChucVu", "Ma_Nha_May");
             }
             #endregion
 
             #region "Bang Hr_BoPhan"
             if (this.DataSet.Tables.IndexOf("Hr_BoPhan".Trim()) < 0)
             {
-                this.GARRERIAMain.TableManager.UpdateTable(this.DataSet, "Hr_BoPhan".Trim(), "Ma_BoPhan");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_BoPhan".Trim(), "Ma_BoPhan");
             }
             #endregion
 
@@ -88,35 +88,35 @@ namespace GARRERIA.HRMBusiness.HR
             #region "Bang Hr_Nganh"
             if (this.DataSet.Tables.IndexOf("Hr_Nganh".Trim()) < 0)
             {
-                this.GARRERIAMain.TableManager.UpdateTable(this.DataSet, "Hr_Nganh".Trim(), "MaNganh", "Ma_BoPhan");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Nganh".Trim(), "MaNganh", "Ma_BoPhan");
             }
             #endregion
 
             #region "Bang Hr_NganhNghe"
             if (this.DataSet.Tables.IndexOf("Hr_NganhNghe".Trim()) < 0)
             {
-                this.GARRERIAMain.TableManager.UpdateTable(this.DataSet, "Hr_NganhNghe".Trim(), "MaNghe", "Ma_BoPhan");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_NganhNghe".Trim(), "MaNghe", "Ma_BoPhan");
             }
             #endregion
 
             #region "Bang Hr_ThanhPho"
             if (this.DataSet.Tables.IndexOf("Hr_ThanhPho".Trim()) < 0)
             {
-                this.GARRERIAMain.TableManager.UpdateTable(this.DataSet, "Hr_ThanhPho".Trim(), "Ma_ThanhPho", "Ma_BoPhan");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_ThanhPho".Trim(), "Ma_ThanhPho", "Ma_BoPhan");
             }
             #endregion
 
             #region "Bang Hr_Xa"
             if (this.DataSet.Tables.IndexOf("Hr_Xa".Trim()) < 0)
             {
-                this.GARRERIAMain.TableManager.UpdateTable(this.DataSet, "Hr_Xa".Trim(), "Ma_Xa", "Ma_BoPhan");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Xa".Trim(), "Ma_Xa", "Ma_BoPhan");
             }
             #endregion
 
             #region "Bang Hr_TinhTrangNV"
             if (this.DataSet.Tables.IndexOf("Hr_TinhTrangNV".Trim()) < 0)
             {
-                this.GARRERIAMain.TableManager.UpdateTable(this.DataSet, "Hr_TinhTrangNV".Trim(), "TrangThaiDanhSach", "Ma_Nha_May");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_TinhTrangNV".Trim(), "TrangThaiDanhSach", "Ma_Nha_May");
             }
             #endregion
 
@@ -124,14 +124,14 @@ namespace GARRERIA.HRMBusiness.HR
             if (this.DataSet.Tables.IndexOf("Hr_TinhTrangNV16".Trim()) < 0)
             {
                 string filter = "";
-                this.GARRERIAMain.TableManager.UpdateTable(this.DataSet, "Hr_TinhTrangNV16".Trim(), "TrangThaiDanhSach", "Ma_Nha_May", filter);
+                this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Hr_TinhTrangNV16".Trim(), "TrangThaiDanhSach", "Ma_Nha_May", filter);
             }
             #endregion
 
             #region "Bang Pr_Hr_Quoctich"
             if (this.DataSet.Tables.IndexOf("Pr_Hr_Quoctich".Trim()) < 0)
             {
-                this.GARRERIAMain.TableManager.UpdateTable(this.DataSet, "Pr_Hr_Quoctich".Trim(), "TrangThaiDanhSach", "Ma_Nha_May");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Hr_Quoctich".Trim(), "TrangThaiDanhSach", "Ma_Nha_May");
             }
             #endregion
 
@@ -139,7 +139,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (this.DataSet.Tables.IndexOf("Hr_TinhTrangNV7".Trim()) < 0)
             {
                 string filter = "";
-                this.GARRERIAMain.TableManager.UpdateTable(this.DataSet, "Hr_TinhTrangNV7".Trim(), "TrangThaiDanhSach", "Ma_Nha_May", filter);
+                this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Hr_TinhTrangNV7".Trim(), "TrangThaiDanhSach", "Ma_Nha_May", filter);
                 // The table is read back by name after UpdateTable, so this relies on that call
                 // having added a table named Hr_TinhTrangNV7 with a TrangThaiDanhSach column;
                 // setting the key throws on duplicate or null values in it.
@@ -153,35 +153,35 @@ namespace GARRERIA.HRMBusiness.HR
             #region "Bang Pr_Hr_Tinh"
             if (this.DataSet.Tables.IndexOf("Pr_Hr_Tinh".Trim()) < 0)
             {
-                this.GARRERIAMain.TableManager.UpdateTable(this.DataSet, "Pr_Hr_Tinh".Trim(), "TrangThaiDanhSach", "Ma_Nha_May");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Hr_Tinh".Trim(), "TrangThaiDanhSach", "Ma_Nha_May");
             }
             #endregion
 
             #region "Bang Pr_Thanh_Tra_Tinh"
             if (this.DataSet.Tables.IndexOf("Pr_Thanh_Tra_Tinh".Trim()) < 0)
             {
-                this.GARRERIAMain.TableManager.UpdateTable(this.DataSet, "Pr_Thanh_Tra_Tinh".Trim(), "TrangThaiDanhSach", "Ma_Nha_May");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Thanh_Tra_Tinh".Trim(), "TrangThaiDanhSach", "Ma_Nha_May");
             }
             #endregion
 
             #region "Bang Dm_NamBatDau"
             if (this.DataSet.Tables.IndexOf("Dm_NamBatDau".Trim()) < 0)
             {
-                this.GARRERIAMain.TableManager.UpdateTable(this.DataSet, "Dm_NamBatDau".Trim(), "TrangThaiDanhSach", "Ma_Nha_May");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_NamBatDau".Trim(), "TrangThaiDanhSach", "Ma_Nha_May");
             }
             #endregion
 
             #region "Bang Pr_Loaidat"
             if (this.DataSet.Tables.IndexOf("Pr_Loaidat".Trim()) < 0)
             {
-                this.GARRERIAMain.TableManager.UpdateTable(this.DataSet, "Pr_Loaidat".Trim(), "TrangThaiDanhSach", "Ma_Nha_May");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Loaidat".Trim(), "TrangThaiDanhSach", "Ma_Nha_May");
             }
             #endregion
 
             #region "Bang Dm_NhomXaVang"
             if (this.DataSet.Tables.IndexOf("Dm_NhomXaVang".Trim()) < 0)
             {
-                this.GARRERIAMain.TableManager.UpdateTable(this.DataSet, "Dm_NhomXaVang".Trim(), "TrangThaiDanhSach", "Ma_Nha_May");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_NhomXaVang".Trim(), "TrangThaiDanhSach", "Ma_Nha_May");
             }
             #endregion
         }
@@ -194,31 +194,31 @@ namespace GARRERIA.HRMBusiness.HR
         public override void RefreshDm()
         {
             #region "Bang Dm_ChucDanh_Nhom"
-            DataTable Dm_ChucDanh_Nhom = this.GARRERIAMain.TableManager.UpdateTable(DataSet, "Dm_ChucDanh_Nhom", "Ma_ChucDanh", "Ma_Nha_May");
+            DataTable Dm_ChucDanh_Nhom = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_ChucDanh_Nhom", "Ma_ChucDanh", "Ma_Nha_May");
             #endregion
 
             #region "Bang Dm_NhomNV"
-            DataTable Dm_NhomNV = this.GARRERIAMain.TableManager.UpdateTable(DataSet, "Dm_NhomNV", "Ma_Nhom_Nv", "Ma_Nha_May");
+            DataTable Dm_NhomNV = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_NhomNV", "Ma_Nhom_Nv", "Ma_Nha_May");
             #endregion
 
             #region "Bang Hr_ChucDanh"
-            DataTable Hr_ChucDanh = this.GARRERIAMain.TableManager.UpdateTable(DataSet, "Hr_ChucDanh", "Ma_ChucDanh", "Ma_Nha_May");
+            DataTable Hr_ChucDanh = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_ChucDanh", "Ma_ChucDanh", "Ma_Nha_May");
             #endregion
 
             #region "Bang Hr_ChucVu"
-            DataTable Hr_ChucVu = this.GARRERIAMain.TableManager.UpdateTable(DataSet, "Hr_ChucVu", "Ma_ChucVu", "Ma_Nha_May");
+            DataTable Hr_ChucVu = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_ChucVu", "Ma_ChucVu", "Ma_Nha_May");
             #endregion
 
             #region "Bang Dm_BoPhan_To"
-            DataTable Dm_BoPhan_To = this.GARRERIAMain.TableManager.UpdateTable(DataSet, "Dm_BoPhan_To", "Ma_BoPhan");
+            DataTable Dm_BoPhan_To = this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Dm_BoPhan_To", "Ma_BoPhan");
             #endregion
 
             #region "Bang Dm_BoPhan_Nhom"
-            DataTable Dm_BoPhan_Nhom = this.GARRERIAMain.TableManager.UpdateTable(DataSet, "Dm_BoPhan_Nhom", "Ma_BoPhan");
+            DataTable Dm_BoPhan_Nhom = this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Dm_BoPhan_Nhom", "Ma_BoPhan");
             #endregion
 
             #region "Bang Hr_BoPhan"
-            DataTable Hr_BoPhan = this.GARRERIAMain.TableManager.UpdateTable(DataSet, "Hr_BoPhan", "TrangThaiDanhSach", "Ma_BoPhan");
+            DataTable Hr_BoPhan = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_BoPhan", "TrangThaiDanhSach", "Ma_BoPhan");
             #endregion
 
         }

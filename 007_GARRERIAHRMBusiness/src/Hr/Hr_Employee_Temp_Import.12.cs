@@ -126,8 +126,8 @@ namespace GARRERIA.HRMBusiness.HR
             DataColumn col_val = data_table.Columns.Add(TableFields.GARRERIADisplay.GetFields(), typeof(string));
 
             // The label key is the VI language code followed by the constant.
-            data_table.Rows.Add(new object[] { SCAN_IMPORT, ftsmain.MsgManager.FireResult(GlobalEnums.LanguageEnums.VI.GetCode() + SCAN_IMPORT) });
-            data_table.Rows.Add(new object[] { TEMP_IMPORT, ftsmain.MsgManager.FireResult(GlobalEnums.LanguageEnums.VI.GetCode() + TEMP_IMPORT) });
+            data_table.Rows.Add(new object[] { SCAN_IMPORT, ftsmain.MsgManager.Localize(GlobalEnums.LanguageEnums.VI.GetCode() + SCAN_IMPORT) });
+            data_table.Rows.Add(new object[] { TEMP_IMPORT, ftsmain.MsgManager.Localize(GlobalEnums.LanguageEnums.VI.GetCode() + TEMP_IMPORT) });
             data_table.AcceptChanges();
 
             // The primary key is set after the rows are added. Two rows with the same value would

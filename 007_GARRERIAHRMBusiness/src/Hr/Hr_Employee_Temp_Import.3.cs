@@ -92,13 +92,13 @@ namespace GARRERIA.HRMBusiness.HR
                             if (Convert.ToBoolean(GARRERIAMain.SystemVars["IsCheckDuplicateIdImport"]))
                             {
                                 string[] arrStr = new string[8]{
-                        GARRERIAMain.ResourceManager.GetString(Base.Systems.HRMModuleCollection.M_IMPORT, HRMResourceManager.HR_TRUNG_MA),
+                        GARRERIAMain.ResourceManager.GetLocalizedText(Base.Systems.HRMModuleCollection.M_IMPORT, HRMResourceManager.HR_TRUNG_MA),
                         Hr_List_Status_Import.BUSINESS_ERROR,
                         dr[Hr_Employee.FIRST_NAME].ToString(),
                         Base.Systems.HRMResourceManager.COLON_2P_SPACE,
                         IdTables[dr[Hr_Employee.NICKNAME].ToString()].ToString(),
                         HRMResourceManager.COLON_2P_SPACE,
-                        GARRERIAMain.ResourceManager.GetString(Base.Systems.HRMModuleCollection.M_IMPORT, HRMResourceManager.HR_MA_CHUC_DANH),
+                        GARRERIAMain.ResourceManager.GetLocalizedText(Base.Systems.HRMModuleCollection.M_IMPORT, HRMResourceManager.HR_MA_CHUC_DANH),
                         dr[Hr_Employee.NICKNAME].ToString()};
                                 string mess = StringUtils.Concat(arrStr);
                                 dr[Hr_Employee.STATUS] = Hr_List_Status_Import.ERROR;

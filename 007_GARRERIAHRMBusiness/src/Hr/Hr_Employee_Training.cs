@@ -165,7 +165,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // Countries come through the table manager sorted by the country sort field; the
                 // table ends up in the DataSet, so the local variable is not needed.
-                DataTable tb = this.GARRERIAMain.TableManager.GetPagedData(this.DataSet, Tables.COUNTRY_LIST, ConstTable.COUNTRY_FIELD, Orders.COUNTRY_SORT_FIELD);
+                DataTable tb = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Tables.COUNTRY_LIST, ConstTable.COUNTRY_FIELD, Orders.COUNTRY_SORT_FIELD);
             }
         }
 

@@ -66,36 +66,36 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.FR_ORG, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.FR_KEY, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.PR_ORG, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.PR_KEY, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.PR_STATUS, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.JOB_TRAN_ID, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.JOB_TRAN_STATION_STEP_ID, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.MULTIPLE_JOB_TRANS_ID, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.JOB_TRAN_STATUS_ID, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.REMARK, DbType.String, true)); 
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.CHECK_DATE, DbType.DateTime, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.CHECK_USER, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.APPROVED_DATE, DbType.DateTime, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.APPROVED_USER, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.POSITION_ID, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.DIRECT_ID, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.ORG_ID, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.EMPLOYEE_ID, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.CREATE_USER, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.CREATE_DATE, DbType.DateTime, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.UPDATE_USER, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.UPDATE_DATE, DbType.DateTime, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.TIME_TYPE, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.JOB_TRAN_CONFIG_ID, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.JOB_TRAN_CONFIG_STEP_ID, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.VNS_CODE, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.EMPLOYEE_NAME, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.VNS_EMAIL, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.COMPANY_EMAIL, DbType.String, true));
-            FieldCollection.Add(FieldManager.NewField(TableName, Hr_Employee_Travel_Constant.PERSONAL_EMAIL, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.FR_ORG, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.FR_KEY, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.PR_ORG, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.PR_KEY, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.PR_STATUS, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.JOB_TRAN_ID, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.JOB_TRAN_STATION_STEP_ID, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.MULTIPLE_JOB_TRANS_ID, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.JOB_TRAN_STATUS_ID, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.REMARK, DbType.String, true)); 
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.CHECK_DATE, DbType.DateTime, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.CHECK_USER, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.APPROVED_DATE, DbType.DateTime, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.APPROVED_USER, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.POSITION_ID, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.DIRECT_ID, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.ORG_ID, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.EMPLOYEE_ID, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.CREATE_USER, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.CREATE_DATE, DbType.DateTime, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.UPDATE_USER, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.UPDATE_DATE, DbType.DateTime, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.TIME_TYPE, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.JOB_TRAN_CONFIG_ID, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.JOB_TRAN_CONFIG_STEP_ID, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.VNS_CODE, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.EMPLOYEE_NAME, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.VNS_EMAIL, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.COMPANY_EMAIL, DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, Hr_Employee_Travel_Constant.PERSONAL_EMAIL, DbType.String, true));
 
             ExcludedFieldList = Hr_Employee_Travel_Constant.DAY_START + Hr_Employee_Travel_Constant.DAY_END;
 
@@ -255,24 +255,24 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (base.DataSet.Tables.IndexOf(Hr_Employee_Leave_Constant.TABLE_LEAVE_GROUP) < 0)
                 {
-                    DataTable leaveGroupTable = base.GARRERIAMain.TableManager.NewTable(base.DataSet, Hr_Employee_Leave_Constant.TABLE_LEAVE_GROUP, Hr_Employee_Leave_Constant.LEAVE_GROUP_NO, Hr_Employee_Leave_Constant.LEAVE_GROUP_DESC);
+                    DataTable leaveGroupTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Hr_Employee_Leave_Constant.TABLE_LEAVE_GROUP, Hr_Employee_Leave_Constant.LEAVE_GROUP_NO, Hr_Employee_Leave_Constant.LEAVE_GROUP_DESC);
                 }
 
                 if (base.DataSet.Tables.IndexOf(Hr_Tran_Budget_Type_Constant.TABLE_NAME) < 0)
                 {
-                    DataTable budgetTypeTable = base.GARRERIAMain.TableManager.NewTable(base.DataSet, Hr_Tran_Budget_Type_Constant.TABLE_NAME, Hr_Tran_Budget_Type_Constant.BUDGET_TYPE_ID, Hr_Employee_Leave_Constant.LEAVE_GROUP_DESC);
+                    DataTable budgetTypeTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Hr_Tran_Budget_Type_Constant.TABLE_NAME, Hr_Tran_Budget_Type_Constant.BUDGET_TYPE_ID, Hr_Employee_Leave_Constant.LEAVE_GROUP_DESC);
                 }
 
                 if (base.DataSet.Tables.IndexOf(Hr_Employee_Group_Constant.TABLE_EMPLOYEE_GROUP) < 0)
                 {
                     string sql = Hr_Employee_Constant.EMPLOYEE_ID + " is not NULL";
-                    DataTable employeeGroupTable = base.GARRERIAMain.TableManager.NewTable(base.DataSet, Hr_Employee_Group_Constant.TABLE_EMPLOYEE_GROUP, Hr_Employee_Constant.EMPLOYEE_ID, Hr_Employee_Group_Constant.EMPLOYEE_ID, sql);
+                    DataTable employeeGroupTable = base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, Hr_Employee_Group_Constant.TABLE_EMPLOYEE_GROUP, Hr_Employee_Constant.EMPLOYEE_ID, Hr_Employee_Group_Constant.EMPLOYEE_ID, sql);
                 }
 
                 if (base.DataSet.Tables.IndexOf(Hr_Employee_Version_Module_Constant.TABLE_NAME) < 0)
                 {
                     string sql = Hr_Employee_Constant.EMPLOYEE_ID + " is not NULL";
-                    DataTable versionModuleTable = base.GARRERIAMain.TableManager.NewTable(base.DataSet, Hr_Employee_Version_Module_Constant.TABLE_NAME, Hr_Employee_Constant.EMPLOYEE_ID, Hr_Employee_Group_Constant.EMPLOYEE_ID, sql);
+                    DataTable versionModuleTable = base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, Hr_Employee_Version_Module_Constant.TABLE_NAME, Hr_Employee_Constant.EMPLOYEE_ID, Hr_Employee_Group_Constant.EMPLOYEE_ID, sql);
                 }
 
                 if (base.DataSet.Tables.IndexOf(Dm_Employee_Status_Constant.TABLE_NAME) < 0)
@@ -286,11 +286,11 @@ namespace GARRERIA.HRMBusiness.HR
                     arrStatus[5] = Dm_Employee_Status.DLV;
                     arrStatus[6] = "'";
                     string sql = string.Concat(arrStatus);
-                    DataTable employeeStatusTable = base.GARRERIAMain.TableManager.NewTable(base.DataSet, Dm_Employee_Status_Constant.TABLE_NAME, Hr_Employee_Constant.EMPLOYEE_ID, Hr_Employee_Group_Constant.EMPLOYEE_ID, sql);
+                    DataTable employeeStatusTable = base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, Dm_Employee_Status_Constant.TABLE_NAME, Hr_Employee_Constant.EMPLOYEE_ID, Hr_Employee_Group_Constant.EMPLOYEE_ID, sql);
                 }
                 if (base.DataSet.Tables.IndexOf(Dm_Employee_Emp_Status_Constant.TABLE_NAME) < 0)
                 {
-                    DataTable empStatusTable = base.GARRERIAMain.TableManager.NewTable(base.DataSet, Dm_Employee_Emp_Status_Constant.TABLE_NAME, Hr_Employee_Constant.EMPLOYEE_ID, Hr_Employee_Group_Constant.EMPLOYEE_ID);
+                    DataTable empStatusTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Dm_Employee_Emp_Status_Constant.TABLE_NAME, Hr_Employee_Constant.EMPLOYEE_ID, Hr_Employee_Group_Constant.EMPLOYEE_ID);
                 }
                 if (base.DataSet.Tables.IndexOf(Hr_Employee_Constant.TABLE_NAME_ORG_BUSINESS) < 0)
                 {
@@ -303,15 +303,15 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (base.DataSet.Tables.IndexOf(Job_Tran_Status_Constant.TABLE_NAME) < 0)
                 {
-                    DataTable jobTranStatusTable = base.GARRERIAMain.TableManager.NewTable(base.DataSet, Job_Tran_Status_Constant.TABLE_NAME, Job_Tran_Status_Constant.REASON_ID, Hr_Employee_Leave_Constant.LEAVE_GROUP_DESC);
+                    DataTable jobTranStatusTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Job_Tran_Status_Constant.TABLE_NAME, Job_Tran_Status_Constant.REASON_ID, Hr_Employee_Leave_Constant.LEAVE_GROUP_DESC);
                 }
                 if (base.DataSet.Tables.IndexOf(Pr_Post_Constant.TABLE_NAME) < 0)
                 {
-                    DataTable postTable = base.GARRERIAMain.TableManager.NewTable(base.DataSet, Pr_Post_Constant.TABLE_NAME, Hr_Employee_Constant.EMPLOYEE_ID, Hr_Employee_Group_Constant.EMPLOYEE_ID);
+                    DataTable postTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Post_Constant.TABLE_NAME, Hr_Employee_Constant.EMPLOYEE_ID, Hr_Employee_Group_Constant.EMPLOYEE_ID);
                 }
                 if (base.DataSet.Tables.IndexOf(Hr_Employee_Constant.TABLE_NAME) < 0)
                 {
-                    DataTable employeeTable = base.GARRERIAMain.TableManager.NewTable(base.DataSet, Hr_Employee_Constant.TABLE_NAME, Hr_Employee_Constant.EMPLOYEE_ID, Hr_Employee_Group_Constant.EMPLOYEE_ID);
+                    DataTable employeeTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Hr_Employee_Constant.TABLE_NAME, Hr_Employee_Constant.EMPLOYEE_ID, Hr_Employee_Group_Constant.EMPLOYEE_ID);
                 }
             }
         }
@@ -528,8 +528,8 @@ namespace GARRERIA.HRMBusiness.HR
             DataColumn DESCR = dt.Columns.Add(Hr_Employee_Constant.EMPLOYEE_NAME);
 
             DataRowCollection row = dt.Rows;
-            row.Add(multipleOrg, ((GARRERIAMain)GARRERIAMain).ResourceManager.GetString("EMPLOYEE_UNDERSTAND_MULTIPLE_ORG", ((GARRERIAMain)GARRERIAMain).CurrentLanguage));
-            row.Add(singleOrg, ((GARRERIAMain)GARRERIAMain).ResourceManager.GetString("EMPLOYEE_UNDERSTAND_SINGLE_ORG", ((GARRERIAMain)GARRERIAMain).CurrentLanguage));
+            row.Add(multipleOrg, ((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText("EMPLOYEE_UNDERSTAND_MULTIPLE_ORG", ((GARRERIAMain)GARRERIAMain).CurrentLanguage));
+            row.Add(singleOrg, ((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText("EMPLOYEE_UNDERSTAND_SINGLE_ORG", ((GARRERIAMain)GARRERIAMain).CurrentLanguage));
             dt.PrimaryKey = new DataColumn[] { dt.Columns[Hr_Employee_Constant.EMPLOYEE_ID] };
             return dt;
         }
@@ -539,8 +539,8 @@ namespace GARRERIA.HRMBusiness.HR
             DataColumn NO = dt.Columns.Add(Hr_Employee_Constant.EMPLOYEE_ID);
             DataColumn DESCR = dt.Columns.Add(Hr_Employee_Constant.EMPLOYEE_NAME);
             DataRowCollection row = dt.Rows;
-            row.Add(fixedTime, ((GARRERIAMain)GARRERIAMain).ResourceManager.GetString("EMPLOYEE_TIME_TYPE_FIXED", ((GARRERIAMain)GARRERIAMain).CurrentLanguage));
-            row.Add(flexibleTime, ((GARRERIAMain)GARRERIAMain).ResourceManager.GetString("EMPLOYEE_TIME_TYPE_FLEXIABLE", ((GARRERIAMain)GARRERIAMain).CurrentLanguage));
+            row.Add(fixedTime, ((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText("EMPLOYEE_TIME_TYPE_FIXED", ((GARRERIAMain)GARRERIAMain).CurrentLanguage));
+            row.Add(flexibleTime, ((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText("EMPLOYEE_TIME_TYPE_FLEXIABLE", ((GARRERIAMain)GARRERIAMain).CurrentLanguage));
             dt.PrimaryKey = new DataColumn[] { dt.Columns[Hr_Employee_Constant.EMPLOYEE_ID] };
             return dt;
         }
@@ -597,7 +597,7 @@ namespace GARRERIA.HRMBusiness.HR
             int ngay_yeu_cau = 5;
             try
             {
-                ngay_yeu_cau = Convert.ToInt32(((GARRERIAMain)base.GARRERIAMain).SystemVars.GetString(Key_Configuration.REQUEST_BY_DAY));
+                ngay_yeu_cau = Convert.ToInt32(((GARRERIAMain)base.GARRERIAMain).SystemVars.GetSystemVar(Key_Configuration.REQUEST_BY_DAY));
             }
             catch
             {
@@ -605,7 +605,7 @@ namespace GARRERIA.HRMBusiness.HR
             int sodx = 3;
             try
             {
-                sodx = Convert.ToInt32(((GARRERIAMain)base.GARRERIAMain).SystemVars.GetString(Key_Configuration.MAXIMUM_NUMBER_DX));
+                sodx = Convert.ToInt32(((GARRERIAMain)base.GARRERIAMain).SystemVars.GetSystemVar(Key_Configuration.MAXIMUM_NUMBER_DX));
             }
             catch
             {
@@ -625,7 +625,7 @@ namespace GARRERIA.HRMBusiness.HR
             }
             else
             {
-                throw new Exception(((GARRERIAMain)base.GARRERIAMain).ResourceManager.GetString("DAYSTART_MUST_GREATER_THAN_TODAY", ((GARRERIAMain)GARRERIAMain).CurrentLanguage));
+                throw new Exception(((GARRERIAMain)base.GARRERIAMain).ResourceManager.GetLocalizedText("DAYSTART_MUST_GREATER_THAN_TODAY", ((GARRERIAMain)GARRERIAMain).CurrentLanguage));
             }
         }
         public void SetManager(DataRow row, string pr_org_Concurrently = "", string job_tran_id = "", string employee_id = "", string status_id = "")
@@ -697,7 +697,7 @@ namespace GARRERIA.HRMBusiness.HR
                             string crsq = string.Empty;
                             try
                             {
-                                crsq = base.GARRERIAMain.ResourceManager.GetString(string.Concat(Hr_Employee_Travel_Constant.JOB_TRAN_RESOURCE, employeeTravelRow[Hr_Employee_Travel_Constant.JOB_TRAN_ID].ToString()), employeeTravelRow[Hr_Employee_Travel_Constant.JOB_TRAN_ID].ToString());
+                                crsq = base.GARRERIAMain.ResourceManager.GetLocalizedText(string.Concat(Hr_Employee_Travel_Constant.JOB_TRAN_RESOURCE, employeeTravelRow[Hr_Employee_Travel_Constant.JOB_TRAN_ID].ToString()), employeeTravelRow[Hr_Employee_Travel_Constant.JOB_TRAN_ID].ToString());
                             }
                             catch (Exception)
                             {

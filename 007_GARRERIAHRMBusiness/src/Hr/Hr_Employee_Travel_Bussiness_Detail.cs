@@ -68,29 +68,29 @@ namespace GARRERIA.HRMBusiness.HR
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "fr_key", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "session_key", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "created_by", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "created_date", DbType.Date, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "edited_by", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "edited_date", DbType.Date, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "approved", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "approved_by", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "approved_date", DbType.Date, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "status", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "noti_json", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "employee_id", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "check_in", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "check_out", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "from_place", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "to_place", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "longitude", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "latitude", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "is_checkin", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "is_add_more_city", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "desc", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "ts", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "rec_ver", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fr_key", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "session_key", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_by", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_date", DbType.Date, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "edited_by", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "edited_date", DbType.Date, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "approved", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "approved_by", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "approved_date", DbType.Date, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "status", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "noti_json", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "check_in", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "check_out", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "from_place", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "to_place", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "longitude", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "latitude", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_checkin", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_add_more_city", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "desc", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ts", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rec_ver", DbType.Int32, true));
 
             this.ExcludedFieldList = "Insert,Update";
         }
@@ -191,7 +191,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (!this.NoDanhmuc)
             {
                 if (this.DataSet.Tables.IndexOf(HRAppConst.DMTABLE.HR_EMPLOYEE) < 0)
-                    this.GARRERIAMain.TableManager.AddTableDMFromName(this.DataSet, HRAppConst.DMTABLE.HR_EMPLOYEE);
+                    this.GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, HRAppConst.DMTABLE.HR_EMPLOYEE);
 
 
                 if (this.DataSet.Tables.IndexOf(HRAppConst.DMTABLE.HR_LOT_STATUS) < 0)
@@ -203,7 +203,7 @@ namespace GARRERIA.HRMBusiness.HR
                     this.DataSet.Tables.Add(Hr_LOT_Status.Dm_To(this.GARRERIAMain).Copy());
                 }
                 if (this.DataSet.Tables.IndexOf(HRAppConst.DMTABLE.HR_LEAVE_CATEGORY) < 0)
-                    this.GARRERIAMain.TableManager.AddTableDMFromName(this.DataSet, HRAppConst.DMTABLE.HR_LEAVE_CATEGORY);
+                    this.GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, HRAppConst.DMTABLE.HR_LEAVE_CATEGORY);
 
             }
         }

@@ -32,8 +32,8 @@ namespace GARRERIA.HRMBusiness.HR
         public Hr_Employee_Uniform_Exp_View(GARRERIAMain ftsmain, DateTime start_date, DateTime end_date)
             : base(ftsmain, GARRERIA_TABLE.HR_UNIFORM_BY_EMPLOYEE)
         {
-            m_Active = GARRERIAMain.MsgManager.GetMessage("STR_ACTIVE");
-            m_Inactive = GARRERIAMain.MsgManager.GetMessage("STR_INACTIVE");
+            m_Active = GARRERIAMain.MsgManager.Localize("STR_ACTIVE");
+            m_Inactive = GARRERIAMain.MsgManager.Localize("STR_INACTIVE");
             m_Start_Date = start_date;
             m_End_Date = end_date;
             LoadData();
@@ -46,8 +46,8 @@ namespace GARRERIA.HRMBusiness.HR
         public Hr_Employee_Uniform_Exp_View(GARRERIAMain ftsmain, bool isempty)
             : base(ftsmain, GARRERIA_TABLE.HR_UNIFORM_BY_EMPLOYEE)
         {
-            m_Active = GARRERIAMain.MsgManager.GetMessage("STR_ACTIVE");
-            m_Inactive = GARRERIAMain.MsgManager.GetMessage("STR_INACTIVE");
+            m_Active = GARRERIAMain.MsgManager.Localize("STR_ACTIVE");
+            m_Inactive = GARRERIAMain.MsgManager.Localize("STR_INACTIVE");
             if (!isempty)
             {
                 LoadData();
@@ -87,67 +87,67 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.UOE_ID, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.EmployeeID, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.U_Code, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Code, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Name, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.EmployeeStatus, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.OrganizationStructureID, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.OrganizationID, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.JoinDate, System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.TerminationDate, System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Sex, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.OrganizationName, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.JobTitle, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.UOEName, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.UOEDescription, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Period, System.Data.DbType.Int16, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.QuantityOfUniform, System.Data.DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.UniformPrice, System.Data.DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Amt, System.Data.DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.PenaltyAmount, System.Data.DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.LatestUniform_Date, System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.CompanyAmount, System.Data.DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.EmployeeAmount, System.Data.DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Uniform_Remark, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Policy_Period, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Policy_Note, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Begin_Date, System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.End_Date, System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Approved_By, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.UserID, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Approved_Date, System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.UserDate, System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Exp_Date, System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Remark, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Size, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.PositionID, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.PositionName, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Uniform_Is_MultiSize, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Uniform_Note, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Attention_Note, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Attention_Note2, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Approved_By_M5, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.ApproveM5Date, System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Approved_By_M4, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.ApproveM4Date, System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.EmployeeProbationStatus, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.ActualTurn, System.Data.DbType.Int16, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.ConvertTurn, System.Data.DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.ConvertAmount, System.Data.DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.AccEmpMasterExpenToGLID, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.AccEmpMasterExpenToGL, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.AccUniformExpenseID, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.AccUniformExpense, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.AccUniformIncomeID, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.AccUniformIncome, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.AccPenaltyAmountToGLID, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.AccPenaltyAmountToGL, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.AccPenaltyAmountID, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.AccPenaltyAmount, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Is_Get_From_Uniform, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIAFiledName.Organization_Address, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.UOE_ID, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.EmployeeID, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.U_Code, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Code, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Name, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.EmployeeStatus, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.OrganizationStructureID, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.OrganizationID, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.JoinDate, System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.TerminationDate, System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Sex, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.OrganizationName, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.JobTitle, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.UOEName, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.UOEDescription, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Period, System.Data.DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.QuantityOfUniform, System.Data.DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.UniformPrice, System.Data.DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Amt, System.Data.DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.PenaltyAmount, System.Data.DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.LatestUniform_Date, System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.CompanyAmount, System.Data.DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.EmployeeAmount, System.Data.DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Uniform_Remark, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Policy_Period, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Policy_Note, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Begin_Date, System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.End_Date, System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Approved_By, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.UserID, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Approved_Date, System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.UserDate, System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Exp_Date, System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Remark, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Size, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.PositionID, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.PositionName, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Uniform_Is_MultiSize, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Uniform_Note, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Attention_Note, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Attention_Note2, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Approved_By_M5, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.ApproveM5Date, System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Approved_By_M4, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.ApproveM4Date, System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.EmployeeProbationStatus, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.ActualTurn, System.Data.DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.ConvertTurn, System.Data.DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.ConvertAmount, System.Data.DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.AccEmpMasterExpenToGLID, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.AccEmpMasterExpenToGL, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.AccUniformExpenseID, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.AccUniformExpense, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.AccUniformIncomeID, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.AccUniformIncome, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.AccPenaltyAmountToGLID, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.AccPenaltyAmountToGL, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.AccPenaltyAmountID, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.AccPenaltyAmount, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Is_Get_From_Uniform, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAFiledName.Organization_Address, System.Data.DbType.String, true));
         }
         /// <summary>
         /// Each lookup table is added only if the DataSet does not already hold it, so repeated
@@ -160,13 +160,13 @@ namespace GARRERIA.HRMBusiness.HR
                 DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
 
             if (DataSet.Tables.IndexOf(GARRERIA_TABLE.HR_UNIFORMS) < 0)
-                GARRERIAMain.TableManager.LoadMainTable(this.DataSet, GARRERIA_TABLE.HR_UNIFORMS, GARRERIA_VIEW.HR_EMPLOYEE_STATUS_VIEW);
+                GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, GARRERIA_TABLE.HR_UNIFORMS, GARRERIA_VIEW.HR_EMPLOYEE_STATUS_VIEW);
 
             if (DataSet.Tables.IndexOf(GARRERIA_TABLE.HR_EMPLOYEE_STATUS) < 0)
-                GARRERIAMain.TableManager.LoadMainTable(this.DataSet, GARRERIA_TABLE.HR_EMPLOYEE_STATUS, GARRERIATableName.Uniform, GARRERIAViewName.Uniform_View);
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA_TABLE.HR_EMPLOYEE_STATUS, GARRERIATableName.Uniform, GARRERIAViewName.Uniform_View);
 
             if (DataSet.Tables.IndexOf(GARRERIA_TABLE.GAB_ITEM) < 0)
-                GARRERIAMain.TableManager.LoadMainTable(this.DataSet, GARRERIA_TABLE.GAB_ITEM, GARRERIA_TABLE.GAB_ITEM, GARRERIA_VIEW.GAB_ITEM_VIEW);
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA_TABLE.GAB_ITEM, GARRERIA_TABLE.GAB_ITEM, GARRERIA_VIEW.GAB_ITEM_VIEW);
         }
         /// <summary>
         /// Reloads the uniform, employee status and item lookups unconditionally, unlike
@@ -174,9 +174,9 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            System.Data.DataTable Uniformtb = GARRERIAMain.TableManager.LoadMainTable(this.DataSet, GARRERIA_TABLE.HR_UNIFORMS, GARRERIA_VIEW.HR_EMPLOYEE_STATUS_VIEW);
-            System.Data.DataTable EmployeeStatustb = GARRERIAMain.TableManager.LoadMainTable(this.DataSet, GARRERIA_TABLE.HR_EMPLOYEE_STATUS, GARRERIA_VIEW.HR_EMPLOYEE_STATUS_VIEW);
-            System.Data.DataTable itemtb = GARRERIAMain.TableManager.LoadMainTable(this.DataSet, GARRERIA_TABLE.GAB_ITEM, GARRERIA_TABLE.GAB_ITEM, GARRERIA_VIEW.GAB_ITEM_VIEW);
+            System.Data.DataTable Uniformtb = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, GARRERIA_TABLE.HR_UNIFORMS, GARRERIA_VIEW.HR_EMPLOYEE_STATUS_VIEW);
+            System.Data.DataTable EmployeeStatustb = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, GARRERIA_TABLE.HR_EMPLOYEE_STATUS, GARRERIA_VIEW.HR_EMPLOYEE_STATUS_VIEW);
+            System.Data.DataTable itemtb = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA_TABLE.GAB_ITEM, GARRERIA_TABLE.GAB_ITEM, GARRERIA_VIEW.GAB_ITEM_VIEW);
         }
         public override void LoadData()
         {

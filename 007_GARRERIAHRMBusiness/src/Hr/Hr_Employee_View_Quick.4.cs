@@ -31,35 +31,35 @@ namespace GARRERIA.HRMBusiness.HR
 					// requests reuse the rows already loaded, so data changed since then is not
 					// seen until the table is removed.
 					if (DataSet.Tables.IndexOf("HR_LEVEL") < 0 )
-						GARRERIAMain.TableManager.LoadTableFromSql(DataSet, "HR_LEVEL", "SELECT Hr_Level.* FROM Hr_Level" );
+						GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_LEVEL", "SELECT Hr_Level.* FROM Hr_Level" );
 					break;
 				case "HR_WAGESCALE":
 					if (DataSet.Tables.IndexOf("HR_WAGESCALE") < 0 )
-						GARRERIAMain.TableManager.LoadTableFromSql(DataSet, "HR_WAGESCALE", "SELECT Hr_WageScale.* FROM Hr_WageScale");
+						GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_WAGESCALE", "SELECT Hr_WageScale.* FROM Hr_WageScale");
 					break;
 				case "EIS_WORKSTATUS":
 					if (DataSet.Tables.IndexOf("EIS_WORKSTATUS") < 0 )
-						GARRERIAMain.TableManager.LoadTableFromSql(DataSet, "EIS_WORKSTATUS", "SELECT Eis_WorkStatus.* FROM Eis_WorkStatus");
+						GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "EIS_WORKSTATUS", "SELECT Eis_WorkStatus.* FROM Eis_WorkStatus");
 					break;
 				case "HR_POSITION":
 					if (DataSet.Tables.IndexOf("HR_POSITION") < 0 )
-						GARRERIAMain.TableManager.LoadTableFromSql(DataSet, "HR_POSITION", "SELECT Hr_Position.* FROM Hr_Position");
+						GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_POSITION", "SELECT Hr_Position.* FROM Hr_Position");
 					break;
 				case "HR_DEPARTMENT":
 					if (DataSet.Tables.IndexOf("HR_DEPARTMENT") < 0 )
-						GARRERIAMain.TableManager.LoadTableFromSql(DataSet, "HR_DEPARTMENT", "SELECT Hr_Department.* FROM Hr_Department" );
+						GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_DEPARTMENT", "SELECT Hr_Department.* FROM Hr_Department" );
 					break;
 				case "CM_SHIFT":
 					if (DataSet.Tables.IndexOf("CM_SHIFT") < 0 )
-						GARRERIAMain.TableManager.LoadTableFromSql(DataSet, "CM_SHIFT", "SELECT Cm_Shift.* FROM Cm_Shift" );
+						GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "CM_SHIFT", "SELECT Cm_Shift.* FROM Cm_Shift" );
 					break;
 				case "CM_ORGANIZATION":
 					if (DataSet.Tables.IndexOf("CM_ORGANIZATION") < 0 )
-						GARRERIAMain.TableManager.LoadTableFromSql(DataSet, "CM_ORGANIZATION", "SELECT Cm_Organization.* FROM Cm_Organization");
+						GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "CM_ORGANIZATION", "SELECT Cm_Organization.* FROM Cm_Organization");
 					break;
 				case "ATTDATACONVERT":
 					if (DataSet.Tables.IndexOf("ATTDATACONVERT") < 0 )
-						GARRERIAMain.TableManager.LoadTableFromSql(DataSet, "ATTDATACONVERT");
+						GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "ATTDATACONVERT");
 					break;
 				default:
 					// EMPLOYEE has no IndexOf check, unlike the lookups, so it is queried again on
@@ -78,19 +78,19 @@ namespace GARRERIA.HRMBusiness.HR
 								// "Sales" gives "-Sales". TOP 1 keeps the subquery to one value
 								// per employee. An employee with no matching department gets NULL.
 								var s = "SELECT Hr_Employee.*,(SELECT TOP 1 +'-'+Hr_Department.FullName FROM Hr_Department WHERE Hr_Department.DepartmentID=Hr_Employee.DepartmentID) DepartmentStr FROM Hr_Employee WHERE " + GetOrganizationFilter()+ " ORDER BY Hr_Employee.EmployeeID ASC";
-								DataTable dtEX = GARRERIAMain.TableManager.LoadTableFromSql(DataSet, "EMPLOYEE", s);
+								DataTable dtEX = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "EMPLOYEE", s);
 							}
 							else
 							{
 								string s = "SELECT Hr_Employee.*,(SELECT TOP 1 +'-'+Hr_Department.FullName FROM Hr_Department WHERE Hr_Department.DepartmentID=Hr_Employee.DepartmentID) DepartmentStr FROM Hr_Employee ORDER BY Hr_Employee.EmployeeID ASC";
-								DataTable dtEX = GARRERIAMain.TableManager.LoadTableFromSql(DataSet, "EMPLOYEE", s);
+								DataTable dtEX = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "EMPLOYEE", s);
 							}
 						}
 						else  //lay thoe chuc trong bthuong
 						{
 							string s;
 							s = "SELECT Hr_Employee.*,(SELECT TOP 1 +'-'+Hr_Department.FullName FROM Hr_Department WHERE Hr_Department.DepartmentID=Hr_Employee.DepartmentID) DepartmentStr FROM Hr_Employee ORDER BY Hr_Employee.EmployeeID ASC";
-							GARRERIAMain.TableManager.LoadTableFromSql(DataSet, "EMPLOYEE", s);
+							GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "EMPLOYEE", s);
 						}
 					}
 					else break;

@@ -43,8 +43,8 @@ namespace GARRERIA.HRMBusiness.HR
 
                 GARRERIAMain.DbMain.AddInParameter(cmd, "@Accept_Status", DbType.String, Filter_Type);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "@SA_ORG", DbType.String, (GARRERIAMain.UserInfo.ListPrOrganizationID == null ? "" : GARRERIAMain.UserInfo.ListPrOrganizationID));
-                GARRERIAMain.DbMain.AddInParameter(cmd, "@Disable_Date", DbType.DateTime, GARRERIAMain.MsgManager.Get_SysDate("dd/MM/yyyy"));
-                GARRERIAMain.DbMain.AddInParameter(cmd, "@Max_Rate", DbType.DateTime, GARRERIAMain.MsgManager.Get_SysDate("dd/MM/yyyy"));
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@Disable_Date", DbType.DateTime, GARRERIAMain.MsgManager.Localize("dd/MM/yyyy"));
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@Max_Rate", DbType.DateTime, GARRERIAMain.MsgManager.Localize("dd/MM/yyyy"));
             }
             else if (Check_Duplicate)
             {
@@ -58,8 +58,8 @@ namespace GARRERIA.HRMBusiness.HR
 
                 GARRERIAMain.DbMain.AddInParameter(cmd, "@SA_ORG", DbType.String, (GARRERIAMain.UserInfo.ListPrOrganizationID == null ? "" : GARRERIAMain.UserInfo.ListPrOrganizationID));
                 GARRERIAMain.DbMain.AddInParameter(cmd, "@Accept_Status", DbType.String, Filter_Type);
-                GARRERIAMain.DbMain.AddInParameter(cmd, "@Disable_Date", DbType.DateTime, GARRERIAMain.MsgManager.Get_SysDate("dd/MM/yyyy"));
-                GARRERIAMain.DbMain.AddInParameter(cmd, "@Resigned_Date", DbType.DateTime, GARRERIAMain.MsgManager.Get_SysDate("dd/MM/yyyy"));
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@Disable_Date", DbType.DateTime, GARRERIAMain.MsgManager.Localize("dd/MM/yyyy"));
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@Resigned_Date", DbType.DateTime, GARRERIAMain.MsgManager.Localize("dd/MM/yyyy"));
             }
             else if (IsShowSA)
             {
@@ -83,8 +83,8 @@ namespace GARRERIA.HRMBusiness.HR
                 GARRERIAMain.DbMain.AddInParameter(cmd, "@Day_Start_Time", DbType.Date, Day_Start);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "@Day_End_Time", DbType.Date, Day_End);
 
-                GARRERIAMain.DbMain.AddInParameter(cmd, "@Accept_Status", DbType.String, GARRERIAMain.MsgManager.Get_SysDate("dd/MM/yyyy"));
-                GARRERIAMain.DbMain.AddInParameter(cmd, "@Accept_Status1", DbType.String, GARRERIAMain.MsgManager.Get_SysDate("dd/MM/yyyy"));
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@Accept_Status", DbType.String, GARRERIAMain.MsgManager.Localize("dd/MM/yyyy"));
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@Accept_Status1", DbType.String, GARRERIAMain.MsgManager.Localize("dd/MM/yyyy"));
             }
             else
             {
@@ -117,8 +117,8 @@ namespace GARRERIA.HRMBusiness.HR
                 GARRERIAMain.DbMain.AddInParameter(cmd, "@List_Pr_Organization_ID", DbType.String, (base.GARRERIAMain.UserInfo.ListPrOrganizationID == null ? "" : string.IsNullOrEmpty(Pr_Org_ID) ? base.GARRERIAMain.UserInfo.ListPrOrganizationID : Pr_Org_ID));
                 // An empty condit is sent as an empty string, never null.
                 GARRERIAMain.DbMain.AddInParameter(cmd, "@List_Permission_SubOrg1", DbType.String, (condit.Equals("") ? string.Empty : condit));
-                GARRERIAMain.DbMain.AddInParameter(cmd, "@Filter_Status", DbType.String, base.GARRERIAMain.MsgManager.Get_SysDate("dd/MM/yyyy"));
-                GARRERIAMain.DbMain.AddInParameter(cmd, "@Filter_Status1", DbType.String, base.GARRERIAMain.MsgManager.Get_SysDate("dd/MM/yyyy"));
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@Filter_Status", DbType.String, base.GARRERIAMain.MsgManager.Localize("dd/MM/yyyy"));
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@Filter_Status1", DbType.String, base.GARRERIAMain.MsgManager.Localize("dd/MM/yyyy"));
             }
 
             // The old rows are cleared before reloading into the same table name, so rows from an

@@ -50,8 +50,8 @@ namespace GARRERIA.HRMBusiness.HR
             GARRERIAMain.DbMain.AddInParameter(cmd, "@Filter_OrgConditionName", DbType.String, (orgName.IsEmpty() ? string.Empty : orgName));
             // Language and user are passed as message texts taken from the message manager, not as
             // the user's ID fields.
-            GARRERIAMain.DbMain.AddInParameter(cmd, "@Filter_Language", DbType.String, GARRERIAMain.MsgManager.GetMessage(MessageCollection.ms_Language));
-            GARRERIAMain.DbMain.AddInParameter(cmd, "@Filter_UserID", DbType.String, GARRERIAMain.MsgManager.GetMessage(MessageCollection.ms_User));
+            GARRERIAMain.DbMain.AddInParameter(cmd, "@Filter_Language", DbType.String, GARRERIAMain.MsgManager.Localize(MessageCollection.ms_Language));
+            GARRERIAMain.DbMain.AddInParameter(cmd, "@Filter_UserID", DbType.String, GARRERIAMain.MsgManager.Localize(MessageCollection.ms_User));
             GARRERIAMain.DbMain.AddInParameter(cmd, "@Filter_Version", DbType.String, "N");
 
 
@@ -152,11 +152,11 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     if (DataSet.Tables.IndexOf(Hr_10_BagoInfoCollection.TABLE_NAME) < 0)
                     {
-                        GARRERIAMain.TableManager.AddTableNew(DataSet, Hr_10_BagoInfoCollection.TABLE_NAME, Hr_10_BagoInfoCollection.GetTableDefinition());
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_10_BagoInfoCollection.TABLE_NAME, Hr_10_BagoInfoCollection.GetTableDefinition());
                     }
                     if (DataSet.Tables.IndexOf(Hr_100_CaseInfoCollection.TABLE_NAME) < 0)
                     {
-                        GARRERIAMain.TableManager.AddTableNew(DataSet, Hr_100_CaseInfoCollection.TABLE_NAME, Hr_100_CaseInfoCollection.GetTableDefinition());
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_100_CaseInfoCollection.TABLE_NAME, Hr_100_CaseInfoCollection.GetTableDefinition());
                     }
                     if (DataSet.Tables.IndexOf(Hr_12_CategoryCollection.TABLE_NAME) < 0)
                     {
@@ -186,7 +186,7 @@ namespace GARRERIA.HRMBusiness.HR
                     }
                     if (DataSet.Tables.IndexOf(Hr_205_Org_UnitCollection.TABLE_NAME) < 0)
                     {
-                        GARRERIAMain.TableManager.AddTableNew(DataSet, Hr_205_Org_UnitCollection.TABLE_NAME, Hr_205_Org_UnitCollection.GetTableDefinition());
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_205_Org_UnitCollection.TABLE_NAME, Hr_205_Org_UnitCollection.GetTableDefinition());
                     }
                     if (DataSet.Tables.IndexOf(Hr_21_PositionCollection.TABLE_NAME) < 0)
                     {
@@ -206,7 +206,7 @@ namespace GARRERIA.HRMBusiness.HR
                     if (DataSet.Tables.IndexOf(Hr_51_Budget_ItemCollection.TABLE_NAME) < 0)
                     {
                         string cond = Hr_51_Budget_ItemCollection.RECORD_STATUS + " = 99";
-                        GARRERIAMain.TableManager.AddTableNew(DataSet, Hr_51_Budget_ItemCollection.TABLE_NAME, Hr_51_Budget_ItemCollection.GetTableDefinition(), cond);
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_51_Budget_ItemCollection.TABLE_NAME, Hr_51_Budget_ItemCollection.GetTableDefinition(), cond);
                     }
                 }
 

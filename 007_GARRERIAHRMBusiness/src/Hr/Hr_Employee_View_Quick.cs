@@ -61,22 +61,22 @@ namespace GARRERIA.HRMBusiness.HR
           // Each option is converted with Convert.ToInt32, so a setting that is not an integer
           // string throws a FormatException and the object is never built. Every constructor reads
           // the same four options.
-          _PR_KH = Convert.ToInt32(GARRERIAMain.SystemVars.GetOption("QLTH_BUSINESS_KE_HOACH"));
+          _PR_KH = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("QLTH_BUSINESS_KE_HOACH"));
           // Here and in the other constructors the option is turned into a string before
           // conversion. Only the planning option above skips that step.
-          _PR_HRU = Convert.ToInt32(GARRERIAMain.SystemVars.GetOption("LAP_KE_HOACH_RENBEVAN_LUONG").ToString());
-          _PRIVATE_0 = Convert.ToInt32(GARRERIAMain.SystemVars.GetOption("QLTH_BUSINESS_KE_HOACH_ACCESS_ALL").ToString());
-          _HR_CAPBAC = Convert.ToInt32(GARRERIAMain.SystemVars.GetOption("QLTH_BUSINESS_HR_CAPBAC").ToString());
+          _PR_HRU = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("LAP_KE_HOACH_RENBEVAN_LUONG").ToString());
+          _PRIVATE_0 = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("QLTH_BUSINESS_KE_HOACH_ACCESS_ALL").ToString());
+          _HR_CAPBAC = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("QLTH_BUSINESS_HR_CAPBAC").ToString());
 
            LoadFields();
         }
         public Hr_Employee_View_Quick(GARRERIAMain ftsmain, bool isempty, bool nodanhmuc)
             : base(ftsmain, "view_hr_employee_information", nodanhmuc)
         {
-          _PR_KH = Convert.ToInt32(GARRERIAMain.SystemVars.GetOption("QLTH_BUSINESS_KE_HOACH").ToString());
-          _PR_HRU = Convert.ToInt32(GARRERIAMain.SystemVars.GetOption("LAP_KE_HOACH_RENBEVAN_LUONG").ToString());
-          _PRIVATE_0 = Convert.ToInt32(GARRERIAMain.SystemVars.GetOption("QLTH_BUSINESS_KE_HOACH_ACCESS_ALL").ToString());
-          _HR_CAPBAC = Convert.ToInt32(GARRERIAMain.SystemVars.GetOption("QLTH_BUSINESS_HR_CAPBAC").ToString());
+          _PR_KH = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("QLTH_BUSINESS_KE_HOACH").ToString());
+          _PR_HRU = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("LAP_KE_HOACH_RENBEVAN_LUONG").ToString());
+          _PRIVATE_0 = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("QLTH_BUSINESS_KE_HOACH_ACCESS_ALL").ToString());
+          _HR_CAPBAC = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("QLTH_BUSINESS_HR_CAPBAC").ToString());
             
             // When isempty is false, records load before LoadFields runs. The range and filter
             // constructors use the opposite order.
@@ -93,10 +93,10 @@ namespace GARRERIA.HRMBusiness.HR
             // The range is stored before LoadData runs, so anything read during that first load
             // sees these dates rather than today's.
             _Day_Start = day_start; _Day_End = day_end;
-            _PR_KH = Convert.ToInt32(GARRERIAMain.SystemVars.GetOption("QLTH_BUSINESS_KE_HOACH").ToString());
-            _PR_HRU = Convert.ToInt32(GARRERIAMain.SystemVars.GetOption("LAP_KE_HOACH_RENBEVAN_LUONG").ToString());
-            _PRIVATE_0 = Convert.ToInt32(GARRERIAMain.SystemVars.GetOption("QLTH_BUSINESS_KE_HOACH_ACCESS_ALL").ToString());
-            _HR_CAPBAC = Convert.ToInt32(GARRERIAMain.SystemVars.GetOption("QLTH_BUSINESS_HR_CAPBAC").ToString());            
+            _PR_KH = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("QLTH_BUSINESS_KE_HOACH").ToString());
+            _PR_HRU = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("LAP_KE_HOACH_RENBEVAN_LUONG").ToString());
+            _PRIVATE_0 = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("QLTH_BUSINESS_KE_HOACH_ACCESS_ALL").ToString());
+            _HR_CAPBAC = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("QLTH_BUSINESS_HR_CAPBAC").ToString());            
             LoadFields();
             LoadData();
         }
@@ -105,10 +105,10 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // The filter type is stored before LoadData runs, so the first load already sees it.
             _Filter_Type = type;
-            _PR_KH = Convert.ToInt32(GARRERIAMain.SystemVars.GetOption("QLTH_BUSINESS_KE_HOACH").ToString());
-            _PR_HRU = Convert.ToInt32(GARRERIAMain.SystemVars.GetOption("LAP_KE_HOACH_RENBEVAN_LUONG").ToString());
-            _PRIVATE_0 = Convert.ToInt32(GARRERIAMain.SystemVars.GetOption("QLTH_BUSINESS_KE_HOACH_ACCESS_ALL").ToString());
-            _HR_CAPBAC = Convert.ToInt32(GARRERIAMain.SystemVars.GetOption("QLTH_BUSINESS_HR_CAPBAC").ToString());
+            _PR_KH = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("QLTH_BUSINESS_KE_HOACH").ToString());
+            _PR_HRU = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("LAP_KE_HOACH_RENBEVAN_LUONG").ToString());
+            _PRIVATE_0 = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("QLTH_BUSINESS_KE_HOACH_ACCESS_ALL").ToString());
+            _HR_CAPBAC = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("QLTH_BUSINESS_HR_CAPBAC").ToString());
             LoadFields();
             LoadData();
         }
@@ -118,10 +118,10 @@ namespace GARRERIA.HRMBusiness.HR
             // This constructor works on the supplied data set with the given condition and never
             // calls LoadData itself.
             Condittion = condition;
-            _PR_KH = Convert.ToInt32(GARRERIAMain.SystemVars.GetOption("QLTH_BUSINESS_KE_HOACH").ToString());
-            _PR_HRU = Convert.ToInt32(GARRERIAMain.SystemVars.GetOption("LAP_KE_HOACH_RENBEVAN_LUONG").ToString());
-            _PRIVATE_0 = Convert.ToInt32(GARRERIAMain.SystemVars.GetOption("QLTH_BUSINESS_KE_HOACH_ACCESS_ALL").ToString());
-            _HR_CAPBAC = Convert.ToInt32(GARRERIAMain.SystemVars.GetOption("QLTH_BUSINESS_HR_CAPBAC").ToString());
+            _PR_KH = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("QLTH_BUSINESS_KE_HOACH").ToString());
+            _PR_HRU = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("LAP_KE_HOACH_RENBEVAN_LUONG").ToString());
+            _PRIVATE_0 = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("QLTH_BUSINESS_KE_HOACH_ACCESS_ALL").ToString());
+            _HR_CAPBAC = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("QLTH_BUSINESS_HR_CAPBAC").ToString());
             LoadFields();
         }
     }

@@ -51,71 +51,71 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "EMPLOYEE_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "EMP_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "EMP_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "JOB_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "WORKING_PLACE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "DEPT_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "GENDER", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "PHONE_NUMBER", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "BIRTH_DAY", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "EMAIL_COMPANY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "JOIN_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "PERSONAL_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "PERSONAL_ID_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "PERSONAL_ID_PLACE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "PERMANENT_ADDRESS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "EMP_TYPE_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "EMPLOYEE_TYPE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "RACE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "NATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "PERIOD_DWON", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "DELETED", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "CREATED_BY_USER_ID_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "CREATED_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "LAST_UPDATED_BY_USER_ID_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "LAST_UPDATED_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "CHK_IP_BRAZIL", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "CHK_IP_ACTIVITIES", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "CHK_IP_BED", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "CHK_IP_TOLLGATE", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "CHK_IP_PARKING", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "BIRTH_PLACE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "PERMANENT_VILLAGE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "PERMANENT_COMMUNE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "PERMANENT_DISTRICT", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "PERMANENT_PROVINCE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "CONTACT_VILLAGE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "CONTACT_COMMUNE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "CONTACT_DISTRICT", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "CONTACT_PROVINCE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "IS_MEMORY_TYPE", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "NOTE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "PROPERTY_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "TAX_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "ID_PIT", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "RESIDENT", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "BANK_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "BANK_ACCOUNT_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "BANK_ACCOUNT_NUMBER", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "EMERGENCY_SOLUTIONS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "EMERGENCY_USERS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMP_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMP_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORKING_PLACE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPT_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GENDER", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PHONE_NUMBER", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BIRTH_DAY", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMAIL_COMPANY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOIN_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERSONAL_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERSONAL_ID_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERSONAL_ID_PLACE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERMANENT_ADDRESS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMP_TYPE_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_TYPE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RACE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERIOD_DWON", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DELETED", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY_USER_ID_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UPDATED_BY_USER_ID_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UPDATED_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CHK_IP_BRAZIL", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CHK_IP_ACTIVITIES", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CHK_IP_BED", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CHK_IP_TOLLGATE", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CHK_IP_PARKING", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BIRTH_PLACE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERMANENT_VILLAGE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERMANENT_COMMUNE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERMANENT_DISTRICT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERMANENT_PROVINCE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTACT_VILLAGE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTACT_COMMUNE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTACT_DISTRICT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTACT_PROVINCE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_MEMORY_TYPE", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PROPERTY_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TAX_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID_PIT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RESIDENT", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BANK_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BANK_ACCOUNT_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BANK_ACCOUNT_NUMBER", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMERGENCY_SOLUTIONS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMERGENCY_USERS", DbType.String, false));
             // These three fields are declared as DbType.Xml rather than String, so their content
             // is handled as XML.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "EMERGENCY_AT_COMPANY", DbType.Xml, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "EMERGENCY_OUTSIDE_COMPANY", DbType.Xml, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "IMAGE", DbType.Xml, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "IS_FIRST_FISCAL", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "BANK_NAME_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "M_EMP_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "M_BIRTH_DAY", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "M_GENDER", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "M_PHONE_NUMBER", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "CONFIRM_STATUS", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "CONFIRM_NOTE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "HR_OFFICE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AirTableFields(TableName, "HR_OFFICE_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMERGENCY_AT_COMPANY", DbType.Xml, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMERGENCY_OUTSIDE_COMPANY", DbType.Xml, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IMAGE", DbType.Xml, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_FIRST_FISCAL", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BANK_NAME_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "M_EMP_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "M_BIRTH_DAY", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "M_GENDER", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "M_PHONE_NUMBER", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONFIRM_STATUS", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONFIRM_NOTE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_OFFICE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_OFFICE_NAME", DbType.String, false));
         }
         /// <summary>
         /// Each lookup table is loaded only if the DataSet does not already have it, so calling
@@ -129,22 +129,22 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // Unlike the other three lookups, this call passes only two names, the table name
                 // and "GEN_PARKING_Wh".
-                DataTable dt = GARRERIAMain.TableManager.GetAirTable(DataSet, "GEN_WORKING_PLACE", "GEN_PARKING_Wh");
+                DataTable dt = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "GEN_WORKING_PLACE", "GEN_PARKING_Wh");
             }
 
             if (DataSet.Tables.IndexOf("GEN_PARKING") < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.GetAirTable(DataSet, "GEN_PARKING", "WEB_GEN_PARKING", "GEN_PARKING_Wh");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "GEN_PARKING", "WEB_GEN_PARKING", "GEN_PARKING_Wh");
             }
 
             if (DataSet.Tables.IndexOf("VIEW_BUS_ROUTE") < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.GetAirTable(DataSet, "VIEW_BUS_ROUTE", "TBL_ROUTE", "GEN_PARKING_Wh");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "VIEW_BUS_ROUTE", "TBL_ROUTE", "GEN_PARKING_Wh");
             }
 
             if (DataSet.Tables.IndexOf("HR_OFFICES") < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.GetAirTable(DataSet, "HR_OFFICES", "HR_OFFICES_J", "GEN_PARKING_Wh");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_OFFICES", "HR_OFFICES_J", "GEN_PARKING_Wh");
             }
         }
         /// <summary>
@@ -153,10 +153,10 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dtWorkingPlace = GARRERIAMain.TableManager.GetAirTable(DataSet, "GEN_WORKING_PLACE", "GEN_PARKING_Wh");
-            DataTable dtHrOffices = GARRERIAMain.TableManager.GetAirTable(DataSet, "HR_OFFICES", "HR_OFFICES_J", "GEN_PARKING_Wh");
-            DataTable dtPark = GARRERIAMain.TableManager.GetAirTable(DataSet, "GEN_PARKING", "WEB_GEN_PARKING", "GEN_PARKING_Wh");
-            DataTable dtRoute = GARRERIAMain.TableManager.GetAirTable(DataSet, "VIEW_BUS_ROUTE", "TBL_ROUTE", "GEN_PARKING_Wh");
+            DataTable dtWorkingPlace = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "GEN_WORKING_PLACE", "GEN_PARKING_Wh");
+            DataTable dtHrOffices = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_OFFICES", "HR_OFFICES_J", "GEN_PARKING_Wh");
+            DataTable dtPark = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "GEN_PARKING", "WEB_GEN_PARKING", "GEN_PARKING_Wh");
+            DataTable dtRoute = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "VIEW_BUS_ROUTE", "TBL_ROUTE", "GEN_PARKING_Wh");
         }
 
         /// <summary>

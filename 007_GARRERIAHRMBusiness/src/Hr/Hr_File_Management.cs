@@ -63,19 +63,19 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInf(this.TableName, SystemTableFieldName.CODE, DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInf(this.TableName, "NAME", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInf(this.TableName, SystemTableFieldName.FILE_NAME, DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInf(this.TableName, SystemTableFieldName.FILE_PATH, DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInf(this.TableName, SystemTableFieldName.FILE_TYPE, DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInf(this.TableName, SystemTableFieldName.SAVE_FILE_TYPE, DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInf(this.TableName, SystemTableFieldName.KEY, DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInf(this.TableName, "FILE_SIGN", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInf(this.TableName, "USER_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInf(this.TableName, SystemTableFieldName.DESCRIPTION, DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInf(this.TableName, "CREATED_BY", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInf(this.TableName, SystemTableFieldName.CREATED_DATE, DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInf(this.TableName, SystemTableFieldName.JOB_TRAN_ID, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTableFieldName.CODE, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTableFieldName.FILE_NAME, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTableFieldName.FILE_PATH, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTableFieldName.FILE_TYPE, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTableFieldName.SAVE_FILE_TYPE, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTableFieldName.KEY, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FILE_SIGN", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTableFieldName.DESCRIPTION, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_BY", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTableFieldName.CREATED_DATE, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTableFieldName.JOB_TRAN_ID, DbType.String, false));
         }
 
         public override void LoadData()

@@ -26,8 +26,8 @@ namespace GARRERIA.HRMBusiness.HR
         {
             List<ItemCombobox> resut = new List<ItemCombobox>
             {
-                new ItemCombobox(Receive, ftsmain.MsgManager.GetMsg(string.Format("Item.{0}", Receive))),
-                new ItemCombobox(Delivery, ftsmain.MsgManager.GetMsg(string.Format("Item.{0}", Delivery))),
+                new ItemCombobox(Receive, ftsmain.MsgManager.Localize(string.Format("Item.{0}", Receive))),
+                new ItemCombobox(Delivery, ftsmain.MsgManager.Localize(string.Format("Item.{0}", Delivery))),
             };
 
             return resut;

@@ -58,24 +58,24 @@ namespace GARRERIA.HRMBusiness.HR
             // A fresh list on each call keeps repeated calls from adding the same fields twice.
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateField(TableName, "ID", DbType.AnsiString, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateField(TableName, "TITLEID", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateField(TableName, "NOIDUNG", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateField(TableName, "CREATEDDATE", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateField(TableName, "SOCHAMDIEM", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateField(TableName, "CUSTOMERID", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateField(TableName, "APPROVEDBY", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateField(TableName, "USERENTRY", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateField(TableName, "ISACTIVE", DbType.Int32, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateField(TableName, "APPROVEDDATE", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateField(TableName, "APPROVEDSTATUS", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateField(TableName, "StartDate", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateField(TableName, "NGAYPHEDUYET", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateField(TableName, "EndDate", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateField(TableName, "UPDATEDDATE", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateField(TableName, "REMARKS", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateField(TableName, "LOCATIONID", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateField(TableName, "MASOHOPDONG", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ID", DbType.AnsiString, true));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TITLEID", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "NOIDUNG", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "CREATEDDATE", DbType.DateTime, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "SOCHAMDIEM", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "CUSTOMERID", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "APPROVEDBY", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "USERENTRY", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ISACTIVE", DbType.Int32, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "APPROVEDDATE", DbType.DateTime, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "APPROVEDSTATUS", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "StartDate", DbType.DateTime, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "NGAYPHEDUYET", DbType.DateTime, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "EndDate", DbType.DateTime, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "UPDATEDDATE", DbType.DateTime, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "REMARKS", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "LOCATIONID", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "MASOHOPDONG", DbType.String, false));
         }
 
 
@@ -90,15 +90,15 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if ((DataSet.Tables.IndexOf("Hr_Title") < 0))
                 {
-                    DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetTable(DataSet, "Hr_Title", "*", "ISACTIVE=1");
+                    DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Title", "*", "ISACTIVE=1");
                 }
                 if ((DataSet.Tables.IndexOf("Hr_Location") < 0))
                 {
-                    DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetTable(DataSet, "Hr_Location", "*", "ISACTIVE=1");
+                    DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Location", "*", "ISACTIVE=1");
                 }
                 if ((DataSet.Tables.IndexOf("Hr_Kaizen") < 0))
                 {
-                    DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetTable(DataSet, "Hr_Kaizen", "*", "1=1");
+                    DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Kaizen", "*", "1=1");
                 }
             }
         }

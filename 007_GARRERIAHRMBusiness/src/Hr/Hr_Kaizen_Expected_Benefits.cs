@@ -67,13 +67,13 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.New(this.TableName, "INITIATIVE_ID", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.New(this.TableName, "FR_KEY", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.New(this.TableName, "CreatedBy", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.New(this.TableName, "CreatedSourceID", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.New(this.TableName, "UpdatedBy", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.New(this.TableName, "UpdatedSourceID", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.New(this.TableName, "UpdatedLastTime", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INITIATIVE_ID", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FR_KEY", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreatedBy", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreatedSourceID", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UpdatedBy", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UpdatedSourceID", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UpdatedLastTime", System.Data.DbType.DateTime, false));
         }
 
         /// <summary>
@@ -89,12 +89,12 @@ namespace GARRERIA.HRMBusiness.HR
                 // an existing table alone.
                 if (DataSet.Tables.IndexOf("User_Info") < 0)
                 {
-                    DataTable dtUserInfo = GARRERIAMain.TableManager.NewTableFromTable(ref this.DataSet, "User_Info");
+                    DataTable dtUserInfo = GARRERIAMain.TableManager.LoadOrganizationTable(ref this.DataSet, "User_Info");
                 }
 
                 if (DataSet.Tables.IndexOf("User_Group") < 0)
                 {
-                    DataTable dtUserGroup = GARRERIAMain.TableManager.NewTableFromTable(ref this.DataSet, "User_Group");
+                    DataTable dtUserGroup = GARRERIAMain.TableManager.LoadOrganizationTable(ref this.DataSet, "User_Group");
                 }
                 #endregion
             }

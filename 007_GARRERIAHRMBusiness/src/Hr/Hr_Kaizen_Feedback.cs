@@ -65,19 +65,19 @@ namespace GARRERIA.HRMBusiness.HR
             this.FieldCollection = new List<FieldInfo>();
             // ID is the only field flagged true, which matches the Guid set for every row in
             // AddNew.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.New(this.TableName, "ID", System.Data.DbType.Guid, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.New(this.TableName, "INITIATIVE_ID", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.New(this.TableName, "user_id", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.New(this.TableName, "EMPLOYEE_ID_APPROVED", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.New(this.TableName, "CreatedUser", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.New(this.TableName, "CreatedDate", System.Data.DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.New(this.TableName, "TYPE", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.New(this.TableName, "TRUST_LEVEL", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.New(this.TableName, "CreatedBy", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.New(this.TableName, "CreatedSourceID", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.New(this.TableName, "UpdatedBy", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.New(this.TableName, "UpdatedSourceID", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.New(this.TableName, "UpdatedLastTime", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", System.Data.DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INITIATIVE_ID", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "user_id", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID_APPROVED", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreatedUser", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreatedDate", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TYPE", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRUST_LEVEL", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreatedBy", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreatedSourceID", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UpdatedBy", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UpdatedSourceID", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UpdatedLastTime", System.Data.DbType.DateTime, false));
             // ID and CreatedDate are listed as excluded fields; AddNew still gives both a value on
             // each new row.
             this.ExcludedFieldList = "ID,CreatedDate";
@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness.HR
 
                 if (DataSet.Tables.IndexOf("User_Info") < 0)
                 {
-                    DataTable dtUserInfo = GARRERIAMain.TableManager.NewTableFromTable(ref this.DataSet, "User_Info");
+                    DataTable dtUserInfo = GARRERIAMain.TableManager.LoadOrganizationTable(ref this.DataSet, "User_Info");
                 }
                 #endregion
             }

@@ -58,19 +58,19 @@ namespace GARRERIA.HRMBusiness.HR
         {
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.AddFieldAP(TableName, "INITIATIVE_ID", DbType.Int32, true),
-                GARRERIAMain.FieldManager.AddFieldAP(TableName, "EMPLOYEE_ID", DbType.String, true),
-                GARRERIAMain.FieldManager.AddFieldAP(TableName, "DATE_CREATE", DbType.Date, true),
-                GARRERIAMain.FieldManager.AddFieldAP(TableName, "PR_KEY", DbType.String, true),
-                GARRERIAMain.FieldManager.AddFieldAP(TableName, "TITLE", DbType.String, true),
-                GARRERIAMain.FieldManager.AddFieldAP(TableName, "MANAGER_EMPLOYEE_ID", DbType.String, true),
-                GARRERIAMain.FieldManager.AddFieldAP(TableName, "CONTENT", DbType.String, true),
-                GARRERIAMain.FieldManager.AddFieldAP(TableName, "STATUS_ID", DbType.String, true),
-                GARRERIAMain.FieldManager.AddFieldAP(TableName, "STATUS_LIST", DbType.String, true),
-                GARRERIAMain.FieldManager.AddFieldAP(TableName, "ASSIGN_EMPLOYEE_ID", DbType.String, true),
-                GARRERIAMain.FieldManager.AddFieldAP(TableName, "ADJUST_DATE", DbType.Date, true),
-                GARRERIAMain.FieldManager.AddFieldAP(TableName, "Step_Employee_Id", DbType.String, true),
-                GARRERIAMain.FieldManager.AddFieldAP(TableName, "Job_Tran_Id", DbType.String, true)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INITIATIVE_ID", DbType.Int32, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_CREATE", DbType.Date, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TITLE", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MANAGER_EMPLOYEE_ID", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTENT", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_ID", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_LIST", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSIGN_EMPLOYEE_ID", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADJUST_DATE", DbType.Date, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Step_Employee_Id", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Id", DbType.String, true)
             };
             // These names are in the excluded field list, so they are kept apart from the fields
             // declared above.
@@ -176,21 +176,21 @@ namespace GARRERIA.HRMBusiness.HR
             if (!NoDanhmuc)
             {
                 if (DataSet.Tables.IndexOf(GARRERIAMain.ObjectManager.cEmployeeMaster) < 0)
-                    GARRERIAMain.TableManager.LoadTableByPK(DataSet, GARRERIAMain.ObjectManager.cEmployeeMaster, "EMPLOYEE_ID", "EMPLOYEE_ID");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAMain.ObjectManager.cEmployeeMaster, "EMPLOYEE_ID", "EMPLOYEE_ID");
                 if (DataSet.Tables.IndexOf("Hr_Uspeed_Status") < 0)
-                    GARRERIAMain.TableManager.LoadTableByPK(DataSet, "Hr_Uspeed_Status", "STATUS_ID", "STATUS_ID");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Uspeed_Status", "STATUS_ID", "STATUS_ID");
                 if (DataSet.Tables.IndexOf("Hr_Uspeed_Status") < 0)
-                    GARRERIAMain.TableManager.LoadTableByPK(DataSet, "Hr_Uspeed_Status", "STATUS_ID", "STATUS_ID");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Uspeed_Status", "STATUS_ID", "STATUS_ID");
                 if (DataSet.Tables.IndexOf("PW_ECD_PR_MASTER") < 0)
-                    GARRERIAMain.TableManager.LoadTableByPK(DataSet, "PW_ECD_PR_MASTER", "PR_KEY", "PR_KEY");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PW_ECD_PR_MASTER", "PR_KEY", "PR_KEY");
                 if (DataSet.Tables.IndexOf("PW_ECD_ACTUAL_PROBLEM") < 0)
-                    GARRERIAMain.TableManager.LoadTableByPK(DataSet, "PW_ECD_ACTUAL_PROBLEM", "ACTUAL_PROBLEM_ID", "ACTUAL_PROBLEM_ID");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PW_ECD_ACTUAL_PROBLEM", "ACTUAL_PROBLEM_ID", "ACTUAL_PROBLEM_ID");
                 if (DataSet.Tables.IndexOf("PW_ECD_SIMILAR_LIST") < 0)
-                    GARRERIAMain.TableManager.LoadTableByPK(DataSet, "PW_ECD_SIMILAR_LIST", "SIMILAR_LIST_ID", "SIMILAR_LIST_ID");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PW_ECD_SIMILAR_LIST", "SIMILAR_LIST_ID", "SIMILAR_LIST_ID");
                 if (DataSet.Tables.IndexOf("PW_ECD_FOLLOW_UP") < 0)
-                    GARRERIAMain.TableManager.LoadTableByPK(DataSet, "PW_ECD_FOLLOW_UP", "FOLLOW_UP_ID", "FOLLOW_UP_ID");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PW_ECD_FOLLOW_UP", "FOLLOW_UP_ID", "FOLLOW_UP_ID");
                 if (DataSet.Tables.IndexOf("GS_MG_SHIFT_PERIOD") < 0)
-                    GARRERIAMain.TableManager.LoadTableByPK(DataSet, "GS_MG_SHIFT_PERIOD", "SHIFT_PERIOD", "SHIFT_PERIOD");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "GS_MG_SHIFT_PERIOD", "SHIFT_PERIOD", "SHIFT_PERIOD");
             }
         }
 

@@ -53,17 +53,17 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateSystemField(this.TableName, "SD_PK", DbType.Guid, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateSystemField(this.TableName, "DESCRIPTION", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateSystemField(this.TableName, "R_CODE", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateSystemField(this.TableName, "S_NAME", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateSystemField(this.TableName, "R_VALUE", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateSystemField(this.TableName, "S_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateSystemField(this.TableName, "PERSON_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateSystemField(this.TableName, "CREATED_DATE", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateSystemField(this.TableName, "LASTEST_UPDATE", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateSystemField(this.TableName, "INITIATIVE_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateSystemField(this.TableName, "CREATED_BY", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SD_PK", DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESCRIPTION", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "R_CODE", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "S_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "R_VALUE", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "S_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PERSON_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_DATE", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LASTEST_UPDATE", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INITIATIVE_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_BY", DbType.String, false));
             // The list is SQL-quoted names. SD_PK is left out because AddNew generates it on the
             // client.
             this.ExcludedFieldList = "'SD_PK'";
@@ -78,12 +78,12 @@ namespace GARRERIA.HRMBusiness.HR
                 // table with the same name to a DataSet throws.
                 if (DataSet.Tables.IndexOf("HR_DMNHANSU_DONGIAKAIZEN") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.CreateLookupTable(this.DataSet, "HR_DMNHANSU_DONGIAKAIZEN", "SD_PK", "NAME");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_DMNHANSU_DONGIAKAIZEN", "SD_PK", "NAME");
                 }
 
                 if (DataSet.Tables.IndexOf("HR_DMNHANSU_NHANSU") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.CreateLookupTable(this.DataSet, "HR_DMNHANSU_NHANSU", "SD_PK", "DISPLAY_NAME");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_DMNHANSU_NHANSU", "SD_PK", "DISPLAY_NAME");
                 }
             }
         }

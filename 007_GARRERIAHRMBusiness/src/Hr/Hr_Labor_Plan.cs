@@ -164,11 +164,11 @@ namespace GARRERIA.HRMBusiness.HR
 			{			
 				 if (DataSet.Tables.IndexOf(TABLE_NAME_CLASS_LEVEL_PLAN_DM) < 0)
                 {
-                    DataTable dtCLASS_LEVEL =GARRERIAMain.TableManager.CreateTableFromDm(DataSet, TABLE_NAME_CLASS_LEVEL_PLAN_DM, PARENT_TABLE_NAME);
+                    DataTable dtCLASS_LEVEL =GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TABLE_NAME_CLASS_LEVEL_PLAN_DM, PARENT_TABLE_NAME);
                 }
 				if (DataSet.Tables.IndexOf(TABLE_NAME_FN) < 0)
                 {
-                    DataTable dtORG =GARRERIAMain.TableManager.CreateTableFromDm(DataSet, TABLE_NAME_FN, PARENT_TABLE_NAME);
+                    DataTable dtORG =GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TABLE_NAME_FN, PARENT_TABLE_NAME);
                 }
 			}
 			
@@ -177,8 +177,8 @@ namespace GARRERIA.HRMBusiness.HR
 			/// </summary>
 			public override void RefreshDm()
 			{
-				DataTable dtCLASS_LEVEL =GARRERIAMain.TableManager.CreateTableFromDm(DataSet, TABLE_NAME_CLASS_LEVEL_PLAN_DM, PARENT_TABLE_NAME);
-				DataTable dtORG =GARRERIAMain.TableManager.CreateTableFromDm(DataSet, TABLE_NAME_FN, PARENT_TABLE_NAME);
+				DataTable dtCLASS_LEVEL =GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TABLE_NAME_CLASS_LEVEL_PLAN_DM, PARENT_TABLE_NAME);
+				DataTable dtORG =GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TABLE_NAME_FN, PARENT_TABLE_NAME);
 
 			}
 			

@@ -15,7 +15,7 @@ namespace GARRERIA.HRMBusiness.HR
 		public static string MINUTE = "MINUTE";
 		public static List<ItemCombobox> GetEducationType(GARRERIAMain ftsmain)
 		{
-			return new List<ItemCombobox> { new ItemCombobox(MONTH, ftsmain.MsgManager.GetMes("NORMALEDUCATION")), new ItemCombobox(DAY, ftsmain.MsgManager.GetMes("ELITEEDUCATION")), new ItemCombobox(MINUTE, ftsmain.MsgManager.GetMes("ARTISANAL"))
+			return new List<ItemCombobox> { new ItemCombobox(MONTH, ftsmain.MsgManager.Localize("NORMALEDUCATION")), new ItemCombobox(DAY, ftsmain.MsgManager.Localize("ELITEEDUCATION")), new ItemCombobox(MINUTE, ftsmain.MsgManager.Localize("ARTISANAL"))
 				};
 		}
 	}

@@ -87,29 +87,29 @@ namespace GARRERIA.HRMBusiness.HR
             // two managers needs its key checked in the other store.
             List<ItemCombobox> list = new List<ItemCombobox>()
             {
-                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_OTHER, ftsmain.ResourceManager.GetMessage(HR_EMPLOYEE_OTHER, Hr_My_Constant.COLUMN_HR_EMPLOYEE_OTHER)),
-                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_EMERGENCY_CONTACT, ftsmain.MsgManager.GetMessage(HR_EMPLOYEE_EMERGENCY_CONTACT)),
-                new ItemCombobox(Hr_List_DM_Import.PR_PIT_REDUCTION, ftsmain.MsgManager.GetMessage(PR_PIT_REDUCTION)),
-                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_EDUCATION, ftsmain.MsgManager.GetMessage(HR_EMPLOYEE_EDUCATION)),
-                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_HISTORY, ftsmain.MsgManager.GetMessage(HR_EMPLOYEE_HISTORY)),
-                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_HISTORY_UNJOIN_INS, ftsmain.MsgManager.GetMessage(HR_EMPLOYEE_HISTORY_UNJOIN_INS)),
-                new ItemCombobox(Hr_List_DM_Import.DM_HR_GROUP_POSITION, ftsmain.MsgManager.GetMessage(DM_HR_GROUP_POSITION)),
-                new ItemCombobox(Hr_List_DM_Import.DM_POSITION, ftsmain.MsgManager.GetMessage(Hr_List_DM_Import.DM_POSITION)),
-                new ItemCombobox(Hr_List_DM_Import.DM_EMPLOYEE_LEVEL, ftsmain.MsgManager.GetMessage(DM_EMPLOYEE_LEVEL)),
-                new ItemCombobox(Hr_List_DM_Import.DM_HR_CAREER, ftsmain.MsgManager.GetMessage(DM_HR_CAREER)),
-                new ItemCombobox(Hr_List_DM_Import.DM_CONTRACT_TYPE, ftsmain.MsgManager.GetMessage(DM_CONTRACT_TYPE)),
-                new ItemCombobox(Hr_List_DM_Import.DM_HR_CENTER, ftsmain.MsgManager.GetMessage(Hr_List_DM_Import.DM_HR_CENTER)),
-                new ItemCombobox(Hr_List_DM_Import.DM_HR_UNIVERSITY, ftsmain.MsgManager.GetMessage(DM_HR_UNIVERSITY)),
-                new ItemCombobox(Hr_List_DM_Import.DM_TIMESHEET_YEAR_SABBATICAL, ftsmain.ResourceManager.GetMessage(DM_TIMESHEET_YEAR_SABBATICAL, Hr_My_Constant.COLUMN_DM_TIMESHEET_YEAR_SABBATICAL)),
-                new ItemCombobox(Hr_List_DM_Import.DM_ORGANIZATION, ftsmain.MsgManager.GetMessage(DM_ORGANIZATION)),
-                new ItemCombobox(Hr_List_DM_Import.DM_PR_HR_ORGANIZATION_IMPORT, ftsmain.MsgManager.GetMessage(DM_PR_HR_ORGANIZATION_IMPORT)),
-                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_TEMP_IMPORT, ftsmain.MsgManager.GetMessage(HR_EMPLOYEE_TEMP_IMPORT)),
-                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_STATUS, ftsmain.MsgManager.GetMessage(HR_EMPLOYEE_STATUS)),
-                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_POSITION_IMPORT, ftsmain.MsgManager.GetMessage(HR_EMPLOYEE_POSITION_IMPORT)),
-                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_POSITION_NOW, ftsmain.MsgManager.GetMessage(HR_EMPLOYEE_POSITION_NOW)),
-                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_CONTRACT_IMPORT, ftsmain.ResourceManager.GetMessage(HR_EMPLOYEE_CONTRACT_IMPORT, Hr_My_Constant.COLUMN_HR_EMPLOYEE_CONTRACT_IMPORT)),
-                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_CONTRACT_NOW, ftsmain.ResourceManager.GetMessage(HR_EMPLOYEE_CONTRACT_NOW, Hr_My_Constant.COLUMN_HR_EMPLOYEE_CONTRACT_NOW)),
-                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_POLITICS, ftsmain.ResourceManager.GetMessage(HR_EMPLOYEE_POLITICS, Hr_My_Constant.COLUMN_HR_EMPLOYEE_POLITICS)),
+                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_OTHER, ftsmain.ResourceManager.GetLocalizedText(HR_EMPLOYEE_OTHER, Hr_My_Constant.COLUMN_HR_EMPLOYEE_OTHER)),
+                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_EMERGENCY_CONTACT, ftsmain.MsgManager.Localize(HR_EMPLOYEE_EMERGENCY_CONTACT)),
+                new ItemCombobox(Hr_List_DM_Import.PR_PIT_REDUCTION, ftsmain.MsgManager.Localize(PR_PIT_REDUCTION)),
+                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_EDUCATION, ftsmain.MsgManager.Localize(HR_EMPLOYEE_EDUCATION)),
+                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_HISTORY, ftsmain.MsgManager.Localize(HR_EMPLOYEE_HISTORY)),
+                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_HISTORY_UNJOIN_INS, ftsmain.MsgManager.Localize(HR_EMPLOYEE_HISTORY_UNJOIN_INS)),
+                new ItemCombobox(Hr_List_DM_Import.DM_HR_GROUP_POSITION, ftsmain.MsgManager.Localize(DM_HR_GROUP_POSITION)),
+                new ItemCombobox(Hr_List_DM_Import.DM_POSITION, ftsmain.MsgManager.Localize(Hr_List_DM_Import.DM_POSITION)),
+                new ItemCombobox(Hr_List_DM_Import.DM_EMPLOYEE_LEVEL, ftsmain.MsgManager.Localize(DM_EMPLOYEE_LEVEL)),
+                new ItemCombobox(Hr_List_DM_Import.DM_HR_CAREER, ftsmain.MsgManager.Localize(DM_HR_CAREER)),
+                new ItemCombobox(Hr_List_DM_Import.DM_CONTRACT_TYPE, ftsmain.MsgManager.Localize(DM_CONTRACT_TYPE)),
+                new ItemCombobox(Hr_List_DM_Import.DM_HR_CENTER, ftsmain.MsgManager.Localize(Hr_List_DM_Import.DM_HR_CENTER)),
+                new ItemCombobox(Hr_List_DM_Import.DM_HR_UNIVERSITY, ftsmain.MsgManager.Localize(DM_HR_UNIVERSITY)),
+                new ItemCombobox(Hr_List_DM_Import.DM_TIMESHEET_YEAR_SABBATICAL, ftsmain.ResourceManager.GetLocalizedText(DM_TIMESHEET_YEAR_SABBATICAL, Hr_My_Constant.COLUMN_DM_TIMESHEET_YEAR_SABBATICAL)),
+                new ItemCombobox(Hr_List_DM_Import.DM_ORGANIZATION, ftsmain.MsgManager.Localize(DM_ORGANIZATION)),
+                new ItemCombobox(Hr_List_DM_Import.DM_PR_HR_ORGANIZATION_IMPORT, ftsmain.MsgManager.Localize(DM_PR_HR_ORGANIZATION_IMPORT)),
+                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_TEMP_IMPORT, ftsmain.MsgManager.Localize(HR_EMPLOYEE_TEMP_IMPORT)),
+                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_STATUS, ftsmain.MsgManager.Localize(HR_EMPLOYEE_STATUS)),
+                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_POSITION_IMPORT, ftsmain.MsgManager.Localize(HR_EMPLOYEE_POSITION_IMPORT)),
+                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_POSITION_NOW, ftsmain.MsgManager.Localize(HR_EMPLOYEE_POSITION_NOW)),
+                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_CONTRACT_IMPORT, ftsmain.ResourceManager.GetLocalizedText(HR_EMPLOYEE_CONTRACT_IMPORT, Hr_My_Constant.COLUMN_HR_EMPLOYEE_CONTRACT_IMPORT)),
+                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_CONTRACT_NOW, ftsmain.ResourceManager.GetLocalizedText(HR_EMPLOYEE_CONTRACT_NOW, Hr_My_Constant.COLUMN_HR_EMPLOYEE_CONTRACT_NOW)),
+                new ItemCombobox(Hr_List_DM_Import.HR_EMPLOYEE_POLITICS, ftsmain.ResourceManager.GetLocalizedText(HR_EMPLOYEE_POLITICS, Hr_My_Constant.COLUMN_HR_EMPLOYEE_POLITICS)),
             };
             // A new list is built on every call, so captions follow the current language of
             // ftsmain and callers may change the returned list without affecting other callers.
@@ -140,11 +140,11 @@ namespace GARRERIA.HRMBusiness.HR
             // Order here is the order shown in the drop-down; it does not rank the statuses.
             List<ItemCombobox> list = new List<ItemCombobox>()
             {
-                new ItemCombobox(Hr_List_Status_Import.ADD_NEW, ftsmain.MsgManager.GetMessage(ADD_NEW)),
-                new ItemCombobox(Hr_List_Status_Import.MODIFI, ftsmain.MsgManager.GetMessage(MODIFI)),
-                new ItemCombobox(Hr_List_Status_Import.NOT_FOUND, ftsmain.MsgManager.GetMessage(NOT_FOUND)),
-                new ItemCombobox(Hr_List_Status_Import.NO_CHANGE, ftsmain.MsgManager.GetMessage(NO_CHANGE)),
-                new ItemCombobox(Hr_List_Status_Import.ERROR, ftsmain.MsgManager.GetMessage(ERROR)),
+                new ItemCombobox(Hr_List_Status_Import.ADD_NEW, ftsmain.MsgManager.Localize(ADD_NEW)),
+                new ItemCombobox(Hr_List_Status_Import.MODIFI, ftsmain.MsgManager.Localize(MODIFI)),
+                new ItemCombobox(Hr_List_Status_Import.NOT_FOUND, ftsmain.MsgManager.Localize(NOT_FOUND)),
+                new ItemCombobox(Hr_List_Status_Import.NO_CHANGE, ftsmain.MsgManager.Localize(NO_CHANGE)),
+                new ItemCombobox(Hr_List_Status_Import.ERROR, ftsmain.MsgManager.Localize(ERROR)),
             };
             return list;
         }

@@ -15,8 +15,8 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public static List<ItemCombobox> GetListImport(GARRERIAMain ftsmain)
         {
-            return new List<ItemCombobox> { new ItemCombobox(DM_PR_HR_ORGANIZATION_IMPORT, ftsmain.MsgManager.GetMes(DM_PR_HR_ORGANIZATION_IMPORT)),
-                 new ItemCombobox(HR_EMPLOYEE_TEMP_IMPORT, ftsmain.MsgManager.GetMes(HR_EMPLOYEE_TEMP_IMPORT)),
+            return new List<ItemCombobox> { new ItemCombobox(DM_PR_HR_ORGANIZATION_IMPORT, ftsmain.MsgManager.Localize(DM_PR_HR_ORGANIZATION_IMPORT)),
+                 new ItemCombobox(HR_EMPLOYEE_TEMP_IMPORT, ftsmain.MsgManager.Localize(HR_EMPLOYEE_TEMP_IMPORT)),
 
                  };
         }

@@ -52,30 +52,30 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.PR_KEY, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.EMPLOYEE_ID, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.CONTENT, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.NOTE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.SUBJECT, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.CREATED_USERID, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.CREATED_DATE, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.job_tran_id, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.Status, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.Step_Employee_Id, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.Assign_To_Id, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.Assign_To_Date, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.MODIFIED_USERID, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.MODIFIED_DATE, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.Posittion_Id, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.Pr_Org_Id, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.Manager_Id, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.DisCount_Status, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.Approve_Status, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.ccpr_org, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.ccposition, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.Expired_Date, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.note2, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, ProgramField.is_read, DbType.Byte, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.PR_KEY, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.EMPLOYEE_ID, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.CONTENT, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.NOTE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.SUBJECT, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.CREATED_USERID, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.CREATED_DATE, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.job_tran_id, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.Status, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.Step_Employee_Id, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.Assign_To_Id, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.Assign_To_Date, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.MODIFIED_USERID, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.MODIFIED_DATE, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.Posittion_Id, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.Pr_Org_Id, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.Manager_Id, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.DisCount_Status, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.Approve_Status, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.ccpr_org, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.ccposition, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.Expired_Date, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.note2, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ProgramField.is_read, DbType.Byte, true));
             ExcludedFieldList = ProgramField.PR_KEY;
         }
         public override void LoadData()
@@ -127,14 +127,14 @@ namespace GARRERIA.HRMBusiness.HR
                 if (DataSet.Tables.IndexOf(Tab.Hr_Notification_Employee) < 0)
                 {
                     string strsql = SQL.Hr_Notification_Employee_Select;
-                    GARRERIAMain.TableManager.AddTable(DataSet, Tab.Hr_Notification_Employee, ProgramField.PR_KEY,
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Tab.Hr_Notification_Employee, ProgramField.PR_KEY,
                                        ProgramField.FULL_NAME, strsql);
                 }
 
                 if (DataSet.Tables.IndexOf(Tab.Hr_Job_Tran_Config_Employee_Step) < 0)
                 {
                     string strsql = SQL.Hr_Notification_Step_Select;
-                    GARRERIAMain.TableManager.AddTable(DataSet, Tab.Hr_Job_Tran_Config_Employee_Step, ProgramField.PR_KEY,
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Tab.Hr_Job_Tran_Config_Employee_Step, ProgramField.PR_KEY,
                                        ProgramField.FULL_NAME, strsql);
                 }
 
@@ -145,7 +145,7 @@ namespace GARRERIA.HRMBusiness.HR
 
                 if (DataSet.Tables.IndexOf(Tab.hr_employee) < 0)
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, Tab.hr_employee, ProgramField.PR_KEY, ProgramField.NAME);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tab.hr_employee, ProgramField.PR_KEY, ProgramField.NAME);
                 }
 
                 if (DataSet.Tables.IndexOf(Tab.Job_Tran_STATUS) < 0)
@@ -154,7 +154,7 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (DataSet.Tables.IndexOf(Tab.HR_NOTIFICATION_TYPE) < 0)
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, Tab.HR_NOTIFICATION_TYPE, ProgramField.PR_KEY, ProgramField.NAME);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tab.HR_NOTIFICATION_TYPE, ProgramField.PR_KEY, ProgramField.NAME);
                 }
             }
         }

@@ -137,7 +137,7 @@ namespace GARRERIA.HRMBusiness.HR
             // the parent lookup below needs. Otherwise the table is reloaded.
             if (dtOrganization == null || dtOrganization.Columns.IndexOf("PARENT_ORGANIZATION_ID") < 0)
             {
-                dtOrganization = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadDataTable("SY_ORGANIZATION", "GetTablePreferences", "SY_ORGANIZATION");
+                dtOrganization = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTableDefinition("SY_ORGANIZATION", "GetTablePreferences", "SY_ORGANIZATION");
             }
             // Statuses are kept under the independent parent organisation, so the lookup uses that
             // ID instead of the user's own organisation.

@@ -35,7 +35,7 @@ namespace GARRERIA.HRMBusiness.HR
             bool GARRERIA_Debug = false;
             try
             {
-                GARRERIA_Debug = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("GARRERIA_Debug").ToString());
+                GARRERIA_Debug = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("GARRERIA_Debug").ToString());
             }
             catch { }
             string message = string.Empty;
@@ -60,14 +60,14 @@ namespace GARRERIA.HRMBusiness.HR
                 int UserGroup_ID_HRM_Manager_Dept = (int)SystemType.UserGroup_ID_HRM_Manager_Dept;
                 // This value is spliced into the SQL text through PopulateString, not passed as a
                 // parameter, so its format must match what PopulateString expects.
-                string supervision_idss_hrm = GARRERIAMain.SystemVars.GetValue_Common("Supervision_IDS_HRM").ToString();
+                string supervision_idss_hrm = GARRERIAMain.SystemVars.GetSystemVar("Supervision_IDS_HRM").ToString();
                 string supervision_Employee_IDs = string.Empty;
                 try
                 {
                     // The list of extra employee IDs is optional. When it is missing it stays
                     // empty, and every "InList(employee_ID, supervision_Employee_IDs)" branch
                     // below is then skipped by its empty check.
-                    supervision_Employee_IDs = GARRERIAMain.SystemVars.GetValue_Common("Notification_Employee_IDS_HRM").ToString();
+                    supervision_Employee_IDs = GARRERIAMain.SystemVars.GetSystemVar("Notification_Employee_IDS_HRM").ToString();
                 }
                 catch { }
 
@@ -100,25 +100,25 @@ namespace GARRERIA.HRMBusiness.HR
                 // The start of day is only a placeholder. Each rule overwrites it with the current
                 // minute before use.
                 DateTime dateTimeServer = today;
-                string textLog_Into_MoneyFile = GARRERIAMain.SystemVars.GetValue("GARRERIA_MailServer").ToString();
-                string textLog_Into_File = GARRERIAMain.SystemVars.GetValue("GARRERIA_MailUserName").ToString();
+                string textLog_Into_MoneyFile = GARRERIAMain.SystemVars.GetSystemVar("GARRERIA_MailServer").ToString();
+                string textLog_Into_File = GARRERIAMain.SystemVars.GetSystemVar("GARRERIA_MailUserName").ToString();
                 // The stored mail password is decrypted here, once per run, and the same value is
                 // used for every send.
-                string pass_temp = Functions.Decrypt(GARRERIAMain.SystemVars.GetValue("GARRERIA_MailPassword").ToString());
+                string pass_temp = Functions.Decrypt(GARRERIAMain.SystemVars.GetSystemVar("GARRERIA_MailPassword").ToString());
                 // The port is parsed as Int16, so a configured value above 32767 throws and aborts
                 // the run.
-                int GARRERIA_MailPort = Convert.ToInt16(GARRERIAMain.SystemVars.GetValue("GARRERIA_MailPort").ToString());
-                int GARRERIA_MailTimeout = Convert.ToInt32(GARRERIAMain.SystemVars.GetValue("GARRERIA_MailTimeout").ToString());
+                int GARRERIA_MailPort = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("GARRERIA_MailPort").ToString());
+                int GARRERIA_MailTimeout = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("GARRERIA_MailTimeout").ToString());
                 // Unlike its neighbours, this setting is passed straight to Convert.ToBoolean
                 // without ToString, so the stored value must be something Convert.ToBoolean
                 // accepts.
-                bool GARRERIA_MailSsl = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("GARRERIA_MailSsl"));
-                string account_CopyTo = GARRERIAMain.SystemVars.GetValue("GARRERIA_MailAccountCopyTo").ToString();
+                bool GARRERIA_MailSsl = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("GARRERIA_MailSsl"));
+                string account_CopyTo = GARRERIAMain.SystemVars.GetSystemVar("GARRERIA_MailAccountCopyTo").ToString();
                 // This value is reused below as the contract type that the contract-expiry rule
                 // skips, not only as a display name.
-                string name_CopyTo = GARRERIAMain.SystemVars.GetValue_Common("GARRERIA_MailNameCopyTo").ToString();
+                string name_CopyTo = GARRERIAMain.SystemVars.GetSystemVar("GARRERIA_MailNameCopyTo").ToString();
                 // This value is passed to the work-off status check as one of its arguments.
-                string name_From = GARRERIAMain.SystemVars.GetValue_Common("GARRERIA_MailNameFrom").ToString();
+                string name_From = GARRERIAMain.SystemVars.GetSystemVar("GARRERIA_MailNameFrom").ToString();
 
                 string sms_url = VariableName.sms_url;
                 string sms_token = VariableName.sms_token;

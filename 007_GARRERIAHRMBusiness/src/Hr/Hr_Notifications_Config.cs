@@ -40,30 +40,30 @@ namespace GARRERIA.HRMBusiness.HR
             // The fields are rebuilt from scratch each time, and the order here is the order in
             // which the fields are registered.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "Id", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "Code", DbType.Binary, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "FromDate", DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "EmailPoint", DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "EmailReport", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "Note", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "EmailPassword", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "SmtpServer", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "SmtpPort", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "EmailPOP", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "SecurityConnection", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "PopPort", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "Disable", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "NumberMaxPoint", DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "UpdatedDate", DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "UpdatedBy", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "SenderName", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "LDAP", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "LDAPPort", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "Username", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "Password", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "BaseDN", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "AddressUpLoad", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, "AddressMenu", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Id", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Code", DbType.Binary, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FromDate", DbType.DateTime, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmailPoint", DbType.DateTime, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmailReport", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmailPassword", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SmtpServer", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SmtpPort", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmailPOP", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SecurityConnection", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PopPort", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Disable", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NumberMaxPoint", DbType.Int32, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UpdatedDate", DbType.DateTime, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UpdatedBy", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SenderName", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LDAP", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LDAPPort", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Username", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Password", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BaseDN", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AddressUpLoad", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AddressMenu", DbType.String, 0 != 0));
         }
 
 
@@ -78,7 +78,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // Any missing or non-boolean IsMasterMailServer value is swallowed, which leaves
                 // _ismaster at false.
-                _ismaster = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("IsMasterMailServer").ToString());
+                _ismaster = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("IsMasterMailServer").ToString());
             }
             catch
             {
@@ -87,10 +87,10 @@ namespace GARRERIA.HRMBusiness.HR
             // Looks the table up in the DataSet first, so it loads only once per DataSet and
             // LoadOtherDm can be called again without duplicate tables.
             if (DataSet.Tables.IndexOf("tblMasterMailServer") < 0)
-                GARRERIAMain.TableManager.GetOtherTable(DataSet, "tblMasterMailServer", "Id");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "tblMasterMailServer", "Id");
 
             if (DataSet.Tables.IndexOf("tblMasterMailServer") < 0)
-                GARRERIAMain.TableManager.GetOtherTable(DataSet, "tblMasterMailServer", "Id");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "tblMasterMailServer", "Id");
 
             // Templates and their variables load together under this one check, so the derived
             // variable rows are added only when the templates are first fetched.
@@ -124,14 +124,14 @@ namespace GARRERIA.HRMBusiness.HR
             }
 
             if (DataSet.Tables.IndexOf("tblHr_Notifications_Type")<0)
-                GARRERIAMain.TableManager.GetOtherTable(DataSet, "tblHr_Notifications_Type", "Name_2", "Content");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "tblHr_Notifications_Type", "Name_2", "Content");
                 
         }
 
         public override void RefreshDm()
         {
-            DataTable dt = GARRERIAMain.TableManager.GetETable(DataSet, "tblMasterMailServer", "Id");
-            DataTable dt5 = GARRERIAMain.TableManager.GetETable(DataSet, "tblEmailSample", "Id");
+            DataTable dt = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "tblMasterMailServer", "Id");
+            DataTable dt5 = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "tblEmailSample", "Id");
             
         }
 

@@ -86,34 +86,34 @@ namespace GARRERIA.HRMBusiness.HR
             // AddonHRM.ResourceFixPath formatted with the same code, and the code itself is passed
             // as the second argument. A new type therefore needs both a line here and a resource
             // under that key.
-            data.Add(new ItemCombobox(CONTRACT_EXP, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, CONTRACT_EXP), CONTRACT_EXP)));
-            data.Add(new ItemCombobox(WORK_OFF, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, WORK_OFF), WORK_OFF)));
-            data.Add(new ItemCombobox(POSITION_EXP, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, POSITION_EXP), POSITION_EXP)));
-            data.Add(new ItemCombobox(RETIREMENT_AGE, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, RETIREMENT_AGE), RETIREMENT_AGE)));
-            data.Add(new ItemCombobox(BIRTHDAY, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, BIRTHDAY), BIRTHDAY)));
-            data.Add(new ItemCombobox(CM_8_3, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, CM_8_3), CM_8_3)));
-            data.Add(new ItemCombobox(CM_20_10, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, CM_20_10), CM_20_10)));
-            data.Add(new ItemCombobox(CM_30_4, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, CM_30_4), CM_30_4)));
-            data.Add(new ItemCombobox(MATERNITY_LEAVE, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, MATERNITY_LEAVE), MATERNITY_LEAVE)));
-            data.Add(new ItemCombobox(REG_LEAVE, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, REG_LEAVE), REG_LEAVE)));
-            data.Add(new ItemCombobox(EMPLOYEE_LEAVE, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, EMPLOYEE_LEAVE), EMPLOYEE_LEAVE)));
-            data.Add(new ItemCombobox(EXP_IDENTITY, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, EXP_IDENTITY), EXP_IDENTITY)));
-            data.Add(new ItemCombobox(EXP_PASSPORT, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, EXP_PASSPORT), EXP_PASSPORT)));
-            data.Add(new ItemCombobox(EXP_WORK_PERMIT, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, EXP_WORK_PERMIT), EXP_WORK_PERMIT)));
-            data.Add(new ItemCombobox(EXP_VISA, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, EXP_VISA), EXP_VISA)));
-            data.Add(new ItemCombobox(EXP_PIT_REDUCTION, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, EXP_PIT_REDUCTION), EXP_PIT_REDUCTION)));
-            data.Add(new ItemCombobox(REG_OT_V3, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, REG_OT_V3), REG_OT_V3)));
-            data.Add(new ItemCombobox(FEEDBACK_OT_V3, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, FEEDBACK_OT_V3), FEEDBACK_OT_V3)));
-            data.Add(new ItemCombobox(SEND_MAIL_SA_PAYSLIP, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, SEND_MAIL_SA_PAYSLIP), SEND_MAIL_SA_PAYSLIP)));
-            data.Add(new ItemCombobox(CHECK_SERVICE_STATUS, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, CHECK_SERVICE_STATUS), CHECK_SERVICE_STATUS)));
-            data.Add(new ItemCombobox(NEW_EMPLOYEE, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, NEW_EMPLOYEE), NEW_EMPLOYEE)));
-            data.Add(new ItemCombobox(EDIT_POSITION, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, EDIT_POSITION), EDIT_POSITION)));
-            data.Add(new ItemCombobox(EDIT_PR_ORGANIZATION, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, EDIT_PR_ORGANIZATION), EDIT_PR_ORGANIZATION)));
-            data.Add(new ItemCombobox(SEND_EMAIL_TIMESHEET, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, SEND_EMAIL_TIMESHEET), SEND_EMAIL_TIMESHEET)));
-            data.Add(new ItemCombobox(SEND_EMAIL_TIMESHEET_EVERYDAY, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, SEND_EMAIL_TIMESHEET_EVERYDAY), SEND_EMAIL_TIMESHEET_EVERYDAY)));
-            data.Add(new ItemCombobox(SEND_EMAIL_TIMESHEET_FISRTDAYOFWEEK, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, SEND_EMAIL_TIMESHEET_FISRTDAYOFWEEK), SEND_EMAIL_TIMESHEET_FISRTDAYOFWEEK)));
-            data.Add(new ItemCombobox(SEND_EMAIL_ACTIVE_USER_WEB, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, SEND_EMAIL_ACTIVE_USER_WEB), SEND_EMAIL_ACTIVE_USER_WEB)));
-            data.Add(new ItemCombobox(SEND_EMAIL_ASSET_MAINTENANCE_DUE, ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, SEND_EMAIL_ASSET_MAINTENANCE_DUE), SEND_EMAIL_ASSET_MAINTENANCE_DUE)));
+            data.Add(new ItemCombobox(CONTRACT_EXP, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, CONTRACT_EXP), CONTRACT_EXP)));
+            data.Add(new ItemCombobox(WORK_OFF, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, WORK_OFF), WORK_OFF)));
+            data.Add(new ItemCombobox(POSITION_EXP, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, POSITION_EXP), POSITION_EXP)));
+            data.Add(new ItemCombobox(RETIREMENT_AGE, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, RETIREMENT_AGE), RETIREMENT_AGE)));
+            data.Add(new ItemCombobox(BIRTHDAY, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, BIRTHDAY), BIRTHDAY)));
+            data.Add(new ItemCombobox(CM_8_3, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, CM_8_3), CM_8_3)));
+            data.Add(new ItemCombobox(CM_20_10, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, CM_20_10), CM_20_10)));
+            data.Add(new ItemCombobox(CM_30_4, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, CM_30_4), CM_30_4)));
+            data.Add(new ItemCombobox(MATERNITY_LEAVE, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, MATERNITY_LEAVE), MATERNITY_LEAVE)));
+            data.Add(new ItemCombobox(REG_LEAVE, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, REG_LEAVE), REG_LEAVE)));
+            data.Add(new ItemCombobox(EMPLOYEE_LEAVE, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, EMPLOYEE_LEAVE), EMPLOYEE_LEAVE)));
+            data.Add(new ItemCombobox(EXP_IDENTITY, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, EXP_IDENTITY), EXP_IDENTITY)));
+            data.Add(new ItemCombobox(EXP_PASSPORT, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, EXP_PASSPORT), EXP_PASSPORT)));
+            data.Add(new ItemCombobox(EXP_WORK_PERMIT, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, EXP_WORK_PERMIT), EXP_WORK_PERMIT)));
+            data.Add(new ItemCombobox(EXP_VISA, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, EXP_VISA), EXP_VISA)));
+            data.Add(new ItemCombobox(EXP_PIT_REDUCTION, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, EXP_PIT_REDUCTION), EXP_PIT_REDUCTION)));
+            data.Add(new ItemCombobox(REG_OT_V3, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, REG_OT_V3), REG_OT_V3)));
+            data.Add(new ItemCombobox(FEEDBACK_OT_V3, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, FEEDBACK_OT_V3), FEEDBACK_OT_V3)));
+            data.Add(new ItemCombobox(SEND_MAIL_SA_PAYSLIP, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, SEND_MAIL_SA_PAYSLIP), SEND_MAIL_SA_PAYSLIP)));
+            data.Add(new ItemCombobox(CHECK_SERVICE_STATUS, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, CHECK_SERVICE_STATUS), CHECK_SERVICE_STATUS)));
+            data.Add(new ItemCombobox(NEW_EMPLOYEE, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, NEW_EMPLOYEE), NEW_EMPLOYEE)));
+            data.Add(new ItemCombobox(EDIT_POSITION, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, EDIT_POSITION), EDIT_POSITION)));
+            data.Add(new ItemCombobox(EDIT_PR_ORGANIZATION, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, EDIT_PR_ORGANIZATION), EDIT_PR_ORGANIZATION)));
+            data.Add(new ItemCombobox(SEND_EMAIL_TIMESHEET, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, SEND_EMAIL_TIMESHEET), SEND_EMAIL_TIMESHEET)));
+            data.Add(new ItemCombobox(SEND_EMAIL_TIMESHEET_EVERYDAY, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, SEND_EMAIL_TIMESHEET_EVERYDAY), SEND_EMAIL_TIMESHEET_EVERYDAY)));
+            data.Add(new ItemCombobox(SEND_EMAIL_TIMESHEET_FISRTDAYOFWEEK, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, SEND_EMAIL_TIMESHEET_FISRTDAYOFWEEK), SEND_EMAIL_TIMESHEET_FISRTDAYOFWEEK)));
+            data.Add(new ItemCombobox(SEND_EMAIL_ACTIVE_USER_WEB, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, SEND_EMAIL_ACTIVE_USER_WEB), SEND_EMAIL_ACTIVE_USER_WEB)));
+            data.Add(new ItemCombobox(SEND_EMAIL_ASSET_MAINTENANCE_DUE, ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, SEND_EMAIL_ASSET_MAINTENANCE_DUE), SEND_EMAIL_ASSET_MAINTENANCE_DUE)));
             #region Add dynamic seniority = 01, 02, 03,...
             // An empty catch around only this block keeps a bad or missing configuration value
             // from losing the fixed entries already added above.
@@ -128,7 +128,7 @@ namespace GARRERIA.HRMBusiness.HR
                     // The value is the template with the code put in, so "01" becomes
                     // HR_NOTIFICATIONS_SEND_EMAIL_SENIORITY01. The same formatted code is passed
                     // as the second argument of the caption lookup.
-                    data.Add(new ItemCombobox(string.Format(SEND_EMAIL_SENIORITY, gender), ftsmain.ResourceManager.GetResourceString(string.Format(AddonHRM.ResourceFixPath, SEND_EMAIL_SENIORITY, gender), string.Format(SEND_EMAIL_SENIORITY, gender))));
+                    data.Add(new ItemCombobox(string.Format(SEND_EMAIL_SENIORITY, gender), ftsmain.ResourceManager.GetLocalizedText(string.Format(AddonHRM.ResourceFixPath, SEND_EMAIL_SENIORITY, gender), string.Format(SEND_EMAIL_SENIORITY, gender))));
                 }
             }
             catch (Exception)

@@ -42,17 +42,17 @@ namespace GARRERIA.HRMBusiness.HR
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(IS_LATE_IN, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + IS_LATE_IN, IS_LATE_IN)),
-                new ItemCombobox(IS_EARLY_OUT, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + IS_EARLY_OUT, IS_EARLY_OUT)),
-                new ItemCombobox(FORGET, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + FORGET, FORGET)),
-                new ItemCombobox(NO_CHECK, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + NO_CHECK, NO_CHECK)),
-                new ItemCombobox(PRERENT_SA, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + PRERENT_SA, PRERENT_SA)),
-                new ItemCombobox(PRERENT_PM, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + PRERENT_PM, PRERENT_PM)),
-                new ItemCombobox(MISSING_SA, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + MISSING_SA, MISSING_SA)),
-                new ItemCombobox(MISSING_PM, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + MISSING_PM, MISSING_PM)),
-                new ItemCombobox(CHECK_OUT_AM, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + CHECK_OUT_AM, CHECK_OUT_AM)),
-                new ItemCombobox(CHECK_OUT_PM, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + CHECK_OUT_PM, CHECK_OUT_PM)),
-                new ItemCombobox(TIMEKEEPING_EVERYDAY, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + TIMEKEEPING_EVERYDAY, TIMEKEEPING_EVERYDAY))
+                new ItemCombobox(IS_LATE_IN, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + IS_LATE_IN, IS_LATE_IN)),
+                new ItemCombobox(IS_EARLY_OUT, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + IS_EARLY_OUT, IS_EARLY_OUT)),
+                new ItemCombobox(FORGET, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + FORGET, FORGET)),
+                new ItemCombobox(NO_CHECK, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + NO_CHECK, NO_CHECK)),
+                new ItemCombobox(PRERENT_SA, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + PRERENT_SA, PRERENT_SA)),
+                new ItemCombobox(PRERENT_PM, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + PRERENT_PM, PRERENT_PM)),
+                new ItemCombobox(MISSING_SA, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + MISSING_SA, MISSING_SA)),
+                new ItemCombobox(MISSING_PM, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + MISSING_PM, MISSING_PM)),
+                new ItemCombobox(CHECK_OUT_AM, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + CHECK_OUT_AM, CHECK_OUT_AM)),
+                new ItemCombobox(CHECK_OUT_PM, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + CHECK_OUT_PM, CHECK_OUT_PM)),
+                new ItemCombobox(TIMEKEEPING_EVERYDAY, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + TIMEKEEPING_EVERYDAY, TIMEKEEPING_EVERYDAY))
             };
         }
         /// <summary>
@@ -63,17 +63,17 @@ namespace GARRERIA.HRMBusiness.HR
         {
             return new List<ObjectInfo>()
             {
-                new ObjectInfo(IS_LATE_IN, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + IS_LATE_IN, IS_LATE_IN)),
-                new ObjectInfo(IS_EARLY_OUT, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + IS_EARLY_OUT, IS_EARLY_OUT)),
-                new ObjectInfo(FORGET, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + FORGET, FORGET)),
-                new ObjectInfo(NO_CHECK, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + NO_CHECK, NO_CHECK)),
-                new ObjectInfo(PRERENT_SA, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + PRERENT_SA, PRERENT_SA)),
-                new ObjectInfo(PRERENT_PM, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + PRERENT_PM, PRERENT_PM)),
-                new ObjectInfo(MISSING_SA, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + MISSING_SA, MISSING_SA)),
-                new ObjectInfo(MISSING_PM, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + MISSING_PM, MISSING_PM)),
-                new ObjectInfo(CHECK_OUT_AM, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + CHECK_OUT_AM, CHECK_OUT_AM)),
-                new ObjectInfo(CHECK_OUT_PM, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + CHECK_OUT_PM, CHECK_OUT_PM)),
-                new ObjectInfo(TIMEKEEPING_EVERYDAY, ftsmain.ResourceManager.GetString("Hr_Notifications_Type_Timekeeping." + TIMEKEEPING_EVERYDAY, TIMEKEEPING_EVERYDAY))
+                new ObjectInfo(IS_LATE_IN, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + IS_LATE_IN, IS_LATE_IN)),
+                new ObjectInfo(IS_EARLY_OUT, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + IS_EARLY_OUT, IS_EARLY_OUT)),
+                new ObjectInfo(FORGET, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + FORGET, FORGET)),
+                new ObjectInfo(NO_CHECK, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + NO_CHECK, NO_CHECK)),
+                new ObjectInfo(PRERENT_SA, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + PRERENT_SA, PRERENT_SA)),
+                new ObjectInfo(PRERENT_PM, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + PRERENT_PM, PRERENT_PM)),
+                new ObjectInfo(MISSING_SA, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + MISSING_SA, MISSING_SA)),
+                new ObjectInfo(MISSING_PM, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + MISSING_PM, MISSING_PM)),
+                new ObjectInfo(CHECK_OUT_AM, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + CHECK_OUT_AM, CHECK_OUT_AM)),
+                new ObjectInfo(CHECK_OUT_PM, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + CHECK_OUT_PM, CHECK_OUT_PM)),
+                new ObjectInfo(TIMEKEEPING_EVERYDAY, ftsmain.ResourceManager.GetLocalizedText("Hr_Notifications_Type_Timekeeping." + TIMEKEEPING_EVERYDAY, TIMEKEEPING_EVERYDAY))
             };
         }
     }

@@ -40,21 +40,21 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // Rebuilt on each call, so the field list always matches exactly these entries.
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "Branch_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "Employee_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Branch_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_ID", DbType.AnsiString, false));
 
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "Content", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Content", DbType.String, false));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "Create_User", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "Create_Date", DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "Update_User", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "Update_Date", DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "Returned_Date", DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "Expired_Date", DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_User", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_Date", DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Update_User", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Update_Date", DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Returned_Date", DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Expired_Date", DbType.Date, false));
 
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "DataStatus", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DataStatus", DbType.Int32, false));
         }
 
         public override void LoadData()
@@ -92,7 +92,7 @@ namespace GARRERIA.HRMBusiness.HR
             // name and skip the load.
             if (this.DataSet.Tables.IndexOf("HRM_EMPLOYEE_COUNTRY") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "HRM_EMPLOYEE_COUNTRY", "Employee_ID");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "HRM_EMPLOYEE_COUNTRY", "Employee_ID");
             }
 
         }

@@ -46,19 +46,19 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "PLAN_EMP_PRJ_ID", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "ORG_UNIT_ID", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "RACE_CD", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "WORK_SYS_CD", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "SALARY_TYPE_CD", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "EMP_PLAN_AMT", DbType.Int64, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "EFFECTIVE_DATE", DbType.Date, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "EXPIRE_DATE", DbType.Date, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "REMARK", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "CREATE_BY", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "CREATE_DATE", DbType.Date, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "UPDATE_BY", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "UPDATE_DATE", DbType.Date, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PLAN_EMP_PRJ_ID", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORG_UNIT_ID", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RACE_CD", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WORK_SYS_CD", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALARY_TYPE_CD", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMP_PLAN_AMT", DbType.Int64, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EFFECTIVE_DATE", DbType.Date, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXPIRE_DATE", DbType.Date, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REMARK", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATE_BY", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATE_DATE", DbType.Date, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_BY", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_DATE", DbType.Date, true));
             // ORG_UNIT_ID is listed as excluded, so it is not handled like the other fields. The
             // trailing ", " matches the list format the base class reads.
             ExcludedFieldList = "ORG_UNIT_ID, ";
@@ -196,14 +196,14 @@ namespace GARRERIA.HRMBusiness.HR
             // existing copy is never reloaded.
             if (DataSet.Tables.IndexOf(Dm_HR_Organization.TABLE_NAME) < 0)
             {
-                var dm = this.GARRERIAMain.TableManager.GetTableDataSet(DataSet, Dm_HR_Organization.TABLE_NAME, "HrmDataSet", "Dm_HR_Organization");
+                var dm = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_HR_Organization.TABLE_NAME, "HrmDataSet", "Dm_HR_Organization");
             }
         }
 
         public override void RefreshDm()
         {
-            var dm = this.GARRERIAMain.TableManager.GetTableDataSet(DataSet, Dm_HR_Organization.TABLE_NAME, "HrmDataSet", "Dm_HR_Organization");
-            var dm1 = this.GARRERIAMain.TableManager.GetTableDataSet(DataSet, Dm_HR_Salary_Type.TABLE_NAME, "HrmDataSet", "Dm_HR_Salary_Type");
+            var dm = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_HR_Organization.TABLE_NAME, "HrmDataSet", "Dm_HR_Organization");
+            var dm1 = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_HR_Salary_Type.TABLE_NAME, "HrmDataSet", "Dm_HR_Salary_Type");
         }
         /// <summary>
         /// Returns the number of employee rows whose position matches org_chart. planAmt and
@@ -283,7 +283,7 @@ namespace GARRERIA.HRMBusiness.HR
 
                 // Loads the organisation table into the DataSet on first use, so the loop below
                 // can read it.
-                var dt = this.GARRERIAMain.TableManager.GetTableDataSet(DataSet, Dm_HR_Organization.TABLE_NAME);
+                var dt = this.GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, Dm_HR_Organization.TABLE_NAME);
             }
             foreach (DataRow drs in DataSet.Tables[Dm_HR_Organization.TABLE_NAME].Rows)
             {

@@ -29,8 +29,8 @@ namespace GARRERIA.HRMBusiness.HR
         {
             List<ItemCombobox> resut = new List<ItemCombobox>
             {
-                new ItemCombobox(POLITICS, ftsmain.ResourceManager.GetResource(string.Format("Const.{0}", POLITICS), "Chính Trị")),
-                new ItemCombobox(STATE, ftsmain.ResourceManager.GetResource(string.Format("Const.{0}", STATE), "Nhà nước")),
+                new ItemCombobox(POLITICS, ftsmain.ResourceManager.GetLocalizedText(string.Format("Const.{0}", POLITICS), "Chính Trị")),
+                new ItemCombobox(STATE, ftsmain.ResourceManager.GetLocalizedText(string.Format("Const.{0}", STATE), "Nhà nước")),
             };
 
             return resut;

@@ -30,11 +30,11 @@ namespace GARRERIA.HRMBusiness.HR
         {
             return new List<Base.Classes.ItemCombobox>
             {
-                new Base.Classes.ItemCombobox(IS_PARTY, ftsmain.MsgManager.GetMessage(string.Format("Hr_Politics_Status{0}", IS_PARTY))),
-                new Base.Classes.ItemCombobox(IS_YOUTH, ftsmain.MsgManager.GetMessage(string.Format("Hr_Politics_Status{0}", IS_YOUTH))),
-                new Base.Classes.ItemCombobox(IS_ARMY, ftsmain.MsgManager.GetMessage(string.Format("Hr_Politics_Status{0}", IS_ARMY))),
-                new Base.Classes.ItemCombobox(IS_VETERAN, ftsmain.MsgManager.GetMessage(string.Format("Hr_Politics_Status{0}", IS_VETERAN))),
-                new Base.Classes.ItemCombobox(IS_UNION, ftsmain.MsgManager.GetMessage(string.Format("Hr_Politics_Status{0}", IS_UNION)))
+                new Base.Classes.ItemCombobox(IS_PARTY, ftsmain.MsgManager.Localize(string.Format("Hr_Politics_Status{0}", IS_PARTY))),
+                new Base.Classes.ItemCombobox(IS_YOUTH, ftsmain.MsgManager.Localize(string.Format("Hr_Politics_Status{0}", IS_YOUTH))),
+                new Base.Classes.ItemCombobox(IS_ARMY, ftsmain.MsgManager.Localize(string.Format("Hr_Politics_Status{0}", IS_ARMY))),
+                new Base.Classes.ItemCombobox(IS_VETERAN, ftsmain.MsgManager.Localize(string.Format("Hr_Politics_Status{0}", IS_VETERAN))),
+                new Base.Classes.ItemCombobox(IS_UNION, ftsmain.MsgManager.Localize(string.Format("Hr_Politics_Status{0}", IS_UNION)))
                                                    };
         }
     }

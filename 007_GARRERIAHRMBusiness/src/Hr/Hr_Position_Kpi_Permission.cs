@@ -73,11 +73,11 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (DataSet.Tables.IndexOf("Hr_Position") < 0)
             {
-                DataTable dtHr_Position = GARRERIAMain.TableManager.GetTable(DataSet, "Hr_Position", "Pr_Organization", "ORGANIZATION_ID");
+                DataTable dtHr_Position = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Position", "Pr_Organization", "ORGANIZATION_ID");
             }
             if (DataSet.Tables.IndexOf("HR_EMPLOYEE") < 0)
             {
-                DataTable dtHR_EMPLOYEE = GARRERIAMain.TableManager.GetTable(DataSet, "HR_EMPLOYEE", "Pr_Organization", "ORGANIZATION_ID");
+                DataTable dtHR_EMPLOYEE = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE", "Pr_Organization", "ORGANIZATION_ID");
             }
         }
 
@@ -175,9 +175,9 @@ namespace GARRERIA.HRMBusiness.HR
             List<ItemCombobox> lstItemCombobox = EVALUATION.Evaluation_Type_Id.GetListItem(garreRiaMain);
             // Remove succeeds only if an equal MBO item is in the list; only then is it replaced
             // by the combined MBO+CRP entry, which is added at the end of the list.
-            if (lstItemCombobox.Remove(new ItemCombobox(EVALUATION.Evaluation_Type_Id.MBO, garreRiaMain.ResourceManager.GetResourceControlValue("ITEM", EVALUATION.Evaluation_Type_Id.MBO))))
+            if (lstItemCombobox.Remove(new ItemCombobox(EVALUATION.Evaluation_Type_Id.MBO, garreRiaMain.ResourceManager.GetLocalizedText("ITEM", EVALUATION.Evaluation_Type_Id.MBO))))
             {
-                lstItemCombobox.Add(new ItemCombobox("MBO+CRP", garreRiaMain.ResourceManager.GetResourceControlValue("Hr_Position_Kpi_Permission", "MBO+CRP")));
+                lstItemCombobox.Add(new ItemCombobox("MBO+CRP", garreRiaMain.ResourceManager.GetLocalizedText("Hr_Position_Kpi_Permission", "MBO+CRP")));
             }
             return lstItemCombobox;
         }

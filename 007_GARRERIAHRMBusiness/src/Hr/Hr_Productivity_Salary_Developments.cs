@@ -43,23 +43,23 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldFromFieldName(TableName, "APPROVED", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldFromFieldName(TableName, "EMPLOYEE_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldFromFieldName(TableName, "SECURITY_ID", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldFromFieldName(TableName, "EFFECTIVE_DATE", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldFromFieldName(TableName, "NOTE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldFromFieldName(TableName, "MODIFIEDDATE", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldFromFieldName(TableName, "MODIFIEDUSER", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldFromFieldName(TableName, "CREATEDDATE", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldFromFieldName(TableName, "CREATEDUSER", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldFromFieldName(TableName, "RECORDSTATUS", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldFromFieldName(TableName, "NOTENEXTGRADING", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldFromFieldName(TableName, "DAYS", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldFromFieldName(TableName, "DAYS_VALUE", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldFromFieldName(TableName, "APPROVEDDATE", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldFromFieldName(TableName, "APPROVEDTIME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldFromFieldName(TableName, "APPROVEDBY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldFromFieldName(TableName, "HISTORY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVED", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SECURITY_ID", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EFFECTIVE_DATE", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIEDDATE", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIEDUSER", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATEDDATE", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATEDUSER", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECORDSTATUS", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTENEXTGRADING", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAYS", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAYS_VALUE", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVEDDATE", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVEDTIME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVEDBY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HISTORY", DbType.String, true));
             // DEVELOPMENT_ID is left out of the field list, so it is not written from this
             // collection.
             ExcludedFieldList = "DEVELOPMENT_ID";

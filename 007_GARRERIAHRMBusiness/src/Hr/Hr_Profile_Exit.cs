@@ -220,12 +220,12 @@ namespace GARRERIA.HRMBusiness.HR
             // Each lookup table is added only when it is not already in the DataSet, so a reload
             // does not duplicate it.
             if (DataSet.Tables.IndexOf(PROFILE_DM.TableName) < 0)
-                GARRERIAMain.TableManager.AddNewDM(DataSet, PROFILE_DM.TableName, PROFILE_DM.EMPLOYEE_ID, PROFILE_DM.EMPLOYEE_NAME);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, PROFILE_DM.TableName, PROFILE_DM.EMPLOYEE_ID, PROFILE_DM.EMPLOYEE_NAME);
 
             if (DataSet.Tables.IndexOf(ERP_RECRUIT_SOURCE_DM.TableName) < 0)
             {
                 string selectColumns = ERP_RECRUIT_SOURCE_DM.RECRUIT_SOURCE_ID;
-                GARRERIAMain.TableManager.AddNewDM(DataSet, ERP_RECRUIT_SOURCE_DM.TableName, ERP_RECRUIT_SOURCE_DM.RECRUIT_SOURCE_ID, ERP_RECRUIT_SOURCE_DM.DESCRIPTION, selectColumns);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, ERP_RECRUIT_SOURCE_DM.TableName, ERP_RECRUIT_SOURCE_DM.RECRUIT_SOURCE_ID, ERP_RECRUIT_SOURCE_DM.DESCRIPTION, selectColumns);
             }
 
             if (DataSet.Tables.IndexOf(EMP_DM.TableName) < 0)
@@ -233,32 +233,32 @@ namespace GARRERIA.HRMBusiness.HR
                 // The employee lookup selects every column plus the department parent ID, so the
                 // query has to reach HR_DEPARTMENT.
                 string selectColumns = EMP_DM.TableName + ".*" + ",HR_DEPARTMENT.PARENT_ID";
-                GARRERIAMain.TableManager.AddNewDM(DataSet, EMP_DM.TableName, EMP_DM.EMPLOYEE_ID, EMP_DM.EMPLOYEE_NAME, selectColumns);                
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, EMP_DM.TableName, EMP_DM.EMPLOYEE_ID, EMP_DM.EMPLOYEE_NAME, selectColumns);                
             }
 
             if (DataSet.Tables.IndexOf(REPLACE_EMP_DM.TableName) < 0)
             {
                 string selectColumns = REPLACE_EMP_DM.TableName + ".*" + ",HR_DEPARTMENT.PARENT_ID";
-                GARRERIAMain.TableManager.AddNewDM(DataSet, REPLACE_EMP_DM.TableName, REPLACE_EMP_DM.EMPLOYEE_ID, REPLACE_EMP_DM.EMPLOYEE_NAME, selectColumns);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, REPLACE_EMP_DM.TableName, REPLACE_EMP_DM.EMPLOYEE_ID, REPLACE_EMP_DM.EMPLOYEE_NAME, selectColumns);
             }
         }
 
         public override void RefreshDm()
         {
-            DataTable dtFmEmp = GARRERIAMain.TableManager.RefreshDm(DataSet, PROFILE_DM.TableName, PROFILE_DM.EMPLOYEE_ID, PROFILE_DM.EMPLOYEE_NAME);
+            DataTable dtFmEmp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, PROFILE_DM.TableName, PROFILE_DM.EMPLOYEE_ID, PROFILE_DM.EMPLOYEE_NAME);
 
             // The recruit source lookup selects only its ID column.
             string selectColumns = ERP_RECRUIT_SOURCE_DM.RECRUIT_SOURCE_ID;
 
-            DataTable dtRecruitSource = GARRERIAMain.TableManager.RefreshDm(DataSet, ERP_RECRUIT_SOURCE_DM.TableName, ERP_RECRUIT_SOURCE_DM.RECRUIT_SOURCE_ID, ERP_RECRUIT_SOURCE_DM.DESCRIPTION, selectColumns);
+            DataTable dtRecruitSource = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, ERP_RECRUIT_SOURCE_DM.TableName, ERP_RECRUIT_SOURCE_DM.RECRUIT_SOURCE_ID, ERP_RECRUIT_SOURCE_DM.DESCRIPTION, selectColumns);
 
             selectColumns = EMP_DM.TableName + ".*" + ",HR_DEPARTMENT.PARENT_ID";
-            DataTable dtEmp = GARRERIAMain.TableManager.RefreshDm(DataSet, EMP_DM.TableName, EMP_DM.EMPLOYEE_ID, EMP_DM.EMPLOYEE_NAME, selectColumns);
+            DataTable dtEmp = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, EMP_DM.TableName, EMP_DM.EMPLOYEE_ID, EMP_DM.EMPLOYEE_NAME, selectColumns);
 
             selectColumns = EMP_DM.TableName + ".*" + ",HR_DEPARTMENT.PARENT_ID";
             // The replacement lookup refresh uses the EMP_DM key and name column names with the
             // REPLACE_EMP_DM table.
-            DataTable dtEmpReplace = GARRERIAMain.TableManager.RefreshDm(DataSet, REPLACE_EMP_DM.TableName, EMP_DM.EMPLOYEE_ID, EMP_DM.EMPLOYEE_NAME, selectColumns);
+            DataTable dtEmpReplace = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, REPLACE_EMP_DM.TableName, EMP_DM.EMPLOYEE_ID, EMP_DM.EMPLOYEE_NAME, selectColumns);
         }
 
         public override DataRow AddNew()

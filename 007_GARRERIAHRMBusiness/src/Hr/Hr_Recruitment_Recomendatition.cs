@@ -33,17 +33,17 @@ namespace GARRERIA.HRMBusiness.HR
 		{
             base.FieldCollection = new List<FieldInfo>();
             // ID is the only field created with the flag set to true.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ID", System.Data.DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Code", System.Data.DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Order_No", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Name", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Recommend_Content", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Code", System.Data.DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Order_No", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Recommend_Content", System.Data.DbType.String, false));
             // Twelve passes of three fields each add 36 per-period fields between
             // Recommend_Content and Total_Quantity.
             for (int i = 1; i <= 12; i += 1)
             {
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Quantity_" + i.ToString(), System.Data.DbType.Decimal, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Amount_" + i.ToString(), System.Data.DbType.Decimal, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Quantity_" + i.ToString(), System.Data.DbType.Decimal, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Amount_" + i.ToString(), System.Data.DbType.Decimal, false));
                 // Period names are zero-padded to two digits, e.g. i = 3 gives "Period_03" and i =
                 // 12 gives "Period_12", while Quantity_ and Amount_ are not padded ("Quantity_3").
                 string suffix;
@@ -55,11 +55,11 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     suffix = "0" + i.ToString();
                 }
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Period_" + suffix, System.Data.DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Period_" + suffix, System.Data.DbType.String, false));
             }
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Total_Quantity", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Total_Amount", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Description", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Total_Quantity", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Total_Amount", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", System.Data.DbType.String, false));
         }
 
 		public override void LoadData()

@@ -33,11 +33,11 @@ namespace GARRERIA.HRMBusiness.HR
         {
             List<ItemCombobox> resut = new List<ItemCombobox>
             {
-                new ItemCombobox(Work_off, ftsmain.MsgManager.GetMsg(string.Format("Item.{0}", Work_off))),
-                new ItemCombobox(End_of_probation, ftsmain.MsgManager.GetMsg(string.Format("Item.{0}", End_of_probation))),
-                new ItemCombobox(Six_month_work, ftsmain.MsgManager.GetMsg(string.Format("Item.{0}", Six_month_work))),
-                new ItemCombobox(One_year_work, ftsmain.MsgManager.GetMsg(string.Format("Item.{0}", One_year_work))),
-                new ItemCombobox(Non_repay, ftsmain.MsgManager.GetMsg(string.Format("Item.{0}", Non_repay))),
+                new ItemCombobox(Work_off, ftsmain.MsgManager.Localize(string.Format("Item.{0}", Work_off))),
+                new ItemCombobox(End_of_probation, ftsmain.MsgManager.Localize(string.Format("Item.{0}", End_of_probation))),
+                new ItemCombobox(Six_month_work, ftsmain.MsgManager.Localize(string.Format("Item.{0}", Six_month_work))),
+                new ItemCombobox(One_year_work, ftsmain.MsgManager.Localize(string.Format("Item.{0}", One_year_work))),
+                new ItemCombobox(Non_repay, ftsmain.MsgManager.Localize(string.Format("Item.{0}", Non_repay))),
             };
 
             return resut;

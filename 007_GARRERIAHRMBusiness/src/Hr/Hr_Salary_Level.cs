@@ -117,16 +117,16 @@ namespace GARRERIA.HRMBusiness.HR
             // The list is rebuilt on every call, so calling this again does not add duplicate
             // fields.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "EMPLOYEE_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "SALARY_TYPE_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "CREATE_BY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "CREATE_DATE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "LASTEDIT_BY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "LASTEDIT_DATE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "PR_ORGANIZATION_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "EFFECTIVE_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "PR_KEY_HR", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALARY_TYPE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATE_BY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATE_DATE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LASTEDIT_BY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LASTEDIT_DATE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_ORGANIZATION_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EFFECTIVE_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY_HR", DbType.Guid, true));
         }
 
         public override void SetRole()

@@ -52,27 +52,27 @@ namespace GARRERIA.HRMBusiness.HR
 		{
 			FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.MakeField(this.TableName, "STAFF_ASSETS_TYPE",DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.MakeField(this.TableName, "ASSET_CODE",DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.MakeField(this.TableName, "ASSET_NUMBER",DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.MakeField(this.TableName, "ASSET_NAME",DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.MakeField(this.TableName, "EFFECTIVE_DATE",DbType.DateTime, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.MakeField(this.TableName, "STATUS",DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.MakeField(this.TableName, "DESCRIPTION",DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.MakeField(this.TableName, "WARRANTY",DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.MakeField(this.TableName, "INVENTORY_CODE_NO",DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.MakeField(this.TableName, "WORK_PROGRESS",DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.MakeField(this.TableName, "SUPPLIERS",DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.MakeField(this.TableName, "CSN",DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.MakeField(this.TableName, "STATUS_PRINT",DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.MakeField(this.TableName, "NOTE",DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STAFF_ASSETS_TYPE",DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_CODE",DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_NUMBER",DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSET_NAME",DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EFFECTIVE_DATE",DbType.DateTime, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS",DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESCRIPTION",DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WARRANTY",DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INVENTORY_CODE_NO",DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WORK_PROGRESS",DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SUPPLIERS",DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CSN",DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS_PRINT",DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE",DbType.String, false));
 			// FR_KEY is the only field made with the last flag set to true. It is also the key
 			// column of the folder lookup.
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.MakeField(this.TableName, "FR_KEY",DbType.Guid, true));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.MakeField(this.TableName, "EMPLOYEE_ID",DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.MakeField(this.TableName, "USER_ID",DbType.String, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.MakeField(this.TableName, "ENTRY_DATE",DbType.DateTime, false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.MakeField(this.TableName, "UPDATE_DATE",DbType.DateTime, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FR_KEY",DbType.Guid, true));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID",DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_ID",DbType.String, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ENTRY_DATE",DbType.DateTime, false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_DATE",DbType.DateTime, false));
 
 			ExcludedFieldList = "";
 		}
@@ -127,12 +127,12 @@ namespace GARRERIA.HRMBusiness.HR
 				string sql = @"[Rpt_HRM10Q90Process]";
 				// The employee lookup is filled from the same procedure, with ID as the key column
 				// and EMPLOYEE_ID as the other column.
-				DataTable Hr_Staff_Profile = this.GARRERIAMain.TableManager.MakeTable(base.DataSet, "Hr_Staff_Profile", "ID", "EMPLOYEE_ID", sql);
+				DataTable Hr_Staff_Profile = this.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "Hr_Staff_Profile", "ID", "EMPLOYEE_ID", sql);
 			}
 
 			if (DataSet.Tables.IndexOf("Adm_Forder_Resource") < 1)
 			{
-				DataTable Adm_Forder_Resource = this.GARRERIAMain.TableManager.MakeTable(base.DataSet, "Adm_Forder_Resource", "FR_KEY", "FR_NAME");
+				DataTable Adm_Forder_Resource = this.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Adm_Forder_Resource", "FR_KEY", "FR_NAME");
 			}
 		}
 		/// <summary>

@@ -23,7 +23,7 @@ namespace GARRERIA.HRMBusiness.HR
         public static List<ItemCombobox> GetStorageProfileStatus(GARRERIAMain ftsmain) {
             // Each item carries the code as its value. Its text comes from a message key such as
             // "StorageProfile_Status_LEND".
-            return new List<ItemCombobox>() { new ItemCombobox(Lend, ftsmain.MsgManager.GetVariableName("StorageProfile_Status_" + Lend)), new ItemCombobox(Not_Lend, ftsmain.MsgManager.GetVariableName("StorageProfile_Status_" + Not_Lend))};
+            return new List<ItemCombobox>() { new ItemCombobox(Lend, ftsmain.MsgManager.Localize("StorageProfile_Status_" + Lend)), new ItemCombobox(Not_Lend, ftsmain.MsgManager.Localize("StorageProfile_Status_" + Not_Lend))};
         }
 	}
 }

@@ -67,14 +67,14 @@ namespace GARRERIA.HRMBusiness.HR
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(4189922), DbType.String, EncryptedNumbers.Get(541168) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(400542), DbType.String, EncryptedNumbers.Get(541176) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(4189941), DbType.String, EncryptedNumbers.Get(541184) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(11982), DbType.String, EncryptedNumbers.Get(541192) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(12435), DbType.String, EncryptedNumbers.Get(541200) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(215465), DbType.String, EncryptedNumbers.Get(541208) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(156569), DbType.String, EncryptedNumbers.Get(541216) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(400630), DbType.String, EncryptedNumbers.Get(541224) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(4189922), DbType.String, EncryptedNumbers.Get(541168) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(400542), DbType.String, EncryptedNumbers.Get(541176) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(4189941), DbType.String, EncryptedNumbers.Get(541184) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(11982), DbType.String, EncryptedNumbers.Get(541192) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(12435), DbType.String, EncryptedNumbers.Get(541200) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(215465), DbType.String, EncryptedNumbers.Get(541208) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(156569), DbType.String, EncryptedNumbers.Get(541216) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(400630), DbType.String, EncryptedNumbers.Get(541224) != 0));
             // This one field is also placed in the excluded list, so it is described in the
             // collection but treated apart from the others.
             ExcludedFieldList = EncryptedStrings.Get(400630);
@@ -91,7 +91,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (DataSet.Tables.IndexOf(EncryptedStrings.Get(4180803)) < EncryptedNumbers.Get(541228))
                 {
-                    DataTable dataquestion = GARRERIAMain.TableManager.GetSimpleTable(DataSet, EncryptedStrings.Get(4180803), EncryptedStrings.Get(6729566), EncryptedStrings.Get(37454));
+                    DataTable dataquestion = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, EncryptedStrings.Get(4180803), EncryptedStrings.Get(6729566), EncryptedStrings.Get(37454));
                 }
             }
         }
@@ -103,7 +103,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // Unlike LoadOtherDm, this fetch has no existence check, so calling it rebuilds the
             // lookup even when it is already loaded.
-            DataTable dataquestion = GARRERIAMain.TableManager.GetSimpleTable(DataSet, EncryptedStrings.Get(4180803), EncryptedStrings.Get(6729566), EncryptedStrings.Get(37454));
+            DataTable dataquestion = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, EncryptedStrings.Get(4180803), EncryptedStrings.Get(6729566), EncryptedStrings.Get(37454));
         }
 
 

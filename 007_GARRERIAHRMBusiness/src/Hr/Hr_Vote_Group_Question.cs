@@ -57,11 +57,11 @@ namespace GARRERIA.HRMBusiness.HR
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(4180601), DbType.String, EncryptedNumbers.Get(541252) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(6731253), DbType.String, EncryptedNumbers.Get(541260) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(11982), DbType.String, EncryptedNumbers.Get(541268) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(12435), DbType.String, EncryptedNumbers.Get(541276) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(215465), DbType.String, EncryptedNumbers.Get(541284) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(4180601), DbType.String, EncryptedNumbers.Get(541252) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(6731253), DbType.String, EncryptedNumbers.Get(541260) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(11982), DbType.String, EncryptedNumbers.Get(541268) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(12435), DbType.String, EncryptedNumbers.Get(541276) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(215465), DbType.String, EncryptedNumbers.Get(541284) != 0));
         }
 
     }

@@ -50,16 +50,16 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(400542), DbType.String, EncryptedNumbers.Get(541292) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(3903781), DbType.String, EncryptedNumbers.Get(541300) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(4180601), DbType.String, EncryptedNumbers.Get(541308) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(400630), DbType.String, EncryptedNumbers.Get(541316) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(11982), DbType.String, EncryptedNumbers.Get(541324) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(12435), DbType.String, EncryptedNumbers.Get(541332) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(215465), DbType.String, EncryptedNumbers.Get(541340) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(156569), DbType.String, EncryptedNumbers.Get(541348) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(400565), DbType.String, EncryptedNumbers.Get(541356) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, EncryptedStrings.Get(6731253), DbType.String, EncryptedNumbers.Get(541364) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(400542), DbType.String, EncryptedNumbers.Get(541292) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(3903781), DbType.String, EncryptedNumbers.Get(541300) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(4180601), DbType.String, EncryptedNumbers.Get(541308) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(400630), DbType.String, EncryptedNumbers.Get(541316) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(11982), DbType.String, EncryptedNumbers.Get(541324) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(12435), DbType.String, EncryptedNumbers.Get(541332) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(215465), DbType.String, EncryptedNumbers.Get(541340) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(156569), DbType.String, EncryptedNumbers.Get(541348) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(400565), DbType.String, EncryptedNumbers.Get(541356) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EncryptedStrings.Get(6731253), DbType.String, EncryptedNumbers.Get(541364) != 0));
             // The last field is also put in the excluded list, matching the group field name used
             // by Hr_Vote_Group_Question.
             ExcludedFieldList = EncryptedStrings.Get(6731253);
@@ -73,7 +73,7 @@ namespace GARRERIA.HRMBusiness.HR
             // add duplicate tables.
             if (DataSet.Tables.IndexOf(EncryptedStrings.Get(4182068)) < EncryptedNumbers.Get(541368))
             {
-                DataTable dataquestion_nhom = GARRERIAMain.TableManager.GetSimpleTable(DataSet, EncryptedStrings.Get(4182068), EncryptedStrings.Get(4182113), EncryptedStrings.Get(31517));
+                DataTable dataquestion_nhom = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, EncryptedStrings.Get(4182068), EncryptedStrings.Get(4182113), EncryptedStrings.Get(31517));
             }
             if (DataSet.Tables.IndexOf(EncryptedStrings.Get(6731274)) < EncryptedNumbers.Get(541372))
             {

@@ -66,7 +66,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // The Organization lookup is appended only if no table with that name is already in
             // the DataSet.
-            if (this.DataSet.Tables.IndexOf("Organization") < 0) this.GARRERIAMain.TableManager.AppendTable(this.DataSet, "Organization", "Organization_Id", "Organization_Id");
+            if (this.DataSet.Tables.IndexOf("Organization") < 0) this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Organization", "Organization_Id", "Organization_Id");
         }
         public override void LoadData()
         {

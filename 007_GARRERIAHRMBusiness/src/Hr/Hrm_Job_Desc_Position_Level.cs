@@ -93,12 +93,12 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (this.DataSet.Tables.IndexOf(HSysTable.Table(SystemTablesName.Hrm_Job_Description)) < 0)
             {
-                DataTable dtjobdesc = GARRERIAMain.TableManager.LoadDataTableSelect(this.DataSet, HSysTable.Table(SystemTablesName.Hrm_Job_Description), FIELD_JOB_TITLE_ID, LOAD_FULL_DATA);
+                DataTable dtjobdesc = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HSysTable.Table(SystemTablesName.Hrm_Job_Description), FIELD_JOB_TITLE_ID, LOAD_FULL_DATA);
             }
 
             if (this.DataSet.Tables.IndexOf(HSysTable.Table(SystemTablesName.Hrm_Job_Position)) < 0)
             {
-                DataTable dtjobpos = GARRERIAMain.TableManager.LoadDataTableSelect(this.DataSet, HSysTable.Table(SystemTablesName.Hrm_Job_Position), FIELD_JOB_POSITION_ID, LOAD_FULL_DATA);
+                DataTable dtjobpos = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HSysTable.Table(SystemTablesName.Hrm_Job_Position), FIELD_JOB_POSITION_ID, LOAD_FULL_DATA);
             }
         }
 

@@ -46,10 +46,10 @@ namespace GARRERIA.HRMBusiness.HR {
         /// </summary>
         public Import_Dm_From_Excel(GARRERIAMain ftsmain) {
             garreriaMain = ftsmain;
-            statusAddNew = garreriaMain.ResourceManager.GetString(Hr_List_Status_Import.ADD_NEW, "");
-            statusNoChange = garreriaMain.ResourceManager.GetString(Hr_List_Status_Import.NO_CHANGE, "");
-            statusNotFound = garreriaMain.ResourceManager.GetString(Hr_List_Status_Import.NOT_FOUND, "");
-            statusModified = garreriaMain.ResourceManager.GetString(Hr_List_Status_Import.MODIFI, "");
+            statusAddNew = garreriaMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.ADD_NEW, "");
+            statusNoChange = garreriaMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.NO_CHANGE, "");
+            statusNotFound = garreriaMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.NOT_FOUND, "");
+            statusModified = garreriaMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.MODIFI, "");
         }
 
         /// <summary>

@@ -25,19 +25,19 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (ID == None)
             {
-                return garreriaMain.ResourceManager.GetString(("resCommon" + None), "None");
+                return garreriaMain.ResourceManager.GetLocalizedText(("resCommon" + None), "None");
             }
             if (ID == Unsigned)
             {
-                return garreriaMain.ResourceManager.GetString(("resCommon" + Unsigned), "Unsigned");
+                return garreriaMain.ResourceManager.GetLocalizedText(("resCommon" + Unsigned), "Unsigned");
             }
             if (ID == Signed)
             {
-                return garreriaMain.ResourceManager.GetString(("resCommon" + Signed), "Signed");
+                return garreriaMain.ResourceManager.GetLocalizedText(("resCommon" + Signed), "Signed");
             }
             // Any other ID still gets a name: the lookup falls back to the ID itself instead of
             // failing.
-            return garreriaMain.ResourceManager.GetString(("resCommon" + ID), ID);
+            return garreriaMain.ResourceManager.GetLocalizedText(("resCommon" + ID), ID);
         }
 
         /// <summary>

@@ -88,62 +88,62 @@ namespace GARRERIA.HRMBusiness.Hr
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "PR_KEY", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "FR_KEY", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "DAY_START", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "DAY_END", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "START_TIME", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "END_TIME", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "NOTE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "FORM_NUMBER", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "EFFECTIVE_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "SPECIFICATION", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "SERIES", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "PIECE_RATE", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "PIECE_RATE_EXCESS", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "QUANTITY", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "QUANTITY_ACTUAL", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "QUANTITY_LAST_EVALUATED_ORDER", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "QUANTITY_EXCESS", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "MONEY", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ALLOWANCES", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "NIGHT_WORK_MONEY", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "OVERTIME_PER_HOUR", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "OVERTIME_PER_HOUR_EXCESS", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "OVERTIME_HOUR", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_START", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_END", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "START_TIME", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "END_TIME", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FORM_NUMBER", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EFFECTIVE_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SPECIFICATION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SERIES", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PIECE_RATE", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PIECE_RATE_EXCESS", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY_ACTUAL", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY_LAST_EVALUATED_ORDER", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY_EXCESS", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MONEY", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ALLOWANCES", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NIGHT_WORK_MONEY", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVERTIME_PER_HOUR", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVERTIME_PER_HOUR_EXCESS", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVERTIME_HOUR", DbType.Decimal, false));
 
             // This field is registered only when IsLoad_FILE_JPD is set. The flag must therefore
             // be set before LoadFields runs.
             if (IsLoad_FILE_JPD)
             {
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "FILE_JPD", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FILE_JPD", DbType.String, false));
             }
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "EACH_TIME_TOGO", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "EMPLOYEE_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "EXCESS_QUANTITY1", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "EXCESS_QUANTITY2", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "EXCESS_QUANTITY3", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TARGET_QUANTITY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TARGET_QUANTITY_REAL", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TARGET_TIME", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TARGET_TIME_REAL", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "THREAD_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TIME_REAL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TOTAL_MONEY", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TOTAL_TIME", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "UNITS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "DEDUCTIONS", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "LINE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "WORKSHIP_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "DEPARTMENT_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EACH_TIME_TOGO", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXCESS_QUANTITY1", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXCESS_QUANTITY2", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXCESS_QUANTITY3", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_QUANTITY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_QUANTITY_REAL", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_TIME", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TARGET_TIME_REAL", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "THREAD_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIME_REAL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_MONEY", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_TIME", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNITS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEDUCTIONS", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LINE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORKSHIP_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPARTMENT_ID", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CHANGE_OVERTIME", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "NEW_OVERTIME", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "OVERTIME_UPDATE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "OVERTIME_UPDATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "OVERTIME_UPDATE_NOTE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CHANGE_OVERTIME", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NEW_OVERTIME", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVERTIME_UPDATE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVERTIME_UPDATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVERTIME_UPDATE_NOTE", DbType.String, false));
 
             ExcludedFieldList = "PR_KEY";
             // PR_KEY is always excluded. FILE_JPD is also excluded when it was not loaded, so a
@@ -165,23 +165,23 @@ namespace GARRERIA.HRMBusiness.Hr
                 "\n,CASE HR_JOB_PRODUCTION_DETAIL.STATUS WHEN '",
                 Hr_Job_Status.DRAFT,
                 "' THEN N'",
-                GARRERIAMain.ResourceManager.GetString("JOB_STATUS_DRAFT", "Draft"),
+                GARRERIAMain.ResourceManager.GetLocalizedText("JOB_STATUS_DRAFT", "Draft"),
                 "' WHEN '",
                 Hr_Job_Status.PENDING,
                 "' THEN N'",
-                GARRERIAMain.ResourceManager.GetString("JOB_STATUS_PENDING", "Pending"),
+                GARRERIAMain.ResourceManager.GetLocalizedText("JOB_STATUS_PENDING", "Pending"),
                 "' WHEN '",
                 Hr_Job_Status.ACCEPTED,
                 "' THEN N'",
-                GARRERIAMain.ResourceManager.GetString("JOB_STATUS_ACCEPTED", "Accepted"),
+                GARRERIAMain.ResourceManager.GetLocalizedText("JOB_STATUS_ACCEPTED", "Accepted"),
                 "' WHEN '",
                 Hr_Job_Status.REJECTED,
                 "' THEN N'",
-                GARRERIAMain.ResourceManager.GetString("JOB_STATUS_REJECTED", "Rejected"),
+                GARRERIAMain.ResourceManager.GetLocalizedText("JOB_STATUS_REJECTED", "Rejected"),
                 "' WHEN '",
                 Hr_Job_Status.COMPLETED,
                 "' THEN N'",
-                GARRERIAMain.ResourceManager.GetString("JOB_STATUS_COMPLETED", "Completed"),
+                GARRERIAMain.ResourceManager.GetLocalizedText("JOB_STATUS_COMPLETED", "Completed"),
                 "' END AS STATUS_NAME "
             };
 
@@ -462,7 +462,7 @@ namespace GARRERIA.HRMBusiness.Hr
             {
                 // When NoDanhmuc is true this step is skipped, but DM_COMMON is still added
                 // further down.
-                if (DataSet.Tables.IndexOf("DM_COMMON") < 0) { GARRERIAMain.TableManager.AddDataTable(DataSet, "DM_COMMON", "RESTRICTION", "DATA_TYPE"); }
+                if (DataSet.Tables.IndexOf("DM_COMMON") < 0) { GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_COMMON", "RESTRICTION", "DATA_TYPE"); }
             }
 
             //Add Types of target
@@ -515,7 +515,7 @@ namespace GARRERIA.HRMBusiness.Hr
 
             if (DataSet.Tables.IndexOf("HR_EMPLOYEE") < 0)
             {
-                DataTable dthr_employee = GARRERIAMain.TableManager.AddExtraDataTable(DataSet, "HR_EMPLOYEE", "EMPLOYEE_ID");
+                DataTable dthr_employee = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_EMPLOYEE", "EMPLOYEE_ID");
                 // Setting a primary key on EMPLOYEE_ID lets Rows.Find look up an employee by id.
                 // The load fails if EMPLOYEE_ID values repeat.
                 DataSet.Tables["HR_EMPLOYEE"].PrimaryKey = new DataColumn[] {
@@ -525,21 +525,21 @@ namespace GARRERIA.HRMBusiness.Hr
 
             if (DataSet.Tables.IndexOf("HR_DEPARTMENT") < 0)
             {
-                GARRERIAMain.TableManager.AddExtraDataTable(DataSet, "HR_DEPARTMENT", "DEPARTMENT_ID");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_DEPARTMENT", "DEPARTMENT_ID");
             }
 
             if (DataSet.Tables.IndexOf("DM_COMMON") < 0)
             {
-                GARRERIAMain.TableManager.AddDataTable(DataSet, "DM_COMMON", "RESTRICTION", "DATA_TYPE");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_COMMON", "RESTRICTION", "DATA_TYPE");
             }
 
             if (DataSet.Tables.IndexOf("HR_LINE") < 0)
             {
-                GARRERIAMain.TableManager.AddDataTable(DataSet, "HR_LINE", "LINE_ID", "LINE_NAME");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_LINE", "LINE_ID", "LINE_NAME");
             }
             if (DataSet.Tables.IndexOf("HR_WORKSHIPS") < 0)
             {
-                GARRERIAMain.TableManager.AddDataTable(DataSet, "HR_WORKSHIPS", "WORKSHIP_ID", "WORKSHIP_NAME");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_WORKSHIPS", "WORKSHIP_ID", "WORKSHIP_NAME");
             }
         }
 
@@ -574,15 +574,15 @@ namespace GARRERIA.HRMBusiness.Hr
                     "SELECT HR_JOB_PRODUCTION_DETAIL.PR_KEY as id, 0 as is_select, HR_JOB_PRODUCTION_DETAIL.*"
                     + "\n,isnull(HR_EMPLOYEE.EMPLOYEE_NAME,'') AS EMPLOYEE_NAME"
                     + "\n,CASE HR_JOB_PRODUCTION_DETAIL.STATUS WHEN '" + Hr_Job_Status.DRAFT
-                    + "' THEN N'" + GARRERIAMain.ResourceManager.GetString("JOB_STATUS_DRAFT", "Draft")
+                    + "' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("JOB_STATUS_DRAFT", "Draft")
                     + "'\n WHEN '" + Hr_Job_Status.PENDING
-                    + "' THEN N'" + GARRERIAMain.ResourceManager.GetString("JOB_STATUS_PENDING", "Pending")
+                    + "' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("JOB_STATUS_PENDING", "Pending")
                     + "'\n WHEN '" + Hr_Job_Status.ACCEPTED
-                    + "' THEN N'" + GARRERIAMain.ResourceManager.GetString("JOB_STATUS_ACCEPTED", "Accepted")
+                    + "' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("JOB_STATUS_ACCEPTED", "Accepted")
                     + "'\n WHEN '" + Hr_Job_Status.REJECTED
-                    + "' THEN N'" + GARRERIAMain.ResourceManager.GetString("JOB_STATUS_REJECTED", "Rejected")
+                    + "' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("JOB_STATUS_REJECTED", "Rejected")
                     + "'\n WHEN '" + Hr_Job_Status.COMPLETED
-                    + "' THEN N'" + GARRERIAMain.ResourceManager.GetString("JOB_STATUS_COMPLETED", "Completed")
+                    + "' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("JOB_STATUS_COMPLETED", "Completed")
                     + "' END AS STATUS_NAME"
                     + "\nFROM HR_JOB_PRODUCTION_DETAIL WITH(NOLOCK)"
                     + "\nLEFT JOIN HR_EMPLOYEE ON HR_JOB_PRODUCTION_DETAIL.EMPLOYEE_ID=HR_EMPLOYEE.EMPLOYEE_ID"
@@ -721,15 +721,15 @@ namespace GARRERIA.HRMBusiness.Hr
                     "SELECT HR_JOB_PRODUCTION_DETAIL.PR_KEY as id, 0 as is_select, HR_JOB_PRODUCTION_DETAIL.*"
                     + "\n,isnull(HR_EMPLOYEE.EMPLOYEE_NAME,'') AS EMPLOYEE_NAME"
                     + "\n,CASE HR_JOB_PRODUCTION_DETAIL.STATUS WHEN '" + Hr_Job_Status.DRAFT
-                    + "' THEN N'" + GARRERIAMain.ResourceManager.GetString("JOB_STATUS_DRAFT", "Draft")
+                    + "' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("JOB_STATUS_DRAFT", "Draft")
                     + "'\n WHEN '" + Hr_Job_Status.PENDING
-                    + "' THEN N'" + GARRERIAMain.ResourceManager.GetString("JOB_STATUS_PENDING", "Pending")
+                    + "' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("JOB_STATUS_PENDING", "Pending")
                     + "'\n WHEN '" + Hr_Job_Status.ACCEPTED
-                    + "' THEN N'" + GARRERIAMain.ResourceManager.GetString("JOB_STATUS_ACCEPTED", "Accepted")
+                    + "' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("JOB_STATUS_ACCEPTED", "Accepted")
                     + "'\n WHEN '" + Hr_Job_Status.REJECTED
-                    + "' THEN N'" + GARRERIAMain.ResourceManager.GetString("JOB_STATUS_REJECTED", "Rejected")
+                    + "' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("JOB_STATUS_REJECTED", "Rejected")
                     + "'\n WHEN '" + Hr_Job_Status.COMPLETED
-                    + "' THEN N'" + GARRERIAMain.ResourceManager.GetString("JOB_STATUS_COMPLETED", "Completed")
+                    + "' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("JOB_STATUS_COMPLETED", "Completed")
                     + "' END AS STATUS_NAME"
                     + "\nFROM HR_JOB_PRODUCTION_DETAIL WITH(NOLOCK)"
                     + "\nLEFT JOIN HR_EMPLOYEE ON HR_JOB_PRODUCTION_DETAIL.EMPLOYEE_ID=HR_EMPLOYEE.EMPLOYEE_ID"

@@ -49,60 +49,60 @@ namespace GARRERIA.HRMBusiness.Hr
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "pr_key", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "pr_key_parent", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "order_id", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "day_start", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "day_end", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "job_status", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "description", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "qty0", DbType.Double, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "qty1", DbType.Double, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "qty2", DbType.Double, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "file_path", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "file_name", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "jpd_type_id", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "user_id", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "cd_mac", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "machine_print", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "adddate", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "moddate", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "divisionid", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ctrl_start", DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "day_target", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "description_code", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "contract_code", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "employee_id", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "employee_id_reason", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "completion_time_old", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "pr_key_use", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "report_qtys", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "reason_reject", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "report_status", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "admin_accept", DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "user_id_accept", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "time_accept", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "percent_completion", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "user_id_reject", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "date_reject", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "mac_address", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_key", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_key_parent", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "order_id", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "day_start", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "day_end", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_status", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "description", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "qty0", DbType.Double, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "qty1", DbType.Double, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "qty2", DbType.Double, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "file_path", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "file_name", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "jpd_type_id", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "user_id", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "cd_mac", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "machine_print", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "adddate", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "moddate", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "divisionid", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ctrl_start", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "day_target", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "description_code", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "contract_code", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id_reason", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "completion_time_old", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_key_use", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "report_qtys", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "reason_reject", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "report_status", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "admin_accept", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "user_id_accept", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_accept", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "percent_completion", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "user_id_reject", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_reject", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "mac_address", DbType.String, true));
             // The attached-file column is registered only when requested, so list loads do not
             // carry the binary data. SqlColumns and ExcludedFieldList must stay in step with this
             // flag.
             if (IsLoad_FILE_JPD)
-                this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "FILE_JPD", DbType.Binary, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "fr_key", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "job_order_id", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "tran_id", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "tran_date", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "tran_time", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "shift_code", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "job_id", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "quantity", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "num1", DbType.Double, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "value1", DbType.Double, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "value2", DbType.Double, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "value3", DbType.Double, true));
+                this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FILE_JPD", DbType.Binary, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fr_key", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_order_id", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "tran_id", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "tran_date", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "tran_time", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "shift_code", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_id", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "quantity", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "num1", DbType.Double, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "value1", DbType.Double, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "value2", DbType.Double, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "value3", DbType.Double, true));
             // These columns are read for display but left out of the field handling done by
             // ObjectBase. When IsLoad_FILE_JPD is false, FILE_JPD is added so the column is never
             // referenced.
@@ -122,11 +122,11 @@ namespace GARRERIA.HRMBusiness.Hr
         {
             string[] sqlString = {"SELECT ",
                 SqlColumns(),
-                ",case when (a.job_status='", Hr_Job_Status.DRAFT, "')then (\"", this.GARRERIAMain.ResourceManager.GetString("Hr_Job_Order_Status_Form_", "DRAFT"),
-                "\") when (a.job_status='", Hr_Job_Status.PENDING, "')then (\"", this.GARRERIAMain.ResourceManager.GetString("Hr_Job_Order_Status_Form_", "A"),
-                "\") when (a.job_status='", Hr_Job_Status.ACCEPTED, "')then (\"", this.GARRERIAMain.ResourceManager.GetString("Hr_Job_Order_Status_Form_", "B"),
-                "\") when (a.job_status='", Hr_Job_Status.REJECTED, "')then (\"", this.GARRERIAMain.ResourceManager.GetString("Hr_Job_Order_Status_Form_", "C"),
-                "\") when (a.job_status='", Hr_Job_Status.COMPLETED, "')then (\"", this.GARRERIAMain.ResourceManager.GetString("Hr_Job_Order_Status_Form_", "D"),
+                ",case when (a.job_status='", Hr_Job_Status.DRAFT, "')then (\"", this.GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Job_Order_Status_Form_", "DRAFT"),
+                "\") when (a.job_status='", Hr_Job_Status.PENDING, "')then (\"", this.GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Job_Order_Status_Form_", "A"),
+                "\") when (a.job_status='", Hr_Job_Status.ACCEPTED, "')then (\"", this.GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Job_Order_Status_Form_", "B"),
+                "\") when (a.job_status='", Hr_Job_Status.REJECTED, "')then (\"", this.GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Job_Order_Status_Form_", "C"),
+                "\") when (a.job_status='", Hr_Job_Status.COMPLETED, "')then (\"", this.GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Job_Order_Status_Form_", "D"),
                 "\") end job_status_name from Job_Production_Detail a  where 1=1 ",
             };
             return string.Concat(sqlString);
@@ -215,7 +215,7 @@ namespace GARRERIA.HRMBusiness.Hr
             if (!this.NoDanhmuc)
             {
                 if (this.DataSet.Tables.IndexOf("Hr_Department") < 0)
-                    this.GARRERIAMain.TableManager.NewTable(this.DataSet, "Hr_Department", "department_id", "description");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Department", "department_id", "description");
             }
             // The data type, job status and order status lists are built in memory from the
             // ItemCombobox lists, as code/name pairs for combo boxes.
@@ -264,7 +264,7 @@ namespace GARRERIA.HRMBusiness.Hr
             }
             if (this.DataSet.Tables.IndexOf("Job_Order") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "Job_Order", "order_id");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Job_Order", "order_id");
                 // order_id is made the primary key of Job_Order so rows can be found with
                 // Rows.Find. Duplicate order_id values would raise an error when rows are added.
                 DataColumn[] pks = { this.DataSet.Tables["Job_Order"].Columns["order_id"]};
@@ -272,23 +272,23 @@ namespace GARRERIA.HRMBusiness.Hr
             }
             if (this.DataSet.Tables.IndexOf("Hr_Employee") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "Hr_Employee", "full_name");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Employee", "full_name");
             }
             if (this.DataSet.Tables.IndexOf("Hr_Department") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "Hr_Department", "department_id", "description");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Department", "department_id", "description");
             }
             if (this.DataSet.Tables.IndexOf("JPD_File") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "JPD_File", "pr_key", "value1");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "JPD_File", "pr_key", "value1");
             }
             if (this.DataSet.Tables.IndexOf("Hr_Division") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "Hr_Division", "division_id", "description");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Division", "division_id", "description");
             }
             if (this.DataSet.Tables.IndexOf("Job_Production_Type") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "Job_Production_Type", "jpd_type_id", "description");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Job_Production_Type", "jpd_type_id", "description");
             }
         }
     }

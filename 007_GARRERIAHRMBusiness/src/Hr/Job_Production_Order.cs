@@ -57,41 +57,41 @@ namespace GARRERIA.HRMBusiness.Hr
 		public override void LoadFields()
 		{
 			this.FieldCollection = new List<FieldInfo>();
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "fr_key", DbType.Guid));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fr_key", DbType.Guid));
 			// pr_key is declared DbType.String here, yet LoadData binds it as a Guid. Keep the
 			// stored value parseable as a Guid or LoadData will throw.
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "pr_key", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "pr_key_parent", DbType.Guid, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "company_id", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "employee_id", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "tran_date", DbType.DateTime));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "job_status", DbType.String));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "status_id", DbType.String));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "jo_description", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "plan_start_date", DbType.DateTime, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "plan_end_date", DbType.DateTime, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "plan_working_time", DbType.Int32, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "actual_start_date", DbType.DateTime, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "actual_end_date", DbType.DateTime, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "actual_working_time", DbType.Int32, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_key", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_key_parent", DbType.Guid, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "company_id", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "tran_date", DbType.DateTime));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_status", DbType.String));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "status_id", DbType.String));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "jo_description", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "plan_start_date", DbType.DateTime, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "plan_end_date", DbType.DateTime, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "plan_working_time", DbType.Int32, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "actual_start_date", DbType.DateTime, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "actual_end_date", DbType.DateTime, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "actual_working_time", DbType.Int32, true));
 			// file_id must be handled the same way in three places: here, in ExcludedFieldList and
 			// in GetSelectingFieldExpression. Otherwise the field list and the selected columns
 			// stop matching.
 			if(IsLoad_FILE_JOB == true)
 			{
-				this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "file_id", DbType.Guid, true));
+				this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "file_id", DbType.Guid, true));
 			}
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "curr_id", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ex_rate", DbType.Double, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "jo_total", DbType.Double, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "jo_ex_total", DbType.Double, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "pr_status", DbType.String));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "finish_yn", DbType.Boolean));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "active_yn", DbType.Boolean));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "created_by", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "created_date", DbType.DateTime, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "modified_by", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "modified_date", DbType.DateTime, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "curr_id", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ex_rate", DbType.Double, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "jo_total", DbType.Double, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "jo_ex_total", DbType.Double, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_status", DbType.String));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "finish_yn", DbType.Boolean));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "active_yn", DbType.Boolean));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_by", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_date", DbType.DateTime, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "modified_by", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "modified_date", DbType.DateTime, true));
 			// Keys and audit columns are listed as excluded, so the base class can treat them
 			// separately from the editable fields.
 			this.ExcludedFieldList = "fr_key,pr_key,created_by,created_date,modified_by,modified_date";
@@ -309,29 +309,29 @@ namespace GARRERIA.HRMBusiness.Hr
 			// prevents a second fill.
 			if (this.DataSet.Tables.IndexOf("curr") < 0)
 			{
-				DataTable CurrencyTable = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "curr", "currency_id");
+				DataTable CurrencyTable = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "curr", "currency_id");
 			}
 
 			if (this.DataSet.Tables.IndexOf("orgchart") < 0)
 			{
-				DataTable OrgchartTable = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "orgchart", "company_id");
+				DataTable OrgchartTable = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "orgchart", "company_id");
 			}
 
 			if (this.DataSet.Tables.IndexOf("employee") < 0)
 			{
-				DataTable EmployeeTable = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "employee", "employee_id", "employee_full_name");
+				DataTable EmployeeTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "employee", "employee_id", "employee_full_name");
 			}
 			
 			if (this.DataSet.Tables.IndexOf("file_common_report") < 0)
 			{
-				DataTable FileCommonReportTable = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "file_common_report", "file_id", "report_code");
+				DataTable FileCommonReportTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "file_common_report", "file_id", "report_code");
 			}
 			
 			// The detail table is requested without key or display columns, unlike the lookups
 			// above.
 			if (this.DataSet.Tables.IndexOf("hr_job_production_order_detail") < 0)
 			{
-				DataTable HrJobProductionOrderDetailTable = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "hr_job_production_order_detail");			
+				DataTable HrJobProductionOrderDetailTable = this.GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, "hr_job_production_order_detail");			
 			}
 		}
 	}

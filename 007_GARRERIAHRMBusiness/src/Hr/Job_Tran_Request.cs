@@ -48,67 +48,67 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strEmployee_id, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strJob_Tran_Id, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strPriority_Level_Id, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strDay_Start, DbType.DateTime, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strDay_End, DbType.DateTime, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strAdmin_Take, DbType.DateTime, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strAdmin_Complete, DbType.DateTime, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strIniciator, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strIniciator_Name, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strStatus_Id, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strStatus_Name, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strJob_Title_Id, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strJob_Title_Name, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strPr_Org_Id, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strPr_Org_Name, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strEmp_Org_Id, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strEmp_Org_Name, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strEmp_Org_Max_Id, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strEmp_Org_Max_Name, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strManager_Id, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strManager_Name, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strJob_Tran_Request_Id, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strJob_Tran_Request_Name, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strRequest, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strDescription, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strSalary_From, DbType.Decimal, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strSalary_To, DbType.Decimal, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strQuantity, DbType.Int32, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strGender, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strJob_Open_Reason_Id, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strJob_Open_Reason_Name, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strApprove_Type_Id, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strApprove_Type_Name, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strAge_From, DbType.Int32, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strAge_To, DbType.Int32, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strNote, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strFile_Attach, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strCost_From, DbType.Decimal, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strCost_To, DbType.Decimal, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strCost_Currency_Id, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strCost_Currency_Name, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strType_Recruit_Id, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strType_Recruit_Name, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strProfile_Open_Reason_Id, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strProfile_Open_Reason_Name, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strProfile_Time_Required, DbType.Int32, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strOpen_Share, DbType.Boolean, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strAllow_Resource_To_Apply, DbType.Boolean, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strJob_Tran_Revi_Id, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strJob_Tran_Revi_Name, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strNote_Revi, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strApprover_Id, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strApprover_Name, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strNote_Status, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strType_Gender_Id, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strType_Gender_Name, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strExpired_Id, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strExpired_Name, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strSend_Id, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, strSend_Name, DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetGARRERIAFieldInfo(TableName, dAY_SEND, DbType.DateTime, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strEmployee_id, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strJob_Tran_Id, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strPriority_Level_Id, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strDay_Start, DbType.DateTime, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strDay_End, DbType.DateTime, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strAdmin_Take, DbType.DateTime, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strAdmin_Complete, DbType.DateTime, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strIniciator, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strIniciator_Name, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strStatus_Id, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strStatus_Name, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strJob_Title_Id, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strJob_Title_Name, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strPr_Org_Id, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strPr_Org_Name, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strEmp_Org_Id, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strEmp_Org_Name, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strEmp_Org_Max_Id, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strEmp_Org_Max_Name, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strManager_Id, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strManager_Name, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strJob_Tran_Request_Id, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strJob_Tran_Request_Name, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strRequest, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strDescription, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strSalary_From, DbType.Decimal, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strSalary_To, DbType.Decimal, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strQuantity, DbType.Int32, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strGender, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strJob_Open_Reason_Id, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strJob_Open_Reason_Name, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strApprove_Type_Id, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strApprove_Type_Name, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strAge_From, DbType.Int32, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strAge_To, DbType.Int32, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strNote, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strFile_Attach, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strCost_From, DbType.Decimal, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strCost_To, DbType.Decimal, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strCost_Currency_Id, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strCost_Currency_Name, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strType_Recruit_Id, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strType_Recruit_Name, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strProfile_Open_Reason_Id, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strProfile_Open_Reason_Name, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strProfile_Time_Required, DbType.Int32, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strOpen_Share, DbType.Boolean, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strAllow_Resource_To_Apply, DbType.Boolean, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strJob_Tran_Revi_Id, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strJob_Tran_Revi_Name, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strNote_Revi, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strApprover_Id, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strApprover_Name, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strNote_Status, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strType_Gender_Id, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strType_Gender_Name, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strExpired_Id, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strExpired_Name, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strSend_Id, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, strSend_Name, DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, dAY_SEND, DbType.DateTime, 1 == 0));
             ExcludedFieldList = "employee_Id, Job_Tran_Id, Priority_Level_Id, Day_Start, Day_End, Admin_Take, Admin_Complete, Iniciator, Iniciator_Name, Status_Id, Status_Name, Job_Title_Id, Job_Title_Name, Pr_Org_Id, Pr_Org_Name, Emp_Org_Id, Emp_Org_Name, Emp_Org_Max_Id, Emp_Org_Max_Name, Manager_Id, Manager_Name, Job_Tran_Request_Id, Job_Tran_Request_Name, Request, Description, Salary_From, Salary_To, Quantity, Gender, Job_Open_Reason_Id, Job_Open_Reason_Name, Approve_Type_Id, Approve_Type_Name, Age_From, Age_To, Note, File_Attach, Cost_From, Cost_To, Cost_Currency_Id, Cost_Currency_Name, Type_Recruit_Id, Type_Recruit_Name, Profile_Open_Reason_Id, Profile_Open_Reason_Name, Profile_Time_Required, Open_Share, Allow_Resource_To_Apply, Job_Tran_Revi_Id, Job_Tran_Revi_Name, Note_Revi, Approver_Id, Approver_Name, Note_Status, Type_Gender_Id, Type_Gender_Name, Expired_Id, Expired_Name, Send_Id, Send_Name, DAY_SEND";
         }
 
@@ -133,7 +133,7 @@ namespace GARRERIA.HRMBusiness.HR
 
                 if (DataSet.Tables.IndexOf(GARRERIA.SystemConstants.Tables.Hrm_Job.Job_Type.strTableName) < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.PopulateData(DataSet, GARRERIA.SystemConstants.Tables.Hrm_Job.Job_Type.strTableName, GARRERIA.SystemConstants.Tables.Hrm_Job.Job_Tran_Type.strTableName + "." + GARRERIA.SystemConstants.Tables.Hrm_Job.Job_Tran_Type.strJob_Tran_Type_Name, "job_tran_group_id = '" + GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Group.WORKFLOW + "'");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.SystemConstants.Tables.Hrm_Job.Job_Type.strTableName, GARRERIA.SystemConstants.Tables.Hrm_Job.Job_Tran_Type.strTableName + "." + GARRERIA.SystemConstants.Tables.Hrm_Job.Job_Tran_Type.strJob_Tran_Type_Name, "job_tran_group_id = '" + GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Group.WORKFLOW + "'");
                 }
             }
         }
@@ -477,7 +477,7 @@ string wherePrOrgId()
             editRow[Job_Tran_Request.strStatus_Id] = Job_Tran_Status.DRAFT;
             // The status name is read from resources by status key; "TAM_LUU" is the fallback when
             // no resource entry exists.
-            editRow[Job_Tran_Request.strStatus_Name] = GARRERIAMain.ResourceManager.GetString("JOB_TRAN_STATUS_" + Job_Tran_Status.DRAFT, "TAM_LUU");
+            editRow[Job_Tran_Request.strStatus_Name] = GARRERIAMain.ResourceManager.GetLocalizedText("JOB_TRAN_STATUS_" + Job_Tran_Status.DRAFT, "TAM_LUU");
             SetManager(editRow);
             editRow.EndEdit();
 

@@ -30,47 +30,47 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "A_JOB_REQUEST", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "A_JOB_REQUEST_ROW", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "A_ATTACH_CODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "A_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "A_ATTACHMENT_TYPE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "A_TYPE_OF_ATTACHMENT", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A_JOB_REQUEST", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A_JOB_REQUEST_ROW", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A_ATTACH_CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A_ATTACHMENT_TYPE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A_TYPE_OF_ATTACHMENT", DbType.String, true));
   
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "A_DATE_OF_ISSUE", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "A_VALIDITY", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "A_PLACE_OF_ISSUE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "A_CONTENT", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A_DATE_OF_ISSUE", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A_VALIDITY", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A_PLACE_OF_ISSUE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A_CONTENT", DbType.String, true));
 
     
             // The binary file column is registered only on request, so ordinary loads do not carry
             // file contents.
             if (_isLoad_FILE_ATTACH)
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "FILE_ATTACH", DbType.Binary, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FILE_ATTACH", DbType.Binary, true));
             
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "A_JTSIGNATURE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A_JTSIGNATURE", DbType.String, true));
             
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "A_FILE_ATTACH_KEY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A_FILE_ATTACH_KEY", DbType.String, true));
             
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "A_FR_KEY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A_FR_KEY", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "KEYR", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "KEYR", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CODE_BOOK", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CODE_BOOK", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CODE_YEAR", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CODE_YEAR", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DOCUMENT_TYPE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DOCUMENT_TYPE", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "AMOUNT", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.String, true));
 
             if (_isLoad_FILE_ATTACH)
             {
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EFFECTIVE_DATE", DbType.DateTime, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EFFECTIVE_DATE", DbType.DateTime, true));
             }
 
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "SIGN_CONTENT", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SIGN_CONTENT", DbType.String, true));
 
             // These key and bookkeeping fields stay in the collection, but they appear in the
             // excluded list.

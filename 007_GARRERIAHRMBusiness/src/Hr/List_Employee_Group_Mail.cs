@@ -66,30 +66,30 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "employee_id", System.Data.DbType.String, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "employee_code", System.Data.DbType.String, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "exchange_select", System.Data.DbType.Int16, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "email", System.Data.DbType.String, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "email_password", System.Data.DbType.String, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "contract_type_id", System.Data.DbType.String, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "contract_type_name", System.Data.DbType.String, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "fullname", System.Data.DbType.String, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "fullname_en", System.Data.DbType.String, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "birthday", System.Data.DbType.DateTime, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "email_personal", System.Data.DbType.String, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "pass_word", System.Data.DbType.String, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "from_date", System.Data.DbType.DateTime, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "to_date", System.Data.DbType.DateTime, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "data_id", System.Data.DbType.String, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "data_code", System.Data.DbType.String, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "employee_status", System.Data.DbType.Int16, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "org_id", System.Data.DbType.String, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "org_code", System.Data.DbType.String, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "org_name", System.Data.DbType.String, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "cmnd_number", System.Data.DbType.String, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "cmnd_date", System.Data.DbType.DateTime, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "cmnd_date_end", System.Data.DbType.DateTime, true));
-					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "sur_place", System.Data.DbType.String, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", System.Data.DbType.String, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_code", System.Data.DbType.String, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "exchange_select", System.Data.DbType.Int16, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "email", System.Data.DbType.String, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "email_password", System.Data.DbType.String, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "contract_type_id", System.Data.DbType.String, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "contract_type_name", System.Data.DbType.String, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fullname", System.Data.DbType.String, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fullname_en", System.Data.DbType.String, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "birthday", System.Data.DbType.DateTime, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "email_personal", System.Data.DbType.String, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pass_word", System.Data.DbType.String, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "from_date", System.Data.DbType.DateTime, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "to_date", System.Data.DbType.DateTime, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "data_id", System.Data.DbType.String, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "data_code", System.Data.DbType.String, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_status", System.Data.DbType.Int16, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "org_id", System.Data.DbType.String, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "org_code", System.Data.DbType.String, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "org_name", System.Data.DbType.String, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "cmnd_number", System.Data.DbType.String, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "cmnd_date", System.Data.DbType.DateTime, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "cmnd_date_end", System.Data.DbType.DateTime, true));
+					base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "sur_place", System.Data.DbType.String, true));
 
 
         }
@@ -206,28 +206,28 @@ namespace GARRERIA.HRMBusiness.HR
                 this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
             if (this.DataSet.Tables.IndexOf("HR_Job_Title") < 0)
             {
-                DataTable key = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "HR_Job_Title", "job_title_id", "PR_Hr_Organization");
+                DataTable key = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_Job_Title", "job_title_id", "PR_Hr_Organization");
             }
             if (this.DataSet.Tables.IndexOf("HR_Bank") < 0)
             {
-                DataTable key = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "HR_Bank", "bank_id", "PR_Hr_Organization");
+                DataTable key = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_Bank", "bank_id", "PR_Hr_Organization");
             }
             if (this.DataSet.Tables.IndexOf("CA_Identification_Type") < 0)
             {
-                DataTable key = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "CA_Identification_Type", "ca_identification_type_id", "PR_Hr_Organization");
+                DataTable key = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "CA_Identification_Type", "ca_identification_type_id", "PR_Hr_Organization");
             }
             if (this.DataSet.Tables.IndexOf("PA_Organization_Parent_Child") < 0)
             {
-                DataTable key = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "PA_Organization_Parent_Child", "organization_pc_id", "PR_Hr_Organization");
+                DataTable key = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PA_Organization_Parent_Child", "organization_pc_id", "PR_Hr_Organization");
             }
             if (this.DataSet.Tables.IndexOf("HR_Contract_Type") < 0)
             {
-                DataTable key = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "HR_Contract_Type", "contract_type_id", "PR_Hr_Organization");
+                DataTable key = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_Contract_Type", "contract_type_id", "PR_Hr_Organization");
             }
             if (this.DataSet.Tables.IndexOf("HR_Postion_Type") < 0)
             {
                 string sqlCommand = "SELECT * FROM HR_Postion_Type";
-                DataTable key = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "HR_Postion_Type", "postion_type_id", "HR_Postion_Type", sqlCommand);
+                DataTable key = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "HR_Postion_Type", "postion_type_id", "HR_Postion_Type", sqlCommand);
             }
         }
 
@@ -237,13 +237,13 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dm_organization = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "PR_Hr_Organization", "ORG_ID", "PR_Hr_Organization");
-            DataTable dm_job = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "HR_Job_Title", "job_title_id", "PR_Hr_Organization");
-            DataTable dm_province = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "HR_Bank", "bank_id", "PR_Hr_Organization");
-            DataTable dm_unit = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "CA_Identification_Type", "ca_identification_type_id", "PR_Hr_Organization");
-            DataTable dm_dis = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "PA_Organization_Parent_Child", "organization_pc_id", "PR_Hr_Organization");
-            DataTable visit_code = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "HR_Contract_Type", "contract_type_id", "PR_Hr_Organization");
-            DataTable pp = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "HR_Postion_Type", "postion_type_id", "PR_Hr_Organization");
+            DataTable dm_organization = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_Hr_Organization", "ORG_ID", "PR_Hr_Organization");
+            DataTable dm_job = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_Job_Title", "job_title_id", "PR_Hr_Organization");
+            DataTable dm_province = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_Bank", "bank_id", "PR_Hr_Organization");
+            DataTable dm_unit = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "CA_Identification_Type", "ca_identification_type_id", "PR_Hr_Organization");
+            DataTable dm_dis = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PA_Organization_Parent_Child", "organization_pc_id", "PR_Hr_Organization");
+            DataTable visit_code = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_Contract_Type", "contract_type_id", "PR_Hr_Organization");
+            DataTable pp = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_Postion_Type", "postion_type_id", "PR_Hr_Organization");
         }
         /// <summary>
         /// Returns the calendar_id of the first non-deleted row for the employee whose

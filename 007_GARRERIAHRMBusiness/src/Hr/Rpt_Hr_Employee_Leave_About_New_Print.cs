@@ -137,15 +137,15 @@ namespace GARRERIA.HRMBusiness.HR
                     // and year, joined by single spaces, for example "msg 5 msg 3 msg 2024".
                     // Element 11 stays null and string.Concat treats it as empty.
                     string[] result = new string[12];
-                    result[0] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.get_Msg("MSG0005118");
+                    result[0] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG0005118");
                     result[1] = " ";
                     result[2] = System.DateTime.Today.Day.ToString(); 
                     result[3] = " ";
-                    result[4] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.get_Msg("MSG0076554");
+                    result[4] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG0076554");
                     result[5] = " ";
                     result[6] = System.DateTime.Today.Month.ToString();
                     result[7] = " ";
-                    result[8] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.get_Msg("MSG0000005");
+                    result[8] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG0000005");
                     result[9] = " ";
                     result[10] = System.DateTime.Today.Year.ToString();
 

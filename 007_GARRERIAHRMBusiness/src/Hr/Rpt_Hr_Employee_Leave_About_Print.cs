@@ -261,7 +261,7 @@ namespace GARRERIA.HRMBusiness.HR
             // table.
             if (ds.Tables.IndexOf(DatabaseTable.Hr_Employee_Info_View.ToString()) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.LoadDataTable(ds, DatabaseTable.Hr_Employee_Info_View.ToString(), Hr_Employee_Info_View_Table.TABLE_NAME, SystemProperty.CurrentOrganization);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(ds, DatabaseTable.Hr_Employee_Info_View.ToString(), Hr_Employee_Info_View_Table.TABLE_NAME, SystemProperty.CurrentOrganization);
             }
 
             // The key is set again on every call, and Find relies on the ID being the first column
@@ -315,9 +315,9 @@ namespace GARRERIA.HRMBusiness.HR
                 case "PrintDate":
                     // The date is built from localized day, month and year words with unpadded
                     // numbers, for example day 5 month 3.
-                    return GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + DateTime.Today.Day.ToString()
-                        + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + DateTime.Today.Month.ToString()
-                        + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + DateTime.Today.Year.ToString();
+                    return GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + DateTime.Today.Day.ToString()
+                        + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + DateTime.Today.Month.ToString()
+                        + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + DateTime.Today.Year.ToString();
                 // The representative name and position both use the RepresentativeID system
                 // variable, and the position is taken as of today.
                 case "Representative": return Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, ((object)GARRERIAMain.SystemVars["RepresentativeID"]).ToString().Trim());

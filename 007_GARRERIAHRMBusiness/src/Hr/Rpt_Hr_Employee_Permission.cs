@@ -110,13 +110,13 @@ namespace GARRERIA.HRMBusiness.HR
                 case "HEADCODE":
                     return GARRERIAMain.SystemVars["HEAD_CODE"].ToString().Trim();
                 case "DAY":
-                    return GARRERIAMain.ResourceManager.GetString("NoInfomation", "NoInfomation");
+                    return GARRERIAMain.ResourceManager.GetLocalizedText("NoInfomation", "NoInfomation");
                 case "FILE":
                     {
                         // Builds the print date from the client clock (DateTime.Today), not from
                         // the server time used for the default window. Localized labels are placed
                         // between the day, month and year.
-                        string[] seq1 = { GARRERIAMain.MsgManager.GetMsgText("KY"), " ", DateTime.Today.Day.ToString(), " ", GARRERIAMain.MsgManager.GetMsgText("TH"), " ", DateTime.Today.Month.ToString(), " ", GARRERIAMain.MsgManager.GetMsgText("NA"), " ", DateTime.Today.Year.ToString() };
+                        string[] seq1 = { GARRERIAMain.MsgManager.Localize("KY"), " ", DateTime.Today.Day.ToString(), " ", GARRERIAMain.MsgManager.Localize("TH"), " ", DateTime.Today.Month.ToString(), " ", GARRERIAMain.MsgManager.Localize("NA"), " ", DateTime.Today.Year.ToString() };
                         return string.Concat(seq1);
                     }
                 case "DAT":

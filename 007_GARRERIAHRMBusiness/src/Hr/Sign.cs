@@ -19,7 +19,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // The resource key is "HRM_STATUS" followed by the ID with no separator, so "1" looks
             // up "HRM_STATUS1"; renaming a code value also changes its caption key.
-            return ftsmain.MsgManager.GetMessage(string.Concat("HRM_STATUS", ID));
+            return ftsmain.MsgManager.Localize(string.Concat("HRM_STATUS", ID));
         }
 
         public static System.Data.DataTable GetDataTable(Base.Systems.GARRERIAMain ftsmain)
@@ -29,9 +29,9 @@ namespace GARRERIA.HRMBusiness.HR
             System.Data.DataColumn ID = dataTable.Columns.Add("ID", typeof(String));
             System.Data.DataColumn NAME = dataTable.Columns.Add("NAME", typeof(String));
 
-            dataTable.Rows.Add(Wait, ftsmain.MsgManager.GetMessage(string.Concat("HRM_STATUS", Wait)));
-            dataTable.Rows.Add(OK, ftsmain.MsgManager.GetMessage(string.Concat("HRM_STATUS", OK)));
-            dataTable.Rows.Add(NotOK, ftsmain.MsgManager.GetMessage(string.Concat("HRM_STATUS", NotOK)));
+            dataTable.Rows.Add(Wait, ftsmain.MsgManager.Localize(string.Concat("HRM_STATUS", Wait)));
+            dataTable.Rows.Add(OK, ftsmain.MsgManager.Localize(string.Concat("HRM_STATUS", OK)));
+            dataTable.Rows.Add(NotOK, ftsmain.MsgManager.Localize(string.Concat("HRM_STATUS", NotOK)));
 
             // AcceptChanges leaves every row Unchanged, so a later update or GetChanges treats the
             // list as existing data and not as new inserts.
@@ -58,8 +58,8 @@ namespace GARRERIA.HRMBusiness.HR
 
             // Captions use the prefix "HRM_TYPE_EC" joined straight to the code, for example
             // "HRM_TYPE_ECLabourContract".
-            dataTable.Rows.Add(LabourContract, ftsmain.MsgManager.GetMessage(string.Concat("HRM_TYPE_EC", LabourContract)));
-            dataTable.Rows.Add(AppendixContract, ftsmain.MsgManager.GetMessage(string.Concat("HRM_TYPE_EC", AppendixContract)));
+            dataTable.Rows.Add(LabourContract, ftsmain.MsgManager.Localize(string.Concat("HRM_TYPE_EC", LabourContract)));
+            dataTable.Rows.Add(AppendixContract, ftsmain.MsgManager.Localize(string.Concat("HRM_TYPE_EC", AppendixContract)));
 
             dataTable.AcceptChanges();
             dataTable.PrimaryKey = new System.Data.DataColumn[] { dataTable.Columns["ID"] };
@@ -77,7 +77,7 @@ namespace GARRERIA.HRMBusiness.HR
 
         public static string GetName(Base.Systems.GARRERIAMain ftsmain, string ID)
         {
-            return ftsmain.MsgManager.GetMessage(string.Concat("HRM_SIGN", ID));
+            return ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", ID));
         }
 
         public static System.Data.DataTable GetDataTable(Base.Systems.GARRERIAMain ftsmain)
@@ -87,11 +87,11 @@ namespace GARRERIA.HRMBusiness.HR
             System.Data.DataColumn ID = dataTable.Columns.Add("ID", typeof(String));
             System.Data.DataColumn NAME = dataTable.Columns.Add("NAME", typeof(String));
 
-            dataTable.Rows.Add(SIGN_OTP, ftsmain.MsgManager.GetMessage(string.Concat("HRM_SIGN", SIGN_OTP)));
-            dataTable.Rows.Add(SIGN_EMPLOYEE, ftsmain.MsgManager.GetMessage(string.Concat("HRM_SIGN", SIGN_EMPLOYEE)));
-            dataTable.Rows.Add(SIGN_HSM, ftsmain.MsgManager.GetMessage(string.Concat("HRM_SIGN", SIGN_HSM)));
-            dataTable.Rows.Add(SIGN_TOKEN, ftsmain.MsgManager.GetMessage(string.Concat("HRM_SIGN", SIGN_TOKEN)));
-            dataTable.Rows.Add(SIGN_2ID, ftsmain.MsgManager.GetMessage(string.Concat("HRM_SIGN", SIGN_2ID)));
+            dataTable.Rows.Add(SIGN_OTP, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_OTP)));
+            dataTable.Rows.Add(SIGN_EMPLOYEE, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_EMPLOYEE)));
+            dataTable.Rows.Add(SIGN_HSM, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_HSM)));
+            dataTable.Rows.Add(SIGN_TOKEN, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_TOKEN)));
+            dataTable.Rows.Add(SIGN_2ID, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_2ID)));
 
             dataTable.AcceptChanges();
             dataTable.PrimaryKey = new System.Data.DataColumn[] { dataTable.Columns["ID"] };
@@ -106,8 +106,8 @@ namespace GARRERIA.HRMBusiness.HR
         {
             return new List<Base.Classes.ItemCombobox>
             {
-                new Base.Classes.ItemCombobox(SIGN_TOKEN, ftsmain.ResourceManager.GetString(string.Concat("HRM_SIGN", SIGN_TOKEN),SIGN_TOKEN)),
-                new Base.Classes.ItemCombobox(SIGN_HSM, ftsmain.ResourceManager.GetString(string.Concat("HRM_SIGN", SIGN_HSM),SIGN_HSM)),
+                new Base.Classes.ItemCombobox(SIGN_TOKEN, ftsmain.ResourceManager.GetLocalizedText(string.Concat("HRM_SIGN", SIGN_TOKEN),SIGN_TOKEN)),
+                new Base.Classes.ItemCombobox(SIGN_HSM, ftsmain.ResourceManager.GetLocalizedText(string.Concat("HRM_SIGN", SIGN_HSM),SIGN_HSM)),
                 
             };
         }
@@ -126,8 +126,8 @@ namespace GARRERIA.HRMBusiness.HR
             System.Data.DataColumn ID = dataTable.Columns.Add("ID", typeof(String));
             System.Data.DataColumn NAME = dataTable.Columns.Add("NAME", typeof(String));
 
-            dataTable.Rows.Add(SIGN_HSM, ftsmain.MsgManager.GetMessage(string.Concat("HRM_SIGN", SIGN_HSM)));
-            dataTable.Rows.Add(SIGN_TOKEN, ftsmain.MsgManager.GetMessage(string.Concat("HRM_SIGN", SIGN_TOKEN)));
+            dataTable.Rows.Add(SIGN_HSM, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_HSM)));
+            dataTable.Rows.Add(SIGN_TOKEN, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_TOKEN)));
 
             dataTable.AcceptChanges();
             dataTable.PrimaryKey = new System.Data.DataColumn[] { dataTable.Columns["ID"] };
@@ -153,14 +153,14 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // The second argument is what GetString returns when the key is missing, so an
                 // untranslated INITIAL shows as "0" and PRIMARY as "1".
-                value = ftsmain.ResourceManager.GetString("INITIAL","0");
+                value = ftsmain.ResourceManager.GetLocalizedText("INITIAL","0");
             }
             else if (ID == PRIMARY)
             {
-                value = ftsmain.ResourceManager.GetString("PRIMARY", "1");
+                value = ftsmain.ResourceManager.GetLocalizedText("PRIMARY", "1");
             }
             else
-                value = ftsmain.ResourceManager.GetString(string.Concat("HRM_SIGN_STYLE", ID), ID);
+                value = ftsmain.ResourceManager.GetLocalizedText(string.Concat("HRM_SIGN_STYLE", ID), ID);
 
             return value;
         }

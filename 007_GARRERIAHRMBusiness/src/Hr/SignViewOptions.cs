@@ -23,7 +23,7 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public static string GetName(GARRERIAMain ftsmain, string ID)
         {
-            return ftsmain.MsgManager.ShowMsg("LBL_" + ID);
+            return ftsmain.MsgManager.Localize("LBL_" + ID);
         }
         public static System.Data.DataTable GetDataTable(GARRERIAMain ftsmain)
         {
@@ -33,11 +33,11 @@ namespace GARRERIA.HRMBusiness.HR
             dt.Columns.Add("NAME", typeof(string));
 
 
-            dt.Rows.Add(new Object[] { MAN_OK_EMP_OK, ftsmain.MsgManager.ShowMsg("LBL_" + MAN_OK_EMP_OK) });
-            dt.Rows.Add(new Object[] { MAN_WAIT_EMP_OK, ftsmain.MsgManager.ShowMsg("LBL_" + MAN_WAIT_EMP_OK) });
-            dt.Rows.Add(new Object[] { MAN_EMP_WAIT, ftsmain.MsgManager.ShowMsg("LBL_" + MAN_EMP_WAIT) });
+            dt.Rows.Add(new Object[] { MAN_OK_EMP_OK, ftsmain.MsgManager.Localize("LBL_" + MAN_OK_EMP_OK) });
+            dt.Rows.Add(new Object[] { MAN_WAIT_EMP_OK, ftsmain.MsgManager.Localize("LBL_" + MAN_WAIT_EMP_OK) });
+            dt.Rows.Add(new Object[] { MAN_EMP_WAIT, ftsmain.MsgManager.Localize("LBL_" + MAN_EMP_WAIT) });
 
-            dt.Rows.Add(new Object[] { MAIN_EMP_ALL, ftsmain.MsgManager.ShowMsg("LBL_" + MAIN_EMP_ALL) });
+            dt.Rows.Add(new Object[] { MAIN_EMP_ALL, ftsmain.MsgManager.Localize("LBL_" + MAIN_EMP_ALL) });
 
             dt.AcceptChanges();
             // The key is set after the four rows are added, so the IDs must stay distinct or

@@ -43,21 +43,21 @@ namespace GARRERIA.HRMBusiness.HR
             FieldCollection = new List<FieldInfo>();
             // Expressions such as 50 != 0 are constant true, so the width itself is not passed on.
             // Every string field gets true, and date and integer fields get false.
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, SStatus_Hr_Require.thRequire_Id, DbType.String, 50 != 0)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, SStatus_Hr_Require.thEmployee_Id, DbType.String, 50 != 0)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, SStatus_Hr_Require.thArise_Date, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, SStatus_Hr_Require.thDisplay_Order, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, SStatus_Hr_Require.thIs_Cow_Employee, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, SStatus_Hr_Require.thNote, DbType.String, 3000 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, SStatus_Hr_Require.thRequire_Type_Id, DbType.String, 100 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, SStatus_Hr_Require.thStatus_Id, DbType.String, 100 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, SStatus_Hr_Require.thSolve_State, DbType.String, 100 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, SStatus_Hr_Require.thCreated_By, DbType.String, 50 != 0));            
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, SStatus_Hr_Require.thCreated_Date, DbType.DateTime,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, SStatus_Hr_Require.thLast_Updated_By, DbType.String, 50 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, SStatus_Hr_Require.thLast_Updated_Date, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, SStatus_Hr_Require.thTuition_Claim_Id, DbType.String, 1000 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, SStatus_Hr_Require.thOutput_Id, DbType.String, 1000 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SStatus_Hr_Require.thRequire_Id, DbType.String, 50 != 0)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SStatus_Hr_Require.thEmployee_Id, DbType.String, 50 != 0)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SStatus_Hr_Require.thArise_Date, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SStatus_Hr_Require.thDisplay_Order, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SStatus_Hr_Require.thIs_Cow_Employee, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SStatus_Hr_Require.thNote, DbType.String, 3000 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SStatus_Hr_Require.thRequire_Type_Id, DbType.String, 100 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SStatus_Hr_Require.thStatus_Id, DbType.String, 100 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SStatus_Hr_Require.thSolve_State, DbType.String, 100 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SStatus_Hr_Require.thCreated_By, DbType.String, 50 != 0));            
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SStatus_Hr_Require.thCreated_Date, DbType.DateTime,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SStatus_Hr_Require.thLast_Updated_By, DbType.String, 50 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SStatus_Hr_Require.thLast_Updated_Date, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SStatus_Hr_Require.thTuition_Claim_Id, DbType.String, 1000 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SStatus_Hr_Require.thOutput_Id, DbType.String, 1000 != 0));
             //set list column not update         
             ExcludedFieldList = SView_Require_Process.vwRequire_Process + SHr_Require.thRequire_Id;
         }
@@ -69,11 +69,11 @@ namespace GARRERIA.HRMBusiness.HR
             // calls keep one copy. Adding a second table with the same name would throw.
             if (DataSet.Tables.IndexOf(Dm_Employee.thTableName) < 0)
             {
-                DataTable tbDepartment = GARRERIAMain.TableManager.CombineTableToDataset(DataSet, Dm_Employee.thTableName, Sequences.thTableName, Sequences.vSequence);
+                DataTable tbDepartment = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Employee.thTableName, Sequences.thTableName, Sequences.vSequence);
             }
             if (DataSet.Tables.IndexOf(Dm_Department.thTableName) < 0)
             {
-                DataTable tbDepartment = GARRERIAMain.TableManager.CombineTableToDataset(DataSet, Dm_Department.thTableName, Departments.thTableName, Departments.vSortOrder);
+                DataTable tbDepartment = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Department.thTableName, Departments.thTableName, Departments.vSortOrder);
             }
             if (DataSet.Tables.IndexOf(Status_Require.thDataTable) < 0)
             {
@@ -82,7 +82,7 @@ namespace GARRERIA.HRMBusiness.HR
             }
             if (DataSet.Tables.IndexOf(Dm_Hrm_Employee_Type.thTableName) < 0)
             {
-                DataTable tbDepartment = GARRERIAMain.TableManager.CombineTableToDataset(DataSet, Dm_Hrm_Employee_Type.thTableName, Departments.thTableName, Departments.vSortOrder);
+                DataTable tbDepartment = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Hrm_Employee_Type.thTableName, Departments.thTableName, Departments.vSortOrder);
             }
         }
 

@@ -33,22 +33,22 @@ namespace GARRERIA.HRMBusiness.HR
 
             DataRow dr = Dt.NewRow();
             dr[th_Id] = COMPLETED_APPROVED;
-            dr[th_Name] = ftsmain.ResourceManager.GetString(COMPLETED_APPROVED, "Hoàn thành có phê duyệt");
+            dr[th_Name] = ftsmain.ResourceManager.GetLocalizedText(COMPLETED_APPROVED, "Hoàn thành có phê duyệt");
             Dt.Rows.Add(dr);
 
             dr = Dt.NewRow();
             dr[th_Id] = COMPLETED_NOT_APPROVED;
-            dr[th_Name] = ftsmain.ResourceManager.GetString(COMPLETED_NOT_APPROVED, "Hoàn thành không phê duyệt");
+            dr[th_Name] = ftsmain.ResourceManager.GetLocalizedText(COMPLETED_NOT_APPROVED, "Hoàn thành không phê duyệt");
             Dt.Rows.Add(dr);
 
             dr = Dt.NewRow();
             dr[th_Id] = NOT_COMPLETED;
-            dr[th_Name] = ftsmain.ResourceManager.GetString(NOT_COMPLETED, "Chưa hoàn thành");
+            dr[th_Name] = ftsmain.ResourceManager.GetLocalizedText(NOT_COMPLETED, "Chưa hoàn thành");
             Dt.Rows.Add(dr);
 
             dr = Dt.NewRow();
             dr[th_Id] = NOT_AVAILABLE;
-            dr[th_Name] = ftsmain.ResourceManager.GetString(NOT_AVAILABLE, "Không tồn tại");
+            dr[th_Name] = ftsmain.ResourceManager.GetLocalizedText(NOT_AVAILABLE, "Không tồn tại");
             Dt.Rows.Add(dr);
             return Dt;
         }

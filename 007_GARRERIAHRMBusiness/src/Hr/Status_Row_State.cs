@@ -22,9 +22,9 @@ namespace GARRERIA.HRMBusiness.HR
         {
             return  new List<ItemCombobox>()
             {
-                new ItemCombobox(Added,garreRiaMain.ResourceManager.GetString(Added, "Thêm mới")),
-                new ItemCombobox(Modifiled,garreRiaMain.ResourceManager.GetString(Modifiled, "Chỉnh sửa")),
-                new ItemCombobox(Deleted,garreRiaMain.ResourceManager.GetString(Deleted, "Xóa")),
+                new ItemCombobox(Added,garreRiaMain.ResourceManager.GetLocalizedText(Added, "Thêm mới")),
+                new ItemCombobox(Modifiled,garreRiaMain.ResourceManager.GetLocalizedText(Modifiled, "Chỉnh sửa")),
+                new ItemCombobox(Deleted,garreRiaMain.ResourceManager.GetLocalizedText(Deleted, "Xóa")),
             };
         }
     }

@@ -442,7 +442,7 @@ namespace GARRERIA.HRMBusiness.HR
             base.CheckBusinessRules();
 
 			// Full names are corrected only when the AllowUsingSoftWare system setting is on.
-			bool allowUsingSoftWare = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("AllowUsingSoftWare"));
+			bool allowUsingSoftWare = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("AllowUsingSoftWare"));
 			// The row number in the error message starts at 1 and counts every row, deleted ones
 			// included.
 			int rowIndex = 1;
@@ -494,12 +494,12 @@ namespace GARRERIA.HRMBusiness.HR
             {
 				if (DataSet.Tables.IndexOf(mc.RELATIONSHIP) < 0)
 				{
-					DataTable dtRelationship = GARRERIAMain.TableManager.LoadDmTable(
+					DataTable dtRelationship = GARRERIAMain.TableManager.LoadLocalizedTable(
 					   DataSet, mc.RELATIONSHIP, "EMPLOYEE_EMERGENCY_CONTACT_RELATIONSHIP", string.Empty);
 				}
 				if (DataSet.Tables.IndexOf(mc.HR_COUNTRY) < 0)
 				{
-					DataTable dtHrProvince = GARRERIAMain.TableManager.LoadDmTable(
+					DataTable dtHrProvince = GARRERIAMain.TableManager.LoadLocalizedTable(
 					   DataSet, mc.HR_COUNTRY, mc.HR_COUNTRY, string.Empty);
 
 				}
@@ -510,7 +510,7 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (DataSet.Tables.IndexOf(mc.DEDUCTION) < 0)
                 {
-                    DataTable dtDeduction = GARRERIAMain.TableManager.LoadDmTable(
+                    DataTable dtDeduction = GARRERIAMain.TableManager.LoadLocalizedTable(
                         DataSet, mc.DEDUCTION, "MO_DEDUCTION_NOTHANGIAM", string.Empty);
                 }
             }
@@ -520,9 +520,9 @@ namespace GARRERIA.HRMBusiness.HR
         {
 			// Unlike LoadOtherDm, this always reloads relationships and countries, whether or not
 			// they are already present.
-			DataTable dtRelationship = GARRERIAMain.TableManager.LoadDmTable(
+			DataTable dtRelationship = GARRERIAMain.TableManager.LoadLocalizedTable(
 			   DataSet, mc.RELATIONSHIP, "EMPLOYEE_EMERGENCY_CONTACT_RELATIONSHIP", string.Empty);
-			DataTable dtHrProvince = GARRERIAMain.TableManager.LoadDmTable(
+			DataTable dtHrProvince = GARRERIAMain.TableManager.LoadLocalizedTable(
 			   DataSet, mc.HR_COUNTRY, mc.HR_COUNTRY, string.Empty);
         }
 

@@ -16,7 +16,7 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public static List<ItemCombobox> GetEmployeeRewardFaultsList(Base.Systems.GARRERIAMain ftsmain)
         {
-            return new List<ItemCombobox>() { new ItemCombobox(Rewards, ftsmain.MsgManager.GetMessage("Employee.Rewards")), new ItemCombobox(Faults, ftsmain.MsgManager.GetMessage("Employee.Faults")) };
+            return new List<ItemCombobox>() { new ItemCombobox(Rewards, ftsmain.MsgManager.Localize("Employee.Rewards")), new ItemCombobox(Faults, ftsmain.MsgManager.Localize("Employee.Faults")) };
         }
     }
 }

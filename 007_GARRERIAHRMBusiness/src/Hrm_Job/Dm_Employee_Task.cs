@@ -44,22 +44,22 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ID", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PARENT_ID", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ACTIVE_YN", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "USED_YN", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DESCRIPTION", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "OPERATOR_ID", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "OPERATOR_DTM", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ETC1", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ETC2", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CUSTOM1", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CUSTOM2", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CUSTOM3", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CUSTOM4", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CUSTOM5", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PARENT_ID", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE_YN", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USED_YN", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OPERATOR_ID", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OPERATOR_DTM", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ETC1", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ETC2", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CUSTOM1", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CUSTOM2", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CUSTOM3", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CUSTOM4", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CUSTOM5", DbType.Decimal, true));
 
             // These names are the aliases produced by the joins in LoadData rather than stored
             // columns, and none of them is in FieldCollection.
@@ -72,17 +72,17 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             // this after every load adds no duplicates.
             if (DataSet.Tables.IndexOf("Job") == -1)
             {
-                var jobInfo = GARRERIAMain.TableManager.AddNewTable(DataSet, "Job");
+                var jobInfo = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "Job");
             }
 
             if (DataSet.Tables.IndexOf("Job_Parent") == -1)
             {
-                var jobParents = GARRERIAMain.TableManager.AddNewTable(DataSet, "Job_Parent");
+                var jobParents = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "Job_Parent");
             }
 
             if (DataSet.Tables.IndexOf("Employee") == -1)
             {
-                var employee = GARRERIAMain.TableManager.AddNewTable(DataSet, "Employee");
+                var employee = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "Employee");
             }
 
             // Job_Mapping and Job_Plan_Type come from their own loaders, not from TableManager

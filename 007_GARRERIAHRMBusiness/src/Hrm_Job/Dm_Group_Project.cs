@@ -71,17 +71,17 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             base.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
             #region GeneratedCode
 
-            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "GroupProjectID", System.Data.DbType.Int64, false));
-            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "GroupProjectName", System.Data.DbType.String, true));
-            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "CreatedBy", System.Data.DbType.String, true));
-            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "CreatedDate", System.Data.DbType.DateTime, true));
-            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "ModifiedBy", System.Data.DbType.String, true));
-            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "ModifiedDate", System.Data.DbType.DateTime, true));
-            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "ActiveStatus", System.Data.DbType.Byte, true));
-            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "TrackingState", System.Data.DbType.Byte, true));
-            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "Description", System.Data.DbType.String, true));
-            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "GroupProjectCode", System.Data.DbType.String, true));
-            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, "CompanyCode", System.Data.DbType.String, true));
+            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "GroupProjectID", System.Data.DbType.Int64, false));
+            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "GroupProjectName", System.Data.DbType.String, true));
+            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "CreatedBy", System.Data.DbType.String, true));
+            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "CreatedDate", System.Data.DbType.DateTime, true));
+            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ModifiedBy", System.Data.DbType.String, true));
+            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ModifiedDate", System.Data.DbType.DateTime, true));
+            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ActiveStatus", System.Data.DbType.Byte, true));
+            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "TrackingState", System.Data.DbType.Byte, true));
+            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Description", System.Data.DbType.String, true));
+            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "GroupProjectCode", System.Data.DbType.String, true));
+            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "CompanyCode", System.Data.DbType.String, true));
 
             #endregion
             // Every field defined above is listed here, semicolon-terminated.

@@ -29,15 +29,15 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.AddField(TableName, "EMPLOYEE_ID", System.Data.DbType.String, false));
-            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.AddField(TableName, "DESCRIPTION", System.Data.DbType.String, false));
-            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.AddField(TableName, "PERMISSIONS", System.Data.DbType.String, false));
-            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.AddField(TableName, "ORG_ID", System.Data.DbType.String, false));
-            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.AddField(TableName, "TRANS_DATE", System.Data.DbType.String, false));
-            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.AddField(TableName, "CREATED_BY", System.Data.DbType.String, false));
-            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.AddField(TableName, "CREATED_DATE", System.Data.DbType.DateTime, false));
-            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.AddField(TableName, "UPDATED_BY", System.Data.DbType.String, false));
-            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.AddField(TableName, "UPDATED_DATE", System.Data.DbType.DateTime, false));
+            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", System.Data.DbType.String, false));
+            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.GetFieldInfo(TableName, "DESCRIPTION", System.Data.DbType.String, false));
+            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.GetFieldInfo(TableName, "PERMISSIONS", System.Data.DbType.String, false));
+            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.GetFieldInfo(TableName, "ORG_ID", System.Data.DbType.String, false));
+            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.GetFieldInfo(TableName, "TRANS_DATE", System.Data.DbType.String, false));
+            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.GetFieldInfo(TableName, "CREATED_BY", System.Data.DbType.String, false));
+            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.GetFieldInfo(TableName, "CREATED_DATE", System.Data.DbType.DateTime, false));
+            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.GetFieldInfo(TableName, "UPDATED_BY", System.Data.DbType.String, false));
+            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.GetFieldInfo(TableName, "UPDATED_DATE", System.Data.DbType.DateTime, false));
 
             // SESS_ID is listed in both letter cases so it is excluded whichever casing the column
             // comes back with.
@@ -66,7 +66,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                     filterString += string.Format(" {0} = {1} and ",
                         "EMPLOYEE_TYPE_ID",
                         HR.Hr_Default_Values.GetEmployee_Status_Default(this.GARRERIAMain));
-                    (GARRERIAMain as GARRERIAMainBase).TableManager.LoadDanhMuc(DataSet, "Hrm_Employee", "EMPLOYEE_ID", "EMPLOYEE_ID", filterString);
+                    (GARRERIAMain as GARRERIAMainBase).TableManager.LoadTableByCommand(DataSet, "Hrm_Employee", "EMPLOYEE_ID", "EMPLOYEE_ID", filterString);
 
                 }
             }
@@ -183,10 +183,10 @@ FROM Hrm_Job_Class AS T1";
 
             // The ID column holds the constant keys and Name the localized text, with the key
             // itself as fallback when the resource lookup returns nothing.
-            dt.Rows.Add(None, (garreriaMain as GARRERIAMainBase).ResourceManager.GetString("Job_ClassPermission." + None, "None"));
-            dt.Rows.Add(View, (garreriaMain as GARRERIAMainBase).ResourceManager.GetString("Job_ClassPermission." + View, "View"));
+            dt.Rows.Add(None, (garreriaMain as GARRERIAMainBase).ResourceManager.GetLocalizedText("Job_ClassPermission." + None, "None"));
+            dt.Rows.Add(View, (garreriaMain as GARRERIAMainBase).ResourceManager.GetLocalizedText("Job_ClassPermission." + View, "View"));
             // The fallback text here is "Excute", not the value of Excute, which is "Execute".
-            dt.Rows.Add(Excute, (garreriaMain as GARRERIAMainBase).ResourceManager.GetString("Job_ClassPermission." + Excute, "Excute"));
+            dt.Rows.Add(Excute, (garreriaMain as GARRERIAMainBase).ResourceManager.GetLocalizedText("Job_ClassPermission." + Excute, "Excute"));
 
             // Accepting changes leaves the built rows unchanged, so the lookup table does not show
             // up as pending inserts.
@@ -201,17 +201,17 @@ FROM Hrm_Job_Class AS T1";
             // text exists.
             if (ID.Equals(Job_ClassPermission.None))
             {
-                return (garreriaMain as GARRERIAMainBase).ResourceManager.GetString("Job_ClassPermission." + Job_ClassPermission.None, "None");
+                return (garreriaMain as GARRERIAMainBase).ResourceManager.GetLocalizedText("Job_ClassPermission." + Job_ClassPermission.None, "None");
             }
             else if (ID.Equals(Job_ClassPermission.View))
             {
-                return (garreriaMain as GARRERIAMainBase).ResourceManager.GetString("Job_ClassPermission." + Job_ClassPermission.View, "View");
+                return (garreriaMain as GARRERIAMainBase).ResourceManager.GetLocalizedText("Job_ClassPermission." + Job_ClassPermission.View, "View");
             }
             else if (ID.Equals(Job_ClassPermission.Excute))
             {
-                return (garreriaMain as GARRERIAMainBase).ResourceManager.GetString("Job_ClassPermission." + Job_ClassPermission.Excute, "Excute");
+                return (garreriaMain as GARRERIAMainBase).ResourceManager.GetLocalizedText("Job_ClassPermission." + Job_ClassPermission.Excute, "Excute");
             }
-            return (garreriaMain as GARRERIAMainBase).ResourceManager.GetString("Job_ClassPermission." + ID.ToString(), ID.ToString());
+            return (garreriaMain as GARRERIAMainBase).ResourceManager.GetLocalizedText("Job_ClassPermission." + ID.ToString(), ID.ToString());
         }
     }
 }

@@ -59,14 +59,14 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                     {
                         // If the system variable cannot be read, the exception is swallowed and
                         // employee_id stays empty, so the filter becomes company_id=''.
-                        employee_id = GARRERIAMain.SystemVars.GetItem("employee_id").ToString();
+                        employee_id = GARRERIAMain.SystemVars.GetSystemVar("employee_id").ToString();
                     }
                     catch (Exception)
                     {
 
                     }
                     // Single quotes are doubled so the value stays inside the quoted SQL literal.
-                    DataTable dt = GARRERIAMain.TableManager.GetTable(DataSet, "hrm_progress_rate", "id", Builder.C("company_id='", employee_id.Replace("'", "''"), "'"));
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hrm_progress_rate", "id", Builder.C("company_id='", employee_id.Replace("'", "''"), "'"));
                 }
             }
         }

@@ -26,17 +26,17 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         public override void LoadFields()
         {
             base.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "humanrh_Key", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Project_Id", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Human_Resources_Id", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Phase_Id", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Type", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Group_Id", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Sdf_Type", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Note", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "SYSDATE", DbType.DateTime, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Doctype_Id", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "last_email", DbType.DateTime, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "humanrh_Key", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Project_Id", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Human_Resources_Id", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Phase_Id", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Group_Id", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sdf_Type", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SYSDATE", DbType.DateTime, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Doctype_Id", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "last_email", DbType.DateTime, true));
             // These names are listed as excluded alongside the field definitions above.
             ExcludedFieldList = "last_email, hrm_project_human_resources_plan";
         }
@@ -49,7 +49,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                 // it twice.
                 if (DataSet.Tables.IndexOf("humanresource") < 0)
                 {
-                    DataTable tDanhmuc = GARRERIAMain.TableManager.GetTableAlias(DataSet, "humanresource", "humananhr", "humanrh");
+                    DataTable tDanhmuc = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "humanresource", "humananhr", "humanrh");
                 }
             }
         }

@@ -39,11 +39,11 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         public override void LoadFields()
         {
             base.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Timekeeping_type_hs_Id", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Timekeeping_type_hs_type", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Timekeeping_type_id", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Employee_id", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "SYSDATE", DbType.DateTime, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Timekeeping_type_hs_Id", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Timekeeping_type_hs_type", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Timekeeping_type_id", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_id", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SYSDATE", DbType.DateTime, true));
         }
 
         /// <summary>
@@ -79,9 +79,9 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             DataColumn cDefault = tSuperType.Columns.Add("value", typeof(string));
             DataColumn cName = tSuperType.Columns.Add("caption", typeof(string));
 
-            tSuperType.Rows.Add(new object[] { CancelProgress, garreriaMain.ResourceManager.GetString("_Name_" + CancelProgress, "Huỷ") });
+            tSuperType.Rows.Add(new object[] { CancelProgress, garreriaMain.ResourceManager.GetLocalizedText("_Name_" + CancelProgress, "Huỷ") });
 
-            tSuperType.Rows.Add(new object[] { RejectProgress, garreriaMain.ResourceManager.GetString("_Name_" + RejectProgress, "Từ chối") });
+            tSuperType.Rows.Add(new object[] { RejectProgress, garreriaMain.ResourceManager.GetLocalizedText("_Name_" + RejectProgress, "Từ chối") });
 
             // Rows are committed so the lookup starts with no pending changes, and "value" is set
             // as the key so rows can be found by code.

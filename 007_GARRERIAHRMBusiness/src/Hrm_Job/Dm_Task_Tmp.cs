@@ -88,14 +88,14 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                 // reuse the first copy rather than refreshing it.
                 if (DataSet.Tables.IndexOf("Dm_Task_Type_Organize") < 0)
                 {
-                    var dr = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Dm_Task_Type_Organize", "", "");
+                    var dr = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Task_Type_Organize", "", "");
                 }
                 if (DataSet.Tables.IndexOf("Pr_Group_Task") < 0)
                 {
                     // Group ids are compared as strings, so the range '1' to below '3' is lexical:
                     // "10" and "2" fall inside it, "3" does not.
                     var where = "group_project_id >= '1' and group_project_id < '3' and not (is_delete = 1)";
-                    var fs = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Pr_Group_Task", "", "", where);
+                    var fs = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Pr_Group_Task", "", "", where);
                 }
             }
         }

@@ -51,35 +51,35 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             this.FieldCollection = new List<FieldInfo>();
             // The last argument is !IsNew, so every field gets the same flag depending on whether
             // the object holds existing data.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "employee_id", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "start_date", DbType.DateTime, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "end_date", DbType.DateTime, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_id", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_createdby", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_createddate", DbType.DateTime, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_title_id", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_division_id", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_section_id", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_group_id", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_shift_id", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_position_id", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_reason_id", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_description", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_status", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_status_name", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_id_reference", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_paidfrom_id", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_check", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_checked", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_approved", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_mapping", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_mapping_name", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_old_salary", DbType.Decimal, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_new_salary", DbType.Decimal, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_employee_type", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_salary_type", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "job_approved_name", DbType.String, !this.IsNew));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewFieldInfo(this.TableName, "period_no", DbType.Int32, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "start_date", DbType.DateTime, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "end_date", DbType.DateTime, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_id", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_createdby", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_createddate", DbType.DateTime, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_title_id", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_division_id", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_section_id", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_group_id", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_shift_id", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_position_id", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_reason_id", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_description", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_status", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_status_name", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_id_reference", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_paidfrom_id", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_check", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_checked", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_approved", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_mapping", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_mapping_name", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_old_salary", DbType.Decimal, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_new_salary", DbType.Decimal, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_employee_type", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_salary_type", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_approved_name", DbType.String, !this.IsNew));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "period_no", DbType.Int32, !this.IsNew));
             this.ExcludedFieldList = "";
         }
 
@@ -87,13 +87,13 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         {
             // Each lookup table is fetched only when absent from the DataSet, so repeated calls do
             // not load it twice.
-            if (this.DataSet.Tables.IndexOf("HR_Employee") < 0) this.GARRERIAMain.TableManager.GetDataTable(this.DataSet, "HR_Employee", "org_structure_id", "20210201101124541D23C95604C354BC205B2CAE5511B");
-            if (this.DataSet.Tables.IndexOf("Hr_JobTitle") < 0) GARRERIAMain.TableManager.GetDataTable(DataSet, "Hr_JobTitle", "job_title_id", "202102170817511CFE39FC52BC14907823B0A314216F2E6");            
-            if (this.DataSet.Tables.IndexOf("HR_Org_Structure_Child") < 0) this.GARRERIAMain.TableManager.GetDataTable(this.DataSet, "HR_Org_Structure_Child", "org_structure_id", "202102170817511CFE39FC52BC14907823B0A314216F2E6");
-            if (this.DataSet.Tables.IndexOf("HR_Org_Structure_Child_Job") < 0) this.GARRERIAMain.TableManager.GetDataTable(this.DataSet, "HR_Org_Structure_Child_Job", "org_structure_id", "20210201101124541D23C95604C354BC205B2CAE5511B");
+            if (this.DataSet.Tables.IndexOf("HR_Employee") < 0) this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_Employee", "org_structure_id", "20210201101124541D23C95604C354BC205B2CAE5511B");
+            if (this.DataSet.Tables.IndexOf("Hr_JobTitle") < 0) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_JobTitle", "job_title_id", "202102170817511CFE39FC52BC14907823B0A314216F2E6");            
+            if (this.DataSet.Tables.IndexOf("HR_Org_Structure_Child") < 0) this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_Org_Structure_Child", "org_structure_id", "202102170817511CFE39FC52BC14907823B0A314216F2E6");
+            if (this.DataSet.Tables.IndexOf("HR_Org_Structure_Child_Job") < 0) this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_Org_Structure_Child_Job", "org_structure_id", "20210201101124541D23C95604C354BC205B2CAE5511B");
             // The status list is built in memory instead of being read from a table.
             if (this.DataSet.Tables.IndexOf("DM_RESULT_STATUS") < 0) this.DataSet.Tables.Add(Job_Status.DM_RESULT_STATUS(this.GARRERIAMain));
-            if (this.DataSet.Tables.IndexOf("HR_SalaryRank") < 0) this.GARRERIAMain.TableManager.GetDataTable(this.DataSet, "HR_SalaryRank", "", "2021022512004134867");
+            if (this.DataSet.Tables.IndexOf("HR_SalaryRank") < 0) this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_SalaryRank", "", "2021022512004134867");
         }
 
         /// <summary>

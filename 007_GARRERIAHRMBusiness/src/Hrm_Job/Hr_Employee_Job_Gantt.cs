@@ -32,50 +32,50 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 		{
 			base.FieldCollection = new List<FieldInfo>
 			{
-				GARRERIAMain.FieldManager.AddField(this.TableName, "JOB_ID", DbType.String, 64 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "PR_KEY", DbType.String, 64 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "CODE", DbType.String, 64 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "NAME", DbType.String, 64 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "NAME2", DbType.String, 64 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "NAME3", DbType.String, 64 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "START", DbType.String, 64 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "END", DbType.String, 64 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "BASELINE_START", DbType.String, 64 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "BASELINE_END", DbType.String, 64 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "START_DATE", DbType.DateTime, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "END_DATE", DbType.DateTime, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "LATE_START_DATE", DbType.DateTime, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "LATE_END_DATE", DbType.DateTime, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "EARLY_START_DATE", DbType.DateTime, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "EARLY_END_DATE", DbType.DateTime, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "PERCENT_COMPLETE", DbType.Decimal, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "LEVEL", DbType.String, 64 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "RESULT_STATUS_KEY", DbType.String, 64 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "EMP_CODE", DbType.String, 64 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "EMP_NAME", DbType.String, 64 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "EMP_NAME2", DbType.String, 64 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "EMP_NAME3", DbType.String, 64 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "TITLE_NAME", DbType.String, 64 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "TITLE_NAME2", DbType.String, 64 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "TITLE_NAME3", DbType.String, 64 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "NOTE", DbType.String, 64 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "CREATED_BY", DbType.String, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "CREATED_DATETIME", DbType.DateTime, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "UPDATED_BY", DbType.String, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "UPDATED_DATETIME", DbType.DateTime, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "DELETED_BY", DbType.String, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "DELETED_DATETIME", DbType.DateTime, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "IS_DELETED", DbType.String, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "IS_LOCKED", DbType.String, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "STATUS_KEY", DbType.String, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "LANGUAGE", DbType.String, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "IMPORT_CODE", DbType.String, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "ROW_NUM", DbType.Int32, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "SITE_KEY", DbType.String, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "ORG_UNIT_TYPE", DbType.String, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "ORG_UNIT_KEY", DbType.String, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "ORG_KEY", DbType.String, 0 != 0),
-				GARRERIAMain.FieldManager.AddField(this.TableName, "RECORD_STATUS", DbType.String, 0 != 0)
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_ID", DbType.String, 64 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.String, 64 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CODE", DbType.String, 64 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME", DbType.String, 64 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME2", DbType.String, 64 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME3", DbType.String, 64 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "START", DbType.String, 64 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "END", DbType.String, 64 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BASELINE_START", DbType.String, 64 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BASELINE_END", DbType.String, 64 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "START_DATE", DbType.DateTime, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "END_DATE", DbType.DateTime, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LATE_START_DATE", DbType.DateTime, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LATE_END_DATE", DbType.DateTime, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EARLY_START_DATE", DbType.DateTime, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EARLY_END_DATE", DbType.DateTime, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PERCENT_COMPLETE", DbType.Decimal, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LEVEL", DbType.String, 64 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RESULT_STATUS_KEY", DbType.String, 64 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMP_CODE", DbType.String, 64 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMP_NAME", DbType.String, 64 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMP_NAME2", DbType.String, 64 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMP_NAME3", DbType.String, 64 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TITLE_NAME", DbType.String, 64 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TITLE_NAME2", DbType.String, 64 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TITLE_NAME3", DbType.String, 64 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", DbType.String, 64 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_BY", DbType.String, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_DATETIME", DbType.DateTime, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATED_BY", DbType.String, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATED_DATETIME", DbType.DateTime, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DELETED_BY", DbType.String, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DELETED_DATETIME", DbType.DateTime, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_DELETED", DbType.String, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_LOCKED", DbType.String, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS_KEY", DbType.String, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LANGUAGE", DbType.String, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IMPORT_CODE", DbType.String, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ROW_NUM", DbType.Int32, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SITE_KEY", DbType.String, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORG_UNIT_TYPE", DbType.String, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORG_UNIT_KEY", DbType.String, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORG_KEY", DbType.String, 0 != 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECORD_STATUS", DbType.String, 0 != 0)
 			};
 			base.ExcludedFieldList = new string[] { "HR_EVALUATION_SUMMARY_L1_KEY", "HR_ORG_UNIT_L1_KEY", "HR_TITLE_L1_KEY", "HR_EMPLOYEE_L1_KEY", "IS_BUDGET_OVER", "LATE_START_DATE", "LATE_END_DATE", "EARLY_START_DATE", "EARLY_END_DATE", "LEVEL", "SITE_KEY", "ORG_UNIT_TYPE", "ORG_UNIT_KEY", "ORG_KEY", "RECORD_STATUS" };
 		}
@@ -84,19 +84,19 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 		{
 			if (base.DataSet.Tables.IndexOf("HR_TITLE_L1") < 0)
 			{
-				DataTable table = base.GARRERIAMain.TableManager.LoadTB(base.DataSet, "HR_TITLE_L1", "HR_TITLE", "TITLE_KEY");
+				DataTable table = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_TITLE_L1", "HR_TITLE", "TITLE_KEY");
 			}
 			if (base.DataSet.Tables.IndexOf("HR_ORG_UNIT_L1") < 0)
 			{
-				DataTable dataTable = base.GARRERIAMain.TableManager.LoadTB(base.DataSet, "HR_ORG_UNIT_L1", "CO_ORG_UNIT", "ORG_UNIT_KEY");
+				DataTable dataTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_ORG_UNIT_L1", "CO_ORG_UNIT", "ORG_UNIT_KEY");
 			}
 			if (base.DataSet.Tables.IndexOf("HR_EVALUATION_SUMMARY_L1") < 0)
 			{
-				DataTable dataTable2 = base.GARRERIAMain.TableManager.LoadTB(base.DataSet, "HR_EVALUATION_SUMMARY_L1", "HR_TITLE", "ORG_UNIT_KEY");
+				DataTable dataTable2 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_EVALUATION_SUMMARY_L1", "HR_TITLE", "ORG_UNIT_KEY");
 			}
 			if (base.DataSet.Tables.IndexOf("HR_RESULT_STATUS_L1") < 0)
 			{
-				DataTable dataTable3 = base.GARRERIAMain.TableManager.LoadTB(base.DataSet, "HR_RESULT_STATUS_L1", "HR_TITLE", "TITLE_KEY");
+				DataTable dataTable3 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_RESULT_STATUS_L1", "HR_TITLE", "TITLE_KEY");
 			}
 			if (base.DataSet.Tables.IndexOf("DM_RESULT_STATUS") < 0)
 			{
@@ -104,7 +104,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 			}
 			if (base.DataSet.Tables.IndexOf("HR_EMPLOYEE_L1") < 0)
 			{
-				DataTable dataTable4 = base.GARRERIAMain.TableManager.LoadTB(base.DataSet, "HR_EMPLOYEE_L1", "HR_EMPLOYEE", "EMPLOYEE_KEY");
+				DataTable dataTable4 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_EMPLOYEE_L1", "HR_EMPLOYEE", "EMPLOYEE_KEY");
 			}
 		}
 

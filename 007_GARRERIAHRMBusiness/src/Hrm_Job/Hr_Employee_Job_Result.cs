@@ -51,16 +51,16 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         {
             base.FieldCollection = new List<FieldInfo>();
 
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, DEFINE.DF_PR_KEY, DbType.String, DEFINE.DF_PR_KEY_PRIMARY == 1));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, DEFINE.DF_FR_KEY, DbType.String, DEFINE.DF_FR_KEY_PRIMARY == 1));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, DEFINE.HR_EMPLOYEE_JOB_RESULT_F_EMPLOYEE_ID, DbType.String, DEFINE.HR_EMPLOYEE_JOB_RESULT_F_EMPLOYEE_ID_PRIMARY == 1));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, DEFINE.HR_EMPLOYEE_JOB_RESULT_F_WORKING_DAY, DbType.DateTime, DEFINE.HR_EMPLOYEE_JOB_RESULT_F_WORKING_DAY_PRIMARY == 1));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, DEFINE.HR_EMPLOYEE_JOB_RESULT_F_WORKING_DAY_OF_MONTH, DbType.DateTime, DEFINE.HR_EMPLOYEE_JOB_RESULT_F_WORKING_DAY_OF_MONTH_PRIMARY == 1));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, DEFINE.HR_EMPLOYEE_JOB_RESULT_F_RESULT_STATUS, DbType.String, DEFINE.HR_EMPLOYEE_JOB_RESULT_F_RESULT_STATUS_PRIMARY == 1));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, DEFINE.HR_EMPLOYEE_JOB_RESULT_F_EMPLOYEE_CODE, DbType.String, DEFINE.HR_EMPLOYEE_JOB_RESULT_F_EMPLOYEE_CODE_PRIMARY == 1));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, DEFINE.SO_PLAN_F_PLAN_TYPE, DbType.String, DEFINE.SO_PLAN_F_PLAN_TYPE_PRIMARY == 1));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, DEFINE.F_NOTES, DbType.String, DEFINE.F_NOTES_PRIMARY == 1));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, DEFINE.DF_ISAUTO, DbType.Boolean, DEFINE.DF_ISAUTO_PRIMARY == 1));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DEFINE.DF_PR_KEY, DbType.String, DEFINE.DF_PR_KEY_PRIMARY == 1));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DEFINE.DF_FR_KEY, DbType.String, DEFINE.DF_FR_KEY_PRIMARY == 1));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DEFINE.HR_EMPLOYEE_JOB_RESULT_F_EMPLOYEE_ID, DbType.String, DEFINE.HR_EMPLOYEE_JOB_RESULT_F_EMPLOYEE_ID_PRIMARY == 1));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DEFINE.HR_EMPLOYEE_JOB_RESULT_F_WORKING_DAY, DbType.DateTime, DEFINE.HR_EMPLOYEE_JOB_RESULT_F_WORKING_DAY_PRIMARY == 1));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DEFINE.HR_EMPLOYEE_JOB_RESULT_F_WORKING_DAY_OF_MONTH, DbType.DateTime, DEFINE.HR_EMPLOYEE_JOB_RESULT_F_WORKING_DAY_OF_MONTH_PRIMARY == 1));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DEFINE.HR_EMPLOYEE_JOB_RESULT_F_RESULT_STATUS, DbType.String, DEFINE.HR_EMPLOYEE_JOB_RESULT_F_RESULT_STATUS_PRIMARY == 1));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DEFINE.HR_EMPLOYEE_JOB_RESULT_F_EMPLOYEE_CODE, DbType.String, DEFINE.HR_EMPLOYEE_JOB_RESULT_F_EMPLOYEE_CODE_PRIMARY == 1));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DEFINE.SO_PLAN_F_PLAN_TYPE, DbType.String, DEFINE.SO_PLAN_F_PLAN_TYPE_PRIMARY == 1));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DEFINE.F_NOTES, DbType.String, DEFINE.F_NOTES_PRIMARY == 1));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DEFINE.DF_ISAUTO, DbType.Boolean, DEFINE.DF_ISAUTO_PRIMARY == 1));
 
             this.ExcludedFieldList = DEFINE.HR_EMPLOYEE_JOB_RESULT_F_EMPLOYEE_CODE;
         }

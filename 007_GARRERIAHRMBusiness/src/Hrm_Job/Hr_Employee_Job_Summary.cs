@@ -93,15 +93,15 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         {
             if (DataSet.Tables.IndexOf("WorkType_HR") < 0)
             {
-                DataTable tbl = GARRERIAMain.TableManager.CreateDataTable(DataSet, "WorkType_HR", "worktype_id", "worktype_name");
+                DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "WorkType_HR", "worktype_id", "worktype_name");
             }
             if (DataSet.Tables.IndexOf("WorkMode_HRM") < 0)
             {
-                DataTable tbl = GARRERIAMain.TableManager.CreateDataTable(DataSet, "WorkMode_HRM", "workmode_id", "workmode_name");
+                DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "WorkMode_HRM", "workmode_id", "workmode_name");
             }
             if (DataSet.Tables.IndexOf("WorkType_HRM") < 0)
             {
-                DataTable tbl = GARRERIAMain.TableManager.CreateDataTable(DataSet, "WorkType_HRM", "worktype_id", "worktype_name");
+                DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "WorkType_HRM", "worktype_id", "worktype_name");
             }
 
             if (DataSet.Tables.IndexOf("DM_RESULT_STATUS") < 0)
@@ -116,7 +116,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 
             if (DataSet.Tables.IndexOf("Employee") < 0)
             {
-                DataTable tbl = GARRERIAMain.TableManager.CreateDataTable(DataSet, "Employee", "employee_id", "full_name");
+                DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Employee", "employee_id", "full_name");
             }
         }
 

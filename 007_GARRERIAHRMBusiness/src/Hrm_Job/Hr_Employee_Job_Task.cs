@@ -37,25 +37,25 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, "employee_task_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, "employee_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, "org_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, "job_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, "job_type_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, "end_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, "is_current", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, "start_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, "user_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, "job_id_reference", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, "sale_manager_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, "contact_employee_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, "requester_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, "supplier_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, "is_primary_job", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, "employee_code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, "is_show_job_board", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, "receiver_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, "contact_employee_code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_task_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "org_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "job_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "job_type_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "end_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_current", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "start_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "user_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "job_id_reference", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sale_manager_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "contact_employee_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "requester_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "supplier_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_primary_job", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_show_job_board", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "receiver_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "contact_employee_code", DbType.String, true));
 
             ExcludedFieldList = "org_name,job_name";
         }
@@ -64,23 +64,23 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         {
             if (DataSet.Tables.IndexOf("Dm_Job") < 0)
             {
-                GARRERIAMain.TableManager.AddOtherTable(DataSet, "Dm_Job", "job_id", "job_name");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Job", "job_id", "job_name");
             }
 
             if (DataSet.Tables.IndexOf("Dm_Job_Mapping") < 0)
             {
-                GARRERIAMain.TableManager.AddOtherTable(DataSet, "Dm_Job_Mapping", "job_id", "org_id");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Job_Mapping", "job_id", "org_id");
             }
 
             if (DataSet.Tables.IndexOf("Hr_Employee") < 0)
             {
                 const string filter = "";
-                GARRERIAMain.TableManager.AddOtherTable(DataSet, "Hr_Employee", "employee_id", "employee_code", filter);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Employee", "employee_id", "employee_code", filter);
             }
 
             if (DataSet.Tables.IndexOf("Dm_Organization") < 0)
             {
-                GARRERIAMain.TableManager.AddOtherTable(DataSet, "Dm_Organization", "org_id", "org_name");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Organization", "org_id", "org_name");
             }
         }
 
@@ -88,7 +88,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         {
             if (tablename == "Hr_Employee")
             {
-                GARRERIAMain.TableManager.AddOtherTable(DataSet, "Hr_Employee", "employee_id", "employee_code");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", "employee_id", "employee_code");
             }
         }
 

@@ -43,7 +43,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                 int v_day = -8;
                 try
                 {
-                    v_day = Convert.ToInt32(GARRERIAMain.SystemVars.ObtainField(GARRERIA.Global.VectorKeys.HR_TASK_ASSIGN_REMIND_DAY));
+                    v_day = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(GARRERIA.Global.VectorKeys.HR_TASK_ASSIGN_REMIND_DAY));
 
                 }
                 catch (Exception)
@@ -151,7 +151,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                 int v_day = -8;
                 try
                 {
-                    v_day = Convert.ToInt32(GARRERIAMain.SystemVars.ObtainField(GARRERIA.Global.VectorKeys.HR_TASK_ASSIGN_REMIND_DAY));
+                    v_day = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(GARRERIA.Global.VectorKeys.HR_TASK_ASSIGN_REMIND_DAY));
 
                 }
                 catch (Exception)
@@ -167,7 +167,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                     {
                         // If the address setting cannot be read, hosting stays empty and building
                         // the Uri below fails, which is returned as the error message.
-                        hosting = (string)GARRERIAMain.SystemVars.ObtainField(GARRERIA.Global.VectorKeys.ZALO_ADDRESS);
+                        hosting = (string)GARRERIAMain.SystemVars.GetSystemVar(GARRERIA.Global.VectorKeys.ZALO_ADDRESS);
 
                     }
                     catch (Exception)
@@ -319,7 +319,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                 int v_day = -8;
                 try
                 {
-                    v_day = Convert.ToInt32(GARRERIAMain.SystemVars.ObtainField(GARRERIA.Global.VectorKeys.HR_TASK_ASSIGN_REMIND_DAY));
+                    v_day = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(GARRERIA.Global.VectorKeys.HR_TASK_ASSIGN_REMIND_DAY));
 
                 }
                 catch (Exception)

@@ -157,7 +157,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                         && (dr["TaskStatus", DataRowVersion.Original].ToString() != Task_Process.Wait))
                     {
 
-                        throw new GARRERIAException("Data_Delete_99", string.Format(((GARRERIAMainBase) this.GARRERIAMain).ResourceManager.GetMessageString("Data_Delete_99", "Data_Delete_99_1@"), dr["ResourceID", DataRowVersion.Original].ToString())) { Data = { ["task_name"] = dr["ResourceID", DataRowVersion.Original].ToString() } };
+                        throw new GARRERIAException("Data_Delete_99", string.Format(((GARRERIAMainBase) this.GARRERIAMain).ResourceManager.GetLocalizedText("Data_Delete_99", "Data_Delete_99_1@"), dr["ResourceID", DataRowVersion.Original].ToString())) { Data = { ["task_name"] = dr["ResourceID", DataRowVersion.Original].ToString() } };
                     }
 
 

@@ -38,34 +38,34 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 
                #region Hr_Project_Job
                #region Add fields to tables
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Job_Code", DbType.String, true));  //Handle auto number when creating new record
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Job_Name", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Date_create", DbType.Date, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Orginazation_Id", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Orginazation_Name", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Priority_Id", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Priority_Name", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Time_Start", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Time_End", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Code_Company", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Pic_Id", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Pic_Name", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Job_Source_Id", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Job_Source_Name", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Job_Status_Id", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Job_Status_Name", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Description_Job", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Author", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Goal", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Benefit", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Expiration_Date", DbType.Date, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "HR_Manager_Id", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "HR_Manager_Name", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Employee_Id", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Employee_Name", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Expire_Report_Date", DbType.Date, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Job_Tran_Status_Id", DbType.String, true));
-               FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Job_Tran_Status_Name", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Code", DbType.String, true));  //Handle auto number when creating new record
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Name", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date_create", DbType.Date, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Orginazation_Id", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Orginazation_Name", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Priority_Id", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Priority_Name", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_Start", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_End", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Code_Company", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pic_Id", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pic_Name", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Source_Id", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Source_Name", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Status_Id", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Status_Name", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description_Job", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Author", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Goal", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Benefit", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Expiration_Date", DbType.Date, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_Manager_Id", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_Manager_Name", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Id", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Name", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Expire_Report_Date", DbType.Date, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Status_Id", DbType.String, true));
+               FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Status_Name", DbType.String, true));
                #endregion
 
                #region Set "Not allow null values" to Table Fields
@@ -127,7 +127,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                               // set.
                               if (row["Job_Tran_Status_Id"].ToString() == string.Empty || row["Job_Tran_Status_Id"].ToString() == Job_Tran_Status.CHECK)
                               {
-                                   throw new Exception(GARRERIAMain.ResourceManager.GetString("HaveErrorWhenSave", "Lỗi Exception"));
+                                   throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("HaveErrorWhenSave", "Lỗi Exception"));
                               }
                          }
                     }
@@ -163,23 +163,23 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                     DataSet.Tables.Add(GARRERIAMain.TableDm_Organization.Copy());
 
                if (DataSet.Tables.IndexOf("Dm_Employee") < 0)
-                    GARRERIAMain.TableManager.CreateNewTable(DataSet, "Dm_Employee", "Dm_Employee_Id", "Employee_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Employee", "Dm_Employee_Id", "Employee_Name");
 
                if (DataSet.Tables.IndexOf("Pr_Employee") < 0)
-                    GARRERIAMain.TableManager.CreateNewTable(DataSet, "Pr_Employee", "Pr_Employee_Id", "Employee_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Employee", "Pr_Employee_Id", "Employee_Name");
 
                if (DataSet.Tables.IndexOf("Dm_NCC") < 0)
                {
                     // Only suppliers with code 'KH' are loaded into this lookup.
                     string FilterExpr = "Code_Supplier='KH'";
-                    GARRERIAMain.TableManager.CreateNewTable(DataSet, "Dm_NCC", "Dm_NCC_Id", "Name_Supplier", FilterExpr);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_NCC", "Dm_NCC_Id", "Name_Supplier", FilterExpr);
                }
 
                if (DataSet.Tables.IndexOf("Pr_Money_Received") < 0)
                {
                     // Cancelled money-received rows are left out of the lookup.
                     string FilterExpr = "Is_Cancel!='1'";
-                    GARRERIAMain.TableManager.CreateNewTable(DataSet, "Pr_Money_Received", "Pr_Employee_Id", "Employee_Name", FilterExpr);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Pr_Money_Received", "Pr_Employee_Id", "Employee_Name", FilterExpr);
                }
 
                if (DataSet.Tables.IndexOf("Dm_Job_Progress_Status") < 0)

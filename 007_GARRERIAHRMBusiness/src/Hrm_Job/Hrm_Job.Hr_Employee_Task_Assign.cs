@@ -22,12 +22,12 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 			if (DataSet.Tables.IndexOf(nameof(Hr_Employee_Task_Project_Sourerce)) < 0)
 			{
 				var key = Get_Key_Params(nameof(L_DICTIONARY.CONGTACVIEC), Dm_Type_Premission_Approval.PROJECT, "SADP");
-				var data = (GARRERIAMain as GARRERIA.Base.Systems.GARRERIAMainBase).TableManager.GetTableDetail(DataSet, nameof(Hr_Employee_Task_Project_Sourerce), "id", "signer", key);
+				var data = (GARRERIAMain as GARRERIA.Base.Systems.GARRERIAMainBase).TableManager.LoadTableByCommand(DataSet, nameof(Hr_Employee_Task_Project_Sourerce), "id", "signer", key);
 			}
 			if (DataSet.Tables.IndexOf(nameof(Hr_Employee_Task_Assign_v1)) < 0)
 			{
 				var key = Get_Key_Params(nameof(L_DICTIONARY.CONGTACVIEC), Dm_Type_Premission_Approval.V1_TASK_ASSIGN, "SADP");
-				var data = (GARRERIAMain as GARRERIA.Base.Systems.GARRERIAMainBase).TableManager.GetTableDetail(DataSet, nameof(Hr_Employee_Task_Assign_v1), "id", "signer", key);
+				var data = (GARRERIAMain as GARRERIA.Base.Systems.GARRERIAMainBase).TableManager.LoadTableByCommand(DataSet, nameof(Hr_Employee_Task_Assign_v1), "id", "signer", key);
 
 			}
 			var rows = new DataRow[] { };

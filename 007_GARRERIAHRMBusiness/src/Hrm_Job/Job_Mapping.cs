@@ -31,11 +31,11 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 
             // Each resource key is the prefix plus the code, and the code itself is passed as the
             // second argument. For example, KD is looked up under MANAGEMENT_RESOURCE + "KD".
-            myDataTable.Rows.Add(new Object[] { KD, garreriaMain.ResourceManager.GetString(garreriaControlConstant.MANAGEMENT_RESOURCE + KD, KD) });
-            myDataTable.Rows.Add(new Object[] { TK, garreriaMain.ResourceManager.GetString(garreriaControlConstant.MANAGEMENT_RESOURCE + TK, TK) });
-            myDataTable.Rows.Add(new Object[] { SX, garreriaMain.ResourceManager.GetString(garreriaControlConstant.MANAGEMENT_RESOURCE + SX, SX) });
-            myDataTable.Rows.Add(new Object[] { GS, garreriaMain.ResourceManager.GetString(garreriaControlConstant.MANAGEMENT_RESOURCE + GS, GS) });
-            myDataTable.Rows.Add(new Object[] { QS, garreriaMain.ResourceManager.GetString(garreriaControlConstant.MANAGEMENT_RESOURCE + QS, QS) });
+            myDataTable.Rows.Add(new Object[] { KD, garreriaMain.ResourceManager.GetLocalizedText(garreriaControlConstant.MANAGEMENT_RESOURCE + KD, KD) });
+            myDataTable.Rows.Add(new Object[] { TK, garreriaMain.ResourceManager.GetLocalizedText(garreriaControlConstant.MANAGEMENT_RESOURCE + TK, TK) });
+            myDataTable.Rows.Add(new Object[] { SX, garreriaMain.ResourceManager.GetLocalizedText(garreriaControlConstant.MANAGEMENT_RESOURCE + SX, SX) });
+            myDataTable.Rows.Add(new Object[] { GS, garreriaMain.ResourceManager.GetLocalizedText(garreriaControlConstant.MANAGEMENT_RESOURCE + GS, GS) });
+            myDataTable.Rows.Add(new Object[] { QS, garreriaMain.ResourceManager.GetLocalizedText(garreriaControlConstant.MANAGEMENT_RESOURCE + QS, QS) });
 
             // This marks the rows Unchanged, so GetChanges on the returned table yields nothing.
             myDataTable.AcceptChanges();
@@ -48,12 +48,12 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         /// </summary>
         public static String GetName(GARRERIAMain garreriaMain, String ID)
         {
-            if (ID == KD) return garreriaMain.ResourceManager.GetString(garreriaControlConstant.MANAGEMENT_RESOURCE + KD, KD);
-            else if (ID == TK) return garreriaMain.ResourceManager.GetString(garreriaControlConstant.MANAGEMENT_RESOURCE + TK, TK);
-            else if (ID == SX) return garreriaMain.ResourceManager.GetString(garreriaControlConstant.MANAGEMENT_RESOURCE + SX, SX);
-            else if (ID == GS) return garreriaMain.ResourceManager.GetString(garreriaControlConstant.MANAGEMENT_RESOURCE + GS, GS);
-            else if (ID == QS) return garreriaMain.ResourceManager.GetString(garreriaControlConstant.MANAGEMENT_RESOURCE + QS, QS);
-            else return garreriaMain.ResourceManager.GetString(garreriaControlConstant.MANAGEMENT_RESOURCE + ID, ID);
+            if (ID == KD) return garreriaMain.ResourceManager.GetLocalizedText(garreriaControlConstant.MANAGEMENT_RESOURCE + KD, KD);
+            else if (ID == TK) return garreriaMain.ResourceManager.GetLocalizedText(garreriaControlConstant.MANAGEMENT_RESOURCE + TK, TK);
+            else if (ID == SX) return garreriaMain.ResourceManager.GetLocalizedText(garreriaControlConstant.MANAGEMENT_RESOURCE + SX, SX);
+            else if (ID == GS) return garreriaMain.ResourceManager.GetLocalizedText(garreriaControlConstant.MANAGEMENT_RESOURCE + GS, GS);
+            else if (ID == QS) return garreriaMain.ResourceManager.GetLocalizedText(garreriaControlConstant.MANAGEMENT_RESOURCE + QS, QS);
+            else return garreriaMain.ResourceManager.GetLocalizedText(garreriaControlConstant.MANAGEMENT_RESOURCE + ID, ID);
         }
     }
 }

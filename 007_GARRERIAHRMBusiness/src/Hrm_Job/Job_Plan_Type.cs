@@ -34,12 +34,12 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 
             // Rows come out in insertion order, DELIVERY first, not in the order the fields are
             // declared. Keys use the MATERIAL_RESOURCE prefix rather than the management one.
-            myDataTable.Rows.Add(new object[] { DELIVERY, garreriaMain.ResourceManager.GetString(garreriaControlConstant.MATERIAL_RESOURCE + DELIVERY, DELIVERY) });
-            myDataTable.Rows.Add(new object[] { DELIVERY_ACCESSORIES, garreriaMain.ResourceManager.GetString(garreriaControlConstant.MATERIAL_RESOURCE + DELIVERY_ACCESSORIES, DELIVERY_ACCESSORIES) });
-            myDataTable.Rows.Add(new object[] { MATERIAL, garreriaMain.ResourceManager.GetString(garreriaControlConstant.MATERIAL_RESOURCE + MATERIAL, MATERIAL) });
-            myDataTable.Rows.Add(new object[] { INSTALLATION, garreriaMain.ResourceManager.GetString(garreriaControlConstant.MATERIAL_RESOURCE + INSTALLATION, INSTALLATION) });
-            myDataTable.Rows.Add(new object[] { INSTALLATION_ONSITE, garreriaMain.ResourceManager.GetString(garreriaControlConstant.MATERIAL_RESOURCE + INSTALLATION_ONSITE, INSTALLATION_ONSITE) });
-            myDataTable.Rows.Add(new object[] { TRANSFER, garreriaMain.ResourceManager.GetString(garreriaControlConstant.MATERIAL_RESOURCE + TRANSFER, TRANSFER) });
+            myDataTable.Rows.Add(new object[] { DELIVERY, garreriaMain.ResourceManager.GetLocalizedText(garreriaControlConstant.MATERIAL_RESOURCE + DELIVERY, DELIVERY) });
+            myDataTable.Rows.Add(new object[] { DELIVERY_ACCESSORIES, garreriaMain.ResourceManager.GetLocalizedText(garreriaControlConstant.MATERIAL_RESOURCE + DELIVERY_ACCESSORIES, DELIVERY_ACCESSORIES) });
+            myDataTable.Rows.Add(new object[] { MATERIAL, garreriaMain.ResourceManager.GetLocalizedText(garreriaControlConstant.MATERIAL_RESOURCE + MATERIAL, MATERIAL) });
+            myDataTable.Rows.Add(new object[] { INSTALLATION, garreriaMain.ResourceManager.GetLocalizedText(garreriaControlConstant.MATERIAL_RESOURCE + INSTALLATION, INSTALLATION) });
+            myDataTable.Rows.Add(new object[] { INSTALLATION_ONSITE, garreriaMain.ResourceManager.GetLocalizedText(garreriaControlConstant.MATERIAL_RESOURCE + INSTALLATION_ONSITE, INSTALLATION_ONSITE) });
+            myDataTable.Rows.Add(new object[] { TRANSFER, garreriaMain.ResourceManager.GetLocalizedText(garreriaControlConstant.MATERIAL_RESOURCE + TRANSFER, TRANSFER) });
 
             // This marks the rows Unchanged, so a caller's GetChanges sees no pending inserts.
             myDataTable.AcceptChanges();

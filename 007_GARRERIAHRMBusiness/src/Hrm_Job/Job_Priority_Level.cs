@@ -16,7 +16,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         {
             // The key here is MAIN_RESOURCE + code. Load uses tablename + "." + code instead, so
             // the two can return different names for the same code.
-            return garreriaMain.ResourceManager.GetString(garreriaControlConstant.MAIN_RESOURCE + ID, ID);
+            return garreriaMain.ResourceManager.GetLocalizedText(garreriaControlConstant.MAIN_RESOURCE + ID, ID);
         }
         /// <summary>
         /// The table name also forms the resource key prefix. With the default, HIGHT is looked up
@@ -33,9 +33,9 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             DataColumn colID = myDataTable.Columns.Add("ID", typeof(System.String));
             DataColumn colVALUE = myDataTable.Columns.Add("Value", typeof(System.String));
 
-            myDataTable.Rows.Add(new object[] { HIGHT, garreriaMain.ResourceManager.GetString(myDataTable.TableName + "." + HIGHT, HIGHT) });
-            myDataTable.Rows.Add(new object[] { MEDIUM, garreriaMain.ResourceManager.GetString(myDataTable.TableName + "." + MEDIUM, MEDIUM) });
-            myDataTable.Rows.Add(new object[] { LOW, garreriaMain.ResourceManager.GetString(myDataTable.TableName + "." + LOW, LOW) });
+            myDataTable.Rows.Add(new object[] { HIGHT, garreriaMain.ResourceManager.GetLocalizedText(myDataTable.TableName + "." + HIGHT, HIGHT) });
+            myDataTable.Rows.Add(new object[] { MEDIUM, garreriaMain.ResourceManager.GetLocalizedText(myDataTable.TableName + "." + MEDIUM, MEDIUM) });
+            myDataTable.Rows.Add(new object[] { LOW, garreriaMain.ResourceManager.GetLocalizedText(myDataTable.TableName + "." + LOW, LOW) });
 
             myDataTable.AcceptChanges();
 

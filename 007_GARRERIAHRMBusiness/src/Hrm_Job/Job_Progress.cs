@@ -27,10 +27,10 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             System.Data.DataColumn column2 = table.Columns.Add("DISPLAY", typeof(string));
             // Resource keys are "CAP_" plus the code, e.g. "CAP_1"; the second argument is the
             // text used when no localized entry exists.
-            System.Data.DataRow row = table.Rows.Add(new object[] { I, garreriaMain.ResourceManager.GetString("CAP_" + I, "Chờ sơ tuyển") });
-            System.Data.DataRow row2 = table.Rows.Add(new object[] { II, garreriaMain.ResourceManager.GetString("CAP_" + II, "Chờ phỏng vấn") });
-            System.Data.DataRow row3 = table.Rows.Add(new object[] { III, garreriaMain.ResourceManager.GetString("CAP_" + III, "Chờ kết quả") });
-            System.Data.DataRow row4 = table.Rows.Add(new object[] { IV, garreriaMain.ResourceManager.GetString("CAP_" + IV, "Chờ tuyển dung") });
+            System.Data.DataRow row = table.Rows.Add(new object[] { I, garreriaMain.ResourceManager.GetLocalizedText("CAP_" + I, "Chờ sơ tuyển") });
+            System.Data.DataRow row2 = table.Rows.Add(new object[] { II, garreriaMain.ResourceManager.GetLocalizedText("CAP_" + II, "Chờ phỏng vấn") });
+            System.Data.DataRow row3 = table.Rows.Add(new object[] { III, garreriaMain.ResourceManager.GetLocalizedText("CAP_" + III, "Chờ kết quả") });
+            System.Data.DataRow row4 = table.Rows.Add(new object[] { IV, garreriaMain.ResourceManager.GetLocalizedText("CAP_" + IV, "Chờ tuyển dung") });
             // Rows are accepted before the key is set, so every row starts Unchanged and a
             // duplicate code would fail here when the key is applied.
             table.AcceptChanges();
@@ -49,8 +49,8 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             System.Data.DataColumn column2 = table.Columns.Add("DISPLAY", typeof(string));
             // Keys here are "CAP_Send" and "CAP_Received", so renaming SEND or RECEIVED also
             // changes which resource is read.
-            System.Data.DataRow row = table.Rows.Add(new object[] { SEND, garreriaMain.ResourceManager.GetString("CAP_" + SEND, "Send") });
-            System.Data.DataRow row2 = table.Rows.Add(new object[] { RECEIVED, garreriaMain.ResourceManager.GetString("CAP_" + RECEIVED, "Received") });
+            System.Data.DataRow row = table.Rows.Add(new object[] { SEND, garreriaMain.ResourceManager.GetLocalizedText("CAP_" + SEND, "Send") });
+            System.Data.DataRow row2 = table.Rows.Add(new object[] { RECEIVED, garreriaMain.ResourceManager.GetLocalizedText("CAP_" + RECEIVED, "Received") });
             table.AcceptChanges();
             table.PrimaryKey = new System.Data.DataColumn[] { table.Columns["VALUES"] };
             return table;

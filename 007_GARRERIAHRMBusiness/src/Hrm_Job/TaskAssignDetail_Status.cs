@@ -19,7 +19,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         {
             // The ID itself is passed as the fallback, so an ID with no resource entry shows as
             // its own text.
-            return garreriaMain.ResourceManager.GetString(garreriaMain.GetLocalizeStr("HRM_JOB_TaskAssignDetail_Status.", ID), ID);
+            return garreriaMain.ResourceManager.GetLocalizedText(garreriaMain.GetLocalizeStr("HRM_JOB_TaskAssignDetail_Status.", ID), ID);
         }
         public static DataTable GetDataTable(GARRERIAMain garreriaMain)
         {
@@ -27,8 +27,8 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             result.TableName = "HRM_JOB_TaskAssignDetail_Status";
             var colID = result.Columns.Add("ID", typeof(string));
             var colName = result.Columns.Add("Name", typeof(string));
-            result.Rows.Add(new object[] { Submit, garreriaMain.ResourceManager.GetString(garreriaMain.GetLocalizeStr("HRM_JOB_TaskAssignDetail_Status.", Submit), Submit)});
-            result.Rows.Add(new object[] { Finish, garreriaMain.ResourceManager.GetString(garreriaMain.GetLocalizeStr("HRM_JOB_TaskAssignDetail_Status.", Finish), Finish)});
+            result.Rows.Add(new object[] { Submit, garreriaMain.ResourceManager.GetLocalizedText(garreriaMain.GetLocalizeStr("HRM_JOB_TaskAssignDetail_Status.", Submit), Submit)});
+            result.Rows.Add(new object[] { Finish, garreriaMain.ResourceManager.GetLocalizedText(garreriaMain.GetLocalizeStr("HRM_JOB_TaskAssignDetail_Status.", Finish), Finish)});
             // Rows are marked unchanged so the table starts with no pending additions.
             result.AcceptChanges();
             // Keying on ID lets callers look up a row with Rows.Find; a duplicate ID would throw
@@ -40,8 +40,8 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         {
             return new Dictionary<string, string>()
             {
-                {Submit, garreriaMain.ResourceManager.GetString(garreriaMain.GetLocalizeStr("HRM_JOB_TaskAssignDetail_Status.", Submit), Submit)},
-                {Finish, garreriaMain.ResourceManager.GetString(garreriaMain.GetLocalizeStr("HRM_JOB_TaskAssignDetail_Status.", Finish), Finish)},
+                {Submit, garreriaMain.ResourceManager.GetLocalizedText(garreriaMain.GetLocalizeStr("HRM_JOB_TaskAssignDetail_Status.", Submit), Submit)},
+                {Finish, garreriaMain.ResourceManager.GetLocalizedText(garreriaMain.GetLocalizeStr("HRM_JOB_TaskAssignDetail_Status.", Finish), Finish)},
             };
         }
     }

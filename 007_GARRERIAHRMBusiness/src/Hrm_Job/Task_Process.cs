@@ -57,7 +57,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         {
             // Resource key is the status code prefixed with "HRM_", e.g. "W" looks up "HRM_W"; the
             // code itself is the fallback when no localized entry exists.
-            return garreriaMain.ResourceManager.GetString("HRM_" + ID, ID);
+            return garreriaMain.ResourceManager.GetLocalizedText("HRM_" + ID, ID);
         }
         #endregion
 
@@ -75,11 +75,11 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             DataColumn Column01 = Table.Columns.Add("ID", typeof(string));
             DataColumn Column02 = Table.Columns.Add("NAME", typeof(string));
             // Row order here is the display order: draft, wait, in progress, finish, reject.
-            Table.Rows.Add(new object[] { Draft, garreriaMain.ResourceManager.GetString("HRM_" + Draft, Draft) });
-            Table.Rows.Add(new object[] { Wait, garreriaMain.ResourceManager.GetString("HRM_" + Wait, Wait) });
-            Table.Rows.Add(new object[] { InProgress, garreriaMain.ResourceManager.GetString("HRM_" + InProgress, InProgress) });
-            Table.Rows.Add(new object[] { Finish, garreriaMain.ResourceManager.GetString("HRM_" + Finish, Finish) });
-            Table.Rows.Add(new object[] { RejectProgress, garreriaMain.ResourceManager.GetString("HRM_" + RejectProgress, RejectProgress) });
+            Table.Rows.Add(new object[] { Draft, garreriaMain.ResourceManager.GetLocalizedText("HRM_" + Draft, Draft) });
+            Table.Rows.Add(new object[] { Wait, garreriaMain.ResourceManager.GetLocalizedText("HRM_" + Wait, Wait) });
+            Table.Rows.Add(new object[] { InProgress, garreriaMain.ResourceManager.GetLocalizedText("HRM_" + InProgress, InProgress) });
+            Table.Rows.Add(new object[] { Finish, garreriaMain.ResourceManager.GetLocalizedText("HRM_" + Finish, Finish) });
+            Table.Rows.Add(new object[] { RejectProgress, garreriaMain.ResourceManager.GetLocalizedText("HRM_" + RejectProgress, RejectProgress) });
             // AcceptChanges runs before the key is set so every row starts Unchanged rather than
             // Added.
             Table.AcceptChanges();
@@ -101,11 +101,11 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             // a duplicate if two codes were ever set equal.
             return new Dictionary<string, string>
             {
-                { Draft, garreriaMain.ResourceManager.GetString("HRM_" + Draft, Draft) },
-                { Wait, garreriaMain.ResourceManager.GetString("HRM_" + Wait, Wait) },
-                { InProgress, garreriaMain.ResourceManager.GetString("HRM_" + InProgress, InProgress) },
-                { Finish, garreriaMain.ResourceManager.GetString("HRM_" + Finish, Finish) },
-                { RejectProgress, garreriaMain.ResourceManager.GetString("HRM_" + RejectProgress, RejectProgress) }
+                { Draft, garreriaMain.ResourceManager.GetLocalizedText("HRM_" + Draft, Draft) },
+                { Wait, garreriaMain.ResourceManager.GetLocalizedText("HRM_" + Wait, Wait) },
+                { InProgress, garreriaMain.ResourceManager.GetLocalizedText("HRM_" + InProgress, InProgress) },
+                { Finish, garreriaMain.ResourceManager.GetLocalizedText("HRM_" + Finish, Finish) },
+                { RejectProgress, garreriaMain.ResourceManager.GetLocalizedText("HRM_" + RejectProgress, RejectProgress) }
             };
         }
         #endregion

@@ -56,25 +56,25 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             {
                 // Resource key is "Task_StatusReminder_" plus the code, e.g.
                 // "Task_StatusReminder_Delayed".
-                return garreriaMain.ResourceManager.GetString("Task_StatusReminder_" + ID, "LATE");
+                return garreriaMain.ResourceManager.GetLocalizedText("Task_StatusReminder_" + ID, "LATE");
             }
             else if (ID == Due)
             {
-                return garreriaMain.ResourceManager.GetString("Task_StatusReminder_" + ID, "DUE");
+                return garreriaMain.ResourceManager.GetLocalizedText("Task_StatusReminder_" + ID, "DUE");
             }
             else if (ID == Deadline)
             {
-                return garreriaMain.ResourceManager.GetString("Task_StatusReminder_" + ID, "DEADLINE");
+                return garreriaMain.ResourceManager.GetLocalizedText("Task_StatusReminder_" + ID, "DEADLINE");
             }
             else if (ID == Ontime)
             {
-                return garreriaMain.ResourceManager.GetString("Task_StatusReminder_" + ID, "ONTIME");
+                return garreriaMain.ResourceManager.GetLocalizedText("Task_StatusReminder_" + ID, "ONTIME");
             }
             else
             {
                 // Unknown or null ID still produces a key ("Task_StatusReminder_" plus an empty
                 // suffix for null) and returns the ID as fallback.
-                return garreriaMain.ResourceManager.GetString("Task_StatusReminder_" + ID, ID);
+                return garreriaMain.ResourceManager.GetLocalizedText("Task_StatusReminder_" + ID, ID);
             }
         }
         #endregion

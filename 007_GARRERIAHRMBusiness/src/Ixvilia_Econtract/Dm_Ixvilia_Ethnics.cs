@@ -76,7 +76,7 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
 			// copy of that table in the DataSet.
 			if (DataSet.Tables.IndexOf("Dm_Users") < 0)
 			{
-				DataTable dt = GARRERIAMain.TableManager.Add(DataSet,"Dm_Users","UserCode","UserName");
+				DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Dm_Users","UserCode","UserName");
 			}
 		}
 		#endregion

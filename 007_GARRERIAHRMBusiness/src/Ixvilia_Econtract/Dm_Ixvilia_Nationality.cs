@@ -76,7 +76,7 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
 			// twice into the same DataSet.
 			if (DataSet.Tables.IndexOf("Dm_Countries") < 0)
 			{
-				DataTable dt = GARRERIAMain.TableManager.Add(DataSet,"Dm_Countries","CountryCode","CountryName");
+				DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Dm_Countries","CountryCode","CountryName");
 			}
 		}
 		#endregion

@@ -74,7 +74,7 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
 			// it sits in the DataSet as a separate table.
 			if (DataSet.Tables.IndexOf("Dm_Province") < 0)
 			{
-				DataTable dt = GARRERIAMain.TableManager.Add(DataSet,"Dm_Province","ProvinceCode","ProvinceName");
+				DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Dm_Province","ProvinceCode","ProvinceName");
 			}
 		}
 		#endregion

@@ -23,11 +23,11 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
         {
             var items = new List<ItemCombobox>
             {
-                new ItemCombobox(Momo_Service,garreRiaMain.ResourceManager.GetResourceName(SystemSetting.FTSRES,Momo_Service)),
-                new ItemCombobox(MBox_Servie,garreRiaMain.ResourceManager.GetResourceName(SystemSetting.FTSRES,MBox_Servie)),
-                new ItemCombobox(Ixvilia_Econtract,garreRiaMain.ResourceManager.GetResourceName(SystemSetting.FTSRES,Ixvilia_Econtract)),
-                new ItemCombobox(Weway_Advance,garreRiaMain.ResourceManager.GetResourceName(SystemSetting.DMPROJECTRES, Weway_Advance)),
-                new ItemCombobox(Dalnotix_Pms,garreRiaMain.ResourceManager.GetResourceName(SystemSetting.DMPROJECTRES, Dalnotix_Pms)),
+                new ItemCombobox(Momo_Service,garreRiaMain.ResourceManager.GetLocalizedText(SystemSetting.FTSRES,Momo_Service)),
+                new ItemCombobox(MBox_Servie,garreRiaMain.ResourceManager.GetLocalizedText(SystemSetting.FTSRES,MBox_Servie)),
+                new ItemCombobox(Ixvilia_Econtract,garreRiaMain.ResourceManager.GetLocalizedText(SystemSetting.FTSRES,Ixvilia_Econtract)),
+                new ItemCombobox(Weway_Advance,garreRiaMain.ResourceManager.GetLocalizedText(SystemSetting.DMPROJECTRES, Weway_Advance)),
+                new ItemCombobox(Dalnotix_Pms,garreRiaMain.ResourceManager.GetLocalizedText(SystemSetting.DMPROJECTRES, Dalnotix_Pms)),
             };
             return items;
         }

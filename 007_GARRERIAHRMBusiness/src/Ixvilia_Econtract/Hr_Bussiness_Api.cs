@@ -32,29 +32,29 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
 
             // The fourth argument differs from field to field, and the key column
             // HR_Bussiness_Api_Id is passed true here.
-            this.mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "HR_Bussiness_Api_Id", DbType.String, true));
+            this.mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_Bussiness_Api_Id", DbType.String, true));
 
-            this.mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "HR_Bussiness_Api_Name", DbType.String, false));
+            this.mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_Bussiness_Api_Name", DbType.String, false));
 
-            this.mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Type_Reason", DbType.String, false));
+            this.mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type_Reason", DbType.String, false));
 
-            this.mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "API_Key", DbType.String, false));
+            this.mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "API_Key", DbType.String, false));
 
-            this.mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UserName", DbType.String, false));
+            this.mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UserName", DbType.String, false));
 
-            this.mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "HangNguLogo", DbType.Binary, true));
+            this.mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HangNguLogo", DbType.Binary, true));
 
-            this.mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EnglishLogo", DbType.Binary, true));
+            this.mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EnglishLogo", DbType.Binary, true));
 
-            this.mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Description", DbType.String, true));
+            this.mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
 
-            this.mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CreatedUserId", DbType.String, false));
+            this.mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedUserId", DbType.String, false));
 
-            this.mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CreatedDateTime", DbType.Date, false));
+            this.mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedDateTime", DbType.Date, false));
 
-            this.mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UpdatedUserId", DbType.String, false));
+            this.mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UpdatedUserId", DbType.String, false));
 
-            this.mFieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UpdatedDateTime", DbType.Date, false));
+            this.mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UpdatedDateTime", DbType.Date, false));
 
         }
 
@@ -198,9 +198,9 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
         public static List<GARRERIA.Base.Classes.ItemCombobox> GetItems(GARRERIAMain garreRiaMain)
         {
             return new List<GARRERIA.Base.Classes.ItemCombobox> {
-                new GARRERIA.Base.Classes.ItemCombobox(Signed,garreRiaMain.ResourceManager.GetResourceFormString("Ixvilia_Econtract.Econtract_Sign_E","Ê")),
-                new GARRERIA.Base.Classes.ItemCombobox(Not_Sign, garreRiaMain.ResourceManager.GetResourceFormString("Ixvilia_Econtract.Econtract_Not_Sign_E","Ê")),
-                new GARRERIA.Base.Classes.ItemCombobox(Cancel_Sign, garreRiaMain.ResourceManager.GetResourceFormString("Ixvilia_Econtract.Econtract_Sign_Cancel_E","Ê")),
+                new GARRERIA.Base.Classes.ItemCombobox(Signed,garreRiaMain.ResourceManager.GetLocalizedText("Ixvilia_Econtract.Econtract_Sign_E","Ê")),
+                new GARRERIA.Base.Classes.ItemCombobox(Not_Sign, garreRiaMain.ResourceManager.GetLocalizedText("Ixvilia_Econtract.Econtract_Not_Sign_E","Ê")),
+                new GARRERIA.Base.Classes.ItemCombobox(Cancel_Sign, garreRiaMain.ResourceManager.GetLocalizedText("Ixvilia_Econtract.Econtract_Sign_Cancel_E","Ê")),
             };
         }
 
@@ -218,9 +218,9 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
         public static List<GARRERIA.Base.Classes.ItemCombobox> GetItems(GARRERIAMain garreRiaMain)
         {
             return new List<GARRERIA.Base.Classes.ItemCombobox> {
-                new GARRERIA.Base.Classes.ItemCombobox(Effective_Contract,garreRiaMain.ResourceManager.GetResourceFormString("Ixvilia_Econtract.Econtract_Effective_E","Ê")),
-                new GARRERIA.Base.Classes.ItemCombobox(Not_Effective_Contract, garreRiaMain.ResourceManager.GetResourceFormString("Ixvilia_Econtract.Econtract_Not_Effective_E","Ê")),
-                new GARRERIA.Base.Classes.ItemCombobox(Cancel_Contract, garreRiaMain.ResourceManager.GetResourceFormString("Ixvilia_Econtract.Econtract_Not_Sign_Cancel_E","Ê")),
+                new GARRERIA.Base.Classes.ItemCombobox(Effective_Contract,garreRiaMain.ResourceManager.GetLocalizedText("Ixvilia_Econtract.Econtract_Effective_E","Ê")),
+                new GARRERIA.Base.Classes.ItemCombobox(Not_Effective_Contract, garreRiaMain.ResourceManager.GetLocalizedText("Ixvilia_Econtract.Econtract_Not_Effective_E","Ê")),
+                new GARRERIA.Base.Classes.ItemCombobox(Cancel_Contract, garreRiaMain.ResourceManager.GetLocalizedText("Ixvilia_Econtract.Econtract_Not_Sign_Cancel_E","Ê")),
             };
         }
 
@@ -244,8 +244,8 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
             DataColumn namekey = dt.Columns.Add("sName", System.Type.GetType("System.String"));
             pKeyColumns[0] = dt.Columns["ucType"];
             dt.PrimaryKey = pKeyColumns;
-            dt.Rows.Add(new object[] { Unchecked, garreRiaMain.ResourceManager.GetResourceFormString("Econtract_Info.Text.UnCheck") });
-            dt.Rows.Add(new object[] { Checked, garreRiaMain.ResourceManager.GetResourceFormString("Econtract_Info.Text.CheckAll") });
+            dt.Rows.Add(new object[] { Unchecked, garreRiaMain.ResourceManager.GetString("Econtract_Info.Text.UnCheck") });
+            dt.Rows.Add(new object[] { Checked, garreRiaMain.ResourceManager.GetString("Econtract_Info.Text.CheckAll") });
 
             return dt;
         }

@@ -444,7 +444,7 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
                 // Only an empty string is checked here; a null address would pass this test and
                 // fail later when the request is built.
                 if (url == string.Empty)
-                    throw new GARRERIAException(garreriaMain.ResourceManager.GetString("error", "HRM_LINK_API_INVALID"));
+                    throw new GARRERIAException(garreriaMain.ResourceManager.GetLocalizedText("error", "HRM_LINK_API_INVALID"));
 
                 // The stored base address must end with a slash because urlAdd starts with
                 // "api/v1/" and is simply appended.

@@ -47,33 +47,33 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "EMPLOYEE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "SIGNATURE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SIGNATURE_ID", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "IXVILIA_SIGN_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IXVILIA_SIGN_DATE", DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "START_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "START_DATE", DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "END_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "END_DATE", DbType.DateTime, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "PROVIDER_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "DESCRIPTION", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "DATE_SET", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "DATE_INSERT", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "USER_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "STATUS_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "TYPE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PROVIDER_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_SET", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_INSERT", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE_ID", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "NAME", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "EMPLOYEE_CODE", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "DEPARTMENTID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "DEPARTMENTNAME", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "ORGANIZATION_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "POSITIONID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "POSITIONNAME", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "HIRE_DATE", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldTypeKey(TableName, "CIVIL_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NAME", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_CODE", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPARTMENTID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPARTMENTNAME", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POSITIONID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POSITIONNAME", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HIRE_DATE", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CIVIL_ID", DbType.String));
             ExcludedFieldList = "WORKPLACE_ID";
         }
         public override void LoadData()
@@ -192,7 +192,7 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
                 };
                 if (string.IsNullOrEmpty(Row["TYPE_ID"].ToString()) || string.IsNullOrEmpty(Row["STATUS_ID"].ToString()))
                 {
-                    throw new Exception(GARRERIAMain.ResourceManager.GetErrorMessageFromList("List19", "List21") + string.Format(" ({0})", employee_info["NAME"]));
+                    throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("List19", "List21") + string.Format(" ({0})", employee_info["NAME"]));
                 }
                 // A record needs both TYPE_ID and STATUS_ID, checked just above; the type then
                 // selects the branch. Digital-signature records can be confirmed by this call,

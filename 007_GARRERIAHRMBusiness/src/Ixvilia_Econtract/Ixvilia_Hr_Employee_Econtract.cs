@@ -30,36 +30,36 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
         public override void LoadFields()
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Id", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Id_EContract", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Id_Parent", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Status", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "NoiDung_Memo", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "LinkAttachFile", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Is_UserKySo", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Is_DMPersonOld", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DateCreate", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UserCreate", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UserCreate", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Id_Type", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EmployeeId", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DateModified", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UserModified", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Value", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Value_End", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Is_Sign", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Date_Long", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Date_Expire", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Date_Sign", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Date_Sign_Partner", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "SalaryCurrency", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CurrencySymbol", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Name_Sign", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Name_EContract", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Status_Sign", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EmployeeName", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PositionName", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Id", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Id_EContract", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Id_Parent", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NoiDung_Memo", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LinkAttachFile", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_UserKySo", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_DMPersonOld", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DateCreate", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UserCreate", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UserCreate", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Id_Type", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmployeeId", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DateModified", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UserModified", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Value", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Value_End", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Sign", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date_Long", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date_Expire", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date_Sign", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date_Sign_Partner", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SalaryCurrency", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CurrencySymbol", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name_Sign", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name_EContract", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status_Sign", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmployeeName", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PositionName", DbType.String, true));
             ExcludedFieldList = "Id_Parent,Code,Is_UserKySo,Is_DMPersonOld";
         }
         public override void LoadData()
@@ -141,11 +141,11 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
             {
                 if (DataSet.Tables.IndexOf("Location") < 0)
                 {
-                    DataTable dmlocation = GARRERIAMain.TableManager.LoadTableByFields(DataSet, "Location", "Code", "Name");
+                    DataTable dmlocation = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Location", "Code", "Name");
                 }
                 if (DataSet.Tables.IndexOf("Department") < 0)
                 {
-                    DataTable dmdepartment = GARRERIAMain.TableManager.LoadTableByFields(DataSet, "Department", "Code", "Name");
+                    DataTable dmdepartment = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Department", "Code", "Name");
                 }
                 if (DataSet.Tables.IndexOf("Id_Type") < 0)
                 {
@@ -154,12 +154,12 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
                 if (DataSet.Tables.IndexOf("Ixvilia_SysUser") < 0)
                 {
                     string sqlString = string.Format(SQLString.SQLString.StringQuery.SP_Location_Department_List_ByUser_Only, GARRERIAMain.UserInfo.EmployeeId, "Location");
-                    DataTable dmDepartment = GARRERIAMain.TableManager.LoadTableByFields(DataSet, "Ixvilia_SysUser", "Code", "Name", sqlString);
+                    DataTable dmDepartment = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Ixvilia_SysUser", "Code", "Name", sqlString);
                 }
                 if (DataSet.Tables.IndexOf("Hr_Employee") < 0)
                 {
                     string sqlString = string.Format(SQLString.SQLString.StringQuery.SP_Location_Department_List_ByUser_Employee_with_type, GARRERIAMain.UserInfo.EmployeeId, "2");
-                    DataTable dmdepartment = GARRERIAMain.TableManager.LoadTableByFields(DataSet, "Hr_Employee", "Code", "Name", sqlString);
+                    DataTable dmdepartment = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Employee", "Code", "Name", sqlString);
                 }
                 if (DataSet.Tables.IndexOf("Status_Sign") < 0)
                 {

@@ -32,19 +32,19 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "sys_guid", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Fr_Key", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Employee_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Sign_Date", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Sign_Status", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Sign_Date", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Index_Sign", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Template_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Created_By", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Created_Date", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Modified_Date", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Modified_By", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Pr_Key", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sys_guid", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fr_Key", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sign_Date", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sign_Status", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sign_Date", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Index_Sign", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Template_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_By", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_Date", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_Date", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_By", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Key", DbType.Int32, true));
             ExcludedFieldList = "Pr_Key";
         }
         public void UpdateHistory(object FrKey, string Template_Id, string Employee_Id, DbTransaction tran)
@@ -63,11 +63,11 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
                 {
                     if (item["Sign_Status"].ToString() == SignStatus.Signed)
                     {
-                        throw new Exception(GARRERIAMain.ResourceManager.GetVariable("99_Ky_Roi", "The contract has already been signed."));
+                        throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("99_Ky_Roi", "The contract has already been signed."));
                     }
                     if (item["Sign_Status"].ToString() == SignStatus.Cancel_Sign)
                     {
-                        throw new Exception(GARRERIAMain.ResourceManager.GetVariable("99_Huy_Ky", "The contract signing has been cancelled."));
+                        throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("99_Huy_Ky", "The contract signing has been cancelled."));
                     }
 
                     DataRow[] dataRows = DataTable.Select(string.Format("sys_guid = '{0}'", item["sys_guid"]));

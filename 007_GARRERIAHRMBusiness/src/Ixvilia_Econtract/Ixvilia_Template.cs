@@ -45,7 +45,7 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
         {
             if (this.DataSet.Tables.IndexOf(this.TableName) < 0)
             {
-                this.GARRERIAMain.TableManager.CreateTable(this.DataSet, this.TableName, "GARRERIA", "Ixvilia_Econtract");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, this.TableName, "GARRERIA", "Ixvilia_Econtract");
             }
         }
         #endregion

@@ -46,7 +46,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             // not add a duplicate table to the DataSet.
             if (DataSet.Tables.IndexOf("employee") <0)
             {
-                DataTable emp_employee = GARRERIAMain.TableManager.GetNewDataTable(this.DataSet, "employee", "employee_id", "employee_name");
+                DataTable emp_employee = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "employee", "employee_id", "employee_name");
             }
 
         }

@@ -35,13 +35,13 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         {
             // New list each call, so repeated LoadFields replaces rather than appends.
             base.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, EncodedStrings.Get(3632942), (DbType)EncodedNumbers.Get(328360), EncodedNumbers.Get(328364) != 0));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, EncodedStrings.Get(3632969), (DbType)EncodedNumbers.Get(328368), EncodedNumbers.Get(328372) != 0));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, EncodedStrings.Get(12311), (DbType)EncodedNumbers.Get(328376), EncodedNumbers.Get(328380) != 0));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, EncodedStrings.Get(12435), (DbType)EncodedNumbers.Get(328384), EncodedNumbers.Get(328388) != 0));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, EncodedStrings.Get(3632942), (DbType)EncodedNumbers.Get(328360), EncodedNumbers.Get(328364) != 0));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, EncodedStrings.Get(3632969), (DbType)EncodedNumbers.Get(328368), EncodedNumbers.Get(328372) != 0));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, EncodedStrings.Get(12311), (DbType)EncodedNumbers.Get(328376), EncodedNumbers.Get(328380) != 0));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, EncodedStrings.Get(12435), (DbType)EncodedNumbers.Get(328384), EncodedNumbers.Get(328388) != 0));
             // Unlike the sibling catalogs, ExcludedFieldList is not assigned here, so it keeps the
             // base value.
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, EncodedStrings.Get(11982), (DbType)EncodedNumbers.Get(328392), EncodedNumbers.Get(328396) != 0));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, EncodedStrings.Get(11982), (DbType)EncodedNumbers.Get(328392), EncodedNumbers.Get(328396) != 0));
         }
     }
 }

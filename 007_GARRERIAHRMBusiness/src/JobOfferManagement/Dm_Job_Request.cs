@@ -44,10 +44,10 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             // Replaced wholesale on each call, so calling LoadFields again never duplicates
             // entries.
             base.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, EncodedStrings.Get(3632734), (DbType)EncodedNumbers.Get(328280), EncodedNumbers.Get(328284) != 0));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, EncodedStrings.Get(2869447), (DbType)EncodedNumbers.Get(328288), EncodedNumbers.Get(328292) != 0));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, EncodedStrings.Get(11982), (DbType)EncodedNumbers.Get(328296), EncodedNumbers.Get(328300) != 0));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, EncodedStrings.Get(12435), (DbType)EncodedNumbers.Get(328304), EncodedNumbers.Get(328308) != 0));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, EncodedStrings.Get(3632734), (DbType)EncodedNumbers.Get(328280), EncodedNumbers.Get(328284) != 0));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, EncodedStrings.Get(2869447), (DbType)EncodedNumbers.Get(328288), EncodedNumbers.Get(328292) != 0));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, EncodedStrings.Get(11982), (DbType)EncodedNumbers.Get(328296), EncodedNumbers.Get(328300) != 0));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, EncodedStrings.Get(12435), (DbType)EncodedNumbers.Get(328304), EncodedNumbers.Get(328308) != 0));
             // Empty string: no field of this table is excluded.
             base.ExcludedFieldList = "";
         }

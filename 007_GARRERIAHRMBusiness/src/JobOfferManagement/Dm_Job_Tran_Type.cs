@@ -50,11 +50,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         public override void LoadFields()
         {
             base.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, EncodedStrings.Get(3632782), (DbType)EncodedNumbers.Get(328312), EncodedNumbers.Get(328316) != 0));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, EncodedStrings.Get(1001557), (DbType)EncodedNumbers.Get(328320), EncodedNumbers.Get(328324) != 0));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, EncodedStrings.Get(11982), (DbType)EncodedNumbers.Get(328328), EncodedNumbers.Get(328332) != 0));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, EncodedStrings.Get(12435), (DbType)EncodedNumbers.Get(328336), EncodedNumbers.Get(328340) != 0));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, EncodedStrings.Get(7298), (DbType)EncodedNumbers.Get(328344), EncodedNumbers.Get(328348) != 0));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, EncodedStrings.Get(3632782), (DbType)EncodedNumbers.Get(328312), EncodedNumbers.Get(328316) != 0));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, EncodedStrings.Get(1001557), (DbType)EncodedNumbers.Get(328320), EncodedNumbers.Get(328324) != 0));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, EncodedStrings.Get(11982), (DbType)EncodedNumbers.Get(328328), EncodedNumbers.Get(328332) != 0));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, EncodedStrings.Get(12435), (DbType)EncodedNumbers.Get(328336), EncodedNumbers.Get(328340) != 0));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, EncodedStrings.Get(7298), (DbType)EncodedNumbers.Get(328344), EncodedNumbers.Get(328348) != 0));
             base.ExcludedFieldList = "";
         }
         /// <summary>
@@ -71,7 +71,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 {
                     // The result is unused; the call is kept for its effect of adding the table to
                     // base.DataSet.
-                    DataTable dataTable = base.GARRERIAMain.TableManager.LoadTable(base.DataSet, EncodedStrings.Get(418473), EncodedStrings.Get(2144095), EncodedStrings.Get(31517));
+                    DataTable dataTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, EncodedStrings.Get(418473), EncodedStrings.Get(2144095), EncodedStrings.Get(31517));
                 }
             }
         }

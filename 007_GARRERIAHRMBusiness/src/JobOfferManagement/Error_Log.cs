@@ -57,47 +57,47 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             FieldCollection = new List<FieldInfo>();
 
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                   "REFERENCE_ID",
                                                   DbType.Guid,
                                                   false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                   "ERROR_ID",
                                                   DbType.String,
                                                   false));
             // TIME is written in brackets here and in the insert statement because TIME is a
             // reserved word in SQL Server.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                   "[TIME]",
                                                   DbType.DateTime,
                                                   false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                   "ERROR_TRAN",
                                                   DbType.String,
                                                   false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                   "ERROR_MESSAGE",
                                                   DbType.String,
                                                   false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                   "CREATED_BY",
                                                   DbType.String,
                                                   false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                   "CREATED_DATE",
                                                   DbType.DateTime,
                                                   false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                   "MODIFIED_BY",
                                                   DbType.String,
                                                   false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                   "MODIFIED_DATE",
                                                   DbType.DateTime,
                                                   false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                   "DELETED",
                                                   DbType.Boolean,
                                                   false));
@@ -187,12 +187,12 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             if (!NoDanhmuc)
             {
                 if (DataSet.Tables.IndexOf("HR_AREA") < 0)
-                    GARRERIAMain.TableManager.InitTableInfo(DataSet, "HR_AREA",
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_AREA",
                                                        this.TableName,
                                                        HRM_TABLES.HR_AREA);
 
                 if (DataSet.Tables.IndexOf("HR_EMPLOYEE") < 0)
-                    GARRERIAMain.TableManager.InitTableInfo(DataSet, "HR_EMPLOYEE",
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE",
                                                        this.TableName,
                                                        HRM_TABLES.HR_EMPLOYEE);
             }

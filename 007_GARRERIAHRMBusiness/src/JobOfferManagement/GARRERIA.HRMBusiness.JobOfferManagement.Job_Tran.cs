@@ -40,15 +40,15 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInstance(TableName, common.column_CodeID, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInstance(TableName, common.column_codedata, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInstance(TableName, common.column_CodeName, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInstance(TableName, common.column_order_num, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInstance(TableName, common.column_grpcd, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, common.column_CodeID, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, common.column_codedata, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, common.column_CodeName, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, common.column_order_num, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, common.column_grpcd, DbType.Int32, true));
             // The deleted flag and the group id are created with false as the last argument,
             // unlike the other fields, which pass true.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInstance(TableName, common.column_is_delete, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInstance(TableName, Job_Tran_Group.column_id, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, common.column_is_delete, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Job_Tran_Group.column_id, DbType.Int32, false));
         }
         public override void LoadOtherDm()
         {

@@ -77,7 +77,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 				}
 				else
 				{
-					sSql = string.Concat(new[]{sSql, " WHERE "," (", Condittion, ") ", " AND ", GARRERIAMain.IdManager.GetOrganizationIdFilter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) });
+					sSql = string.Concat(new[]{sSql, " WHERE "," (", Condittion, ") ", " AND ", GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) });
 				}
 			}
 			else  if (IsOrganizationFilter)
@@ -86,7 +86,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 			}
 			else
 			{
-				sSql = GARRERIA.Base.Systems.DataRoleHelper.WhereCondittion(sSql, "AND", GARRERIAMain.IdManager.GetOrganizationIdFilter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
+				sSql = GARRERIA.Base.Systems.DataRoleHelper.WhereCondittion(sSql, "AND", GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
 			}
 			
 			if(IdField.Length> 0)

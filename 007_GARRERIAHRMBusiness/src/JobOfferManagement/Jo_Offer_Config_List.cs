@@ -34,21 +34,21 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             this.FieldCollection = new List<FieldInfo>();
             // The last argument is (8 == 8) for the Int64 fields, which is true, and (600 == 8)
             // for the string fields, which is false.
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "GARRERIA_ID", DbType.Int64, (8 == 8)));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "JO_OFFER_CONFIG_LISTCODE", DbType.String, (600 == 8)));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "JO_OFFER_CONFIG_LISTNAME", DbType.String, (600 == 8)));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "DESCRIPTION", DbType.String, (600 == 8)));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "TYPEID1", DbType.String, (600 == 8)));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "TYPEID2", DbType.String, (600 == 8)));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "JO_OFFER_CONFIG_LISTID", DbType.Int64, (8 == 8)));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "VALUE1", DbType.String, (600 == 8)));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "VALUE2", DbType.String, (600 == 8)));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "VALUE3", DbType.String, (600 == 8)));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "GARRERIA_FORMID", DbType.Int64, (8 == 8)));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "GARRERIA_OPTLOCK", DbType.Int64, (8 == 8)));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "REMARKS", DbType.String, (600 == 8)));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "CHECKSTATUS", DbType.String, (600 == 8)));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "TYPEID", DbType.String, (600 == 8)));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GARRERIA_ID", DbType.Int64, (8 == 8)));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JO_OFFER_CONFIG_LISTCODE", DbType.String, (600 == 8)));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JO_OFFER_CONFIG_LISTNAME", DbType.String, (600 == 8)));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESCRIPTION", DbType.String, (600 == 8)));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TYPEID1", DbType.String, (600 == 8)));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TYPEID2", DbType.String, (600 == 8)));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JO_OFFER_CONFIG_LISTID", DbType.Int64, (8 == 8)));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VALUE1", DbType.String, (600 == 8)));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VALUE2", DbType.String, (600 == 8)));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VALUE3", DbType.String, (600 == 8)));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GARRERIA_FORMID", DbType.Int64, (8 == 8)));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GARRERIA_OPTLOCK", DbType.Int64, (8 == 8)));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REMARKS", DbType.String, (600 == 8)));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CHECKSTATUS", DbType.String, (600 == 8)));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TYPEID", DbType.String, (600 == 8)));
         }
 
         public override void LoadEmptyData()

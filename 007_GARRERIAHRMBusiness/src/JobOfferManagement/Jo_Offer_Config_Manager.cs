@@ -60,7 +60,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                                 SQLTable.Hrm_Employee_Position.POS_ID + "," +
                                 SQLTable.Hrm_Employee_Position.POSITION + "," +
                                 SQLTable.Hrm_Employee_Position.POSITION_ENGLISH;
-                DataTable dtPos = GARRERIAMain.TableManager.InitTableFunction(
+                DataTable dtPos = GARRERIAMain.TableManager.LoadTableByCommand(
                       this.DataSet,
                       SQLTable.Hrm_Position.TABLE_NAME,
                       SQLTable.Hrm_Position.POS_ID,
@@ -70,7 +70,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
             if (this.DataSet.Tables.IndexOf(SQLTable.Ht_Work_Schedule.TABLE_NAME) < 0)
             {
-                DataTable dtWorkSchedule = GARRERIAMain.TableManager.InitTable(this.DataSet,
+                DataTable dtWorkSchedule = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                     SQLTable.Ht_Work_Schedule.TABLE_NAME,
                     SQLTable.Ht_Work_Schedule.WORKSCHEDULE_ID,
                     SQLTable.Ht_Work_Schedule.WORKSCHEDULE_NAME);
@@ -78,7 +78,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             if (DataSet.Tables.IndexOf(SQLTable.Org_Organization.TABLE_NAME)
                 < 0)
             {
-                DataTable dtLevelOrg = GARRERIAMain.TableManager.InitTable(DataSet,
+                DataTable dtLevelOrg = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                     SQLTable.Org_Organization.TABLE_NAME,
                     SQLTable.Org_Organization.ORG_ID,
                     SQLTable.Org_Organization.ORG_NAME);
@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             if (this.DataSet.Tables.IndexOf(SQLTable.Dm_Branch.TABLE_NAME)
                         < 0)
             {
-                DataTable dmBranch = GARRERIAMain.TableManager.InitTable(DataSet, SQLTable.Dm_Branch.TABLE_NAME, SQLTable.Dm_Branch.BRANCH_ID,
+                DataTable dmBranch = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, SQLTable.Dm_Branch.TABLE_NAME, SQLTable.Dm_Branch.BRANCH_ID,
                         SQLTable.Dm_Branch.BRANCH_NAME);
             }
             if (this.DataSet.Tables.IndexOf(SQLTable.Hrm_Employee.TABLE_NAME)
@@ -107,7 +107,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     + "," + SQLTable.Hrm_Employee.FIRST_NAME_ENGLISH
                     + "," + SQLTable.Hrm_Employee.LAST_NAME
                     + "," + SQLTable.Hrm_Employee.LAST_NAME_ENGLISH;
-                DataTable dtEmployee = GARRERIAMain.TableManager.InitTableFunction(
+                DataTable dtEmployee = GARRERIAMain.TableManager.LoadTableByCommand(
                             this.DataSet,
                             SQLTable.Hrm_Employee.TABLE_NAME,
                             SQLTable.Hrm_Employee.EMPLOYEE_ID,

@@ -28,25 +28,25 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         public override void LoadFields()
         {
             base.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFTSinfo(base.TableName, "ID", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFTSinfo(base.TableName, "EmployeeName", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFTSinfo(base.TableName, "Department", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFTSinfo(base.TableName, "Positions", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFTSinfo(base.TableName, "RequestDate", System.Data.DbType.DateTime, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFTSinfo(base.TableName, "Grounds", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFTSinfo(base.TableName, "SalaryRequest", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFTSinfo(base.TableName, "DesiredSalary", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFTSinfo(base.TableName, "ApprovedSalary", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFTSinfo(base.TableName, "ApprovedListener", System.Data.DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFTSinfo(base.TableName, "LastReceiveDay", System.Data.DbType.DateTime, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFTSinfo(base.TableName, "NumberRequest", System.Data.DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFTSinfo(base.TableName, "DesiredAge", System.Data.DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFTSinfo(base.TableName, "CandidateRequest", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFTSinfo(base.TableName, "PoolId", System.Data.DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFTSinfo(base.TableName, "Describe", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFTSinfo(base.TableName, "ApprovedDueDateReamins", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFTSinfo(base.TableName, "Status", System.Data.DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldFTSinfo(base.TableName, "OrderID", System.Data.DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ID", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EmployeeName", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Department", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Positions", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "RequestDate", System.Data.DbType.DateTime, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Grounds", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SalaryRequest", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DesiredSalary", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ApprovedSalary", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ApprovedListener", System.Data.DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LastReceiveDay", System.Data.DbType.DateTime, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "NumberRequest", System.Data.DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DesiredAge", System.Data.DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CandidateRequest", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PoolId", System.Data.DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Describe", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ApprovedDueDateReamins", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Status", System.Data.DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "OrderID", System.Data.DbType.Int32, true));
             //begin user code
 
             base.ExcludedFieldList = "OrderID";//loại trừ không hiển thị những trường này
@@ -60,11 +60,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
             if (base.DataSet.Tables.IndexOf("Dm_Organization") < 0)
             {
-                System.Data.DataTable table1 = GARRERIAMain.TableManager.AddTableGARRERIADataTable(base.DataSet, "Dm_Organization", "*", "Status=1 Order by IndexOrder");
+                System.Data.DataTable table1 = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Dm_Organization", "*", "Status=1 Order by IndexOrder");
             }
             if (base.DataSet.Tables.IndexOf("Dm_Search") < 0)
             {
-                System.Data.DataTable knowschool = GARRERIAMain.TableManager.AddTableGARRERIADataTable(base.DataSet, "Dm_Search", "*", "Status=1 Order by IndexOrder");
+                System.Data.DataTable knowschool = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Dm_Search", "*", "Status=1 Order by IndexOrder");
             }
             if (base.DataSet.Tables.IndexOf("Dm_Ofm_Status") < 0)
             {
@@ -73,7 +73,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             if (base.DataSet.Tables.IndexOf("Sys_User") < 0)
             {
                 string strCondittionUser = "dpid <> 'CUSTOMER'";
-                System.Data.DataTable dtUser = GARRERIAMain.TableManager.AddTableGARRERIADataTable(base.DataSet, "Sys_User", "AccountID,UserName,FullName", "State='NORMAL'", strCondittionUser);
+                System.Data.DataTable dtUser = GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "Sys_User", "AccountID,UserName,FullName", "State='NORMAL'", strCondittionUser);
             }
             //end user code
         }

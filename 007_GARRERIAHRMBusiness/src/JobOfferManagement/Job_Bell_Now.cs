@@ -50,19 +50,19 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "CandidateId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "AccountId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "AccountName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "OrganizationId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "OrganizationName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "LinkURL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "LinkURL2", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "LogMessage", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "RecordStatus", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "NewLogId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "InsertedDate", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "InsertedBy", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CandidateId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AccountId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AccountName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OrganizationId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OrganizationName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LinkURL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LinkURL2", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LogMessage", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RecordStatus", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NewLogId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "InsertedDate", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "InsertedBy", DbType.String, false));
             // The leading and trailing commas allow a ",Name," lookup that matches whole field
             // names only.
             ExcludedFieldList = ",InsertedDate,InsertedBy,";

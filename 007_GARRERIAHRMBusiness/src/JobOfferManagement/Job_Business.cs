@@ -52,11 +52,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "APPROVER_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "EMPLOYEE_APPR_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "SECTION_APPR_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "TEAM_APPR_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "DEPARTMENT_APPR_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_APPR_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SECTION_APPR_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TEAM_APPR_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPARTMENT_APPR_ID", DbType.String, false));
         }
     }
 }

@@ -52,19 +52,19 @@ LoadFields();
 public override void LoadFields()
 {  
 this.FieldCollection = new List<FieldInfo>();
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,GARRERIA.Global.Const.FieldName.SEQ_NO,System.Data.DbType.Decimal,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"FILE_ID",System.Data.DbType.Decimal,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"MODIFIED_DATE",System.Data.DbType.DateTime,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"REQUEST_ID",System.Data.DbType.String,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"FILE_TYPE",System.Data.DbType.String,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"FILE_NUMBER",System.Data.DbType.String,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"FILE_SOURCE",System.Data.DbType.String,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"FILE_NAME",System.Data.DbType.String,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"FILE_SIZE",System.Data.DbType.Decimal,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"FILE_DESCRIPTION",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,GARRERIA.Global.Const.FieldName.SEQ_NO,System.Data.DbType.Decimal,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"FILE_ID",System.Data.DbType.Decimal,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"MODIFIED_DATE",System.Data.DbType.DateTime,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"REQUEST_ID",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"FILE_TYPE",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"FILE_NUMBER",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"FILE_SOURCE",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"FILE_NAME",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"FILE_SIZE",System.Data.DbType.Decimal,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"FILE_DESCRIPTION",System.Data.DbType.String,true));
 // Unlike the request table, which uses FILE_EXTENSION, this column is FILE_EXTENSIONS, so the
 // names must match each table exactly.
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"FILE_EXTENSIONS",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"FILE_EXTENSIONS",System.Data.DbType.String,true));
 }
 #endregion
 }

@@ -44,18 +44,18 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
             // Every column name comes from Int_Request_Closeout, not from a Job_RQ_Post class, so
             // these columns must exist under those names in the Job_RQ_Post table.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInstance(TableName, Int_Request_Closeout.column_Int_Request_Closeout_id, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInstance(TableName, Int_Request_Closeout.column_Int_Request_Closeout_co, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInstance(TableName, Int_Request_Closeout.column_Int_Request_Closeout_num, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInstance(TableName, Int_Request_Closeout.column_Int_Request_Closeout_post, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInstance(TableName, Int_Request_Closeout.column_Int_Request_Closeout_OTCogy, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInstance(TableName, Int_Request_Closeout.column_Int_Request_Closeout_strno, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInstance(TableName, Int_Request_Closeout.column_Int_Request_Closeout_plant, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInstance(TableName, Int_Request_Closeout.column_Int_Request_Closeout_deparetment, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInstance(TableName, Int_Request_Closeout.column_Int_Request_Closeout_building, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInstance(TableName, Int_Request_Closeout.column_Int_Request_Closeout_Section, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInstance(TableName, Int_Request_Closeout.column_Int_Request_Closeout_line, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInstance(TableName, Int_Request_Closeout.column_Int_Request_Closeout_position, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Int_Request_Closeout.column_Int_Request_Closeout_id, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Int_Request_Closeout.column_Int_Request_Closeout_co, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Int_Request_Closeout.column_Int_Request_Closeout_num, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Int_Request_Closeout.column_Int_Request_Closeout_post, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Int_Request_Closeout.column_Int_Request_Closeout_OTCogy, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Int_Request_Closeout.column_Int_Request_Closeout_strno, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Int_Request_Closeout.column_Int_Request_Closeout_plant, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Int_Request_Closeout.column_Int_Request_Closeout_deparetment, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Int_Request_Closeout.column_Int_Request_Closeout_building, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Int_Request_Closeout.column_Int_Request_Closeout_Section, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Int_Request_Closeout.column_Int_Request_Closeout_line, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Int_Request_Closeout.column_Int_Request_Closeout_position, DbType.Int32, true));
         }
         public override void LoadOtherDm()
         {
@@ -64,7 +64,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             if (DataSet.Tables.IndexOf(CyroTia.Management.dm_account_group.__tableName) < 0)
             {
                 string keyField = CyroTia.Management.dm_account_group.column_co_cd;
-                DataTable dtParent = GARRERIAMain.TableManager.CreateParentTable(DataSet, CyroTia.Management.dm_account_group.__tableName, TableName, CyroTia.Management.dm_account_group.column_co_cd, keyField);
+                DataTable dtParent = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, CyroTia.Management.dm_account_group.__tableName, TableName, CyroTia.Management.dm_account_group.column_co_cd, keyField);
             }
             if (DataSet.Tables.IndexOf(common.__tableName) < 0)
             {
@@ -72,7 +72,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 // The child column here comes from Int_Request_Replacement, while the fields above
                 // come from Int_Request_Closeout, so this link depends on that column existing in
                 // this table.
-                DataTable dtParent = GARRERIAMain.TableManager.CreateParentTable(DataSet, common.__tableName, TableName, Int_Request_Replacement.column_Int_Request_Replacement_reson, keyField);
+                DataTable dtParent = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, common.__tableName, TableName, Int_Request_Replacement.column_Int_Request_Replacement_reson, keyField);
             }
         }
     }

@@ -59,29 +59,29 @@ public override void LoadFields()
 this.FieldCollection = new List<FieldInfo>();
 // SEQ_NO is listed here but is also set as ExcludedFieldList below, so it stays known without
 // being treated like the other fields.
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,GARRERIA.Global.Const.FieldName.SEQ_NO,System.Data.DbType.Decimal,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,GARRERIA.Global.Const.FieldName.RECORD_DATE,System.Data.DbType.DateTime,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"MODIFIED_DATE",System.Data.DbType.DateTime,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"EMPLOYEE_ID_REQ",System.Data.DbType.String,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"EMPLOYEE_ID",System.Data.DbType.String,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"EMPLOYEE_ID_CONFIRM",System.Data.DbType.String,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"REQUEST_ID",System.Data.DbType.String,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"DEP_ID_REQ",System.Data.DbType.String,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"DEP_ID",System.Data.DbType.String,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"TYPE_ID",System.Data.DbType.String,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"REQ_COMMENTS",System.Data.DbType.String,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"DATE_START",System.Data.DbType.DateTime,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"DATE_END",System.Data.DbType.DateTime,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"AMOUNT",System.Data.DbType.Decimal,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"AMOUNT_REAL",System.Data.DbType.Decimal,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"RESPONSE_COMMENTS",System.Data.DbType.String,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"STATUS_ID",System.Data.DbType.String,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"FILE_SIZE",System.Data.DbType.Decimal,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"FILE_NAME",System.Data.DbType.String,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"FILE_NAME_INT",System.Data.DbType.String,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"FILE_EXTENSION",System.Data.DbType.String,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"DRIVER_RESUME",System.Data.DbType.String,true));
-this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName,"DRIVER_URL",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,GARRERIA.Global.Const.FieldName.SEQ_NO,System.Data.DbType.Decimal,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,GARRERIA.Global.Const.FieldName.RECORD_DATE,System.Data.DbType.DateTime,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"MODIFIED_DATE",System.Data.DbType.DateTime,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"EMPLOYEE_ID_REQ",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"EMPLOYEE_ID",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"EMPLOYEE_ID_CONFIRM",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"REQUEST_ID",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DEP_ID_REQ",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DEP_ID",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"TYPE_ID",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"REQ_COMMENTS",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DATE_START",System.Data.DbType.DateTime,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DATE_END",System.Data.DbType.DateTime,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"AMOUNT",System.Data.DbType.Decimal,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"AMOUNT_REAL",System.Data.DbType.Decimal,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"RESPONSE_COMMENTS",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"STATUS_ID",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"FILE_SIZE",System.Data.DbType.Decimal,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"FILE_NAME",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"FILE_NAME_INT",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"FILE_EXTENSION",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DRIVER_RESUME",System.Data.DbType.String,true));
+this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DRIVER_URL",System.Data.DbType.String,true));
 // Only SEQ_NO is excluded; this assignment replaces any earlier value rather than adding to it.
 this.ExcludedFieldList = GARRERIA.Global.Const.FieldName.SEQ_NO;
 }
@@ -129,10 +129,10 @@ if(this.DataSet.Tables.IndexOf(TableName.Job_Tran_Status)<Constants.EmptyNumber)
 this.DataSet.Tables.Add(Job_Tran_Status.LoadStatus2(GARRERIAMain).Copy());
 }
 if(this.DataSet.Tables.IndexOf(TableName.HR_EMPLOYEE)<Constants.EmptyNumber){
-DataTable myDataTable= GARRERIAMain.TableManager.AddTableEmployee(this.DataSet,TableName.HR_EMPLOYEE,ViewName.SEARCH_EMPLOYEE,FieldName.EMPLOYEE_ID);
+DataTable myDataTable= GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,TableName.HR_EMPLOYEE,ViewName.SEARCH_EMPLOYEE,FieldName.EMPLOYEE_ID);
 }
 if(this.DataSet.Tables.IndexOf(TableName.HR_EMPLOYEE_PR)<Constants.EmptyNumber){
-DataTable myDataTable1= GARRERIAMain.TableManager.AddTableEmployee(this.DataSet,TableName.HR_EMPLOYEE_PR,ViewName.SEARCH_EMPLOYEE_PR,FieldName.EMPLOYEE_ID);
+DataTable myDataTable1= GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,TableName.HR_EMPLOYEE_PR,ViewName.SEARCH_EMPLOYEE_PR,FieldName.EMPLOYEE_ID);
 }
 }
 

@@ -359,7 +359,7 @@ GROUP BY a.Hr_Employee_ID",
                                                 int sendMailSkipLogin = 0;
                                                 try
                                                 {
-                                                    sendMailSkipLogin = Convert.ToInt32(ftsmain.SystemVars.GetSystemVars("SendMailSkipLogin"));
+                                                    sendMailSkipLogin = Convert.ToInt32(ftsmain.SystemVars.GetSystemVar("SendMailSkipLogin"));
                                                 }
                                                 catch (Exception)
                                                 {

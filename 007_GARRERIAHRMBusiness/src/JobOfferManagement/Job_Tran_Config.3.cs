@@ -74,12 +74,12 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 if (DataSet.Tables.IndexOf("fv_position") < 0)
                 {
                     DataTable fv_position =
-                   GARRERIAMain.TableManager.AddNewTableToDataset(DataSet, "fv_position", "position_id", "position_name");
+                   GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "fv_position", "position_id", "position_name");
                 }
                 if (DataSet.Tables.IndexOf("hr_title") < 0)
                 {
                     DataTable position =
-                   GARRERIAMain.TableManager.AddNewTableToDataset(DataSet, "hr_title", "title_id", "title_name");
+                   GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_title", "title_id", "title_name");
                 }
                 if (DataSet.Tables.IndexOf("sign_type") < 0)
                 {
@@ -88,7 +88,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 if (DataSet.Tables.IndexOf("hrm_contract_type_group") < 0)
                 {
                     string condition = "hrm_contract_type_group_id,hrm_contract_type_group_name";
-                    DataTable hr_contract_type_group_id = GARRERIAMain.TableManager.AddNewTableToDataset(DataSet, "hrm_contract_type_group", "hrm_contract_type_group_id", "hrm_contract_type_group_name", condition);
+                    DataTable hr_contract_type_group_id = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "hrm_contract_type_group", "hrm_contract_type_group_id", "hrm_contract_type_group_name", condition);
                 }
                 if (DataSet.Tables.IndexOf("hrm_contract_type") < 0)
                 {
@@ -106,11 +106,11 @@ UNION ALL
         a.name AS hrm_contract_type_name
         FROM hrm_contract_type a)
 ";
-                    DataTable hrm_contract_type = GARRERIAMain.TableManager.AddNewTableToDataset(DataSet, "hrm_contract_type", "hrm_contract_type_id", "hrm_contract_type_name", condition);
+                    DataTable hrm_contract_type = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "hrm_contract_type", "hrm_contract_type_id", "hrm_contract_type_name", condition);
                 }
                 if (DataSet.Tables.IndexOf("hr_employee_type") < 0)
                 {
-                    DataTable hr_employee_type = GARRERIAMain.TableManager.AddNewTableToDataset(DataSet, "hr_employee_type", "employee_type_id", "employee_type_name");
+                    DataTable hr_employee_type = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_employee_type", "employee_type_id", "employee_type_name");
                 }
 
                 if (DataSet.Tables.IndexOf("job_tran_receivers") < 0)

@@ -68,7 +68,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
                 if (DataSet.Tables.IndexOf("Job_Tran") < 0)
                 {
-                    DataTable dr = GARRERIAMain.TableManager.LoadOtherTable(DataSet, "Job_Tran", "Job_Tran_Id", "Job_Tran_Name");
+                    DataTable dr = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Job_Tran", "Job_Tran_Id", "Job_Tran_Name");
                 }
                 if (DataSet.Tables.IndexOf("Job_Tran_Status") < 0)
                 {

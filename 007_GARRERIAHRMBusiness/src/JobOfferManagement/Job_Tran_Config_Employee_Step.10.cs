@@ -68,12 +68,12 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 string lRejected = string.Empty;
                 try
                 {
-                    lBool = Convert.ToBoolean(pGARRERIAMain.SystemVars.GetValueBoolean("RecruitmentStepToRequest"));
+                    lBool = Convert.ToBoolean(pGARRERIAMain.SystemVars.GetSystemVar("RecruitmentStepToRequest"));
                 }
                 catch (System.Exception) { }
                 try
                 {
-                    lRejected = pGARRERIAMain.SystemVars.GetValueCharacter("RecruitmentStepToRequest_RejectedColor").ToString();
+                    lRejected = pGARRERIAMain.SystemVars.GetSystemVar("RecruitmentStepToRequest_RejectedColor").ToString();
                 }
                 catch (System.Exception) { }
 

@@ -255,10 +255,10 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 // default (false, empty).
                 bool isCancel = false;
 
-                try { isCancel = Convert.ToBoolean(ftsmain.SystemVars.GetVar("HRM_OFFICE_OVERTIME_CANCEL_HOLIDAY")); }
+                try { isCancel = Convert.ToBoolean(ftsmain.SystemVars.GetSystemVar("HRM_OFFICE_OVERTIME_CANCEL_HOLIDAY")); }
                 catch { }
                 string Create_On = string.Empty;
-                try { Create_On = ((object)ftsmain.SystemVars.GetVar("HRM_ROSETER_SHIFT_SHIFTAT_CREATEON")).ToString(); }
+                try { Create_On = ((object)ftsmain.SystemVars.GetSystemVar("HRM_ROSETER_SHIFT_SHIFTAT_CREATEON")).ToString(); }
                 catch { }
 
                 strSQL = string.Format(SQLCollection.CallProcedure.PROD_Hr_Tran_Leave_Roster_Shift_Project_Records_SO, GARRERIA.Base.Utilities.Functions.PopulateString(DepIds), GARRERIA.Base.Utilities.Functions.ParseDate(System.DateTime.Today));

@@ -66,25 +66,25 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldFactory(TableName, "Job_Tran_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldFactory(TableName, "Employee_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldFactory(TableName, "is_current", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldFactory(TableName, "temp_cv_version_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldFactory(TableName, "key_step", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldFactory(TableName, "description", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldFactory(TableName, "approve_cv_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldFactory(TableName, "fr_key_step", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldFactory(TableName, "pr_org_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldFactory(TableName, "formcode", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldFactory(TableName, "Job_Tran_Config_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldFactory(TableName, "Job_Tran_Config_Employee_Step_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldFactory(TableName, "record_time", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldFactory(TableName, "step", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldFactory(TableName, "expire_time", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldFactory(TableName, "description_skiped", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldFactory(TableName, "status_checker", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldFactory(TableName, "position_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldFactory(TableName, "time_done", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_current", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "temp_cv_version_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "key_step", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "description", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "approve_cv_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fr_key_step", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_org_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "formcode", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Config_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Tran_Config_Employee_Step_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "record_time", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "step", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "expire_time", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "description_skiped", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "status_checker", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "position_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "time_done", DbType.Decimal, true));
             // Job_Tran_Config_Id is in the field list but marked as excluded for the base class.
             ExcludedFieldList = "Job_Tran_Config_Id";
         }

@@ -75,42 +75,42 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         {
 			FieldCollection = new List<FieldInfo>();
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.STP_10023_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.STP_10000_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.DESCRIPTION, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.RECEIVED_DATE, DbType.DateTime, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.REJECT_DATE, DbType.DateTime, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.STATUS, DbType.Int32, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.APPROVED_STATUS, DbType.Int32, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.APPROVED_BY, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.APPROVED_DATE, DbType.DateTime, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.NOTE, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.AREA_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.BRANCH_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.DIVISION_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.SECTION_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.PROVINCE_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.TIMEKEEPING_SHIFTS_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.CONTRACTS_TYPE_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.TITLES_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.LASTDEGREE_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.LAST_SCHOOL_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.LAST_MAJOR_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.LAST_DEGREE_SPECIALITY_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.LAST_DEGREE_EXPERTISE_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.LAST_DEGREE_RANK_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.LAST_DEGREE_TYPE_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.NOTE1, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.REJECT_BY, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.DETAIL_STATUS, DbType.Int32, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.STP_10005_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.STP_10006_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.STP_20022_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.STP_10002_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.STP_10001_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.FIELD08, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.FIELD01, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Buss_Const.FIELD02, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.STP_10023_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.STP_10000_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.DESCRIPTION, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.RECEIVED_DATE, DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.REJECT_DATE, DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.STATUS, DbType.Int32, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.APPROVED_STATUS, DbType.Int32, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.APPROVED_BY, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.APPROVED_DATE, DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.NOTE, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.AREA_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.BRANCH_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.DIVISION_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.SECTION_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.PROVINCE_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.TIMEKEEPING_SHIFTS_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.CONTRACTS_TYPE_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.TITLES_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.LASTDEGREE_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.LAST_SCHOOL_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.LAST_MAJOR_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.LAST_DEGREE_SPECIALITY_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.LAST_DEGREE_EXPERTISE_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.LAST_DEGREE_RANK_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.LAST_DEGREE_TYPE_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.NOTE1, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.REJECT_BY, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.DETAIL_STATUS, DbType.Int32, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.STP_10005_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.STP_10006_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.STP_20022_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.STP_10002_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.STP_10001_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.FIELD08, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.FIELD01, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Buss_Const.FIELD02, DbType.String, true));
 			// The field list is replaced on every call, so repeated calls do not pile up duplicate
 			// entries.
 			ExcludedFieldList = Buss_Const.SQL_JOB_TRAN_CONFIG_VIEW;
@@ -172,13 +172,13 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 				if (base.DataSet.Tables.IndexOf(Buss_Const.STP_10000) < 0)
 				{
 					string cd = Buss_Const.SQL_STP_10000_DM;
-					DataTable dm_topic = this.GARRERIAMain.TableManager.GetTable(base.DataSet, Buss_Const.STP_10000, string.Empty, string.Empty, cd);
+					DataTable dm_topic = this.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, Buss_Const.STP_10000, string.Empty, string.Empty, cd);
 				}
 
 				//COM_AREAS
 				if (base.DataSet.Tables.IndexOf(Buss_Const.COM_AREAS) < 0)
 				{
-					DataTable dm = this.GARRERIAMain.TableManager.GetTable(base.DataSet, Buss_Const.COM_AREAS, "AREA_ID", "DESC_V");
+					DataTable dm = this.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Buss_Const.COM_AREAS, "AREA_ID", "DESC_V");
 				}
 
 				//HRM_SIGN_TYPE
@@ -191,25 +191,25 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 				if (base.DataSet.Tables.IndexOf(Buss_Const.HRM_TIMEKEEPING_SHIFTS_ID) < 0)
 				{
 					string cd = Buss_Const.SQL_HRM_TIMEKEEPING_SHIFTS_ID;
-					DataTable dm_topic = this.GARRERIAMain.TableManager.GetTable(base.DataSet, Buss_Const.HRM_TIMEKEEPING_SHIFTS_ID, "SHIFTS_ID", "DESC_V", cd);
+					DataTable dm_topic = this.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, Buss_Const.HRM_TIMEKEEPING_SHIFTS_ID, "SHIFTS_ID", "DESC_V", cd);
 				}
 
 				//COM_SECTIONS
 				if (base.DataSet.Tables.IndexOf(Buss_Const.COM_SECTIONS) < 0)
 				{
-					DataTable dm = this.GARRERIAMain.TableManager.GetTable(base.DataSet, Buss_Const.COM_SECTIONS, Buss_Const.SECTION_ID, Buss_Const.DESC_V);
+					DataTable dm = this.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Buss_Const.COM_SECTIONS, Buss_Const.SECTION_ID, Buss_Const.DESC_V);
 				}
 
 				//COM_DIVISIONS
 				if (base.DataSet.Tables.IndexOf(Buss_Const.COM_DIVISIONS) < 0)
 				{
-					DataTable dm = this.GARRERIAMain.TableManager.GetTable(base.DataSet, Buss_Const.COM_DIVISIONS, Buss_Const.DIVISION_ID, Buss_Const.DESC_V);
+					DataTable dm = this.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Buss_Const.COM_DIVISIONS, Buss_Const.DIVISION_ID, Buss_Const.DESC_V);
 				}
 
 				//COM_BRANCHES
 				if (base.DataSet.Tables.IndexOf(Buss_Const.COM_BRANCHES) < 0)
 				{
-					DataTable dm = this.GARRERIAMain.TableManager.GetTable(base.DataSet, Buss_Const.COM_BRANCHES, Buss_Const.BRANCH_ID, Buss_Const.DESC_V);
+					DataTable dm = this.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Buss_Const.COM_BRANCHES, Buss_Const.BRANCH_ID, Buss_Const.DESC_V);
 				}
 
 				//JOB_TRAN_STATUS

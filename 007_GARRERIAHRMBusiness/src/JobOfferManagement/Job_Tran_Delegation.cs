@@ -45,17 +45,17 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.FIELD_ID, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.FIELD_EMPLOYEEID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.FIELD_DELEGATE_EMPLOYEE_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.FIELD_STARTTIME, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.FIELD_ENDTIME, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.FIELD_CODE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.FIELD_DESCRIPTION, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.FIELD_USER_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.FIELD_ACTIONDATE, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.FIELD_CANDIDATEID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.FIELD_IS_ACTIVE, DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.FIELD_ID, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.FIELD_EMPLOYEEID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.FIELD_DELEGATE_EMPLOYEE_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.FIELD_STARTTIME, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.FIELD_ENDTIME, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.FIELD_CODE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.FIELD_DESCRIPTION, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.FIELD_USER_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.FIELD_ACTIONDATE, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.FIELD_CANDIDATEID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.FIELD_IS_ACTIVE, DbType.Boolean, true));
         }
 
         public override void LoadData()
@@ -110,12 +110,12 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             {
                 if (DataSet.Tables.IndexOf("job_frm_configured_step") < 0)
                 {
-                    GARRERIAMain.TableManager.CreateTable(DataSet, "job_frm_configured_step", "job_frm_configured.frm_key =",
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "job_frm_configured_step", "job_frm_configured.frm_key =",
                       "frm_key");
                 }
                 if (DataSet.Tables.IndexOf("employee") < 0)
                 {
-                    GARRERIAMain.TableManager.CreateTable(DataSet, "employee", "employee_id ;;",
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "employee", "employee_id ;;",
                        "employee_id");
                 }
 

@@ -89,38 +89,38 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             dt.Columns.Add(_GroupName, typeof(string));
             // Each display name is looked up under the table name, DOT and the code, for example
             // "Job_Tran_Group" + DOT + "LEAVE". The code itself is passed as the second argument.
-            dt.Rows.Add(new object[] { CHECKIN, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + CHECKIN, CHECKIN) });
-            dt.Rows.Add(new object[] { ASSET, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + ASSET, ASSET) });
-            dt.Rows.Add(new object[] { EVALUATION, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + EVALUATION, EVALUATION) });
-            dt.Rows.Add(new object[] { HR_INFO, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + HR_INFO, HR_INFO) });
-            dt.Rows.Add(new object[] { JOB, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + JOB, JOB) });
-            dt.Rows.Add(new object[] { LAND, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + LAND, LAND) });
-            dt.Rows.Add(new object[] { LEAVE, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + LEAVE, LEAVE) });
-            dt.Rows.Add(new object[] { LEAVE_ABOUT, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + LEAVE_ABOUT, LEAVE_ABOUT) });
-            dt.Rows.Add(new object[] { LEAVE_HOURS, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + LEAVE_HOURS, LEAVE_HOURS) });
-            dt.Rows.Add(new object[] { LEAVE_PRIORITY, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + LEAVE_PRIORITY, LEAVE_PRIORITY) });
-            dt.Rows.Add(new object[] { OVERTIME, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + OVERTIME, OVERTIME) });
-            dt.Rows.Add(new object[] { RECRUITMENT, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + RECRUITMENT, RECRUITMENT) });
-            dt.Rows.Add(new object[] { HR_TRAINING, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + HR_TRAINING, HR_TRAINING) });
-            dt.Rows.Add(new object[] { REQUEST, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + REQUEST, REQUEST) });
-            dt.Rows.Add(new object[] { SALARY, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + SALARY, SALARY) });
-            dt.Rows.Add(new object[] { VEHICLE, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + VEHICLE, VEHICLE) });
-            dt.Rows.Add(new object[] { HR_INFO_TEMP, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + HR_INFO_TEMP, HR_INFO_TEMP) });
-            dt.Rows.Add(new object[] { HR_TRAVEL_BUSSINESS, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + HR_TRAVEL_BUSSINESS, HR_TRAVEL_BUSSINESS) });
-            dt.Rows.Add(new object[] { CRM_CONTRACT, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + CRM_CONTRACT, CRM_CONTRACT) });
-            dt.Rows.Add(new object[] { NEWS, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + NEWS, NEWS) });
-            dt.Rows.Add(new object[] { DOCUMENTS, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + DOCUMENTS, DOCUMENTS) });
-            dt.Rows.Add(new object[] { TIMESHEET, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + TIMESHEET, TIMESHEET) });
-            dt.Rows.Add(new object[] { DEPARTMENT, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + DEPARTMENT, DEPARTMENT) });
-            dt.Rows.Add(new object[] { QS_TEST, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + QS_TEST, QS_TEST) });
-            dt.Rows.Add(new object[] { OFM, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + OFM, OFM) });
-            dt.Rows.Add(new object[] { DG, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + DG, DG) });
-            dt.Rows.Add(new object[] { MES, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + MES, MES) });
-            dt.Rows.Add(new object[] { WORKFLOW, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + WORKFLOW, WORKFLOW) });
-            dt.Rows.Add(new object[] { FACTORY, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + FACTORY, FACTORY) });
-            dt.Rows.Add(new object[] { INTERNAL_REQUEST, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + INTERNAL_REQUEST, INTERNAL_REQUEST) });
-            dt.Rows.Add(new object[] { PRIORITY, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + PRIORITY, PRIORITY) });
-            dt.Rows.Add(new object[] { MESSAGE_TEMPLATE, garreriaMain.ResourceManager.GetResourceValue(dt.TableName + DOT + MESSAGE_TEMPLATE, MESSAGE_TEMPLATE) });
+            dt.Rows.Add(new object[] { CHECKIN, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + CHECKIN, CHECKIN) });
+            dt.Rows.Add(new object[] { ASSET, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + ASSET, ASSET) });
+            dt.Rows.Add(new object[] { EVALUATION, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + EVALUATION, EVALUATION) });
+            dt.Rows.Add(new object[] { HR_INFO, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + HR_INFO, HR_INFO) });
+            dt.Rows.Add(new object[] { JOB, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + JOB, JOB) });
+            dt.Rows.Add(new object[] { LAND, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + LAND, LAND) });
+            dt.Rows.Add(new object[] { LEAVE, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + LEAVE, LEAVE) });
+            dt.Rows.Add(new object[] { LEAVE_ABOUT, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + LEAVE_ABOUT, LEAVE_ABOUT) });
+            dt.Rows.Add(new object[] { LEAVE_HOURS, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + LEAVE_HOURS, LEAVE_HOURS) });
+            dt.Rows.Add(new object[] { LEAVE_PRIORITY, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + LEAVE_PRIORITY, LEAVE_PRIORITY) });
+            dt.Rows.Add(new object[] { OVERTIME, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + OVERTIME, OVERTIME) });
+            dt.Rows.Add(new object[] { RECRUITMENT, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + RECRUITMENT, RECRUITMENT) });
+            dt.Rows.Add(new object[] { HR_TRAINING, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + HR_TRAINING, HR_TRAINING) });
+            dt.Rows.Add(new object[] { REQUEST, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + REQUEST, REQUEST) });
+            dt.Rows.Add(new object[] { SALARY, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + SALARY, SALARY) });
+            dt.Rows.Add(new object[] { VEHICLE, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + VEHICLE, VEHICLE) });
+            dt.Rows.Add(new object[] { HR_INFO_TEMP, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + HR_INFO_TEMP, HR_INFO_TEMP) });
+            dt.Rows.Add(new object[] { HR_TRAVEL_BUSSINESS, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + HR_TRAVEL_BUSSINESS, HR_TRAVEL_BUSSINESS) });
+            dt.Rows.Add(new object[] { CRM_CONTRACT, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + CRM_CONTRACT, CRM_CONTRACT) });
+            dt.Rows.Add(new object[] { NEWS, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + NEWS, NEWS) });
+            dt.Rows.Add(new object[] { DOCUMENTS, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + DOCUMENTS, DOCUMENTS) });
+            dt.Rows.Add(new object[] { TIMESHEET, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + TIMESHEET, TIMESHEET) });
+            dt.Rows.Add(new object[] { DEPARTMENT, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + DEPARTMENT, DEPARTMENT) });
+            dt.Rows.Add(new object[] { QS_TEST, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + QS_TEST, QS_TEST) });
+            dt.Rows.Add(new object[] { OFM, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + OFM, OFM) });
+            dt.Rows.Add(new object[] { DG, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + DG, DG) });
+            dt.Rows.Add(new object[] { MES, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + MES, MES) });
+            dt.Rows.Add(new object[] { WORKFLOW, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + WORKFLOW, WORKFLOW) });
+            dt.Rows.Add(new object[] { FACTORY, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + FACTORY, FACTORY) });
+            dt.Rows.Add(new object[] { INTERNAL_REQUEST, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + INTERNAL_REQUEST, INTERNAL_REQUEST) });
+            dt.Rows.Add(new object[] { PRIORITY, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + PRIORITY, PRIORITY) });
+            dt.Rows.Add(new object[] { MESSAGE_TEMPLATE, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + DOT + MESSAGE_TEMPLATE, MESSAGE_TEMPLATE) });
             // Marks every row as Unchanged, so the table reports no pending changes to anything
             // that saves it.
             dt.AcceptChanges();
@@ -141,11 +141,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
             // All five fields are registered with the same false flag. Besides code and name, the
             // update date, update user and user language are stored.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddSystemField(TableName, _GroupCode, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddSystemField(TableName, _GroupName, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddSystemField(TableName, _UpdateDate, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddSystemField(TableName, _UpdateUser, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddSystemField(TableName, _User_Lang, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _GroupCode, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _GroupName, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _UpdateDate, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _UpdateUser, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, _User_Lang, DbType.String, false));
         }
     }
 }

@@ -349,37 +349,37 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             // falls through to the "C_" fallback.
             if (ID == "ASSIGN")
             {
-                Result = garreriaMain.ResourceManager.Def(
+                Result = garreriaMain.ResourceManager.GetLocalizedText(
                                           "J_Assign_job",
                                           "Assign Job (New Interview), Step can select for customize Tran_Data receivers and Email_Bomdy, If not Step for default");
             }
             else if (ID == "ASSIGN_LIST")
             {
-                Result = garreriaMain.ResourceManager.Def(
+                Result = garreriaMain.ResourceManager.GetLocalizedText(
                                           "J_Receiver_in_step",
                                           "Receiver in case of Assign Job (New interview) or Asking (1, 2, 3) or Final Confirm can selected this function");
             }
             else if (ID == "REG")
             {
-                Result = garreriaMain.ResourceManager.Def(
+                Result = garreriaMain.ResourceManager.GetLocalizedText(
                                           "J_Registration",
                                           "Job Register default, must be A_ID1 (Register person)");
             }
             else if (ID == "SUB")
             {
-                Result = garreriaMain.ResourceManager.Def(
+                Result = garreriaMain.ResourceManager.GetLocalizedText(
                                           "J_Submission",
                                           "Submission Job default, must be A_ID1 (Submit person)");
             }
             else if (ID == "STEP")
             {
-                Result = garreriaMain.ResourceManager.Def(
+                Result = garreriaMain.ResourceManager.GetLocalizedText(
                                           "J_Steps",
                                           "Step Job default, must be A_ID1 (Professional Recruiter)");
             }
             else if (ID == "NEXT")
             {
-                Result = garreriaMain.ResourceManager.Def(
+                Result = garreriaMain.ResourceManager.GetLocalizedText(
                                           "J_Next_step",
                                           "Step team member, must be A_ID1 (next Employees)");
             }
@@ -389,7 +389,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 // ID, with the ID itself as the default text. For example, "HR" looks up "C_HR"
                 // and shows "HR" when no translation exists. A null ID gives the key "C_" and a
                 // null default.
-                Result = garreriaMain.ResourceManager.Def("C_" + ID, ID);
+                Result = garreriaMain.ResourceManager.GetLocalizedText("C_" + ID, ID);
             }
 
             return Result;

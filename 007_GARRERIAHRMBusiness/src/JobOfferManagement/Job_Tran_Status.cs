@@ -101,7 +101,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         /// </summary>
         public static string GetName(GARRERIA.Base.Systems.GARRERIAMain garreriaMain, string rsid, string name)
         {
-            return garreriaMain.ResourceManager.GetString(rsid, name);
+            return garreriaMain.ResourceManager.GetLocalizedText(rsid, name);
         }
 
         /// <summary>
@@ -117,21 +117,21 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             DataColumn column = alldt.Columns.Add("ID", typeof(string));
             DataColumn column1 = alldt.Columns.Add("NAME", typeof(string));
 
-            alldt.Rows.Add(new object[] { DRAFT, garreriaMain.ResourceManager.GetString("Job_Tran_Status", DRAFT) });
-            alldt.Rows.Add(new object[] { SUBMIT, garreriaMain.ResourceManager.GetString("Job_Tran_Status", SUBMIT) });
-            alldt.Rows.Add(new object[] { CHECK, garreriaMain.ResourceManager.GetString("Job_Tran_Status", CHECK) });
-            alldt.Rows.Add(new object[] { WITHDRAW, garreriaMain.ResourceManager.GetString("Job_Tran_Status", WITHDRAW) });
-            alldt.Rows.Add(new object[] { CHECKED, garreriaMain.ResourceManager.GetString("Job_Tran_Status", CHECKED) });
-            alldt.Rows.Add(new object[] { REJECT, garreriaMain.ResourceManager.GetString("Job_Tran_Status", REJECT) });
-            alldt.Rows.Add(new object[] { ACCEPT, garreriaMain.ResourceManager.GetString("Job_Tran_Status", ACCEPT) });
-            alldt.Rows.Add(new object[] { APPROVED, garreriaMain.ResourceManager.GetString("Job_Tran_Status", APPROVED) });
-            alldt.Rows.Add(new object[] { CANCEL, garreriaMain.ResourceManager.GetString("Job_Tran_Status", CANCEL) });
-            alldt.Rows.Add(new object[] { FINISH, garreriaMain.ResourceManager.GetString("Job_Tran_Status", FINISH) });
-            alldt.Rows.Add(new object[] { MSG, garreriaMain.ResourceManager.GetString("Job_Tran_Status", MSG) });
-            alldt.Rows.Add(new object[] { STATUS_INVENTORY_PLAN, garreriaMain.ResourceManager.GetString("Job_Tran_Status", STATUS_INVENTORY_PLAN) });
-            alldt.Rows.Add(new object[] { STATUS_INVENTORY_PERFORM, garreriaMain.ResourceManager.GetString("Job_Tran_Status", STATUS_INVENTORY_PERFORM) });
-            alldt.Rows.Add(new object[] { PERIODIC, garreriaMain.ResourceManager.GetString("Job_Tran_Status", PERIODIC) });
-            alldt.Rows.Add(new object[] { WEIRDO, garreriaMain.ResourceManager.GetString("Job_Tran_Status", WEIRDO) });
+            alldt.Rows.Add(new object[] { DRAFT, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", DRAFT) });
+            alldt.Rows.Add(new object[] { SUBMIT, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", SUBMIT) });
+            alldt.Rows.Add(new object[] { CHECK, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", CHECK) });
+            alldt.Rows.Add(new object[] { WITHDRAW, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", WITHDRAW) });
+            alldt.Rows.Add(new object[] { CHECKED, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", CHECKED) });
+            alldt.Rows.Add(new object[] { REJECT, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", REJECT) });
+            alldt.Rows.Add(new object[] { ACCEPT, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", ACCEPT) });
+            alldt.Rows.Add(new object[] { APPROVED, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", APPROVED) });
+            alldt.Rows.Add(new object[] { CANCEL, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", CANCEL) });
+            alldt.Rows.Add(new object[] { FINISH, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", FINISH) });
+            alldt.Rows.Add(new object[] { MSG, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", MSG) });
+            alldt.Rows.Add(new object[] { STATUS_INVENTORY_PLAN, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", STATUS_INVENTORY_PLAN) });
+            alldt.Rows.Add(new object[] { STATUS_INVENTORY_PERFORM, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", STATUS_INVENTORY_PERFORM) });
+            alldt.Rows.Add(new object[] { PERIODIC, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", PERIODIC) });
+            alldt.Rows.Add(new object[] { WEIRDO, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", WEIRDO) });
 
             // AcceptChanges runs before the key is set, so every row is Unchanged. A caller that
             // saves or diffs this table sees no pending inserts.
@@ -154,9 +154,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             DataColumn column = alldt.Columns.Add("ID", typeof(string));
             DataColumn column1 = alldt.Columns.Add("NAME", typeof(string));
 
-            alldt.Rows.Add(new object[] { CHECK, garreriaMain.ResourceManager.GetString("Job_Tran_Status", CHECK) });
-            alldt.Rows.Add(new object[] { REJECT, garreriaMain.ResourceManager.GetString("Job_Tran_Status", REJECT) });
-            alldt.Rows.Add(new object[] { APPROVED, garreriaMain.ResourceManager.GetString("Job_Tran_Status", APPROVED) });
+            alldt.Rows.Add(new object[] { CHECK, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", CHECK) });
+            alldt.Rows.Add(new object[] { REJECT, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", REJECT) });
+            alldt.Rows.Add(new object[] { APPROVED, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", APPROVED) });
             alldt.AcceptChanges();
             alldt.PrimaryKey = new DataColumn[] { alldt.Columns["ID"] };
             return alldt;
@@ -172,14 +172,14 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             DataColumn column = alldt.Columns.Add("ID", typeof(string));
             DataColumn column1 = alldt.Columns.Add("NAME", typeof(string));
 
-            alldt.Rows.Add(new object[] { DRAFT, garreriaMain.ResourceManager.GetString("Job_Tran_Status", DRAFT) });
-            alldt.Rows.Add(new object[] { CHECK, garreriaMain.ResourceManager.GetString("Job_Tran_Status", CHECK) });
-            alldt.Rows.Add(new object[] { WITHDRAW, garreriaMain.ResourceManager.GetString("Job_Tran_Status", WITHDRAW) });
-            alldt.Rows.Add(new object[] { CHECKED, garreriaMain.ResourceManager.GetString("Job_Tran_Status", CHECKED) });
-            alldt.Rows.Add(new object[] { REJECT, garreriaMain.ResourceManager.GetString("Job_Tran_Status", REJECT) });
-            alldt.Rows.Add(new object[] { ACCEPT, garreriaMain.ResourceManager.GetString("Job_Tran_Status", ACCEPT) });
-            alldt.Rows.Add(new object[] { APPROVED, garreriaMain.ResourceManager.GetString("Job_Tran_Status", APPROVED) });
-            alldt.Rows.Add(new object[] { CANCEL, garreriaMain.ResourceManager.GetString("Job_Tran_Status", CANCEL) });
+            alldt.Rows.Add(new object[] { DRAFT, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", DRAFT) });
+            alldt.Rows.Add(new object[] { CHECK, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", CHECK) });
+            alldt.Rows.Add(new object[] { WITHDRAW, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", WITHDRAW) });
+            alldt.Rows.Add(new object[] { CHECKED, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", CHECKED) });
+            alldt.Rows.Add(new object[] { REJECT, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", REJECT) });
+            alldt.Rows.Add(new object[] { ACCEPT, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", ACCEPT) });
+            alldt.Rows.Add(new object[] { APPROVED, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", APPROVED) });
+            alldt.Rows.Add(new object[] { CANCEL, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", CANCEL) });
             alldt.AcceptChanges();
             alldt.PrimaryKey = new DataColumn[] { alldt.Columns["ID"] };
             return alldt;
@@ -196,12 +196,12 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             DataColumn column = alldt.Columns.Add("ID", typeof(string));
             DataColumn column1 = alldt.Columns.Add("NAME", typeof(string));
 
-            alldt.Rows.Add(new object[] { DRAFT, garreriaMain.ResourceManager.GetString("Job_Tran_Status", DRAFT) });
-            alldt.Rows.Add(new object[] { CHECK, garreriaMain.ResourceManager.GetString("Job_Tran_Status", CHECK) });
-            alldt.Rows.Add(new object[] { CHECKED, garreriaMain.ResourceManager.GetString("Job_Tran_Status", CHECKED) });
-            alldt.Rows.Add(new object[] { REJECT, garreriaMain.ResourceManager.GetString("Job_Tran_Status", REJECT) });
-            alldt.Rows.Add(new object[] { APPROVED, garreriaMain.ResourceManager.GetString("Job_Tran_Status", APPROVED) });
-            alldt.Rows.Add(new object[] { CANCEL, garreriaMain.ResourceManager.GetString("Job_Tran_Status", CANCEL) });
+            alldt.Rows.Add(new object[] { DRAFT, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", DRAFT) });
+            alldt.Rows.Add(new object[] { CHECK, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", CHECK) });
+            alldt.Rows.Add(new object[] { CHECKED, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", CHECKED) });
+            alldt.Rows.Add(new object[] { REJECT, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", REJECT) });
+            alldt.Rows.Add(new object[] { APPROVED, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", APPROVED) });
+            alldt.Rows.Add(new object[] { CANCEL, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", CANCEL) });
             alldt.AcceptChanges();
             alldt.PrimaryKey = new DataColumn[] { alldt.Columns["ID"] };
             return alldt;
@@ -217,9 +217,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             DataColumn column = alldt.Columns.Add("ID", typeof(string));
             DataColumn column1 = alldt.Columns.Add("NAME", typeof(string));
 
-            alldt.Rows.Add(new object[] { STATUS_INVENTORY_PLAN, garreriaMain.ResourceManager.GetString("Job_Tran_Status", STATUS_INVENTORY_PLAN) });
-            alldt.Rows.Add(new object[] { APPROVED, garreriaMain.ResourceManager.GetString("Job_Tran_Status", APPROVED) });
-            alldt.Rows.Add(new object[] { CANCEL, garreriaMain.ResourceManager.GetString("Job_Tran_Status", CANCEL) });
+            alldt.Rows.Add(new object[] { STATUS_INVENTORY_PLAN, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", STATUS_INVENTORY_PLAN) });
+            alldt.Rows.Add(new object[] { APPROVED, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", APPROVED) });
+            alldt.Rows.Add(new object[] { CANCEL, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", CANCEL) });
             alldt.AcceptChanges();
             alldt.PrimaryKey = new DataColumn[] { alldt.Columns["ID"] };
             return alldt;
@@ -233,12 +233,12 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         {
             string table = "Job_Tran_Status_ASM";
             return new List<ItemCombobox>() {
-                new ItemCombobox(Job_Tran_Status.DRAFT, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.DRAFT)),
-                new ItemCombobox(Job_Tran_Status.CHECK, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.CHECK)),
-                new ItemCombobox(Job_Tran_Status.CHECKED, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.CHECKED)),
-                new ItemCombobox(Job_Tran_Status.REJECT, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.REJECT)),
-                new ItemCombobox(Job_Tran_Status.APPROVED, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.APPROVED)),
-                new ItemCombobox(Job_Tran_Status.CANCEL, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.CANCEL)),
+                new ItemCombobox(Job_Tran_Status.DRAFT, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.DRAFT)),
+                new ItemCombobox(Job_Tran_Status.CHECK, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.CHECK)),
+                new ItemCombobox(Job_Tran_Status.CHECKED, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.CHECKED)),
+                new ItemCombobox(Job_Tran_Status.REJECT, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.REJECT)),
+                new ItemCombobox(Job_Tran_Status.APPROVED, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.APPROVED)),
+                new ItemCombobox(Job_Tran_Status.CANCEL, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.CANCEL)),
             };
         }
 
@@ -250,13 +250,13 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         {
             string table = "JOB_Evaluation_Contract_STATUS";
             return new List<ItemCombobox>() {
-                new ItemCombobox(Job_Tran_Status.DRAFT, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.DRAFT)),
-                new ItemCombobox(Job_Tran_Status.CHECK, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.CHECK)),
-                new ItemCombobox(Job_Tran_Status.CHECKED, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.CHECKED)),
-                new ItemCombobox(Job_Tran_Status.REJECT, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.REJECT)),
-                new ItemCombobox(Job_Tran_Status.APPROVED, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.APPROVED)),
-                new ItemCombobox(Job_Tran_Status.CANCEL, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.CANCEL)),
-                new ItemCombobox(Job_Tran_Status.SUBMIT, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.SUBMIT)),
+                new ItemCombobox(Job_Tran_Status.DRAFT, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.DRAFT)),
+                new ItemCombobox(Job_Tran_Status.CHECK, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.CHECK)),
+                new ItemCombobox(Job_Tran_Status.CHECKED, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.CHECKED)),
+                new ItemCombobox(Job_Tran_Status.REJECT, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.REJECT)),
+                new ItemCombobox(Job_Tran_Status.APPROVED, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.APPROVED)),
+                new ItemCombobox(Job_Tran_Status.CANCEL, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.CANCEL)),
+                new ItemCombobox(Job_Tran_Status.SUBMIT, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.SUBMIT)),
             };
         }
 
@@ -267,10 +267,10 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         {
             string table = "HR_Evaluation_Contract_STATUS";
             return new List<ItemCombobox>() {
-                new ItemCombobox(Job_Tran_Status.APPROVED, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.APPROVED)),
-                new ItemCombobox(Job_Tran_Status.SUBMIT, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.SUBMIT)),
+                new ItemCombobox(Job_Tran_Status.APPROVED, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.APPROVED)),
+                new ItemCombobox(Job_Tran_Status.SUBMIT, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.SUBMIT)),
              
-                new ItemCombobox(Job_Tran_Status.CANCEL, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.CANCEL))
+                new ItemCombobox(Job_Tran_Status.CANCEL, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.CANCEL))
                 
             };
         }
@@ -282,9 +282,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         {
             string table = "Job_Tran_Status_ASM";
             return new List<ItemCombobox>() {
-                new ItemCombobox(Job_Tran_Status.DRAFT, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.DRAFT)),
+                new ItemCombobox(Job_Tran_Status.DRAFT, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.DRAFT)),
                 
-                new ItemCombobox(Job_Tran_Status.APPROVED, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.APPROVED)),
+                new ItemCombobox(Job_Tran_Status.APPROVED, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.APPROVED)),
                 
             };
         }
@@ -296,9 +296,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         {
             string table = "Job_Tran_Status_ASM";
             return new List<ItemCombobox>() {
-                new ItemCombobox(Job_Tran_Status.DRAFT, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.DRAFT)),
-                new ItemCombobox(Job_Tran_Status.REJECT, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.REJECT)),
-                new ItemCombobox(Job_Tran_Status.APPROVED, ftsmain.ResourceManager.GetString(table, Job_Tran_Status.APPROVED)),
+                new ItemCombobox(Job_Tran_Status.DRAFT, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.DRAFT)),
+                new ItemCombobox(Job_Tran_Status.REJECT, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.REJECT)),
+                new ItemCombobox(Job_Tran_Status.APPROVED, ftsmain.ResourceManager.GetLocalizedText(table, Job_Tran_Status.APPROVED)),
             };
         }
 
@@ -314,15 +314,15 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             DataColumn column = alldt.Columns.Add("ID", typeof(string));
             DataColumn column1 = alldt.Columns.Add("NAME", typeof(string));
 
-            alldt.Rows.Add(new object[] { VIEW, garreriaMain.ResourceManager.GetString("Job_Tran_Status", VIEW) });
-            alldt.Rows.Add(new object[] { CHECKED, garreriaMain.ResourceManager.GetString("Job_Tran_Status", CHECKED) });
-            alldt.Rows.Add(new object[] { ACCEPT, garreriaMain.ResourceManager.GetString("Job_Tran_Status", ACCEPT) });
-            alldt.Rows.Add(new object[] { APPROVED, garreriaMain.ResourceManager.GetString("Job_Tran_Status", APPROVED) });
-            alldt.Rows.Add(new object[] { CANCEL, garreriaMain.ResourceManager.GetString("Job_Tran_Status", CANCEL) });
-            alldt.Rows.Add(new object[] { SUBMIT, garreriaMain.ResourceManager.GetString("Job_Tran_Status", SUBMIT) });
+            alldt.Rows.Add(new object[] { VIEW, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", VIEW) });
+            alldt.Rows.Add(new object[] { CHECKED, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", CHECKED) });
+            alldt.Rows.Add(new object[] { ACCEPT, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", ACCEPT) });
+            alldt.Rows.Add(new object[] { APPROVED, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", APPROVED) });
+            alldt.Rows.Add(new object[] { CANCEL, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", CANCEL) });
+            alldt.Rows.Add(new object[] { SUBMIT, garreriaMain.ResourceManager.GetLocalizedText("Job_Tran_Status", SUBMIT) });
             // This code belongs to a different status set, so its text is looked up under that
             // set's resource section.
-            alldt.Rows.Add(new object[] { IV_StatusInventory.DRAFT, garreriaMain.ResourceManager.GetString("IV_StatusInventory", IV_StatusInventory.DRAFT) });
+            alldt.Rows.Add(new object[] { IV_StatusInventory.DRAFT, garreriaMain.ResourceManager.GetLocalizedText("IV_StatusInventory", IV_StatusInventory.DRAFT) });
 
             alldt.AcceptChanges();
             alldt.PrimaryKey = new DataColumn[] { alldt.Columns["ID"] };
@@ -336,13 +336,13 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         public override void LoadFields()
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetInstance(this.TableName, "ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetInstance(this.TableName, "NAME", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetInstance(this.TableName, "NOTES", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetInstance(this.TableName, "DECISIONNO", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetInstance(this.TableName, "COMPANYID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetInstance(this.TableName, "DEPARTMENTID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetInstance(this.TableName, "TEAMID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTES", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DECISIONNO", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COMPANYID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPARTMENTID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEAMID", DbType.String, false));
             
         }
         /// <summary>

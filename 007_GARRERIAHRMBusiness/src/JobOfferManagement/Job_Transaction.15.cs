@@ -131,15 +131,15 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 if (step.Equals(LifeStep.LIFE_REQ_MGR_STEP))
                 {
                     if (job_tran_status_id.Equals(Job_Tran_Status.CANCEL))
-                        throw new Exception(GARRERIAMain.ResourceManager.GetString("LFE00007", "Approval status is cancel."));
+                        throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00007", "Approval status is cancel."));
                     if (job_tran_status_id.Equals(Job_Tran_Status.APPROVED))
-                        throw new Exception(GARRERIAMain.ResourceManager.GetString("LFE00008", "Approval status was approved."));
+                        throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00008", "Approval status was approved."));
                     if (job_tran_status_id.Equals(Job_Tran_Status.CHECK))
-                        throw new Exception(GARRERIAMain.ResourceManager.GetString("LFE00009", "Approval status is waiting to approve."));
+                        throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00009", "Approval status is waiting to approve."));
                     if (job_tran_status_id.Equals(Job_Tran_Status.CHECKED))
-                        throw new Exception(GARRERIAMain.ResourceManager.GetString("LFE00010", "Approval status was verified already."));
+                        throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00010", "Approval status was verified already."));
                     if (job_tran_status_id.Equals(Job_Tran_Status.ACCEPT))
-                        throw new Exception(GARRERIAMain.ResourceManager.GetString("LFE00011", "Approval status was accepted already."));
+                        throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00011", "Approval status was accepted already."));
                 }
 
                 // This is the recruitment and job-offer group. Withdraw and draft are always
@@ -150,7 +150,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     step.Equals(TableName.Life_ApprovedJobOfferEmp) || step.Equals(TableName.HRMT_CandidateActivitiesRequest))
                 {
                     if (job_tran_status_id.Equals(Job_Tran_Status.WITHDRAW))
-                        throw new Exception(GARRERIAMain.ResourceManager.GetString("LFE00012", "Approval status is withdraw."));
+                        throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00012", "Approval status is withdraw."));
                     if (job_tran_status_id.Equals(Job_Tran_Status.CANCEL))
                     {
                         // Cancel is refused here only for the recruit step and approved job offer,
@@ -158,7 +158,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                         if (!step.Equals(TableName.Life_JobOfferEmp) && !step.Equals(TableName.Life_JobOffer) &&
                             !step.Equals(TableName.Life_ApprovedJobOfferEmp) && !step.Equals(TableName.HRMT_CandidateActivitiesRequest))
                         {
-                            throw new Exception(GARRERIAMain.ResourceManager.GetString("LFE00007", "Approval status is cancel."));
+                            throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00007", "Approval status is cancel."));
                         }
                     }
 
@@ -170,12 +170,12 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                         {
                             if (!step.Equals(TableName.HRMT_CandidateActivitiesRequest))
                             {
-                                throw new Exception(GARRERIAMain.ResourceManager.GetString("LFE00008", "Approval status was approved."));
+                                throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00008", "Approval status was approved."));
                             }
                         }
                     }
                     if (job_tran_status_id.Equals(Job_Tran_Status.DRAFT))
-                        throw new Exception(GARRERIAMain.ResourceManager.GetString("LFE00024", "Approval status is in the process of drafting."));
+                        throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00024", "Approval status is in the process of drafting."));
                     // An accepted status is let through only for job offer employee, approved job
                     // offer and candidate activities requests.
                     if (job_tran_status_id.Equals(Job_Tran_Status.ACCEPT))
@@ -186,7 +186,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                             {
                                 if (!step.Equals(TableName.HRMT_CandidateActivitiesRequest))
                                 {
-                                    throw new Exception(GARRERIAMain.ResourceManager.GetString("LFE00011", "Approval status was accepted already."));
+                                    throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00011", "Approval status was accepted already."));
                                 }
                             }
                         }
@@ -201,7 +201,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                         {
                             if (!step.Equals(TableName.Life_ApprovedJobOffer))
                             {
-                                throw new Exception(GARRERIAMain.ResourceManager.GetString("LFE00013", "Approval status was rejected."));
+                                throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00013", "Approval status was rejected."));
                             }
                         }
                     }
@@ -210,11 +210,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 if (step.Equals(TableName.Life_ManPowerBudgetApprove))
                 {
                     if (job_tran_status_id.Equals(Job_Tran_Status.DRAFT))
-                        throw new Exception(GARRERIAMain.ResourceManager.GetString("LFE00024", "Approval status is in the process of drafting."));
+                        throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00024", "Approval status is in the process of drafting."));
                     if (job_tran_status_id.Equals(Job_Tran_Status.WITHDRAW))
-                        throw new Exception(GARRERIAMain.ResourceManager.GetString("LFE00012", "Approval status is withdraw."));
+                        throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00012", "Approval status is withdraw."));
                     if (job_tran_status_id.Equals(Job_Tran_Status.CANCEL))
-                        throw new Exception(GARRERIAMain.ResourceManager.GetString("LFE00007", "Approval status is cancel."));
+                        throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00007", "Approval status is cancel."));
                 }
 
                 // For expense requests the rule is inverted: only withdraw or reject pass, and
@@ -225,7 +225,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     {
                         if (!job_tran_status_id.Equals(Job_Tran_Status.REJECT))
                         {
-                            throw new Exception(GARRERIAMain.ResourceManager.GetString("LFE00013", "Approval status was rejected."));
+                            throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("LFE00013", "Approval status was rejected."));
                         }
                     }
                 }

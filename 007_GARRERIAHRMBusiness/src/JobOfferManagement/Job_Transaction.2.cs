@@ -32,7 +32,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement {
 			object result = null;
 			// The window in days comes from a system setting. A value of 2 or less skips the
 			// marking and the save entirely.
-			int num = Convert.ToInt32(GARRERIAMain.SystemVars.GetIntValue(CommonFn.HUYNNYSQHBUPML_LWJAGT));
+			int num = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(CommonFn.HUYNNYSQHBUPML_LWJAGT));
 			if (num > 2) {
 				// For example, num = 5 on the 15th gives the 10th of this month.
 				DateTime date = today.AddDays(-num);

@@ -67,19 +67,19 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             }
             if (this.DataSet.Tables.IndexOf("HRM_WorkType") < 0)
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTable(this.DataSet, "HRM_WorkType", "WorkTypeId", string.Empty);
+                ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HRM_WorkType", "WorkTypeId", string.Empty);
             }
             if (this.DataSet.Tables.IndexOf("HRM_Department") < 0)
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTable(this.DataSet, "HRM_Department", "DepartmentId", string.Empty);
+                ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HRM_Department", "DepartmentId", string.Empty);
             }
             if (this.DataSet.Tables.IndexOf("HRM_Position") < 0)
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTable(this.DataSet, "HRM_Position", "PositionId", string.Empty);
+                ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HRM_Position", "PositionId", string.Empty);
             }
             if (this.DataSet.Tables.IndexOf("HRM_JobLevel") < 0)
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTable(this.DataSet, "HRM_JobLevel", "JobLevelId", string.Empty);
+                ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HRM_JobLevel", "JobLevelId", string.Empty);
             }
         }
         #region -- Add New, Update Data --

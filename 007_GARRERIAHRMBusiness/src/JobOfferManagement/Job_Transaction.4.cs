@@ -37,7 +37,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement {
                 // the save.
                 bool admin_view_all = false;
                 try {
-                    admin_view_all = Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetVariableValue(GARRERIA_System_VariableProperties.JOB_GLOBAL_BELLNOW_ADMIN_VIEW_ALL));
+                    admin_view_all = Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVar(GARRERIA_System_VariableProperties.JOB_GLOBAL_BELLNOW_ADMIN_VIEW_ALL));
                 } catch {
                 }
 

@@ -285,7 +285,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             {
                 // The system variable overrides the CN default. If it is missing or cannot be
                 // converted to a boolean, the default stays in force.
-                flag = Convert.ToBoolean(GARRERIAMain.SystemVars.GetKey("JOB_USE_MULTIREFRENCE"));
+                flag = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("JOB_USE_MULTIREFRENCE"));
             }
             catch(Exception ex)
             {

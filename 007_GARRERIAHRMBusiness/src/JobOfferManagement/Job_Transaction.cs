@@ -86,12 +86,12 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NoRequirementExperience", DbType.Boolean, 1));
             // Free-text columns take the provider's maximum lengths from MaxFieldLength, so their
             // limits follow that class and not a fixed number here.
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ExperienceIndustry", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ExperienceOther", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DescriptionJob", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExperienceIndustry", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExperienceOther", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DescriptionJob", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
             FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NotNeedDescriptionJob", DbType.Boolean, 1));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Benefit", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Requirement", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Benefit", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Requirement", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
             FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TypeRolelID", DbType.Int32, 11));
             FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CandidateLevelID", DbType.Int32, 11));
             FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TypeOfExperience", DbType.Int32, 11));
@@ -102,21 +102,21 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SkillRequired", DbType.Int32, 11));
             // DateTime fields get no size argument, so the length comes from CreateFieldInfo's
             // default.
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DateOfRelease", DbType.DateTime));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LastDate", DbType.DateTime));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ExpireDate", DbType.DateTime));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JobDescription", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_NVARCHAR));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DateOfRelease", DbType.DateTime));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LastDate", DbType.DateTime));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExpireDate", DbType.DateTime));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JobDescription", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_NVARCHAR));
             // DescriptionSalary uses the big-text maximum rather than the varchar or nvarchar one
             // used by the other long text fields.
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DescriptionSalary", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_BIGTEXT));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CreatedDate", DbType.DateTime));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CreatedBy", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ModifiedDate", DbType.DateTime));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ModifiedBy", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DescriptionSalary", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_BIGTEXT));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedDate", DbType.DateTime));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedBy", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ModifiedDate", DbType.DateTime));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ModifiedBy", DbType.String, MaxFieldLength.SQL_MAX_LENGTH_VARCHAR));
             FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NoRequirementProvince", DbType.Boolean, 1));
             // ProbationarySalary is the only Int32 field with no size given, unlike SalaryMin and
             // SalaryMax, so its width also comes from the default.
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ProbationarySalary", DbType.Int32));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ProbationarySalary", DbType.Int32));
             FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Sex", DbType.Int32, 11));
             FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SchoolField", DbType.String, 200));
             FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SchoolLevel", DbType.String, 200));

@@ -28,34 +28,34 @@ namespace GARRERIA.HRMBusiness.Kaizen
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(419440), (DbType)AZ.ToInt32(350700), AZ.ToInt32(350704) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3864947), (DbType)AZ.ToInt32(350708), AZ.ToInt32(350712) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3864962), (DbType)AZ.ToInt32(350716), AZ.ToInt32(350720) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3864969), (DbType)AZ.ToInt32(350724), AZ.ToInt32(350728) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3864996), (DbType)AZ.ToInt32(350732), AZ.ToInt32(350736) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865003), (DbType)AZ.ToInt32(350740), AZ.ToInt32(350744) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865012), (DbType)AZ.ToInt32(350748), AZ.ToInt32(350752) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865041), (DbType)AZ.ToInt32(350756), AZ.ToInt32(350760) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865052), (DbType)AZ.ToInt32(350764), AZ.ToInt32(350768) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865063), (DbType)AZ.ToInt32(350772), AZ.ToInt32(350776) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865074), (DbType)AZ.ToInt32(350780), AZ.ToInt32(350784) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865085), (DbType)AZ.ToInt32(350788), AZ.ToInt32(350792) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865096), (DbType)AZ.ToInt32(350796), AZ.ToInt32(350800) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865107), (DbType)AZ.ToInt32(350804), AZ.ToInt32(350808) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865118), (DbType)AZ.ToInt32(350812), AZ.ToInt32(350816) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865129), (DbType)AZ.ToInt32(350820), AZ.ToInt32(350824) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865140), (DbType)AZ.ToInt32(350828), AZ.ToInt32(350832) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865151), (DbType)AZ.ToInt32(350836), AZ.ToInt32(350840) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865162), (DbType)AZ.ToInt32(350844), AZ.ToInt32(350848) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865173), (DbType)AZ.ToInt32(350852), AZ.ToInt32(350856) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865188), (DbType)AZ.ToInt32(350860), AZ.ToInt32(350864) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865203), (DbType)AZ.ToInt32(350868), AZ.ToInt32(350872) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865218), (DbType)AZ.ToInt32(350876), AZ.ToInt32(350880) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865233), (DbType)AZ.ToInt32(350884), AZ.ToInt32(350888) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865248), (DbType)AZ.ToInt32(350892), AZ.ToInt32(350896) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(179732), (DbType)AZ.ToInt32(350900), AZ.ToInt32(350904) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865263), (DbType)AZ.ToInt32(350908), AZ.ToInt32(350912) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, AZ.Text(3865284), (DbType)AZ.ToInt32(350916), AZ.ToInt32(350920) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(419440), (DbType)AZ.ToInt32(350700), AZ.ToInt32(350704) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3864947), (DbType)AZ.ToInt32(350708), AZ.ToInt32(350712) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3864962), (DbType)AZ.ToInt32(350716), AZ.ToInt32(350720) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3864969), (DbType)AZ.ToInt32(350724), AZ.ToInt32(350728) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3864996), (DbType)AZ.ToInt32(350732), AZ.ToInt32(350736) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865003), (DbType)AZ.ToInt32(350740), AZ.ToInt32(350744) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865012), (DbType)AZ.ToInt32(350748), AZ.ToInt32(350752) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865041), (DbType)AZ.ToInt32(350756), AZ.ToInt32(350760) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865052), (DbType)AZ.ToInt32(350764), AZ.ToInt32(350768) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865063), (DbType)AZ.ToInt32(350772), AZ.ToInt32(350776) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865074), (DbType)AZ.ToInt32(350780), AZ.ToInt32(350784) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865085), (DbType)AZ.ToInt32(350788), AZ.ToInt32(350792) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865096), (DbType)AZ.ToInt32(350796), AZ.ToInt32(350800) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865107), (DbType)AZ.ToInt32(350804), AZ.ToInt32(350808) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865118), (DbType)AZ.ToInt32(350812), AZ.ToInt32(350816) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865129), (DbType)AZ.ToInt32(350820), AZ.ToInt32(350824) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865140), (DbType)AZ.ToInt32(350828), AZ.ToInt32(350832) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865151), (DbType)AZ.ToInt32(350836), AZ.ToInt32(350840) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865162), (DbType)AZ.ToInt32(350844), AZ.ToInt32(350848) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865173), (DbType)AZ.ToInt32(350852), AZ.ToInt32(350856) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865188), (DbType)AZ.ToInt32(350860), AZ.ToInt32(350864) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865203), (DbType)AZ.ToInt32(350868), AZ.ToInt32(350872) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865218), (DbType)AZ.ToInt32(350876), AZ.ToInt32(350880) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865233), (DbType)AZ.ToInt32(350884), AZ.ToInt32(350888) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865248), (DbType)AZ.ToInt32(350892), AZ.ToInt32(350896) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(179732), (DbType)AZ.ToInt32(350900), AZ.ToInt32(350904) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865263), (DbType)AZ.ToInt32(350908), AZ.ToInt32(350912) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AZ.Text(3865284), (DbType)AZ.ToInt32(350916), AZ.ToInt32(350920) != 0));
             ExcludedFieldList = AZ.Text(3865301);
         }
         public override void LoadOtherDm()
@@ -64,24 +64,24 @@ namespace GARRERIA.HRMBusiness.Kaizen
             {
                 if (DataSet.Tables.IndexOf(AZ.Text(420066)) < AZ.ToInt32(350924))
                 {
-                    DataTable grdAssets = GARRERIAMain.TableManager.CreateTable(DataSet, AZ.Text(420066), AZ.Text(5553), AZ.Text(273831));
+                    DataTable grdAssets = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, AZ.Text(420066), AZ.Text(5553), AZ.Text(273831));
                 }
                 if (DataSet.Tables.IndexOf(AZ.Text(3865487)) < AZ.ToInt32(350928))
                 {
-                    DataTable grdMonth = GARRERIAMain.TableManager.CreateTable(DataSet, AZ.Text(3865487), AZ.Text(5553), AZ.Text(273831));
+                    DataTable grdMonth = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, AZ.Text(3865487), AZ.Text(5553), AZ.Text(273831));
                 }
 
                 if (DataSet.Tables.IndexOf(AZ.Text(422778)) < AZ.ToInt32(350932))
                 {
-                    DataTable ht_Assets_GroupDataTable = GARRERIAMain.TableManager.CreateTable(DataSet, AZ.Text(422778), AZ.Text(5553), AZ.Text(273831));
+                    DataTable ht_Assets_GroupDataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, AZ.Text(422778), AZ.Text(5553), AZ.Text(273831));
                 }
                 if (DataSet.Tables.IndexOf(AZ.Text(3865526)) < AZ.ToInt32(350936))
                 {
-                    DataTable ht_Assets_TreeDataTable = GARRERIAMain.TableManager.CreateTable(DataSet, AZ.Text(3865526), AZ.Text(5553), AZ.Text(3370111));
+                    DataTable ht_Assets_TreeDataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, AZ.Text(3865526), AZ.Text(5553), AZ.Text(3370111));
                 }
                 if (DataSet.Tables.IndexOf(AZ.Text(428514)) < AZ.ToInt32(350940))
                 {
-                    DataTable ht_Asset_KindDataTable = GARRERIAMain.TableManager.CreateTable(DataSet, AZ.Text(428514), AZ.Text(5553), AZ.Text(3370111));
+                    DataTable ht_Asset_KindDataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, AZ.Text(428514), AZ.Text(5553), AZ.Text(3370111));
                 }
 
             }

@@ -38,11 +38,11 @@ namespace GARRERIA.HRMBusiness.MES
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Group1_ID", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Group1_Code", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Group1_Name", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STT", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "GroupField", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Group1_ID", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Group1_Code", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Group1_Name", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STT", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GroupField", DbType.Double, true));
         }        
         #endregion
     }

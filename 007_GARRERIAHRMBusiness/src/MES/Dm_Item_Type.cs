@@ -35,15 +35,15 @@ namespace GARRERIA.HRMBusiness.MES
             FieldCollection = new List<FieldInfo>();
             // The check flag passed with each field comes from the base object's IsCheckId,
             // IsCheckCode and IsCheckName settings as they stand when LoadFields runs.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "ITEM_TYPE_ID", DbType.Int32, IsCheckId));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "ITEM_TYPE_CODE", DbType.String, IsCheckCode));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "ITEM_TYPE_NAME", DbType.String, IsCheckName));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_TYPE_ID", DbType.Int32, IsCheckId));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_TYPE_CODE", DbType.String, IsCheckCode));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_TYPE_NAME", DbType.String, IsCheckName));
             // The four audit columns are tagged with IsLog and share the same layout in every
             // object here.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "CREATE_ID", DbType.String, IsLog));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "CREATE_DATE", DbType.DateTime, IsLog));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "UPDATE_ID", DbType.String, IsLog));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "UPDATE_DATE", DbType.DateTime, IsLog));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_ID", DbType.String, IsLog));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_DATE", DbType.DateTime, IsLog));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATE_ID", DbType.String, IsLog));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATE_DATE", DbType.DateTime, IsLog));
         }
     }
 }

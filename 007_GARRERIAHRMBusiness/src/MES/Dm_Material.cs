@@ -33,27 +33,27 @@ namespace GARRERIA.HRMBusiness.MES
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "MATERIAL_ID", DbType.Int32, IsCheckId));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MATERIAL_ID", DbType.Int32, IsCheckId));
             // MKT_ID is a string but is still flagged as an id field.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "MKT_ID", DbType.String, IsCheckId));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MKT_ID", DbType.String, IsCheckId));
             // The code and name fields pass their check flag twice, unlike the other fields in
             // this list.
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "MATERIAL_CODE", DbType.String, IsCheckCode, IsCheckCode));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "MATERIAL_NAME", DbType.String, IsCheckName, IsCheckName));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "BRAND_NAME", DbType.String, IsCheckName));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "ITEM_ID", DbType.Int32, IsCheckId));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "STOCK_UNIT_ID", DbType.Int32, IsCheckId));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "COLOR_ID", DbType.Int32, IsCheckId));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "SIZE_TYPE", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "SIZE_ID", DbType.Int32, IsCheckId));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "INPUT_LEAD_TIME", DbType.Int32));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "ORGID_OWER", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "DESCRIPTION", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "ACTIVE_FLAG", DbType.Boolean));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "CREATE_ID", DbType.String, IsLog));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "CREATE_DATE", DbType.DateTime, IsLog));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "UPDATE_ID", DbType.String, IsLog));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "UPDATE_DATE", DbType.DateTime, IsLog));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BRAND_NAME", DbType.String, IsCheckName));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", DbType.Int32, IsCheckId));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STOCK_UNIT_ID", DbType.Int32, IsCheckId));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COLOR_ID", DbType.Int32, IsCheckId));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SIZE_TYPE", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SIZE_ID", DbType.Int32, IsCheckId));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INPUT_LEAD_TIME", DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGID_OWER", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE_FLAG", DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_ID", DbType.String, IsLog));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_DATE", DbType.DateTime, IsLog));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATE_ID", DbType.String, IsLog));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATE_DATE", DbType.DateTime, IsLog));
         }
 
         public override void LoadOtherDm()
@@ -62,17 +62,17 @@ namespace GARRERIA.HRMBusiness.MES
             // table sitting at position 0 of the DataSet is also loaded again.
             if (DataSet.Tables.IndexOf(ObjectName.Dm_Material_Item_Group) < 1)
             {
-                System.Data.DataTable tbl = GARRERIAMain.TableManager.LoadTable(DataSet, ObjectName.Dm_Material_Item_Group, "DM_MATERIAL_1", "CORE");
+                System.Data.DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, ObjectName.Dm_Material_Item_Group, "DM_MATERIAL_1", "CORE");
             }
 
             if (DataSet.Tables.IndexOf(ObjectName.Dm_Material_Item_Dgs) < 1)
             {
-                System.Data.DataTable tbl = GARRERIAMain.TableManager.LoadTable(DataSet, ObjectName.Dm_Material_Item_Dgs, "DM_MATERIAL_2", "CORE");
+                System.Data.DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, ObjectName.Dm_Material_Item_Dgs, "DM_MATERIAL_2", "CORE");
             }
 
             if (DataSet.Tables.IndexOf(ObjectName.Dm_Material_Item_Lines) < 1)
             {
-                System.Data.DataTable tbl = GARRERIAMain.TableManager.LoadTable(DataSet, ObjectName.Dm_Material_Item_Lines, "DM_MATERIAL_3", "CORE");
+                System.Data.DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, ObjectName.Dm_Material_Item_Lines, "DM_MATERIAL_3", "CORE");
             }
 
             // The size range table is built by Mes_Size_Range and added directly, instead of
@@ -84,7 +84,7 @@ namespace GARRERIA.HRMBusiness.MES
 
             if (DataSet.Tables.IndexOf(ObjectName.Dm_Brand) < 1)
             {
-                System.Data.DataTable tbl = GARRERIAMain.TableManager.LoadTable(DataSet, ObjectName.Dm_Brand, "DM_BRAND", "CORE");
+                System.Data.DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, ObjectName.Dm_Brand, "DM_BRAND", "CORE");
             }
         }
 
@@ -94,9 +94,9 @@ namespace GARRERIA.HRMBusiness.MES
         /// </summary>
         public override void RefreshDm()
         {
-            System.Data.DataTable tbl1 = GARRERIAMain.TableManager.LoadTable(DataSet, ObjectName.Dm_Material_Item_Lines, "DM_MATERIAL_3", "CORE");
-            System.Data.DataTable tbl2 = GARRERIAMain.TableManager.LoadTable(DataSet, ObjectName.Dm_Material_Item_Dgs, "DM_MATERIAL_2", "CORE");
-            System.Data.DataTable tbl3 = GARRERIAMain.TableManager.LoadTable(DataSet, ObjectName.Dm_Material_Item_Group, "DM_MATERIAL_1", "CORE");
+            System.Data.DataTable tbl1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, ObjectName.Dm_Material_Item_Lines, "DM_MATERIAL_3", "CORE");
+            System.Data.DataTable tbl2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, ObjectName.Dm_Material_Item_Dgs, "DM_MATERIAL_2", "CORE");
+            System.Data.DataTable tbl3 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, ObjectName.Dm_Material_Item_Group, "DM_MATERIAL_1", "CORE");
 
         }
     }

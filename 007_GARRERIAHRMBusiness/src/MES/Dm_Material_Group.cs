@@ -34,15 +34,15 @@ namespace GARRERIA.HRMBusiness.MES
             FieldCollection = new List<FieldInfo>();
             // ITEM_TYPE_ID is an Int32 field that links to the item type table's key of the same
             // name and type.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "ITEM_TYPE_ID", DbType.Int32, IsCheckId));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_TYPE_ID", DbType.Int32, IsCheckId));
             // The group id is declared as a string, not as an integer like the item type id.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "ITEM_MAIN_GROUP_ID", DbType.String, IsCheckId));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "ITEM_MAIN_GROUP_CODE", DbType.String, IsCheckCode));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "ITEM_MAIN_GROUP_NAME", DbType.String, IsCheckName));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "CREATE_ID", DbType.String, IsLog));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "CREATE_DATE", DbType.DateTime, IsLog));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "UPDATE_ID", DbType.String, IsLog));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "UPDATE_DATE", DbType.DateTime, IsLog));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_MAIN_GROUP_ID", DbType.String, IsCheckId));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_MAIN_GROUP_CODE", DbType.String, IsCheckCode));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_MAIN_GROUP_NAME", DbType.String, IsCheckName));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_ID", DbType.String, IsLog));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_DATE", DbType.DateTime, IsLog));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATE_ID", DbType.String, IsLog));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATE_DATE", DbType.DateTime, IsLog));
         }
 
     }

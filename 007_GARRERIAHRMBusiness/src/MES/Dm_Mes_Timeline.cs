@@ -55,14 +55,14 @@ namespace GARRERIA.HRMBusiness.MES
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "MES_TIMELINE_ID", DbType.Int32, IsCheckId));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "TIMELINE_TYPE", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "TIMELINE_PROCESS", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "TIMELINE_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "CREATE_ID", DbType.String, IsLog));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "CREATE_DATE", DbType.DateTime, IsLog));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "UPDATE_ID", DbType.String, IsLog));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldSource(TableName, "UPDATE_DATE", DbType.DateTime, IsLog));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MES_TIMELINE_ID", DbType.Int32, IsCheckId));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIMELINE_TYPE", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIMELINE_PROCESS", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIMELINE_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_ID", DbType.String, IsLog));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_DATE", DbType.DateTime, IsLog));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATE_ID", DbType.String, IsLog));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATE_DATE", DbType.DateTime, IsLog));
             // An empty string means no field is excluded from this object's field list.
             ExcludedFieldList = "";
         }

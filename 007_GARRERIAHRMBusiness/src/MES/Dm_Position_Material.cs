@@ -47,17 +47,17 @@ namespace GARRERIA.HRMBusiness.MES
 		{
 			this.FieldCollection = new List<FieldInfo>();
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Machine_M_Type", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Machine_M_Type", System.Data.DbType.String, false));
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Op_id", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Op_id", System.Data.DbType.String, false));
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Business_Code", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Business_Code", System.Data.DbType.String, false));
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Category", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Category", System.Data.DbType.String, false));
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Creact_By", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Creact_By", System.Data.DbType.String, false));
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Modified_By", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_By", System.Data.DbType.String, false));
 			
         }
 	}

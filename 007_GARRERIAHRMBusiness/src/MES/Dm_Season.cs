@@ -47,23 +47,23 @@ namespace GARRERIA.HRMBusiness.MES
 			
 			this.FieldCollection = new List<FieldInfo>();
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Season_Code", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Season_Code", System.Data.DbType.String, false));
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Name_Vn", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name_Vn", System.Data.DbType.String, false));
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Name_En", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name_En", System.Data.DbType.String, false));
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Create_Time", System.Data.DbType.Date, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_Time", System.Data.DbType.Date, false));
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Description", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", System.Data.DbType.String, false));
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Modified_Time", System.Data.DbType.Date, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_Time", System.Data.DbType.Date, false));
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Create_By", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_By", System.Data.DbType.String, false));
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Note", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", System.Data.DbType.String, false));
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Creact_By", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Creact_By", System.Data.DbType.String, false));
 			
 		}
 	}

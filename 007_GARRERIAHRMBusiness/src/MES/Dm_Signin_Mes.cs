@@ -48,15 +48,15 @@ namespace GARRERIA.HRMBusiness.MES
 			
 			this.FieldCollection = new List<FieldInfo>();
 
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Creact_By", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Creact_By", System.Data.DbType.String, false));
 
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ID", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", System.Data.DbType.String, false));
 
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Create_Time", System.Data.DbType.Date, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_Time", System.Data.DbType.Date, false));
 
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Pr_key", System.Data.DbType.Int32, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_key", System.Data.DbType.Int32, false));
 
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Modified_By", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_By", System.Data.DbType.String, false));
 
             // An empty exclusion list means no field of this table is left out.
             this.ExcludedFieldList = "";
@@ -73,7 +73,7 @@ namespace GARRERIA.HRMBusiness.MES
 			// create it twice.
 			if(this.DataSet.Tables.IndexOf("Dm_Employee") < 0 )
 			{
-				DataTable Dm_Employee = GARRERIAMain.TableManager.CreateTable(this.DataSet, "Dm_Employee", "Employee_id", "Employee_id");
+				DataTable Dm_Employee = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Employee", "Employee_id", "Employee_id");
 			}
 		}
 		
@@ -83,7 +83,7 @@ namespace GARRERIA.HRMBusiness.MES
 		/// </summary>
 		public override void RefreshDm()
 		{
-			DataTable Dm_Employee = GARRERIAMain.TableManager.CreateTable(this.DataSet, "Dm_Employee", "Employee_id", "Employee_id");
+			DataTable Dm_Employee = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Employee", "Employee_id", "Employee_id");
 		}
 		
 		public override void LoadData()

@@ -26,13 +26,13 @@ namespace GARRERIA.HRMBusiness.MES
         public override void LoadFields()
         {
             this.FieldCollection = new List<Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, MESPoExpense.PO_KEY, DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, MESPoExpense.CUS_KEY, DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, MESPoExpense.SUP_KEY, DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, MESPoExpense.MAT_KEY, DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, MESPoExpense.GOO_KEY, DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, MESPoExpense.QUANTITY, DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, MESPoExpense.PO_PRICE, DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, MESPoExpense.PO_KEY, DbType.Guid, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, MESPoExpense.CUS_KEY, DbType.Guid, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, MESPoExpense.SUP_KEY, DbType.Guid, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, MESPoExpense.MAT_KEY, DbType.Guid, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, MESPoExpense.GOO_KEY, DbType.Guid, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, MESPoExpense.QUANTITY, DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, MESPoExpense.PO_PRICE, DbType.Decimal, false));
         }
 
         public override void LoadOtherDm()
@@ -43,7 +43,7 @@ namespace GARRERIA.HRMBusiness.MES
                 // repeated calls do not load it twice.
                 if (this.DataSet.Tables.IndexOf(STOStores.TABLE_NAME) < 0)
                 {
-                    DataTable dtStores = GARRERIAMain.TableManager.GetTable(DataSet, STOStores.TABLE_NAME, null, Sto_StoresData.MESPOEXPENSE);
+                    DataTable dtStores = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, STOStores.TABLE_NAME, null, Sto_StoresData.MESPOEXPENSE);
                 }
             }
         }

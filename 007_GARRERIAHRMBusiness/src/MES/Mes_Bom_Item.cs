@@ -41,21 +41,21 @@ namespace GARRERIA.HRMBusiness.MES
 			
 			this.FieldCollection = new List<FieldInfo>();
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Pr_key", System.Data.DbType.Int32, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_key", System.Data.DbType.Int32, false));
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Bom_Materiel_Unit", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Bom_Materiel_Unit", System.Data.DbType.String, false));
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Item_Id", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Item_Id", System.Data.DbType.String, false));
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Bom_Materiel_Qty", System.Data.DbType.Double, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Bom_Materiel_Qty", System.Data.DbType.Double, false));
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Create_By", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_By", System.Data.DbType.String, false));
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Category", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Category", System.Data.DbType.String, false));
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Creact_By", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Creact_By", System.Data.DbType.String, false));
 			
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Modified_Time", System.Data.DbType.Date, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_Time", System.Data.DbType.Date, false));
 			
         }
 		

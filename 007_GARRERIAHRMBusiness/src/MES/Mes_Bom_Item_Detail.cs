@@ -34,35 +34,35 @@ namespace GARRERIA.HRMBusiness.MES
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo> {
-				GARRERIAMain.FieldManager.GetField(TableName,"id", DbType.AnsiString,20 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"bom_id", DbType.AnsiString,20 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"material_id", DbType.AnsiString,20 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"item_category_id", DbType.AnsiString,20 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"status", DbType.AnsiString,20 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"inuse", DbType.AnsiString,20 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"slct", DbType.AnsiString,20 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"ver", DbType.AnsiString,20 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"refitemcode", DbType.AnsiString,20 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"item_id", DbType.AnsiString,20 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"item_code", DbType.AnsiString,50 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"item_name", DbType.AnsiString,250 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"unit_id", DbType.AnsiString,20 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"qty", DbType.Decimal,18 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"note", DbType.AnsiString,500 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"image", DbType.AnsiString,500 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"created", DbType.AnsiString,20 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"createddate", DbType.DateTime,8 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"ctrltime", DbType.DateTime,8 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"task_id", DbType.AnsiString,20 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"process_id", DbType.AnsiString,20 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"process_code", DbType.AnsiString,50 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"process_name", DbType.AnsiString,100 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"workstation_id", DbType.AnsiString,20 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"times", DbType.Decimal,18 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"loss_percent", DbType.Decimal,18 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"orderqty_based_on", DbType.Int32,4 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"produced_qty", DbType.Decimal,18 > 0),
-				GARRERIAMain.FieldManager.GetField(TableName,"stock_qty", DbType.Decimal,18 > 0)
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"id", DbType.AnsiString,20 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"bom_id", DbType.AnsiString,20 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"material_id", DbType.AnsiString,20 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"item_category_id", DbType.AnsiString,20 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"status", DbType.AnsiString,20 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"inuse", DbType.AnsiString,20 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"slct", DbType.AnsiString,20 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ver", DbType.AnsiString,20 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"refitemcode", DbType.AnsiString,20 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"item_id", DbType.AnsiString,20 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"item_code", DbType.AnsiString,50 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"item_name", DbType.AnsiString,250 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"unit_id", DbType.AnsiString,20 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"qty", DbType.Decimal,18 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"note", DbType.AnsiString,500 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"image", DbType.AnsiString,500 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"created", DbType.AnsiString,20 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"createddate", DbType.DateTime,8 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ctrltime", DbType.DateTime,8 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"task_id", DbType.AnsiString,20 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"process_id", DbType.AnsiString,20 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"process_code", DbType.AnsiString,50 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"process_name", DbType.AnsiString,100 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"workstation_id", DbType.AnsiString,20 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"times", DbType.Decimal,18 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"loss_percent", DbType.Decimal,18 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"orderqty_based_on", DbType.Int32,4 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"produced_qty", DbType.Decimal,18 > 0),
+				GARRERIAMain.FieldManager.GetFieldInfo(TableName,"stock_qty", DbType.Decimal,18 > 0)
 			};
             // These names are listed in ExcludedFieldList and are absent from FieldCollection
             // above.
@@ -76,39 +76,39 @@ namespace GARRERIA.HRMBusiness.MES
             {
                 if (DataSet.Tables.IndexOf("CAT_UNIT") < 0)
                 {
-                    DataTable _table_CAT_UNIT = GARRERIAMain.TableManager.AddKeyTable(DataSet, "CAT_UNIT", "unit_code", "unit_name");
+                    DataTable _table_CAT_UNIT = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "CAT_UNIT", "unit_code", "unit_name");
                 }
                 if (DataSet.Tables.IndexOf("MES_BOM") < 0)
                 {
-                    DataTable _table_MES_BOM = GARRERIAMain.TableManager.AddKeyTable(DataSet, "MES_BOM", "unit_code", "unit_name");
+                    DataTable _table_MES_BOM = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MES_BOM", "unit_code", "unit_name");
                 }
                 if (DataSet.Tables.IndexOf("MES_MATERIAL") < 0)
                 {
-                    DataTable _table_MES_MATERIAL = GARRERIAMain.TableManager.AddKeyTable(DataSet, "MES_MATERIAL", "unit_code", "unit_name");
+                    DataTable _table_MES_MATERIAL = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MES_MATERIAL", "unit_code", "unit_name");
                 }
                 if (DataSet.Tables.IndexOf("MES_MATERIAL") < 0)
                 {
-                    DataTable _table_MES_MATERIAL = GARRERIAMain.TableManager.AddKeyTable(DataSet, "MES_MATERIAL", "unit_code", "unit_name");
+                    DataTable _table_MES_MATERIAL = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MES_MATERIAL", "unit_code", "unit_name");
                 }
                 if (DataSet.Tables.IndexOf("MES_MO") < 0)
                 {
-                    DataTable _table_MES_MO = GARRERIAMain.TableManager.AddKeyTable(DataSet, "MES_MO", "unit_code", "unit_name");
+                    DataTable _table_MES_MO = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MES_MO", "unit_code", "unit_name");
                 }
                 if (DataSet.Tables.IndexOf("MES_PROCESS") < 0)
                 {
-                    DataTable _table_MES_PROCESS = GARRERIAMain.TableManager.AddKeyTable(DataSet, "MES_PROCESS", "unit_code", "unit_name");
+                    DataTable _table_MES_PROCESS = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MES_PROCESS", "unit_code", "unit_name");
                 }
                 if (DataSet.Tables.IndexOf("MES_ROUTING") < 0)
                 {
-                    DataTable _table_MES_ROUTING = GARRERIAMain.TableManager.AddKeyTable(DataSet, "MES_ROUTING", "unit_code", "unit_name");
+                    DataTable _table_MES_ROUTING = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MES_ROUTING", "unit_code", "unit_name");
                 }
                 if (DataSet.Tables.IndexOf("MES_TASK") < 0)
                 {
-                    DataTable _table_MES_TASK = GARRERIAMain.TableManager.AddKeyTable(DataSet, "MES_TASK", "unit_code", "unit_name");
+                    DataTable _table_MES_TASK = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MES_TASK", "unit_code", "unit_name");
                 }
                 if (DataSet.Tables.IndexOf("MES_WORKSTATION") < 0)
                 {
-                    DataTable _table_MES_WORKSTATION = GARRERIAMain.TableManager.AddKeyTable(DataSet, "MES_WORKSTATION", "unit_code", "unit_name");
+                    DataTable _table_MES_WORKSTATION = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MES_WORKSTATION", "unit_code", "unit_name");
                 }
             }
         }
@@ -159,7 +159,7 @@ namespace GARRERIA.HRMBusiness.MES
             // always passes.
             if (DataTable.AsEnumerable().GroupBy(r => string.Join(",", from DataColumn c in DataTable.Columns where c.ColumnName.IsNotEquals(IdField) select r[c].ToString())).Any(x => x.Count() > 1))
             {
-                throw new Exception(GARRERIAMain.ResourceManager.GetMessage("str_check_business_rules_failure", "str_existing_duplicate"));
+                throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("str_check_business_rules_failure", "str_existing_duplicate"));
             }
         }
     }

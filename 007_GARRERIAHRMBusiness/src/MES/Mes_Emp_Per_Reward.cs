@@ -35,53 +35,53 @@ namespace GARRERIA.HRMBusiness.MES
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Per_Reward_Id", DbType.Int64, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Employee_Id", DbType.Int64));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Type_Reward_Id", DbType.Int64));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Day_Per", DbType.DateTime));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Money_Amount", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Money_Mission", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Reason", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Per_Type", DbType.Int64));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT1_IN", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT1_OUT", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT1_AMT", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT2_IN", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT2_OUT", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT2_AMT", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT3_IN", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT3_OUT", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT3_AMT", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT4_IN", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT4_OUT", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT4_AMT", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT5_IN", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT5_OUT", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT5_AMT", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT6_IN", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT6_OUT", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT6_AMT", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT7_IN", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT7_OUT", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT7_AMT", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT8_IN", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT8_OUT", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT8_AMT", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT9_IN", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT9_OUT", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT9_AMT", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT10_IN", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT10_OUT", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BT10_AMT", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Total_Amount", DbType.Double));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Status_Id", DbType.Int64));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Pr_Organization_Id", DbType.Int64));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Remark", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Edit_Version", DbType.Int64));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Created_By_User", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Created_Time", DbType.DateTime));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Last_Update_By_User", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Last_Update_Time", DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Per_Reward_Id", DbType.Int64, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Id", DbType.Int64));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type_Reward_Id", DbType.Int64));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Day_Per", DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Money_Amount", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Money_Mission", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Reason", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Per_Type", DbType.Int64));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT1_IN", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT1_OUT", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT1_AMT", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT2_IN", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT2_OUT", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT2_AMT", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT3_IN", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT3_OUT", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT3_AMT", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT4_IN", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT4_OUT", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT4_AMT", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT5_IN", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT5_OUT", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT5_AMT", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT6_IN", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT6_OUT", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT6_AMT", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT7_IN", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT7_OUT", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT7_AMT", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT8_IN", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT8_OUT", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT8_AMT", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT9_IN", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT9_OUT", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT9_AMT", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT10_IN", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT10_OUT", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BT10_AMT", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total_Amount", DbType.Double));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status_Id", DbType.Int64));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Organization_Id", DbType.Int64));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Remark", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Edit_Version", DbType.Int64));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_By_User", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_Time", DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Last_Update_By_User", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Last_Update_Time", DbType.DateTime));
             // This list repeats every field added above in the same order. A field added to
             // FieldCollection also needs adding here, or the two lists stop matching.
             ExcludedFieldList = "Per_Reward_Id,Employee_Id,Type_Reward_Id,Day_Per,Money_Amount,Money_Mission,Reason,Per_Type,BT1_IN," +
@@ -102,13 +102,13 @@ namespace GARRERIA.HRMBusiness.MES
                 if (DataSet.Tables.IndexOf("Dm_Status_Id") < 0)
                     DataSet.Tables.Add(Mes_Status.Dm_Type_Reward(GARRERIAMain));
                 if (DataSet.Tables.IndexOf("Mes_Production_Plan") < 0)
-                    GARRERIAMain.TableManager.LoadDataTableFromStore(DataSet, "Mes_Production_Plan", "Production_Plan_Id", "Production_Plan_Id,Created_Time");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Mes_Production_Plan", "Production_Plan_Id", "Production_Plan_Id,Created_Time");
                 if (DataSet.Tables.IndexOf("Mes_Teams") < 0)
-                    GARRERIAMain.TableManager.LoadDataTableFromStore(DataSet, "Mes_Teams", "Production_Plan_Id", "Production_Plan_Id,Created_Time");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Mes_Teams", "Production_Plan_Id", "Production_Plan_Id,Created_Time");
                 if (DataSet.Tables.IndexOf("Human_Employee") < 0)
-                    GARRERIAMain.TableManager.LoadDataTableFromStore(DataSet, "Human_Employee", "Emp_Id", "Emp_Name,Employee_Id");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Human_Employee", "Emp_Id", "Emp_Name,Employee_Id");
                 if (DataSet.Tables.IndexOf("Mes_Reward_Type") < 0)
-                    GARRERIAMain.TableManager.LoadDataTableFromStore(DataSet, "Mes_Reward_Type", "Production_Plan_Id", "Production_Plan_Id,Created_Time");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Mes_Reward_Type", "Production_Plan_Id", "Production_Plan_Id,Created_Time");
                 if (DataSet.Tables.IndexOf("Dm_Per_Reward_Type") < 0)
                     DataSet.Tables.Add(Mes_Emp_Per_Reward_Type.Dm_Per_Reward_Type(GARRERIAMain));
             }
@@ -186,7 +186,7 @@ namespace GARRERIA.HRMBusiness.MES
             // Any returned row aborts the save. The message keys are passed to the ResourceManager
             // as they stand.
             if (GARRERIAMain.DbMain.LoadDataTable(dbCommand, "tbInfROp").Rows.Count > 0)
-                throw new GARRERIAException(GARRERIAMain.ResourceManager.GetMessage("Message_ChamCongKhac", "Message_ChamCongKhac_C"));
+                throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("Message_ChamCongKhac", "Message_ChamCongKhac_C"));
         }
     }
 }

@@ -21,9 +21,9 @@ namespace GARRERIA.HRMBusiness.MES
         {
             return new List<ItemCombobox>
                 {
-                    new ItemCombobox(EMPLOYEE, garreriaMain.ResourceManager.GetString("PER_REWARD_TYPE_" + EMPLOYEE, "CÁ NHÂN" )),
-                    new ItemCombobox(DEPARTMENT, garreriaMain.ResourceManager.GetString("PER_REWARD_TYPE_" + DEPARTMENT, "PHÒNG BAN" )),
-                    new ItemCombobox(ORGANIZATION, garreriaMain.ResourceManager.GetString("PER_REWARD_TYPE_" + ORGANIZATION, "TẬP THỂ" ))
+                    new ItemCombobox(EMPLOYEE, garreriaMain.ResourceManager.GetLocalizedText("PER_REWARD_TYPE_" + EMPLOYEE, "CÁ NHÂN" )),
+                    new ItemCombobox(DEPARTMENT, garreriaMain.ResourceManager.GetLocalizedText("PER_REWARD_TYPE_" + DEPARTMENT, "PHÒNG BAN" )),
+                    new ItemCombobox(ORGANIZATION, garreriaMain.ResourceManager.GetLocalizedText("PER_REWARD_TYPE_" + ORGANIZATION, "TẬP THỂ" ))
                 };
         }
 

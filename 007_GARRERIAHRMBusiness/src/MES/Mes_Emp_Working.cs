@@ -26,17 +26,17 @@ namespace GARRERIA.HRMBusiness.MES
         {
             FieldCollection = new List<FieldInfo>
                 {
-                    GARRERIAMain.FieldManager.AddField(TableName, "group_id", DbType.Int32, false),
-                    GARRERIAMain.FieldManager.AddField(TableName, "employee_id", DbType.Int32, false),
-                    GARRERIAMain.FieldManager.AddField(TableName, "update_time", DbType.DateTime, false),
-                    GARRERIAMain.FieldManager.AddField(TableName, "update_user", DbType.String, false),
-                    GARRERIAMain.FieldManager.AddField(TableName, "work_hour", DbType.Double, false),
-                    GARRERIAMain.FieldManager.AddField(TableName, "work_day", DbType.DateTime, false),
-                    GARRERIAMain.FieldManager.AddField(TableName, "formula_id", DbType.Int32, false),
-                    GARRERIAMain.FieldManager.AddField(TableName, "type", DbType.Int32, false),
-                    GARRERIAMain.FieldManager.AddField(TableName, "rate", DbType.Int32, false),
-                    GARRERIAMain.FieldManager.AddField(TableName, "count", DbType.Double, false),
-                    GARRERIAMain.FieldManager.AddField(TableName, "total", DbType.Double, false)
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "group_id", DbType.Int32, false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.Int32, false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "update_time", DbType.DateTime, false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "update_user", DbType.String, false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "work_hour", DbType.Double, false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "work_day", DbType.DateTime, false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "formula_id", DbType.Int32, false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "type", DbType.Int32, false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "rate", DbType.Int32, false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "count", DbType.Double, false),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "total", DbType.Double, false)
                 };
             // Every listed field appears here, so all of them are excluded from the generic field
             // handling.
@@ -73,7 +73,7 @@ namespace GARRERIA.HRMBusiness.MES
                 {
                     // GetTable is given the DataSet and table name, and the result is not used
                     // here.
-                    DataTable dtFor = GARRERIAMain.TableManager.GetTable(DataSet, "FORMULA", "SYS_CODE", "PRO_TEAM");
+                    DataTable dtFor = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "FORMULA", "SYS_CODE", "PRO_TEAM");
                 }
 
             }
@@ -145,9 +145,9 @@ namespace GARRERIA.HRMBusiness.MES
         {
             return new List<ItemCombobox>
                 {
-                    new ItemCombobox(SAMPLE, garreriaMain.ResourceManager.GetString(SAMPLE, "KHẢO SÁT" )),
-                    new ItemCombobox(RENOVATION, garreriaMain.ResourceManager.GetString(RENOVATION, "CẢI TIẾN" )),
-                    new ItemCombobox(BUSSINESS, garreriaMain.ResourceManager.GetString(BUSSINESS, "RA NGOÀI" ))
+                    new ItemCombobox(SAMPLE, garreriaMain.ResourceManager.GetLocalizedText(SAMPLE, "KHẢO SÁT" )),
+                    new ItemCombobox(RENOVATION, garreriaMain.ResourceManager.GetLocalizedText(RENOVATION, "CẢI TIẾN" )),
+                    new ItemCombobox(BUSSINESS, garreriaMain.ResourceManager.GetLocalizedText(BUSSINESS, "RA NGOÀI" ))
                 };
         }
     }

@@ -32,14 +32,14 @@ namespace GARRERIA.HRMBusiness.MES {
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
             // Every field, NGAY included, is registered as a string, and the flag passed is
             // whether DefaultStringLength is above zero.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFormField(this.TableName,GARRERIA_fieldname.ERR_LOG,DbType.String,GARRERIAConstant.DefaultStringLength>0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFormField(this.TableName,GARRERIA_fieldname.E_MAIL,DbType.String,GARRERIAConstant.DefaultStringLength>0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFormField(this.TableName,GARRERIA_fieldname.NOIDUNG,DbType.String,GARRERIAConstant.DefaultStringLength>0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFormField(this.TableName,GARRERIA_fieldname.STATUS,DbType.String,GARRERIAConstant.DefaultStringLength>0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFormField(this.TableName,GARRERIA_fieldname.LOAI_PO,DbType.String,GARRERIAConstant.DefaultStringLength>0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFormField(this.TableName,GARRERIA_fieldname.CODE_PO,DbType.String,GARRERIAConstant.DefaultStringLength>0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFormField(this.TableName,GARRERIA_fieldname.NGAY,DbType.String,GARRERIAConstant.DefaultStringLength>0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFormField(this.TableName,GARRERIA_fieldname.CODE_PO_NEW,DbType.String,GARRERIAConstant.DefaultStringLength>0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,GARRERIA_fieldname.ERR_LOG,DbType.String,GARRERIAConstant.DefaultStringLength>0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,GARRERIA_fieldname.E_MAIL,DbType.String,GARRERIAConstant.DefaultStringLength>0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,GARRERIA_fieldname.NOIDUNG,DbType.String,GARRERIAConstant.DefaultStringLength>0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,GARRERIA_fieldname.STATUS,DbType.String,GARRERIAConstant.DefaultStringLength>0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,GARRERIA_fieldname.LOAI_PO,DbType.String,GARRERIAConstant.DefaultStringLength>0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,GARRERIA_fieldname.CODE_PO,DbType.String,GARRERIAConstant.DefaultStringLength>0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,GARRERIA_fieldname.NGAY,DbType.String,GARRERIAConstant.DefaultStringLength>0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,GARRERIA_fieldname.CODE_PO_NEW,DbType.String,GARRERIAConstant.DefaultStringLength>0));
         }
         public override void LoadOtherDm() {
             // The value is copied into a local and not used further, so no other lookup data is

@@ -33,19 +33,19 @@ namespace GARRERIA.HRMBusiness.MES
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Name_Field.Position_Key, DbType.Int32, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Name_Field.Po_Detail_Key, DbType.Guid, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Name_Field.Po_Detail_Attr_Key, DbType.Guid, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Name_Field.User_Id, DbType.Guid, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Name_Field.Menu_Id, DbType.Guid, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Name_Field.Operator_Id, DbType.Guid, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Name_Field.Is_Active, DbType.Boolean, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Name_Field.Amount, DbType.Decimal, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Name_Field.Apply_Unit, DbType.String, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Name_Field.Material_Id, DbType.String, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Name_Field.Material_Name, DbType.String, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Name_Field.In_Out_Mode, DbType.String, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Name_Field.Plan_No, DbType.String, 0 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Position_Key, DbType.Int32, 0 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Po_Detail_Key, DbType.Guid, 0 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Po_Detail_Attr_Key, DbType.Guid, 0 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.User_Id, DbType.Guid, 0 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Menu_Id, DbType.Guid, 0 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Operator_Id, DbType.Guid, 0 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Is_Active, DbType.Boolean, 0 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Amount, DbType.Decimal, 0 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Apply_Unit, DbType.String, 0 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Material_Id, DbType.String, 0 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Material_Name, DbType.String, 0 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.In_Out_Mode, DbType.String, 0 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Plan_No, DbType.String, 0 == 0));
 
             ExcludedFieldList = "Material_Po_Key,Tag,Tag_Desc,Item_Code";
         }
@@ -58,11 +58,11 @@ namespace GARRERIA.HRMBusiness.MES
             {
                 if (DataSet.Tables.IndexOf("Hr_Material_Info") < 0)
                 {
-                    DataTable tblTemp = GARRERIAMain.TableManager.UpdateDataTable(DataSet, "Hr_Material_Info", "Material_Info_Key", Name_Field.Material_Id);
+                    DataTable tblTemp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Material_Info", "Material_Info_Key", Name_Field.Material_Id);
                 }
                 if (DataSet.Tables.IndexOf("Hr_Fty_Plan") < 0)
                 {
-                    DataTable tblTemp = GARRERIAMain.TableManager.UpdateDataTable(DataSet, "Hr_Fty_Plan", "Fty_Plan_Key", "Plan_No");
+                    DataTable tblTemp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Fty_Plan", "Fty_Plan_Key", "Plan_No");
                 }
                 if (DataSet.Tables.IndexOf("View_Mes_Po_Detail") < 0)
                 {
@@ -72,23 +72,23 @@ namespace GARRERIA.HRMBusiness.MES
                 }
                 if (DataSet.Tables.IndexOf("Hr_Po_Detail_Attribute") < 0)
                 {
-                    DataTable tblTemp = GARRERIAMain.TableManager.UpdateDataTable(DataSet, "Hr_Po_Detail_Attribute", "Po_Detail_Attr_Key", "Po_Detail_Attr_Name");
+                    DataTable tblTemp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Po_Detail_Attribute", "Po_Detail_Attr_Key", "Po_Detail_Attr_Name");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Mold") < 0)
                 {
-                    DataTable tblTemp = GARRERIAMain.TableManager.UpdateDataTable(DataSet, "Hr_Mold", "Mold_Key", "Mold_Name");
+                    DataTable tblTemp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Mold", "Mold_Key", "Mold_Name");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Tool") < 0)
                 {
-                    DataTable tblTemp = GARRERIAMain.TableManager.UpdateDataTable(DataSet, "Hr_Tool", "Tool_Key", "Tool_Name");
+                    DataTable tblTemp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Tool", "Tool_Key", "Tool_Name");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Position") < 0)
                 {
-                    DataTable tblTemp = GARRERIAMain.TableManager.UpdateDataTable(DataSet, "Hr_Position", "Position_Key", "Position_Name");
+                    DataTable tblTemp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Position", "Position_Key", "Position_Name");
                 }
                 if (DataSet.Tables.IndexOf("Hr_User_Ex") < 0)
                 {
-                    DataTable tblTemp = GARRERIAMain.TableManager.UpdateDataTable(DataSet, "Hr_User_Ex", "User_Ex_Key", Name_Field.User_Name);
+                    DataTable tblTemp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_User_Ex", "User_Ex_Key", Name_Field.User_Name);
                 }
             }
         }

@@ -48,32 +48,32 @@ namespace GARRERIA.HRMBusiness.MES
 			// The list is rebuilt on every call, so calling LoadFields again does not duplicate
 			// entries.
 			base.FieldCollection = new List<FieldInfo>();
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "po_detail_key", System.Data.DbType.Guid, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "po_detail_attr_key", System.Data.DbType.Guid, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "po_key", System.Data.DbType.Guid, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "cun_key", System.Data.DbType.Guid, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "po_attr_key", System.Data.DbType.Guid, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "emp_key", System.Data.DbType.Guid, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "de_key", System.Data.DbType.Guid, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "mtct_key", System.Data.DbType.Guid, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "po_detail_publicdate", System.Data.DbType.DateTime, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "mtl_key", System.Data.DbType.Guid, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "po_number", System.Data.DbType.String, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "po_date", System.Data.DbType.DateTime, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "po_note", System.Data.DbType.String, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "po_status", System.Data.DbType.String, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "de_name", System.Data.DbType.String, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "po_employee", System.Data.DbType.String, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "mtct_code", System.Data.DbType.String, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "mtct_name", System.Data.DbType.String, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "po_menu_key", System.Data.DbType.String, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "ord_number", System.Data.DbType.String, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "wstp_key", System.Data.DbType.Guid, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "wstp_order", System.Data.DbType.String, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "cun_note", System.Data.DbType.String, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "cun_number", System.Data.DbType.String, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "po_publicdate", System.Data.DbType.DateTime, true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.Initialize(tableName, "ord_key", System.Data.DbType.Guid, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "po_detail_key", System.Data.DbType.Guid, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "po_detail_attr_key", System.Data.DbType.Guid, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "po_key", System.Data.DbType.Guid, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "cun_key", System.Data.DbType.Guid, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "po_attr_key", System.Data.DbType.Guid, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "emp_key", System.Data.DbType.Guid, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "de_key", System.Data.DbType.Guid, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "mtct_key", System.Data.DbType.Guid, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "po_detail_publicdate", System.Data.DbType.DateTime, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "mtl_key", System.Data.DbType.Guid, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "po_number", System.Data.DbType.String, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "po_date", System.Data.DbType.DateTime, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "po_note", System.Data.DbType.String, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "po_status", System.Data.DbType.String, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "de_name", System.Data.DbType.String, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "po_employee", System.Data.DbType.String, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "mtct_code", System.Data.DbType.String, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "mtct_name", System.Data.DbType.String, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "po_menu_key", System.Data.DbType.String, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "ord_number", System.Data.DbType.String, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "wstp_key", System.Data.DbType.Guid, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "wstp_order", System.Data.DbType.String, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "cun_note", System.Data.DbType.String, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "cun_number", System.Data.DbType.String, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "po_publicdate", System.Data.DbType.DateTime, true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(tableName, "ord_key", System.Data.DbType.Guid, true));
 		}
 
 		public override void LoadOtherDm()
@@ -88,11 +88,11 @@ namespace GARRERIA.HRMBusiness.MES
 			// name, so repeated calls do not reload or duplicate tables.
 			if (base.DataSet.Tables.IndexOf("vi_list_po_with_mtl") < 0)
 			{
-				DataTable dataTable = base.GARRERIAMain.TableManager.AddTableInData(base.DataSet, "vi_list_po_with_mtl", "po_with_mtl_key", "po_with_mtl_order");
+				DataTable dataTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "vi_list_po_with_mtl", "po_with_mtl_key", "po_with_mtl_order");
 			}
 			if (base.DataSet.Tables.IndexOf("vi_list_wo_for_mtl") < 0)
 			{
-				DataTable dataTable2 = base.GARRERIAMain.TableManager.AddTableInData(base.DataSet, "vi_list_wo_for_mtl", "wo_mtrs_key", "mtcate_order");
+				DataTable dataTable2 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "vi_list_wo_for_mtl", "wo_mtrs_key", "mtcate_order");
 			}
 			if (base.DataSet.Tables.IndexOf("Mes_Material_Po") < 0)
 			{
@@ -104,23 +104,23 @@ namespace GARRERIA.HRMBusiness.MES
 			}
 			if (base.DataSet.Tables.IndexOf("Mes_Group_Po") < 0)
 			{
-				DataTable dataTable3 = base.GARRERIAMain.TableManager.AddTableInData(base.DataSet, "Mes_Group_Po", "mtct_key", "mtcate_order");
+				DataTable dataTable3 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Mes_Group_Po", "mtct_key", "mtcate_order");
 			}
 			if (base.DataSet.Tables.IndexOf("Mes_Department_Po") < 0)
 			{
-				DataTable dataTable4 = base.GARRERIAMain.TableManager.AddTableInData(base.DataSet, "Mes_Department_Po", "mtcate_key", "mtcate_order");
+				DataTable dataTable4 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Mes_Department_Po", "mtcate_key", "mtcate_order");
 			}
 			if (base.DataSet.Tables.IndexOf("Mes_Worder") < 0)
 			{
-				DataTable dataTable7 = base.GARRERIAMain.TableManager.AddTableInData(base.DataSet, "Mes_Worder", "wo_key", "mtcate_order");
+				DataTable dataTable7 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Mes_Worder", "wo_key", "mtcate_order");
 			}
 			if (base.DataSet.Tables.IndexOf("vi_list_wo_stage") < 0)
 			{
-				DataTable dataTable8 = base.GARRERIAMain.TableManager.AddTableInData(base.DataSet, "vi_list_wo_stage", "wstp_key", "mtcate_order");
+				DataTable dataTable8 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "vi_list_wo_stage", "wstp_key", "mtcate_order");
 			}
 			if (base.DataSet.Tables.IndexOf("Mes_Tag_Po") < 0)
 			{
-				DataTable dataTable9 = base.GARRERIAMain.TableManager.AddTableInData(base.DataSet, "Mes_Tag_Po", "po_with_mtl_key", "mtcate_order");
+				DataTable dataTable9 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Mes_Tag_Po", "po_with_mtl_key", "mtcate_order");
 			}
 		}
 

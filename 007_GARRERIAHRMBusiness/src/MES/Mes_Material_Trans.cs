@@ -37,16 +37,16 @@ namespace GARRERIA.HRMBusiness.MES
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "CID", System.Data.DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Coupon_CID", System.Data.DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "PO_CID", System.Data.DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Style_No", System.Data.DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "UPC", System.Data.DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Size", System.Data.DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Color", System.Data.DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Barcode", System.Data.DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Supplier", System.Data.DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Material_Name", System.Data.DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CID", System.Data.DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Coupon_CID", System.Data.DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PO_CID", System.Data.DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Style_No", System.Data.DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPC", System.Data.DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Size", System.Data.DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Color", System.Data.DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Barcode", System.Data.DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Supplier", System.Data.DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Material_Name", System.Data.DbType.Int64, true));
         }
         public override void LoadEmptyData()
         {
@@ -64,11 +64,11 @@ namespace GARRERIA.HRMBusiness.MES
                 // Each lookup table is added only if it is absent, so calling this again never
                 // adds a duplicate table to the DataSet.
                 if (DataSet.Tables.IndexOf("Emp_Profile") < 0)
-                    GARRERIAMain.TableManager.NewTable(DataSet, "Emp_Profile", "Emp_Profile", "CID");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Emp_Profile", "Emp_Profile", "CID");
                 if (DataSet.Tables.IndexOf("Mes_Status_Data") < 0)
                     DataSet.Tables.Add(Mes_Status.Dm_Type_Data(GARRERIAMain));
                 if (DataSet.Tables.IndexOf("Auth") < 0)
-                    GARRERIAMain.TableManager.NewTable(DataSet, "Auth", "Auth", "CID");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Auth", "Auth", "CID");
             }
         }
         #endregion

@@ -60,55 +60,55 @@ namespace GARRERIA.HRMBusiness.MES
 		          
             // This and the next field are both flagged as primary key, so a line is identified by
             // the pair of detail id and transaction id.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Material_Trans_Detail_Id",DbType.AnsiString,Convert.ToBoolean(FieldNameInfo.IsPrimaryKey)));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Material_Trans_Id",DbType.AnsiString,Convert.ToBoolean(FieldNameInfo.IsPrimaryKey)));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Detail_Level",DbType.Int32));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Material_Id",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Qty",DbType.Double));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Remark",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Trans_Id",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Tag_1",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Tag_10",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Tag_11",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Tag_2",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Tag_3",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Tag_4",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Tag_5",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Tag_6",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Tag_7",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Tag_8",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Tag_9",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Tag_12",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Tag_13",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Tag_14",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Tag_15",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Tag_16",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Tag_17",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Tag_18",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Tag_19",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Tag_20",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Warehouse_Id",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Warehouse_Unit",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Warehouse_Qty",DbType.Double));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Material_Unit",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Material_Qty",DbType.Double));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Work_Schedule_Id",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Order_Id",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Order_Line",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Fr_Key",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Forecast_Ngay",DbType.DateTime));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Purchase_Order_Id",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Origin_Id",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Control_File",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Royalty",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Source_Id",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Lot_Id",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Type_Wo",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Trans_Type_Id",DbType.AnsiString));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Trans_Date",DbType.DateTime));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Trans_Year",DbType.Int32));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Ac_Month",DbType.Int32));     
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "User_By",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Material_Trans_Detail_Id",DbType.AnsiString,Convert.ToBoolean(FieldNameInfo.IsPrimaryKey)));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Material_Trans_Id",DbType.AnsiString,Convert.ToBoolean(FieldNameInfo.IsPrimaryKey)));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Detail_Level",DbType.Int32));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Material_Id",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Qty",DbType.Double));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Remark",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Trans_Id",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tag_1",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tag_10",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tag_11",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tag_2",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tag_3",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tag_4",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tag_5",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tag_6",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tag_7",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tag_8",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tag_9",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tag_12",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tag_13",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tag_14",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tag_15",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tag_16",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tag_17",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tag_18",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tag_19",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tag_20",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Warehouse_Id",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Warehouse_Unit",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Warehouse_Qty",DbType.Double));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Material_Unit",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Material_Qty",DbType.Double));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Work_Schedule_Id",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Order_Id",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Order_Line",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fr_Key",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Forecast_Ngay",DbType.DateTime));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Purchase_Order_Id",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Origin_Id",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Control_File",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Royalty",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Source_Id",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Lot_Id",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type_Wo",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Trans_Type_Id",DbType.AnsiString));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Trans_Date",DbType.DateTime));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Trans_Year",DbType.Int32));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ac_Month",DbType.Int32));     
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "User_By",DbType.AnsiString));     
             ExcludedFieldList = "Mes_Material_Trans_Detail_Id, Material_Trans_Id, Detail_Level";   
         }
 
@@ -121,19 +121,19 @@ namespace GARRERIA.HRMBusiness.MES
                 // calling this again does not load it twice.
                 if (DataSet.Tables.IndexOf("Material_Detail") < 0)
                 {
-                    DataTable dtMaterial_Detail = GARRERIAMain.TableManager.GetTable(DataSet, "Material_Detail", "Material_Id", "Material_Id");
+                    DataTable dtMaterial_Detail = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Material_Detail", "Material_Id", "Material_Id");
                 }
                 if (DataSet.Tables.IndexOf("Mes_Order_Line") < 0)
                 {
-                    DataTable dtMes_Order_Line = GARRERIAMain.TableManager.GetTable(DataSet, "Mes_Order_Line", "Order_Id", "Order_Id");
+                    DataTable dtMes_Order_Line = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Mes_Order_Line", "Order_Id", "Order_Id");
                 }
                 if (DataSet.Tables.IndexOf("Mes_Warehouse_Detail") < 0)
                 {
-                    DataTable dtMes_Warehouse_Detail = GARRERIAMain.TableManager.GetTable(DataSet, "Mes_Warehouse_Detail", "Warehouse_Id", "Warehouse_Id");
+                    DataTable dtMes_Warehouse_Detail = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Mes_Warehouse_Detail", "Warehouse_Id", "Warehouse_Id");
                 }
                 if (DataSet.Tables.IndexOf("Mes_Work_Schedule_Detail") < 0)
                 {
-                    DataTable dtMes_Work_Schedule_Detail = GARRERIAMain.TableManager.GetTable(DataSet, "Mes_Work_Schedule_Detail", "Work_Schedule_Id", "Work_Schedule_Id");
+                    DataTable dtMes_Work_Schedule_Detail = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Mes_Work_Schedule_Detail", "Work_Schedule_Id", "Work_Schedule_Id");
                 }
                 // Unlike the tables above, Dm_Type is built by Mes_Status and added directly
                 // rather than read through TableManager.

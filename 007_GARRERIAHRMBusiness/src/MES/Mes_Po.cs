@@ -36,36 +36,36 @@ namespace GARRERIA.HRMBusiness.MES
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, this.IdField, DbType.Int64, Param.GetBoolean("IdField.IsPrimaryKey")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Ssx_Id", DbType.Int64, Param.GetBoolean("Ssx_Id.IsPrimaryKey")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Ssx_Name", DbType.String, Param.GetBoolean("Ssx_Name.IsPrimaryKey")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Ssx_Type", DbType.String, Param.GetBoolean("Ssx_Type.IsPrimaryKey")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Style", DbType.String, Param.GetBoolean("Style.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, this.IdField, DbType.Int64, Param.GetBoolean("IdField.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ssx_Id", DbType.Int64, Param.GetBoolean("Ssx_Id.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ssx_Name", DbType.String, Param.GetBoolean("Ssx_Name.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ssx_Type", DbType.String, Param.GetBoolean("Ssx_Type.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Style", DbType.String, Param.GetBoolean("Style.IsPrimaryKey")));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Plan_Dvt_Id", DbType.String, Param.GetBoolean("Plan_Dvt_Id.IsPrimaryKey")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Dvt_Id", DbType.String, Param.GetBoolean("Dvt_Id.IsPrimaryKey")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Remark", DbType.String, Param.GetBoolean("Remark.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Plan_Dvt_Id", DbType.String, Param.GetBoolean("Plan_Dvt_Id.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dvt_Id", DbType.String, Param.GetBoolean("Dvt_Id.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Remark", DbType.String, Param.GetBoolean("Remark.IsPrimaryKey")));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PoDate", DbType.Date, Param.GetBoolean("PoDate.IsPrimaryKey")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Po_No", DbType.String, Param.GetBoolean("Po_No.IsPrimaryKey")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Dept_Id", DbType.Int64, Param.GetBoolean("Dept_Id.IsPrimaryKey")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Dept_Name", DbType.String, Param.GetBoolean("Dept_Name.IsPrimaryKey")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Sl_Dat", DbType.Double, Param.GetBoolean("Sl_Dat.IsPrimaryKey")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Sl_Huy", DbType.Double, Param.GetBoolean("Sl_Huy.IsPrimaryKey")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Bonus", DbType.Double, Param.GetBoolean("Bonus.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PoDate", DbType.Date, Param.GetBoolean("PoDate.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Po_No", DbType.String, Param.GetBoolean("Po_No.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dept_Id", DbType.Int64, Param.GetBoolean("Dept_Id.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dept_Name", DbType.String, Param.GetBoolean("Dept_Name.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sl_Dat", DbType.Double, Param.GetBoolean("Sl_Dat.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sl_Huy", DbType.Double, Param.GetBoolean("Sl_Huy.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Bonus", DbType.Double, Param.GetBoolean("Bonus.IsPrimaryKey")));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Assy_Id", DbType.Int64, Param.GetBoolean("Assy_Id.IsPrimaryKey")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Assy_Code", DbType.String, Param.GetBoolean("Assy_Code.IsPrimaryKey")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Assy_Name", DbType.String, Param.GetBoolean("Assy_Name.IsPrimaryKey")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Spec_Name", DbType.String, Param.GetBoolean("Spec_Name.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Assy_Id", DbType.Int64, Param.GetBoolean("Assy_Id.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Assy_Code", DbType.String, Param.GetBoolean("Assy_Code.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Assy_Name", DbType.String, Param.GetBoolean("Assy_Name.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Spec_Name", DbType.String, Param.GetBoolean("Spec_Name.IsPrimaryKey")));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Comp_Id", DbType.Int64, Param.GetBoolean("Comp_Id.IsPrimaryKey")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Comp_Name", DbType.String, Param.GetBoolean("Comp_Name.IsPrimaryKey")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Comp_No", DbType.String, Param.GetBoolean("Comp_No.IsPrimaryKey")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Sl_Tui", DbType.Double, Param.GetBoolean("Sl_Tui.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Comp_Id", DbType.Int64, Param.GetBoolean("Comp_Id.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Comp_Name", DbType.String, Param.GetBoolean("Comp_Name.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Comp_No", DbType.String, Param.GetBoolean("Comp_No.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sl_Tui", DbType.Double, Param.GetBoolean("Sl_Tui.IsPrimaryKey")));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PrStart", DbType.Date, Param.GetBoolean("PrStart.IsPrimaryKey")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "PrEnd", DbType.Date, Param.GetBoolean("PrEnd.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PrStart", DbType.Date, Param.GetBoolean("PrStart.IsPrimaryKey")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PrEnd", DbType.Date, Param.GetBoolean("PrEnd.IsPrimaryKey")));
 
             // These names are left out of the generic field handling; the joined columns such as
             // Assy_Code or Dept_Name come from other tables, not from this one.
@@ -79,7 +79,7 @@ namespace GARRERIA.HRMBusiness.MES
             {
                 if (this.DataSet.Tables.IndexOf(Tables.Mes_Ssx) < 0)
                 {
-                    DataTable directionTable = GARRERIAMain.TableManager.LoadTableToDataSet(this.DataSet, Tables.Mes_Ssx, Tables.Mes_Ssx, Structs.EmptyData);
+                    DataTable directionTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Tables.Mes_Ssx, Tables.Mes_Ssx, Structs.EmptyData);
                 }
                 if (this.DataSet.Tables.IndexOf(Tables.Dm_Status_Sx) < 0)
                 {
@@ -89,19 +89,19 @@ namespace GARRERIA.HRMBusiness.MES
                 }
                 if (this.DataSet.Tables.IndexOf(Tables.Dm_Status) < 0)
                 {
-                    DataTable directionTable = GARRERIAMain.TableManager.LoadTableToDataSet(this.DataSet, Tables.Dm_Status, "garreria_Status", Structs.EmptyData);
+                    DataTable directionTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Tables.Dm_Status, "garreria_Status", Structs.EmptyData);
                 }
                 if (this.DataSet.Tables.IndexOf(Tables.Mes_Assy) < 0)
                 {
-                    DataTable directionTable = GARRERIAMain.TableManager.LoadTableToDataSet(this.DataSet, Tables.Mes_Assy, "garreria_Assy", Structs.EmptyData);
+                    DataTable directionTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Tables.Mes_Assy, "garreria_Assy", Structs.EmptyData);
                 }
                 if (this.DataSet.Tables.IndexOf(Tables.Mes_Comp) < 0)
                 {
-                    DataTable directionTable = GARRERIAMain.TableManager.LoadTableToDataSet(this.DataSet, Tables.Mes_Comp, "garreria_Comp", Structs.EmptyData);
+                    DataTable directionTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Tables.Mes_Comp, "garreria_Comp", Structs.EmptyData);
                 }
                 if (this.DataSet.Tables.IndexOf(Tables.Mes_Dept) < 0)
                 {
-                    DataTable directionTable = GARRERIAMain.TableManager.LoadTableToDataSet(this.DataSet, Tables.Mes_Dept, "garreria_Dept", Structs.EmptyData);
+                    DataTable directionTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Tables.Mes_Dept, "garreria_Dept", Structs.EmptyData);
                 }
             }
         }

@@ -33,14 +33,14 @@ namespace GARRERIA.HRMBusiness.MES
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "IsBom_Id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "Po_Id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "Column1", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "Product_Id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "Product_Name", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "Lo_No", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "Status_Id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "Note", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsBom_Id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Po_Id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Column1", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Product_Id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Product_Name", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Lo_No", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status_Id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String, false));
         }
 
         public override void LoadOtherDm()
@@ -52,12 +52,12 @@ namespace GARRERIA.HRMBusiness.MES
                 // calls do not add duplicates.
                 if (this.DataSet.Tables.IndexOf("NVKD") < 0)
                 {
-                    DataTable NVKD = this.GARRERIAMain.TableManager.GetTableFromAnotherDataset(this.DataSet, "NVKD", "NVKD", "CRM");
+                    DataTable NVKD = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "NVKD", "NVKD", "CRM");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Lsx") < 0)
                 {
-                    DataTable Lsx = this.GARRERIAMain.TableManager.GetTableFromAnotherDataset(this.DataSet, "Lsx", "Dt_LSX", "CRM");
+                    DataTable Lsx = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Lsx", "Dt_LSX", "CRM");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Dm_Status") < 0)

@@ -36,22 +36,22 @@ namespace GARRERIA.HRMBusiness.MES
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Constants.MES_PO_DETAIL_ATTR_KEY, DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Constants.MES_PO_DETAIL_KEY, DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Constants.MES_PR_KEY, DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Constants.MES_SORTING, DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Constants.MES_TRANS_TYPE_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Constants.MES_DOC_CODE, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Constants.MES_DOC_DATE, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Constants.MES_END_DATE, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Constants.MES_NOTE, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Constants.MES_TOTAL_AMOUNT, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Constants.MES_TOTAL_AMOUNT_REMAIN, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Constants.MES_TOTAL_AMOUNT_USED, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Constants.MES_MACHINE_KEY, DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Constants.MES_STATUS_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Constants.MES_DELETE_BY, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Constants.MES_DELETE_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.MES_PO_DETAIL_ATTR_KEY, DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.MES_PO_DETAIL_KEY, DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.MES_PR_KEY, DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.MES_SORTING, DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.MES_TRANS_TYPE_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.MES_DOC_CODE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.MES_DOC_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.MES_END_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.MES_NOTE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.MES_TOTAL_AMOUNT, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.MES_TOTAL_AMOUNT_REMAIN, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.MES_TOTAL_AMOUNT_USED, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.MES_MACHINE_KEY, DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.MES_STATUS_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.MES_DELETE_BY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.MES_DELETE_DATE, DbType.DateTime, false));
             // MES_TOTAL_AMOUNT_REAL goes in ExcludedFieldList and is absent from FieldCollection.
             ExcludedFieldList = Constants.MES_TOTAL_AMOUNT_REAL;
         }
@@ -65,17 +65,17 @@ namespace GARRERIA.HRMBusiness.MES
                 // duplicates.
                 if (DataSet.Tables.IndexOf(Constants.MES_PR) < 0)
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, Constants.MES_PR, Constants.PR_NAME, DbTableEnumType.dmCustomTable);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.MES_PR, Constants.PR_NAME, DbTableEnumType.dmCustomTable);
                 }
 
                 if (DataSet.Tables.IndexOf(Constants.MES_PO_DETAIL) < 0)
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, Constants.MES_PO_DETAIL, Constants.MES_PO_DETAIL_CODE, DbTableEnumType.dmCustomTable);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.MES_PO_DETAIL, Constants.MES_PO_DETAIL_CODE, DbTableEnumType.dmCustomTable);
                 }
 
                 if (DataSet.Tables.IndexOf(Constants.MES_SORTING) < 0)
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, Constants.MES_SORTING, Constants.MES_SORTING_NAME, DbTableEnumType.dmCustomTable);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constants.MES_SORTING, Constants.MES_SORTING_NAME, DbTableEnumType.dmCustomTable);
                 }
                 if (DataSet.Tables.IndexOf(Constants.DB_TABLE_STATUS) < 0)
                 {

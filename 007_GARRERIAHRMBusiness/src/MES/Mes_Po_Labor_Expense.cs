@@ -26,16 +26,16 @@ namespace GARRERIA.HRMBusiness.MES
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Register(TableName, "Po_Key", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Register(TableName, "Po_Key_Detail", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Register(TableName, "Worker_Amount", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Register(TableName, "Status_Data", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Register(TableName, "Date_Effective", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Register(TableName, "Description", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Register(TableName, "Recd_Key", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Register(TableName, "PrY", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Register(TableName, "PrM", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Register(TableName, "Machine_Key", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Po_Key", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Po_Key_Detail", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Worker_Amount", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status_Data", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date_Effective", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Recd_Key", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PrY", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PrM", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Machine_Key", DbType.Guid, true));
 
             ExcludedFieldList = "24a870b5-d4b3-4539-ab15-d40d82b30191";
         }

@@ -92,19 +92,19 @@ namespace GARRERIA.HRMBusiness.MES
             {
                 if (this.DataSet.Tables.IndexOf("HRM.M_Buyer") < 0)
                 {
-                    DataTable dtM_Buyer_Id = this.GARRERIAMain.TableManager.LoadDataTable(this.DataSet, "HRM.M_Buyer", "Buyer_Id", "Trade_Name");
+                    DataTable dtM_Buyer_Id = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM.M_Buyer", "Buyer_Id", "Trade_Name");
                 }
                 if (this.DataSet.Tables.IndexOf("MDM.Item") < 0)
                 {
-                    DataTable dtItem_Id = this.GARRERIAMain.TableManager.LoadDataTable(this.DataSet, "MDM.Item", "Item_Id", "Description");
+                    DataTable dtItem_Id = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "MDM.Item", "Item_Id", "Description");
                 }
                 if (this.DataSet.Tables.IndexOf("HRM.Dm_Locator") < 0)
                 {
-                    DataTable dtPr_Organization_Id = this.GARRERIAMain.TableManager.LoadDataTable(this.DataSet, "HRM.Dm_Locator", "Pr_Organization_Id", "Description");
+                    DataTable dtPr_Organization_Id = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM.Dm_Locator", "Pr_Organization_Id", "Description");
                 }
                 if (this.DataSet.Tables.IndexOf("MDM.Color") < 0)
                 {
-                    DataTable dtColor_Id = this.GARRERIAMain.TableManager.LoadDataTable(this.DataSet, "MDM.Color", "Color_Id", "Description");
+                    DataTable dtColor_Id = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "MDM.Color", "Color_Id", "Description");
                 }
                 
                 // Status and plan-type lists come from Mes_Status rather than from a database

@@ -63,23 +63,23 @@ namespace GARRERIA.HRMBusiness.MES
             //Khởi tạo danh sách trường
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "STT", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "Plan_No", DbType.AnsiString, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "PO_No", DbType.AnsiString, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "Status", DbType.AnsiString, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "Type", DbType.AnsiString, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "Priority", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "x", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "Fflag", DbType.AnsiString, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "Si_no", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "Si_name", DbType.AnsiString, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "Si_date", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "C_no", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "C_name", DbType.AnsiString, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "C_date", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "Mi_no", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "Mi_name", DbType.AnsiString, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "Mi_date", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STT", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Plan_No", DbType.AnsiString, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PO_No", DbType.AnsiString, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.AnsiString, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type", DbType.AnsiString, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Priority", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "x", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fflag", DbType.AnsiString, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Si_no", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Si_name", DbType.AnsiString, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Si_date", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C_no", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C_name", DbType.AnsiString, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C_date", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Mi_no", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Mi_name", DbType.AnsiString, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Mi_date", DbType.DateTime, true));
             //Loại trừ lưu theo các trường nhập liệu động
             this.ExcludedFieldList = "Plan_No,PO_No,Status,Type,Priority,x,Fflag,Si_no,Si_name,Si_date,C_no,C_name,C_date,Mi_no,Mi_name,Mi_date";
         }
@@ -95,9 +95,9 @@ namespace GARRERIA.HRMBusiness.MES
             if (!this.NoDanhmuc)
             {
                 //Tên Field
-                if (DataSet.Tables.IndexOf("pl_Khung_May") < 0) { DataTable dt_pl_Khung_May = GARRERIAMain.TableManager.CreateDataTable(DataSet, "pl_Khung_May", "Khung_May"); }
+                if (DataSet.Tables.IndexOf("pl_Khung_May") < 0) { DataTable dt_pl_Khung_May = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "pl_Khung_May", "Khung_May"); }
 
-                if (DataSet.Tables.IndexOf("pl_MAT_HANG") < 0) { DataTable dt_pl_MAT_HANG = GARRERIAMain.TableManager.CreateDataTable(DataSet, "pl_MAT_HANG", "MAT_HANG"); }
+                if (DataSet.Tables.IndexOf("pl_MAT_HANG") < 0) { DataTable dt_pl_MAT_HANG = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "pl_MAT_HANG", "MAT_HANG"); }
 
                 // Dm_Type_Plan comes from Mes_Status, not from TableManager. It is added as a
                 // table that is already built.
@@ -116,39 +116,39 @@ namespace GARRERIA.HRMBusiness.MES
             // the same columns.
             string[] v_sql = GARRERIAStringBuilder.GetFormatSqlSelect(15);
             v_sql[1] = "y";
-            v_sql[3] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "STT");
+            v_sql[3] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "STT");
             v_sql[5] = "nvarchar(36)";
-            v_sql[7] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Plan_No");
+            v_sql[7] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Plan_No");
             v_sql[9] = "nvarchar(36)";
-            v_sql[11] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "PO_No");
+            v_sql[11] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "PO_No");
             v_sql[13] = "nvarchar(36)";
-            v_sql[15] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Status");
+            v_sql[15] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Status");
             v_sql[17] = "nvarchar(36)";
-            v_sql[19] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Type");
+            v_sql[19] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Type");
             v_sql[21] = "nvarchar(36)";
-            v_sql[23] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Priority");
+            v_sql[23] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Priority");
             v_sql[25] = "nvarchar(36)";
-            v_sql[27] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "x");
+            v_sql[27] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "x");
             v_sql[29] = "nvarchar(36)";
-            v_sql[31] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Fflag");
+            v_sql[31] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Fflag");
             v_sql[33] = "nvarchar(36)";
-            v_sql[35] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Si_no");
+            v_sql[35] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Si_no");
             v_sql[37] = "nvarchar(36)";
-            v_sql[39] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Si_name");
+            v_sql[39] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Si_name");
             v_sql[41] = "nvarchar(36)";
-            v_sql[43] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Si_date");
+            v_sql[43] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Si_date");
             v_sql[45] = "nvarchar(36)";
-            v_sql[47] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "C_no");
+            v_sql[47] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "C_no");
             v_sql[49] = "nvarchar(36)";
-            v_sql[51] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "C_name");
+            v_sql[51] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "C_name");
             v_sql[53] = "nvarchar(36)";
-            v_sql[55] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "C_date");
+            v_sql[55] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "C_date");
             v_sql[57] = "nvarchar(36)";
-            v_sql[59] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Mi_no");
+            v_sql[59] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Mi_no");
             v_sql[61] = "nvarchar(36)";
-            v_sql[63] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Mi_name");
+            v_sql[63] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Mi_name");
             v_sql[65] = "nvarchar(36)";
-            v_sql[67] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Mi_date");
+            v_sql[67] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Mi_date");
 
             // Slot 73 takes the table name and slot 75 takes the condition text. Only slot 75
             // changes between the three loaders.
@@ -175,39 +175,39 @@ namespace GARRERIA.HRMBusiness.MES
         {
             string[] v_sql = GARRERIAStringBuilder.GetFormatSqlSelect(15);
             v_sql[1] = "y";
-            v_sql[3] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "STT");
+            v_sql[3] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "STT");
             v_sql[5] = "nvarchar(36)";
-            v_sql[7] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Plan_No");
+            v_sql[7] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Plan_No");
             v_sql[9] = "nvarchar(36)";
-            v_sql[11] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "PO_No");
+            v_sql[11] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "PO_No");
             v_sql[13] = "nvarchar(36)";
-            v_sql[15] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Status");
+            v_sql[15] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Status");
             v_sql[17] = "nvarchar(36)";
-            v_sql[19] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Type");
+            v_sql[19] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Type");
             v_sql[21] = "nvarchar(36)";
-            v_sql[23] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Priority");
+            v_sql[23] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Priority");
             v_sql[25] = "nvarchar(36)";
-            v_sql[27] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "x");
+            v_sql[27] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "x");
             v_sql[29] = "nvarchar(36)";
-            v_sql[31] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Fflag");
+            v_sql[31] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Fflag");
             v_sql[33] = "nvarchar(36)";
-            v_sql[35] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Si_no");
+            v_sql[35] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Si_no");
             v_sql[37] = "nvarchar(36)";
-            v_sql[39] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Si_name");
+            v_sql[39] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Si_name");
             v_sql[41] = "nvarchar(36)";
-            v_sql[43] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Si_date");
+            v_sql[43] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Si_date");
             v_sql[45] = "nvarchar(36)";
-            v_sql[47] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "C_no");
+            v_sql[47] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "C_no");
             v_sql[49] = "nvarchar(36)";
-            v_sql[51] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "C_name");
+            v_sql[51] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "C_name");
             v_sql[53] = "nvarchar(36)";
-            v_sql[55] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "C_date");
+            v_sql[55] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "C_date");
             v_sql[57] = "nvarchar(36)";
-            v_sql[59] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Mi_no");
+            v_sql[59] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Mi_no");
             v_sql[61] = "nvarchar(36)";
-            v_sql[63] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Mi_name");
+            v_sql[63] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Mi_name");
             v_sql[65] = "nvarchar(36)";
-            v_sql[67] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Mi_date");
+            v_sql[67] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Mi_date");
 
             v_sql[73] = this.TableName;
             v_sql[75] = "isvisibled=true";
@@ -221,39 +221,39 @@ namespace GARRERIA.HRMBusiness.MES
         {
             string[] v_sql = GARRERIAStringBuilder.GetFormatSqlSelect(15);
             v_sql[1] = "y";
-            v_sql[3] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "STT");
+            v_sql[3] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "STT");
             v_sql[5] = "nvarchar(36)";
-            v_sql[7] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Plan_No");
+            v_sql[7] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Plan_No");
             v_sql[9] = "nvarchar(36)";
-            v_sql[11] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "PO_No");
+            v_sql[11] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "PO_No");
             v_sql[13] = "nvarchar(36)";
-            v_sql[15] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Status");
+            v_sql[15] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Status");
             v_sql[17] = "nvarchar(36)";
-            v_sql[19] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Type");
+            v_sql[19] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Type");
             v_sql[21] = "nvarchar(36)";
-            v_sql[23] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Priority");
+            v_sql[23] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Priority");
             v_sql[25] = "nvarchar(36)";
-            v_sql[27] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "x");
+            v_sql[27] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "x");
             v_sql[29] = "nvarchar(36)";
-            v_sql[31] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Fflag");
+            v_sql[31] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Fflag");
             v_sql[33] = "nvarchar(36)";
-            v_sql[35] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Si_no");
+            v_sql[35] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Si_no");
             v_sql[37] = "nvarchar(36)";
-            v_sql[39] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Si_name");
+            v_sql[39] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Si_name");
             v_sql[41] = "nvarchar(36)";
-            v_sql[43] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Si_date");
+            v_sql[43] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Si_date");
             v_sql[45] = "nvarchar(36)";
-            v_sql[47] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "C_no");
+            v_sql[47] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "C_no");
             v_sql[49] = "nvarchar(36)";
-            v_sql[51] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "C_name");
+            v_sql[51] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "C_name");
             v_sql[53] = "nvarchar(36)";
-            v_sql[55] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "C_date");
+            v_sql[55] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "C_date");
             v_sql[57] = "nvarchar(36)";
-            v_sql[59] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Mi_no");
+            v_sql[59] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Mi_no");
             v_sql[61] = "nvarchar(36)";
-            v_sql[63] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Mi_name");
+            v_sql[63] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Mi_name");
             v_sql[65] = "nvarchar(36)";
-            v_sql[67] = GARRERIAMain.ResourceManager.GetValueMsgIDandLanguage("MES_Po_Plan_Detail.Message_", "Mi_date");
+            v_sql[67] = GARRERIAMain.ResourceManager.GetLocalizedText("MES_Po_Plan_Detail.Message_", "Mi_date");
 
             v_sql[73] = this.TableName;
             // Slots 75 and 77 together form the condition "Plan_No=@Plan_No". The value is bound

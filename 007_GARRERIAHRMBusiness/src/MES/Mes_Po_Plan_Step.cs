@@ -30,47 +30,47 @@ namespace GARRERIA.HRMBusiness.MES
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column2", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "EID", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column5", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column6", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Po_no", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column8", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Item_Id", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Status_Id", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column11", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column12", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column13", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column14", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Employee_Id", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column16", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column17", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column18", DbType.Int16, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "DateStart", DbType.DateTime, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column20", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column21", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column22", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column23", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column24", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column25", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column26", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column27", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column28", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column29", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column30", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column31", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column32", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Item_Id", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column33", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column34", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Color_Id", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Item_Size_Id", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column35", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column36", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column37", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column38", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column39", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "column40", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column2", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EID", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column5", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column6", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Po_no", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column8", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Item_Id", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status_Id", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column11", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column12", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column13", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column14", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Id", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column16", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column17", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column18", DbType.Int16, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DateStart", DbType.DateTime, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column20", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column21", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column22", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column23", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column24", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column25", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column26", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column27", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column28", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column29", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column30", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column31", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column32", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Item_Id", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column33", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column34", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Color_Id", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Item_Size_Id", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column35", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column36", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column37", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column38", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column39", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column40", DbType.String, true));
             // These names match the filter fields of this class rather than table columns, so they
             // are kept out of the field handling.
             this.ExcludedFieldList = "dayStart,dayEnd,isPinNumber,isDelete_Plan,idKey,isFinish,warehouse_id";
@@ -84,36 +84,36 @@ namespace GARRERIA.HRMBusiness.MES
                 //lốp dữ liệu các tùy chọn(Neu cần)
                 if (this.DataSet.Tables.IndexOf("Mes_Po_Plan") < 0)
                 {
-                    DataTable dtPoPlan = GARRERIAMain.TableManager.GetDataTable(this.DataSet, "Mes_Po_Plan", "PO_No", "EID");
+                    DataTable dtPoPlan = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Mes_Po_Plan", "PO_No", "EID");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Pr_Item") < 0)
                 {
-                    DataTable dtStyle = GARRERIAMain.TableManager.GetDataTable(this.DataSet, "Pr_Item", "Pr_Item.Id", "Name");
+                    DataTable dtStyle = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Item", "Pr_Item.Id", "Name");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Mes_Po_Detail_Color") < 0)
                 {
-                    DataTable dtPo = GARRERIAMain.TableManager.GetDataTable(this.DataSet, "Mes_Po_Detail_Color", "Pr_Key", "Color_Id");
+                    DataTable dtPo = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Mes_Po_Detail_Color", "Pr_Key", "Color_Id");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Mes_Po_Detail_Size") < 0)
                 {
-                    DataTable dtPoSizeColor = GARRERIAMain.TableManager.GetDataTable(this.DataSet, "Mes_Po_Detail_Size", "Pr_Key", "EID");
+                    DataTable dtPoSizeColor = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Mes_Po_Detail_Size", "Pr_Key", "EID");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Mes_Gzx") < 0)
                 {
-                    DataTable dtGzx = GARRERIAMain.TableManager.GetDataTable(this.DataSet, "Mes_Gzx", "Pr_Item_Step.Id", "EID");
+                    DataTable dtGzx = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Mes_Gzx", "Pr_Item_Step.Id", "EID");
                 }
                 if (this.DataSet.Tables.IndexOf("Mes_Tz_Cq") < 0)
                 {
-                    DataTable dtTzCq = GARRERIAMain.TableManager.GetDataTable(this.DataSet, "Mes_Tz_Cq", "EID", "Name");
+                    DataTable dtTzCq = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Mes_Tz_Cq", "EID", "Name");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Mes_Gzx_Step") < 0)
                 {
-                    DataTable dtGzxStep = GARRERIAMain.TableManager.GetDataTable(this.DataSet, "Mes_Gzx_Step", "Pr_Key", "EID");
+                    DataTable dtGzxStep = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Mes_Gzx_Step", "Pr_Key", "EID");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Mes_Po_Plan_Step") < 0)

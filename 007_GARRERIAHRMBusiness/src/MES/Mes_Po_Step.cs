@@ -35,19 +35,19 @@ namespace GARRERIA.HRMBusiness.MES
         public override void LoadFields()
         {
                 FieldCollection = new List<FieldInfo>();
-                FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, "Id", System.Data.DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, "Po_Key", System.Data.DbType.Guid, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, "Status", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, "Note", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, "Datatype", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, "SoNgay", System.Data.DbType.Int16, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, "SoGio", System.Data.DbType.Int16, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, "SoPhut", System.Data.DbType.Int16, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, "DayStart", System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, "DayEnd", System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, "Tiensu", 
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Id", System.Data.DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Po_Key", System.Data.DbType.Guid, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Datatype", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SoNgay", System.Data.DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SoGio", System.Data.DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SoPhut", System.Data.DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DayStart", System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DayEnd", System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tiensu", 
                                                        System.Data.DbType.Guid, true)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, "Step_Key",
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Step_Key",
                                                       System.Data.DbType.Guid, false)); 
             // Created is left out of the saved fields.
             ExcludedFieldList = "Created";
@@ -62,7 +62,7 @@ namespace GARRERIA.HRMBusiness.MES
                 // repeated calls do not load it twice.
                 if (DataSet.Tables.IndexOf("MES_Step") < 0)
                 {
-                    DataTable merg1 = GARRERIAMain.TableManager.CreatePrivateTable(DataSet, "MES_Step", "MES_Step", "MES_Step");
+                    DataTable merg1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MES_Step", "MES_Step", "MES_Step");
                 }
 
                 if (DataSet.Tables.IndexOf("MES_View_Po_Step") < 0)
@@ -75,11 +75,11 @@ namespace GARRERIA.HRMBusiness.MES
                 }
                 if (DataSet.Tables.IndexOf("billofMafs") < 0)
                 {
-                    DataTable merg2 = GARRERIAMain.TableManager.CreatePrivateTable(DataSet, "billofMafs", "billofMats", "billofMafs");
+                    DataTable merg2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "billofMafs", "billofMats", "billofMafs");
                 }
                 if (DataSet.Tables.IndexOf("po_detail") < 0)
                 {
-                    DataTable merg3 = GARRERIAMain.TableManager.CreatePrivateTable(DataSet, "po_detail", "MES_Po_Detail", "po_detail");
+                    DataTable merg3 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "po_detail", "MES_Po_Detail", "po_detail");
                 }
             }
         }

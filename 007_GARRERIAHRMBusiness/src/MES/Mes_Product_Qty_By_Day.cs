@@ -59,7 +59,7 @@ namespace GARRERIA.HRMBusiness.MES
             {
                 // Calendar rows are taken through the table manager, keyed on Org_Id, and only
                 // when the DataSet does not already hold them.
-                DataTable dtCalendar = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Mes_Production_Calendar", "Org_Id", "Org_Id");
+                DataTable dtCalendar = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Mes_Production_Calendar", "Org_Id", "Org_Id");
             }
         }
         public override void LoadData()

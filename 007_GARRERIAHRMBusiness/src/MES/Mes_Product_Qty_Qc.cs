@@ -28,33 +28,33 @@ namespace GARRERIA.HRMBusiness.MES
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
             #region SETURE
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Id, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Team_Id, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Product_Id, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Timeline_Date, DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Date_Output, DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Timeline_Date2, DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Plan_Qty, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Product_Qty, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Product_QtyQC, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Product_Error, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Product_FrameBurst, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Product_Broken, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Product_Miss, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Product_NotStitched, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Product_NotConforming, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Product_NotLine, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Product_Sample, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Monitor_Id, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Line_Id, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Description, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Title, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Style_Id, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Product_Code, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Product_Unit, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Pr_Org_Id, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Is_Status, DbType.Boolean, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, FieldName.Timeline_Num, DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Id, DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Team_Id, DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Id, DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Timeline_Date, DbType.DateTime, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Date_Output, DbType.DateTime, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Timeline_Date2, DbType.DateTime, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Plan_Qty, DbType.Double, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Qty, DbType.Double, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_QtyQC, DbType.Double, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Error, DbType.Double, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_FrameBurst, DbType.Double, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Broken, DbType.Double, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Miss, DbType.Double, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_NotStitched, DbType.Double, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_NotConforming, DbType.Double, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_NotLine, DbType.Double, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Sample, DbType.Double, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Monitor_Id, DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Line_Id, DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Description, DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Title, DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Style_Id, DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Code, DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Unit, DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Pr_Org_Id, DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Is_Status, DbType.Boolean, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Timeline_Num, DbType.String, false));
 
             // Order_Id and the 31 day columns are listed as excluded, so they take no part in the
             // base class's normal field handling.
@@ -63,7 +63,7 @@ namespace GARRERIA.HRMBusiness.MES
             // Column_Id31.
             for (int i = 1; i <= 31; i++)
             {
-                FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateField(this.TableName, string.Concat(FieldName.Column_Id, i.ToString()), DbType.Double, false));
+                FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, string.Concat(FieldName.Column_Id, i.ToString()), DbType.Double, false));
                 ExcludedFieldList = string.Concat(ExcludedFieldList, ";Column_Id", i.ToString());
             }
             #endregion

@@ -79,11 +79,11 @@ namespace GARRERIA.HRMBusiness.MES
             {
                 // These lookup tables are created empty with only a key and a name column, so
                 // later code can rely on the tables existing.
-                DataTable Mes_Plan_tmp = GARRERIAMain.TableManager.GetEmptyTable(DataSet, "Mes_Plan", "Mes_Plan_Id", "Mes_Plan_Id;Mes_Plan_Ps_Item_Id");
+                DataTable Mes_Plan_tmp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Mes_Plan", "Mes_Plan_Id", "Mes_Plan_Id;Mes_Plan_Ps_Item_Id");
             }
             if (DataSet.Tables.IndexOf("Mes_Device") < 0)
             {
-                DataTable Mes_Device_tmp = GARRERIAMain.TableManager.GetEmptyTable(DataSet, "Mes_Device", "Item_Id", "Item_Id;Item_Name");
+                DataTable Mes_Device_tmp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Mes_Device", "Item_Id", "Item_Id;Item_Name");
             }
             if (DataSet.Tables.IndexOf("Mes_Production_Qty_Device_Dt") < 0)
             {
@@ -99,7 +99,7 @@ namespace GARRERIA.HRMBusiness.MES
             }
             if (DataSet.Tables.IndexOf("Item_Dm") < 0)
             {
-                DataTable Item_Dm_tmp = GARRERIAMain.TableManager.GetEmptyTable(DataSet, "Item_Dm", "Item_Id", "Item_Id;Item_Name");
+                DataTable Item_Dm_tmp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Item_Dm", "Item_Id", "Item_Id;Item_Name");
             }
             if (DataSet.Tables.IndexOf("Item_Cum") < 0)
             {

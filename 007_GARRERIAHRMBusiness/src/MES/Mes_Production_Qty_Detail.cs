@@ -81,11 +81,11 @@ namespace GARRERIA.HRMBusiness.MES
             // DataSet only once, however often this runs.
             if (this.DataSet.Tables.IndexOf("Mes_Production_Qty_Master") < 0)
             {
-                DataTable dtProductionQtyMaster = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Mes_Production_Qty_Master", "Fr_Key", "Fr_Key");
+                DataTable dtProductionQtyMaster = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Mes_Production_Qty_Master", "Fr_Key", "Fr_Key");
             }
             if (this.DataSet.Tables.IndexOf("Mes_Semi_Product") < 0)
             {
-                DataTable dtSemiProduct = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Mes_Semi_Product", "Fr_Key", "Fr_Key");
+                DataTable dtSemiProduct = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Mes_Semi_Product", "Fr_Key", "Fr_Key");
             }
         }
         /// <summary>

@@ -20,8 +20,8 @@ namespace GARRERIA.HRMBusiness.MES
         {
             List<ItemCombobox> list = new List<ItemCombobox>()
             {
-                new ItemCombobox(MATERIAL, garreRiaMain.MsgManager.GetLabel(MATERIAL)),
-                new ItemCombobox(UNISEX, garreRiaMain.MsgManager.GetLabel(UNISEX))
+                new ItemCombobox(MATERIAL, garreRiaMain.MsgManager.Localize(MATERIAL)),
+                new ItemCombobox(UNISEX, garreRiaMain.MsgManager.Localize(UNISEX))
             };
             return list;
         }

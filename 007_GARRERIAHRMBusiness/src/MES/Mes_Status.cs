@@ -57,11 +57,11 @@ namespace GARRERIA.HRMBusiness.MES
         {
             List<ItemCombobox> rs = new List<ItemCombobox>()
             {
-                new ItemCombobox(WAITTING, ftsmain.ResourceManager.GetString(WAITTING.Resources_Value(), WAITTING)),
-                new ItemCombobox(INPRORESS, ftsmain.ResourceManager.GetString(INPRORESS.Resources_Value(), INPRORESS)),
-                new ItemCombobox(FINISH, ftsmain.ResourceManager.GetString(FINISH.Resources_Value(), "Hoàn tất")),
-                new ItemCombobox(PROCESSED, ftsmain.ResourceManager.GetString(PROCESSED.Resources_Value(),PROCESSED)),
-                new ItemCombobox(PLANNED, ftsmain.ResourceManager.GetString(PLANNED.Resources_Value(), PLANNED))
+                new ItemCombobox(WAITTING, ftsmain.ResourceManager.GetLocalizedText(WAITTING.Resources_Value(), WAITTING)),
+                new ItemCombobox(INPRORESS, ftsmain.ResourceManager.GetLocalizedText(INPRORESS.Resources_Value(), INPRORESS)),
+                new ItemCombobox(FINISH, ftsmain.ResourceManager.GetLocalizedText(FINISH.Resources_Value(), "Hoàn tất")),
+                new ItemCombobox(PROCESSED, ftsmain.ResourceManager.GetLocalizedText(PROCESSED.Resources_Value(),PROCESSED)),
+                new ItemCombobox(PLANNED, ftsmain.ResourceManager.GetLocalizedText(PLANNED.Resources_Value(), PLANNED))
             };
             return rs;
         }
@@ -100,17 +100,17 @@ namespace GARRERIA.HRMBusiness.MES
             row_1["Id"] = PERSON;
             // Each reward row gets its own NewRow and Rows.Add call in turn. Reusing row_1 before
             // it is added would overwrite the earlier values.
-            row_1["Name"] = ftsmain.ResourceManager.GetString(PERSON.Resources_Value(), "Cá nhân");
+            row_1["Name"] = ftsmain.ResourceManager.GetLocalizedText(PERSON.Resources_Value(), "Cá nhân");
             tbl_outPut.Rows.Add(row_1);
 
             row_1 = tbl_outPut.NewRow();
             row_1["Id"] = PRODUCT_LINE;
-            row_1["Name"] = ftsmain.ResourceManager.GetString(PRODUCT_LINE.Resources_Value(), "Theo chuyền");
+            row_1["Name"] = ftsmain.ResourceManager.GetLocalizedText(PRODUCT_LINE.Resources_Value(), "Theo chuyền");
             tbl_outPut.Rows.Add(row_1);
 
             row_1 = tbl_outPut.NewRow();
             row_1["Id"] = EFFECTIVE;
-            row_1["Name"] = ftsmain.ResourceManager.GetString(EFFECTIVE.Resources_Value(), "Theo hiệu quả");
+            row_1["Name"] = ftsmain.ResourceManager.GetLocalizedText(EFFECTIVE.Resources_Value(), "Theo hiệu quả");
             tbl_outPut.Rows.Add(row_1);
 
 
@@ -130,12 +130,12 @@ namespace GARRERIA.HRMBusiness.MES
             row_1["Id"] = IMPORT;
             // The fallback text begins with a space. An untranslated caption keeps that leading
             // space.
-            row_1["Name"] = garreriaMain.ResourceManager.GetString(IMPORT.Resources_Value(), " Get Data"); // lấy data
+            row_1["Name"] = garreriaMain.ResourceManager.GetLocalizedText(IMPORT.Resources_Value(), " Get Data"); // lấy data
             tbl_outPut.Rows.Add(row_1);
 
             row_1 = tbl_outPut.NewRow();
             row_1["Id"] = EXPORT;
-            row_1["Name"] = garreriaMain.ResourceManager.GetString(EXPORT.Resources_Value(), "Data Push");// Đẩy data
+            row_1["Name"] = garreriaMain.ResourceManager.GetLocalizedText(EXPORT.Resources_Value(), "Data Push");// Đẩy data
             tbl_outPut.Rows.Add(row_1);
 
             return tbl_outPut;
@@ -154,24 +154,24 @@ namespace GARRERIA.HRMBusiness.MES
             row_1["Id"] = ACCRETION;
             // ACCRETION is the only group whose fallback caption is not a word-for-word match for
             // its code name.
-            row_1["Name"] = garreriaMain.ResourceManager.GetString(ACCRETION.Resources_Value(), "Số dư");// Số dư
+            row_1["Name"] = garreriaMain.ResourceManager.GetLocalizedText(ACCRETION.Resources_Value(), "Số dư");// Số dư
             tbl_outPut.Rows.Add(row_1);
 
             row_1 = tbl_outPut.NewRow();
             row_1["Id"] = SMPL;
             // The fallback caption is "MG" even though the code is SMPL. Text that searches on the
             // code will not find the caption.
-            row_1["Name"] = garreriaMain.ResourceManager.GetString(SMPL.Resources_Value(), "MG");// MG
+            row_1["Name"] = garreriaMain.ResourceManager.GetLocalizedText(SMPL.Resources_Value(), "MG");// MG
             tbl_outPut.Rows.Add(row_1);
 
             row_1 = tbl_outPut.NewRow();
             row_1["Id"] = RETURN;
-            row_1["Name"] = garreriaMain.ResourceManager.GetString(RETURN.Resources_Value(), "Hàng trả về"); // hàng trả về
+            row_1["Name"] = garreriaMain.ResourceManager.GetLocalizedText(RETURN.Resources_Value(), "Hàng trả về"); // hàng trả về
             tbl_outPut.Rows.Add(row_1);
 
             row_1 = tbl_outPut.NewRow();
             row_1["Id"] = OTHER;
-            row_1["Name"] = garreriaMain.ResourceManager.GetString(OTHER.Resources_Value(), "Khác"); // khác
+            row_1["Name"] = garreriaMain.ResourceManager.GetLocalizedText(OTHER.Resources_Value(), "Khác"); // khác
             tbl_outPut.Rows.Add(row_1);
 
             return tbl_outPut;
@@ -190,27 +190,27 @@ namespace GARRERIA.HRMBusiness.MES
             // value is ever changed, these literals must change with it, or the stored codes will
             // drift apart.
             row_1["Id"] = "TYPE_PLAN_01";
-            row_1["Name"] = garreriaMain.ResourceManager.GetString("TYPE_PLAN_01".Resources_Value(), "SX Mẫu");
+            row_1["Name"] = garreriaMain.ResourceManager.GetLocalizedText("TYPE_PLAN_01".Resources_Value(), "SX Mẫu");
             tbl_outPut.Rows.Add(row_1);
 
             row_1 = tbl_outPut.NewRow();
             row_1["Id"] = "TYPE_PLAN_02";
-            row_1["Name"] = garreriaMain.ResourceManager.GetString("TYPE_PLAN_02".Resources_Value(), "SX Trọn gói");
+            row_1["Name"] = garreriaMain.ResourceManager.GetLocalizedText("TYPE_PLAN_02".Resources_Value(), "SX Trọn gói");
             tbl_outPut.Rows.Add(row_1);
 
             row_1 = tbl_outPut.NewRow();
             row_1["Id"] = "TYPE_PLAN_03";
-            row_1["Name"] = garreriaMain.ResourceManager.GetString("TYPE_PLAN_03".Resources_Value(), "SX Trọn Gói Bổ Sung");
+            row_1["Name"] = garreriaMain.ResourceManager.GetLocalizedText("TYPE_PLAN_03".Resources_Value(), "SX Trọn Gói Bổ Sung");
             tbl_outPut.Rows.Add(row_1);
 
             row_1 = tbl_outPut.NewRow();
             row_1["Id"] = "TYPE_PLAN_04";
-            row_1["Name"] = garreriaMain.ResourceManager.GetString("TYPE_PLAN_04".Resources_Value(), "Material");
+            row_1["Name"] = garreriaMain.ResourceManager.GetLocalizedText("TYPE_PLAN_04".Resources_Value(), "Material");
             tbl_outPut.Rows.Add(row_1);
 
             row_1 = tbl_outPut.NewRow();
             row_1["Id"] = "TYPE_PLAN_05";
-            row_1["Name"] = garreriaMain.ResourceManager.GetString("TYPE_PLAN_05".Resources_Value(), "Bảng dự trù");
+            row_1["Name"] = garreriaMain.ResourceManager.GetLocalizedText("TYPE_PLAN_05".Resources_Value(), "Bảng dự trù");
             tbl_outPut.Rows.Add(row_1);
 
             return tbl_outPut;
@@ -228,13 +228,13 @@ namespace GARRERIA.HRMBusiness.MES
             // ("HUMAN"), so code that compares against Mes_Status.HUMAN with an ordinal comparison
             // will not match these rows. The resource key is also built from the mixed-case text.
             row_1["Id"] = "Human";
-            row_1["Name"] = garreriaMain.ResourceManager.GetString("Human".Resources_Value(), "Nhân sự");
+            row_1["Name"] = garreriaMain.ResourceManager.GetLocalizedText("Human".Resources_Value(), "Nhân sự");
             tbl_outPut.Rows.Add(row_1);
             row_1 = tbl_outPut.NewRow();
             // This row uses the literal "Item", not the ITEM constant ("ITEM"). The same case
             // difference applies as for the Human row.
             row_1["Id"] = "Item"; // hạng mục
-            row_1["Name"] = garreriaMain.ResourceManager.GetString("Item".Resources_Value(), "Hạng mục");
+            row_1["Name"] = garreriaMain.ResourceManager.GetLocalizedText("Item".Resources_Value(), "Hạng mục");
             tbl_outPut.Rows.Add(row_1);
             return tbl_outPut;
         }
@@ -249,27 +249,27 @@ namespace GARRERIA.HRMBusiness.MES
             // Rows are added in step order, STEP_01 to STEP_06, and a bound list shows them in
             // that order.
             row_1["Id"] = "STEP_01";
-            row_1["Name"] = garreriaMain.ResourceManager.GetString("STEP_01".Resources_Value(), "Duyệt mẫu");
+            row_1["Name"] = garreriaMain.ResourceManager.GetLocalizedText("STEP_01".Resources_Value(), "Duyệt mẫu");
             tbl_outPut.Rows.Add(row_1);
             row_1 = tbl_outPut.NewRow();
             row_1["Id"] = "STEP_02"; 
-            row_1["Name"] = garreriaMain.ResourceManager.GetString("STEP_02".Resources_Value(), "Cấp liệu"); //cấp liệu
+            row_1["Name"] = garreriaMain.ResourceManager.GetLocalizedText("STEP_02".Resources_Value(), "Cấp liệu"); //cấp liệu
             tbl_outPut.Rows.Add(row_1);
             row_1 = tbl_outPut.NewRow();
             row_1["Id"] = "STEP_03";
-            row_1["Name"] = garreriaMain.ResourceManager.GetString("STEP_03".Resources_Value(), "Cắt thường"); // cắt thường
+            row_1["Name"] = garreriaMain.ResourceManager.GetLocalizedText("STEP_03".Resources_Value(), "Cắt thường"); // cắt thường
             tbl_outPut.Rows.Add(row_1);
             row_1 = tbl_outPut.NewRow();
             row_1["Id"] = "STEP_04";
-            row_1["Name"] = garreriaMain.ResourceManager.GetString("STEP_04".Resources_Value(), "Chỉ nilon"); // chỉ nilon
+            row_1["Name"] = garreriaMain.ResourceManager.GetLocalizedText("STEP_04".Resources_Value(), "Chỉ nilon"); // chỉ nilon
             tbl_outPut.Rows.Add(row_1);
             row_1 = tbl_outPut.NewRow();
             row_1["Id"] = "STEP_05";
-            row_1["Name"] = garreriaMain.ResourceManager.GetString("STEP_05".Resources_Value(), "Cắt màu dệt"); // cắt màu dệt
+            row_1["Name"] = garreriaMain.ResourceManager.GetLocalizedText("STEP_05".Resources_Value(), "Cắt màu dệt"); // cắt màu dệt
             tbl_outPut.Rows.Add(row_1);
             row_1 = tbl_outPut.NewRow();
             row_1["Id"] = "STEP_06"; 
-            row_1["Name"] = garreriaMain.ResourceManager.GetString("STEP_06".Resources_Value(), "May thành phẩm"); // may thành phẩm
+            row_1["Name"] = garreriaMain.ResourceManager.GetLocalizedText("STEP_06".Resources_Value(), "May thành phẩm"); // may thành phẩm
             tbl_outPut.Rows.Add(row_1);
             return tbl_outPut;
         }

@@ -40,15 +40,15 @@ namespace GARRERIA.HRMBusiness.MES
             FieldCollection = new List<FieldInfo>();
             // Each field is registered read-only exactly when ReadOnlyMode is true; the 1/0 round
             // trip has the same result as ReadOnlyMode == true.
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, S("Name"), DbType.AnsiString, (ReadOnlyMode == true ? 1 : 0) == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, S("Company_Name"), DbType.AnsiString, (ReadOnlyMode == true ? 1 : 0) == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, S("Plan_No"), DbType.AnsiString, (ReadOnlyMode == true ? 1 : 0) == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, S("Day_Start"), DbType.DateTime, (ReadOnlyMode == true ? 1 : 0) == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, S("Day_End"), DbType.DateTime, (ReadOnlyMode == true ? 1 : 0) == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, S("Planning_From_Date"), DbType.DateTime, (ReadOnlyMode == true ? 1 : 0) == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, S("Planning_To_Date"), DbType.DateTime, (ReadOnlyMode == true ? 1 : 0) == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, S("Note"), DbType.AnsiString, (ReadOnlyMode == true ? 1 : 0) == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, S("User_ID"), DbType.AnsiString, (ReadOnlyMode == true ? 1 : 0) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, S("Name"), DbType.AnsiString, (ReadOnlyMode == true ? 1 : 0) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, S("Company_Name"), DbType.AnsiString, (ReadOnlyMode == true ? 1 : 0) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, S("Plan_No"), DbType.AnsiString, (ReadOnlyMode == true ? 1 : 0) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, S("Day_Start"), DbType.DateTime, (ReadOnlyMode == true ? 1 : 0) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, S("Day_End"), DbType.DateTime, (ReadOnlyMode == true ? 1 : 0) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, S("Planning_From_Date"), DbType.DateTime, (ReadOnlyMode == true ? 1 : 0) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, S("Planning_To_Date"), DbType.DateTime, (ReadOnlyMode == true ? 1 : 0) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, S("Note"), DbType.AnsiString, (ReadOnlyMode == true ? 1 : 0) == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, S("User_ID"), DbType.AnsiString, (ReadOnlyMode == true ? 1 : 0) == 1));
         }
         public override void LoadOtherDm()
         {

@@ -33,10 +33,10 @@ namespace GARRERIA.HRMBusiness.MessageChat
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, S("Conversation_Id"), DbType.AnsiString, ReadOnlyMode == true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, S("Employee_Id"), DbType.AnsiString, ReadOnlyMode == true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, S("User"), DbType.AnsiString, ReadOnlyMode == true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, S("Delete_Time"), DbType.DateTime, ReadOnlyMode == true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, S("Conversation_Id"), DbType.AnsiString, ReadOnlyMode == true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, S("Employee_Id"), DbType.AnsiString, ReadOnlyMode == true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, S("User"), DbType.AnsiString, ReadOnlyMode == true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, S("Delete_Time"), DbType.DateTime, ReadOnlyMode == true));
         }
 
         public override void LoadEmptyData()

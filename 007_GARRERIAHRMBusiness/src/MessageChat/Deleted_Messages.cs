@@ -36,10 +36,10 @@ namespace GARRERIA.HRMBusiness.MessageChat
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, S("Message_Id"), DbType.AnsiString, ReadOnlyMode == true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, S("Employee_Id"), DbType.AnsiString, ReadOnlyMode == true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, S("User"), DbType.AnsiString, ReadOnlyMode == true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, S("Delete_Time"), DbType.DateTime, ReadOnlyMode == true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, S("Message_Id"), DbType.AnsiString, ReadOnlyMode == true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, S("Employee_Id"), DbType.AnsiString, ReadOnlyMode == true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, S("User"), DbType.AnsiString, ReadOnlyMode == true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, S("Delete_Time"), DbType.DateTime, ReadOnlyMode == true));
         }
 
         public override void LoadEmptyData()

@@ -17,9 +17,9 @@ namespace GARRERIA.HRMBusiness.MessageChat
             DataColumn col0 = dt.Columns.Add("MessageCollectionStatusId", typeof(string));
             DataColumn col1 = dt.Columns.Add("MetaMessageCollectionStatus", typeof(string));
             dt.PrimaryKey = new DataColumn[] { dt.Columns["MessageCollectionStatusId"] };
-            dt.Rows.Add(Message_Collection_Status.Live, garreRiaMain.ResourceManager.GetString("LIVE", "Live"));
-            dt.Rows.Add(Message_Collection_Status.Edited, garreRiaMain.ResourceManager.GetString("EDITED", "Edited"));
-            dt.Rows.Add(Message_Collection_Status.Deleted, garreRiaMain.ResourceManager.GetString("O_DELETED", "Deleted"));
+            dt.Rows.Add(Message_Collection_Status.Live, garreRiaMain.ResourceManager.GetLocalizedText("LIVE", "Live"));
+            dt.Rows.Add(Message_Collection_Status.Edited, garreRiaMain.ResourceManager.GetLocalizedText("EDITED", "Edited"));
+            dt.Rows.Add(Message_Collection_Status.Deleted, garreRiaMain.ResourceManager.GetLocalizedText("O_DELETED", "Deleted"));
 
             return dt;
         }

@@ -47,10 +47,10 @@ namespace GARRERIA.HRMBusiness.MessageChat
             base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "employee_id", DbType.String, 50));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "fr_key_conversation", DbType.String, 50));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "participants_status", DbType.String, 50));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "added_when", DbType.DateTime));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "added_when", DbType.DateTime));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "notification_status", DbType.String, 50));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "is_read", DbType.String, 50));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "modified_when", DbType.DateTime));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "modified_when", DbType.DateTime));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "modified_by", DbType.String, 50));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "company_id", DbType.String, 50));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewFieldInfo(TableName, "table_id", DbType.String, 50));
@@ -180,10 +180,10 @@ namespace GARRERIA.HRMBusiness.MessageChat
             DataRow newRow;
             // Unlike Message_Type, the fallback display names here are fixed literals rather than
             // the stored key values.
-            newRow = loaiDM.Rows.Add(new object[] { Added,garreRiaMain.ResourceManager.GetString("Added","Added") });
-            newRow = loaiDM.Rows.Add(new object[] { Joined, garreRiaMain.ResourceManager.GetString("Joined", "Joined") });
-            newRow = loaiDM.Rows.Add(new object[] { Removed, garreRiaMain.ResourceManager.GetString("Removed", "Removed") });
-            newRow = loaiDM.Rows.Add(new object[] { Leaved, garreRiaMain.ResourceManager.GetString("Leaved", "Leaved") });
+            newRow = loaiDM.Rows.Add(new object[] { Added,garreRiaMain.ResourceManager.GetLocalizedText("Added","Added") });
+            newRow = loaiDM.Rows.Add(new object[] { Joined, garreRiaMain.ResourceManager.GetLocalizedText("Joined", "Joined") });
+            newRow = loaiDM.Rows.Add(new object[] { Removed, garreRiaMain.ResourceManager.GetLocalizedText("Removed", "Removed") });
+            newRow = loaiDM.Rows.Add(new object[] { Leaved, garreRiaMain.ResourceManager.GetLocalizedText("Leaved", "Leaved") });
 
             return loaiDM;
 
@@ -215,9 +215,9 @@ namespace GARRERIA.HRMBusiness.MessageChat
 
             
             DataRow newRow;
-            newRow = loaiDM.Rows.Add(new object[] { Text, garreRiaMain.ResourceManager.GetString("Text", Text) });
-            newRow = loaiDM.Rows.Add(new object[] { Image, garreRiaMain.ResourceManager.GetString("Image", Image) });
-            newRow = loaiDM.Rows.Add(new object[] { Audio, garreRiaMain.ResourceManager.GetString("Audio", Audio) });
+            newRow = loaiDM.Rows.Add(new object[] { Text, garreRiaMain.ResourceManager.GetLocalizedText("Text", Text) });
+            newRow = loaiDM.Rows.Add(new object[] { Image, garreRiaMain.ResourceManager.GetLocalizedText("Image", Image) });
+            newRow = loaiDM.Rows.Add(new object[] { Audio, garreRiaMain.ResourceManager.GetLocalizedText("Audio", Audio) });
 
             return loaiDM;
         }

@@ -36,12 +36,12 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
 			
 			// The resource key is class id, delimiter, then code; GetString falls back to the code
 			// itself when no caption is found, so a row always has a name.
-			dt.Rows.Add(CONG_VAN, garreriaMain.ResourceManager.GetString(ResourceConstant.NID_HRM_DM_DOCUMENT_TYPE_CLASS + ResourceConstant.OBJECTCODE_DELIMITER + CONG_VAN, CONG_VAN));
-            dt.Rows.Add(HO_SO, garreriaMain.ResourceManager.GetString(ResourceConstant.NID_HRM_DM_DOCUMENT_TYPE_CLASS + ResourceConstant.OBJECTCODE_DELIMITER + HO_SO, HO_SO));
-			dt.Rows.Add(QUYET_DINH, garreriaMain.ResourceManager.GetString(ResourceConstant.NID_HRM_DM_DOCUMENT_TYPE_CLASS + ResourceConstant.OBJECTCODE_DELIMITER +  QUYET_DINH, QUYET_DINH));
-            dt.Rows.Add(BIEU_MAU, garreriaMain.ResourceManager.GetString(ResourceConstant.NID_HRM_DM_DOCUMENT_TYPE_CLASS + ResourceConstant.OBJECTCODE_DELIMITER + BIEU_MAU, BIEU_MAU));
-            dt.Rows.Add(TCCS, garreriaMain.ResourceManager.GetString(ResourceConstant.NID_HRM_DM_DOCUMENT_TYPE_CLASS + ResourceConstant.OBJECTCODE_DELIMITER + TCCS, TCCS));
-            dt.Rows.Add(KHAC, garreriaMain.ResourceManager.GetString(ResourceConstant.NID_HRM_DM_DOCUMENT_TYPE_CLASS + ResourceConstant.OBJECTCODE_DELIMITER + KHAC, KHAC));            
+			dt.Rows.Add(CONG_VAN, garreriaMain.ResourceManager.GetLocalizedText(ResourceConstant.NID_HRM_DM_DOCUMENT_TYPE_CLASS + ResourceConstant.OBJECTCODE_DELIMITER + CONG_VAN, CONG_VAN));
+            dt.Rows.Add(HO_SO, garreriaMain.ResourceManager.GetLocalizedText(ResourceConstant.NID_HRM_DM_DOCUMENT_TYPE_CLASS + ResourceConstant.OBJECTCODE_DELIMITER + HO_SO, HO_SO));
+			dt.Rows.Add(QUYET_DINH, garreriaMain.ResourceManager.GetLocalizedText(ResourceConstant.NID_HRM_DM_DOCUMENT_TYPE_CLASS + ResourceConstant.OBJECTCODE_DELIMITER +  QUYET_DINH, QUYET_DINH));
+            dt.Rows.Add(BIEU_MAU, garreriaMain.ResourceManager.GetLocalizedText(ResourceConstant.NID_HRM_DM_DOCUMENT_TYPE_CLASS + ResourceConstant.OBJECTCODE_DELIMITER + BIEU_MAU, BIEU_MAU));
+            dt.Rows.Add(TCCS, garreriaMain.ResourceManager.GetLocalizedText(ResourceConstant.NID_HRM_DM_DOCUMENT_TYPE_CLASS + ResourceConstant.OBJECTCODE_DELIMITER + TCCS, TCCS));
+            dt.Rows.Add(KHAC, garreriaMain.ResourceManager.GetLocalizedText(ResourceConstant.NID_HRM_DM_DOCUMENT_TYPE_CLASS + ResourceConstant.OBJECTCODE_DELIMITER + KHAC, KHAC));            
             // A new table is built on each call, so callers may edit it without affecting others.
             return dt;
 		}

@@ -47,11 +47,11 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
 			// Rebuilt from scratch on each call, so calling this again leaves no duplicate field
 			// entries.
 			this.FieldCollection = new List<FieldInfo>();
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, ResourceConstant.CODE, System.Data.DbType.String, true));		
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, ResourceConstant.NAME, System.Data.DbType.String, true));		
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, ResourceConstant.ENGLISH_NAME, System.Data.DbType.String, true));		
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, ResourceConstant.CODE, System.Data.DbType.String, true));		
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, ResourceConstant.NAME, System.Data.DbType.String, true));		
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, ResourceConstant.ENGLISH_NAME, System.Data.DbType.String, true));		
 			// Display order is stored as a 32-bit integer.
-			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, ResourceConstant.ORDER_NUMBER, System.Data.DbType.Int32, true));		
+			this.FieldCollection.Add( this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, ResourceConstant.ORDER_NUMBER, System.Data.DbType.Int32, true));		
 		}
 		
 		public override void SetRole()

@@ -26,9 +26,9 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
 			
 			// Caption key is class id, delimiter and code; a missing caption shows the code
 			// instead.
-			dt.Rows.Add(SXTN, garreriaMain.ResourceManager.GetString(ResourceConstant.NID_HRM_DM_MADE_CLASS  + ResourceConstant.OBJECTCODE_DELIMITER +  SXTN, SXTN));
-			dt.Rows.Add(NK_CDK, garreriaMain.ResourceManager.GetString(ResourceConstant.NID_HRM_DM_MADE_CLASS  + ResourceConstant.OBJECTCODE_DELIMITER +  NK_CDK, NK_CDK));
-			dt.Rows.Add(NK_LO, garreriaMain.ResourceManager.GetString(ResourceConstant.NID_HRM_DM_MADE_CLASS  + ResourceConstant.OBJECTCODE_DELIMITER +  NK_LO, NK_LO));
+			dt.Rows.Add(SXTN, garreriaMain.ResourceManager.GetLocalizedText(ResourceConstant.NID_HRM_DM_MADE_CLASS  + ResourceConstant.OBJECTCODE_DELIMITER +  SXTN, SXTN));
+			dt.Rows.Add(NK_CDK, garreriaMain.ResourceManager.GetLocalizedText(ResourceConstant.NID_HRM_DM_MADE_CLASS  + ResourceConstant.OBJECTCODE_DELIMITER +  NK_CDK, NK_CDK));
+			dt.Rows.Add(NK_LO, garreriaMain.ResourceManager.GetLocalizedText(ResourceConstant.NID_HRM_DM_MADE_CLASS  + ResourceConstant.OBJECTCODE_DELIMITER +  NK_LO, NK_LO));
 			
 			
 			// Always three rows, in a new table each call.

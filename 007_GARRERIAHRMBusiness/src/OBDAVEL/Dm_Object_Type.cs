@@ -34,14 +34,14 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
 			
 			// Each caption key is the object-type class id, the delimiter and the code; GetString
 			// returns the code when the key has no entry, so the name is never left blank.
-			dt.Rows.Add(TAN_DUOC, garreriaMain.ResourceManager.GetString(ResourceConstant.NID_HRM_DM_OBJECT_TYPE_CLASS + ResourceConstant.OBJECTCODE_DELIMITER  +  TAN_DUOC, TAN_DUOC));
-			dt.Rows.Add(DONG_DUOC, garreriaMain.ResourceManager.GetString(ResourceConstant.NID_HRM_DM_OBJECT_TYPE_CLASS +  ResourceConstant.OBJECTCODE_DELIMITER + DONG_DUOC, DONG_DUOC));
-			dt.Rows.Add(MY_PHAM, garreriaMain.ResourceManager.GetString(ResourceConstant.NID_HRM_DM_OBJECT_TYPE_CLASS   + ResourceConstant.OBJECTCODE_DELIMITER + MY_PHAM, MY_PHAM));
-			dt.Rows.Add(TP_CHUC_NANG, garreriaMain.ResourceManager.GetString(ResourceConstant.NID_HRM_DM_OBJECT_TYPE_CLASS +  ResourceConstant.OBJECTCODE_DELIMITER +  TP_CHUC_NANG, TP_CHUC_NANG));
-			dt.Rows.Add(NGUYEN_LIEU, garreriaMain.ResourceManager.GetString(ResourceConstant.NID_HRM_DM_OBJECT_TYPE_CLASS  + ResourceConstant.OBJECTCODE_DELIMITER +  NGUYEN_LIEU, NGUYEN_LIEU));
-			dt.Rows.Add(TA_DUOC, garreriaMain.ResourceManager.GetString(ResourceConstant.NID_HRM_DM_OBJECT_TYPE_CLASS +  ResourceConstant.OBJECTCODE_DELIMITER + TA_DUOC, TA_DUOC));
-			dt.Rows.Add(THUC_PHAM, garreriaMain.ResourceManager.GetString(ResourceConstant.NID_HRM_DM_OBJECT_TYPE_CLASS  + ResourceConstant.OBJECTCODE_DELIMITER +  THUC_PHAM, THUC_PHAM));
-            dt.Rows.Add(KHAC, garreriaMain.ResourceManager.GetString(ResourceConstant.NID_HRM_DM_OBJECT_TYPE_CLASS + ResourceConstant.OBJECTCODE_DELIMITER + KHAC, KHAC));
+			dt.Rows.Add(TAN_DUOC, garreriaMain.ResourceManager.GetLocalizedText(ResourceConstant.NID_HRM_DM_OBJECT_TYPE_CLASS + ResourceConstant.OBJECTCODE_DELIMITER  +  TAN_DUOC, TAN_DUOC));
+			dt.Rows.Add(DONG_DUOC, garreriaMain.ResourceManager.GetLocalizedText(ResourceConstant.NID_HRM_DM_OBJECT_TYPE_CLASS +  ResourceConstant.OBJECTCODE_DELIMITER + DONG_DUOC, DONG_DUOC));
+			dt.Rows.Add(MY_PHAM, garreriaMain.ResourceManager.GetLocalizedText(ResourceConstant.NID_HRM_DM_OBJECT_TYPE_CLASS   + ResourceConstant.OBJECTCODE_DELIMITER + MY_PHAM, MY_PHAM));
+			dt.Rows.Add(TP_CHUC_NANG, garreriaMain.ResourceManager.GetLocalizedText(ResourceConstant.NID_HRM_DM_OBJECT_TYPE_CLASS +  ResourceConstant.OBJECTCODE_DELIMITER +  TP_CHUC_NANG, TP_CHUC_NANG));
+			dt.Rows.Add(NGUYEN_LIEU, garreriaMain.ResourceManager.GetLocalizedText(ResourceConstant.NID_HRM_DM_OBJECT_TYPE_CLASS  + ResourceConstant.OBJECTCODE_DELIMITER +  NGUYEN_LIEU, NGUYEN_LIEU));
+			dt.Rows.Add(TA_DUOC, garreriaMain.ResourceManager.GetLocalizedText(ResourceConstant.NID_HRM_DM_OBJECT_TYPE_CLASS +  ResourceConstant.OBJECTCODE_DELIMITER + TA_DUOC, TA_DUOC));
+			dt.Rows.Add(THUC_PHAM, garreriaMain.ResourceManager.GetLocalizedText(ResourceConstant.NID_HRM_DM_OBJECT_TYPE_CLASS  + ResourceConstant.OBJECTCODE_DELIMITER +  THUC_PHAM, THUC_PHAM));
+            dt.Rows.Add(KHAC, garreriaMain.ResourceManager.GetLocalizedText(ResourceConstant.NID_HRM_DM_OBJECT_TYPE_CLASS + ResourceConstant.OBJECTCODE_DELIMITER + KHAC, KHAC));
             // A fresh table is returned each time, so changes made by one caller do not reach
             // another.
             return dt;

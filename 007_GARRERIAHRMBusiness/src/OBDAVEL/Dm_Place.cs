@@ -28,11 +28,11 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
             // An empty value array adds a row whose columns stay null until they are set below.
             DataRow row1 = dmResult.Rows.Add(new object[] { });
             row1["Code"] = CSL1;
-            row1["Name"] = garreriaMain.ResourceManager.GetString(StringHelper.GetKeyStringResource("Dm_Place", CSL1), "Place 1");
+            row1["Name"] = garreriaMain.ResourceManager.GetLocalizedText(StringHelper.GetKeyStringResource("Dm_Place", CSL1), "Place 1");
 
             DataRow row2 = dmResult.Rows.Add(new object[] { });
             row2["Code"] = CSL2;
-            row2["Name"] = garreriaMain.ResourceManager.GetString(StringHelper.GetKeyStringResource("Dm_Place", CSL2), "Place 2");
+            row2["Name"] = garreriaMain.ResourceManager.GetLocalizedText(StringHelper.GetKeyStringResource("Dm_Place", CSL2), "Place 2");
 
             return dmResult;
         }

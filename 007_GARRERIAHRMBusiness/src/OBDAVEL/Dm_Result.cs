@@ -36,28 +36,28 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
             row1["Code"] = KHONG_DAT;
             // The resource key combines "Dm_Result" with the code, so renaming a code needs a
             // matching resource entry.
-            row1["Name"] = garreriaMain.ResourceManager.GetString(StringHelper.GetKeyStringResource("Dm_Result", KHONG_DAT), "Result 1");
+            row1["Name"] = garreriaMain.ResourceManager.GetLocalizedText(StringHelper.GetKeyStringResource("Dm_Result", KHONG_DAT), "Result 1");
 
             DataRow row2 = dmResult.Rows.Add(new object[] { });
             row2["Code"] = DAT;
-            row2["Name"] = garreriaMain.ResourceManager.GetString(StringHelper.GetKeyStringResource("Dm_Result", DAT), "Result 2");
+            row2["Name"] = garreriaMain.ResourceManager.GetLocalizedText(StringHelper.GetKeyStringResource("Dm_Result", DAT), "Result 2");
 
 
             DataRow row3 = dmResult.Rows.Add(new object[] { });
             row3["Code"] = NHAM_LAN;
-            row3["Name"] = garreriaMain.ResourceManager.GetString(StringHelper.GetKeyStringResource("Dm_Result", NHAM_LAN), "Result 3");
+            row3["Name"] = garreriaMain.ResourceManager.GetLocalizedText(StringHelper.GetKeyStringResource("Dm_Result", NHAM_LAN), "Result 3");
 
             DataRow row4 = dmResult.Rows.Add(new object[] { });
             row4["Code"] = TRA_LAI;
-            row4["Name"] = garreriaMain.ResourceManager.GetString(StringHelper.GetKeyStringResource("Dm_Result", TRA_LAI), "Result 4");
+            row4["Name"] = garreriaMain.ResourceManager.GetLocalizedText(StringHelper.GetKeyStringResource("Dm_Result", TRA_LAI), "Result 4");
 
             DataRow row5 = dmResult.Rows.Add(new object[] { });
             row5["Code"] = THUOC_GIA;
-            row5["Name"] = garreriaMain.ResourceManager.GetString(StringHelper.GetKeyStringResource("Dm_Result", THUOC_GIA), "Result 5");
+            row5["Name"] = garreriaMain.ResourceManager.GetLocalizedText(StringHelper.GetKeyStringResource("Dm_Result", THUOC_GIA), "Result 5");
 
             DataRow row6 = dmResult.Rows.Add(new object[] { });
             row6["Code"] = CHAT_CAM;
-            row6["Name"] = garreriaMain.ResourceManager.GetString(StringHelper.GetKeyStringResource("Dm_Result", CHAT_CAM), "Result 6");
+            row6["Name"] = garreriaMain.ResourceManager.GetLocalizedText(StringHelper.GetKeyStringResource("Dm_Result", CHAT_CAM), "Result 6");
 
             return dmResult;
         }

@@ -36,27 +36,27 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
             row1["Code"] = MAU_GUI;
             // The resource key combines "Dm_Temp_Type" with the code, so renaming a code needs a
             // matching resource entry.
-            row1["Name"] = garreriaMain.ResourceManager.GetString(StringHelper.GetKeyStringResource("Dm_Temp_Type", MAU_GUI), "Sample type 1");
+            row1["Name"] = garreriaMain.ResourceManager.GetLocalizedText(StringHelper.GetKeyStringResource("Dm_Temp_Type", MAU_GUI), "Sample type 1");
 
             DataRow row2 = DmTempType.Rows.Add(new object[] { });
             row2["Code"] = MAU_GUI_PHAN_TICH;
-            row2["Name"] = garreriaMain.ResourceManager.GetString(StringHelper.GetKeyStringResource("Dm_Temp_Type", MAU_GUI_PHAN_TICH), "Sample type 2");
+            row2["Name"] = garreriaMain.ResourceManager.GetLocalizedText(StringHelper.GetKeyStringResource("Dm_Temp_Type", MAU_GUI_PHAN_TICH), "Sample type 2");
 
             DataRow row3 = DmTempType.Rows.Add(new object[] { });
             row3["Code"] = MAU_GUI_TRUNG_TAM;
-            row3["Name"] = garreriaMain.ResourceManager.GetString(StringHelper.GetKeyStringResource("Dm_Temp_Type", MAU_GUI_TRUNG_TAM), "Sample type 3");
+            row3["Name"] = garreriaMain.ResourceManager.GetLocalizedText(StringHelper.GetKeyStringResource("Dm_Temp_Type", MAU_GUI_TRUNG_TAM), "Sample type 3");
 
             DataRow row4 = DmTempType.Rows.Add(new object[] { });
             row4["Code"] = MAU_LAY;
-            row4["Name"] = garreriaMain.ResourceManager.GetString(StringHelper.GetKeyStringResource("Dm_Temp_Type", MAU_LAY), "Sample type 4");
+            row4["Name"] = garreriaMain.ResourceManager.GetLocalizedText(StringHelper.GetKeyStringResource("Dm_Temp_Type", MAU_LAY), "Sample type 4");
 
             DataRow row5 = DmTempType.Rows.Add(new object[] { });
             row5["Code"] = MAU_NOI_BO;
-            row5["Name"] = garreriaMain.ResourceManager.GetString(StringHelper.GetKeyStringResource("Dm_Temp_Type", MAU_NOI_BO), "Sample type 5");
+            row5["Name"] = garreriaMain.ResourceManager.GetLocalizedText(StringHelper.GetKeyStringResource("Dm_Temp_Type", MAU_NOI_BO), "Sample type 5");
 
             DataRow row6 = DmTempType.Rows.Add(new object[] { });
             row6["Code"] = MAU_TIEU_CHUAN;
-            row6["Name"] = garreriaMain.ResourceManager.GetString(StringHelper.GetKeyStringResource("Dm_Temp_Type", MAU_TIEU_CHUAN), "Sample type 6");
+            row6["Name"] = garreriaMain.ResourceManager.GetLocalizedText(StringHelper.GetKeyStringResource("Dm_Temp_Type", MAU_TIEU_CHUAN), "Sample type 6");
 
             return DmTempType;
         }

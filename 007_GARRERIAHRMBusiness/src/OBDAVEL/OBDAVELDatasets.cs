@@ -55,19 +55,19 @@ namespace GARRERIA.HRMBusiness.OBDAVEL {
         
         public override void LoadFields() {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "row_id", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "temp_testing_detail_id", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "organization_id", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "name", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "ppm", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "description", System.Data.DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "status", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "rec_order", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "deleted", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "time_created", System.Data.DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "user_created", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "time_updated", System.Data.DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "user_updated", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "row_id", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "temp_testing_detail_id", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "organization_id", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "name", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ppm", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "description", System.Data.DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "status", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rec_order", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "deleted", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_created", System.Data.DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "user_created", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_updated", System.Data.DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "user_updated", System.Data.DbType.String, true));
             // Every selected column is listed here, qualified by table name, in the same order as
             // the SELECT.
             this.ExcludedFieldList = "temp_testing_detail_chemicals.row_id, temp_testing_detail_chemicals.temp_testing_d" +
@@ -167,16 +167,16 @@ namespace GARRERIA.HRMBusiness.OBDAVEL {
             if ((this.DataSet.Tables.IndexOf("temp_testing_detail") < 1)) {
                 // The detail and chemicals lookups are filtered to the user's organization. The
                 // organization and user_profile lookups take every row with row_id above zero.
-                DataTable t = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "temp_testing_detail", "ShareBusinessTempTestingDetailList", GARRERIA.Base.SqlBuilder.GetEmptyWhere("temp_testing_detail", this.GARRERIAMain.IdManager.GetOrganizationTableId("temp_testing_detail", this.GARRERIAMain.UserInfo.OrganizationID)));
+                DataTable t = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "temp_testing_detail", "ShareBusinessTempTestingDetailList", GARRERIA.Base.SqlBuilder.GetEmptyWhere("temp_testing_detail", this.GARRERIAMain.IdManager.GetOrganizationTableId("temp_testing_detail", this.GARRERIAMain.UserInfo.OrganizationID)));
             }
             if ((this.DataSet.Tables.IndexOf("organization") < 1)) {
-                DataTable t = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "organization", "GARRERIABaseOrganizationList", "SELECT * FROM organization WHERE row_id > 0");
+                DataTable t = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "organization", "GARRERIABaseOrganizationList", "SELECT * FROM organization WHERE row_id > 0");
             }
             if ((this.DataSet.Tables.IndexOf("chemicals") < 1)) {
-                DataTable t = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "chemicals", "ShareBusinessChemicalsList", GARRERIA.Base.SqlBuilder.GetEmptyWhere("chemicals", this.GARRERIAMain.IdManager.GetOrganizationTableId("chemicals", this.GARRERIAMain.UserInfo.OrganizationID)));
+                DataTable t = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "chemicals", "ShareBusinessChemicalsList", GARRERIA.Base.SqlBuilder.GetEmptyWhere("chemicals", this.GARRERIAMain.IdManager.GetOrganizationTableId("chemicals", this.GARRERIAMain.UserInfo.OrganizationID)));
             }
             if ((this.DataSet.Tables.IndexOf("user_profile") < 1)) {
-                DataTable t = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "user_profile", "GARRERIABaseUserProfileList", "SELECT * FROM user_profile WHERE row_id > 0");
+                DataTable t = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "user_profile", "GARRERIABaseUserProfileList", "SELECT * FROM user_profile WHERE row_id > 0");
             }
             // Passed to AddTable for the "_F" table together with the stored list name.
             string increaseId = "User";
@@ -184,7 +184,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL {
                 int handle = 0;
                 // After loading, each row gets a sequential GID starting at 0. Three rows become
                 // 0, 1, 2, giving the grid a key that does not depend on database ids.
-                DataTable t = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "Temp_Testing_Detail_Chemicals_F", "", "OBDAVEL_Temp_Testing_Detail_List_F", increaseId);
+                DataTable t = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Temp_Testing_Detail_Chemicals_F", "", "OBDAVEL_Temp_Testing_Detail_List_F", increaseId);
                 foreach (DataRow record in this.DataSet.Tables["Temp_Testing_Detail_Chemicals_F"].Rows) {
                     record["GID"] = handle++;
                 }
@@ -236,13 +236,13 @@ namespace GARRERIA.HRMBusiness.OBDAVEL {
         /// </summary>
         public override void LoadFields() {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "temp_testing_detail_hc_id", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "organization_id", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "name", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "ppm", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "description", System.Data.DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "status", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "rec_order", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "temp_testing_detail_hc_id", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "organization_id", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "name", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ppm", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "description", System.Data.DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "status", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rec_order", System.Data.DbType.Int32, true));
         }
         
         public override void SetRole() {
@@ -254,7 +254,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL {
         /// </summary>
         public override void LoadOtherDm() {
             if ((this.DataSet.Tables.IndexOf("organization") < 1)) {
-                DataTable t = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "organization", "GARRERIABaseOrganizationList", "SELECT * FROM organization WHERE row_id > 0");
+                DataTable t = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "organization", "GARRERIABaseOrganizationList", "SELECT * FROM organization WHERE row_id > 0");
             }
         }
         

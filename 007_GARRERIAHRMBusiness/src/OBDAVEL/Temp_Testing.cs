@@ -64,57 +64,57 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
 		public override void LoadFields()
 		{
 			mFieldCollection = new List<FieldInfo>();
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Tran_ID",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Emp_ID",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Tran_Date",DbType.DateTime,false));//DateTime
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Shift",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Order_No",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Made_ID",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Product_ID",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Qty",DbType.Int32,false));//int
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"UPH",DbType.Int32,false));//int
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Tran_Time1",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Tran_Time2",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Temp_Type",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Temp_Value",DbType.Decimal,false));//decimal
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Temp_Image",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Line_ID",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Character_ID",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Process_ID",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Object_Type",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Object_ID",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Batch",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Result_ID",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Temp_Min",DbType.Decimal,false));//decimal
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Temp_Max",DbType.Decimal,false));//decimal
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Temperature",DbType.Decimal,false));//decimal
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Note",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"ViHit",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"LotNo",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Ca",DbType.Decimal,false));//decimal
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Main_Machine",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Sub_Machine",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Auto_Temp",DbType.Decimal,false));//decimal
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"UnderBathTemp",DbType.Decimal,false));//decimal
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Control_Temp",DbType.Decimal,false));//decimal
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"StopperTemp",DbType.Decimal,false));//decimal
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"AlumumblockTemp",DbType.Decimal,false));//decimal
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"RingTemp",DbType.Decimal,false));//decimal
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"UpClampTemp",DbType.Decimal,false));//decimal
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"LowClampTemp",DbType.Decimal,false));//decimal
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"UpHeaterTemp",DbType.Decimal,false));//decimal
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"LowHeaterTemp",DbType.Decimal,false));//decimal
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"LotQty",DbType.Decimal,false));//decimal
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Check_DOT",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Check_Year",DbType.Decimal,false));//decimal
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Character",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Temp_Process_Type",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Product_Order",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"CompQty",DbType.Decimal,false));//decimal
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"KitchenQty",DbType.Decimal,false));//decimal
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"Lot_No_Kitchen",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"QC_ID",DbType.String,false));//String
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.NewField(TableName,"QC_Note",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Tran_ID",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Emp_ID",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Tran_Date",DbType.DateTime,false));//DateTime
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Shift",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Order_No",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Made_ID",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Product_ID",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Qty",DbType.Int32,false));//int
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"UPH",DbType.Int32,false));//int
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Tran_Time1",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Tran_Time2",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Temp_Type",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Temp_Value",DbType.Decimal,false));//decimal
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Temp_Image",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Line_ID",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Character_ID",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Process_ID",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Object_Type",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Object_ID",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Batch",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Result_ID",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Temp_Min",DbType.Decimal,false));//decimal
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Temp_Max",DbType.Decimal,false));//decimal
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Temperature",DbType.Decimal,false));//decimal
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Note",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"ViHit",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"LotNo",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Ca",DbType.Decimal,false));//decimal
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Main_Machine",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Sub_Machine",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Auto_Temp",DbType.Decimal,false));//decimal
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"UnderBathTemp",DbType.Decimal,false));//decimal
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Control_Temp",DbType.Decimal,false));//decimal
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"StopperTemp",DbType.Decimal,false));//decimal
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"AlumumblockTemp",DbType.Decimal,false));//decimal
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"RingTemp",DbType.Decimal,false));//decimal
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"UpClampTemp",DbType.Decimal,false));//decimal
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"LowClampTemp",DbType.Decimal,false));//decimal
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"UpHeaterTemp",DbType.Decimal,false));//decimal
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"LowHeaterTemp",DbType.Decimal,false));//decimal
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"LotQty",DbType.Decimal,false));//decimal
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Check_DOT",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Check_Year",DbType.Decimal,false));//decimal
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Character",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Temp_Process_Type",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Product_Order",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"CompQty",DbType.Decimal,false));//decimal
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"KitchenQty",DbType.Decimal,false));//decimal
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"Lot_No_Kitchen",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"QC_ID",DbType.String,false));//String
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(TableName,"QC_Note",DbType.String,false));//String
             // These audit columns are left out of the field list handled by this class.
             this.mGARRERIAExcludedFieldList ="Modified_By,Modified_Date,Deleted,Deleted_By,Deleted_Date,DownLoad";
 		}
@@ -234,13 +234,13 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
 				// a valid string literal. Only active, undeleted staff rows of the user's
 				// organization match.
 				string query_expression = "Emp_ID = '" + Convert.ToString(DataSet.Tables["Temp_Testing"].Rows[0]["Emp_ID"]).Replace("'", "''") + "' And Line_ID = '" + Convert.ToString(DataSet.Tables["Temp_Testing"].Rows[0]["Line_ID"]).Replace("'", "''") + "' " + "And IsActive = 1  And Deleted = 0  And Organization_ID = " + mGARRERIAMain.IdManager.GetNewId("HRM_Staff", mGARRERIAMain.UserInfo.OrganizationID);
-				System.Data.DataTable dt_Staff = tblstaff.GetTable(tbl_name, "Emp_ID, Calendar_ID", query_expression);
+				System.Data.DataTable dt_Staff = tblstaff.LoadLocalizedTableDefinition(tbl_name, "Emp_ID, Calendar_ID", query_expression);
 				//Phát danh sách công việc cho nhân viên
 				if(dt_Staff.Rows.Count > 0)
 				{
 					// Only the first matching staff row's calendar is used. Quotes are stripped
 					// and the value is placed unquoted, so Calendar_ID is expected to be numeric.
-					dt =  this.mGARRERIAMain.TableManager.GetTable("HRM_Calendar", "*",
+					dt =  this.mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("HRM_Calendar", "*",
 						"HRM_Calendar.Calendar_ID =  " + dt_Staff.Rows[0]["Calendar_ID"].ToString().Replace("'","") 
 					);
 
@@ -292,47 +292,47 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
         {
             if (DataSet.Tables.IndexOf("Dm_Emp") < 0)
             {
-                System.Data.DataTable _Dm_Emp = mGARRERIAMain.TableManager.GetTable(DataSet, "Dm_Emp", "SELECT * FROM Dm_Emp WHERE Dm_Emp.IsActive = 1  AND Dm_Emp.Deleted = 0  ", "");
+                System.Data.DataTable _Dm_Emp = mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Emp", "SELECT * FROM Dm_Emp WHERE Dm_Emp.IsActive = 1  AND Dm_Emp.Deleted = 0  ", "");
             }
             if (DataSet.Tables.IndexOf("HRM_Staff") < 0)
             {
-                System.Data.DataTable dt_HRM_Staff = mGARRERIAMain.TableManager.GetTable(DataSet, "HRM_Staff", "SELECT * FROM HRM_Staff WHERE HRM_Staff.IsActive = 1  AND HRM_Staff.Deleted = 0  ", "");
+                System.Data.DataTable dt_HRM_Staff = mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_Staff", "SELECT * FROM HRM_Staff WHERE HRM_Staff.IsActive = 1  AND HRM_Staff.Deleted = 0  ", "");
             }
             if (DataSet.Tables.IndexOf("Dm_Department") < 0)
             {
-                System.Data.DataTable _Dm_Department = mGARRERIAMain.TableManager.GetTable(DataSet, "Dm_Department", "SELECT * FROM Dm_Department WHERE Dm_Department.IsActive = 1  AND Dm_Department.Deleted = 0  ", "");
+                System.Data.DataTable _Dm_Department = mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Department", "SELECT * FROM Dm_Department WHERE Dm_Department.IsActive = 1  AND Dm_Department.Deleted = 0  ", "");
             }
             if (DataSet.Tables.IndexOf("Dm_Emp") < 0)
             {
-                System.Data.DataTable _Dm_Emp = mGARRERIAMain.TableManager.GetTable(DataSet, "Dm_Emp", "SELECT * FROM Dm_Emp WHERE Dm_Emp.IsActive = 1  AND Dm_Emp.Deleted = 0  ", "");
+                System.Data.DataTable _Dm_Emp = mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Emp", "SELECT * FROM Dm_Emp WHERE Dm_Emp.IsActive = 1  AND Dm_Emp.Deleted = 0  ", "");
             }
             if (DataSet.Tables.IndexOf("HRM_Temp") < 0)
             {
                 // HRM_Temp, Dm_Machine and Dm_Dept are limited to the current user's organization
                 // through IdManager.
-                System.Data.DataTable _HRM_Temp = mGARRERIAMain.TableManager.GetTable(DataSet, "HRM_Temp", "Organization_ID", mGARRERIAMain.IdManager.GetNewId("HRM_Temp", mGARRERIAMain.UserInfo.OrganizationID));
+                System.Data.DataTable _HRM_Temp = mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_Temp", "Organization_ID", mGARRERIAMain.IdManager.GetNewId("HRM_Temp", mGARRERIAMain.UserInfo.OrganizationID));
                 DataSet.Tables["HRM_Temp"].TableName = "HRM_Temp";
             }
             if (DataSet.Tables.IndexOf("Dm_Line") < 0)
             {
-                System.Data.DataTable _Dm_Line = mGARRERIAMain.TableManager.GetTable(DataSet, "Dm_Line", "Is_QC",  mGARRERIAMain.IdManager.GetNewId("Dm_Line", mGARRERIAMain.UserInfo.OrganizationID) );
+                System.Data.DataTable _Dm_Line = mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Line", "Is_QC",  mGARRERIAMain.IdManager.GetNewId("Dm_Line", mGARRERIAMain.UserInfo.OrganizationID) );
             }
             if (DataSet.Tables.IndexOf("Dm_Character") < 0)
             {
-                System.Data.DataTable _Dm_Character = mGARRERIAMain.TableManager.GetTable(DataSet, "Dm_Character", "Is_QC", "");
+                System.Data.DataTable _Dm_Character = mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Character", "Is_QC", "");
 
             }
             if (DataSet.Tables.IndexOf("Dm_Dept") < 0)
             {
-                System.Data.DataTable _Dm_Dept = mGARRERIAMain.TableManager.GetTable(DataSet, "Dm_Dept", "Organization_ID", "SELECT * FROM Dm_Dept WHERE Dm_Dept.IsActive = 1  AND Dm_Dept.Deleted = 0  AND Dm_Dept.Organization_ID = " + mGARRERIAMain.IdManager.GetNewId("Dm_Dept", mGARRERIAMain.UserInfo.OrganizationID));
+                System.Data.DataTable _Dm_Dept = mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Dept", "Organization_ID", "SELECT * FROM Dm_Dept WHERE Dm_Dept.IsActive = 1  AND Dm_Dept.Deleted = 0  AND Dm_Dept.Organization_ID = " + mGARRERIAMain.IdManager.GetNewId("Dm_Dept", mGARRERIAMain.UserInfo.OrganizationID));
             }
             if (DataSet.Tables.IndexOf("Dm_Machine") < 0)
             {
-                System.Data.DataTable _Dm_Machine = mGARRERIAMain.TableManager.GetTable(DataSet, "Dm_Machine", "Organization_ID", mGARRERIAMain.IdManager.GetNewId("Dm_Machine", mGARRERIAMain.UserInfo.OrganizationID));
+                System.Data.DataTable _Dm_Machine = mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Machine", "Organization_ID", mGARRERIAMain.IdManager.GetNewId("Dm_Machine", mGARRERIAMain.UserInfo.OrganizationID));
             }
             if (DataSet.Tables.IndexOf("Dm_Line") < 0)
             {
-                System.Data.DataTable _Dm_Line = mGARRERIAMain.TableManager.GetTable(DataSet, "Dm_Line", "QC", "");
+                System.Data.DataTable _Dm_Line = mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Line", "QC", "");
             }
             // These lists come from their own classes and are added as whole tables, not loaded
             // through TableManager.

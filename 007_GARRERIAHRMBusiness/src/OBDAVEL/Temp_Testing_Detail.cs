@@ -41,23 +41,23 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"OID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"Row_No", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"FR_KEY", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"TESTING_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"MACHINE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"PAY_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"INDEX_KEY", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"TESTING_TIME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"DESCRIPTION", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"TEMPERATURE", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"TESTING_TYPE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"STATUS", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"NOTE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"RESULT", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"ORGANIZATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,"EXCESS_VALUE", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"OID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Row_No", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"FR_KEY", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"TESTING_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"MACHINE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"PAY_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"INDEX_KEY", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"TESTING_TIME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"DESCRIPTION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"TEMPERATURE", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"TESTING_TYPE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"STATUS", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"NOTE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"RESULT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"EXCESS_VALUE", DbType.Double, false));
 
             // INDEX_KEY is read from the table but left out of the listed fields handled by the
             // base class.
@@ -126,7 +126,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
                         " Where ",
                         Condittion,
                         " And ",
-                        GARRERIAMain.IdManager.AddFilter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID)
+                        GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID)
                     });
                 }
             }
@@ -136,7 +136,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
             }
             else
             {
-                s_sql = s_sql + " Where " + GARRERIAMain.IdManager.AddFilter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                s_sql = s_sql + " Where " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
             }
 
             // The result is sorted by the id field only when one is defined.
@@ -196,16 +196,16 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
         public override void LoadOtherDm()
         {
             if (DataSet.Tables.IndexOf("VIEW_HRM_PERSONNEL") < 0)
-                GARRERIAMain.TableManager.LoadTableFromKey(DataSet, "VIEW_HRM_PERSONNEL", "VIEW_HRM_PERSONNEL", "Organization_ID=" + GARRERIAMain.IdManager.AddFilter("VIEW_HRM_PERSONNEL", GARRERIAMain.UserInfo.OrganizationID));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "VIEW_HRM_PERSONNEL", "VIEW_HRM_PERSONNEL", "Organization_ID=" + GARRERIAMain.IdManager.GetStringValue("VIEW_HRM_PERSONNEL", GARRERIAMain.UserInfo.OrganizationID));
 
             if (DataSet.Tables.IndexOf("VIEW_HRM_GROUPLIST") < 0)
-                GARRERIAMain.TableManager.LoadTableFromKey(DataSet, "VIEW_HRM_GROUPLIST", "VIEW_HRM_GROUPLIST", "Organization_ID=" + GARRERIAMain.IdManager.AddFilter("HRM_GROUPLIST", GARRERIAMain.UserInfo.OrganizationID));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "VIEW_HRM_GROUPLIST", "VIEW_HRM_GROUPLIST", "Organization_ID=" + GARRERIAMain.IdManager.GetStringValue("HRM_GROUPLIST", GARRERIAMain.UserInfo.OrganizationID));
         }
 
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTableFromKey(DataSet, "VIEW_HRM_PERSONNEL", "VIEW_HRM_PERSONNEL", "Organization_ID=" + GARRERIAMain.IdManager.AddFilter("VIEW_HRM_PERSONNEL", GARRERIAMain.UserInfo.OrganizationID));
-            GARRERIAMain.TableManager.LoadTableFromKey(DataSet, "VIEW_HRM_GROUPLIST", "VIEW_HRM_GROUPLIST", "Organization_ID=" + GARRERIAMain.IdManager.AddFilter("VIEW_HRM_GROUPLIST", GARRERIAMain.UserInfo.OrganizationID));
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "VIEW_HRM_PERSONNEL", "VIEW_HRM_PERSONNEL", "Organization_ID=" + GARRERIAMain.IdManager.GetStringValue("VIEW_HRM_PERSONNEL", GARRERIAMain.UserInfo.OrganizationID));
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "VIEW_HRM_GROUPLIST", "VIEW_HRM_GROUPLIST", "Organization_ID=" + GARRERIAMain.IdManager.GetStringValue("VIEW_HRM_GROUPLIST", GARRERIAMain.UserInfo.OrganizationID));
         }
 
         public override DataRow AddNew()

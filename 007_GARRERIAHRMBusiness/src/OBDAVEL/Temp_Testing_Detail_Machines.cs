@@ -71,7 +71,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
             // Loads HRM_Employee only when the DataSet lacks it, so objects sharing one DataSet
             // reuse the first copy.
             if (DataSet.Tables.IndexOf("HRM_Employee") < 0)
-                this.GARRERIAMain.TableManager.LoadDataDifindSchema(DataSet, "HRM_Employee", "empID", "Employee");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_Employee", "empID", "Employee");
         }
 
 

@@ -47,15 +47,15 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STT", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Nhom_KT_Cap_2_ID", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Nhom_KT_Cap_2_Code", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Nhom_KT_Cap_3_ID", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STT", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Nhom_KT_Cap_2_ID", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Nhom_KT_Cap_2_Code", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Nhom_KT_Cap_3_ID", DbType.Double, true));
             // Nhom_KT_Cap_3_ID is added twice, so FieldCollection holds two entries for that name.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Nhom_KT_Cap_3_ID", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Nhom_KT_Cap_3_Code", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Left_so_ghi", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Nhom_QC", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Nhom_KT_Cap_3_ID", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Nhom_KT_Cap_3_Code", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Left_so_ghi", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Nhom_QC", DbType.Double, true));
             // Nhom_KT_Cap_3_ID is named in ExcludedFieldList while still being declared above.
             ExcludedFieldList = "Nhom_KT_Cap_3_ID";
         }
@@ -80,13 +80,13 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
             // time when LoadData runs again.
             if (DataSet.Tables.IndexOf("GARRERIA_LINE") < 0)
             {
-                DataTable tbLine = GARRERIAMain.TableManager.GetOtherDataTable(DataSet, "GARRERIA_LINE", "GARRERIA_LINE",
+                DataTable tbLine = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "GARRERIA_LINE", "GARRERIA_LINE",
                     Functions.CreateArrayFromString("Line_ID"
                     , GARRERIAMain.IdManager.GetPrefix("GARRERIA_LINE", GARRERIAMain.UserInfo.OrganizationID)));
             }
             if (DataSet.Tables.IndexOf("GARRERIA_LOCATION") < 0)
             {
-                DataTable tbLOCATION = GARRERIAMain.TableManager.GetOtherDataTable(
+                DataTable tbLOCATION = GARRERIAMain.TableManager.LoadLocalizedTable(
                       DataSet
                     , "GARRERIA_LOCATION"
                     , "GARRERIA_LOCATION"
@@ -144,8 +144,8 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
         {
             // Both calls request Line_ID, Line_Code and Line_Name, and both results are discarded,
             // so only the effect on DataSet remains.
-            DataTable cd = GARRERIAMain.TableManager.GetOtherDataTable(DataSet, "GARRERIA_LINE", "GARRERIA_LINE", Functions.CreateArrayFromString("Line_ID", "Line_Code", "Line_Name"));
-            DataTable dg = GARRERIAMain.TableManager.GetOtherDataTable(DataSet, "GARRERIA_LOCATION", "GARRERIA_LOCATION", Functions.CreateArrayFromString("Line_ID", "Line_Code", "Line_Name"));
+            DataTable cd = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "GARRERIA_LINE", "GARRERIA_LINE", Functions.CreateArrayFromString("Line_ID", "Line_Code", "Line_Name"));
+            DataTable dg = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "GARRERIA_LOCATION", "GARRERIA_LOCATION", Functions.CreateArrayFromString("Line_ID", "Line_Code", "Line_Name"));
         }
 
 

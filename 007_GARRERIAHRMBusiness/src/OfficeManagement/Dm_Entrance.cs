@@ -37,11 +37,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 		public override void LoadFields()
 		{
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ShareColumnName.ID, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ShareColumnName.CODE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ShareColumnName.NAME, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ShareColumnName.SHORT_NAME, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ShareColumnName.NOTE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ShareColumnName.ID, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ShareColumnName.CODE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ShareColumnName.NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ShareColumnName.SHORT_NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ShareColumnName.NOTE, DbType.String, true));
             // NOTE is listed as a field but is also named as the excluded field.
             ExcludedFieldList = ShareColumnName.NOTE;
 		}
@@ -80,7 +80,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 		{
             if (DataSet.Tables.IndexOf(ShareTableName.USERS_TABLE) < 0)
 			{
-                DataTable LookupUserTable = GARRERIAMain.TableManager.CreateTable(DataSet, ShareTableName.USERS_TABLE, HRMColumnName.EMPLOYEE_LOOKUP_COLUMN, ShareColumnName.CODE);
+                DataTable LookupUserTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, ShareTableName.USERS_TABLE, HRMColumnName.EMPLOYEE_LOOKUP_COLUMN, ShareColumnName.CODE);
 			}
 		}
 

@@ -35,11 +35,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
             // Each field's column name comes from HRMColumnName, not ShareColumnName, and the code
             // field is an Int32.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HRMColumnName.LTYPE_CODE_COLUMN, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HRMColumnName.LTYPE_NAME_COLUMN, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HRMColumnName.LTYPE_SHORT_NAME_COLUMN, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HRMColumnName.LTYPE_ENGLISH_NAME_COLUMN, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HRMColumnName.NOTE_COLUMN, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMColumnName.LTYPE_CODE_COLUMN, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMColumnName.LTYPE_NAME_COLUMN, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMColumnName.LTYPE_SHORT_NAME_COLUMN, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMColumnName.LTYPE_ENGLISH_NAME_COLUMN, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRMColumnName.NOTE_COLUMN, DbType.String, true));
         }
 	}
 }

@@ -29,11 +29,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 		{
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
             // The code field is an Int32, and ID is listed after the name and note fields.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, OFFICEMANAGER_ISSUE_PLACE.CODE_COLUMN, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, OFFICEMANAGER_ISSUE_PLACE.NAME_COLUMN, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ShareColumnName.NOTE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ShareColumnName.ID, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ShareColumnName.ENGLISH_NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, OFFICEMANAGER_ISSUE_PLACE.CODE_COLUMN, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, OFFICEMANAGER_ISSUE_PLACE.NAME_COLUMN, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ShareColumnName.NOTE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ShareColumnName.ID, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ShareColumnName.ENGLISH_NAME, DbType.String, true));
 		}
     }
 }

@@ -53,14 +53,14 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ShareColumnName.ID, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ShareColumnName.NAME, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ShareColumnName.SHORT_NAME, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ShareColumnName.NOTE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ShareColumnName.ENGLISH_NAME, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ShareColumnName.CODE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ShareColumnName.IS_LOCKED, DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, ShareColumnName.ID_ORGANIZATION, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ShareColumnName.ID, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ShareColumnName.NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ShareColumnName.SHORT_NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ShareColumnName.NOTE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ShareColumnName.ENGLISH_NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ShareColumnName.CODE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ShareColumnName.IS_LOCKED, DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ShareColumnName.ID_ORGANIZATION, DbType.Guid, true));
         }
 
         public override void LoadData()
@@ -82,7 +82,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 // leaves it alone.
                 if (DataSet.Tables.IndexOf(ShareTableName.ORGANIZATION_TABLE) < 0)
                 {
-                    DataTable LookupOrganizationTable = GARRERIAMain.TableManager.CreateTable(DataSet, ShareTableName.ORGANIZATION_TABLE, ShareColumnName.NAME, ShareColumnName.CODE);
+                    DataTable LookupOrganizationTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, ShareTableName.ORGANIZATION_TABLE, ShareColumnName.NAME, ShareColumnName.CODE);
                 }
             }
         }

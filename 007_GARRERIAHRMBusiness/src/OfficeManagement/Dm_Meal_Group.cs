@@ -28,12 +28,12 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             clientValues[0] = Dm_Meal_Group.CLIENT;
             // The display text comes from resource key "Client_KEY" in group "TableCol". The staff
             // row below uses "CBCNV_KEY".
-            clientValues[1] = ftsmain.ResourceManager.GetTextFromMessageResource(string.Format("{0}_KEY", Dm_Meal_Group.CLIENT), "TableCol");
+            clientValues[1] = ftsmain.ResourceManager.GetLocalizedText(string.Format("{0}_KEY", Dm_Meal_Group.CLIENT), "TableCol");
             DataRow dr = clientRows.Add(clientValues);
             DataRowCollection cbcnvRows = dataTable.Rows;
             object[] cbcnvValues = new object[2];
             cbcnvValues[0] = Dm_Meal_Group.CBCNV;
-            cbcnvValues[1] = ftsmain.ResourceManager.GetTextFromMessageResource(string.Format("{0}_KEY", Dm_Meal_Group.CBCNV), "TableCol");
+            cbcnvValues[1] = ftsmain.ResourceManager.GetLocalizedText(string.Format("{0}_KEY", Dm_Meal_Group.CBCNV), "TableCol");
             DataRow dr2 = cbcnvRows.Add(cbcnvValues);
             // AcceptChanges marks both rows unchanged, so they are not treated as new inserts. The
             // MealType primary key makes a duplicate code fail.

@@ -36,11 +36,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
             // Every field is created with the literal false (1 == 0) as its last argument; keep
             // that value consistent when adding fields.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "CODE", System.Data.DbType.Int32, 1 == 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "NAME", System.Data.DbType.String, 1 == 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "SERIES", System.Data.DbType.Int32, 1 == 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "NOTE", System.Data.DbType.String, 1 == 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "STATUS", System.Data.DbType.Int32, 1 == 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CODE", System.Data.DbType.Int32, 1 == 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME", System.Data.DbType.String, 1 == 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SERIES", System.Data.DbType.Int32, 1 == 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", System.Data.DbType.String, 1 == 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS", System.Data.DbType.Int32, 1 == 0));
         }
 
         public override void LoadData()

@@ -35,17 +35,17 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "OFFICE", System.Data.DbType.String, 1 == 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "ROOM", System.Data.DbType.Int32, 1 == 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "NAME", System.Data.DbType.String, 1 == 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "TYPE", System.Data.DbType.Int32, 1 == 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "FLOOR", System.Data.DbType.Int32, 1 == 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "RESORT", System.Data.DbType.Int32, 1 == 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "AREA", System.Data.DbType.String, 1 == 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "STATUS", System.Data.DbType.Int32, 1 == 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OFFICE", System.Data.DbType.String, 1 == 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ROOM", System.Data.DbType.Int32, 1 == 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME", System.Data.DbType.String, 1 == 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TYPE", System.Data.DbType.Int32, 1 == 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FLOOR", System.Data.DbType.Int32, 1 == 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RESORT", System.Data.DbType.Int32, 1 == 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AREA", System.Data.DbType.String, 1 == 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS", System.Data.DbType.Int32, 1 == 0));
             // IMAGE is defined as a binary field so the column's bytes fit its declared type.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "IMAGE", System.Data.DbType.Binary, 1 == 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "NOTE", System.Data.DbType.String, 1 == 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IMAGE", System.Data.DbType.Binary, 1 == 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", System.Data.DbType.String, 1 == 0));
             // IMAGE is excluded from the field list; it stays in the select but is treated apart
             // from the ordinary fields.
             this.ExcludedFieldList = "IMAGE";
@@ -58,11 +58,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             if ((this.DataSet.Tables.IndexOf("HRM_OFM_AREA") < 0))
             {
                 // The returned table is not used; creating it inside this.DataSet is what matters.
-                System.Data.DataTable dtarea = this.GARRERIAMain.TableManager.CreateDataTable(this.DataSet, "HRM_OFM_AREA", "select * from HRM_OFM_AREA", "HRM_OFM_AREA");
+                System.Data.DataTable dtarea = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_OFM_AREA", "select * from HRM_OFM_AREA", "HRM_OFM_AREA");
             }
             if ((this.DataSet.Tables.IndexOf("HRM_OFM_RESORT") < 0))
             {
-                System.Data.DataTable dtresort = this.GARRERIAMain.TableManager.CreateDataTable(this.DataSet, "HRM_OFM_RESORT", "select * from HRM_OFM_RESORT", "HRM_OFM_RESORT");
+                System.Data.DataTable dtresort = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_OFM_RESORT", "select * from HRM_OFM_RESORT", "HRM_OFM_RESORT");
             }
         }
 

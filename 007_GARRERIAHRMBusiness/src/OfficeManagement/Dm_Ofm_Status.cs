@@ -131,11 +131,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             // The resource key is table name + "Name" + id, e.g.
             // "Dm_Meeting_TypeNameMeeting_Room"; renaming the table or an id changes the key that
             // must exist in resources.
-            dataTable.Rows.Add(Dm_Ofm_Status.Meeting_Room, garreriaMain.ResourceManager.GetString(string.Concat(dataTable.TableName, "Name", Dm_Ofm_Status.Meeting_Room), "Cuộc họp tại phòng"));
-            dataTable.Rows.Add(Dm_Ofm_Status.Meeting_Online, garreriaMain.ResourceManager.GetString(string.Concat(dataTable.TableName, "Name", Dm_Ofm_Status.Meeting_Online), "Cuộc họp online"));
-            dataTable.Rows.Add(Dm_Ofm_Status.Personal_Work, garreriaMain.ResourceManager.GetString(string.Concat(dataTable.TableName, "Name", Dm_Ofm_Status.Personal_Work), "Công việc cá nhân"));
-            dataTable.Rows.Add(Dm_Ofm_Status.Company_Events, garreriaMain.ResourceManager.GetString(string.Concat(dataTable.TableName, "Name", Dm_Ofm_Status.Company_Events), "Sự kiện công ty"));
-            dataTable.Rows.Add(Dm_Ofm_Status.Meeting_Guest_Room, garreriaMain.ResourceManager.GetString(string.Concat(dataTable.TableName, "Name", Dm_Ofm_Status.Meeting_Guest_Room), "Cuộc họp tại phòng khách"));
+            dataTable.Rows.Add(Dm_Ofm_Status.Meeting_Room, garreriaMain.ResourceManager.GetLocalizedText(string.Concat(dataTable.TableName, "Name", Dm_Ofm_Status.Meeting_Room), "Cuộc họp tại phòng"));
+            dataTable.Rows.Add(Dm_Ofm_Status.Meeting_Online, garreriaMain.ResourceManager.GetLocalizedText(string.Concat(dataTable.TableName, "Name", Dm_Ofm_Status.Meeting_Online), "Cuộc họp online"));
+            dataTable.Rows.Add(Dm_Ofm_Status.Personal_Work, garreriaMain.ResourceManager.GetLocalizedText(string.Concat(dataTable.TableName, "Name", Dm_Ofm_Status.Personal_Work), "Công việc cá nhân"));
+            dataTable.Rows.Add(Dm_Ofm_Status.Company_Events, garreriaMain.ResourceManager.GetLocalizedText(string.Concat(dataTable.TableName, "Name", Dm_Ofm_Status.Company_Events), "Sự kiện công ty"));
+            dataTable.Rows.Add(Dm_Ofm_Status.Meeting_Guest_Room, garreriaMain.ResourceManager.GetLocalizedText(string.Concat(dataTable.TableName, "Name", Dm_Ofm_Status.Meeting_Guest_Room), "Cuộc họp tại phòng khách"));
 
 
             return dataTable;

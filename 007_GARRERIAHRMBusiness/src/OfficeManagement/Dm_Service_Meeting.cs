@@ -33,13 +33,13 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "fr_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "to_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "processdate", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "card_short_title", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "title", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "is_public", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fr_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "to_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "processdate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "card_short_title", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "title", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_public", DbType.String, false));
             // processdate is defined as a field but left out through ExcludedFieldList.
             ExcludedFieldList = "processdate";
         }
@@ -50,7 +50,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             // tables.
             if (DataSet.Tables.IndexOf("sys_customer_personality") < 0)
             {
-                DataTable ds = GARRERIAMain.TableManager.AddTable(DataSet, "sys_customer_personality", "id", "id");
+                DataTable ds = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "sys_customer_personality", "id", "id");
             }
         }
 

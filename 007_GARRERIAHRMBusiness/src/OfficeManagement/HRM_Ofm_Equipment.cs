@@ -40,18 +40,18 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
             // EquipmentID is the only field here passed true; the other eleven fields pass false.
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "EquipmentID", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "EquipmentCode", System.Data.DbType.String, false));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "EquipmentName", System.Data.DbType.String, false));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "EquipmentTypeID", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "TemplateEquipmentID", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "EquipmentNote", System.Data.DbType.String, false));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "DepartmentID", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "FloorID", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "EquipmentQualityID", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "Description", System.Data.DbType.String, false));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "CreatedBy", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "CreatedDate", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EquipmentID", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EquipmentCode", System.Data.DbType.String, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EquipmentName", System.Data.DbType.String, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EquipmentTypeID", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TemplateEquipmentID", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EquipmentNote", System.Data.DbType.String, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DepartmentID", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FloorID", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EquipmentQualityID", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", System.Data.DbType.String, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedBy", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedDate", System.Data.DbType.DateTime, false));
             // This list names every field except EquipmentID, so EquipmentID is the only field
             // left out of it.
             this.ExcludedFieldList = "EquipmentCode,EquipmentName,EquipmentTypeID,TemplateEquipmentID,EquipmentNote,DepartmentID,FloorID,EquipmentQualityID,Description,CreatedBy,CreatedDate";
@@ -66,23 +66,23 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             if (this.DataSet.Tables.IndexOf("Dm_HRM_Department") < 0)
             {
-                System.Data.DataTable dt_Dm_HRM_Department = base.GARRERIAMain.TableManager.AddNewDataTable(this.DataSet, "Dm_HRM_Department", "DepartmentID", "Description");
+                System.Data.DataTable dt_Dm_HRM_Department = base.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_HRM_Department", "DepartmentID", "Description");
             }
             if (this.DataSet.Tables.IndexOf("Dm_Ofm_Floor") < 0)
             {
-                System.Data.DataTable dt_Dm_Ofm_Floor = base.GARRERIAMain.TableManager.AddNewDataTable(this.DataSet, "Dm_Ofm_Floor", "FloorID", "FloorName");
+                System.Data.DataTable dt_Dm_Ofm_Floor = base.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Ofm_Floor", "FloorID", "FloorName");
             }
             if (this.DataSet.Tables.IndexOf("Dm_Ofm_Equipment_Template") < 0)
             {
-                System.Data.DataTable dt_Dm_Ofm_Equipment_Template = base.GARRERIAMain.TableManager.AddNewDataTable(this.DataSet, "Dm_Ofm_Equipment_Template", "TemplateEquipmentID", "Description");
+                System.Data.DataTable dt_Dm_Ofm_Equipment_Template = base.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Ofm_Equipment_Template", "TemplateEquipmentID", "Description");
             }
             if (this.DataSet.Tables.IndexOf("Dm_Ofm_Equipment_Type") < 0)
             {
-                System.Data.DataTable dt_Dm_Ofm_Equipment_Type = base.GARRERIAMain.TableManager.AddNewDataTable(this.DataSet, "Dm_Ofm_Equipment_Type", "EquipmentTypeID", "Description");
+                System.Data.DataTable dt_Dm_Ofm_Equipment_Type = base.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Ofm_Equipment_Type", "EquipmentTypeID", "Description");
             }
             if (this.DataSet.Tables.IndexOf("Dm_Ofm_Equipment_Quality") < 0)
             {
-                System.Data.DataTable dt_Dm_Ofm_Equipment_Quality = base.GARRERIAMain.TableManager.AddNewDataTable(this.DataSet, "Dm_Ofm_Equipment_Quality", "EquipmentQualityID", "Description");
+                System.Data.DataTable dt_Dm_Ofm_Equipment_Quality = base.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Ofm_Equipment_Quality", "EquipmentQualityID", "Description");
             }
         }
 
@@ -157,10 +157,10 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "EquipmentQualityID", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "Description", System.Data.DbType.String, false));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "CreatedBy", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "CreatedDate", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EquipmentQualityID", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", System.Data.DbType.String, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedBy", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedDate", System.Data.DbType.DateTime, false));
         }
     }
 
@@ -195,10 +195,10 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "EquipmentTypeID", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "Description", System.Data.DbType.String, false));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "CreatedBy", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "CreatedDate", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EquipmentTypeID", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", System.Data.DbType.String, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedBy", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedDate", System.Data.DbType.DateTime, false));
         }
     }
 
@@ -234,14 +234,14 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "FloorCode", System.Data.DbType.String, false));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "FloorName", System.Data.DbType.String, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FloorCode", System.Data.DbType.String, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FloorName", System.Data.DbType.String, false));
             // FloorID is the field passed true, even though FloorCode and FloorName are added
             // before it.
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "FloorID", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "Description", System.Data.DbType.String, false));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "CreatedBy", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(TableName, "CreatedDate", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FloorID", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", System.Data.DbType.String, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedBy", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedDate", System.Data.DbType.DateTime, false));
         }
     }
 

@@ -98,32 +98,32 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 		{
 			if (DataSet.Tables.IndexOf("dm_users") < 0)
 			{
-				DataTable dm_users = GARRERIAMain.TableManager.CreateDynamicTableGui(DataSet, "dm_users", "vw_users_info", "x.auto_key=x.auto_key");
+				DataTable dm_users = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_users", "vw_users_info", "x.auto_key=x.auto_key");
 			}
 
 			if (DataSet.Tables.IndexOf("dm_company") < 0)
 			{
-				DataTable dm_company = GARRERIAMain.TableManager.CreateDynamicTableGui(DataSet, "dm_company", "vw_company", "x.auto_key=x.auto_key");
+				DataTable dm_company = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_company", "vw_company", "x.auto_key=x.auto_key");
 			}
 
 			if (DataSet.Tables.IndexOf("vw_empl_department_company_by_pr_key") < 0)
 			{
-				DataTable dm_users = GARRERIAMain.TableManager.CreateDynamicTableGui(DataSet, "vw_empl_department_company_by_pr_key", "vw_empl_department_company_by_pr_key", "x.auto_key=x.auto_key");
+				DataTable dm_users = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "vw_empl_department_company_by_pr_key", "vw_empl_department_company_by_pr_key", "x.auto_key=x.auto_key");
 			}
 
 			if (DataSet.Tables.IndexOf("dm_users_post_remove") < 0)
 			{
-				DataTable dm_users_post_remove = GARRERIAMain.TableManager.CreateDynamicTableGui(DataSet, "dm_users_post_remove", "dm_users", "x.auto_key=x.auto_key");
+				DataTable dm_users_post_remove = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_users_post_remove", "dm_users", "x.auto_key=x.auto_key");
 			}
 
 			if (DataSet.Tables.IndexOf(DataMap.TableName.HcThongKeMail) < 0)
 			{
-				DataTable hc_thongke_mail = GARRERIAMain.TableManager.CreateDynamicTableGui(DataSet, DataMap.TableName.HcThongKeMail, "vw_company", "x.pr_title=x.pr_title");
+				DataTable hc_thongke_mail = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DataMap.TableName.HcThongKeMail, "vw_company", "x.pr_title=x.pr_title");
 			}
 
             if (DataSet.Tables.IndexOf("dm_question_group_remove") < 0)
             {
-                DataTable dm_question_group_remove = GARRERIAMain.TableManager.CreateDynamicTableGui(DataSet, "dm_question_group_remove", "vw_company", "x.pr_title=x.pr_title");
+                DataTable dm_question_group_remove = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_question_group_remove", "vw_company", "x.pr_title=x.pr_title");
             }
 
             if (DataSet.Tables.IndexOf("dm_status_vote") < 0)
@@ -139,7 +139,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 
             if (DataSet.Tables.IndexOf("vw_hr_category_hr_vote_answer") < 0)
             {
-                DataTable dm_answer_category_remove = GARRERIAMain.TableManager.CreateDynamicTableGui(DataSet, "vw_hr_category_hr_vote_answer", "vw_hr_category", "x.auto_key=x.auto_key");
+                DataTable dm_answer_category_remove = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "vw_hr_category_hr_vote_answer", "vw_hr_category", "x.auto_key=x.auto_key");
                 string sSqlHr = @"select b.pr_key,b.pr_question_group,b.pr_step,b.pr_require,a.pr_content,a.pr_answer_type,a.pr_answer_category,a.pr_answer,a.pr_order,a.pr_column_open,a.pr_rehead,a.pr_must_fill,a.pr_max_word,a.auto_key from hr_question a left join hr_question_hr_question_group b on a.auto_key=b.pr_question_key where a.pr_status='1' and b.pr_visible='1' order by a.pr_order";
                 GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(sSqlHr), DataSet, "dm_question");
             }

@@ -95,15 +95,15 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 		public override void LoadFields()
 		{
 			base.FieldCollection = new List<FieldInfo>();
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(base.TableName, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285), DbType.Int64, A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(365688) != 0));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(base.TableName, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(71900), DbType.Guid, A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(365696) != 0));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(base.TableName, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4189922), DbType.AnsiString, A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(365704) != 0));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(base.TableName, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(36984), DbType.AnsiString, A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(365712) != 0));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(base.TableName, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(400542), DbType.AnsiString, A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(365720) != 0));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(base.TableName, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(400630), DbType.AnsiString, A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(365728) != 0));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(base.TableName, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4189941), DbType.DateTime, A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(365736) != 0));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(base.TableName, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(72050), DbType.AnsiString, A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(365744) != 0));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(base.TableName, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(188217), DbType.Boolean, A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(365752) != 0));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285), DbType.Int64, A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(365688) != 0));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(71900), DbType.Guid, A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(365696) != 0));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4189922), DbType.AnsiString, A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(365704) != 0));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(36984), DbType.AnsiString, A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(365712) != 0));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(400542), DbType.AnsiString, A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(365720) != 0));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(400630), DbType.AnsiString, A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(365728) != 0));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4189941), DbType.DateTime, A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(365736) != 0));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(72050), DbType.AnsiString, A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(365744) != 0));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(188217), DbType.Boolean, A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(365752) != 0));
 			base.ExcludedFieldList = A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4189964);
 		}
 
@@ -113,11 +113,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 			// repeated loads from adding the same table twice.
 			if (base.DataSet.Tables.IndexOf(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(85069)) < A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(365756))
 			{
-				DataTable dataTable = base.GARRERIAMain.TableManager.c5809a4f5525d1fb43bcb353e334e50a4(base.DataSet, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(85069), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(85112), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(14025));
+				DataTable dataTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(85069), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(85112), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(14025));
 			}
 			if (base.DataSet.Tables.IndexOf(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4190015)) < A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(365760))
 			{
-				DataTable dataTable2 = base.GARRERIAMain.TableManager.c5809a4f5525d1fb43bcb353e334e50a4(base.DataSet, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4190015), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4190044), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(37454));
+				DataTable dataTable2 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4190015), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4190044), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(37454));
 			}
 		}
 

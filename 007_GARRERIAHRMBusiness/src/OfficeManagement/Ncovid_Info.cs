@@ -70,125 +70,125 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadFields()
 		{
 			base.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Employee_ID", System.Data.DbType.String, true));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Identity_No", System.Data.DbType.String, true));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Full_Name", System.Data.DbType.String, true));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "CIF_No", System.Data.DbType.String, true));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Contract_No", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Contract_Date", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Contract_Expire_Date", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Contract_Type", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Sex", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Job", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Position_ID", System.Data.DbType.String, true));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Position_Name", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Date_of_Birth", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Registration_Date", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Direct_Manager_ID", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Direct_Manager_Name", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Organization_ID", System.Data.DbType.String, true));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Organization_Name", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Mobile_Phone", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Email", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "From_Date_of_Out", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "To_Date_of_Out", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Dates_Days_Off", System.Data.DbType.Int32, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Reason_of_Out", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Proportional_Wages", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Destination_of_Resignation", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Number_Days_Off", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Times_count", System.Data.DbType.Int32, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Times_Days_Off", System.Data.DbType.Int32, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "FromLocation_Vietname", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "FromLocation", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ToLocation", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Range_of_Travelling_KM", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Has_Symptom_Anytime", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Symtom_Cough", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SymtomStartDate", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Symtom_Sore_throat", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SymtomStartDate1", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Symtom_Stuffy_nose", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SymtomStartDate2", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Symtom_Fever", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SymtomStartDate3", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Symtom_Temperature", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SymtomStartDate4", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Symtom_Tired", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SymtomStartDate5", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Symtom_Headache", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SymtomStartDate6", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Symtom_Chest_pain", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SymtomStartDate7", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Symtom_Diarrhea", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SymtomStartDate8", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Has_Symptom_Other", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Has_Symptom_Other_text", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Symtom_Date_Diagnose", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Diagnose_Result", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Symtom_Date_Recovery", System.Data.DbType.DateTime, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Symtom_Date_Result_X_ray", System.Data.DbType.DateTime, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Symtom_Result_X_ray", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Has_Related_Place", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Has_Related_Place_text", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Has_Related_Exist", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Has_Contact_Animal", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Date_Contact_Animal", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Place_Contact_Animal", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Inform_Animal_Check", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Inform_Animal_Check_text", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Region", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Country", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "City", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Arrive_Day", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Has_Related_COVID", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Place_Contact_Covid_text", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Relation_Covid", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Relation_Covids_text", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Date_Contact_Covid", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Time_Contact_Covid", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Duration_Contact_Covid", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Environment_Contact_Covid", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Environment_Contact_Cover_text", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Consciousness_Contact_Covid", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Assistance_Contact_Cover", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Wear_Cloth_Contact_Cover", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Prime_Suspected", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "DateOf_Prime_Suspected", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Prime_Suspected_Text", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Estate_Suspected", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "DateOf_Estate_Suspected", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Estate_Suspected_text", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Has_Been_Isolated", System.Data.DbType.Int32, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Location", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Location_Text", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Limited_Staying", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Limited_Staying_With_Who", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Activity_Region", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Activity_Date", System.Data.DbType.DateTime, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Activity_Start_Time", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Activity_End_Time", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Mode_Transportation", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Mode_Transportation_text", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Transportation_Number", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Seat_Number", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Activity_Department", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Approvement_Organization_ID", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Approvement_Organization_Name", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Proposal_Contact", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Proposal_Contact_True", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Date_Isolation", System.Data.DbType.Date, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Hospital_Name", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Hospital_Phone", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Hospital_Address", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Hospital_Has_Contact", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Hospital_Date_Contact", System.Data.DbType.DateTime, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Created_Date", System.Data.DbType.DateTime, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Approve_Organization_ID", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Approve_Organization_Name", System.Data.DbType.String, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Approved", System.Data.DbType.Boolean, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Approved_Date", System.Data.DbType.DateTime, false));			
-			base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "Batch", System.Data.DbType.Int32, false));			
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Employee_ID", System.Data.DbType.String, true));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Identity_No", System.Data.DbType.String, true));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Full_Name", System.Data.DbType.String, true));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CIF_No", System.Data.DbType.String, true));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Contract_No", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Contract_Date", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Contract_Expire_Date", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Contract_Type", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Sex", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Job", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Position_ID", System.Data.DbType.String, true));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Position_Name", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Date_of_Birth", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Registration_Date", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Direct_Manager_ID", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Direct_Manager_Name", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Organization_ID", System.Data.DbType.String, true));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Organization_Name", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Mobile_Phone", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Email", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "From_Date_of_Out", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "To_Date_of_Out", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Dates_Days_Off", System.Data.DbType.Int32, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Reason_of_Out", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Proportional_Wages", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Destination_of_Resignation", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Number_Days_Off", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Times_count", System.Data.DbType.Int32, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Times_Days_Off", System.Data.DbType.Int32, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "FromLocation_Vietname", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "FromLocation", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ToLocation", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Range_of_Travelling_KM", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Has_Symptom_Anytime", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Symtom_Cough", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SymtomStartDate", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Symtom_Sore_throat", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SymtomStartDate1", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Symtom_Stuffy_nose", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SymtomStartDate2", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Symtom_Fever", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SymtomStartDate3", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Symtom_Temperature", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SymtomStartDate4", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Symtom_Tired", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SymtomStartDate5", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Symtom_Headache", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SymtomStartDate6", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Symtom_Chest_pain", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SymtomStartDate7", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Symtom_Diarrhea", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SymtomStartDate8", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Has_Symptom_Other", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Has_Symptom_Other_text", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Symtom_Date_Diagnose", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Diagnose_Result", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Symtom_Date_Recovery", System.Data.DbType.DateTime, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Symtom_Date_Result_X_ray", System.Data.DbType.DateTime, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Symtom_Result_X_ray", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Has_Related_Place", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Has_Related_Place_text", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Has_Related_Exist", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Has_Contact_Animal", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Date_Contact_Animal", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Place_Contact_Animal", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Inform_Animal_Check", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Inform_Animal_Check_text", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Region", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Country", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "City", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Arrive_Day", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Has_Related_COVID", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Place_Contact_Covid_text", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Relation_Covid", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Relation_Covids_text", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Date_Contact_Covid", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Time_Contact_Covid", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Duration_Contact_Covid", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Environment_Contact_Covid", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Environment_Contact_Cover_text", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Consciousness_Contact_Covid", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Assistance_Contact_Cover", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Wear_Cloth_Contact_Cover", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Prime_Suspected", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DateOf_Prime_Suspected", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Prime_Suspected_Text", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Estate_Suspected", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DateOf_Estate_Suspected", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Estate_Suspected_text", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Has_Been_Isolated", System.Data.DbType.Int32, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Location", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Location_Text", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Limited_Staying", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Limited_Staying_With_Who", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Activity_Region", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Activity_Date", System.Data.DbType.DateTime, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Activity_Start_Time", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Activity_End_Time", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Mode_Transportation", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Mode_Transportation_text", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Transportation_Number", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Seat_Number", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Activity_Department", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Approvement_Organization_ID", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Approvement_Organization_Name", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Proposal_Contact", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Proposal_Contact_True", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Date_Isolation", System.Data.DbType.Date, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Hospital_Name", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Hospital_Phone", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Hospital_Address", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Hospital_Has_Contact", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Hospital_Date_Contact", System.Data.DbType.DateTime, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Created_Date", System.Data.DbType.DateTime, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Approve_Organization_ID", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Approve_Organization_Name", System.Data.DbType.String, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Approved", System.Data.DbType.Boolean, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Approved_Date", System.Data.DbType.DateTime, false));			
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Batch", System.Data.DbType.Int32, false));			
 			// The names are separated by whitespace, including one tab after Full_Name. These are
 			// the identifying and derived columns filled in by LoadData.
 			this.ExcludedFieldList = "Full_Name	Employee_ID Identity_No Position_Name Organization_Name Created_Date";
@@ -382,35 +382,35 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             if (!NoDanhmuc)
             {
                 if (base.DataSet.Tables.IndexOf("eHRM_Organization") < 0)
-                    GARRERIAMain.TableManager.GetTable(base.DataSet, "eHRM_Organization", "Organization_ID", "Organization_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "eHRM_Organization", "Organization_ID", "Organization_Name");
                 if (base.DataSet.Tables.IndexOf("eHRM_Organization_History") < 0)
                     base.DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
                 if (base.DataSet.Tables.IndexOf("eHRM_Position") < 0)
-                    GARRERIAMain.TableManager.GetTable(base.DataSet, "eHRM_Position", "Position_ID", "Position_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "eHRM_Position", "Position_ID", "Position_Name");
 
                 if (base.DataSet.Tables.IndexOf("eHRM_Competence") < 0)
-                    GARRERIAMain.TableManager.GetTable(base.DataSet, "eHRM_Competence", "Organization_ID");
+                    GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "eHRM_Competence", "Organization_ID");
               
                 if (base.DataSet.Tables.IndexOf("eHRM_Competence_History") < 0)
-                    GARRERIAMain.TableManager.GetTable(base.DataSet, "eHRM_Competence_History", "Organization_ID");
+                    GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "eHRM_Competence_History", "Organization_ID");
                 
                 if (base.DataSet.Tables.IndexOf("eHRM_Competence_Competence") < 0)
-                    GARRERIAMain.TableManager.GetTable(base.DataSet, "eHRM_Competence_Competence", "Competence_ID", "Competence_Competence");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "eHRM_Competence_Competence", "Competence_ID", "Competence_Competence");
 
                 if (base.DataSet.Tables.IndexOf("pr_salary_Employee_Type") < 0)
-                    GARRERIAMain.TableManager.GetTable(base.DataSet, "pr_salary_Employee_Type", "Employee_Type_ID", "Employee_Type_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "pr_salary_Employee_Type", "Employee_Type_ID", "Employee_Type_Name");
 
                 if (base.DataSet.Tables.IndexOf("eHRM_Employee_Type") < 0)
-                    GARRERIAMain.TableManager.GetTable(base.DataSet, "eHRM_Employee_Type", "Employee_Type_ID", "Employee_Type_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "eHRM_Employee_Type", "Employee_Type_ID", "Employee_Type_Name");
 
                 // eHRM_Employee_Group and eHRM_Employee_Class are requested with the
                 // Employee_Type_ID and Employee_Type_Name columns, the same as the employee type
                 // tables.
                 if (base.DataSet.Tables.IndexOf("eHRM_Employee_Group") < 0)
-                    GARRERIAMain.TableManager.GetTable(base.DataSet, "eHRM_Employee_Group", "Employee_Type_ID", "Employee_Type_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "eHRM_Employee_Group", "Employee_Type_ID", "Employee_Type_Name");
 
                 if (base.DataSet.Tables.IndexOf("eHRM_Employee_Class") < 0)
-                    GARRERIAMain.TableManager.GetTable(base.DataSet, "eHRM_Employee_Class", "Employee_Type_ID", "Employee_Type_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "eHRM_Employee_Class", "Employee_Type_ID", "Employee_Type_Name");
             }
         }
 	}

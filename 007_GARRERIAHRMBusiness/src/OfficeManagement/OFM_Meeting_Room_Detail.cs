@@ -46,17 +46,17 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadFields()
         {
             FieldCollection=new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, "OFM_MEETING_ROOM_DETAIL_ID", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, "FRKEY", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, "JOB_TRAN_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, "EMPLOYEE_ID", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, "CREATED_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, "TRAN_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, "START_TIME", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, "END_TIME", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, "REMARK", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, "DESCRIPTION", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, "OBJECT_STATUS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OFM_MEETING_ROOM_DETAIL_ID", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FRKEY", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "START_TIME", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "END_TIME", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMARK", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OBJECT_STATUS", DbType.String, false));
             // The ID is left out of the written fields, so its value comes from the database.
             ExcludedFieldList = "OFM_MEETING_ROOM_DETAIL_ID";
         }

@@ -30,7 +30,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             // Keys use the "NoteStatus." prefix, e.g. "NoteStatus.20"; an unknown code is returned
             // unchanged.
-            return garreriaMain.ResourceManager.GetString("NoteStatus." + ID, ID);
+            return garreriaMain.ResourceManager.GetLocalizedText("NoteStatus." + ID, ID);
         }
 
         /// <summary>
@@ -44,9 +44,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             System.Data.DataColumn col2 = dtb.Columns.Add("Name", Type.GetType("System.String"));
             // The fallback name is the code itself, so an untranslated stage shows as "10", "20"
             // or "30".
-            dtb.Rows.Add(new object[] { Draft, garreriaMain.ResourceManager.GetString("NoteStatus." + Draft, Draft) });
-            dtb.Rows.Add(new object[] { Submit, garreriaMain.ResourceManager.GetString("NoteStatus." + Submit, Submit) });
-            dtb.Rows.Add(new object[] { Finish, garreriaMain.ResourceManager.GetString("NoteStatus." + Finish, Finish) });
+            dtb.Rows.Add(new object[] { Draft, garreriaMain.ResourceManager.GetLocalizedText("NoteStatus." + Draft, Draft) });
+            dtb.Rows.Add(new object[] { Submit, garreriaMain.ResourceManager.GetLocalizedText("NoteStatus." + Submit, Submit) });
+            dtb.Rows.Add(new object[] { Finish, garreriaMain.ResourceManager.GetLocalizedText("NoteStatus." + Finish, Finish) });
             dtb.AcceptChanges();
             // Setting the key requires unique ID values across the rows.
             dtb.PrimaryKey = new System.Data.DataColumn[] { dtb.Columns["ID"] };

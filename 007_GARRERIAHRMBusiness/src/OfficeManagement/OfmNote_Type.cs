@@ -34,7 +34,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             // Resource keys are "Note." plus the code, e.g. "Note.122"; a code with no resource
             // entry comes back as the code itself.
-            return garreriaMain.ResourceManager.GetString("Note." + ID, ID);
+            return garreriaMain.ResourceManager.GetLocalizedText("Note." + ID, ID);
         }
         
         /// <summary>
@@ -48,9 +48,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             System.Data.DataColumn col2 = dtb.Columns.Add("Name", Type.GetType("System.String"));
             // Unlike GetName, a missing resource here falls back to a fixed Vietnamese label
             // rather than the code.
-            dtb.Rows.Add(new object[] { Contribute, garreriaMain.ResourceManager.GetString("Note." + Contribute, "Tham mưu") });
-            dtb.Rows.Add(new object[] { Question, garreriaMain.ResourceManager.GetString("Note." + Question, "Trả lời") });
-            dtb.Rows.Add(new object[] { Note, garreriaMain.ResourceManager.GetString("Note." + Note, "Giấy") }); 
+            dtb.Rows.Add(new object[] { Contribute, garreriaMain.ResourceManager.GetLocalizedText("Note." + Contribute, "Tham mưu") });
+            dtb.Rows.Add(new object[] { Question, garreriaMain.ResourceManager.GetLocalizedText("Note." + Question, "Trả lời") });
+            dtb.Rows.Add(new object[] { Note, garreriaMain.ResourceManager.GetLocalizedText("Note." + Note, "Giấy") }); 
             // Rows are accepted before the key is set, so the table starts with no pending
             // changes.
             dtb.AcceptChanges();

@@ -27,8 +27,8 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(Ofm_Booking_Status.EMPLOYEE, garreriaMain.ResourceManager.GetString("Ofm_Booking_Status." + EMPLOYEE, "Employ")),
-                new ItemCombobox(Ofm_Booking_Status.CLIENT, garreriaMain.ResourceManager.GetString("Ofm_Booking_Status." + CLIENT, "Client")),
+                new ItemCombobox(Ofm_Booking_Status.EMPLOYEE, garreriaMain.ResourceManager.GetLocalizedText("Ofm_Booking_Status." + EMPLOYEE, "Employ")),
+                new ItemCombobox(Ofm_Booking_Status.CLIENT, garreriaMain.ResourceManager.GetLocalizedText("Ofm_Booking_Status." + CLIENT, "Client")),
 
             };
         }
@@ -40,10 +40,10 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(Ofm_Booking_Status.WAIT, garreriaMain.ResourceManager.GetString("Ofm_Booking_Status." + WAIT, "Wait")),
-                new ItemCombobox(Ofm_Booking_Status.CHECKIN, garreriaMain.ResourceManager.GetString("Ofm_Booking_Status." + CHECKIN, "Stay")),
-                new ItemCombobox(Ofm_Booking_Status.CHECKEDOUT, garreriaMain.ResourceManager.GetString("Ofm_Booking_Status." + CHECKEDOUT, "Leave")),
-                new ItemCombobox(Ofm_Booking_Status.CANCEL, garreriaMain.ResourceManager.GetString("Ofm_Booking_Status." + CANCEL, "Cancel")),
+                new ItemCombobox(Ofm_Booking_Status.WAIT, garreriaMain.ResourceManager.GetLocalizedText("Ofm_Booking_Status." + WAIT, "Wait")),
+                new ItemCombobox(Ofm_Booking_Status.CHECKIN, garreriaMain.ResourceManager.GetLocalizedText("Ofm_Booking_Status." + CHECKIN, "Stay")),
+                new ItemCombobox(Ofm_Booking_Status.CHECKEDOUT, garreriaMain.ResourceManager.GetLocalizedText("Ofm_Booking_Status." + CHECKEDOUT, "Leave")),
+                new ItemCombobox(Ofm_Booking_Status.CANCEL, garreriaMain.ResourceManager.GetLocalizedText("Ofm_Booking_Status." + CANCEL, "Cancel")),
             };
         }
 

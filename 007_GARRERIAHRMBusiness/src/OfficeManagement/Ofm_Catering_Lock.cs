@@ -40,14 +40,14 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Day_Start", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Day_End", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Lock_Message", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Lock_Category", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Lock_Category_Value", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Employees", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Employee_Text", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Room_Text", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Day_Start", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Day_End", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Lock_Message", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Lock_Category", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Lock_Category_Value", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employees", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Text", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Room_Text", DbType.String, false));
         }
 
         public override void LoadData()

@@ -53,45 +53,45 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "doucment_pb_id", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "doucment_pb_code", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "doucment_pb_name", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "content", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "share_folder", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "days", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "date_created", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "status", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "path_folder", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "email_employee", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "employee_id_reg", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "employee_id_update", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "date_upd", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "organization_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "owner_only_view", DbType.Boolean, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "employee_id_create", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "date_create", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "share_filename", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "share_link", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "employee_id_sent", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "date_sent", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "step_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "status_current", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "date_approve", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "employee_id_approve", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "pr_org_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "message", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "list_view", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "list_all_view", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "fr_key", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "status_description", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "doucment_pb_type", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "cr_lock", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "cr_active", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "employee_id_post", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "date_post", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "user_order_updates", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "note", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "attach_file", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "doucment_pb_id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "doucment_pb_code", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "doucment_pb_name", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "content", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "share_folder", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "days", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_created", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "status", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "path_folder", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "email_employee", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id_reg", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id_update", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_upd", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "organization_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "owner_only_view", DbType.Boolean, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id_create", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_create", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "share_filename", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "share_link", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id_sent", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_sent", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "step_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "status_current", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_approve", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id_approve", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_org_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "message", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "list_view", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "list_all_view", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fr_key", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "status_description", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "doucment_pb_type", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "cr_lock", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "cr_active", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id_post", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_post", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "user_order_updates", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "note", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "attach_file", DbType.String, false));
             // The id and the two cr_ flags are excluded from the generic field handling. The id is
             // assigned in CheckBusinessRules.
             this.ExcludedFieldList = "doucment_pb_id,cr_lock,cr_active";
@@ -105,11 +105,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 // a DataSet across objects does not duplicate tables.
                 if (this.DataSet.Tables.IndexOf(HRMTables.DEPARTMENT) < 0)
                 {
-                    var tbl = GARRERIAMain.TableManager.CreateMasterTable(this.DataSet, HRMTables.DEPARTMENT, V.V_ADM_DM_DEPARTMENT, TableAction.SELECT);
+                    var tbl = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HRMTables.DEPARTMENT, V.V_ADM_DM_DEPARTMENT, TableAction.SELECT);
                 }
                 if (this.DataSet.Tables.IndexOf(OFM.V_OFM_ORGANIZATION_DEPARTMENT) < 0)
                 {
-                    var tbl = GARRERIAMain.TableManager.CreateMasterTable(this.DataSet, OFM.V_OFM_ORGANIZATION_DEPARTMENT, V.V_OFM_ORGANIZATION_DEPARTMENT, TableAction.SELECT);
+                    var tbl = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, OFM.V_OFM_ORGANIZATION_DEPARTMENT, V.V_OFM_ORGANIZATION_DEPARTMENT, TableAction.SELECT);
                 }
                 if (this.DataSet.Tables.IndexOf(OFM.DM_OFM_DOCUMENT_STATUS) < 0)
                 {
@@ -117,7 +117,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 }
                 if (this.DataSet.Tables.IndexOf(OFM.V_OFM_DOCUMENT_STATUS) < 0)
                 {
-                    var tbl = GARRERIAMain.TableManager.CreateMasterTable(this.DataSet, OFM.V_OFM_DOCUMENT_STATUS, V.V_OFM_DOCUMENT_STATUS, TableAction.SELECT);
+                    var tbl = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, OFM.V_OFM_DOCUMENT_STATUS, V.V_OFM_DOCUMENT_STATUS, TableAction.SELECT);
                 }
                 if (this.DataSet.Tables.IndexOf(OFM.V_OFM_DOCUMENT_STATUS_OFM) < 0)
                 {
@@ -129,11 +129,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 				}    
                 if (this.DataSet.Tables.IndexOf(HRMTables.V_DM_EMP) < 0)
                 {
-                    var tbl = GARRERIAMain.TableManager.CreateMasterTable(this.DataSet, HRMTables.V_DM_EMP, HRMTables.V_DM_EMP_COLUMN, TableAction.SELECT);
+                    var tbl = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HRMTables.V_DM_EMP, HRMTables.V_DM_EMP_COLUMN, TableAction.SELECT);
                 }
                 if (this.DataSet.Tables.IndexOf(OFM.V_EMPLOYEE_JOB_TRAN_FROM_UR_APPROVE2_BY_JOB) < 0)
                 {
-                    var tbl = GARRERIAMain.TableManager.CreateMasterTable(this.DataSet, OFM.V_EMPLOYEE_JOB_TRAN_FROM_UR_APPROVE2_BY_JOB, OFM.V_EMPLOYEE_JOB_TRAN_FROM_UR_APPROVE2_BY_JOB_COLUMN, TableAction.SELECT);
+                    var tbl = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, OFM.V_EMPLOYEE_JOB_TRAN_FROM_UR_APPROVE2_BY_JOB, OFM.V_EMPLOYEE_JOB_TRAN_FROM_UR_APPROVE2_BY_JOB_COLUMN, TableAction.SELECT);
                 }
                 if (this.DataSet.Tables.IndexOf(OFM.V_OFM_STATUS_CURRENT) < 0)
                 {
@@ -142,11 +142,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 }
                 if (this.DataSet.Tables.IndexOf(OFM.V_EMPLOYEE_JOB_TRAN_FROM_UR_APPROVE2_BY_JOB) < 0)
                 {
-                    var tbl = GARRERIAMain.TableManager.CreateMasterTable(this.DataSet, OFM.V_EMPLOYEE_JOB_TRAN_FROM_UR_APPROVE2_BY_JOB, OFM.V_EMPLOYEE_JOB_TRAN_FROM_UR_APPROVE2_BY_JOB_COLUMN, TableAction.SELECT);
+                    var tbl = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, OFM.V_EMPLOYEE_JOB_TRAN_FROM_UR_APPROVE2_BY_JOB, OFM.V_EMPLOYEE_JOB_TRAN_FROM_UR_APPROVE2_BY_JOB_COLUMN, TableAction.SELECT);
                 }
                 if (this.DataSet.Tables.IndexOf(OFM.V_DM_MENUS) < 0)
                 {
-                    var tbl= GARRERIAMain.TableManager.CreateMasterTable(this.DataSet, OFM.V_DM_MENUS, HRMTables.MENU_COLUMN, TableAction.SELECT);
+                    var tbl= GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, OFM.V_DM_MENUS, HRMTables.MENU_COLUMN, TableAction.SELECT);
                 }
                 if (this.DataSet.Tables.IndexOf(OFM.V_OFM_COMPANY_INFO) < 0)
                 {
@@ -158,11 +158,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 {
                     // Only the company title rows for the contract-verify table are loaded.
                     string filter = "TABLE_NAME = '" + HRMTables.INOS_CONTRACT_VERIFY + "'";
-                    DataTable tbl = this.GARRERIAMain.TableManager.CreateMasterTable(this.DataSet, OFM.V_OFM_COMPANY_INFO_TITLE, HRMTables.MENU_COLUMN, TableAction.SELECT_FILTER, filter);
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, OFM.V_OFM_COMPANY_INFO_TITLE, HRMTables.MENU_COLUMN, TableAction.SELECT_FILTER, filter);
                 }
                 if (this.DataSet.Tables.IndexOf(OFM.V_ORG_FILE_CONFIG_EMPLOYEE) < 0)
                 {
-                    var tbl = GARRERIAMain.TableManager.CreateMasterTable(this.DataSet, OFM.V_ORG_FILE_CONFIG_EMPLOYEE, HRMTables.MENU_COLUMN, TableAction.SELECT);
+                    var tbl = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, OFM.V_ORG_FILE_CONFIG_EMPLOYEE, HRMTables.MENU_COLUMN, TableAction.SELECT);
                 }
                 // Accepting changes marks the freshly loaded lookups as unchanged, so they are not
                 // seen as pending inserts on save.

@@ -74,7 +74,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
              
                 if (this.DataSet.Tables.IndexOf("Dm_General") < 0)
                 {
-                    DataTable dtGeneral = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Dm_General", "Dm_General", "Code,Name,Group_Code");
+                    DataTable dtGeneral = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_General", "Dm_General", "Code,Name,Group_Code");
                 }
                 if (this.DataSet.Tables.IndexOf("Type") < 0)
                     this.DataSet.Tables.Add(Ofm_Document_Status.Group_Document_Ofm(GARRERIAMain));

@@ -43,9 +43,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox { Id = DOCOUT, Name = garreriaMain.ResourceManager.GetString("GARRERIA.HRM.RESOURCES.COMMON" + DOCOUT, DOCOUT) },
-                new ItemCombobox { Id = DOCIN, Name = garreriaMain.ResourceManager.GetString("GARRERIA.HRM.RESOURCES.COMMON" + DOCIN, DOCIN) },
-                new ItemCombobox { Id = DOCLOCAL ,Name = garreriaMain.ResourceManager.GetString("GARRERIA.HRM.RESOURCES.COMMON" + DOCLOCAL, DOCLOCAL) }
+                new ItemCombobox { Id = DOCOUT, Name = garreriaMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.RESOURCES.COMMON" + DOCOUT, DOCOUT) },
+                new ItemCombobox { Id = DOCIN, Name = garreriaMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.RESOURCES.COMMON" + DOCIN, DOCIN) },
+                new ItemCombobox { Id = DOCLOCAL ,Name = garreriaMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.RESOURCES.COMMON" + DOCLOCAL, DOCLOCAL) }
             };
         }
         /// <summary>
@@ -56,13 +56,13 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox { Id = DRAFT, Name = garreriaMain.ResourceManager.GetString("GARRERIA.HRM.RESOURCES.COMMON" + DRAFT, DRAFT) },
-                new ItemCombobox { Id = SUBMITTED, Name = garreriaMain.ResourceManager.GetString("GARRERIA.HRM.RESOURCES.COMMON" + SUBMITTED, SUBMITTED) },
-                new ItemCombobox { Id = CHECK, Name = garreriaMain.ResourceManager.GetString("GARRERIA.HRM.RESOURCES.COMMON" + CHECK, CHECK) },
-                 new ItemCombobox { Id = CHECKED, Name = garreriaMain.ResourceManager.GetString("GARRERIA.HRM.RESOURCES.COMMON" + CHECKED, CHECKED) },
-                new ItemCombobox { Id = APPROVED, Name = garreriaMain.ResourceManager.GetString("GARRERIA.HRM.RESOURCES.COMMON" + APPROVED, APPROVED) },
-                new ItemCombobox { Id = CANCEL, Name = garreriaMain.ResourceManager.GetString("GARRERIA.HRM.RESOURCES.COMMON" + CANCEL, CANCEL) },
-                new ItemCombobox { Id = REJECT, Name = garreriaMain.ResourceManager.GetString("GARRERIA.HRM.RESOURCES.COMMON" + REJECT, REJECT) }
+                new ItemCombobox { Id = DRAFT, Name = garreriaMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.RESOURCES.COMMON" + DRAFT, DRAFT) },
+                new ItemCombobox { Id = SUBMITTED, Name = garreriaMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.RESOURCES.COMMON" + SUBMITTED, SUBMITTED) },
+                new ItemCombobox { Id = CHECK, Name = garreriaMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.RESOURCES.COMMON" + CHECK, CHECK) },
+                 new ItemCombobox { Id = CHECKED, Name = garreriaMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.RESOURCES.COMMON" + CHECKED, CHECKED) },
+                new ItemCombobox { Id = APPROVED, Name = garreriaMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.RESOURCES.COMMON" + APPROVED, APPROVED) },
+                new ItemCombobox { Id = CANCEL, Name = garreriaMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.RESOURCES.COMMON" + CANCEL, CANCEL) },
+                new ItemCombobox { Id = REJECT, Name = garreriaMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.RESOURCES.COMMON" + REJECT, REJECT) }
             };
         }
         /// <summary>
@@ -98,32 +98,32 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             DataColumn Name = dmstatus.Columns.Add("Name");
             DataRow row = dmstatus.NewRow();
             row["Id"] = SENT;
-            row["Name"] = ftsmain.ResourceManager.GetString("GARRERIA.HRM.RESOURCES.COMMON" + SENT, SENT);
+            row["Name"] = ftsmain.ResourceManager.GetLocalizedText("GARRERIA.HRM.RESOURCES.COMMON" + SENT, SENT);
             dmstatus.Rows.Add(row);
 
             row = dmstatus.NewRow();
             row["Id"] = UNSENT;
-            row["Name"] = ftsmain.ResourceManager.GetString("GARRERIA.HRM.RESOURCES.COMMON" + UNSENT, UNSENT);
+            row["Name"] = ftsmain.ResourceManager.GetLocalizedText("GARRERIA.HRM.RESOURCES.COMMON" + UNSENT, UNSENT);
             dmstatus.Rows.Add(row);
 
             row = dmstatus.NewRow();
             row["Id"] = RECEIVED;
-            row["Name"] = ftsmain.ResourceManager.GetString("GARRERIA.HRM.RESOURCES.COMMON" + RECEIVED, RECEIVED);
+            row["Name"] = ftsmain.ResourceManager.GetLocalizedText("GARRERIA.HRM.RESOURCES.COMMON" + RECEIVED, RECEIVED);
             dmstatus.Rows.Add(row);
 
             row = dmstatus.NewRow();
             row["Id"] = NOT_RECEIVED;
-            row["Name"] = ftsmain.ResourceManager.GetString("GARRERIA.HRM.RESOURCES.COMMON" + NOT_RECEIVED, NOT_RECEIVED);
+            row["Name"] = ftsmain.ResourceManager.GetLocalizedText("GARRERIA.HRM.RESOURCES.COMMON" + NOT_RECEIVED, NOT_RECEIVED);
             dmstatus.Rows.Add(row);
 
             row = dmstatus.NewRow();
             row["Id"] = SIGNATURE;
-            row["Name"] = ftsmain.ResourceManager.GetString("GARRERIA.HRM.RESOURCES.COMMON" + SIGNATURE, SIGNATURE);
+            row["Name"] = ftsmain.ResourceManager.GetLocalizedText("GARRERIA.HRM.RESOURCES.COMMON" + SIGNATURE, SIGNATURE);
             dmstatus.Rows.Add(row);
 
             row = dmstatus.NewRow();
             row["Id"] = NOT_SIGNATURE;
-            row["Name"] = ftsmain.ResourceManager.GetString("GARRERIA.HRM.RESOURCES.COMMON" + NOT_SIGNATURE, NOT_SIGNATURE);
+            row["Name"] = ftsmain.ResourceManager.GetLocalizedText("GARRERIA.HRM.RESOURCES.COMMON" + NOT_SIGNATURE, NOT_SIGNATURE);
             dmstatus.Rows.Add(row);
 
             return dmstatus;

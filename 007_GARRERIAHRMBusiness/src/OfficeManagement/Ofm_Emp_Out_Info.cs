@@ -74,24 +74,24 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Pr_Key", DbType.StringFixedLength, "36", false),
                 GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Start", DbType.DateTime, "10", false),
                 GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "End", DbType.DateTime, "10", false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "All_Year", DbType.Int32),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "From", DbType.Int32),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FromTime", DbType.Int32),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "To", DbType.Int32),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ToTime", DbType.Int32),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Result_Hour", DbType.Int32),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Result_Day", DbType.Int32),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Result_Month", DbType.Int32),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Result_Year", DbType.Int32),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "time_type", DbType.Int32),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "cost", DbType.Int32),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "isPersonal", DbType.Int32),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Reason", DbType.String),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "guardSchedule", DbType.String),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "isGuard", DbType.Int32),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Type", DbType.String),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Name", DbType.String),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Note", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "All_Year", DbType.Int32),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "From", DbType.Int32),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FromTime", DbType.Int32),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "To", DbType.Int32),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ToTime", DbType.Int32),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Result_Hour", DbType.Int32),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Result_Day", DbType.Int32),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Result_Month", DbType.Int32),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Result_Year", DbType.Int32),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "time_type", DbType.Int32),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "cost", DbType.Int32),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "isPersonal", DbType.Int32),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Reason", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "guardSchedule", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "isGuard", DbType.Int32),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String),
                 GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Auth_Status", DbType.StringFixedLength, "12"),
                 GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Created", DbType.StringFixedLength, "10", false),
                 GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Created_By", DbType.StringFixedLength, "16", false),
@@ -124,25 +124,25 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 // Each lookup table is added only when the DataSet does not already hold one with
                 // that name. Repeated calls therefore neither duplicate a table nor fail on a name
                 // clash.
-                DataTable dtSys_Code = GARRERIAMain.TableManager.AddDataTable(DataSet, "Sys_Code", "Sys_Code_Dm", GARRERIA.HRMBusiness.TempHtml.Sys.Dm_BaoCao_Key);
+                DataTable dtSys_Code = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sys_Code", "Sys_Code_Dm", GARRERIA.HRMBusiness.TempHtml.Sys.Dm_BaoCao_Key);
             }
             if (DataSet.Tables.IndexOf("cbcHrmEmployees") < 0)
             {
-                DataTable dtEmp = GARRERIAMain.TableManager.AddDataTable(DataSet, "cbcHrmEmployees", "Hrm_Employee_Dm", Hrm_Employee_Info.Dm_NoScan_Key);
+                DataTable dtEmp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "cbcHrmEmployees", "Hrm_Employee_Dm", Hrm_Employee_Info.Dm_NoScan_Key);
             }
             if (DataSet.Tables.IndexOf("Ofm_Emp_Out_Dm") < 0)
             {
                 // The three Ofm_Emp_Out lookups all load with Job_Tran_Info.Dm_Key. They differ
                 // only by table name.
-                DataTable dtJobTran = GARRERIAMain.TableManager.AddDataTable(DataSet, "Ofm_Emp_Out_Dm", "Ofm_Emp_Out_Dm", GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Info.Dm_Key);
+                DataTable dtJobTran = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Ofm_Emp_Out_Dm", "Ofm_Emp_Out_Dm", GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Info.Dm_Key);
             }
             if (DataSet.Tables.IndexOf("Ofm_Emp_Out_Type_Dm") < 0)
             {
-                DataTable dtJobTran = GARRERIAMain.TableManager.AddDataTable(DataSet, "Ofm_Emp_Out_Type_Dm", "Ofm_Emp_Out_Type_Dm", GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Info.Dm_Key);
+                DataTable dtJobTran = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Ofm_Emp_Out_Type_Dm", "Ofm_Emp_Out_Type_Dm", GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Info.Dm_Key);
             }
             if (DataSet.Tables.IndexOf("Ofm_Emp_Out_Time_Type_Dm") < 0)
             {
-                DataTable dtJobTran = GARRERIAMain.TableManager.AddDataTable(DataSet, "Ofm_Emp_Out_Time_Type_Dm", "Ofm_Emp_Out_Time_Type_Dm", GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Info.Dm_Key);
+                DataTable dtJobTran = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Ofm_Emp_Out_Time_Type_Dm", "Ofm_Emp_Out_Time_Type_Dm", GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Info.Dm_Key);
             }
         }
         #endregion

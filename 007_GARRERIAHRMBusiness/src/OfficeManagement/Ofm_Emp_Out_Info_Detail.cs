@@ -44,36 +44,36 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAndAdd(this.TableName, "EMP_OUT_KEY", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAndAdd(this.TableName, "FR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAndAdd(this.TableName, "EMP_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAndAdd(this.TableName, "EMP_NO", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAndAdd(this.TableName, "EMP_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAndAdd(this.TableName, "CO_KEY", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAndAdd(this.TableName, "DEPT_KEY", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAndAdd(this.TableName, "DEPT_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAndAdd(this.TableName, "OUT_DATE_START", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAndAdd(this.TableName, "OUT_DATE_END", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAndAdd(this.TableName, "OUT_TIME_START", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAndAdd(this.TableName, "OUT_TIME_END", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAndAdd(this.TableName, "TOTAL_HOUR", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAndAdd(this.TableName, "TOTAL_MINUTE", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAndAdd(this.TableName, "DAY_OF_WEEK", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAndAdd(this.TableName, "TYPE", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAndAdd(this.TableName, "POINT", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAndAdd(this.TableName, "DESF_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateAndAdd(this.TableName, "DESC_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMP_OUT_KEY", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMP_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMP_NO", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMP_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CO_KEY", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPT_KEY", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPT_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OUT_DATE_START", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OUT_DATE_END", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OUT_TIME_START", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OUT_TIME_END", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_HOUR", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_MINUTE", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_OF_WEEK", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TYPE", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POINT", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESF_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESC_KEY", DbType.Guid, true));
             ExcludedFieldList = "EMP_OUT_KEY,FR_KEY,EMP_KEY";
         }
         public override void LoadOtherDm()
         {           
             if (this.DataSet.Tables.IndexOf("EMP") < 1)
             {
-                DataTable Emp = GARRERIAMain.TableManager.CreateAndAdd(this.DataSet, "EMP", "EMP_KEY", "EMP_NO,EMP_NAME");
+                DataTable Emp = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "EMP", "EMP_KEY", "EMP_NO,EMP_NAME");
             }
             if (this.DataSet.Tables.IndexOf("Frm_Stt_WKF_Requirement") < 1)
             {
-                DataTable fr = GARRERIAMain.TableManager.CreateAndAdd(this.DataSet, "Frm_Stt_WKF_Requirement", "FR_KEY", "REQUIREMENT;IS_MANY");
+                DataTable fr = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Frm_Stt_WKF_Requirement", "FR_KEY", "REQUIREMENT;IS_MANY");
             }
             if (this.DataSet.Tables.IndexOf("Frm_Emp_Guard_Info") < 1)
             {

@@ -46,27 +46,27 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TRANDID", DbType.AnsiString, false));//ma phieu
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DEPARTMENTID", DbType.AnsiString, false));//id phong ban
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TRANDCODE", DbType.AnsiString, true));// số biên bản
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DATECREATED", DbType.DateTime, true));// ngay tao
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "USERCREATID", DbType.AnsiString, true));//Nguoi tao 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DELIVERERID", DbType.AnsiString, true));//Nguoi giao
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "RECEIVERID", DbType.AnsiString, true));//Nguoi nhan
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CONTENT", DbType.AnsiString, true));//NOI DUNG
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DATEPROVIDE", DbType.AnsiString, true));//ngay cap phat
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CODE", DbType.AnsiString, true));//mã ban giao, bàn giao thiết bị
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "NOTE", DbType.AnsiString, true));//ghi chú
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STATUS", DbType.AnsiString, true));//trạng thái
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TYPE", DbType.AnsiString, true));//loại biên bản
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STARDEEDTABLE", DbType.AnsiString, true));//dữ liệu table cần tìm ( string sql)
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ORGANIZATIONID", DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CREATEDUSER", DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "AUTOBIND", DbType.Int16, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "FLAGDELETE", DbType.Int16, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "BINDTRANDID", DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ORCODE", DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "LOGTIME", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRANDID", DbType.AnsiString, false));//ma phieu
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPARTMENTID", DbType.AnsiString, false));//id phong ban
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRANDCODE", DbType.AnsiString, true));// số biên bản
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATECREATED", DbType.DateTime, true));// ngay tao
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USERCREATID", DbType.AnsiString, true));//Nguoi tao 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DELIVERERID", DbType.AnsiString, true));//Nguoi giao
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECEIVERID", DbType.AnsiString, true));//Nguoi nhan
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTENT", DbType.AnsiString, true));//NOI DUNG
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATEPROVIDE", DbType.AnsiString, true));//ngay cap phat
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CODE", DbType.AnsiString, true));//mã ban giao, bàn giao thiết bị
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.AnsiString, true));//ghi chú
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.AnsiString, true));//trạng thái
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE", DbType.AnsiString, true));//loại biên bản
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STARDEEDTABLE", DbType.AnsiString, true));//dữ liệu table cần tìm ( string sql)
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATIONID", DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATEDUSER", DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AUTOBIND", DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FLAGDELETE", DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BINDTRANDID", DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORCODE", DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOGTIME", DbType.DateTime, true));
             ExcludedFieldList = "TRANID,FULLNAME,DEPARTMENTNAME";
         }
 

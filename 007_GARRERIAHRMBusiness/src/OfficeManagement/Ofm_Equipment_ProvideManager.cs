@@ -58,19 +58,19 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
                 string sqlCommand = "SELECT * FROM DM_ORGANIZATION WHERE DELETED_FLAG = 0 ";
-                DataTable ds = GARRERIAMain.TableManager.CreateTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_NAME_EN,ORGANIZATION_ID_MANAGER,MANAGER_NAME,MANAGER_NAME_EN,ORGANIZATION_TYPE_ID,ORGANIZATION_FATHER_ID,ORGANIZATION_FATHER_NAME,ORGANIZATION_FATHER_NAME_EN,ORGANIZATION_NO,ADDRESS,DESCRIPTION,GROUP_LEVEL", "ORGANIZATION_ID", sqlCommand);
+                DataTable ds = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_NAME_EN,ORGANIZATION_ID_MANAGER,MANAGER_NAME,MANAGER_NAME_EN,ORGANIZATION_TYPE_ID,ORGANIZATION_FATHER_ID,ORGANIZATION_FATHER_NAME,ORGANIZATION_FATHER_NAME_EN,ORGANIZATION_NO,ADDRESS,DESCRIPTION,GROUP_LEVEL", "ORGANIZATION_ID", sqlCommand);
             }
             if (DataSet.Tables.IndexOf("DM_EMPLOYEE") < 0)
             {
-                DataTable fs = GARRERIAMain.TableManager.CreateTable(DataSet, "DM_EMPLOYEE", "EMPLOYEE_ID,EMPLOYEE_NO,EMPLOYEE_NAME,EMPLOYEE_NAME_EN,MOBILEPHONE,TEL,EMAIL,ORGANIZATION_ID,BRANCH_ID,JOB_TITLE_ID ", "ORGANIZATION_ID");
+                DataTable fs = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_EMPLOYEE", "EMPLOYEE_ID,EMPLOYEE_NO,EMPLOYEE_NAME,EMPLOYEE_NAME_EN,MOBILEPHONE,TEL,EMAIL,ORGANIZATION_ID,BRANCH_ID,JOB_TITLE_ID ", "ORGANIZATION_ID");
             }
             if (DataSet.Tables.IndexOf("DM_VILLAGE") < 0)
             {
-                DataTable gd = GARRERIAMain.TableManager.CreateTable(DataSet, "DM_VILLAGE", "VILLAGE_ID,PROVINCE_ID,DISTRICT_ID,COMMUNE_ID,VILLAGE_NAME", "PROVINCE_ID");
+                DataTable gd = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VILLAGE", "VILLAGE_ID,PROVINCE_ID,DISTRICT_ID,COMMUNE_ID,VILLAGE_NAME", "PROVINCE_ID");
             }
             if (DataSet.Tables.IndexOf("DM_COMMUNE") < 0)
             {
-                DataTable go = GARRERIAMain.TableManager.CreateTable(DataSet, "DM_COMMUNE", "COMMUNE_ID,PROVINCE_ID,DISTRICT_ID,COMMUNE_NAME", "PROVINCE_ID");
+                DataTable go = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_COMMUNE", "COMMUNE_ID,PROVINCE_ID,DISTRICT_ID,COMMUNE_NAME", "PROVINCE_ID");
             }
 
             if (DataSet.Tables.IndexOf("DM_OFM_STATUS") < 0)
@@ -85,7 +85,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 // Only rules that are not deleted and belong to form code OFM_EQUIPMENT_PROVIDE06
                 // are loaded.
                 string sqlCommand = "SELECT * FROM HW_FORMULA_RULE WHERE DEL_IF = 0 AND FORM_CODE = 'OFM_EQUIPMENT_PROVIDE06' ";
-                DataTable hh = GARRERIAMain.TableManager.CreateTable(DataSet, "HW_FORMULA_RULE", "DETAIL_ACCEPT_DAY, FORMULA_RULE_ID, FORMULA_RULE_CODE, FORMULA_RULE_NAME, FORMULA_TYPE, FORM_CODE, TIME_EXIST, DEADLINE_DAY, TYPE_ACCEPT_DATE", "FORMULA_RULE_ID", sqlCommand);
+                DataTable hh = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HW_FORMULA_RULE", "DETAIL_ACCEPT_DAY, FORMULA_RULE_ID, FORMULA_RULE_CODE, FORMULA_RULE_NAME, FORMULA_TYPE, FORM_CODE, TIME_EXIST, DEADLINE_DAY, TYPE_ACCEPT_DATE", "FORMULA_RULE_ID", sqlCommand);
             }
         }
 

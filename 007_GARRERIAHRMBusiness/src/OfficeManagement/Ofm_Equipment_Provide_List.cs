@@ -29,26 +29,26 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Equipment_Provide_List_ID", DbType.Decimal, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Employee_ID", DbType.Decimal, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Joined_Date", DbType.DateTime, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Equipment_Provide_ID", DbType.Decimal, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Amount", DbType.Decimal, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Resign_Return_Amount", DbType.Decimal, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Company_Provide_Equipment", DbType.Decimal, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Company_Provide_Equip_Reason", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Received_Fund_Amount", DbType.Decimal, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Return_Amount", DbType.Decimal, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Is_Actived", DbType.Decimal, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Comment", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Assigned_Department", DbType.Decimal, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Joined_Comp_Date", DbType.DateTime, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Created_By", DbType.Decimal, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Created_Date", DbType.DateTime, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Modified_By", DbType.Decimal, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Modified_Date", DbType.DateTime, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Created_By_Proxy", DbType.Decimal, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Modified_By_Proxy", DbType.Decimal, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Equipment_Provide_List_ID", DbType.Decimal, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_ID", DbType.Decimal, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Joined_Date", DbType.DateTime, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Equipment_Provide_ID", DbType.Decimal, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Amount", DbType.Decimal, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Resign_Return_Amount", DbType.Decimal, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Company_Provide_Equipment", DbType.Decimal, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Company_Provide_Equip_Reason", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Received_Fund_Amount", DbType.Decimal, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Return_Amount", DbType.Decimal, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Is_Actived", DbType.Decimal, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Comment", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Assigned_Department", DbType.Decimal, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Joined_Comp_Date", DbType.DateTime, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_By", DbType.Decimal, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_Date", DbType.DateTime, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_By", DbType.Decimal, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_Date", DbType.DateTime, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_By_Proxy", DbType.Decimal, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_By_Proxy", DbType.Decimal, false));
             // Lists every field added above, comma-separated with a trailing comma. Keep it in
             // step with FieldCollection when a column is added or renamed.
             ExcludedFieldList = "Equipment_Provide_List_ID,Employee_ID,Joined_Date,Equipment_Provide_ID,Amount,Resign_Return_Amount,Company_Provide_Equipment,Company_Provide_Equip_Reason,Received_Fund_Amount,Return_Amount,Is_Actived,Comment,Assigned_Department,Joined_Comp_Date,Created_By,Created_Date,Modified_By,Modified_Date,Created_By_Proxy,Modified_By_Proxy,";

@@ -39,25 +39,25 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Code", DbType.String , false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Name", DbType.String , true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Code", DbType.String , false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String , true));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Ofm_Equipment_Repair_Suggest_ID", DbType.String , false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Organization_ID", DbType.Int32 , false));        
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Ofm_Equipment_ID", DbType.String , false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ofm_Equipment_Repair_Suggest_ID", DbType.String , false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Organization_ID", DbType.Int32 , false));        
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ofm_Equipment_ID", DbType.String , false));
     
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Description", DbType.String , false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Pro_Fail_Mecha_ID", DbType.String , false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Start_Date", DbType.DateTime , false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Emp_Transfer_ID", DbType.String , false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Date_Transfer", DbType.DateTime , false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Emp_Receive_ID", DbType.String , false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Date_Receive", DbType.DateTime , false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Status_ID", DbType.String , false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Pro_Sollution_ID", DbType.String , false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Cost", DbType.Double , false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Remark", DbType.String , false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Cvoucher_No", DbType.String , false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String , false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pro_Fail_Mecha_ID", DbType.String , false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Start_Date", DbType.DateTime , false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Emp_Transfer_ID", DbType.String , false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Date_Transfer", DbType.DateTime , false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Emp_Receive_ID", DbType.String , false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Date_Receive", DbType.DateTime , false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status_ID", DbType.String , false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pro_Sollution_ID", DbType.String , false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Cost", DbType.Double , false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Remark", DbType.String , false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Cvoucher_No", DbType.String , false));
 
             // Organization_ID is listed here as excluded, while it still remains in the field
             // collection above.
@@ -69,23 +69,23 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             // same DataSet neither reload nor duplicate these tables.
             if (this.DataSet.Tables.IndexOf("Ofm_Equipment") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Ofm_Equipment", "Ofm_Equipment_ID", "Name");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Ofm_Equipment", "Ofm_Equipment_ID", "Name");
             }            
             if (this.DataSet.Tables.IndexOf("Emp_Organization_Structure_Apply") < 0)
             {               
-                DataTable dt = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Emp_Organization_Structure_Apply", "Emp_Organization_Structure_Apply_ID", "Name");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Emp_Organization_Structure_Apply", "Emp_Organization_Structure_Apply_ID", "Name");
             }
             if (this.DataSet.Tables.IndexOf("Emp_Employee") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Emp_Employee", "Emp_Employee_ID","Name");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Emp_Employee", "Emp_Employee_ID","Name");
             }
             if (this.DataSet.Tables.IndexOf("Ofm_Fail_Mechanism") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Ofm_Fail_Mechanism", "Ofm_Fail_Mechanism_ID", "Name");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Ofm_Fail_Mechanism", "Ofm_Fail_Mechanism_ID", "Name");
             }
             if (this.DataSet.Tables.IndexOf("Ofm_Sol_Fail_Mechanism") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Ofm_Sol_Fail_Mechanism", "Ofm_Sol_Fail_Mechanism_ID", "Name");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Ofm_Sol_Fail_Mechanism", "Ofm_Sol_Fail_Mechanism_ID", "Name");
             }
 
             // danh sách trạng thái ofm_status

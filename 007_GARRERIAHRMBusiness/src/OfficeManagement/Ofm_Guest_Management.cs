@@ -31,22 +31,22 @@ namespace GARRERIA.HRMBusiness.OfficeManagement {
             this.FieldCollection = new List<FieldInfo>();
 			// Field order and DbType here decide how each column is handled; only Ofmgun_Vat and
 			// Createddate are typed as non-string values.
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Ofmgut_Id", DbType.String, true)); 
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "OrganizationId", DbType.String, true)); 
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Ofmgut_Year", DbType.String, true)); 
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Ofmgut_Month", DbType.String, true)); 
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Ofmbld_Id", DbType.String, true)); 
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Ofmfgo_Id", DbType.String, true)); 
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Ofmgofcc_Id", DbType.String, true)); 
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Ofmgun_GuestNumber", DbType.String, true)); 
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Ofmgun_Price", DbType.String, true)); 
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Ofmgun_Amount", DbType.String, true)); 
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Ofmgun_Company", DbType.String, true)); 
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Ofmgun_Vat", DbType.Decimal, false)); 
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Ofmgun_Recorded", DbType.String, true)); 
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Ofmgun_Remark", DbType.String, true)); 
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Createdby", DbType.String, true)); 
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Createddate", DbType.DateTime, false)); 
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ofmgut_Id", DbType.String, true)); 
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OrganizationId", DbType.String, true)); 
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ofmgut_Year", DbType.String, true)); 
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ofmgut_Month", DbType.String, true)); 
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ofmbld_Id", DbType.String, true)); 
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ofmfgo_Id", DbType.String, true)); 
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ofmgofcc_Id", DbType.String, true)); 
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ofmgun_GuestNumber", DbType.String, true)); 
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ofmgun_Price", DbType.String, true)); 
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ofmgun_Amount", DbType.String, true)); 
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ofmgun_Company", DbType.String, true)); 
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ofmgun_Vat", DbType.Decimal, false)); 
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ofmgun_Recorded", DbType.String, true)); 
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ofmgun_Remark", DbType.String, true)); 
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Createdby", DbType.String, true)); 
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Createddate", DbType.DateTime, false)); 
             // OrganizationId is listed for filtering but excluded from the generic field handling.
             this.ExcludedFieldList = "OrganizationId";
         }
@@ -55,25 +55,25 @@ namespace GARRERIA.HRMBusiness.OfficeManagement {
 				// Each lookup table loads only when the DataSet lacks it, so repeated LoadData
 				// calls reuse the first copy instead of querying again.
 				if (this.DataSet.Tables.IndexOf("Ofm_Building") < 0) {
-					DataTable dr = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Ofm_Building", "select * from Ofm_Building", "OrganizationId");
+					DataTable dr = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Ofm_Building", "select * from Ofm_Building", "OrganizationId");
 				}
 				if (this.DataSet.Tables.IndexOf("Ofm_Food_Group") < 0) {
 					string strsql = "select * from Ofm_Food_Group";
 					this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand(strsql), this.DataSet, "Ofm_Food_Group");
 				}
 				if (this.DataSet.Tables.IndexOf("Ofm_Food_Collection") < 0) {
-					DataTable gd = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Ofm_Food_Collection", "select * from Ofm_Food_Collection", "OrganizationId");
+					DataTable gd = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Ofm_Food_Collection", "select * from Ofm_Food_Collection", "OrganizationId");
 				}
 				if (this.DataSet.Tables.IndexOf("Pbl_KeyValue") < 0) {
 					// Only the OFMGUN_RECORDED key-value rows are loaded, giving the
 					// recording-status choices for Ofmgun_Recorded.
-					DataTable go = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Pbl_KeyValue", "select * from Pbl_KeyValue where Idx = 'OFMGUN_RECORDED'", "OrganizationId");
+					DataTable go = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pbl_KeyValue", "select * from Pbl_KeyValue where Idx = 'OFMGUN_RECORDED'", "OrganizationId");
 				}
 				if (this.DataSet.Tables.IndexOf("Adm_User") < 0) {
 					string strsql = "select Usr_Id, Usr_FullName from Adm_User";
 					// This overload takes key and display columns, so users resolve from Usr_Id to
 					// Usr_FullName.
-					DataTable am = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Adm_User", "Usr_Id", "Usr_FullName", strsql);
+					DataTable am = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Adm_User", "Usr_Id", "Usr_FullName", strsql);
 				}
         }
 

@@ -47,32 +47,32 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_Meal_Cus_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Status", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Request_Date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Note", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Reason", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Request_Type", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Employee_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Creator", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Create_Date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Crtd_On", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Crtd_By", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Chgd_On", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Chgd_By", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Process_Level", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Status_ID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Department_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Creator_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Tran_Status", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Tran_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Note_Y", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Employee_Y", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Next_Procressor", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Employee_N", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Note_N", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UserID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Pr_Key", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_Meal_Cus_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Request_Date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Reason", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Request_Type", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Creator", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_Date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Crtd_On", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Crtd_By", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Chgd_On", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Chgd_By", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Process_Level", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status_ID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Department_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Creator_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tran_Status", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tran_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note_Y", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Y", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Next_Procressor", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_N", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note_N", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UserID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Key", DbType.String, true));
 
             // PR_Meal_Cus_Code is registered above but then listed as excluded, so the base class
             // treats it apart from the ordinary editable fields.
@@ -108,38 +108,38 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 // reuse tables that are already there.
                 if (DataSet.Tables.IndexOf("HrPortal_Meal_Customer_Emp") < 0)
                 {
-                    DataTable dt1 = GARRERIAMain.TableManager.GetTable(DataSet, "HrPortal_Meal_Customer_Emp", "PR_Meal_Cus_Code", "Employee_ID");
+                    DataTable dt1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HrPortal_Meal_Customer_Emp", "PR_Meal_Cus_Code", "Employee_ID");
                 }
 
                 if (DataSet.Tables.IndexOf("HrPortal_Meal_Type") < 0)
                 {
-                    DataTable dt3 = GARRERIAMain.TableManager.GetTable(DataSet, "HrPortal_Meal_Type", "PR_Meal_Cus_Code", "Meal_Type");
+                    DataTable dt3 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HrPortal_Meal_Type", "PR_Meal_Cus_Code", "Meal_Type");
                 }
                 if (DataSet.Tables.IndexOf("HrPortal_Meal_Type_Ref") < 0)
                 {
-                    DataTable dt3 = GARRERIAMain.TableManager.GetTable(DataSet, "HrPortal_Meal_Type_Ref", "PR_Meal_Cus_Code", "Meal_Type");
+                    DataTable dt3 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HrPortal_Meal_Type_Ref", "PR_Meal_Cus_Code", "Meal_Type");
                 }
                 if (DataSet.Tables.IndexOf("HrPortal_Meal_Type_Ref2") < 0)
                 {
-                    DataTable dt3 = GARRERIAMain.TableManager.GetTable(DataSet, "HrPortal_Meal_Type_Ref2", "PR_Meal_Cus_Code", "Meal_Type");
+                    DataTable dt3 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HrPortal_Meal_Type_Ref2", "PR_Meal_Cus_Code", "Meal_Type");
                 }
                 if (DataSet.Tables.IndexOf("Ofm_Meal_Type_Ref") < 0)
                 {
-                    DataTable dt3 = GARRERIAMain.TableManager.GetTable(DataSet, "Ofm_Meal_Type_Ref", "PR_Meal_Cus_Code", "Meal_Type");
+                    DataTable dt3 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Ofm_Meal_Type_Ref", "PR_Meal_Cus_Code", "Meal_Type");
                 }
                 if (DataSet.Tables.IndexOf("Ofm_Meal_Type_ref2") < 0)
                 {
-                    DataTable dt3 = GARRERIAMain.TableManager.GetTable(DataSet, "Ofm_Meal_Type_ref2", "PR_Meal_Cus_Code", "Meal_Type");
+                    DataTable dt3 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Ofm_Meal_Type_ref2", "PR_Meal_Cus_Code", "Meal_Type");
                 }
 
                 if (DataSet.Tables.IndexOf("HrPortal_Type_Meal_Manager") < 0)
                 {
-                    DataTable dt2 = GARRERIAMain.TableManager.GetTable(DataSet, "HrPortal_Type_Meal_Manager", "PR_Meal_Cus_Code", "Meal_Type");
+                    DataTable dt2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HrPortal_Type_Meal_Manager", "PR_Meal_Cus_Code", "Meal_Type");
                 }
 
                 if (DataSet.Tables.IndexOf("HrPortal_Meal_Times") < 0)
                 {
-                    DataTable dt3 = GARRERIAMain.TableManager.GetTable(DataSet, "HrPortal_Meal_Times", "PR_Meal_Cus_Code", "Meal_Times");
+                    DataTable dt3 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HrPortal_Meal_Times", "PR_Meal_Cus_Code", "Meal_Times");
                 }
 
                 // Ofm_Meal_Dsp_Code is read directly and in full, with no filter.
@@ -165,7 +165,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             {
                 // If the setting is missing or not a number, the conversion throws and View_All
                 // falls back to 0.
-                View_All = Convert.ToInt32(GARRERIAMain.SystemVars.GetValue("Ofm_Meal_View_All").ToString());
+                View_All = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("Ofm_Meal_View_All").ToString());
             }
             catch
             {
@@ -270,7 +270,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             int View_All = 0;
             try
             {
-                View_All = Convert.ToInt32(GARRERIAMain.SystemVars.GetValue("Ofm_Meal_View_All").ToString());
+                View_All = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("Ofm_Meal_View_All").ToString());
             }
             catch
             {

@@ -44,13 +44,13 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             this.FieldCollection = new List<FieldInfo>();
            
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CustomerLunchDetailKey", DbType.Guid, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CustomerLunchKey", DbType.Guid, 1 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EmployeeKey", DbType.Guid, 1 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MealType", DbType.String, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CreatedBy", DbType.String, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CreatedDate", DbType.DateTime, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ReturnLunchKey", DbType.Guid, 1 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CustomerLunchDetailKey", DbType.Guid, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CustomerLunchKey", DbType.Guid, 1 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EmployeeKey", DbType.Guid, 1 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MealType", DbType.String, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreatedBy", DbType.String, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreatedDate", DbType.DateTime, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ReturnLunchKey", DbType.Guid, 1 != 0));
             // ReturnLunchKey is also declared as a field above. The two spellings must match if
             // either is renamed.
             this.ExcludedFieldList = "ReturnLunchKey";
@@ -64,11 +64,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             {
                 if(DataSet.Tables.IndexOf("Ofm_Meal_Group") < 0)
                 {
-                    var meal_group = GARRERIAMain.TableManager.CreateDataTable(this.DataSet, "Ofm_Meal_Group", "MealTypeKey", "Name");
+                    var meal_group = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Ofm_Meal_Group", "MealTypeKey", "Name");
                 }
                 if(DataSet.Tables.IndexOf("Hre_Employee") < 0)
                 {
-                    var employeeData = GARRERIAMain.TableManager.CreateDataTable(this.DataSet, "Hre_Employee", "1 = 1", "CBCNVKey");
+                    var employeeData = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hre_Employee", "1 = 1", "CBCNVKey");
                 }
             }
         }

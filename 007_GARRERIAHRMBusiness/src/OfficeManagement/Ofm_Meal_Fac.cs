@@ -38,31 +38,31 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             // the detail class, where its key columns pass true. Field order follows the list
             // below, not the numbering of the factor names.
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CustomerLunchKey", DbType.Guid, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MealType", DbType.String, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MealName", DbType.String, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Fac01", DbType.Decimal, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Fac02", DbType.Decimal, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Fac03", DbType.Decimal, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Fac04", DbType.Decimal, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Fac05", DbType.Decimal, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Fac06", DbType.Decimal, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Fac07", DbType.Decimal, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "FacName", DbType.String, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ModifiedDate", DbType.DateTime, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EmployeeKey", DbType.Guid, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ReturnLunchKey", DbType.Guid, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CustomerRefKey", DbType.Guid, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Fac08", DbType.Decimal, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Fac09", DbType.Decimal, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Fac10", DbType.Decimal, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "FacDefaultKey", DbType.Guid, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Fac11", DbType.Decimal, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Fac12", DbType.Decimal, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Fac13", DbType.Decimal, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "FacName02", DbType.String, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Fac14", DbType.Decimal, 0 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Fac15", DbType.Decimal, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CustomerLunchKey", DbType.Guid, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MealType", DbType.String, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MealName", DbType.String, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fac01", DbType.Decimal, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fac02", DbType.Decimal, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fac03", DbType.Decimal, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fac04", DbType.Decimal, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fac05", DbType.Decimal, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fac06", DbType.Decimal, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fac07", DbType.Decimal, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FacName", DbType.String, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ModifiedDate", DbType.DateTime, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EmployeeKey", DbType.Guid, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ReturnLunchKey", DbType.Guid, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CustomerRefKey", DbType.Guid, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fac08", DbType.Decimal, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fac09", DbType.Decimal, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fac10", DbType.Decimal, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FacDefaultKey", DbType.Guid, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fac11", DbType.Decimal, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fac12", DbType.Decimal, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fac13", DbType.Decimal, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FacName02", DbType.String, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fac14", DbType.Decimal, 0 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fac15", DbType.Decimal, 0 != 0));
         }
 
         /// <summary>
@@ -80,17 +80,17 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             }
             if(DataSet.Tables.IndexOf("Hre_Employee") < 0)
             {
-                var employeeData = GARRERIAMain.TableManager.CreateDataTable(this.DataSet, "Hre_Employee", "EmployeeName", "CBCNVKey");
+                var employeeData = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hre_Employee", "EmployeeName", "CBCNVKey");
             }
             if(DataSet.Tables.IndexOf("Hre_Customer_Ref") < 0)
             {
-                var customer_ref = GARRERIAMain.TableManager.CreateDataTable(this.DataSet, "Hre_Customer_Ref", "CustomerRefName", "CustomerRefKey");
+                var customer_ref = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hre_Customer_Ref", "CustomerRefName", "CustomerRefKey");
             }
             if(DataSet.Tables.IndexOf("Ofm_Meal_Fac_Default") < 0)
             {
                 // This lookup passes one more argument than the others, with CompanyKey ahead of
                 // the name and key columns.
-                var meal_fac_default = GARRERIAMain.TableManager.CreateDataTable(this.DataSet, "Ofm_Meal_Fac_Default", "CompanyKey", "Name", "FacDefaultKey");
+                var meal_fac_default = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Ofm_Meal_Fac_Default", "CompanyKey", "Name", "FacDefaultKey");
             }
         }
     }

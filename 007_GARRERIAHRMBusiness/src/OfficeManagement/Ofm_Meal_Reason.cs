@@ -29,12 +29,12 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             data.TableName = "Ofm_Meal_Reason";
             DataColumn col_id = data.Columns.Add("id", typeof(string));
             DataColumn col_name = data.Columns.Add("name", typeof(string));
-            data.Rows.Add(new object[] { Reason1, garreriaMain.ResourceManager.GetString("Ofm_Meal_Reason" + "." + Reason1, "Đang mang thai") });
-            data.Rows.Add(new object[] { Reason2, garreriaMain.ResourceManager.GetString("Ofm_Meal_Reason" + "." + Reason2, "Thai sản từ 03 tháng trở lên") });
-            data.Rows.Add(new object[] { Reason3, garreriaMain.ResourceManager.GetString("Ofm_Meal_Reason" + "." + Reason3, "Nuôi con nhỏ dưới 12 tháng") });
-            data.Rows.Add(new object[] { Reason4, garreriaMain.ResourceManager.GetString("Ofm_Meal_Reason" + "." + Reason4, "Nghỉ bệnh không phép hàng ngày") });
-            data.Rows.Add(new object[] { Reason5, garreriaMain.ResourceManager.GetString("Ofm_Meal_Reason" + "." + Reason5, "Nghỉ ốm dài hạn( nghĩ ốm dài ngày)") });
-            data.Rows.Add(new object[] { Reason6, garreriaMain.ResourceManager.GetString("Ofm_Meal_Reason" + "." + Reason6, "Conflict lịch") });
+            data.Rows.Add(new object[] { Reason1, garreriaMain.ResourceManager.GetLocalizedText("Ofm_Meal_Reason" + "." + Reason1, "Đang mang thai") });
+            data.Rows.Add(new object[] { Reason2, garreriaMain.ResourceManager.GetLocalizedText("Ofm_Meal_Reason" + "." + Reason2, "Thai sản từ 03 tháng trở lên") });
+            data.Rows.Add(new object[] { Reason3, garreriaMain.ResourceManager.GetLocalizedText("Ofm_Meal_Reason" + "." + Reason3, "Nuôi con nhỏ dưới 12 tháng") });
+            data.Rows.Add(new object[] { Reason4, garreriaMain.ResourceManager.GetLocalizedText("Ofm_Meal_Reason" + "." + Reason4, "Nghỉ bệnh không phép hàng ngày") });
+            data.Rows.Add(new object[] { Reason5, garreriaMain.ResourceManager.GetLocalizedText("Ofm_Meal_Reason" + "." + Reason5, "Nghỉ ốm dài hạn( nghĩ ốm dài ngày)") });
+            data.Rows.Add(new object[] { Reason6, garreriaMain.ResourceManager.GetLocalizedText("Ofm_Meal_Reason" + "." + Reason6, "Conflict lịch") });
 
             data.AcceptChanges();
             data.PrimaryKey = new DataColumn[] { data.Columns["id"] };

@@ -49,41 +49,41 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "ORGANIZATION", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "EMPLOYEE_PK", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "ORGANIZATION2", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "EMPLOYEE_CODE", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "ORGANIZATION_PK", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "NAME", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "MEAL_DATE", System.Data.DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "TOP_MEAL_C", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "NET_MEAL_C", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "TYPE_TIME", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "NOTES", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "REGISTER_DATE", System.Data.DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "TOP_MEAL", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "NET_MEAL", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "PK_SEQ", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "TOTAL", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "NET_MOUNT", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "REASON", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "TOTAL_PRICE", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "BALANCE", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "FREM_TIME_PK", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "FREQUENTLY_TIME_CODE", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "FREQUENTLY_TIME_NAME", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "ORG3", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "ORG4", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "ORG4_NAME", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_PK", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION2", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_CODE", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_PK", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MEAL_DATE", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOP_MEAL_C", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NET_MEAL_C", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TYPE_TIME", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTES", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REGISTER_DATE", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOP_MEAL", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NET_MEAL", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PK_SEQ", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NET_MOUNT", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REASON", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_PRICE", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BALANCE", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FREM_TIME_PK", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FREQUENTLY_TIME_CODE", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FREQUENTLY_TIME_NAME", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORG3", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORG4", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORG4_NAME", System.Data.DbType.String, false));
             string strSql = "";
             // Each meal name adds four fields: the name itself, _COUNTS, _NAME and _NOTES. The
             // loop also builds the matching exclusion text.
             foreach (var item in this.lstcolumn)
             {
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, item, System.Data.DbType.String, false));
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, item + "_COUNTS", System.Data.DbType.Decimal, false));
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, item + "_NAME", System.Data.DbType.String, false));
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, item + "_NOTES", System.Data.DbType.String, false));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, item, System.Data.DbType.String, false));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, item + "_COUNTS", System.Data.DbType.Decimal, false));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, item + "_NAME", System.Data.DbType.String, false));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, item + "_NOTES", System.Data.DbType.String, false));
                 string[] strs = new string[]
                 {
                     strSql, ";", item, ";", item, "_COUNTS;", item, "_NAME;", item, "_NOTES"
@@ -227,19 +227,19 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 // repeated calls do not load it twice.
                 if (this.DataSet.Tables.IndexOf("HR_EMPLOYEE") < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "HR_EMPLOYEE", "EMPLOYEE_PK", "CODE");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_EMPLOYEE", "EMPLOYEE_PK", "CODE");
                 }
                 if (this.DataSet.Tables.IndexOf("CD_frequently_time") < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "CD_frequently_time", "FRE_TIME_PK", "CODE");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "CD_frequently_time", "FRE_TIME_PK", "CODE");
                 }
                 if (this.DataSet.Tables.IndexOf("Muc_Khau_Tru") < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Muc_Khau_Tru", "REASON_ID", "CODE");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Muc_Khau_Tru", "REASON_ID", "CODE");
                 }
                 if (this.DataSet.Tables.IndexOf("MEAL_TIME") < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "MEAL_TIME", "MEAL_TIME_PK", "CODE");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "MEAL_TIME", "MEAL_TIME_PK", "CODE");
                 }
             }
         }

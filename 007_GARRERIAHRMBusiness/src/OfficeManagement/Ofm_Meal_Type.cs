@@ -22,8 +22,8 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             data.TableName = "Ofm_Meal_Type";
             DataColumn col_id = data.Columns.Add("id", typeof(string));
             DataColumn col_name = data.Columns.Add("name", typeof(string));
-            data.Rows.Add(new object[] { Type1 , garreriaMain.ResourceManager.GetString("Ofm_Meal_Type" + "." + Type1, "Ăn ca 1") });
-            data.Rows.Add(new object[] { Type2, garreriaMain.ResourceManager.GetString("Ofm_Meal_Type" + "." + Type2, "Ăn ca 2") });
+            data.Rows.Add(new object[] { Type1 , garreriaMain.ResourceManager.GetLocalizedText("Ofm_Meal_Type" + "." + Type1, "Ăn ca 1") });
+            data.Rows.Add(new object[] { Type2, garreriaMain.ResourceManager.GetLocalizedText("Ofm_Meal_Type" + "." + Type2, "Ăn ca 2") });
 
             data.AcceptChanges();
             data.PrimaryKey = new DataColumn[] { data.Columns["id"] };

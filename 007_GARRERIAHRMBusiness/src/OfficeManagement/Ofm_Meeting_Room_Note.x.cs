@@ -57,25 +57,25 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "frkey", DbType.Guid, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "job_tran_id", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "mdate", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "mby", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "note_type", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "note_contribute", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "start", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "end", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "note_status", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "approved_by", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "approved_reason", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "approved_date", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "ref_id", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "ref_type", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "job_tran_principle", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "object_action", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "object_assignment", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "ref_refno", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "spare1", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "frkey", DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_tran_id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "mdate", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "mby", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "note_type", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "note_contribute", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "start", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "end", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "note_status", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "approved_by", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "approved_reason", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "approved_date", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ref_id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ref_type", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_tran_principle", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "object_action", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "object_assignment", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ref_refno", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "spare1", DbType.String, true));
             // The two computed label columns exist only in query results, so they are listed here
             // to keep them out of inserts and updates.
             this.ExcludedFieldList = "|note_status_name|note_type_name|";

@@ -34,24 +34,24 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 			{
             if(DataSet.Tables.IndexOf(System.Data.DataTableNames.Glb_Permission_Detail) < 0)
 				{
-                    System.Data.DataTable ds = GARRERIAMain.TableManager.GetTable(DataSet,System.Data.DataTableNames.Glb_Permission_Detail,System.Data.DataTableNames.Glb_Permission_Detail,"IsRemoving = '0'");
+                    System.Data.DataTable ds = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,System.Data.DataTableNames.Glb_Permission_Detail,System.Data.DataTableNames.Glb_Permission_Detail,"IsRemoving = '0'");
 				}
             if(DataSet.Tables.IndexOf(System.Data.DataTableNames.Hr_Employee) < 0)
 				{
-                    System.Data.DataTable fs = GARRERIAMain.TableManager.GetTable(DataSet,System.Data.DataTableNames.Hr_Employee,System.Data.DataTableNames.Hr_Employee_Select,"IsRemoving = '0'");
+                    System.Data.DataTable fs = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,System.Data.DataTableNames.Hr_Employee,System.Data.DataTableNames.Hr_Employee_Select,"IsRemoving = '0'");
 				}
             if(DataSet.Tables.IndexOf(System.Data.DataTableNames.Hr_Employee_02) < 0)
 				{
                 string TK = "Last_Name Asc,First_Name Asc";
-                    System.Data.DataTable ge = GARRERIAMain.TableManager.GetTable(DataSet,System.Data.DataTableNames.Hr_Employee_02,System.Data.DataTableNames.Hr_Employee_Select_02,"IsRemoving = '0'",TK);
+                    System.Data.DataTable ge = GARRERIAMain.TableManager.LoadTableByCommand(DataSet,System.Data.DataTableNames.Hr_Employee_02,System.Data.DataTableNames.Hr_Employee_Select_02,"IsRemoving = '0'",TK);
 				}
             if(DataSet.Tables.IndexOf(System.Data.DataTableNames.Glb_Organization) < 0)
 				{
-                    System.Data.DataTable gp = GARRERIAMain.TableManager.GetTable(DataSet,System.Data.DataTableNames.Glb_Organization,System.Data.DataTableNames.Glb_Organization_Select,"IsRemoving = '0'");
+                    System.Data.DataTable gp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,System.Data.DataTableNames.Glb_Organization,System.Data.DataTableNames.Glb_Organization_Select,"IsRemoving = '0'");
 				}
             if(DataSet.Tables.IndexOf(System.Data.DataTableNames.Glb_Organization_01) < 0)
 				{
-                    System.Data.DataTable ha = GARRERIAMain.TableManager.GetTable(DataSet,System.Data.DataTableNames.Glb_Organization_01,System.Data.DataTableNames.Glb_Organization_Select_01,"IsRemoving = '0'");
+                    System.Data.DataTable ha = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,System.Data.DataTableNames.Glb_Organization_01,System.Data.DataTableNames.Glb_Organization_Select_01,"IsRemoving = '0'");
 				}
 				
             if(DataSet.Tables.IndexOf(System.Data.DataTableNames.Dm_Ofm_Status) < 0)
@@ -61,11 +61,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             if(DataSet.Tables.IndexOf(System.Data.DataTableNames.Dm_Ofm_Register_Type) < 0)
 				{
                 string sTK = "Ord";
-                    System.Data.DataTable ht = GARRERIAMain.TableManager.GetTable(DataSet,System.Data.DataTableNames.Dm_Ofm_Register_Type,System.Data.DataTableNames.Dm_Ofm_Group,"IsRemoving = '0' AND Group_Type = 'Meeting'",sTK);
+                    System.Data.DataTable ht = GARRERIAMain.TableManager.LoadTableByCommand(DataSet,System.Data.DataTableNames.Dm_Ofm_Register_Type,System.Data.DataTableNames.Dm_Ofm_Group,"IsRemoving = '0' AND Group_Type = 'Meeting'",sTK);
 				}
             if(DataSet.Tables.IndexOf(System.Data.DataTableNames.Ofm_Meeting_02) < 0)
 				{
-                    System.Data.DataTable ie = GARRERIAMain.TableManager.GetTable(DataSet,System.Data.DataTableNames.Ofm_Meeting_02,System.Data.DataTableNames.Ofm_Meeting,"1 = 2");
+                    System.Data.DataTable ie = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,System.Data.DataTableNames.Ofm_Meeting_02,System.Data.DataTableNames.Ofm_Meeting,"1 = 2");
 				}
 			}
 		}

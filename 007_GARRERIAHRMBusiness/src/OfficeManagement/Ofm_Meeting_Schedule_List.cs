@@ -30,20 +30,20 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldAdd(base.TableName, GARRERIAConstant.Column_Organization_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldAdd(base.TableName, GARRERIAConstant.Column_Description, DbType.AnsiStringFixedLength, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldAdd(base.TableName, GARRERIAConstant.Column_InsertBy, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldAdd(base.TableName, GARRERIAConstant.Column_InsertOn, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldAdd(base.TableName, GARRERIAConstant.Column_ModifyBy, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldAdd(base.TableName, GARRERIAConstant.Column_ModifyOn, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldAdd(base.TableName, GARRERIAConstant.Column_RowGUID, DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldAdd(base.TableName, GARRERIAConstant.Column_CompanyCode, DbType.AnsiStringFixedLength, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldAdd(base.TableName, GARRERIAConstant.Column_Language_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldAdd(base.TableName, GARRERIAConstant.Column_Unit_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldAdd(base.TableName, GARRERIAConstant.Column_WfStatus_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldAdd(base.TableName, GARRERIAConstant.Column_Remark, DbType.AnsiStringFixedLength, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, GARRERIAConstant.Column_Organization_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, GARRERIAConstant.Column_Description, DbType.AnsiStringFixedLength, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, GARRERIAConstant.Column_InsertBy, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, GARRERIAConstant.Column_InsertOn, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, GARRERIAConstant.Column_ModifyBy, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, GARRERIAConstant.Column_ModifyOn, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, GARRERIAConstant.Column_RowGUID, DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, GARRERIAConstant.Column_CompanyCode, DbType.AnsiStringFixedLength, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, GARRERIAConstant.Column_Language_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, GARRERIAConstant.Column_Unit_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, GARRERIAConstant.Column_WfStatus_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, GARRERIAConstant.Column_Remark, DbType.AnsiStringFixedLength, false));
             // ID is the only field passed true, and it is also named in ExcludedFieldList below.
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldAdd(base.TableName, GARRERIAConstant.Column_ID, DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, GARRERIAConstant.Column_ID, DbType.Int64, true));
             ExcludedFieldList = "ID";
         }
         #endregion -- LoadFields --

@@ -93,14 +93,14 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 string strSql;
 
                 strSql = "select * from " + Sys_Project_Types.TableName;
-                DataTable dtSys_Project_Types = GARRERIAMain.TableManager.GetSchemaTableUpdate(this.DataSet, Sys_Project_Types.TableName, Sys_Project_Types.IDFieldName, "", strSql);
+                DataTable dtSys_Project_Types = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, Sys_Project_Types.TableName, Sys_Project_Types.IDFieldName, "", strSql);
             }
 
             if (this.DataSet.Tables.IndexOf(Sys_Meeting_Forms.TableName) < 0)
             {
                 // This lookup is loaded by id and name fields rather than by an explicit select
                 // statement.
-                DataTable dtSys_Meeting_Forms = GARRERIAMain.TableManager.GetSchemaTableUpdate(this.DataSet, Sys_Meeting_Forms.TableName, Sys_Meeting_Forms.ID_, Sys_Meeting_Forms.Name);
+                DataTable dtSys_Meeting_Forms = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Sys_Meeting_Forms.TableName, Sys_Meeting_Forms.ID_, Sys_Meeting_Forms.Name);
             }
 
         }

@@ -48,14 +48,14 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 
 			// Each field is registered under this table's name in the shared field manager, in the
 			// order rows are displayed.
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, DatabaseObjects.Columns.OfmMtgScdID, DbType.Guid, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, DatabaseObjects.Columns.MtgDate, DbType.Date, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, DatabaseObjects.Columns.StartHour, DbType.Int64, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, DatabaseObjects.Columns.StartMin, DbType.Int64, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, DatabaseObjects.Columns.EndHour, DbType.Int64, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, DatabaseObjects.Columns.EndMin, DbType.Int64, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, DatabaseObjects.Columns.Title, DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, DatabaseObjects.Columns.Remarks, DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DatabaseObjects.Columns.OfmMtgScdID, DbType.Guid, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DatabaseObjects.Columns.MtgDate, DbType.Date, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DatabaseObjects.Columns.StartHour, DbType.Int64, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DatabaseObjects.Columns.StartMin, DbType.Int64, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DatabaseObjects.Columns.EndHour, DbType.Int64, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DatabaseObjects.Columns.EndMin, DbType.Int64, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DatabaseObjects.Columns.Title, DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DatabaseObjects.Columns.Remarks, DbType.String, true));
 
 			// Audit and approval columns are kept out of the field handling.
 			this.ExcludedFieldList = (CommonCols.AudCols+ CommonCols.AudColsApproved);

@@ -42,18 +42,18 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 
 			// Mirrors the participant fields plus employee, department, section, organisation and
 			// picture columns.
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, DatabaseObjects.Columns.OfmMtgScdID, DbType.Guid, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, DatabaseObjects.Columns.EmployeeName, DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, DatabaseObjects.Columns.PngDesignation, DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, DatabaseObjects.Columns.DepartmentName, DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, DatabaseObjects.Columns.SectionName, DbType.String, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, DatabaseObjects.Columns.MtgDate, DbType.Date, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, DatabaseObjects.Columns.StartHour, DbType.Int64, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, DatabaseObjects.Columns.StartMin, DbType.Int64, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, DatabaseObjects.Columns.EndHour, DbType.Int64, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, DatabaseObjects.Columns.EndMin, DbType.Int64, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, DatabaseObjects.Columns.OrganizationID, DbType.Guid, true));
-			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, DatabaseObjects.Columns.EmployeePicFileName, DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DatabaseObjects.Columns.OfmMtgScdID, DbType.Guid, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DatabaseObjects.Columns.EmployeeName, DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DatabaseObjects.Columns.PngDesignation, DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DatabaseObjects.Columns.DepartmentName, DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DatabaseObjects.Columns.SectionName, DbType.String, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DatabaseObjects.Columns.MtgDate, DbType.Date, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DatabaseObjects.Columns.StartHour, DbType.Int64, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DatabaseObjects.Columns.StartMin, DbType.Int64, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DatabaseObjects.Columns.EndHour, DbType.Int64, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DatabaseObjects.Columns.EndMin, DbType.Int64, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DatabaseObjects.Columns.OrganizationID, DbType.Guid, true));
+			base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DatabaseObjects.Columns.EmployeePicFileName, DbType.String, true));
 		}
 
 		/// <summary>
@@ -80,7 +80,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 			// its return value is not used here.
 			if (this.DataSet.Tables.IndexOf(DatabaseObjects.Tables.OG_Organization_Info) < 0)
 			{
-				var dataTableTemp = this.GARRERIAMain.TableManager.FindBackGroundTable(this.DataSet, DatabaseObjects.Tables.OG_Organization_Info, DatabaseObjects.Columns.OrganizationID, DatabaseObjects.Columns.ID);
+				var dataTableTemp = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DatabaseObjects.Tables.OG_Organization_Info, DatabaseObjects.Columns.OrganizationID, DatabaseObjects.Columns.ID);
 			}
 		}
 

@@ -37,9 +37,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(INITIAL, ftsmain.ResourceManager.GetString(INITIAL, "Chấm vào")),
-                new ItemCombobox(SIGN, ftsmain.ResourceManager.GetString(SIGN, "Ký duyệt")),
-                new ItemCombobox(CONSIDER, ftsmain.ResourceManager.GetString(CONSIDER, "Xét duyệt")),
+                new ItemCombobox(INITIAL, ftsmain.ResourceManager.GetLocalizedText(INITIAL, "Chấm vào")),
+                new ItemCombobox(SIGN, ftsmain.ResourceManager.GetLocalizedText(SIGN, "Ký duyệt")),
+                new ItemCombobox(CONSIDER, ftsmain.ResourceManager.GetLocalizedText(CONSIDER, "Xét duyệt")),
             };
         }
 
@@ -72,10 +72,10 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(DRAFT_SIGN, ftsmain.ResourceManager.GetString(DRAFT_SIGN, "Chưa ký")),
-                new ItemCombobox(SIGNING, ftsmain.ResourceManager.GetString(SIGNING, "Đang ký")),
-                new ItemCombobox(DONE_SIGN, ftsmain.ResourceManager.GetString(DONE_SIGN, "Ký xong")),
-                new ItemCombobox(CANCEL_SIGN, ftsmain.ResourceManager.GetString(CANCEL_SIGN, "Từ chối"))
+                new ItemCombobox(DRAFT_SIGN, ftsmain.ResourceManager.GetLocalizedText(DRAFT_SIGN, "Chưa ký")),
+                new ItemCombobox(SIGNING, ftsmain.ResourceManager.GetLocalizedText(SIGNING, "Đang ký")),
+                new ItemCombobox(DONE_SIGN, ftsmain.ResourceManager.GetLocalizedText(DONE_SIGN, "Ký xong")),
+                new ItemCombobox(CANCEL_SIGN, ftsmain.ResourceManager.GetLocalizedText(CANCEL_SIGN, "Từ chối"))
             };
         }
 

@@ -81,8 +81,8 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             return new List<Base.Classes.ItemCombobox>
             {
-                new Base.Classes.ItemCombobox(PLAN, ftsmain.ResourceManager.GetString(PLAN,"Kế hoạch")),
-                new Base.Classes.ItemCombobox(DEMAND, ftsmain.ResourceManager.GetString(DEMAND,"Dự xuất")),
+                new Base.Classes.ItemCombobox(PLAN, ftsmain.ResourceManager.GetLocalizedText(PLAN,"Kế hoạch")),
+                new Base.Classes.ItemCombobox(DEMAND, ftsmain.ResourceManager.GetLocalizedText(DEMAND,"Dự xuất")),
             };
         }
         /// <summary>
@@ -114,10 +114,10 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             return new List<Base.Classes.ItemCombobox>
             {
-                new Base.Classes.ItemCombobox(NORMAL, ftsmain.ResourceManager.GetString(NORMAL,"Bình thường")),
-                new Base.Classes.ItemCombobox(URGENT, ftsmain.ResourceManager.GetString(URGENT,"Khẩn")),
-                new Base.Classes.ItemCombobox(VERY_URGENT,ftsmain.ResourceManager.GetString(VERY_URGENT,"Khẩn thượng")),
-                new Base.Classes.ItemCombobox(TOP_PRIORITY, ftsmain.ResourceManager.GetString(TOP_PRIORITY,"Hoả tốc")),
+                new Base.Classes.ItemCombobox(NORMAL, ftsmain.ResourceManager.GetLocalizedText(NORMAL,"Bình thường")),
+                new Base.Classes.ItemCombobox(URGENT, ftsmain.ResourceManager.GetLocalizedText(URGENT,"Khẩn")),
+                new Base.Classes.ItemCombobox(VERY_URGENT,ftsmain.ResourceManager.GetLocalizedText(VERY_URGENT,"Khẩn thượng")),
+                new Base.Classes.ItemCombobox(TOP_PRIORITY, ftsmain.ResourceManager.GetLocalizedText(TOP_PRIORITY,"Hoả tốc")),
             };
         }
         public static System.Data.DataTable Dm_Data_Level(Base.Systems.GARRERIAMain ftsmain)
@@ -145,10 +145,10 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             return new List<Base.Classes.ItemCombobox>
             {
-                new Base.Classes.ItemCombobox(NORMAL, ftsmain.ResourceManager.GetString(NORMAL,"Bình thường")),
-                new Base.Classes.ItemCombobox(CONFIDENTIAL, ftsmain.ResourceManager.GetString(CONFIDENTIAL,"Mật")),
-                new Base.Classes.ItemCombobox(SECRET, ftsmain.ResourceManager.GetString(SECRET,"Tối mật")),
-                new Base.Classes.ItemCombobox(TOP_SECRET, ftsmain.ResourceManager.GetString(TOP_SECRET,"Tuyệt mật")),
+                new Base.Classes.ItemCombobox(NORMAL, ftsmain.ResourceManager.GetLocalizedText(NORMAL,"Bình thường")),
+                new Base.Classes.ItemCombobox(CONFIDENTIAL, ftsmain.ResourceManager.GetLocalizedText(CONFIDENTIAL,"Mật")),
+                new Base.Classes.ItemCombobox(SECRET, ftsmain.ResourceManager.GetLocalizedText(SECRET,"Tối mật")),
+                new Base.Classes.ItemCombobox(TOP_SECRET, ftsmain.ResourceManager.GetLocalizedText(TOP_SECRET,"Tuyệt mật")),
             };
         }
         public static System.Data.DataTable Dm_Data_Security(Base.Systems.GARRERIAMain ftsmain)
@@ -176,20 +176,20 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             return new List<Base.Classes.ItemCombobox>
             {
-                new Base.Classes.ItemCombobox(REGISTER, ftsmain.ResourceManager.GetString(REGISTER,"Tạo")),
-                new Base.Classes.ItemCombobox(SUBMIT, ftsmain.ResourceManager.GetString(SUBMIT,"Lập kế hoạch")),
-                new Base.Classes.ItemCombobox(ASSIGN, ftsmain.ResourceManager.GetString(ASSIGN,"Giao xử lý")),
-                new Base.Classes.ItemCombobox(ASSIGN_PROCESS, ftsmain.ResourceManager.GetString(ASSIGN_PROCESS,"Chờ kết quả xử lý")),
-                new Base.Classes.ItemCombobox(FEEDBACK, ftsmain.ResourceManager.GetString(FEEDBACK,"Phản hồi")),
-                new Base.Classes.ItemCombobox(UPDATE_TASK, ftsmain.ResourceManager.GetString(UPDATE_TASK,"Cập nhật")),
-                new Base.Classes.ItemCombobox(CREATE_HANDLING, ftsmain.ResourceManager.GetString(CREATE_HANDLING,"Tạo phiếu xử lý")),
-                new Base.Classes.ItemCombobox(HSDT, ftsmain.ResourceManager.GetString(HSDT,"Hồ sơ điện tử")),
-                new Base.Classes.ItemCombobox(CANCEL, ftsmain.ResourceManager.GetString(CANCEL,"Hủy")),
-                new Base.Classes.ItemCombobox(RELEASE_TEXT, ftsmain.ResourceManager.GetString(RELEASE_TEXT,"Phát hành văn bản")),
-                new Base.Classes.ItemCombobox(GIAO_VIEC, ftsmain.ResourceManager.GetString(GIAO_VIEC,"Giao Viêc")),
+                new Base.Classes.ItemCombobox(REGISTER, ftsmain.ResourceManager.GetLocalizedText(REGISTER,"Tạo")),
+                new Base.Classes.ItemCombobox(SUBMIT, ftsmain.ResourceManager.GetLocalizedText(SUBMIT,"Lập kế hoạch")),
+                new Base.Classes.ItemCombobox(ASSIGN, ftsmain.ResourceManager.GetLocalizedText(ASSIGN,"Giao xử lý")),
+                new Base.Classes.ItemCombobox(ASSIGN_PROCESS, ftsmain.ResourceManager.GetLocalizedText(ASSIGN_PROCESS,"Chờ kết quả xử lý")),
+                new Base.Classes.ItemCombobox(FEEDBACK, ftsmain.ResourceManager.GetLocalizedText(FEEDBACK,"Phản hồi")),
+                new Base.Classes.ItemCombobox(UPDATE_TASK, ftsmain.ResourceManager.GetLocalizedText(UPDATE_TASK,"Cập nhật")),
+                new Base.Classes.ItemCombobox(CREATE_HANDLING, ftsmain.ResourceManager.GetLocalizedText(CREATE_HANDLING,"Tạo phiếu xử lý")),
+                new Base.Classes.ItemCombobox(HSDT, ftsmain.ResourceManager.GetLocalizedText(HSDT,"Hồ sơ điện tử")),
+                new Base.Classes.ItemCombobox(CANCEL, ftsmain.ResourceManager.GetLocalizedText(CANCEL,"Hủy")),
+                new Base.Classes.ItemCombobox(RELEASE_TEXT, ftsmain.ResourceManager.GetLocalizedText(RELEASE_TEXT,"Phát hành văn bản")),
+                new Base.Classes.ItemCombobox(GIAO_VIEC, ftsmain.ResourceManager.GetLocalizedText(GIAO_VIEC,"Giao Viêc")),
 
                 //Common
-                new Base.Classes.ItemCombobox(APPROVED, ftsmain.ResourceManager.GetString(APPROVED,"Phê duyệt")),
+                new Base.Classes.ItemCombobox(APPROVED, ftsmain.ResourceManager.GetLocalizedText(APPROVED,"Phê duyệt")),
             };
         }
         /// <summary>
@@ -219,8 +219,8 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             return new List<Base.Classes.ItemCombobox>
             {
-                new Base.Classes.ItemCombobox(CREATE_HANDLING, ftsmain.ResourceManager.GetString(CREATE_HANDLING,"Tạo phiếu xử lý")),
-                new Base.Classes.ItemCombobox(HSDT, ftsmain.ResourceManager.GetString(HSDT,"Hồ sơ điện tử")),
+                new Base.Classes.ItemCombobox(CREATE_HANDLING, ftsmain.ResourceManager.GetLocalizedText(CREATE_HANDLING,"Tạo phiếu xử lý")),
+                new Base.Classes.ItemCombobox(HSDT, ftsmain.ResourceManager.GetLocalizedText(HSDT,"Hồ sơ điện tử")),
 
             };
         }
@@ -250,10 +250,10 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             return new List<Base.Classes.ItemCombobox>
             {
-                new Base.Classes.ItemCombobox(SUBMIT, ftsmain.ResourceManager.GetString(SUBMIT,"Trình"), SUBMIT),
-                new Base.Classes.ItemCombobox(ASSIGN, ftsmain.ResourceManager.GetString(ASSIGN,"Giao việc"), ASSIGN),
-                new Base.Classes.ItemCombobox(APPROVED, ftsmain.ResourceManager.GetString(APPROVED,"Phê duyệt"), APPROVED),
-                new Base.Classes.ItemCombobox(CANCEL, ftsmain.ResourceManager.GetString(CANCEL,"Hủy"), CANCEL),
+                new Base.Classes.ItemCombobox(SUBMIT, ftsmain.ResourceManager.GetLocalizedText(SUBMIT,"Trình"), SUBMIT),
+                new Base.Classes.ItemCombobox(ASSIGN, ftsmain.ResourceManager.GetLocalizedText(ASSIGN,"Giao việc"), ASSIGN),
+                new Base.Classes.ItemCombobox(APPROVED, ftsmain.ResourceManager.GetLocalizedText(APPROVED,"Phê duyệt"), APPROVED),
+                new Base.Classes.ItemCombobox(CANCEL, ftsmain.ResourceManager.GetLocalizedText(CANCEL,"Hủy"), CANCEL),
 
             };
         }
@@ -288,11 +288,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             return new List<Base.Classes.ItemCombobox>
             {
-                new Base.Classes.ItemCombobox(DRAFT, ftsmain.ResourceManager.GetString(DRAFT,"Lưu tạm"), DRAFT),
-                new Base.Classes.ItemCombobox(SUBMITTED, ftsmain.ResourceManager.GetString(SUBMITTED,"Chờ xử lý"), SUBMITTED),
-                new Base.Classes.ItemCombobox(APPROVAL_PENDING, ftsmain.ResourceManager.GetString(APPROVAL_PENDING,"Trình"), APPROVAL_PENDING),
-                new Base.Classes.ItemCombobox(APPROVED, ftsmain.ResourceManager.GetString(APPROVED,"Phê duyệt"), APPROVED),
-                new Base.Classes.ItemCombobox(RELEASE_TEXT, ftsmain.ResourceManager.GetString(RELEASE_TEXT,"Phát hành văn bản"), RELEASE_TEXT),
+                new Base.Classes.ItemCombobox(DRAFT, ftsmain.ResourceManager.GetLocalizedText(DRAFT,"Lưu tạm"), DRAFT),
+                new Base.Classes.ItemCombobox(SUBMITTED, ftsmain.ResourceManager.GetLocalizedText(SUBMITTED,"Chờ xử lý"), SUBMITTED),
+                new Base.Classes.ItemCombobox(APPROVAL_PENDING, ftsmain.ResourceManager.GetLocalizedText(APPROVAL_PENDING,"Trình"), APPROVAL_PENDING),
+                new Base.Classes.ItemCombobox(APPROVED, ftsmain.ResourceManager.GetLocalizedText(APPROVED,"Phê duyệt"), APPROVED),
+                new Base.Classes.ItemCombobox(RELEASE_TEXT, ftsmain.ResourceManager.GetLocalizedText(RELEASE_TEXT,"Phát hành văn bản"), RELEASE_TEXT),
 
             };
         }
@@ -326,12 +326,12 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             return new List<Base.Classes.ItemCombobox>
             {
-                new Base.Classes.ItemCombobox(DRAFT, ftsmain.ResourceManager.GetString(DRAFT,"Soạn thảo")),
-                new Base.Classes.ItemCombobox(SUBMITTED, ftsmain.ResourceManager.GetString(SUBMITTED,"Chờ xử lý")),
-                new Base.Classes.ItemCombobox(APPROVAL_PENDING, ftsmain.ResourceManager.GetString(APPROVAL_PENDING,"Chờ phê duyệt")),
-                new Base.Classes.ItemCombobox(APPROVED, ftsmain.ResourceManager.GetString(APPROVED,"Phê duyệt")),
-                new Base.Classes.ItemCombobox(RELEASE_TEXT, ftsmain.ResourceManager.GetString(RELEASE_TEXT,"Phát hành văn bản")),
-                new Base.Classes.ItemCombobox(CANCEL, ftsmain.ResourceManager.GetString(CANCEL,"Hủy")),
+                new Base.Classes.ItemCombobox(DRAFT, ftsmain.ResourceManager.GetLocalizedText(DRAFT,"Soạn thảo")),
+                new Base.Classes.ItemCombobox(SUBMITTED, ftsmain.ResourceManager.GetLocalizedText(SUBMITTED,"Chờ xử lý")),
+                new Base.Classes.ItemCombobox(APPROVAL_PENDING, ftsmain.ResourceManager.GetLocalizedText(APPROVAL_PENDING,"Chờ phê duyệt")),
+                new Base.Classes.ItemCombobox(APPROVED, ftsmain.ResourceManager.GetLocalizedText(APPROVED,"Phê duyệt")),
+                new Base.Classes.ItemCombobox(RELEASE_TEXT, ftsmain.ResourceManager.GetLocalizedText(RELEASE_TEXT,"Phát hành văn bản")),
+                new Base.Classes.ItemCombobox(CANCEL, ftsmain.ResourceManager.GetLocalizedText(CANCEL,"Hủy")),
 
             };
         }

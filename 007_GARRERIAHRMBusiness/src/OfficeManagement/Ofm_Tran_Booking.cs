@@ -45,29 +45,29 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             this.FieldCollection = new List<FieldInfo>();
             // Pr_Key is the only field created with the true flag. The other fields are created
             // with false.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Pr_Key", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Emp_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Dep_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Phone_Numbers", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Emp_Name", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Req_Date", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Cancel_Date", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Day_From", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Day_To", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Time_From", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Time_To", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Note", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "RJReason", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Status", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "User_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Last_Updated", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Client_Type", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Reason", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Room_Id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "content_screen", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "content_voice", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "content_word", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Chairman", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Key", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Emp_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dep_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Phone_Numbers", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Emp_Name", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Req_Date", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Cancel_Date", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_From", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_To", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Time_From", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Time_To", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RJReason", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "User_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Last_Updated", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Client_Type", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Reason", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Room_Id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "content_screen", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "content_voice", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "content_word", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Chairman", DbType.String, false));
 
             // These columns appear in the field list but are named here as excluded. Pr_Key is
             // also the key field set above.
@@ -83,15 +83,15 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             if (this.DataSet.Tables.IndexOf("Dm_Org") < 0)
             {
-                DataTable table = GARRERIAMain.TableManager.NewEmptyTable(this.DataSet, "Dm_Org", "Org_Name", "");
+                DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Org", "Org_Name", "");
             }
             if (this.DataSet.Tables.IndexOf("Dm_Org_Default") < 0)
             {
-                DataTable table1 = GARRERIAMain.TableManager.NewEmptyTable(this.DataSet, "Dm_Org_Default", "Level", "");
+                DataTable table1 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Org_Default", "Level", "");
             }
             if (this.DataSet.Tables.IndexOf("Dm_Interview_Status") < 0)
             {
-                DataTable table8 = GARRERIAMain.TableManager.NewEmptyTable(this.DataSet, "Dm_Interview_Status", "Key_Name", "");
+                DataTable table8 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Interview_Status", "Key_Name", "");
             }
             if (this.DataSet.Tables.IndexOf("Dm_Type_Client_Ofm") < 0)
             {
@@ -105,7 +105,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             }
             if (this.DataSet.Tables.IndexOf("Dm_Room") < 0)
             {
-                DataTable table1 = GARRERIAMain.TableManager.NewEmptyTable(this.DataSet, "Dm_Room", "Room_Color", "");
+                DataTable table1 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Room", "Room_Color", "");
             }
         }
         #endregion

@@ -48,21 +48,21 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "FR_KEY", DbType.Guid));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "OFM_BOOKING_CODE", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "STATUS", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "OFM_RIGION_CODE", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "OFM_BRANCH_CODE", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "OFM_ROOM_CODE", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "CLIENT_TYPE", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "COUNT_CLIENT", DbType.Int16));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "FROM_DATE", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TO_DATE", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "BOOKING_BY", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "OFM_CUSTOMER_CODE", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "NOTE", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "INS_UID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "MOD_UID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OFM_BOOKING_CODE", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OFM_RIGION_CODE", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OFM_BRANCH_CODE", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OFM_ROOM_CODE", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CLIENT_TYPE", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COUNT_CLIENT", DbType.Int16));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FROM_DATE", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TO_DATE", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BOOKING_BY", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OFM_CUSTOMER_CODE", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INS_UID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MOD_UID", DbType.String));
             // These fields are listed as excluded from the shared field handling even though they
             // are still loaded above.
             ExcludedFieldList = "FR_KEY,BOOKING_BY,OFM_CUSTOMER_CODE,CLIENT_TYPE,OFM_BOOKING_CODE";
@@ -75,11 +75,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             if (DataSet.Tables.IndexOf("Ofm_Tran_ClientBooking_Detail") < 0)
             {
-                GARRERIAMain.TableManager.GetTableStruct(DataSet, "Ofm_Tran_ClientBooking_Detail", "Ofm_Tran_ClientBooking", "OFM_BOOKING_CODE");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Ofm_Tran_ClientBooking_Detail", "Ofm_Tran_ClientBooking", "OFM_BOOKING_CODE");
             }
             if (DataSet.Tables.IndexOf("Ofm_Rom_Apartment1_Dm") < 0)
             {
-                GARRERIAMain.TableManager.GetTableStruct(DataSet, "Ofm_Rom_Apartment1_Dm", "Ofm_Rom_Apartment1", "OFM_ROOM_CODE");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Ofm_Rom_Apartment1_Dm", "Ofm_Rom_Apartment1", "OFM_ROOM_CODE");
             }
             if (DataSet.Tables.IndexOf("Dm_Status_Booking_Ofm") < 0)
             {

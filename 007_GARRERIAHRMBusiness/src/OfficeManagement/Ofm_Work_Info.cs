@@ -52,53 +52,53 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         override public void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "ORG_ID", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "EMPLOYEE_ID", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "ORDER_NUMBER", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "ITEM_TYPE", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "ITEM_REASON", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "CHECK_TIMES", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "CAUSE", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "METHODS", System.Data.DbType.Int32, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "methods_select", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "STEP_NUMBER", System.Data.DbType.Int32, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "ISVIOLATION", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "ISINSPECTOR", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "ISGUARDED", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "Start_check_time", System.Data.DbType.Date, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "ISESCORT", System.Data.DbType.Date, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "IMAGES", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "VIDEOS", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "AUDIORECORDINGS", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "Isreceived", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "Report", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "time_check", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "position_id", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "SCHEDULE_ID", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "note", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "violation_level", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "work_status", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "ISHANDLE", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "LATITUDE", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "LONGITUDE", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "SIGN_SCREEN", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "SIGN", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "SHIFT_ID", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "work_time", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "id_patrol", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "file_path", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "Created_Date", System.Data.DbType.DateTime, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "Created_by", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "Modified_Date", System.Data.DbType.DateTime, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "Modified_by", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "Owner_Id", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "Owner_Department_Id", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "Owner_Organization_Id", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "Owner_Company_Id", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "Version", System.Data.DbType.Int64, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "Status", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "Remark", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.AddDataField(this.TableName, "LINE_ID", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "ORG_ID", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "ORDER_NUMBER", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "ITEM_TYPE", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "ITEM_REASON", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "CHECK_TIMES", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "CAUSE", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "METHODS", System.Data.DbType.Int32, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "methods_select", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "STEP_NUMBER", System.Data.DbType.Int32, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "ISVIOLATION", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "ISINSPECTOR", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "ISGUARDED", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Start_check_time", System.Data.DbType.Date, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "ISESCORT", System.Data.DbType.Date, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "IMAGES", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "VIDEOS", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "AUDIORECORDINGS", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Isreceived", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Report", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "time_check", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "position_id", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "SCHEDULE_ID", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "note", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "violation_level", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "work_status", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "ISHANDLE", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "LATITUDE", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "LONGITUDE", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "SIGN_SCREEN", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "SIGN", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "SHIFT_ID", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "work_time", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "id_patrol", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "file_path", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Created_Date", System.Data.DbType.DateTime, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Created_by", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Modified_Date", System.Data.DbType.DateTime, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Modified_by", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Owner_Id", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Owner_Department_Id", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Owner_Organization_Id", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Owner_Company_Id", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Version", System.Data.DbType.Int64, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Status", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Remark", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "LINE_ID", System.Data.DbType.String, DataField.General.CHECK));
             ExcludedFieldList = "ENTRANCE_ID";
         }
 
@@ -106,42 +106,42 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             if (this.DataSet.Tables.IndexOf("EMPLOYEE_DM") < 0)
             {
-                DataTable dr = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.CreateTable(this.DataSet, "EMPLOYEE_DM", "EMPLOYEE_LIST", "CHECK");
+                DataTable dr = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.LoadLocalizedTable(this.DataSet, "EMPLOYEE_DM", "EMPLOYEE_LIST", "CHECK");
             }
 
             if (this.DataSet.Tables.IndexOf("DEPARTMENT_DM") < 0)
             {
-                DataTable fr = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.CreateTable(this.DataSet, "DEPARTMENT_DM", "DEPARTMENT_LIST", "CHECK");
+                DataTable fr = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.LoadLocalizedTable(this.DataSet, "DEPARTMENT_DM", "DEPARTMENT_LIST", "CHECK");
             }
 
             if (this.DataSet.Tables.IndexOf("ORG_SRC") < 0)
             {
-                DataTable gc = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.CreateTable(this.DataSet, "ORG_SRC", "VW_ORGANIZATION", "CHECK");
+                DataTable gc = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.LoadLocalizedTable(this.DataSet, "ORG_SRC", "VW_ORGANIZATION", "CHECK");
             }
 
             if (this.DataSet.Tables.IndexOf("COMPANY_SRC") < 0)
             {
-                DataTable gn = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.CreateTable(this.DataSet, "COMPANY_SRC", "VW_COMPANY", "CHECK");
+                DataTable gn = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.LoadLocalizedTable(this.DataSet, "COMPANY_SRC", "VW_COMPANY", "CHECK");
             }
 
             if (this.DataSet.Tables.IndexOf("HR_AFA_SHIFT_SOURCE") < 0)
             {
-                DataTable gy = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.CreateTable(this.DataSet, "HR_AFA_SHIFT_SOURCE", "HR_AFA_SHIFT", "CHECK");
+                DataTable gy = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.LoadLocalizedTable(this.DataSet, "HR_AFA_SHIFT_SOURCE", "HR_AFA_SHIFT", "CHECK");
             }
 
             if (this.DataSet.Tables.IndexOf("DM_TREE_SOURCE") < 0)
             {
-                DataTable hj = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.CreateTable(this.DataSet, "DM_TREE_SOURCE", "DM_TREE", "CHECK");
+                DataTable hj = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.LoadLocalizedTable(this.DataSet, "DM_TREE_SOURCE", "DM_TREE", "CHECK");
             }
 
             if (this.DataSet.Tables.IndexOf("DM_TREE_SOURCE_1") < 0)
             {
-                DataTable hu = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.CreateTable(this.DataSet, "DM_TREE_SOURCE_1", "VW_DM_TREE", "CHECK");
+                DataTable hu = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.LoadLocalizedTable(this.DataSet, "DM_TREE_SOURCE_1", "VW_DM_TREE", "CHECK");
             }
 
             if (this.DataSet.Tables.IndexOf("ORG_SHORT_NAME_SOURCE") < 0)
             {
-                DataTable @if = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.CreateTable(this.DataSet, "ORG_SHORT_NAME_SOURCE", "ORG_SHORT_NAME_SOURCE", "CHECK");
+                DataTable @if = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.LoadLocalizedTable(this.DataSet, "ORG_SHORT_NAME_SOURCE", "ORG_SHORT_NAME_SOURCE", "CHECK");
             }
 
             if (this.DataSet.Tables.IndexOf("Dm_Status_Booking") < 0)
@@ -151,12 +151,12 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 
             if (this.DataSet.Tables.IndexOf("SHIFT_SOURCE") < 0)
             {
-                DataTable iy = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.CreateTable(this.DataSet, "SHIFT_SOURCE", "VW_HR_AFA_SHIFT", "CHECK");
+                DataTable iy = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.LoadLocalizedTable(this.DataSet, "SHIFT_SOURCE", "VW_HR_AFA_SHIFT", "CHECK");
             }
 
             if (this.DataSet.Tables.IndexOf("OFF_LINE_TABLET") < 0)
             {
-                DataTable jj = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.CreateTable(this.DataSet, "OFF_LINE_TABLET", "[HR_OFFICES_SHIFT_SCHEDULE_EMPLOYEE]", "Where Valid_From >= cast(getdate() as date) group by Employee_id");
+                DataTable jj = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.LoadLocalizedTable(this.DataSet, "OFF_LINE_TABLET", "[HR_OFFICES_SHIFT_SCHEDULE_EMPLOYEE]", "Where Valid_From >= cast(getdate() as date) group by Employee_id");
             }
 
             if (this.DataSet.Tables.IndexOf("Template") < 0)

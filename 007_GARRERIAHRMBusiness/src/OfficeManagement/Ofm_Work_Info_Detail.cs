@@ -58,17 +58,17 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, GARRERIAMain.CommonProcessString("8FF0787Y"), DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, GARRERIAMain.CommonProcessString("]^P][Y"), DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, GARRERIAMain.CommonProcessString("[5>>5_H>5"), DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, GARRERIAMain.CommonProcessString("7H^I[4>H5"), DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, GARRERIAMain.CommonProcessString("]>K4["), DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, GARRERIAMain.CommonProcessString("]7I5=U]I=4l4[4>hN^PK74>"), DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, GARRERIAMain.CommonProcessString("P4i:I5P[U6K><I=_"), DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, GARRERIAMain.CommonProcessString("P4i:I5><>^39Q"), DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, GARRERIAMain.CommonProcessString("P4i:I5>jIIl"), DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, GARRERIAMain.CommonProcessString("ZQ1^]>7U"), DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenFieldInfo(TableName, GARRERIAMain.CommonProcessString("L>KK=I4_"), DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAMain.CommonProcessString("8FF0787Y"), DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAMain.CommonProcessString("]^P][Y"), DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAMain.CommonProcessString("[5>>5_H>5"), DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAMain.CommonProcessString("7H^I[4>H5"), DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAMain.CommonProcessString("]>K4["), DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAMain.CommonProcessString("]7I5=U]I=4l4[4>hN^PK74>"), DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAMain.CommonProcessString("P4i:I5P[U6K><I=_"), DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAMain.CommonProcessString("P4i:I5><>^39Q"), DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAMain.CommonProcessString("P4i:I5>jIIl"), DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAMain.CommonProcessString("ZQ1^]>7U"), DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAMain.CommonProcessString("L>KK=I4_"), DbType.String, true));
         }
 
         /// <summary>
@@ -80,11 +80,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             if (DataSet.Tables.IndexOf(GARRERIAMain.CommonProcessString("DKGL0RM_Ed^]_KK=I4_lJ_PNl41")) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.GetDistinctTable(DataSet, GARRERIAMain.CommonProcessString("DKGL0RM_Ed^]_KK=I4_lJ_PNl41"), GARRERIAMain.CommonProcessString("ub}bl7I5_P1l"), "No");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAMain.CommonProcessString("DKGL0RM_Ed^]_KK=I4_lJ_PNl41"), GARRERIAMain.CommonProcessString("ub}bl7I5_P1l"), "No");
             }
             if (DataSet.Tables.IndexOf(GARRERIAMain.CommonProcessString("DZQ1^DKGL0RM_Ed")) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.GetDistinctTable(DataSet, GARRERIAMain.CommonProcessString("DZQ1^DKGL0RM_Ed"), GARRERIAMain.SysCommonDictionary["DKGL0RM_Ed]>]^P]]7]Q"], "No");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAMain.CommonProcessString("DZQ1^DKGL0RM_Ed"), GARRERIAMain.SysCommonDictionary["DKGL0RM_Ed]>]^P]]7]Q"], "No");
             }
             if (DataSet.Tables.IndexOf(GARRERIAMain.CommonProcessString("DKGL0RM_Ed^]_K_4IDK4>dN]^Pdl41")) < 0)
             {

@@ -69,16 +69,16 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             #region Các danh mục
 
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "FR_KEY", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "GUEST_DETAIL_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "YEAR_DRAWING_001", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "NUMBER_DRAWING_001", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "MONTH_DRAWING_001", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DAY_DRAWING_001", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IN_DRAWING_001", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "OUT_DRAWING_001", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TIME_IN_DRAWING_001", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TIME_OUT_DRAWING_001", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GUEST_DETAIL_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "YEAR_DRAWING_001", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NUMBER_DRAWING_001", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MONTH_DRAWING_001", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_DRAWING_001", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IN_DRAWING_001", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OUT_DRAWING_001", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIME_IN_DRAWING_001", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIME_OUT_DRAWING_001", DbType.DateTime, false));
 
             #endregion
         }

@@ -41,16 +41,16 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "FR_KEY", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "GUEST_DETAIL_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "MEAL_GROUP_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "NAME_GROUP_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "COUNT_GROUP", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "SERVICE_QUANTITY", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DAY_DINING", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STATUS_EAT_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "GIVE_NAME_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TIME_EAT", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GUEST_DETAIL_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MEAL_GROUP_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NAME_GROUP_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COUNT_GROUP", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SERVICE_QUANTITY", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_DINING", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_EAT_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GIVE_NAME_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIME_EAT", DbType.DateTime, false));
         }
         public override void LoadOtherDm()
         {
@@ -62,18 +62,18 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             {
                 // CreateTableDm receives the DataSet, and the returned table is not kept, so it is
                 // assumed to add the table itself.
-                DataTable dm_YesNo = GARRERIAMain.TableManager.CreateTableDm(DataSet, "Dm_YesNo", "Yes_No_Value", "Yes_No_Name");
+                DataTable dm_YesNo = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_YesNo", "Yes_No_Value", "Yes_No_Name");
 
             }
             if (DataSet.Tables.IndexOf("Dm_MainResultStatus") < 0)
             {
-                DataTable dm_MainResultStatus = GARRERIAMain.TableManager.CreateTableDm(DataSet, "Dm_MainResultStatus", "MainResultStatus_Value", "MainResultStatus_Name");
+                DataTable dm_MainResultStatus = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_MainResultStatus", "MainResultStatus_Value", "MainResultStatus_Name");
 
             }
             if (DataSet.Tables.IndexOf("Dm_MonneyReason") < 0)
             {
 
-                DataTable dm_MonneyReason = GARRERIAMain.TableManager.CreateTableDm(DataSet, "Dm_MonneyReason", "MONNEY_REASON_ID", "MONNEY_REASON_NAME");
+                DataTable dm_MonneyReason = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_MonneyReason", "MONNEY_REASON_ID", "MONNEY_REASON_NAME");
 
             }
         }

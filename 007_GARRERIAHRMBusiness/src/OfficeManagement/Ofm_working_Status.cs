@@ -25,8 +25,8 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(EMPLOYEE,garreriaMain.ResourceManager.GetCaption(EMPLOYEE)),
-                new ItemCombobox(CLIENT,garreriaMain.ResourceManager.GetCaption(CLIENT))
+                new ItemCombobox(EMPLOYEE,garreriaMain.ResourceManager.GetString(EMPLOYEE)),
+                new ItemCombobox(CLIENT,garreriaMain.ResourceManager.GetString(CLIENT))
             };
         }
         /// <summary>
@@ -38,10 +38,10 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(BOOKING,garreriaMain.ResourceManager.GetCaption(GARRERIAMain.CommonProcessString("[5>>5_EGm2L1n>I6m2Pm2n0>I5>>5"))),
-                new ItemCombobox(WORKING,garreriaMain.ResourceManager.GetCaption(GARRERIAMain.CommonProcessString("[7]_EGm2L1n[KvI4l6K>_"))),
-                new ItemCombobox(DONE,garreriaMain.ResourceManager.GetCaption(GARRERIAMain.CommonProcessString("[7]>]^P][5_EGm2L1n>I6m2Pm2n0>I5>>5"))),
-                new ItemCombobox(CANCEL,garreriaMain.ResourceManager.GetCaption(GARRERIAMain.CommonProcessString("[7]7=I5>n")))
+                new ItemCombobox(BOOKING,garreriaMain.ResourceManager.GetString(GARRERIAMain.CommonProcessString("[5>>5_EGm2L1n>I6m2Pm2n0>I5>>5"))),
+                new ItemCombobox(WORKING,garreriaMain.ResourceManager.GetString(GARRERIAMain.CommonProcessString("[7]_EGm2L1n[KvI4l6K>_"))),
+                new ItemCombobox(DONE,garreriaMain.ResourceManager.GetString(GARRERIAMain.CommonProcessString("[7]>]^P][5_EGm2L1n>I6m2Pm2n0>I5>>5"))),
+                new ItemCombobox(CANCEL,garreriaMain.ResourceManager.GetString(GARRERIAMain.CommonProcessString("[7]7=I5>n")))
             };
         }
         /// <summary>

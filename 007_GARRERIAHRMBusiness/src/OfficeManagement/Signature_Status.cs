@@ -20,14 +20,14 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         /// </summary>
         public static string GetName(GARRERIAMain garreriaMain,string ID)
         {
-            if (ID == None) return garreriaMain.ResourceManager.GetString("Signature_Status" + "." + None, "Chưa chọn");
-            if (ID == Unsigned) return garreriaMain.ResourceManager.GetString("Signature_Status" + "." + Unsigned, "Chưa ký");
-            if (ID == Signed) return garreriaMain.ResourceManager.GetString("Signature_Status" + "." + Signed, "Đã ký");
+            if (ID == None) return garreriaMain.ResourceManager.GetLocalizedText("Signature_Status" + "." + None, "Chưa chọn");
+            if (ID == Unsigned) return garreriaMain.ResourceManager.GetLocalizedText("Signature_Status" + "." + Unsigned, "Chưa ký");
+            if (ID == Signed) return garreriaMain.ResourceManager.GetLocalizedText("Signature_Status" + "." + Signed, "Đã ký");
           
 
             // An unknown id still resolves through the prefixed key and falls back to the id
             // itself, so any id string gives a display name.
-            return garreriaMain.ResourceManager.GetString("Signature_Status" + "." + ID, ID);
+            return garreriaMain.ResourceManager.GetLocalizedText("Signature_Status" + "." + ID, ID);
         }
 
      

@@ -28,9 +28,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 		{
 			return new List<ItemCombobox>
 			{
-				new ItemCombobox(DRAFT, garreriaMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c7ae5afb85991c330910345eeb68b8c92.c324b81e19024e7536cd92dffc5038cd9(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4189890), DRAFT), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4189905))),
-				new ItemCombobox(INPROGRESS, garreriaMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c7ae5afb85991c330910345eeb68b8c92.c324b81e19024e7536cd92dffc5038cd9(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4189890), INPROGRESS), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(3834836))),
-				new ItemCombobox(FINISH, garreriaMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c7ae5afb85991c330910345eeb68b8c92.c324b81e19024e7536cd92dffc5038cd9(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4189890), FINISH), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(215153)))
+				new ItemCombobox(DRAFT, garreriaMain.ResourceManager.GetLocalizedText(A.c7ae5afb85991c330910345eeb68b8c92.c324b81e19024e7536cd92dffc5038cd9(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4189890), DRAFT), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4189905))),
+				new ItemCombobox(INPROGRESS, garreriaMain.ResourceManager.GetLocalizedText(A.c7ae5afb85991c330910345eeb68b8c92.c324b81e19024e7536cd92dffc5038cd9(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4189890), INPROGRESS), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(3834836))),
+				new ItemCombobox(FINISH, garreriaMain.ResourceManager.GetLocalizedText(A.c7ae5afb85991c330910345eeb68b8c92.c324b81e19024e7536cd92dffc5038cd9(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4189890), FINISH), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(215153)))
 			};
 		}
 

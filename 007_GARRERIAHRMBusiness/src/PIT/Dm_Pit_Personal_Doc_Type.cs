@@ -34,11 +34,11 @@ namespace GARRERIA.HRMBusiness.PIT
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo> {
-                GARRERIAMain.FieldManager.CreateField(TableName, "DOC_CODE", DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, "DOC_DESC", DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, "NOTE", DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, "COMP_CODE", DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, "CREATE_DATE", DbType.DateTime, true)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DOC_CODE", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DOC_DESC", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMP_CODE", DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_DATE", DbType.DateTime, true)
             };
         }
 

@@ -39,9 +39,9 @@ namespace GARRERIA.HRMBusiness.PIT
             // text is shown. List order is the display order.
             return new List<ItemCombobox>
            {
-               new ItemCombobox(PIT_FINAL,ftsmain.ResourceManager.GARRERIAMessage(String.Format("AlGtpK50ntsigzrG{0}", PIT_FINAL), "Khấu trừ hàng tháng")),
-               new ItemCombobox(PIT_MONTH,ftsmain.ResourceManager.GARRERIAMessage(String.Format("AlGtpK50ntsigzrG{0}", PIT_MONTH), "Khấu trừ cuối tháng")),
-               new ItemCombobox(PIT_QUARTER,ftsmain.ResourceManager.GARRERIAMessage(String.Format("AlGtpK50ntsigzrG{0}", PIT_QUARTER), "Khấu trừ cuối quý")),
+               new ItemCombobox(PIT_FINAL,ftsmain.ResourceManager.GetLocalizedText(String.Format("AlGtpK50ntsigzrG{0}", PIT_FINAL), "Khấu trừ hàng tháng")),
+               new ItemCombobox(PIT_MONTH,ftsmain.ResourceManager.GetLocalizedText(String.Format("AlGtpK50ntsigzrG{0}", PIT_MONTH), "Khấu trừ cuối tháng")),
+               new ItemCombobox(PIT_QUARTER,ftsmain.ResourceManager.GetLocalizedText(String.Format("AlGtpK50ntsigzrG{0}", PIT_QUARTER), "Khấu trừ cuối quý")),
            };
         }
 
@@ -53,8 +53,8 @@ namespace GARRERIA.HRMBusiness.PIT
         {
             return new List<ItemCombobox>
            {
-               new ItemCombobox(PIT_MONTH,ftsmain.ResourceManager.GARRERIAMessage(String.Format("AlGtpK50ntsigzrG{0}", PIT_MONTH), "Khấu trừ cuối tháng")),
-               new ItemCombobox(PIT_QUARTER,ftsmain.ResourceManager.GARRERIAMessage(String.Format("AlGtpK50ntsigzrG{0}", PIT_QUARTER), "Khấu trừ cuối quý")),
+               new ItemCombobox(PIT_MONTH,ftsmain.ResourceManager.GetLocalizedText(String.Format("AlGtpK50ntsigzrG{0}", PIT_MONTH), "Khấu trừ cuối tháng")),
+               new ItemCombobox(PIT_QUARTER,ftsmain.ResourceManager.GetLocalizedText(String.Format("AlGtpK50ntsigzrG{0}", PIT_QUARTER), "Khấu trừ cuối quý")),
            };
         }
     }
@@ -85,8 +85,8 @@ namespace GARRERIA.HRMBusiness.PIT
             // PIT_FINAL, PIT_MONTH or PIT_QUARTER.
             return new List<ItemCombobox>
            {
-               new ItemCombobox(PIT_O3M,ftsmain.ResourceManager.GARRERIAMessage(String.Format("AlGtpK50ntsigzrG{0}", PIT_O3M), "Có hợp đồng lao động")),
-               new ItemCombobox(PIT_U3M,ftsmain.ResourceManager.GARRERIAMessage(String.Format("AlGtpK50ntsigzrG{0}", PIT_U3M), "Chỉ có hợp đồng thử việc")),
+               new ItemCombobox(PIT_O3M,ftsmain.ResourceManager.GetLocalizedText(String.Format("AlGtpK50ntsigzrG{0}", PIT_O3M), "Có hợp đồng lao động")),
+               new ItemCombobox(PIT_U3M,ftsmain.ResourceManager.GetLocalizedText(String.Format("AlGtpK50ntsigzrG{0}", PIT_U3M), "Chỉ có hợp đồng thử việc")),
            };
         }
     }

@@ -33,32 +33,32 @@ namespace GARRERIA.HRMBusiness.PIT
 		{
 			FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "Mapping_Salary_Emp_Erp_ID", DbType.Int32, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "Employee_ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "TIMEKEEPING_CODE", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "Description", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "Remark", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "Is_Active", DbType.Boolean, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "Creator", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "DateCreate", DbType.DateTime, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "Modify_Date", DbType.DateTime, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "Modified_by", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "Efficient_Date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "Organization_name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "Department", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "ID_CARD", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "MS_THUE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "MS_SO_BHXH", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "USERNAME_VPBANK", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "NGAY_CAP_CMT", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "SIGN_LETTER_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "SIGN_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "SIGN_POSITION", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "POSITION_LEVEL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "BHINDEX", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "VPACCOUNT", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "CONTRACT_TYPE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInstance(TableName, "CONTRACT_NO", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Mapping_Salary_Emp_Erp_ID", DbType.Int32, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIMEKEEPING_CODE", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Remark", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Active", DbType.Boolean, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Creator", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DateCreate", DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modify_Date", DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_by", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Efficient_Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Organization_name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Department", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID_CARD", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MS_THUE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MS_SO_BHXH", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USERNAME_VPBANK", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NGAY_CAP_CMT", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SIGN_LETTER_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SIGN_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SIGN_POSITION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POSITION_LEVEL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BHINDEX", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VPACCOUNT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTRACT_TYPE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTRACT_NO", DbType.String, false));
             
 
 
@@ -159,12 +159,12 @@ namespace GARRERIA.HRMBusiness.PIT
 			{
 				// Only employees and salary types whose Status_Code is ACTIVE are loaded, sorted
 				// by their code.
-				GARRERIAMain.TableManager.LoadTable(DataSet, "Pr_Hr_Employee",
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Employee",
 					"Status_Code='ACTIVE'", "Employee_Code");
 			}
 			if (DataSet.Tables.IndexOf("Pr_Salary_Type") < 0)
 			{
-				GARRERIAMain.TableManager.LoadTable(DataSet, "Pr_Salary_Type",
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Salary_Type",
 					"Status_Code='ACTIVE'", "Salary_Type_Code");
 			}
 		}
@@ -174,15 +174,15 @@ namespace GARRERIA.HRMBusiness.PIT
 			// Unlike LoadOtherDm, this adds tables without checking for them, so it depends on the
 			// DataSet not already holding an organisation table of this name.
 			DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
-			GARRERIAMain.TableManager.LoadTable(DataSet, String.Format("v_employee_hsns"),
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, String.Format("v_employee_hsns"),
 				"Status_Code='ACTIVE'", "Employee_Code");
 			DataTable t = DataSet.Tables[String.Format("v_employee_hsns")];
 			// v_employee_hsns is keyed on ID together with EMPLOYEE_NAME, so the same ID may
 			// appear under different names.
 			t.PrimaryKey = new DataColumn[] { DataSet.Tables[String.Format("v_employee_hsns")].Columns["ID"], DataSet.Tables[String.Format("v_employee_hsns")].Columns["EMPLOYEE_NAME"] };
-			GARRERIAMain.TableManager.LoadTable(DataSet, "Pr_Hr_Employee",
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Employee",
 				"Status_Code='ACTIVE'", "Employee_Code");
-			GARRERIAMain.TableManager.LoadTable(DataSet, "Pr_Salary_Type",
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Salary_Type",
 				"Status_Code='ACTIVE'", "Salary_Type_Code");
 		}
 		#endregion

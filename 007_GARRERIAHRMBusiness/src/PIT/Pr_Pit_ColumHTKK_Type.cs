@@ -97,28 +97,28 @@ namespace GARRERIA.HRMBusiness.PIT
             // without affecting other callers.
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(TOTAL_AMOUNT,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + TOTAL_AMOUNT, TOTAL_AMOUNT)),
-                new ItemCombobox(AMOUT_KKT,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + AMOUT_KKT, AMOUT_KKT)),
-                new ItemCombobox(AMOUT_HIEPDINH,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + AMOUT_HIEPDINH, AMOUT_HIEPDINH)),
-                new ItemCombobox(AMOUT_HD_DAUKHI,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + AMOUT_HD_DAUKHI, AMOUT_HD_DAUKHI)),
-                new ItemCombobox(NUM_NPT,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + NUM_NPT, NUM_NPT)),
-                new ItemCombobox(TOTAL_GIAMTRUGIACANH,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + TOTAL_GIAMTRUGIACANH, TOTAL_GIAMTRUGIACANH)),
-                new ItemCombobox(TT_ND_KHUYENHOC,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + TT_ND_KHUYENHOC, TT_ND_KHUYENHOC)),
-                new ItemCombobox(KHAUTRU_BH,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + KHAUTRU_BH, KHAUTRU_BH)),
-                new ItemCombobox(QUY_HUUTRI_DUOCTRU,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + QUY_HUUTRI_DUOCTRU, QUY_HUUTRI_DUOCTRU)),
-                new ItemCombobox(TOTAL_AMOUNT_INCOME,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + TOTAL_AMOUNT_INCOME, TOTAL_AMOUNT_INCOME)),
-                new ItemCombobox(TAX_DAKHAU_TRU,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + TAX_DAKHAU_TRU, TAX_DAKHAU_TRU)),
-                new ItemCombobox(TAX_GIAM_KKT,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + TAX_GIAM_KKT, TAX_GIAM_KKT)),
-                new ItemCombobox(CANHA_NUOCNGOAI_UQ,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + CANHA_NUOCNGOAI_UQ, CANHA_NUOCNGOAI_UQ)),
-                new ItemCombobox(CANHAN_KHONG_CUTRU,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + CANHAN_KHONG_CUTRU, CANHAN_KHONG_CUTRU)),
-                 new ItemCombobox(TOTAL_TAX_PAY,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + TOTAL_TAX_PAY, TOTAL_TAX_PAY)),
-                new ItemCombobox(TOTAL_TAX_THUA,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + TOTAL_TAX_THUA, TOTAL_TAX_THUA)),
-                new ItemCombobox(TOTAL_TAX_PHAIHOP,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + TOTAL_TAX_PHAIHOP, TOTAL_TAX_PHAIHOP)),
-                new ItemCombobox(TAX_TOANPHAN,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + TAX_TOANPHAN, TAX_TOANPHAN)),
-                new ItemCombobox(THUE_KT_CANHAN_BHNT_BHKBB,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + THUE_KT_CANHAN_BHNT_BHKBB, THUE_KT_CANHAN_BHNT_BHKBB)),
-                new ItemCombobox(THUNHAP_CANHAN_BHNT_BHKBB,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + THUNHAP_CANHAN_BHNT_BHKBB, THUNHAP_CANHAN_BHNT_BHKBB)),
+                new ItemCombobox(TOTAL_AMOUNT,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + TOTAL_AMOUNT, TOTAL_AMOUNT)),
+                new ItemCombobox(AMOUT_KKT,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + AMOUT_KKT, AMOUT_KKT)),
+                new ItemCombobox(AMOUT_HIEPDINH,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + AMOUT_HIEPDINH, AMOUT_HIEPDINH)),
+                new ItemCombobox(AMOUT_HD_DAUKHI,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + AMOUT_HD_DAUKHI, AMOUT_HD_DAUKHI)),
+                new ItemCombobox(NUM_NPT,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + NUM_NPT, NUM_NPT)),
+                new ItemCombobox(TOTAL_GIAMTRUGIACANH,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + TOTAL_GIAMTRUGIACANH, TOTAL_GIAMTRUGIACANH)),
+                new ItemCombobox(TT_ND_KHUYENHOC,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + TT_ND_KHUYENHOC, TT_ND_KHUYENHOC)),
+                new ItemCombobox(KHAUTRU_BH,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + KHAUTRU_BH, KHAUTRU_BH)),
+                new ItemCombobox(QUY_HUUTRI_DUOCTRU,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + QUY_HUUTRI_DUOCTRU, QUY_HUUTRI_DUOCTRU)),
+                new ItemCombobox(TOTAL_AMOUNT_INCOME,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + TOTAL_AMOUNT_INCOME, TOTAL_AMOUNT_INCOME)),
+                new ItemCombobox(TAX_DAKHAU_TRU,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + TAX_DAKHAU_TRU, TAX_DAKHAU_TRU)),
+                new ItemCombobox(TAX_GIAM_KKT,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + TAX_GIAM_KKT, TAX_GIAM_KKT)),
+                new ItemCombobox(CANHA_NUOCNGOAI_UQ,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + CANHA_NUOCNGOAI_UQ, CANHA_NUOCNGOAI_UQ)),
+                new ItemCombobox(CANHAN_KHONG_CUTRU,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + CANHAN_KHONG_CUTRU, CANHAN_KHONG_CUTRU)),
+                 new ItemCombobox(TOTAL_TAX_PAY,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + TOTAL_TAX_PAY, TOTAL_TAX_PAY)),
+                new ItemCombobox(TOTAL_TAX_THUA,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + TOTAL_TAX_THUA, TOTAL_TAX_THUA)),
+                new ItemCombobox(TOTAL_TAX_PHAIHOP,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + TOTAL_TAX_PHAIHOP, TOTAL_TAX_PHAIHOP)),
+                new ItemCombobox(TAX_TOANPHAN,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + TAX_TOANPHAN, TAX_TOANPHAN)),
+                new ItemCombobox(THUE_KT_CANHAN_BHNT_BHKBB,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + THUE_KT_CANHAN_BHNT_BHKBB, THUE_KT_CANHAN_BHNT_BHKBB)),
+                new ItemCombobox(THUNHAP_CANHAN_BHNT_BHKBB,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + THUNHAP_CANHAN_BHNT_BHKBB, THUNHAP_CANHAN_BHNT_BHKBB)),
 
-                new ItemCombobox(ALL,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + ALL, ALL)),
+                new ItemCombobox(ALL,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + ALL, ALL)),
             };
         }
 
@@ -132,12 +132,12 @@ namespace GARRERIA.HRMBusiness.PIT
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(TOTAL_AMOUNT,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + TOTAL_AMOUNT, TOTAL_AMOUNT)),
-                new ItemCombobox(TOTAL_AMOUNT_THUOCDIEN_KHAUTRU,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + TOTAL_AMOUNT_THUOCDIEN_KHAUTRU, TOTAL_AMOUNT_THUOCDIEN_KHAUTRU)),
-                new ItemCombobox(TOTAL_PIT_DAKHAUTRU,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + TOTAL_PIT_DAKHAUTRU, TOTAL_PIT_DAKHAUTRU)),
-                new ItemCombobox(TOTAL_TNCT_TUTIEN_MUABH,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + TOTAL_TNCT_TUTIEN_MUABH, TOTAL_TNCT_TUTIEN_MUABH)),
-                new ItemCombobox(TOTAL_PIT_DAKHAUTRU_TUTIEN_MUABH,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + TOTAL_PIT_DAKHAUTRU_TUTIEN_MUABH, TOTAL_PIT_DAKHAUTRU_TUTIEN_MUABH)),
-                new ItemCombobox(ALL,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + ALL, ALL)),
+                new ItemCombobox(TOTAL_AMOUNT,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + TOTAL_AMOUNT, TOTAL_AMOUNT)),
+                new ItemCombobox(TOTAL_AMOUNT_THUOCDIEN_KHAUTRU,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + TOTAL_AMOUNT_THUOCDIEN_KHAUTRU, TOTAL_AMOUNT_THUOCDIEN_KHAUTRU)),
+                new ItemCombobox(TOTAL_PIT_DAKHAUTRU,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + TOTAL_PIT_DAKHAUTRU, TOTAL_PIT_DAKHAUTRU)),
+                new ItemCombobox(TOTAL_TNCT_TUTIEN_MUABH,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + TOTAL_TNCT_TUTIEN_MUABH, TOTAL_TNCT_TUTIEN_MUABH)),
+                new ItemCombobox(TOTAL_PIT_DAKHAUTRU_TUTIEN_MUABH,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + TOTAL_PIT_DAKHAUTRU_TUTIEN_MUABH, TOTAL_PIT_DAKHAUTRU_TUTIEN_MUABH)),
+                new ItemCombobox(ALL,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + ALL, ALL)),
             };
         }
 
@@ -150,19 +150,19 @@ namespace GARRERIA.HRMBusiness.PIT
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(CT16,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + CT16, CT16)),
-                new ItemCombobox(CT17,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + CT17, CT17)),
-                new ItemCombobox(CT19,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + CT19, CT19)),
-                new ItemCombobox(CT20,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + CT20, CT20)),
-                new ItemCombobox(CT22,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + CT22, CT22)),
-                new ItemCombobox(CT23,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + CT23, CT23)),
-                new ItemCombobox(CT24,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + CT24, CT24)),
-                new ItemCombobox(CT25,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + CT25, CT25)),
-                new ItemCombobox(CT27,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + CT27, CT27)),
-                new ItemCombobox(CT28,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + CT28, CT28)),
-                new ItemCombobox(CT30,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + CT30, CT30)),
-                new ItemCombobox(CT31,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + CT31, CT31)),
-                new ItemCombobox(ALL,ftsmain.ResourceManager.GetString(typeof(GARRERIAMainBase).Name + ALL, ALL)),
+                new ItemCombobox(CT16,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + CT16, CT16)),
+                new ItemCombobox(CT17,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + CT17, CT17)),
+                new ItemCombobox(CT19,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + CT19, CT19)),
+                new ItemCombobox(CT20,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + CT20, CT20)),
+                new ItemCombobox(CT22,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + CT22, CT22)),
+                new ItemCombobox(CT23,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + CT23, CT23)),
+                new ItemCombobox(CT24,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + CT24, CT24)),
+                new ItemCombobox(CT25,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + CT25, CT25)),
+                new ItemCombobox(CT27,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + CT27, CT27)),
+                new ItemCombobox(CT28,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + CT28, CT28)),
+                new ItemCombobox(CT30,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + CT30, CT30)),
+                new ItemCombobox(CT31,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + CT31, CT31)),
+                new ItemCombobox(ALL,ftsmain.ResourceManager.GetLocalizedText(typeof(GARRERIAMainBase).Name + ALL, ALL)),
             };
         }
         #endregion

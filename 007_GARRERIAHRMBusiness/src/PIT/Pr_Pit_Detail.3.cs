@@ -188,15 +188,15 @@ namespace GARRERIA.HRMBusiness.PIT
         /// </summary>
         public override void LoadOtherDm()
         {
-            lblthang = GARRERIAMain.MsgManager.GetMessage("PR_PIT_DETAIL");
+            lblthang = GARRERIAMain.MsgManager.Localize("PR_PIT_DETAIL");
 
             if (this.DataSet.Tables.IndexOf("SYS_V_TYPE_DATA") < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.LoadDmFromDb(this.DataSet, "SYS_V_TYPE_DATA", "NAME");
+                DataTable dt = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "SYS_V_TYPE_DATA", "NAME");
             }
             if (this.DataSet.Tables.IndexOf("Pit_Tax_Progressive") < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.LoadDmFromDb(this.DataSet, "Pit_Tax_Progressive", "NAME");
+                DataTable dt = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Pit_Tax_Progressive", "NAME");
             }
 
             if (this.DataSet.Tables.IndexOf("Pr_Hr_Organization") < 0)
@@ -208,7 +208,7 @@ namespace GARRERIA.HRMBusiness.PIT
 
             if (this.DataSet.Tables.IndexOf("PR_SV_V_EMPLOYEE_ROLE_DR") < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.LoadDmFromDb(this.DataSet, "PR_SV_V_EMPLOYEE_ROLE_DR", "FULL_NAME", "NAME", "ORDERS");
+                DataTable dt = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "PR_SV_V_EMPLOYEE_ROLE_DR", "FULL_NAME", "NAME", "ORDERS");
             }
           
 
@@ -222,8 +222,8 @@ namespace GARRERIA.HRMBusiness.PIT
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dt = GARRERIAMain.TableManager.LoadDmFromDb(this.DataSet, "SYS_V_TYPE_DATA", "NAME");
-            DataTable dt1 = GARRERIAMain.TableManager.LoadDmFromDb(this.DataSet, "Pit_Tax_Progressive", "NAME");
+            DataTable dt = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "SYS_V_TYPE_DATA", "NAME");
+            DataTable dt1 = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Pit_Tax_Progressive", "NAME");
         
 
             if (this.DataSet.Tables.IndexOf("Pr_Hr_Organization") < 0)
@@ -232,7 +232,7 @@ namespace GARRERIA.HRMBusiness.PIT
             }
 
 
-            DataTable dt3 = GARRERIAMain.TableManager.LoadDmFromDb(this.DataSet, "PR_SV_V_EMPLOYEE_ROLE_DR", "FULL_NAME", "NAME", "ORDERS");
+            DataTable dt3 = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "PR_SV_V_EMPLOYEE_ROLE_DR", "FULL_NAME", "NAME", "ORDERS");
 
 
 

@@ -45,18 +45,18 @@ namespace GARRERIA.HRMBusiness.PIT
             this.mTypeData = typedata;
             // This read sits outside the try block, so a missing or non-numeric "decimal_amount"
             // setting stops construction instead of being ignored.
-            DECIMAL_AMOUNT = Convert.ToInt16(GARRERIAMain.SystemVars.Get("decimal_amount").ToString());
+            DECIMAL_AMOUNT = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("decimal_amount").ToString());
             // Settings are read in order and any failure skips the rest silently. For example, if
             // the union fee flag is not "True" or "False", both salary type lists for tax stay
             // empty and numdigit and total_numdigit keep what was read before it.
             try
             {
-                numdigit = Convert.ToInt16(GARRERIAMain.SystemVars.Get("decimal_amount").ToString());
-                total_numdigit = Convert.ToInt16(GARRERIAMain.SystemVars.Get("decimaltotal").ToString());
-                Salary_Type_RateRecieved = GARRERIAMain.SystemVars.Get("salary_type_ratereceived").ToString();
-                Is_Cal_UnionFee_AfterPit = Convert.ToBoolean(GARRERIAMain.SystemVars.Get("PIT_cal_union_fee_after_tax").ToString());
-                Salary_Type_For_Pit_Area = GARRERIAMain.SystemVars.Get("SALARY_TYPE_FOR_PIT_AREA").ToString();
-                Salary_Type_ForPit = GARRERIAMain.SystemVars.Get("salary_type_for_pit").ToString();
+                numdigit = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("decimal_amount").ToString());
+                total_numdigit = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("decimaltotal").ToString());
+                Salary_Type_RateRecieved = GARRERIAMain.SystemVars.GetSystemVar("salary_type_ratereceived").ToString();
+                Is_Cal_UnionFee_AfterPit = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("PIT_cal_union_fee_after_tax").ToString());
+                Salary_Type_For_Pit_Area = GARRERIAMain.SystemVars.GetSystemVar("SALARY_TYPE_FOR_PIT_AREA").ToString();
+                Salary_Type_ForPit = GARRERIAMain.SystemVars.GetSystemVar("salary_type_for_pit").ToString();
             }
             catch { }
             // Fields are loaded before the data that fills them.

@@ -47,55 +47,55 @@ namespace GARRERIA.HRMBusiness.PIT
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "id", DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "year_data", DbType.Int32));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "department_id", DbType.Guid));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "currency_id", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "note", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "day_start", DbType.DateTime));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "day_end", DbType.DateTime));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "employee_id", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "co_id", DbType.Guid));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "position_id", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "csbh_id", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "month_from", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "month_to", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "employee_name", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "tax_code", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "identity_no", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "position_code", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "position_name", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "id", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "year_data", DbType.Int32));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "department_id", DbType.Guid));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "currency_id", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "note", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "day_start", DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "day_end", DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "co_id", DbType.Guid));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "position_id", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "csbh_id", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "month_from", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "month_to", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_name", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "tax_code", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "identity_no", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "position_code", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "position_name", DbType.String));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "salary_total", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "dependents_amount", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "non_taxable_amount", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "salary_total", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "dependents_amount", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "non_taxable_amount", DbType.Decimal));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "num_attendance_day", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "num_salary_day", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "position_JobDescription_id", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "num_attendance_day", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "num_salary_day", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "position_JobDescription_id", DbType.Decimal));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "num_dependent_person", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "self_reduction_amount", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "insurance_amount", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "dependent_reduction_amount", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "total_reduction_amount", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "num_dependent_person", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "self_reduction_amount", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "insurance_amount", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "dependent_reduction_amount", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "total_reduction_amount", DbType.Decimal));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "donate_amount", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "nb_renbevan", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "pension_amount", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "other_reduction_amount", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "exempt_amount", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "donate_amount", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "nb_renbevan", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pension_amount", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "other_reduction_amount", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "exempt_amount", DbType.Decimal));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "taxablePIT", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "remain_taxablePIT", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "total_taxablePIT", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "deducted_tax_amount", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "payable_tax_amount", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "overpaid_tax_amount", DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "additional_tax_amount", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "taxablePIT", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "remain_taxablePIT", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "total_taxablePIT", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "deducted_tax_amount", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "payable_tax_amount", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "overpaid_tax_amount", DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "additional_tax_amount", DbType.Decimal));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "user_id", DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "modify_date", DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "user_id", DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "modify_date", DbType.DateTime));
 
             // employee_name is listed in ExcludedFieldList even though it is declared above and
             // filled in CreateData.
@@ -161,7 +161,7 @@ namespace GARRERIA.HRMBusiness.PIT
             // Rows.Find works.
             if (this.DataSet.Tables.IndexOf("DmEmployee") < 0)
             {
-                GARRERIAMain.TableManager.LoadTableFromText(this.DataSet, "DmEmployee", "Command.Select.Dm.Employee", "EmployeeTableMapping");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DmEmployee", "Command.Select.Dm.Employee", "EmployeeTableMapping");
                 DataTable tbl = this.DataSet.Tables["DmEmployee"];
                 DataColumn[] cols = new DataColumn[1];
                 cols[0] = this.DataSet.Tables["DmEmployee"].Columns["employee_id"];
@@ -171,7 +171,7 @@ namespace GARRERIA.HRMBusiness.PIT
         public override void RefreshDm()
         {
             // Reloads DmEmployee unconditionally.
-            DataTable dmEmployee = GARRERIAMain.TableManager.LoadTableFromText(this.DataSet, "DmEmployee", "Command.Select.Dm.Employee", "EmployeeTableMapping");
+            DataTable dmEmployee = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DmEmployee", "Command.Select.Dm.Employee", "EmployeeTableMapping");
         }
 
 

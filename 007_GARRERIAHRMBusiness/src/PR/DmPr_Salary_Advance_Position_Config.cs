@@ -40,13 +40,13 @@ namespace GARRERIA.HRMBusiness.PR
             // The list is replaced on each call, so calling this again does not add duplicate
             // field entries.
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Schema.Pr_Salary_Advance_Position.SALARY_ADVANCE_POSITION_ID, DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Schema.Pr_Salary_Advance_Position.POSITION_ID, DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Schema.Pr_Salary_Advance_Position.QUOTA, DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Schema.Pr_Salary_Advance_Position.TYPE, DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Schema.Pr_Salary_Advance_Position.VALUE, DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Schema.Pr_Salary_Advance_Position.POSITION_NAME,DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, Schema.Pr_Salary_Advance_Position.POSITION_CODE, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Schema.Pr_Salary_Advance_Position.SALARY_ADVANCE_POSITION_ID, DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Schema.Pr_Salary_Advance_Position.POSITION_ID, DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Schema.Pr_Salary_Advance_Position.QUOTA, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Schema.Pr_Salary_Advance_Position.TYPE, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Schema.Pr_Salary_Advance_Position.VALUE, DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Schema.Pr_Salary_Advance_Position.POSITION_NAME,DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Schema.Pr_Salary_Advance_Position.POSITION_CODE, DbType.String, true));
         }
         public override void LoadOtherDm()
         {
@@ -56,7 +56,7 @@ namespace GARRERIA.HRMBusiness.PR
                 // LoadEmptyData both call this method and may run many times on the same DataSet.
                 if(this.DataSet.Tables.IndexOf(Schema.Hrm_Employee.TABLE_NAME) < 0)
                 {
-                    DataTable employees = this.GARRERIAMain.TableManager.FillTable(this.DataSet, Schema.Hrm_Employee.TABLE_NAME, Schema.Hrm_Employee.EMPLOYEE_ID, Schema.Hrm_Employee.EMPLOYEE_CODE);
+                    DataTable employees = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Schema.Hrm_Employee.TABLE_NAME, Schema.Hrm_Employee.EMPLOYEE_ID, Schema.Hrm_Employee.EMPLOYEE_CODE);
                 }
                 
                 // The type lookup is built in memory from Type_Salary_Advance rather than loaded
@@ -124,8 +124,8 @@ namespace GARRERIA.HRMBusiness.PR
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(Type_Salary_Advance.TIME, ftsmain.MsgManager.GetMsg("GN_SOLANUGDUNG")),
-                new ItemCombobox(Type_Salary_Advance.YEAR, ftsmain.MsgManager.GetMsg("GN_SOUNGTRONGNAM"))
+                new ItemCombobox(Type_Salary_Advance.TIME, ftsmain.MsgManager.Localize("GN_SOLANUGDUNG")),
+                new ItemCombobox(Type_Salary_Advance.YEAR, ftsmain.MsgManager.Localize("GN_SOUNGTRONGNAM"))
             };
         }
     }

@@ -175,19 +175,19 @@ namespace GARRERIA.HRMBusiness.PR
 			// does not create duplicates.
 			if (DataSet.Tables.IndexOf(Ixvilia.Sys.GARRERIATableName.Pr_Organization) < 0)
 			{
-                DataTable dtTempOrganization = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetTable(DataSet, Ixvilia.Sys.GARRERIATableName.Pr_Organization, "id", "Name");
+                DataTable dtTempOrganization = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, Ixvilia.Sys.GARRERIATableName.Pr_Organization, "id", "Name");
 			}
             if (DataSet.Tables.IndexOf(Ixvilia.Sys.GARRERIATableName.Pr_Organization_Extend) < 0)
                 DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             if (DataSet.Tables.IndexOf(Ixvilia.Sys.GARRERIATableName.TabProperty) < 0)
             {
-                DataTable dtTempTabProperty = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetTable(DataSet, Ixvilia.Sys.GARRERIATableName.TabProperty, "tab_property");
+                DataTable dtTempTabProperty = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(DataSet, Ixvilia.Sys.GARRERIATableName.TabProperty, "tab_property");
             }
 
             if (DataSet.Tables.IndexOf(Ixvilia.Sys.GARRERIATableName.Dm_Employee) < 0)
             {
                 string sqlCmd = "SELECT id as employee_id,d_d3 FROM v_Employee_ity";
-                DataTable dtTempEmployee = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetTable(DataSet, Ixvilia.Sys.GARRERIATableName.Dm_Employee, "employee_id", "d_d3", sqlCmd);
+                DataTable dtTempEmployee = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, Ixvilia.Sys.GARRERIATableName.Dm_Employee, "employee_id", "d_d3", sqlCmd);
                 // The key is required by FindS_A1, which looks up rows by employee_id.
                 DataSet.Tables[Ixvilia.Sys.GARRERIATableName.Dm_Employee].PrimaryKey = new DataColumn[1] { DataSet.Tables[Ixvilia.Sys.GARRERIATableName.Dm_Employee].Columns["employee_id"] };
             }

@@ -33,7 +33,7 @@ namespace GARRERIA.HRMBusiness.PR
 
         {
 
-            return ftsmain.MsgManager.GetMessage(string.Concat("FEEDBACK_STATUS", ID));
+            return ftsmain.MsgManager.Localize(string.Concat("FEEDBACK_STATUS", ID));
 
         }
 
@@ -58,8 +58,8 @@ namespace GARRERIA.HRMBusiness.PR
 
 
             // Row order sets display order in selection lists: Wait before Finish.
-            DataRow drid1 = data.Rows.Add(new object[] { Wait, ftsmain.MsgManager.GetMessage(string.Concat("FEEDBACK_STATUS", Wait)) });
-            DataRow drid2 = data.Rows.Add(new object[] { Finish, ftsmain.MsgManager.GetMessage(string.Concat("FEEDBACK_STATUS", Finish)) });
+            DataRow drid1 = data.Rows.Add(new object[] { Wait, ftsmain.MsgManager.Localize(string.Concat("FEEDBACK_STATUS", Wait)) });
+            DataRow drid2 = data.Rows.Add(new object[] { Finish, ftsmain.MsgManager.Localize(string.Concat("FEEDBACK_STATUS", Finish)) });
 
             data.AcceptChanges();
 

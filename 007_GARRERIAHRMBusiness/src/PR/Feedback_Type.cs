@@ -33,7 +33,7 @@ namespace GARRERIA.HRMBusiness.PR
 
         {
 
-            return ftsmain.MsgManager.GetMessage(string.Concat("FEEDBACK_TYPE", ID));
+            return ftsmain.MsgManager.Localize(string.Concat("FEEDBACK_TYPE", ID));
 
         }
 
@@ -57,8 +57,8 @@ namespace GARRERIA.HRMBusiness.PR
 
 
 
-            DataRow drid1 = data.Rows.Add(new object[] { TK, ftsmain.MsgManager.GetMessage(string.Concat("FEEDBACK_TYPE", TK)) });
-            DataRow drid2 = data.Rows.Add(new object[] { PK, ftsmain.MsgManager.GetMessage(string.Concat("FEEDBACK_TYPE", PK)) });
+            DataRow drid1 = data.Rows.Add(new object[] { TK, ftsmain.MsgManager.Localize(string.Concat("FEEDBACK_TYPE", TK)) });
+            DataRow drid2 = data.Rows.Add(new object[] { PK, ftsmain.MsgManager.Localize(string.Concat("FEEDBACK_TYPE", PK)) });
 
             // AcceptChanges leaves rows Unchanged, so callers see no pending additions.
             data.AcceptChanges();

@@ -42,10 +42,10 @@ namespace GARRERIA.HRMBusiness.PR
             // its second argument, so the key alone does not tell the entries apart.
             return new List<ItemCombobox>
             {
-                new ItemCombobox(Format_DOB,garreRiaMain.ResourceManager.GetString("PR_Format_Pasword_Payslip", "Format_DOB")),
-                new ItemCombobox(Format_Indentify,garreRiaMain.ResourceManager.GetString("PR_Format_Pasword_Payslip", "Format_Indentify")),
-                new ItemCombobox(Format_LoginPassword,garreRiaMain.ResourceManager.GetString("PR_Format_Pasword_Payslip", "Format_LoginPassword")),
-                new ItemCombobox(Format_LoginPassword_Other,garreRiaMain.ResourceManager.GetString("PR_Format_Pasword_Payslip", "Format_LoginPassword_Other")),
+                new ItemCombobox(Format_DOB,garreRiaMain.ResourceManager.GetLocalizedText("PR_Format_Pasword_Payslip", "Format_DOB")),
+                new ItemCombobox(Format_Indentify,garreRiaMain.ResourceManager.GetLocalizedText("PR_Format_Pasword_Payslip", "Format_Indentify")),
+                new ItemCombobox(Format_LoginPassword,garreRiaMain.ResourceManager.GetLocalizedText("PR_Format_Pasword_Payslip", "Format_LoginPassword")),
+                new ItemCombobox(Format_LoginPassword_Other,garreRiaMain.ResourceManager.GetLocalizedText("PR_Format_Pasword_Payslip", "Format_LoginPassword_Other")),
 
             };
         }

@@ -105,12 +105,12 @@ namespace GARRERIA.HRMBusiness.PR
             #region Fields
             // A fresh list on each call, so calling this again does not duplicate fields.
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Employee_Id", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Is_Sign", System.Data.DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Pr_TimeKeepingType", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Id", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Sign", System.Data.DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_TimeKeepingType", System.Data.DbType.String, true));
             // The only field passed false to GetField; the other four pass true.
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "StAaffUpdate", System.Data.DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Active", System.Data.DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StAaffUpdate", System.Data.DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Active", System.Data.DbType.Int32, true));
             #endregion Fields
         }
 
@@ -125,7 +125,7 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 // The returned table is not used; the call adds "SY_DM_Employee" to the DataSet
                 // itself.
-                DataTable dt = GARRERIAMain.TableManager.GetOtherTable(DataSet, "SY_DM_Employee", "HR_Employee", "Employee_Id");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SY_DM_Employee", "HR_Employee", "Employee_Id");
             }
 
         }

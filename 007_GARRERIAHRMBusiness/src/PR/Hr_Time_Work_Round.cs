@@ -74,50 +74,50 @@ namespace GARRERIA.HRMBusiness.PR
             //Load FieldCollection
             this.FieldCollection = new List<FieldInfo>();
             #region From here, you can use fieldMng to create event field
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Column_Type_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Emp_ID", DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_Start", DbType.Date, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_End", DbType.Date, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Column_Type_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Emp_ID", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_Start", DbType.Date, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_End", DbType.Date, true));
             #region Day1->Day31
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_1", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_2", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_3", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_4", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_5", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_6", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_7", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_8", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_9", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_10", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_11", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_12", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_13", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_14", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_15", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_16", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_17", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_18", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_19", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_20", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_21", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_22", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_23", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_24", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_25", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_26", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_27", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_28", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_29", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_30", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_31", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_1", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_2", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_3", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_4", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_5", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_6", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_7", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_8", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_9", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_10", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_11", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_12", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_13", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_14", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_15", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_16", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_17", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_18", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_19", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_20", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_21", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_22", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_23", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_24", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_25", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_26", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_27", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_28", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_29", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_30", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_31", DbType.Decimal, true));
             #endregion
             
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_Total", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_Total_Exception", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_Total", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_Total_Exception", DbType.Decimal, true));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Update_By", DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Last_Updated", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Last_Updated_Chr", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Update_By", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Last_Updated", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Last_Updated_Chr", DbType.String, true));
             #endregion
             
             // Varchar columns listed by the base class are left out of the field list that gets
@@ -359,11 +359,11 @@ WHERE Event_Day BETWEEN {5} AND {6} AND ISNULL(Award_Work_Day,Discipline_Work_Da
             // call did not add it.
             if (this.DataSet.Tables.IndexOf("Dm_Hr_Time_Work_Column_Round") < 0)
             {
-                var dt = this.GARRERIAMain.TableManager.CreateSpTable(DataSet, "Dm_Hr_Time_Work_Column_Round", "OrgAll", "Flag,0");
+                var dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Hr_Time_Work_Column_Round", "OrgAll", "Flag,0");
             }
             if (this.DataSet.Tables.IndexOf("Dm_Hr_Time_Work_Column_Round") < 0)
             {
-                var dt = this.GARRERIAMain.TableManager.CreateSpTable(DataSet, "Dm_Hr_Time_Work_Column_Round", GetOrganizationFilter());
+                var dt = this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Dm_Hr_Time_Work_Column_Round", GetOrganizationFilter());
             }
             if (this.DataSet.Tables.IndexOf("Dm_Hr_Organization") < 0)
             {
@@ -377,8 +377,8 @@ WHERE Event_Day BETWEEN {5} AND {6} AND ISNULL(Award_Work_Day,Discipline_Work_Da
         /// </summary>
         public override void RefreshDm()
         {
-            var dt = this.GARRERIAMain.TableManager.CreateSpTable(DataSet, "Dm_Hr_Time_Work_Column_Round", "OrgAll", "Column_Type_ID_Is_Blank,0");
-            var dt1 = this.GARRERIAMain.TableManager.CreateSpTable(DataSet, "Dm_Hr_Time_Work_Column_Round", GetOrganizationFilter());
+            var dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Hr_Time_Work_Column_Round", "OrgAll", "Column_Type_ID_Is_Blank,0");
+            var dt1 = this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Dm_Hr_Time_Work_Column_Round", GetOrganizationFilter());
         }
 
         /// <summary>

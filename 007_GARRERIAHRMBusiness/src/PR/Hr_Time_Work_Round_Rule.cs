@@ -177,11 +177,11 @@ namespace GARRERIA.HRMBusiness.PR
 			// unconditionally.
 			if (DataSet.Tables.IndexOf("Hr_Time_Work_Round_Type") < 0)
 			{
-				DataTable testDataTable = GARRERIAMain.TableManager.LoadTableWithAdapter(DataSet,"Hr_Time_Work_Round_Type","Hr_Time_Work_Round_Type_Load_By_PK","@Column_Type_ID=N'@ShareRptParam000'");
+				DataTable testDataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Hr_Time_Work_Round_Type","Hr_Time_Work_Round_Type_Load_By_PK","@Column_Type_ID=N'@ShareRptParam000'");
 			}
 			if (DataSet.Tables.IndexOf("Pays_Tim") < 0)
 			{
-				DataTable pdm = GARRERIAMain.TableManager.LoadTableWithAdapter(DataSet,"Pays_Tim");
+				DataTable pdm = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet,"Pays_Tim");
 				DataTable pdmTable = DataSet.Tables["Pays_Tim"];
 				DataColumn[] pdmKeys = new DataColumn[1];
 				// A key on Salary_Type_ID makes Rows.Find lookups by salary type possible and
@@ -195,8 +195,8 @@ namespace GARRERIA.HRMBusiness.PR
 		/// </summary>
 		public override void RefreshDm()
 		{
-			DataTable ddm = GARRERIAMain.TableManager.LoadTableWithAdapter(DataSet,"Hr_Time_Work_Round_Type","Hr_Time_Work_Round_Type_Load_By_PK","@Column_Type_ID=N'@ShareRptParam000'");
-			ddm = GARRERIAMain.TableManager.LoadTableWithAdapter(DataSet,"Pays_Tim");
+			DataTable ddm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Hr_Time_Work_Round_Type","Hr_Time_Work_Round_Type_Load_By_PK","@Column_Type_ID=N'@ShareRptParam000'");
+			ddm = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet,"Pays_Tim");
 		}
 		#endregion
 

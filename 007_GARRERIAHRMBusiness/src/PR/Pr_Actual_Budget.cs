@@ -162,7 +162,7 @@ namespace GARRERIA.HRMBusiness.PR
             if (DataSet.Tables.IndexOf("SERVICE_COLUMN") < 0)
             {
                 DataTable dt = this.GARRERIAMain.TableManager.
-                    GetTable(this.DataSet, "SERVICE_COLUMN", 
+                    LoadLocalizedTable(this.DataSet, "SERVICE_COLUMN", 
                     "TABLE_NAME", "'PR_ACTUAL_BUDGET'");
             }
 
@@ -180,7 +180,7 @@ namespace GARRERIA.HRMBusiness.PR
             if (DataSet.Tables.IndexOf("PRODUCT_SERIAL_LOG") < 0)
             {
                 DataTable gg = this.GARRERIAMain.TableManager.
-                    GetTable(this.DataSet, "PRODUCT_SERIAL_LOG", " 1 = 2 ");
+                    LoadTableByFilter(this.DataSet, "PRODUCT_SERIAL_LOG", " 1 = 2 ");
 
             }
             // After the lookup tables are loaded, the organization filter string replaces
@@ -303,13 +303,13 @@ namespace GARRERIA.HRMBusiness.PR
 
             // Unlike LoadOtherDm, this reloads the lookup tables without checking whether they are
             // already in the DataSet.
-            DataTable aa = this.GARRERIAMain.TableManager.GetTable(this.DataSet,
+            DataTable aa = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                 "SERVICE_COLUMN", "TABLE_NAME", "'PR_ACTUAL_BUDGET'");
 
-            DataTable dr = this.GARRERIAMain.TableManager.GetTable(this.DataSet,
+            DataTable dr = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet,
                 "HRM_CANDIDATE", this.GetOrganizationFilter());
 
-            DataTable fm = this.GARRERIAMain.TableManager.GetTable(this.DataSet,
+            DataTable fm = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet,
                 "PRODUCT_SERIAL_LOG", " 1 = 2 ");
 
             

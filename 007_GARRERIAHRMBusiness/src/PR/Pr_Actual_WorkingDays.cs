@@ -91,19 +91,19 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadFields()
 		{
 			this.FieldCollection=new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ID", DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Day_Start", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Day_End", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Department_ID", DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Organization_ID", DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Employee_ID", DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Staff_Num", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Full_Name", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Basic_Shift_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Org_Code", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Timesheet_Catagory", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Std_Working_Day", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Overtime", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.Guid, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_Start", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_End", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Department_ID", DbType.Guid, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Organization_ID", DbType.Guid, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_ID", DbType.Guid, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Staff_Num", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Full_Name", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Basic_Shift_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Org_Code", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Timesheet_Catagory", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Std_Working_Day", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Overtime", DbType.Decimal, false));
             // Actual_WorkingDays_ID is listed as excluded, so it is kept out of the handled
             // fields.
             this.ExcludedFieldList = "Actual_WorkingDays_ID";
@@ -120,15 +120,15 @@ namespace GARRERIA.HRMBusiness.PR
         {
             if(this.DataSet.Tables.IndexOf("Hr_Employee_Current") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "Hr_Employee_Current", "Employee_ID");
+                GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Employee_Current", "Employee_ID");
             }
             if(this.DataSet.Tables.IndexOf("Pr_Salary_Type") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "Pr_Salary_Type", "Employee_ID");
+                GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Pr_Salary_Type", "Employee_ID");
             }
             if (this.DataSet.Tables.IndexOf("Hr_Employee_TimesheetType") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "Hr_Employee_TimesheetType", "Timesheet_Type_ID");
+                GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Employee_TimesheetType", "Timesheet_Type_ID");
             }
             mOrganizationFilter = GetOrganizationFilter();
         }
@@ -199,8 +199,8 @@ namespace GARRERIA.HRMBusiness.PR
 
 		public override void RefreshDm()
         {
-            DataTable dta = GARRERIAMain.TableManager.LoadTable(this.DataSet, "Hr_Employee_Current", "Employee_ID");
-            DataTable dtb = GARRERIAMain.TableManager.LoadTable(this.DataSet, "Pr_Salary_Type", "Employee_ID");
+            DataTable dta = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Employee_Current", "Employee_ID");
+            DataTable dtb = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Pr_Salary_Type", "Employee_ID");
         }
 
         /// <summary>
@@ -317,7 +317,7 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 if (this.IdFieldType == FieldType.UInt)
                 {
-                    string code= GARRERIAMain.TableManager.GetTableNextCode(this.TableName);
+                    string code= GARRERIAMain.TableManager.LoadTableDefinition(this.TableName);
                     if(code != String.Empty)
                     {
                         row[this.IdField] = code;

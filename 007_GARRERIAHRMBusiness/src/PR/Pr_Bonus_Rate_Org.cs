@@ -77,14 +77,14 @@ namespace GARRERIA.HRMBusiness.PR
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Bonus_Org_ID", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, UtilDefines.Bonus_Type_IDF, DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, UtilDefines.Bonus_Type_Name, DbType.StringFixedLength, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, UtilDefines.Organization_IDF, DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Bonus_Rate", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, UtilDefines.Day_Start, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, UtilDefines.Day_End, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, UtilDefines.User_IDF, DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Bonus_Org_ID", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, UtilDefines.Bonus_Type_IDF, DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, UtilDefines.Bonus_Type_Name, DbType.StringFixedLength, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, UtilDefines.Organization_IDF, DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Bonus_Rate", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, UtilDefines.Day_Start, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, UtilDefines.Day_End, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, UtilDefines.User_IDF, DbType.Decimal, true));
 
             // The name is shown for display only; BonusType_Change fills it from the bonus list.
             ExcludedFieldList = UtilDefines.Bonus_Type_Name;

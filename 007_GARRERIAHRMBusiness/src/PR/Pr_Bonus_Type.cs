@@ -48,34 +48,34 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadFields()
 		{
 			FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "pr_bonus_type_id", System.Data.DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "day_start", System.Data.DbType.DateTime, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "day_end", System.Data.DbType.DateTime, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "employee_id", System.Data.DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "employee_code", System.Data.DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "pr_organization_id", System.Data.DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "show_childs", System.Data.DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "tmp_pr_empl_timeshe_id_list", System.Data.DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "garreria_department_id", System.Data.DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "paymentrate", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "average_amount", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "total_amount", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "point_kpi", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "point3", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "point4", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "point5", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "point", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "point2", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "total_point", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "bonus_type_id", System.Data.DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "bonus_type_name", System.Data.DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "rate", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "bonus_amount", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "count_day_total", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "bonus_total", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "day_total", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "row_number", System.Data.DbType.Int32, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.CreateFieldInfo(this.TableName, "description", System.Data.DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "pr_bonus_type_id", System.Data.DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "day_start", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "day_end", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "employee_id", System.Data.DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "employee_code", System.Data.DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "pr_organization_id", System.Data.DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "show_childs", System.Data.DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "tmp_pr_empl_timeshe_id_list", System.Data.DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "garreria_department_id", System.Data.DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "paymentrate", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "average_amount", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "total_amount", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "point_kpi", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "point3", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "point4", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "point5", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "point", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "point2", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "total_point", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "bonus_type_id", System.Data.DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "bonus_type_name", System.Data.DbType.String, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "rate", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "bonus_amount", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "count_day_total", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "bonus_total", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "day_total", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "row_number", System.Data.DbType.Int32, true));
+            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "description", System.Data.DbType.String, true));
             // These names are left out of the field list handled by the base class.
             ExcludedFieldList = "hrm_empl_timeshe_id_list,lid";
 		}
@@ -92,16 +92,16 @@ namespace GARRERIA.HRMBusiness.PR
             // unconditionally.
             if (DataSet.Tables.IndexOf("hr_organization") < 0)
             {
-                DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetTable(this.DataSet, "hr_organization", "description");
+                DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "hr_organization", "description");
             }
             if (DataSet.Tables.IndexOf("pr_organization") < 0)
             {
-                DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetTable(this.DataSet, "pr_organization", GetOrganizationFilter());
+                DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "pr_organization", GetOrganizationFilter());
             }
             if (DataSet.Tables.IndexOf("hr_organization_type") < 0)
             {
                 string sql = "type_data=N'INDIRECT'";
-                DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetTable(this.DataSet, "hr_organization_type", "code", "value_1", sql);
+                DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByCommand(this.DataSet, "hr_organization_type", "code", "value_1", sql);
                 // A blank row is added so that an empty bonus type can be chosen, which matches
                 // grades cleared to an empty string.
                 DataRow dr = DataSet.Tables["hr_organization_type"].NewRow();
@@ -112,27 +112,27 @@ namespace GARRERIA.HRMBusiness.PR
             }
             if (DataSet.Tables.IndexOf("garreria_department") < 0)
             {
-                DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetTable(this.DataSet, "garreria_department", "description");
+                DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "garreria_department", "description");
             }
             if (DataSet.Tables.IndexOf("hr_ethnic") < 0)
             {
                 string sql = "is_checked_note='no'";
-                DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetTable(this.DataSet, "hr_ethnic", "code", "description", sql);
+                DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByCommand(this.DataSet, "hr_ethnic", "code", "description", sql);
             }
             if (DataSet.Tables.IndexOf("hr_nationality") < 0)
             {
-                DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetTable(this.DataSet, "hr_nationality", "code", "description", "value_2");
+                DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByCommand(this.DataSet, "hr_nationality", "code", "description", "value_2");
             }
         }
         public override void RefreshDm()
         {
-            DataTable dthr = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetTable(this.DataSet, "hr_organization", "description");
-            DataTable dr = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetTable(this.DataSet, "pr_organization", GetOrganizationFilter());
-            DataTable dortg = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetTable(this.DataSet, "hr_organization_type", "description");
-            DataTable dttg = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetTable(this.DataSet, "garreria_department", "description");
+            DataTable dthr = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "hr_organization", "description");
+            DataTable dr = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "pr_organization", GetOrganizationFilter());
+            DataTable dortg = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "hr_organization_type", "description");
+            DataTable dttg = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "garreria_department", "description");
             string sql = "is_checked_note='no'";
-            DataTable dtethnic = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetTable(this.DataSet, "hr_ethnic", "code", "description", sql);
-            DataTable dtnationality = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetTable(this.DataSet, "hr_nationality", "code", "description", "value_2");
+            DataTable dtethnic = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByCommand(this.DataSet, "hr_ethnic", "code", "description", sql);
+            DataTable dtnationality = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByCommand(this.DataSet, "hr_nationality", "code", "description", "value_2");
         }
         public override void LoadData()
         {

@@ -46,20 +46,20 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(base.TableName, FieldColumn.Day_Start, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(base.TableName, FieldColumn.Day_End, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(base.TableName, FieldColumn.TYPE_DATA, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldColumn.Day_Start, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldColumn.Day_End, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldColumn.TYPE_DATA, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(base.TableName, FieldColumn.Pr_Organization_Id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(base.TableName, FieldColumn.ORGANIZATION_NAME, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(base.TableName, FieldColumn.TOTAL_POINT, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldColumn.Pr_Organization_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldColumn.ORGANIZATION_NAME, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldColumn.TOTAL_POINT, DbType.Decimal, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(base.TableName, FieldColumn.ColumnSource, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(base.TableName, FieldColumn.List_Employee_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldColumn.ColumnSource, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldColumn.List_Employee_Id, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(base.TableName, FieldColumn.Pr_Bugdet_Salary_Id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(base.TableName, FieldColumn.ROW_AUTO_ID, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(base.TableName, FieldColumn.Description_Reward_And_Punish, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldColumn.Pr_Bugdet_Salary_Id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldColumn.ROW_AUTO_ID, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldColumn.Description_Reward_And_Punish, DbType.String, false));
 
 
             // These columns are listed as excluded from the field handling of this table.

@@ -33,8 +33,8 @@ namespace GARRERIA.HRMBusiness.PR
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox( IS_CHECK_TIMEWORK,ftsmain.ResourceManager.ReplaceValuesResource("RM.RES.PR_TimeSheet_Check_TimeKeeping-Type_IS_CHECK_TIMEWORK")),
-                new ItemCombobox( IS_NOT_CHECK_TIMEWORK,ftsmain.ResourceManager.ReplaceValuesResource("RM.RES.PR_TimeSheet_Check_TimeKeeping-Type_IS_NOT_CHECK_TIMEWORK"))
+                new ItemCombobox( IS_CHECK_TIMEWORK,ftsmain.ResourceManager.GetString("RM.RES.PR_TimeSheet_Check_TimeKeeping-Type_IS_CHECK_TIMEWORK")),
+                new ItemCombobox( IS_NOT_CHECK_TIMEWORK,ftsmain.ResourceManager.GetString("RM.RES.PR_TimeSheet_Check_TimeKeeping-Type_IS_NOT_CHECK_TIMEWORK"))
             };
         }
         

@@ -44,12 +44,12 @@ namespace GARRERIA.HRMBusiness.PR
 		{
 			//create fields
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetAFieldInfo(TableName, "SALARY_LEVEL_CODE", DbType.String, true == true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetAFieldInfo(TableName, "SALARY_LEVEL_NAME", DbType.String, true == true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetAFieldInfo(TableName, "DESCRIPTION", DbType.String, true == true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetAFieldInfo(TableName, "PR_DM_SALARY_LEVEL_ID", DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetAFieldInfo(TableName, "TENANT_ID", DbType.String, true == true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetAFieldInfo(TableName, "ORG_ID", DbType.String, true == true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SALARY_LEVEL_CODE", DbType.String, true == true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SALARY_LEVEL_NAME", DbType.String, true == true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, true == true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DM_SALARY_LEVEL_ID", DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TENANT_ID", DbType.String, true == true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG_ID", DbType.String, true == true));
 
 			// The ID is an Int32 column excluded from the field list, so it is not written back
 			// with the other fields.

@@ -122,21 +122,21 @@ namespace GARRERIA.HRMBusiness.PR
                 this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, TableName);
                 tbl = this.DataSet.Tables[TableName];
                 tbl.AcceptChanges();
-                tbl.PrimaryKey = new DataColumn[] { tbl.Columns[GARRERIAMain.TableManager.GetPrimaryKeyTable(TableName)] };
+                tbl.PrimaryKey = new DataColumn[] { tbl.Columns[GARRERIAMain.TableManager.LoadTableDefinition(TableName)] };
             }
             // Each lookup list is loaded once, only if the DataSet lacks it; its name is the
             // catalogue table name plus a suffix.
             if (DataSet.Tables.IndexOf(TableName + "_SALARYMETHOD") < 0)
             {
-                var dt = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TableName + "_SALARYMETHOD", "SALARYMETHOD_FLAG", "SALARYMETHOD_NAME", "Phương Pháp Chi Trả");
+                var dt = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, TableName + "_SALARYMETHOD", "SALARYMETHOD_FLAG", "SALARYMETHOD_NAME", "Phương Pháp Chi Trả");
             }
             if (DataSet.Tables.IndexOf(TableName + "_SALARY_ITEMS") < 0)
             {
-                var dt = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TableName + "_SALARY_ITEMS", "ITEM_FLAG", "ITEM_NAME", "Thành Phần Lương");
+                var dt = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, TableName + "_SALARY_ITEMS", "ITEM_FLAG", "ITEM_NAME", "Thành Phần Lương");
             }
             if (DataSet.Tables.IndexOf(TableName + "_SITYPE_AUTO") < 0)
             {
-                var dt = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TableName + "_SITYPE_AUTO", "SITYPE_AUTO_ID", "SITYPE_NAME");
+                var dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName + "_SITYPE_AUTO", "SITYPE_AUTO_ID", "SITYPE_NAME");
             }
         }
 
@@ -153,13 +153,13 @@ namespace GARRERIA.HRMBusiness.PR
             tbl.AcceptChanges();
             // The key is set after loading so lookups by salary_type_id through Rows.Find work on
             // the refreshed rows.
-            tbl.PrimaryKey = new DataColumn[] { tbl.Columns[GARRERIAMain.TableManager.GetPrimaryKeyTable(TableName)] };
+            tbl.PrimaryKey = new DataColumn[] { tbl.Columns[GARRERIAMain.TableManager.LoadTableDefinition(TableName)] };
 
             // Unlike LoadOtherDm, the three lookup tables are reloaded here every time, even when
             // already present.
-            var dt = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TableName + "_SALARYMETHOD", "SALARYMETHOD_FLAG", "SALARYMETHOD_NAME", "Phương Pháp Chi Trả");
-            var dt1 = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TableName + "_SALARY_ITEMS", "ITEM_FLAG", "ITEM_NAME", "Thành Phần Lương");
-            var dt2 = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, TableName + "_SITYPE_AUTO", "SITYPE_AUTO_ID", "SITYPE_NAME");
+            var dt = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, TableName + "_SALARYMETHOD", "SALARYMETHOD_FLAG", "SALARYMETHOD_NAME", "Phương Pháp Chi Trả");
+            var dt1 = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, TableName + "_SALARY_ITEMS", "ITEM_FLAG", "ITEM_NAME", "Thành Phần Lương");
+            var dt2 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName + "_SITYPE_AUTO", "SITYPE_AUTO_ID", "SITYPE_NAME");
         }
         #endregion
 

@@ -41,22 +41,22 @@ namespace GARRERIA.HRMBusiness.PR
             // The list is rebuilt on each call, so calling this again replaces the field list
             // instead of appending duplicate fields.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.SearchField(TableName, "DUTY_TYPE", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SearchField(TableName, "MONEY", System.Data.DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SearchField(TableName, "PRT_NAME", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SearchField(TableName, "PRT_VERSION", System.Data.DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SearchField(TableName, "REMARK", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SearchField(TableName, "EXPIRY_DATE", System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SearchField(TableName, "LAST_UP", System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SearchField(TableName, "DEPT_ID", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SearchField(TableName, "DEPT_NAME", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SearchField(TableName, "DEPT_CODE", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SearchField(TableName, "LAST_HR_USER", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SearchField(TableName, "LAST_HR_NAME", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SearchField(TableName, "LAST_ACCOUNT_USER", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SearchField(TableName, "LAST_ACCOUNT_NAME", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SearchField(TableName, "LAST_CCMT_USER", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SearchField(TableName, "LAST_CCMT_NAME", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DUTY_TYPE", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MONEY", System.Data.DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRT_NAME", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRT_VERSION", System.Data.DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMARK", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPIRY_DATE", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UP", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPT_ID", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPT_NAME", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPT_CODE", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_HR_USER", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_HR_NAME", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_ACCOUNT_USER", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_ACCOUNT_NAME", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_CCMT_USER", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_CCMT_NAME", System.Data.DbType.String, true));
         }
         public override void LoadEmptyData()
         {

@@ -40,22 +40,22 @@ namespace GARRERIA.HRMBusiness.PR
         {
   
             FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "employee_id", DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "effective_date", DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "reduce_level", DbType.Decimal, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "reduce_level_type", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "insurance_deduct_money", DbType.Decimal, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "insurance_deduct_type", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "r_create_date", DbType.DateTime, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "r_modified_date", DbType.DateTime, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "r_creator", DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "r_modifier", DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "r_status", DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "r_org_id", DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "create_date", DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "legal_note", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "legal_status_id", DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "equivalent_level", DbType.Decimal, false));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "effective_date", DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "reduce_level", DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "reduce_level_type", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "insurance_deduct_money", DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "insurance_deduct_type", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "r_create_date", DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "r_modified_date", DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "r_creator", DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "r_modifier", DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "r_status", DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "r_org_id", DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "create_date", DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "legal_note", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "legal_status_id", DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "equivalent_level", DbType.Decimal, false));		
 			
 			// These names match the zero placeholder columns selected in LoadData and the currency
 			// fields, and are listed so they are treated apart from the stored fields.
@@ -129,7 +129,7 @@ namespace GARRERIA.HRMBusiness.PR
 			// name and skips reloading.
 			if (DataSet.Tables.IndexOf("DmNgoaiTe") < 0)
 			{
-				var dm = GARRERIAMain.TableManager.LoadDmTable(DataSet, "DmNgoaiTe", "TableName='ngoai_te'");
+				var dm = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DmNgoaiTe", "TableName='ngoai_te'");
 			}
 		}
 

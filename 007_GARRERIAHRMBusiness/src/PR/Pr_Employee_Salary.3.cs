@@ -52,15 +52,15 @@ namespace GARRERIA.HRMBusiness.PR
             }
             if (DataSet.Tables.IndexOf("Hr_Title_Catalog") < 0)
             {
-                GARRERIAMain.TableManager.LoadTableOption(DataSet, "Hr_Title_Catalog", "1", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Title_Catalog", "1", "1=1");
             }
             if (DataSet.Tables.IndexOf("dmltk_tg_cong") < 0)
             {
-                GARRERIAMain.TableManager.LoadTableOption(DataSet, "dmltk_tg_cong", "1", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dmltk_tg_cong", "1", "1=1");
             }
             if (DataSet.Tables.IndexOf("Pr_Attendance_Job") < 0)
             {
-                GARRERIAMain.TableManager.LoadTableOption(DataSet, "Pr_Attendance_Job", "1", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Attendance_Job", "1", "1=1");
                 DataTable table = DataSet.Tables["Pr_Attendance_Job"];
                 // The key here is EmployeeID with AttendanceJobID. RefreshDm sets
                 // AttendanceJobName with AttendanceJobID instead, so the key depends on which
@@ -75,13 +75,13 @@ namespace GARRERIA.HRMBusiness.PR
             // are loaded.
             if (GARRERIAMain.IsMultiOrganization)
             {
-                GARRERIAMain.TableManager.LoadTableOption(DataSet, "Pr_Hr_Organization", "1", GetOrganizationFilter());
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Organization", "1", GetOrganizationFilter());
             }
             else{
-                GARRERIAMain.TableManager.LoadTableOption(DataSet, "Pr_Hr_Organization", "1", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Organization", "1", "1=1");
             }
-			GARRERIAMain.TableManager.LoadTableOption(DataSet, "Hr_Title_Catalog", "1", "1=1");
-			GARRERIAMain.TableManager.LoadTableOption(DataSet, "Pr_Attendance_Job", "1", "1=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Title_Catalog", "1", "1=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Attendance_Job", "1", "1=1");
 			DataTable table = DataSet.Tables["Pr_Attendance_Job"];
 			table.PrimaryKey = new DataColumn[] { DataSet.Tables["Pr_Attendance_Job"].Columns["AttendanceJobName"], DataSet.Tables["Pr_Attendance_Job"].Columns["AttendanceJobID"] };
 		}

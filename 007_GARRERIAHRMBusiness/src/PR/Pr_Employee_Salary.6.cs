@@ -32,7 +32,7 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     return;
                 }
-                bool isSapthuc = Convert.ToBoolean(((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVars("Is_Sapthuc"));
+                bool isSapthuc = Convert.ToBoolean(((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("Is_Sapthuc"));
                 string columnPairs = string.Empty;
                 string columnNames = string.Empty;
                 string columnExprs = string.Empty;

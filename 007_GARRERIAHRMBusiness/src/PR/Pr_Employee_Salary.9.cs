@@ -25,7 +25,7 @@ namespace GARRERIA.HRMBusiness.PR
                 GARRERIAMainBase oGARRERIA = (GARRERIAMainBase)GARRERIAMain;
                 string strS = string.Empty;
                 DbCommand oCommand = null;
-                int intScheduler_ID = Convert.ToInt32(oGARRERIA.SystemVars.GetSystemVars("Standard_Scheduler"));
+                int intScheduler_ID = Convert.ToInt32(oGARRERIA.SystemVars.GetSystemVar("Standard_Scheduler"));
 
                 if (Filter == string.Empty)
                 {

@@ -290,11 +290,11 @@ namespace GARRERIA.HRMBusiness.PR
             }
             if (DataSet.Tables.IndexOf("PR_HR_GENDER") < 0)
             {
-                DataTable tmpPr_Hr_Gender = GARRERIAMain.TableManager.LoadData(DataSet, "PR_HR_GENDER", "RECORD_STATUS", "01");
+                DataTable tmpPr_Hr_Gender = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_HR_GENDER", "RECORD_STATUS", "01");
             }
             if (DataSet.Tables.IndexOf("PR_HR_POSITION") < 0)
             {
-                DataTable tmpPr_Hr_Position = GARRERIAMain.TableManager.LoadData(DataSet, "PR_HR_POSITION", "RECORD_STATUS", "99");
+                DataTable tmpPr_Hr_Position = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_HR_POSITION", "RECORD_STATUS", "99");
             }
         }
 
@@ -302,13 +302,13 @@ namespace GARRERIA.HRMBusiness.PR
         {
             if (GARRERIAMain.IsMultiOrganization)
             {
-                DataTable tbOrganizationtype = GARRERIAMain.TableManager.LoadData(DataSet, "PR_HR_ORGANIZATION", "ORGANIZATION_CODE", GetOrganizationFilter());
+                DataTable tbOrganizationtype = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_HR_ORGANIZATION", "ORGANIZATION_CODE", GetOrganizationFilter());
             }
             else
             {
-                DataTable tbPr_Hr_Organization = GARRERIAMain.TableManager.LoadData(DataSet, "PR_HR_ORGANIZATION", "ORGANIZATION_CODE", "01");
+                DataTable tbPr_Hr_Organization = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_HR_ORGANIZATION", "ORGANIZATION_CODE", "01");
             }
-            DataTable tmpPr_Hr_Gender = GARRERIAMain.TableManager.LoadData(DataSet, "PR_HR_GENDER", "RECORD_STATUS", "01");
+            DataTable tmpPr_Hr_Gender = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_HR_GENDER", "RECORD_STATUS", "01");
         }
 
         public override void CheckBusinessRules()

@@ -73,48 +73,48 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "Pr_key", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "Company_code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "employee_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "ww_employee_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "accounting_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "paid_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "posting_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "billing_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "transaction_type", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "document_type", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "temporary_id", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "Text_line", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "salary_advance", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "salary_advance_remain", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "document_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "pay_status", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "accounting_period", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "from_period", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "to_period", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "Reference", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "input", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "last_update", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "reference_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "note", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "input_salary_advance", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "tranf_flag", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "LoginID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "active_flg", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "approved_flg", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "cost_center_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "project_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "internal_order_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "lvl_no", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "Employee_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "open_doc", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "Org_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "Employee_name_vn", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "org_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "Position_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "email", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "Reason", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetID(TableName, "Approved_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_key", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Company_code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ww_employee_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "accounting_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "paid_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "posting_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "billing_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "transaction_type", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "document_type", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "temporary_id", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Text_line", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "salary_advance", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "salary_advance_remain", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "document_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pay_status", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "accounting_period", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "from_period", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "to_period", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Reference", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "input", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "last_update", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "reference_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "note", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "input_salary_advance", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "tranf_flag", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LoginID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "active_flg", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "approved_flg", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "cost_center_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "project_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "internal_order_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "lvl_no", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "open_doc", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Org_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_name_vn", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "org_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Position_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "email", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Reason", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approved_date", DbType.DateTime, true));
             ExcludedFieldList = "Active_flg,LastUpdate,employee_id,posting_date,billing_date,input,input_salary_advance,approved_flg,LoginID";
         }
         public override void LoadData()
@@ -158,14 +158,14 @@ namespace GARRERIA.HRMBusiness.PR
 
             if (this.DataSet.Tables.IndexOf("Dm_Pr_Organization") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "Dm_Pr_Organization", "Organization_code", "Organization_name");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Pr_Organization", "Organization_code", "Organization_name");
             }
 
             if (this.DataSet.Tables.IndexOf("Dm_Hr_Employee") < 0)
             {
                 string cmdText = @"select  a.*, b.Employee_name_vn from Dm_Hr_Employee a left join dm_hr_employee_lang b 
                                     on a.employee_id = b.employee_id and b.language_id = 'VN'";
-                GARRERIAMain.TableManager.LoadTable(DataSet, "Dm_Hr_Employee", "Organization_code", "Organization_name", cmdText);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_Hr_Employee", "Organization_code", "Organization_name", cmdText);
             }
 
             if (this.DataSet.Tables.IndexOf("Dm_Pr_Organization_Min") < 0)
@@ -214,7 +214,7 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 cmdText = "select * from Pr_Organization where Org_id in " + job_Step.listPrOrg.PopulateString();
 
-                GARRERIAMain.TableManager.LoadTable(DataSet, "Dm_Pr_Organization_Step", "Organization_code", "Org_name", cmdText);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_Pr_Organization_Step", "Organization_code", "Org_name", cmdText);
             }
 
             cmdText = "select  a.*, b.Employee_name_vn, c.org_name from pr_employee_salary_advance a left join dm_hr_employee_lang b " +
@@ -298,7 +298,7 @@ namespace GARRERIA.HRMBusiness.PR
             try
             {
                 //Kiểm tra cấu hình có được cho phép gửi mail
-                if (string.IsNullOrEmpty(GarreriaMain.SystemVars.GetValue("sendemail")))
+                if (string.IsNullOrEmpty(GarreriaMain.SystemVars.GetSystemVar("sendemail")))
                 {
                     return;
                 }

@@ -116,41 +116,41 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "EMPLOYEE_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "JOB_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "EFF_DATE", System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "YRS_IN_MTH", System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "RATE_AMT", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "MTH_OF_JOB_YRS", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "MTH_OF_OTHER_YRS", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "ALLOW_AMT", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "N1", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "N2", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "N3", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "N4", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "N5", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "N6", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "N7", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "N8", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "D1", System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "D2", System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "D3", System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "D4", System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "L1", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "L2", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "L3", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "L4", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "L5", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "L6", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "L7", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "L8", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "CREATED_BY", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "CREATED_DATE", System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "LAST_UPDATE_BY", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "LAST_UPDATE_DATE", System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "ORGANIZATION_FILTER", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "ORGANIZATION_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "ORDERS", System.Data.DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EFF_DATE", System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "YRS_IN_MTH", System.Data.DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RATE_AMT", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MTH_OF_JOB_YRS", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MTH_OF_OTHER_YRS", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALLOW_AMT", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "N1", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "N2", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "N3", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "N4", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "N5", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "N6", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "N7", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "N8", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "D1", System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "D2", System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "D3", System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "D4", System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "L1", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "L2", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "L3", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "L4", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "L5", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "L6", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "L7", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "L8", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_BY", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_DATE", System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LAST_UPDATE_BY", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LAST_UPDATE_DATE", System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_FILTER", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORDERS", System.Data.DbType.Int32, false));
             // TYPE is excluded from the field list.
             ExcludedFieldList="TYPE";
         }
@@ -268,17 +268,17 @@ namespace GARRERIA.HRMBusiness.PR
 
                 if (this.DataSet.Tables.IndexOf(GARRERIATableName.CM_COUNTRY) < 0)
                 {
-                    this.GARRERIAMain.TableManager.GetTable(this.DataSet, GARRERIATableName.CM_COUNTRY, CM_COUNTRY._ID, CM_COUNTRY._NAME);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIATableName.CM_COUNTRY, CM_COUNTRY._ID, CM_COUNTRY._NAME);
                 }
 
                 if (this.DataSet.Tables.IndexOf(GARRERIATableName.PR_CARRIER) < 0)
                 {
-                    this.GARRERIAMain.TableManager.GetTable(this.DataSet, GARRERIATableName.PR_CARRIER, PR_CARRIER._ID, PR_CARRIER._NAME);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIATableName.PR_CARRIER, PR_CARRIER._ID, PR_CARRIER._NAME);
                 }
 
                 if (this.DataSet.Tables.IndexOf(GARRERIATableName.DM_CARRIER) < 0)
                 {
-                    this.GARRERIAMain.TableManager.GetTable(this.DataSet, GARRERIATableName.DM_CARRIER, DM_CARRIER._ID, DM_CARRIER._NAME);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIATableName.DM_CARRIER, DM_CARRIER._ID, DM_CARRIER._NAME);
                 }
             }
         }
@@ -293,11 +293,11 @@ namespace GARRERIA.HRMBusiness.PR
                 // PR_CARRIER is reloaded here with NAME shown as "id-name" and sorted by that
                 // text. LoadOtherDm without arguments uses the default columns instead.
                 string Sql = @"SELECT ID, ID || '-' || NAME as NAME FROM PR_CARRIER ORDER BY 2";
-                this.GARRERIAMain.TableManager.GetTable(this.DataSet, GARRERIATableName.PR_CARRIER, PR_CARRIER._ID, PR_CARRIER._NAME, Sql);
+                this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, GARRERIATableName.PR_CARRIER, PR_CARRIER._ID, PR_CARRIER._NAME, Sql);
             }
             else if (tablename == GARRERIATableName.DM_CARRIER)
             {
-                this.GARRERIAMain.TableManager.GetTable(this.DataSet, GARRERIATableName.DM_CARRIER, DM_CARRIER._ID, DM_CARRIER._NAME);
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIATableName.DM_CARRIER, DM_CARRIER._ID, DM_CARRIER._NAME);
             }
         }
 
@@ -306,10 +306,10 @@ namespace GARRERIA.HRMBusiness.PR
             // Nothing is refreshed when NoDanhmuc is set, matching LoadOtherDm.
             if (!this.NoDanhmuc)
             {
-                var drOrganization = this.GARRERIAMain.TableManager.GetTable(this.DataSet, GARRERIATableName.PR_ORGANIZATION, PR_ORGANIZATION._ID, PR_ORGANIZATION._NAME);
-                var drCountry = this.GARRERIAMain.TableManager.GetTable(this.DataSet, GARRERIATableName.CM_COUNTRY, CM_COUNTRY._ID, CM_COUNTRY._NAME);
-                var drCarrier = this.GARRERIAMain.TableManager.GetTable(this.DataSet, GARRERIATableName.PR_CARRIER, PR_CARRIER._ID, PR_CARRIER._NAME);
-                var drDmCarrier = this.GARRERIAMain.TableManager.GetTable(this.DataSet, GARRERIATableName.DM_CARRIER, DM_CARRIER._ID, DM_CARRIER._NAME);
+                var drOrganization = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIATableName.PR_ORGANIZATION, PR_ORGANIZATION._ID, PR_ORGANIZATION._NAME);
+                var drCountry = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIATableName.CM_COUNTRY, CM_COUNTRY._ID, CM_COUNTRY._NAME);
+                var drCarrier = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIATableName.PR_CARRIER, PR_CARRIER._ID, PR_CARRIER._NAME);
+                var drDmCarrier = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIATableName.DM_CARRIER, DM_CARRIER._ID, DM_CARRIER._NAME);
             }
         }
 
@@ -342,7 +342,7 @@ namespace GARRERIA.HRMBusiness.PR
             // IS_NS, rows in the CF1 view that join to employment.
             string[] args = { "SELECT DISTINCT cem0.ID, cem0.", nameField, " AS NAME FROM PR_EMPLOYEE cem0 WHERE cem0.ID in (", sqlSelectJob, typeData, "') OR cem0.ID in (", sqlSelectJob, typeData, "') OR '", typeData, "' = '' order by 2" };
             string sqlEmpSp = string.Concat(args);
-            this.GARRERIAMain.TableManager.GetTable(this.DataSet, GARRERIATableName.PR_JOB, PR_JOB._ID, PR_JOB._NAME, sqlEmpSp);
+            this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, GARRERIATableName.PR_JOB, PR_JOB._ID, PR_JOB._NAME, sqlEmpSp);
             DataTable dtEmployee = this.DataSet.Tables[GARRERIATableName.PR_JOB];
             // Keyed on the id so lookups by employee id are possible on the refreshed table.
             dtEmployee.PrimaryKey = new DataColumn[] { dtEmployee.Columns[PR_JOB._ID] };

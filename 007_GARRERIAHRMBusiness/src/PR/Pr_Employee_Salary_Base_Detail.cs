@@ -56,18 +56,18 @@ namespace GARRERIA.HRMBusiness.PR
 			FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
 			
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.AddDynamicProperty(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.EMPLOYEE_SALARY_BASE_DETAIL_ID,DbType.String,true));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.AddDynamicProperty(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.EMPLOYEE_SALARY_BASE_ID,DbType.String,true));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.AddDynamicProperty(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.SALARY_BASE_ID,DbType.String,true));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.AddDynamicProperty(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.FROM_DATE,DbType.DateTime,false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.AddDynamicProperty(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.TO_DATE,DbType.DateTime,false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.AddDynamicProperty(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.AMOUNT,DbType.Decimal,false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.AddDynamicProperty(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.DEPENDON,DbType.String,false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.AddDynamicProperty(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.ISACTIVED,DbType.String,false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.AddDynamicProperty(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.DAACTIVATED,DbType.DateTime,false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.AddDynamicProperty(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.DUACTIVATED,DbType.String,false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.AddDynamicProperty(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.DELETED,DbType.String,false));
-			FieldCollection.Add(this.GARRERIAMain.FieldManager.AddDynamicProperty(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.REASON_ACTIVATED,DbType.String,false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.EMPLOYEE_SALARY_BASE_DETAIL_ID,DbType.String,true));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.EMPLOYEE_SALARY_BASE_ID,DbType.String,true));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.SALARY_BASE_ID,DbType.String,true));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.FROM_DATE,DbType.DateTime,false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.TO_DATE,DbType.DateTime,false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.AMOUNT,DbType.Decimal,false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.DEPENDON,DbType.String,false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.ISACTIVED,DbType.String,false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.DAACTIVATED,DbType.DateTime,false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.DUACTIVATED,DbType.String,false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.DELETED,DbType.String,false));
+			FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName,PR_EMPLOYEE_SALARY_BASE_DETAIL_FLD.REASON_ACTIVATED,DbType.String,false));
 		}
 		
 		public override void LoadData()
@@ -145,7 +145,7 @@ namespace GARRERIA.HRMBusiness.PR
 			// add the same table twice.
 			if(this.DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.TableName.PR_EMPLOYEE_SALARY_BASE_TABLE)<0)
 			{
-				this.GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, GARRERIA.HRMBusiness.TableName.PR_EMPLOYEE_SALARY_BASE_TABLE,
+				this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.HRMBusiness.TableName.PR_EMPLOYEE_SALARY_BASE_TABLE,
                     "*", PR_EMPLOYEE_SALARY_BASE_FLD.EMPLOYEE_SALARY_BASE_ID);
 			}
 			
@@ -156,13 +156,13 @@ namespace GARRERIA.HRMBusiness.PR
 			
 			if(this.DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.TableName.HR_EMPLOYEE_TABLE) < 0)
 			{
-				this.GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, GARRERIA.HRMBusiness.TableName.HR_EMPLOYEE_TABLE,
+				this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.HRMBusiness.TableName.HR_EMPLOYEE_TABLE,
                     "*", HR_EMPLOYEE_FLD.EMPLOYEE_ID);
 			}
 			
 			if(this.DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.TableName.HR_PROFILE_TABLE) < 0)
 			{
-				this.GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, GARRERIA.HRMBusiness.TableName.HR_PROFILE_TABLE,
+				this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.HRMBusiness.TableName.HR_PROFILE_TABLE,
                     "*", HR_PROFILE_FLD.EMPLOYEE_ID);
 			}
 			
@@ -171,13 +171,13 @@ namespace GARRERIA.HRMBusiness.PR
 		public override void RefreshDm()
 		{
 			// Unlike LoadOtherDm, this reloads every lookup table unconditionally.
-			DataTable tbdm_template = this.GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, GARRERIA.HRMBusiness.TableName.ATT_SALARY_BASE_TABLE,
+			DataTable tbdm_template = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.HRMBusiness.TableName.ATT_SALARY_BASE_TABLE,
                 "*", ATT_SALARY_BASE_FLD.ATT_SALARY_BASE_ID);
-			DataTable tbhr_employee = this.GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, GARRERIA.HRMBusiness.TableName.HR_EMPLOYEE_TABLE,
+			DataTable tbhr_employee = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.HRMBusiness.TableName.HR_EMPLOYEE_TABLE,
                 "*", HR_EMPLOYEE_FLD.EMPLOYEE_ID);
-			DataTable tbhr_profile = this.GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, GARRERIA.HRMBusiness.TableName.HR_PROFILE_TABLE,
+			DataTable tbhr_profile = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.HRMBusiness.TableName.HR_PROFILE_TABLE,
                 "*", HR_PROFILE_FLD.EMPLOYEE_ID);
-			DataTable tbPr_Employee_Salary_Base = this.GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, GARRERIA.HRMBusiness.TableName.PR_EMPLOYEE_SALARY_BASE_TABLE,
+			DataTable tbPr_Employee_Salary_Base = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.HRMBusiness.TableName.PR_EMPLOYEE_SALARY_BASE_TABLE,
                 "*", PR_EMPLOYEE_SALARY_BASE_FLD.EMPLOYEE_SALARY_BASE_ID);
 		}
 		

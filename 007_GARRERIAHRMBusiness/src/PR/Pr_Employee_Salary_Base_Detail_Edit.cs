@@ -104,32 +104,32 @@ namespace GARRERIA.HRMBusiness.PR {
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Hr_Criteria_Result_Id, DbType.Guid));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Employee_Id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Criteria_Id, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Effective_Date, DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Expiration_Date, DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Created_Date, DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Value, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Remark, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Classify_Id, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Criteria_Group_Id, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Effective_Date_New, DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Expiration_Date_New, DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Month_amount, DbType.Int32));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Value_New, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Remark_New, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Salary_Levels_No, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Step_No, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Contract_Id, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Insurrance_Register, DbType.Boolean));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Contract_Level, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Contract_Expiration, DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Salary_Type, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Salary_Position, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Due_Date, DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Documment_No, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, F.Location, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Hr_Criteria_Result_Id, DbType.Guid));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Criteria_Id, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Effective_Date, DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Expiration_Date, DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Created_Date, DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Value, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Remark, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Classify_Id, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Criteria_Group_Id, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Effective_Date_New, DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Expiration_Date_New, DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Month_amount, DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Value_New, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Remark_New, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Salary_Levels_No, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Step_No, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Contract_Id, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Insurrance_Register, DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Contract_Level, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Contract_Expiration, DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Salary_Type, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Salary_Position, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Due_Date, DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Documment_No, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Location, DbType.String));
         }
         
         /// <summary>
@@ -285,11 +285,11 @@ namespace GARRERIA.HRMBusiness.PR {
         public override void LoadOtherDm()
         {
             if (DataSet.Tables.IndexOf(TableName_Hr_Employee) < 0) {
-                DataTable dm = GARRERIAMain.TableManager.CreateDm(DataSet, TableName_Hr_Employee, Coln.Value, Coln.Fullname);
+                DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName_Hr_Employee, Coln.Value, Coln.Fullname);
             }
             if (DataSet.Tables.IndexOf(TableName_Hr_Employee_Personal) < 0) {
                 string cmd = "hr_employee_personal_Load_Data";
-                DataTable dm = GARRERIAMain.TableManager.CreateDm(DataSet, TableName_Hr_Employee_Personal, Coln.Value, Coln.Fullname, cmd);
+                DataTable dm = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, TableName_Hr_Employee_Personal, Coln.Value, Coln.Fullname, cmd);
             }
             if (DataSet.Tables.IndexOf("Organization") < 0) {
                 // A copy is added so that this DataSet does not take ownership of the shared
@@ -297,10 +297,10 @@ namespace GARRERIA.HRMBusiness.PR {
                 DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy()); 
             }
             if (DataSet.Tables.IndexOf("Hr_Classify") < 0) {
-                DataTable dmClassify = GARRERIAMain.TableManager.CreateDm(DataSet, "Hr_Classify", Coln.Value, "Name");
+                DataTable dmClassify = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Classify", Coln.Value, "Name");
             }
             if (DataSet.Tables.IndexOf("Hr_Criteria_Group") < 0) {
-                DataTable dmClassify = GARRERIAMain.TableManager.CreateDm(DataSet, "Hr_Criteria_Group", Coln.Value, "Name");
+                DataTable dmClassify = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Criteria_Group", Coln.Value, "Name");
             }
         }
 
@@ -309,13 +309,13 @@ namespace GARRERIA.HRMBusiness.PR {
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable tableOrg = GARRERIAMain.TableManager.CreateDm(DataSet, "Organization", Coln.Value, HrTable.Pr_Hr_Organization);
-            DataTable tableClassify = GARRERIAMain.TableManager.CreateDm(DataSet, "Hr_Classify", Coln.Value, "Name");
-            DataTable tableCriteriaGroup = GARRERIAMain.TableManager.CreateDm(DataSet, "Hr_Criteria_Group", Coln.Value, "Name");
-            DataTable tableEmployee = GARRERIAMain.TableManager.CreateDm(DataSet, TableName_Hr_Employee, Coln.Value, Coln.Fullname, HrTable.Employee);
+            DataTable tableOrg = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Organization", Coln.Value, HrTable.Pr_Hr_Organization);
+            DataTable tableClassify = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Classify", Coln.Value, "Name");
+            DataTable tableCriteriaGroup = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Criteria_Group", Coln.Value, "Name");
+            DataTable tableEmployee = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, TableName_Hr_Employee, Coln.Value, Coln.Fullname, HrTable.Employee);
 
             string cmdDm = "hr_employee_personal_Load_Data";
-            DataTable tableCriteria = GARRERIAMain.TableManager.CreateDm(DataSet, TableName_Hr_Employee_Personal, Coln.Value, Coln.Fullname, cmdDm);
+            DataTable tableCriteria = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, TableName_Hr_Employee_Personal, Coln.Value, Coln.Fullname, cmdDm);
         }
 
         /// <summary>

@@ -176,7 +176,7 @@ namespace GARRERIA.HRMBusiness.PR
                 }
                 else
                 {
-                    cmd = string.Concat(cmd, "ORGANIZATION_ID", GARRERIAMain.IdManager.GetOrganizationIdFilter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
+                    cmd = string.Concat(cmd, "ORGANIZATION_ID", GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID));
                 }
 
                 cmd = string.Concat(cmd, "");
@@ -366,27 +366,27 @@ namespace GARRERIA.HRMBusiness.PR
             }
             if (DataSet.Tables.IndexOf("PR_EMPLOYEE") < 0)
             {
-                GARRERIAMain.TableManager.GetTableCopy(DataSet, "PR_EMPLOYEE", C_Pr_Properties.SOURCE_TABLE.PR_EMPLOYEE, C_Pr_Properties.COPY_TABLE.PR_EMPLOYEE);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_EMPLOYEE", C_Pr_Properties.SOURCE_TABLE.PR_EMPLOYEE, C_Pr_Properties.COPY_TABLE.PR_EMPLOYEE);
             }
             if (DataSet.Tables.IndexOf("PR_Employee_Effect") < 0)
             {
-                GARRERIAMain.TableManager.GetTableCopy(DataSet, "PR_Employee_Effect", C_Pr_Properties.SOURCE_TABLE.PR_EMPLOYEE_EFFECT, C_Pr_Properties.COPY_TABLE.PR_EMPLOYEE_EFFECT);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_Employee_Effect", C_Pr_Properties.SOURCE_TABLE.PR_EMPLOYEE_EFFECT, C_Pr_Properties.COPY_TABLE.PR_EMPLOYEE_EFFECT);
             }
             if (DataSet.Tables.IndexOf("PR_DM_Group_Salary") < 0)
             {
-                GARRERIAMain.TableManager.GetTableCopy(DataSet, "PR_DM_Group_Salary", C_Pr_Properties.SOURCE_TABLE.PR_DM_GROUP_SALARY, C_Pr_Properties.COPY_TABLE.PR_DM_GROUP_SALARY);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_DM_Group_Salary", C_Pr_Properties.SOURCE_TABLE.PR_DM_GROUP_SALARY, C_Pr_Properties.COPY_TABLE.PR_DM_GROUP_SALARY);
             }
             if (DataSet.Tables.IndexOf("PR_EMPLOYEE_SALARY_BASE") < 0)
             {
-                GARRERIAMain.TableManager.GetTableCopy(DataSet, "PR_EMPLOYEE_SALARY_BASE", C_Pr_Properties.SOURCE_TABLE.PR_EMPLOYEE_SALARY_BASE, C_Pr_Properties.COPY_TABLE.PR_EMPLOYEE_SALARY_BASE);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_EMPLOYEE_SALARY_BASE", C_Pr_Properties.SOURCE_TABLE.PR_EMPLOYEE_SALARY_BASE, C_Pr_Properties.COPY_TABLE.PR_EMPLOYEE_SALARY_BASE);
             }
             if (DataSet.Tables.IndexOf("HR_Hr_Standard_Rule") < 0)
             {
-                GARRERIAMain.TableManager.GetTableCopy(DataSet, "HR_Hr_Standard_Rule", C_Hr_Properties.SOURCE_TABLE.HR_HR_STANDARD_RULE, C_Hr_Properties.COPY_TABLE.HR_HR_STANDARD_RULE);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_Hr_Standard_Rule", C_Hr_Properties.SOURCE_TABLE.HR_HR_STANDARD_RULE, C_Hr_Properties.COPY_TABLE.HR_HR_STANDARD_RULE);
             }
             if (DataSet.Tables.IndexOf("") < 0)
             {
-                GARRERIAMain.TableManager.GetTableCopy(DataSet, "", "", C_Pr_Properties.COPY_TABLE.PR_EMPLOYEE);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "", "", C_Pr_Properties.COPY_TABLE.PR_EMPLOYEE);
             }
         }
         public override void LoadOtherDm(string tablename)
@@ -404,20 +404,20 @@ namespace GARRERIA.HRMBusiness.PR
                     if (tablename.Equals("PR_DM_GROUP_SALARY"))
                     {
                         string sql = "";
-                        GARRERIAMain.TableManager.GetTableCopy(DataSet, "PR_DM_GROUP_SALARY", C_Pr_Properties.SOURCE_TABLE.PR_DM_GROUP_SALARY, C_Pr_Properties.COPY_TABLE.PR_DM_GROUP_SALARY, sql);
+                        GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "PR_DM_GROUP_SALARY", C_Pr_Properties.SOURCE_TABLE.PR_DM_GROUP_SALARY, C_Pr_Properties.COPY_TABLE.PR_DM_GROUP_SALARY, sql);
                     }
                     else
                         if (tablename.Equals("HR_Hr_Standard_Rule"))
                         {
-                            GARRERIAMain.TableManager.GetTableCopy(DataSet, "HR_Hr_Standard_Rule", C_Hr_Properties.SOURCE_TABLE.HR_HR_STANDARD_RULE, C_Hr_Properties.COPY_TABLE.HR_HR_STANDARD_RULE);
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_Hr_Standard_Rule", C_Hr_Properties.SOURCE_TABLE.HR_HR_STANDARD_RULE, C_Hr_Properties.COPY_TABLE.HR_HR_STANDARD_RULE);
                         }
         }
         public override void RefreshDm()
         {
-            DataTable ht = this.GARRERIAMain.TableManager.GetTableCopy(this.DataSet, "HR_Hr_Organization", C_Hr_Properties.SOURCE_TABLE.HR_HR_ORGANIZATION, C_Hr_Properties.COPY_TABLE.HR_HR_ORGANIZATION);
-            DataTable t = this.GARRERIAMain.TableManager.GetTableCopy(this.DataSet, "PR_Employee_Effect", C_Pr_Properties.SOURCE_TABLE.PR_EMPLOYEE_EFFECT, C_Pr_Properties.COPY_TABLE.PR_EMPLOYEE_EFFECT);
-            DataTable group_salary = this.GARRERIAMain.TableManager.GetTableCopy(this.DataSet, "PR_DM_Group_Salary", C_Pr_Properties.SOURCE_TABLE.PR_DM_GROUP_SALARY, C_Pr_Properties.COPY_TABLE.PR_DM_GROUP_SALARY);
-            DataTable salary_base = this.GARRERIAMain.TableManager.GetTableCopy(this.DataSet, "PR_EMPLOYEE_SALARY_BASE", C_Pr_Properties.SOURCE_TABLE.PR_EMPLOYEE_SALARY_BASE, C_Pr_Properties.COPY_TABLE.PR_EMPLOYEE_SALARY_BASE);
+            DataTable ht = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_Hr_Organization", C_Hr_Properties.SOURCE_TABLE.HR_HR_ORGANIZATION, C_Hr_Properties.COPY_TABLE.HR_HR_ORGANIZATION);
+            DataTable t = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_Employee_Effect", C_Pr_Properties.SOURCE_TABLE.PR_EMPLOYEE_EFFECT, C_Pr_Properties.COPY_TABLE.PR_EMPLOYEE_EFFECT);
+            DataTable group_salary = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_DM_Group_Salary", C_Pr_Properties.SOURCE_TABLE.PR_DM_GROUP_SALARY, C_Pr_Properties.COPY_TABLE.PR_DM_GROUP_SALARY);
+            DataTable salary_base = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_EMPLOYEE_SALARY_BASE", C_Pr_Properties.SOURCE_TABLE.PR_EMPLOYEE_SALARY_BASE, C_Pr_Properties.COPY_TABLE.PR_EMPLOYEE_SALARY_BASE);
         }
         private void LoadAndMergeTable(string tablename)
         {
@@ -454,7 +454,7 @@ namespace GARRERIA.HRMBusiness.PR
                 par[10] = "";
                 sql = string.Concat(par);
 
-                GARRERIAMain.TableManager.GetTableCopy(this.DataSet, "PR_EMPLOYEE_SALARY_BASE", C_Pr_Properties.SOURCE_TABLE.PR_EMPLOYEE, C_Pr_Properties.COPY_TABLE.PR_EMPLOYEE, sql);
+                GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "PR_EMPLOYEE_SALARY_BASE", C_Pr_Properties.SOURCE_TABLE.PR_EMPLOYEE, C_Pr_Properties.COPY_TABLE.PR_EMPLOYEE, sql);
                 this.DataSet.Tables["PR_EMPLOYEE_SALARY_BASE"].PrimaryKey = new DataColumn[] { this.DataSet.Tables["PR_EMPLOYEE_SALARY_BASE"].Columns["COLUMN_NAME"] };
             }
             else
@@ -471,7 +471,7 @@ namespace GARRERIA.HRMBusiness.PR
                     par[7] = "";
                     sql = string.Concat(par);
 
-                    GARRERIAMain.TableManager.GetTableCopy(this.DataSet, "PR_EMPLOYEE", C_Pr_Properties.SOURCE_TABLE.PR_EMPLOYEE, C_Pr_Properties.COPY_TABLE.PR_EMPLOYEE, sql);
+                    GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "PR_EMPLOYEE", C_Pr_Properties.SOURCE_TABLE.PR_EMPLOYEE, C_Pr_Properties.COPY_TABLE.PR_EMPLOYEE, sql);
                 }
         }
         

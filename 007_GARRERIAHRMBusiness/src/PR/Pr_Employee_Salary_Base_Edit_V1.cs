@@ -338,7 +338,7 @@ namespace GARRERIA.HRMBusiness.PR
             if (this.DataSet.Tables.IndexOf("#TEMP_budget_date") < 0)
             {
                 string command = "[dbo].[PR_Get_IncreaseSalary_In_addition]";
-                var dtTemp = GARRERIAMain.TableManager.LoadTable(
+                var dtTemp = GARRERIAMain.TableManager.LoadTableByCommand(
                     this.DataSet,
                     "#TEMP_budget_date",
                     Base.Constants.GARRERIAConstant.SOURCE_DBMAIN,
@@ -348,7 +348,7 @@ namespace GARRERIA.HRMBusiness.PR
             if (this.DataSet.Tables.IndexOf("#TEMP_criteria_settings") < 0)
             {
 
-                var dtTemp = GARRERIAMain.TableManager.LoadTable(
+                var dtTemp = GARRERIAMain.TableManager.LoadLocalizedTable(
                     this.DataSet,
                     "#TEMP_criteria_settings",
                     Base.Constants.GARRERIAConstant.SOURCE_DBMAIN,
@@ -357,28 +357,28 @@ namespace GARRERIA.HRMBusiness.PR
 
             if (this.DataSet.Tables.IndexOf("#TEMP_budget_criteria") < 0)
             {
-                var dtTemp = GARRERIAMain.TableManager.LoadTable(this.DataSet, "#TEMP_budget_criteria", Base.Constants.GARRERIAConstant.SOURCE_DBMAIN, Base.Constants.DatabaseName.HRM);
+                var dtTemp = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "#TEMP_budget_criteria", Base.Constants.GARRERIAConstant.SOURCE_DBMAIN, Base.Constants.DatabaseName.HRM);
             }
 
             if (this.DataSet.Tables.IndexOf("#TEMP_budget_PSCode") < 0)
             {
-                var dtTemp = GARRERIAMain.TableManager.LoadTable(this.DataSet, "#TEMP_budget_PSCode", Base.Constants.GARRERIAConstant.SOURCE_DBMAIN, Base.Constants.DatabaseName.HRM);
+                var dtTemp = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "#TEMP_budget_PSCode", Base.Constants.GARRERIAConstant.SOURCE_DBMAIN, Base.Constants.DatabaseName.HRM);
             }
 
             if (this.DataSet.Tables.IndexOf("#TEMP_budget_check1") < 0)
             {
-                var dtTemp = GARRERIAMain.TableManager.LoadTable(this.DataSet, "#TEMP_budget_check1", Base.Constants.GARRERIAConstant.SOURCE_DBMAIN, Base.Constants.DatabaseName.HRM);
+                var dtTemp = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "#TEMP_budget_check1", Base.Constants.GARRERIAConstant.SOURCE_DBMAIN, Base.Constants.DatabaseName.HRM);
             }
 
             if (this.DataSet.Tables.IndexOf("#TEMP_budget_check2") < 0)
             {
-                var dtTemp = GARRERIAMain.TableManager.LoadTable(this.DataSet, "#TEMP_budget_check2", Base.Constants.GARRERIAConstant.SOURCE_DBMAIN, Base.Constants.DatabaseName.HRM);
+                var dtTemp = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "#TEMP_budget_check2", Base.Constants.GARRERIAConstant.SOURCE_DBMAIN, Base.Constants.DatabaseName.HRM);
             }
 
             if (this.DataSet.Tables.IndexOf("#TEMP_budget_employee") < 0)
             {
                 // Unlike the other tables, this one is loaded from the "DBSYS" source.
-                var dtTemp = GARRERIAMain.TableManager.LoadTable(this.DataSet, "#TEMP_budget_employee", "DBSYS", Base.Constants.DatabaseName.HRM);
+                var dtTemp = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "#TEMP_budget_employee", "DBSYS", Base.Constants.DatabaseName.HRM);
             }
 
         }
@@ -391,11 +391,11 @@ namespace GARRERIA.HRMBusiness.PR
             if (tablename == "#TEMP_criteria_settings")
             {
                 string strSQL = "SELECT * FROM Pr_Salary_Criteria";
-                var dtTemp = GARRERIAMain.TableManager.LoadTable(this.DataSet, "#TEMP_criteria_settings", Base.Constants.GARRERIAConstant.SOURCE_DBMAIN, Base.Constants.DatabaseName.HRM, strSQL);
+                var dtTemp = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "#TEMP_criteria_settings", Base.Constants.GARRERIAConstant.SOURCE_DBMAIN, Base.Constants.DatabaseName.HRM, strSQL);
             }
             else if (tablename == "#TEMP_budget_date")
             {
-                var dtTemp = GARRERIAMain.TableManager.LoadTable(this.DataSet, "#TEMP_budget_date", Base.Constants.GARRERIAConstant.SOURCE_DBMAIN, Base.Constants.DatabaseName.HRM);
+                var dtTemp = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "#TEMP_budget_date", Base.Constants.GARRERIAConstant.SOURCE_DBMAIN, Base.Constants.DatabaseName.HRM);
             }
 
             return;
@@ -407,10 +407,10 @@ namespace GARRERIA.HRMBusiness.PR
         /// </summary>
         public override void RefreshDm()
         {
-            var refTable = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "#TEMP_budget_date", Base.Constants.GARRERIAConstant.SOURCE_DBMAIN, "([dbo].[PR_Get_IncreaseSalary_In_addition])");
-            var refTable1 = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "#TEMP_budget_criteria", Base.Constants.GARRERIAConstant.SOURCE_DBMAIN, Base.Constants.DatabaseName.HRM);
-            var refTable2 = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "#TEMP_budget_PSCode", Base.Constants.GARRERIAConstant.SOURCE_DBMAIN, Base.Constants.DatabaseName.HRM);
-            var refTable3 = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "#TEMP_budget_check1", Base.Constants.GARRERIAConstant.SOURCE_DBMAIN, Base.Constants.DatabaseName.HRM);
+            var refTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "#TEMP_budget_date", Base.Constants.GARRERIAConstant.SOURCE_DBMAIN, "([dbo].[PR_Get_IncreaseSalary_In_addition])");
+            var refTable1 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "#TEMP_budget_criteria", Base.Constants.GARRERIAConstant.SOURCE_DBMAIN, Base.Constants.DatabaseName.HRM);
+            var refTable2 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "#TEMP_budget_PSCode", Base.Constants.GARRERIAConstant.SOURCE_DBMAIN, Base.Constants.DatabaseName.HRM);
+            var refTable3 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "#TEMP_budget_check1", Base.Constants.GARRERIAConstant.SOURCE_DBMAIN, Base.Constants.DatabaseName.HRM);
 
         }
 

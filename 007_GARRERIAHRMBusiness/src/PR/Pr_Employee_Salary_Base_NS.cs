@@ -390,13 +390,13 @@ namespace GARRERIA.HRMBusiness.PR
                     if (mOrganizationFilter != string.Empty)
                     {
                         string query = $"{PRConstant.LoadEmployeeName}{mOrganizationFilter}{GARRERIAConstant.Langkey}";
-                        GARRERIAMain.TableManager.findTableAndMerge(DataSet, DMConstant.GroupId, DMConstant.ColID, mOrganizationFilter, query);
+                        GARRERIAMain.TableManager.LoadTableByCommand(DataSet, DMConstant.GroupId, DMConstant.ColID, mOrganizationFilter, query);
                     }            
                     else
                     {
                         var ListStr = new string[] { "Select ", DMConstant.GroupId, ".", DMConstant.GroupId, ",", DMConstant.GroupId, ".", DMConstant.GroupId, "_name From ", DMConstant.GroupId, "" };
                         string query = string.Join("", ListStr);
-                        GARRERIAMain.TableManager.findTableAndMerge(DataSet, DMConstant.GroupId, DMConstant.ColID, HRMConstant.GROUP_ID, query);
+                        GARRERIAMain.TableManager.LoadTableByCommand(DataSet, DMConstant.GroupId, DMConstant.ColID, HRMConstant.GROUP_ID, query);
                     }
                 }
 
@@ -408,31 +408,31 @@ namespace GARRERIA.HRMBusiness.PR
                         // The employee-table filter is reused for organizations by renaming the
                         // table in its text, so the filter must mention that table by the
                         // HRMConstant.EMPLOYEE name.
-                        GARRERIAMain.TableManager.findTableAndMerge(DataSet, DMConstant.Organization, DMConstant.ColID, mOrganizationFilter.Replace(HRMConstant.EMPLOYEE, HRMConstant.ORGANIZATION) + PRConstant.OrganizationFilterSuffix, query);
+                        GARRERIAMain.TableManager.LoadTableByCommand(DataSet, DMConstant.Organization, DMConstant.ColID, mOrganizationFilter.Replace(HRMConstant.EMPLOYEE, HRMConstant.ORGANIZATION) + PRConstant.OrganizationFilterSuffix, query);
                     }
                 }
 
                 if ((DataSet.Tables.IndexOf(DMConstant.Tels_type) < 0))
                 {
-                    GARRERIAMain.TableManager.findTableAndMerge(DataSet, DMConstant.Tels_type, DMConstant.ColID, HRMConstant.GROUP_ID);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DMConstant.Tels_type, DMConstant.ColID, HRMConstant.GROUP_ID);
                 }
 
                 if ((DataSet.Tables.IndexOf(HRMConstant.PR_SALARY_REASON) < 0))
                 {
-                    GARRERIAMain.TableManager.findTableAndMerge(DataSet, HRMConstant.PR_SALARY_REASON, DMConstant.ColID, HRMConstant.GROUP_ID);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, HRMConstant.PR_SALARY_REASON, DMConstant.ColID, HRMConstant.GROUP_ID);
                 }
 
                 if ((DataSet.Tables.IndexOf(DMConstant.ColWorkDetail) < 0))
                 {
-                    GARRERIAMain.TableManager.findTableAndMerge(DataSet, DMConstant.ColWorkDetail, DMConstant.ColWorkName, HRMConstant.ACTIVE);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DMConstant.ColWorkDetail, DMConstant.ColWorkName, HRMConstant.ACTIVE);
                 }
                 if ((DataSet.Tables.IndexOf(DMConstant.ColWork) < 0))
                 {
-                    GARRERIAMain.TableManager.findTableAndMerge(DataSet, DMConstant.ColWork, DMConstant.ColID, HRMConstant.GROUP_ID);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DMConstant.ColWork, DMConstant.ColID, HRMConstant.GROUP_ID);
                 }
                 if ((DataSet.Tables.IndexOf(DMConstant.WorkCalendar) < 0))
                 {
-                    GARRERIAMain.TableManager.findTableAndMerge(DataSet, DMConstant.WorkCalendar, DMConstant.WorkCalendarName, DMConstant.WorkCalendarFilter);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DMConstant.WorkCalendar, DMConstant.WorkCalendarName, DMConstant.WorkCalendarFilter);
                 }
             }
         }
@@ -455,7 +455,7 @@ namespace GARRERIA.HRMBusiness.PR
                 FillOtherDmInEmptyKey();
                 return;
             }
-            GARRERIAMain.TableManager.findTableAndMerge(DataSet, DMConstant.ColWork, DMConstant.ColID, HRMConstant.GROUP_ID);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DMConstant.ColWork, DMConstant.ColID, HRMConstant.GROUP_ID);
         }
 
         public override void SetRole()
@@ -469,18 +469,18 @@ namespace GARRERIA.HRMBusiness.PR
                 if ((GARRERIAMain.IsMultiOrganization))
                 {
                     string temp = $"{PRConstant.LoadEmployeeName}{this.GetOrganizationFilter()}{GARRERIAConstant.Langkey}";
-                    GARRERIAMain.TableManager.findTableAndMerge(DataSet, DMConstant.GroupId, DMConstant.ColID, this.GetOrganizationFilter(), temp);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, DMConstant.GroupId, DMConstant.ColID, this.GetOrganizationFilter(), temp);
                 }
                 else
                 {
                     string query = HRMConstant.LoadEmployee;
-                    GARRERIAMain.TableManager.findTableAndMerge(DataSet, DMConstant.GroupId, DMConstant.ColID, HRMConstant.GROUP_ID, query);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, DMConstant.GroupId, DMConstant.ColID, HRMConstant.GROUP_ID, query);
                 }
-                GARRERIAMain.TableManager.findTableAndMerge(DataSet, DMConstant.Tels_type, DMConstant.ColID, HRMConstant.GROUP_ID);
-                GARRERIAMain.TableManager.findTableAndMerge(DataSet, HRMConstant.PR_SALARY_REASON, DMConstant.ColID, HRMConstant.GROUP_ID);
-                GARRERIAMain.TableManager.findTableAndMerge(DataSet, DMConstant.ColWorkDetail, DMConstant.ColWorkName, HRMConstant.ACTIVE);
-                GARRERIAMain.TableManager.findTableAndMerge(DataSet, DMConstant.ColWork, DMConstant.ColID, HRMConstant.GROUP_ID);
-                GARRERIAMain.TableManager.findTableAndMerge(DataSet, DMConstant.WorkCalendar, DMConstant.ColID, DMConstant.WorkCalendarFilter);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DMConstant.Tels_type, DMConstant.ColID, HRMConstant.GROUP_ID);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, HRMConstant.PR_SALARY_REASON, DMConstant.ColID, HRMConstant.GROUP_ID);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DMConstant.ColWorkDetail, DMConstant.ColWorkName, HRMConstant.ACTIVE);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DMConstant.ColWork, DMConstant.ColID, HRMConstant.GROUP_ID);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DMConstant.WorkCalendar, DMConstant.ColID, DMConstant.WorkCalendarFilter);
             }
         }
 
@@ -553,7 +553,7 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     if ((IdFieldType == DbType.Guid))
                     {
-                        string nextid = GARRERIAMain.TableManager.GetNextIDForTable(TableName);
+                        string nextid = GARRERIAMain.TableManager.LoadTableDefinition(TableName);
                         if (nextid != string.Empty)
                         {
                             newrow[IdField] = nextid;
@@ -655,7 +655,7 @@ namespace GARRERIA.HRMBusiness.PR
             var ListStr = new string[] { PRConstant.SalaryReasonHead, dmQuery, PRConstant.SalaryReasonTypeFilter, typeData, PRConstant.SalaryReasonEmptyRow, typeData, PRConstant.SalaryReasonDetailRow, typeData, SystemConstant.Langkey };
             string query = string.Join("", ListStr);
 
-            var dt = GARRERIAMain.TableManager.findTableAndMerge(DataSet, PRConstant.PrSalaryReason, DMConstant.ColID, HRMConstant.ACTIVE, query);
+            var dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, PRConstant.PrSalaryReason, DMConstant.ColID, HRMConstant.ACTIVE, query);
             DataTable dm = DataSet.Tables[PRConstant.PrSalaryReason];
             // The reason table is keyed on reason_id so that lookups by reason can find it.
             dm.PrimaryKey = new DataColumn[] { DataSet.Tables[PRConstant.PrSalaryReason].Columns[HRMConstant.REASON_ID] };

@@ -75,46 +75,46 @@ namespace GARRERIA.HRMBusiness.PR
 		public override void LoadFields()
 		{
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "tensp", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "ngaypt", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "ghichugiathang", DbType.String, true));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "soqd", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "ngaynghi", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "so_cmt", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "ngay_cap", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "luong_cb", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "xeploaitheokpi", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "loaitinhluong", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "MaCAPB", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "MaDoTuoiDoBH", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "MaGioiTinh", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "MaKPI", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "MaNganhNghe", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "MaNoiLv", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "MaNoiLv_Dangky", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "MaNoiSinh", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "MaQuanHe", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "MaQuocGiaCu", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "MaTinhTrangHonNhan", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "MaTrinhDoVanHoa", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "MaTrinhDoChuyenMon", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "MaVungKTV", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "ngayvaolam", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "ngaysinh", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "soconphuthuoc", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "congbhxh", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "ngaycongbhxh", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "dkbhxhbb", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "dkbhytbb", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "dkbhtnld", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "sthe", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "INS_Status", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "INS_Hospital_Insurance_Code", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "INS_Begin_Date", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "INS_End_Date", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "BankAccountNumber", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "BankAccountHolder", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "BankPlace", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "tensp", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ngaypt", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ghichugiathang", DbType.String, true));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "soqd", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ngaynghi", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "so_cmt", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ngay_cap", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "luong_cb", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "xeploaitheokpi", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "loaitinhluong", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "MaCAPB", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "MaDoTuoiDoBH", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "MaGioiTinh", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "MaKPI", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "MaNganhNghe", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "MaNoiLv", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "MaNoiLv_Dangky", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "MaNoiSinh", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "MaQuanHe", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "MaQuocGiaCu", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "MaTinhTrangHonNhan", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "MaTrinhDoVanHoa", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "MaTrinhDoChuyenMon", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "MaVungKTV", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ngayvaolam", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ngaysinh", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "soconphuthuoc", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "congbhxh", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ngaycongbhxh", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "dkbhxhbb", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "dkbhytbb", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "dkbhtnld", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "sthe", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "INS_Status", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "INS_Hospital_Insurance_Code", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "INS_Begin_Date", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "INS_End_Date", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "BankAccountNumber", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "BankAccountHolder", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "BankPlace", DbType.String, false));
             // The phuthu and phanchu amounts are Decimal fields with a default of "0", unlike the
             // string fields around them, which have no default.
             FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "phuthu01", DbType.Decimal, false, "0"));
@@ -165,38 +165,38 @@ namespace GARRERIA.HRMBusiness.PR
             FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "tenphuthu18", DbType.String, true, ""));
             FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "tenphuthu19", DbType.String, true, ""));
             FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "tenphuthu20", DbType.String, true, ""));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "ADDRESS", DbType.String, true));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "ADDRESS_TEMP", DbType.String, true));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "ADDRESS_HOUSEHOLD", DbType.String, true));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "TenNganHang", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "TenChiNhanhNggKTV", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "TenTinhKTV", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "TenNoiLv_dangky", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "TenTinhDangKyKCB", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "TenBenhVienDangKyKCB", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "TenCAPB", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "TenNganhNghe", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "TenNoiLv", DbType.String));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "TenNoiSinh", DbType.String));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "TenQuocGiaCu", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "TenVungKTV", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "TenHuyen", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "TenHuyen_TT", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "TenHuyen_HK", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "TenQuocTich", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "TenQuocTich_TT", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "TenQuocTich_HK", DbType.String, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "temp_district", DbType.String));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "temp_country", DbType.String));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "BankId", DbType.String));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "KTV_NoiLamViec_Code", DbType.String));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "INS_Hospital_Insurance_Id", DbType.String));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "INS_Hospital_Insurance_Province_Code", DbType.String));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "Ethnicity_Id", DbType.String));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "Religion_Id", DbType.String));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "TaxCode", DbType.String));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "personalmail", DbType.String));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "CompanyMail", DbType.String));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ADDRESS", DbType.String, true));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ADDRESS_TEMP", DbType.String, true));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ADDRESS_HOUSEHOLD", DbType.String, true));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TenNganHang", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TenChiNhanhNggKTV", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TenTinhKTV", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TenNoiLv_dangky", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TenTinhDangKyKCB", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TenBenhVienDangKyKCB", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TenCAPB", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TenNganhNghe", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TenNoiLv", DbType.String));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TenNoiSinh", DbType.String));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TenQuocGiaCu", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TenVungKTV", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TenHuyen", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TenHuyen_TT", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TenHuyen_HK", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TenQuocTich", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TenQuocTich_TT", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TenQuocTich_HK", DbType.String, false));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "temp_district", DbType.String));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "temp_country", DbType.String));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "BankId", DbType.String));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "KTV_NoiLamViec_Code", DbType.String));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "INS_Hospital_Insurance_Id", DbType.String));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "INS_Hospital_Insurance_Province_Code", DbType.String));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Ethnicity_Id", DbType.String));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Religion_Id", DbType.String));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TaxCode", DbType.String));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "personalmail", DbType.String));
+            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "CompanyMail", DbType.String));
 
 		}
 
@@ -225,7 +225,7 @@ namespace GARRERIA.HRMBusiness.PR
                 }
                 else
                 {
-                    sqlCommand = sqlCommand + " WHERE " + ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).IdManager.GetOrganizationFilter(TableNameOrig, ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
+                    sqlCommand = sqlCommand + " WHERE " + ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).IdManager.GetStringValue(TableNameOrig, ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
                 }
                 DbCommand cmd = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
                 // Only the rows are cleared. Columns and the primary key stay in place, so
@@ -395,40 +395,40 @@ namespace GARRERIA.HRMBusiness.PR
 			if (DataSet.Tables.IndexOf("pr_salary_table") == -1)
 			{
 				string param1 = "1<>1" ;
-				DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "pr_salary_table", "re_srh_common", "tblname", param1); 
+				DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "pr_salary_table", "re_srh_common", "tblname", param1); 
 			}
 			
 			if (DataSet.Tables.IndexOf("pr_table_detail") == -1)
 			{
-				DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "pr_table_detail", "re_srh_common", "tblname"); 
+				DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "pr_table_detail", "re_srh_common", "tblname"); 
 			}
 			
 			if (DataSet.Tables.IndexOf("hrm_insurrance_hospital") == -1)
 			{
-				DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "hrm_insurrance_hospital", "re_srh_common", "tblname = 'hrm_insurrance_hospital'"); 
+				DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "hrm_insurrance_hospital", "re_srh_common", "tblname = 'hrm_insurrance_hospital'"); 
 			}
 			
 			if (DataSet.Tables.IndexOf("pr_position_type") == -1)
 			{
-				DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "pr_position_type", "re_srh_common", "tblname = 'hrm_insurrance_hospital'"); 
+				DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "pr_position_type", "re_srh_common", "tblname = 'hrm_insurrance_hospital'"); 
 			}
 			
 			if (DataSet.Tables.IndexOf("pr_salary_table_cc") == -1)
 			{
-				DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "pr_salary_table_cc", "re_srh_common", "tblname = 'hrm_insurrance_hospital'"); 
+				DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "pr_salary_table_cc", "re_srh_common", "tblname = 'hrm_insurrance_hospital'"); 
 			}
 			
 			if (DataSet.Tables.IndexOf("pr_salary_table_lcb") == -1)
 			{
-				DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "pr_salary_table_lcb", "re_srh_common", "tblname = 'hrm_insurrance_hospital'"); 
+				DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "pr_salary_table_lcb", "re_srh_common", "tblname = 'hrm_insurrance_hospital'"); 
 			}
 			if (DataSet.Tables.IndexOf("re_company") == -1)
 			{
-				DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "re_company", "re_company", "tblname"); 
+				DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "re_company", "re_company", "tblname"); 
 			}
 			if (DataSet.Tables.IndexOf("hr_getnewcode_KTV") == -1)
 			{
-				DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "hr_getnewcode_KTV", "hr_getnewcode_KTV", "tblname = 'hrm_insurrance_hospital'"); 
+				DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "hr_getnewcode_KTV", "hr_getnewcode_KTV", "tblname = 'hrm_insurrance_hospital'"); 
 			}
 		}
 		 
@@ -460,26 +460,26 @@ namespace GARRERIA.HRMBusiness.PR
                 // The pr_table_detail filter is scoped to the current TypeData, so TypeData must
                 // be set before this call.
                 condition = "('pr_table_detail', " + str_fields_store + ", '" + TypeData + "')";
-                DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "pr_table_detail", "re_srh_common", "tblname", condition);
+                DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "pr_table_detail", "re_srh_common", "tblname", condition);
                 return;
             }
 
             if (tablename == "hr_getnewcode_Empcode")
             {
                 condition = "1<>1";
-                DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "hr_getnewcode_Empcode", "re_srh_common", "tblname = 'hrm_insurrance_hospital'", condition);
+                DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "hr_getnewcode_Empcode", "re_srh_common", "tblname = 'hrm_insurrance_hospital'", condition);
                 return;
             }
 
             if (tablename == "pr_employee_salary")
             {
-                DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "pr_employee_salary", "re_srh_common", "tblname = 'pr_employee_salary'");
+                DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "pr_employee_salary", "re_srh_common", "tblname = 'pr_employee_salary'");
                 return;
             }
 
             if (tablename == "hr_getnewcode_KTV")
             {
-                DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "hr_getnewcode_KTV", "hr_getnewcode_KTV", "tblname = 'hrm_insurrance_hospital'");
+                DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "hr_getnewcode_KTV", "hr_getnewcode_KTV", "tblname = 'hrm_insurrance_hospital'");
             }
         }
 		 
@@ -488,11 +488,11 @@ namespace GARRERIA.HRMBusiness.PR
 		/// </summary>
 		public override void RefreshDm()
         {
-			DataTable tblsrh = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "pr_salary_table", "re_srh_common", "tblname = 'data_types'"); 
-			DataTable temple_country = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "hrm_insurrance_hospital", "re_srh_common", "tblname = 'hrm_insurrance_hospital'"); 
-			DataTable pr_position_type = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "pr_position_type", "re_srh_common", "tblname = 'hrm_insurrance_hospital'"); 
-			DataTable hr_getnewcode_Empcode = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "pr_salary_table_cc", "re_srh_common", "tblname = 'hrm_insurrance_hospital'"); 
-			DataTable hr_getnewcode_KTV = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "hr_getnewcode_KTV", "re_srh_common", "tblname = 'hrm_insurrance_hospital'"); 
+			DataTable tblsrh = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "pr_salary_table", "re_srh_common", "tblname = 'data_types'"); 
+			DataTable temple_country = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "hrm_insurrance_hospital", "re_srh_common", "tblname = 'hrm_insurrance_hospital'"); 
+			DataTable pr_position_type = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "pr_position_type", "re_srh_common", "tblname = 'hrm_insurrance_hospital'"); 
+			DataTable hr_getnewcode_Empcode = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "pr_salary_table_cc", "re_srh_common", "tblname = 'hrm_insurrance_hospital'"); 
+			DataTable hr_getnewcode_KTV = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "hr_getnewcode_KTV", "re_srh_common", "tblname = 'hrm_insurrance_hospital'"); 
 		}
 		#endregion
 
@@ -517,7 +517,7 @@ namespace GARRERIA.HRMBusiness.PR
                       + "', '" + TypeData
                       + "', '" + TypeData
                       + "')";
-            DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "data_types", "re_srh_common", "tblname", vars);
+            DataTable _tbl_tmp = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "data_types", "re_srh_common", "tblname", vars);
             DataTable _tab_temp1 = DataSet.Tables["data_types"];
             // Keying on Column_Name allows lookup by column. A duplicate Column_Name in the loaded
             // rows would make setting this key throw.

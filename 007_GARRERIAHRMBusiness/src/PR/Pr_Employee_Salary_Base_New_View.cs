@@ -72,72 +72,72 @@ namespace GARRERIA.HRMBusiness.PR{
 		/// </summary>
 		public override void LoadFields(){
 			FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.EMPLOYEE_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_LOCATION_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_ORGANIZATION_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_TITLE_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.REBASE_LOCATION_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.REBASE_ORGANIZATION_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.REBASE_TITLE_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.EFF_DATE,DbType.DateTime,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.SALARY_L,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.SALARY_R,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.SALARY_X,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.CALC_RULE,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.DEC_NUM,DbType.Int32,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.SEQ_ORDER,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BREAK_DAYS_IN_MONTH,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BREAK_DATE_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_LABOUR_SALARY,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_LABOUR_GRID_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_LABOUR_LEVEL_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_HOUR_SALARY,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_HOUR_GRID_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_HOUR_LEVEL_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_DAY_SALARY,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_DAY_GRID_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_DAY_LEVEL_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_WEEK_SALARY,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_WEEK_GRID_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_WEEK_LEVEL_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_MONTH_SALARY,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_MONTH_GRID_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_MONTH_LEVEL_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_WORKDAY_SALARY,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_WORKDAY_GRID_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_WORKDAY_LEVEL_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_LABOUR_TABLE_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_HOUR_TABLE_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_DAY_TABLE_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_WEEK_TABLE_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_MONTH_TABLE_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_WORKDAY_TABLE_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.RESAL_REASON_TYPE,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.RESAL_REASON_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_LABOUR_SALARY,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_HOUR_SALARY,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_DAY_SALARY,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_WEEK_SALARY,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_MONTH_SALARY,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_WORKDAY_SALARY,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_LABOUR_GRID_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_LABOUR_LEVEL_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_HOUR_GRID_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_HOUR_LEVEL_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_DAY_GRID_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_DAY_LEVEL_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_WEEK_GRID_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_WEEK_LEVEL_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_MONTH_GRID_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_MONTH_LEVEL_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_WORKDAY_GRID_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_WORKDAY_LEVEL_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_LABOUR_TABLE_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_HOUR_TABLE_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_DAY_TABLE_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_WEEK_TABLE_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_MONTH_TABLE_ID,DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,GARRERIA.Base.PPConstant.BASE_BASE_WORKDAY_TABLE_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.EMPLOYEE_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_LOCATION_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_ORGANIZATION_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_TITLE_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.REBASE_LOCATION_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.REBASE_ORGANIZATION_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.REBASE_TITLE_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.EFF_DATE,DbType.DateTime,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.SALARY_L,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.SALARY_R,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.SALARY_X,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.CALC_RULE,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.DEC_NUM,DbType.Int32,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.SEQ_ORDER,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BREAK_DAYS_IN_MONTH,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BREAK_DATE_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_LABOUR_SALARY,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_LABOUR_GRID_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_LABOUR_LEVEL_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_HOUR_SALARY,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_HOUR_GRID_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_HOUR_LEVEL_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_DAY_SALARY,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_DAY_GRID_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_DAY_LEVEL_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_WEEK_SALARY,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_WEEK_GRID_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_WEEK_LEVEL_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_MONTH_SALARY,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_MONTH_GRID_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_MONTH_LEVEL_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_WORKDAY_SALARY,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_WORKDAY_GRID_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_WORKDAY_LEVEL_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_LABOUR_TABLE_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_HOUR_TABLE_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_DAY_TABLE_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_WEEK_TABLE_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_MONTH_TABLE_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_WORKDAY_TABLE_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.RESAL_REASON_TYPE,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.RESAL_REASON_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_LABOUR_SALARY,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_HOUR_SALARY,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_DAY_SALARY,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_WEEK_SALARY,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_MONTH_SALARY,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_WORKDAY_SALARY,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_LABOUR_GRID_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_LABOUR_LEVEL_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_HOUR_GRID_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_HOUR_LEVEL_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_DAY_GRID_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_DAY_LEVEL_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_WEEK_GRID_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_WEEK_LEVEL_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_MONTH_GRID_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_MONTH_LEVEL_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_WORKDAY_GRID_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_WORKDAY_LEVEL_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_LABOUR_TABLE_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_HOUR_TABLE_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_DAY_TABLE_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_WEEK_TABLE_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_MONTH_TABLE_ID,DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,GARRERIA.Base.PPConstant.BASE_BASE_WORKDAY_TABLE_ID,DbType.String,true));
 		}
 
 
@@ -310,15 +310,15 @@ namespace GARRERIA.HRMBusiness.PR{
 				DataSet.Tables.Add( GARRERIAMain.TableDm_Organization.Copy());
 			}
 			if(!(DataSet.Tables.IndexOf(GARRERIA.Base.PPConstant.DM_PR_DAY_TABLE) >=0)){
-				DataTable dtDay_Table = GARRERIAMain.TableManager.AddTable(DataSet, GARRERIA.Base.PPConstant.DM_PR_DAY_TABLE,
+				DataTable dtDay_Table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.Base.PPConstant.DM_PR_DAY_TABLE,
 					GARRERIA.Base.PPConstant.VALUE,GARRERIA.Base.PPConstant.DESCRIPTION);
 			}
 			if(!(DataSet.Tables.IndexOf(GARRERIA.Base.PPConstant.DM_PR_HOUR_TABLE) >=0)){
-				DataTable dtHour_Table = GARRERIAMain.TableManager.AddTable(DataSet, GARRERIA.Base.PPConstant.DM_PR_HOUR_TABLE,
+				DataTable dtHour_Table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.Base.PPConstant.DM_PR_HOUR_TABLE,
 					GARRERIA.Base.PPConstant.VALUE,GARRERIA.Base.PPConstant.DESCRIPTION);
 			}
 			if(!(DataSet.Tables.IndexOf(GARRERIA.Base.PPConstant.DM_PR_LABOUR_TABLE) >=0)){
-				DataTable dtLabour_Table = GARRERIAMain.TableManager.AddTable(DataSet, GARRERIA.Base.PPConstant.DM_PR_LABOUR_TABLE,
+				DataTable dtLabour_Table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.Base.PPConstant.DM_PR_LABOUR_TABLE,
 					GARRERIA.Base.PPConstant.VALUE,GARRERIA.Base.PPConstant.DESCRIPTION);
 			}
 			// Loaded directly with SQL text built by concatenating constants, under the name
@@ -346,11 +346,11 @@ namespace GARRERIA.HRMBusiness.PR{
 				// Unlike the reason table, this lookup is requested from the table manager on
 				// every call, with no check for an existing table.
 				string strSQL = GARRERIA.Base.SQLcTable.PR_REASON_TYPE;
-				DataTable dtReason_Type = GARRERIAMain.TableManager.AddTable(DataSet, GARRERIA.Base.PPConstant.DM_PR_REASON_TYPE,
+				DataTable dtReason_Type = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, GARRERIA.Base.PPConstant.DM_PR_REASON_TYPE,
 					GARRERIA.Base.PPConstant.VALUE,GARRERIA.Base.PPConstant.DESCRIPTION,strSQL);
 			}
 			else if (tablename == GARRERIA.Base.PPConstant.DM_PR_RESAL_REASON ){
-				DataTable dtResal_Reason = GARRERIAMain.TableManager.AddTable(DataSet, GARRERIA.Base.PPConstant.DM_PR_RESAL_REASON,
+				DataTable dtResal_Reason = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.Base.PPConstant.DM_PR_RESAL_REASON,
 					GARRERIA.Base.PPConstant.VALUE,GARRERIA.Base.PPConstant.NAME);
 			}
 		}
@@ -359,9 +359,9 @@ namespace GARRERIA.HRMBusiness.PR{
 		/// the existence checks used in LoadOtherDm.
 		/// </summary>
 		public override void RefreshDm(){
-			DataTable Dmday_Table = GARRERIAMain.TableManager.AddTable(DataSet ,GARRERIA.Base.PPConstant.DM_PR_DAY_TABLE, GARRERIA.Base.PPConstant.VALUE, GARRERIA.Base.PPConstant.DESCRIPTION);
-			DataTable Dmhour_Table = GARRERIAMain.TableManager.AddTable(DataSet ,GARRERIA.Base.PPConstant.DM_PR_HOUR_TABLE, GARRERIA.Base.PPConstant.VALUE, GARRERIA.Base.PPConstant.DESCRIPTION);
-			DataTable Dmlabour_Table = GARRERIAMain.TableManager.AddTable(DataSet ,GARRERIA.Base.PPConstant.DM_PR_LABOUR_TABLE, GARRERIA.Base.PPConstant.VALUE, GARRERIA.Base.PPConstant.DESCRIPTION);
+			DataTable Dmday_Table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet ,GARRERIA.Base.PPConstant.DM_PR_DAY_TABLE, GARRERIA.Base.PPConstant.VALUE, GARRERIA.Base.PPConstant.DESCRIPTION);
+			DataTable Dmhour_Table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet ,GARRERIA.Base.PPConstant.DM_PR_HOUR_TABLE, GARRERIA.Base.PPConstant.VALUE, GARRERIA.Base.PPConstant.DESCRIPTION);
+			DataTable Dmlabour_Table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet ,GARRERIA.Base.PPConstant.DM_PR_LABOUR_TABLE, GARRERIA.Base.PPConstant.VALUE, GARRERIA.Base.PPConstant.DESCRIPTION);
 		}
 	}
 }

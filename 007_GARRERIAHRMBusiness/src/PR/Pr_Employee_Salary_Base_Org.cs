@@ -150,7 +150,7 @@ namespace GARRERIA.HRMBusiness.PR
                     conditions_2[1] = " where ";
                     conditions_2[2] = base.Condittion;
                     conditions_2[3] = " and ";
-                    conditions_2[4] = GARRERIAMain.IdManager.GetOrganizationIdFilter(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                    conditions_2[4] = GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
                     cdt = GARRERIACommon.translate(conditions_2);
                 }
             }
@@ -165,7 +165,7 @@ namespace GARRERIA.HRMBusiness.PR
                 }
                 else
                 {
-                    cdt = cdt.Replace(" where ", " where " + GARRERIAMain.IdManager.GetOrganizationIdFilter(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + " and ");
+                    cdt = cdt.Replace(" where ", " where " + GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID) + " and ");
                 }
             }
 
@@ -222,12 +222,12 @@ namespace GARRERIA.HRMBusiness.PR
                 if (DataSet.Tables.IndexOf("HR_Employee") < 0)
                 {
                     string dms = DataCase.Get("dm_HR_Employee", "*", "Employee_Name", "");
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "HR_Employee", "a.Organization_Id", "Employee_Name", dms);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HR_Employee", "a.Organization_Id", "Employee_Name", dms);
                 }
 
                 if (DataSet.Tables.IndexOf("HR_Salary_Base") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "HR_Salary_Base", "a.Organization_Id", "Salary_Base_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_Salary_Base", "a.Organization_Id", "Salary_Base_Name");
                 }
             }
         }
@@ -237,11 +237,11 @@ namespace GARRERIA.HRMBusiness.PR
             if (tablename == "HR_Employee")
             {
                 string dms = DataCase.Get("dm_HR_Employee", "*", "Employee_Name", "");
-                System.Data.DataTable child_HR_Employee = GARRERIAMain.TableManager.LoadTable(DataSet, "HR_Employee", "a.Organization_Id", "Employee_Name", dms);
+                System.Data.DataTable child_HR_Employee = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HR_Employee", "a.Organization_Id", "Employee_Name", dms);
             }
             else if (tablename == "HR_Salary_Base")
             {
-                System.Data.DataTable child_Pr_Salary_Base_Org = GARRERIAMain.TableManager.LoadTable(DataSet, "HR_Salary_Base", "a.Organization_Id", "Salary_Base_Name");
+                System.Data.DataTable child_Pr_Salary_Base_Org = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_Salary_Base", "a.Organization_Id", "Salary_Base_Name");
             }
         }
 
@@ -259,15 +259,15 @@ namespace GARRERIA.HRMBusiness.PR
                     // In multi-organisation mode the employee list is loaded again, limited to the
                     // current organisation filter.
                     string dms = DataCase.Get("dm_HR_Employee", "*", "Employee_Name", " where ") + GetOrganizationFilter() + " and ";
-                    System.Data.DataTable child_HR_Employee = GARRERIAMain.TableManager.LoadTable(DataSet, "HR_Employee", "a.Organization_Id", GetOrganizationFilter(), dms);
+                    System.Data.DataTable child_HR_Employee = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HR_Employee", "a.Organization_Id", GetOrganizationFilter(), dms);
                 }
                 else
                 {
                     string dms = DataCase.Get("dm_HR_Employee", "*", "Employee_Name", "HR_EMPLOYEE");
-                    System.Data.DataTable child_HR_Employee = GARRERIAMain.TableManager.LoadTable(DataSet, "HR_Employee", "a.Organization_Id", "Employee_Name", dms);
+                    System.Data.DataTable child_HR_Employee = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HR_Employee", "a.Organization_Id", "Employee_Name", dms);
                 }
 
-                System.Data.DataTable child_Pr_Salary_Base_Org = GARRERIAMain.TableManager.LoadTable(DataSet, "HR_Salary_Base", "a.Organization_Id", "Salary_Base_Name");
+                System.Data.DataTable child_Pr_Salary_Base_Org = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_Salary_Base", "a.Organization_Id", "Salary_Base_Name");
             }
         }
 

@@ -307,30 +307,30 @@ namespace GARRERIA.HRMBusiness.PR
             // Each lookup table is built only if the DataSet does not already hold it. Repeated
             // loads reuse the cached tables.
             if ((this.DataSet.Tables.IndexOf("pr_seniority_criteria") < 0))
-                this.GARRERIAMain.TableManager.StandardDataTable(this.DataSet, "pr_seniority_criteria", "employee_id", "employee_name");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "pr_seniority_criteria", "employee_id", "employee_name");
 
             if ((this.DataSet.Tables.IndexOf("hr_department") < 0))
-                this.GARRERIAMain.TableManager.StandardDataTable(this.DataSet, "hr_department", "department_id");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "hr_department", "department_id");
 
             if ((this.DataSet.Tables.IndexOf("hr_employee_position") < 0))
-                this.GARRERIAMain.TableManager.StandardDataTable(this.DataSet, "hr_employee_position", "position_id", "position_name");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_employee_position", "position_id", "position_name");
 
             // A DataSet table name can appear only once, so this check is false whenever the
             // hr_department table above was already built.
             if ((this.DataSet.Tables.IndexOf("hr_department") < 0))
-                this.GARRERIAMain.TableManager.StandardDataTable(this.DataSet, "hr_department", "department_id", "department_name");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_department", "department_id", "department_name");
 
             if ((this.DataSet.Tables.IndexOf("hr_company") < 0))
-                this.GARRERIAMain.TableManager.StandardDataTable(this.DataSet, "hr_company", "company_id");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "hr_company", "company_id");
 
             if ((this.DataSet.Tables.IndexOf("hr_employee_area") < 0))
-                this.GARRERIAMain.TableManager.StandardDataTable(this.DataSet, "hr_employee_area", "area_id");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "hr_employee_area", "area_id");
 
             if ((this.DataSet.Tables.IndexOf("hr_personnel_name") < 0))
-                this.GARRERIAMain.TableManager.StandardDataTable(this.DataSet, "hr_personnel_name", "employee_id", "employee_name");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_personnel_name", "employee_id", "employee_name");
 
             if ((this.DataSet.Tables.IndexOf("pr_absent_work") < 0))
-                this.GARRERIAMain.TableManager.StandardDataTable(this.DataSet, "pr_absent_work", "absent_work_id", "absent_work_name");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "pr_absent_work", "absent_work_id", "absent_work_name");
         }
 
         #endregion
@@ -341,9 +341,9 @@ namespace GARRERIA.HRMBusiness.PR
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dtbl = this.GARRERIAMain.TableManager.StandardDataTable(this.DataSet, "hr_employee_position", "position_id", "position_name");
-            dtbl = this.GARRERIAMain.TableManager.StandardDataTable(this.DataSet, "hr_department", "department_id", "department_name");
-            dtbl = this.GARRERIAMain.TableManager.StandardDataTable(this.DataSet, "pr_seniority_criteria", "employee_id", "employee_name");
+            DataTable dtbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_employee_position", "position_id", "position_name");
+            dtbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_department", "department_id", "department_name");
+            dtbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "pr_seniority_criteria", "employee_id", "employee_name");
         }
         #endregion
         public override void ImportData(DataTable excelData, DataTable dm_template_detail)

@@ -146,39 +146,39 @@ namespace GARRERIA.HRMBusiness.PR
 		override public void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("EMPLOYEE_ID"), DbType.String, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("EFF_DATE"), DbType.DateTime, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("END_DATE"), DbType.DateTime, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("DESCRIPTION"), DbType.String, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("OFFICIAL"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("OT"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("Decision_id"), DbType.String, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("INSURANCE"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("INSURANCE_FACTOR"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("ATTEND_BONUS_1"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("ATTEND_BONUS_2"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("ATTEND_BONUS_Night"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("ATTEND_BONUS_3"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("CREATED_DATE"), DbType.DateTime, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("ATTEND_BONUS_4"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("ATTEND_BONUS_5"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("ATTEND_BONUS_6"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("ATTEND_BONUS_7"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("MAKE_BY"), DbType.String, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("ATTEND_BONUS_8"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("ATTEND_BONUS_Phone"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("ATTEND_BONUS_Eat"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("ADJUST_ATTEND_BONUS"), DbType.String, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("ADJUST_BY"), DbType.String, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("ADJUST_BONUS"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("BONUS_PERIOD"), DbType.Int32, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("BONUS_PERIOD_MONTH"), DbType.Int32, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("ATTEND_BONUS_Only"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("ATTEND_BONUS_PER_DAY"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("ANIVERSARY_BONUS"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("LAST_UPDATE"), DbType.DateTime, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("STATUS"), DbType.Int32, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Lookup(TableName, (string)("INSURANCE_FACTOR_DISABLITY"), DbType.Decimal, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("EMPLOYEE_ID"), DbType.String, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("EFF_DATE"), DbType.DateTime, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("END_DATE"), DbType.DateTime, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("DESCRIPTION"), DbType.String, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("OFFICIAL"), DbType.Decimal, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("OT"), DbType.Decimal, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("Decision_id"), DbType.String, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("INSURANCE"), DbType.Decimal, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("INSURANCE_FACTOR"), DbType.Decimal, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_1"), DbType.Decimal, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_2"), DbType.Decimal, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_Night"), DbType.Decimal, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_3"), DbType.Decimal, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("CREATED_DATE"), DbType.DateTime, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_4"), DbType.Decimal, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_5"), DbType.Decimal, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_6"), DbType.Decimal, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_7"), DbType.Decimal, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("MAKE_BY"), DbType.String, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_8"), DbType.Decimal, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_Phone"), DbType.Decimal, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_Eat"), DbType.Decimal, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ADJUST_ATTEND_BONUS"), DbType.String, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ADJUST_BY"), DbType.String, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ADJUST_BONUS"), DbType.Decimal, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("BONUS_PERIOD"), DbType.Int32, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("BONUS_PERIOD_MONTH"), DbType.Int32, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_Only"), DbType.Decimal, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_PER_DAY"), DbType.Decimal, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ANIVERSARY_BONUS"), DbType.Decimal, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("LAST_UPDATE"), DbType.DateTime, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("STATUS"), DbType.Int32, true));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("INSURANCE_FACTOR_DISABLITY"), DbType.Decimal, true));
 			ExcludedFieldList = (string)("ORDER_INDEX");
 		}
 		#endregion
@@ -284,22 +284,22 @@ namespace GARRERIA.HRMBusiness.PR
 					// An empty sLookupIn is passed here, whereas LoadOtherDm(string) passes
 					// Sys_OrganizationSKTT for the same table.
 					string sLookupIn = "";
-					DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.Lookup(DataSet, (string)("Sys_Organization"), (string)("ID"), (string)("ORGANIZATION_NAME"), sLookupIn);
+					DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, (string)("Sys_Organization"), (string)("ID"), (string)("ORGANIZATION_NAME"), sLookupIn);
 				}
 
 				if (DataSet.Tables.IndexOf((string)("Ht_BANK_BRANCH")) < 0)
 				{
-					DataTable ds = ((GARRERIAMainBase)GARRERIAMain).TableManager.Lookup(DataSet, (string)("Ht_BANK_BRANCH"), (string)("ID"), (string)("DESCRIPTION"));
+					DataTable ds = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, (string)("Ht_BANK_BRANCH"), (string)("ID"), (string)("DESCRIPTION"));
 				}
 
 				if (DataSet.Tables.IndexOf((string)("HT_Employee")) < 0)
 				{
-					DataTable ds = ((GARRERIAMainBase)GARRERIAMain).TableManager.Lookup(DataSet, (string)("HT_Employee"), (string)("ID"), (string)("EMPLOYEE_CODE"));
+					DataTable ds = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, (string)("HT_Employee"), (string)("ID"), (string)("EMPLOYEE_CODE"));
 				}
 
 				if (DataSet.Tables.IndexOf((string)("PR_ORGANIZATION")) < 0)
 				{
-					DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.Lookup(DataSet, (string)("PR_ORGANIZATION"), (string)("ID"), (string)("ORGANIZATION_NAME"));
+					DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, (string)("PR_ORGANIZATION"), (string)("ID"), (string)("ORGANIZATION_NAME"));
 				}
 			}
 		}
@@ -315,13 +315,13 @@ namespace GARRERIA.HRMBusiness.PR
 			if (tablename == (string)("Sys_Organization"))
 			{
 				sLookupIn = (string)("Sys_OrganizationSKTT");
-				DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.Lookup(DataSet, (string)("Sys_Organization"), (string)("ID"), (string)("ORGANIZATION_NAME"), sLookupIn);
+				DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, (string)("Sys_Organization"), (string)("ID"), (string)("ORGANIZATION_NAME"), sLookupIn);
 				return;
 			}
 
 			if (tablename == (string)("Ht_BANK_BRANCH"))
 			{
-				DataTable ds = ((GARRERIAMainBase)GARRERIAMain).TableManager.Lookup(DataSet, (string)("Ht_BANK_BRANCH"), (string)("ID"), (string)("DESCRIPTION"));
+				DataTable ds = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, (string)("Ht_BANK_BRANCH"), (string)("ID"), (string)("DESCRIPTION"));
 				return;
 			}
 		}
@@ -334,10 +334,10 @@ namespace GARRERIA.HRMBusiness.PR
 		{
 			if (!NoDanhmuc)
 			{
-				DataTable dtSysOrganization = ((GARRERIAMainBase)GARRERIAMain).TableManager.Lookup(DataSet, (string)("Sys_Organization"), (string)("ID"), (string)("ORGANIZATION_NAME"));
-				DataTable dtHt_Employee = ((GARRERIAMainBase)GARRERIAMain).TableManager.Lookup(DataSet, (string)("Ht_Employee"), (string)("ID"), (string)("EMPLOYEE_CODE"));
-				DataTable dtInsitute = ((GARRERIAMainBase)GARRERIAMain).TableManager.Lookup(DataSet, (string)("Ht_BANK_BRANCH"), (string)("ID"), (string)("DESCRIPTION"));
-				DataTable dtEmployee = ((GARRERIAMainBase)GARRERIAMain).TableManager.Lookup(DataSet, (string)("PR_ORGANIZATION"), (string)("ID"), (string)("ORGANIZATION_NAME"));
+				DataTable dtSysOrganization = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, (string)("Sys_Organization"), (string)("ID"), (string)("ORGANIZATION_NAME"));
+				DataTable dtHt_Employee = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, (string)("Ht_Employee"), (string)("ID"), (string)("EMPLOYEE_CODE"));
+				DataTable dtInsitute = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, (string)("Ht_BANK_BRANCH"), (string)("ID"), (string)("DESCRIPTION"));
+				DataTable dtEmployee = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, (string)("PR_ORGANIZATION"), (string)("ID"), (string)("ORGANIZATION_NAME"));
 			}
 		}
 

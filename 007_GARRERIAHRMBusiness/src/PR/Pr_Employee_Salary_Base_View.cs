@@ -372,23 +372,23 @@ namespace GARRERIA.HRMBusiness.PR
 			{
 				// The results of these GetDataTableDM calls are not used here. The calls are made
 				// for the tables they place into DataSet.
-				DataTable dataTableDM = base.GARRERIAMain.TableManager.GetDataTableDM(base.DataSet, Pr_Benefit_Formula.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+				DataTable dataTableDM = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Benefit_Formula.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
 			}
 			if (base.DataSet.Tables.IndexOf(Pr_Organization_Department.__TableName) < 0)
 			{
-				DataTable dataTableDM2 = base.GARRERIAMain.TableManager.GetDataTableDM(base.DataSet, Pr_Organization_Department.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+				DataTable dataTableDM2 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Organization_Department.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
 			}
 			if (base.DataSet.Tables.IndexOf(Pr_Organization_Position.__TableName) < 0)
 			{
-				DataTable dataTableDM3 = base.GARRERIAMain.TableManager.GetDataTableDM(base.DataSet, Pr_Organization_Position.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+				DataTable dataTableDM3 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Organization_Position.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
 			}
 			if (base.DataSet.Tables.IndexOf(Pr_Category_Sal_Level.__TableName) < 0)
 			{
-				DataTable dataTableDM4 = base.GARRERIAMain.TableManager.GetDataTableDM(base.DataSet, Pr_Category_Sal_Level.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+				DataTable dataTableDM4 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Category_Sal_Level.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
 			}
 			if (base.DataSet.Tables.IndexOf(Pr_Vacation_Formula.__TableName) < 0)
 			{
-				DataTable dataTableDM5 = base.GARRERIAMain.TableManager.GetDataTableDM(base.DataSet, Pr_Vacation_Formula.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+				DataTable dataTableDM5 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Vacation_Formula.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
 			}
 		}
 
@@ -404,22 +404,22 @@ namespace GARRERIA.HRMBusiness.PR
 			}
 			else if (StringUtils.IsStringSameText(tablename, Pr_Benefit_Formula.__TableName))
 			{
-				DataTable dataTableDM = base.GARRERIAMain.TableManager.GetDataTableDM(base.DataSet, Pr_Benefit_Formula.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+				DataTable dataTableDM = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Benefit_Formula.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
 			}
 			else if (StringUtils.IsStringSameText(tablename, Pr_Organization_Department.__TableName))
 			{
-				DataTable dataTableDM2 = base.GARRERIAMain.TableManager.GetDataTableDM(base.DataSet, Pr_Organization_Department.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Base.Utilities.Constants.CODE);
+				DataTable dataTableDM2 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Organization_Department.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Base.Utilities.Constants.CODE);
 			}
 		}
 
 		public override void RefreshDm()
 		{
-			DataTable dataTableDM = base.GARRERIAMain.TableManager.GetDataTableDM(base.DataSet, Pr_Hr_Organization.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Base.Utilities.Constants.Bank_CODE);
-			DataTable dataTableDM2 = base.GARRERIAMain.TableManager.GetDataTableDM(base.DataSet, Pr_Benefit_Formula.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
-			DataTable dataTableDM3 = base.GARRERIAMain.TableManager.GetDataTableDM(base.DataSet, Pr_Organization_Position.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
-			DataTable dataTableDM4 = base.GARRERIAMain.TableManager.GetDataTableDM(base.DataSet, Pr_Organization_Department.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
-			DataTable dataTableDM5 = base.GARRERIAMain.TableManager.GetDataTableDM(base.DataSet, Pr_Category_Sal_Level.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
-			DataTable dataTableDM6 = base.GARRERIAMain.TableManager.GetDataTableDM(base.DataSet, Pr_Vacation_Formula.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+			DataTable dataTableDM = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Hr_Organization.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Base.Utilities.Constants.Bank_CODE);
+			DataTable dataTableDM2 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Benefit_Formula.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+			DataTable dataTableDM3 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Organization_Position.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+			DataTable dataTableDM4 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Organization_Department.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+			DataTable dataTableDM5 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Category_Sal_Level.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+			DataTable dataTableDM6 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Vacation_Formula.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
 		}
 
 		/// <summary>
@@ -464,7 +464,7 @@ namespace GARRERIA.HRMBusiness.PR
 				"' ORDER BY ",
 				keyField
 			});
-			DataTable dataTableDM = base.GARRERIAMain.TableManager.GetDataTableDM(base.DataSet, Base.Utilities.Constants.Bank, Base.Utilities.Constants.ACCESS_RIGHT_KEY, keyField, selectStatement);
+			DataTable dataTableDM = base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, Base.Utilities.Constants.Bank, Base.Utilities.Constants.ACCESS_RIGHT_KEY, keyField, selectStatement);
 			DataTable table = base.DataSet.Tables[Base.Utilities.Constants.Bank];
 			// The bank lookup is keyed on the organization ID. Each organization must appear at
 			// most once for the current TypeData, or setting the key throws.

@@ -116,60 +116,60 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pr_employee_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pr_employee_code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "gender", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "effective_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "working_type_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "adm_position_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "headpositionid", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "heademployeeid", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "adm_orgstructure_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "jobid", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pay_grade_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pay_grade_level", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pay_grade_step", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pay_classification", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "basic_salary", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pay_scale_group_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pay_salary_level", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pay_salary_step", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo("hrm_modified_info", "modified_info", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "employee_type", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "cost_centre_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "changeapprovedby", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "approvedby", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "operator", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "operatetime", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "max_eff_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "position_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "job_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "working_type_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "adm_organizationalstructure_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "date_joining", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pay_classification_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pr_allowance_1", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pr_allowance_2", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pr_allowance_3", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pr_allowance_4", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pr_allowance_5", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pr_allowance_6", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pay_grade_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pay_grade_level_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pay_grade_step_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "is_salary_package", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pay_scale_group_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pay_salary_level_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "pry_salary_step_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "full_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "created_by", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "computername", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "created_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "updatedby", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "updatecomputer", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "updatedate", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "is_synthetic", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_employee_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_employee_code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "gender", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "effective_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "working_type_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "adm_position_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "headpositionid", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "heademployeeid", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "adm_orgstructure_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "jobid", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pay_grade_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pay_grade_level", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pay_grade_step", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pay_classification", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "basic_salary", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pay_scale_group_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pay_salary_level", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pay_salary_step", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo("hrm_modified_info", "modified_info", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_type", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "cost_centre_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "changeapprovedby", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "approvedby", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "operator", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "operatetime", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "max_eff_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "position_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "job_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "working_type_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "adm_organizationalstructure_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "date_joining", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pay_classification_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_allowance_1", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_allowance_2", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_allowance_3", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_allowance_4", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_allowance_5", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_allowance_6", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pay_grade_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pay_grade_level_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pay_grade_step_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_salary_package", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pay_scale_group_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pay_salary_level_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pry_salary_step_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "full_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "created_by", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "computername", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "created_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "updatedby", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "updatecomputer", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "updatedate", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_synthetic", DbType.Boolean, true));
             ExcludedFieldList = "head_pos_name";
         }
         public override void LoadData()
@@ -273,31 +273,31 @@ namespace GARRERIA.HRMBusiness.PR
             }
             if (DataSet.Tables.IndexOf("pr_yesno") < 0)
             {
-                DataTable otherdt = GARRERIAMain.TableManager.CreateTable(DataSet, "pr_yesno", "dm_multivalue", "code='pr_yesno'");
+                DataTable otherdt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_yesno", "dm_multivalue", "code='pr_yesno'");
             }
             if (DataSet.Tables.IndexOf("dm_gender") < 0)
             {
-                DataTable otherdt = GARRERIAMain.TableManager.CreateTable(DataSet, "dm_gender", "dm_multivalue", "1=1");
+                DataTable otherdt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_gender", "dm_multivalue", "1=1");
             }
             if (DataSet.Tables.IndexOf("pr_employee_status") < 0)
             {
-                DataTable otherdt = GARRERIAMain.TableManager.CreateTable(DataSet, "pr_employee_status", "dm_multivalue", "1=1");
+                DataTable otherdt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_employee_status", "dm_multivalue", "1=1");
             }
             if (DataSet.Tables.IndexOf("dm_multidata_type") < 0)
             {
-                DataTable otherdt = GARRERIAMain.TableManager.CreateTable(DataSet, "dm_multidata_type", "dm_multivalue", "1=1");
+                DataTable otherdt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_multidata_type", "dm_multivalue", "1=1");
             }
             if (DataSet.Tables.IndexOf("dm_family_type") < 0)
             {
-                DataTable otherdt = GARRERIAMain.TableManager.CreateTable(DataSet, "dm_family_type", "dm_multivalue", "1=1");
+                DataTable otherdt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_family_type", "dm_multivalue", "1=1");
             }
             if (DataSet.Tables.IndexOf("pr_tax_status") < 0)
             {
-                DataTable otherdt = GARRERIAMain.TableManager.CreateTable(DataSet, "pr_tax_status", "dm_multivalue", "1=1");
+                DataTable otherdt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_tax_status", "dm_multivalue", "1=1");
             }
             if (DataSet.Tables.IndexOf("adm_orgstructure") < 0)
             {
-                DataTable otherdt = GARRERIAMain.TableManager.CreateTable(DataSet, "adm_orgstructure", "adm_organizationalstructure", "1=1");
+                DataTable otherdt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "adm_orgstructure", "adm_organizationalstructure", "1=1");
             }
         }
         public override void LoadOtherDm(string tablename)
@@ -309,15 +309,15 @@ namespace GARRERIA.HRMBusiness.PR
             }
             else if((tablename.Equals("dm_employee_type")))
             {
-                DataTable otherdt = GARRERIAMain.TableManager.CreateTable(DataSet, "dm_employee_type", "dm_multivalue", "1=1");
+                DataTable otherdt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_employee_type", "dm_multivalue", "1=1");
             }
             else if((tablename.Equals("dm_working_type")))
             {
-                DataTable otherdt = GARRERIAMain.TableManager.CreateTable(DataSet, "dm_working_type", "dm_multivalue", "code='dm_working_type'");
+                DataTable otherdt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_working_type", "dm_multivalue", "code='dm_working_type'");
             }
             else if ((tablename.Equals("adm_orgstructure")))
             {
-                DataTable otherdt = GARRERIAMain.TableManager.CreateTable(DataSet, "adm_orgstructure", "adm_organizationalstructure", "1=1");
+                DataTable otherdt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "adm_orgstructure", "adm_organizationalstructure", "1=1");
             }
         }
         /// <summary>
@@ -326,13 +326,13 @@ namespace GARRERIA.HRMBusiness.PR
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable spr1 = GARRERIAMain.TableManager.CreateTable(DataSet, "pr_yesno", "dm_multivalue", "code='pr_yesno'");
-            DataTable spr2 = GARRERIAMain.TableManager.CreateTable(DataSet, "dm_gender", "dm_multivalue", "1=1");
-            DataTable spr3 = GARRERIAMain.TableManager.CreateTable(DataSet, "dm_multidata_type", "dm_multivalue", "1=1");
-            DataTable spr4 = GARRERIAMain.TableManager.CreateTable(DataSet, "pr_employee_status", "dm_multivalue", "1=1");
-            DataTable spr5 = GARRERIAMain.TableManager.CreateTable(DataSet, "dm_family_type", "dm_multivalue", "1=1");
-            DataTable spr6 = GARRERIAMain.TableManager.CreateTable(DataSet, "pr_tax_status", "dm_multivalue", "1=1");
-            DataTable spr7 = GARRERIAMain.TableManager.CreateTable(DataSet, "adm_orgstructure", "adm_organizationalstructure", "1=1");
+            DataTable spr1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_yesno", "dm_multivalue", "code='pr_yesno'");
+            DataTable spr2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_gender", "dm_multivalue", "1=1");
+            DataTable spr3 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_multidata_type", "dm_multivalue", "1=1");
+            DataTable spr4 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_employee_status", "dm_multivalue", "1=1");
+            DataTable spr5 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_family_type", "dm_multivalue", "1=1");
+            DataTable spr6 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_tax_status", "dm_multivalue", "1=1");
+            DataTable spr7 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "adm_orgstructure", "adm_organizationalstructure", "1=1");
         }
         private void LoadetiredlevelTable()
         {
@@ -363,7 +363,7 @@ namespace GARRERIA.HRMBusiness.PR
             // Sorting by name puts the blank and " + " placeholders ahead of real names.
             names[8] = "'<>'' order by name";
             string query = string.Concat(names);
-            DataTable taxLevelTable = GARRERIAMain.TableManager.CreateTable(DataSet, "pr_tax_level", "dm_multivalue", "code='pr_tax_level'", query);
+            DataTable taxLevelTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "pr_tax_level", "dm_multivalue", "code='pr_tax_level'", query);
             DataTable table = DataSet.Tables["pr_tax_level"];
             // The key on pr_tax_level_id supports lookup by id. Duplicate ids in pr_tax_level
             // would make setting this key throw.

@@ -127,71 +127,71 @@ public bool IS_NS;
 			FieldCollection = new List<FieldInfo>();
 			// Each field's flag is true when its number-table entry is not zero. Field order
 			// follows the order of these lines.
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(7285), DbType.AnsiString, NumberTable.Get(259608)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2484526), DbType.Int32, NumberTable.Get(259616)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(36984), DbType.AnsiString, NumberTable.Get(259624)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(38149), DbType.DateTime, NumberTable.Get(259632)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(271501), DbType.AnsiString, NumberTable.Get(259640)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(38176), DbType.AnsiString, NumberTable.Get(259648)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(38183), DbType.AnsiString, NumberTable.Get(259656)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(38206), DbType.AnsiString, NumberTable.Get(259664)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(38245), DbType.AnsiString, NumberTable.Get(259672)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(38286), DbType.AnsiString, NumberTable.Get(259680)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(12238), DbType.Int32, NumberTable.Get(259688)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(38309), DbType.Decimal, NumberTable.Get(259696)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(38328), DbType.Decimal, NumberTable.Get(259704)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(38365), DbType.Decimal, NumberTable.Get(259712)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(36188), DbType.Decimal, NumberTable.Get(259720)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(38398), DbType.Decimal, NumberTable.Get(259728)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(36371), DbType.Decimal, NumberTable.Get(259736)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(36412), DbType.Decimal, NumberTable.Get(259744)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(36334), DbType.Decimal, NumberTable.Get(259752)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(12172), DbType.Int32, NumberTable.Get(259760)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(12406), DbType.AnsiString, NumberTable.Get(259768)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(37071), DbType.DateTime, NumberTable.Get(259776)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(275406), DbType.DateTime, NumberTable.Get(259784)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2485306), DbType.AnsiString, NumberTable.Get(259792)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2485315), DbType.Decimal, NumberTable.Get(259800)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2485324), DbType.Decimal, NumberTable.Get(259808)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2485333), DbType.Decimal, NumberTable.Get(259816)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2485342), DbType.Decimal, NumberTable.Get(259824)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2485351), DbType.Decimal, NumberTable.Get(259832)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2485360), DbType.Decimal, NumberTable.Get(259840)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2485369), DbType.Decimal, NumberTable.Get(259848)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2485378), DbType.Decimal, NumberTable.Get(259856)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2485387), DbType.Decimal, NumberTable.Get(259864)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2485396), DbType.Decimal, NumberTable.Get(259872)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2485405), DbType.Decimal, NumberTable.Get(259880)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2485414), DbType.Decimal, NumberTable.Get(259888)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2485423), DbType.Decimal, NumberTable.Get(259896)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2485432), DbType.Decimal, NumberTable.Get(259904)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2485441), DbType.Decimal, NumberTable.Get(259912)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2485450), DbType.Decimal, NumberTable.Get(259920)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2485459), DbType.Decimal, NumberTable.Get(259928)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2485468), DbType.Decimal, NumberTable.Get(259936)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(2485491), DbType.AnsiString, NumberTable.Get(259944)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(3071546), DbType.Decimal, NumberTable.Get(259952)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(1013372), DbType.AnsiString, NumberTable.Get(259960)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(12311), DbType.AnsiString, NumberTable.Get(259968)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(37102), DbType.Decimal, NumberTable.Get(259976)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(37125), DbType.Decimal, NumberTable.Get(259984)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(37148), DbType.Decimal, NumberTable.Get(259992)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(37171), DbType.Decimal, NumberTable.Get(260000)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(37194), DbType.Decimal, NumberTable.Get(260008)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(3071577), DbType.Int32, NumberTable.Get(260016)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(3071600), DbType.Int32, NumberTable.Get(260024)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(3071623), DbType.Int32, NumberTable.Get(260032)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(3071646), DbType.Decimal, NumberTable.Get(260040)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(3071669), DbType.Decimal, NumberTable.Get(260048)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(3071694), DbType.Decimal, NumberTable.Get(260056)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(3071719), DbType.AnsiString, NumberTable.Get(260064)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(3071754), DbType.Decimal, NumberTable.Get(260072)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(3071801), DbType.Int32, NumberTable.Get(260080)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(3071850), DbType.Decimal, NumberTable.Get(260088)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(3071897), DbType.AnsiString, NumberTable.Get(260096)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(1205188), DbType.AnsiString, NumberTable.Get(260104)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(331949), DbType.AnsiString, NumberTable.Get(260112)!=0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TextTable.Get(1099197), DbType.AnsiString, NumberTable.Get(260120)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(7285), DbType.AnsiString, NumberTable.Get(259608)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2484526), DbType.Int32, NumberTable.Get(259616)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(36984), DbType.AnsiString, NumberTable.Get(259624)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(38149), DbType.DateTime, NumberTable.Get(259632)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(271501), DbType.AnsiString, NumberTable.Get(259640)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(38176), DbType.AnsiString, NumberTable.Get(259648)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(38183), DbType.AnsiString, NumberTable.Get(259656)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(38206), DbType.AnsiString, NumberTable.Get(259664)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(38245), DbType.AnsiString, NumberTable.Get(259672)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(38286), DbType.AnsiString, NumberTable.Get(259680)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(12238), DbType.Int32, NumberTable.Get(259688)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(38309), DbType.Decimal, NumberTable.Get(259696)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(38328), DbType.Decimal, NumberTable.Get(259704)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(38365), DbType.Decimal, NumberTable.Get(259712)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(36188), DbType.Decimal, NumberTable.Get(259720)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(38398), DbType.Decimal, NumberTable.Get(259728)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(36371), DbType.Decimal, NumberTable.Get(259736)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(36412), DbType.Decimal, NumberTable.Get(259744)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(36334), DbType.Decimal, NumberTable.Get(259752)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(12172), DbType.Int32, NumberTable.Get(259760)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(12406), DbType.AnsiString, NumberTable.Get(259768)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(37071), DbType.DateTime, NumberTable.Get(259776)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(275406), DbType.DateTime, NumberTable.Get(259784)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2485306), DbType.AnsiString, NumberTable.Get(259792)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2485315), DbType.Decimal, NumberTable.Get(259800)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2485324), DbType.Decimal, NumberTable.Get(259808)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2485333), DbType.Decimal, NumberTable.Get(259816)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2485342), DbType.Decimal, NumberTable.Get(259824)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2485351), DbType.Decimal, NumberTable.Get(259832)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2485360), DbType.Decimal, NumberTable.Get(259840)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2485369), DbType.Decimal, NumberTable.Get(259848)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2485378), DbType.Decimal, NumberTable.Get(259856)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2485387), DbType.Decimal, NumberTable.Get(259864)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2485396), DbType.Decimal, NumberTable.Get(259872)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2485405), DbType.Decimal, NumberTable.Get(259880)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2485414), DbType.Decimal, NumberTable.Get(259888)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2485423), DbType.Decimal, NumberTable.Get(259896)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2485432), DbType.Decimal, NumberTable.Get(259904)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2485441), DbType.Decimal, NumberTable.Get(259912)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2485450), DbType.Decimal, NumberTable.Get(259920)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2485459), DbType.Decimal, NumberTable.Get(259928)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2485468), DbType.Decimal, NumberTable.Get(259936)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(2485491), DbType.AnsiString, NumberTable.Get(259944)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(3071546), DbType.Decimal, NumberTable.Get(259952)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(1013372), DbType.AnsiString, NumberTable.Get(259960)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(12311), DbType.AnsiString, NumberTable.Get(259968)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(37102), DbType.Decimal, NumberTable.Get(259976)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(37125), DbType.Decimal, NumberTable.Get(259984)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(37148), DbType.Decimal, NumberTable.Get(259992)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(37171), DbType.Decimal, NumberTable.Get(260000)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(37194), DbType.Decimal, NumberTable.Get(260008)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(3071577), DbType.Int32, NumberTable.Get(260016)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(3071600), DbType.Int32, NumberTable.Get(260024)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(3071623), DbType.Int32, NumberTable.Get(260032)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(3071646), DbType.Decimal, NumberTable.Get(260040)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(3071669), DbType.Decimal, NumberTable.Get(260048)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(3071694), DbType.Decimal, NumberTable.Get(260056)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(3071719), DbType.AnsiString, NumberTable.Get(260064)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(3071754), DbType.Decimal, NumberTable.Get(260072)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(3071801), DbType.Int32, NumberTable.Get(260080)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(3071850), DbType.Decimal, NumberTable.Get(260088)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(3071897), DbType.AnsiString, NumberTable.Get(260096)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(1205188), DbType.AnsiString, NumberTable.Get(260104)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(331949), DbType.AnsiString, NumberTable.Get(260112)!=0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TextTable.Get(1099197), DbType.AnsiString, NumberTable.Get(260120)!=0));
 			// The excluded list is set after the fields are registered.
 			ExcludedFieldList = TextTable.Get(3201870);
 		}
@@ -265,27 +265,27 @@ public bool IS_NS;
 			// and later loads reuse it.
 			if(DataSet.Tables.IndexOf(TextTable.Get(31283)) < 0)
 			{
-				DataTable dm_fmistatus = GARRERIAMain.TableManager.GetDataTable(DataSet, TextTable.Get(31283), TextTable.Get(5553), TextTable.Get(3080664));
+				DataTable dm_fmistatus = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TextTable.Get(31283), TextTable.Get(5553), TextTable.Get(3080664));
 			}
 			if(DataSet.Tables.IndexOf(TextTable.Get(13236)) < 0)
 			{
-				DataTable dm_org = GARRERIAMain.TableManager.GetDataTable(DataSet, TextTable.Get(13236), TextTable.Get(5553), TextTable.Get(37454));
+				DataTable dm_org = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TextTable.Get(13236), TextTable.Get(5553), TextTable.Get(37454));
 			}
 			if(DataSet.Tables.IndexOf(TextTable.Get(44936)) < 0)
 			{
-				DataTable dm_pr_id_org = GARRERIAMain.TableManager.GetDataTable(DataSet, TextTable.Get(44936), TextTable.Get(5553), TextTable.Get(37454));
+				DataTable dm_pr_id_org = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TextTable.Get(44936), TextTable.Get(5553), TextTable.Get(37454));
 			}
 			if(DataSet.Tables.IndexOf(TextTable.Get(13813)) < 0)
 			{
-				DataTable dm_employee = GARRERIAMain.TableManager.GetDataTable(DataSet, TextTable.Get(13813), TextTable.Get(5553), TextTable.Get(37454));
+				DataTable dm_employee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TextTable.Get(13813), TextTable.Get(5553), TextTable.Get(37454));
 			}
 			if(DataSet.Tables.IndexOf(TextTable.Get(45006)) < 0)
 			{
-				DataTable dm_pr_employee_contract = GARRERIAMain.TableManager.GetDataTable(DataSet, TextTable.Get(45006), TextTable.Get(5553), TextTable.Get(37454));
+				DataTable dm_pr_employee_contract = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TextTable.Get(45006), TextTable.Get(5553), TextTable.Get(37454));
 			}
 			if(DataSet.Tables.IndexOf(TextTable.Get(44973)) < 0)
 			{
-				DataTable dm_pr_employee = GARRERIAMain.TableManager.GetDataTable(DataSet, TextTable.Get(44973), TextTable.Get(5553), TextTable.Get(37454));
+				DataTable dm_pr_employee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TextTable.Get(44973), TextTable.Get(5553), TextTable.Get(37454));
 			}
 		}
 
@@ -296,11 +296,11 @@ public bool IS_NS;
 			{
 				if(tablename == TextTable.Get(3078212))
 				{
-					DataTable dm_fmistatus = GARRERIAMain.TableManager.GetDataTable(DataSet, TextTable.Get(3078212), TextTable.Get(5553), TextTable.Get(37454));
+					DataTable dm_fmistatus = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TextTable.Get(3078212), TextTable.Get(5553), TextTable.Get(37454));
 				}
 				else if(tablename == TextTable.Get(3078243))
 				{
-					DataTable dm_org = GARRERIAMain.TableManager.GetDataTable(DataSet, TextTable.Get(3078243), TextTable.Get(5553), TextTable.Get(1002483));
+					DataTable dm_org = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TextTable.Get(3078243), TextTable.Get(5553), TextTable.Get(1002483));
 				}
 			}
 
@@ -312,12 +312,12 @@ public bool IS_NS;
 		/// </summary>
 		public override void RefreshDm()
 		{
-			DataTable dm_fmistatus = GARRERIAMain.TableManager.GetDataTable(DataSet, TextTable.Get(31283), TextTable.Get(5553), TextTable.Get(3080664));
-			DataTable dm_org = GARRERIAMain.TableManager.GetDataTable(DataSet, TextTable.Get(13236), TextTable.Get(5553), TextTable.Get(37454));
-			DataTable dm_pr_id_org = GARRERIAMain.TableManager.GetDataTable(DataSet, TextTable.Get(13813), TextTable.Get(5553), TextTable.Get(37454));
-			DataTable dm_employee = GARRERIAMain.TableManager.GetDataTable(DataSet, TextTable.Get(44936), TextTable.Get(5553), TextTable.Get(37454));
-			DataTable dm_pr_employee_contract = GARRERIAMain.TableManager.GetDataTable(DataSet, TextTable.Get(45006), TextTable.Get(5553), TextTable.Get(37454));
-			DataTable dm_pr_employee = GARRERIAMain.TableManager.GetDataTable(DataSet, TextTable.Get(44973), TextTable.Get(5553), TextTable.Get(37454));
+			DataTable dm_fmistatus = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TextTable.Get(31283), TextTable.Get(5553), TextTable.Get(3080664));
+			DataTable dm_org = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TextTable.Get(13236), TextTable.Get(5553), TextTable.Get(37454));
+			DataTable dm_pr_id_org = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TextTable.Get(13813), TextTable.Get(5553), TextTable.Get(37454));
+			DataTable dm_employee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TextTable.Get(44936), TextTable.Get(5553), TextTable.Get(37454));
+			DataTable dm_pr_employee_contract = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TextTable.Get(45006), TextTable.Get(5553), TextTable.Get(37454));
+			DataTable dm_pr_employee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TextTable.Get(44973), TextTable.Get(5553), TextTable.Get(37454));
 		}
 
 		public override DataRow AddNew()

@@ -183,7 +183,7 @@ namespace GARRERIA.HRMBusiness.PR
                     // its name comes from the Vietnamese resource string.
                     DataRow newdr = DataSet.Tables["Pr_Timekeeping_Type"].NewRow();
                     newdr["Code"] = "";
-                    newdr["Name"] = GARRERIAMain.ResourceManager.GetString("FMS_SALARY_DEFAULT", "VN");
+                    newdr["Name"] = GARRERIAMain.ResourceManager.GetLocalizedText("FMS_SALARY_DEFAULT", "VN");
                     newdr["Formula"] = "";
                     newdr["Comments"] = "";
                     newdr["timekeeping_name"] = "";
@@ -450,7 +450,7 @@ namespace GARRERIA.HRMBusiness.PR
                 // rebuild it, even if items were added.
                 if (DataSet.Tables.IndexOf("Pr_Employee_Salary_Config_Mapping") < 0)
                 {
-                    DataTable Pr_Employee_Salary_Config_Mapping = GARRERIAMain.TableManager.Create(DataSet, "Pr_Employee_Salary_Config_Mapping", DataType.Source, "Form_Name");
+                    DataTable Pr_Employee_Salary_Config_Mapping = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Employee_Salary_Config_Mapping", DataType.Source, "Form_Name");
                     foreach (DataRow r in DataTable.Rows)
                     {
                         if (r.RowState != DataRowState.Deleted)
@@ -515,32 +515,32 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Form_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Comments", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DataRow", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Windows_Type", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Formula", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Title", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Data_Expression", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "UI", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "value_default", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Pr_Salary_Category_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Permanent_residence_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Timekeeping_Type_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Temporary_Residence_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Is_Insurance", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "isnot_belong_Department_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "isbelong_Department_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Isgrid_to_phone", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Is_Calc_By_Date", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Windows_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Formula_Slip", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "IsNotSearch", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "IsNot_UIYear", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "row_order", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Explain_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Explain_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Form_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Comments", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DataRow", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Windows_Type", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Formula", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Title", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Data_Expression", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UI", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "value_default", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Salary_Category_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Permanent_residence_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Timekeeping_Type_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Temporary_Residence_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Insurance", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "isnot_belong_Department_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "isbelong_Department_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Isgrid_to_phone", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Calc_By_Date", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Windows_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Formula_Slip", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsNotSearch", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsNot_UIYear", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "row_order", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Explain_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Explain_Name", DbType.String, true));
             // These columns are used only on screen and in the formula builders, and they are not
             // saved.
             ExcludedFieldList = "Data_Expression,DataRow,value_default,Title,UI,Calendar_Date";
@@ -551,11 +551,11 @@ namespace GARRERIA.HRMBusiness.PR
 
             if (DataSet.Tables.IndexOf("Pr_Explain") < 0)
             {
-                DataTable other_dm = GARRERIAMain.TableManager.Create(DataSet, "Pr_Explain", DataType.Source, "Explain_ID");
+                DataTable other_dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Explain", DataType.Source, "Explain_ID");
             }
             if (DataSet.Tables.IndexOf("Pr_Area") < 0)
             {
-                DataTable other_dm = GARRERIAMain.TableManager.Create(DataSet, "Pr_Area", "Windows_Type", "Area_Code");
+                DataTable other_dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Area", "Windows_Type", "Area_Code");
             }
         }
 

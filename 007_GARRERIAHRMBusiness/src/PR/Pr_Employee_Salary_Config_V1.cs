@@ -1147,37 +1147,37 @@ ORDER BY Day_Start DESC");
             // fields.
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Sys_Group_ID", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Type", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Sys_Field_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Code", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Expression_SQL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Position", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IsDisplay", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IsExceptionObject", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IsPhone", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Sa_Insurance", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IsFormula", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IsAlluallance", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IsWhite", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Pr_Key", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Level_Sort", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PIT31_Row_No", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PIT37_Row_No", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ReportCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Sa_Allowance", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Sa_Non_Allowance", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Font_Size", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Allow_Focus", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Allow_Edit", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "GroupFormula", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IsDataSource", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "isTotal", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "is_show_total_view", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IsSelectedTemp", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "data_fields", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "summary_type", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "key_group", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sys_Group_ID", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sys_Field_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Expression_SQL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Position", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsDisplay", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsExceptionObject", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsPhone", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sa_Insurance", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsFormula", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsAlluallance", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsWhite", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Key", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Level_Sort", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PIT31_Row_No", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PIT37_Row_No", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ReportCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sa_Allowance", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sa_Non_Allowance", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Font_Size", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Allow_Focus", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Allow_Edit", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GroupFormula", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsDataSource", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "isTotal", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_show_total_view", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsSelectedTemp", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "data_fields", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "summary_type", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "key_group", DbType.String, false));
 
             this.ExcludedFieldList = @"'Sys_GroupID'";
         }
@@ -1188,7 +1188,7 @@ ORDER BY Day_Start DESC");
             // table alone.
             if (DataSet.Tables.IndexOf(Sys_Sql_Function.TableName) < 0)
             {
-                DataTable dt_base_source = GARRERIAMain.TableManager.CreateTable(base.DataSet, Sys_Sql_Function.TableName, Sys_Sql_Function.TableName, "/*0*/2020-01-01");
+                DataTable dt_base_source = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Sys_Sql_Function.TableName, Sys_Sql_Function.TableName, "/*0*/2020-01-01");
             }
         }
 

@@ -315,14 +315,14 @@ namespace GARRERIA.HRMBusiness.PR
         {
             if (GARRERIAMain.IsMultiOrganization)
             {
-                DataTable _DataTable = GARRERIAMain.TableManager.GetSingleTable(DataSet, SysTable.DM_EMPLOYEE, DM_Employee_Key.S_DM_EMPLOYEE, GetOrganizationFilter());
+                DataTable _DataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, SysTable.DM_EMPLOYEE, DM_Employee_Key.S_DM_EMPLOYEE, GetOrganizationFilter());
             }
             else
             {
-                DataTable _DataTable = GARRERIAMain.TableManager.GetSingleTable(DataSet, SysTable.DM_EMPLOYEE, DM_Employee_Key.S_DM_EMPLOYEE, "''");
+                DataTable _DataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, SysTable.DM_EMPLOYEE, DM_Employee_Key.S_DM_EMPLOYEE, "''");
             }
 
-            DataTable dt = GARRERIAMain.TableManager.GetSingleTable(DataSet, SysTable.Pr_Timekeeping_Symbol, Pr_Timekeeping_Symbol_Key.S_Pr_Timekeeping_Symbol, "''");
+            DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, SysTable.Pr_Timekeeping_Symbol, Pr_Timekeeping_Symbol_Key.S_Pr_Timekeeping_Symbol, "''");
         }
         public override void CheckBusinessRules()
         {

@@ -105,7 +105,7 @@ namespace GARRERIA.HRMBusiness.PR
                 this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
             if (this.DataSet.Tables.IndexOf("HR_Employee") < 0)
             {
-                DataTable tb_emp = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "HR_Employee");
+                DataTable tb_emp = this.GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, "HR_Employee");
                 DataTable tb = this.DataSet.Tables["HR_Employee"];
                 // The key is set on the table the DataSet holds, fetched by name, so code that
                 // calls Rows.Find on HR_Employee gets lookup by employee Code; Find throws if this
@@ -115,23 +115,23 @@ namespace GARRERIA.HRMBusiness.PR
             }
             if (this.DataSet.Tables.IndexOf("Pr_Hr_Department") < 0)
             {
-                DataTable tb_deparment = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Pr_Hr_Department", "ORGANIZATION_ID", "Code");
+                DataTable tb_deparment = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Hr_Department", "ORGANIZATION_ID", "Code");
             }
             if (this.DataSet.Tables.IndexOf("UNREADABLE_TABLE_NAME") < 0)
             {
-                DataTable ltb_Reference = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "UNREADABLE_TABLE_NAME", "UNREADABLE_COLUMN_1", "UNREADABLE_COLUMN_2");
+                DataTable ltb_Reference = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "UNREADABLE_TABLE_NAME", "UNREADABLE_COLUMN_1", "UNREADABLE_COLUMN_2");
             }
             if (this.DataSet.Tables.IndexOf("Pr_Employee_Salary_Old") < 0)
             {
-                DataTable ltb_PrEmployeeSalaryOld = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Pr_Employee_Salary_Old");
+                DataTable ltb_PrEmployeeSalaryOld = this.GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, "Pr_Employee_Salary_Old");
             }
             if (this.DataSet.Tables.IndexOf("Pr_Setup_Insurance_Luongcb") < 0)
             {
-                DataTable ltb_PrSetupInsuranceLuongcb = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Pr_Setup_Insurance_Luongcb");
+                DataTable ltb_PrSetupInsuranceLuongcb = this.GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, "Pr_Setup_Insurance_Luongcb");
             }
             if (this.DataSet.Tables.IndexOf("HR_Position") < 0)
             {
-                DataTable ltb_HrPosition = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "HR_Position");
+                DataTable ltb_HrPosition = this.GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, "HR_Position");
             }
         }
     }

@@ -28,7 +28,7 @@ namespace GARRERIA.HRMBusiness.PR
 
                 DbCommand dbCom = null;
 
-                int Emp = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("EMP_SEQ"));
+                int Emp = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("EMP_SEQ"));
 
                 //===========================================Lịch sử đi trễ về sớm
                 #region Build câu lệnh SQL

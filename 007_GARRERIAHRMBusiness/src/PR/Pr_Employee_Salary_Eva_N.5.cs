@@ -146,24 +146,24 @@ namespace GARRERIA.HRMBusiness.PR
             { DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy()); }
 
             if (DataSet.Tables.IndexOf("Pr_Job") < 0)
-            { GARRERIAMain.TableManager.CreateCopyTable(DataSet, "Pr_Job", "FIELD_CODE", "FIELD_IS_ACTIVE = 1"); }
+            { GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Job", "FIELD_CODE", "FIELD_IS_ACTIVE = 1"); }
 
             if (DataSet.Tables.IndexOf("Pr_Employee") < 0)
-            { GARRERIAMain.TableManager.CreateCopyTable(DataSet, "Pr_Employee", "FIELD_CODE", "FULL_NAME"); }
+            { GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Employee", "FIELD_CODE", "FULL_NAME"); }
         }
 
         public override void RefreshDm()
         {
             if (GARRERIAMain.IsMultiOrganization)
             {
-                GARRERIAMain.TableManager.CreateCopyTable(DataSet, "Pr_Hr_Organization", "*", GetOrganizationFilter());
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Organization", "*", GetOrganizationFilter());
             }
             else
             {
-                GARRERIAMain.TableManager.CreateCopyTable(DataSet, "Pr_Hr_Organization", "*", "FIELD_IS_ACTIVE = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Organization", "*", "FIELD_IS_ACTIVE = 1");
             }
             // Pr_Job
-            GARRERIAMain.TableManager.CreateCopyTable(DataSet, "Pr_Job", "FIELD_CODE", "FIELD_IS_ACTIVE = 1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Job", "FIELD_CODE", "FIELD_IS_ACTIVE = 1");
         }
 
         public override void CheckBusinessRules()

@@ -234,7 +234,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 db_connect.Open();
                                 // The system variable chooses read-uncommitted isolation;
                                 // otherwise the connection's default level applies.
-                                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("IsolationLevel")))
+                                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("IsolationLevel")))
                                 {
                                     tran = db_connect.BeginTransaction(IsolationLevel.ReadUncommitted);
                                 }
@@ -297,12 +297,12 @@ namespace GARRERIA.HRMBusiness.PR
             // filter; otherwise every step is loaded.
             if (GARRERIAMain.IsMultiOrganization)
             {
-                GARRERIAMain.TableManager.GetTable(DataSet, "pr_salary_step", "str_pr_salary_step", GetOrganizationFilter());
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_salary_step", "str_pr_salary_step", GetOrganizationFilter());
             }
             else
-                GARRERIAMain.TableManager.GetTable(DataSet, "pr_salary_step", "str_pr_salary_step", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_salary_step", "str_pr_salary_step", "1=1");
             // Employee groups are always loaded unfiltered.
-            GARRERIAMain.TableManager.GetTable(DataSet, "hr_group_employee", "str_hrm_group_employee", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_group_employee", "str_hrm_group_employee", "1=1");
         }
 
         public override void CheckBusinessRules()

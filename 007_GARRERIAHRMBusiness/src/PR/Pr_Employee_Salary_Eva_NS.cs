@@ -155,7 +155,7 @@ namespace GARRERIA.HRMBusiness.PR
             }
             if (DataSet.Tables.IndexOf("Pr_Employee_Salary_Config") < 0)
             {
-                DataTable dataTable = GARRERIAMain.TableManager.GetTableNoData(DataSet, "pr_employee_salary_config");
+                DataTable dataTable = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "pr_employee_salary_config");
                 // This lookup assumes GetTableNoData has just added a table named
                 // "Pr_Employee_Salary_Config" to DataSet; if it did not, dataTable2 is null and
                 // setting PrimaryKey throws.
@@ -171,29 +171,29 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 // The extra arguments after the table name are passed as column names for the
                 // empty table; the evaluation log is keyed by eva id and tmp id.
-                DataTable dataTable3 = GARRERIAMain.TableManager.GetTableNoData(DataSet, "pr_employee_salary_eva_log", "pr_employee_salary_eva_id", "pr_employee_salary_eva_tmp_id");
+                DataTable dataTable3 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_employee_salary_eva_log", "pr_employee_salary_eva_id", "pr_employee_salary_eva_tmp_id");
             }
             if (DataSet.Tables.IndexOf("pr_employee_salary_eva_tmp") < 0)
             {
-                DataTable dataTable4 = GARRERIAMain.TableManager.GetTableNoData(DataSet, "pr_employee_salary_eva_tmp", "pr_list_id", "pr_employee_salary_eva_id");
+                DataTable dataTable4 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_employee_salary_eva_tmp", "pr_list_id", "pr_employee_salary_eva_id");
             }
             if (DataSet.Tables.IndexOf("Pr_Employee_Salary_Eva_Selection") < 0)
             {
-                DataTable dataTable5 = GARRERIAMain.TableManager.GetTableNoData(DataSet, "pr_employee_salary_eva_selection");
+                DataTable dataTable5 = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "pr_employee_salary_eva_selection");
             }
             if (DataSet.Tables.IndexOf("fw_e_expression_set_lock") < 0)
             {
-                DataTable dataTable6 = GARRERIAMain.TableManager.GetTableNoData(DataSet, "fw_e_expression_set_lock");
+                DataTable dataTable6 = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "fw_e_expression_set_lock");
             }
             if (DataSet.Tables.IndexOf("TABLE_NAME") < 0)
             {
-                DataTable dataTable8 = GARRERIAMain.TableManager.GetTableNoData(DataSet, "TABLE_NAME");
+                DataTable dataTable8 = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "TABLE_NAME");
             }
             if (DataSet.Tables.IndexOf("pr_bonus_kpi") < 0)
             {
                 // The KPI bonus table is requested with pr_time_workmonth_id and v_key as its
                 // extra columns.
-                DataTable dataTable7 = GARRERIAMain.TableManager.GetTableNoData(DataSet, "pr_bonus_kpi", "pr_time_workmonth_id", "v_key");
+                DataTable dataTable7 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_bonus_kpi", "pr_time_workmonth_id", "v_key");
             }
         }
     }

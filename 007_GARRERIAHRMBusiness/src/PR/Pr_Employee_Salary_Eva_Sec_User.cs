@@ -71,12 +71,12 @@ namespace GARRERIA.HRMBusiness.PR
             // EMPLOYEE_ID_MAPPED is still excluded from saving below.
             this.FieldCollection = new List<FieldInfo>
 			{
-				this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "EMPLOYEE_ID" , DbType.String, true),
-				this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "EMPLOYEE_ID_MAPPED" , DbType.String, true),
-				this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "EMPLOYEE_SEC_USER_OBJ_CONDITION" , DbType.String, false),
-				this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "SERVER_ORGNAME_SEC_USER" , DbType.String, false),
-				this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "SEC_USER_ID" , DbType.String, false),
-				this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "USER_NAME" , DbType.String, false)
+				this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID" , DbType.String, true),
+				this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID_MAPPED" , DbType.String, true),
+				this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_SEC_USER_OBJ_CONDITION" , DbType.String, false),
+				this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SERVER_ORGNAME_SEC_USER" , DbType.String, false),
+				this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SEC_USER_ID" , DbType.String, false),
+				this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_NAME" , DbType.String, false)
             };
 
             //Khai báo các field KHÔNG được lưu
@@ -149,7 +149,7 @@ namespace GARRERIA.HRMBusiness.PR
                 // stand alone.
                 if (!ST.Equals(mOrganizationFilter, string.Empty))
                 {
-                    var displayTable = GARRERIAMain.TableManager.InitDmData(this.DataSet, "ORGANIZATION_DM", "ORGANIZATION_DM", mOrganizationFilter + " AND ACTIVE=1");
+                    var displayTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ORGANIZATION_DM", "ORGANIZATION_DM", mOrganizationFilter + " AND ACTIVE=1");
                 }
             }
 
@@ -181,7 +181,7 @@ namespace GARRERIA.HRMBusiness.PR
         public override void RefreshDm()
         {
             //Nạp lại DM trên contructor
-            var displayTable = GARRERIAMain.TableManager.InitDmData(this.DataSet, "ORGANIZATION_DM", "ORGANIZATION_DM", mOrganizationFilter + " AND ACTIVE=1");
+            var displayTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ORGANIZATION_DM", "ORGANIZATION_DM", mOrganizationFilter + " AND ACTIVE=1");
         }
         #endregion
         /// <summary>

@@ -201,28 +201,28 @@ namespace GARRERIA.HRMBusiness.PR
         override public void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Index_Col", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Form_Name", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Col_Name", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Caption", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Create_Id", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Create_Date", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Modified_Id", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Modified_Date", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Is_Bold", DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Is_Italic", DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Count_Precision", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Decimal_Precision", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Width", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Is_Visible", DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Is_Fix_Gross", DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Caption_Size", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Caption_Fore_Color", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Caption_Back_Color", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "resource_name", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "lang_id", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "is_string", DbType.Boolean, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "Alignment", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Index_Col", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Form_Name", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Col_Name", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Caption", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_Id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_Date", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_Id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_Date", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Is_Bold", DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Is_Italic", DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Count_Precision", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Decimal_Precision", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Width", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Is_Visible", DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Is_Fix_Gross", DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Caption_Size", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Caption_Fore_Color", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Caption_Back_Color", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "resource_name", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "lang_id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_string", DbType.Boolean, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Alignment", DbType.String, false));
 
             // These columns are left out of the base save path. Index_Col is instead written by
             // UpdateColumnDetail.

@@ -59,49 +59,49 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Code", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "BirthDate", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "RateOfLabourCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "AccountingCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "OrganizationCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "UserName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Employee_Num", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "TimeKeepingCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "WorkingTypeCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "OvertimeTypeCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "AbsentTypeLeaveCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "AbsentTypeCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "LateTypeCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "ILLTypeCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "LeaveDayForiegnCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "LeaveDayTypeCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "SupplementCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "BusinessDayTypeCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "BusinessDayTypeCode2", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Moneypaymentvalue", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Moneydepositvalue", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "WorkingDetails", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "MealNumb", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "MoneyKeepingCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "MomeyNCUCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "MoneyUnionistCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "MoneyTaxpayersCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "MoneyInsurance1Code", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "MoneyInsurance2Code", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "MoneyUnemploymentCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "MoneyMinusCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "MoneyTaxPersonalCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "MoneyAccommodationSupportCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "MonthKeepingMoneyamount", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Note", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "CreatedOn", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "CreatorID", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "LastEditedOn", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "LatestEditorID", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "AddNew", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "AddStatus", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "ID", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BirthDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RateOfLabourCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AccountingCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OrganizationCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UserName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Num", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TimeKeepingCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WorkingTypeCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OvertimeTypeCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AbsentTypeLeaveCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AbsentTypeCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LateTypeCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ILLTypeCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LeaveDayForiegnCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LeaveDayTypeCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SupplementCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BusinessDayTypeCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BusinessDayTypeCode2", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Moneypaymentvalue", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Moneydepositvalue", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WorkingDetails", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MealNumb", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MoneyKeepingCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MomeyNCUCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MoneyUnionistCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MoneyTaxpayersCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MoneyInsurance1Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MoneyInsurance2Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MoneyUnemploymentCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MoneyMinusCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MoneyTaxPersonalCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MoneyAccommodationSupportCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MonthKeepingMoneyamount", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedOn", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatorID", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LastEditedOn", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LatestEditorID", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AddNew", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AddStatus", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Int64, false));
             // Every import field plus the display-only names and the AddNew and AddStatus markers
             // are listed here, so keep this list in step with the fields above when adding or
             // renaming a column.
@@ -161,7 +161,7 @@ namespace GARRERIA.HRMBusiness.PR
             // neither duplicates nor refreshes them.
             if (DataSet.Tables.IndexOf(VN.Developer.GARRERIA.Cores.DataSetName.SYS_USER) < 0)
             {
-                GARRERIAMain.TableManager.ExecuteSQLReturnNewTable(DataSet, VN.Developer.GARRERIA.Cores.DataSetName.SYS_USER, "Sys_User", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, VN.Developer.GARRERIA.Cores.DataSetName.SYS_USER, "Sys_User", "1=1");
             }
             if (DataSet.Tables.IndexOf(VN.Developer.GARRERIA.Cores.DataSetName.PR_ORGANIZATION) < 0)
             {
@@ -175,7 +175,7 @@ namespace GARRERIA.HRMBusiness.PR
                 // The organization-type lookup is limited to the user's organizations by reusing
                 // the organization filter with its column name rewritten from PrOrganizationID to
                 // ID, because this table keys organizations by ID.
-                GARRERIAMain.TableManager.ExecuteSQLReturnNewTable(DataSet, VN.Developer.GARRERIA.Cores.DataSetName.PR_ORGANIZATION_TYPE, "Pr_Organization_Type", GetOrganizationFilter() + " AND (" + GetPrOrganizationFilter().Replace("PrOrganizationID", "ID") + ")");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, VN.Developer.GARRERIA.Cores.DataSetName.PR_ORGANIZATION_TYPE, "Pr_Organization_Type", GetOrganizationFilter() + " AND (" + GetPrOrganizationFilter().Replace("PrOrganizationID", "ID") + ")");
             }
         }
 

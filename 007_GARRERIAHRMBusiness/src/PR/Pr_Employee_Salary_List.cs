@@ -53,211 +53,211 @@ namespace GARRERIA.HRMBusiness.PR
             // The field list is rebuilt from scratch on each call, so calling LoadFields twice
             // does not duplicate fields.
             this.FieldCollection = new List<FieldInfo>();         
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EMPLOYEE_ID", DbType.AnsiString, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "ORG_PATH", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TIMEKEEPING_TABLE", DbType.Int64, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TABLE_YEAR", DbType.Int16, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TABLE_MONTH", DbType.Int16, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "CODE_ALIAS", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "CODE", DbType.String,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EMPLOYEE_NAME", DbType.String,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "WORK_TITLE", DbType.String,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "POS", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "SA_BASIC", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "SA_B4_SIGN", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "SA_AG_BSC", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "SA_GROSS", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "SA_NET", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "SA_ACTUALLY_RECEIVE", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "SA_TAXABLE_INCOME", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "SA_TOTAL_REDUCE", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "SA_PAY_TAX", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "SA_INSURANCE", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "GTNPT", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "REDUCE_SI_PE", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "REDUCE_HI_PE", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "REDUCE_UI_PE", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "REDUCE_FEE_PE", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "REDUCE_BH_PE", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "REDUCE_SI_CO", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "REDUCE_HI_CO", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "REDUCE_UI_CO", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "REDUCE_FEE_CO", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "REDUCE_BH_CO", DbType.Currency,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "INCOME_REG_FROM", DbType.DateTime,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "INCOME_REG_TO", DbType.DateTime,false));            
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "DEGREE_NAME", DbType.String,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PAY_TAX_CHECK", DbType.Double,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PAY_TAX_RESIDUAL", DbType.Double,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PIT_FORMULA_QTI", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PIT_FORMULA_QTT", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PIT_FORMULA_QTX", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "INCOME_OTHER", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "INCOME_NT", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "INCOME_REG_EXCEPT", DbType.Double,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "DEPEND_OTHER", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PIT_FORMULA_HBI", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PIT_FORMULA_FSI", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PIT_FORMULA_SDH", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PIT_FORMULA_QCU", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PIT_FORMULA_EI", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PIT_FORMULA_DIH", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PIT_FORMULA_REDUCTION", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PIT_FORMULA_ON_SALARY", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PIT_FORMULA_SALARY_GROSS", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PIT_FORMULA_SALARY_NET", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PIT_FORMULA_ACTUAL_PAYMENT", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PIT_FORMULA_TAXABLE", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PIT_FORMULA_PERSONAL_DEDUCTION", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PIT_FORMULA_PAY_TAX", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_A1", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_A2", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_A3", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_A4", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_A5", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_A6", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_A7", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_A8", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_A9", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_B1", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_B2", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_B3", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_B4", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_B5", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_B6", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_B7", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_B8", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_B9", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_C1", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_C2", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_C3", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_C4", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_C5", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_C6", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_C7", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_C8", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_C9", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_D1", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_D2", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_D3", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_D4", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_D5", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_D6", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_D7", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_D8", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_D9", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_E1", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_E2", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_E3", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_E4", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_E5", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_E6", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_E7", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_E8", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EX_E9", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "AUTO_SA_GROSS", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "AUTO_SA_NET", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "AUTO_SA_ACTUALLY_RECEIVE", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "AUTO_SA_TAXABLE_INCOME", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "AUTO_SA_TOTAL_REDUCE", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "AUTO_SA_PAY_TAX", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "AUTO_SA_INSURANCE", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "AUTO_GTNPT", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "AUTO_REDUCE_SI_PE", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "AUTO_REDUCE_HI_PE", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "AUTO_REDUCE_UI_PE", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "AUTO_REDUCE_FEE_PE", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "AUTO_REDUCE_BH_PE", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "AUTO_REDUCE_SI_CO", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "AUTO_REDUCE_HI_CO", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "AUTO_REDUCE_UI_CO", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "AUTO_REDUCE_FEE_CO", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "AUTO_REDUCE_BH_CO", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.AnsiString, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORG_PATH", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TIMEKEEPING_TABLE", DbType.Int64, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TABLE_YEAR", DbType.Int16, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TABLE_MONTH", DbType.Int16, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CODE_ALIAS", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CODE", DbType.String,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_NAME", DbType.String,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WORK_TITLE", DbType.String,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POS", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SA_BASIC", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SA_B4_SIGN", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SA_AG_BSC", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SA_GROSS", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SA_NET", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SA_ACTUALLY_RECEIVE", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SA_TAXABLE_INCOME", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SA_TOTAL_REDUCE", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SA_PAY_TAX", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SA_INSURANCE", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GTNPT", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REDUCE_SI_PE", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REDUCE_HI_PE", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REDUCE_UI_PE", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REDUCE_FEE_PE", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REDUCE_BH_PE", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REDUCE_SI_CO", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REDUCE_HI_CO", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REDUCE_UI_CO", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REDUCE_FEE_CO", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REDUCE_BH_CO", DbType.Currency,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INCOME_REG_FROM", DbType.DateTime,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INCOME_REG_TO", DbType.DateTime,false));            
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEGREE_NAME", DbType.String,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PAY_TAX_CHECK", DbType.Double,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PAY_TAX_RESIDUAL", DbType.Double,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIT_FORMULA_QTI", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIT_FORMULA_QTT", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIT_FORMULA_QTX", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INCOME_OTHER", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INCOME_NT", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INCOME_REG_EXCEPT", DbType.Double,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPEND_OTHER", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIT_FORMULA_HBI", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIT_FORMULA_FSI", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIT_FORMULA_SDH", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIT_FORMULA_QCU", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIT_FORMULA_EI", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIT_FORMULA_DIH", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIT_FORMULA_REDUCTION", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIT_FORMULA_ON_SALARY", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIT_FORMULA_SALARY_GROSS", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIT_FORMULA_SALARY_NET", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIT_FORMULA_ACTUAL_PAYMENT", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIT_FORMULA_TAXABLE", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIT_FORMULA_PERSONAL_DEDUCTION", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIT_FORMULA_PAY_TAX", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_A1", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_A2", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_A3", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_A4", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_A5", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_A6", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_A7", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_A8", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_A9", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_B1", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_B2", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_B3", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_B4", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_B5", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_B6", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_B7", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_B8", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_B9", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_C1", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_C2", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_C3", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_C4", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_C5", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_C6", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_C7", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_C8", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_C9", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_D1", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_D2", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_D3", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_D4", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_D5", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_D6", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_D7", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_D8", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_D9", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_E1", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_E2", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_E3", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_E4", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_E5", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_E6", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_E7", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_E8", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EX_E9", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTO_SA_GROSS", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTO_SA_NET", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTO_SA_ACTUALLY_RECEIVE", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTO_SA_TAXABLE_INCOME", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTO_SA_TOTAL_REDUCE", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTO_SA_PAY_TAX", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTO_SA_INSURANCE", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTO_GTNPT", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTO_REDUCE_SI_PE", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTO_REDUCE_HI_PE", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTO_REDUCE_UI_PE", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTO_REDUCE_FEE_PE", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTO_REDUCE_BH_PE", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTO_REDUCE_SI_CO", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTO_REDUCE_HI_CO", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTO_REDUCE_UI_CO", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTO_REDUCE_FEE_CO", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTO_REDUCE_BH_CO", DbType.String, false));
 
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TEST001", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TEST002", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TEST003", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TEST004", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TEST005", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TEST006", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TEST007", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TEST008", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TEST009", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TEST010", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TEST011", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TAXABLE_INCOME_CON", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "MONTH", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "SA_OTHER_INCOME", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "INCOME_OTHER_NT", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PD_DEPENDENT", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "BH", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "GROSS_KH", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "SALARY_INSUR_MAX_UNEM", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "SALARY_INSUR_MAX_HI", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "SALARY_INSUR_MAX_SI", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "DATA_INSUR_SI", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "DATA_INSUR_HI", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "DATA_INSUR_UI", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "SALARY_INSUR_SI", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "SALARY_INSUR_HI", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "SALARY_INSUR_UI", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "SALARY_INSUR_FEE", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PT_INSUR_SI", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PT_INSUR_HI", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PT_INSUR_UI", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PT_INSUR_FEE", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TOTAL_INSUR_SI", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TOTAL_INSUR_HI", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TOTAL_INSUR_UI", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TOTAL_INSUR_PIT_PE", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TOTAL_INSUR_SALARY_PE", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TOTAL_INSUR_SI_CO", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TOTAL_INSUR_HI_CO", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TOTAL_INSUR_UI_CO", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TOTAL_INSUR_SALARY_CO", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TOTAL_INSUR_PEI", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "AMOUNT_INDIVIDUALS_REDUCE", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "AMOUNT_BUSSINES_REDUCE", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PIT_FORMULA_PERSONAL_DEDUCTION_TOT", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PIT_FORMULA_TAXABLE_SAL_TOT", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "PIT_FORMULA_OTHER_TOT", DbType.AnsiString, false)); 
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEST001", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEST002", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEST003", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEST004", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEST005", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEST006", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEST007", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEST008", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEST009", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEST010", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEST011", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TAXABLE_INCOME_CON", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MONTH", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SA_OTHER_INCOME", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INCOME_OTHER_NT", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PD_DEPENDENT", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BH", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROSS_KH", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALARY_INSUR_MAX_UNEM", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALARY_INSUR_MAX_HI", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALARY_INSUR_MAX_SI", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATA_INSUR_SI", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATA_INSUR_HI", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATA_INSUR_UI", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALARY_INSUR_SI", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALARY_INSUR_HI", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALARY_INSUR_UI", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALARY_INSUR_FEE", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PT_INSUR_SI", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PT_INSUR_HI", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PT_INSUR_UI", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PT_INSUR_FEE", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_INSUR_SI", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_INSUR_HI", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_INSUR_UI", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_INSUR_PIT_PE", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_INSUR_SALARY_PE", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_INSUR_SI_CO", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_INSUR_HI_CO", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_INSUR_UI_CO", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_INSUR_SALARY_CO", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_INSUR_PEI", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMOUNT_INDIVIDUALS_REDUCE", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMOUNT_BUSSINES_REDUCE", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIT_FORMULA_PERSONAL_DEDUCTION_TOT", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIT_FORMULA_TAXABLE_SAL_TOT", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIT_FORMULA_OTHER_TOT", DbType.AnsiString, false)); 
             // These three fields, plus CONTRACT_TYPE_NAME and position_name below, are registered
             // against other tables rather than TableName. Their values come from whatever joins
             // the stored procedure returns.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor("PR_HR_SAP3SA", "POSITION_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor("PR_HR_POSITION", "POSITION_LEVEL_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor("PR_OB_POSITION_LEVEL", "POSITION_LEVEL_LETTER", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "INSURANCE_AMOUNT", DbType.Single, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "INSURANCE_SALARY", DbType.Single, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "TAX", DbType.Single, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "INSURANCE_BY_COMPANY", DbType.Single, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor("PR_BU_CONTRACT_TYPE", "CONTRACT_TYPE_NAME", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "EXCEPT_INSURANCE", DbType.Int16, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor("PR_HR_POSITION", "position_name", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("PR_HR_SAP3SA", "POSITION_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("PR_HR_POSITION", "POSITION_LEVEL_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("PR_OB_POSITION_LEVEL", "POSITION_LEVEL_LETTER", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INSURANCE_AMOUNT", DbType.Single, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INSURANCE_SALARY", DbType.Single, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TAX", DbType.Single, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INSURANCE_BY_COMPANY", DbType.Single, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("PR_BU_CONTRACT_TYPE", "CONTRACT_TYPE_NAME", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXCEPT_INSURANCE", DbType.Int16, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo("PR_HR_POSITION", "position_name", DbType.String, false));
 
             /***************************CÁC CỘT BỔ SUNG VÀO DM DỮ LIỆU LƯƠNG [KIỂM SOÁT CÔNG, TỔNG HỢP CÔNG]**************************************/
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "CT_WD", DbType.Double, false));//Tổng ngày công làm việc
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "DEPARTMENT_ID", DbType.AnsiString, false));//Mã phòng ban
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "DEPARTMENT_NAME", DbType.String, false));// Tên phòng ban
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "DAY_UNLEAVE_DURING", DbType.Single, false));//Tổng công không lương theo ngày
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "DAY_GIFT_LEAVE_DURING", DbType.Single, false));//Tổng công nghỉ lễ
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "DAY_PRICED_LEAVE_DURING", DbType.Single, false));//Tổng công nghỉ phép có lương theo ngày
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "LATE_IN_OFF_SOON", DbType.Single, false));// Tổng số phút đi muộn ra sớm (mô tả)
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "RD_WDH_TOTAL_MORE_3", DbType.Single, false));// Tổng số phút đi muộn > 3 cho RD
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "RD_TOTAL_MORESOON", DbType.Single, false));// Tổng số phút đi muộn >= 120 cho RD       
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "DW_TOTAL_MORESOON_NSPT", DbType.Single, false));// Tổng số phút đi muộn >= 120 tính trừ ngày công cho NSPT
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "DAY_UNLEAVE_HOUR", DbType.Single, false));// Tổng công không lương theo giờ
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "DAY_LEAVE_HOURLY", DbType.Single, false));// Tổng công nghỉ phép có lương theo giờ
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "DAY_HOURLY", DbType.Single, false));// Tổng công OT theo giờ
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "DAY_PRICED_LEAVE_HOURLY_IN_MONTH", DbType.Single, false));// Tổng công phép có lương theo giờ trong kỳ
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "FAULT_SOLVED_BYDAY", DbType.Single, false));//Tổng công lỗi quy đổi
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CT_WD", DbType.Double, false));//Tổng ngày công làm việc
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPARTMENT_ID", DbType.AnsiString, false));//Mã phòng ban
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPARTMENT_NAME", DbType.String, false));// Tên phòng ban
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_UNLEAVE_DURING", DbType.Single, false));//Tổng công không lương theo ngày
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_GIFT_LEAVE_DURING", DbType.Single, false));//Tổng công nghỉ lễ
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_PRICED_LEAVE_DURING", DbType.Single, false));//Tổng công nghỉ phép có lương theo ngày
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LATE_IN_OFF_SOON", DbType.Single, false));// Tổng số phút đi muộn ra sớm (mô tả)
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RD_WDH_TOTAL_MORE_3", DbType.Single, false));// Tổng số phút đi muộn > 3 cho RD
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RD_TOTAL_MORESOON", DbType.Single, false));// Tổng số phút đi muộn >= 120 cho RD       
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DW_TOTAL_MORESOON_NSPT", DbType.Single, false));// Tổng số phút đi muộn >= 120 tính trừ ngày công cho NSPT
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_UNLEAVE_HOUR", DbType.Single, false));// Tổng công không lương theo giờ
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_LEAVE_HOURLY", DbType.Single, false));// Tổng công nghỉ phép có lương theo giờ
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_HOURLY", DbType.Single, false));// Tổng công OT theo giờ
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_PRICED_LEAVE_HOURLY_IN_MONTH", DbType.Single, false));// Tổng công phép có lương theo giờ trong kỳ
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FAULT_SOLVED_BYDAY", DbType.Single, false));//Tổng công lỗi quy đổi
 
 
             /***************************CÁC CỘT BỔ SUNG VÀO DM DỮ LIỆU LƯƠNG [OT]**************************************/               
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "HOURLY_RATE", DbType.Single, false));// Giờ / hệ số lương
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "OT_AMOUNT_USD", DbType.Single, false));//Số tiền OT USD
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Constructor(this.TableName, "OT_AMOUNT_NT", DbType.Single, false));//Số tiền OT NT
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HOURLY_RATE", DbType.Single, false));// Giờ / hệ số lương
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OT_AMOUNT_USD", DbType.Single, false));//Số tiền OT USD
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OT_AMOUNT_NT", DbType.Single, false));//Số tiền OT NT
 
             // The entries must match the field names above exactly. Items are separated by commas
             // with no spaces, and the string is split across several concatenated lines, so each
@@ -468,16 +468,16 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 // The degree lookup is built with BU_DEGREE_ID as its value and BU_DEGREE_NAME as
                 // its display text.
-                DataTable dmbull = GARRERIAMain.TableManager.GenDataTable(DataSet, "PR_BU_DEGREE", "BU_DEGREE_ID", "BU_DEGREE_NAME");
+                DataTable dmbull = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_BU_DEGREE", "BU_DEGREE_ID", "BU_DEGREE_NAME");
             }
             if (DataSet.Tables.IndexOf("Pr_Ep_Income_Deduction") < 0)
             {
                 // Rows of this table are identified by employee and month.
-                DataTable ttby = GARRERIAMain.TableManager.GenDataTable(DataSet, "Pr_Ep_Income_Deduction", "EMPLOYEE_ID", "MONTH");
+                DataTable ttby = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Ep_Income_Deduction", "EMPLOYEE_ID", "MONTH");
             }
             if (DataSet.Tables.IndexOf("Pr_Ep_Income_Deduction") < 0)
             {
-                DataTable detail = GARRERIAMain.TableManager.GenDataTable(DataSet, "Pr_Ep_Income_Deduction", "EMPLOYEE_ID", "MONTH");
+                DataTable detail = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Ep_Income_Deduction", "EMPLOYEE_ID", "MONTH");
                 DataTable ep = DataSet.Tables["Pr_Ep_Income_Deduction"];
                 ep.PrimaryKey = new DataColumn[] { DataSet.Tables["Pr_Ep_Income_Deduction"].Columns["EMPLOYEE_ID"], DataSet.Tables["Pr_Ep_Income_Deduction"].Columns["MONTH"] };
             }

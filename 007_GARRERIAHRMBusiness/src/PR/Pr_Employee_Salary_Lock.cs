@@ -369,17 +369,17 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "FormName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Day_Start", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Day_End", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "DayStart_Show", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "DayEnd_Show", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "IsLock", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "CreatedTime", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "LoggedTime", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Description", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "LoggedUserId", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "UserID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FormName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Day_Start", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Day_End", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DayStart_Show", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DayEnd_Show", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsLock", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedTime", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LoggedTime", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LoggedUserId", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UserID", DbType.String, true));
         }
 
         public override void LoadOtherDm()
@@ -388,20 +388,20 @@ namespace GARRERIA.HRMBusiness.PR
             // the DataSet.
             if (DataSet.Tables.IndexOf("V_Month") < 0)
             {
-                DataTable dtMonth = GARRERIAMain.TableManager.LoadDataTable(DataSet, "V_Month", "Key_Code", "Name_Code");
+                DataTable dtMonth = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "V_Month", "Key_Code", "Name_Code");
             }
             if (DataSet.Tables.IndexOf("V_Day_Name") < 0)
             {
-                DataTable dtDay_Name = GARRERIAMain.TableManager.LoadDataTable(DataSet, "V_Day_Name", "Key_Code", "Name_Code");
+                DataTable dtDay_Name = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "V_Day_Name", "Key_Code", "Name_Code");
             }
 
         }
 
         public override void RefreshDm()
         {
-            DataTable tb = GARRERIAMain.TableManager.LoadDataTable(DataSet, "V_Month", "Name_Code");
+            DataTable tb = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "V_Month", "Name_Code");
 
-            DataTable tbV_Day_Name = GARRERIAMain.TableManager.LoadDataTable(DataSet, "V_Day_Name", "Name_Code");
+            DataTable tbV_Day_Name = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "V_Day_Name", "Name_Code");
         }
 
         public override void SetRole()

@@ -105,7 +105,7 @@ namespace GARRERIA.HRMBusiness.PR
 			if (DataSet.Tables.IndexOf(Pr_Boc_Date_Const.TABLE_NAME) < 2)
 			{
 				sql = Pr_Lock_Info_Const.BUSINESS_NAME + ccaa1c04763a3458d879ca64e30419e2c + "='1' order by " + Pr_Lock_Info_Const.DAY_UP + " asc";
-				GARRERIAMain.TableManager.GetTableDataBase(DataSet, Pr_Boc_Date_Const.TABLE_NAME,
+				GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Pr_Boc_Date_Const.TABLE_NAME,
 					Pr_Boc_Date_Const.DAY_UP, Pr_Boc_Date_Const.DAY_TO, sql);
 			}
 

@@ -127,32 +127,32 @@ namespace GARRERIA.HRMBusiness.PR
                     // In multi-organisation mode the load is limited to the user's organisations
                     // and to type NVIEN_DV. RefreshDm's organisation reload does not add the type
                     // filter.
-                    DataTable dtOrg = GARRERIAMain.TableManager.AddOther(DataSet, SQLBuilderDB.Enum.Pr_Organization.TABLE_NAME, SQLBuilderDB.Enum.Pr_Organization.VIEW,
+                    DataTable dtOrg = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, SQLBuilderDB.Enum.Pr_Organization.TABLE_NAME, SQLBuilderDB.Enum.Pr_Organization.VIEW,
                     GetOrganizationFilter(), filter);
                 }
                 else
                 {
                     // Load FULL
                     string filter_full = SQLBuilderDB.Enum.Pr_Organization.Pr_Type_ID + " = '" + DataSetMaster.SQLBuilderDBEnum.Pr_OrganizationEnum.Pr_Type_ID.NVIEN_DV + "'";
-                    DataTable dtOrg = GARRERIAMain.TableManager.AddOther(DataSet, SQLBuilderDB.Enum.Pr_Organization.TABLE_NAME, SQLBuilderDB.Enum.Pr_Organization.VIEW, SQLBuilderDB.Enum.Pr_Organization.ID, filter_full);
+                    DataTable dtOrg = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, SQLBuilderDB.Enum.Pr_Organization.TABLE_NAME, SQLBuilderDB.Enum.Pr_Organization.VIEW, SQLBuilderDB.Enum.Pr_Organization.ID, filter_full);
                 }
             }
 
             // Load cơ cấu ngân sách
             if (DataSet.Tables.IndexOf(SQLBuilderDB.Enum.Fm_Budget.TABLE_NAME) < 0)
             {
-                DataTable dt1 = GARRERIAMain.TableManager.AddOther(DataSet, SQLBuilderDB.Enum.Fm_Budget.TABLE_NAME, SQLBuilderDB.Enum.Fm_Budget.VIEW, SQLBuilderDB.Enum.Fm_Budget.BUDGET_ID);
+                DataTable dt1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, SQLBuilderDB.Enum.Fm_Budget.TABLE_NAME, SQLBuilderDB.Enum.Fm_Budget.VIEW, SQLBuilderDB.Enum.Fm_Budget.BUDGET_ID);
             }
             // Danh mục trạng thái -Active
             if (DataSet.Tables.IndexOf(SQLBuilderDB.Enum.AD_Active.TABLE_NAME) < 0)
             {
-                DataTable dt_AD_Active = GARRERIAMain.TableManager.AddOther(DataSet, SQLBuilderDB.Enum.AD_Active.TABLE_NAME, SQLBuilderDB.Enum.AD_Active.VIEW, SQLBuilderDB.Enum.AD_Active.ID);
+                DataTable dt_AD_Active = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, SQLBuilderDB.Enum.AD_Active.TABLE_NAME, SQLBuilderDB.Enum.AD_Active.VIEW, SQLBuilderDB.Enum.AD_Active.ID);
             }
             // Danh mục tỉ giá
             if (this.DataSet.Tables.IndexOf(SQLBuilderDB.Enum.Fm_Exchange_2.TABLE_NAME) < 0)
             {
 
-                DataTable dt = GARRERIAMain.TableManager.AddOther(DataSet, SQLBuilderDB.Enum.Fm_Exchange_2.TABLE_NAME, SQLBuilderDB.Enum.Fm_Exchange_2.VIEW, SQLBuilderDB.Enum.Fm_Exchange_2.ID);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, SQLBuilderDB.Enum.Fm_Exchange_2.TABLE_NAME, SQLBuilderDB.Enum.Fm_Exchange_2.VIEW, SQLBuilderDB.Enum.Fm_Exchange_2.ID);
                 DataTable dtAD_Partner = DataSet.Tables[SQLBuilderDB.Enum.Fm_Exchange_2.TABLE_NAME];
                 // Exchange rates are keyed by (Exchange_Date, Currency_ID), so Rows.Find takes
                 // both values. The table must not hold two rates for the same date and currency,
@@ -166,7 +166,7 @@ namespace GARRERIA.HRMBusiness.PR
             if (this.DataSet.Tables.IndexOf(SQLBuilderDB.Enum.AD_Exchange_Type.TABLE_NAME) < 0)
             {
 
-                DataTable dt = GARRERIAMain.TableManager.AddOther(DataSet, SQLBuilderDB.Enum.AD_Exchange_Type.TABLE_NAME, SQLBuilderDB.Enum.AD_Exchange_Type.VIEW, SQLBuilderDB.Enum.AD_Exchange_Type.ID);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, SQLBuilderDB.Enum.AD_Exchange_Type.TABLE_NAME, SQLBuilderDB.Enum.AD_Exchange_Type.VIEW, SQLBuilderDB.Enum.AD_Exchange_Type.ID);
 
             }
         }
@@ -176,26 +176,26 @@ namespace GARRERIA.HRMBusiness.PR
             if (GARRERIAMain.IsMultiOrganization)
             {
                 // Load theo ORGANIZATION
-                DataTable dtOrg = GARRERIAMain.TableManager.AddOther(this.DataSet, SQLBuilderDB.Enum.Pr_Organization.TABLE_NAME, SQLBuilderDB.Enum.Pr_Organization.VIEW, GetOrganizationFilter());
+                DataTable dtOrg = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, SQLBuilderDB.Enum.Pr_Organization.TABLE_NAME, SQLBuilderDB.Enum.Pr_Organization.VIEW, GetOrganizationFilter());
             }
             else
             {
                 // Load FULL
-                DataTable dtOrg = GARRERIAMain.TableManager.AddOther(this.DataSet, SQLBuilderDB.Enum.Pr_Organization.TABLE_NAME, SQLBuilderDB.Enum.Pr_Organization.VIEW, SQLBuilderDB.Enum.Pr_Organization.ID);
+                DataTable dtOrg = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, SQLBuilderDB.Enum.Pr_Organization.TABLE_NAME, SQLBuilderDB.Enum.Pr_Organization.VIEW, SQLBuilderDB.Enum.Pr_Organization.ID);
             }
 
             // Cơ cấu ngân sách
-            DataTable dtBudget = GARRERIAMain.TableManager.AddOther(this.DataSet, SQLBuilderDB.Enum.Fm_Budget.TABLE_NAME, SQLBuilderDB.Enum.Fm_Budget.VIEW, SQLBuilderDB.Enum.Fm_Budget.BUDGET_ID);
+            DataTable dtBudget = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, SQLBuilderDB.Enum.Fm_Budget.TABLE_NAME, SQLBuilderDB.Enum.Fm_Budget.VIEW, SQLBuilderDB.Enum.Fm_Budget.BUDGET_ID);
 
             // Danh mục tỉ giá
-            DataTable dtExchange = GARRERIAMain.TableManager.AddOther(this.DataSet, SQLBuilderDB.Enum.Fm_Exchange_2.TABLE_NAME, SQLBuilderDB.Enum.Fm_Exchange_2.VIEW, SQLBuilderDB.Enum.Fm_Exchange_2.ID);
+            DataTable dtExchange = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, SQLBuilderDB.Enum.Fm_Exchange_2.TABLE_NAME, SQLBuilderDB.Enum.Fm_Exchange_2.VIEW, SQLBuilderDB.Enum.Fm_Exchange_2.ID);
             DataTable dt2 = DataSet.Tables[SQLBuilderDB.Enum.Fm_Exchange_2.TABLE_NAME];
             DataColumn[] key2 = new DataColumn[2];
 
             key2[0] = DataSet.Tables[SQLBuilderDB.Enum.Fm_Exchange_2.TABLE_NAME].Columns[SQLBuilderDB.Enum.Fm_Exchange_2.Exchange_Date];
             key2[1] = DataSet.Tables[SQLBuilderDB.Enum.Fm_Exchange_2.TABLE_NAME].Columns[SQLBuilderDB.Enum.Fm_Exchange_2.Currency_ID];
             dt2.PrimaryKey = key2;
-            DataTable dtExchangeType = GARRERIAMain.TableManager.AddOther(this.DataSet, SQLBuilderDB.Enum.AD_Exchange_Type.TABLE_NAME, SQLBuilderDB.Enum.AD_Exchange_Type.VIEW, SQLBuilderDB.Enum.AD_Exchange_Type.ID);
+            DataTable dtExchangeType = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, SQLBuilderDB.Enum.AD_Exchange_Type.TABLE_NAME, SQLBuilderDB.Enum.AD_Exchange_Type.VIEW, SQLBuilderDB.Enum.AD_Exchange_Type.ID);
         }
         public override void CheckBusinessRules()
         {

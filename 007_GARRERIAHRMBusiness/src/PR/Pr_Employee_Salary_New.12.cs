@@ -53,7 +53,7 @@ namespace GARRERIA.HRMBusiness.PR
 
             // The system setting is the window size in days. A timekeeping day counts only when it
             // lies fewer than this many days before Day_Start.
-            var dayChange = Convert.ToDecimal(GARRERIAMain.SystemVars.GetSystemVal(GARRERIASysVars.TIMEKEEPING_DAY_CHANGE_WORK_STATUS));
+            var dayChange = Convert.ToDecimal(GARRERIAMain.SystemVars.GetSystemVar(GARRERIASysVars.TIMEKEEPING_DAY_CHANGE_WORK_STATUS));
             DataRow tableNew = null;
 
             decimal PaidOffDay = 0;

@@ -73,7 +73,7 @@ namespace GARRERIA.HRMBusiness.PR
                     // The row is marked as sent only when the send returns true; a false result
                     // leaves Is_Send_Zalo at 0, so a later call tries again.
                     if (oaSend.SendMsgZaloBoolean(_UserId_Zalo,
-                            garreRiaMain.ResourceManager._("Hr_Salary_Salary_Info_zalo", "Hr_Salary_Salary_Info_zalo") + date_to.Month,
+                            garreRiaMain.ResourceManager.GetLocalizedText("Hr_Salary_Salary_Info_zalo", "Hr_Salary_Salary_Info_zalo") + date_to.Month,
                             dataimagepdfFile, TransactionType.Appointment))
                     {
                         // Update trạng thái Đã gửi zalo

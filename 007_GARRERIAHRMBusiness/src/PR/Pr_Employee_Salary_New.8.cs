@@ -152,7 +152,7 @@ namespace GARRERIA.HRMBusiness.PR
 				{
 					string where_condition = "pr.PR_Payroll_Master_New.form_name = '" + FormName + "' and pr.PR_Payroll_Master_New.column_name = '0'";
 
-					DataTable mDataTableMaster = ((GARRERIAMainBase)GARRERIAMain).TableManager.PR_PAYROLL_MASTER_NEW(DataSet, "PR_Payroll_Master_New", "", "*", where_condition);
+					DataTable mDataTableMaster = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "PR_Payroll_Master_New", "", "*", where_condition);
 
 					DataTable dbTable = DataSet.Tables["PR_Payroll_Master_New"];
 					// Keying on column_name is what lets Rows.Find look up a column below.

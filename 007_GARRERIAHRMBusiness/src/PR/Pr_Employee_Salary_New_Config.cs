@@ -1313,55 +1313,55 @@ namespace GARRERIA.HRMBusiness.PR
         {
 
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "FormName", DbType.AnsiString, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "Sys_Index", DbType.Int32, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "Sys_Grid_Name", DbType.AnsiString, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "Sys_Field_Name", DbType.AnsiString, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "Sys_Visible", DbType.Boolean, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "Sys_Visible_Edit", DbType.Boolean, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "Sys_Edit_Type", DbType.AnsiString, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "Sys_Search", DbType.Boolean, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "Sys_Group", DbType.Int32, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "Sys_Editable", DbType.Boolean, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "Sys_Mandatory", DbType.Boolean, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "Sys_Sum", DbType.Boolean, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "Sys_Changed_Code", DbType.Boolean, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "Sys_Data", DbType.AnsiString, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "Sys_Format", DbType.AnsiString, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "Sys_Column_Width", DbType.AnsiString, true));
        
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "Sys_Grid_Hierarchy", DbType.AnsiString, true));
 
  
@@ -1381,7 +1381,7 @@ namespace GARRERIA.HRMBusiness.PR
                     + " FROM DM_GROUP_DETAIL WHERE DM_GROUP_CODE = 'SA_COLUMN_NAME' ORDER BY DM_CODE";
 
                 DataTable dt_tran_add = 
-                    GARRERIAMain.TableManager.FillTable(DataSet, "Sa_Pay_Sys_Config_Detail"
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Sa_Pay_Sys_Config_Detail"
                         , "Sys_Field_Name", "Applicant_Name", tran_add);
             } 
         }

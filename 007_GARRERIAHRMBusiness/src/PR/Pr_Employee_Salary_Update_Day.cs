@@ -63,30 +63,30 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Day", System.Data.DbType.DateTime, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "APPLY_MONTH", System.Data.DbType.DateTime, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "EXCEPT_INVALID_CONTRACT", System.Data.DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "EXCEPT_MATERNITY", System.Data.DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "EXCEPT_LEAVE_0H", System.Data.DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "EXCEPT_UNPAID_LEAVE_OVERDUE", System.Data.DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "EXCEPT_STOP_BECAUSE_ILLNESS", System.Data.DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "EXCEPT_STOP_WORK_NO_SALARY", System.Data.DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "CASUALTY_INSURANCE_END_DAY", System.Data.DbType.DateTime, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "SOCIAL_INSURANCE_END_DAY", System.Data.DbType.DateTime, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "SUM_PAID_SOCIAL_INSURANCE", System.Data.DbType.Decimal, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "SOCIAL_INSURANCE_FLAG", System.Data.DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "SUM_PAID_HEALTH_INSURANCE", System.Data.DbType.Decimal, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "HEALTH_INSURANCE_FLAG", System.Data.DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "SUM_PAID_JOB_LOST_INSURANCE", System.Data.DbType.Decimal, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "JOB_LOST_INSURANCE_FLAG", System.Data.DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "SUM_PAID_UNION_DUE", System.Data.DbType.Decimal, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "UNION_DUE_FLAG", System.Data.DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "IS_FINANCE", System.Data.DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "IS_MANAGER", System.Data.DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "IS_BOD", System.Data.DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "IS_LOCK", System.Data.DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "CREATED_DATE", System.Data.DbType.DateTime, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "CREATED_BY", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day", System.Data.DbType.DateTime, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "APPLY_MONTH", System.Data.DbType.DateTime, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXCEPT_INVALID_CONTRACT", System.Data.DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXCEPT_MATERNITY", System.Data.DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXCEPT_LEAVE_0H", System.Data.DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXCEPT_UNPAID_LEAVE_OVERDUE", System.Data.DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXCEPT_STOP_BECAUSE_ILLNESS", System.Data.DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXCEPT_STOP_WORK_NO_SALARY", System.Data.DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CASUALTY_INSURANCE_END_DAY", System.Data.DbType.DateTime, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SOCIAL_INSURANCE_END_DAY", System.Data.DbType.DateTime, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SUM_PAID_SOCIAL_INSURANCE", System.Data.DbType.Decimal, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SOCIAL_INSURANCE_FLAG", System.Data.DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SUM_PAID_HEALTH_INSURANCE", System.Data.DbType.Decimal, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HEALTH_INSURANCE_FLAG", System.Data.DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SUM_PAID_JOB_LOST_INSURANCE", System.Data.DbType.Decimal, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_LOST_INSURANCE_FLAG", System.Data.DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SUM_PAID_UNION_DUE", System.Data.DbType.Decimal, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNION_DUE_FLAG", System.Data.DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_FINANCE", System.Data.DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_MANAGER", System.Data.DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_BOD", System.Data.DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_LOCK", System.Data.DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_DATE", System.Data.DbType.DateTime, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_BY", System.Data.DbType.String, false));
             // REMARK and DATA_TYPE are listed as excluded fields and are kept apart from the
             // registered field list.
             ExcludedFieldList = "REMARK,DATA_TYPE";

@@ -23,7 +23,7 @@ namespace GARRERIA.HRMBusiness.PR
                     EmpCode = EmpCode.Replace(Hr_EmployeeID_Type.EmployeeCode_V2, Hr_EmployeeID_Type.EmployeeCode_V3 );
                 string vsSQL = string.Empty, vsTable = string.Empty;
                 DbCommand vcmd = this.GARRERIAMain.DbMain.SQLCommand;
-                int vLeaveReasonID = Convert.ToInt32(this.GARRERIAMain.SystemVars.Value("Leave_Reason_ID"));
+                int vLeaveReasonID = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("Leave_Reason_ID"));
 
                 if (Module_Calculator == string.Empty)
                 {

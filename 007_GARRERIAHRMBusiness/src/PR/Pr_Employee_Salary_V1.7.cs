@@ -27,13 +27,13 @@ namespace GARRERIA.HRMBusiness.PR
            
             //----
             if (DataSet.Tables.IndexOf(TablePrExpensesType.TableName) < 0)
-            { GARRERIAMain.TableManager.BuildTable(DataSet, TablePrExpensesType.TableName, TablePrExpensesType.FIELD_EXPENSES_ID, TablePrExpensesType.FIELD_EXPENSES_NAME); }
+            { GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TablePrExpensesType.TableName, TablePrExpensesType.FIELD_EXPENSES_ID, TablePrExpensesType.FIELD_EXPENSES_NAME); }
            //----
             if (DataSet.Tables.IndexOf(TablePrMonthlyType.TableName) < 0)
-            { GARRERIAMain.TableManager.BuildTable(DataSet, TablePrMonthlyType.TableName, TablePrMonthlyType.FIELD_MONTHLY_TYPE_ID, TablePrMonthlyType.FIELD_MONTHLY_TYPE_NAME); }
+            { GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TablePrMonthlyType.TableName, TablePrMonthlyType.FIELD_MONTHLY_TYPE_ID, TablePrMonthlyType.FIELD_MONTHLY_TYPE_NAME); }
             //----
             if (DataSet.Tables.IndexOf(TablePrMonthPartTime.TableName) < 0)
-            { GARRERIAMain.TableManager.BuildTable(DataSet, TablePrMonthPartTime.TableName, FieldEmployeeID.FIELD_NAME, FieldMonthlyType.FIELD_NAME);
+            { GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TablePrMonthPartTime.TableName, FieldEmployeeID.FIELD_NAME, FieldMonthlyType.FIELD_NAME);
               // The employee and monthly-type pair is the key, so the part-time table holds at
               // most one row per employee per type, and Rows.Find can look up by that pair.
               DataTable tblMonthPartTim = DataSet.Tables[TablePrMonthPartTime.TableName];
@@ -130,13 +130,13 @@ namespace GARRERIA.HRMBusiness.PR
             string orgFilter = Builder.ReplaceString("Or_IdOrganization IN (#)", GetOrganizationFilter(), "#");
 
             //---------------
-            DataTable dtHrOrganization = GARRERIAMain.TableManager.BuildTable(DataSet, TablePrHrOrganization.TableName, TablePrHrOrganization.FIELD_ID_ORGANIZATION, TablePrHrOrganization.FIELD_ORGANIZATION_NAME, orgFilter);
+            DataTable dtHrOrganization = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, TablePrHrOrganization.TableName, TablePrHrOrganization.FIELD_ID_ORGANIZATION, TablePrHrOrganization.FIELD_ORGANIZATION_NAME, orgFilter);
 
             //-----
-            DataTable dtOtExpensesType = GARRERIAMain.TableManager.BuildTable(DataSet, TablePrExpensesType.TableName, TablePrExpensesType.FIELD_EXPENSES_ID, TablePrExpensesType.FIELD_EXPENSES_NAME);
+            DataTable dtOtExpensesType = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TablePrExpensesType.TableName, TablePrExpensesType.FIELD_EXPENSES_ID, TablePrExpensesType.FIELD_EXPENSES_NAME);
 
             //-----
-            DataTable dtMonthPartTim = GARRERIAMain.TableManager.BuildTable(DataSet, TablePrMonthPartTime.TableName, FieldEmployeeID.FIELD_NAME, FieldMonthlyType.FIELD_NAME);
+            DataTable dtMonthPartTim = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TablePrMonthPartTime.TableName, FieldEmployeeID.FIELD_NAME, FieldMonthlyType.FIELD_NAME);
             // BuildTable may rebuild the table here, so the composite key is set again after every
             // refresh.
             DataTable tblMonthPartTim = DataSet.Tables[TablePrMonthPartTime.TableName];

@@ -287,7 +287,7 @@ namespace GARRERIA.HRMBusiness.PR
             // The cast of GARRERIAMain to GARRERIAMainBase throws InvalidCastException if the main
             // object is of another type. TableName is read at the moment of the call, so it must
             // be set before LoadFields runs or the columns are created against the wrong table.
-            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).FieldManager.CreateField(base.TableName, fieldName, (System.Data.DbType)A.IntTable.Get(dbTypeKey), A.IntTable.Get(flagKey) != 0));
+            base.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, fieldName, (System.Data.DbType)A.IntTable.Get(dbTypeKey), A.IntTable.Get(flagKey) != 0));
         }
     }
 }

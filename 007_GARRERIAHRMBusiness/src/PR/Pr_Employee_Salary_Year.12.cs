@@ -204,19 +204,19 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
                 "MODIFIED_ON", DbType.Date, 0 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
                 "MONTH_AVERAGE", DbType.Decimal, 0 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "BROWSE_ORG", DbType.AnsiString, 0 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "AVERAGE_OF_MONTH", DbType.Decimal, 0 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "FIRST_DAY", DbType.Date, 0 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "LAST_DAY", DbType.Date, 0 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                 "RATE_USD_TO_VND", DbType.Double, 0 == 1));
 
             // BROWSE_ORG stays in FieldCollection but is listed as excluded.
@@ -246,12 +246,12 @@ namespace GARRERIA.HRMBusiness.PR
             // with a duplicate name.
             if (DataSet.Tables.IndexOf("HR_ORGANIZATION") < 0)
             {
-                var CO_client = GARRERIAMain.TableManager.GetTableCloneTable(DataSet, "HR_ORGANIZATION",
+                var CO_client = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_ORGANIZATION",
                         "GetDataComboBox");
             }
             if (DataSet.Tables.IndexOf("TABLE_BROWSE_ORG") < 0)
             {
-                var CO_client = GARRERIAMain.TableManager.GetTableCloneTable(DataSet, "TABLE_BROWSE_ORG",
+                var CO_client = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "TABLE_BROWSE_ORG",
                         "GetDataComboBox");
             }
             if (DataSet.Tables.IndexOf("ALL_COMPANY_CLIENT") < 0)
@@ -266,9 +266,9 @@ namespace GARRERIA.HRMBusiness.PR
 
         public override void RefreshDm()
         {
-            var CO_client = GARRERIAMain.TableManager.GetTableCloneTable(DataSet, "HR_ORGANIZATION",
+            var CO_client = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_ORGANIZATION",
                         "GetDataComboBox");
-            var fn = GARRERIAMain.TableManager.GetTableCloneTable(DataSet, "TABLE_BROWSE_ORG",
+            var fn = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "TABLE_BROWSE_ORG",
                         "GetDataComboBox");
             this.DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
         }
@@ -292,9 +292,9 @@ namespace GARRERIA.HRMBusiness.PR
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(GENERAL_EXPENSE,ftsmain.ResourceManager.GetText(StringUtils.CReplace("PR_EXPENSE_GROUP_TYPE",GENERAL_EXPENSE),"GENERAL_EXPENSE")),
-                new ItemCombobox(SALARY_EXPENSE,ftsmain.ResourceManager.GetText(StringUtils.CReplace("PR_EXPENSE_GROUP_TYPE",SALARY_EXPENSE),"SALARY_EXPENSE")),
-                new ItemCombobox(OTHER_EXPENSE,ftsmain.ResourceManager.GetText(StringUtils.CReplace("PR_EXPENSE_GROUP_TYPE",OTHER_EXPENSE),"OTHER_EXPENSE")),
+                new ItemCombobox(GENERAL_EXPENSE,ftsmain.ResourceManager.GetLocalizedText(StringUtils.CReplace("PR_EXPENSE_GROUP_TYPE",GENERAL_EXPENSE),"GENERAL_EXPENSE")),
+                new ItemCombobox(SALARY_EXPENSE,ftsmain.ResourceManager.GetLocalizedText(StringUtils.CReplace("PR_EXPENSE_GROUP_TYPE",SALARY_EXPENSE),"SALARY_EXPENSE")),
+                new ItemCombobox(OTHER_EXPENSE,ftsmain.ResourceManager.GetLocalizedText(StringUtils.CReplace("PR_EXPENSE_GROUP_TYPE",OTHER_EXPENSE),"OTHER_EXPENSE")),
             };
         }
     }

@@ -40,7 +40,7 @@ namespace GARRERIA.HRMBusiness.PR
                         if (GARRERIAMain.DbMain.WorkingMode == GARRERIAWorkingMode.DirectDb)
                         {
                             conn.Open();
-                            if (StringFuncs.ToBool(GARRERIAMain.SystemVars.GetVar("Enable_Transaction_Local")))
+                            if (StringFuncs.ToBool(GARRERIAMain.SystemVars.GetSystemVar("Enable_Transaction_Local")))
                                 DbTransaction = conn.BeginTransaction(IsolationLevel.ReadCommitted);
                             else
                             {
@@ -103,12 +103,12 @@ namespace GARRERIA.HRMBusiness.PR
 
             if (DataSet.Tables.IndexOf("H_Unit") < 0)
             {
-                DataTable tb = GARRERIAMain.TableManager.LoadTableData(DataSet, "H_Unit", "Nature", "0");
+                DataTable tb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "H_Unit", "Nature", "0");
             }
 
             if (DataSet.Tables.IndexOf("H_Department") < 0)
             {
-                DataTable tb = GARRERIAMain.TableManager.LoadTableData(DataSet, "H_Department", "Is_NN", "false");
+                DataTable tb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "H_Department", "Is_NN", "false");
             }
 
         }
@@ -121,13 +121,13 @@ namespace GARRERIA.HRMBusiness.PR
         {
             if (GARRERIAMain.IsMultiOrganization)
             {
-                DataTable tb = GARRERIAMain.TableManager.LoadTableData(DataSet, "Pr_Hr_Organization_Name", "Org_Level", GetOrganizationFilter());
+                DataTable tb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Organization_Name", "Org_Level", GetOrganizationFilter());
             }
              else
             { 
-                DataTable tb = GARRERIAMain.TableManager.LoadTableData(DataSet, "Pr_Hr_Organization_Name", "Org_Level", "0");
+                DataTable tb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Organization_Name", "Org_Level", "0");
             }
-            DataTable tb2 = GARRERIAMain.TableManager.LoadTableData(DataSet, "H_Unit", "Nature", "0");
+            DataTable tb2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "H_Unit", "Nature", "0");
         }
 
         public override void CheckBusinessRules()

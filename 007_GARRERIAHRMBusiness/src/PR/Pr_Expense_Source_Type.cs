@@ -27,9 +27,9 @@ namespace GARRERIA.HRMBusiness.PR
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(USER_EXPENSE, ftsmain.ResourceManager.GetString(GARRERIAString.GetString(nameof(Pr_Expense_Source_Type), USER_EXPENSE), "Tạm ứng")),
-                new ItemCombobox(SA_EXPENSE, ftsmain.ResourceManager.GetString(GARRERIAString.GetString(nameof(Pr_Expense_Source_Type), SA_EXPENSE), "Lương KT")),
-                new ItemCombobox(EV_EXPENSE, ftsmain.ResourceManager.GetString(GARRERIAString.GetString(nameof(Pr_Expense_Source_Type), EV_EXPENSE), "Đánh giá")),
+                new ItemCombobox(USER_EXPENSE, ftsmain.ResourceManager.GetLocalizedText(GARRERIAString.GetString(nameof(Pr_Expense_Source_Type), USER_EXPENSE), "Tạm ứng")),
+                new ItemCombobox(SA_EXPENSE, ftsmain.ResourceManager.GetLocalizedText(GARRERIAString.GetString(nameof(Pr_Expense_Source_Type), SA_EXPENSE), "Lương KT")),
+                new ItemCombobox(EV_EXPENSE, ftsmain.ResourceManager.GetLocalizedText(GARRERIAString.GetString(nameof(Pr_Expense_Source_Type), EV_EXPENSE), "Đánh giá")),
             };
         }
 

@@ -40,15 +40,15 @@ namespace GARRERIA.HRMBusiness.PR
 		public override void LoadFields()
 		{
 			fieldCollection = new List<FieldInfo>();
-			fieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,Pr_OverTime_Column_ConfigStore.Name,DbType.String, false || Boolean.Parse(Pr_OverTime_Column_ConfigStore.Mandatory)));
-			fieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,Pr_OverTime_Column_ConfigStore.Column_Id,DbType.String, false || Boolean.Parse(Pr_OverTime_Column_ConfigStore.Mandatory)));
-			fieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,Pr_OverTime_Column_ConfigStore.Column_Name,DbType.String, false || Boolean.Parse(Pr_OverTime_Column_ConfigStore.Mandatory)));
-			fieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,Pr_OverTime_Column_ConfigStore.RecStatus,DbType.Int32, false || Boolean.Parse(Pr_OverTime_Column_ConfigStore.Mandatory)));
-			fieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,Pr_OverTime_Column_ConfigStore.Oper,DbType.String, false || Boolean.Parse(Pr_OverTime_Column_ConfigStore.Mandatory)));
-			fieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,Pr_OverTime_Column_ConfigStore.Create_User,DbType.String, false || Boolean.Parse(Pr_OverTime_Column_ConfigStore.Mandatory)));
-			fieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,Pr_OverTime_Column_ConfigStore.Create_Date,DbType.DateTime, false || Boolean.Parse(Pr_OverTime_Column_ConfigStore.Mandatory)));
-			fieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,Pr_OverTime_Column_ConfigStore.Update_User,DbType.String, false || Boolean.Parse(Pr_OverTime_Column_ConfigStore.Mandatory)));
-			fieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,Pr_OverTime_Column_ConfigStore.Update_Date,DbType.DateTime, false || Boolean.Parse(Pr_OverTime_Column_ConfigStore.Mandatory)));
+			fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Pr_OverTime_Column_ConfigStore.Name,DbType.String, false || Boolean.Parse(Pr_OverTime_Column_ConfigStore.Mandatory)));
+			fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Pr_OverTime_Column_ConfigStore.Column_Id,DbType.String, false || Boolean.Parse(Pr_OverTime_Column_ConfigStore.Mandatory)));
+			fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Pr_OverTime_Column_ConfigStore.Column_Name,DbType.String, false || Boolean.Parse(Pr_OverTime_Column_ConfigStore.Mandatory)));
+			fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Pr_OverTime_Column_ConfigStore.RecStatus,DbType.Int32, false || Boolean.Parse(Pr_OverTime_Column_ConfigStore.Mandatory)));
+			fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Pr_OverTime_Column_ConfigStore.Oper,DbType.String, false || Boolean.Parse(Pr_OverTime_Column_ConfigStore.Mandatory)));
+			fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Pr_OverTime_Column_ConfigStore.Create_User,DbType.String, false || Boolean.Parse(Pr_OverTime_Column_ConfigStore.Mandatory)));
+			fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Pr_OverTime_Column_ConfigStore.Create_Date,DbType.DateTime, false || Boolean.Parse(Pr_OverTime_Column_ConfigStore.Mandatory)));
+			fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Pr_OverTime_Column_ConfigStore.Update_User,DbType.String, false || Boolean.Parse(Pr_OverTime_Column_ConfigStore.Mandatory)));
+			fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Pr_OverTime_Column_ConfigStore.Update_Date,DbType.DateTime, false || Boolean.Parse(Pr_OverTime_Column_ConfigStore.Mandatory)));
 			// Update_Date is registered as a field but also set as the excluded field.
 			this.ExcludedFieldList = Pr_OverTime_Column_ConfigStore.Update_Date;
 		}
@@ -131,12 +131,12 @@ namespace GARRERIA.HRMBusiness.PR
 			//加载OVERTIME_COLUMN_VIEW信息
 			if(DataSet.Tables.IndexOf(Store.Tables.OVERTIME_COLUMN_VIEW)<0)
 			{
-				GARRERIAMain.TableManager.Load(DataSet,Store.Tables.OVERTIME_COLUMN_VIEW,Store.FieldsUsefull.Id,Store.FieldsUsefull.Name);
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,Store.Tables.OVERTIME_COLUMN_VIEW,Store.FieldsUsefull.Id,Store.FieldsUsefull.Name);
 			}
 			//加载Rec_Status信息
 			if(DataSet.Tables.IndexOf(Store.Tables.DM_SYS_ENTITY_REC_STATUS)<0)
 			{
-				GARRERIAMain.TableManager.Load(DataSet,Store.Tables.DM_SYS_ENTITY_REC_STATUS,Store.FieldsUsefull.Id,Store.FieldsUsefull.Name_Show_User);
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,Store.Tables.DM_SYS_ENTITY_REC_STATUS,Store.FieldsUsefull.Id,Store.FieldsUsefull.Name_Show_User);
 			} 
 		}
 		#endregion
@@ -144,9 +144,9 @@ namespace GARRERIA.HRMBusiness.PR
 		public override void RefreshDm()
 		{
 			//刷新OVERTIME_COLUMN_VIEW信息
-			DataTable dt = GARRERIAMain.TableManager.Load(DataSet,Store.Tables.OVERTIME_COLUMN_VIEW,Store.FieldsUsefull.Id,Store.FieldsUsefull.Name);
+			DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,Store.Tables.OVERTIME_COLUMN_VIEW,Store.FieldsUsefull.Id,Store.FieldsUsefull.Name);
 			//刷新Rec_Status信息
-			DataTable dt1 = GARRERIAMain.TableManager.Load(DataSet,Store.Tables.DM_SYS_ENTITY_REC_STATUS,Store.FieldsUsefull.Id,Store.FieldsUsefull.Name_Show_User);
+			DataTable dt1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,Store.Tables.DM_SYS_ENTITY_REC_STATUS,Store.FieldsUsefull.Id,Store.FieldsUsefull.Name_Show_User);
 		}
 		#endregion
 		#region 构建空的数据对象

@@ -84,21 +84,21 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "ENG_HRM", System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "ACCOUNT_NO", System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "BANK_STR", System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "BANK_ENG", System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "BANK_BRANCH_NO", System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "BANK_BRANCH_NAME", System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "HRM_BANK_CODE", System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "REGION", System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "CAUSE_CURRENCY", System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "AMOUNT_BY_NUMBER", System.Data.DbType.Int16, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "ORGANIZATION_ID", System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "AMOUNT_BY_CHAR_VNM", System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "AMOUNT_BY_CHAR_ENG", System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "ITEM_NO", System.Data.DbType.Int16, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, OrganizationAttributes.ORG_NAME, System.Data.DbType.Int16, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ENG_HRM", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACCOUNT_NO", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BANK_STR", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BANK_ENG", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BANK_BRANCH_NO", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BANK_BRANCH_NAME", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HRM_BANK_CODE", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REGION", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CAUSE_CURRENCY", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMOUNT_BY_NUMBER", System.Data.DbType.Int16, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMOUNT_BY_CHAR_VNM", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMOUNT_BY_CHAR_ENG", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_NO", System.Data.DbType.Int16, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, OrganizationAttributes.ORG_NAME, System.Data.DbType.Int16, true));
         }
         public override void LoadEmptyData()
         {

@@ -52,14 +52,14 @@ namespace GARRERIA.HRMBusiness.PR
 		public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.GUID, DbType.String, false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.JOB_TRAN_ID,  DbType.String, false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.TIMEKEEPING_TYPE_ID,  DbType.String, false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.SEQ,  DbType.String, false ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.STATUS_ID,  DbType.String, true ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.USER_ID,  DbType.String, true ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.LUPD,  DbType.DateTime, true ));
-			FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.CHECKSUM_VAL,  DbType.String, true ));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.GUID, DbType.String, false ));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.JOB_TRAN_ID,  DbType.String, false ));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.TIMEKEEPING_TYPE_ID,  DbType.String, false ));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.SEQ,  DbType.String, false ));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.STATUS_ID,  DbType.String, true ));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.USER_ID,  DbType.String, true ));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.LUPD,  DbType.DateTime, true ));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.CHECKSUM_VAL,  DbType.String, true ));
 			
 			// GUID is listed in ExcludedFieldList, with a trailing semicolon separating entries.
 			ExcludedFieldList = GARRERIA.HRMBusiness.Pr_Payroll_Step_Config.GUID +';';
@@ -115,11 +115,11 @@ namespace GARRERIA.HRMBusiness.PR
 					
 				// Bảng danh mục bước xử lý dữ liệu
 				if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.TableName. Hrm_Job_Tran_TABLE) < 0)
-					GARRERIAMain.TableManager.NewDataTable(DataSet,GARRERIA.HRMBusiness.TableName. Hrm_Job_Tran_TABLE,Hrm_Job_Tran.TableName,GARRERIA.HRMBusiness.Hrm_Job_Tran.JOB_TRAN_ID);
+					GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,GARRERIA.HRMBusiness.TableName. Hrm_Job_Tran_TABLE,Hrm_Job_Tran.TableName,GARRERIA.HRMBusiness.Hrm_Job_Tran.JOB_TRAN_ID);
 				
 				// Bảng TimeKeeping_Type
 				if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.TableName.Hrm_TimeKeeping_Type_TABLE) < 0)
-					GARRERIAMain.TableManager.NewDataTable(DataSet,GARRERIA.HRMBusiness.TableName.Hrm_TimeKeeping_Type_TABLE,Hrm_TimeKeeping_Type.TableName,Hrm_TimeKeeping_Type.TIMEKEEPING_TYPE_ID);
+					GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,GARRERIA.HRMBusiness.TableName.Hrm_TimeKeeping_Type_TABLE,Hrm_TimeKeeping_Type.TableName,Hrm_TimeKeeping_Type.TIMEKEEPING_TYPE_ID);
 			}
 		}
 	}

@@ -56,22 +56,22 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Pr_Key", DbType.Int32, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Tran_Id", DbType.Guid, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Job_Tran_Id", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Timekeeping_Type_Id", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Order1", DbType.Int32, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Job_Tran_Status", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Employee_Id", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Create_Date", DbType.DateTime, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Receive_Date", DbType.DateTime, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Current_Step", DbType.Boolean, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Is_Required", DbType.Boolean, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Is_Finish", DbType.Boolean, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Current_Emp_Step", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Note", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "CTGT_Id", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Fr_Key_Step", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Key", DbType.Int32, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tran_Id", DbType.Guid, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Job_Tran_Id", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Timekeeping_Type_Id", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Order1", DbType.Int32, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Job_Tran_Status", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Id", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_Date", DbType.DateTime, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Receive_Date", DbType.DateTime, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Current_Step", DbType.Boolean, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Is_Required", DbType.Boolean, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Is_Finish", DbType.Boolean, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Current_Emp_Step", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CTGT_Id", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fr_Key_Step", DbType.String, true));
             // These columns are listed as excluded from the field set the base class handles.
             ExcludedFieldList = "Job_Tran_Id,Employee_Id,Creator,Timekeeping_Type_Id,Current_Step,Current_Emp_Step,Fr_Key_Step,Next_Step,Next_Emp_Step";
         }

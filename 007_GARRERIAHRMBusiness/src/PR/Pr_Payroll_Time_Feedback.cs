@@ -57,21 +57,21 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(this.TableName, "Timekeeping_Type", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(this.TableName, "Employee_Id", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(this.TableName, "Pr_Org", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(this.TableName, "Field_Id", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(this.TableName, "Year_Work", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(this.TableName, "Month_Work", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(this.TableName, "Date_Work", System.Data.DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(this.TableName, "Day_Start", System.Data.DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(this.TableName, "Day_End", System.Data.DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(this.TableName, "Feedback", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(this.TableName, "Phone", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(this.TableName, "Normal_Hour", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(this.TableName, "Note", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(this.TableName, "Created_By", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(this.TableName, "Created_Date", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Timekeeping_Type", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Id", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Org", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Field_Id", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Year_Work", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Month_Work", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Date_Work", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_Start", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_End", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Feedback", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Phone", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Normal_Hour", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_By", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_Date", System.Data.DbType.DateTime, false));
             ExcludedFieldList = "";
         }
 
@@ -165,7 +165,7 @@ namespace GARRERIA.HRMBusiness.PR
             // again.
             if (this.DataSet.Tables.IndexOf("Ba_Employee") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.LinkExceptionTableToParent(this.DataSet, "Ba_Employee", "Employee_Id", "");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Ba_Employee", "Employee_Id", "");
             }
         }
 

@@ -72,17 +72,17 @@ namespace GARRERIA.HRMBusiness.PR
         {
             FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, vmgtbmgtb.mgtbmgtb[7285], DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, vmgtbmgtb.mgtbmgtb[692612], DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, vmgtbmgtb.mgtbmgtb[79346], DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, vmgtbmgtb.mgtbmgtb[79365], DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, vmgtbmgtb.mgtbmgtb[7298], DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, vmgtbmgtb.mgtbmgtb[79309], DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, vmgtbmgtb.mgtbmgtb[84536], DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, vmgtbmgtb.mgtbmgtb[215673], DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, vmgtbmgtb.mgtbmgtb[84490], DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, vmgtbmgtb.mgtbmgtb[84612], DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, vmgtbmgtb.mgtbmgtb[84645], DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, vmgtbmgtb.mgtbmgtb[7285], DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, vmgtbmgtb.mgtbmgtb[692612], DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, vmgtbmgtb.mgtbmgtb[79346], DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, vmgtbmgtb.mgtbmgtb[79365], DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, vmgtbmgtb.mgtbmgtb[7298], DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, vmgtbmgtb.mgtbmgtb[79309], DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, vmgtbmgtb.mgtbmgtb[84536], DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, vmgtbmgtb.mgtbmgtb[215673], DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, vmgtbmgtb.mgtbmgtb[84490], DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, vmgtbmgtb.mgtbmgtb[84612], DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, vmgtbmgtb.mgtbmgtb[84645], DbType.Int32, true));
 
 
             // Assigned after the field list is built, so it applies to the fields added above.
@@ -140,15 +140,15 @@ namespace GARRERIA.HRMBusiness.PR
             if (!NoDanhmuc)
             {
                 if (DataSet.Tables.IndexOf(vmgtbmgtb.mgtbmgtb[85242]) < 0)
-                    GARRERIAMain.TableManager.LoadTable(DataSet, vmgtbmgtb.mgtbmgtb[85242],
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, vmgtbmgtb.mgtbmgtb[85242],
                         vmgtbmgtb.mgtbmgtb[5553], vmgtbmgtb.mgtbmgtb[273831]);
 
                 if (DataSet.Tables.IndexOf(vmgtbmgtb.mgtbmgtb[2903481]) < 0)
-                    GARRERIAMain.TableManager.LoadTable(DataSet, vmgtbmgtb.mgtbmgtb[2903481],
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, vmgtbmgtb.mgtbmgtb[2903481],
                         vmgtbmgtb.mgtbmgtb[5553], vmgtbmgtb.mgtbmgtb[273831]);
 
                 if (DataSet.Tables.IndexOf(vmgtbmgtb.mgtbmgtb[105930]) < 0)
-                    GARRERIAMain.TableManager.LoadTable(DataSet, vmgtbmgtb.mgtbmgtb[105930],
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, vmgtbmgtb.mgtbmgtb[105930],
                         vmgtbmgtb.mgtbmgtb[5553], vmgtbmgtb.mgtbmgtb[3370111]);
 
             }

@@ -136,7 +136,7 @@ namespace GARRERIA.HRMBusiness.PR
             sql = string.Concat(parts);
             if (IsOrganizationFilter)
                 sql = string.Concat(sql, ") AND (", GetOrganizationFilter().Replace("Where", ""));
-            else sql = string.Concat(sql, ") AND (", GARRERIAMain.IdManager.GetOrganizationFilter(TableName, GARRERIAMain.UserInfo.OrganizationID).Replace("Where", ""));
+            else sql = string.Concat(sql, ") AND (", GARRERIAMain.IdManager.GetStringValue(TableName, GARRERIAMain.UserInfo.OrganizationID).Replace("Where", ""));
 
             // Ordering uses OrganizationCode while grouping uses Org_Parent_ID, so the column must
             // resolve in the grouped result for the query to run.
@@ -163,19 +163,19 @@ namespace GARRERIA.HRMBusiness.PR
                 if (GARRERIAMain.IsMultiOrganization)
                 {
                     string str = string.Format("{0} {1}", "Select * From HRM_Hr_Organization", GetOrganizationFilter());
-                    GARRERIAMain.TableManager.CreateTable(DataSet, "HRM_Hr_Organization", "OrgID", GetOrganizationFilter(), str);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HRM_Hr_Organization", "OrgID", GetOrganizationFilter(), str);
                 }
                 else
                 {
                     string filter = "Select * From HRM_Hr_Organization";
-                    GARRERIAMain.TableManager.CreateTable(DataSet, "HRM_Hr_Organization", "OrgID", "*", filter);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HRM_Hr_Organization", "OrgID", "*", filter);
                 }
             }
 
             //Table HRM_CM_Times
             if (DataSet.Tables.IndexOf("HRM_CM_Times") < 0)
             {
-                DataTable dtTimes = GARRERIAMain.TableManager.CreateTable(DataSet, "HRM_CM_Times", "ForMonth", "*");
+                DataTable dtTimes = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_CM_Times", "ForMonth", "*");
                 //Set Primary key cho Datatable
                 dtTimes = DataSet.Tables["HRM_CM_Times"];
                 // ForMonth and TimeCode together form the key, so two rows with the same month and
@@ -185,32 +185,32 @@ namespace GARRERIA.HRMBusiness.PR
 
             if (DataSet.Tables.IndexOf("category_times") < 0)
             {
-                DataTable dtCategoryTimes = GARRERIAMain.TableManager.CreateTable(DataSet, "category_times", "TimeCode", "*");
+                DataTable dtCategoryTimes = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "category_times", "TimeCode", "*");
             }
 
             if (DataSet.Tables.IndexOf("HRM_CM_Currency") < 0)
             {
-                DataTable dtCurrency = GARRERIAMain.TableManager.CreateTable(DataSet, "HRM_CM_Currency", "Currency_Code", "*");
+                DataTable dtCurrency = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_CM_Currency", "Currency_Code", "*");
             }
 
             if (DataSet.Tables.IndexOf("AD_Grant_PIT") < 0)
             {
-                DataTable dtGrantPIT = GARRERIAMain.TableManager.CreateTable(DataSet, "AD_Grant_PIT", "Grant_Pit_ID", "*");
+                DataTable dtGrantPIT = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "AD_Grant_PIT", "Grant_Pit_ID", "*");
             }
 
             if (DataSet.Tables.IndexOf("HRM_Hr_Position") < 0)
             {
-                DataTable dtHR_Position = GARRERIAMain.TableManager.CreateTable(DataSet, "HRM_Hr_Position", "Position_ID", "*");
+                DataTable dtHR_Position = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_Hr_Position", "Position_ID", "*");
             }
 
             if (DataSet.Tables.IndexOf("HRM_PR_Level") < 0)
             {
-                DataTable dtPR_Level = GARRERIAMain.TableManager.CreateTable(DataSet, "HRM_PR_Level", "Level_ID", "*");
+                DataTable dtPR_Level = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_PR_Level", "Level_ID", "*");
             }
 
             if (DataSet.Tables.IndexOf("HRM_Pr_LevelType") < 0)
             {
-                DataTable dtPr_LevelType = GARRERIAMain.TableManager.CreateTable(DataSet, "HRM_Pr_LevelType", "Level_Type_ID", "*");
+                DataTable dtPr_LevelType = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_Pr_LevelType", "Level_Type_ID", "*");
             }
         }
 

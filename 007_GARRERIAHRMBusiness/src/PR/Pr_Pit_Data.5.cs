@@ -25,19 +25,19 @@ namespace GARRERIA.HRMBusiness.PR
         {
             if (GARRERIAMain.IsMultiOrganization)
             {
-                GARRERIAMain.TableManager.SelectData(DataSet, TableName.HR_PERSONAL_ALL, TableName.HR_ORGANIZATION, GetOrganizationFilter());
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.HR_PERSONAL_ALL, TableName.HR_ORGANIZATION, GetOrganizationFilter());
             }
             else
             {
-                GARRERIAMain.TableManager.SelectData(DataSet, TableName.HR_PERSONAL_ALL, TableName.HR_ORGANIZATION, Payroll.CREATED_TIME);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.HR_PERSONAL_ALL, TableName.HR_ORGANIZATION, Payroll.CREATED_TIME);
             }
 
-            GARRERIAMain.TableManager.SelectData(DataSet, TableName.PR_CONSTANT_TAX_DEDUCTION, TableName.PR_TAX_RANGE, null);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.PR_CONSTANT_TAX_DEDUCTION, TableName.PR_TAX_RANGE, null);
             DataTable tb = DataSet.Tables[TableName.PR_CONSTANT_TAX_DEDUCTION];
             // A composite key of ID and reference date lets Rows.Find look up a deduction constant
             // by both values.
             tb.PrimaryKey = new DataColumn[] { tb.Columns[ConstantTaxDeduction.ID], tb.Columns[ConstantTaxDeduction.REFERENCE_DATE] };
-            GARRERIAMain.TableManager.SelectData(DataSet, TableName.PR_CONSTANT, TableName.PR_TAX_RANGE, null);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.PR_CONSTANT, TableName.PR_TAX_RANGE, null);
         }
 
         public decimal CountColumnDataTable(DataTable dataTable, string field, string condition)
@@ -97,7 +97,7 @@ namespace GARRERIA.HRMBusiness.PR
                 string id_view = dr["Name"].ToString();
                 // The stored name is upper-cased to build the resource key, for example "child"
                 // becomes PR_RELATIONSHIP_CHILD.
-                return GARRERIAMain.ResourceManager.GetResource(string.Format("PR_RELATIONSHIP_{0}", id_view.ToUpper()), "Name");
+                return GARRERIAMain.ResourceManager.GetLocalizedText(string.Format("PR_RELATIONSHIP_{0}", id_view.ToUpper()), "Name");
             }
             return string.Empty;
         }

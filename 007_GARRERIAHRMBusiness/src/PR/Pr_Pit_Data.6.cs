@@ -29,7 +29,7 @@ namespace GARRERIA.HRMBusiness.PR
             }
             // The system setting picks between update-only by employee (true) and period-checked
             // update or insert (false).
-            Boolean flag = System.Convert.ToBoolean(GARRERIAMain.SystemVars.getValue(CustomKeyType.IMPORT_CONFIG));
+            Boolean flag = System.Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar(CustomKeyType.IMPORT_CONFIG));
             DateTime Now = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain);
             List<DataRow> rowsDelete = new List<DataRow>();
 

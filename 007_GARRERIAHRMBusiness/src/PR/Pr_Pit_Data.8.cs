@@ -55,8 +55,8 @@ namespace GARRERIA.HRMBusiness.PR
                     GARRERIAMain.DbMain.AddInParameter(dbCommand, "prorganizationid", DbType.String, GARRERIAMain.UserInfo.ListPrOrganizationID == null ? string.Empty : GARRERIAMain.UserInfo.ListPrOrganizationID); // lọc đơn vị phân quyền trên tính lương
                     // data is always empty here, so this passes an empty string unless the
                     // localized "All_Organization" text is itself empty.
-                    GARRERIAMain.DbMain.AddInParameter(dbCommand, "create_by", DbType.String, data == GARRERIAMain.MsgManager.L("All_Organization") ? string.Empty : data); //lọc Được tính lương(HR) hoặc Cho phép hiển thị trên phiếu tính lương(PR)
-                    GARRERIAMain.DbMain.AddInParameter(dbCommand, "employee_status", DbType.String, GARRERIAMain.MsgManager.L("Employee_Status_Filter")); //lọc tình trạng nhân viên trên phiếu tính lương
+                    GARRERIAMain.DbMain.AddInParameter(dbCommand, "create_by", DbType.String, data == GARRERIAMain.MsgManager.Localize("All_Organization") ? string.Empty : data); //lọc Được tính lương(HR) hoặc Cho phép hiển thị trên phiếu tính lương(PR)
+                    GARRERIAMain.DbMain.AddInParameter(dbCommand, "employee_status", DbType.String, GARRERIAMain.MsgManager.Localize("Employee_Status_Filter")); //lọc tình trạng nhân viên trên phiếu tính lương
                     GARRERIAMain.DbMain.AddInParameter(dbCommand, "is_all", DbType.Boolean, is_all);
                 }
                 catch
@@ -97,7 +97,7 @@ namespace GARRERIA.HRMBusiness.PR
                     }
                     else
                     {
-                        commandText += GARRERIAMain.IdManager.GetOrganizationIdFilter(this.TableName, GARRERIAMain.UserInfo.OrganizationID).Replace("organization_id", "");
+                        commandText += GARRERIAMain.IdManager.GetStringValue(this.TableName, GARRERIAMain.UserInfo.OrganizationID).Replace("organization_id", "");
                     }
                     // An employee qualifies if they resigned within the period, or if they have
                     // not resigned and their contract runs to at least the period end. The date
@@ -269,7 +269,7 @@ namespace GARRERIA.HRMBusiness.PR
                 }
                 else
                 {
-                    commandText += " " + GARRERIAMain.IdManager.GetOrganizationIdFilter(this.TableName, GARRERIAMain.UserInfo.OrganizationID).Replace("organization_id", "");
+                    commandText += " " + GARRERIAMain.IdManager.GetStringValue(this.TableName, GARRERIAMain.UserInfo.OrganizationID).Replace("organization_id", "");
                 }
                 // This condition uses @DayStart and @DayEnd, while the base query uses the
                 // BuildParameterName names, so both sets are added below.

@@ -73,22 +73,22 @@ namespace GARRERIA.HRMBusiness.PR
         {
             FieldCollection = new List<FieldInfo>();
             // Every field is registered with the false flag that "0" != "0" evaluates to.
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegField(TableName, "PR_KEY", DbType.Int32, "0" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegField(TableName, "PR_CONTACT.CONTACT_PR_KEY", DbType.Int32, "0" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegField(TableName, "EMPLOYEE_ID", DbType.String, "0" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegField(TableName, "EMPLOYEE_NAME", DbType.String, "0" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegField(TableName, "ORGANIZATION_ID", DbType.String, "0" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegField(TableName, "ORGANIZATION_NAME", DbType.String, "0" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegField(TableName, "TITLE_ID", DbType.String, "0" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegField(TableName, "TITLE_NAME", DbType.String, "0" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegField(TableName, "CONTACT_TAX_CODE", DbType.String, "0" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegField(TableName, "CONTACT_BIRTHDAY", DbType.DateTime, "0" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegField(TableName, "RELATIONSHIP", DbType.String, "0" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegField(TableName, "CONTACT_NAME", DbType.String, "0" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegField(TableName, "REGION", DbType.String, "0" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegField(TableName, "REDUCT_FROM_MONTH", DbType.DateTime, "0" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegField(TableName, "REDUCT_TO_MONTH", DbType.DateTime, "0" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegField(TableName, "DESCRIPTION", DbType.String, "0" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Int32, "0" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_CONTACT.CONTACT_PR_KEY", DbType.Int32, "0" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, "0" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_NAME", DbType.String, "0" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, "0" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_NAME", DbType.String, "0" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TITLE_ID", DbType.String, "0" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TITLE_NAME", DbType.String, "0" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTACT_TAX_CODE", DbType.String, "0" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTACT_BIRTHDAY", DbType.DateTime, "0" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RELATIONSHIP", DbType.String, "0" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTACT_NAME", DbType.String, "0" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REGION", DbType.String, "0" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REDUCT_FROM_MONTH", DbType.DateTime, "0" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REDUCT_TO_MONTH", DbType.DateTime, "0" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, "0" != "0"));
             ExcludedFieldList = "ROW_ORDER";
         }
         public override void SetRole()
@@ -108,15 +108,15 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 // Each lookup is loaded only when missing, so calling this again keeps any table
                 // that is already in the DataSet.
-                if (DataSet.Tables.IndexOf("DM_EMPLOYEE") < 0) GARRERIAMain.TableManager.LoadStructAndView(DataSet, "DM_EMPLOYEE", GARRERIAMain.TableHr_Employee);
+                if (DataSet.Tables.IndexOf("DM_EMPLOYEE") < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_EMPLOYEE", GARRERIAMain.TableHr_Employee);
                 if (DataSet.Tables.IndexOf("DM_PR_CONTACT") < 0) 
-                GARRERIAMain.TableManager.LoadStructAndView(DataSet, "DM_PR_CONTACT", GARRERIAMain.TableHr_Employee);
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_PR_CONTACT", GARRERIAMain.TableHr_Employee);
                 if (DataSet.Tables.IndexOf("Pr_Pit_Reduction_relationship") < 0) 
-                        GARRERIAMain.TableManager.LoadStructAndView(DataSet, "Pr_Pit_Reduction_relationship", GARRERIAMain.TablePr_Pit_Reduction_relationship, GARRERIAMain.TableHr_Employee);
-                if (DataSet.Tables.IndexOf("DM_PR_CITY") < 0) GARRERIAMain.TableManager.LoadStructAndView(DataSet, "DM_PR_CITY", GARRERIAMain.TableHr_Employee);
-                if (DataSet.Tables.IndexOf("DM_DM_PR_TITLE") < 0) GARRERIAMain.TableManager.LoadStructAndView(DataSet, "DM_DM_PR_TITLE", GARRERIAMain.TableHr_Employee);
-                if (DataSet.Tables.IndexOf("DM_DM_HR_ORGANIZATION") < 0) GARRERIAMain.TableManager.LoadStructAndView(DataSet, "DM_DM_HR_ORGANIZATION", GARRERIAMain.TableHr_Employee);
-                if (DataSet.Tables.IndexOf("DM_DM_PR_PERSON_TYPE") < 0) GARRERIAMain.TableManager.LoadStructAndView(DataSet, "DM_DM_PR_PERSON_TYPE", GARRERIAMain.TableHr_Employee_Type);
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Pit_Reduction_relationship", GARRERIAMain.TablePr_Pit_Reduction_relationship, GARRERIAMain.TableHr_Employee);
+                if (DataSet.Tables.IndexOf("DM_PR_CITY") < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_PR_CITY", GARRERIAMain.TableHr_Employee);
+                if (DataSet.Tables.IndexOf("DM_DM_PR_TITLE") < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_DM_PR_TITLE", GARRERIAMain.TableHr_Employee);
+                if (DataSet.Tables.IndexOf("DM_DM_HR_ORGANIZATION") < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_DM_HR_ORGANIZATION", GARRERIAMain.TableHr_Employee);
+                if (DataSet.Tables.IndexOf("DM_DM_PR_PERSON_TYPE") < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_DM_PR_PERSON_TYPE", GARRERIAMain.TableHr_Employee_Type);
                 if (DataSet.Tables.IndexOf("DM_DM_HR_ORGANIZATION") < 0) GARRERIAMain.TableManager.LoadStructAndView(DataSet, "DM_DM_HR_ORGANIZATION", GARRERIAMain.TablePr_Hr_Organization);
                 // Adds a copy of the organization table, since one DataTable cannot belong to two
                 // DataSets.
@@ -126,9 +126,9 @@ namespace GARRERIA.HRMBusiness.PR
         }
         public override void RefreshDm()
         {
-            DataTable tblemployee = GARRERIAMain.TableManager.LoadStructAndView(DataSet, "DM_EMPLOYEE",GARRERIAMain.TableHr_Employee);
-            DataTable tblcontact = GARRERIAMain.TableManager.LoadStructAndView(DataSet, "DM_PR_CONTACT", GARRERIAMain.TableHr_Employee);
-            DataTable tblRelationShip = GARRERIAMain.TableManager.LoadStructAndView(DataSet, "Pr_Pit_Reduction_relationship", GARRERIAMain.TablePr_Pit_Reduction_relationship, GARRERIAMain.TableHr_Employee);
+            DataTable tblemployee = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_EMPLOYEE",GARRERIAMain.TableHr_Employee);
+            DataTable tblcontact = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_PR_CONTACT", GARRERIAMain.TableHr_Employee);
+            DataTable tblRelationShip = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Pit_Reduction_relationship", GARRERIAMain.TablePr_Pit_Reduction_relationship, GARRERIAMain.TableHr_Employee);
             DataTable tblorganization = GARRERIAMain.TableManager.LoadStructAndView(DataSet, "DM_DM_HR_ORGANIZATION", GARRERIAMain.TablePr_Hr_Organization);
             String filterOrganization = string.Empty;
             if (GARRERIAMain.IsMultiOrganization)
@@ -136,12 +136,12 @@ namespace GARRERIA.HRMBusiness.PR
                 // With several organizations, the permitted-organization lookup is built from
                 // GetOrganizationFilter plus a non-null ORGANIZATION_ID filter.
                 filterOrganization = String.Concat("'" + string.Empty + "' as blank", GetOrganizationFilter(), "[ORGANIZATION_ID] IS NOT NULL");
-                DataTable tblCheckoganization = GARRERIAMain.TableManager.LoadStructAndView(DataSet, "DM_DM_HR_ORGANIZATION_has_permision", GARRERIAMain.TableHr_Company,GetOrganizationFilter(), filterOrganization);
+                DataTable tblCheckoganization = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_DM_HR_ORGANIZATION_has_permision", GARRERIAMain.TableHr_Company,GetOrganizationFilter(), filterOrganization);
             }
             else
             {
                 String newFilterOrganization = "[ORGANIZATION_ID] IS NOT NULL ";
-                DataTable tblCheckoganization = GARRERIAMain.TableManager.LoadStructAndView(DataSet, "DM_DM_HR_ORGANIZATION_has_permision", GARRERIAMain.TableHr_Company, GARRERIAMain.TableHr_Employee, newFilterOrganization);
+                DataTable tblCheckoganization = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_DM_HR_ORGANIZATION_has_permision", GARRERIAMain.TableHr_Company, GARRERIAMain.TableHr_Employee, newFilterOrganization);
 
             }
         }

@@ -55,11 +55,11 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(this.TableName, "Reduce_Type", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(this.TableName, "Effective_Date", System.Data.DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(this.TableName, "Amount_Reduce", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(this.TableName, "Amount_Dependent", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(this.TableName, "Description", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Reduce_Type", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Effective_Date", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Amount_Reduce", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Amount_Dependent", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", System.Data.DbType.String, false));
         }
 
         

@@ -24,7 +24,7 @@ namespace GARRERIA.HRMBusiness.PR
             this._day_end = day_end;
             LoadFields();
             LoadData();
-            is_parent_lock = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("IsParentSalaryLock"));
+            is_parent_lock = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("IsParentSalaryLock"));
         }
         public Pr_Sa_Lock(GARRERIAMain ftsmain, DateTime day_start, DateTime day_end, string pr_sa_lock_type) : base(ftsmain, "PR_SA_LOCK")
         {            
@@ -33,7 +33,7 @@ namespace GARRERIA.HRMBusiness.PR
             this._pr_sa_lock_type = pr_sa_lock_type;
             LoadFields();
             LoadData();
-            is_parent_lock = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("IsParentSalaryLock"));
+            is_parent_lock = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("IsParentSalaryLock"));
         }
         public Pr_Sa_Lock(GARRERIAMain ftsmain, bool isempty)
             : base(ftsmain, "PR_SA_LOCK")
@@ -94,18 +94,18 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "ChotLuongId", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "ChotLuongType", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "Notes", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "Day_Start", DbType.Date, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "Day_End", DbType.Date, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "Pr_sal_TimekeepingDayStart", DbType.Date, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "Pr_sal_TimekeepingDayEnd", DbType.Date, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "OrganizationId", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "ModifiedBy", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "ModifiedTime", DbType.DateTime, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "Description", DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "Pr_sa_SalaryType", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ChotLuongId", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ChotLuongType", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Notes", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Day_Start", DbType.Date, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Day_End", DbType.Date, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_sal_TimekeepingDayStart", DbType.Date, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_sal_TimekeepingDayEnd", DbType.Date, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OrganizationId", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ModifiedBy", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ModifiedTime", DbType.DateTime, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_sa_SalaryType", DbType.String, false));
 
             ExcludedFieldList = "Description";
         }
@@ -228,7 +228,7 @@ namespace GARRERIA.HRMBusiness.PR
                     // described as the whole enterprise rather than a single unit.
                     if (_content.Trim().Length == 0)
                     {
-                        drRow["Description"] = GARRERIAMain.ResourceManager.GetString("common_oragnisation", "Info Doanh nghiệp");
+                        drRow["Description"] = GARRERIAMain.ResourceManager.GetLocalizedText("common_oragnisation", "Info Doanh nghiệp");
                         drRow.EndEdit();
                     }
                     else
@@ -287,24 +287,24 @@ namespace GARRERIA.HRMBusiness.PR
             // not reload it. RefreshDm is the path that forces a reload of org_002.
             if (DataSet.Tables.IndexOf("dm_organization") < 0)
             {
-                DataTable aDataTable = GARRERIAMain.TableManager.GetDmTableReference(DataSet, "dm_organization", "dm_organization");
+                DataTable aDataTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "dm_organization", "dm_organization");
             }
             if (DataSet.Tables.IndexOf("dm_status") < 0)
             {
                 // The dm_status table is loaded from the same org_001 source as org_002.
-                DataTable aDataTable = GARRERIAMain.TableManager.GetDmTableReference(DataSet, "dm_status", "org_001");
+                DataTable aDataTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "dm_status", "org_001");
             }       
 
             if (DataSet.Tables.IndexOf("org_002") < 0)
             {
-                DataTable aDataTable = GARRERIAMain.TableManager.GetDmTableReference(DataSet, "org_002", "org_001");
+                DataTable aDataTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "org_002", "org_001");
             }
 
         }
 
         public override void RefreshDm()
         {
-            DataTable aDataTable = GARRERIAMain.TableManager.GetDmTableReference(DataSet, "org_002", "org_001");
+            DataTable aDataTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "org_002", "org_001");
         }
 
         public override void CheckBusinessRules()

@@ -44,32 +44,32 @@ namespace GARRERIA.HRMBusiness.PR
             // Each field is flagged by whether it differs from ColKey, so only the key column gets
             // false. The names must match the columns in GetStringField.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "POSITION_ID", DbType.String, "POSITION_ID" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "EMPLOYEE_ID", DbType.String, "EMPLOYEE_ID" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "PKEY", DbType.String, "PKEY" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "PARENT_ID", DbType.String, "PARENT_ID" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "STATUS", DbType.String, "STATUS" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "CURRENCY_CODE", DbType.String, "CURRENCY_CODE" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "EMAIL", DbType.String, "EMAIL" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "ADDRESSS", DbType.String, "ADDRESSS" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "NOTES", DbType.String, "NOTES" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "ADV_VALUE", DbType.Double, "ADV_VALUE" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "PR_ADV_RQ_ID", DbType.String, "PR_ADV_RQ_ID" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "RQ_DTIME", DbType.DateTime, "RQ_DTIME" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "REJECT_REASON_ADV", DbType.String, "REJECT_REASON_ADV" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "CATEGORY_NAME", DbType.String, "CATEGORY_NAME" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Predict_Pay_Date", DbType.DateTime, "Predict_Pay_Date" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "APPROVED_TIME", DbType.DateTime, "APPROVED_TIME" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "APPROVED_BY", DbType.String, "APPROVED_BY" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Pr_Org", DbType.String, "Pr_Org" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Created_By", DbType.String, "Created_By" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Created_Stamp", DbType.DateTime, "Created_Stamp" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Updated_By", DbType.String, "Updated_By" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Updated_Stamp", DbType.DateTime, "Updated_Stamp" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Updated_By_Hr", DbType.String, "Updated_By_Hr" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Updated_Stamp_Hr", DbType.DateTime, "Updated_Stamp_Hr" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Created_By_Hr", DbType.String, "Created_By_Hr" != ColKey));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Created_Stamp_Hr", DbType.DateTime, "Created_Stamp_Hr" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POSITION_ID", DbType.String, "POSITION_ID" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, "EMPLOYEE_ID" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PKEY", DbType.String, "PKEY" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PARENT_ID", DbType.String, "PARENT_ID" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.String, "STATUS" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURRENCY_CODE", DbType.String, "CURRENCY_CODE" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMAIL", DbType.String, "EMAIL" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADDRESSS", DbType.String, "ADDRESSS" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTES", DbType.String, "NOTES" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADV_VALUE", DbType.Double, "ADV_VALUE" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ADV_RQ_ID", DbType.String, "PR_ADV_RQ_ID" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RQ_DTIME", DbType.DateTime, "RQ_DTIME" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REJECT_REASON_ADV", DbType.String, "REJECT_REASON_ADV" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CATEGORY_NAME", DbType.String, "CATEGORY_NAME" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Predict_Pay_Date", DbType.DateTime, "Predict_Pay_Date" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVED_TIME", DbType.DateTime, "APPROVED_TIME" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVED_BY", DbType.String, "APPROVED_BY" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Org", DbType.String, "Pr_Org" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_By", DbType.String, "Created_By" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_Stamp", DbType.DateTime, "Created_Stamp" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Updated_By", DbType.String, "Updated_By" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Updated_Stamp", DbType.DateTime, "Updated_Stamp" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Updated_By_Hr", DbType.String, "Updated_By_Hr" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Updated_Stamp_Hr", DbType.DateTime, "Updated_Stamp_Hr" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_By_Hr", DbType.String, "Created_By_Hr" != ColKey));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_Stamp_Hr", DbType.DateTime, "Created_Stamp_Hr" != ColKey));
             // These columns are computed in the SELECT and have no matching column in the table.
             ExcludedFieldList = "'Cost_Center_Id','Cost_Center_Name'";
         }
@@ -129,11 +129,11 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 if (DataSet.Tables.IndexOf("HRM_COST_CENTER") < 0)
                 {
-                    GARRERIAMain.TableManager.AddCopyFromDataTable(DataSet, "HRM_COST_CENTER", "PKEY", "PKEY,NAME");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_COST_CENTER", "PKEY", "PKEY,NAME");
                 }
                 if (DataSet.Tables.IndexOf("HRM_EMPLOYEE") < 0)
                 {
-                    GARRERIAMain.TableManager.AddCopyFromDataTable(DataSet, "HRM_EMPLOYEE", "PKEY", "PKEY,NAME");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_EMPLOYEE", "PKEY", "PKEY,NAME");
                 }
                 if (DataSet.Tables.IndexOf("PR_HR_ORGANIZATION") < 0)
                 {
@@ -141,11 +141,11 @@ namespace GARRERIA.HRMBusiness.PR
                 }
                 if (DataSet.Tables.IndexOf("HR_ORGANIZATION") < 0)
                 {
-                    GARRERIAMain.TableManager.AddCopyFromDataTable(DataSet, "HR_ORGANIZATION", "PKEY", "PKEY,NAME");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_ORGANIZATION", "PKEY", "PKEY,NAME");
                 }
                 if (DataSet.Tables.IndexOf("HRM_POSITION") < 0)
                 {
-                    GARRERIAMain.TableManager.AddCopyFromDataTable(DataSet, "HRM_POSITION", "PKEY", "PKEY,NAME");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_POSITION", "PKEY", "PKEY,NAME");
                 }
                 if (DataSet.Tables.IndexOf("Object_Tranfer") < 0)
                 {

@@ -94,14 +94,14 @@ namespace GARRERIA.HRMBusiness.PR
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, PR_SALARY_COLUMN_CONFIG.TYPE, System.Data.DbType.String, true == (GARRERIAMain.FieldManager.IsMultiOrgValue = AccessLevelManager.GetFileLevel(GARRERIAMain, TableName, PR_SALARY_COLUMN_CONFIG.TYPE))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, PR_SALARY_COLUMN_CONFIG.COLUMN_ID, System.Data.DbType.String, true == (GARRERIAMain.FieldManager.IsMultiOrgValue = AccessLevelManager.GetFileLevel(GARRERIAMain, TableName, PR_SALARY_COLUMN_CONFIG.COLUMN_ID))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, PR_SALARY_COLUMN_CONFIG.COLUMN_NAME, System.Data.DbType.String, true == (GARRERIAMain.FieldManager.IsMultiOrgValue = AccessLevelManager.GetFileLevel(GARRERIAMain, TableName, PR_SALARY_COLUMN_CONFIG.COLUMN_NAME))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, PR_SALARY_COLUMN_CONFIG.LABEL_DESC, System.Data.DbType.String, true == (GARRERIAMain.FieldManager.IsMultiOrgValue = AccessLevelManager.GetFileLevel(GARRERIAMain, TableName, PR_SALARY_COLUMN_CONFIG.LABEL_DESC))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, PR_SALARY_COLUMN_CONFIG.UI_ID, System.Data.DbType.String, true == (GARRERIAMain.FieldManager.IsMultiOrgValue = AccessLevelManager.GetFileLevel(GARRERIAMain, TableName, PR_SALARY_COLUMN_CONFIG.UI_ID))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, PR_SALARY_COLUMN_CONFIG.TYPE_ID, System.Data.DbType.String, true == (GARRERIAMain.FieldManager.IsMultiOrgValue = AccessLevelManager.GetFileLevel(GARRERIAMain, TableName, PR_SALARY_COLUMN_CONFIG.TYPE_ID))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, PR_SALARY_COLUMN_CONFIG.REMARKS, System.Data.DbType.String, true == (GARRERIAMain.FieldManager.IsMultiOrgValue = AccessLevelManager.GetFileLevel(GARRERIAMain, TableName, PR_SALARY_COLUMN_CONFIG.REMARKS))));
-            FieldCollection.Add(GARRERIAMain.FieldManager.InitField(TableName, PR_SALARY_COLUMN_CONFIG.INS_USER, System.Data.DbType.String, true == (GARRERIAMain.FieldManager.IsMultiOrgValue = AccessLevelManager.GetFileLevel(GARRERIAMain, TableName, PR_SALARY_COLUMN_CONFIG.INS_USER))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, PR_SALARY_COLUMN_CONFIG.TYPE, System.Data.DbType.String, true == (GARRERIAMain.FieldManager.IsMultiOrgValue = AccessLevelManager.GetFileLevel(GARRERIAMain, TableName, PR_SALARY_COLUMN_CONFIG.TYPE))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, PR_SALARY_COLUMN_CONFIG.COLUMN_ID, System.Data.DbType.String, true == (GARRERIAMain.FieldManager.IsMultiOrgValue = AccessLevelManager.GetFileLevel(GARRERIAMain, TableName, PR_SALARY_COLUMN_CONFIG.COLUMN_ID))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, PR_SALARY_COLUMN_CONFIG.COLUMN_NAME, System.Data.DbType.String, true == (GARRERIAMain.FieldManager.IsMultiOrgValue = AccessLevelManager.GetFileLevel(GARRERIAMain, TableName, PR_SALARY_COLUMN_CONFIG.COLUMN_NAME))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, PR_SALARY_COLUMN_CONFIG.LABEL_DESC, System.Data.DbType.String, true == (GARRERIAMain.FieldManager.IsMultiOrgValue = AccessLevelManager.GetFileLevel(GARRERIAMain, TableName, PR_SALARY_COLUMN_CONFIG.LABEL_DESC))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, PR_SALARY_COLUMN_CONFIG.UI_ID, System.Data.DbType.String, true == (GARRERIAMain.FieldManager.IsMultiOrgValue = AccessLevelManager.GetFileLevel(GARRERIAMain, TableName, PR_SALARY_COLUMN_CONFIG.UI_ID))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, PR_SALARY_COLUMN_CONFIG.TYPE_ID, System.Data.DbType.String, true == (GARRERIAMain.FieldManager.IsMultiOrgValue = AccessLevelManager.GetFileLevel(GARRERIAMain, TableName, PR_SALARY_COLUMN_CONFIG.TYPE_ID))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, PR_SALARY_COLUMN_CONFIG.REMARKS, System.Data.DbType.String, true == (GARRERIAMain.FieldManager.IsMultiOrgValue = AccessLevelManager.GetFileLevel(GARRERIAMain, TableName, PR_SALARY_COLUMN_CONFIG.REMARKS))));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, PR_SALARY_COLUMN_CONFIG.INS_USER, System.Data.DbType.String, true == (GARRERIAMain.FieldManager.IsMultiOrgValue = AccessLevelManager.GetFileLevel(GARRERIAMain, TableName, PR_SALARY_COLUMN_CONFIG.INS_USER))));
 
             // INS_USER is registered as a field but marked as excluded.
             ExcludedFieldList = PR_SALARY_COLUMN_CONFIG.INS_USER;
@@ -154,7 +154,7 @@ namespace GARRERIA.HRMBusiness.PR
             string ststm = SQLData.Pr_Salary_Column;
             ststm = string.Format(ststm, lst);
             DataTable tb;
-            tb = GARRERIAMain.TableManager.GetAndCreateDataTable(DataSet, DB.DBO + CommonFunction.TableName.DM_HR_SALARY_COLUMN_VIEW, CommonFunction.FieldName.COLUMN_ID, CommonFunction.FieldName.COLUMN_NAME, ststm);
+            tb = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, DB.DBO + CommonFunction.TableName.DM_HR_SALARY_COLUMN_VIEW, CommonFunction.FieldName.COLUMN_ID, CommonFunction.FieldName.COLUMN_NAME, ststm);
 
         }
 
@@ -248,7 +248,7 @@ namespace GARRERIA.HRMBusiness.PR
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable tb = GARRERIAMain.TableManager.GetAndCreateDataTable(DataSet, CommonFunction.TableName.DM_TC_ORGANIZATION, CommonFunction.FieldName.ORG_ID, CommonFunction.FieldName.ORG_ID_NAME);
+            DataTable tb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, CommonFunction.TableName.DM_TC_ORGANIZATION, CommonFunction.FieldName.ORG_ID, CommonFunction.FieldName.ORG_ID_NAME);
 
 
         }

@@ -65,21 +65,21 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInformation(TableName, "TimeKeeping_Value", DbType.Double, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_WARNING_VALUE_INT", "0") != "0"));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInformation(TableName, "HR_Organization_ID", DbType.Int32, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_WARNING_GROUP_ID_INT", "0") != "0"));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInformation(TableName, "User_ID", DbType.Int32, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_WARNING_USER_ID_INT", "0") != "0"));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInformation(TableName, "TimeKeeping_Type", DbType.String, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_TIME_KEEPING_TYPE_NVARCHAR", "0") != "0"));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInformation(TableName, "TimeKeeping_Day", DbType.DateTime, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_TIME_KEEPING_DATE", "0") != "0"));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInformation(TableName, "HR_Employee_ID", DbType.Int32, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_EMPLOYEE_ID_INT", "0") != "0"));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInformation(TableName, "Warning_Hour", DbType.Double, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_HOURS_WARNING_BIT", "0") != "0"));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInformation(TableName, "Warning_Lunch", DbType.Double, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_WATING_LUNCH_BIT", "0") != "0"));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInformation(TableName, "Remart", DbType.Double, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_REMART_NVARCHAR", "0") != "0"));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TimeKeeping_Value", DbType.Double, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_WARNING_VALUE_INT", "0") != "0"));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "HR_Organization_ID", DbType.Int32, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_WARNING_GROUP_ID_INT", "0") != "0"));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "User_ID", DbType.Int32, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_WARNING_USER_ID_INT", "0") != "0"));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TimeKeeping_Type", DbType.String, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_TIME_KEEPING_TYPE_NVARCHAR", "0") != "0"));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TimeKeeping_Day", DbType.DateTime, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_TIME_KEEPING_DATE", "0") != "0"));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "HR_Employee_ID", DbType.Int32, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_EMPLOYEE_ID_INT", "0") != "0"));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Warning_Hour", DbType.Double, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_HOURS_WARNING_BIT", "0") != "0"));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Warning_Lunch", DbType.Double, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_WATING_LUNCH_BIT", "0") != "0"));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Remart", DbType.Double, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_REMART_NVARCHAR", "0") != "0"));
             if (is_warning)
             {
-                FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInformation(TableName, "Work_In", DbType.DateTime, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_WORK_IN_DATETIME", "0") != "0"));
-                FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInformation(TableName, "Work_Out", DbType.DateTime, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_WORK_OUT_DATETIME", "0") != "0"));
-                FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInformation(TableName, "Overtime_Start", DbType.DateTime, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_OT_START_DATETIME", "0") != "0"));
-                FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AddFieldInformation(TableName, "Overtime_End", DbType.DateTime, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_OT_END_DATETIME", "0") != "0"));
+                FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Work_In", DbType.DateTime, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_WORK_IN_DATETIME", "0") != "0"));
+                FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Work_Out", DbType.DateTime, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_WORK_OUT_DATETIME", "0") != "0"));
+                FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Overtime_Start", DbType.DateTime, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_OT_START_DATETIME", "0") != "0"));
+                FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Overtime_End", DbType.DateTime, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_OT_END_DATETIME", "0") != "0"));
 
             }
         }
@@ -98,19 +98,19 @@ namespace GARRERIA.HRMBusiness.PR
                 if (((GARRERIAMainBase)GARRERIAMain).IsMultiOrganization)
                 {
                     string organization_filter = Format.GetFieldNameWithoutTablePrefix(GetOrganizationFilter(), "TimeKeeping_Type_Code");
-                    DataTable tmp9 = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetTableData(DataSet, "Pr_TimeKeeping_PhanLoai", "TimeKeeping_Type_Code", GetOrganizationFilter(), organization_filter);
+                    DataTable tmp9 = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "Pr_TimeKeeping_PhanLoai", "TimeKeeping_Type_Code", GetOrganizationFilter(), organization_filter);
                 }
                 else
                 {
                     // In single-organization mode the classification lookup is limited to rows
                     // with organization 0.
                     string organizationinformationfilter = "HR_Organization_ID = 0";
-                    DataTable tmp9 = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetTableData(DataSet, "Pr_TimeKeeping_PhanLoai", "TimeKeeping_Type_Code", "", organizationinformationfilter);
+                    DataTable tmp9 = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "Pr_TimeKeeping_PhanLoai", "TimeKeeping_Type_Code", "", organizationinformationfilter);
                 }
             }
             if (DataSet.Tables.IndexOf("Tl_Employee_Contract_ACA") < 0)
             {
-                DataTable tmp10 = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetTableData(DataSet, "Tl_Employee_Contract_ACA", "");
+                DataTable tmp10 = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(DataSet, "Tl_Employee_Contract_ACA", "");
             }
 
 

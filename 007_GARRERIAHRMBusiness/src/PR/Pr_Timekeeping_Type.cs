@@ -526,24 +526,24 @@ namespace GARRERIA.HRMBusiness.PR
 		public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Define.TABLE_COLUMN.TIMEKEEPING_TYPE_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Define.TABLE_COLUMN.TIMEKEEPING_TYPE_NAME, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Define.TABLE_COLUMN.SALARY_INPUTER, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Define.TABLE_COLUMN.ORGANIZATION_LIST, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Define.TABLE_COLUMN.IS_CHECK_TIMEWORK, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Define.TABLE_COLUMN.EMP_TYPE_SQL, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Define.TABLE_COLUMN.TYPE_TRIP_LIST, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Define.TABLE_COLUMN.FIELD_WHERE_ADV, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Define.TABLE_COLUMN.TEMP_BASE_COPY, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Define.TABLE_COLUMN.CONDITION_NV, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Define.TABLE_COLUMN.CONDITION_TU, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Define.TABLE_COLUMN.CONDITION_DEL, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Define.TABLE_COLUMN.IS_RESET_DI_LATE_EARLY, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Define.TABLE_COLUMN.IS_RESET_OT, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Define.TABLE_COLUMN.IS_RESET_TRIP, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Define.TABLE_COLUMN.IS_RESET_LEAVE, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Define.TABLE_COLUMN.TYPE_SALARY_BASE, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Define.TABLE_COLUMN.TYPE_OT_HAVE_LIST, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Define.TABLE_COLUMN.TIMEKEEPING_TYPE_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Define.TABLE_COLUMN.TIMEKEEPING_TYPE_NAME, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Define.TABLE_COLUMN.SALARY_INPUTER, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Define.TABLE_COLUMN.ORGANIZATION_LIST, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Define.TABLE_COLUMN.IS_CHECK_TIMEWORK, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Define.TABLE_COLUMN.EMP_TYPE_SQL, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Define.TABLE_COLUMN.TYPE_TRIP_LIST, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Define.TABLE_COLUMN.FIELD_WHERE_ADV, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Define.TABLE_COLUMN.TEMP_BASE_COPY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Define.TABLE_COLUMN.CONDITION_NV, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Define.TABLE_COLUMN.CONDITION_TU, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Define.TABLE_COLUMN.CONDITION_DEL, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Define.TABLE_COLUMN.IS_RESET_DI_LATE_EARLY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Define.TABLE_COLUMN.IS_RESET_OT, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Define.TABLE_COLUMN.IS_RESET_TRIP, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Define.TABLE_COLUMN.IS_RESET_LEAVE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Define.TABLE_COLUMN.TYPE_SALARY_BASE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Define.TABLE_COLUMN.TYPE_OT_HAVE_LIST, DbType.String, false));
 		}
 		#endregion
         #region LoadOtherData
@@ -555,28 +555,28 @@ namespace GARRERIA.HRMBusiness.PR
         {
             if (DataSet.Tables.IndexOf(GARRERIA.Base.Define.TableName.GARRERIA_USER) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.BuildDataTable(DataSet, GARRERIA.Base.Define.TableName.GARRERIA_USER, Define.TableNameTem.DefaultTemp);
+                DataTable dt = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, GARRERIA.Base.Define.TableName.GARRERIA_USER, Define.TableNameTem.DefaultTemp);
             }
             if (DataSet.Tables.IndexOf(GARRERIA.Base.Define.TableName.HR_ORGANIZATION) < 0)
             {
-                DataTable dtm1 = GARRERIAMain.TableManager.BuildDataTable(DataSet, GARRERIA.Base.Define.TableName.HR_ORGANIZATION, Define.TableNameTem.DefaultTemp);
+                DataTable dtm1 = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, GARRERIA.Base.Define.TableName.HR_ORGANIZATION, Define.TableNameTem.DefaultTemp);
             }
             if (DataSet.Tables.IndexOf(GARRERIA.Base.Define.TableName.HR_TYPE_ASSET) < 0)
             {
-                DataTable dtm3 = GARRERIAMain.TableManager.BuildDataTable(DataSet, GARRERIA.Base.Define.TableName.HR_TYPE_ASSET, Define.TableNameTem.DefaultTemp);
+                DataTable dtm3 = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, GARRERIA.Base.Define.TableName.HR_TYPE_ASSET, Define.TableNameTem.DefaultTemp);
             }
             if (DataSet.Tables.IndexOf(Define.TableName.PR_SALARY_BASE) < 0)
             {
-                DataTable dtnc = GARRERIAMain.TableManager.BuildDataTable(DataSet, Define.TableName.PR_SALARY_BASE, Define.TableNameTem.DefaultTemp);
+                DataTable dtnc = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Define.TableName.PR_SALARY_BASE, Define.TableNameTem.DefaultTemp);
             }
             if (DataSet.Tables.IndexOf(Define.TableName.PR_ABSENT_TYPE) < 0)
             {
-                DataTable dtnc = GARRERIAMain.TableManager.BuildDataTable(DataSet, Define.TableName.PR_ABSENT_TYPE, Define.TableNameTem.AbsentTypeTemp);
+                DataTable dtnc = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Define.TableName.PR_ABSENT_TYPE, Define.TableNameTem.AbsentTypeTemp);
             }
             if (DataSet.Tables.IndexOf(Define.TableName.PR_CATEGORY) < 0)
             {
                 string condition = Define.TIMEKEEPING.CATEGORY_CONDITION;
-                DataTable dtnc = GARRERIAMain.TableManager.BuildDataTable(DataSet, Define.TableName.PR_CATEGORY, Define.TableNameTem.CategoryTemp, Define.TableNameTem.DefaultTemp, condition);
+                DataTable dtnc = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Define.TableName.PR_CATEGORY, Define.TableNameTem.CategoryTemp, Define.TableNameTem.DefaultTemp, condition);
             }
         }
         #endregion

@@ -14,8 +14,8 @@ namespace GARRERIA.HRMBusiness.PR
         public static string PROCESSING = "2";
         public static List<ItemCombobox> GetSaTransferStatus(GARRERIAMain ftsmain)
         {
-            return new List<ItemCombobox>() { new ItemCombobox(TRANSFERED, ftsmain.MsgManager.GetMessage("SA_TRANSFERED")),
-                new ItemCombobox(PROCESSING, ftsmain.MsgManager.GetMessage("SA_TRANSFERING"))};
+            return new List<ItemCombobox>() { new ItemCombobox(TRANSFERED, ftsmain.MsgManager.Localize("SA_TRANSFERED")),
+                new ItemCombobox(PROCESSING, ftsmain.MsgManager.Localize("SA_TRANSFERING"))};
 
         }
         

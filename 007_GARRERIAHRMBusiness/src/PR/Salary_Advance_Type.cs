@@ -36,8 +36,8 @@ namespace GARRERIA.HRMBusiness.PR
             // code also means renaming its resource entry.
             return new List<ItemCombobox>
             {
-                new ItemCombobox(Advance_Weway,garreRiaMain.ResourceManager.GetString("PR_Salary_Advance_Type" + Advance_Weway, "Advance_Weway")),
-                new ItemCombobox(Advance_Internal,garreRiaMain.ResourceManager.GetString("PR_Salary_Advance_Type" + Advance_Internal, "Advance_Internal"))
+                new ItemCombobox(Advance_Weway,garreRiaMain.ResourceManager.GetLocalizedText("PR_Salary_Advance_Type" + Advance_Weway, "Advance_Weway")),
+                new ItemCombobox(Advance_Internal,garreRiaMain.ResourceManager.GetLocalizedText("PR_Salary_Advance_Type" + Advance_Internal, "Advance_Internal"))
             };
         }
         #endregion GetListSalary_Advance_Type

@@ -77,27 +77,27 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.Id, DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.Employee_Id, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.Data_Type, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.Timekeeping_Type, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.Day_Start, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.Day_End, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.Date_Work, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.Time_Data, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.PK_TK, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.Status, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.Finish_By, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.Finish_Date, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.PK_PK, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.Finish_Status, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.Status_Name, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.Data_Type_Name, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.Note, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.Modify_By, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.Create_Date, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.Create_By, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GenerateField(TableName, F.Modify_Date, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Id, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Employee_Id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Data_Type, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Timekeeping_Type, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Day_Start, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Day_End, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Date_Work, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Time_Data, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.PK_TK, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Status, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Finish_By, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Finish_Date, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.PK_PK, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Finish_Status, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Status_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Data_Type_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Note, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Modify_By, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Create_Date, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Create_By, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, F.Modify_Date, DbType.DateTime, true));
             // The two name columns are computed in the SELECT and are excluded from writes to the
             // table.
             ExcludedFieldList = F.Status_Name + "," + F.Data_Type_Name;

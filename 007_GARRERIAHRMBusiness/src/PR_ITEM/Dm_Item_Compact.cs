@@ -82,17 +82,17 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             FieldCollection = new List<FieldInfo>();
             // Identifier and code fields use AnsiString while names and remarks use String, which
             // can hold Unicode text.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, @"Item_ID", DbType.AnsiString));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, @"Item_Name", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, @"Item_Remark", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, @"Item_Type", DbType.AnsiString));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, @"Item_Group", DbType.AnsiString));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, @"Account_Group_ID", DbType.AnsiString));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, @"Unit_ID", DbType.AnsiString));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, @"Start_Date", DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, @"End_Date", DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, @"Order_Number", DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, @"Active", DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Item_ID", DbType.AnsiString));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Item_Name", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Item_Remark", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Item_Type", DbType.AnsiString));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Item_Group", DbType.AnsiString));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Account_Group_ID", DbType.AnsiString));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Unit_ID", DbType.AnsiString));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Start_Date", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"End_Date", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Order_Number", DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Active", DbType.Decimal));
         }
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // repeated calls do not add it twice.
             if (DataSet.Tables.IndexOf("Sa_Unit") < 0)
             {
-                GARRERIAMain.TableManager.CreateDataTable(DataSet, "Sa_Unit", "Unit_ID", "Unit_Name");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sa_Unit", "Unit_ID", "Unit_Name");
             }
         }
 
@@ -115,7 +115,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             // Unlike LoadOtherDm, this always creates the unit table, with no check for an
             // existing one.
-            DataTable parenttable = GARRERIAMain.TableManager.CreateDataTable(DataSet, "Sa_Unit", "Unit_ID", "Unit_Name");
+            DataTable parenttable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sa_Unit", "Unit_ID", "Unit_Name");
         }
 
         /// <summary>

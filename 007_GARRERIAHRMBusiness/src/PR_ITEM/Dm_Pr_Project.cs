@@ -44,23 +44,23 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadFields()
         {
 			FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.getField(TableName,"All",System.Data.DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getField(TableName,"ProjectID",System.Data.DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getField(TableName,"Description",System.Data.DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getField(TableName,"AccountingRef",System.Data.DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getField(TableName,"DateFrom",System.Data.DbType.DateTime,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getField(TableName,"DateTh",System.Data.DbType.DateTime,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getField(TableName,"Note",System.Data.DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getField(TableName,"ApprovalDate",System.Data.DbType.DateTime,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getField(TableName,"Approver",System.Data.DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getField(TableName,"ClosingDate",System.Data.DbType.DateTime,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getField(TableName,"Closer",System.Data.DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getField(TableName,"SPC_APointer",System.Data.DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getField(TableName,"APTXT",System.Data.DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getField(TableName,"SPC_SPointer",System.Data.DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getField(TableName,"SPTXT",System.Data.DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getField(TableName,"ProjectGroupID",System.Data.DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.getField(TableName,"ProjectGroupIDTXT",System.Data.DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"All",System.Data.DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ProjectID",System.Data.DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Description",System.Data.DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"AccountingRef",System.Data.DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"DateFrom",System.Data.DbType.DateTime,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"DateTh",System.Data.DbType.DateTime,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Note",System.Data.DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ApprovalDate",System.Data.DbType.DateTime,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Approver",System.Data.DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ClosingDate",System.Data.DbType.DateTime,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Closer",System.Data.DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"SPC_APointer",System.Data.DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"APTXT",System.Data.DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"SPC_SPointer",System.Data.DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"SPTXT",System.Data.DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ProjectGroupID",System.Data.DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ProjectGroupIDTXT",System.Data.DbType.String,false));
 		} 		
 		
 		/// <summary>
@@ -71,7 +71,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 		{
 			if (DataSet.Tables.IndexOf(TablesName.Dm_Pr_Project_Contract_Linkage) < 0)
 			{
-				DataTable dmprprojectcontractlinkage =GARRERIAMain.TableManager.getSqlString(DataSet,TablesName.Dm_Pr_Project_Contract_Linkage,SqlStatement.SELECT_ALL,"ProjectID");
+				DataTable dmprprojectcontractlinkage =GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,TablesName.Dm_Pr_Project_Contract_Linkage,SqlStatement.SELECT_ALL,"ProjectID");
 			}	
 		}	
 	
@@ -81,7 +81,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 		/// </summary>
 		public override void RefreshDm()
 		{
-			DataTable dmprprojectcontractlinkage =GARRERIAMain.TableManager.getSqlString(DataSet,TablesName.Dm_Pr_Project_Contract_Linkage,SqlStatement.SELECT_ALL,"ProjectID");
+			DataTable dmprprojectcontractlinkage =GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,TablesName.Dm_Pr_Project_Contract_Linkage,SqlStatement.SELECT_ALL,"ProjectID");
 		}	
 
 		public override void SetRole()

@@ -80,17 +80,17 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 		public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "JOB_ID", DbType.Decimal, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "JOB_DESC", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "DESCRIPTION", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "JOB_TITLE_ID", DbType.Decimal, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "BASIC_SALARY", DbType.Decimal, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "MIN_SALARY", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "MAX_SALARY", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "PARENT_ID", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "PROJECT_TYPE_ID", DbType.Decimal, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Project_Unit", DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "PROJECT_JOB_IS_END", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_ID", DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_DESC", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TITLE_ID", DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BASIC_SALARY", DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MIN_SALARY", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MAX_SALARY", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PARENT_ID", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PROJECT_TYPE_ID", DbType.Decimal, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Project_Unit", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PROJECT_JOB_IS_END", DbType.Decimal, true));
 			// JOB_ID is listed in the field collection but excluded from the fields written on
 			// save.
 			ExcludedFieldList = "JOB_ID";
@@ -169,7 +169,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 			// The employee name lookup is loaded only once per DataSet; later loads reuse the
 			// table already present.
 			if (DataSet.Tables.IndexOf("SHR_EMPLOYEE") < 0)
-				GARRERIAMain.TableManager.GetTableByColumn(DataSet, "SHR_EMPLOYEE", "FULL_NAME", "ID");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SHR_EMPLOYEE", "FULL_NAME", "ID");
 		}
 
 		/// <summary>
@@ -177,7 +177,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 		/// </summary>
 		public override void RefreshDm()
 		{
-			DataTable dataTable = GARRERIAMain.TableManager.GetTableByColumn(DataSet, "SHR_EMPLOYEE", "FULL_NAME", "ID"); ;
+			DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SHR_EMPLOYEE", "FULL_NAME", "ID"); ;
 		}
 
 		/// <summary>

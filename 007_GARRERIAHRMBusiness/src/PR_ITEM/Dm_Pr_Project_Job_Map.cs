@@ -71,16 +71,16 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "CREATED_BY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "CREATED_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "LAST_UPDATE_BY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "LAST_UPDATE_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "FIRST_UPDATE_BY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "FIRST_UPDATE_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "REMARK", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "IS_CANCELLATION", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "CANCELLATION_BY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "CANCELLATION_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UPDATE_BY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UPDATE_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIRST_UPDATE_BY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIRST_UPDATE_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMARK", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_CANCELLATION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CANCELLATION_BY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CANCELLATION_DATE", DbType.DateTime, false));
 
             // These allocation date columns are left out of the field handling.
             ExcludedFieldList = "ALLOCATED_START_DATE;ALLOCATED_END_DATE";
@@ -200,12 +200,12 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             if (DataSet.Tables.IndexOf("Dm_Pr_Project") < 0)
             {
-                GARRERIAMain.TableManager.GetSchema(DataSet, "Dm_Pr_Project", "SELECT * FROM Dm_Pr_Project", null);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Pr_Project", "SELECT * FROM Dm_Pr_Project", null);
             }
 
             if (DataSet.Tables.IndexOf("Dm_Pr_Project_Job") < 0)
             {
-                GARRERIAMain.TableManager.GetSchema(DataSet, "Dm_Pr_Project_Job", "SELECT * FROM Dm_Pr_Project_Job", null);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Pr_Project_Job", "SELECT * FROM Dm_Pr_Project_Job", null);
             }
         }
 
@@ -254,8 +254,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             var result = new List<ItemCombobox>
             {
-                new ItemCombobox(MACHINES, ftsmain.ResourceManager.GetString("PR_ITEM.PR_PROJECT_TYPE" + MACHINES, "Machines")),
-                new ItemCombobox(LOCATION, ftsmain.ResourceManager.GetString("PR_ITEM.PR_PROJECT_TYPE" + LOCATION, "Location")),
+                new ItemCombobox(MACHINES, ftsmain.ResourceManager.GetLocalizedText("PR_ITEM.PR_PROJECT_TYPE" + MACHINES, "Machines")),
+                new ItemCombobox(LOCATION, ftsmain.ResourceManager.GetLocalizedText("PR_ITEM.PR_PROJECT_TYPE" + LOCATION, "Location")),
             };
             return result;
         }

@@ -76,19 +76,19 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             FieldCollection = new List<FieldInfo>();
             // The last argument is a constant: 0 != 0 is false and 0 != 1 is true. Here only
             // step_id, production_id and machine_id pass true.
-            FieldCollection.Add(GARRERIAMain.FieldManager.SetField(TableName, "stepname", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SetField(TableName, "step_id", DbType.Int32, 0 != 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SetField(TableName, "production_id", DbType.Int32, 0 != 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SetField(TableName, "machine_id", DbType.String, 0 != 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SetField(TableName, "step_type", DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SetField(TableName, "change_time", DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SetField(TableName, "change_computer", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SetField(TableName, "change_user", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SetField(TableName, "standard_time", DbType.Decimal, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SetField(TableName, "lanh_dao", DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SetField(TableName, "ke_hoach", DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SetField(TableName, "tth", DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SetField(TableName, "item_times", DbType.Int32, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "stepname", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "step_id", DbType.Int32, 0 != 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "production_id", DbType.Int32, 0 != 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "machine_id", DbType.String, 0 != 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "step_type", DbType.Int32, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "change_time", DbType.DateTime, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "change_computer", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "change_user", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "standard_time", DbType.Decimal, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "lanh_dao", DbType.Int32, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ke_hoach", DbType.Int32, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "tth", DbType.Int32, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "item_times", DbType.Int32, 0 != 0));
             // step_id is left out of the field list used for writes.
             ExcludedFieldList = "step_id";  
         }
@@ -139,12 +139,12 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // is already present is not fetched again.
             if(DataSet.Tables.IndexOf("dm_Dm_Items")<0)
             {
-                DataTable dt_Dm_Items = GARRERIAMain.TableManager.LoadDataTable(DataSet, "dm_Dm_Items", "ITEM_ID","ITEM_ID");
+                DataTable dt_Dm_Items = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_Dm_Items", "ITEM_ID","ITEM_ID");
             }
 
             if(DataSet.Tables.IndexOf("dm_Machine")<0)
             {
-                DataTable dt_Machine = GARRERIAMain.TableManager.LoadDataTable(DataSet, "dm_Machine", "MACHINE_ID", "MACHINE_ID");
+                DataTable dt_Machine = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_Machine", "MACHINE_ID", "MACHINE_ID");
             }
         }
 
@@ -159,14 +159,14 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             {
                 if (DataSet.Tables.IndexOf("dm_Dm_Items") < 0)
                 {
-                    DataTable dt_Dm_Items = GARRERIAMain.TableManager.LoadDataTable(DataSet, "dm_Dm_Items", "ITEM_ID", "ITEM_ID");
+                    DataTable dt_Dm_Items = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_Dm_Items", "ITEM_ID", "ITEM_ID");
                 }
             }
             else if (tablename == "dm_Machine")
             {
                 if (DataSet.Tables.IndexOf("dm_Machine") < 0)
                 {
-                    DataTable dt_Machine = GARRERIAMain.TableManager.LoadDataTable(DataSet, "dm_Machine", "MACHINE_ID", "MACHINE_ID");
+                    DataTable dt_Machine = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_Machine", "MACHINE_ID", "MACHINE_ID");
                 }
             }
         }
@@ -177,8 +177,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void RefreshDm()
         {
             // Unlike LoadOtherDm, this reloads both lookups even if they are already present.
-            DataTable dt_Dm_Items = GARRERIAMain.TableManager.LoadDataTable(DataSet, "dm_Dm_Items", "ITEM_ID","ITEM_ID");
-            DataTable dt_Machine = GARRERIAMain.TableManager.LoadDataTable(DataSet, "dm_Machine", "MACHINE_ID", "MACHINE_ID");
+            DataTable dt_Dm_Items = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_Dm_Items", "ITEM_ID","ITEM_ID");
+            DataTable dt_Machine = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_Machine", "MACHINE_ID", "MACHINE_ID");
         }
 
         /// <summary>

@@ -31,9 +31,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
             x = new List<ItemCombobox>
             {
-                new ItemCombobox(Htl_Material.Font, ftsmain.ResourceManager.GetString(Resource.VNFRONT, culture: Resource.cultureVI)),
-                new ItemCombobox(Htl_Material.Font_Back, ftsmain.ResourceManager.GetString(Resource.VNFRONTBACK, culture: Resource.cultureVI)),
-                new ItemCombobox(Htl_Material.Back, ftsmain.ResourceManager.GetString(Resource.VNBACK, culture: Resource.cultureVI))
+                new ItemCombobox(Htl_Material.Font, ftsmain.ResourceManager.GetLocalizedText(Resource.VNFRONT, culture: Resource.cultureVI)),
+                new ItemCombobox(Htl_Material.Font_Back, ftsmain.ResourceManager.GetLocalizedText(Resource.VNFRONTBACK, culture: Resource.cultureVI)),
+                new ItemCombobox(Htl_Material.Back, ftsmain.ResourceManager.GetLocalizedText(Resource.VNBACK, culture: Resource.cultureVI))
             };
 
             return x;

@@ -28,19 +28,19 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "AUTONUMBER", DbType.Guid, Convert.ToInt32("0") != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "DAY_START", DbType.DateTime, Convert.ToInt32("1") != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "DAY_END", DbType.DateTime, Convert.ToInt32("1") != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "ITEM_ID", DbType.String, Convert.ToInt32("1") != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "QUANTITY_FROM", DbType.Decimal, Convert.ToInt32("1") != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "PERCENT_UNIT", DbType.Decimal, Convert.ToInt32("1") != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "REMARK", DbType.String, Convert.ToInt32("1") != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "REG_DATE", DbType.DateTime, Convert.ToInt32("0") != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "REG_PERSON", DbType.String, Convert.ToInt32("0") != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "QUANTITY", DbType.Decimal, Convert.ToInt32("1") != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "ITEM_NAME", DbType.String, Convert.ToInt32("0") != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "QUANTITY_TO", DbType.Decimal, Convert.ToInt32("1") != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "VALUE_UNIT", DbType.Decimal, Convert.ToInt32("1") != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTONUMBER", DbType.Guid, Convert.ToInt32("0") != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_START", DbType.DateTime, Convert.ToInt32("1") != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_END", DbType.DateTime, Convert.ToInt32("1") != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_ID", DbType.String, Convert.ToInt32("1") != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QUANTITY_FROM", DbType.Decimal, Convert.ToInt32("1") != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PERCENT_UNIT", DbType.Decimal, Convert.ToInt32("1") != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REMARK", DbType.String, Convert.ToInt32("1") != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REG_DATE", DbType.DateTime, Convert.ToInt32("0") != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REG_PERSON", DbType.String, Convert.ToInt32("0") != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QUANTITY", DbType.Decimal, Convert.ToInt32("1") != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_NAME", DbType.String, Convert.ToInt32("0") != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QUANTITY_TO", DbType.Decimal, Convert.ToInt32("1") != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VALUE_UNIT", DbType.Decimal, Convert.ToInt32("1") != 0));
             this.ExcludedFieldList = "REPO_NUMBER";
         }
         public override void SetRole()

@@ -96,15 +96,15 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewTableField(TableName, "TEMPLATE_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewTableField(TableName, "TYPE_DATA", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewTableField(TableName, "INDEX_COLUMN_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewTableField(TableName, "DISPLAY_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewTableField(TableName, "FIELD_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewTableField(TableName, "DISPLAY_FILED_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewTableField(TableName, "CORRESPONDING_VALUE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewTableField(TableName, "DATA_TYPE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewTableField(TableName, "IS_FORMAT_TIME", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TEMPLATE_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE_DATA", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INDEX_COLUMN_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISPLAY_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISPLAY_FILED_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CORRESPONDING_VALUE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATA_TYPE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_FORMAT_TIME", DbType.Int16, false));
         }
         /// <summary>
         /// Lấy bảng dữ liệu mapping theo kiểu dữ liệu
@@ -249,13 +249,13 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             //Load salary type
             if (DataSet.Tables.IndexOf("T_HU_SALARY_TYPE") < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.GetDictionaryTable(DataSet, "T_HU_SALARY_TYPE");
+                DataTable dt = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "T_HU_SALARY_TYPE");
             }
         }
 
         public override void RefreshDm()
         {
-            DataTable dt = GARRERIAMain.TableManager.GetDictionaryTable(DataSet, "T_HU_SALARY_TYPE");
+            DataTable dt = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "T_HU_SALARY_TYPE");
         }
 
         public bool Is_SalaryType(string salary_type_id)

@@ -191,7 +191,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // name, so repeated calls keep the existing tables.
             if (this.DataSet.Tables.IndexOf("dtb_HrmEmployee") < 0)
             {
-                System.Data.DataTable dtbHRM_EMPLOYEE = this.GARRERIAMain.TableManager.CreateTable(
+                System.Data.DataTable dtbHRM_EMPLOYEE = this.GARRERIAMain.TableManager.LoadLocalizedTable(
                                         this.DataSet,
                                         "dtb_HrmEmployee",
                                         "dm_Hrm_Employee",
@@ -200,7 +200,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
             if (this.DataSet.Tables.IndexOf("dtb_Org_Organization") < 0)
             {
-                System.Data.DataTable dtbOrg_Organization = this.GARRERIAMain.TableManager.CreateTable(
+                System.Data.DataTable dtbOrg_Organization = this.GARRERIAMain.TableManager.LoadLocalizedTable(
                                         this.DataSet,
                                         "dtb_Org_Organization",
                                         "dm_Hrm_Employee",
@@ -211,7 +211,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // this step is skipped and the loaded rows are kept.
             if (this.DataSet.Tables.IndexOf("dtb_En_EmployeePrItemInfo") < 0)
             {
-                System.Data.DataTable dtbPRMItemInfo = this.GARRERIAMain.TableManager.CreateTable(
+                System.Data.DataTable dtbPRMItemInfo = this.GARRERIAMain.TableManager.LoadLocalizedTable(
                                         this.DataSet,
                                         "dtb_En_EmployeePrItemInfo",
                                         "dm_Hrm_Employee",
@@ -226,19 +226,19 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         /// </summary>
         public override void RefreshDm()
         {
-            System.Data.DataTable dtbHRM_EMPLOYEE = this.GARRERIAMain.TableManager.CreateTable(
+            System.Data.DataTable dtbHRM_EMPLOYEE = this.GARRERIAMain.TableManager.LoadLocalizedTable(
                                         this.DataSet,
                                         "dtb_HrmEmployee",
                                         "dm_Hrm_Employee",
                                         "EMPLOYEE_ID,MODULE_ID,MODULE_NAME,T_EMPLOYEE_ID,TEMPLATE_DESC,PR_ITEM_ID,ITEM_NAME,PR_ORGANIZATION_ID,ORGANIZATION_NAME,CODE_EMPLOYEE,LOCALE_NAME");
-            System.Data.DataTable dtbOrg_Organization = this.GARRERIAMain.TableManager.CreateTable(
+            System.Data.DataTable dtbOrg_Organization = this.GARRERIAMain.TableManager.LoadLocalizedTable(
                                         this.DataSet,
                                         "dtb_Org_Organization",
                                         "dm_Hrm_Employee",
                                         "ORGANIZATION_ID,ORGANIZATION_NAME");
             // This also rebuilds dtb_En_EmployeePrItemInfo, the same table that LoadData fills
             // with item values, so calling RefreshDm after LoadData can replace those rows.
-            System.Data.DataTable dtbPRMItemInfo = this.GARRERIAMain.TableManager.CreateTable(
+            System.Data.DataTable dtbPRMItemInfo = this.GARRERIAMain.TableManager.LoadLocalizedTable(
                                         this.DataSet,
                                         "dtb_En_EmployeePrItemInfo",
                                         "dm_Hrm_Employee",

@@ -42,16 +42,16 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, "Pr_Bonus_RateID", DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, "Pr_Bonus_TypeID", DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, "Name", DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, "YearEnd", DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, "DateFrom", DbType.DateTime, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, "DateTo", DbType.DateTime, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, "Ratio", DbType.Double, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, "Ratio2", DbType.Double, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, "Remark", DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, "Pr_Hr_OrganizationID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Bonus_RateID", DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Bonus_TypeID", DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "YearEnd", DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DateFrom", DbType.DateTime, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DateTo", DbType.DateTime, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ratio", DbType.Double, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ratio2", DbType.Double, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Remark", DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Hr_OrganizationID", DbType.String, false));
             // Pr_Bonus_TypeID is still a field but is listed in ExcludedFieldList. Its only use
             // shown here is to fill Name in BonusType_Change.
             this.ExcludedFieldList = "Pr_Bonus_TypeID,";
@@ -87,15 +87,15 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // add it twice.
             if(DataSet.Tables.IndexOf("Fx_Organization") < 0)
 			{
-			    DataTable Fx_Organization = GARRERIAMain.TableManager.AddTableFromDataBase(DataSet, "Fx_Organization", "Default");
+			    DataTable Fx_Organization = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Fx_Organization", "Default");
 		    }
 						if(DataSet.Tables.IndexOf("Pr_Bonus_Type") < 0)
 			{
-			    DataTable Pr_Bonus_Type = GARRERIAMain.TableManager.AddTableFromDataBase(DataSet, "Pr_Bonus_Type", "Default");
+			    DataTable Pr_Bonus_Type = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Pr_Bonus_Type", "Default");
 		    }
 						if(DataSet.Tables.IndexOf("Fx_Staff") < 0)
 			{
-			    DataTable Fx_Staff = GARRERIAMain.TableManager.AddTableFromDataBase(DataSet, "Fx_Staff", "Default");
+			    DataTable Fx_Staff = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Fx_Staff", "Default");
 		    }
 									if(DataSet.Tables.IndexOf("Pr_Hr_Organization") < 0)
 									{
@@ -110,11 +110,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
 		public override void RefreshDm()
         {
-            DataTable Fx_Organization = GARRERIAMain.TableManager.AddTableFromDataBase(DataSet, "Fx_Organization", "Default");
+            DataTable Fx_Organization = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Fx_Organization", "Default");
 
-		    DataTable Pr_Bonus_Type = GARRERIAMain.TableManager.AddTableFromDataBase(DataSet, "Pr_Bonus_Type", "Default");
+		    DataTable Pr_Bonus_Type = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Pr_Bonus_Type", "Default");
 
-		    DataTable Fx_Staff = GARRERIAMain.TableManager.AddTableFromDataBase(DataSet, "Fx_Staff", "Default");
+		    DataTable Fx_Staff = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Fx_Staff", "Default");
 
 							// Tables.Add on a name that already exists is rejected by ADO.NET. A
 							// table called Pr_Hr_Organization must therefore not already be in

@@ -30,23 +30,23 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // kept.
             if (DataSet.Tables.IndexOf("brandstore") < 0)
             {
-                DataTable _dtbrandstore = GARRERIAMain.TableManager.Get(DataSet, "brandstore", "brand_id", "brand_name");
+                DataTable _dtbrandstore = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "brandstore", "brand_id", "brand_name");
             }
             if (DataSet.Tables.IndexOf("org_position") < 0)
             {
-                DataTable _dtorg_position = GARRERIAMain.TableManager.Get(DataSet, "org_position", "org_position_id", "position_name");
+                DataTable _dtorg_position = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "org_position", "org_position_id", "position_name");
             }
             if (DataSet.Tables.IndexOf("pr_emply_grade") < 0)
             {
-                DataTable _dtpr_emply_grade = GARRERIAMain.TableManager.Get(DataSet, "pr_emply_grade", "pr_emply_grade_id", "position_name", "pr_emply_title_id");
+                DataTable _dtpr_emply_grade = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "pr_emply_grade", "pr_emply_grade_id", "position_name", "pr_emply_title_id");
             }
             if (DataSet.Tables.IndexOf("pr_emply_title") < 0)
             {
-                DataTable _dtpr_emply_title = GARRERIAMain.TableManager.Get(DataSet, "pr_emply_title", "brand_id", "emply_title_name");
+                DataTable _dtpr_emply_title = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_emply_title", "brand_id", "emply_title_name");
             }
             if (DataSet.Tables.IndexOf("shift") < 0)
             {
-                DataTable _dtshift = GARRERIAMain.TableManager.Get(DataSet, "shift", "brand_id", "emply_title_name");
+                DataTable _dtshift = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "shift", "brand_id", "emply_title_name");
             }
         }
 
@@ -54,10 +54,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             // Unlike LoadOtherDm, these calls run without checking whether each table already
             // exists in the data set.
-            DataTable _dtbrandstore = GARRERIAMain.TableManager.Get(DataSet, "brandstore", "brand_id", "brand_name");
-            DataTable _dtpr_emply_grade = GARRERIAMain.TableManager.Get(DataSet, "pr_emply_grade", "pr_emply_grade_id", "position_name", "pr_emply_title_id");
-            DataTable _dtpr_emply_title = GARRERIAMain.TableManager.Get(DataSet, "pr_emply_title", "pr_emply_title_id", "emply_title_name");
-            DataTable _dtshift = GARRERIAMain.TableManager.Get(DataSet, "shift", "brand_id", "emply_title_name");
+            DataTable _dtbrandstore = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "brandstore", "brand_id", "brand_name");
+            DataTable _dtpr_emply_grade = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "pr_emply_grade", "pr_emply_grade_id", "position_name", "pr_emply_title_id");
+            DataTable _dtpr_emply_title = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_emply_title", "pr_emply_title_id", "emply_title_name");
+            DataTable _dtshift = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "shift", "brand_id", "emply_title_name");
         }
     }
 }

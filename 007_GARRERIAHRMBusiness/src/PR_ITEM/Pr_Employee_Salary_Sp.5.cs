@@ -146,7 +146,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             //--------------------------------
             LoadOtherDm();
             //--------------------------------
-            mDecimal_Qty_Place = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVars("Datasetctv"));
+            mDecimal_Qty_Place = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("Datasetctv"));
             //-------------------------------
         }
         #endregion

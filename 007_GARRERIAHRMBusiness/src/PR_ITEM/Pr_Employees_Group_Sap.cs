@@ -50,7 +50,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             this.FieldCollection = new List<FieldInfo>();
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.NewFieldInfo(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "ROW_ID",
                     DbType.Int32,
@@ -59,7 +59,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 );
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.NewFieldInfo(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                    this.TableName,
                     "ORG_ID",
                     DbType.Int32, 
@@ -67,7 +67,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     )
                 );
             this.FieldCollection.Add(
-              this.GARRERIAMain.FieldManager.NewFieldInfo(
+              this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                   "GROUPID",
                   DbType.String,
@@ -75,7 +75,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                   )
               );
             this.FieldCollection.Add(
-            this.GARRERIAMain.FieldManager.NewFieldInfo(
+            this.GARRERIAMain.FieldManager.GetFieldInfo(
                this.TableName,
                 "GROUPDESC",
                 DbType.String,
@@ -83,7 +83,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 )
             );
             this.FieldCollection.Add(
-            this.GARRERIAMain.FieldManager.NewFieldInfo(
+            this.GARRERIAMain.FieldManager.GetFieldInfo(
                 this.TableName,
                 "PAT_PERNR",
                 DbType.String,
@@ -91,7 +91,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 )
             );
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.NewFieldInfo(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "PAT_EMPNO",
                     DbType.String,
@@ -100,7 +100,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 );
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.NewFieldInfo(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "WH_EMPLID",
                     DbType.String,
@@ -108,7 +108,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     )
                 );
             this.FieldCollection.Add(
-             this.GARRERIAMain.FieldManager.NewFieldInfo(
+             this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  "Name",
                  DbType.String,
@@ -116,7 +116,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                  )
              );
             this.FieldCollection.Add(
-            this.GARRERIAMain.FieldManager.NewFieldInfo(
+            this.GARRERIAMain.FieldManager.GetFieldInfo(
                 this.TableName,
                 "Provider",
                 DbType.String,
@@ -124,7 +124,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 )
             );
             this.FieldCollection.Add(
-            this.GARRERIAMain.FieldManager.NewFieldInfo(
+            this.GARRERIAMain.FieldManager.GetFieldInfo(
                 this.TableName,
                 "Employee_Class",
                 DbType.String,
@@ -132,7 +132,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 )
             );
             this.FieldCollection.Add(
-            this.GARRERIAMain.FieldManager.NewFieldInfo(
+            this.GARRERIAMain.FieldManager.GetFieldInfo(
                 this.TableName,
                 "Assignment_ID",
                 DbType.String,
@@ -140,7 +140,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 )
             );
             this.FieldCollection.Add(
-            this.GARRERIAMain.FieldManager.NewFieldInfo(
+            this.GARRERIAMain.FieldManager.GetFieldInfo(
                 this.TableName,
                 "Company",
                 DbType.String,
@@ -148,7 +148,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 )
             );
             this.FieldCollection.Add(
-            this.GARRERIAMain.FieldManager.NewFieldInfo(
+            this.GARRERIAMain.FieldManager.GetFieldInfo(
                 this.TableName,
                 "Job_Title",
                 DbType.String,
@@ -156,7 +156,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 )
             );
             this.FieldCollection.Add(
-            this.GARRERIAMain.FieldManager.NewFieldInfo(
+            this.GARRERIAMain.FieldManager.GetFieldInfo(
                 this.TableName,
                 "Job_Level",
                 DbType.String,
@@ -164,7 +164,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 )
             );
             this.FieldCollection.Add(
-            this.GARRERIAMain.FieldManager.NewFieldInfo(
+            this.GARRERIAMain.FieldManager.GetFieldInfo(
                 this.TableName,
                 "Working_Division",
                 DbType.String,
@@ -172,7 +172,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 )
             );
             this.FieldCollection.Add(
-            this.GARRERIAMain.FieldManager.NewFieldInfo(
+            this.GARRERIAMain.FieldManager.GetFieldInfo(
                 this.TableName,
                 "Employee_Category",
                 DbType.String,
@@ -180,7 +180,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 )
             );
             this.FieldCollection.Add(
-            this.GARRERIAMain.FieldManager.NewFieldInfo(
+            this.GARRERIAMain.FieldManager.GetFieldInfo(
                 this.TableName,
                 "Headcount",
                 DbType.String,
@@ -188,7 +188,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 )
             );
             this.FieldCollection.Add(
-            this.GARRERIAMain.FieldManager.NewFieldInfo(
+            this.GARRERIAMain.FieldManager.GetFieldInfo(
                 this.TableName,
                 "Country_of_Employment",
                 DbType.String,
@@ -196,7 +196,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 )
             );
             this.FieldCollection.Add(
-            this.GARRERIAMain.FieldManager.NewFieldInfo(
+            this.GARRERIAMain.FieldManager.GetFieldInfo(
                 this.TableName,
                 "Location_of_Employment",
                 DbType.String,
@@ -204,7 +204,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 )
             );
             this.FieldCollection.Add(
-            this.GARRERIAMain.FieldManager.NewFieldInfo(
+            this.GARRERIAMain.FieldManager.GetFieldInfo(
                 this.TableName,
                 "Effective_Start_Date",
                 DbType.String,
@@ -212,7 +212,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 )
             );
             this.FieldCollection.Add(
-            this.GARRERIAMain.FieldManager.NewFieldInfo(
+            this.GARRERIAMain.FieldManager.GetFieldInfo(
                 this.TableName,
                 "Effective_End_Date",
                 DbType.String,
@@ -220,7 +220,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 )
             );
             this.FieldCollection.Add(
-            this.GARRERIAMain.FieldManager.NewFieldInfo(
+            this.GARRERIAMain.FieldManager.GetFieldInfo(
                 this.TableName,
                 "WorkMonth",
                 DbType.String,
@@ -228,7 +228,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 )
             );
             this.FieldCollection.Add(
-            this.GARRERIAMain.FieldManager.NewFieldInfo(
+            this.GARRERIAMain.FieldManager.GetFieldInfo(
                 this.TableName,
                 "User_Branch",
                 DbType.String,
@@ -236,7 +236,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 )
             );
             this.FieldCollection.Add(
-            this.GARRERIAMain.FieldManager.NewFieldInfo(
+            this.GARRERIAMain.FieldManager.GetFieldInfo(
                 this.TableName,
                 "Business_Unit",
                 DbType.String,
@@ -244,7 +244,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 )
             );
             this.FieldCollection.Add(
-            this.GARRERIAMain.FieldManager.NewFieldInfo(
+            this.GARRERIAMain.FieldManager.GetFieldInfo(
                 this.TableName,
                 "Group_Title",
                 DbType.String,
@@ -268,7 +268,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             if (this.DataSet.Tables.IndexOf("Pr_Employees_Group_SapDetail") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.GetTempTable(
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(
                     this.DataSet,
                     "Pr_Employees_Group_SapDetail",
                     "Pr_Employees_Group_SapDetail",
@@ -277,7 +277,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             }
             if (this.DataSet.Tables.IndexOf("Pr_Employees_Group_Sap_Details") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.GetTempTable(
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(
                     this.DataSet,
                     "Pr_Employees_Group_Sap_Details",
                     "Pr_Employees_Group_Sap_Details",
@@ -288,7 +288,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             {
                 // TempOrg holds organisations in the user's scope whose parent (ORG_PID) passes
                 // the same organisation filter used on the data.
-                DataTable dt = this.GARRERIAMain.TableManager.GetTempTable(
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(
                     this.DataSet,
                     "TempOrg",
                     "PR_HR_ORGANIZATION",

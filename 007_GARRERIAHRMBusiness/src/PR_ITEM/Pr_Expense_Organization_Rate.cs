@@ -49,16 +49,16 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInfo(TableName, "Organization_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInfo(TableName, "O_Level", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInfo(TableName, "Effective_Date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInfo(TableName, "No_Authen_Expense", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInfo(TableName, "Authen_Expense", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInfo(TableName, "No_Authen_Meal", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInfo(TableName, "Authen_Meal", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInfo(TableName, "Authen_Outskirts_Expense", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInfo(TableName, "Note", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetInfo(TableName, "Branch_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Organization_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "O_Level", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Effective_Date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "No_Authen_Expense", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Authen_Expense", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "No_Authen_Meal", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Authen_Meal", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Authen_Outskirts_Expense", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Branch_ID", DbType.String, false));
         }
 
         /// <summary>
@@ -82,18 +82,18 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // do not fetch it again.
             if (DataSet.Tables.IndexOf("FV_Pr_Organization") < 0)
             {
-                DataTable v_Pr_Organization = GARRERIAMain.TableManager.GetTable(DataSet, "FV_Pr_Organization", "alias");
+                DataTable v_Pr_Organization = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "FV_Pr_Organization", "alias");
             }
             if (DataSet.Tables.IndexOf("v_Fn_Branch") < 0)
             {
                 // Branches are restricted by the current organization filter, unlike the other two
                 // lookups.
-                DataTable v_Fn_Branch = GARRERIAMain.TableManager.GetTable(DataSet, "v_Fn_Branch", GetOrganizationFilter());
+                DataTable v_Fn_Branch = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "v_Fn_Branch", GetOrganizationFilter());
             }
 
             if (DataSet.Tables.IndexOf("v_Pr_Organization_Level") < 0)
             {
-                DataTable v_Pr_Organization_Level = GARRERIAMain.TableManager.GetTable(DataSet, "v_Pr_Organization_Level", "alias");
+                DataTable v_Pr_Organization_Level = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "v_Pr_Organization_Level", "alias");
             }
         }
 
@@ -102,9 +102,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable v_Pr_Organization = GARRERIAMain.TableManager.GetTable(DataSet, "FV_Pr_Organization", "alias");
-            DataTable v_Fn_Branch = GARRERIAMain.TableManager.GetTable(DataSet, "v_Fn_Branch", GetOrganizationFilter());
-            DataTable v_Pr_Organization_Level = GARRERIAMain.TableManager.GetTable(DataSet, "v_Pr_Organization_Level", "alias");
+            DataTable v_Pr_Organization = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "FV_Pr_Organization", "alias");
+            DataTable v_Fn_Branch = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "v_Fn_Branch", GetOrganizationFilter());
+            DataTable v_Pr_Organization_Level = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "v_Pr_Organization_Level", "alias");
         }
 
         public static string List_Pr_OrganizationID(GARRERIAMain ftsmain,DateTime effective_date)

@@ -95,31 +95,31 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // reloads all four unconditionally.
             if (this.DataSet.Tables.IndexOf("BonusType") < 0)
             {
-                DataTable dtbl = this.GARRERIAMain.TableManager.GetDataTable(DataSet, "BonusType", "OrganizationAssignAll");
+                DataTable dtbl = this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "BonusType", "OrganizationAssignAll");
             }
 
             if (this.DataSet.Tables.IndexOf("Pr_BonusTypePoint") < 0)
             {
-                DataTable dtbl = this.GARRERIAMain.TableManager.GetDataTable(DataSet, "Pr_BonusTypePoint", "OrganizationAssignAll");
+                DataTable dtbl = this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Pr_BonusTypePoint", "OrganizationAssignAll");
             }
             if (this.DataSet.Tables.IndexOf("Organization") < 0)
             {
                 // Organizations are loaded through GetOrganizationFilter, while the other lookups
                 // use "OrganizationAssignAll".
-                DataTable dtbl = this.GARRERIAMain.TableManager.GetDataTable(DataSet, "Organization", this.GetOrganizationFilter());
+                DataTable dtbl = this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Organization", this.GetOrganizationFilter());
             }
             if (this.DataSet.Tables.IndexOf("Pr_Expense_Type") < 0)
             {
-                DataTable dtbl = this.GARRERIAMain.TableManager.GetDataTable(DataSet, "Pr_Expense_Type", "OrganizationAssignAll");
+                DataTable dtbl = this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Pr_Expense_Type", "OrganizationAssignAll");
             }
         }
 
         public override void RefreshDm()
         {
-            DataTable dtbl = this.GARRERIAMain.TableManager.GetDataTable(DataSet, "BonusType", "OrganizationAssignAll");
-            DataTable dtblBonusPoint = this.GARRERIAMain.TableManager.GetDataTable(DataSet, "Pr_BonusTypePoint", "OrganizationAssignAll");
-            DataTable dtOrganization = this.GARRERIAMain.TableManager.GetDataTable(DataSet, "Organization", this.GetOrganizationFilter());
-            DataTable dtPrBonustypetype = this.GARRERIAMain.TableManager.GetDataTable(DataSet, "Pr_Expense_Type", "OrganizationAssignAll");
+            DataTable dtbl = this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "BonusType", "OrganizationAssignAll");
+            DataTable dtblBonusPoint = this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Pr_BonusTypePoint", "OrganizationAssignAll");
+            DataTable dtOrganization = this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Organization", this.GetOrganizationFilter());
+            DataTable dtPrBonustypetype = this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Pr_Expense_Type", "OrganizationAssignAll");
         }
 
         public void BonusType_Change(DataRow row)

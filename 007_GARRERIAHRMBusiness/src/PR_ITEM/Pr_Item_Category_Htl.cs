@@ -78,20 +78,20 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
             // ID is the only field added with the flag set to true; every other field passes
             // false.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldTypeInfo(TableName, "ID", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldTypeInfo(TableName, "CODE", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldTypeInfo(TableName, "NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldTypeInfo(TableName, "PR_ITEM_CATEGORY_PID", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldTypeInfo(TableName, "SEQ_ORDER", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldTypeInfo(TableName, "ACCOUNT_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldTypeInfo(TableName, "ACCOUNT_DESCRIPTION", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldTypeInfo(TableName, "KIND_NOTE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldTypeInfo(TableName, "DESCRIPTION", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldTypeInfo(TableName, "ACTIVE_STATUS", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldTypeInfo(TableName, "CREATED_BY", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldTypeInfo(TableName, "CREATED_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldTypeInfo(TableName, "UPDATED_BY", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldTypeInfo(TableName, "UPDATED_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CODE", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ITEM_CATEGORY_PID", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SEQ_ORDER", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_DESCRIPTION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "KIND_NOTE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE_STATUS", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATED_BY", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATED_DATE", DbType.DateTime, false));
 
         }
 

@@ -132,7 +132,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 			}
 			if (DataSet.Tables.IndexOf("Pr_Item") < 0)
 			{
-				DataTable dt = GARRERIAMain.TableManager.LoadTableInCommon0DB(DataSet, "Pr_Item", "Pr_Item_GetList", "Pr_Item");
+				DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Item", "Pr_Item_GetList", "Pr_Item");
 			}
 		}
 		

@@ -28,26 +28,26 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(TableName, Fields.Pr_Item_Date_InID, DbType.Int32, Convert.ToBoolean(0x1)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.Pr_Item_Date_InID, DbType.Int32, Convert.ToBoolean(0x1)));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(TableName, Fields.Pr_ItemID, DbType.Int32, Convert.ToBoolean(0x1)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.Pr_ItemID, DbType.Int32, Convert.ToBoolean(0x1)));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(TableName, Fields.Pr_Item_TypeID, DbType.Int32, Convert.ToBoolean(0x1)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.Pr_Item_TypeID, DbType.Int32, Convert.ToBoolean(0x1)));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(TableName, Fields.Pr_Item_DescriptionID, DbType.Int32, Convert.ToBoolean(0x1)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.Pr_Item_DescriptionID, DbType.Int32, Convert.ToBoolean(0x1)));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(TableName, Fields.Start_Date, DbType.DateTime, Convert.ToBoolean(0x1)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.Start_Date, DbType.DateTime, Convert.ToBoolean(0x1)));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(TableName, Fields.End_Date, DbType.DateTime, Convert.ToBoolean(0x1)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.End_Date, DbType.DateTime, Convert.ToBoolean(0x1)));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNew(TableName, Systems.Tables.Pr_Organization, DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Systems.Tables.Pr_Organization, DbType.Int32));
             ExcludedFieldList = "AddDate,AddUserID,AddComputerName,EditDate,EditUserID,EditComputerName";
         }
         public override void LoadOtherDm()
         {
             if (DataSet.Tables.IndexOf(Systems.Tables.Pr_Organization) < 0x0)
             {
-                DataTable argTable = GARRERIAMain.TableManager.Add(DataSet, Systems.Tables.Pr_Organization, Procedures.RptGetInfoToCombo);
+                DataTable argTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Systems.Tables.Pr_Organization, Procedures.RptGetInfoToCombo);
             }
 
 

@@ -67,19 +67,19 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 		public override void LoadFields()
 		{
 			this.FieldCollection = new List<FieldInfo> ();
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetStringField(this.TableName, "CODE", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetStringField(this.TableName, "Pr_Organization_ID", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetStringField(this.TableName, "CODE_LIST", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetStringField(this.TableName, "FROMDATE", DbType.DateTime, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetStringField(this.TableName, "TO_DATE", DbType.DateTime, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetStringField(this.TableName, "CROUSEL_PAID", DbType.Decimal, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetStringField(this.TableName, "NOTE", DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetStringField(this.TableName, "ORGANIZATION_LIST", DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetStringField(this.TableName, "COUNT_ALL", DbType.Decimal, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetStringField(this.TableName, "COUNT_NORMAL", DbType.Decimal, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetStringField(this.TableName, "PIC_ID", DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetStringField(this.TableName, "TEMPLATE_FILE_ID", DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetStringField(this.TableName, "ERR", DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CODE", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Organization_ID", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CODE_LIST", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FROMDATE", DbType.DateTime, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TO_DATE", DbType.DateTime, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CROUSEL_PAID", DbType.Decimal, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_LIST", DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COUNT_ALL", DbType.Decimal, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COUNT_NORMAL", DbType.Decimal, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PIC_ID", DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEMPLATE_FILE_ID", DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ERR", DbType.String, false));
 
 			// PK_SEQ is left out of the mapped fields.
 			this.ExcludedFieldList = "PK_SEQ";
@@ -117,7 +117,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             }
             if (this.DataSet.Tables.IndexOf("PR_EMPLOYEE") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "PR_EMPLOYEE", "CODE,NAME");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "PR_EMPLOYEE", "CODE,NAME");
             }
             if (this.DataSet.Tables.IndexOf("DM_ITEM_CUM") < 0)
             {

@@ -97,11 +97,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             if (this.DataSet.Tables.IndexOf("PR_ITEM") < 0)
             {
-                DataTable dataTable = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "PR_ITEM", "HR_ID");
+                DataTable dataTable = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "PR_ITEM", "HR_ID");
             }
             if (this.DataSet.Tables.IndexOf("PR_UNIT") < 0)
             {
-                DataTable dataTable2 = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "PR_UNIT", "HR_ID");
+                DataTable dataTable2 = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "PR_UNIT", "HR_ID");
             }
         }
         /// <summary>
@@ -185,8 +185,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dataTable = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "PR_ITEM", "HR_ID");
-            DataTable dataTable2 = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "PR_UNIT", "HR_ID");
+            DataTable dataTable = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "PR_ITEM", "HR_ID");
+            DataTable dataTable2 = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "PR_UNIT", "HR_ID");
         }
 
         public void Item_Change(DataRow row)

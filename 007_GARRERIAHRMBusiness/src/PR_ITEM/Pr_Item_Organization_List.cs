@@ -37,11 +37,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Field.ORGANIZATION_ID, DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Field.Effective_Date, DbType.DateTime));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Field.Expire_Date, DbType.DateTime));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "IS_FUND", DbType.Int16));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, Field.IS_ENABLED, DbType.Int16));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Field.ORGANIZATION_ID, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Field.Effective_Date, DbType.DateTime));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Field.Expire_Date, DbType.DateTime));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_FUND", DbType.Int16));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Field.IS_ENABLED, DbType.Int16));
         }
 
         public override void SetRole()
@@ -55,13 +55,13 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // unconditionally.
             if (this.DataSet.Tables.IndexOf(TableName.SETUP_ORGANIZATION) < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.LoadPublicTable(this.DataSet, TableName.SETUP_ORGANIZATION, Field.IS_ENABLED);
+                DataTable dt = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, TableName.SETUP_ORGANIZATION, Field.IS_ENABLED);
             }
         }
 
         public override void RefreshDm()
         {
-            DataTable dt = this.GARRERIAMain.TableManager.LoadPublicTable(this.DataSet, TableName.SETUP_ORGANIZATION, Field.IS_ENABLED);
+            DataTable dt = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, TableName.SETUP_ORGANIZATION, Field.IS_ENABLED);
         }
 
         /// <summary>

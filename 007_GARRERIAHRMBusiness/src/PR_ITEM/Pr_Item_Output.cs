@@ -53,14 +53,14 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // A new list is built on every call, so calling this again after the Output rows
             // change rebuilds the column set from scratch.
             Fields = new List<FieldInfo>();
-            Fields.Add(GARRERIAMain.FieldManager.FieldInfo(_TableName, "Out_ID", DbType.String, false));
-            Fields.Add(GARRERIAMain.FieldManager.FieldInfo(_TableName, "Organization_ID", DbType.String, true));
-            Fields.Add(GARRERIAMain.FieldManager.FieldInfo(_TableName, "Day_Start", DbType.Date, true));
-            Fields.Add(GARRERIAMain.FieldManager.FieldInfo(_TableName, "Day_End", DbType.Date, true));
-            Fields.Add(GARRERIAMain.FieldManager.FieldInfo(_TableName, "Item_ID", DbType.String, true));
-            Fields.Add(GARRERIAMain.FieldManager.FieldInfo(_TableName, "Org_Path", DbType.String, false));
-            Fields.Add(GARRERIAMain.FieldManager.FieldInfo(_TableName, "Notes", DbType.String, false));
-            Fields.Add(GARRERIAMain.FieldManager.FieldInfo(_TableName, "Org_Name", DbType.String, false));
+            Fields.Add(GARRERIAMain.FieldManager.GetFieldInfo(_TableName, "Out_ID", DbType.String, false));
+            Fields.Add(GARRERIAMain.FieldManager.GetFieldInfo(_TableName, "Organization_ID", DbType.String, true));
+            Fields.Add(GARRERIAMain.FieldManager.GetFieldInfo(_TableName, "Day_Start", DbType.Date, true));
+            Fields.Add(GARRERIAMain.FieldManager.GetFieldInfo(_TableName, "Day_End", DbType.Date, true));
+            Fields.Add(GARRERIAMain.FieldManager.GetFieldInfo(_TableName, "Item_ID", DbType.String, true));
+            Fields.Add(GARRERIAMain.FieldManager.GetFieldInfo(_TableName, "Org_Path", DbType.String, false));
+            Fields.Add(GARRERIAMain.FieldManager.GetFieldInfo(_TableName, "Notes", DbType.String, false));
+            Fields.Add(GARRERIAMain.FieldManager.GetFieldInfo(_TableName, "Org_Name", DbType.String, false));
             //Load table chi tiết ban đầu
             foreach (System.Data.DataRow dr in DataSet.Tables["Output"].Rows)
             {
@@ -73,19 +73,19 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     // output rows. Two rows that give the same prefix would add duplicate field
                     // names.
                     var name = GARRERIA.HRMBusiness.PR_ITEM.ItemsBussiness.ColumnOrgPathName(dr["ID"].ToString());
-                    Fields.Add(GARRERIAMain.FieldManager.FieldInfo(_TableName, name, DbType.Decimal, true));
-                    Fields.Add(GARRERIAMain.FieldManager.FieldInfo(_TableName, name + "_Total_Income", DbType.Decimal, false));
-                    Fields.Add(GARRERIAMain.FieldManager.FieldInfo(_TableName, name + "_Total_Expend", DbType.Decimal, false));
-                    Fields.Add(GARRERIAMain.FieldManager.FieldInfo(_TableName, name + "_Amount", DbType.Decimal, false));
-                    Fields.Add(GARRERIAMain.FieldManager.FieldInfo(_TableName, name + "_Total_Expend_Per", DbType.Decimal, false));                    
+                    Fields.Add(GARRERIAMain.FieldManager.GetFieldInfo(_TableName, name, DbType.Decimal, true));
+                    Fields.Add(GARRERIAMain.FieldManager.GetFieldInfo(_TableName, name + "_Total_Income", DbType.Decimal, false));
+                    Fields.Add(GARRERIAMain.FieldManager.GetFieldInfo(_TableName, name + "_Total_Expend", DbType.Decimal, false));
+                    Fields.Add(GARRERIAMain.FieldManager.GetFieldInfo(_TableName, name + "_Amount", DbType.Decimal, false));
+                    Fields.Add(GARRERIAMain.FieldManager.GetFieldInfo(_TableName, name + "_Total_Expend_Per", DbType.Decimal, false));                    
                 }
             }
 
             // These totals are added after the per-row columns, so the per-row fields always come
             // between Org_Name and Income in the field order.
-            Fields.Add(GARRERIAMain.FieldManager.FieldInfo(_TableName, "Income", DbType.Decimal, false));
-            Fields.Add(GARRERIAMain.FieldManager.FieldInfo(_TableName, "Salary", DbType.Decimal, false));
-            Fields.Add(GARRERIAMain.FieldManager.FieldInfo(_TableName, "Amount", DbType.Decimal, false));
+            Fields.Add(GARRERIAMain.FieldManager.GetFieldInfo(_TableName, "Income", DbType.Decimal, false));
+            Fields.Add(GARRERIAMain.FieldManager.GetFieldInfo(_TableName, "Salary", DbType.Decimal, false));
+            Fields.Add(GARRERIAMain.FieldManager.GetFieldInfo(_TableName, "Amount", DbType.Decimal, false));
             // Fields listed here are left out of what the base class handles, even though they are
             // declared above.
             _ExcludedField = "Out_ID,Org_Path,Notes,Org_Name,Item_ID";
@@ -117,12 +117,12 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             if (DataSet.Tables.IndexOf("Items_KeepingWork") < 0)
             {
                 // Danh mục các yếu tố ăn lương
-                GARRERIAMain.TableManager.LoadDataTable(DataSet, "Items_KeepingWork", "Payroll", "View_Items_KeepingWork");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Items_KeepingWork", "Payroll", "View_Items_KeepingWork");
 
             }
             if (DataSet.Tables.IndexOf("Pr_PayCheckRange") < 0)
             {
-                GARRERIAMain.TableManager.LoadDataTable(DataSet, "Pr_PayCheckRange", "Payroll", "View_Pr_PayCheckRange");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_PayCheckRange", "Payroll", "View_Pr_PayCheckRange");
             }
         }
         #endregion
@@ -130,8 +130,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         #region -- Làm lại DM sau khi thực hiện --
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadDataTable(DataSet, "Items_KeepingWork", "Payroll", "View_Items_KeepingWork");
-            GARRERIAMain.TableManager.LoadDataTable(DataSet, "Pr_PayCheckRange", "Payroll", "View_Pr_PayCheckRange");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Items_KeepingWork", "Payroll", "View_Items_KeepingWork");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_PayCheckRange", "Payroll", "View_Pr_PayCheckRange");
         }
         #endregion
 

@@ -129,7 +129,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 //CREATED_BY_ORGANIZATION
                 if (DataSet.Tables.IndexOf("HR_ORGANIZATION_EMPLOYEE") < 0)
                 {
-                    var table = GARRERIAMain.TableManager.GetTable(DataSet, "HR_ORGANIZATION_EMPLOYEE", "CREATED_BY_ORGANIZATION", "HR_ORGANIZATION_ID = EMPLOYEE.CREATED_BY_ORGANIZATION");
+                    var table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_ORGANIZATION_EMPLOYEE", "CREATED_BY_ORGANIZATION", "HR_ORGANIZATION_ID = EMPLOYEE.CREATED_BY_ORGANIZATION");
                 }
 
             }

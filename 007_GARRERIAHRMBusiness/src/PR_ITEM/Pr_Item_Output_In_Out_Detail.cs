@@ -121,14 +121,14 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     // Items are limited to the user's organization filter. The organization
                     // filter's Sys_Organization_Id column name is rewritten to Pr_Organization_Id
                     // to match the Pr_Item column.
-                    DataTable tab1 = this.GARRERIAMain.TableManager.GetTableFromSysTableInfo(this.DataSet, "Pr_Item", "Id",
+                    DataTable tab1 = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Pr_Item", "Id",
                         this.GARRERIAMain.CommonBusiness.GetStringFilterByIDIn(this.GetOrganizationFilter(), "Pr_Organization_Id",
                         this.GetPrOrganizationFilter().Replace("Sys_Organization_Id", "Pr_Organization_Id")), "Id,Pr_Organization_Id,Item,Item_Name,");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Pr_Item_Process_Step") < 0)
                 {
-                    DataTable tab1 = this.GARRERIAMain.TableManager.GetTableFromSysTableInfo(this.DataSet, "Pr_Item_Process_Step", "Id", "Step_Level,Step,Step_Name,");
+                    DataTable tab1 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Item_Process_Step", "Id", "Step_Level,Step,Step_Name,");
                 }
 
             }

@@ -20,8 +20,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(TYPE_01, ftsmain.ResourceManager.GetTranslatedCaption("APP","Add_only")),
-                new ItemCombobox(TYPE_02, ftsmain.ResourceManager.GetTranslatedCaption("APP","Add_and_cancel_the_rest"))
+                new ItemCombobox(TYPE_01, ftsmain.ResourceManager.GetLocalizedText("APP","Add_only")),
+                new ItemCombobox(TYPE_02, ftsmain.ResourceManager.GetLocalizedText("APP","Add_and_cancel_the_rest"))
             };
         }
     }

@@ -40,37 +40,37 @@ namespace GARRERIA.HRMBusiness.PR_ITEM{
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "ID", DbType.Guid, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ID", DbType.Guid, true));
 			// Only ID is passed true here; every other field is passed false.
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "DAY_START", DbType.DateTime,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "DAY_END", DbType.DateTime,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "ITEM_ID", DbType.String,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "PR_ORG_ID", DbType.String,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "SHIFT_ID", DbType.String,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "DOC_NO", DbType.String,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "DOC_STATUS", DbType.String,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "QUANTITY", DbType.Double,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "PACKING_NORM", DbType.Double,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "BOX_QUANTITY", DbType.Double,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "INPUT_1", DbType.String,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "INPUT_2", DbType.String,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "INPUT_3", DbType.String,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "CUST_ORDER", DbType.String,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "EXTERNAL_NO", DbType.String,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "PROD_COMMAND_NO", DbType.String,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "CREATOR_ID", DbType.String,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "NOTE", DbType.String,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "PROD_ROUTING_ID", DbType.String,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "OUTPUT_ORDER", DbType.Int16,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "PR_RATE_ID", DbType.String,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "ITEM_NAME", DbType.String,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "LC_NO", DbType.String,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "IMEX_INVOICE", DbType.String,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "CUST_ORDER_DETAIL_ID", DbType.Guid,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "LOT_NO", DbType.String,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "LOT_DATE", DbType.DateTime,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "EXP_DATE", DbType.DateTime,  0 != 0));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "LAST_UPDATE", DbType.DateTime,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DAY_START", DbType.DateTime,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DAY_END", DbType.DateTime,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_ID", DbType.String,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_ORG_ID", DbType.String,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SHIFT_ID", DbType.String,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DOC_NO", DbType.String,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DOC_STATUS", DbType.String,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "QUANTITY", DbType.Double,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PACKING_NORM", DbType.Double,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "BOX_QUANTITY", DbType.Double,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "INPUT_1", DbType.String,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "INPUT_2", DbType.String,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "INPUT_3", DbType.String,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CUST_ORDER", DbType.String,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EXTERNAL_NO", DbType.String,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PROD_COMMAND_NO", DbType.String,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CREATOR_ID", DbType.String,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "NOTE", DbType.String,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PROD_ROUTING_ID", DbType.String,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "OUTPUT_ORDER", DbType.Int16,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_RATE_ID", DbType.String,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_NAME", DbType.String,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LC_NO", DbType.String,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "IMEX_INVOICE", DbType.String,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CUST_ORDER_DETAIL_ID", DbType.Guid,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LOT_NO", DbType.String,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LOT_DATE", DbType.DateTime,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EXP_DATE", DbType.DateTime,  0 != 0));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LAST_UPDATE", DbType.DateTime,  0 != 0));
 			// These columns are left out of the field handling in the base class.
 			ExcludedFieldList = "ID;CREATED;LAST_UPDATE";
         }
@@ -129,7 +129,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM{
             }
             if (DataSet.Tables.IndexOf("PR_ITEM") < 0)
             {
-                DataTable dt2 = GARRERIAMain.TableManager.LoadTable(DataSet, "PR_ITEM", "", "");
+                DataTable dt2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_ITEM", "", "");
             }
         }
         public override DataRow AddNew()

@@ -129,7 +129,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             {
                 // The organization filter names the column ORG_KEY, which is renamed to KEY for
                 // this source, and the result is limited to headquarters-type rows.
-                GARRERIAMain.TableManager.AddDistinctTable(DataSet, "TB_DA_PR_ORGANIZATION", "PR_ORGANIZATION_DATA_CONSTRUCTION_GET", GetOrganizationFilter() + " " + GetPrOrganizationFilter().Replace("ORG_KEY", "KEY") + " AND TYPE_KEY = 'TY_DET_HEADQUARTERS'");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "TB_DA_PR_ORGANIZATION", "PR_ORGANIZATION_DATA_CONSTRUCTION_GET", GetOrganizationFilter() + " " + GetPrOrganizationFilter().Replace("ORG_KEY", "KEY") + " AND TYPE_KEY = 'TY_DET_HEADQUARTERS'");
             }
         }
 

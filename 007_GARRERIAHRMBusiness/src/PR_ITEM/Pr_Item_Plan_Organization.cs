@@ -109,15 +109,15 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_FieldInfo(TableName, Pr_Item_Plan_Organization.ITEM_PLAN_ORGANIZATION_ID_FIELD, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_FieldInfo(TableName, DAY_START_FIELD, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_FieldInfo(TableName, DAY_END_FIELD, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_FieldInfo(TableName, ORGANIZATION_ID_FIELD, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_FieldInfo(TableName, CODEITEM_FIELD, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_FieldInfo(TableName, ITEM_NAME_FIELD, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_FieldInfo(TableName, ITEM_ID_FIELD, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_FieldInfo(TableName, TOTAL_FIELD, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_FieldInfo(TableName, UNIT_PRICE_FIELD, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Item_Plan_Organization.ITEM_PLAN_ORGANIZATION_ID_FIELD, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DAY_START_FIELD, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DAY_END_FIELD, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ORGANIZATION_ID_FIELD, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, CODEITEM_FIELD, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ITEM_NAME_FIELD, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ITEM_ID_FIELD, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TOTAL_FIELD, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, UNIT_PRICE_FIELD, DbType.Decimal, false));
             // Field names here must match the columns built in LoadData, so the per-item grid
             // columns can be bound.
             foreach (DataRow dr in DataSet.Tables[ITEM_ORGANIZATION_EXTRA].Rows)
@@ -125,13 +125,13 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 if (dr.RowState != DataRowState.Deleted)
                 {
                     string ORGANIZATION_ID_FIELD_Q = "ORGANIZATION_ID_FIELD_" + dr[ITEM_ID_FIELD].ToString();
-                    FieldCollection.Add(GARRERIAMain.FieldManager.Create_FieldInfo(TableName, ORGANIZATION_ID_FIELD_Q, DbType.Decimal, false));
-                    FieldCollection.Add(GARRERIAMain.FieldManager.Create_FieldInfo(TableName, ORGANIZATION_ID_FIELD_Q + QUOTAS_FIELD, DbType.Decimal, false));
-                    FieldCollection.Add(GARRERIAMain.FieldManager.Create_FieldInfo(TableName, ORGANIZATION_ID_FIELD_Q + QUOTAS_AMOUNT_FIELD, DbType.Decimal, false));
+                    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ORGANIZATION_ID_FIELD_Q, DbType.Decimal, false));
+                    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ORGANIZATION_ID_FIELD_Q + QUOTAS_FIELD, DbType.Decimal, false));
+                    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ORGANIZATION_ID_FIELD_Q + QUOTAS_AMOUNT_FIELD, DbType.Decimal, false));
                 }
             }
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_FieldInfo(TableName, UTIMATE_FIELD, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create_FieldInfo(TableName, AMOUNT_FIELD, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, UTIMATE_FIELD, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AMOUNT_FIELD, DbType.Decimal, false));
             // Names joined by double underscores that the base class skips for this object.
             ExcludedFieldList = "ITEM_ID__CODEITEM__ITEM_NAME__PART_ID__UNIT_PRICE__TOTAL__AMOUNT__CHANGEDON__CREATEDON__CHANGEDBY__CREATEDBY__NODE";
         }
@@ -153,10 +153,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         /// </summary>
         public override void LoadOtherDm()
         {
-            if (DataSet.Tables.IndexOf(Pr_Item_Info.TableName) < 0) GARRERIAMain.TableManager.CreateDataTableByObject(DataSet, "Pr_Item_Info", "Id", "Name");
-            if (DataSet.Tables.IndexOf(Pr_Item_Class.TableName) < 0) GARRERIAMain.TableManager.CreateDataTableByObject(DataSet, "Pr_Item_Class", "Id", "Name");
-            if (DataSet.Tables.IndexOf(Dm_Unit.TableName) < 0) GARRERIAMain.TableManager.CreateDataTableByObject(DataSet, "Dm_Unit", "Id", Dm_Currency.NAME_FIELD);
-            if (DataSet.Tables.IndexOf(Dm_Currency.TableName) < 0) GARRERIAMain.TableManager.CreateDataTableByObject(DataSet, "Dm_Currency", "Id", Dm_Currency.NAME_FIELD);
+            if (DataSet.Tables.IndexOf(Pr_Item_Info.TableName) < 0) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Item_Info", "Id", "Name");
+            if (DataSet.Tables.IndexOf(Pr_Item_Class.TableName) < 0) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Item_Class", "Id", "Name");
+            if (DataSet.Tables.IndexOf(Dm_Unit.TableName) < 0) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Unit", "Id", Dm_Currency.NAME_FIELD);
+            if (DataSet.Tables.IndexOf(Dm_Currency.TableName) < 0) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Currency", "Id", Dm_Currency.NAME_FIELD);
         }
 
         /// <summary>
@@ -164,10 +164,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dmDM = GARRERIAMain.TableManager.CreateDataTableByObject(this.DataSet, Pr_Item_Info.TableName, Pr_Item_Info.ID_FIELD, Pr_Item_Info.NAME_FIELD);
-            DataTable dmDONVI = GARRERIAMain.TableManager.CreateDataTableByObject(this.DataSet, Dm_Unit.TableName, Dm_Unit.ID_FIELD, Dm_Unit.NAME_FIELD);
-            DataTable dmTIENTE = GARRERIAMain.TableManager.CreateDataTableByObject(this.DataSet, Dm_Currency.TableName, Dm_Currency.ID_FIELD, Dm_Currency.NAME_FIELD);
-            DataTable dmCCDC = GARRERIAMain.TableManager.CreateDataTableByObject(this.DataSet, Pr_Item_Class.TableName, Pr_Item_Class.ID_FIELD, Pr_Item_Class.NAME_FIELD);
+            DataTable dmDM = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Pr_Item_Info.TableName, Pr_Item_Info.ID_FIELD, Pr_Item_Info.NAME_FIELD);
+            DataTable dmDONVI = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Dm_Unit.TableName, Dm_Unit.ID_FIELD, Dm_Unit.NAME_FIELD);
+            DataTable dmTIENTE = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Dm_Currency.TableName, Dm_Currency.ID_FIELD, Dm_Currency.NAME_FIELD);
+            DataTable dmCCDC = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Pr_Item_Class.TableName, Pr_Item_Class.ID_FIELD, Pr_Item_Class.NAME_FIELD);
         }
 
         /// <summary>

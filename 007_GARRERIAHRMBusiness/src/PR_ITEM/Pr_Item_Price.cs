@@ -70,22 +70,22 @@ GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Recorded", DbType.Boolea
             // tables already in the DataSet.
             if (this.DataSet.Tables.IndexOf("Hr_Items_Group") < 0)//1
             {
-                DataTable dm_Hr_Items_Group = this.GARRERIAMain.TableManager.GetTable//2
+                DataTable dm_Hr_Items_Group = this.GARRERIAMain.TableManager.LoadTableByFilter//2
                                 (this.DataSet, "Hr_Items_Group", "Order_Num");//3
             }
             if (this.DataSet.Tables.IndexOf("Hr_Item") < 0)//1
             {
-                DataTable dm_Hr_Item = this.GARRERIAMain.TableManager.GetTable//2
+                DataTable dm_Hr_Item = this.GARRERIAMain.TableManager.LoadTableByFilter//2
                                 (this.DataSet, "Hr_Item", "Order_Num");//3
             }
             if (this.DataSet.Tables.IndexOf("HrmUnit") < 0)//1
             {
-                DataTable dm_Hm_Unit = this.GARRERIAMain.TableManager.GetTable//2
+                DataTable dm_Hm_Unit = this.GARRERIAMain.TableManager.LoadLocalizedTable//2
                                 (this.DataSet, "HrmUnit", "Unit_Name", "Disable");//3
             }
             if (this.DataSet.Tables.IndexOf("Hr_Product") < 0)//1
             {
-                DataTable dm_Hr_Product = this.GARRERIAMain.TableManager.GetTable//2
+                DataTable dm_Hr_Product = this.GARRERIAMain.TableManager.LoadTableByFilter//2
                                 (this.DataSet, "Hr_Product", "Order_Num");//3
             }
         }
@@ -126,19 +126,19 @@ GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Recorded", DbType.Boolea
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable DmHr_Items_Group = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_Items_Group", "Order_Num");//1
-            DataTable DmHr_Item = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_Item", "Order_Num");//2
+            DataTable DmHr_Items_Group = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Items_Group", "Order_Num");//1
+            DataTable DmHr_Item = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Item", "Order_Num");//2
             // With several organizations, units are filtered by organization, not by the Disable
             // column.
             if (this.GARRERIAMain.IsMultiOrganization)
             {
-                DataTable DmHm_Unit = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "HrmUnit", "Unit_Name", this.GetOrganizationFilter());//3
+                DataTable DmHm_Unit = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HrmUnit", "Unit_Name", this.GetOrganizationFilter());//3
             }
             else
             {
-                DataTable DmHm_Unit = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "HrmUnit", "Unit_Name", "Disable");//4
+                DataTable DmHm_Unit = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HrmUnit", "Unit_Name", "Disable");//4
             }
-            DataTable DmHr_Product = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_Product", "Order_Num");//5
+            DataTable DmHr_Product = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Product", "Order_Num");//5
         }
         public void Item_Change(DataRow row)
         {

@@ -58,25 +58,25 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             FieldCollection = new List<FieldInfo>
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "spip_Date", DbType.Date, true),// Ngày thu chi
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "spii_ID", DbType.AnsiString, true),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "spic_ID", DbType.AnsiString, true),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "spip_QMoney", DbType.Decimal, true),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "spip_QQty", DbType.Decimal, true),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "spip_QTimes", DbType.Decimal, true),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "spip_QMemo", DbType.String, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "spip_Description", DbType.String, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "spip_Order", DbType.Decimal, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "spip_PRIGroup", DbType.AnsiString, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "spip_Sys", DbType.Boolean, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "spip_Status", DbType.Decimal, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "spip_Lock", DbType.Boolean, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "prip_Org", DbType.AnsiString, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "angp_ID", DbType.AnsiString, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "Adt_InputUser", DbType.AnsiString, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "Adt_InputDate", DbType.DateTime, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "Adt_Local_network", DbType.String, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, "Adt_Isnull", DbType.String, false),
+                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_Date", DbType.Date, true),// Ngày thu chi
+                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spii_ID", DbType.AnsiString, true),
+                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spic_ID", DbType.AnsiString, true),
+                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_QMoney", DbType.Decimal, true),
+                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_QQty", DbType.Decimal, true),
+                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_QTimes", DbType.Decimal, true),
+                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_QMemo", DbType.String, false),
+                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_Description", DbType.String, false),
+                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_Order", DbType.Decimal, false),
+                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_PRIGroup", DbType.AnsiString, false),
+                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_Sys", DbType.Boolean, false),
+                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_Status", DbType.Decimal, false),
+                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_Lock", DbType.Boolean, false),
+                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "prip_Org", DbType.AnsiString, false),
+                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "angp_ID", DbType.AnsiString, false),
+                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Adt_InputUser", DbType.AnsiString, false),
+                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Adt_InputDate", DbType.DateTime, false),
+                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Adt_Local_network", DbType.String, false),
+                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Adt_Isnull", DbType.String, false),
             };
             ExcludedFieldList = "spic_ID";
         }
@@ -127,7 +127,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // calls reuse the first copy.
             if (DataSet.Tables.IndexOf("pr_spic") < 0) //pr_spic: mã, tên hiện thị s.l thu chi trong tháng của hạng mục
             {
-                DataTable dtDm = (this.GARRERIAMain as GARRERIAMainBase).TableManager.GetTable(this.DataSet, "pr_spic", "Name", "Code");
+                DataTable dtDm = (this.GARRERIAMain as GARRERIAMainBase).TableManager.LoadLocalizedTable(this.DataSet, "pr_spic", "Name", "Code");
             }
         }
 
@@ -138,7 +138,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             {
                 if (DataSet.Tables.IndexOf("pr_spic") < 0)
                 {
-                    DataTable dtDm = (this.GARRERIAMain as GARRERIAMainBase).TableManager.GetTable(this.DataSet, "pr_spic", "Name", "Code");
+                    DataTable dtDm = (this.GARRERIAMain as GARRERIAMainBase).TableManager.LoadLocalizedTable(this.DataSet, "pr_spic", "Name", "Code");
                 }
             }
         }
@@ -146,7 +146,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void RefreshDm()
         {
             // Unlike LoadOtherDm, this fetches pr_spic even when it is already present.
-            DataTable dtDm = (this.GARRERIAMain as GARRERIAMainBase).TableManager.GetTable(this.DataSet, "pr_spic", "Name", "Code");
+            DataTable dtDm = (this.GARRERIAMain as GARRERIAMainBase).TableManager.LoadLocalizedTable(this.DataSet, "pr_spic", "Name", "Code");
         }
 
         public override void CheckBusinessRules()

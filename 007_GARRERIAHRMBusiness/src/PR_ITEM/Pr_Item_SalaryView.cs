@@ -90,22 +90,22 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             #region LoadFields for PR_ITEM_SALARY
             
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "GENDER", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "DAY_START", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "DAY_END", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "EMPLOYEECODE", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "STAFF_NAME", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "PR_ORGANIZATION_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "POSITION_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GENDER", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_START", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_END", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEECODE", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STAFF_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_ORGANIZATION_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION_NAME", DbType.String, false));
             // Each salary item that is still present gets one decimal field, in the same order as
             // the Pr_Item rows. These fields sit between POSITION_NAME and TOTAL_SALARY. Deleted
             // rows are skipped because reading their columns would throw.
             foreach (DataRow rowitem in this.DataSet.Tables["Pr_Item"].Rows)
             {
                 if (rowitem.RowState != DataRowState.Deleted)
-                    this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, rowitem["ITEM_ID"].ToString(), DbType.Decimal, true));
+                    this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, rowitem["ITEM_ID"].ToString(), DbType.Decimal, true));
             }
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "TOTAL_SALARY", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_SALARY", DbType.Decimal, false));
 
             #endregion
             
@@ -135,17 +135,17 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 // calling this again does not reload it.
                 if (this.DataSet.Tables.IndexOf("Pr_Item_Group") < 0)
                 {
-                    DataTable dtPr_Item_Group = GARRERIAMain.TableManager.EditUITable(this.DataSet, "Pr_Item_Group", "Name");
+                    DataTable dtPr_Item_Group = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Pr_Item_Group", "Name");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Pr_Item_Category") < 0)
                 {
-                    DataTable dtPr_Item_Category = GARRERIAMain.TableManager.EditUITable(this.DataSet, "Pr_Item_Category", "Name");
+                    DataTable dtPr_Item_Category = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Pr_Item_Category", "Name");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Pr_Item") < 0)
                 {
-                    DataTable dtPr_Item = GARRERIAMain.TableManager.EditUITable(this.DataSet, "Pr_Item", "Name");
+                    DataTable dtPr_Item = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Pr_Item", "Name");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Pr_Organization") < 0)
@@ -163,9 +163,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
                 // The lookup tables are reloaded unconditionally. Unlike LoadOtherDm, this does
                 // not check whether they already exist.
-                DataTable dtPr_Item_Group = GARRERIAMain.TableManager.EditUITable(this.DataSet, "Pr_Item_Group", "Name");
-                DataTable dtPr_Item_Category = GARRERIAMain.TableManager.EditUITable(this.DataSet, "Pr_Item_Category", "Name");
-                DataTable dtPr_Item = GARRERIAMain.TableManager.EditUITable(this.DataSet, "Pr_Item", "Name");
+                DataTable dtPr_Item_Group = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Pr_Item_Group", "Name");
+                DataTable dtPr_Item_Category = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Pr_Item_Category", "Name");
+                DataTable dtPr_Item = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Pr_Item", "Name");
 
                 this.DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
 

@@ -88,11 +88,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EmployeeID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmployeeID", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "FullEmployeeName", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FullEmployeeName", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ShiftID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ShiftID", DbType.String, true));
 
         }
 
@@ -215,11 +215,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             if (DataSet.Tables.IndexOf("Hr_Emp_Contract") < 0)
             {
                 // The table is created with structure only and no rows.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "Hr_Emp_Contract", "Hr_Emp_Contract_List", "1  <> 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Emp_Contract", "Hr_Emp_Contract_List", "1  <> 1");
             }
             if (DataSet.Tables.IndexOf("Hr_Emp_Shift_List") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "Hr_Emp_Shift_List", "Hr_Emp_Shift_List");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Emp_Shift_List", "Hr_Emp_Shift_List");
             }
 
         }
@@ -230,8 +230,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
 
             // Unlike LoadOtherDm, this reloads both tables even when they already exist.
-            DataTable tblorg = GARRERIAMain.TableManager.LoadTable(DataSet, "Hr_Emp_Contract", "Hr_Emp_Contract_List", "1  <> 1");
-            DataTable tblshift = GARRERIAMain.TableManager.LoadTable(DataSet, "Hr_Emp_Shift_List", "Hr_Emp_Shift_List");
+            DataTable tblorg = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Emp_Contract", "Hr_Emp_Contract_List", "1  <> 1");
+            DataTable tblshift = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Emp_Shift_List", "Hr_Emp_Shift_List");
 
         }
         #endregion

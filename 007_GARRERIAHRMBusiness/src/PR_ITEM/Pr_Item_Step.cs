@@ -49,16 +49,16 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadFields()
         {
             base.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Item_Step_ID", DbType.Guid, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Item_Step_Desc", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Item_Step_Desc_Eng", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Item_Step_Short_Desc", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Hour_Complete", DbType.Decimal, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Pr_Item_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Time_Start", DbType.DateTime, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Time_End", DbType.DateTime, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "User_ID", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Status_ID", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Item_Step_ID", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Item_Step_Desc", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Item_Step_Desc_Eng", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Item_Step_Short_Desc", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Hour_Complete", DbType.Decimal, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Pr_Item_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Time_Start", DbType.DateTime, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Time_End", DbType.DateTime, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "User_ID", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Status_ID", DbType.String, true));
             base.ExcludedFieldList = "Pr_Item_ID";
         }
 

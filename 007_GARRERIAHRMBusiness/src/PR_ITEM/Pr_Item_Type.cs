@@ -30,15 +30,15 @@ namespace GARRERIA.HRMBusiness.PR_ITEM{
 			// the item's code. The second argument to GetString is the same literal as the code.
 			return new List<GARRERIA.Base.Classes.ItemCombobox>
 			{
-				new GARRERIA.Base.Classes.ItemCombobox(PR_ITEM_DM_A1, ftsmain.ResourceManager.GetString(string.Format("MEQzNUUzRjUtQkY4QS00OTI4LUE5NzAtQUM0MjRDMUQwNkIzfQ==", PR_ITEM_DM_A1), "MD68MEIxODU1LTU1QkEtNEYwNC1BMDU2LTNEOTNFNzI0Q0JBRn0=")),
-				new GARRERIA.Base.Classes.ItemCombobox(PR_ITEM_DM_A2, ftsmain.ResourceManager.GetString(string.Format("MEQzNUUzRjUtQkY4QS00OTI4LUE5NzAtQUM0MjRDMUQwNkIzfQ==", PR_ITEM_DM_A2), "MTkwQ0MwRkItMzQwRC00NTEyLUFDNkYtNEFBRjUyMUIxOThCfQ==")),
-				new GARRERIA.Base.Classes.ItemCombobox(PR_ITEM_DM_A3, ftsmain.ResourceManager.GetString(string.Format("MEQzNUUzRjUtQkY4QS00OTI4LUE5NzAtQUM0MjRDMUQwNkIzfQ==", PR_ITEM_DM_A3), "RENGMzUxNEEtRTg1Ny00RUIzLUJBMkMtRjE0NEIxRDdEMjdEfQ==")),
-				new GARRERIA.Base.Classes.ItemCombobox(PR_ITEM_DM_A4, ftsmain.ResourceManager.GetString(string.Format("MEQzNUUzRjUtQkY4QS00OTI4LUE5NzAtQUM0MjRDMUQwNkIzfQ==", PR_ITEM_DM_A4), "MUYzQkYyRTUtQkFGMS00RkEzLTlBMUYtRUE1OUZFMzQ2NDcxfQ==")),
-				new GARRERIA.Base.Classes.ItemCombobox(PR_ITEM_DM_A5, ftsmain.ResourceManager.GetString(string.Format("MEQzNUUzRjUtQkY4QS00OTI4LUE5NzAtQUM0MjRDMUQwNkIzfQ==", PR_ITEM_DM_A5), "NDU5Q0U0MTMtMUM1Mi00NTlBLUIwMkQtNEQ1MjE2N0IzMUU2fQ==")),
-				new GARRERIA.Base.Classes.ItemCombobox(PR_ITEM_DM_A6, ftsmain.ResourceManager.GetString(string.Format("MEQzNUUzRjUtQkY4QS00OTI4LUE5NzAtQUM0MjRDMUQwNkIzfQ==", PR_ITEM_DM_A6), "OTBGNTE2MUQtMzA4Ri00OThFLThFNkMtNzNGNkNGNjI4QkM5fQ==")),
-				new GARRERIA.Base.Classes.ItemCombobox(PR_ITEM_DM_A7, ftsmain.ResourceManager.GetString(string.Format("MEQzNUUzRjUtQkY4QS00OTI4LUE5NzAtQUM0MjRDMUQwNkIzfQ==", PR_ITEM_DM_A7), "QTFFMzlENjQtRDVBRC00MEEwLTk0NDEtQkM0RjhGNzAyMDI2fQ==")),
-				new GARRERIA.Base.Classes.ItemCombobox(PR_ITEM_DM_A8, ftsmain.ResourceManager.GetString(string.Format("MEQzNUUzRjUtQkY4QS00OTI4LUE5NzAtQUM0MjRDMUQwNkIzfQ==", PR_ITEM_DM_A8), "QkZFOUM5ODYtMzhBQi00MkM3LUFDNDMtRkZFNURBMEVDREJCfQ==")),
-				new GARRERIA.Base.Classes.ItemCombobox(PR_ITEM_DM_A9, ftsmain.ResourceManager.GetString(string.Format("MEQzNUUzRjUtQkY4QS00OTI4LUE5NzAtQUM0MjRDMUQwNkIzfQ==", PR_ITEM_DM_A9), "MzlGRTdGRTUtRkU2Ny00NjlELUIxNjEtQkJCRkQ5NkJGMDFEfQ==")),
+				new GARRERIA.Base.Classes.ItemCombobox(PR_ITEM_DM_A1, ftsmain.ResourceManager.GetLocalizedText(string.Format("MEQzNUUzRjUtQkY4QS00OTI4LUE5NzAtQUM0MjRDMUQwNkIzfQ==", PR_ITEM_DM_A1), "MD68MEIxODU1LTU1QkEtNEYwNC1BMDU2LTNEOTNFNzI0Q0JBRn0=")),
+				new GARRERIA.Base.Classes.ItemCombobox(PR_ITEM_DM_A2, ftsmain.ResourceManager.GetLocalizedText(string.Format("MEQzNUUzRjUtQkY4QS00OTI4LUE5NzAtQUM0MjRDMUQwNkIzfQ==", PR_ITEM_DM_A2), "MTkwQ0MwRkItMzQwRC00NTEyLUFDNkYtNEFBRjUyMUIxOThCfQ==")),
+				new GARRERIA.Base.Classes.ItemCombobox(PR_ITEM_DM_A3, ftsmain.ResourceManager.GetLocalizedText(string.Format("MEQzNUUzRjUtQkY4QS00OTI4LUE5NzAtQUM0MjRDMUQwNkIzfQ==", PR_ITEM_DM_A3), "RENGMzUxNEEtRTg1Ny00RUIzLUJBMkMtRjE0NEIxRDdEMjdEfQ==")),
+				new GARRERIA.Base.Classes.ItemCombobox(PR_ITEM_DM_A4, ftsmain.ResourceManager.GetLocalizedText(string.Format("MEQzNUUzRjUtQkY4QS00OTI4LUE5NzAtQUM0MjRDMUQwNkIzfQ==", PR_ITEM_DM_A4), "MUYzQkYyRTUtQkFGMS00RkEzLTlBMUYtRUE1OUZFMzQ2NDcxfQ==")),
+				new GARRERIA.Base.Classes.ItemCombobox(PR_ITEM_DM_A5, ftsmain.ResourceManager.GetLocalizedText(string.Format("MEQzNUUzRjUtQkY4QS00OTI4LUE5NzAtQUM0MjRDMUQwNkIzfQ==", PR_ITEM_DM_A5), "NDU5Q0U0MTMtMUM1Mi00NTlBLUIwMkQtNEQ1MjE2N0IzMUU2fQ==")),
+				new GARRERIA.Base.Classes.ItemCombobox(PR_ITEM_DM_A6, ftsmain.ResourceManager.GetLocalizedText(string.Format("MEQzNUUzRjUtQkY4QS00OTI4LUE5NzAtQUM0MjRDMUQwNkIzfQ==", PR_ITEM_DM_A6), "OTBGNTE2MUQtMzA4Ri00OThFLThFNkMtNzNGNkNGNjI4QkM5fQ==")),
+				new GARRERIA.Base.Classes.ItemCombobox(PR_ITEM_DM_A7, ftsmain.ResourceManager.GetLocalizedText(string.Format("MEQzNUUzRjUtQkY4QS00OTI4LUE5NzAtQUM0MjRDMUQwNkIzfQ==", PR_ITEM_DM_A7), "QTFFMzlENjQtRDVBRC00MEEwLTk0NDEtQkM0RjhGNzAyMDI2fQ==")),
+				new GARRERIA.Base.Classes.ItemCombobox(PR_ITEM_DM_A8, ftsmain.ResourceManager.GetLocalizedText(string.Format("MEQzNUUzRjUtQkY4QS00OTI4LUE5NzAtQUM0MjRDMUQwNkIzfQ==", PR_ITEM_DM_A8), "QkZFOUM5ODYtMzhBQi00MkM3LUFDNDMtRkZFNURBMEVDREJCfQ==")),
+				new GARRERIA.Base.Classes.ItemCombobox(PR_ITEM_DM_A9, ftsmain.ResourceManager.GetLocalizedText(string.Format("MEQzNUUzRjUtQkY4QS00OTI4LUE5NzAtQUM0MjRDMUQwNkIzfQ==", PR_ITEM_DM_A9), "MzlGRTdGRTUtRkU2Ny00NjlELUIxNjEtQkJCRkQ5NkJGMDFEfQ==")),
 			};
 		}
 	}

@@ -33,18 +33,18 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 		public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"MTZFMDU4QjctQzVGOC00ODU2LUI2C0QtQ0E5NjQzOEZBRUNCfQ==",DbType.Decimal,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"MEQzNUUzRjUtQkY4QS00OTI4LUE5NzAtQUM0MjRDMUQwNkIzfQ==",DbType.Decimal,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"MENCRTQwNUYtMjI2RC00RjI3LUFGNDQtREE4NkNGRDU2NDRCfQ==",DbType.DateTime,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"MDA4NkI1RDEtRkI5OS00MTRCLSkzRkEtMTk5Mzc0NDU5N0UzfQ==",DbType.AnsiStringFixedLength,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"MUZANDVFQzgtNTM4Qi00OEVCLUJFQzYtOTlDMDFDQThFODY3fQ==",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"MkFFREVCRTgtNDY4RS00RURDLUI2NDItQTAxNTg1RDM1NEFEfQ==",DbType.AnsiStringFixedLength,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"MDAzRjEzQzgtMUQzQi00MjJFLUJBODMtRTVDMjg1NzE2MjMxfQ==",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"MDFERDIyMkYtMDFCRC00OENELTg3RTItMTlFOEE1RDgxQzk5fQ==",DbType.DateTime,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"MDk0RDhBNjMtQzIwRS00QTU0LUFGOTktM0M0NUM1RENDNzMxfQ==",DbType.AnsiStringFixedLength,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"MTEwNkI0RTYtMDgzRS00NEVDLUFDMkYtNzc5QzE3N0QxQjE2fQ==",DbType.DateTime,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"MUI1QTBCRjUtQzM1MC00NTdFLUE0OEEtRTBGNDU1OUIwMUVCfQ==",DbType.Boolean,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"MDc1RjQ3NUEtRkU1Qy00MUI0LUE3MDItQjUyMjNGMDI0RkI5fQ==",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"MTZFMDU4QjctQzVGOC00ODU2LUI2C0QtQ0E5NjQzOEZBRUNCfQ==",DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"MEQzNUUzRjUtQkY4QS00OTI4LUE5NzAtQUM0MjRDMUQwNkIzfQ==",DbType.Decimal,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"MENCRTQwNUYtMjI2RC00RjI3LUFGNDQtREE4NkNGRDU2NDRCfQ==",DbType.DateTime,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"MDA4NkI1RDEtRkI5OS00MTRCLSkzRkEtMTk5Mzc0NDU5N0UzfQ==",DbType.AnsiStringFixedLength,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"MUZANDVFQzgtNTM4Qi00OEVCLUJFQzYtOTlDMDFDQThFODY3fQ==",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"MkFFREVCRTgtNDY4RS00RURDLUI2NDItQTAxNTg1RDM1NEFEfQ==",DbType.AnsiStringFixedLength,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"MDAzRjEzQzgtMUQzQi00MjJFLUJBODMtRTVDMjg1NzE2MjMxfQ==",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"MDFERDIyMkYtMDFCRC00OENELTg3RTItMTlFOEE1RDgxQzk5fQ==",DbType.DateTime,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"MDk0RDhBNjMtQzIwRS00QTU0LUFGOTktM0M0NUM1RENDNzMxfQ==",DbType.AnsiStringFixedLength,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"MTEwNkI0RTYtMDgzRS00NEVDLUFDMkYtNzc5QzE3N0QxQjE2fQ==",DbType.DateTime,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"MUI1QTBCRjUtQzM1MC00NTdFLUE0OEEtRTBGNDU1OUIwMUVCfQ==",DbType.Boolean,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"MDc1RjQ3NUEtRkU1Qy00MUI0LUE3MDItQjUyMjNGMDI0RkI5fQ==",DbType.String,false));
 			ExcludedFieldList = "MkU0NTY4N0YtN0ZCRS00NEI3LUE0MTktODRFOTQyNTMzMDg5fQ==";
 		}
 
@@ -53,17 +53,17 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
      		// Each lookup table is created only if it is missing, so calling this again keeps the
      		// rows already loaded.
      		if (DataSet.Tables.IndexOf("MENCRTQwNUYtMjI2RC00RjI3LUFGNDQtREE4NkNGRDU2NDRCfQ==") < 0)
-			GARRERIAMain.TableManager.CreateDMInfo(DataSet,"MENCRTQwNUYtMjI2RC00RjI3LUFGNDQtREE4NkNGRDU2NDRCfQ==","MDdBQkFFREItOTU0NC00NEE1LTg1N0YtRTNBMEIyOEQ2RUQzfQ==");
+			GARRERIAMain.TableManager.LoadTableByFilter(DataSet,"MENCRTQwNUYtMjI2RC00RjI3LUFGNDQtREE4NkNGRDU2NDRCfQ==","MDdBQkFFREItOTU0NC00NEE1LTg1N0YtRTNBMEIyOEQ2RUQzfQ==");
 			if (DataSet.Tables.IndexOf("MkFFREVCRTgtNDY4RS00RURDLUI2NDItQTAxNTg1RDM1NEFEfQ==") < 0)
-			GARRERIAMain.TableManager.CreateDMInfo(DataSet,"MkFFREVCRTgtNDY4RS00RURDLUI2NDItQTAxNTg1RDM1NEFEfQ==","MDdBQkFFREItOTU0NC00NEE1LTg1N0YtRTNBMEIyOEQ2RUQzfQ==");
+			GARRERIAMain.TableManager.LoadTableByFilter(DataSet,"MkFFREVCRTgtNDY4RS00RURDLUI2NDItQTAxNTg1RDM1NEFEfQ==","MDdBQkFFREItOTU0NC00NEE1LTg1N0YtRTNBMEIyOEQ2RUQzfQ==");
 		}
 
 		public override void RefreshDm()
 		{
             // Unlike LoadOtherDm, this calls CreateDMInfo on both lookup tables with no existence
             // check.
-            GARRERIAMain.TableManager.CreateDMInfo(DataSet, "MENCRTQwNUYtMjI2RC00RjI3LUFGNDQtREE4NkNGRDU2NDRCfQ==", "MDdBQkFFREItOTU0NC00NEE1LTg1N0YtRTNBMEIyOEQ2RUQzfQ==");
-            GARRERIAMain.TableManager.CreateDMInfo(DataSet, "MkFFREVCRTgtNDY4RS00RURDLUI2NDItQTAxNTg1RDM1NEFEfQ==", "MDdBQkFFREItOTU0NC00NEE1LTg1N0YtRTNBMEIyOEQ2RUQzfQ==");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "MENCRTQwNUYtMjI2RC00RjI3LUFGNDQtREE4NkNGRDU2NDRCfQ==", "MDdBQkFFREItOTU0NC00NEE1LTg1N0YtRTNBMEIyOEQ2RUQzfQ==");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "MkFFREVCRTgtNDY4RS00RURDLUI2NDItQTAxNTg1RDM1NEFEfQ==", "MDdBQkFFREItOTU0NC00NEE1LTg1N0YtRTNBMEIyOEQ2RUQzfQ==");
 		}
 		
 		public override void LoadEmptyData()

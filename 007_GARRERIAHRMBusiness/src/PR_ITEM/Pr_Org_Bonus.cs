@@ -65,18 +65,18 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, S.Name["Organization"], DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, S.Name["Day_Start"], DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, S.Name["Day_End"], DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, S.Name["UpdateDate"], DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, S.Name["BonusCY"], DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, S.Name["BonusFee"], DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, S.Name["BonusRV"], DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, S.Name["ActualWorkingDays"], DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, S.Name["BonusCYVal"], DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, S.Name["BonusFeeVal"], DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, S.Name["ActWorkingDaysCY"], DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, S.Name["ActWorkingDaysFee"], DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, S.Name["Organization"], DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, S.Name["Day_Start"], DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, S.Name["Day_End"], DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, S.Name["UpdateDate"], DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, S.Name["BonusCY"], DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, S.Name["BonusFee"], DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, S.Name["BonusRV"], DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, S.Name["ActualWorkingDays"], DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, S.Name["BonusCYVal"], DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, S.Name["BonusFeeVal"], DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, S.Name["ActWorkingDaysCY"], DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, S.Name["ActWorkingDaysFee"], DbType.Decimal, true));
         }
         public override void SetRole()
         {
@@ -96,7 +96,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // replace loaded rows.
             if (DataSet.Tables.IndexOf(S.Name["PR_Item_Organization_List"]) < 0)
             {
-                DataTable tbl = GARRERIAMain.TableManager.ChangeTableStructureActiveRecord(DataSet, S.Name["PR_Item_Organization_List"], S.TableList);
+                DataTable tbl = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, S.Name["PR_Item_Organization_List"], S.TableList);
             }
         }
         public void ClearData()
@@ -148,7 +148,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         }
         public override void RefreshDm()
         {
-            DataTable tbl2 = GARRERIAMain.TableManager.ChangeTableStructureActiveRecord(DataSet, S.Name["PR_Item_Organization_List"], S.TableList);
+            DataTable tbl2 = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, S.Name["PR_Item_Organization_List"], S.TableList);
         }
         /// <summary>
         /// For each unit in the period's unit list, this counts the qualifying records and sums the

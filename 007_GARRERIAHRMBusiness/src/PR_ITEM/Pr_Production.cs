@@ -97,29 +97,29 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldbyQuery(this.TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 Dm_PR_Production.ID, DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldbyQuery(this.TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.ShareBusiness.General.Dm_PR_Production.PR_ORGANIZATION_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldbyQuery(this.TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.ShareBusiness.General.Dm_HR_Employee.PR_ORGANIZATION, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldbyQuery(this.TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.ShareBusiness.General.Dm_PR_Production.PR_ORGANIZATION_ROOT, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldbyQuery(this.TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                GARRERIA.ShareBusiness.General.Dm_PR_Production.DAY_START, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldbyQuery(this.TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                GARRERIA.ShareBusiness.General.Dm_PR_Production.DAY_END, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldbyQuery(this.TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 Dm_PR_Production.DATE, DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldbyQuery(this.TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.ShareBusiness.General.Dm_PR_Production.ITEM_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldbyQuery(this.TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.ShareBusiness.General.Dm_HR_Employee.ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldbyQuery(this.TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.ShareBusiness.General.Dm_HR_Employee.FULL_NAME, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldbyQuery(this.TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.ShareBusiness.General.Dm_HR_Employee.POSITION_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldbyQuery(this.TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 Dm_PR_Production.NOTE, DbType.String, false));
             // i steps by 3 from 1 to 48, giving 16 suffixes formatted to two digits: "01", "04",
             // "07", ... "46". Each suffix yields one QUANTITY and one UNIT_TIME decimal field.
@@ -127,9 +127,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             for (int i = 1; i <= (16 * 3); i = i + 3)
             {
                 string str = i.ToString("00");
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldbyQuery(this.TableName,
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                     GARRERIA.ShareBusiness.General.Dm_PR_Production.QUANTITY + str, DbType.Decimal, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldbyQuery(this.TableName,
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                     GARRERIA.ShareBusiness.General.Dm_PR_Production.UNIT_TIME + str, DbType.Decimal, false));
             }
             // One Q_<item> decimal field is added per norm row. Duplicate item IDs across norms
@@ -142,18 +142,18 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     if (row.RowState != DataRowState.Deleted)
                     {
                         str = "Q_" + row[GARRERIA.ShareBusiness.General.Dm_PR_Production.ITEM_ID].ToString();
-                        FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldbyQuery(this.TableName,
+                        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                             str, DbType.Decimal, false));
                     }
                 }
             }
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldbyQuery(this.TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.ShareBusiness.General.Dm_PR_Production.QUANTITY_NOW, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldbyQuery(this.TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.ShareBusiness.General.Dm_PR_Production.TOTAL_PRODUCTION, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldbyQuery(this.TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                GARRERIA.ShareBusiness.General.Dm_PR_Production.TOTAL_AMOUNT, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldbyQuery(this.TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.ShareBusiness.General.Dm_PR_Production.CREATOR_ID, DbType.String, false));
 
             // FULL_NAME is shown on the sheet but excluded from what the base class writes.
@@ -168,27 +168,27 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             if (DataSet.Tables.IndexOf(GARRERIA.ShareBusiness.General.Dm_PR_Organization.TABLE_NAME) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.CreateTable(
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(
                     DataSet, GARRERIA.ShareBusiness.General.Dm_PR_Organization.TABLE_NAME,
                     GARRERIA.ShareBusiness.General.Dm_PR_Norm_Output.POSITION_ID, GARRERIA.ShareBusiness.General.Dm_HR_Employee.FIRST_NAME);
             }
 
             if (DataSet.Tables.IndexOf(GARRERIA.ShareBusiness.General.Dm_HR_Position.TABLE_NAME) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.CreateTable(
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(
                     DataSet, GARRERIA.ShareBusiness.General.Dm_HR_Position.TABLE_NAME,
                     GARRERIA.ShareBusiness.General.Dm_PR_Norm_Output.POSITION_ID, GARRERIA.ShareBusiness.General.Dm_PR_Norm_Output.SORT_ORDER);
             }
             if (DataSet.Tables.IndexOf(GARRERIA.ShareBusiness.General.Dm_PR_Norm_Output.TABLE_NAME) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.CreateTable(
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(
                     DataSet, GARRERIA.ShareBusiness.General.Dm_PR_Norm_Output.TABLE_NAME,
                     GARRERIA.ShareBusiness.General.Dm_PR_Norm_Output.POSITION_ID, GARRERIA.ShareBusiness.General.Dm_PR_Norm_Output.SORT_ORDER);
             }
             if (DataSet.Tables.IndexOf(GARRERIA.ShareBusiness.General.Dm_PR_Product.TABLE_NAME) < 0)
             {
                 string SortOrder = GARRERIA.ShareBusiness.General.Dm_PR_Product.GROUP_ID + "," + GARRERIA.ShareBusiness.General.Dm_PR_Product.SORT_ORDER;
-                DataTable dtmp = GARRERIAMain.TableManager.CreateTable(
+                DataTable dtmp = GARRERIAMain.TableManager.LoadTableByCommand(
                     DataSet, GARRERIA.ShareBusiness.General.Dm_PR_Product.TABLE_NAME,
                     GARRERIA.ShareBusiness.General.Dm_PR_Norm_Output.POSITION_ID, GARRERIA.ShareBusiness.General.Dm_PR_Product.GROUP_FILTER, SortOrder);
 
@@ -602,7 +602,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
             if (DataSet.Tables[Dm_PR_Organization.TABLE_NAME] == null)
             {
-                DataTable dt = GARRERIAMain.TableManager.CreateTable(
+                DataTable dt = GARRERIAMain.TableManager.LoadOrganizationTable(
                     DataSet, Dm_PR_Organization.TABLE_NAME);
 
                 dt = DataSet.Tables[Dm_PR_Organization.TABLE_NAME];

@@ -100,7 +100,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // check.
             if (DataSet.Tables.IndexOf("Pr_Production_Step_Emp_SADm") < 0)
             {
-                DataTable otherdm = this.GARRERIAMain.TableManager.GetTable(DataSet, "Pr_Production_Step_Emp_SADm", Common.DmColName.dmCode, Common.DmColName.dmName);
+                DataTable otherdm = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Production_Step_Emp_SADm", Common.DmColName.dmCode, Common.DmColName.dmName);
             }
         }
 
@@ -110,13 +110,13 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             if (tablename == "Pr_Production_Step_Emp_SADm")
                 if (DataSet.Tables.IndexOf("Pr_Production_Step_Emp_SADm") < 0)
                 {
-                    DataTable otherdm = this.GARRERIAMain.TableManager.GetTable(DataSet, "Pr_Production_Step_Emp_SADm", Common.DmColName.dmCode, Common.DmColName.dmName);
+                    DataTable otherdm = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Production_Step_Emp_SADm", Common.DmColName.dmCode, Common.DmColName.dmName);
                 }
         }
 
         public override void RefreshDm()
         {
-            DataTable otherdm = this.GARRERIAMain.TableManager.GetTable(DataSet, "Pr_Production_Step_Emp_SADm", Common.DmColName.dmCode, Common.DmColName.dmName);
+            DataTable otherdm = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Production_Step_Emp_SADm", Common.DmColName.dmCode, Common.DmColName.dmName);
         }
 
         public override void CheckBusinessRules()

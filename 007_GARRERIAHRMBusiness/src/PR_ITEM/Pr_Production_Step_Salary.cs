@@ -76,32 +76,32 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Production_Step_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Production_Step_Code", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "DayStart", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "DayEnd", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Production_Step_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Production_Step_Name_Short", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Unit_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Production_Step_Type_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "BonusType", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Production_Step_Salary_Type", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Production_Step_Salary_Level_AL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Production_Step_Salary_Level_K0", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Production_Step_Salary_Level_K1", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Production_Step_Salary_Level_K2", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Production_Step_Salary_Level_K3", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Production_Step_Salary_Level_K4", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Production_Step_Salary_Level_K5", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Production_Step_Salary_Level_K6", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Production_Step_Salary_Level_K7", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Production_Step_Salary_Level_K8", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "HourNormMonth", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "PieceNormDay", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Note", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "CreatedUserID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "CreatedDate", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "CreatedLocalNetwork", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Step_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Step_Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DayStart", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DayEnd", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Step_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Step_Name_Short", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Unit_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Step_Type_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BonusType", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Step_Salary_Type", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Step_Salary_Level_AL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Step_Salary_Level_K0", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Step_Salary_Level_K1", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Step_Salary_Level_K2", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Step_Salary_Level_K3", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Step_Salary_Level_K4", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Step_Salary_Level_K5", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Step_Salary_Level_K6", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Step_Salary_Level_K7", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Step_Salary_Level_K8", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HourNormMonth", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PieceNormDay", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedUserID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedLocalNetwork", DbType.String, false));
         }
         #endregion . New - Init .
 
@@ -125,7 +125,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // not already present, so repeated calls do not add it twice.
             if (DataSet.Tables.IndexOf("Pr_Production_Step") < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.GetStructureByTableName(DataSet, "Pr_Production_Step", "tmptbl", "0");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Production_Step", "tmptbl", "0");
             }
         }
 
@@ -137,7 +137,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             {
                 if (DataSet.Tables.IndexOf("Pr_Production_Step") < 0)
                 {
-                    DataTable outDt = GARRERIAMain.TableManager.GetStructureByTableName(DataSet, "Pr_Production_Step", "tmptbl", "0");
+                    DataTable outDt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Production_Step", "tmptbl", "0");
                 }
             }
         }
@@ -148,7 +148,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             // Unlike LoadOtherDm, this runs without checking whether the step table is already in
             // the DataSet.
-            DataTable outDt = GARRERIAMain.TableManager.GetStructureByTableName(DataSet, "Pr_Production_Step", "tmptbl", "0");
+            DataTable outDt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Production_Step", "tmptbl", "0");
         }
 
         #endregion . Loads Data to Dataset .

@@ -140,13 +140,13 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // in the DataSet.
             if (DataSet.Tables.IndexOf("Pr_Production_Step") < 0)
             {
-                DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "Pr_Production_Step", Constants.Pr_Production_Step, "");
+                DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Pr_Production_Step", Constants.Pr_Production_Step, "");
             }
             if (DataSet.Tables.IndexOf("Hr_Organization") < 0)
             {
                 // The organization list is limited by the general organization filter and by the
                 // payroll-unit filter together.
-                DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "Hr_Organization", Constants.Hr_Organization, GetOrganizationFilter() + " AND Hr_Organization.PR_ORG_ID IN (" + GetPrOrganizationFilter() + ")");
+                DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", Constants.Hr_Organization, GetOrganizationFilter() + " AND Hr_Organization.PR_ORG_ID IN (" + GetPrOrganizationFilter() + ")");
             }
 		}
 		/// <summary>
@@ -158,7 +158,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 			{
 				if (DataSet.Tables.IndexOf("Pr_Production_Step") < 0)
 				{
-					DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "Pr_Production_Step", Constants.Pr_Production_Step, "");
+					DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Pr_Production_Step", Constants.Pr_Production_Step, "");
 
 				}
 				else
@@ -170,7 +170,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 			{
 				if (DataSet.Tables.IndexOf("Hr_Organization") < 0)
 				{
-					DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "Hr_Organization", Constants.Hr_Organization, GetOrganizationFilter() + " AND Hr_Organization.PR_ORG_ID IN (" + GetPrOrganizationFilter() + ")");
+					DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", Constants.Hr_Organization, GetOrganizationFilter() + " AND Hr_Organization.PR_ORG_ID IN (" + GetPrOrganizationFilter() + ")");
 				}
 				else
 				{
@@ -183,8 +183,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
 			// Unlike LoadOtherDm, this always rebuilds both lookup tables, picking up changes made
 			// since they were first loaded.
-			DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "Pr_Production_Step", Constants.Pr_Production_Step, "");
-			DataTable dtOrg = ((GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, "Hr_Organization", Constants.Hr_Organization, GetOrganizationFilter() + " AND Hr_Organization.PR_ORG_ID IN (" + GetPrOrganizationFilter() + ")");
+			DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Pr_Production_Step", Constants.Pr_Production_Step, "");
+			DataTable dtOrg = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", Constants.Hr_Organization, GetOrganizationFilter() + " AND Hr_Organization.PR_ORG_ID IN (" + GetPrOrganizationFilter() + ")");
 		}
 		private string GetPr_OrgID(string strPR_Org_ID)
 		{

@@ -46,25 +46,25 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadFields()
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "Project_Job_Employee_Id", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "Pr_Org_Id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "Project_Job_Id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "Employee_Id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "DateWork", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "TimeWork", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "OT", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "TimeWork_D", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "OT_D", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "ActiveUserid", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "CreatedDate", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "UpdatedDate", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "AttachFile", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "CreatedUser", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "UpdatedUser", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "StatusId", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "Description", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "Note", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName, "ProjectID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Project_Job_Employee_Id", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Org_Id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Project_Job_Id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DateWork", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TimeWork", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OT", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TimeWork_D", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OT_D", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ActiveUserid", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreatedDate", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UpdatedDate", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AttachFile", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreatedUser", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UpdatedUser", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "StatusId", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ProjectID", DbType.String, false));
             this.ExcludedFieldList = "Project_Job_Employee_Id";
 
         }
@@ -154,30 +154,30 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             {
                 if (this.DataSet.Tables.IndexOf("PR_PROJECT") < 0)
                 {
-                    DataTable tbl = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "PR_PROJECT", "Id", "");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_PROJECT", "Id", "");
                 }
                 if (this.DataSet.Tables.IndexOf("PR_PROJECT_JOB") < 0)
                 {
                     if (this.GARRERIAMain.IsWeb == false)
                     {
-                        DataTable tbl = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "PR_PROJECT_JOB", "Id", "");
+                        DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_PROJECT_JOB", "Id", "");
                     }
                 }
                 if (this.DataSet.Tables.IndexOf("PR_PROJECT_JOB_EMPLOYEE_MAP") < 0)
                 {
                     if (this.GARRERIAMain.IsWeb == false)
                     {
-                        DataTable tbl = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "PR_PROJECT_JOB_EMPLOYEE_MAP", "Id", "");
+                        DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_PROJECT_JOB_EMPLOYEE_MAP", "Id", "");
                     }
                 }
                 if (this.DataSet.Tables.IndexOf("Dm_Employee_Status") < 0)
                 {
                     string extraCond = "Dm_Employee_Status.Id <> '" + HR.Dm_Employee_Status.DLV + "'";
-                    DataTable tbl = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "Dm_Employee_Status", "Id", "Description", extraCond);
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Dm_Employee_Status", "Id", "Description", extraCond);
                 }
                 if (this.DataSet.Tables.IndexOf("PR_EMPLOYEE_LICENSE") < 0)
                 {
-                    DataTable tbl = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "PR_EMPLOYEE_LICENSE", "Id", "");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_EMPLOYEE_LICENSE", "Id", "");
                 }
 
 
@@ -192,10 +192,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
         public override void RefreshDm()
         {
-            DataTable tblPr_Org = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "PR_PROJECT", "Id", "");
-            DataTable tableProjectJob = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "PR_PROJECT_JOB", "Id", "");
-            DataTable tableJobMap = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "PR_PROJECT_JOB_EMPLOYEE_MAP", "Id", "");
-            DataTable tableEmpLicense = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "PR_EMPLOYEE_LICENSE", "Id", "");
+            DataTable tblPr_Org = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_PROJECT", "Id", "");
+            DataTable tableProjectJob = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_PROJECT_JOB", "Id", "");
+            DataTable tableJobMap = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_PROJECT_JOB_EMPLOYEE_MAP", "Id", "");
+            DataTable tableEmpLicense = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_EMPLOYEE_LICENSE", "Id", "");
         }
         #region new function
 

@@ -36,25 +36,25 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             //Field definition for this Data table
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Pr_Project_OrganizationId", DbType.Int64, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Project_Organization_Name", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Organization_Id", DbType.Int64, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Organization_Name", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Start_Date", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "End_Date", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Organization_Level", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Order_Index", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Has_Pupil", DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Remark", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Project_OrganizationId", DbType.Int64, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Project_Organization_Name", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Organization_Id", DbType.Int64, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Organization_Name", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Start_Date", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "End_Date", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Organization_Level", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Order_Index", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Has_Pupil", DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Remark", DbType.String, true));
         }
         public override void LoadOtherDm()
         {
             // Related tables are added only when absent, so calling this again keeps any rows
             // already loaded.
             if (this.DataSet.Tables.IndexOf("Pr_Project_Contact") < 0)
-                this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "Pr_Project_Contact", "PrId", "Pr_Project_OrganizationId");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Project_Contact", "PrId", "Pr_Project_OrganizationId");
             if (this.DataSet.Tables.IndexOf("Pr_Plan_Organization") < 0)
-                this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "Pr_Plan_Organization", "PrId", "Pr_Project_OrganizationId");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Plan_Organization", "PrId", "Pr_Project_OrganizationId");
 
             if (this.DataSet.Tables.IndexOf("Pr_Hr_Organization") < 0)
             {
@@ -68,7 +68,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             // Unlike LoadOtherDm there is no existence check here, so the contact table is rebuilt
             // on every refresh.
-            DataTable x = GARRERIAMain.TableManager.CreateTable(this.DataSet, "Pr_Project_Contact", "PrId", "Pr_Project_OrganizationId");
+            DataTable x = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Project_Contact", "PrId", "Pr_Project_OrganizationId");
             
         }
         public override void SetRole()

@@ -77,26 +77,26 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 		{
 			//Field
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "hr_project_code", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "hr_project_type_uid", DbType.Guid, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "hr_organization_code", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "dam", DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "dateu", DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "total_money", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "total_price", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "total_minute", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "total_ccf1", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "total_ccf2", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "total_ccf3", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "total_ccf4", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "total_price_recommend", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "total_price_incurred", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "note", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "total_approved", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "who_input", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "when_input", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "who_modified", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(TableName, "when_modified", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hr_project_code", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hr_project_type_uid", DbType.Guid, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hr_organization_code", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "dam", DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "dateu", DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "total_money", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "total_price", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "total_minute", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "total_ccf1", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "total_ccf2", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "total_ccf3", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "total_ccf4", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "total_price_recommend", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "total_price_incurred", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "note", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "total_approved", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "who_input", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "when_input", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "who_modified", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "when_modified", DbType.DateTime, false));
 
 			// Each name is wrapped in commas, including the first and last, so a whole name can be
 			// matched as ",name,".
@@ -141,20 +141,20 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
             if (this.DataSet.Tables.IndexOf("Hr_Project_Type") < 0)
             {
-                DataTable dm = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Hr_Project_Type", "uid", GARRERIA.Base.Security.DmFilterCollection.NONE_FILTER_ALL);
+                DataTable dm = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Project_Type", "uid", GARRERIA.Base.Security.DmFilterCollection.NONE_FILTER_ALL);
             }
 
             if (this.DataSet.Tables.IndexOf("Pr_Project") < 0)
             {
-                DataTable dm = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Pr_Project", "uid", string.Format("{0}", GetPrOrganizationFilter()));
+                DataTable dm = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Project", "uid", string.Format("{0}", GetPrOrganizationFilter()));
             }
 		}
 
 		public override void RefreshDm()
 		{
-            DataTable dm = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Pr_Organization", "uid", GARRERIA.Base.Security.DmFilterCollection.NONE_FILTER_ALL);
-            DataTable dm1 = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Hr_Project_Type", "uid", GARRERIA.Base.Security.DmFilterCollection.NONE_FILTER_ALL);
-            DataTable dm2 = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Pr_Project", "uid", GARRERIA.Base.Security.DmFilterCollection.NONE_FILTER_ALL);
+            DataTable dm = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Organization", "uid", GARRERIA.Base.Security.DmFilterCollection.NONE_FILTER_ALL);
+            DataTable dm1 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Project_Type", "uid", GARRERIA.Base.Security.DmFilterCollection.NONE_FILTER_ALL);
+            DataTable dm2 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Project", "uid", GARRERIA.Base.Security.DmFilterCollection.NONE_FILTER_ALL);
 		}
 
 		public override void CheckBusinessRules()

@@ -87,61 +87,61 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
             // Each flag compares the field to a type key; it is true only where the field's name
             // equals that key's name.
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                 TableName,
                 FieldCollection_HR.ITEM_DATE,
                 DbType.DateTime,
                 FieldCollection_HR.ITEM_DATE == FieldCollection_HR.DATE_KEY));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                 TableName,
                 FieldCollection_HR.DAY_START,
                 DbType.DateTime,
                 FieldCollection_HR.DAY_START == FieldCollection_HR.DATE_KEY));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                 TableName,
                 FieldCollection_HR.DAY_END,
                 DbType.DateTime,
                 FieldCollection_HR.DAY_END == FieldCollection_HR.DATE_KEY));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                 TableName,
                 FieldCollection_HR.ITEM_ID,
                 DbType.String,
                 FieldCollection_HR.ITEM_ID == FieldCollection_HR.NVARCHAR_KEY));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                 TableName,
                 FieldCollection_HR.DAY_PLAN,
                 DbType.Int32,
                 FieldCollection_HR.DAY_PLAN == FieldCollection_HR.INT_KEY));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                 TableName,
                 FieldCollection_HR.SL_SX_CHINH,
                 DbType.Int32,
                 FieldCollection_HR.SL_SX_CHINH == FieldCollection_HR.INT_KEY));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                 TableName,
                 FieldCollection_HR.UPD_USER,
                 DbType.Int32,
                 FieldCollection_HR.UPD_USER == FieldCollection_HR.INT_KEY));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                 TableName,
                 FieldCollection_HR.UPD_DATE,
                 DbType.DateTime,
                 FieldCollection_HR.UPD_DATE == FieldCollection_HR.DATE_KEY));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                 TableName,
                 FieldCollection_HR.ADD_USER,
                 DbType.Int32,
                 FieldCollection_HR.ADD_USER == FieldCollection_HR.INT_KEY));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(
                 TableName,
                 FieldCollection_HR.ADD_DATE,
                 DbType.DateTime,
@@ -164,12 +164,12 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             //Load item
             if (DataSet.Tables.IndexOf("Pr_Item") < 0)
             {
-                DataTable dmItem = GARRERIAMain.TableManager.NewDmDataTable(DataSet, "Pr_Item", HelpTable.GetDmTableIndex());
+                DataTable dmItem = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Pr_Item", HelpTable.GetDmTableIndex());
             }
 
             if (DataSet.Tables.IndexOf("Pr_Organization") < 0)
             {
-                DataTable dmItem = GARRERIAMain.TableManager.NewDmDataTable(DataSet, "Pr_Organization", HelpTable.GetDmTableIndex());
+                DataTable dmItem = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Pr_Organization", HelpTable.GetDmTableIndex());
             }
         }
         public void ClearData()
@@ -250,8 +250,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void RefreshDm()
         {
             // Unlike LoadOtherDm, this rebuilds both lists even when they already exist.
-            DataTable dmItem = GARRERIAMain.TableManager.NewDmDataTable(DataSet, "Pr_Item", HelpTable.GetDmTableIndex());
-            DataTable dmUnit = GARRERIAMain.TableManager.NewDmDataTable(DataSet, "Pr_Organization", HelpTable.GetDmTableIndex());
+            DataTable dmItem = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Pr_Item", HelpTable.GetDmTableIndex());
+            DataTable dmUnit = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Pr_Organization", HelpTable.GetDmTableIndex());
         }
 
         public void Item_Change(DataRow row)

@@ -107,71 +107,71 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.PRORGID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.EMPLOYEE_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.USERID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.DAY_START, DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.DAY_END, DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.TIMEKEEPING_TABLE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.SHIFT_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.SHIFT_CODE, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.SHIFT_NAME, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.AVAILABLE, DbType.AnsiStringFixedLength, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.ITEMID, DbType.AnsiStringFixedLength, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.ITEM_CODE, DbType.AnsiStringFixedLength));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.ITEM_NAME, DbType.AnsiStringFixedLength));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.ITEM_NAME2, DbType.AnsiStringFixedLength));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.ITEM_NAME3, DbType.AnsiStringFixedLength));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.ITEM_SERI, DbType.AnsiStringFixedLength));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.ITEM_GROUPID, DbType.AnsiStringFixedLength, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.ITEM_GROUP_CODE, DbType.AnsiStringFixedLength));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.ITEM_GROUP_NAME, DbType.AnsiStringFixedLength));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.ITEM_GROUP_ID2, DbType.AnsiStringFixedLength));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.ITEM_GROUP_NAME2, DbType.AnsiStringFixedLength));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.ITEM_GROUP_ID3, DbType.AnsiStringFixedLength));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.ITEM_GROUP_NAME3, DbType.AnsiStringFixedLength));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.ITEM_NOTE, DbType.AnsiStringFixedLength));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.UNITE, DbType.AnsiStringFixedLength));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_01, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_02, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_03, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_04, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_05, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_06, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_07, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_08, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_09, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_10, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_11, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_12, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_13, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_14, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_15, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_16, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_17, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_18, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_19, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_20, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_21, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_22, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_23, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_24, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_25, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_26, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_27, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_28, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_29, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_30, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.H_31, DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.DELETEA, DbType.Boolean));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.CREATED_BY, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.CREATED_DATE, DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.MODIFIED_BY, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.MODIFIED_DATE, DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.PRORGID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.EMPLOYEE_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.USERID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.DAY_START, DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.DAY_END, DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.TIMEKEEPING_TABLE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.SHIFT_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.SHIFT_CODE, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.SHIFT_NAME, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.AVAILABLE, DbType.AnsiStringFixedLength, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.ITEMID, DbType.AnsiStringFixedLength, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.ITEM_CODE, DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.ITEM_NAME, DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.ITEM_NAME2, DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.ITEM_NAME3, DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.ITEM_SERI, DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.ITEM_GROUPID, DbType.AnsiStringFixedLength, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.ITEM_GROUP_CODE, DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.ITEM_GROUP_NAME, DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.ITEM_GROUP_ID2, DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.ITEM_GROUP_NAME2, DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.ITEM_GROUP_ID3, DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.ITEM_GROUP_NAME3, DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.ITEM_NOTE, DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.UNITE, DbType.AnsiStringFixedLength));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_01, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_02, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_03, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_04, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_05, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_06, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_07, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_08, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_09, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_10, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_11, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_12, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_13, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_14, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_15, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_16, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_17, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_18, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_19, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_20, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_21, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_22, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_23, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_24, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_25, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_26, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_27, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_28, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_29, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_30, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.H_31, DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.DELETEA, DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.CREATED_BY, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.CREATED_DATE, DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.MODIFIED_BY, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.MODIFIED_DATE, DbType.DateTime));
             FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.DATA_SOURCE, DbType.String, false, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.DATA_IS_APPROVE, DbType.String, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Pr_Sa_Const.PORTAL_GUID_KEY, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Sa_Const.PORTAL_GUID_KEY, DbType.String));
             this.ExcludedFieldList = Pr_Sa_Const.COLUMN_ND1;
         }
 
@@ -324,13 +324,13 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             }
             if (DataSet.Tables.IndexOf(Pr_Common.TableGb_Item) < 0)
             {
-                GARRERIAMain.TableManager.GetTable(DataSet, Pr_Common.TableGb_Item,
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Pr_Common.TableGb_Item,
                     SQLGb_Item.LoadCommand,
                     Gb_Item_Const.ItemKey);
             }
             if (DataSet.Tables.IndexOf(Pr_Common.TableHr_Shift) < 0)
             {
-                GARRERIAMain.TableManager.GetTable(DataSet, Pr_Common.TableHr_Shift,
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Pr_Common.TableHr_Shift,
                     SQLHr_Shift.GetCommand_Shift,
                     HrShiftConst.ShiftKey);
             }

@@ -203,11 +203,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             }
             if (this.DataSet.Tables.IndexOf("PR_EMPLOYEE") < 0)
             {
-                DataTable tbl = this.GARRERIAMain.TableManager.AddTableToDataSet(this.DataSet, "PR_EMPLOYEE", "PR_EMPLOYEE_SEL_ALL", "*");
+                DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_EMPLOYEE", "PR_EMPLOYEE_SEL_ALL", "*");
             }
             if (this.DataSet.Tables.IndexOf("CM_USERS") < 0)
             {
-                DataTable tbl = this.GARRERIAMain.TableManager.AddTableToDataSet(this.DataSet, "CM_USERS", "CM_USERS_SEL_BY_USERNAME", "*");
+                DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "CM_USERS", "CM_USERS_SEL_BY_USERNAME", "*");
             }
         }
         /// <summary>

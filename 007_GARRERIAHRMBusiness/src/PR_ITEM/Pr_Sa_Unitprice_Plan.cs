@@ -102,30 +102,30 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"UNITPRICE_PLAN_ID", DbType.Guid, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"DAY_START", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"PROCESS_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"PR_ORG_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"DAY_END", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"TRIAL_SECTION_ID", DbType.AnsiString, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"ITEM_ID", DbType.AnsiString, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"PR_SECTION_ID", DbType.AnsiString, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"CTR_ID", DbType.AnsiString, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"SHIFT_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"UNITPRICE1", DbType.Single, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"UNITPRICE2", DbType.Single, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"UNITPRICE3", DbType.Single, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"UNITPRICE4", DbType.Single, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"UNITPRICE5", DbType.Single, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"ENTRY_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"ENTRY_USER_ID", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"ENTRY_IP_ADDRESS", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"EDIT_DATE", DbType.DateTime));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"EDIT_USER_ID", DbType.AnsiString));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"EDIT_IP_ADDRESS", DbType.AnsiString));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"DELETED", DbType.Int32));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"DELETED_USER_ID", DbType.AnsiString));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.BuildField(this.TableName, @"DELETED_DATE", DbType.DateTime));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"UNITPRICE_PLAN_ID", DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"DAY_START", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"PROCESS_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"PR_ORG_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"DAY_END", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"TRIAL_SECTION_ID", DbType.AnsiString, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"ITEM_ID", DbType.AnsiString, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"PR_SECTION_ID", DbType.AnsiString, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"CTR_ID", DbType.AnsiString, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"SHIFT_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"UNITPRICE1", DbType.Single, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"UNITPRICE2", DbType.Single, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"UNITPRICE3", DbType.Single, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"UNITPRICE4", DbType.Single, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"UNITPRICE5", DbType.Single, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"ENTRY_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"ENTRY_USER_ID", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"ENTRY_IP_ADDRESS", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"EDIT_DATE", DbType.DateTime));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"EDIT_USER_ID", DbType.AnsiString));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"EDIT_IP_ADDRESS", DbType.AnsiString));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"DELETED", DbType.Int32));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"DELETED_USER_ID", DbType.AnsiString));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"DELETED_DATE", DbType.DateTime));
             // The key is left out of the generic field handling and is filled on each new row.
             this.ExcludedFieldList = "UNITPRICE_PLAN_ID";
         }
@@ -189,11 +189,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             }
             if (this.DataSet.Tables.IndexOf("PR_MA_SHIFT") < 0)
             {
-                var tableItem = this.GARRERIAMain.TableManager.BuildNewTable(this.DataSet, "PR_MA_SHIFT", "PR_MA_SHIFT", "SHIFT_ID");
+                var tableItem = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_MA_SHIFT", "PR_MA_SHIFT", "SHIFT_ID");
             }
             if (this.DataSet.Tables.IndexOf("PR_MA_ITEM_HR") < 0)
             {
-                var tableItem = this.GARRERIAMain.TableManager.BuildNewTable(this.DataSet, "PR_MA_ITEM_HR", "ITEM_ID", "SHIFT_ID");
+                var tableItem = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_MA_ITEM_HR", "ITEM_ID", "SHIFT_ID");
             }
         }
 

@@ -87,19 +87,19 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ID", System.Data.DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Start_date", System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "End_date", System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ITEM_ID", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ITEM_ZICLASS", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "QUATATION_DETAIL_ID", System.Data.DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "CHANGE_DATE", System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "STEP", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "CUR_CODE", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "PO_CODE", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ITEM_NAME", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "CUR_ID", System.Data.DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "PRICE", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", System.Data.DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Start_date", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "End_date", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_ID", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_ZICLASS", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QUATATION_DETAIL_ID", System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CHANGE_DATE", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STEP", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CUR_CODE", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PO_CODE", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_NAME", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CUR_ID", System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PRICE", System.Data.DbType.Decimal, true));
             ExcludedFieldList = "ITEM_NAME,ITEM_UNITCODE";
         }
 
@@ -119,9 +119,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             // Tables are only added when missing, so repeated calls keep the rows already loaded.
             // RefreshDm re-adds them every time.
-            if (DataSet.Tables.IndexOf("bid_item") < 0) { DataTable bi = GARRERIAMain.TableManager.AddTableDm(DataSet, "bid_item", "CODE"); }
-            if (DataSet.Tables.IndexOf("FN_CURRENCY") < 0) { DataTable fx = GARRERIAMain.TableManager.AddTableDm(DataSet, "FN_CURRENCY", "CODE"); }
-            if (DataSet.Tables.IndexOf("QUATATION_DETAIL") < 0) { DataTable fcz = GARRERIAMain.TableManager.AddTableDm(DataSet, "QUATATION_DETAIL", "CODE"); }
+            if (DataSet.Tables.IndexOf("bid_item") < 0) { DataTable bi = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "bid_item", "CODE"); }
+            if (DataSet.Tables.IndexOf("FN_CURRENCY") < 0) { DataTable fx = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "FN_CURRENCY", "CODE"); }
+            if (DataSet.Tables.IndexOf("QUATATION_DETAIL") < 0) { DataTable fcz = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "QUATATION_DETAIL", "CODE"); }
 
             // The key on ITEM_ID is what lets GetItem_Name use Rows.Find on a single value.
             DataTable dtDongtia = DataSet.Tables["bid_item"];
@@ -133,9 +133,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
         public override void RefreshDm()
         {
-            DataTable fn = GARRERIAMain.TableManager.AddTableDm(this.DataSet, "FN_CURRENCY", "CODE");
-            DataTable bi = GARRERIAMain.TableManager.AddTableDm(this.DataSet, "bid_item", "CODE");
-            DataTable fcz = GARRERIAMain.TableManager.AddTableDm(this.DataSet, "QUATATION_DETAIL", "CODE");
+            DataTable fn = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "FN_CURRENCY", "CODE");
+            DataTable bi = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "bid_item", "CODE");
+            DataTable fcz = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "QUATATION_DETAIL", "CODE");
         }
 
         public override void LoadData()

@@ -82,19 +82,19 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(TableName, Constants.Fields.ID, DbType.Guid, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(TableName, Constants.Fields.DAY_START, DbType.Date, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(TableName, Constants.Fields.DAY_END, DbType.Date, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(TableName, Constants.Fields.ITEM_ID, DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(TableName, Constants.Fields.ITEM_NAME, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(TableName, Constants.Fields.ITEM_NAME_D, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(TableName, Constants.Fields.ITEM_MONEY_DONVI, DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(TableName, Constants.Fields.ITEM_PRICE, DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(TableName, Constants.Fields.REF_NO, DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(TableName, Constants.Fields.CREATE_BY, DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(TableName, Constants.Fields.CREATE_DATE, DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(TableName, Constants.Fields.MODIFY_BY, DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(TableName, Constants.Fields.MODIFY_DATE, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.Fields.ID, DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.Fields.DAY_START, DbType.Date, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.Fields.DAY_END, DbType.Date, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.Fields.ITEM_ID, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.Fields.ITEM_NAME, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.Fields.ITEM_NAME_D, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.Fields.ITEM_MONEY_DONVI, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.Fields.ITEM_PRICE, DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.Fields.REF_NO, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.Fields.CREATE_BY, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.Fields.CREATE_DATE, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.Fields.MODIFY_BY, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.Fields.MODIFY_DATE, DbType.DateTime, false));
 
             // The list is wrapped in leading and trailing commas so a field can be matched as
             // ",NAME," without also matching a longer name that contains it.
@@ -115,7 +115,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // shared DataSet is not queried again.
             if (this.DataSet.Tables.IndexOf(Constants.Tables.PRITEM) < 0)
             {
-                DataTable a = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, Constants.Tables.PRITEM, DmSql.Sql_Pr_Item_Code_Name());
+                DataTable a = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, Constants.Tables.PRITEM, DmSql.Sql_Pr_Item_Code_Name());
                 DataTable b = this.DataSet.Tables[Constants.Tables.PRITEM];
                 // GetItem_Name calls Rows.Find on this table, which needs this key on ITEM_ID.
                 b.PrimaryKey = new DataColumn[] { this.DataSet.Tables[Constants.Tables.PRITEM].Columns[Constants.Fields.ITEM_ID] };
@@ -124,11 +124,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
             if (this.DataSet.Tables.IndexOf(Constants.Tables.MONEYUNIT_GL) < 0)
             {
-                DataTable c = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, Constants.Tables.MONEYUNIT_GL, DmSql.Sql_Money_Unit_Gl());
+                DataTable c = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, Constants.Tables.MONEYUNIT_GL, DmSql.Sql_Money_Unit_Gl());
             }
             if (this.DataSet.Tables.IndexOf(Constants.Tables.PR_STEP_WORK_GL) < 0)
             {
-                DataTable d = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, Constants.Tables.PR_STEP_WORK_GL, DmSql.Sql_Pr_Step_Work_Gl());
+                DataTable d = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, Constants.Tables.PR_STEP_WORK_GL, DmSql.Sql_Pr_Step_Work_Gl());
             }
         }
 
@@ -138,9 +138,9 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable a = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, Constants.Tables.MONEYUNIT_GL, DmSql.Sql_Money_Unit_Gl());
-            DataTable b = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, Constants.Tables.PRITEM, DmSql.Sql_Pr_Item_Code_Name());
-            DataTable d = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, Constants.Tables.PR_STEP_WORK_GL, DmSql.Sql_Pr_Step_Work_Gl());
+            DataTable a = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, Constants.Tables.MONEYUNIT_GL, DmSql.Sql_Money_Unit_Gl());
+            DataTable b = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, Constants.Tables.PRITEM, DmSql.Sql_Pr_Item_Code_Name());
+            DataTable d = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, Constants.Tables.PR_STEP_WORK_GL, DmSql.Sql_Pr_Step_Work_Gl());
         }
 
         public override void LoadData()

@@ -40,19 +40,19 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // The entries follow the same order as the string list.
             return new List<GARRERIA.Base.Classes.ItemCombobox>
             {
-                new GARRERIA.Base.Classes.ItemCombobox(FACTORY,ftsmain.ResourceManager.GetString(FACTORY, "Xưởng")),
-                new GARRERIA.Base.Classes.ItemCombobox(ORG_SALE,ftsmain.ResourceManager.GetString(ORG_SALE, "Kinh Doanh")),
-                new GARRERIA.Base.Classes.ItemCombobox(OFFICE,ftsmain.ResourceManager.GetString(OFFICE, "Văn phòng")),
-                new GARRERIA.Base.Classes.ItemCombobox(V1,ftsmain.ResourceManager.GetString(V1, "Chính thức")),
-                new GARRERIA.Base.Classes.ItemCombobox(V2,ftsmain.ResourceManager.GetString(V2, "Công Nghiệp")),
-                new GARRERIA.Base.Classes.ItemCombobox(V3,ftsmain.ResourceManager.GetString(V3, "Thời Vụ")),
-                new GARRERIA.Base.Classes.ItemCombobox(V4,ftsmain.ResourceManager.GetString(V4, "Kế Toán")),
-                new GARRERIA.Base.Classes.ItemCombobox(V5,ftsmain.ResourceManager.GetString(V5, "Mua Hàng")),
-                new GARRERIA.Base.Classes.ItemCombobox(V6,ftsmain.ResourceManager.GetString(V6, "Hành Chánh")),
-                new GARRERIA.Base.Classes.ItemCombobox(V7,ftsmain.ResourceManager.GetString(V7, "Nhân sự")),
-                new GARRERIA.Base.Classes.ItemCombobox(V8,ftsmain.ResourceManager.GetString(V8, "Quảng Cáo")),
-                new GARRERIA.Base.Classes.ItemCombobox(V9,ftsmain.ResourceManager.GetString(V9, "Máy Tính")),
-                new GARRERIA.Base.Classes.ItemCombobox(V10,ftsmain.ResourceManager.GetString(V10, "HT.SX")),
+                new GARRERIA.Base.Classes.ItemCombobox(FACTORY,ftsmain.ResourceManager.GetLocalizedText(FACTORY, "Xưởng")),
+                new GARRERIA.Base.Classes.ItemCombobox(ORG_SALE,ftsmain.ResourceManager.GetLocalizedText(ORG_SALE, "Kinh Doanh")),
+                new GARRERIA.Base.Classes.ItemCombobox(OFFICE,ftsmain.ResourceManager.GetLocalizedText(OFFICE, "Văn phòng")),
+                new GARRERIA.Base.Classes.ItemCombobox(V1,ftsmain.ResourceManager.GetLocalizedText(V1, "Chính thức")),
+                new GARRERIA.Base.Classes.ItemCombobox(V2,ftsmain.ResourceManager.GetLocalizedText(V2, "Công Nghiệp")),
+                new GARRERIA.Base.Classes.ItemCombobox(V3,ftsmain.ResourceManager.GetLocalizedText(V3, "Thời Vụ")),
+                new GARRERIA.Base.Classes.ItemCombobox(V4,ftsmain.ResourceManager.GetLocalizedText(V4, "Kế Toán")),
+                new GARRERIA.Base.Classes.ItemCombobox(V5,ftsmain.ResourceManager.GetLocalizedText(V5, "Mua Hàng")),
+                new GARRERIA.Base.Classes.ItemCombobox(V6,ftsmain.ResourceManager.GetLocalizedText(V6, "Hành Chánh")),
+                new GARRERIA.Base.Classes.ItemCombobox(V7,ftsmain.ResourceManager.GetLocalizedText(V7, "Nhân sự")),
+                new GARRERIA.Base.Classes.ItemCombobox(V8,ftsmain.ResourceManager.GetLocalizedText(V8, "Quảng Cáo")),
+                new GARRERIA.Base.Classes.ItemCombobox(V9,ftsmain.ResourceManager.GetLocalizedText(V9, "Máy Tính")),
+                new GARRERIA.Base.Classes.ItemCombobox(V10,ftsmain.ResourceManager.GetLocalizedText(V10, "HT.SX")),
             };
         }
 

@@ -20,8 +20,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(DAILY_WAGE, ftsmain.ResourceManager.GetLabel("PR_ITEM.Type_Job_Work.DAILY_WAGE", "DAILY_WAGE")),
-                new ItemCombobox(CONTRACTUAL_WAGES, ftsmain.ResourceManager.GetLabel("PR_ITEM.Type_Job_Work.CONTRACTUAL_WAGES", "CONTRACTUAL_WAGES"))
+                new ItemCombobox(DAILY_WAGE, ftsmain.ResourceManager.GetLocalizedText("PR_ITEM.Type_Job_Work.DAILY_WAGE", "DAILY_WAGE")),
+                new ItemCombobox(CONTRACTUAL_WAGES, ftsmain.ResourceManager.GetLocalizedText("PR_ITEM.Type_Job_Work.CONTRACTUAL_WAGES", "CONTRACTUAL_WAGES"))
              
             };
         }

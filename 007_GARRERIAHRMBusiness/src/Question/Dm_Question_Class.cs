@@ -44,12 +44,12 @@ namespace GARRERIA.HRMBusiness.Question
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, FieldConst.FIELD_PK, DbType.Int32, true/*true is primary key*/));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, SrcGarreriaDatasetConst.fNameVn, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, SrcGarreriaDatasetConst.fNameEn, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, SrcGarreriaDatasetConst.fNameJp, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, SrcGarreriaDatasetConst.fTypeQuestion, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, SrcGarreriaDatasetConst.fGroupQuestion, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldConst.FIELD_PK, DbType.Int32, true/*true is primary key*/));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SrcGarreriaDatasetConst.fNameVn, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SrcGarreriaDatasetConst.fNameEn, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SrcGarreriaDatasetConst.fNameJp, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SrcGarreriaDatasetConst.fTypeQuestion, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SrcGarreriaDatasetConst.fGroupQuestion, DbType.String));
             ExcludedFieldList = "";
         }
         #endregion
@@ -65,12 +65,12 @@ namespace GARRERIA.HRMBusiness.Question
             // so calling this again never adds a second copy.
             if (DataSet.Tables.IndexOf(SrcGarreriaDatasetConst.DM_EMPLOYEE) < 0)
             {
-                DataTable dm1 = GARRERIAMain.TableManager.AddTableBase(DataSet, SrcGarreriaDatasetConst.DM_EMPLOYEE, SrcGarreriaDatasetConst.fEmployeeID, SrcGarreriaDatasetConst.fEmployeeName);
+                DataTable dm1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, SrcGarreriaDatasetConst.DM_EMPLOYEE, SrcGarreriaDatasetConst.fEmployeeID, SrcGarreriaDatasetConst.fEmployeeName);
             }
 
             if (DataSet.Tables.IndexOf(SrcGarreriaDatasetConst.DM_DEPARTMENT_FUNCTION) < 0)
             {
-                DataTable dm2 = GARRERIAMain.TableManager.AddTableBase(DataSet, SrcGarreriaDatasetConst.DM_DEPARTMENT_FUNCTION, SrcGarreriaDatasetConst.COL_ID, SrcGarreriaDatasetConst.DEPARTMENT_INFO_NAME);
+                DataTable dm2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, SrcGarreriaDatasetConst.DM_DEPARTMENT_FUNCTION, SrcGarreriaDatasetConst.COL_ID, SrcGarreriaDatasetConst.DEPARTMENT_INFO_NAME);
             }
         }
         #endregion

@@ -32,9 +32,9 @@ namespace GARRERIA.HRMBusiness.Question
 
             // The second argument is the English text used when the resource key has no
             // translation.
-            dt.Rows.Add(new object[] { HRM_REC, garreriaMain.ResourceManager.GetText("Dm_Question_Group"+HRM_REC, "Recruitment") });
-            dt.Rows.Add(new object[] { HRM_TRAINING, garreriaMain.ResourceManager.GetText("Dm_Question_Group"+HRM_TRAINING, "Training") });
-            dt.Rows.Add(new object[] { HRM_ABOUT, garreriaMain.ResourceManager.GetText("Dm_Question_Group"+HRM_ABOUT, "About us") });
+            dt.Rows.Add(new object[] { HRM_REC, garreriaMain.ResourceManager.GetLocalizedText("Dm_Question_Group"+HRM_REC, "Recruitment") });
+            dt.Rows.Add(new object[] { HRM_TRAINING, garreriaMain.ResourceManager.GetLocalizedText("Dm_Question_Group"+HRM_TRAINING, "Training") });
+            dt.Rows.Add(new object[] { HRM_ABOUT, garreriaMain.ResourceManager.GetLocalizedText("Dm_Question_Group"+HRM_ABOUT, "About us") });
 
             // Accepting the changes marks the rows as unchanged, so they do not show up as pending
             // inserts.

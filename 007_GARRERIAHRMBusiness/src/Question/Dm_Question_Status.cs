@@ -32,10 +32,10 @@ namespace GARRERIA.HRMBusiness.Question
 
             // The resource key is "Dm_Question_Status" plus the ID. The English text is used when
             // no translation is found.
-            dt.Rows.Add(new object[] { FINISH, garreriaMain.ResourceManager.GetText("Dm_Question_Status"+ FINISH, "End") });
-            dt.Rows.Add(new object[] { CANCEL, garreriaMain.ResourceManager.GetText("Dm_Question_Status"+ CANCEL, "Cancel") });
-            dt.Rows.Add(new object[] { SCORE, garreriaMain.ResourceManager.GetText("Dm_Question_Status"+ SCORE, "Completed") });
-            dt.Rows.Add(new object[] { BEING, garreriaMain.ResourceManager.GetText("Dm_Question_Status"+ BEING, "On going") });
+            dt.Rows.Add(new object[] { FINISH, garreriaMain.ResourceManager.GetLocalizedText("Dm_Question_Status"+ FINISH, "End") });
+            dt.Rows.Add(new object[] { CANCEL, garreriaMain.ResourceManager.GetLocalizedText("Dm_Question_Status"+ CANCEL, "Cancel") });
+            dt.Rows.Add(new object[] { SCORE, garreriaMain.ResourceManager.GetLocalizedText("Dm_Question_Status"+ SCORE, "Completed") });
+            dt.Rows.Add(new object[] { BEING, garreriaMain.ResourceManager.GetLocalizedText("Dm_Question_Status"+ BEING, "On going") });
 
             dt.AcceptChanges();
             return dt;

@@ -32,9 +32,9 @@ namespace GARRERIA.HRMBusiness.Question
 
             // Each name is looked up under "Dm_Question_Type" plus the ID, falling back to the
             // English text given.
-            dt.Rows.Add(new object[] { RW, garreriaMain.ResourceManager.GetText("Dm_Question_Type" + RW, "Read and write") });
-            dt.Rows.Add(new object[] { WRITE, garreriaMain.ResourceManager.GetText("Dm_Question_Type" + WRITE, "Audio") });
-            dt.Rows.Add(new object[] { FILE, garreriaMain.ResourceManager.GetText("Dm_Question_Type" + FILE, "File loading") });
+            dt.Rows.Add(new object[] { RW, garreriaMain.ResourceManager.GetLocalizedText("Dm_Question_Type" + RW, "Read and write") });
+            dt.Rows.Add(new object[] { WRITE, garreriaMain.ResourceManager.GetLocalizedText("Dm_Question_Type" + WRITE, "Audio") });
+            dt.Rows.Add(new object[] { FILE, garreriaMain.ResourceManager.GetLocalizedText("Dm_Question_Type" + FILE, "File loading") });
             // Marks the rows as unchanged so that binding sees them as existing data.
             dt.AcceptChanges();
             return dt;

@@ -45,20 +45,20 @@ namespace GARRERIA.HRMBusiness.Question
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DP_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ANSWER_ID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ANSWER_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "NOTE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "REMARK", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "QUESTION_ID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ORDER_NO", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "SCORE", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TYPE", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "REFER_LASTER", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IS_RANDOM", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "RESULT", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_ID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CANDIDATES_ID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DP_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ANSWER_ID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ANSWER_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMARK", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUESTION_ID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORDER_NO", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SCORE", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REFER_LASTER", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_RANDOM", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RESULT", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CANDIDATES_ID", DbType.Guid, true));
 
 
             // These fields are declared but kept out of the generic field handling.

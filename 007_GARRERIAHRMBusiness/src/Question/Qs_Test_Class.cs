@@ -27,13 +27,13 @@ namespace GARRERIA.HRMBusiness.Question {
 
         public override void LoadFields() {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "FR_KEY", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "FR_KEY_P", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "DSCRIB_DIV", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "OTH_ITEM_GRP", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "LAST_UPD_MOD_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "LAST_UPD_DTM", System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "LAST_UPD_USR_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY_P", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DSCRIB_DIV", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTH_ITEM_GRP", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UPD_MOD_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UPD_DTM", System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UPD_USR_ID", System.Data.DbType.String, false));
         }
 
         /// <summary>

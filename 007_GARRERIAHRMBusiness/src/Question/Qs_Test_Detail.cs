@@ -28,16 +28,16 @@ namespace GARRERIA.HRMBusiness.Question {
 
         public override void LoadFields() {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "FR_KEY", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "FR_KEY_P", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "IDX_DSP", System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "UPD_DTM", System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "UPD_MOD_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "UPD_USR_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "OTH_ITEM_GRP", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "LAST_UPD_MOD_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "LAST_UPD_DTM", System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "LAST_UPD_USR_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY_P", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IDX_DSP", System.Data.DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPD_DTM", System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPD_MOD_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPD_USR_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OTH_ITEM_GRP", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UPD_MOD_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UPD_DTM", System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UPD_USR_ID", System.Data.DbType.String, false));
             // These audit columns are declared as fields but listed as excluded, so the base class
             // leaves them out of the fields it writes.
             ExcludedFieldList = "LAST_UPD_DTM,LAST_UPD_MOD_ID,LAST_UPD_USR_ID";
@@ -80,7 +80,7 @@ namespace GARRERIA.HRMBusiness.Question {
                 }
                 // Question bank rows are loaded once per DataSet, by group "Solid" and "TEST".
                 if (DataSet.Tables.IndexOf("Dm_Question_Bank") < 0) {
-                    var dtQuestionBank = GARRERIAMain.TableManager.LoadByGroupId(DataSet, "Dm_Question_Bank", "Solid", "TEST");
+                    var dtQuestionBank = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Question_Bank", "Solid", "TEST");
                 }
             }
         }

@@ -20,8 +20,8 @@ namespace GARRERIA.HRMBusiness.Question {
             DataColumn idColumn = dt.Columns.Add("ID", typeof(string));
             DataColumn nameColumn = dt.Columns.Add("NAME", typeof(string));
             dt.PrimaryKey = new DataColumn[] { dt.Columns["ID"] };
-            dt.Rows.Add(TEST, garreriaMain.ResourceManager.GetString("QS_TEST_FORM_" + TEST, "Test"));
-            dt.Rows.Add(EXAM, garreriaMain.ResourceManager.GetString("QS_TEST_FORM_" + EXAM, "Examination"));
+            dt.Rows.Add(TEST, garreriaMain.ResourceManager.GetLocalizedText("QS_TEST_FORM_" + TEST, "Test"));
+            dt.Rows.Add(EXAM, garreriaMain.ResourceManager.GetLocalizedText("QS_TEST_FORM_" + EXAM, "Examination"));
             // Rows are accepted so the table starts unchanged and the added rows do not count as
             // pending inserts.
             dt.AcceptChanges();

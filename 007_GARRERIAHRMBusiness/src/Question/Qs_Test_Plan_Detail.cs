@@ -36,15 +36,15 @@ namespace GARRERIA.HRMBusiness.Question
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "QS_TEST_PLAN_DETAIL_ID", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "REG_KEY", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "FR_KEY", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "QUESTION_CLASS_DETAIL_KEY", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QS_TEST_PLAN_DETAIL_ID", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REG_KEY", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUESTION_CLASS_DETAIL_KEY", DbType.Guid, false));
             // QUESTION_LIST is declared as a column but also named in ExcludedFieldList below, so
             // the base treats it apart from the ordinary fields.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "QUESTION_LIST", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "QUESTION_TEST_ID", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "QUESTION_CLASS_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUESTION_LIST", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUESTION_TEST_ID", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUESTION_CLASS_ID", DbType.String, false));
             ExcludedFieldList = "QUESTION_LIST";
         }
         private string Select_Command_Text()
@@ -119,7 +119,7 @@ namespace GARRERIA.HRMBusiness.Question
                 // Load Danh muc 
                 if (DataSet.Tables.IndexOf("DM_POINT_KIND") < 0)
                 {
-                    DataTable dm = GARRERIAMain.TableManager.GetDmDataTable(DataSet, "DM_POINT_KIND", "TEST_POINT_KIND_CODE", "TEST_POINT_KIND_ID,TEST_POINT_KIND_NAME,TEST_POINT_KIND_CODE");
+                    DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_POINT_KIND", "TEST_POINT_KIND_CODE", "TEST_POINT_KIND_ID,TEST_POINT_KIND_NAME,TEST_POINT_KIND_CODE");
                 }
                 // DataTableCollection.Add throws if a table with the same name already exists. The
                 // IndexOf check lets this method run more than once on the same DataSet.

@@ -76,74 +76,74 @@ namespace GARRERIA.HRMBusiness.Question
 
             // PK_ID is also listed in ExcludedFieldList below, so it is treated apart from the
             // columns that are written.
-            field = this.GARRERIAMain.FieldManager.CreateFieldPK(this.TableName, "PK_ID", DbType.Guid, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PK_ID", DbType.Guid, true);
             this.FieldCollection.Add(field);
 
-            field = this.GARRERIAMain.FieldManager.CreateFieldFK(this.TableName, "FR_KEY", DbType.Guid, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FR_KEY", DbType.Guid, true);
             this.FieldCollection.Add(field);
 
-            field = this.GARRERIAMain.FieldManager.CreateFieldNormal(this.TableName, "START_TIME", DbType.DateTime, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "START_TIME", DbType.DateTime, true);
             this.FieldCollection.Add(field);
 
-            field = this.GARRERIAMain.FieldManager.CreateFieldNormal(this.TableName, "END_TIME", DbType.DateTime, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "END_TIME", DbType.DateTime, true);
             this.FieldCollection.Add(field);
 
-            field = this.GARRERIAMain.FieldManager.CreateFieldNormal(this.TableName, "NSCORE", DbType.Decimal, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NSCORE", DbType.Decimal, true);
             this.FieldCollection.Add(field);
 
-            field = this.GARRERIAMain.FieldManager.CreateFieldFK(this.TableName, "CANDIDATES_ID", DbType.Guid, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CANDIDATES_ID", DbType.Guid, true);
             this.FieldCollection.Add(field);
 
-            field = this.GARRERIAMain.FieldManager.CreateFieldFK(this.TableName, "EMPLOYEE_ID", DbType.Guid, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.Guid, true);
             this.FieldCollection.Add(field);
 
-            field = this.GARRERIAMain.FieldManager.CreateFieldFK(this.TableName, "QUESTION_STATUS", DbType.String, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QUESTION_STATUS", DbType.String, true);
             this.FieldCollection.Add(field);
 
-            field = this.GARRERIAMain.FieldManager.CreateFieldNormal(this.TableName, "CLOSED_REASON", DbType.String, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CLOSED_REASON", DbType.String, true);
             this.FieldCollection.Add(field);
 
-            field = this.GARRERIAMain.FieldManager.CreateFieldNormal(this.TableName, "END_TIME_EX", DbType.DateTime, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "END_TIME_EX", DbType.DateTime, true);
             this.FieldCollection.Add(field);
 
-            field = this.GARRERIAMain.FieldManager.CreateFieldNormal(this.TableName, "BTEST", DbType.String, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BTEST", DbType.String, true);
             this.FieldCollection.Add(field);
 
-            field = this.GARRERIAMain.FieldManager.CreateFieldNormal(this.TableName, "XTEST", DbType.String, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "XTEST", DbType.String, true);
             this.FieldCollection.Add(field);
             // IS_NEW is the only field created with false as the last argument. Every other column
             // here uses true.
-            field = this.GARRERIAMain.FieldManager.CreateFieldNormal(this.TableName, "IS_NEW", DbType.Int32, false);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_NEW", DbType.Int32, false);
             this.FieldCollection.Add(field);
-            field = this.GARRERIAMain.FieldManager.CreateFieldNormal(this.TableName, "PERCENT_MARK", DbType.Decimal, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PERCENT_MARK", DbType.Decimal, true);
             this.FieldCollection.Add(field);
-            field = this.GARRERIAMain.FieldManager.CreateFieldFK(this.TableName, "PR_VALUATION", DbType.String, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_VALUATION", DbType.String, true);
             this.FieldCollection.Add(field);
 
-            field = this.GARRERIAMain.FieldManager.CreateFieldNormal(this.TableName, "REMARKS", DbType.String, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REMARKS", DbType.String, true);
             this.FieldCollection.Add(field);
             
-            field = this.GARRERIAMain.FieldManager.CreateFieldFK(this.TableName, "ORGANIZATION", DbType.String, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION", DbType.String, true);
             this.FieldCollection.Add(field);
 
-            field = this.GARRERIAMain.FieldManager.CreateFieldFK(this.TableName, "PR_ORGANIZATION", DbType.String, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_ORGANIZATION", DbType.String, true);
             this.FieldCollection.Add(field);
 
 
 
-            field = this.GARRERIAMain.FieldManager.CreateFieldNormal(this.TableName, "PR_LOCATION", DbType.String, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_LOCATION", DbType.String, true);
             this.FieldCollection.Add(field);
 
-            field = this.GARRERIAMain.FieldManager.CreateFieldNormal(this.TableName, "PR_IP_ADDRESS", DbType.String, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_IP_ADDRESS", DbType.String, true);
             this.FieldCollection.Add(field);
 
-            field = this.GARRERIAMain.FieldManager.CreateFieldNormal(this.TableName, "PR_IN_OUT", DbType.String, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_IN_OUT", DbType.String, true);
             this.FieldCollection.Add(field);
 
-            field = this.GARRERIAMain.FieldManager.CreateFieldNormal(this.TableName, "Tran_No", DbType.String, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tran_No", DbType.String, true);
             this.FieldCollection.Add(field);
 
-            field = this.GARRERIAMain.FieldManager.CreateFieldFK(this.TableName, "PR_GROUP", DbType.Guid, true);
+            field = this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_GROUP", DbType.Guid, true);
             this.FieldCollection.Add(field);
 
             // Keep this in step with the PK field above if the key column is ever renamed.
@@ -168,17 +168,17 @@ namespace GARRERIA.HRMBusiness.Question
                 // calling this again never adds a second copy.
                 if (this.DataSet.Tables.IndexOf("ATTENDANCE_GROUP_COMPANY") < 0)
                 {
-                    DataTable dmTable = this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, "ATTENDANCE_GROUP_COMPANY", "A0002", "CODE, NAME");
+                    DataTable dmTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ATTENDANCE_GROUP_COMPANY", "A0002", "CODE, NAME");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Hr_Cadres") < 0)
                 {
-                    DataTable dmTable = this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, "Hr_Cadres", "A0003", "PR_ORGANIZATION_NAME, NAME");
+                    DataTable dmTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Cadres", "A0003", "PR_ORGANIZATION_NAME, NAME");
                 }
 
                 if (this.DataSet.Tables.IndexOf("QS_QUESTION") < 0)
                 {
-                    DataTable dmTable = this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, "QS_QUESTION", "A0003", "CODE, NAME");
+                    DataTable dmTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "QS_QUESTION", "A0003", "CODE, NAME");
                 }
                 if (this.DataSet.Tables.IndexOf("QS_QUESTION_STATUS") < 0)
                 {
@@ -188,7 +188,7 @@ namespace GARRERIA.HRMBusiness.Question
                 }
                 if (this.DataSet.Tables.IndexOf("Qs_Valuation") < 0)
                 {
-                    DataTable dmTable = this.GARRERIAMain.TableManager.CreateDanhMucTable(this.DataSet, "Qs_Valuation", "A0005", "CODE, NAME");
+                    DataTable dmTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Qs_Valuation", "A0005", "CODE, NAME");
                 }
                 
 

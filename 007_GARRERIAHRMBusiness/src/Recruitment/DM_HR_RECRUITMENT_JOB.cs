@@ -41,12 +41,12 @@ namespace GARRERIA.HRMBusiness.Recruitment
             DataRow _dr1 = _dt.NewRow();
             _dr1["DM_DK_WAIT_CONTRACT"] = DK1;
             // The resource key is also passed as the second argument to GetString.
-            _dr1["DM_DK_WAIT_CONTRACT_NAME"] = garreriaMain.ResourceManager.GetString("DM_DK_WAIT_CONTRACT1", "DM_DK_WAIT_CONTRACT1");
+            _dr1["DM_DK_WAIT_CONTRACT_NAME"] = garreriaMain.ResourceManager.GetLocalizedText("DM_DK_WAIT_CONTRACT1", "DM_DK_WAIT_CONTRACT1");
             _dt.Rows.Add(_dr1);
 
             DataRow _dr2 = _dt.NewRow();
             _dr2["DM_DK_WAIT_CONTRACT"] = DK2;
-            _dr2["DM_DK_WAIT_CONTRACT_NAME"] = garreriaMain.ResourceManager.GetString("DM_DK_WAIT_CONTRACT2", "DM_DK_WAIT_CONTRACT2");
+            _dr2["DM_DK_WAIT_CONTRACT_NAME"] = garreriaMain.ResourceManager.GetLocalizedText("DM_DK_WAIT_CONTRACT2", "DM_DK_WAIT_CONTRACT2");
             _dt.Rows.Add(_dr2);
             return _dt;
         }

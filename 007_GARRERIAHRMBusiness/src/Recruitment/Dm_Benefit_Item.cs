@@ -65,13 +65,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public override void LoadFields()
         {
             fieldCollection = new List<FieldInfo>();
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "BENEFIT_ITEM_ID", DbType.String, true));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "BENEFIT_ITEM_NAME", DbType.String, true));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "STYLENAME", DbType.String, true));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "DESCRIPTION", DbType.String, true));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "REMARKS", DbType.String, true));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "CREATED_BY", DbType.String, true));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "UPDATED_BY", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BENEFIT_ITEM_ID", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BENEFIT_ITEM_NAME", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STYLENAME", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMARKS", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATED_BY", DbType.String, true));
         }
 
         public override void SetRole()

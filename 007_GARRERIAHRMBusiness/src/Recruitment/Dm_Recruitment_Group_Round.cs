@@ -78,13 +78,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
             if (DataSet.Tables.IndexOf(@"Dm_Recruitment_Group") < 0)
             {
                 string checkSql = @"_HRM_FW_Dm_Recruitment_Group_SEL_BY_LstCode";
-                DataTable dmTable = GARRERIAMain.TableManager.GetDataTable(DataSet, @"Dm_Recruitment_Group", @"cls_Dm_Recruitment_Group", "GroupID", checkSql);
+                DataTable dmTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, @"Dm_Recruitment_Group", @"cls_Dm_Recruitment_Group", "GroupID", checkSql);
             }
 
             if (DataSet.Tables.IndexOf(@"Hre_Profile") < 0)
             {
                 string checkSql = @"_HRM_HR_Hre_Profile_SEL_BY_LstHR";
-                DataTable dmTable = GARRERIAMain.TableManager.GetDataTable(DataSet, @"Hre_Profile", @"cls_Dm_Recruitment_Group", "GroupID", checkSql);
+                DataTable dmTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, @"Hre_Profile", @"cls_Dm_Recruitment_Group", "GroupID", checkSql);
             }
         }
 
@@ -135,10 +135,10 @@ namespace GARRERIA.HRMBusiness.Recruitment
             string strSql;
             DataTable dt;
             strSql = @"_HRM_FW_Dm_Recruitment_Group_SEL_BY_LstCode";
-            dt = GARRERIAMain.TableManager.GetDataTable(DataSet, @"Dm_Recruitment_Group", @"cls_Dm_Recruitment_Group", "GroupID", strSql);
+            dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, @"Dm_Recruitment_Group", @"cls_Dm_Recruitment_Group", "GroupID", strSql);
 
             strSql = @"_HRM_HR_Hre_Profile_SEL_BY_LstHR";
-            dt = GARRERIAMain.TableManager.GetDataTable(DataSet, @"Dm_Recruitment_Group", @"cls_Dm_Recruitment_Group", "GroupID", strSql);
+            dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, @"Dm_Recruitment_Group", @"cls_Dm_Recruitment_Group", "GroupID", strSql);
         }
 
         public override void CheckBusinessRules()

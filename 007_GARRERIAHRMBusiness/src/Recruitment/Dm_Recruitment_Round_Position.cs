@@ -36,15 +36,15 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public override void LoadFields()
         { 
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "TDate", DbType.DateTime, 1 == 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Effective_Date", DbType.DateTime, 1 == 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Code", DbType.AnsiString, 1 == 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Position_ID", DbType.String, 1 == 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Branch_No", DbType.AnsiString, 1 == 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Application_No", DbType.AnsiString, 1 == 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Remark", DbType.String, 1 == 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Status_ID", DbType.String, 1 == 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "User_ID", DbType.String, 1 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TDate", DbType.DateTime, 1 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Effective_Date", DbType.DateTime, 1 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Code", DbType.AnsiString, 1 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Position_ID", DbType.String, 1 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Branch_No", DbType.AnsiString, 1 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Application_No", DbType.AnsiString, 1 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Remark", DbType.String, 1 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status_ID", DbType.String, 1 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "User_ID", DbType.String, 1 == 1));
         }
 
         /// <summary>
@@ -88,17 +88,17 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // or a repeated call therefore reuses the existing table instead of loading it again.
             if (this.DataSet.Tables.IndexOf("Dm_Position") < 0)
             {
-                DataTable ftstable = this.GARRERIAMain.TableManager.LoadSimpleDm(this.DataSet, "Dm_Position", "Position_ID", "Position_Name");
+                DataTable ftstable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Position", "Position_ID", "Position_Name");
             }
 
             if (this.DataSet.Tables.IndexOf("Dm_Recruitment_Round") < 0)
             {
-                DataTable ftstable = this.GARRERIAMain.TableManager.LoadSimpleDm(this.DataSet, "Dm_Recruitment_Round", "Code", "Recruitment_Round_Name");
+                DataTable ftstable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Recruitment_Round", "Code", "Recruitment_Round_Name");
             }
 
             if (this.DataSet.Tables.IndexOf("Dm_Recruitment_Round_Position_Status") < 0)
             {
-                DataTable ftstable = this.GARRERIAMain.TableManager.LoadSimpleDm(this.DataSet, "Dm_Recruitment_Round_Position_Status", "Status_ID", "Status_Name");
+                DataTable ftstable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Recruitment_Round_Position_Status", "Status_ID", "Status_Name");
             }
         }
 	}

@@ -26,12 +26,12 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(ALL, ftsmain.ResourceManager.GetString(GARRERIAMainBase.RESOURCECODE, ALL)),
-                new ItemCombobox(FILTER, ftsmain.ResourceManager.GetString(GARRERIAMainBase.RESOURCECODE, FILTER)),
-                new ItemCombobox(INTERVIEW, ftsmain.ResourceManager.GetString(GARRERIAMainBase.RESOURCECODE, INTERVIEW)),
-                new ItemCombobox(TEST, ftsmain.ResourceManager.GetString(GARRERIAMainBase.RESOURCECODE, TEST)),
-                new ItemCombobox(HEALTH, ftsmain.ResourceManager.GetString(GARRERIAMainBase.RESOURCECODE, HEALTH)),
-                new ItemCombobox(SELECTION, ftsmain.ResourceManager.GetString(GARRERIAMainBase.RESOURCECODE, SELECTION))
+                new ItemCombobox(ALL, ftsmain.ResourceManager.GetLocalizedText(GARRERIAMainBase.RESOURCECODE, ALL)),
+                new ItemCombobox(FILTER, ftsmain.ResourceManager.GetLocalizedText(GARRERIAMainBase.RESOURCECODE, FILTER)),
+                new ItemCombobox(INTERVIEW, ftsmain.ResourceManager.GetLocalizedText(GARRERIAMainBase.RESOURCECODE, INTERVIEW)),
+                new ItemCombobox(TEST, ftsmain.ResourceManager.GetLocalizedText(GARRERIAMainBase.RESOURCECODE, TEST)),
+                new ItemCombobox(HEALTH, ftsmain.ResourceManager.GetLocalizedText(GARRERIAMainBase.RESOURCECODE, HEALTH)),
+                new ItemCombobox(SELECTION, ftsmain.ResourceManager.GetLocalizedText(GARRERIAMainBase.RESOURCECODE, SELECTION))
             };
         }
     }

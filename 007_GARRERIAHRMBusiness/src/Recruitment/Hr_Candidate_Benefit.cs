@@ -35,17 +35,17 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Status", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Candidates_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Benefit_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Candidates_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Benefit_id", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Remark", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Create_by", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Create_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Update_by", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Update_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Insert_by", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Insert_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Remark", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_by", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Update_by", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Update_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Insert_by", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Insert_date", DbType.DateTime, false));
 
             // Benefit_id is listed here although it is also the field flagged true above.
             ExcludedFieldList = "Benefit_id";
@@ -183,13 +183,13 @@ order by  Hr_Candidate_Benefit.Candidates_id,Hr_Candidate_Benefit.Benefit_id
             // unconditionally.
             if (DataSet.Tables.IndexOf("Rc_Benefits") < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.AddDmTable(DataSet, "Rc_Benefits", GARRERIADatabase.VIEW_ID, "Benefit_name");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Rc_Benefits", GARRERIADatabase.VIEW_ID, "Benefit_name");
             }
         }
 
         public override void RefreshDm()
         {
-            DataTable dt = GARRERIAMain.TableManager.AddDmTable(DataSet, "Rc_Benefits", GARRERIADatabase.VIEW_ID, "Benefit_name");
+            DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Rc_Benefits", GARRERIADatabase.VIEW_ID, "Benefit_name");
         }
     }
     

@@ -121,19 +121,19 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // Each lookup is read only when the DataSet lacks it, so repeated calls do not query
             // again; RefreshDm reloads all three unconditionally.
             if (DataSet.Tables.IndexOf("DM_CandidateCertificationName") < 0) {
-                DataTable DM_CandidateCertificationName = GARRERIAMain.TableManager.GetLK(DataSet, "DM_CandidateCertificationName", "dm_candidatecertificationname", " 1=1 ");
+                DataTable DM_CandidateCertificationName = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CandidateCertificationName", "dm_candidatecertificationname", " 1=1 ");
             }
             if (DataSet.Tables.IndexOf("Dm_Certification_Type") < 0) {
-                DataTable Dm_Certification_Type = GARRERIAMain.TableManager.GetLK(DataSet, "Dm_Certification_Type", "dm_certification_type", " 1=1 ");
+                DataTable Dm_Certification_Type = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Certification_Type", "dm_certification_type", " 1=1 ");
             }
             if (DataSet.Tables.IndexOf("Dm_LevelRareness") < 0) {
-                DataTable dm_levelrareness = GARRERIAMain.TableManager.GetLK(DataSet, "Dm_LevelRareness", "dm_levelrareness", " 1=1 ");
+                DataTable dm_levelrareness = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_LevelRareness", "dm_levelrareness", " 1=1 ");
             }
         }
         public override void RefreshDm() {
-            DataTable DM_CandidateCertificationName = GARRERIAMain.TableManager.GetLK(DataSet, "DM_CandidateCertificationName", "dm_candidatecertificationname", " 1=1 ");
-            DataTable Dm_Certification_Type = GARRERIAMain.TableManager.GetLK(DataSet, "Dm_Certification_Type", "dm_certification_type", " 1=1 ");
-            DataTable dm_levelrareness = GARRERIAMain.TableManager.GetLK(DataSet, "Dm_LevelRareness", "dm_levelrareness", " 1=1 ");
+            DataTable DM_CandidateCertificationName = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CandidateCertificationName", "dm_candidatecertificationname", " 1=1 ");
+            DataTable Dm_Certification_Type = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Certification_Type", "dm_certification_type", " 1=1 ");
+            DataTable dm_levelrareness = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_LevelRareness", "dm_levelrareness", " 1=1 ");
         }
         #region Utility Functions
         /// <summary>

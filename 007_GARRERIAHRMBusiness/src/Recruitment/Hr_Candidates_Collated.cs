@@ -81,24 +81,24 @@ namespace GARRERIA.HRMBusiness.Recruitment
             FieldCollection = new List<FieldInfo>();
 
             //Info Candidates
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName,Hr_Candidates_Collated_Name.Field_Candidates_ID, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Candidates_Collated_Name.Field_Collated_Fullname, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Candidates_Collated_Name.Field_Collated_Date_Of_Birth, System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Candidates_Collated_Name.Field_Collated_Sex, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Candidates_Collated_Name.Field_Company_Name, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Candidates_Collated_Name.Field_Work_Begin, System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Candidates_Collated_Name.Field_Work_End, System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Candidates_Collated_Name.Field_Collated_Position, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Candidates_Collated_Name.Field_To_Perform_Job, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Candidates_Collated_Name.Field_Level_Of_Experience_Achieved, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Candidates_Collated_Name.Field_Address_Of_Company, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Candidates_Collated_Name.Field_Contact_Position, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Candidates_Collated_Name.Field_Contact_Fullname, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Candidates_Collated_Name.Field_Contact_Phone, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Candidates_Collated_Name.Field_Contact_Type, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Candidates_Collated_Name.Field_Warning_Content, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Candidates_Collated_Name.Field_Reason_For_Termination, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Candidates_Collated_Name.Field_Remark, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Hr_Candidates_Collated_Name.Field_Candidates_ID, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Collated_Name.Field_Collated_Fullname, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Collated_Name.Field_Collated_Date_Of_Birth, System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Collated_Name.Field_Collated_Sex, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Collated_Name.Field_Company_Name, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Collated_Name.Field_Work_Begin, System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Collated_Name.Field_Work_End, System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Collated_Name.Field_Collated_Position, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Collated_Name.Field_To_Perform_Job, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Collated_Name.Field_Level_Of_Experience_Achieved, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Collated_Name.Field_Address_Of_Company, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Collated_Name.Field_Contact_Position, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Collated_Name.Field_Contact_Fullname, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Collated_Name.Field_Contact_Phone, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Collated_Name.Field_Contact_Type, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Collated_Name.Field_Warning_Content, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Collated_Name.Field_Reason_For_Termination, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Collated_Name.Field_Remark, System.Data.DbType.String, false));
         }
         public override void SetRole()
         {
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // Dao tao nhan vien.
             if (DataSet.Tables.IndexOf(Hr_Training_Name.Table_Name) < 0)
             {
-                DataTable _DataTable = GARRERIAMain.TableManager.AddTable(DataSet, Hr_Training_Name.Table_Name, Hr_Training_Name.Field_Training_ID, string.Empty);
+                DataTable _DataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Training_Name.Table_Name, Hr_Training_Name.Field_Training_ID, string.Empty);
 
             }
             // Sex Employees
@@ -136,7 +136,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public override void RefreshDm()
         {
 
-            DataTable _DataTable = GARRERIAMain.TableManager.AddTable(DataSet, Hr_Training_Name.Table_Name, Hr_Training_Name.Field_Training_ID, string.Empty);
+            DataTable _DataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Training_Name.Table_Name, Hr_Training_Name.Field_Training_ID, string.Empty);
         }
 
         /// <summary>
@@ -257,8 +257,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public static List<ItemCombobox> GetEmployeeCollatedList(GARRERIAMain ftsmain)
         {
             return new List<ItemCombobox>() {
-                new ItemCombobox(Collated_In_Company, ftsmain.MsgManager.GetString(Collated_In_Company)) ,
-                new ItemCombobox(Collated_Not_In_Company, ftsmain.MsgManager.GetString(Collated_Not_In_Company))
+                new ItemCombobox(Collated_In_Company, ftsmain.MsgManager.Localize(Collated_In_Company)) ,
+                new ItemCombobox(Collated_Not_In_Company, ftsmain.MsgManager.Localize(Collated_Not_In_Company))
             };
         }
 
@@ -272,8 +272,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
             // The code is the key, so a second row with the same code cannot be added.
             _dt.PrimaryKey = new DataColumn[] { _dt.Columns[Hr_Candidates_Collated_Name.Field_Contact_Value] };
-            _dt.Rows.Add(new object[] { Collated_In_Company, ftsmain.MsgManager.GetString(Collated_In_Company)});
-            _dt.Rows.Add(new object[] { Collated_Not_In_Company, ftsmain.MsgManager.GetString(Collated_Not_In_Company)});
+            _dt.Rows.Add(new object[] { Collated_In_Company, ftsmain.MsgManager.Localize(Collated_In_Company)});
+            _dt.Rows.Add(new object[] { Collated_Not_In_Company, ftsmain.MsgManager.Localize(Collated_Not_In_Company)});
 
 
             return _dt;

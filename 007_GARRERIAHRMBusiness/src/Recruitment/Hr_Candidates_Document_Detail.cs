@@ -118,18 +118,18 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public override void LoadFields()
         {
             FieldCollection = new List<Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, GARRERIAConstant.T7285, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, GARRERIAConstant.T500906, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, GARRERIAConstant.T36984, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, GARRERIAConstant.T1211252, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, GARRERIAConstant.T1211275, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, GARRERIAConstant.T1211290, DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, GARRERIAConstant.T1211321, DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, GARRERIAConstant.T1211352, DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, GARRERIAConstant.T12311, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, GARRERIAConstant.T440027, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, GARRERIAConstant.T334419, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldInfo(TableName, GARRERIAConstant.T1211375, DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.T7285, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.T500906, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.T36984, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.T1211252, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.T1211275, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.T1211290, DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.T1211321, DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.T1211352, DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.T12311, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.T440027, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.T334419, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.T1211375, DbType.Int16, false));
             ExcludedFieldList = GARRERIAConstant.T1211398;
         }
 
@@ -342,7 +342,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                                 // for the formatted key; empty values are left as they are.
                                 if (drLanguage[GARRERIAConstant.T32115].ToString() != string.Empty)
                                     drLanguage[GARRERIAConstant.T32115] = GARRERIAMain.MsgManager
-                                    .GetResourceString(string.Format
+                                    .Localize(string.Format
                                     (GARRERIAConstant.T1214957, drLanguage[GARRERIAConstant.T32115]));
                                 drLanguage.EndEdit();
                             }
@@ -366,7 +366,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                             {
                                 if (drLanguage[GARRERIAConstant.T32115].ToString() != string.Empty)
                                     drLanguage[GARRERIAConstant.T32115] = GARRERIAMain.MsgManager
-                                    .GetResourceString(string.Format
+                                    .Localize(string.Format
                                     (GARRERIAConstant.T1214957, drLanguage[GARRERIAConstant.T32115]));
                                 drLanguage.EndEdit();
                             }
@@ -381,7 +381,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
         public override void RefreshDm()
         {
-            DataTable dt = GARRERIAMain.TableManager.GetTable
+            DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable
                 (DataSet, GARRERIAConstant.T1212344,
                  GARRERIAConstant.T5553, GARRERIAConstant.T13907);
         }

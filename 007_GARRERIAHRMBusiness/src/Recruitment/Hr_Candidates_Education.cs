@@ -59,29 +59,29 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Candidates_Education_id", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Candidates_id", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Start_Education_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "End_Education_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Education_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "School_Name_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Branch_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Major_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Ranking_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Degree_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Country_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Functional_Title_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Is_bonus", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Level_Degree_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Level", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Mark", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Note", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Created_By", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Created_Date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Updated_By", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Updated_Date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IsActive", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IsAllowDelete", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Candidates_Education_id", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Candidates_id", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Start_Education_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "End_Education_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Education_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "School_Name_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Branch_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Major_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ranking_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Degree_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Country_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Functional_Title_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_bonus", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Level_Degree_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Level", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Mark", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_By", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Updated_By", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Updated_Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsActive", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsAllowDelete", DbType.String, false));
             
 
             // An empty list means every field declared above takes part in reads and saves.
@@ -96,33 +96,33 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             if (DataSet.Tables.IndexOf("Hr_Candidates_List") < 0)
             {
-                DataTable dtHr_Candidates_List = GARRERIAMain.TableManager.AddBusRelation(DataSet, "Hr_Candidates_List", "Candidates_id", "Candidates_id");
+                DataTable dtHr_Candidates_List = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Candidates_List", "Candidates_id", "Candidates_id");
             }
             if (DataSet.Tables.IndexOf("Fw_Education_List") < 0)
             {
-                DataTable dtFw_Education_List = GARRERIAMain.TableManager.AddBusRelation(DataSet, "Fw_Education_List", "Education_id", "Education_id");
+                DataTable dtFw_Education_List = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Fw_Education_List", "Education_id", "Education_id");
             }
             if (DataSet.Tables.IndexOf("Fw_Degree_List") < 0)
             {
-                DataTable dtFw_Degree_List = GARRERIAMain.TableManager.AddBusRelation(DataSet, "Fw_Degree_List", "Degree_id", "Degree_id");
+                DataTable dtFw_Degree_List = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Fw_Degree_List", "Degree_id", "Degree_id");
             }
             if (DataSet.Tables.IndexOf("Fw_Level_Degree_List") < 0)
             {
                 // The level, ranking, branch and major lookups are all joined on their Degree_id
                 // column, each matched against its own id field in this table.
-                DataTable dtFw_Level_Degree_List = GARRERIAMain.TableManager.AddBusRelation(DataSet, "Fw_Level_Degree_List", "Level_Degree_id", "Degree_id");
+                DataTable dtFw_Level_Degree_List = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Fw_Level_Degree_List", "Level_Degree_id", "Degree_id");
             }
             if (DataSet.Tables.IndexOf("Fw_Ranking_List") < 0)
             {
-                DataTable dtFw_Ranking_List = GARRERIAMain.TableManager.AddBusRelation(DataSet, "Fw_Ranking_List", "Ranking_id", "Degree_id");
+                DataTable dtFw_Ranking_List = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Fw_Ranking_List", "Ranking_id", "Degree_id");
             }
             if (DataSet.Tables.IndexOf("Fw_Branch_Code_List") < 0)
             {
-                DataTable dtFw_Branch_Code_List = GARRERIAMain.TableManager.AddBusRelation(DataSet, "Fw_Branch_Code_List", "Branch_id", "Degree_id");
+                DataTable dtFw_Branch_Code_List = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Fw_Branch_Code_List", "Branch_id", "Degree_id");
             }
             if (DataSet.Tables.IndexOf("Fw_Major_List") < 0)
             {
-                DataTable dtFw_Major_List = GARRERIAMain.TableManager.AddBusRelation(DataSet, "Fw_Major_List", "Major_id", "Degree_id");
+                DataTable dtFw_Major_List = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Fw_Major_List", "Major_id", "Degree_id");
             }
         }
 
@@ -132,13 +132,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dtHr_Candidates_List = GARRERIAMain.TableManager.AddBusRelation(DataSet, "Hr_Candidates_List", "Candidates_id", "Candidates_id");
-            DataTable dtFw_Education_List = GARRERIAMain.TableManager.AddBusRelation(DataSet, "Fw_Education_List", "Education_id", "Education_id");
-            DataTable dtFw_Degree_List = GARRERIAMain.TableManager.AddBusRelation(DataSet, "Fw_Degree_List", "Degree_id", "Degree_id");
-            DataTable dtFw_Level_Degree_List = GARRERIAMain.TableManager.AddBusRelation(DataSet, "Fw_Level_Degree_List", "Level_Degree_id", "Degree_id");
-            DataTable dtFw_Ranking_List = GARRERIAMain.TableManager.AddBusRelation(DataSet, "Fw_Ranking_List", "Ranking_id", "Degree_id");
-            DataTable dtFw_Branch_Code_List = GARRERIAMain.TableManager.AddBusRelation(DataSet, "Fw_Branch_Code_List", "Branch_id", "Degree_id");
-            DataTable dtFw_Major_List = GARRERIAMain.TableManager.AddBusRelation(DataSet, "Fw_Major_List", "Major_id", "Degree_id");
+            DataTable dtHr_Candidates_List = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Candidates_List", "Candidates_id", "Candidates_id");
+            DataTable dtFw_Education_List = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Fw_Education_List", "Education_id", "Education_id");
+            DataTable dtFw_Degree_List = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Fw_Degree_List", "Degree_id", "Degree_id");
+            DataTable dtFw_Level_Degree_List = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Fw_Level_Degree_List", "Level_Degree_id", "Degree_id");
+            DataTable dtFw_Ranking_List = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Fw_Ranking_List", "Ranking_id", "Degree_id");
+            DataTable dtFw_Branch_Code_List = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Fw_Branch_Code_List", "Branch_id", "Degree_id");
+            DataTable dtFw_Major_List = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Fw_Major_List", "Major_id", "Degree_id");
         }
 
         public override void LoadEmptyData()

@@ -59,25 +59,25 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		{
 			FieldCollection = new List<FieldInfo>();
 			
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, Hr_Candidates_Emergency_ContactFields.CANDIDATES_ID, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, Hr_Candidates_Emergency_ContactFields.FULLNAME, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, Hr_Candidates_Emergency_ContactFields.BIRTHDAY, DbType.DateTime, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, Hr_Candidates_Emergency_ContactFields.SEX, DbType.Boolean, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, Hr_Candidates_Emergency_ContactFields.PHONE_NUMBER, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, Hr_Candidates_Emergency_ContactFields.E_MAIL, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, Hr_Candidates_Emergency_ContactFields.PERMANENTNTLY_RESIDENCE, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, Hr_Candidates_Emergency_ContactFields.COUNTRY_LOCATION_ID, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, Hr_Candidates_Emergency_ContactFields.STATE_LOCATION_ID, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, Hr_Candidates_Emergency_ContactFields.DISTRICT_LOCATION_ID, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, Hr_Candidates_Emergency_ContactFields.HAMLET_HOUSENUMNER_STREET_ID, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, Hr_Candidates_Emergency_ContactFields.EMERGENCY_PHONE_NUMBER, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, Hr_Candidates_Emergency_ContactFields.EMERGENCY_RELATIVES_IDS, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, Hr_Candidates_Emergency_ContactFields.RELATIVES_CHANGE_SETTLEMENTS, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, Hr_Candidates_Emergency_ContactFields.COUNTRY_RELATIVES_CHANGE_SETTLE_ID, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, Hr_Candidates_Emergency_ContactFields.STATE_RELATIVES_CHANGE_SETTLE_ID, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, Hr_Candidates_Emergency_ContactFields.DISTRICT_RELATIVES_CHANGE_SETTLE_ID, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, Hr_Candidates_Emergency_ContactFields.HAMLET_HOUSENUMNER_STREET_RELATIVE_CHANGE_SETTLE, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetField(TableName, Hr_Candidates_Emergency_ContactFields.OTHER_CONTACTS, DbType.String, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.CANDIDATES_ID, DbType.String, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.FULLNAME, DbType.String, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.BIRTHDAY, DbType.DateTime, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.SEX, DbType.Boolean, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.PHONE_NUMBER, DbType.String, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.E_MAIL, DbType.String, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.PERMANENTNTLY_RESIDENCE, DbType.String, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.COUNTRY_LOCATION_ID, DbType.String, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.STATE_LOCATION_ID, DbType.String, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.DISTRICT_LOCATION_ID, DbType.String, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.HAMLET_HOUSENUMNER_STREET_ID, DbType.String, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.EMERGENCY_PHONE_NUMBER, DbType.String, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.EMERGENCY_RELATIVES_IDS, DbType.String, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.RELATIVES_CHANGE_SETTLEMENTS, DbType.String, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.COUNTRY_RELATIVES_CHANGE_SETTLE_ID, DbType.String, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.STATE_RELATIVES_CHANGE_SETTLE_ID, DbType.String, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.DISTRICT_RELATIVES_CHANGE_SETTLE_ID, DbType.String, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.HAMLET_HOUSENUMNER_STREET_RELATIVE_CHANGE_SETTLE, DbType.String, false));
+			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.OTHER_CONTACTS, DbType.String, false));
 		}
 				
 		public override void LoadData()
@@ -161,7 +161,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                 // The returned table is not used here; the call matters for what GetDataTable does
                 // with the DataSet.
-                DataTable __table = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetDataTable(DataSet, Hr_CandidatesFields.TABLE_NAME, Hr_CandidatesTable.TABLENAME, "@");
+                DataTable __table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, Hr_CandidatesFields.TABLE_NAME, Hr_CandidatesTable.TABLENAME, "@");
             }
             // The sex list is added once; adding a table whose name is already in the DataSet
             // would throw.
@@ -175,7 +175,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             // Unlike LoadOtherDm, this fetches the candidate lookup with no presence check and
             // leaves the sex list alone.
-            DataTable __table = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetDataTable(DataSet, Hr_CandidatesFields.TABLE_NAME, Hr_CandidatesTable.TABLENAME, "@");
+            DataTable __table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, Hr_CandidatesFields.TABLE_NAME, Hr_CandidatesTable.TABLENAME, "@");
         }
 
     }

@@ -83,7 +83,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // The last argument works out as false for the date-from and applicant-id fields (1 ==
             // 0) and true for every other field (0 == 0). Only these two fields get false.
             this.FieldCollection.Add(GARRERIAMain.FieldManager
-                    .Create(this.TableName,
+                    .GetFieldInfo(this.TableName,
                             Resource.DATE_FROM,
                             DbType.Date,
                             Int32.Parse("1") == 0));
@@ -91,116 +91,116 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // The applicant id field ties each record to its applicant; AddNew fills it from
             // CANDIDATES_ID.
             this.FieldCollection.Add(GARRERIAMain.FieldManager
-                    .Create(this.TableName,
+                    .GetFieldInfo(this.TableName,
                             Resource.CANDIDATES_ID,
                             DbType.String,
                             Int32.Parse("1") == 0));
             
             this.FieldCollection.Add(GARRERIAMain.FieldManager
-                    .Create(this.TableName,
+                    .GetFieldInfo(this.TableName,
                             Resource.POSITION_NAME,
                             DbType.String,
                             Int32.Parse("0") == 0));
             
             this.FieldCollection.Add(GARRERIAMain.FieldManager
-                    .Create(this.TableName,
+                    .GetFieldInfo(this.TableName,
                             Resource.COMPANY_NAME,
                             DbType.String,
                             Int32.Parse("0") == 0));
             
             this.FieldCollection.Add(GARRERIAMain.FieldManager
-                    .Create(this.TableName,
+                    .GetFieldInfo(this.TableName,
                             Resource.LEVEL_ID,
                             DbType.Int32,
                             Int32.Parse("0") == 0));
             
             this.FieldCollection.Add(GARRERIAMain.FieldManager
-                    .Create(this.TableName,
+                    .GetFieldInfo(this.TableName,
                             Resource.ADDRESS,
                             DbType.String,
                             Int32.Parse("0") == 0));
             
             this.FieldCollection.Add(GARRERIAMain.FieldManager
-                    .Create(this.TableName,
+                    .GetFieldInfo(this.TableName,
                             Resource.DEPT_NAME,
                             DbType.String,
                             Int32.Parse("0") == 0));
             
             this.FieldCollection.Add(GARRERIAMain.FieldManager
-                    .Create(this.TableName,
+                    .GetFieldInfo(this.TableName,
                             Resource.WAGE,
                             DbType.Double,
                             Int32.Parse("0") == 0));
             
             this.FieldCollection.Add(GARRERIAMain.FieldManager
-                    .Create(this.TableName,
+                    .GetFieldInfo(this.TableName,
                             Resource.RESIGN_REASON,
                             DbType.String,
                             Int32.Parse("0") == 0));
             
             this.FieldCollection.Add(GARRERIAMain.FieldManager
-                    .Create(this.TableName,
+                    .GetFieldInfo(this.TableName,
                             Resource.DATE_TO,
                             DbType.Date,
                             Int32.Parse("0") == 0));
             
             this.FieldCollection.Add(GARRERIAMain.FieldManager
-                    .Create(this.TableName,
+                    .GetFieldInfo(this.TableName,
                             Resource.NOTE,
                             DbType.String,
                             Int32.Parse("0") == 0));
             
             this.FieldCollection.Add(GARRERIAMain.FieldManager
-                    .Create(this.TableName,
+                    .GetFieldInfo(this.TableName,
                             Resource.CONTENT_WORK,
                             DbType.String,
                             Int32.Parse("0") == 0));
             
             this.FieldCollection.Add(GARRERIAMain.FieldManager
-                    .Create(this.TableName,
+                    .GetFieldInfo(this.TableName,
                             Resource.WAGE_TIME,
                             DbType.String,
                             Int32.Parse("0") == 0));
             
             // The *_ORDER fields are stored as Int32 beside the matching date fields.
             this.FieldCollection.Add(GARRERIAMain.FieldManager
-                    .Create(this.TableName,
+                    .GetFieldInfo(this.TableName,
                             Resource.DATE_FROM_ORDER,
                             DbType.Int32,
                             Int32.Parse("0") == 0));
             
             this.FieldCollection.Add(GARRERIAMain.FieldManager
-                    .Create(this.TableName,
+                    .GetFieldInfo(this.TableName,
                             Resource.DATE_TO_ORDER,
                             DbType.Int32,
                             Int32.Parse("0") == 0));
             
             this.FieldCollection.Add(GARRERIAMain.FieldManager
-                    .Create(this.TableName,
+                    .GetFieldInfo(this.TableName,
                             Resource.CREATE_BY,
                             DbType.Int32,
                             Int32.Parse("0") == 0));
             
             this.FieldCollection.Add(GARRERIAMain.FieldManager
-                    .Create(this.TableName,
+                    .GetFieldInfo(this.TableName,
                             Resource.CREATE_DATE,
                             DbType.DateTime,
                             Int32.Parse("0") == 0));
             
             this.FieldCollection.Add(GARRERIAMain.FieldManager
-                    .Create(this.TableName,
+                    .GetFieldInfo(this.TableName,
                             Resource.CREATE_DATE_ORDER,
                             DbType.Int32,
                             Int32.Parse("0") == 0));
             
             this.FieldCollection.Add(GARRERIAMain.FieldManager
-                    .Create(this.TableName,
+                    .GetFieldInfo(this.TableName,
                             Resource.MODIFY_DATE,
                             DbType.DateTime,
                             Int32.Parse("0") == 0));
             
             this.FieldCollection.Add(GARRERIAMain.FieldManager
-                    .Create(this.TableName,
+                    .GetFieldInfo(this.TableName,
                             Resource.MODIFY_DATE_ORDER,
                             DbType.Int32,
                             Int32.Parse("0") == 0));

@@ -70,220 +70,220 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // Each GetField call names the table, the column constant, its DbType and a flag. In
             // this list the flag is false only for HR_CANDIDATES_FILTERS_ID and true for every
             // other column.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.ENGLISH,
                 System.Data.DbType.Int32, true));
             // Most entries are declared as Boolean. Each one records whether the matching
             // candidate field is part of the saved filter, not the candidate's own value.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.ADVERTISING_RESOURCES,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.ATTRIBUTES,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.CENSUS,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.CITIES,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.COMPANY,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.COUNTRIES,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.DATADELETE_DATE,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.DATADELETE_USER,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.DATAINSERT_DATE,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.DATAINSERT_USER,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.DATAUPDATE_DATE,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.DATAUPDATE_USER,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.DATE_INTERVIEW,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.DATE_RECEIVED2,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.DATE_RECEPTION,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.DEFINED_INTERVIEW,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.DEGREES,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.DEPARTMENT2,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.DEPARTMENTS,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.DESCRIPTION,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.ESTIMATED_WAGE,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.FAMILY_STATUS,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.GENDER,
                 System.Data.DbType.Boolean, true));
             // HR_CANDIDATES_FILTERS_ID is the only Int32 entry carrying false as the last
             // argument, which sets it apart from the Boolean filter switches.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.HR_CANDIDATES_FILTERS_ID,
                 System.Data.DbType.Int32, false));
             // IDGUID is the only String field in the list, so it has to keep DbType.String when
             // the surrounding Boolean entries are copied or edited.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.IDGUID,
                 System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.IMAGE,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.INDIVIDUAL_QUALIFICATIONS,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.INTERVIEW_APPROVED,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.INTERVIEW_REJECTED,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.INTERVIEWEE,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.JOB_TITLE,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.JOB_TITLE1,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.LAST_DESIRED_WAGE,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.LAST_WAGE,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.N_CANDIDATES,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.NATIONALIDCARDNO,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.NUMBER,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.NUMBER_OF_WORKING_YEARS,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.ONE_INTERVIEWEE,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.ONE_INTERVIEWEE1,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.PERSONALITY_DESCRIPTION,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.PROPOSED_DATE_INTERVIEW,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.PROPOSED_DATE_INTERVIEW1,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.RECEPTION_ADDRESS,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.RECEPTION_ADDRESS1,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.RECEPTION_TYPE,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.RECEPTION_TYPE1,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.RECEPTOR1,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.RECEPTOR2,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.RECORDTYPE,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.REFERENCE2,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.SKILLS,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.STATUS,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.TOEFL,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.TOEIC,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.WORK_CONTACTS,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.WORK_EXPERIENCE,
                 System.Data.DbType.Boolean, true));
             // These column constants are referenced by their declared names. Any added or renamed
             // entry must match a constant in TableHr_Candidates_Filters or the code will not
             // compile.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.\u0041_b,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.\u0041_d,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.\u0041_e,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.\u0041_f,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.\u0041_i,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.\u0041_j,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.\u0041_l,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.\u0041_m,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.\u0041_n,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.\u0041_t,
                 System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 GARRERIA.HRMDataAccess.TableHr_Candidates_Filters.\u0041_v,
                 System.Data.DbType.Boolean, true));
             // The excluded list comes from the data-access constant, so it is kept in step with
@@ -305,61 +305,61 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 // to this.DataSet under its own table name. Every lookup load uses the same
                 // HR_CONST table and the same HR_PROC_LOAD_EMPTY_DM procedure name, and differs
                 // only in the target table name.
-                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                     GARRERIA.HRMDataAccess.TableHr_Advertising_Resources.TableName,
                     GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
             }
             if (this.DataSet.Tables.IndexOf(GARRERIA.HRMDataAccess.TableHr_N_Candidates.TableName) < 0)
             {
-                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                     GARRERIA.HRMDataAccess.TableHr_N_Candidates.TableName,
                     GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
             }
             if (this.DataSet.Tables.IndexOf(GARRERIA.HRMDataAccess.TableHr_Number_Of_Working_Years.TableName) < 0)
             {
-                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                     GARRERIA.HRMDataAccess.TableHr_Number_Of_Working_Years.TableName,
                     GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
             }
             if (this.DataSet.Tables.IndexOf(GARRERIA.HRMDataAccess.TableHr_Census.TableName) < 0)
             {
-                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                     GARRERIA.HRMDataAccess.TableHr_Census.TableName,
                     GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
             }
             if (this.DataSet.Tables.IndexOf(GARRERIA.HRMDataAccess.TableHr_Gender.TableName) < 0)
             {
-                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                     GARRERIA.HRMDataAccess.TableHr_Gender.TableName,
                     GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
             }
             if (this.DataSet.Tables.IndexOf(GARRERIA.HRMDataAccess.TableHr_Qualification_Recordtype.TableName) < 0)
             {
-                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                     GARRERIA.HRMDataAccess.TableHr_Qualification_Recordtype.TableName,
                     GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
             }
             if (this.DataSet.Tables.IndexOf(GARRERIA.HRMDataAccess.TableHr_Degrees.TableName) < 0)
             {
-                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                     GARRERIA.HRMDataAccess.TableHr_Degrees.TableName,
                     GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
             }
             if (this.DataSet.Tables.IndexOf(GARRERIA.HRMDataAccess.TableHr_Countries.TableName) < 0)
             {
-                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                     GARRERIA.HRMDataAccess.TableHr_Countries.TableName,
                     GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
             }
             if (this.DataSet.Tables.IndexOf(GARRERIA.HRMDataAccess.TableHr_Cities.TableName) < 0)
             {
-                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                     GARRERIA.HRMDataAccess.TableHr_Cities.TableName,
                     GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
             }
             if (this.DataSet.Tables.IndexOf(GARRERIA.HRMDataAccess.TableHr_Reception_Type.TableName) < 0)
             {
-                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                     GARRERIA.HRMDataAccess.TableHr_Reception_Type.TableName,
                     GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
             }
@@ -367,13 +367,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // reload them. After a refresh they keep whatever rows they held before.
             if (this.DataSet.Tables.IndexOf(GARRERIA.HRMDataAccess.TableHr_Staff_Lookups.TableName) < 0)
             {
-                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                     GARRERIA.HRMDataAccess.TableHr_Staff_Lookups.TableName,
                     GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
             }
             if (this.DataSet.Tables.IndexOf(GARRERIA.HRMDataAccess.TableHr_Status.TableName) < 0)
             {
-                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+                System.Data.DataTable addTB = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                     GARRERIA.HRMDataAccess.TableHr_Status.TableName,
                     GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
             }
@@ -388,34 +388,34 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             // The locals only keep the LoadTable results. Consumers read the refreshed lookups
             // from this.DataSet by table name, not from these variables.
-            System.Data.DataTable hr_advertising_resources = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+            System.Data.DataTable hr_advertising_resources = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                 GARRERIA.HRMDataAccess.TableHr_Advertising_Resources.TableName,
                 GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
-            System.Data.DataTable hr_n_candidates = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+            System.Data.DataTable hr_n_candidates = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                 GARRERIA.HRMDataAccess.TableHr_N_Candidates.TableName,
                 GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
-            System.Data.DataTable hr_degrees = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+            System.Data.DataTable hr_degrees = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                 GARRERIA.HRMDataAccess.TableHr_Degrees.TableName,
                 GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
-            System.Data.DataTable hr_reception_type = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+            System.Data.DataTable hr_reception_type = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                 GARRERIA.HRMDataAccess.TableHr_Reception_Type.TableName,
                 GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
-            System.Data.DataTable hr_number_of_working_years = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+            System.Data.DataTable hr_number_of_working_years = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                 GARRERIA.HRMDataAccess.TableHr_Number_Of_Working_Years.TableName,
                 GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
-            System.Data.DataTable hr_census = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+            System.Data.DataTable hr_census = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                 GARRERIA.HRMDataAccess.TableHr_Census.TableName,
                 GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
-            System.Data.DataTable hr_gender = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+            System.Data.DataTable hr_gender = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                 GARRERIA.HRMDataAccess.TableHr_Gender.TableName,
                 GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
-            System.Data.DataTable hr_qualification_recordtype = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+            System.Data.DataTable hr_qualification_recordtype = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                 GARRERIA.HRMDataAccess.TableHr_Qualification_Recordtype.TableName,
                 GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
-            System.Data.DataTable hr_countries = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+            System.Data.DataTable hr_countries = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                 GARRERIA.HRMDataAccess.TableHr_Countries.TableName,
                 GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
-            System.Data.DataTable hr_status = this.GARRERIAMain.TableManager.LoadTable(this.DataSet,
+            System.Data.DataTable hr_status = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                 GARRERIA.HRMDataAccess.TableHr_Status.TableName,
                 GARRERIA.HRMConstant.Table.HR_CONST, GARRERIA.HRMConstant.StoreProcedure.HR_PROC_LOAD_EMPTY_DM);
         }

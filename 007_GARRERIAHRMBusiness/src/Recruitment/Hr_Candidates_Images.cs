@@ -68,11 +68,11 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldName(this.TableName, "CANDIDATES_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldName(this.TableName, "CANDIDATES_PHOTO", DbType.Binary, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldName(this.TableName, "LAST_MODIFIED", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldName(this.TableName, "ORGANIZATION_CODE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldName(this.TableName, "CONTENT", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CANDIDATES_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CANDIDATES_PHOTO", DbType.Binary, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LAST_MODIFIED", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CONTENT", DbType.String, true));
             // Fields in the HrmAllAccessRights list are excluded from this record's field
             // handling.
             this.ExcludedFieldList = SQLStringManager.HrmAllAccessRights;

@@ -157,69 +157,69 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		{
 			if (DataSet.Tables.IndexOf(Tables.SYS_NATION) < 0)
 			{
-				DataTable dm = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.SYS_NATION, Tables.SYS_NATION, AlliasTable.BusinessAllias);
+				DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.SYS_NATION, Tables.SYS_NATION, AlliasTable.BusinessAllias);
 			}
 
 			if (DataSet.Tables.IndexOf(Tables.SYS_RELIGIONS) < 0)
 			{
-				DataTable dm = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.SYS_RELIGIONS, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+				DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.SYS_RELIGIONS, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
 			}
 
 			if (DataSet.Tables.IndexOf(Tables.DM_PROVIDER) < 0)
 			{
-				DataTable dm = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.DM_PROVIDER, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+				DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.DM_PROVIDER, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
 			}
 
 			if (DataSet.Tables.IndexOf(Tables.HR_PLAN) < 0)
 			{
-				DataTable dm = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.HR_PLAN, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+				DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.HR_PLAN, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
 			}
 
 			if (DataSet.Tables.IndexOf(Tables.HR_RECRUITMENT_PLAN) < 0)
 			{
-				DataTable dm = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.HR_RECRUITMENT_PLAN, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+				DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.HR_RECRUITMENT_PLAN, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
 			}
 
 			if (DataSet.Tables.IndexOf(Tables.V_COMMUNES) < 0)
 			{
 				string condition = SQLCollection.HRMBusiness.CandidatesCommunesCondition;
-				DataTable dm = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.V_COMMUNES, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias, condition);
+				DataTable dm = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Tables.V_COMMUNES, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias, condition);
 			}
 
 			if (DataSet.Tables.IndexOf(Tables.V_DISTRICT) < 0)
 			{
 				string condition = SQLCollection.HRMBusiness.CandidatesDistrictCondition;
-				DataTable dm = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.V_DISTRICT, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias, condition);
+				DataTable dm = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Tables.V_DISTRICT, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias, condition);
 			}
 
 			if (DataSet.Tables.IndexOf(Tables.V_PROVINCES) < 0)
 			{
-				DataTable dm = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.V_PROVINCES, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+				DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.V_PROVINCES, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
 			}
 
 			if (DataSet.Tables.IndexOf(Tables.SYS_GENERAL_CONDITION) < 0)
 			{
-				DataTable dm = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.SYS_GENERAL_CONDITION, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+				DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.SYS_GENERAL_CONDITION, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
 			}
 
 			if (DataSet.Tables.IndexOf(Tables.VIEW_MARITAL)  < 0)
 			{
-				DataTable dm = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.VIEW_MARITAL, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+				DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.VIEW_MARITAL, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
 			}
 
 			if (DataSet.Tables.IndexOf(Tables.VIEW_NATIONALITY) < 0)
 			{
-				DataTable dm = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.VIEW_NATIONALITY, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+				DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.VIEW_NATIONALITY, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
 			}
 
 			if (DataSet.Tables.IndexOf(Tables.V_SEX_HR) < 0)
 			{
-				DataTable dm = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.V_SEX_HR, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+				DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.V_SEX_HR, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
 			}
 
 			if (DataSet.Tables.IndexOf(Tables.SYS_BANK) < 0)
 			{
-				DataTable dm = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.SYS_BANK, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+				DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.SYS_BANK, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
 			}
 
 			// The status list is built in code by Hr_Candidates_Rec_Status and not read through
@@ -236,19 +236,19 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		/// </summary>
 		public override void RefreshDm()
 		{
-			DataTable dm = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.SYS_NATION, Tables.SYS_NATION, AlliasTable.BusinessAllias);
-			DataTable dm000 = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.SYS_RELIGIONS, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
-			DataTable dm001 = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.DM_PROVIDER, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
-			DataTable dm002 = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.HR_PLAN, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
-			DataTable dm003 = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.HR_RECRUITMENT_PLAN, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
-			DataTable dm004 = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.V_COMMUNES, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
-			DataTable dm005 = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.V_PROVINCES, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
-			DataTable dm006 = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.V_DISTRICT, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
-			DataTable dm007 = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.SYS_GENERAL_CONDITION, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
-			DataTable dm008 = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.VIEW_MARITAL, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
-			DataTable dm009 = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.VIEW_NATIONALITY, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
-			DataTable dm010 = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.V_SEX_HR, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
-			DataTable dm011 = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.SYS_BANK, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+			DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.SYS_NATION, Tables.SYS_NATION, AlliasTable.BusinessAllias);
+			DataTable dm000 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.SYS_RELIGIONS, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+			DataTable dm001 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.DM_PROVIDER, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+			DataTable dm002 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.HR_PLAN, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+			DataTable dm003 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.HR_RECRUITMENT_PLAN, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+			DataTable dm004 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.V_COMMUNES, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+			DataTable dm005 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.V_PROVINCES, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+			DataTable dm006 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.V_DISTRICT, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+			DataTable dm007 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.SYS_GENERAL_CONDITION, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+			DataTable dm008 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.VIEW_MARITAL, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+			DataTable dm009 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.VIEW_NATIONALITY, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+			DataTable dm010 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.V_SEX_HR, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+			DataTable dm011 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.SYS_BANK, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
 		}
 		
 		public override void SetRole()
@@ -332,8 +332,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
 			base.CheckBusinessRules();
 			int i = 0;
 			DataRow drErr = null;
-            bool isConvertName = Convert.ToBoolean(GARRERIAMain.SystemVars.GetItemVar(AllVars.GLOBAL_VAR.IS_CONVERT_NAME_COMMON));
-            int AgeOfWorker = Convert.ToInt32(GARRERIAMain.SystemVars.GetItemVar(AllVars.GLOBAL_VAR.AGE_OF_WORKER));
+            bool isConvertName = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar(AllVars.GLOBAL_VAR.IS_CONVERT_NAME_COMMON));
+            int AgeOfWorker = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(AllVars.GLOBAL_VAR.AGE_OF_WORKER));
             DateTime dtNow = Functions.GetDateTimeServer(GARRERIAMain);
             foreach (DataRow dr in DataTable.Rows)
 			{
@@ -419,8 +419,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
                             {
                                 // Error: Số chứng minh đã được sử dụng. [ Mã ứng viên: {1} - {2} ]
                                 string[] param = new string[1];
-                                param[0]= GARRERIAMain.MsgManager.GetMessage(HRExceptionID.E_HR_IDENTITY_NO_USED)
-                                         + "\n" + GARRERIAMain.MsgManager.GetMessage(HRMessageID.CandidateId)
+                                param[0]= GARRERIAMain.MsgManager.Localize(HRExceptionID.E_HR_IDENTITY_NO_USED)
+                                         + "\n" + GARRERIAMain.MsgManager.Localize(HRMessageID.CandidateId)
                                           + "\n" + drErr[Fields.CANDIDATES_ID].ToString() + " - " + GetValueNameDataRow(drErr, Fields.FULL_NAME);
                                 
                                 throw new GARRERIAException(null, HRExceptionID.E_HR_OBJECT_EXIST, TableName, string.Join("", param), i);
@@ -430,8 +430,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
                             {
                                 // Error: Số chứng minh đã được sử dụng. [ Mã nhân viên: {1} - {2} ]
                                 string[] param = new string[1];
-                                param[0] = GARRERIAMain.MsgManager.GetMessage(HRExceptionID.E_HR_IDENTITY_NO_USED)
-                                         + "\n" + GARRERIAMain.MsgManager.GetMessage(HRMessageID.EmployeeId)
+                                param[0] = GARRERIAMain.MsgManager.Localize(HRExceptionID.E_HR_IDENTITY_NO_USED)
+                                         + "\n" + GARRERIAMain.MsgManager.Localize(HRMessageID.EmployeeId)
                                           + "\n" + drErr[Fields.CANDIDATES_ID].ToString() + " - " + GetValueNameDataRow(drErr, Fields.FULL_NAME);
 
                                 throw new GARRERIAException(null, HRExceptionID.E_HR_OBJECT_EXIST, TableName, string.Join("", param), i);
@@ -489,9 +489,9 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		{
 			if (!_is_ImportData)
 			{
-				DataTable dmCommunes = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.V_COMMUNES, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
-				DataTable dmDistrict = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.V_DISTRICT, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
-				DataTable dmProvinces = GARRERIAMain.TableManager.GetDataTable(DataSet, Tables.V_PROVINCES, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+				DataTable dmCommunes = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.V_COMMUNES, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+				DataTable dmDistrict = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.V_DISTRICT, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
+				DataTable dmProvinces = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.V_PROVINCES, AlliasTable.BusinessAllias, AlliasTable.BusinessAllias);
 				foreach (DataRow dr in DataTable.Rows)
 				{
 					if (dr.RowState == DataRowState.Added || (dr.RowState == DataRowState.Modified))
@@ -662,9 +662,9 @@ namespace GARRERIA.HRMBusiness.Recruitment
                         catch (GARRERIAException exty)
                         {
                             if (tran != null) tran.Rollback();
-                            error = GARRERIAMain.MsgManager.GetMessage(HRMessageID.ImportNotComplete)
+                            error = GARRERIAMain.MsgManager.Localize(HRMessageID.ImportNotComplete)
                                     + "\n" + objBase.TableName
-                                    + "\n" + GARRERIAMain.MsgManager.GetMessage(HRMessageID.RowNumber)
+                                    + "\n" + GARRERIAMain.MsgManager.Localize(HRMessageID.RowNumber)
                                     + "\n" + exty.ExceptionID
                                     + "\n" + exty.FieldName;
                             throw exty;

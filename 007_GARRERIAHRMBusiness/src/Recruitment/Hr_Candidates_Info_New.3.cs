@@ -49,39 +49,39 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 // remove its table from DataSet first.
                 if (DataSet.Tables.IndexOf("Hr_Recruitmentrequest") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Recruitmentrequest", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Recruitmentrequest", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Candidates_Source") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Candidates_Source", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Candidates_Source", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Candidates_Published") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Candidates_Published", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Candidates_Published", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Joblevel") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Joblevel", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Joblevel", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Position") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Position", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Position", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Jobtitle") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Jobtitle", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Jobtitle", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Division") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Division", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Division", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Factory") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Factory", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Factory", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Branch") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Branch", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Branch", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Hr_Candidates_Dprocess") < 0)
                 {
@@ -90,7 +90,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     // below is the order the rows keep in the table.
                     query = GARRERIAMain.SystemManager.QueryManager.AddWhere(query, "Amount", 999.000);
                     query = GARRERIAMain.SystemManager.QueryManager.AddOrderBy(query, string.Format("{0}.IntValue ASC", "Dm_Hr_Candidates_Dprocess"));
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Dm_Hr_Candidates_Dprocess", "AdminID", "Nam", query);
+                    DataTable Dm = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_Hr_Candidates_Dprocess", "AdminID", "Nam", query);
                     DataTable table = DataSet.Tables["Dm_Hr_Candidates_Dprocess"];
                     DataColumn[] PrimaryKey = new DataColumn[1];
                     PrimaryKey[0] = DataSet.Tables["Dm_Hr_Candidates_Dprocess"].Columns["IntValue"];
@@ -102,35 +102,35 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 if (DataSet.Tables.IndexOf("Hr_Division_Group") < 0)
                 {
                     string query = GARRERIAMain.SystemManager.QueryManager.SELECT();
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Division_Group", "AdminID", "Nam", query);
+                    DataTable Dm = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Division_Group", "AdminID", "Nam", query);
                 }
                 if (DataSet.Tables.IndexOf("Hr_Candidates_Labourtype") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Candidates_Labourtype", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Candidates_Labourtype", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Division_Group") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Division_Group", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Division_Group", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Candidates_Posort") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Candidates_Posort", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Candidates_Posort", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Joblevel") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Joblevel", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Joblevel", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Candidates_Info_Posort") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Candidates_Info_Posort", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Candidates_Info_Posort", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Bank") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Bank", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Bank", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Candidates_Posort") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Candidates_Posort", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Candidates_Posort", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Candidates_Rec_Status") < 0)
                 {
@@ -142,11 +142,11 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 }
                 if (DataSet.Tables.IndexOf("Dm_Hr_Candidates_Prodcess") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Dm_Hr_Candidates_Prodcess", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Hr_Candidates_Prodcess", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Department") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Department", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Department", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Sex") < 0)
                 {
@@ -156,23 +156,23 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 }
                 if (DataSet.Tables.IndexOf("Dm_Person_Position") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Dm_Person_Position", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Person_Position", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Recruitmentrequest") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Recruitmentrequest", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Recruitmentrequest", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Candidates_Published") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Candidates_Published", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Candidates_Published", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Personalrequirements") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Personalrequirements", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Personalrequirements", "AdminID", "Nam");
                 }
                 if (DataSet.Tables.IndexOf("Hr_Candidates_Send_Projectmessage") < 0)
                 {
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Candidates_Send_Projectmessage", "AdminID", "Nam");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Candidates_Send_Projectmessage", "AdminID", "Nam");
                     DataTable table = DataSet.Tables["Hr_Candidates_Send_Projectmessage"];
                     DataColumn[] PrimaryKey = new DataColumn[1];
                     // Keying on ProposalID allows at most one message row per proposal. Loading
@@ -185,7 +185,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     // This call passes "IntValue" as its last argument instead of a built query.
                     // The key below again requires IntValue to be unique and non-null across the
                     // loaded rows.
-                    DataTable Dm = GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Candidates_Dprocess", "AdminID", "Nam", "IntValue");
+                    DataTable Dm = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Candidates_Dprocess", "AdminID", "Nam", "IntValue");
                     DataTable table = DataSet.Tables["Hr_Candidates_Dprocess"];
                     DataColumn[] PrimaryKey = new DataColumn[1];
                     PrimaryKey[0] = DataSet.Tables["Hr_Candidates_Dprocess"].Columns["IntValue"];

@@ -30,89 +30,89 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 allStatus[0] = "";
                 allStatus[1] = Hr_Candidates_Position_Status.New;
                 allStatus[2] = "";
-                allStatus[3] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResource(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.New), "");
+                allStatus[3] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.New), "");
                 allStatus[4] = "";
                 allStatus[5] = Hr_Candidates_Position_Status.Accepted;
                 allStatus[6] = "";
-                allStatus[7] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResource(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Accepted), "");
+                allStatus[7] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Accepted), "");
                 allStatus[8] = "";
                 allStatus[9] = Hr_Candidates_Position_Status.Not_Accepted;
                 allStatus[10] = "";
-                allStatus[11] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResource(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Not_Accepted), "");
+                allStatus[11] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Not_Accepted), "");
 
                 allStatus[12] = "";
                 // Looks up an empty resource key, so this slot holds whatever the resource manager
                 // returns for "".
                 allStatus[13] = Hr_Candidates_Position_Status.New;
                 allStatus[14] = "";
-                allStatus[15] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResource(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.New), "");
+                allStatus[15] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.New), "");
 
                 allStatus[16] = "";
                 allStatus[17] = Hr_Candidates_Position_Status.Accepted;
                 allStatus[18] = "";
-                allStatus[19] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResource(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Accepted), "");
+                allStatus[19] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Accepted), "");
 
                 allStatus[20] = "";
                 allStatus[21] = Hr_Candidates_Position_Status.Not_Accepted;
                 allStatus[22] = "";
-                allStatus[23] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResource(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Not_Accepted), "");
+                allStatus[23] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Not_Accepted), "");
 
                 allStatus[24] = "";
                 allStatus[25] = Hr_Candidates_Position_Status.New;
                 allStatus[26] = "";
-                allStatus[27] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResource(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.New), "");
+                allStatus[27] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.New), "");
 
                 allStatus[28] = "";
                 allStatus[29] = Hr_Candidates_Position_Status.Accepted;
                 allStatus[30] = "";
-                allStatus[31] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResource(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Accepted), "");
+                allStatus[31] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Accepted), "");
 
                 allStatus[32] = "";
                 allStatus[33] = Hr_Candidates_Position_Status.Not_Accepted;
                 allStatus[34] = "";
-                allStatus[35] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResource(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Not_Accepted), "");
+                allStatus[35] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Not_Accepted), "");
 
                 allStatus[36] = "";
-                allStatus[37] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResource("", "");
+                allStatus[37] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("", "");
 
                 allStatus[38] = "";
                 allStatus[39] = Hr_Candidates_Rec_Status.PASS_REVIEW;
                 allStatus[40] = "";
-                allStatus[41] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetRecStatusString(Hr_Candidates_Rec_Status.PASS_REVIEW);
+                allStatus[41] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_REVIEW);
 
                 allStatus[42] = "";
                 allStatus[43] = Hr_Candidates_Rec_Status.PASS_INTERVIEW;
                 allStatus[44] = "";
-                allStatus[45] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetRecStatusString(Hr_Candidates_Rec_Status.PASS_INTERVIEW);
+                allStatus[45] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_INTERVIEW);
 
                 allStatus[46] = "";
                 allStatus[47] = Hr_Candidates_Rec_Status.PASS_TEST;
                 allStatus[48] = "";
-                allStatus[49] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetRecStatusString(Hr_Candidates_Rec_Status.PASS_TEST);
+                allStatus[49] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_TEST);
 
                 allStatus[50] = "";
                 allStatus[51] = Hr_Candidates_Rec_Status.WAIT_CONTRACT;
                 allStatus[52] = "";
-                allStatus[53] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetRecStatusString(Hr_Candidates_Rec_Status.WAIT_CONTRACT);
+                allStatus[53] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(Hr_Candidates_Rec_Status.WAIT_CONTRACT);
 
                 allStatus[54] = "";
                 allStatus[55] = Hr_Candidates_Rec_Status.IS_EMPLOYEE;
                 allStatus[56] = "";
-                allStatus[57] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetRecStatusString(Hr_Candidates_Rec_Status.IS_EMPLOYEE);
+                allStatus[57] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(Hr_Candidates_Rec_Status.IS_EMPLOYEE);
 
                 allStatus[58] = "";
                 allStatus[59] = Hr_Candidates_Rec_Status.IS_OFFICIAL;
                 allStatus[60] = "";
-                allStatus[61] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetRecStatusString(Hr_Candidates_Rec_Status.IS_OFFICIAL);
+                allStatus[61] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(Hr_Candidates_Rec_Status.IS_OFFICIAL);
 
                 allStatus[62] = "";
                 allStatus[63] = Hr_Candidates_Rec_Status.NOT_GET_JOB;
                 allStatus[64] = "";
-                allStatus[65] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetRecStatusString(Hr_Candidates_Rec_Status.NOT_GET_JOB);
+                allStatus[65] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(Hr_Candidates_Rec_Status.NOT_GET_JOB);
 
                 allStatus[66] = "";
                 // The second argument is the text used when the resource key is not found.
-                allStatus[67] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResource("GARRERIA_Hr_Candidates_Position:HUMAN_DEVELOPING", "Phát triển nhân lực");
+                allStatus[67] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("GARRERIA_Hr_Candidates_Position:HUMAN_DEVELOPING", "Phát triển nhân lực");
                 allStatus[68] = "";
 
                 string strwhere = GARRERIA.Global.Strings.ArrayToString(allStatus);

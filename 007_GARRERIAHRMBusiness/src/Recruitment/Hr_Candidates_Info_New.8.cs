@@ -165,7 +165,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                                             + " : " + oRowError["FullName"].ToString() + " || "
                                             + GARRERIAMain.MsgManager["Code"]
                                             + " : " + oRowError["ID_NO"].ToString() + "\n\n"
-                                            + GARRERIAMain.ResourceManager.GetString("CandidatesInfo_Exist_Employee_BlackList", "CandidatesInfo_ExistEmployeeBlackList")
+                                            + GARRERIAMain.ResourceManager.GetLocalizedText("CandidatesInfo_Exist_Employee_BlackList", "CandidatesInfo_ExistEmployeeBlackList")
                                             + r["ID_NO"].ToString();
                         throw new GARRERIAException(null, "CandidatesInfo_Exist_Employee_BlackList", TableName, errInfo, iRow);
                     }
@@ -217,7 +217,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                                                 + " : " + oRowError["FullName"].ToString() + " || "
                                                 + GARRERIAMain.MsgManager["Code"]
                                                 + " : " + oRowError["ID_NO"].ToString() + "\n\n"
-                                                + GARRERIAMain.ResourceManager.GetString("CandidatesInfo_Exist_Employee_BlackList", "CandidatesInfo_ExistEmployeeBlackList")
+                                                + GARRERIAMain.ResourceManager.GetLocalizedText("CandidatesInfo_Exist_Employee_BlackList", "CandidatesInfo_ExistEmployeeBlackList")
                                                 + r["ID_NO"].ToString();
                             throw new GARRERIAException(null, "CandidatesInfo_Exist_Employee_BlackList", TableName, errInfo, iRow);
                         }

@@ -62,41 +62,41 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		{
 			if (DataSet.Tables.IndexOf("Hrms_Races") < 0)
 			{
-				DataTable hrms_races_tbl = GARRERIAMain.TableManager.LoadTableIDName(DataSet, "Hrms_Races", "race_id", "hr_name");
+				DataTable hrms_races_tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hrms_Races", "race_id", "hr_name");
 			}
 			if (DataSet.Tables.IndexOf("Hr_Rec_ProConditions") < 0)
 			{
-				DataTable Hr_Rec_ProConditions_tbl = GARRERIAMain.TableManager.LoadTableIDName(DataSet, "Hr_Rec_ProConditions", "hr_pro_condition_id", "hr_name");
+				DataTable Hr_Rec_ProConditions_tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Rec_ProConditions", "hr_pro_condition_id", "hr_name");
 			}
 			if (DataSet.Tables.IndexOf("Hr_Rec_Candidates_Types") < 0)
 			{
-				DataTable Hr_Rec_Candidates_Types_tbl = GARRERIAMain.TableManager.LoadTableIDName(DataSet, "Hr_Rec_Candidates_Types", "hr_pro_condition_id", "hr_name");
+				DataTable Hr_Rec_Candidates_Types_tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Rec_Candidates_Types", "hr_pro_condition_id", "hr_name");
 			}
 			if (DataSet.Tables.IndexOf("Hr_Mu_Countries") < 0)
 			{
-				DataTable hr_mu_countries_tbl_1 = GARRERIAMain.TableManager.LoadTableIDName(DataSet, "Hr_Mu_Countries", "hr_pro_condition_id", "hr_name");
+				DataTable hr_mu_countries_tbl_1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Mu_Countries", "hr_pro_condition_id", "hr_name");
 			}
 			if (DataSet.Tables.IndexOf("Hr_Rec_Military_Stys") < 0)
 			{
-				DataTable Hr_Rec_Military_Stys_tbl = GARRERIAMain.TableManager.LoadTableIDName(DataSet, "Hr_Rec_Military_Stys", "hr_pro_condition_id", "hr_name");
+				DataTable Hr_Rec_Military_Stys_tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Rec_Military_Stys", "hr_pro_condition_id", "hr_name");
 			}
 			if (DataSet.Tables.IndexOf("Hr_Rec_Army_Drawees") < 0)
 			{
-				DataTable Hr_Rec_Army_Drawees_tbl = GARRERIAMain.TableManager.LoadTableIDName(DataSet, "Hr_Rec_Army_Drawees", "hr_pro_condition_id", "hr_name");
+				DataTable Hr_Rec_Army_Drawees_tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Rec_Army_Drawees", "hr_pro_condition_id", "hr_name");
 			}
 			if (DataSet.Tables.IndexOf("Hr_Rec_Army_People_Reasons") < 0)
 			{
-				DataTable Hr_Rec_Army_People_Reasons_tbl = GARRERIAMain.TableManager.LoadTableIDName(DataSet, "Hr_Rec_Army_People_Reasons", "hr_pro_condition_id", "hr_name");
+				DataTable Hr_Rec_Army_People_Reasons_tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Rec_Army_People_Reasons", "hr_pro_condition_id", "hr_name");
 			}
 			if (DataSet.Tables.IndexOf("Hr_Rec_Batuyenbinh_kind") < 0)
 			{
-				DataTable Hr_Rec_Batuyenbinh_Kind_tbl = GARRERIAMain.TableManager.LoadTableIDName(DataSet, "Hr_Rec_Batuyenbinh_kind", "hr_pro_condition_id", "hr_name");
+				DataTable Hr_Rec_Batuyenbinh_Kind_tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Rec_Batuyenbinh_kind", "hr_pro_condition_id", "hr_name");
 			}
 			if (DataSet.Tables.IndexOf("Hr_Rec_Providewhes_detail") < 0)
 			{
 				// Only warning rows of the information_compare setting are loaded into this table.
 				string filterResult = "hr_pwhes_name='information_compare' AND hr_pwhesd_value='warning'";
-				DataTable hr_rec_providewhes_detail_tbl = GARRERIAMain.TableManager.LoadTableIDName(DataSet, "Hr_Rec_Providewhes_detail", "hr_pro_condition_id", "hr_name", filterResult);
+				DataTable hr_rec_providewhes_detail_tbl = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Rec_Providewhes_detail", "hr_pro_condition_id", "hr_name", filterResult);
 				DataTable Hr_rec_providewhes_detail_info_tbl = DataSet.Tables["Hr_Rec_Providewhes_detail"];
 				DataColumn[] keys_hr_candidate_id = new DataColumn[1];
 				// The key lets callers use Rows.Find on hr_pwhesd_other_value. Setting it throws
@@ -108,31 +108,31 @@ namespace GARRERIA.HRMBusiness.Recruitment
 			if (DataSet.Tables.IndexOf("Hr_Rec_Providewhes_detail_Sonhoa") < 0)
 			{
 				string filterResult_sonhoa = "hr_pwhes_name='sonhoa'";
-				DataTable hr_rec_providewhes_detail_sonhoa_tbl = GARRERIAMain.TableManager.LoadTableIDName(DataSet, "Hr_Rec_Providewhes_detail_Sonhoa", "hr_pro_condition_id", "hr_name", filterResult_sonhoa);
+				DataTable hr_rec_providewhes_detail_sonhoa_tbl = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Rec_Providewhes_detail_Sonhoa", "hr_pro_condition_id", "hr_name", filterResult_sonhoa);
 			}
 			if (DataSet.Tables.IndexOf("Hr_Rec_Models") < 0)
 			{
-				DataTable Hr_Rec_Models_tbl = GARRERIAMain.TableManager.LoadTableIDName(DataSet, "Hr_Rec_Models", "hr_pro_condition_id", "hr_name");
+				DataTable Hr_Rec_Models_tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Rec_Models", "hr_pro_condition_id", "hr_name");
 			}
 			if (DataSet.Tables.IndexOf("Hr_Candidates_Doc_File") < 0)
 			{
-				DataTable Hr_Candidates_Doc_File_tbl = GARRERIAMain.TableManager.LoadTableIDName(DataSet, "Hr_Candidates_Doc_File", "hr_pro_condition_id", "hr_name");
+				DataTable Hr_Candidates_Doc_File_tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Candidates_Doc_File", "hr_pro_condition_id", "hr_name");
 			}
 			if (DataSet.Tables.IndexOf("Hr_Rec_Foreign_Languages") < 0)
 			{
-				DataTable Hr_Rec_Foreign_Languages_tbl = GARRERIAMain.TableManager.LoadTableIDName(DataSet, "Hr_Rec_Foreign_Languages", "hr_pro_condition_id", "hr_name");
+				DataTable Hr_Rec_Foreign_Languages_tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Rec_Foreign_Languages", "hr_pro_condition_id", "hr_name");
 			}
 			if (DataSet.Tables.IndexOf("Hr_Mu_Countries") < 0)
 			{
-				DataTable hr_mu_countries_tbl = GARRERIAMain.TableManager.LoadTableIDName(DataSet, "Hr_Mu_Countries", "hr_country_id", "country_name");
+				DataTable hr_mu_countries_tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Mu_Countries", "hr_country_id", "country_name");
 			}
 			if (DataSet.Tables.IndexOf("Hr_Candidate_Countries_View") < 0)
 			{
-				DataTable hr_mu_countries_tbl_2 = GARRERIAMain.TableManager.LoadTableIDName(DataSet, "Hr_Candidate_Countries_View", "hr_pro_condition_id", "country_name");
+				DataTable hr_mu_countries_tbl_2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Candidate_Countries_View", "hr_pro_condition_id", "country_name");
 			}
 			if (DataSet.Tables.IndexOf("Hr_Rec_Foreign_Levels") < 0)
 			{
-				DataTable Hr_Rec_Foreign_Levels_tbl = GARRERIAMain.TableManager.LoadTableIDName(DataSet, "Hr_Rec_Foreign_Levels", "hr_pro_condition_id", "country_name");
+				DataTable Hr_Rec_Foreign_Levels_tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Rec_Foreign_Levels", "hr_pro_condition_id", "country_name");
 			}
 			if (DataSet.Tables.IndexOf("Hr_Candidates_Rec_Status") < 0)
 			{
@@ -142,19 +142,19 @@ namespace GARRERIA.HRMBusiness.Recruitment
 			}
 			if (DataSet.Tables.IndexOf("Hr_Mu_Stand_Server_Tests") < 0)
 			{
-				DataTable hr_mu_stand_server_test = GARRERIAMain.TableManager.LoadTableIDName(DataSet, "Hr_Mu_Stand_Server_Tests", "hr_pro_condition_id", "hr_name");
+				DataTable hr_mu_stand_server_test = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Mu_Stand_Server_Tests", "hr_pro_condition_id", "hr_name");
 			}
 			if (DataSet.Tables.IndexOf("Hr_Rec_Membership") < 0)
 			{
-				DataTable hr_rec_membership = GARRERIAMain.TableManager.LoadTableIDName(DataSet, "Hr_Rec_Membership", "hr_pro_condition_id", "hr_name");
+				DataTable hr_rec_membership = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Rec_Membership", "hr_pro_condition_id", "hr_name");
 			}
 			if (DataSet.Tables.IndexOf("Hr_Rec_Cards") < 0)
 			{
-				DataTable hr_rec_cards = GARRERIAMain.TableManager.LoadTableIDName(DataSet, "Hr_Rec_Cards", "hr_pro_condition_id", "hr_name");
+				DataTable hr_rec_cards = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Rec_Cards", "hr_pro_condition_id", "hr_name");
 			}
 			if (DataSet.Tables.IndexOf("Hr_Rec_Digital_Office_Skills") < 0)
 			{
-				DataTable hr_rec_digital_office_skills = GARRERIAMain.TableManager.LoadTableIDName(DataSet, "Hr_Rec_Digital_Office_Skills", "hr_pro_condition_id", "hr_name");
+				DataTable hr_rec_digital_office_skills = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Rec_Digital_Office_Skills", "hr_pro_condition_id", "hr_name");
 			}
 		}
 	}

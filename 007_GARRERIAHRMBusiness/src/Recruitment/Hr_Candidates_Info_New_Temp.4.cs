@@ -10,16 +10,16 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // DataSet.
             base.RefreshDm();
 
-            System.Data.DataTable dt = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.TableUt(DataSet, "Hr_Gender", "1", "");
-            System.Data.DataTable dt_2 = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.TableUt(DataSet, "MTSBasicScale", "1", "");
-            System.Data.DataTable dt_3 = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.TableUt(DataSet, "Hr_PaymentMode", "1", "");
-            System.Data.DataTable dt_4 = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.TableUt(DataSet, "Hr_IsMarry", "1", "");
-            System.Data.DataTable dt_5 = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.TableUt(DataSet, "Hr_bangcap_hn", "1", "");
-            System.Data.DataTable dt_6 = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.TableUt(DataSet, "Hr_BANKCODE", "1", "");
-            System.Data.DataTable dt_7 = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.TableUt(DataSet, "HR_TAXAUTHORITY", "1", "");
+            System.Data.DataTable dt = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Gender", "1", "");
+            System.Data.DataTable dt_2 = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "MTSBasicScale", "1", "");
+            System.Data.DataTable dt_3 = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_PaymentMode", "1", "");
+            System.Data.DataTable dt_4 = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_IsMarry", "1", "");
+            System.Data.DataTable dt_5 = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_bangcap_hn", "1", "");
+            System.Data.DataTable dt_6 = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_BANKCODE", "1", "");
+            System.Data.DataTable dt_7 = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "HR_TAXAUTHORITY", "1", "");
             // Only CompanyInfo rows whose CompanyType is 'Ban' are loaded as company units.
             string cond = "CompanyType='Ban'";
-            System.Data.DataTable dt_8 = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.TableUt(DataSet, "CompanyInfo", "1", "", cond);
+            System.Data.DataTable dt_8 = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "CompanyInfo", "1", "", cond);
             // This reads the same CompanyInfo table that the call above filled in the shared
             // DataSet.
             System.Data.DataTable dt_9 = DataSet.Tables["CompanyInfo"];
@@ -30,25 +30,25 @@ namespace GARRERIA.HRMBusiness.Recruitment
             Key[0] = DataSet.Tables["CompanyInfo"].Columns["CompanyID"];
             dt_9.PrimaryKey = Key;
 
-            System.Data.DataTable Hr_DM_TRANGTHAI_PHONGVAN = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.TableUt(DataSet, "MTSEmployeePosition", "1", "");
+            System.Data.DataTable Hr_DM_TRANGTHAI_PHONGVAN = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "MTSEmployeePosition", "1", "");
             
             // The filter is reset to empty, so the employee list below is loaded without a
             // condition.
             cond = "";
 
-            System.Data.DataTable MTSEmployees_Temp = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.TableUt(DataSet, "MTSEmployees_SearchSalary", "1", "", cond);
+            System.Data.DataTable MTSEmployees_Temp = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "MTSEmployees_SearchSalary", "1", "", cond);
 
-            System.Data.DataTable Hr_EmpJobs_New_Temp = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.TableUt(DataSet, "Hr_Win_Cfg_Rpt_S_T", "1", "");
+            System.Data.DataTable Hr_EmpJobs_New_Temp = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Win_Cfg_Rpt_S_T", "1", "");
 
-            System.Data.DataTable Hr_Cfg_Workflow_Obj = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.TableUt(DataSet, "Hr_EmpJobs_Tax_Update", "1", "");
-            System.Data.DataTable Hr_Cfg_Workflow_Main = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.TableUt(DataSet, "Hr_BANKCODE", "1", "");
-            System.Data.DataTable Assignment = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.TableUt(DataSet, "Hr_bangcap_hn", "1", "");
-            System.Data.DataTable WorkflowApplication = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.TableUt(DataSet, "Hr_PrepayDayLocked_HN", "1", "1");
-            System.Data.DataTable Send = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.TableUt(DataSet, "Hr_workdate_org_cfg", "1", "1");
+            System.Data.DataTable Hr_Cfg_Workflow_Obj = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_EmpJobs_Tax_Update", "1", "");
+            System.Data.DataTable Hr_Cfg_Workflow_Main = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_BANKCODE", "1", "");
+            System.Data.DataTable Assignment = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_bangcap_hn", "1", "");
+            System.Data.DataTable WorkflowApplication = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_PrepayDayLocked_HN", "1", "1");
+            System.Data.DataTable Send = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_workdate_org_cfg", "1", "1");
 
-            System.Data.DataTable Stock_Delivery_Cfg_HR = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.TableUt(DataSet, "Hr_Cfg_Workflow_Obj", "1", "1");
-            System.Data.DataTable Stock_Delivery_Cfg_NV_HR = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.TableUt(DataSet, "Hr_SocialRate", "1", "");
-            System.Data.DataTable Stock_Delivery_To_Rpt_Cfg_HR = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.TableUt(DataSet, "Hr_cfg_file_temp", "1", "");
+            System.Data.DataTable Stock_Delivery_Cfg_HR = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Cfg_Workflow_Obj", "1", "1");
+            System.Data.DataTable Stock_Delivery_Cfg_NV_HR = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_SocialRate", "1", "");
+            System.Data.DataTable Stock_Delivery_To_Rpt_Cfg_HR = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_cfg_file_temp", "1", "");
 
         }
 

@@ -70,76 +70,76 @@ namespace GARRERIA.HRMBusiness.Recruitment
                             // A birthday later than the cutoff means the candidate is younger than
                             // the configured age.
                             if (dtmBirth.CompareTo(objBirthday) < 0)
-                                strMsg = GARRERIAMain.MsgManager.getErrorMsg("MSG_BIRTH_DAY_INVALD");
+                                strMsg = GARRERIAMain.MsgManager.Localize("MSG_BIRTH_DAY_INVALD");
                         }
                     }
                     if (dr["Nationality"].ToString().ToUpper().Trim() == "CN")
                     {
-                        strMsg = GARRERIAMain.MsgManager.getErrorMsg("MSG_NOT_VIETNAMESE");
+                        strMsg = GARRERIAMain.MsgManager.Localize("MSG_NOT_VIETNAMESE");
                     }
                     // drTemp is reused as an out value by every duplicate check; each caption
                     // reads only the row returned by the check that just succeeded.
                     if (Check_IDENTITY_NO_TYPE_OF_CANDIDATES(GARRERIAMain, intCol, dr["Nationality"].ToString().ToUpper().Trim(), out drTemp))
                     {
                         string[] arrCaption = new string[11];
-                        arrCaption[0] = GARRERIAMain.MsgManager.getErrorMsg("INVALID_CACDIDATES_NO");
+                        arrCaption[0] = GARRERIAMain.MsgManager.Localize("INVALID_CACDIDATES_NO");
                         arrCaption[1] = ": ";
                         arrCaption[2] = drTemp["Full_Name"].ToString();
                         arrCaption[3] = "\r\n";
-                        arrCaption[4] = GARRERIAMain.MsgManager.getErrorMsg("NATIONALITY");
+                        arrCaption[4] = GARRERIAMain.MsgManager.Localize("NATIONALITY");
                         arrCaption[5] = ": ";
                         arrCaption[6] = drTemp["Nationality"].ToString();
                         arrCaption[7] = "\r\n";
-                        arrCaption[8] = GARRERIAMain.MsgManager.getErrorMsg("EXISTED_IN_SYSTEM");
+                        arrCaption[8] = GARRERIAMain.MsgManager.Localize("EXISTED_IN_SYSTEM");
                         arrCaption[9] = ": ";
                         arrCaption[10] = drTemp["Identity_No"].ToString();
                         string strCaption = string.Concat(arrCaption);
-                        strMsg = string.Concat(GARRERIAMain.MsgManager.getErrorMsg("ERROR_EXISTING_RECORD"), StringConstants.CarriageReturn, strCaption);
+                        strMsg = string.Concat(GARRERIAMain.MsgManager.Localize("ERROR_EXISTING_RECORD"), StringConstants.CarriageReturn, strCaption);
                     }
                     if (dr["Full_Name"].ToString() == string.Empty)
                     {
-                        strMsg = GARRERIAMain.MsgManager.getErrorMsg("CNULL_FULL_NAME");
+                        strMsg = GARRERIAMain.MsgManager.Localize("CNULL_FULL_NAME");
                     }
                     if (GetFieldInfo("Identity_No").IsRequired)
                     {
                         if (dr["Identity_No"].ToString() == string.Empty)
-                            strMsg = GARRERIAMain.MsgManager.getErrorMsg("CNULL_IDENTITY_NO");
+                            strMsg = GARRERIAMain.MsgManager.Localize("CNULL_IDENTITY_NO");
                     }
                     // The candidate table is searched first and the employee table only if no
                     // candidate matched, so at most one identity-duplicate message is produced.
                     if (dr["Identity_No"].ToString() != string.Empty && Check_IDENTITY_NO_Of_Candidates(dr["Nationality"].ToString(), dr["Identity_No"].ToString(), out drTemp))
                     {
                         string[] arrCaption = new string[11];
-                        arrCaption[0] = GARRERIAMain.MsgManager.getErrorMsg("INVALID_CACDIDATES_NO");
+                        arrCaption[0] = GARRERIAMain.MsgManager.Localize("INVALID_CACDIDATES_NO");
                         arrCaption[1] = ": ";
                         arrCaption[2] = drTemp["Full_Name"].ToString();
                         arrCaption[3] = "\r\n";
-                        arrCaption[4] = GARRERIAMain.MsgManager.getErrorMsg("NATIONALITY");
+                        arrCaption[4] = GARRERIAMain.MsgManager.Localize("NATIONALITY");
                         arrCaption[5] = ": ";
                         arrCaption[6] = drTemp["Nationality"].ToString();
                         arrCaption[7] = "\r\n";
-                        arrCaption[8] = GARRERIAMain.MsgManager.getErrorMsg("EXISTED_IN_SYSTEM");
+                        arrCaption[8] = GARRERIAMain.MsgManager.Localize("EXISTED_IN_SYSTEM");
                         arrCaption[9] = ": ";
                         arrCaption[10] = drTemp["Identity_No"].ToString();
                         string strCaption = string.Concat(arrCaption);
-                        strMsg = string.Concat(GARRERIAMain.MsgManager.getErrorMsg("ERROR_EXISTING_RECORD"), StringConstants.CarriageReturn, strCaption);
+                        strMsg = string.Concat(GARRERIAMain.MsgManager.Localize("ERROR_EXISTING_RECORD"), StringConstants.CarriageReturn, strCaption);
                     }
                     else if (Check_IDENTITY_NO_Of_Employee(dr["Identity_No"].ToString(), out drTemp))
                     {
                         string[] arrCaption = new string[11];
-                        arrCaption[0] = GARRERIAMain.MsgManager.getErrorMsg("INVALID_EMPLOYEE_NO");
+                        arrCaption[0] = GARRERIAMain.MsgManager.Localize("INVALID_EMPLOYEE_NO");
                         arrCaption[1] = ": ";
                         arrCaption[2] = drTemp["Employee_No"].ToString();
                         arrCaption[3] = "\r\n";
-                        arrCaption[4] = GARRERIAMain.MsgManager.getErrorMsg("NATIONALITY_OF_EMPLOYEE");
+                        arrCaption[4] = GARRERIAMain.MsgManager.Localize("NATIONALITY_OF_EMPLOYEE");
                         arrCaption[5] = ": ";
                         arrCaption[6] = drTemp["Nationality"].ToString();
                         arrCaption[7] = "\r\n";
-                        arrCaption[8] = GARRERIAMain.MsgManager.getErrorMsg("EXISTED_IN_EMPLOYEE");
+                        arrCaption[8] = GARRERIAMain.MsgManager.Localize("EXISTED_IN_EMPLOYEE");
                         arrCaption[9] = ": ";
                         arrCaption[10] = drTemp["Identity_No"].ToString();
                         string strCaption = string.Concat(arrCaption);
-                        strMsg = string.Concat(GARRERIAMain.MsgManager.getErrorMsg("ERROR_EXISTING_RECORD"), StringConstants.CarriageReturn, strCaption);
+                        strMsg = string.Concat(GARRERIAMain.MsgManager.Localize("ERROR_EXISTING_RECORD"), StringConstants.CarriageReturn, strCaption);
                     }
                     #endregion
 
@@ -149,36 +149,36 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     if (dr["HIS_NO"].ToString() != string.Empty && Check_HIS_NO_Of_Candidates(GARRERIAMain, dr["Nationality"].ToString(), dr["HIS_NO"].ToString(), out drTemp))
                     {
                         string[] arrCaption = new string[11];
-                        arrCaption[0] = GARRERIAMain.MsgManager.getErrorMsg("INVALID_CACDIDATES_NO");
+                        arrCaption[0] = GARRERIAMain.MsgManager.Localize("INVALID_CACDIDATES_NO");
                         arrCaption[1] = ": ";
                         arrCaption[2] = drTemp["Full_Name"].ToString();
                         arrCaption[3] = "\r\n";
-                        arrCaption[4] = GARRERIAMain.MsgManager.getErrorMsg("NATIONALITY");
+                        arrCaption[4] = GARRERIAMain.MsgManager.Localize("NATIONALITY");
                         arrCaption[5] = ": ";
                         arrCaption[6] = drTemp["Nationality"].ToString();
                         arrCaption[7] = "\r\n";
-                        arrCaption[8] = GARRERIAMain.MsgManager.getErrorMsg("EXISTED_IN_SYSTEM");
+                        arrCaption[8] = GARRERIAMain.MsgManager.Localize("EXISTED_IN_SYSTEM");
                         arrCaption[9] = ": ";
                         arrCaption[10] = drTemp["Identity_No"].ToString();
                         string strCaption = string.Concat(arrCaption);
-                        strMsg = string.Concat(GARRERIAMain.MsgManager.getErrorMsg("INVALID_HIS_NO"), StringConstants.CarriageReturn, strCaption);
+                        strMsg = string.Concat(GARRERIAMain.MsgManager.Localize("INVALID_HIS_NO"), StringConstants.CarriageReturn, strCaption);
                     }
                     else if (Check_HIS_NO_Of_Employee(GARRERIAMain, dr["HIS_NO"].ToString(), out drTemp))
                     {
                         string[] arrCaption = new string[11];
-                        arrCaption[0] = GARRERIAMain.MsgManager.getErrorMsg("INVALID_EMPLOYEE_NO");
+                        arrCaption[0] = GARRERIAMain.MsgManager.Localize("INVALID_EMPLOYEE_NO");
                         arrCaption[1] = ": ";
                         arrCaption[2] = drTemp["Employee_No"].ToString();
                         arrCaption[3] = "\r\n";
-                        arrCaption[4] = GARRERIAMain.MsgManager.getErrorMsg("NATIONALITY_OF_EMPLOYEE");
+                        arrCaption[4] = GARRERIAMain.MsgManager.Localize("NATIONALITY_OF_EMPLOYEE");
                         arrCaption[5] = ": ";
                         arrCaption[6] = drTemp["Nationality"].ToString();
                         arrCaption[7] = "\r\n";
-                        arrCaption[8] = GARRERIAMain.MsgManager.getErrorMsg("EXISTED_IN_EMPLOYEE");
+                        arrCaption[8] = GARRERIAMain.MsgManager.Localize("EXISTED_IN_EMPLOYEE");
                         arrCaption[9] = ": ";
                         arrCaption[10] = drTemp["Identity_No"].ToString();
                         string strCaption = string.Concat(arrCaption);
-                        strMsg = string.Concat(GARRERIAMain.MsgManager.getErrorMsg("INVALID_HIS_NO"), StringConstants.CarriageReturn, strCaption);
+                        strMsg = string.Concat(GARRERIAMain.MsgManager.Localize("INVALID_HIS_NO"), StringConstants.CarriageReturn, strCaption);
                     }
 
                     if (!GARRERIAMain.IsWeb)
@@ -194,7 +194,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                             }
                             catch (Exception ex)
                             {
-                                strMsg = this.GARRERIAMain.MsgManager.getErrorMsg("MSG_INVALID_EMAIL");
+                                strMsg = this.GARRERIAMain.MsgManager.Localize("MSG_INVALID_EMAIL");
                             }
                         }
                         if (dr["Email_Company"]?.ToString().Trim() != String.Empty)
@@ -205,7 +205,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                             }
                             catch (Exception ex)
                             {
-                                strMsg = this.GARRERIAMain.MsgManager.getErrorMsg("MSG_INVALID_EMAIL");
+                                strMsg = this.GARRERIAMain.MsgManager.Localize("MSG_INVALID_EMAIL");
                             }
                         }
                     }

@@ -52,22 +52,22 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // Rebuilt on every call, so calling it again replaces the field list instead of adding
             // to it.
             FieldCollection = new List<Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GenarateField(this.TableName, "int_stt", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GenarateField(this.TableName, "is_send_email", System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GenarateField(this.TableName, "inter_view", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GenarateField(this.TableName, "candidates_id", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GenarateField(this.TableName, "interview_id", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GenarateField(this.TableName, "rec_request_id", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GenarateField(this.TableName, "is_working", System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GenarateField(this.TableName, "dm_status", System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GenarateField(this.TableName, "is_status", System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GenarateField(this.TableName, "str_dm_status", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GenarateField(this.TableName, "str_work_result", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GenarateField(this.TableName, "ghi_chu_tinh_trang", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GenarateField(this.TableName, "dung_gio", System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GenarateField(this.TableName, "muon", System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GenarateField(this.TableName, "hieu_qua", System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GenarateField(this.TableName, "enable", System.Data.DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "int_stt", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_send_email", System.Data.DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "inter_view", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "candidates_id", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "interview_id", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rec_request_id", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_working", System.Data.DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "dm_status", System.Data.DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_status", System.Data.DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "str_dm_status", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "str_work_result", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ghi_chu_tinh_trang", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "dung_gio", System.Data.DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "muon", System.Data.DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hieu_qua", System.Data.DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "enable", System.Data.DbType.Boolean, true));
             this.ExcludedFieldList = "|";
         }
         public override void LoadOtherDm()
@@ -77,22 +77,22 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // once.
             if (DataSet.Tables.IndexOf("hr_candidates") < 0)
             {
-                DataTable dm_candidates = this.GARRERIAMain.TableManager.GetSourceDm(DataSet, "hr_candidates", "candidates_id", "candidates_name");
+                DataTable dm_candidates = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_candidates", "candidates_id", "candidates_name");
             }
             if (DataSet.Tables.IndexOf("hr_candidates_interview") < 0)
             {
                 // The interview lookup carries schedule and conclusion columns besides the key and
                 // name, so screens can read them without another query.
                 string SelectFields = "candidates_id,interview_id,candidates_name,interview_name,ket_luan,ghi_chu,method,schedule_start,schedule_end";
-                DataTable dm_interview = this.GARRERIAMain.TableManager.GetSourceDm(DataSet, "hr_candidates_interview", "candidates_id", "name", SelectFields);
+                DataTable dm_interview = this.GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "hr_candidates_interview", "candidates_id", "name", SelectFields);
             }
             if (DataSet.Tables.IndexOf("hr_candidates_application") < 0)
             {
-                DataTable dm_candidates_application = this.GARRERIAMain.TableManager.GetSourceDm(DataSet, "hr_candidates_application", "candidates_application_id", "name");
+                DataTable dm_candidates_application = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_candidates_application", "candidates_application_id", "name");
             }
             if (DataSet.Tables.IndexOf("hr_apply_professional") < 0)
             {
-                DataTable dm_apply_professional = this.GARRERIAMain.TableManager.GetSourceDm(DataSet, "hr_apply_professional", "apply_professional_id", "name");
+                DataTable dm_apply_professional = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_apply_professional", "apply_professional_id", "name");
             }
 
             // Status and round lists come from their own classes. Only the table name is checked
@@ -119,17 +119,17 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 r["field_id"] = Hr_Candidates_Position_Status.Waiting;
                 // The resource key is the reference type followed by the status value. The second
                 // argument is the text used when the key has no resource.
-                r["field_name"] = this.GARRERIAMain.ResourceManager.GetResource(Rec_Candidates_Manager.ReferenceType + Hr_Candidates_Position_Status.Waiting, "Waiting");
+                r["field_name"] = this.GARRERIAMain.ResourceManager.GetLocalizedText(Rec_Candidates_Manager.ReferenceType + Hr_Candidates_Position_Status.Waiting, "Waiting");
                 dm.Rows.Add(r);
 
                 r = dm.NewRow();
                 r["field_id"] = Hr_Candidates_Position_Status.Not_Accepted;
-                r["field_name"] = this.GARRERIAMain.ResourceManager.GetResource(Rec_Candidates_Manager.ReferenceType + Hr_Candidates_Position_Status.Not_Accepted, "Result");
+                r["field_name"] = this.GARRERIAMain.ResourceManager.GetLocalizedText(Rec_Candidates_Manager.ReferenceType + Hr_Candidates_Position_Status.Not_Accepted, "Result");
                 dm.Rows.Add(r);
 
                 r = dm.NewRow();
                 r["field_id"] = Hr_Candidates_Position_Status.Accepted;
-                r["field_name"] = this.GARRERIAMain.ResourceManager.GetResource(Rec_Candidates_Manager.ReferenceType + Hr_Candidates_Position_Status.Accepted, "Result");
+                r["field_name"] = this.GARRERIAMain.ResourceManager.GetLocalizedText(Rec_Candidates_Manager.ReferenceType + Hr_Candidates_Position_Status.Accepted, "Result");
                 dm.Rows.Add(r);
 
                 DataSet.Tables.Add(dm);

@@ -80,12 +80,12 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 // twice.
                 if (this.DataSet.Tables.IndexOf("hr_candidates_official_multi") < 0)
                 {
-                    DataTable Cd_dm_Tmp = this.GARRERIAMain.TableManager.SetTable(this.DataSet, "hr_candidates_official_multi", "PHAN_LOAI", "THU_HIEN_LEN");
+                    DataTable Cd_dm_Tmp = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_candidates_official_multi", "PHAN_LOAI", "THU_HIEN_LEN");
                 }
 
                 if (this.DataSet.Tables.IndexOf("hr_candidates_official_typof") < 0)
                 {
-                    DataTable Cd_dm_Tmp = this.GARRERIAMain.TableManager.SetTable(this.DataSet, "hr_candidates_official_typof", "PHAN_LOAI", "THU_HIEN_LEN");
+                    DataTable Cd_dm_Tmp = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_candidates_official_typof", "PHAN_LOAI", "THU_HIEN_LEN");
                 }
             }
         }

@@ -44,29 +44,29 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             // Rebuilt from scratch on each call, so calling it twice does not list a field twice.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Candidates_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Alternative_cv_file", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Applied_job_description_file", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Introduction_letter_file", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Other_certificate_file", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Household_registration_book_file", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Residence_former_residence_file", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Citizen_identification_card_file", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Bank_account_file", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Tax_number_file", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Personal_health_insurance_number_file", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Recommend_letter_bank_file", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Psychotest_file", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Health_check_file", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Contract_file", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Identity_card_file", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Passport_file", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Tax_code_file", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Candidates_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Alternative_cv_file", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Applied_job_description_file", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Introduction_letter_file", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Other_certificate_file", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Household_registration_book_file", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Residence_former_residence_file", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Citizen_identification_card_file", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Bank_account_file", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tax_number_file", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Personal_health_insurance_number_file", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Recommend_letter_bank_file", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Psychotest_file", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Health_check_file", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Contract_file", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Identity_card_file", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Passport_file", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tax_code_file", DbType.String, false));
             // These three columns are integers; every column above them is a string holding a file
             // reference.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "City_province_id", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Is_corporate_numberic", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Is_active_flag", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "City_province_id", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_corporate_numberic", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_active_flag", DbType.Int32, false));
         }
         public override void SetRole()
         {

@@ -43,12 +43,12 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // instead of duplicating it. The fields are CANDIDATES_ID, three binary columns and
             // two type-name strings.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CANDIDATES_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IMAGE", DbType.Binary, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CV_FILE", DbType.Binary, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ALBUM_FILE", DbType.Binary, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CV_FILE_TYPE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IMAGE_FILE_TYPE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CANDIDATES_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IMAGE", DbType.Binary, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CV_FILE", DbType.Binary, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ALBUM_FILE", DbType.Binary, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CV_FILE_TYPE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IMAGE_FILE_TYPE", DbType.String, true));
         }
 
         public override void SetRole()

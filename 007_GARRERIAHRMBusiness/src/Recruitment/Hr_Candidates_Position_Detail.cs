@@ -47,16 +47,16 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldObject(TableName, "fcp_key", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldObject(TableName, "fr_key", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldObject(TableName, "position_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldObject(TableName, "employee_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldObject(TableName, "remark", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldObject(TableName, "created_by", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldObject(TableName, "created_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldObject(TableName, "modified_by", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldObject(TableName, "modified_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldObject(TableName, "role_key", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fcp_key", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fr_key", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "position_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "remark", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "created_by", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "created_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "modified_by", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "modified_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "role_key", DbType.Int64, true));
 
             // employee_id is still declared above so it can be read, but it is listed here as the
             // field excluded from the column set.
@@ -69,12 +69,12 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // this again does not load a second copy.
             if (DataSet.Tables.IndexOf("Hr_Position_Title") < 0)
             {
-                DataTable myTable = GARRERIAMain.TableManager.AddTable(DataSet,"Hr_Position_Title", string.Empty);
+                DataTable myTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet,"Hr_Position_Title", string.Empty);
             }
 
             if (DataSet.Tables.IndexOf("Hr_Fee_Type") < 0)
             {
-                DataTable myTable = GARRERIAMain.TableManager.AddTable(DataSet, "Hr_Fee_Type", string.Empty);
+                DataTable myTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Fee_Type", string.Empty);
             }
         }
 
@@ -82,7 +82,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             // Unlike LoadOtherDm, this always calls AddTable for the position list without
             // checking whether it exists, and the fee type list is left as it is.
-            DataTable myTable = GARRERIAMain.TableManager.AddTable(DataSet, "Hr_Position_Title", string.Empty);
+            DataTable myTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Position_Title", string.Empty);
         }
 
         public override void  SetRole()

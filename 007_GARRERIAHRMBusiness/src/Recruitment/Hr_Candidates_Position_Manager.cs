@@ -53,12 +53,12 @@ namespace GARRERIA.HRMBusiness.Recruitment {
 		[GARRERIAMute]
 		public override void RefreshDm() {
 			// These lookup tables are loaded into the shared DataSet for use by the form.
-			DataTable recruitmentNeedGroupTable = GARRERIAMain.TableManager.LoadTable(DataSet, Hr_Recruitment_Need_Group.TABLE_NAME, Hr_Recruitment_Need_Group.ID, TranId);
-			DataTable candidatesTable = GARRERIAMain.TableManager.LoadTable(DataSet, Hr_Candidates.TABLE_NAME, Hr_Candidates.ID, TranId);
-			DataTable hr_recruitment_need_group_candidates = GARRERIAMain.TableManager.LoadTable(DataSet, Hr_Recruitment_Need_Group_Candidates.TABLE_NAME,
+			DataTable recruitmentNeedGroupTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Recruitment_Need_Group.TABLE_NAME, Hr_Recruitment_Need_Group.ID, TranId);
+			DataTable candidatesTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Candidates.TABLE_NAME, Hr_Candidates.ID, TranId);
+			DataTable hr_recruitment_need_group_candidates = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Recruitment_Need_Group_Candidates.TABLE_NAME,
 				Hr_Recruitment_Need_Group_Candidates.NEED_GROUP_ID, Hr_Recruitment_Need_Group_Candidates.CANDIDATE_ID);
-			DataTable positionTable = GARRERIAMain.TableManager.LoadTable(DataSet, Hr_Position.TABLE_NAME, Organization.FIELD);
-			DataTable departmentTable = GARRERIAMain.TableManager.LoadTable(DataSet, Hr_Department.TABLE_NAME, Organization.FIELD);
+			DataTable positionTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_Position.TABLE_NAME, Organization.FIELD);
+			DataTable departmentTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Hr_Department.TABLE_NAME, Organization.FIELD);
 		}
 
 		public override void ChangeTranId() {
@@ -327,7 +327,7 @@ namespace GARRERIA.HRMBusiness.Recruitment {
 				if (Hr_Level_Permission_Type.CheckPermission(hr_master.ListLevel, Hr_Level_Permission_Type.Level3)) {
 					if (!status.Equal(string.Empty)) {
 						if (!status.Equal(Hr_Candidates_Position_Status.New)) {
-							GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(ConstantMessageID.ERROR_103));
+							GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(ConstantMessageID.ERROR_103));
 							return;
 						}
 					}

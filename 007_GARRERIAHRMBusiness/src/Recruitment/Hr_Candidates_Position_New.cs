@@ -115,24 +115,24 @@ namespace GARRERIA.HRMBusiness.Recruitment
 			{
                 if (DataSet.Tables.IndexOf(Const.TableName.HR_CANDIDATES_INFO) < 0)
                 {
-                    DataTable g = GARRERIAMain.TableManager.GetTable(DataSet, Const.TableName.HR_CANDIDATES_INFO, "PR_KEY", Const.SearchFieldProc.HR_CANDIDATES_INFO);
+                    DataTable g = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Const.TableName.HR_CANDIDATES_INFO, "PR_KEY", Const.SearchFieldProc.HR_CANDIDATES_INFO);
                 }
                 if (DataSet.Tables.IndexOf(Const.TableName.HR_RECRUITMENT_POSITION) < 0)
                 {
                     string wheres = "";
-                    DataTable mo = GARRERIAMain.TableManager.GetTable(DataSet, Const.TableName.HR_RECRUITMENT_POSITION, "PR_KEY", Const.SearchFieldProc.HR_RECRUITMENT_POSITION, wheres);
+                    DataTable mo = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Const.TableName.HR_RECRUITMENT_POSITION, "PR_KEY", Const.SearchFieldProc.HR_RECRUITMENT_POSITION, wheres);
                 }
                 if (DataSet.Tables.IndexOf(Const.TableName.GN_LOOKUP) < 0)
 				{
-					DataTable r = GARRERIAMain.TableManager.GetTable(DataSet, Const.TableName.GN_LOOKUP, "PR_KEY", Const.SearchField.GN_LOOKUP);
+					DataTable r = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Const.TableName.GN_LOOKUP, "PR_KEY", Const.SearchField.GN_LOOKUP);
 				}
                 if (DataSet.Tables.IndexOf(Const.TableName.HR_RECRUITMENT_PLANS) < 0)
                 {
-                    DataTable pl = GARRERIAMain.TableManager.GetTable(DataSet, Const.TableName.HR_RECRUITMENT_PLANS, "PR_KEY", Const.SearchFieldProc.HR_RECRUITMENT_POSITION);
+                    DataTable pl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Const.TableName.HR_RECRUITMENT_PLANS, "PR_KEY", Const.SearchFieldProc.HR_RECRUITMENT_POSITION);
                 }
                 if (DataSet.Tables.IndexOf(Const.TableName.HR_EMPLOYEE) < 0)
                 {
-                    DataTable em = GARRERIAMain.TableManager.GetTable(DataSet, Const.TableName.HR_EMPLOYEE, Const.SearchFieldProc.HR_RECRUITMENT_POSITION);
+                    DataTable em = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Const.TableName.HR_EMPLOYEE, Const.SearchFieldProc.HR_RECRUITMENT_POSITION);
                 }
 				if (DataSet.Tables.IndexOf("HR_Candidates_Position_Status") < 0)
 				{
@@ -142,7 +142,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 				}
                 if (DataSet.Tables.IndexOf(Const.TableName.HR_RECRUITER_RECEIVE_MAIL) < 0)
                 {
-                    DataTable om = GARRERIAMain.TableManager.GetTable(DataSet, Const.TableName.HR_RECRUITER_RECEIVE_MAIL, "EMPLOYEE_ID", Const.SearchField.GN_LOOKUP);
+                    DataTable om = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Const.TableName.HR_RECRUITER_RECEIVE_MAIL, "EMPLOYEE_ID", Const.SearchField.GN_LOOKUP);
                 }
                 if (DataSet.Tables.IndexOf(Const.TableName.HR_CANDIDATES_STATUS) < 0)
                 {
@@ -150,7 +150,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     // made the primary key so callers can look a template up with Rows.Find by its
                     // code. Duplicate codes would make setting that key throw.
                     string wheres = Const.ColumName.TEMPLATE_CODE + " IN ('" + Const.TemplateCode.HR_TT_RJ_NC_001 + "','" + Const.TemplateCode.HR_TT_RJ_NC_002 + "')";
-                    DataTable ons = GARRERIAMain.TableManager.GetTable(DataSet, Const.TableName.HR_CANDIDATES_STATUS, Const.ColumName.PR_KEY, Const.SearchField.HR_CANDIDATES_EMAIL_TEMPLATE, wheres);
+                    DataTable ons = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Const.TableName.HR_CANDIDATES_STATUS, Const.ColumName.PR_KEY, Const.SearchField.HR_CANDIDATES_EMAIL_TEMPLATE, wheres);
                     DataColumn[] pks = new DataColumn[1];
                     pks[0] = DataSet.Tables[Const.TableName.HR_CANDIDATES_STATUS].Columns[Const.ColumName.TEMPLATE_CODE];
                     DataSet.Tables[Const.TableName.HR_CANDIDATES_STATUS].PrimaryKey = pks;
@@ -159,11 +159,11 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 {
                     // Only templates of the ACCEPTED and REJECT types are loaded.
                     string wheres = Const.ColumName.TYPE + " IN ('" + Const.TypeNCTemplate.ACCEPTED + "','" + Const.TypeNCTemplate.REJECT + "')";
-                    DataTable ons = GARRERIAMain.TableManager.GetTable(DataSet, Const.TableName.HR_CANDIDATES_NC_TYPE_EMAIL_TEMPLATE, Const.ColumName.PR_KEY, Const.SearchField.HR_CANDIDATES_EMAIL_TEMPLATE, wheres);
+                    DataTable ons = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Const.TableName.HR_CANDIDATES_NC_TYPE_EMAIL_TEMPLATE, Const.ColumName.PR_KEY, Const.SearchField.HR_CANDIDATES_EMAIL_TEMPLATE, wheres);
                 }
                 if (DataSet.Tables.IndexOf(Const.TableName.HR_CANDIDATES_NC_CONDITION) < 0)
                 {
-                    DataTable bol = GARRERIAMain.TableManager.GetTable(DataSet, Const.TableName.HR_CANDIDATES_NC_CONDITION, Const.ColumName.PR_KEY, Const.SearchField.GN_LOOKUP_CONDITION_DETAIL);
+                    DataTable bol = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Const.TableName.HR_CANDIDATES_NC_CONDITION, Const.ColumName.PR_KEY, Const.SearchField.GN_LOOKUP_CONDITION_DETAIL);
                 }
             }
 		}
@@ -175,8 +175,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable t2 = GARRERIAMain.TableManager.GetTable(DataSet, Const.TableName.HR_CANDIDATES_INFO, "PR_KEY", Const.SearchFieldProc.HR_CANDIDATES_INFO);
-            DataTable t5 = GARRERIAMain.TableManager.GetTable(DataSet, Const.TableName.HR_LEVEL_PERMISSION, "PR_KEY", Const.SearchField.HR_LEVEL_PERMISSION);
+            DataTable t2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Const.TableName.HR_CANDIDATES_INFO, "PR_KEY", Const.SearchFieldProc.HR_CANDIDATES_INFO);
+            DataTable t5 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Const.TableName.HR_LEVEL_PERMISSION, "PR_KEY", Const.SearchField.HR_LEVEL_PERMISSION);
         }
 
 		public override void LoadData()
@@ -190,93 +190,93 @@ namespace GARRERIA.HRMBusiness.Recruitment
             string[] ArgField = new string[81];
             ArgField[0] = Const.TableName.HR_CANDIDATES_POSITION + ".*";
             ArgField[1] = Const.ColumName.STATUS;
-            ArgField[2] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[2] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
             ArgField[3] = Const.ColumName.STATUS + "_NAME";
 
             ArgField[4] = Const.ColumName.STATUS;
             ArgField[5] = Hr_Candidates_Position_Status.Accepted;
             ArgField[6] = Const.ColumName.STATUS + "_NAME";
-            ArgField[7] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[7] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[8] = Const.ColumName.STATUS;
             ArgField[9] = Hr_Candidates_Position_Status.Not_Accepted;
             ArgField[10] = Const.ColumName.STATUS + "_NAME";
-            ArgField[11] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[11] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[12] = Const.ColumName.STATUS;
             ArgField[13] = Hr_Candidates_Position_Status.New;
             ArgField[14] = Const.ColumName.STATUS + "_NAME";
-            ArgField[15] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[15] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[16] = Const.ColumName.STATUS;
             ArgField[17] = Hr_Candidates_Position_Status.Accepted;
             ArgField[18] = Const.ColumName.STATUS + "_NAME";
-            ArgField[19] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[19] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[20] = Const.ColumName.STATUS;
             ArgField[21] = Hr_Candidates_Position_Status.Not_Accepted;
             ArgField[22] = Const.ColumName.STATUS + "_NAME";
-            ArgField[23] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[23] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[24] = Const.ColumName.STATUS;
             ArgField[25] = Hr_Candidates_Position_Status.New;
             ArgField[26] = Const.ColumName.STATUS + "_NAME";
-            ArgField[27] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[27] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[28] = Const.ColumName.STATUS;
             ArgField[29] = Hr_Candidates_Position_Status.Accepted;
             ArgField[30] = Const.ColumName.STATUS + "_NAME";
-            ArgField[31] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[31] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[32] = Const.ColumName.STATUS;
             ArgField[33] = Hr_Candidates_Position_Status.Not_Accepted;
             ArgField[34] = Const.ColumName.STATUS + "_NAME";
-            ArgField[35] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[35] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[36] = Const.ColumName.STATUS;
             ArgField[37] = Hr_Candidates_Position_Status.New;
             ArgField[38] = Const.ColumName.STATUS + "_NAME";
-            ArgField[39] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[39] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[40] = Const.ColumName.STATUS;
             ArgField[41] = Hr_Candidates_Position_Status.Accepted;
             ArgField[42] = Const.ColumName.STATUS + "_NAME";
-            ArgField[43] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[43] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[44] = Const.ColumName.STATUS;
             ArgField[45] = Hr_Candidates_Position_Status.Not_Accepted;
             ArgField[46] = Const.ColumName.STATUS + "_NAME";
-            ArgField[47] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[47] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[48] = Const.ColumName.REC_STATUS;
             ArgField[49] = Hr_Candidates_Rec_Status.PASS_REVIEW;
             ArgField[50] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[51] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.PASS_REVIEW);
+            ArgField[51] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_REVIEW);
 
             ArgField[52] = Const.ColumName.REC_STATUS;
             ArgField[53] = Hr_Candidates_Rec_Status.PASS_TEST;
             ArgField[54] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[55] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.PASS_TEST);
+            ArgField[55] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_TEST);
 
             ArgField[56] = Const.ColumName.REC_STATUS;
             ArgField[57] = Hr_Candidates_Rec_Status.PASS_INTERVIEW;
             ArgField[58] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[59] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.PASS_INTERVIEW);
+            ArgField[59] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_INTERVIEW);
 
             ArgField[60] = Const.ColumName.REC_STATUS;
             ArgField[61] = Hr_Candidates_Rec_Status.WAIT_CONTRACT;
             ArgField[62] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[63] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.WAIT_CONTRACT);
+            ArgField[63] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.WAIT_CONTRACT);
 
             ArgField[64] = Const.ColumName.REC_STATUS;
             ArgField[65] = Hr_Candidates_Rec_Status.IS_EMPLOYEE;
             ArgField[66] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[67] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.IS_EMPLOYEE);
+            ArgField[67] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.IS_EMPLOYEE);
 
             ArgField[68] = Const.ColumName.REC_STATUS;
             ArgField[69] = Hr_Candidates_Rec_Status.IS_OFFICIAL;
             ArgField[70] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[71] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.IS_OFFICIAL);
+            ArgField[71] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.IS_OFFICIAL);
 
             // ROUND_TIME is the number of times allowed for the row's round, taken from the plan.
             // A NULL or any value below 1 becomes 1, so callers can rely on it being at least 1.
@@ -289,14 +289,14 @@ namespace GARRERIA.HRMBusiness.Recruitment
             ArgField[73] = Const.ColumName.ROUND_TYPE;
             ArgField[74] = Rec_Round.TEST_ROUND;
             ArgField[75] = Const.ColumName.ROUND_TYPE + Const.ColumName._NAME;
-            ArgField[76] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN N'" + GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_TEST_ROUND)
-                           + "' ELSE N'" + GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_INTERVIEW_ROUND) + "' END)";
+            ArgField[76] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN N'" + GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_TEST_ROUND)
+                           + "' ELSE N'" + GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_INTERVIEW_ROUND) + "' END)";
 
             ArgField[77] = Const.ColumName.ROUND_TYPE;
             ArgField[78] = Rec_Round.INTERVIEW_ROUND;
             ArgField[79] = Const.ColumName.ROUND_TYPE + Const.ColumName._NAME;
-            ArgField[80] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN N'" + GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_TEST_ROUND)
-                           + "' ELSE N'" + GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_INTERVIEW_ROUND) + "' END)";
+            ArgField[80] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN N'" + GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_TEST_ROUND)
+                           + "' ELSE N'" + GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_INTERVIEW_ROUND) + "' END)";
 
             string Cau_Lenh = Functions.SQLExecute(ArgField);
 
@@ -379,109 +379,109 @@ namespace GARRERIA.HRMBusiness.Recruitment
             string[] ArgField = new string[91];
             ArgField[0] = Const.TableName.HR_CANDIDATES_POSITION + ".*";
             ArgField[1] = Const.ColumName.STATUS;
-            ArgField[2] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[2] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
             ArgField[3] = Const.ColumName.STATUS + "_NAME";
 
             ArgField[4] = Const.ColumName.STATUS; 
             ArgField[5] = Hr_Candidates_Position_Status.Accepted;
             ArgField[6] = Const.ColumName.STATUS + "_NAME"; 
-            ArgField[7] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[7] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[8] = Const.ColumName.STATUS; 
             ArgField[9] = Hr_Candidates_Position_Status.Not_Accepted;
             ArgField[10] = Const.ColumName.STATUS + "_NAME";
-            ArgField[11] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[11] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[12] = Const.ColumName.STATUS; 
             ArgField[13] = Hr_Candidates_Position_Status.New;
             ArgField[14] = Const.ColumName.STATUS + "_NAME";
-            ArgField[15] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[15] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[16] = Const.ColumName.STATUS;
             ArgField[17] = Hr_Candidates_Position_Status.Accepted;
             ArgField[18] = Const.ColumName.STATUS + "_NAME";
-            ArgField[19] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[19] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[20] = Const.ColumName.STATUS;
             ArgField[21] = Hr_Candidates_Position_Status.Not_Accepted;
             ArgField[22] = Const.ColumName.STATUS + "_NAME";
-            ArgField[23] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[23] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[24] = Const.ColumName.STATUS;
             ArgField[25] = Hr_Candidates_Position_Status.New;
             ArgField[26] = Const.ColumName.STATUS + "_NAME";
-            ArgField[27] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[27] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[28] = Const.ColumName.STATUS; 
             ArgField[29] = Hr_Candidates_Position_Status.Accepted;
             ArgField[30] = Const.ColumName.STATUS + "_NAME";
-            ArgField[31] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[31] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[32] = Const.ColumName.STATUS;
             ArgField[33] = Hr_Candidates_Position_Status.Not_Accepted;
             ArgField[34] = Const.ColumName.STATUS + "_NAME";
-            ArgField[35] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[35] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[36] = Const.ColumName.STATUS;
             ArgField[37] = Hr_Candidates_Position_Status.New;
             ArgField[38] = Const.ColumName.STATUS + "_NAME";
-            ArgField[39] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[39] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[40] = Const.ColumName.STATUS;
             ArgField[41] = Hr_Candidates_Position_Status.Accepted;
             ArgField[42] = Const.ColumName.STATUS + "_NAME";
-            ArgField[43] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[43] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[44] = Const.ColumName.STATUS;
             ArgField[45] = Hr_Candidates_Position_Status.Not_Accepted;
             ArgField[46] = Const.ColumName.STATUS + "_NAME";
-            ArgField[47] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[47] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[48] = Const.ColumName.REC_STATUS;
             ArgField[49] = Hr_Candidates_Rec_Status.PASS_REVIEW;
             ArgField[50] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[51] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.PASS_REVIEW);
+            ArgField[51] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_REVIEW);
 
             ArgField[52] = Const.ColumName.REC_STATUS;
             ArgField[53] = Hr_Candidates_Rec_Status.PASS_TEST;
             ArgField[54] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[55] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.PASS_TEST);
+            ArgField[55] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_TEST);
 
             ArgField[56] = Const.ColumName.REC_STATUS;
             ArgField[57] = Hr_Candidates_Rec_Status.PASS_INTERVIEW;
             ArgField[58] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[59] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.PASS_INTERVIEW);
+            ArgField[59] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_INTERVIEW);
 
             ArgField[60] = Const.ColumName.REC_STATUS;
             ArgField[61] = Hr_Candidates_Rec_Status.WAIT_CONTRACT;
             ArgField[62] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[63] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.WAIT_CONTRACT);
+            ArgField[63] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.WAIT_CONTRACT);
 
             ArgField[64] = Const.ColumName.REC_STATUS;
             ArgField[65] = Hr_Candidates_Rec_Status.IS_EMPLOYEE;
             ArgField[66] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[67] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.IS_EMPLOYEE);
+            ArgField[67] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.IS_EMPLOYEE);
 
             ArgField[68] = Const.ColumName.REC_STATUS;
             ArgField[69] = Hr_Candidates_Rec_Status.IS_OFFICIAL;
             ArgField[70] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[71] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.IS_OFFICIAL);
+            ArgField[71] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.IS_OFFICIAL);
 
             ArgField[72] = Const.ColumName.ROUND_TYPE;
             ArgField[73] = Rec_Round.TEST_ROUND;
             ArgField[74] = Const.ColumName.ROUND_TYPE + Const.ColumName._NAME;
-            ArgField[75] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_TEST_ROUND);
+            ArgField[75] = GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_TEST_ROUND);
 
             ArgField[76] = Const.ColumName.ROUND_TYPE;
             ArgField[77] = Rec_Round.INTERVIEW_ROUND;
             ArgField[78] = Const.ColumName.ROUND_TYPE + Const.ColumName._NAME;
-            ArgField[79] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_INTERVIEW_ROUND);
+            ArgField[79] = GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_INTERVIEW_ROUND);
 
             ArgField[80] = Const.ColumName.ROUND_TYPE;
             ArgField[81] = Rec_Round.TEST_ROUND;
             ArgField[82] = Const.ColumName.ROUND_TYPE + Const.ColumName._NAME;
-            ArgField[83] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN N'" + GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_TEST_ROUND)
-                + "' ELSE N'" + GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_INTERVIEW_ROUND) + "' END)";
+            ArgField[83] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN N'" + GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_TEST_ROUND)
+                + "' ELSE N'" + GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_INTERVIEW_ROUND) + "' END)";
 
             // Same ROUND_TIME rule: a NULL or sub-1 value in the plan is shown as 1.
             ArgField[84] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN (CASE WHEN ISNULL(HR_RECRUITMENT_PLANS."
@@ -492,8 +492,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
             ArgField[85] = Const.ColumName.ROUND_TYPE;
             ArgField[86] = Rec_Round.INTERVIEW_ROUND;
             ArgField[87] = Const.ColumName.ROUND_TYPE + Const.ColumName._NAME;
-            ArgField[88] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN N'" + GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_TEST_ROUND)
-                + "' ELSE N'" + GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_INTERVIEW_ROUND) + "' END)";
+            ArgField[88] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN N'" + GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_TEST_ROUND)
+                + "' ELSE N'" + GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_INTERVIEW_ROUND) + "' END)";
 
             ArgField[89] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN (CASE WHEN ISNULL(HR_RECRUITMENT_PLANS."
                             + Const.ColumName.ROUND_TIME_TEST + ", 0) < 1 THEN 1 ELSE HR_RECRUITMENT_PLANS." + Const.ColumName.ROUND_TIME_TEST + " END) "
@@ -519,111 +519,111 @@ namespace GARRERIA.HRMBusiness.Recruitment
             string[] ArgField = new string[120];
             ArgField[0] = Const.TableName.HR_CANDIDATES_POSITION + ".*";
             ArgField[1] = Const.ColumName.STATUS;
-            ArgField[2] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[2] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
             ArgField[3] = Const.ColumName.STATUS+ "_NAME";
 
             ArgField[4] = Const.ColumName.STATUS;
             ArgField[5] = Hr_Candidates_Position_Status.Accepted;
             ArgField[6] = Const.ColumName.STATUS + "_NAME";
-            ArgField[7] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[7] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[8] = Const.ColumName.STATUS;
             ArgField[9] = Hr_Candidates_Position_Status.Not_Accepted;
             ArgField[10] = Const.ColumName.STATUS + "_NAME";
-            ArgField[11] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[11] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[12] = Const.ColumName.STATUS;
             ArgField[13] = Hr_Candidates_Position_Status.New;
             ArgField[14] = Const.ColumName.STATUS + "_NAME";
-            ArgField[15] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[15] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[16] = Const.ColumName.STATUS;
             ArgField[17] = Hr_Candidates_Position_Status.Accepted;
             ArgField[18] = Const.ColumName.STATUS + "_NAME";
-            ArgField[19] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[19] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[20] = Const.ColumName.STATUS;
             ArgField[21] = Hr_Candidates_Position_Status.Not_Accepted;
             ArgField[22] = Const.ColumName.STATUS + "_NAME";
-            ArgField[23] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[23] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[24] = Const.ColumName.STATUS;
             ArgField[25] = Hr_Candidates_Position_Status.New;
             ArgField[26] = Const.ColumName.STATUS + "_NAME";
-            ArgField[27] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[27] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[28] = Const.ColumName.STATUS;
             ArgField[29] = Hr_Candidates_Position_Status.Accepted;
             ArgField[30] = Const.ColumName.STATUS + "_NAME";
-            ArgField[31] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[31] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[32] = Const.ColumName.STATUS;
             ArgField[33] = Hr_Candidates_Position_Status.Not_Accepted;
             ArgField[34] = Const.ColumName.STATUS + "_NAME";
-            ArgField[35] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[35] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[36] = Const.ColumName.STATUS;
             ArgField[37] = Hr_Candidates_Position_Status.New;
             ArgField[38] = Const.ColumName.STATUS + "_NAME";
-            ArgField[39] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[39] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[40] = Const.ColumName.STATUS;
             ArgField[41] = Hr_Candidates_Position_Status.Accepted;
             ArgField[42] = Const.ColumName.STATUS + "_NAME";
-            ArgField[43] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[43] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[44] = Const.ColumName.STATUS;
             ArgField[45] = Hr_Candidates_Position_Status.Not_Accepted;
             ArgField[46] = Const.ColumName.STATUS + "_NAME";
-            ArgField[47] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[47] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[48] = Const.ColumName.REC_STATUS;
             ArgField[49] = Hr_Candidates_Rec_Status.PASS_REVIEW;
             ArgField[50] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[51] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.PASS_REVIEW);
+            ArgField[51] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_REVIEW);
 
             ArgField[52] = Const.ColumName.REC_STATUS;
             ArgField[53] = Hr_Candidates_Rec_Status.PASS_TEST;
             ArgField[54] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[55] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.PASS_TEST);
+            ArgField[55] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_TEST);
 
             ArgField[56] = Const.ColumName.REC_STATUS;
             ArgField[57] = Hr_Candidates_Rec_Status.PASS_INTERVIEW;
             ArgField[58] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[59] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.PASS_INTERVIEW);
+            ArgField[59] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_INTERVIEW);
 
             ArgField[60] = Const.ColumName.REC_STATUS;
             ArgField[61] = Hr_Candidates_Rec_Status.WAIT_CONTRACT;
             ArgField[62] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[63] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.WAIT_CONTRACT);
+            ArgField[63] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.WAIT_CONTRACT);
 
             ArgField[64] = Const.ColumName.REC_STATUS;
             ArgField[65] = Hr_Candidates_Rec_Status.IS_EMPLOYEE;
             ArgField[66] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[67] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.IS_EMPLOYEE);
+            ArgField[67] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.IS_EMPLOYEE);
 
             ArgField[68] = Const.ColumName.REC_STATUS;
             ArgField[69] = Hr_Candidates_Rec_Status.IS_OFFICIAL;
             ArgField[70] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[71] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.IS_OFFICIAL);
+            ArgField[71] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.IS_OFFICIAL);
 
             ArgField[72] = "CAST(0 as bit)";
             ArgField[73] = Const.CompanyColumnName.CHOOSE;
             ArgField[74] = Const.ColumName.ROUND_TYPE;
             ArgField[75] = Rec_Round.TEST_ROUND;
             ArgField[76] = Const.ColumName.ROUND_TYPE + Const.ColumName._NAME;
-            ArgField[77] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_TEST_ROUND);
+            ArgField[77] = GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_TEST_ROUND);
 
             ArgField[78] = Const.ColumName.ROUND_TYPE;
             ArgField[79] = Rec_Round.INTERVIEW_ROUND;
             ArgField[80] = Const.ColumName.ROUND_TYPE + Const.ColumName._NAME;
-            ArgField[81] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_INTERVIEW_ROUND);
+            ArgField[81] = GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_INTERVIEW_ROUND);
 
             ArgField[82] = Const.ColumName.ROUND_TYPE;
             ArgField[83] = Rec_Round.TEST_ROUND;
             ArgField[84] = Const.ColumName.ROUND_TYPE + Const.ColumName._NAME;
-            ArgField[85] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN N'" + GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_TEST_ROUND)
-                + "' ELSE N'" + GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_INTERVIEW_ROUND) + "' END)";
+            ArgField[85] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN N'" + GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_TEST_ROUND)
+                + "' ELSE N'" + GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_INTERVIEW_ROUND) + "' END)";
 
             // Same ROUND_TIME rule: a NULL or sub-1 value in the plan is shown as 1.
             ArgField[86] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN (CASE WHEN ISNULL(HR_RECRUITMENT_PLANS."
@@ -634,13 +634,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
             ArgField[88] = Const.ColumName.ROUND_TYPE;
             ArgField[89] = Rec_Round.INTERVIEW_ROUND;
             ArgField[90] = Const.ColumName.ROUND_TYPE + Const.ColumName._NAME;
-            ArgField[91] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_INTERVIEW_ROUND);
+            ArgField[91] = GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_INTERVIEW_ROUND);
 
             ArgField[92] = Const.ColumName.ROUND_TYPE;
             ArgField[93] = Rec_Round.INTERVIEW_ROUND;
             ArgField[94] = Const.ColumName.ROUND_TYPE + Const.ColumName._NAME;
-            ArgField[95] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN N'" + GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_TEST_ROUND)
-                + "' ELSE N'" + GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_INTERVIEW_ROUND) + "' END)";
+            ArgField[95] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN N'" + GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_TEST_ROUND)
+                + "' ELSE N'" + GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_INTERVIEW_ROUND) + "' END)";
 
             ArgField[96] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN (CASE WHEN ISNULL(HR_RECRUITMENT_PLANS."
                             + Const.ColumName.ROUND_TIME_TEST + ", 0) < 1 THEN 1 ELSE HR_RECRUITMENT_PLANS." + Const.ColumName.ROUND_TIME_TEST + " END) "
@@ -1270,73 +1270,73 @@ namespace GARRERIA.HRMBusiness.Recruitment
             string[] ArgField = new string[82];
             ArgField[0] = Const.TableName.HR_CANDIDATES_POSITION + ".*";
             ArgField[1] = Const.ColumName.STATUS;
-            ArgField[2] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[2] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
             ArgField[3] = Const.ColumName.STATUS + "_NAME";
 
             ArgField[4] = Const.ColumName.STATUS;
             ArgField[5] = Hr_Candidates_Position_Status.Accepted;
             ArgField[6] = Const.ColumName.STATUS + "_NAME";
-            ArgField[7] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[7] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[8] = Const.ColumName.STATUS;
             ArgField[9] = Hr_Candidates_Position_Status.Not_Accepted;
             ArgField[10] = Const.ColumName.STATUS + "_NAME";
-            ArgField[11] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[11] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[12] = Const.ColumName.STATUS;
             ArgField[13] = Hr_Candidates_Position_Status.New;
             ArgField[14] = Const.ColumName.STATUS + "_NAME";
-            ArgField[15] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[15] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.New, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[16] = Const.ColumName.STATUS;
             ArgField[17] = Hr_Candidates_Position_Status.Accepted;
             ArgField[18] = Const.ColumName.STATUS + "_NAME";
-            ArgField[19] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[19] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[20] = Const.ColumName.STATUS;
             ArgField[21] = Hr_Candidates_Position_Status.Not_Accepted;
             ArgField[22] = Const.ColumName.STATUS + "_NAME";
-            ArgField[23] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
+            ArgField[23] = GARRERIAMain.ResourceManager.GetLocalizedText(Const.ResoureFinal.GN_LOOKUP_CONST + Hr_Candidates_Position_Status.Not_Accepted, Const.ResoureFinal.HR_CANDIDATES_POSITION_REC_STATUS);
 
             ArgField[24] = Const.ColumName.REC_STATUS;
             ArgField[25] = Hr_Candidates_Rec_Status.PASS_REVIEW;
             ArgField[26] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[27] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.PASS_REVIEW);
+            ArgField[27] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_REVIEW);
 
             ArgField[28] = Const.ColumName.REC_STATUS;
             ArgField[29] = Hr_Candidates_Rec_Status.PASS_TEST;
             ArgField[30] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[31] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.PASS_TEST);
+            ArgField[31] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_TEST);
 
             ArgField[32] = Const.ColumName.REC_STATUS;
             ArgField[33] = Hr_Candidates_Rec_Status.PASS_INTERVIEW;
             ArgField[34] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[35] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.PASS_INTERVIEW);
+            ArgField[35] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_INTERVIEW);
 
             ArgField[36] = Const.ColumName.REC_STATUS;
             ArgField[37] = Hr_Candidates_Rec_Status.WAIT_CONTRACT;
             ArgField[38] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[39] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.WAIT_CONTRACT);
+            ArgField[39] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.WAIT_CONTRACT);
 
             ArgField[40] = Const.ColumName.REC_STATUS;
             ArgField[41] = Hr_Candidates_Rec_Status.IS_EMPLOYEE;
             ArgField[42] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[43] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.IS_EMPLOYEE);
+            ArgField[43] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.IS_EMPLOYEE);
 
             ArgField[44] = Const.ColumName.REC_STATUS;
             ArgField[45] = Hr_Candidates_Rec_Status.IS_OFFICIAL;
             ArgField[46] = Const.ColumName.REC_STATUS + Const.ColumName._NAME;
-            ArgField[47] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(Hr_Candidates_Rec_Status.IS_OFFICIAL);
+            ArgField[47] = GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.IS_OFFICIAL);
 
             ArgField[48] = Const.ColumName.RESULT;
             ArgField[49] = RecruitmentResult.PASS;
             ArgField[50] = Const.ColumName.RESULT + Const.ColumName._NAME;
-            ArgField[51] = GARRERIAMain.MsgManager.GetCandidatesRecStatus(RecruitmentResult.PASS);
+            ArgField[51] = GARRERIAMain.MsgManager.Localize(RecruitmentResult.PASS);
 
             ArgField[52] = Const.ColumName.RESULT;
             ArgField[53] = RecruitmentResult.FAIL;
             ArgField[54] = Const.ColumName.RESULT + Const.ColumName._NAME;
-            ArgField[55] = GARRERIAMain.MsgManager.GetText(ResoureText.FAIL);
+            ArgField[55] = GARRERIAMain.MsgManager.Localize(ResoureText.FAIL);
 
             // Same ROUND_TIME rule as in LoadData: a missing or sub-1 round time from the plan is
             // read as 1.
@@ -1348,18 +1348,18 @@ namespace GARRERIA.HRMBusiness.Recruitment
             ArgField[57] = Const.ColumName.ROUND_TYPE;
             ArgField[58] = Rec_Round.TEST_ROUND;
             ArgField[59] = Const.ColumName.ROUND_TYPE + Const.ColumName._NAME;
-            ArgField[60] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_TEST_ROUND);
+            ArgField[60] = GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_TEST_ROUND);
 
             ArgField[61] = Const.ColumName.ROUND_TYPE;
             ArgField[62] = Rec_Round.INTERVIEW_ROUND;
             ArgField[63] = Const.ColumName.ROUND_TYPE + Const.ColumName._NAME;
-            ArgField[64] = GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_INTERVIEW_ROUND);
+            ArgField[64] = GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_INTERVIEW_ROUND);
 
             ArgField[65] = Const.ColumName.ROUND_TYPE;
             ArgField[66] = Rec_Round.TEST_ROUND;
             ArgField[67] = Const.ColumName.ROUND_TYPE + Const.ColumName._NAME;
-            ArgField[68] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN N'" + GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_TEST_ROUND)
-                + "' ELSE N'" + GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_INTERVIEW_ROUND) + "' END)";
+            ArgField[68] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN N'" + GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_TEST_ROUND)
+                + "' ELSE N'" + GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_INTERVIEW_ROUND) + "' END)";
 
             ArgField[69] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN (CASE WHEN ISNULL(HR_RECRUITMENT_PLANS."
                             + Const.ColumName.ROUND_TIME_TEST + ", 0) < 1 THEN 1 ELSE HR_RECRUITMENT_PLANS." + Const.ColumName.ROUND_TIME_TEST + " END) "
@@ -1369,8 +1369,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
             ArgField[70] = Const.ColumName.ROUND_TYPE;
             ArgField[71] = Rec_Round.INTERVIEW_ROUND;
             ArgField[72] = Const.ColumName.ROUND_TYPE + Const.ColumName._NAME;
-            ArgField[73] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN N'" + GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_TEST_ROUND)
-                + "' ELSE N'" + GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_INTERVIEW_ROUND) + "' END)";
+            ArgField[73] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN N'" + GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_TEST_ROUND)
+                + "' ELSE N'" + GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_INTERVIEW_ROUND) + "' END)";
 
             ArgField[74] = "(CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "' THEN (CASE WHEN ISNULL(HR_RECRUITMENT_PLANS."
                             + Const.ColumName.ROUND_TIME_TEST + ", 0) < 1 THEN 1 ELSE HR_RECRUITMENT_PLANS." + Const.ColumName.ROUND_TIME_TEST + " END) "
@@ -1394,10 +1394,10 @@ namespace GARRERIA.HRMBusiness.Recruitment
             ArgField[80] = "(CASE WHEN " + Const.ColumName.SELECTED_ROUND + " IS NULL THEN "
                             + "CASE WHEN " + Const.ColumName.ROUND_TYPE + " = '" + Rec_Round.TEST_ROUND + "'"
                             + " THEN " + Const.ColumName.ROUND_TYPE + Const.ColumName._NAME
-                            + " ELSE '" + GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_TEST_ROUND) + "' END ELSE "
+                            + " ELSE '" + GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_TEST_ROUND) + "' END ELSE "
                             + "CASE WHEN " + Const.ColumName.SELECTED_ROUND + " = '" + Rec_Round.TEST_ROUND + "'"
-                            + " THEN '" + GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_TEST_ROUND) + "'"
-                            + " ELSE '" + GARRERIAMain.ResourceManager.GetText(Const.ResoureFinal.LABEL_INTERVIEW_ROUND) + "' END END) "
+                            + " THEN '" + GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_TEST_ROUND) + "'"
+                            + " ELSE '" + GARRERIAMain.ResourceManager.GetString(Const.ResoureFinal.LABEL_INTERVIEW_ROUND) + "' END END) "
                             + Const.ColumName.SELECTED_ROUND + Const.ColumName._NAME;
             string cmdsql = Functions.SQLExecute(ArgField);
 

@@ -37,15 +37,15 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "fr_key", DbType.String, Require));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "employee_id", DbType.String, Require));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "content", DbType.String, Require));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "title", DbType.String, Require));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "edittime", DbType.DateTime, Require));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "delete_temp", DbType.DateTime, Require));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "created_by", DbType.String, Require));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "created_time", DbType.DateTime, Require));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Attribute01", DbType.String, Require));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fr_key", DbType.String, Require));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.String, Require));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "content", DbType.String, Require));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "title", DbType.String, Require));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "edittime", DbType.DateTime, Require));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "delete_temp", DbType.DateTime, Require));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "created_by", DbType.String, Require));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "created_time", DbType.DateTime, Require));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Attribute01", DbType.String, Require));
             // Attribute01 is declared like the other fields but is listed here as excluded.
             ExcludedFieldList = "Attribute01";
 
@@ -62,12 +62,12 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 // The display column joins the title and the id. For example, title "Dev" with
                 // position_id "P01" gives "Dev (P01)".
                 string strcmd = @"SELECT [title] + ' (' + [position_id] + ')' PositionTitle, Hr_Position.* FROM [Hr_Position]";
-                DataTable dr = GARRERIAMain.TableManager.LoadDataTable(DataSet, "E_Hr_Position", "position_id", "titlemulti", strcmd);
+                DataTable dr = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "E_Hr_Position", "position_id", "titlemulti", strcmd);
             }
             // This loads only once per DataSet, in the same way as E_Hr_Position.
             if (DataSet.Tables.IndexOf("Hr_Employee_Interview") < 0)
             {
-                DataTable fr = GARRERIAMain.TableManager.LoadDataTable(DataSet, "Hr_Employee_Interview", "position_id", "emp_id");
+                DataTable fr = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Interview", "position_id", "emp_id");
             }
         }
 

@@ -44,11 +44,11 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(New, ftsmain.MsgManager.GetResourceString(New.Substring(1))),
-                new ItemCombobox(Accepted, ftsmain.MsgManager.GetResourceString(Accepted.Substring(1))),
-                new ItemCombobox(Not_Accepted, ftsmain.MsgManager.GetResourceString(Not_Accepted.Substring(1))),
-                new ItemCombobox(Wait, ftsmain.MsgManager.GetResourceString(Wait.Substring(1))),
-                new ItemCombobox(Not_Working, ftsmain.MsgManager.GetResourceString(Not_Working.Substring(1)))
+                new ItemCombobox(New, ftsmain.MsgManager.Localize(New.Substring(1))),
+                new ItemCombobox(Accepted, ftsmain.MsgManager.Localize(Accepted.Substring(1))),
+                new ItemCombobox(Not_Accepted, ftsmain.MsgManager.Localize(Not_Accepted.Substring(1))),
+                new ItemCombobox(Wait, ftsmain.MsgManager.Localize(Wait.Substring(1))),
+                new ItemCombobox(Not_Working, ftsmain.MsgManager.Localize(Not_Working.Substring(1)))
             };
         }
         /// <summary>
@@ -65,34 +65,34 @@ namespace GARRERIA.HRMBusiness.Recruitment
             DataRowCollection datarows = table.Rows;
             object[] datarow1 = new object[2];
             datarow1[0] = New;
-            datarow1[1] = ftsmain.ResourceManager.GetString(Hr_Candidates_Position_Status.New.Substring(1), "Global");
+            datarow1[1] = ftsmain.ResourceManager.GetLocalizedText(Hr_Candidates_Position_Status.New.Substring(1), "Global");
             DataRow row1 = datarows.Add(datarow1);
             DataRowCollection datarows1 = table.Rows;
             object[] datarow2 = new object[2];
             datarow2[0] = Accepted;
-            datarow2[1] = ftsmain.ResourceManager.GetString(Hr_Candidates_Position_Status.Accepted.Substring(1), "Global");
+            datarow2[1] = ftsmain.ResourceManager.GetLocalizedText(Hr_Candidates_Position_Status.Accepted.Substring(1), "Global");
             DataRow row2 = datarows1.Add(datarow2);
             DataRowCollection datarows2 = table.Rows;
             object[] datarow3 = new object[2];
             datarow3[0] = Not_Accepted;
-            datarow3[1] = ftsmain.ResourceManager.GetString(Hr_Candidates_Position_Status.Not_Accepted.Substring(1), "Global");
+            datarow3[1] = ftsmain.ResourceManager.GetLocalizedText(Hr_Candidates_Position_Status.Not_Accepted.Substring(1), "Global");
             DataRow row3 = datarows2.Add(datarow3);
             DataRowCollection datarows3 = table.Rows;
             object[] datarow4 = new object[2];
             datarow4[0] = Wait;
-            datarow4[1] = ftsmain.ResourceManager.GetString(Hr_Candidates_Position_Status.Wait.Substring(1), "Global");
+            datarow4[1] = ftsmain.ResourceManager.GetLocalizedText(Hr_Candidates_Position_Status.Wait.Substring(1), "Global");
             DataRow row4 = datarows3.Add(datarow4);
 
             DataRowCollection datarows4 = table.Rows;
             object[] datarow5 = new object[2];
             datarow5[0] = Not_Working;
-            datarow5[1] = ftsmain.ResourceManager.GetString(Hr_Candidates_Position_Status.Not_Working.Substring(1), "Global");
+            datarow5[1] = ftsmain.ResourceManager.GetLocalizedText(Hr_Candidates_Position_Status.Not_Working.Substring(1), "Global");
             DataRow row5 = datarows4.Add(datarow5);
 
             DataRowCollection datarows5 = table.Rows;
             object[] datarow6 = new object[2];
             datarow6[0] = Finish;
-            datarow6[1] = ftsmain.ResourceManager.GetString(Hr_Candidates_Position_Status.Finish.Substring(1), "Global");
+            datarow6[1] = ftsmain.ResourceManager.GetLocalizedText(Hr_Candidates_Position_Status.Finish.Substring(1), "Global");
             DataRow row6 = datarows5.Add(datarow6);
 
             // AcceptChanges marks the built rows as Unchanged, so they are not counted as pending
@@ -112,8 +112,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(Accepted, ftsmain.MsgManager.GetResourceString(Accepted.Substring(1))),
-                new ItemCombobox(Not_Accepted, ftsmain.MsgManager.GetResourceString(Not_Accepted.Substring(1)))
+                new ItemCombobox(Accepted, ftsmain.MsgManager.Localize(Accepted.Substring(1))),
+                new ItemCombobox(Not_Accepted, ftsmain.MsgManager.Localize(Not_Accepted.Substring(1)))
             };
         }
         /// <summary>
@@ -124,12 +124,12 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             return new List<ItemCombobox>
             {
-                 new ItemCombobox(New, ftsmain.MsgManager.GetResourceString(New.Substring(1))),
-                new ItemCombobox(Accepted, ftsmain.MsgManager.GetResourceString(Accepted.Substring(1))),
-                new ItemCombobox(Not_Accepted, ftsmain.MsgManager.GetResourceString(Not_Accepted.Substring(1))),
-                new ItemCombobox(Wait, ftsmain.MsgManager.GetResourceString(Wait.Substring(1))),
-                new ItemCombobox(Not_Working , ftsmain.MsgManager.GetResourceString(Not_Working.Substring(1))),
-                new ItemCombobox(Working , ftsmain.ResourceManager.GetString(Hr_Candidates_Position_Status.Working.Substring(1), "Global"))
+                 new ItemCombobox(New, ftsmain.MsgManager.Localize(New.Substring(1))),
+                new ItemCombobox(Accepted, ftsmain.MsgManager.Localize(Accepted.Substring(1))),
+                new ItemCombobox(Not_Accepted, ftsmain.MsgManager.Localize(Not_Accepted.Substring(1))),
+                new ItemCombobox(Wait, ftsmain.MsgManager.Localize(Wait.Substring(1))),
+                new ItemCombobox(Not_Working , ftsmain.MsgManager.Localize(Not_Working.Substring(1))),
+                new ItemCombobox(Working , ftsmain.ResourceManager.GetLocalizedText(Hr_Candidates_Position_Status.Working.Substring(1), "Global"))
             };
         }
         /// <summary>

@@ -67,26 +67,26 @@ namespace GARRERIA.HRMBusiness.Recruitment
                         "[dbo].[GARRERIA_Users].[User_Name], ",
                         " [dbo].[SYS_Organization].[Organization_Name], ",
                         " [dbo].[Hr_Positions].[Positions_Name],  ",
-                        " ( CASE WHEN dbo.Hr_Candidates_Position.[Status_Id] = '" + Hr_Candidates_Position_Status.New + "' THEN N'" + base.GARRERIAMain.ResourceManager.GetString("HR_CANDIDATES_POSITION_STATUS", Hr_Candidates_Position_Status.New) + "'	 ",
-                        " WHEN dbo.Hr_Candidates_Position.[Status_Id] = '" + Hr_Candidates_Position_Status.Accepted + "' THEN N'" + base.GARRERIAMain.ResourceManager.GetString("HR_CANDIDATES_POSITION_STATUS", Hr_Candidates_Position_Status.Accepted) + "' ",
-                        " WHEN dbo.Hr_Candidates_Position.[Status_Id] = '" + Hr_Candidates_Position_Status.Not_Accepted + "' THEN N'" + base.GARRERIAMain.ResourceManager.GetString("HR_CANDIDATES_POSITION_STATUS", Hr_Candidates_Position_Status.Not_Accepted) + "' ",
-                        " ELSE N'" + base.GARRERIAMain.ResourceManager.GetString("HR_CANDIDATES_POSITION_STATUS", Hr_Candidates_Position_Status.Waiting) + "' END ) AS position_status, ",
-                        " ( CASE WHEN dbo.Hr_Candidates_General.[Candidates_Rec_Status] = '" + Hr_Candidates_Rec_Status.NEW + "' THEN N'" + base.GARRERIAMain.ResourceManager.GetString("HR_CANDIDATES_REC_STATUS", Hr_Candidates_Position_Status.New) + "'	 ",
-                        " WHEN dbo.Hr_Candidates_General.[Candidates_Rec_Status] = '" + Hr_Candidates_Rec_Status.PASS_REVIEW + "'  THEN N'" + base.GARRERIAMain.MsgManager.GetMessageByKey(Hr_Candidates_Rec_Status.PASS_REVIEW) + "' ",
-                        " WHEN dbo.Hr_Candidates_General.[Candidates_Rec_Status] = '" + Hr_Candidates_Rec_Status.PASS_INTERVIEW + "' THEN N'" + base.GARRERIAMain.MsgManager.GetMessageByKey(Hr_Candidates_Rec_Status.PASS_INTERVIEW) + "' ",
-                        " WHEN dbo.Hr_Candidates_General.[Candidates_Rec_Status] = '" + Hr_Candidates_Rec_Status.PASS_TEST + "' THEN N'" + base.GARRERIAMain.MsgManager.GetMessageByKey(Hr_Candidates_Rec_Status.PASS_TEST) + "' ",
-                        " WHEN dbo.Hr_Candidates_General.[Candidates_Rec_Status] = '" + Hr_Candidates_Rec_Status.WAIT_CONTRACT + "' THEN N'" + base.GARRERIAMain.MsgManager.GetMessageByKey(Hr_Candidates_Rec_Status.WAIT_CONTRACT) + "' ",
-                        " WHEN dbo.Hr_Candidates_General.[Candidates_Rec_Status] = '" + Hr_Candidates_Rec_Status.IS_EMPLOYEE + "' THEN N'" + base.GARRERIAMain.MsgManager.GetMessageByKey(Hr_Candidates_Rec_Status.IS_EMPLOYEE) + "' ",
-                        " WHEN dbo.Hr_Candidates_General.[Candidates_Rec_Status] = '" + Hr_Candidates_Rec_Status.IS_OFFICIAL + "'  THEN N'" + base.GARRERIAMain.MsgManager.GetMessageByKey(Hr_Candidates_Rec_Status.IS_OFFICIAL) + "' ",
-                        " WHEN dbo.Hr_Candidates_General.[Candidates_Rec_Status] = '" + Hr_Candidates_Rec_Status.NOT_GET_JOB + "' THEN N'" + base.GARRERIAMain.MsgManager.GetMessageByKey(Hr_Candidates_Rec_Status.NOT_GET_JOB) + "' ",
+                        " ( CASE WHEN dbo.Hr_Candidates_Position.[Status_Id] = '" + Hr_Candidates_Position_Status.New + "' THEN N'" + base.GARRERIAMain.ResourceManager.GetLocalizedText("HR_CANDIDATES_POSITION_STATUS", Hr_Candidates_Position_Status.New) + "'	 ",
+                        " WHEN dbo.Hr_Candidates_Position.[Status_Id] = '" + Hr_Candidates_Position_Status.Accepted + "' THEN N'" + base.GARRERIAMain.ResourceManager.GetLocalizedText("HR_CANDIDATES_POSITION_STATUS", Hr_Candidates_Position_Status.Accepted) + "' ",
+                        " WHEN dbo.Hr_Candidates_Position.[Status_Id] = '" + Hr_Candidates_Position_Status.Not_Accepted + "' THEN N'" + base.GARRERIAMain.ResourceManager.GetLocalizedText("HR_CANDIDATES_POSITION_STATUS", Hr_Candidates_Position_Status.Not_Accepted) + "' ",
+                        " ELSE N'" + base.GARRERIAMain.ResourceManager.GetLocalizedText("HR_CANDIDATES_POSITION_STATUS", Hr_Candidates_Position_Status.Waiting) + "' END ) AS position_status, ",
+                        " ( CASE WHEN dbo.Hr_Candidates_General.[Candidates_Rec_Status] = '" + Hr_Candidates_Rec_Status.NEW + "' THEN N'" + base.GARRERIAMain.ResourceManager.GetLocalizedText("HR_CANDIDATES_REC_STATUS", Hr_Candidates_Position_Status.New) + "'	 ",
+                        " WHEN dbo.Hr_Candidates_General.[Candidates_Rec_Status] = '" + Hr_Candidates_Rec_Status.PASS_REVIEW + "'  THEN N'" + base.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_REVIEW) + "' ",
+                        " WHEN dbo.Hr_Candidates_General.[Candidates_Rec_Status] = '" + Hr_Candidates_Rec_Status.PASS_INTERVIEW + "' THEN N'" + base.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_INTERVIEW) + "' ",
+                        " WHEN dbo.Hr_Candidates_General.[Candidates_Rec_Status] = '" + Hr_Candidates_Rec_Status.PASS_TEST + "' THEN N'" + base.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_TEST) + "' ",
+                        " WHEN dbo.Hr_Candidates_General.[Candidates_Rec_Status] = '" + Hr_Candidates_Rec_Status.WAIT_CONTRACT + "' THEN N'" + base.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.WAIT_CONTRACT) + "' ",
+                        " WHEN dbo.Hr_Candidates_General.[Candidates_Rec_Status] = '" + Hr_Candidates_Rec_Status.IS_EMPLOYEE + "' THEN N'" + base.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.IS_EMPLOYEE) + "' ",
+                        " WHEN dbo.Hr_Candidates_General.[Candidates_Rec_Status] = '" + Hr_Candidates_Rec_Status.IS_OFFICIAL + "'  THEN N'" + base.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.IS_OFFICIAL) + "' ",
+                        " WHEN dbo.Hr_Candidates_General.[Candidates_Rec_Status] = '" + Hr_Candidates_Rec_Status.NOT_GET_JOB + "' THEN N'" + base.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.NOT_GET_JOB) + "' ",
                         " ELSE '' END ) AS rec_status,  " + (string.IsNullOrEmpty(Pr_Key) ? "" : "dbo.Hr_Candidates_Rec_Jobs_Plan.Pr_Key, ") + " 'Rec_Jobs_Plan'=(SELECT STUFF((SELECT ';' + Hr_Recruitment_Jobs.Jobs_Name   FROM dbo.Hr_Candidates_Rec_Jobs_Plan   LEFT JOIN dbo.Hr_Recruitment_Jobs   ON dbo.Hr_Recruitment_Jobs.Rec_Jobs_Id = dbo.Hr_Candidates_Rec_Jobs_Plan.Rec_Jobs_Id",
                         " WHERE dbo.Hr_Candidates_Rec_Jobs_Plan.Candidates_List = Hr_Candidates_Position.Candidates_List  FOR XML PATH('')), 1,  1, '') ) ,",
-                        " 'CV' = ( CASE WHEN Candidates_List_Long <>'' THEN N'" + base.GARRERIAMain.MsgManager.GetMessageByKey(VisibleMessages.DisplayText_1) + "' ELSE N'" + base.GARRERIAMain.MsgManager.GetMessageByKey(VisibleMessages.DisplayText_2) + "' END ) ",
-                        " ,'round'=(SELECT (CASE when Hr_Candidates_Position.Candidates_Round = " + Rec_Round.INTERVIEW_ROUND + " then N'" + base.GARRERIAMain.MsgManager.GetMessageByKey(Rec_Round.INTERVIEW_ROUND) + "'  " +
-                        "WHEN Hr_Candidates_Position.Candidates_Round = " + Rec_Round.TEST_ROUND + " then '" + base.GARRERIAMain.MsgManager.GetMessageByKey(Rec_Round.TEST_ROUND) + "' " +
-                        "WHEN Hr_Candidates_Position.Candidates_Round = " + Rec_Round.REVIEW_ROUND + " then '" + base.GARRERIAMain.MsgManager.GetMessageByKey(Rec_Round.REVIEW_ROUND) + "' " +
-                        "WHEN ISNULL(Hr_Candidates_Position.Candidates_Round,0) = 0 and [Hr_Recruitment_Jobs].[Status_Id] = " + Rec_Round.TEST_ROUND + " then '" + base.GARRERIAMain.MsgManager.GetMessageByKey(Rec_Round.TEST_ROUND) + "' " +
-                        "WHEN ISNULL(Hr_Candidates_Position.Candidates_Round,0) = 0 and [Hr_Recruitment_Jobs].[Status_Id] = " + Rec_Round.INTERVIEW_ROUND + " then N'" + base.GARRERIAMain.MsgManager.GetMessageByKey(Rec_Round.INTERVIEW_ROUND) + "'  " +
+                        " 'CV' = ( CASE WHEN Candidates_List_Long <>'' THEN N'" + base.GARRERIAMain.MsgManager.Localize(VisibleMessages.DisplayText_1) + "' ELSE N'" + base.GARRERIAMain.MsgManager.Localize(VisibleMessages.DisplayText_2) + "' END ) ",
+                        " ,'round'=(SELECT (CASE when Hr_Candidates_Position.Candidates_Round = " + Rec_Round.INTERVIEW_ROUND + " then N'" + base.GARRERIAMain.MsgManager.Localize(Rec_Round.INTERVIEW_ROUND) + "'  " +
+                        "WHEN Hr_Candidates_Position.Candidates_Round = " + Rec_Round.TEST_ROUND + " then '" + base.GARRERIAMain.MsgManager.Localize(Rec_Round.TEST_ROUND) + "' " +
+                        "WHEN Hr_Candidates_Position.Candidates_Round = " + Rec_Round.REVIEW_ROUND + " then '" + base.GARRERIAMain.MsgManager.Localize(Rec_Round.REVIEW_ROUND) + "' " +
+                        "WHEN ISNULL(Hr_Candidates_Position.Candidates_Round,0) = 0 and [Hr_Recruitment_Jobs].[Status_Id] = " + Rec_Round.TEST_ROUND + " then '" + base.GARRERIAMain.MsgManager.Localize(Rec_Round.TEST_ROUND) + "' " +
+                        "WHEN ISNULL(Hr_Candidates_Position.Candidates_Round,0) = 0 and [Hr_Recruitment_Jobs].[Status_Id] = " + Rec_Round.INTERVIEW_ROUND + " then N'" + base.GARRERIAMain.MsgManager.Localize(Rec_Round.INTERVIEW_ROUND) + "'  " +
                         "END) AS candidates_round), " +
                         (!isCheckRounds ? "''" : "[dbo].[Get_Candidates_Rec_Jobs_Join_Interview] (Hr_Candidates_Position.Candidates_List, '" + Hr_Candidates_Position_Status.Accepted + "', Hr_Candidates_Position.[Status_Id])") + " AS Join_Interview ",
                         " FROM [dbo].[Hr_Candidates_Position]",
@@ -143,7 +143,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                             // When is_review is set, the Position_Status value is ignored. This
                             // compares against the localized label text from MsgManager, so the
                             // match depends on that message text.
-                            sqlCmd += " AND v.[position_status] != N'" + base.GARRERIAMain.MsgManager.GetMessageByKey(Hr_Recruitment_Position_Status.Is_Review) + "' ";
+                            sqlCmd += " AND v.[position_status] != N'" + base.GARRERIAMain.MsgManager.Localize(Hr_Recruitment_Position_Status.Is_Review) + "' ";
                         }
                         else
                         {

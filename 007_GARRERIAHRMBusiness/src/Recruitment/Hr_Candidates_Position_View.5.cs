@@ -53,28 +53,28 @@ namespace GARRERIA.HRMBusiness.Recruitment
                                         f.candidates_list,
                                         f.ketqua,
                                         f.ngayxacnhan,
-                                        N'" + SqlText(GARRERIAMain.ResourceManager.GetString("JOB_DESCRIPTION", "Job description")) + @"' AS jobdescription_title,
+                                        N'" + SqlText(GARRERIAMain.ResourceManager.GetLocalizedText("JOB_DESCRIPTION", "Job description")) + @"' AS jobdescription_title,
                                         ISNULL(f.jobdescription, N'" + SqlText(defaultValueJD) + @"') AS jobdescription,
-                                        (CASE WHEN f.new_status = '" + Hr_Candidates_Position_Status.New + @"' THEN N'" + SqlText(GARRERIAMain.ResourceManager.GetString("NEW_STATUS_" + Hr_Candidates_Position_Status.New, "New")) + @"'
-                                              WHEN f.new_status = '" + Hr_Candidates_Position_Status.Accepted + @"' THEN N'" + SqlText(GARRERIAMain.ResourceManager.GetString("NEW_STATUS_" + Hr_Candidates_Position_Status.Accepted, "Accepted")) + @"'
-                                              WHEN f.new_status = '" + Hr_Candidates_Position_Status.Not_Accepted + @"' THEN N'" + SqlText(GARRERIAMain.ResourceManager.GetString("NEW_STATUS_" + Hr_Candidates_Position_Status.Not_Accepted, "Not accepted")) + @"'
-                                              WHEN f.new_status = '" + Hr_Candidates_Position_Status.Waiting + @"' THEN N'" + SqlText(GARRERIAMain.ResourceManager.GetString("NEW_STATUS_" + Hr_Candidates_Position_Status.Waiting, "Waiting")) + @"'
+                                        (CASE WHEN f.new_status = '" + Hr_Candidates_Position_Status.New + @"' THEN N'" + SqlText(GARRERIAMain.ResourceManager.GetLocalizedText("NEW_STATUS_" + Hr_Candidates_Position_Status.New, "New")) + @"'
+                                              WHEN f.new_status = '" + Hr_Candidates_Position_Status.Accepted + @"' THEN N'" + SqlText(GARRERIAMain.ResourceManager.GetLocalizedText("NEW_STATUS_" + Hr_Candidates_Position_Status.Accepted, "Accepted")) + @"'
+                                              WHEN f.new_status = '" + Hr_Candidates_Position_Status.Not_Accepted + @"' THEN N'" + SqlText(GARRERIAMain.ResourceManager.GetLocalizedText("NEW_STATUS_" + Hr_Candidates_Position_Status.Not_Accepted, "Not accepted")) + @"'
+                                              WHEN f.new_status = '" + Hr_Candidates_Position_Status.Waiting + @"' THEN N'" + SqlText(GARRERIAMain.ResourceManager.GetLocalizedText("NEW_STATUS_" + Hr_Candidates_Position_Status.Waiting, "Waiting")) + @"'
                                          END) AS new_status_name,
-                                        (CASE WHEN f.new_data_status = '" + Hr_Candidates_Position_Status.New + @"' THEN N'" + SqlText(GARRERIAMain.ResourceManager.GetString("NEW_DATA_STATUS_" + Hr_Candidates_Position_Status.New, "New")) + @"'
-                                              WHEN f.new_data_status = '" + Hr_Candidates_Position_Status.Accepted + @"' THEN N'" + SqlText(GARRERIAMain.ResourceManager.GetString("NEW_DATA_STATUS_" + Hr_Candidates_Position_Status.Accepted, "Accepted")) + @"'
-                                              WHEN f.new_data_status = '" + Hr_Candidates_Position_Status.Not_Accepted + @"' THEN N'" + SqlText(GARRERIAMain.ResourceManager.GetString("NEW_DATA_STATUS_" + Hr_Candidates_Position_Status.Not_Accepted, "Not accepted")) + @"'
+                                        (CASE WHEN f.new_data_status = '" + Hr_Candidates_Position_Status.New + @"' THEN N'" + SqlText(GARRERIAMain.ResourceManager.GetLocalizedText("NEW_DATA_STATUS_" + Hr_Candidates_Position_Status.New, "New")) + @"'
+                                              WHEN f.new_data_status = '" + Hr_Candidates_Position_Status.Accepted + @"' THEN N'" + SqlText(GARRERIAMain.ResourceManager.GetLocalizedText("NEW_DATA_STATUS_" + Hr_Candidates_Position_Status.Accepted, "Accepted")) + @"'
+                                              WHEN f.new_data_status = '" + Hr_Candidates_Position_Status.Not_Accepted + @"' THEN N'" + SqlText(GARRERIAMain.ResourceManager.GetLocalizedText("NEW_DATA_STATUS_" + Hr_Candidates_Position_Status.Not_Accepted, "Not accepted")) + @"'
                                          END) AS new_data_status_name,
-                                        (CASE WHEN f.status = '" + Hr_Candidates_Position_Status.New + @"' THEN N'" + SqlText(GARRERIAMain.ResourceManager.GetString("STATUS_" + Hr_Candidates_Position_Status.New, "New")) + @"'
-                                              WHEN f.status = '" + Hr_Candidates_Position_Status.Accepted + @"' THEN N'" + SqlText(GARRERIAMain.ResourceManager.GetString("STATUS_" + Hr_Candidates_Position_Status.Accepted, "Accepted")) + @"'
-                                              WHEN f.status = '" + Hr_Candidates_Position_Status.Not_Accepted + @"' THEN N'" + SqlText(GARRERIAMain.ResourceManager.GetString("STATUS_" + Hr_Candidates_Position_Status.Not_Accepted, "Not accepted")) + @"'
+                                        (CASE WHEN f.status = '" + Hr_Candidates_Position_Status.New + @"' THEN N'" + SqlText(GARRERIAMain.ResourceManager.GetLocalizedText("STATUS_" + Hr_Candidates_Position_Status.New, "New")) + @"'
+                                              WHEN f.status = '" + Hr_Candidates_Position_Status.Accepted + @"' THEN N'" + SqlText(GARRERIAMain.ResourceManager.GetLocalizedText("STATUS_" + Hr_Candidates_Position_Status.Accepted, "Accepted")) + @"'
+                                              WHEN f.status = '" + Hr_Candidates_Position_Status.Not_Accepted + @"' THEN N'" + SqlText(GARRERIAMain.ResourceManager.GetLocalizedText("STATUS_" + Hr_Candidates_Position_Status.Not_Accepted, "Not accepted")) + @"'
                                          END) AS status_name,
-                                        (CASE WHEN f.ketqua = '" + Hr_Candidates_Rec_Status.PASS_REVIEW + @"' THEN N'" + SqlText(GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.PASS_REVIEW)) + @"'
-                                              WHEN f.ketqua = '" + Hr_Candidates_Rec_Status.PASS_INTERVIEW + @"' THEN N'" + SqlText(GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.PASS_INTERVIEW)) + @"'
-                                              WHEN f.ketqua = '" + Hr_Candidates_Rec_Status.PASS_TEST + @"' THEN N'" + SqlText(GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.PASS_TEST)) + @"'
-                                              WHEN f.ketqua = '" + Hr_Candidates_Rec_Status.WAIT_CONTRACT + @"' THEN N'" + SqlText(GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.WAIT_CONTRACT)) + @"'
-                                              WHEN f.ketqua = '" + Hr_Candidates_Rec_Status.IS_EMPLOYEE + @"' THEN N'" + SqlText(GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.IS_EMPLOYEE)) + @"'
-                                              WHEN f.ketqua = '" + Hr_Candidates_Rec_Status.IS_OFFICIAL + @"' THEN N'" + SqlText(GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.IS_OFFICIAL)) + @"'
-                                              WHEN f.ketqua = '" + Hr_Candidates_Rec_Status.NOT_GET_JOB + @"' THEN N'" + SqlText(GARRERIAMain.MsgManager.GetMessage(Hr_Candidates_Rec_Status.NOT_GET_JOB)) + @"'
+                                        (CASE WHEN f.ketqua = '" + Hr_Candidates_Rec_Status.PASS_REVIEW + @"' THEN N'" + SqlText(GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_REVIEW)) + @"'
+                                              WHEN f.ketqua = '" + Hr_Candidates_Rec_Status.PASS_INTERVIEW + @"' THEN N'" + SqlText(GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_INTERVIEW)) + @"'
+                                              WHEN f.ketqua = '" + Hr_Candidates_Rec_Status.PASS_TEST + @"' THEN N'" + SqlText(GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_TEST)) + @"'
+                                              WHEN f.ketqua = '" + Hr_Candidates_Rec_Status.WAIT_CONTRACT + @"' THEN N'" + SqlText(GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.WAIT_CONTRACT)) + @"'
+                                              WHEN f.ketqua = '" + Hr_Candidates_Rec_Status.IS_EMPLOYEE + @"' THEN N'" + SqlText(GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.IS_EMPLOYEE)) + @"'
+                                              WHEN f.ketqua = '" + Hr_Candidates_Rec_Status.IS_OFFICIAL + @"' THEN N'" + SqlText(GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.IS_OFFICIAL)) + @"'
+                                              WHEN f.ketqua = '" + Hr_Candidates_Rec_Status.NOT_GET_JOB + @"' THEN N'" + SqlText(GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.NOT_GET_JOB)) + @"'
                                          END) AS ketqua_name,
                                         " + (Candidates_List == string.Empty ? string.Empty : @"f.candidates_list AS source_candidates_list,
                                         ") + @"N'" + SqlText(defaultValueJD) + @"' AS default_jobdescription,

@@ -32,7 +32,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     {
                         // A missing or unconvertible UseDisplayStep value is swallowed and leaves
                         // the display step off.
-                        _useDisplayStep = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("UseDisplayStep"));
+                        _useDisplayStep = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("UseDisplayStep"));
                     }
                     catch { }
                     String strSqlStep = String.Empty;
@@ -41,7 +41,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                         // The step SQL is spliced in verbatim just before the Current_Status
                         // column, so it must name its own columns and end with a comma. A missing
                         // value leaves it empty.
-                        strSqlStep = GARRERIAMain.SystemVars.GetValue("Step_StrSql").ToString();
+                        strSqlStep = GARRERIAMain.SystemVars.GetSystemVar("Step_StrSql").ToString();
                     }
                     catch { }
                     // IDX is the 1-based position of the CV_ID text inside @Candidates_List, or 0
@@ -54,7 +54,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                                         CHARINDEX(CONVERT(NVARCHAR(15), HRM_Candidates.CV_ID), @Candidates_List) AS IDX,
                                         HRM_Position_List.Position_Title, PositionStatus_ID,
                                         					CASE CandidatesLastest_Status
-                                        					WHEN '" + Hr_Candidates_Position_Status.New + @"' THEN N'" + GARRERIAMain.ResourceManager.GetString("GTUD_E_MOI", "DYM_MOI") + @"'
+                                        					WHEN '" + Hr_Candidates_Position_Status.New + @"' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("GTUD_E_MOI", "DYM_MOI") + @"'
                                         					WHEN '" + Hr_Candidates_Position_Status.Accepted + @"' THEN N'" + Global.Translate("GTUD_E_DADUYET", "DA_DUYET") + @"'
                                         					WHEN '" + Hr_Candidates_Position_Status.Not_Accepted + @"' THEN N'" + Global.Translate("GTUD_E_KHONGDUYET", "KHONG_DUYET") + @"'
                                         					WHEN '" + Hr_Candidates_Position_Status.Waiting + @"' THEN N'" + Global.Translate("GTUD_E_CHOXULY", "CHO_XU_LY") + @"'
@@ -62,13 +62,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
                                         					WHEN '" + Hr_Candidates_Position_Status.Accepted + @"' THEN N'" + Global.Translate("RecApply_ApplyForShortlist", "APPLY_FOR_SHORTLIST") + @"'
                                         					WHEN '" + Hr_Candidates_Position_Status.Not_Accepted + @"' THEN N'" + Global.Translate("Vacancies_NotMeet", "NOT_MEET") + @"'
                                         					WHEN '" + Hr_Candidates_Position_Status.Waiting + @"' THEN N'" + Global.Translate("Vacancies_Wait_Approve", "WAIT_APPROVE") + @"'
-                                        					WHEN '" + Hr_Candidates_Rec_Status.PASS_REVIEW + @"' THEN " + GARRERIAMain.MsgManager.GetMessageName(Hr_Candidates_Rec_Status.PASS_REVIEW) + @"
-                                        					WHEN '" + Hr_Candidates_Rec_Status.PASS_INTERVIEW + @"' THEN " + GARRERIAMain.MsgManager.GetMessageName(Hr_Candidates_Rec_Status.PASS_INTERVIEW) + @"
-                                        					WHEN '" + Hr_Candidates_Rec_Status.PASS_TEST + @"' THEN " + GARRERIAMain.MsgManager.GetMessageName(Hr_Candidates_Rec_Status.PASS_TEST) + @"
-                                        					WHEN '" + Hr_Candidates_Rec_Status.WAIT_CONTRACT + @"' THEN " + GARRERIAMain.MsgManager.GetMessageName(Hr_Candidates_Rec_Status.WAIT_CONTRACT) + @"
-                                        					WHEN '" + Hr_Candidates_Rec_Status.IS_EMPLOYEE + @"' THEN " + GARRERIAMain.MsgManager.GetMessageName(Hr_Candidates_Rec_Status.IS_EMPLOYEE) + @"
-                                        					WHEN '" + Hr_Candidates_Rec_Status.IS_OFFICIAL + @"' THEN " + GARRERIAMain.MsgManager.GetMessageName(Hr_Candidates_Rec_Status.IS_OFFICIAL) + @"
-                                        					WHEN '" + Hr_Candidates_Rec_Status.NOT_GET_JOB + @"' THEN " + GARRERIAMain.MsgManager.GetMessageName(Hr_Candidates_Rec_Status.NOT_GET_JOB) + @"
+                                        					WHEN '" + Hr_Candidates_Rec_Status.PASS_REVIEW + @"' THEN " + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_REVIEW) + @"
+                                        					WHEN '" + Hr_Candidates_Rec_Status.PASS_INTERVIEW + @"' THEN " + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_INTERVIEW) + @"
+                                        					WHEN '" + Hr_Candidates_Rec_Status.PASS_TEST + @"' THEN " + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_TEST) + @"
+                                        					WHEN '" + Hr_Candidates_Rec_Status.WAIT_CONTRACT + @"' THEN " + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.WAIT_CONTRACT) + @"
+                                        					WHEN '" + Hr_Candidates_Rec_Status.IS_EMPLOYEE + @"' THEN " + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.IS_EMPLOYEE) + @"
+                                        					WHEN '" + Hr_Candidates_Rec_Status.IS_OFFICIAL + @"' THEN " + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.IS_OFFICIAL) + @"
+                                        					WHEN '" + Hr_Candidates_Rec_Status.NOT_GET_JOB + @"' THEN " + GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.NOT_GET_JOB) + @"
                                         					ELSE '' END AS CandidatesLastest_Status,
                                         				    CurrentRound_ID AS LatestRound,
                                         					CASE WHEN CurrentRound_ID=" + Rec_Round.INTERVIEW_ROUND + @" THEN N'" + Global.Translate("GTUD_E_PHONGVAN", "PHONG_VAN") + @"'

@@ -54,13 +54,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
         /// </summary>
         public static List<ItemCombobox> GetResultStatus(GARRERIAMain ftsmain)
         {
-            return new List<ItemCombobox>() { new ItemCombobox(Not_Join_Recruitment, ftsmain.MsgManager.GetMessage(Not_Join_Recruitment)),
-                  new ItemCombobox(Joining_Recruitment, ftsmain.MsgManager.GetMessage(Joining_Recruitment)),
-                  new ItemCombobox(Fail_Recruitment, ftsmain.MsgManager.GetMessage(Fail_Recruitment)),
-                  new ItemCombobox(Waiting_browse, ftsmain.MsgManager.GetMessage(Waiting_browse)),
-                  new ItemCombobox(Not_Get_Job, ftsmain.MsgManager.GetMessage(Not_Get_Job)),
-                  new ItemCombobox(Can_Approved, ftsmain.MsgManager.GetMessage(Can_Approved)),
-                  new ItemCombobox(Is_Employee, ftsmain.MsgManager.GetMessage(Is_Employee))};
+            return new List<ItemCombobox>() { new ItemCombobox(Not_Join_Recruitment, ftsmain.MsgManager.Localize(Not_Join_Recruitment)),
+                  new ItemCombobox(Joining_Recruitment, ftsmain.MsgManager.Localize(Joining_Recruitment)),
+                  new ItemCombobox(Fail_Recruitment, ftsmain.MsgManager.Localize(Fail_Recruitment)),
+                  new ItemCombobox(Waiting_browse, ftsmain.MsgManager.Localize(Waiting_browse)),
+                  new ItemCombobox(Not_Get_Job, ftsmain.MsgManager.Localize(Not_Get_Job)),
+                  new ItemCombobox(Can_Approved, ftsmain.MsgManager.Localize(Can_Approved)),
+                  new ItemCombobox(Is_Employee, ftsmain.MsgManager.Localize(Is_Employee))};
 
         }
 
@@ -70,10 +70,10 @@ namespace GARRERIA.HRMBusiness.Recruitment
         /// </summary>
         public static List<ItemCombobox> GetResultStatusNew(GARRERIAMain ftsmain)
         {
-            return new List<ItemCombobox>() { new ItemCombobox(Not_Join_Recruitment, ftsmain.MsgManager.GetMessage(Not_Join_Recruitment)),
-                new ItemCombobox(Fail_Recruitment, ftsmain.MsgManager.GetMessage(Fail_Recruitment)),
-                new ItemCombobox(Waiting_browse, ftsmain.MsgManager.GetMessage(Waiting_browse)),
-                new ItemCombobox(Can_Approved, ftsmain.MsgManager.GetMessage(Can_Approved))};
+            return new List<ItemCombobox>() { new ItemCombobox(Not_Join_Recruitment, ftsmain.MsgManager.Localize(Not_Join_Recruitment)),
+                new ItemCombobox(Fail_Recruitment, ftsmain.MsgManager.Localize(Fail_Recruitment)),
+                new ItemCombobox(Waiting_browse, ftsmain.MsgManager.Localize(Waiting_browse)),
+                new ItemCombobox(Can_Approved, ftsmain.MsgManager.Localize(Can_Approved))};
 
         }
 
@@ -82,23 +82,23 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // The first entry has an empty key and a resource text instead of a status message, so
             // it stands for no status filter. Code that reads the selected value has to treat the
             // empty key as "all" and not as a status.
-            return new List<ItemCombobox>() { new ItemCombobox("", ftsmain.ResourceManager.GetResource("SYS001", "SYS002")) , new ItemCombobox(Not_Join_Recruitment, ftsmain.MsgManager.GetMessage(Not_Join_Recruitment)),
-                new ItemCombobox(Fail_Recruitment, ftsmain.MsgManager.GetMessage(Fail_Recruitment)),
-                new ItemCombobox(Waiting_browse, ftsmain.MsgManager.GetMessage(Waiting_browse)),
-                new ItemCombobox(Can_Approved, ftsmain.MsgManager.GetMessage(Can_Approved))};
+            return new List<ItemCombobox>() { new ItemCombobox("", ftsmain.ResourceManager.GetLocalizedText("SYS001", "SYS002")) , new ItemCombobox(Not_Join_Recruitment, ftsmain.MsgManager.Localize(Not_Join_Recruitment)),
+                new ItemCombobox(Fail_Recruitment, ftsmain.MsgManager.Localize(Fail_Recruitment)),
+                new ItemCombobox(Waiting_browse, ftsmain.MsgManager.Localize(Waiting_browse)),
+                new ItemCombobox(Can_Approved, ftsmain.MsgManager.Localize(Can_Approved))};
 
         }
 
         public static List<ItemCombobox> GetStatusCandidates(GARRERIAMain ftsmain)
         {
             return new List<ItemCombobox>() {
-                  new ItemCombobox(Not_Join_Recruitment, ftsmain.MsgManager.GetMessage(Not_Join_Recruitment)),
-                  new ItemCombobox(New_Join_Recruitment, ftsmain.MsgManager.GetMessage(New_Join_Recruitment)),
-                  new ItemCombobox(Joining_Recruitment, ftsmain.MsgManager.GetMessage(Joining_Recruitment)),
-                  new ItemCombobox(Fail_Recruitment, ftsmain.MsgManager.GetMessage(Fail_Recruitment)),
-                  new ItemCombobox(Can_Approved, ftsmain.MsgManager.GetMessage(Can_Approved)),
-                  new ItemCombobox(Is_Employee, ftsmain.MsgManager.GetMessage(Is_Employee)),
-                  new ItemCombobox(Is_Official, ftsmain.MsgManager.GetMessage(Is_Official))
+                  new ItemCombobox(Not_Join_Recruitment, ftsmain.MsgManager.Localize(Not_Join_Recruitment)),
+                  new ItemCombobox(New_Join_Recruitment, ftsmain.MsgManager.Localize(New_Join_Recruitment)),
+                  new ItemCombobox(Joining_Recruitment, ftsmain.MsgManager.Localize(Joining_Recruitment)),
+                  new ItemCombobox(Fail_Recruitment, ftsmain.MsgManager.Localize(Fail_Recruitment)),
+                  new ItemCombobox(Can_Approved, ftsmain.MsgManager.Localize(Can_Approved)),
+                  new ItemCombobox(Is_Employee, ftsmain.MsgManager.Localize(Is_Employee)),
+                  new ItemCombobox(Is_Official, ftsmain.MsgManager.Localize(Is_Official))
             };
 
         }
@@ -119,15 +119,15 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // KEYCODE is the primary key, so adding a status twice makes Rows.Add throw a
             // ConstraintException instead of producing a duplicate row.
             dt.PrimaryKey = new DataColumn[] { dt.Columns["KEYCODE"] };
-            dt.Rows.Add(new object[] { New_Join_Recruitment, ftsmain.MsgManager.GetMessage(New_Join_Recruitment) });
-            dt.Rows.Add(new object[] { Not_Join_Recruitment, ftsmain.MsgManager.GetMessage(Not_Join_Recruitment) });
-            dt.Rows.Add(new object[] { Joining_Recruitment, ftsmain.MsgManager.GetMessage(Joining_Recruitment) });
-            dt.Rows.Add(new object[] { Fail_Recruitment, ftsmain.MsgManager.GetMessage(Fail_Recruitment) });
-            dt.Rows.Add(new object[] { Waiting_browse, ftsmain.MsgManager.GetMessage(Waiting_browse) });
-            dt.Rows.Add(new object[] { Not_Get_Job, ftsmain.MsgManager.GetMessage(Not_Get_Job) });
-            dt.Rows.Add(new object[] { Can_Approved, ftsmain.MsgManager.GetMessage(Can_Approved) });
-            dt.Rows.Add(new object[] { Is_Employee, ftsmain.MsgManager.GetMessage(Is_Employee) });
-            dt.Rows.Add(new object[] { Is_Official, ftsmain.MsgManager.GetMessage(Is_Official) });
+            dt.Rows.Add(new object[] { New_Join_Recruitment, ftsmain.MsgManager.Localize(New_Join_Recruitment) });
+            dt.Rows.Add(new object[] { Not_Join_Recruitment, ftsmain.MsgManager.Localize(Not_Join_Recruitment) });
+            dt.Rows.Add(new object[] { Joining_Recruitment, ftsmain.MsgManager.Localize(Joining_Recruitment) });
+            dt.Rows.Add(new object[] { Fail_Recruitment, ftsmain.MsgManager.Localize(Fail_Recruitment) });
+            dt.Rows.Add(new object[] { Waiting_browse, ftsmain.MsgManager.Localize(Waiting_browse) });
+            dt.Rows.Add(new object[] { Not_Get_Job, ftsmain.MsgManager.Localize(Not_Get_Job) });
+            dt.Rows.Add(new object[] { Can_Approved, ftsmain.MsgManager.Localize(Can_Approved) });
+            dt.Rows.Add(new object[] { Is_Employee, ftsmain.MsgManager.Localize(Is_Employee) });
+            dt.Rows.Add(new object[] { Is_Official, ftsmain.MsgManager.Localize(Is_Official) });
 
 
             return dt;
@@ -142,13 +142,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // Setting KEYCODE as the primary key means each status in this list must be unique, or
             // Rows.Add throws on the repeated key.
             dt.PrimaryKey = new DataColumn[] { dt.Columns["KEYCODE"] };
-            dt.Rows.Add(new object[] { PASS_REVIEW, ftsmain.MsgManager.GetMessage(PASS_REVIEW) });
-            dt.Rows.Add(new object[] { PASS_INTERVIEW, ftsmain.MsgManager.GetMessage(PASS_INTERVIEW) });
-            dt.Rows.Add(new object[] { PASS_TEST, ftsmain.MsgManager.GetMessage(PASS_TEST) });
-            dt.Rows.Add(new object[] { WAIT_CONTRACT, ftsmain.MsgManager.GetMessage(WAIT_CONTRACT) });
-            dt.Rows.Add(new object[] { NOT_GET_JOB, ftsmain.MsgManager.GetMessage(NOT_GET_JOB) });
-            dt.Rows.Add(new object[] { IS_EMPLOYEE, ftsmain.MsgManager.GetMessage(IS_EMPLOYEE) });
-            dt.Rows.Add(new object[] { IS_OFFICIAL, ftsmain.MsgManager.GetMessage(IS_OFFICIAL) });
+            dt.Rows.Add(new object[] { PASS_REVIEW, ftsmain.MsgManager.Localize(PASS_REVIEW) });
+            dt.Rows.Add(new object[] { PASS_INTERVIEW, ftsmain.MsgManager.Localize(PASS_INTERVIEW) });
+            dt.Rows.Add(new object[] { PASS_TEST, ftsmain.MsgManager.Localize(PASS_TEST) });
+            dt.Rows.Add(new object[] { WAIT_CONTRACT, ftsmain.MsgManager.Localize(WAIT_CONTRACT) });
+            dt.Rows.Add(new object[] { NOT_GET_JOB, ftsmain.MsgManager.Localize(NOT_GET_JOB) });
+            dt.Rows.Add(new object[] { IS_EMPLOYEE, ftsmain.MsgManager.Localize(IS_EMPLOYEE) });
+            dt.Rows.Add(new object[] { IS_OFFICIAL, ftsmain.MsgManager.Localize(IS_OFFICIAL) });
 
 
             return dt;
@@ -162,8 +162,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             return new List<ObjectInfo>()
             {
-                new ObjectInfo(Not_Join_Recruitment, ftsmain.MsgManager.GetMessage(Not_Join_Recruitment)),
-                new ObjectInfo(Fail_Recruitment, ftsmain.MsgManager.GetMessage(Fail_Recruitment))
+                new ObjectInfo(Not_Join_Recruitment, ftsmain.MsgManager.Localize(Not_Join_Recruitment)),
+                new ObjectInfo(Fail_Recruitment, ftsmain.MsgManager.Localize(Fail_Recruitment))
             };
         }
 
@@ -174,8 +174,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public static List<ItemCombobox> GetResultStatus_Wait_Approved(GARRERIAMain ftsmain)
         {
             return new List<ItemCombobox>() {
-                new ItemCombobox(Waiting_browse, ftsmain.MsgManager.GetMessage(Waiting_browse)),
-                new ItemCombobox(Can_Approved, ftsmain.MsgManager.GetMessage(Can_Approved))
+                new ItemCombobox(Waiting_browse, ftsmain.MsgManager.Localize(Waiting_browse)),
+                new ItemCombobox(Can_Approved, ftsmain.MsgManager.Localize(Can_Approved))
             };
         }
 
@@ -188,10 +188,10 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // Each key can appear only once because KEYCODE is the primary key, and a repeated
             // status would throw when its row is added.
             dt.PrimaryKey = new DataColumn[] { dt.Columns["KEYCODE"] };
-            dt.Rows.Add(new object[] { New_Join_Recruitment, ftsmain.MsgManager.GetMessage(New_Join_Recruitment) });
-            dt.Rows.Add(new object[] { Joining_Recruitment, ftsmain.MsgManager.GetMessage(Joining_Recruitment) });
-            dt.Rows.Add(new object[] { Fail_Recruitment, ftsmain.MsgManager.GetMessage(Fail_Recruitment) });
-            dt.Rows.Add(new object[] { Is_Employee, ftsmain.MsgManager.GetMessage(Is_Employee) });
+            dt.Rows.Add(new object[] { New_Join_Recruitment, ftsmain.MsgManager.Localize(New_Join_Recruitment) });
+            dt.Rows.Add(new object[] { Joining_Recruitment, ftsmain.MsgManager.Localize(Joining_Recruitment) });
+            dt.Rows.Add(new object[] { Fail_Recruitment, ftsmain.MsgManager.Localize(Fail_Recruitment) });
+            dt.Rows.Add(new object[] { Is_Employee, ftsmain.MsgManager.Localize(Is_Employee) });
             return dt;
         }
     }

@@ -56,35 +56,35 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public override void LoadFields()
         {
             base.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "CANDIDATES_ID", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "RECRUITMENT_ID", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "ORGANIZATION_ID", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "DEPARTMENT_ID", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "POSITION_ID", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "STATUS", System.Data.DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "POSITION_STATUS", System.Data.DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "APPROVED", System.Data.DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "APPROVED_BY", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "APPROVED_ON", System.Data.DbType.DateTime, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "NOT_APPROVED_REASON", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "PRIORITY", System.Data.DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "APPLY", System.Data.DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "APPLY_ON", System.Data.DbType.DateTime, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "APPLY_BY", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "APPLY_REASON", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "NEW", System.Data.DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "SALARY_PAN", System.Data.DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "PROVISIONAL_ON", System.Data.DbType.DateTime, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "OFFICIAL_ON", System.Data.DbType.DateTime, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "IN_PROGRESS", System.Data.DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "OTHER", System.Data.DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "OTHER_OF_REASON", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "COMPLETED", System.Data.DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "COMPLETED_ON", System.Data.DbType.DateTime, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "COMPLETED_BY", System.Data.DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "APPLY_FOR", System.Data.DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "IS_INTERVIEW", System.Data.DbType.Int32, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldByName(base.TableName, "COMMENTS", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CANDIDATES_ID", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "RECRUITMENT_ID", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ORGANIZATION_ID", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DEPARTMENT_ID", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "POSITION_ID", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "STATUS", System.Data.DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "POSITION_STATUS", System.Data.DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPROVED", System.Data.DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPROVED_BY", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPROVED_ON", System.Data.DbType.DateTime, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "NOT_APPROVED_REASON", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PRIORITY", System.Data.DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPLY", System.Data.DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPLY_ON", System.Data.DbType.DateTime, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPLY_BY", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPLY_REASON", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "NEW", System.Data.DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SALARY_PAN", System.Data.DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PROVISIONAL_ON", System.Data.DbType.DateTime, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "OFFICIAL_ON", System.Data.DbType.DateTime, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "IN_PROGRESS", System.Data.DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "OTHER", System.Data.DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "OTHER_OF_REASON", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "COMPLETED", System.Data.DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "COMPLETED_ON", System.Data.DbType.DateTime, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "COMPLETED_BY", System.Data.DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APPLY_FOR", System.Data.DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "IS_INTERVIEW", System.Data.DbType.Int32, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "COMMENTS", System.Data.DbType.String, true));
             base.ExcludedFieldList = "PROVISIONAL_RECO,OFFICIAL_RECO,OTHER_RECO,COMPLETED_RECO,INTERVIEW_CHANGE_STATUS,INTERVIEW_CHANGE_ON,INTERVIEW_CHANGE_REASON,INTERVIEW_CHANGE_BY,APPLY_REASON_NEW,FILE_ID,INTRODUCED,INTRODUCED_BY";
         }
         public override void LoadOtherDm()
@@ -95,15 +95,15 @@ namespace GARRERIA.HRMBusiness.Recruitment
             }
             if (base.DataSet.Tables.IndexOf("CANDIDATES_RECRUITMENT_VIEW") < 0)
             {
-                DataTable rectbl = GARRERIAMain.TableManager.CreateViewTable(base.DataSet, "CANDIDATES_RECRUITMENT_VIEW", "TAB_CANDIDATES_RECRUITMENT", "ID");
+                DataTable rectbl = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "CANDIDATES_RECRUITMENT_VIEW", "TAB_CANDIDATES_RECRUITMENT", "ID");
             }
             if (base.DataSet.Tables.IndexOf("TAB_CANDIDATES_RECRUITMENT") < 0)
             {
-                DataTable rectbl = GARRERIAMain.TableManager.CreateViewTable(base.DataSet, "TAB_CANDIDATES_RECRUITMENT", "TAB_CANDIDATES", "ID");
+                DataTable rectbl = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "TAB_CANDIDATES_RECRUITMENT", "TAB_CANDIDATES", "ID");
             }
             if (base.DataSet.Tables.IndexOf("TAB_POSITION") < 0)
             {
-                DataTable rectbl = GARRERIAMain.TableManager.CreateViewTable(base.DataSet, "TAB_POSITION", "TAB_RECRUITMENT_CANDIDATES", "ID");
+                DataTable rectbl = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "TAB_POSITION", "TAB_RECRUITMENT_CANDIDATES", "ID");
             }
         }
 

@@ -130,7 +130,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // loaded twice.
             if (this.DataSet.Tables.IndexOf(MaHr.DmpViewEmployeeEasy) < COMM.Table_IF_EXIST)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.LoadDataFromSPROC(DataSet, MaHr.DmpViewEmployeeEasy, strLANG_CULTURE_NAME, COMM.LanguageTeminology);
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, MaHr.DmpViewEmployeeEasy, strLANG_CULTURE_NAME, COMM.LanguageTeminology);
             }
 
             if (this.DataSet.Tables.IndexOf(MaTm.TablePr_Hr_Organization) < COMM.Table_IF_EXIST)
@@ -141,7 +141,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             }
             if (this.DataSet.Tables.IndexOf(MaPS.DmpViewMyPosition) < COMM.Table_IF_EXIST)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.LoadDataFromSPROC(DataSet, MaPS.DmpViewMyPosition, strLANG_CULTURE_NAME, COMM.LanguageTeminology);
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, MaPS.DmpViewMyPosition, strLANG_CULTURE_NAME, COMM.LanguageTeminology);
             }
         }
 
@@ -152,7 +152,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // DuplicateNameException if a table of that name is already in the DataSet.
             DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
            
-            DataTable dt = this.GARRERIAMain.TableManager.LoadDataFromSPROC(DataSet, MaHr.DmpViewEmployeeEasy, strLANG_CULTURE_NAME, COMM.LanguageTeminology);
+            DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, MaHr.DmpViewEmployeeEasy, strLANG_CULTURE_NAME, COMM.LanguageTeminology);
         }
 
 

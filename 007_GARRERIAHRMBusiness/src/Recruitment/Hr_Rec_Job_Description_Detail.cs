@@ -110,7 +110,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                 // The position table is loaded with route-type arguments, unlike the parent
                 // object, which passes the language culture.
-                DataTable dt = this.GARRERIAMain.TableManager.LoadDataFromSPROC(DataSet, MaPS.DmpViewMyPosition, strROUTE_TYPE, MaHr.TablePr_Hr_Route_Type_Cols);
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, MaPS.DmpViewMyPosition, strROUTE_TYPE, MaHr.TablePr_Hr_Route_Type_Cols);
             }
             
         }

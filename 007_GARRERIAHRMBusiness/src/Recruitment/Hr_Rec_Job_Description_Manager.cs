@@ -79,7 +79,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public override void RefreshDm()
         {
             // Ham khai bao lenh select lay data
-            DataTable organizationTable = GARRERIAMain.TableManager.Prepare_HrOrganization(DataSet, "Hr_Organization", TABLE.MEMVALUE, TABLE.MEMSTRING);
+            DataTable organizationTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", TABLE.MEMVALUE, TABLE.MEMSTRING);
         }
         #endregion
 

@@ -42,16 +42,16 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Status", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Recruitment_channels_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Recruitment_channels_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Recruitment_channels_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Recruitment_channels_name", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Recruitment_Channels_Code", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Remark", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Create_by", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Create_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Update_by", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Update_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Recruitment_Channels_Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Remark", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_by", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Create_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Update_by", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Update_date", DbType.DateTime, false));
         }
 
         public override void LoadOtherDm()
@@ -60,22 +60,22 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // objects already added.
             if (DataSet.Tables.IndexOf("Rc_Agency") < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.AddDmTable(DataSet, "Rc_Agency", GARRERIADatabase.VIEW_ID, "Agency_name");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Rc_Agency", GARRERIADatabase.VIEW_ID, "Agency_name");
             }
 
             if (DataSet.Tables.IndexOf("Hr_Unit") < 0)
             {
                 // Hr_Unit is loaded with "Agency_name" as its display column, the same as
                 // Rc_Agency.
-                DataTable dt2 = GARRERIAMain.TableManager.AddDmTable(DataSet, "Hr_Unit", GARRERIADatabase.VIEW_ID, "Agency_name");
+                DataTable dt2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Unit", GARRERIADatabase.VIEW_ID, "Agency_name");
             }
         }
         
         public override void RefreshDm()
         {
             // Unlike LoadOtherDm, this reloads both lookups even when they are already present.
-            DataTable dt = GARRERIAMain.TableManager.AddDmTable(DataSet, "Rc_Agency", GARRERIADatabase.VIEW_ID, "Agency_name");
-            DataTable dt2 = GARRERIAMain.TableManager.AddDmTable(DataSet, "Hr_Unit", GARRERIADatabase.VIEW_ID, "Agency_name");
+            DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Rc_Agency", GARRERIADatabase.VIEW_ID, "Agency_name");
+            DataTable dt2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Unit", GARRERIADatabase.VIEW_ID, "Agency_name");
         }
 
         public override void SetRole()

@@ -31,13 +31,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
       public override void LoadFields()
       {
          this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "FR_AUTO", System.Data.DbType.Boolean, false == true));
-         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "FR_KEY", System.Data.DbType.Guid, true != false));
-         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "Rec_Job_Id", System.Data.DbType.Guid, false != false));
-         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "Exp_Type_Id", System.Data.DbType.Int32, false != false));
-         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "Budget", System.Data.DbType.Decimal, false != false));
-         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "CA_ID", System.Data.DbType.String, false != false));
-         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "Job_ID", System.Data.DbType.String, false != false));
+         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "FR_AUTO", System.Data.DbType.Boolean, false == true));
+         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "FR_KEY", System.Data.DbType.Guid, true != false));
+         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Rec_Job_Id", System.Data.DbType.Guid, false != false));
+         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Exp_Type_Id", System.Data.DbType.Int32, false != false));
+         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Budget", System.Data.DbType.Decimal, false != false));
+         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "CA_ID", System.Data.DbType.String, false != false));
+         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Job_ID", System.Data.DbType.String, false != false));
       }
       public override void LoadOtherDm()
       {
@@ -60,11 +60,11 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                condition = "1=1";
             }
-            System.Data.DataTable expenseTypeTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.AddDataTable(DataSet, "tb_HR_Expense_Type", "ID", "FR_KEY", condition);
+            System.Data.DataTable expenseTypeTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "tb_HR_Expense_Type", "ID", "FR_KEY", condition);
          }
          if (DataSet.Tables.IndexOf("tb_CA") < 0)
          {
-            System.Data.DataTable caTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.AddDataTable(DataSet, "tb_CA", "ID", "FR_KEY");
+            System.Data.DataTable caTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "tb_CA", "ID", "FR_KEY");
          }
       }
       public override void LoadData()

@@ -45,16 +45,16 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "FR_AUTO", System.Data.DbType.Boolean, false == true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "Rec_Job_Id", System.Data.DbType.Guid, false != false));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "Rec_Job_Key", System.Data.DbType.String, false != false));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "Job_Id", System.Data.DbType.String, false != false));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "Job_Name", System.Data.DbType.String, false != false));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "Hr_Recruitment_Status", System.Data.DbType.Int32, false != false));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "Rec_Round_Id", System.Data.DbType.Guid, false != false));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "Rec_Round_id", System.Data.DbType.String, false != false));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "Hr_Approval_Position_ID", System.Data.DbType.String, false != false));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.AppendFieldInfo(TableName, "Hr_Approval_Position_NAME", System.Data.DbType.String, false != false));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "FR_AUTO", System.Data.DbType.Boolean, false == true));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Rec_Job_Id", System.Data.DbType.Guid, false != false));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Rec_Job_Key", System.Data.DbType.String, false != false));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Job_Id", System.Data.DbType.String, false != false));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Job_Name", System.Data.DbType.String, false != false));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Hr_Recruitment_Status", System.Data.DbType.Int32, false != false));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Rec_Round_Id", System.Data.DbType.Guid, false != false));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Rec_Round_id", System.Data.DbType.String, false != false));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Hr_Approval_Position_ID", System.Data.DbType.String, false != false));
+            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Hr_Approval_Position_NAME", System.Data.DbType.String, false != false));
             this.ExcludedFieldList = "FR_AUTO";
         }
 
@@ -114,7 +114,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                 if (DataSet.Tables.IndexOf("tb_HR_Recruitment_Human_Approval") < 0)
                 {
-                    System.Data.DataTable _tb = ((GARRERIAMainBase)GARRERIAMain).TableManager.AddDataTable(DataSet, "tb_HR_Recruitment_Human_Approval", "FR_AUTO", "FR_KEY");
+                    System.Data.DataTable _tb = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "tb_HR_Recruitment_Human_Approval", "FR_AUTO", "FR_KEY");
                 }
 
                 if (DataSet.Tables.IndexOf("tb_HR_Recruitment_Round") < 0)

@@ -69,109 +69,109 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             base.FieldCollection = new List<FieldInfo>();
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "TRAN_ID", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_ID", DbType.String,
                 false));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "REC_JOB_ID", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REC_JOB_ID", DbType.String,
                 false));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "POSITION_ID", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION_ID", DbType.String,
                 false));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "DK_SEX", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DK_SEX", DbType.String,
                 false));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "AGE_MIN", DbType.Int32,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AGE_MIN", DbType.Int32,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "AGE_MAX", DbType.Int32,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AGE_MAX", DbType.Int32,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "START_DATE", DbType.DateTime,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "START_DATE", DbType.DateTime,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "END_DATE", DbType.DateTime,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "END_DATE", DbType.DateTime,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "TRAN_TYPE", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_TYPE", DbType.String,
                 false));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "STATUS", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS", DbType.String,
                 false));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "STEP", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STEP", DbType.String,
                 false));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "STEP_EMPLOYEE_ID", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STEP_EMPLOYEE_ID", DbType.String,
                 false));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "EMPLOYEE_ID", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.String,
                 false));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "SUBMIT_DATE", DbType.DateTime,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SUBMIT_DATE", DbType.DateTime,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "SUBMIT_EMPLOYEE_ID", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SUBMIT_EMPLOYEE_ID", DbType.String,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "LAST_UPDATE", DbType.DateTime,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LAST_UPDATE", DbType.DateTime,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "LAST_EMPLOYEE_ID", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LAST_EMPLOYEE_ID", DbType.String,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "QUANTITY", DbType.Int32,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QUANTITY", DbType.Int32,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "COMMENT1", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COMMENT1", DbType.String,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "DK_CONTRACTTYPE_ID", DbType.String, 
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DK_CONTRACTTYPE_ID", DbType.String, 
                  true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "DK_WORKINGAFTER", DbType.Int32,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DK_WORKINGAFTER", DbType.Int32,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "DK_JOB_CONNECT", DbType.Int32,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DK_JOB_CONNECT", DbType.Int32,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "DK_JOB_CONNECT_LIST", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DK_JOB_CONNECT_LIST", DbType.String,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "CONTRACT_TYPE_LIST", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CONTRACT_TYPE_LIST", DbType.String,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "DK_WORKING_LOCATION", DbType.Int32,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DK_WORKING_LOCATION", DbType.Int32,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "WORKING_LOCATION_LIST", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WORKING_LOCATION_LIST", DbType.String,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "DK_VISA", DbType.Int32,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DK_VISA", DbType.Int32,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "TRAN_NO", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_NO", DbType.String,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "GUID_NO1", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GUID_NO1", DbType.String,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "RECRUITMENTREQUEST_ID", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECRUITMENTREQUEST_ID", DbType.String,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "ID_CONVERT", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID_CONVERT", DbType.String,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "REQUEST_ID", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REQUEST_ID", DbType.String,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "HR_CONVERT_ID", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HR_CONVERT_ID", DbType.String,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "DK_JOB_TITLE_ID", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DK_JOB_TITLE_ID", DbType.String,
                 true));
             base.FieldCollection.Add(
-                 this.GARRERIAMain.FieldManager.GetField(this.TableName, "DK_JOB_TITLE_LIST", DbType.String,
+                 this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DK_JOB_TITLE_LIST", DbType.String,
                 true));
             // REC_JOB_ID is registered as a field above but is named here as excluded. It is also
             // a filter value (Rec_Job_Id), not a column that GetSqlByReference selects.
@@ -306,7 +306,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 // PostRecruitment is a comma-separated list of employee ids. For "E01,E02", user
                 // E01 gets bIsAccept = true and user E03 gets false. The match is exact per item,
                 // so " E02" with a space would not match E02.
-                string _listUserApporvals = GARRERIAMain.SystemVars.GetValue("PostRecruitment").ToString();
+                string _listUserApporvals = GARRERIAMain.SystemVars.GetSystemVar("PostRecruitment").ToString();
                 char[] _del = ",".ToCharArray();
                 bIsAccept = Array.IndexOf(_listUserApporvals.Split(_del), GARRERIAMain.UserInfo.EmployeeId) >= 0;
             }
@@ -465,27 +465,27 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // error DataTableCollection.Add raises.
             if (base.DataSet.Tables.IndexOf("DM_JOB_TITLE") < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.GetListDmOnServer(base.DataSet, "DM_JOB_TITLE", GARRERIAMain.DATABASE_DM, "TRAN_ID");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_JOB_TITLE", GARRERIAMain.DATABASE_DM, "TRAN_ID");
             }
             if (base.DataSet.Tables.IndexOf("LIST_EMPLOYEE") < 0)
             {
-                DataTable dt2 = GARRERIAMain.TableManager.GetListDmOnServer(base.DataSet, "LIST_EMPLOYEE", GARRERIAMain.DATABASE_DM, "EMPLOYEE_ID,EMPLOYEE_NAME,EMPLOYEE_NO");
+                DataTable dt2 = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "LIST_EMPLOYEE", GARRERIAMain.DATABASE_DM, "EMPLOYEE_ID,EMPLOYEE_NAME,EMPLOYEE_NO");
             }
             if (base.DataSet.Tables.IndexOf("DM_DK_CONTRACTTYPE2") < 0)
             {
-                DataTable dt3 = GARRERIAMain.TableManager.GetListDmOnServer(base.DataSet, "DM_DK_CONTRACTTYPE2", GARRERIAMain.DATABASE_DM, "TRAN_ID");
+                DataTable dt3 = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_DK_CONTRACTTYPE2", GARRERIAMain.DATABASE_DM, "TRAN_ID");
             }
             if (base.DataSet.Tables.IndexOf("DM_HR_JOB") < 0)
             {
-                DataTable dt4 = GARRERIAMain.TableManager.GetListDmOnServer(base.DataSet, "DM_HR_JOB", GARRERIAMain.DATABASE_DM, "TRAN_ID");
+                DataTable dt4 = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_HR_JOB", GARRERIAMain.DATABASE_DM, "TRAN_ID");
             }
             if (base.DataSet.Tables.IndexOf("DM_DK_JOB_CONNECT2") < 0)
             {
-                DataTable dt6 = GARRERIAMain.TableManager.GetListDmOnServer(base.DataSet, "DM_DK_JOB_CONNECT2", GARRERIAMain.DATABASE_DM, "TRAN_ID");
+                DataTable dt6 = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_DK_JOB_CONNECT2", GARRERIAMain.DATABASE_DM, "TRAN_ID");
             }
             if (base.DataSet.Tables.IndexOf("DM_DK_WORKING_LOCATION2") < 0)
             {
-                DataTable dt7 = GARRERIAMain.TableManager.GetListDmOnServer(base.DataSet, "DM_DK_WORKING_LOCATION2", GARRERIAMain.DATABASE_DM, "TRAN_ID");
+                DataTable dt7 = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_DK_WORKING_LOCATION2", GARRERIAMain.DATABASE_DM, "TRAN_ID");
             }
             if(base.DataSet.Tables.IndexOf("DM_HR_SEX") < 0)
             {
@@ -495,14 +495,14 @@ namespace GARRERIA.HRMBusiness.Recruitment
             } 
             if (base.DataSet.Tables.IndexOf("DM_JOB_TITLEDK") < 0)
             {
-                DataTable dt5 = GARRERIAMain.TableManager.GetListDmOnServer(base.DataSet, "DM_JOB_TITLEDK", GARRERIAMain.DATABASE_DM, "TRAN_ID");
+                DataTable dt5 = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_JOB_TITLEDK", GARRERIAMain.DATABASE_DM, "TRAN_ID");
             }
             if (base.DataSet.Tables.IndexOf("DM_HR_STEP") < 0)
             {
                 string WhereClause = @"TRAN_TYPE ='HR_RECRUITMENT_JOB' ";
                 // Steps are limited to the HR_RECRUITMENT_JOB transaction type, so steps of other
                 // request types are not offered.
-                DataTable dt8 = GARRERIAMain.TableManager.GetListDmOnServer(base.DataSet, "DM_HR_STEP", GARRERIAMain.DATABASE_DM, "STEP_NAME", WhereClause);
+                DataTable dt8 = GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "DM_HR_STEP", GARRERIAMain.DATABASE_DM, "STEP_NAME", WhereClause);
             }
             if (base.DataSet.Tables.IndexOf("DM_DK_WAIT_CONTRACT") <0)
             {

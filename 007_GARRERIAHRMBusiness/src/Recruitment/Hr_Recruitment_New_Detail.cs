@@ -51,7 +51,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // The field list is rebuilt from scratch on each call, so calling LoadFields again
             // does not duplicate entries.
             base.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "Id", DbType.Int32, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Id", DbType.Int32, true));
             base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "Fr_Key", DbType.String, 20, true));
             base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "Hr_Recruitment_Id", DbType.String, 20, false));
             base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetField(base.TableName, "Description", DbType.String, 250, false));

@@ -83,7 +83,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             //Dm_FStatus
             if (DataSet.Tables.IndexOf(Dm_FStatus.__TABLE) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Dm_FStatus.__TABLE, Dm_FStatus.Fields.FState, TABLE_FILTER);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_FStatus.__TABLE, Dm_FStatus.Fields.FState, TABLE_FILTER);
             }
 
             //dm_command_type
@@ -93,13 +93,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 // organisations.
                 string murule = Dm_Command_Type.Fields.Org_Code + " IN(" + GARRERIAMain.SystemVars.GetOrgCodeOfCurrentUser() + "," + GARRERIAMain.SystemVars.GetParentsOrgCodeOfCurrentUser() + ")";
 
-                DataTable dt = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Dm_Command_Type.__TABLE, Dm_Command_Type.Fields.FState, TABLE_FILTER, murule);
+                DataTable dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Dm_Command_Type.__TABLE, Dm_Command_Type.Fields.FState, TABLE_FILTER, murule);
             }
 
             //Dm_Position
             if (DataSet.Tables.IndexOf(Dm_Position.__TABLE) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Dm_Position.__TABLE, Dm_Position.Fields.FState, TABLE_FILTER);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Position.__TABLE, Dm_Position.Fields.FState, TABLE_FILTER);
             }
 
 
@@ -114,14 +114,14 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 {
                     strRule = string.Format("(" + Dm_Organization.Fields.User_Id + " = {0} OR " + Dm_Organization.Fields.Org_Code + SqlBuilder.FindForChildOnly(GetOrganizationFilter()) + ")", GARRERIAMain.UserInfo.UserID);
 
-                    DataTable dt = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Hr_Organization.__TABLE, Dm_Organization.Fields.FState, GetOrganizationFilter(), strRule);
+                    DataTable dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Hr_Organization.__TABLE, Dm_Organization.Fields.FState, GetOrganizationFilter(), strRule);
                 }
                 else
                 {
                     // In single-organisation mode, only child organisations of the filter are
                     // included.
                     strRule = Dm_Organization.Fields.Org_Code + SqlBuilder.FindForChildOnly(GetOrganizationFilter());
-                    DataTable dt = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Hr_Organization.__TABLE, Dm_Organization.Fields.FState, TABLE_FILTER, strRule);
+                    DataTable dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Hr_Organization.__TABLE, Dm_Organization.Fields.FState, TABLE_FILTER, strRule);
                 }
             }
 
@@ -142,13 +142,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
             //dm_employee
             if (DataSet.Tables.IndexOf(Dm_Employee.__TABLE) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Dm_Employee.__TABLE, Dm_Employee.Fields.FState, Dm_Employee.Fields.Display_Name);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Employee.__TABLE, Dm_Employee.Fields.FState, Dm_Employee.Fields.Display_Name);
             }
 
             //dm_area
             if (DataSet.Tables.IndexOf(Dm_Area.__TABLE) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Dm_Area.__TABLE, Dm_Employee.Fields.FState, TABLE_FILTER);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Area.__TABLE, Dm_Employee.Fields.FState, TABLE_FILTER);
             }
 
             //job tran status
@@ -168,7 +168,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 case Dm_FStatus.__TABLE:
                     if (DataSet.Tables.IndexOf(Dm_FStatus.__TABLE) < 0)
                     {
-                        DataTable dt = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Dm_FStatus.__TABLE, Dm_FStatus.Fields.FState, TABLE_FILTER);
+                        DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_FStatus.__TABLE, Dm_FStatus.Fields.FState, TABLE_FILTER);
                     }
                     break;
                 case Pr_Hr_Organization.__TABLE:
@@ -182,12 +182,12 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     {
                         string strRule = string.Format("(" + Dm_Organization.Fields.User_Id + " = {0} OR " + Dm_Organization.Fields.Org_Code + SqlBuilder.FindForChildOnly(GetOrganizationFilter()) + ")", GARRERIAMain.UserInfo.UserID);
 
-                        DataTable dt = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Hr_Organization.__TABLE, Dm_Organization.Fields.FState, GetOrganizationFilter(), strRule);
+                        DataTable dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Hr_Organization.__TABLE, Dm_Organization.Fields.FState, GetOrganizationFilter(), strRule);
                     }
                     else
                     {
                         string strRule = Dm_Organization.Fields.Org_Code + SqlBuilder.FindForChildOnly(GetOrganizationFilter());
-                        DataTable dt = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Hr_Organization.__TABLE, Dm_Organization.Fields.FState, TABLE_FILTER, strRule);
+                        DataTable dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Hr_Organization.__TABLE, Dm_Organization.Fields.FState, TABLE_FILTER, strRule);
                     }
                     break;
                 case Dm_Organization.__TABLE:
@@ -200,25 +200,25 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     if (DataSet.Tables.IndexOf(Dm_Command_Type.__TABLE) < 0)
                     {
                         string murule = Dm_Command_Type.Fields.Org_Code + " IN(" + GARRERIAMain.SystemVars.GetOrgCodeOfCurrentUser() + "," + GARRERIAMain.SystemVars.GetParentsOrgCodeOfCurrentUser() + ")";
-                        DataTable dt = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Dm_Command_Type.__TABLE, Dm_Command_Type.Fields.FState, TABLE_FILTER, murule);
+                        DataTable dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Dm_Command_Type.__TABLE, Dm_Command_Type.Fields.FState, TABLE_FILTER, murule);
                     }
                     break;
                 case Dm_Employee.__TABLE:
                     if (DataSet.Tables.IndexOf(Dm_Employee.__TABLE) < 0)
                     {
-                        DataTable dt = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Dm_Employee.__TABLE, Dm_Employee.Fields.FState, Dm_Employee.Fields.Display_Name);
+                        DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Employee.__TABLE, Dm_Employee.Fields.FState, Dm_Employee.Fields.Display_Name);
                     }
                     break;
                 case Dm_Position.__TABLE:
                     if (DataSet.Tables.IndexOf(Dm_Position.__TABLE) < 0)
                     {
-                        DataTable dt = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Dm_Position.__TABLE, Dm_Position.Fields.FState, TABLE_FILTER);
+                        DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Position.__TABLE, Dm_Position.Fields.FState, TABLE_FILTER);
                     }
                     break;
                 case Dm_Area.__TABLE:
                     if (DataSet.Tables.IndexOf(Dm_Area.__TABLE) < 0)
                     {
-                        DataTable dt = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Dm_Area.__TABLE, Dm_Employee.Fields.FState, Dm_Employee.Fields.Display_Name);
+                        DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Area.__TABLE, Dm_Employee.Fields.FState, Dm_Employee.Fields.Display_Name);
                     }
                     break;                
             }
@@ -231,27 +231,27 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public override void RefreshDm()
         {
             //dm_organization
-            DataTable dtorganization = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Dm_Organization.__TABLE, Dm_Organization.Fields.FState, TABLE_FILTER);
+            DataTable dtorganization = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Organization.__TABLE, Dm_Organization.Fields.FState, TABLE_FILTER);
 
             //Dm_FStatus
-            DataTable dtstatus = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Dm_FStatus.__TABLE, Dm_FStatus.Fields.FState, TABLE_FILTER);
+            DataTable dtstatus = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_FStatus.__TABLE, Dm_FStatus.Fields.FState, TABLE_FILTER);
 
             //Pr_Hr_Organization
-            DataTable dtpr_organization = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Pr_Hr_Organization.__TABLE, Dm_Organization.Fields.FState, Dm_Employee.Fields.Display_Name);
+            DataTable dtpr_organization = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Pr_Hr_Organization.__TABLE, Dm_Organization.Fields.FState, Dm_Employee.Fields.Display_Name);
 
             //dm_command_type
-            DataTable dtcommand_type = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Dm_Command_Type.__TABLE, Dm_Command_Type.Fields.FState, TABLE_FILTER);
+            DataTable dtcommand_type = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Command_Type.__TABLE, Dm_Command_Type.Fields.FState, TABLE_FILTER);
 
             //Dm_Position
-            DataTable dtposition = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Dm_Position.__TABLE, Dm_Position.Fields.FState, TABLE_FILTER);
+            DataTable dtposition = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Position.__TABLE, Dm_Position.Fields.FState, TABLE_FILTER);
 
             DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             DataSet.Tables.Add(GARRERIAMain.TableDm_Organization.Copy());
 
             //dm_employee
-            DataTable dtemployee = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Dm_Employee.__TABLE, Dm_Employee.Fields.FState, Dm_Employee.Fields.Display_Name);
+            DataTable dtemployee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Employee.__TABLE, Dm_Employee.Fields.FState, Dm_Employee.Fields.Display_Name);
 
-            DataTable dtarea = GARRERIAMain.TableManager.LoadAllBoolValue(DataSet, Dm_Area.__TABLE, Dm_Employee.Fields.FState, TABLE_FILTER);
+            DataTable dtarea = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Area.__TABLE, Dm_Employee.Fields.FState, TABLE_FILTER);
         }
 
         public override void AddNewData()
@@ -280,7 +280,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 // configured. Otherwise the user enters it.
                 if (string.IsNullOrEmpty(base.TranNoField) == false)
                 {
-                    rowmaster[base.TranNoField] = GARRERIAMain.SystemVars.GetServerTime(Gl_DataFormat.TABLEKEY_Hr_Recruitment);
+                    rowmaster[base.TranNoField] = GARRERIAMain.SystemVars.GetSystemVar(Gl_DataFormat.TABLEKEY_Hr_Recruitment);
                 }
             }
 

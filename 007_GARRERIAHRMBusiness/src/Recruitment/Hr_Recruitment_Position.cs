@@ -67,32 +67,32 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // Each field is registered with a flag showing whether the column exists in the
             // TablePr_Hr_Recruitment_Position schema, so the order and names here must match that
             // table.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "NAME", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("NAME")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "TITLE_CODE", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("TITLE_CODE")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "HR_RECRUITMENT_POSITION_ID", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("HR_RECRUITMENT_POSITION_ID")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "NOTES", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("NOTES")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "RECRUITMENT_STATUS", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("RECRUITMENT_STATUS")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "REGISTRATION_CODE", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("REGISTRATION_CODE")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "REGISTRATION_DATE", DbType.DateTime, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("REGISTRATION_DATE")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "STATE_MANAGER_CODE", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("STATE_MANAGER_CODE")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "JOB_NATURE_CODE", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("JOB_NATURE_CODE")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "MAX_CANDIDATE_NUMBER", DbType.Int32, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("MAX_CANDIDATE_NUMBER")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "MIN_CANDIDATE_NUMBER", DbType.Int32, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("MIN_CANDIDATE_NUMBER")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "START_DATE", DbType.DateTime, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("START_DATE")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "ORGANIZATION_ID", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("ORGANIZATION_ID")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "TITLE_NAME", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("TITLE_NAME")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "WORK_OF_DESCRIPTION", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("WORK_OF_DESCRIPTION")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "JOB_NATURE_NAME", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("JOB_NATURE_NAME")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "POSITION", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("POSITION")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "POSITION_NAME", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("POSITION_NAME")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "REQUEST_POSITION_ID", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("REQUEST_POSITION_ID")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "CREATED_BY", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("CREATED_BY")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "CREATED_DATE", DbType.DateTime, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("CREATED_DATE")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "MODIFIED_BY", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("MODIFIED_BY")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "MODIFIED_DATE", DbType.DateTime, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("MODIFIED_DATE")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "DELETED_BY", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("DELETED_BY")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "DELETED_DATE", DbType.DateTime, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("DELETED_DATE")));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "IS_DELETED", DbType.Int32, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("IS_DELETED")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("NAME")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TITLE_CODE", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("TITLE_CODE")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HR_RECRUITMENT_POSITION_ID", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("HR_RECRUITMENT_POSITION_ID")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTES", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("NOTES")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECRUITMENT_STATUS", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("RECRUITMENT_STATUS")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REGISTRATION_CODE", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("REGISTRATION_CODE")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REGISTRATION_DATE", DbType.DateTime, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("REGISTRATION_DATE")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATE_MANAGER_CODE", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("STATE_MANAGER_CODE")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_NATURE_CODE", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("JOB_NATURE_CODE")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MAX_CANDIDATE_NUMBER", DbType.Int32, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("MAX_CANDIDATE_NUMBER")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MIN_CANDIDATE_NUMBER", DbType.Int32, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("MIN_CANDIDATE_NUMBER")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "START_DATE", DbType.DateTime, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("START_DATE")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("ORGANIZATION_ID")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TITLE_NAME", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("TITLE_NAME")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WORK_OF_DESCRIPTION", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("WORK_OF_DESCRIPTION")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_NATURE_NAME", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("JOB_NATURE_NAME")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("POSITION")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION_NAME", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("POSITION_NAME")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REQUEST_POSITION_ID", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("REQUEST_POSITION_ID")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_BY", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("CREATED_BY")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_DATE", DbType.DateTime, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("CREATED_DATE")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MODIFIED_BY", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("MODIFIED_BY")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MODIFIED_DATE", DbType.DateTime, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("MODIFIED_DATE")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DELETED_BY", DbType.String, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("DELETED_BY")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DELETED_DATE", DbType.DateTime, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("DELETED_DATE")));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_DELETED", DbType.Int32, this.GARRERIAMain.TablePr_Hr_Recruitment_Position.HasColumn("IS_DELETED")));
         }
 
         #endregion LoadFields
@@ -105,7 +105,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // same name to a DataSet throws DuplicateNameException.
             if (this.DataSet.Tables.IndexOf("HR_RECRUITMENT_POSITION") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.Add(this.DataSet, "HR_RECRUITMENT_POSITION", "HR_RECRUITMENT_POSITION_ID", "NAME");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_RECRUITMENT_POSITION", "HR_RECRUITMENT_POSITION_ID", "NAME");
             }
 
             if (this.DataSet.Tables.IndexOf("HR_ORGANIZATION") < 0)
@@ -117,22 +117,22 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
             if (this.DataSet.Tables.IndexOf("HR_ORGANIZATION") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.Add(this.DataSet, "HR_ORGANIZATION", "CODE", "NAME");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_ORGANIZATION", "CODE", "NAME");
             }
 
             if (this.DataSet.Tables.IndexOf("PR_HR_BUSINESSAREA") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.Add(this.DataSet, "PR_HR_BUSINESSAREA", "CODE", "NAME");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_HR_BUSINESSAREA", "CODE", "NAME");
             }
 
             if (this.DataSet.Tables.IndexOf("PR_HR_POSITION_NAME") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.Add(this.DataSet, "PR_HR_POSITION_NAME", "CODE", "NAME");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_HR_POSITION_NAME", "CODE", "NAME");
             }
 
             if (this.DataSet.Tables.IndexOf("HR_JOB_NATURE") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.Add(this.DataSet, "HR_JOB_NATURE", "CODE", "NAME");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_JOB_NATURE", "CODE", "NAME");
             }
         }
         #endregion LoadOtherDm
@@ -144,11 +144,11 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // Each lookup table is passed to TableManager.Add again with its key and display
             // columns: the position table is keyed by HR_RECRUITMENT_POSITION_ID, and the others
             // by CODE, all displaying NAME.
-            DataTable dt1 = this.GARRERIAMain.TableManager.Add(this.DataSet, "HR_RECRUITMENT_POSITION", "HR_RECRUITMENT_POSITION_ID", "NAME");
-            DataTable dt2 = this.GARRERIAMain.TableManager.Add(this.DataSet, "HR_ORGANIZATION", "CODE", "NAME");
-            DataTable dt3 = this.GARRERIAMain.TableManager.Add(this.DataSet, "PR_HR_BUSINESSAREA", "CODE", "NAME");
-            DataTable dt4 = this.GARRERIAMain.TableManager.Add(this.DataSet, "PR_HR_POSITION_NAME", "CODE", "NAME");
-            DataTable dt5 = this.GARRERIAMain.TableManager.Add(this.DataSet, "HR_JOB_NATURE", "CODE", "NAME");
+            DataTable dt1 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_RECRUITMENT_POSITION", "HR_RECRUITMENT_POSITION_ID", "NAME");
+            DataTable dt2 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_ORGANIZATION", "CODE", "NAME");
+            DataTable dt3 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_HR_BUSINESSAREA", "CODE", "NAME");
+            DataTable dt4 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_HR_POSITION_NAME", "CODE", "NAME");
+            DataTable dt5 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_JOB_NATURE", "CODE", "NAME");
 
             this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
         }

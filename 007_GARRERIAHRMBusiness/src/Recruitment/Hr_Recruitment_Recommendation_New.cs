@@ -44,41 +44,41 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Hr_Recruitment_Recommendation_org_id", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Pr_Org_Id", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Pr_Primary_Key", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Employee_Id", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Status", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Submitted_By", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Submitted_Date", DbType.DateTime, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Check_By", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Check_Date", DbType.DateTime, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Approve_By", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Approve_Date", DbType.DateTime, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Issued_By", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Issued_Date", DbType.DateTime, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Returned_By", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Returned_Date", DbType.DateTime, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Reject_By", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Reject_Date", DbType.DateTime, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Reject_Content", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Config_Step_Employee_Id", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Comment", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Option_Incone_Id", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Type_Id", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Mail_Type", DbType.Int32, true)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Hr_Recruitment_Programmer_org_id", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Hr_Recruitment_Programmer_Detail_org_id", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Is_Edit", DbType.Int16, true)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Is_Edit_Detail", DbType.Int16, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Is_Edit_Job_Offer", DbType.Int16, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Payment_Type", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Pr_Type", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "recommendation_id", DbType.Int32, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "received_cv_content", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "return_cv_content", DbType.String, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UserId", DbType.Int32, false)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Is_Block_Screen", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Recruitment_Recommendation_org_id", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Org_Id", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Primary_Key", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Id", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Submitted_By", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Submitted_Date", DbType.DateTime, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Check_By", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Check_Date", DbType.DateTime, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approve_By", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approve_Date", DbType.DateTime, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Issued_By", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Issued_Date", DbType.DateTime, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Returned_By", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Returned_Date", DbType.DateTime, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Reject_By", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Reject_Date", DbType.DateTime, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Reject_Content", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Config_Step_Employee_Id", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Comment", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Option_Incone_Id", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type_Id", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Mail_Type", DbType.Int32, true)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Recruitment_Programmer_org_id", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Recruitment_Programmer_Detail_org_id", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Edit", DbType.Int16, true)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Edit_Detail", DbType.Int16, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Edit_Job_Offer", DbType.Int16, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Payment_Type", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Type", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "recommendation_id", DbType.Int32, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "received_cv_content", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "return_cv_content", DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UserId", DbType.Int32, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Block_Screen", DbType.Int32, false));
             // Every name in this list is also registered in FieldCollection above, so renaming a
             // field means changing it in both places.
             ExcludedFieldList = "Hr_Recruitment_Recommendation_org_id,Pr_Org_Id,Pr_Primary_Key,Employee_Id,Mail_Type,Hr_Recruitment_Programmer_org_id,Hr_Recruitment_Programmer_Detail_org_id,Is_Edit,Is_Edit_Detail,Is_Edit_Job_Offer,Payment_Type,Pr_Type,received_cv_content,return_cv_content,recommendation_id,UserId";
@@ -164,15 +164,15 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             if (DataSet.Tables.IndexOf("Hr_Recruitment_Programmer") < 0)
             {
-                GARRERIAMain.TableManager.AppendTable(DataSet, "Hr_Recruitment_Programmer", "DmId", "DmName");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Recruitment_Programmer", "DmId", "DmName");
             }
             if (DataSet.Tables.IndexOf("Hr_Programmer") < 0)
             {
-                GARRERIAMain.TableManager.AppendTable(DataSet, "Hr_Programmer", "DmId", "DmName");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Programmer", "DmId", "DmName");
             }
             if (DataSet.Tables.IndexOf("Hr_Recruitment_Option_Incone") < 0)
             {
-                GARRERIAMain.TableManager.AppendTable(DataSet, "Hr_Recruitment_Option_Incone", "DmId", "DmName");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Recruitment_Option_Incone", "DmId", "DmName");
             }
             if (DataSet.Tables.IndexOf("type_plan") < 0)
             {
@@ -181,19 +181,19 @@ namespace GARRERIA.HRMBusiness.Recruitment
             }
             if (DataSet.Tables.IndexOf("Dm_Status") < 0)
             {
-                GARRERIAMain.TableManager.AppendTable(DataSet, "Dm_Status", "Dm_Status_Hr_Recruitment_Recommendation_org_id", "DmName");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Status", "Dm_Status_Hr_Recruitment_Recommendation_org_id", "DmName");
             }
             if (DataSet.Tables.IndexOf("type_change") < 0)
             {
-                GARRERIAMain.TableManager.AppendTable(DataSet, "type_change", "ID", "Name");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "type_change", "ID", "Name");
             }
             if (DataSet.Tables.IndexOf("Dm_Region") < 0)
             {
-                GARRERIAMain.TableManager.AppendTable(DataSet, "Dm_Region", "DmId", "DmName");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Region", "DmId", "DmName");
             }
             if (DataSet.Tables.IndexOf("yes_no") < 0)
             {
-                GARRERIAMain.TableManager.AppendTable(DataSet, "yes_no", "DmId", "DmName");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "yes_no", "DmId", "DmName");
             }
 
         }

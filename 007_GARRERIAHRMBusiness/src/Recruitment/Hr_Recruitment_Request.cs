@@ -83,35 +83,35 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "recruitment_request_id", System.Data.DbType.Guid, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "name_request", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "job_tran_emp_number", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "job_tran_type", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "address", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "employee", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "job_tran_id", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "status", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "pr_org_id", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "employee_check_id", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "employee_approved_id", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "send_mail_login_headquarters", System.Data.DbType.Boolean, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "created_by", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "modified_by", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "created_date_time", System.Data.DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "modified_date_time", System.Data.DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "created_computer_ip", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "modify_computer_ip", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "job_tran_step_id", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "request_Person_manager_id", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "step_employee_id", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "employee_id", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "number_onboard_List", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "name_job", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "number_onboard", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "number_month", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "recruitment_request_detail_List", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Day_Total_need_employee_List", System.Data.DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "is_company", System.Data.DbType.Boolean, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "recruitment_request_id", System.Data.DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "name_request", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_tran_emp_number", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_tran_type", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "address", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_tran_id", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "status", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_org_id", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_check_id", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_approved_id", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "send_mail_login_headquarters", System.Data.DbType.Boolean, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_by", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "modified_by", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_date_time", System.Data.DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "modified_date_time", System.Data.DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_computer_ip", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "modify_computer_ip", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_tran_step_id", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "request_Person_manager_id", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "step_employee_id", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "number_onboard_List", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "name_job", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "number_onboard", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "number_month", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "recruitment_request_detail_List", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_Total_need_employee_List", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_company", System.Data.DbType.Boolean, true));
 
             // These columns are filled in memory by LoadDetails or come from the select, and they
             // are excluded from saving to tbl_Hr_Recruitment_Request.
@@ -256,17 +256,17 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
                 if (this.DataSet.Tables.IndexOf("dbo.pr_Party") < 0)
                 {
-                    DataTable dt1 = GARRERIAMain.TableManager.LoadTable(this.DataSet, "dbo.pr_Party", "pr_Party_Id", "is_deleted = 0");
+                    DataTable dt1 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "dbo.pr_Party", "pr_Party_Id", "is_deleted = 0");
                 }                
 
                 if (this.DataSet.Tables.IndexOf("dbo.pr_EmpMain") < 0)
                 {
-                    DataTable dt2 = GARRERIAMain.TableManager.LoadTable(this.DataSet, "dbo.pr_EmpMain", "pr_Party_Id", "is_deleted = 0");
+                    DataTable dt2 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "dbo.pr_EmpMain", "pr_Party_Id", "is_deleted = 0");
                 }
 
                 if (this.DataSet.Tables.IndexOf("dbo.dm_hrm_recruitment_request_type") < 0)
                 {
-                    DataTable dt3 = GARRERIAMain.TableManager.LoadTable(this.DataSet, "dbo.dm_hrm_recruitment_request_type", "FrKey", "is_deleted = 0");
+                    DataTable dt3 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "dbo.dm_hrm_recruitment_request_type", "FrKey", "is_deleted = 0");
                 }
 
                 if (this.DataSet.Tables.IndexOf("dbo.pr_Org_Company") < 0)
@@ -549,7 +549,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                         // number_onboard_List holds messages looked up under the key "rec." plus
                         // the detail's number_onboard, while number_onboard keeps the raw quoted
                         // values.
-                        sl_trien_khai = sl_trien_khai + GARRERIAMain.MsgManager.GetMessage("rec." + item["number_onboard"].ToString()) + ",";
+                        sl_trien_khai = sl_trien_khai + GARRERIAMain.MsgManager.Localize("rec." + item["number_onboard"].ToString()) + ",";
                         number_onboard += string.Format(" '{0}' , ", item["number_onboard"]);
                         Day_Total_need_employee += string.Format(" '{0}' , ", item["Day_Total_need_employee"]);
                         name_job += string.Format(" '{0}' , ", item["name_job"]);
@@ -638,15 +638,15 @@ namespace GARRERIA.HRMBusiness.Recruitment
                         }
                         if (row[JobParam.STATUS].ToString() == Job_Tran_Status.CANCEL)
                         {
-                            throw new Exception(GARRERIAMain.ResourceManager.GetString("crabc.from_reject_canc", "Form request da huy "));
+                            throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("crabc.from_reject_canc", "Form request da huy "));
                         }
                         if (row[JobParam.STATUS].ToString() == Job_Tran_Status.APPROVED)
                         {
-                            throw new Exception(GARRERIAMain.ResourceManager.GetString("crabc.from_reject_appr", "Form request da duoc phe duyet"));
+                            throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("crabc.from_reject_appr", "Form request da duoc phe duyet"));
                         }
                         if (row[JobParam.STATUS].ToString() == Job_Tran_Status.WITHDRAW)
                         {
-                            throw new Exception(GARRERIAMain.ResourceManager.GetString("crabc.from_wd", "Form request da bi tu choi"));
+                            throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("crabc.from_wd", "Form request da bi tu choi"));
                         }
                         
                         // The status is set before SycnCheck so the log entry records the new
@@ -719,11 +719,11 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
                         if (row[JobParam.STATUS].ToString() == Job_Tran_Status.APPROVED)
                         {
-                            throw new Exception(GARRERIAMain.ResourceManager.GetString("crabc.from_reject_appr", "Form request da duoc phe duyet"));
+                            throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("crabc.from_reject_appr", "Form request da duoc phe duyet"));
                         }
                         if (row[JobParam.STATUS].ToString() == Job_Tran_Status.CANCEL)
                         {
-                            throw new Exception(GARRERIAMain.ResourceManager.GetString("crabc.from_reject_canc", "Form request da huy"));
+                            throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("crabc.from_reject_canc", "Form request da huy"));
                         }
 
                         // The step position is resolved before the row changes, so it sees the
@@ -800,15 +800,15 @@ namespace GARRERIA.HRMBusiness.Recruitment
                         }
                         if (row[JobParam.STATUS].ToString() == Job_Tran_Status.CANCEL)
                         {
-                            throw new Exception(GARRERIAMain.ResourceManager.GetString("crabc.from_reject_canc", "Form request da huy "));
+                            throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("crabc.from_reject_canc", "Form request da huy "));
                         }
                         if (row[JobParam.STATUS].ToString() == Job_Tran_Status.APPROVED)
                         {
-                            throw new Exception(GARRERIAMain.ResourceManager.GetString("crabc.from_reject_appr", "Form request da duoc phe duyet"));
+                            throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("crabc.from_reject_appr", "Form request da duoc phe duyet"));
                         }
                         if (row[JobParam.STATUS].ToString() == Job_Tran_Status.WITHDRAW)
                         {
-                            throw new Exception(GARRERIAMain.ResourceManager.GetString("crabc.from_wd", "Form request da bi tu choi"));
+                            throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("crabc.from_wd", "Form request da bi tu choi"));
                         }
                         row[JobParam.STATUS] = Job_Tran_Status.WITHDRAW;
                         row[JobParam.MODIFIED_DATE_TIME] = DateTime.Now;
@@ -867,15 +867,15 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
                         if (row[JobParam.STATUS].ToString() == Job_Tran_Status.APPROVED)
                         {
-                            throw new Exception(GARRERIAMain.ResourceManager.GetString("crabc.from_reject_appr", "Form request da duoc phe duyet"));
+                            throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("crabc.from_reject_appr", "Form request da duoc phe duyet"));
                         }
                         if (row[JobParam.STATUS].ToString() == Job_Tran_Status.CANCEL)
                         {
-                            throw new Exception(GARRERIAMain.ResourceManager.GetString("crabc.from_reject_canc", "Form request da huy "));
+                            throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("crabc.from_reject_canc", "Form request da huy "));
                         }
                         if (row[JobParam.STATUS].ToString() == Job_Tran_Status.REJECT)
                         {
-                            throw new Exception(GARRERIAMain.ResourceManager.GetString("crabc.from_reject_rej", "Form request da huy"));
+                            throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("crabc.from_reject_rej", "Form request da huy"));
                         }
 
                         Step_Position mm = Step_Position.GetStepPosition(GARRERIAMain,row, ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId, Job_Tran_Status.APPROVED);
@@ -943,11 +943,11 @@ namespace GARRERIA.HRMBusiness.Recruitment
                         
                         if (row[JobParam.STATUS].ToString() == Job_Tran_Status.CANCEL)
                         {
-                            throw new Exception(GARRERIAMain.ResourceManager.GetString("crabc.from_reject_canc", "Form request da huy "));
+                            throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("crabc.from_reject_canc", "Form request da huy "));
                         }
                         if (row[JobParam.STATUS].ToString() == Job_Tran_Status.REJECT)
                         {
-                            throw new Exception(GARRERIAMain.ResourceManager.GetString("crabc.from_reject_rej", "Form request da huy"));
+                            throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("crabc.from_reject_rej", "Form request da huy"));
                         }
 
                         Step_Position mm = Step_Position.GetStepPosition(GARRERIAMain,row, ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId, Job_Tran_Status.CANCEL);
@@ -1027,7 +1027,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     {
                         try
                         {
-                            String contents = GARRERIAMain.ResourceManager.GetString("crabc.Rec_Subject_" + li["job_tran_id"].ToString(), li["job_tran_id"].ToString());
+                            String contents = GARRERIAMain.ResourceManager.GetLocalizedText("crabc.Rec_Subject_" + li["job_tran_id"].ToString(), li["job_tran_id"].ToString());
                         }
                         catch (Exception) { }
 

@@ -62,51 +62,51 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // The collection is rebuilt on every call, so calling this again does not duplicate
             // entries.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_applicant", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_birthday", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_address", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_note", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_er_key", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_sx_key", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_scmj_telephone_number", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_lci_month", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_lci_interview_day", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_cjo_skills", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_cjt_education", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_ftk_relative_same_company", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_ftk_other_company", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_ehr_receive_date", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_ehr_ini_date", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_ehr_ini_semination", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_ecj_job_position", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_ecj_job_level_skill", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_ecvc_classification", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_eno_nationality", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_erl_receiver_level", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_erc_receiver_content", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_elim_login_mail", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_elen_line_number", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_esd_system_dept", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_esa_salary", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_enlc_label", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_ecc_computer", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_exiu_id_uniform", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_edie_dining_in_evrd", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_erd_receive_date", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "Modi_userid", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "Modi_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "Post_userid", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "Post_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "Local_modi_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "Local_post_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_as_skin", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_ear_receive", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_uid_uniform_desc", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_ts_tools", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_or_register_deadline", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_csi_created_username", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_ici_interviewer", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.BuildFieldInfo(this.TableName, "rrnd_si_socialinsurance", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_applicant", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_birthday", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_address", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_er_key", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_sx_key", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_scmj_telephone_number", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_lci_month", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_lci_interview_day", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_cjo_skills", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_cjt_education", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_ftk_relative_same_company", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_ftk_other_company", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_ehr_receive_date", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_ehr_ini_date", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_ehr_ini_semination", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_ecj_job_position", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_ecj_job_level_skill", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_ecvc_classification", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_eno_nationality", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_erl_receiver_level", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_erc_receiver_content", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_elim_login_mail", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_elen_line_number", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_esd_system_dept", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_esa_salary", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_enlc_label", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_ecc_computer", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_exiu_id_uniform", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_edie_dining_in_evrd", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_erd_receive_date", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modi_userid", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modi_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Post_userid", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Post_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Local_modi_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Local_post_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_as_skin", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_ear_receive", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_uid_uniform_desc", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_ts_tools", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_or_register_deadline", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_csi_created_username", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_ici_interviewer", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rrnd_si_socialinsurance", DbType.String, false));
 
 
 
@@ -123,15 +123,15 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // DataSet therefore keeps one copy per table name.
             if (DataSet.Tables.IndexOf("Dm_hr_recruit_request") < 0)
             {
-                DataTable dmTable = GARRERIAMain.TableManager.BuildDataTable(DataSet, "Dm_hr_recruit_request", "rr_key", "rr_full_name");
+                DataTable dmTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_hr_recruit_request", "rr_key", "rr_full_name");
             }
             if (DataSet.Tables.IndexOf("Dm_Branch_Shop") < 0)
             {
-                DataTable dmTable = GARRERIAMain.TableManager.BuildDataTable(DataSet, "Dm_Branch_Shop", "bs_key", "bs_full_name");
+                DataTable dmTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Branch_Shop", "bs_key", "bs_full_name");
             }
             if (DataSet.Tables.IndexOf("Hr_Recruitment_Request_New_Receipt") < 0)
             {
-                DataTable dmtable = GARRERIAMain.TableManager.BuildDataTable(DataSet, "Hr_Recruitment_Request_New_Receipt", "rrnr_key", "rrnr_code");
+                DataTable dmtable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Recruitment_Request_New_Receipt", "rrnr_key", "rrnr_code");
             }
             if (DataSet.Tables.IndexOf("Dm_sex") < 0)
             {
@@ -143,11 +143,11 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                 // CheckBusinessRules reads this table by name and calls Rows.Contains on it. Its
                 // key column must be er_key, matching rrnd_er_key.
-                DataTable dmTable = GARRERIAMain.TableManager.BuildDataTable(DataSet, "Hr_Employee_Request", "er_key", "er_code");
+                DataTable dmTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Request", "er_key", "er_code");
             }
             if (DataSet.Tables.IndexOf("Dm_Job_Position") < 0)
             {
-                DataTable dmTable = GARRERIAMain.TableManager.BuildDataTable(DataSet, "Dm_Job_Position", "jp_key", "jp_full_desc");
+                DataTable dmTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Job_Position", "jp_key", "jp_full_desc");
             }
         }
         /// <summary>

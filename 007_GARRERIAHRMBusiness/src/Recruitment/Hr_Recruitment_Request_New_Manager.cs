@@ -77,19 +77,19 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             if (DataSet.Tables.IndexOf("Pr_Hr_Employee") < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.LoadSchemaTable(DataSet, "Pr_Hr_Employee", "Employee_Id", "");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Employee", "Employee_Id", "");
             }
 
             if (DataSet.Tables.IndexOf("Dm_TranType") < 0)
             {
                 // Only transaction types of the recruitment module are listed.
                 string wherestr1 = "TranModule ='Dm_Recruitment'";
-                DataTable dtTranType = (DataTable)GARRERIAMain.TableManager.LoadSchemaTable(DataSet, "Dm_TranType", "TranType_Id", "", wherestr1);
+                DataTable dtTranType = (DataTable)GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_TranType", "TranType_Id", "", wherestr1);
             }
 
             if (DataSet.Tables.IndexOf("Dm_Organization_Post") < 0)
             {
-                DataTable dtPost = GARRERIAMain.TableManager.LoadSchemaTable(DataSet, "Dm_Organization_Post", "Post_Id", "");
+                DataTable dtPost = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Organization_Post", "Post_Id", "");
             }
 
             if (DataSet.Tables.IndexOf("Dm_Job") < 0)
@@ -99,12 +99,12 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 if (GARRERIAMain.IsMultiOrganization)
                 {
                     var where1 = JoinString("Activated = 1", GetOrganizationFilter(), "");
-                    DataTable dtJob = GARRERIAMain.TableManager.LoadSchemaTable(DataSet, "Dm_Job", "Job_Id", GetOrganizationFilter(), where1);
+                    DataTable dtJob = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_Job", "Job_Id", GetOrganizationFilter(), where1);
                 }
                 else
                 {
                     var where1 = "Activated=1";
-                    DataTable dtJob = GARRERIAMain.TableManager.LoadSchemaTable(DataSet, "Dm_Job", "Job_Id", "", where1);
+                    DataTable dtJob = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_Job", "Job_Id", "", where1);
                 }
 
             }
@@ -124,7 +124,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             if (DataSet.Tables.IndexOf("Dm_Organization_Position") < 0)
             {
 
-                DataTable dtPosition = GARRERIAMain.TableManager.LoadSchemaTable(DataSet, "Dm_Organization_Position", "Organization_Id", "Position_Id");
+                DataTable dtPosition = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Organization_Position", "Organization_Id", "Position_Id");
             }
             if (DataSet.Tables.IndexOf("Job_Tran_Status") < 0)
             {
@@ -146,7 +146,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                 if (DataSet.Tables.IndexOf("Pr_Hr_Employee") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.LoadSchemaTable(DataSet, "Pr_Hr_Employee", "Employee_Id", "");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Employee", "Employee_Id", "");
                 }
             }
             else if (tn.EqualIn("PR_HR_ORGANIZATION"))
@@ -161,12 +161,12 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 if (GARRERIAMain.IsMultiOrganization)
                 {
                     var where1 = JoinString("Activated = 1", GetOrganizationFilter(), "");
-                    DataTable dtJob = GARRERIAMain.TableManager.LoadSchemaTable(DataSet, "Dm_Job", "Job_Id", GetOrganizationFilter(), where1);
+                    DataTable dtJob = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_Job", "Job_Id", GetOrganizationFilter(), where1);
                 }
                 else
                 {
                     var where1 = "Activated=1";
-                    DataTable dtJob = GARRERIAMain.TableManager.LoadSchemaTable(DataSet, "Dm_Job", "Job_Id", "", where1);
+                    DataTable dtJob = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_Job", "Job_Id", "", where1);
                 }
 
             }
@@ -183,7 +183,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 if (DataSet.Tables.IndexOf("Dm_TranType") < 0)
                 {
                     string wherestr1 = "TranModule ='Dm_Recruitment'";
-                    DataTable dtTranType = (DataTable)GARRERIAMain.TableManager.LoadSchemaTable(DataSet, "Dm_TranType", "TranType_Id", "", wherestr1);
+                    DataTable dtTranType = (DataTable)GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_TranType", "TranType_Id", "", wherestr1);
                 }
             }
             else if (tn.EqualIn("DM_ORGANIZATION_POST"))
@@ -191,7 +191,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 if (DataSet.Tables.IndexOf("Dm_Organization_Post") < 0)
                 {
 
-                    DataTable dtPost = GARRERIAMain.TableManager.LoadSchemaTable(DataSet, "Dm_Organization_Post", "Post_Id", "");
+                    DataTable dtPost = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Organization_Post", "Post_Id", "");
                 }
             }
         }
@@ -202,11 +202,11 @@ namespace GARRERIA.HRMBusiness.Recruitment
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dm_org = GARRERIAMain.TableManager.LoadSchemaTable(DataSet, "Dm_Organization", "Organization_Id", "");
-            DataTable hr_emp = GARRERIAMain.TableManager.LoadSchemaTable(DataSet, "Pr_Hr_Employee", "Employee_Id", "");
-            DataTable hr_org = GARRERIAMain.TableManager.LoadSchemaTable(DataSet, "Pr_Hr_Organization", "Organization_Id", "Position_Id");
-            DataTable tr_type = GARRERIAMain.TableManager.LoadSchemaTable(DataSet, "Dm_TranType", "TranType_Id", "");
-            DataTable post_hr = GARRERIAMain.TableManager.LoadSchemaTable(DataSet, "Dm_Organization_Post", "Post_Id", "");
+            DataTable dm_org = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Organization", "Organization_Id", "");
+            DataTable hr_emp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Employee", "Employee_Id", "");
+            DataTable hr_org = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Organization", "Organization_Id", "Position_Id");
+            DataTable tr_type = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_TranType", "TranType_Id", "");
+            DataTable post_hr = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Organization_Post", "Post_Id", "");
 
             DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             DataSet.Tables.Add(GARRERIAMain.TableDm_Organization.Copy());
@@ -237,7 +237,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 if (TranNoField != "")
                 {
                     sub_drHead[TranNoField] =
-                                    GARRERIAMain.SystemVars.GenerateVarValue("Hr_Recruitment_Request_New");
+                                    GARRERIAMain.SystemVars.GetSystemVar("Hr_Recruitment_Request_New");
                 }
             }
 

@@ -42,7 +42,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                             // Banks come from the "Ngoisaochoi" server rather than
                             // Global.ServerDB. RefreshDm uses the same source, so change both
                             // places together.
-                            DataTable dtDm_Ngan_Hang = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableData(DataSet, "Dm_Ngan_Hang", "Ngoisaochoi", "FASTACC");
+                            DataTable dtDm_Ngan_Hang = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Dm_Ngan_Hang", "Ngoisaochoi", "FASTACC");
                         }
             
                         if (DataSet.Tables.IndexOf("Dm_Nguon_Tuyen_Dung") < 0)
@@ -122,7 +122,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             
                         if (DataSet.Tables.IndexOf("Dm_Quoc_Gia") < 0)
                         {
-                            DataTable dtDm_Quoc_Gia = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableData(DataSet, "Dm_Quoc_Gia", "CongChiec", "HrmFrameDB");
+                            DataTable dtDm_Quoc_Gia = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Dm_Quoc_Gia", "CongChiec", "HrmFrameDB");
                         }
             
                         if (DataSet.Tables.IndexOf("Dm_Vi_Tri_Viec_Lam") < 0)
@@ -164,7 +164,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             
                         DataTable dtDm_Dan_Toc = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableData(DataSet, "Dm_Dan_Toc", Global.ServerDB, "FASTACC");
             
-                        DataTable dtDm_Ngan_Hang = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableData(DataSet, "Dm_Ngan_Hang", "Ngoisaochoi", "FASTACC");
+                        DataTable dtDm_Ngan_Hang = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Dm_Ngan_Hang", "Ngoisaochoi", "FASTACC");
             
                         DataTable dtDm_Nguon_Tuyen_Dung = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableData(DataSet, "Dm_Nguon_Tuyen_Dung", Global.ServerDB, "FASTACC");
             
@@ -205,7 +205,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                         // Reads Dm_Quoc_Gia from the "CongChiec" server and HrmFrameDB, the same
                         // source as the second check in LoadOtherDm. The first check there reads
                         // it from Global.ServerDB and FASTACC instead.
-                        DataTable dtDm_Quoc_Gia = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableData(DataSet, "Dm_Quoc_Gia", "CongChiec", "HrmFrameDB");
+                        DataTable dtDm_Quoc_Gia = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Dm_Quoc_Gia", "CongChiec", "HrmFrameDB");
             
                         DataTable dtDm_Vi_Tri_Viec_Lam = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableData(DataSet, "Dm_Vi_Tri_Viec_Lam", Global.ServerDB, "HrmFrameDB");
             

@@ -66,14 +66,14 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                 // An empty filter loads every row of the table.
                 string where = "";
-                GARRERIAMain.TableManager.LoadDataTable(DataSet, "hr_recruitment_round_sec_user", "*", "hr_recruitment_round_sec_user", where);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "hr_recruitment_round_sec_user", "*", "hr_recruitment_round_sec_user", where);
             }
         }
 
         public override void RefreshDm()
         {
             string where = "";
-            GARRERIAMain.TableManager.LoadDataTable(DataSet, "hr_recruitment_round_sec_user", "*", "hr_recruitment_round_sec_user", where);
+            GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "hr_recruitment_round_sec_user", "*", "hr_recruitment_round_sec_user", where);
         }
 
         public override void CheckBusinessRules()

@@ -28,11 +28,11 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             return new List<ItemCombobox>
                 {
-                    new ItemCombobox(Plan, ftsmain.MsgManager.GetMsg("system_language_label" + Plan)),
-                    new ItemCombobox(Recevied_Apply, ftsmain.MsgManager.GetMsg("system_language_label" + Recevied_Apply)),
-                    new ItemCombobox(InProgress, ftsmain.MsgManager.GetMsg("system_language_label" + InProgress)),
-                    new ItemCombobox(Finish, ftsmain.MsgManager.GetMsg("system_language_label" + Finish)),
-                    new ItemCombobox(Cancel, ftsmain.MsgManager.GetMsg("system_language_label" + Cancel)),
+                    new ItemCombobox(Plan, ftsmain.MsgManager.Localize("system_language_label" + Plan)),
+                    new ItemCombobox(Recevied_Apply, ftsmain.MsgManager.Localize("system_language_label" + Recevied_Apply)),
+                    new ItemCombobox(InProgress, ftsmain.MsgManager.Localize("system_language_label" + InProgress)),
+                    new ItemCombobox(Finish, ftsmain.MsgManager.Localize("system_language_label" + Finish)),
+                    new ItemCombobox(Cancel, ftsmain.MsgManager.Localize("system_language_label" + Cancel)),
                 };
         }
     }

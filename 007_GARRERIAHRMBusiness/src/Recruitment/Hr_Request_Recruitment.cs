@@ -50,61 +50,61 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		public override void LoadFields()
 		{
 			FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz7285, DbType.Binary, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz175276, DbType.Binary, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz175291, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz175325, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623207, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz12172, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz36334, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz12238, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623262, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz215465, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz961844, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz961865, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623285, DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1527405, DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623312, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623337, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1527473, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1527210, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz36984, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623358, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623389, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623414, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1386764, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623449, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623482, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623509, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1386909, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623546, DbType.DateTime, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623579, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623606, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1404731, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623643, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623676, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623703, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz174735, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1209764, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623740, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623767, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1526379, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623798, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1527758, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1514886, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1223963, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz11982, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623817, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623860, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz238501, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz36371, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623895, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623956, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1623987, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1624026, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1624061, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1624106, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, sz1624143, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz7285, DbType.Binary, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz175276, DbType.Binary, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz175291, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz175325, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623207, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz12172, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz36334, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz12238, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623262, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz215465, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz961844, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz961865, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623285, DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1527405, DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623312, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623337, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1527473, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1527210, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz36984, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623358, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623389, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623414, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1386764, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623449, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623482, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623509, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1386909, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623546, DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623579, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623606, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1404731, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623643, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623676, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623703, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz174735, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1209764, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623740, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623767, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1526379, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623798, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1527758, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1514886, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1223963, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz11982, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623817, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623860, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz238501, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz36371, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623895, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623956, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1623987, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1624026, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1624061, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1624106, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, sz1624143, DbType.String, false));
 			ExcludedFieldList = sz1624180;
 		}
 
@@ -195,36 +195,36 @@ namespace GARRERIA.HRMBusiness.Recruitment
 			if (DataSet.Tables.IndexOf(sz105930) < 0)
 			{
 				var tmpStr = sz1629094;
-				var tmpTable = GARRERIAMain.TableManager.Create(DataSet, sz105930, sz5553, sz13907, tmpStr);
+				var tmpTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, sz105930, sz5553, sz13907, tmpStr);
 			}
 			if (DataSet.Tables.IndexOf(sz31283) < 0) DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
 			if (DataSet.Tables.IndexOf(sz1622657) < 0)
 			{
 				var tmpStr = sz1630350;
-				var tmpTable = GARRERIAMain.TableManager.Create(DataSet, sz1622657, sz5553, sz37454, tmpStr);
+				var tmpTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, sz1622657, sz5553, sz37454, tmpStr);
 			}
 			if (DataSet.Tables.IndexOf(sz1531144) < 0)
 			{
-				var tmpTable = GARRERIAMain.TableManager.Create(DataSet, sz1531144, sz5553, sz37454);
+				var tmpTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, sz1531144, sz5553, sz37454);
 			}
 			if (DataSet.Tables.IndexOf(sz13813) < 0)
 			{
-				var tmpTable = GARRERIAMain.TableManager.Create(DataSet, sz13813, sz37454);
+				var tmpTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, sz13813, sz37454);
 			}
 			if (DataSet.Tables.IndexOf(sz174779) < 0)
 			{
-				var tmpTable = GARRERIAMain.TableManager.Create(DataSet, sz174779, sz37454);
+				var tmpTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, sz174779, sz37454);
 			}
 			if (DataSet.Tables.IndexOf(sz1210252) < 0)
 			{
-				var tmpTable = GARRERIAMain.TableManager.Create(DataSet, sz1210252, sz37454);
+				var tmpTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, sz1210252, sz37454);
 			}
 			if (DataSet.Tables.IndexOf(sz1203520) < 0)
 			{
 				// The employee id is put straight into this lookup's SQL text, not passed as a
 				// parameter.
 				string tmpStr = sz1630502 + GARRERIAMain.UserInfo.EmployeeId + sz71643;
-				var tmpTable = GARRERIAMain.TableManager.Create(DataSet, sz1203520, sz5553, sz1631134, tmpStr);
+				var tmpTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, sz1203520, sz5553, sz1631134, tmpStr);
 			}
 		}
 
@@ -234,14 +234,14 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		/// </summary>
 		public override void RefreshDm()
 		{
-			var tmpTable = GARRERIAMain.TableManager.Create(DataSet, sz105930, sz1408766, sz13907);
-			tmpTable = GARRERIAMain.TableManager.Create(DataSet, sz1622657, sz5553, sz37454);
-			tmpTable = GARRERIAMain.TableManager.Create(DataSet, sz1531144, sz5553, sz37454);
-			tmpTable = GARRERIAMain.TableManager.Create(DataSet, sz13813, sz37454);
-			tmpTable = GARRERIAMain.TableManager.Create(DataSet, sz174779, sz37454);
-			tmpTable = GARRERIAMain.TableManager.Create(DataSet, sz1210252, sz37454);
+			var tmpTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, sz105930, sz1408766, sz13907);
+			tmpTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, sz1622657, sz5553, sz37454);
+			tmpTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, sz1531144, sz5553, sz37454);
+			tmpTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, sz13813, sz37454);
+			tmpTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, sz174779, sz37454);
+			tmpTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, sz1210252, sz37454);
 			DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
-			tmpTable = GARRERIAMain.TableManager.Create(DataSet, sz1203520, sz1631159 + GARRERIAMain.UserInfo.EmployeeId + sz71643);
+			tmpTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, sz1203520, sz1631159 + GARRERIAMain.UserInfo.EmployeeId + sz71643);
 		}
 
 		public void SetTranId(string tranid)

@@ -32,10 +32,10 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox (Wait, ftsmain.MsgManager.GetMsg("system_language_label" + Wait)),
-                new ItemCombobox (OK, ftsmain.MsgManager.GetMsg("system_language_label" + OK)),
-                new ItemCombobox (NotOK, ftsmain.MsgManager.GetMsg("system_language_label" + NotOK)),
-                new ItemCombobox (Cancel, ftsmain.MsgManager.GetMsg("system_language_label" + Cancel))
+                new ItemCombobox (Wait, ftsmain.MsgManager.Localize("system_language_label" + Wait)),
+                new ItemCombobox (OK, ftsmain.MsgManager.Localize("system_language_label" + OK)),
+                new ItemCombobox (NotOK, ftsmain.MsgManager.Localize("system_language_label" + NotOK)),
+                new ItemCombobox (Cancel, ftsmain.MsgManager.Localize("system_language_label" + Cancel))
             };
         }
     }

@@ -68,25 +68,25 @@ namespace GARRERIA.HRMBusiness.Recruitment
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
             // The list is replaced, not appended to, so calling LoadFields again leaves exactly
             // these seventeen fields in this order.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ID", DbType.Decimal, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Decimal, 0 != 0));
             // AUTO_STT is the only field whose last argument evaluates to true; every other field
             // passes false.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AUTO_STT", DbType.Decimal, 1 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COURSE_NAME", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COURSE_TYPE", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DEPARTMENT_ID", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TEACHER_ID", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DESCRIPTION", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STATUS", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COURSE_CODE", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FILE_ID", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TOPIC", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PLACE", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORG", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PLAN_YEAR_ID", DbType.Decimal, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PLAN_MONTH_ID", DbType.Decimal, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PLAN_ID", DbType.Decimal, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AUTO_STT", DbType.Decimal, 1 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COURSE_NAME", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COURSE_TYPE", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPARTMENT_ID", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TEACHER_ID", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COURSE_CODE", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FILE_ID", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOPIC", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLACE", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_YEAR_ID", DbType.Decimal, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_MONTH_ID", DbType.Decimal, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_ID", DbType.Decimal, 0 != 0));
         }
 
         /// <summary>Get Course type key and name</summary>
@@ -96,9 +96,9 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // fallback text, so the raw code is shown when no translation exists. The list is
             // built anew on every call, in a fixed order.
             return new List<GARRERIA.Base.Classes.ItemCombobox>() {
-                new GARRERIA.Base.Classes.ItemCombobox(ONE_TIME,garreRiaMain.ResourceManager.GetString("ONE_TIME_lbl",ONE_TIME)),
-                new GARRERIA.Base.Classes.ItemCombobox(EVERY_YEAR,garreRiaMain.ResourceManager.GetString("EVERY_YEAR_lbl",EVERY_YEAR)),
-                new GARRERIA.Base.Classes.ItemCombobox(OLD_SUBLEADER,garreRiaMain.ResourceManager.GetString("OLD_SUBLEADER_lbl",OLD_SUBLEADER)),
+                new GARRERIA.Base.Classes.ItemCombobox(ONE_TIME,garreRiaMain.ResourceManager.GetLocalizedText("ONE_TIME_lbl",ONE_TIME)),
+                new GARRERIA.Base.Classes.ItemCombobox(EVERY_YEAR,garreRiaMain.ResourceManager.GetLocalizedText("EVERY_YEAR_lbl",EVERY_YEAR)),
+                new GARRERIA.Base.Classes.ItemCombobox(OLD_SUBLEADER,garreRiaMain.ResourceManager.GetLocalizedText("OLD_SUBLEADER_lbl",OLD_SUBLEADER)),
             };
         }
 
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // columns.
             if (DataSet.Tables.IndexOf("DM_EMPLOYEE") < 0)
             {
-                DataTable dmTable = GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EMPLOYEE", "EMPLOYEE_ID,EMPLOYEE_NAME", "ACTIVE=1");
+                DataTable dmTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_EMPLOYEE", "EMPLOYEE_ID,EMPLOYEE_NAME", "ACTIVE=1");
             }
         }
 

@@ -251,14 +251,14 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
             //Load DM_Calendar_Event_info_Training
             if (DataSet.Tables.IndexOf("DM_CALENDAR_EVENT") < 0)
-                GARRERIAMain.TableManager.GetCopyCommonTable(DataSet,
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                                                         "DM_CALENDAR_EVENT",
                                                         "calendar_event_id ",
                                                         "DM_CALENDAR_EVENT");
 
             //Load DM_Calendar_Event_info_Training_Year
             if (DataSet.Tables.IndexOf("DM_CALENDAR_EVENT_YEAR") < 0)
-                GARRERIAMain.TableManager.GetCopyCommonTable(DataSet,
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                                                         "DM_CALENDAR_EVENT_YEAR",
                                                         "calendar_event_id ",
                                                         "DM_CALENDAR_EVENT_YEAR where year = " +
@@ -271,7 +271,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 // or reordering month names in SD_MONTH changes which id each month gets.
                 string sqldup = "select month_id = cast(CONVERT(varchar(10),ROW_NUMBER() OVER(ORDER BY name)) as int), "
                                 + "* from SD_MONTH ";
-                GARRERIAMain.TableManager.GetCopyCommonTable(DataSet,
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet,
                                    "dm_month",
                                    "month_id ",
                                    "name",
@@ -288,8 +288,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox("1", garreRiaMain.ResourceManager.GetString("hr_trainingresult_1", "Passed")),
-                new ItemCombobox("2", garreRiaMain.ResourceManager.GetString("hr_trainingresult_2", "Failed")),
+                new ItemCombobox("1", garreRiaMain.ResourceManager.GetLocalizedText("hr_trainingresult_1", "Passed")),
+                new ItemCombobox("2", garreRiaMain.ResourceManager.GetLocalizedText("hr_trainingresult_2", "Failed")),
             };
         }
 

@@ -53,14 +53,14 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // The list is rebuilt on each call, so calling this again does not duplicate the
             // import columns.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, cls_HRFields.Training_PlanID_S, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, cls_HRFields.EmployeeCode_S, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, cls_HRFields.EmployeeName_S, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, cls_HRFields.Number_s, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, cls_HRFields.Note_S, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, cls_HRFields.Status_S, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, cls_HRFields.OrderStatus_N, DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, cls_HRFields.Training_CourseID_S, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_HRFields.Training_PlanID_S, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_HRFields.EmployeeCode_S, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_HRFields.EmployeeName_S, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_HRFields.Number_s, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_HRFields.Note_S, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_HRFields.Status_S, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_HRFields.OrderStatus_N, DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_HRFields.Training_CourseID_S, DbType.String, true));
         }
 
 
@@ -127,7 +127,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             }
             if (DataSet.Tables.IndexOf(cls_HRTables.Training_Employee_Sm_DM_Course) < 0)
             {
-                DataTable table = GARRERIAMain.TableManager.TableCreate(DataSet, cls_HRTables.Training_Employee_Sm_DM_Course, cls_GARRERIAFields.TableCode, cls_HRFields.Course_Name_S);
+                DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, cls_HRTables.Training_Employee_Sm_DM_Course, cls_GARRERIAFields.TableCode, cls_HRFields.Course_Name_S);
             }
         }
         #endregion

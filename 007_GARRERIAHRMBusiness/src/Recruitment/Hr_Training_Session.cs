@@ -26,51 +26,51 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		{
 			FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "training_session_id",DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "training_session_id",DbType.Int32,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "from_date",DbType.DateTime,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "from_date",DbType.DateTime,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "to_date",DbType.DateTime,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "to_date",DbType.DateTime,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "career_plan_id",DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "career_plan_id",DbType.Int32,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "training_type_id",DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "training_type_id",DbType.Int32,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "are_listpositions",DbType.AnsiString,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "are_listpositions",DbType.AnsiString,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "description",DbType.AnsiString,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "description",DbType.AnsiString,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "no",DbType.AnsiString,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "no",DbType.AnsiString,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "deviance",DbType.AnsiString,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "deviance",DbType.AnsiString,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "training_category_id",DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "training_category_id",DbType.Int32,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "training_subject_id",DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "training_subject_id",DbType.Int32,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "training_time_id",DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "training_time_id",DbType.Int32,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "training_organiztype_id",DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "training_organiztype_id",DbType.Int32,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "training_format_id",DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "training_format_id",DbType.Int32,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "training_obj_id",DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "training_obj_id",DbType.Int32,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "training_location_id",DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "training_location_id",DbType.Int32,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "is_online",DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_online",DbType.Int32,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "orgcharttype_id",DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "orgcharttype_id",DbType.Int32,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "hr_duration",DbType.AnsiString,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hr_duration",DbType.AnsiString,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "status",DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "status",DbType.Int32,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "posted",DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "posted",DbType.Int32,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "courses_category",DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "courses_category",DbType.Int32,false));
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "modcreateid",DbType.Int32,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "modcreateid",DbType.Int32,false));
 			
 			// The identity key is kept out of the field list that is written.
 			ExcludedFieldList = "training_session_id";
@@ -155,10 +155,10 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		    // Each lookup table is loaded only when the DataSet does not hold it yet, so repeated
 		    // calls reuse the first copy.
 		    if (DataSet.Tables.IndexOf("Hr_Organization_Chart_Type") < 0)
-				GARRERIAMain.TableManager.LoadTable(DataSet, "Hr_Organization_Chart_Type", "orgcharttype_id", "orgcharttype_name");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Organization_Chart_Type", "orgcharttype_id", "orgcharttype_name");
 				
 			if (DataSet.Tables.IndexOf("Hr_Organization_Position") < 0)
-				GARRERIAMain.TableManager.LoadTable(DataSet, "Hr_Organization_Position", "orgcharttype_id", "orgcharttype_name");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Organization_Position", "orgcharttype_id", "orgcharttype_name");
 		}
 
 		public override void SetRole()

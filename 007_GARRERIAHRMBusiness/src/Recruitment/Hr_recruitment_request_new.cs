@@ -73,72 +73,72 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Rec_request_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Emp_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Rec_request_org_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Pr_org_position_key", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Emp_pos_cat", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Rec_request_code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Rec_probationer_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Rec_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Rec_request_desc", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Rec_requester", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Desc_of_rec", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Emp_requirement", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Pr_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Is_foreign_lang", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Lang_id_foreign", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Rank_lang_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Status", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Proc_data", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Checker", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Check_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Approver", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Approve_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Comments", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Created_by", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Creator_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Created_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Modified_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Created_ip_address", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Modified_ip_address", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Modified_by", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Modifier_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Is_transfer_source", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Source_rec_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Is_address_org", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Approve_org", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Check_org", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Approver_text", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Checker_text", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Check_org_text", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Approve_org_text", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Av_salary", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Work_place_id", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Posting_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Rec_request_org_text", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Pos_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Tran_status", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Apply_status", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Send_apply_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Send_apply_notificating_date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Send_apply_notificating_person", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Send_apply_notificating_to_email", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Status_desc", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "New_ref_1", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "New_ref_2", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "New_ref_3", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "New_ref_4", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "New_ref_5", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "New_ref_6", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "New_ref_7", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "New_ref_8", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "New_ref_9", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "New_ref_10", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "New_ref_11", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "New_ref_12", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "New_ref_1_txt", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "SEND_COUNT", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Rec_request_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Emp_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Rec_request_org_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_org_position_key", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Emp_pos_cat", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Rec_request_code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Rec_probationer_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Rec_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Rec_request_desc", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Rec_requester", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Desc_of_rec", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Emp_requirement", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_foreign_lang", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Lang_id_foreign", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Rank_lang_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Proc_data", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Checker", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Check_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approver", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approve_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Comments", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_by", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Creator_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_ip_address", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_ip_address", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_by", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modifier_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_transfer_source", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Source_rec_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_address_org", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approve_org", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Check_org", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approver_text", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Checker_text", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Check_org_text", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approve_org_text", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Av_salary", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Work_place_id", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Posting_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Rec_request_org_text", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pos_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tran_status", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Apply_status", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Send_apply_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Send_apply_notificating_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Send_apply_notificating_person", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Send_apply_notificating_to_email", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status_desc", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "New_ref_1", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "New_ref_2", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "New_ref_3", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "New_ref_4", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "New_ref_5", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "New_ref_6", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "New_ref_7", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "New_ref_8", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "New_ref_9", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "New_ref_10", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "New_ref_11", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "New_ref_12", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "New_ref_1_txt", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SEND_COUNT", DbType.Int32, true));
             ExcludedFieldList = "APPROVE_STATUS,CHECK_STATUS";
         }
 
@@ -180,22 +180,22 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
                 if (DataSet.Tables.IndexOf(Hr_Work_Place.TABLE_NAME) < 0)
                 {
-                    this.GARRERIAMain.TableManager.GetTable(DataSet, Hr_Work_Place.TABLE_NAME, Hr_Work_Place.WORK_PLACE_ID, Hr_Work_Place.WORK_PLACE_DESC);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Work_Place.TABLE_NAME, Hr_Work_Place.WORK_PLACE_ID, Hr_Work_Place.WORK_PLACE_DESC);
                 }
 
                 if (DataSet.Tables.IndexOf(Hr_Report_Unit.TABLE_NAME) < 0)
                 {
-                    this.GARRERIAMain.TableManager.GetTable(DataSet, Hr_Report_Unit.TABLE_NAME, Hr_Report_Unit.REP_UNIT_ID, Hr_Report_Unit.REP_UNIT_DESC);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Report_Unit.TABLE_NAME, Hr_Report_Unit.REP_UNIT_ID, Hr_Report_Unit.REP_UNIT_DESC);
                 }
 
                 if (DataSet.Tables.IndexOf(Emp_pos_cats.TABLE_NAME) < 0)
                 {
-                    this.GARRERIAMain.TableManager.GetTable(DataSet, Emp_pos_cats.TABLE_NAME, Emp_pos_cats.EMP_POS_CAT, Emp_pos_cats.EMP_POS_CAT);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Emp_pos_cats.TABLE_NAME, Emp_pos_cats.EMP_POS_CAT, Emp_pos_cats.EMP_POS_CAT);
                 }
 
                 if (DataSet.Tables.IndexOf(Asset_code.TABLE_NAME) < 0)
                 {
-                    this.GARRERIAMain.TableManager.GetTable(DataSet, Asset_code.TABLE_NAME, Asset_code.ASSET_CODE_ID, Asset_code.ASSET_CODE_DESC);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Asset_code.TABLE_NAME, Asset_code.ASSET_CODE_ID, Asset_code.ASSET_CODE_DESC);
                 }
 
                 if (DataSet.Tables.IndexOf(Hr_Country_Location.TABLE_NAME) < 0)
@@ -218,7 +218,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
                 if (DataSet.Tables.IndexOf(Hr_Divisions.TABLE_NAME) < 0)
                 {
-                    this.GARRERIAMain.TableManager.GetTable(DataSet, Hr_Divisions.TABLE_NAME, Hr_Divisions.PR_DIVISION_ID, Hr_Divisions.NAME);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Divisions.TABLE_NAME, Hr_Divisions.PR_DIVISION_ID, Hr_Divisions.NAME);
                 }
             }
         }
@@ -524,7 +524,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
                         tot += Convert.ToInt16(row[Hr_Recruitment_Request_Detail.R_NUM_TAG]);
 
-                        str1 = string.Concat(str1, GARRERIAMain.MsgManager.GetMsg(string.Concat(Csi.strPosTitle,
+                        str1 = string.Concat(str1, GARRERIAMain.MsgManager.Localize(string.Concat(Csi.strPosTitle,
                             row[Hr_Recruitment_Request_Detail.R_POSITION_ID].ToString())), Csi.Comma);
 
                         numbers = string.Concat(numbers, string.Format(Csi.strHtml, row[Hr_Recruitment_Request_Detail.R_PERSON_TAG]));

@@ -29,15 +29,15 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "CreatedBy", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "CreateDate", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ModifiedBy", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ModifiedDate", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "CancelBy", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "CancelDate", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "CancelComment", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "RecordStatus", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreatedBy", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreateDate", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ModifiedBy", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ModifiedDate", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CancelBy", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CancelDate", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CancelComment", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RecordStatus", DbType.Int32, true));
 
             // These audit and status columns stay in FieldCollection but are listed here so the
             // base class can leave them out.

@@ -17,9 +17,9 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             return new List<GARRERIA.Base.Classes.ItemCombobox>()
             {
-                new GARRERIA.Base.Classes.ItemCombobox(REG,ftsmain.MsgManager.getCaptionMessage(REG)),
-                new GARRERIA.Base.Classes.ItemCombobox(APPOINT,ftsmain.MsgManager.getCaptionMessage(APPOINT)),
-                new GARRERIA.Base.Classes.ItemCombobox(RESULT,ftsmain.MsgManager.getCaptionMessage(RESULT))
+                new GARRERIA.Base.Classes.ItemCombobox(REG,ftsmain.MsgManager.Localize(REG)),
+                new GARRERIA.Base.Classes.ItemCombobox(APPOINT,ftsmain.MsgManager.Localize(APPOINT)),
+                new GARRERIA.Base.Classes.ItemCombobox(RESULT,ftsmain.MsgManager.Localize(RESULT))
             };
         }
     }

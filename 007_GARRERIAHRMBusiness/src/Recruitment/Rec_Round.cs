@@ -23,7 +23,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             // The message key is the round prefix joined with the ID. An ID other than the three
             // round codes gives a key with no matching round.
-            return garreRiaMain.MsgManager.StrMsg(string.Concat(BUSINESS_CONSTANT.ROUND, ID));
+            return garreRiaMain.MsgManager.Localize(string.Concat(BUSINESS_CONSTANT.ROUND, ID));
         }
 
         public static DataTable GetDataTable(GARRERIAMain garreRiaMain)
@@ -33,9 +33,9 @@ namespace GARRERIA.HRMBusiness.Recruitment
             DataColumn dataColumn = dataTable.Columns.Add(BUSINESS_CONSTANT.KEY, typeof(string));
             DataColumn dataColumn1 = dataTable.Columns.Add(BUSINESS_CONSTANT.VALUE, typeof(string));
 
-            dataTable.Rows.Add(REVIEW_ROUND, garreRiaMain.ResourceManager.StrResource(REVIEW_ROUND, BUSINESS_CONSTANT.ROUND));
-            dataTable.Rows.Add(TEST_ROUND, garreRiaMain.ResourceManager.StrResource(TEST_ROUND, BUSINESS_CONSTANT.ROUND));
-            dataTable.Rows.Add(INTERVIEW_ROUND, garreRiaMain.ResourceManager.StrResource(INTERVIEW_ROUND, BUSINESS_CONSTANT.ROUND));
+            dataTable.Rows.Add(REVIEW_ROUND, garreRiaMain.ResourceManager.GetLocalizedText(REVIEW_ROUND, BUSINESS_CONSTANT.ROUND));
+            dataTable.Rows.Add(TEST_ROUND, garreRiaMain.ResourceManager.GetLocalizedText(TEST_ROUND, BUSINESS_CONSTANT.ROUND));
+            dataTable.Rows.Add(INTERVIEW_ROUND, garreRiaMain.ResourceManager.GetLocalizedText(INTERVIEW_ROUND, BUSINESS_CONSTANT.ROUND));
 
             // Marks the added rows as Unchanged, so the table reports no pending changes.
             dataTable.AcceptChanges();

@@ -177,7 +177,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                 // Builds today's date from message texts and numbers, for example 5 March 2024
                 // gives "<963> 5 <964> 3 <965> 2024". Day and month carry no leading zero.
-                return String.Concat(GARRERIAMain.MsgManager.GetMessage("963"), " ", DateTime.Today.Day.ToString(), " ", GARRERIAMain.MsgManager.GetMessage("964"), " ", DateTime.Today.Month.ToString(), " ", GARRERIAMain.MsgManager.GetMessage("965"), " ", DateTime.Today.Year.ToString());
+                return String.Concat(GARRERIAMain.MsgManager.Localize("963"), " ", DateTime.Today.Day.ToString(), " ", GARRERIAMain.MsgManager.Localize("964"), " ", DateTime.Today.Month.ToString(), " ", GARRERIAMain.MsgManager.Localize("965"), " ", DateTime.Today.Year.ToString());
             }
             else
             {

@@ -166,23 +166,23 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             if (paraname == "CompanyName")
             {
-                return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("CompanyName").ToString().Trim();
+                return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("CompanyName").ToString().Trim();
             }
             else if (paraname == "CompanyAddress")
             {
-                return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("CompanyAddress").ToString().Trim();
+                return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("CompanyAddress").ToString().Trim();
             }
             else if (paraname == "CompanyNumber")
             {
-                return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("CompanyTel").ToString().Trim();
+                return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("CompanyTel").ToString().Trim();
             }
             else if (paraname == "CompanyTax")
             {
-                return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("CompanyTax").ToString().Trim();
+                return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("CompanyTax").ToString().Trim();
             }
             else if (paraname == "ProvinceName")
             {
-                return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("ProvinceName").ToString().Trim();
+                return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("ProvinceName").ToString().Trim();
             }
             else if (paraname == "TodayDate")
             {
@@ -190,15 +190,15 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 // day, month and year, unpadded.
                 string[] text =
                     {
-                      ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("40297"),
+                      ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("40297"),
                       " ",
                       DateTime.Today.Day.ToString(),
                       " ",
-                      ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("40298"),
+                      ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("40298"),
                       " ",
                       DateTime.Today.Month.ToString(),
                       " ",
-                      ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("40299"),
+                      ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("40299"),
                       " ",
                       DateTime.Today.Year.ToString()
                     };

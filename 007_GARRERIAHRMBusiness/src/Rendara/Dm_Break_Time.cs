@@ -48,18 +48,18 @@ namespace GARRERIA.HRMBusiness.Rendara
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, PrKeyField, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, IdField, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, NameField, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, DescriptionField, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, ShiftField, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, TimeField, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, PostedField, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Created_DateField, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Created_ByField, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Edited_DateField, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Edited_ByField, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, BreakTimeField, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, PrKeyField, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, IdField, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, NameField, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DescriptionField, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ShiftField, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TimeField, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, PostedField, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Created_DateField, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Created_ByField, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Edited_DateField, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Edited_ByField, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, BreakTimeField, DbType.String, false));
         }
 
         public override void LoadOtherDm()
@@ -70,7 +70,7 @@ namespace GARRERIA.HRMBusiness.Rendara
                 if (DataSet.Tables.IndexOf(Dm_Shift.TableName) < 0)
                 {
                     DataTable dt2;
-                    dt2 = GARRERIAMain.TableManager.GetTable(DataSet, Dm_Shift.TableName, Dm_Shift.IdField, Dm_Shift.NameField);
+                    dt2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Shift.TableName, Dm_Shift.IdField, Dm_Shift.NameField);
                 }
             
                 if (DataSet.Tables.IndexOf(Dm_Working_Time.TableName) < 0)
@@ -81,13 +81,13 @@ namespace GARRERIA.HRMBusiness.Rendara
                     // sequence.
                     string strOrder = Dm_Working_Time.NoField;
 
-                    dt2 = GARRERIAMain.TableManager.GetTable(DataSet, Dm_Working_Time.TableName, Dm_Working_Time.PrKeyField, Dm_Working_Time.CodeField, strOrder);
+                    dt2 = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Dm_Working_Time.TableName, Dm_Working_Time.PrKeyField, Dm_Working_Time.CodeField, strOrder);
 
                 }
 
                 if (DataSet.Tables.IndexOf(Hr_Common.TableName) < 0)
                 {
-                    DataTable dt2 = GARRERIAMain.TableManager.GetTable(DataSet, Hr_Common.TableName, Hr_Common.PrKeyField, Hr_Common.NameField);
+                    DataTable dt2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Common.TableName, Hr_Common.PrKeyField, Hr_Common.NameField);
                 }
             }
         }

@@ -67,7 +67,7 @@ namespace GARRERIA.HRMBusiness.Rendara
                 //[Dm_Department].
                 if (this.DataSet.Tables.IndexOf("Dm_Department") < 0)
                 {
-                    DataTable dtsub = this.GARRERIAMain.TableManager.GetDataTable(this.DataSet, "Dm_Department", "Dm_Line", "strDepartmentSub");
+                    DataTable dtsub = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Department", "Dm_Line", "strDepartmentSub");
                 }
             }
         }

@@ -37,9 +37,9 @@ namespace GARRERIA.HRMBusiness.Rendara
         {
             FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(TableName, @"Id", System.Data.DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(TableName, @"SelRePack", System.Data.DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(TableName, @"Sequence", System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Id", System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"SelRePack", System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Sequence", System.Data.DbType.Int32, true));
 
         }
 

@@ -46,17 +46,17 @@ namespace GARRERIA.HRMBusiness.Rendara
         {
             FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(TableName, @"Id", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(TableName, @"Name", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(TableName, @"IdNodeType", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(TableName, @"IdPos", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(TableName, @"IdNodeParent", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(TableName, @"IdEmployee", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(TableName, @"IsManager", System.Data.DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Id", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Name", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"IdNodeType", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"IdPos", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"IdNodeParent", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"IdEmployee", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"IsManager", System.Data.DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(TableName, @"JobID", System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(TableName, @"UseStatus", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(TableName, @"SaleOrg", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"JobID", System.Data.DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"UseStatus", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"SaleOrg", System.Data.DbType.String, false));
         }
         public override void LoadOtherDm()
         {
@@ -66,19 +66,19 @@ namespace GARRERIA.HRMBusiness.Rendara
                 // that name, so a shared DataSet is not filled twice.
                 if (DataSet.Tables.IndexOf(@"Dm_Position") < 0)
                 {
-                    System.Data.DataTable __Dm_Position = GARRERIAMain.TableManager.c5809a4f5525d1fb43bcb353e334e50a4(
+                    System.Data.DataTable __Dm_Position = GARRERIAMain.TableManager.LoadLocalizedTable(
                         DataSet, @"Dm_Position", @"Position_Name", @"PositionID");
                 }
 
                 if (DataSet.Tables.IndexOf(@"Dm_Node_Type") < 0)
                 {
-                    System.Data.DataTable __Dm_Node_Type = GARRERIAMain.TableManager.c5809a4f5525d1fb43bcb353e334e50a4(
+                    System.Data.DataTable __Dm_Node_Type = GARRERIAMain.TableManager.LoadLocalizedTable(
                         DataSet, @"Dm_Node_Type", @"Name", @"Id");
                 }
 
                 if (DataSet.Tables.IndexOf(@"Dm_Employee") < 0)
                 {
-                    System.Data.DataTable __Dm_Employee = GARRERIAMain.TableManager.c5809a4f5525d1fb43bcb353e334e50a4(
+                    System.Data.DataTable __Dm_Employee = GARRERIAMain.TableManager.LoadLocalizedTable(
                         DataSet, @"Dm_Employee", @"EmpName", @"EmpID");
                 }
             }

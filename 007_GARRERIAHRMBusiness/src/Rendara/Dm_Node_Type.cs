@@ -42,13 +42,13 @@ namespace GARRERIA.HRMBusiness.Rendara
         {
             FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(TableName, @"Id", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(TableName, @"Name", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(TableName, @"IdPos", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(TableName, @"IdNodeParent", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(TableName, @"UseStatus", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(TableName, @"LevelNode", System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cd4ac2856d94e847b379da3968c963329(TableName, @"TypeNode", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Id", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Name", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"IdPos", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"IdNodeParent", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"UseStatus", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"LevelNode", System.Data.DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"TypeNode", System.Data.DbType.String, false));
 
         }
         public override void LoadOtherDm()
@@ -58,7 +58,7 @@ namespace GARRERIA.HRMBusiness.Rendara
                 // The position list is added only if the DataSet has no table of that name yet.
                 if (DataSet.Tables.IndexOf(@"Dm_Position") < 0)
                 {
-                    System.Data.DataTable __Dm_Position = GARRERIAMain.TableManager.c5809a4f5525d1fb43bcb353e334e50a4(
+                    System.Data.DataTable __Dm_Position = GARRERIAMain.TableManager.LoadLocalizedTable(
                         DataSet, @"Dm_Position", @"Position_Name", @"PositionID");
                 }
             }

@@ -50,21 +50,21 @@ namespace GARRERIA.HRMBusiness.Rendara
         {
             this.FieldCollection = new List<FieldInfo>();
             
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "fpro_code", DbType.String, true)); //Mã sản phẩm
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "fpro_name", DbType.String, true)); //Tên sản phẩm
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "ftax_rate", DbType.Decimal, true)); //Thuế suất
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "fprice", DbType.Decimal, true)); //Giá tiền
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "fserial", DbType.String, true)); //số Seri
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "Fordering", DbType.Int16, true)); //Số thứ tự
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "fcategory_code", DbType.String, true)); //mã loại sản phẩm
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "Fmemo", DbType.String, true)); //Ghi chú
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "Fimage_url", DbType.String, true)); //Hình ảnh
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "fprice_6month", DbType.Decimal, true)); //Giá tiền 6 tháng
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "fprice_12month", DbType.Decimal, true)); //Giá tiền 12 tháng
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "fprice_24month", DbType.Decimal, true)); //Giá tiền 24 tháng
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "fmonthamount", DbType.Int16, true)); //Thời gian phân bổ
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "fallocation_type", DbType.String, true)); //Kiểu phân bổ
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "factive", DbType.Int16, true)); //Kích hoạt
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fpro_code", DbType.String, true)); //Mã sản phẩm
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fpro_name", DbType.String, true)); //Tên sản phẩm
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ftax_rate", DbType.Decimal, true)); //Thuế suất
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fprice", DbType.Decimal, true)); //Giá tiền
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fserial", DbType.String, true)); //số Seri
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fordering", DbType.Int16, true)); //Số thứ tự
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fcategory_code", DbType.String, true)); //mã loại sản phẩm
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fmemo", DbType.String, true)); //Ghi chú
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fimage_url", DbType.String, true)); //Hình ảnh
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fprice_6month", DbType.Decimal, true)); //Giá tiền 6 tháng
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fprice_12month", DbType.Decimal, true)); //Giá tiền 12 tháng
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fprice_24month", DbType.Decimal, true)); //Giá tiền 24 tháng
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fmonthamount", DbType.Int16, true)); //Thời gian phân bổ
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fallocation_type", DbType.String, true)); //Kiểu phân bổ
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "factive", DbType.Int16, true)); //Kích hoạt
         }
 
         /// <summary>
@@ -130,7 +130,7 @@ namespace GARRERIA.HRMBusiness.Rendara
                 // The category list is only fetched once per DataSet; a table with that name that
                 // is already present is reused as it is.
                 if (this.DataSet.Tables.IndexOf("Dm_Product_Category") < 0)
-                    GARRERIAMain.TableManager.GetTableData(this.DataSet, "Dm_Product_Category", "Dm_Product_Category", "SELECT * FROM Dm_Product_Category");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Product_Category", "Dm_Product_Category", "SELECT * FROM Dm_Product_Category");
             }
         }
 

@@ -47,14 +47,14 @@ namespace GARRERIA.HRMBusiness.Rendara
         {
             this.FieldCollection = new List<FieldInfo>();
             
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "fcategory_code", DbType.String, true)); //mã loại sản phẩm
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "fcategory_name", DbType.String, true)); //Tên loại sản phẩm
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "fcategory_level", DbType.Int16, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "factive", DbType.Int16, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fcategory_code", DbType.String, true)); //mã loại sản phẩm
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fcategory_name", DbType.String, true)); //Tên loại sản phẩm
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fcategory_level", DbType.Int16, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "factive", DbType.Int16, true));
             // The column name holds SQL comment markers, so this field is passed to the field
             // manager under that exact text.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "/*fnoi_dung*/", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "Fordering", DbType.Int16, true)); //Số thứ tự
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "/*fnoi_dung*/", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fordering", DbType.Int16, true)); //Số thứ tự
         }
 
         /// <summary>

@@ -46,16 +46,16 @@ namespace GARRERIA.HRMBusiness.Rendara
         {
             this.FieldCollection = new List<FieldInfo>();
             
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "fres_code", DbType.String, true)); //mã trách nhiệm
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "fres_name", DbType.String, true)); //Tên trách nhiệm
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "factive", DbType.Int16, true)); //Kích hoạt
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "frelated", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "Fcomputer_name", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fres_code", DbType.String, true)); //mã trách nhiệm
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fres_name", DbType.String, true)); //Tên trách nhiệm
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "factive", DbType.Int16, true)); //Kích hoạt
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "frelated", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fcomputer_name", DbType.String, true));
             // The name holds SQL comment markers and must stay exactly as written to line up with
             // the field manager's entry.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "/*fnoi_dung*/", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "Fordering", DbType.Int16, true)); //Số thứ tự
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCollection(this.TableName, "Fclass", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "/*fnoi_dung*/", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fordering", DbType.Int16, true)); //Số thứ tự
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fclass", DbType.String, true));
         }
 
         /// <summary>

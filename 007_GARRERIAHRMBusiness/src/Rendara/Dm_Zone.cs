@@ -44,14 +44,14 @@ namespace GARRERIA.HRMBusiness.Rendara
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Code", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Name", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Desc", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "IsActive", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "CrBy", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "CrD", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "CrTm", DbType.Time, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "DmCompID", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Code", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Desc", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsActive", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CrBy", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CrD", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CrTm", DbType.Time, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DmCompID", DbType.Int32, true));
         }
 
         public override void LoadOtherDm()
@@ -64,7 +64,7 @@ namespace GARRERIA.HRMBusiness.Rendara
                 // one DataSet load it only once.
                 if (this.DataSet.Tables.IndexOf(GARRERIA.HRMDataAccess.TableNameList.Dm_Comp) < 0)
                 {
-                    DataTable tempTable = this.GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, GARRERIA.HRMDataAccess.TableNameList.Dm_Comp, GARRERIA.HRMDataAccess.FieldNames.Dm_Comp.ID, GARRERIA.HRMDataAccess.FTSSQLTable.Dm_Comp);
+                    DataTable tempTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.HRMDataAccess.TableNameList.Dm_Comp, GARRERIA.HRMDataAccess.FieldNames.Dm_Comp.ID, GARRERIA.HRMDataAccess.FTSSQLTable.Dm_Comp);
                 }
             }
         }

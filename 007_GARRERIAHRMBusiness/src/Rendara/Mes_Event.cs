@@ -71,37 +71,37 @@ namespace GARRERIA.HRMBusiness.Rendara
 		public override void LoadFields()
 		{
 			this.FieldCollection = new List<FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "m_name", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "machine_id", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "name", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "hc_user", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "status", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "pr_org_id", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "work_date", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "order_code", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "shift_name", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "loai_id", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "nguyen_do", DbType.Decimal, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "xlod_id", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "xlod_name", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "code", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "time_stop", DbType.Decimal, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "t_s_name", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "time_pro", DbType.Decimal, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "q_p_name", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "hsx", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "pr_pr_id", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "pr_name", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "qkskh_id", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "shift_id", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "q_name", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "nguyen_don", DbType.Decimal, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "product_code", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "cong_suat", DbType.Decimal, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "reset_time", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "m_name", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "machine_id", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "name", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hc_user", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "status", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_org_id", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "work_date", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "order_code", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "shift_name", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "loai_id", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "nguyen_do", DbType.Decimal, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "xlod_id", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "xlod_name", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "code", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_stop", DbType.Decimal, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "t_s_name", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_pro", DbType.Decimal, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "q_p_name", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hsx", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_pr_id", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_name", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "qkskh_id", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "shift_id", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "q_name", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "nguyen_don", DbType.Decimal, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "product_code", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "cong_suat", DbType.Decimal, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "reset_time", DbType.String, false));
 			// time_line is not stored directly. The Load methods fill it from time_pro as an
 			// hh:mm:ss string.
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "time_line", DbType.Decimal, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_line", DbType.Decimal, false));
 
 			// Every mapped field except work_date, shift_id and time_pro is listed here, so those
 			// three are the only ones not excluded by the base class.
@@ -135,11 +135,11 @@ namespace GARRERIA.HRMBusiness.Rendara
 				// calling this again adds no duplicate.
 				if (this.DataSet.Tables.IndexOf("PR_PR") < 0)
 				{
-					DataTable dm = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "PR_PR", "PR_PR", this.TableName);
+					DataTable dm = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_PR", "PR_PR", this.TableName);
 				}
 				if (this.DataSet.Tables.IndexOf("QKSKH") < 0)
 				{
-					DataTable dm = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "QKSKH", "QKSKH", this.TableName);
+					DataTable dm = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "QKSKH", "QKSKH", this.TableName);
 				}
 
 			}

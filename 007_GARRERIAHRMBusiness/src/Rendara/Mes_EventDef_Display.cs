@@ -42,14 +42,14 @@ namespace GARRERIA.HRMBusiness.Rendara
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "ID", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.Int32, true));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "CrBy", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Code", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Name", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Description", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "IsActive", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "UpdatedBy", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CrBy", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Code", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsActive", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UpdatedBy", DbType.String, true));
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace GARRERIA.HRMBusiness.Rendara
             {
                 if (this.DataSet.Tables.IndexOf(GARRERIA.HRMDataAccess.TableNameList.Mes_EventDef) < 0)
                 {
-                    DataTable tempTable = this.GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, GARRERIA.HRMDataAccess.TableNameList.Mes_EventDef, GARRERIA.HRMDataAccess.FieldNames.Mes_EventDef.ID, GARRERIA.HRMDataAccess.FTSSQLTable.Mes_EventDef);
+                    DataTable tempTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.HRMDataAccess.TableNameList.Mes_EventDef, GARRERIA.HRMDataAccess.FieldNames.Mes_EventDef.ID, GARRERIA.HRMDataAccess.FTSSQLTable.Mes_EventDef);
                 }
             }
         }

@@ -47,11 +47,11 @@ namespace GARRERIA.HRMBusiness.Rendara
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "ID", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "CrBy", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Name", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Description", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "IsActive", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CrBy", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsActive", DbType.Int32, true));
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace GARRERIA.HRMBusiness.Rendara
                 // is off.
                 if (this.DataSet.Tables.IndexOf(GARRERIA.HRMDataAccess.TableNameList.Dm_Comp) < 0)
                 {
-                    DataTable tempTable = this.GARRERIAMain.TableManager.LoadOtherTable(this.DataSet, GARRERIA.HRMDataAccess.TableNameList.Dm_Comp, GARRERIA.HRMDataAccess.FieldNames.Dm_Comp.ID, GARRERIA.HRMDataAccess.FTSSQLTable.Dm_Comp);
+                    DataTable tempTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.HRMDataAccess.TableNameList.Dm_Comp, GARRERIA.HRMDataAccess.FieldNames.Dm_Comp.ID, GARRERIA.HRMDataAccess.FTSSQLTable.Dm_Comp);
                 }
             }
         }

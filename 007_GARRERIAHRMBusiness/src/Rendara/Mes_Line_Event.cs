@@ -109,33 +109,33 @@ namespace GARRERIA.HRMBusiness.Rendara
             {
                 if (this.DataSet.Tables.IndexOf("Module") < 0)
                 {
-                    DataTable module = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetDanhMucTable(this.DataSet, "Module", "Module_Id", "Description");
+                    DataTable module = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "Module", "Module_Id", "Description");
                 }
                 if (this.DataSet.Tables.IndexOf("Mes_Line") < 0)
                 {
-                    DataTable mes_line = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetDanhMucTable(this.DataSet, "Mes_Line", "Line_Id", "Description");
+                    DataTable mes_line = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "Mes_Line", "Line_Id", "Description");
                 }
                 if (this.DataSet.Tables.IndexOf("Masterdata") < 0)
                 {
-                    DataTable masterdata = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetDanhMucTable(this.DataSet, "Masterdata", "Data_Code", "Data_Name");
+                    DataTable masterdata = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "Masterdata", "Data_Code", "Data_Name");
                 }
                 if (this.DataSet.Tables.IndexOf("Event_Type") < 0)
                 {
-                    DataTable Event_Type = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetDanhMucTable(this.DataSet, "Event_Type", "Event_Type_Code", "Description");
+                    DataTable Event_Type = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "Event_Type", "Event_Type_Code", "Description");
                 }
                 if (this.DataSet.Tables.IndexOf("Event_Group") < 0)
                 {
-                    DataTable Event_Group = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetDanhMucTable(this.DataSet, "Event_Group", "Data_Code", "Event_Group_Name");
+                    DataTable Event_Group = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "Event_Group", "Data_Code", "Event_Group_Name");
                 }
                 if (this.DataSet.Tables.IndexOf("Event_Master") < 0)
                 {
-                    DataTable Event_Master = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetDanhMucTable(this.DataSet, "Event_Master", "Data_Code", "Description");
+                    DataTable Event_Master = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "Event_Master", "Data_Code", "Description");
                 }
                 // The earlier Mes_Line check has already added this table, so this block is
                 // reached only if that load did not create it.
                 if (this.DataSet.Tables.IndexOf("Mes_Line") < 0)
                 {
-                    DataTable mes_line = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetDanhMucTable(this.DataSet, "Mes_Line", "Data_Code", "Description");
+                    DataTable mes_line = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "Mes_Line", "Data_Code", "Description");
                 }
             }
         }
@@ -220,7 +220,7 @@ namespace GARRERIA.HRMBusiness.Rendara
         public void LoadDataUpdate()
         {
             DateTime Now = DateTime.Now;
-            DateTime ts1 = DateTime.Parse(((GARRERIAMainBase)this.GARRERIAMain).SystemVars.get_System_Column("dd_shift").ToString());
+            DateTime ts1 = DateTime.Parse(((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("dd_shift").ToString());
             int H_dd = ts1.Hour;
             // Compared as yyyy/MM/dd text, so only the calendar date counts. This flag keeps the
             // value computed from the caller's Start, even after Start is reset below.

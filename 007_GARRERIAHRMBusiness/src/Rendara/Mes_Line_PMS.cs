@@ -139,24 +139,24 @@ namespace GARRERIA.HRMBusiness.Rendara
                 // TableIndex resource value, so calling this again never adds a duplicate.
                 if (this.DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.Properties.Resources.HrmTeamlist) < Comon.ToInt32(GARRERIA.HRMBusiness.Properties.Resources.TableIndex))
                 {
-                    GARRERIAMain.TableManager.BuildCodeNameTableStructure(this.DataSet, GARRERIA.HRMBusiness.Properties.Resources.HrmTeamlist, GARRERIA.HRMBusiness.Properties.Resources.HrmTeamCode, GARRERIA.HRMBusiness.Properties.Resources.Team_name);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.HRMBusiness.Properties.Resources.HrmTeamlist, GARRERIA.HRMBusiness.Properties.Resources.HrmTeamCode, GARRERIA.HRMBusiness.Properties.Resources.Team_name);
                 }
 
                 if (this.DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.Properties.Resources.HrmMesLinelist) < Comon.ToInt32(GARRERIA.HRMBusiness.Properties.Resources.TableIndex))
                 {
-                    GARRERIAMain.TableManager.BuildCodeNameTableStructure(this.DataSet, GARRERIA.HRMBusiness.Properties.Resources.HrmMesLinelist, GARRERIA.HRMBusiness.Properties.Resources.HrmLineCode, GARRERIA.HRMBusiness.Properties.Resources.Team_name);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.HRMBusiness.Properties.Resources.HrmMesLinelist, GARRERIA.HRMBusiness.Properties.Resources.HrmLineCode, GARRERIA.HRMBusiness.Properties.Resources.Team_name);
                 }
                 if (this.DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.Properties.Resources.HrmMesLinelistNew) < Comon.ToInt32(GARRERIA.HRMBusiness.Properties.Resources.TableIndex))
                 {
-                    GARRERIAMain.TableManager.BuildCodeNameTableStructure(this.DataSet, GARRERIA.HRMBusiness.Properties.Resources.HrmMesLinelistNew, GARRERIA.HRMBusiness.Properties.Resources.HrmCode, GARRERIA.HRMBusiness.Properties.Resources.HrmName);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.HRMBusiness.Properties.Resources.HrmMesLinelistNew, GARRERIA.HRMBusiness.Properties.Resources.HrmCode, GARRERIA.HRMBusiness.Properties.Resources.HrmName);
                 }
                 if (this.DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.Properties.Resources.HrmEmpTimeList) < Comon.ToInt32(GARRERIA.HRMBusiness.Properties.Resources.TableIndex))
                 {
-                    GARRERIAMain.TableManager.BuildCodeNameTableStructure(this.DataSet, GARRERIA.HRMBusiness.Properties.Resources.HrmEmpTimeList, GARRERIA.HRMBusiness.Properties.Resources._Code, GARRERIA.HRMBusiness.Properties.Resources.Team_name);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.HRMBusiness.Properties.Resources.HrmEmpTimeList, GARRERIA.HRMBusiness.Properties.Resources._Code, GARRERIA.HRMBusiness.Properties.Resources.Team_name);
                 }
                 if (this.DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.Properties.Resources.HrmMesLinePmsRelatedList) < Comon.ToInt32(GARRERIA.HRMBusiness.Properties.Resources.TableIndex))
                 {
-                    GARRERIAMain.TableManager.BuildCodeNameTableStructure(this.DataSet, GARRERIA.HRMBusiness.Properties.Resources.HrmMesLinePmsRelatedList, GARRERIA.HRMBusiness.Properties.Resources.HrmCode, GARRERIA.HRMBusiness.Properties.Resources.HrmMesLinePmsRelatedName);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIA.HRMBusiness.Properties.Resources.HrmMesLinePmsRelatedList, GARRERIA.HRMBusiness.Properties.Resources.HrmCode, GARRERIA.HRMBusiness.Properties.Resources.HrmMesLinePmsRelatedName);
                 }
             }
         }

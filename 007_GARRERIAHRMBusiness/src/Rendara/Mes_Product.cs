@@ -65,39 +65,39 @@ namespace GARRERIA.HRMBusiness.Rendara
             FieldCollection = new List<FieldInfo>();
             // PREFIXID is registered with POFF while the other columns use PON. It is also the
             // name of the parameter that LoadData binds.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.PREFIXID, DbType.String, GARRERIAConstant.POFF != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.ICODE, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.LOTID, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.ITEM, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.ITEMTYPE, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.IRNAME, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.IRACTNAME, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.QTY, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.ACTQTY, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.MOQTY, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.LOSTS, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.PROC, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.PROCNAME, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.PRODWEEK, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.PRODDATE, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.PROCLINE, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.LINENAME, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.CELL, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.CELLNAME, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.ORGID, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.BUSCATEG, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.ACTIONTYPE, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.REFOPRID, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.REFOPRNM, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.CURESULT, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.CUSERID, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.CUSERNM, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.CTIME, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.QR1, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.QR2, DbType.String, GARRERIAConstant.PON != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.ORIGNO, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.PREFIXID, DbType.String, GARRERIAConstant.POFF != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.ICODE, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.LOTID, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.ITEM, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.ITEMTYPE, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.IRNAME, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.IRACTNAME, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.QTY, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.ACTQTY, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.MOQTY, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.LOSTS, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.PROC, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.PROCNAME, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.PRODWEEK, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.PRODDATE, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.PROCLINE, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.LINENAME, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.CELL, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.CELLNAME, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.ORGID, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.BUSCATEG, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.ACTIONTYPE, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.REFOPRID, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.REFOPRNM, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.CURESULT, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.CUSERID, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.CUSERNM, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.CTIME, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.QR1, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.QR2, DbType.String, GARRERIAConstant.PON != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.ORIGNO, DbType.String, GARRERIAConstant.PON != 0));
             // ID is the only field registered with the PO flag, and it is added last.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, GARRERIAConstant.ID, DbType.String, GARRERIAConstant.PO != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAConstant.ID, DbType.String, GARRERIAConstant.PO != 0));
         }
         public override void LoadData()
         {

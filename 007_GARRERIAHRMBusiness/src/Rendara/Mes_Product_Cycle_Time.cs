@@ -34,12 +34,12 @@ namespace GARRERIA.HRMBusiness.Rendara
         public override void  LoadFields()
         {
             FieldCollection = new List<Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "PRODUCT_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "CYCLE_ID", DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "CYCLE_TIME", DbType.Decimal,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "SEQUENCE", DbType.Int32,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "STATION_NO", DbType.Int32,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRODUCT_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CYCLE_ID", DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CYCLE_TIME", DbType.Decimal,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SEQUENCE", DbType.Int32,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATION_NO", DbType.Int32,false));
             // Audit columns are left out of the field list.
             ExcludedFieldList = ",CREATED_BY,CREATED_DATE,LAST_UPDATED,LAST_UPDATED_BY";
         }
@@ -49,7 +49,7 @@ namespace GARRERIA.HRMBusiness.Rendara
             // The product table is added only once, since the same DataSet may already hold it.
             if (DataSet.Tables.IndexOf("Hrm_Product") < 0)
             {
-                DataTable dt_Product = GARRERIAMain.TableManager.AddTableToDataSet(DataSet, "Hrm_Product", "PRODUCT_ID", "PRODUCT_ID");
+                DataTable dt_Product = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hrm_Product", "PRODUCT_ID", "PRODUCT_ID");
             }
 
         }

@@ -294,17 +294,17 @@ namespace GARRERIA.HRMBusiness.Rendara
                 {
                     // GetTableInfo is given the DataSet and fills it itself; the returned value is
                     // not used here.
-                    var dt = GARRERIAMain.TableManager.GetTableInfo(DataSet, StringResources.GetString(7159788), StringResources.GetString(5553),
+                    var dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringResources.GetString(7159788), StringResources.GetString(5553),
                         StringResources.GetString(37454));
                 }
                 if (DataSet.Tables.IndexOf(StringResources.GetString(7163288)) < 0)
                 {
-                    var dt = GARRERIAMain.TableManager.GetTableInfo(DataSet, StringResources.GetString(7163288), StringResources.GetString(5553),
+                    var dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringResources.GetString(7163288), StringResources.GetString(5553),
                         StringResources.GetString(37454));
                 }
                 if (DataSet.Tables.IndexOf(StringResources.GetString(7163190)) < 0)
                 {
-                    var dt = GARRERIAMain.TableManager.GetTableInfo(DataSet, StringResources.GetString(7163190), StringResources.GetString(5553),
+                    var dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringResources.GetString(7163190), StringResources.GetString(5553),
                         StringResources.GetString(37454));
                 }
             }

@@ -102,25 +102,25 @@ namespace GARRERIA.HRMBusiness.Rendara
             {
                 if (DataSet.Tables.IndexOf("Co_Shift") < 0)
                 {
-                    var tableResult = GARRERIAMain.TableManager.AddNormalTable(DataSet, "Co_Shift", "Shift_Id", "Shift_Id, Shift_Name");
+                    var tableResult = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Co_Shift", "Shift_Id", "Shift_Id, Shift_Name");
                 }
                 if (DataSet.Tables.IndexOf("Co_Line") < 0)
                 {
-                    var tableResult = GARRERIAMain.TableManager.AddNormalTable(DataSet, "Co_Line", "Line_Id", "Line_Id, Line_Name");
+                    var tableResult = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Co_Line", "Line_Id", "Line_Id, Line_Name");
                 }
                 if (DataSet.Tables.IndexOf("Co_Factory") < 0)
                 {
-                    var tableResult = GARRERIAMain.TableManager.AddNormalTable(DataSet, "Co_Factory", "Factory_Id", "Factory_Id, Factory_Name");
+                    var tableResult = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Co_Factory", "Factory_Id", "Factory_Id, Factory_Name");
                 }
                 // Three tables are keyed by Line_Id with Line_Id, Line_Name, so any of them can
                 // serve as a line lookup.
                 if (DataSet.Tables.IndexOf("Mes_Raw_Factory_Line") < 0)
                 {
-                    var tableResult = GARRERIAMain.TableManager.AddNormalTable(DataSet, "Mes_Raw_Factory_Line", "Line_Id", "Line_Id, Line_Name");
+                    var tableResult = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Mes_Raw_Factory_Line", "Line_Id", "Line_Id, Line_Name");
                 }
                 if (DataSet.Tables.IndexOf("Co_Product_Line") < 0)
                 {
-                    var tableResult = GARRERIAMain.TableManager.AddNormalTable(DataSet, "Co_Product_Line", "Line_Id", "Line_Id, Line_Name");
+                    var tableResult = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Co_Product_Line", "Line_Id", "Line_Id, Line_Name");
                 }
 
             }

@@ -59,68 +59,68 @@ namespace GARRERIA.HRMBusiness.Rendara
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Object_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Factory_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Shift_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Group_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Line_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Number_Day", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Arrange_Error", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Number_Not_Scan", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Number_Absent_Excused", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Number_Absent_Unexcused", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Number_Leave", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Number_Assistance", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Number_Wait_Sample", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Product_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Number_Change_Group", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Number_Dlog", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Number_Clog", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Number_Not_Production", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Production_Time", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Number_Shortage", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Change_Product_Time", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Problem_Arise", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Product_Lack_Raw", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Mold_Problem", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Setup_Time", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Waiting_QC_Quarantine", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Setup_Uncredited_Time", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Waiting_QC_Quarantine_Uncredited", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Plan_Quantity", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Inspector_Qc", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Support_Repair", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Product_Leaders", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Fixed_Setting_Handling_Time", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Cleaning_Production_Time", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Time_Repair_Informed_Maintenance_Department", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Repair_Machine_Error", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Production_Total_Time", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Organize_Machine", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Production_Days_Off", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Person_Onduty", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Total_Worker", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Worker_Present", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Worker_Absent", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Ok_Quantity", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Ng_Quantity", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Cycle_Time", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Standard_Time", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Run_Time", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Down_Time", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Idle_Time", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Break_Time", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Availability", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Performance", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Quality", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Oee", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Efficiency", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Description", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Note", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Object_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Factory_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Shift_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Group_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Line_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Number_Day", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Arrange_Error", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Number_Not_Scan", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Number_Absent_Excused", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Number_Absent_Unexcused", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Number_Leave", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Number_Assistance", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Number_Wait_Sample", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Product_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Number_Change_Group", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Number_Dlog", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Number_Clog", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Number_Not_Production", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Time", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Number_Shortage", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Change_Product_Time", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Problem_Arise", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Product_Lack_Raw", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Mold_Problem", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Setup_Time", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Waiting_QC_Quarantine", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Setup_Uncredited_Time", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Waiting_QC_Quarantine_Uncredited", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Plan_Quantity", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Inspector_Qc", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Support_Repair", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Product_Leaders", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fixed_Setting_Handling_Time", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Cleaning_Production_Time", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_Repair_Informed_Maintenance_Department", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Repair_Machine_Error", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Total_Time", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Organize_Machine", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Days_Off", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Person_Onduty", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total_Worker", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Worker_Present", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Worker_Absent", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ok_Quantity", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ng_Quantity", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Cycle_Time", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Standard_Time", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Run_Time", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Down_Time", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Idle_Time", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Break_Time", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Availability", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Performance", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Quality", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Oee", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Efficiency", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, true));
             // This text column is not read from a stored value. LoadData fills it from
             // Production_Total_Time for every row.
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "Production_Total_Time_Text", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Total_Time_Text", DbType.String, true));
             // Mes_Device_FK is named as an excluded field, so it is kept apart from the field list
             // above.
             ExcludedFieldList = "Mes_Device_FK";
@@ -244,11 +244,11 @@ namespace GARRERIA.HRMBusiness.Rendara
                 // adding them again.
                 if (this.DataSet.Tables.IndexOf(ConstInfor.TABLE_LINE) < 0)
                 {
-                    ((GARRERIAMainBase)this.GARRERIAMain).TableManager.Register(this.DataSet, ConstInfor.TABLE_LINE, SqlParameterId.GET_ALL_PS, CommonConstInfor.ISO_SORT_ORDER);
+                    ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, ConstInfor.TABLE_LINE, SqlParameterId.GET_ALL_PS, CommonConstInfor.ISO_SORT_ORDER);
                 }
                 if (this.DataSet.Tables.IndexOf(ConstInfor.TABLE_GROUP_PRODUCT) < 0)
                 {
-                    ((GARRERIAMainBase)this.GARRERIAMain).TableManager.Register(this.DataSet, ConstInfor.TABLE_GROUP_PRODUCT, ConstInfor.NAME, CommonConstInfor.ISO_SORT_ORDER);
+                    ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, ConstInfor.TABLE_GROUP_PRODUCT, ConstInfor.NAME, CommonConstInfor.ISO_SORT_ORDER);
                 }
             }
         }

@@ -50,21 +50,21 @@ namespace GARRERIA.HRMBusiness.Rendara
             // A new list is created on each call, so calling LoadFields again replaces the column
             // set rather than appending to it.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddTextFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1015]],
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1015]],
                 DbType.AnsiString, A.A0W0L2l7[605]!=0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddTextFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1056]],
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1056]],
                 DbType.AnsiString, A.A0W0L2l7[609]!=0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddTextFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1080]],
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1080]],
                 DbType.AnsiString, A.A0W0L2l7[613]!=0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddTextFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1091]],
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1091]],
                 DbType.AnsiString, A.A0W0L2l7[617]!=0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddTextFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1103]],
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1103]],
                 DbType.AnsiString, A.A0W0L2l7[621]!=0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddTextFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1113]],
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1113]],
                 DbType.AnsiString, A.A0W0L2l7[625]!=0));
             // The last column is declared as DbType.Date although it is registered through the
             // text field helper.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddTextFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1121]],
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1121]],
                 DbType.Date, A.A0W0L2l7[629]!=0));
         }
     }

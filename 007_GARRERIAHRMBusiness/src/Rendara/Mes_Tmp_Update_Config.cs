@@ -64,20 +64,20 @@ namespace GARRERIA.HRMBusiness.Rendara
         {
 
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddTextFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1015]],
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1015]],
                 DbType.AnsiString, A.A0W0L2l7[645]!=0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddTextFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1142]],
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1142]],
                 DbType.AnsiString, A.A0W0L2l7[649]!=0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddTextFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1162]],
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1162]],
                 DbType.AnsiString, A.A0W0L2l7[653]!=0));
             // This column is declared as Int32; the others are AnsiString.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddTextFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1175]],
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1175]],
                 DbType.Int32, A.A0W0L2l7[657]!=0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddTextFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1056]],
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1056]],
                 DbType.AnsiString, A.A0W0L2l7[661]!=0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddTextFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1103]],
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1103]],
                 DbType.AnsiString, A.A0W0L2l7[665]!=0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddTextFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1113]],
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.A0S0F0Y1[A.A0W0L2l7[1113]],
                 DbType.AnsiString, A.A0W0L2l7[669]!=0));
         }
 

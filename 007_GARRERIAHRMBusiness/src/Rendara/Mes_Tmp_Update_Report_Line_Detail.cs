@@ -38,18 +38,18 @@ namespace GARRERIA.HRMBusiness.Rendara
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "key", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "employee_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "line_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "factory_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "shift_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "ins_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "upd_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "ins_user", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "upd_user", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "description", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewInfo(TableName, "lot_no", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "key", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "line_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "factory_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "shift_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ins_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "upd_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ins_user", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "upd_user", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "lot_no", DbType.String, false));
             // Every listed column except key is excluded, leaving key as the only field handled
             // through this field list.
             ExcludedFieldList = "employee_id,line_id,factory_id,shift_id,ins_date,upd_date,ins_user,upd_user,id,description,lot_no";
@@ -60,16 +60,16 @@ namespace GARRERIA.HRMBusiness.Rendara
             // already in the data set.
             if (DataSet.Tables.IndexOf("mes_shift_detail") < 0)
             {
-                var dataTable = GARRERIAMain.TableManager.NewInstance(DataSet,"mes_shift_detail","hrm", "");
+                var dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"mes_shift_detail","hrm", "");
             }
             if (DataSet.Tables.IndexOf("mes_report_code") < 0)
             {
-                var dataTable = GARRERIAMain.TableManager.NewInstance(DataSet, "mes_report_code", "hrm", "");                
+                var dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "mes_report_code", "hrm", "");                
             }
             if (DataSet.Tables.IndexOf("tmp_mes_report_line_detail") < 0)
             {
                 string key = "KEY";
-                var dataTable = GARRERIAMain.TableManager.NewInstance(DataSet, "tmp_mes_report_line_detail", "hrm", "", key);                                
+                var dataTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "tmp_mes_report_line_detail", "hrm", "", key);                                
             }
         }
         public override void LoadEmptyData()
@@ -100,7 +100,7 @@ namespace GARRERIA.HRMBusiness.Rendara
             int day = 0;
             // A missing or non-numeric REPORT_LINE_TIME_DURATION_START falls back to an offset of
             // zero hours.
-            try { day = Convert.ToInt32(GARRERIAMain.SystemVars.GetVal("REPORT_LINE_TIME_DURATION_START")); }
+            try { day = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("REPORT_LINE_TIME_DURATION_START")); }
             catch { day = 0; }
             // actual_working_hour renders the start-to-end span as hours and minutes, e.g. 135
             // minutes gives "2h 15m".

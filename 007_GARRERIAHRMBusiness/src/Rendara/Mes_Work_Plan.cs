@@ -38,14 +38,14 @@ namespace GARRERIA.HRMBusiness.Rendara
         {
             FieldCollection = new List<FieldInfo>();
             // work_plan_id is the only field created with the flag set to true.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "work_plan_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "logistics_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "line_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "work_day", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "work_shift", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "target_plan", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "remark", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "work_status", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "work_plan_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "logistics_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "line_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "work_day", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "work_shift", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "target_plan", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "remark", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "work_status", DbType.String, false));
 
             ExcludedFieldList = "";
         }
@@ -154,9 +154,9 @@ namespace GARRERIA.HRMBusiness.Rendara
             // Each table is set up only if it is missing, which keeps this safe to call
             // repeatedly.
             if (DataSet.Tables.IndexOf("master_data") < 0)
-            { GARRERIAMain.TableManager.InitialDataTable(DataSet, "master_data", "master_data", "work_shift"); }
+            { GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "master_data", "master_data", "work_shift"); }
             if (DataSet.Tables.IndexOf("master_view_data") < 0)
-            { GARRERIAMain.TableManager.InitialDataTable(DataSet, "master_view_data", "master_data", "work_shift"); }
+            { GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "master_view_data", "master_data", "work_shift"); }
         }
         public void LoadDataByWorkingId()
         {

@@ -42,29 +42,29 @@ namespace GARRERIA.HRMBusiness.Rendara
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "detail_id", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "wp_id", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "day_plan", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "item1", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "item2", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "start", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "end", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "ot1", DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "ot2", DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "breaker", DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "del", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "upd", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "use_time", DbType.Boolean, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "numberofpeople", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "aod", DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "write_date", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "actual_end", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "actual_ot", DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "planned_processing", DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "planned_ot", DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "status", DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "delay_time", DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.CreateFieldInfo(TableName, "ot_remarks", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "detail_id", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "wp_id", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "day_plan", DbType.DateTime, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "item1", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "item2", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "start", DbType.DateTime, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "end", DbType.DateTime, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ot1", DbType.Double, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ot2", DbType.Double, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "breaker", DbType.Double, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "del", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "upd", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "use_time", DbType.Boolean, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "numberofpeople", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "aod", DbType.Double, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "write_date", DbType.DateTime, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "actual_end", DbType.DateTime, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "actual_ot", DbType.Double, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "planned_processing", DbType.Double, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "planned_ot", DbType.Double, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "status", DbType.Double, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "delay_time", DbType.Double, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ot_remarks", DbType.String, false));
             // item1 and item2 are declared as fields but listed as excluded.
             ExcludedFieldList = "item1, item2";
         }
@@ -76,31 +76,31 @@ namespace GARRERIA.HRMBusiness.Rendara
             if (DataSet.Tables.IndexOf("HRM_Department") < 0)
             {
                 string departmentSql = "SELECT Id, Name FROM HRM_Department WITH(NOLOCK)";
-                DataTable departmentTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadMasterTable(DataSet, "HRM_Department", "Id", "Name", departmentSql);
+                DataTable departmentTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "HRM_Department", "Id", "Name", departmentSql);
             }
             if (DataSet.Tables.IndexOf("HRM_Factory") < 0)
             {
-                DataTable factoryTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadMasterTable(DataSet, "HRM_Factory", "Id", "Name");
+                DataTable factoryTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "HRM_Factory", "Id", "Name");
             }
             if (DataSet.Tables.IndexOf("HRM_Position") < 0)
             {
                 string positionSql = "SELECT Id, Name FROM HRM_Position WITH(NOLOCK)";
-                DataTable positionTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadMasterTable(DataSet, "HRM_Position", "Id", "Name", positionSql);
+                DataTable positionTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "HRM_Position", "Id", "Name", positionSql);
             }
             if (DataSet.Tables.IndexOf("HRM_Employee_Type") < 0)
             {
-                DataTable employeeTypeTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadMasterTable(DataSet, "HRM_Employee_Type", "Id", "Name");
+                DataTable employeeTypeTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "HRM_Employee_Type", "Id", "Name");
             }
             if (DataSet.Tables.IndexOf("BAS_WorkShift") < 0)
             {
                 // Deleted and holiday shifts are left out. WorkShiftCode and WorkShiftName are
                 // aliased to Id and Name to fit LoadMasterTable.
                 string workShiftSql = "SELECT WorkShiftCode AS Id, WorkShiftName AS Name FROM BAS_WorkShift WITH(NOLOCK) WHERE IsDeleted = 0 AND IsHoliday = 0";
-                DataTable workShiftTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadMasterTable(DataSet, "BAS_WorkShift", "Id", "Name", workShiftSql);
+                DataTable workShiftTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "BAS_WorkShift", "Id", "Name", workShiftSql);
             }
             if (DataSet.Tables.IndexOf("MES_OverTime") < 0)
             {
-                DataTable overTimeTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadMasterTable(DataSet, "MES_OverTime", "Id", "Name");
+                DataTable overTimeTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "MES_OverTime", "Id", "Name");
             }
         }
 

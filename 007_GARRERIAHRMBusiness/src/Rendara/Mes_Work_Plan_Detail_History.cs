@@ -57,29 +57,29 @@ namespace GARRERIA.HRMBusiness.Rendara
             this.FieldCollection = new List<FieldInfo>();
              // Every field is registered with the flag set to true. Each name and DbType must
              // match the column in TableName.
-             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "ID",   DbType.Int64, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "Operator_ID",   DbType.Int64, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "Serial",   DbType.Int64, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "Start",   DbType.DateTime, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "End",   DbType.DateTime, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "DurationSec",   DbType.Int32, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "Leader_ID",   DbType.Int64, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "ProductId",   DbType.Int64, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "Weight",   DbType.Double, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "Gram",   DbType.Double, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "Price",   DbType.Double, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "PriceType",   DbType.Int32, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "PriceTotal",   DbType.Double, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "CloneID",   DbType.Int64, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "Status",   DbType.Int32, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "StartHistory",   DbType.DateTime, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "NewwindowsPopup",   DbType.Int32, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "TimeStart",   DbType.Int64, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "Active",   DbType.Boolean, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "CreatedUserId",   DbType.Int64, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "CreatedDate",   DbType.DateTime, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "ModifiedUserId",   DbType.Int64, ( 1==1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(this.TableName,  "ModifiedDate",   DbType.DateTime, ( 1==1)));
+             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "ID",   DbType.Int64, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "Operator_ID",   DbType.Int64, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "Serial",   DbType.Int64, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "Start",   DbType.DateTime, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "End",   DbType.DateTime, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "DurationSec",   DbType.Int32, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "Leader_ID",   DbType.Int64, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "ProductId",   DbType.Int64, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "Weight",   DbType.Double, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "Gram",   DbType.Double, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "Price",   DbType.Double, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "PriceType",   DbType.Int32, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "PriceTotal",   DbType.Double, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "CloneID",   DbType.Int64, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "Status",   DbType.Int32, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "StartHistory",   DbType.DateTime, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "NewwindowsPopup",   DbType.Int32, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "TimeStart",   DbType.Int64, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "Active",   DbType.Boolean, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "CreatedUserId",   DbType.Int64, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "CreatedDate",   DbType.DateTime, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "ModifiedUserId",   DbType.Int64, ( 1==1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,  "ModifiedDate",   DbType.DateTime, ( 1==1)));
         }
 
       

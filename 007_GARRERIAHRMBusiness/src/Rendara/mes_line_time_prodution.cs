@@ -38,28 +38,28 @@ namespace GARRERIA.HRMBusiness.Rendara{
 			{
 				this.FieldCollection = new List<FieldInfo>();
 				// Field order and DbType have to match the columns selected in LoadData.
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "ID", DbType.Int32, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "LINE_ID", DbType.Int32, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "TASK_ID", DbType.Int32, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "START_TIME", DbType.DateTime, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "END_TIME", DbType.DateTime, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "NOTE", DbType.String, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "WORK_TIME", DbType.String, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "WORK_TIME_PERIOD", DbType.String, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "WORK_TIME_IN_RANGE", DbType.String, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "BEGIN_CH", DbType.Double, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "END_CH", DbType.Double, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "QCREMARK", DbType.String, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "PAYMENTPURPOSE", DbType.String, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "TOTALTIME", DbType.Int32, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "COMPLETEQTY", DbType.Int32, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "NEXT_LINE_GROUP", DbType.Int32, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "CURRENTNOT_LINEID", DbType.Int32, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "OVERTIME", DbType.DateTime, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "IS_DELETE", DbType.Int32, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "JOBPAYMENTMETHOD", DbType.String, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "ORDERQTY", DbType.Double, this.Id != 0));
-				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, "UNIT", DbType.String, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.Int32, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LINE_ID", DbType.Int32, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TASK_ID", DbType.Int32, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "START_TIME", DbType.DateTime, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "END_TIME", DbType.DateTime, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", DbType.String, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WORK_TIME", DbType.String, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WORK_TIME_PERIOD", DbType.String, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WORK_TIME_IN_RANGE", DbType.String, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BEGIN_CH", DbType.Double, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "END_CH", DbType.Double, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QCREMARK", DbType.String, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PAYMENTPURPOSE", DbType.String, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTALTIME", DbType.Int32, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COMPLETEQTY", DbType.Int32, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NEXT_LINE_GROUP", DbType.Int32, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CURRENTNOT_LINEID", DbType.Int32, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OVERTIME", DbType.DateTime, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_DELETE", DbType.Int32, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOBPAYMENTMETHOD", DbType.String, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORDERQTY", DbType.Double, this.Id != 0));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNIT", DbType.String, this.Id != 0));
 			}
 			public override void LoadOtherDm()
 			{
@@ -69,11 +69,11 @@ namespace GARRERIA.HRMBusiness.Rendara{
 				{
 					if(this.DataSet.Tables.IndexOf("FIXED_COMPANY") < 0)
 					{
-						 DataTable fixedCompany= this.GARRERIAMain.TableManager.New(this.DataSet, "FIXED_COMPANY", "FIXED_COMPANY", "ID_FIXED_COMPANY");
+						 DataTable fixedCompany= this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "FIXED_COMPANY", "FIXED_COMPANY", "ID_FIXED_COMPANY");
 					}
 					if(this.DataSet.Tables.IndexOf("FIXED_COMPANYTEST") < 0)
 					{
-						 DataTable fixedCompanytest= this.GARRERIAMain.TableManager.New(this.DataSet, "FIXED_COMPANYTEST", "FIXEDTEST_COMPANY", "ID_FIXED_COMPANY");
+						 DataTable fixedCompanytest= this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "FIXED_COMPANYTEST", "FIXEDTEST_COMPANY", "ID_FIXED_COMPANY");
 					}
 				}
 			}

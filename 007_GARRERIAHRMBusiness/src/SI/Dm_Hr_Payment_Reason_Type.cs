@@ -50,32 +50,32 @@ namespace GARRERIA.HRMBusiness.SI
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PAYMENT_REASON_TYPE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_REASON_TYPE_ID", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PAYMENT_REASON_TYPE_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_REASON_TYPE_NAME", DbType.String, false));
             
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PAY_WAGE_TYPE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAY_WAGE_TYPE_ID", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "AMOUNT_RATIO", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_RATIO", DbType.Double, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TRAN_TYPE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_TYPE_ID", DbType.String, false));
             
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "NOTES", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DEDUCTION_TYPE_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "ACTIVE", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CONG_TAC_PHI", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTES", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEDUCTION_TYPE_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACTIVE", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONG_TAC_PHI", DbType.Boolean, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "AGRICULTURAL", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AGRICULTURAL", DbType.Boolean, true));
             
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "MOI_TRUONG", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MOI_TRUONG", DbType.Boolean, true));
             
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PAYMENT_FORM_TYPE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_FORM_TYPE_ID", DbType.String, false));
             
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "COMPANY_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPANY_ID", DbType.String, false));
             // GUEST_NAME comes from the join in LoadData rather than from this table's own
             // columns.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "GUEST_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "GUEST_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GUEST_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GUEST_NAME", DbType.String, true));
            
 
         }
@@ -128,7 +128,7 @@ namespace GARRERIA.HRMBusiness.SI
             //Danh mục Kiểu khấu trừ thu nhập
             if (DataSet.Tables.IndexOf("Dm_Hr_Deduction_Type") < 0)
             {
-                DataTable DtableErrFk0KhauTru = this.GARRERIAMain.TableManager.CreateRelationTable(DataSet, "Dm_Hr_Deduction_Type", "DEDUCTION_TYPE_ID", "DEDUCTION_TYPE_ID", "Mã kiểu khấu trừ thu nhập ");
+                DataTable DtableErrFk0KhauTru = this.GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_Hr_Deduction_Type", "DEDUCTION_TYPE_ID", "DEDUCTION_TYPE_ID", "Mã kiểu khấu trừ thu nhập ");
             }
 
             if (!NoDanhmuc)

@@ -48,8 +48,8 @@ namespace GARRERIA.HRMBusiness.SI
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
             // Unlike the other catalogs here, the status id is an Int32 rather than a string.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PAYMENT_STATUS_ID", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PAYMENT_STATUS_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_STATUS_ID", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_STATUS_NAME", DbType.String, false));
             
         }
         /// <summary>

@@ -56,15 +56,15 @@ namespace GARRERIA.HRMBusiness.SI
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INS_REASON_TYPE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INS_REASON_TYPE_ID", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INS_REASON_TYPE_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INS_REASON_TYPE_NAME", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "NOTES", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ACTIVE", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "COMPANY_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CAL_RATIO", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IS_NON_SUITABLE", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTES", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPANY_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CAL_RATIO", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_NON_SUITABLE", DbType.Boolean, true));
             
         }
 

@@ -77,44 +77,44 @@ namespace GARRERIA.HRMBusiness.SI
 		override public void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Period_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Export_type", DbType.Int16, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Partner_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Business_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Business_name", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Description", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Department_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Employee_type_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Reason_type_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Start_date", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "End_date", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Health_book_code", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Certificate_rdate", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Attached_folder", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Character_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Personal_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Full_name", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Birthday", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Mother_name", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Mother_birthday", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Mother_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Father_name", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Father_birthday", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Father_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Money_tot", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Money_rate", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Money_rate_em", DbType.Double, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Policy_title", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Row_no", DbType.Int16, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Record_status", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Created_by", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Created_date", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Last_updated_by", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Last_updated_date", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Approved_by", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Approved_date", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Organization_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Period_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Export_type", DbType.Int16, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Partner_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Business_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Business_name", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Department_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_type_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Reason_type_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Start_date", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "End_date", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Health_book_code", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Certificate_rdate", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Attached_folder", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Character_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Personal_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Full_name", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Birthday", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Mother_name", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Mother_birthday", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Mother_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Father_name", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Father_birthday", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Father_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Money_tot", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Money_rate", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Money_rate_em", DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Policy_title", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Row_no", DbType.Int16, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Record_status", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_by", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_date", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Last_updated_by", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Last_updated_date", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Approved_by", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Approved_date", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Organization_id", DbType.String, false));
             this.ExcludedFieldList = "TT nh??m|A";
         }
 
@@ -134,10 +134,10 @@ namespace GARRERIA.HRMBusiness.SI
                     // In multi-organization mode, only employees of the user's organizations with
                     // a non-empty Personal_id are taken.
                     sql = "Select * from Employee (nolock) " + GetOrganizationFilter() + " AND isnull(Personal_id,'') <> ''";
-                    GARRERIAMain.TableManager.AbstractTable(DataSet, "Employee", "Code", GetOrganizationFilter(), sql);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Employee", "Code", GetOrganizationFilter(), sql);
                 }
                 else
-                    GARRERIAMain.TableManager.AbstractTable(DataSet, "Employee", "Code", string.Empty);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Employee", "Code", string.Empty);
             }
             #endregion
             #region Employee_Type
@@ -149,12 +149,12 @@ namespace GARRERIA.HRMBusiness.SI
                     // Only employee types whose Character_id is 'BHXH' are loaded, in both
                     // branches.
                     sql3 = string.Format("Select * from Employee_Type (nolock) {0} AND isnull(Character_id,'') = 'BHXH'", GetOrganizationFilter());
-                    GARRERIAMain.TableManager.AbstractTable(DataSet, "Employee_Type", "Code", GetOrganizationFilter(), sql3);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Employee_Type", "Code", GetOrganizationFilter(), sql3);
                 }
                 else
                 {
                     string filter3 = "isnull(Character_id,'') = 'BHXH'";
-                    GARRERIAMain.TableManager.AbstractTable(DataSet, "Employee_Type", "Code", string.Empty, filter3);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Employee_Type", "Code", string.Empty, filter3);
                 }
             }
             #endregion

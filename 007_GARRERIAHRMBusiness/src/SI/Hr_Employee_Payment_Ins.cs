@@ -69,27 +69,27 @@ namespace GARRERIA.HRMBusiness.SI
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "employee_id", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "payment_reason_type_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "work_type_id", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "discipline_id", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "payment_status_id", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "tran_type", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "num_day_leave", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "begin_date_ins", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "end_date_ins", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "create_date_ins", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "num_day_accrued", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "base_salary_ins", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "insurance_amount", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "copay_company", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "copay_personal", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "copay_personal_paid_manual", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "payment_status_decision_no", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "remark", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "psh_payment_status_reg", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "psh_payment_date_reg", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "daily_salary_ins", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "payment_reason_type_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "work_type_id", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "discipline_id", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "payment_status_id", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "tran_type", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "num_day_leave", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "begin_date_ins", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "end_date_ins", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "create_date_ins", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "num_day_accrued", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "base_salary_ins", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "insurance_amount", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "copay_company", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "copay_personal", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "copay_personal_paid_manual", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "payment_status_decision_no", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "remark", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "psh_payment_status_reg", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "psh_payment_date_reg", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "daily_salary_ins", DbType.Decimal, false));
 
             ExcludedFieldList = "employee_id,work_type_id,payment_reason_type_id,discipline_id,payment_status_id,tran_type,begin_date_ins,end_date_ins,create_date_ins,num_day_accrued,num_day_leave,base_salary_ins,insurance_amount,copay_company,copay_personal,copay_personal_paid_manual,payment_status_decision_no,psh_payment_status_reg,psh_payment_date_reg,daily_salary_ins";
          
@@ -102,23 +102,23 @@ namespace GARRERIA.HRMBusiness.SI
 
             if (DataSet.Tables.IndexOf(TableName.HrEmployee) < 0)
 			{
-				GARRERIAMain.TableManager.LoadDataTable(
+				GARRERIAMain.TableManager.LoadLocalizedTable(
 					DataSet, TableName.HrEmployee,"employee_id","");
 			}
             if (DataSet.Tables.IndexOf(TableName.HrEmployeeWorkHistory) < 0)
             {
-                GARRERIAMain.TableManager.LoadDataTable(
+                GARRERIAMain.TableManager.LoadLocalizedTable(
                     DataSet, TableName.HrEmployeeWorkHistory, "employee_id", "");
             }
 
             if (DataSet.Tables.IndexOf(TableName.HrProfessionalType) < 0)
 			{
-				GARRERIAMain.TableManager.LoadDataTable(
+				GARRERIAMain.TableManager.LoadLocalizedTable(
                     DataSet, TableName.HrProfessionalType, "employee_id", "");
             }
             if (DataSet.Tables.IndexOf(TableName.WorkType) < 0)
             {
-				GARRERIAMain.TableManager.LoadDataTable(
+				GARRERIAMain.TableManager.LoadTableByFilter(
                     DataSet, TableName.WorkType, "");
             }
 
@@ -127,7 +127,7 @@ namespace GARRERIA.HRMBusiness.SI
                 // Contracts are limited to employees that pass the same organisation filter as the
                 // employee table.
                 string contract_filter = "employee_id in (select employee_id from hr_employee where 1=1 " + GetOrganizationFilter() + ")";
-				GARRERIAMain.TableManager.LoadDataTable(
+				GARRERIAMain.TableManager.LoadTableByCommand(
                     DataSet, TableName.HrEmployeeContract, "employee_id", GetOrganizationFilter(), contract_filter);
 				// Keying on employee_id means the table can hold only one contract row per
 				// employee. DataTable rejects the key if duplicates were loaded.
@@ -138,7 +138,7 @@ namespace GARRERIA.HRMBusiness.SI
             {
                 // "1=0" loads only the column layout. Rows are filled per employee in
                 // Employee_Id_Change.
-                GARRERIAMain.TableManager.LoadDataTable(
+                GARRERIAMain.TableManager.LoadLocalizedTable(
                     DataSet, TableName.HrEmployPaymentHistory, "employee_id", "1=0");
                 DataSet.Tables[TableName.HrEmployPaymentHistory].PrimaryKey = new[] { DataSet.Tables[TableName.HrEmployPaymentHistory].Columns["pr_key"] };
             }
@@ -246,19 +246,19 @@ namespace GARRERIA.HRMBusiness.SI
 
             if (DataSet.Tables.IndexOf(TableName.HrEmployeeKind) < 0)
             {
-                GARRERIAMain.TableManager.LoadDataTable(
+                GARRERIAMain.TableManager.LoadLocalizedTable(
                     DataSet, TableName.HrEmployeeKind, "employee_id", "1=1");
             }
 
             if (DataSet.Tables.IndexOf(TableName.HrHolDays) < 0)
             {
-                GARRERIAMain.TableManager.LoadDataTable(
+                GARRERIAMain.TableManager.LoadLocalizedTable(
                     DataSet, TableName.HrHolDays, "employee_id", "");
             }
 
             if (DataSet.Tables.IndexOf(TableName.HrRelationship) < 0)
             {
-                GARRERIAMain.TableManager.LoadDataTable(
+                GARRERIAMain.TableManager.LoadLocalizedTable(
                     DataSet, TableName.HrRelationship, "relation_code", "");
             }
         }
@@ -642,7 +642,7 @@ namespace GARRERIA.HRMBusiness.SI
                 {
                     DataSet.Tables[TableName.HrEmployPaymentHistory].Clear();
                     // Single quotes are doubled so the id stays one SQL string literal.
-                    GARRERIAMain.TableManager.LoadDataTable(DataSet, TableName.HrEmployPaymentHistory, "employee_id", "employee_id = '" + employee_id.Replace("'", "''") + "'");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableName.HrEmployPaymentHistory, "employee_id", "employee_id = '" + employee_id.Replace("'", "''") + "'");
                 }
             }
         }

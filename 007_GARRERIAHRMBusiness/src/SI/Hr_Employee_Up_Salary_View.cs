@@ -38,46 +38,46 @@ namespace GARRERIA.HRMBusiness.SI
 			FieldCollection = new List<FieldInfo>();
 			// The last argument is false only for Employee_Id, where "0" converts to 0. Every
 			// later field passes true.
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Employee_Id", DbType.Int64, Convert.ToInt32("0") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Employee_Code", DbType.String, Convert.ToInt32("1") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Full_Name", DbType.String, Convert.ToInt32("2") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Birth_Day", DbType.DateTime, Convert.ToInt32("3") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Idencity_Card_No", DbType.String, Convert.ToInt32("4") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Active_Date", DbType.DateTime, Convert.ToInt32("5") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Tax_Code", DbType.String, Convert.ToInt32("6") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Start_Work_Date", DbType.DateTime, Convert.ToInt32("7") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Employee_Type_Id", DbType.Int64, Convert.ToInt32("8") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Organization_Id", DbType.Int64, Convert.ToInt32("9") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Work_Work_Place_Id", DbType.Int64, Convert.ToInt32("10") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Is_Calculated_Day_Capital", DbType.Boolean, Convert.ToInt32("11") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Status", DbType.Int32, Convert.ToInt32("12") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Internal_Email", DbType.String, Convert.ToInt32("13") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Internal_Email_Password", DbType.String, Convert.ToInt32("14") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "User_Name", DbType.String, Convert.ToInt32("15") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Group_Id", DbType.Int64, Convert.ToInt32("16") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Is_Auto_Update", DbType.Boolean, Convert.ToInt32("17") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Last_Update", DbType.DateTime, Convert.ToInt32("18") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Update_Interval", DbType.Int32, Convert.ToInt32("19") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Job_Title_Id", DbType.Int64, Convert.ToInt32("20") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Sync_Date", DbType.DateTime, Convert.ToInt32("21") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Off_Date", DbType.DateTime, Convert.ToInt32("22") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Re_Work_Date", DbType.DateTime, Convert.ToInt32("23") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Re_Work_Times", DbType.Decimal, Convert.ToInt32("24") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Current_Year_Leaves", DbType.Decimal, Convert.ToInt32("25") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Past_Year_Leaves", DbType.Decimal, Convert.ToInt32("26") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Is_Sync_Audit_Log", DbType.Boolean, Convert.ToInt32("27") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Menu_Color", DbType.String, Convert.ToInt32("28") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Last_Transfer_Audit_Log", DbType.DateTime, Convert.ToInt32("29") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Is_Allow_Login", DbType.Boolean, Convert.ToInt32("30") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Is_Allow_See_All_Data", DbType.Boolean, Convert.ToInt32("31") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Is_Calculated_Month_Leave", DbType.Boolean, Convert.ToInt32("32") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Company_Phone_Number", DbType.String, Convert.ToInt32("33") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Salary_Level_Id", DbType.Int64, Convert.ToInt32("34") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "CV_Code", DbType.String, Convert.ToInt32("35") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Sap_Code", DbType.String, Convert.ToInt32("36") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Employee_Contract_Id", DbType.Int64, Convert.ToInt32("37") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Check_Subtask_Email", DbType.Boolean, Convert.ToInt32("38") != 0));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoByFieldName(TableName, "Is_New_Menu", DbType.Boolean, Convert.ToInt32("39") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Id", DbType.Int64, Convert.ToInt32("0") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Code", DbType.String, Convert.ToInt32("1") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Full_Name", DbType.String, Convert.ToInt32("2") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Birth_Day", DbType.DateTime, Convert.ToInt32("3") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Idencity_Card_No", DbType.String, Convert.ToInt32("4") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Active_Date", DbType.DateTime, Convert.ToInt32("5") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tax_Code", DbType.String, Convert.ToInt32("6") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Start_Work_Date", DbType.DateTime, Convert.ToInt32("7") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Type_Id", DbType.Int64, Convert.ToInt32("8") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Organization_Id", DbType.Int64, Convert.ToInt32("9") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Work_Work_Place_Id", DbType.Int64, Convert.ToInt32("10") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Calculated_Day_Capital", DbType.Boolean, Convert.ToInt32("11") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.Int32, Convert.ToInt32("12") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Internal_Email", DbType.String, Convert.ToInt32("13") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Internal_Email_Password", DbType.String, Convert.ToInt32("14") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "User_Name", DbType.String, Convert.ToInt32("15") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Group_Id", DbType.Int64, Convert.ToInt32("16") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Auto_Update", DbType.Boolean, Convert.ToInt32("17") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Last_Update", DbType.DateTime, Convert.ToInt32("18") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Update_Interval", DbType.Int32, Convert.ToInt32("19") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Title_Id", DbType.Int64, Convert.ToInt32("20") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sync_Date", DbType.DateTime, Convert.ToInt32("21") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Off_Date", DbType.DateTime, Convert.ToInt32("22") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Re_Work_Date", DbType.DateTime, Convert.ToInt32("23") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Re_Work_Times", DbType.Decimal, Convert.ToInt32("24") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Current_Year_Leaves", DbType.Decimal, Convert.ToInt32("25") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Past_Year_Leaves", DbType.Decimal, Convert.ToInt32("26") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Sync_Audit_Log", DbType.Boolean, Convert.ToInt32("27") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Menu_Color", DbType.String, Convert.ToInt32("28") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Last_Transfer_Audit_Log", DbType.DateTime, Convert.ToInt32("29") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Allow_Login", DbType.Boolean, Convert.ToInt32("30") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Allow_See_All_Data", DbType.Boolean, Convert.ToInt32("31") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Calculated_Month_Leave", DbType.Boolean, Convert.ToInt32("32") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Company_Phone_Number", DbType.String, Convert.ToInt32("33") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Salary_Level_Id", DbType.Int64, Convert.ToInt32("34") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CV_Code", DbType.String, Convert.ToInt32("35") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sap_Code", DbType.String, Convert.ToInt32("36") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Contract_Id", DbType.Int64, Convert.ToInt32("37") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Check_Subtask_Email", DbType.Boolean, Convert.ToInt32("38") != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_New_Menu", DbType.Boolean, Convert.ToInt32("39") != 0));
 
 
 		}
@@ -95,37 +95,37 @@ namespace GARRERIA.HRMBusiness.SI
 			}
 			if (DataSet.Tables.IndexOf("WORK_PLACE_TABLE") < Convert.ToInt32("0"))
 			{
-				DataTable WORK_PLACE_TABLE = GARRERIAMain.TableManager.ExecuteQueryAsName(DataSet, "WORK_PLACE_TABLE", "TABLE_ALIAS");
+				DataTable WORK_PLACE_TABLE = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "WORK_PLACE_TABLE", "TABLE_ALIAS");
 			}
 			if (DataSet.Tables.IndexOf("JOB_TITLE_TABLE") < Convert.ToInt32("0"))
 			{
-				DataTable JOB_TITLE_TABLE = GARRERIAMain.TableManager.ExecuteQueryAsName(DataSet, "JOB_TITLE_TABLE", "TABLE_ALIAS");
+				DataTable JOB_TITLE_TABLE = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "JOB_TITLE_TABLE", "TABLE_ALIAS");
 			}
 			if (DataSet.Tables.IndexOf("EMPLOYEE_TYPE_TABLE") < Convert.ToInt32("0"))
 			{
-				DataTable EMPLOYEE_TYPE_TABLE = GARRERIAMain.TableManager.ExecuteQueryAsName(DataSet, "EMPLOYEE_TYPE_TABLE", "TABLE_ALIAS");
+				DataTable EMPLOYEE_TYPE_TABLE = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "EMPLOYEE_TYPE_TABLE", "TABLE_ALIAS");
 			}
 			if (DataSet.Tables.IndexOf("LEAVE_MONTH_TABLE") < Convert.ToInt32("0"))
 			{
 				// Only leave rows whose Status equals Hr_Employee_Leave_Status.OK are loaded into
 				// this lookup.
-				DataTable LEAVE_MONTH_TABLE = GARRERIAMain.TableManager.ExecuteQueryAsName(DataSet, "LEAVE_MONTH_TABLE", "PROFILE_TABLE_ALIAS", "Status = '" + Hr_Employee_Leave_Status.OK + "'");
+				DataTable LEAVE_MONTH_TABLE = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "LEAVE_MONTH_TABLE", "PROFILE_TABLE_ALIAS", "Status = '" + Hr_Employee_Leave_Status.OK + "'");
 			}
 			if (DataSet.Tables.IndexOf("WORK_PLAN_TABLE") < Convert.ToInt32("0"))
 			{
-				DataTable WORK_PLAN_TABLE = GARRERIAMain.TableManager.ExecuteQueryAsName(DataSet, "WORK_PLAN_TABLE", "PROFILE_TABLE_ALIAS", "WORK_PLAN_TABLE_ALIAS");
+				DataTable WORK_PLAN_TABLE = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "WORK_PLAN_TABLE", "PROFILE_TABLE_ALIAS", "WORK_PLAN_TABLE_ALIAS");
 			}
 			if (DataSet.Tables.IndexOf("WORK_FLOW_TABLE") < Convert.ToInt32("0"))
 			{
-				DataTable WORK_FLOW_TABLE = GARRERIAMain.TableManager.ExecuteQueryAsName(DataSet, "WORK_FLOW_TABLE", "WORK_FLOW_TABLE_ALIAS", "TABLE_ALIAS");
+				DataTable WORK_FLOW_TABLE = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "WORK_FLOW_TABLE", "WORK_FLOW_TABLE_ALIAS", "TABLE_ALIAS");
 			}
 			if (DataSet.Tables.IndexOf("IDENCITY_CARD_TABLE") < Convert.ToInt32("0"))
 			{
-				DataTable IDENCITY_CARD_TABLE = GARRERIAMain.TableManager.ExecuteQueryAsName(DataSet, "IDENCITY_CARD_TABLE", "HIDEN_CARD_TABLE", "TABLE_ALIAS");
+				DataTable IDENCITY_CARD_TABLE = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "IDENCITY_CARD_TABLE", "HIDEN_CARD_TABLE", "TABLE_ALIAS");
 			}
 			if (DataSet.Tables.IndexOf("ASSETS_USER_TABLE") < Convert.ToInt32("0"))
 			{
-				DataTable ASSETS_USER_TABLE = GARRERIAMain.TableManager.ExecuteQueryAsName(DataSet, "ASSETS_USER_TABLE", "ASSETS_USER_TABLE_ALIAS", "TABLE_ALIAS");
+				DataTable ASSETS_USER_TABLE = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ASSETS_USER_TABLE", "ASSETS_USER_TABLE_ALIAS", "TABLE_ALIAS");
 			}
 		}
 
@@ -136,14 +136,14 @@ namespace GARRERIA.HRMBusiness.SI
 		/// </summary>
 		public override void RefreshDm()
 		{
-			DataTable WORK_PLACE_TABLE = GARRERIAMain.TableManager.ExecuteQueryAsName(DataSet, "WORK_PLACE_TABLE", "TABLE_ALIAS");
-			DataTable EMPLOYEE_TYPE_TABLE = GARRERIAMain.TableManager.ExecuteQueryAsName(DataSet, "EMPLOYEE_TYPE_TABLE", "TABLE_ALIAS");
-			DataTable JOB_TITLE_TABLE = GARRERIAMain.TableManager.ExecuteQueryAsName(DataSet, "JOB_TITLE_TABLE", "TABLE_ALIAS");
-			DataTable LEAVE_MONTH_TABLE = GARRERIAMain.TableManager.ExecuteQueryAsName(DataSet, "LEAVE_MONTH_TABLE", "PROFILE_TABLE_ALIAS", "Status = '" + Hr_Employee_Leave_Status.OK + "'");
-			DataTable WORK_PLAN_TABLE = GARRERIAMain.TableManager.ExecuteQueryAsName(DataSet, "WORK_PLAN_TABLE", "PROFILE_TABLE_ALIAS", "WORK_PLAN_TABLE_ALIAS");
-			DataTable WORK_FLOW_TABLE = GARRERIAMain.TableManager.ExecuteQueryAsName(DataSet, "WORK_FLOW_TABLE", "WORK_FLOW_TABLE_ALIAS", "TABLE_ALIAS");
-			DataTable IDENCITY_CARD_TABLE = GARRERIAMain.TableManager.ExecuteQueryAsName(DataSet, "IDENCITY_CARD_TABLE", "IDENCITY_CARD_TABLE_ALIAS", "TABLE_ALIAS");
-			DataTable ASSETS_USER_TABLE = GARRERIAMain.TableManager.ExecuteQueryAsName(DataSet, "ASSETS_USER_TABLE", "ASSETS_USER_TABLE_ALIAS", "TABLE_ALIAS");
+			DataTable WORK_PLACE_TABLE = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "WORK_PLACE_TABLE", "TABLE_ALIAS");
+			DataTable EMPLOYEE_TYPE_TABLE = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "EMPLOYEE_TYPE_TABLE", "TABLE_ALIAS");
+			DataTable JOB_TITLE_TABLE = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "JOB_TITLE_TABLE", "TABLE_ALIAS");
+			DataTable LEAVE_MONTH_TABLE = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "LEAVE_MONTH_TABLE", "PROFILE_TABLE_ALIAS", "Status = '" + Hr_Employee_Leave_Status.OK + "'");
+			DataTable WORK_PLAN_TABLE = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "WORK_PLAN_TABLE", "PROFILE_TABLE_ALIAS", "WORK_PLAN_TABLE_ALIAS");
+			DataTable WORK_FLOW_TABLE = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "WORK_FLOW_TABLE", "WORK_FLOW_TABLE_ALIAS", "TABLE_ALIAS");
+			DataTable IDENCITY_CARD_TABLE = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "IDENCITY_CARD_TABLE", "IDENCITY_CARD_TABLE_ALIAS", "TABLE_ALIAS");
+			DataTable ASSETS_USER_TABLE = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ASSETS_USER_TABLE", "ASSETS_USER_TABLE_ALIAS", "TABLE_ALIAS");
 		}
 
 		public override void LoadData()

@@ -88,53 +88,53 @@ namespace GARRERIA.HRMBusiness.SI
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DAY_START", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DAY_END", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_START", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_END", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_NAME", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ORGANIZATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ORGANIZATION_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_TYPE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_TYPE_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_TYPE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_TYPE_NAME", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INS_EMPLOYEE_PERCENT", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INC_EMPLOYEE_PERCENT", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INS_EMPLOYEE_PERCENT", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INC_EMPLOYEE_PERCENT", DbType.Decimal, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INC_EMPLOYEE_MIN", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INC_EMPLOYEE_MAX", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INC_EMPLOYEE_REAL", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INC_EMPLOYEE_MIN", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INC_EMPLOYEE_MAX", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INC_EMPLOYEE_REAL", DbType.Decimal, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INS_EMPLOYER_PERCENT", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INC_EMPLOYER_PERCENT", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INS_EMPLOYER_PERCENT", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INC_EMPLOYER_PERCENT", DbType.Decimal, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INC_EMPLOYER_MIN", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INC_EMPLOYER_MAX", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INC_EMPLOYER_REAL", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INC_EMPLOYER_MIN", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INC_EMPLOYER_MAX", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INC_EMPLOYER_REAL", DbType.Decimal, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INC_REAL", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INS_EMPLOYEE", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INS_EMPLOYER", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INC_REAL", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INS_EMPLOYEE", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INS_EMPLOYER", DbType.Decimal, false));
             
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TOTAL_PAY", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INS_TOTAL", DbType.Decimal, false));   
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TOTAL_INSURANCE_OUTLAY", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "MEDICAL_INSURANCE", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_PAY", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INS_TOTAL", DbType.Decimal, false));   
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_INSURANCE_OUTLAY", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MEDICAL_INSURANCE", DbType.Decimal, false));
             
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DECISION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DECISION_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_GROUP_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_GROUP_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "JOIN_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "BASIC_SALARY", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "YRS_SAL", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "WRK_SAL", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "SEN_SAL", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "SAL_OTHER", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DECISION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DECISION_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_GROUP_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_GROUP_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOIN_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BASIC_SALARY", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "YRS_SAL", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WRK_SAL", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SEN_SAL", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SAL_OTHER", DbType.Decimal, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TOTAL_BASIC_SALARY", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TOTAL_SALARY_OTHER", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_BASIC_SALARY", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_SALARY_OTHER", DbType.Decimal, false));
 
             // The key columns are listed as excluded fields.
             ExcludedFieldList = "DAY_START,DAY_END,EMPLOYEE_ID";
@@ -154,11 +154,11 @@ namespace GARRERIA.HRMBusiness.SI
             if (DataSet.Tables.IndexOf(M_HR_EMPLOYEE.TableName) < 0)
             {
                 // The source text selects a single NULL EMPLOYEE_ID as a placeholder source.
-                DataTable dtm_employee = GARRERIAMain.TableManager.GetDataTableNotDuplicate(DataSet, M_HR_EMPLOYEE.TableName, "(SELECT NULL AS EMPLOYEE_ID) TEMP");
+                DataTable dtm_employee = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, M_HR_EMPLOYEE.TableName, "(SELECT NULL AS EMPLOYEE_ID) TEMP");
             }
             if (DataSet.Tables.IndexOf(Si_Prolong_Sick.TableName) < 0)
             {
-                DataTable dtm_employee = GARRERIAMain.TableManager.GetDataTableNotDuplicate(DataSet, Si_Prolong_Sick.TableName, "(SELECT NULL AS EMPLOYEE_ID) TEMP");
+                DataTable dtm_employee = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Si_Prolong_Sick.TableName, "(SELECT NULL AS EMPLOYEE_ID) TEMP");
             }
             if (DataSet.Tables.IndexOf(M_HR_ORGANIZATION.TableName) < 0)
             {
@@ -168,7 +168,7 @@ namespace GARRERIA.HRMBusiness.SI
             }
             if (DataSet.Tables.IndexOf(PR_Decision_Type.TableName) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.GetDataTableNotDuplicate(DataSet, PR_Decision_Type.TableName, GetOrganizationFilter(), "(SELECT NULL AS ORGANIZATION_ID) TEMP");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, PR_Decision_Type.TableName, GetOrganizationFilter(), "(SELECT NULL AS ORGANIZATION_ID) TEMP");
             }            
         }
 
@@ -227,10 +227,10 @@ namespace GARRERIA.HRMBusiness.SI
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dtm_employee = GARRERIAMain.TableManager.GetDataTableNotDuplicate(DataSet, M_HR_EMPLOYEE.TableName, "(SELECT NULL AS EMPLOYEE_ID) TEMP");
-            DataTable dtm_decision_type = GARRERIAMain.TableManager.GetDataTableNotDuplicate(DataSet, Si_Prolong_Sick.TableName, "(SELECT NULL AS EMPLOYEE_ID) TEMP");
-            DataTable dtm_organization = GARRERIAMain.TableManager.GetDataTableNotDuplicate(DataSet, M_HR_ORGANIZATION.TableName, GetOrganizationFilter());
-            DataTable dtm_organization_2 = GARRERIAMain.TableManager.GetDataTableNotDuplicate(DataSet, PR_Decision_Type.TableName, GetOrganizationFilter().Replace("AND ORGANIZATION_ID", "AND A.ORGANIZATION_ID"));
+            DataTable dtm_employee = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, M_HR_EMPLOYEE.TableName, "(SELECT NULL AS EMPLOYEE_ID) TEMP");
+            DataTable dtm_decision_type = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Si_Prolong_Sick.TableName, "(SELECT NULL AS EMPLOYEE_ID) TEMP");
+            DataTable dtm_organization = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, M_HR_ORGANIZATION.TableName, GetOrganizationFilter());
+            DataTable dtm_organization_2 = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, PR_Decision_Type.TableName, GetOrganizationFilter().Replace("AND ORGANIZATION_ID", "AND A.ORGANIZATION_ID"));
         }
 
         public void Employee_ID_Change(DataRow row)
@@ -349,7 +349,7 @@ namespace GARRERIA.HRMBusiness.SI
                 DataSet.Tables["DAY_IN_DUTY_TEMP"].PrimaryKey = new DataColumn[] { DataSet.Tables["DAY_IN_DUTY_TEMP"].Columns["EMPLOYEE_ID"] };
                 // The rounding step comes from SYS_HR_ROUND_STEP. A missing, non-numeric or
                 // out-of-range value throws here, before any row is touched.
-                int round_step = Convert.ToInt16(GARRERIAMain.SystemVars.ConfigInfo("SYS_HR_ROUND_STEP").ToString());
+                int round_step = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("SYS_HR_ROUND_STEP").ToString());
 
                 // With no duty rows, nothing is recalculated, and the existing rows stay as
                 // loaded.

@@ -65,44 +65,44 @@ namespace GARRERIA.HRMBusiness.SI
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "EMPLOYEE_ID", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "CRE_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "TRAN_CODE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "TRAN_TYPE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "TRAN_SOURCE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "TRAN_TYPE_DATE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "DOC_TYPE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "DOC_CODE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "DOC_CODE2", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "DATE_START", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "DATE_END", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "NUM_MONTH", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "NUM_YEAR", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "NUM_MONTH2", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "SALARY_AMOUNT_BASE", DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "BOARD_ID", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "DEPARTMENT_ID", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "BRANCH_ID", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "COMPANY_SI_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CRE_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_TYPE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_SOURCE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_TYPE_DATE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DOC_TYPE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DOC_CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DOC_CODE2", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_START", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_END", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NUM_MONTH", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NUM_YEAR", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NUM_MONTH2", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SALARY_AMOUNT_BASE", DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BOARD_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPARTMENT_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BRANCH_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPANY_SI_ID", DbType.String, true));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "COMPANY_SI_CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPANY_SI_CODE", DbType.String, true));
  
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "COMPANY_JOB2_ID", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "COMPANY_SI_AGENCY_ID", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "COMPANY_SI_AGENCY_CODE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "COMPANY_SI_AGENCY_NAME", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "POSITION_ID", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "CONTRACT_TYPE_ID", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "WORK_PLACE_ID", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "WORK_LEVEL_ID", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "JOB_ID", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "JOB2_ID", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "JOB2_CODE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "JOB_CODE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "STATUS_ID", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "BRANCH_CODE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "MODIFIED_USER_ID", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(TableName, "MODIFIED_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPANY_JOB2_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPANY_SI_AGENCY_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPANY_SI_AGENCY_CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPANY_SI_AGENCY_NAME", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POSITION_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTRACT_TYPE_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORK_PLACE_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORK_LEVEL_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB2_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB2_CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BRANCH_CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_USER_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_DATE", DbType.DateTime, true));
         }
 
         /// <summary>

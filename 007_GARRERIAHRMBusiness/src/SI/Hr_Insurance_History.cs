@@ -71,19 +71,19 @@ namespace GARRERIA.HRMBusiness.SI
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, W.Y(""), DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, W.Y(""), DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, W.Y(""), DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, W.Y(""), DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, W.Y(""), DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, W.Y(""), DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, W.Y(""), DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, W.Y(""), DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, W.Y(""), DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, W.Y(""), DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, W.Y(""), DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, W.Y(""), DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, W.Y(""), DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, W.Y(""), DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, W.Y(""), DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, W.Y(""), DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, W.Y(""), DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, W.Y(""), DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, W.Y(""), DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, W.Y(""), DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, W.Y(""), DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, W.Y(""), DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, W.Y(""), DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, W.Y(""), DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, W.Y(""), DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, W.Y(""), DbType.Int32, true));
             ExcludedFieldList = W.Y("");
         }
 

@@ -111,45 +111,45 @@ namespace GARRERIA.HRMBusiness.SI
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "EMPLOYEE_ID", DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Employee_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "HR_STATUS", DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Status_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "POS_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ORG_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ORGANIZATION_ID", DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "INS_ID", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Reason_ID", DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Reason_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TRAN_TYPE", DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TRAN_TYPE_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "INS_PERIOD_ID", DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DESCRIPTION", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "PAID_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CANCEL_PAID_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REC_INS_START_DT", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REC_INS_END_DT", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REP_INS_START_DT", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REP_INS_END_DT", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REC_PLACE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REP_PLACE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REC_PLACE_ID", DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REP_PLACE_ID", DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REG_ID", DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REG_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "SIC_TRAN_ID", DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Reg_NO", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "SALARY_D", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ALLOWANCE_N", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ALLOWANCE_M", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ALLOWANCE_A", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TRANSPOR_ALLOW", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "HANDPHONE_ALLOW", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "LIVING_ALLOW", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "OTHER_ALLOW1", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "OTHER_ALLOW2", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "AMOUNT", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Amount_ER", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HR_STATUS", DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POS_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORG_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INS_ID", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Reason_ID", DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Reason_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_TYPE", DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_TYPE_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INS_PERIOD_ID", DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESCRIPTION", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PAID_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CANCEL_PAID_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REC_INS_START_DT", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REC_INS_END_DT", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REP_INS_START_DT", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REP_INS_END_DT", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REC_PLACE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REP_PLACE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REC_PLACE_ID", DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REP_PLACE_ID", DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REG_ID", DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REG_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIC_TRAN_ID", DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Reg_NO", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALARY_D", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALLOWANCE_N", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALLOWANCE_M", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALLOWANCE_A", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRANSPOR_ALLOW", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HANDPHONE_ALLOW", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LIVING_ALLOW", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OTHER_ALLOW1", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OTHER_ALLOW2", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMOUNT", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Amount_ER", DbType.Decimal, true));
             ExcludedFieldList = "EMPLOYEE_ID,Employee_name,HR_STATUS,Status_Name,POS_NAME,ORG_NAME,ORGANIZATION_ID,INS_ID,Reason_ID,Reason_Name,TRAN_TYPE,"
                 + "TRAN_TYPE_NAME,INS_PERIOD_ID,DESCRIPTION,PAID_DATE,CANCEL_PAID_DATE,REC_INS_START_DT,REC_INS_END_DT,REP_INS_START_DT,"
                 + "REP_INS_END_DT,REC_PLACE,REP_PLACE,REC_PLACE_ID,REP_PLACE_ID,REG_ID,REG_Name,SIC_TRAN_ID,Reg_NO,SALARY_D,ALLOWANCE_N,ALLOWANCE_M,"
@@ -350,22 +350,22 @@ namespace GARRERIA.HRMBusiness.SI
         {
             if (DataSet.Tables.IndexOf(Employee.GetMasterName(GARRERIAMain)) < 0)
             {
-                DataTable tbl = GARRERIAMain.TableManager.CreateTable(DataSet, Employee.GetMasterName(GARRERIAMain), Constants.EMPLOYEE_ID);
+                DataTable tbl = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Employee.GetMasterName(GARRERIAMain), Constants.EMPLOYEE_ID);
             }
 
             if (DataSet.Tables.IndexOf(Si_Register.GetMasterName(GARRERIAMain)) < 0)
             {
-                DataTable tbl = GARRERIAMain.TableManager.CreateTable(DataSet, Si_Register.GetMasterName(GARRERIAMain), Constants.EMPLOYEE_ID);
+                DataTable tbl = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Si_Register.GetMasterName(GARRERIAMain), Constants.EMPLOYEE_ID);
             }
 
             if (DataSet.Tables.IndexOf(Si_Sic_Emp.GetMasterName(GARRERIAMain)) < 0)
             {
-                DataTable tbl = GARRERIAMain.TableManager.CreateTable(DataSet, Si_Sic_Emp.GetMasterName(GARRERIAMain), Constants.EMPLOYEE_ID);
+                DataTable tbl = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Si_Sic_Emp.GetMasterName(GARRERIAMain), Constants.EMPLOYEE_ID);
             }
 
             if (DataSet.Tables.IndexOf(Si_Salary.COLUMN_NAME) < 0)
             {
-                DataTable tbl = GARRERIAMain.TableManager.CreateTable(DataSet, Si_Salary.COLUMN_NAME, Constants.HR_STATUS, Constants.EMPLOYEE_ID);
+                DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Si_Salary.COLUMN_NAME, Constants.HR_STATUS, Constants.EMPLOYEE_ID);
             }
 
             // In multi-organization mode, users outside PR_ORGANIZATION_ID get the full insurance
@@ -408,7 +408,7 @@ namespace GARRERIA.HRMBusiness.SI
             if (DataSet.Tables.IndexOf(Si_Period.GetMasterName(GARRERIAMain)) < 0)
             {
                 DataTable tbl = GARRERIAMain.TableManager.
-                    CreateTable(DataSet, Si_Period.GetMasterName(GARRERIAMain), Constants.INS_PERIOD_ID);
+                    LoadTableByFilter(DataSet, Si_Period.GetMasterName(GARRERIAMain), Constants.INS_PERIOD_ID);
             }
             // The reason type and transaction type lookups are loaded only for the web client.
             if (GARRERIAMain.IsWeb)
@@ -431,10 +431,10 @@ namespace GARRERIA.HRMBusiness.SI
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable sicEmpTable = GARRERIAMain.TableManager.CreateTable(DataSet, Si_Sic_Emp.GetMasterName(GARRERIAMain), Constants.EMPLOYEE_ID);
+            DataTable sicEmpTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Si_Sic_Emp.GetMasterName(GARRERIAMain), Constants.EMPLOYEE_ID);
             DataTable salaryTable = GARRERIAMain.TableManager.
-                CreateTable(DataSet, Si_Salary.COLUMN_NAME, Constants.HR_STATUS, Constants.EMPLOYEE_ID);
-            DataTable periodTable = GARRERIAMain.TableManager.CreateTable(DataSet, Si_Period.GetMasterName(GARRERIAMain), Constants.EMPLOYEE_ID);
+                LoadLocalizedTable(DataSet, Si_Salary.COLUMN_NAME, Constants.HR_STATUS, Constants.EMPLOYEE_ID);
+            DataTable periodTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Si_Period.GetMasterName(GARRERIAMain), Constants.EMPLOYEE_ID);
         }
 
         /// <summary>

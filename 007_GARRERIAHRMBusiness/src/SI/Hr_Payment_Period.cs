@@ -198,13 +198,13 @@ namespace GARRERIA.HRMBusiness.SI
                                                                                            "|~",
                                                                                            "|~2|~"
                                                                                           );
-                    DataTable dt2 = GARRERIAMain.TableManager.LoadTable(DataSet, V.RoutineObjectType.QL_RAG.Hr_Company,
+                    DataTable dt2 = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, V.RoutineObjectType.QL_RAG.Hr_Company,
                         TableType.C_Company, this.GetOrganizationFilter(), mSql);
                 }
                 else
                 {
                    string mSql = V.RoutineObjectType.QL_RAG.Hr_Company_Get_All_Include_Child;
-                    DataTable dt2 = GARRERIAMain.TableManager.LoadTable(DataSet, V.RoutineObjectType.QL_RAG.Hr_Company,
+                    DataTable dt2 = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, V.RoutineObjectType.QL_RAG.Hr_Company,
                         TableType.C_Company, String.Empty, mSql);
                 }
             }
@@ -215,13 +215,13 @@ namespace GARRERIA.HRMBusiness.SI
                 if (GARRERIAMain.IsMultiOrganization == true)
                 {
                     string mSql = GlobalStaticConstVariable.StringBuilderService.Append(V.RoutineObjectType.QL_RAG.Hr_Organization_Get_All, this.GetOrganizationFilter());
-                    DataTable dt3 = GARRERIAMain.TableManager.LoadTable(DataSet, V.RoutineObjectType.QL_RAG.Hr_Organization,
+                    DataTable dt3 = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, V.RoutineObjectType.QL_RAG.Hr_Organization,
                         TableType.C_Company, this.GetOrganizationFilter(), mSql);
                 }
                 else
                 {
                     string mSql = V.RoutineObjectType.QL_RAG.Hr_Organization_GetAll_By_Type;
-                    DataTable dt3 = GARRERIAMain.TableManager.LoadTable(DataSet, V.RoutineObjectType.QL_RAG.Hr_Organization,
+                    DataTable dt3 = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, V.RoutineObjectType.QL_RAG.Hr_Organization,
                                            TableType.C_Company, String.Empty, mSql);
                 }
             }
@@ -242,26 +242,26 @@ namespace GARRERIA.HRMBusiness.SI
                                                                                        "|~",
                                                                                        "|~2|~"
                                                                                       );
-                DataTable dt2 = GARRERIAMain.TableManager.LoadTable(DataSet, V.RoutineObjectType.QL_RAG.Hr_Company,
+                DataTable dt2 = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, V.RoutineObjectType.QL_RAG.Hr_Company,
                     TableType.C_Company, this.GetOrganizationFilter(), mSql);
             }
             else
             {
                 string mSql = V.RoutineObjectType.QL_RAG.Hr_Company_Get_All_Include_Child;
-                DataTable dt2 = GARRERIAMain.TableManager.LoadTable(DataSet, V.RoutineObjectType.QL_RAG.Hr_Company,
+                DataTable dt2 = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, V.RoutineObjectType.QL_RAG.Hr_Company,
                     TableType.C_Company, String.Empty, mSql);
             }
             //Refresh organization
             if (GARRERIAMain.IsMultiOrganization == true)
             {
                 string mSql = GlobalStaticConstVariable.StringBuilderService.Append(V.RoutineObjectType.QL_RAG.Hr_Organization_Get_All, this.GetOrganizationFilter());
-                DataTable dt3 = GARRERIAMain.TableManager.LoadTable(DataSet, V.RoutineObjectType.QL_RAG.Hr_Organization,
+                DataTable dt3 = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, V.RoutineObjectType.QL_RAG.Hr_Organization,
                     TableType.C_Company, this.GetOrganizationFilter(), mSql);
             }
             else
             {
                 string mSql = V.RoutineObjectType.QL_RAG.Hr_Organization_GetAll_By_Type;
-                DataTable dt3 = GARRERIAMain.TableManager.LoadTable(DataSet, V.RoutineObjectType.QL_RAG.Hr_Organization,
+                DataTable dt3 = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, V.RoutineObjectType.QL_RAG.Hr_Organization,
                     TableType.C_Company, String.Empty, mSql);
             }
         }

@@ -162,11 +162,11 @@ namespace GARRERIA.HRMBusiness.SI
                     // In multi-organization mode the same organization filter limits both the
                     // inner query and the GetTable filter.
                     string _strsql = string.Concat("(select organization_id, organization_type_id,organization_name,organization_code from organization_list where enable=0 ", this.GetOrganizationFilter(), ") org_list");
-                    this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Organization_List", "Organization_id", this.GetOrganizationFilter(), _strsql);
+                    this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Organization_List", "Organization_id", this.GetOrganizationFilter(), _strsql);
                 }
                 else
                 {
-                    this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Organization_List", "Organization_id", "select * from organization_list where enable=0");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Organization_List", "Organization_id", "select * from organization_list where enable=0");
                 }
             }
 
@@ -176,7 +176,7 @@ namespace GARRERIA.HRMBusiness.SI
                 {
                     string _strSql = string.Concat(@"select * from hr_insurance_list where (insurance_type_id in (2,3,4,5,6)
                                             or insurance_type_id=1) ", this.GetOrganizationFilter());
-                    this.GARRERIAMain.TableManager.GetTable(this.DataSet, "hr_insurance_list", "Organization_id", this.GetOrganizationFilter(), _strSql);
+                    this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "hr_insurance_list", "Organization_id", this.GetOrganizationFilter(), _strSql);
                 }
                 else
                 {
@@ -184,12 +184,12 @@ namespace GARRERIA.HRMBusiness.SI
                     // The single-organization branch filters on enable=0 only. The
                     // multi-organization branch filters by insurance_type_id and organization
                     // instead.
-                    this.GARRERIAMain.TableManager.GetTable(this.DataSet, "hr_insurance_list", "Organization_id", "Enable=0", _strSql);
+                    this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "hr_insurance_list", "Organization_id", "Enable=0", _strSql);
                 }
             }
             if (this.DataSet.Tables.IndexOf("hr_insurance_ss_type_list") < 0)
             {
-                this.GARRERIAMain.TableManager.GetTable(this.DataSet, "hr_insurance_ss_type_list", "Enable=0");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "hr_insurance_ss_type_list", "Enable=0");
                 DataTable hr_insurance_ss_type_list = this.DataSet.Tables["hr_insurance_ss_type_list"];
                 // The primary key on insurance_ss_type_id is what lets Rows.Find look up change
                 // types by id. Reloading this table without setting it again breaks those lookups.
@@ -269,7 +269,7 @@ namespace GARRERIA.HRMBusiness.SI
                 // A deleted row's values throw when read, so deleted rows are skipped.
                 if (_row.RowState != DataRowState.Deleted)
                 {
-                    _row["employee_name"] = this.GARRERIAMain.MsgManager.FormatMsg(string.Concat("Nhân viên: ", _row["lastname"].ToString()));
+                    _row["employee_name"] = this.GARRERIAMain.MsgManager.Localize(string.Concat("Nhân viên: ", _row["lastname"].ToString()));
                     // Both dates are written as text in the fixed "MM/dd/yyyy HH:mm:ss" pattern. A
                     // DBNull start_date or end_date makes Convert.ToDateTime throw.
                     _row["ins_tst_salary"] = Convert.ToDateTime(_row["start_date"]).ToString("MM/dd/yyyy HH:mm:ss");

@@ -25,9 +25,9 @@ namespace GARRERIA.HRMBusiness.SI
         {
             return new List<ItemCombobox>()
            {
-                new ItemCombobox (JOINING, ftsmain.MsgManager.GetLanguageText ("FLDSISTATUS" + JOINING)),
-                new ItemCombobox (REDUCTION, ftsmain.MsgManager.GetLanguageText ("FLDSISTATUS" + REDUCTION)),
-                new ItemCombobox (TEM_REDUCTION, ftsmain.MsgManager.GetLanguageText ("FLDSISTATUS" + TEM_REDUCTION))
+                new ItemCombobox (JOINING, ftsmain.MsgManager.Localize ("FLDSISTATUS" + JOINING)),
+                new ItemCombobox (REDUCTION, ftsmain.MsgManager.Localize ("FLDSISTATUS" + REDUCTION)),
+                new ItemCombobox (TEM_REDUCTION, ftsmain.MsgManager.Localize ("FLDSISTATUS" + TEM_REDUCTION))
            };
         }
     }

@@ -161,50 +161,50 @@ namespace GARRERIA.HRMBusiness.SI
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "employee_id", DbType.String, true));//0
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, CP_Insurance.INSURANCE_ID, DbType.String, true));//1
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Si_tran_type", DbType.Int16, true));//2
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Ins_Period_Id", DbType.String, true));//3
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Ins_Season_Type", DbType.String, true));//4
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "salary", DbType.Decimal, true));//5
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Salary_other_insurance", DbType.Decimal, true));//6
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Salary_Hour", DbType.Decimal, true));//7
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Amount", DbType.Decimal, true));//8
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "CompanySharePer", DbType.Decimal, true));//9
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "CompanyShare", DbType.Decimal, true));//10
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "EmployeeSharePer", DbType.Decimal, true));//11
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "EmployeeShare", DbType.Decimal, true));//12
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "description", DbType.String, true));//13
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Ins_Season_Status", DbType.Int32, true));//14
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Iscontinue", DbType.Boolean, true));//15
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Day_Create", DbType.DateTime, true));//16
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Isauto", DbType.Boolean, false));//17
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Day_adjust", DbType.DateTime, false));//18
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Day_effect", DbType.DateTime, false));//19
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Month_obligatory", DbType.Int16, false));//20
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Year_obligatory", DbType.Int16, false));//21
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "pay_amount", DbType.Int16, false));//22
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "BasicActualSalary", DbType.Decimal, false));//23
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "BasicActualSalaryCP", DbType.Decimal, false));//24
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Ins_Season_Period", DbType.Int32, false));//25
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Day_Start", DbType.DateTime, false));//26
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Day_End", DbType.DateTime, false));//27
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "amount_manual", DbType.Decimal, false));//28
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Organization_Id", DbType.String, false));//29
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Leave_Has_Salary", DbType.String, false));//30
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "REMARKS", DbType.String, false));//31
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Label", DbType.Int16, false));//32
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Isprocessed", DbType.Int16, false));//33
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Is_Org_Manual", DbType.Boolean, false));//34
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, "Day_Off", DbType.Decimal, false));//35
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, CP_Insurance.INSURANCE_ID, DbType.String, false));//36
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", DbType.String, true));//0
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CP_Insurance.INSURANCE_ID, DbType.String, true));//1
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Si_tran_type", DbType.Int16, true));//2
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ins_Period_Id", DbType.String, true));//3
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ins_Season_Type", DbType.String, true));//4
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "salary", DbType.Decimal, true));//5
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Salary_other_insurance", DbType.Decimal, true));//6
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Salary_Hour", DbType.Decimal, true));//7
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Amount", DbType.Decimal, true));//8
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CompanySharePer", DbType.Decimal, true));//9
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CompanyShare", DbType.Decimal, true));//10
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EmployeeSharePer", DbType.Decimal, true));//11
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EmployeeShare", DbType.Decimal, true));//12
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "description", DbType.String, true));//13
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ins_Season_Status", DbType.Int32, true));//14
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Iscontinue", DbType.Boolean, true));//15
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_Create", DbType.DateTime, true));//16
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Isauto", DbType.Boolean, false));//17
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_adjust", DbType.DateTime, false));//18
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_effect", DbType.DateTime, false));//19
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Month_obligatory", DbType.Int16, false));//20
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Year_obligatory", DbType.Int16, false));//21
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pay_amount", DbType.Int16, false));//22
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BasicActualSalary", DbType.Decimal, false));//23
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BasicActualSalaryCP", DbType.Decimal, false));//24
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ins_Season_Period", DbType.Int32, false));//25
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_Start", DbType.DateTime, false));//26
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_End", DbType.DateTime, false));//27
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "amount_manual", DbType.Decimal, false));//28
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Organization_Id", DbType.String, false));//29
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Leave_Has_Salary", DbType.String, false));//30
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REMARKS", DbType.String, false));//31
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Label", DbType.Int16, false));//32
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Isprocessed", DbType.Int16, false));//33
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Is_Org_Manual", DbType.Boolean, false));//34
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_Off", DbType.Decimal, false));//35
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CP_Insurance.INSURANCE_ID, DbType.String, false));//36
 
             // Adds one decimal field per insurance row, named by its INSURANCE_ID_CODE value. With
             // codes A and B this adds fields "A" and "B" after index 36, so the field count
             // follows the data, not the code.
             foreach (DataRow dr in this.DataSet.Tables[CP_Insurance.INSURANCE_ID].Rows)
             {
-                FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldEx(this.TableName, dr[CP_Insurance.INSURANCE_ID_CODE].ToString(), DbType.Decimal, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, dr[CP_Insurance.INSURANCE_ID_CODE].ToString(), DbType.Decimal, false));
             }
         }
         /// <summary>
@@ -585,40 +585,40 @@ namespace GARRERIA.HRMBusiness.SI
             };
             if (base.DataSet.Tables.IndexOf(CP_Insurance.INSURANCE_ID) == -1)
             {
-                GARRERIAMain.TableManager.LookUpDataTable(base.DataSet, CP_Insurance.INSURANCE_ID, CP_Insurance.INSURANCE_ID_CODE, Hr_Employee.HR_EMPLOYEE);
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, CP_Insurance.INSURANCE_ID, CP_Insurance.INSURANCE_ID_CODE, Hr_Employee.HR_EMPLOYEE);
             }
             if (base.DataSet.Tables.IndexOf(Hr_Employee.HR_EMPLOYEE) == -1)
             {
                 string filter = "IsInActive=0";
-                GARRERIAMain.TableManager.LookUpDataTable(base.DataSet, Hr_Employee.HR_EMPLOYEE, Hr_Employee.EMPLOYEE_ID, Hr_Employee.FULL_NAME, filter);
+                GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, Hr_Employee.HR_EMPLOYEE, Hr_Employee.EMPLOYEE_ID, Hr_Employee.FULL_NAME, filter);
             }
             if (base.DataSet.Tables.IndexOf(Hr_Employee_Status.HR_EMPLOYEE_STATUS) == -1)
             {
-                GARRERIAMain.TableManager.LookUpDataTable(base.DataSet, Hr_Employee_Status.HR_EMPLOYEE_STATUS, Hr_Employee_Status.EMPLOYEE_STATUS_ID, Hr_Employee_Status.EMPLOYEE_STATUS_NAME);
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Hr_Employee_Status.HR_EMPLOYEE_STATUS, Hr_Employee_Status.EMPLOYEE_STATUS_ID, Hr_Employee_Status.EMPLOYEE_STATUS_NAME);
             }
             if (base.DataSet.Tables.IndexOf(Hr_Position.HR_POSITION) == -1)
             {
-                GARRERIAMain.TableManager.LookUpDataTable(base.DataSet, Hr_Position.HR_POSITION, Hr_Position.POSITION_ID, Hr_Position.POSITION_NAME);
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Hr_Position.HR_POSITION, Hr_Position.POSITION_ID, Hr_Position.POSITION_NAME);
             }
             if (base.DataSet.Tables.IndexOf(Ins_Period_Employee.INS_PERIOD_EMPLOYEE) == -1)
             {
-                GARRERIAMain.TableManager.LookUpDataTable(base.DataSet, Ins_Period_Employee.INS_PERIOD_EMPLOYEE, Ins_Period_Employee.INS_REPEAT_PERIOD, Ins_Period_Employee.INS_PERIOD_ID);
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Ins_Period_Employee.INS_PERIOD_EMPLOYEE, Ins_Period_Employee.INS_REPEAT_PERIOD, Ins_Period_Employee.INS_PERIOD_ID);
             }
             if (base.DataSet.Tables.IndexOf(Ins_Season.INS_SEASON) == -1)
             {
-                GARRERIAMain.TableManager.LookUpDataTable(base.DataSet, Ins_Season.INS_SEASON, Ins_Season.INSURANCE_SEASON_ID, Ins_Season.INS_SEASON);
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Ins_Season.INS_SEASON, Ins_Season.INSURANCE_SEASON_ID, Ins_Season.INS_SEASON);
             }
             if (base.DataSet.Tables.IndexOf(Hr_Department.HR_DEPARTMENT) == -1)
             {
-                GARRERIAMain.TableManager.LookUpDataTable(base.DataSet, Hr_Department.HR_DEPARTMENT, Hr_Department.DEPARTMENT_ID, Hr_Department.DEPARTMENT_NAME);
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Hr_Department.HR_DEPARTMENT, Hr_Department.DEPARTMENT_ID, Hr_Department.DEPARTMENT_NAME);
             }
             if (base.DataSet.Tables.IndexOf(Si_Ins_Season.SI_INS_SEASON) == -1)
             {
-                GARRERIAMain.TableManager.LookUpDataTable(base.DataSet, Si_Ins_Season.SI_INS_SEASON, Si_Ins_Season.INS_SEASON_ID, Si_Ins_Season.INS_SEASON_NAME);
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Si_Ins_Season.SI_INS_SEASON, Si_Ins_Season.INS_SEASON_ID, Si_Ins_Season.INS_SEASON_NAME);
             }
             if (base.DataSet.Tables.IndexOf(Hr_Insurance_Allow.HR_INSURANCE_ALLOW) == -1)
             {
-                GARRERIAMain.TableManager.LookUpDataTable(base.DataSet, Hr_Insurance_Allow.HR_INSURANCE_ALLOW, Hr_Insurance_Allow.INSURANCE_ALLOW_ID, Hr_Insurance_Allow.INSURANCE_ALLOW_NAME);
+                GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Hr_Insurance_Allow.HR_INSURANCE_ALLOW, Hr_Insurance_Allow.INSURANCE_ALLOW_ID, Hr_Insurance_Allow.INSURANCE_ALLOW_NAME);
             }
         }
         /// <summary>
@@ -627,26 +627,26 @@ namespace GARRERIA.HRMBusiness.SI
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dtOrgs = GARRERIAMain.TableManager.LookUpDataTable(this.DataSet, Hr_Reason_Type.HR_REASON_TYPE
+            DataTable dtOrgs = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Reason_Type.HR_REASON_TYPE
                                                                                 , Organization.ORGANIZATION_ID
                                                                                 , Organization.ORGANIZATION_NAME);
-            DataTable dtEmployees = GARRERIAMain.TableManager.LookUpDataTable(this.DataSet, CP_Insurance.INSURANCE_ID, CP_Insurance.INSURANCE_ID_CODE, Hr_Employee.HR_EMPLOYEE);
-            DataTable dtPositions = GARRERIAMain.TableManager.LookUpDataTable(this.DataSet, Hr_Position.HR_POSITION
+            DataTable dtEmployees = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, CP_Insurance.INSURANCE_ID, CP_Insurance.INSURANCE_ID_CODE, Hr_Employee.HR_EMPLOYEE);
+            DataTable dtPositions = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Position.HR_POSITION
                                                                                     , Hr_Position.POSITION_ID
                                                                                     , Hr_Position.POSITION_NAME);
-            DataTable Periodemployees = GARRERIAMain.TableManager.LookUpDataTable(this.DataSet, Ins_Period_Employee.INS_PERIOD_EMPLOYEE,
+            DataTable Periodemployees = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Ins_Period_Employee.INS_PERIOD_EMPLOYEE,
                                                                                             Ins_Period_Employee.INS_REPEAT_PERIOD,
                                                                                             Ins_Period_Employee.INS_PERIOD_ID);
-            DataTable dtInsseasons = GARRERIAMain.TableManager.LookUpDataTable(this.DataSet, Ins_Season.INS_SEASON
+            DataTable dtInsseasons = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Ins_Season.INS_SEASON
                                                                                     , Ins_Season.INSURANCE_SEASON_ID
                                                                                     , Ins_Season.INS_SEASON);
-            DataTable dtDepartments = GARRERIAMain.TableManager.LookUpDataTable(this.DataSet, Hr_Department.HR_DEPARTMENT
+            DataTable dtDepartments = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Department.HR_DEPARTMENT
                                                                                     , Hr_Employee.DEPARTMENT_ID
                                                                                     , Hr_Department.DEPARTMENT_NAME);
-            DataTable dtSiInsseasons = GARRERIAMain.TableManager.LookUpDataTable(this.DataSet, Si_Ins_Season.SI_INS_SEASON
+            DataTable dtSiInsseasons = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Si_Ins_Season.SI_INS_SEASON
                                                                                     , Si_Ins_Season.INS_SEASON_ID
                                                                                     , Si_Ins_Season.INS_SEASON_NAME);
-            DataTable dtInsuranceAllows = GARRERIAMain.TableManager.LookUpDataTable(this.DataSet, Hr_Insurance_Allow.HR_INSURANCE_ALLOW
+            DataTable dtInsuranceAllows = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Insurance_Allow.HR_INSURANCE_ALLOW
                                                                                     , Hr_Insurance_Allow.INSURANCE_ALLOW_ID
                                                                                     , Hr_Insurance_Allow.INSURANCE_ALLOW_NAME);
         }

@@ -71,52 +71,52 @@ namespace GARRERIA.HRMBusiness.SI
         public override void LoadFields()
 		{
 			this.FieldCollection = new List<FieldInfo>();
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "employee_id", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "organization_structure_id", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "company_id", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "branch_id", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "department_id", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "section_id", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "position_id", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "form_type", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "labour_type_id", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "level_id", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "wage_type", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "class_ins_id", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "si_reason_type", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "si_tran_type", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ins_period_id", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "basic_amt", DbType.Decimal, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ins_index_amt", DbType.Decimal, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "adj_years", DbType.Decimal, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "adj_months", DbType.Decimal, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "start_date", DbType.DateTime, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "end_date", DbType.DateTime, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "period_year", DbType.Int32, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "period_month", DbType.Int32, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ins_select", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "location_id", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "work_place_id", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "wage_rank_id", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "organization_id", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "note", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "created_by", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "created_date", DbType.DateTime, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "upd_by", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "upd_date", DbType.DateTime, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "employee_status", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "organization_structure_id", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "company_id", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "branch_id", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "department_id", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "section_id", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "position_id", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "form_type", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "labour_type_id", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "level_id", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "wage_type", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "class_ins_id", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "si_reason_type", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "si_tran_type", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ins_period_id", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "basic_amt", DbType.Decimal, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ins_index_amt", DbType.Decimal, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "adj_years", DbType.Decimal, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "adj_months", DbType.Decimal, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "start_date", DbType.DateTime, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "end_date", DbType.DateTime, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "period_year", DbType.Int32, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "period_month", DbType.Int32, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ins_select", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "location_id", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "work_place_id", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "wage_rank_id", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "organization_id", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "note", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_by", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_date", DbType.DateTime, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "upd_by", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "upd_date", DbType.DateTime, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_status", DbType.String, true));
 			// Each row of the per-company column table becomes an Int32 field. These fields sit
 			// between employee_status and not_paid_insurance, so the field order follows the row
 			// order of that table. The table must already be in the DataSet when this runs.
 			foreach (DataRow item in this.DataSet.Tables[SITableName.SI_INS_EMPLOYEE_V1_COLUMN_TABLE].Rows)
 			{
-				this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, item["Column_Name"].ToString(), DbType.Int32, true));
+				this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, item["Column_Name"].ToString(), DbType.Int32, true));
 			}
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "not_paid_insurance", DbType.Int32, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "adj_months_minus", DbType.Decimal, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "adj_days_minus", DbType.Decimal, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "is_special", DbType.Int32, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "wage_type_position", DbType.Int32, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "not_paid_insurance", DbType.Int32, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "adj_months_minus", DbType.Decimal, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "adj_days_minus", DbType.Decimal, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_special", DbType.Int32, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "wage_type_position", DbType.Int32, true));
 
 		}
 		public override void LoadEmptyData()
@@ -382,40 +382,40 @@ namespace GARRERIA.HRMBusiness.SI
 			}
 			if (this.DataSet.Tables.IndexOf(INTableName.IN_BRANCH_V2_TABLE) < 0)
 			{
-				this.GARRERIAMain.TableManager.AddTable(this.DataSet, INTableName.IN_BRANCH_V2_TABLE, InColumnName.IN_BRANCH_V2_COLUMN_ALL, EmployeeTable.EMPLOYEE_CODE);
+				this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, INTableName.IN_BRANCH_V2_TABLE, InColumnName.IN_BRANCH_V2_COLUMN_ALL, EmployeeTable.EMPLOYEE_CODE);
 			}
 			if (this.DataSet.Tables.IndexOf(PrTableName.PR_WORK_PLACE_TABLE) < 0)
 			{
 				string sql = IReportConstant.PR_WORK_PLACE;
-				this.GARRERIAMain.TableManager.AddTable(this.DataSet, PrTableName.PR_WORK_PLACE_TABLE, InColumnName.IN_BRANCH_V2_COLUMN_ALL, PrColumnName.PR_WORK_PLACE_CODE, sql);
+				this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, PrTableName.PR_WORK_PLACE_TABLE, InColumnName.IN_BRANCH_V2_COLUMN_ALL, PrColumnName.PR_WORK_PLACE_CODE, sql);
 			}
 			if (this.DataSet.Tables.IndexOf(PrTableName.PR_LOCATION_TABLE) < 0)
 			{
-				this.GARRERIAMain.TableManager.AddTable(this.DataSet, PrTableName.PR_LOCATION_TABLE, InColumnName.IN_BRANCH_V2_COLUMN_ALL, PrColumnName.PR_LOCATION_CODE);
+				this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, PrTableName.PR_LOCATION_TABLE, InColumnName.IN_BRANCH_V2_COLUMN_ALL, PrColumnName.PR_LOCATION_CODE);
 			}
 			if (this.DataSet.Tables.IndexOf(SITableName.SI_WAGE_RANK_TABLE) < 0)
 			{
-				this.GARRERIAMain.TableManager.AddTable(this.DataSet, SITableName.SI_WAGE_RANK_TABLE, SIColumnName.SI_WAGE_RANK_COLUMN_ALL, EmployeeTable.EMPLOYEE_CODE);
+				this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, SITableName.SI_WAGE_RANK_TABLE, SIColumnName.SI_WAGE_RANK_COLUMN_ALL, EmployeeTable.EMPLOYEE_CODE);
 			}
 			if (this.DataSet.Tables.IndexOf(HrTableName.HR_POSITION_TABLE) < 0)
 			{
-				this.GARRERIAMain.TableManager.AddTable(this.DataSet, HrTableName.HR_POSITION_TABLE, HrColumnName.HR_POSITION_COLUMN, EmployeeTable.EMPLOYEE_CODE);
+				this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HrTableName.HR_POSITION_TABLE, HrColumnName.HR_POSITION_COLUMN, EmployeeTable.EMPLOYEE_CODE);
 			}
 			if (this.DataSet.Tables.IndexOf(EmployeeTable.EMPLOYEE_TABLE) < 0)
 			{
-				this.GARRERIAMain.TableManager.AddTable(this.DataSet, EmployeeTable.EMPLOYEE_TABLE, EmployeeTable.TEXT, EmployeeTable.EMPLOYEE_CODE);
+				this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, EmployeeTable.EMPLOYEE_TABLE, EmployeeTable.TEXT, EmployeeTable.EMPLOYEE_CODE);
 			}
 			if (this.DataSet.Tables.IndexOf(HrTableName.HR_DEPARTMENT_TABLE) < 0)
 			{
-				this.GARRERIAMain.TableManager.AddTable(this.DataSet, HrTableName.HR_DEPARTMENT_TABLE, HrColumnName.HR_DEPARTMENT_COLUMN, EmployeeTable.EMPLOYEE_CODE);
+				this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HrTableName.HR_DEPARTMENT_TABLE, HrColumnName.HR_DEPARTMENT_COLUMN, EmployeeTable.EMPLOYEE_CODE);
 			}
 			if (this.DataSet.Tables.IndexOf(HrTableName.HR_SECTION_TABLE) < 0)
 			{
-				this.GARRERIAMain.TableManager.AddTable(this.DataSet, HrTableName.HR_SECTION_TABLE, HrColumnName.HR_SECTION_COLUMN, EmployeeTable.EMPLOYEE_CODE);
+				this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HrTableName.HR_SECTION_TABLE, HrColumnName.HR_SECTION_COLUMN, EmployeeTable.EMPLOYEE_CODE);
 			}
 			if (this.DataSet.Tables.IndexOf(SITableName.SI_CLASS_INS_TABLE) < 0)
 			{
-				this.GARRERIAMain.TableManager.AddTable(this.DataSet, SITableName.SI_CLASS_INS_TABLE, SIColumnName.SI_CLASS_INS_COLUMN, EmployeeTable.EMPLOYEE_CODE);
+				this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, SITableName.SI_CLASS_INS_TABLE, SIColumnName.SI_CLASS_INS_COLUMN, EmployeeTable.EMPLOYEE_CODE);
 			}
 		}
 		/// <summary>
@@ -424,14 +424,14 @@ namespace GARRERIA.HRMBusiness.SI
 		/// </summary>
 		public override void RefreshDm()
 		{
-			DataTable cm_organization = this.GARRERIAMain.TableManager.AddTable(this.DataSet, PrTableName.PR_HR_ORGANIZATION_TABLE, PrColumnName.PR_HR_ORGANIZATION_COLUMN, EmployeeTable.EMPLOYEE_CODE);
-			DataTable in_branch = this.GARRERIAMain.TableManager.AddTable(this.DataSet, INTableName.IN_BRANCH_V2_TABLE, InColumnName.IN_BRANCH_V2_COLUMN_ALL, EmployeeTable.EMPLOYEE_CODE);
-			DataTable si_wage_rank = this.GARRERIAMain.TableManager.AddTable(this.DataSet, SITableName.SI_WAGE_RANK_TABLE, SIColumnName.SI_WAGE_RANK_COLUMN_ALL, EmployeeTable.EMPLOYEE_CODE);
-			DataTable hr_position = this.GARRERIAMain.TableManager.AddTable(this.DataSet, HrTableName.HR_POSITION_TABLE, HrColumnName.HR_POSITION_COLUMN, EmployeeTable.EMPLOYEE_CODE);
-			DataTable employee = this.GARRERIAMain.TableManager.AddTable(this.DataSet, EmployeeTable.EMPLOYEE_TABLE, EmployeeTable.TEXT, EmployeeTable.EMPLOYEE_CODE);
-			DataTable hr_department = this.GARRERIAMain.TableManager.AddTable(this.DataSet, HrTableName.HR_DEPARTMENT_TABLE, HrColumnName.HR_DEPARTMENT_COLUMN_ALL, EmployeeTable.EMPLOYEE_CODE);
-			DataTable hr_section = this.GARRERIAMain.TableManager.AddTable(this.DataSet, HrTableName.HR_SECTION_TABLE, HrColumnName.HR_SECTION_COLUMN, EmployeeTable.EMPLOYEE_CODE);
-			DataTable si_class_ins = this.GARRERIAMain.TableManager.AddTable(this.DataSet, SITableName.SI_CLASS_INS_TABLE, SIColumnName.SI_CLASS_INS_COLUMN, EmployeeTable.EMPLOYEE_CODE);
+			DataTable cm_organization = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, PrTableName.PR_HR_ORGANIZATION_TABLE, PrColumnName.PR_HR_ORGANIZATION_COLUMN, EmployeeTable.EMPLOYEE_CODE);
+			DataTable in_branch = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, INTableName.IN_BRANCH_V2_TABLE, InColumnName.IN_BRANCH_V2_COLUMN_ALL, EmployeeTable.EMPLOYEE_CODE);
+			DataTable si_wage_rank = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, SITableName.SI_WAGE_RANK_TABLE, SIColumnName.SI_WAGE_RANK_COLUMN_ALL, EmployeeTable.EMPLOYEE_CODE);
+			DataTable hr_position = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HrTableName.HR_POSITION_TABLE, HrColumnName.HR_POSITION_COLUMN, EmployeeTable.EMPLOYEE_CODE);
+			DataTable employee = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, EmployeeTable.EMPLOYEE_TABLE, EmployeeTable.TEXT, EmployeeTable.EMPLOYEE_CODE);
+			DataTable hr_department = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HrTableName.HR_DEPARTMENT_TABLE, HrColumnName.HR_DEPARTMENT_COLUMN_ALL, EmployeeTable.EMPLOYEE_CODE);
+			DataTable hr_section = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HrTableName.HR_SECTION_TABLE, HrColumnName.HR_SECTION_COLUMN, EmployeeTable.EMPLOYEE_CODE);
+			DataTable si_class_ins = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, SITableName.SI_CLASS_INS_TABLE, SIColumnName.SI_CLASS_INS_COLUMN, EmployeeTable.EMPLOYEE_CODE);
 		}
 		/// <summary>
 		/// Select thay doi ca loai tg

@@ -288,11 +288,11 @@ namespace GARRERIA.HRMBusiness.SI
                     var strFilter = string.Concat(GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(105963), GetOrganizationFilter(), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(106038));
                     // GetOrganizationFilter is called a second time here. The filter text is
                     // passed both in its raw form and wrapped as strFilter.
-                    GARRERIAMain.TableManager.LoadId_Name_Table(DataSet, GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(105930), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(5553), GetOrganizationFilter(), strFilter);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(105930), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(5553), GetOrganizationFilter(), strFilter);
                 }
                 else
                 {
-                    GARRERIAMain.TableManager.LoadId_Name_Table(DataSet, GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(105930), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(5553), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(13907));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(105930), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(5553), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(13907));
                 }
             }
             if (DataSet.Tables.IndexOf(GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(13236)) < A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(61724))
@@ -300,21 +300,21 @@ namespace GARRERIA.HRMBusiness.SI
                 if (GARRERIAMain.IsMultiOrganization)
                 {
                     var _tempParam = string.Concat(GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(966156), GetOrganizationFilter());
-                    GARRERIAMain.TableManager.LoadId_Name_Table(DataSet, GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(13236), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(5553), GetOrganizationFilter(), _tempParam);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(13236), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(5553), GetOrganizationFilter(), _tempParam);
                 }
                 else
                 {
                     string sql = GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(966229);
-                    GARRERIAMain.TableManager.LoadId_Name_Table(DataSet, GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(13236), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(5553), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(37454), sql);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(13236), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(5553), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(37454), sql);
                 }
             }
             if (DataSet.Tables.IndexOf(GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(45006)) < A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(61728))
             {
-                GARRERIAMain.TableManager.LoadId_Name_Table(DataSet, GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(45006), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(45031), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(37454));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(45006), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(45031), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(37454));
             }
             if (DataSet.Tables.IndexOf(GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(174779)) < A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(61732))
             {
-                GARRERIAMain.TableManager.LoadId_Name_Table(DataSet, GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(174779), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(196590), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(37454));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(174779), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(196590), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(37454));
             }
 
             // This lookup table is loaded with its own fixed filter, then given a primary key on
@@ -322,7 +322,7 @@ namespace GARRERIA.HRMBusiness.SI
             if (DataSet.Tables.IndexOf(GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(1136662)) < A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(61736))
             {
                 string filter = GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(1136699);
-                GARRERIAMain.TableManager.LoadId_Name_Table(DataSet, GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(1136662), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(5553), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(13907), filter);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(1136662), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(5553), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(13907), filter);
                 DataTable dt = DataSet.Tables[GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(1136662)];
                 DataColumn[] Keys = new DataColumn[A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(61740)];
                 Keys[A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(61744)] = DataSet.Tables[GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(1136662)].Columns[GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(327992)];
@@ -332,15 +332,15 @@ namespace GARRERIA.HRMBusiness.SI
             }
             if (DataSet.Tables.IndexOf(GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(1136756)) < A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(61748))
             {
-                GARRERIAMain.TableManager.LoadId_Name_Table(DataSet, GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(1136756), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(5553), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(13907));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(1136756), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(5553), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(13907));
             }
             if (DataSet.Tables.IndexOf(GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(1136779)) < A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(61752))
             {
-                GARRERIAMain.TableManager.LoadId_Name_Table(DataSet, GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(1136779), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(5553), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(13907));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(1136779), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(5553), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(13907));
             }
             if (DataSet.Tables.IndexOf(GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(157822)) < A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(61756))
             {
-                GARRERIAMain.TableManager.LoadId_Name_Table(DataSet, GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(157822), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(5553), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(13907));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(157822), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(5553), GARRERIA.Base.Classes.GARRERIAResource.cf60debdbad1bdeea0b0f6f50ebc79051(13907));
             }
             // The reason-type and transaction-type tables are added only for the web client.
             // Desktop callers must not expect them in the DataSet.

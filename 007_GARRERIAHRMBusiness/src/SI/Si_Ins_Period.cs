@@ -170,7 +170,7 @@ namespace GARRERIA.HRMBusiness.SI
             // loading so that later calls see the new name and skip the load.
             if (this.DataSet.Tables.IndexOf("infEmployeeComboForEmpId") < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.GetLookupDataTable
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable
                 (
                     this.DataSet,
                     "aa_employee",

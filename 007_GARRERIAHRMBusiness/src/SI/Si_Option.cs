@@ -108,7 +108,7 @@ namespace GARRERIA.HRMBusiness.SI
 		        string strConditionborrow = string.Empty;
 		        strConditionborrow = GetOrganizationFilter();
 
-                GARRERIAMain.TableManager.FillDataSet(DataSet, GARRERIA.Base.TableCollection.HR_STAFF_TYPE, string.Format("SELECT * FROM {0} WHERE {1}", GARRERIA.Base.TableCollection.HR_STAFF_TYPE, strConditionborrow));
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, GARRERIA.Base.TableCollection.HR_STAFF_TYPE, string.Format("SELECT * FROM {0} WHERE {1}", GARRERIA.Base.TableCollection.HR_STAFF_TYPE, strConditionborrow));
 	        }
 		}
 
@@ -119,7 +119,7 @@ namespace GARRERIA.HRMBusiness.SI
 
             // Unlike LoadOtherDm, this always refills the staff-type table, limited to the current
             // organization.
-            GARRERIAMain.TableManager.FillDataSet(DataSet, GARRERIA.Base.TableCollection.HR_STAFF_TYPE, string.Format("SELECT * FROM {0} WHERE {1}", GARRERIA.Base.TableCollection.HR_STAFF_TYPE, strConditionborrow));
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, GARRERIA.Base.TableCollection.HR_STAFF_TYPE, string.Format("SELECT * FROM {0} WHERE {1}", GARRERIA.Base.TableCollection.HR_STAFF_TYPE, strConditionborrow));
 		}
 
         #endregion

@@ -34,11 +34,11 @@ namespace GARRERIA.HRMBusiness.SI
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(SICKNESS , ftsmain.MsgManager.GetsysMessage("sys_common_Trantype" + SICKNESS)),
-                new ItemCombobox(MATERNITY , ftsmain.MsgManager.GetsysMessage("sys_common_Trantype" + MATERNITY)),
-                new ItemCombobox(CON_OF_SICK , ftsmain.MsgManager.GetsysMessage("sys_common_Trantype" + CON_OF_SICK)),
-                new ItemCombobox(CON_OF_MATERNITY , ftsmain.MsgManager.GetsysMessage("sys_common_Trantype" + CON_OF_MATERNITY)),
-                new ItemCombobox(CON_OF_ACCIDENT , ftsmain.MsgManager.GetsysMessage("sys_common_Trantype" + CON_OF_ACCIDENT)),
+                new ItemCombobox(SICKNESS , ftsmain.MsgManager.Localize("sys_common_Trantype" + SICKNESS)),
+                new ItemCombobox(MATERNITY , ftsmain.MsgManager.Localize("sys_common_Trantype" + MATERNITY)),
+                new ItemCombobox(CON_OF_SICK , ftsmain.MsgManager.Localize("sys_common_Trantype" + CON_OF_SICK)),
+                new ItemCombobox(CON_OF_MATERNITY , ftsmain.MsgManager.Localize("sys_common_Trantype" + CON_OF_MATERNITY)),
+                new ItemCombobox(CON_OF_ACCIDENT , ftsmain.MsgManager.Localize("sys_common_Trantype" + CON_OF_ACCIDENT)),
             };
         }
 
@@ -56,11 +56,11 @@ namespace GARRERIA.HRMBusiness.SI
 
             // Key is table name plus "SI" plus code, e.g. "Si_Pay_Tran_TypeSISICKNESS"; the second
             // argument is the English fallback text.
-            dtPayType.Rows.Add(new Object[] { SICKNESS, garreriaMain.ResourceManager.GetsysMessage(dtPayType.TableName + "SI" + SICKNESS, "Sickness") });
-            dtPayType.Rows.Add(new Object[] { MATERNITY, garreriaMain.ResourceManager.GetsysMessage(dtPayType.TableName + "SI" + MATERNITY, "Maternity") });
-            dtPayType.Rows.Add(new Object[] { CON_OF_SICK, garreriaMain.ResourceManager.GetsysMessage(dtPayType.TableName + "SI" + CON_OF_SICK, "Convalescence after sickness") });
-            dtPayType.Rows.Add(new Object[] { CON_OF_MATERNITY, garreriaMain.ResourceManager.GetsysMessage(dtPayType.TableName + "SI" + CON_OF_MATERNITY, "Convalescence after maternity") });
-            dtPayType.Rows.Add(new Object[] { CON_OF_ACCIDENT, garreriaMain.ResourceManager.GetsysMessage(dtPayType.TableName + "SI" + CON_OF_ACCIDENT, "Convalescence after accident") });
+            dtPayType.Rows.Add(new Object[] { SICKNESS, garreriaMain.ResourceManager.GetLocalizedText(dtPayType.TableName + "SI" + SICKNESS, "Sickness") });
+            dtPayType.Rows.Add(new Object[] { MATERNITY, garreriaMain.ResourceManager.GetLocalizedText(dtPayType.TableName + "SI" + MATERNITY, "Maternity") });
+            dtPayType.Rows.Add(new Object[] { CON_OF_SICK, garreriaMain.ResourceManager.GetLocalizedText(dtPayType.TableName + "SI" + CON_OF_SICK, "Convalescence after sickness") });
+            dtPayType.Rows.Add(new Object[] { CON_OF_MATERNITY, garreriaMain.ResourceManager.GetLocalizedText(dtPayType.TableName + "SI" + CON_OF_MATERNITY, "Convalescence after maternity") });
+            dtPayType.Rows.Add(new Object[] { CON_OF_ACCIDENT, garreriaMain.ResourceManager.GetLocalizedText(dtPayType.TableName + "SI" + CON_OF_ACCIDENT, "Convalescence after accident") });
 
             return dtPayType;
 

@@ -24,8 +24,8 @@ namespace GARRERIA.HRMBusiness.SI
         {
             return new List<ItemCombobox>()
            {
-                new ItemCombobox (LABOR, ftsmain.MsgManager.GetLanguageText ("RSREASONTYPESHOW" + LABOR)),
-                new ItemCombobox (PREMIUMS, ftsmain.MsgManager.GetLanguageText ("RSREASONTYPESHOW" + PREMIUMS))
+                new ItemCombobox (LABOR, ftsmain.MsgManager.Localize ("RSREASONTYPESHOW" + LABOR)),
+                new ItemCombobox (PREMIUMS, ftsmain.MsgManager.Localize ("RSREASONTYPESHOW" + PREMIUMS))
            };
         }
     }

@@ -23,10 +23,10 @@ namespace GARRERIA.HRMBusiness.SI
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(WAITING , ftsmain.MsgManager.GetsysMessage("sys_regis" + WAITING)),
-                new ItemCombobox(CANCEL , ftsmain.MsgManager.GetsysMessage("sys_regis" + CANCEL)),
-                new ItemCombobox(PAID , ftsmain.MsgManager.GetsysMessage("sys_regis" + PAID)),
-                new ItemCombobox(UNPAID , ftsmain.MsgManager.GetsysMessage("sys_regis" + UNPAID)),
+                new ItemCombobox(WAITING , ftsmain.MsgManager.Localize("sys_regis" + WAITING)),
+                new ItemCombobox(CANCEL , ftsmain.MsgManager.Localize("sys_regis" + CANCEL)),
+                new ItemCombobox(PAID , ftsmain.MsgManager.Localize("sys_regis" + PAID)),
+                new ItemCombobox(UNPAID , ftsmain.MsgManager.Localize("sys_regis" + UNPAID)),
             };
         }
     }

@@ -33,11 +33,11 @@ namespace GARRERIA.HRMBusiness.SI
         public static List<ItemCombobox> GetAllTranTypeList(GARRERIAMain ftsmain)
         {
             return new List<ItemCombobox>() {
-                   new ItemCombobox(INCREASE, ftsmain.MsgManager.GetMsg("C_" + INCREASE)),
-                   new ItemCombobox(REDUCTION, ftsmain.MsgManager.GetMsg("C_" + REDUCTION)),
-                   new ItemCombobox(ADJ_INCREASE, ftsmain.MsgManager.GetMsg("C_" + ADJ_INCREASE)),
-                   new ItemCombobox(ADJ_REDUCTION, ftsmain.MsgManager.GetMsg("C_" + ADJ_REDUCTION)),
-                   new ItemCombobox(NOT_REG, ftsmain.MsgManager.GetMsg("C_" + NOT_REG))
+                   new ItemCombobox(INCREASE, ftsmain.MsgManager.Localize("C_" + INCREASE)),
+                   new ItemCombobox(REDUCTION, ftsmain.MsgManager.Localize("C_" + REDUCTION)),
+                   new ItemCombobox(ADJ_INCREASE, ftsmain.MsgManager.Localize("C_" + ADJ_INCREASE)),
+                   new ItemCombobox(ADJ_REDUCTION, ftsmain.MsgManager.Localize("C_" + ADJ_REDUCTION)),
+                   new ItemCombobox(NOT_REG, ftsmain.MsgManager.Localize("C_" + NOT_REG))
             };
         }
         /// <summary>
@@ -47,8 +47,8 @@ namespace GARRERIA.HRMBusiness.SI
         public static List<ItemCombobox> GetTranTypeList(GARRERIAMain ftsmain)
         {
             return new List<ItemCombobox>() {
-                   new ItemCombobox(INCREASE, ftsmain.MsgManager.GetMsg("C_" + INCREASE)),
-                   new ItemCombobox(REDUCTION, ftsmain.MsgManager.GetMsg("C_" + REDUCTION))
+                   new ItemCombobox(INCREASE, ftsmain.MsgManager.Localize("C_" + INCREASE)),
+                   new ItemCombobox(REDUCTION, ftsmain.MsgManager.Localize("C_" + REDUCTION))
             };
         }
         /// <summary>
@@ -70,19 +70,19 @@ namespace GARRERIA.HRMBusiness.SI
             // passed as the second argument.
             DataRow increase = rowcls.Add(new object[] {
                 INCREASE,
-                 garreriaMain.ResourceManager.GetResourceByLanguage(tbl.TableName + "." + INCREASE, "INCREASE")});
+                 garreriaMain.ResourceManager.GetLocalizedText(tbl.TableName + "." + INCREASE, "INCREASE")});
             DataRow reduction = rowcls.Add(new object[] {
                 REDUCTION,
-                 garreriaMain.ResourceManager.GetResourceByLanguage(tbl.TableName + "." + REDUCTION, "REDUCTION")});
+                 garreriaMain.ResourceManager.GetLocalizedText(tbl.TableName + "." + REDUCTION, "REDUCTION")});
             DataRow adjincrease = rowcls.Add(new object[] {
                  ADJ_INCREASE,
-                 garreriaMain.ResourceManager.GetResourceByLanguage(tbl.TableName + "." + ADJ_INCREASE, "ADJ_INCREASE")});
+                 garreriaMain.ResourceManager.GetLocalizedText(tbl.TableName + "." + ADJ_INCREASE, "ADJ_INCREASE")});
             DataRow adjreduction = rowcls.Add(new object[] {
                  ADJ_REDUCTION,
-                 garreriaMain.ResourceManager.GetResourceByLanguage(tbl.TableName + "." + ADJ_REDUCTION, "ADJ_REDUCTION")});
+                 garreriaMain.ResourceManager.GetLocalizedText(tbl.TableName + "." + ADJ_REDUCTION, "ADJ_REDUCTION")});
             DataRow notreg = rowcls.Add(new object[] {
                  NOT_REG,
-                 garreriaMain.ResourceManager.GetResourceByLanguage(tbl.TableName + "." + NOT_REG, "NOT_REG")});
+                 garreriaMain.ResourceManager.GetLocalizedText(tbl.TableName + "." + NOT_REG, "NOT_REG")});
 
             return tbl;     
         }

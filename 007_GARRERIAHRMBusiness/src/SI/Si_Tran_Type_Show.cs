@@ -26,8 +26,8 @@ namespace GARRERIA.HRMBusiness.SI
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox (INCREASE, ftsmain.ResourceManager.GetLanguageText ("RSTRANTYPESHOW" + INCREASE, INCREASE)),
-                new ItemCombobox (REDUCTION, ftsmain.MsgManager.GetLanguageText ("RSTRANTYPESHOW" + REDUCTION))
+                new ItemCombobox (INCREASE, ftsmain.ResourceManager.GetLocalizedText ("RSTRANTYPESHOW" + INCREASE, INCREASE)),
+                new ItemCombobox (REDUCTION, ftsmain.MsgManager.Localize ("RSTRANTYPESHOW" + REDUCTION))
             };
         }
 
@@ -48,12 +48,12 @@ namespace GARRERIA.HRMBusiness.SI
             // Rows are filled by position, so row 0 must exist before this line and row 1 before
             // the REDUCTION assignments.
             drc[0][0] = INCREASE;
-            drc[0][1] = garreriaMain.ResourceManager.GetLanguageText(dtInsTranSource.TableName + "_LANG_" + Si_Tran_Type_Show.INCREASE, Si_Tran_Type_Show.INCREASE);
+            drc[0][1] = garreriaMain.ResourceManager.GetLocalizedText(dtInsTranSource.TableName + "_LANG_" + Si_Tran_Type_Show.INCREASE, Si_Tran_Type_Show.INCREASE);
 
             DataRow row1 = dtInsTranSource.Rows.Add(new object[] { });
             DataRowCollection drc1 = dtInsTranSource.Rows;
             drc1[1][0] = REDUCTION;
-            drc1[1][1] = garreriaMain.ResourceManager.GetLanguageText(dtInsTranSource.TableName + "_LANG_" + Si_Tran_Type_Show.REDUCTION, Si_Tran_Type_Show.REDUCTION);
+            drc1[1][1] = garreriaMain.ResourceManager.GetLocalizedText(dtInsTranSource.TableName + "_LANG_" + Si_Tran_Type_Show.REDUCTION, Si_Tran_Type_Show.REDUCTION);
 
             return dtInsTranSource;
         }

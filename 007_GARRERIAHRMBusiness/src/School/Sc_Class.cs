@@ -57,13 +57,13 @@ namespace GARRERIA.HRMBusiness.School
         {
             FieldCollection = new List<FieldInfo>();
             // ClassId and ClassName are the only fields created with the flag set to true.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ClassId", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ClassName", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Description", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RoomId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BranchId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PartId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TeacherId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ClassId", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ClassName", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RoomId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BranchId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PartId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TeacherId", DbType.String, false));
         }
 
         public override void LoadOtherDm()
@@ -74,17 +74,17 @@ namespace GARRERIA.HRMBusiness.School
             {
                 if (DataSet.Tables.IndexOf("OTC_Location") < 0)
                 {
-                    DataTable dtLocation = GARRERIAMain.TableManager.LoadDataFromTable(this.DataSet, "OTC_Location", "*", "");
+                    DataTable dtLocation = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "OTC_Location", "*", "");
                 }
 
                 if (DataSet.Tables.IndexOf("Room") < 0)
                 {
-                    DataTable dtRoom = GARRERIAMain.TableManager.LoadDataFromTable(this.DataSet, "Room", "*", "");
+                    DataTable dtRoom = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Room", "*", "");
                 }
 
                 if (DataSet.Tables.IndexOf("Sc_TimePeriod") < 0)
                 {
-                    DataTable dtPart = GARRERIAMain.TableManager.LoadDataFromTable(this.DataSet, "Sc_TimePeriod", "*", "");
+                    DataTable dtPart = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Sc_TimePeriod", "*", "");
                 }
             }
         }

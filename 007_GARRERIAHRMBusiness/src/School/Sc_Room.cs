@@ -56,10 +56,10 @@ namespace GARRERIA.HRMBusiness.School
         {
             FieldCollection = new List<FieldInfo>();
             // RoomId and RoomName are the only fields created with the flag set to true.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RoomId", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RoomName", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Description", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LocationId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RoomId", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RoomName", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LocationId", DbType.String, false));
         }
 
         public override void LoadOtherDm()
@@ -70,17 +70,17 @@ namespace GARRERIA.HRMBusiness.School
             {
                 if (DataSet.Tables.IndexOf("Sc_Class") < 0)
                 {
-                    DataTable dtClass = GARRERIAMain.TableManager.LoadDataFromTable(this.DataSet, "Sc_Class", "*", "");
+                    DataTable dtClass = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Sc_Class", "*", "");
                 }
 
                 if (DataSet.Tables.IndexOf("OTC_Location") < 0)
                 {
-                    DataTable dtLocaltion = GARRERIAMain.TableManager.LoadDataFromTable(this.DataSet, "OTC_Location", "*", "");
+                    DataTable dtLocaltion = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "OTC_Location", "*", "");
                 }
 
                 if (DataSet.Tables.IndexOf("Sc_TimePeriod") < 0)
                 {
-                    DataTable dtPart = GARRERIAMain.TableManager.LoadDataFromTable(this.DataSet, "Sc_TimePeriod", "*", "");
+                    DataTable dtPart = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Sc_TimePeriod", "*", "");
                 }
             }
         }

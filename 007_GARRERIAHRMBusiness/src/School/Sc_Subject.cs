@@ -65,11 +65,11 @@ namespace GARRERIA.HRMBusiness.School
         public override void LoadFields()
         {
             fieldCollection = new List<FieldInfo>();
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "subject_id", DbType.String, true));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "SUBJECT_NAME", DbType.String, true));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "REMARKS", DbType.String, true));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "CREATED_BY", DbType.String, true));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "UPDATED_BY", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "subject_id", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SUBJECT_NAME", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMARKS", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATED_BY", DbType.String, true));
         }
 
         public override void LoadOtherDm()
@@ -82,15 +82,15 @@ namespace GARRERIA.HRMBusiness.School
                 // shared DataSet never loads the same lookup twice.
                 if (DataSet.Tables.IndexOf("Dm_BRANCH") < 0)
                 {
-                    DataTable dmcn = GARRERIAMain.TableManager.GetHrmTable(DataSet, "Dm_BRANCH", GARRERIAMain.ApplicationMenu.ObjId, GARRERIAMain.ApplicationMenu.TableName);
+                    DataTable dmcn = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_BRANCH", GARRERIAMain.ApplicationMenu.ObjId, GARRERIAMain.ApplicationMenu.TableName);
                 }
                 if (DataSet.Tables.IndexOf("Dm_Department") < 0)
                 {
-                    DataTable dmUser = GARRERIAMain.TableManager.GetHrmTable(DataSet, "Dm_Department", GARRERIAMain.ApplicationMenu.ObjId, GARRERIAMain.ApplicationMenu.TableName);
+                    DataTable dmUser = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Department", GARRERIAMain.ApplicationMenu.ObjId, GARRERIAMain.ApplicationMenu.TableName);
                 }
                 if (DataSet.Tables.IndexOf("Sc_Subject") < 0)
                 {
-                    DataTable AdmUser = GARRERIAMain.TableManager.GetHrmTable(DataSet, "Sc_Subject", GARRERIAMain.ApplicationMenu.ObjId, GARRERIAMain.ApplicationMenu.TableName);
+                    DataTable AdmUser = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sc_Subject", GARRERIAMain.ApplicationMenu.ObjId, GARRERIAMain.ApplicationMenu.TableName);
                 }
 
             }

@@ -65,15 +65,15 @@ namespace GARRERIA.HRMBusiness.School
         public override void LoadFields()
         {
             fieldCollection = new List<FieldInfo>();
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TIMESLOT_ID", DbType.String, true));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TIMESLOT_NAME", DbType.String, true));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "REMARKS", DbType.String, true));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "CREATED_BY", DbType.String, true));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "UPDATED_BY", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIMESLOT_ID", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIMESLOT_NAME", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMARKS", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATED_BY", DbType.String, true));
             // Both times are declared as DbType.String, so any ordering or comparison of them is
             // on text, not on time values.
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "START_TIME", DbType.String, true));
-            fieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "END_TIME", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "START_TIME", DbType.String, true));
+            fieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "END_TIME", DbType.String, true));
         }
 
         public override void LoadOtherDm()
@@ -85,18 +85,18 @@ namespace GARRERIA.HRMBusiness.School
                 // reloading them per record.
                 if (DataSet.Tables.IndexOf("Dm_BRANCH") < 0)
                 {
-                    DataTable dmcn = GARRERIAMain.TableManager.GetHrmTable(DataSet, "Dm_BRANCH", GARRERIAMain.ApplicationMenu.ObjId, GARRERIAMain.ApplicationMenu.TableName);
+                    DataTable dmcn = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_BRANCH", GARRERIAMain.ApplicationMenu.ObjId, GARRERIAMain.ApplicationMenu.TableName);
                 }
                 if (DataSet.Tables.IndexOf("Dm_Department") < 0)
                 {
-                    DataTable dmUser = GARRERIAMain.TableManager.GetHrmTable(DataSet, "Dm_Department", GARRERIAMain.ApplicationMenu.ObjId, GARRERIAMain.ApplicationMenu.TableName);
+                    DataTable dmUser = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Department", GARRERIAMain.ApplicationMenu.ObjId, GARRERIAMain.ApplicationMenu.TableName);
                 }
                 // The table name is checked here as "Sc_subject" while TableName is "Sc_Subject";
                 // DataTableCollection.IndexOf does a case-insensitive match when no exact one
                 // exists.
                 if (DataSet.Tables.IndexOf("Sc_subject") < 0)
                 {
-                    DataTable AdmUser = GARRERIAMain.TableManager.GetHrmTable(DataSet, "Sc_subject", GARRERIAMain.ApplicationMenu.ObjId, GARRERIAMain.ApplicationMenu.TableName);
+                    DataTable AdmUser = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sc_subject", GARRERIAMain.ApplicationMenu.ObjId, GARRERIAMain.ApplicationMenu.TableName);
                 }
 
             }

@@ -35,29 +35,29 @@ namespace GARRERIA.HRMBusiness.TR
         {
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Client_Type_Code", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Segment_Code", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Ceiling_Code", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Area", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Project", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Product_Type", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Product_CeilingCode", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Product_GdCode", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Product_EdCode", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Product_CaCode", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Product_BzCode", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "FromDate", DbType.DateTime),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "ToDate", DbType.DateTime),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "ApprovedStatus", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "ApprovedDate", DbType.DateTime),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "ApprovedPersonId", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "ApprovedReasonReject", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "ApprovedPersonName", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Description", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "InputUserId", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "InputTime", DbType.DateTime),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "LastEditUserId", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "LastEditTime", DbType.DateTime)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Client_Type_Code", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Segment_Code", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ceiling_Code", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Area", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Project", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Product_Type", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Product_CeilingCode", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Product_GdCode", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Product_EdCode", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Product_CaCode", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Product_BzCode", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FromDate", DbType.DateTime),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ToDate", DbType.DateTime),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ApprovedStatus", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ApprovedDate", DbType.DateTime),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ApprovedPersonId", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ApprovedReasonReject", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ApprovedPersonName", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "InputUserId", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "InputTime", DbType.DateTime),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LastEditUserId", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LastEditTime", DbType.DateTime)
             };
             // These fields are set as excluded even though they are in the field list; most of
             // them are the key and code columns.
@@ -102,7 +102,7 @@ namespace GARRERIA.HRMBusiness.TR
                     string strSumarryCeiling = "TR_GetListCeilingData";
                     // Segments come from a plain query, but ceilings come from a summary
                     // procedure.
-                    DataTable dtCeiling = GARRERIAMain.TableManager.LoadTableBySummaryProcedure(DataSet, "Dm_Ceiling", "Dm_Ceiling", strSumarryCeiling);
+                    DataTable dtCeiling = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Ceiling", "Dm_Ceiling", strSumarryCeiling);
                 }
             }
         }

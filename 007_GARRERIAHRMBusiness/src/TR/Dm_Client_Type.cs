@@ -33,14 +33,14 @@ namespace GARRERIA.HRMBusiness.TR
         {
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Client_Code", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Client_Name", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Client_Parent", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Description", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "InputUserId", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "InputTime", DbType.Date),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "LastEditUserId", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "LastEditTime", DbType.Date)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Client_Code", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Client_Name", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Client_Parent", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "InputUserId", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "InputTime", DbType.Date),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LastEditUserId", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LastEditTime", DbType.Date)
             };
         }
 
@@ -51,7 +51,7 @@ namespace GARRERIA.HRMBusiness.TR
             {
                 // Client_Code and Client_Name are passed as the value and display columns for the
                 // summary load.
-                DataTable dtClienttype = GARRERIAMain.TableManager.LoadTableBySummaryProcedure(DataSet, "Dm_Client_Type", "Client_Code", "Client_Name");
+                DataTable dtClienttype = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Client_Type", "Client_Code", "Client_Name");
             }
         }
     }

@@ -34,14 +34,14 @@ namespace GARRERIA.HRMBusiness.TR
         {
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Expense_Type", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Expense_Name", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Client_Code", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "Description", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "InputUserId", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "InputTime", DbType.Date),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "LastEditUserId", DbType.String),
-                GARRERIAMain.FieldManager.AddFieldInfo(TableName, "LastEditTime", DbType.Date)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Expense_Type", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Expense_Name", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Client_Code", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "InputUserId", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "InputTime", DbType.Date),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LastEditUserId", DbType.String),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LastEditTime", DbType.Date)
             };
         }
 
@@ -50,7 +50,7 @@ namespace GARRERIA.HRMBusiness.TR
             // The check skips the load when the position list is already in the shared DataSet.
             if (DataSet.Tables.IndexOf("Dm_Position") < 0)
             {
-                DataTable dtPosition = GARRERIAMain.TableManager.LoadTableBySummaryProcedure(DataSet, "Dm_Position", "Position_Code", "Description");
+                DataTable dtPosition = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Position", "Position_Code", "Description");
             }
         }
 
@@ -60,7 +60,7 @@ namespace GARRERIA.HRMBusiness.TR
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dtPosition = GARRERIAMain.TableManager.LoadTableBySummaryProcedure(DataSet, "Dm_Position", "Position_Code", "Description");
+            DataTable dtPosition = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Position", "Position_Code", "Description");
         }
     }
 }

@@ -33,16 +33,16 @@ namespace GARRERIA.HRMBusiness.TR
         {
             this.FieldCollection = new List<FieldInfo>();     
             // 1.GetHashCode() is 1, so the last argument is true for every field.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Record_Status", DbType.String,  1.GetHashCode() != 0)); // Trạng thái bản ghi
-                        this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Dm_Group_TaskID", DbType.String,  1.GetHashCode() != 0)); // Dm_Group_TaskID
-                        this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Group_Task_Code", DbType.String,  1.GetHashCode() != 0)); // Mã nhóm công việc
-                        this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Group_Task_Name", DbType.String,  1.GetHashCode() != 0)); // Tên nhóm công việc
-                        this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Group_Task_Short_Code", DbType.String,  1.GetHashCode() != 0)); // Chứ cái viết tắt để đặt tên công việc
-                        this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Created_By", DbType.String,  1.GetHashCode() != 0)); // Người tạo
-                        this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Created_Date", DbType.DateTime,  1.GetHashCode() != 0)); // Ngày tạo
-                        this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Modified_By", DbType.String,  1.GetHashCode() != 0)); // Người sửa
-                        this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Modified_Date", DbType.DateTime,  1.GetHashCode() != 0)); // Ngày sửa
-                        this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "OrganizationID", DbType.String,  1.GetHashCode() != 0)); 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Record_Status", DbType.String,  1.GetHashCode() != 0)); // Trạng thái bản ghi
+                        this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Group_TaskID", DbType.String,  1.GetHashCode() != 0)); // Dm_Group_TaskID
+                        this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Group_Task_Code", DbType.String,  1.GetHashCode() != 0)); // Mã nhóm công việc
+                        this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Group_Task_Name", DbType.String,  1.GetHashCode() != 0)); // Tên nhóm công việc
+                        this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Group_Task_Short_Code", DbType.String,  1.GetHashCode() != 0)); // Chứ cái viết tắt để đặt tên công việc
+                        this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_By", DbType.String,  1.GetHashCode() != 0)); // Người tạo
+                        this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_Date", DbType.DateTime,  1.GetHashCode() != 0)); // Ngày tạo
+                        this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_By", DbType.String,  1.GetHashCode() != 0)); // Người sửa
+                        this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_Date", DbType.DateTime,  1.GetHashCode() != 0)); // Ngày sửa
+                        this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OrganizationID", DbType.String,  1.GetHashCode() != 0)); 
             // An empty string means no field is excluded.
             this.ExcludedFieldList = "";        }
         
@@ -52,7 +52,7 @@ namespace GARRERIA.HRMBusiness.TR
 			// does not refetch it.
 			if (base.DataSet.Tables.IndexOf("View_Add_DM_Group_Task") < 0)
 			{
-				GARRERIAMain.TableManager.GetTable(base.DataSet, "View_Add_DM_Group_Task", table_chung.TableArgs.initSelect, null);
+				GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "View_Add_DM_Group_Task", table_chung.TableArgs.initSelect, null);
 			}
 		}
         public override void LoadEmptyData()

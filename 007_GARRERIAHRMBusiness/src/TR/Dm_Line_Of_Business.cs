@@ -31,13 +31,13 @@ namespace GARRERIA.HRMBusiness.TR
         {
             this.FieldCollection = new List<FieldInfo>();     
             // 1.GetHashCode() is 1, so every field gets true as its last argument.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Record_Status", DbType.String,  1.GetHashCode() != 0)); // Trạng thái bản ghi
-                        this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Dm_Line_Of_BusinessID", DbType.String,  1.GetHashCode() != 0)); // Dm_Line_Of_BusinessID
-                        this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Line_Of_Business_Name", DbType.String,  1.GetHashCode() != 0)); // Tên ngành chuyên môn
-                        this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Created_By", DbType.String,  1.GetHashCode() != 0)); // Người tạo
-                        this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Created_Date", DbType.DateTime,  1.GetHashCode() != 0)); // Ngày tạo
-                        this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Modified_By", DbType.String,  1.GetHashCode() != 0)); // Người sửa
-                        this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Modified_Date", DbType.DateTime,  1.GetHashCode() != 0)); // Ngày sửa
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Record_Status", DbType.String,  1.GetHashCode() != 0)); // Trạng thái bản ghi
+                        this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Line_Of_BusinessID", DbType.String,  1.GetHashCode() != 0)); // Dm_Line_Of_BusinessID
+                        this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Line_Of_Business_Name", DbType.String,  1.GetHashCode() != 0)); // Tên ngành chuyên môn
+                        this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_By", DbType.String,  1.GetHashCode() != 0)); // Người tạo
+                        this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_Date", DbType.DateTime,  1.GetHashCode() != 0)); // Ngày tạo
+                        this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_By", DbType.String,  1.GetHashCode() != 0)); // Người sửa
+                        this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_Date", DbType.DateTime,  1.GetHashCode() != 0)); // Ngày sửa
                         }
         }
     /// <summary>
@@ -63,9 +63,9 @@ namespace GARRERIA.HRMBusiness.TR
             DataRow rowAdd = null;
             // The resource key is the prefix plus the code, so "1" reads key
             // "GARRERIA.DataModels.App1"; the second argument is passed along with it.
-            rowAdd = dtOpes_Billable.Rows.Add(new object[] { YES, garreriaMain.ResourceManager.GetString("GARRERIA.DataModels.App" + YES, "Src4359") });
-            rowAdd = dtOpes_Billable.Rows.Add(new object[] { NO, garreriaMain.ResourceManager.GetString("GARRERIA.DataModels.App" + NO, "Src4349") });
-            rowAdd = dtOpes_Billable.Rows.Add(new object[] { FA, garreriaMain.ResourceManager.GetString("GARRERIA.DataModels.App" + FA, "Src4354") });
+            rowAdd = dtOpes_Billable.Rows.Add(new object[] { YES, garreriaMain.ResourceManager.GetLocalizedText("GARRERIA.DataModels.App" + YES, "Src4359") });
+            rowAdd = dtOpes_Billable.Rows.Add(new object[] { NO, garreriaMain.ResourceManager.GetLocalizedText("GARRERIA.DataModels.App" + NO, "Src4349") });
+            rowAdd = dtOpes_Billable.Rows.Add(new object[] { FA, garreriaMain.ResourceManager.GetLocalizedText("GARRERIA.DataModels.App" + FA, "Src4354") });
             return dtOpes_Billable;
         }
     }

@@ -31,11 +31,11 @@ namespace GARRERIA.HRMBusiness.TR
             //ADD DATA ROW
             DataRow t_Dm_Ows_Type_Row;
             //Dm_Ows_Type TYPE_OF_BUSINESS
-            t_Dm_Ows_Type_Row = r.Rows.Add(new object[] { TYPE_OF_BUSINESS, garreriaMain.ResourceManager.GetString(GARRERIA.Base.Systems.ModuleInfo.GenModuleResPath("Dm_Ows_Type", TYPE_OF_BUSINESS), "Loại hình doanh nghiệp") });
+            t_Dm_Ows_Type_Row = r.Rows.Add(new object[] { TYPE_OF_BUSINESS, garreriaMain.ResourceManager.GetLocalizedText(GARRERIA.Base.Systems.ModuleInfo.GenModuleResPath("Dm_Ows_Type", TYPE_OF_BUSINESS), "Loại hình doanh nghiệp") });
             //Dm_Ows_Type TYPE_OF_OWNER
-            t_Dm_Ows_Type_Row = r.Rows.Add(new object[] { TYPE_OF_OWNER, garreriaMain.ResourceManager.GetString(GARRERIA.Base.Systems.ModuleInfo.GenModuleResPath("Dm_Ows_Type", TYPE_OF_OWNER), "Nguồn gốc doanh nghiệp") });
+            t_Dm_Ows_Type_Row = r.Rows.Add(new object[] { TYPE_OF_OWNER, garreriaMain.ResourceManager.GetLocalizedText(GARRERIA.Base.Systems.ModuleInfo.GenModuleResPath("Dm_Ows_Type", TYPE_OF_OWNER), "Nguồn gốc doanh nghiệp") });
             //Dm_Ows_Type NATURE_OF_BUSINESS
-            t_Dm_Ows_Type_Row = r.Rows.Add(new object[] { NATURE_OF_BUSINESS, garreriaMain.ResourceManager.GetString(GARRERIA.Base.Systems.ModuleInfo.GenModuleResPath("Dm_Ows_Type", NATURE_OF_BUSINESS), "Lĩnh vực kinh doanh") });
+            t_Dm_Ows_Type_Row = r.Rows.Add(new object[] { NATURE_OF_BUSINESS, garreriaMain.ResourceManager.GetLocalizedText(GARRERIA.Base.Systems.ModuleInfo.GenModuleResPath("Dm_Ows_Type", NATURE_OF_BUSINESS), "Lĩnh vực kinh doanh") });
 
             // Rows come out in the order added: business, owner, nature.
             return r;

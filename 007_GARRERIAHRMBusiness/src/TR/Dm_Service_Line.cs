@@ -34,11 +34,11 @@ namespace GARRERIA.HRMBusiness.TR
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
             // The ID field name must match the column that Dm_Sub_Service_Line uses for its
             // reference.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewField(this.TableName, "Dm_Service_Line_ID", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewField(this.TableName, "Dm_Service_Line_Name", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewField(this.TableName, "Note", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewField(this.TableName, "Active", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewField(this.TableName, "Dm_Attr_Name", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Service_Line_ID", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Service_Line_Name", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Active", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Attr_Name", System.Data.DbType.String, true));
         }
 
         #endregion

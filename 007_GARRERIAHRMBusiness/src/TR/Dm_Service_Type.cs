@@ -32,13 +32,13 @@ namespace GARRERIA.HRMBusiness.TR
         public override void LoadFields()
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewField(this.TableName, "Dm_Service_Type_ID", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewField(this.TableName, "Dm_Service_Type_Name", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Service_Type_ID", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Service_Type_Name", System.Data.DbType.String, true));
             // This reference column needs the Dm_Sub_Service_Line table that LoadOtherDm adds.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewField(this.TableName, "Dm_Sub_Service_Line_ID", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewField(this.TableName, "Note", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewField(this.TableName, "Active", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetNewField(this.TableName, "Dm_Attr_Name", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Sub_Service_Line_ID", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Active", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Attr_Name", System.Data.DbType.String, true));
         }
 
         #endregion
@@ -49,7 +49,7 @@ namespace GARRERIA.HRMBusiness.TR
             // has already created it in the shared DataSet.
             if (this.DataSet.Tables.IndexOf("Dm_Sub_Service_Line") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.CreateForeignKeyTable(this.DataSet,
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                     "Dm_Sub_Service_Line",
                     "GARRERIA.HRMBusiness.TR.Dm_Service_Line",
                     "GARRERIA.HRMBusiness.TR.IDm_Service_Line");

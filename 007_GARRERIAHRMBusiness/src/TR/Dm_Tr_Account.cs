@@ -156,12 +156,12 @@ namespace GARRERIA.HRMBusiness.TR
             // again does not query twice.
             if (this.DataSet.Tables.IndexOf("dm_tr_account") < 0)
             {
-                DataTable dm_tr_account = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "dm_tr_account", "dm_tr_account", req);
+                DataTable dm_tr_account = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "dm_tr_account", "dm_tr_account", req);
             }
 
             if (this.DataSet.Tables.IndexOf("hrm_bank_bridge") < 0)
             {
-                DataTable hrm_bank_bridge = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "hrm_bank_bridge", "hrm_bank_bridge", "SELECT *  FROM hrm_bank_bridge");
+                DataTable hrm_bank_bridge = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hrm_bank_bridge", "hrm_bank_bridge", "SELECT *  FROM hrm_bank_bridge");
             }
         }
     }

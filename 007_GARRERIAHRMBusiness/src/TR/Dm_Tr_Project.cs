@@ -84,82 +84,82 @@ namespace GARRERIA.HRMBusiness.TR
 		public override void LoadFields()
 		{
 			this.FieldCollection=new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName,cn.Project_Cd,DbType.String,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Pr_Rp_Number,DbType.String,false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Opp_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Opp_RP_Number, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Pr_Status, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Company_Id, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Organization_Id, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Director_Id, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Partner_Id, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Project_Name, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Customer_Id, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Service_line_Id, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.MF_Contract_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Manager_Id, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.MF_Engagement_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Job_Number_A, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Job_Number_B, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Job_Number_E, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Job_Number_P, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Job_Number_S, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Program_Code_ACC, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Program_Code_TAX, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Program_Code_AS, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Program_Code_Other, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Project_Start_Date, DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Project_End_Date, DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Sys_Old_Project, DbType.Boolean, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Sys_Old_Stage, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Currency_Id, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Domain_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Net_Bill_Amt, DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Control_Bill_Amt, DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.VAT_Amt, DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Total_Bill_Amt, DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Otherbill_Amt, DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Total_Amt, DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Unearned_Balance, DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Unbilled_Amt, DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Fee_Amt, DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Fee_Text, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Comments, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Is_SAP, DbType.Boolean, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Budget_Cost, DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Budget_Hours, DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Actual_Cost, DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Actual_Hour, DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Preprecessed_Stage_Id, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.IsApproved, DbType.Boolean, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Approved_by, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Approved_Date, DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Cancelled_by, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Cancelled_Date, DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Sys_Remark, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Sys_Upload, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Auto_Memo, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Consolidate_Service_line_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Client_Name, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Is_Auto, DbType.Boolean, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Is_Cancel, DbType.Boolean, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Sys_Approved, DbType.Boolean, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Is_Billable, DbType.Boolean, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Z_Bill_Remark, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Billing_Before_Percent, DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Country_Id, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Country_Internal_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.IC_Status, DbType.Boolean, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Time_Lock, DbType.Boolean, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Time_Lock_Type, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Collector_Emp_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Trust_Amt, DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Total_Billable_Amt, DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.IC_Leader_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.IC_Code_Number, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Is_multi_Currency, DbType.Boolean, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Regulatory_ID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.mkFieldInfo(this.TableName, cn.Industry_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,cn.Project_Cd,DbType.String,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Pr_Rp_Number,DbType.String,false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Opp_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Opp_RP_Number, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Pr_Status, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Company_Id, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Organization_Id, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Director_Id, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Partner_Id, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Project_Name, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Customer_Id, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Service_line_Id, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.MF_Contract_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Manager_Id, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.MF_Engagement_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Job_Number_A, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Job_Number_B, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Job_Number_E, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Job_Number_P, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Job_Number_S, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Program_Code_ACC, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Program_Code_TAX, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Program_Code_AS, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Program_Code_Other, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Project_Start_Date, DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Project_End_Date, DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Sys_Old_Project, DbType.Boolean, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Sys_Old_Stage, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Currency_Id, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Domain_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Net_Bill_Amt, DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Control_Bill_Amt, DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.VAT_Amt, DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Total_Bill_Amt, DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Otherbill_Amt, DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Total_Amt, DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Unearned_Balance, DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Unbilled_Amt, DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Fee_Amt, DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Fee_Text, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Comments, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Is_SAP, DbType.Boolean, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Budget_Cost, DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Budget_Hours, DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Actual_Cost, DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Actual_Hour, DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Preprecessed_Stage_Id, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.IsApproved, DbType.Boolean, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Approved_by, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Approved_Date, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Cancelled_by, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Cancelled_Date, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Sys_Remark, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Sys_Upload, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Auto_Memo, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Consolidate_Service_line_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Client_Name, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Is_Auto, DbType.Boolean, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Is_Cancel, DbType.Boolean, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Sys_Approved, DbType.Boolean, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Is_Billable, DbType.Boolean, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Z_Bill_Remark, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Billing_Before_Percent, DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Country_Id, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Country_Internal_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.IC_Status, DbType.Boolean, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Time_Lock, DbType.Boolean, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Time_Lock_Type, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Collector_Emp_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Trust_Amt, DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Total_Billable_Amt, DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.IC_Leader_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.IC_Code_Number, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Is_multi_Currency, DbType.Boolean, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Regulatory_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, cn.Industry_ID, DbType.String, false));
             this.ExcludedFieldList = "TableName;";
 		}
 
@@ -506,23 +506,23 @@ namespace GARRERIA.HRMBusiness.TR
 		{
             if (this.DataSet.Tables.IndexOf(cn.DM_Tr_Project_Service_Line) < 0)
 			{
-                DataTable tmp = this.GARRERIAMain.TableManager.Create_Dm_Static(this.DataSet, cn.DM_Tr_Project_Service_Line, cn.Employee_Id, cn.Name_Thai);
+                DataTable tmp = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, cn.DM_Tr_Project_Service_Line, cn.Employee_Id, cn.Name_Thai);
 			}
             if (this.DataSet.Tables.IndexOf(cn.DM_Tr_Client) < 0)
 			{
-                DataTable tmp = this.GARRERIAMain.TableManager.Create_Dm_Static(this.DataSet, cn.DM_Tr_Client, cn.Employee_Id, cn.Name_Thai);
+                DataTable tmp = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, cn.DM_Tr_Client, cn.Employee_Id, cn.Name_Thai);
 			}
             if (this.DataSet.Tables.IndexOf(cn.DM_HRM_Employee_ProjectManager) < 0)
 			{
-                DataTable tmp = this.GARRERIAMain.TableManager.Create_Dm_Static(this.DataSet, cn.DM_HRM_Employee_ProjectManager, cn.Employee_Id, cn.Name_Thai);
+                DataTable tmp = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, cn.DM_HRM_Employee_ProjectManager, cn.Employee_Id, cn.Name_Thai);
 			}
             if (this.DataSet.Tables.IndexOf(cn.DM_HRM_Employee) < 0)
 			{
-                DataTable tmp = this.GARRERIAMain.TableManager.Create_Dm_Static(this.DataSet, cn.DM_HRM_Employee, cn.Employee_Id, cn.Name_Thai);
+                DataTable tmp = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, cn.DM_HRM_Employee, cn.Employee_Id, cn.Name_Thai);
 			}
             if (this.DataSet.Tables.IndexOf(cn.DM_HRM_Employee_Director) < 0)
 			{
-                DataTable tmp = this.GARRERIAMain.TableManager.Create_Dm_Static(this.DataSet, cn.DM_HRM_Employee_Director, cn.Employee_Id, cn.Name_Thai);
+                DataTable tmp = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, cn.DM_HRM_Employee_Director, cn.Employee_Id, cn.Name_Thai);
                 DataTable table = this.DataSet.Tables[cn.DM_HRM_Employee_Director];
                 // Keying the director table on Organization_ID lets callers use Rows.Find by
                 // organization. This assumes there is one director row per organization.
@@ -530,7 +530,7 @@ namespace GARRERIA.HRMBusiness.TR
 			}
             if (this.DataSet.Tables.IndexOf(cn.DM_Tr_Currency) < 0)
 			{
-                DataTable tmp = this.GARRERIAMain.TableManager.Create_Dm_Static(this.DataSet, cn.DM_Tr_Currency, cn.Employee_Id, cn.Name_Thai);
+                DataTable tmp = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, cn.DM_Tr_Currency, cn.Employee_Id, cn.Name_Thai);
 			}
             if (this.DataSet.Tables.IndexOf(cn.DM_Tr_Country) < 0)
 			{
@@ -565,19 +565,19 @@ from dm_static_list where deleted = 0 and TableName = 'DM_TR_PROJECT' and Column
             }
             if (this.DataSet.Tables.IndexOf(cn.DM_Static_Account) < 0)
             {
-                DataTable tmp = this.GARRERIAMain.TableManager.Create_Dm_Static(this.DataSet, cn.DM_Static_Account, cn.Employee_Id, cn.Name_Thai);
+                DataTable tmp = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, cn.DM_Static_Account, cn.Employee_Id, cn.Name_Thai);
             }
             if (this.DataSet.Tables.IndexOf(cn.DM_Tr_MF_Master) < 0)
 			{
-                DataTable tmp = this.GARRERIAMain.TableManager.Create_Dm_Static(this.DataSet, cn.DM_Tr_MF_Master, cn.Employee_Id, cn.Name_Thai);
+                DataTable tmp = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, cn.DM_Tr_MF_Master, cn.Employee_Id, cn.Name_Thai);
 			}
             if (this.DataSet.Tables.IndexOf(cn.Static_IC_Leader) < 0)
             {
-                DataTable tmp = this.GARRERIAMain.TableManager.Create_Dm_Static(this.DataSet, cn.Static_IC_Leader, cn.Employee_Id, cn.Name_Eng);
+                DataTable tmp = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, cn.Static_IC_Leader, cn.Employee_Id, cn.Name_Eng);
             }
             if (this.DataSet.Tables.IndexOf(cn.Static_Collector_Emp) < 0)
             {
-                DataTable tmp = this.GARRERIAMain.TableManager.Create_Dm_Static(this.DataSet, cn.Static_Collector_Emp, cn.Employee_Id, cn.Name_Eng);
+                DataTable tmp = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, cn.Static_Collector_Emp, cn.Employee_Id, cn.Name_Eng);
             }
             if (this.DataSet.Tables.IndexOf(MyStore.MF_Contract_Type) < 0)
             {

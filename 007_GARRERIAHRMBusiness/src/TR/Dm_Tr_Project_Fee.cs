@@ -60,20 +60,20 @@ namespace GARRERIA.HRMBusiness.TR
         public override void LoadFields()
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Service_Line_Id", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Project_Fee_Id", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Fee_From_Value", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Fee_To_Value", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Fee_Type", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Fee_From_Rate", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Fee_To_Rate", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Service_TaxCode_Id", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Service_Email", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Service_Phone", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Service_Fax", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Service_Line_Id", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Project_Fee_Id", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fee_From_Value", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fee_To_Value", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fee_Type", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fee_From_Rate", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fee_To_Rate", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Service_TaxCode_Id", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Service_Email", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Service_Phone", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Service_Fax", DbType.Decimal, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Des", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Is_Auto", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Des", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Auto", DbType.Int32, false));
             ExcludedFieldList = "";
         }
 

@@ -38,19 +38,19 @@ namespace GARRERIA.HRMBusiness.TR
         public override void LoadFields()
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Rate_Type", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Fee_Type", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Currency_Id", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Period_Id", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Rate_Type", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fee_Type", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Currency_Id", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Period_Id", DbType.Decimal, false));
 
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Amt", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Min_Amt", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Amt", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Min_Amt", DbType.Decimal, false));
 
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Service_Line_Id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Service_Line_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Service_Line_Id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Service_Line_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, false));
            
         }
 
@@ -61,12 +61,12 @@ namespace GARRERIA.HRMBusiness.TR
         public override void LoadOtherDm()
         {
             if (DataSet.Tables.IndexOf("TR_Rate_Type") < 0)
-                GARRERIAMain.TableManager.LoadDataToDataSet(DataSet, "TR_Rate_Type", "Rate_Type", "Rate_Type_Name");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "TR_Rate_Type", "Rate_Type", "Rate_Type_Name");
             // Loaded with the same column arguments as the rate type lookup.
             if (DataSet.Tables.IndexOf("HRM_PW_Period") < 0)
-                GARRERIAMain.TableManager.LoadDataToDataSet(DataSet, "HRM_PW_Period", "Rate_Type", "Rate_Type_Name");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_PW_Period", "Rate_Type", "Rate_Type_Name");
             if (DataSet.Tables.IndexOf("DES_CL_Currency") < 0)
-                GARRERIAMain.TableManager.LoadDataToDataSet(DataSet, "DES_CL_Currency", "Rate_Type", "Rate_Type_Name");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DES_CL_Currency", "Rate_Type", "Rate_Type_Name");
         }
     }
 }

@@ -38,14 +38,14 @@ namespace GARRERIA.HRMBusiness.TR
         public override void LoadFields()
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Service_Line_Id", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Fee_Type", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Service_Line_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Note", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Rate_Type", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Currency_Id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Period_Id", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Amt", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Service_Line_Id", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fee_Type", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Service_Line_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Rate_Type", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Currency_Id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Period_Id", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Amt", DbType.Decimal, false));
 
 
 
@@ -58,12 +58,12 @@ namespace GARRERIA.HRMBusiness.TR
         public override void LoadOtherDm()
         {
             if (DataSet.Tables.IndexOf("TR_Rate_Type") < 0)
-                GARRERIAMain.TableManager.LoadDataToDataSet(DataSet, "TR_Rate_Type", "Rate_Type", "Note");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "TR_Rate_Type", "Rate_Type", "Note");
             // Uses Period_Name and Note as the column arguments, unlike the rate type lookup.
             if (DataSet.Tables.IndexOf("HRM_PW_Period") < 0)
-                GARRERIAMain.TableManager.LoadDataToDataSet(DataSet, "HRM_PW_Period", "Period_Name", "Note");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_PW_Period", "Period_Name", "Note");
             if (DataSet.Tables.IndexOf("DES_CL_Currency") < 0)
-                GARRERIAMain.TableManager.LoadDataToDataSet(DataSet, "DES_CL_Currency", "Currency_Name", "Note");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DES_CL_Currency", "Currency_Name", "Note");
         }
 
     }

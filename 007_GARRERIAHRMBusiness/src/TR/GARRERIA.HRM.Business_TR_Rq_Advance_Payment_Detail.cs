@@ -44,16 +44,16 @@ namespace GARRERIA.HRMBusiness.TR
         public override void LoadFields()
         {
 			base.FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,"fr_key",DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,"fk_Rq_Advance_Payment",DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,"Method_Type",DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,"method_nomanal",DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,"fk_BankAccount",DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,"fk_BankCardDebit",DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,"fk_BankInfo",DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,"fk_BankDetail",DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,"fk_Currency",DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,"Total_Money",DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"fr_key",DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"fk_Rq_Advance_Payment",DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Method_Type",DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"method_nomanal",DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"fk_BankAccount",DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"fk_BankCardDebit",DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"fk_BankInfo",DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"fk_BankDetail",DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"fk_Currency",DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Total_Money",DbType.Decimal, false));
         }
 
         /// <summary>
@@ -87,28 +87,28 @@ namespace GARRERIA.HRMBusiness.TR
                 // add no duplicate tables.
                 if (DataSet.Tables.IndexOf("GARRERIA_BankAccount") < 0)
                 {
-                    DataTable GARRERIA_BankAccount = GARRERIAMain.TableManager.GetSystemTable(DataSet,"GARRERIA_BankAccount","fr_key","name");
+                    DataTable GARRERIA_BankAccount = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"GARRERIA_BankAccount","fr_key","name");
                 } 
                 if (DataSet.Tables.IndexOf("GARRERIA_BankCard") < 0)
                 {
-                    DataTable GARRERIA_BankCard = GARRERIAMain.TableManager.GetSystemTable(DataSet,"GARRERIA_BankCard","fr_key","name");
+                    DataTable GARRERIA_BankCard = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"GARRERIA_BankCard","fr_key","name");
                 } 
                 if (DataSet.Tables.IndexOf("GARRERIA_BankGateway") < 0)
                 {
-                    DataTable GARRERIA_BankGateway = GARRERIAMain.TableManager.GetSystemTable(DataSet,"GARRERIA_BankGateway","fr_key","name");
+                    DataTable GARRERIA_BankGateway = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"GARRERIA_BankGateway","fr_key","name");
                 } 
                 if (DataSet.Tables.IndexOf("GARRERIA_Bank") < 0)
                 {
-                    DataTable GARRERIA_Bank = GARRERIAMain.TableManager.GetSystemTable(DataSet,"GARRERIA_Bank","fr_key","name");
+                    DataTable GARRERIA_Bank = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"GARRERIA_Bank","fr_key","name");
                 } 
                 if (DataSet.Tables.IndexOf("HRM_Currency") < 0)
                 {
-                    DataTable HRM_Currency = GARRERIAMain.TableManager.GetSystemTable(DataSet,"HRM_Currency","fr_key","name");
+                    DataTable HRM_Currency = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"HRM_Currency","fr_key","name");
                 } 
                 if (DataSet.Tables.IndexOf("Request_Advance_Type") < 0)
                 {
                     // This lookup shows its "text" column where the others show "name".
-                    DataTable Request_Advance_Type = GARRERIAMain.TableManager.GetSystemTable(DataSet,"Request_Advance_Type","fr_key","text");
+                    DataTable Request_Advance_Type = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Request_Advance_Type","fr_key","text");
                 } 
             }
         }

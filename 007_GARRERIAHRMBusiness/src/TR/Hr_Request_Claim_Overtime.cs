@@ -66,18 +66,18 @@ namespace GARRERIA.HRMBusiness.TR
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TransId", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TransNo", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TransDate", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TransStatus", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Description", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Remark", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "RefTran", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "RefOrder", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "RefNo", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "DueDate", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "RefNumber", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Parameters", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TransId", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TransNo", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TransDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TransStatus", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Remark", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RefTran", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RefOrder", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RefNo", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DueDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RefNumber", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Parameters", DbType.String, false));
         }
 
         /// <summary>
@@ -88,11 +88,11 @@ namespace GARRERIA.HRMBusiness.TR
         {
             if (DataSet.Tables.IndexOf("Organization") < 0)
             {
-                DataTable wComDm = GARRERIAMain.TableManager.LoadTable(DataSet, "Organization", "EmployeeId", "OrganizationId, OrganizationName");
+                DataTable wComDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Organization", "EmployeeId", "OrganizationId, OrganizationName");
             }
             if (DataSet.Tables.IndexOf("Partner") < 0)
             {
-                DataTable wParDm = GARRERIAMain.TableManager.LoadTable(DataSet, "Partner", "PartnerId", "OrganizationId, OrganizationName");
+                DataTable wParDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Partner", "PartnerId", "OrganizationId, OrganizationName");
             }
             // The employee id is doubled on single quotes before going into the SQL text, and a
             // null id becomes an empty string.
@@ -102,24 +102,24 @@ namespace GARRERIA.HRMBusiness.TR
                 // user's own row matches at any status. The trailing "0" argument fills no
                 // placeholder.
                 string wcondition = string.Format(@"UserId in (Select PartnerId from Hr_Employee where PartnerId='{0}' OR ReportTo='{0}' AND Status=0)", (GARRERIAMain.UserInfo.EmployeeId ?? string.Empty).Replace("'", "''"), "0");
-                DataTable wUserDm = GARRERIAMain.TableManager.LoadTable(DataSet, "User", "UserId", "EmployeeName, EmployeeTitle", wcondition);
+                DataTable wUserDm = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "User", "UserId", "EmployeeName, EmployeeTitle", wcondition);
             }
             // The Organization table was already ensured at the top of this method, so this branch
             // never loads.
             if (DataSet.Tables.IndexOf("Organization") < 0)
             {
-                DataTable wEmpDm = GARRERIAMain.TableManager.LoadTable(DataSet, "Organization", "PartnerId", "EmployeeName, EmployeeTitle");
+                DataTable wEmpDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Organization", "PartnerId", "EmployeeName, EmployeeTitle");
             }
             if (DataSet.Tables.IndexOf("Employee") < 0)
             {
                 string wcondition = string.Format(@"PartnerId in ( Select PartnerId from Hr_Employee where ReportTo='{0}' AND Status=0)", (GARRERIAMain.UserInfo.EmployeeId ?? string.Empty).Replace("'", "''"), "0");
-                DataTable wReportTo = GARRERIAMain.TableManager.LoadTable(DataSet, "Employee", "PartnerId", "EmployeeName, EmployeeTitle", wcondition);
+                DataTable wReportTo = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Employee", "PartnerId", "EmployeeName, EmployeeTitle", wcondition);
             }
             // The block above has just ensured Employee, so this repeat never loads.
             if (DataSet.Tables.IndexOf("Employee") < 0)
             {
                 string wcondition = string.Format(@"PartnerId in ( Select PartnerId from Hr_Employee where ReportTo='{0}' AND Status=0)", (GARRERIAMain.UserInfo.EmployeeId ?? string.Empty).Replace("'", "''"), "0");
-                DataTable wReportTo = GARRERIAMain.TableManager.LoadTable(DataSet, "Employee", "PartnerId", "EmployeeName, EmployeeTitle", wcondition);
+                DataTable wReportTo = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Employee", "PartnerId", "EmployeeName, EmployeeTitle", wcondition);
             }
             // Status_TS comes from a static list of check statuses, not from the database.
             if (DataSet.Tables.IndexOf("Status_TS") < 0)

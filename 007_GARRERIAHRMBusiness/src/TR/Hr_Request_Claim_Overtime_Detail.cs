@@ -41,40 +41,40 @@ namespace GARRERIA.HRMBusiness.TR
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "create_user", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "create_date", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "modi_user", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "modi_date", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "employee_id", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "total_shifttime", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "shift_code", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "workday_type", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "status", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "remark", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "type", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "employee_payroll", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "client_code", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "lock_mode", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "cost_code", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "from_date", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "to_date", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "reg_code", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ot_code", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Working_day", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "client_detail_code", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ot_time_voucher", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "creative_fund", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "company_reason_time", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "actual_time", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "charge_month", DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "nguon_muc_phi", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "muc_phi", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "muc_phi2", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "muc_phi3", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "chia_muc_phi", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "month_control", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "column_sign", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "guid", DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "create_user", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "create_date", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "modi_user", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "modi_date", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "total_shifttime", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "shift_code", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "workday_type", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "status", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "remark", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "type", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_payroll", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "client_code", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "lock_mode", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "cost_code", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "from_date", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "to_date", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "reg_code", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ot_code", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Working_day", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "client_detail_code", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ot_time_voucher", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "creative_fund", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "company_reason_time", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "actual_time", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "charge_month", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "nguon_muc_phi", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "muc_phi", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "muc_phi2", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "muc_phi3", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "chia_muc_phi", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "month_control", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "column_sign", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "guid", DbType.Guid, true));
 
             this.ExcludedFieldList = "ChangeDate, ChangeLog";
         }
@@ -84,19 +84,19 @@ namespace GARRERIA.HRMBusiness.TR
             if (this.DataSet.Tables.IndexOf("DM_EMPLOYEE") < 0)
             {
                 string sWhere = "end_date >= " + Functions.ParseDate(this.start_Date);
-                DataTable dtdm_employee = this.GARRERIAMain.TableManager.LoadDataTable(this.DataSet, "DM_EMPLOYEE", "start_date", sWhere);
+                DataTable dtdm_employee = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_EMPLOYEE", "start_date", sWhere);
             }
             if (this.DataSet.Tables.IndexOf("DM_CLIENT") < 0)
             {
-                DataTable dtdm_client = this.GARRERIAMain.TableManager.LoadDataTable(this.DataSet, "DM_CLIENT", "client_code, client_name", "");
+                DataTable dtdm_client = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CLIENT", "client_code, client_name", "");
             }
             if (this.DataSet.Tables.IndexOf("dm_invoice_mode") < 0)
             {
-                DataTable dtdm_invoice_mode = this.GARRERIAMain.TableManager.LoadDataTable(this.DataSet, "dm_invoice_mode", "invoice_mode, invoice_mode_name", "");
+                DataTable dtdm_invoice_mode = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "dm_invoice_mode", "invoice_mode, invoice_mode_name", "");
             }
             if (this.DataSet.Tables.IndexOf("Hr_Employee_DVFees") < 0)
             {
-                DataTable dtHr_Employee_DVFees = this.GARRERIAMain.TableManager.LoadDataTable(this.DataSet, "Hr_Employee_DVFees", "client_code, employee_id,client_detail_code, employee_code, start_date", "employee_id = '" + GARRERIAMain.UserInfo.EmployeeId + "'");
+                DataTable dtHr_Employee_DVFees = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Employee_DVFees", "client_code, employee_id,client_detail_code, employee_code, start_date", "employee_id = '" + GARRERIAMain.UserInfo.EmployeeId + "'");
             }
             if (this.DataSet.Tables.IndexOf("status.Status_TS") < 0)
             {
@@ -104,22 +104,22 @@ namespace GARRERIA.HRMBusiness.TR
             }
             if (this.DataSet.Tables.IndexOf("Status_Pheduyet") < 0)
             {
-                DataTable dtStatus_Pheduyet = this.GARRERIAMain.TableManager.LoadDataTable(this.DataSet, "Status_Pheduyet", string.Empty, string.Empty, "DM_COST_CODE");
+                DataTable dtStatus_Pheduyet = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Status_Pheduyet", string.Empty, string.Empty, "DM_COST_CODE");
             }
             if (this.DataSet.Tables.IndexOf("Hr_OT_Type") < 0)
             {
-                DataTable dtHr_OT_Type = this.GARRERIAMain.TableManager.LoadDataTable(this.DataSet, "Hr_OT_Type", string.Empty, string.Empty, "Hr_OT_Type");
+                DataTable dtHr_OT_Type = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Hr_OT_Type", string.Empty, string.Empty, "Hr_OT_Type");
             }
             if (this.DataSet.Tables.IndexOf("Sys_Var") < 0)
             {
                 DataTable dtSys_Var = new DataTable("Sys_Var");
                 dtSys_Var.Columns.Add("value", typeof(string));
-                dtSys_Var.Rows.Add(new object[] { this.GARRERIAMain.SystemVars.GetSysVar("OT_CONFIG") });
+                dtSys_Var.Rows.Add(new object[] { this.GARRERIAMain.SystemVars.GetSystemVar("OT_CONFIG") });
                 this.DataSet.Tables.Add(dtSys_Var);
             }
             if (this.DataSet.Tables.IndexOf("DM_REG_CODE") < 0)
             {
-                DataTable dtDM_REG_CODE = this.GARRERIAMain.TableManager.LoadDataTable(this.DataSet, "DM_REG_CODE", "reg_code, reg_name", "");
+                DataTable dtDM_REG_CODE = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_REG_CODE", "reg_code, reg_name", "");
             }
             if (this.DataSet.Tables.IndexOf("DM_WORKDAY_TYPE") < 0)
             {
@@ -128,7 +128,7 @@ namespace GARRERIA.HRMBusiness.TR
             if (this.DataSet.Tables.IndexOf("DM_SHIFT") < 0)
             {
                 string TableName = "dm_shift_norlelio";
-                DataTable dtDM_SHIFT = this.GARRERIAMain.TableManager.LoadDataTable(this.DataSet, "DM_SHIFT", "shift_code, shift_name", "", TableName);
+                DataTable dtDM_SHIFT = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "DM_SHIFT", "shift_code, shift_name", "", TableName);
             }
         }
 
@@ -243,7 +243,7 @@ namespace GARRERIA.HRMBusiness.TR
         }
         public string GetClient_Name(string sClientID, GARRERIAMain GARRERIAMain)
         {
-            DataTable dt = GARRERIAMain.TableManager.LoadDataTable("DM_CLIENT", "client_code = '" + (sClientID ?? string.Empty).Replace("'", "''") + "'");
+            DataTable dt = GARRERIAMain.TableManager.LoadTableWithFilter("DM_CLIENT", "client_code = '" + (sClientID ?? string.Empty).Replace("'", "''") + "'");
             if (dt.Rows.Count > 0)
             {
                 return dt.Rows[0]["client_name"].ToString().Trim();

@@ -73,28 +73,28 @@ namespace GARRERIA.HRMBusiness.TR
    FieldCollection = new List<FieldInfo>();
    // Only the ID field is registered as non-nullable; each later entry must line up with a column
    // in the view.
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forID, DbType.String, false));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forRanked, DbType.Int32, true));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forSalesPersonal, DbType.String, true));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forNetRevenue, DbType.Double, true));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forBilledRevenue, DbType.Double, true));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forCollection, DbType.Double, true));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forClosingBalance, DbType.Double, true));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forCollectionTarget, DbType.Double, true));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forDueBalanceHeadCount, DbType.Int32, true));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forDueBalance, DbType.Int32, true));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forCollectionPercentage, DbType.Int32, true));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forTRToTR, DbType.Boolean, true));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forLastTRToTR, DbType.Boolean, true));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forThreeDaysCollectionPercentage, DbType.Double, true));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forIsMagic80, DbType.Boolean, true));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forMarkmagic80, DbType.Int32, true));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forIsNDGRThreashhold, DbType.Boolean, true));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forMarkndgrthreshhold, DbType.Int32, true));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forTotalMark, DbType.Int32, true));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forRemarks, DbType.String, true));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forCreditOverDue, DbType.Int32, true));
-   FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forCreditLimit, DbType.Int32, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forID, DbType.String, false));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forRanked, DbType.Int32, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forSalesPersonal, DbType.String, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forNetRevenue, DbType.Double, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forBilledRevenue, DbType.Double, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forCollection, DbType.Double, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forClosingBalance, DbType.Double, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forCollectionTarget, DbType.Double, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forDueBalanceHeadCount, DbType.Int32, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forDueBalance, DbType.Int32, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forCollectionPercentage, DbType.Int32, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forTRToTR, DbType.Boolean, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forLastTRToTR, DbType.Boolean, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forThreeDaysCollectionPercentage, DbType.Double, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forIsMagic80, DbType.Boolean, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forMarkmagic80, DbType.Int32, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forIsNDGRThreashhold, DbType.Boolean, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forMarkndgrthreshhold, DbType.Int32, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forTotalMark, DbType.Int32, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forRemarks, DbType.String, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forCreditOverDue, DbType.Int32, true));
+   FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forCreditLimit, DbType.Int32, true));
    
   }
 

@@ -67,17 +67,17 @@ namespace GARRERIA.HRMBusiness.TR
             FieldCollection = new List<FieldInfo>();
             // This registers only the first eleven fields of the view version and leaves out the
             // flag, mark and credit fields.
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forRanked, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forSalesPersonal, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forNetRevenue, DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forBilledRevenue, DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forCollection, DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forClosingBalance, DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forCollectionTarget, DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forDueBalanceHeadCount, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forDueBalance, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, FieldsName.forCollectionPercentage, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forRanked, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forSalesPersonal, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forNetRevenue, DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forBilledRevenue, DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forCollection, DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forClosingBalance, DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forCollectionTarget, DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forDueBalanceHeadCount, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forDueBalance, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldsName.forCollectionPercentage, DbType.Int32, true));
         }
 
         public override void LoadData()

@@ -57,29 +57,29 @@ namespace GARRERIA.HRMBusiness.TR
         {
             FieldCollection = new List<FieldInfo>();
             ExcludedFieldList = GARRERIA.HRMBusiness.TR.Fields.JOB_PLANNING_EXCLUDED_FIELDS;
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIA.HRMBusiness.TR.Fields.PR_KEY, System.Data.DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIA.HRMBusiness.TR.Fields.PROJECT_WORK_PLAN_NODE_ID, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIA.HRMBusiness.TR.Fields.NODE_CODE, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIA.HRMBusiness.TR.Fields.CODE, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.HRMBusiness.TR.Fields.PR_KEY, System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.HRMBusiness.TR.Fields.PROJECT_WORK_PLAN_NODE_ID, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.HRMBusiness.TR.Fields.NODE_CODE, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.HRMBusiness.TR.Fields.CODE, System.Data.DbType.String, true));
             // Each level named in TR_BOQ_ITEM adds five decimal fields and also appends their
             // names to ExcludedFieldList. _Level_Count grows by 2 per level and is never reset, so
             // calling this again keeps adding to it.
             foreach (DataRow row in DataSet.Tables[Tables.TR_BOQ_ITEM].Rows)
             {
                 _Level_Count += 2;
-                FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, row[Fields.NAME].ToString() + GARRERIA.HRMBusiness.TR.Fields.START, System.Data.DbType.Decimal));
-                FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, row[Fields.NAME].ToString() + GARRERIA.HRMBusiness.TR.Fields.END, System.Data.DbType.Decimal));
-                FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, row[Fields.NAME].ToString() + GARRERIA.HRMBusiness.TR.Fields.START_ACTUAL, System.Data.DbType.Decimal));
-                FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, row[Fields.NAME].ToString() + GARRERIA.HRMBusiness.TR.Fields.END_DELAY, System.Data.DbType.Decimal));
-                FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, row[Fields.NAME].ToString() + GARRERIA.HRMBusiness.TR.Fields.END_ACTUAL, System.Data.DbType.Decimal));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, row[Fields.NAME].ToString() + GARRERIA.HRMBusiness.TR.Fields.START, System.Data.DbType.Decimal));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, row[Fields.NAME].ToString() + GARRERIA.HRMBusiness.TR.Fields.END, System.Data.DbType.Decimal));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, row[Fields.NAME].ToString() + GARRERIA.HRMBusiness.TR.Fields.START_ACTUAL, System.Data.DbType.Decimal));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, row[Fields.NAME].ToString() + GARRERIA.HRMBusiness.TR.Fields.END_DELAY, System.Data.DbType.Decimal));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, row[Fields.NAME].ToString() + GARRERIA.HRMBusiness.TR.Fields.END_ACTUAL, System.Data.DbType.Decimal));
                 ExcludedFieldList = ExcludedFieldList + FieldNames.SEPARATOR + row[Fields.NAME].ToString() + GARRERIA.HRMBusiness.TR.Fields.START;
                 ExcludedFieldList = ExcludedFieldList + FieldNames.SEPARATOR + row[Fields.NAME].ToString() + GARRERIA.HRMBusiness.TR.Fields.END;
                 ExcludedFieldList = ExcludedFieldList + FieldNames.SEPARATOR + row[Fields.NAME].ToString() + GARRERIA.HRMBusiness.TR.Fields.START_ACTUAL;
                 ExcludedFieldList = ExcludedFieldList + FieldNames.SEPARATOR + row[Fields.NAME].ToString() + GARRERIA.HRMBusiness.TR.Fields.END_DELAY;
                 ExcludedFieldList = ExcludedFieldList + FieldNames.SEPARATOR + row[Fields.NAME].ToString() + GARRERIA.HRMBusiness.TR.Fields.END_ACTUAL;
             }
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIA.HRMBusiness.TR.Fields.TOTAL, System.Data.DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, GARRERIA.HRMBusiness.TR.Fields.ACTUAL_TOTAL, System.Data.DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.HRMBusiness.TR.Fields.TOTAL, System.Data.DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.HRMBusiness.TR.Fields.ACTUAL_TOTAL, System.Data.DbType.Decimal));
         }
 
         public override void LoadData()
@@ -206,29 +206,29 @@ namespace GARRERIA.HRMBusiness.TR
 
             if (DataSet.Tables.IndexOf(Dms.PROJECT) < 0)
             {
-                DataTable tbl_Project = GARRERIAMain.TableManager.AddNew(DataSet, Dms.PROJECT, DataSql.Project_Fields, DataSql.Active_Condition);
+                DataTable tbl_Project = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dms.PROJECT, DataSql.Project_Fields, DataSql.Active_Condition);
             }
 
             if (DataSet.Tables.IndexOf(Dms.TR_BOQ_ITEM) < 0)
             {
                 // mProject_Id is placed inside quotes in the filter as it stands, so it must be
                 // set before the first load for the filter to match the intended project.
-                DataTable tbl_Category = GARRERIAMain.TableManager.AddNew(DataSet, Dms.TR_BOQ_ITEM, GARRERIA.HRMBusiness.TR.Fields.TR_BOQ_ITEM_ID, GARRERIA.HRMBusiness.TR.Fields.PROJECT_ID + " = '" + mProject_Id + "'");
+                DataTable tbl_Category = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dms.TR_BOQ_ITEM, GARRERIA.HRMBusiness.TR.Fields.TR_BOQ_ITEM_ID, GARRERIA.HRMBusiness.TR.Fields.PROJECT_ID + " = '" + mProject_Id + "'");
             }
 
             if (DataSet.Tables.IndexOf(Dms.PROJECT_WORK_PHASE) < 0)
             {
-                DataTable tbl_Phase = GARRERIAMain.TableManager.AddNew(DataSet, Dms.PROJECT_WORK_PHASE, GARRERIA.HRMBusiness.TR.Fields.PROJECT_WORK_PHASE_ID, DataSql.Active_Condition);
+                DataTable tbl_Phase = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dms.PROJECT_WORK_PHASE, GARRERIA.HRMBusiness.TR.Fields.PROJECT_WORK_PHASE_ID, DataSql.Active_Condition);
             }
 
             if (DataSet.Tables.IndexOf(Tables.TR_BOQ_ITEM) < 0)
             {
-                DataTable tbl = GARRERIAMain.TableManager.AddNew(DataSet, Tables.TR_BOQ_ITEM, DataSql.Level_Item_Fields, DataSql.Default_Condition);
+                DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.TR_BOQ_ITEM, DataSql.Level_Item_Fields, DataSql.Default_Condition);
             }
 
             if (DataSet.Tables.IndexOf(Tables.PROJECT_WORK_PLAN) < 0)
             {
-                DataTable tbl_Work_Plan = GARRERIAMain.TableManager.AddNew(DataSet, Tables.PROJECT_WORK_PLAN, DataSql.Work_Plan_Fields, DataSql.Default_Condition);
+                DataTable tbl_Work_Plan = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.PROJECT_WORK_PLAN, DataSql.Work_Plan_Fields, DataSql.Default_Condition);
             }
 
             #region Level

@@ -43,17 +43,17 @@ namespace GARRERIA.HRMBusiness.TR
 
             // The last argument is true for every culture except LCID 1033, and every field uses
             // the same rule.
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "project_id", DbType.Int64, GARRERIAMain.Culture.LCID != 1033));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "ORGANIZATION_ID", DbType.Int64, GARRERIAMain.Culture.LCID != 1033));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "project_code", DbType.String, GARRERIAMain.Culture.LCID != 1033));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "project_name", DbType.String, GARRERIAMain.Culture.LCID != 1033));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "project_name_f", DbType.String, GARRERIAMain.Culture.LCID != 1033));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "ope", DbType.Decimal, GARRERIAMain.Culture.LCID != 1033));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "fee", DbType.Decimal, GARRERIAMain.Culture.LCID != 1033));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "UPDATE_USER_ID", DbType.Int64, GARRERIAMain.Culture.LCID != 1033));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "UPDATE_DATE", DbType.DateTime, GARRERIAMain.Culture.LCID != 1033));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "BGCODE", DbType.String, GARRERIAMain.Culture.LCID != 1033));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "BGDATE", DbType.DateTime, GARRERIAMain.Culture.LCID != 1033));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "project_id", DbType.Int64, GARRERIAMain.Culture.LCID != 1033));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ORGANIZATION_ID", DbType.Int64, GARRERIAMain.Culture.LCID != 1033));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "project_code", DbType.String, GARRERIAMain.Culture.LCID != 1033));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "project_name", DbType.String, GARRERIAMain.Culture.LCID != 1033));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "project_name_f", DbType.String, GARRERIAMain.Culture.LCID != 1033));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ope", DbType.Decimal, GARRERIAMain.Culture.LCID != 1033));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "fee", DbType.Decimal, GARRERIAMain.Culture.LCID != 1033));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UPDATE_USER_ID", DbType.Int64, GARRERIAMain.Culture.LCID != 1033));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UPDATE_DATE", DbType.DateTime, GARRERIAMain.Culture.LCID != 1033));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "BGCODE", DbType.String, GARRERIAMain.Culture.LCID != 1033));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "BGDATE", DbType.DateTime, GARRERIAMain.Culture.LCID != 1033));
         }
 
         public override void LoadEmptyData()
@@ -198,7 +198,7 @@ namespace GARRERIA.HRMBusiness.TR
             {
                 // The organization lookup is loaded once per DataSet and holds only direct
                 // children of the user's organization.
-                GARRERIAMain.TableManager.LoadChildTable(DataSet, "ORG_ORGANIZATIONS", "organization_id", "SELECT organization_id, organization_code, organization_name,organization_name_f FROM org_organizations where SUPERIOR_ORG_ID=" + GARRERIAMain.UserInfo.OrganizationID + "");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ORG_ORGANIZATIONS", "organization_id", "SELECT organization_id, organization_code, organization_name,organization_name_f FROM org_organizations where SUPERIOR_ORG_ID=" + GARRERIAMain.UserInfo.OrganizationID + "");
             }
         }
     }

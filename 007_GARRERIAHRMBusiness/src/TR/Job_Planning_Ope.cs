@@ -42,16 +42,16 @@ namespace GARRERIA.HRMBusiness.TR
         {
             base.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "ID", DbType.Int64, GARRERIAMain.Culture.LCID != 1033));//序号
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "project_id", DbType.Int64, GARRERIAMain.Culture.LCID != 1033));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "phase_id", DbType.Int64, GARRERIAMain.Culture.LCID != 1033));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "cost_id", DbType.Int64, GARRERIAMain.Culture.LCID != 1033));         
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "plan_member_id", DbType.Int64, GARRERIAMain.Culture.LCID != 1033));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "description", DbType.String, GARRERIAMain.Culture.LCID != 1033));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "workhour", DbType.Decimal, GARRERIAMain.Culture.LCID != 1033));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "UPDATE_USER_ID", DbType.Int64, GARRERIAMain.Culture.LCID != 1033));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "UPDATE_DATE", DbType.DateTime, GARRERIAMain.Culture.LCID != 1033));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoObj(base.TableName, "DELETED_FLAG", DbType.Boolean, GARRERIAMain.Culture.LCID != 1033));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ID", DbType.Int64, GARRERIAMain.Culture.LCID != 1033));//序号
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "project_id", DbType.Int64, GARRERIAMain.Culture.LCID != 1033));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "phase_id", DbType.Int64, GARRERIAMain.Culture.LCID != 1033));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "cost_id", DbType.Int64, GARRERIAMain.Culture.LCID != 1033));         
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "plan_member_id", DbType.Int64, GARRERIAMain.Culture.LCID != 1033));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "description", DbType.String, GARRERIAMain.Culture.LCID != 1033));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "workhour", DbType.Decimal, GARRERIAMain.Culture.LCID != 1033));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UPDATE_USER_ID", DbType.Int64, GARRERIAMain.Culture.LCID != 1033));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UPDATE_DATE", DbType.DateTime, GARRERIAMain.Culture.LCID != 1033));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DELETED_FLAG", DbType.Boolean, GARRERIAMain.Culture.LCID != 1033));
         }
 
         public override void LoadData()
@@ -76,15 +76,15 @@ namespace GARRERIA.HRMBusiness.TR
         public override void LoadOtherDm()
         {
             if (DataSet.Tables.IndexOf("BD_COST") < 0)//成本
-                GARRERIAMain.TableManager.LoadChildTable(DataSet, "BD_COST", "COST_ID", "SELECT COST_ID, COST_TYPE_ID, COST_NAME, COST_NAME_F, COST_CODE FROM BD_COST where deleted_flag=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "BD_COST", "COST_ID", "SELECT COST_ID, COST_TYPE_ID, COST_NAME, COST_NAME_F, COST_CODE FROM BD_COST where deleted_flag=0");
 
             // Each lookup is built only when missing, so changing mProject_Id after the first load
             // does not reload the project table.
             if (DataSet.Tables.IndexOf("PROJECT_INFO") < 0)//项目
-                GARRERIAMain.TableManager.LoadChildTable(DataSet, "PROJECT_INFO", "project_id", "SELECT project_id, ORGANIZATION_ID, project_code, project_name,project_name_f FROM project_info where project_id=" + ProjectIdLiteral() + "");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PROJECT_INFO", "project_id", "SELECT project_id, ORGANIZATION_ID, project_code, project_name,project_name_f FROM project_info where project_id=" + ProjectIdLiteral() + "");
 
             if (DataSet.Tables.IndexOf("FORM_JOB_Phase") < 0)//项目阶段
-                GARRERIAMain.TableManager.LoadChildTable(DataSet, "FORM_JOB_Phase", "PHASE_ID", "SELECT COST_ID, COST_TYPE_ID, COST_NAME, COST_NAME_F, COST_CODE FROM BD_COST where deleted_flag=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "FORM_JOB_Phase", "PHASE_ID", "SELECT COST_ID, COST_TYPE_ID, COST_NAME, COST_NAME_F, COST_CODE FROM BD_COST where deleted_flag=0");
 
             if (DataSet.Tables.IndexOf("HR_PLAN_MEMBER") < 0)//计划人员 
             {

@@ -55,29 +55,29 @@ namespace GARRERIA.HRMBusiness.TR
             // in the DataSet; RefreshDm reloads them unconditionally.
             if (DataSet.Tables.IndexOf("CM_JOB_CONTRACT") < 0)
             {
-                DataTable dtCM_JOB_CONTRACT = GARRERIAMain.TableManager.AddTable(this.DataSet, "CM_JOB_CONTRACT", "CM_JOB_CONTRACT", "JOB_CONTRACT_ID");
+                DataTable dtCM_JOB_CONTRACT = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "CM_JOB_CONTRACT", "CM_JOB_CONTRACT", "JOB_CONTRACT_ID");
             }
 
             if (DataSet.Tables.IndexOf("CM_DAY_MONTH") < 0)
             {
                 // This table is registered as CM_DAY_MONTH in the DataSet but is filled from
                 // CM_CLIENT keyed by CLIENT_ID.
-                DataTable dtCM_DAY_MONTH = GARRERIAMain.TableManager.AddTable(this.DataSet, "CM_DAY_MONTH", "CM_CLIENT", "CLIENT_ID");
+                DataTable dtCM_DAY_MONTH = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "CM_DAY_MONTH", "CM_CLIENT", "CLIENT_ID");
             }
 
             if (DataSet.Tables.IndexOf("CM_CLIENT") < 0)
             {
                 // Client
-                DataTable dtClient = GARRERIAMain.TableManager.AddTable(this.DataSet, "CM_CLIENT", "CM_CLIENT", "CLIENT_ID");
+                DataTable dtClient = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "CM_CLIENT", "CM_CLIENT", "CLIENT_ID");
             }
 
             if (DataSet.Tables.IndexOf("HM_VAT_MASTER") < 0)
             {
-                DataTable dtVat = GARRERIAMain.TableManager.AddTable(this.DataSet, "HM_VAT_MASTER", "HM_VAT_MASTER", "ID");
+                DataTable dtVat = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HM_VAT_MASTER", "HM_VAT_MASTER", "ID");
             }
             if (DataSet.Tables.IndexOf("HM_CO_INFO") < 0)
             {
-                DataTable dtHM_CO_INFO = GARRERIAMain.TableManager.AddTable(this.DataSet, "HM_CO_INFO", "HM_CO_INFO", "ID");
+                DataTable dtHM_CO_INFO = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HM_CO_INFO", "HM_CO_INFO", "ID");
             }
 
         }
@@ -85,16 +85,16 @@ namespace GARRERIA.HRMBusiness.TR
         public override void RefreshDm()
         {
             // Hợp đồng
-            DataTable dtCM_JOB_CONTRACT = GARRERIAMain.TableManager.AddTable(this.DataSet, "CM_JOB_CONTRACT", "CM_JOB_CONTRACT", "JOB_CONTRACT_ID");
+            DataTable dtCM_JOB_CONTRACT = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "CM_JOB_CONTRACT", "CM_JOB_CONTRACT", "JOB_CONTRACT_ID");
 
             // Khách hàng
-            DataTable dtCM_CLIENT = GARRERIAMain.TableManager.AddTable(this.DataSet, "CM_CLIENT", "CM_CLIENT", Functions.MakeSqlSelect("SYSTEM_ID", GARRERIAMain.UserInfo.OrganizationID, "ORGANIZATION_ID"));
+            DataTable dtCM_CLIENT = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "CM_CLIENT", "CM_CLIENT", Functions.MakeSqlSelect("SYSTEM_ID", GARRERIAMain.UserInfo.OrganizationID, "ORGANIZATION_ID"));
 
             // thuế VAT
-            DataTable dtVat = GARRERIAMain.TableManager.AddTable(this.DataSet, "HM_VAT_MASTER", "HM_VAT_MASTER", "ID");
+            DataTable dtVat = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HM_VAT_MASTER", "HM_VAT_MASTER", "ID");
             // thông tin công ty
 
-            DataTable dtHM_CO_INFO = GARRERIAMain.TableManager.AddTable(this.DataSet, "HM_CO_INFO", "HM_CO_INFO", Functions.MakeSqlSelect("SYSTEM_ID", GARRERIAMain.UserInfo.OrganizationID, "ORGANIZATION_ID"));
+            DataTable dtHM_CO_INFO = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HM_CO_INFO", "HM_CO_INFO", Functions.MakeSqlSelect("SYSTEM_ID", GARRERIAMain.UserInfo.OrganizationID, "ORGANIZATION_ID"));
         }
         public void RefreshDataDm()
         {
@@ -109,7 +109,7 @@ namespace GARRERIA.HRMBusiness.TR
                 // it.
                 arrSearch[0] = "SYSTEM_ID"; arrSearch[1] = GARRERIAMain.UserInfo.OrganizationID; arrSearch[2]= "STATUS"; arrSearch[3] = Job_Statement.CLIENT_ID; arrSearch[4] = "1";
                 wclause = Functions.MakeWhereClause(arrSearch);
-                DataTable dtCM_JOB_CONTACT = GARRERIAMain.TableManager.AddTable(this.DataSet, "CM_JOB_CONTRACT", "CM_JOB_CONTRACT", wclause);
+                DataTable dtCM_JOB_CONTACT = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "CM_JOB_CONTRACT", "CM_JOB_CONTRACT", wclause);
             }
             
         }
@@ -118,7 +118,7 @@ namespace GARRERIA.HRMBusiness.TR
             string[] arrSearch = new string[5];
             arrSearch[0] = "SYSTEM_ID"; arrSearch[1] = GARRERIAMain.UserInfo.OrganizationID; arrSearch[2] = "STATUS"; arrSearch[3] = client_id; arrSearch[4] = "1";
             string wclause = Functions.MakeWhereClause(arrSearch);
-            DataTable dtCM_JOB_CONTRACT = GARRERIAMain.TableManager.AddTable(this.DataSet,"CM_JOB_CONTRACT","CM_JOB_CONTRACT",wclause);
+            DataTable dtCM_JOB_CONTRACT = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,"CM_JOB_CONTRACT","CM_JOB_CONTRACT",wclause);
         }
 		// bổ sung dòng mới
 		public override void AddNewData()

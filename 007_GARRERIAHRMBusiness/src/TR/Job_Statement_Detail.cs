@@ -30,16 +30,16 @@ namespace GARRERIA.HRMBusiness.TR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "JSD_KEY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "INV_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT_USD", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORG_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RECORDER", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UPD_BY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UPD_GUID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UPD_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JSD_KEY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INV_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT_USD", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECORDER", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPD_BY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPD_GUID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPD_DATE", DbType.DateTime, true));
         }
         public override void LoadDataByFrkey(object fr_key)
         {
@@ -79,7 +79,7 @@ namespace GARRERIA.HRMBusiness.TR
         {
             // Apostrophes are doubled so an ID such as O'Neil stays inside the filter's quoted
             // literal. A null ID is searched as an empty string.
-            DataTable dt = GARRERIAMain.TableManager.GetTable("tbPL_Client_Contract", string.Format("DP_KEY = '{0}'", (sProjectID ?? "").Replace("'", "''")));
+            DataTable dt = GARRERIAMain.TableManager.LoadTableWithFilter("tbPL_Client_Contract", string.Format("DP_KEY = '{0}'", (sProjectID ?? "").Replace("'", "''")));
             if (dt.Rows.Count > 0)
             {
                 // When a project has several contracts, only the first row's client is used.
@@ -95,7 +95,7 @@ namespace GARRERIA.HRMBusiness.TR
         public string GetClient_Name(string sClientID, GARRERIAMain GARRERIAMain)
         {
             // Quotes are doubled and null is searched as empty, the same as in GetClient_ID.
-            DataTable dt = GARRERIAMain.TableManager.GetTable("tbSC_Client", string.Format("CLIENT_ID = '{0}'", (sClientID ?? "").Replace("'", "''")));
+            DataTable dt = GARRERIAMain.TableManager.LoadTableWithFilter("tbSC_Client", string.Format("CLIENT_ID = '{0}'", (sClientID ?? "").Replace("'", "''")));
             if (dt.Rows.Count > 0)
             {
                 return dt.Rows[0]["DESCRIPTION"].ToString().Trim();
@@ -107,7 +107,7 @@ namespace GARRERIA.HRMBusiness.TR
         }
         public string GetClient_Address(string sClientID, GARRERIAMain GARRERIAMain)
         {
-            DataTable dt = GARRERIAMain.TableManager.GetTable("tbSC_Client", string.Format("CLIENT_ID = '{0}'", (sClientID ?? "").Replace("'", "''")));
+            DataTable dt = GARRERIAMain.TableManager.LoadTableWithFilter("tbSC_Client", string.Format("CLIENT_ID = '{0}'", (sClientID ?? "").Replace("'", "''")));
             if (dt.Rows.Count > 0)
             {
                 return dt.Rows[0]["ADDRESS"].ToString().Trim();

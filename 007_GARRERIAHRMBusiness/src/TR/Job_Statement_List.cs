@@ -51,7 +51,7 @@ namespace GARRERIA.HRMBusiness.TR
             // already loaded. RefreshDm instead reloads all of them unconditionally.
             if (DataSet.Tables.IndexOf(TableQuery.Job_Statement_Detail) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.AddTable(DataSet, TableQuery.Job_Statement_Detail, TableQuery.Job_Statement_Detail, TableName);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableQuery.Job_Statement_Detail, TableQuery.Job_Statement_Detail, TableName);
             }
 
 
@@ -59,17 +59,17 @@ namespace GARRERIA.HRMBusiness.TR
 
             if (DataSet.Tables.IndexOf(TableQuery.Fund_Type) < 0)
             {
-                DataTable dtftype = GARRERIAMain.TableManager.AddTable(DataSet, TableQuery.Fund_Type, TableQuery.Phase, extrasql);
+                DataTable dtftype = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableQuery.Fund_Type, TableQuery.Phase, extrasql);
             }
 
             if (DataSet.Tables.IndexOf(TableQuery.Client) < 0)
             {
-                DataTable dtctype = GARRERIAMain.TableManager.AddTable(DataSet, TableQuery.Client, TableQuery.Client_type_filter, TableName);
+                DataTable dtctype = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableQuery.Client, TableQuery.Client_type_filter, TableName);
             }
 
             if (DataSet.Tables.IndexOf(TableQuery.Master_Project) < 0)
             {
-                DataTable dtang = GARRERIAMain.TableManager.AddTable(DataSet, TableQuery.Master_Project, TableQuery.Master_Project_Filter, Job_Statement_List_Project.GetConstraints());
+                DataTable dtang = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableQuery.Master_Project, TableQuery.Master_Project_Filter, Job_Statement_List_Project.GetConstraints());
 
             }
         }
@@ -77,11 +77,11 @@ namespace GARRERIA.HRMBusiness.TR
         public override void RefreshDm()
         {
             // RefreshDm also adds the User table, which LoadOtherDm never loads.
-            DataTable dt = GARRERIAMain.TableManager.AddTable(DataSet, TableQuery.Job_Statement_Detail, TableQuery.Job_Statement_Detail, TableName);
-            DataTable ftdt = GARRERIAMain.TableManager.AddTable(DataSet, TableQuery.Fund_Type, TableQuery.Fund_Type_Filter, Job_Statement_List_Fund_Type.GetConstraints());
-            DataTable ctdt = GARRERIAMain.TableManager.AddTable(DataSet, TableQuery.Client, TableQuery.Client_type_filter, Job_Statement_List_Client.GetConstraints());
-            DataTable userdt = GARRERIAMain.TableManager.AddTable(DataSet, TableQuery.User, TableQuery.User_Filter, Job_Statement_List_User.GetConstraints());
-            DataTable angdt = GARRERIAMain.TableManager.AddTable(DataSet, TableQuery.Master_Project, TableQuery.Master_Project_Filter, Job_Statement_List_Project.GetConstraints());
+            DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableQuery.Job_Statement_Detail, TableQuery.Job_Statement_Detail, TableName);
+            DataTable ftdt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableQuery.Fund_Type, TableQuery.Fund_Type_Filter, Job_Statement_List_Fund_Type.GetConstraints());
+            DataTable ctdt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableQuery.Client, TableQuery.Client_type_filter, Job_Statement_List_Client.GetConstraints());
+            DataTable userdt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableQuery.User, TableQuery.User_Filter, Job_Statement_List_User.GetConstraints());
+            DataTable angdt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableQuery.Master_Project, TableQuery.Master_Project_Filter, Job_Statement_List_Project.GetConstraints());
         }
 
         public override void LoadDataByID(object idvalue)
@@ -225,11 +225,11 @@ namespace GARRERIA.HRMBusiness.TR
             {
                 if (clientid.Equals(string.Empty))
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, TableQuery.Fund_Type, TableQuery.Fund_Type_Filter, extrasql);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableQuery.Fund_Type, TableQuery.Fund_Type_Filter, extrasql);
                 }
                 else
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, TableQuery.Fund_Type, TableQuery.Fund_Type_Filter, extrasql + " and (client_id = '" + EscapeSql(clientid) + "') ");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableQuery.Fund_Type, TableQuery.Fund_Type_Filter, extrasql + " and (client_id = '" + EscapeSql(clientid) + "') ");
                 }
 
             }
@@ -238,11 +238,11 @@ namespace GARRERIA.HRMBusiness.TR
                 string pjauthor = string.Format("GARRERIATypeStatus('{0}') ", GARRERIAMain.UserInfo.OrganizationID, 69);
                 if (clientid.Equals(string.Empty))
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, TableQuery.Fund_Type, TableQuery.Fund_Type_Filter, pjauthor);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableQuery.Fund_Type, TableQuery.Fund_Type_Filter, pjauthor);
                 }
                 else
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, TableQuery.Fund_Type, TableQuery.Fund_Type_Filter, pjauthor + " and (client_id = '" + EscapeSql(clientid) + "') ");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableQuery.Fund_Type, TableQuery.Fund_Type_Filter, pjauthor + " and (client_id = '" + EscapeSql(clientid) + "') ");
                 }
             }
         }

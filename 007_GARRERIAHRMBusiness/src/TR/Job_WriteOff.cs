@@ -31,35 +31,35 @@ namespace GARRERIA.HRMBusiness.TR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "ID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "PersonalID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "WriteOffPersonalID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "AccountID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "AccountsOtherID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "DebtID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "ReceiveID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "AccountBankID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "ConsignmentID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "WriteOffDescription", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "ExpenditureReason", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Code", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Amount", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "ExchangeRate", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "CurrencyType", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "IsCancel", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "DocumentType", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "CancelReasonTypeID", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "ReasonName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "BankName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "AccountsOtherType", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "AccountsOtherName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "AccountsOtherCurrencyType", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "AccountName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "ConsignmentName", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "DebtCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "ReceiveCode", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "CancelReasonTypeID", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PersonalID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WriteOffPersonalID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AccountID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AccountsOtherID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DebtID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ReceiveID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AccountBankID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ConsignmentID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WriteOffDescription", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExpenditureReason", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Amount", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExchangeRate", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CurrencyType", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsCancel", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DocumentType", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CancelReasonTypeID", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ReasonName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BankName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AccountsOtherType", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AccountsOtherName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AccountsOtherCurrencyType", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AccountName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ConsignmentName", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DebtCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ReceiveCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CancelReasonTypeID", DbType.Guid, false));
 
             ExcludedFieldList = "ID,CreateUserID,InsertUserID,OrganizationID,CompanyID,SubscriptionID";
 
@@ -69,15 +69,15 @@ namespace GARRERIA.HRMBusiness.TR
         {
             if (DataSet.Tables.IndexOf("EMP_ACC_Accounts") < 0)
             {
-                DataTable dtemp = GARRERIAMain.TableManager.LoadTable(DataSet, "EMP_ACC_Accounts");
+                DataTable dtemp = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "EMP_ACC_Accounts");
             }
             if (DataSet.Tables.IndexOf("EMP_ACC_AccountBanks") < 0)
             {
-                DataTable dtemp = GARRERIAMain.TableManager.LoadTable(DataSet, "EMP_ACC_AccountBanks");
+                DataTable dtemp = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "EMP_ACC_AccountBanks");
             }
             if (DataSet.Tables.IndexOf("EMP_ACC_AccountsOthers") < 0)
             {
-                DataTable dtemp = GARRERIAMain.TableManager.LoadTable(DataSet, "EMP_ACC_AccountsOthers");
+                DataTable dtemp = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "EMP_ACC_AccountsOthers");
             }
 
         }

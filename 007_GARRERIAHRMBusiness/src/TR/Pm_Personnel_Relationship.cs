@@ -44,21 +44,21 @@ namespace GARRERIA.HRMBusiness.TR
             // A fresh list on each call, so repeated calls replace the fields instead of adding
             // them twice.
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, FieldName.FROM_DATE, DbType.DateTime, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, FieldName.TO_DATE, DbType.DateTime, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, Collection.Pm_Emp.EMP_KEY, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, FieldName.RELATIONSHIP_STATUS, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, FieldName.ROLE_TYPE, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, Collection.Pm_Emp_Relationship.Fullname, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, Collection.Pm_Emp_Relationship.Dob, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, Collection.Pm_Emp_Relationship.Gender, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, Collection.Pm_Emp_Relationship.Passport, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, Collection.Pm_Emp_Relationship.Job, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, TRField.NOTE, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, SharedFieldName.DESCRIPTION, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, SharedFieldName.CATEGORY_KEY, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, SharedFieldName.FILE, DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, SharedFieldName.PR_KEY, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.FROM_DATE, DbType.DateTime, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.TO_DATE, DbType.DateTime, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Collection.Pm_Emp.EMP_KEY, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.RELATIONSHIP_STATUS, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.ROLE_TYPE, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Collection.Pm_Emp_Relationship.Fullname, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Collection.Pm_Emp_Relationship.Dob, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Collection.Pm_Emp_Relationship.Gender, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Collection.Pm_Emp_Relationship.Passport, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Collection.Pm_Emp_Relationship.Job, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TRField.NOTE, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SharedFieldName.DESCRIPTION, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SharedFieldName.CATEGORY_KEY, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SharedFieldName.FILE, DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SharedFieldName.PR_KEY, DbType.String, true));
             // These column names are set as a quoted, comma-separated list; keep that format when
             // adding names.
             base.ExcludedFieldList = "'Cur_Bal_Annual', 'Cur_Accrue_Annual', 'Cur_Confirm_Annual', 'Cur_Pending_Annual'";
@@ -118,11 +118,11 @@ namespace GARRERIA.HRMBusiness.TR
                 // come from stored data rather than code.
                 if (DataSet.Tables.IndexOf(Hr_Personnel_Relationship.TableName) < 0)
                 {
-                    GARRERIAMain.TableManager.LoadDataTable(DataSet, Hr_Personnel_Relationship.TableName, FieldName.PR_KEY, SharedFieldName.POSITION);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Personnel_Relationship.TableName, FieldName.PR_KEY, SharedFieldName.POSITION);
                 }
                 if (DataSet.Tables.IndexOf(Hr_Relationship_Status.TableName) < 0)
                 {
-                    GARRERIAMain.TableManager.LoadDataTable(DataSet, Hr_Relationship_Status.TableName, Hr_Relationship_Status.RelationshipStatus, SharedFieldName.POSITION);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Relationship_Status.TableName, Hr_Relationship_Status.RelationshipStatus, SharedFieldName.POSITION);
                 }
             }
         }

@@ -34,12 +34,12 @@ namespace GARRERIA.HRMBusiness.TR
 
             DataRow row = tbl.NewRow();
             row[FieldName.ID] = IS_OPP;
-            row[FieldName.NAME] = garreriaMain.ResourceManager.GetMessage(IS_OPP, "Đang là cơ hội");
+            row[FieldName.NAME] = garreriaMain.ResourceManager.GetLocalizedText(IS_OPP, "Đang là cơ hội");
             tbl.Rows.Add(row);
 
             row = tbl.NewRow();
             row[FieldName.ID] = IS_PROJECT;
-            row[FieldName.NAME] = garreriaMain.ResourceManager.GetMessage(IS_PROJECT, "Đang là dự án");
+            row[FieldName.NAME] = garreriaMain.ResourceManager.GetLocalizedText(IS_PROJECT, "Đang là dự án");
             tbl.Rows.Add(row);
             return tbl;
         }
@@ -102,14 +102,14 @@ namespace GARRERIA.HRMBusiness.TR
         public static List<ItemCombobox> GetProjectStatusList(GARRERIAMain ftsmain, bool addOnHoldOptions = true)
         {
             List<ItemCombobox> list = new List<ItemCombobox>();
-            list.Add(new ItemCombobox(NEW, ftsmain.ResourceManager.GetMessage("PROJECT" + NEW, NEW)));
-            list.Add(new ItemCombobox(INPROGRESS, ftsmain.ResourceManager.GetMessage("PROJECT" + INPROGRESS, INPROGRESS)));
-            list.Add(new ItemCombobox(COMPLETED, ftsmain.ResourceManager.GetMessage("PROJECT" + COMPLETED, COMPLETED)));
+            list.Add(new ItemCombobox(NEW, ftsmain.ResourceManager.GetLocalizedText("PROJECT" + NEW, NEW)));
+            list.Add(new ItemCombobox(INPROGRESS, ftsmain.ResourceManager.GetLocalizedText("PROJECT" + INPROGRESS, INPROGRESS)));
+            list.Add(new ItemCombobox(COMPLETED, ftsmain.ResourceManager.GetLocalizedText("PROJECT" + COMPLETED, COMPLETED)));
 
             // Pass false to leave ONHOLD out, giving three items instead of four.
             if (addOnHoldOptions)
             {
-                list.Add(new ItemCombobox(ONHOLD, ftsmain.ResourceManager.GetMessage("PROJECT" + ONHOLD, ONHOLD)));
+                list.Add(new ItemCombobox(ONHOLD, ftsmain.ResourceManager.GetLocalizedText("PROJECT" + ONHOLD, ONHOLD)));
             }
             
             return list;

@@ -333,41 +333,41 @@ namespace GARRERIA.HRMBusiness.TR
             {
                 if (this.DataSet.Tables.IndexOf("EMPLOYEE_DM_ALL") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadOtherDm(this.DataSet, "EMPLOYEE_DM_ALL", "EMPLOYEE_ID", "EMPLOYEE_NAME");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "EMPLOYEE_DM_ALL", "EMPLOYEE_ID", "EMPLOYEE_NAME");
                 }
 
                 if (this.DataSet.Tables.IndexOf("ORGANIZATION_DM_ALL") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadOtherDm(this.DataSet, "ORGANIZATION_DM_ALL", "ORGANIZATION_ID", "ORGANIZATION_NAME");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ORGANIZATION_DM_ALL", "ORGANIZATION_ID", "ORGANIZATION_NAME");
                 }
 
                 if (this.DataSet.Tables.IndexOf("CURRENCY_TYPE_DM_ALL") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadOtherDm(this.DataSet, "CURRENCY_TYPE_DM_ALL", "CURRENCY_ID", "CURRENCY_NAME");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "CURRENCY_TYPE_DM_ALL", "CURRENCY_ID", "CURRENCY_NAME");
                 }
                 if (this.DataSet.Tables.IndexOf("PERMANENT_POSITION_DM_ALL") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadOtherDm(this.DataSet, "PERMANENT_POSITION_DM_ALL",
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PERMANENT_POSITION_DM_ALL",
                                             "PERMANENT_POSITION_ID", "TITLE");
                 }
                 string strNameField;
                 if (this.DataSet.Tables.IndexOf("JOB_TRAN_DM_ALL") < 0)
                 {
                     strNameField = "JOB_TRAN_NAME";
-                    GARRERIAMain.TableManager.LoadOtherDm(this.DataSet, "JOB_TRAN_DM_ALL", "JOB_TRAN_ID", strNameField);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "JOB_TRAN_DM_ALL", "JOB_TRAN_ID", strNameField);
                 }
                 if (this.DataSet.Tables.IndexOf("JOB_TRAN_DM") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadOtherDm(this.DataSet, "JOB_TRAN_DM", "JOB_TRAN_ID", "JOB_TRAN_NAME");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "JOB_TRAN_DM", "JOB_TRAN_ID", "JOB_TRAN_NAME");
                 }
                 if (this.DataSet.Tables.IndexOf("JOB_TRAN_STATUS_DM") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadOtherDm(this.DataSet, "JOB_TRAN_STATUS_DM",
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "JOB_TRAN_STATUS_DM",
                                                             "JOB_TRAN_STATUS_ID", "JOB_TRAN_STATUS_NAME");
                 }
                 if (this.DataSet.Tables.IndexOf("GARRERIA_PER_COPERATIVE_DM") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadOtherDm(this.DataSet, "GARRERIA_PER_COPERATIVE_DM",
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "GARRERIA_PER_COPERATIVE_DM",
                                                             "COOPERATIVE_ID", "COOPERATIVE_NAME");
                 }
 
@@ -487,11 +487,11 @@ namespace GARRERIA.HRMBusiness.TR
 
                 if (this.DataSet.Tables.IndexOf("GARRERIA_HR_AREA_DM") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadOtherDm(this.DataSet, "GARRERIA_HR_AREA_DM", "AREA_ID", "AREA_NAME");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "GARRERIA_HR_AREA_DM", "AREA_ID", "AREA_NAME");
                 }
                 if (this.DataSet.Tables.IndexOf("GARRERIA_ORGANIZATION_DM") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadOtherDm(this.DataSet, "GARRERIA_ORGANIZATION_DM", "ORGANIZATION_ID", "ORGANIZATION_NAME");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "GARRERIA_ORGANIZATION_DM", "ORGANIZATION_ID", "ORGANIZATION_NAME");
 
                 }
             }

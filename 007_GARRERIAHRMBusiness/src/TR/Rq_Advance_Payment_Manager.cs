@@ -63,14 +63,14 @@ namespace GARRERIA.HRMBusiness.TR
             //1.Load danh muc bo phan
             if (DataSet.Tables.IndexOf(Bd_Common_View.TABLE_NAME) < 0)
             {
-                DataTable dtbDepartments = GARRERIAMain.TableManager.AddTable(DataSet, Bd_Common_View.TABLE_NAME, Bd_Common_View.SP_NAME, mOrganizationId);
+                DataTable dtbDepartments = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Bd_Common_View.TABLE_NAME, Bd_Common_View.SP_NAME, mOrganizationId);
             }
             #endregion
             #region Factor Group
             //Load danh muc nguon
             if (DataSet.Tables.IndexOf(BdProjectView.TABLE_NAME) < 0)
             {
-                DataTable dtbProject = GARRERIAMain.TableManager.AddTable(DataSet, BdProjectView.TABLE_NAME, BdProjectView.SP_NAME, mOrganizationId);
+                DataTable dtbProject = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, BdProjectView.TABLE_NAME, BdProjectView.SP_NAME, mOrganizationId);
             }
             #endregion
             #region Danh muc nhan vien
@@ -81,23 +81,23 @@ namespace GARRERIA.HRMBusiness.TR
                 // DateTime.Today when the manager is created, so the list follows that date even
                 // if the manager stays open past midnight.
                 string emp = DataAccess.GetSPName(Emp_Common_View.SP_NAME, GARRERIA.Base.Utilities.Functions.ParseDate(doc_date));
-                DataTable dtbEmployees = GARRERIAMain.TableManager.AddTable(DataSet, Emp_Common_View.TABLE_NAME, Emp_Common_View.SP_NAME, emp);
+                DataTable dtbEmployees = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Emp_Common_View.TABLE_NAME, Emp_Common_View.SP_NAME, emp);
             }
             #endregion
             #region Work place
             if (DataSet.Tables.IndexOf(BdTranTypeView.TABLE_NAME) < 0)
             {
-                DataTable dtbRq_Advance_Payment_Types = GARRERIAMain.TableManager.AddTable(DataSet, BdTranTypeView.TABLE_NAME, BdTranTypeView.SP_NAME, mOrganizationId);
+                DataTable dtbRq_Advance_Payment_Types = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, BdTranTypeView.TABLE_NAME, BdTranTypeView.SP_NAME, mOrganizationId);
             }
 
             if (DataSet.Tables.IndexOf(PR_ProcessView.TABLE_NAME) < 0)
             {
-                DataTable dtbLine = GARRERIAMain.TableManager.AddTable(DataSet, PR_ProcessView.TABLE_NAME, PR_ProcessView.SP_NAME, mOrganizationId);
+                DataTable dtbLine = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, PR_ProcessView.TABLE_NAME, PR_ProcessView.SP_NAME, mOrganizationId);
             }
             //Users
             if (DataSet.Tables.IndexOf(SysUserDetailView.TABLE_NAME) < 0)
             {
-                DataTable dtbUsers = GARRERIAMain.TableManager.AddTable(DataSet, SysUserDetailView.TABLE_NAME, SysUserDetailView.SP_NAME,
+                DataTable dtbUsers = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, SysUserDetailView.TABLE_NAME, SysUserDetailView.SP_NAME,
                                             mOrganizationId);
             }
             #endregion
@@ -111,11 +111,11 @@ namespace GARRERIA.HRMBusiness.TR
             // projects; the process and user lists keep their first loaded data.
             string mOrganizationId = DataUtil.AddSingleQuote(((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
             string emp = DataAccess.GetSPName(Emp_Common_View.SP_NAME, GARRERIA.Base.Utilities.Functions.ParseDate(doc_date));
-            DataTable dtbEmployees = GARRERIAMain.TableManager.AddTable(DataSet, Emp_Common_View.TABLE_NAME, Emp_Common_View.SP_NAME, emp);
-            DataTable dtbRq_Advance_Payment_Types = GARRERIAMain.TableManager.AddTable(DataSet, BdTranTypeView.TABLE_NAME, BdTranTypeView.SP_NAME,
+            DataTable dtbEmployees = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Emp_Common_View.TABLE_NAME, Emp_Common_View.SP_NAME, emp);
+            DataTable dtbRq_Advance_Payment_Types = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, BdTranTypeView.TABLE_NAME, BdTranTypeView.SP_NAME,
                 mOrganizationId);
-            DataTable dtbDepartments = GARRERIAMain.TableManager.AddTable(DataSet, Bd_Common_View.TABLE_NAME, Bd_Common_View.SP_NAME, mOrganizationId);
-            DataTable dtbProject = GARRERIAMain.TableManager.AddTable(DataSet, BdProjectView.TABLE_NAME, BdProjectView.SP_NAME, mOrganizationId);
+            DataTable dtbDepartments = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Bd_Common_View.TABLE_NAME, Bd_Common_View.SP_NAME, mOrganizationId);
+            DataTable dtbProject = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, BdProjectView.TABLE_NAME, BdProjectView.SP_NAME, mOrganizationId);
         }
         /// <summary>
         /// Refress theo giai doan
@@ -124,7 +124,7 @@ namespace GARRERIA.HRMBusiness.TR
         public void RefressDm_project(string client_id)
         {
             string emp = DataAccess.GetSPName(Emp_Common_View.SP_NAME, GARRERIA.Base.Utilities.Functions.ParseDate(doc_date));
-            DataTable dtbEmployees = GARRERIAMain.TableManager.AddTable(DataSet, Emp_Common_View.TABLE_NAME, Emp_Common_View.SP_NAME, emp);
+            DataTable dtbEmployees = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Emp_Common_View.TABLE_NAME, Emp_Common_View.SP_NAME, emp);
         }
         #endregion
         /// <summary>

@@ -166,7 +166,7 @@ namespace GARRERIA.HRMBusiness.TR
       }
       // The resource key is the prefix plus the raw ID. A new status therefore needs a resource
       // entry under that key as well as a branch above.
-      return garreriaMain.ResourceManager.GetString(GARRERIAConfig[228531] + ID, jobName);
+      return garreriaMain.ResourceManager.GetLocalizedText(GARRERIAConfig[228531] + ID, jobName);
     }
     public static System.Collections.Generic.Dictionary<string, string> GetDictionary(GARRERIAMain garreriaMain)
     {

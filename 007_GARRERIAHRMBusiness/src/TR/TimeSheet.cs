@@ -81,25 +81,25 @@ namespace GARRERIA.HRMBusiness.TR
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "RowGuid", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "employee_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "work_locale", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "task_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "project_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "ts_date", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "ts_hour", DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "description", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "inst_date", DbType.Boolean, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "ins_date", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "department_id", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "organization_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "user_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "ispublic_holiday", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "status_id", DbType.Int16, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "project_name", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "total_hour", DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "old_project_id", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "old_task_id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RowGuid", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "work_locale", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "task_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "project_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ts_date", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ts_hour", DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "description", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "inst_date", DbType.Boolean, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ins_date", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "department_id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "organization_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "user_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ispublic_holiday", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "status_id", DbType.Int16, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "project_name", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "total_hour", DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "old_project_id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "old_task_id", DbType.String, true));
 
             // The grid-only day columns are listed as excluded so the base class does not treat
             // them as columns of tr_timesheet.
@@ -114,8 +114,8 @@ namespace GARRERIA.HRMBusiness.TR
                 att_date = FromDate.AddDays(icount);
                 if (att_date.CompareTo(this.ToDate) <= 0)
                 {
-                    this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "Ts" + att_date.Day.ToString(), DbType.Decimal, true));
-                    this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddIntegerField(this.TableName, "Ts" + att_date.Day.ToString() + "_isholiday", DbType.Boolean, false));
+                    this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ts" + att_date.Day.ToString(), DbType.Decimal, true));
+                    this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ts" + att_date.Day.ToString() + "_isholiday", DbType.Boolean, false));
 
                     this.ExcludedFieldList = this.ExcludedFieldList + "," + att_date.Day.ToString();
                     this.ExcludedFieldList = this.ExcludedFieldList + "," + att_date.Day.ToString() + "_isholiday";
@@ -134,7 +134,7 @@ namespace GARRERIA.HRMBusiness.TR
             if (this.DataSet.Tables.IndexOf("sys.perfomance") < 0)
             {
                 string lsSql = "trd.startdate <= '" + GARRERIA.Base.Utilities.Functions.ParseDate(this.ToDate) + "'";
-                DataTable p = this.GARRERIAMain.TableManager.LoadTableFromBookMark(this.DataSet, "sys.perfomance", "Perfomance_All", lsSql);
+                DataTable p = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "sys.perfomance", "Perfomance_All", lsSql);
                 if (DataSet.Tables["sys.perfomance2"] != null) DataSet.Tables.Remove("sys.perfomance2");
                 // GetProjectName sets a primary key on the copy. Because it is a copy, the
                 // original table and the ProjectView built on it stay untouched.
@@ -147,7 +147,7 @@ namespace GARRERIA.HRMBusiness.TR
 
             if (this.DataSet.Tables.IndexOf("tr.task") < 0)
             {
-                DataTable x = this.GARRERIAMain.TableManager.LoadTableFromBookMark(this.DataSet, "tr.task", "Task_All_Not_Incentive", "1 = 1");
+                DataTable x = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "tr.task", "Task_All_Not_Incentive", "1 = 1");
                 if (DataSet.Tables["tr.task2"] != null) DataSet.Tables.Remove("tr.task2");
                 DataTable task2 = DataSet.Tables["tr.task"].Copy();
                 task2.TableName = "tr.task2";
@@ -157,11 +157,11 @@ namespace GARRERIA.HRMBusiness.TR
             }
             if (this.DataSet.Tables.IndexOf("sys.user_project_task") < 0)
             {
-                DataTable x = this.GARRERIAMain.TableManager.LoadTableFromBookMark(this.DataSet, "sys.user_project_task", "User_Project_Task", "is_active = true");
+                DataTable x = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "sys.user_project_task", "User_Project_Task", "is_active = true");
             }
             if (this.DataSet.Tables.IndexOf("sys.work_locale") < 0)
             {
-                DataTable x = this.GARRERIAMain.TableManager.LoadTableFromBookMark(this.DataSet, "sys.work_locale", "Work_Locale_All", "enabled_flag = true");
+                DataTable x = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "sys.work_locale", "Work_Locale_All", "enabled_flag = true");
             }
 
             // The approval row is copied in only when this object was built with an approval
@@ -173,7 +173,7 @@ namespace GARRERIA.HRMBusiness.TR
 
             if (this.DataSet.Tables.IndexOf("hrm_employee_temp") < 0)
             {
-                DataTable Projecttmp = this.GARRERIAMain.TableManager.LoadTableFromBookMark(this.DataSet, "hrm_employee_temp", "Current_Profile", "FullName");
+                DataTable Projecttmp = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hrm_employee_temp", "Current_Profile", "FullName");
             }
 
         }
@@ -423,11 +423,11 @@ namespace GARRERIA.HRMBusiness.TR
                             // user's organization.
                             if (Functions.SameString(lsOrganization, "HO"))
                             {
-                                lsProjectName = this.GARRERIAMain.ResourceManager.GetString("TS_WORK_LOG_HO", "Work log");
+                                lsProjectName = this.GARRERIAMain.ResourceManager.GetLocalizedText("TS_WORK_LOG_HO", "Work log");
                             }
                             else
                             {
-                                lsProjectName = this.GARRERIAMain.ResourceManager.GetString("TS_WORK_LOG", "Work log");
+                                lsProjectName = this.GARRERIAMain.ResourceManager.GetLocalizedText("TS_WORK_LOG", "Work log");
                             }
 
                             lsTaskId = dr["task_id"].ToString();

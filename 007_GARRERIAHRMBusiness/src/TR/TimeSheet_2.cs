@@ -70,52 +70,52 @@ namespace GARRERIA.HRMBusiness.TR
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 Constant.Field.TIMESHEET_ID, DbType.Int64, true));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 Constant.Field.EMPLOYEE_NO, DbType.Decimal, true));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 Constant.Field.PROJECT_ID, DbType.Int64, true));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 Constant.Field.SUBPROJECT_ID, DbType.Int64, true));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 Constant.Field.ADDITIONAL_ID, DbType.Double, true));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                 Constant.Field.PAY_HOURS, DbType.Decimal, true));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                Constant.Field.OT_FLAG, DbType.Decimal, true));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                Constant.Field.OT_START, DbType.Decimal, true));
 
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                Constant.Field.WORKING_START, DbType.Decimal, true));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                Constant.Field.WORKING_LUNCH, DbType.Decimal, true));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                Constant.Field.WORKING_EFFORT, DbType.Decimal, true));
 
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                Constant.Field.REASON, DbType.String, true));
 
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                Constant.Field.REQUEST_DATE, DbType.Int64, true));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                Constant.Field.REQUEST_NO, DbType.Decimal, true));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName,
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,
                Constant.Field.TIMEOFF_ID, DbType.Decimal, true));
 
 
@@ -130,7 +130,7 @@ namespace GARRERIA.HRMBusiness.TR
             // again does not reload or duplicate it.
             if (this.DataSet.Tables.IndexOf(Constant.Table.PROJECT) < 0)
             {
-                DataTable dtProject = this.GARRERIAMain.TableManager.InitStructure(this.DataSet, Constant.Table.PROJECT,
+                DataTable dtProject = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constant.Table.PROJECT,
                    Constant.PageLoad.Timesheetproject, Constant.Field.CODE);
 
                 // Constant.Table.PROJECT + 1000 is a string concatenation, so a project table
@@ -149,7 +149,7 @@ namespace GARRERIA.HRMBusiness.TR
             }
             if (this.DataSet.Tables.IndexOf(Constant.Table.TASK) < 0)
             {
-                DataTable dtTask = this.GARRERIAMain.TableManager.InitStructure(this.DataSet, Constant.Table.TASK,
+                DataTable dtTask = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constant.Table.TASK,
                    Constant.PageLoad.Timesheettask, Constant.Field.CODE);
                 // Same pattern as the project lookup: the stale "1000" copy is dropped before a
                 // fresh copy of the task table is added.
@@ -167,13 +167,13 @@ namespace GARRERIA.HRMBusiness.TR
             {
                 // Only employees matching the status condition built around
                 // ProjectStatus.INPROGRESS are loaded into the employee lookup.
-                DataTable dtEmployee = this.GARRERIAMain.TableManager.InitStructure(this.DataSet, Constant.Table.EMPLOYEE,
+                DataTable dtEmployee = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constant.Table.EMPLOYEE,
                    Constant.PageLoad.Employee,
                    Constant.SQLConstant.TimeSheet.EmployeeStatusCondition + ProjectStatus.INPROGRESS + Constant.SQLConstant.TimeSheet.EmployeeStatusConditionEnd);
             }
             if (this.DataSet.Tables.IndexOf(Constant.Table.GROUP_ADDITIONAL) < 0)
             {
-                DataTable dtAdditional = this.GARRERIAMain.TableManager.InitStructure(this.DataSet,
+                DataTable dtAdditional = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                     Constant.Table.GROUP_ADDITIONAL, Constant.PageLoad.GroupAdditional, Constant.Field.ORDERNO);
             }
             // The approval table is added as a copy, so later changes here do not reach
@@ -184,7 +184,7 @@ namespace GARRERIA.HRMBusiness.TR
             }
             if (this.DataSet.Tables.IndexOf(Constant.Table.TIMEOFF_TYPE) < 0)
             {
-                DataTable dtTimeoffType = this.GARRERIAMain.TableManager.InitStructure(this.DataSet, Constant.Table.TIMEOFF_TYPE,
+                DataTable dtTimeoffType = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constant.Table.TIMEOFF_TYPE,
                    Constant.Table.TIMEOFF_TYPE_PAY_HOURS, Constant.Field.NAME);
             }
         }

@@ -188,27 +188,27 @@ namespace GARRERIA.HRMBusiness.TR
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Object_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Object_ID", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "EmployeeID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmployeeID", DbType.String, true));
 
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Start_Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Start_Date", DbType.DateTime, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "End_Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "End_Date", DbType.DateTime, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "TS_Status_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TS_Status_ID", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "TS_Status_Note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TS_Status_Note", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Approve_Person_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approve_Person_ID", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Approve_Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approve_Date", DbType.DateTime, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Last_Update", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Last_Updater", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Run_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(TableName, "Branch_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Last_Update", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Last_Updater", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Run_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Branch_ID", DbType.String, false));
 
             // These four audit columns are registered like the others but listed here as excluded.
             ExcludedFieldList = "Last_Update,Last_Updater,Run_ID,Branch_ID";
@@ -363,7 +363,7 @@ namespace GARRERIA.HRMBusiness.TR
                 newQuery = "SELECT Ten_Columns AS Ma, Ten_Columns + ' - ' + Note as O_O,* FROM TM_MasterDataDirectory WHERE Details = 'TS_STATUS_TBL' ORDER By HIENTHI";
                 newQuery = string.Concat(newQuery, TM.ReadClass.Read.SqlString);
 
-                DataTable dm = GARRERIAMain.TableManager.CreateLinkDataTable(DataSet, TimeSheet_Status.TS_Status_ID, TimeSheet_Status.TS_Status_ID, TimeSheet_Status.Ten_Columns, newQuery);
+                DataTable dm = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, TimeSheet_Status.TS_Status_ID, TimeSheet_Status.TS_Status_ID, TimeSheet_Status.Ten_Columns, newQuery);
 
             }
 

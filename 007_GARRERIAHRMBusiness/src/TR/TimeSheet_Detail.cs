@@ -188,7 +188,7 @@ namespace GARRERIA.HRMBusiness.TR
                 if (this.DataSet.Tables.IndexOf("TS_PROJECT") < 0)
                 {
                     string DisplayFields = "#Project_ID#Project_Name#";
-                    DataTable dt = this.GARRERIAMain.TableManager.DataTableManager(this.DataSet, "TS_PROJECT", "TS_PROJECT_P01", DisplayFields);
+                    DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "TS_PROJECT", "TS_PROJECT_P01", DisplayFields);
                     // Any older "_E" table is removed before the copy is added under the same
                     // name, because DataTableCollection.Add throws on a duplicate name.
                     if (this.DataSet.Tables["TS_PROJECT_E"] != null)
@@ -208,7 +208,7 @@ namespace GARRERIA.HRMBusiness.TR
                 if (this.DataSet.Tables.IndexOf("TS_TASK") < 0)
                 {
                     string DisplayFields = "#Task_ID#Task_Name_VN#";
-                    DataTable dt = this.GARRERIAMain.TableManager.DataTableManager(this.DataSet, "TS_TASK", "TS_TASK_PVN", DisplayFields);
+                    DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "TS_TASK", "TS_TASK_PVN", DisplayFields);
 
                     if (this.DataSet.Tables["TS_TASK_E"] != null)
                         this.DataSet.Tables.Remove("TS_TASK_E");
@@ -223,7 +223,7 @@ namespace GARRERIA.HRMBusiness.TR
 
                 if (this.DataSet.Tables.IndexOf("TS_CUSTOMER") < 0)
                 {
-                    DataTable dt = this.GARRERIAMain.TableManager.DataTableManager(this.DataSet, "TS_CUSTOMER", "TS_CUSTOMER_SELECTALL", "#Project_ID#Project_Name#");
+                    DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "TS_CUSTOMER", "TS_CUSTOMER_SELECTALL", "#Project_ID#Project_Name#");
                 }
                 // check trạng thái
                 if (this.DataSet.Tables.IndexOf("TS_CHECK") < 0)
@@ -234,7 +234,7 @@ namespace GARRERIA.HRMBusiness.TR
 
                 if (this.DataSet.Tables.IndexOf("EMPLOYEE") < 0)
                 {
-                    DataTable employee = this.GARRERIAMain.TableManager.DataTableManager(this.DataSet, "EMPLOYEE", "P03", "#Employee_ID#Employee_Name#");
+                    DataTable employee = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "EMPLOYEE", "P03", "#Employee_ID#Employee_Name#");
                 }
 
                 if (this.DataSet.Tables.IndexOf("TS_LEAVE_TYPE") < 0)
@@ -414,7 +414,7 @@ namespace GARRERIA.HRMBusiness.TR
             if (this.DataSet.Tables.IndexOf("TS_TASK") < 0)
             {
                 string DisplayFields = "#Task_ID#Task_Name#";
-                DataTable dt = this.GARRERIAMain.TableManager.DataTableManager(this.DataSet, "TS_TASK", "TS_TASK_P01", DisplayFields);
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "TS_TASK", "TS_TASK_P01", DisplayFields);
 
                 if (this.DataSet.Tables["TS_TASK_E"] != null)
                     this.DataSet.Tables.Remove("TS_TASK_E");
@@ -574,7 +574,7 @@ namespace GARRERIA.HRMBusiness.TR
             if (this.DataSet.Tables.IndexOf("TS_PROJECT_E") < 0)
             {
                 string DisplayFields = "#Project_ID#Project_Name#";
-                DataTable dt = this.GARRERIAMain.TableManager.DataTableManager(this.DataSet, "TS_PROJECT", "TS_PROJECT_P01", DisplayFields);
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "TS_PROJECT", "TS_PROJECT_P01", DisplayFields);
                 if (this.DataSet.Tables["TS_PROJECT_E"] != null)
                     this.DataSet.Tables.Remove("TS_PROJECT_E");
                 DataTable clone = this.DataSet.Tables["TS_PROJECT"].Copy();

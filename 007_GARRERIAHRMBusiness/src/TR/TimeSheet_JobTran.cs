@@ -90,7 +90,7 @@ namespace GARRERIA.HRMBusiness.TR
                 // This avoids adding it twice on repeated loads.
                 if (this.DataSet.Tables.IndexOf(Constant.EMPLOYEE) < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddRelationTo(DataSet, Constant.EMPLOYEE, "FK_TIME_SHEET_JOB_TRANS_EMPLOYEE", "Trans");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Constant.EMPLOYEE, "FK_TIME_SHEET_JOB_TRANS_EMPLOYEE", "Trans");
                 }
             }
 

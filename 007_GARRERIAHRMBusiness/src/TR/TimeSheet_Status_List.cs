@@ -40,21 +40,21 @@ namespace GARRERIA.HRMBusiness.TR
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "EMPLOYEE_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "EMPLOYEE_NAME", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "NAME_ENG", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "DEPART_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "DEPART_NAME", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "SECTION_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "POSITION_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "FILLER", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "POSITION_NAME", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "UPDATE_EMPLOYEE", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "EMPLOYEE_STATUS", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "FROM_DATE", DbType.Date, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "TO_DATE", DbType.Date, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "SEX", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "JOB_TITLE", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_NAME", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME_ENG", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPART_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPART_NAME", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SECTION_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FILLER", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION_NAME", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_EMPLOYEE", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_STATUS", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FROM_DATE", DbType.Date, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TO_DATE", DbType.Date, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SEX", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_TITLE", DbType.String, true));
         }
 
         /// <summary>

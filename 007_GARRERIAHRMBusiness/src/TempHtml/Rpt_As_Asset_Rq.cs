@@ -103,7 +103,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         strRHSql = StringUtils.CancatStringByCondittionSql(strRHSql, "ar_arq_key = @ar_arq_key", Pr_Key?.ToString(), "String");
                     }
                 }
-                GARRERIAMain.TableManager.CloneDataTable(DataSet, "v_As_Request_History", "ar_employee_key", "string", strRHSql);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "v_As_Request_History", "ar_employee_key", "string", strRHSql);
                 DataTable dt = DataSet.Tables["v_As_Request_History"];
                 int sttRH = 0;
                 for (int j = 0; j < dt.Rows.Count; j++)
@@ -174,23 +174,23 @@ namespace GARRERIA.HRMBusiness.TempHtml
         }
         public override string GetParameter(string paraname)
         {
-            string str = GARRERIAMain.SystemVars.GetVar("WEBSERVICE_PATH").ToString();
+            string str = GARRERIAMain.SystemVars.GetSystemVar("WEBSERVICE_PATH").ToString();
             switch (paraname)
             {
                 case "WEBSERVICE_PATH":
-                    return GARRERIAMain.SystemVars.GetVar("WEBSERVICE_PATH").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("WEBSERVICE_PATH").ToString().Trim();
                 case "UrlPath":
-                    return GARRERIAMain.SystemVars.GetVar("UrlPath").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("UrlPath").ToString().Trim();
                 case "UrlPathFile":
-                    return GARRERIAMain.SystemVars.GetVar("UrlPathFile").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("UrlPathFile").ToString().Trim();
                 case "UrlPath_HR_SearchObject":
-                    return GARRERIAMain.SystemVars.GetVar("UrlPath_HR_SearchObject").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("UrlPath_HR_SearchObject").ToString().Trim();
                 case "UrlPath_Api_UploadFileWordtoPdfConvert":
-                    return GARRERIAMain.SystemVars.GetVar("UrlPath_Api_UploadFileWordtoPdfConvert").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("UrlPath_Api_UploadFileWordtoPdfConvert").ToString().Trim();
                 case "MFG_LOCAL_KEY":
-                    return GARRERIAMain.SystemVars.GetVar("MFG_LOCAL_KEY").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("MFG_LOCAL_KEY").ToString().Trim();
                 case "ServerAttLink":
-                    return GARRERIAMain.SystemVars.GetVar("ServerAttLink").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("ServerAttLink").ToString().Trim();
                 case "MTCreationdate":
                     str = str + "staff_id=";
                     return @"
@@ -210,15 +210,15 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     }
                 case "RQTypeNoTranslate":
                     string[] vDate = new string[11];
-                    vDate[0] = GARRERIAMain.MsgManager.get_Message("COM_DATE");
+                    vDate[0] = GARRERIAMain.MsgManager.Localize("COM_DATE");
                     vDate[1] = " ";
                     vDate[2] = DateTime.Today.Day.ToString();
                     vDate[3] = " ";
-                    vDate[4] = GARRERIAMain.MsgManager.get_Message("COM_MONTH");
+                    vDate[4] = GARRERIAMain.MsgManager.Localize("COM_MONTH");
                     vDate[5] = " ";
                     vDate[6] = DateTime.Today.Month.ToString();
                     vDate[7] = " ";
-                    vDate[8] = GARRERIAMain.MsgManager.get_Message("COM_YEAR");
+                    vDate[8] = GARRERIAMain.MsgManager.Localize("COM_YEAR");
                     vDate[9] = " ";
                     vDate[10] = DateTime.Today.Year.ToString();
                     return StringUtils.ConcatString(vDate);

@@ -364,7 +364,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 // The currency word comes from the resource file, with "dong" as the fallback. USD
                 // wording already carries its currency from NumberchangeToWords.
-                this.m_AmountInWords = this.m_AmountInWords + " " + this.GARRERIAMain.ResourceManager.GetString("Common.STRING_VND", "dong");
+                this.m_AmountInWords = this.m_AmountInWords + " " + this.GARRERIAMain.ResourceManager.GetLocalizedText("Common.STRING_VND", "dong");
             }
 
             // The signing employee is taken from the first row of Hr_Employee_Info. If that table

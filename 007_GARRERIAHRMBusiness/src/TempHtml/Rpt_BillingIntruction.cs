@@ -130,25 +130,25 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
                 case "parNow":
-                    return GARRERIAMain.SystemVars.GetSystemVars("parNow").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("parNow").ToString().Trim();
 
                 case "parDateForm":
-                    return GARRERIAMain.SystemVars.GetSystemVars("v_server_time").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("v_server_time").ToString().Trim();
 
                 case "parfrom_date":
-                    return GARRERIAMain.SystemVars.GetSystemVars("v_from_date").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("v_from_date").ToString().Trim();
 
                 case "parDateNote":
-                    return GARRERIAMain.SystemVars.GetSystemVars("v_date_note").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("v_date_note").ToString().Trim();
 
                 case "vNow":
-                    return GARRERIAMain.SystemVars.GetSystemVars("vNow").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("vNow").ToString().Trim();
 
                 case "vArea":
-                    return GARRERIAMain.SystemVars.GetSystemVars("vArea").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("vArea").ToString().Trim();
 
                 case "vNumRow":
-                    return GARRERIAMain.SystemVars.GetSystemVars("v_num_row").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("v_num_row").ToString().Trim();
 
                 case "vDate":
                     return DateTime.Now.ToString();

@@ -105,7 +105,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         pars[2] = "@" + Language.TitleDocumentReport;
                         pars[3] = dr != null ? dr["TranNoPrefix"].ToString() : String.Empty;
                         pars[4] = "@" + Language.DateReportPrint;
-                        pars[5] = GARRERIAMain.ResourceManager.GetString(Language.DateReportPrintFormat, Language.DateReportPrintFormatExample);
+                        pars[5] = GARRERIAMain.ResourceManager.GetLocalizedText(Language.DateReportPrintFormat, Language.DateReportPrintFormatExample);
                         pars[6] = "@" + Language.TitleReportPrintOn;
                         return String.Concat(pars);
                     }
@@ -117,7 +117,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         pars[2] = "@" + Language.TitleDocumentReportFontSize;
                         pars[3] = dr != null ? dr["TranNoPrefix"].ToString() : String.Empty;
                         pars[4] = "@" + Language.DateReportPrint;
-                        pars[5] = GARRERIAMain.ResourceManager.GetString(Language.DateReportPrintFormatFontSize, Language.DateReportPrintFormatFontSizeExample);
+                        pars[5] = GARRERIAMain.ResourceManager.GetLocalizedText(Language.DateReportPrintFormatFontSize, Language.DateReportPrintFormatFontSizeExample);
                         pars[6] = "@" + Language.TitleReportPrintOn;
                         return String.Concat(pars);
                     }

@@ -99,10 +99,10 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("EXTRA_PARAM_2").ToString().Trim();
                 case "LBL_Department":
                     return "{HTML_PART_1}" + dtfrm + "{HTML_PART_2}" + dr["COLUMN_1"].ToString() + "{HTML_PART_3}"
-                        + ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetRes("LBL_Department", "{RES_DEFAULT_1}") + "{HTML_PART_4}";
+                        + ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("LBL_Department", "{RES_DEFAULT_1}") + "{HTML_PART_4}";
                 case "LBL_TNS":
                     return "{HTML_PART_1}" + dtfrm + "{HTML_PART_5}" + dr["COLUMN_1"].ToString() + "{HTML_PART_3}"
-                        + ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetRes("LBL_TNS", "{RES_DEFAULT_2}") + "{HTML_PART_4}";
+                        + ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("LBL_TNS", "{RES_DEFAULT_2}") + "{HTML_PART_4}";
                 default:
                     return "";
             }

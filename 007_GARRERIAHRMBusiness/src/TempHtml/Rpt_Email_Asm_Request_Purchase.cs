@@ -63,7 +63,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         }
         public override string GetParameter(string paraname)
         {
-            string mHrmAsm = GARRERIAMain.SystemVars.GetSystemVarsValue("CurUserEmail").ToString();
+            string mHrmAsm = GARRERIAMain.SystemVars.GetSystemVar("CurUserEmail").ToString();
             DataRow mRow  = null;
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
             {
@@ -73,19 +73,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
                 case "Current_User":
-                    return GARRERIAMain.SystemVars.GetSystemVars("Current_User").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Current_User").ToString().Trim();
                 case "Departments":
-                    return GARRERIAMain.SystemVars.GetSystemVars("CurUserCompPrkey").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CurUserCompPrkey").ToString().Trim();
                 case "Position":
-                    return GARRERIAMain.SystemVars.GetSystemVars("CurUserPstPrkey").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CurUserPstPrkey").ToString().Trim();
                 case "English_Departments":
-                    return GARRERIAMain.SystemVars.GetSystemVars("CurUserCompPrkey_Eng").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CurUserCompPrkey_Eng").ToString().Trim();
                 case "Mail_ASM":
-                    return GARRERIAMain.SystemVars.GetSystemVars("Mail_ASM").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Mail_ASM").ToString().Trim();
                 case "SelectMail":
-                    return GARRERIAMain.SystemVars.GetSystemVars("SelectMail").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("SelectMail").ToString().Trim();
                 case "Subject":
-                    return GARRERIAMain.SystemVars.GetSystemVars("Subject_Mail").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Subject_Mail").ToString().Trim();
                 case "Content":
                     if(mRow!=null)
                     {

@@ -112,15 +112,15 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     return GARRERIAMain.SystemVars["COMPANY_NAME"].ToString().Trim();
                 case "inchu_asset_rotation1":
                     string[] byPara = new string[11];
-                    byPara[0] = GARRERIAMain.MsgManager.GetMessageText("H00812");
+                    byPara[0] = GARRERIAMain.MsgManager.Localize("H00812");
                     byPara[1] = " ";
                     byPara[2] = DateTime.Today.Day.ToString();
                     byPara[3] = " ";
-                    byPara[4] = GARRERIAMain.MsgManager.GetMessageText("H00813");
+                    byPara[4] = GARRERIAMain.MsgManager.Localize("H00813");
                     byPara[5] = " ";
                     byPara[6] = DateTime.Today.Month.ToString();
                     byPara[7] = " ";
-                    byPara[8] = GARRERIAMain.MsgManager.GetMessageText("H00814");
+                    byPara[8] = GARRERIAMain.MsgManager.Localize("H00814");
                     byPara[9] = " ";
                     byPara[10] = DateTime.Today.Year.ToString();
                     return string.Concat(byPara);

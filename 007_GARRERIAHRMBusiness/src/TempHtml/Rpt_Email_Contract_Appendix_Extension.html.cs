@@ -232,7 +232,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     }
                 case "RESULTPLAN":
                     {
-                        return GARRERIAMain.ResourceManager.GetValue("EMD3138_NPQ_RESULT_PLAN","");
+                        return GARRERIAMain.ResourceManager.GetLocalizedText("EMD3138_NPQ_RESULT_PLAN","");
                     }
                 case "DEMANDPRKEY":
                     {

@@ -151,7 +151,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 case "GLOBAL_SYSTEM_YEAR":
                     return _emailTo;
                 case "_TITLE":
-                    return GARRERIAMain.ResourceManager.GetString("WEB_CONTRACT_BOARD_SMALL", "Thư thông báo cho mỗi hợp đồng");
+                    return GARRERIAMain.ResourceManager.GetLocalizedText("WEB_CONTRACT_BOARD_SMALL", "Thư thông báo cho mỗi hợp đồng");
                 case "_WorkplName":
 	                if (_rowTransfer != null)
 	                {

@@ -507,7 +507,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (this.DataSet.Tables.IndexOf("Dm_Type_Premission_Approval") < 0)
                     {
                         string strWhere = string.Concat("Type_Id = '", GARRERIA.ShareBusiness.HR.Dm_Type_Premission_Approval.PROJECT, "' AND 1=1");
-                        DataTable dmType = GARRERIAMain.TableManager.GetDataTable(
+                        DataTable dmType = GARRERIAMain.TableManager.LoadTableByCommand(
                             this.DataSet, "Dm_Type_Premission_Approval", "Dm_Type_Premission_Approval_View", "*", strWhere);
                     }
                     string statusName = string.Empty;

@@ -196,7 +196,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 case "REJECT_REASON":
                     return rejectReason;
                 case "PROFILE_NAME_DEPARTMENT":
-                    return base.GARRERIAMain.ResourceManager.GetResource("Rpt_Email_EContract_Extension", "PROFILE_NAME_DEPARTMENT");
+                    return base.GARRERIAMain.ResourceManager.GetLocalizedText("Rpt_Email_EContract_Extension", "PROFILE_NAME_DEPARTMENT");
                 case "MAIL_ATTACHMENT_PATH_REPEAT":
                     if (rowTransfer != null)
                         return rowTransfer["MAIL_ATTACHMENT_PATH"].ToString();

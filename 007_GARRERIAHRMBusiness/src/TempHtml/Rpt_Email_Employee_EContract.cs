@@ -148,7 +148,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         public override string GetParameter(string paraname)
         {
             // The language is read on every call. It fails if the Language setting returns null.
-            string language = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetConfigValue("Language").ToString();
+            string language = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("Language").ToString();
 
             DataRow dataRow = null;
             // With no matching contract there is no row, and the row-based placeholders below
@@ -163,19 +163,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 // Each of these settings is trimmed, so stray spaces in the configuration do not
                 // reach the e-mail.
                 case "FormatDate":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetConfigValue("FormatDate").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("FormatDate").ToString().Trim();
                 case "FormatCurrrency":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetConfigValue("FormatCurrrency").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("FormatCurrrency").ToString().Trim();
                 case "FormatMonth":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetConfigValue("FormatMonth").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("FormatMonth").ToString().Trim();
                 case "Language":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetConfigValue("Language").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("Language").ToString().Trim();
                 case "A":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetConfigValue("A").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("A").ToString().Trim();
                 case "GARRERIA-1":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetConfigValue("GARRERIA-1").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("GARRERIA-1").ToString().Trim();
                 case "CompanyFax":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetConfigValue("CompanyFax").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("CompanyFax").ToString().Trim();
                 case "B":
                     if (dataRow != null)
                     {

@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             if (mDataSet.Tables[mTableName].Rows.Count > A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(36672))
             {
                 DataRow dataRow2 = mDataSet.Tables[mTableName].Rows[A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(36676)];
-                Email_Employee = ((GARRERIAMainBase)GARRERIAMain).MsgManager.c14580022d4d210a9338f789d1db820d4(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609514) + dataRow2[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(188217)].ToString());
+                Email_Employee = ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609514) + dataRow2[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(188217)].ToString());
                 if (Convert.ToDateTime(dataRow2[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609541)]).CompareTo(Convert.ToDateTime(dataRow2[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609566)])) != 0)
                 {
                     Leave_Meta = A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609591);
@@ -305,11 +305,11 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     {
                         if (dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609598)].ToString() == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(404475))
                         {
-                            return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610031), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610108));
+                            return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610031), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610108));
                         }
                         if (dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609646)].ToString() == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(94631))
                         {
-                            return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610119), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610196));
+                            return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610119), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610196));
                         }
                     }
                     return "";
@@ -320,11 +320,11 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     {
                         if (dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609646)].ToString() == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(404475))
                         {
-                            return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610205), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610196));
+                            return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610205), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610196));
                         }
                         if (dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609646)].ToString() == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(94631))
                         {
-                            return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610282), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610108));
+                            return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610282), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610108));
                         }
                     }
                     return "";
@@ -334,7 +334,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (dataRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610359) + dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString() + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610446) + Employee_ID + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610473) + Employee_Approve;
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610532), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(403371)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610532), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(403371)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -343,7 +343,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (dataRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610359) + dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString() + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610446) + Employee_ID + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610601) + Employee_Approve;
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610666), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610747)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610666), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610747)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -352,7 +352,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (dataRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610778) + dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString();
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610823), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470057)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610823), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470057)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -361,7 +361,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (dataRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610778) + dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString();
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610951), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470197)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610951), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470197)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -370,7 +370,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (dataRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610778) + dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString();
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610890), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(403371)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610890), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(403371)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -379,7 +379,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (dataRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610778) + dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString();
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611022), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611079)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611022), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611079)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -388,7 +388,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (dataRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611098) + dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString();
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611143), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611218)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611143), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611218)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -397,7 +397,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (dataRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611098) + dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString();
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611251), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611322)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611251), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611322)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -419,9 +419,9 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     {
                         if (dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609598)].ToString() == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(94631))
                         {
-                            return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611365), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611448));
+                            return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611365), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611448));
                         }
-                        return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611463), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611546));
+                        return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611463), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611546));
                     }
                     return "";
                 }
@@ -431,9 +431,9 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     {
                         if (dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609646)].ToString() == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(94631))
                         {
-                            return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611565), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611546));
+                            return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611565), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611546));
                         }
-                        return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611648), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611448));
+                        return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611648), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611448));
                     }
                     return "";
                 }
@@ -446,7 +446,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (dataRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611098) + dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString();
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611731), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470057)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611731), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470057)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -455,7 +455,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (dataRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611098) + dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString();
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611796), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(403371)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611796), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(403371)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -465,7 +465,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     {
                         string returnLink = Uri.EscapeDataString(Managers2 + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611098) + dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString());
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(458347) + returnLink;
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611861), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470432)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611861), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470432)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -474,7 +474,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (dataRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470455) + dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString();
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611934), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470569)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611934), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470569)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }

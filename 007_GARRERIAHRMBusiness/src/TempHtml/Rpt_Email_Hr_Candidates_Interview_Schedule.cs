@@ -96,20 +96,20 @@ namespace GARRERIA.HRMBusiness.TempHtml
         public override string GetParameter(string paraname)
         {
             // This value is never used by any of the cases below.
-            string _default_ = GARRERIAMain.SystemVars.GetSystemVars("SalaryDate").ToString();
+            string _default_ = GARRERIAMain.SystemVars.GetSystemVar("SalaryDate").ToString();
 
             switch (paraname)
             {	        
                 case "reception":
-                    return GARRERIAMain.SystemVars.GetCompanyVars("reception").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("reception").ToString().Trim();
                 case "comphqgibhtxt":
-                    return GARRERIAMain.SystemVars.GetCompanyVars("comphqgibhtxt").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("comphqgibhtxt").ToString().Trim();
                 case "comphqgibhmailaddr":
-                    return GARRERIAMain.SystemVars.GetCompanyVars("comphqgibhmailaddr").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("comphqgibhmailaddr").ToString().Trim();
                 case "comtele":
-                    return GARRERIAMain.SystemVars.GetCompanyVars("comtele").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("comtele").ToString().Trim();
                 case "comfax":
-                    return GARRERIAMain.SystemVars.GetCompanyVars("comfax").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("comfax").ToString().Trim();
 
                 default:
                     break;

@@ -101,19 +101,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
                 case "_mSent":
-                    return this.GARRERIAMain.SystemVars.GetValueString("_mSent").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("_mSent").ToString().Trim();
                 case "_mEmailed":
-                    return this.GARRERIAMain.SystemVars.GetValueString("Hr_FeedBack_Status.Emailed").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("Hr_FeedBack_Status.Emailed").ToString().Trim();
                 case "_mAnswered":
-                    return this.GARRERIAMain.SystemVars.GetValueString("Hr_FeedBack_Status.Answered").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("Hr_FeedBack_Status.Answered").ToString().Trim();
                 case "_mFeedBack":
-                    return this.GARRERIAMain.SystemVars.GetValueString("Hr_FeedBack_Type.FeedBack").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("Hr_FeedBack_Type.FeedBack").ToString().Trim();
                 case "_mDifferent":
-                    return this.GARRERIAMain.SystemVars.GetValueString("_mDifferent").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("_mDifferent").ToString().Trim();
                 case "_mOther":
-                    return this.GARRERIAMain.SystemVars.GetValueString("_mOther").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("_mOther").ToString().Trim();
                 case "_mQuestion":
-                    return this.GARRERIAMain.SystemVars.GetValueString("Hr_FeedBack_Type.Question").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("Hr_FeedBack_Type.Question").ToString().Trim();
             }
             // Any name not handled above resolves to an empty string.
             return "";

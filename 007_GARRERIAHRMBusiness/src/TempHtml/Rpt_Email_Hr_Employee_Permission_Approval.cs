@@ -56,12 +56,12 @@ SELECT
 		WHEN StatusPermission ="
 , HR.Dm_Type_Premission_Approval.Pending
 , @"	THEN N'"
-, GARRERIAMain.MsgManager.GetMessage(HR.Dm_Type_Premission_Approval.Pending)
+, GARRERIAMain.MsgManager.Localize(HR.Dm_Type_Premission_Approval.Pending)
 , @"'
 		WHEN StatusPermission ="
 , HR.Dm_Type_Premission_Approval.Approve
 , @"	THEN N'"
-, GARRERIAMain.MsgManager.GetMessage(HR.Dm_Type_Premission_Approval.Approve)
+, GARRERIAMain.MsgManager.Localize(HR.Dm_Type_Premission_Approval.Approve)
 , @"'
 	END	As StatusText
 FROM   Hr_Permission_Approval 

@@ -63,19 +63,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
                 case "dt_fr":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.Val("dt_fr").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("dt_fr").ToString().Trim();
                 case "dt_to":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.Val("dt_to").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("dt_to").ToString().Trim();
                 case "user":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.Val("user").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("user").ToString().Trim();
                 case "Reg_No":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.Val("Reg_No").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("Reg_No").ToString().Trim();
                 case "key":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.Val("key").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("key").ToString().Trim();
                 case "Emp_Name_Title":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.Val("Emp_Name_Title").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("Emp_Name_Title").ToString().Trim();
                 case "Ref":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.Val("Ref").ToString().Trim();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("Ref").ToString().Trim();
             }
             return "";
         }

@@ -87,14 +87,14 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 // A missing or failing system variable leaves the prefix empty instead of aborting
                 // the fill; trailing backslashes are trimmed so the joined path has no doubled
                 // separator.
-                dsn_webuploadtemp = this.GARRERIAMain.SystemVars.GetSystemVars("DSN_WEBUPLOADTEMP").ToString().TrimEnd(new char[] { '\\' });
+                dsn_webuploadtemp = this.GARRERIAMain.SystemVars.GetSystemVar("DSN_WEBUPLOADTEMP").ToString().TrimEnd(new char[] { '\\' });
             }
             catch (Exception) { }
 
             string dsn_webuploadjobletter = "";
             try
             {
-                dsn_webuploadjobletter = this.GARRERIAMain.SystemVars.GetSystemVars("DSN_WEBUPLOADJOBLETTER").ToString().TrimEnd(new char[] { '\\' });
+                dsn_webuploadjobletter = this.GARRERIAMain.SystemVars.GetSystemVar("DSN_WEBUPLOADJOBLETTER").ToString().TrimEnd(new char[] { '\\' });
             }
             catch (Exception) { }
 
@@ -137,19 +137,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 case "company_name":
                     // Company settings are read without the try/catch used for the upload paths,
                     // so a missing variable throws here.
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("company_name").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("company_name").ToString().Trim();
                 case "company_address":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("address").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("address").ToString().Trim();
                 case "company_phone":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("phone").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("phone").ToString().Trim();
                 case "company_fax":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("fax").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("fax").ToString().Trim();
                 case "company_email":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("email").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("email").ToString().Trim();
                 case "logo":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("logo").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("logo").ToString().Trim();
                 case "tax_code":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("tax_code").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("tax_code").ToString().Trim();
 
                 case "em_title":
                     if (rowMain != null)

@@ -58,19 +58,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
                 case "TIME_NOW":
-                    return GARRERIAMain.SystemVars.GetSystemVars("TIME_NOW").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("TIME_NOW").ToString().Trim();
                 case "DATE_NOW":
-                    return GARRERIAMain.SystemVars.GetSystemVars("CURRENT_DATE").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CURRENT_DATE").ToString().Trim();
                 case "USER_NOW":
-                    return GARRERIAMain.SystemVars.GetSystemVars("CURRENT_USER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CURRENT_USER").ToString().Trim();
                 case "USER_NAME":
-                    return GARRERIAMain.SystemVars.GetSystemVars("CURRENT_USER_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CURRENT_USER_NAME").ToString().Trim();
                 case "COMP_CODE":
-                    return GARRERIAMain.SystemVars.GetSystemVars("CURRENT_COMP_CODE").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CURRENT_COMP_CODE").ToString().Trim();
                 case "COMP_NAME":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMP_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMP_NAME").ToString().Trim();
                 case "MONTH_YEAR":
-                    return GARRERIAMain.SystemVars.GetSystemVars("MONTH_YEAR").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("MONTH_YEAR").ToString().Trim();
 
                 case "DUE_DATE":
                     if (row != null)

@@ -113,7 +113,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
         public override string GetParameter(string paraname)
         {
-            var itemdb = GARRERIAMain.SystemVars.GetSysVarValue("system_db").ToString();
+            var itemdb = GARRERIAMain.SystemVars.GetSystemVar("system_db").ToString();
             DataRow dr = null;
 
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
@@ -126,19 +126,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 switch (paraname)
                 {
                     case "PageTitle":
-                        return GARRERIAMain.SystemVars.GetSysVar("PageTitle").ToString().Trim();
+                        return GARRERIAMain.SystemVars.GetSystemVar("PageTitle").ToString().Trim();
                     case "imglogo":
-                        return GARRERIAMain.SystemVars.GetSysVar("logo_url").ToString().Trim();
+                        return GARRERIAMain.SystemVars.GetSystemVar("logo_url").ToString().Trim();
                     case "name":
-                        return GARRERIAMain.SystemVars.GetSysVar("company_name").ToString().Trim();
+                        return GARRERIAMain.SystemVars.GetSystemVar("company_name").ToString().Trim();
                     case "status":
-                        return GARRERIAMain.SystemVars.GetSysVar("status_name").ToString().Trim();
+                        return GARRERIAMain.SystemVars.GetSystemVar("status_name").ToString().Trim();
                     case "event_name":
-                        return GARRERIAMain.SystemVars.GetSysVar("event_title").ToString().Trim();
+                        return GARRERIAMain.SystemVars.GetSystemVar("event_title").ToString().Trim();
                     case "province":
-                        return GARRERIAMain.SystemVars.GetSysVar("province").ToString().Trim();
+                        return GARRERIAMain.SystemVars.GetSystemVar("province").ToString().Trim();
                     case "email":
-                        return GARRERIAMain.SystemVars.GetSysVar("email").ToString().Trim();
+                        return GARRERIAMain.SystemVars.GetSystemVar("email").ToString().Trim();
 
                     case "dynamicfield":
                         if (dr != null)

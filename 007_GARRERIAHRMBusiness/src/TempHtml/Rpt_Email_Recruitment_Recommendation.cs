@@ -97,7 +97,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         #endregion
         public override string GetParameter(string paraname)
         {
-            String OrgDomain = this.GARRERIAMain.SystemVars.GetParm("ORG_DOMAIN").ToString();
+            String OrgDomain = this.GARRERIAMain.SystemVars.GetSystemVar("ORG_DOMAIN").ToString();
             //-- Chon dong dau renbevan cua recordset
             DataRow drow = null;
             if (this.mDataSet.Tables[this.mTableName].Rows.Count > 0)
@@ -110,19 +110,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
                 case "ORG_DOMAIN":
-                    return this.GARRERIAMain.SystemVars.GetVar("ORG_DOMAIN").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("ORG_DOMAIN").ToString().Trim();
                 case "RECRUITMENT_CODE":
-                    return this.GARRERIAMain.SystemVars.GetVar("HOTNEWS_NO").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("HOTNEWS_NO").ToString().Trim();
                 case "DEPARTMENT_NAME":
-                    return this.GARRERIAMain.SystemVars.GetVar("ORG_NAME").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("ORG_NAME").ToString().Trim();
                 case "PO_RECRUIT_TYPE":
-                    return this.GARRERIAMain.SystemVars.GetVar("RECRUIT_TYPE").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("RECRUIT_TYPE").ToString().Trim();
                 case "EFFECTIVE_DATE":
-                    return this.GARRERIAMain.SystemVars.GetVar("JOIN_DATE").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("JOIN_DATE").ToString().Trim();
                 case "RSALARY":
-                    return this.GARRERIAMain.SystemVars.GetVar("RSALARY").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("RSALARY").ToString().Trim();
                 case "POSITION_NAME":
-                    return this.GARRERIAMain.SystemVars.GetVar("POSITION_NAME").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("POSITION_NAME").ToString().Trim();
                 case "ListCandidateName":
                     if (drow != null)
                     {
@@ -170,16 +170,16 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     switch (mTableName)
                     {
                         case "CV_RECOMMENDATION_EN":
-                            this.GARRERIAMain.ResourceManager.GetString("RECRUITMENT_CODE_Text2_EN", @"Interview report of candidates ");
+                            this.GARRERIAMain.ResourceManager.GetLocalizedText("RECRUITMENT_CODE_Text2_EN", @"Interview report of candidates ");
                             break;
                         case "CV_RECOMMENDATION":
-                            this.GARRERIAMain.ResourceManager.GetString("RECRUITMENT_CODE_Text2_VN", @"Biên bản phỏng vấn ứng viên ");
+                            this.GARRERIAMain.ResourceManager.GetLocalizedText("RECRUITMENT_CODE_Text2_VN", @"Biên bản phỏng vấn ứng viên ");
                             break;
                         case "Email_PMO":
-                            this.GARRERIAMain.ResourceManager.GetString("RECRUITMENT_CODE_Text2_PMO", @"Email PMO ");
+                            this.GARRERIAMain.ResourceManager.GetLocalizedText("RECRUITMENT_CODE_Text2_PMO", @"Email PMO ");
                             break;
                         case "Email_Onboarding":
-                            this.GARRERIAMain.ResourceManager.GetString("RECRUITMENT_CODE_Text2_ONBOARDING", @"Onboarding information ");
+                            this.GARRERIAMain.ResourceManager.GetLocalizedText("RECRUITMENT_CODE_Text2_ONBOARDING", @"Onboarding information ");
                             break;
                     }
                     return "";

@@ -58,7 +58,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         /// <returns></returns>
         public override string GetParameter(string paraname)
         {
-            string dateFortmat = GARRERIAMain.SystemVars.GetSystemVars("CONFIG_LOCALE").ToString();
+            string dateFortmat = GARRERIAMain.SystemVars.GetSystemVar("CONFIG_LOCALE").ToString();
             DataRow drSelect = null;
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
             {
@@ -67,19 +67,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
                 case "Evaluation_T0":
-                    return GARRERIAMain.SystemVars.GetSysVarValue("Evaluation_T0").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Evaluation_T0").ToString().Trim();
                 case "Evaluation_T1":
-                    return GARRERIAMain.SystemVars.GetSysVarValue("TRANS_NAME_VN").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("TRANS_NAME_VN").ToString().Trim();
                 case "Evaluation_T22":
-                    return GARRERIAMain.SystemVars.GetSysVarValue("CURRENT_AGENT").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CURRENT_AGENT").ToString().Trim();
                 case "Evaluation_T23":
-                    return GARRERIAMain.SystemVars.GetSysVarValue("CURRENT_GROUP").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CURRENT_GROUP").ToString().Trim();
                 case "Evaluation_T32":
-                    return GARRERIAMain.SystemVars.GetSysVarValue("Evaluation_T32").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Evaluation_T32").ToString().Trim();
                 case "Evaluation_T2":
-                    return GARRERIAMain.SystemVars.GetSysVarValue("Evaluation_T2").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Evaluation_T2").ToString().Trim();
                 case "Evaluation_T31":
-                    return GARRERIAMain.SystemVars.GetSysVarValue("CURRENT_GROUP_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CURRENT_GROUP_NAME").ToString().Trim();
                 case "Evaluation_T3":
                     if (drSelect != null)
                     {
@@ -150,10 +150,10 @@ namespace GARRERIA.HRMBusiness.TempHtml
         }
         private string GetHtmlLink(DataRow drSelect)
         {
-            string baseUrl = GARRERIAMain.SystemVars.GetSystemVars("CONFIG_LOCALE").ToString();
+            string baseUrl = GARRERIAMain.SystemVars.GetSystemVar("CONFIG_LOCALE").ToString();
             return WebUtility.HtmlEncode(string.Format("{0}{1}{2}", baseUrl, drSelect["Emp_Last_Name_VN"], drSelect["Emp_First_Name_VN"]));
         }
-        private string GetImageUrl(DataRow drSelect) => GARRERIAMain.SystemVars.GetSystemVars("CONFIG_LOCALE").ToString() + "DataClass/image/Efund_ManagementByDevXpress.png";
-        private string GetEncodedLink(DataRow drSelect) => string.Concat(GARRERIAMain.SystemVars.GetSystemVars("CONFIG_LOCALE").ToString(), "", Convert.ToBase64String(Encoding.UTF8.GetBytes(string.Format("{0}{1}", drSelect["Emp_Last_Name_VN"], drSelect["Emp_First_Name_VN"]))));
+        private string GetImageUrl(DataRow drSelect) => GARRERIAMain.SystemVars.GetSystemVar("CONFIG_LOCALE").ToString() + "DataClass/image/Efund_ManagementByDevXpress.png";
+        private string GetEncodedLink(DataRow drSelect) => string.Concat(GARRERIAMain.SystemVars.GetSystemVar("CONFIG_LOCALE").ToString(), "", Convert.ToBase64String(Encoding.UTF8.GetBytes(string.Format("{0}{1}", drSelect["Emp_Last_Name_VN"], drSelect["Emp_First_Name_VN"]))));
     }
 }

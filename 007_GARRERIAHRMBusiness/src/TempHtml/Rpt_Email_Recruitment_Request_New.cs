@@ -89,19 +89,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
                 case "UnHide":
-                    return GARRERIAMain.SystemVars.GetVariable("UnHide").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("UnHide").ToString().Trim();
                 case "AppName":
-                    return GARRERIAMain.SystemVars.GetVariable("AppName").ToString().Trim();          
+                    return GARRERIAMain.SystemVars.GetSystemVar("AppName").ToString().Trim();          
                 case "HidePrice":
-                    return GARRERIAMain.SystemVars.GetVariable("HidePrice").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("HidePrice").ToString().Trim();
                 case "HidePaperFree":
-                    return GARRERIAMain.SystemVars.GetVariable("HidePaperFree").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("HidePaperFree").ToString().Trim();
                 case "HideInsuranceTitle":
-                    return GARRERIAMain.SystemVars.GetVariable("HideInsuranceTitle").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("HideInsuranceTitle").ToString().Trim();
                 case "HideInsurancePhone":
-                    return GARRERIAMain.SystemVars.GetVariable("HideInsurancePhone").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("HideInsurancePhone").ToString().Trim();
                 case "HideInsuranceFax":
-                    return GARRERIAMain.SystemVars.GetVariable("HideInsuranceFax").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("HideInsuranceFax").ToString().Trim();
                 case "TeamCompanyNameVn":
                     if (rReportHeader != null)
                     {

@@ -80,7 +80,7 @@ WHERE 1=1 AND TM_EMAIL_RELEASE.EMAIL_RELEASE_KEY = :EMAIL_RELEASE_KEY";
                 // Only trailing spaces are removed so the base can be joined straight to "/..." in
                 // the link cases. If the lookup throws, the base stays empty and the links come
                 // out relative, e.g. "/ReleaseView.aspx?key=5".
-                string company_name = this.GARRERIAMain.SystemVars.Item("SYSCOMPANYNAME").ToString();
+                string company_name = this.GARRERIAMain.SystemVars.GetSystemVar("SYSCOMPANYNAME").ToString();
                 plan_name = company_name.TrimEnd(new char[] { ' ' });
             }
             catch (Exception ex) { }
@@ -90,7 +90,7 @@ WHERE 1=1 AND TM_EMAIL_RELEASE.EMAIL_RELEASE_KEY = :EMAIL_RELEASE_KEY";
             // same empty fallback when the lookup throws.
             try
             {
-                string company_name = this.GARRERIAMain.SystemVars.Item("SYSCOMPANYSUBDISTRICT").ToString();
+                string company_name = this.GARRERIAMain.SystemVars.GetSystemVar("SYSCOMPANYSUBDISTRICT").ToString();
                 subdistrict = company_name.TrimEnd(new char[] { ' ' });
             }
             catch (Exception ex) { }
@@ -130,19 +130,19 @@ WHERE 1=1 AND TM_EMAIL_RELEASE.EMAIL_RELEASE_KEY = :EMAIL_RELEASE_KEY";
                 switch (paraname)
                 {
                     case "COMPANY_NAME":
-                        return this.GARRERIAMain.SystemVars.Item("COMPANY_NAME").ToString().Trim();
+                        return this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                     case "COMPANY_TEL":
-                        return this.GARRERIAMain.SystemVars.Item("SYSCOMPANYTELEPHONE").ToString().Trim();
+                        return this.GARRERIAMain.SystemVars.GetSystemVar("SYSCOMPANYTELEPHONE").ToString().Trim();
                     case "COMPANY_FAX":
-                        return this.GARRERIAMain.SystemVars.Item("SYSCOMPANYFAX").ToString().Trim();
+                        return this.GARRERIAMain.SystemVars.GetSystemVar("SYSCOMPANYFAX").ToString().Trim();
                     case "EXDATE":
-                        return this.GARRERIAMain.SystemVars.Item("SYSCOMPANYADDRESS").ToString().Trim();
+                        return this.GARRERIAMain.SystemVars.GetSystemVar("SYSCOMPANYADDRESS").ToString().Trim();
                     case "EXDA":
-                        return this.GARRERIAMain.SystemVars.Item("SYSTEMSYSNAME").ToString().Trim();
+                        return this.GARRERIAMain.SystemVars.GetSystemVar("SYSTEMSYSNAME").ToString().Trim();
                     case "SYSNAME":
-                        return this.GARRERIAMain.SystemVars.Item("SYSNAME").ToString().Trim();
+                        return this.GARRERIAMain.SystemVars.GetSystemVar("SYSNAME").ToString().Trim();
                     case "LICENSE_CONTROL":
-                        return this.GARRERIAMain.SystemVars.Item("LICENSE_CONTROL").ToString().Trim();
+                        return this.GARRERIAMain.SystemVars.GetSystemVar("LICENSE_CONTROL").ToString().Trim();
                     case "DATETIME":
                         // This gives the local time of the server in the current culture's default
                         // format.

@@ -66,7 +66,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         public override string GetParameter(string paraname)
         {
             // This value is read but not used by any branch below.
-            string fsDateFormat = GARRERIAMain.SystemVars.GetValue(PageName.nameof(VariablesBase.FIN_DATE_FORMAT)).ToString();
+            string fsDateFormat = GARRERIAMain.SystemVars.GetSystemVar(PageName.nameof(VariablesBase.FIN_DATE_FORMAT)).ToString();
             // Get lại data mà cursor đang đứng
             if (mDataSet.Tables[mTableName] != null)
             {
@@ -76,19 +76,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 }
             }
             if (paraname == PageName.nameof(_Para._REQUEST_EMPLID_HEADER_))
-                return GARRERIAMain.SystemVars.GetValue(PageName.nameof(_Para._REQUEST_EMPLID_HEADER_)).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(PageName.nameof(_Para._REQUEST_EMPLID_HEADER_)).ToString().Trim();
             if (paraname == PageName.nameof(_Para.RECEIVE_EMPLID_HEADER))
-                return GARRERIAMain.SystemVars.GetValue(PageName.nameof(_Para._RECEIVE_EMPLID_HEADER_)).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(PageName.nameof(_Para._RECEIVE_EMPLID_HEADER_)).ToString().Trim();
             if (paraname == PageName.nameof(_Para.NAME_))
-                return GARRERIAMain.SystemVars.GetValue(PageName.nameof(_Para.EMPLOYEE_NAME)).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(PageName.nameof(_Para.EMPLOYEE_NAME)).ToString().Trim();
             if (paraname == PageName.nameof(_Para.p_USER_ID))
-                return GARRERIAMain.SystemVars.GetValue(PageName.nameof(_Para.USER_ID)).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(PageName.nameof(_Para.USER_ID)).ToString().Trim();
             if (paraname == PageName.nameof(_Para.p_current_date))
-                return GARRERIAMain.SystemVars.GetValue(PageName.nameof(CRoleAccess._fcnb_input2)).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(PageName.nameof(CRoleAccess._fcnb_input2)).ToString().Trim();
             if (paraname == PageName.nameof(_Para.p_STAFF_CODE))
-                return GARRERIAMain.SystemVars.GetValue(PageName.nameof(_Para.p_STAFF_CODE)).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(PageName.nameof(_Para.p_STAFF_CODE)).ToString().Trim();
             if (paraname == PageName.nameof(_Para.p_WORK_EMAIL))
-                return GARRERIAMain.SystemVars.GetValue(PageName.nameof(_Para.p_WORK_EMAIL)).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(PageName.nameof(_Para.p_WORK_EMAIL)).ToString().Trim();
             // This parameter is filled with the current local time, not with a code.
             if (paraname == PageName.nameof(_Para.p_HRM_FORGET_CODE))
                 return System.DateTime.Now.ToString();
@@ -135,7 +135,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             try
             {
                 //reset pass admin
-                if (_UserId.ToUpper() == GARRERIAMain.SystemVars.GetValue(PageName.nameof(_Para.AdminGeneral)).ToString().ToUpper())
+                if (_UserId.ToUpper() == GARRERIAMain.SystemVars.GetSystemVar(PageName.nameof(_Para.AdminGeneral)).ToString().ToUpper())
                 {
                     throw new System.Exception("This user cannot be reset password");
                 }
@@ -155,7 +155,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     {
                         // A missing variable is swallowed, so emailTo stays empty and the OTP
                         // lookup below is tried.
-                        emailTo = GARRERIAMain.SystemVars.GetValue(PageName.nameof(_Para.p_Email)).ToString();
+                        emailTo = GARRERIAMain.SystemVars.GetSystemVar(PageName.nameof(_Para.p_Email)).ToString();
                     }
                     catch (Exception)
                     {
@@ -167,7 +167,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                             // The OTP variable is used as the employee key to look up the work
                             // mail; only the work address is sent to, and the other address is
                             // ignored.
-                            OTP = GARRERIAMain.SystemVars.GetValue(PageName.nameof(_Para.pOTP)).ToString();
+                            OTP = GARRERIAMain.SystemVars.GetSystemVar(PageName.nameof(_Para.pOTP)).ToString();
                         }
                         catch (Exception)
                         {
@@ -198,7 +198,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         };
                         // A SEND_MAIL value of zero passes false to Send_Mail; any non-zero value
                         // passes true.
-                        bool val = obj.Send_Mail(GARRERIAMain.SystemVars.GetValue(PageName.nameof(_Para.SEND_MAIL)).SafeToInt() != 0);
+                        bool val = obj.Send_Mail(GARRERIAMain.SystemVars.GetSystemVar(PageName.nameof(_Para.SEND_MAIL)).SafeToInt() != 0);
                         if (!val) { throw new System.Exception("Error - SendMail ####404card"); }
                     }
                     else
@@ -226,7 +226,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                             list_to = emailTo
                             , list_cc = emailCc
                         };
-                        bool val = obj.Send_Mail(GARRERIAMain.SystemVars.GetValue(PageName.nameof(_Para.SEND_MAIL)).SafeToInt() != 0);
+                        bool val = obj.Send_Mail(GARRERIAMain.SystemVars.GetSystemVar(PageName.nameof(_Para.SEND_MAIL)).SafeToInt() != 0);
                         if (!val) { throw new System.Exception("Error - SendMail ####404card"); }
                     }
                     else
@@ -255,7 +255,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                             list_to = emailTo
                             , list_cc = emailCc
                         };
-                        bool val = obj.Send_Mail(GARRERIAMain.SystemVars.GetValue(PageName.nameof(_Para.SEND_MAIL)).SafeToInt() != 0);
+                        bool val = obj.Send_Mail(GARRERIAMain.SystemVars.GetSystemVar(PageName.nameof(_Para.SEND_MAIL)).SafeToInt() != 0);
                         if (!val) { throw new System.Exception("Error - SendMail ####404card"); }
                     }
                     else

@@ -168,7 +168,7 @@ where TrTS_ot_tmsh.tmsh_dt  between '";
                     if (dr != null)
                     {
                         string s5 = string.Concat(culture, "SIGNADDTS", dr["pr_key"].ToString());
-                        string[] kw = new[] { " : ", s5, " \n\n \n \n ", GARRERIAMain.ResourceManager.GetString("NOTE", culture), " \n\n\n\n\n\n\n\n\n." };
+                        string[] kw = new[] { " : ", s5, " \n\n \n \n ", GARRERIAMain.ResourceManager.GetLocalizedText("NOTE", culture), " \n\n\n\n\n\n\n\n\n." };
                         return string.Concat(kw);
                     }
                     return "";
@@ -176,7 +176,7 @@ where TrTS_ot_tmsh.tmsh_dt  between '";
                     if (dr != null)
                     {
                         string s6 = string.Concat(culture, "SIGNADDTS", dr["pr_key"].ToString());
-                        string[] kw = new[] { " : ", s6, " \n\n \n \n ", GARRERIAMain.ResourceManager.GetString("NOTE1", culture), " \n\n\n\n\n\n\n\n\n." };
+                        string[] kw = new[] { " : ", s6, " \n\n \n \n ", GARRERIAMain.ResourceManager.GetLocalizedText("NOTE1", culture), " \n\n\n\n\n\n\n\n\n." };
                         return string.Concat(kw);
                     }
                     return "";
@@ -194,7 +194,7 @@ where TrTS_ot_tmsh.tmsh_dt  between '";
                     if (dr != null)
                     {
                         string s7 = string.Concat(culture, "SIGNADDTS", dr["pr_key"].ToString());
-                        string[] kw = new[] { " : ", s7, " \n\n \n \n ", GARRERIAMain.ResourceManager.GetString("USERSIGN", culture), " \n\n\n\n\n\n\n\n\n." };
+                        string[] kw = new[] { " : ", s7, " \n\n \n \n ", GARRERIAMain.ResourceManager.GetLocalizedText("USERSIGN", culture), " \n\n\n\n\n\n\n\n\n." };
                         return string.Concat(kw);
                     }
                     return "";
@@ -208,7 +208,7 @@ where TrTS_ot_tmsh.tmsh_dt  between '";
                     if (dr != null)
                     {
                         string s3 = string.Concat(culture, "SIGNADDTS");
-                        string[] kw = new[] { " : ", s3, " \n\n \n \n ", GARRERIAMain.ResourceManager.GetString("EMPSIGN", culture), " \n\n\n\n\n\n\n\n\n." };
+                        string[] kw = new[] { " : ", s3, " \n\n \n \n ", GARRERIAMain.ResourceManager.GetLocalizedText("EMPSIGN", culture), " \n\n\n\n\n\n\n\n\n." };
                         return string.Concat(kw);
                     }
                     return "";
@@ -216,7 +216,7 @@ where TrTS_ot_tmsh.tmsh_dt  between '";
                     if (dr != null)
                     {
                         string s4 = string.Concat(culture, "SIGNADDTS", dr["pr_key"].ToString());
-                        string[] kw = new[] { " : ", s4, " \n\n \n \n ", GARRERIAMain.ResourceManager.GetString("EMPSIGN", culture), " \n\n\n\n\n\n\n\n\n." };
+                        string[] kw = new[] { " : ", s4, " \n\n \n \n ", GARRERIAMain.ResourceManager.GetLocalizedText("EMPSIGN", culture), " \n\n\n\n\n\n\n\n\n." };
                         return string.Concat(kw);
                     }
                     return "";

@@ -106,18 +106,18 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 // read separately, and an unreadable value leaves that channel off.
                 if (_isNotify)
                 {
-                    try { IsSendFCM = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("Email_Assign_Send_FCM")); } catch { }
+                    try { IsSendFCM = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("Email_Assign_Send_FCM")); } catch { }
                     // isThrow is true only for the assignment template. A collected failure then
                     // escapes SendFCM and is logged by the catch below, which also skips the
                     // remaining channels.
                     if (IsSendFCM) SendFCM(templateid, jsonPath, templateid == Email_Temp_Type.Email_Assign);
 
-                    try { IsSendZalo = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("Email_Assign_Send_Zalo")); } catch { }
+                    try { IsSendZalo = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("Email_Assign_Send_Zalo")); } catch { }
                     // Same rule as push: with the assignment template, any recorded error is
                     // rethrown and stops email from being sent.
                     if (IsSendZalo) SendZalo(templateid, templateid == Email_Temp_Type.Email_Assign);
 
-                    try { IsSendEmail = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("Email_Assign_Send_Email")); } catch { }
+                    try { IsSendEmail = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("Email_Assign_Send_Email")); } catch { }
                     if (IsSendEmail) SendEmail(templateid);
                 }
                 
@@ -179,7 +179,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         // If the setting is missing or unreadable, the default of 1 day stays. A
                         // zero or negative value switches to the today-only query in the else
                         // branch.
-                        try { deadline_day = Convert.ToInt32(GARRERIAMain.SystemVars.GetValue(Reminders_Bus_TranTypeGetList.DEADLINE_DAY)); } catch { }
+                        try { deadline_day = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(Reminders_Bus_TranTypeGetList.DEADLINE_DAY)); } catch { }
                         if (deadline_day > 0) 
                         {
                             // Reminders cover tasks ending on or before today plus N days. For
@@ -324,7 +324,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
         public override string GetParameter(string paraname)
         {
-            string sysdate = GARRERIAMain.SystemVars.GetValue(GARRERIAMainVariables.SYS_DATE_FULL_STANDARD).ToString();
+            string sysdate = GARRERIAMain.SystemVars.GetSystemVar(GARRERIAMainVariables.SYS_DATE_FULL_STANDARD).ToString();
 
             DataRow row = null;
             // Template variables read from the first row only. With no rows, the created-date
@@ -342,25 +342,25 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     return sysdate;
 
                 case "sys_date":
-                    return GARRERIAMain.SystemVars.GetValue("sys_date").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("sys_date").ToString().Trim();
 
                 case "sys.main_date":
-                    return GARRERIAMain.SystemVars.GetValue("sys.main_date").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("sys.main_date").ToString().Trim();
 
                 case "main_date":
-                    return GARRERIAMain.SystemVars.GetValue("main_date").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("main_date").ToString().Trim();
 
                 case "sys.year":
-                    return GARRERIAMain.SystemVars.GetValue("sys.year").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("sys.year").ToString().Trim();
 
                 case "sys.month":
-                    return GARRERIAMain.SystemVars.GetValue("sys.month").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("sys.month").ToString().Trim();
 
                 case "sys.date_of_month":
-                    return GARRERIAMain.SystemVars.GetValue("sys.date_of_month").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("sys.date_of_month").ToString().Trim();
 
                 case "sys.line":
-                    return GARRERIAMain.SystemVars.GetValue("sys.line").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("sys.line").ToString().Trim();
 
                 case "sys.created.date":
                     if (row != null)
@@ -422,7 +422,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 if (!IsSendEmail) return;
                 // Email needs both the send flag and this active flag. A value that cannot be
                 // converted throws and is logged by the outer catch.
-                if (!Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("Email_Assign_Send_Email_Active"))) return;
+                if (!Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("Email_Assign_Send_Email_Active"))) return;
                 
                 if (TemplateId == Email_Temp_Type.Email_Assign)
                 {

@@ -55,7 +55,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
         public override string GetParameter(string paraname)
         {
-            string Tbn = GARRERIAMain.SystemVars.GetUserVars("Garreria_UserLocation").ToString();
+            string Tbn = GARRERIAMain.SystemVars.GetSystemVar("Garreria_UserLocation").ToString();
             DataRow dr = null;
             // If no row matches, dr stays null and the "Table" value is built with an empty key.
             if(mDataSet.Tables[mTableName].Rows.Count > 0)
@@ -65,13 +65,13 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
             switch (paraname)
             {
-                case "rAdr_Location": return GARRERIAMain.SystemVars.GetSystemVars("rAdr_Location").ToString().Trim();
-                case "rWeb": return GARRERIAMain.SystemVars.GetSystemVars("Garreria_Website").ToString().Trim();
-                case "rEmail": return GARRERIAMain.SystemVars.GetSystemVars("Garreria_Email").ToString().Trim();
-                case "rTell": return GARRERIAMain.SystemVars.GetSystemVars("Garreria_Tell").ToString().Trim();
-                case "Cye_Code": return GARRERIAMain.SystemVars.GetSystemVars("Garreria_Cye_Code").ToString().Trim();
-                case "Cye_Name": return GARRERIAMain.SystemVars.GetSystemVars("Cye_Name").ToString().Trim();
-                case "Com_CName": return GARRERIAMain.SystemVars.GetSystemVars("Com_CName").ToString().Trim();
+                case "rAdr_Location": return GARRERIAMain.SystemVars.GetSystemVar("rAdr_Location").ToString().Trim();
+                case "rWeb": return GARRERIAMain.SystemVars.GetSystemVar("Garreria_Website").ToString().Trim();
+                case "rEmail": return GARRERIAMain.SystemVars.GetSystemVar("Garreria_Email").ToString().Trim();
+                case "rTell": return GARRERIAMain.SystemVars.GetSystemVar("Garreria_Tell").ToString().Trim();
+                case "Cye_Code": return GARRERIAMain.SystemVars.GetSystemVar("Garreria_Cye_Code").ToString().Trim();
+                case "Cye_Name": return GARRERIAMain.SystemVars.GetSystemVar("Cye_Name").ToString().Trim();
+                case "Com_CName": return GARRERIAMain.SystemVars.GetSystemVar("Com_CName").ToString().Trim();
 
                 case "Table":
                     // Tbn comes from the user's location setting and acts as the format template

@@ -78,7 +78,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
       
         public override string GetParameter(string paraname)
         {
-            string mStr = this.GARRERIAMain.SystemVars.Get("MONEY_ROUND").ToString();
+            string mStr = this.GARRERIAMain.SystemVars.GetSystemVar("MONEY_ROUND").ToString();
 
             //= 取值内容 =
             DataRow _Row = null;
@@ -94,19 +94,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 
                 ///从系统内置参数取值
                 case "User_Name":
-                    return this.GARRERIAMain.SystemVars.Get("User_Name").ToString().Trim();                   
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("User_Name").ToString().Trim();                   
                 case "Branch_Name":
-                    return this.GARRERIAMain.SystemVars.Get("Branch_Name").ToString().Trim();                  
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("Branch_Name").ToString().Trim();                  
                 case "Branch_ID":
-                    return this.GARRERIAMain.SystemVars.Get("Branch_ID").ToString().Trim();                    
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("Branch_ID").ToString().Trim();                    
                 case "garreria_username":
-                    return this.GARRERIAMain.SystemVars.Get("garreria_username").ToString().Trim();                                        
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("garreria_username").ToString().Trim();                                        
                 case "Branch_NameE":
-                    return this.GARRERIAMain.SystemVars.Get("Branch_NameE").ToString().Trim();                   
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("Branch_NameE").ToString().Trim();                   
                 case "Print_By":
-                    return this.GARRERIAMain.SystemVars.Get("Print_By").ToString().Trim();                    
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("Print_By").ToString().Trim();                    
                 case "PrintBy":
-                    return this.GARRERIAMain.SystemVars.Get("PrintBy").ToString().Trim();                  
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("PrintBy").ToString().Trim();                  
                 case "PrintDateTime":
                     return DateTime.Now.ToString();
                 case "Employee_ID":

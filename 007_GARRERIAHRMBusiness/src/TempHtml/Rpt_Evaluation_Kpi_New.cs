@@ -153,7 +153,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         parts[2] = "<p>";
                         // The caption comes from resources, with "Evaluation chart" as its default
                         // text.
-                        parts[3] = GARRERIAMain.ResourceManager.GetString("Path_Image", "Evaluation chart").ToString();
+                        parts[3] = GARRERIAMain.ResourceManager.GetLocalizedText("Path_Image", "Evaluation chart").ToString();
                         parts[4] = "</p></div>";
                         return string.Concat(parts);
                     }

@@ -39,7 +39,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         }
         public override string GetParameter(string paraname)
         {
-            string CompanyName = GARRERIAMain.SystemVars.GetGlobalVar("CompanyName").ToString();
+            string CompanyName = GARRERIAMain.SystemVars.GetSystemVar("CompanyName").ToString();
             DataRow data = null;
             // Only the first row feeds the parameters. An empty result leaves data null, so
             // CV_ChuKyLanhDao yields an empty string.
@@ -54,19 +54,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 switch (paraname)
                 {
                     case "ChuKyHo":
-                        return GARRERIAMain.SystemVars.GetSessionVar("ChuKyHo").ToString().Trim();
+                        return GARRERIAMain.SystemVars.GetSystemVar("ChuKyHo").ToString().Trim();
                     case "ChuKyNguoiDanhGia":
-                        return GARRERIAMain.SystemVars.GetSessionVar("ChuKyNguoiDanhGia").ToString().Trim();
+                        return GARRERIAMain.SystemVars.GetSystemVar("ChuKyNguoiDanhGia").ToString().Trim();
                     case "ChuKyNguoiPheDuyet":
-                        return GARRERIAMain.SystemVars.GetSessionVar("ChuKyNguoiPheDuyet").ToString().Trim();
+                        return GARRERIAMain.SystemVars.GetSystemVar("ChuKyNguoiPheDuyet").ToString().Trim();
                     case "ChuKyPC":
-                        return GARRERIAMain.SystemVars.GetSessionVar("ChuKyPC").ToString().Trim();
+                        return GARRERIAMain.SystemVars.GetSystemVar("ChuKyPC").ToString().Trim();
                     case "SysDate":
-                        return GARRERIAMain.SystemVars.GetSessionVar("SysDate").ToString().Trim();
+                        return GARRERIAMain.SystemVars.GetSystemVar("SysDate").ToString().Trim();
                     case "Period":
-                        return GARRERIAMain.SystemVars.GetSessionVar("Period").ToString().Trim();
+                        return GARRERIAMain.SystemVars.GetSystemVar("Period").ToString().Trim();
                     case "HRMEmployeeKey":
-                        return GARRERIAMain.SystemVars.GetSessionVar("HRMEmployeeKey").ToString().Trim();
+                        return GARRERIAMain.SystemVars.GetSystemVar("HRMEmployeeKey").ToString().Trim();
                     // This is the only parameter that depends on the loaded row. The other cases
                     // read session values only.
                     case "CV_ChuKyLanhDao":
@@ -81,7 +81,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                             strVal[3] = "Company";
                             // If no resource entry is found, the second argument serves as the
                             // company title.
-                            strVal[4] = GARRERIAMain.ResourceManager.GetString("CV_ChuKyLanhDao", "Công ty TNHH Phần mềm GARRERIA").ToString();
+                            strVal[4] = GARRERIAMain.ResourceManager.GetLocalizedText("CV_ChuKyLanhDao", "Công ty TNHH Phần mềm GARRERIA").ToString();
                             strVal[5] = "Sign";
 
                             return Library.MergeVariable(strVal);

@@ -99,7 +99,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         picchartformat1chart_org[0] = "CHART_ORG";
                         picchartformat1chart_org[1] = filename;
                         picchartformat1chart_org[2] = FILE_FOLDER.FILE_FTP_STORE_IMAGES_DEFAULT;
-                        picchartformat1chart_org[3] = this.GARRERIAMain.ResourceManager.GetString("chart_org", TYPE_OF_RESOURCE.IMAGE).ToString();
+                        picchartformat1chart_org[3] = this.GARRERIAMain.ResourceManager.GetLocalizedText("chart_org", TYPE_OF_RESOURCE.IMAGE).ToString();
                         picchartformat1chart_org[4] = FILE_FOLDER.IMAGE_URL_TEMPLATE;
                         return GARRERIAHelper.GetImgTemplate(picchartformat1chart_org);
                     }
@@ -112,7 +112,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         picchartformat1chart_unit[0] = "CHART_ORG";
                         picchartformat1chart_unit[1] = filename;
                         picchartformat1chart_unit[2] = FILE_FOLDER.FILE_FTP_STORE_IMAGES_DEFAULT;
-                        picchartformat1chart_unit[3] = this.GARRERIAMain.ResourceManager.GetString("chart_unit", TYPE_OF_RESOURCE.IMAGE).ToString();
+                        picchartformat1chart_unit[3] = this.GARRERIAMain.ResourceManager.GetLocalizedText("chart_unit", TYPE_OF_RESOURCE.IMAGE).ToString();
                         picchartformat1chart_unit[4] = FILE_FOLDER.IMAGE_URL_TEMPLATE;
                         return GARRERIAHelper.GetImgTemplate(picchartformat1chart_unit);
                     }
@@ -125,7 +125,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         picchartformat1chart_emp[0] = "CHART_ORG";
                         picchartformat1chart_emp[1] = filename;
                         picchartformat1chart_emp[2] = FILE_FOLDER.FILE_FTP_STORE_IMAGES_DEFAULT;
-                        picchartformat1chart_emp[3] = this.GARRERIAMain.ResourceManager.GetString("chart_emp", TYPE_OF_RESOURCE.IMAGE).ToString();
+                        picchartformat1chart_emp[3] = this.GARRERIAMain.ResourceManager.GetLocalizedText("chart_emp", TYPE_OF_RESOURCE.IMAGE).ToString();
                         picchartformat1chart_emp[4] = FILE_FOLDER.IMAGE_URL_TEMPLATE;
                         return GARRERIAHelper.GetImgTemplate(picchartformat1chart_emp);
                     }

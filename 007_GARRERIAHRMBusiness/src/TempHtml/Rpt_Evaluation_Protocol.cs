@@ -71,7 +71,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         {
             // The default language becomes the path prefix of every report link, while the row's
             // Language column picks the file suffix.
-            string strlang = GARRERIAMain.SystemVars.GetValue("DefaultLanguage").ToString();
+            string strlang = GARRERIAMain.SystemVars.GetSystemVar("DefaultLanguage").ToString();
             DataRow row = null;
             string strfile = string.Empty;
             // Row stays null when the evaluation table is empty, and every link parameter then
@@ -83,19 +83,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
                 case "date":
-                    return GARRERIAMain.SystemVars.GetSystemVars("date").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("date").ToString().Trim();
                 case "comadd":
-                    return GARRERIAMain.SystemVars.GetSystemVars("comadd").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("comadd").ToString().Trim();
                 case "comfax":
-                    return GARRERIAMain.SystemVars.GetSystemVars("comfax").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("comfax").ToString().Trim();
                 case "comtel":
-                    return GARRERIAMain.SystemVars.GetSystemVars("comtel").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("comtel").ToString().Trim();
                 case "comname":
-                    return GARRERIAMain.SystemVars.GetSystemVars("comname").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("comname").ToString().Trim();
                 case "comcode":
-                    return GARRERIAMain.SystemVars.GetSystemVars("comcode").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("comcode").ToString().Trim();
                 case "comweb":
-                    return GARRERIAMain.SystemVars.GetSystemVars("comweb").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("comweb").ToString().Trim();
                 case "gendat":
                     // Uses local time and the current culture's default format, so the text varies
                     // with the server settings.
@@ -119,7 +119,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                             strfile = string.Concat(strlang, "/Report/Rpt_Evaluation_Protocol_en.jrxml", row["EVALUATION_ID"].ToString());
                         }
                         string[] alsPara = { "<a href=\"", strfile, "\">",
-                                            GARRERIAMain.ResourceManager.GetResourceString("$GENDATE", "template").ToString(),
+                                            GARRERIAMain.ResourceManager.GetLocalizedText("$GENDATE", "template").ToString(),
                                             "</a>" };
                         return string.Concat(alsPara);
                     }
@@ -133,7 +133,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         {
                             strfile = string.Concat(strlang, "/Report/Rpt_Evaluation_Result_vi.jrxml", row["EVALUATION_ID"].ToString());
                             string[] alsPara = { "<a href=\"", strfile, "\">",
-                                                GARRERIAMain.ResourceManager.GetResourceString("$GENDATE", "template").ToString(),
+                                                GARRERIAMain.ResourceManager.GetLocalizedText("$GENDATE", "template").ToString(),
                                                 "</a>" };
                             return string.Concat(alsPara);
                         }
@@ -152,7 +152,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                             strfile = string.Concat(strlang, "/Report/Rpt_Evaluation_Form_en.jrxml", row["EVALUATION_ID"].ToString());
                         }
                         string[] alsPara = { "<a href=\"", strfile, "\">",
-                                            GARRERIAMain.ResourceManager.GetResourceString("$evaluate", "template").ToString(),
+                                            GARRERIAMain.ResourceManager.GetLocalizedText("$evaluate", "template").ToString(),
                                             "</a>" };
                         return string.Concat(alsPara);
                     }
@@ -164,7 +164,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         // language.
                         strfile = string.Concat(strlang, "/Report/Rpt_Evaluation_Form_vi.jrxml", row["EVALUATION_ID"].ToString());
                         string[] alsPara = { "<a href=\"", strfile, "\">",
-                                            GARRERIAMain.ResourceManager.GetResourceString("$view", "template").ToString(),
+                                            GARRERIAMain.ResourceManager.GetLocalizedText("$view", "template").ToString(),
                                             "</a>" };
                         return string.Concat(alsPara);
                     }

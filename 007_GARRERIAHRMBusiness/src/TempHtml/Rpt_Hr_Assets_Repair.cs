@@ -90,15 +90,15 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     // empty. Day 5 of month 3 gives the Date text, two spaces, 5, two spaces, the
                     // Month text, two spaces, 3, and so on through the year.
                     string[] strDateText = new string[17];
-                    strDateText[0] = this.GARRERIAMain.MsgManager.GetText("Date");
+                    strDateText[0] = this.GARRERIAMain.MsgManager.Localize("Date");
                     strDateText[1] = "  ";
                     strDateText[2] = System.DateTime.Today.Day.ToString();
                     strDateText[3] = "  ";
-                    strDateText[4] = this.GARRERIAMain.MsgManager.GetText("Month");
+                    strDateText[4] = this.GARRERIAMain.MsgManager.Localize("Month");
                     strDateText[5] = "  ";
                     strDateText[6] = System.DateTime.Today.Month.ToString();
                     strDateText[7] = "  ";
-                    strDateText[8] = this.GARRERIAMain.MsgManager.GetText("Year");
+                    strDateText[8] = this.GARRERIAMain.MsgManager.Localize("Year");
                     strDateText[9] = "  ";
                     strDateText[10] = System.DateTime.Today.Year.ToString();
 

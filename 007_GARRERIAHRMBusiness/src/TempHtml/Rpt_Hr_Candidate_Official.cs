@@ -95,7 +95,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
 					{
 						var createQR = string.Format("http://api.qrserver.com/v1/create-qr-code/?size=150x150&data={0}||QT_HSM||{1}&amp;qzone=1", sName, aDataRow["Pr_key"], aDataRow["Record_Status"]);
 
-						var result = "" + createQR + " --" + GARRERIAMain.ResourceManager.GetSystemString("QRCode", "creator").ToString() + "no-proxy";
+						var result = "" + createQR + " --" + GARRERIAMain.ResourceManager.GetLocalizedText("QRCode", "creator").ToString() + "no-proxy";
 
 						return result;
 					}

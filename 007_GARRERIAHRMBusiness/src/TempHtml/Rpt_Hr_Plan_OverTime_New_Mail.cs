@@ -134,7 +134,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         urls[0] = "<div><img width=\"110\" height=\"132\"  src=\"";
                         urls[1] = _picture;
                         urls[2] = ".jpg\" /></br><b>";
-                        urls[3] = GARRERIAMain.ResourceManager.GetString("Rpt_Hr_Plan_OverTime_New_MailNew_Message", "lblMessage");
+                        urls[3] = GARRERIAMain.ResourceManager.GetLocalizedText("Rpt_Hr_Plan_OverTime_New_MailNew_Message", "lblMessage");
                         urls[4] = "</b></div>";
                         return string.Concat(urls);
                     }
@@ -148,7 +148,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         urls[0] = "<div><img width=\"110\" height=\"132\"  src=\"";
                         urls[1] = _picture;
                         urls[2] = ".jpg\" /></br><b>";
-                        urls[3] = GARRERIAMain.ResourceManager.GetString("Rpt_Hr_Plan_OverTime_New_MailNew_Care", "lblCare");
+                        urls[3] = GARRERIAMain.ResourceManager.GetLocalizedText("Rpt_Hr_Plan_OverTime_New_MailNew_Care", "lblCare");
                         urls[4] = "</b></div>";
                         return string.Concat(urls);
                     }
@@ -162,7 +162,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         urls[0] = "<div><img width=\"110\" height=\"132\"  src=\"";
                         urls[1] = _picture;
                         urls[2] = ".jpg\" /></br><b>";
-                        urls[3] = GARRERIAMain.ResourceManager.GetString("Rpt_Hr_Plan_OverTime_New_MailNew_EmplCode", "lblEmplCode");
+                        urls[3] = GARRERIAMain.ResourceManager.GetLocalizedText("Rpt_Hr_Plan_OverTime_New_MailNew_EmplCode", "lblEmplCode");
                         urls[4] = "</b></div>";
                         return string.Concat(urls);
                     }
@@ -176,7 +176,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         urls[0] = "<div><img width=\"110\" height=\"132\"  src=\"";
                         urls[1] = _picture;
                         urls[2] = ".jpg\" /></br><b>";
-                        urls[3] = GARRERIAMain.ResourceManager.GetString("Rpt_Hr_Plan_OverTime_New_MailNew_Remark", "lblRemark");
+                        urls[3] = GARRERIAMain.ResourceManager.GetLocalizedText("Rpt_Hr_Plan_OverTime_New_MailNew_Remark", "lblRemark");
                         urls[4] = "</b></div>";
                         return string.Concat(urls);
                     }
@@ -190,7 +190,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         urls[0] = "<div><img width=\"110\" height=\"132\"  src=\"";
                         urls[1] = _picture;
                         urls[2] = ".jpg\" /></br><b>";
-                        urls[3] = GARRERIAMain.ResourceManager.GetString("Rpt_Hr_Plan_OverTime_New_MailNew_Phone", "lblPhoneNumber");
+                        urls[3] = GARRERIAMain.ResourceManager.GetLocalizedText("Rpt_Hr_Plan_OverTime_New_MailNew_Phone", "lblPhoneNumber");
                         urls[4] = "</b></div>";
                         return string.Concat(urls);
                     }
@@ -204,7 +204,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         urls[0] = "<div><img width=\"110\" height=\"132\"  src=\"";
                         urls[1] = _picture;
                         urls[2] = ".jpg\" /></br><b>";
-                        urls[3] = GARRERIAMain.ResourceManager.GetString("Rpt_Hr_Plan_OverTime_New_MailNew_FullName", "lblFullName");
+                        urls[3] = GARRERIAMain.ResourceManager.GetLocalizedText("Rpt_Hr_Plan_OverTime_New_MailNew_FullName", "lblFullName");
                         urls[4] = "</b></div>";
                         return string.Concat(urls);
                     }
@@ -221,7 +221,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         urls[0] = "<div><img width=\"110\" height=\"132\"  src=\"";
                         urls[1] = _picture;
                         urls[2] = ".jpg\" /></br><b>";
-                        urls[3] = GARRERIAMain.ResourceManager.GetString("Rpt_Hr_Plan_OverTime_New_MailNew_Approver", "lblApprover");
+                        urls[3] = GARRERIAMain.ResourceManager.GetLocalizedText("Rpt_Hr_Plan_OverTime_New_MailNew_Approver", "lblApprover");
                         urls[4] = "</b></div>";
                         return string.Concat(urls);
                     }

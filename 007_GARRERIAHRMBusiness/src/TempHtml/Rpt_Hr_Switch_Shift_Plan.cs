@@ -159,7 +159,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (Row1 != null)
                     {
                         var url = ItimeResult + "/Images/" + Row1["HR_EMPLOYEE_KEY"].ToString();
-                        return "<img src=\"" + url + "\" alt=\"" + GARRERIAMain.ResourceManager.GetString("Rpt_Hr_Switch_Shift_Plan_file", "ReportTitle") + "\" />";
+                        return "<img src=\"" + url + "\" alt=\"" + GARRERIAMain.ResourceManager.GetLocalizedText("Rpt_Hr_Switch_Shift_Plan_file", "ReportTitle") + "\" />";
                     }
                     return "";
                 case "DeptVi":
@@ -168,14 +168,14 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         // The Vi and Kr variants differ only in the language folder added to the
                         // path.
                         var url = ItimeResult + "/Images/Vi/" + Row1["HR_EMPLOYEE_KEY"].ToString();
-                        return "<img src=\"" + url + "\" alt=\"" + GARRERIAMain.ResourceManager.GetString("Rpt_Hr_Switch_Shift_Plan_file", "ReportTitle") + "\" />";
+                        return "<img src=\"" + url + "\" alt=\"" + GARRERIAMain.ResourceManager.GetLocalizedText("Rpt_Hr_Switch_Shift_Plan_file", "ReportTitle") + "\" />";
                     }
                     return "";
                 case "DeptKr":
                     if (Row1 != null)
                     {
                         var url = ItimeResult + "/Images/Kr/" + Row1["HR_EMPLOYEE_KEY"].ToString();
-                        return "<img src=\"" + url + "\" alt=\"" + GARRERIAMain.ResourceManager.GetString("Rpt_Hr_Switch_Shift_Plan_file", "ReportTitle") + "\" />";
+                        return "<img src=\"" + url + "\" alt=\"" + GARRERIAMain.ResourceManager.GetLocalizedText("Rpt_Hr_Switch_Shift_Plan_file", "ReportTitle") + "\" />";
                     }
                     return "";
                 case "SYSTEM_DATE":

@@ -97,7 +97,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         /// </summary>
         public override string GetParameter(string paraname)
         {
-            string mCondition = GARRERIAMain.SystemVars.GetVarObject("CONDITION").ToString();
+            string mCondition = GARRERIAMain.SystemVars.GetSystemVar("CONDITION").ToString();
             DataRow mRow = null;
             // Only the first row is used; with no rows, CONDITION yields an empty string.
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
@@ -107,19 +107,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
                 case "CID":
-                    return GARRERIAMain.SystemVars.GetVarObject("CID").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CID").ToString().Trim();
                 case "FIDDocument":
-                    return GARRERIAMain.SystemVars.GetVarObject("FIDDocument").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("FIDDocument").ToString().Trim();
                 case "NameDocument":
-                    return GARRERIAMain.SystemVars.GetVarObject("NameDocument").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("NameDocument").ToString().Trim();
                 case "BusinessPhone":
-                    return GARRERIAMain.SystemVars.GetVarObject("BusinessPhone").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("BusinessPhone").ToString().Trim();
                 case "HotLine":
-                    return GARRERIAMain.SystemVars.GetVarObject("HotLine").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("HotLine").ToString().Trim();
                 case "Email":
-                    return GARRERIAMain.SystemVars.GetVarObject("Email").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Email").ToString().Trim();
                 case "HR":
-                    return GARRERIAMain.SystemVars.GetVarObject("HR").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("HR").ToString().Trim();
                 case "CONDITION":
                     if (mRow != null)
                     {

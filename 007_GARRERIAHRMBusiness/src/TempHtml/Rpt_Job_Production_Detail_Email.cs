@@ -48,18 +48,18 @@ namespace GARRERIA.HRMBusiness.TempHtml
         private string LoadSql()
         {
             return "/*@COLUMNS*/, /*@APPROVAL_USER*/, CASE M3.[VALUE] WHEN '"
-                + Hr_Job_Status.DRAFT + "' THEN N'" + GARRERIAMain.ResourceManager.GetString("DRAFT", "Draft")
-                + "' WHEN '" + Hr_Job_Status.PENDING + "' THEN N'" + GARRERIAMain.ResourceManager.GetString("PENDING", "Pending")
-                + "' WHEN '" + Hr_Job_Status.ACCEPTED + "' THEN N'" + GARRERIAMain.ResourceManager.GetString("ACCEPTED", "Accepted")
-                + "' WHEN '" + Hr_Job_Status.REJECTED + "' THEN N'" + GARRERIAMain.ResourceManager.GetString("REJECTED", "Rejected")
-                + "' WHEN '" + Hr_Job_Status.COMPLETED + "' THEN N'" + GARRERIAMain.ResourceManager.GetString("COMPLETED", "Completed")
+                + Hr_Job_Status.DRAFT + "' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("DRAFT", "Draft")
+                + "' WHEN '" + Hr_Job_Status.PENDING + "' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("PENDING", "Pending")
+                + "' WHEN '" + Hr_Job_Status.ACCEPTED + "' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("ACCEPTED", "Accepted")
+                + "' WHEN '" + Hr_Job_Status.REJECTED + "' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("REJECTED", "Rejected")
+                + "' WHEN '" + Hr_Job_Status.COMPLETED + "' THEN N'" + GARRERIAMain.ResourceManager.GetLocalizedText("COMPLETED", "Completed")
                 + "' END AS STATUS_DESC/*@ADDITIONAL_REASON*/";
         }
 
         public override string GetParameter(string paraname)
         {
             // Read on every call, including for the company variables that don't use it.
-            string data = GARRERIAMain.SystemVars.GetSystemVars("LANGUAGE_CODE").ToString();
+            string data = GARRERIAMain.SystemVars.GetSystemVar("LANGUAGE_CODE").ToString();
             System.Data.DataRow drow = null;
             // Only the first row feeds the template, so with no rows drow stays null and
             // PRINT_DATE comes out empty.
@@ -70,13 +70,13 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch(paraname)
              {
             
-                case "COMPANY_ADDRESS":      return GARRERIAMain.SystemVars.GetSystemVarsString("COMPANY_ADDRESS").ToString().Trim();
-                case "COMPANY_EMAIL":      return GARRERIAMain.SystemVars.GetSystemVarsString("COMPANY_EMAIL").ToString().Trim();
-                case "COMPANY_NAME":      return GARRERIAMain.SystemVars.GetSystemVarsString("COMPANY_NAME").ToString().Trim();
-                case "COMPANY":      return GARRERIAMain.SystemVars.GetSystemVarsString("COMPANY").ToString().Trim();
-                case "COMPANY_TEL":      return GARRERIAMain.SystemVars.GetSystemVarsString("COMPANY_TEL").ToString().Trim();
-                case "COMPANY_TAX":      return GARRERIAMain.SystemVars.GetSystemVarsString("COMPANY_TAX").ToString().Trim();
-                case "COMPANY_FAX":      return GARRERIAMain.SystemVars.GetSystemVarsString("COMPANY_FAX").ToString().Trim();
+                case "COMPANY_ADDRESS":      return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString().Trim();
+                case "COMPANY_EMAIL":      return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_EMAIL").ToString().Trim();
+                case "COMPANY_NAME":      return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
+                case "COMPANY":      return GARRERIAMain.SystemVars.GetSystemVar("COMPANY").ToString().Trim();
+                case "COMPANY_TEL":      return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_TEL").ToString().Trim();
+                case "COMPANY_TAX":      return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_TAX").ToString().Trim();
+                case "COMPANY_FAX":      return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_FAX").ToString().Trim();
                 case "PRINT_DATE":
                     {
                         if (drow != null)

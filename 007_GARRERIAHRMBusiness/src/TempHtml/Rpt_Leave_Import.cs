@@ -81,7 +81,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Leave_Key", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Leave_Key", DbType.Guid, true));
         }
 
         public override void LoadEmptyData()

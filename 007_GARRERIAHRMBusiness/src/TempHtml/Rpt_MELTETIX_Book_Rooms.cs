@@ -89,7 +89,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         #region "Template Variables"
         public override string GetParameter(string paraname)
         {
-            string Cur_MELTETIX_Id = GARRERIAMain.SystemVars.GetTextValue(SystemVariable.MELTETIX_Id).ToString();
+            string Cur_MELTETIX_Id = GARRERIAMain.SystemVars.GetSystemVar(SystemVariable.MELTETIX_Id).ToString();
 
             DataRow dr;
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
@@ -99,25 +99,25 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
                 case "F_Employee_Name":
-                    return GARRERIAMain.SystemVars.GetValue("F_Employee_Name").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("F_Employee_Name").ToString().Trim();
 
                 case "F_Department_Name":
-                    return GARRERIAMain.SystemVars.GetValue(SystemVariable.F_Department_Name).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(SystemVariable.F_Department_Name).ToString().Trim();
 
                 case "F_Room_Name":
-                    return GARRERIAMain.SystemVars.GetValue(SystemVariable.F_Room_Name).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(SystemVariable.F_Room_Name).ToString().Trim();
 
                 case "F_CompanyName":
-                    return GARRERIAMain.SystemVars.GetValue(SystemVariable.F_CompanyName).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(SystemVariable.F_CompanyName).ToString().Trim();
 
                 case "F_GroupName":
-                    return GARRERIAMain.SystemVars.GetValue(SystemVariable.F_GroupName).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(SystemVariable.F_GroupName).ToString().Trim();
 
                 case "FileName":
-                    return GARRERIAMain.SystemVars.GetValue("FileName").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("FileName").ToString().Trim();
 
                 case "ImageFolder":
-                    return GARRERIAMain.SystemVars.GetValue("ImageFolder").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("ImageFolder").ToString().Trim();
             }
             return "";
         }

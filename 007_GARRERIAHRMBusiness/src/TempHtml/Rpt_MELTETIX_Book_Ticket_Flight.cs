@@ -73,19 +73,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
             case "PARA":
-                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("PARA")).ToString().Trim();
+                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PARA")).ToString().Trim();
             case "PARA_Company_Name":
-                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("Company_Name")).ToString().Trim();
+                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("Company_Name")).ToString().Trim();
             case "PARA_Deparment_Name":
-                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("DYM")).ToString().Trim();
+                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("DYM")).ToString().Trim();
             case "PARA_Confirm_bss_Email":
-                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("Email")).ToString().Trim();
+                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("Email")).ToString().Trim();
             case "PARA_Confirm_bss_Person":
-                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("UserName")).ToString().Trim();
+                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("UserName")).ToString().Trim();
             case "PARA_days":
-                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("PARA_days")).ToString().Trim();
+                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PARA_days")).ToString().Trim();
             case "PARA_number_day":
-                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("PARA_number_day")).ToString().Trim();
+                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PARA_number_day")).ToString().Trim();
             default:
                 return "";
             }

@@ -101,7 +101,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         #region getparameter
         public override string GetParameter(string paraname)
         {
-            string UserId = GARRERIAMain.SystemVars.GetSystemVars("USER_ID").ToString();
+            string UserId = GARRERIAMain.SystemVars.GetSystemVar("USER_ID").ToString();
 
             DataRow DR = null;
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
@@ -111,15 +111,15 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
             switch (paraname)
             {
-                case "SYS_IN_BY": { return GARRERIAMain.SystemVars.GetParaValue("SYS_IN_BY").ToString().Trim(); }
-                case "SYS_IN_DATE": { return GARRERIAMain.SystemVars.GetParaValue("PARA_DATETIME").ToString().Trim(); }
+                case "SYS_IN_BY": { return GARRERIAMain.SystemVars.GetSystemVar("SYS_IN_BY").ToString().Trim(); }
+                case "SYS_IN_DATE": { return GARRERIAMain.SystemVars.GetSystemVar("PARA_DATETIME").ToString().Trim(); }
 
-                case "SYS_PRINT_DATE": { return GARRERIAMain.SystemVars.GetParaValue("PRINT_DATE").ToString().Trim(); }
-                case "SYS_PAGE": { return GARRERIAMain.SystemVars.GetParaValue("PAGE").ToString().Trim(); }
+                case "SYS_PRINT_DATE": { return GARRERIAMain.SystemVars.GetSystemVar("PRINT_DATE").ToString().Trim(); }
+                case "SYS_PAGE": { return GARRERIAMain.SystemVars.GetSystemVar("PAGE").ToString().Trim(); }
 
-                case "SYS_ADD_BY": { return GARRERIAMain.SystemVars.GetParaValue("PARA_FULLNAME").ToString().Trim(); }
-                case "#PRINT_TYPE#": { return GARRERIAMain.SystemVars.GetParaValue("#PRINT_TYPE#").ToString().Trim(); }
-                case "#SYS_YN#": { return GARRERIAMain.SystemVars.GetParaValue("#SYS_YN#").ToString().Trim(); }
+                case "SYS_ADD_BY": { return GARRERIAMain.SystemVars.GetSystemVar("PARA_FULLNAME").ToString().Trim(); }
+                case "#PRINT_TYPE#": { return GARRERIAMain.SystemVars.GetSystemVar("#PRINT_TYPE#").ToString().Trim(); }
+                case "#SYS_YN#": { return GARRERIAMain.SystemVars.GetSystemVar("#SYS_YN#").ToString().Trim(); }
             }
             return "";
         }

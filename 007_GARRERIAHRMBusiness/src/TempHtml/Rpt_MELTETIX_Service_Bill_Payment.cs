@@ -113,7 +113,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         public override string GetParameter(string paraname)
         {
             //get current date
-            string strCurrentDate = GARRERIAMain.SystemVars.GetGlobalVar("STD_DBSYSDATE").ToString();
+            string strCurrentDate = GARRERIAMain.SystemVars.GetSystemVar("STD_DBSYSDATE").ToString();
 
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
             {
@@ -124,13 +124,13 @@ namespace GARRERIA.HRMBusiness.TempHtml
             // variable.
             switch (paraname)
             {
-                case "SYSDATE": return GARRERIAMain.SystemVars.GetSysVar("SYSDATE").ToString().Trim();
-                case "CUST_SIG": return GARRERIAMain.SystemVars.GetSysVar("STD_DBSYSDATE").ToString().Trim();
-                case "USER_SIG": return GARRERIAMain.SystemVars.GetSysVar("STD_DBSYSDATE").ToString().Trim();
-                case "REPORT_NAME": return GARRERIAMain.SystemVars.GetSysVar("STD_DBSYSDATE").ToString().Trim();
-                case "STATUS_WATTING": return GARRERIAMain.SystemVars.GetSysVar("STD_DBSYSDATE").ToString().Trim();
-                case "STATUS_CHECK": return GARRERIAMain.SystemVars.GetSysVar("STATUS_CHECK").ToString().Trim();
-                case "STATUS_APPROVED": return GARRERIAMain.SystemVars.GetSysVar("STATUS_APPROVED").ToString().Trim();
+                case "SYSDATE": return GARRERIAMain.SystemVars.GetSystemVar("SYSDATE").ToString().Trim();
+                case "CUST_SIG": return GARRERIAMain.SystemVars.GetSystemVar("STD_DBSYSDATE").ToString().Trim();
+                case "USER_SIG": return GARRERIAMain.SystemVars.GetSystemVar("STD_DBSYSDATE").ToString().Trim();
+                case "REPORT_NAME": return GARRERIAMain.SystemVars.GetSystemVar("STD_DBSYSDATE").ToString().Trim();
+                case "STATUS_WATTING": return GARRERIAMain.SystemVars.GetSystemVar("STD_DBSYSDATE").ToString().Trim();
+                case "STATUS_CHECK": return GARRERIAMain.SystemVars.GetSystemVar("STATUS_CHECK").ToString().Trim();
+                case "STATUS_APPROVED": return GARRERIAMain.SystemVars.GetSystemVar("STATUS_APPROVED").ToString().Trim();
 
                 default:
                     break;

@@ -78,17 +78,17 @@ namespace GARRERIA.HRMBusiness.TempHtml
             list_contract_foms_product = templateid;
             try
             {
-                isSendEmail = Convert.ToBoolean(GARRERIAMain.SystemVars.getVar("systemVars.email_flag"));
+                isSendEmail = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("systemVars.email_flag"));
             }
             catch { }
             try
             {
-                isSendZalo = Convert.ToBoolean(GARRERIAMain.SystemVars.getVar("systemVars.zalo_oa_flag"));
+                isSendZalo = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("systemVars.zalo_oa_flag"));
             }
             catch { }
             try
             {
-                isSendFCM = Convert.ToBoolean(GARRERIAMain.SystemVars.getVar("systemVars.fcm_flag"));
+                isSendFCM = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("systemVars.fcm_flag"));
             }
             catch { }
             // Each flag stays false if its setting is missing or not a boolean, because the empty
@@ -384,7 +384,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         public override string GetParameter(string paraname)
         {
             // The image base URL is read on every call, whatever paraname is asked for.
-            string data = GARRERIAMain.SystemVars.getVar(ConstantDefine.SYSTEM_VARS_GARRERIA_IMAGE_URL).ToString();
+            string data = GARRERIAMain.SystemVars.GetSystemVar(ConstantDefine.SYSTEM_VARS_GARRERIA_IMAGE_URL).ToString();
             DataRow row = null;
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
                 row = mDataSet.Tables[mTableName].Rows[0];
@@ -393,19 +393,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
                 case "mail_garreria":
-                    return GARRERIAMain.SystemVars.getVar("systemVars.email_address").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("systemVars.email_address").ToString().Trim();
                 case "systemname":
-                    return GARRERIAMain.SystemVars.getVar("systemVars.email_partner_email").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("systemVars.email_partner_email").ToString().Trim();
                 case "supportlink":
-                    return GARRERIAMain.SystemVars.getVar("systemVars.email_partner_link").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("systemVars.email_partner_link").ToString().Trim();
                 case "garreria_support_name":
-                    return GARRERIAMain.SystemVars.getVar("systemVars.email_partner_name").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("systemVars.email_partner_name").ToString().Trim();
                 case "garreria_support_phone":
-                    return GARRERIAMain.SystemVars.getVar("systemVars.email_partner_phone").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("systemVars.email_partner_phone").ToString().Trim();
                 case "garreria_support_link":
-                    return GARRERIAMain.SystemVars.getVar("systemVars.email_partner_link").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("systemVars.email_partner_link").ToString().Trim();
                 case "garreria_support_name_en":
-                    return GARRERIAMain.SystemVars.getVar("systemVars.email_partner_name_en").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("systemVars.email_partner_name_en").ToString().Trim();
                 case ConstantDefine.AUDIT_NAME:
                     if (row != null)
                     {
@@ -470,7 +470,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             string his_key = string.Empty;
             try
             {
-                if (!isSendEmail || Convert.ToBoolean(GARRERIAMain.SystemVars.getVar("systemVars.email_flag")))
+                if (!isSendEmail || Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("systemVars.email_flag")))
                 {
                     return;
                 }

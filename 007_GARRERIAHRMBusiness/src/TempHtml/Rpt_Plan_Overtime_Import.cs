@@ -83,7 +83,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Employee_id", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_id", DbType.String, false));
         }
         public override void LoadEmptyData()
         {
@@ -213,7 +213,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (drs != null)
                     {
                         string path = string.Concat(url, "/hr/plan-overtime");
-                        string[] images = new String[] { "<img src=\"", path, "\" alt=\"", GARRERIAMain.ResourceManager.GetString("Plan_Overtime_Image", "Plan overtime"), "\" />" };
+                        string[] images = new String[] { "<img src=\"", path, "\" alt=\"", GARRERIAMain.ResourceManager.GetLocalizedText("Plan_Overtime_Image", "Plan overtime"), "\" />" };
                         return string.Concat(images);
                     }
                     return "";

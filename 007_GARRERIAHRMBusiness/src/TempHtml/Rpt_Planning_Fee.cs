@@ -167,25 +167,25 @@ namespace GARRERIA.HRMBusiness.TempHtml
         /// </summary>
         public override string GetParameter(string paraname)
         {
-            string SCompany_Id = GARRERIAMain.SystemVars.Cd("COMPANY_ID").ToString();
+            string SCompany_Id = GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ID").ToString();
             DataRow drList = null;
 
             switch (paraname)
             {
                 case "DM_KEY":
-                    return GARRERIAMain.SystemVars.Cd("DM_KEY").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("DM_KEY").ToString().Trim();
                 case "Project_Name":
-                    return GARRERIAMain.SystemVars.Cd("Project_Name").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Project_Name").ToString().Trim();
                 case "Phase_Name":
-                    return GARRERIAMain.SystemVars.Cd("Phase_Name").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Phase_Name").ToString().Trim();
                 case "Project_Description":
-                    return GARRERIAMain.SystemVars.Cd("Project_Description").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Project_Description").ToString().Trim();
                 case "Company_Logo":
-                    return GARRERIAMain.SystemVars.Cd("Project_Code").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Project_Code").ToString().Trim();
                 case "Company_Name":
-                    return GARRERIAMain.SystemVars.Cd("Company_Name").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Company_Name").ToString().Trim();
                 case "Company_Address":
-                    return GARRERIAMain.SystemVars.Cd("Company_Address").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Company_Address").ToString().Trim();
                 case "DateSys":
                     // DateTime.Now.ToString formats with the current culture, so the text depends
                     // on the machine's regional settings.

@@ -101,13 +101,13 @@ namespace GARRERIA.HRMBusiness.TempHtml
 				return "";
 			}
 
-			if (paraname == Res.GetString(402751)) return GARRERIAMain.SystemVars.GetSystemVars(Res.GetString(402751)).ToString().Trim();
-			if (paraname == Res.GetString(402776)) return GARRERIAMain.SystemVars.GetSystemVars(Res.GetString(402927)).ToString().Trim();
-			if (paraname == Res.GetString(402807)) return GARRERIAMain.SystemVars.GetSystemVars(Res.GetString(175089)).ToString().Trim();
-			if (paraname == Res.GetString(402834)) return GARRERIAMain.SystemVars.GetSystemVars(Res.GetString(154934)).ToString().Trim();
-			if (paraname == Res.GetString(402857)) return GARRERIAMain.SystemVars.GetSystemVars(Res.GetString(402942)).ToString().Trim();
-			if (paraname == Res.GetString(440660)) return GARRERIAMain.SystemVars.GetSystemVars(Res.GetString(440660)).ToString().Trim();
-			if (paraname == Res.GetString(440669)) return GARRERIAMain.SystemVars.GetSystemVars(Res.GetString(440669)).ToString().Trim();
+			if (paraname == Res.GetString(402751)) return GARRERIAMain.SystemVars.GetSystemVar(Res.GetString(402751)).ToString().Trim();
+			if (paraname == Res.GetString(402776)) return GARRERIAMain.SystemVars.GetSystemVar(Res.GetString(402927)).ToString().Trim();
+			if (paraname == Res.GetString(402807)) return GARRERIAMain.SystemVars.GetSystemVar(Res.GetString(175089)).ToString().Trim();
+			if (paraname == Res.GetString(402834)) return GARRERIAMain.SystemVars.GetSystemVar(Res.GetString(154934)).ToString().Trim();
+			if (paraname == Res.GetString(402857)) return GARRERIAMain.SystemVars.GetSystemVar(Res.GetString(402942)).ToString().Trim();
+			if (paraname == Res.GetString(440660)) return GARRERIAMain.SystemVars.GetSystemVar(Res.GetString(440660)).ToString().Trim();
+			if (paraname == Res.GetString(440669)) return GARRERIAMain.SystemVars.GetSystemVar(Res.GetString(440669)).ToString().Trim();
 			if (paraname == Res.GetString(402904)) return DateTime.Now.ToString();
 			if (paraname == Res.GetString(36984)) return Employee_ID;
 			if (paraname == Res.GetString(38149)) return strLot_No;

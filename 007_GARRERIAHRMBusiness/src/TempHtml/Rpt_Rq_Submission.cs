@@ -166,10 +166,10 @@ ORDER BY Header1, Header2
             // @Pr_key selects the submission rows used to set the four checkbox columns. The four
             // header parameters are copied into every row of the temporary table.
             GARRERIAMain.DbMain.AddInParameter(cmd1, "@Pr_key", DbType.Int32, Pr_key);
-            GARRERIAMain.DbMain.AddInParameter(cmd1, "@Header1", DbType.String, GARRERIAMain.ResourceManager.GetResource("Header1"));
-            GARRERIAMain.DbMain.AddInParameter(cmd1, "@Header2", DbType.String, GARRERIAMain.ResourceManager.GetResource("Header2"));
-            GARRERIAMain.DbMain.AddInParameter(cmd1, "@Header3", DbType.String, GARRERIAMain.ResourceManager.GetResource("Header3"));
-            GARRERIAMain.DbMain.AddInParameter(cmd1, "@Header4", DbType.String, GARRERIAMain.ResourceManager.GetResource("Header4"));
+            GARRERIAMain.DbMain.AddInParameter(cmd1, "@Header1", DbType.String, GARRERIAMain.ResourceManager.GetString("Header1"));
+            GARRERIAMain.DbMain.AddInParameter(cmd1, "@Header2", DbType.String, GARRERIAMain.ResourceManager.GetString("Header2"));
+            GARRERIAMain.DbMain.AddInParameter(cmd1, "@Header3", DbType.String, GARRERIAMain.ResourceManager.GetString("Header3"));
+            GARRERIAMain.DbMain.AddInParameter(cmd1, "@Header4", DbType.String, GARRERIAMain.ResourceManager.GetString("Header4"));
             DataView dataView1 = GARRERIAMain.DbMain.LoadDataTable(cmd1, "Tmp").AsDataView();
             // The SQL query already orders by Header1, Header2, and this re-sorts the loaded rows
             // the same way before copying. DataView column names are not case-sensitive, so
@@ -220,7 +220,7 @@ ORDER BY Header1, Header2
                         // detail row's Pr_Key. If the template lacks that placeholder, the link is
                         // returned unchanged.
                         SQL = employee_id.Replace("{AGREE_KEY}", rowHeader["Pr_Key"].ToString());
-                        return "<a href='" + SQL + "'>" + GARRERIAMain.ResourceManager.GetResource("H_agree", "Click here").ToString() + "</a>";
+                        return "<a href='" + SQL + "'>" + GARRERIAMain.ResourceManager.GetLocalizedText("H_agree", "Click here").ToString() + "</a>";
                     }
                     else
                         return "";
@@ -230,7 +230,7 @@ ORDER BY Header1, Header2
                         // The same template is used, but only the {REGISTER_KEY} placeholder is
                         // replaced.
                         SQL = employee_id.Replace("{REGISTER_KEY}", rowHeader["Pr_Key"].ToString());
-                        return "<a href='" + SQL + "'>" + GARRERIAMain.ResourceManager.GetResource("H_registerRpt", "Click here").ToString() + "</a>";
+                        return "<a href='" + SQL + "'>" + GARRERIAMain.ResourceManager.GetLocalizedText("H_registerRpt", "Click here").ToString() + "</a>";
                     }
                     else
                         return "";
@@ -241,7 +241,7 @@ ORDER BY Header1, Header2
                         // replaced. The link text comes from the "H_disagree_Link" resource, not
                         // "H_disagree".
                         SQL = employee_id.Replace("{DISAGREE_KEY}", rowHeader["Pr_Key"].ToString());
-                        return "<a href='" + SQL + "'>" + GARRERIAMain.ResourceManager.GetResource("H_disagree_Link", "Disagree").ToString() + "</a>";
+                        return "<a href='" + SQL + "'>" + GARRERIAMain.ResourceManager.GetLocalizedText("H_disagree_Link", "Disagree").ToString() + "</a>";
                     }
                     else
                         return "";

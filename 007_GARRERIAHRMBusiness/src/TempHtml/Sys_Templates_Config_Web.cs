@@ -49,16 +49,16 @@ namespace GARRERIA.HRMBusiness.TempHtml
             // The last argument marks a field as the key only when its column name equals the
             // shared key name in SysTableInfo.TableKey.ID, so renaming either constant changes
             // which field acts as the key.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SysTableInfo.Sys_Templates_Config_Web.ID, DbType.Boolean, (SysTableInfo.Sys_Templates_Config_Web.ID == SysTableInfo.TableKey.ID)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SysTableInfo.Sys_Templates_Config_Web.Homepage, DbType.String, (SysTableInfo.Sys_Templates_Config_Web.Homepage == SysTableInfo.TableKey.ID)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SysTableInfo.Sys_Templates_Config_Web.Template, DbType.String, (SysTableInfo.Sys_Templates_Config_Web.Template == SysTableInfo.TableKey.ID)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SysTableInfo.Sys_Templates_Config_Web.Title, DbType.String, (SysTableInfo.Sys_Templates_Config_Web.Title == SysTableInfo.TableKey.ID)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SysTableInfo.Sys_Templates_Config_Web.Favicon , DbType.Boolean, (SysTableInfo.Sys_Templates_Config_Web.Favicon == SysTableInfo.TableKey.ID)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SysTableInfo.Sys_Templates_Config_Web.Email , DbType.String, (SysTableInfo.Sys_Templates_Config_Web.Email == SysTableInfo.TableKey.ID)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SysTableInfo.Sys_Templates_Config_Web.Address , DbType.String, (SysTableInfo.Sys_Templates_Config_Web.Address == SysTableInfo.TableKey.ID)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SysTableInfo.Sys_Templates_Config_Web.Introduce , DbType.String, (SysTableInfo.Sys_Templates_Config_Web.Introduce == SysTableInfo.TableKey.ID)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SysTableInfo.Sys_Templates_Config_Web.Tel , DbType.String, (SysTableInfo.Sys_Templates_Config_Web.Tel == SysTableInfo.TableKey.ID)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SysTableInfo.Sys_Templates_Config_Web.Fax , DbType.String, (SysTableInfo.Sys_Templates_Config_Web.Fax == SysTableInfo.TableKey.ID)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SysTableInfo.Sys_Templates_Config_Web.ID, DbType.Boolean, (SysTableInfo.Sys_Templates_Config_Web.ID == SysTableInfo.TableKey.ID)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SysTableInfo.Sys_Templates_Config_Web.Homepage, DbType.String, (SysTableInfo.Sys_Templates_Config_Web.Homepage == SysTableInfo.TableKey.ID)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SysTableInfo.Sys_Templates_Config_Web.Template, DbType.String, (SysTableInfo.Sys_Templates_Config_Web.Template == SysTableInfo.TableKey.ID)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SysTableInfo.Sys_Templates_Config_Web.Title, DbType.String, (SysTableInfo.Sys_Templates_Config_Web.Title == SysTableInfo.TableKey.ID)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SysTableInfo.Sys_Templates_Config_Web.Favicon , DbType.Boolean, (SysTableInfo.Sys_Templates_Config_Web.Favicon == SysTableInfo.TableKey.ID)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SysTableInfo.Sys_Templates_Config_Web.Email , DbType.String, (SysTableInfo.Sys_Templates_Config_Web.Email == SysTableInfo.TableKey.ID)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SysTableInfo.Sys_Templates_Config_Web.Address , DbType.String, (SysTableInfo.Sys_Templates_Config_Web.Address == SysTableInfo.TableKey.ID)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SysTableInfo.Sys_Templates_Config_Web.Introduce , DbType.String, (SysTableInfo.Sys_Templates_Config_Web.Introduce == SysTableInfo.TableKey.ID)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SysTableInfo.Sys_Templates_Config_Web.Tel , DbType.String, (SysTableInfo.Sys_Templates_Config_Web.Tel == SysTableInfo.TableKey.ID)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SysTableInfo.Sys_Templates_Config_Web.Fax , DbType.String, (SysTableInfo.Sys_Templates_Config_Web.Fax == SysTableInfo.TableKey.ID)));
 		}
 
         public override void SetRole()

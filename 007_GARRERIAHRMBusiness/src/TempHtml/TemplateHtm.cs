@@ -175,15 +175,15 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 case "DATE_TIME":
                     {
                         string[] mdateTime = new string[11];
-                        mdateTime[0] = ((GARRERIAMainBase)GARRERIAMain).MsgManager.GetMessage("400008");
+                        mdateTime[0] = ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("400008");
                         mdateTime[1] = " ";
                         mdateTime[2] = System.DateTime.Today.Day.ToString();
                         mdateTime[3] = " ";
-                        mdateTime[4] = ((GARRERIAMainBase)GARRERIAMain).MsgManager.GetMessage("400011");
+                        mdateTime[4] = ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("400011");
                         mdateTime[5] = " ";
                         mdateTime[6] = System.DateTime.Today.Month.ToString();
                         mdateTime[7] = " ";
-                        mdateTime[8] = ((GARRERIAMainBase)GARRERIAMain).MsgManager.GetMessage("400014");
+                        mdateTime[8] = ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("400014");
                         mdateTime[9] = " ";
                         mdateTime[10] = System.DateTime.Today.Year.ToString();
                         return string.Concat(mdateTime);

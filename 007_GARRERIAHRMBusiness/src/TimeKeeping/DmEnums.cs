@@ -36,13 +36,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(CHECK_ATTLOG, ftsmain.ResourceManager.GetMessage(typeof(Dm_Conmands_List).Name, CHECK_ATTLOG)),
-                new ItemCombobox(CMD_DATA_QUERY_BIODATA_PIN, ftsmain.ResourceManager.GetMessage(typeof(Dm_Conmands_List).Name, CMD_DATA_QUERY_BIODATA_PIN)),
-                new ItemCombobox(CHECK_USER, ftsmain.ResourceManager.GetMessage(typeof(Dm_Conmands_List).Name, CHECK_USER)),
-                new ItemCombobox(CHECK, ftsmain.ResourceManager.GetMessage(typeof(Dm_Conmands_List).Name, CHECK)),
-                new ItemCombobox(DELETE_ATT, ftsmain.ResourceManager.GetMessage(typeof(Dm_Conmands_List).Name, DELETE_ATT)),
-                new ItemCombobox(DELETE_ALLDATA, ftsmain.ResourceManager.GetMessage(typeof(Dm_Conmands_List).Name, DELETE_ALLDATA)),
-                new ItemCombobox(RESTART_DEVICE, ftsmain.ResourceManager.GetMessage(typeof(Dm_Conmands_List).Name, RESTART_DEVICE))
+                new ItemCombobox(CHECK_ATTLOG, ftsmain.ResourceManager.GetLocalizedText(typeof(Dm_Conmands_List).Name, CHECK_ATTLOG)),
+                new ItemCombobox(CMD_DATA_QUERY_BIODATA_PIN, ftsmain.ResourceManager.GetLocalizedText(typeof(Dm_Conmands_List).Name, CMD_DATA_QUERY_BIODATA_PIN)),
+                new ItemCombobox(CHECK_USER, ftsmain.ResourceManager.GetLocalizedText(typeof(Dm_Conmands_List).Name, CHECK_USER)),
+                new ItemCombobox(CHECK, ftsmain.ResourceManager.GetLocalizedText(typeof(Dm_Conmands_List).Name, CHECK)),
+                new ItemCombobox(DELETE_ATT, ftsmain.ResourceManager.GetLocalizedText(typeof(Dm_Conmands_List).Name, DELETE_ATT)),
+                new ItemCombobox(DELETE_ALLDATA, ftsmain.ResourceManager.GetLocalizedText(typeof(Dm_Conmands_List).Name, DELETE_ALLDATA)),
+                new ItemCombobox(RESTART_DEVICE, ftsmain.ResourceManager.GetLocalizedText(typeof(Dm_Conmands_List).Name, RESTART_DEVICE))
             };
         }
         /// <summary>
@@ -53,12 +53,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(UPDATE_USERINFO, ftsmain.ResourceManager.GetMessage(typeof(Dm_Conmands_List).Name, UPDATE_USERINFO)),
-                new ItemCombobox(UPDATE_FACETMP, ftsmain.ResourceManager.GetMessage(typeof(Dm_Conmands_List).Name, UPDATE_FACETMP)),
-                new ItemCombobox(UPDATE_FACETMP_ONLY, ftsmain.ResourceManager.GetMessage(typeof(Dm_Conmands_List).Name, UPDATE_FACETMP_ONLY)),
-                new ItemCombobox(GET_FACETMP, ftsmain.ResourceManager.GetMessage(typeof(Dm_Conmands_List).Name, GET_FACETMP)),
-                new ItemCombobox(UPDATE_FINGERTMP, ftsmain.ResourceManager.GetMessage(typeof(Dm_Conmands_List).Name, UPDATE_FINGERTMP)),
-                new ItemCombobox(DELETE_USERINFO, ftsmain.ResourceManager.GetMessage(typeof(Dm_Conmands_List).Name, DELETE_USERINFO))
+                new ItemCombobox(UPDATE_USERINFO, ftsmain.ResourceManager.GetLocalizedText(typeof(Dm_Conmands_List).Name, UPDATE_USERINFO)),
+                new ItemCombobox(UPDATE_FACETMP, ftsmain.ResourceManager.GetLocalizedText(typeof(Dm_Conmands_List).Name, UPDATE_FACETMP)),
+                new ItemCombobox(UPDATE_FACETMP_ONLY, ftsmain.ResourceManager.GetLocalizedText(typeof(Dm_Conmands_List).Name, UPDATE_FACETMP_ONLY)),
+                new ItemCombobox(GET_FACETMP, ftsmain.ResourceManager.GetLocalizedText(typeof(Dm_Conmands_List).Name, GET_FACETMP)),
+                new ItemCombobox(UPDATE_FINGERTMP, ftsmain.ResourceManager.GetLocalizedText(typeof(Dm_Conmands_List).Name, UPDATE_FINGERTMP)),
+                new ItemCombobox(DELETE_USERINFO, ftsmain.ResourceManager.GetLocalizedText(typeof(Dm_Conmands_List).Name, DELETE_USERINFO))
             };
         }
     }
@@ -149,15 +149,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Err_Code", DbType.String, "" == "N"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Err_Code", DbType.String, "" == "N"));
             // Err_Name_1 and Err_Name_2 hold the error caption in two languages.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Err_Name_1", DbType.String, "" == "N"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Err_Name_2", DbType.String, "" == "N"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Note", DbType.String, "" == "N"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Created_By", DbType.String, "" == "N"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Created_Date", DbType.DateTime, "" == "N"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Modified_By", DbType.String, "" == "N"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "Modified_Date", DbType.DateTime, "" == "N"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Err_Name_1", DbType.String, "" == "N"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Err_Name_2", DbType.String, "" == "N"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String, "" == "N"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_By", DbType.String, "" == "N"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_Date", DbType.DateTime, "" == "N"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_By", DbType.String, "" == "N"));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_Date", DbType.DateTime, "" == "N"));
         }
     }
    

@@ -51,15 +51,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             base.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "ID", System.Data.DbType.Int32,1 != 0));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "EmployeeID", System.Data.DbType.AnsiString,1 != 0));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "Base64", System.Data.DbType.String,1 != 0));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "DeviceID", System.Data.DbType.AnsiString,1 != 0));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "Updatedate", System.Data.DbType.DateTime,1 != 0));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "Userupdate", System.Data.DbType.AnsiString,1 != 0));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "IdentityCard", System.Data.DbType.AnsiString,1 != 0));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "Fullname", System.Data.DbType.AnsiString,1 != 0));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "IsPreparedForAiview", System.Data.DbType.Boolean,1 != 0));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", System.Data.DbType.Int32,1 != 0));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EmployeeID", System.Data.DbType.AnsiString,1 != 0));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Base64", System.Data.DbType.String,1 != 0));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DeviceID", System.Data.DbType.AnsiString,1 != 0));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Updatedate", System.Data.DbType.DateTime,1 != 0));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Userupdate", System.Data.DbType.AnsiString,1 != 0));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IdentityCard", System.Data.DbType.AnsiString,1 != 0));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fullname", System.Data.DbType.AnsiString,1 != 0));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsPreparedForAiview", System.Data.DbType.Boolean,1 != 0));
             base.ExcludedFieldList = @"|";
         }
         public override void LoadOtherDm()
@@ -68,13 +68,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // them twice.
             if (this.DataSet.Tables.IndexOf(@"Dm_DeviceList") < 0)
             {
-                this.GARRERIAMain.TableManager.AddSchema(this.DataSet, @"Dm_DeviceList", U.TableManager.Alias.Company);
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, @"Dm_DeviceList", U.TableManager.Alias.Company);
                 // The DeviceID primary key lets rows in this table be found by key.
                 this.DataSet.Tables[@"Dm_DeviceList"].PrimaryKey = new DataColumn[] { this.DataSet.Tables[@"Dm_DeviceList"].Columns[@"DeviceID"] };
             }
             if (this.DataSet.Tables.IndexOf("Dm_Employee") < 0)
             {
-                this.GARRERIAMain.TableManager.AddSchema(this.DataSet, U.Constants.Table.Dm_Employee, U.TableManager.Alias.Company);
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, U.Constants.Table.Dm_Employee, U.TableManager.Alias.Company);
                 // Keyed on EmployeeID. The identity and ID checks below read this table's rows.
                 this.DataSet.Tables[U.Constants.Table.Dm_Employee].PrimaryKey = new DataColumn[] { this.DataSet.Tables[U.Constants.Table.Dm_Employee].Columns[@"EmployeeID"] };
             }

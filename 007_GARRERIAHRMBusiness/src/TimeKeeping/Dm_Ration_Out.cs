@@ -69,16 +69,16 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableStructure(TableName, "ID", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableStructure(TableName, "WORKING_EMPLOYEE_ID", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableStructure(TableName, "IS_PRIVATE", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableStructure(TableName, "IN_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableStructure(TableName, "OUT_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableStructure(TableName, "SHIFT_NUMBER", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableStructure(TableName, "DELETED", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableStructure(TableName, "NOTE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableStructure(TableName, "COUNTING_MEAL", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetTableStructure(TableName, "LOCATION_ID", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORKING_EMPLOYEE_ID", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_PRIVATE", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IN_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OUT_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SHIFT_NUMBER", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DELETED", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COUNTING_MEAL", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOCATION_ID", DbType.Int64, true));
             ExcludedFieldList = "ID,IN_DATE,IS_PRIVATE,OUT_DATE,WORKING_EMPLOYEE_ID,SHIFT_NUMBER,DELETED,COUNTING_MEAL,LOCATION_ID";
         }
 
@@ -91,7 +91,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // Each lookup table is loaded only when the DataSet does not already hold it, so
             // repeated calls reuse the existing tables.
             if (DataSet.Tables.IndexOf("DM_WORKING_DAY") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WORKING_DAY");
+                GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "DM_WORKING_DAY");
 
             if (DataSet.Tables.IndexOf("DM_EMPLOYEE") < 0)
             {
@@ -103,7 +103,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     DbType.String, Hr_Employee_Accept_Status.Approved);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, Constant.Fields.Employee.EmployeeStatus, DbType.Int64,
                     Hr_Default_Values.EMPLOYEE_STATUS);
-                DataTable tmpEmpTable = GARRERIAMain.TableManager.LoadTable(DataSet, "DM_EMPLOYEE", "LIST_EMPLOYEE");
+                DataTable tmpEmpTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_EMPLOYEE", "LIST_EMPLOYEE");
             }
 
             if (DataSet.Tables.IndexOf("VW_GEN_LOCATION") < 0)
@@ -156,13 +156,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         return;
                     }
                     var sqlCondition = " AND ORGANIZATION_ID IN (" + GetOrganizationFilter() + ")";
-                    var tmpTeamTable = GARRERIAMain.TableManager.LoadTable(DataSet, "VW_HR_TEAM", "LIST_HR_TEAM",
+                    var tmpTeamTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "VW_HR_TEAM", "LIST_HR_TEAM",
                       GetOrganizationFilter(), sqlCondition);
                 }
                 else
                 {
                     const string strOrganizationId = "";
-                    var tmpTeamTable = GARRERIAMain.TableManager.LoadTable(DataSet, "VW_HR_TEAM", "LIST_HR_TEAM",
+                    var tmpTeamTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "VW_HR_TEAM", "LIST_HR_TEAM",
                          strOrganizationId, strOrganizationId);
                 }
             }
@@ -176,16 +176,16 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (GARRERIAMain.IsMultiOrganization == true)
             {
                 var sqlCondition = "SELECT a.* FROM list_load_team a WHERE (" + GetOrganizationFilter() + ")";
-                var tmpTeamTable = GARRERIAMain.TableManager.LoadTable(DataSet, "VW_HR_TEAM", "LIST_HR_TEAM",
+                var tmpTeamTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "VW_HR_TEAM", "LIST_HR_TEAM",
                     GetOrganizationFilter(), sqlCondition);
             }
             else
             {
                 const string strOrganizationId = "";
-                var tmpTeamTable = GARRERIAMain.TableManager.LoadTable(DataSet, "VW_HR_TEAM", "LIST_HR_TEAM",
+                var tmpTeamTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "VW_HR_TEAM", "LIST_HR_TEAM",
                      strOrganizationId, strOrganizationId);
             }
-            var tmpEmployeeTable = GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WORKING_DAY");
+            var tmpEmployeeTable = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "DM_WORKING_DAY");
         }
         public override DataRow AddNew()
         {

@@ -63,18 +63,18 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // duplicate table.
             if (this.DataSet.Tables.IndexOf("dm_section") < 0)
             {
-                DataTable ddl_section = GARRERIAMain.TableManager.InitTableSchema(this.DataSet, "dm_section", "section_id", "dm_section");
+                DataTable ddl_section = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "dm_section", "section_id", "dm_section");
             }
 
             if (this.DataSet.Tables.IndexOf("dm_section_gr") < 0)
             {
-                DataTable ddl_section_gr = GARRERIAMain.TableManager.InitTableSchema(this.DataSet, "dm_section_gr", "section_gr_id", "dm_section_gr");
+                DataTable ddl_section_gr = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "dm_section_gr", "section_gr_id", "dm_section_gr");
             }
         }
 
         public override void RefreshDm()
         {
-            DataTable ddl_section_gr = GARRERIAMain.TableManager.InitTableSchema(this.DataSet, "dm_section", "section_id", "dm_section");
+            DataTable ddl_section_gr = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "dm_section", "section_id", "dm_section");
         }
 
         public override void AddNewData()

@@ -86,7 +86,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // The shift config lookup table is built only when the DataSet lacks it.
             if (this.DataSet.Tables.IndexOf("dm_shift_config") < 0)
             {
-                DataTable ddl_shift_config = GARRERIAMain.TableManager.InitTableSchema(this.DataSet, "dm_shift_config", "shift_config_id", "dm_shift_config");
+                DataTable ddl_shift_config = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "dm_shift_config", "shift_config_id", "dm_shift_config");
             }
         }
 

@@ -19,7 +19,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             List<ItemCombobox> list = new List<ItemCombobox>();
             // The caption is taken from the message manager, and the code stays fixed as the
             // value.
-            list.Add(new ItemCombobox(SC1152, ftsmain.MsgManager.GetCaption("clsempcontact.Btnaddnewnumber")));
+            list.Add(new ItemCombobox(SC1152, ftsmain.MsgManager.Localize("clsempcontact.Btnaddnewnumber")));
 
             return list;
         }

@@ -182,7 +182,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 if (this.DataSet.Tables.IndexOf("Dm_Time_CheckInOut_Devices") < 0)
                 {
-                    this.GARRERIAMain.TableManager.GetDanhMucTable(this.DataSet, "Dm_Time_CheckInOut_Devices", "id,Name,Note,Type,Location,OrgstructureID,Password,PortID,UseSSR5,SerialNumber,BuildingID,Model", "");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Time_CheckInOut_Devices", "id,Name,Note,Type,Location,OrgstructureID,Password,PortID,UseSSR5,SerialNumber,BuildingID,Model", "");
                 }
                 
             }
@@ -869,7 +869,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 if (listTimeLog.Count == 0)
                 {
-                    msg = garreriaMain.ResourceManager.GetString(ConstantCommon.THOIGIANCOHIEULUC, CommonResource.MessageNoDataFound);
+                    msg = garreriaMain.ResourceManager.GetLocalizedText(ConstantCommon.THOIGIANCOHIEULUC, CommonResource.MessageNoDataFound);
                     return false;
                 }
                 num_new_log = 0;
@@ -930,12 +930,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 if (num_new_log > 0)
                 {
                     objTimeChecinout.UpdateData();
-                    msg = "{0} {1} {2} {3} {4}".Format(garreriaMain.ResourceManager.GetString(ConstantCommon.THOIGIANCOHIEULUC, CommonResource.MessageUpdateCompletedSuccessfully), ResourceComm.MessageReceive, listTimeLog.Count, CommonResource.MessageNumberLog, num_new_log);
+                    msg = "{0} {1} {2} {3} {4}".Format(garreriaMain.ResourceManager.GetLocalizedText(ConstantCommon.THOIGIANCOHIEULUC, CommonResource.MessageUpdateCompletedSuccessfully), ResourceComm.MessageReceive, listTimeLog.Count, CommonResource.MessageNumberLog, num_new_log);
                     return true;
                 }
                 else
                 {
-                    msg = "{0} {1} {2} {3}".Format(garreriaMain.ResourceManager.GetString(ConstantCommon.THOIGIANCOHIEULUC, CommonResource.MessageUpdateCompletedSuccessfullyNotHaveData), ResourceComm.MessageReceive, listTimeLog.Count, CommonResource.MessageNumberLog);
+                    msg = "{0} {1} {2} {3}".Format(garreriaMain.ResourceManager.GetLocalizedText(ConstantCommon.THOIGIANCOHIEULUC, CommonResource.MessageUpdateCompletedSuccessfullyNotHaveData), ResourceComm.MessageReceive, listTimeLog.Count, CommonResource.MessageNumberLog);
                     return true;
                 }
             }

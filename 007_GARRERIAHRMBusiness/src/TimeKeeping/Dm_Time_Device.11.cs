@@ -22,7 +22,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 			// 116016. Each field uses a step of 8 ids, so keep that spacing when inserting or
 			// removing a field. The int from ValueTable is cast straight to DbType, so the stored
 			// number has to match a DbType member.
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 421424 ),
 				(DbType)ValueTable.GetInt32( 116008 ),
@@ -33,7 +33,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 			// The entries are added in the same order as the ids, so the position of each field in
 			// FieldCollection follows this listing. Moving an entry changes its index for any code
 			// that reads fields by position.
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1740149 ),
 				(DbType)ValueTable.GetInt32( 116016 ),
@@ -41,7 +41,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1740172 ),
 				(DbType)ValueTable.GetInt32( 116024 ),
@@ -49,7 +49,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1740189 ),
 				(DbType)ValueTable.GetInt32( 116032 ),
@@ -57,7 +57,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1739067 ),
 				(DbType)ValueTable.GetInt32( 116040 ),
@@ -65,7 +65,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1740208 ),
 				(DbType)ValueTable.GetInt32( 116048 ),
@@ -73,7 +73,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1740227 ),
 				(DbType)ValueTable.GetInt32( 116056 ),
@@ -81,7 +81,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1740250 ),
 				(DbType)ValueTable.GetInt32( 116064 ),
@@ -89,7 +89,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1740271 ),
 				(DbType)ValueTable.GetInt32( 116072 ),
@@ -97,7 +97,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1738129 ),
 				(DbType)ValueTable.GetInt32( 116080 ),
@@ -105,7 +105,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1740280 ),
 				(DbType)ValueTable.GetInt32( 116088 ),
@@ -113,7 +113,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1740301 ),
 				(DbType)ValueTable.GetInt32( 116096 ),
@@ -121,7 +121,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1740316 ),
 				(DbType)ValueTable.GetInt32( 116104 ),
@@ -129,7 +129,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1740335 ),
 				(DbType)ValueTable.GetInt32( 116112 ),
@@ -137,7 +137,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1740354 ),
 				(DbType)ValueTable.GetInt32( 116120 ),
@@ -145,7 +145,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1740387 ),
 				(DbType)ValueTable.GetInt32( 116128 ),
@@ -153,7 +153,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1740410 ),
 				(DbType)ValueTable.GetInt32( 116136 ),
@@ -161,7 +161,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1740429 ),
 				(DbType)ValueTable.GetInt32( 116144 ),
@@ -169,7 +169,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1740452 ),
 				(DbType)ValueTable.GetInt32( 116152 ),
@@ -177,7 +177,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1740475 ),
 				(DbType)ValueTable.GetInt32( 116160 ),
@@ -188,7 +188,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 			// This entry and the ones at 183, 383, 399 and 407 use much lower StringTable ids than
 			// their neighbours, but they are still read from the same ValueTable sequence as the
 			// rest.
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 11982 ),
 				(DbType)ValueTable.GetInt32( 116168 ),
@@ -196,7 +196,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 12435 ),
 				(DbType)ValueTable.GetInt32( 116176 ),
@@ -204,7 +204,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1738555 ),
 				(DbType)ValueTable.GetInt32( 116184 ),
@@ -212,7 +212,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1740498 ),
 				(DbType)ValueTable.GetInt32( 116192 ),
@@ -220,7 +220,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1739277 ),
 				(DbType)ValueTable.GetInt32( 116200 ),
@@ -228,7 +228,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1751727 ),
 				(DbType)ValueTable.GetInt32( 116208 ),
@@ -238,7 +238,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 			
 			// From here on the name ids start a higher series. The type and flag ids still carry
 			// on the 8-step sequence without a gap.
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1875679 ),
 				(DbType)ValueTable.GetInt32( 116216 ),
@@ -246,7 +246,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1875710 ),
 				(DbType)ValueTable.GetInt32( 116224 ),
@@ -254,7 +254,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1875741 ),
 				(DbType)ValueTable.GetInt32( 116232 ),
@@ -262,7 +262,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1873864 ),
 				(DbType)ValueTable.GetInt32( 116240 ),
@@ -270,7 +270,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1875760 ),
 				(DbType)ValueTable.GetInt32( 116248 ),
@@ -278,7 +278,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1875789 ),
 				(DbType)ValueTable.GetInt32( 116256 ),
@@ -286,7 +286,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1875808 ),
 				(DbType)ValueTable.GetInt32( 116264 ),
@@ -294,7 +294,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1875837 ),
 				(DbType)ValueTable.GetInt32( 116272 ),
@@ -302,7 +302,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1875858 ),
 				(DbType)ValueTable.GetInt32( 116280 ),
@@ -310,7 +310,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1875883 ),
 				(DbType)ValueTable.GetInt32( 116288 ),
@@ -318,7 +318,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1875924 ),
 				(DbType)ValueTable.GetInt32( 116296 ),
@@ -326,7 +326,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1875967 ),
 				(DbType)ValueTable.GetInt32( 116304 ),
@@ -334,7 +334,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1875996 ),
 				(DbType)ValueTable.GetInt32( 116312 ),
@@ -342,7 +342,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1876021 ),
 				(DbType)ValueTable.GetInt32( 116320 ),
@@ -350,7 +350,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1876058 ),
 				(DbType)ValueTable.GetInt32( 116328 ),
@@ -358,7 +358,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1876097 ),
 				(DbType)ValueTable.GetInt32( 116336 ),
@@ -366,7 +366,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1876132 ),
 				(DbType)ValueTable.GetInt32( 116344 ),
@@ -374,7 +374,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1876171 ),
 				(DbType)ValueTable.GetInt32( 116352 ),
@@ -382,7 +382,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1876190 ),
 				(DbType)ValueTable.GetInt32( 116360 ),
@@ -390,7 +390,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1876215 ),
 				(DbType)ValueTable.GetInt32( 116368 ),
@@ -398,7 +398,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 12172 ),
 				(DbType)ValueTable.GetInt32( 116376 ),
@@ -406,7 +406,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 1876248 ),
 				(DbType)ValueTable.GetInt32( 116384 ),
@@ -414,7 +414,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
 			
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 5849 ),
 				(DbType)ValueTable.GetInt32( 116392 ),
@@ -424,7 +424,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 			
 			// This is the last field. Its flag id, 116404, ends the ValueTable range used by this
 			// method.
-			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField( 
+			this.FieldCollection.Add( ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo( 
 				this.TableName,
 				StringTable.Get( 5862 ),
 				(DbType)ValueTable.GetInt32( 116400 ),

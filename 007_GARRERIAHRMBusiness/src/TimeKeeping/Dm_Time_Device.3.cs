@@ -211,7 +211,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 				String[] strArray;
 				// Loads the employee table and keys it on user_name, and keys the device table on
 				// def_id so the Find below works.
-				DataTable dt_Emp = base.GARRERIAMain.TableManager.GetTable(this.DataSet, GARRERIA.HRMBusiness.TimeKeeping.Dm_Time_Employee.TABLE_NAME, "*");
+				DataTable dt_Emp = base.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, GARRERIA.HRMBusiness.TimeKeeping.Dm_Time_Employee.TABLE_NAME, "*");
 				DataTable masterDetail = this.DataSet.Tables[Dm_Time_Employee.TABLE_NAME];
 				masterDetail.PrimaryKey = new DataColumn[] { this.DataSet.Tables[Dm_Time_Employee.TABLE_NAME].Columns["user_name"] };
 				DataTable dtInfo = this.DataTable;

@@ -17,7 +17,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
             try
             {
-                DataTable oData = GARRERIAMain.TableManager.Get_DataTable_Set(DataSet, "Dm_Time_Device_Sub", "Dm_Time_Device");
+                DataTable oData = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Dm_Time_Device_Sub", "Dm_Time_Device");
                 bool Result;
 
                 // The terminal is disabled before deleting and re-enabled afterwards. If an

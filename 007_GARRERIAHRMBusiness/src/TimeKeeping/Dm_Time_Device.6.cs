@@ -712,16 +712,16 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 // returns false and does not clear the log.
                                 if (SyncDateTimeMachines(Convert.ToInt32(Machine_Id), Functions.GetDateTimeServer(GARRERIAMain)))
                                 {
-                                    status = GARRERIAMain.ResourceManager.GetResourceMsg("TimeKeeping.Machines.msgDateTimeMachineSynced", null);
+                                    status = GARRERIAMain.ResourceManager.GetLocalizedText("TimeKeeping.Machines.msgDateTimeMachineSynced", null);
                                 }
                                 else
                                 {
-                                    status = GARRERIAMain.ResourceManager.GetResourceMsg("TimeKeeping.Machines.msgDateTimeMachineNotSynced", null);
+                                    status = GARRERIAMain.ResourceManager.GetLocalizedText("TimeKeeping.Machines.msgDateTimeMachineNotSynced", null);
                                 }
 
                                 // Wraps the sync message in the success template, with "\r" as its
                                 // first argument.
-                                status = string.Format(GARRERIAMain.ResourceManager.GetResourceMsg("TimeKeeping.Machines.msgGetTimeLogSuccess", null), "\r", status);
+                                status = string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("TimeKeeping.Machines.msgGetTimeLogSuccess", null), "\r", status);
 
                                 // Like the other exits after a connection, this calls EnableDevice
                                 // before DisConnectToDevice.
@@ -734,11 +734,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             // wrapped below.
                             if (SyncDateTimeMachines(Convert.ToInt32(Machine_Id), Functions.GetDateTimeServer(GARRERIAMain)))
                             {
-                                status = GARRERIAMain.ResourceManager.GetResourceMsg("TimeKeeping.Machines.msgDateTimeMachineSynced", null);
+                                status = GARRERIAMain.ResourceManager.GetLocalizedText("TimeKeeping.Machines.msgDateTimeMachineSynced", null);
                             }
                             else
                             {
-                                status = GARRERIAMain.ResourceManager.GetResourceMsg("TimeKeeping.Machines.msgDateTimeMachineNotSynced", null);
+                                status = GARRERIAMain.ResourceManager.GetLocalizedText("TimeKeeping.Machines.msgDateTimeMachineNotSynced", null);
                             }
 
                             bool b_enable_off = Device.EnableDevice(Machine_Id, false);
@@ -753,17 +753,17 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 // UpdateOne are already in the database by this point.
                                 dmTimeCheckInout.UpdateData();
 
-                                status = string.Format(GARRERIAMain.ResourceManager.GetResourceMsg("TimeKeeping.Machines.msgGetTimeLogSuccess", null), "\r", GARRERIAMain.ResourceManager.GetResourceMsg("TimeKeeping.Machines.msgGetTimeLogSuccessNum", null) + " = " + num_new_log.ToString() +", count all = "+ count + "," + " " + status);
+                                status = string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("TimeKeeping.Machines.msgGetTimeLogSuccess", null), "\r", GARRERIAMain.ResourceManager.GetLocalizedText("TimeKeeping.Machines.msgGetTimeLogSuccessNum", null) + " = " + num_new_log.ToString() +", count all = "+ count + "," + " " + status);
                             }
                             else
                             {
-                                status = GARRERIAMain.ResourceManager.GetResourceMsg("TimeKeeping.Machines.msgGetTimeLogNotSuccess", null) + status;
+                                status = GARRERIAMain.ResourceManager.GetLocalizedText("TimeKeeping.Machines.msgGetTimeLogNotSuccess", null) + status;
                                 
                                 // Overwrites the value built on the line above. The message
                                 // reports zero new rows together with the raw count, so a read
                                 // that returned records that were all filtered out can be told
                                 // apart from an empty log.
-                                status = string.Format(GARRERIAMain.ResourceManager.GetResourceMsg("TimeKeeping.Machines.msgGetTimeLogNotSuccess", null), "\r", GARRERIAMain.ResourceManager.GetResourceMsg("TimeKeeping.Machines.msgGetTimeLogSuccessNum", null) + " = " + num_new_log.ToString() + " (Số nhật ký < số máy)," + count + "\r" + " " + status);
+                                status = string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("TimeKeeping.Machines.msgGetTimeLogNotSuccess", null), "\r", GARRERIAMain.ResourceManager.GetLocalizedText("TimeKeeping.Machines.msgGetTimeLogSuccessNum", null) + " = " + num_new_log.ToString() + " (Số nhật ký < số máy)," + count + "\r" + " " + status);
                             }
                         // Clearing uses a new connection with the same ip, port and baud rate. It
                         // runs even when no new rows were stored, and after
@@ -781,19 +781,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     {
                         // The connection failed, so no device calls were made and nothing was
                         // changed.
-                        status = GARRERIAMain.ResourceManager.GetResourceMsg("TimeKeeping.Machines.msgCanNotConnectMachine", null);
+                        status = GARRERIAMain.ResourceManager.GetLocalizedText("TimeKeeping.Machines.msgCanNotConnectMachine", null);
                         return false;
                     }
                 }
                 else
                 {
-                    status = GARRERIAMain.ResourceManager.GetResourceMsg("TimeKeeping.Machines.msgMachineTypeNotConnection", null);
+                    status = GARRERIAMain.ResourceManager.GetLocalizedText("TimeKeeping.Machines.msgMachineTypeNotConnection", null);
                     return false;
                 }
             }
             else
             {
-                status = GARRERIAMain.ResourceManager.GetResourceMsg("TimeKeeping.Machines.msgMachineError", null);
+                status = GARRERIAMain.ResourceManager.GetLocalizedText("TimeKeeping.Machines.msgMachineError", null);
                 return false;
             }
             }

@@ -320,13 +320,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 // are saved.
                                 if (SyncDateTimeMachines(Convert.ToInt32(Machine_Id), Functions.GetDateTimeServer(this.GARRERIAMain)))
                                 {
-                                    StatusDate = this.GARRERIAMain.ResourceManager.Resource_Value(_Resource_Value, _Resource_Value1);
+                                    StatusDate = this.GARRERIAMain.ResourceManager.GetLocalizedText(_Resource_Value, _Resource_Value1);
                                 }
                                 else
                                 {
-                                    StatusDate = this.GARRERIAMain.ResourceManager.Resource_Value(_Resource_Value2, _Resource_Value3);
+                                    StatusDate = this.GARRERIAMain.ResourceManager.GetLocalizedText(_Resource_Value2, _Resource_Value3);
                                 }
-                                status = this.GARRERIAMain.ResourceManager.Resource_Value(_Resource_Value4, _Resource_Value5).Replace(StringUtils.DYNAMIC_1, count_log.ToString()).Replace(StringUtils.DYNAMIC_2, StatusDate);
+                                status = this.GARRERIAMain.ResourceManager.GetLocalizedText(_Resource_Value4, _Resource_Value5).Replace(StringUtils.DYNAMIC_1, count_log.ToString()).Replace(StringUtils.DYNAMIC_2, StatusDate);
                                 // The device is turned back on before disconnecting. Otherwise it
                                 // would stay locked to punches.
                                 bool bViewEnable = Device.EnableDevice(Machine_Id, true);
@@ -337,11 +337,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             // re-enabled. The result only changes the wording of the status.
                             if (SyncDateTimeMachines(Convert.ToInt32(Machine_Id), Functions.GetDateTimeServer(this.GARRERIAMain)))
                             {
-                                StatusDate = this.GARRERIAMain.ResourceManager.Resource_Value(_Resource_Value6, _Resource_Value7);
+                                StatusDate = this.GARRERIAMain.ResourceManager.GetLocalizedText(_Resource_Value6, _Resource_Value7);
                             }
                             else
                             {
-                                StatusDate = this.GARRERIAMain.ResourceManager.Resource_Value(_Resource_Value8, _Resource_Value9);
+                                StatusDate = this.GARRERIAMain.ResourceManager.GetLocalizedText(_Resource_Value8, _Resource_Value9);
                             }
                             bool bResultEnable = Device.EnableDevice(Machine_Id, true);
                             // Disconnecting happens before the save, so a slow database write does
@@ -353,11 +353,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 // the catch reports the error and returns false after the device
                                 // has already been released.
                                 CheckInOut.UpdateData();
-                                status = this.GARRERIAMain.ResourceManager.Resource_Value(_Resource_Value10, _Resource_Value11).Replace(StringUtils.DYNAMIC_1, count_log.ToString()).Replace(StringUtils.DYNAMIC_2, StatusDate);
+                                status = this.GARRERIAMain.ResourceManager.GetLocalizedText(_Resource_Value10, _Resource_Value11).Replace(StringUtils.DYNAMIC_1, count_log.ToString()).Replace(StringUtils.DYNAMIC_2, StatusDate);
                             }
                             else
                             {
-                                status = this.GARRERIAMain.ResourceManager.Resource_Value(_Resource_Value12, _Resource_Value13).Replace(StringUtils.DYNAMIC_1, count_log.ToString()).Replace(StringUtils.DYNAMIC_2, StatusDate);
+                                status = this.GARRERIAMain.ResourceManager.GetLocalizedText(_Resource_Value12, _Resource_Value13).Replace(StringUtils.DYNAMIC_1, count_log.ToString()).Replace(StringUtils.DYNAMIC_2, StatusDate);
                             }
                             // The device log is cleared only after the new rows have been saved,
                             // and only on this success path. ClearTimeLog is given the address,
@@ -373,7 +373,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         {
                             // The connection failed and the device was never disabled, so there is
                             // nothing to restore here.
-                            status = this.GARRERIAMain.ResourceManager.Resource_Value(_Resource_Value14, _Resource_Value15);
+                            status = this.GARRERIAMain.ResourceManager.GetLocalizedText(_Resource_Value14, _Resource_Value15);
                             return false;
                         }
                     }
@@ -381,13 +381,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     {
                         // Only TCP connections are handled. Any other connection type returns
                         // false without touching the device.
-                        status = this.GARRERIAMain.ResourceManager.Resource_Value(_Resource_Value16, _Resource_Value17);
+                        status = this.GARRERIAMain.ResourceManager.GetLocalizedText(_Resource_Value16, _Resource_Value17);
                         return false;
                     }
                 }
                 else
                 {
-                    status = this.GARRERIAMain.ResourceManager.Resource_Value(_Resource_Value18, _Resource_Value19);
+                    status = this.GARRERIAMain.ResourceManager.GetLocalizedText(_Resource_Value18, _Resource_Value19);
                     return false;
                 }
             }

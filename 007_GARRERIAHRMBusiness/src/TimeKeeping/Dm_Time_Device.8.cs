@@ -227,7 +227,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 							}
 							else
 							{
-								status = GARRERIAMain.ResourceManager.GetString(GARRERIA.HRM.Resources.Msg.DEVICE, GARRERIA.HRM.Resources.Msg.READ_LOG_ERROR).Replace("@1", time_value.ToString()); ;
+								status = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.HRM.Resources.Msg.DEVICE, GARRERIA.HRM.Resources.Msg.READ_LOG_ERROR).Replace("@1", time_value.ToString()); ;
 								// enable device
 								bool is_EnableDevice = Device.EnableDevice(Machine_Id, true);
 								this.DisConnectToDevice();
@@ -241,11 +241,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 							if (num_new_log > 0)
 							{
 								hr_Device_All_Log.UpdateData();
-								status = GARRERIAMain.ResourceManager.GetString(GARRERIA.HRM.Resources.Msg.DEVICE, GARRERIA.HRM.Resources.Msg.SUCCESS).Replace("@1", time_value.ToString());
+								status = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.HRM.Resources.Msg.DEVICE, GARRERIA.HRM.Resources.Msg.SUCCESS).Replace("@1", time_value.ToString());
 							}
 							else
 							{
-								status = GARRERIAMain.ResourceManager.GetString(GARRERIA.HRM.Resources.Msg.DEVICE, GARRERIA.HRM.Resources.Msg.SUCCESS_NEW_NOT).Replace("@1", time_value.ToString());
+								status = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.HRM.Resources.Msg.DEVICE, GARRERIA.HRM.Resources.Msg.SUCCESS_NEW_NOT).Replace("@1", time_value.ToString());
 							}
 
 							// Clearing runs only after the device is disconnected and any new rows
@@ -260,19 +260,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 						}
 						else
 						{
-							status = GARRERIAMain.ResourceManager.GetString(GARRERIA.HRM.Resources.Msg.DEVICE, GARRERIA.HRM.Resources.Msg.NOT_CONNECT);
+							status = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.HRM.Resources.Msg.DEVICE, GARRERIA.HRM.Resources.Msg.NOT_CONNECT);
 							return false;
 						}
 					}
 					else
 					{
-						status = GARRERIAMain.ResourceManager.GetString(GARRERIA.HRM.Resources.Msg.DEVICE, GARRERIA.HRM.Resources.Msg.TCP_ERROR);
+						status = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.HRM.Resources.Msg.DEVICE, GARRERIA.HRM.Resources.Msg.TCP_ERROR);
 						return false;
 					}
 				}
 				else
 				{
-					status = GARRERIAMain.ResourceManager.GetString(GARRERIA.HRM.Resources.Msg.DEVICE, GARRERIA.HRM.Resources.Msg.NO_DEVICE);
+					status = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.HRM.Resources.Msg.DEVICE, GARRERIA.HRM.Resources.Msg.NO_DEVICE);
 					return false;
 				}
 			}

@@ -38,7 +38,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // message.
             if (result == 0)
             {
-                status = GARRERIAMain.ResourceManager.GetString("ConnectToDeviceSuccessfull", GARRERIAMain.GlobalData.Setting.Language);
+                status = GARRERIAMain.ResourceManager.GetLocalizedText("ConnectToDeviceSuccessfull", GARRERIAMain.GlobalData.Setting.Language);
 
                 List<Pl_Transaction> lstTrans = new List<Pl_Transaction>();// tạo 1 list
 
@@ -93,28 +93,28 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         string formatmsg = @"{0}: {1}
 
 {2}";
-                        status = String.Format(formatmsg, GARRERIAMain.ResourceManager.GetString("GetData_HavenotLog", GARRERIAMain.GlobalData.Setting.Language),
+                        status = String.Format(formatmsg, GARRERIAMain.ResourceManager.GetLocalizedText("GetData_HavenotLog", GARRERIAMain.GlobalData.Setting.Language),
                             lstTrans.Count.ToString(), current.ToLongTimeString());
                     }
                     else
                     {
                         status = String.Format(@"{0}: {1}
 
-{2}", GARRERIAMain.ResourceManager.GetString("GetData_NewLog", GARRERIAMain.GlobalData.Setting.Language), num_new_log.ToString(), current.ToLongTimeString());
+{2}", GARRERIAMain.ResourceManager.GetLocalizedText("GetData_NewLog", GARRERIAMain.GlobalData.Setting.Language), num_new_log.ToString(), current.ToLongTimeString());
                     }
                     return true;
 
                 }
                 else if(GetTrans == 0)
                 {
-                    status = GARRERIAMain.ResourceManager.GetString("GetData_HavenotLog", GARRERIAMain.GlobalData.Setting.Language);
+                    status = GARRERIAMain.ResourceManager.GetLocalizedText("GetData_HavenotLog", GARRERIAMain.GlobalData.Setting.Language);
                     num_new_log = 0;
                     return true;
 
                 }
                 else
                 {
-                    status = GARRERIAMain.ResourceManager.GetString("GetDeviceDataTransactionsFail", GARRERIAMain.GlobalData.Setting.Language);
+                    status = GARRERIAMain.ResourceManager.GetLocalizedText("GetDeviceDataTransactionsFail", GARRERIAMain.GlobalData.Setting.Language);
                     num_new_log = 0;
                     // A failed read still returns true. Only a failed connect returns false, so
                     // callers must read status to tell these cases apart.
@@ -123,7 +123,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             else
             {
-                status = GARRERIAMain.ResourceManager.GetString("ConnectToDeviceError", GARRERIAMain.GlobalData.Setting.Language)
+                status = GARRERIAMain.ResourceManager.GetLocalizedText("ConnectToDeviceError", GARRERIAMain.GlobalData.Setting.Language)
                     + " "
                     + cea8e8fcb318c98b57d214f0d6294b30a.GetError(result, false);
                 // Disconnects again on the failure path so no half-open session is left behind.
@@ -156,13 +156,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString("ClearGLog_Fail"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("ClearGLog_Fail"));
                     }
 
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString("Connectdevicefail"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("Connectdevicefail"));
                 }
             }
             catch (Exception ex)
@@ -236,7 +236,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// </summary>
         public void SyncDateTimeMachines(DateTime date_time)
         {
-            DataTable dtb_Data = GARRERIAMain.TableManager.GetTable(DataSet, Tables.Dm_Time_Device.TableName, Tables.Dm_Time_Machines.TableName);
+            DataTable dtb_Data = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Tables.Dm_Time_Device.TableName, Tables.Dm_Time_Machines.TableName);
             DataTable dtMachines = DataTable;
             // Setting MachineId as the primary key throws if the table holds duplicate or null
             // ids.
@@ -322,7 +322,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             try
             {
 
-                DataTable dtb_Data = GARRERIAMain.TableManager.GetTable(DataSet, Tables.Dm_Time_Device.TableName, Tables.Dm_Time_Machines.TableName);
+                DataTable dtb_Data = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Tables.Dm_Time_Device.TableName, Tables.Dm_Time_Machines.TableName);
                 DataTable dtMachines = DataTable;
                 dtMachines.PrimaryKey = new DataColumn[] { DataTable.Columns[Global.DataFields.MachineId] };
 

@@ -155,7 +155,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // call succeeds. Otherwise it keeps Device.MachineNumber. It is then stored as a
                 // 16-bit value, so Convert.ToInt16 throws above 32767.
                 bool Result_Device_info = Device.GetDeviceInfo(Device.MachineNumber, 32, ref MachineNumber);
-                System.Data.DataTable dt_emp = GARRERIAMain.TableManager.GetTable(DataSet, "Hr_Personal_Profile", "Employee_ID=");
+                System.Data.DataTable dt_emp = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Personal_Profile", "Employee_ID=");
                 Dm_Time_CheckInOut BM = new Dm_Time_CheckInOut(GARRERIAMain, true);
                 DataRow dr = BM.AddNew();
                 dr["Time_Device_ID"] = Convert.ToInt16(MachineNumber);

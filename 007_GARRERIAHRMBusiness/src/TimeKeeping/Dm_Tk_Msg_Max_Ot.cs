@@ -58,12 +58,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // more than once cannot duplicate entries.
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "MAX_OT", DbType.Decimal, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "WARNING_MAX_OT", DbType.Decimal, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "MAXOT_FROM_DATE", DbType.DateTime, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "MAXOT_TO_DATE", DbType.DateTime, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "MAXOT_WARNING_FROM_DATE", DbType.DateTime, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "MAXOT_WARNING_TO_DATE", DbType.DateTime, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MAX_OT", DbType.Decimal, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WARNING_MAX_OT", DbType.Decimal, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MAXOT_FROM_DATE", DbType.DateTime, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MAXOT_TO_DATE", DbType.DateTime, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MAXOT_WARNING_FROM_DATE", DbType.DateTime, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MAXOT_WARNING_TO_DATE", DbType.DateTime, false));
         }
         /// <summary>
         /// Quyen thao tac

@@ -99,17 +99,17 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // Each description goes through garreriaMain.ResourceManager.Get, keyed by a
             // table-field name built from DM_TK_ERR_TYPE, with the GARRERIAResourceManager text as
             // the second argument.
-            dt.Rows.Add("1", GARRERIAResourceManager.ErrTypeCodeTable, garreriaMain.ResourceManager.Get(DataUtil.GetTableField(dt.TableName, "ERROR_ID"),
+            dt.Rows.Add("1", GARRERIAResourceManager.ErrTypeCodeTable, garreriaMain.ResourceManager.GetLocalizedText(DataUtil.GetTableField(dt.TableName, "ERROR_ID"),
                 GARRERIAResourceManager.ErrTypeCodeErr));
-            dt.Rows.Add("2", GARRERIAResourceManager.ErrTypeCodeTable, garreriaMain.ResourceManager.Get(DataUtil.GetTableField(dt.TableName, "TYPE_ERR"),
+            dt.Rows.Add("2", GARRERIAResourceManager.ErrTypeCodeTable, garreriaMain.ResourceManager.GetLocalizedText(DataUtil.GetTableField(dt.TableName, "TYPE_ERR"),
                 GARRERIAResourceManager.ErrTypeCodeInfo));
-            dt.Rows.Add("3", GARRERIAResourceManager.ErrTypeCodeTable, garreriaMain.ResourceManager.Get(DataUtil.GetTableField(dt.TableName, "DESCRIPTION"),
+            dt.Rows.Add("3", GARRERIAResourceManager.ErrTypeCodeTable, garreriaMain.ResourceManager.GetLocalizedText(DataUtil.GetTableField(dt.TableName, "DESCRIPTION"),
                 GARRERIAResourceManager.ErrTypeCodeNull));
-            dt.Rows.Add("4", GARRERIAResourceManager.ErrTypeSalaryComTable, garreriaMain.ResourceManager.Get(DataUtil.GetTableField(dt.TableName, "ERROR_ID"),
+            dt.Rows.Add("4", GARRERIAResourceManager.ErrTypeSalaryComTable, garreriaMain.ResourceManager.GetLocalizedText(DataUtil.GetTableField(dt.TableName, "ERROR_ID"),
                 GARRERIAResourceManager.ErrTypeSalaryComErr));
-            dt.Rows.Add("5", GARRERIAResourceManager.ErrTypeSalaryComTable, garreriaMain.ResourceManager.Get(DataUtil.GetTableField(dt.TableName, "TYPE_ERR"),
+            dt.Rows.Add("5", GARRERIAResourceManager.ErrTypeSalaryComTable, garreriaMain.ResourceManager.GetLocalizedText(DataUtil.GetTableField(dt.TableName, "TYPE_ERR"),
                 GARRERIAResourceManager.ErrTypeSalaryComInfor));
-            dt.Rows.Add("6", GARRERIAResourceManager.ErrTypeSalaryComTable, garreriaMain.ResourceManager.Get(DataUtil.GetTableField(dt.TableName, "DESCRIPTION"),
+            dt.Rows.Add("6", GARRERIAResourceManager.ErrTypeSalaryComTable, garreriaMain.ResourceManager.GetLocalizedText(DataUtil.GetTableField(dt.TableName, "DESCRIPTION"),
                 GARRERIAResourceManager.ErrTypeSalaryComNull));
 
             // AcceptChanges marks the rows as unchanged, so code that reads only changed rows will

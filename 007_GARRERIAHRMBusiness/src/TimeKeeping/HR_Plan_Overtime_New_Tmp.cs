@@ -43,80 +43,80 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "HR_ORGANIZATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "PLAN_S_GROUP_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "HR_EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "DAY_OF_WORK", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "TIME_WORK_TYPE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "S_ORGANIZATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "HR_POSITION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OC_ORGANIZATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "WORK_RANK_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "HOUR_BEGIN_PLAN", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "HOUR_END_PLAN", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "HOUR_BEGIN_POSSIBLE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "HOUR_END_POSSIBLE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVERTIME_TYPE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_BEFORE", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_BEFORE_VALID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_BEFORE_APPROVED", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_AFTER", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_AFTER_VALID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_AFTER_APPROVED", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "HR_TIME_WORK_TYPE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_NIGHT", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_NIGHT_VALID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_NIGHT_BEFORE", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_NIGHT_BEFORE_VALID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_NIGHT_AFTER", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_NIGHT_AFTER_VALID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_GROUPMEAL", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_HOLIDAY", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_HOLIDAY_VALID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_WEEKEND", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_WEEKEND_VALID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_WEEKEND_BEFORE", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_WEEKEND_BEFORE_VALID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_WEEKEND_AFTER", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_WEEKEND_AFTER_VALID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_NORMAL_DAY", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_NORMAL_DAY_VALID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "PLAN_SHIFT_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "WORK_TYPE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_DAYOFF", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_DAYOFF_VALID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_DAYOFF_BEFORE", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_DAYOFF_BEFORE_VALID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "HOUR_TOTAL", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_DAYOFF_AFTER", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_DAYOFF_AFTER_VALID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_DAYOFF_NIGHT", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_DAYOFF_NIGHT_VALID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_DAYOFF_NIGHT_BEFORE", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_DAYOFF_NIGHT_BEFORE_VALID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_DAYOFF_NIGHT_AFTER", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_WEEKEND_BEFORE", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_DAYOFF_NIGHT_AFTER_VALID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_NIGHTOFF", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_NIGHTOFF_VALID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_NIGHTOFF_BEFORE", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_NIGHTOFF_BEFORE_VALID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_NIGHTOFF_AFTER", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_NIGHTOFF_AFTER_VALID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "TIMEPARAM_OT_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "IS_CAL_OVERTIME_NEXT_DAY", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "REMARK", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "OVER_TIME_VALID", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "HOUR_BEGIN_REAL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "HOUR_END_REAL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "DATE_APPROVED", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "PUNISH_HOUR", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "PUNISH_HOUR_MEAL", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "IS_BOOK_MEAL", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "IS_CAL_MEAL", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "IS_LOCKED", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "CREATED_BY_USER_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.RegisterField(TableName, "IS_OVER_TIME", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_S_GROUP_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAY_OF_WORK", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIME_WORK_TYPE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "S_ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_POSITION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OC_ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORK_RANK_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HOUR_BEGIN_PLAN", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HOUR_END_PLAN", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HOUR_BEGIN_POSSIBLE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HOUR_END_POSSIBLE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVERTIME_TYPE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_BEFORE", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_BEFORE_VALID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_BEFORE_APPROVED", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_AFTER", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_AFTER_VALID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_AFTER_APPROVED", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_TIME_WORK_TYPE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_NIGHT", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_NIGHT_VALID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_NIGHT_BEFORE", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_NIGHT_BEFORE_VALID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_NIGHT_AFTER", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_NIGHT_AFTER_VALID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_GROUPMEAL", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_HOLIDAY", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_HOLIDAY_VALID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_WEEKEND", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_WEEKEND_VALID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_WEEKEND_BEFORE", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_WEEKEND_BEFORE_VALID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_WEEKEND_AFTER", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_WEEKEND_AFTER_VALID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_NORMAL_DAY", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_NORMAL_DAY_VALID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_SHIFT_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORK_TYPE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_DAYOFF", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_DAYOFF_VALID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_DAYOFF_BEFORE", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_DAYOFF_BEFORE_VALID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HOUR_TOTAL", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_DAYOFF_AFTER", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_DAYOFF_AFTER_VALID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_DAYOFF_NIGHT", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_DAYOFF_NIGHT_VALID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_DAYOFF_NIGHT_BEFORE", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_DAYOFF_NIGHT_BEFORE_VALID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_DAYOFF_NIGHT_AFTER", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_WEEKEND_BEFORE", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_DAYOFF_NIGHT_AFTER_VALID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_NIGHTOFF", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_NIGHTOFF_VALID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_NIGHTOFF_BEFORE", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_NIGHTOFF_BEFORE_VALID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_NIGHTOFF_AFTER", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_NIGHTOFF_AFTER_VALID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIMEPARAM_OT_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_CAL_OVERTIME_NEXT_DAY", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMARK", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVER_TIME_VALID", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HOUR_BEGIN_REAL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HOUR_END_REAL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_APPROVED", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PUNISH_HOUR", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PUNISH_HOUR_MEAL", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_BOOK_MEAL", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_CAL_MEAL", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_LOCKED", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY_USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_OVER_TIME", DbType.Int16, false));
             ExcludedFieldList = ",HR_ORGANIZATION_ID,HR_EMPLOYEE_ID,DAY_OF_WORK,HR_TIME_WORK_TYPE_ID,PLAN_SHIFT_ID,PLAN_S_GROUP_ID,S_ORGANIZATION_ID,HR_POSITION_ID,OC_ORGANIZATION_ID,WORK_RANK_ID,";
         }
         public override void LoadData()
@@ -210,23 +210,23 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             if (DataSet.Tables.IndexOf("HR_EMPLOYEE") < 0)
             {
-                var otherTable = GARRERIAMain.TableManager.RegisterErrorTable(DataSet, "HR_EMPLOYEE", "ID", "NAME");
+                var otherTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE", "ID", "NAME");
             }
             if (DataSet.Tables.IndexOf("HR_PLAN_OVERTIME_TYPE") < 0)
             {
-                var otherTable = GARRERIAMain.TableManager.RegisterErrorTable(DataSet, "HR_PLAN_OVERTIME_TYPE", "ID", "NAME");
+                var otherTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_PLAN_OVERTIME_TYPE", "ID", "NAME");
             }
             if (DataSet.Tables.IndexOf("HR_TIME_WORK_TYPE") < 0)
             {
-                var otherTable = GARRERIAMain.TableManager.RegisterErrorTable(DataSet, "HR_TIME_WORK_TYPE", "ID", "NAME");
+                var otherTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_TIME_WORK_TYPE", "ID", "NAME");
             }
             if (DataSet.Tables.IndexOf("PLAN_S_GROUP") < 0)
             {
-                var otherTable = GARRERIAMain.TableManager.RegisterErrorTable(DataSet, "PLAN_S_GROUP", "ID", "NAME");
+                var otherTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PLAN_S_GROUP", "ID", "NAME");
             }
             if (DataSet.Tables.IndexOf("PLAN_SHIFT") < 0)
             {
-                var otherTable = GARRERIAMain.TableManager.RegisterErrorTable(DataSet, "PLAN_SHIFT", "ID", "NAME");
+                var otherTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PLAN_SHIFT", "ID", "NAME");
             }
         }
         public override void UpdateData()

@@ -109,7 +109,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                                         if (today.CompareTo(todayTimeA) >= 0 && today.CompareTo(todayTimeB) <= 0)
                                         {
-                                            msg = garreriaMain.ResourceManager.GetString("HRM_Message_OTSalary", SystemLanguage.CurrentLanguage);
+                                            msg = garreriaMain.ResourceManager.GetLocalizedText("HRM_Message_OTSalary", SystemLanguage.CurrentLanguage);
                                             return true;
                                         }
                                     }

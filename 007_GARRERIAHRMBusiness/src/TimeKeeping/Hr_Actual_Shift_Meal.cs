@@ -50,19 +50,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             //Field
             FieldCollection = new List<FieldInfo>();
             //HR_ACTUAL_SHIFT_MEAL_APP_ID
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FPHR_ACTUAL_SHIFT_MEAL.APP_ID, DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FPHR_ACTUAL_SHIFT_MEAL.APP_ID, DbType.Int64, true));
             //EMPLOYEE_ID
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FPHR_ACTUAL_SHIFT_COMMON.EMPLOYEE_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FPHR_ACTUAL_SHIFT_COMMON.EMPLOYEE_ID, DbType.String, false));
             //HR_ACTUAL_SHIFT_MEAL_WORK_MEAL_PERIOD_ID
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FPHR_ACTUAL_SHIFT_MEAL.WORK_MEAL_PERIOD_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FPHR_ACTUAL_SHIFT_MEAL.WORK_MEAL_PERIOD_ID, DbType.String, false));
             //HR_ACTUAL_SHIFT_MEAL_DESCRIPTION
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FPHR_ACTUAL_SHIFT_MEAL.DESCRIPTION, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FPHR_ACTUAL_SHIFT_MEAL.DESCRIPTION, DbType.String, false));
             //HR_ACTUAL_SHIFT_MEAL_MEAT_COUNT
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FPHR_ACTUAL_SHIFT_MEAL.MEAT_COUNT, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FPHR_ACTUAL_SHIFT_MEAL.MEAT_COUNT, DbType.Int32, false));
             //HR_ACTUAL_SHIFT_MEAL_MEAT_TYPE
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FPHR_ACTUAL_SHIFT_MEAL.MEAL_TYPE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FPHR_ACTUAL_SHIFT_MEAL.MEAL_TYPE, DbType.String, false));
             //HR_ACTUAL_SHIFT_MEAL_DIET_ID
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FPHR_ACTUAL_SHIFT_MEAL.DIET_ID, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FPHR_ACTUAL_SHIFT_MEAL.DIET_ID, DbType.Int64, false));
         }
 
         public override void LoadData()
@@ -100,7 +100,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // it once.
             if (DataSet.Tables.IndexOf(DbTableName.HR_EMPLOYEE) < 0)
             {
-                var tblEmp = GARRERIAMain.TableManager.CreateDynamcTableFromView(DataSet, DbTableName.HR_EMPLOYEE, DbViewName.HR_EMPLOYEE_V, DbAliasName.EMP_ALIAS);
+                var tblEmp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DbTableName.HR_EMPLOYEE, DbViewName.HR_EMPLOYEE_V, DbAliasName.EMP_ALIAS);
 
             }
         }
@@ -109,7 +109,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             // Unlike LoadOtherDm, this uses the _ALL view and builds the table without checking
             // whether it already exists.
-            var tblEmp = GARRERIAMain.TableManager.CreateDynamcTableFromView(DataSet, DbTableName.HR_EMPLOYEE, DbViewName.HR_EMPLOYEE_V_ALL, DbAliasName.EMP_ALIAS);
+            var tblEmp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DbTableName.HR_EMPLOYEE, DbViewName.HR_EMPLOYEE_V_ALL, DbAliasName.EMP_ALIAS);
         }
     }
 

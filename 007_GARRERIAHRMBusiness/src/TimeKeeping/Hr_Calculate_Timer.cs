@@ -167,11 +167,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // Each lookup table is loaded only when the DataSet does not already hold it. Repeated
             // calls therefore neither reload nor duplicate these tables.
             if (DataSet.Tables.IndexOf("Hr_StatusCalculateTimerDM") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "Hr_StatusCalculateTimerDM", "Hr_StatusCalculateTimer", "1=1", "");
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_StatusCalculateTimerDM", "Hr_StatusCalculateTimer", "1=1", "");
 
             // The filter "1=1" loads every row of V_HR_TIMEKEEPINGRECORD into the DataSet.
             if (DataSet.Tables.IndexOf("Hr_TimeKeepingRecordDM") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "Hr_TimeKeepingRecordDM", "V_HR_TIMEKEEPINGRECORD", "1=1", "");
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_TimeKeepingRecordDM", "V_HR_TIMEKEEPINGRECORD", "1=1", "");
 
         }
 		#endregion LoadOtherDm

@@ -86,35 +86,35 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
     {
         FieldCollection = new List<FieldInfo>();
 
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "COMPENSATION_COUNT", DbType.Decimal, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPENSATION_COUNT", DbType.Decimal, false));
 
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "EMPLOYEE_ID", DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false));
 
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "EMPLOYEE_NAME", DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_NAME", DbType.String, false));
 
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "ORGANIZATION_ID", DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
 
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "POSITION_ID", DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POSITION_ID", DbType.String, false));
 
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "WORKSHIFT_ID", DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORKSHIFT_ID", DbType.String, false));
 
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "WORKSCHEDULE_ID", DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORKSCHEDULE_ID", DbType.String, false));
 
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "START_DATE", DbType.DateTime, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "START_DATE", DbType.DateTime, false));
 
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TIME_IN", DbType.DateTime, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIME_IN", DbType.DateTime, false));
 
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TIME_OUT", DbType.DateTime, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIME_OUT", DbType.DateTime, false));
 
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "END_DATE", DbType.DateTime, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "END_DATE", DbType.DateTime, false));
 
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "DATE_EFF", DbType.DateTime, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_EFF", DbType.DateTime, false));
 
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "COMPENSATION_TYPE", DbType.Decimal, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPENSATION_TYPE", DbType.Decimal, false));
 
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "WORKDAY_TYPE", DbType.Decimal, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "WORKDAY_COUNT", DbType.Decimal, false));
-        FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "NOTE", DbType.String, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORKDAY_TYPE", DbType.Decimal, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORKDAY_COUNT", DbType.Decimal, false));
+        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String, false));
 
         // Every listed column is named here, including TIME_IN1, TIME_OUT1 and WORKDAY_OFF_SHIFT,
         // which are not in FieldCollection.
@@ -227,20 +227,20 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (DataSet.Tables.IndexOf("Pr_Hr_Organization") < 0)
                 DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
                 if (DataSet.Tables.IndexOf("HR_EMPLOYEE") < 0)
-                    GARRERIAMain.TableManager.LoadOtherDm(DataSet, "HR_EMPLOYEE", "evt_tagallsee");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_EMPLOYEE", "evt_tagallsee");
 
                 if (DataSet.Tables.IndexOf("HR_POSITION") < 0)
-                    GARRERIAMain.TableManager.LoadOtherDm(DataSet, "HR_POSITION", "ORGANIZATION_ID");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_POSITION", "ORGANIZATION_ID");
 
                 if (DataSet.Tables.IndexOf("HR_WORKSHIFT") < 0)
-                    GARRERIAMain.TableManager.LoadOtherDm(DataSet, "HR_WORKSHIFT", "ORGANIZATION_ID");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_WORKSHIFT", "ORGANIZATION_ID");
 
 
                 if (DataSet.Tables.IndexOf("HR_WORKSCHEDULE") < 0)
-                    GARRERIAMain.TableManager.LoadOtherDm(DataSet, "HR_WORKSCHEDULE", "ORGANIZATION_ID");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_WORKSCHEDULE", "ORGANIZATION_ID");
 
                 if (DataSet.Tables.IndexOf("HR_EMPLOYEE_TYPE") < 0)
-                    GARRERIAMain.TableManager.LoadOtherDm(DataSet, "HR_EMPLOYEE_TYPE", "ORGANIZATION_ID");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_EMPLOYEE_TYPE", "ORGANIZATION_ID");
         }
                 #endregion LoadOtherDm
        
@@ -248,11 +248,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             // Unlike LoadOtherDm, nothing here checks whether the table is already present.
             DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
-            DataTable EmployeeTable = GARRERIAMain.TableManager.LoadOtherDm(DataSet, "HR_EMPLOYEE", "evt_tagallsee");
-            DataTable PositionTable = GARRERIAMain.TableManager.LoadOtherDm(DataSet, "HR_POSITION", "ORGANIZATION_ID");
-            DataTable WorkshiftTable = GARRERIAMain.TableManager.LoadOtherDm(DataSet, "HR_WORKSHIFT", "ORGANIZATION_ID");
-            DataTable WorkscheduleTable = GARRERIAMain.TableManager.LoadOtherDm(DataSet, "HR_WORKSCHEDULE", "ORGANIZATION_ID");
-            DataTable EmployeeTypeTable = GARRERIAMain.TableManager.LoadOtherDm(DataSet, "HR_EMPLOYEE_TYPE", "ORGANIZATION_ID");
+            DataTable EmployeeTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_EMPLOYEE", "evt_tagallsee");
+            DataTable PositionTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_POSITION", "ORGANIZATION_ID");
+            DataTable WorkshiftTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_WORKSHIFT", "ORGANIZATION_ID");
+            DataTable WorkscheduleTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_WORKSCHEDULE", "ORGANIZATION_ID");
+            DataTable EmployeeTypeTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_EMPLOYEE_TYPE", "ORGANIZATION_ID");
         }
    
     #region LocalFunction

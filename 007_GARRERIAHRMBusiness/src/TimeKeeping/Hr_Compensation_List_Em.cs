@@ -164,40 +164,40 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }            
             if (DataSet.Tables.IndexOf(TableType.Hr_Sauce_Names) < 0)
             {
-                DataTable TablePr_Hr_Sauce_Names = this.GARRERIAMain.TableManager.GetTable(DataSet, TableType.Hr_Sauce_Names, Hr_Sauce_Names.TableName, TableType.Pr_Organization);
+                DataTable TablePr_Hr_Sauce_Names = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableType.Hr_Sauce_Names, Hr_Sauce_Names.TableName, TableType.Pr_Organization);
             }
             if (DataSet.Tables.IndexOf(TableType.Hr_Titles) < 0)
             {
-                DataTable TablePr_Hr_Titles = this.GARRERIAMain.TableManager.GetTable(DataSet, TableType.Hr_Titles, Hr_Titles.TableName, TableType.Pr_Organization);
+                DataTable TablePr_Hr_Titles = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableType.Hr_Titles, Hr_Titles.TableName, TableType.Pr_Organization);
             }
             if (DataSet.Tables.IndexOf(TableType.Hr_Position) < 0)
             {
-                DataTable tempTable = this.GARRERIAMain.TableManager.GetTable(DataSet, TableType.Hr_Position, Hr_Position.TableName, TableType.Pr_Organization);
+                DataTable tempTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableType.Hr_Position, Hr_Position.TableName, TableType.Pr_Organization);
             }
             if (DataSet.Tables.IndexOf(TableType.Hr_Title_Levels) < 0)
             {
-                DataTable tempTable = this.GARRERIAMain.TableManager.GetTable(DataSet, TableType.Hr_Title_Levels, Hr_Title_Levels.TableName, TableType.Pr_Organization);
+                DataTable tempTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableType.Hr_Title_Levels, Hr_Title_Levels.TableName, TableType.Pr_Organization);
             }
             if (DataSet.Tables.IndexOf(TableType.Pr_Human) < 0)
             {
-                DataTable tempTable = this.GARRERIAMain.TableManager.GetTable(DataSet, TableType.Pr_Human, Pr_Human.TableName, TableType.Pr_Organization);
+                DataTable tempTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableType.Pr_Human, Pr_Human.TableName, TableType.Pr_Organization);
             }
             if ((DataSet.Tables.IndexOf(TableType.Hr_Subsidy_Group) < 0))
             {
                 string strFilter = "EXISTS(SELECT Org_Id FROM " + Hr_Organization.TableName + " WHERE (" + Hr_Subsidy_Group.TableName + ".Org_Id like" + " [" + Hr_Organization.TableName + "].Org_Id + '%') AND (" + Hr_Organization.TableName + ".PR_KEY IN (SELECT Pr_Key FROM " + Pr_Organization.TableName + " WHERE Is_Show = 1)))";
-                DataTable tb = this.GARRERIAMain.TableManager.GetTable(DataSet, TableType.Hr_Subsidy_Group, Hr_Subsidy_Group.TableName, "Org_Id", strFilter);
+                DataTable tb = this.GARRERIAMain.TableManager.LoadTableByCommand(DataSet, TableType.Hr_Subsidy_Group, Hr_Subsidy_Group.TableName, "Org_Id", strFilter);
             }
             #endregion
         }
         public override void RefreshDm()
         {
-            var TablePr_Organization = this.GARRERIAMain.TableManager.GetTable(DataSet, TableType.Hr_Organization, Hr_Organization.TableName, TableType.Pr_Organization);
-            var TablePr_Hr_Sauce_Names = this.GARRERIAMain.TableManager.GetTable(DataSet, TableType.Hr_Sauce_Names, Hr_Sauce_Names.TableName, TableType.Pr_Organization);
-            var TablePr_Hr_Titles = this.GARRERIAMain.TableManager.GetTable(DataSet, TableType.Hr_Titles, Hr_Titles.TableName, TableType.Pr_Organization);
-            var TablePr_Position = this.GARRERIAMain.TableManager.GetTable(DataSet, TableType.Hr_Position, Hr_Position.TableName, TableType.Pr_Organization);
-            var TablePr_Title_Levels = this.GARRERIAMain.TableManager.GetTable(DataSet, TableType.Hr_Title_Levels, Hr_Title_Levels.TableName, TableType.Pr_Organization);
-            var TablePr_Pr_Human = this.GARRERIAMain.TableManager.GetTable(DataSet, TableType.Pr_Human, Pr_Human.TableName, TableType.Pr_Organization);
-            var TablePr_Subsidy_Group = this.GARRERIAMain.TableManager.GetTable(DataSet, TableType.Hr_Subsidy_Group, Hr_Subsidy_Group.TableName, TableType.Pr_Organization);
+            var TablePr_Organization = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableType.Hr_Organization, Hr_Organization.TableName, TableType.Pr_Organization);
+            var TablePr_Hr_Sauce_Names = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableType.Hr_Sauce_Names, Hr_Sauce_Names.TableName, TableType.Pr_Organization);
+            var TablePr_Hr_Titles = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableType.Hr_Titles, Hr_Titles.TableName, TableType.Pr_Organization);
+            var TablePr_Position = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableType.Hr_Position, Hr_Position.TableName, TableType.Pr_Organization);
+            var TablePr_Title_Levels = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableType.Hr_Title_Levels, Hr_Title_Levels.TableName, TableType.Pr_Organization);
+            var TablePr_Pr_Human = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableType.Pr_Human, Pr_Human.TableName, TableType.Pr_Organization);
+            var TablePr_Subsidy_Group = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableType.Hr_Subsidy_Group, Hr_Subsidy_Group.TableName, TableType.Pr_Organization);
         }
     }
 }

@@ -84,16 +84,16 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "device_commands_id", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "SerialNumber", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Commands", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "CommitTime", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "TransTime", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "TransResult", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Description", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "flag_close_table", DbType.Boolean, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "singlecode", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "part_code", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "device_commands_id", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SerialNumber", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Commands", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CommitTime", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TransTime", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TransResult", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "flag_close_table", DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "singlecode", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "part_code", DbType.String, true));
         }
 
         /// <summary>
@@ -128,13 +128,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // not query it again; RefreshDm is the path that always re-reads it.
             if (this.DataSet.Tables.IndexOf("sec_user") < 0)
             {
-                DataTable tbSecUser = this.GARRERIAMain.TableManager.Create(this.DataSet, "sec_user", "sec_user", "SELECT * FROM {databaseName}.[dbo].[sec_user]");
+                DataTable tbSecUser = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "sec_user", "sec_user", "SELECT * FROM {databaseName}.[dbo].[sec_user]");
             }
         }
 
         public override void RefreshDm()
         {
-            DataTable tbSecUser = this.GARRERIAMain.TableManager.Create(this.DataSet, "sec_user", "sec_user", "SELECT * FROM {databaseName}.[dbo].[sec_user]");
+            DataTable tbSecUser = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "sec_user", "sec_user", "SELECT * FROM {databaseName}.[dbo].[sec_user]");
         }
 
         /// <summary>
@@ -292,7 +292,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                 // Under the older scheme, each action flag is checked separately, and only when
                 // rows exist. Otherwise a single combined update and edit check always runs.
-                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("IsOldSecurity")))
+                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("IsOldSecurity")))
                 {
                     if (this.GARRERIAFunction != null || this.mMIRORIAFunction != null)
                     {

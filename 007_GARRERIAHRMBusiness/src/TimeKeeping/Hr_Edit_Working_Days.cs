@@ -125,16 +125,16 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
             // The last argument, "1"!="0", always evaluates to true for every field.
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "CODE", DbType.String, "1"!="0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName,"EMPLOYEE_ID",DbType.String,"1"!="0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName,"PR_ORGANIZATION_ID",DbType.String,"1"!="0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, "1" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "EMPLOYEE_NAME_VN", DbType.String, "1" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "DATE_WORK", DbType.DateTime, "1" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "WORK_DAY_TYPE_ID", DbType.String, "1" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "CA_LVL2_NAME_VN", DbType.String, "1" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "TIME_KEEPING_ID", DbType.String, "1" != "0"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "CA_LVL2_ID", DbType.String, "1" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CODE", DbType.String, "1"!="0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"EMPLOYEE_ID",DbType.String,"1"!="0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"PR_ORGANIZATION_ID",DbType.String,"1"!="0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, "1" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_NAME_VN", DbType.String, "1" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_WORK", DbType.DateTime, "1" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORK_DAY_TYPE_ID", DbType.String, "1" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CA_LVL2_NAME_VN", DbType.String, "1" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIME_KEEPING_ID", DbType.String, "1" != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CA_LVL2_ID", DbType.String, "1" != "0"));
 
             ExcludedFieldList = "";
         }
@@ -286,7 +286,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (this.DataSet.Tables.IndexOf("DEF_ORG2") < 0)
             {
                 orgFilter = this.GetOrganizationFilter();
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DEF_ORG2", "DEF_ORG2", orgFilter + " and " + this.GetPrOrganizationFilter().Replace("ORGANIZATION_ID","id") + "id__int asc");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DEF_ORG2", "DEF_ORG2", orgFilter + " and " + this.GetPrOrganizationFilter().Replace("ORGANIZATION_ID","id") + "id__int asc");
             }
             if (this.DataSet.Tables.IndexOf("HR_Organization") < 0)
             {
@@ -294,7 +294,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             if (this.DataSet.Tables.IndexOf("HAM_Head_Count") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "HAM_Head_Count", "HAM_Head_Count", "", "");
+                GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "HAM_Head_Count", "HAM_Head_Count", "", "");
             }
         }
 

@@ -109,50 +109,50 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "Employee_id", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "Finger04", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "Employee_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "Full_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "Machine_Number", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "Group_Time_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "Finger05", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "Time_Event", DbType.Int16, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "Finger06", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "Machine_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "Employee_Status", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "Event_Time_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "Event_Time_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "Shift_Group_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "Shift_Group_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "Employee_Gender_Delete", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "Finger10", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "TUID", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "JAID", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "Number_Day_Work", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo( TableName, "Working_Day_Name", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Pr_Ogar_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Working_Time_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Working_Time_Type", DbType.Int16, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Is_Portal", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Employee_id", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Finger04", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Employee_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Full_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Machine_Number", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Group_Time_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Finger05", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Time_Event", DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Finger06", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Machine_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Employee_Status", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Event_Time_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Event_Time_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Shift_Group_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Shift_Group_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Employee_Gender_Delete", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Finger10", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "TUID", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "JAID", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Number_Day_Work", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo( TableName, "Working_Day_Name", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Ogar_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Working_Time_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Working_Time_Type", DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Portal", DbType.Decimal, true));
 
             #region Detail
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Finger09", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Working_Time", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Finger01", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Finger02", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Finger03", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Enroll", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Pr_Ogar", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Event_Attendance", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Finger07", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Finger08", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Is_Finger11", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Employee_Status_Delete", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Pr_Ogar_Code", DbType.Int16, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Date_Attendance", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Employee_Name_Delete", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Message", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Date_Important", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Finger09", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Working_Time", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Finger01", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Finger02", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Finger03", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Enroll", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Ogar", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Event_Attendance", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Finger07", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Finger08", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Finger11", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Status_Delete", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Ogar_Code", DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date_Attendance", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Name_Delete", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Message", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date_Important", DbType.String, true));
             #endregion
             // Columns filled by the procedure or computed in LoadData, such as Pr_Ogar_Code and
             // Date_Attendance, are listed here.
@@ -191,7 +191,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             if (!dr_prOgar["Employee_id"].ToString().Equals(row["Employee_id"].ToString()))
                             {
 
-                                string[] str_pr_ogar_err = { GARRERIAMain.ResourceManager.GetString("Lblline", "Line"), " ", row["Employee_id"].ToString(), ": ", dr_prOgar["Employee_id"].ToString(), " - ", GARRERIAMain.ResourceManager.GetString("Message", "Cell"), row["Pr_Ogar_Name"].ToString(), ". Cấp bậc" };
+                                string[] str_pr_ogar_err = { GARRERIAMain.ResourceManager.GetLocalizedText("Lblline", "Line"), " ", row["Employee_id"].ToString(), ": ", dr_prOgar["Employee_id"].ToString(), " - ", GARRERIAMain.ResourceManager.GetLocalizedText("Message", "Cell"), row["Pr_Ogar_Name"].ToString(), ". Cấp bậc" };
                                 string full_error = string.Concat(str_pr_ogar_err); // ERROR Pr_Ogar
 
                                 row["Pr_Ogar_Name"] = "";
@@ -215,11 +215,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadOtherDm()
         {
             if (DataSet.Tables.IndexOf("Pr_Hr_Organization") < 0) DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
-            if (DataSet.Tables.IndexOf("Dm_Gender") < 0) GARRERIAMain.TableManager.CreateTempTable(DataSet, "Dm_Gender", "DataSource");
-            if (DataSet.Tables.IndexOf("Dm_Event_Time") < 0) GARRERIAMain.TableManager.CreateTempTable(DataSet, "Dm_Event_Time", "DataSource");
-            if (DataSet.Tables.IndexOf("Dm_Group_Time") < 0) GARRERIAMain.TableManager.CreateTempTable(DataSet, "Dm_Group_Time", "DataSource");
-            if (DataSet.Tables.IndexOf("Dm_Group_Time_Day_Work") < 0) GARRERIAMain.TableManager.CreateTempTable(DataSet, "Dm_Group_Time_Day_Work", "Dm_Group_Time_Day_Work_Temp");
-            if (DataSet.Tables.IndexOf("Dm_Shift") < 0) GARRERIAMain.TableManager.CreateTempTable(DataSet, "Dm_Shift", "Dm_Group_Time_Day_Work_Temp");
+            if (DataSet.Tables.IndexOf("Dm_Gender") < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Dm_Gender", "DataSource");
+            if (DataSet.Tables.IndexOf("Dm_Event_Time") < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Dm_Event_Time", "DataSource");
+            if (DataSet.Tables.IndexOf("Dm_Group_Time") < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Dm_Group_Time", "DataSource");
+            if (DataSet.Tables.IndexOf("Dm_Group_Time_Day_Work") < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Dm_Group_Time_Day_Work", "Dm_Group_Time_Day_Work_Temp");
+            if (DataSet.Tables.IndexOf("Dm_Shift") < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Dm_Shift", "Dm_Group_Time_Day_Work_Temp");
 
 
         }       
@@ -255,9 +255,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dmGender = GARRERIAMain.TableManager.CreateTempTable(DataSet, "Dm_Gender", "DataSource");
-            DataTable dmGroupTimeDayWork = GARRERIAMain.TableManager.CreateTempTable(DataSet, "Dm_Group_Time_Day_Work", "Dm_Group_Time_Day_Work_Temp");
-            DataTable dmShift = GARRERIAMain.TableManager.CreateTempTable(DataSet, "Dm_Shift", "Dm_Group_Time_Day_Work_Temp");
+            DataTable dmGender = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Dm_Gender", "DataSource");
+            DataTable dmGroupTimeDayWork = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Dm_Group_Time_Day_Work", "Dm_Group_Time_Day_Work_Temp");
+            DataTable dmShift = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Dm_Shift", "Dm_Group_Time_Day_Work_Temp");
         }
 
 

@@ -150,71 +150,71 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Enroll", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Enroll", DbType.Int32, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Holder_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Holder_Name", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Pr_Ogar", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Ogar", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Pr_Ogar_DESC", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Ogar_DESC", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Pr_Group", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Group", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Pr_Group_Desc", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Group_Desc", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Pr_Detail", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Detail", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Pr_Detail_Desc", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Detail_Desc", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Holder_Enroll_Detail", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Holder_Enroll_Detail", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Holder_Finger", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Holder_Finger", DbType.Int32, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "DateUpdate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DateUpdate", DbType.DateTime, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "IsActive", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsActive", DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "FingerImage", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FingerImage", DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "FaceImage", DbType.Object, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FaceImage", DbType.Object, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "FaceImageReference", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FaceImageReference", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "EnrollGroup", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EnrollGroup", DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "UserRoleDevice", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UserRoleDevice", DbType.Int16, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Hr_Email", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Email", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Hr_PhoneNumber", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_PhoneNumber", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Img_User", DbType.Binary, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Img_User", DbType.Binary, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "LHLD40h", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LHLD40h", DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "LHLD40h_Percent", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LHLD40h_Percent", DbType.Decimal, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "OT50", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT50", DbType.Double, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "OT50_Percent", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT50_Percent", DbType.Decimal, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "OT200", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT200", DbType.Double, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "OT200_Percent", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT200_Percent", DbType.Decimal, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "OT270", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT270", DbType.Double, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "OT270_Percent", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT270_Percent", DbType.Decimal, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "OT300", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT300", DbType.Double, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "OT300_Percent", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT300_Percent", DbType.Decimal, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "OT400", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT400", DbType.Double, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "OT400_Percent", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT400_Percent", DbType.Decimal, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeField(TableName, "Description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, false));
 
             ExcludedFieldList = "Enroll,Pr_Ogar,Pr_Ogar_DESC,Pr_Group_Desc,Pr_Group,Pr_Detail_Desc,Holder_Enroll_Detail,Holder_Name,Pr_Detail,Pr_Group,FaceImage";
         }
@@ -258,13 +258,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             {
                                 string[] temp = new string[]
                                 {
-                                (GARRERIAMain.ResourceManager.GetTextFromResourceEx("TX", "CapNhatSoLieuVauToMayChamCong")),
+                                (GARRERIAMain.ResourceManager.GetLocalizedText("TX", "CapNhatSoLieuVauToMayChamCong")),
                                     "\r\n- ",
                                     dr["Employee_id"].ToString(),
                                     " --> ",
                                     drEmp["Employee_id"].ToString(),
                                     "  ",
-                                    (GARRERIAMain.ResourceManager.GetTextFromResourceEx("TX", "TheChamCong")),
+                                    (GARRERIAMain.ResourceManager.GetLocalizedText("TX", "TheChamCong")),
                                     dr["Enroll"].ToString(),
                                     "HoDaTonTai"
                                 };
@@ -302,19 +302,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
             if (DataSet.Tables.IndexOf("PR_Hr_OGar_AVG") < 0)
             {
-                DataTable dtOGarAvg = GARRERIAMain.TableManager.GetTable(this.DataSet, "PR_Hr_OGar_AVG", GARRERIATableFillModeCollection.LAST_REFRESHED_LOCAL);
+                DataTable dtOGarAvg = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "PR_Hr_OGar_AVG", GARRERIATableFillModeCollection.LAST_REFRESHED_LOCAL);
 
             }
 
             if (DataSet.Tables.IndexOf(HRTableCollection.Pr_HrTable) < 0)
             {
-                DataTable dtPr = GARRERIAMain.TableManager.GetTable(this.DataSet, HRTableCollection.Pr_HrTable, GARRERIATableFillModeCollection.LAST_REFRESHED_LOCAL);
+                DataTable dtPr = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, HRTableCollection.Pr_HrTable, GARRERIATableFillModeCollection.LAST_REFRESHED_LOCAL);
 
             }
 
             if (DataSet.Tables.IndexOf("Hr_Finger") < 0)
             {
-                DataTable dtFinger = GARRERIAMain.TableManager.GetTable(this.DataSet, "Hr_Finger", GARRERIATableFillModeCollection.LAST_REFRESHED_LOCAL);
+                DataTable dtFinger = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Finger", GARRERIATableFillModeCollection.LAST_REFRESHED_LOCAL);
             }
         }
         public override void LoadOtherDm(string table_name)
@@ -347,9 +347,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         //
         public override void RefreshDm()
         {
-            DataTable dtTable = GARRERIAMain.TableManager.GetTable(this.DataSet, "PR_Hr_OGar_AVG", GARRERIATableFillModeCollection.LAST_REFRESHED_LOCAL);
-            DataTable dtPr_Hr_Detail_Finger = GARRERIAMain.TableManager.GetTable(this.DataSet, "Pr_Hr_Detail_Finger", "Enroll,Pr_Ogar_AKL,IsActive");
-            DataTable dtPr_Hr_Detail_Finger_Temp = GARRERIAMain.TableManager.GetTable(this.DataSet, "Pr_Hr_Detail_Finger_Temp", "Enroll,Pr_Ogar_AKL,IsActive");
+            DataTable dtTable = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "PR_Hr_OGar_AVG", GARRERIATableFillModeCollection.LAST_REFRESHED_LOCAL);
+            DataTable dtPr_Hr_Detail_Finger = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Pr_Hr_Detail_Finger", "Enroll,Pr_Ogar_AKL,IsActive");
+            DataTable dtPr_Hr_Detail_Finger_Temp = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Pr_Hr_Detail_Finger_Temp", "Enroll,Pr_Ogar_AKL,IsActive");
         }
 
         //
@@ -723,7 +723,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             try
             {
                 string strSQL = "Spd_Hr_Time_Finger_Booking_Pr_Detail_Finger_FromTemp_Auto";
-                string today = GARRERIAMain.SystemVars.GetValueByVarName("Date System").ToString();
+                string today = GARRERIAMain.SystemVars.GetSystemVar("Date System").ToString();
                 strSQL = strSQL.Replace("@Enroll_Date_Temp", today);
 
 

@@ -219,8 +219,8 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 			{
 				if (drBio["Employee_Id"].ToString() != row["Employee_Id"].ToString())
 				{
-					string text2 = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetString(base._hr_Isnot_Info, "lbl_Employee_Enroll_Number");
-					text2 = text2 + ":" + row["Employee_id"].ToString() + "; " + drBio["Employee_id"].ToString() + "; " + ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetString("Pr_Detail_Finger_Name", "lbl_Organization_name") + row["Pr_Detail_Finger"].ToString() + ".";
+					string text2 = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(base._hr_Isnot_Info, "lbl_Employee_Enroll_Number");
+					text2 = text2 + ":" + row["Employee_id"].ToString() + "; " + drBio["Employee_id"].ToString() + "; " + ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("Pr_Detail_Finger_Name", "lbl_Organization_name") + row["Pr_Detail_Finger"].ToString() + ".";
 					// Clearing the template means the shared value is not saved for this employee.
 					// The reason is kept in Pr_Detail_Finger_Name.
 					row["Pr_Detail_Finger"] = "";
@@ -251,19 +251,19 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 		}
 		if (base.DataSet.Tables.IndexOf("Data_Main_Hr_z_Org") < 0)
 		{
-			DataTable dataTableOrg = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTable(base.DataSet, "Data_Main_Hr_z_Org", "Data_Main_Hr_Employee");
+			DataTable dataTableOrg = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Data_Main_Hr_z_Org", "Data_Main_Hr_Employee");
 		}
 		if (base.DataSet.Tables.IndexOf("Data_Main_DM_Time_Group") < 0)
 		{
-			DataTable dataTableTimeGroup = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTable(base.DataSet, "Data_Main_DM_Time_Group", "Data_Main_Hr_Employee");
+			DataTable dataTableTimeGroup = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Data_Main_DM_Time_Group", "Data_Main_Hr_Employee");
 		}
 		if (base.DataSet.Tables.IndexOf("Data_Main_DM_Pr_Employee_Group") < 0)
 		{
-			DataTable dataTableEmployeeGroup = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTable(base.DataSet, "Data_Main_DM_Pr_Employee_Group", "Data_Main_Hr_Employee");
+			DataTable dataTableEmployeeGroup = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Data_Main_DM_Pr_Employee_Group", "Data_Main_Hr_Employee");
 		}
 		if (base.DataSet.Tables.IndexOf("Data_Main_DM_Finger_Status_name") < 0)
 		{
-			DataTable dataTableFingerStatus = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTable(base.DataSet, "Data_Main_DM_Finger_Status_name", "Data_Main_Hr_Employee");
+			DataTable dataTableFingerStatus = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Data_Main_DM_Finger_Status_name", "Data_Main_Hr_Employee");
 		}
 		if (base.DataSet.Tables.IndexOf("DmDmDevice_commands_id") < 0)
 		{
@@ -327,9 +327,9 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 
 	public override void RefreshDm()
 	{
-		DataTable dataTable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTable(base.DataSet, "Data_Main_Hr_z_Org", "Data_Main_Hr_Employee");
-		DataTable dataTable2 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTable(base.DataSet, "Data_Main_Hr_Organization", "Data_Main_Hr_Employee_DM_Pr_Employee_Temp");
-		DataTable dataTable3 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTable(base.DataSet, "Data_Main_Hr_Employee_DM_Pr_Bank_Account_Type", "Data_Main_Hr_Employee_DM_Pr_Employee_Temp");
+		DataTable dataTable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Data_Main_Hr_z_Org", "Data_Main_Hr_Employee");
+		DataTable dataTable2 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Data_Main_Hr_Organization", "Data_Main_Hr_Employee_DM_Pr_Employee_Temp");
+		DataTable dataTable3 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Data_Main_Hr_Employee_DM_Pr_Bank_Account_Type", "Data_Main_Hr_Employee_DM_Pr_Employee_Temp");
 	}
 
 	/// <summary>

@@ -84,21 +84,21 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 		{			
 			// 1216 - LoadFields() method
 			this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField (this.TableName, GARRERIAName.FTSCLIENTDATA_FIELD_NAME		,DbType.String , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField (this.TableName, GARRERIAName.UPDATETIME_FIELD_NAME		,DbType.DateTime , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField (this.TableName, "HRM_EMPLOYEE_ID"		,DbType.String , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField (this.TableName, "ELECTRONIC_ID"		,DbType.Decimal , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField (this.TableName, "HRM_CARD_NUMBER"		,DbType.String , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField (this.TableName, "HRM_ALTERNATIVE_CARD_NUM"		,DbType.String , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField (this.TableName              , "CODENUMBER"              , DbType.String, 0 != 0        ));
-             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "HRM_PIN_NUMBER"              , DbType.String, 0 != 0        )); ;
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField (this.TableName, "ENROLL_NUMBER"		,DbType.Decimal , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField (this.TableName, "PASSWORD"		,DbType.String , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField (this.TableName, "STAFF_TITLE"		,DbType.String , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField (this.TableName, "FINGERNAME"		,DbType.String , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField (this.TableName, "PHOTO"		,DbType.Object , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField (this.TableName              , CommonName.EMPLOYEE_END_DATE_FIELD_NAME              , DbType.DateTime, 0 != 0        ));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName              , CommonName.PIN2_FIELD_NAME              , DbType.String, 0 != 0        ));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, GARRERIAName.FTSCLIENTDATA_FIELD_NAME		,DbType.String , 0 != 0		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, GARRERIAName.UPDATETIME_FIELD_NAME		,DbType.DateTime , 0 != 0		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "HRM_EMPLOYEE_ID"		,DbType.String , 0 != 0		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "ELECTRONIC_ID"		,DbType.Decimal , 0 != 0		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "HRM_CARD_NUMBER"		,DbType.String , 0 != 0		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "HRM_ALTERNATIVE_CARD_NUM"		,DbType.String , 0 != 0		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName              , "CODENUMBER"              , DbType.String, 0 != 0        ));
+             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HRM_PIN_NUMBER"              , DbType.String, 0 != 0        )); ;
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "ENROLL_NUMBER"		,DbType.Decimal , 0 != 0		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "PASSWORD"		,DbType.String , 0 != 0		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "STAFF_TITLE"		,DbType.String , 0 != 0		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "FINGERNAME"		,DbType.String , 0 != 0		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "PHOTO"		,DbType.Object , 0 != 0		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName              , CommonName.EMPLOYEE_END_DATE_FIELD_NAME              , DbType.DateTime, 0 != 0        ));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName              , CommonName.PIN2_FIELD_NAME              , DbType.String, 0 != 0        ));
 			// These two key columns are listed in ExcludedFieldList, which the base class reads.
 			this.ExcludedFieldList = "HRM_EMPLOYEE_ID,ENROLL_NUMBER";
 			// end 1216 - LoadFields() method
@@ -129,7 +129,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 			// 1218 - LoadOtherDm() method
 			if (this.DataSet.Tables.IndexOf (GARRERIAObjectList.TEMP_HR_EMPLOYEE_INFOR) < 0)
 			{
-				DataTable dt_temp = this.GARRERIAMain.TableManager.GetLoadedTable (this.DataSet, GARRERIAObjectList.TEMP_HR_EMPLOYEE_INFOR, GARRERIAName.HR_DROPDOWNLIST_SELECT_EMPLOYEE,string.Empty );
+				DataTable dt_temp = this.GARRERIAMain.TableManager.LoadLocalizedTable (this.DataSet, GARRERIAObjectList.TEMP_HR_EMPLOYEE_INFOR, GARRERIAName.HR_DROPDOWNLIST_SELECT_EMPLOYEE,string.Empty );
 			}// end 1218 - LoadOtherDm() method
 		}
 
@@ -141,7 +141,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 		public override void RefreshDm () // Load other Data Maintenance on refresh.
 		{
 			// 1219 - RefreshDm() method
-			DataTable dt_temp = this.GARRERIAMain.TableManager.GetLoadedTable (this.DataSet, GARRERIAObjectList.TEMP_HR_EMPLOYEE_INFOR, GARRERIAName.HR_DROPDOWNLIST_SELECT_EMPLOYEE,string.Empty);
+			DataTable dt_temp = this.GARRERIAMain.TableManager.LoadLocalizedTable (this.DataSet, GARRERIAObjectList.TEMP_HR_EMPLOYEE_INFOR, GARRERIAName.HR_DROPDOWNLIST_SELECT_EMPLOYEE,string.Empty);
 			// end 1219 - RefreshDm() method
 		}
 

@@ -70,39 +70,39 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
 		{
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.Id, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.Hr_Pr_Org_Id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.PR_Emp_Id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.PR_Organization_Id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.PrOrganization_Path, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.PrDepartment_Id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.Brand_Code, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.Organization_Id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.DateStartWork, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.PrGroup_Id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.PrStation_Id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.Day_Start, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.Day_End, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.DateEndWork, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.Id, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.Hr_Pr_Org_Id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.PR_Emp_Id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.PR_Organization_Id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.PrOrganization_Path, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.PrDepartment_Id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.Brand_Code, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.Organization_Id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.DateStartWork, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.PrGroup_Id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.PrStation_Id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.Day_Start, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.Day_End, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.DateEndWork, DbType.DateTime, true));
             // Thirty-one sets of four day columns, one for each possible day of a month.
             // Cal_Ration writes them by day of month.
             for (int i = 1; i <= 31; i++)
             {
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.C_RemainShift + i, DbType.Int32, true));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.C_OddShift + i, DbType.Int32, true));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.C_NightShift + i, DbType.Int32, true));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.Cell_Shift + i, DbType.Int32, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.C_RemainShift + i, DbType.Int32, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.C_OddShift + i, DbType.Int32, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.C_NightShift + i, DbType.Int32, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.Cell_Shift + i, DbType.Int32, true));
             }
             
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.TotalRemainShift, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.TotalOddShift, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.TotalNightShift, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.Cell_TotalShift, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.TotalAllShift, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.IsProcess, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.LockData, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.Detail_Name, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, A.PrGrade_Name, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.TotalRemainShift, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.TotalOddShift, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.TotalNightShift, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.Cell_TotalShift, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.TotalAllShift, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.IsProcess, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.LockData, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.Detail_Name, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.PrGrade_Name, DbType.String, true));
             ExcludedFieldList = A.Ration_Shift_Excluded_Fields;
 		}
 
@@ -120,18 +120,18 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 if (GARRERIAMain.IsMultiOrganization && GARRERIAMain.UserInfo.OrganizationID != A.Root_Organization_Id)
                 {
                     extend_filter = string.Concat(A.Org_Filter_Prefix, GetOrganizationFilter(), A.Org_Filter_Suffix);
-                    DataTable dataTable = GARRERIAMain.TableManager.LoadTable(DataSet, A.tb_Hr_Pr_Org_Shift, A.Pr_Org_Shift_Columns, GetOrganizationFilter(), extend_filter);
+                    DataTable dataTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, A.tb_Hr_Pr_Org_Shift, A.Pr_Org_Shift_Columns, GetOrganizationFilter(), extend_filter);
                 }
                 else
                 {
                     string sType = A.Pr_Org_Shift_Load_Type;
-                    DataTable dataTable = GARRERIAMain.TableManager.LoadTable(DataSet, A.tb_Hr_Pr_Org_Shift, A.Pr_Org_Shift_Columns, A.Default_Filter, sType);
+                    DataTable dataTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, A.tb_Hr_Pr_Org_Shift, A.Pr_Org_Shift_Columns, A.Default_Filter, sType);
                 }
             }
             if (DataSet.Tables.IndexOf(A.tb_Hr_Pr_Org_Shift_Id) < 0)
             {
                 string sType = A.Pr_Org_Shift_Id_Load_Type;
-                DataTable dataTable = GARRERIAMain.TableManager.LoadTable(DataSet, A.tb_Hr_Pr_Org_Shift_Id, A.Hr_Pr_Org_Shift_Id, A.Pr_Org_Shift_Id_Filter, sType);
+                DataTable dataTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, A.tb_Hr_Pr_Org_Shift_Id, A.Hr_Pr_Org_Shift_Id, A.Pr_Org_Shift_Id_Filter, sType);
                 // This composite key on shift id and shift code supports finds by both values
                 // together.
                 DataSet.Tables[A.tb_Hr_Pr_Org_Shift_Id].PrimaryKey = new DataColumn[] { DataSet.Tables[A.tb_Hr_Pr_Org_Shift_Id].Columns[A.Shift_Id], DataSet.Tables[A.tb_Hr_Pr_Org_Shift_Id].Columns[A.Shift_Code] };

@@ -68,35 +68,35 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNullableField(TableName, "EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNullableField(TableName, "ORGANIZATION_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNullableField(TableName, "EMPLOYEE_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNullableField(TableName, "SHIFT_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNullableField(TableName, "NGAY_CONG", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNullableField(TableName, "CONG_NGHI", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNullableField(TableName, "TONG_CONG", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNullableField(TableName, "TANG_CA", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNullableField(TableName, "GIO_DEM", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNullableField(TableName, "CONG_CHUAN", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNullableField(TableName, "CONG_CHENH_LECH", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNullableField(TableName, "CONG_THUC_TE", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNullableField(TableName, "NGHI_CO_LUONG", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNullableField(TableName, "CONG_CON_LAI", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNullableField(TableName, "HE_SO", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SHIFT_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NGAY_CONG", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONG_NGHI", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TONG_CONG", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TANG_CA", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GIO_DEM", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONG_CHUAN", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONG_CHENH_LECH", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONG_THUC_TE", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NGHI_CO_LUONG", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONG_CON_LAI", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HE_SO", DbType.Decimal, false));
             // The field list mirrors the dynamic columns: one per live legend code and one per
             // live leave type. It depends on LoadOtherDm having created both tables.
             foreach (DataRow dr in DataSet.Tables["tkc_employee_legend"].Rows)
             {
                 if (dr.RowState != DataRowState.Deleted)
                 {
-                    FieldCollection.Add(GARRERIAMain.FieldManager.GetNullableField(TableName, dr["TKC_EMPLOYEE_LEGEND_ID"].ToString(), DbType.Int16, false));
+                    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, dr["TKC_EMPLOYEE_LEGEND_ID"].ToString(), DbType.Int16, false));
                 }
             }
             foreach (DataRow dr in DataSet.Tables["tkc_leave_type"].Rows)
             {
                 if (dr.RowState != DataRowState.Deleted)
                 {
-                    FieldCollection.Add(GARRERIAMain.FieldManager.GetNullableField(TableName, dr["TKC_LEAVE_TYPE_ID"].ToString(), DbType.Int16, false));
+                    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, dr["TKC_LEAVE_TYPE_ID"].ToString(), DbType.Int16, false));
                 }
             }
             
@@ -127,15 +127,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             if (DataSet.Tables.IndexOf("tkc_employee_legend") < 0)
             {
-                DataTable t = GARRERIAMain.TableManager.CreateFieldTable(DataSet, "tkc_employee_legend", "VIEW", "hr_employee");
+                DataTable t = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "tkc_employee_legend", "VIEW", "hr_employee");
             }
             if (DataSet.Tables.IndexOf("hr_workday_new") < 0)
             {
-                DataTable t = GARRERIAMain.TableManager.CreateFieldTable(DataSet, "hr_workday_new", "new", "hr_employee");
+                DataTable t = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_workday_new", "new", "hr_employee");
             }
             if (DataSet.Tables.IndexOf("tkc_leave_type") < 0)
             {
-                DataTable t = GARRERIAMain.TableManager.CreateFieldTable(DataSet, "tkc_leave_type", "new", "hr_employee");
+                DataTable t = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "tkc_leave_type", "new", "hr_employee");
                 // Keyed on TKC_LEAVE_TYPE_ID so leave types can be found by id.
                 DataColumn[] cols = new DataColumn[] { DataSet.Tables["tkc_leave_type"].Columns["TKC_LEAVE_TYPE_ID"] };
                 t.PrimaryKey = cols;
@@ -145,8 +145,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void RefreshDm()
         {
             DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
-            DataTable t = GARRERIAMain.TableManager.CreateFieldTable(DataSet, "tkc_employee_legend", "MODIFY", "hr_employee");
-            DataTable v = GARRERIAMain.TableManager.CreateFieldTable(DataSet, "tkc_leave_type", "new", "hr_employee");
+            DataTable t = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "tkc_employee_legend", "MODIFY", "hr_employee");
+            DataTable v = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "tkc_leave_type", "new", "hr_employee");
         }
         public override void LoadData()
         {

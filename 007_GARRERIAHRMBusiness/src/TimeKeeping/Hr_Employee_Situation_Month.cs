@@ -82,27 +82,27 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.BuildField(TableName, EmployeeID, DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.BuildField(TableName, ORGANIZE_LEVEL_MANAGER_DISPLAY, DbType.Int16, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.BuildField(TableName, Hr_StandWorkingTime, DbType.Int16, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.BuildField(TableName, Hr_StandDayOff, DbType.Int16, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.BuildField(TableName, Va_SatisfiedTimeInMonth, DbType.Int16, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.BuildField(TableName, Cp_Satisfied, DbType.Int16, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.BuildField(TableName, Hr_Va_WorkOnDayOff, DbType.Int16, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.BuildField(TableName, Hr_Va_WorkOnDayOff_Real, DbType.Int16, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.BuildField(TableName, Hr_Va_WorkOnDayOff_Allowance, DbType.Int16, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.BuildField(TableName, Hr_Va_SumAllDayOff, DbType.Int16, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.BuildField(TableName, Ovt_Day_Total, DbType.Int16, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.BuildField(TableName, Hr_PublicDayOff, DbType.Int16, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.BuildField(TableName, Hr_Va_RemainDayOff, DbType.Int16, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.BuildField(TableName, Hr_Employeeholidays.Hr_Leaveday_Hourconvert, DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EmployeeID, DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ORGANIZE_LEVEL_MANAGER_DISPLAY, DbType.Int16, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_StandWorkingTime, DbType.Int16, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_StandDayOff, DbType.Int16, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Va_SatisfiedTimeInMonth, DbType.Int16, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Cp_Satisfied, DbType.Int16, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Va_WorkOnDayOff, DbType.Int16, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Va_WorkOnDayOff_Real, DbType.Int16, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Va_WorkOnDayOff_Allowance, DbType.Int16, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Va_SumAllDayOff, DbType.Int16, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Ovt_Day_Total, DbType.Int16, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_PublicDayOff, DbType.Int16, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Va_RemainDayOff, DbType.Int16, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employeeholidays.Hr_Leaveday_Hourconvert, DbType.Decimal, false));
             // One Int16 field per leave group, named by the group key, matching the columns
             // LoadData adds to the table.
             foreach (DataRow dr in DataSet.Tables[Tables.CP_LEAVE_GROUP].Rows)
             {
                 if (dr.RowState != DataRowState.Deleted)
                 {
-                    this.FieldCollection.Add(GARRERIAMain.FieldManager.BuildField(this.TableName, dr[Cp_LeaveGroup.PK].ToString(), DbType.Int16, false));
+                    this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, dr[Cp_LeaveGroup.PK].ToString(), DbType.Int16, false));
                 }
             }
             // A key already added from the leave-group table is added again here, so the field
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 if (dr.RowState != DataRowState.Deleted)
                 {
-                    this.FieldCollection.Add(GARRERIAMain.FieldManager.BuildField(this.TableName, dr[Pr_Hr_Cp_Leaveday_Group.Cp_LeaveGroup_PK].ToString(), DbType.Int16, false));
+                    this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, dr[Pr_Hr_Cp_Leaveday_Group.Cp_LeaveGroup_PK].ToString(), DbType.Int16, false));
                 }
             }
         }
@@ -138,11 +138,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             if (DataSet.Tables.IndexOf(Tables.CP_LEAVE_GROUP) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.LoadDataTable(DataSet, Tables.CP_LEAVE_GROUP, Cp_LeaveGroup.FIELDS, OrderBy);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.CP_LEAVE_GROUP, Cp_LeaveGroup.FIELDS, OrderBy);
             }
             if (DataSet.Tables.IndexOf(Tables.PR_CP_LEAVEDAY_GROUP) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.LoadDataTable(DataSet, Tables.PR_CP_LEAVEDAY_GROUP, Pr_Hr_Cp_Leaveday_Group.FIELDS, OrderBy);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.PR_CP_LEAVEDAY_GROUP, Pr_Hr_Cp_Leaveday_Group.FIELDS, OrderBy);
             }
         }
 
@@ -153,15 +153,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // The organisation filter is applied twice: as an argument and wrapped inside the
                 // duty-sector condition closed by the bracket.
                 String cWhere = Hr_Organization_District.DUTY_SECTOR_WHERE_ORG + this.GetOrganizationFilter() + Constants.CLOSE_BRACKET;
-                DataTable dt = GARRERIAMain.TableManager.LoadDataTable(DataSet, Tables.PR_HR_ORGANIZATION, Pr_Hr_Organization.FIELDS, this.GetOrganizationFilter(), cWhere);
+                DataTable dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Tables.PR_HR_ORGANIZATION, Pr_Hr_Organization.FIELDS, this.GetOrganizationFilter(), cWhere);
             }
             else
             {
                 String cWhere = Hr_Organization_District.DUTY_SECTOR_WHERE;
-                DataTable dt = GARRERIAMain.TableManager.LoadDataTable(DataSet, Tables.PR_HR_ORGANIZATION, Pr_Hr_Organization.FIELDS, Pr_Hr_Organization.DEFAULT_WHERE, cWhere);
+                DataTable dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Tables.PR_HR_ORGANIZATION, Pr_Hr_Organization.FIELDS, Pr_Hr_Organization.DEFAULT_WHERE, cWhere);
             }
-            DataTable dt2 = GARRERIAMain.TableManager.LoadDataTable(DataSet, Tables.CP_LEAVE_GROUP, Cp_LeaveGroup.FIELDS, OrderBy);
-            DataTable dt3 = GARRERIAMain.TableManager.LoadDataTable(DataSet, Tables.PR_CP_LEAVEDAY_GROUP, Pr_Hr_Cp_Leaveday_Group.FIELDS, OrderBy);
+            DataTable dt2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.CP_LEAVE_GROUP, Cp_LeaveGroup.FIELDS, OrderBy);
+            DataTable dt3 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tables.PR_CP_LEAVEDAY_GROUP, Pr_Hr_Cp_Leaveday_Group.FIELDS, OrderBy);
         }
 
         /// <summary>

@@ -67,42 +67,42 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "EMPLOYEE_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "EMPLOYEE_CODE", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "EMPLOYEE_NAME", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "PR_ORGANIZATION_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "PR_ORGANIZATION_CODE", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "PR_ORGANIZATION_NAME", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "DATE", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "DAY_OF_WEEK", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "HOUR_COUNT", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "HOUR_COUNT_NAME", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "FROM_DATE", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "TO_DATE", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "NOTE", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "CREATED_BY", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "CREATED_DATE", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "MODIFIED_BY", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "MODIFIED_DATE", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "FROM_WORK_HOUR_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "TO_WORK_HOUR_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "TYPE", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "JOB_TRAN_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "JOB_TRAN_STATUS_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "MANAGER", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "FROM_TIMEKEEPING_TRAN", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "FROM_TIMEKEEPING_TRAN_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "CODE", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "LIST_APPROVED", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "GROUP_TRANS", DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "FROM_DATETIME", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "TO_DATETIME", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "REASON_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "REASON_NAME", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "IP_WAN", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "IP_LAN", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ERROR_MESSAGE", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "FORGET_SHIFT_COUNT", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_CODE", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_ORGANIZATION_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_ORGANIZATION_CODE", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_ORGANIZATION_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATE", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_OF_WEEK", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HOUR_COUNT", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HOUR_COUNT_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FROM_DATE", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TO_DATE", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_BY", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_DATE", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MODIFIED_BY", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MODIFIED_DATE", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FROM_WORK_HOUR_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TO_WORK_HOUR_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TYPE", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_TRAN_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_TRAN_STATUS_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MANAGER", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FROM_TIMEKEEPING_TRAN", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FROM_TIMEKEEPING_TRAN_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CODE", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LIST_APPROVED", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUP_TRANS", DbType.Int32, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FROM_DATETIME", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TO_DATETIME", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REASON_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REASON_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IP_WAN", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IP_LAN", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ERROR_MESSAGE", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FORGET_SHIFT_COUNT", DbType.Decimal, false));
 			this.ExcludedFieldList = "EMPLOYEE_CODE,EMPLOYEE_NAME,JOB_TRAN_STATUS_NAME,PR_ORGANIZATION_CODE,PR_ORGANIZATION_NAME,FULLNAME,IDNO,TITLE_CODE,TITLE_NAME,HOUR_COUNT_NAME";
            
 		}
@@ -319,7 +319,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     else
                         emp_id_filter = "select ID, CODE, NAME,FULLNAME from VW_HR_EMPLOYEE_ALL_OFFLINE where 1 = 1 ";
 
-                    DataTable tbles = this.GARRERIAMain.TableManager.GetTable(DataSet,
+                    DataTable tbles = this.GARRERIAMain.TableManager.LoadTableByCommand(DataSet,
                                                     DataTableName.DM_EMPLOYEE,
                                                     KeyFieldName.ID,
                                                     SortFieldName.NAME,
@@ -340,7 +340,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     else
                     {
                         DataTable tbl =
-                            this.GARRERIAMain.TableManager.GetTable(DataSet,
+                            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                                 DataTableName.HR_PR_ORGANIZATION,
                                 MIRORIATableCollection.HR_PR_ORGANIZATION,
                                 SortFieldName.NAME);
@@ -567,7 +567,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                         if (numberDayOff > 0)
                                             throw new
                                                 GARRERIAException(
-                                                GARRERIAMain.ResourceManager.GetString(
+                                                GARRERIAMain.ResourceManager.GetLocalizedText(
                                                             "P_TERM_OVER_TIME",
                                                                 "P_TERM_OVER_TIME_TEXT"));
                                     }
@@ -587,7 +587,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     {
                                         throw new
                                                    GARRERIAException(
-                                                   GARRERIAMain.ResourceManager.GetString(
+                                                   GARRERIAMain.ResourceManager.GetLocalizedText(
                                                                "P_TERM_OVER_TIME",
                                                                    "P_TERM_OVER_TIME_TEXT"));
                                     }

@@ -53,25 +53,25 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "frames_time_work_id", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "frames_time_work_name", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "time_start", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "time_end", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "cn_next_day", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "overtime_rate", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "ordinary_salary_rate", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "ordinary_food_rate", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "vongoai_rate", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "overtime_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "time_range_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "workday_type", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "working_minute", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "overtime_min", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "night_min", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "description", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "note", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "d_bef", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "d_before_rate", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "frames_time_work_id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "frames_time_work_name", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_start", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_end", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "cn_next_day", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "overtime_rate", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ordinary_salary_rate", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ordinary_food_rate", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "vongoai_rate", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "overtime_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_range_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "workday_type", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "working_minute", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "overtime_min", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "night_min", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "description", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "note", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "d_bef", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "d_before_rate", DbType.Decimal, false));
         }
 
         public override void SetRole()
@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             if (this.DataSet.Tables.IndexOf("hr_overtime") < 0)
             {
-                DataTable dt_add_1 = this.GARRERIAMain.TableManager.GetDataDictionary(this.DataSet, "hr_overtime", "td_hr_overtime");
+                DataTable dt_add_1 = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "hr_overtime", "td_hr_overtime");
                 DataTable dtb = this.DataSet.Tables["hr_overtime"];
                 DataColumn[] keys = new DataColumn[1];
                 keys[0] = this.DataSet.Tables["hr_overtime"].Columns["overtime_id"];
@@ -103,7 +103,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             if (this.DataSet.Tables.IndexOf("sa_time_range") < 0)
             {
-                DataTable dt_add_2 = this.GARRERIAMain.TableManager.GetDataDictionary(this.DataSet, "sa_time_range", "td_defind", "td_hr_overtime");
+                DataTable dt_add_2 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "sa_time_range", "td_defind", "td_hr_overtime");
             }
         }
 
@@ -113,8 +113,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dt_add_1 = this.GARRERIAMain.TableManager.GetDataDictionary(this.DataSet, "sa_time_range", "td_defind", "td_hr_overtime");
-            DataTable dt_add_2 = this.GARRERIAMain.TableManager.GetDataDictionary(this.DataSet, "hr_overtime", "td_hr_overtime");
+            DataTable dt_add_1 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "sa_time_range", "td_defind", "td_hr_overtime");
+            DataTable dt_add_2 = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "hr_overtime", "td_hr_overtime");
             DataTable dtb = this.DataSet.Tables["hr_overtime"];
             DataColumn[] keys = new DataColumn[1];
             keys[0] = this.DataSet.Tables["hr_overtime"].Columns["overtime_id"];

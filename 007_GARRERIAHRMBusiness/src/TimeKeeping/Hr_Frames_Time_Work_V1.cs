@@ -54,20 +54,20 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             FieldCollection = new List<FieldInfo>();
             // The first field is the work-time type id and is the only one passed true. All the
             // others pass false.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, Fields.HR_FRAMES_TIME_TYPE_ID, DbType.String, 0 != 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, Fields.SIGN_NO, DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, Fields.TIME_START, DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, Fields.TIME_END, DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, GARRERIA.Base.Security.Fields.NOTE, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, GARRERIA.Base.Security.Fields.CREATED_BY, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, GARRERIA.Base.Security.Fields.CREATED_DATE, DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, GARRERIA.Base.Security.Fields.UPDATED_BY, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, GARRERIA.Base.Security.Fields.UPDATED_DATE, DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, GARRERIA.Base.Security.Fields.DELETED_BY, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, GARRERIA.Base.Security.Fields.DELETED_DATE, DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, GARRERIA.Base.Security.Fields.ID, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, GARRERIA.Base.Security.Fields.CODE, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldName(TableName, GARRERIA.Base.Security.Fields.NAME, DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.HR_FRAMES_TIME_TYPE_ID, DbType.String, 0 != 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.SIGN_NO, DbType.Int32, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.TIME_START, DbType.DateTime, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.TIME_END, DbType.DateTime, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.NOTE, DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.CREATED_BY, DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.CREATED_DATE, DbType.DateTime, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.UPDATED_BY, DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.UPDATED_DATE, DbType.DateTime, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.DELETED_BY, DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.DELETED_DATE, DbType.DateTime, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.ID, DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.CODE, DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.NAME, DbType.String, 0 != 0));
         }
         /// <summary>
         /// The function key used for permission checks depends on which security scheme is switched
@@ -90,7 +90,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // can then be found and merged by primary key.
             if (this.DataSet.Tables.IndexOf(TableNameCollection.HR_FRAMES) < 0)
             {
-                DataTable obj = GARRERIAMain.TableManager.CreateTable(this.DataSet, TableNameCollection.HR_FRAMES, Fields.ID);
+                DataTable obj = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, TableNameCollection.HR_FRAMES, Fields.ID);
                 DataTable tbt = this.DataSet.Tables[TableNameCollection.HR_FRAMES];
                 DataColumn[] pks = new DataColumn[1];
                 pks[0] = this.DataSet.Tables[TableNameCollection.HR_FRAMES].Columns[GARRERIA.Base.Security.Fields.ID];

@@ -50,15 +50,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Organization_Id", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Shift_Id", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Shift_Name", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Shift_Code", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Shift_DisplayCode", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Shift_Index", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Start_Time", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "End_Time", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Status_Id", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Organization_Id", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Name", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Code", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_DisplayCode", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Index", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Start_Time", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "End_Time", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status_Id", DbType.String, true));
 
             // These fields are shift details shown with each assignment. They are named here so
             // the base class can treat them apart from the key columns.
@@ -129,7 +129,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             //dmHr_Organization_Unit
             if (this.DataSet.Tables.IndexOf("Hr_Organization_Unit") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "Hr_Organization_Unit", "Organization_Id", this.GetOrganizationFilter());
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Organization_Unit", "Organization_Id", this.GetOrganizationFilter());
             }
 
             if (this.DataSet.Tables.IndexOf("Hr_Code") < 0)
@@ -142,16 +142,16 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     if (GARRERIAMain.UserInfo.OrganizationID == GARRERIAObject.TOP_LEVEL)
                     {
                         sfilter = this.GARRERIAMain.QueryManager.QueryObject(GARRERIAQuery.REQUEST_CAN_USE, new DataTable("temp"), this.GetOrganizationFilter(), "Organization_ID");
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "Hr_Code", "Organization_Id", this.GetOrganizationFilter(), sfilter);
+                        GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Hr_Code", "Organization_Id", this.GetOrganizationFilter(), sfilter);
                     }
                     else
                     {
-                        GARRERIAMain.TableManager.LoadTable(this.DataSet, "Hr_Code", "Organization_Id", this.GetOrganizationFilter(), "Organization_Id='TOP_LEVEL'");
+                        GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Hr_Code", "Organization_Id", this.GetOrganizationFilter(), "Organization_Id='TOP_LEVEL'");
                     }
                 }
                 else
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "Hr_Code", "Organization_Id", this.GetOrganizationFilter(), "Organization_Id='TOP_LEVEL'");
+                    GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Hr_Code", "Organization_Id", this.GetOrganizationFilter(), "Organization_Id='TOP_LEVEL'");
                 }
             }
 
@@ -159,7 +159,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (this.DataSet.Tables.IndexOf("Hr_Code_Shift_Type") < 0)
             {
                 // Only codes of the shift-type kind are loaded here.
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "Hr_Code_Shift_Type", "Organization_Id", this.GetOrganizationFilter(), "Shift_Type_Code='CALAMVIEC_LOAI'");
+                GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Hr_Code_Shift_Type", "Organization_Id", this.GetOrganizationFilter(), "Shift_Type_Code='CALAMVIEC_LOAI'");
             }
         }
 
@@ -167,7 +167,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             // This reloads the shift types using the status filter, unlike the type filter used in
             // LoadOtherDm, and it runs even when the table is already loaded.
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "Hr_Code_Shift_Type", "Organization_Id", this.GetOrganizationFilter(),"Status_Id='HIEULUC'");
+            GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Hr_Code_Shift_Type", "Organization_Id", this.GetOrganizationFilter(),"Status_Id='HIEULUC'");
         }
 
         public override DataRow AddNew()

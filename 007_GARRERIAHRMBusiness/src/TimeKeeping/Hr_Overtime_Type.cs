@@ -25,11 +25,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(WT, ftsmain.ResourceManager.GetString(string.Format("{0}_{1}", @"Hr_Overtime_Type", WT), @"Normal time")),
-                new ItemCombobox(Night, ftsmain.ResourceManager.GetString(string.Format("{0}_{1}", @"Hr_Overtime_Type", Night), @"Night hour")),
-                new ItemCombobox(OT, ftsmain.ResourceManager.GetString(string.Format("{0}_{1}", @"Hr_Overtime_Type", OT), @"Overtime")),
-                new ItemCombobox(OT_Night, ftsmain.ResourceManager.GetString(string.Format("{0}_{1}", @"Hr_Overtime_Type", OT_Night), @"Overtime night")),
-                new ItemCombobox(Off, ftsmain.ResourceManager.GetString(string.Format("{0}_{1}", @"Hr_Overtime_Type", Off), @"Off"))
+                new ItemCombobox(WT, ftsmain.ResourceManager.GetLocalizedText(string.Format("{0}_{1}", @"Hr_Overtime_Type", WT), @"Normal time")),
+                new ItemCombobox(Night, ftsmain.ResourceManager.GetLocalizedText(string.Format("{0}_{1}", @"Hr_Overtime_Type", Night), @"Night hour")),
+                new ItemCombobox(OT, ftsmain.ResourceManager.GetLocalizedText(string.Format("{0}_{1}", @"Hr_Overtime_Type", OT), @"Overtime")),
+                new ItemCombobox(OT_Night, ftsmain.ResourceManager.GetLocalizedText(string.Format("{0}_{1}", @"Hr_Overtime_Type", OT_Night), @"Overtime night")),
+                new ItemCombobox(Off, ftsmain.ResourceManager.GetLocalizedText(string.Format("{0}_{1}", @"Hr_Overtime_Type", Off), @"Off"))
             };
         }
     }
@@ -64,15 +64,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.createFieldInfo(this.TableName, @"ID", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.createFieldInfo(this.TableName, @"Overtime_Type", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.createFieldInfo(this.TableName, @"Rate_Machine", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.createFieldInfo(this.TableName, @"Rate_Variant", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.createFieldInfo(this.TableName, @"ID_Workday", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.createFieldInfo(this.TableName, @"ID_Compensation", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.createFieldInfo(this.TableName, @"ID_Pit", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.createFieldInfo(this.TableName, @"Note", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.createFieldInfo(this.TableName, @"Description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"ID", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"Overtime_Type", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"Rate_Machine", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"Rate_Variant", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"ID_Workday", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"ID_Compensation", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"ID_Pit", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"Note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, @"Description", DbType.String, false));
         }
 
         public override void SetRole() { }
@@ -83,13 +83,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // without this check.
             if (this.DataSet.Tables.IndexOf(@"Hr_Work_Time_Sheet") < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.createTable(this.DataSet, @"Hr_Work_Time_Sheet", @"Source", @"ID");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, @"Hr_Work_Time_Sheet", @"Source", @"ID");
             }
         }
 
         public override void RefreshDm()
         {
-            DataTable dt = GARRERIAMain.TableManager.createTable(this.DataSet, @"Hr_Work_Time_Sheet", @"Source", @"ID");
+            DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, @"Hr_Work_Time_Sheet", @"Source", @"ID");
         }
 
         public override void LoadData()

@@ -62,27 +62,27 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             FieldCollection = new List<FieldInfo>();
            
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.TITLE, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.EMPLOYEE_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.PR_DTM_START, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.PR_DTM_END, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.COMPANY_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.PR_CONTRACT_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.PR_TOTAL_TIME, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.PR_OT_REASON, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.PR_ORGANIZATION_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.TXT_STATUS, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.PR_OT_HOUR, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.PR_OT_TYPE_NAME, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.PR_OT_TYPE_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.HR_CONTRACT_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.TXT_RESULT, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.PR_KEY, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.HR_COMPANY_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.TXT_JOB_TRAN, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.PR_DEPARTMENT_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.PR_TOTAL_TIME_NUMBER, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, SystemTables.FieldName.HR_DEPARTMENT_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.TITLE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.EMPLOYEE_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.PR_DTM_START, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.PR_DTM_END, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.COMPANY_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.PR_CONTRACT_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.PR_TOTAL_TIME, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.PR_OT_REASON, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.PR_ORGANIZATION_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.TXT_STATUS, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.PR_OT_HOUR, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.PR_OT_TYPE_NAME, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.PR_OT_TYPE_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.HR_CONTRACT_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.TXT_RESULT, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.PR_KEY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.HR_COMPANY_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.TXT_JOB_TRAN, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.PR_DEPARTMENT_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.PR_TOTAL_TIME_NUMBER, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SystemTables.FieldName.HR_DEPARTMENT_ID, DbType.String, false));
             // These column names are listed in ExcludedFieldList; the base class handles them
             // separately from the other fields declared above.
             ExcludedFieldList = "Title,HR_Employee_Id,PR_DTM_START,PR_DTM_END,HR_Company_Id,PR_Contract_Id,PR_TOTAL_TIME,PR_OT_Reason,PR_Organization_Id,TXT_STATUS,PR_OT_HOUR,PR_OT_Type_Name,PR_OT_Type_Id";
@@ -106,7 +106,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // The employee list takes active staff whose leave date is empty or not yet
                     // reached, plus inactive staff whose leave date has already passed. It is
                     // ordered by organization order, then by employee id.
-                    DataTable empDataTable = GARRERIAMain.TableManager.CreateDataTableById(DataSet, SystemTables.DataTable.HR_EMPLOYEE1, "Hr_Employee",
+                    DataTable empDataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, SystemTables.DataTable.HR_EMPLOYEE1, "Hr_Employee",
                         GetOrganizationFilter() + @",HR_Employee.* 
                            from HR_Employee where ((STT_Status=1 and STT_ACTIVE='1' and (HR_Employee.HR_DTM_NVLY is null or HR_Employee.HR_DTM_NVLY >=dbo.GARRERIA_Fnc_FormatDate(GETDATE()))) or (STT_Status=1 and not STT_ACTIVE='1' and (HR_Employee.HR_DTM_NVLY<=dbo.GARRERIA_Fnc_FormatDate(GETDATE())))) 
                            Order By " + this.GetPrOrganizationFilter().Replace("Pr_Organization_Id", "Pr_Organization_Order") + "HR_Employee.HR_EMPLOYEE_ID");
@@ -114,7 +114,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                 if (DataSet.Tables.IndexOf(SystemTables.DataTable.HR_PLAN_OT_TYPE) < 0)
                 {
-                    DataTable dtOTType = GARRERIAMain.TableManager.CreateDataTableById(DataSet, SystemTables.DataTable.HR_PLAN_OT_TYPE, "Hr_Plan_OT_Item_JT",
+                    DataTable dtOTType = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, SystemTables.DataTable.HR_PLAN_OT_TYPE, "Hr_Plan_OT_Item_JT",
                         "Select HR_Plan_OT_Type.*  from HR_Plan_OT_Type Order by HR_Plan_OT_Type.HR_PLAN_OT_TYPE_ID");
                 }
             }

@@ -16,19 +16,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
         public override void LoadOtherDm() {
             if (!NoDanhmuc) {
                 if (DataSet.Tables.IndexOf(TablePr_Employee.INFO) < 0) {
-                    DataTable mTable = GARRERIAMain.TableManager.GetTable(DataSet, TablePr_Employee.INFO, TablePr_Employee.ID,
+                    DataTable mTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TablePr_Employee.INFO, TablePr_Employee.ID,
                                                  TablePr_Employee.NAME_COL);
                 }
                 if (DataSet.Tables.IndexOf(TablePr_Job_Tran.INFO) < 0) {
-                    DataTable mTable = GARRERIAMain.TableManager.GetTable(DataSet, TablePr_Job_Tran.INFO, TablePr_Job_Tran.ID,
+                    DataTable mTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TablePr_Job_Tran.INFO, TablePr_Job_Tran.ID,
                                                  TablePr_Job_Tran.NAME_COL + Job_Tran_Group.OVERTIME + TablePr_Job_Tran.ALTERNATE_NAME_COL);
                 }
                 if (DataSet.Tables.IndexOf(TableHrPayOvertime.INFO) < 0) {
-                    DataTable mTable = GARRERIAMain.TableManager.GetTable(DataSet, TableHrPayOvertime.INFO, TableHrPayOvertime.EMPLOYEE_ID_COL,
+                    DataTable mTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableHrPayOvertime.INFO, TableHrPayOvertime.EMPLOYEE_ID_COL,
                                                  TablePr_Employee_Type.NAME_COL);
                 }
                 if (DataSet.Tables.IndexOf(Hr_Plan_OverTime.INFO) < 0) {
-                    DataTable mTable = GARRERIAMain.TableManager.GetTable(DataSet, Hr_Plan_OverTime.INFO, TableHrPayOvertime.EMPLOYEE_ID_COL,
+                    DataTable mTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Plan_OverTime.INFO, TableHrPayOvertime.EMPLOYEE_ID_COL,
                                                  TablePr_Employee_Type.NAME_COL);
                 }
                 if (DataSet.Tables.IndexOf(TableHrOrganization.INFO) < 0) {
@@ -39,7 +39,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
                 if (DataSet.Tables.IndexOf(TablePr_Organization.INFO) < 0) {
                     // The parent filter reuses the organization filter with the organization id
                     // column swapped for the parent code column.
-                    DataTable mTable = GARRERIAMain.TableManager.GetTable(DataSet, TablePr_Organization.INFO, TablePr_Organization.ORG_NAME_COL,
+                    DataTable mTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TablePr_Organization.INFO, TablePr_Organization.ORG_NAME_COL,
                                                  GetOrganizationFilter() + TablePr_Organization.ORG_TYPE
                                                  + GetPrOrganizationFilter().Replace(TablePr_Organization.ORGANIZATION_ID_COL, TablePr_Organization.PARENT_CODE_COL)
                                                  + TablePr_Organization.FILTER_SUFFIX);
@@ -48,7 +48,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
                     DataSet.Tables.Add(Job_Tran_Status.LoadStatus2(GARRERIAMain).Copy());
                 }
                 if (DataSet.Tables.IndexOf(TablePr_Employee_Type.INFO) < 0) {
-                    DataTable mTable = GARRERIAMain.TableManager.GetTable(DataSet, TablePr_Employee_Type.INFO, TableHrPayOvertime.EMPLOYEE_ID_COL,
+                    DataTable mTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TablePr_Employee_Type.INFO, TableHrPayOvertime.EMPLOYEE_ID_COL,
                                                  TablePr_Employee_Type.NAME_COL);
                     // The key on ID lets rows in this table be looked up with Rows.Find. Find
                     // throws if no primary key is set.
@@ -73,11 +73,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
         }
 
         public override void RefreshDm() {
-            DataTable dt1 = GARRERIAMain.TableManager.GetTable(DataSet, TablePr_Job_Tran.INFO, TableHrPayOvertime.EMPLOYEE_ID_COL, TableHrPayOvertime.NAME_COL);
-            DataTable dt2 = GARRERIAMain.TableManager.GetTable(DataSet, TableHrPayOvertime.INFO, TableHrPayOvertime.EMPLOYEE_ID_COL, TableHrPayOvertime.NAME_COL);
-            DataTable dt3 = GARRERIAMain.TableManager.GetTable(DataSet, Hr_Plan_OverTime.INFO, TableHrPayOvertime.EMPLOYEE_ID_COL, TableHrPayOvertime.NAME_COL);
-            DataTable dt4 = GARRERIAMain.TableManager.GetTable(DataSet, TableHrOrganization.INFO, TableHrPayOvertime.EMPLOYEE_ID_COL, TableHrPayOvertime.NAME_COL);
-            DataTable dt5 = GARRERIAMain.TableManager.GetTable(DataSet, TableHrPayOvertime.INFO, TableHrPayOvertime.EMPLOYEE_ID_COL, TableHrPayOvertime.NAME_COL);
+            DataTable dt1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TablePr_Job_Tran.INFO, TableHrPayOvertime.EMPLOYEE_ID_COL, TableHrPayOvertime.NAME_COL);
+            DataTable dt2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableHrPayOvertime.INFO, TableHrPayOvertime.EMPLOYEE_ID_COL, TableHrPayOvertime.NAME_COL);
+            DataTable dt3 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Plan_OverTime.INFO, TableHrPayOvertime.EMPLOYEE_ID_COL, TableHrPayOvertime.NAME_COL);
+            DataTable dt4 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableHrOrganization.INFO, TableHrPayOvertime.EMPLOYEE_ID_COL, TableHrPayOvertime.NAME_COL);
+            DataTable dt5 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableHrPayOvertime.INFO, TableHrPayOvertime.EMPLOYEE_ID_COL, TableHrPayOvertime.NAME_COL);
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 try
                 {
                     // If the setting is missing or is not a number, isBaoThai_5day stays 0.
-                    isBaoThai_5day = Convert.ToInt32(GARRERIAMain.SystemVars.Item(GARRERIACommon.ParamIsBaoThai5day));
+                    isBaoThai_5day = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(GARRERIACommon.ParamIsBaoThai5day));
                 }
                 catch (Exception ex)
                 {

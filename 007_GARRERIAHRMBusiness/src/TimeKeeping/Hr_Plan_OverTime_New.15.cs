@@ -30,7 +30,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 			try
 			{
 				// Nothing is sent unless this screen setting is enabled.
-				if (!GarreriaMain.SystemVars.GetCheckScreen("458409"))
+				if (!GarreriaMain.SystemVars.GetSystemVar("458409"))
 					return;
 				// Mail is also skipped when the transaction configuration for this business,
 				// company and module turns sending off.

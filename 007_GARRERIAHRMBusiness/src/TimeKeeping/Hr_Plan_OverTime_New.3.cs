@@ -48,7 +48,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // parsed number is not used later in this method.
             try
             {
-                int ovType = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemDate(GARRERIAMain.GetResource(213506)));
+                int ovType = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(GARRERIAMain.GetResource(213506)));
             }
             catch (Exception)
             {

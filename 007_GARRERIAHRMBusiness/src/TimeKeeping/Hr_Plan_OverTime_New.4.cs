@@ -171,7 +171,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (DataSet.Tables.IndexOf(EPConstant.C_EP_HR_PR_ORGANIZATION_LIST) < 0)
             {
                 sSql = " WHERE Organization_Id in " + Functions.PopulateString((ReverseOrg.listPrOrg));
-                DataTable mOrg = GARRERIAMain.TableManager.GetTable(DataSet, EPConstant.C_EP_HR_PR_ORGANIZATION_LIST, VwHrPrOrganization._Organization_Code, VwHrPrOrganization._Organization_Name, sSql);
+                DataTable mOrg = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, EPConstant.C_EP_HR_PR_ORGANIZATION_LIST, VwHrPrOrganization._Organization_Code, VwHrPrOrganization._Organization_Name, sSql);
             }
 
             sSql = "select a.* from (" + GetSqlSelect("") + ") a where (a.Checker_Id IN (" + GetCheckerList(ReverseOrg)

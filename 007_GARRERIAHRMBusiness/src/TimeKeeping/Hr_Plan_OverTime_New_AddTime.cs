@@ -41,24 +41,24 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "HOURS", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "MINUTES", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "DATE_WORK", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "FROM_TIME", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TO_TIME", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TYPE_OT_ID", DbType.AnsiStringFixedLength, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "SALARY_TYPE_ID", DbType.AnsiStringFixedLength, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "EMPLOYEE_ID", DbType.AnsiStringFixedLength, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TIME_WORK_TYPE_ID", DbType.AnsiStringFixedLength, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "PR_BRANCH_ID", DbType.AnsiStringFixedLength, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "PR_ORGANIZATION_ID", DbType.AnsiStringFixedLength, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "ID", DbType.AnsiStringFixedLength, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "QTY_WORK", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "JOB_WORK_ID", DbType.AnsiStringFixedLength, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "USERID_CREATE", DbType.AnsiStringFixedLength, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "USERID_UPDATE", DbType.AnsiStringFixedLength, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "CREATE_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "UPDATED_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HOURS", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MINUTES", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_WORK", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FROM_TIME", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TO_TIME", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE_OT_ID", DbType.AnsiStringFixedLength, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SALARY_TYPE_ID", DbType.AnsiStringFixedLength, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.AnsiStringFixedLength, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIME_WORK_TYPE_ID", DbType.AnsiStringFixedLength, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_BRANCH_ID", DbType.AnsiStringFixedLength, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORGANIZATION_ID", DbType.AnsiStringFixedLength, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.AnsiStringFixedLength, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QTY_WORK", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_WORK_ID", DbType.AnsiStringFixedLength, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USERID_CREATE", DbType.AnsiStringFixedLength, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USERID_UPDATE", DbType.AnsiStringFixedLength, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATED_DATE", DbType.DateTime, false));
 
         }
         /// <summary>

@@ -78,66 +78,66 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "HR_PLAN_OVERTIME_ID", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "JOB_TRAN_CONFIG_EMPLOYEE_ID_OLD", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "PR_ORG_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "TRANSFER_EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "REASON", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "DECLINE_REASON", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "FROM_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "TO_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "APPROVED_LEVEL", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "OVERTIME_TYPE", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "FROM_TIME", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "TO_TIME", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "BREAK_TIME", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "TOTAL_TIME", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "JOB_TRAN_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "JOB_TRAN_STATUS_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "STATUS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "LIST_EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "PRKEYLIST", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "LIST_PR_ORG_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "APPROVED_EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "APPROVED_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "NOSTEP", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "JOB_TRAN_STEP_EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "JOB_TRAN_CONFIG_EMPLOYEE_ID", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "NOTE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "CREATE_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "MODIFIED_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "CREATE_USER_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "MODIFIED_USER_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "DESCRIPTION", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "JOB_TRAN_ID_REAL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "STATUS_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "REGISTER_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "ACTUAL_FROM_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "ACTUAL_TO_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "ACTUAL_HOURS", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "IS_SYNC", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "NOSTEP_REAL", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "JOB_TRAN_CONFIG_EMPLOYEE_ID_REAL", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "JOB_TRAN_STEP_EMPLOYEE_ID_REAL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "LIST_EMPLOYEE_ID_REAL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "LIST_PR_ORG_ID_REAL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "PR_ORG_EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "EMAIL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "TRANSFER_PR_ORG_EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "TRANSFER_PR_ORG_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "FROM_ESTIMATED_TIME", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "CREATE_USER_EMAIL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "TO_ESTIMATED_TIME", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "EMPLOYEE_EMAIL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "CREATE_USER_EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "MODIFIED_USER_EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "TO_ESTIMATED_TIME_REAL", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "STATUS_EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "FULL_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "ORGANIZATION_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "JOB_TRAN_STEP_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.FieldCreate(TableName, "STATUS_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_PLAN_OVERTIME_ID", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_CONFIG_EMPLOYEE_ID_OLD", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORG_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRANSFER_EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REASON", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DECLINE_REASON", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FROM_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TO_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVED_LEVEL", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OVERTIME_TYPE", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FROM_TIME", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TO_TIME", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BREAK_TIME", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_TIME", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_STATUS_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIST_EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRKEYLIST", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIST_PR_ORG_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVED_EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVED_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOSTEP", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_STEP_EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_CONFIG_EMPLOYEE_ID", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_ID_REAL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REGISTER_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTUAL_FROM_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTUAL_TO_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTUAL_HOURS", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_SYNC", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOSTEP_REAL", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_CONFIG_EMPLOYEE_ID_REAL", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_STEP_EMPLOYEE_ID_REAL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIST_EMPLOYEE_ID_REAL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIST_PR_ORG_ID_REAL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORG_EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMAIL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRANSFER_PR_ORG_EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRANSFER_PR_ORG_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FROM_ESTIMATED_TIME", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_USER_EMAIL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TO_ESTIMATED_TIME", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_EMAIL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_USER_EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_USER_EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TO_ESTIMATED_TIME_REAL", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FULL_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_STEP_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_NAME", DbType.String, false));
             // Marks this column name so the base class leaves it out of its field handling.
             ExcludedFieldList = "Hr_Plan_OverTime_New_V1_Id";
 
@@ -439,7 +439,7 @@ ORDER BY   CREATE_DATE DESC";
             {
                 if (DataSet.Tables.IndexOf("HR_STAFFS") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.CreateReference(DataSet, "HR_STAFFS", "HR_EMPLOYEE", "Employee_Id, Staff_Code, Full_Name, Display_On_Top, Image");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_STAFFS", "HR_EMPLOYEE", "Employee_Id, Staff_Code, Full_Name, Display_On_Top, Image");
                 }
                 if (DataSet.Tables.IndexOf("HR_JOB_TRAN_STATUS") < 0)
                 {
@@ -450,7 +450,7 @@ ORDER BY   CREATE_DATE DESC";
                     // The organisation filter from the base class is rewritten to qualify
                     // PR_ORG_ID with the view name, so the column reference is unambiguous in the
                     // reference query.
-                    DataTable dtPrOrg = GARRERIAMain.TableManager.CreateReference(DataSet, "PR_ORGANIZATION", "VW_HR_ORGANIZATION_AS", GetOrganizationFilter() + " " + GetPrOrganizationFilter().Replace("PR_ORG_ID", "VW_HR_ORGANIZATION_AS.PR_ORG_ID"));
+                    DataTable dtPrOrg = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_ORGANIZATION", "VW_HR_ORGANIZATION_AS", GetOrganizationFilter() + " " + GetPrOrganizationFilter().Replace("PR_ORG_ID", "VW_HR_ORGANIZATION_AS.PR_ORG_ID"));
                 }
                 if (DataSet.Tables.IndexOf("HR_ORGANIZATION") < 0)
                 {
@@ -463,20 +463,20 @@ ORDER BY   CREATE_DATE DESC";
                     // PR_JOB_TRAN is limited to the current user's main working concurrent job,
                     // excluding acting roles.
                     string sql = StringHelpers.Format(@"SELECT * FROM PR_JOB_TRAN WHERE EMPLOYEE_ID = '{0}' AND PR_JOB_CONCURRENTLY_ID IN (SELECT PR_JOB_CONCURRENTLY_ID FROM Hr_Job_Concurrently WHERE WORKING = 1 AND MAIN= 1) AND IS_ACTING = 0", GARRERIAMain.UserInfo.EmployeeId);
-                    DataTable dtPr_Job_tran = GARRERIAMain.TableManager.CreateReference(DataSet, "PR_JOB_TRAN", "HR_EMPLOYEE", "Employee_Id, Staff_Code, Full_Name, Display_On_Top, Image", sql);
+                    DataTable dtPr_Job_tran = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "PR_JOB_TRAN", "HR_EMPLOYEE", "Employee_Id, Staff_Code, Full_Name, Display_On_Top, Image", sql);
                 }
                 if (DataSet.Tables.IndexOf("Job_Tran_Step_Code") < 0)
                 {
                     string sql = "Select * from Job_Tran_Config_Employee_Sub";
-                    DataTable dtSubEmployee = GARRERIAMain.TableManager.CreateReference(DataSet, "Job_Tran_Step_Code", "HR_EMPLOYEE", "Employee_Id, Staff_Code, Full_Name, Display_On_Top, Image", sql);
+                    DataTable dtSubEmployee = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Job_Tran_Step_Code", "HR_EMPLOYEE", "Employee_Id, Staff_Code, Full_Name, Display_On_Top, Image", sql);
                 }
             }
         }
 
         public override void RefreshDm()
         {
-            DataTable dtSubEmployee = GARRERIAMain.TableManager.CreateReference(DataSet, "HR_STAFFS", "HR_EMPLOYEE", "PR_ORG_EMPLOYEE_ID, ORGANIZATION_NAME, FULL_NAME");
-            DataTable dtPr_Job_Tran = GARRERIAMain.TableManager.CreateReference(DataSet, "Hr_Cbbtb_Vw_PrOrg", "HR_EMPLOYEE", "PR_ORG_EMPLOYEE_ID, ORGANIZATION_NAME, FULL_NAME");
+            DataTable dtSubEmployee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_STAFFS", "HR_EMPLOYEE", "PR_ORG_EMPLOYEE_ID, ORGANIZATION_NAME, FULL_NAME");
+            DataTable dtPr_Job_Tran = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Cbbtb_Vw_PrOrg", "HR_EMPLOYEE", "PR_ORG_EMPLOYEE_ID, ORGANIZATION_NAME, FULL_NAME");
         }
 
         /// <summary>

@@ -125,32 +125,32 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "pr_organization_id", DbType.String, true, 32));
             FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "pr_group_id", DbType.String, true, 32));
             FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "shift_id", DbType.String, true, 32));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "status", DbType.Int16)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "work_day", DbType.Date)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "time_plan_start", DbType.Date)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "time_plan_end", DbType.Date)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "time_over", DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "time_over_rq", DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "overtime_type", DbType.Int16));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "is_holiday", DbType.Int16));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "time_rq_start", DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "time_rq_end", DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "time_real_start", DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "time_real_end", DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "time_real_work", DbType.Decimal)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "time_approved", DbType.Decimal)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "time_paid", DbType.Decimal)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "date_worked_start", DbType.Date)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "date_worked_end", DbType.Date)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "time_worked_rq", DbType.Decimal)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "time_worked_skip", DbType.Decimal)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "time_worked_late", DbType.Decimal)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "time_caculator", DbType.Decimal)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "time_caculator_rq", DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "status", DbType.Int16)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "work_day", DbType.Date)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_plan_start", DbType.Date)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_plan_end", DbType.Date)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_over", DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_over_rq", DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "overtime_type", DbType.Int16));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_holiday", DbType.Int16));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_rq_start", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_rq_end", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_real_start", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_real_end", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_real_work", DbType.Decimal)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_approved", DbType.Decimal)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_paid", DbType.Decimal)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_worked_start", DbType.Date)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_worked_end", DbType.Date)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_worked_rq", DbType.Decimal)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_worked_skip", DbType.Decimal)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_worked_late", DbType.Decimal)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_caculator", DbType.Decimal)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_caculator_rq", DbType.Decimal));
             FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "created_by", DbType.String, true, 60)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "created_date", DbType.DateTime, true)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_date", DbType.DateTime, true)); 
             FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "updated_by", DbType.String, true, 60)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "updated_date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "updated_date", DbType.DateTime, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "description", DbType.String, true, 256));
 		}
 
@@ -199,17 +199,17 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 				}
                 if (this.DataSet.Tables.IndexOf("pr_equipment_time_type") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "pr_equipment_time_type", "typeid");
+                    GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "pr_equipment_time_type", "typeid");
                 }
 		        if(this.DataSet.Tables.IndexOf("pr_employee")<0)
 				{
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "pr_employee", "employee_id", this.GetOrganizationFilter());
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "pr_employee", "employee_id", this.GetOrganizationFilter());
                     // The key on employee_id lets callers look employees up with Rows.Find.
                     this.DataSet.Tables["pr_employee"].PrimaryKey = new DataColumn[] { this.DataSet.Tables["pr_employee"].Columns["employee_id"] };
 				}
                 if (this.DataSet.Tables.IndexOf("hr_overtime_type") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTable(this.DataSet, "hr_overtime_type", "value_key", "type");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_overtime_type", "value_key", "type");
 
                 }
 
@@ -218,9 +218,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void RefreshDm()
         {
             this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
-             this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "pr_equipment_time_type", "typeid");
-             this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "pr_employee", "employee_id", GetOrganizationFilter());
-             this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "hr_overtime_type", "value_key", "type");
+             this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "pr_equipment_time_type", "typeid");
+             this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "pr_employee", "employee_id", GetOrganizationFilter());
+             this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_overtime_type", "value_key", "type");
         }
         public override void LoadEmptyData()
         {

@@ -120,19 +120,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 					// The organisation filter is written against Pr_Organization_Id. The Replace
 					// renames it to Pr_OrganizationId, the column on this table. Only rows with
 					// Status below 200 are offered as lookup entries.
-					DataTable o_Hr_Plan_EmployeeOvertimeRegister_Item = GARRERIAMain.TableManager.LoadEmptyTable(DataSet,"Hr_Plan_EmployeeOvertimeRegister_Item", string.Empty, GetOrganizationFilter() + " And Status < 200" + GetPrOrganizationFilter().Replace("Pr_Organization_Id","Pr_OrganizationId"));
+					DataTable o_Hr_Plan_EmployeeOvertimeRegister_Item = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Hr_Plan_EmployeeOvertimeRegister_Item", string.Empty, GetOrganizationFilter() + " And Status < 200" + GetPrOrganizationFilter().Replace("Pr_Organization_Id","Pr_OrganizationId"));
 				} 
 				
 				if(DataSet.Tables.IndexOf("Pr_Employee") < 0)
 				{
 					// Only employees with Status = 2 are offered, sorted by Employee_Code.
-					DataTable o_Pr_Employee = GARRERIAMain.TableManager.LoadEmptyTable(DataSet,"Pr_Employee", "Employee_Code", "Status = 2");
+					DataTable o_Pr_Employee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Pr_Employee", "Employee_Code", "Status = 2");
 				}
 				
 				if(DataSet.Tables.IndexOf("Pr_Group") < 0)
 				{
 					// Pr_Group is sorted by Employee_Code, the same as Pr_Employee.
-					DataTable o_Pr_Group = GARRERIAMain.TableManager.LoadEmptyTable(DataSet,"Pr_Group", "Employee_Code", "Status = 2");
+					DataTable o_Pr_Group = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Pr_Group", "Employee_Code", "Status = 2");
 				}
 			}
 		}

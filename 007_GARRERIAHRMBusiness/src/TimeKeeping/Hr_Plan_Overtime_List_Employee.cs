@@ -98,51 +98,51 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Row_ID, System.Data.DbType.Int32, 0 > 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Employee_ID, System.Data.DbType.String, 50 > 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Stop_Reason, System.Data.DbType.String, 500 > 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Create_By, System.Data.DbType.String, 50 > 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Create_Date, System.Data.DbType.DateTime, 0 > 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Update_By, System.Data.DbType.String, 50 > 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Update_Date, System.Data.DbType.DateTime, 0 > 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Page, System.Data.DbType.String, 50 > 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Role_ID, System.Data.DbType.Int32, 0 > 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Perform_ID, System.Data.DbType.Int32, 0 > 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Status_ID, System.Data.DbType.Int32, 0 > 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Employee_Level, System.Data.DbType.String, 20 > 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Employee_Name, System.Data.DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Organization_ID, System.Data.DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Row_ID, System.Data.DbType.Int32, 0 > 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Employee_ID, System.Data.DbType.String, 50 > 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Stop_Reason, System.Data.DbType.String, 500 > 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Create_By, System.Data.DbType.String, 50 > 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Create_Date, System.Data.DbType.DateTime, 0 > 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Update_By, System.Data.DbType.String, 50 > 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Update_Date, System.Data.DbType.DateTime, 0 > 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Page, System.Data.DbType.String, 50 > 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Role_ID, System.Data.DbType.Int32, 0 > 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Perform_ID, System.Data.DbType.Int32, 0 > 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Status_ID, System.Data.DbType.Int32, 0 > 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Employee_Level, System.Data.DbType.String, 20 > 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Employee_Name, System.Data.DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Bo_Hr_Plan_Overtime_List_Employee.Organization_ID, System.Data.DbType.String));
             // From here on, field names come from other SetValue groups. The loaded table must
             // have columns with those names.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Time_In_Morning, System.Data.DbType.DateTime));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Time_Out_Morning, System.Data.DbType.DateTime));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Time_In_Morning_Val, System.Data.DbType.DateTime));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Time_Out_Morning_Val, System.Data.DbType.DateTime));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Time_In_Afternoon, System.Data.DbType.DateTime));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Time_Out_Afternoon, System.Data.DbType.DateTime));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Description, System.Data.DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Overtime_Time_Index, System.Data.DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Overtime_Type_Index, System.Data.DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Time_In_Afternoon_Val, System.Data.DbType.DateTime));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Time_Out_Afternoon_Val, System.Data.DbType.DateTime));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Day_Register, System.Data.DbType.DateTime));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.User_Register, System.Data.DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Decided_By, System.Data.DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Decided_Date, System.Data.DbType.DateTime));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Bo_Pb_Expense_Apply_Item.Total_Work, System.Data.DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Bo_Pb_Expense_Apply_Item.Max_Total_Work, System.Data.DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Overtime_Detail_ID, System.Data.DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Limit_Night, System.Data.DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Limit_Night_Value, System.Data.DbType.Boolean));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Stop_Reason, System.Data.DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Approved, System.Data.DbType.String));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Is_Limit, System.Data.DbType.Boolean));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Is_Weekend, System.Data.DbType.Boolean));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Weekend_Acreage, System.Data.DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Total_Shift, System.Data.DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Max_Total_Shift, System.Data.DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Total_Work, System.Data.DbType.Decimal));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, SetValue.Hr_Plan_Overtime.Max_Total_Work, System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Time_In_Morning, System.Data.DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Time_Out_Morning, System.Data.DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Time_In_Morning_Val, System.Data.DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Time_Out_Morning_Val, System.Data.DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Time_In_Afternoon, System.Data.DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Time_Out_Afternoon, System.Data.DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Description, System.Data.DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Overtime_Time_Index, System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Overtime_Type_Index, System.Data.DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Time_In_Afternoon_Val, System.Data.DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Time_Out_Afternoon_Val, System.Data.DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Day_Register, System.Data.DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.User_Register, System.Data.DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Decided_By, System.Data.DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Decided_Date, System.Data.DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Bo_Pb_Expense_Apply_Item.Total_Work, System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Bo_Pb_Expense_Apply_Item.Max_Total_Work, System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Overtime_Detail_ID, System.Data.DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Limit_Night, System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Limit_Night_Value, System.Data.DbType.Boolean));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Stop_Reason, System.Data.DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Approved, System.Data.DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Is_Limit, System.Data.DbType.Boolean));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Is_Weekend, System.Data.DbType.Boolean));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Weekend_Acreage, System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Total_Shift, System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Max_Total_Shift, System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Total_Work, System.Data.DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, SetValue.Hr_Plan_Overtime.Max_Total_Work, System.Data.DbType.Decimal));
         }
 
         /// <summary>
@@ -182,25 +182,25 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             if (this.DataSet.Tables.IndexOf(SetValue.Bo_Organization.TableName) < 0)
             {
-                DataTable dtDM = this.GARRERIAMain.TableManager.LoadOtherDmAll(this.DataSet, SetValue.Bo_Organization.TableName, SetValue.Hr_Position_Employee.TableName, SetValue.Bo_Organization.Organization_ID);
+                DataTable dtDM = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, SetValue.Bo_Organization.TableName, SetValue.Hr_Position_Employee.TableName, SetValue.Bo_Organization.Organization_ID);
             }
             if (this.DataSet.Tables.IndexOf(SetValue.Bo_Position_Employee.TableName) < 0)
             {
-                DataTable dtDM = this.GARRERIAMain.TableManager.LoadOtherDmAll(this.DataSet, SetValue.Bo_Position_Employee.TableName, SetValue.Hr_Position_Employee.Position_Employee_ID, SetValue.Bo_Organization.Organization_ID);
+                DataTable dtDM = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, SetValue.Bo_Position_Employee.TableName, SetValue.Hr_Position_Employee.Position_Employee_ID, SetValue.Bo_Organization.Organization_ID);
             }
             if (this.DataSet.Tables.IndexOf(SetValue.Adm_Department.TableName) < 0)
             {
-                DataTable dtDM = this.GARRERIAMain.TableManager.LoadOtherDmAll(this.DataSet, SetValue.Adm_Department.TableName, SetValue.Hr_Employee_Type.EmployeeTypeID);
+                DataTable dtDM = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, SetValue.Adm_Department.TableName, SetValue.Hr_Employee_Type.EmployeeTypeID);
             }
             if (this.DataSet.Tables.IndexOf(SetValue.Hr_Group_Employee.TableName) < 0)
             {
                 // The Hr_Group_Employee lookup is limited to the current user's organization
                 // filter.
-                DataTable dtDM = this.GARRERIAMain.TableManager.LoadOtherDmAll(this.DataSet, SetValue.Hr_Group_Employee.TableName, SetValue.Hr_Position_Employee.TableName, this.GetOrganizationFilter() + SetValue.Hr_Group_Employee.Organization_Filter_End);
+                DataTable dtDM = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, SetValue.Hr_Group_Employee.TableName, SetValue.Hr_Position_Employee.TableName, this.GetOrganizationFilter() + SetValue.Hr_Group_Employee.Organization_Filter_End);
             }
             if (this.DataSet.Tables.IndexOf(SetValue.Hr_Employee_Type.TableName) < 0)
             {
-                DataTable dtDM = this.GARRERIAMain.TableManager.LoadOtherDmAll(this.DataSet, SetValue.Hr_Employee_Type.TableName, SetValue.Hr_Position_Employee.TableName, SetValue.Hr_Employee_Type.EmployeeTypeID);
+                DataTable dtDM = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, SetValue.Hr_Employee_Type.TableName, SetValue.Hr_Position_Employee.TableName, SetValue.Hr_Employee_Type.EmployeeTypeID);
             }
         }
         /// <summary>
@@ -209,12 +209,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dtAPD = GARRERIAMain.TableManager.LoadOtherDmAll(this.DataSet, SetValue.Hr_Organization.TableName, SetValue.Hr_Organization.Code, SetValue.Bo_Organization.Organization_ID);
-            DataTable dtADM = GARRERIAMain.TableManager.LoadOtherDmAll(this.DataSet, SetValue.Bo_Organization.TableName, SetValue.Hr_Position_Employee.TableName, SetValue.Bo_Organization.Organization_ID);
-            DataTable dtPLHSTT = GARRERIAMain.TableManager.LoadOtherDmAll(this.DataSet, SetValue.Hr_Plan_Overtime_Setting.TableName, SetValue.Hr_Plan_Overtime_Setting.Hr_Plan_Overtime_Setting_ID, SetValue.Bo_Organization.Organization_ID);
-            DataTable dtLTES = GARRERIAMain.TableManager.LoadOtherDmAll(this.DataSet, SetValue.Hr_Employee.TableName, SetValue.Hr_Employee.Employee_Code, SetValue.Bo_Organization.Organization_ID);
-            DataTable dtPB = GARRERIAMain.TableManager.LoadOtherDmAll(this.DataSet, SetValue.Bo_Position_Employee.TableName, SetValue.Hr_Position_Employee.Position_Employee_ID, SetValue.Bo_Organization.Organization_ID);
-            DataTable dtOR = GARRERIAMain.TableManager.LoadOtherDmAll(this.DataSet, SetValue.Hr_Employee_Type.TableName, SetValue.Hr_Position_Employee.TableName, SetValue.Hr_Employee_Type.EmployeeTypeID);
+            DataTable dtAPD = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, SetValue.Hr_Organization.TableName, SetValue.Hr_Organization.Code, SetValue.Bo_Organization.Organization_ID);
+            DataTable dtADM = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, SetValue.Bo_Organization.TableName, SetValue.Hr_Position_Employee.TableName, SetValue.Bo_Organization.Organization_ID);
+            DataTable dtPLHSTT = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, SetValue.Hr_Plan_Overtime_Setting.TableName, SetValue.Hr_Plan_Overtime_Setting.Hr_Plan_Overtime_Setting_ID, SetValue.Bo_Organization.Organization_ID);
+            DataTable dtLTES = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, SetValue.Hr_Employee.TableName, SetValue.Hr_Employee.Employee_Code, SetValue.Bo_Organization.Organization_ID);
+            DataTable dtPB = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, SetValue.Bo_Position_Employee.TableName, SetValue.Hr_Position_Employee.Position_Employee_ID, SetValue.Bo_Organization.Organization_ID);
+            DataTable dtOR = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, SetValue.Hr_Employee_Type.TableName, SetValue.Hr_Position_Employee.TableName, SetValue.Hr_Employee_Type.EmployeeTypeID);
         }
 
 

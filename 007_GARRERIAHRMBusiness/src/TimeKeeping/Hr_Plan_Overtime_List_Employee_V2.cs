@@ -108,46 +108,46 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Atten_Code" + "_copy", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Time_Comeback_Late" + "_copy", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Time_Comeback_Late" + "_value", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Time_Comeback_Late", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Atten_Code" + "_copy", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Time_Comeback_Late" + "_copy", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Time_Comeback_Late" + "_value", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Time_Comeback_Late", DbType.Decimal, true));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Employee_ID", DbType.String, true, typeof(string)));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Employee_Code", DbType.String, true, typeof(string)));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Employee_Name", DbType.String, true, typeof(string)));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Organization_ID", DbType.String, true, typeof(string)));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Organization_Code", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Organization_Name", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Organization_Code", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Organization_Name", DbType.String, true));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Workday_ID", DbType.String, true, typeof(string)));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Workday_Code", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Workday_Name", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Workday_Code", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Workday_Name", DbType.String, true));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Start_Time", DbType.DateTime, true, typeof(string)));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Start_Time_Out", DbType.DateTime, true, typeof(string)));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Finish_Time", DbType.DateTime, true, typeof(string)));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Finish_Time_Out", DbType.DateTime, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Overtime_By_Minute", DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Overtime_By_Minute_In", DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Overtime_By_Minute_Out", DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Overtime_By_Minute_RQ", DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Cacbon_Dioxide", DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Temperature", DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Enthaply", DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Humidity", DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Dry_Bulb_Temperature", DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Relative_Humidity", DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Dew_Point", DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Kenh_C", DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Kenh_D", DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Kenh_E", DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Kenh_F", DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Kenh_G", DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Kenh_H", DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Kenh_L", DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Kenh_M", DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Kenh_I", DbType.Decimal, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Updator_Created", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Creator_Created", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.ConvertField(base.TableName, "Fld_Date_Created", DbType.DateTime, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Finish_Time_Out", DbType.DateTime, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Overtime_By_Minute", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Overtime_By_Minute_In", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Overtime_By_Minute_Out", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Overtime_By_Minute_RQ", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Cacbon_Dioxide", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Temperature", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Enthaply", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Humidity", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Dry_Bulb_Temperature", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Relative_Humidity", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Dew_Point", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Kenh_C", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Kenh_D", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Kenh_E", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Kenh_F", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Kenh_G", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Kenh_H", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Kenh_L", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Kenh_M", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Kenh_I", DbType.Decimal, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Updator_Created", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Creator_Created", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Fld_Date_Created", DbType.DateTime, true));
         }
         /// <summary>
         /// The WHERE 1=2 clause returns no rows but still brings back the table's columns, so
@@ -189,35 +189,35 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             if (DataSet.Tables.IndexOf(GARRERIAMain.TableEmployee.TableName) < 0)
             {
-                DataTable tempEmployee = GARRERIAMain.TableManager.CreateTableByName(DataSet, GARRERIAMain.TableEmployee.TableName, GARRERIAMain.TableEmployee.FIELD_CODE, GARRERIAMain.TableEmployee.FIELD_NAME);
+                DataTable tempEmployee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAMain.TableEmployee.TableName, GARRERIAMain.TableEmployee.FIELD_CODE, GARRERIAMain.TableEmployee.FIELD_NAME);
             }
             if (DataSet.Tables.IndexOf(GARRERIAMain.TableWorkday.TableName) < 0)
             {
-                DataTable tempWorkday = GARRERIAMain.TableManager.CreateTableByName(DataSet, GARRERIAMain.TableWorkday.TableName, GARRERIAMain.TableWorkday.FIELD_CODE, GARRERIAMain.TableWorkday.FIELD_NAME);
+                DataTable tempWorkday = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAMain.TableWorkday.TableName, GARRERIAMain.TableWorkday.FIELD_CODE, GARRERIAMain.TableWorkday.FIELD_NAME);
             }
             if (DataSet.Tables.IndexOf(GARRERIAMain.TableWorkdayShift.TableName) < 0)
             {
-                DataTable tempWorkdayShift = GARRERIAMain.TableManager.CreateTableByName(DataSet, GARRERIAMain.TableWorkdayShift.TableName, GARRERIAMain.TableShift.FIELD_NAME);
+                DataTable tempWorkdayShift = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, GARRERIAMain.TableWorkdayShift.TableName, GARRERIAMain.TableShift.FIELD_NAME);
             }
             if (DataSet.Tables.IndexOf(GARRERIAMain.TableOvertimeReason.TableName) < 0)
             {
-                DataTable tempOvertimeReason = GARRERIAMain.TableManager.CreateTableByName(DataSet, GARRERIAMain.TableOvertimeReason.TableName, GARRERIAMain.TableOvertimeReason.FIELD_CODE, this.GetOrganizationFilter() + GARRERIAConstant.ORGANIZATION_FILTER_EXTEND);
+                DataTable tempOvertimeReason = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAMain.TableOvertimeReason.TableName, GARRERIAMain.TableOvertimeReason.FIELD_CODE, this.GetOrganizationFilter() + GARRERIAConstant.ORGANIZATION_FILTER_EXTEND);
             }
             if (DataSet.Tables.IndexOf(GARRERIAMain.TableShift.TableName) < 0)
             {
-                DataTable tempShift = GARRERIAMain.TableManager.CreateTableByName(DataSet, GARRERIAMain.TableShift.TableName, GARRERIAMain.TableShift.FIELD_CODE, GARRERIAMain.TableShift.FIELD_NAME);
+                DataTable tempShift = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAMain.TableShift.TableName, GARRERIAMain.TableShift.FIELD_CODE, GARRERIAMain.TableShift.FIELD_NAME);
             }
 
         }
 
         public override void RefreshDm()
         {
-            DataTable DataOrganization = GARRERIAMain.TableManager.CreateTableByName(DataSet, GARRERIAMain.TableOrganization.TableName, GARRERIAMain.TableOrganization.FIELD_ORGANIZATION_TYPE_ID, GARRERIAMain.TableCategory.FIELD_NAME);
-            DataTable DataEmployee = GARRERIAMain.TableManager.CreateTableByName(DataSet, GARRERIAMain.TableEmployee.TableName, GARRERIAMain.TableEmployee.FIELD_CODE, GARRERIAMain.TableEmployee.FIELD_NAME);
-            DataTable DataTableEmployeeTemplate = GARRERIAMain.TableManager.CreateTableByName(DataSet, GARRERIAMain.TableEmployeeTemplate.TableName, GARRERIAMain.TableEmployeeTemplate.FIELD_CODE, GARRERIAMain.TableEmployeeTemplate.FIELD_NAME);
-            DataTable DataCategory = GARRERIAMain.TableManager.CreateTableByName(DataSet, GARRERIAMain.TableCategory.TableName, GARRERIAMain.TableCategory.FIELD_CODE, GARRERIAMain.TableCategory.FIELD_NAME);
-            DataTable DataWorkday = GARRERIAMain.TableManager.CreateTableByName(DataSet, GARRERIAMain.TableWorkday.TableName, GARRERIAMain.TableWorkday.FIELD_CODE, GARRERIAMain.TableWorkday.FIELD_NAME);
-            DataTable DataShift = GARRERIAMain.TableManager.CreateTableByName(DataSet, GARRERIAMain.TableShift.TableName, GARRERIAMain.TableShift.FIELD_CODE, GARRERIAMain.TableShift.FIELD_NAME);
+            DataTable DataOrganization = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAMain.TableOrganization.TableName, GARRERIAMain.TableOrganization.FIELD_ORGANIZATION_TYPE_ID, GARRERIAMain.TableCategory.FIELD_NAME);
+            DataTable DataEmployee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAMain.TableEmployee.TableName, GARRERIAMain.TableEmployee.FIELD_CODE, GARRERIAMain.TableEmployee.FIELD_NAME);
+            DataTable DataTableEmployeeTemplate = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAMain.TableEmployeeTemplate.TableName, GARRERIAMain.TableEmployeeTemplate.FIELD_CODE, GARRERIAMain.TableEmployeeTemplate.FIELD_NAME);
+            DataTable DataCategory = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAMain.TableCategory.TableName, GARRERIAMain.TableCategory.FIELD_CODE, GARRERIAMain.TableCategory.FIELD_NAME);
+            DataTable DataWorkday = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAMain.TableWorkday.TableName, GARRERIAMain.TableWorkday.FIELD_CODE, GARRERIAMain.TableWorkday.FIELD_NAME);
+            DataTable DataShift = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAMain.TableShift.TableName, GARRERIAMain.TableShift.FIELD_CODE, GARRERIAMain.TableShift.FIELD_NAME);
         }
 
         /// <summary>

@@ -79,74 +79,74 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             #region Mapping Fields
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Tmp_type, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Dataseqn, DbType.Int32, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Employee_id, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Tmp_day, DbType.DateTime, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Tmp_month, DbType.Int32, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Tmp_quarter, DbType.Int32, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Tmp_year, DbType.Int32, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Period_type, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Period_value_1, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Period_value_2, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Period_value_3, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Period_value_4, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Period_value_5, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Period_value_6, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Period_value_7, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Period_value_8, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_1, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_2, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_3, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_4, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_5, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_6, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_7, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_8, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_9, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_10, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_11, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_12, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_13, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_14, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_15, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_16, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_17, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_18, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_19, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_20, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_21, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_22, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_23, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_24, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_25, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_26, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_27, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_28, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_29, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_30, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Overtime_31, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Arrange_Date, DbType.DateTime, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.SHIFT_ID01, DbType.String, _FT.ObjectRight.ABLE_EDIT));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.SHIFT_ID02, DbType.String, _FT.ObjectRight.ABLE_EDIT));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.OverType, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Time_Start, DbType.DateTime, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Time_End, DbType.DateTime, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Executor, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Executed_Date, DbType.DateTime, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Auditor, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Audited_Date, DbType.DateTime, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Approver, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Approved_Date, DbType.DateTime, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Cancel_User, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Cancel_Date, DbType.DateTime, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Cancel_Reason, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Order_Type, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Order_ID, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Record_Status, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Total_Time, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Department_Id, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, _FT.FIELD.Remarks, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Tmp_type, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Dataseqn, DbType.Int32, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Employee_id, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Tmp_day, DbType.DateTime, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Tmp_month, DbType.Int32, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Tmp_quarter, DbType.Int32, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Tmp_year, DbType.Int32, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Period_type, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Period_value_1, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Period_value_2, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Period_value_3, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Period_value_4, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Period_value_5, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Period_value_6, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Period_value_7, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Period_value_8, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_1, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_2, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_3, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_4, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_5, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_6, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_7, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_8, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_9, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_10, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_11, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_12, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_13, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_14, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_15, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_16, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_17, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_18, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_19, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_20, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_21, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_22, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_23, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_24, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_25, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_26, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_27, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_28, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_29, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_30, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Overtime_31, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Arrange_Date, DbType.DateTime, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.SHIFT_ID01, DbType.String, _FT.ObjectRight.ABLE_EDIT));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.SHIFT_ID02, DbType.String, _FT.ObjectRight.ABLE_EDIT));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.OverType, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Time_Start, DbType.DateTime, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Time_End, DbType.DateTime, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Executor, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Executed_Date, DbType.DateTime, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Auditor, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Audited_Date, DbType.DateTime, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Approver, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Approved_Date, DbType.DateTime, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Cancel_User, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Cancel_Date, DbType.DateTime, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Cancel_Reason, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Order_Type, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Order_ID, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Record_Status, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Total_Time, DbType.Decimal, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Department_Id, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, _FT.FIELD.Remarks, DbType.String, _FT.ObjectRight.ABLE_EDIT ));
             // Start_day is excluded from the field list because it is held on the object rather
             // than stored in a column.
             ExcludedFieldList = _FT.FIELD.Start_day;	
@@ -167,16 +167,16 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // Each lookup table is added only when absent, so a DataSet shared with another object
             // is not loaded twice. RefreshDm reloads both unconditionally.
             if (this.DataSet.Tables.IndexOf(_FT.COLLECTION.Pr_employee) < 0)
-                this.GARRERIAMain.TableManager.AddTable(this.DataSet, _FT.COLLECTION.Pr_employee, _FT.VIEW.pr_employee_saupgrade, _FT.PROCEDURES.spSystemTables);
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, _FT.COLLECTION.Pr_employee, _FT.VIEW.pr_employee_saupgrade, _FT.PROCEDURES.spSystemTables);
 
             if (this.DataSet.Tables.IndexOf(_FT.VIEW.hr_plan_pay) < 0)
-                this.GARRERIAMain.TableManager.AddTable(this.DataSet, _FT.VIEW.hr_plan_pay, _FT.VIEW.hr_plan_pay, _FT.PROCEDURES.spSystemTables);
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, _FT.VIEW.hr_plan_pay, _FT.VIEW.hr_plan_pay, _FT.PROCEDURES.spSystemTables);
         }
 
         public override void RefreshDm()
         {
-            this.GARRERIAMain.TableManager.AddTable(this.DataSet, _FT.COLLECTION.Pr_employee, _FT.VIEW.pr_employee_saupgrade, _FT.PROCEDURES.spSystemTables);
-            this.GARRERIAMain.TableManager.AddTable(this.DataSet, _FT.VIEW.hr_plan_pay, _FT.VIEW.hr_plan_pay, _FT.PROCEDURES.spSystemTables);
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, _FT.COLLECTION.Pr_employee, _FT.VIEW.pr_employee_saupgrade, _FT.PROCEDURES.spSystemTables);
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, _FT.VIEW.hr_plan_pay, _FT.VIEW.hr_plan_pay, _FT.PROCEDURES.spSystemTables);
         }
 
         public override DataRow AddNew()

@@ -65,37 +65,37 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TimeKeeping_ID", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Employee_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Pr_Organization_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Day_work", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Calculating_Time_Out", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Calculating_Time_In", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Overtime", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Employee_Accept_Status", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Status", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Employee_Accept_Note", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Input_User_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Input_Datetime", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Work_Description", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Valid_Datetime", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Valid_User_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Employee_Accept_User_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Employee_Accept_Datetime", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ID_Register_CC", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Employee_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Lock_Type", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Hr_Organization_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Hr_Organization_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Organization_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Pr_Work_Type_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Time_out", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Approve_User_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Approve_Datetime", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Approve_Note", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Final_Status", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Final_Employee", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Final_Note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TimeKeeping_ID", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Organization_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Day_work", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Calculating_Time_Out", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Calculating_Time_In", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Overtime", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Accept_Status", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Accept_Note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Input_User_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Input_Datetime", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Work_Description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Valid_Datetime", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Valid_User_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Accept_User_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Accept_Datetime", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID_Register_CC", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Lock_Type", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Organization_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Organization_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Organization_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Work_Type_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Time_out", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approve_User_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approve_Datetime", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approve_Note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Final_Status", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Final_Employee", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Final_Note", DbType.String, false));
 
             this.ExcludedFieldList = "TimeKeeping_ID;IXTimeKeeping_ID;Employee_ID;Day_work";
         } // end LoadField function
@@ -246,7 +246,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             if (DataSet.Tables.IndexOf("Hr_Employee") < 0)
             {
-                this.GARRERIAMain.TableManager.GetTable(DataSet, "Hr_Employee", "1 = 0");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Employee", "1 = 0");
             }
             if (DataSet.Tables.IndexOf("Dm_Hr_Organization") < 0)
             {
@@ -260,7 +260,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             if (DataSet.Tables.IndexOf("Dm_HR_Class_Room") < 0)
             {
-                this.GARRERIAMain.TableManager.GetTable(DataSet, "Dm_HR_Class_Room", "Pr_Organization_ID ", "Class_Room_ID");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_HR_Class_Room", "Pr_Organization_ID ", "Class_Room_ID");
             }
         }
 
@@ -268,9 +268,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
 
-            this.GARRERIAMain.TableManager.GetTable(DataSet, "Hr_Employee", "1 = 0");
-            this.GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Hr_Organization", "Hr_Organization_ID ", GARRERIAMain.UserInfo.ListPrOrganizationID.Length <= 0 ? "1 = 0" : "Pr_Organization_ID in (" + Functions.PopulateString(GARRERIAMain.UserInfo.ListPrOrganizationID) + ")");
-            this.GARRERIAMain.TableManager.GetTable(DataSet, "Dm_HR_Class_Room", "Pr_Organization_ID ", "Class_Room_ID");
+            this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Employee", "1 = 0");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Hr_Organization", "Hr_Organization_ID ", GARRERIAMain.UserInfo.ListPrOrganizationID.Length <= 0 ? "1 = 0" : "Pr_Organization_ID in (" + Functions.PopulateString(GARRERIAMain.UserInfo.ListPrOrganizationID) + ")");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_HR_Class_Room", "Pr_Organization_ID ", "Class_Room_ID");
         }
 
         public void Calculate_Overtime(System.Data.DataRow row)
@@ -667,7 +667,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     + "</b> from <b>" + Convert.ToDateTime(row["Calculating_Time_In"]).ToString("HH:mm")
                     + "</b> to <b>" + Convert.ToDateTime(row["Calculating_Time_Out"]).ToString("HH:mm") + "</b></p>";
             strHtml = strHtml + "<p>Overtime hours: <b>" + Convert.ToDecimal(row["Overtime"]).ToString("N2") + "</b></p>";
-            strHtml = strHtml + "<p>Status: <b>" + GARRERIAMain.MsgManager.GetMessageName("HR_STATUS_" + row["Status"].ToString()) + "</b></p>";
+            strHtml = strHtml + "<p>Status: <b>" + GARRERIAMain.MsgManager.Localize("HR_STATUS_" + row["Status"].ToString()) + "</b></p>";
             strHtml = strHtml + "<p>Manager: <b>" + mnanager_id + " (" + email_cc + ")</b></p>";
             strHtml = strHtml + "<p>Approval: <b>" + row["Employee_Accept_Status"].ToString() + "</b></p>";
             strHtml = strHtml + "<p>Note: <b>" + row["Employee_Accept_Note"].ToString() + "</b></p>";
@@ -723,7 +723,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 + "</b> from <b>" + Convert.ToDateTime(row["Calculating_Time_In"]).ToString("HH:mm")
                                 + "</b> to <b>" + Convert.ToDateTime(row["Calculating_Time_Out"]).ToString("HH:mm") + "</b></p>";
                         strHtml = strHtml + "<p>Overtime hours: <b>" + Convert.ToDecimal(row["Overtime"]).ToString("N2") + "</b></p>";
-                        strHtml = strHtml + "<p>Status: <b>" + GARRERIAMain.MsgManager.GetMessageName("HR_STATUS_" + row["Status"].ToString()) + "</b></p>";
+                        strHtml = strHtml + "<p>Status: <b>" + GARRERIAMain.MsgManager.Localize("HR_STATUS_" + row["Status"].ToString()) + "</b></p>";
                         strHtml = strHtml + "<p>Manager: <b>" + hr_employee_name + " (" + row["Final_Employee"].ToString() + ")</b></p>";
                         strHtml = strHtml + "<p>Approval: <b>" + row["Employee_Accept_Status"].ToString() + "</b></p>";
                         strHtml = strHtml + "<p>Note: <b>" + row["Employee_Accept_Note"].ToString() + "</b></p>";

@@ -188,15 +188,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             if (this.DataSet.Tables.IndexOf(HRM_Table.Hr_Stoppage) < 0)
             {
-                DataTable in_hr_stoppage = GARRERIAMain.TableManager.GetDataTable(this.DataSet, HRM_Table.Hr_Stoppage, HRM_Table.Hr_Stoppage);
+                DataTable in_hr_stoppage = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, HRM_Table.Hr_Stoppage, HRM_Table.Hr_Stoppage);
             }
             if (this.DataSet.Tables.IndexOf("HR_SHIFT") < 0)
             {
-                DataTable in_hr_shift = GARRERIAMain.TableManager.GetDataTable(this.DataSet, "HR_SHIFT", HRM_Table.Hr_Shift, HRM_Table.Hr_Shift);
+                DataTable in_hr_shift = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_SHIFT", HRM_Table.Hr_Shift, HRM_Table.Hr_Shift);
             }
             if (this.DataSet.Tables.IndexOf(XHRM_Table.HR_EMP_GENERAL_INFO) < 0)
             {
-                DataTable in_x_hr_emp_general_info = GARRERIAMain.TableManager.GetDataTable(this.DataSet, XHRM_Table.HR_EMP_GENERAL_INFO,
+                DataTable in_x_hr_emp_general_info = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, XHRM_Table.HR_EMP_GENERAL_INFO,
                                                                                                 HRM_ViewName.V_HR_EMP_GENERAL_INFO_NAME, XHRM_RelationName.HR_PLAN_EXTRA_WORK_UR_HR_EMP_GENERAL_IN001);
                 DataTable tbl_general_info = this.DataSet.Tables[XHRM_Table.HR_EMP_GENERAL_INFO];
                 // The primary key on GARRERIA_EMPLOYEE_ID lets rows be found by that key with
@@ -208,9 +208,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void RefreshDm()
         {
             this.DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
-            DataTable in_hr_stoppage = GARRERIAMain.TableManager.GetDataTable(this.DataSet, HRM_Table.Hr_Stoppage, HRM_Table.Hr_Stoppage);
+            DataTable in_hr_stoppage = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, HRM_Table.Hr_Stoppage, HRM_Table.Hr_Stoppage);
 
-            DataTable in_hr_shift = GARRERIAMain.TableManager.GetDataTable(this.DataSet, "HR_SHIFT", HRM_Table.Hr_Shift, HRM_Table.Hr_Shift);            
+            DataTable in_hr_shift = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_SHIFT", HRM_Table.Hr_Shift, HRM_Table.Hr_Shift);            
         }
         public override void LoadEmptyData()
         {

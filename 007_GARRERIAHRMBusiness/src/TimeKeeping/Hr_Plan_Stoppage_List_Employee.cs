@@ -89,53 +89,53 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             FieldCollection = new List<FieldInfo>();
             // Field metadata for the columns shown and edited. The last argument is always false.
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "EmployeeID", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "EmployeeName", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "OrganizationName", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "OrganizationID", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "FromDate", DbType.Time, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "ToDate", DbType.Time, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "Description", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "CreatedDate", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "LastSavedDate", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "MasterID", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "LastSavedBy", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "WorkFromHome", DbType.Int32, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "MachineID", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "AttendanceStatus", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "AttendStatusStartTime", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "AttendStatusEndTime", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "IDCard", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "IDCardDateCreate", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "IDCardPlace", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "IDCardDatePaper", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "IDCardPaper", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "BankAccount", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "BankName", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "BankPlaceName", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "DecidesComputingTime", DbType.Int32, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "OverTimeHours", DbType.Decimal, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "OverTimeHours_RQ", DbType.Decimal, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "OverTimeFrom", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "OverTimeTo", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "OverTimeFrom_RQ", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "OverTimeTo_RQ", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "OutLateDate", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "OutLatreFrom", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "OutLateTo", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "OutLateMinutes", DbType.Int32, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "IsCalculate", DbType.Int32, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "OutLateDateCreate", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "ComputingTime", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "TypeCost", DbType.Int32, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "IDCardCreateBy", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "IDCardPaperBy", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "BankID", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "OverTimeApproveBy", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "IsOverTimeApproved", DbType.Int32, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "OutLateApproveBy", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "IsOutLateApproved", DbType.Int32, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.FindField(TableName, "OwnerID", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "EmployeeID", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "EmployeeName", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OrganizationName", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OrganizationID", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "FromDate", DbType.Time, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "ToDate", DbType.Time, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "Description", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "CreatedDate", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "LastSavedDate", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "MasterID", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "LastSavedBy", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "WorkFromHome", DbType.Int32, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "MachineID", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "AttendanceStatus", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "AttendStatusStartTime", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "AttendStatusEndTime", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "IDCard", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "IDCardDateCreate", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "IDCardPlace", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "IDCardDatePaper", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "IDCardPaper", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "BankAccount", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "BankName", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "BankPlaceName", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "DecidesComputingTime", DbType.Int32, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OverTimeHours", DbType.Decimal, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OverTimeHours_RQ", DbType.Decimal, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OverTimeFrom", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OverTimeTo", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OverTimeFrom_RQ", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OverTimeTo_RQ", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OutLateDate", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OutLatreFrom", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OutLateTo", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OutLateMinutes", DbType.Int32, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "IsCalculate", DbType.Int32, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OutLateDateCreate", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "ComputingTime", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "TypeCost", DbType.Int32, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "IDCardCreateBy", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "IDCardPaperBy", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "BankID", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OverTimeApproveBy", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "IsOverTimeApproved", DbType.Int32, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OutLateApproveBy", DbType.String, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "IsOutLateApproved", DbType.Int32, 0 == 1));
+            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OwnerID", DbType.String, 0 == 1));
         }
 
         public override void LoadEmptyData()
@@ -171,15 +171,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (DataSet.Tables.IndexOf("Pr_Hr_Organization_View_Search_Lookup_From") < 0) 
                 DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             if (DataSet.Tables.IndexOf("Hr_Organization") < 0)
-                ((GARRERIAMainBase)(GARRERIAMain)).TableManager.AddTableToDataSet(DataSet, "Hr_Organization", "view_Hr_Organization", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
+                ((GARRERIAMainBase)(GARRERIAMain)).TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", "view_Hr_Organization", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
             if (DataSet.Tables.IndexOf("Hr_Employee") < 0)
-                ((GARRERIAMainBase)(GARRERIAMain)).TableManager.AddTableToDataSet(DataSet, "Hr_Employee", "view_Hr_Employee", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
+                ((GARRERIAMainBase)(GARRERIAMain)).TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", "view_Hr_Employee", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
             if (DataSet.Tables.IndexOf("Hr_Employee_Organization") < 0)
-                ((GARRERIAMainBase)(GARRERIAMain)).TableManager.AddTableToDataSet(DataSet, "Hr_Employee_Organization", "view_Hr_Employee_Organization");
+                ((GARRERIAMainBase)(GARRERIAMain)).TableManager.LoadTableByFilter(DataSet, "Hr_Employee_Organization", "view_Hr_Employee_Organization");
             // Hr_Plan_Main_Table is loaded from the organization view and limited to the
             // organizations in the user's filter.
             if (DataSet.Tables.IndexOf("Hr_Plan_Main_Table") < 0)
-                ((GARRERIAMainBase)(GARRERIAMain)).TableManager.AddTableToDataSet(DataSet, "Hr_Plan_Main_Table", "view_Hr_Organization", "MasterID IN (" + this.GetOrganizationFilter() + ")");
+                ((GARRERIAMainBase)(GARRERIAMain)).TableManager.LoadLocalizedTable(DataSet, "Hr_Plan_Main_Table", "view_Hr_Organization", "MasterID IN (" + this.GetOrganizationFilter() + ")");
         }
 
         /// <summary>
@@ -187,11 +187,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// </summary>
         public override void RefreshDm()
         {
-            ((GARRERIAMainBase)(GARRERIAMain)).TableManager.AddTableToDataSet(DataSet, "Pr_Hr_Organization_View_Search_Lookup_From", "view_Pr_Hr_Organization", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
-            ((GARRERIAMainBase)(GARRERIAMain)).TableManager.AddTableToDataSet(DataSet, "Hr_Organization", "view_Hr_Organization", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
-            ((GARRERIAMainBase)(GARRERIAMain)).TableManager.AddTableToDataSet(DataSet, "view_Hr_Organization_Detail", "view_Hr_Organization_Detail", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
-            ((GARRERIAMainBase)(GARRERIAMain)).TableManager.AddTableToDataSet(DataSet, "Hr_Employee_Organization_OutLateSelect", "view_Hr_Employee_Organization_OutLateSelect", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
-            ((GARRERIAMainBase)(GARRERIAMain)).TableManager.AddTableToDataSet(DataSet, "Hr_Employee", "view_Hr_Employee", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
+            ((GARRERIAMainBase)(GARRERIAMain)).TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Organization_View_Search_Lookup_From", "view_Pr_Hr_Organization", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
+            ((GARRERIAMainBase)(GARRERIAMain)).TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", "view_Hr_Organization", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
+            ((GARRERIAMainBase)(GARRERIAMain)).TableManager.LoadLocalizedTable(DataSet, "view_Hr_Organization_Detail", "view_Hr_Organization_Detail", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
+            ((GARRERIAMainBase)(GARRERIAMain)).TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Organization_OutLateSelect", "view_Hr_Employee_Organization_OutLateSelect", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
+            ((GARRERIAMainBase)(GARRERIAMain)).TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", "view_Hr_Employee", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
         }
 
         public void Load_Employee_By_Day(bool is_out_late, DateTime day_overtime)

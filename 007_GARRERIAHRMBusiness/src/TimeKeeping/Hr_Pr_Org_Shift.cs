@@ -60,18 +60,18 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "listview", DbType.AnsiString, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "pr_org_id", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "shift_id", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "shift_code", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "shift_name", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "shift_symbol", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "date_eff", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "date_end", DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "shift_calc", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "description", DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "flag", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddFieldInfo(this.TableName, "isdefault", DbType.Boolean, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "listview", DbType.AnsiString, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_org_id", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "shift_id", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "shift_code", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "shift_name", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "shift_symbol", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_eff", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_end", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "shift_calc", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "description", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "flag", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "isdefault", DbType.Boolean, false));
 
             this.ExcludedFieldList = "";
         }
@@ -120,7 +120,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // History rows ending on or after the effective date are kept, except those added
                 // under the user TIMCONG.
                 string query = "select * from hr_pr_org_shift_his where date_end >= @date_eff and useradd <> 'TIMCONG'";
-                DataTable dtHistory = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "org_shift_history", this.TableName, query);
+                DataTable dtHistory = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "org_shift_history", this.TableName, query);
             }
         }
 
@@ -134,7 +134,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 union all select tag_value as flag, 'INACTIVE' as status_name, 'Ngưng hoạt động' as status_name_vn from sys_tag where tag_name = 'INACTIVE' and locale_id = 'vi-VN'
                 ");
             
-            DataTable dt = this.GARRERIAMain.TableManager.CreateTable(this.DataSet, "table_status", this.TableName, cmd);
+            DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "table_status", this.TableName, cmd);
         }
 
         #endregion

@@ -56,27 +56,27 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "Pr_organization_id", DbType.AnsiStringFixedLength, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "pr_org_code", DbType.AnsiStringFixedLength, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "Pr_org_name", DbType.AnsiStringFixedLength, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "pr_org_parent_id", DbType.AnsiStringFixedLength, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "Team_name", DbType.AnsiStringFixedLength, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "Definition_id", DbType.AnsiStringFixedLength, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "Definition_name", DbType.AnsiStringFixedLength, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "org_organization_id", DbType.AnsiStringFixedLength, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "List_pr_org_id", DbType.AnsiStringFixedLength, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "Type_shift_id", DbType.AnsiStringFixedLength, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "Type_shift_code", DbType.AnsiStringFixedLength, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "Shift_id", DbType.AnsiStringFixedLength, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "Shift_code", DbType.AnsiStringFixedLength, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "Shift_name", DbType.AnsiStringFixedLength, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "corresponding_ratio", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "hn_time_hour", DbType.AnsiStringFixedLength, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "hn_datetime_string", DbType.AnsiStringFixedLength, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "hcm_time_hour", DbType.AnsiStringFixedLength, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "hcm_datetime_string", DbType.AnsiStringFixedLength, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "dn_time_hour", DbType.AnsiStringFixedLength, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetAddField(this.TableName, "dn_datetime_string", DbType.AnsiStringFixedLength, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_organization_id", DbType.AnsiStringFixedLength, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_org_code", DbType.AnsiStringFixedLength, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_org_name", DbType.AnsiStringFixedLength, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_org_parent_id", DbType.AnsiStringFixedLength, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Team_name", DbType.AnsiStringFixedLength, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Definition_id", DbType.AnsiStringFixedLength, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Definition_name", DbType.AnsiStringFixedLength, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "org_organization_id", DbType.AnsiStringFixedLength, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "List_pr_org_id", DbType.AnsiStringFixedLength, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type_shift_id", DbType.AnsiStringFixedLength, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type_shift_code", DbType.AnsiStringFixedLength, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_id", DbType.AnsiStringFixedLength, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_code", DbType.AnsiStringFixedLength, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_name", DbType.AnsiStringFixedLength, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "corresponding_ratio", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hn_time_hour", DbType.AnsiStringFixedLength, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hn_datetime_string", DbType.AnsiStringFixedLength, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hcm_time_hour", DbType.AnsiStringFixedLength, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hcm_datetime_string", DbType.AnsiStringFixedLength, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "dn_time_hour", DbType.AnsiStringFixedLength, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "dn_datetime_string", DbType.AnsiStringFixedLength, false));
             // These columns come from the joins in LoadData rather than from Hr_Ration_Shift, so
             // they are kept out of the field list used for saving.
             this.ExcludedFieldList = "pr_org_code,Pr_org_name,pr_org_parent_id,Team_name,Definition_id,Definition_name";
@@ -98,7 +98,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             if (this.DataSet.Tables.IndexOf("PR_SHIFT") < 0)
             {
-                DataTable shift = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "PR_SHIFT", "SH");
+                DataTable shift = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "PR_SHIFT", "SH");
             }
 
         }
@@ -106,7 +106,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void RefreshDm()
         {
             this.DataSet.Tables.Add(this.GARRERIAMain.TablePr_Hr_Organization.Copy());
-            DataTable shift = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "PR_SHIFT", "SH");
+            DataTable shift = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "PR_SHIFT", "SH");
         }
 
         public override void LoadData()

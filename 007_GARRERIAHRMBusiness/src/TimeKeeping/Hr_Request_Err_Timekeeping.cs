@@ -67,25 +67,25 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Description.Description_FieldName, (DbType)DataTypeDef.NVarChar, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Reason.Reason_FieldName, (DbType)DataTypeDef.NVarChar, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "REQUEST_TIME".ToString(), (DbType)DataTypeDef.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, AwardRequest.Employee_id_FieldName, (DbType)DataTypeDef.NVarChar, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, SalaryDepartsAllowances.Reason_Err_Id_FieldName, (DbType)DataTypeDef.NVarChar, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Job_Tran_Pr_Organization_Id_FieldName, (DbType)DataTypeDef.NVarChar, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Job_Tran_Id_FieldName, (DbType)DataTypeDef.NVarChar, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Job_Tran_Status_Id_FieldName, (DbType)DataTypeDef.NVarChar, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, To_Date_FieldName, (DbType)DataTypeDef.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, From_Date_FieldName, (DbType)DataTypeDef.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, CreatedDate_FieldName, (DbType)DataTypeDef.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, CreatedBy.CreatedBy_FieldName, (DbType)DataTypeDef.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, ModifiedBy.ModifiedBy_FieldName, (DbType)DataTypeDef.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, ModifiedDate_FieldName, (DbType)DataTypeDef.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, ModifiedNetWorkID_FieldName, (DbType)DataTypeDef.NVarChar, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, ModifiedNetWork_FieldName, (DbType)DataTypeDef.NVarChar, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Earlylatetime.To_Time_FieldName, (DbType)DataTypeDef.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Earlylatetime.From_Time_FieldName, (DbType)DataTypeDef.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, EarlylatetimeDetail.Timekeeping_Table_FieldName, (DbType)DataTypeDef.NVarChar, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Description.Description_FieldName, (DbType)DataTypeDef.NVarChar, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Reason.Reason_FieldName, (DbType)DataTypeDef.NVarChar, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REQUEST_TIME".ToString(), (DbType)DataTypeDef.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AwardRequest.Employee_id_FieldName, (DbType)DataTypeDef.NVarChar, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SalaryDepartsAllowances.Reason_Err_Id_FieldName, (DbType)DataTypeDef.NVarChar, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Job_Tran_Pr_Organization_Id_FieldName, (DbType)DataTypeDef.NVarChar, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Job_Tran_Id_FieldName, (DbType)DataTypeDef.NVarChar, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Job_Tran_Status_Id_FieldName, (DbType)DataTypeDef.NVarChar, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, To_Date_FieldName, (DbType)DataTypeDef.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, From_Date_FieldName, (DbType)DataTypeDef.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, CreatedDate_FieldName, (DbType)DataTypeDef.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, CreatedBy.CreatedBy_FieldName, (DbType)DataTypeDef.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ModifiedBy.ModifiedBy_FieldName, (DbType)DataTypeDef.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ModifiedDate_FieldName, (DbType)DataTypeDef.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ModifiedNetWorkID_FieldName, (DbType)DataTypeDef.NVarChar, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ModifiedNetWork_FieldName, (DbType)DataTypeDef.NVarChar, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Earlylatetime.To_Time_FieldName, (DbType)DataTypeDef.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Earlylatetime.From_Time_FieldName, (DbType)DataTypeDef.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, EarlylatetimeDetail.Timekeeping_Table_FieldName, (DbType)DataTypeDef.NVarChar, true));
             ExcludedFieldList = DefNameTable.Hr_Request_Err_Timekeeping_Fieldname;
         }
 
@@ -233,11 +233,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 if (DataSet.Tables.IndexOf(NameTable.Hr_Err_Time_Keeping_TableName) < 0)
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, NameTable.Hr_Err_Time_Keeping_TableName, NameTable.Hr_Err_Time_Keeping_DefFilter);
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, NameTable.Hr_Err_Time_Keeping_TableName, NameTable.Hr_Err_Time_Keeping_DefFilter);
                 }
                 if (DataSet.Tables.IndexOf(NameTable.Adjustment_Pay_Type_TableName) < 0)
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, NameTable.Adjustment_Pay_Type_TableName, PrKeys_ByRow, NameTable.Hr_Err_Time_Keeping_DefFilter);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, NameTable.Adjustment_Pay_Type_TableName, PrKeys_ByRow, NameTable.Hr_Err_Time_Keeping_DefFilter);
                 }
                 if (DataSet.Tables.IndexOf(NameTable.Hr_Request_Err_Timekeeping_Type_TableName) < 0)
                 {
@@ -245,28 +245,28 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 }
                 if (DataSet.Tables.IndexOf(NameTable.Reason_Err_TableName) < 0)
                 {
-                    GARRERIAMain.TableManager.AddTable(DataSet, NameTable.Reason_Err_TableName, NameTable.Hr_Err_Time_Keeping_DefFilter);
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, NameTable.Reason_Err_TableName, NameTable.Hr_Err_Time_Keeping_DefFilter);
                 }
                 if (DataSet.Tables.IndexOf(NameTable.Employee_TableName) < 0)
                 {
                     HR_REQUEST_ID_String = NameTablesql.Hr_Request_Err_Timekeeping_HR_REQUEST_ID_String;
-                    GARRERIAMain.TableManager.AddTable(DataSet, NameTable.Employee_TableName, PrKeys_ByRow, NameTable.Related_Filter, HR_REQUEST_ID_String);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, NameTable.Employee_TableName, PrKeys_ByRow, NameTable.Related_Filter, HR_REQUEST_ID_String);
                 }
                 if (DataSet.Tables.IndexOf(NameTable.Job_Tran_Pr_Organization_TableName) < 0)
                 {
                     HR_REQUEST_ID_String = NameTablesql.Hr_Err_Time_Keeping_HR_REQUEST_ID_String;
-                    GARRERIAMain.TableManager.AddTable(DataSet, NameTable.Job_Tran_Pr_Organization_TableName, PrKeys_ByRow, NameTable.Related_Filter, HR_REQUEST_ID_String);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, NameTable.Job_Tran_Pr_Organization_TableName, PrKeys_ByRow, NameTable.Related_Filter, HR_REQUEST_ID_String);
                 }
                 if (DataSet.Tables.IndexOf(NameTable.Job_Tran_Pr_Organization_Contly_TableName) < 0)
                 {
                     HR_REQUEST_ID_String = NameTablesql.Hr_Err_Time_Keeping_HR_REQUEST_ID_New_String;
-                    GARRERIAMain.TableManager.AddTable(DataSet, NameTable.Job_Tran_Pr_Organization_Contly_TableName, PrKeys_ByRow, NameTable.Related_Filter, HR_REQUEST_ID_String);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, NameTable.Job_Tran_Pr_Organization_Contly_TableName, PrKeys_ByRow, NameTable.Related_Filter, HR_REQUEST_ID_String);
                 }
             }
             if (DataSet.Tables.IndexOf(NameTable.Job_Tran_Step_Invole_TableName) < 0)
             {
                 HR_REQUEST_ID_String = NameTablesql.Hr_Request_Err_Timekeeping_HR_REQUEST_ID_You_Step_Invole_String;
-                GARRERIAMain.TableManager.AddTable(DataSet, NameTable.Job_Tran_Step_Invole_TableName, PrKeys_ByRow, NameTable.Related_Filter, HR_REQUEST_ID_String);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, NameTable.Job_Tran_Step_Invole_TableName, PrKeys_ByRow, NameTable.Related_Filter, HR_REQUEST_ID_String);
                 Reason_Unexpected_Leave = string.Join(NameTablesql.Condition_String,
                     DataSet.Tables[NameTable.Job_Tran_Step_Invole_TableName].AsEnumerable()
                         .Select(r => r.Field<string>(Reason_Err_Id_FieldName))
@@ -364,7 +364,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     if (Reason_Unexpected_Leave.Contains(row[Reason_Err_Id_FieldName].ToString()))
                     {
                         if (row[PrKeys_Id_FieldName].ToString() == NameTablesql.Hr_Request_Err_Timekeeping_CheckBusinessRules_PrKeys_Id || string.IsNullOrEmpty(row[PrKeys_Id_FieldName].ToString()))
-                            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetResource(NameResource.Resource138076, NameResource.Resource138080));
+                            throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText(NameResource.Resource138076, NameResource.Resource138080));
                     }
                     if (row.RowState == DataRowState.Added)
                     {
@@ -374,7 +374,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             TimeSpan duration = Convert.ToDateTime(row[CreatedDate_FieldName]) - Convert.ToDateTime(row[To_Date_FieldName]);
                             if (duration.Days > dateCanceled)
                             {
-                                throw new GARRERIAException(GARRERIAMain.ResourceManager.GetResource(NameResource.Resource138142, NameResource.Resource138177 + dateCanceled.ToString() + NameResource.Resource773863));
+                                throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText(NameResource.Resource138142, NameResource.Resource138177 + dateCanceled.ToString() + NameResource.Resource773863));
                             }
                         }
 
@@ -387,7 +387,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         string text = string.Empty;
                         if (requestsup.Rows.Count > 0)
                         {
-                            text = GARRERIAMain.ResourceManager.GetResource(NameResource.Resource138145, NameResource.Resource844665);
+                            text = GARRERIAMain.ResourceManager.GetLocalizedText(NameResource.Resource138145, NameResource.Resource844665);
                             foreach (DataRow rowerr in requestsup.Rows)
                             {
                                 text = text + NameResource.Resource596020 + rowerr[Employee_Id_FieldName].ToString()

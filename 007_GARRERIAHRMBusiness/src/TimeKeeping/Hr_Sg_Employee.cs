@@ -95,20 +95,20 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // Builds a new list on each call, so earlier field definitions are replaced rather
             // than added to.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "Employee_Id", DbType.Int32, true));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "Organization_Id", DbType.String, true));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "Chucvu_Id", DbType.String, true));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "Ngayvao", DbType.DateTime, true));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "Tenvt_Lv", DbType.String, true));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "Ngay_Nghiviec", DbType.DateTime, true));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "Lydo_Nghiviec", DbType.String, true));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "Mota_Tinhtrang_Nghiviec", DbType.String, true));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "Ngayhieuluc", DbType.DateTime, true));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "Dinhbien", DbType.Int32, true));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "Tenpb", DbType.String, true));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "Soluong_Dinhbien", DbType.Int32, true));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "Plan_Type", DbType.Int32, true));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, "Record_Status", DbType.Int32, true));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Id", DbType.Int32, true));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Organization_Id", DbType.String, true));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Chucvu_Id", DbType.String, true));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ngayvao", DbType.DateTime, true));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tenvt_Lv", DbType.String, true));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ngay_Nghiviec", DbType.DateTime, true));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Lydo_Nghiviec", DbType.String, true));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Mota_Tinhtrang_Nghiviec", DbType.String, true));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ngayhieuluc", DbType.DateTime, true));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dinhbien", DbType.Int32, true));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tenpb", DbType.String, true));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Soluong_Dinhbien", DbType.Int32, true));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Plan_Type", DbType.Int32, true));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Record_Status", DbType.Int32, true));
 
             // These columns are listed as excluded fields for the base class.
             this.ExcludedFieldList = "Category_Id_o,Category_Id_t,Category_Id_c, Info_Status";
@@ -139,14 +139,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // Each lookup table is loaded only when the DataSet does not hold it yet, so calling
             // this again adds no duplicate tables.
             if (DataSet.Tables.IndexOf("Pr_Hr_Chucvu") < 0)
-                this.GARRERIAMain.TableManager.LoadDataTable(DataSet, "Pr_Hr_Chucvu", "Info_Status", "Where Info_Status<>9");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Chucvu", "Info_Status", "Where Info_Status<>9");
             if (DataSet.Tables.IndexOf("Pr_Hr_Location_Work") < 0)
-                this.GARRERIAMain.TableManager.LoadDataTable(DataSet, "Pr_Hr_Location_Work", "Info_Status", "Where Info_Status<>9");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Location_Work", "Info_Status", "Where Info_Status<>9");
 
             // The organization filter is rewritten to Charge_Organization_Id, because working
             // times are filtered by their charging organization.
             if (DataSet.Tables.IndexOf("Hr_Sg_Workingtime") < 0)
-                this.GARRERIAMain.TableManager.LoadDataTable(DataSet, "Hr_Sg_Workingtime", "Charge_Organization_Id",
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Sg_Workingtime", "Charge_Organization_Id",
                     this.GetOrganizationFilter() + " and " +
                     this.GetPrOrganizationFilter().Replace("Organization_Id", "Charge_Organization_Id")+
                     "And Record_Status<>99");
@@ -168,7 +168,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (tablename == "Hr_Sg_Workingtime")
             {
                 if (DataSet.Tables.IndexOf("Hr_Sg_Workingtime") < 0)
-                    this.GARRERIAMain.TableManager.LoadDataTable(DataSet, "Hr_Sg_Workingtime", "Workingtime_Id",
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Sg_Workingtime", "Workingtime_Id",
                          this.GetOrganizationFilter() + " and " +
                          this.GetPrOrganizationFilter().Replace("Organization_Id", "Charge_Organization_Id")+
                          "And Record_Status<>99");
@@ -186,14 +186,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         string filter = "(Organization_Type='00' " +
                             this.GetOrganizationFilter() +
                             ") and Record_Status<>99  ";
-                        DataTable tableorg = this.GARRERIAMain.TableManager.LoadDataTable(DataSet, "Pr_Hr_Organization", "Organization_Id",
+                        DataTable tableorg = this.GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Pr_Hr_Organization", "Organization_Id",
                             "Info_Status", filter);
                         return;
                     }
                 }
 
                 string filter1 = " Record_Status<>99";
-                DataTable table1 = this.GARRERIAMain.TableManager.LoadDataTable(DataSet, "Pr_Hr_Organization", "Organization_Id",
+                DataTable table1 = this.GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Pr_Hr_Organization", "Organization_Id",
                         "Info_Status", filter1);
 
              
@@ -214,7 +214,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
         public override void RefreshDm()
         {
-            DataTable tablechucvu = this.GARRERIAMain.TableManager.LoadDataTable(DataSet, "Pr_Hr_Chucvu", "Where Info_Status<>9");
+            DataTable tablechucvu = this.GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Pr_Hr_Chucvu", "Where Info_Status<>9");
 
      
 
@@ -228,7 +228,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 filter = " where " + this.GetOrganizationFilter() + " and " + this.GetPrOrganizationFilter() + " and Info_Status<>9";
 
-                DataTable tableorg = this.GARRERIAMain.TableManager.LoadDataTable(DataSet, "Pr_Hr_Organization", "Organization_Id",
+                DataTable tableorg = this.GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Pr_Hr_Organization", "Organization_Id",
                         "Info_Status", filter);
             }
         }
@@ -319,11 +319,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     // ToString on DBNull gives an empty string, so a null Employee_Id fails this
                     // check too.
-                    if (dr["Employee_Id"].ToString().Trim() == "") throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetResourceString("HR.Pr_Hr_Workingtime", "HR.Pr_Hr_Workingtime_001"), this.TableName, this.IdField, countrow);
+                    if (dr["Employee_Id"].ToString().Trim() == "") throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetLocalizedText("HR.Pr_Hr_Workingtime", "HR.Pr_Hr_Workingtime_001"), this.TableName, this.IdField, countrow);
 
-                    if (dr["Organization_Id"].ToString().Trim() == "") throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetResourceString("HR.Pr_Hr_Workingtime", "HR.Pr_Hr_Workingtime_002"), this.TableName, this.IdField, countrow);
+                    if (dr["Organization_Id"].ToString().Trim() == "") throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetLocalizedText("HR.Pr_Hr_Workingtime", "HR.Pr_Hr_Workingtime_002"), this.TableName, this.IdField, countrow);
 
-                    if (dr["Ngayvao"] == null) throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetResourceString("HR.Pr_Hr_Workingtime", "HR.Pr_Hr_Workingtime_036"), this.TableName, this.IdField, countrow);
+                    if (dr["Ngayvao"] == null) throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetLocalizedText("HR.Pr_Hr_Workingtime", "HR.Pr_Hr_Workingtime_036"), this.TableName, this.IdField, countrow);
                     // Thong bao loi
                     // Vui long chọn ngày vào
 

@@ -88,32 +88,32 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Hr_Sg_Employee_Plan_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Organization_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "StartDate", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "FinishDate", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Hr_CA_SHIFT_Ps_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CrBy", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CrDate", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "MdBy", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "MdDate", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TransferNo", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Pr_Employee_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Hr_Org_Restriction_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Description", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "UnitofShares", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Sg_Employee_Plan_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Organization_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StartDate", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FinishDate", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_CA_SHIFT_Ps_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CrBy", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CrDate", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MdBy", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MdDate", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TransferNo", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Employee_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Org_Restriction_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UnitofShares", DbType.String, true));
             // There are 32 day columns, one per day of a period up to 32 days long. They are added
             // to ExcludedFieldList here, but the assignment below replaces that list entirely.
             for (var i = 1; i <= 32; i++)
             {
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Hr_CA_SHIFT_" + i.ToString(), DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_CA_SHIFT_" + i.ToString(), DbType.String, false));
                 ExcludedFieldList += "," + "Hr_CA_SHIFT_" + i.ToString();
             }
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Hr_Employee_Plan_Detail_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Hr_Sg_Shift_Plan_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CrData", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "MdData", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "IDRef", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Employee_Plan_Detail_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Sg_Shift_Plan_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CrData", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MdData", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IDRef", DbType.String, false));
             ExcludedFieldList = "Hr_Sg_Employee_Plan_ID,Organization_ID,StartDate,FinishDate,Hr_CA_SHIFT_Ps_ID,CrBy,CrDate,MdBy,MdDate,TransferNo,Pr_Employee_ID,Hr_Org_Restriction_ID,Description,Hr_Employee_Plan_Detail_ID,Hr_Sg_Shift_Plan_ID,CrData,MdData,IDRef";
         }
 
@@ -125,13 +125,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             if (DataSet.Tables.IndexOf("Hr_Org_Restriction") < 0)
             {
-                DataTable tblOrg = GARRERIAMain.TableManager.LoadTableCollectionOption(DataSet, "Hr_Org_Restriction", "Pr_Organization_ID,Pr_Organization_Code,Pr_Organization_Name", "1 = 1");
+                DataTable tblOrg = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Org_Restriction", "Pr_Organization_ID,Pr_Organization_Code,Pr_Organization_Name", "1 = 1");
             }
             if (DataSet.Tables.IndexOf("Hr_CA_Shift_Ps") < 0)
             {
                 // The shift list is limited to the current organization filter. It also allows
                 // shifts with an empty Organization_ID or an ID inside Hr_Org_Restriction.
-                DataTable tblShift_Ps = GARRERIAMain.TableManager.LoadTableCollectionOption(DataSet, "Hr_CA_Shift_Ps", "Hr_CA_Shift_Ps_ID,Hr_CA_Shift_Ps_Code,Hr_CA_Shift_Ps_Name", String.Concat(this.GetOrganizationFilter(), " AND (Organization_ID = ''", this.GetPrOrganizationFilter().Replace("Organization_ID", "Pr_Organization_ID"), "'' OR Organization_ID IN (SELECT Hr_Org_Restriction_ID FROM Hr_Org_Restriction AS Pr_Organization WHERE (1 = 1)))"));
+                DataTable tblShift_Ps = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_CA_Shift_Ps", "Hr_CA_Shift_Ps_ID,Hr_CA_Shift_Ps_Code,Hr_CA_Shift_Ps_Name", String.Concat(this.GetOrganizationFilter(), " AND (Organization_ID = ''", this.GetPrOrganizationFilter().Replace("Organization_ID", "Pr_Organization_ID"), "'' OR Organization_ID IN (SELECT Hr_Org_Restriction_ID FROM Hr_Org_Restriction AS Pr_Organization WHERE (1 = 1)))"));
             }
             if (DataSet.Tables.IndexOf("Hr_CA_Shift") < 0)//CA chi tiết
             {
@@ -152,7 +152,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (DataSet.Tables.IndexOf("Pr_Employee") < 0)
             {
                 string strSql = "Pr_Employee_Code";
-                DataTable tblEmployee = GARRERIAMain.TableManager.LoadTableCollectionOption(DataSet, "Pr_Employee", "Pr_Employee_ID,Pr_Employee_Code,Pr_Employee_Name", "(1 = 1)", strSql);
+                DataTable tblEmployee = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Pr_Employee", "Pr_Employee_ID,Pr_Employee_Code,Pr_Employee_Name", "(1 = 1)", strSql);
                 // Pr_Employee is keyed by employee code, not by ID, so lookups into it must use
                 // the code.
                 DataSet.Tables["Pr_Employee"].PrimaryKey = new DataColumn[1] { DataSet.Tables["Pr_Employee"].Columns["Pr_Employee_Code"], };
@@ -164,7 +164,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 var cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "@FinishDate", DbType.DateTime, End_day);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "@StartDate", DbType.DateTime, Start_day);
-                GARRERIAMain.DbMain.AddInParameter(cmd, "Organization_ID", DbType.String, GARRERIAMain.SystemVars.GetSysVar("Organization_ID").ToString());
+                GARRERIAMain.DbMain.AddInParameter(cmd, "Organization_ID", DbType.String, GARRERIAMain.SystemVars.GetSystemVar("Organization_ID").ToString());
                 GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "Hr_Employee_Plan_Detail");
                 DataSet.Tables["Hr_Employee_Plan_Detail"].PrimaryKey = new DataColumn[1] { DataSet.Tables["Hr_Employee_Plan_Detail"].Columns["Pr_Employee_ID"], };
             }
@@ -189,7 +189,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 var cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "@FinishDate", DbType.DateTime, End_day);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "@StartDate", DbType.DateTime, Start_day);
-                GARRERIAMain.DbMain.AddInParameter(cmd, "Organization_ID", DbType.String, GARRERIAMain.SystemVars.GetSysVar("Organization_ID").ToString());
+                GARRERIAMain.DbMain.AddInParameter(cmd, "Organization_ID", DbType.String, GARRERIAMain.SystemVars.GetSystemVar("Organization_ID").ToString());
                 GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "Hr_Employee_Plan_Detail");
                 DataSet.Tables["Hr_Employee_Plan_Detail"].PrimaryKey = new DataColumn[1] { DataSet.Tables["Hr_Employee_Plan_Detail"].Columns["Pr_Employee_ID"], };
             }
@@ -231,7 +231,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 tmp[2] = " AND " + GARRERIAMain.EncodeString(End_day) + ")";
                 tmp[3] = " OR (FinishDate BETWEEN " + GARRERIAMain.EncodeString(Start_day);
                 tmp[4] = " AND  " + GARRERIAMain.EncodeString(End_day) + ")";
-                tmp[5] = " AND  Organization_ID = " + GARRERIAMain.EncodeString(GARRERIAMain.SystemVars.GetSysVar("Organization_ID"));
+                tmp[5] = " AND  Organization_ID = " + GARRERIAMain.EncodeString(GARRERIAMain.SystemVars.GetSystemVar("Organization_ID"));
                 tmp[6] = " AND  (1 = 1)" + this.GetPrOrganizationFilter().Replace(" Pr_Organization", " Pr_Hr_Organization");
                 string strSql = string.Concat(tmp);
                 strSql = Functions.StringReplace(strSql, "Hr_Sg_Employee_Plan");
@@ -329,7 +329,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             catch (Exception)
             {
-                throw new GARRERIAException(string.Empty, GARRERIAMain.ResourceManager.GetString("Hr_Sg_Employee_Plan_PrimaryKey", "Lỗi. Cột mức quan trọng không được chứa giá trị trống hoặc trùng!"));
+                throw new GARRERIAException(string.Empty, GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Sg_Employee_Plan_PrimaryKey", "Lỗi. Cột mức quan trọng không được chứa giá trị trống hoặc trùng!"));
             }
         }
 
@@ -543,12 +543,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // Weekday rule checking runs only when Hr_Sg_Employee_Plan_Chk is non-empty
                     // and Hr_Sg_Employee_Plan_Cont_Calc_Shift_Lock converts to true. The value is
                     // a comma-separated list of shift IDs.
-                    if (!string.Equals(GARRERIAMain.SystemVars.GetSysVar("Hr_Sg_Employee_Plan_Chk").ToString(), string.Empty))
+                    if (!string.Equals(GARRERIAMain.SystemVars.GetSystemVar("Hr_Sg_Employee_Plan_Chk").ToString(), string.Empty))
                     {
 
-                        if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSysVar("Hr_Sg_Employee_Plan_Cont_Calc_Shift_Lock")))// Load theo biến hệ thống Hr_Sg_Employee_Plan_Cont_Calc_Shift_Lock 1: Cho phép set ca khi chấm công đã phân quyền và không bị khóa sổ tháng này
+                        if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("Hr_Sg_Employee_Plan_Cont_Calc_Shift_Lock")))// Load theo biến hệ thống Hr_Sg_Employee_Plan_Cont_Calc_Shift_Lock 1: Cho phép set ca khi chấm công đã phân quyền và không bị khóa sổ tháng này
                         {
-                            string workdayrule = GARRERIAMain.SystemVars.GetSysVar("Hr_Sg_Employee_Plan_Chk").ToString().Trim();
+                            string workdayrule = GARRERIAMain.SystemVars.GetSystemVar("Hr_Sg_Employee_Plan_Chk").ToString().Trim();
                             string[] datelst = workdayrule.Split(new char[] { ',' });
                             // With no lock-day rows in the period, the rule check is skipped
                             // entirely.
@@ -869,7 +869,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                                 // header, minus DayStart_Salary, plus 1. For
                                                                 // example, with DayStart_Salary 26, header "27Date"
                                                                 // maps to Hr_CA_SHIFT_2.
-                                                                dayvalue = Convert.ToInt32(column_ex.ColumnName.Substring(0, column_ex.ColumnName.IndexOf("Date"))) - Convert.ToInt32(GARRERIAMain.SystemVars.GetSysVar("DayStart_Salary")) + 1;
+                                                                dayvalue = Convert.ToInt32(column_ex.ColumnName.Substring(0, column_ex.ColumnName.IndexOf("Date"))) - Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("DayStart_Salary")) + 1;
                                                                 // A day number below the salary start day is treated
                                                                 // as the next month's part of the period. It takes
                                                                 // the running index i, which carries on one past the

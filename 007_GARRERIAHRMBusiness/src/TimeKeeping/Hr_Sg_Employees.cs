@@ -68,24 +68,24 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "id", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "workplace_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "description", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "address", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "tel", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "tax", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "emp_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "full_name_vn", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "birthday", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "id_card", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "id_card_date", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "id_card_place", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "tabcode", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "position_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "workplace", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "workplace_code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "workplace_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "description", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "address", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "tel", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "tax", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "emp_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "full_name_vn", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "birthday", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id_card", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id_card_date", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id_card_place", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "tabcode", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "position_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "workplace", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "workplace_code", DbType.String, true));
 
             ExcludedFieldList = "deleted";//danh sách các cột không hiển thị, ngăn cách nhau bởi dấu phẩy.
         }
@@ -97,12 +97,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // Each lookup table is added only when it is missing, so repeated calls do not load
             // duplicates. Use RefreshDm to reload them.
             if (DataSet.Tables.IndexOf("HR_Employee") < 0)
-                TableManager.AddTable(DataSet, "HR_Employee", "GARRERIA_HRM_HR_EMPLOYEE_CU", "");
+                TableManager.LoadLocalizedTable(DataSet, "HR_Employee", "GARRERIA_HRM_HR_EMPLOYEE_CU", "");
 
             if (DataSet.Tables.IndexOf("PR_Workplace_Exp") < 0)
             {
                 string strfilter = "";
-                TableManager.AddTable(DataSet, "PR_Workplace_Exp", "GARRERIA_PRO_PR_WORKPLACE_CU", "", strfilter);
+                TableManager.LoadTableByCommand(DataSet, "PR_Workplace_Exp", "GARRERIA_PRO_PR_WORKPLACE_CU", "", strfilter);
             }
 
             #region Report Datamanager
@@ -110,7 +110,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (DataSet.Tables.IndexOf("HR_Contract") < 0)
             {
                 string strfilter = "";
-                TableManager.AddTable(DataSet, "HR_Contract", "GARRERIA_HRM_HR_CONTRACT_CU", "", strfilter);
+                TableManager.LoadTableByCommand(DataSet, "HR_Contract", "GARRERIA_HRM_HR_CONTRACT_CU", "", strfilter);
                 DataTable ds = DataSet.Tables["HR_Contract"];
                 DataColumn[] keys = new DataColumn[1];
                 // Setting the primary key on ID lets callers use Rows.Find on HR_Contract.
@@ -122,7 +122,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 // The PR column name is rewritten to Organization_id so the same organization
                 // filter fits this table.
-                TableManager.AddTable(DataSet, "EM_ORGANIZATION_LEVEL", "GARRERIA_SRS_EM_ORGANIZATION_LEVEL_CU", GetOrganizationFilter() + " AND " + GetPrOrganizationFilter().Replace("PR_ORGANIZATION_ID", "Organization_id") + " ");
+                TableManager.LoadLocalizedTable(DataSet, "EM_ORGANIZATION_LEVEL", "GARRERIA_SRS_EM_ORGANIZATION_LEVEL_CU", GetOrganizationFilter() + " AND " + GetPrOrganizationFilter().Replace("PR_ORGANIZATION_ID", "Organization_id") + " ");
             }
 
             if (DataSet.Tables.IndexOf("PR_Organization_Exp") < 0)
@@ -154,7 +154,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (tablename == "EM_ORGANIZATION_LEVEL")
             {
                 if (DataSet.Tables.IndexOf("EM_ORGANIZATION_LEVEL") < 0)
-                    TableManager.AddTable(DataSet, "EM_ORGANIZATION_LEVEL", "GARRERIA_SRS_EM_ORGANIZATION_LEVEL_CU", GetOrganizationFilter() + " AND " + GetPrOrganizationFilter().Replace("PR_ORGANIZATION_ID", "Organization_id") + " ");
+                    TableManager.LoadLocalizedTable(DataSet, "EM_ORGANIZATION_LEVEL", "GARRERIA_SRS_EM_ORGANIZATION_LEVEL_CU", GetOrganizationFilter() + " AND " + GetPrOrganizationFilter().Replace("PR_ORGANIZATION_ID", "Organization_id") + " ");
             }
             else if (tablename == "PR_Organization_Exp")
             {
@@ -166,12 +166,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         // Because 1=2 matches no row, both branches load only the table's columns
                         // and never any data.
                         string strfilter = " 1=2 " + strWhere;
-                        TableManager.AddTable(DataSet, "PR_Organization_Exp", "GARRERIA_PRO_PR_ORGANIZATION_CU", "", strfilter);
+                        TableManager.LoadTableByCommand(DataSet, "PR_Organization_Exp", "GARRERIA_PRO_PR_ORGANIZATION_CU", "", strfilter);
                         return;
                     }
                 }
                 string strfilterPro = " 1=2 ";
-                TableManager.AddTable(DataSet, "PR_Organization_Exp", "GARRERIA_PRO_PR_ORGANIZATION_CU", "", strfilterPro);
+                TableManager.LoadTableByCommand(DataSet, "PR_Organization_Exp", "GARRERIA_PRO_PR_ORGANIZATION_CU", "", strfilterPro);
             }
         }
 
@@ -186,7 +186,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // The table is cleared first so that reloading replaces rows instead of appending
                 // them.
                 DataSet.Tables["HR_Employee"].Clear();
-                TableManager.AddTable(DataSet, "HR_Employee", "GARRERIA_HRM_HR_EMPLOYEE_CU", "");
+                TableManager.LoadLocalizedTable(DataSet, "HR_Employee", "GARRERIA_HRM_HR_EMPLOYEE_CU", "");
             }
 
             if (DataSet.Tables["TB_SP_GET_TIME_KEEPING"] != null)
@@ -325,9 +325,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // The first row with an empty code or Workplace_id stops the check with an
                     // exception. Values that hold only whitespace count as empty.
                     if (item["code"].ToString().Trim() == "")
-                        throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetString("HR001M0", "code_exists"), TableName, this.IdField, i);
+                        throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetLocalizedText("HR001M0", "code_exists"), TableName, this.IdField, i);
                     if (item["Workplace_id"].ToString().Trim() == "")
-                        throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetString("HR001M0", "namevn_exists"), TableName, this.IdField, i);
+                        throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetLocalizedText("HR001M0", "namevn_exists"), TableName, this.IdField, i);
                     i++;
                 }
             }

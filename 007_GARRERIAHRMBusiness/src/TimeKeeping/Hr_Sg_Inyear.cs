@@ -152,17 +152,17 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // reloads both unconditionally.
             if (DataSet.Tables.IndexOf("dm_emp") < 0)
             {
-                DataTable dm = GARRERIAMain.TableManager.ORDER_DmTableName(DataSet, "dm_emp", "dmnsnv", "fullname");
+                DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_emp", "dmnsnv", "fullname");
             }
             if (DataSet.Tables.IndexOf("Dm_den_bu") < 0)
             {
-                DataTable mydm = GARRERIAMain.TableManager.ORDER_DmTableName(DataSet, "Dm_den_bu", "G2", "fullname");
+                DataTable mydm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_den_bu", "G2", "fullname");
             }
         }
         public override void RefreshDm()
         {
-            DataTable v = GARRERIAMain.TableManager.ORDER_DmTableName(DataSet, "dm_emp", "dmnsnv", "fullname");
-            DataTable mydm = GARRERIAMain.TableManager.ORDER_DmTableName(DataSet, "Dm_den_bu", "G2", "fullname");
+            DataTable v = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_emp", "dmnsnv", "fullname");
+            DataTable mydm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_den_bu", "G2", "fullname");
         }
 
         public override void UpdateData()
@@ -191,15 +191,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     if (dr["ma"].ToString().Trim() == "")
                     {
-                        throw new GARRERIAException(null, GARRERIAMain.ResourceManager.Msg("WarningRequireFields", "Mã"), TableName, IdField, i);
+                        throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetLocalizedText("WarningRequireFields", "Mã"), TableName, IdField, i);
                     }
                     else if (dr["ten"].ToString().Trim() == "")
                     {
-                        throw new GARRERIAException(null, GARRERIAMain.ResourceManager.Msg("WarningRequireFields", "Tên"), TableName, IdField, i);
+                        throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetLocalizedText("WarningRequireFields", "Tên"), TableName, IdField, i);
                     }
                     else if (dr["starttime_make"] == null)
                     {
-                        throw new GARRERIAException(null, GARRERIAMain.ResourceManager.Msg("WarningRequireFields", "Ngày tạo"), TableName, IdField, i);
+                        throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetLocalizedText("WarningRequireFields", "Ngày tạo"), TableName, IdField, i);
                     }
                     i++;
                 }

@@ -293,7 +293,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             if (this.DataSet.Tables.IndexOf(Const.TableName.HR_SG_INYEAR_PLAN) < 0)
             {
-                GARRERIAMain.TableManager.CreateDataTable(this.DataSet, Const.TableName.HR_SG_INYEAR_PLAN, Const.FieldName._DEFAULT, Const.TableName.HR_INCOME_PLAN);
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Const.TableName.HR_SG_INYEAR_PLAN, Const.FieldName._DEFAULT, Const.TableName.HR_INCOME_PLAN);
                 DataTable tb = this.DataSet.Tables[Const.TableName.HR_SG_INYEAR_PLAN];
                 tb.PrimaryKey = new DataColumn[] { tb.Columns[Const.FieldName.EMPL_ID] };
             }
@@ -320,7 +320,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (this.DataSet.Tables[Const.TableName.HR_SG_INYEAR_PLAN] != null)
             {
                 this.DataSet.Tables[Const.TableName.HR_SG_INYEAR_PLAN].Clear();
-                GARRERIAMain.TableManager.CreateDataTable(this.DataSet, Const.TableName.HR_SG_INYEAR_PLAN, Const.FieldName._DEFAULT, Const.TableName.HR_INCOME_PLAN);
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Const.TableName.HR_SG_INYEAR_PLAN, Const.FieldName._DEFAULT, Const.TableName.HR_INCOME_PLAN);
                 DataTable tb = this.DataSet.Tables[Const.TableName.HR_SG_INYEAR_PLAN];
                 tb.PrimaryKey = new DataColumn[] { tb.Columns[Const.FieldName.EMPL_ID] };
             }
@@ -358,7 +358,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             catch (Exception)
             {
-                throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetString(Const.MessageId.COULT_NOT_FIND_DEFINE, Const.FieldName.EMPL_ID));
+                throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetLocalizedText(Const.MessageId.COULT_NOT_FIND_DEFINE, Const.FieldName.EMPL_ID));
             }
         }
 
@@ -591,7 +591,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                 // target day from n minus the PRYEAR system value
                                                 // plus ConstAdd. For example, n = 5 with PRYEAR = 1
                                                 // gives day 5 when ConstAdd is 1.
-                                                int num = (Convert.ToInt32(col_sou.ColumnName.Substring(Const.ConstZero, col_sou.ColumnName.IndexOf(Const.SqlStatement.SEMI_COLON))) - Convert.ToInt32(GARRERIAMain.SystemVars.GetValue(Const.SqlStatement.PRYEAR)) + Const.ConstAdd);
+                                                int num = (Convert.ToInt32(col_sou.ColumnName.Substring(Const.ConstZero, col_sou.ColumnName.IndexOf(Const.SqlStatement.SEMI_COLON))) - Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(Const.SqlStatement.PRYEAR)) + Const.ConstAdd);
 
                                                 // When that offset is not positive, the column falls
                                                 // back to a running counter, stt_dy, which continues

@@ -62,12 +62,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             //Dm - Department
             if (this.DataSet.Tables.IndexOf("Mst_Department") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Mst_Department");
+                this.GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, "Mst_Department");
             }
             //Dm - Site
             if (this.DataSet.Tables.IndexOf("Mst_Site") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Mst_Site", "Site_Name");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Mst_Site", "Site_Name");
                 var wSite = this.DataSet.Tables["Mst_Site"];
                 wSite.PrimaryKey = new DataColumn[] { this.DataSet.Tables["Mst_Site"].Columns["Site_ID"] };
             }

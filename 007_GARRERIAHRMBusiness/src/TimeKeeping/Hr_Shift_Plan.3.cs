@@ -539,8 +539,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // the whole range.
                     if (TKDate_Current.CompareTo(TKDate_To) <= 0 && TKDate_Current.CompareTo(Day_Start) >= 0)
                     {
-                        string WorkYear_HTWV1 = GARRERIAMain.SystemVars.GetValue("TimeWork_WorkYear").ToString();
-                        string WorkWeek_HTWV1 = GARRERIAMain.SystemVars.GetValue("TimeWork_WorkWeek").ToString();
+                        string WorkYear_HTWV1 = GARRERIAMain.SystemVars.GetSystemVar("TimeWork_WorkYear").ToString();
+                        string WorkWeek_HTWV1 = GARRERIAMain.SystemVars.GetSystemVar("TimeWork_WorkWeek").ToString();
                         LoadData_Hr_Time_Work_V2(
                            TKDate_Current,
                            TKDate_Current.AddDays(7),

@@ -50,12 +50,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             if (base.DataSet.Tables.IndexOf("Hr_ShiftGroup") < 0)
             {
-                DataTable dt = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTable(base.DataSet, "Hr_ShiftGroup", "SELECT ShiftGroupId, ShiftGroupCode, ShiftGroupName FROM Hr_ShiftGroup WHERE Disabled = 0\nORDER BY ShiftGroupCode");
+                DataTable dt = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Hr_ShiftGroup", "SELECT ShiftGroupId, ShiftGroupCode, ShiftGroupName FROM Hr_ShiftGroup WHERE Disabled = 0\nORDER BY ShiftGroupCode");
             }
             if (base.DataSet.Tables.IndexOf("Hr_Shift") < 0)
             {
                 // The shift table is loaded once and keyed by ShiftId for lookups.
-                DataTable table3 = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTable(base.DataSet, "Hr_Shift", "SELECT ShiftId, ShiftGroupId, ShiftCode, ShiftName, WorkingTimeCode FROM Hr_Shift WHERE Disabled = 0\nORDER BY ShiftGroupId, ShiftCode", "SELECT ShiftGroupId, ShiftGroupCode, ShiftGroupName FROM Hr_ShiftGroup WHERE Disabled = 0\nORDER BY ShiftGroupCode");
+                DataTable table3 = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Hr_Shift", "SELECT ShiftId, ShiftGroupId, ShiftCode, ShiftName, WorkingTimeCode FROM Hr_Shift WHERE Disabled = 0\nORDER BY ShiftGroupId, ShiftCode", "SELECT ShiftGroupId, ShiftGroupCode, ShiftGroupName FROM Hr_ShiftGroup WHERE Disabled = 0\nORDER BY ShiftGroupCode");
                 DataTable shiftTable = base.DataSet.Tables["Hr_Shift"];
                 DataColumn[] columnArray3 = new DataColumn[1];
                 columnArray3[0] = base.DataSet.Tables["Hr_Shift"].Columns["ShiftId"];

@@ -34,8 +34,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
                     // between Day_Start and DateWorkTo inclusive.
                     if (DateCalculate.CompareTo(DateWorkTo) <= 0) {
                         if (DateCalculate.CompareTo(Day_Start) >= 0) {
-                            String dayWorkChange = GARRERIAMain.SystemVars.GetValue("DayWorkChange").ToString();
-                            String dayRestChange = GARRERIAMain.SystemVars.GetValue("DayRestChange").ToString();
+                            String dayWorkChange = GARRERIAMain.SystemVars.GetSystemVar("DayWorkChange").ToString();
+                            String dayRestChange = GARRERIAMain.SystemVars.GetSystemVar("DayRestChange").ToString();
                             this.Calculate_Holiday_V2(DateCalculate, DateCalculate.AddDays(1), dayWorkChange, dayRestChange);
                             HolidayCalculated = true;
                         }
@@ -59,7 +59,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
                             SQL_SELECT_REASON_V2_PART9, GARRERIAMain.BuildParameterName(FIELD_TO_DATE),
                             SQL_SELECT_REASON_V2_PART10 });
                         cmdTemp = this.GARRERIAMain.DbMain.GetSqlStringCommand(stbValues);
-                        String ReasonFilter = this.GARRERIAMain.SystemVars.GetValue(SYSVAR_REASON_FILTER).ToString();
+                        String ReasonFilter = this.GARRERIAMain.SystemVars.GetSystemVar(SYSVAR_REASON_FILTER).ToString();
                         this.GARRERIAMain.DbMain.AddInParameter(cmdTemp, "Leave_Type_ID", DbType.String, ReasonFilter);
                         this.GARRERIAMain.DbMain.AddInParameter(cmdTemp, FIELD_FROM_DATE, DbType.DateTime, DateWork);
                         this.GARRERIAMain.DbMain.AddInParameter(cmdTemp, FIELD_TO_DATE, DbType.DateTime, DateWorkTo);
@@ -186,7 +186,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
                         // The first human row gives the fallback shift value. If that table has no
                         // rows, this throws and the whole block that follows is skipped.
                         string HumanType = this.DataSet.Tables[TABLE_HR_TIME_HUMAN_V2].Rows[0][TableFields.ColumnHrTimeHumanId].ToString();
-                        string Employee_Status = (this.GARRERIAMain.SystemVars.GetValue("Employee_Status_Default")).ToString().Trim();
+                        string Employee_Status = (this.GARRERIAMain.SystemVars.GetSystemVar("Employee_Status_Default")).ToString().Trim();
                         // Rows whose employee has no entry in the work status result are dropped,
                         // and the change is flagged so it is saved.
                         foreach (DataRow drNew in this.DataTable.Rows) {

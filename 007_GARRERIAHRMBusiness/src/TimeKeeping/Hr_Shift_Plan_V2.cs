@@ -39,10 +39,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // The four status texts are read once per instance from the current resource set, with
             // a fallback text passed as the second argument. They are fixed after construction, so
             // a later culture change does not update them.
-            this._Status_Add_New = this.GARRERIAMain.ResourceManager.GetString(Hr_List_Status_Import.ADD_NEW, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(2326776));
-            this._Status_No_Change = this.GARRERIAMain.ResourceManager.GetString(Hr_List_Status_Import.NO_CHANGE, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(2326799));
-            this._Status_Not_Found = this.GARRERIAMain.ResourceManager.GetString(Hr_List_Status_Import.NOT_FOUND, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(2326828));
-            this._Status_Modify = this.GARRERIAMain.ResourceManager.GetString(Hr_List_Status_Import.MODIFI, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(2326863));
+            this._Status_Add_New = this.GARRERIAMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.ADD_NEW, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(2326776));
+            this._Status_No_Change = this.GARRERIAMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.NO_CHANGE, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(2326799));
+            this._Status_Not_Found = this.GARRERIAMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.NOT_FOUND, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(2326828));
+            this._Status_Modify = this.GARRERIAMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.MODIFI, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(2326863));
             // The range must be assigned before LoadData, which runs next. Setting Day_Start or
             // Day_End afterwards does not reload the data.
             this._Day_Start = day_start;

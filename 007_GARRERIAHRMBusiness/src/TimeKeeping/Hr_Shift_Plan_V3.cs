@@ -34,10 +34,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public Hr_Shift_Plan_V3(GARRERIAMain ftsmain, DateTime day_start, DateTime day_end)
             : base(ftsmain, "Hr_Shift_Plan")
         {
-            shift_update = ((GARRERIAMainBase)(this.GARRERIAMain)).ResourceManager.GetString(HR.Hr_List_Status_Import.ADD_NEW, "*");
-            shift_not_change = ((GARRERIAMainBase)(this.GARRERIAMain)).ResourceManager.GetString(HR.Hr_List_Status_Import.NO_CHANGE, ".");
-            shift_not_found = ((GARRERIAMainBase)(this.GARRERIAMain)).ResourceManager.GetString(HR.Hr_List_Status_Import.NOT_FOUND, "x");
-            shift_modifi = ((GARRERIAMainBase)(this.GARRERIAMain)).ResourceManager.GetString(HR.Hr_List_Status_Import.MODIFI, "MODIFI");
+            shift_update = ((GARRERIAMainBase)(this.GARRERIAMain)).ResourceManager.GetLocalizedText(HR.Hr_List_Status_Import.ADD_NEW, "*");
+            shift_not_change = ((GARRERIAMainBase)(this.GARRERIAMain)).ResourceManager.GetLocalizedText(HR.Hr_List_Status_Import.NO_CHANGE, ".");
+            shift_not_found = ((GARRERIAMainBase)(this.GARRERIAMain)).ResourceManager.GetLocalizedText(HR.Hr_List_Status_Import.NOT_FOUND, "x");
+            shift_modifi = ((GARRERIAMainBase)(this.GARRERIAMain)).ResourceManager.GetLocalizedText(HR.Hr_List_Status_Import.MODIFI, "MODIFI");
             this.day_start = day_start;
             this.day_end = day_end;
             LoadData();
@@ -107,44 +107,44 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "employee_id", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "employee_code", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "employee_status", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "date_end", DbType.DateTime, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "date_end_working", DbType.DateTime, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "fullname_vn", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "date_start", DbType.DateTime, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "date_start_working", DbType.DateTime, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "description", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "hr_contract_name", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "pr_organization_id", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "pr_organization_name", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "start_hour", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "hr_organization_id", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "hr_organization_name", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "hr_title_id", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "hr_title_name", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "shift_id", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "shift_code", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "hr_shift_name", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "sum_hour", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "sum_hour_not_included", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "shift_day", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "shift_night", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "employee_id", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "employee_code", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "employee_status", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "date_end", DbType.DateTime, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "date_end_working", DbType.DateTime, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "fullname_vn", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "date_start", DbType.DateTime, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "date_start_working", DbType.DateTime, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "description", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_contract_name", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "pr_organization_id", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "pr_organization_name", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "start_hour", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_organization_id", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_organization_name", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_title_id", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_title_name", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "shift_id", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "shift_code", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_shift_name", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "sum_hour", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "sum_hour_not_included", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "shift_day", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "shift_night", DbType.String, true));
             // One field for each possible day of the month. Day-indexed code relies on shift_1 to
             // shift_31.
             for (int i = 1; i <= 31; i++)
             {
-                this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "shift_" + i.ToString(), DbType.String, true));
+                this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "shift_" + i.ToString(), DbType.String, true));
             }
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, "id", DbType.String, true));
+            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "id", DbType.String, true));
 
             string list_field = string.Empty;
             // Each catalogue column name becomes a per-shift counter field, and all of them except
             // hr_title_id are excluded from saving.
             foreach (DataRow rowd in base.DataSet.Tables["Dm_Hr_Shift_Plan_V3"].Rows)
             {
-                this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.Add(this.TableName, rowd["colum_name"].ToString(), DbType.String, true));
+                this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, rowd["colum_name"].ToString(), DbType.String, true));
                 list_field = Globals.GetString(list_field, rowd["colum_name"].ToString(), "*");
             }
             this.ExcludedFieldList = Globals.GetString(list_field, "hr_title_id");
@@ -185,14 +185,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
             if (DataSet.Tables.IndexOf("Hr_Time_Work") < 0)
             {
-                DataTable table_time_work = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetTableStructure(this.DataSet, "Hr_Time_Work", "0=1");
+                DataTable table_time_work = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "Hr_Time_Work", "0=1");
             }
 
             // The check is "< 1", not "< 0", so the structure is reloaded whenever the table sits
             // at index 0 as well.
             if (DataSet.Tables.IndexOf("Hr_Time_Work_v2") < 1)
             {
-                DataTable table_v2 = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetTableStructure(this.DataSet, "Hr_Time_Work_v2", "*", "0=1");
+                DataTable table_v2 = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "Hr_Time_Work_v2", "*", "0=1");
                 DataTable table_key = this.DataSet.Tables["Hr_Time_Work_v2"];
                 DataColumn[] columnKey = new DataColumn[] { this.DataSet.Tables["Hr_Time_Work_v2"].Columns["id"] };
                 table_key.PrimaryKey = columnKey;

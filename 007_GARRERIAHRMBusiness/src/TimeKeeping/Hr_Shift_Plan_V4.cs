@@ -109,10 +109,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public Hr_Shift_Plan_V4(GARRERIAMain ftsmain, bool isempty)
             : base(ftsmain, ConstantTable.HR_SHIFT_PLAN_RECORD)
         {
-            ct_addnew = GARRERIAMain.ResourceManager.GetString(Hr_List_Status_Import.ADD_NEW, ftsmain.UserInfo.SelectedLanguage);
-            ct_nochange = GARRERIAMain.ResourceManager.GetString(Hr_List_Status_Import.NO_CHANGE, ftsmain.UserInfo.SelectedLanguage);
-            ct_notfound = GARRERIAMain.ResourceManager.GetString(Hr_List_Status_Import.NOT_FOUND, ftsmain.UserInfo.SelectedLanguage);
-            ct_modifi = GARRERIAMain.ResourceManager.GetString(Hr_List_Status_Import.MODIFI, ftsmain.UserInfo.SelectedLanguage);
+            ct_addnew = GARRERIAMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.ADD_NEW, ftsmain.UserInfo.SelectedLanguage);
+            ct_nochange = GARRERIAMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.NO_CHANGE, ftsmain.UserInfo.SelectedLanguage);
+            ct_notfound = GARRERIAMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.NOT_FOUND, ftsmain.UserInfo.SelectedLanguage);
+            ct_modifi = GARRERIAMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.MODIFI, ftsmain.UserInfo.SelectedLanguage);
             if (isempty == false)
             {
                 LoadData();
@@ -670,7 +670,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             if (DataSet.Tables.IndexOf("Pr_Organization") < 0)
             {
-                DataTable table = GARRERIAMain.TableManager.CreateTable(DataSet, "Pr_Organization", ConstantTable.ROW_ID, ConstantTable.ID);
+                DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Organization", ConstantTable.ROW_ID, ConstantTable.ID);
                 table.PrimaryKey = new DataColumn[]{DataSet.Tables["Pr_Organization"].Columns[ConstantTable.EMPLOYEE_CODE]}
                 ;
             }
@@ -678,11 +678,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 if (DataSet.Tables.IndexOf("Hr_Job") < 0)
                 {
-                    DataTable table = GARRERIAMain.TableManager.CreateTable(DataSet, "Hr_Job", ConstantTable.ID);
+                    DataTable table = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Job", ConstantTable.ID);
                 }
                 if (DataSet.Tables.IndexOf("Hr_Position") < 0)
                 {
-                    DataTable table = GARRERIAMain.TableManager.CreateTable(DataSet, "Hr_Position", ConstantTable.ROW_ID, ConstantTable.ID);
+                    DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Position", ConstantTable.ROW_ID, ConstantTable.ID);
                     table.PrimaryKey = new DataColumn[]{DataSet.Tables["Hr_Position"].Columns["Hr_Position_Row_ID"]}
                     ;
                 }
@@ -703,7 +703,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     " and Organization_Id IN ",
                                     GetPrOrganizationFilter(),
                                     "Order by Number_Order");
-                        DataTable tbl_rest = GARRERIAMain.TableManager.CreateTable(DataSet, "Organization", ConstantTable.ROW_ID, ConstantTable.ID, sql);
+                        DataTable tbl_rest = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Organization", ConstantTable.ROW_ID, ConstantTable.ID, sql);
                     }
                 }
             }
@@ -728,8 +728,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             DataSet.Tables["Hr_Time_Work_Type_D_DF"].PrimaryKey = new DataColumn[] { DataSet.Tables["Hr_Time_Work_Type_D_DF"].Columns["LEAVE_GROUP_ID"]}
             ;
 
-            DataTable table = GARRERIAMain.TableManager.CreateTable(DataSet, "Hr_Job", ConstantTable.ID);
-            table = GARRERIAMain.TableManager.CreateTable(DataSet, "Hr_Position", ConstantTable.ROW_ID, ConstantTable.ID);
+            DataTable table = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Job", ConstantTable.ID);
+            table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Position", ConstantTable.ROW_ID, ConstantTable.ID);
             table.PrimaryKey = new DataColumn[]{DataSet.Tables["Hr_Position"].Columns["Hr_Position_Row_ID"]}
             ;
             if (GARRERIAMain.TablePr_Hr_Organization != null)
@@ -744,7 +744,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                       " and Organization_Id IN ",
                                       GetPrOrganizationFilter(),
                                       "Order by Number_Order");
-                DataTable tbl_rest = GARRERIAMain.TableManager.CreateTable(DataSet, "Organization", ConstantTable.ROW_ID, ConstantTable.ID, sql);
+                DataTable tbl_rest = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Organization", ConstantTable.ROW_ID, ConstantTable.ID, sql);
             }
         }
         /// <summary>

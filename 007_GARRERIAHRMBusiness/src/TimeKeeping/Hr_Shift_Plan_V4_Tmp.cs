@@ -50,10 +50,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
             // The localized "added" text is used both as the status column name and as a status
             // value. It must be set before LoadFields and LoadEmptyData, which build that column.
-            ADDNEW_CHANGE_ = (((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetResourceString(Hr_List_Status_Import.ADD_NEW, "( Đã thêm mới )"));
-            NO_CHANGE_ = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetResourceString(Hr_List_Status_Import.NO_CHANGE, "( Không thay đổi )");
-            NOT_FOUND_ = (((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetResourceString(Hr_List_Status_Import.NOT_FOUND, "( Không tìm thấy )"));
-            MODIFI_ = (((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetResourceString(Hr_List_Status_Import.MODIFI, "( Đã sửa )"));
+            ADDNEW_CHANGE_ = (((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(Hr_List_Status_Import.ADD_NEW, "( Đã thêm mới )"));
+            NO_CHANGE_ = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(Hr_List_Status_Import.NO_CHANGE, "( Không thay đổi )");
+            NOT_FOUND_ = (((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(Hr_List_Status_Import.NOT_FOUND, "( Không tìm thấy )"));
+            MODIFI_ = (((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(Hr_List_Status_Import.MODIFI, "( Đã sửa )"));
             
             if (!isempty)
                 LoadData();
@@ -594,28 +594,28 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             //FieldManager
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, ConstantTableField.TDMInfoField.GUID, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, ConstantTableField.TMKHrShiftPlan.EmployeeId, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, ConstantTableField.TMKHrShiftPlan.DayWork, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, ConstantTableField.TMKHrShiftPlan.ShiftId, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, ConstantTableField.TMKHrShiftPlan.Status, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, ConstantTableField.TMKHrShiftPlan.PrOrganizationId, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, ConstantTableField.TMKHrShiftPlan.UserId, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, ConstantTableField.TMKHrShiftPlan.MntDate, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, ConstantTableField.TMKHrShiftPlan.OrgEmployeeId, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, ConstantTableField.TMKHrShiftPlan.Local_Network, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, ConstantTableField.TMKHrShiftPlan.WorkdayDays, DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, ConstantTableField.TMKHrShiftPlan.WorkSaturday, DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, ConstantTableField.TMKHrShiftPlan.WorkHoliday, DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, ConstantTableField.TMKHrShiftPlan.UserName, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, ConstantTableField.TMKHrShiftPlan.InOut, DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, ConstantTableField.TMKHrShiftPlan.InOutShift, DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, ConstantTableField.TMKHrShiftPlan.CreateDate, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, ConstantTableField.TMKHrShiftPlan.ModifiDate, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, ConstantTableField.TMKHrShiftPlan.Time_work_type, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantTableField.TDMInfoField.GUID, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantTableField.TMKHrShiftPlan.EmployeeId, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantTableField.TMKHrShiftPlan.DayWork, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantTableField.TMKHrShiftPlan.ShiftId, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantTableField.TMKHrShiftPlan.Status, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantTableField.TMKHrShiftPlan.PrOrganizationId, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantTableField.TMKHrShiftPlan.UserId, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantTableField.TMKHrShiftPlan.MntDate, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantTableField.TMKHrShiftPlan.OrgEmployeeId, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantTableField.TMKHrShiftPlan.Local_Network, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantTableField.TMKHrShiftPlan.WorkdayDays, DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantTableField.TMKHrShiftPlan.WorkSaturday, DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantTableField.TMKHrShiftPlan.WorkHoliday, DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantTableField.TMKHrShiftPlan.UserName, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantTableField.TMKHrShiftPlan.InOut, DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantTableField.TMKHrShiftPlan.InOutShift, DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantTableField.TMKHrShiftPlan.CreateDate, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantTableField.TMKHrShiftPlan.ModifiDate, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ConstantTableField.TMKHrShiftPlan.Time_work_type, DbType.String, true));
 
             //them trường có mã repeat
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, TIME_LONG_REPEAT_CD, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TIME_LONG_REPEAT_CD, DbType.String, true));
 
             // The per-shift counter columns and the display-only columns are collected into
             // ExcludedFieldList as one comma-separated string. The last entry has no trailing
@@ -623,12 +623,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             String ExcludedField = string.Empty;
             foreach (DataRow rowField in this.DataSet.Tables[TABLE.Hr_Shift_V4].Rows)
             {
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, rowField[SHIFT_COLUMN_NAME].ToString(), DbType.String, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, rowField[SHIFT_COLUMN_NAME].ToString(), DbType.String, true));
                 ExcludedField = StringUtils.Concat(ExcludedField, rowField[SHIFT_COLUMN_NAME].ToString(), ",");
             }
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, "CheDo", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, "EmCode_PragmaImport", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFiled(TableName, ADDNEW_CHANGE_, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CheDo", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmCode_PragmaImport", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ADDNEW_CHANGE_, DbType.String, true));
             ExcludedField = StringUtils.Concat(ExcludedField, "CheDo,EmCode_PragmaImport,", ADDNEW_CHANGE_);
             this.ExcludedFieldList = ExcludedField;
         }
@@ -666,7 +666,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
             if (this.DataSet.Tables.IndexOf(TABLE.Dm_Ns_Pr_Employee_V4) < 0)
             {
-                DataTable tblEmployee_temp = GARRERIAMain.TableManager.GetDmPr_Ns_Employee_WithDataType(this.DataSet, Dm_Ns_Employee_Data_Type.EMP_WORK_MAINLINE);
+                DataTable tblEmployee_temp = GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, Dm_Ns_Employee_Data_Type.EMP_WORK_MAINLINE);
                 DataTable tblEmployee = this.DataSet.Tables[TABLE.Dm_Ns_Pr_Employee_V4];
                 // The employee table is keyed on em_code so lookups by employee code work.
                 tblEmployee.PrimaryKey = new DataColumn[] { this.DataSet.Tables[TABLE.Dm_Ns_Pr_Employee_V4].Columns[EmCode] };
@@ -677,12 +677,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 if (this.DataSet.Tables.IndexOf(TABLE.Hr_Shift_Type) < 0)
                 {
                     // Load loai ca
-                    DataTable tblShiftType_temp = GARRERIAMain.TableManager.LoadTableFormCache(this.DataSet, TABLE.Hr_Shift_Type, ConstantTableProperties.SecurityMainLan);
+                    DataTable tblShiftType_temp = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, TABLE.Hr_Shift_Type, ConstantTableProperties.SecurityMainLan);
                 }
 
                 if (this.DataSet.Tables.IndexOf(TABLE.Dm_Hr_location_v4) < 0)
                 {
-                    DataTable tbl_Dm_Hr_location = GARRERIAMain.TableManager.GetDmLocation(this.DataSet, TABLE.Dm_Hr_location_v4, TABLE.Hr_Location);
+                    DataTable tbl_Dm_Hr_location = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, TABLE.Dm_Hr_location_v4, TABLE.Hr_Location);
                     DataTable tbl_location = this.DataSet.Tables[TABLE.Dm_Hr_location_v4];
                     DataColumn[] arLocationKey = new DataColumn[] { this.DataSet.Tables[TABLE.Dm_Hr_location_v4].Columns["Location_id"] };
                     tbl_location.PrimaryKey = arLocationKey;
@@ -705,7 +705,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                    "'",
                             };
                         string Query_Pr_Organization = StringUtils.Concat(arQuery);
-                        DataTable tblPr_Organization_temp = GARRERIAMain.TableManager.GetTablePr_Organization_V4(this.DataSet, TABLE.Dm_Pr_Organization, ConstantTableProperties.SecurityMainLan, Query_Pr_Organization);
+                        DataTable tblPr_Organization_temp = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.Dm_Pr_Organization, ConstantTableProperties.SecurityMainLan, Query_Pr_Organization);
                     }
 
                 }
@@ -740,9 +740,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             DataTable tblHr_Shift_Common = this.DataSet.Tables[TABLE.Hr_Shift_V4_Common];
             tblHr_Shift_Common.PrimaryKey = new DataColumn[] { this.DataSet.Tables[TABLE.Hr_Shift_V4_Common].Columns["Shift_Column_Name"] };
 
-            System.Data.DataTable tblHr_Shift_Type = GARRERIAMain.TableManager.LoadTableFormCache(this.DataSet, TABLE.Hr_Shift_Type, ConstantTableProperties.SecurityMainLan);
+            System.Data.DataTable tblHr_Shift_Type = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, TABLE.Hr_Shift_Type, ConstantTableProperties.SecurityMainLan);
 
-            System.Data.DataTable tbl_Dm_Hr_location = GARRERIAMain.TableManager.GetDmLocation(this.DataSet, TABLE.Dm_Hr_location_v4, TABLE.Hr_Location);
+            System.Data.DataTable tbl_Dm_Hr_location = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, TABLE.Dm_Hr_location_v4, TABLE.Hr_Location);
             System.Data.DataTable tblLocation = this.DataSet.Tables[TABLE.Dm_Hr_location_v4];
             System.Data.DataColumn[] arLocationKey = new System.Data.DataColumn[] { this.DataSet.Tables[TABLE.Dm_Hr_location_v4].Columns["Location_id"] };
             tblLocation.PrimaryKey = arLocationKey;
@@ -760,7 +760,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                        "'",
                 };
             string Query_Pr_Organization = StringUtils.Concat(arQuery);
-            DataTable tblPr_Organization_temp = GARRERIAMain.TableManager.GetTablePr_Organization_V4(this.DataSet, TABLE.Dm_Pr_Organization, ConstantTableProperties.SecurityMainLan, Query_Pr_Organization);
+            DataTable tblPr_Organization_temp = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TABLE.Dm_Pr_Organization, ConstantTableProperties.SecurityMainLan, Query_Pr_Organization);
         }
 
         #endregion

@@ -44,7 +44,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
         /// </summary>
         public static System.Collections.Generic.List<ItemCombobox> GetSlotCode(GARRERIAMain ftsmain) {
             return new System.Collections.Generic.List<ItemCombobox>(new[] {
-                                                                                new ItemCombobox(SLOT_CODE_IN1, ftsmain.ResourceManager.GetString("Cbo_Slot_Code", SLOT_CODE_IN1)), new ItemCombobox(SLOT_CODE_IN2, ftsmain.ResourceManager.GetString("Cbo_Slot_Code", SLOT_CODE_IN2)), new ItemCombobox(SLOT_CODE_IN3, ftsmain.ResourceManager.GetString("Cbo_Slot_Code", SLOT_CODE_IN3)), new ItemCombobox(SLOT_CODE_OUT1, ftsmain.ResourceManager.GetString("Cbo_Slot_Code", SLOT_CODE_OUT1)), new ItemCombobox(SLOT_CODE_OUT2, ftsmain.ResourceManager.GetString("Cbo_Slot_Code", SLOT_CODE_OUT2)), new ItemCombobox(SLOT_CODE_OUT3, ftsmain.ResourceManager.GetString("Cbo_Slot_Code", SLOT_CODE_OUT3))
+                                                                                new ItemCombobox(SLOT_CODE_IN1, ftsmain.ResourceManager.GetLocalizedText("Cbo_Slot_Code", SLOT_CODE_IN1)), new ItemCombobox(SLOT_CODE_IN2, ftsmain.ResourceManager.GetLocalizedText("Cbo_Slot_Code", SLOT_CODE_IN2)), new ItemCombobox(SLOT_CODE_IN3, ftsmain.ResourceManager.GetLocalizedText("Cbo_Slot_Code", SLOT_CODE_IN3)), new ItemCombobox(SLOT_CODE_OUT1, ftsmain.ResourceManager.GetLocalizedText("Cbo_Slot_Code", SLOT_CODE_OUT1)), new ItemCombobox(SLOT_CODE_OUT2, ftsmain.ResourceManager.GetLocalizedText("Cbo_Slot_Code", SLOT_CODE_OUT2)), new ItemCombobox(SLOT_CODE_OUT3, ftsmain.ResourceManager.GetLocalizedText("Cbo_Slot_Code", SLOT_CODE_OUT3))
                                                                              });
         }
 
@@ -57,18 +57,18 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
 
             // SHIFT_CODE and SLOT_CODE are the only fields declared with true, and they are the
             // two that CheckBusinessRules requires.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "SHIFT_CODE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "SLOT_CODE", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "NOTE", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "USER_CODE", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "USER_NAME", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SHIFT_CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SLOT_CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_CODE", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_NAME", DbType.String, false));
             // The start and end times and their ranges are kept as strings, not as time types.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "START_TIME", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "START_RANGE", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "START_RANGE_EARLY", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "END_TIME", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "END_RANGE", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "END_RANGE_END", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "START_TIME", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "START_RANGE", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "START_RANGE_EARLY", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "END_TIME", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "END_RANGE", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "END_RANGE_END", DbType.String, false));
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
                 return;
             }
 
-            this.GARRERIAMain.TableManager.GetEmtryMainTable(this.DataSet, "GARRERIA_HR_SHIFT_CONFIG", "HR_SHIFT_CONFIG", "SHIFT_CODE");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "GARRERIA_HR_SHIFT_CONFIG", "HR_SHIFT_CONFIG", "SHIFT_CODE");
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
         public override void RefreshDm() {
             // Runs without the presence check in LoadOtherDm, so the shift table is fetched even
             // if it is already loaded.
-            this.GARRERIAMain.TableManager.GetEmtryMainTable(this.DataSet, "GARRERIA_HR_SHIFT_CONFIG", "HR_SHIFT_CONFIG", "SHIFT_CODE");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "GARRERIA_HR_SHIFT_CONFIG", "HR_SHIFT_CONFIG", "SHIFT_CODE");
         }
 
         /// <summary>

@@ -45,35 +45,35 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
 			base.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"sh_start",System.Data.DbType.DateTime,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"shift_id",System.Data.DbType.String,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"sh_end",System.Data.DbType.DateTime,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"effective_date",System.Data.DbType.DateTime,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"lunch_out",System.Data.DbType.DateTime,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"start_morning",System.Data.DbType.DateTime,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"end_morning",System.Data.DbType.DateTime,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"start_afternoon",System.Data.DbType.DateTime,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"end_afternoon",System.Data.DbType.DateTime,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"lunch_in",System.Data.DbType.DateTime,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"is_lot",System.Data.DbType.Boolean,false));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"hour_lot",System.Data.DbType.Double,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"is_night_shift",System.Data.DbType.Boolean,false));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"main_date_in_night",System.Data.DbType.Int16,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"is_new_day",System.Data.DbType.Boolean,false));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"is_next_day",System.Data.DbType.Boolean,false));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"is_non",System.Data.DbType.Boolean,false));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"limit_start",System.Data.DbType.DateTime,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"limit_end",System.Data.DbType.DateTime,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"limit_time",System.Data.DbType.Int16,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"link_id",System.Data.DbType.String,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"cost_scale",System.Data.DbType.Double,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"is_alloc_salary",System.Data.DbType.Boolean,false));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"description",System.Data.DbType.String,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"is_lock",System.Data.DbType.Boolean,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"create_date",System.Data.DbType.DateTime,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"create_id",System.Data.DbType.String,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"last_update",System.Data.DbType.DateTime,true));
-			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.NewFieldInfo(base.TableName,"update_id",System.Data.DbType.String,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"sh_start",System.Data.DbType.DateTime,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"shift_id",System.Data.DbType.String,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"sh_end",System.Data.DbType.DateTime,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"effective_date",System.Data.DbType.DateTime,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"lunch_out",System.Data.DbType.DateTime,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"start_morning",System.Data.DbType.DateTime,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"end_morning",System.Data.DbType.DateTime,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"start_afternoon",System.Data.DbType.DateTime,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"end_afternoon",System.Data.DbType.DateTime,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"lunch_in",System.Data.DbType.DateTime,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"is_lot",System.Data.DbType.Boolean,false));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"hour_lot",System.Data.DbType.Double,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"is_night_shift",System.Data.DbType.Boolean,false));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"main_date_in_night",System.Data.DbType.Int16,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"is_new_day",System.Data.DbType.Boolean,false));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"is_next_day",System.Data.DbType.Boolean,false));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"is_non",System.Data.DbType.Boolean,false));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"limit_start",System.Data.DbType.DateTime,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"limit_end",System.Data.DbType.DateTime,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"limit_time",System.Data.DbType.Int16,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"link_id",System.Data.DbType.String,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"cost_scale",System.Data.DbType.Double,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"is_alloc_salary",System.Data.DbType.Boolean,false));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"description",System.Data.DbType.String,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"is_lock",System.Data.DbType.Boolean,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"create_date",System.Data.DbType.DateTime,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"create_id",System.Data.DbType.String,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"last_update",System.Data.DbType.DateTime,true));
+			base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName,"update_id",System.Data.DbType.String,true));
 			// Audit columns are left out of the writable field list.
 			base.ExcludedFieldList = "create_date,create_id,last_update,update_id";
         }
@@ -124,7 +124,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadOtherDm()
         {
             if(this.DataSet.Tables.IndexOf("Hr_shiftBreak_Ext") < 0)
-				GARRERIAMain.TableManager.LoadTable(this.DataSet,"Hr_shiftBreak_Ext",DefaultCondition);
+				GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet,"Hr_shiftBreak_Ext",DefaultCondition);
         }
         #endregion
 
@@ -134,7 +134,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// </summary>
         public override void RefreshDm()
 		{
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "Hr_shiftBreak_Ext", DefaultCondition);
+            GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_shiftBreak_Ext", DefaultCondition);
 		}
         #endregion
 
@@ -171,12 +171,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 }
                 else
                 {
-                    sqlCondition += " AND " + Condittion + " AND " + this.GARRERIAMain.IdManager.GetOrganizationIdFilter(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID);
+                    sqlCondition += " AND " + Condittion + " AND " + this.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID);
                 }
             else if (this.IsOrganizationFilter)
                 sqlCondition += " AND " + GetOrganizationFilter();
             else
-                sqlCondition += " AND " + this.GARRERIAMain.IdManager.GetOrganizationIdFilter(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID);
+                sqlCondition += " AND " + this.GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, this.GARRERIAMain.UserInfo.OrganizationID);
 
             // Rows are sorted by IdField only when one is defined, and otherwise come back in
             // database order.

@@ -85,12 +85,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 if (DataSet.Tables.IndexOf(HRM_HR_ORGANIZATION_FN.TABLENAME) < 0)
                 {
-                    DataTable tbl = GARRERIAMain.TableManager.GetFullTable(DataSet, HRM_HR_ORGANIZATION_FN.TABLENAME, HRM_HR_ORGANIZATION_FN.ORGANIZATION_ID, HRM_HR_ORGANIZATION_FN.ORGANIZATION_PARENT_ID);
+                    DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, HRM_HR_ORGANIZATION_FN.TABLENAME, HRM_HR_ORGANIZATION_FN.ORGANIZATION_ID, HRM_HR_ORGANIZATION_FN.ORGANIZATION_PARENT_ID);
                 }
 
                 if (DataSet.Tables.IndexOf(HRM_HR_SHIFT_FN.TABLENAME) < 0)
                 {
-                    DataTable tbl = GARRERIAMain.TableManager.GetFullTable(DataSet, HRM_HR_SHIFT_FN.TABLENAME, HRM_HR_SHIFT_FN.SHIFT_ID, HRM_HR_SHIFT_FN.SHIFT_NAME);
+                    DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, HRM_HR_SHIFT_FN.TABLENAME, HRM_HR_SHIFT_FN.SHIFT_ID, HRM_HR_SHIFT_FN.SHIFT_NAME);
                 }
             }
         }

@@ -113,19 +113,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 			{
 				if(DataSet.Tables.IndexOf(LookupTable1) < 0)
 				{
-					GARRERIAMain.TableManager.LoadTable(DataSet, LookupTable1, LookupColumn, LookupOption);
+					GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, LookupTable1, LookupColumn, LookupOption);
 				}
 				if(DataSet.Tables.IndexOf(LookupTable2) < 0)
 				{
-					GARRERIAMain.TableManager.LoadTable(DataSet, LookupTable2, LookupColumnAlt, LookupOption);
+					GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, LookupTable2, LookupColumnAlt, LookupOption);
 				}
 				if(DataSet.Tables.IndexOf(LookupTable3) < 0)
 				{
-					GARRERIAMain.TableManager.LoadTable(DataSet, LookupTable3, LookupColumn, LookupOption);
+					GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, LookupTable3, LookupColumn, LookupOption);
 				}
 				if(DataSet.Tables.IndexOf(LookupTable4) < 0)
 				{
-					GARRERIAMain.TableManager.LoadTable(DataSet, LookupTable4, LookupColumn, LookupOption);
+					GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, LookupTable4, LookupColumn, LookupOption);
 				}
 			}
 		}

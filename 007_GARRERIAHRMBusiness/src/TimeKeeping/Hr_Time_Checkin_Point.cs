@@ -110,7 +110,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // The employee lookup is limited to rows whose status field equals
                     // Dm_Employee_Status.DLV. It is keyed by PK_ID and shows the employee name.
                     string wheres = SearchHelper.AddWhereUserFields(SQLConst.HR_Employee, Dm_Employee_Status.DLV, KeyFields.HR_Employee_Status);
-                    DataTable id_employee = GARRERIAMain.TableManager.AddOtherTable(DataSet, KeyTables.HR_Employee, KeyFields.PK_ID,
+                    DataTable id_employee = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, KeyTables.HR_Employee, KeyFields.PK_ID,
                         KeyFields.HR_Employee_Employee_Name, wheres);
 
                 }
@@ -118,7 +118,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     // Statuses are keyed by their stored value and display their name, so the
                     // Status column holds the status value, not a row id.
-                    DataTable id_StatusMau = GARRERIAMain.TableManager.AddOtherTable(DataSet, KeyTables.Sys_Status, KeyFields.Sys_Status_Status_Value, KeyFields.Sys_Status_Status_Name);
+                    DataTable id_StatusMau = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, KeyTables.Sys_Status, KeyFields.Sys_Status_Status_Value, KeyFields.Sys_Status_Status_Name);
                 }
             }
         }

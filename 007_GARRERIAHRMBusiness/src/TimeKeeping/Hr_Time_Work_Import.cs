@@ -37,10 +37,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             // Only this constructor fills the localized import status texts. The other
             // constructors leave them empty.
-            _status_insert = this.GARRERIAMain.ResourceManager.GetLocalString(HR.Hr_List_Status_Import.ADD_NEW, "Thêm mới");
-            _status_nochange = this.GARRERIAMain.ResourceManager.GetLocalString(HR.Hr_List_Status_Import.NO_CHANGE, "Không thay đổi");
-            _status_notfound = this.GARRERIAMain.ResourceManager.GetLocalString(HR.Hr_List_Status_Import.NOT_FOUND, "Nhân sự không tồn tại hoặc không thuộc đơn vị");
-            _status_modifii = this.GARRERIAMain.ResourceManager.GetLocalString(HR.Hr_List_Status_Import.MODIFI, "Hiệu chỉnh");
+            _status_insert = this.GARRERIAMain.ResourceManager.GetLocalizedText(HR.Hr_List_Status_Import.ADD_NEW, "Thêm mới");
+            _status_nochange = this.GARRERIAMain.ResourceManager.GetLocalizedText(HR.Hr_List_Status_Import.NO_CHANGE, "Không thay đổi");
+            _status_notfound = this.GARRERIAMain.ResourceManager.GetLocalizedText(HR.Hr_List_Status_Import.NOT_FOUND, "Nhân sự không tồn tại hoặc không thuộc đơn vị");
+            _status_modifii = this.GARRERIAMain.ResourceManager.GetLocalizedText(HR.Hr_List_Status_Import.MODIFI, "Hiệu chỉnh");
             _Day_Start = day_start;
             _Day_End = day_end;
             LoadData();

@@ -175,18 +175,18 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 if (GARRERIAMain.IsMultiOrganization == true && GARRERIAMain.UserInfo.OrganizationID != "ADMIN")
                 {
                     string sql_organization = "Select * from PR_Organization where " + GetOrganizationFilter() + " order by path_order";
-                    DataTable dtt = GARRERIAMain.TableManager.FillDataTable(DataSet, "PR_ORGANIZATION", "PR_Organization", GetOrganizationFilter(), sql_organization);
+                    DataTable dtt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "PR_ORGANIZATION", "PR_Organization", GetOrganizationFilter(), sql_organization);
                 }
                 else
                 {
                     string sql_organization = "Select * from PR_Organization where active=1 order by path_order";
-                    DataTable dtt = GARRERIAMain.TableManager.FillDataTable(DataSet, "PR_ORGANIZATION", "PR_Organization", "active=1", sql_organization);
+                    DataTable dtt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "PR_ORGANIZATION", "PR_Organization", "active=1", sql_organization);
                 }
             }
             if (DataSet.Tables.IndexOf("HR_SHIFT") < 0)
             {
                 string sql_shift = "select *   from HR_Shift";
-                DataTable dtt = GARRERIAMain.TableManager.FillDataTable(DataSet, "HR_SHIFT", "HR", "shift_id is not null", sql_shift);
+                DataTable dtt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HR_SHIFT", "HR", "shift_id is not null", sql_shift);
                 DataTable dt = DataSet.Tables["HR_SHIFT"];
                 // Keyed on shift_id together with shift_code.
                 dt.PrimaryKey = new DataColumn[] { dt.Columns["shift_id"], dt.Columns["shift_code"] };
@@ -195,7 +195,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (DataSet.Tables.IndexOf("HR_Time_Work_Setting") < 0)
             {
                 string sql_ss = "Select * from HR_Time_Work_Setting";
-                DataTable dtt = GARRERIAMain.TableManager.FillDataTable(DataSet, "HR_Time_Work_Setting", "HR", "1=1", sql_ss);
+                DataTable dtt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HR_Time_Work_Setting", "HR", "1=1", sql_ss);
             }
 
             if (DataSet.Tables.IndexOf("HR_TIME_WORK_EVENT") < 0)
@@ -221,7 +221,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (DataSet.Tables.IndexOf("HR_WORKING_DAY") < 0)
             {
                 string sql_wd = "Select * from HR_Working_Day";
-                DataTable dtt = GARRERIAMain.TableManager.FillDataTable(DataSet, "HR_WORKING_DAY", "HR", "1=1", sql_wd);
+                DataTable dtt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HR_WORKING_DAY", "HR", "1=1", sql_wd);
                 DataTable dt = DataSet.Tables["HR_WORKING_DAY"];
                 // Keyed by organization_id, one working-day setting per organization.
                 dt.PrimaryKey = new DataColumn[] { dt.Columns["organization_id"] };
@@ -266,9 +266,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 #region - Setting Variable -
                 // The '-' characters are stripped from both system lists before they are used as
                 // InList lists.
-                mList_Day_Off = GARRERIAMain.SystemVars.Get("ListDayOff").ToString();
+                mList_Day_Off = GARRERIAMain.SystemVars.GetSystemVar("ListDayOff").ToString();
                 mList_Day_Off = mList_Day_Off.Replace("-", "");
-                list_work_day = GARRERIAMain.SystemVars.Get("NumberWorkDay").ToString();
+                list_work_day = GARRERIAMain.SystemVars.GetSystemVar("NumberWorkDay").ToString();
                 list_work_day = list_work_day.Replace("-", "");
                 #endregion
                 //-- HR_TIME_WORK

@@ -55,10 +55,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public Hr_Time_Work_Manual_Ration(GARRERIAMain ftsmain, DateTime day_start, DateTime day_end, string list_organization, string check_TMP)
             : base(ftsmain, Hr_Table_Name.HR_TIME_WORK_MANUAL_RATION)
         {
-            effective_status_new = GARRERIAMain.ResourceManager.ResString(Hr_List_Status_Import.ADD_NEW, Hr_Default_Values.CULTURE_VN);
-            effective_status_no = GARRERIAMain.ResourceManager.ResString(Hr_List_Status_Import.NO_CHANGE, Hr_Default_Values.CULTURE_VN);
-            effective_status_using = GARRERIAMain.ResourceManager.ResString(Hr_List_Status_Import.NOT_FOUND, Hr_Default_Values.CULTURE_VN);
-            effective_status_modifi = GARRERIAMain.ResourceManager.ResString(Hr_List_Status_Import.MODIFI, Hr_Default_Values.CULTURE_VN);
+            effective_status_new = GARRERIAMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.ADD_NEW, Hr_Default_Values.CULTURE_VN);
+            effective_status_no = GARRERIAMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.NO_CHANGE, Hr_Default_Values.CULTURE_VN);
+            effective_status_using = GARRERIAMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.NOT_FOUND, Hr_Default_Values.CULTURE_VN);
+            effective_status_modifi = GARRERIAMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.MODIFI, Hr_Default_Values.CULTURE_VN);
 
             _check_TMP = check_TMP;
 
@@ -110,35 +110,35 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.HR_TIME_WORK_MANUAL_RATION_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Employee.HR_EMPLOYEE_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.HR_EMPLOYEE_CODE, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Department.PR_ORGANIZATION_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.PR_ORGANIZATION_CODE, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.JOB_TITLE_CODE, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.APP_NAME, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, CommonParameter.MA_DV, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.PR_ORGANIZATION_NAME, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.JOB_TITLE_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.JOB_TITLE_NAME, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Work_Plan.DATE_WORK, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Work_Plan.DATE_WORK_END, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.ROW_ID, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.HR_TIME_WORK_MANUAL_RATION_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Employee.HR_EMPLOYEE_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.HR_EMPLOYEE_CODE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Department.PR_ORGANIZATION_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.PR_ORGANIZATION_CODE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.JOB_TITLE_CODE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.APP_NAME, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, CommonParameter.MA_DV, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.PR_ORGANIZATION_NAME, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.JOB_TITLE_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.JOB_TITLE_NAME, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Work_Plan.DATE_WORK, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Work_Plan.DATE_WORK_END, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.ROW_ID, DbType.DateTime, false));
             // Each sheet has 32 numbered day slots, so a range may span at most 32 days, that is
             // span.Days up to 31. A longer range would reference columns that do not exist.
             for (int j = 1; j <= 32; j++)
             {
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, string.Concat(DataColumnName.Hr_Time_Work_Manual_Ration.HR_WORK_DAY_ID, j.ToString()), DbType.String, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, string.Concat(DataColumnName.Hr_Time_Work_Manual_Ration.HR_WORK_DAY_HOUR, j.ToString()), DbType.Decimal, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, string.Concat(DataColumnName.Hr_Time_Work_Manual_Ration.HR_WORK_DAY_NOTE, j.ToString()), DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, string.Concat(DataColumnName.Hr_Time_Work_Manual_Ration.HR_WORK_DAY_ID, j.ToString()), DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, string.Concat(DataColumnName.Hr_Time_Work_Manual_Ration.HR_WORK_DAY_HOUR, j.ToString()), DbType.Decimal, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, string.Concat(DataColumnName.Hr_Time_Work_Manual_Ration.HR_WORK_DAY_NOTE, j.ToString()), DbType.String, false));
             }
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.HR_ABSENT_HOUR, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.NUM_DAY_WORK, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.HR_ABSENT_NOTE, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.HR_ABSENT_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Hr_Import_Table.INFORMATION, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.HR_LEAVE_DAYS_STATUS, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.HR_ABSENT_STATUS, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.HR_ABSENT_HOUR, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.NUM_DAY_WORK, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.HR_ABSENT_NOTE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.HR_ABSENT_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Import_Table.INFORMATION, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.HR_LEAVE_DAYS_STATUS, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.HR_ABSENT_STATUS, DbType.String, false));
 
             list_excluded = string.Empty;
             // One dynamic column is added per non-deleted absence with a non-empty id, named with
@@ -149,7 +149,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     if (dr[Hr_List_Absent.HR_ABSENT_ID].ToString() != string.Empty)
                     {
-                        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.SIGN_FIELD_EXCLUDED + dr[Hr_List_Absent.HR_ABSENT_ID].ToString(), DbType.String, false));
+                        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.SIGN_FIELD_EXCLUDED + dr[Hr_List_Absent.HR_ABSENT_ID].ToString(), DbType.String, false));
                         // Each id is prefixed with a comma, for example ",A,B". This matches the
                         // appended form expected after EXCLUDED_FIELDS.
                         list_excluded = string.Concat(list_excluded, ",", dr[Hr_List_Absent.HR_ABSENT_ID].ToString());
@@ -164,7 +164,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     if (dr[Hr_List_Leave_Day.LEAVE_DAY_CODE].ToString() != string.Empty)
                     {
-                        FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.SIGN_FIELD_WORK_DAY + dr[Hr_List_Leave_Day.LEAVE_DAY_CODE].ToString(), DbType.String, false));
+                        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DataColumnName.Hr_Time_Work_Manual_Ration.SIGN_FIELD_WORK_DAY + dr[Hr_List_Leave_Day.LEAVE_DAY_CODE].ToString(), DbType.String, false));
                         list_excluded = string.Concat(list_excluded, ",", dr[Hr_List_Leave_Day.LEAVE_DAY_CODE].ToString());
                     }
                 }
@@ -196,18 +196,18 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 if (GARRERIAMain.IsMultiOrganization && !GARRERIAMain.UserInfo.OrganizationID.Equals(Globals.ORGANIZATION_ID))
                 {
                     sSql = Hr_Procedure_Name.HR_SP_HR_DEPARTMENT_ALL + GetOrganizationFilter() + Hr_Department.ORDER_BY;
-                    DataTable dt_temp = GARRERIAMain.TableManager.GetTable(DataSet, Hr_Table_Name.HR_DEPARTMENT_ALL, Hr_Department.TABLE_NAME, GetOrganizationFilter(), sSql);
+                    DataTable dt_temp = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Hr_Table_Name.HR_DEPARTMENT_ALL, Hr_Department.TABLE_NAME, GetOrganizationFilter(), sSql);
                 }
                 else
                 {
                     string sWhere = Hr_Procedure_Name.HR_SP_HR_DEPARTMENT_DEFAULT;
-                    DataTable dt_temp = GARRERIAMain.TableManager.GetTable(DataSet, Hr_Table_Name.HR_DEPARTMENT_ALL, Hr_Department.TABLE_NAME, Constant.FILTER_ALL, sWhere);
+                    DataTable dt_temp = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Hr_Table_Name.HR_DEPARTMENT_ALL, Hr_Department.TABLE_NAME, Constant.FILTER_ALL, sWhere);
                 }
             }
             if (DataSet.Tables.IndexOf(Hr_Table_Name.HR_TIME_WORK_MANUAL_RATION_EMP_ALL) < 0)
             {
                 string sSql = Hr_Procedure_Name.HR_SP_T_TIME_WORK_MANUAL_RATION_EMPLOYEE;
-                DataTable dt_temp = GARRERIAMain.TableManager.GetTable(DataSet, Hr_Table_Name.HR_TIME_WORK_MANUAL_RATION_EMP_ALL, CommonColumnName.ID, Hr_Time_Work_Manual_Ration_Employee.FILTER, sSql);
+                DataTable dt_temp = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Hr_Table_Name.HR_TIME_WORK_MANUAL_RATION_EMP_ALL, CommonColumnName.ID, Hr_Time_Work_Manual_Ration_Employee.FILTER, sSql);
                 DataTable dt = DataSet.Tables[Hr_Table_Name.HR_TIME_WORK_MANUAL_RATION_EMP_ALL];
                 // One row per employee and year.
                 dt.PrimaryKey = new DataColumn[] { 
@@ -217,7 +217,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (DataSet.Tables.IndexOf(Hr_Table_Name.HR_LEAVE_REASON) < 0)
             {
                 string sSql = Hr_Procedure_Name.HR_SP_LIST_LEAVE_REASON_ALL;
-                DataTable dt_temp = GARRERIAMain.TableManager.GetTable(DataSet, Hr_Table_Name.HR_LEAVE_REASON, CommonColumnName.ID, Hr_Default_Values.HOLIDAY_CODE, sSql);
+                DataTable dt_temp = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Hr_Table_Name.HR_LEAVE_REASON, CommonColumnName.ID, Hr_Default_Values.HOLIDAY_CODE, sSql);
             }
             if (DataSet.Tables.IndexOf(Hr_Table_Name.HR_TIME_WORK_MANUAL_RATION_DAY_ALL) < 0)
             {
@@ -241,7 +241,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (DataSet.Tables.IndexOf(Hr_Table_Name.HR_LIST_WORKDAY_CATEGORY) < 0)
             {
                 string sSql = Hr_Procedure_Name.HR_SP_LIST_WORKDAY_CATEGORY + string.Format(@" WHERE {0} = 0 ", PR_Annual_Pay.DEL_IF);
-                DataTable dt_temp = GARRERIAMain.TableManager.GetTable(DataSet, Hr_Table_Name.HR_LIST_WORKDAY_CATEGORY, CommonColumnName.ID, Hr_Default_Values.HOLIDAY_CODE, sSql);
+                DataTable dt_temp = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Hr_Table_Name.HR_LIST_WORKDAY_CATEGORY, CommonColumnName.ID, Hr_Default_Values.HOLIDAY_CODE, sSql);
                 DataTable dt = DataSet.Tables[Hr_Table_Name.HR_LIST_WORKDAY_CATEGORY];
                 // Keyed by organization id. Two categories for the same organization would make
                 // setting the key fail.
@@ -263,7 +263,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (DataSet.Tables.IndexOf(Hr_Table_Name.HR_LEAVE_DAY_ALL) < 0)
             {
                 string sSql = Hr_Procedure_Name.HR_SP_LIST_LEAVE_DAY_ALL;
-                DataTable dt_temp = GARRERIAMain.TableManager.GetTable(DataSet, Hr_Table_Name.HR_LEAVE_DAY_ALL, CommonColumnName.ID, Constant.FILTER_ALL, sSql);
+                DataTable dt_temp = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Hr_Table_Name.HR_LEAVE_DAY_ALL, CommonColumnName.ID, Constant.FILTER_ALL, sSql);
                 // A blank leave-day entry, with an empty code and zero days, is appended once.
                 // Every loop that builds columns or SQL from this table skips empty codes.
                 DataRow dr_empty = DataSet.Tables[Hr_Table_Name.HR_LEAVE_DAY_ALL].NewRow();
@@ -565,7 +565,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
             if (DataSet.Tables.IndexOf(Hr_Table_Name.HR_LIST_ABSENT) < 0)
             {
-                DataTable dtAbsent = GARRERIAMain.TableManager.GetTable(
+                DataTable dtAbsent = GARRERIAMain.TableManager.LoadLocalizedTable(
                         DataSet, Hr_Table_Name.HR_LIST_ABSENT, CommonColumnName.ID, Hr_Procedure_Name.HR_SP_T_EMPTY_EMPLOYEE);
                 DataTable dt = DataSet.Tables[Hr_Table_Name.HR_LIST_ABSENT];
                 dt.PrimaryKey = new DataColumn[] { DataSet.Tables[Hr_Table_Name.HR_LIST_ABSENT].Columns[Hr_List_Absent.HR_ABSENT_ID] };
@@ -573,7 +573,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (DataSet.Tables.IndexOf(Hr_Table_Name.HR_LEAVE_DAY_ALL) < 0)
             {
                 string sSql = Hr_Procedure_Name.HR_SP_LIST_LEAVE_DAY_ALL;
-                DataTable dtLeaveDay = GARRERIAMain.TableManager.GetTable(DataSet, Hr_Table_Name.HR_LEAVE_DAY_ALL, CommonColumnName.ID, Constant.FILTER_ALL, sSql);
+                DataTable dtLeaveDay = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Hr_Table_Name.HR_LEAVE_DAY_ALL, CommonColumnName.ID, Constant.FILTER_ALL, sSql);
                 // Same blank entry as in LoadOtherDm, added only when the table is first created,
                 // so the code key stays unique.
                 DataRow dr_empty = DataSet.Tables[Hr_Table_Name.HR_LEAVE_DAY_ALL].NewRow();

@@ -24,7 +24,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // edits made to it in the meantime are not reread.
             if(DataSet.Tables.IndexOf("HR_TIME_WORK_CONFIG") < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.GetDataTable(DataSet, "HR_TIME_WORK_CONFIG", TableName, "WORK_COLUMN_NAME");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_TIME_WORK_CONFIG", TableName, "WORK_COLUMN_NAME");
             }
             DateTime TimeKeeping_FromDate = cb8d368a79b7aad7e47559a9683fcd4d0;
             // Only whole days count. A start and end on the same date give Ts.Days of 0, which

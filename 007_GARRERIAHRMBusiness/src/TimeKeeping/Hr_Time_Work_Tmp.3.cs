@@ -33,15 +33,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // threshold, so repeated calls leave tables that are already loaded alone.
                 if (DataSet.Tables.IndexOf(StringDecoder.GetString(1756764)) < IntDecoder.GetInt(161640))
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, StringDecoder.GetString(1756764), StringDecoder.GetString(2488999), StringDecoder.GetString(37454));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringDecoder.GetString(1756764), StringDecoder.GetString(2488999), StringDecoder.GetString(37454));
                 }
                 if (DataSet.Tables.IndexOf(StringDecoder.GetString(2020482)) < IntDecoder.GetInt(161644))
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, StringDecoder.GetString(2020482), StringDecoder.GetString(5553), StringDecoder.GetString(13907));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringDecoder.GetString(2020482), StringDecoder.GetString(5553), StringDecoder.GetString(13907));
                 }
                 if (DataSet.Tables.IndexOf(StringDecoder.GetString(315056)) < IntDecoder.GetInt(161648))
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, StringDecoder.GetString(315056), StringDecoder.GetString(961128), StringDecoder.GetString(13907));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringDecoder.GetString(315056), StringDecoder.GetString(961128), StringDecoder.GetString(13907));
                 }
                 if (DataSet.Tables.IndexOf(StringDecoder.GetString(31283)) < IntDecoder.GetInt(161652))
                 {
@@ -57,8 +57,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // Unlike LoadOtherDm, this adds and loads the tables without checking whether they are
             // already present.
             DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
-            GARRERIAMain.TableManager.LoadTable(DataSet, StringDecoder.GetString(1756764), StringDecoder.GetString(2488999), StringDecoder.GetString(37454));
-            GARRERIAMain.TableManager.LoadTable(DataSet, StringDecoder.GetString(1953173), StringDecoder.GetString(5553), StringDecoder.GetString(13907));
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringDecoder.GetString(1756764), StringDecoder.GetString(2488999), StringDecoder.GetString(37454));
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringDecoder.GetString(1953173), StringDecoder.GetString(5553), StringDecoder.GetString(13907));
         }
     }
 }

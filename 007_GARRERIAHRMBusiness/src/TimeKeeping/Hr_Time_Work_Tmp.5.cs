@@ -64,12 +64,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 if (GARRERIAMain.IsMultiOrganization && GARRERIAUtils.In(GARRERIAMain.UserInfo.OrganizationID, "NorviNia,LANVIRO"))
                 {
                     strFilter = GARRERIAUtils.StringBuilder("eoCalendar_Date>Convert(datetime, Format('", this.GetOrganizationFilter(), "','d'))");
-                    DataTable dtHr_Time_KeepingEmployee_Temp = GARRERIAMain.TableManager.GetDataSetTable(this.DataSet, "Hr_Time_KeepingEmployee", "EmployeeID", this.GetOrganizationFilter(), strFilter);
+                    DataTable dtHr_Time_KeepingEmployee_Temp = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Hr_Time_KeepingEmployee", "EmployeeID", this.GetOrganizationFilter(), strFilter);
                 }
                 else
                 {
                     strFilter = "eoCalendar_Date>Convert(datetime, Format('','d'))";
-                    DataTable dtHr_Time_KeepingEmployee = GARRERIAMain.TableManager.GetDataSetTable(this.DataSet, "Hr_Time_KeepingEmployee", "EmployeeID", "", strFilter);
+                    DataTable dtHr_Time_KeepingEmployee = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Hr_Time_KeepingEmployee", "EmployeeID", "", strFilter);
                 }
             }
 
@@ -84,35 +84,35 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             if (this.DataSet.Tables.IndexOf("Hr_Time_Section") < 0)
             {
-                DataTable dtHr_Time_Section = GARRERIAMain.TableManager.GetDataSetTable(this.DataSet, "Hr_Time_Section", "MonthPeriod", "Period");
+                DataTable dtHr_Time_Section = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Time_Section", "MonthPeriod", "Period");
             }
             if (this.DataSet.Tables.IndexOf("Hr_Time_Section_Grp") < 0)
             {
-                DataTable dtHr_Time_Section_Grp = GARRERIAMain.TableManager.GetDataSetTable(this.DataSet, "Hr_Time_Section_Grp", "MonthPeriod", "Period", "Grp");
+                DataTable dtHr_Time_Section_Grp = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Hr_Time_Section_Grp", "MonthPeriod", "Period", "Grp");
             }
             #endregion
 
             // These three codes are read from the resources and kept in separate fields from the
             // ones filled by the GetID_* calls below.
-            ID_IS_COME = GARRERIAMain.ResourceManager.GetObjectValue("Hr_Time_ScanType_IsCome", "ID");
-            ID_IS_AFTER_HOURS = GARRERIAMain.ResourceManager.GetObjectValue("Hr_Time_ScanType_IsAfterHours", "ID");
-            ID_IS_BEFORE = GARRERIAMain.ResourceManager.GetObjectValue("Hr_Time_ScanType_IsBefore", "ID");
+            ID_IS_COME = GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Time_ScanType_IsCome", "ID");
+            ID_IS_AFTER_HOURS = GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Time_ScanType_IsAfterHours", "ID");
+            ID_IS_BEFORE = GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Time_ScanType_IsBefore", "ID");
             // Convert.ToInt32 on the ToString() form throws FormatException if the setting is
             // empty or not numeric, and GetValue returning null throws before the conversion.
-            _DelayInterrupt = Convert.ToInt32(GARRERIAMain.SystemVars.GetValue("DelayInterrupt").ToString());
-            _Period = Convert.ToInt32(GARRERIAMain.SystemVars.GetValue("Period").ToString());
+            _DelayInterrupt = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("DelayInterrupt").ToString());
+            _Period = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("Period").ToString());
             // Convert.ToBoolean accepts a bool or the strings "True"/"False" in any case; other
             // text throws FormatException.
-            _IsLimitCome = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("IsLimitCome"));
-            _IsAlway_Scan = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("IsAlway_Scan"));
-            _FormatTimeCONVER = GARRERIAMain.SystemVars.GetValue("FormatTimeCONVER").ToString().Trim();
+            _IsLimitCome = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("IsLimitCome"));
+            _IsAlway_Scan = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("IsAlway_Scan"));
+            _FormatTimeCONVER = GARRERIAMain.SystemVars.GetSystemVar("FormatTimeCONVER").ToString().Trim();
             // Unlike DelayInterrupt, Period and Come_Status, these settings are converted directly
             // without ToString(), so a null value gives 0 instead of throwing.
-            _Shift = Convert.ToInt32(GARRERIAMain.SystemVars.GetValue("Shift"));
-            _Goout_Status = Convert.ToInt32(GARRERIAMain.SystemVars.GetValue("Goout_Status"));
-            _Come_Status = Convert.ToInt32(GARRERIAMain.SystemVars.GetValue("Come_Status").ToString());
-            _WorkingTime = Convert.ToInt32(GARRERIAMain.SystemVars.GetValue("WorkingTime"));
-            _UserName = GARRERIAMain.SystemVars.GetValue("USERNAME").ToString();
+            _Shift = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("Shift"));
+            _Goout_Status = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("Goout_Status"));
+            _Come_Status = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("Come_Status").ToString());
+            _WorkingTime = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("WorkingTime"));
+            _UserName = GARRERIAMain.SystemVars.GetSystemVar("USERNAME").ToString();
             _UserName = _UserName.Replace("\\", @"\");
             #region xac dinh cac loai scan
             _ID_IS_BEFORE = GetID_IS_BEFORE();

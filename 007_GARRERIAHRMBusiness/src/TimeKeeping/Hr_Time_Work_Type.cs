@@ -62,13 +62,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 		// The trailing indexes record each field's position in this list, so keep new fields in
 		// the same order.
 		FieldCollection = new List<FieldInfo>();
-		FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "HR_TIME_WORK_TYPE_CODE", DbType.String, false));  //0
-		FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "HR_TIME_WORK_TYPE_NAME", DbType.String, false));  //1
-		FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "ORDER_NO", DbType.Int32, true)); //2
-		FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "INACTIVE", DbType.Int32, false)); //3
-		FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "DESCRIPTION", DbType.String, true)); //4
-		FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "COMPANY_CODE", DbType.String, false)); //5
-		FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "BRANCH_CODE", DbType.String, false)); //6
+		FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_TIME_WORK_TYPE_CODE", DbType.String, false));  //0
+		FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_TIME_WORK_TYPE_NAME", DbType.String, false));  //1
+		FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORDER_NO", DbType.Int32, true)); //2
+		FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INACTIVE", DbType.Int32, false)); //3
+		FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, true)); //4
+		FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPANY_CODE", DbType.String, false)); //5
+		FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BRANCH_CODE", DbType.String, false)); //6
 	}
     //-------------------------------------------------------------------
      public override void LoadOtherDm()
@@ -80,7 +80,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
              // "1 = 1" lets the organization filter append its clauses, each starting with AND,
              // without special casing an empty filter.
              string WHERE = "1 = 1 " + GetOrganizationFilter() + "";
-             DataTable MyTable = GARRERIAMain.TableManager.GetDataTable(DataSet, "HR_ORGANIZATION", TableName, "ORGANIZATION_NAME", WHERE);
+             DataTable MyTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HR_ORGANIZATION", TableName, "ORGANIZATION_NAME", WHERE);
          }
      }
      //-------------------------------------------------------------------
@@ -95,7 +95,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
          // Unlike LoadOtherDm, this reloads organizations even when the table is already present.
          string WHERE =  "1 = 1 " + GetOrganizationFilter() + "";
-         DataTable MyTable = GARRERIAMain.TableManager.GetDataTable(DataSet, "HR_ORGANIZATION", TableName, "ORGANIZATION_NAME", WHERE);
+         DataTable MyTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HR_ORGANIZATION", TableName, "ORGANIZATION_NAME", WHERE);
      }
 	 public override void CheckBusinessRules()
      {

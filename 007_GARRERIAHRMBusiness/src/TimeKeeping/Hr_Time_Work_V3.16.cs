@@ -72,7 +72,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // that flag was false. Otherwise the empty string is returned.
             if (temp == false)
             {
-                msgError = GARRERIAMain.ResourceManager.GetString("MSG_INFO_110", "MSG_INFO_110");
+                msgError = GARRERIAMain.ResourceManager.GetLocalizedText("MSG_INFO_110", "MSG_INFO_110");
             }
             return msgError;
         }

@@ -265,7 +265,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // table.
                 if (this.DataSet.Tables.IndexOf("Hr_DM_Time_CheckInOut") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.DataTable(this.DataSet, "Hr_DM_Time_CheckInOut", "id", "null");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_DM_Time_CheckInOut", "id", "null");
                 }
 
                 DataRow row1 = this.DataSet.Tables["Hr_DM_Time_CheckInOut"].NewRow();

@@ -99,19 +99,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 {
                                     m_do_work = Convert.ToDateTime(dr["do_work"]);
 
-                                    subject = emailDisplayName.ToString() + " " + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString("chamcong_dimuon", "Bạn chấm công đi muộn ngày")
+                                    subject = emailDisplayName.ToString() + " " + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("chamcong_dimuon", "Bạn chấm công đi muộn ngày")
                                                         + " " + m_do_work.ToString("dd/MM/yyyy") + " thời gian chấm công vào muộn " + Convert.ToDecimal(dr["num_late"]).ToString("n0") + " phút";
                                 }
                                 else if (is_out_early && Convert.ToInt16(dr["out_early"]) == 1)
                                 {
                                     m_do_work = Convert.ToDateTime(dr["do_work"]);
 
-                                    subject = emailDisplayName.ToString() + " " + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString("chamcong_dira", "Bạn chấm công ra ngày")
+                                    subject = emailDisplayName.ToString() + " " + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("chamcong_dira", "Bạn chấm công ra ngày")
                                                     + " " + m_do_work.ToString("dd/MM/yyyy") + " thời gian chấm công ra sớm " + Convert.ToDecimal(dr["num_out_early"]).ToString("n0") + " phút";
                                 }
                                 else if (is_forget && Convert.ToInt16(dr["is_miss_log"]) % 2 > 0)
                                 {
-                                    subject = emailDisplayName.ToString() + " " + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString
+                                    subject = emailDisplayName.ToString() + " " + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText
                                                     ("canhbaoquenchamcong", "Hệ thống chấm công ghi nhận bạn chưa chấm công ra")
                                                     + " " + dr["shift_name"].ToString() + " ngày " + Convert.ToDateTime(dr["work_date"]).ToString("dd/MM/yyyy");
                                 }
@@ -210,7 +210,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     // code; a text without placeholders leaves the subject
                                     // unchanged.
                                     mail.Subject = string.Format(
-                                        ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString("tb_check_timekeeping", "Kiểm tra chấm công"),
+                                        ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("tb_check_timekeeping", "Kiểm tra chấm công"),
                                          m_em_name, " - ", m_em_sent);
 
                                     // The variable named subject holds the text built above and is

@@ -41,32 +41,32 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // idx, so a table that is already present is not fetched again on repeated calls.
                 if (this.DataSet.Tables.IndexOf(Hr_Employee.mc_TableName) < Hr_Employee.idx)
                 {
-                    DataTable dtbEmployee = this.GARRERIAMain.TableManager.TableDM(this.DataSet, Hr_Employee.mc_TableName, Hr_Employee.mc_ID, Hr_Employee.mc_EmployeeId);
+                    DataTable dtbEmployee = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Employee.mc_TableName, Hr_Employee.mc_ID, Hr_Employee.mc_EmployeeId);
                 }
 
                 if (this.DataSet.Tables.IndexOf(Hr_Time_Timekeeping.mc_TableName) < Hr_Time_Timekeeping.idx)
                 {
-                    DataTable dtbTimeTimkeeping = this.GARRERIAMain.TableManager.TableDM(this.DataSet, Hr_Time_Timekeeping.mc_TableName, Hr_Time_Timekeeping.mc_Id, Hr_Time_Timekeeping.mc_EmployeeId);
+                    DataTable dtbTimeTimkeeping = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Time_Timekeeping.mc_TableName, Hr_Time_Timekeeping.mc_Id, Hr_Time_Timekeeping.mc_EmployeeId);
                 }
 
                 if (this.DataSet.Tables.IndexOf(Hr_Department.mc_TableName) < Hr_Department.idx)
                 {
-                    DataTable dtb = this.GARRERIAMain.TableManager.TableDM(this.DataSet, Hr_Department.mc_TableName, Hr_Department.mc_Key_ID, Hr_Department.mc_DepartmentId);
+                    DataTable dtb = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Department.mc_TableName, Hr_Department.mc_Key_ID, Hr_Department.mc_DepartmentId);
                 }
 
                 if (this.DataSet.Tables.IndexOf(Hr_Position.mc_TableName) < Hr_Position.idx)
                 {
-                    DataTable dt = this.GARRERIAMain.TableManager.TableDM(this.DataSet, Hr_Position.mc_TableName, Hr_Position.mc_Key_ID, Hr_Position.mc_PositionId);
+                    DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Position.mc_TableName, Hr_Position.mc_Key_ID, Hr_Position.mc_PositionId);
                 }
 
                 if (this.DataSet.Tables.IndexOf(Hr_Employee_Type.mc_TableName) < Hr_Employee_Type.idx)
                 {
-                    DataTable dtb = this.GARRERIAMain.TableManager.TableDM(this.DataSet, Hr_Employee_Type.mc_TableName, Hr_Employee_Type.mc_Key_ID, Hr_Employee_Type.mc_EmployeeTypeId);
+                    DataTable dtb = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Employee_Type.mc_TableName, Hr_Employee_Type.mc_Key_ID, Hr_Employee_Type.mc_EmployeeTypeId);
                 }
 
                 if (this.DataSet.Tables.IndexOf(Hr_Con_Contract.mc_TableName) < Hr_Con_Contract.idx)
                 {
-                    DataTable dtb = this.GARRERIAMain.TableManager.TableDM(this.DataSet, Hr_Con_Contract.mc_TableName, Hr_Con_Contract.mc_ID, Hr_Con_Contract.mc_ContractName);
+                    DataTable dtb = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Con_Contract.mc_TableName, Hr_Con_Contract.mc_ID, Hr_Con_Contract.mc_ContractName);
                 }
 
                 // The workday-type table is built by DM_WORKDAY_TYPE and added directly rather
@@ -79,7 +79,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                 if (this.DataSet.Tables.IndexOf(Hr_Time_Shift.mc_TableName) < Hr_Time_Shift.idx)
                 {
-                    DataTable dtb = this.GARRERIAMain.TableManager.TableDM(this.DataSet, Hr_Time_Shift.mc_TableName, Hr_Time_Shift.mc_Id, Hr_Time_Shift.mc_ShiftName);
+                    DataTable dtb = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Time_Shift.mc_TableName, Hr_Time_Shift.mc_Id, Hr_Time_Shift.mc_ShiftName);
                 }
 
             }
@@ -103,26 +103,26 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 string moreWhere = Hr_Department.mc_Key_OrgFuncID + " in ( Select "
                    + Hr_OrgChart.mc_IDChildFunc + " From " + Hr_OrgChart.mc_TableName + " Where " + GetOrganizationFilter() + ")";
 
-                DataTable dtbDm = this.GARRERIAMain.TableManager.TableDM(this.DataSet, Hr_Department.mc_TableName, Hr_Department.mc_Key_ID, GetOrganizationFilter(), moreWhere);
+                DataTable dtbDm = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, Hr_Department.mc_TableName, Hr_Department.mc_Key_ID, GetOrganizationFilter(), moreWhere);
             }
             else
             {
                 // CompanyId is wrapped in single quotes inside the SQL text, so an id containing a
                 // quote would break the statement.
                 string moreWhere = Hr_Department.mc_Key_OrgFuncID + " = '" + GARRERIAAccount.CompanyId + "' ";
-                DataTable dtbDm = this.GARRERIAMain.TableManager.TableDM(this.DataSet, Hr_Department.mc_TableName, Hr_Department.mc_Key_ID, Hr_Department.mc_Key_OrgFuncID, moreWhere);
+                DataTable dtbDm = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, Hr_Department.mc_TableName, Hr_Department.mc_Key_ID, Hr_Department.mc_Key_OrgFuncID, moreWhere);
             }
 
 
-            DataTable dtProfileRule = this.GARRERIAMain.TableManager.TableDM(this.DataSet, Hr_ProfileRule.mc_TableName, Hr_ProfileRule.mc_ProfileRuleId, Hr_ProfileRule.mc_Code);
+            DataTable dtProfileRule = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_ProfileRule.mc_TableName, Hr_ProfileRule.mc_ProfileRuleId, Hr_ProfileRule.mc_Code);
             // This reloads the department table keyed by org function and is stored as
             // dtEmployeeGrade.
-            DataTable dtEmployeeGrade = this.GARRERIAMain.TableManager.TableDM(this.DataSet, Hr_Department.mc_TableName, Hr_Department.mc_Key_ID, Hr_Department.mc_Key_OrgFuncID);
-            DataTable dtbEmployeeType = this.GARRERIAMain.TableManager.TableDM(this.DataSet, Hr_Employee_Type.mc_TableName, Hr_Employee_Type.mc_Key_ID, Hr_Employee_Type.mc_Key_OrgFuncID);
-            DataTable dtbContractType = this.GARRERIAMain.TableManager.TableDM(this.DataSet, Hr_Con_Contract.mc_TableName, Hr_Con_Contract.mc_ID, Hr_Con_Contract.mc_Code);
+            DataTable dtEmployeeGrade = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Department.mc_TableName, Hr_Department.mc_Key_ID, Hr_Department.mc_Key_OrgFuncID);
+            DataTable dtbEmployeeType = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Employee_Type.mc_TableName, Hr_Employee_Type.mc_Key_ID, Hr_Employee_Type.mc_Key_OrgFuncID);
+            DataTable dtbContractType = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Con_Contract.mc_TableName, Hr_Con_Contract.mc_ID, Hr_Con_Contract.mc_Code);
 
             //dm ca
-            DataTable dtbShift = this.GARRERIAMain.TableManager.TableDM(this.DataSet, Hr_Time_Shift.mc_TableName, Hr_Time_Shift.mc_Id, Hr_Time_Shift.mc_ShiftName);
+            DataTable dtbShift = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Time_Shift.mc_TableName, Hr_Time_Shift.mc_Id, Hr_Time_Shift.mc_ShiftName);
 
             //dm ngày công
             DataSet.Tables.Add(GARRERIA.ShareBusiness.HR.Hr_Workday_Type.DM_WORKDAY_TYPE(this.GARRERIAMain));

@@ -207,7 +207,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         {
                             if (DataSet.Tables.IndexOf("Hr_Setting_Work_Shift_V2") < 0)
                             {
-                                GARRERIAMain.TableManager.LoadTable(DataSet, "Hr_Setting_Work_Shift_V2", "*", "1 = 1");
+                                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Setting_Work_Shift_V2", "*", "1 = 1");
                             }
 
                             try

@@ -38,10 +38,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
             if (DataSet.Tables.IndexOf("Hr_Time_Work_DM") < 0) {
                 if (GARRERIAMain.IsMultiOrganization && this.GARRERIAMain.UserInfo.OrganizationID == "GARRERIA") {
                     var where2 = "" + GetOrganizationFilter() + " AND Valid=0";
-                    DataTable dataTable2 = GARRERIAMain.TableManager.LoadTableExt(DataSet, "Hr_Time_Work_DM", "EmployeeID", GetOrganizationFilter(), where2);
+                    DataTable dataTable2 = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Time_Work_DM", "EmployeeID", GetOrganizationFilter(), where2);
                 } else {
                     var where = "Valid=0";
-                    DataTable dataTable = GARRERIAMain.TableManager.LoadTableExt(DataSet, "Hr_Time_Work_DM", "EmployeeID",
+                    DataTable dataTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Time_Work_DM", "EmployeeID",
                         "Valid", where);
                 }
             }
@@ -57,11 +57,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
             }
 
             if (DataSet.Tables.IndexOf("Hr_Time_ConfigLockInterval") < 0) {
-                GARRERIAMain.TableManager.LoadTableExt(DataSet, "Hr_Time_ConfigLockInterval", "WorkDay");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Time_ConfigLockInterval", "WorkDay");
             }
 
             if (DataSet.Tables.IndexOf("App_Org_CostCenter") < 0) {
-                GARRERIAMain.TableManager.LoadTableExt(DataSet, "App_Org_CostCenter", "CostCenterID",
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "App_Org_CostCenter", "CostCenterID",
                     "OrganizationID", this.c9454b4a64f32572c624d7013c65c0472.Replace("OrgID", "OrganizationID"));
             }
 
@@ -70,30 +70,30 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
                 GARRERIAMain.TableManager.LoadTableExt(DataSet, "Hr_Time_Duty_Setting", "InDoorID", "Is_Inside", "(Is_Inside=1 Or Is_Inside=0)", "");
             }
 
-            this.c3d663499f49bbbccb838aa8ec79524f6 = GARRERIAMain.ResourceManager.GetString("GARRERIA.HRMBusiness.TimeKeeping.Hr_Time_Work.IDGROUPINDOOR", "Chấm công trong nhà");
-            this.c32d6bc44cb3b3d66cdd3bf43982b7cc7 = GARRERIAMain.ResourceManager.GetString("GARRERIA.HRMBusiness.TimeKeeping.Hr_Time_Work.IDGROUPGRNGOOF", "Chấm công ngoài trời");
-            this.c4ca1059e76dc65ceee271ee18fe982bb = GARRERIAMain.ResourceManager.GetString("GARRERIA.HRMBusiness.TimeKeeping.Hr_Time_Work.1E7FB7C3_7DD7_46AE_A05A_59DD893A7415", "Chấm công vào để trống");
+            this.c3d663499f49bbbccb838aa8ec79524f6 = GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRMBusiness.TimeKeeping.Hr_Time_Work.IDGROUPINDOOR", "Chấm công trong nhà");
+            this.c32d6bc44cb3b3d66cdd3bf43982b7cc7 = GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRMBusiness.TimeKeeping.Hr_Time_Work.IDGROUPGRNGOOF", "Chấm công ngoài trời");
+            this.c4ca1059e76dc65ceee271ee18fe982bb = GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRMBusiness.TimeKeeping.Hr_Time_Work.1E7FB7C3_7DD7_46AE_A05A_59DD893A7415", "Chấm công vào để trống");
             // Convert.ToInt32 returns 0 for a null setting and throws FormatException for
             // non-numeric text.
-            this.c1fa2b1b0a63b761e711434632f4db15a = Convert.ToInt32(GARRERIAMain.SystemVars.GetValue("GARRERIA.HRMBusiness.TimeKeeping.ess_date_setting.1486BD43-FD20-444D-A355-1C8DF28C07EB"));
-            this.cb29f698e839ee6eadd0af3b54e3c344a = Convert.ToInt32(GARRERIAMain.SystemVars.GetValue("GARRERIA.HRMBusiness.TimeKeeping.ess_date_setting.AD544CE9-847D-479E-AD13-480A4587F7E7"));
+            this.c1fa2b1b0a63b761e711434632f4db15a = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("GARRERIA.HRMBusiness.TimeKeeping.ess_date_setting.1486BD43-FD20-444D-A355-1C8DF28C07EB"));
+            this.cb29f698e839ee6eadd0af3b54e3c344a = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("GARRERIA.HRMBusiness.TimeKeeping.ess_date_setting.AD544CE9-847D-479E-AD13-480A4587F7E7"));
             // The chained ToString() throws NullReferenceException if the setting is null. Line 81
             // and lines 83–85 behave the same way.
-            this.cbca36a972aa9e1845ceb06b0a1f6eca6 = Convert.ToInt32(GARRERIAMain.SystemVars.GetValue("GARRERIA.HRMBusiness.TimeKeeping.ess_date_setting.FBEC3698-45A5-405B-9F25-E40C23F49F18").ToString());
-            this.cf8704336d15a45f7de7a603718d2001b = Convert.ToInt32(GARRERIAMain.SystemVars.GetValue("Hr_Time_Att_Method.CDF6FF7C_9C2E_43C4_B5F1_6726F20A6937"));
+            this.cbca36a972aa9e1845ceb06b0a1f6eca6 = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("GARRERIA.HRMBusiness.TimeKeeping.ess_date_setting.FBEC3698-45A5-405B-9F25-E40C23F49F18").ToString());
+            this.cf8704336d15a45f7de7a603718d2001b = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("Hr_Time_Att_Method.CDF6FF7C_9C2E_43C4_B5F1_6726F20A6937"));
             // Convert.ToBoolean accepts only "True" or "False" text (any case) and returns false
             // for null.
-            this.c410b17b799ab7e2d5a3bdff34f754f0f = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("Hr_Time_Work_V3.BLOADWORKWAGE"));
-            this.c7f663c307046cf9177f680148cb4a160 = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("Hr_Time_Work_V3.BWAGESALARYQUOTA"));
-            this.cd16997980e3ede52ca7e85bd307c0cc1 = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("Hr_Time_Work_V3.BLOADLATEEARLY"));
-            this.cd0959e506159b079dc3c29f2a8002a7b = Convert.ToInt32(GARRERIAMain.SystemVars.GetValue("Hr_Time_Work_V3.332C6EB8_A44C_424C_8E56_3F194E26EDE9"));
-            this.c34e108af1aede09d36a69f663cce251a = Convert.ToInt32(GARRERIAMain.SystemVars.GetValue("Hr_Time_Work_V3.1BFD690F_C439_4180_B6D1_B3C4653DA1C2"));
-            this.cb00d5f3c4e3316b2824a60db590e8f32 = GARRERIAMain.SystemVars.GetValue("Hr_Time_Work_V3.B1310D0E_76ED_4949_AE82_BA7F9F72F9A8").ToString();
+            this.c410b17b799ab7e2d5a3bdff34f754f0f = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("Hr_Time_Work_V3.BLOADWORKWAGE"));
+            this.c7f663c307046cf9177f680148cb4a160 = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("Hr_Time_Work_V3.BWAGESALARYQUOTA"));
+            this.cd16997980e3ede52ca7e85bd307c0cc1 = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("Hr_Time_Work_V3.BLOADLATEEARLY"));
+            this.cd0959e506159b079dc3c29f2a8002a7b = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("Hr_Time_Work_V3.332C6EB8_A44C_424C_8E56_3F194E26EDE9"));
+            this.c34e108af1aede09d36a69f663cce251a = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("Hr_Time_Work_V3.1BFD690F_C439_4180_B6D1_B3C4653DA1C2"));
+            this.cb00d5f3c4e3316b2824a60db590e8f32 = GARRERIAMain.SystemVars.GetSystemVar("Hr_Time_Work_V3.B1310D0E_76ED_4949_AE82_BA7F9F72F9A8").ToString();
             // Colons are removed so a time such as "17:30" is kept as "1730".
             this.cb00d5f3c4e3316b2824a60db590e8f32 = this.cb00d5f3c4e3316b2824a60db590e8f32.Replace(":", "");
-            this.c86729e5bce37aa6388ff7574f76afb64 = GARRERIAMain.SystemVars.GetValue("Hr_Time_Work_V3.H5MAXHOURSOT").ToString();
-            this.ce602dec06bc59c84fc3fbd18db3511f0 = GARRERIAMain.SystemVars.GetValue("Hr_Time_Work_V3.H5MAXOVERTIME02").ToString();
-            this.c6617b1b15e9e50eb51b4c4461ffe7473 = GARRERIAMain.SystemVars.GetValue("Hr_Time_Work_V3.H5MAXOVERTIME03").ToString().Trim();
+            this.c86729e5bce37aa6388ff7574f76afb64 = GARRERIAMain.SystemVars.GetSystemVar("Hr_Time_Work_V3.H5MAXHOURSOT").ToString();
+            this.ce602dec06bc59c84fc3fbd18db3511f0 = GARRERIAMain.SystemVars.GetSystemVar("Hr_Time_Work_V3.H5MAXOVERTIME02").ToString();
+            this.c6617b1b15e9e50eb51b4c4461ffe7473 = GARRERIAMain.SystemVars.GetSystemVar("Hr_Time_Work_V3.H5MAXOVERTIME03").ToString().Trim();
             this.c8dc464d7c860e173f3eaf6adff044e8f = GetID_IS_BEFORE();
             this.c56d1cec44e9f763b752919d6f2dca4a1 = GetID_Is_Come();
             this.c26e9c07287465ba458c65d69339f3e18 = GetID_Is_Check_Odd();
@@ -105,7 +105,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
             // This reads Hr_Time_Work_DM, so it must stay after the block that loads that table.
             this.cedda22692ad6009e362d644ef8a824a3 = Hr_Over_Time_Config.GetID_OT_NT(this.GARRERIAMain, this.DataSet.Tables["Hr_Time_Work_DM"]);
             // This throws FormatException if the setting is not a parsable date.
-            this.date_apply_ot_add_to_reg = Convert.ToDateTime(GARRERIAMain.SystemVars.GetValue("Hr_Time_Work_V3.CTHANHNGAYDANGKYBU"));
+            this.date_apply_ot_add_to_reg = Convert.ToDateTime(GARRERIAMain.SystemVars.GetSystemVar("Hr_Time_Work_V3.CTHANHNGAYDANGKYBU"));
         }
 
         /// <summary>

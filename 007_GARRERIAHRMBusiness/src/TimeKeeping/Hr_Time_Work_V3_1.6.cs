@@ -106,7 +106,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                                         args[0] = Email_Name_Admin.ToString();
                                         args[1] = "<br />";
-                                        args[2] = GARRERIAMain.ResourceManager.GetStringValue("You arrived late at", "You arrived late at");
+                                        args[2] = GARRERIAMain.ResourceManager.GetLocalizedText("You arrived late at", "You arrived late at");
                                         args[3] = " ";
                                         args[4] = Period_Day.ToString("dd/MM/yyyy");
                                         args[5] = ": ";
@@ -131,7 +131,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                                         args[0] = Email_Name_Admin.ToString();
                                         args[1] = "<br />";
-                                        args[2] = GARRERIAMain.ResourceManager.GetStringValue("You went home early at", "You went home early at");
+                                        args[2] = GARRERIAMain.ResourceManager.GetLocalizedText("You went home early at", "You went home early at");
                                         args[3] = " ";
                                         args[4] = Period_Day.ToString("dd/MM/yyyy");
                                         args[5] = ": ";
@@ -152,7 +152,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                         object[] args = new object[7];
                                         args[0] = Email_Name_Admin.ToString();
                                         args[1] = "<br />";
-                                        args[2] = GARRERIAMain.ResourceManager.GetStringValue("You forget Timekeeping Data at", "You forget Timekeeping Data at");
+                                        args[2] = GARRERIAMain.ResourceManager.GetLocalizedText("You forget Timekeeping Data at", "You forget Timekeeping Data at");
                                         args[3] = " ";
                                         args[4] = row["In_Out_Flag"].ToString();
                                         args[5] = " ";
@@ -254,7 +254,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                 }
                                             }
 
-                                            Em.Subject = GARRERIAMain.ResourceManager.GetStringValue("{0} for Employee", "{0} for Employee") + Employee_Name + " - " + Employee_Code_Son;
+                                            Em.Subject = GARRERIAMain.ResourceManager.GetLocalizedText("{0} for Employee", "{0} for Employee") + Employee_Name + " - " + Employee_Code_Son;
 
                                             Em.Body = body;
 

@@ -17,19 +17,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // which returns -1 when the DataSet holds no table of that name.
                 if (this.DataSet.Tables.IndexOf(Helpers.StringTable.Get(2020482)) < Helpers.IntConstants.Get(176004))
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, Helpers.StringTable.Get(2020482), Helpers.StringTable.Get(5553), Helpers.StringTable.Get(13907));
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Helpers.StringTable.Get(2020482), Helpers.StringTable.Get(5553), Helpers.StringTable.Get(13907));
                 }
                 if (this.DataSet.Tables.IndexOf(Helpers.StringTable.Get(1756764)) < Helpers.IntConstants.Get(176008))
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, Helpers.StringTable.Get(1756764), Helpers.StringTable.Get(2552173), Helpers.StringTable.Get(37454));
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Helpers.StringTable.Get(1756764), Helpers.StringTable.Get(2552173), Helpers.StringTable.Get(37454));
                 }
                 if (this.DataSet.Tables.IndexOf(Helpers.StringTable.Get(157925)) < Helpers.IntConstants.Get(176012))
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, Helpers.StringTable.Get(157925), Helpers.StringTable.Get(5553), Helpers.StringTable.Get(13907));
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Helpers.StringTable.Get(157925), Helpers.StringTable.Get(5553), Helpers.StringTable.Get(13907));
                 }
                 if (this.DataSet.Tables.IndexOf(Helpers.StringTable.Get(175031)) < Helpers.IntConstants.Get(176016))
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, Helpers.StringTable.Get(175031), Helpers.StringTable.Get(5553), Helpers.StringTable.Get(31517));
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Helpers.StringTable.Get(175031), Helpers.StringTable.Get(5553), Helpers.StringTable.Get(31517));
                 }
                 if (this.DataSet.Tables.IndexOf(Helpers.StringTable.Get(31283)) < Helpers.IntConstants.Get(176020))
                 {
@@ -65,15 +65,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 }
                 if (this.DataSet.Tables.IndexOf(Helpers.StringTable.Get(1953173)) < Helpers.IntConstants.Get(176048))
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, Helpers.StringTable.Get(1953173), Helpers.StringTable.Get(5553), Helpers.StringTable.Get(13907));
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Helpers.StringTable.Get(1953173), Helpers.StringTable.Get(5553), Helpers.StringTable.Get(13907));
                 }
                 if (this.DataSet.Tables.IndexOf(Helpers.StringTable.Get(2027025)) < Helpers.IntConstants.Get(176052))
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, Helpers.StringTable.Get(2027025), Helpers.StringTable.Get(5553), Helpers.StringTable.Get(2529083));
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Helpers.StringTable.Get(2027025), Helpers.StringTable.Get(5553), Helpers.StringTable.Get(2529083));
                 }
                 if (this.DataSet.Tables.IndexOf(Helpers.StringTable.Get(2501503)) < Helpers.IntConstants.Get(176056))
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, Helpers.StringTable.Get(2501503), Helpers.StringTable.Get(5553), Helpers.StringTable.Get(13907), Helpers.StringTable.Get(2501530));
+                    this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, Helpers.StringTable.Get(2501503), Helpers.StringTable.Get(5553), Helpers.StringTable.Get(13907), Helpers.StringTable.Get(2501530));
                 }
             }
         } /// <summary>

@@ -53,7 +53,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 				if (Pr_Employee_Salary_Lock.CheckLockTimeWork(garreriaMain, timeWorkTypeId, startDate))
 				{
 					msg = msg +
-						  garreriaMain.ResourceManager.RM("Msg_DataLocked") +
+						  garreriaMain.ResourceManager.GetString("Msg_DataLocked") +
 						  ", " + startDate.ToString("dd/MM/yyyy");
 
 					return false;

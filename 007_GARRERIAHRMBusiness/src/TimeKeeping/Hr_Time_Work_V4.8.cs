@@ -160,7 +160,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     string Msg = cmd.Parameters["@Msg"].Value.ToString();
                     if (!Msg.Equals(string.Empty))
                     {
-                        throw new Exception(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString("GARRERIA.HRMBusiness.Business.that_bai", Msg));
+                        throw new Exception(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("GARRERIA.HRMBusiness.Business.that_bai", Msg));
                     }
                     // Changes are accepted only after the server reports success. The background
                     // log below reads DataSet after this point.
@@ -224,7 +224,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     // The lock here is per TimeWorkTypeId and Day_Start. This is unlike
                     // UpdateData, which checks only Day_Start.
-                    msg = string.Format("{0}\nBảng công {1} ngày {2} đã bị khóa, không thể sửa đổi, thêm, hoặc xóa", msg, ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString("GARRERIATool.CommonManager.common", "khoa"), Day_Start.ToString("dd/MM/yyyy"));
+                    msg = string.Format("{0}\nBảng công {1} ngày {2} đã bị khóa, không thể sửa đổi, thêm, hoặc xóa", msg, ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("GARRERIATool.CommonManager.common", "khoa"), Day_Start.ToString("dd/MM/yyyy"));
                     return false;
                 }
                 // With no pending changes, the method returns true without calling the database.
@@ -345,7 +345,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 if (DataSet.Tables.IndexOf("Exp_Setfunction_Item") < 0)
                 {
                     string formName = "Exp_Setfunction_Item" + FormName + "Hr_Time_Work";
-                    DataTable dtTemp = ((GARRERIAMainBase)GARRERIAMain).TableManager.TestDT(DataSet, "Exp_Setfunction_Item", "EXP", string.Empty, formName);
+                    DataTable dtTemp = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "Exp_Setfunction_Item", "EXP", string.Empty, formName);
                     // COLUMN_NAME is made the primary key so Rows.Find can look it up. Duplicate
                     // column names would make this assignment throw.
                     DataSet.Tables["Exp_Setfunction_Item"].PrimaryKey = new DataColumn[1] { DataSet.Tables["Exp_Setfunction_Item"].Columns["COLUMN_NAME"] };

@@ -187,7 +187,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 				//Kiểm tra khóa đã được chạy
 				if (PR.Pr_Employee_Salary_Lock.CheckLockTimeWork(garreriaMain, timeWorkTypeId, startDate))
 				{
-					msg += garreriaMain.ResourceManager.GetString(HRMHrTimeWork.SysFormId, "TinhLuongHocc") + " " + startDate.ToString(HrDB.HrDB.FM_DATE_20_SQL);
+					msg += garreriaMain.ResourceManager.GetLocalizedText(HRMHrTimeWork.SysFormId, "TinhLuongHocc") + " " + startDate.ToString(HrDB.HrDB.FM_DATE_20_SQL);
 					return false;
 				}
 				//Tạo danh sách time sheet
@@ -287,7 +287,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 				}
 				else
 				{
-					msg += garreriaMain.ResourceManager.GetString(HRMHrTimeWork.SysFormId, "TinhLuongWarningInput");
+					msg += garreriaMain.ResourceManager.GetLocalizedText(HRMHrTimeWork.SysFormId, "TinhLuongWarningInput");
 					return false;
 				}
 				#endregion Calculation Time Work

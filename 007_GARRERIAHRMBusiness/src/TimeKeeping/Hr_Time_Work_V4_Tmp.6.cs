@@ -20,7 +20,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // calls neither reload it nor add a duplicate table.
                 if (DataSet.Tables.IndexOf(TableName.Hr_Time_Place_TableName) < 0)
                 {
-                    DataTable tbTimePlace = GARRERIAMain.TableManager.PopulateTable(DataSet, 
+                    DataTable tbTimePlace = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, 
                                                             TableName.Hr_Time_Place_TableName, 
                                                             Hr_Time_Place_Fields.Place_Id, 
                                                             Hr_Time_Place_Fields.Name);
@@ -28,7 +28,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                 if (DataSet.Tables.IndexOf(TableName.Hr_Time_Sign_Type_TableName) < 0)
                 {
-                    DataTable tbTimeSignType = GARRERIAMain.TableManager.PopulateTable(DataSet, 
+                    DataTable tbTimeSignType = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, 
                                                             TableName.Hr_Time_Sign_Type_TableName, 
                                                             Hr_Time_Sign_Type_Fields.Sign_Type_Id, 
                                                             Hr_Time_Sign_Type_Fields.Name);
@@ -36,7 +36,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                 if (DataSet.Tables.IndexOf(TableName.Hr_Time_Shift_TableName) < 0)
                 {
-                    DataTable tbTimeShift = GARRERIAMain.TableManager.PopulateTable(DataSet, 
+                    DataTable tbTimeShift = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, 
                                                             TableName.Hr_Time_Shift_TableName, 
                                                             Hr_Time_Shift_Fields.Shift_Id, 
                                                             Hr_Time_Shift_Fields.Timeshift);
@@ -99,7 +99,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 if (DataSet.Tables.IndexOf(TableName.Organization_TableName) < 0)
                 {
-                    DataTable tbOrganization = GARRERIAMain.TableManager.PopulateTable(DataSet, 
+                    DataTable tbOrganization = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, 
                                                                                     TableName.Organization_TableName, 
                                                                                     Hr_Organization_Fields.Org_Id, 
                                                                                     string.Concat(GetOrganizationFilter(), Environment.NewLine, GetPrOrganizationFilter().Replace("WHERE", "AND"), " ORDER BY t.LEVEL_ID"));

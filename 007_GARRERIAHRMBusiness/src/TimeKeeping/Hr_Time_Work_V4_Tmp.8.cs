@@ -182,7 +182,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 if (Pr_Employee_Salary_Lock.CheckLockTimeWork(GARRERIAMain, TimeWorkTypeId, Day_Start))
                 {
                     msg = msg +
-                          ((GARRERIAMainBase) GARRERIAMain).ResourceManager.Warning("Pr_Salary_Check_Month_Lock_Msg",
+                          ((GARRERIAMainBase) GARRERIAMain).ResourceManager.GetLocalizedText("Pr_Salary_Check_Month_Lock_Msg",
                               "Pr_Salary_Check_Month_Lock_Msg") +
                           " " + Day_Start.ToString("MM/yyyy");
                     return false;

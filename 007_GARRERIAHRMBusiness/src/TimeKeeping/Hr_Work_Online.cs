@@ -501,22 +501,22 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 if (this.DataSet.Tables.IndexOf(DataName.TABLE_HR_EMPLOYEE_ID) < 0)
                 {
-                    DataTable candd = this.GARRERIAMain.TableManager.GetTable(this.DataSet, DataName.TABLE_HR_EMPLOYEE_ID, DataName.TABLE_HR_EMPLOYEE_ID, Operator.OPERATOR_NOT_EQUAL);
+                    DataTable candd = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DataName.TABLE_HR_EMPLOYEE_ID, DataName.TABLE_HR_EMPLOYEE_ID, Operator.OPERATOR_NOT_EQUAL);
                 }
 
                 if (this.DataSet.Tables.IndexOf(DataName.MNU_HR_INFO_JOB) < 0)
                 {
-                    DataTable Comp_Employee_Ws = this.GARRERIAMain.TableManager.GetTable(this.DataSet, DataName.MNU_HR_INFO_JOB, DataName.COL_COMP_EMPLOYEE_WS_ID, Operator.OPERATOR_NOT_EQUAL);
+                    DataTable Comp_Employee_Ws = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DataName.MNU_HR_INFO_JOB, DataName.COL_COMP_EMPLOYEE_WS_ID, Operator.OPERATOR_NOT_EQUAL);
                 }
 
                 if (this.DataSet.Tables.IndexOf(DataName.TABLE_COMP_DEPARTMENTSUB) < 0)
                 {
-                    DataTable comp_CompanySub = this.GARRERIAMain.TableManager.GetTable(this.DataSet, DataName.TABLE_COMP_DEPARTMENTSUB, DataName.COL_COMP_DEPARTMENTSUB_ID, Operator.OPERATOR_NOT_EQUAL);
+                    DataTable comp_CompanySub = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DataName.TABLE_COMP_DEPARTMENTSUB, DataName.COL_COMP_DEPARTMENTSUB_ID, Operator.OPERATOR_NOT_EQUAL);
                 }
 
                 if (this.DataSet.Tables.IndexOf(DataName.MNU_HR_TEMPLATE_ONLINE) < 0)
                 {
-                    DataTable Comp_Employee_Wt = this.GARRERIAMain.TableManager.GetTable(this.DataSet, DataName.MNU_HR_TEMPLATE_ONLINE, DataName.COL_FR_ID, Operator.OPERATOR_NOT_EQUAL);
+                    DataTable Comp_Employee_Wt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DataName.MNU_HR_TEMPLATE_ONLINE, DataName.COL_FR_ID, Operator.OPERATOR_NOT_EQUAL);
                 }
 
                 if (this.DataSet.Tables.IndexOf(DataName.MNU_COMP_EMPLOYEEWT_CONFIRM_ONLINE) < 0)
@@ -524,13 +524,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // The confirm table is limited to the current user. Single quotes are doubled
                     // inside the literal, and a null EmployeeId becomes an empty string.
                     string employeeFilter = DataName.COL_EMPLOYEE_ID + " = '" + (this.GARRERIAMain.UserInfo.EmployeeId ?? string.Empty).Replace("'", "''") + "'";
-                    DataTable Comp_Employee_Wt_Confirm_Online = this.GARRERIAMain.TableManager.GetTable(this.DataSet, DataName.MNU_COMP_EMPLOYEEWT_CONFIRM_ONLINE, DataName.COL_FR_PK, Operator.OPERATOR_EQUAL, employeeFilter);
+                    DataTable Comp_Employee_Wt_Confirm_Online = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, DataName.MNU_COMP_EMPLOYEEWT_CONFIRM_ONLINE, DataName.COL_FR_PK, Operator.OPERATOR_EQUAL, employeeFilter);
                 }
 
                 if (this.DataSet.Tables.IndexOf(DataName.TABLE_HR_WORK_ONLINE_STEP) < 0)
                 {
                     string stepFilter = "1=1";
-                    DataTable Hr_Work_Online_Step = this.GARRERIAMain.TableManager.GetTable(this.DataSet, DataName.TABLE_HR_WORK_ONLINE_STEP, DataName.COL_FR_PK, Operator.OPERATOR_EQUAL, stepFilter);
+                    DataTable Hr_Work_Online_Step = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, DataName.TABLE_HR_WORK_ONLINE_STEP, DataName.COL_FR_PK, Operator.OPERATOR_EQUAL, stepFilter);
                 }
             }
         }

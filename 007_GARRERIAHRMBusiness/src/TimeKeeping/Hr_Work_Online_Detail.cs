@@ -50,22 +50,22 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Hr_Work_Online_Detail_Id", DbType.String, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Emplt_Id", DbType.String, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Work_Plan_Id", DbType.String, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Work_Online_Id", DbType.String, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Shift_Id", DbType.String, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Begin_time", DbType.DateTime, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "End_Time", DbType.DateTime, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Mor_In_Time", DbType.DateTime, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Mor_Out_Time", DbType.DateTime, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Aft_In_Time", DbType.DateTime, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Aft_Out_Time", DbType.DateTime, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Over_In_Time", DbType.DateTime, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Over_Out_Time", DbType.DateTime, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "status", DbType.String, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "note", DbType.String, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Machine", DbType.String, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Work_Online_Detail_Id", DbType.String, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Emplt_Id", DbType.String, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Work_Plan_Id", DbType.String, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Work_Online_Id", DbType.String, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Shift_Id", DbType.String, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Begin_time", DbType.DateTime, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "End_Time", DbType.DateTime, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Mor_In_Time", DbType.DateTime, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Mor_Out_Time", DbType.DateTime, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Aft_In_Time", DbType.DateTime, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Aft_Out_Time", DbType.DateTime, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Over_In_Time", DbType.DateTime, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Over_Out_Time", DbType.DateTime, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "status", DbType.String, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "note", DbType.String, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Machine", DbType.String, "1" == "1"));
 
 
             // Each name sits between commas, including at both ends; keep that pattern when adding
@@ -156,12 +156,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // table only once.
                 if (DataSet.Tables.IndexOf("Hr_Emplmaster") < 0)
                 {
-                    DataTable tbemplmaster = GARRERIAMain.TableManager.CreateTable(DataSet, "Hr_Emplmaster", "Emplmaster_Id", "Emplt_No");
+                    DataTable tbemplmaster = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Emplmaster", "Emplmaster_Id", "Emplt_No");
 
                 }
                 if (DataSet.Tables.IndexOf("Hr_Department") < 0)
                 {
-                    DataTable department = GARRERIAMain.TableManager.CreateTable(DataSet, "Hr_Department", "Department_Id", "Emplt_No");
+                    DataTable department = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Department", "Department_Id", "Emplt_No");
 
                 }
             }

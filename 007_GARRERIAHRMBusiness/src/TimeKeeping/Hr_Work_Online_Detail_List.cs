@@ -41,17 +41,17 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Master_Id", DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Work_Plan_Id", DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Employee_Id", DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Employee_Code", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Note", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Document_Code", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Work_Shift_Id", DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Employee_Name", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Department_Name", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Tran_Status", DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, "Tran_Status_Name", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Master_Id", DbType.Guid, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Work_Plan_Id", DbType.Guid, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Id", DbType.Guid, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Code", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Document_Code", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Work_Shift_Id", DbType.Guid, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Name", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Department_Name", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tran_Status", DbType.Guid, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tran_Status_Name", DbType.String, false));
             this.ExcludedFieldList = "Master_Id,Tran_Status,Employee_Id,Employee_Code,Employee_Name,Employee_Type_Id,Department_Name,Job_Name,Note,Tran_Status_Name";
             int i = 0;
             // FromDate and ToDate must be set before LoadFields runs. The two-argument constructor
@@ -70,7 +70,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 if (toDate.CompareTo(ToDate) <= 0)
                 {
                     string strColumn = GenerateColumnName(toDate);
-                    FieldCollection.Add(GARRERIAMain.FieldManager.NewField(this.TableName, strColumn, DbType.String, true));
+                    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, strColumn, DbType.String, true));
                     // The excluded list gains the bare day of month, such as "5", not the
                     // generated column name. Dates a month apart therefore add the same entry.
                     this.ExcludedFieldList += "," + toDate.Day.ToString();
@@ -441,11 +441,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 if (this.DataSet.Tables.IndexOf("Hr_Employee_Status") < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddNewTable(this.DataSet, "Hr_Employee_Status", TableNames.TBL_SH_CODE_NAME_LIST, "Code_Type = 'HR_EMPLOYEE_STATUS'");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Employee_Status", TableNames.TBL_SH_CODE_NAME_LIST, "Code_Type = 'HR_EMPLOYEE_STATUS'");
                 }
                 if (this.DataSet.Tables.IndexOf(TableNames.TBL_HR_EMPLOYEE) < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddNewTable(this.DataSet, TableNames.TBL_HR_EMPLOYEE, "Hr_Employee_List", "Code_Type = 'HR_EMPLOYEE_STATUS'");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableNames.TBL_HR_EMPLOYEE, "Hr_Employee_List", "Code_Type = 'HR_EMPLOYEE_STATUS'");
                 }
             }
         }

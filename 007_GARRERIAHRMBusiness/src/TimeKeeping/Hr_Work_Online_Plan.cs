@@ -33,16 +33,16 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, FieldName.Prkey, DbType.Guid, Constant.IsKey));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, FieldName.Major, DbType.Guid));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, FieldName.Employee, DbType.Guid));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, FieldName.HandOverPerson, DbType.Guid));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, FieldName.Reason, DbType.String));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, FieldName.Tran_Date, DbType.DateTime));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldName.Prkey, DbType.Guid, Constant.IsKey));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldName.Major, DbType.Guid));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldName.Employee, DbType.Guid));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldName.HandOverPerson, DbType.Guid));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldName.Reason, DbType.String));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldName.Tran_Date, DbType.DateTime));
             FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, FieldName.CreatedDate));                        
             FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, FieldName.ModifiedDate));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, FieldName.CreatedBy, DbType.Guid));
-            FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, FieldName.ModifiedBy, DbType.Guid));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldName.CreatedBy, DbType.Guid));
+            FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, FieldName.ModifiedBy, DbType.Guid));
             ExcludedFieldList = "";
         }
         public override void LoadEmptyData()
@@ -96,7 +96,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     // One employee list serves the Major, Employee and HandOverPerson columns,
                     // which all hold employee Prkeys.
-                    GARRERIAMain.TableManager.LoadReferenceTable(DataSet, "DV_EMPLOYEE_NAME", "SELECT 1", "MAJOR,EMPLOYEE,HANDOVERPERSON", sql);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DV_EMPLOYEE_NAME", "SELECT 1", "MAJOR,EMPLOYEE,HANDOVERPERSON", sql);
 
                 }
              

@@ -72,13 +72,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Org_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Is_Manual", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Sat_Num_Working_Time", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Sun_Num_Working_Time", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Hr_Employee_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Hr_Employee_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Last_Changed", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Org_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Manual", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sat_Num_Working_Time", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sun_Num_Working_Time", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Employee_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Employee_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Last_Changed", DbType.DateTime, false));
             ExcludedFieldList = "Org_Id";
         }
         /// <summary>
@@ -188,12 +188,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 // Only form values whose Form_Id starts with FU25 are loaded.
                 string query = "WHERE [Form_Id] LIKE 'FU25%'";
-                DataTable st_aDMTable = base.GARRERIAMain.TableManager.LoadData(DataSet, "Frm_Form_Value", "Form_Value_Id", "Form_Value_Name", query);
+                DataTable st_aDMTable = base.GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Frm_Form_Value", "Form_Value_Id", "Form_Value_Name", query);
             }
 
             if (DataSet.Tables.IndexOf("Hr_Working_Days_In_Week") < 0)
             {
-                DataTable st_aDMTable = base.GARRERIAMain.TableManager.LoadData(DataSet, "Hr_Working_Days_In_Week", "Org_Id", "Shift", "Org_Id");
+                DataTable st_aDMTable = base.GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Working_Days_In_Week", "Org_Id", "Shift", "Org_Id");
             }
 
         }

@@ -28,11 +28,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(SHIFT_ID, garreriaMain.ResourceManager.GetString($"LanguageDictionary_{SHIFT_ID}", "Ca làm việc")),
-                new ItemCombobox(LEAVE_REASON_ID_1, garreriaMain.ResourceManager.GetString($"LanguageDictionary_{LEAVE_REASON_ID_1}", "Lý do nghỉ 1")),
-                new ItemCombobox(LEAVE_REASON_ID_2, garreriaMain.ResourceManager.GetString($"LanguageDictionary_{LEAVE_REASON_ID_2}", "Lý do nghỉ 2")),
-                new ItemCombobox(LEAVE_REASON_OTHER, garreriaMain.ResourceManager.GetString($"LanguageDictionary_{LEAVE_REASON_OTHER}", "Lý do nghỉ khác")),
-                new ItemCombobox(WORKDAY_TYPE, garreriaMain.ResourceManager.GetString($"LanguageDictionary_{WORKDAY_TYPE}", "Kiểu ngày công"))
+                new ItemCombobox(SHIFT_ID, garreriaMain.ResourceManager.GetLocalizedText($"LanguageDictionary_{SHIFT_ID}", "Ca làm việc")),
+                new ItemCombobox(LEAVE_REASON_ID_1, garreriaMain.ResourceManager.GetLocalizedText($"LanguageDictionary_{LEAVE_REASON_ID_1}", "Lý do nghỉ 1")),
+                new ItemCombobox(LEAVE_REASON_ID_2, garreriaMain.ResourceManager.GetLocalizedText($"LanguageDictionary_{LEAVE_REASON_ID_2}", "Lý do nghỉ 2")),
+                new ItemCombobox(LEAVE_REASON_OTHER, garreriaMain.ResourceManager.GetLocalizedText($"LanguageDictionary_{LEAVE_REASON_OTHER}", "Lý do nghỉ khác")),
+                new ItemCombobox(WORKDAY_TYPE, garreriaMain.ResourceManager.GetLocalizedText($"LanguageDictionary_{WORKDAY_TYPE}", "Kiểu ngày công"))
             };
         }
     }

@@ -45,8 +45,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // MsgManager entry to show a label.
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(Arithmetic_10, ftsmain.MsgManager.GetString(Arithmetic_10)),
-                new ItemCombobox(Arithmetic_9, ftsmain.MsgManager.GetString(Arithmetic_9))
+                new ItemCombobox(Arithmetic_10, ftsmain.MsgManager.Localize(Arithmetic_10)),
+                new ItemCombobox(Arithmetic_9, ftsmain.MsgManager.Localize(Arithmetic_9))
             };
         }
     }
@@ -65,8 +65,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(Calculate_Time_Log, ftsmain.MsgManager.GetString(Calculate_Time_Log)),
-                new ItemCombobox(Get_Data_Log, ftsmain.MsgManager.GetString(Get_Data_Log))
+                new ItemCombobox(Calculate_Time_Log, ftsmain.MsgManager.Localize(Calculate_Time_Log)),
+                new ItemCombobox(Get_Data_Log, ftsmain.MsgManager.Localize(Get_Data_Log))
             };
         }
     }
@@ -92,11 +92,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // found.
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(ZK, ftsmain.ResourceManager.GetString("HrmResource." + ZK, "Máy vân tay từ")),
-                new ItemCombobox(ZKFace, ftsmain.ResourceManager.GetString("HrmResource." + ZKFace, "Máy vân tay OLD từ")),
-                new ItemCombobox(FK, ftsmain.ResourceManager.GetString("HrmResource." + FK, "Máy vân tay vi sinh")),
-                new ItemCombobox(AK, ftsmain.ResourceManager.GetString("HrmResource." + AK, "Máy vân tay quang học")),
-                new ItemCombobox(PL, ftsmain.ResourceManager.GetString("HrmResource." + PL, "Máy vân tay AI"))
+                new ItemCombobox(ZK, ftsmain.ResourceManager.GetLocalizedText("HrmResource." + ZK, "Máy vân tay từ")),
+                new ItemCombobox(ZKFace, ftsmain.ResourceManager.GetLocalizedText("HrmResource." + ZKFace, "Máy vân tay OLD từ")),
+                new ItemCombobox(FK, ftsmain.ResourceManager.GetLocalizedText("HrmResource." + FK, "Máy vân tay vi sinh")),
+                new ItemCombobox(AK, ftsmain.ResourceManager.GetLocalizedText("HrmResource." + AK, "Máy vân tay quang học")),
+                new ItemCombobox(PL, ftsmain.ResourceManager.GetLocalizedText("HrmResource." + PL, "Máy vân tay AI"))
             };
         }
     }

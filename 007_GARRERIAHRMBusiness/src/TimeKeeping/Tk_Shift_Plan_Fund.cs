@@ -106,13 +106,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             if (this.DataSet.Tables.IndexOf("VTK_SHIFT") < 0)
             {
-                DataTable tb = this.GARRERIAMain.TableManager.CopyDataTable(this.DataSet, "VTK_SHIFT", "VTK_SHIFT_PK", "SHIFT_ID, SHIFT_NAME");
+                DataTable tb = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "VTK_SHIFT", "VTK_SHIFT_PK", "SHIFT_ID, SHIFT_NAME");
             }
             if (this.DataSet.Tables.IndexOf("VHR_EMPLOYEE_LTE") < 0)
             {
                 // The employee list reuses the organization filter, with the column renamed to
                 // HR_ORGANIZATION_ID to match the employee view.
-                DataTable tb = this.GARRERIAMain.TableManager.CopyDataTable(this.DataSet, "VHR_EMPLOYEE_LTE", "VHR_EMPLOYEE_PK", this.GetOrganizationFilter() + " and " + this.GetPrOrganizationFilter().Replace("PR_ORGANIZATION_ID", "HR_ORGANIZATION_ID"));
+                DataTable tb = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "VHR_EMPLOYEE_LTE", "VHR_EMPLOYEE_PK", this.GetOrganizationFilter() + " and " + this.GetPrOrganizationFilter().Replace("PR_ORGANIZATION_ID", "HR_ORGANIZATION_ID"));
             }    
         }
 

@@ -33,13 +33,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // order.
             return new List<ItemCombobox>
             {
-                new ItemCombobox("", ftsmain.ResourceManager.Localization("NotSelect","Không Chọn")),
-                new ItemCombobox(IN1, ftsmain.ResourceManager.Localization("DisplayType"+ IN1, IN1)),
-                new ItemCombobox(IN2, ftsmain.ResourceManager.Localization("DisplayType"+ IN2, IN2)),
-                new ItemCombobox(IN3, ftsmain.ResourceManager.Localization("DisplayType"+ IN3, IN3)),
-                new ItemCombobox(OUT1, ftsmain.ResourceManager.Localization("DisplayType"+ OUT1, OUT1)),
-                new ItemCombobox(OUT2, ftsmain.ResourceManager.Localization("DisplayType"+ OUT2, OUT2)),
-                new ItemCombobox(OUT3, ftsmain.ResourceManager.Localization("DisplayType"+ OUT3, OUT3)),
+                new ItemCombobox("", ftsmain.ResourceManager.GetLocalizedText("NotSelect","Không Chọn")),
+                new ItemCombobox(IN1, ftsmain.ResourceManager.GetLocalizedText("DisplayType"+ IN1, IN1)),
+                new ItemCombobox(IN2, ftsmain.ResourceManager.GetLocalizedText("DisplayType"+ IN2, IN2)),
+                new ItemCombobox(IN3, ftsmain.ResourceManager.GetLocalizedText("DisplayType"+ IN3, IN3)),
+                new ItemCombobox(OUT1, ftsmain.ResourceManager.GetLocalizedText("DisplayType"+ OUT1, OUT1)),
+                new ItemCombobox(OUT2, ftsmain.ResourceManager.GetLocalizedText("DisplayType"+ OUT2, OUT2)),
+                new ItemCombobox(OUT3, ftsmain.ResourceManager.GetLocalizedText("DisplayType"+ OUT3, OUT3)),
             };
 
 

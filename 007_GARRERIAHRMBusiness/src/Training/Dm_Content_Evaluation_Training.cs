@@ -47,14 +47,14 @@ namespace GARRERIA.HRMBusiness.Training
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ContentEva_Training_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Content_Training_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Content", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PrOrganizationID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Status", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Description", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CreatedDate", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UpdatedDate", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ContentEva_Training_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Content_Training_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Content", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PrOrganizationID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedDate", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UpdatedDate", DbType.DateTime, true));
 
         }
 

@@ -41,10 +41,10 @@ namespace GARRERIA.HRMBusiness.Training
         {
             var allItems = new List<ItemCombobox>()
             {
-                new ItemCombobox(CERTIFICATION, ftsmain.ResourceManager.GetString(CERTIFICATION, "Chứng chỉ")),
-                new ItemCombobox(PR_ORGANIZATION, ftsmain.ResourceManager.GetString(PR_ORGANIZATION, "Bộ phận")),
-                new ItemCombobox(POSITION, ftsmain.ResourceManager.GetString(POSITION, "Chức vụ")),
-                new ItemCombobox(NEW_EMP, ftsmain.ResourceManager.GetString(NEW_EMP, "Nhân viên mới"))
+                new ItemCombobox(CERTIFICATION, ftsmain.ResourceManager.GetLocalizedText(CERTIFICATION, "Chứng chỉ")),
+                new ItemCombobox(PR_ORGANIZATION, ftsmain.ResourceManager.GetLocalizedText(PR_ORGANIZATION, "Bộ phận")),
+                new ItemCombobox(POSITION, ftsmain.ResourceManager.GetLocalizedText(POSITION, "Chức vụ")),
+                new ItemCombobox(NEW_EMP, ftsmain.ResourceManager.GetLocalizedText(NEW_EMP, "Nhân viên mới"))
             };
             return allItems;
         }
@@ -76,8 +76,8 @@ namespace GARRERIA.HRMBusiness.Training
         {
             var allItems = new List<ItemCombobox>()
             {
-                new ItemCombobox(CERTIFICATION, ftsmain.ResourceManager.GetString(CERTIFICATION, "Chứng chỉ")),
-                new ItemCombobox(NEW_EMP, ftsmain.ResourceManager.GetString(NEW_EMP, "Nhân viên mới"))
+                new ItemCombobox(CERTIFICATION, ftsmain.ResourceManager.GetLocalizedText(CERTIFICATION, "Chứng chỉ")),
+                new ItemCombobox(NEW_EMP, ftsmain.ResourceManager.GetLocalizedText(NEW_EMP, "Nhân viên mới"))
             };
             return allItems;
         }

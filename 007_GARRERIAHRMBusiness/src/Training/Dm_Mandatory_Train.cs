@@ -23,13 +23,13 @@ namespace GARRERIA.HRMBusiness.Training
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Mandatory_Train_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Name", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PrOrganizationID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PrDepartmentID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Description", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UpdatedDate", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CreatedDate", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Mandatory_Train_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PrOrganizationID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PrDepartmentID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UpdatedDate", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedDate", DbType.DateTime, true));
             //Khong co truong CreatedDate
             this.ExcludedFieldList = "CreatedDate";
         }

@@ -34,21 +34,21 @@ namespace GARRERIA.HRMBusiness.Training
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CODE", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TYPE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STYLE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ORDERS", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "NOTE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "APOINT", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "BGCODE", DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DEALLINE", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CREATED_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CREATED_BY", DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EDITED_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EDITED_BY", DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TENANT_ID", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CODE", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STYLE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORDERS", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APOINT", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BGCODE", DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEALLINE", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY", DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EDITED_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EDITED_BY", DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TENANT_ID", DbType.Int32, true));
             // COUNT and SUM are listed as excluded fields, unlike the columns declared above.
             ExcludedFieldList = "COUNT, SUM";
         }
@@ -60,12 +60,12 @@ namespace GARRERIA.HRMBusiness.Training
             {
                 if (DataSet.Tables.IndexOf("DM_STAGE_TYPE") < 0)
                 {
-                    DataTable dr = GARRERIAMain.TableManager.LoadDanhMucData(DataSet, "DM_STAGE_TYPE", "NAME", "ID, NAME");
+                    DataTable dr = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_STAGE_TYPE", "NAME", "ID, NAME");
                 }
 
                 if (DataSet.Tables.IndexOf("DM_STAGE_STYLE") < 0)
                 {
-                    DataTable fr = GARRERIAMain.TableManager.LoadDanhMucData(DataSet, "DM_STAGE_STYLE", "NAME", "ID, NAME");
+                    DataTable fr = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_STAGE_STYLE", "NAME", "ID, NAME");
                 }
 
                 // Organizations come from the user's ListPrOrganizationID, so each user sees only

@@ -37,15 +37,15 @@ namespace GARRERIA.HRMBusiness.Training
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PR_YEAR", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_YEAR", DbType.Decimal, false));
             // Fields without the nullable argument use the default of CreateField.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "NAME", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "AMOUNT", DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CREATED_DATE", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CREATED_BY", DbType.AnsiString));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EDITED_DATE", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EDITED_BY", DbType.AnsiString));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NAME", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY", DbType.AnsiString));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EDITED_DATE", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EDITED_BY", DbType.AnsiString));
         }
 
     }

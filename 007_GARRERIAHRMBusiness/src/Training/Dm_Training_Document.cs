@@ -24,18 +24,18 @@ namespace GARRERIA.HRMBusiness.Training
 		public override void LoadFields()
 		{
 			FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.InitField(this.TableName, "Id", DbType.Int32, true));
-			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.InitField(this.TableName, "TrainingCode", DbType.String, true));
-			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.InitField(this.TableName, "TrainingName", DbType.String, true));
-			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.InitField(this.TableName, "Organizer", DbType.String, true));
-			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.InitField(this.TableName, "Content", DbType.String, true));
-			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.InitField(this.TableName, "Status", DbType.Int32, true));
-			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.InitField(this.TableName, "Note", DbType.String, true));
-			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.InitField(this.TableName, "Address", DbType.String, true));
-			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.InitField(this.TableName, "CityID", DbType.Int32, true));
-			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.InitField(this.TableName, "StartTime", DbType.DateTime, true));
-			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.InitField(this.TableName, "EndTime", DbType.DateTime, true));
-			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.InitField(this.TableName, "DateRegis", DbType.DateTime, true));
+			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Id", DbType.Int32, true));
+			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TrainingCode", DbType.String, true));
+			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TrainingName", DbType.String, true));
+			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Organizer", DbType.String, true));
+			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Content", DbType.String, true));
+			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status", DbType.Int32, true));
+			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String, true));
+			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Address", DbType.String, true));
+			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CityID", DbType.Int32, true));
+			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "StartTime", DbType.DateTime, true));
+			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EndTime", DbType.DateTime, true));
+			this.FieldCollection.Add((Field)GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DateRegis", DbType.DateTime, true));
 			ExcludedFieldList = "SYS_Customer_ID,PartnerID,ContractID,AcceptanceID,ErrorListID,PaymentID,DealID,DraftID,EndContractDate,SYS_EndContractDate";
 		}
 		public override void LoadOtherDm()
@@ -46,12 +46,12 @@ namespace GARRERIA.HRMBusiness.Training
 				// reuse the copy already held.
 				if (this.DataSet.Tables.IndexOf("dm_Status_Document") < 0)
 				{
-					DataTable dr = GARRERIAMain.TableManager.LoadTable(this.DataSet, "dm_Status_Document", "SELECT * FROM  dm_Status_Document", "Id");
+					DataTable dr = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "dm_Status_Document", "SELECT * FROM  dm_Status_Document", "Id");
 				}
 				if (this.DataSet.Tables.IndexOf("dm_Trainning_Document") < 0)
 				{
 					string sql = "SELECT * FROM  dm_Trainning_Document";
-					DataTable dr = GARRERIAMain.TableManager.LoadTable(this.DataSet, "dm_Trainning_Document", "Id", "Id", sql);
+					DataTable dr = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "dm_Trainning_Document", "Id", "Id", sql);
 				}
 			}
 		}

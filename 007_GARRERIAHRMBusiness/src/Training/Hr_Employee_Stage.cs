@@ -32,25 +32,25 @@ namespace GARRERIA.HRMBusiness.Training
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddIdField(this.TableName, "PR_KEY", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddIdField(this.TableName, "PROFILE_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddIdField(this.TableName, "UNIT_KEY", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddIdField(this.TableName, "ORGANIZATION_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddIdField(this.TableName, "BIRTH_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddIdField(this.TableName, "JOIN_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddIdField(this.TableName, "POST_ID", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddIdField(this.TableName, "FULLNAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddIdField(this.TableName, "PR_CODE", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddIdField(this.TableName, "PR_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddIdField(this.TableName, "PR_PST_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddIdField(this.TableName, "PR_ODP_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddIdField(this.TableName, "PR_GENDER", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddIdField(this.TableName, "AGE", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddIdField(this.TableName, "REAL_AGE", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddIdField(this.TableName, "SENIOR", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddIdField(this.TableName, "EDUCATIONAL_LEVEL_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddIdField(this.TableName, "PR_SKILL_LEVEL_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddIdField(this.TableName, "PR_WORKTYPE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PROFILE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNIT_KEY", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BIRTH_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOIN_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POST_ID", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FULLNAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_CODE", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_PST_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_ODP_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_GENDER", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AGE", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REAL_AGE", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SENIOR", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EDUCATIONAL_LEVEL_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_SKILL_LEVEL_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_WORKTYPE_ID", DbType.String, true));
             ExcludedFieldList = "DELETED, USERNAME, MODIFIED_DATE, NV97";
         }
         #endregion

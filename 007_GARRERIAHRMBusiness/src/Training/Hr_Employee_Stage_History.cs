@@ -32,22 +32,22 @@ namespace GARRERIA.HRMBusiness.Training
         {
             // Rebuilt on each call, so repeated calls replace the list rather than add duplicates.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(7285), (DbType)IntTable.Get(19940), IntTable.Get(19944) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(71900), (DbType)IntTable.Get(19948), IntTable.Get(19952) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(36984), (DbType)IntTable.Get(19956), IntTable.Get(19960) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(273532), (DbType)IntTable.Get(19964), IntTable.Get(19968) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(280451), (DbType)IntTable.Get(19972), IntTable.Get(19976) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(275383), (DbType)IntTable.Get(19980), IntTable.Get(19984) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(11982), (DbType)IntTable.Get(19988), IntTable.Get(19992) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(280474), (DbType)IntTable.Get(19996), IntTable.Get(20000) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(283251), (DbType)IntTable.Get(20004), IntTable.Get(20008) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(280495), (DbType)IntTable.Get(20012), IntTable.Get(20016) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(283280), (DbType)IntTable.Get(20020), IntTable.Get(20024) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(215465), (DbType)IntTable.Get(20028), IntTable.Get(20032) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(12261), (DbType)IntTable.Get(20036), IntTable.Get(20040) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(36371), (DbType)IntTable.Get(20044), IntTable.Get(20048) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(38149), (DbType)IntTable.Get(20052), IntTable.Get(20056) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, StringTable.Get(273549), (DbType)IntTable.Get(20060), IntTable.Get(20064) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(7285), (DbType)IntTable.Get(19940), IntTable.Get(19944) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(71900), (DbType)IntTable.Get(19948), IntTable.Get(19952) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(36984), (DbType)IntTable.Get(19956), IntTable.Get(19960) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(273532), (DbType)IntTable.Get(19964), IntTable.Get(19968) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(280451), (DbType)IntTable.Get(19972), IntTable.Get(19976) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(275383), (DbType)IntTable.Get(19980), IntTable.Get(19984) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(11982), (DbType)IntTable.Get(19988), IntTable.Get(19992) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(280474), (DbType)IntTable.Get(19996), IntTable.Get(20000) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(283251), (DbType)IntTable.Get(20004), IntTable.Get(20008) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(280495), (DbType)IntTable.Get(20012), IntTable.Get(20016) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(283280), (DbType)IntTable.Get(20020), IntTable.Get(20024) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(215465), (DbType)IntTable.Get(20028), IntTable.Get(20032) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(12261), (DbType)IntTable.Get(20036), IntTable.Get(20040) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(36371), (DbType)IntTable.Get(20044), IntTable.Get(20048) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(38149), (DbType)IntTable.Get(20052), IntTable.Get(20056) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(273549), (DbType)IntTable.Get(20060), IntTable.Get(20064) != 0));
 
             ExcludedFieldList = StringTable.Get(283301);
         }

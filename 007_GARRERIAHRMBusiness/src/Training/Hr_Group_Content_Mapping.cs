@@ -66,82 +66,82 @@ namespace GARRERIA.HRMBusiness.Training
         {
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.AddField(TableName, "YEAR_PLAN", DbType.Int32, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "GROUP_ID", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "GROUP_NAME", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "TOTAL_HOUR", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "INPUT_PERSON", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "YEAR_PLAN", DbType.Int32, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GROUP_ID", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GROUP_NAME", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_HOUR", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INPUT_PERSON", DbType.String, false),
 
-                GARRERIAMain.FieldManager.AddField(TableName, "TRAI_NH", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "TRAI_TC", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "TRAI_K1", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "TRAI_K34", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "TRAI_K2", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAI_NH", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAI_TC", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAI_K1", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAI_K34", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAI_K2", DbType.String, false),
 
-                GARRERIAMain.FieldManager.AddField(TableName, "TRAI_AN", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "TRAI_NX", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "TRAI_NGC", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "TRAI_CKNB", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "TRAI_BOT", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAI_AN", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAI_NX", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAI_NGC", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAI_CKNB", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAI_BOT", DbType.String, false),
 
 
-                GARRERIAMain.FieldManager.AddField(TableName, "TRAI_PV", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "TRAI_MS", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "TRAI_K3", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "TRAI_QT", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "TRAI_KAC", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAI_PV", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAI_MS", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAI_K3", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAI_QT", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAI_KAC", DbType.String, false),
 
-                GARRERIAMain.FieldManager.AddField(TableName, "BTANTOAN", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "SINH_HOAT_HE_THONG", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "HOAT_DONG_TEAM_BUILDING", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "GDD", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "SINH_HOAT_QUY_LUAT", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BTANTOAN", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SINH_HOAT_HE_THONG", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HOAT_DONG_TEAM_BUILDING", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GDD", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SINH_HOAT_QUY_LUAT", DbType.String, false),
 
-                GARRERIAMain.FieldManager.AddField(TableName, "HOP_QUAN_TRI", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "HOP_TO_PHONG", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "CATEGORY_CODE_ALS", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "MONTH_PLAN", DbType.Int32, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HOP_QUAN_TRI", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HOP_TO_PHONG", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CATEGORY_CODE_ALS", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MONTH_PLAN", DbType.Int32, false),
 
-                GARRERIAMain.FieldManager.AddField(TableName, "PLAN_DATE_MONTH", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "JUSTIFY_TYPE", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "LY_DO", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "CAN", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "DANH", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_DATE_MONTH", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JUSTIFY_TYPE", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LY_DO", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CAN", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DANH", DbType.String, false),
 
-                GARRERIAMain.FieldManager.AddField(TableName, "CHAU", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "LANCAS", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "KCN_BIEP_BEN", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "KCN_LONG_HAU", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "KCN_HL_TAC", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CHAU", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LANCAS", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "KCN_BIEP_BEN", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "KCN_LONG_HAU", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "KCN_HL_TAC", DbType.String, false),
 
-                GARRERIAMain.FieldManager.AddField(TableName, "KCN_TANPHUOC", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "KCN_HUA_TRACH", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "KCN_NHON_TRACH", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "NGHI_PHEP_BO_RO", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "NGHI_OM_DAU", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "KCN_TANPHUOC", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "KCN_HUA_TRACH", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "KCN_NHON_TRACH", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NGHI_PHEP_BO_RO", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NGHI_OM_DAU", DbType.String, false),
 
-                GARRERIAMain.FieldManager.AddField(TableName, "CON_SANH", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "CON_DEN_1", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "CON_DEN_2", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "DI_TANG_BOC", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "MA_THUONG", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CON_SANH", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CON_DEN_1", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CON_DEN_2", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DI_TANG_BOC", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MA_THUONG", DbType.String, false),
 
-                GARRERIAMain.FieldManager.AddField(TableName, "DIEU_NEN", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "VE_SOM", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "NGHI_MAT", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "NGHI_TAN_NHAN", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "NGHI_GIUA_GIO", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DIEU_NEN", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VE_SOM", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NGHI_MAT", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NGHI_TAN_NHAN", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NGHI_GIUA_GIO", DbType.String, false),
 
-                GARRERIAMain.FieldManager.AddField(TableName, "DI_MUON", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "NGUOI_THAM_GIA", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "BEN_KCN", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "FLEG_CREATE", DbType.Boolean, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "REMIND_DAY", DbType.Int32, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DI_MUON", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NGUOI_THAM_GIA", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BEN_KCN", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FLEG_CREATE", DbType.Boolean, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMIND_DAY", DbType.Int32, false),
 
-                GARRERIAMain.FieldManager.AddField(TableName, "BSHT", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "HA_LONG", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "RAT_ROI", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "THEO_XE_VE_MUON", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BSHT", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HA_LONG", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RAT_ROI", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "THEO_XE_VE_MUON", DbType.String, false),
 
             };
 
@@ -171,27 +171,27 @@ namespace GARRERIA.HRMBusiness.Training
             {
                 if (DataSet.Tables.IndexOf("Dm_Lookup_1") < 0)
                 {
-                    DataTable tbLookup1 = GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Lookup_1", "LOOKUP_1_CODE", "LOOKUP_NAME");
+                    DataTable tbLookup1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Lookup_1", "LOOKUP_1_CODE", "LOOKUP_NAME");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Lookup_2") < 0)
                 {
-                    DataTable tbLookup2 = GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Lookup_2", "LOOKUP_2_CODE", "LOOKUP_2_NAME");
+                    DataTable tbLookup2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Lookup_2", "LOOKUP_2_CODE", "LOOKUP_2_NAME");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Lookup_3") < 0)
                 {
-                    DataTable tbLookup3 = GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Lookup_3", "LOOKUP_3_CODE", "LOOKUP_DESC");
+                    DataTable tbLookup3 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Lookup_3", "LOOKUP_3_CODE", "LOOKUP_DESC");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Lookup_4") < 0)
                 {
-                    DataTable tbLookup4 = GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Lookup_4", "LOOKUP_4_CODE", "LOOKUP_DESC");
+                    DataTable tbLookup4 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Lookup_4", "LOOKUP_4_CODE", "LOOKUP_DESC");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Lookup_5") < 0)
                 {
-                    DataTable tbLookup5 = GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Lookup_5", "LOOKUP_5_CODE", "LOOKUP_NAME");
+                    DataTable tbLookup5 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Lookup_5", "LOOKUP_5_CODE", "LOOKUP_NAME");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Lookup_6") < 0)
                 {
-                    DataTable tbLookup6 = GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Lookup_6", "LOOKUP_6_CODE", "LOOKUP_NAME");
+                    DataTable tbLookup6 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Lookup_6", "LOOKUP_6_CODE", "LOOKUP_NAME");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Data_Status") < 0)
                 {

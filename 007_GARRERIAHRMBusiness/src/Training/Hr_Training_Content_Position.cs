@@ -36,16 +36,16 @@ namespace GARRERIA.HRMBusiness.Training
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "content_position_id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "position_id", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "description", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "content_position_id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "position_id", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "description", DbType.String, true));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "training_content_position_id", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "file_path", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "file_name", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "file_type", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "file_size", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "date_edited", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "training_content_position_id", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "file_path", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "file_name", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "file_type", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "file_size", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_edited", DbType.String, true));
 
             // date_edited is declared as a field but listed as excluded, so it is read with the
             // record but kept out of the excluded-field handling done by the base class.
@@ -129,12 +129,12 @@ namespace GARRERIA.HRMBusiness.Training
                 // unconditionally.
                 if (this.DataSet.Tables.IndexOf("organization_table") < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "organization_table", this.GetOrganizationFilter());
+                    this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "organization_table", this.GetOrganizationFilter());
                 }
                 if (this.DataSet.Tables.IndexOf("position_table") < 0)
                 {
                     string filter = "position_filter";
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "position_table", "position_key", "position_name", filter);
+                    this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "position_table", "position_key", "position_name", filter);
                 }
             }
         }
@@ -143,8 +143,8 @@ namespace GARRERIA.HRMBusiness.Training
         #region RefreshDm
         public override void RefreshDm()
         {
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "organization_table", this.GetOrganizationFilter());
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "position_table", "position_key", "position_name", "position_filter");
+            this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "organization_table", this.GetOrganizationFilter());
+            this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "position_table", "position_key", "position_name", "position_filter");
         }
 
         #endregion

@@ -47,90 +47,90 @@ namespace GARRERIA.HRMBusiness.Training
 		public override void LoadFields()
 		{
 			this.FieldCollection = new List<FieldInfo>();
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "PR_KEY", DbType.Int64, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TRAN_ID", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TRAN_NO", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TRAN_DATE", DbType.DateTime, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "COURSE_NAME", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "PR_ORGANIZATION", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "PR_DEPARTMENT_ID", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "FLOW_TEMPLATE_ID", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "OBJECT_DESIRED_ID", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "EMPLOYEE_ID", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "POSITION_ID", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "STATUS_ID", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "MAX_EMP", DbType.Decimal, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "SUM_EMP", DbType.Decimal, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DEPARTMENT_ID", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REQUIREMENT_ID", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TITLE", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DIRECTORS", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "STATUS_CLASS_TYPE_ID", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "KEY_WORD", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "SYSTEM_IT", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DURATION_R_ORDER", DbType.Decimal, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DURATION_R_TIME", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "FROM_DATE", DbType.DateTime, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TO_DATE", DbType.DateTime, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "COSTS_FORECAST", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "COSTS_REAL", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "START_DATE", DbType.DateTime, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "END_DATE", DbType.DateTime, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "IS_APPROVED", DbType.Boolean, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "SUPPLIER_NAME", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ORGANIZATION_ID", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "SUPPLIER_PERSON", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "SUPPLIER_PHONE", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "SUPPLIER_EMAIL", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TR_CITY", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "EXCHANGE_RATE_CODE", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "EXCHANGE_RATE_DESC", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "LECTURER_FILE_NAME", DbType.String, true));//GV
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "VERSION_USER", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "EMAIL_TEMPLATE_ID", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "LECTURER_PERSON", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "STATUS_TRAN", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CANCELLATION_NOTE", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "VERSION_DATETIME", DbType.DateTime, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TR_PLACE", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "LECTURER_EMAIL", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "LECTURER_TELEPHONE", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REQUIREMENT_DESC", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "BUDGET", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "SOURCE_TYPE_CODE", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "SOURCE_TYPE_DESC", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "IS_MULTI", DbType.Boolean, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "MASTER_ID", DbType.Int64, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REMARK", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Company_Code", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "JOB_TRAN_ID", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DURATION_R", DbType.Decimal, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "LECTURER_ID", DbType.String, true));//GV
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "LECTURER_DESC", DbType.String, true));//GV
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Step_Employee_Id", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "EXCHANGE_RATE_ID", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TRAINING_CATEGORY_ID", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "EMPLOYEE_NAME", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "STATUS_TEXT", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "SOURCE_TYPE_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "LECTURER_FILE_ID", DbType.String, true));//GV
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "SUPPLIER", DbType.Int32, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DISCOUNT", DbType.Decimal, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CustomField1", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CustomField2", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "LEARNING_TYPE_ID", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CustomField3", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CustomField4", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TRAINING_CATEGORY_NAME", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "STATUS_CLASS_TYPE_CODE", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "STATUS_CLASS_TYPE_DESC", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "LECTURER_TYPE_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CustomField5", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CustomCombo1", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CustomCombo2", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CustomCombo3", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "LEARNING_TYPE_CODE", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "LEARNING_TYPE_DESC", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.Int64, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_ID", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_NO", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_DATE", DbType.DateTime, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COURSE_NAME", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_ORGANIZATION", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_DEPARTMENT_ID", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FLOW_TEMPLATE_ID", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OBJECT_DESIRED_ID", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION_ID", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS_ID", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MAX_EMP", DbType.Decimal, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SUM_EMP", DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPARTMENT_ID", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REQUIREMENT_ID", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TITLE", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DIRECTORS", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS_CLASS_TYPE_ID", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "KEY_WORD", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SYSTEM_IT", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DURATION_R_ORDER", DbType.Decimal, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DURATION_R_TIME", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FROM_DATE", DbType.DateTime, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TO_DATE", DbType.DateTime, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COSTS_FORECAST", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COSTS_REAL", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "START_DATE", DbType.DateTime, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "END_DATE", DbType.DateTime, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_APPROVED", DbType.Boolean, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SUPPLIER_NAME", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SUPPLIER_PERSON", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SUPPLIER_PHONE", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SUPPLIER_EMAIL", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TR_CITY", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXCHANGE_RATE_CODE", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXCHANGE_RATE_DESC", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LECTURER_FILE_NAME", DbType.String, true));//GV
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VERSION_USER", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMAIL_TEMPLATE_ID", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LECTURER_PERSON", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS_TRAN", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CANCELLATION_NOTE", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VERSION_DATETIME", DbType.DateTime, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TR_PLACE", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LECTURER_EMAIL", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LECTURER_TELEPHONE", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REQUIREMENT_DESC", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BUDGET", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SOURCE_TYPE_CODE", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SOURCE_TYPE_DESC", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_MULTI", DbType.Boolean, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MASTER_ID", DbType.Int64, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REMARK", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Company_Code", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_TRAN_ID", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DURATION_R", DbType.Decimal, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LECTURER_ID", DbType.String, true));//GV
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LECTURER_DESC", DbType.String, true));//GV
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Step_Employee_Id", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXCHANGE_RATE_ID", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAINING_CATEGORY_ID", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_NAME", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS_TEXT", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SOURCE_TYPE_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LECTURER_FILE_ID", DbType.String, true));//GV
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SUPPLIER", DbType.Int32, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DISCOUNT", DbType.Decimal, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CustomField1", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CustomField2", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LEARNING_TYPE_ID", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CustomField3", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CustomField4", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAINING_CATEGORY_NAME", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS_CLASS_TYPE_CODE", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS_CLASS_TYPE_DESC", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LECTURER_TYPE_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CustomField5", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CustomCombo1", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CustomCombo2", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CustomCombo3", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LEARNING_TYPE_CODE", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LEARNING_TYPE_DESC", DbType.String, true));
 			this.ExcludedFieldList = "TRAN_NO;TR_YEAR;ORGANIZATION_ID;VERSION_USER;VERSION_DATETIME;PR_ORGANIZATION;STATUS_ID;BUDGET;DEPARTMENT_ID;PR_DEPARTMENT_ID;FLOW_TEMPLATE_ID;OBJECT_DESIRED_ID;POSITION_ID;STATUS_TRAN;TITLE;DIRECTORS;KEY_WORD;RECRUITMENT_STATUS_ID;REQUIREMENT_ID;SYSTEM_IT;DURATION_R;DURATION_R_ORDER;DURATION_R_TIME;TR_PLACE;EXCHANGE_RATE_ID;DISCOUNT;COSTS_FORECAST;COSTS_REAL;IS_APPROVED;DOCUMENT_ID;SUPPLIER_TYPE;SUPPLIER;SUPPLIER_NAME;SUPPLIER_PERSON;SUPPLIER_PHONE;SUPPLIER_EMAIL;TR_CITY;NW_MEDIA;IS_URGENT;VIEWS_NO;JOINS_NO;CANCELLATION_NOTE;CANCELLATION_TIME;CANCELLATION_USER;EMAIL_TEMPLATE_ID;SMS_EMAIL_TEMPLATE_ID;REQUEST_NOTE;REQUEST_TIME;REQUEST_USER;START_DATE;END_DATE;TR_STATUS;TR_DATE;NA_D_PAY;IS_EVALUATE;QUOTE_IMMEDIATELY;PERIOD;EXEDUCATION_LEVEL;EREWARD;NOTICE_TEMPLATE_ID;SOURCE_TYPE_ID;STATUS_CLASS_TYPE_ID;LEARNING_TYPE_ID;LECTURER_TYPE_ID;LECTURER_FILE_ID;";
 		}//end load fields
 
@@ -143,43 +143,43 @@ namespace GARRERIA.HRMBusiness.Training
 			{
 				if (base.DataSet.Tables.IndexOf("DM_FLOW_TEMPLATE") < 0)
 				{
-					base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "DM_FLOW_TEMPLATE", "NAME");
+					base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "DM_FLOW_TEMPLATE", "NAME");
 				}
 				if (base.DataSet.Tables.IndexOf("DM_EXCHANGE_RATE") < 0)
 				{
-                    base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "DM_EXCHANGE_RATE", "NAME");
+                    base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "DM_EXCHANGE_RATE", "NAME");
 				}
 				if (base.DataSet.Tables.IndexOf("DM_POSITION") < 0)
 				{
-					base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "DM_POSITION", "NAME");
+					base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "DM_POSITION", "NAME");
 				}
                 if (base.DataSet.Tables.IndexOf("DM_FLOW_TEMPLATE_CONFIG") < 0)
                 {
-                    base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "DM_FLOW_TEMPLATE_CONFIG", "FLOW_TEMPLATE_ID", "NAME");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_FLOW_TEMPLATE_CONFIG", "FLOW_TEMPLATE_ID", "NAME");
                 }
 				if (base.DataSet.Tables.IndexOf("HR_LECTURER") < 0)
 				{
-					base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "HR_LECTURER", "LECTURER_TYPE_ID", "NAME");
+					base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_LECTURER", "LECTURER_TYPE_ID", "NAME");
 				}
 				if (base.DataSet.Tables.IndexOf("HR_LECTURER_FILE") < 0)
 				{
-					base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "HR_LECTURER_FILE", "LECTURER_ID", "NAME");
+					base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_LECTURER_FILE", "LECTURER_ID", "NAME");
 				}
 				if (base.DataSet.Tables.IndexOf("HR_TRAINING_SUBJECT") < 0)
 				{
-					base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "HR_TRAINING_SUBJECT", "SUBJECT_ID", "NAME");
+					base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_TRAINING_SUBJECT", "SUBJECT_ID", "NAME");
 				}
 				if (base.DataSet.Tables.IndexOf("DM_TRAINING_PLACE") < 0)
 				{
-					base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "DM_TRAINING_PLACE", "PLACE_ID", "NAME");
+					base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_TRAINING_PLACE", "PLACE_ID", "NAME");
 				}
                 if (base.DataSet.Tables.IndexOf("DM_SUPPLIER") < 0)
                 {
-                    base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "DM_SUPPLIER", "NAME");
+                    base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "DM_SUPPLIER", "NAME");
                 }
                 if (base.DataSet.Tables.IndexOf("HR_TRAINING_PLAN") < 0)
                 {
-                    base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "HR_TRAINING_PLAN", "TRAN_NO", "TRAN_NO_NAME");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_TRAINING_PLAN", "TRAN_NO", "TRAN_NO_NAME");
                 }
                 if (base.DataSet.Tables.IndexOf("HR_STATUS") < 0)
                 {
@@ -200,23 +200,23 @@ namespace GARRERIA.HRMBusiness.Training
                 }
                 if (base.DataSet.Tables.IndexOf("DM_REQUIREMENT_TYPE") < 0)
                 {
-                    base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "DM_REQUIREMENT_TYPE", "REQUIREMENT_CODE", "NAME");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_REQUIREMENT_TYPE", "REQUIREMENT_CODE", "NAME");
                 }
 				if (base.DataSet.Tables.IndexOf("HR_TRAINING_EVALUATE_SUBJECT") < 0)
 				{
-					base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "HR_TRAINING_EVALUATE_SUBJECT", "CODE", "NAME");
+					base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_TRAINING_EVALUATE_SUBJECT", "CODE", "NAME");
 				}
 				if (base.DataSet.Tables.IndexOf("HR_TRAINING_EVALUATE") < 0)
 				{
-					base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "HR_TRAINING_EVALUATE", "CODE", "NAME");
+					base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_TRAINING_EVALUATE", "CODE", "NAME");
 				}
 				if (base.DataSet.Tables.IndexOf("DM_TRAINING_LEVEL") < 0)
 				{
-					base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "DM_TRAINING_LEVEL", "LEVEL_ID", "NAME");
+					base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_TRAINING_LEVEL", "LEVEL_ID", "NAME");
 				}
 				if (base.DataSet.Tables.IndexOf("DM_TRAINING_FORM") < 0)
 				{
-					base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "DM_TRAINING_FORM", "FORM_ID", "NAME");
+					base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_TRAINING_FORM", "FORM_ID", "NAME");
 				}
                 if (base.DataSet.Tables.IndexOf("HR_COSTS_TYPE") < 0)
                 {
@@ -240,25 +240,25 @@ namespace GARRERIA.HRMBusiness.Training
                 }
                 if (base.DataSet.Tables.IndexOf("DM_TRAINING_GROUP") < 0)
                 {
-                    base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "DM_TRAINING_GROUP", "GROUP_ID", "GROUP_NAME");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_TRAINING_GROUP", "GROUP_ID", "GROUP_NAME");
                 }
 
 				if (base.DataSet.Tables.IndexOf("HR_TRAINING_EVALUATE") < 0)
 				{
-					base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "HR_TRAINING_EVALUATE", "CODE", "NAME");
+					base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_TRAINING_EVALUATE", "CODE", "NAME");
 				}
 			}
 		}//end load other dm
 
         public override void RefreshDm()
         {
-            base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "DM_FLOW_TEMPLATE", "NAME");
-            base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "DM_FLOW_TEMPLATE_CONFIG", "FLOW_TEMPLATE_CODE", "NAME");
-            base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "HR_LECTURER", "LECTURER_TYPE_ID", "NAME");
-            base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "HR_LECTURER_FILE", "LECTURER_ID", "NAME");
-            base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "HR_TRAINING_SUBJECT", "SUBJECT_ID", "NAME");
-            base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "DM_TRAINING_PLACE", "PLACE_ID", "NAME");
-            base.GARRERIAMain.TableManager.CreateDmDataTable(base.DataSet, "HR_TRAINING_PLAN", "TRAN_NO_NAME", "TRAN_TYPE");
+            base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "DM_FLOW_TEMPLATE", "NAME");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_FLOW_TEMPLATE_CONFIG", "FLOW_TEMPLATE_CODE", "NAME");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_LECTURER", "LECTURER_TYPE_ID", "NAME");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_LECTURER_FILE", "LECTURER_ID", "NAME");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_TRAINING_SUBJECT", "SUBJECT_ID", "NAME");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_TRAINING_PLACE", "PLACE_ID", "NAME");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_TRAINING_PLAN", "TRAN_NO_NAME", "TRAN_TYPE");
         }
 
         /// <summary>
@@ -965,7 +965,7 @@ namespace GARRERIA.HRMBusiness.Training
                                     try
                                     {
                                         string value = Pr_Employee_Salary_New.GenOtpSalry(GARRERIAMain, employeeId, value_length);
-                                        string ContentGettingInTouch = GARRERIAMain.ResourceManager.GetString("HR_TRAINING_COMPLETE.SEND_ZALO_ONLINE_MSZ", "Your access code is PARAM1 (PARAM2 characters).");
+                                        string ContentGettingInTouch = GARRERIAMain.ResourceManager.GetLocalizedText("HR_TRAINING_COMPLETE.SEND_ZALO_ONLINE_MSZ", "Your access code is PARAM1 (PARAM2 characters).");
                                         if (ContentGettingInTouch.Contains("PARAM1"))
                                         {
                                             ContentGettingInTouch = ContentGettingInTouch.Replace("PARAM1", value);
@@ -981,32 +981,32 @@ namespace GARRERIA.HRMBusiness.Training
                                         date = Convert.ToDateTime(row["TO_DATE"].ToString());
                                         string TIME = string.Concat(fromText, separator, date.ToString("dd/MM/yyyy"));
 
-                                        Elements elements = new Elements(string.Concat(GARRERIAMain.ResourceManager.GetString("HR_TRAINING_COMPLETE.SEND_ZALO_ONLINE_TITILE", "Training course: "), courseName), ZaloLanguage.vi);
+                                        Elements elements = new Elements(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("HR_TRAINING_COMPLETE.SEND_ZALO_ONLINE_TITILE", "Training course: "), courseName), ZaloLanguage.vi);
                                         elements.table.content.Add(new TableContent
                                         {
-                                            key = GARRERIAMain.ResourceManager.GetString("HR_TRAINING_COMPLETE.ZALO_EMPLOYEE_ID", "Employee ID"),
+                                            key = GARRERIAMain.ResourceManager.GetLocalizedText("HR_TRAINING_COMPLETE.ZALO_EMPLOYEE_ID", "Employee ID"),
                                             value = row["EMPLOYEE_ID"].ToString()
                                         });
                                         elements.table.content.Add(new TableContent
                                         {
-                                            key = GARRERIAMain.ResourceManager.GetString("HR_TRAINING_COMPLETE.ZALO_EMPLOYEE_NAME", "Employee name"),
+                                            key = GARRERIAMain.ResourceManager.GetLocalizedText("HR_TRAINING_COMPLETE.ZALO_EMPLOYEE_NAME", "Employee name"),
                                             value = row["EMPLOYEE_NAME"].ToString()
                                         });
                                         elements.table.content.Add(new TableContent
                                         {
-                                            key = GARRERIAMain.ResourceManager.GetString("HR_TRAINING_COMPLETE.ZALO_CODE", "Code"),
+                                            key = GARRERIAMain.ResourceManager.GetLocalizedText("HR_TRAINING_COMPLETE.ZALO_CODE", "Code"),
                                             value = ContentGettingInTouch
                                         });
                                         elements.table.content.Add(new TableContent
                                         {
-                                            key = GARRERIAMain.ResourceManager.GetString("HR_TRAINING_COMPLETE.ZALO_TIME", "Time"),
+                                            key = GARRERIAMain.ResourceManager.GetLocalizedText("HR_TRAINING_COMPLETE.ZALO_TIME", "Time"),
                                             value = TIME
                                         });
                                         if (!string.IsNullOrEmpty(row["TR_PLACE"].ToString()))
                                         {
                                             elements.table.content.Add(new TableContent
                                             {
-                                                key = GARRERIAMain.ResourceManager.GetString("HR_TRAINING_COMPLETE.ZALO_PLACE", "Place"),
+                                                key = GARRERIAMain.ResourceManager.GetLocalizedText("HR_TRAINING_COMPLETE.ZALO_PLACE", "Place"),
                                                 value = row["TR_PLACE"].ToString()
                                             });
                                         }
@@ -1019,7 +1019,7 @@ namespace GARRERIA.HRMBusiness.Training
                                             {
                                                 new Buttons
                                                 {
-                                                    title = GARRERIAMain.ResourceManager.GetString("HR_TRAINING_COMPLETE.BUTTONS_TITLE", "Open"),
+                                                    title = GARRERIAMain.ResourceManager.GetLocalizedText("HR_TRAINING_COMPLETE.BUTTONS_TITLE", "Open"),
                                                     type = "OA.OPEN_URL",
                                                     payload = bodyString
                                                 }

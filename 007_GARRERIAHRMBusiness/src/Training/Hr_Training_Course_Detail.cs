@@ -65,47 +65,47 @@ namespace GARRERIA.HRMBusiness.Training
             // duplicate fields.
             FieldCollection =
                 new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "CLASS_ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "COURSE_ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "CONTENT_ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "TRAN_NO", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "SUBDUPSTATUS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "SUBUPUSER", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "SUBUPTIME", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "SUBDUPUSER", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "SUBDUPTIME", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "APPRSTATUS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "APPRUSER", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "APPRTIME", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "APPDUPSTATUS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "APPDUPUSER", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "APPDUPTIME", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "CANCELUSER", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "CANCELTIME", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "CANCELSTATUS", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "CANUPDUPSTATUS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "CANUPDUPUSER", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "CANUPDUPTIME", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "ADDUSER", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "ADDTIME", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "UPDUSER", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "UPDTIME", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "IPADDUSER", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "IPUPDUSER", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "IPSUBDUPDUSER", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "IPAPPRUSER", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "IPAPPDUPUSER", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "IPCANCELUSER", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "IPCANUPDDUPUSER", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "COMPNAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "BRANCHCODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "VNWINTERMINALID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "VNWTERMINALLOCATION", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "SYSTEM_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "LATEST_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "BUTTON_ACTIVE", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "DAILY_STATUS", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetDbField(TableName, "COMBO_ACTIVE", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CLASS_ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COURSE_ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTENT_ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SUBDUPSTATUS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SUBUPUSER", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SUBUPTIME", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SUBDUPUSER", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SUBDUPTIME", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPRSTATUS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPRUSER", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPRTIME", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPDUPSTATUS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPDUPUSER", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPDUPTIME", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CANCELUSER", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CANCELTIME", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CANCELSTATUS", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CANUPDUPSTATUS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CANUPDUPUSER", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CANUPDUPTIME", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADDUSER", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADDTIME", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDUSER", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDTIME", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IPADDUSER", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IPUPDUSER", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IPSUBDUPDUSER", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IPAPPRUSER", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IPAPPDUPUSER", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IPCANCELUSER", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IPCANUPDDUPUSER", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPNAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BRANCHCODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VNWINTERMINALID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VNWTERMINALLOCATION", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SYSTEM_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LATEST_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BUTTON_ACTIVE", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DAILY_STATUS", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMBO_ACTIVE", DbType.AnsiString, false));
             // These two dates are registered as fields but listed as excluded.
             ExcludedFieldList = "SYSTEM_DATE,LATEST_DATE";
         }
@@ -119,26 +119,26 @@ namespace GARRERIA.HRMBusiness.Training
                 // DataSet shared with another object does not load it twice.
                 if (DataSet.Tables.IndexOf("Hr_Training_Class_List") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableInDataSet(this.DataSet, "Hr_Training_Class_List", "hr_training_class_list",
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Training_Class_List", "hr_training_class_list",
                         "CLASS_ID");
                 }
                 // Unlike its neighbours, this call passes two strings after the DataSet instead of
                 // three.
                 if (DataSet.Tables.IndexOf("hr_training_content") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableInDataSet(this.DataSet, "hr_training_content",
+                    GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "hr_training_content",
                         "CLASS_ID");
                 }
                 if (DataSet.Tables.IndexOf("hr_training_course_list") < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableInDataSet(this.DataSet, "hr_training_course_list", "hr_training_course_list",
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_training_course_list", "hr_training_course_list",
                         "COURSE_ID");
                 }
                 if (DataSet.Tables.IndexOf("hr_training_course_content") < 0)
                 {
                     // This table name is passed together with the course list source and the
                     // COURSE_ID key.
-                    GARRERIAMain.TableManager.AddTableInDataSet(this.DataSet, "hr_training_course_content", "hr_training_course_list",
+                    GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_training_course_content", "hr_training_course_list",
                         "COURSE_ID");
                 }
             }
@@ -149,12 +149,12 @@ namespace GARRERIA.HRMBusiness.Training
             // Unlike LoadOtherDm this reloads every lookup without checking whether it already
             // exists.
             DataTable coContract =
-                GARRERIAMain.TableManager.AddTableInDataSet(this.DataSet, "Hr_Training_Class_List", "hr_training_class_list",
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Training_Class_List", "hr_training_class_list",
                                                        "CLASS_ID");
             DataTable gl =
-                GARRERIAMain.TableManager.AddTableInDataSet(this.DataSet, "hr_training_content", "CLASS_ID", "CLASS_ID");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_training_content", "CLASS_ID", "CLASS_ID");
             DataTable coContact =
-                GARRERIAMain.TableManager.AddTableInDataSet(this.DataSet, "hr_training_content", "hr_training_course_list", "CLASS_ID");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_training_content", "hr_training_course_list", "CLASS_ID");
         }
         public override void SetRole()
         {

@@ -76,31 +76,31 @@ namespace GARRERIA.HRMBusiness.Training
         public override void LoadDm()
         {
             if (this.DataSet.Tables.IndexOf("EMPLOYEE") < 0)
-                GARRERIAMain.TableManager.LoadGARRERIATable(DataSet, "EMPLOYEE", Base.Systems.TableManager.DisplayJoinMasterName);
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "EMPLOYEE", Base.Systems.TableManager.DisplayJoinMasterName);
 
             if (this.DataSet.Tables.IndexOf("USR_USERS") < 0)
-                GARRERIAMain.TableManager.LoadGARRERIATable(DataSet, "USR_USERS", "USER_ID, USER_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "USR_USERS", "USER_ID, USER_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
 
             if (this.DataSet.Tables.IndexOf("Hr_Training_Fee") < 0)
-                GARRERIAMain.TableManager.LoadGARRERIATable(DataSet, "Hr_Training_Fee", "TRAINING_FEE_ID, TRAINING_FEE_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Training_Fee", "TRAINING_FEE_ID, TRAINING_FEE_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
 
             if (this.DataSet.Tables.IndexOf("Hr_Training_Action") < 0)
-                GARRERIAMain.TableManager.LoadGARRERIATable(DataSet, "Hr_Training_Action", "TRAINING_ACTION_ID, TRAINING_ACTION_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Training_Action", "TRAINING_ACTION_ID, TRAINING_ACTION_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
 
             if (this.DataSet.Tables.IndexOf("Hr_Training_Method") < 0)
-                GARRERIAMain.TableManager.LoadGARRERIATable(DataSet, "Hr_Training_Method", "TRAINING_METHOD_ID, TRAINING_METHOD_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Training_Method", "TRAINING_METHOD_ID, TRAINING_METHOD_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
 
             if (this.DataSet.Tables.IndexOf("Hr_Training_Location") < 0)
-                GARRERIAMain.TableManager.LoadGARRERIATable(DataSet, "Hr_Training_Location", "TRAINING_LOCATION_ID, TRAINING_LOCATION_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Training_Location", "TRAINING_LOCATION_ID, TRAINING_LOCATION_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
 
             if (this.DataSet.Tables.IndexOf("Hr_Human") < 0)
-                GARRERIAMain.TableManager.LoadGARRERIATable(DataSet, "Hr_Human", Base.Systems.TableManager.DisplayBothName, "COST_KEY");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Human", Base.Systems.TableManager.DisplayBothName, "COST_KEY");
 
             if (this.DataSet.Tables.IndexOf("Hr_Employee_Cost_Detail_View") < 0)
-                GARRERIAMain.TableManager.LoadGARRERIATable(DataSet, "Hr_Employee_Cost_Detail_View", "COST_KEY, COST_KEY_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Cost_Detail_View", "COST_KEY, COST_KEY_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
 
             if (this.DataSet.Tables.IndexOf("Hr_Training_Course_View") < 0)
-                GARRERIAMain.TableManager.LoadGARRERIATable(DataSet, "Hr_Training_Course_View", "TRAINING_COURSE_ID, TRAINING_COURSE_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Training_Course_View", "TRAINING_COURSE_ID, TRAINING_COURSE_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
 
 
         }
@@ -108,14 +108,14 @@ namespace GARRERIA.HRMBusiness.Training
 
         public override void RefreshDm()
         {
-            DataTable dmEMPLOYEE = GARRERIAMain.TableManager.LoadGARRERIATable(DataSet, "EMPLOYEE", Base.Systems.TableManager.DisplayJoinMasterName);
-            DataTable dmUSER = GARRERIAMain.TableManager.LoadGARRERIATable(DataSet, "USR_USERS", "USER_ID, USER_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
-            DataTable dmHr_Training_Fee = GARRERIAMain.TableManager.LoadGARRERIATable(DataSet, "Hr_Training_Fee", "TRAINING_FEE_ID, TRAINING_FEE_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
-            DataTable dmHr_Training_Action = GARRERIAMain.TableManager.LoadGARRERIATable(DataSet, "Hr_Training_Action", "TRAINING_ACTION_ID, TRAINING_ACTION_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
-            DataTable dmHr_Training_Method = GARRERIAMain.TableManager.LoadGARRERIATable(DataSet, "Hr_Training_Method", "TRAINING_METHOD_ID, TRAINING_METHOD_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
-            DataTable dmHr_Training_Location = GARRERIAMain.TableManager.LoadGARRERIATable(DataSet, "Hr_Training_Location", "TRAINING_LOCATION_ID, TRAINING_LOCATION_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
-            DataTable dmHr_Human = GARRERIAMain.TableManager.LoadGARRERIATable(DataSet, "Hr_Human", Base.Systems.TableManager.DisplayBothName, "COST_KEY");
-            DataTable dmHr_Employee_Cost_Detail_View = GARRERIAMain.TableManager.LoadGARRERIATable(DataSet, "Hr_Employee_Cost_Detail_View", "COST_KEY, COST_KEY_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
+            DataTable dmEMPLOYEE = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "EMPLOYEE", Base.Systems.TableManager.DisplayJoinMasterName);
+            DataTable dmUSER = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "USR_USERS", "USER_ID, USER_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
+            DataTable dmHr_Training_Fee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Training_Fee", "TRAINING_FEE_ID, TRAINING_FEE_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
+            DataTable dmHr_Training_Action = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Training_Action", "TRAINING_ACTION_ID, TRAINING_ACTION_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
+            DataTable dmHr_Training_Method = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Training_Method", "TRAINING_METHOD_ID, TRAINING_METHOD_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
+            DataTable dmHr_Training_Location = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Training_Location", "TRAINING_LOCATION_ID, TRAINING_LOCATION_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
+            DataTable dmHr_Human = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Human", Base.Systems.TableManager.DisplayBothName, "COST_KEY");
+            DataTable dmHr_Employee_Cost_Detail_View = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Cost_Detail_View", "COST_KEY, COST_KEY_NAME", Base.Systems.TableManager.DisplayJoinMasterName);
         }
 
         public override void ChangeTranId()

@@ -68,15 +68,15 @@ namespace GARRERIA.HRMBusiness.Training
             // The field list is rebuilt from scratch on each call, so repeated calls do not add
             // duplicate entries.
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "ID", DbType.String, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Training_No", DbType.String, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Employee_Code", DbType.String, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Line_No", DbType.Decimal, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Date", DbType.DateTime, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Course", DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Evaluation", DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Improvement", DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, "Training_Value", DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_No", DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Code", DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Line_No", DbType.Decimal, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Date", DbType.DateTime, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Course", DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Evaluation", DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Improvement", DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Value", DbType.String, false));
         }
 
         public override void LoadData()

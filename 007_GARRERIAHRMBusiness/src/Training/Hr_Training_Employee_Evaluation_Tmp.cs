@@ -576,18 +576,18 @@ namespace GARRERIA.HRMBusiness.Training
             //company
             if (DataSet.Tables.IndexOf(GARRERIASysTable.SHrOrganization.TableName) < 0)
             {
-                DataTable tbl = GARRERIAMain.TableManager.LoadTableDistince(DataSet, GARRERIASysTable.SHrOrganization.TableName, this.GetOrganizationFilter());
+                DataTable tbl = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, GARRERIASysTable.SHrOrganization.TableName, this.GetOrganizationFilter());
             }
             //position
             if (DataSet.Tables.IndexOf(GARRERIASysTable.HrPosition.TableName) < 0)
             {
-                DataTable tbl = GARRERIAMain.TableManager.LoadTableDistince(DataSet, GARRERIASysTable.HrPosition.TableName, "*");
+                DataTable tbl = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, GARRERIASysTable.HrPosition.TableName, "*");
             }
 
             if (DataSet.Tables.IndexOf(GARRERIASysTable.HrTrainingEvaluationContent.TableName) < 0)
             {
                 string tableName = GARRERIASysTable.HrTrainingEvaluationContent.TableName;
-                DataTable tbl = GARRERIAMain.TableManager.LoadTableDistince(DataSet, GARRERIASysTable.HrTrainingEvaluationContent.TableName, "*", "*", tableName);
+                DataTable tbl = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, GARRERIASysTable.HrTrainingEvaluationContent.TableName, "*", "*", tableName);
                 // Keying on Evaluation_ID lets the name lookups below use Rows.Find.
                 DataSet.Tables[GARRERIASysTable.HrTrainingEvaluationContent.TableName].PrimaryKey = new DataColumn[]
                                             {
@@ -597,15 +597,15 @@ namespace GARRERIA.HRMBusiness.Training
             if (DataSet.Tables.IndexOf(GARRERIASysTable.HrTrainingSubject.TableName) < 0)
             {
                 string tableName = GARRERIASysTable.HrTrainingSubject.TableName;
-                DataTable tbl = GARRERIAMain.TableManager.LoadTableDistince(DataSet, GARRERIASysTable.HrTrainingSubject.TableName, "*", "*", tableName);
+                DataTable tbl = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, GARRERIASysTable.HrTrainingSubject.TableName, "*", "*", tableName);
             }
         }
 
         public override void RefreshDm()
         {
-            DataTable tbl1 = GARRERIAMain.TableManager.LoadTableDistince(DataSet, GARRERIASysTable.SHrOrganization.TableName, this.GetOrganizationFilter());
-            DataTable tbl2 = GARRERIAMain.TableManager.LoadTableDistince(DataSet, GARRERIASysTable.HrPosition.TableName, "*");
-            DataTable tbl3 = GARRERIAMain.TableManager.LoadTableDistince(DataSet, GARRERIASysTable.HrTrainingEvaluationContent.TableName, "*", "*", GARRERIASysTable.HrTrainingEvaluationContent.TableAlias);
+            DataTable tbl1 = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, GARRERIASysTable.SHrOrganization.TableName, this.GetOrganizationFilter());
+            DataTable tbl2 = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, GARRERIASysTable.HrPosition.TableName, "*");
+            DataTable tbl3 = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, GARRERIASysTable.HrTrainingEvaluationContent.TableName, "*", "*", GARRERIASysTable.HrTrainingEvaluationContent.TableAlias);
         }
         #endregion //public method
 

@@ -71,33 +71,33 @@ namespace GARRERIA.HRMBusiness.Training
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.mtraining_employee_id.ToString(), DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.course_tran_no.ToString(), DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.training_name_en.ToString(), DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.content_id.ToString(), DbType.Int16, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.middle_result.ToString(), DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.result.ToString(), DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.note.ToString(), DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.employee_id.ToString(), DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.line_manager.ToString(), DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.level_training_employee.ToString(), DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.result_with_content.ToString(), DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.level_training_with_content.ToString(), DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.tran_no_employee_result.ToString(), DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.tran_day_end.ToString(), DbType.Date, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.tran_day_start.ToString(), DbType.Date, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.schedule.ToString(), DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.group_employee.ToString(), DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.print_result.ToString(), DbType.Byte, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.print_result_by.ToString(), DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.tran_month, DbType.Byte, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.tran_year, DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.ngay_dang_ki, DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.gender, DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.section_id, DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.line_manager_id, DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.ghi_chu, DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, tablefields.grade, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.mtraining_employee_id.ToString(), DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.course_tran_no.ToString(), DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.training_name_en.ToString(), DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.content_id.ToString(), DbType.Int16, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.middle_result.ToString(), DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.result.ToString(), DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.note.ToString(), DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.employee_id.ToString(), DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.line_manager.ToString(), DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.level_training_employee.ToString(), DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.result_with_content.ToString(), DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.level_training_with_content.ToString(), DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.tran_no_employee_result.ToString(), DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.tran_day_end.ToString(), DbType.Date, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.tran_day_start.ToString(), DbType.Date, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.schedule.ToString(), DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.group_employee.ToString(), DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.print_result.ToString(), DbType.Byte, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.print_result_by.ToString(), DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.tran_month, DbType.Byte, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.tran_year, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.ngay_dang_ki, DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.gender, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.section_id, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.line_manager_id, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.ghi_chu, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, tablefields.grade, DbType.String, true));
 
             // Columns named here come from joins or are filled in code, not from the enrolment
             // table itself. Their names must match the query aliases, and a column added to a join
@@ -309,28 +309,28 @@ namespace GARRERIA.HRMBusiness.Training
 
                 if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
                 {
-                    DataTable tabledm_organization = GARRERIAMain.TableManager.GetTable(DataSet, "DM_ORGANIZATION", "DM_ORGANIZATION.ORGANIZATION_ID",
+                    DataTable tabledm_organization = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "DM_ORGANIZATION.ORGANIZATION_ID",
                         "DM_ORGANIZATION.ORGANIZATION_NAME");
                 }
 
                 if (DataSet.Tables.IndexOf("DM_SECTION") < 0)
                 {
-                    DataTable tabledm_section = GARRERIAMain.TableManager.GetTable(DataSet, "DM_SECTION", GetOrganizationFilter());
+                    DataTable tabledm_section = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_SECTION", GetOrganizationFilter());
                 }
 
                 if (DataSet.Tables.IndexOf("DM_POSITION") < 0)
                 {
-                    DataTable tabledm_position = GARRERIAMain.TableManager.GetTable(DataSet, "DM_POSITION", GetOrganizationFilter());
+                    DataTable tabledm_position = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_POSITION", GetOrganizationFilter());
                 }
 
                 if (DataSet.Tables.IndexOf("HR_EMPLOYEE_MAIN") < 0)
                 {
-                    DataTable tableHr_Employee_Main = GARRERIAMain.TableManager.GetTable(DataSet, "HR_EMPLOYEE_MAIN", "1=1");
+                    DataTable tableHr_Employee_Main = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_EMPLOYEE_MAIN", "1=1");
                 }
 
                 if (DataSet.Tables.IndexOf("HR_LEVEL_LEARN") < 0)
                 {
-                    DataTable tabledm_content = GARRERIAMain.TableManager.GetTable(DataSet, "HR_LEVEL_LEARN", "1=1");
+                    DataTable tabledm_content = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_LEVEL_LEARN", "1=1");
                 }
 
                 // The status lists and the sex list are built in code and added as whole tables.
@@ -349,7 +349,7 @@ namespace GARRERIA.HRMBusiness.Training
                 }
                 if (DataSet.Tables.IndexOf("DM_PERSONNEL_STATUS") < 0)
                 {
-                    DataTable tableDm_Personnel_Status = GARRERIAMain.TableManager.GetTable(DataSet, "DM_PERSONNEL_STATUS", "DM_PERSONNEL_STATUS.PERSONNEL_STATUS_ID",
+                    DataTable tableDm_Personnel_Status = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PERSONNEL_STATUS", "DM_PERSONNEL_STATUS.PERSONNEL_STATUS_ID",
                         "DM_PERSONNEL_STATUS.PERSONNEL_STATUS_NAME");
                 }
 
@@ -385,10 +385,10 @@ namespace GARRERIA.HRMBusiness.Training
                     }
 
                     GARRERIAMain.DbMain.LoadDataSet(m_dbCommand, DataSet, "HR_LEVEL_TRAINING");
-                    DataTable tabledm_section = GARRERIAMain.TableManager.GetTable(DataSet, "DM_SECTION", GetOrganizationFilter());
-                    DataTable tabledm_position = GARRERIAMain.TableManager.GetTable(DataSet, "DM_POSITION", GetOrganizationFilter());
-                    DataTable tableHr_Employee_Main = GARRERIAMain.TableManager.GetTable(DataSet, "HR_EMPLOYEE_MAIN", "1=1");
-                    DataTable tabledm_content = GARRERIAMain.TableManager.GetTable(DataSet, "HR_LEVEL_LEARN", "1=1");
+                    DataTable tabledm_section = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_SECTION", GetOrganizationFilter());
+                    DataTable tabledm_position = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_POSITION", GetOrganizationFilter());
+                    DataTable tableHr_Employee_Main = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_EMPLOYEE_MAIN", "1=1");
+                    DataTable tabledm_content = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_LEVEL_LEARN", "1=1");
                 }
             }
             catch (Exception)

@@ -71,14 +71,14 @@ namespace GARRERIA.HRMBusiness.Training
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "content_training_id", DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "employee_id", DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "is_pass", DbType.Int16, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "created_time", DbType.DateTime, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "created_user", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "updated_time", DbType.DateTime, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "updated_user", DbType.String, true));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldInfo(TableName, "description", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "content_training_id", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_pass", DbType.Int16, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "created_time", DbType.DateTime, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "created_user", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "updated_time", DbType.DateTime, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "updated_user", DbType.String, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "description", DbType.String, true));
         }
 
         public override void LoadData()

@@ -63,34 +63,34 @@ namespace GARRERIA.HRMBusiness.Training
             FieldCollection = new List<FieldInfo>();
 
             //Add Fields
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, PRI_TRAINING_EMPLOYEE_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, FIELD_EMPLOYEE_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, FIELD_CONTRACT_TYPE_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, FIELD_POSITION_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, FIELD_COMPANY_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, TRAINING_DATE, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, FIELD_WORKING_STATUS, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, FIELD_CREATED_DATE, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, FIELD_ORGANIZATION_STRUCTURE_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, PRI_TRAINING_EMPLOYEE_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_EMPLOYEE_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_CONTRACT_TYPE_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_POSITION_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_COMPANY_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TRAINING_DATE, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_WORKING_STATUS, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_CREATED_DATE, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_ORGANIZATION_STRUCTURE_ID, DbType.String, true));
             if (!isDetail)
             {
                 foreach (DataRow row in this.DataSet.Tables["Dm_Content_Training"].Rows)
                 {
                     // Deleted catalogue rows get no field, since their values cannot be read.
                     if (row.RowState != DataRowState.Deleted)
-                        FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, row[CONTENT_TRAINING_ID].ToString(), DbType.Int32, true));                    
+                        FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, row[CONTENT_TRAINING_ID].ToString(), DbType.Int32, true));                    
                 }
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, TRAINING_STATUS, DbType.Int32, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, TRAINING_STATUS, DbType.Int32, true));
             }
             else
             {
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, FIELD_CREATED_YEAR, DbType.Int32, true));
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, CONTENT_TRAINING_ID, DbType.String, true));
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, FIELD_CREATED_MONTH, DbType.Int32, true));
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, CONTENT_TRAINING, DbType.Int32, true));
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, CONTENT_DESCRIPTION_TRAINING, DbType.String, true));
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, FIELD_CREATED_BY, DbType.String, true));
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddNewField(this.TableName, FIELD_LAST_DELETION_FLAG, DbType.String, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_CREATED_YEAR, DbType.Int32, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CONTENT_TRAINING_ID, DbType.String, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_CREATED_MONTH, DbType.Int32, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CONTENT_TRAINING, DbType.Int32, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CONTENT_DESCRIPTION_TRAINING, DbType.String, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_CREATED_BY, DbType.String, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FIELD_LAST_DELETION_FLAG, DbType.String, true));
             }
             ExcludedFieldList = Hr_Proposal_Over_Time.OVER_TIME_TYPE_ID + "$" + Hr_Proposal_Over_Time.PROPOSAL_OVER_TIME_ID;
 
@@ -522,11 +522,11 @@ namespace GARRERIA.HRMBusiness.Training
             // The employee list is limited by the organization filter.
             if (this.DataSet.Tables.IndexOf(Hr_Individual.TABLE_NAME) < 0)
             {
-                DataTable de_tmp = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, Hr_Individual.TABLE_NAME, this.GetOrganizationFilter());
+                DataTable de_tmp = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, Hr_Individual.TABLE_NAME, this.GetOrganizationFilter());
             }
             if (this.DataSet.Tables.IndexOf(Dm_Contract_Type.TABLE_NAME) < 0)
             {
-                DataTable Ct_tmp = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, Dm_Contract_Type.TABLE_NAME, Din_Dang_Lam_Viec.DANG_LAM_VIEC);
+                DataTable Ct_tmp = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, Dm_Contract_Type.TABLE_NAME, Din_Dang_Lam_Viec.DANG_LAM_VIEC);
             }
             if (this.DataSet.Tables.IndexOf("My_Hr_Individual") < 0)
             {
@@ -563,7 +563,7 @@ namespace GARRERIA.HRMBusiness.Training
             if (this.DataSet.Tables.IndexOf("Dm_Content_Training") < 0)
             {
                 string com = "Dm_Content_Training";
-                DataTable TmpTable = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_Content_Training", "Content_Training_ID", "Field_Name", com);
+                DataTable TmpTable = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Dm_Content_Training", "Content_Training_ID", "Field_Name", com);
             }
         }
 
@@ -573,9 +573,9 @@ namespace GARRERIA.HRMBusiness.Training
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable tmpEmployee = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, Hr_Individual.TABLE_NAME, this.GetOrganizationFilter());
-            DataTable tmpContract_Type = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, Dm_Contract_Type.TABLE_NAME, Din_Dang_Lam_Viec.DANG_LAM_VIEC);
-            DataTable dTable = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Dm_Content_Training", "Content_Training_ID", "Field_Name", "Dm_Content_Training");
+            DataTable tmpEmployee = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, Hr_Individual.TABLE_NAME, this.GetOrganizationFilter());
+            DataTable tmpContract_Type = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, Dm_Contract_Type.TABLE_NAME, Din_Dang_Lam_Viec.DANG_LAM_VIEC);
+            DataTable dTable = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Dm_Content_Training", "Content_Training_ID", "Field_Name", "Dm_Content_Training");
 
         }
         #endregion

@@ -46,15 +46,15 @@ namespace GARRERIA.HRMBusiness.Training
         public override void LoadFields()
         {
             FieldCollection = new List<Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, GARRERIA.Global.AccessFieldName.Number, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, GARRERIA.Global.AccessFieldName.FR_Key, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, GARRERIA.Global.AccessFieldName.HR_TraningClass, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, GARRERIA.Global.AccessFieldName.Student, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, GARRERIA.Global.AccessFieldName.Expense_Type, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, GARRERIA.Global.AccessFieldName.Amount, DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, GARRERIA.Global.AccessFieldName.Note, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, GARRERIA.Global.AccessFieldName.CreationDate, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, GARRERIA.Global.AccessFieldName.Creator, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Global.AccessFieldName.Number, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Global.AccessFieldName.FR_Key, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Global.AccessFieldName.HR_TraningClass, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Global.AccessFieldName.Student, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Global.AccessFieldName.Expense_Type, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Global.AccessFieldName.Amount, DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Global.AccessFieldName.Note, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Global.AccessFieldName.CreationDate, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Global.AccessFieldName.Creator, DbType.String, true));
 
         }
         #endregion
@@ -67,7 +67,7 @@ namespace GARRERIA.HRMBusiness.Training
                 // lookups are loaded more than once.
                 if ( DataSet.Tables.IndexOf( GARRERIA.Global.AccessTableName.Hr_Training_Student ) < 0 )
                 {
-                    DataTable dmTable = GARRERIAMain.TableManager.GetDataTable( DataSet, GARRERIA.Global.AccessTableName.Hr_Training_Student, GARRERIA.Global.AccessTableName.Hr_Training_Student, GARRERIA.Global.AccessViewName.V_Hr_Training_Student );
+                    DataTable dmTable = GARRERIAMain.TableManager.LoadLocalizedTable( DataSet, GARRERIA.Global.AccessTableName.Hr_Training_Student, GARRERIA.Global.AccessTableName.Hr_Training_Student, GARRERIA.Global.AccessViewName.V_Hr_Training_Student );
                 }
             }
         }

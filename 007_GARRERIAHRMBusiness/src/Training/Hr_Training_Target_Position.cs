@@ -67,24 +67,24 @@ namespace GARRERIA.HRMBusiness.Training
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
             if (!this.isDetail)
             {
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddItem(this.TableName, FieldNameCollection.ID, DbType.String, true));
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddItem(this.TableName, FieldNameCollection.POSITION_ID, DbType.String, true));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNameCollection.ID, DbType.String, true));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNameCollection.POSITION_ID, DbType.String, true));
                 foreach (DataRow row in this.DataSet.Tables[MIRORIATableCollection.HR_CONTENT_TRAINING].Rows)
                 {
                     if (row.RowState != DataRowState.Deleted)
                     {
-                        this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddItem(this.TableName, row[FieldNameCollection.CONTENT_TRAINING_ID].ToString(), DbType.String, false));
+                        this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, row[FieldNameCollection.CONTENT_TRAINING_ID].ToString(), DbType.String, false));
                     }
                 }
             }
             else
             {
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddItem(this.TableName, FieldNameCollection.ID, DbType.String, true));
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddItem(this.TableName, FieldNameCollection.POSITION_ID, DbType.String, true));
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddItem(this.TableName, FieldNameCollection.CONTENT_TRAINING_ID, DbType.String, true));
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddItem(this.TableName, FieldNameCollection.REQUIRE_SCORE, DbType.Int32, true));
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddItem(this.TableName, FieldNameCollection.USER_ENTERED, DbType.String, true));
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddItem(this.TableName, FieldNameCollection.DATE_ENTERED, DbType.DateTime, true));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNameCollection.ID, DbType.String, true));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNameCollection.POSITION_ID, DbType.String, true));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNameCollection.CONTENT_TRAINING_ID, DbType.String, true));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNameCollection.REQUIRE_SCORE, DbType.Int32, true));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNameCollection.USER_ENTERED, DbType.String, true));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldNameCollection.DATE_ENTERED, DbType.DateTime, true));
             }
         }
 
@@ -437,21 +437,21 @@ namespace GARRERIA.HRMBusiness.Training
         {
             if (this.DataSet.Tables.IndexOf(MIRORIATableCollection.HR_DM_POSITION) < 0)
             {
-                DataTable tbl_Position = this.GARRERIAMain.TableManager.GetTable(this.DataSet, MIRORIATableCollection.HR_DM_POSITION, this.GetOrganizationFilter());
+                DataTable tbl_Position = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, MIRORIATableCollection.HR_DM_POSITION, this.GetOrganizationFilter());
             }
             if (this.DataSet.Tables.IndexOf(MIRORIATableCollection.HR_CONTENT_TRAINING) < 0)
             {
                 // Only topics that are shown and not deleted are loaded, and that set fixes the
                 // grid columns.
                 string filter_tt = @"(" + FieldNameCollection.IS_SHOW + @"='1' AND " + FieldNameCollection.IS_DELETED + @"='0')";
-                DataTable tbl_month = this.GARRERIAMain.TableManager.GetTable(this.DataSet, MIRORIATableCollection.HR_CONTENT_TRAINING, FieldNameCollection.NAME, FieldNameCollection.ID, filter_tt);
+                DataTable tbl_month = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, MIRORIATableCollection.HR_CONTENT_TRAINING, FieldNameCollection.NAME, FieldNameCollection.ID, filter_tt);
             }
         }
 
         public override void RefreshDm()
         {
-            DataTable tbl_Position = this.GARRERIAMain.TableManager.GetTable(this.DataSet, MIRORIATableCollection.HR_DM_POSITION, this.GetOrganizationFilter());
-            DataTable tbl_month = this.GARRERIAMain.TableManager.GetTable(this.DataSet, MIRORIATableCollection.HR_CONTENT_TRAINING, FieldNameCollection.NAME, FieldNameCollection.ID, @"(" + FieldNameCollection.IS_SHOW + @"='1' AND " + FieldNameCollection.IS_DELETED + @"='0')");
+            DataTable tbl_Position = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, MIRORIATableCollection.HR_DM_POSITION, this.GetOrganizationFilter());
+            DataTable tbl_month = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, MIRORIATableCollection.HR_CONTENT_TRAINING, FieldNameCollection.NAME, FieldNameCollection.ID, @"(" + FieldNameCollection.IS_SHOW + @"='1' AND " + FieldNameCollection.IS_DELETED + @"='0')");
         }
 
         #region Private Method

@@ -116,32 +116,32 @@ namespace GARRERIA.HRMBusiness.Training
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.BuildField(TableName, "employee_id", DbType.AnsiStringFixedLength, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "name", DbType.String, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "birthday", DbType.Date, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "training_plan_employee_id", DbType.String, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "list_rank_perform_id", DbType.String, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "list_tran_training_other_course", DbType.String, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "status_training", DbType.AnsiStringFixedLength, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "select", DbType.Boolean, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "is_pass", DbType.Int16, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "rank_code", DbType.String, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "rank_name", DbType.String, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "trans_level_id", DbType.String, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "organization_id", DbType.String, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "org_name", DbType.String, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "pr_org_kh", DbType.String, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "pr_org_name", DbType.String, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "status_id", DbType.String, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "sal_level", DbType.Double, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "factor_level", DbType.Double, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "start_date", DbType.Date, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "position_id", DbType.String, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "pos_name", DbType.String, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "position_group_id", DbType.String, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "pos_group_name", DbType.String, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "pr_position_group_id", DbType.String, false),
-                GARRERIAMain.FieldManager.BuildField(TableName, "pr_pos_group_name", DbType.String, false)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", DbType.AnsiStringFixedLength, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "name", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "birthday", DbType.Date, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "training_plan_employee_id", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "list_rank_perform_id", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "list_tran_training_other_course", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "status_training", DbType.AnsiStringFixedLength, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "select", DbType.Boolean, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_pass", DbType.Int16, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "rank_code", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "rank_name", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "trans_level_id", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "organization_id", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "org_name", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_org_kh", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_org_name", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "status_id", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sal_level", DbType.Double, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "factor_level", DbType.Double, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "start_date", DbType.Date, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "position_id", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pos_name", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "position_group_id", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pos_group_name", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_position_group_id", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "pr_pos_group_name", DbType.String, false)
             };
         }
 
@@ -468,32 +468,32 @@ namespace GARRERIA.HRMBusiness.Training
                 }
                 if (DataSet.Tables.IndexOf("hr_position_group") < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddSetTable(
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(
                         DataSet, "hr_position_group", "hr_position_group_category", "UpdateDataComboBox");
                 }
 
                 if (DataSet.Tables.IndexOf("hr_position") < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddSetTable(
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(
                         DataSet, "hr_position", "hr_position_category", "UpdateDataComboBox");
                 }
 
                 if (DataSet.Tables.IndexOf("hr_rank") < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddSetTable(
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(
                         DataSet, "hr_rank", "hr_rank_category", "UpdateDataComboBox");
                 }
 
                 if (DataSet.Tables.IndexOf("training_plan_employee") < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddSetTable(
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(
                         DataSet, "training_plan_employee", "training_plan_employee_category",
                         "UpdateDataComboBox");
                 }
 
                 if (DataSet.Tables.IndexOf("hr_organization") < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddSetTable(
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(
                         DataSet, "hr_organization", "hr_organization_category", "UpdateDataComboBox");
                 }
 
@@ -502,7 +502,7 @@ namespace GARRERIA.HRMBusiness.Training
                     // Only transfer levels whose start_day to end_day range contains the current
                     // date are offered.
                     string sWhere = @"getdate() between start_day and end_day";
-                    this.GARRERIAMain.TableManager.AddSetTable(
+                    this.GARRERIAMain.TableManager.LoadTableByCommand(
                         DataSet, "training_category_trans_level",
                         "training_category_trans_level_category", "UpdateDataComboBox", sWhere);
                 }
@@ -516,24 +516,24 @@ namespace GARRERIA.HRMBusiness.Training
         {
             // Unlike LoadOtherDm, this reloads every lookup table without checking NoDanhmuc or
             // whether the table already exists.
-            DataTable temdtb = this.GARRERIAMain.TableManager.AddSetTable(DataSet,
+            DataTable temdtb = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                 "Pr_Hr_Organization", "Pr_Hr_Organization_category", "UpdateDataComboBox");
-            temdtb = this.GARRERIAMain.TableManager.AddSetTable(DataSet, "hr_position_group",
+            temdtb = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_position_group",
                 "hr_position_group_category", "UpdateDataComboBox");
 
-            temdtb = this.GARRERIAMain.TableManager.AddSetTable(DataSet, "hr_position",
+            temdtb = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_position",
                 "hr_position_category", "UpdateDataComboBox");
 
-            temdtb = this.GARRERIAMain.TableManager.AddSetTable(DataSet, "hr_rank",
+            temdtb = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_rank",
                 "hr_rank_category", "UpdateDataComboBox");
 
-            temdtb = this.GARRERIAMain.TableManager.AddSetTable(DataSet, "training_plan_employee",
+            temdtb = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "training_plan_employee",
                 "training_plan_employee_category", "UpdateDataComboBox");
 
-            temdtb = this.GARRERIAMain.TableManager.AddSetTable(DataSet, "hr_organization",
+            temdtb = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_organization",
                 "hr_organization_category", "UpdateDataComboBox");
 
-            temdtb = this.GARRERIAMain.TableManager.AddSetTable(DataSet,
+            temdtb = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                 "training_category_trans_level", "training_category_trans_level_category",
                 "UpdateDataComboBox");
         }

@@ -36,13 +36,13 @@ namespace GARRERIA.HRMBusiness.Training
 			this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 			// Every column the base class reads or writes must be registered here; a column left
 			// out of this list is not handled by the base class.
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"TRAN_NO", System.Data.DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"REMARK", System.Data.DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"EMPLOYEE_ID", System.Data.DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"CREATE_BY", System.Data.DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"UPDATE_BY", System.Data.DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"KEY_QUEST", System.Data.DbType.Guid, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"ISACTIVE", System.Data.DbType.Boolean, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"TRAN_NO", System.Data.DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"REMARK", System.Data.DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"EMPLOYEE_ID", System.Data.DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CREATE_BY", System.Data.DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"UPDATE_BY", System.Data.DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"KEY_QUEST", System.Data.DbType.Guid, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"ISACTIVE", System.Data.DbType.Boolean, true));
 
 			//End
 		}

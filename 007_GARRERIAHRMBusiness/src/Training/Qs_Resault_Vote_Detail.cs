@@ -34,15 +34,15 @@ namespace GARRERIA.HRMBusiness.Training
 		{
 			//Begin
 			this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"TRAN_NO", System.Data.DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"CHOICE1", System.Data.DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"QUESTION_ID", System.Data.DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"EMPLOYEE_ID", System.Data.DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"ANSWER", System.Data.DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"ANSWER_TEXT", System.Data.DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"TRAN_NO", System.Data.DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CHOICE1", System.Data.DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"QUESTION_ID", System.Data.DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"EMPLOYEE_ID", System.Data.DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"ANSWER", System.Data.DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"ANSWER_TEXT", System.Data.DbType.String, true));
 			// POINT stays registered so it is loaded, but it is also named in ExcludedFieldList,
 			// so the base class handles it apart from the other fields.
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName,"POINT", System.Data.DbType.Decimal, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"POINT", System.Data.DbType.Decimal, true));
 			this.ExcludedFieldList="POINT";
 			//End
 		}

@@ -129,27 +129,27 @@ namespace GARRERIA.HRMBusiness.Training
             {
                 // The company contact lines come from system settings and are trimmed of
                 // surrounding spaces.
-                return GARRERIAMain.SystemVars.GetValue("ORGANIZATION_NAME").ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_NAME").ToString().Trim();
 
             }
             else if (UtilityCollection.Equals(paraname, "ORGANIZATION_ADDRESS"))
             {
-                return GARRERIAMain.SystemVars.GetValue("ORGANIZATION_ADDRESS").ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_ADDRESS").ToString().Trim();
 
             }
             else if (UtilityCollection.Equals(paraname, "ORGANIZATION_TEL"))
             {
-                return GARRERIAMain.SystemVars.GetValue("ORGANIZATION_TEL").ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_TEL").ToString().Trim();
 
             }
             else if (UtilityCollection.Equals(paraname, "ORGANIZATION_FAX"))
             {
-                return GARRERIAMain.SystemVars.GetValue("ORGANIZATION_FAX").ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_FAX").ToString().Trim();
 
             }
             else if (UtilityCollection.Equals(paraname, "ORGANIZATION_EMAIL"))
             {
-                return GARRERIAMain.SystemVars.GetValue("ORGANIZATION_EMAIL").ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_EMAIL").ToString().Trim();
 
             }
             else if (UtilityCollection.Equals(paraname, "ORGANIZATION_TAX"))
@@ -157,13 +157,13 @@ namespace GARRERIA.HRMBusiness.Training
                 // This slot carries today's date built from localised labels, with no zero
                 // padding. For example, day 5 of month 3 gives the Date label, then 5, the Month
                 // label, then 3, and the Year label before the year.
-                return GARRERIAMain.MsgManager.GetMessage(M.Language.Date) +
+                return GARRERIAMain.MsgManager.Localize(M.Language.Date) +
                               " " +
                                   DateTime.Today.Day.ToString() +
-                              " " + GARRERIAMain.MsgManager.GetMessage(M.Language.Month) +
+                              " " + GARRERIAMain.MsgManager.Localize(M.Language.Month) +
                               " " +
                                     DateTime.Today.Month.ToString() +
-                              " " + GARRERIAMain.MsgManager.GetMessage(M.Language.Year) +
+                              " " + GARRERIAMain.MsgManager.Localize(M.Language.Year) +
                               " " +
                                     DateTime.Today.Year.ToString();
             }

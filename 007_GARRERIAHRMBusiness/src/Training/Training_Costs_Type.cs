@@ -31,8 +31,8 @@ namespace GARRERIA.HRMBusiness.Training
         {
             List<ItemCombobox> lstItem = new List<ItemCombobox>() {
 
-            new ItemCombobox(PLAN, ftsmain.ResourceManager.GetDescription(PLAN, "Plan")),
-            new ItemCombobox(REALITY, ftsmain.ResourceManager.GetDescription(REALITY, "Reality")),
+            new ItemCombobox(PLAN, ftsmain.ResourceManager.GetLocalizedText(PLAN, "Plan")),
+            new ItemCombobox(REALITY, ftsmain.ResourceManager.GetLocalizedText(REALITY, "Reality")),
 
             };
 
@@ -62,8 +62,8 @@ namespace GARRERIA.HRMBusiness.Training
 
             // The resource keys are literal strings equal to the field values. If PLAN or REALITY
             // is reassigned, the ValueMember changes but the label lookup does not.
-            dtb.Rows.Add(new object[] { PLAN, ftsmain.ResourceManager.GetDescription("PLAN", "Plan")});
-            dtb.Rows.Add(new object[] { REALITY, ftsmain.ResourceManager.GetDescription("REALITY", "Reality") });
+            dtb.Rows.Add(new object[] { PLAN, ftsmain.ResourceManager.GetLocalizedText("PLAN", "Plan")});
+            dtb.Rows.Add(new object[] { REALITY, ftsmain.ResourceManager.GetLocalizedText("REALITY", "Reality") });
 
 
 
@@ -88,8 +88,8 @@ namespace GARRERIA.HRMBusiness.Training
         {
             List<ItemCombobox> lstItem = new List<ItemCombobox>() {
 
-            new ItemCombobox(OPTIONAL, ftsmain.ResourceManager.GetDescription(OPTIONAL, "Optional")),
-            new ItemCombobox(MANDATORY, ftsmain.ResourceManager.GetDescription(MANDATORY, "Mandatory")),
+            new ItemCombobox(OPTIONAL, ftsmain.ResourceManager.GetLocalizedText(OPTIONAL, "Optional")),
+            new ItemCombobox(MANDATORY, ftsmain.ResourceManager.GetLocalizedText(MANDATORY, "Mandatory")),
 
             };
 
@@ -113,8 +113,8 @@ namespace GARRERIA.HRMBusiness.Training
 
          
 
-            dtb.Rows.Add(new object[] { OPTIONAL, ftsmain.ResourceManager.GetDescription(OPTIONAL, "Optional") });
-            dtb.Rows.Add(new object[] { MANDATORY, ftsmain.ResourceManager.GetDescription(MANDATORY, "Mandatory") });
+            dtb.Rows.Add(new object[] { OPTIONAL, ftsmain.ResourceManager.GetLocalizedText(OPTIONAL, "Optional") });
+            dtb.Rows.Add(new object[] { MANDATORY, ftsmain.ResourceManager.GetLocalizedText(MANDATORY, "Mandatory") });
 
      
 
@@ -136,8 +136,8 @@ namespace GARRERIA.HRMBusiness.Training
         {
             List<ItemCombobox> lstItem = new List<ItemCombobox>() {
 
-            new ItemCombobox(ONLINE, ftsmain.ResourceManager.GetDescription(ONLINE, "Online")),
-            new ItemCombobox(OFFLINE, ftsmain.ResourceManager.GetDescription(OFFLINE, "Offline")),
+            new ItemCombobox(ONLINE, ftsmain.ResourceManager.GetLocalizedText(ONLINE, "Online")),
+            new ItemCombobox(OFFLINE, ftsmain.ResourceManager.GetLocalizedText(OFFLINE, "Offline")),
 
             };
 
@@ -163,8 +163,8 @@ namespace GARRERIA.HRMBusiness.Training
             // These labels come from MsgManager, keyed by the English word, not from
             // ResourceManager keyed by the code like the other lists. A translation for "ONLINE"
             // in the resource table is not used here.
-            dtb.Rows.Add(new object[] { ONLINE, ftsmain.MsgManager.GetMessageBoxMessage("Online") });
-            dtb.Rows.Add(new object[] { OFFLINE, ftsmain.MsgManager.GetMessageBoxMessage("Offline") });
+            dtb.Rows.Add(new object[] { ONLINE, ftsmain.MsgManager.Localize("Online") });
+            dtb.Rows.Add(new object[] { OFFLINE, ftsmain.MsgManager.Localize("Offline") });
 
      
 
@@ -186,8 +186,8 @@ namespace GARRERIA.HRMBusiness.Training
         {
             List<ItemCombobox> lstItem = new List<ItemCombobox>() {
 
-            new ItemCombobox(INTERNAL, ftsmain.ResourceManager.GetDescription(INTERNAL, "Internal")),
-            new ItemCombobox(EXTERNAL, ftsmain.ResourceManager.GetDescription(EXTERNAL, "External")),
+            new ItemCombobox(INTERNAL, ftsmain.ResourceManager.GetLocalizedText(INTERNAL, "Internal")),
+            new ItemCombobox(EXTERNAL, ftsmain.ResourceManager.GetLocalizedText(EXTERNAL, "External")),
 
             };
 
@@ -206,8 +206,8 @@ namespace GARRERIA.HRMBusiness.Training
 
           
 
-            dtb.Rows.Add(new object[] { INTERNAL, ftsmain.ResourceManager.GetDescription("INTERNAL", "Internal") });
-            dtb.Rows.Add(new object[] { EXTERNAL, ftsmain.ResourceManager.GetDescription("EXTERNAL", "External") });
+            dtb.Rows.Add(new object[] { INTERNAL, ftsmain.ResourceManager.GetLocalizedText("INTERNAL", "Internal") });
+            dtb.Rows.Add(new object[] { EXTERNAL, ftsmain.ResourceManager.GetLocalizedText("EXTERNAL", "External") });
 
         
 
@@ -248,11 +248,11 @@ namespace GARRERIA.HRMBusiness.Training
 
             // Only NEW, BEFORE and ADVENCED get rows. The EXTERNAL field of this class has no row
             // in this table.
-            dtb.Rows.Add(new object[] { NEW, ftsmain.ResourceManager.GetDescription("NEW", "New") });
-            dtb.Rows.Add(new object[] { BEFORE, ftsmain.ResourceManager.GetDescription("BEFORE", "Before") });
+            dtb.Rows.Add(new object[] { NEW, ftsmain.ResourceManager.GetLocalizedText("NEW", "New") });
+            dtb.Rows.Add(new object[] { BEFORE, ftsmain.ResourceManager.GetLocalizedText("BEFORE", "Before") });
             // The code and resource key are spelled ADVENCED. Stored values and translations must
             // use the same spelling to match.
-            dtb.Rows.Add(new object[] { ADVENCED, ftsmain.ResourceManager.GetDescription("ADVENCED", "Advenced") });
+            dtb.Rows.Add(new object[] { ADVENCED, ftsmain.ResourceManager.GetLocalizedText("ADVENCED", "Advenced") });
 
 
 

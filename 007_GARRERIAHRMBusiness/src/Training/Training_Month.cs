@@ -35,20 +35,20 @@ namespace GARRERIA.HRMBusiness.Training
             results.PrimaryKey = new DataColumn[] { results.Columns["Code"] };
 
             // ánh xạ giá trị
-            results.Rows.Add(new object[] { T1, ftsmain.ResourceManager.GetString("Training_Month_" + T1, "Month 1") });
+            results.Rows.Add(new object[] { T1, ftsmain.ResourceManager.GetLocalizedText("Training_Month_" + T1, "Month 1") });
             // The resource key is "Training_Month_" plus the code, so changing a T value also
             // changes which resource is looked up; the English text is the fallback.
-            results.Rows.Add(new object[] { T2, ftsmain.ResourceManager.GetString("Training_Month_" + T2, "Month 2") });
-            results.Rows.Add(new object[] { T3, ftsmain.ResourceManager.GetString("Training_Month_" + T3, "Month 3") });
-            results.Rows.Add(new object[] { T4, ftsmain.ResourceManager.GetString("Training_Month_" + T4, "Month 4") });
-            results.Rows.Add(new object[] { T5, ftsmain.ResourceManager.GetString("Training_Month_" + T5, "Month 5") });
-            results.Rows.Add(new object[] { T6, ftsmain.ResourceManager.GetString("Training_Month_" + T6, "Month 6") });
-            results.Rows.Add(new object[] { T7, ftsmain.ResourceManager.GetString("Training_Month_" + T7, "Month 7") });
-            results.Rows.Add(new object[] { T8, ftsmain.ResourceManager.GetString("Training_Month_" + T8, "Month 8") });
-            results.Rows.Add(new object[] { T9, ftsmain.ResourceManager.GetString("Training_Month_" + T9, "Month 9") });
-            results.Rows.Add(new object[] { T10, ftsmain.ResourceManager.GetString("Training_Month_" + T10, "Month 10") });
-            results.Rows.Add(new object[] { T11, ftsmain.ResourceManager.GetString("Training_Month_" + T11, "Month 11") });
-            results.Rows.Add(new object[] { T12, ftsmain.ResourceManager.GetString("Training_Month_" + T12, "Month 12") });
+            results.Rows.Add(new object[] { T2, ftsmain.ResourceManager.GetLocalizedText("Training_Month_" + T2, "Month 2") });
+            results.Rows.Add(new object[] { T3, ftsmain.ResourceManager.GetLocalizedText("Training_Month_" + T3, "Month 3") });
+            results.Rows.Add(new object[] { T4, ftsmain.ResourceManager.GetLocalizedText("Training_Month_" + T4, "Month 4") });
+            results.Rows.Add(new object[] { T5, ftsmain.ResourceManager.GetLocalizedText("Training_Month_" + T5, "Month 5") });
+            results.Rows.Add(new object[] { T6, ftsmain.ResourceManager.GetLocalizedText("Training_Month_" + T6, "Month 6") });
+            results.Rows.Add(new object[] { T7, ftsmain.ResourceManager.GetLocalizedText("Training_Month_" + T7, "Month 7") });
+            results.Rows.Add(new object[] { T8, ftsmain.ResourceManager.GetLocalizedText("Training_Month_" + T8, "Month 8") });
+            results.Rows.Add(new object[] { T9, ftsmain.ResourceManager.GetLocalizedText("Training_Month_" + T9, "Month 9") });
+            results.Rows.Add(new object[] { T10, ftsmain.ResourceManager.GetLocalizedText("Training_Month_" + T10, "Month 10") });
+            results.Rows.Add(new object[] { T11, ftsmain.ResourceManager.GetLocalizedText("Training_Month_" + T11, "Month 11") });
+            results.Rows.Add(new object[] { T12, ftsmain.ResourceManager.GetLocalizedText("Training_Month_" + T12, "Month 12") });
             return results;
         }
     }

@@ -63,11 +63,11 @@ namespace GARRERIA.HRMBusiness.Training
             // Waiting is not in this list, so it cannot be chosen as a result status.
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(Plan,ftsmain.MsgManager.GetMessage("Common" + Plan)),
-                 new ItemCombobox(Recevied_Apply,ftsmain.MsgManager.GetMessage("Common" + Recevied_Apply)),
-                new ItemCombobox(InProgress,ftsmain.MsgManager.GetMessage("Common" + InProgress)),
-                 new ItemCombobox(Finish,ftsmain.MsgManager.GetMessage("Common" + Finish)),
-                new ItemCombobox(Cancel,ftsmain.MsgManager.GetMessage("Common" + Cancel))
+                new ItemCombobox(Plan,ftsmain.MsgManager.Localize("Common" + Plan)),
+                 new ItemCombobox(Recevied_Apply,ftsmain.MsgManager.Localize("Common" + Recevied_Apply)),
+                new ItemCombobox(InProgress,ftsmain.MsgManager.Localize("Common" + InProgress)),
+                 new ItemCombobox(Finish,ftsmain.MsgManager.Localize("Common" + Finish)),
+                new ItemCombobox(Cancel,ftsmain.MsgManager.Localize("Common" + Cancel))
             };
         }
 
@@ -88,21 +88,21 @@ namespace GARRERIA.HRMBusiness.Training
             // The lookup key is "Training_Status" followed by the code, e.g.
             // "Training_StatusPLAN"; Plan passes "Common" as its second argument while the other
             // rows pass their own code.
-            dtbl.Rows.Add(new object[] { Plan, ftsmain.ResourceManager.GetMessageOfField("Training_Status" + Plan, "Common") });
-            dtbl.Rows.Add(new object[] { Recevied_Apply, ftsmain.ResourceManager.GetMessageOfField("Training_Status" + Recevied_Apply, "RECEVIED_APPLY") });
-            dtbl.Rows.Add(new object[] { InProgress, ftsmain.ResourceManager.GetMessageOfField("Training_Status" + InProgress, "IN_PROGRESS") });
-            dtbl.Rows.Add(new object[] { Waiting, ftsmain.ResourceManager.GetMessageOfField("Training_Status" + Waiting, "WAITING") });
-            dtbl.Rows.Add(new object[] { Cancel, ftsmain.ResourceManager.GetMessageOfField("Training_Status" + Cancel, "CANCEL") });
-            dtbl.Rows.Add(new object[] { Finish, ftsmain.ResourceManager.GetMessageOfField("Training_Status" + Finish, "FINISH") });
+            dtbl.Rows.Add(new object[] { Plan, ftsmain.ResourceManager.GetLocalizedText("Training_Status" + Plan, "Common") });
+            dtbl.Rows.Add(new object[] { Recevied_Apply, ftsmain.ResourceManager.GetLocalizedText("Training_Status" + Recevied_Apply, "RECEVIED_APPLY") });
+            dtbl.Rows.Add(new object[] { InProgress, ftsmain.ResourceManager.GetLocalizedText("Training_Status" + InProgress, "IN_PROGRESS") });
+            dtbl.Rows.Add(new object[] { Waiting, ftsmain.ResourceManager.GetLocalizedText("Training_Status" + Waiting, "WAITING") });
+            dtbl.Rows.Add(new object[] { Cancel, ftsmain.ResourceManager.GetLocalizedText("Training_Status" + Cancel, "CANCEL") });
+            dtbl.Rows.Add(new object[] { Finish, ftsmain.ResourceManager.GetLocalizedText("Training_Status" + Finish, "FINISH") });
 
 
-            dtbl.Rows.Add(new object[] { CHECK, ftsmain.ResourceManager.GetMessageOfField("Training_Status" + CHECK, "CHECK") });
-            dtbl.Rows.Add(new object[] { CHECKED, ftsmain.ResourceManager.GetMessageOfField("Training_Status" + CHECKED, "CHECKED") });
-            dtbl.Rows.Add(new object[] { REJECT, ftsmain.ResourceManager.GetMessageOfField("Training_Status" + REJECT, "REJECT") });
+            dtbl.Rows.Add(new object[] { CHECK, ftsmain.ResourceManager.GetLocalizedText("Training_Status" + CHECK, "CHECK") });
+            dtbl.Rows.Add(new object[] { CHECKED, ftsmain.ResourceManager.GetLocalizedText("Training_Status" + CHECKED, "CHECKED") });
+            dtbl.Rows.Add(new object[] { REJECT, ftsmain.ResourceManager.GetLocalizedText("Training_Status" + REJECT, "REJECT") });
 
-            dtbl.Rows.Add(new object[] { DRAFT, ftsmain.ResourceManager.GetMessageOfField("Training_Status" + DRAFT, "DRAFT") });
-            dtbl.Rows.Add(new object[] { APPROVED, ftsmain.ResourceManager.GetMessageOfField("Training_Status" + APPROVED, "APPROVED") });
-            dtbl.Rows.Add(new object[] { WITHDRAW, ftsmain.ResourceManager.GetMessageOfField("Training_Status" + WITHDRAW, "WITHDRAW") });
+            dtbl.Rows.Add(new object[] { DRAFT, ftsmain.ResourceManager.GetLocalizedText("Training_Status" + DRAFT, "DRAFT") });
+            dtbl.Rows.Add(new object[] { APPROVED, ftsmain.ResourceManager.GetLocalizedText("Training_Status" + APPROVED, "APPROVED") });
+            dtbl.Rows.Add(new object[] { WITHDRAW, ftsmain.ResourceManager.GetLocalizedText("Training_Status" + WITHDRAW, "WITHDRAW") });
 
             return dtbl;
 
@@ -121,10 +121,10 @@ namespace GARRERIA.HRMBusiness.Training
 
             dtbl.PrimaryKey = new DataColumn[] { dtbl.Columns["Value"] };
 
-            dtbl.Rows.Add(new object[] { InProgress, ftsmain.ResourceManager.GetMessageOfField("Emp_Training_Status" + InProgress, "IN_PROGRESS") });
-            dtbl.Rows.Add(new object[] { Recevied_Apply, ftsmain.ResourceManager.GetMessageOfField("Emp_Training_Status" + Recevied_Apply, "RECEVIED_APPLY") });
-            dtbl.Rows.Add(new object[] { Cancel, ftsmain.ResourceManager.GetMessageOfField("Emp_Training_Status" + Cancel, "CANCEL") });
-            dtbl.Rows.Add(new object[] { Finish, ftsmain.ResourceManager.GetMessageOfField("Emp_Training_Status" + Finish, "FINISH") });
+            dtbl.Rows.Add(new object[] { InProgress, ftsmain.ResourceManager.GetLocalizedText("Emp_Training_Status" + InProgress, "IN_PROGRESS") });
+            dtbl.Rows.Add(new object[] { Recevied_Apply, ftsmain.ResourceManager.GetLocalizedText("Emp_Training_Status" + Recevied_Apply, "RECEVIED_APPLY") });
+            dtbl.Rows.Add(new object[] { Cancel, ftsmain.ResourceManager.GetLocalizedText("Emp_Training_Status" + Cancel, "CANCEL") });
+            dtbl.Rows.Add(new object[] { Finish, ftsmain.ResourceManager.GetLocalizedText("Emp_Training_Status" + Finish, "FINISH") });
 
             return dtbl;
         }
@@ -149,8 +149,8 @@ namespace GARRERIA.HRMBusiness.Training
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(Moudle_Training,ftsmain.ResourceManager.GetMessageOfField(Moudle_Training,"Training")),
-                 new ItemCombobox(Moudle_Hr,ftsmain.ResourceManager.GetMessageOfField(Moudle_Hr,"HR")),
+                new ItemCombobox(Moudle_Training,ftsmain.ResourceManager.GetLocalizedText(Moudle_Training,"Training")),
+                 new ItemCombobox(Moudle_Hr,ftsmain.ResourceManager.GetLocalizedText(Moudle_Hr,"HR")),
                  
             };
         }

@@ -42,20 +42,20 @@ namespace GARRERIA.HRMBusiness.Uniform
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "ID", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Health_Criteria_Id", DbType.Int32, true));  // ID tiêu chí sức khỏe
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Position_Id", DbType.Int32, true));  // Id vị trí
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Company_Id", DbType.Int32, true)); 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "MinMax", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Dm_Result_Type_Normal", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Dm_Judgement_Id", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Note", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Created_By", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Created_Date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Modified_By", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "Modified_Date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "TokenKey", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "TokenKeyInfo", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Health_Criteria_Id", DbType.Int32, true));  // ID tiêu chí sức khỏe
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Position_Id", DbType.Int32, true));  // Id vị trí
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Company_Id", DbType.Int32, true)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MinMax", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dm_Result_Type_Normal", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dm_Judgement_Id", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_By", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_Date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_By", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_Date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TokenKey", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TokenKeyInfo", DbType.String, true));
             
             ExcludedFieldList = "";
         }
@@ -132,15 +132,15 @@ namespace GARRERIA.HRMBusiness.Uniform
             // keeps the tables it already has.
             if (DataSet.Tables.IndexOf("Dm_Health_Criteria") < 0)
             {
-                GARRERIAMain.TableManager.AddTableExpress(DataSet, "Dm_Health_Criteria", "ID, Code, Name", "");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Health_Criteria", "ID, Code, Name", "");
             }
             if (DataSet.Tables.IndexOf("Dm_Health_Position") < 0)
             {
-                GARRERIAMain.TableManager.AddTableExpress(DataSet, "Dm_Health_Position", "ID, Code, Name", "");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Health_Position", "ID, Code, Name", "");
             }
             if (DataSet.Tables.IndexOf("Dm_Organization") < 0)
             {
-                GARRERIAMain.TableManager.AddTableExpress(DataSet, "Dm_Organization", "ID, Code, Name", "");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Organization", "ID, Code, Name", "");
             }
         }
 
@@ -150,9 +150,9 @@ namespace GARRERIA.HRMBusiness.Uniform
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable Dm_Health_Criteria1 = GARRERIAMain.TableManager.AddTableExpress(DataSet, "Dm_Health_Criteria", "[ID], [Code], [Name]", "");
-            DataTable Dm_Health_Position1 = GARRERIAMain.TableManager.AddTableExpress(DataSet, "Dm_Health_Position", "[ID], [Code], [Name]", "");
-            DataTable Dm_Organization1 = GARRERIAMain.TableManager.AddTableExpress(DataSet, "Dm_Organization", "[ID], [Code], [Name]", "");
+            DataTable Dm_Health_Criteria1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Health_Criteria", "[ID], [Code], [Name]", "");
+            DataTable Dm_Health_Position1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Health_Position", "[ID], [Code], [Name]", "");
+            DataTable Dm_Organization1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Organization", "[ID], [Code], [Name]", "");
         }
 
         public override DataRow AddNew()

@@ -335,19 +335,19 @@ namespace GARRERIA.HRMBusiness.Uniform
             // Each lookup table is loaded only when it is missing from the DataSet, so repeated
             // calls cost nothing. RefreshDm is the method that forces a reload.
             if (this.DataSet.Tables.IndexOf("E_101_040") < 0)
-                GARRERIAMain.TableManager.LoadTableData(DataSet, "E_101_040", "000", "E_101_140_010A28_E_101_040");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "E_101_040", "000", "E_101_140_010A28_E_101_040");
             if (this.DataSet.Tables.IndexOf("E_101_107") < 0)
-                GARRERIAMain.TableManager.LoadTableData(DataSet, "E_101_107", "E_101_140_010A28", "E_101_140_010A28_E_101_028");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "E_101_107", "E_101_140_010A28", "E_101_140_010A28_E_101_028");
 
             if (this.DataSet.Tables.IndexOf("E_101_028") < 0)
             {
-                GARRERIAMain.TableManager.LoadTableData(DataSet, "E_101_028", "E_101_140_010A28", "E_101_140_010A28_E_101_028");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "E_101_028", "E_101_140_010A28", "E_101_140_010A28_E_101_028");
 
                 // lấy key cho bảng này
                 this.DataSet.Tables["E_101_028"].PrimaryKey = new DataColumn[] { this.DataSet.Tables["E_101_028"].Columns["CRITERIA_ID"] };
             }
             if (this.DataSet.Tables.IndexOf("E_101_010") < 0)
-                GARRERIAMain.TableManager.LoadTableData(DataSet, "E_101_010", "000", "E_101_140_010A28_E_101_010");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "E_101_010", "000", "E_101_140_010A28_E_101_010");
         }
 
         
@@ -355,12 +355,12 @@ namespace GARRERIA.HRMBusiness.Uniform
         {
             // dm không update dữ liệu
 
-            DataTable dm107 = GARRERIAMain.TableManager.LoadTableData(DataSet, "E_101_040", "000", "E_101_140_010A28_E_101_040");
+            DataTable dm107 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "E_101_040", "000", "E_101_140_010A28_E_101_040");
 
-            DataTable dmemp = GARRERIAMain.TableManager.LoadTableData(DataSet, "E_101_107", TableManagerHelper.Collection.All, "E_101_140_010A28_E_101_107");
-            DataTable dmCriteria = GARRERIAMain.TableManager.LoadTableData(DataSet, "E_101_028", "E_101_140_010A28", "E_101_140_010A28_E_101_028");
+            DataTable dmemp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "E_101_107", TableManagerHelper.Collection.All, "E_101_140_010A28_E_101_107");
+            DataTable dmCriteria = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "E_101_028", "E_101_140_010A28", "E_101_140_010A28_E_101_028");
             
-            DataTable dm107E = GARRERIAMain.TableManager.LoadTableData(DataSet, "E_101_010", "000", "E_101_140_010A28_E_101_028");
+            DataTable dm107E = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "E_101_010", "000", "E_101_140_010A28_E_101_028");
 
         }
 

@@ -59,23 +59,23 @@ namespace GARRERIA.HRMBusiness.Uniform
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, FieldNamesUniform_Position.Organization_id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, FieldNamesUniform_Position.Position_Id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, FieldNamesUniform_Position.Uniform_Id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, FieldNamesUniform_Position.Uniform_Height, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNamesUniform_Position.Organization_id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNamesUniform_Position.Position_Id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNamesUniform_Position.Uniform_Id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNamesUniform_Position.Uniform_Height, DbType.Int32, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, FieldNamesUniform_Position.Uniform_Price, DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, FieldNamesUniform_Position.Uniform_Group_Code, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, FieldNamesUniform_Position.Uniform_Size, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, FieldNamesUniform_Position.Uniform_Shoes_Size, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, FieldNamesUniform_Position.Difference_Height, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNamesUniform_Position.Uniform_Price, DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNamesUniform_Position.Uniform_Group_Code, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNamesUniform_Position.Uniform_Size, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNamesUniform_Position.Uniform_Shoes_Size, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNamesUniform_Position.Difference_Height, DbType.Int32, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, FieldNamesUniform_Position.Shoe_Price, DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, FieldNamesUniform_Position.Full_Uniform_Id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, FieldNamesUniform_Position.Full_Shoe_Id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, FieldNamesUniform_Position.Description, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNamesUniform_Position.Shoe_Price, DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNamesUniform_Position.Full_Uniform_Id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNamesUniform_Position.Full_Shoe_Id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNamesUniform_Position.Description, DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, FieldNamesUniform_Position.Shoe_Size, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FieldNamesUniform_Position.Shoe_Size, DbType.String, true));
 
             // The key columns organization, position and uniform are listed as excluded fields,
             // apart from the other fields.
@@ -153,19 +153,19 @@ namespace GARRERIA.HRMBusiness.Uniform
             }
             if (DataSet.Tables.IndexOf(TableNames.Dm_Workplace_Organise) < 0)
             {
-                DataTable TableWorkplase_Organise = GARRERIAMain.TableManager.CreateCriteriaTable(DataSet, TableNames.Dm_Workplace_Organise,
+                DataTable TableWorkplase_Organise = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.Dm_Workplace_Organise,
                 FieldNamesWorkplace_Organise.Organization_ID, DataTool.AddStringWithQuoteMarks("order_num"));
             }
 
             if (DataSet.Tables.IndexOf(TableNamesUniform.Dm_Uniform_Size_Position) < 0)
             {
-                DataTable table_Size = GARRERIAMain.TableManager.CreateCriteriaTable(DataSet, TableNamesUniform.Dm_Uniform_Size_Position, FieldNamesUniform_Size_Position.Organization_id, DataTool.AddStringWithQuoteMarks("order_num"));
+                DataTable table_Size = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNamesUniform.Dm_Uniform_Size_Position, FieldNamesUniform_Size_Position.Organization_id, DataTool.AddStringWithQuoteMarks("order_num"));
 
             }
 
             if (DataSet.Tables.IndexOf(TableNamesUniform.Dm_Uniform_Group) < 0)
             {
-                DataTable table_Group = GARRERIAMain.TableManager.CreateCriteriaTable(DataSet, TableNamesUniform.Dm_Uniform_Group, FieldNamesUniform_Position.Uniform_Group_Code, DataTool.AddStringWithQuoteMarks("order_num"));
+                DataTable table_Group = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNamesUniform.Dm_Uniform_Group, FieldNamesUniform_Position.Uniform_Group_Code, DataTool.AddStringWithQuoteMarks("order_num"));
 
             }
         }
@@ -174,10 +174,10 @@ namespace GARRERIA.HRMBusiness.Uniform
         {
             // The size list is sorted by Uniform_size and workplaces by organization name, unlike
             // LoadOtherDm, which uses the organization fields.
-            DataTable table_UniFormSize = GARRERIAMain.TableManager.CreateCriteriaTable(DataSet, TableNamesUniform.Dm_Uniform_Size_Position, DataTool.AddStringWithQuoteMarks("Uniform_size"), DataTool.AddStringWithQuoteMarks("order_num"));
-            DataTable table = GARRERIAMain.TableManager.CreateCriteriaTable(DataSet, TableNames.Dm_Workplace_Organise,
+            DataTable table_UniFormSize = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNamesUniform.Dm_Uniform_Size_Position, DataTool.AddStringWithQuoteMarks("Uniform_size"), DataTool.AddStringWithQuoteMarks("order_num"));
+            DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.Dm_Workplace_Organise,
                 FieldNames.Organization_Name, DataTool.AddStringWithQuoteMarks("order_num"));
-            DataTable Table_UniformGroup = GARRERIAMain.TableManager.CreateCriteriaTable(DataSet, TableNamesUniform.Dm_Uniform_Group, FieldNamesUniform_Position.Uniform_Group_Code, DataTool.AddStringWithQuoteMarks("order_num"));
+            DataTable Table_UniformGroup = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNamesUniform.Dm_Uniform_Group, FieldNamesUniform_Position.Uniform_Group_Code, DataTool.AddStringWithQuoteMarks("order_num"));
         }
 
         #endregion

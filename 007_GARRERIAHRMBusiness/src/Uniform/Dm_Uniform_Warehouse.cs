@@ -57,22 +57,22 @@ namespace GARRERIA.HRMBusiness.Uniform
 			FieldCollection = new List<FieldInfo>();
 			
 			// CompanyID is the only field declared non-nullable; AddNew fills it on every new row.
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CompanyID", DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Code", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Name", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Description", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Location", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CreateDate", DbType.DateTime, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Address", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "OrganizationID", DbType.Int32, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ApproveStatus", DbType.Int32, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CreateUser", DbType.Int32, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CreateTime", DbType.DateTime, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "UpdateUser", DbType.Int32, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "UpdateTime", DbType.DateTime, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "LastActionUser", DbType.Int32, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "LastActionTime", DbType.DateTime, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "LastActionStatus", DbType.Int32, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CompanyID", DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Code", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Location", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreateDate", DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Address", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OrganizationID", DbType.Int32, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ApproveStatus", DbType.Int32, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreateUser", DbType.Int32, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreateTime", DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UpdateUser", DbType.Int32, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UpdateTime", DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LastActionUser", DbType.Int32, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LastActionTime", DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LastActionStatus", DbType.Int32, true));
 			
 			// These columns are set by code or the database, not typed by the user, so they stay
 			// out of the editable field list.
@@ -159,16 +159,16 @@ namespace GARRERIA.HRMBusiness.Uniform
 			// Each lookup table is added only when the DataSet lacks it, so repeated calls do not
 			// add a second table with the same name.
 			if (DataSet.Tables.IndexOf("Tbl_Dm_Organization") < 0)
-				GARRERIAMain.TableManager.AddNewTable(DataSet, "Tbl_Dm_Organization", "Dm_Organization", TableName);
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Tbl_Dm_Organization", "Dm_Organization", TableName);
 				
 			if (DataSet.Tables.IndexOf("Tbl_Dm_Company") < 0)
-				GARRERIAMain.TableManager.AddNewTable(DataSet, "Tbl_Dm_Company", "Dm_Company", TableName);
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Tbl_Dm_Company", "Dm_Company", TableName);
 				
 			if (DataSet.Tables.IndexOf("Tbl_Pr_Employee") < 0)
-				GARRERIAMain.TableManager.AddNewTable(DataSet, "Tbl_Pr_Employee", "Pr_Employee", TableName);
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Tbl_Pr_Employee", "Pr_Employee", TableName);
 				
 			if (DataSet.Tables.IndexOf("Tbl_UserInfo") < 0)
-				GARRERIAMain.TableManager.AddNewTable(DataSet, "Tbl_UserInfo", "Tbl_UserInfo", TableName);
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Tbl_UserInfo", "Tbl_UserInfo", TableName);
 
 			// A copy is added so edits or constraints in this DataSet never reach the shared
 			// organization table on GARRERIAMain.
@@ -178,10 +178,10 @@ namespace GARRERIA.HRMBusiness.Uniform
 
 		public override void RefreshDm()
 		{
-			DataTable tbldmorg = GARRERIAMain.TableManager.AddNewTable(DataSet, "Tbl_Dm_Organization", "Dm_Organization", TableName);
-			DataTable tbldmcomp = GARRERIAMain.TableManager.AddNewTable(DataSet, "Tbl_Dm_Company", "Dm_Company", TableName);
-			DataTable tblpremp = GARRERIAMain.TableManager.AddNewTable(DataSet, "Tbl_Pr_Employee", "Pr_Employee", TableName);
-			DataTable tblusrerinfo = GARRERIAMain.TableManager.AddNewTable(DataSet, "Tbl_UserInfo", "Tbl_UserInfo", TableName);
+			DataTable tbldmorg = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Tbl_Dm_Organization", "Dm_Organization", TableName);
+			DataTable tbldmcomp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Tbl_Dm_Company", "Dm_Company", TableName);
+			DataTable tblpremp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Tbl_Pr_Employee", "Pr_Employee", TableName);
+			DataTable tblusrerinfo = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Tbl_UserInfo", "Tbl_UserInfo", TableName);
 			
 			DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
 		}

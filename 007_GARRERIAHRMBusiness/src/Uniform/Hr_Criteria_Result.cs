@@ -140,29 +140,29 @@ namespace GARRERIA.HRMBusiness.Uniform
             // LoadData calls do not reload them. RefreshDm reloads all four unconditionally.
             if (DataSet.Tables.IndexOf("data_criteria_result_apply") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "data_criteria_result_apply", $"data_dash({55})", $"data_dash({193})", $"data_dash({228})");
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "data_criteria_result_apply", $"data_dash({55})", $"data_dash({193})", $"data_dash({228})");
             }
             if (DataSet.Tables.IndexOf("data_criteria_result_type") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "data_criteria_result_type", $"data_dash({55})", $"data_dash({227})");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "data_criteria_result_type", $"data_dash({55})", $"data_dash({227})");
             }
             if (DataSet.Tables.IndexOf("data_criteria_apply") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "data_criteria_apply", $"data_dash({55})", $"data_dash({193})");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "data_criteria_apply", $"data_dash({55})", $"data_dash({193})");
             }
             if (DataSet.Tables.IndexOf("data_criteria_type") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "data_criteria_type", $"data_dash({55})", $"data_dash({193})");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "data_criteria_type", $"data_dash({55})", $"data_dash({193})");
             }
         }
         public override void RefreshDm()
         {
             // RefreshDm discards the returned tables, so the refresh only affects the copies held
             // in DataSet.
-            DataTable dt_data_criteria_result_type = GARRERIAMain.TableManager.LoadTable(DataSet, "data_criteria_result_type", $"data_dash({55})", $"data_dash({227})");
-            DataTable dt_data_criteria_apply = GARRERIAMain.TableManager.LoadTable(DataSet, "data_criteria_apply", $"data_dash({55})", $"data_dash({193})");
-            DataTable dt_date_criteria_type = GARRERIAMain.TableManager.LoadTable(DataSet, "data_criteria_type", $"data_dash({55})", $"data_dash({193})");
-            DataTable dt_result_apply = GARRERIAMain.TableManager.LoadTable(DataSet, "data_criteria_result_apply", $"data_dash({55})", $"data_dash({193})", $"data_dash({228})");
+            DataTable dt_data_criteria_result_type = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "data_criteria_result_type", $"data_dash({55})", $"data_dash({227})");
+            DataTable dt_data_criteria_apply = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "data_criteria_apply", $"data_dash({55})", $"data_dash({193})");
+            DataTable dt_date_criteria_type = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "data_criteria_type", $"data_dash({55})", $"data_dash({193})");
+            DataTable dt_result_apply = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "data_criteria_result_apply", $"data_dash({55})", $"data_dash({193})", $"data_dash({228})");
         }
         public override DataRow AddNew()
         {

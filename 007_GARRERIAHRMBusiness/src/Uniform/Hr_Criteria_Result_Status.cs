@@ -36,10 +36,10 @@ namespace GARRERIA.HRMBusiness.Uniform
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(Checked,ftsmain.ResourceManager.ReadKeyValue(ResourceManager.RESOURCE_STATUS, Hr_Criteria_Result_Status.Checked)),
-                new ItemCombobox(Not_Check,ftsmain.ResourceManager.ReadKeyValue(ResourceManager.RESOURCE_STATUS, Hr_Criteria_Result_Status.Not_Check)),
-                new ItemCombobox(Expired,ftsmain.ResourceManager.ReadKeyValue(ResourceManager.RESOURCE_STATUS, Hr_Criteria_Result_Status.Expired)),
-                new ItemCombobox(No_Check,ftsmain.ResourceManager.ReadKeyValue(ResourceManager.RESOURCE_STATUS, Hr_Criteria_Result_Status.No_Check)),
+                new ItemCombobox(Checked,ftsmain.ResourceManager.GetLocalizedText(ResourceManager.RESOURCE_STATUS, Hr_Criteria_Result_Status.Checked)),
+                new ItemCombobox(Not_Check,ftsmain.ResourceManager.GetLocalizedText(ResourceManager.RESOURCE_STATUS, Hr_Criteria_Result_Status.Not_Check)),
+                new ItemCombobox(Expired,ftsmain.ResourceManager.GetLocalizedText(ResourceManager.RESOURCE_STATUS, Hr_Criteria_Result_Status.Expired)),
+                new ItemCombobox(No_Check,ftsmain.ResourceManager.GetLocalizedText(ResourceManager.RESOURCE_STATUS, Hr_Criteria_Result_Status.No_Check)),
             };
         }
 

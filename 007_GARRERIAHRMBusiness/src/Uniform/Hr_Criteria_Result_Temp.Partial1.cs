@@ -304,33 +304,33 @@ namespace GARRERIA.HRMBusiness.Uniform {
         /// </summary>
         public override void LoadOtherDm() {
             if (DataSet.Tables.IndexOf(_Hr_Employee.TableName) < 0) {
-                GARRERIAMain.TableManager.AddTableAsDM(DataSet, _Hr_Employee.TableName, "");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, _Hr_Employee.TableName, "");
             }
             //Org_Structure_Uni_Guid
             if (DataSet.Tables.IndexOf(_Hr_Org_Structure.TableName) < 0) {
-                GARRERIAMain.TableManager.AddTableAsDM(DataSet, _Hr_Org_Structure.TableName, _Hr_Org_Structure.FieldName.Org_Structure_Uni_Guid, _Hr_Org_Structure.FieldName.Org_Structure_Id);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, _Hr_Org_Structure.TableName, _Hr_Org_Structure.FieldName.Org_Structure_Uni_Guid, _Hr_Org_Structure.FieldName.Org_Structure_Id);
             }
             //Employee_Uni_Guid
             if (DataSet.Tables.IndexOf(_Hr_Employee.TableName) < 0) {
-                GARRERIAMain.TableManager.AddTableAsDM(DataSet, _Hr_Employee.TableName, _Hr_Employee.FieldName.Employee_Uni_Guid, "");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, _Hr_Employee.TableName, _Hr_Employee.FieldName.Employee_Uni_Guid, "");
             }
             //Criteria_Uni_Guid
             if (DataSet.Tables.IndexOf(_Hr_Criteria_List.TableName) < 0) {
                 // The criteria list is keyed by Hr_Criteria_List_Id. The Find calls in
                 // GetCriteria_Name and GetCriteria_Name_Short depend on this key.
-                GARRERIAMain.TableManager.AddTableAsDM(DataSet, _Hr_Criteria_List.TableName, _Hr_Criteria_List.FieldName.Hr_Criteria_List_Id, "", _Hr_Criteria_List.FieldName.Hr_Criteria_List_Desc);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, _Hr_Criteria_List.TableName, _Hr_Criteria_List.FieldName.Hr_Criteria_List_Id, "", _Hr_Criteria_List.FieldName.Hr_Criteria_List_Desc);
             }
             if (DataSet.Tables.IndexOf(_Hr_Expire_Calculate.TableName) < 0) {
-                GARRERIAMain.TableManager.AddTableAsDM(DataSet, _Hr_Expire_Calculate.TableName, "");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, _Hr_Expire_Calculate.TableName, "");
             }
             if (DataSet.Tables.IndexOf(_Hr_Uniform.TableName) < 0) {
-                GARRERIAMain.TableManager.AddTableAsDM(DataSet, _Hr_Uniform.TableName, "");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, _Hr_Uniform.TableName, "");
             }
             if (DataSet.Tables.IndexOf(_Hr_Position.TableName) < 0) {
-                GARRERIAMain.TableManager.AddTableAsDM(DataSet, _Hr_Position.TableName, _Hr_Position.FieldName.Position_Uni_Guid, "");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, _Hr_Position.TableName, _Hr_Position.FieldName.Position_Uni_Guid, "");
             }
             if (DataSet.Tables.IndexOf(_Hr_Department.TableName) < 0) {
-                GARRERIAMain.TableManager.AddTableAsDM(DataSet, _Hr_Department.TableName, _Hr_Department.FieldName.Department_Uni_Guid, "");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, _Hr_Department.TableName, _Hr_Department.FieldName.Department_Uni_Guid, "");
             }
 
         }
@@ -340,11 +340,11 @@ namespace GARRERIA.HRMBusiness.Uniform {
         /// </summary>
         public override void RefreshDm() {
             //Org_Structure_Uni_Guid
-            DataTable TableToCompareHr_Org_Strucute = GARRERIAMain.TableManager.AddTableAsDM(DataSet, _Hr_Org_Structure.TableName, _Hr_Org_Structure.FieldName.Org_Structure_Uni_Guid, _Hr_Org_Structure.FieldName.Org_Structure_Id);
+            DataTable TableToCompareHr_Org_Strucute = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, _Hr_Org_Structure.TableName, _Hr_Org_Structure.FieldName.Org_Structure_Uni_Guid, _Hr_Org_Structure.FieldName.Org_Structure_Id);
             //Emp_Uni_Guid
-            DataTable TableToCompareHr_Employee = GARRERIAMain.TableManager.AddTableAsDM(DataSet, _Hr_Employee.TableName, _Hr_Employee.FieldName.Employee_Uni_Guid, _Hr_Employee.FieldName.Employee_Intact_Name);
+            DataTable TableToCompareHr_Employee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, _Hr_Employee.TableName, _Hr_Employee.FieldName.Employee_Uni_Guid, _Hr_Employee.FieldName.Employee_Intact_Name);
             //Criteria_Uni_Guid
-            DataTable TableToCompareHr_Criteria_List = GARRERIAMain.TableManager.AddTableAsDM(DataSet, _Hr_Criteria_List.TableName, _Hr_Criteria_List.FieldName.Hr_Criteria_List_Id, "", _Hr_Criteria_List.FieldName.Hr_Criteria_List_Desc);
+            DataTable TableToCompareHr_Criteria_List = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, _Hr_Criteria_List.TableName, _Hr_Criteria_List.FieldName.Hr_Criteria_List_Id, "", _Hr_Criteria_List.FieldName.Hr_Criteria_List_Desc);
         }
         #endregion
 

@@ -36,10 +36,10 @@ namespace GARRERIA.HRMBusiness.Uniform
             // language; items keep this fixed order.
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(LIST_VIEW,ftsmain.MsgManager.GetMessage("List_View")),
-                new ItemCombobox(LIST_NEW,ftsmain.MsgManager.GetMessage("List_New")),
-                new ItemCombobox(LIST_EXPIRES,ftsmain.MsgManager.GetMessage("List_Expires")),
-                new ItemCombobox(LIST_CHECKED,ftsmain.MsgManager.GetMessage("List_Checked"))
+                new ItemCombobox(LIST_VIEW,ftsmain.MsgManager.Localize("List_View")),
+                new ItemCombobox(LIST_NEW,ftsmain.MsgManager.Localize("List_New")),
+                new ItemCombobox(LIST_EXPIRES,ftsmain.MsgManager.Localize("List_Expires")),
+                new ItemCombobox(LIST_CHECKED,ftsmain.MsgManager.Localize("List_Checked"))
             };
         }
 

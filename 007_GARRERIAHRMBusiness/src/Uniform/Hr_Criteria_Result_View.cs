@@ -248,29 +248,29 @@ namespace GARRERIA.HRMBusiness.Uniform
         {
             if (DataSet.Tables.IndexOf("hr_criteria") < 0)
             {
-                DataTable vDT = GARRERIAMain.TableManager.AddDataTable(DataSet, "hr_criteria", "hr_criteria_id", "hr_criteria_name", "value_reference");
+                DataTable vDT = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "hr_criteria", "hr_criteria_id", "hr_criteria_name", "value_reference");
             }
             if (DataSet.Tables.IndexOf("hr_employee") < 0)
             {
-                DataTable vDT = GARRERIAMain.TableManager.AddDataTable(DataSet, "hr_employee", "hr_criteria_id", "employee_name");
+                DataTable vDT = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_employee", "hr_criteria_id", "employee_name");
             }
             if (DataSet.Tables.IndexOf("hr_criteria_result_status") < 0)
             {
-                DataTable vDT = GARRERIAMain.TableManager.AddDataTable(DataSet, "hr_criteria_result_status", "hr_criteria_result_status", "result_status");
+                DataTable vDT = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_criteria_result_status", "hr_criteria_result_status", "result_status");
             }
             if (DataSet.Tables.IndexOf("all_Users") < 0)
             {
-                DataTable vDT = GARRERIAMain.TableManager.AddDataTable(DataSet, "all_Users", "hr_criteria_id", "user_name");
+                DataTable vDT = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "all_Users", "hr_criteria_id", "user_name");
             }
 
         }
         public override void RefreshDm()
         {
 
-            DataTable hr_employee = GARRERIAMain.TableManager.AddDataTable(DataSet, "hr_employee", "hr_criteria_id", "employee_name");
-            DataTable hr_criteria_result_status = GARRERIAMain.TableManager.AddDataTable(DataSet, "hr_criteria_result_status", "hr_criteria_result_status", "result_status");
-            DataTable all_Users = GARRERIAMain.TableManager.AddDataTable(DataSet, "all_Users", "hr_criteria_id", "user_name");
-            DataTable hr_criteria = GARRERIAMain.TableManager.AddDataTable(DataSet, "hr_criteria", "hr_criteria_id", "hr_criteria_name", "value_reference");
+            DataTable hr_employee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_employee", "hr_criteria_id", "employee_name");
+            DataTable hr_criteria_result_status = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hr_criteria_result_status", "hr_criteria_result_status", "result_status");
+            DataTable all_Users = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "all_Users", "hr_criteria_id", "user_name");
+            DataTable hr_criteria = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "hr_criteria", "hr_criteria_id", "hr_criteria_name", "value_reference");
         }
         public override DataRow AddNew()
         {

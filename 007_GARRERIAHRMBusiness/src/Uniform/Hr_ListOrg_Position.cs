@@ -42,14 +42,14 @@ namespace GARRERIA.HRMBusiness.Uniform
         {
             if (DataSet.Tables.IndexOf(Fs_Hr_Position.c_TableName) < 0)
             {
-                DataTable DtLookup = GARRERIAMain.TableManager.GetLookupTextTable(DataSet, Fs_Hr_Position.c_TableName,
+                DataTable DtLookup = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Fs_Hr_Position.c_TableName,
                 Fs_Hr_Position.i_C_HR_POSITION_ID.i_FIELDNAME, Fs_Hr_Position.i_PREFIX);
             }
         }
 
         public override void RefreshDm()
         {
-           DataTable Dt= GARRERIAMain.TableManager.GetLookupTextTable(DataSet, Fs_Hr_Position.c_TableName,
+           DataTable Dt= GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Fs_Hr_Position.c_TableName,
                 Fs_Hr_Position.i_C_HR_POSITION_ID.i_FIELDNAME, Fs_Hr_Position.i_PREFIX);
         }
 

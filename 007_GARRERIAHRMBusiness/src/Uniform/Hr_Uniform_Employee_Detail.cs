@@ -43,24 +43,24 @@ namespace GARRERIA.HRMBusiness.Uniform
             FieldCollection = new List<FieldInfo>();
             // Every field is registered through GetPrimaryKeyFieldInfo, and each name is built as
             // the table name followed by the column name.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetPrimaryKeyFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_HR_UNIFORM_EMPLOYEE_DETAIL_ID.i_FIELDNAME, DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetPrimaryKeyFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_HR_EMPLOYEE_ID.i_FIELDNAME, DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetPrimaryKeyFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_HR_UNIFORM_ID.i_FIELDNAME, DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetPrimaryKeyFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_HR_UNIFORM_ROLE_ID.i_FIELDNAME, DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetPrimaryKeyFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_HR_UNIFORM_SIZE_ID.i_FIELDNAME, DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetPrimaryKeyFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_F_COLOR_ID.i_FIELDNAME, DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetPrimaryKeyFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_F_SEX_ID.i_FIELDNAME, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_HR_UNIFORM_EMPLOYEE_DETAIL_ID.i_FIELDNAME, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_HR_EMPLOYEE_ID.i_FIELDNAME, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_HR_UNIFORM_ID.i_FIELDNAME, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_HR_UNIFORM_ROLE_ID.i_FIELDNAME, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_HR_UNIFORM_SIZE_ID.i_FIELDNAME, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_F_COLOR_ID.i_FIELDNAME, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_F_SEX_ID.i_FIELDNAME, DbType.Int64, false));
             // QUANTITY is the only Double field, so fractional quantities fit; the other IDs are
             // Int64 and DESCRIPTION is a String.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetPrimaryKeyFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_QUANTITY.i_FIELDNAME, DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetPrimaryKeyFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_ORSTRUCTURE_ID.i_FIELDNAME, DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetPrimaryKeyFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_HR_POSITION_ID.i_FIELDNAME, DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetPrimaryKeyFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_F_SUPERVISIONLEVEL_ID.i_FIELDNAME, DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetPrimaryKeyFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_F_ENTRYMINUTESAVE_ID.i_FIELDNAME, DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetPrimaryKeyFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_HR_EMPLOYEE_GROUP_ID.i_FIELDNAME, DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetPrimaryKeyFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_HR_EMPLOYEE_CLASS_ID.i_FIELDNAME, DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetPrimaryKeyFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_HR_LOCATION_ID.i_FIELDNAME, DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetPrimaryKeyFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_DESCRIPTION.i_FIELDNAME, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_QUANTITY.i_FIELDNAME, DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_ORSTRUCTURE_ID.i_FIELDNAME, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_HR_POSITION_ID.i_FIELDNAME, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_F_SUPERVISIONLEVEL_ID.i_FIELDNAME, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_F_ENTRYMINUTESAVE_ID.i_FIELDNAME, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_HR_EMPLOYEE_GROUP_ID.i_FIELDNAME, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_HR_EMPLOYEE_CLASS_ID.i_FIELDNAME, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_C_HR_LOCATION_ID.i_FIELDNAME, DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fs_Hr_Uniform_Employee_Detail.c_TableName + Fs_Hr_Uniform_Employee_Detail.i_DESCRIPTION.i_FIELDNAME, DbType.String, false));
         }
 
         /// <summary>
@@ -75,17 +75,17 @@ namespace GARRERIA.HRMBusiness.Uniform
                 // name, so repeated calls do not load a second copy.
                 if (DataSet.Tables.IndexOf(Fs_Hr_Uniform_Universal.c_TableName) < 0)
                 {
-                    DataTable DtHr_Uniform_Universal = GARRERIAMain.TableManager.GetLookupTextTable(DataSet, Fs_Hr_Uniform_Universal.c_TableName, Fs_Hr_Uniform_Universal.i_C_HR_UNIFORM_ID.i_FIELDNAME, Fs_Hr_Uniform_Universal.i_PREFIX);
+                    DataTable DtHr_Uniform_Universal = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Fs_Hr_Uniform_Universal.c_TableName, Fs_Hr_Uniform_Universal.i_C_HR_UNIFORM_ID.i_FIELDNAME, Fs_Hr_Uniform_Universal.i_PREFIX);
                 }
 
                 if (DataSet.Tables.IndexOf(Fs_Hr_Uniform_Role.c_TableName) < 0)
                 {
-                    DataTable Hr_Uniform_Role = GARRERIAMain.TableManager.GetLookupTextTable(DataSet, Fs_Hr_Uniform_Role.c_TableName, Fs_Hr_Uniform_Role.i_C_HR_UNIFORM_ROLE_ID.i_FIELDNAME, Fs_Hr_Uniform_Role.i_PREFIX);
+                    DataTable Hr_Uniform_Role = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Fs_Hr_Uniform_Role.c_TableName, Fs_Hr_Uniform_Role.i_C_HR_UNIFORM_ROLE_ID.i_FIELDNAME, Fs_Hr_Uniform_Role.i_PREFIX);
                 }
 
                 if (DataSet.Tables.IndexOf(Fs_Hr_Uniform_Size.c_TableName) < 0)
                 {
-                    DataTable Hr_Uniform_Size = GARRERIAMain.TableManager.GetLookupTextTable(DataSet, Fs_Hr_Uniform_Size.c_TableName, Fs_Hr_Uniform_Size.i_C_HR_UNIFORM_SIZE_ID.i_FIELDNAME, Fs_Hr_Uniform_Size.i_PREFIX);
+                    DataTable Hr_Uniform_Size = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Fs_Hr_Uniform_Size.c_TableName, Fs_Hr_Uniform_Size.i_C_HR_UNIFORM_SIZE_ID.i_FIELDNAME, Fs_Hr_Uniform_Size.i_PREFIX);
                 }
             }
         }

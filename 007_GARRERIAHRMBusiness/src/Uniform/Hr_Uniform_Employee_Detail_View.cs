@@ -37,29 +37,29 @@ namespace GARRERIA.HRMBusiness.Uniform
             // The list is rebuilt from scratch on each call, so calling it again replaces the
             // fields rather than adding duplicates.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "FULL_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "HRM_CODE", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "BOOKING_CODE", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STAFF_CODE", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CONTRACT_ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DIVISION_ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UNIFORM_ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "TEAM_ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "WORKING_LOCATION_ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "COST_CENTER_ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "OFFICE_ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DEPARTMENT_ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "SECTION_ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "POSITION_ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_TYPE_ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_GROUP_ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_SUBGROUP_ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_LAYER_ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_LAYER_USED", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "JOB_ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "POSITION_JOB_ID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "MODIFY_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FULL_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HRM_CODE", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BOOKING_CODE", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STAFF_CODE", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTRACT_ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DIVISION_ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIFORM_ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TEAM_ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORKING_LOCATION_ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COST_CENTER_ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OFFICE_ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPARTMENT_ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SECTION_ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POSITION_ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_TYPE_ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_GROUP_ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_SUBGROUP_ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_LAYER_ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_LAYER_USED", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POSITION_JOB_ID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFY_DATE", DbType.DateTime, false));
         }
 
         /// <summary>
@@ -77,17 +77,17 @@ namespace GARRERIA.HRMBusiness.Uniform
                 {
                     // The IndexOf check keeps a repeated call from adding a table under a name
                     // that already exists in the DataSet.
-                    DataTable tableSite = GARRERIAMain.TableManager.CreateGARRERIATable(DataSet, "Hr_Site", "SITE_ID", "NAME");
+                    DataTable tableSite = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Site", "SITE_ID", "NAME");
                 }
                 //Thêm bảng Hr_Area
                 if (DataSet.Tables.IndexOf("Hr_Area") < 0)
                 {
-                    DataTable tableArea = GARRERIAMain.TableManager.CreateGARRERIATable(DataSet, "Hr_Area", "AREA_ID", "NAME");
+                    DataTable tableArea = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Area", "AREA_ID", "NAME");
                 }
                 //Thêm bảng Hr_Group
                 if (DataSet.Tables.IndexOf("Hr_Group") < 0)
                 {
-                    DataTable tableGroup = GARRERIAMain.TableManager.CreateGARRERIATable(DataSet, "Hr_Group", "GROUP_ID", "NAME");
+                    DataTable tableGroup = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Group", "GROUP_ID", "NAME");
                 }
             }
         }

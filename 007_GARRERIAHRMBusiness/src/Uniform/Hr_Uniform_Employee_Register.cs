@@ -82,29 +82,29 @@ namespace GARRERIA.HRMBusiness.Uniform
                 // shared DataSets do not reload it.
                 if (DataSet.Tables.IndexOf(TableNames.EMPLOYEE_COMBO) < 0)
                 {
-                    DataTable dt_Employee = GARRERIAMain.TableManager.GetCustomTable(DataSet, TableNames.EMPLOYEE_COMBO, TableNames.E0010, TableNames.Abbreviation);
+                    DataTable dt_Employee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.EMPLOYEE_COMBO, TableNames.E0010, TableNames.Abbreviation);
                 }
 
                 if (DataSet.Tables.IndexOf(TableNames.JOB_APPROVE_COMBO) < 0)
                 {
-                    DataTable dt_Proccess = GARRERIAMain.TableManager.GetCustomTable(DataSet, TableNames.JOB_APPROVE_COMBO, TableNames.JOB_APPROVE_DEPARTMENT, TableNames.Code);
+                    DataTable dt_Proccess = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.JOB_APPROVE_COMBO, TableNames.JOB_APPROVE_DEPARTMENT, TableNames.Code);
                 }
                 if (DataSet.Tables.IndexOf(TableNames.ShareDM.WORK_LOCATION_COMBO) < 0)
                 {
-                    DataTable dt_WorkLocations = GARRERIAMain.TableManager.GetCustomTable(DataSet, TableNames.ShareDM.WORK_LOCATION_COMBO, TableNames.ShareDM.WORK_LOCATION, TableNames.Abbreviation);
+                    DataTable dt_WorkLocations = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.ShareDM.WORK_LOCATION_COMBO, TableNames.ShareDM.WORK_LOCATION, TableNames.Abbreviation);
                 }
 
                 if (DataSet.Tables.IndexOf(TableNames.ORG_ONLY_DP_COMBO) < 0)
                 {
-                    DataTable dt_Department = GARRERIAMain.TableManager.GetCustomTable(DataSet, TableNames.ORG_ONLY_DP_COMBO, TableNames.ORG, TableNames.Abbreviation);
+                    DataTable dt_Department = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.ORG_ONLY_DP_COMBO, TableNames.ORG, TableNames.Abbreviation);
                 }
                 if (DataSet.Tables.IndexOf(TableNames.JOB_REQUEST_MASTER_COMBO) < 0)
                 {
-                    DataTable dt_Job = GARRERIAMain.TableManager.GetCustomTable(DataSet, TableNames.JOB_REQUEST_MASTER_COMBO, TableNames.JOB_REQUEST_MASTER, TableNames.Abbreviation);
+                    DataTable dt_Job = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.JOB_REQUEST_MASTER_COMBO, TableNames.JOB_REQUEST_MASTER, TableNames.Abbreviation);
                 }
                 if (DataSet.Tables.IndexOf(TableNames.ShareDM.Gender) < 0)
                 {
-                    DataTable dtGender = GARRERIAMain.TableManager.GetCustomTable(DataSet, TableNames.ShareDM.Gender, TableNames.ShareDM.Gender_LE, TableNames.Abbreviation);
+                    DataTable dtGender = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.ShareDM.Gender, TableNames.ShareDM.Gender_LE, TableNames.Abbreviation);
                 }
             }
         }

@@ -307,23 +307,23 @@ namespace GARRERIA.HRMBusiness.Uniform
         {
             if (DataSet.Tables.IndexOf(Uniform_Exchange_Field.VIEWNAME_CMS_EMPLOYEE_EMA) < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, Uniform_Exchange_Field.VIEWNAME_CMS_EMPLOYEE_EMA, Employee_Field.COLUMN_EMPLOYEE_NAME, EmployeeSQL.SQL_SELECT_VIEW_EMPLOYEE_EMA);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Uniform_Exchange_Field.VIEWNAME_CMS_EMPLOYEE_EMA, Employee_Field.COLUMN_EMPLOYEE_NAME, EmployeeSQL.SQL_SELECT_VIEW_EMPLOYEE_EMA);
             }
             if (DataSet.Tables.IndexOf(Uniform_Exchange_Field.VIEWNAME_UM_UNIT) < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, Uniform_Exchange_Field.VIEWNAME_UM_UNIT, Uniform_Exchange_Field.COLUMN_UM_UNIT_NAME, "select * from um_unit");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Uniform_Exchange_Field.VIEWNAME_UM_UNIT, Uniform_Exchange_Field.COLUMN_UM_UNIT_NAME, "select * from um_unit");
             }
             if (DataSet.Tables.IndexOf(Uniform_Exchange_Field.VIEWNAME_HR_UNIFORM_SIZE) < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, Uniform_Exchange_Field.VIEWNAME_HR_UNIFORM_SIZE, Uniform_Exchange_Field.COLUMN_HR_UNIFORM_SIZE_NAME, "Select * from hr_uniform_size");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Uniform_Exchange_Field.VIEWNAME_HR_UNIFORM_SIZE, Uniform_Exchange_Field.COLUMN_HR_UNIFORM_SIZE_NAME, "Select * from hr_uniform_size");
             }
             if (DataSet.Tables.IndexOf(Uniform_Exchange_Field.VIEWNAME_PR_ORG) < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, Uniform_Exchange_Field.VIEWNAME_PR_ORG, Uniform_Exchange_Field.COLUMN_PR_ORG_NAME, "select * from pr_organization");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Uniform_Exchange_Field.VIEWNAME_PR_ORG, Uniform_Exchange_Field.COLUMN_PR_ORG_NAME, "select * from pr_organization");
             }
             if (DataSet.Tables.IndexOf("VW_HR_UNIFORM") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "VW_HR_UNIFORM", Uniform_Exchange_Field.COLUMN_UNIFORM_NAME, Uniform_Exchange_SQL.SQL_SELECT_VIEW_HR_UNIFORM);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "VW_HR_UNIFORM", Uniform_Exchange_Field.COLUMN_UNIFORM_NAME, Uniform_Exchange_SQL.SQL_SELECT_VIEW_HR_UNIFORM);
                 DataTable tmp = DataSet.Tables["VW_HR_UNIFORM"];
                 // The uniform view is keyed on its id so that rows can be found by key.
                 tmp.PrimaryKey = new DataColumn[] { DataSet.Tables["VW_HR_UNIFORM"].Columns[Uniform_Field.COLUMN_ID] };
@@ -333,7 +333,7 @@ namespace GARRERIA.HRMBusiness.Uniform
                 // The "$O_Filter" token in the query text is replaced by the current user's
                 // organisation filter before loading.
                 string sqlstrFilter = Uniform_Exchange_SQL.SQL_SELECT_VIEW_PR_ORGANIZATION_IDS.Replace("$O_Filter", this.GetPrOrganizationFilter());
-                GARRERIAMain.TableManager.LoadTable(DataSet, Uniform_Exchange_Field.VIEWNAME_PR_ORGANIZATION_IDS, Uniform_Exchange_Field.COLUMN_PR_ORG_NAME, this.GetPrOrganizationFilter(), sqlstrFilter);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Uniform_Exchange_Field.VIEWNAME_PR_ORGANIZATION_IDS, Uniform_Exchange_Field.COLUMN_PR_ORG_NAME, this.GetPrOrganizationFilter(), sqlstrFilter);
             }
         }
 
@@ -344,13 +344,13 @@ namespace GARRERIA.HRMBusiness.Uniform
         public override void RefreshDm()
         {
 
-            GARRERIAMain.TableManager.LoadTable(DataSet, Uniform_Exchange_Field.VIEWNAME_CMS_EMPLOYEE_EMA, Employee_Field.COLUMN_EMPLOYEE_NAME, EmployeeSQL.SQL_SELECT_VIEW_EMPLOYEE_EMA);
-            GARRERIAMain.TableManager.LoadTable(DataSet, Uniform_Exchange_Field.VIEWNAME_UM_UNIT, Uniform_Exchange_Field.COLUMN_UM_UNIT_NAME, "select * from um_unit");
-            GARRERIAMain.TableManager.LoadTable(DataSet, Uniform_Exchange_Field.VIEWNAME_HR_UNIFORM_SIZE, Uniform_Exchange_Field.COLUMN_HR_UNIFORM_SIZE_NAME, "Select * from hr_uniform_size");
-            GARRERIAMain.TableManager.LoadTable(DataSet, Uniform_Exchange_Field.VIEWNAME_PR_ORG, Uniform_Exchange_Field.COLUMN_PR_ORG_NAME, "select * from pr_organization");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "VW_HR_UNIFORM", Uniform_Exchange_Field.COLUMN_UNIFORM_NAME, Uniform_Exchange_SQL.SQL_SELECT_VIEW_HR_UNIFORM);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Uniform_Exchange_Field.VIEWNAME_CMS_EMPLOYEE_EMA, Employee_Field.COLUMN_EMPLOYEE_NAME, EmployeeSQL.SQL_SELECT_VIEW_EMPLOYEE_EMA);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Uniform_Exchange_Field.VIEWNAME_UM_UNIT, Uniform_Exchange_Field.COLUMN_UM_UNIT_NAME, "select * from um_unit");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Uniform_Exchange_Field.VIEWNAME_HR_UNIFORM_SIZE, Uniform_Exchange_Field.COLUMN_HR_UNIFORM_SIZE_NAME, "Select * from hr_uniform_size");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Uniform_Exchange_Field.VIEWNAME_PR_ORG, Uniform_Exchange_Field.COLUMN_PR_ORG_NAME, "select * from pr_organization");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "VW_HR_UNIFORM", Uniform_Exchange_Field.COLUMN_UNIFORM_NAME, Uniform_Exchange_SQL.SQL_SELECT_VIEW_HR_UNIFORM);
             string sqlstrFilter = Uniform_Exchange_SQL.SQL_SELECT_VIEW_PR_ORGANIZATION_IDS.Replace("$O_Filter", this.GetPrOrganizationFilter());
-            GARRERIAMain.TableManager.LoadTable(DataSet, Uniform_Exchange_Field.VIEWNAME_PR_ORGANIZATION_IDS, Uniform_Exchange_Field.COLUMN_PR_ORG_NAME, this.GetPrOrganizationFilter(), sqlstrFilter);
+            GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Uniform_Exchange_Field.VIEWNAME_PR_ORGANIZATION_IDS, Uniform_Exchange_Field.COLUMN_PR_ORG_NAME, this.GetPrOrganizationFilter(), sqlstrFilter);
         }
 
         public override void LoadOtherDm(string table_name)
@@ -361,12 +361,12 @@ namespace GARRERIA.HRMBusiness.Uniform
                 // employee organisation column, so that the employee list is limited in the same
                 // way. Unlike LoadOtherDm(), this table is reloaded on every call.
                 string sqlstrFilter = Uniform_Exchange_SQL.SQL_SELECT_VIEW_CMS_EMPLOYEE_EMA_FILTER.Replace("$O_Filter", this.GetPrOrganizationFilter().Replace(Uniform_Exchange_Field.COLUMN_PR_ORGANIZATION_ID, Employee_Field.COLUMN_ORGANIZATION_ID));
-                GARRERIAMain.TableManager.LoadTable(DataSet, Uniform_Exchange_Field.REFERENCED_CMS_EMPLOYEE_EMA, Uniform_Exchange_Field.COLUMN_EMPLOYEE_NAME, this.GetOrganizationFilter(), sqlstrFilter);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Uniform_Exchange_Field.REFERENCED_CMS_EMPLOYEE_EMA, Uniform_Exchange_Field.COLUMN_EMPLOYEE_NAME, this.GetOrganizationFilter(), sqlstrFilter);
 
             }
             if (DataSet.Tables.IndexOf(Uniform_Exchange_Field.VIEWNAME_CMS_EMPLOYEE_EMA) < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, Uniform_Exchange_Field.VIEWNAME_CMS_EMPLOYEE_EMA, Employee_Field.COLUMN_EMPLOYEE_NAME, EmployeeSQL.SQL_SELECT_VIEW_EMPLOYEE_EMA);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Uniform_Exchange_Field.VIEWNAME_CMS_EMPLOYEE_EMA, Employee_Field.COLUMN_EMPLOYEE_NAME, EmployeeSQL.SQL_SELECT_VIEW_EMPLOYEE_EMA);
             }
         }
 

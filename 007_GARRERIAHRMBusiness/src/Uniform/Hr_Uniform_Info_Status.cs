@@ -39,11 +39,11 @@ namespace GARRERIA.HRMBusiness.Uniform
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(Allocated,ftsmain.ResourceManager.ReadKeyValue(ResourceManager.RESOURCE_STATUS, Hr_Uniform_Info_Status.Allocated)),
-                new ItemCombobox(Not_Allocated,ftsmain.ResourceManager.ReadKeyValue(ResourceManager.RESOURCE_STATUS, Hr_Uniform_Info_Status.Not_Allocated)),
-                new ItemCombobox(Expired,ftsmain.ResourceManager.ReadKeyValue(ResourceManager.RESOURCE_STATUS, Hr_Uniform_Info_Status.Expired)),
-                new ItemCombobox(No_Allocat,ftsmain.ResourceManager.ReadKeyValue(ResourceManager.RESOURCE_STATUS, Hr_Uniform_Info_Status.No_Allocat)),
-                new ItemCombobox(Eviction,ftsmain.ResourceManager.ReadKeyValue(ResourceManager.RESOURCE_STATUS, Hr_Uniform_Info_Status.Eviction)),
+                new ItemCombobox(Allocated,ftsmain.ResourceManager.GetLocalizedText(ResourceManager.RESOURCE_STATUS, Hr_Uniform_Info_Status.Allocated)),
+                new ItemCombobox(Not_Allocated,ftsmain.ResourceManager.GetLocalizedText(ResourceManager.RESOURCE_STATUS, Hr_Uniform_Info_Status.Not_Allocated)),
+                new ItemCombobox(Expired,ftsmain.ResourceManager.GetLocalizedText(ResourceManager.RESOURCE_STATUS, Hr_Uniform_Info_Status.Expired)),
+                new ItemCombobox(No_Allocat,ftsmain.ResourceManager.GetLocalizedText(ResourceManager.RESOURCE_STATUS, Hr_Uniform_Info_Status.No_Allocat)),
+                new ItemCombobox(Eviction,ftsmain.ResourceManager.GetLocalizedText(ResourceManager.RESOURCE_STATUS, Hr_Uniform_Info_Status.Eviction)),
             };
         }
 

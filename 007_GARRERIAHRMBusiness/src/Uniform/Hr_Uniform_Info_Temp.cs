@@ -105,20 +105,20 @@ namespace GARRERIA.HRMBusiness.Uniform
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Add(TableName, "Employee_ID", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Add(TableName, "Is_Selected", DbType.Boolean, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Add(TableName, "Uniform_ID", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Add(TableName, "Uniform_Name", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Add(TableName, "Org_Name", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Employee_ID", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Is_Selected", DbType.Boolean, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Uniform_ID", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Uniform_Name", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Org_Name", DbType.String, false));
 
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Add(TableName, "Org_ID", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Add(TableName, "Position_ID", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Add(TableName, "Staff_Status", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Add(TableName, "Dispensing_ID", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Add(TableName, "Amount_Uniform_Dispensered", DbType.Int64, false));//so luong phat ra
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Add(TableName, "Amount_Uniform_Wastage", DbType.Int64, false));//so luong hao
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Add(TableName, "Amount_Uniform_Exchange", DbType.Int64, false));//so luong thieu
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Add(TableName, "Uniform_List", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Org_ID", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Position_ID", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Staff_Status", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Dispensing_ID", DbType.String, false));
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Amount_Uniform_Dispensered", DbType.Int64, false));//so luong phat ra
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Amount_Uniform_Wastage", DbType.Int64, false));//so luong hao
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Amount_Uniform_Exchange", DbType.Int64, false));//so luong thieu
+            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Uniform_List", DbType.String, false));
 
             // Three fields per uniform: the bare ID holds the quantity on record, "_Num" the
             // allowance to date, and "_MaxRemain" the gap between them. Deleted rows are skipped
@@ -127,9 +127,9 @@ namespace GARRERIA.HRMBusiness.Uniform
             {
                 if (dr.RowState != DataRowState.Deleted)
                 {
-                    FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Add(TableName, dr["Uniform_ID"].ToString(), DbType.Int64, false));
-                    FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Add(TableName, dr["Uniform_ID"].ToString() + "_Num", DbType.Int64, false));
-                    FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.Add(TableName, dr["Uniform_ID"].ToString() + "_MaxRemain", DbType.Int64, false));
+                    FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, dr["Uniform_ID"].ToString(), DbType.Int64, false));
+                    FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, dr["Uniform_ID"].ToString() + "_Num", DbType.Int64, false));
+                    FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, dr["Uniform_ID"].ToString() + "_MaxRemain", DbType.Int64, false));
                 }
             }
 
@@ -180,7 +180,7 @@ namespace GARRERIA.HRMBusiness.Uniform
                 DataTable.Clear();
             }
 
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "Dispensing_ID", DbType.String, ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("Dispensing_ID")).ToString());
+            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "Dispensing_ID", DbType.String, ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("Dispensing_ID")).ToString());
             ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, DataSet, TableName);
 
             DataTable = base.DataSet.Tables[TableName];
@@ -413,7 +413,7 @@ namespace GARRERIA.HRMBusiness.Uniform
 
             if (DataSet.Tables.IndexOf("Att_Calendar") < 0)
             {
-                DataTable tbCalendar = ((GARRERIAMainBase)GARRERIAMain).TableManager.Load(DataSet, "Att_Calendar", "", "*");
+                DataTable tbCalendar = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Att_Calendar", "", "*");
             }
 
             if (DataSet.Tables.IndexOf("Hr_Uniform") < 0 || _list_Org_ID != string.Empty)
@@ -477,17 +477,17 @@ namespace GARRERIA.HRMBusiness.Uniform
 
             if (DataSet.Tables.IndexOf("Hr_Staff_Position") < 0)
             {
-                DataTable tbHr_Staff_Position = ((GARRERIAMainBase)GARRERIAMain).TableManager.Load(DataSet, "Hr_Staff_Position", "*");
+                DataTable tbHr_Staff_Position = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(DataSet, "Hr_Staff_Position", "*");
             }
 
             if (DataSet.Tables.IndexOf("Hr_Position") < 0)
             {
-                DataTable tbHr_Position = ((GARRERIAMainBase)GARRERIAMain).TableManager.Load(DataSet, "Hr_Position", "*");
+                DataTable tbHr_Position = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(DataSet, "Hr_Position", "*");
             }
 
             if (DataSet.Tables.IndexOf("Organization_DM4") < 0)
             {
-                DataTable tbOrganization_DM4 = ((GARRERIAMainBase)GARRERIAMain).TableManager.Load(DataSet, "Organization_DM4", "", "*");
+                DataTable tbOrganization_DM4 = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Organization_DM4", "", "*");
             }
         }
 
@@ -497,8 +497,8 @@ namespace GARRERIA.HRMBusiness.Uniform
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable tbCalendar = ((GARRERIAMainBase)GARRERIAMain).TableManager.Load(DataSet, "Att_Calendar", "", "*");
-            DataTable tbHr_Uniform = ((GARRERIAMainBase)GARRERIAMain).TableManager.Load(DataSet, "Hr_Uniform", "", "Uniform_ID,Uniform_Name,Uniform_Name_Short,Org_ID");
+            DataTable tbCalendar = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Att_Calendar", "", "*");
+            DataTable tbHr_Uniform = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Uniform", "", "Uniform_ID,Uniform_Name,Uniform_Name_Short,Org_ID");
         }
         #endregion
 

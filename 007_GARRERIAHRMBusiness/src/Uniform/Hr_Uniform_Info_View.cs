@@ -108,31 +108,31 @@ namespace GARRERIA.HRMBusiness.Uniform
             // Tạo các field
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
             
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Uniform_Info.Status, DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Status, DbType.Int16, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Uniform_Info.Employee_id, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Employee_id, DbType.String, false));
 
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Uniform_Info.Quantity_rq, DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Uniform_Info.Quantity_dk, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Uniform_Info.Quantity_yc, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Quantity_dk, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Quantity_yc, DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Uniform_Info.Quantity_sd, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Uniform_Info.Quantity_dk_zz, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Quantity_sd, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Quantity_dk_zz, DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Uniform_Info.Quantity_tt, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Quantity_tt, DbType.Int32, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Uniform_Info.Ngay_tra_tt, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Ngay_tra_tt, DbType.DateTime, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Uniform_Info.Ngay_at, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Uniform_Info.Ngay_at_dutoan, DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Uniform_Info.Position_id, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Uniform_Info.Org_id, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Uniform_Info.Uniform_Code, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Uniform_Info.Uniform_Name, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Uniform_Info.Unit_Count, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Uniform_Info.Unit_Price, DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Uniform_Info.Get_durability, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Ngay_at, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Ngay_at_dutoan, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Position_id, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Org_id, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Uniform_Code, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Uniform_Name, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Unit_Count, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Unit_Price, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Uniform_Info.Get_durability, DbType.Int32, false));
 
         }
 
@@ -146,7 +146,7 @@ namespace GARRERIA.HRMBusiness.Uniform
                 LoadOtherDm();
 
                 strSql = Functions.BuildString(HrmSql.fr_Hr_Uniform_Info_view_Load_Not_Allocated,
-                    GARRERIAMain.SystemVars.GetGARRERIACellString(GARRERIAVariables.Current_Date));
+                    GARRERIAMain.SystemVars.GetSystemVar(GARRERIAVariables.Current_Date));
                 if (Functions.StringNotEmpty(List_Org_ID))
                 {
                     strSql = Functions.StringAppend(strSql, " and emp.org_id in ", List_Org_ID);
@@ -282,21 +282,21 @@ namespace GARRERIA.HRMBusiness.Uniform
             // Load tất cả dữ liệu của loại đồng phục
             if (DataSet.Tables.IndexOf(Hr_Uniform.TableName) < 0)
             {
-                GARRERIAMain.TableManager.LoadTableIntoDataSet(DataSet, Hr_Uniform.TableName, Hr_Uniform.Uniform_id, Hr_Uniform.Uniform_Code);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Uniform.TableName, Hr_Uniform.Uniform_id, Hr_Uniform.Uniform_Code);
             }
 
             // Load tất cả dữ liệu của bảng cơ cấu tổ chức
             if (DataSet.Tables.IndexOf(Hr_Org_Structure.TableName) < 0)
             {
-                GARRERIAMain.TableManager.LoadTableIntoDataSet(DataSet, Hr_Org_Structure.TableName, Hr_Org_Structure.Org_ID, Hr_Org_Structure.Org_Code);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Org_Structure.TableName, Hr_Org_Structure.Org_ID, Hr_Org_Structure.Org_Code);
             }
             if (DataSet.Tables.IndexOf(Hr_Position_list.TableName) < 0)
             {
-                GARRERIAMain.TableManager.LoadTableIntoDataSet(DataSet, Hr_Position_list.TableName, Hr_Position_list.Position_ID, Hr_Position_list.Position_Code);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Position_list.TableName, Hr_Position_list.Position_ID, Hr_Position_list.Position_Code);
             }
             if (DataSet.Tables.IndexOf(Hr_Org_Structure_Link_Position_View.TableName) < 0)
             {
-                GARRERIAMain.TableManager.LoadTableIntoDataSet(DataSet, Hr_Org_Structure_Link_Position_View.TableName, Hr_Position_list.Position_ID, Hr_Position_list.Position_Code);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Org_Structure_Link_Position_View.TableName, Hr_Position_list.Position_ID, Hr_Position_list.Position_Code);
             }
             // Load dữ liệu vào bang danh mục loại đòng phục
             if (DataSet.Tables.IndexOf(Hr_Uniform_Dmtypelist.DMTableName) < 0)
@@ -350,13 +350,13 @@ namespace GARRERIA.HRMBusiness.Uniform
 
         public override void RefreshDm()
         {
-            DataTable dtUniform = GARRERIAMain.TableManager.LoadTableIntoDataSet(DataSet, Hr_Uniform.TableName, Hr_Uniform.Uniform_id, Hr_Uniform.Uniform_Code);
+            DataTable dtUniform = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Uniform.TableName, Hr_Uniform.Uniform_id, Hr_Uniform.Uniform_Code);
 
-            DataTable dtOrg = GARRERIAMain.TableManager.LoadTableIntoDataSet(DataSet, Hr_Org_Structure.TableName, Hr_Org_Structure.Org_ID, Hr_Org_Structure.Org_Code);
+            DataTable dtOrg = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Org_Structure.TableName, Hr_Org_Structure.Org_ID, Hr_Org_Structure.Org_Code);
 
-            DataTable dtPosition = GARRERIAMain.TableManager.LoadTableIntoDataSet(DataSet, Hr_Position_list.TableName, Hr_Position_list.Position_ID, Hr_Position_list.Position_Code);
+            DataTable dtPosition = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Position_list.TableName, Hr_Position_list.Position_ID, Hr_Position_list.Position_Code);
 
-            DataTable dtPosition_Link_Org = GARRERIAMain.TableManager.LoadTableIntoDataSet(DataSet, Hr_Org_Structure_Link_Position_View.TableName, Hr_Position_list.Position_ID, Hr_Position_list.Position_Code);
+            DataTable dtPosition_Link_Org = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Org_Structure_Link_Position_View.TableName, Hr_Position_list.Position_ID, Hr_Position_list.Position_Code);
         }
 
         public override DataRow AddNew()

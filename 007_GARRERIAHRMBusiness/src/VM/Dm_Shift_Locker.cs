@@ -79,59 +79,59 @@ namespace GARRERIA.HRMBusiness.VM
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Dm_Shift_Locker_Fields.fr_key, DbType.Guid, TableStruct.Fr_key_IsPK==1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_Shift_Locker_Fields.fr_key, DbType.Guid, TableStruct.Fr_key_IsPK==1));
 
            
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Dm_Shift_Locker_Fields.employeeId, DbType.String, TableStruct.EmployeeId_IsPK==1));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_Shift_Locker_Fields.employeeId, DbType.String, TableStruct.EmployeeId_IsPK==1));
            
            
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Dm_Shift_Locker_Fields.lockerStatus, DbType.String, TableStruct.LockerStatus_IsPK==1));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_Shift_Locker_Fields.lockerStatus, DbType.String, TableStruct.LockerStatus_IsPK==1));
            
            
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Dm_Shift_Locker_Fields.shiftWorkShopId, DbType.String, TableStruct.ShiftWorkShopId_IsPK==1));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_Shift_Locker_Fields.shiftWorkShopId, DbType.String, TableStruct.ShiftWorkShopId_IsPK==1));
            
            
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Dm_Shift_Locker_Fields.shiftFloopId, DbType.String, TableStruct.ShiftFloopId_IsPK==1));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_Shift_Locker_Fields.shiftFloopId, DbType.String, TableStruct.ShiftFloopId_IsPK==1));
            
            
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Dm_Shift_Locker_Fields.lockerId, DbType.String, TableStruct.LockerId_IsPK==1));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_Shift_Locker_Fields.lockerId, DbType.String, TableStruct.LockerId_IsPK==1));
            
            
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Dm_Shift_Locker_Fields.note, DbType.String, TableStruct.Note_IsPK==1));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_Shift_Locker_Fields.note, DbType.String, TableStruct.Note_IsPK==1));
            
            
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Dm_Shift_Locker_Fields.slevel5, DbType.String, TableStruct.Slevel5_IsPK==1));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_Shift_Locker_Fields.slevel5, DbType.String, TableStruct.Slevel5_IsPK==1));
            
            
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Dm_Shift_Locker_Fields.slevel6, DbType.String, TableStruct.Slevel6_IsPK==1));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_Shift_Locker_Fields.slevel6, DbType.String, TableStruct.Slevel6_IsPK==1));
            
            
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Dm_Shift_Locker_Fields.slevel7, DbType.String, TableStruct.Slevel7_IsPK==1));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_Shift_Locker_Fields.slevel7, DbType.String, TableStruct.Slevel7_IsPK==1));
            
            
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Dm_Shift_Locker_Fields.flag, DbType.String, TableStruct.Flag_IsPK==1));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_Shift_Locker_Fields.flag, DbType.String, TableStruct.Flag_IsPK==1));
            
            
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Dm_Shift_Locker_Fields.updateby, DbType.String, TableStruct.Updateby_IsPK==1));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_Shift_Locker_Fields.updateby, DbType.String, TableStruct.Updateby_IsPK==1));
            
            
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Dm_Shift_Locker_Fields.updatedt, DbType.DateTime, TableStruct.Updatedt_IsPK==1));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_Shift_Locker_Fields.updatedt, DbType.DateTime, TableStruct.Updatedt_IsPK==1));
            
            
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Dm_Shift_Locker_Fields.slevel1, DbType.String, TableStruct.Slevel1_IsPK==1));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_Shift_Locker_Fields.slevel1, DbType.String, TableStruct.Slevel1_IsPK==1));
            
            
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Dm_Shift_Locker_Fields.slevel2, DbType.String, TableStruct.Slevel2_IsPK==1));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_Shift_Locker_Fields.slevel2, DbType.String, TableStruct.Slevel2_IsPK==1));
            
            
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Dm_Shift_Locker_Fields.slevel3, DbType.String, TableStruct.Slevel3_IsPK==1));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_Shift_Locker_Fields.slevel3, DbType.String, TableStruct.Slevel3_IsPK==1));
            
            
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Dm_Shift_Locker_Fields.slevel4, DbType.String, TableStruct.Slevel4_IsPK==1));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_Shift_Locker_Fields.slevel4, DbType.String, TableStruct.Slevel4_IsPK==1));
            
            
                 // CreatedDT is registered as a string, unlike updatedt, which is a DateTime.
-                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, Dm_Shift_Locker_Fields.CreatedDT, DbType.String, TableStruct.CreatedDT_IsPK == 1));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Dm_Shift_Locker_Fields.CreatedDT, DbType.String, TableStruct.CreatedDT_IsPK == 1));
 
             // AUTOID is listed as excluded, so it stays out of the handled fields.
             ExcludedFieldList = Dm_Shift_Locker_Fields.AUTOID + "";
@@ -357,25 +357,25 @@ namespace GARRERIA.HRMBusiness.VM
         {
             if (this.DataSet.Tables.IndexOf("Hr_Employee") < 0)
             {
-               this.GARRERIAMain.TableManager.AddEmptyTable(this.DataSet, "Hr_Employee");
+               this.GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, "Hr_Employee");
             }
 
             if (this.DataSet.Tables.IndexOf("Hr_Shift_Workshop") < 0)
             {
-                this.GARRERIAMain.TableManager.AddEmptyTable(this.DataSet, "Hr_Shift_Workshop");
+                this.GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, "Hr_Shift_Workshop");
             }
 
             if (this.DataSet.Tables.IndexOf("Hr_Locker_Details") < 0)
             {
-                this.GARRERIAMain.TableManager.AddEmptyTable(this.DataSet, "Hr_Locker_Details");
+                this.GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, "Hr_Locker_Details");
             }
             if (this.DataSet.Tables.IndexOf("Dm_Shift_Locker") < 0)
             {
-                this.GARRERIAMain.TableManager.AddEmptyTable(this.DataSet, "Dm_Shift_Locker");
+                this.GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, "Dm_Shift_Locker");
             }
             if (this.DataSet.Tables.IndexOf("Dm_Hr_LockerCard_ALL") < 0)
             {
-                this.GARRERIAMain.TableManager.AddEmptyTable(this.DataSet, "Dm_Hr_LockerCard_ALL");
+                this.GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, "Dm_Hr_LockerCard_ALL");
             }
             //Hr_Locker_Status
             //Hr_Recall_Reason

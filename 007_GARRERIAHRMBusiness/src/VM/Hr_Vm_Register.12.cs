@@ -28,7 +28,7 @@ namespace GARRERIA.HRMBusiness.VM
             string content = string.Empty;
             try
             {               
-                if (System.Convert.ToBoolean(GarreriaMain.SystemVars.get_Value("Hr_TraApproval.Send_Mail"))) return;
+                if (System.Convert.ToBoolean(GarreriaMain.SystemVars.GetSystemVar("Hr_TraApproval.Send_Mail"))) return;
                 // Stops without sending when the transfer config for this employee, department and
                 // position does not allow e-mail.
                 if (!Job_Tran_Config.IsSendEmail(GarreriaMain, Row["Emp_Id"].ToString(), Row["Admin_Dept_Id"].ToString(), Row["Pos_Id"].ToString()))

@@ -248,7 +248,7 @@ FROM     dbo.VM_Register WHERE register_date = @scheduleDate AND dbo.Get_Departm
             // GetListEmployeeName to use; later calls reuse it.
             if (DataSet.Tables.IndexOf("Hr_Employee") < 0)
             {
-                DataTable Hr_Employee = GARRERIAMain.TableManager.CreateTable(DataSet, "Hr_Employee", "employee_id",
+                DataTable Hr_Employee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", "employee_id",
                     "employee_code, employee_name");
             }
 

@@ -127,7 +127,7 @@ namespace GARRERIA.HRMBusiness.VM
             // names up in it by primary key.
             if(DataSet.Tables.IndexOf("DM_EMPLOYEE") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTables(DataSet, "DM_EMPLOYEE");
+                this.GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "DM_EMPLOYEE");
             }
             
             foreach (DataRow row in this.DataTable.Rows) {

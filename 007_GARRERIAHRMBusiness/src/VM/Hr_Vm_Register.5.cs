@@ -22,13 +22,13 @@ namespace GARRERIA.HRMBusiness.VM
                         // The department list is loaded only for the desktop client; on the web
                         // this table is never created here, so web code must not expect it in the
                         // DataSet.
-                        DataTable deptTable = this.GARRERIAMain.TableManager.CreateDataTable(this.DataSet, GARRERIADmUtility.PHONG_BAN, IFTSTableName.DeptId, IFTSTableName.DeptName);
+                        DataTable deptTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIADmUtility.PHONG_BAN, IFTSTableName.DeptId, IFTSTableName.DeptName);
                     }
                 }
 
                 if (this.DataSet.Tables.IndexOf(GARRERIADmUtility.EMPLOYEE) < 0)
                 {
-                    DataTable employeeTable = this.GARRERIAMain.TableManager.CreateDataTable(this.DataSet, GARRERIADmUtility.EMPLOYEE, IFTSTableName.RowId, IFTSTableName.UserName);
+                    DataTable employeeTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIADmUtility.EMPLOYEE, IFTSTableName.RowId, IFTSTableName.UserName);
                 }
 
                 if (this.DataSet.Tables.IndexOf(GARRERIADmUtility.ORGUNIT) < 0)
@@ -41,14 +41,14 @@ namespace GARRERIA.HRMBusiness.VM
 
                 if (this.DataSet.Tables.IndexOf(GARRERIADmUtility.LOAI_LAMTHEM) < 0)
                 {
-                    DataTable overtimeTypeTable = this.GARRERIAMain.TableManager.CreateDataTable(this.DataSet, GARRERIADmUtility.LOAI_LAMTHEM, IFTSTableName.RowId, IFTSTableName.Name);
+                    DataTable overtimeTypeTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIADmUtility.LOAI_LAMTHEM, IFTSTableName.RowId, IFTSTableName.Name);
                 }
 
                 if (this.DataSet.Tables.IndexOf(GARRERIADmUtility.VM_LOAIVANTHU) < 0)
                 {
                     // Unlike the other lists, request types are filtered to the vehicle group by
                     // the extra argument.
-                    DataTable requestTypeTable = this.GARRERIAMain.TableManager.CreateDataTable(this.DataSet, GARRERIADmUtility.VM_LOAIVANTHU, IFTSTableName.RowId, IFTSTableName.Name,Job_Tran_Group.VEHICLE);
+                    DataTable requestTypeTable = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, GARRERIADmUtility.VM_LOAIVANTHU, IFTSTableName.RowId, IFTSTableName.Name,Job_Tran_Group.VEHICLE);
                 }
 
                 if (this.DataSet.Tables.IndexOf(GARRERIADmUtility.Job_Tran_Status) < 0)
@@ -63,17 +63,17 @@ namespace GARRERIA.HRMBusiness.VM
                     string group = GARRERIADmUtility.WSED300;
                     // Teams are keyed by process standard id rather than row id and limited to the
                     // given group.
-                    DataTable teamTable = this.GARRERIAMain.TableManager.CreateDataTable(this.DataSet, GARRERIADmUtility.PR_TEAM, GARRERIADmUtility.ProcessStandardID, IFTSTableName.DeptName, group);
+                    DataTable teamTable = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, GARRERIADmUtility.PR_TEAM, GARRERIADmUtility.ProcessStandardID, IFTSTableName.DeptName, group);
                 }
 
                 if (this.DataSet.Tables.IndexOf(GARRERIADmUtility.LOAI_HOPDONG) < 0)
                 {
-                    DataTable contractTypeTable = this.GARRERIAMain.TableManager.CreateDataTable(this.DataSet, GARRERIADmUtility.LOAI_HOPDONG, IFTSTableName.RowId, IFTSTableName.Name);
+                    DataTable contractTypeTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIADmUtility.LOAI_HOPDONG, IFTSTableName.RowId, IFTSTableName.Name);
                 }
 
                 if (this.DataSet.Tables.IndexOf(GARRERIADmUtility.Job_PrintCount) < 0)
                 {
-                    DataTable printCountTable = this.GARRERIAMain.TableManager.CreateDataTable(this.DataSet, GARRERIADmUtility.Job_PrintCount, IFTSTableName.RowId, IFTSTableName.UserName);
+                    DataTable printCountTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIADmUtility.Job_PrintCount, IFTSTableName.RowId, IFTSTableName.UserName);
                 }
             }
             
@@ -82,10 +82,10 @@ namespace GARRERIA.HRMBusiness.VM
         public override void RefreshDm()
         {
             // No existence checks here, so each list is rebuilt on every refresh.
-            DataTable dt2 = this.GARRERIAMain.TableManager.CreateDataTable(this.DataSet, GARRERIADmUtility.EMPLOYEE, IFTSTableName.RowId, IFTSTableName.UserName);
+            DataTable dt2 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIADmUtility.EMPLOYEE, IFTSTableName.RowId, IFTSTableName.UserName);
             // This reload passes no group argument, so it differs from the vehicle-only request
             // type list built in LoadOtherDm.
-            DataTable dt3 = this.GARRERIAMain.TableManager.CreateDataTable(this.DataSet, GARRERIADmUtility.VM_LOAIVANTHU, IFTSTableName.RowId, IFTSTableName.Name);
+            DataTable dt3 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIADmUtility.VM_LOAIVANTHU, IFTSTableName.RowId, IFTSTableName.Name);
             // If the organisation table is still in the DataSet, adding a second table with the
             // same name throws a DuplicateNameException.
             this.DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());

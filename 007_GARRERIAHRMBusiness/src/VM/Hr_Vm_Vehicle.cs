@@ -71,7 +71,7 @@ namespace GARRERIA.HRMBusiness.VM
             // duplicate the field entries.
             this.FieldCollection = new List<FieldInfo>();
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "id"
                     , DbType.Int32,
@@ -79,7 +79,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "vm_id"
                     , DbType.Int32,
@@ -87,7 +87,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "vm_type"
                     , DbType.String,
@@ -95,7 +95,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "vm_price_kms"
                     , DbType.Decimal,
@@ -103,7 +103,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "vm_licence_plate"
                     , DbType.Int32,
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "vm_car_test_date"
                     , DbType.DateTime,
@@ -119,7 +119,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "vm_price"
                     , DbType.Decimal,
@@ -127,7 +127,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "active"
                     , DbType.Int32,
@@ -135,7 +135,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "modified_by"
                     , DbType.Int32,
@@ -143,7 +143,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "modified_date"
                     , DbType.DateTime,
@@ -151,7 +151,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "fill_name"
                     , DbType.Int32,
@@ -159,7 +159,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "vm_register_status"
                     , DbType.String,
@@ -167,7 +167,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "start_time"
                     , DbType.DateTime,
@@ -175,7 +175,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "end_time"
                     , DbType.DateTime,
@@ -183,7 +183,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "is_chanfe"
                     , DbType.Int32,
@@ -191,7 +191,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "is_use"
                     , DbType.Int32,
@@ -199,7 +199,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "vm_jobs_level_id"
                     , DbType.Int32,
@@ -207,7 +207,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "vm_km"
                     , DbType.Int32,
@@ -215,7 +215,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "vm_cost_hour"
                     , DbType.Decimal,
@@ -223,7 +223,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "org_img"
                     , DbType.String,
@@ -231,7 +231,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "vm_related_person"
                     , DbType.String,
@@ -239,7 +239,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "vm_note"
                     , DbType.String,
@@ -247,7 +247,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "reason"
                     , DbType.String,
@@ -255,7 +255,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "vm_over_night_stay_price"
                     , DbType.Decimal,
@@ -263,7 +263,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "vm_meal_price"
                     , DbType.Decimal,
@@ -271,7 +271,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "org_process_approve_id"
                     , DbType.Int32,
@@ -279,7 +279,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "org_id"
                     , DbType.Int32,
@@ -287,7 +287,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "created_date"
                     , DbType.DateTime,
@@ -295,7 +295,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "created_by"
                     , DbType.Int32,
@@ -303,7 +303,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "is_book"
                     , DbType.Int32,
@@ -311,7 +311,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "licence"
                     , DbType.Int32,
@@ -319,7 +319,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "fuel_quota"
                     , DbType.Decimal,
@@ -327,7 +327,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "mau"
                     , DbType.String,
@@ -335,7 +335,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "brand"
                     , DbType.String,
@@ -343,7 +343,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "label"
                     , DbType.String,
@@ -351,7 +351,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "type_car"
                     , DbType.String,
@@ -359,7 +359,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "is_chargepoint"
                     , DbType.Int32,
@@ -367,7 +367,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "owner_type"
                     , DbType.String,
@@ -375,7 +375,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "is_use_fuel"
                     , DbType.Int32,
@@ -383,7 +383,7 @@ namespace GARRERIA.HRMBusiness.VM
                     ));
 
             this.FieldCollection.Add(
-                this.GARRERIAMain.FieldManager.CreateField(
+                this.GARRERIAMain.FieldManager.GetFieldInfo(
                     this.TableName,
                     "vm_charge_point_price"
                     , DbType.Decimal,
@@ -513,7 +513,7 @@ namespace GARRERIA.HRMBusiness.VM
 
             if (this.DataSet.Tables.IndexOf("Pr_Booking_Vehicle_Detail") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.GetSingleTable(this.DataSet, "Pr_Booking_Vehicle_Detail", "Hr_Vm_Booking_Vehicle_Detail_select_Pr", "20002");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Booking_Vehicle_Detail", "Hr_Vm_Booking_Vehicle_Detail_select_Pr", "20002");
             }
         }
 

@@ -53,54 +53,54 @@ namespace GARRERIA.HRMBusiness.VM
         {
             FieldCollection = new List<FieldInfo>();
             //Load fields
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 7285.S(), DbType.Int64, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493067.S(), DbType.Int64, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493102.S(), DbType.Int64, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3490159.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493135.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493182.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493203.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493234.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493269.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493298.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493321.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 314689.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 188217.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 147076.S(), DbType.Int64, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 585610.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493350.S(), DbType.DateTime, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493381.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493418.S(), DbType.DateTime, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493453.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493500.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493535.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493570.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493601.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493622.S(), DbType.DateTime, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493655.S(), DbType.Boolean, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493678.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 421877.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493729.S(), DbType.Int64, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493758.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493803.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3490134.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 215411.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 723490.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 1248594.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 79309.S(), DbType.Decimal, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493830.S(), DbType.Decimal, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493861.S(), DbType.Decimal, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493886.S(), DbType.Decimal, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493921.S(), DbType.Decimal, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3493970.S(), DbType.Decimal, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3494017.S(), DbType.String, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3494068.S(), DbType.Decimal, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3494093.S(), DbType.Decimal, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3494118.S(), DbType.Int64, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3494143.S(), DbType.Int64, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3494198.S(), DbType.Int64, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3494247.S(), DbType.Int64, 1.S()));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, 3494292.S(), DbType.Int64, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 7285.S(), DbType.Int64, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493067.S(), DbType.Int64, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493102.S(), DbType.Int64, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3490159.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493135.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493182.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493203.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493234.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493269.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493298.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493321.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 314689.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 188217.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 147076.S(), DbType.Int64, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 585610.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493350.S(), DbType.DateTime, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493381.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493418.S(), DbType.DateTime, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493453.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493500.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493535.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493570.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493601.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493622.S(), DbType.DateTime, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493655.S(), DbType.Boolean, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493678.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 421877.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493729.S(), DbType.Int64, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493758.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493803.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3490134.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 215411.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 723490.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 1248594.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 79309.S(), DbType.Decimal, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493830.S(), DbType.Decimal, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493861.S(), DbType.Decimal, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493886.S(), DbType.Decimal, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493921.S(), DbType.Decimal, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3493970.S(), DbType.Decimal, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3494017.S(), DbType.String, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3494068.S(), DbType.Decimal, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3494093.S(), DbType.Decimal, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3494118.S(), DbType.Int64, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3494143.S(), DbType.Int64, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3494198.S(), DbType.Int64, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3494247.S(), DbType.Int64, 1.S()));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 3494292.S(), DbType.Int64, 1.S()));
             ExcludedFieldList = 3494325.S();
         }
         public override void LoadData()
@@ -165,7 +165,7 @@ namespace GARRERIA.HRMBusiness.VM
             if (DataSet.Tables.IndexOf(85069.S()) < 0)
             {
                 string strSqlCommand = 3479829.S();
-                GARRERIAMain.TableManager.GetNewTable(DataSet, 105930.S(), 3481311.S(), 358002.S(), strSqlCommand);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, 105930.S(), 3481311.S(), 358002.S(), strSqlCommand);
             }
             if (DataSet.Tables.IndexOf(31283.S()) < 0)
             {
@@ -175,13 +175,13 @@ namespace GARRERIA.HRMBusiness.VM
             }
             if (DataSet.Tables.IndexOf(609487.S()) < 0)
             {
-                GARRERIAMain.TableManager.GetNewTable(DataSet, 609487.S(), 5553.S(), 31517.S());
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, 609487.S(), 5553.S(), 31517.S());
             }
             // This runs after the first block, which creates a table under the same name, so it
             // only takes effect when that first block was skipped and the table is still missing.
             if (DataSet.Tables.IndexOf(105930.S()) < 0)
             {
-                GARRERIAMain.TableManager.GetNewTable(DataSet, 105930.S(), 5553.S(), 31517.S());
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, 105930.S(), 5553.S(), 31517.S());
             }
 
         }

@@ -176,7 +176,7 @@ namespace GARRERIA.HRMUI.ASM
                 // pAsset_No then stays empty, so the record is still treated as unnumbered.
                 if (pAs_Assets.Check_Assets_No(AssetNoText.Textbox.EditValue.ToString().Trim()))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(Resources.StringTable.Get(1649910)));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(Resources.StringTable.Get(1649910)));
                     FocusControl = AssetNoText;
                 }
                 else
@@ -232,7 +232,7 @@ namespace GARRERIA.HRMUI.ASM
                     // their previous value and focus is forced back to the field.
                     if (pAs_Assets.Check_Assets_No(AssetNoText.Textbox.EditValue.ToString().Trim()))
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(Resources.StringTable.Get(1649910)));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(Resources.StringTable.Get(1649910)));
                         FocusControl = AssetNoText;
                         AssetNoText.Textbox.Focus();
                         return;

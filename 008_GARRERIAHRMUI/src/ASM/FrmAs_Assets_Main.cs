@@ -116,9 +116,9 @@ namespace GARRERIA.HRMUI.ASM
 
             // Each caption is looked up in the resources by control name, and the designer text is
             // the fallback when no entry exists.
-            groupControl_Maintain.Text = mGARRERIAMain.ResourceManager.GetString(groupControl_Maintain.Name, groupControl_Maintain.Text);
-            groupControl_AssetList.Text = mGARRERIAMain.ResourceManager.GetString(groupControl_AssetList.Name, groupControl_AssetList.Text);
-            groupControl_ComponentList.Text = mGARRERIAMain.ResourceManager.GetString(groupControl_ComponentList.Name, groupControl_ComponentList.Text);
+            groupControl_Maintain.Text = mGARRERIAMain.ResourceManager.GetLocalizedText(groupControl_Maintain.Name, groupControl_Maintain.Text);
+            groupControl_AssetList.Text = mGARRERIAMain.ResourceManager.GetLocalizedText(groupControl_AssetList.Name, groupControl_AssetList.Text);
+            groupControl_ComponentList.Text = mGARRERIAMain.ResourceManager.GetLocalizedText(groupControl_ComponentList.Name, groupControl_ComponentList.Text);
 
         }
         public override void LoadLayout(GARRERIAMain ftsmain)
@@ -193,7 +193,7 @@ namespace GARRERIA.HRMUI.ASM
             {
                 if (IsEdit())
                 {
-                    DialogResult dlgRes = GARRERIAMessageBox.ShowYesNoCancelMessage(mGARRERIAMain.MsgManager.GetMsgString("HU0033"));
+                    DialogResult dlgRes = GARRERIAMessageBox.ShowYesNoCancelMessage(mGARRERIAMain.MsgManager.Localize("HU0033"));
                     if (dlgRes == DialogResult.Yes)
                     {
                         try
@@ -204,7 +204,7 @@ namespace GARRERIA.HRMUI.ASM
                             DialogResult = DialogResult.Abort;
                             Update_record_();
 
-                            GARRERIAMessageBox.ShowInfoMessage(mGARRERIAMain.MsgManager.GetMsgString("SY0080"));
+                            GARRERIAMessageBox.ShowInfoMessage(mGARRERIAMain.MsgManager.Localize("SY0080"));
                             DialogResult = DialogResult.OK;
                             base.OnClosing(e);
                         }
@@ -253,7 +253,7 @@ namespace GARRERIA.HRMUI.ASM
         {
             try
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(mGARRERIAMain.MsgManager.GetMsgString("PCUI0059")) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(mGARRERIAMain.MsgManager.Localize("PCUI0059")) == DialogResult.Yes)
                 {
                     // A child that was never opened is created here, so that its stored records
                     // are still deleted with the asset.
@@ -308,7 +308,7 @@ namespace GARRERIA.HRMUI.ASM
             mFrmAs_Assets_Component_Maintain_EditList.UpdateRecord();
             mFrmAs_Assets_Software_EditList.UpdateRecord();
 
-            ShowToolBarMSG(mGARRERIAMain.MsgManager.GetMsgString("SY0080"));
+            ShowToolBarMSG(mGARRERIAMain.MsgManager.Localize("SY0080"));
         }
         private void Save_and_hide()
         {
@@ -519,7 +519,7 @@ namespace GARRERIA.HRMUI.ASM
         {
             try
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("Hu_Emp_TaxIncome_Detail_Main", "Xóa hàng")) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Hu_Emp_TaxIncome_Detail_Main", "Xóa hàng")) == DialogResult.Yes)
                 {
                     mis_open_detail = true;
                     Update_record_();

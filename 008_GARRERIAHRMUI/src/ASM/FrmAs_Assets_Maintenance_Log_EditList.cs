@@ -200,7 +200,7 @@ namespace GARRERIA.HRMUI.ASM
                     if (dr.Length > 0)
                     {
                         e.Cancel = true;
-                        string sMsg = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString("Sửa kế hoạch bảo trì bị hạn chế . Kế hoạch này cần phải bắt đầu sau ngày '{0}'",
+                        string sMsg = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Sửa kế hoạch bảo trì bị hạn chế . Kế hoạch này cần phải bắt đầu sau ngày '{0}'",
                             "Thời gian bắt đầu kế hoạch trước đó là: {1} Thời gian kết thúc kế hoạch trước đó là: {2}. Vui lòng liên hệ quản trị viên để được hỗ trợ");
                         DateTime date = Convert.ToDateTime(dr[0][StringTable.Get(2300727)]);
                         string sDate = String.Format(date.ToString(SystemConst.DateTimeDisplayFormat));
@@ -280,7 +280,7 @@ namespace GARRERIA.HRMUI.ASM
         {
             try
             {
-                string message = GARRERIAMain.ResourceManager.GetString("h03170156", StringTable.Get(2300822));
+                string message = GARRERIAMain.ResourceManager.GetLocalizedText("h03170156", StringTable.Get(2300822));
                 DateTime date = Convert.ToDateTime(dtpFromDate.DateTime.EditValue);
                 string sDate = String.Format(date.ToString(SystemConst.DateTimeDisplayFormat));
                 date = Convert.ToDateTime(dtpToDate.DateTime.EditValue);
@@ -291,18 +291,18 @@ namespace GARRERIA.HRMUI.ASM
                     // A period whose name contains either message text locks all asset types. Any
                     // other period locks only Asset_TSLD. This match depends on the text the
                     // message manager returns.
-                    if (p.ReportPeriodName.Contains(GARRERIAMain.MsgManager.GetMessage("EPH05500151")) || p.ReportPeriodName.Contains(GARRERIAMain.MsgManager.GetMessage("EPH05500644")))
+                    if (p.ReportPeriodName.Contains(GARRERIAMain.MsgManager.Localize("EPH05500151")) || p.ReportPeriodName.Contains(GARRERIAMain.MsgManager.Localize("EPH05500644")))
                     {
                         if (obj.AddNewLock(Convert.ToDateTime(dtpFromDate.DateTime.EditValue), Convert.ToDateTime(dtpToDate.DateTime.EditValue), SystemDictionary.Hrm_assets_type_sc, DatabaseCommon.Asset_All_Type))
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("180317_05", "b180317_04"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("180317_05", "b180317_04"));
                         }
                     }
                     else
                     {
                         if (obj.AddNewLock(Convert.ToDateTime(dtpFromDate.DateTime.EditValue), Convert.ToDateTime(dtpToDate.DateTime.EditValue), SystemDictionary.Hrm_assets_type_sc, DatabaseCommon.Asset_TSLD))
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("180317_05", "b180317_04"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("180317_05", "b180317_04"));
                         }
                     }
                     // Runs whether or not AddNewLock reported success.

@@ -211,7 +211,7 @@ namespace GARRERIA.HRMUI.ASM
                     if (dr.Length > 0)
                     {
                         string msg ="";
-                        msg= GARRERIAMain.ResourceManager.GetString(ConstantMessage.C1191, "Đã thực hiện bảo trì sau ngày đến hạn bảo trì.\n\nThời gian bảo trì thực tế: từ {0} đến {1}");
+                        msg= GARRERIAMain.ResourceManager.GetLocalizedText(ConstantMessage.C1191, "Đã thực hiện bảo trì sau ngày đến hạn bảo trì.\n\nThời gian bảo trì thực tế: từ {0} đến {1}");
                         // The notice shows DATE and DUEDATE from the first matching row, not from
                         // the focused row, in day-first format.
                         GARRERIAMessageBox.ShowInfoMessage(string.Format(msg, Convert.ToDateTime(dr[0][ConstantTable.As_Assets_Maintenance_Log_DATE]).ToString("dd/MM/yyyy"), Convert.ToDateTime(dr[0][ConstantTable.As_Assets_Maintenance_Log_DUEDATE]).ToString("dd/MM/yyyy")));
@@ -378,7 +378,7 @@ namespace GARRERIA.HRMUI.ASM
         {
             try
             {
-                String mgs = GARRERIAMain.ResourceManager.GetString(ConstantMessage.C1681, "Khóa dữ liệu bảo trì từ ngày {0} đến ngày {1}?");
+                String mgs = GARRERIAMain.ResourceManager.GetLocalizedText(ConstantMessage.C1681, "Khóa dữ liệu bảo trì từ ngày {0} đến ngày {1}?");
                 if (GARRERIAMessageBox.ShowYesNoMessage(String.Format(mgs, Convert.ToDateTime(dtpFromDate.DateTime.EditValue).ToString("dd/MM/yyyy"), Convert.ToDateTime(dtpToDate.DateTime.EditValue).ToString("dd/MM/yyyy"))) == System.Windows.Forms.DialogResult.Yes)
                 {
 
@@ -390,18 +390,18 @@ namespace GARRERIA.HRMUI.ASM
                      
                     // When the period name contains either message text, the lock applies to all
                     // services. Otherwise it covers only maintenance log data.
-                    if (repot.ReportPeriodName.Contains(GARRERIAMain.MsgManager.GetMessageId( ConstantMessage.M0014))|| repot.ReportPeriodName.Contains(GARRERIAMain.MsgManager.GetMessageId(ConstantMessage.M0081)))
+                    if (repot.ReportPeriodName.Contains(GARRERIAMain.MsgManager.Localize( ConstantMessage.M0014))|| repot.ReportPeriodName.Contains(GARRERIAMain.MsgManager.Localize(ConstantMessage.M0081)))
                     {
                         if (objasms_id_lock.AddNewLock(Convert.ToDateTime(dtpFromDate.DateTime.EditValue), Convert.ToDateTime(dtpToDate.DateTime.EditValue), ConstantVariable.lockctrName_LCK, ConstantVariable.lockService_ALL))
                         {
                             // The confirmation appears only when AddNewLock returns true.
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(ConstantMessage.C1870, ConstantMessage.C2833));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(ConstantMessage.C1870, ConstantMessage.C2833));
                         }
                     }
                     else
                         if (objasms_id_lock.AddNewLock(Convert.ToDateTime(dtpFromDate.DateTime.EditValue), Convert.ToDateTime(dtpToDate.DateTime.EditValue), ConstantVariable.lockctrName_LCK, ConstantsName.Class_Assets_Maintenance_Log))
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(ConstantMessage.C1870, ConstantMessage.C2833));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(ConstantMessage.C1870, ConstantMessage.C2833));
                     }
 
                     // Runs after any Yes answer, whether or not a lock was added.
@@ -419,7 +419,7 @@ namespace GARRERIA.HRMUI.ASM
         {
             try
             {
-                loadingForm = new WaitDialogForm("Đang thực hiện, xin đợi trong giây lát", GARRERIAMain.ResourceManager.GetString(ConstantMessage.M0155, "Thông báo"), new Size(260, 50));
+                loadingForm = new WaitDialogForm("Đang thực hiện, xin đợi trong giây lát", GARRERIAMain.ResourceManager.GetLocalizedText(ConstantMessage.M0155, "Thông báo"), new Size(260, 50));
 
                 XtraReport reportviewer = GARRERIAMain.ReportTemplate;
                 string email_subject = string.Empty;
@@ -512,12 +512,12 @@ namespace GARRERIA.HRMUI.ASM
                     }
                     else
                     {
-                        throw new Exception(GARRERIAMain.ResourceManager.GetString("EMAIL_TEMPLATE_NOT_FOUND", "Không tìm thấy mẫu email"));
+                        throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("EMAIL_TEMPLATE_NOT_FOUND", "Không tìm thấy mẫu email"));
                     }
                 }
                 else
                 {
-                    throw new Exception(GARRERIAMain.ResourceManager.GetString(ConstantMessage.C0003, ConstantMessage.M0155));
+                    throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText(ConstantMessage.C0003, ConstantMessage.M0155));
                 }
 
                 // The wait dialog is hidden before the success message so it does not cover it.
@@ -525,7 +525,7 @@ namespace GARRERIA.HRMUI.ASM
                 {
                     loadingForm.Hide();
                 }
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("SEND_MAIL_SUCCESS", "Đã gửi email thành công"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SEND_MAIL_SUCCESS", "Đã gửi email thành công"));
             }
             catch (Exception ex)
             {

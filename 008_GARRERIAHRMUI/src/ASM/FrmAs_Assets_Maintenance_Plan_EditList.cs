@@ -345,7 +345,7 @@ namespace GARRERIA.HRMUI.ASM
                     if (drISs.Length != 0)
                     {
                         e.Cancel = true;
-                        string strMess = GARRERIAMain.ResourceManager.GetString("CannotCreatePlan", "CannotCreatePlan");
+                        string strMess = GARRERIAMain.ResourceManager.GetLocalizedText("CannotCreatePlan", "CannotCreatePlan");
                         // The message shows the range of the first matching lock row.
                         DateTime planDate = Convert.ToDateTime(drISs[0][TableName.ASMldLock.datestart]);
                         string fdate = planDate.ToString(ConstantGARRERIA.DateFormatClient);
@@ -419,7 +419,7 @@ namespace GARRERIA.HRMUI.ASM
                 {
                     if ((drs.Length != 0))
                     {
-                        string msg = GARRERIAMain.ResourceManager.GetString("CannotCreatePlan", "CannotCreatePlan");
+                        string msg = GARRERIAMain.ResourceManager.GetLocalizedText("CannotCreatePlan", "CannotCreatePlan");
                         fromdate = Convert.ToDateTime(drs[0][TableName.ASMldLock.datestart]);
                         string fdate = fromdate.ToString(ConstantGARRERIA.DateFormatClient);
                         fromdate = Convert.ToDateTime(drs[0][TableName.ASMldLock.dateend]);
@@ -471,7 +471,7 @@ namespace GARRERIA.HRMUI.ASM
         {
             if (ftp_year.CheckBox.Checked == false)
             {
-                string msg = GARRERIAMain.ResourceManager.GetString("MsgConfirmLockPlan", "MsgConfirmLockPlan");
+                string msg = GARRERIAMain.ResourceManager.GetLocalizedText("MsgConfirmLockPlan", "MsgConfirmLockPlan");
                 DateTime fromdate = Convert.ToDateTime(fdt_daystart.DateTime.EditValue);
                 string fdate = fromdate.ToString(ConstantGARRERIA.DateFormatClient);
                 fromdate = Convert.ToDateTime(fdt_dayend.DateTime.EditValue);
@@ -481,16 +481,16 @@ namespace GARRERIA.HRMUI.ASM
                     ReportPeriod period = (ReportPeriod)fcbo_reportperiod.ComboBox.SelectedItem;
                     // The lock unit is chosen by matching localized text in the period name.
                     // Quarter or period names lock by month, and anything else locks by year.
-                    if (period.ReportPeriodName.Contains(GARRERIAMain.MsgManager.GetResourcesLayoutMessage("QuarterText")) || period.ReportPeriodName.Contains(GARRERIAMain.MsgManager.GetResourcesLayoutMessage("PeriodText")))
+                    if (period.ReportPeriodName.Contains(GARRERIAMain.MsgManager.Localize("QuarterText")) || period.ReportPeriodName.Contains(GARRERIAMain.MsgManager.Localize("PeriodText")))
                     {
                         if (dmAsset.AddNewLock(Convert.ToDateTime(fdt_daystart.DateTime.EditValue), Convert.ToDateTime(fdt_dayend.DateTime.EditValue), ConstantGARRERIA.SmallPlan, ConstantGARRERIA.ASM_MONTH))
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("MsgPlanIsLocked", "MsgPlanIsLocked"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgPlanIsLocked", "MsgPlanIsLocked"));
                         }
                     }
                     else if (dmAsset.AddNewLock(Convert.ToDateTime(fdt_daystart.DateTime.EditValue), Convert.ToDateTime(fdt_dayend.DateTime.EditValue), ConstantGARRERIA.SmallPlan, ConstantGARRERIA.ASM_YEAR))
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("MsgPlanIsLocked", "MsgPlanIsLocked"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgPlanIsLocked", "MsgPlanIsLocked"));
                     }
                     // The lock table is refreshed so later edit and creation checks on this screen
                     // use the new lock.
@@ -535,7 +535,7 @@ namespace GARRERIA.HRMUI.ASM
                     }
                     if (lst.Count > 1)
                     {
-                        if (GARRERIAMessageBox.ShowYesNoMessage(string.Format(GARRERIAMain.ResourceManager.GetString("MsgCheckEventSelectRow", "MsgCheckEventSelectRow"), string.Join(ConstantGARRERIA.SPLIT, lst.Distinct()))) == System.Windows.Forms.DialogResult.Yes)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("MsgCheckEventSelectRow", "MsgCheckEventSelectRow"), string.Join(ConstantGARRERIA.SPLIT, lst.Distinct()))) == System.Windows.Forms.DialogResult.Yes)
                         {
 
                             // Duplicates are removed so each asset is updated once, using the year
@@ -570,33 +570,33 @@ namespace GARRERIA.HRMUI.ASM
                 DateTime dster = Convert.ToDateTime(fdt_daystart.DateTime.EditValue);
                 DateTime dend = Convert.ToDateTime(fdt_dayend.DateTime.EditValue);
                 ReportPeriod period = (ReportPeriod)fcbo_reportperiod.ComboBox.SelectedItem;
-                if (period.ReportPeriodName.Contains(GARRERIAMain.MsgManager.GetResourcesLayoutMessage("QuarterText")) || period.ReportPeriodName.Contains(GARRERIAMain.MsgManager.GetResourcesLayoutMessage("PeriodText")))
+                if (period.ReportPeriodName.Contains(GARRERIAMain.MsgManager.Localize("QuarterText")) || period.ReportPeriodName.Contains(GARRERIAMain.MsgManager.Localize("PeriodText")))
                 {
                     if (dmAsset.DisableLock(Convert.ToDateTime(fdt_daystart.DateTime.EditValue), Convert.ToDateTime(fdt_dayend.DateTime.EditValue), ConstantGARRERIA.SmallPlan, ConstantGARRERIA.ASM_MONTH))
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("MsgPlanIsClosedSmall", "MsgPlanIsClosedSmall"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgPlanIsClosedSmall", "MsgPlanIsClosedSmall"));
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("MsgCannotClosedPlan", "MsgCannotClosedPlan"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgCannotClosedPlan", "MsgCannotClosedPlan"));
                     }
                 }
                 else
                 {
                     if (dmAsset.DisableLock(Convert.ToDateTime(fdt_daystart.DateTime.EditValue), Convert.ToDateTime(fdt_dayend.DateTime.EditValue), ConstantGARRERIA.SmallPlan, ConstantGARRERIA.ASM_YEAR))
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("MsgPlanIsClosedSmall", "MsgPlanIsClosedSmall"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgPlanIsClosedSmall", "MsgPlanIsClosedSmall"));
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("MsgCannotClosedPlan", "MsgCannotClosedPlan"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgCannotClosedPlan", "MsgCannotClosedPlan"));
                     }
                 }
             }
             else
             {
                 // With the ftp_year box checked, reopening is refused and only a message is shown.
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("MsgCannotClosePlanMonth", "MsgCannotClosePlanMonth"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgCannotClosePlanMonth", "MsgCannotClosePlanMonth"));
             }
         }
     }

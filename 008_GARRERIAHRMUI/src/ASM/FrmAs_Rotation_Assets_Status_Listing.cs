@@ -256,11 +256,11 @@ namespace GARRERIA.HRMUI.ASM
         {
             if (DataSet.Tables.IndexOf("HR_Organization_ASM") < 1)
             {
-                DataTable dtTabelMaster = GARRERIAMain.TableManager.GetDataTableFromName(DataSet, "HR_Organization_ASM", "organization_id", "organization_id");
+                DataTable dtTabelMaster = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_Organization_ASM", "organization_id", "organization_id");
             }
             if (DataSet.Tables.IndexOf("HR_Employee_ASM") < 1)
             {
-                DataTable dtTabelMaster =GARRERIAMain.TableManager.GetDataTableFromName(DataSet, "HR_Employee_ASM", "organization_id", "organization_id");
+                DataTable dtTabelMaster =GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_Employee_ASM", "organization_id", "organization_id");
             }
 
             if (DataSet.Tables.IndexOf("HR_Organization") < 1)
@@ -272,12 +272,12 @@ namespace GARRERIA.HRMUI.ASM
 
             if (DataSet.Tables.IndexOf("As_Rotation") < 1)
             {
-                DataTable dtTabeContainer = GARRERIAMain.TableManager.GetDataTableFromName(DataSet, "As_Rotation", "organization_id", "organization_id");
+                DataTable dtTabeContainer = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "As_Rotation", "organization_id", "organization_id");
             }
 
             if (DataSet.Tables.IndexOf("Dic_Asset") < 1)
             {
-                DataTable dtTabelDm = GARRERIAMain.TableManager.GetDataTableFromName(DataSet, "Dic_Asset", "organization_id", "organization_id");
+                DataTable dtTabelDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dic_Asset", "organization_id", "organization_id");
             }
         }
         #endregion
@@ -296,249 +296,249 @@ namespace GARRERIA.HRMUI.ASM
 
             // The first fifteen fields pass true as a fourth argument. The rest use the overload
             // without it.
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "as_rotation_assets_status_id"
                                                     , DbType.String
                                                     , true));
 
 
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "status_id"
                                                     , DbType.String
                                                     , true));
 
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     ,"as_rotation_assets_status_code"
                                                     , DbType.String
                                                     , true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "as_rotation_assets_status_name"
                                                     , DbType.String
                                                     , true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "as_rotation_assets_id"
                                                     , DbType.String
                                                     , true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "as_rotation_assets_no"
                                                     , DbType.String
                                                     , true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                         , "as_rotation_assets_date"
                                                         , DbType.DateTime
                                                         , true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "as_rotation_assets_description"
                                                     , DbType.String
                                                     , true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "org_assets_code"
                                                     , DbType.String
                                                     , true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "org_assets_name"
                                                     , DbType.String
                                                     , true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "request_type_assets_id"
                                                     , DbType.String
                                                     , true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "rotation_type_id"
                                                     , DbType.String
                                                     , true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "status_assets_id"
                                                     , DbType.String
                                                     , true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "return_date"
                                                     , DbType.DateTime
                                                     , true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "organization_id"
                                                     , DbType.String
                                                     , true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "employee_from_id"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "employee_from_code"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "employee_from_name"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "employee_to_id"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "employee_to_code"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "employee_to_name"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "check_by"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "check_by_code"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "check_by_name"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "check_date"
                                                     , DbType.DateTime));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "approved_by"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "approved_by_code"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "approved_by_name"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "approved_date"
                                                     , DbType.DateTime));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "receiver_employee_id"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "receiver_employee_code"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "receiver_employee_name"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "receiver_employee_org_id"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "receiver_employee_org_code"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                    , "receiver_employee_org_name"
                                                    , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "request_by"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "request_by_code"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "request_by_name"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "request_date"
                                                     , DbType.DateTime));
 
             // quantity is the only Int32 field and is shown with zero decimals in BindGrid.
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "quantity"
                                                     , DbType.Int32));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "receiver_by"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "receiver_by_code"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "receiver_by_name"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "date_of_personnel_transfer"
                                                     , DbType.DateTime));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "organization_from_id"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "organization_from_code"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "organization_from_name"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "organization_to_id"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "organization_to_code"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "organization_to_name"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "assets_barcode"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "created_by"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "created_by_name"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "created_date"
                                                     , DbType.DateTime));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "modified_by"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "modified_by_name"
                                                     , DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                                                     , "modified_date"
                                                     , DbType.DateTime));
         }
@@ -750,7 +750,7 @@ namespace GARRERIA.HRMUI.ASM
         /// </summary>
         public override void DeleteTransaction(string tranid, object key)
         {
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage("M_SHR_SA_FR_DELETE_WORK_INFO")) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("M_SHR_SA_FR_DELETE_WORK_INFO")) == DialogResult.Yes)
             {
                 As_Rotation_Assets_Status_Manager work = new As_Rotation_Assets_Status_Manager(GARRERIAMain, tranid);
                 work.LoadRecordWithPrkey(key);

@@ -77,9 +77,9 @@ namespace GARRERIA.HRMUI.ASM
             // The startup action comes from system variables. NewRecord wins over FindNext. If
             // neither is set, the form opens without starting a new record or moving to the next
             // one.
-            if ((bool)this.GARRERIAMain.SystemVars.GetValue(GARRERIANames.NewRecord))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar(GARRERIANames.NewRecord))
                 NewRecord();
-            else if ((bool)this.GARRERIAMain.SystemVars.GetValue(GARRERIANames.FindNext))
+            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar(GARRERIANames.FindNext))
                 NextRecord();
         }
         /// <summary>
@@ -125,9 +125,9 @@ namespace GARRERIA.HRMUI.ASM
             LoadLayout();
             this.LayoutItems();
             this.FocusControl = garreriaTextCom1;
-            if ((bool)this.GARRERIAMain.SystemVars.GetValue(GARRERIANames.NewRecord))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar(GARRERIANames.NewRecord))
                 this.NewRecord();
-            else if ((bool)this.GARRERIAMain.SystemVars.GetValue(GARRERIANames.FindNext))
+            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar(GARRERIANames.FindNext))
             {
                 this.NextRecord();
             }

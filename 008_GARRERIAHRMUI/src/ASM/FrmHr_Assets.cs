@@ -742,7 +742,7 @@ namespace GARRERIA.HRMUI.ASM
                 cb_recoder.ComboBox.EditValue = string.Empty;
                 cb_recoder.ComboBox.Text = string.Empty;
 
-                System.Data.DataTable da = this.GARRERIAMain.TableManager.LookupTable(this.hr_assets_manager.hr_assets.DataSet, StringTable.Get(154069), StringTable.Get(2315706), StringTable.Get(2315775) + cb_tran_code.ComboBox.EditValue.ToString().Trim().Replace("'", "''") + StringTable.Get(6511));
+                System.Data.DataTable da = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.hr_assets_manager.hr_assets.DataSet, StringTable.Get(154069), StringTable.Get(2315706), StringTable.Get(2315775) + cb_tran_code.ComboBox.EditValue.ToString().Trim().Replace("'", "''") + StringTable.Get(6511));
 
                 cb_recoder.Enabled = IntConstants.Get(739660) != 0;
             }

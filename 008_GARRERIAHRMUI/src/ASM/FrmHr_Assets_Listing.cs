@@ -93,42 +93,42 @@ namespace GARRERIA.HRMUI.ASM
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_PrKey, System.Data.DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Tran_Id, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Tran_Date, System.Data.DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Description, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Decision_Id, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Decision_Prkey, System.Data.DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Decision_No, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Decision_Eff_Date, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Department_Id, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Category_Ram_Id, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Employee_Id, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Serial_Number, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Quantity, System.Data.DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Number_Months, System.Data.DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_IsCheck, System.Data.DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Viewed_Date, System.Data.DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Closed_Date, System.Data.DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Category_Ram, System.Data.DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Expired_Date, System.Data.DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Original_Price, System.Data.DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Decision_Date, System.Data.DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Extends_Id, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_TranClass, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Status, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_CreateBy, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Responsible_For_Id, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Method, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_CA_Unit, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Table_Name, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Ins_Date, System.Data.DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Depreciation_Month, System.Data.DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Depreciation_Diff, System.Data.DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Extends_Prkey, System.Data.DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Warranty_Status, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Count_Sheet, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, StructTable.Hr_Assets.Hr_Assets_Depreciation_IsClosed_Balance, System.Data.DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_PrKey, System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Tran_Id, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Tran_Date, System.Data.DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Description, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Decision_Id, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Decision_Prkey, System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Decision_No, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Decision_Eff_Date, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Department_Id, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Category_Ram_Id, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Employee_Id, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Serial_Number, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Quantity, System.Data.DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Number_Months, System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_IsCheck, System.Data.DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Viewed_Date, System.Data.DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Closed_Date, System.Data.DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Category_Ram, System.Data.DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Expired_Date, System.Data.DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Original_Price, System.Data.DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Decision_Date, System.Data.DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Extends_Id, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_TranClass, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Status, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_CreateBy, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Responsible_For_Id, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Method, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_CA_Unit, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Table_Name, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Ins_Date, System.Data.DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Depreciation_Month, System.Data.DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Depreciation_Diff, System.Data.DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Extends_Prkey, System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Warranty_Status, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Count_Sheet, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StructTable.Hr_Assets.Hr_Assets_Depreciation_IsClosed_Balance, System.Data.DbType.Boolean, true));
         }
 
         /// <summary>
@@ -212,17 +212,17 @@ namespace GARRERIA.HRMUI.ASM
             // reloads refresh only the asset table, not the department, employee or company lists.
             if (DataSet.Tables.IndexOf(StructTable.Hr_Department.TableName) < 0)
             {
-                System.Data.DataTable tableInfo = GARRERIAMain.TableManager.GetTable(DataSet, StructTable.Hr_Department.TableName, StructTable.Hr_Department.Hr_Department_Department_Name, LanguageMain.code_company);
+                System.Data.DataTable tableInfo = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StructTable.Hr_Department.TableName, StructTable.Hr_Department.Hr_Department_Department_Name, LanguageMain.code_company);
             }
 
             if (DataSet.Tables.IndexOf(StructTable.Hr_Employee.TableName) < 0)
             {
-                System.Data.DataTable tableInfo = GARRERIAMain.TableManager.GetTable(DataSet, StructTable.Hr_Employee.TableName, StructTable.Hr_Employee.Hr_Employee_Id, LanguageMain.code_company);
+                System.Data.DataTable tableInfo = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StructTable.Hr_Employee.TableName, StructTable.Hr_Employee.Hr_Employee_Id, LanguageMain.code_company);
             }
 
             if (DataSet.Tables.IndexOf(StructTable.Hr_Company.TableName) < 0)
             {
-                System.Data.DataTable tableInfo = GARRERIAMain.TableManager.GetTable(DataSet, StructTable.Hr_Company.TableName, StructTable.Hr_Company.Hr_Company_Id, LanguageMain.code_company);
+                System.Data.DataTable tableInfo = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StructTable.Hr_Company.TableName, StructTable.Hr_Company.Hr_Company_Id, LanguageMain.code_company);
             }
         }
 
@@ -352,7 +352,7 @@ namespace GARRERIA.HRMUI.ASM
         {
             // Deletion needs a Yes answer. A separate manager loads the record fresh by key, so
             // the grid's copy is not the one deleted.
-            if (GARRERIAMessageBox.ShowYesNoMessage((GARRERIAMain.MsgManager.GetMessage(Message.Tran_Delete))) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage((GARRERIAMain.MsgManager.Localize(Message.Tran_Delete))) == DialogResult.Yes)
             {
                 GARRERIA.HRMBusiness.ASM.Hr_Assets_Manager assets_manager = new GARRERIA.HRMBusiness.ASM.Hr_Assets_Manager(GARRERIAMain, tranid);
                 assets_manager.LoadRecordWithPrkey((Guid)key);

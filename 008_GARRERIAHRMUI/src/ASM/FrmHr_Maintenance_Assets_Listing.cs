@@ -100,24 +100,24 @@ namespace GARRERIA.HRMUI.ASM
             // The list is rebuilt on every call, so each call replaces any earlier field set
             // instead of adding to it.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Asset_Info", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Asset_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Asset_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Purchase_Date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Plate_No", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Trademark_Id", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Asset_Status_Id", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Begin_Date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "End_Date", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Asset_Model_Id", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Department_Id", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, StringTable.Get(2319262), DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Ordinal", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, StringTable.Get(2319942), DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Remark", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Creator", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Last_Modifier", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "Prkey", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Asset_Info", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Asset_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Asset_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Purchase_Date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Plate_No", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Trademark_Id", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Asset_Status_Id", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Begin_Date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "End_Date", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Asset_Model_Id", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Department_Id", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(2319262), DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ordinal", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(2319942), DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Remark", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Creator", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Last_Modifier", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Prkey", DbType.Guid, true));
         }
 
         public override void LoadData()
@@ -130,10 +130,10 @@ namespace GARRERIA.HRMUI.ASM
             DataTable = DataSet.Tables[TableName];
             // These lookup tables go into the same DataSet, so the combo columns in BindGrid can
             // find them by name.
-            var tblBranch = GARRERIAMain.TableManager.AddTable(DataSet, "Branch", StringTable.Get(55709), StringTable.Get(55744));
-            var tblDepartment = GARRERIAMain.TableManager.AddTable(DataSet, "Department", StringTable.Get(979386), StringTable.Get(122949));
-            var tblTrademark = GARRERIAMain.TableManager.AddTable(DataSet, "Hr_Maintenance_Assets_Trademark", StringTable.Get(2320002), StringTable.Get(8117));
-            var tblAssetModel = GARRERIAMain.TableManager.AddTable(DataSet, "Hr_Maintenance_Assets_Model", StringTable.Get(973680), StringTable.Get(8117));
+            var tblBranch = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Branch", StringTable.Get(55709), StringTable.Get(55744));
+            var tblDepartment = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Department", StringTable.Get(979386), StringTable.Get(122949));
+            var tblTrademark = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Maintenance_Assets_Trademark", StringTable.Get(2320002), StringTable.Get(8117));
+            var tblAssetModel = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Maintenance_Assets_Model", StringTable.Get(973680), StringTable.Get(8117));
         }
 
         public override void BindGrid()
@@ -221,7 +221,7 @@ namespace GARRERIA.HRMUI.ASM
             // handler writes from that period are then replaced by the FromStartOfYear or
             // current-month defaults.
             cboReportPeriodFilter.ComboBox.SelectedIndex = 0;
-            if (Functions.ParseBoolean(GARRERIAMain.SystemVars.GetSystemValue("FromStartOfYear")))
+            if (Functions.ParseBoolean(GARRERIAMain.SystemVars.GetSystemVar("FromStartOfYear")))
             {
                 dteFromDateFilter.DateTime.EditValue = GARRERIAMain.DayStartOfCurrentYear;
                 dteToDateFilter.DateTime.EditValue = GARRERIAMain.DayEndOfCurrentYear;
@@ -287,7 +287,7 @@ namespace GARRERIA.HRMUI.ASM
         {
             // The row is deleted only if it still exists in the database. If the manager loads no
             // rows for the Prkey, the deletion is skipped and the grid is not refreshed.
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage("Y_DELETE")) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("Y_DELETE")) == DialogResult.Yes)
             {
                 Hr_Maintenance_Assets_Manager manager = new Hr_Maintenance_Assets_Manager(GARRERIAMain, tranid);
                 manager.LoadRecordWithPrkey((Guid)key);
@@ -401,14 +401,14 @@ namespace GARRERIA.HRMUI.ASM
                     }
                     // The success message appears only after every row is updated. Zero rows also
                     // leads to this message.
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("Y_UPDATE"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("Y_UPDATE"));
                 }
             }
             catch
             {
                 // Every exception from the batch shows the not-selected message, and rows updated
                 // before the failure stay updated.
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("N_NOT_SELECT"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("N_NOT_SELECT"));
             }
         }
 

@@ -720,10 +720,10 @@ namespace GARRERIA.HRMUI.ASM
                             AssetObject.DataTable.Rows[0].EndEdit();
                             AssetObject.UpdateData();
                             // Reports the affected-record count from the last update.
-                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetResourceString(HRMResourceKey.RowAffected, DbGARRERIA.AffectedRecords));
+                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(HRMResourceKey.RowAffected, DbGARRERIA.AffectedRecords));
                             return;
                         }
-                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetResourceString(HRMResourceKey.Hr_Process_Over_1_Row, HRMResourceKey.Over1RowMes));
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(HRMResourceKey.Hr_Process_Over_1_Row, HRMResourceKey.Over1RowMes));
                     }
                 }
             }

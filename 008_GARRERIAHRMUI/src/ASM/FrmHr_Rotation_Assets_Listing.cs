@@ -212,13 +212,13 @@ namespace GARRERIA.HRMUI.ASM
 
 			DataTable = DataSet.Tables[TableName];
 
-			GARRERIAMain.TableManager.CreateTable(DataSet, M_Dic_Lookup.TABLENAME, M_Dic_Lookup.LOOKUP_VALUE, M_Dic_Lookup.COMPULSORY_FIELD_1);
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, M_Dic_Lookup.TABLENAME, M_Dic_Lookup.LOOKUP_VALUE, M_Dic_Lookup.COMPULSORY_FIELD_1);
 
-			GARRERIAMain.TableManager.CreateTable(DataSet, Hr_Department.TABLENAME, Hr_Department.DEPARTMENT_CODE, Hr_Department.DEPARTMENT_NAME);
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Department.TABLENAME, Hr_Department.DEPARTMENT_CODE, Hr_Department.DEPARTMENT_NAME);
 
-			GARRERIAMain.TableManager.CreateTable(DataSet, Pay_Employee.TABLE_NAME, Pay_Employee.EMP_CODE, Pay_Employee.EMP_NAME);
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Pay_Employee.TABLE_NAME, Pay_Employee.EMP_CODE, Pay_Employee.EMP_NAME);
 
-			GARRERIAMain.TableManager.CreateTable(DataSet, Hr_Department_Type.TABLENAME, Hr_Department_Type.DEPT_TYPE_CODE, Hr_Department_Type.DEPT_TYPE_NAME);
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Department_Type.TABLENAME, Hr_Department_Type.DEPT_TYPE_CODE, Hr_Department_Type.DEPT_TYPE_NAME);
 		}
 
 		#endregion 
@@ -294,7 +294,7 @@ namespace GARRERIA.HRMUI.ASM
 
 		public override void DeleteTransaction(string tranid, object key)
 		{
-			if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessageInfo("C3E001")) == DialogResult.Yes)
+			if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("C3E001")) == DialogResult.Yes)
 			{
 				Hr_Rotation_Assets_Manager advamanager = new Hr_Rotation_Assets_Manager(GARRERIAMain, tranid);
 				advamanager.LoadRecordWithPrkey((int)key);
@@ -422,12 +422,12 @@ namespace GARRERIA.HRMUI.ASM
 						}
 					}
 
-					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessageInfo("S0001"));
+					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("S0001"));
 				}
 			}
 			catch
 			{
-				GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessageInfo("E0101"));
+				GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("E0101"));
 			}
 		}
 

@@ -336,15 +336,15 @@ namespace GARRERIA.HRMUI.ASM
                     // Index 0 stays null and Concat treats it as empty. The result has the form
                     // "<Tháng> 05 <Thang> 03 <Năm> 2024", using today's date.
                     string[] p = new string[12];
-                    p[1] = GARRERIAMain.MsgManager.GetMessage("Tháng");
+                    p[1] = GARRERIAMain.MsgManager.Localize("Tháng");
                     p[2] = " ";
                     p[3] = DateTime.Today.Day.ToString("00");
                     p[4] = " ";
-                    p[5] = GARRERIAMain.MsgManager.GetMessage("Thang");
+                    p[5] = GARRERIAMain.MsgManager.Localize("Thang");
                     p[6] = " ";
                     p[7] = DateTime.Today.Month.ToString("00");
                     p[8] = " ";
-                    p[9] = GARRERIAMain.MsgManager.GetMessage("Năm");
+                    p[9] = GARRERIAMain.MsgManager.Localize("Năm");
                     p[10] = " ";
                     p[11] = DateTime.Today.Year.ToString("0000");
                     return String.Concat(p).ToString();

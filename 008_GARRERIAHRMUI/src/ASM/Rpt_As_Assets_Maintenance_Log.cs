@@ -136,9 +136,9 @@ namespace GARRERIA.HRMUI.ASM
                     // The date is built from localized message texts with zero-padded parts, so 5
                     // March 2024 gives day "05", month "03" and year "2024".
                     return
-                        GARRERIAMain.MsgManager.GetMessageID("700076") + " " + DateTime.Today.Day.ToString("00") + " " +
-                        GARRERIAMain.MsgManager.GetMessageID("700077") + " " + DateTime.Today.Month.ToString("00") + " " +
-                        GARRERIAMain.MsgManager.GetMessageID("700078") + " " + DateTime.Today.Year.ToString("0000");
+                        GARRERIAMain.MsgManager.Localize("700076") + " " + DateTime.Today.Day.ToString("00") + " " +
+                        GARRERIAMain.MsgManager.Localize("700077") + " " + DateTime.Today.Month.ToString("00") + " " +
+                        GARRERIAMain.MsgManager.Localize("700078") + " " + DateTime.Today.Year.ToString("0000");
                 case "report_deptname":
                     return GARRERIA.HRMBusiness.HR.Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, GARRERIAMain.SystemVars["EMPLOYEE_ID"].ToString().Trim());
                 case "report_jobtitle":

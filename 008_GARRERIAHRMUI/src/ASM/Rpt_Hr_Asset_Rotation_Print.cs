@@ -135,15 +135,15 @@ namespace GARRERIA.HRMUI.ASM
                     // 2024". Day and month are not zero-padded, and the date is always today, not
                     // a date taken from the data.
                     string[] temp_ForDate10 = new string[15];
-                    temp_ForDate10[0] = this.GARRERIAMain.MsgManager.GetMessageValue("MSG_00226");
+                    temp_ForDate10[0] = this.GARRERIAMain.MsgManager.Localize("MSG_00226");
                     temp_ForDate10[1] = " ";
                     temp_ForDate10[2] = System.DateTime.Today.Day.ToString();
                     temp_ForDate10[3] = " ";
-                    temp_ForDate10[4] = this.GARRERIAMain.MsgManager.GetMessageValue("MSG_00227");
+                    temp_ForDate10[4] = this.GARRERIAMain.MsgManager.Localize("MSG_00227");
                     temp_ForDate10[5] = " ";
                     temp_ForDate10[6] = System.DateTime.Today.Month.ToString();
                     temp_ForDate10[7] = " ";
-                    temp_ForDate10[8] = this.GARRERIAMain.MsgManager.GetMessageValue("MSG_00228");
+                    temp_ForDate10[8] = this.GARRERIAMain.MsgManager.Localize("MSG_00228");
                     temp_ForDate10[9] = " ";
                     temp_ForDate10[10] = System.DateTime.Today.Year.ToString();
                     return string.Concat(temp_ForDate10);

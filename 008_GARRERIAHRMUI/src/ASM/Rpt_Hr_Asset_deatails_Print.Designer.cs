@@ -77,37 +77,37 @@ namespace GARRERIA.HRMUI.ASM
             switch (paraname)
             {
                 case "rParaCongTy":
-                    return GARRERIAMain.SystemVars.GetValue("rParaCongTy").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("rParaCongTy").ToString().Trim();
                 case "rParaDiaChi":
-                    return GARRERIAMain.SystemVars.GetValue("rParaDiaChi").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("rParaDiaChi").ToString().Trim();
                 case "rParaFax":
-                    return GARRERIAMain.SystemVars.GetValue("rParaFax").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("rParaFax").ToString().Trim();
                 case "rParaGarreriaPhone":
-                    return GARRERIAMain.SystemVars.GetValue("rParaGarreriaPhone").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("rParaGarreriaPhone").ToString().Trim();
                 case "rParaEmail":
-                    return GARRERIAMain.SystemVars.GetValue("rParaEmail").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("rParaEmail").ToString().Trim();
                 case "rParaMST":
-                    return GARRERIAMain.SystemVars.GetValue("rParaMST").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("rParaMST").ToString().Trim();
                 case "CHUOI_NGAY": //ngày/tháng/năm
                     string[] arrName = new string[11];
-                    arrName[0] = GARRERIAMain.MsgManager.GetMessage("011012115447");
+                    arrName[0] = GARRERIAMain.MsgManager.Localize("011012115447");
                     arrName[1] = " ";
                     arrName[2] = System.DateTime.Today.Day.ToString();
                     arrName[3] = " ";
-                    arrName[4] = GARRERIAMain.MsgManager.GetMessage("011012115516");
+                    arrName[4] = GARRERIAMain.MsgManager.Localize("011012115516");
                     arrName[5] = " ";
                     arrName[6] = System.DateTime.Today.Month.ToString();
                     arrName[7] = " ";
-                    arrName[8] = GARRERIAMain.MsgManager.GetMessage("011012115536");
+                    arrName[8] = GARRERIAMain.MsgManager.Localize("011012115536");
                     arrName[9] = " ";
                     arrName[10] = System.DateTime.Today.Year.ToString();
                     return (string.Concat(arrName));
                 case "Parameter1":
-                    return GARRERIAMain.SystemVars.GetValue("Parameter1").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Parameter1").ToString().Trim();
                 case "Parameter4":
-                    return GARRERIA.HRMBusiness.HR.Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, GARRERIAMain.SystemVars.GetValue("Parameter4").ToString().Trim());
+                    return GARRERIA.HRMBusiness.HR.Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar("Parameter4").ToString().Trim());
                 case "Parameter5":
-                    return GARRERIA.HRMBusiness.HR.Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, GARRERIAMain.SystemVars.GetValue("Parameter4").ToString().Trim(), System.DateTime.Today);
+                    return GARRERIA.HRMBusiness.HR.Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar("Parameter4").ToString().Trim(), System.DateTime.Today);
             }
             return "";
         }

@@ -201,15 +201,15 @@ namespace GARRERIA.HRMUI.ASM
             {
                 string[] parasArr = new string[11];
 
-                parasArr[0] = (GARRERIAMain.MsgManager.GetMessage("f_day"));
+                parasArr[0] = (GARRERIAMain.MsgManager.Localize("f_day"));
                 parasArr[1] = (" ");
                 parasArr[2] = (System.DateTime.Today.Day.ToString("00"));
                 parasArr[3] = (" ");
-                parasArr[4] = (GARRERIAMain.MsgManager.GetMessage("f_month"));
+                parasArr[4] = (GARRERIAMain.MsgManager.Localize("f_month"));
                 parasArr[5] = (" ");
                 parasArr[6] = (System.DateTime.Today.Month.ToString("00"));
                 parasArr[7] = (" ");
-                parasArr[8] = (GARRERIAMain.MsgManager.GetMessage("f_year"));
+                parasArr[8] = (GARRERIAMain.MsgManager.Localize("f_year"));
                 parasArr[9] = (" ");
                 parasArr[10] = (System.DateTime.Today.Year.ToString(StringTable.Get(78811)));
                 

@@ -132,7 +132,7 @@ namespace GARRERIA.HRMUI.ASM
             if (paraname == StringTable.Get(19275))
                 return GARRERIAMain.SystemVars[StringTable.Get(19446)].ToString().Trim();
             if (paraname == StringTable.Get(19229))
-                return GARRERIAMain.ResourceManager.GetString(StringTable.Get(19477), StringTable.Get(19477));
+                return GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(19477), StringTable.Get(19477));
             if (paraname == StringTable.Get(19252))
             {
                 // Builds the print date from eleven pieces: a resource label, a separator, the
@@ -140,15 +140,15 @@ namespace GARRERIA.HRMUI.ASM
                 // separator and the year. Day and month are not zero-padded, so 5 March gives 5
                 // and 3.
                 string[] dateFormat = new string[11];
-                dateFormat[0] = GARRERIAMain.MsgManager.GetResourceMessage(StringTable.Get(19532));
+                dateFormat[0] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19532));
                 dateFormat[1] = StringTable.Get(4915);
                 dateFormat[2] = System.DateTime.Today.Day.ToString();
                 dateFormat[3] = StringTable.Get(4915);
-                dateFormat[4] = GARRERIAMain.MsgManager.GetResourceMessage(StringTable.Get(19547));
+                dateFormat[4] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19547));
                 dateFormat[5] = StringTable.Get(4915);
                 dateFormat[6] = System.DateTime.Today.Month.ToString();
                 dateFormat[7] = StringTable.Get(4915);
-                dateFormat[8] = GARRERIAMain.MsgManager.GetResourceMessage(StringTable.Get(19566));
+                dateFormat[8] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19566));
                 dateFormat[9] = StringTable.Get(4915);
                 dateFormat[10] = System.DateTime.Today.Year.ToString();
                 return string.Concat(dateFormat);

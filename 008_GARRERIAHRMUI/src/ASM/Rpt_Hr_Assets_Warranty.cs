@@ -145,15 +145,15 @@ namespace GARRERIA.HRMUI.ASM
                     // + " 5 " + label2 + " 3 " + label3 + " 2024". Day and month have no leading
                     // zero.
                     string[] day = new string[11];
-                    day[0] = GARRERIAMain.MsgManager.GetLabel("Hr_Ghichu_001");
+                    day[0] = GARRERIAMain.MsgManager.Localize("Hr_Ghichu_001");
                     day[1] = " ";
                     day[2] = DateTime.Today.Day.ToString();
                     day[3] = " ";
-                    day[4] = GARRERIAMain.MsgManager.GetLabel("Hr_Ghichu_002");
+                    day[4] = GARRERIAMain.MsgManager.Localize("Hr_Ghichu_002");
                     day[5] = " ";
                     day[6] = DateTime.Today.Month.ToString();
                     day[7] = " ";
-                    day[8] = GARRERIAMain.MsgManager.GetLabel("Hr_Ghichu_003");
+                    day[8] = GARRERIAMain.MsgManager.Localize("Hr_Ghichu_003");
                     day[9] = " ";
                     day[10] = DateTime.Today.Year.ToString();
                     return string.Concat(day);

@@ -219,9 +219,9 @@ namespace GARRERIA.HRMUI.ASM
                 // Builds the date from today's day, month and year, with localized labels between
                 // them. The "###" format drops leading zeros, so the 5th prints as "5".
                 case "DAY":
-                    return GARRERIAMain.MsgManager.GetMessage("HRM/FIELD/Day") + " " + DateTime.Today.Day.ToString("###") + " "
-                        + GARRERIAMain.MsgManager.GetMessage("HRM/FIELD/Month") + " " + DateTime.Today.Month.ToString("###") + " "
-                        + GARRERIAMain.MsgManager.GetMessage("HRM/FIELD/Year") + " " + DateTime.Today.Year.ToString("@@@@");
+                    return GARRERIAMain.MsgManager.Localize("HRM/FIELD/Day") + " " + DateTime.Today.Day.ToString("###") + " "
+                        + GARRERIAMain.MsgManager.Localize("HRM/FIELD/Month") + " " + DateTime.Today.Month.ToString("###") + " "
+                        + GARRERIAMain.MsgManager.Localize("HRM/FIELD/Year") + " " + DateTime.Today.Year.ToString("@@@@");
                 // Both signature fields describe the employee in SystemVars["EMPLOYEE_ID"]. The
                 // position lookup uses the position held as of today.
                 case "REPORT_SIGN_1":

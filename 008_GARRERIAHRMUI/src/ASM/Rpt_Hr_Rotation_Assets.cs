@@ -156,35 +156,35 @@ namespace GARRERIA.HRMUI.ASM
             switch (paraname)
             {
                 case "@COMPANY_NAME":
-                    return this.GARRERIAMain.SystemVars.Item("@COMPANY_NAME").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("@COMPANY_NAME").ToString().Trim();
                 case "@DAY_MONTH_YEAR":
-                    return this.GARRERIAMain.SystemVars.Item("@DAY_MONTH_YEAR").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("@DAY_MONTH_YEAR").ToString().Trim();
                 case "@PR_KEY":
-                    return this.GARRERIAMain.SystemVars.Item("@PR_KEY").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("@PR_KEY").ToString().Trim();
                 case "@cNAME":
-                    return this.GARRERIAMain.SystemVars.Item("@cNAME").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("@cNAME").ToString().Trim();
                 case "@LANGUAGE":
-                    return this.GARRERIAMain.SystemVars.Item("@LANGUAGE").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("@LANGUAGE").ToString().Trim();
                 case "@USER_LOGON":
-                    return this.GARRERIAMain.SystemVars.Item("@USER_LOGON").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("@USER_LOGON").ToString().Trim();
                 case "@LOGON_NAME":
-                    return this.GARRERIAMain.SystemVars.Item("@LOGON_NAME").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("@LOGON_NAME").ToString().Trim();
                 case "@DAY":
                     // Builds a localized date from three message labels placed in front of the
                     // zero-padded day, month and year, e.g. for 5 March 2024 it gives the label
                     // then 05, the label then 03, the label then 2024.
                     return String.Format("{0} {1} {2} {3} {4} {5}",
-                        this.GARRERIAMain.MsgManager.GetMessage("SYLB_9999"), DateTime.Today.Day.ToString("00"),
-                        this.GARRERIAMain.MsgManager.GetMessage("SYLB_9998"), DateTime.Today.Month.ToString("00"),
-                        this.GARRERIAMain.MsgManager.GetMessage("SYLB_9997"), DateTime.Today.Year.ToString("0000"));
+                        this.GARRERIAMain.MsgManager.Localize("SYLB_9999"), DateTime.Today.Day.ToString("00"),
+                        this.GARRERIAMain.MsgManager.Localize("SYLB_9998"), DateTime.Today.Month.ToString("00"),
+                        this.GARRERIAMain.MsgManager.Localize("SYLB_9997"), DateTime.Today.Year.ToString("0000"));
                 // These two keys have no leading @, unlike the others; the names in
                 // GetPrarameterList must match them exactly.
                 case "EMPLOYEE_NAME_EN":
-                    return Hr_Employee_Info_View.GetEmployee_Name(this.GARRERIAMain, this.GARRERIAMain.SystemVars.Item("@PR_KEY").ToString().Trim());
+                    return Hr_Employee_Info_View.GetEmployee_Name(this.GARRERIAMain, this.GARRERIAMain.SystemVars.GetSystemVar("@PR_KEY").ToString().Trim());
                 case "POSITION_NAME_EN":
                     // The position is looked up as of today for the employee whose key is stored
                     // in @PR_KEY.
-                    return Hr_Employee_Position.GetEmployee_PositionCurrent(this.GARRERIAMain, this.GARRERIAMain.SystemVars.Item("@PR_KEY").ToString().Trim(), DateTime.Today);
+                    return Hr_Employee_Position.GetEmployee_PositionCurrent(this.GARRERIAMain, this.GARRERIAMain.SystemVars.GetSystemVar("@PR_KEY").ToString().Trim(), DateTime.Today);
                 // Any parameter without a case here, including @COMPANY_ADDRESS and
                 // @COMPANY_TAXCODE from the list below, prints as an empty string.
                 default:

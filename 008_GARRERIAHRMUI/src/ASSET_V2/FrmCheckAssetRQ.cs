@@ -50,26 +50,26 @@ namespace GARRERIA.HRMUI.ASSET_V2
             base.FieldCollection = new List<FieldInfo>();
             // Each false == false evaluates to true, so every field here is registered with that
             // flag set to true.
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "TRAN_ID", DbType.String, false == false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "EMPLOYEE_NAME", DbType.String, false == false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "USER_ID", DbType.String, false == false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "HIS_ID", DbType.String, false == false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "STATUS_MANITENANCE", DbType.Int32, false == false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "FIXED_ASSET_DATE", DbType.DateTime, false == false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "LOCATION", DbType.String, false == false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SRC_CATEGORY", DbType.String, false == false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "DEPARTMENT_NO", DbType.String, false == false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "DEPARTMENT_NAME", DbType.String, false == false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "OLD_CODE", DbType.String, false == false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "USED_BY_CODE", DbType.String, false == false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "USED_BY_NO", DbType.String, false == false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "USED_BY_NAME", DbType.String, false == false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "EMPLOYEE_ID", DbType.String, false == false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "EMPLOYEE_CODE", DbType.String, false == false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "EMPLOYEE_NO", DbType.String, false == false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "EMPLOYEE_POSITION", DbType.String, false == false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "STATUS", DbType.String, false == false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "COST_CENTER_CODE", DbType.String, false == false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TRAN_ID", DbType.String, false == false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_NAME", DbType.String, false == false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "USER_ID", DbType.String, false == false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "HIS_ID", DbType.String, false == false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "STATUS_MANITENANCE", DbType.Int32, false == false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "FIXED_ASSET_DATE", DbType.DateTime, false == false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LOCATION", DbType.String, false == false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SRC_CATEGORY", DbType.String, false == false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DEPARTMENT_NO", DbType.String, false == false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DEPARTMENT_NAME", DbType.String, false == false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "OLD_CODE", DbType.String, false == false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "USED_BY_CODE", DbType.String, false == false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "USED_BY_NO", DbType.String, false == false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "USED_BY_NAME", DbType.String, false == false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_ID", DbType.String, false == false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_CODE", DbType.String, false == false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_NO", DbType.String, false == false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_POSITION", DbType.String, false == false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "STATUS", DbType.String, false == false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "COST_CENTER_CODE", DbType.String, false == false));
         }
 
         public override void LoadLayout(GARRERIAMain ftsmain)

@@ -226,7 +226,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("CONTAIN_SPECIAL_CHARACTER", "CONTAIN_SPECIAL_CHARACTER_DES"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("CONTAIN_SPECIAL_CHARACTER", "CONTAIN_SPECIAL_CHARACTER_DES"));
                     }
                 }
             }
@@ -365,7 +365,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
                 else
                 {
                     // Shown when the current column is not editable.
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("ADD_ERROR", "ADD_ERROR_DES"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("ADD_ERROR", "ADD_ERROR_DES"));
                 }
             }
             catch (Exception ex)

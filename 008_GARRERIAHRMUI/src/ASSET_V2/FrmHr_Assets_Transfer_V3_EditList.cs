@@ -305,7 +305,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
                     }
                     else
                     {
-                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FTSPC", "FTSPC_CHECK_IF"));
+                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FTSPC", "FTSPC_CHECK_IF"));
                     }
                 }
             }
@@ -451,7 +451,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
                         }
                         else
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("FTSPC", "FTSPC_COL_COMBOTEXT"));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FTSPC", "FTSPC_COL_COMBOTEXT"));
                         }
                         break;
                 }

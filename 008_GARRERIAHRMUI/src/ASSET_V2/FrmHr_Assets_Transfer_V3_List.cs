@@ -206,7 +206,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
             if (grid.ViewGrid.FocusedRowHandle >= 0)
             {
                 CheckSecurityBussiess(DataAction.DeleteAction);
-                if (GARRERIAMessageBox.ShowYesNoMessage((string)GARRERIAMain.MsgManager.GetResource("MSG00002")) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage((string)GARRERIAMain.MsgManager.Localize("MSG00002")) == DialogResult.Yes)
                 {
                     object id = grid.ViewGrid.GetDataRow(grid.ViewGrid.FocusedRowHandle)[Hr_Assets_Transfer_V3.F_TRANFER_CODE];
                    UpdateDeletedRecord(id);

@@ -321,7 +321,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
                         }
                         else
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetResourceValue("ASSET.V2.Garreria.codeAsset.V2", "ASSET.V2.MS.YEUCAUNHAPTU4KYTU."));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("ASSET.V2.Garreria.codeAsset.V2", "ASSET.V2.MS.YEUCAUNHAPTU4KYTU."));
                         }
                         return;
                     }
@@ -338,7 +338,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
                         }
                         else
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetResourceValue("ASSET.V2.Garreria.codeAsset.V2", "ASSET.V2.MS.YEUCAUNHAPTU4KYTU."));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("ASSET.V2.Garreria.codeAsset.V2", "ASSET.V2.MS.YEUCAUNHAPTU4KYTU."));
                         }
                         return;
                     }

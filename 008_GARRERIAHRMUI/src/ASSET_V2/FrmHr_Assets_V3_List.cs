@@ -156,7 +156,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
             ConfigAction();
             LoadLayout();
             // The last row is focused only when the SELECTED_LAST_RECORD_LIST setting is on.
-            if ((bool)GARRERIAMain.SystemVars.GetSetting(GetGARRERIA.SELECTED_LAST_RECORD_LIST))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar(GetGARRERIA.SELECTED_LAST_RECORD_LIST))
             {
                 grid.ViewGrid.FocusedRowHandle = grid.ViewGrid.RowCount - 1;
             }
@@ -331,7 +331,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
             WaitDialogForm form = null;
             try
             {
-                form = new WaitDialogForm(LanguageManager.PLEASE_WAIT, GARRERIAMain.ResourceManager.GetString(GARRERIAResourceManager.Loading__, GARRERIAResourceManager.LOADING), new Size(300, 60));
+                form = new WaitDialogForm(LanguageManager.PLEASE_WAIT, GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResourceManager.Loading__, GARRERIAResourceManager.LOADING), new Size(300, 60));
                 Base.Systems.ReportPeriod period = (Base.Systems.ReportPeriod)cbRePeriod.ComboBox.SelectedItem;
                 // Selecting a period copies its start into garreriaDateCom2 and its end into
                 // garreriaDateCom1. DataFilter later reads the range back from these controls.
@@ -370,7 +370,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
             WaitDialogForm form = null;
             try
             {
-                form = new WaitDialogForm(LanguageManager.PLEASE_WAIT, GARRERIAMain.ResourceManager.GetString(GARRERIAResourceManager.Loading__, GARRERIAResourceManager.LOADING), new Size(300, 60));
+                form = new WaitDialogForm(LanguageManager.PLEASE_WAIT, GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResourceManager.Loading__, GARRERIAResourceManager.LOADING), new Size(300, 60));
 
                 #region Loc theo ngay
                 string a = string.Empty;
@@ -705,7 +705,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
             // Shows the highest KSERI value returned by the data object, appended to the localized
             // label.
             string maxKSERI = ((Hr_Assets_V3)DataObject).GetMaxNumKSERI();
-            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(GARRERIAResourceManager.NKSERI__,GARRERIAResourceManager.MAXKSERI__) + maxKSERI);
+            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResourceManager.NKSERI__,GARRERIAResourceManager.MAXKSERI__) + maxKSERI);
         }
 
         /// <summary>
@@ -794,7 +794,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
                 // The permission check runs before the confirmation, so a user without delete
                 // rights is never asked.
                 CheckSecurityBussiess(DataAction.DeleteAction);
-                if ((GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.GetString(MessageConstMain.DELETE_ROW)) == System.Windows.Forms.DialogResult.Yes))
+                if ((GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(MessageConstMain.DELETE_ROW)) == System.Windows.Forms.DialogResult.Yes))
                 {
 
                     int[] rows = grid.ViewGrid.GetSelectedRows();

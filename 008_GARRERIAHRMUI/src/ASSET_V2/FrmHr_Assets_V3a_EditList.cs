@@ -176,7 +176,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
 			if (this.grid.ViewGrid.FocusedRowHandle >= 0)
 			{
 				CheckSecurityBussiess(DataAction.DeleteAction);
-				if ((int)GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain .MsgManager .GetMessage("FTSM_2014")) == (int)DialogResult.Yes)
+				if ((int)GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain .MsgManager .Localize("FTSM_2014")) == (int)DialogResult.Yes)
 				{
 					base.DeleteRecord();
 				}
@@ -209,7 +209,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
 			WaitDialogForm wait = null;
 			try
 			{
-				wait = new WaitDialogForm(string.Empty, GARRERIAMain.ResourceManager.GetMessage("WaitForm_Text", "GARRERIAResourceManage_0036"), new System.Drawing.Size(322, 40));
+				wait = new WaitDialogForm(string.Empty, GARRERIAMain.ResourceManager.GetLocalizedText("WaitForm_Text", "GARRERIAResourceManage_0036"), new System.Drawing.Size(322, 40));
 
 				// Builds a comma-separated, quoted list for the IN clause from the
 				// semicolon-separated checked values, skipping empty entries. For example, "A;;B"
@@ -273,7 +273,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
 				}
 				else if (ls_tmp_asset_card_name.Length > 0)
 				{
-					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetMessage("FTSM_2061"));
+					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FTSM_2061"));
 				}
 				if (ls_tmp_hr_assets_location.Length > 100)
 				{
@@ -281,7 +281,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
 				}
 				else if (ls_tmp_hr_assets_location.Length > 0)
 				{
-					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetMessage("FTSM_2062"));
+					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FTSM_2062"));
 				}
 				if (ls_tmp_hr_assets_code.Length > 0)
 				{
@@ -428,7 +428,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
             WaitDialogForm wait = null;
             try
             {
-                wait = new WaitDialogForm(string.Empty, GARRERIAMain.ResourceManager.GetMessage("WaitForm_Text", "GARRERIAResourceManage_0036"), new System.Drawing.Size(322, 40));
+                wait = new WaitDialogForm(string.Empty, GARRERIAMain.ResourceManager.GetLocalizedText("WaitForm_Text", "GARRERIAResourceManage_0036"), new System.Drawing.Size(322, 40));
                 // The selected item is cast to ReportPeriod, so the combo must only ever hold
                 // ReportPeriod items, as LoadPeriodicSalary puts them there. The date pickers are
                 // updated first, and the condition is then read back from them.
@@ -465,11 +465,11 @@ namespace GARRERIA.HRMUI.ASSET_V2
             WaitDialogForm wait = null;
             try
             {
-                wait = new WaitDialogForm(string.Empty, GARRERIAMain.ResourceManager.GetMessage("WaitForm_Text", "GARRERIAResourceManage_0036"), new System.Drawing.Size(322, 40));
+                wait = new WaitDialogForm(string.Empty, GARRERIAMain.ResourceManager.GetLocalizedText("WaitForm_Text", "GARRERIAResourceManage_0036"), new System.Drawing.Size(322, 40));
                 ((Hr_Assets_V3)DataObject).load_duplicated = false;
                 ((ObjectBase)DataObject).LoadData();
                 wait.Hide();
-                this.SetStatusMessage(GARRERIAMain.ResourceManager.GetMessage("FTSM_2060"), BorderStyles.NoBorder);
+                this.SetStatusMessage(GARRERIAMain.ResourceManager.GetString("FTSM_2060"), BorderStyles.NoBorder);
 
             }
             catch (Exception ex)
@@ -490,12 +490,12 @@ namespace GARRERIA.HRMUI.ASSET_V2
             {
                 // "0=1" matches no rows. The grid is emptied while its columns and layout are
                 // kept.
-                wait = new WaitDialogForm(string.Empty, GARRERIAMain.ResourceManager.GetMessage("WaitForm_Text", "GARRERIAResourceManage_0036"), new System.Drawing.Size(322, 40));
+                wait = new WaitDialogForm(string.Empty, GARRERIAMain.ResourceManager.GetLocalizedText("WaitForm_Text", "GARRERIAResourceManage_0036"), new System.Drawing.Size(322, 40));
                 ((ObjectBase)DataObject).Condittion = "0=1";
                 ((ObjectBase)DataObject).LoadData();
 
                 wait.Hide();
-                this.SetStatusMessage(GARRERIAMain.ResourceManager.GetMessage("FTSM_2063"), BorderStyles.NoBorder);
+                this.SetStatusMessage(GARRERIAMain.ResourceManager.GetString("FTSM_2063"), BorderStyles.NoBorder);
             }
             catch (Exception ex)
             {

@@ -537,7 +537,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
             }
             // When the system setting is "ASSET_CODE", the invoice-balance and descriptive columns
             // are hidden whatever the saved layout says.
-            if (base.GARRERIAMain.SystemVars.GetValue("Setting").ToString() == "ASSET_CODE")
+            if (base.GARRERIAMain.SystemVars.GetSystemVar("Setting").ToString() == "ASSET_CODE")
             {
                 if (grid.ViewGrid.Columns["INVOICE_BALANCE"] != null)
                 {

@@ -198,10 +198,10 @@ namespace GARRERIA.HRMUI.ASSET_V2
             // manager's tables.
             if (ObjectManager == null)
             {
-                GARRERIAMain.TableManager.AddTableFromDr(DataSet, GARRERIA.ShareBusiness.HRM.HrConstants.TABLE_HR_INV_ASSET, GARRERIA.Base.HRM.HrConstants.SP_HR_INV_ASSET_GETBYKEY, "@Static_Asset_Code");
-                GARRERIAMain.TableManager.AddTableFromDr(DataSet, GARRERIA.ShareBusiness.HRM.HrConstants.TABLE_HR_INV_ASSET_INFO, GARRERIA.Base.HRM.HrConstants.SP_HR_INV_ASSET_INFO_GETBYKEY, "@Static_Asset_Code");
-                GARRERIAMain.TableManager.AddTableFromDr(DataSet, GARRERIA.ShareBusiness.HRM.HrConstants.TABLE_HR_INV_ASSET_HISTORY, GARRERIA.Base.HRM.HrConstants.SP_HR_INV_ASSET_HISTORY_GETBYKEY, "@Static_Asset_Code");
-                GARRERIAMain.TableManager.AddTableFromDr(DataSet, GARRERIA.ShareBusiness.HRM.HrConstants.TABLE_HR_INV_ASSET_ATTACH, GARRERIA.Base.HRM.HrConstants.SP_HR_INV_ASSET_ATTACH_GETBYKEY, "@Static_Asset_Code");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.ShareBusiness.HRM.HrConstants.TABLE_HR_INV_ASSET, GARRERIA.Base.HRM.HrConstants.SP_HR_INV_ASSET_GETBYKEY, "@Static_Asset_Code");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.ShareBusiness.HRM.HrConstants.TABLE_HR_INV_ASSET_INFO, GARRERIA.Base.HRM.HrConstants.SP_HR_INV_ASSET_INFO_GETBYKEY, "@Static_Asset_Code");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.ShareBusiness.HRM.HrConstants.TABLE_HR_INV_ASSET_HISTORY, GARRERIA.Base.HRM.HrConstants.SP_HR_INV_ASSET_HISTORY_GETBYKEY, "@Static_Asset_Code");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.ShareBusiness.HRM.HrConstants.TABLE_HR_INV_ASSET_ATTACH, GARRERIA.Base.HRM.HrConstants.SP_HR_INV_ASSET_ATTACH_GETBYKEY, "@Static_Asset_Code");
             }
             else
             {
@@ -213,7 +213,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
             }
             // Single quotes in Tran_Class are doubled so they cannot end the SQL literal early. A
             // null class becomes an empty string.
-            GARRERIAMain.TableManager.AddTableFromDr(DataSet, HrConstants.TABLE_F_VERSION, Procedure.F_SYS_VERSION_GETVERSION
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, HrConstants.TABLE_F_VERSION, Procedure.F_SYS_VERSION_GETVERSION
                 , "@Tran_Class='" + (Tran_Class ?? string.Empty).Replace("'", "''") + "'");
 
         }
@@ -226,66 +226,66 @@ namespace GARRERIA.HRMUI.ASSET_V2
             // The field list is rebuilt from scratch. GetFieldInfo in BindGrid looks columns up in
             // this list, so a column bound there must be added here.
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_NO, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_EMPLOYEE_CODE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_EMPLOYEE_NAME, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_ORGANIZATIONID, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_GROUP_ASSETID, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_ASSET_NAME, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_START_DATE, System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_UNIT, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_OWNER, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_ISSUEORDER_CODE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_ISSUE_OBJECT_CODE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_ISSUE_OBJECT_NAME, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_MODEL, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_OUTSIDE_PROPERTIE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_QUANTITY, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_IMPORTORDER_CODE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_SUPPLIER_ITEM_CODE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_DESCRIPTION, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_MANUFACTURER, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_COUNTRY, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_WARRANTY, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_WARRANTY_START_DATE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_WARRANTY_END_DATE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_USE_DATE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_MAINTENANCE_DATE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_CANCEL_PAY_DATE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_FALL_DATE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_FALL_TYPE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_CANCEL_PAY_NUMBER, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_RETIRE_DATE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_CODE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_HAS_REPORT, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_TECHNICAL_STANDARD_KIT, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_HAS_MONITOR_CCTool, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_HAS_USER_COMPUTER, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_NOTE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_AVAILABLE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_QUALITY, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_MONITOR_CODE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_COST, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_MOUSE_CODE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_KEYBOARD_CODE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_CHARGING_CODE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_ORIGINAL_COST, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_INITTIAL_COST, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_YEAR_USED, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_COST_REMAINING, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_REAL_YEAR_USED, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_FALL_DESC, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_FALL_TYPE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_CANCEL_PAY_NUMBER, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_RETIRE_DATE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_CODE, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_USER_CREATED, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_DATE_CREATED, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_USER_MODIFIED, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_DATE_MODIFIED, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_INFO_ITEMID, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_INFO_ITEMNAME, System.Data.DbType.AnsiString, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldText(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_INFO_VALUE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_NO, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_EMPLOYEE_CODE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_EMPLOYEE_NAME, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_ORGANIZATIONID, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_GROUP_ASSETID, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_ASSET_NAME, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_START_DATE, System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_UNIT, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_OWNER, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_ISSUEORDER_CODE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_ISSUE_OBJECT_CODE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_ISSUE_OBJECT_NAME, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_MODEL, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_OUTSIDE_PROPERTIE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_QUANTITY, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_IMPORTORDER_CODE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_SUPPLIER_ITEM_CODE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_DESCRIPTION, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_MANUFACTURER, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_COUNTRY, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_WARRANTY, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_WARRANTY_START_DATE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_WARRANTY_END_DATE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_USE_DATE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_MAINTENANCE_DATE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_CANCEL_PAY_DATE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_FALL_DATE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_FALL_TYPE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_CANCEL_PAY_NUMBER, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_RETIRE_DATE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_CODE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_HAS_REPORT, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_TECHNICAL_STANDARD_KIT, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_HAS_MONITOR_CCTool, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_HAS_USER_COMPUTER, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_NOTE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_AVAILABLE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_QUALITY, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_MONITOR_CODE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_COST, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_MOUSE_CODE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_KEYBOARD_CODE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_CHARGING_CODE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_ORIGINAL_COST, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_INITTIAL_COST, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_YEAR_USED, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_COST_REMAINING, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_REAL_YEAR_USED, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_FALL_DESC, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_FALL_TYPE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_CANCEL_PAY_NUMBER, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_RETIRE_DATE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_CODE, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_USER_CREATED, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_DATE_CREATED, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_USER_MODIFIED, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_DATE_MODIFIED, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_INFO_ITEMID, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_INFO_ITEMNAME, System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.ShareBusiness.HRM.HrConstants.COL_HR_INV_ASSET_INFO_VALUE, System.Data.DbType.AnsiString, true));
         }
 
         /// <summary>

@@ -116,12 +116,12 @@ namespace GARRERIA.HRMUI.ASSET_V2
             // before BindGrid.
             if (DataSet.Tables.IndexOf(@"Hr_Rec_Gender") < 0)
             {
-                DataTable dt_Hr_Rec_Gender = GARRERIAMain.TableManager.LoadSystemComboTable(DataSet, @"Hr_Rec_Gender", @"Hr_Rec_Gender_Id", @"Hr_Rec_Gender_Name");
+                DataTable dt_Hr_Rec_Gender = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, @"Hr_Rec_Gender", @"Hr_Rec_Gender_Id", @"Hr_Rec_Gender_Name");
             }
 
             if (DataSet.Tables.IndexOf(@"Hr_Inv_Asset_Group") < 0)
             {
-                DataTable dt_Hr_Rec_Position = GARRERIAMain.TableManager.LoadSystemComboTable(DataSet, @"Hr_Inv_Asset_Group", @"Hr_Inv_Asset_Group_Id", @"Hr_Inv_Asset_Group_Name");
+                DataTable dt_Hr_Rec_Position = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, @"Hr_Inv_Asset_Group", @"Hr_Inv_Asset_Group_Id", @"Hr_Inv_Asset_Group_Name");
             }
 
         }
@@ -130,7 +130,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
         {
             try
             {
-                GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetString("frmRefresh.RefreshInfo1", "frmRefresh.RefreshInfo2"));
+                GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetLocalizedText("frmRefresh.RefreshInfo1", "frmRefresh.RefreshInfo2"));
                 if (DataTable != null)
                 {
                     // The existing table is emptied before LoadDataSet so the reload does not
@@ -184,14 +184,14 @@ namespace GARRERIA.HRMUI.ASSET_V2
             {
                 FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicPrkeyField(TableName, @"Hr_Inv_Asset", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset", DbType.String, false));
 
                 FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Code", DbType.String, false,25, false));
                 FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Name", DbType.String, false, 50, false));
                 FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Serial", DbType.String, false, 50, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicDateField(TableName, @"Hr_Inv_Asset_Date", DbType.DateTime, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicNumberField(TableName, @"Hr_Inv_Asset_Original_Price", DbType.Double, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicNumberField(TableName, @"Hr_Inv_Asset_Exchange", DbType.Double, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Date", DbType.DateTime, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Original_Price", DbType.Double, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Exchange", DbType.Double, false));
 
                 FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Description", DbType.String, false, 500, false));
                 FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Information", DbType.String, false, 200, false));
@@ -208,12 +208,12 @@ namespace GARRERIA.HRMUI.ASSET_V2
                 FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Invoice", DbType.String, false, 30, false));
 
                 FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Order", DbType.String, false, 30, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicDateField(TableName, @"Hr_Inv_Asset_Regist_Date", DbType.DateTime, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Regist_Date", DbType.DateTime, false));
                 FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Regist_Code", DbType.String, false, 30, false));
                 FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Certificate_No", DbType.String, false, 30, false));
                 FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Certificate_Area", DbType.String, false, 30, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicDateField(TableName, @"Hr_Inv_Asset_Certificate_FromDate", DbType.DateTime, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicDateField(TableName, @"Hr_Inv_Asset_Certificate_ToDate", DbType.DateTime, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Certificate_FromDate", DbType.DateTime, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, @"Hr_Inv_Asset_Certificate_ToDate", DbType.DateTime, false));
 
                 FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Param1", DbType.String, false, 30, false));
                 FieldCollection.Add(GARRERIAMain.FieldManager.CreateBasicTextField(TableName, @"Hr_Inv_Asset_Param2", DbType.String, false, 30, false));
@@ -334,7 +334,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
 
         public override void DeleteTransaction(string tranid, object key)
         {
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage("Confirm.DeleteMsg")) == System.Windows.Forms.DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("Confirm.DeleteMsg")) == System.Windows.Forms.DialogResult.Yes)
             {
                 // The manager is built with the tranid passed into this method, not with the
                 // form's Tran_Id.

@@ -202,7 +202,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
                     return this.GARRERIAMain.SystemVars["REQUEST_DATE"].ToString().Trim();
                 case "USER_NAME":
                     {
-                        var temps = this.GARRERIAMain.MsgManager._GetMessage("P_USERNAME") + " " + System.DateTime.Today.Day + " " + this.GARRERIAMain.MsgManager._GetMessage("P_MONTH") + " " + System.DateTime.Today.Month + " " + this.GARRERIAMain.MsgManager._GetMessage("P_YEAR") + " " + System.DateTime.Today.Year;
+                        var temps = this.GARRERIAMain.MsgManager.Localize("P_USERNAME") + " " + System.DateTime.Today.Day + " " + this.GARRERIAMain.MsgManager.Localize("P_MONTH") + " " + System.DateTime.Today.Month + " " + this.GARRERIAMain.MsgManager.Localize("P_YEAR") + " " + System.DateTime.Today.Year;
                         return temps;
                     }
                 case "SERIAL_DIRECTOR":                    

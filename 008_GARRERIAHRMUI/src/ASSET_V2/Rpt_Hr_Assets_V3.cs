@@ -411,11 +411,11 @@ namespace GARRERIA.HRMUI.ASSET_V2
                     // The date is built from localized message words with today's day, month and
                     // year, for example "<DATE_TIME> 5 <MONTH> 3 <YEAR> 2024", with no zero
                     // padding.
-                    return GARRERIAMain.MsgManager.GetMessage("DATE_TIME") + " " +
+                    return GARRERIAMain.MsgManager.Localize("DATE_TIME") + " " +
                             DateTime.Today.Day.ToString() + " " +
-                            GARRERIAMain.MsgManager.GetMessage("MONTH") + " " +
+                            GARRERIAMain.MsgManager.Localize("MONTH") + " " +
                             DateTime.Today.Month.ToString() + " " +
-                            GARRERIAMain.MsgManager.GetMessage("YEAR") + " " +
+                            GARRERIAMain.MsgManager.Localize("YEAR") + " " +
                             DateTime.Today.Year.ToString();
 
                 case "SENDER_EMPLOYEE_NAME":

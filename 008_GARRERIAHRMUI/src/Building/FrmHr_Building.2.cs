@@ -20,7 +20,7 @@ namespace GARRERIA.HRMUI.Building
                 // A single precision value read from the system settings is shared by several
                 // number columns, so changing that setting changes all of them together, while the
                 // other number columns keep fixed precisions.
-                int i = IntUnboxer.ToInt32(GARRERIAMain.SystemVars.GetValue(StringTable.Get(1149550)));
+                int i = IntUnboxer.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(1149550)));
                 // The grid is created on the equipment table before any column is set up, because
                 // each column is looked up by field name in that table.
                 Grid.CreateGrid(ObjectManager.DataSet, buildingManager.hr_building_equipment.DataTable, buildingManager.hr_building_equipment.TableName);

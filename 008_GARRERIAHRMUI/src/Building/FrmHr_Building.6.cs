@@ -158,7 +158,7 @@ namespace GARRERIA.HRMUI.Building
                         // row throws.
                         if (row["equimentid", DataRowVersion.Original].ToString() != TranId)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetWarningMessage("Đã sử dụng bên Báo Ca", "Không thể hủy"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Đã sử dụng bên Báo Ca", "Không thể hủy"));
                             // Undoes the deletion of any equipment row whose original id differs
                             // from the current TranId, so outside the contract stage only rows
                             // belonging to this stage can be removed.

@@ -117,7 +117,7 @@ namespace GARRERIA.HRMUI.Building
         {
             if (TranId == Hr_Building_Tran_Type.CONTRACT)
             {
-                if ((int)GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetString("FrmAsk_Additional", "FrmConfirmAdd_Additional")) == (int)AskResult.YES)
+                if ((int)GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmAsk_Additional", "FrmConfirmAdd_Additional")) == (int)AskResult.YES)
                 {
                     if (buildingManager.hr_building_pay_group.DataTable != null)
                     {

@@ -147,11 +147,11 @@ namespace GARRERIA.HRMUI.Building
             // The system variables are cast straight to bool, so each must hold a boolean value.
             // The first one takes priority: when it is true, the form opens on a new record and
             // the second variable is not checked.
-            if ((bool)this.GARRERIAMain.SystemVars.GetVarValue(StringTable.Get(47955)))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47955)))
             {
                 this.NewRecord();
             }
-            else if ((bool)this.GARRERIAMain.SystemVars.GetVarValue(StringTable.Get(47992)))
+            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47992)))
             {
                 this.NextRecord();
             }
@@ -190,11 +190,11 @@ namespace GARRERIA.HRMUI.Building
             LayoutItems();
 
             this.FocusControl = txtTran_No;
-            if ((bool)this.GARRERIAMain.SystemVars.GetVarValue(StringTable.Get(47955)))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47955)))
             {
                 this.NewRecord();
             }
-            else if ((bool)this.GARRERIAMain.SystemVars.GetVarValue(StringTable.Get(47992)))
+            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47992)))
             {
                 this.NextRecord();
             }
@@ -232,11 +232,11 @@ namespace GARRERIA.HRMUI.Building
                 this.MdiParent = MainFormHolder.SharedForm;
             }
 
-            if ((bool)this.GARRERIAMain.SystemVars.GetVarValue(StringTable.Get(47955)))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47955)))
             {
                 this.NewRecord();
             }
-            else if ((bool)this.GARRERIAMain.SystemVars.GetVarValue(StringTable.Get(47992)))
+            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47992)))
             {
                 this.NextRecord();
             }

@@ -261,7 +261,7 @@ namespace GARRERIA.HRMUI.Building
                     DataSet.Tables.Add(_tblIssue.Copy());
             }
 
-            GARRERIAMain.TableManager.GetDataFilter(DataSet, StringTable.Get(55692),
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(55692),
                 StringTable.Get(639410), StringTable.Get(1160421) + this.Tran_Class + StringTable.Get(6511));
         }
 
@@ -269,7 +269,7 @@ namespace GARRERIA.HRMUI.Building
         {
             if (tablename == StringTable.Get(155913))
             {
-                GARRERIAMain.TableManager.GetDataFilter(DataSet, StringTable.Get(155913), StringTable.Get(55744));
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, StringTable.Get(155913), StringTable.Get(55744));
             }
         }
 
@@ -280,79 +280,79 @@ namespace GARRERIA.HRMUI.Building
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(56342), (DbType)IntConstants.Get(419304), IntConstants.Get(419308) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(51618), (DbType)IntConstants.Get(419312), IntConstants.Get(419316) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(8911), (DbType)IntConstants.Get(419320), IntConstants.Get(419324) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(51633), (DbType)IntConstants.Get(419328), IntConstants.Get(419332) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158100), (DbType)IntConstants.Get(419336), IntConstants.Get(419340) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1152601), (DbType)IntConstants.Get(419344), IntConstants.Get(419348) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158123), (DbType)IntConstants.Get(419352), IntConstants.Get(419356) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(443730), (DbType)IntConstants.Get(419360), IntConstants.Get(419364) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1152998), (DbType)IntConstants.Get(419368), IntConstants.Get(419372) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1152955), (DbType)IntConstants.Get(419376), IntConstants.Get(419380) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158168), (DbType)IntConstants.Get(419384), IntConstants.Get(419388) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158211), (DbType)IntConstants.Get(419392), IntConstants.Get(419396) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158232), (DbType)IntConstants.Get(419400), IntConstants.Get(419404) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1152910), (DbType)IntConstants.Get(419408), IntConstants.Get(419412) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158257), (DbType)IntConstants.Get(419416), IntConstants.Get(419420) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158310), (DbType)IntConstants.Get(419424), IntConstants.Get(419428) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1152857), (DbType)IntConstants.Get(419432), IntConstants.Get(419436) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158349), (DbType)IntConstants.Get(419440), IntConstants.Get(419444) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1153033), (DbType)IntConstants.Get(419448), IntConstants.Get(419452) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(200178), (DbType)IntConstants.Get(419456), IntConstants.Get(419460) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158378), (DbType)IntConstants.Get(419464), IntConstants.Get(419468) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158403), (DbType)IntConstants.Get(419472), IntConstants.Get(419476) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158438), (DbType)IntConstants.Get(419480), IntConstants.Get(419484) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158465), (DbType)IntConstants.Get(419488), IntConstants.Get(419492) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158506), (DbType)IntConstants.Get(419496), IntConstants.Get(419500) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158547), (DbType)IntConstants.Get(419504), IntConstants.Get(419508) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158568), (DbType)IntConstants.Get(419512), IntConstants.Get(419516) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158597), (DbType)IntConstants.Get(419520), IntConstants.Get(419524) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158626), (DbType)IntConstants.Get(419528), IntConstants.Get(419532) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158659), (DbType)IntConstants.Get(419536), IntConstants.Get(419540) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158702), (DbType)IntConstants.Get(419544), IntConstants.Get(419548) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158753), (DbType)IntConstants.Get(419552), IntConstants.Get(419556) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158806), (DbType)IntConstants.Get(419560), IntConstants.Get(419564) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158845), (DbType)IntConstants.Get(419568), IntConstants.Get(419572) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158908), (DbType)IntConstants.Get(419576), IntConstants.Get(419580) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158937), (DbType)IntConstants.Get(419584), IntConstants.Get(419588) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1158992), (DbType)IntConstants.Get(419592), IntConstants.Get(419596) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159049), (DbType)IntConstants.Get(419600), IntConstants.Get(419604) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159126), (DbType)IntConstants.Get(419608), IntConstants.Get(419612) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159175), (DbType)IntConstants.Get(419616), IntConstants.Get(419620) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159226), (DbType)IntConstants.Get(419624), IntConstants.Get(419628) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159297), (DbType)IntConstants.Get(419632), IntConstants.Get(419636) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159356), (DbType)IntConstants.Get(419640), IntConstants.Get(419644) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159379), (DbType)IntConstants.Get(419648), IntConstants.Get(419652) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159402), (DbType)IntConstants.Get(419656), IntConstants.Get(419660) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159429), (DbType)IntConstants.Get(419664), IntConstants.Get(419668) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159462), (DbType)IntConstants.Get(419672), IntConstants.Get(419676) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(403765), (DbType)IntConstants.Get(419680), IntConstants.Get(419684) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159507), (DbType)IntConstants.Get(419688), IntConstants.Get(419692) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159540), (DbType)IntConstants.Get(419696), IntConstants.Get(419700) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159575), (DbType)IntConstants.Get(419704), IntConstants.Get(419708) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159632), (DbType)IntConstants.Get(419712), IntConstants.Get(419716) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159675), (DbType)IntConstants.Get(419720), IntConstants.Get(419724) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159706), (DbType)IntConstants.Get(419728), IntConstants.Get(419732) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159735), (DbType)IntConstants.Get(419736), IntConstants.Get(419740) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159774), (DbType)IntConstants.Get(419744), IntConstants.Get(419748) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159829), (DbType)IntConstants.Get(419752), IntConstants.Get(419756) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159874), (DbType)IntConstants.Get(419760), IntConstants.Get(419764) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(8230), (DbType)IntConstants.Get(419768), IntConstants.Get(419772) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(5273), (DbType)IntConstants.Get(419776), IntConstants.Get(419780) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(11042), (DbType)IntConstants.Get(419784), IntConstants.Get(419788) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(4591), (DbType)IntConstants.Get(419792), IntConstants.Get(419796) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159917), (DbType)IntConstants.Get(419800), IntConstants.Get(419804) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1149165), (DbType)IntConstants.Get(419808), IntConstants.Get(419812) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159944), (DbType)IntConstants.Get(419816), IntConstants.Get(419820) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159975), (DbType)IntConstants.Get(419824), IntConstants.Get(419828) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1159998), (DbType)IntConstants.Get(419832), IntConstants.Get(419836) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1160023), (DbType)IntConstants.Get(419840), IntConstants.Get(419844) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1160048), (DbType)IntConstants.Get(419848), IntConstants.Get(419852) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1160067), (DbType)IntConstants.Get(419856), IntConstants.Get(419860) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(10931), (DbType)IntConstants.Get(419864), IntConstants.Get(419868) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(19399), (DbType)IntConstants.Get(419872), IntConstants.Get(419876) != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, StringTable.Get(1160084), (DbType)IntConstants.Get(419880), IntConstants.Get(419884) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(56342), (DbType)IntConstants.Get(419304), IntConstants.Get(419308) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(51618), (DbType)IntConstants.Get(419312), IntConstants.Get(419316) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(8911), (DbType)IntConstants.Get(419320), IntConstants.Get(419324) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(51633), (DbType)IntConstants.Get(419328), IntConstants.Get(419332) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158100), (DbType)IntConstants.Get(419336), IntConstants.Get(419340) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1152601), (DbType)IntConstants.Get(419344), IntConstants.Get(419348) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158123), (DbType)IntConstants.Get(419352), IntConstants.Get(419356) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(443730), (DbType)IntConstants.Get(419360), IntConstants.Get(419364) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1152998), (DbType)IntConstants.Get(419368), IntConstants.Get(419372) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1152955), (DbType)IntConstants.Get(419376), IntConstants.Get(419380) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158168), (DbType)IntConstants.Get(419384), IntConstants.Get(419388) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158211), (DbType)IntConstants.Get(419392), IntConstants.Get(419396) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158232), (DbType)IntConstants.Get(419400), IntConstants.Get(419404) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1152910), (DbType)IntConstants.Get(419408), IntConstants.Get(419412) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158257), (DbType)IntConstants.Get(419416), IntConstants.Get(419420) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158310), (DbType)IntConstants.Get(419424), IntConstants.Get(419428) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1152857), (DbType)IntConstants.Get(419432), IntConstants.Get(419436) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158349), (DbType)IntConstants.Get(419440), IntConstants.Get(419444) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1153033), (DbType)IntConstants.Get(419448), IntConstants.Get(419452) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(200178), (DbType)IntConstants.Get(419456), IntConstants.Get(419460) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158378), (DbType)IntConstants.Get(419464), IntConstants.Get(419468) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158403), (DbType)IntConstants.Get(419472), IntConstants.Get(419476) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158438), (DbType)IntConstants.Get(419480), IntConstants.Get(419484) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158465), (DbType)IntConstants.Get(419488), IntConstants.Get(419492) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158506), (DbType)IntConstants.Get(419496), IntConstants.Get(419500) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158547), (DbType)IntConstants.Get(419504), IntConstants.Get(419508) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158568), (DbType)IntConstants.Get(419512), IntConstants.Get(419516) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158597), (DbType)IntConstants.Get(419520), IntConstants.Get(419524) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158626), (DbType)IntConstants.Get(419528), IntConstants.Get(419532) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158659), (DbType)IntConstants.Get(419536), IntConstants.Get(419540) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158702), (DbType)IntConstants.Get(419544), IntConstants.Get(419548) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158753), (DbType)IntConstants.Get(419552), IntConstants.Get(419556) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158806), (DbType)IntConstants.Get(419560), IntConstants.Get(419564) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158845), (DbType)IntConstants.Get(419568), IntConstants.Get(419572) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158908), (DbType)IntConstants.Get(419576), IntConstants.Get(419580) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158937), (DbType)IntConstants.Get(419584), IntConstants.Get(419588) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1158992), (DbType)IntConstants.Get(419592), IntConstants.Get(419596) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159049), (DbType)IntConstants.Get(419600), IntConstants.Get(419604) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159126), (DbType)IntConstants.Get(419608), IntConstants.Get(419612) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159175), (DbType)IntConstants.Get(419616), IntConstants.Get(419620) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159226), (DbType)IntConstants.Get(419624), IntConstants.Get(419628) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159297), (DbType)IntConstants.Get(419632), IntConstants.Get(419636) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159356), (DbType)IntConstants.Get(419640), IntConstants.Get(419644) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159379), (DbType)IntConstants.Get(419648), IntConstants.Get(419652) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159402), (DbType)IntConstants.Get(419656), IntConstants.Get(419660) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159429), (DbType)IntConstants.Get(419664), IntConstants.Get(419668) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159462), (DbType)IntConstants.Get(419672), IntConstants.Get(419676) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(403765), (DbType)IntConstants.Get(419680), IntConstants.Get(419684) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159507), (DbType)IntConstants.Get(419688), IntConstants.Get(419692) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159540), (DbType)IntConstants.Get(419696), IntConstants.Get(419700) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159575), (DbType)IntConstants.Get(419704), IntConstants.Get(419708) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159632), (DbType)IntConstants.Get(419712), IntConstants.Get(419716) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159675), (DbType)IntConstants.Get(419720), IntConstants.Get(419724) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159706), (DbType)IntConstants.Get(419728), IntConstants.Get(419732) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159735), (DbType)IntConstants.Get(419736), IntConstants.Get(419740) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159774), (DbType)IntConstants.Get(419744), IntConstants.Get(419748) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159829), (DbType)IntConstants.Get(419752), IntConstants.Get(419756) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159874), (DbType)IntConstants.Get(419760), IntConstants.Get(419764) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(8230), (DbType)IntConstants.Get(419768), IntConstants.Get(419772) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(5273), (DbType)IntConstants.Get(419776), IntConstants.Get(419780) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(11042), (DbType)IntConstants.Get(419784), IntConstants.Get(419788) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(4591), (DbType)IntConstants.Get(419792), IntConstants.Get(419796) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159917), (DbType)IntConstants.Get(419800), IntConstants.Get(419804) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1149165), (DbType)IntConstants.Get(419808), IntConstants.Get(419812) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159944), (DbType)IntConstants.Get(419816), IntConstants.Get(419820) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159975), (DbType)IntConstants.Get(419824), IntConstants.Get(419828) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1159998), (DbType)IntConstants.Get(419832), IntConstants.Get(419836) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1160023), (DbType)IntConstants.Get(419840), IntConstants.Get(419844) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1160048), (DbType)IntConstants.Get(419848), IntConstants.Get(419852) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1160067), (DbType)IntConstants.Get(419856), IntConstants.Get(419860) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(10931), (DbType)IntConstants.Get(419864), IntConstants.Get(419868) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(19399), (DbType)IntConstants.Get(419872), IntConstants.Get(419876) != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1160084), (DbType)IntConstants.Get(419880), IntConstants.Get(419884) != 0));
         }
 
         #endregion LoadFields
@@ -729,7 +729,7 @@ namespace GARRERIA.HRMUI.Building
         public override void DeleteTransaction(string tranid, object key)
         {
             if ((int)GARRERIAMessageBox.ShowYesNoMessage(
-                GARRERIAMain.MsgManager.GetMessage(StringTable.Get(56252))) == IntConstants.Get(420352))
+                GARRERIAMain.MsgManager.Localize(StringTable.Get(56252))) == IntConstants.Get(420352))
             {
                 Hr_Building_Manager objHr_Building_Manager = new Hr_Building_Manager(GARRERIAMain, tranid);
                 objHr_Building_Manager.LoadRecordWithPrkey(key);
@@ -752,19 +752,19 @@ namespace GARRERIA.HRMUI.Building
 
                 if (sCurColumn == StringTable.Get(5273))
                 {
-                    this.grid.SetTextFooter(GARRERIAMain.TableManager.GetValueDm(DataSet.Tables[StringTable.Get(23615)], StringTable.Get(23615), sCurValue));
+                    this.grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(DataSet.Tables[StringTable.Get(23615)], StringTable.Get(23615), sCurValue));
                 }
                 else if (sCurColumn == StringTable.Get(277135))
                 {
-                    this.grid.SetTextFooter(GARRERIAMain.TableManager.GetValueDm(DataSet.Tables[StringTable.Get(148399)], StringTable.Get(148399), sCurValue));
+                    this.grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(DataSet.Tables[StringTable.Get(148399)], StringTable.Get(148399), sCurValue));
                 }
                 else if (sCurColumn == StringTable.Get(1160620))
                 {
-                    this.grid.SetTextFooter(GARRERIAMain.TableManager.GetValueDm(DataSet.Tables[StringTable.Get(1160649)], StringTable.Get(1160649), sCurValue));
+                    this.grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(DataSet.Tables[StringTable.Get(1160649)], StringTable.Get(1160649), sCurValue));
                 }
                 else if (sCurColumn == StringTable.Get(311275))
                 {
-                    this.grid.SetTextFooter(GARRERIAMain.TableManager.GetValueDm(DataSet.Tables[StringTable.Get(148447)], StringTable.Get(148447), sCurValue));
+                    this.grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(DataSet.Tables[StringTable.Get(148447)], StringTable.Get(148447), sCurValue));
                 }
                 else
                 {

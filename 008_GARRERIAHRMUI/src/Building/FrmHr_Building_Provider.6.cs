@@ -211,7 +211,7 @@ namespace GARRERIA.HRMUI.Building
                                         DataRowVersion.Original].ToString() != TranId)
                             {
                                 GARRERIAMessageBox.ShowInfoMessage(
-                                    GARRERIAMain.ResourceManager.GetString("HRMUI.FrmHr_Building_Provider.CanCapphep",
+                                    GARRERIAMain.ResourceManager.GetLocalizedText("HRMUI.FrmHr_Building_Provider.CanCapphep",
                                     "HRMUI.FrmHr_Building_Provider.ThietBiNay"));
                                 // Undeleting returns the row to its prior state; the user sees a
                                 // message for each row restored.

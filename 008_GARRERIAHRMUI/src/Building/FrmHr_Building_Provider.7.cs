@@ -25,7 +25,7 @@ namespace GARRERIA.HRMUI.Building
     {
         private void GenerateProviderDetails(object sender, EventArgs e)
         {
-            if (GARRERIAMessageBox.ShowYesNoCancelMessage(this.GARRERIAMain.ResourceManager.GetString(StringTable.Get(1166078), StringTable.Get(1166181))) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoCancelMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1166078), StringTable.Get(1166181))) == DialogResult.Yes)
             {
                 if (this.providerManager.hr_maintenance.DataTable != null)
                 {
@@ -93,7 +93,7 @@ namespace GARRERIA.HRMUI.Building
                         if (iExpireType > 0 && iPeriod > 0 && iRowCount > 0)
                         {
                             //hiện ra yes or no
-                            if (GARRERIAMessageBox.ShowYesNoCancelMessage(this.GARRERIAMain.ResourceManager.GetString("Nếu như sửa đổi dữ liệu bây giờ thì dộng tất cả sẽ bị xóa hết." + " Bạn có muốn tiếp tục chỉnh lại dữ liệu?", "Bạn có muốn tiếp tục chỉnh lại dữ liệu?")) == DialogResult.Yes)
+                            if (GARRERIAMessageBox.ShowYesNoCancelMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Nếu như sửa đổi dữ liệu bây giờ thì dộng tất cả sẽ bị xóa hết." + " Bạn có muốn tiếp tục chỉnh lại dữ liệu?", "Bạn có muốn tiếp tục chỉnh lại dữ liệu?")) == DialogResult.Yes)
                             {
                                 // Rows already marked Deleted are skipped, because reading a field
                                 // of a deleted row throws. A row here is marked deleted rather

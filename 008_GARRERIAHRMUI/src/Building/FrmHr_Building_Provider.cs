@@ -330,11 +330,11 @@ namespace GARRERIA.HRMUI.Building
             // The two system flags are checked in order, so the first one wins and NextRecord runs
             // only when it is false. The unboxing cast throws if either value is null or not a
             // bool.
-            if ((bool)GARRERIAMain.SystemVars.GetValue(StringTable.Get(47955)))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47955)))
             {
                 NewRecord();
             }
-            else if ((bool)GARRERIAMain.SystemVars.GetValue(StringTable.Get(47992)))
+            else if ((bool)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47992)))
             {
                 NextRecord();
             }
@@ -371,11 +371,11 @@ namespace GARRERIA.HRMUI.Building
             LoadLayout();
             LayoutItems();
             FocusControl = txtTran_No;
-            if ((bool)GARRERIAMain.SystemVars.GetValue(StringTable.Get(47955)))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47955)))
             {
                 NewRecord();
             }
-            else if ((bool)GARRERIAMain.SystemVars.GetValue(StringTable.Get(47992)))
+            else if ((bool)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47992)))
             {
                 NextRecord();
             }
@@ -412,14 +412,14 @@ namespace GARRERIA.HRMUI.Building
                 // shared main form rather than showing it as a dialog.
                 MdiParent = MainFormHolder.SharedForm;
             }
-            if ((bool)GARRERIAMain.SystemVars.GetValue(StringTable.Get(47955)))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47955)))
             {
                 NewRecord();
                 // Returning here skips the NextRecord check, matching the else-if order used by
                 // the other constructors.
                 return;
             }
-            if ((bool)GARRERIAMain.SystemVars.GetValue(StringTable.Get(47992)))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47992)))
             {
                 NextRecord();
             }
@@ -488,11 +488,11 @@ namespace GARRERIA.HRMUI.Building
             LoadLayout();
             LayoutItems();
             FocusControl = txtTran_No;
-            if ((bool)GARRERIAMain.SystemVars.GetValue(StringTable.Get(47955)))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47955)))
             {
                 NewRecord();
             }
-            else if ((bool)GARRERIAMain.SystemVars.GetValue(StringTable.Get(47992)))
+            else if ((bool)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47992)))
             {
                 NextRecord();
             }

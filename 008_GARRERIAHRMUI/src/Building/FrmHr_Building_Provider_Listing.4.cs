@@ -32,7 +32,7 @@ namespace GARRERIA.HRMUI.Building
 				dateEnd.DateTime.EditValue = GARRERIAMain.DayStartOfFirstYear.AddYears(GARRERIAMain.SystemVars.SumOfPeriodYear);
 				dateStart.DateTime.EditValue = GARRERIAMain.DayStartOfFirstYear.AddDays(GARRERIAMain.SystemVars.SumOfPeriodDay);
 			}
-			else if ((bool)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetValue("ReportPeriod"))
+			else if ((bool)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("ReportPeriod"))
 			{
 				this.dateEnd.DateTime.EditValue = this.GARRERIAMain.DayStartOfCurrentYear;
 				this.dateStart.DateTime.EditValue = this.GARRERIAMain.DayEndOfCurrentYear;
@@ -138,7 +138,7 @@ namespace GARRERIA.HRMUI.Building
 		}
 		public override void DeleteTransaction(string tranid, object key)
 		{
-			if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage("00441")) == DialogResult.Yes)
+			if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("00441")) == DialogResult.Yes)
 			{
 				Hr_Building_Provider_Manager hr_Building_Provider_Manager = new Hr_Building_Provider_Manager(GARRERIAMain, tranid);
 				hr_Building_Provider_Manager.LoadRecordWithPrkey(key);
@@ -208,7 +208,7 @@ namespace GARRERIA.HRMUI.Building
 							GARRERIA.Base.Systems.ReportPeriod reportPeriod = (GARRERIA.Base.Systems.ReportPeriod)this.comboStatus.ComboBox.SelectedItem;
 							this.dateEnd.DateTime.EditValue = reportPeriod.DayStart;
 							this.dateStart.DateTime.EditValue = reportPeriod.DayEnd;
-							if ((bool)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetValue("ReportValue"))
+							if ((bool)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("ReportValue"))
 							{
 								Filter();
 							}
@@ -225,7 +225,7 @@ namespace GARRERIA.HRMUI.Building
 		{
 			if (this.dateEnd.IsChanged)
 			{
-				if ((bool)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetValue("ReportValue"))
+				if ((bool)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("ReportValue"))
 				{
 					Filter();
 				}
@@ -233,7 +233,7 @@ namespace GARRERIA.HRMUI.Building
 		}
 		private  void HandleDateToChanged(object  sender, System.EventArgs e)
 		{
-			if (this.dateStart.IsChanged && (bool)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetValue("ReportValue"))
+			if (this.dateStart.IsChanged && (bool)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("ReportValue"))
 			{
 				this.Filter();
 			}

@@ -84,7 +84,7 @@ namespace GARRERIA.HRMUI.Building
 
             // The default filter runs only after the grid is bound and its layout loaded. The cast
             // requires the stored setting to be a bool.
-            if ((bool)GARRERIAMain.SystemVars.GetValue(Hr_Register_KeyCode.CBO_DEFAULT_FILTER))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar(Hr_Register_KeyCode.CBO_DEFAULT_FILTER))
             {
                 Filter();
             }
@@ -125,7 +125,7 @@ namespace GARRERIA.HRMUI.Building
 
             configFlagC = CtlDefaultManager.I00003195_Save_Layout() != 0;
 
-            if ((bool)GARRERIAMain.SystemVars.GetValue(Hr_Register_KeyCode.CBO_DEFAULT_FILTER))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar(Hr_Register_KeyCode.CBO_DEFAULT_FILTER))
             {
                 Filter();
             }
@@ -169,7 +169,7 @@ namespace GARRERIA.HRMUI.Building
 
             configFlagC = CtlDefaultManager.I00003201_Save_Layout() != 0;
 
-            if ((bool)GARRERIAMain.SystemVars.GetValue(Hr_Register_KeyCode.CBO_DEFAULT_FILTER))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar(Hr_Register_KeyCode.CBO_DEFAULT_FILTER))
             {
                 Filter();
             }
@@ -312,7 +312,7 @@ namespace GARRERIA.HRMUI.Building
             }
 
             // The filter tables are limited to the current Tran_Class.
-            GARRERIAMain.TableManager.GetFilterTable(DataSet, SysTable.TB_1, SysTable.TB_2, StringTable.Get(1160421) + Tran_Class + StringTable.Get(6511));
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, SysTable.TB_1, SysTable.TB_2, StringTable.Get(1160421) + Tran_Class + StringTable.Get(6511));
 
         }
 
@@ -323,7 +323,7 @@ namespace GARRERIA.HRMUI.Building
             // ignored.
             if (tablename == StringTable.Get(155860))
             {
-                GARRERIAMain.TableManager.GetTmpTable(DataSet, StringTable.Get(155860), HRM_Table.EMP_ID);
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, StringTable.Get(155860), HRM_Table.EMP_ID);
             }
         }
         #endregion

@@ -99,71 +99,71 @@ namespace GARRERIA.HRMUI.Building
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._PROVIDER_ID, DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._PROVIDER_CODE, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._ADDRESS, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._EN_ADDRESS, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._CONTRACT_TYPE_ID, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._NUMBER_CONTRACT, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._CONTRACT_CODE, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._DELEGATE_NAME, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._POSITION, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._DATE_DELEGATE_IN, DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._DATE_DELEGATE_OUT, DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._COED, DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._ENGLISH_NAME, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._EN_DELEGATE_NAME, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._EN_POSITION, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._BANK_CODE, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._BANK_ACCCOUNT, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._BANK_NAME, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._CONTACT, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._TELEPHONE, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._FAX, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._TIN, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._EN_TIN, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._FIRST_DAY, DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._LAST_DAY, DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._MONEY_UNIT, DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._TOTAL_MONEY, DbType.Double, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._CONTRACT_MONEY, DbType.Double, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._YEAR_MONEY, DbType.Double, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._YEAR, DbType.Double, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._CURRENCY_INCASE, DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._RATE_CURRENCY, DbType.Double, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._TURM_PAY, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._PERRIOD, DbType.Double, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._TYPE_PERRIOD, DbType.Double, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._EN_CONTRACT, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._EN_TURM_PAY, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._EN_TIME_TERM, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._TIME_TERM, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._CONTRACT, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._ORG_ENTRY, DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._ORG_ENTRY_1, DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._ORG_ENTRY_2, DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._ORG_ENTRY_3, DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._ACTIVE, DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._ID_CODE, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._ID_EXPLAIN, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._ISSUE_BY, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._ISSUE_PLACE, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._ISSUE_DATE, DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._NOTE, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._GENDER, DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._FIRST_NAME, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._DATE_OF_BIRTH, DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._BIRTH_PLACE, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._CITY_ID, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._COUNTRY_ID, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._NATION_ID, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._RACE, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._MARITAL_STATUS, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._EN_ADDRESS_1, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._ADDRESS_1, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._MIDDLE_NAME, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._LAST_NAME, DbType.AnsiStringFixedLength, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Hr_Contract_ProviderEntity._CA, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._PROVIDER_ID, DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._PROVIDER_CODE, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._ADDRESS, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._EN_ADDRESS, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._CONTRACT_TYPE_ID, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._NUMBER_CONTRACT, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._CONTRACT_CODE, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._DELEGATE_NAME, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._POSITION, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._DATE_DELEGATE_IN, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._DATE_DELEGATE_OUT, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._COED, DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._ENGLISH_NAME, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._EN_DELEGATE_NAME, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._EN_POSITION, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._BANK_CODE, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._BANK_ACCCOUNT, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._BANK_NAME, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._CONTACT, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._TELEPHONE, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._FAX, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._TIN, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._EN_TIN, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._FIRST_DAY, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._LAST_DAY, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._MONEY_UNIT, DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._TOTAL_MONEY, DbType.Double, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._CONTRACT_MONEY, DbType.Double, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._YEAR_MONEY, DbType.Double, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._YEAR, DbType.Double, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._CURRENCY_INCASE, DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._RATE_CURRENCY, DbType.Double, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._TURM_PAY, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._PERRIOD, DbType.Double, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._TYPE_PERRIOD, DbType.Double, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._EN_CONTRACT, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._EN_TURM_PAY, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._EN_TIME_TERM, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._TIME_TERM, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._CONTRACT, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._ORG_ENTRY, DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._ORG_ENTRY_1, DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._ORG_ENTRY_2, DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._ORG_ENTRY_3, DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._ACTIVE, DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._ID_CODE, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._ID_EXPLAIN, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._ISSUE_BY, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._ISSUE_PLACE, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._ISSUE_DATE, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._NOTE, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._GENDER, DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._FIRST_NAME, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._DATE_OF_BIRTH, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._BIRTH_PLACE, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._CITY_ID, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._COUNTRY_ID, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._NATION_ID, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._RACE, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._MARITAL_STATUS, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._EN_ADDRESS_1, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._ADDRESS_1, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._MIDDLE_NAME, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._LAST_NAME, DbType.AnsiStringFixedLength, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Contract_ProviderEntity._CA, DbType.AnsiStringFixedLength, true));
         }
         /// <summary>
         /// This binds the grid to the current DataSet and DataTable and then sets up each column.
@@ -279,7 +279,7 @@ namespace GARRERIA.HRMUI.Building
             // The lookup table is added to the same DataSet under _Hr_DicEntity.TABLE_NAME. It is
             // read from the current schema plus Hr_DicEntity.TABLE_NAME and keyed on DIC_ID.
             // BindGrid finds it by that name only, not through this local variable.
-            DataTable dtDic = GARRERIAMain.TableManager.CreateTable(this.DataSet, _Hr_DicEntity.TABLE_NAME, this.GARRERIAMain.DbMain.CurrentSchema + Hr_DicEntity.TABLE_NAME, _Hr_DicEntity._DIC_ID);
+            DataTable dtDic = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, _Hr_DicEntity.TABLE_NAME, this.GARRERIAMain.DbMain.CurrentSchema + Hr_DicEntity.TABLE_NAME, _Hr_DicEntity._DIC_ID);
         }
         #endregion
         private void GenSQlCommand()
@@ -401,7 +401,7 @@ namespace GARRERIA.HRMUI.Building
         /// </summary>
         public override void DeleteTransaction(string tranid, Object key)
         {
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMsg(MSG_BASE_CONST.MSG_BASE_CONFIRM_DELETE)) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize(MSG_BASE_CONST.MSG_BASE_CONFIRM_DELETE)) == DialogResult.Yes)
             {
                 // A separate manager is created for the delete, built from the caller's tran id.
                 // This keeps the load-and-delete independent of the listing's own data.

@@ -139,7 +139,7 @@ namespace GARRERIA.HRMUI.Building
                 case "TODAY_DAY":
                     // Builds the date as three localized words, each followed by a two-digit day,
                     // a two-digit month and a four-digit year, e.g. day 05, month 03, year 2024.
-                    return GARRERIAMain.MsgManager.GetString("Rpt_Building_1002") + ' ' + DateTime.Today.Day.ToString("00") + ' ' + GARRERIAMain.MsgManager.GetString("Rpt_Building_1003") + ' ' + DateTime.Today.Month.ToString("00") + ' ' + GARRERIAMain.MsgManager.GetString("Rpt_Building_1004") + ' ' + DateTime.Today.Year.ToString("0000");
+                    return GARRERIAMain.MsgManager.Localize("Rpt_Building_1002") + ' ' + DateTime.Today.Day.ToString("00") + ' ' + GARRERIAMain.MsgManager.Localize("Rpt_Building_1003") + ' ' + DateTime.Today.Month.ToString("00") + ' ' + GARRERIAMain.MsgManager.Localize("Rpt_Building_1004") + ' ' + DateTime.Today.Year.ToString("0000");
                 case "Employee_Name":
                     // Both employee fields read SystemVars["EMPLOYEE_ID"], so they show the same
                     // employee; Trim on its value means the entry must be present and not null.

@@ -172,15 +172,15 @@ namespace GARRERIA.HRMUI.Building
 					// Concat treats the remaining null slots as empty.
 					case Building_Provider_Report.I_SaveDate:
 						string[] sresult = new string[19];
-						sresult[0] = GARRERIAMain.MsgManager.GetString(SharedTexts.HCMC);
+						sresult[0] = GARRERIAMain.MsgManager.Localize(SharedTexts.HCMC);
 						sresult[1] = SEPARATE_TEXT;
 						sresult[2] = (DateTime.Today.Day).ToString("00");
 						sresult[3] = SEPARATE_TEXT;
-						sresult[4] = GARRERIAMain.MsgManager.GetString(SharedTexts.MONTH);
+						sresult[4] = GARRERIAMain.MsgManager.Localize(SharedTexts.MONTH);
 						sresult[5] = SEPARATE_TEXT;
 						sresult[6] = DateTime.Today.Month.ToString("00");
 						sresult[7] = SEPARATE_TEXT;
-						sresult[8] = GARRERIAMain.MsgManager.GetString(SharedTexts.YEAR);
+						sresult[8] = GARRERIAMain.MsgManager.Localize(SharedTexts.YEAR);
 						sresult[9] = SEPARATE_TEXT;
 						sresult[10] = DateTime.Today.Year.ToString("0000");
 

@@ -146,21 +146,21 @@ namespace GARRERIA.HRMUI.CDM
           // pieces changes the statement.
           sqlcommand = string.Concat(new string[] {
             this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_001"),
-            GARRERIAMain.ResourceManager.GetString(this.ResourceManager.GetString("cd_object_type.TABLE"), this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_Column_01")),
+            GARRERIAMain.ResourceManager.GetLocalizedText(this.ResourceManager.GetString("cd_object_type.TABLE"), this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_Column_01")),
             this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_002"),
-            GARRERIAMain.ResourceManager.GetString(this.ResourceManager.GetString("cd_object_type.VIEW"), this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_Column_02")),
+            GARRERIAMain.ResourceManager.GetLocalizedText(this.ResourceManager.GetString("cd_object_type.VIEW"), this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_Column_02")),
             this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_003"),
-            GARRERIAMain.ResourceManager.GetString(this.ResourceManager.GetString("cd_object_type.PROCEDURE"), this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_Column_03")),
+            GARRERIAMain.ResourceManager.GetLocalizedText(this.ResourceManager.GetString("cd_object_type.PROCEDURE"), this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_Column_03")),
             this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_004"),
-            GARRERIAMain.ResourceManager.GetString(this.ResourceManager.GetString("cd_object_type.TYPE_5"), this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_Column_04")),
+            GARRERIAMain.ResourceManager.GetLocalizedText(this.ResourceManager.GetString("cd_object_type.TYPE_5"), this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_Column_04")),
             this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_005"),
-            GARRERIAMain.ResourceManager.GetString(this.ResourceManager.GetString("cd_object_type.PARAMETER_PLUS"), this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_Column_05")),
+            GARRERIAMain.ResourceManager.GetLocalizedText(this.ResourceManager.GetString("cd_object_type.PARAMETER_PLUS"), this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_Column_05")),
             this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_006"),
-            GARRERIAMain.ResourceManager.GetString(this.ResourceManager.GetString("cd_object_type.TYPE_6"), this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_Column_06")),
+            GARRERIAMain.ResourceManager.GetLocalizedText(this.ResourceManager.GetString("cd_object_type.TYPE_6"), this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_Column_06")),
             this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_007"),
-            GARRERIAMain.ResourceManager.GetString(this.ResourceManager.GetString("cd_object_type.TYPE_7"), this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_Column_07")),
+            GARRERIAMain.ResourceManager.GetLocalizedText(this.ResourceManager.GetString("cd_object_type.TYPE_7"), this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_Column_07")),
             this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_008"),
-            GARRERIAMain.ResourceManager.GetString(this.ResourceManager.GetString("cd_object_type.TYPE_8"), this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_Column_08")),
+            GARRERIAMain.ResourceManager.GetLocalizedText(this.ResourceManager.GetString("cd_object_type.TYPE_8"), this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_Column_08")),
             this.ResourceManager.GetString("view_Employee_Information_By_Internal_Used_pkg_009")
           });
           dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlcommand);
@@ -249,31 +249,31 @@ namespace GARRERIA.HRMUI.CDM
       }
       if (paraname == this.ResourceManager.GetString("rpt_deduction_slip.parameter.01"))
       {
-        return GARRERIAMain.SystemVars.GetSysVar(this.ResourceManager.GetString("rpt_deduction_slip.parameter.01")).ToString().Trim();
+        return GARRERIAMain.SystemVars.GetSystemVar(this.ResourceManager.GetString("rpt_deduction_slip.parameter.01")).ToString().Trim();
       }
       if (paraname == this.ResourceManager.GetString("rpt_deduction_slip.parameter.02"))
       {
-        return GARRERIAMain.SystemVars.GetSysVar(this.ResourceManager.GetString("rpt_deduction_slip.sysvar.02")).ToString().Trim();
+        return GARRERIAMain.SystemVars.GetSystemVar(this.ResourceManager.GetString("rpt_deduction_slip.sysvar.02")).ToString().Trim();
       }
       if (paraname == this.ResourceManager.GetString("rpt_deduction_slip.parameter.03"))
       {
-        return GARRERIAMain.SystemVars.GetSysVar(this.ResourceManager.GetString("rpt_deduction_slip.parameter.03")).ToString().Trim();
+        return GARRERIAMain.SystemVars.GetSystemVar(this.ResourceManager.GetString("rpt_deduction_slip.parameter.03")).ToString().Trim();
       }
       if (paraname == this.ResourceManager.GetString("rpt_deduction_slip.parameter.04"))
       {
-        return GARRERIAMain.SystemVars.GetSysVar(this.ResourceManager.GetString("rpt_deduction_slip.parameter.04")).ToString().Trim();
+        return GARRERIAMain.SystemVars.GetSystemVar(this.ResourceManager.GetString("rpt_deduction_slip.parameter.04")).ToString().Trim();
       }
       if (paraname == this.ResourceManager.GetString("rpt_deduction_slip.parameter.05"))
       {
-        return GARRERIAMain.SystemVars.GetSysVar(this.ResourceManager.GetString("rpt_deduction_slip.sysvar.05")).ToString().Trim();
+        return GARRERIAMain.SystemVars.GetSystemVar(this.ResourceManager.GetString("rpt_deduction_slip.sysvar.05")).ToString().Trim();
       }
       if (paraname == this.ResourceManager.GetString("rpt_deduction_slip.parameter.06"))
       {
-        return GARRERIAMain.SystemVars.GetSysVar(this.ResourceManager.GetString("rpt_deduction_slip.sysvar.06")).ToString().Trim();
+        return GARRERIAMain.SystemVars.GetSystemVar(this.ResourceManager.GetString("rpt_deduction_slip.sysvar.06")).ToString().Trim();
       }
       if (paraname == this.ResourceManager.GetString("rpt_deduction_slip.parameter.07"))
       {
-        return GARRERIAMain.SystemVars.GetSysVar(this.ResourceManager.GetString("rpt_deduction_slip.sysvar.07")).ToString().Trim();
+        return GARRERIAMain.SystemVars.GetSystemVar(this.ResourceManager.GetString("rpt_deduction_slip.sysvar.07")).ToString().Trim();
       }
       // The date parts are not zero-padded. Day 7 of month 3 prints as "7" and "3", each preceded
       // by its localized label and the separator.
@@ -281,15 +281,15 @@ namespace GARRERIA.HRMUI.CDM
       {
         string separator = this.ResourceManager.GetString("rpt_deduction_slip.DateSeparator");
         return string.Concat(new string[] {
-          GARRERIAMain.MsgManager.GetMessage(this.ResourceManager.GetString("rpt_deduction_slip.msg.Day")),
+          GARRERIAMain.MsgManager.Localize(this.ResourceManager.GetString("rpt_deduction_slip.msg.Day")),
           separator,
           DateTime.Today.Day.ToString(),
           separator,
-          GARRERIAMain.MsgManager.GetMessage(this.ResourceManager.GetString("rpt_deduction_slip.msg.Month")),
+          GARRERIAMain.MsgManager.Localize(this.ResourceManager.GetString("rpt_deduction_slip.msg.Month")),
           separator,
           DateTime.Today.Month.ToString(),
           separator,
-          GARRERIAMain.MsgManager.GetMessage(this.ResourceManager.GetString("rpt_deduction_slip.msg.Year")),
+          GARRERIAMain.MsgManager.Localize(this.ResourceManager.GetString("rpt_deduction_slip.msg.Year")),
           separator,
           DateTime.Today.Year.ToString()
         });
@@ -298,12 +298,12 @@ namespace GARRERIA.HRMUI.CDM
       // user.
       if (paraname == this.ResourceManager.GetString("rpt_deduction_slip.parameter.EmployeeName"))
       {
-        return Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, GARRERIAMain.SystemVars.GetSysVar(this.ResourceManager.GetString("rpt_deduction_slip.sysvar.EmployeeID")).ToString().Trim());
+        return Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar(this.ResourceManager.GetString("rpt_deduction_slip.sysvar.EmployeeID")).ToString().Trim());
       }
       if (paraname == this.ResourceManager.GetString("rpt_deduction_slip.parameter.EmployeePosition"))
       {
         // The position is the one current as of today, not as of the declaration date.
-        return Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, GARRERIAMain.SystemVars.GetSysVar(this.ResourceManager.GetString("rpt_deduction_slip.sysvar.EmployeeID")).ToString().Trim(), DateTime.Today);
+        return Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar(this.ResourceManager.GetString("rpt_deduction_slip.sysvar.EmployeeID")).ToString().Trim(), DateTime.Today);
       }
       return "";
 

@@ -116,16 +116,16 @@ namespace GARRERIA.HRMUI.CDM
                     // giving the label, separator and day, then the same for month and year,
                     // joined with no extra spacing.
                     string[] strsSingle = new string[11];
-                    strsSingle[0] = GARRERIAMain.MsgManager.GetMessage(MsgConstant.Day);
+                    strsSingle[0] = GARRERIAMain.MsgManager.Localize(MsgConstant.Day);
                     strsSingle[1] = MsgConstant.ManagementSymbols;
                     // Day and month are not zero-padded, so 5 March prints as 5 and 3.
                     strsSingle[2] = ((object)DateTime.Today.Day).ToString();
                     strsSingle[3] = MsgConstant.ManagementSymbols;
-                    strsSingle[4] = GARRERIAMain.MsgManager.GetMessage(MsgConstant.Month);
+                    strsSingle[4] = GARRERIAMain.MsgManager.Localize(MsgConstant.Month);
                     strsSingle[5] = MsgConstant.ManagementSymbols;
                     strsSingle[6] = ((object)DateTime.Today.Month).ToString();
                     strsSingle[7] = MsgConstant.ManagementSymbols;
-                    strsSingle[8] = GARRERIAMain.MsgManager.GetMessage(MsgConstant.Year);
+                    strsSingle[8] = GARRERIAMain.MsgManager.Localize(MsgConstant.Year);
                     strsSingle[9] = MsgConstant.ManagementSymbols;
                     strsSingle[10] = ((object)DateTime.Today.Year).ToString();
                     return string.Concat(strsSingle);

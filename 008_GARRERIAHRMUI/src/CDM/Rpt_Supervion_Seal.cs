@@ -144,15 +144,15 @@ namespace GARRERIA.HRMUI.CDM
                     // pieces after the first label are "5", the month label, "3", the year label
                     // and "2024".
                     string[] strArr = new string[11];
-                    strArr[0] = GARRERIAMain.MsgManager.GetLabelText("strDeclaration");
+                    strArr[0] = GARRERIAMain.MsgManager.Localize("strDeclaration");
                     strArr[1] = "pr_space";
                     strArr[2] = DateTime.Today.Day.ToString();
                     strArr[3] = "pr_space";
-                    strArr[4] = GARRERIAMain.MsgManager.GetLabelText("strMonth");
+                    strArr[4] = GARRERIAMain.MsgManager.Localize("strMonth");
                     strArr[5] = "pr_space";
                     strArr[6] = DateTime.Today.Month.ToString();
                     strArr[7] = "pr_space";
-                    strArr[8] = GARRERIAMain.MsgManager.GetLabelText("strYear");
+                    strArr[8] = GARRERIAMain.MsgManager.Localize("strYear");
                     strArr[9] = "pr_space";
                     strArr[10] = DateTime.Today.Year.ToString();
                     return string.Concat(strArr);

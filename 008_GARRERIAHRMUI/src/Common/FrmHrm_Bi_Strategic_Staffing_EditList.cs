@@ -105,7 +105,7 @@ namespace GARRERIA.HRMUI.Common
 			// setting is read.
 			try
 			{
-				var decimalText = GARRERIAMain.ResourceManager.GetString(StringTable.Get(1092516), StringTable.Get(33837)).ToString();
+				var decimalText = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1092516), StringTable.Get(33837)).ToString();
 				if (decimalText.Length > IntConstants.Get(405108))
                 {
 					// Convert.ToInt16 throws on text outside the short range. The empty catch
@@ -367,7 +367,7 @@ namespace GARRERIA.HRMUI.Common
                 }
 				else
                 {
-                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(30739), StringTable.Get(30788)));
+                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(30739), StringTable.Get(30788)));
                 }
 			}
 			catch (Exception exception)
@@ -443,7 +443,7 @@ namespace GARRERIA.HRMUI.Common
 					}
 					else
                     {
-						GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(StringTable.Get(306481)));
+						GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(306481)));
 					}
 				}
 			}

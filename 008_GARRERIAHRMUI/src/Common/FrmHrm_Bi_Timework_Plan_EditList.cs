@@ -526,7 +526,7 @@ namespace GARRERIA.HRMUI.Common
                 {
                     // This message is shown when the focused column is not editable, including the
                     // columns locked in LoadLayout.
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(ResourceStrings.GetResourceString(ProgramNames.LOCKAUTHORITY), ResourceStrings.GetResourceString(ProgramNames.KHONG_HIEUCHINH_COT))); ;
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(ResourceStrings.GetResourceString(ProgramNames.LOCKAUTHORITY), ResourceStrings.GetResourceString(ProgramNames.KHONG_HIEUCHINH_COT))); ;
 
                 }
             }

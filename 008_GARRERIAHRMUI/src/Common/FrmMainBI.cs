@@ -261,9 +261,9 @@ namespace GARRERIA.HRMUI.Common
         #region XU LY CHUNG
         private void LoadLanguage()
         {
-            lblTixThu.Text = main.ResourceManager.GetString(Name + "." + lblTixThu.Name, "LUƠNG THỰC LÃNH");
-            lblKIT.Text = main.ResourceManager.GetString(Name + "." + lblKIT.Name, "KIT-Tỉ lệ nữ");
-            lblLDM.Text = main.ResourceManager.GetString(Name + "." + lblLDM.Name, "Thanh niên dưới 30");
+            lblTixThu.Text = main.ResourceManager.GetLocalizedText(Name + "." + lblTixThu.Name, "LUƠNG THỰC LÃNH");
+            lblKIT.Text = main.ResourceManager.GetLocalizedText(Name + "." + lblKIT.Name, "KIT-Tỉ lệ nữ");
+            lblLDM.Text = main.ResourceManager.GetLocalizedText(Name + "." + lblLDM.Name, "Thanh niên dưới 30");
 
         }
 
@@ -295,7 +295,7 @@ namespace GARRERIA.HRMUI.Common
             if (obj != null)
                 bl.StoreChartSteam(obj.Pr_Key, bytes, CHART_DATA_TYPE.CHART_NEW_QUIT_BY_MONTH, obj.Output_Name);
             else
-                bl.StoreChartSteam(0, bytes, CHART_DATA_TYPE.CHART_NEW_QUIT_BY_MONTH, main.ResourceManager.GetString(string.Format("{0}.{1}", CHART_DATA_TYPE.CHART_NEW_QUIT_BY_MONTH, "Name"), "Biểu đồ nhân sự Mới, nghỉ - theo tháng"));
+                bl.StoreChartSteam(0, bytes, CHART_DATA_TYPE.CHART_NEW_QUIT_BY_MONTH, main.ResourceManager.GetLocalizedText(string.Format("{0}.{1}", CHART_DATA_TYPE.CHART_NEW_QUIT_BY_MONTH, "Name"), "Biểu đồ nhân sự Mới, nghỉ - theo tháng"));
         }
 
         private void btnEdit3_Click(object sender, EventArgs e)
@@ -309,7 +309,7 @@ namespace GARRERIA.HRMUI.Common
             if (obj2 != null)
                 bl.StoreChartSteam(obj2.Pr_Key, bytes, CHART_DATA_TYPE.CHART_TOTAL_SEX, obj2.Output_Name);
             else
-                bl.StoreChartSteam(0, bytes, CHART_DATA_TYPE.CHART_TOTAL_SEX, main.ResourceManager.GetString(string.Format("{0}.{1}", CHART_DATA_TYPE.CHART_TOTAL_SEX, "Name"), "Biểu đồ tổng hợp nhân sự theo giớp tính"));
+                bl.StoreChartSteam(0, bytes, CHART_DATA_TYPE.CHART_TOTAL_SEX, main.ResourceManager.GetLocalizedText(string.Format("{0}.{1}", CHART_DATA_TYPE.CHART_TOTAL_SEX, "Name"), "Biểu đồ tổng hợp nhân sự theo giớp tính"));
 
             // Reloads the record so later saves of the gender chart reuse its stored key.
             obj2 = bl.LoadOutputList(CHART_DATA_TYPE.CHART_TOTAL_SEX);
@@ -326,7 +326,7 @@ namespace GARRERIA.HRMUI.Common
             if (obj1 != null)
                 bl.StoreChartSteam(obj1.Pr_Key, bytes, CHART_DATA_TYPE.CHART_TOTAL_CONTRACT, obj1.Output_Name);
             else
-                bl.StoreChartSteam(0, bytes, CHART_DATA_TYPE.CHART_TOTAL_CONTRACT, main.ResourceManager.GetString(string.Format("{0}.{1}", CHART_DATA_TYPE.CHART_TOTAL_CONTRACT, "Name"), "Biểu đồ tổng hợp nhân sự theo loại hợp đồng"));
+                bl.StoreChartSteam(0, bytes, CHART_DATA_TYPE.CHART_TOTAL_CONTRACT, main.ResourceManager.GetLocalizedText(string.Format("{0}.{1}", CHART_DATA_TYPE.CHART_TOTAL_CONTRACT, "Name"), "Biểu đồ tổng hợp nhân sự theo loại hợp đồng"));
 
             // Reloads the record so later saves of the contract chart reuse its stored key.
             obj1 = bl.LoadOutputList(CHART_DATA_TYPE.CHART_TOTAL_CONTRACT);
@@ -349,7 +349,7 @@ namespace GARRERIA.HRMUI.Common
             if (obj != null)
                 bl.StoreChartSteam(obj.Pr_Key, bytes, CHART_DATA_TYPE.CHART_NEW_QUIT_BY_MONTH, obj.Output_Name);
             else
-                bl.StoreChartSteam(0, bytes, CHART_DATA_TYPE.CHART_NEW_QUIT_BY_MONTH, main.ResourceManager.GetString(string.Format("{0}.{1}", CHART_DATA_TYPE.CHART_NEW_QUIT_BY_MONTH, "Name"), "Biểu đồ nhân sự Mới, nghỉ - theo tháng"));
+                bl.StoreChartSteam(0, bytes, CHART_DATA_TYPE.CHART_NEW_QUIT_BY_MONTH, main.ResourceManager.GetLocalizedText(string.Format("{0}.{1}", CHART_DATA_TYPE.CHART_NEW_QUIT_BY_MONTH, "Name"), "Biểu đồ nhân sự Mới, nghỉ - theo tháng"));
             // Reloads the record so the next save goes to the stored key rather than key 0 again.
             obj = bl.LoadOutputList(CHART_DATA_TYPE.CHART_NEW_QUIT_BY_MONTH);
 

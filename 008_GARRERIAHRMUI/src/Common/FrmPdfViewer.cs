@@ -64,10 +64,10 @@ namespace GARRERIA.HRMUI.Common
             // Each resource key is the upper-cased form name joined to the upper-cased control
             // name, for example "FRMPDFVIEWERTXBROLETYPE". The second argument is the text used
             // when the key is absent.
-            txbRoleType.LabelText = this.GARRERIAMain.ResourceManager.GetString(this.Name.ToUpper() + "txbRoleType".ToUpper(), "Quyển");
-            datCreateDate.LabelText = this.GARRERIAMain.ResourceManager.GetString(this.Name.ToUpper() + "datCreateDate".ToUpper(), "Ngày");
-            txbDescription.LabelText = this.GARRERIAMain.ResourceManager.GetString(this.Name.ToUpper() + "txbDescription".ToUpper(), "Nội dung");
-            txbContractNo.LabelText = this.GARRERIAMain.ResourceManager.GetString(this.Name.ToUpper() + "txbContractNo".ToUpper(), "Số hợp đồng");
+            txbRoleType.LabelText = this.GARRERIAMain.ResourceManager.GetLocalizedText(this.Name.ToUpper() + "txbRoleType".ToUpper(), "Quyển");
+            datCreateDate.LabelText = this.GARRERIAMain.ResourceManager.GetLocalizedText(this.Name.ToUpper() + "datCreateDate".ToUpper(), "Ngày");
+            txbDescription.LabelText = this.GARRERIAMain.ResourceManager.GetLocalizedText(this.Name.ToUpper() + "txbDescription".ToUpper(), "Nội dung");
+            txbContractNo.LabelText = this.GARRERIAMain.ResourceManager.GetLocalizedText(this.Name.ToUpper() + "txbContractNo".ToUpper(), "Số hợp đồng");
             txbDescription.SetFont("Times New Roman", 10, FontStyle.Bold, FontPositionType.ALL);
             txbRoleType.SetFont("Times New Roman", 10, FontStyle.Bold, FontPositionType.ALL);
             datCreateDate.SetFont("Times New Roman", 10, FontStyle.Bold, FontPositionType.ALL);
@@ -84,7 +84,7 @@ namespace GARRERIA.HRMUI.Common
         {
             // This text is shown in lblStatus whenever an entry falls back to the default
             // document.
-            noFileMessage = this.GARRERIAMain.ResourceManager.GetString("FrmPdfViewerNew", "FrmPdfViewerNameFile");
+            noFileMessage = this.GARRERIAMain.ResourceManager.GetLocalizedText("FrmPdfViewerNew", "FrmPdfViewerNameFile");
             cfcListbox.Items.Clear();
             foreach (DataRowView item in dataView)
             {
@@ -191,13 +191,13 @@ namespace GARRERIA.HRMUI.Common
                     if (this.streamPrint != null)
                     {
                         bool success = pdfViewer.SaveDocument(fileName);
-                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("GARRERIA.HRMUI.Common.FrmPdfViewer", "GARRERIA.HRMUI.Common.FrmPdfViewer.Message.SaveSuccess"));
+                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRMUI.Common.FrmPdfViewer", "GARRERIA.HRMUI.Common.FrmPdfViewer.Message.SaveSuccess"));
                     }
                 }
                 catch (Exception ex)
                 {
                     GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("GARRERIA.HRMUI.Common.FrmPdfViewer", "GARRERIA.HRMUI.Common.FrmPdfViewer.ErrMessage.SaveFail"));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRMUI.Common.FrmPdfViewer", "GARRERIA.HRMUI.Common.FrmPdfViewer.ErrMessage.SaveFail"));
                 }
             }
         }        
@@ -395,13 +395,13 @@ namespace GARRERIA.HRMUI.Common
                     catch (Exception ex)
                     {
                         GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
-                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("GARRERIA.HRMUI.Common.FrmPdfViewer", "Lưu file mã hợp đồng số: " + i.ToString()));
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRMUI.Common.FrmPdfViewer", "Lưu file mã hợp đồng số: " + i.ToString()));
                     }
                 }
             }
             // This message is shown once after the loop, even when some entries raised an error
             // above.
-            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("GARRERIA.HRMUI.Common.FrmPdfViewer", "GARRERIA.HRMUI.Common.FrmPdfViewer.Message.SaveSuccess"));
+            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRMUI.Common.FrmPdfViewer", "GARRERIA.HRMUI.Common.FrmPdfViewer.Message.SaveSuccess"));
         }     
 
         #region Các hàm mặc định

@@ -523,7 +523,7 @@ namespace GARRERIA.HRMUI.Common
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(ResourceKey.EditWithFirstColumn, ResourceMessage.Message001));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(ResourceKey.EditWithFirstColumn, ResourceMessage.Message001));
                 }
             }
             catch (Exception)
@@ -582,7 +582,7 @@ namespace GARRERIA.HRMUI.Common
                     // or a group row.
                     if (grid.ViewGrid.FocusedRowHandle < 0)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(ResourceKey.Lang_Common_MustBeChooseEmployee, ResourceMessage.Lang_Common_MustBeChooseEmployee));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(ResourceKey.Lang_Common_MustBeChooseEmployee, ResourceMessage.Lang_Common_MustBeChooseEmployee));
                         return;
                     }
 
@@ -672,7 +672,7 @@ namespace GARRERIA.HRMUI.Common
         {
             var itemList = new List<ItemCombobox>();
             // The empty value comes first and means no filter in SetFilterGrid.
-            itemList.Add(new ItemCombobox(GARRERIAConstant.EmptyValue, GARRERIAMain.ResourceManager.GetString(ResourceKey.Common_PleaseSelect, ResourceMessage.Common_SelectAll)));
+            itemList.Add(new ItemCombobox(GARRERIAConstant.EmptyValue, GARRERIAMain.ResourceManager.GetLocalizedText(ResourceKey.Common_PleaseSelect, ResourceMessage.Common_SelectAll)));
             foreach (DataRow maInfo in _oEmployee.DataSet.Tables[SystemTable.GetTableName(SystemTable.Hr_Contract_Type)].Rows)
             {
                 if (Convert.ToBoolean(maInfo[SystemTable.Hr_Contract_Type_GetFieldName(HrContractType.Active)]))
@@ -682,8 +682,8 @@ namespace GARRERIA.HRMUI.Common
             }
             // These two option ids are matched in SetFilterGrid to select the contract-expiry
             // filters, so they must not collide with a real contract type id.
-            itemList.Add(new ItemCombobox(ViewHrFilter.Hr_Contract_Type_Contract_Type_Id, GARRERIAMain.ResourceManager.GetString(ResourceKey.Common_ContractExpires, ResourceMessage.Common_ContractExpires)));
-            itemList.Add(new ItemCombobox(ViewHrFilter.Hr_Contract_Day_End, GARRERIAMain.ResourceManager.GetString(ResourceKey.Common_ContractExpires30Days, ResourceMessage.Common_ContractExpires30Days)));
+            itemList.Add(new ItemCombobox(ViewHrFilter.Hr_Contract_Type_Contract_Type_Id, GARRERIAMain.ResourceManager.GetLocalizedText(ResourceKey.Common_ContractExpires, ResourceMessage.Common_ContractExpires)));
+            itemList.Add(new ItemCombobox(ViewHrFilter.Hr_Contract_Day_End, GARRERIAMain.ResourceManager.GetLocalizedText(ResourceKey.Common_ContractExpires30Days, ResourceMessage.Common_ContractExpires30Days)));
 
             // The contract-type items, including the two filter options added above, are loaded
             // into cbParentPosition, and SetFilterGrid reads its value to decide the filter.

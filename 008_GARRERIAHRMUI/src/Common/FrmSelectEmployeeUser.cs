@@ -116,7 +116,7 @@ namespace GARRERIA.HRMUI.Common
         {
             
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
-            grid.SetCheckHeaderColumn(((GARRERIAMainBase)GARRERIAMain).FieldManager.FindFieldInfo(DataObject.DataTable.TableName,
+            grid.SetCheckHeaderColumn(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(DataObject.DataTable.TableName,
                 DataSum_HR_EMP_USER_PayEntry.sSelected, DbType.Int32, false));
             grid.SetTextColumn(DataObject.GetFieldInfo(DataSum_HR_EMP_USER_PayEntry.sEmployeeCode), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(DataSum_HR_EMP_USER_PayEntry.sFullName), false, false);
@@ -267,7 +267,7 @@ namespace GARRERIA.HRMUI.Common
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(GARRERIALanguageConst.MESSAGE,
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIALanguageConst.MESSAGE,
                         "SELECTED_COLUMN_NOT_PERMISSION_EDIT"));
                 }
             }
@@ -316,7 +316,7 @@ namespace GARRERIA.HRMUI.Common
                     // and shows a message.
                     if (grid.ViewGrid.FocusedRowHandle < 0)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(LanguageConst.FORM_VISM131,
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageConst.FORM_VISM131,
                             LanguageConst.MESSAGE_BOXP_SELECT_UNITINFO));
                     }
                     else

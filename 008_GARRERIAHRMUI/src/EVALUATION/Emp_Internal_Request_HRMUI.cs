@@ -174,19 +174,19 @@ namespace GARRERIA.HRMUI.EVALUATION
             switch (paraname)
             {
                 case "@coyName":
-                    return GARRERIAMain.SystemVars.GetVariable("@coyName").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("@coyName").ToString().Trim();
                 case "@effDate":
-                    return GARRERIAMain.SystemVars.GetVariable("@effDate").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("@effDate").ToString().Trim();
                 case "@enDate":
-                    return GARRERIAMain.SystemVars.GetVariable("@enDate").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("@enDate").ToString().Trim();
                 case "@tran_id":
-                    return GARRERIAMain.SystemVars.GetVariable("@tran_id").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("@tran_id").ToString().Trim();
                 case "@ir_no":
-                    return GARRERIAMain.SystemVars.GetVariable("@ir_no").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("@ir_no").ToString().Trim();
                 case "@employee":
-                    return GARRERIAMain.SystemVars.GetVariable("@employee").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("@employee").ToString().Trim();
                 case "@rpt_title":
-                    return GARRERIAMain.SystemVars.GetVariable("@rpt_title").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("@rpt_title").ToString().Trim();
             }
             // Names outside the list fall back to an empty string.
             return "";

@@ -326,7 +326,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 {
                     string mKpi_ID = ((ColumnView)grid.ViewGrid).GetFocusedRowCellValue("KPI_MASTER_ID").ToString();
 
-                    DataTable mTable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetRowTable(pHr_Employee_Kpi.DataSet, "Status", StringTable.Get(23943), StringTable.Get(1258776) + mKpi_ID + StringTable.Get(6511));
+                    DataTable mTable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(pHr_Employee_Kpi.DataSet, "Status", StringTable.Get(23943), StringTable.Get(1258776) + mKpi_ID + StringTable.Get(6511));
                 }
             }
             catch (GARRERIAException) { }

@@ -121,9 +121,9 @@ namespace GARRERIA.HRMUI.EVALUATION
             // The three review limits are read from system variables after the grid is built. A
             // variable that is not an integer makes Convert.ToInt32 throw, and the constructor
             // fails. Until these lines run, the fields keep the values set in their declarations.
-            rule_max = Convert.ToInt32(ftsmain.SystemVars.GetVar("@ppReview_Valuation_1").ToString());
-            rule_min = Convert.ToInt32(ftsmain.SystemVars.GetVar("@ppReview_Valuation_2").ToString());
-            rule_min_fail = Convert.ToInt32(ftsmain.SystemVars.GetVar("@ppReview_Valuation_3").ToString());
+            rule_max = Convert.ToInt32(ftsmain.SystemVars.GetSystemVar("@ppReview_Valuation_1").ToString());
+            rule_min = Convert.ToInt32(ftsmain.SystemVars.GetSystemVar("@ppReview_Valuation_2").ToString());
+            rule_min_fail = Convert.ToInt32(ftsmain.SystemVars.GetSystemVar("@ppReview_Valuation_3").ToString());
 
         }
         #endregion construction

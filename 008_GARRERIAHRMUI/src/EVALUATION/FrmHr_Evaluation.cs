@@ -168,7 +168,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                                     lockObj.DataTable.Rows[0].EndEdit();
                                     lockObj.UpdateData();
                                     mAllow_edit = true;
-                                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(mftsMain.ResourceManager.GetString("HR_EVALUATION_CLOCK", "LOCKED"));
+                                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(mftsMain.ResourceManager.GetLocalizedText("HR_EVALUATION_CLOCK", "LOCKED"));
                                     return;
                                 }
                             }
@@ -212,11 +212,11 @@ namespace GARRERIA.HRMUI.EVALUATION
                         // successful score update.
                         Update_FromQuey();
                     }
-                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(mftsMain.MsgManager.GetXtraMessage("Saved"));
+                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(mftsMain.MsgManager.Localize("Saved"));
                 }
                 else
                 {
-                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(mftsMain.ResourceManager.GetString("HR_EVALUATION_CLOCK", "LOCKED"));
+                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(mftsMain.ResourceManager.GetLocalizedText("HR_EVALUATION_CLOCK", "LOCKED"));
                 }
             }
             catch (GARRERIAException garreriaExp)
@@ -240,7 +240,7 @@ namespace GARRERIA.HRMUI.EVALUATION
         {
             try
             {
-                if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(mftsMain.MsgManager.GetXtraMessage("")) == DialogResult.Yes)
+                if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(mftsMain.MsgManager.Localize("")) == DialogResult.Yes)
                 {
                     // Delete builds any sub-list that was never shown, so all three lists are
                     // cleared for the employee whether or not cmdGet_Click loaded them.

@@ -126,7 +126,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 else if (tmpName.Equals(GARRERIAToolbarEditFormConstant.APPLY))
                 {
                     AfterSave();
-                    GARRERIAMessageBox.ShowInfoMessage(_GARRERIAMain.MsgManager.GetMessage(GARRERIAMsgConstant.MSG_ON_UPDATE_SUCCESSFULL));
+                    GARRERIAMessageBox.ShowInfoMessage(_GARRERIAMain.MsgManager.Localize(GARRERIAMsgConstant.MSG_ON_UPDATE_SUCCESSFULL));
 
                 }
 
@@ -139,7 +139,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 else if (tmpName.Equals(GARRERIAToolbarEditFormConstant.CANCEL))
                 {
                     DoDataOnCancel();
-                    GARRERIAMessageBox.ShowInfoMessage(_GARRERIAMain.MsgManager.GetMessage(GARRERIAMsgConstant.MSG_ON_UPDATE_SUCCESSFULL));
+                    GARRERIAMessageBox.ShowInfoMessage(_GARRERIAMain.MsgManager.Localize(GARRERIAMsgConstant.MSG_ON_UPDATE_SUCCESSFULL));
                 }
 
                 else if (tmpName.Equals(GARRERIAToolbarEditFormConstant.UNDO))
@@ -218,7 +218,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 // Records are deleted only after the user answers Yes. Rules go first, then KPI. A
                 // missing list is created detached first, so DeleteAllRecord always has an
                 // instance to run on.
-                if (GARRERIAMessageBox.ShowYesNoMessage(_GARRERIAMain.MsgManager.GetMessage(GARRERIAMsgConstant.MSG_ON_ASK_RESET_CONFIRN)) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(_GARRERIAMain.MsgManager.Localize(GARRERIAMsgConstant.MSG_ON_ASK_RESET_CONFIRN)) == DialogResult.Yes)
                 {
                     #region DataCategory
                     if (_frmHr_Employee_Rules_EditList == null)

@@ -89,7 +89,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 {
                     // The info message appears only when both child saves return without throwing.
                     CheckUpdateChild();
-                    GARRERIAMessageBox.ShowInfoMessage(garreriaMain.MsgManager.GetMessage(StringTable.Get(57620)));
+                    GARRERIAMessageBox.ShowInfoMessage(garreriaMain.MsgManager.Localize(StringTable.Get(57620)));
                 }
                 else if (name == StringTable.Get(941204))
                 {
@@ -98,7 +98,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 else if (name == StringTable.Get(941223))
                 {
                     Refresh();
-                    GARRERIAMessageBox.ShowInfoMessage(garreriaMain.MsgManager.GetMessage(StringTable.Get(57620)));
+                    GARRERIAMessageBox.ShowInfoMessage(garreriaMain.MsgManager.Localize(StringTable.Get(57620)));
                 }
                 else if (name == StringTable.Get(941238))
                 {
@@ -165,7 +165,7 @@ namespace GARRERIA.HRMUI.EVALUATION
             {
                 // The records are reset only when the answer matches the configured yes result;
                 // any other answer leaves everything untouched.
-                if ((int)GARRERIAMessageBox.ShowYesNoMessage(garreriaMain.MsgManager.GetMessage(StringTable.Get(936320))) == IntConstants.Get(467692))
+                if ((int)GARRERIAMessageBox.ShowYesNoMessage(garreriaMain.MsgManager.Localize(StringTable.Get(936320))) == IntConstants.Get(467692))
                 {
                     if (pFrmHr_Employee_Rules_EditList == null)
                     {

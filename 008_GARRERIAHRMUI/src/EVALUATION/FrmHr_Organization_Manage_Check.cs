@@ -278,7 +278,7 @@ namespace GARRERIA.HRMUI.EVALUATION
         {
             if (check_naphanconguoc)
             {
-                btnAll.Text = base.GARRERIAMain.ResourceManager.GetResource(string.Concat(btnAll.Name, StringTable.Get(60618)),
+                btnAll.Text = base.GARRERIAMain.ResourceManager.GetLocalizedText(string.Concat(btnAll.Name, StringTable.Get(60618)),
                                 StringTable.Get(1255666));
                 // RowCount is read once before the loop and covers only the rows the view shows.
                 // Rows hidden by a filter or a collapsed group are left unchanged.
@@ -296,7 +296,7 @@ namespace GARRERIA.HRMUI.EVALUATION
             }
 
             btnAll.Text =
-                base.GARRERIAMain.ResourceManager.GetResource(string.Concat(btnAll.Name, StringTable.Get(60736)),
+                base.GARRERIAMain.ResourceManager.GetLocalizedText(string.Concat(btnAll.Name, StringTable.Get(60736)),
                     StringTable.Get(1255717));
             for (int i = grid.ViewGrid.RowCount, j = IntConstants.Get(468472); j < i;
                       j += IntConstants.Get(468480))
@@ -316,7 +316,7 @@ namespace GARRERIA.HRMUI.EVALUATION
         {
             if (check_nap)
             {
-                btndelete.Text = base.GARRERIAMain.ResourceManager.GetResource(
+                btndelete.Text = base.GARRERIAMain.ResourceManager.GetLocalizedText(
                     string.Concat(btndelete.Name, StringTable.Get(60618)), StringTable.Get(1255762));
                 // The row count is taken once before the loop, so only the rows visible when the
                 // button is clicked are changed.
@@ -331,7 +331,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 return;
             }
 
-            btndelete.Text = base.GARRERIAMain.ResourceManager.GetResource(
+            btndelete.Text = base.GARRERIAMain.ResourceManager.GetLocalizedText(
                 string.Concat(btndelete.Name, StringTable.Get(60736)), StringTable.Get(1255813));
             for (int i = grid.ViewGrid.RowCount, j = IntConstants.Get(468504); j < i;
                       j += IntConstants.Get(468512))

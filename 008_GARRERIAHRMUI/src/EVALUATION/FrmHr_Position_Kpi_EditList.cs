@@ -244,7 +244,7 @@ base.NewRecord();
 }
 else
 {
-GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetTextValue("Msg.Exists.List", "Hr_Position_Kpi"));
+GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Msg.Exists.List", "Hr_Position_Kpi"));
 }
 }
 #endregion Men Action

@@ -153,7 +153,7 @@ namespace GARRERIA.HRMUI.EVALUATION
           return (GARRERIAMain.SystemVars[paraname]).ToString().Trim();
 
         case "RptSubTitle":
-          return GARRERIAMain.ResourceManager.GetString("RptSubTitle", "RptSubTitle");
+          return GARRERIAMain.ResourceManager.GetLocalizedText("RptSubTitle", "RptSubTitle");
 
         case "CurrDate":
           // Builds the print date as label, space, number for each part, e.g. day 5, month 3 gives

@@ -75,15 +75,15 @@ namespace GARRERIA.HRMUI.EVALUATION
 					"WITH X AS (SELECT * FROM CATALOGDETAIL)\nSELECT DISTINCT X.CATALOG_KEY SUBMISSION_KEY, X.RESOURCE_KEY, X.VALUE5, X.TEXT1, X.VALUE1 FORMAT_CODE,\n\tCASE WHEN X.VALUE5 = '",
 					Evaluation_Type_Id.RECURRENT,
 					"' THEN N'",
-					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetString($"Evaluation_Type_Id.{Evaluation_Type_Id.RECURRENT}", "Recurrent")),
+					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetLocalizedText($"Evaluation_Type_Id.{Evaluation_Type_Id.RECURRENT}", "Recurrent")),
 					"'\n\t\t WHEN X.VALUE5 = '",
 					Evaluation_Type_Id.TOPIC,
 					"' THEN N'",
-					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetString($"Evaluation_Type_Id.{Evaluation_Type_Id.TOPIC}", "Topic")),
+					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetLocalizedText($"Evaluation_Type_Id.{Evaluation_Type_Id.TOPIC}", "Topic")),
 					"'\n\t\t WHEN X.VALUE5 = '",
 					Evaluation_Type_Id.SUDDEN,
 					"' THEN N'",
-					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetString($"Evaluation_Type_Id.{Evaluation_Type_Id.SUDDEN}", "Sudden")),
+					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetLocalizedText($"Evaluation_Type_Id.{Evaluation_Type_Id.SUDDEN}", "Sudden")),
 					"'\n\tEND TEXT2\nFROM X ORDER BY X.VALUE1" };
 				strSql = String.Concat(param);
 				cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
@@ -93,13 +93,13 @@ namespace GARRERIA.HRMUI.EVALUATION
 				// captions from the data.
 				string[] param1 = new string[] {
 					"SELECT DISTINCT Y.OFFICE_CODE, Y.EVL_KEY EVALUATION_KEY, X.RESOURCE_KEY, X.VALUE5, X.VALUE1 FORMAT_CODE,\nN'",
-					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetString("Label.Format", "Format")),
+					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetLocalizedText("Label.Format", "Format")),
 					"' TEXT1,\nN'",
-					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetString("Label.hr_evaluation_type", "Evaluation type")),
+					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetLocalizedText("Label.hr_evaluation_type", "Evaluation type")),
 					"' TEXT2,\nN'",
-					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetString("Label.LastUpdateDate", "Last update date")),
+					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetLocalizedText("Label.LastUpdateDate", "Last update date")),
 					"' TEXT3,\nN'",
-					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetString("Label.LastUpdateBy", "Last update by")),
+					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetLocalizedText("Label.LastUpdateBy", "Last update by")),
 					"' TEXT4\nFROM EVL_SUBMISSION Y, CATALOGDETAIL X  WHERE X.VALUE5 = Y.EVL_TYPE_ID AND SUBMISSION_TRAN_STATUS <> 'N' AND Y.EVL_KEY = :EVALUATION_KEY ORDER BY X.VALUE1" };
 				strSql = String.Concat(param1);
 				cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
@@ -117,15 +117,15 @@ namespace GARRERIA.HRMUI.EVALUATION
 					"WITH X AS (SELECT * FROM CATALOGDETAIL WHERE CATALOG_KEY = :CATALOG_KEY)\nSELECT X.CATALOG_KEY SUBMISSION_KEY, X.RESOURCE_KEY, X.VALUE5, X.TEXT1, X.VALUE1 FORMAT_CODE,\n\tCASE WHEN X.VALUE5 = '",
 					Evaluation_Type_Id.RECURRENT,
 					"' THEN N'",
-					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetString($"Evaluation_Type_Id.{Evaluation_Type_Id.RECURRENT}", "Recurrent")),
+					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetLocalizedText($"Evaluation_Type_Id.{Evaluation_Type_Id.RECURRENT}", "Recurrent")),
 					"'\n\t\t WHEN X.VALUE5 = '",
 					Evaluation_Type_Id.TOPIC,
 					"' THEN N'",
-					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetString($"Evaluation_Type_Id.{Evaluation_Type_Id.TOPIC}", "Topic")),
+					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetLocalizedText($"Evaluation_Type_Id.{Evaluation_Type_Id.TOPIC}", "Topic")),
 					"'\n\t\t WHEN X.VALUE5 = '",
 					Evaluation_Type_Id.SUDDEN,
 					"' THEN N'",
-					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetString($"Evaluation_Type_Id.{Evaluation_Type_Id.SUDDEN}", "Sudden")),
+					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetLocalizedText($"Evaluation_Type_Id.{Evaluation_Type_Id.SUDDEN}", "Sudden")),
 					"'\n\tEND TEXT2\nFROM X ORDER BY X.VALUE1" };
 				strSql = String.Concat(param);
 				cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
@@ -134,13 +134,13 @@ namespace GARRERIA.HRMUI.EVALUATION
 
 				string[] param1 = new string[] {
 					"SELECT DISTINCT Y.OFFICE_CODE, Y.EVL_KEY EVALUATION_KEY, X.RESOURCE_KEY, X.VALUE5, X.VALUE1 FORMAT_CODE,\nN'",
-					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetString("Label.Format", "Format")),
+					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetLocalizedText("Label.Format", "Format")),
 					"' TEXT1,\nN'",
-					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetString("Label.hr_evaluation_type", "Evaluation type")),
+					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetLocalizedText("Label.hr_evaluation_type", "Evaluation type")),
 					"' TEXT2,\nN'",
-					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetString("Label.LastUpdateDate", "Last update date")),
+					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetLocalizedText("Label.LastUpdateDate", "Last update date")),
 					"' TEXT3,\nN'",
-					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetString("Label.LastUpdateBy", "Last update by")),
+					QuoteSqlText(this.GARRERIAMain.ResourceManager.GetLocalizedText("Label.LastUpdateBy", "Last update by")),
 					"' TEXT4\nFROM EVL_SUBMISSION Y, CATALOGDETAIL X  WHERE X.VALUE5 = Y.EVL_TYPE_ID AND SUBMISSION_TRAN_STATUS <> 'N' AND Y.EVL_KEY = :EVALUATION_KEY ORDER BY X.VALUE1" };
 				strSql = String.Concat(param1);
 				cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);

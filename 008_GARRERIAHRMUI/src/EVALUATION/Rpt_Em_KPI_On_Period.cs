@@ -116,15 +116,15 @@ namespace GARRERIA.HRMUI.EVALUATION
             if (paraname == Resources.StringTable.Get(19252))
             {
                 string[] paraNameArray = Resources.StringArrayFactory.CreateStringArray(Resources.IntConstants.Get(469768));
-                paraNameArray[Resources.IntConstants.Get(469772)] = base.GARRERIAMain.MsgManager.GetMessage(Resources.StringTable.Get(19532));
+                paraNameArray[Resources.IntConstants.Get(469772)] = base.GARRERIAMain.MsgManager.Localize(Resources.StringTable.Get(19532));
                 paraNameArray[Resources.IntConstants.Get(469776)] = Resources.StringTable.Get(4915);
                 paraNameArray[Resources.IntConstants.Get(469780)] = System.DateTime.Today.Day.ToString(Resources.StringTable.Get(29728));
                 paraNameArray[Resources.IntConstants.Get(469784)] = Resources.StringTable.Get(4915);
-                paraNameArray[Resources.IntConstants.Get(469788)] = base.GARRERIAMain.MsgManager.GetMessage(Resources.StringTable.Get(19547));
+                paraNameArray[Resources.IntConstants.Get(469788)] = base.GARRERIAMain.MsgManager.Localize(Resources.StringTable.Get(19547));
                 paraNameArray[Resources.IntConstants.Get(469792)] = Resources.StringTable.Get(4915);
                 paraNameArray[Resources.IntConstants.Get(469796)] = System.DateTime.Today.Month.ToString(Resources.StringTable.Get(29728));
                 paraNameArray[Resources.IntConstants.Get(469800)] = Resources.StringTable.Get(4915);
-                paraNameArray[Resources.IntConstants.Get(469804)] = base.GARRERIAMain.MsgManager.GetMessage(Resources.StringTable.Get(19566));
+                paraNameArray[Resources.IntConstants.Get(469804)] = base.GARRERIAMain.MsgManager.Localize(Resources.StringTable.Get(19566));
                 paraNameArray[Resources.IntConstants.Get(469808)] = Resources.StringTable.Get(4915);
                 paraNameArray[Resources.IntConstants.Get(469812)] = System.DateTime.Today.Year.ToString(Resources.StringTable.Get(78811));
                 return Resources.StringConcatenator.Concatenate(paraNameArray);

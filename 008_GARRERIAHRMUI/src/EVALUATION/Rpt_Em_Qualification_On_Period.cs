@@ -119,9 +119,9 @@ namespace GARRERIA.HRMUI.EVALUATION
                     // Each piece is joined with no separator; for a report printed on the 5th of
                     // March the day and month parts read "05" and "03" because of the two-digit
                     // format.
-                    string[] dayarray = { GARRERIAMain.MsgManager.GetMessageByListKey("MSG1386"), "CHR1387", DateTime.Today.Day.ToString("00"), "CHR1387",
-                                                GARRERIAMain.MsgManager.GetMessageByListKey("MSG1388"), "CHR1387", DateTime.Today.Month.ToString("00"), "CHR1387",
-                                                GARRERIAMain.MsgManager.GetMessageByListKey("MSG1389"), "CHR1387", DateTime.Today.Year.ToString() };
+                    string[] dayarray = { GARRERIAMain.MsgManager.Localize("MSG1386"), "CHR1387", DateTime.Today.Day.ToString("00"), "CHR1387",
+                                                GARRERIAMain.MsgManager.Localize("MSG1388"), "CHR1387", DateTime.Today.Month.ToString("00"), "CHR1387",
+                                                GARRERIAMain.MsgManager.Localize("MSG1389"), "CHR1387", DateTime.Today.Year.ToString() };
                     return string.Concat(dayarray);
                 case "CreateName":
                     // Creator name and position come from the session employee key, not from any

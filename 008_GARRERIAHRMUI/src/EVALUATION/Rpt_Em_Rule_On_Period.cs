@@ -176,15 +176,15 @@ Inner Join Eva_Rule er   On eh.Emp_Map_Id=er.rule_emp_map_id And er.Is_Publish=1
                     // of 5 March 2024 gives the ReportDay label, "05", the ReportMonth label,
                     // "03", the ReportYear label, "2024", separated by single spaces.
                     string[] arr = new string[]{
-                        ((GARRERIAMain)this.GARRERIAMain).MsgManager.GetMessage("ReportDay"),
+                        ((GARRERIAMain)this.GARRERIAMain).MsgManager.Localize("ReportDay"),
                         " ",
                         DateTime.Today.Day.ToString("00"),
                         " ",
-                        ((GARRERIAMain)this.GARRERIAMain).MsgManager.GetMessage("ReportMonth"),
+                        ((GARRERIAMain)this.GARRERIAMain).MsgManager.Localize("ReportMonth"),
                         " ",
                         DateTime.Today.Month.ToString("00"),
                         " ",
-                        ((GARRERIAMain)this.GARRERIAMain).MsgManager.GetMessage("ReportYear"),
+                        ((GARRERIAMain)this.GARRERIAMain).MsgManager.Localize("ReportYear"),
                         " ",
                         DateTime.Today.Year.ToString("0000")
                     };

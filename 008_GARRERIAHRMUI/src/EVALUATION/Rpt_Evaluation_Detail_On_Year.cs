@@ -108,11 +108,11 @@ namespace GARRERIA.HRMUI.EVALUATION
                 // Day, month and year are each read from DateTime.Today separately, so a run
                 // across midnight could mix two dates. Each number sits between a localized word
                 // and the separator.
-                return this.GARRERIAMain.MsgManager.GetMessage(StringTable.Get(19532)) + separator
+                return this.GARRERIAMain.MsgManager.Localize(StringTable.Get(19532)) + separator
                     + DateTime.Today.Day.ToString(StringTable.Get(29728)) + separator
-                    + this.GARRERIAMain.MsgManager.GetMessage(StringTable.Get(19547)) + separator
+                    + this.GARRERIAMain.MsgManager.Localize(StringTable.Get(19547)) + separator
                     + DateTime.Today.Month.ToString(StringTable.Get(29728)) + separator
-                    + this.GARRERIAMain.MsgManager.GetMessage(StringTable.Get(19566)) + separator
+                    + this.GARRERIAMain.MsgManager.Localize(StringTable.Get(19566)) + separator
                     + DateTime.Today.Year.ToString(StringTable.Get(78811));
             }
             // Both signer fields use the same system variable as the employee key, so the name and

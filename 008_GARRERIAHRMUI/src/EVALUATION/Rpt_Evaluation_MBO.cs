@@ -76,11 +76,11 @@ namespace GARRERIA.HRMUI.EVALUATION
                     // change to any resource string changes the command sent.
                     string[] arr_sql = new string[7];
                     arr_sql[0] = "sql_Rpt_Evaluation_Develop_And_Training_Emp_Group_Rpt";
-                    arr_sql[1] = GARRERIAMain.ResourceManager.GetString("sql_Rpt_Develop_And_Training_From_Date_Where", "Tu ngay : {0}");
+                    arr_sql[1] = GARRERIAMain.ResourceManager.GetLocalizedText("sql_Rpt_Develop_And_Training_From_Date_Where", "Tu ngay : {0}");
                     arr_sql[2] = "{0} {1} {2} 1=1 ";
-                    arr_sql[3] = GARRERIAMain.ResourceManager.GetString("sql_Rpt_Develop_And_Training_To_Date_Where", "Den ngay : {0}");
+                    arr_sql[3] = GARRERIAMain.ResourceManager.GetLocalizedText("sql_Rpt_Develop_And_Training_To_Date_Where", "Den ngay : {0}");
                     arr_sql[4] = "{0} {1} {2} 1=1 ";
-                    arr_sql[5] = GARRERIAMain.ResourceManager.GetString("sql_Rpt_Evaluation_Result_From_Date_Where", "Tu ngay : {0}");
+                    arr_sql[5] = GARRERIAMain.ResourceManager.GetLocalizedText("sql_Rpt_Evaluation_Result_From_Date_Where", "Tu ngay : {0}");
                     arr_sql[6] = "Mbo_KPI_Emp_Rate_Rpt";
                     sqlCommand = String.Concat(arr_sql);
                     dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
@@ -93,11 +93,11 @@ namespace GARRERIA.HRMUI.EVALUATION
                 {
                     string[] arr_sql = new string[7];
                     arr_sql[0] = "sql_Rpt_Evaluation_Evaluation_Result_Emp_Group_Rpt";
-                    arr_sql[1] = GARRERIAMain.ResourceManager.GetString("sql_Rpt_Develop_And_Training_From_Date_Where", "Tu ngay : {0}");
+                    arr_sql[1] = GARRERIAMain.ResourceManager.GetLocalizedText("sql_Rpt_Develop_And_Training_From_Date_Where", "Tu ngay : {0}");
                     arr_sql[2] = "{0} {1} {2} 1=1 ";
-                    arr_sql[3] = GARRERIAMain.ResourceManager.GetString("sql_Rpt_Develop_And_Training_To_Date_Where", "Den ngay : {0}");
+                    arr_sql[3] = GARRERIAMain.ResourceManager.GetLocalizedText("sql_Rpt_Develop_And_Training_To_Date_Where", "Den ngay : {0}");
                     arr_sql[4] = "{0} {1} {2} 1=1 ";
-                    arr_sql[5] = GARRERIAMain.ResourceManager.GetString("sql_Rpt_Evaluation_Result_From_Date_Where", "Tu ngay : {0}");
+                    arr_sql[5] = GARRERIAMain.ResourceManager.GetLocalizedText("sql_Rpt_Evaluation_Result_From_Date_Where", "Tu ngay : {0}");
                     arr_sql[6] = "Mbo_Evaluation_Info_Emp_Group_Rpt";
                     sqlCommand = String.Concat(arr_sql);
                     dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
@@ -138,11 +138,11 @@ namespace GARRERIA.HRMUI.EVALUATION
                     DataRow rowType = dsMain.Tables["Mbo_Evaluation_Info_Emp_Group_Rpt"].Rows[0];
                     string[] arr_sql = new string[7];
                     arr_sql[0] = "sql_Rpt_Evaluation_Develop_And_Training_Emp_Group_Rpt";
-                    arr_sql[1] = GARRERIAMain.ResourceManager.GetString("sql_Rpt_Develop_And_Training_From_Date_Where", "Tu ngay : {0}");
+                    arr_sql[1] = GARRERIAMain.ResourceManager.GetLocalizedText("sql_Rpt_Develop_And_Training_From_Date_Where", "Tu ngay : {0}");
                     arr_sql[2] = "{0} {1} {2} 1=1 ";
-                    arr_sql[3] = GARRERIAMain.ResourceManager.GetString("sql_Rpt_Develop_And_Training_To_Date_Where", "Den ngay : {0}");
+                    arr_sql[3] = GARRERIAMain.ResourceManager.GetLocalizedText("sql_Rpt_Develop_And_Training_To_Date_Where", "Den ngay : {0}");
                     arr_sql[4] = "{0} {1} {2} 1=1 ";
-                    arr_sql[5] = GARRERIAMain.ResourceManager.GetString("sql_Rpt_Evaluation_Result_From_Date_Where", "Tu ngay : {0}");
+                    arr_sql[5] = GARRERIAMain.ResourceManager.GetLocalizedText("sql_Rpt_Evaluation_Result_From_Date_Where", "Tu ngay : {0}");
                     arr_sql[6] = "Mbo_Evaluation_Info_Rpt";
                     sqlCommand = String.Concat(arr_sql);
                     dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
@@ -159,11 +159,11 @@ namespace GARRERIA.HRMUI.EVALUATION
                     DataRow rowType = dsMain.Tables["Mbo_KPI_Emp_Rate_Rpt"].Rows[0];
                     string[] arr_sql = new string[7];
                     arr_sql[0] = "sql_Rpt_Evaluation_Develop_And_Training_Emp_Group_Rpt";
-                    arr_sql[1] = GARRERIAMain.ResourceManager.GetString("sql_Rpt_Develop_And_Training_From_Date_Where", "Tu ngay : {0}");
+                    arr_sql[1] = GARRERIAMain.ResourceManager.GetLocalizedText("sql_Rpt_Develop_And_Training_From_Date_Where", "Tu ngay : {0}");
                     arr_sql[2] = "{0} {1} {2} 1=1 ";
-                    arr_sql[3] = GARRERIAMain.ResourceManager.GetString("sql_Rpt_Develop_And_Training_To_Date_Where", "Den ngay : {0}");
+                    arr_sql[3] = GARRERIAMain.ResourceManager.GetLocalizedText("sql_Rpt_Develop_And_Training_To_Date_Where", "Den ngay : {0}");
                     arr_sql[4] = "{0} {1} {2} 1=1 ";
-                    arr_sql[5] = GARRERIAMain.ResourceManager.GetString("sql_Rpt_Evaluation_Result_From_Date_Where", "Tu ngay : {0}");
+                    arr_sql[5] = GARRERIAMain.ResourceManager.GetLocalizedText("sql_Rpt_Evaluation_Result_From_Date_Where", "Tu ngay : {0}");
                     arr_sql[6] = "Mbo_Evaluation_Info_Rpt";
                     sqlCommand = String.Concat(arr_sql);
                     dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
@@ -219,21 +219,21 @@ namespace GARRERIA.HRMUI.EVALUATION
             switch (paraname)
             {
                 case "report_title":
-                    return GARRERIAMain.SystemVars.GetValue("report_title").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("report_title").ToString().Trim();
                 case "report_title_en":
                     // The English title is read from a setting key with a different name from the
                     // caption key, so changing either key breaks the English title.
-                    return GARRERIAMain.SystemVars.GetValue("report_title_en_Rpt_Emp_Gender_Distribution_Unit").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("report_title_en_Rpt_Emp_Gender_Distribution_Unit").ToString().Trim();
                 case "name_company":
-                    return GARRERIAMain.SystemVars.GetValue("name_company").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("name_company").ToString().Trim();
                 case "name_company_en":
-                    return GARRERIAMain.SystemVars.GetValue("name_company_en").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("name_company_en").ToString().Trim();
                 case "gender":
-                    return GARRERIAMain.SystemVars.GetValue("gender_screen").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("gender_screen").ToString().Trim();
                 case "gender_en":
-                    return GARRERIAMain.SystemVars.GetValue("gender_screen_en").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("gender_screen_en").ToString().Trim();
                 case "emergency":
-                    return GARRERIAMain.SystemVars.GetValue("emergency_report").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("emergency_report").ToString().Trim();
                 case "emergency_en":
                     // There is no English emergency caption; an empty string is returned on
                     // purpose, and emergency_en is not in the parameter list.

@@ -234,7 +234,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                     {
 
                         string strPE_ID = drv[Sql.EVALUATE.ind_append_task_sql_where_ind].ToString().Trim();
-                        drv[Sql.Empname] = GARRERIAMain.MsgManager.GetMessageText(string.Concat("ParamRes_", drv[Sql.Empcode].ToString()));
+                        drv[Sql.Empname] = GARRERIAMain.MsgManager.Localize(string.Concat("ParamRes_", drv[Sql.Empcode].ToString()));
                         drv[Sql.EVALUATE.Dep_Code] = drv[Sql.DepCode].ToString().Trim().ToUpper();
 
                         drv.EndEdit();
@@ -390,19 +390,19 @@ namespace GARRERIA.HRMUI.EVALUATION
             {
                 case Sql.HeadDept:
 
-                    return GARRERIAMain.SystemVars.GetSystemVars(Sql.HeadDept).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(Sql.HeadDept).ToString().Trim();
                 case Sql.HeadAdd:
-                    return GARRERIAMain.SystemVars.GetSystemVars(Sql.SAL_ADDRESS).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(Sql.SAL_ADDRESS).ToString().Trim();
                 case Sql.HeadDateday:
-                    return GARRERIAMain.SystemVars.GetSystemVars(Sql.HR_HEAD3).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(Sql.HR_HEAD3).ToString().Trim();
                 case Sql.HeadDatemonth:
-                    return GARRERIAMain.SystemVars.GetSystemVars(Sql.HR_HEAD4).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(Sql.HR_HEAD4).ToString().Trim();
                 case Sql.Head:
-                    return GARRERIAMain.SystemVars.GetSystemVars(Sql.HR_HEAD5).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(Sql.HR_HEAD5).ToString().Trim();
                 case Sql.Head2:
-                    return GARRERIAMain.ResourceManager.GetString(Sql.HR_HEAD2, Sql.HR_HEAD2);
+                    return GARRERIAMain.ResourceManager.GetLocalizedText(Sql.HR_HEAD2, Sql.HR_HEAD2);
                 case Sql.Datestring:
-                    string[] str ={ GARRERIAMain.MsgManager.GetMessageText(Sql.ParamRes_DateDateday), Sql.Comma, System.DateTime.Today.Day.ToString(), Sql.Comma, GARRERIAMain.MsgManager.GetMessageText(Sql.ParamRes_DateMonth), Sql.Comma, System.DateTime.Today.Month.ToString(), Sql.Comma, GARRERIAMain.MsgManager.GetMessageText(Sql.ParamRes_DateYear), Sql.Comma, System.DateTime.Today.Year.ToString() };
+                    string[] str ={ GARRERIAMain.MsgManager.Localize(Sql.ParamRes_DateDateday), Sql.Comma, System.DateTime.Today.Day.ToString(), Sql.Comma, GARRERIAMain.MsgManager.Localize(Sql.ParamRes_DateMonth), Sql.Comma, System.DateTime.Today.Month.ToString(), Sql.Comma, GARRERIAMain.MsgManager.Localize(Sql.ParamRes_DateYear), Sql.Comma, System.DateTime.Today.Year.ToString() };
                     return string.Concat(str);
 
 

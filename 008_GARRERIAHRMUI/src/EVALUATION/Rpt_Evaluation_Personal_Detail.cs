@@ -277,7 +277,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                     // here.
                     if (dr.RowState != DataRowState.Added)
                     {
-                        dr[FIELD_NAME_CONSTANTS.PR_CODE_FORMAT] = GARRERIAMain.MsgManager.GetFormatMessage(FIELD_NAME_CONSTANTS.PR_CODE + GARRERIAConstant.SysChar.DoubleQuitation + dr[FIELD_NAME_CONSTANTS.PR_CODE].ToString());
+                        dr[FIELD_NAME_CONSTANTS.PR_CODE_FORMAT] = GARRERIAMain.MsgManager.Localize(FIELD_NAME_CONSTANTS.PR_CODE + GARRERIAConstant.SysChar.DoubleQuitation + dr[FIELD_NAME_CONSTANTS.PR_CODE].ToString());
                         // This overwrites the value set on the previous line, so the stored value
                         // is the trimmed, upper-cased code. For example, " ab12 " becomes "AB12".
                         dr[FIELD_NAME_CONSTANTS.PR_CODE_FORMAT] = dr[FIELD_NAME_CONSTANTS.PR_CODE].ToString().Trim().ToUpper();
@@ -541,32 +541,32 @@ namespace GARRERIA.HRMUI.EVALUATION
             {
                 case "rpt_title":
                     // Each value is trimmed, and a null display variable would throw on ToString.
-                    return GARRERIAMain.SystemVars.GetDisplayElementVar("rpt_title").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("rpt_title").ToString().Trim();
                 case "dhhr_test1":
-                    return GARRERIAMain.SystemVars.GetDisplayElementVar(FIIManagerConstants.VAR_OFFICE_ADDRESS).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(FIIManagerConstants.VAR_OFFICE_ADDRESS).ToString().Trim();
                 case "vhhr_test1":
-                    return GARRERIAMain.SystemVars.GetDisplayElementVar(FIIManagerConstants.VAR_OFFICE_PHONE).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(FIIManagerConstants.VAR_OFFICE_PHONE).ToString().Trim();
                 case "vhhr_tel":
-                    return GARRERIAMain.SystemVars.GetDisplayElementVar(FIIManagerConstants.VAR_OFFICE_FAX).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(FIIManagerConstants.VAR_OFFICE_FAX).ToString().Trim();
                 case "vhhr_email":
-                    return GARRERIAMain.SystemVars.GetDisplayElementVar(FIIManagerConstants.VAR_OFFICE_EMAIL).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(FIIManagerConstants.VAR_OFFICE_EMAIL).ToString().Trim();
                 case "PR_CODE":
-                    return GARRERIAMain.ResourceManager.GetMsg(FIELD_NAME_CONSTANTS.PR_CODE, FIELD_NAME_CONSTANTS.PR_CODE);
+                    return GARRERIAMain.ResourceManager.GetLocalizedText(FIELD_NAME_CONSTANTS.PR_CODE, FIELD_NAME_CONSTANTS.PR_CODE);
                 case "DB_DHHR_NAME":
                     // Builds the print-date line as: the prefix message, then the day, the month
                     // word, the month, the year word and the year, all from today and separated by
                     // single spaces.
                     string[] dh_date = new string[]
 					{
-						GARRERIAMain.MsgManager.GetFormatMessage(INFORMATION_CONSTANTS.PRINT_REPORT_Rpt_HR_General),
+						GARRERIAMain.MsgManager.Localize(INFORMATION_CONSTANTS.PRINT_REPORT_Rpt_HR_General),
 						" ",
 						DateTime.Today.Day.ToString(),
 						" ",
-						GARRERIAMain.MsgManager.GetFormatMessage(INFORMATION_CONSTANTS.GLOBAL_DATE_MONTH),
+						GARRERIAMain.MsgManager.Localize(INFORMATION_CONSTANTS.GLOBAL_DATE_MONTH),
 						" ",
 						DateTime.Today.Month.ToString(),
 						" ",
-						GARRERIAMain.MsgManager.GetFormatMessage(INFORMATION_CONSTANTS.GLOBAL_DATE_YEAR),
+						GARRERIAMain.MsgManager.Localize(INFORMATION_CONSTANTS.GLOBAL_DATE_YEAR),
 						" ",
 						DateTime.Today.Year.ToString()
 					};

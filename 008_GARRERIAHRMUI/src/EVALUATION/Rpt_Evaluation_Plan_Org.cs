@@ -67,13 +67,13 @@ namespace GARRERIA.HRMUI.EVALUATION
                 // match what the surrounding fragments expect.
                 cmdText = string.Concat(new string[] {
                     StringTable.Get(1269212),
-                    GARRERIAMain.ResourceManager.GetResourceString(StringTable.Get(1270052), StringTable.Get(1270099)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270052), StringTable.Get(1270099)),
                     StringTable.Get(1270122),
-                    GARRERIAMain.ResourceManager.GetResourceString(StringTable.Get(1270320), StringTable.Get(1270367)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270320), StringTable.Get(1270367)),
                     StringTable.Get(1270398),
-                    GARRERIAMain.ResourceManager.GetResourceString(StringTable.Get(1270590), StringTable.Get(1270637)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270590), StringTable.Get(1270637)),
                     StringTable.Get(1270658),
-                    GARRERIAMain.ResourceManager.GetResourceString(StringTable.Get(1270856), StringTable.Get(1270909)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270856), StringTable.Get(1270909)),
                     StringTable.Get(1341712),
                     pTextEvlPlanCodes.Replace(StringTable.Get(11829), StringTable.Get(125076)),
                     StringTable.Get(125083)
@@ -92,7 +92,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 if (_dataSet.Tables.IndexOf(StringTable.Get(285635)) < IntConstants.Get(471320))
                 {
                     // Step: Create new table 
-                    DataTable dtt = GARRERIAMain.TableManager.CreateNewTable(_dataSet, StringTable.Get(285635), StringTable.Get(1344021), StringTable.Get(8117));
+                    DataTable dtt = GARRERIAMain.TableManager.LoadLocalizedTable(_dataSet, StringTable.Get(285635), StringTable.Get(1344021), StringTable.Get(8117));
                     var pPrimaryColumnevlplan = _dataSet.Tables[StringTable.Get(285635)].Columns[StringTable.Get(4996)];
                     // The single-column primary key is what lets Rows.Find below look up a row by
                     // one split code.
@@ -177,13 +177,13 @@ namespace GARRERIA.HRMUI.EVALUATION
                 _dataSet.Tables.Add(newTable);
                 cmdText = string.Concat(new string[] {
                     StringTable.Get(1269212),
-                    GARRERIAMain.ResourceManager.GetResourceString(StringTable.Get(1270052), StringTable.Get(1270099)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270052), StringTable.Get(1270099)),
                     StringTable.Get(1270122),
-                    GARRERIAMain.ResourceManager.GetResourceString(StringTable.Get(1270320), StringTable.Get(1270367)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270320), StringTable.Get(1270367)),
                     StringTable.Get(1270398),
-                    GARRERIAMain.ResourceManager.GetResourceString(StringTable.Get(1270590), StringTable.Get(1270637)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270590), StringTable.Get(1270637)),
                     StringTable.Get(1270658),
-                    GARRERIAMain.ResourceManager.GetResourceString(StringTable.Get(1270856), StringTable.Get(1270909)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270856), StringTable.Get(1270909)),
                     StringTable.Get(1344379)
                 });
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
@@ -249,13 +249,13 @@ namespace GARRERIA.HRMUI.EVALUATION
                 string pTextEvlPlanCodes = string.Join(StringTable.Get(11829), _dataSet.Tables[StringTable.Get(904647)].AsEnumerable().Select(tx => tx[StringTable.Get(855606)].ToString()).Distinct());
                 cmdText = string.Concat(new string[] {
                     StringTable.Get(1269212),
-                    GARRERIAMain.ResourceManager.GetResourceString(StringTable.Get(1270052), StringTable.Get(1270099)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270052), StringTable.Get(1270099)),
                     StringTable.Get(1270122),
-                    GARRERIAMain.ResourceManager.GetResourceString(StringTable.Get(1270320), StringTable.Get(1270367)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270320), StringTable.Get(1270367)),
                     StringTable.Get(1270398),
-                    GARRERIAMain.ResourceManager.GetResourceString(StringTable.Get(1270590), StringTable.Get(1270637)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270590), StringTable.Get(1270637)),
                     StringTable.Get(1270658),
-                    GARRERIAMain.ResourceManager.GetResourceString(StringTable.Get(1270856), StringTable.Get(1270909)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270856), StringTable.Get(1270909)),
                     StringTable.Get(1341712),
                     pTextEvlPlanCodes.Replace(StringTable.Get(11829), StringTable.Get(125076)),
                     StringTable.Get(125083)
@@ -271,7 +271,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 if (_dataSet.Tables.IndexOf(StringTable.Get(285635)) < IntConstants.Get(471476))
                 {
                     // Step: Create new table 
-                    DataTable dtt = GARRERIAMain.TableManager.CreateNewTable(_dataSet, StringTable.Get(285635), StringTable.Get(1344021), StringTable.Get(8117));
+                    DataTable dtt = GARRERIAMain.TableManager.LoadLocalizedTable(_dataSet, StringTable.Get(285635), StringTable.Get(1344021), StringTable.Get(8117));
                     var pPrimaryColumnevlplan = _dataSet.Tables[StringTable.Get(285635)].Columns[StringTable.Get(4996)];
                     _dataSet.Tables[StringTable.Get(285635)].PrimaryKey = new[] {
                         pPrimaryColumnevlplan
@@ -337,13 +337,13 @@ namespace GARRERIA.HRMUI.EVALUATION
                 _dataSet.Tables.Add(newTable);
                 cmdText = string.Concat(new string[] {
                     StringTable.Get(1269212),
-                    GARRERIAMain.ResourceManager.GetResourceString(StringTable.Get(1270052), StringTable.Get(1270099)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270052), StringTable.Get(1270099)),
                     StringTable.Get(1270122),
-                    GARRERIAMain.ResourceManager.GetResourceString(StringTable.Get(1270320), StringTable.Get(1270367)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270320), StringTable.Get(1270367)),
                     StringTable.Get(1270398),
-                    GARRERIAMain.ResourceManager.GetResourceString(StringTable.Get(1270590), StringTable.Get(1270637)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270590), StringTable.Get(1270637)),
                     StringTable.Get(1270658),
-                    GARRERIAMain.ResourceManager.GetResourceString(StringTable.Get(1270856), StringTable.Get(1270909)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270856), StringTable.Get(1270909)),
                     StringTable.Get(1344379)
                 });
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
@@ -552,19 +552,19 @@ namespace GARRERIA.HRMUI.EVALUATION
             if (paraname != null)
             {
                 if (paraname == StringTable.Get(19123))
-                    return GARRERIAMain.SystemVars.GetValue(StringTable.Get(19123)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19123)).ToString().Trim();
                 if (paraname == StringTable.Get(19148))
-                    return GARRERIAMain.SystemVars.GetValue(StringTable.Get(19399)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19399)).ToString().Trim();
                 if (paraname == StringTable.Get(19179))
-                    return GARRERIAMain.SystemVars.GetValue(StringTable.Get(19414)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19414)).ToString().Trim();
                 if (paraname == StringTable.Get(19206))
-                    return GARRERIAMain.SystemVars.GetValue(StringTable.Get(19439)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19439)).ToString().Trim();
                 if (paraname == StringTable.Get(36343))
-                    return GARRERIAMain.SystemVars.GetValue(StringTable.Get(36343)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36343)).ToString().Trim();
                 if (paraname == StringTable.Get(36352))
-                    return GARRERIAMain.SystemVars.GetValue(StringTable.Get(36352)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36352)).ToString().Trim();
                 if (paraname == StringTable.Get(19275))
-                    return GARRERIAMain.SystemVars.GetValue(StringTable.Get(19446)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim();
             }
             return "";
         }

@@ -82,7 +82,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 _strpr_key = _ds.Tables["EPPROTOCOL"].Rows[0]["PR_KEY"].ToString();
                 //Create and execute prepare data DB command
 
-                strSQL = StringTable.Get(1357477) + GARRERIAMain.SystemVars.ParSystemSetting("USE_FACULTY").ToString().Trim() + StringTable.Get(1357604);
+                strSQL = StringTable.Get(1357477) + GARRERIAMain.SystemVars.GetSystemVar("USE_FACULTY").ToString().Trim() + StringTable.Get(1357604);
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
                 GARRERIAMain.DbMain.AddInParameter(cmd, StringTable.Get(5781), DbType.Guid, Guid.Parse(_strpr_key));
                 GARRERIAMain.DbMain.LoadDataSet(cmd, _ds, "EPPROTOCOL_DISTINCT");
@@ -96,13 +96,13 @@ namespace GARRERIA.HRMUI.EVALUATION
                 string[] sqlParams =
                 {
                     StringTable.Get(1269212),
-                    GARRERIAMain.ResourceManager.GetString(StringTable.Get(1270052), StringTable.Get(1270099)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270052), StringTable.Get(1270099)),
                     StringTable.Get(1270122),
-                    GARRERIAMain.ResourceManager.GetString(StringTable.Get(1270320), StringTable.Get(1270367)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270320), StringTable.Get(1270367)),
                     StringTable.Get(1270398),
-                    GARRERIAMain.ResourceManager.GetString(StringTable.Get(1270590), StringTable.Get(1270637)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270590), StringTable.Get(1270637)),
                     StringTable.Get(1270658),
-                    GARRERIAMain.ResourceManager.GetString(StringTable.Get(1270856), StringTable.Get(1270909)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270856), StringTable.Get(1270909)),
                     StringTable.Get(1361151),
                     JOB_IDs.Replace(",", StringTable.Get(125076)),
                     StringTable.Get(125083)
@@ -121,7 +121,7 @@ namespace GARRERIA.HRMUI.EVALUATION
 
                 //Create and execute prepare data DB command
 
-                strSQL = StringTable.Get(1357477) + GARRERIAMain.SystemVars.ParSystemSetting("USE_FACULTY").ToString().Trim() + StringTable.Get(1368691);
+                strSQL = StringTable.Get(1357477) + GARRERIAMain.SystemVars.GetSystemVar("USE_FACULTY").ToString().Trim() + StringTable.Get(1368691);
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
                 GARRERIAMain.DbMain.AddInParameter(cmd, StringTable.Get(5781), DbType.Guid, Guid.Parse(_strpr_key));
                 GARRERIAMain.DbMain.LoadDataSet(cmd, _ds, "EPPROTOCOL_DISTINCT");
@@ -131,13 +131,13 @@ namespace GARRERIA.HRMUI.EVALUATION
                 string[] sqlParams =
                 {
                     StringTable.Get(1269212),
-                    GARRERIAMain.ResourceManager.GetString(StringTable.Get(1270052), StringTable.Get(1270099)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270052), StringTable.Get(1270099)),
                     StringTable.Get(1270122),
-                    GARRERIAMain.ResourceManager.GetString(StringTable.Get(1270320), StringTable.Get(1270367)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270320), StringTable.Get(1270367)),
                     StringTable.Get(1270398),
-                    GARRERIAMain.ResourceManager.GetString(StringTable.Get(1270590), StringTable.Get(1270637)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270590), StringTable.Get(1270637)),
                     StringTable.Get(1270658),
-                    GARRERIAMain.ResourceManager.GetString(StringTable.Get(1270856), StringTable.Get(1270909)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270856), StringTable.Get(1270909)),
                     StringTable.Get(1361151),
                     JOB_IDs.Replace(",", StringTable.Get(125076)),
                     StringTable.Get(125083)
@@ -183,7 +183,7 @@ namespace GARRERIA.HRMUI.EVALUATION
             // EMPLOYEE_ID as its primary key, so the key must be set before the lookup loop runs.
             if (_ds.Tables.IndexOf("EPPROTOCOL_EMPLOYEE") < 0)
             {
-                DataTable distinctTable = GARRERIAMain.TableManager.CreateListTable(_ds, "EPPROTOCOL_EMPLOYEE", "EMPLOYEE_CODE", "FULL_NAME");
+                DataTable distinctTable = GARRERIAMain.TableManager.LoadLocalizedTable(_ds, "EPPROTOCOL_EMPLOYEE", "EMPLOYEE_CODE", "FULL_NAME");
                 //set primary key
                 DataTable  tale = this._ds.Tables["EPPROTOCOL_EMPLOYEE"];
                 tale.PrimaryKey = new DataColumn[1] { this._ds.Tables["EPPROTOCOL_EMPLOYEE"].Columns["EMPLOYEE_ID"] };
@@ -391,21 +391,21 @@ namespace GARRERIA.HRMUI.EVALUATION
                 // FORDATE, UPTODATE and PAR_MONTH all return the same PAR_PAYDATE setting; unknown
                 // names return an empty string.
                 case "@FORDATE":
-                    return this.GARRERIAMain.SystemVars.ParSystemSetting("PAR_PAYDATE").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("PAR_PAYDATE").ToString().Trim();
                 case "@UPTODATE":
-                    return this.GARRERIAMain.SystemVars.ParSystemSetting("PAR_PAYDATE").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("PAR_PAYDATE").ToString().Trim();
                 case "@PAR_STATUS":
-                    return this.GARRERIAMain.SystemVars.ParSystemSetting("PAR_STATUS").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("PAR_STATUS").ToString().Trim();
                 case "@PAR_CUR_CODE":
-                    return this.GARRERIAMain.SystemVars.ParSystemSetting("PAR_CUR_CODE").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("PAR_CUR_CODE").ToString().Trim();
                 case "@PAR_FAC_CODE":
-                    return this.GARRERIAMain.SystemVars.ParSystemSetting("PAR_FAC_CODE").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("PAR_FAC_CODE").ToString().Trim();
                 case "@PAR_MONTH":
-                    return this.GARRERIAMain.SystemVars.ParSystemSetting("PAR_PAYDATE").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("PAR_PAYDATE").ToString().Trim();
                 case "@PAR_TYPE":
-                    return this.GARRERIAMain.SystemVars.ParSystemSetting("PAR_TYPE").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("PAR_TYPE").ToString().Trim();
                 case "@PAR_YEAR":
-                    return this.GARRERIAMain.SystemVars.ParSystemSetting("PAR_YEAR").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("PAR_YEAR").ToString().Trim();
             }
             return "";
         }

@@ -165,21 +165,21 @@ namespace GARRERIA.HRMUI.EVALUATION
       if (paraname == StringTable.Get(19179)) return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19414)).ToString().Trim();
       if (paraname == StringTable.Get(19206)) return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19439)).ToString().Trim();
       if (paraname == StringTable.Get(19275)) return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim();
-      if (paraname == StringTable.Get(19229)) return GARRERIAMain.ResourceManager.GetString(StringTable.Get(19477), StringTable.Get(19477));
+      if (paraname == StringTable.Get(19229)) return GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(19477), StringTable.Get(19477));
       // The print date is built from today's day, month and year with localized labels joined by a
       // separator, giving label, day, label, month, label, year.
       if (paraname == StringTable.Get(19252))
       {
         string[] ds = new string[11];
-        ds[0] = GARRERIAMain.MsgManager.GetMessage("TEXT_DAY");
+        ds[0] = GARRERIAMain.MsgManager.Localize("TEXT_DAY");
         ds[1] = StringTable.Get(4915);
         ds[2] = System.DateTime.Today.Day.ToString();
         ds[3] = StringTable.Get(4915);
-        ds[4] = GARRERIAMain.MsgManager.GetMessage("TEXT_MONTH");
+        ds[4] = GARRERIAMain.MsgManager.Localize("TEXT_MONTH");
         ds[5] = StringTable.Get(4915);
         ds[6] = System.DateTime.Today.Month.ToString();
         ds[7] = StringTable.Get(4915);
-        ds[8] = GARRERIAMain.MsgManager.GetMessage("TEXT_YEAR");
+        ds[8] = GARRERIAMain.MsgManager.Localize("TEXT_YEAR");
         ds[9] = StringTable.Get(4915);
         ds[10] = System.DateTime.Today.Year.ToString();
         return string.Concat(ds);

@@ -126,13 +126,13 @@ namespace GARRERIA.HRMUI.EVALUATION
                 {
                     string[] p = new string[IntConstants.Get(472624)];
                     p[IntConstants.Get(472628)] = StringTable.Get(1419158);
-                    p[IntConstants.Get(472632)] = base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(1270052), StringTable.Get(1270099));
+                    p[IntConstants.Get(472632)] = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270052), StringTable.Get(1270099));
                     p[IntConstants.Get(472636)] = StringTable.Get(1419822);
-                    p[IntConstants.Get(472640)] = base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(1270320), StringTable.Get(1270367));
+                    p[IntConstants.Get(472640)] = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270320), StringTable.Get(1270367));
                     p[IntConstants.Get(472644)] = StringTable.Get(1420010);
-                    p[IntConstants.Get(472648)] = base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(1270590), StringTable.Get(1270637));
+                    p[IntConstants.Get(472648)] = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270590), StringTable.Get(1270637));
                     p[IntConstants.Get(472652)] = StringTable.Get(1420198);
-                    p[IntConstants.Get(472656)] = base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(1270856), StringTable.Get(1270909));
+                    p[IntConstants.Get(472656)] = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270856), StringTable.Get(1270909));
                     p[IntConstants.Get(472660)] = StringTable.Get(1420392);
                     // The query is built from fixed text and resource values. EMPLOYEE_ID is the
                     // only value passed from the data, and it goes in as a parameter.
@@ -144,7 +144,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                     // it. A primary key on DEPARTMENT_ID is set because Rows.Find below needs one.
                     if (this.dtbasesource.Tables.IndexOf(StringTable.Get(285635)) < IntConstants.Get(472668))
                     {
-                        DataTable dataTable = base.GARRERIAMain.TableManager.CreateTableCopyStructure(this.dtbasesource, StringTable.Get(285635), StringTable.Get(1421864), StringTable.Get(8117));
+                        DataTable dataTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(this.dtbasesource, StringTable.Get(285635), StringTable.Get(1421864), StringTable.Get(8117));
                         DataTable expr_16C = this.dtbasesource.Tables[StringTable.Get(285635)];
                         DataColumn[] arg_177_0 = new DataColumn[IntConstants.Get(472672)];
                         arg_177_0[IntConstants.Get(472676)] = this.dtbasesource.Tables[StringTable.Get(285635)].Columns["DEPARTMENT_ID"];
@@ -211,13 +211,13 @@ namespace GARRERIA.HRMUI.EVALUATION
                 {
                     string[] p = new string[IntConstants.Get(472732)];
                     p[IntConstants.Get(472736)] = StringTable.Get(1419158);
-                    p[IntConstants.Get(472740)] = base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(1270052), StringTable.Get(1270099));
+                    p[IntConstants.Get(472740)] = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270052), StringTable.Get(1270099));
                     p[IntConstants.Get(472744)] = StringTable.Get(1419822);
-                    p[IntConstants.Get(472748)] = base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(1270320), StringTable.Get(1270367));
+                    p[IntConstants.Get(472748)] = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270320), StringTable.Get(1270367));
                     p[IntConstants.Get(472752)] = StringTable.Get(1420010);
-                    p[IntConstants.Get(472756)] = base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(1270590), StringTable.Get(1270637));
+                    p[IntConstants.Get(472756)] = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270590), StringTable.Get(1270637));
                     p[IntConstants.Get(472760)] = StringTable.Get(1420198);
-                    p[IntConstants.Get(472764)] = base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(1270856), StringTable.Get(1270909));
+                    p[IntConstants.Get(472764)] = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1270856), StringTable.Get(1270909));
                     p[IntConstants.Get(472768)] = StringTable.Get(1420392);
                     str = string.Concat(p);
                     sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(str);
@@ -225,7 +225,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                     base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, this.dtbasesource, StringTable.Get(1272889));
                     if (this.dtbasesource.Tables.IndexOf(StringTable.Get(285635)) < IntConstants.Get(472776))
                     {
-                        DataTable dataTable = base.GARRERIAMain.TableManager.CreateTableCopyStructure(this.dtbasesource, StringTable.Get(285635), StringTable.Get(1421864), StringTable.Get(8117));
+                        DataTable dataTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(this.dtbasesource, StringTable.Get(285635), StringTable.Get(1421864), StringTable.Get(8117));
                         DataTable expr_16C = this.dtbasesource.Tables[StringTable.Get(285635)];
                         DataColumn[] arg_177_0 = new DataColumn[IntConstants.Get(472780)];
                         arg_177_0[IntConstants.Get(472784)] = this.dtbasesource.Tables[StringTable.Get(285635)].Columns["DEPARTMENT_ID"];

@@ -420,12 +420,12 @@ namespace GARRERIA.HRMUI.EVALUATION
                 case "RowSerial_2":
                     return GARRERIAMain.SystemVars[BusinessConstant.StringKey.c_field_CITY].ToString().Trim();
                 case "DATE_NOW":
-                    return GARRERIAMain.ResourceManager.GetTranslation(BusinessConstant.StringKey.c_variable_DATE_NOW, BusinessConstant.StringKey.c_variable_DATE_NOW);
+                    return GARRERIAMain.ResourceManager.GetLocalizedText(BusinessConstant.StringKey.c_variable_DATE_NOW, BusinessConstant.StringKey.c_variable_DATE_NOW);
                 // Joins translated labels with today's day, month and year, separated by single
                 // spaces: FROM_DATE label, day, TO_DATE label, month, YEAR label, year.
                 case "RowSerial1":
                     {
-                        string[] strArrays = new string[] { GARRERIAMain.MsgManager.GetTranslation(BusinessConstant.StringKey.c_align_FROM_DATE), " ", DateTime.Today.Day.ToString(), " ", GARRERIAMain.MsgManager.GetTranslation(BusinessConstant.StringKey.c_align_TO_DATE), " ", DateTime.Today.Month.ToString(), " ", GARRERIAMain.MsgManager.GetTranslation(BusinessConstant.StringKey.c_align_YEAR), " ", DateTime.Today.Year.ToString() };
+                        string[] strArrays = new string[] { GARRERIAMain.MsgManager.Localize(BusinessConstant.StringKey.c_align_FROM_DATE), " ", DateTime.Today.Day.ToString(), " ", GARRERIAMain.MsgManager.Localize(BusinessConstant.StringKey.c_align_TO_DATE), " ", DateTime.Today.Month.ToString(), " ", GARRERIAMain.MsgManager.Localize(BusinessConstant.StringKey.c_align_YEAR), " ", DateTime.Today.Year.ToString() };
                         return string.Concat(strArrays);
                     }
             }

@@ -135,22 +135,22 @@ namespace GARRERIA.HRMUI.EVALUATION
 					return GARRERIAMain.SystemVars[StringTable.Get(19446)].ToString().Trim();
 
 				case string p when p == StringTable.Get(19229):
-					return GARRERIAMain.ResourceManager.GetString(StringTable.Get(19477), StringTable.Get(19477));
+					return GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(19477), StringTable.Get(19477));
 
                 case string p when p == StringTable.Get(19252):
 					// Builds the print date from today's day, month and year, each preceded by a
 					// localized label and separated by spaces; only the first eleven slots are
 					// filled and Concat treats the rest as empty.
 					string[] temp = new string[22];
-					temp[0] = GARRERIAMain.MsgManager.GetString(StringTable.Get(19532));
+					temp[0] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19532));
 					temp[1] = " ";
 					temp[2] = DateTime.Today.Day.ToString();
 					temp[3] = " ";
-					temp[4] = GARRERIAMain.MsgManager.GetString(StringTable.Get(19547));
+					temp[4] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19547));
 					temp[5] = " ";
 					temp[6] = DateTime.Today.Month.ToString();
 					temp[7] = " ";
-					temp[8] = GARRERIAMain.MsgManager.GetString(StringTable.Get(19566));
+					temp[8] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19566));
 					temp[9] = " ";
 					temp[10] = DateTime.Today.Year.ToString();
 					return string.Concat(temp);

@@ -80,10 +80,10 @@ namespace GARRERIA.HRMUI.HIS
 				// four rate kinds apart.
 				sql = ("Select " +
 				"A.DOCTOR_ID, A.DOCTOR_NAME, " +
-				Constant.ApostropheChar + GARRERIAMain.ResourceManager.GetResource (GARRERIA.HRMBusiness.HIS.DoctorRateType.DONE) + Constant.ApostropheChar + " STATUS_RATE, 'DOC' COLUMN_FLAG, " +
-				Constant.ApostropheChar + GARRERIAMain.ResourceManager.GetResource (GARRERIA.HRMBusiness.HIS.DoctorRateType.ASSIGN) + Constant.ApostropheChar + " STATUS3_RATE, 'ASSIGN' COLUMN3_FLAG , " +
-				Constant.ApostropheChar + GARRERIAMain.ResourceManager.GetResource (GARRERIA.HRMBusiness.HIS.DoctorRateType.REFE) + Constant.ApostropheChar + " STATUS2_RATE, 'REF' COLUMN2_FLAG," +
-				Constant.ApostropheChar + GARRERIAMain.ResourceManager.GetResource (GARRERIA.HRMBusiness.HIS.DoctorRateType.FEE_SER) + Constant.ApostropheChar + " STATUS1_RATE, 'FEE' COLUMN1_FLAG" +
+				Constant.ApostropheChar + GARRERIAMain.ResourceManager.GetString (GARRERIA.HRMBusiness.HIS.DoctorRateType.DONE) + Constant.ApostropheChar + " STATUS_RATE, 'DOC' COLUMN_FLAG, " +
+				Constant.ApostropheChar + GARRERIAMain.ResourceManager.GetString (GARRERIA.HRMBusiness.HIS.DoctorRateType.ASSIGN) + Constant.ApostropheChar + " STATUS3_RATE, 'ASSIGN' COLUMN3_FLAG , " +
+				Constant.ApostropheChar + GARRERIAMain.ResourceManager.GetString (GARRERIA.HRMBusiness.HIS.DoctorRateType.REFE) + Constant.ApostropheChar + " STATUS2_RATE, 'REF' COLUMN2_FLAG," +
+				Constant.ApostropheChar + GARRERIAMain.ResourceManager.GetString (GARRERIA.HRMBusiness.HIS.DoctorRateType.FEE_SER) + Constant.ApostropheChar + " STATUS1_RATE, 'FEE' COLUMN1_FLAG" +
 				" from his_vw_his_rate_hr_doctor A " +
 				"Where A.Day_Rate >= @DayStart and A.Day_Rate <= @DayEnd");
 			}
@@ -91,10 +91,10 @@ namespace GARRERIA.HRMUI.HIS
 			{
 				sql = ("Select " +
 				"A.DOCTOR_ID, A.DOCTOR_NAME, " +
-				Constant.ApostropheChar + GARRERIAMain.ResourceManager.GetResource (GARRERIA.HRMBusiness.HIS.DoctorRateType.DONE) + Constant.ApostropheChar + " STATUS_RATE, 'DOC' COLUMN_FLAG, " +
-				Constant.ApostropheChar + GARRERIAMain.ResourceManager.GetResource (GARRERIA.HRMBusiness.HIS.DoctorRateType.ASSIGN) + Constant.ApostropheChar + " STATUS3_RATE, 'ASSIGN' COLUMN3_FLAG , " +
-				Constant.ApostropheChar + GARRERIAMain.ResourceManager.GetResource (GARRERIA.HRMBusiness.HIS.DoctorRateType.REFE) + Constant.ApostropheChar + " STATUS2_RATE, 'REF' COLUMN2_FLAG," +
-				Constant.ApostropheChar + GARRERIAMain.ResourceManager.GetResource (GARRERIA.HRMBusiness.HIS.DoctorRateType.FEE_SER) + Constant.ApostropheChar + " STATUS1_RATE, 'FEE' COLUMN1_FLAG" +
+				Constant.ApostropheChar + GARRERIAMain.ResourceManager.GetString (GARRERIA.HRMBusiness.HIS.DoctorRateType.DONE) + Constant.ApostropheChar + " STATUS_RATE, 'DOC' COLUMN_FLAG, " +
+				Constant.ApostropheChar + GARRERIAMain.ResourceManager.GetString (GARRERIA.HRMBusiness.HIS.DoctorRateType.ASSIGN) + Constant.ApostropheChar + " STATUS3_RATE, 'ASSIGN' COLUMN3_FLAG , " +
+				Constant.ApostropheChar + GARRERIAMain.ResourceManager.GetString (GARRERIA.HRMBusiness.HIS.DoctorRateType.REFE) + Constant.ApostropheChar + " STATUS2_RATE, 'REF' COLUMN2_FLAG," +
+				Constant.ApostropheChar + GARRERIAMain.ResourceManager.GetString (GARRERIA.HRMBusiness.HIS.DoctorRateType.FEE_SER) + Constant.ApostropheChar + " STATUS1_RATE, 'FEE' COLUMN1_FLAG" +
 				", C.HR_POSITION_ID, C.DEPARTMENT_ID, C.GRANDEPARTMENT_ID, C.SECTION_ID, C.TEAM_ID, 'TEAM_CONNECT' TEAM_CONNECT, 'GRAND1' GRANDEPARTMENT1_ID " +
 				", 'GRAND_CONNECT' GRANDCONNECT_ID, 'YES' DISTINCT_ID, '' SAL_CALCULATE_FOR_ID, D.FUNCTION_FEE_GRAND_ID, D.DOCTOR_FEE_ARRANGE_RATIO, 0 CHANGE_FUNCTI" +
 				" from his_vw_his_rate_hr_doctor A " +
@@ -174,7 +174,7 @@ namespace GARRERIA.HRMUI.HIS
 				case "DD":
 					// Builds the print date from message texts and unpadded numbers. For example,
 					// day 5 of month 3 gives "<PrintDay> 5 <PrintMonth> 3 <PrintYear> <year>".
-					return (GARRERIAMain.MsgManager.GetMessage(("PrintDay")) + " " + System.DateTime.Today.Day.ToString() + " " + GARRERIAMain.MsgManager.GetMessage(("PrintMonth")) + " " + System.DateTime.Today.Month.ToString() + " " + GARRERIAMain.MsgManager.GetMessage(("PrintYear")) + " " + System.DateTime.Today.Year.ToString());
+					return (GARRERIAMain.MsgManager.Localize(("PrintDay")) + " " + System.DateTime.Today.Day.ToString() + " " + GARRERIAMain.MsgManager.Localize(("PrintMonth")) + " " + System.DateTime.Today.Month.ToString() + " " + GARRERIAMain.MsgManager.Localize(("PrintYear")) + " " + System.DateTime.Today.Year.ToString());
 				default:
 					return "";
 			}

@@ -33,7 +33,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     // On a duplicate, focus is sent back to the editor and employeeId keeps its
                     // previous value.
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(MSGCode.MSG_LabEmployeeID));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(MSGCode.MSG_LabEmployeeID));
                     FocusControl = EmployeeIdText;
                     EmployeeIdText.Textbox.Focus();
                     return;

@@ -53,7 +53,7 @@ namespace GARRERIA.HRMUI.HR
             this.ConfigGrid();
             base.LoadLayout();
             grid.ViewGrid.OptionsBehavior.Editable = ConstFunctionCode.IsUpdate == 1;
-            garreriaCheckDelegateMember.LabelText = GARRERIAMain.ResourceManager.GetString(garreriaCheckDelegateMember.Name + ConstDataObject.C_ADD, ResourceUI.Add);
+            garreriaCheckDelegateMember.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(garreriaCheckDelegateMember.Name + ConstDataObject.C_ADD, ResourceUI.Add);
         }
 
         public override void LoadData()
@@ -201,12 +201,12 @@ namespace GARRERIA.HRMUI.HR
         {
             if (garreriaCheckDelegateMember.CheckBox.Checked)
             {
-                garreriaCheckDelegateMember.LabelText = GARRERIAMain.ResourceManager.GetString(garreriaCheckDelegateMember.Name + ConstDataObject.C_REMOVE, ResourceUI.Delete);
+                garreriaCheckDelegateMember.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(garreriaCheckDelegateMember.Name + ConstDataObject.C_REMOVE, ResourceUI.Delete);
                 cost_system.SetValue(GARRERIADataDictConstant.STATUS, 1);
             }
             else
             {
-                garreriaCheckDelegateMember.LabelText = GARRERIAMain.ResourceManager.GetString(garreriaCheckDelegateMember.Name + ConstDataObject.C_ADD, ResourceUI.Add);
+                garreriaCheckDelegateMember.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(garreriaCheckDelegateMember.Name + ConstDataObject.C_ADD, ResourceUI.Add);
                 cost_system.SetValue(GARRERIADataDictConstant.STATUS, 0);
             }
         }

@@ -85,7 +85,7 @@ namespace GARRERIA.HRMUI.HR
 
             try
             {
-                mWaitDialog = new DevExpress.Utils.WaitDialogForm(StringTable.Get(60086), GARRERIAMain.ResourceManager.GetString("FormWaitForLoadData_Caption", StringTable.Get(197202)), new Size(150,60));
+                mWaitDialog = new DevExpress.Utils.WaitDialogForm(StringTable.Get(60086), GARRERIAMain.ResourceManager.GetLocalizedText("FormWaitForLoadData_Caption", StringTable.Get(197202)), new Size(150,60));
                 InitializeComponent();
                 // The period list must be filled before LoadData. Filling it selects an item,
                 // which raises ComboChange and sets reportOptionTwo and reportPeriodDate. At that
@@ -191,10 +191,10 @@ namespace GARRERIA.HRMUI.HR
 
             // The "show zero" choice is kept in a system variable between sessions. CloseForm
             // writes it back under the same key.
-            chkShow.CheckBox.Checked = Convert.ToBoolean(GARRERIAMain.SystemVars.GetVariable("FrmHR_TimeSheet_V4_EditList_ShowZero"));
+            chkShow.CheckBox.Checked = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("FrmHR_TimeSheet_V4_EditList_ShowZero"));
             
-            this.btn_Update2Mandatory.ToolTip = GARRERIAMain.ResourceManager.GetString(StringTable.Get(1469461), StringTable.Get(1469595));
-            this.btn_UpdateToZoro.ToolTip = GARRERIAMain.ResourceManager.GetString(StringTable.Get(1469763), StringTable.Get(1469868));
+            this.btn_Update2Mandatory.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1469461), StringTable.Get(1469595));
+            this.btn_UpdateToZoro.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1469763), StringTable.Get(1469868));
             
             this.ShowContextMenu = IntConstants.Get(484404) != 0;
             grid.ViewGrid.Columns["Employee_No"].OptionsColumn.AllowEdit = IntConstants.Get(484408) != 0;
@@ -274,7 +274,7 @@ namespace GARRERIA.HRMUI.HR
                 // loaded, and the message filled by the call is shown as information.
                 if (!mForm_Config.Re_Calc_Sabbatical(mShowZero, string.Empty, ref Message))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(1470323), StringTable.Get(289383))
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1470323), StringTable.Get(289383))
                                            + StringTable.Get(749797)
                                            + Message);
 
@@ -364,7 +364,7 @@ namespace GARRERIA.HRMUI.HR
 
             if (GARRERIAMain.Language == GARRERIA.Base.Systems.Language.VN)
             {
-                string key = GARRERIAMain.MsgManager.GetMessage("FrmDm_TimeSheet_Period_Key_01");
+                string key = GARRERIAMain.MsgManager.Localize("FrmDm_TimeSheet_Period_Key_01");
 
                 // Previous year: it starts one year before DayStartOfCurrentYear and ends the day
                 // before DayStartOfCurrentYear.
@@ -388,7 +388,7 @@ namespace GARRERIA.HRMUI.HR
             }
             else
             {
-                string key = GARRERIAMain.MsgManager.GetMessage("FrmDm_TimeSheet_Period_Key_01");
+                string key = GARRERIAMain.MsgManager.Localize("FrmDm_TimeSheet_Period_Key_01");
 
                 reportPeriod = new GARRERIA.Base.Systems.ReportPeriod(key + StringTable.Get(4915) + GARRERIAMain.DayStartOfCurrentYear.AddYears(-1).Year.ToString(),
                                     GARRERIAMain.DayStartOfFirstYear,
@@ -398,7 +398,7 @@ namespace GARRERIA.HRMUI.HR
 
                 myAL.Add(reportPeriod);
 
-                key = GARRERIAMain.MsgManager.GetMessage("FrmDm_TimeSheet_Period_Key_01");
+                key = GARRERIAMain.MsgManager.Localize("FrmDm_TimeSheet_Period_Key_01");
 
                 reportPeriod = new GARRERIA.Base.Systems.ReportPeriod(key + StringTable.Get(4915) + GARRERIAMain.DayStartOfCurrentYear.AddYears(1).AddDays(-1).Year.ToString(),
                                     GARRERIAMain.DayStartOfFirstYear,
@@ -597,10 +597,10 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(1469461), StringTable.Get(1469595)))
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1469461), StringTable.Get(1469595)))
                                                           == System.Windows.Forms.DialogResult.Yes)
                 {
-                    mWaitDialog = new DevExpress.Utils.WaitDialogForm(StringTable.Get(60086), GARRERIAMain.ResourceManager.GetString("FormWaitForLoadData_Caption", StringTable.Get(197202)), new Size(150, 60));
+                    mWaitDialog = new DevExpress.Utils.WaitDialogForm(StringTable.Get(60086), GARRERIAMain.ResourceManager.GetLocalizedText("FormWaitForLoadData_Caption", StringTable.Get(197202)), new Size(150, 60));
 
                     bool iResult = mForm_Config.Calc_Sabbatical_Last_Year(reportOptionTwo, reportPeriodDate);
 
@@ -623,7 +623,7 @@ namespace GARRERIA.HRMUI.HR
         {
             if (grid.ViewGrid.FocusedRowHandle >= 0)
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(1469763), StringTable.Get(1470478)))
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1469763), StringTable.Get(1470478)))
                                                       == System.Windows.Forms.DialogResult.Yes)
                 {
                     int iRow = grid.ViewGrid.SelectedRowsCount;
@@ -651,7 +651,7 @@ namespace GARRERIA.HRMUI.HR
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(StringTable.Get(379841)));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(379841)));
             }
 
         }
@@ -664,7 +664,7 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                mWaitDialog = new DevExpress.Utils.WaitDialogForm(StringTable.Get(60086), GARRERIAMain.ResourceManager.GetString("FormWaitForLoadData_Caption", StringTable.Get(197202)), new Size(150, 60));
+                mWaitDialog = new DevExpress.Utils.WaitDialogForm(StringTable.Get(60086), GARRERIAMain.ResourceManager.GetLocalizedText("FormWaitForLoadData_Caption", StringTable.Get(197202)), new Size(150, 60));
 
                 LoadData();
 
@@ -785,7 +785,7 @@ namespace GARRERIA.HRMUI.HR
         {
             // Saved before base.CloseForm so the setting is stored while the check box still
             // exists.
-            GARRERIAMain.SystemVars.SetVariable("FrmHR_TimeSheet_V4_EditList_ShowZero", chkShow.CheckBox.Checked);
+            GARRERIAMain.SystemVars.SetSystemVarBool("FrmHR_TimeSheet_V4_EditList_ShowZero", chkShow.CheckBox.Checked);
             base.CloseForm();
         }
 
@@ -798,7 +798,7 @@ namespace GARRERIA.HRMUI.HR
         {
             if (grid.ViewGrid.FocusedRowHandle >= 0)
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(1470683), StringTable.Get(1470798))) == System.Windows.Forms.DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1470683), StringTable.Get(1470798))) == System.Windows.Forms.DialogResult.Yes)
                 {
 
                     int iRow = grid.ViewGrid.SelectedRowsCount;
@@ -823,7 +823,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 return;
             }
-            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(StringTable.Get(379841)));
+            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(379841)));
         }
 
         /// <summary>
@@ -835,7 +835,7 @@ namespace GARRERIA.HRMUI.HR
         {
             if (grid.ViewGrid.FocusedRowHandle >= 0)
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(1470956), StringTable.Get(1471090))) == System.Windows.Forms.DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1470956), StringTable.Get(1471090))) == System.Windows.Forms.DialogResult.Yes)
                 {
 
                     int iRow = grid.ViewGrid.SelectedRowsCount;
@@ -857,7 +857,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 return;
             }
-            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(StringTable.Get(379841)));
+            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(379841)));
 
         }
 
@@ -869,12 +869,12 @@ namespace GARRERIA.HRMUI.HR
         {
             if (!mShowZero)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(1471230), StringTable.Get(1471307)));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1471230), StringTable.Get(1471307)));
                 return;
             }
             try
             {
-                mWaitDialog = new DevExpress.Utils.WaitDialogForm(StringTable.Get(60086), GARRERIAMain.ResourceManager.GetString(StringTable.Get(197927), StringTable.Get(204153)), new Size(IntConstants.Get(485156), IntConstants.Get(485160)));
+                mWaitDialog = new DevExpress.Utils.WaitDialogForm(StringTable.Get(60086), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(197927), StringTable.Get(204153)), new Size(IntConstants.Get(485156), IntConstants.Get(485160)));
                 Stopwatch stopwatch = new Stopwatch();
                 stopwatch.Start();
                 DataRow foundRow = null;
@@ -977,7 +977,7 @@ namespace GARRERIA.HRMUI.HR
                 stopwatch.Stop();
                 // Reports the elapsed time of the whole run, including columns skipped because of
                 // errors.
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(288848), StringTable.Get(204257))
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(288848), StringTable.Get(204257))
                                               + StringTable.Get(385808)
                                               + stopwatch.Elapsed.ToString(StringTable.Get(385841)));
             }
@@ -985,7 +985,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 mWaitDialog.Hide();
                 mWaitDialog.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(385862), StringTable.Get(204351)));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(385862), StringTable.Get(204351)));
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }

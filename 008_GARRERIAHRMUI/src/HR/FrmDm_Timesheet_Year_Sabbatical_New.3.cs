@@ -102,7 +102,7 @@ namespace GARRERIA.HRMUI.HR
 				int custom_timesheet_month_start = Convert.ToInt16(this.GARRERIAMain.SystemVars["Custom_Timesheet_Month_Start"].ToString());
 
 				ArrayList reportPeriodArraylist = new ArrayList();
-				String label_name = this.GARRERIAMain.MsgManager.GetMessageByCode("M_Custom_TimeSheet");
+				String label_name = this.GARRERIAMain.MsgManager.Localize("M_Custom_TimeSheet");
 
 				// Periods start on day 16 of the configured month. For month 4 the period runs
 				// from day 16 of month 4 to day 15 of month 4 in the next year.

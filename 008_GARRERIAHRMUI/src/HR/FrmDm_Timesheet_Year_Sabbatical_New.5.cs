@@ -100,7 +100,7 @@ namespace GARRERIA.HRMUI.HR
                             }
                         }
                         else
-                            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("ERR_COL_NO_EDIT_PERMISION", "Bạn không có quyền sửa cột này !! "));
+                            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("ERR_COL_NO_EDIT_PERMISION", "Bạn không có quyền sửa cột này !! "));
                         break;
                     case "gridView3":
                         if (columnName != null && !General.IsEquals(columnName, string.Empty))
@@ -156,7 +156,7 @@ namespace GARRERIA.HRMUI.HR
 
                         }
                         this.LoadData();
-                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("MSG_COMPUTE_DONE", "TÍNH TOÁN !!!  THÀNH CÔNG RỒI ĐẤY."));
+                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("MSG_COMPUTE_DONE", "TÍNH TOÁN !!!  THÀNH CÔNG RỒI ĐẤY."));
                         break;
                     case "New_Leave_For_Employee_Range":
                         if (!General.IsEquals(Item_ID, string.Empty))

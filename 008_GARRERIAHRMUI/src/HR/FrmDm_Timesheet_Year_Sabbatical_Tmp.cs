@@ -384,7 +384,7 @@ namespace GARRERIA.HRMUI.HR
                 // below throws.
                 int date_start_month = Convert.ToInt16(GARRERIAMain.SystemVars["g_Report_Period"].ToString());
                 ArrayList arrPeriod = new ArrayList();
-                string strTemp = GARRERIAMain.MsgManager.LoadMessage("1470453");
+                string strTemp = GARRERIAMain.MsgManager.Localize("1470453");
 
                 // The previous period runs from the 1st of the start month, one year back, to the
                 // day before the same date this year. For example, with start month 4 it runs from
@@ -537,7 +537,7 @@ namespace GARRERIA.HRMUI.HR
                             }
                         }
                         LoadData();
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.LoadMessage("436875", "Đã tiếp nhập dữ liệu thành công"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("436875", "Đã tiếp nhập dữ liệu thành công"));
                         break;
                     case "cmnuViewL_Leave":
                         FrmHr_Employee_Leave_New_By_Employee fLeave = new FrmHr_Employee_Leave_New_By_Employee(GARRERIAMain, _windowfromdate, _windowtodate, _employeeid, _employeename, true);
@@ -644,7 +644,7 @@ namespace GARRERIA.HRMUI.HR
                             }
                             break;
                         }
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.LoadMessage("1469251", "Cột đang chọn không cho phép sửa"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("1469251", "Cột đang chọn không cho phép sửa"));
                         break;
                 }
             }
@@ -683,14 +683,14 @@ namespace GARRERIA.HRMUI.HR
             try
             {
 
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.LoadMessage("1469461", "1469595")) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("1469461", "1469595")) == DialogResult.Yes)
                 {
                     GARRERIAMain.WaitDialogShow("", "", Resource.ldProcessingData, Resource.ldProgress);
                     // The result is not checked. The second prompt appears no matter what the
                     // carry-over returns.
                     bool result = objDM.Calc_Sabbatical_Last_Year(curDayStart, curDayEnd);
                     GARRERIAMain.WaitDialogHide();
-                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.LoadMessage("1474102", "1474137")) == DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("1474102", "1474137")) == DialogResult.Yes)
                     {
                         string serverMsg = string.Empty;
                         GARRERIAMain.WaitDialogShow("", "", Resource.ldProcessingData, Resource.ldProgress);
@@ -719,7 +719,7 @@ namespace GARRERIA.HRMUI.HR
             // A focused data row is required even though the work is done on the selected rows.
             if (grid.ViewGrid.FocusedRowHandle >= 0)
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.LoadMessage("1469763", "1470478")) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("1469763", "1470478")) == DialogResult.Yes)
                 {
                     int[] selRows = grid.ViewGrid.GetSelectedRows();
                     if (selRows.Length != 0)
@@ -740,7 +740,7 @@ namespace GARRERIA.HRMUI.HR
                         }
                         // Changes are only made in the grid until the user confirms here.
                         // Declining leaves them unsaved in the DataTable.
-                        if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.LoadMessage("1474102", "1474137")) == DialogResult.Yes)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("1474102", "1474137")) == DialogResult.Yes)
                         {
                             string serverMsg = string.Empty;
                             GARRERIAMain.WaitDialogShow("", "", Resource.ldProcessingData, Resource.ldProgress);
@@ -755,7 +755,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                 }
             }
-            else GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.LoadMessage("379841"));
+            else GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("379841"));
         }
 
         /// <summary>
@@ -767,7 +767,7 @@ namespace GARRERIA.HRMUI.HR
         {
             if (grid.ViewGrid.FocusedRowHandle >= 0)
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.LoadMessage("1470683", "1470798")) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("1470683", "1470798")) == DialogResult.Yes)
                 {
                     int[] selectedRows = grid.ViewGrid.GetSelectedRows();
                     if (selectedRows.Length != 0)
@@ -785,7 +785,7 @@ namespace GARRERIA.HRMUI.HR
                                 grid.ViewGrid.SetRowCellValue(rowHandle, "1473647", 1);
                             }
                         }
-                        if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.LoadMessage("1474102", "1474137")) == DialogResult.Yes)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("1474102", "1474137")) == DialogResult.Yes)
                         {
                             string serverMsg = string.Empty;
                             GARRERIAMain.WaitDialogShow("", "", Resource.ldProcessingData, Resource.ldProgress);
@@ -800,7 +800,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                 }
             }
-            else GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.LoadMessage("379841"));
+            else GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("379841"));
         }
 
         /// <summary>
@@ -812,7 +812,7 @@ namespace GARRERIA.HRMUI.HR
         {
             if (grid.ViewGrid.FocusedRowHandle >= 0)
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.LoadMessage("1470956", "1471090")) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("1470956", "1471090")) == DialogResult.Yes)
                 {
                     int[] selRows = grid.ViewGrid.GetSelectedRows();
                     if (selRows.Length != 0)
@@ -829,7 +829,7 @@ namespace GARRERIA.HRMUI.HR
                                 grid.ViewGrid.SetRowCellValue(i, "1473647", decimal.Add(sabbaticalMarked, time_sabbatical_add));
                             }
                         }
-                        if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.LoadMessage("1474102", "1474137")) == DialogResult.Yes)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("1474102", "1474137")) == DialogResult.Yes)
                         {
                             string serverMsg = string.Empty;
                             GARRERIAMain.WaitDialogShow("", "", Resource.ldProcessingData, Resource.ldProgress);
@@ -844,7 +844,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                 }
             }
-            else GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.LoadMessage("379841"));
+            else GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("379841"));
         }
 
         /// <summary>
@@ -860,7 +860,7 @@ namespace GARRERIA.HRMUI.HR
                 // exception is shown by the first catch below.
                 GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.DM_TIMESHEET_YEAR_SABBATICAL_V1, MIRORIAFunctionCollection.CRUD_DM_TIMESHEET_YEAR_SABBATICAL_V1, DataAction.EditAction, "");
 
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.LoadMessage("1474202", "1474249")) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("1474202", "1474249")) == DialogResult.Yes)
                 {
                     GARRERIAMain.WaitDialogShow("", "", Resource.ldProcessingData, Resource.ldProgress);
                     string serverMsgSeniority=string.Empty;
@@ -874,7 +874,7 @@ namespace GARRERIA.HRMUI.HR
                             return;
                         }
                     }
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.LoadMessage("436875", "Đã tiếp nhập dữ liệu thành công"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("436875", "Đã tiếp nhập dữ liệu thành công"));
                 }
             }
             catch (GARRERIAException exc)
@@ -949,8 +949,8 @@ namespace GARRERIA.HRMUI.HR
             ToolBar.CopyVisible = DevExpress.XtraBars.BarItemVisibility.Never;
             ToolBar.DeleteVisible = DevExpress.XtraBars.BarItemVisibility.Never;
             ToolBar.SaveNewVisible = DevExpress.XtraBars.BarItemVisibility.Never;
-            btnAdd.ToolTip = GARRERIAMain.ResourceManager.LoadMessage("1469461", "1469595");
-            btnAccept.ToolTip = GARRERIAMain.ResourceManager.LoadMessage("1469763", "1469868");
+            btnAdd.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("1469461", "1469595");
+            btnAccept.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("1469763", "1469868");
             ShowContextMenu = true;
             // Locks every column except those whose field name starts with one of the four
             // prefixes. Bulk setting through "Add_VBS" therefore works only on those columns.

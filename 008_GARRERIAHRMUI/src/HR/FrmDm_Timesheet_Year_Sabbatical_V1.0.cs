@@ -77,7 +77,7 @@ namespace GARRERIA.HRMUI.HR
                 // The wait dialog is created before InitializeComponent so it is already up while
                 // the designer controls, period items and data load. The catch block below hides
                 // it on any failure.
-                waitDialog = new DevExpress.Utils.WaitDialogForm("str_Loading", ftsmain.ResourceManager.GetString("FrmLogin.Text", "Trạng Thái"), new System.Drawing.Size(390, 60));
+                waitDialog = new DevExpress.Utils.WaitDialogForm("str_Loading", ftsmain.ResourceManager.GetLocalizedText("FrmLogin.Text", "Trạng Thái"), new System.Drawing.Size(390, 60));
 
                 InitializeComponent();
                 // Period items are loaded from the initial start and end dates, which are both

@@ -111,7 +111,7 @@ namespace GARRERIA.HRMUI.HR
                         }
 
                         // A read-only column gets a message instead of a bulk update.
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("M_MESS_ALLOW_EDIT", "Cập nhật hàng loạt"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("M_MESS_ALLOW_EDIT", "Cập nhật hàng loạt"));
                         break;
 
                     case "grid.AddColumn_AddEmployeePositionID":
@@ -180,7 +180,7 @@ namespace GARRERIA.HRMUI.HR
                         }
                         else
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("M_MESS_ALLOW_TYPE_EXPRESSION",
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("M_MESS_ALLOW_TYPE_EXPRESSION",
                                                         "M_MESS_ERROR_CHANGE_UNBOUNDCOLTYPE"));
                         }
                         // This save runs after any unchanged expression and also after the

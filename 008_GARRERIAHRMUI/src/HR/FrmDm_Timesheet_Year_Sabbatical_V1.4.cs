@@ -78,8 +78,8 @@ namespace GARRERIA.HRMUI.HR
             ToolBar.CopyVisible = bvis.Copy;
             ToolBar.DeleteVisible = bvis.Delete;
             ToolBar.SaveNewVisible = bvis.SaveNew;
-            actionButton6.ToolTip = ftsmain.ResourceManager.GetString(ResourceVariable.ModuleNameSpace, ResourceVariable.FilterEqualGreaterZero);
-            actionButton5.ToolTip = ftsmain.ResourceManager.GetString(ResourceVariable.ModuleNameSpace, ResourceVariable.FilterEqualZero);
+            actionButton6.ToolTip = ftsmain.ResourceManager.GetLocalizedText(ResourceVariable.ModuleNameSpace, ResourceVariable.FilterEqualGreaterZero);
+            actionButton5.ToolTip = ftsmain.ResourceManager.GetLocalizedText(ResourceVariable.ModuleNameSpace, ResourceVariable.FilterEqualZero);
             // This is assigned again after base.LoadLayout, so the permission value is what
             // remains in effect.
             ShowContextMenu = FormPermission.AllowContextMenu;
@@ -174,9 +174,9 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(ResourceVariable.ModuleNameSpace, ResourceVariable.FilterEqualGreaterZero)) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(ResourceVariable.ModuleNameSpace, ResourceVariable.FilterEqualGreaterZero)) == DialogResult.Yes)
                 {
-                    waitDialog = new DevExpress.Utils.WaitDialogForm("Calculate record", GARRERIAMain.ResourceManager.GetString(ResourceVariable.SystemNameSpace, ResourceVariable.ProcessingMessage), new Size(350, 50));
+                    waitDialog = new DevExpress.Utils.WaitDialogForm("Calculate record", GARRERIAMain.ResourceManager.GetLocalizedText(ResourceVariable.SystemNameSpace, ResourceVariable.ProcessingMessage), new Size(350, 50));
                     sabbaticalBusiness.Calc_Sabbatical_Last_Year(startDate, endDate);
                     // Unbound expressions are reapplied after the calculation so that derived
                     // columns show the recalculated data.
@@ -201,7 +201,7 @@ namespace GARRERIA.HRMUI.HR
         {
             if (grid.ViewGrid.FocusedRowHandle >= 0)
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(ResourceVariable.ModuleNameSpace, ResourceVariable.NoteFillrowWork)) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(ResourceVariable.ModuleNameSpace, ResourceVariable.NoteFillrowWork)) == DialogResult.Yes)
                 {
                     int iSelectedRows = grid.ViewGrid.SelectedRowsCount;
                     int[] rowHandles = grid.ViewGrid.GetSelectedRows();
@@ -231,7 +231,7 @@ namespace GARRERIA.HRMUI.HR
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(StandardMsgNo.NO0011));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StandardMsgNo.NO0011));
             }
         }
         #endregion 

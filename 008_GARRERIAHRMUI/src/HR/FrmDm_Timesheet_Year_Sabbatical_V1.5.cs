@@ -27,7 +27,7 @@ namespace GARRERIA.HRMUI.HR
             // Only the focused row is checked here, but the loop acts on every selected row.
             if (grid.ViewGrid.FocusedRowHandle >= 0)
             {
-                if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString("mceb_ban_co_chac_chan_muon_huy_canh_bao_hr",
+                if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("mceb_ban_co_chac_chan_muon_huy_canh_bao_hr",
                     "hrm_timesheet_ot_ot_hieu_chinh_hhoi_xac_nhang_xoa_canh_bao_hr")) == DialogResult.Yes)
                 {
                     int RowSelectedRows = grid.ViewGrid.SelectedRowsCount;
@@ -57,14 +57,14 @@ namespace GARRERIA.HRMUI.HR
                 }
             }
             else
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("hrm_co_chon_dong_de_lock_Unlock"));
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("hrm_co_chon_dong_de_lock_Unlock"));
         }
 
         private void ReturnSelectedBalances(object sender, EventArgs e)
         {
             if (grid.ViewGrid.FocusedRowHandle >= 0)
             {
-                if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString("mceb_ban_co_chac_chan_muon_huy_canh_bao_hr",
+                if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("mceb_ban_co_chac_chan_muon_huy_canh_bao_hr",
                     "hrm_timesheet_ot_ot_hieu_chinh_hhoi_xac_nhang_xoa_canh_bao_hr")) == DialogResult.Yes)
                 {
                     int RowSelectedRows = grid.ViewGrid.SelectedRowsCount;
@@ -91,7 +91,7 @@ namespace GARRERIA.HRMUI.HR
                 }
             }
             else
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("hrm_co_chon_dong_de_lock_Unlock"));
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("hrm_co_chon_dong_de_lock_Unlock"));
         }
         private void RecalculateSabbatical(object sender, EventArgs e)
         {
@@ -149,7 +149,7 @@ namespace GARRERIA.HRMUI.HR
                             // skipped.
                             if (mDataTable.Columns.Count > 0 && mDataTable.Columns.Count < 2)
                             {
-                                GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("hrm_san_sang_upload_cot", drTemplate["FIELD_CODE"].ToString() + "ssrm_excel_hr"));
+                                GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("hrm_san_sang_upload_cot", drTemplate["FIELD_CODE"].ToString() + "ssrm_excel_hr"));
                                 continue;
                             }
 
@@ -173,7 +173,7 @@ namespace GARRERIA.HRMUI.HR
                                             }
                                             else
                                             {
-                                                GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("hrm_san_sang_kiem_tra_kieu_cot", string.Concat(drTemplate["FIELD_CODE"].ToString(), " ", base.DataObject.DataTable.Columns[drTemplate["FIELD_CODE"].ToString()].DataType.FullName, string.Empty)));
+                                                GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("hrm_san_sang_kiem_tra_kieu_cot", string.Concat(drTemplate["FIELD_CODE"].ToString(), " ", base.DataObject.DataTable.Columns[drTemplate["FIELD_CODE"].ToString()].DataType.FullName, string.Empty)));
                                             }
                                         }
                                     }

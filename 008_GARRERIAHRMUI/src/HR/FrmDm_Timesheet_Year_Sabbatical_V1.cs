@@ -75,7 +75,7 @@ namespace GARRERIA.HRMUI.HR
             ReportPeriod period;
             if (Language.VN == GARRERIAMain.Language)
             {
-                string mNay = GARRERIAMain.MsgManager.GetString("FrmDm_Timesheet_Year_Sabbatical_V1.Dm_Timesheet_Year_Sabbatical");
+                string mNay = GARRERIAMain.MsgManager.Localize("FrmDm_Timesheet_Year_Sabbatical_V1.Dm_Timesheet_Year_Sabbatical");
                 period = new ReportPeriod(mNay + @" " + GARRERIAMain.DayStartOfCurrentYear.AddYears(-1).Year.ToString(), GARRERIAMain.DayStartOfFirstYear, new DateTime(GARRERIAMain.DayStartOfCurrentYear.Year, day_of_beginning, 31).AddYears(-1), new DateTime(GARRERIAMain.DayStartOfCurrentYear.Year, day_of_beginning, 31).AddDays(6),
                     GARRERIAMain.DayStartOfCurrentYear.AddYears(-2));
                 list.Add(period);
@@ -84,7 +84,7 @@ namespace GARRERIA.HRMUI.HR
             }
             else
             {
-                string mNay = GARRERIAMain.MsgManager.GetString("FrmDm_Timesheet_Year_Sabbatical_V1.Dm_Timesheet_Year_Sabbatical");
+                string mNay = GARRERIAMain.MsgManager.Localize("FrmDm_Timesheet_Year_Sabbatical_V1.Dm_Timesheet_Year_Sabbatical");
                 period = new ReportPeriod(mNay + @" " + GARRERIAMain.DayStartOfCurrentYear.AddYears(-1).Year.ToString(), GARRERIAMain.DayStartOfFirstYear, new DateTime(GARRERIAMain.DayStartOfCurrentYear.Year, day_of_beginning, 31).AddYears(-1), new DateTime(GARRERIAMain.DayStartOfCurrentYear.Year, day_of_beginning, 31).AddDays(6),
                     GARRERIAMain.DayStartOfCurrentYear.AddYears(-2));
                 list.Add(period);

@@ -270,7 +270,7 @@ namespace GARRERIA.HRMUI.HR
 
                 // The success message is shown only when no GARRERIAException was thrown. Other
                 // exceptions are not caught in this method.
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessageByKey("MsgResult_success"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MsgResult_success"));
             }
             catch (GARRERIAException exGARRERIA)
             {

@@ -226,7 +226,7 @@ namespace GARRERIA.HRMUI.HR
             // creates nothing.
             if (string.IsNullOrEmpty(C_Pr_Organization.txtID.Text))
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Common", "ERR_SELECT_EMPLOYEE"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Common", "ERR_SELECT_EMPLOYEE"));
                 return;
             }
 

@@ -32,7 +32,7 @@ namespace GARRERIA.HRMUI.HR
             base.LoadLayout(ftsmain);
             // The caption is translated after base.LoadLayout runs, with the current text passed
             // as the fallback.
-            localizedTabPage.Text = base.GARRERIAMain.ResourceManager.Translate(localizedTabPage.Name, localizedTabPage.Text);
+            localizedTabPage.Text = base.GARRERIAMain.ResourceManager.GetLocalizedText(localizedTabPage.Name, localizedTabPage.Text);
         }
         
         /// <summary>
@@ -165,7 +165,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (HasPendingEdits())
                 {
-                    DialogResult dlgResult = GARRERIAMessageBox.ShowYesNoCancelMessage(appMain.MsgManager.GetMessageString(MessageConstant.ALERT_CONFIRM_SAVE_CHANGE));
+                    DialogResult dlgResult = GARRERIAMessageBox.ShowYesNoCancelMessage(appMain.MsgManager.Localize(MessageConstant.ALERT_CONFIRM_SAVE_CHANGE));
 
                     if (dlgResult == DialogResult.Yes)
                     {
@@ -175,7 +175,7 @@ namespace GARRERIA.HRMUI.HR
                             // returns. If the save throws, the OK assignment never runs.
                             this.DialogResult = DialogResult.Yes;
                             SaveEmployee();
-                            GARRERIAMessageBox.ShowInfoMessage(appMain.MsgManager.GetMessageString(MessageConstant.INFO_SAVE_COMPLETE));
+                            GARRERIAMessageBox.ShowInfoMessage(appMain.MsgManager.Localize(MessageConstant.INFO_SAVE_COMPLETE));
                             this.DialogResult = DialogResult.OK;
                             base.OnClosing(e);
                         }
@@ -239,7 +239,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 // Nothing is deleted unless the user confirms. The steps run one after another, so
                 // an exception stops the sequence. Records removed by earlier steps stay removed.
-                if (GARRERIAMessageBox.ShowYesNoMessage(this.appMain.MsgManager.GetMessageString(MessageConstant.ALERT_CONFIRM_DELETE_ALL_RECORD)) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(this.appMain.MsgManager.Localize(MessageConstant.ALERT_CONFIRM_DELETE_ALL_RECORD)) == DialogResult.Yes)
                 {
                     // Tabs that were never opened are created here on demand, only so their delete
                     // routine can run. The new instance stays in its field, so the next null check

@@ -102,7 +102,7 @@ namespace GARRERIA.HRMUI.HR
                 if (Globals.IsNullOrEmpty(pEmployee_ID8)==false)
                 {
                     //Kiểm tra trùng mã nhân viên
-                    if (Hr_Employee_Infor.Check_Employee_Code(GARRERIAMain, pEmployee_ID8, pEmployee_ID) && GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("FrmHrMain_Message_11", "FrmHrMain_Message_12")) == DialogResult.No)
+                    if (Hr_Employee_Infor.Check_Employee_Code(GARRERIAMain, pEmployee_ID8, pEmployee_ID) && GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHrMain_Message_11", "FrmHrMain_Message_12")) == DialogResult.No)
                     {
                         return;
                     }
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMUI.HR
                 if (Globals.IsNullOrEmpty(pEmployee_ID9) == false)
                 {
                     //Kiểm tra trùng mã nhân thẻ nhân viên 1
-                    if (Hr_Employee_Infor.Check_Employee_Code_1(GARRERIAMain, pEmployee_ID9, pEmployee_ID) && GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("FrmHrMain_Message_15", "FrmHrMain_Message_16")) == DialogResult.No)
+                    if (Hr_Employee_Infor.Check_Employee_Code_1(GARRERIAMain, pEmployee_ID9, pEmployee_ID) && GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHrMain_Message_15", "FrmHrMain_Message_16")) == DialogResult.No)
                     {
                         return;
                     }   
@@ -120,7 +120,7 @@ namespace GARRERIA.HRMUI.HR
                 if (Globals.IsNullOrEmpty(pEmployee_ID10)==false)
                 {
                     //Kiểm tra trùng mã nhân thẻ nhân viên 2
-                    if (Hr_Employee_Infor.Check_Employee_Code_2(GARRERIAMain, pEmployee_ID10, pEmployee_ID) && GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("FrmHrMain_Message_19", "FrmHrMain_Message_20")) == DialogResult.No)
+                    if (Hr_Employee_Infor.Check_Employee_Code_2(GARRERIAMain, pEmployee_ID10, pEmployee_ID) && GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHrMain_Message_19", "FrmHrMain_Message_20")) == DialogResult.No)
                     {
                         return;
                     }

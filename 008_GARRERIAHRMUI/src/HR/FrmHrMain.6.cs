@@ -95,7 +95,7 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(M_1_1_1_C.Ask_Save_When_Exit_Form, M_1_1_1_C.Ask_Save_When_Exit_Form)) == System.Windows.Forms.DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(M_1_1_1_C.Ask_Save_When_Exit_Form, M_1_1_1_C.Ask_Save_When_Exit_Form)) == System.Windows.Forms.DialogResult.Yes)
                 {
                     // Set before saving so that SaveEmployee runs with the detail marked as open;
                     // reset in both catch blocks so a failed save leaves it false.

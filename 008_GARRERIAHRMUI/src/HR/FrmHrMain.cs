@@ -260,11 +260,11 @@ namespace GARRERIA.HRMUI.HR
 
             // Captions are looked up by control Name. The current designer text is passed as the
             // second argument.
-            this.dockPanel.Text = GARRERIAMain.ResourceManager.GetObjectName(this.dockPanel.Name, this.dockPanel.Text);
-            this.positionGroup.Text = GARRERIAMain.ResourceManager.GetObjectName(this.positionGroup.Name, this.positionGroup.Text);
-            this.rightGroup.Text = GARRERIAMain.ResourceManager.GetObjectName(this.rightGroup.Name, this.rightGroup.Text);
-            this.leftGroup.Text = GARRERIAMain.ResourceManager.GetObjectName(this.leftGroup.Name, this.leftGroup.Text);
-            this.contactGroup.Text = GARRERIAMain.ResourceManager.GetObjectName(this.contactGroup.Name, this.contactGroup.Text);
+            this.dockPanel.Text = GARRERIAMain.ResourceManager.GetLocalizedText(this.dockPanel.Name, this.dockPanel.Text);
+            this.positionGroup.Text = GARRERIAMain.ResourceManager.GetLocalizedText(this.positionGroup.Name, this.positionGroup.Text);
+            this.rightGroup.Text = GARRERIAMain.ResourceManager.GetLocalizedText(this.rightGroup.Name, this.rightGroup.Text);
+            this.leftGroup.Text = GARRERIAMain.ResourceManager.GetLocalizedText(this.leftGroup.Name, this.leftGroup.Text);
+            this.contactGroup.Text = GARRERIAMain.ResourceManager.GetLocalizedText(this.contactGroup.Name, this.contactGroup.Text);
         }
 
         /// <summary>
@@ -299,7 +299,7 @@ namespace GARRERIA.HRMUI.HR
                     SaveEmployee();
                     // The success message is shown only when SaveEmployee returns without
                     // throwing. A failure skips the message and goes to the catch blocks.
-                    GARRERIAMessageBox.ShowInfoMessage(appMain.MsgManager.GetMessage(StringTable.Get(57620)));
+                    GARRERIAMessageBox.ShowInfoMessage(appMain.MsgManager.Localize(StringTable.Get(57620)));
                 }
                 else if (strname == StringTable.Get(941204))
                 {
@@ -310,7 +310,7 @@ namespace GARRERIA.HRMUI.HR
                     AddNewEmployee();
                     // The success message is shown only when AddNewEmployee returns without
                     // throwing.
-                    GARRERIAMessageBox.ShowInfoMessage(appMain.MsgManager.GetMessage(StringTable.Get(57620)));
+                    GARRERIAMessageBox.ShowInfoMessage(appMain.MsgManager.Localize(StringTable.Get(57620)));
                 }
                 else if (strname == StringTable.Get(290134))
                 {

@@ -142,7 +142,7 @@ namespace GARRERIA.HRMUI.HR
                 // it, every repaint of the tab would show the message again.
                 if (row == null || !Convert.ToBoolean(row["Status_Update"]))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052("Message_Error", "msg16"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Message_Error", "msg16"));
                     allowExport = false;
                     return;
                 }
@@ -169,7 +169,7 @@ namespace GARRERIA.HRMUI.HR
                     DataRow row = Pr_Employee_Salary_Base_Sec_User.Check_Sec_User(GARRERIAMain, originalKey);
                     if (row == null)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(Lookups.StringLookup.Get(157888), Lookups.StringLookup.Get(157923)));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Lookups.StringLookup.Get(157888), Lookups.StringLookup.Get(157923)));
                         // The flag is cleared on denial so the error appears once instead of on
                         // every paint.
                         allowApprove = false;

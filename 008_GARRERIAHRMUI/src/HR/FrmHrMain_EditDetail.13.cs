@@ -73,7 +73,7 @@ namespace GARRERIA.HRMUI.HR
                 // The delete permission check runs before the confirmation prompt, so the user is
                 // never asked to confirm a delete they are not allowed to do.
                 CheckSecurityBussiess(DataAction.DeleteAction);
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessageText("HR.0035")) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("HR.0035")) == DialogResult.Yes)
                 {
                     object idField = StatusGrid.ViewGrid.GetDataRow(StatusGrid.ViewGrid.FocusedRowHandle)[employeeMain.Hr_Status.IdField];
                     employeeMain.Hr_Status.DeleteInData(idField);
@@ -92,7 +92,7 @@ namespace GARRERIA.HRMUI.HR
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("Base.0019", "Chưa chọn mẫu tin"));
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Base.0019", "Chưa chọn mẫu tin"));
             }
         }
 

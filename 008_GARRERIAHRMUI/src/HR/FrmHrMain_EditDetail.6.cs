@@ -286,7 +286,7 @@ namespace GARRERIA.HRMUI.HR
                     DataObject.AcceptChanges();
 
                     GARRERIAMain.WaitDialogHide();
-                    ShowToolBarMSG(GARRERIAMain.MsgManager.GetMessage("msg_SaveData"));
+                    ShowToolBarMSG(GARRERIAMain.MsgManager.Localize("msg_SaveData"));
                     // Result_close is set only on success, so the caller can tell a completed save
                     // from a failed one.
                     Result_close = DialogResult.Yes;
@@ -342,7 +342,7 @@ namespace GARRERIA.HRMUI.HR
 
                     Result_close = DialogResult.Yes;
                     GARRERIAMain.WaitDialogHide();
-                    ShowToolBarMSG(GARRERIAMain.MsgManager.GetMessage("msg_SaveData"));
+                    ShowToolBarMSG(GARRERIAMain.MsgManager.Localize("msg_SaveData"));
                 }
             }
             catch (GARRERIAException exc)

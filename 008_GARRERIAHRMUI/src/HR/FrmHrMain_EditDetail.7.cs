@@ -383,7 +383,7 @@ namespace GARRERIA.HRMUI.HR
                 this.CheckSecurityBussiess(DataAction.DeleteAction);
 
                 if (GARRERIAMessageBox.ShowYesNoMessage(
-                    this.GARRERIAMain.MsgManager.GetMessage("ARE_YOU_SURE_WANT_DELETE_THIS_ITEM")) 
+                    this.GARRERIAMain.MsgManager.Localize("ARE_YOU_SURE_WANT_DELETE_THIS_ITEM")) 
                 == 
                 DialogResult.Yes)
                 {
@@ -420,7 +420,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 // Shown when delete is pressed with no row focused.
                 GARRERIAMessageBox.ShowErrorMessage(
-                    this.GARRERIAMain.ResourceManager.GetText("InformationTitle", "Msg_Warning_Empty_Value"));
+                    this.GARRERIAMain.ResourceManager.GetLocalizedText("InformationTitle", "Msg_Warning_Empty_Value"));
             }
         }
 

@@ -42,7 +42,7 @@ namespace GARRERIA.HRMUI.HR
 				// The permission check runs before the confirmation, so a user without delete
 				// rights is never asked to confirm.
 				CheckSecurityBussiess(DataAction.DeleteAction);
-				if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.GetMessageText(Resources.StringTable.Get(936320))) != DialogResult.Yes)
+				if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(Resources.StringTable.Get(936320))) != DialogResult.Yes)
 				{
 					return;
 				}
@@ -67,7 +67,7 @@ namespace GARRERIA.HRMUI.HR
 			}
 			else
 			{
-				GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetResourceString(Resources.StringTable.Get(1485074), Resources.StringTable.Get(1485117)));
+				GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(Resources.StringTable.Get(1485074), Resources.StringTable.Get(1485117)));
 			}
 		}
 		private void BrowsePhoto(object sender, EventArgs e)
@@ -125,9 +125,9 @@ namespace GARRERIA.HRMUI.HR
 										myStream = (FileStream)saveFileDialog.OpenFile();
 										myStream.Write(theImage, 0, theImage.Length);
 										myStream.Close();
-										GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.GetMessageText(Resources.StringTable.Get(986751)));
+										GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(Resources.StringTable.Get(986751)));
 
-										if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetResourceString(Resources.StringTable.Get(902936), Resources.StringTable.Get(902977))) == DialogResult.Yes)
+										if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(Resources.StringTable.Get(902936), Resources.StringTable.Get(902977))) == DialogResult.Yes)
 										{
 											try
 											{
@@ -146,7 +146,7 @@ namespace GARRERIA.HRMUI.HR
 											}
 											catch
 											{
-												GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.GetMessageText(Resources.StringTable.Get(903044)));
+												GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(Resources.StringTable.Get(903044)));
 											}
 										}
 									}
@@ -157,7 +157,7 @@ namespace GARRERIA.HRMUI.HR
 								}
 							}
 						}
-						GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetResourceString(Resources.StringTable.Get(1485158), Resources.StringTable.Get(1485203)));
+						GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(Resources.StringTable.Get(1485158), Resources.StringTable.Get(1485203)));
 					}
 				}
 			}

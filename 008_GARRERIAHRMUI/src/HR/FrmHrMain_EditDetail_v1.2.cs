@@ -250,7 +250,7 @@ namespace GARRERIA.HRMUI.HR
 
         public override void UpdateRecord()
         {
-            GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetString("Common", "Msg_Saving_Data_1"));
+            GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetLocalizedText("Common", "Msg_Saving_Data_1"));
 
             try
             {

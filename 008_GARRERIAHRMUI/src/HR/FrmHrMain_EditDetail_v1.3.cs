@@ -199,9 +199,9 @@ namespace GARRERIA.HRMUI.HR
                                             //write to file
                                             fs.Write(data, 0, data.Length);
                                             fs.Close();
-                                            GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetValue("SAVESUCCESS"));
+                                            GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("SAVESUCCESS"));
 
-                                            if (GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.ResourceManager.GetValue("FTSHR", "PickFileNotExcute")) == DialogResult.Yes)
+                                            if (GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("FTSHR", "PickFileNotExcute")) == DialogResult.Yes)
                                             {
                                                 try
                                                 {
@@ -217,7 +217,7 @@ namespace GARRERIA.HRMUI.HR
                                                 }
                                                 catch
                                                 {
-                                                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetValue("Err:0"));
+                                                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("Err:0"));
                                                 }
                                             }
                                         }
@@ -230,7 +230,7 @@ namespace GARRERIA.HRMUI.HR
                                     }
                                 }
                             }
-                            GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetValue("FTSHR", "PickFileUnavailable"));
+                            GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("FTSHR", "PickFileUnavailable"));
                         }
                     }
                 }

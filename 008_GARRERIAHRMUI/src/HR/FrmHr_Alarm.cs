@@ -96,12 +96,12 @@ namespace GARRERIA.HRMUI.HR
             this.DataTable = this.DataSet.Tables[this.TableName];
             // Each lookup table is fetched through TableManager into the same DataSet as the main
             // table.
-            DataTable listMuster = this.GARRERIAMain.TableManager.GetTable(DataSet, StringTable.Get(3486), StringTable.Get(716567), StringTable.Get(8117));
-            DataTable listDepartment = this.GARRERIAMain.TableManager.GetTable(DataSet, StringTable.Get(3119), StringTable.Get(1513496), StringTable.Get(8117));
-            DataTable listPosition = this.GARRERIAMain.TableManager.GetTable(DataSet, StringTable.Get(136170), StringTable.Get(1513571), StringTable.Get(8117));
-            DataTable listEmLock = this.GARRERIAMain.TableManager.GetTable(DataSet, StringTable.Get(136291), StringTable.Get(1513618), StringTable.Get(8117));
-            DataTable listEmLoact = this.GARRERIAMain.TableManager.GetTable(DataSet, StringTable.Get(45111), StringTable.Get(1513669), StringTable.Get(8117));
-            DataTable listEmEvaluationType = this.GARRERIAMain.TableManager.GetTable(DataSet, StringTable.Get(136314), StringTable.Get(1513732), StringTable.Get(8117));
+            DataTable listMuster = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(3486), StringTable.Get(716567), StringTable.Get(8117));
+            DataTable listDepartment = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(3119), StringTable.Get(1513496), StringTable.Get(8117));
+            DataTable listPosition = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(136170), StringTable.Get(1513571), StringTable.Get(8117));
+            DataTable listEmLock = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(136291), StringTable.Get(1513618), StringTable.Get(8117));
+            DataTable listEmLoact = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(45111), StringTable.Get(1513669), StringTable.Get(8117));
+            DataTable listEmEvaluationType = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(136314), StringTable.Get(1513732), StringTable.Get(8117));
         }
 
         public override void LoadFields()

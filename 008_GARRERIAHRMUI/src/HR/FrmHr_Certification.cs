@@ -192,7 +192,7 @@ namespace GARRERIA.HRMUI.HR
                     {
                         if (column.FieldName != Lookups.StringLookup.Get(57600))
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(string.Format(GARRERIAMain.ResourceManager.GetString(Lookups.StringLookup.Get(403210), Lookups.StringLookup.Get(403305)),
+                            GARRERIAMessageBox.ShowErrorMessage(string.Format(GARRERIAMain.ResourceManager.GetLocalizedText(Lookups.StringLookup.Get(403210), Lookups.StringLookup.Get(403305)),
                                 DataObject.TableName, column.FieldName));
                             // Whether the edit is actually blocked depends on the lookup value;
                             // the message shows either way.

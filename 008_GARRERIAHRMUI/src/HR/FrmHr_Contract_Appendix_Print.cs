@@ -177,8 +177,8 @@ namespace GARRERIA.HRMUI.HR
         }
         private void cmdCopy_Click(object sender, EventArgs e)
         {
-            msg_loading = this.GARRERIAMain.ResourceManager.GetString("MSG_LOADING", "ExpenseRequestDetail");
-            caption_loading = this.GARRERIAMain.ResourceManager.GetString("MSG_LOADING_CAPTION", "ExpenseRequestDetail");
+            msg_loading = this.GARRERIAMain.ResourceManager.GetLocalizedText("MSG_LOADING", "ExpenseRequestDetail");
+            caption_loading = this.GARRERIAMain.ResourceManager.GetLocalizedText("MSG_LOADING_CAPTION", "ExpenseRequestDetail");
             // The wait dialog is hidden on every path, including failures, before the signing form
             // opens; any exception is caught and the user gets no message.
             wait_dialog_loading_data = new WaitDialogForm(caption_loading, msg_loading, new System.Drawing.Size(246, 75));

@@ -140,7 +140,7 @@ namespace GARRERIA.HRMUI.HR
         public override void LoadLayout(GARRERIAMain ftsmain)
         {
             base.LoadLayout(ftsmain);
-            _caption_cancel = base.GARRERIAMain.ResourceManager.GetResourceString(ConstantManager.ObjectResourceName + "." + HRMTables.TABLE_HR_EMPLOYEE_CONTRACT,
+            _caption_cancel = base.GARRERIAMain.ResourceManager.GetLocalizedText(ConstantManager.ObjectResourceName + "." + HRMTables.TABLE_HR_EMPLOYEE_CONTRACT,
                                               LabelConstants.CAPTION_CANCEL);
         }
 
@@ -273,9 +273,9 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         private void btnSignHr_Click(object sender, EventArgs e)
         {
-            _Branch_ID = base.GARRERIAMain.ResourceManager.GetResourceString(ConstantManager.ObjectResourceName + ".WaitDialog",
+            _Branch_ID = base.GARRERIAMain.ResourceManager.GetLocalizedText(ConstantManager.ObjectResourceName + ".WaitDialog",
                                               LabelConstants.CAPTION);
-            _caption_cancel = base.GARRERIAMain.ResourceManager.GetResourceString(ConstantManager.ObjectResourceName + "." + HRMTables.TABLE_HR_EMPLOYEE_CONTRACT,
+            _caption_cancel = base.GARRERIAMain.ResourceManager.GetLocalizedText(ConstantManager.ObjectResourceName + "." + HRMTables.TABLE_HR_EMPLOYEE_CONTRACT,
                                           LabelConstants.CAPTION_CANCEL);
             // A wait dialog is shown while the report is rendered and exported, which can take a
             // while.

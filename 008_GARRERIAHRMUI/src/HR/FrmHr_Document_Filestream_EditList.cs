@@ -481,14 +481,14 @@ namespace GARRERIA.HRMUI.HR
                                         {
                                             if (fsReader.Length >= intFileExtensionsMaxSize)
                                             {
-                                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("Size of file too large"));
+                                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("Size of file too large"));
                                             }
                                         }
                                         else
                                         {
                                             if (fsReader.Length >= AllFileMaxSize)
                                             {
-                                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("Size of file too large"));
+                                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("Size of file too large"));
                                             }
                                             else
                                             {
@@ -556,9 +556,9 @@ namespace GARRERIA.HRMUI.HR
 
                                     if (_miroRiaCloud.DownloadFile(downloadUrl: urlsourceFIMS, outLocation: Functions.GetPathName() + @"\SFILE\" + DateTime.Today.ToString("dd-MM-yyyy"), out downloadedLocation))
                                     {
-                                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("Downloaded successful"));
+                                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("Downloaded successful"));
 
-                                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResString("Question_open_file"), ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResString("Open")) == DialogResult.Yes)
+                                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Question_open_file"), ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Open")) == DialogResult.Yes)
                                         {
                                             try
                                             {
@@ -569,7 +569,7 @@ namespace GARRERIA.HRMUI.HR
                                             }
                                             catch
                                             {
-                                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("There is no application available for this type of file"));
+                                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("There is no application available for this type of file"));
                                             }
                                         }
                                     }
@@ -578,8 +578,8 @@ namespace GARRERIA.HRMUI.HR
                                 {/*DOWNLOAD BẰNG FTP*/
                                     if (FTP_ManagerBase.Download(string.Format(@"ftp://{0}/{1}", getFTPServer(), getDirectory()), getFTPUser(), getFTPPassword(), isFTLS(), urlsourceFIMS, sfdFile.FileName))
                                     {
-                                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("Downloaded successful"));
-                                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResString("Question_open_file"), ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResString("Open")) == DialogResult.Yes)
+                                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("Downloaded successful"));
+                                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Question_open_file"), ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Open")) == DialogResult.Yes)
                                         {
                                             try
                                             {
@@ -590,21 +590,21 @@ namespace GARRERIA.HRMUI.HR
                                             }
                                             catch
                                             {
-                                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("There is no application available for this type of file"));
+                                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("There is no application available for this type of file"));
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("Can not download to local directory"));
+                                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("Can not download to local directory"));
                                     }
                                 }
                                 else if (_Config_Document_FTP == false)/*DOWNLOAD BẰNG FILE TRÊN ĐĨA*/
                                 {/*DOWNLOAD LAN*/
                                     if (new Lan_ManagerBase(getDirectory(), urlsourceFIMS, getFTPServer(), getFTPUser(), getFTPPassword()).DownloadFileByte(sfdFile.FileName))
                                     {
-                                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("Downloaded successful"));
-                                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResString("Question_open_file"), ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResString("Open")) == DialogResult.Yes)
+                                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("Downloaded successful"));
+                                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Question_open_file"), ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Open")) == DialogResult.Yes)
                                         {
                                             try
                                             {
@@ -615,7 +615,7 @@ namespace GARRERIA.HRMUI.HR
                                             }
                                             catch
                                             {
-                                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("There is no application available for this type of file"));
+                                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("There is no application available for this type of file"));
                                             }
                                         }
                                     }
@@ -630,8 +630,8 @@ namespace GARRERIA.HRMUI.HR
                                     fs.Write(btFile, 0, btFile.Length);
                                     fs.Close();
 
-                                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("Downloaded successful"));
-                                    if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResString("Question_open_file"), ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResString("Open")) == DialogResult.Yes)
+                                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("Downloaded successful"));
+                                    if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Question_open_file"), ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Open")) == DialogResult.Yes)
                                     {
                                         try
                                         {
@@ -642,7 +642,7 @@ namespace GARRERIA.HRMUI.HR
                                         }
                                         catch
                                         {
-                                            GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("There is no application available for this type of file"));
+                                            GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("There is no application available for this type of file"));
                                         }
                                     }
                                 }
@@ -650,7 +650,7 @@ namespace GARRERIA.HRMUI.HR
                         }
                         else
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("No choose this file format"));
+                            GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("No choose this file format"));
                         }
                     }
                     else if (ncol.FieldName.ToString() == "ButtonView")
@@ -688,7 +688,7 @@ namespace GARRERIA.HRMUI.HR
                                 }
                                 else
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResString("ErrorFileFormat", "Nhập sai định dạng tệp tin xem"));
+                                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ErrorFileFormat", "Nhập sai định dạng tệp tin xem"));
                                 }
 
                                 if (Conversion.cStr(tempFilePath) != string.Empty)
@@ -734,7 +734,7 @@ namespace GARRERIA.HRMUI.HR
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResString("ErrorFileFormat", "Nhập sai định dạng tệp tin xem"));
+                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ErrorFileFormat", "Nhập sai định dạng tệp tin xem"));
                             }
                             if (Conversion.cStr(getLocation) != string.Empty)
                             {
@@ -778,7 +778,7 @@ namespace GARRERIA.HRMUI.HR
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResString("ErrorFileFormat", "Nhập sai định dạng tệp tin xem"));
+                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ErrorFileFormat", "Nhập sai định dạng tệp tin xem"));
                             }
                             if (Conversion.cStr(getLocation) != string.Empty)
                             {

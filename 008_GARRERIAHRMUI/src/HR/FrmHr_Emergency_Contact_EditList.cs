@@ -235,7 +235,7 @@ namespace GARRERIA.HRMUI.HR
                     {
                         // The message is formatted with the table name and then the field name, in
                         // that order, to fill the resource string's placeholders.
-                        GARRERIAMessageBox.ShowErrorMessage(string.Format(GARRERIAMain.ResourceManager.GetString("USER_NOTE_FORM_EDIT", "Bạn không được phép sửa | Bạn không được phép sửa"), this.DataObject.TableName, column.FieldName));
+                        GARRERIAMessageBox.ShowErrorMessage(string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("USER_NOTE_FORM_EDIT", "Bạn không được phép sửa | Bạn không được phép sửa"), this.DataObject.TableName, column.FieldName));
                         // Cancelling stops the editor from opening, so the cell value is left
                         // unchanged.
                         e.Cancel = true;

@@ -93,19 +93,19 @@ namespace GARRERIA.HRMUI.HR
                     {
                         // The returned table is only stored in a local variable that this handler
                         // does not use afterwards.
-                        DataTable dt = GARRERIAMain.TableManager.GetDataTable(employeeManager.DataSet, "Hr_Employee_WorkingTeam", "Team_Name", string.Concat("Team_ID", ethnicLookup.txtID.EditValue?.ToString(), "="));
+                        DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(employeeManager.DataSet, "Hr_Employee_WorkingTeam", "Team_Name", string.Concat("Team_ID", ethnicLookup.txtID.EditValue?.ToString(), "="));
                     }
                     if (((Control)sender).Name.ToUpper() == "CTXTJOB")
                     {
-                        DataTable dt = GARRERIAMain.TableManager.GetDataTable(employeeManager.DataSet, "Hr_Employee_Job", "Team_Name", string.Concat("Job_ID", costCenterCombo.txtID.EditValue?.ToString(), "="));
+                        DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(employeeManager.DataSet, "Hr_Employee_Job", "Team_Name", string.Concat("Job_ID", costCenterCombo.txtID.EditValue?.ToString(), "="));
                     }
                     if (((Control)sender).Name.ToUpper() == "CTXTPAYLEVEL_BASESALARY")
                     {
-                        DataTable dt = GARRERIAMain.TableManager.GetDataTable(employeeManager.DataSet, "Hr_Employee_WorkingTeam", "Team_Name", string.Concat("Team_ID", lookupSupervisor.txtID.EditValue?.ToString(), "="));
+                        DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(employeeManager.DataSet, "Hr_Employee_WorkingTeam", "Team_Name", string.Concat("Team_ID", lookupSupervisor.txtID.EditValue?.ToString(), "="));
                     }
                     if (((Control)sender).Name.ToUpper() == "CTXTDEPARTMENTNAME")
                     {
-                        DataTable dt = GARRERIAMain.TableManager.GetDataTable(employeeManager.DataSet, "Hr_Employee_Job", "Team_Name", string.Concat("Job_ID", departmentCombo.txtID.EditValue?.ToString(), "="));
+                        DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(employeeManager.DataSet, "Hr_Employee_Job", "Team_Name", string.Concat("Job_ID", departmentCombo.txtID.EditValue?.ToString(), "="));
                     }
                 }
             }

@@ -45,7 +45,7 @@ namespace GARRERIA.HRMUI.HR
             //Kiểm tra nếu txt mã nhân viên mà rỗng thì không cho cập nhật
             if (textPhone.Textbox.EditValue.ToString() == "")
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Msg_003", "Vui lòng kiểm tra lại mã nhân viên"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Msg_003", "Vui lòng kiểm tra lại mã nhân viên"));
                 textPhone.Focus();
                 return;
             }
@@ -55,13 +55,13 @@ namespace GARRERIA.HRMUI.HR
             decimal iUseIDEx = 1, iUseID2Ex = 1;
             string sEmployeeCode = string.Empty;
             string Prefix = string.Empty, sFormat = string.Empty;
-            systemValue = GARRERIAMain.SystemVars.GetValue("EmployeeIDSYS").ToString();
+            systemValue = GARRERIAMain.SystemVars.GetSystemVar("EmployeeIDSYS").ToString();
 
             // The pattern-based prefix is used only when chkPrefixID is false. Otherwise the
             // prefix is a fixed string followed by the branch name.
-            if (!Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("chkPrefixID")))
+            if (!Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("chkPrefixID")))
             {
-                Prefix = GARRERIAMain.SystemVars.GetValue("PrefixIDHRM").ToString();
+                Prefix = GARRERIAMain.SystemVars.GetSystemVar("PrefixIDHRM").ToString();
                 sFormat = global::Resources.StringTable.Get(1478097);
                 DateTime dDateime = DateTime.Today;
                 // The first contract row's join date drives the YY and MM tokens. Pattern tokens
@@ -110,14 +110,14 @@ namespace GARRERIA.HRMUI.HR
                                 }
                                 else
                                 {
-                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Msg_075", "Chi nhánh"));
+                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Msg_075", "Chi nhánh"));
                                     headerInfoPanel.txtID.Focus();
                                     return;
                                 }
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Msg_070", "Chi nhánh"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Msg_070", "Chi nhánh"));
                                 headerInfoPanel.txtID.Focus();
                                 return;
                             }
@@ -139,14 +139,14 @@ namespace GARRERIA.HRMUI.HR
                                 }
                                 else
                                 {
-                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Msg_075", "Chi nhánh"));
+                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Msg_075", "Chi nhánh"));
                                     headerInfoPanel.txtID.Focus();
                                     return;
                                 }
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Msg_070", "Chi nhánh"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Msg_070", "Chi nhánh"));
                                 headerInfoPanel.txtID.Focus();
                                 return;
                             }
@@ -159,7 +159,7 @@ namespace GARRERIA.HRMUI.HR
             }
             else
             {
-                systemValue = GARRERIAMain.SystemVars.GetValue("EmployeeIDSYS").ToString();
+                systemValue = GARRERIAMain.SystemVars.GetSystemVar("EmployeeIDSYS").ToString();
                 string sPrefix_Branch = string.Empty;
                 if (headerInfoPanel.txtID.EditValue != null && headerInfoPanel.txtID.EditValue.ToString() != string.Empty)
                 {
@@ -171,14 +171,14 @@ namespace GARRERIA.HRMUI.HR
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Msg_075", "Chi nhánh"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Msg_075", "Chi nhánh"));
                         headerInfoPanel.txtID.Focus();
                         return;
                     }
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Msg_070", "Chi nhánh"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Msg_070", "Chi nhánh"));
                     headerInfoPanel.txtID.Focus();
                     return;
                 }
@@ -235,7 +235,7 @@ namespace GARRERIA.HRMUI.HR
                                 // When the entered number is taken, the user decides whether to
                                 // draw a free one. Answering No returns to the field without
                                 // saving.
-                                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(global::Resources.StringTable.Get(1595585), global::Resources.StringTable.Get(1595626))) == DialogResult.Yes)
+                                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(global::Resources.StringTable.Get(1595585), global::Resources.StringTable.Get(1595626))) == DialogResult.Yes)
                                 {
                                     // Each new enrolment draw is committed in its own transaction.
                                     // A number once taken stays consumed, even if a later step
@@ -301,7 +301,7 @@ namespace GARRERIA.HRMUI.HR
                             rowCount = Convert.ToInt32(numericAllowance.NumericTextBox.EditValue);
                             if (Hr_Employee_Other.Check_Enroll_Number(GARRERIAMain, rowCount, sEmployeeCode))
                             {
-                                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(global::Resources.StringTable.Get(1595585), global::Resources.StringTable.Get(1595626))) == DialogResult.Yes)
+                                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(global::Resources.StringTable.Get(1595585), global::Resources.StringTable.Get(1595626))) == DialogResult.Yes)
                                 {
                                     // Online counterpart of the per-draw commit. A fresh online
                                     // transaction is opened for each enrolment draw.
@@ -351,7 +351,7 @@ namespace GARRERIA.HRMUI.HR
                     {
                         employeeManager.Hr_Other.SetValue(0, Hr_Other_Cols.EnrollNumber, rowCount);
                     }
-                    else GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(Constants.Msg_004));
+                    else GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(Constants.Msg_004));
 
                     employeeManager.EndEdit();
 
@@ -427,8 +427,8 @@ namespace GARRERIA.HRMUI.HR
             }
 
             if (bShowMsgBox.Equals(true))
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(Constants.Msg_001));
-            else GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(Constants.Msg_006));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(Constants.Msg_001));
+            else GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(Constants.Msg_006));
         }
         #endregion
     }

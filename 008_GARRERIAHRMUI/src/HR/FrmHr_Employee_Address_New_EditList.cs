@@ -213,11 +213,11 @@ namespace GARRERIA.HRMUI.HR
                 GARRERIAMain.WaitDialogShow("Message", "", 100, 200);
                 if (thrm_employee_address.CreateEmployee_Address_New())
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("xulykhonggapbien", "Xử lý thành công."));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("xulykhonggapbien", "Xử lý thành công."));
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("xulythatbaibiendoi", "Xử lý thất bại biến đổi."));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("xulythatbaibiendoi", "Xử lý thất bại biến đổi."));
                 }
 
             }
@@ -245,11 +245,11 @@ namespace GARRERIA.HRMUI.HR
                     // Not reached when UpdateAddress_New returns false, so a failed write leaves
                     // local edits unsaved.
                     DataObject.UpdateData();
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("xulykhonggapbien", "Xử lý thành công."));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("xulykhonggapbien", "Xử lý thành công."));
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("xulythatbaibiendoi", "Xử lý thất bại biến đổi."));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("xulythatbaibiendoi", "Xử lý thất bại biến đổi."));
                 }
 
             }
@@ -392,7 +392,7 @@ namespace GARRERIA.HRMUI.HR
                     {
                         // Single quotes in the old code are doubled so the code stays one literal
                         // inside the filter string.
-                        DataTable dt = GARRERIAMain.TableManager.FindTableFromCode(DataObject.DataSet, "CAT_ADMINISTRATIVE_UNIT_NEW", "CADMINUNIT_PARENT", "CADMINUNIT_OLD = '" + Grid.GetValue(nrow, "CBIRTHPLACEID")?.ToString()?.Replace("'", "''") + "'");
+                        DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, "CAT_ADMINISTRATIVE_UNIT_NEW", "CADMINUNIT_PARENT", "CADMINUNIT_OLD = '" + Grid.GetValue(nrow, "CBIRTHPLACEID")?.ToString()?.Replace("'", "''") + "'");
                         bool done = ProcessLookupColumn(sendgrid,
                             textbox,
                             "CAT_ADMINISTRATIVE_UNIT_NEW",
@@ -424,7 +424,7 @@ namespace GARRERIA.HRMUI.HR
                     // code.
                     if (Grid.GetValue(nrow, "CPRESENTID").ToString().Trim() != "")
                     {
-                        DataTable dt = GARRERIAMain.TableManager.FindTableFromCode(DataObject.DataSet, "CAT_ADMINISTRATIVE_UNIT_NEW", "CADMINUNIT_PARENT", "CADMINUNIT_OLD = '" + Grid.GetValue(nrow, "CPRESENTID")?.ToString()?.Replace("'", "''") + "'");
+                        DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, "CAT_ADMINISTRATIVE_UNIT_NEW", "CADMINUNIT_PARENT", "CADMINUNIT_OLD = '" + Grid.GetValue(nrow, "CPRESENTID")?.ToString()?.Replace("'", "''") + "'");
                         bool done = ProcessLookupColumn(sendgrid,
                             textbox,
                             "CAT_ADMINISTRATIVE_UNIT_NEW",

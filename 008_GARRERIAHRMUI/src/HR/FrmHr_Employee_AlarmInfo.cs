@@ -58,7 +58,7 @@ namespace GARRERIA.HRMUI.HR
                     _Hr_Employee_Alarm = pHrAlarm;
                 InitializeComponent();
                 _fmWait = new WaitDialogForm(
-                    @"Vui lòng chờ trong giây lát..", GARRERIAMain.ResourceManager.GetString("FrmMain", "mnuHelp_UserGuide")
+                    @"Vui lòng chờ trong giây lát..", GARRERIAMain.ResourceManager.GetLocalizedText("FrmMain", "mnuHelp_UserGuide")
                     , new System.Drawing.Size(100, 30)
                 );
                 numDayControl.NumericTextBox.EditValue = _intDay;
@@ -305,7 +305,7 @@ namespace GARRERIA.HRMUI.HR
                     // A wait dialog is shown for each Xem press and hidden on both the success and
                     // the failure path.
                     _fmWait = new WaitDialogForm(
-                            @"Vui lòng chờ trong giây lát..", GARRERIAMain.ResourceManager.GetString("FrmMain", "mnuHelp_UserGuide")
+                            @"Vui lòng chờ trong giây lát..", GARRERIAMain.ResourceManager.GetLocalizedText("FrmMain", "mnuHelp_UserGuide")
                             , new System.Drawing.Size(100, 30)
                         );
                     // Throws if the combo has no value. The catch below then reports it.
@@ -363,14 +363,14 @@ namespace GARRERIA.HRMUI.HR
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Treelist_notification_groupname", "Treelist_notification_mess"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Treelist_notification_groupname", "Treelist_notification_mess"));
                 }
             }
             catch (Exception ex)
             {
                 // The message carries the full exception text, stack trace included.
                 GARRERIAMessageBox.ShowInfoMessage(string.Concat(
-                    GARRERIAMain.ResourceManager.GetString(
+                    GARRERIAMain.ResourceManager.GetLocalizedText(
                         "Treelist_notification_groupname", "Treelist_notification_mess"), "string", ex.ToString()));
             }
         }

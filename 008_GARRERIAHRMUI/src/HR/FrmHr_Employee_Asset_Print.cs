@@ -220,12 +220,12 @@ namespace GARRERIA.HRMUI.HR
         {
             DevExpress.Utils.WaitDialogForm waitDialog = null;
 
-            if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString("T910001", "T910004")) == DialogResult.Yes)
+            if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("T910001", "T910004")) == DialogResult.Yes)
             {
                 // The wait dialog is hidden and disposed on both the success and exception paths.
                 // If no report is selected, it is never closed here.
                 waitDialog = new DevExpress.Utils.WaitDialogForm("Đồng bộ thông tin, vui lòng đợi..."
-                        , this.GARRERIAMain.ResourceManager.GetString("T900008", string.Empty)
+                        , this.GARRERIAMain.ResourceManager.GetLocalizedText("T900008", string.Empty)
                         , new Size(300, 50)
                         );
 
@@ -353,14 +353,14 @@ namespace GARRERIA.HRMUI.HR
                                                         // notify_detail records the send outcome per row,
                                                         // using "T900009" on success and "T900010" on
                                                         // failure. A failed send does not stop the loop.
-                                                        r["notify_detail"] = this.GARRERIAMain.ResourceManager.GetString("T900009", string.Empty);
+                                                        r["notify_detail"] = this.GARRERIAMain.ResourceManager.GetLocalizedText("T900009", string.Empty);
                                                         r.EndEdit();
                                                         stream.Close();
                                                         stream.Flush();
                                                     }
                                                     catch
                                                     {
-                                                        r["notify_detail"] = this.GARRERIAMain.ResourceManager.GetString("T900010", string.Empty);
+                                                        r["notify_detail"] = this.GARRERIAMain.ResourceManager.GetLocalizedText("T900010", string.Empty);
                                                         r.EndEdit();
                                                         stream.Close();
                                                         stream.Flush();
@@ -376,7 +376,7 @@ namespace GARRERIA.HRMUI.HR
                                         // have an address of 7 characters or fewer, or one without
                                         // "@". They are marked with the "T900011" status instead
                                         // of being mailed.
-                                        r["notify_detail"] = this.GARRERIAMain.ResourceManager.GetString("T900011", string.Empty);
+                                        r["notify_detail"] = this.GARRERIAMain.ResourceManager.GetLocalizedText("T900011", string.Empty);
                                         r.EndEdit();
                                     }
                                 }
@@ -396,7 +396,7 @@ namespace GARRERIA.HRMUI.HR
                             waitDialog.Dispose();
                         }
 
-                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("T900004", "T900015"));
+                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("T900004", "T900015"));
                     }
                     catch (Exception ex)
                     {
@@ -406,7 +406,7 @@ namespace GARRERIA.HRMUI.HR
                             waitDialog.Dispose();
                         }
 
-                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("T900012", "T900013"));
+                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("T900012", "T900013"));
                         this.GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
                     }
                 }
@@ -433,16 +433,16 @@ namespace GARRERIA.HRMUI.HR
             // message and returns before any confirmation.
             if (list_mail == string.Empty)
             {
-                GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("T900027", "T900031"));
+                GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("T900027", "T900031"));
                 return;
             }
 
             DevExpress.Utils.WaitDialogForm waitDialog = null;
 
-            if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString("T910001", "T910004")) == DialogResult.Yes)
+            if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("T910001", "T910004")) == DialogResult.Yes)
             {
                 waitDialog = new DevExpress.Utils.WaitDialogForm("Đồng bộ thông tin, vui lòng đợi..."
-                        , this.GARRERIAMain.ResourceManager.GetString("T900008", string.Empty)
+                        , this.GARRERIAMain.ResourceManager.GetLocalizedText("T900008", string.Empty)
                         , new Size(300, 50)
                         );
 
@@ -544,7 +544,7 @@ namespace GARRERIA.HRMUI.HR
                             }
                             catch
                             {
-                                string Error = this.GARRERIAMain.ResourceManager.GetString("T900010", string.Empty);
+                                string Error = this.GARRERIAMain.ResourceManager.GetLocalizedText("T900010", string.Empty);
                                 stream.Close();
                                 stream.Flush();
                             }
@@ -556,7 +556,7 @@ namespace GARRERIA.HRMUI.HR
                             waitDialog.Dispose();
                         }
 
-                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("T900004", "T900015"));
+                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("T900004", "T900015"));
                     }
                     catch (Exception ex)
                     {
@@ -566,7 +566,7 @@ namespace GARRERIA.HRMUI.HR
                             waitDialog.Dispose();
                         }
 
-                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("T900012", "T900013"));
+                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("T900012", "T900013"));
                         this.GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
                     }
                 }

@@ -416,7 +416,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(GlobalResourceName.WARNING_SELECT_RECORD_INGRID_1, GlobalResourceName.WARNING_SELECT_RECORD_INGRID_2));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GlobalResourceName.WARNING_SELECT_RECORD_INGRID_1, GlobalResourceName.WARNING_SELECT_RECORD_INGRID_2));
 
                 }
             }

@@ -38,7 +38,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 // The wait dialog shows while the tree and grid are built. It is hidden on both
                 // the normal and the error path so it never stays on screen.
-                WaitDialogForm = new WaitDialogForm("1007", GARRERIAMain.ResourceManager.GetMessageString("wmHR", "DATA_PROCCESSING"), new Size(280, 74));
+                WaitDialogForm = new WaitDialogForm("1007", GARRERIAMain.ResourceManager.GetLocalizedText("wmHR", "DATA_PROCCESSING"), new Size(280, 74));
 
                 // These relation fields must be set before BindTreeList and ConfigGrid. Tree nodes
                 // and grid rows are matched on org_code, and the hierarchy is built from

@@ -57,7 +57,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 // Shown while the tree and grid are built, and hidden on both the success and the
                 // failure path.
-                this.waitfrm = new WaitDialogForm("Please wait while loading...", this.GARRERIAMain.ResourceManager.Get("HRM", "Please wait"), new System.Drawing.Size(300, 50));
+                this.waitfrm = new WaitDialogForm("Please wait while loading...", this.GARRERIAMain.ResourceManager.GetLocalizedText("HRM", "Please wait"), new System.Drawing.Size(300, 50));
 
                 //info grid 
                 this.RelTreeListIdField = "Hr_Employee_Emergency_Contact";
@@ -149,7 +149,7 @@ namespace GARRERIA.HRMUI.HR
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo("ERC_EMAIL_ADDRESS"), true, false);
             // Dates are shown in the system-wide SHORT_DATE_FORMAT setting, read each time the
             // grid is bound.
-            this.grid.SetDateTimeColumn(this.DataObject.GetFieldInfo("ERC_BIRTH_DATE"), this.GARRERIAMain.SystemVars.Get("SHORT_DATE_FORMAT").ToString());
+            this.grid.SetDateTimeColumn(this.DataObject.GetFieldInfo("ERC_BIRTH_DATE"), this.GARRERIAMain.SystemVars.GetSystemVar("SHORT_DATE_FORMAT").ToString());
             this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("ERC_AGE"), 0);
             this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("ERC_ORDER"), 0);
             this.grid.SetCheckColumn(this.DataObject.GetFieldInfo("ERC_IS_ACTIVE"));

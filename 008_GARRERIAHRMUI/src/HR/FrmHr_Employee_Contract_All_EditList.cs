@@ -52,7 +52,7 @@ namespace GARRERIA.HRMUI.HR
 			try
 			{
 				//
-				_waitDialog = new WaitDialogForm("_frmHr_Employee_ContractList_WaitMessage", GARRERIAMain.ResourceManager.GetString("_frmMain_ui_Label_Information", "Information"), new Size(400, 300));
+				_waitDialog = new WaitDialogForm("_frmHr_Employee_ContractList_WaitMessage", GARRERIAMain.ResourceManager.GetLocalizedText("_frmMain_ui_Label_Information", "Information"), new Size(400, 300));
 
 				//
 				RelTreeListIdField = "EMPLOYEE_ID";
@@ -120,7 +120,7 @@ namespace GARRERIA.HRMUI.HR
         #region BIND
         public override void BindGrid()
         {
-            short ShowIndicator = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVars("ShowIndicator"));
+            short ShowIndicator = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("ShowIndicator"));
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             grid.SetTextColumn(DataObject.GetFieldInfo("EMPLOYEE_CODE"), false, true);
             //-->Display Name
@@ -394,7 +394,7 @@ namespace GARRERIA.HRMUI.HR
                     {
                         // The item Name is the resource key. The current Text is the fallback when
                         // no translation exists.
-                        grid.ViewGrid.GridControl.ContextMenuStrip.Items[i].Text = GARRERIAMain.ResourceManager.GetString(grid.ViewGrid.GridControl.ContextMenuStrip.Items[i].Name, grid.ViewGrid.GridControl.ContextMenuStrip.Items[i].Text);
+                        grid.ViewGrid.GridControl.ContextMenuStrip.Items[i].Text = GARRERIAMain.ResourceManager.GetLocalizedText(grid.ViewGrid.GridControl.ContextMenuStrip.Items[i].Name, grid.ViewGrid.GridControl.ContextMenuStrip.Items[i].Text);
                         
                         // Menu item state is looked up by the item Name in upper case with an
                         // empty table name. This must match the key that SaveLayout writes.
@@ -656,7 +656,7 @@ namespace GARRERIA.HRMUI.HR
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("_common_ui_Notify", "_common_ui_Message35"));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("_common_ui_Notify", "_common_ui_Message35"));
                             }
 
                             break;
@@ -750,7 +750,7 @@ namespace GARRERIA.HRMUI.HR
             try
             {
                 //
-                _waitDialog = new WaitDialogForm("_frmHr_Employee_ContractList_WaitMessage", GARRERIAMain.ResourceManager.GetString("_frmMain_ui_Label_Information", "Information"), new Size(400, 300));
+                _waitDialog = new WaitDialogForm("_frmHr_Employee_ContractList_WaitMessage", GARRERIAMain.ResourceManager.GetLocalizedText("_frmMain_ui_Label_Information", "Information"), new Size(400, 300));
 
                 //
                 GetContract();
@@ -775,10 +775,10 @@ namespace GARRERIA.HRMUI.HR
             {
                 // The resource key is the current tooltip text plus a suffix, with an English
                 // fallback when the key is missing.
-                _getContractButton.ToolTip = GARRERIAMain.ResourceManager.GetString(_getContractButton.ToolTip + "_Begin_Day", "Recalculate contracts by begin day");
+                _getContractButton.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(_getContractButton.ToolTip + "_Begin_Day", "Recalculate contracts by begin day");
                 return;
             }
-            _getContractButton.ToolTip = GARRERIAMain.ResourceManager.GetString(_getContractButton.ToolTip + "_End_Day", "Recalculate contracts by end day");
+            _getContractButton.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(_getContractButton.ToolTip + "_End_Day", "Recalculate contracts by end day");
         }
 
         //

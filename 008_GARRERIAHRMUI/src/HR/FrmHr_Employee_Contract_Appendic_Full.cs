@@ -153,7 +153,7 @@ namespace GARRERIA.HRMUI.HR
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.DataTable.TableName);
             // code_digit sets the number of decimals used only for APPENDIX_TERM. It must be a
             // numeric system variable, or Convert.ToInt16 throws.
-            Int16 OrgDigit = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVars("code_digit"));
+            Int16 OrgDigit = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("code_digit"));
 
             #region " Gridview "
             // The OK_APPROVED check column is the selection flag that every batch action filters
@@ -314,7 +314,7 @@ namespace GARRERIA.HRMUI.HR
             // its previous value.
             try
             {
-                this.UseEToken = System.Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("USE_ETOKEN"));
+                this.UseEToken = System.Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("USE_ETOKEN"));
             }
             catch
             {
@@ -570,15 +570,15 @@ namespace GARRERIA.HRMUI.HR
                 SignBinary = new byte[0];
                 // The signature image and caption shown are those of the employee linked to the
                 // logged-in user, through USER_EMPLOYEE_ID.
-                signSetting.Manager.Base64 = SignSetting.LoadSignByte(base.GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVars("USER_EMPLOYEE_ID").ToString().Trim());
-                signName = Hr_Employee_Info_View.GetEmployee_Name(base.GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVars("USER_EMPLOYEE_ID").ToString().Trim());
+                signSetting.Manager.Base64 = SignSetting.LoadSignByte(base.GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar("USER_EMPLOYEE_ID").ToString().Trim());
+                signName = Hr_Employee_Info_View.GetEmployee_Name(base.GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar("USER_EMPLOYEE_ID").ToString().Trim());
                 signSetting.Manager.TextOut = signName;
                 token_passcode = string.Empty;
                 DateSign = System.DateTime.Now;
-                SuccessMsg = GARRERIAMain.ResourceManager.GetString("frm_contract:026", "Signed successfully!");
-                SysInfor = GARRERIAMain.ResourceManager.GetString("frm_contract:027", "Processing, please wait...");
-                SignTokenWait = GARRERIAMain.ResourceManager.GetString("frm_contract:028", "Signing: ");
-                ErrConverPDF = GARRERIAMain.ResourceManager.GetString("frm_contract:029", "Cannot sign the PDF file.");
+                SuccessMsg = GARRERIAMain.ResourceManager.GetLocalizedText("frm_contract:026", "Signed successfully!");
+                SysInfor = GARRERIAMain.ResourceManager.GetLocalizedText("frm_contract:027", "Processing, please wait...");
+                SignTokenWait = GARRERIAMain.ResourceManager.GetLocalizedText("frm_contract:028", "Signing: ");
+                ErrConverPDF = GARRERIAMain.ResourceManager.GetLocalizedText("frm_contract:029", "Cannot sign the PDF file.");
                 X509Certificate2 x509cert2 = new X509Certificate2();
                 // Token signing needs a certificate chosen locally before any row is touched.
                 // Without one the action stops before the first pass.
@@ -587,7 +587,7 @@ namespace GARRERIA.HRMUI.HR
                     x509cert2 = GARRERIACertificate.GetCertificate(GARRERIAMain);
                     if (x509cert2 == null)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetString("frm_contract:024", "Certificate not found."));
+                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("frm_contract:024", "Certificate not found."));
                         return;
                     }
                 }
@@ -610,7 +610,7 @@ namespace GARRERIA.HRMUI.HR
                                 // Under ONE_FORM_SIGN, signing a row whose transaction is already
                                 // APPROVED needs confirmation. Answering No ends the whole action,
                                 // including rows not yet reached.
-                                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("ONE_FORM_SIGN"))
+                                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("ONE_FORM_SIGN"))
                                     && dr[Hr_Employee_Contract_Appendix_Full.TRANSACTION_STATUS].ToString().Equals(Job_Tran_Status.APPROVED) == true)
                                 {
                                     if (GARRERIAMessageBox.ShowYesNoMessage("Tran_check_010: Nhân vien da duoc phe duyet. Ban co muon ky ?") == DialogResult.No)
@@ -644,7 +644,7 @@ namespace GARRERIA.HRMUI.HR
                 System.Data.DataView dV = new System.Data.DataView(DataObject.DataTable);
                 dV.RowFilter = string.Format("{0} ='{1}'", Hr_Employee_Contract_Appendix_Full.SIGN_STATUS_MAN, Sign_Status.Wait);
                 fileBinary = new byte[0];
-                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("ONE_FORM_SIGN")))
+                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("ONE_FORM_SIGN")))
                 {
                     dV.RowFilter = string.Format("{0} ='{1}' AND {2} ='{3}'", Hr_Employee_Contract_Appendix_Full.SIGN_STATUS_MAN, Sign_Status.Wait,
                                                                             Hr_Employee_Contract_Appendix_Full.TRANSACTION_STATUS, Job_Tran_Status.APPROVED);
@@ -795,7 +795,7 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                string _msg = GARRERIAMain.ResourceManager.GetString("frm_contract:023", "Contract");
+                string _msg = GARRERIAMain.ResourceManager.GetLocalizedText("frm_contract:023", "Contract");
 
                 System.Data.DataView dV = new System.Data.DataView(DataObject.DataTable);
                 dV.RowFilter = string.Format("{0} = 1", Hr_Employee_Contract_Appendix_Full.OK_APPROVED);
@@ -807,7 +807,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("frm_contract:025", "Chọn hợp đồng trước khi In."));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("frm_contract:025", "Chọn hợp đồng trước khi In."));
                 }
             }
             catch (GARRERIAException ex)
@@ -891,24 +891,24 @@ namespace GARRERIA.HRMUI.HR
                             }
                             catch
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("frm_contract:030", "Cannot create the contract file."));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("frm_contract:030", "Cannot create the contract file."));
                                 GARRERIAMain.WaitDialogHide();
                             }
                             DataObject.UpdateData();
                             GARRERIAMain.WaitDialogHide();
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("frm_contract:031", "Contract files created successfully!"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("frm_contract:031", "Contract files created successfully!"));
                             return;
                         }
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("frm_contract:032", "No contract to print."));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("frm_contract:032", "No contract to print."));
                         return;
                     }
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("frm_contract:033", "Please select the employees first."));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("frm_contract:033", "Please select the employees first."));
                 }
             }
             catch
@@ -974,7 +974,7 @@ namespace GARRERIA.HRMUI.HR
             System.Data.Common.DbTransaction transaction = null;
             Job_Transaction he = new Job_Transaction(base.GARRERIAMain, false);
             Hr_Employee_Appendix_Step step = new Hr_Employee_Appendix_Step(base.GARRERIAMain, false, false);
-            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("ONE_FORM_SIGN")))
+            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("ONE_FORM_SIGN")))
             {
                 using (System.Data.Common.DbConnection cnn = GARRERIAMain.DbMain.CreateConnection())
                 {
@@ -1008,20 +1008,20 @@ namespace GARRERIA.HRMUI.HR
                                 if (dr[Hr_Employee_Appendix.TRANSACTION_STATUS].ToString().Equals(Job_Tran_Status.CANCEL))
                                 {
 
-                                    throw new System.Exception(GARRERIAMain.ResourceManager.GetString("frm_contract:020",
+                                    throw new System.Exception(GARRERIAMain.ResourceManager.GetLocalizedText("frm_contract:020",
                                         "Data fail: Nhan vien vua bi huy phe duyet , vui long kiem tra trang thia va ky cua hop dong"));
 
                                 }
                                 else if (dr[Hr_Employee_Appendix.TRANSACTION_STATUS].ToString().Equals(Job_Tran_Status.APPROVED))
                                 {
 
-                                    throw new System.Exception(GARRERIAMain.ResourceManager.GetString("frm_contract:021", "The contract appendix has already been approved."));
+                                    throw new System.Exception(GARRERIAMain.ResourceManager.GetLocalizedText("frm_contract:021", "The contract appendix has already been approved."));
 
                                 }
                                 else if (dr[Hr_Employee_Appendix.TRANSACTION_STATUS].ToString().Equals(Job_Tran_Status.WITHDRAW))
                                 {
 
-                                    throw new System.Exception(GARRERIAMain.ResourceManager.GetString("frm_contract:099", "The contract appendix has been withdrawn."));
+                                    throw new System.Exception(GARRERIAMain.ResourceManager.GetLocalizedText("frm_contract:099", "The contract appendix has been withdrawn."));
                                 }
                                 else
                                 {

@@ -80,7 +80,7 @@ namespace GARRERIA.HRMUI.HR
             // background so the form still opens.
             try
             {
-                waitDialogForm = new DevExpress.Utils.WaitDialogForm(GARRERIACaption.WAIT_SCREEN_CAPTION, GARRERIAMain.ResourceManager.GetString(GARRERIARes.Lang_Wait_Screen_Load_Form, GARRERIARes.TextBoxS), new Size(300, 50));
+                waitDialogForm = new DevExpress.Utils.WaitDialogForm(GARRERIACaption.WAIT_SCREEN_CAPTION, GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIARes.Lang_Wait_Screen_Load_Form, GARRERIARes.TextBoxS), new Size(300, 50));
                 RelTreeListIdField = GARRERIAItem.M001;
                 RelGridIdField = GARRERIAItem.M001;
                 ParentRelGridIdField = GARRERIAItem.M940;
@@ -152,7 +152,7 @@ namespace GARRERIA.HRMUI.HR
         {
             // Number of decimal digits for quantities. Only Salary_Group uses it; the other number
             // columns show whole numbers.
-            short num = Convert.ToInt16(GARRERIAMain.SystemVars.GetValue(GARRERIAVar.SYS_NumberDecimalDigitQuantity));
+            short num = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar(GARRERIAVar.SYS_NumberDecimalDigitQuantity));
             // Every column set up below must exist in this table. LoadLayout looks each one up by
             // name and dereferences the result without a null check.
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
@@ -558,13 +558,13 @@ namespace GARRERIA.HRMUI.HR
             datView.RowFilter = "Check=true";
             DataTable dt = datView.ToTable();
             intNumberRow = datView.Count;
-            string[] temp = new string[]{((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(GARRERIARes.QuesRemoveDataFrom, GARRERIARes.TextBoxS), GARRERIAIcon.NEW_LINE, intNumberRow.ToString(), GARRERIAIcon.NEW, ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(GARRERIARes.QuesRemoveDataFromAfterTwo, GARRERIARes.TextBoxS)};
+            string[] temp = new string[]{((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.QuesRemoveDataFrom, GARRERIARes.TextBoxS), GARRERIAIcon.NEW_LINE, intNumberRow.ToString(), GARRERIAIcon.NEW, ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.QuesRemoveDataFromAfterTwo, GARRERIARes.TextBoxS)};
             // Answering No stops before any record is written.
             if (GARRERIAMessageBox.ShowYesNoMessage(String.Concat(temp)) == DialogResult.No)
             {
                 return;
             }
-            waitDialogForm = new DevExpress.Utils.WaitDialogForm(GARRERIACaption.WAIT_SCREEN_CAPTION, ((GARRERIAMainBase)GARRERIAMain).MsgManager.GetMessage(GARRERIAMes.ReloadData), new Size(300, 50));
+            waitDialogForm = new DevExpress.Utils.WaitDialogForm(GARRERIACaption.WAIT_SCREEN_CAPTION, ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(GARRERIAMes.ReloadData), new Size(300, 50));
             // Gathers employee IDs. Its only use is to tell whether at least one ticked row was
             // reached.
             String strHr_Employee_Contract_Appendix_IDNew = String.Empty;
@@ -632,7 +632,7 @@ namespace GARRERIA.HRMUI.HR
                             // Lets the wait dialog repaint between rows so its caption shows the
                             // employee now being processed.
                             Application.DoEvents();
-                            waitDialogForm.SetCaption(String.Concat(new string[] { ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(GARRERIARes.Msg_Creating_Appendix, GARRERIARes.TextBoxS), GARRERIAIcon.COLON, i.ToString(), GARRERIAIcon.SPACE, EmployeeID, GARRERIAIcon.SPACE, message }));
+                            waitDialogForm.SetCaption(String.Concat(new string[] { ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.Msg_Creating_Appendix, GARRERIARes.TextBoxS), GARRERIAIcon.COLON, i.ToString(), GARRERIAIcon.SPACE, EmployeeID, GARRERIAIcon.SPACE, message }));
                             Application.DoEvents();
 
                             // The appendix start must fall after the contract start and, when a
@@ -648,7 +648,7 @@ namespace GARRERIA.HRMUI.HR
                             {
                                 waitDialogForm.Hide();
                                 waitDialogForm.Dispose();
-                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(GARRERIARes.Msg_Appendix_Date_Invalid, GARRERIARes.TextBoxS));
+                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.Msg_Appendix_Date_Invalid, GARRERIARes.TextBoxS));
                                 return;
                             }
 
@@ -658,7 +658,7 @@ namespace GARRERIA.HRMUI.HR
                             {
                                 waitDialogForm.Hide();
                                 waitDialogForm.Dispose();
-                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(GARRERIARes.Msg_Appendix_Existed, GARRERIARes.TextBoxS));
+                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.Msg_Appendix_Existed, GARRERIARes.TextBoxS));
                                 return;
                             }
 
@@ -674,7 +674,7 @@ namespace GARRERIA.HRMUI.HR
                                 // The approval step is created only when the system variable is
                                 // true. It links to the appendix through the ID held on the new
                                 // appendix row after saving.
-                                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue(GARRERIAVar.AutoHisC060)))
+                                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar(GARRERIAVar.AutoHisC060)))
                                 {
                                     Hr_Employee_Appendix_Step objHr_Employee_Appendix_Step = new Hr_Employee_Appendix_Step(GARRERIAMain, false, true);
                                     DataRow ndrAppendix = objHr_Employee_Appendix_Step.AddNew();
@@ -709,13 +709,13 @@ namespace GARRERIA.HRMUI.HR
                 {
                     waitDialogForm.Hide();
                     waitDialogForm.Dispose();
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(GARRERIARes.Msg_Select_View_Update, GARRERIARes.TextBoxS));
+                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.Msg_Select_View_Update, GARRERIARes.TextBoxS));
                 }
                 else
                 {
                     waitDialogForm.Hide();
                     waitDialogForm.Dispose();
-                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(GARRERIARes.Msg_Data_Not_Found, GARRERIARes.TextBoxS));
+                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.Msg_Data_Not_Found, GARRERIARes.TextBoxS));
                 }
 
             }
@@ -723,7 +723,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 waitDialogForm.Hide();
                 waitDialogForm.Dispose();
-                string[] temp1 = new string[]{((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(GARRERIARes.Msg_An_Error_Occur, GARRERIARes.TextBoxS), ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(GARRERIARes.QuesRemoveDataFromAfterTwo, GARRERIARes.TextBoxS), GARRERIAIcon.NEW, EmployeeID, GARRERIAIcon.SPACE, message};
+                string[] temp1 = new string[]{((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.Msg_An_Error_Occur, GARRERIARes.TextBoxS), ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.QuesRemoveDataFromAfterTwo, GARRERIARes.TextBoxS), GARRERIAIcon.NEW, EmployeeID, GARRERIAIcon.SPACE, message};
                 GARRERIAMessageBox.ShowErrorMessage(String.Concat(temp1));
                 GARRERIAMessageBox.ShowErrorMessage(ex.ToString());
             }
@@ -851,7 +851,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(GARRERIARes.QuesNotEditTitle, GARRERIARes.QuesNotEdit));
+                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.QuesNotEditTitle, GARRERIARes.QuesNotEdit));
                     }
                 }
 
@@ -938,7 +938,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(GARRERIARes.Msg_No_Row_Selected, GARRERIARes.TextBoxS));
+                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.Msg_No_Row_Selected, GARRERIARes.TextBoxS));
                 }
             }
             catch (Exception ex)

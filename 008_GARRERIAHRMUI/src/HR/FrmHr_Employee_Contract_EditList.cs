@@ -156,7 +156,7 @@ namespace GARRERIA.HRMUI.HR
 
         public override void BindGrid()
         {
-            short l_nHidden = Convert.ToInt16(GARRERIAMain.SystemVars.GetSharedVar(GlobalVars.gsELEVEL_NODISPLAY));
+            short l_nHidden = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar(GlobalVars.gsELEVEL_NODISPLAY));
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
 
             grid.SetTextColumn(DataObject.GetFieldInfo(Hr_Employee_Contract.CONTRACT_NO), false, false);/*Số hợp đồng*/

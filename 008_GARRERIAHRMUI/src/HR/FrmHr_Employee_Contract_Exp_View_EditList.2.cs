@@ -23,7 +23,7 @@ namespace GARRERIA.HRMUI.HR
 			// Reads the "COMPANY" config value as a short and passes it to Job_Num and Dept_Num as
 			// an extra number-column argument. Convert.ToInt16 throws if the value is non-numeric
 			// or outside -32768..32767, so a bad config entry stops the whole grid from building.
-			short rp = Convert.ToInt16(GARRERIAMain.SystemVars.GetConfigTypeValue("COMPANY"));
+			short rp = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("COMPANY"));
             // Creates the grid over the data object's table. Every Set*Column call below looks
             // fields up on this table, so this has to run first.
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);

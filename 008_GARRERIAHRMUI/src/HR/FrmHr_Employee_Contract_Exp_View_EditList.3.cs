@@ -70,7 +70,7 @@ namespace GARRERIA.HRMUI.HR
                             // The resource key is built from the cell text. A missing key returns
                             // "", so the cell keeps its default appearance. A null cell value
                             // would throw here, and the catch below handles it.
-                            variableName = this.GARRERIAMain.ResourceManager.GetString("HR_DEFAULT_CONFIG_" + e.CellValue.ToString(), "");
+                            variableName = this.GARRERIAMain.ResourceManager.GetLocalizedText("HR_DEFAULT_CONFIG_" + e.CellValue.ToString(), "");
                             if (variableName.Length > 0)
                             {
                                 switch (variableName)
@@ -94,7 +94,7 @@ namespace GARRERIA.HRMUI.HR
                                 {
                                     // The key uses the date's default string form, so it depends
                                     // on the current culture's date format.
-                                    variableName = this.GARRERIAMain.ResourceManager.GetString("HR_DEFAULT_CONFIG_" + e.CellValue.ToString(), "");
+                                    variableName = this.GARRERIAMain.ResourceManager.GetLocalizedText("HR_DEFAULT_CONFIG_" + e.CellValue.ToString(), "");
                                     if (variableName.Length > 0)
                                     {
                                         switch (variableName)

@@ -197,7 +197,7 @@ namespace GARRERIA.HRMUI.HR
                         // when that column is read-only in the grid.
                         if (!bAllowEdit)
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("MSG_COLUMN_NOT_EDITABLE", "Cột này không được phép sửa !"));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_COLUMN_NOT_EDITABLE", "Cột này không được phép sửa !"));
                             break;
                         }
                        

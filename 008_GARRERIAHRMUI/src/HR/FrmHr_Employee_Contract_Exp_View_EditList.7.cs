@@ -63,13 +63,13 @@ namespace GARRERIA.HRMUI.HR
                         // at all.
                         if (numRowsSelected == 0)
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_NOT_HIRING", "FrmHr_Employee_Contract.msgTT_NOT_SELECT_CONTRACT_LABOUR"));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_NOT_HIRING", "FrmHr_Employee_Contract.msgTT_NOT_SELECT_CONTRACT_LABOUR"));
                             return;
                         }
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_NOT_INORGANIZATION", "FrmHr_Employee_Contract.msgTT_NOT_ORGANIZATION_CONTRACT"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_NOT_INORGANIZATION", "FrmHr_Employee_Contract.msgTT_NOT_ORGANIZATION_CONTRACT"));
                         return;
                     }
                 }
@@ -92,20 +92,20 @@ namespace GARRERIA.HRMUI.HR
                 {
                     if (Message.Length > 0)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_CONTRACT_NOTYET_APPROVED", Resources.StringTable.Get(1620405)) + Message);
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_CONTRACT_NOTYET_APPROVED", Resources.StringTable.Get(1620405)) + Message);
                     }
                     // The confirmation text includes the number of rows to be processed. Answering
                     // No leaves all data unchanged.
                     string[] names = new string[5];
-                    names[0] = GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_EMPLOYEE_RECORD_UPDATE_CONTRACT", Resources.StringTable.Get(1614452));
+                    names[0] = GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_EMPLOYEE_RECORD_UPDATE_CONTRACT", Resources.StringTable.Get(1614452));
                     names[1] = "U";
                     names[2] = this.pendingRowIndex.ToString();
                     names[3] = "V";
-                    names[4] = GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_List.msgAre_you_sure_to_contract_update_all", "FrmHr_Employee_List.msgUpdateOrder");
+                    names[4] = GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_List.msgAre_you_sure_to_contract_update_all", "FrmHr_Employee_List.msgUpdateOrder");
                     if (GARRERIAMessageBox.ShowYesNoMessage(string.Concat(names)) == System.Windows.Forms.DialogResult.No)
                         return;
 
-                    this.waitDialog = new WaitDialogForm(Resources.StringTable.Get(60086), GARRERIAMain.MsgManager.GetMsgMessage(Resources.StringTable.Get(197927)), new Size(300, 50));
+                    this.waitDialog = new WaitDialogForm(Resources.StringTable.Get(60086), GARRERIAMain.MsgManager.Localize(Resources.StringTable.Get(197927)), new Size(300, 50));
                     // A new contract object is made for each run. Otherwise rows added by AddNew
                     // in an earlier run would be saved again by UpdateData.
                     if (this.contract != null)
@@ -139,7 +139,7 @@ namespace GARRERIA.HRMUI.HR
                             // The wait dialog is hidden so the message and the template dialog are
                             // not covered by it. It is shown again after the template step.
                             this.waitDialog.Hide();
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(Resources.StringTable.Get(1620486), Resources.StringTable.Get(1620569)));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Resources.StringTable.Get(1620486), Resources.StringTable.Get(1620569)));
                             string strFilter = string.Empty;
                             // Only the first approved, selected employee is used as the filter for
                             // the template dialog. The loop stops at that row.
@@ -175,7 +175,7 @@ namespace GARRERIA.HRMUI.HR
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(Resources.StringTable.Get(1612057), Resources.StringTable.Get(1612160)));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Resources.StringTable.Get(1612057), Resources.StringTable.Get(1612160)));
                                 return;
                             }
                         }
@@ -280,7 +280,7 @@ namespace GARRERIA.HRMUI.HR
                                         // Lets the wait dialog repaint between saves, since the
                                         // loop runs on the UI thread.
                                         Application.DoEvents();
-                                        this.waitDialog.SetCaption(String.Concat(new String[7] { GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_UPDATE_CONTRACT", "FrmHr_Employee_Contract_Exp_View_EditList.msgTT_CONTRACT_TRAN_RECORD"), Resources.StringTable.Get(198350), numcount.ToString(), " ;", EmployeeName, " ;", EmployeeID }));
+                                        this.waitDialog.SetCaption(String.Concat(new String[7] { GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_UPDATE_CONTRACT", "FrmHr_Employee_Contract_Exp_View_EditList.msgTT_CONTRACT_TRAN_RECORD"), Resources.StringTable.Get(198350), numcount.ToString(), " ;", EmployeeName, " ;", EmployeeID }));
                                         Application.DoEvents();
                                         // Saving happens once per employee. If a later employee
                                         // fails, the contracts already saved stay saved. The outer
@@ -337,16 +337,16 @@ namespace GARRERIA.HRMUI.HR
                             this.contractExpView.LoadData();
                             this.waitDialog.Hide();
                             this.waitDialog.Dispose();
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_UPDATE_CONTRACT_SUCCESS", "FrmHr_Employee_List.msgUpdateOrder"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_UPDATE_CONTRACT_SUCCESS", "FrmHr_Employee_List.msgUpdateOrder"));
                             strRes = strRes.Remove(strRes.Length - 2);
                             strResult = strResult.Remove(strResult.Length - 2);
 
                             string[] names1 = new string[7];
-                            names1[0] = GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_NOT_EMPLOYEE", Resources.StringTable.Get(1620969));
+                            names1[0] = GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_NOT_EMPLOYEE", Resources.StringTable.Get(1620969));
                             names1[1] = "U";
                             names1[2] = this.pendingRowIndex.ToString();
                             names1[3] = "V";
-                            names1[4] = GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_List.msgAre_you_sure_to_contract_update_all", "FrmHr_Employee_List.msgUpdateOrder");
+                            names1[4] = GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_List.msgAre_you_sure_to_contract_update_all", "FrmHr_Employee_List.msgUpdateOrder");
                             names1[5] = " ;  ; ";
                             names1[6] = strRes;
                             // Yes opens the print form filtered to the employees saved in this
@@ -364,7 +364,7 @@ namespace GARRERIA.HRMUI.HR
                         {
                             this.waitDialog.Hide();
                             this.waitDialog.Dispose();
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_NOT_UPDATE_CONTRACT_CANCEL", "FrmHr_Employee_List.msgUpdateOrder"));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_NOT_UPDATE_CONTRACT_CANCEL", "FrmHr_Employee_List.msgUpdateOrder"));
                         }
                     }
                     catch (Exception ex)
@@ -372,8 +372,8 @@ namespace GARRERIA.HRMUI.HR
                         this.waitDialog.Hide();
                         this.waitDialog.Dispose();
                         string[] names2 = new string[6];
-                        names2[0] = GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_ERR_CONTRACT", Resources.StringTable.Get(1615258));
-                        names2[1] = GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_List.msgAre_you_sure_to_contract_update_all", "FrmHr_Employee_List.msgUpdateOrder");
+                        names2[0] = GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_ERR_CONTRACT", Resources.StringTable.Get(1615258));
+                        names2[1] = GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_List.msgAre_you_sure_to_contract_update_all", "FrmHr_Employee_List.msgUpdateOrder");
                         names2[2] = "V";
                         names2[3] = EmployeeName;
                         names2[4] = " ;";
@@ -392,12 +392,12 @@ namespace GARRERIA.HRMUI.HR
                 {
                     if (Message.Length > 0)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_CONTRACT_NOTYET_APPROVED", Resources.StringTable.Get(1620405)) + Message);
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_CONTRACT_NOTYET_APPROVED", Resources.StringTable.Get(1620405)) + Message);
                     }
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_NOT_UPDATE_CONTRACT", "FrmHr_Employee_List.msgUpdateOrder"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_NOT_UPDATE_CONTRACT", "FrmHr_Employee_List.msgUpdateOrder"));
                 }
                 else
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_NOT_UPDATE_CONTRACT", "FrmHr_Employee_List.msgUpdateOrder"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_Contract_Exp_View_EditList.msgTT_NOT_UPDATE_CONTRACT", "FrmHr_Employee_List.msgUpdateOrder"));
             }
             catch (Exception ex)
             {

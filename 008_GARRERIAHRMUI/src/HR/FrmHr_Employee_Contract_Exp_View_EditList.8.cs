@@ -125,7 +125,7 @@ namespace GARRERIA.HRMUI.HR
                             // The elapsed time is formatted as minutes, seconds and hundredths,
                             // for example 01:07.45. Runs of an hour or more wrap, because hours
                             // are not shown.
-                            GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("EmployeeContractEvaluation_Message_SaveSuccess", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo)
+                            GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("EmployeeContractEvaluation_Message_SaveSuccess", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo)
                                                             + ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Time_Take")
                                                             + s_W.Elapsed.ToString(@"mm\:ss\.ff")
                                                           );
@@ -150,7 +150,7 @@ namespace GARRERIA.HRMUI.HR
                         waitDialog.Hide();
                         waitDialog.Dispose();
                         s_W.Stop();
-                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("ExpireHr_Contract_Evaluate_Ignore", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo)
+                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ExpireHr_Contract_Evaluate_Ignore", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo)
                                                        + ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Time_Take")
                                                         + s_W.Elapsed.ToString(@"mm\:ss\.ff")
                                                       );
@@ -286,7 +286,7 @@ namespace GARRERIA.HRMUI.HR
                                                     // UpdateData has not run yet.
                                                     if (s_Dt.Rows.Count == 0)
                                                     {
-                                                        throw new Exception(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Hr_Contract_Position_Kpi_EvaluateNoDetail", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo).ToString());
+                                                        throw new Exception(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("Hr_Contract_Position_Kpi_EvaluateNoDetail", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo).ToString());
                                                     }
                                                     else
                                                     {
@@ -344,7 +344,7 @@ namespace GARRERIA.HRMUI.HR
                                             waitDialog.Hide();
                                             waitDialog.Dispose();
                                             s_W.Stop();
-                                            GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("EmployeeContractEvaluation_Message_SaveSuccess", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo)
+                                            GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("EmployeeContractEvaluation_Message_SaveSuccess", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo)
                                                                             + ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Time_Take")
                                                                             + s_W.Elapsed.ToString(@"mm\:ss\.ff")
                                                                           );
@@ -370,7 +370,7 @@ namespace GARRERIA.HRMUI.HR
                                             waitDialog.Hide();
                                             waitDialog.Dispose();
                                             s_W.Stop();
-                                            GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Hr_Contract_Position_Kpi_EvaluateNotFoundRecord", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo).ToString() + s_ContractId);
+                                            GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("Hr_Contract_Position_Kpi_EvaluateNotFoundRecord", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo).ToString() + s_ContractId);
                                         }
                                     }
                                 }
@@ -379,7 +379,7 @@ namespace GARRERIA.HRMUI.HR
                                     waitDialog.Hide();
                                     waitDialog.Dispose();
                                     s_W.Stop();
-                                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("ExpireHr_Contract_Evaluate_Ignore", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo)
+                                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ExpireHr_Contract_Evaluate_Ignore", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo)
                                                           + ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Time_Take")
                                                            + s_W.Elapsed.ToString(@"mm\:ss\.ff")
                                                          );
@@ -445,7 +445,7 @@ namespace GARRERIA.HRMUI.HR
                                 waitDialog.Hide();
                                 waitDialog.Dispose();
                                 s_W.Stop();
-                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("EmployeeContractEvaluation_Message_SaveSuccess", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo)
+                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("EmployeeContractEvaluation_Message_SaveSuccess", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo)
                                                              + ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Time_Take")
                                                              + s_W.Elapsed.ToString(@"mm\:ss\.ff"));
 
@@ -461,7 +461,7 @@ namespace GARRERIA.HRMUI.HR
                                 // Nothing was marked, so the user is asked whether to open the
                                 // evaluate screen anyway. In that case it opens with an empty id
                                 // list.
-                                if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("ExpireHr_Contract_Evaluate_NotFoundChooose", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo)) == DialogResult.Yes)
+                                if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ExpireHr_Contract_Evaluate_NotFoundChooose", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo)) == DialogResult.Yes)
                                 {
                                     new FrmHr_Employee_Contract_Evaluate_EditList(this.GARRERIAMain, s_Ids).Show();
                                 }

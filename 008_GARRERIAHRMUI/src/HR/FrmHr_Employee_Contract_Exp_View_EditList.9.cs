@@ -123,7 +123,7 @@ namespace GARRERIA.HRMUI.HR
                     lrContractPrint = ldtbContract.Select("CONTRACT_NO = " + Job_Tran_Status.APPROVED + " AND CHECK = 1");
                     if (lrContractPrint.Count() > 0)
                     {
-                        waitDialog = new WaitDialogForm("Vui lòng đợi...", GARRERIAMain.ResourceManager.GetString("frmJob_Offer_Letter_Add_2", "Đang xử lý dữ liệu..."), new Size(300, 40));
+                        waitDialog = new WaitDialogForm("Vui lòng đợi...", GARRERIAMain.ResourceManager.GetLocalizedText("frmJob_Offer_Letter_Add_2", "Đang xử lý dữ liệu..."), new Size(300, 40));
                         // Timing starts only here, so the failure message below always reports
                         // 00:00:00.
                         sw.Start();
@@ -133,12 +133,12 @@ namespace GARRERIA.HRMUI.HR
                         waitDialog.Hide();
                         waitDialog.Dispose();
                         sw.Stop();
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("frmHr_Offer_Info_Add_7", "Cập nhật thành công") + " " + sw.Elapsed.ToString(@"hh\:mm\:ss"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("frmHr_Offer_Info_Add_7", "Cập nhật thành công") + " " + sw.Elapsed.ToString(@"hh\:mm\:ss"));
                     }
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("frmHr_Offer_Info_Add_3", "Cập nhật không thành công") + " " + sw.Elapsed.ToString(@"hh\:mm\:ss"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("frmHr_Offer_Info_Add_3", "Cập nhật không thành công") + " " + sw.Elapsed.ToString(@"hh\:mm\:ss"));
                 }
             }
             catch (Exception ex)

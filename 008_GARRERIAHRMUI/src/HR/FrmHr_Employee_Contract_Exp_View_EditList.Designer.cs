@@ -129,7 +129,7 @@ namespace GARRERIA.HRMUI.HR
 				}
 				else
 				{
-					GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetString("ths_HR_SELECT_CONTRACT", "ths_NOTIFICATION"));
+					GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("ths_HR_SELECT_CONTRACT", "ths_NOTIFICATION"));
 				}
 			}
 			catch (Exception ex)

@@ -59,7 +59,7 @@ namespace GARRERIA.HRMUI.HR
 
             try
             {
-                waitDialog = new DevExpress.Utils.WaitDialogForm("Đang thực hiện. Xin vui lòng đợi...", GARRERIAMain.ResourceManager.GetString("GARRERIA.UI.FrmSys_BaseADD", "Loading data..."), new System.Drawing.Size(210, 45));
+                waitDialog = new DevExpress.Utils.WaitDialogForm("Đang thực hiện. Xin vui lòng đợi...", GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.UI.FrmSys_BaseADD", "Loading data..."), new System.Drawing.Size(210, 45));
                 RelTreeListIdField = "GroupID";
                 RelGridIdField = "GroupID";
                 ParentRelGridIdField = "ParentGroupID";

@@ -74,7 +74,7 @@ namespace GARRERIA.HRMUI.HR
                     string sql = @"SELECT * FROM HR_EMPLOYEE_CONTRACT_ITEM
                                                 WHERE   FR_KEY = " + Functions.PopulateString(
                                                     DataObject.DataTable.Rows[0]["FR_KEY"].ToString());
-                    dtb = GARRERIAMain.TableManager.GetTable(this.DataObject.DataSet,
+                    dtb = GARRERIAMain.TableManager.LoadTableByCommand(this.DataObject.DataSet,
                         Table_Name.HR_EMPLOYEE_CONTRACT_TEMP_ITEM, Field_Name.Fr_key,
                         Field_Name.Employee_ID, sql);
                 }

@@ -97,7 +97,7 @@ namespace GARRERIA.HRMUI.HR
 
             try
             {
-                Edm_SignEContract = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValueByColumns(StringTable.Get(92256)));
+                Edm_SignEContract = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(92256)));
             }
             catch
             {
@@ -344,13 +344,13 @@ namespace GARRERIA.HRMUI.HR
                 bool IsPostToMail = false;
                 // The mail-and-employee-sign prompt is shown only when the system flag is on and
                 // the user's group ID is one of the semicolon-separated IDs in the second setting.
-                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetValueByColumns(StringTable.Get(1627130))))
+                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(1627130))))
                 {
-                    string strIds = GARRERIAMain.SystemVars.GetValueByColumns(StringTable.Get(1627171)).ToString();
+                    string strIds = GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(1627171)).ToString();
                     char[] anh = { ';' };
                     if (strIds.Split(anh).Contains(GARRERIAMain.UserInfo.UserGroupID))
                     {
-                        if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(1627228), StringTable.Get(1627303))) == DialogResult.Yes)
+                        if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1627228), StringTable.Get(1627303))) == DialogResult.Yes)
                         {
                             IsPostToMail = true;
                         }
@@ -368,15 +368,15 @@ namespace GARRERIA.HRMUI.HR
                 byte[] signedFile = new byte[0];
                 // The signing image and the displayed name both come from the same system setting,
                 // trimmed.
-                signSetting.Manager.Base64 = GARRERIA.Base.Web.SignSetting.LoadSignByte(GARRERIAMain, GARRERIAMain.SystemVars.GetValueByColumns(StringTable.Get(36402)).ToString().Trim());
-                string signManName = GARRERIA.HRMBusiness.HR.Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, GARRERIAMain.SystemVars.GetValueByColumns(StringTable.Get(36402)).ToString().Trim());
+                signSetting.Manager.Base64 = GARRERIA.Base.Web.SignSetting.LoadSignByte(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36402)).ToString().Trim());
+                string signManName = GARRERIA.HRMBusiness.HR.Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36402)).ToString().Trim());
                 signSetting.Manager.TextOut = signManName;
                 string signedNameFile = string.Empty;
                 DateTime signDate = DateTime.Now;
-                string msgSignSuccess = GARRERIAMain.ResourceManager.GetString(StringTable.Get(1609895), StringTable.Get(1609942));
-                string msgSigning = GARRERIAMain.ResourceManager.GetString(StringTable.Get(1609975), StringTable.Get(1610016));
-                string msgSigningEmployee = GARRERIAMain.ResourceManager.GetString(StringTable.Get(1610059), StringTable.Get(1610094));
-                string msgSignFailed = GARRERIAMain.ResourceManager.GetString(StringTable.Get(1610175), StringTable.Get(1610222));
+                string msgSignSuccess = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1609895), StringTable.Get(1609942));
+                string msgSigning = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1609975), StringTable.Get(1610016));
+                string msgSigningEmployee = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1610059), StringTable.Get(1610094));
+                string msgSignFailed = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1610175), StringTable.Get(1610222));
                 // This placeholder stays in use unless the sign type is token. In the token case
                 // it must be replaced by a real certificate, or the method stops with an error.
                 X509Certificate2 certificate = new X509Certificate2();
@@ -385,7 +385,7 @@ namespace GARRERIA.HRMUI.HR
                     certificate = GARRERIA.Base.Security.GARRERIACertificate.GetCertificate(GARRERIAMain);
                     if (certificate == null)
                     {
-                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(1610323), StringTable.Get(1610412)));
+                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1610323), StringTable.Get(1610412)));
                         return;
                     }
                 }
@@ -698,7 +698,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 else
                 {
-                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(1628057), StringTable.Get(1628128)));
+                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1628057), StringTable.Get(1628128)));
                 }
             }
             catch (GARRERIA.Base.Systems.GARRERIAException ex)
@@ -713,7 +713,7 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         private void bt13ContractConvert_Click(object sender, EventArgs e)
         {
-            if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(1628266), StringTable.Get(1628367))) == DialogResult.No)
+            if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1628266), StringTable.Get(1628367))) == DialogResult.No)
             {
                 return;
             }
@@ -790,12 +790,12 @@ namespace GARRERIA.HRMUI.HR
                 }
                 else
                 {
-                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(1611810), StringTable.Get(1611889)));
+                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1611810), StringTable.Get(1611889)));
                 }
             }
             else
             {
-                GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(1612057), StringTable.Get(1612160)));
+                GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1612057), StringTable.Get(1612160)));
             }
         }
 
@@ -844,7 +844,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 string sql = string.Empty;
                 string contractType = string.Empty;
-                contractType = GARRERIAMain.SystemVars.GetValueByColumns(StringTable.Get(1628589)).ToString();
+                contractType = GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(1628589)).ToString();
                 sql = StringTable.Get(1628660);
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, StringTable.Get(1210), DbType.DateTime, daystart);
@@ -902,9 +902,9 @@ namespace GARRERIA.HRMUI.HR
             try
             {
                 WaitBatch = new DevExpress.Utils.WaitDialogForm(StringTable.Get(60086),
-                    GARRERIAMain.ResourceManager.GetString(StringTable.Get(1629917), StringTable.Get(1629958)), new Size(260, 50));
+                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1629917), StringTable.Get(1629958)), new Size(260, 50));
                 Stopwatch stopWatch = new Stopwatch();
-                if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(1630045), StringTable.Get(1630162))) == DialogResult.No)
+                if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1630045), StringTable.Get(1630162))) == DialogResult.No)
                 {
                     if (WaitBatch != null)
                     {
@@ -939,7 +939,7 @@ namespace GARRERIA.HRMUI.HR
                     stopWatch.Stop();
                     if (visElectOfc)
                     {
-                        string message = GARRERIAMain.ResourceManager.GetString(StringTable.Get(1630306), StringTable.Get(1630363));
+                        string message = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1630306), StringTable.Get(1630363));
                         string separator = StringTable.Get(385808);
                         // The elapsed time covers only GetContractProbation. The print dialog is
                         // not counted.
@@ -948,7 +948,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                     else
                     {
-                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(1630456), StringTable.Get(1630521))
+                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1630456), StringTable.Get(1630521))
                             + StringTable.Get(92772));
                     }
                 }

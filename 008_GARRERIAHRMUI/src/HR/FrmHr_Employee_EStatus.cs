@@ -88,7 +88,7 @@ namespace GARRERIA.HRMUI.HR
             try
             {
                 // If the variable is missing or cannot be converted, IsServerDateSign stays false.
-                IsServerDateSign = Convert.ToBoolean(GARRERIAMain.SystemVars.Find("IS_FONT_CUSTOM_COLOR"));
+                IsServerDateSign = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("IS_FONT_CUSTOM_COLOR"));
             }
             catch
             {
@@ -348,7 +348,7 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                string PR_SEND_MAIL_NAME = GARRERIAMain.ResourceManager.GetString("msgset", "SEND_MAIL");
+                string PR_SEND_MAIL_NAME = GARRERIAMain.ResourceManager.GetLocalizedText("msgset", "SEND_MAIL");
                 // The empty filter means the viewer receives every loaded row, not only the
                 // checked ones.
                 System.Data.DataView v_DataView = new System.Data.DataView(DataObject.DataTable);
@@ -362,7 +362,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("msg", "SELECT_NO_DELETE"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("msg", "SELECT_NO_DELETE"));
                 }
             }
             catch (GARRERIAException exp)
@@ -379,7 +379,7 @@ namespace GARRERIA.HRMUI.HR
         private void btnRevert_Click(object sender, EventArgs e)
         {
 
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("msgconfirm", "CONFIRM_HR_EMP_ESTATUS")) == System.Windows.Forms.DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("msgconfirm", "CONFIRM_HR_EMP_ESTATUS")) == System.Windows.Forms.DialogResult.Yes)
             {
                 string v_txtName = string.Empty;
                 string failNotSigned = string.Empty;
@@ -442,12 +442,12 @@ namespace GARRERIA.HRMUI.HR
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("msg", "MSG_EMAIL_INVALID"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("msg", "MSG_EMAIL_INVALID"));
                     }
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("msg11", "VALIDATE_HR_EMP_ESTATUS"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("msg11", "VALIDATE_HR_EMP_ESTATUS"));
                 }
             }
         }
@@ -497,15 +497,15 @@ namespace GARRERIA.HRMUI.HR
                 // Loads the signature image of the logged-in member and the Thai name that is
                 // printed with it. The HSM branch below replaces Base64 with the e-sign icon for
                 // each row, so this value only lasts until the first HSM row.
-                v_pdfManager.Manager.Base64 = SignSetting.LoadSignByte(GARRERIAMain, GARRERIAMain.SystemVars.Find("MemberLogin").ToString().Trim());
-                string senderNameThai = Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, GARRERIAMain.SystemVars.Find("MemberLogin").ToString().Trim());
+                v_pdfManager.Manager.Base64 = SignSetting.LoadSignByte(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar("MemberLogin").ToString().Trim());
+                string senderNameThai = Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar("MemberLogin").ToString().Trim());
                 v_pdfManager.Manager.TextOut = senderNameThai;
                 string v_TempPathPrint = "";
                 DateTime v_currentDateTime = DateTime.Now;
-                string txtExpToken = GARRERIAMain.ResourceManager.GetString("msgset", "EXPIRE_TOKEN_PDF");
-                string txtUser = GARRERIAMain.ResourceManager.GetString("msgset", "USER_NAME_PDF");
-                string txtSigned = GARRERIAMain.ResourceManager.GetString("msgset", "SIGNED_OK");
-                string txtFailSign = GARRERIAMain.ResourceManager.GetString("msgset", "SIGN_FAIL");
+                string txtExpToken = GARRERIAMain.ResourceManager.GetLocalizedText("msgset", "EXPIRE_TOKEN_PDF");
+                string txtUser = GARRERIAMain.ResourceManager.GetLocalizedText("msgset", "USER_NAME_PDF");
+                string txtSigned = GARRERIAMain.ResourceManager.GetLocalizedText("msgset", "SIGNED_OK");
+                string txtFailSign = GARRERIAMain.ResourceManager.GetLocalizedText("msgset", "SIGN_FAIL");
                 X509Certificate2 certificate = new X509Certificate2();
                 // For token signing, one certificate is chosen up front and used for every row. If
                 // none is found, nothing is dated, saved or signed.
@@ -514,7 +514,7 @@ namespace GARRERIA.HRMUI.HR
                     certificate = GARRERIACertificate.GetCertificate(GARRERIAMain);
                     if (certificate == null)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("msgset", "WrongCertificateForSubject"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("msgset", "WrongCertificateForSubject"));
                         return;
                     }
                 }

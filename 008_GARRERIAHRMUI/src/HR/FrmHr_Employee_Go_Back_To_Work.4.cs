@@ -88,7 +88,7 @@ namespace GARRERIA.HRMUI.HR
         {
             // The completion message is shown only if the base update returns without throwing.
             base.UpdateRecord();
-            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("MSG_MODIFY_COMPLETE", "Modify Completed !"));
+            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_MODIFY_COMPLETE", "Modify Completed !"));
         }
 
         public override ChangedStatus CheckChanged()
@@ -156,7 +156,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                    // In this branch a GARRERIAException is reported as a layout that already
                    // exists. Other exception types are not caught here.
-                   GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("MSG_ERR_LAYOUT_EXISTS", "Layout Configuration for this form exists !"));
+                   GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_ERR_LAYOUT_EXISTS", "Layout Configuration for this form exists !"));
                 }
             }
             else
@@ -177,7 +177,7 @@ namespace GARRERIA.HRMUI.HR
                 catch (GARRERIAException)
                 {
                     // In this branch a failure is reported as a layout that does not exist yet.
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("MSG_ERR_LAYOUT_NOTEXISTS", "Layout Configuration for this form does not exist !"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_ERR_LAYOUT_NOTEXISTS", "Layout Configuration for this form does not exist !"));
                 }
             }
         }

@@ -178,7 +178,7 @@ namespace GARRERIA.HRMUI.HR
                     // opens.
                     if (!Permission.ListColumnEdit.Contains(focusedColumn.FieldName))
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(string.Format(this.GARRERIAMain.ResourceManager.GarreriaGetStringResource("BaseForms", "ColumnCantEdit"), this.DataObject.TableName, focusedColumn.FieldName));
+                        GARRERIAMessageBox.ShowErrorMessage(string.Format(this.GARRERIAMain.ResourceManager.GetLocalizedText("BaseForms", "ColumnCantEdit"), this.DataObject.TableName, focusedColumn.FieldName));
                         e.Cancel = (1 != 0);
                     }
                 }

@@ -174,7 +174,7 @@ namespace GARRERIA.HRMUI.HR
                     // so an empty list blocks every column of the table.
                     if (!permision.ListColumnEdit.Contains(col.FieldName))
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(string.Format(GARRERIAMain.ResourceManager.GetString("Error.Permission_Edit_Field_Denied", Lookups.StringTable.Get(403305)), DataObject.TableName, col.FieldName));
+                        GARRERIAMessageBox.ShowErrorMessage(string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("Error.Permission_Edit_Field_Denied", Lookups.StringTable.Get(403305)), DataObject.TableName, col.FieldName));
                         // The message is shown whatever this value is; the editor is blocked only
                         // when the configured constant is nonzero.
                         e.Cancel = Lookups.IntConstants.Get(555624) != 0;

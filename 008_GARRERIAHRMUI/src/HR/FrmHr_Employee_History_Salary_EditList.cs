@@ -190,7 +190,7 @@ namespace GARRERIA.HRMUI.HR
                     // cancel flag.
                     if (!_up.ListColumnEdit.Contains(_col.FieldName))
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(string.Format(this.GARRERIAMain.ResourceManager.R("ManibulationColumnNotHavePermission", StringTable.Get(403305)), this.DataObject.TableName, _col.FieldName));
+                        GARRERIAMessageBox.ShowErrorMessage(string.Format(this.GARRERIAMain.ResourceManager.GetLocalizedText("ManibulationColumnNotHavePermission", StringTable.Get(403305)), this.DataObject.TableName, _col.FieldName));
                         e.Cancel = IntConstants.Get(556516) != 0;
                     }
                 }

@@ -588,9 +588,9 @@ namespace GARRERIA.HRMUI.HR {
                                     // re-encoding.
                                     stream.Write(photo, 0, photo.Length);
                                     stream.Close();
-                                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessageByKey("Save_File_Succesfully"));
+                                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("Save_File_Succesfully"));
 
-                                    if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetResourceString("System.Notice", "System.Notice.OpenFile")) == DialogResult.Yes) {
+                                    if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("System.Notice", "System.Notice.OpenFile")) == DialogResult.Yes) {
                                         try {
                                             // stream.Name is still available after Close. The file
                                             // is opened with the shell's "Open" verb, so the
@@ -605,13 +605,13 @@ namespace GARRERIA.HRMUI.HR {
                                             myProcess.Start();
                                         }
                                         catch {
-                                            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessageByKey("Error_Can_not_open"));
+                                            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("Error_Can_not_open"));
                                         }
                                     }
                                 }
                             }
                             else {
-                                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetResourceString("MsgExportFileNoEmployee"));
+                                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("MsgExportFileNoEmployee"));
                             }
                         }
                     }
@@ -700,7 +700,7 @@ namespace GARRERIA.HRMUI.HR {
         /// </summary>
         private void FrmHr_Employee_Identity_Photo_FormClosing(object sender, FormClosingEventArgs e) {
             if (this.Check_Edit_HrMain()) {
-                DialogResult rs = GARRERIAMessageBox.ShowYesNoCancelMessage(this.GARRERIAMain.ResourceManager.GetResourceString("System.SaveChange"), this.GARRERIAMain.ResourceManager.GetResourceString("System.Exit"));
+                DialogResult rs = GARRERIAMessageBox.ShowYesNoCancelMessage(this.GARRERIAMain.ResourceManager.GetString("System.SaveChange"), this.GARRERIAMain.ResourceManager.GetString("System.Exit"));
                 if (rs == DialogResult.Yes) {
                     this.DataObject.UpdateData();
                 }

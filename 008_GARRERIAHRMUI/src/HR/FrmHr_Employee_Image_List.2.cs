@@ -61,7 +61,7 @@ namespace GARRERIA.HRMUI.HR
                         //show the dialog
                         if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
-                            this.GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetResourceByKey("AIMage", "String_Downloading_From_File"), "", 100, 0);
+                            this.GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetLocalizedText("AIMage", "String_Downloading_From_File"), "", 100, 0);
                             if (frm.Is_Employee_Photo)
                             {
                                 image = Image.FromFile(openFileDialog.FileName);
@@ -73,7 +73,7 @@ namespace GARRERIA.HRMUI.HR
                                 string[] fileNames = openFileDialog.FileNames;
                                 if (fileNames.Length < 1)
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetResourceByKey("HRM_Selected_Images_Zero", "Chưa lựa chọn hình!"));
+                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("HRM_Selected_Images_Zero", "Chưa lựa chọn hình!"));
                                     return;
                                 }
 
@@ -81,7 +81,7 @@ namespace GARRERIA.HRMUI.HR
                                 // written.
                                 if (fileNames.Length > 50)
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetResourceByKey("HRM_Selected_Images_More_50", "Lựa chọn hình không được vượt quá 50 hình mỗi lần tải. Vui lòng tải kế tiếp sau khi hoàn thành!"));
+                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("HRM_Selected_Images_More_50", "Lựa chọn hình không được vượt quá 50 hình mỗi lần tải. Vui lòng tải kế tiếp sau khi hoàn thành!"));
                                     return;
                                 }
                                 int count_sucess = 0;
@@ -157,7 +157,7 @@ namespace GARRERIA.HRMUI.HR
                                                 this.Cursor = Cursors.Default;
                                                 GARRERIAMain.WaitDialogHide();
                                                 GARRERIAMessageBox.ShowInfoMessage(string.Concat(new string[]{
-                                        GARRERIAMain.ResourceManager.GetResourceByKey("AIMage", "String_Employee_Cannot_Find"), ": ", sEID, "; ", ex.ToString()
+                                        GARRERIAMain.ResourceManager.GetLocalizedText("AIMage", "String_Employee_Cannot_Find"), ": ", sEID, "; ", ex.ToString()
                                             }));
                                             }
                                         }
@@ -166,7 +166,7 @@ namespace GARRERIA.HRMUI.HR
                                             // A file outside list_Ext gets its own message and is
                                             // not counted.
                                             GARRERIAMain.WaitDialogHide();
-                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetResourceByKey("HRM_Selected_Images_Type_Unvalue", "Đã lựa chọn những hình không phải là hình!"));
+                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("HRM_Selected_Images_Type_Unvalue", "Đã lựa chọn những hình không phải là hình!"));
                                         }
                                     }
 
@@ -179,7 +179,7 @@ namespace GARRERIA.HRMUI.HR
                                     byte[] emptyImage = new byte[0];
                                     Array.Clear(emptyImage, 0, emptyImage.Length);
                                     GARRERIAMain.WaitDialogHide();
-                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetResourceByKey("AIMAGE", "Images_IsAllImageID"));
+                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("AIMAGE", "Images_IsAllImageID"));
                                     employeeImages.SetImageIdentityByEmployeeID(employeeId, emptyImage, false);
                                     employeeImages.SetImageIdentityByEmployeeID(employeeId, emptyImage, true);
                                 }
@@ -187,7 +187,7 @@ namespace GARRERIA.HRMUI.HR
                                 {
                                     employeeImages.UpdateData();
                                     GARRERIAMain.WaitDialogHide();
-                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetResourceByKey("General", "General_Success"));
+                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("General", "General_Success"));
                                 }
                             }
                         }

@@ -462,7 +462,7 @@ namespace GARRERIA.HRMUI.HR
                                     }
                                 }
                             }
-                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("Information_1"));
+                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("Information_1"));
                         }
                     }
                     else
@@ -581,14 +581,14 @@ namespace GARRERIA.HRMUI.HR
                                         // OpenFile has already created the chosen file. Returning
                                         // here leaves it on disk with zero length and skips the
                                         // success message and the open prompt.
-                                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("Cannot_Be_Empty_1"));
+                                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("Cannot_Be_Empty_1"));
 
                                         return;
                                     }
 
-                                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("Information_1"));
+                                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("Information_1"));
 
-                                    if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString("Open_File", "Do you want to open the file?")) == DialogResult.Yes)
+                                    if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Open_File", "Do you want to open the file?")) == DialogResult.Yes)
                                     {
                                         try
                                         {
@@ -611,7 +611,7 @@ namespace GARRERIA.HRMUI.HR
                                         {
                                             // Any launch failure, such as no associated program,
                                             // is reported here and does not reach the outer catch.
-                                            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("Information_10"));
+                                            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("Information_10"));
                                         }
                                     }
                                 }

@@ -18,7 +18,7 @@ namespace GARRERIA.HRMUI.HR
     {
         private void ApplyImageFilter(object sender, EventArgs e)
         {
-            GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetLabel("WaitNoti"), "", "Type_Photo", "Lấy dữ liệu");
+            GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetString("WaitNoti"), "", "Type_Photo", "Lấy dữ liệu");
             // Each label selects one IsBackup value. Rows with a NULL IsBackup match every
             // labelled choice. "Xem ảnh" shows the PictureEdit column, and every other choice
             // shows the Image and Button columns instead.

@@ -130,15 +130,15 @@ namespace GARRERIA.HRMUI.HR
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox("ALL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetString(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.SHOW_ALL_EMPLOYEE)),
-                new ItemCombobox("EMPLOYEE_DLV", ((GARRERIAMainBase) ftsmain).ResourceManager.GetString(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_DLV)),
-                new ItemCombobox("EMPLOYEE_NVIEC", ((GARRERIAMainBase) ftsmain).ResourceManager.GetString(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_NVIEC)),
-                new ItemCombobox("EMPLOYEE_DLV_PHOTO_NULL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetString(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_DLV_PHOTO_NULL)),
-                new ItemCombobox("EMPLOYEE_NVIEC_PHOTO_NULL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetString(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_NVIEC_PHOTO_NULL)),
-                new ItemCombobox("EMPLOYEE_PHOTO_NOT_NULL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetString(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_PHOTO_NOT_NULL)),
-                new ItemCombobox("EMPLOYEE_PHOTO_NULL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetString(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_PHOTO_NULL)),
-                new ItemCombobox("IDENTITY_PHOTO_NOT_NULL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetString(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_IDENTITY_PHOTO_NOT_NULL)),
-                new ItemCombobox("IDENTITY_PHOTO_NULL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetString(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_IDENTITY_PHOTO_NULL))
+                new ItemCombobox("ALL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.SHOW_ALL_EMPLOYEE)),
+                new ItemCombobox("EMPLOYEE_DLV", ((GARRERIAMainBase) ftsmain).ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_DLV)),
+                new ItemCombobox("EMPLOYEE_NVIEC", ((GARRERIAMainBase) ftsmain).ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_NVIEC)),
+                new ItemCombobox("EMPLOYEE_DLV_PHOTO_NULL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_DLV_PHOTO_NULL)),
+                new ItemCombobox("EMPLOYEE_NVIEC_PHOTO_NULL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_NVIEC_PHOTO_NULL)),
+                new ItemCombobox("EMPLOYEE_PHOTO_NOT_NULL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_PHOTO_NOT_NULL)),
+                new ItemCombobox("EMPLOYEE_PHOTO_NULL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_PHOTO_NULL)),
+                new ItemCombobox("IDENTITY_PHOTO_NOT_NULL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_IDENTITY_PHOTO_NOT_NULL)),
+                new ItemCombobox("IDENTITY_PHOTO_NULL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_IDENTITY_PHOTO_NULL))
             };
         }
         #endregion
@@ -150,13 +150,13 @@ namespace GARRERIA.HRMUI.HR
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox("EMPLOYEE_ID", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetString("Mã viên", "EMPLOYEE_ID")),
-                new ItemCombobox("ID_NAME", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetString("CMTND", "ID_NAME")),
-                new ItemCombobox("ENROLL_NAME", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetString("Tên may", "ENROLL_NAME")),
-                new ItemCombobox("ENROLL_NUMBER", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetString("Mã may", "ENROLL_NUMBER")),
-                new ItemCombobox("ID_ENROLL_NAME", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetString("Mã may + Tên may", "ID_ENROLL_NAME")),
-                new ItemCombobox("IDENTITY_NAME_SIDE", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetString("Tên cặt + Mặt", "IDENTITY_NAME_SIDE")),
-                new ItemCombobox("IDENTITY_SIDE", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetString("Tên mặt", "IDENTITY_SIDE"))
+                new ItemCombobox("EMPLOYEE_ID", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText("Mã viên", "EMPLOYEE_ID")),
+                new ItemCombobox("ID_NAME", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText("CMTND", "ID_NAME")),
+                new ItemCombobox("ENROLL_NAME", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText("Tên may", "ENROLL_NAME")),
+                new ItemCombobox("ENROLL_NUMBER", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText("Mã may", "ENROLL_NUMBER")),
+                new ItemCombobox("ID_ENROLL_NAME", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText("Mã may + Tên may", "ID_ENROLL_NAME")),
+                new ItemCombobox("IDENTITY_NAME_SIDE", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText("Tên cặt + Mặt", "IDENTITY_NAME_SIDE")),
+                new ItemCombobox("IDENTITY_SIDE", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText("Tên mặt", "IDENTITY_SIDE"))
             };
         }
 
@@ -278,7 +278,7 @@ namespace GARRERIA.HRMUI.HR
 
                 // Despite the key name, fields listed here are the ones kept visible in card view;
                 // every other column is hidden below.
-                string colHidden = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString(this.Name + ".GridViewList", "CARDCOLUMN_HIDDEN");
+                string colHidden = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(this.Name + ".GridViewList", "CARDCOLUMN_HIDDEN");
 
                 foreach (GridColumn col in grid.CardView.Columns)
                 {

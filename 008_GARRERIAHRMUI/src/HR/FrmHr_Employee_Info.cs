@@ -312,7 +312,7 @@ namespace GARRERIA.HRMUI.HR
                 // enter another one.
                 if (pHr_Info.Check_Employee_ID(EmployeeIdText.Textbox.EditValue.ToString().Trim()))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(Resources.StringTable.Get(1649910)));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(Resources.StringTable.Get(1649910)));
                     FocusControl = EmployeeIdText;
                 }
                 else

@@ -42,7 +42,7 @@ namespace GARRERIA.HRMUI.HR
                         // does nothing and the cell keeps its current value.
                         if (grid.GetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.REGION_ID).ToString().Trim() != string.Empty)
                         {
-                            DataTable table = GARRERIAMain.TableManager.GetDataTable(DataObject.DataSet, TABLES.SHARE_CENTER, null, GRID.ID + " = " + Convert.ToString(grid.GetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.REGION_ID)).Replace("'", "''") + "");
+                            DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, TABLES.SHARE_CENTER, null, GRID.ID + " = " + Convert.ToString(grid.GetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.REGION_ID)).Replace("'", "''") + "");
                             this.ProcessLookupColumn(sendgrid, textbox, TABLES.SHARE_CENTER, GRID_COLUMNS.NAME, nrow, ncol, new string[] { GARRERIA_EMPLOYEE.COLUMN.DEPARTMENT_NAME },
                                                                                                                                       new string[] { GARRERIA_EMPLOYEE.COLUMN.DEPARTMENT_NAME });
                             // A branch picked under the previous department may not belong to the
@@ -57,7 +57,7 @@ namespace GARRERIA.HRMUI.HR
                         // typed branch text is not looked up.
                         if (grid.GetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.DEPARTMENT_ID).ToString().Trim() != string.Empty)
                         {
-                            DataTable table = GARRERIAMain.TableManager.GetDataTable(DataObject.DataSet, TABLES.SHARE_BRANCH, null, GRID.ID + " = " + Convert.ToString(grid.GetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.DEPARTMENT_ID)).Replace("'", "''") + "");
+                            DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, TABLES.SHARE_BRANCH, null, GRID.ID + " = " + Convert.ToString(grid.GetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.DEPARTMENT_ID)).Replace("'", "''") + "");
                             this.ProcessLookupColumn(sendgrid, textbox, TABLES.SHARE_BRANCH, GRID_COLUMNS.NAME, nrow, ncol, new string[] { GARRERIA_EMPLOYEE.COLUMN.BRANCH_NAME },
                                                                                                                                        new string[] { GARRERIA_EMPLOYEE.COLUMN.BRANCH_NAME });
                         }
@@ -80,7 +80,7 @@ namespace GARRERIA.HRMUI.HR
                     case GARRERIA_EMPLOYEE.COLUMN.DEPARTMENT_ID_1 :
                         if (grid.GetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.REGION_ID_1).ToString().Trim() != string.Empty)
                         {
-                            DataTable table = GARRERIAMain.TableManager.GetDataTable(DataObject.DataSet, TABLES.SHARE_CENTER, null, GRID.ID + " = " + Convert.ToString(grid.GetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.REGION_ID_1)).Replace("'", "''") + "");
+                            DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, TABLES.SHARE_CENTER, null, GRID.ID + " = " + Convert.ToString(grid.GetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.REGION_ID_1)).Replace("'", "''") + "");
                             this.ProcessLookupColumn(sendgrid, textbox, TABLES.SHARE_CENTER, GRID_COLUMNS.NAME, nrow, ncol, new string[] { GARRERIA_EMPLOYEE.COLUMN.DEPARTMENT_NAME_1 },
                                                                                                                                       new string[] { GARRERIA_EMPLOYEE.COLUMN.DEPARTMENT_NAME_1 });
                             // Same rule as the first set: a new department blanks only the branch
@@ -92,7 +92,7 @@ namespace GARRERIA.HRMUI.HR
                     case GARRERIA_EMPLOYEE.COLUMN.BRANCH_ID_1 :
                         if (grid.GetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.DEPARTMENT_ID_1).ToString().Trim() != string.Empty)
                         {
-                            DataTable table = GARRERIAMain.TableManager.GetDataTable(DataObject.DataSet, TABLES.SHARE_BRANCH, null, GRID.ID + " = " + Convert.ToString(grid.GetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.DEPARTMENT_ID_1)).Replace("'", "''") + "");
+                            DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, TABLES.SHARE_BRANCH, null, GRID.ID + " = " + Convert.ToString(grid.GetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.DEPARTMENT_ID_1)).Replace("'", "''") + "");
                             this.ProcessLookupColumn(sendgrid, textbox, TABLES.SHARE_BRANCH, GRID_COLUMNS.NAME, nrow, ncol, new string[] { GARRERIA_EMPLOYEE.COLUMN.BRANCH_NAME_1 },
                                                                                                                                        new string[] { GARRERIA_EMPLOYEE.COLUMN.BRANCH_NAME_1 });
                         }
@@ -120,7 +120,7 @@ namespace GARRERIA.HRMUI.HR
                         // the typed text is ignored.
                         if (grid.GetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.PROVINCE_ID).ToString().Trim() != string.Empty)
                         {
-                            DataTable table = GARRERIAMain.TableManager.GetDataTable(DataObject.DataSet, TABLES.SHARE_DISTRICT, null, GRID.ID + " = " + Convert.ToString(grid.GetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.PROVINCE_ID)).Replace("'", "''") + "");
+                            DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, TABLES.SHARE_DISTRICT, null, GRID.ID + " = " + Convert.ToString(grid.GetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.PROVINCE_ID)).Replace("'", "''") + "");
                             this.ProcessLookupColumn(sendgrid, textbox, TABLES.SHARE_DISTRICT, GRID_COLUMNS.NAME, nrow, ncol, new string[] { GARRERIA_EMPLOYEE.COLUMN.DISTRICT_NAME },
                                                                                                                                        new string[] { GARRERIA_EMPLOYEE.COLUMN.DISTRICT_NAME });
                         }
@@ -137,7 +137,7 @@ namespace GARRERIA.HRMUI.HR
                         // first.
                         if (grid.GetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.PROVINCE_ID_1).ToString().Trim() != string.Empty)
                         {
-                            DataTable table = GARRERIAMain.TableManager.GetDataTable(DataObject.DataSet, TABLES.SHARE_DISTRICT, null, GRID.ID + " = " + Convert.ToString(grid.GetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.PROVINCE_ID_1)).Replace("'", "''") + "");
+                            DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, TABLES.SHARE_DISTRICT, null, GRID.ID + " = " + Convert.ToString(grid.GetValue(nrow, GARRERIA_EMPLOYEE.COLUMN.PROVINCE_ID_1)).Replace("'", "''") + "");
                             this.ProcessLookupColumn(sendgrid, textbox, TABLES.SHARE_DISTRICT, GRID_COLUMNS.NAME, nrow, ncol, new string[] { GARRERIA_EMPLOYEE.COLUMN.DISTRICT_ID_1 },
                                                                                                                                        new string[] { GARRERIA_EMPLOYEE.COLUMN.DISTRICT_NAME_1 });
                         }

@@ -118,7 +118,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("SYS0003", "SYST0020"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SYS0003", "SYST0020"));
                 }
             }
             catch (Exception ex)
@@ -188,13 +188,13 @@ namespace GARRERIA.HRMUI.HR
                             // Quotes are doubled so the ID stays inside the LIKE literal. The
                             // match is a substring, so ID "A1" also matches "XA12". Both branches
                             // reload the same "Hr_Emp_Type" table, replacing the list.
-                            DataTable DTEmp_Type = GARRERIAMain.TableManager.LoadTable(employeeInfoView.DataSet, "Hr_Emp_Type", "SELECT CAST(Hr_Office_PLUS.Emp_Type as int) as Emp_Type, CAST(Hr_EmpType.Emp_Type_Name as nvarchar(250)) as Emp_Type_Name FROM Hr_Office_PLUS inner join Hr_EmpType " +
+                            DataTable DTEmp_Type = GARRERIAMain.TableManager.LoadTableByFilter(employeeInfoView.DataSet, "Hr_Emp_Type", "SELECT CAST(Hr_Office_PLUS.Emp_Type as int) as Emp_Type, CAST(Hr_EmpType.Emp_Type_Name as nvarchar(250)) as Emp_Type_Name FROM Hr_Office_PLUS inner join Hr_EmpType " +
                                                                                     "ON Hr_Office_PLUS.Emp_Type = Hr_EmpType.Emp_Type WHERE " +
                                                                                     "ORG_CODE like N'%" + identityCombo.txtID.EditValue.ToString().Replace("'", "''") + "%' order by Emp_Type");
                         }
                         else
                         {
-                            DataTable DTEmp_Type = GARRERIAMain.TableManager.LoadTable(employeeInfoView.DataSet, "Hr_Emp_Type", "SELECT CAST(Emp_Type as int) as Emp_Type, CAST(Emp_Type_Name as nvarchar(250)) as Emp_Type_Name FROM Hr_EmpType order by Emp_Type");
+                            DataTable DTEmp_Type = GARRERIAMain.TableManager.LoadTableByFilter(employeeInfoView.DataSet, "Hr_Emp_Type", "SELECT CAST(Emp_Type as int) as Emp_Type, CAST(Emp_Type_Name as nvarchar(250)) as Emp_Type_Name FROM Hr_EmpType order by Emp_Type");
                         }
                     }
                 }
@@ -230,13 +230,13 @@ namespace GARRERIA.HRMUI.HR
                         // filterKeyword.
                         if (GARRERIAMain.isSelect_Pos_By_Org && identityCombo.txtID.EditValue.ToString().Length > 0 && identityCombo.txtID.EditValue.ToString() != filterKeyword)
                         {
-                            DataTable DTEmp_Type = GARRERIAMain.TableManager.LoadTable(employeeInfoView.DataSet, "Hr_Emp_Type", "SELECT CAST(Hr_Office_PLUS.Emp_Type as int) as Emp_Type, CAST(Hr_EmpType.Emp_Type_Name as nvarchar(250)) as Emp_Type_Name FROM Hr_Office_PLUS inner join Hr_EmpType " +
+                            DataTable DTEmp_Type = GARRERIAMain.TableManager.LoadTableByFilter(employeeInfoView.DataSet, "Hr_Emp_Type", "SELECT CAST(Hr_Office_PLUS.Emp_Type as int) as Emp_Type, CAST(Hr_EmpType.Emp_Type_Name as nvarchar(250)) as Emp_Type_Name FROM Hr_Office_PLUS inner join Hr_EmpType " +
                                                                                     "ON Hr_Office_PLUS.Emp_Type = Hr_EmpType.Emp_Type WHERE " +
                                                                                     "ORG_CODE like N'%" + identityCombo.txtID.EditValue.ToString().Replace("'", "''") + "%' order by Emp_Type");
                         }
                         else
                         {
-                            DataTable DTEmp_Type = GARRERIAMain.TableManager.LoadTable(employeeInfoView.DataSet, "Hr_Emp_Type", "SELECT CAST(Emp_Type as int) as Emp_Type, CAST(Emp_Type_Name as nvarchar(250)) as Emp_Type_Name FROM Hr_EmpType order by Emp_Type");
+                            DataTable DTEmp_Type = GARRERIAMain.TableManager.LoadTableByFilter(employeeInfoView.DataSet, "Hr_Emp_Type", "SELECT CAST(Emp_Type as int) as Emp_Type, CAST(Emp_Type_Name as nvarchar(250)) as Emp_Type_Name FROM Hr_EmpType order by Emp_Type");
                         }
                     }
                 }

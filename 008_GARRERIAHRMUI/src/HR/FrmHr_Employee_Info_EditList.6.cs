@@ -44,7 +44,7 @@ namespace GARRERIA.HRMUI.HR
                     if (mCC.Split(new[] { "\b" }, StringSplitOptions.None).Length < 4)
                     {
                         GARRERIAMessageBox.ShowErrorMessage(
-                            GARRERIAMain.MsgManager.GetMessageByCaption("HRM_Hr_Employee_Info_MsgError_ReadIdentityAgain"));
+                            GARRERIAMain.MsgManager.Localize("HRM_Hr_Employee_Info_MsgError_ReadIdentityAgain"));
                         return;
                     }
 

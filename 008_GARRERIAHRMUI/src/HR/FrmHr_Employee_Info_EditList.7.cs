@@ -23,7 +23,7 @@ namespace GARRERIA.HRMUI.HR
                 // answer other than Yes returns focus and stops before anything is written.
                 if (isBelong == Lookups.StringLookup.Get(1660820))
                 {
-                    if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.GetMessage(Lookups.StringLookup.Get(1660946))) != System.Windows.Forms.DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.Localize(Lookups.StringLookup.Get(1660946))) != System.Windows.Forms.DialogResult.Yes)
                     {
                         sequenceTextBox.Focus();
                         return;
@@ -33,7 +33,7 @@ namespace GARRERIA.HRMUI.HR
                 // dialog is open yet, so there is nothing to hide.
                 if (Hr_Employee_Infor.Check_Employee_ID(this.GARRERIAMain, isBelong))
                 {
-                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetResString(Lookups.StringLookup.Get(1661023), Lookups.StringLookup.Get(1661066)));
+                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(Lookups.StringLookup.Get(1661023), Lookups.StringLookup.Get(1661066)));
                     sequenceTextBox.Focus();
                     return;
                 }
@@ -43,7 +43,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     return;
                 }
-                GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetResString(Lookups.StringLookup.Get(725356), Lookups.StringLookup.Get(648027)), "", 2, 5);
+                GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetLocalizedText(Lookups.StringLookup.Get(725356), Lookups.StringLookup.Get(648027)), "", 2, 5);
                
                 DataSet srcDataSet = employeeInfoView.DataSet.Copy();
                 DbTransaction transaction = null;
@@ -55,7 +55,7 @@ namespace GARRERIA.HRMUI.HR
                     // The default stays true when the system value is missing or not a boolean
                     // string. The null dereference or FormatException is swallowed by the empty
                     // catch.
-                    isUnicodeEmployeeName = System.Convert.ToBoolean(GARRERIAMain.SystemVars.SystemValue(Lookups.StringLookup.Get(1661159)).ToString());
+                    isUnicodeEmployeeName = System.Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar(Lookups.StringLookup.Get(1661159)).ToString());
                 }
                 catch { }
                 // Moving focus off the edit controls lets their WinForms Leave and Validating
@@ -96,7 +96,7 @@ namespace GARRERIA.HRMUI.HR
                 // is opened.
                 if (string.IsNullOrEmpty(employee_id))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetResString(Lookups.StringLookup.Get(1661208), Lookups.StringLookup.Get(1661269)));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(Lookups.StringLookup.Get(1661208), Lookups.StringLookup.Get(1661269)));
                     return;
                 }
                 // Only the date part is kept, so the effect dates written below carry no time of
@@ -106,13 +106,13 @@ namespace GARRERIA.HRMUI.HR
                 string belongID = comboSecond.ComboBox.EditValue.ToString();
                 if (string.IsNullOrEmpty(belongID))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetResString(Lookups.StringLookup.Get(1661316), Lookups.StringLookup.Get(1661373)));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(Lookups.StringLookup.Get(1661316), Lookups.StringLookup.Get(1661373)));
                     return;
                 }
                 string depID = comboCom.ComboBox.EditValue.ToString();
                 if (string.IsNullOrEmpty(depID))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetResString(Lookups.StringLookup.Get(1661418), Lookups.StringLookup.Get(1661463)));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(Lookups.StringLookup.Get(1661418), Lookups.StringLookup.Get(1661463)));
                     return;
                 }
                 // The using block disposes the connection on every path out, including the
@@ -134,7 +134,7 @@ namespace GARRERIA.HRMUI.HR
 
                         #region Auto check employee
                         string auto_employee_id = "";
-                        GARRERIAMain.WaitDialogSetCaption(this.GARRERIAMain.ResourceManager.GetResString(Lookups.StringLookup.Get(1661506), Lookups.StringLookup.Get(1661541) + identityNumber));
+                        GARRERIAMain.WaitDialogSetCaption(this.GARRERIAMain.ResourceManager.GetLocalizedText(Lookups.StringLookup.Get(1661506), Lookups.StringLookup.Get(1661541) + identityNumber));
                         DateTime tmp_effect_date_ = issueDate;
                         DateTime end_effect_date_ = computedExpiryDate;
                         // The comparison is >=, so an expiry date of today also triggers the
@@ -432,12 +432,12 @@ namespace GARRERIA.HRMUI.HR
                 // This is reached after a successful save and also after a failure handled above.
                 GARRERIAMain.WaitDialogHide();
                 GARRERIAMessageBox.ShowInfoMessage(
-                    this.GARRERIAMain.ResourceManager.GetResString(Lookups.StringLookup.Get(1662079), Lookups.StringLookup.Get(1662142)) + string.Join(", ", lstListSuccess)
+                    this.GARRERIAMain.ResourceManager.GetLocalizedText(Lookups.StringLookup.Get(1662079), Lookups.StringLookup.Get(1662142)) + string.Join(", ", lstListSuccess)
                 );
                 // Warnings appear as a second message, and only when at least one was collected.
                 if (lstListWarming.Count > 0)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetResString(Lookups.StringLookup.Get(1662195), Lookups.StringLookup.Get(1662244)) + string.Join(", ", lstListWarming));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(Lookups.StringLookup.Get(1662195), Lookups.StringLookup.Get(1662244)) + string.Join(", ", lstListWarming));
                 }
                 
             }

@@ -127,7 +127,7 @@ namespace GARRERIA.HRMUI.HR
                 }
             }
 
-            originalTitle = this.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052("FRMHR_EMPLOYEE_INFO_EDITLIST", "FRMHR_EMPLOYEE_INFO_EDITLIST");
+            originalTitle = this.GARRERIAMain.ResourceManager.GetLocalizedText("FRMHR_EMPLOYEE_INFO_EDITLIST", "FRMHR_EMPLOYEE_INFO_EDITLIST");
             resultGroupBox.Text = originalTitle;
 
             this.ConfigGrid();
@@ -148,7 +148,7 @@ namespace GARRERIA.HRMUI.HR
 
             // Convert.ToBoolean throws on text other than "True" or "False", and a null setting
             // throws on ToString.
-            if (Convert.ToBoolean(GARRERIAMain.SystemVars.cc84edf7836ef82aeab847c1088ee644a("IS_GROUPING").ToString()))
+            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("IS_GROUPING").ToString()))
             {
                 // Group is assigned first so it is the primary sort and employee code sorts within
                 // each group; both are descending.

@@ -26,7 +26,7 @@ namespace GARRERIA.HRMUI.HR
                 // is returned.
                 if (is_edit)
                 {
-                    DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(((Base.Systems.GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessageValue(MSG.UpdateChangedYesNoCancel));
+                    DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(((Base.Systems.GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(MSG.UpdateChangedYesNoCancel));
                    
 
                     if (result == DialogResult.Yes)
@@ -89,7 +89,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     if (Info_Temp_New.CheckExistEmployeeId(EmployeeIdInput.Textbox.EditValue.ToString().Trim()))
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(((Base.Systems.GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessageValue(MSG.ExistsEmployee));
+                        GARRERIAMessageBox.ShowErrorMessage(((Base.Systems.GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(MSG.ExistsEmployee));
                         this.FocusControl = EmployeeIdInput;
                         EmployeeIdInput.Textbox.Focus();
                         // On a duplicate, focus returns to the ID box and mEmployee_ID keeps its

@@ -37,7 +37,7 @@ namespace GARRERIA.HRMUI.HR
 
             // One system-wide date format is applied to both date inputs, so the two always use
             // the same mask.
-            String dateFormat = ((Base.Systems.GARRERIAMainBase)GARRERIAMain).SystemVars.GetValue(Lookups.StringLookup.Get(437584)).ToString();
+            String dateFormat = ((Base.Systems.GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar(Lookups.StringLookup.Get(437584)).ToString();
             this.DateInput05.DateTime.Properties.EditMask = dateFormat;
             this.DateInput06.DateTime.Properties.EditMask = dateFormat;
 

@@ -275,7 +275,7 @@ namespace GARRERIA.HRMUI.HR
                 // constructor value. Otherwise it takes the id from the row.
                 if (Info_Temp_New.CheckExistEmployeeId(EmployeeIdInput.Textbox.EditValue.ToString().Trim()))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("A0419"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("A0419"));
                     FocusControl = EmployeeIdInput;
                 }
                 else
@@ -324,7 +324,7 @@ namespace GARRERIA.HRMUI.HR
                 // Single quotes in the id are doubled so an apostrophe cannot end a quoted
                 // literal, e.g. O'Neil becomes O''Neil.
                 if (!DataObject.DataSet.Tables.Contains("Hr_Employee"))
-                    GARRERIAMain.TableManager.GetTable(DataObject.DataSet, "Hr_Employee", "emp_id=" + DataObject.DataTable.Rows[0]["Employee_Id"].ToString().Replace("'", "''") + global::Resources.StringTable.Get(6511));
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataObject.DataSet, "Hr_Employee", "emp_id=" + DataObject.DataTable.Rows[0]["Employee_Id"].ToString().Replace("'", "''") + global::Resources.StringTable.Get(6511));
                 // There must be at least one Hr_Employee row. If the table is empty, Rows[0]
                 // throws IndexOutOfRangeException. Only the first row is compared.
                 CompareRow = DataObject.DataSet.Tables["Hr_Employee"].Rows[0];

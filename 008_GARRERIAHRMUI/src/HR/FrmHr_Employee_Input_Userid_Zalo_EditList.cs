@@ -207,7 +207,7 @@ namespace GARRERIA.HRMUI.HR
                 WaitDialogShow("", "", "Lấy thông tin mã chấm công Aligarid", "Processing ...");
 
                 // Lấy về dữ liệu cần update.
-                string url = GARRERIAMain.SystemVars.GetSystemVars("HRM_API_URL").ToString() + "/GARRERIA_HRM_API/1.0.0/Hr_Employee_Input_Userid_Zalo" + GARRERIAMain.SystemVars.GetSystemVars("HRM_API_QUERY").ToString();
+                string url = GARRERIAMain.SystemVars.GetSystemVar("HRM_API_URL").ToString() + "/GARRERIA_HRM_API/1.0.0/Hr_Employee_Input_Userid_Zalo" + GARRERIAMain.SystemVars.GetSystemVar("HRM_API_QUERY").ToString();
                 var webRequest = new HttpClient();
                 var response = webRequest.GetAsync(url).Result;
                 // The response body must be a JSON array of flat objects for Json.NET to build a

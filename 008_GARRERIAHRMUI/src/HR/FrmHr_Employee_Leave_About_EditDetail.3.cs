@@ -120,7 +120,7 @@ namespace GARRERIA.HRMUI.HR
                             }
                             catch
                             {
-                                detailText = GARRERIAMain.ResourceManager.Get(Lookups.StringLookup.Get(1670912), Lookups.StringLookup.Get(1670959));
+                                detailText = GARRERIAMain.ResourceManager.GetLocalizedText(Lookups.StringLookup.Get(1670912), Lookups.StringLookup.Get(1670959));
                                 commentMemo.Memo.EditValue = detailText;
                             }
                         }
@@ -143,14 +143,14 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         public override void UpdateRecord()
         {
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.Get("0", "Bạn có chắc chắn muốn hiệu chỉnh thông tin này?")) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("0", "Bạn có chắc chắn muốn hiệu chỉnh thông tin này?")) == DialogResult.Yes)
             {
                 string kq = mHr_Employee_Leave_About.Check_NumOfRegistrationDays_Exceed();
                 // An empty string means the requested days are within the allowance, so no second
                 // prompt is shown.
                 if (kq != string.Empty)
                 {
-                    if (GARRERIAMessageBox.ShowYesNoMessage(string.Concat(kq, "Ghi chú", GARRERIAMain.ResourceManager.Get("Lưu ký hiệu", "Ký hiệu được hiển thị trên GIBeiSt8nh chấm công của nhân viên nếu thỏa điều kiện nhất định!."))) != DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(string.Concat(kq, "Ghi chú", GARRERIAMain.ResourceManager.GetLocalizedText("Lưu ký hiệu", "Ký hiệu được hiển thị trên GIBeiSt8nh chấm công của nhân viên nếu thỏa điều kiện nhất định!."))) != DialogResult.Yes)
                         return;
                 }
                 // The email flag and is_update_leave must be set before base.UpdateRecord, which

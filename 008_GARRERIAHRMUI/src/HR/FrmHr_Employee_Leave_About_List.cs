@@ -448,7 +448,7 @@ namespace GARRERIA.HRMUI.HR
             // message and leaves the record untouched.
             if (grid.ViewGrid.GetDataRow(grid.ViewGrid.FocusedRowHandle)["HRPENDINGSTATUS"].ToString() != Hr_Employee_Leave_Status.Wait)
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_Leave_About_List_View", "Đơn xin phép đã được duyệt không được xóa"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_Leave_About_List_View", "Đơn xin phép đã được duyệt không được xóa"));
                 return;
             }
             base.DeleteRecord();
@@ -490,11 +490,11 @@ namespace GARRERIA.HRMUI.HR
             {
                 return;
             }
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_Leave_About_List", "Bạn có muốn cập nhật lại các dòng đã chọn không?")) != DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_Leave_About_List", "Bạn có muốn cập nhật lại các dòng đã chọn không?")) != DialogResult.Yes)
             {
                 return;
             }
-            WaitDialogForm wait = new WaitDialogForm("Vui lòng chờ...", GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_Leave_About_List", "Đang cập nhật dữ liệu"), new Size(300, 50));
+            WaitDialogForm wait = new WaitDialogForm("Vui lòng chờ...", GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_Leave_About_List", "Đang cập nhật dữ liệu"), new Size(300, 50));
             try
             {
                 // One business object is created on first use and then reused for every row and

@@ -84,7 +84,7 @@ namespace GARRERIA.HRMUI.HR
         {
             // Nothing is saved unless the user answers Yes here; a No leaves the form open with
             // its edits.
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.PromptString("AskSave"), GARRERIAMain.ResourceManager.PromptString("Prompt")) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("AskSave"), GARRERIAMain.ResourceManager.GetString("Prompt")) == DialogResult.Yes)
             {
 
                 // A null or empty message means the registered days are within the allowance; any
@@ -95,7 +95,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     // Declining the overrun warning returns before any flag is set, so nothing is
                     // saved.
-                    if (GARRERIAMessageBox.ShowYesNoMessage(strMessage + GARRERIAMain.ResourceManager.PromptString("prompt_continue"), GARRERIAMain.ResourceManager.PromptString("prompt_num_of_registration_days_exceed")) != DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(strMessage + GARRERIAMain.ResourceManager.GetString("prompt_continue"), GARRERIAMain.ResourceManager.GetString("prompt_num_of_registration_days_exceed")) != DialogResult.Yes)
                         return;
                 }
 

@@ -95,7 +95,7 @@ namespace GARRERIA.HRMUI.HR
                             }
                             catch
                             {
-                                calcResult = GARRERIAMain.ResourceManager.GetValue(Lookups.StringLookup.Get(1670912), Lookups.StringLookup.Get(1670959));
+                                calcResult = GARRERIAMain.ResourceManager.GetLocalizedText(Lookups.StringLookup.Get(1670912), Lookups.StringLookup.Get(1670959));
                                 commentMemo.Memo.EditValue = calcResult;
                             }
                         }

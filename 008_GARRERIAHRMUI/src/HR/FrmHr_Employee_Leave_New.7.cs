@@ -268,25 +268,25 @@ namespace GARRERIA.HRMUI.HR
                             // The resource key is the name argument plus an underscore plus the
                             // English day, for example "X_Sunday". The literal is the fallback
                             // text when the key has no entry.
-                            day = GARRERIAMain.ResourceManager.GetString(name + "_" + day, "Chủ nhật");
+                            day = GARRERIAMain.ResourceManager.GetLocalizedText(name + "_" + day, "Chủ nhật");
                             break;
                         case "MONDAY":
-                            day = GARRERIAMain.ResourceManager.GetString(name + "_" + day, "Thứ 2");
+                            day = GARRERIAMain.ResourceManager.GetLocalizedText(name + "_" + day, "Thứ 2");
                             break;
                         case "TUESDAY":
-                            day = GARRERIAMain.ResourceManager.GetString(name + "_" + day, "Thứ 3");
+                            day = GARRERIAMain.ResourceManager.GetLocalizedText(name + "_" + day, "Thứ 3");
                             break;
                         case "WEDNESDAY":
-                            day = GARRERIAMain.ResourceManager.GetString(name + "_" + day, "Thứ 4");
+                            day = GARRERIAMain.ResourceManager.GetLocalizedText(name + "_" + day, "Thứ 4");
                             break;
                         case "THURSDAY":
-                            day = GARRERIAMain.ResourceManager.GetString(name + "_" + day, "Thứ 5");
+                            day = GARRERIAMain.ResourceManager.GetLocalizedText(name + "_" + day, "Thứ 5");
                             break;
                         case "FRIDAY":
-                            day = GARRERIAMain.ResourceManager.GetString(name + "_" + day, "Thứ 6");
+                            day = GARRERIAMain.ResourceManager.GetLocalizedText(name + "_" + day, "Thứ 6");
                             break;
                         case "SATURDAY":
-                            day = GARRERIAMain.ResourceManager.GetString(name + "_" + day, "Thứ 7");
+                            day = GARRERIAMain.ResourceManager.GetLocalizedText(name + "_" + day, "Thứ 7");
                             break;
                         // DayOfWeek always yields one of the seven names above, so this branch
                         // leaves day unchanged.

@@ -50,7 +50,7 @@ namespace GARRERIA.HRMUI.HR
             if (!DateTime.TryParse(startDateEdit.DateTime.EditValue.ToString(), out startDate) ||
                 !DateTime.TryParse(endDateEdit.DateTime.EditValue.ToString(), out endDate))
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(
                     GARRERIAMain.ResourceManager.RM_MsgCheckDateFrom, GARRERIAMain.ResourceManager.RM_MsgCheckDateTo));
 
                 return;
@@ -69,7 +69,7 @@ namespace GARRERIA.HRMUI.HR
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(
                     GARRERIAMain.ResourceManager.RM_MsgCheckEmp, GARRERIAMain.ResourceManager.RM_WarningInformation));
             }
         }

@@ -132,7 +132,7 @@ namespace GARRERIA.HRMUI.HR
 
                 // Set only on success, so the caller can tell whether anything was stored.
                 isUpdate = true;
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MsgSaveSuccess"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MsgSaveSuccess"));
             }
             catch (GARRERIAException GARRERIAException)
             {

@@ -293,7 +293,7 @@ namespace GARRERIA.HRMUI.HR
 				}
 				else
 				{
-					GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("msgAlreadyExist1", "1"));
+					GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("msgAlreadyExist1", "1"));
 				}
 			}
 			catch (GARRERIAException)

@@ -198,25 +198,25 @@ namespace GARRERIA.HRMUI.HR
                 switch (rs.ToUpper())
                 {
                     case "MONDAY":
-                        rs = GARRERIAMain.ResourceManager.GetString(constWeekday + "_Monday", "Thứ Hai");
+                        rs = GARRERIAMain.ResourceManager.GetLocalizedText(constWeekday + "_Monday", "Thứ Hai");
                         break;
                     case "TUESDAY":
-                        rs = GARRERIAMain.ResourceManager.GetString(constWeekday + "_Tuesday", "Thứ Ba");
+                        rs = GARRERIAMain.ResourceManager.GetLocalizedText(constWeekday + "_Tuesday", "Thứ Ba");
                         break;
                     case "WEDNESDAY":
-                        rs = GARRERIAMain.ResourceManager.GetString(constWeekday + "_Wednesday", "Thứ Tư");
+                        rs = GARRERIAMain.ResourceManager.GetLocalizedText(constWeekday + "_Wednesday", "Thứ Tư");
                         break;
                     case "THURSDAY":
-                        rs = GARRERIAMain.ResourceManager.GetString(constWeekday + "_Thursday", "Thứ Năm");
+                        rs = GARRERIAMain.ResourceManager.GetLocalizedText(constWeekday + "_Thursday", "Thứ Năm");
                         break;
                     case "FRIDAY":
-                        rs = GARRERIAMain.ResourceManager.GetString(constWeekday + "_Friday", "Thứ Sáu");
+                        rs = GARRERIAMain.ResourceManager.GetLocalizedText(constWeekday + "_Friday", "Thứ Sáu");
                         break;
                     case "SATURDAY":
-                        rs = GARRERIAMain.ResourceManager.GetString(constWeekday + "_Saturday", "Thứ Bảy");
+                        rs = GARRERIAMain.ResourceManager.GetLocalizedText(constWeekday + "_Saturday", "Thứ Bảy");
                         break;
                     case "SUNDAY":
-                        rs = GARRERIAMain.ResourceManager.GetString(constWeekday + "_Sunday", "Chủ Nhật");
+                        rs = GARRERIAMain.ResourceManager.GetLocalizedText(constWeekday + "_Sunday", "Chủ Nhật");
                         break;
 
                 }
@@ -289,7 +289,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     if(fromDate.Year != startDate.Year)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("E_NOT_TIME_RANGE", "Không thuộc phạm vi thời gian cho phép"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("E_NOT_TIME_RANGE", "Không thuộc phạm vi thời gian cho phép"));
                         // If this assignment raises the change event again, startDate is in its
                         // own year and passes the check, so the reset does not repeat.
                         startDateEdit.DateTime.EditValue = startDate;
@@ -298,14 +298,14 @@ namespace GARRERIA.HRMUI.HR
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("E_NOT_TIME_RANGE", "Không thuộc phạm vi thời gian cho phép"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("E_NOT_TIME_RANGE", "Không thuộc phạm vi thời gian cho phép"));
                     startDateEdit.DateTime.EditValue = startDate;
                     return;
                 }    
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("E_NOT_TIME_RANGE", "Không thuộc phạm vi thời gian cho phép"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("E_NOT_TIME_RANGE", "Không thuộc phạm vi thời gian cho phép"));
                 startDateEdit.DateTime.EditValue = startDate;
                 return;
             }    
@@ -325,7 +325,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     if (toDate.Year != endDate.Year)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("E_NOT_TIME_RANGE", "Không thuộc phạm vi thời gian cho phép"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("E_NOT_TIME_RANGE", "Không thuộc phạm vi thời gian cho phép"));
                         // Resetting to endDate always passes the year check if the handler runs
                         // again.
                         endDateEdit.DateTime.EditValue = endDate;
@@ -334,14 +334,14 @@ namespace GARRERIA.HRMUI.HR
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("E_NOT_TIME_RANGE", "Không thuộc phạm vi thời gian cho phép"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("E_NOT_TIME_RANGE", "Không thuộc phạm vi thời gian cho phép"));
                     endDateEdit.DateTime.EditValue = endDate;
                     return;
                 }
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("E_NOT_TIME_RANGE", "Không thuộc phạm vi thời gian cho phép"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("E_NOT_TIME_RANGE", "Không thuộc phạm vi thời gian cho phép"));
                 endDateEdit.DateTime.EditValue = endDate;
                 return;
             }  

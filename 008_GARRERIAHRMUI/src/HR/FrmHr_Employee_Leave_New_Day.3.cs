@@ -129,7 +129,7 @@ namespace GARRERIA.HRMUI.HR
                 this.businessObject.DataSet.Tables[Hr_Employee_Leave_New_Day.Hr_Employee_Leave_Count_Day_Add_MultiTable].AcceptChanges();
                 this.businessObject.DataSet.Tables[Hr_Employee_Leave_New_Day.Hr_Employee_Leave_Count_Day_Add_Multi_NewTable].AcceptChanges();
                 this.businessObject.DataSet.Tables[Hr_Employee_Leave_New_Day.Hr_Employee_Leave_Count_Day_AddTable].AcceptChanges();
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage(Name));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize(Name));
             }
             catch (GARRERIAException ex)
             {

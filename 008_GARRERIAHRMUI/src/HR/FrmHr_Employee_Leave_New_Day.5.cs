@@ -174,7 +174,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("common.infoneditcolumn", "Dữ liệu ở ô này không được phép chỉnh sửa!!!"));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("common.infoneditcolumn", "Dữ liệu ở ô này không được phép chỉnh sửa!!!"));
                 }
                 
             }

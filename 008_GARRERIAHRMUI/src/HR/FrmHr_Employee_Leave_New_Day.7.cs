@@ -315,25 +315,25 @@ namespace GARRERIA.HRMUI.HR
                         // Sunday passes the full word "SUNDAY" as its second argument, while the
                         // other days pass a three-letter form.
                         case "SUNDAY":
-                            val = GARRERIAMain.ResourceManager.GetHeaderLang(columName + TypeColumn.ColumnLang + val, "SUNDAY");
+                            val = GARRERIAMain.ResourceManager.GetLocalizedText(columName + TypeColumn.ColumnLang + val, "SUNDAY");
                             break;
                         case "MONDAY":
-                            val = GARRERIAMain.ResourceManager.GetHeaderLang(columName + TypeColumn.ColumnLang + val, "MON");
+                            val = GARRERIAMain.ResourceManager.GetLocalizedText(columName + TypeColumn.ColumnLang + val, "MON");
                             break;
                         case "TUESDAY":
-                            val = GARRERIAMain.ResourceManager.GetHeaderLang(columName + TypeColumn.ColumnLang + val, "TUE");
+                            val = GARRERIAMain.ResourceManager.GetLocalizedText(columName + TypeColumn.ColumnLang + val, "TUE");
                             break;
                         case "WEDNESDAY":
-                            val = GARRERIAMain.ResourceManager.GetHeaderLang(columName + TypeColumn.ColumnLang + val, "WED");
+                            val = GARRERIAMain.ResourceManager.GetLocalizedText(columName + TypeColumn.ColumnLang + val, "WED");
                             break;
                         case "THURSDAY":
-                            val = GARRERIAMain.ResourceManager.GetHeaderLang(columName + TypeColumn.ColumnLang + val, "THU");
+                            val = GARRERIAMain.ResourceManager.GetLocalizedText(columName + TypeColumn.ColumnLang + val, "THU");
                             break;
                         case "FRIDAY":
-                            val = GARRERIAMain.ResourceManager.GetHeaderLang(columName + TypeColumn.ColumnLang + val, "FRI");
+                            val = GARRERIAMain.ResourceManager.GetLocalizedText(columName + TypeColumn.ColumnLang + val, "FRI");
                             break;
                         case "SATURDAY":
-                            val = GARRERIAMain.ResourceManager.GetHeaderLang(columName + TypeColumn.ColumnLang + val, "SAT");
+                            val = GARRERIAMain.ResourceManager.GetLocalizedText(columName + TypeColumn.ColumnLang + val, "SAT");
                             break;
                     }
                 }

@@ -273,7 +273,7 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                GARRERIAMain.WaitDialogShow(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString("HR_EmployeeMaternityProfile", "UpdateTitleForm"), "", 0, 0);
+                GARRERIAMain.WaitDialogShow(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("HR_EmployeeMaternityProfile", "UpdateTitleForm"), "", 0, 0);
 
                 //Lấy danh sách check chọn
                 DataTable dt = new DataView(DataObject.DataTable) { RowFilter = "Col_Choice_Maternity_Profile = True" }.ToTable();
@@ -390,7 +390,7 @@ namespace GARRERIA.HRMUI.HR
                                     // separator, and the cast assumes the save failed with a
                                     // GARRERIAException; any other exception type makes the cast
                                     // itself throw, which still reaches the rollback below.
-                                    throw new Exception(string.Concat(new string[] { strFullName, "|", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString("FTFaceDevice", "UpdateFailed"), ((GARRERIAException)ex).ExceptionID, "|T303" }));
+                                    throw new Exception(string.Concat(new string[] { strFullName, "|", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("FTFaceDevice", "UpdateFailed"), ((GARRERIAException)ex).ExceptionID, "|T303" }));
                                 }
                                 try
                                 {
@@ -398,7 +398,7 @@ namespace GARRERIA.HRMUI.HR
                                 }
                                 catch (Exception ex)
                                 {
-                                    throw new Exception(string.Concat(new string[] { strFullName, "|", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString("FTFaceDevice", "UpdateFailed"), ((GARRERIAException)ex).ExceptionID, "|T303" }));
+                                    throw new Exception(string.Concat(new string[] { strFullName, "|", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("FTFaceDevice", "UpdateFailed"), ((GARRERIAException)ex).ExceptionID, "|T303" }));
                                 }
                                 trans.Commit();
                                 dtSuccess.Add(strFullName);

@@ -194,20 +194,20 @@ namespace GARRERIA.HRMUI.HR
                 if (grid.ViewGrid.RowCount > 0)
                 {
                     if (GARRERIAMessageBox.ShowYesNoMessage(
-                        GARRERIAMain.ResourceManager.GetString("Common", "Hr_employee_modify_id_confirm_edit")) == DialogResult.Yes)
+                        GARRERIAMain.ResourceManager.GetLocalizedText("Common", "Hr_employee_modify_id_confirm_edit")) == DialogResult.Yes)
                     {
                         string _message_id = string.Empty;
                         // The returned text is shown only when it is not empty, after the success
                         // message and after UpdateRecord.
                         _hr_employee_modify_id_object.Modify_Id(out _message_id);
 
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Common", "Common_edit_success"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Common", "Common_edit_success"));
 
                         UpdateRecord();
 
                         if (_message_id != string.Empty)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetString("Common", "Hr_employee_modify_id_status"),
+                            GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("Common", "Hr_employee_modify_id_status"),
                                _message_id));
                         }
                     }
@@ -259,20 +259,20 @@ namespace GARRERIA.HRMUI.HR
                 if (grid.ViewGrid.RowCount > 0)
                 {
                     if (GARRERIAMessageBox.ShowYesNoMessage(
-                        GARRERIAMain.ResourceManager.GetString("Common", "Hr_employee_modify_id_confirm_delete")) == DialogResult.Yes)
+                        GARRERIAMain.ResourceManager.GetLocalizedText("Common", "Hr_employee_modify_id_confirm_delete")) == DialogResult.Yes)
                     {
                         string _message_id = string.Empty;
                         // The status text from Delete_Id is shown after the success message and
                         // UpdateRecord, and only when it is not empty.
                         _hr_employee_modify_id_object.Delete_Id(out _message_id);
 
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Common", "Common_edit_success"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Common", "Common_edit_success"));
 
                         UpdateRecord();
 
                         if (_message_id != string.Empty)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetString("Common", "Hr_employee_modify_id_status"),
+                            GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("Common", "Hr_employee_modify_id_status"),
                                _message_id));
                         }
                     }

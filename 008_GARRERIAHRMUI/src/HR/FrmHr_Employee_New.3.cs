@@ -49,7 +49,7 @@ namespace GARRERIA.HRMUI.HR
             // A blank employee code is a hard stop. The user cannot continue past it.
             if (Toolbox.Validator.IsNull(tnn, ""))
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetResString("ID_VALID",
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("ID_VALID",
                         "EMPLOYEECODE_NOTEMPTY"));
                 bool l = employeeIdTextBox.Focus();
                 return;
@@ -60,7 +60,7 @@ namespace GARRERIA.HRMUI.HR
                 // below, which only ask.
                 if (Hr_Employee_Infor.Check_Employee_ID(GARRERIAMain, tnn))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetResString("CODENBOT_MIN",
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("CODENBOT_MIN",
                         "RETURN_AGAIN"));
                     bool l = employeeIdTextBox.Focus();
                     return;
@@ -72,7 +72,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 if ((Hr_Employee_Infor.Check_Employee_Code(GARRERIAMain, tnns, "")))
                 {
-                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetResString("EMPLOYEECODE_EXISTS",
+                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("EMPLOYEECODE_EXISTS",
                      "CONTINUE")) == DialogResult.No)
                     {
                         bool l = emergencyNameEdit.Focus();
@@ -84,7 +84,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 if ((Hr_Employee_Infor.Check_Employee_Code_1(GARRERIAMain, cnn, "")))
                 {
-                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetResString("EMPLOYEENAME_EXISTS",
+                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("EMPLOYEENAME_EXISTS",
                      "CONTINUE")) == DialogResult.No)
                     {
                         bool l = emergencyPhoneEdit.Focus();
@@ -96,7 +96,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (Hr_Employee_Infor.Check_Employee_Code_2(GARRERIAMain, mchn, ""))
                 {
-                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetResString("UNSINGEDNAME_EXISTS",
+                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("UNSINGEDNAME_EXISTS",
                      "CONTINUE")) == DialogResult.No)
                     {
                         bool l = emergencyAddressEdit.Focus();
@@ -110,7 +110,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (Hr_Employee_Other.Check_Enroll_Number(GARRERIAMain, ngn))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetResString("EMPLOYEEENROLLIT_EXISTST",
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("EMPLOYEEENROLLIT_EXISTST",
                         "RETURN_AGAIN"));
                     bool l = bonusEdit.Focus();
                     return;
@@ -120,7 +120,7 @@ namespace GARRERIA.HRMUI.HR
             // The organisation must be picked before its row can be looked up below.
             if (OrgLookup.txtID.EditValue == null || Toolbox.Validator.IsNull(OrgLookup.txtID.EditValue.ToString(), ""))
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetResString("HR042",
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("HR042",
                   "RETURN_AGAIN"));
                 bool l = OrgLookup.txtID.Focus();
                 return;
@@ -131,7 +131,7 @@ namespace GARRERIA.HRMUI.HR
             DataRow drow = employeeManager.DataSet.Tables["HR_EMPLOYEE"].Rows.Find(OrgLookup.txtID.EditValue.ToString());
             if (drow == null)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetResString("EMPLOYEE",
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("EMPLOYEE",
                     "EMPLOYEENOTFOUND"));
                 bool k = OrgLookup.txtID.Focus();
                 return;
@@ -209,7 +209,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("EMPLOYEEENROLLIT"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("EMPLOYEEENROLLIT"));
                 }
                 employeeManager.EndEdit();
                 base.UpdateRecord();
@@ -238,7 +238,7 @@ namespace GARRERIA.HRMUI.HR
             this.EndEdit();
             if (employeeManager.HasChanged())
             {
-                DialogResult rs = GARRERIAMessageBox.ShowYesNoCancelMessage(this.GARRERIAMain.MsgManager.GetMessage("HR008"));
+                DialogResult rs = GARRERIAMessageBox.ShowYesNoCancelMessage(this.GARRERIAMain.MsgManager.Localize("HR008"));
                 // Yes saves and lets the user leave, Cancel keeps the user on the form, and No
                 // discards the changes.
                 if (rs == DialogResult.Yes)

@@ -42,7 +42,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 catch (GARRERIAException)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetTranslatedString("MSG_WINDOW_UPDATE_FORMLAYOUT", "MSG_WINDOW_UPDATE_FORMLAYOUT"));
+                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("MSG_WINDOW_UPDATE_FORMLAYOUT", "MSG_WINDOW_UPDATE_FORMLAYOUT"));
                 }
             }
             else
@@ -56,7 +56,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 catch (GARRERIAException)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetTranslatedString("MSG_WINDOW_UPDATE_FORMLAYOUT", "MSG_WINDOW_UPDATE_FORMLAYOUT"));
+                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("MSG_WINDOW_UPDATE_FORMLAYOUT", "MSG_WINDOW_UPDATE_FORMLAYOUT"));
                 }
             }
         }
@@ -161,7 +161,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 // Only an OK result saves, so any other answer from the prompt leaves the record
                 // untouched.
-                if (GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.ResourceManager.GetTranslatedString("MSG_CONFIRM_EXTEND_EMPLOYEE_TITLE", "MSG_CONFIRM_EXTEND_EMPLOYEE_MESSAGE")) == System.Windows.Forms.DialogResult.OK)
+                if (GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("MSG_CONFIRM_EXTEND_EMPLOYEE_TITLE", "MSG_CONFIRM_EXTEND_EMPLOYEE_MESSAGE")) == System.Windows.Forms.DialogResult.OK)
                 {
                     // The flag is cleared before UpdateRecord so the record is saved as an
                     // existing one; both catch blocks set it back so a failed save leaves the

@@ -44,7 +44,7 @@ namespace GARRERIA.HRMUI.HR
             }
             if (string.IsNullOrEmpty(employeeId))
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Hr_Employee_New_Manager.EMPLOYEE_ID", "Hr_Employee_New_Manager.NOTIFY_EMPLOYEE_NULL"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Employee_New_Manager.EMPLOYEE_ID", "Hr_Employee_New_Manager.NOTIFY_EMPLOYEE_NULL"));
                 bool focused = EmployeeIdTextBox.Focus();
                 return;
             }
@@ -54,7 +54,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (Hr_Employee_Infor.Check_Employee_ID(GARRERIAMain, employeeId))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Hr_Employee_New_Manager.EMPLOYEE_ID", "Hr_Employee_New_Manager.NOTIFY_EMPLOYEE_EXIST"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Employee_New_Manager.EMPLOYEE_ID", "Hr_Employee_New_Manager.NOTIFY_EMPLOYEE_EXIST"));
                     bool focused = EmployeeIdTextBox.Focus();
                     return;
                 }
@@ -65,7 +65,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (Hr_Employee_Infor.Check_Employee_Code(GARRERIAMain, employeeCode, ""))
                 {
-                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("Hr_Employee_New_Manager.EMPLOYEE_CODE", "Hr_Employee_New_Manager.NOTIFY_CODE_EXIST")) != DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Employee_New_Manager.EMPLOYEE_CODE", "Hr_Employee_New_Manager.NOTIFY_CODE_EXIST")) != DialogResult.Yes)
                     {
                         bool focused = EmployeeCodeTextBox.Focus();
                         return;
@@ -76,7 +76,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (Hr_Employee_Infor.Check_Employee_Code_1(GARRERIAMain, employeeCode1, ""))
                 {
-                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("Hr_Employee_New_Manager.EMPLOYEE_CODE_1", "Hr_Employee_New_Manager.NOTIFY_CODE_EXIST_1")) != DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Employee_New_Manager.EMPLOYEE_CODE_1", "Hr_Employee_New_Manager.NOTIFY_CODE_EXIST_1")) != DialogResult.Yes)
                     {
                         bool focused = EmployeeCode1TextBox.Focus();
                         return;
@@ -87,7 +87,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (Hr_Employee_Infor.Check_Employee_Code_2(GARRERIAMain, employeeCode2, ""))
                 {
-                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("Hr_Employee_New_Manager.EMPLOYEE_CODE_2", "Hr_Employee_New_Manager.NOTIFY_CODE_EXIST_2")) != DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Employee_New_Manager.EMPLOYEE_CODE_2", "Hr_Employee_New_Manager.NOTIFY_CODE_EXIST_2")) != DialogResult.Yes)
                     {
                         bool focused = EmployeeCode2TextBox.Focus();
                         return;
@@ -100,7 +100,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (Hr_Employee_Other.Check_Enroll_Number(GARRERIAMain, enrollNumber))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Hr_Employee_New_Manager.ENROLL_NUMBER", "Hr_Employee_New_Manager.NOTIFY_ENROLL_NUMBER_EXIST"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Employee_New_Manager.ENROLL_NUMBER", "Hr_Employee_New_Manager.NOTIFY_ENROLL_NUMBER_EXIST"));
                     bool focused = EnrollNumberNumeric.Focus();
                     return;
                 }
@@ -109,7 +109,7 @@ namespace GARRERIA.HRMUI.HR
             // key.
             if (EmployeeNameIdCombo.txtID.EditValue == null || string.IsNullOrEmpty(EmployeeNameIdCombo.txtID.EditValue.ToString()))
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("General.NOTIFY", "General.NOTIFY_SELECT_MAIN"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("General.NOTIFY", "General.NOTIFY_SELECT_MAIN"));
                 bool focused = EmployeeNameIdCombo.txtID.Focus();
                 return;
             }
@@ -118,7 +118,7 @@ namespace GARRERIA.HRMUI.HR
             DataRow employeeRow = this.employeeManager.DataSet.Tables["Sys_Employee"].Rows.Find(EmployeeNameIdCombo.txtID.EditValue.ToString());
             if (employeeRow == null)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("General.NOTIFY", "General.NOTIFY_SELECT_EMPLOYEE"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("General.NOTIFY", "General.NOTIFY_SELECT_EMPLOYEE"));
                 bool focused = EmployeeNameIdCombo.txtID.Focus();
                 return;
             }
@@ -200,7 +200,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString("Hr_Employee_New_Manager.NOTIFY_CREATE_ENROLLNUMBER"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("Hr_Employee_New_Manager.NOTIFY_CREATE_ENROLLNUMBER"));
                 }
                 this.employeeManager.EndEdit();
                 // The base save runs inside the open transaction, before the commit below.
@@ -232,7 +232,7 @@ namespace GARRERIA.HRMUI.HR
             this.EndEdit();
             if (this.employeeManager.HasChanged())
             {
-                DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(base.GARRERIAMain.MsgManager.GetString("General.ASK_UPDATE"));
+                DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(base.GARRERIAMain.MsgManager.Localize("General.ASK_UPDATE"));
                 if (result == DialogResult.Yes)
                 {
                     this.UpdateRecord();

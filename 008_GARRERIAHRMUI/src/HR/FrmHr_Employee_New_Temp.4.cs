@@ -34,7 +34,7 @@ namespace GARRERIA.HRMUI.HR
             // would throw, because a DataSet refuses duplicate table names.
             if (employeeManager.DataSet.Tables.IndexOf(StringTable.Get(136170)) < IntConstants.Get(622568))
             {
-                DataTable dttmpHr_Recruitment_Source = this.GARRERIAMain.TableManager.AddTable(employeeManager.DataSet, StringTable.Get(136170), StringTable.Get(1513571), StringTable.Get(55744));
+                DataTable dttmpHr_Recruitment_Source = this.GARRERIAMain.TableManager.LoadLocalizedTable(employeeManager.DataSet, StringTable.Get(136170), StringTable.Get(1513571), StringTable.Get(55744));
             }
             // This must follow the conditional load above, so that the table it names is present
             // when the control binds.
@@ -43,7 +43,7 @@ namespace GARRERIA.HRMUI.HR
             // absent.
             if (employeeManager.DataSet.Tables.IndexOf(StringTable.Get(136291)) < IntConstants.Get(622580))
             {
-                DataTable dttmpHr_Employee_Experienced = this.GARRERIAMain.TableManager.AddTable(employeeManager.DataSet, StringTable.Get(136291), StringTable.Get(1513618), StringTable.Get(55744));
+                DataTable dttmpHr_Employee_Experienced = this.GARRERIAMain.TableManager.LoadLocalizedTable(employeeManager.DataSet, StringTable.Get(136291), StringTable.Get(1513618), StringTable.Get(55744));
             }
             comboInput13.Set(GARRERIAMain, StringTable.Get(136291), employeeManager.DataSet, StringTable.Get(49394), StringTable.Get(915307), (ComboComType)IntConstants.Get(622584), IntConstants.Get(622588) != 0);
             comboInput12.Set(GARRERIA.HRMBusiness.HR.Hr_Storage_Profile_Status.GetStorageProfileStatus(GARRERIAMain));

@@ -97,16 +97,16 @@ namespace GARRERIA.HRMUI.HR
                             if (((EmployeeNameIdCombo.txtID.EditValue).ToString().Length > 0) && (((EmployeeNameIdCombo.txtID.EditValue).ToString() != selectedOrgKey)))
                             {
                                 // The returned table is not used here; only the call is made.
-                                DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetRowsByConstraint(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId + ((EmployeeNameIdCombo.txtID.EditValue)?.ToString()) + employeeManager.Hr_Org.EMP_TYPE);
+                                DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId + ((EmployeeNameIdCombo.txtID.EditValue)?.ToString()) + employeeManager.Hr_Org.EMP_TYPE);
                             }
                             else
                             {
-                                DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetRowsByConstraint(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId);
+                                DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId);
                             }
                         }
                         else
                         {
-                            DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetRowsByConstraint(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId);
+                            DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId);
                         }
                     }
 
@@ -144,16 +144,16 @@ namespace GARRERIA.HRMUI.HR
                         {
                             if (((EmployeeNameIdCombo.txtID.EditValue).ToString().Length > 0) && (((EmployeeNameIdCombo.txtID.EditValue).ToString() != selectedOrgKey)))
                             {
-                                DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetRowsByConstraint(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId + ((EmployeeNameIdCombo.txtID.EditValue)?.ToString()) + employeeManager.Hr_Org.EMP_TYPE);
+                                DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId + ((EmployeeNameIdCombo.txtID.EditValue)?.ToString()) + employeeManager.Hr_Org.EMP_TYPE);
                             }
                             else
                             {
-                                DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetRowsByConstraint(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId);
+                                DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId);
                             }
                         }
                         else
                         {
-                            DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetRowsByConstraint(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId);
+                            DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId);
                         }
 
                     }
@@ -366,7 +366,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     // Only GARRERIAException is caught here; other database errors pass to the
                     // caller.
-                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLookupDisplay("ERR_Display_Layout_Error", "PublicTxt"));
+                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("ERR_Display_Layout_Error", "PublicTxt"));
                 }
             }
             else
@@ -385,7 +385,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 catch (GARRERIAException)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLookupDisplay("ERR_Display_Layout_Error", "PublicTxt"));
+                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("ERR_Display_Layout_Error", "PublicTxt"));
                 }
             }
         }

@@ -87,7 +87,7 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                if ((int) GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString("HRM_Ui_Confirm_Question_Update", ""), this.GARRERIAMain.ResourceManager.GetString("QUESTION_UPDATE", "")) ==
+                if ((int) GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("HRM_Ui_Confirm_Question_Update", ""), this.GARRERIAMain.ResourceManager.GetLocalizedText("QUESTION_UPDATE", "")) ==
                     (int)DialogResult.Yes)
                 {
                     // The flag is cleared before UpdateRecord runs. Each catch below clears it

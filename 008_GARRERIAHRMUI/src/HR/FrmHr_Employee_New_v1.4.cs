@@ -43,7 +43,7 @@ namespace GARRERIA.HRMUI.HR
             }
             if(CF.AreEqual(fullname, string.Empty))
             {
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("Pleasefillallrequiredfieldscorrectly", "Please fill all required fields correctly!"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Pleasefillallrequiredfieldscorrectly", "Please fill all required fields correctly!"));
                 this.codeText.Focus();
                 return;
             }
@@ -53,7 +53,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 if(Hr_Employee_Infor.Check_Employee_ID(this.GARRERIAMain,fullname))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("UserExists", "User already exists. Please try again!"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("UserExists", "User already exists. Please try again!"));
                     this.codeText.Focus();
                     return;
                 }
@@ -64,14 +64,14 @@ namespace GARRERIA.HRMUI.HR
             {
                 if(Hr_Employee_Other.Check_Enroll_Number(this.GARRERIAMain,enrollnumber))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("EmployeeByEnrollNumberExists", "Employee already exists. You need to defind unique enroll number. Please try again!"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("EmployeeByEnrollNumberExists", "Employee already exists. You need to defind unique enroll number. Please try again!"));
                     this.enrollNumberBox.Focus();
                     return;
                 }
             }
             if(this.employeeIdLookup.txtID.EditValue==null||CF.AreEqual((this.employeeIdLookup.txtID.EditValue.ToString()),string.Empty))
             {
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("PleaseenterInformation", "Please enter the essential information property of the next IDs!"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("PleaseenterInformation", "Please enter the essential information property of the next IDs!"));
                 this.employeeIdLookup.txtID.Focus();
                 return;
             }
@@ -79,7 +79,7 @@ namespace GARRERIA.HRMUI.HR
             DataRow oRow=this.employeeManager.DataSet.Tables[TableName.HR_INFO_TABLE].Rows.Find((this.employeeIdLookup.txtID.EditValue.ToString()));
             if(CF.AreEqual(oRow,null))
             {
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("Pleasecheckmasterdatafirst", "Please check response master data first!"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Pleasecheckmasterdatafirst", "Please check response master data first!"));
                 this.employeeIdLookup.txtID.Focus();
                 return;
             }
@@ -152,7 +152,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     // An enrollment number of zero does not stop the save. The record is written
                     // without ENROLLNUMBER and the user only gets a notice.
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("LBL00101"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("LBL00101"));
                 }
 
                 this.employeeManager.EndEdit();
@@ -175,7 +175,7 @@ namespace GARRERIA.HRMUI.HR
                 this.employeeManager.AcceptChanges();
                 DataObject.AcceptChanges();
 
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("infochanged", "Information changed successful!"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("infochanged", "Information changed successful!"));
             }
         }
 
@@ -188,7 +188,7 @@ namespace GARRERIA.HRMUI.HR
             EndEdit();
             if (this.employeeManager.HasChanged())
             {
-                DialogResult userChoice = GARRERIAMessageBox.ShowYesNoCancelMessage(this.GARRERIAMain.MsgManager.GetMessage("MSG00005"));
+                DialogResult userChoice = GARRERIAMessageBox.ShowYesNoCancelMessage(this.GARRERIAMain.MsgManager.Localize("MSG00005"));
                 if (userChoice == DialogResult.Yes)
                 {
                     // Continue is returned even when UpdateRecord stops early on a validation
@@ -239,7 +239,7 @@ namespace GARRERIA.HRMUI.HR
                             {
                                 if (CF.AreEqual(this.employeeIdLookup.txtID.EditValue.ToString(), this.keyValueThree))
                                 {
-                                    DataTable dtEmployee = this.GARRERIAMain.TableManager.CloneTable(this.employeeManager.DataSet,
+                                    DataTable dtEmployee = this.GARRERIAMain.TableManager.LoadTableByFilter(this.employeeManager.DataSet,
                                         TableName.HR_INFO_TABLE,
                                         Filter.BuildSingleFilter(_Hr_InfoField.ORGSTRUCTUREID,
                                             this.employeeIdLookup.txtID.EditValue?.ToString(),
@@ -247,14 +247,14 @@ namespace GARRERIA.HRMUI.HR
                                 }
                                 else
                                 {
-                                    DataTable dtEmployee = this.GARRERIAMain.TableManager.CloneTable(this.employeeManager.DataSet,
+                                    DataTable dtEmployee = this.GARRERIAMain.TableManager.LoadTableByFilter(this.employeeManager.DataSet,
                                         TableName.HR_INFO_TABLE,
                                         _Hr_InfoField.ORGSTRUCTUREID);
                                 }
                             }
                             else
                             {
-                                DataTable dtEmployee = this.GARRERIAMain.TableManager.CloneTable(this.employeeManager.DataSet,
+                                DataTable dtEmployee = this.GARRERIAMain.TableManager.LoadTableByFilter(this.employeeManager.DataSet,
                                     TableName.HR_INFO_TABLE,
                                     _Hr_InfoField.ORGSTRUCTUREID);
                             }
@@ -262,7 +262,7 @@ namespace GARRERIA.HRMUI.HR
                         }
                         else
                         {
-                            DataTable dtEmployee = this.GARRERIAMain.TableManager.CloneTable(this.employeeManager.DataSet,
+                            DataTable dtEmployee = this.GARRERIAMain.TableManager.LoadTableByFilter(this.employeeManager.DataSet,
                                 TableName.HR_INFO_TABLE,
                                 _Hr_InfoField.ORGSTRUCTUREID);
                         }
@@ -303,7 +303,7 @@ namespace GARRERIA.HRMUI.HR
                                 if (CF.AreEqual(this.employeeIdLookup.txtID.EditValue.ToString(), this.keyValueThree) == false)
                                 {
                                     DataTable dtEmployee = this.GARRERIAMain.TableManager
-                                        .CloneTable(this.employeeManager.DataSet,
+                                        .LoadTableByFilter(this.employeeManager.DataSet,
                                         TableName.HR_INFO_TABLE,
                                         Filter.BuildSingleFilter(_Hr_InfoField.ORGSTRUCTUREID,
                                             this.employeeIdLookup.txtID.EditValue?.ToString(),
@@ -311,14 +311,14 @@ namespace GARRERIA.HRMUI.HR
                                 }
                                 else
                                 {
-                                    DataTable dtEmployee = this.GARRERIAMain.TableManager.CloneTable(this.employeeManager.DataSet,
+                                    DataTable dtEmployee = this.GARRERIAMain.TableManager.LoadTableByFilter(this.employeeManager.DataSet,
                                         TableName.HR_INFO_TABLE,
                                         _Hr_InfoField.ORGSTRUCTUREID);
                                 }
                             }
                             else
                             {
-                                DataTable dtEmployee = this.GARRERIAMain.TableManager.CloneTable(this.employeeManager.DataSet,
+                                DataTable dtEmployee = this.GARRERIAMain.TableManager.LoadTableByFilter(this.employeeManager.DataSet,
                                     TableName.HR_INFO_TABLE,
                                     _Hr_InfoField.ORGSTRUCTUREID);
                             }
@@ -326,7 +326,7 @@ namespace GARRERIA.HRMUI.HR
                         }
                         else
                         {
-                            DataTable dtEmployee = this.GARRERIAMain.TableManager.CloneTable(this.employeeManager.DataSet,
+                            DataTable dtEmployee = this.GARRERIAMain.TableManager.LoadTableByFilter(this.employeeManager.DataSet,
                                 TableName.HR_INFO_TABLE,
                                 _Hr_InfoField.ORGSTRUCTUREID);
                         }

@@ -129,9 +129,9 @@ namespace GARRERIA.HRMUI.HR
                                                         Stream.Write(employeeManager.Hr_Img.EMPLOYEE_PHOTO, 0, employeeManager.Hr_Img.EMPLOYEE_PHOTO.Length);
                                                         Stream.Close();
 
-                                                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("Msg000001"));
+                                                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("Msg000001"));
 
-                                                        if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetResourceString("Text_Menu_ExportEmployeeToExcel",
+                                                        if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Text_Menu_ExportEmployeeToExcel",
                                                             "Msg000004")) == System.Windows.Forms.DialogResult.Yes)
                                                         {
                                                             try
@@ -149,7 +149,7 @@ namespace GARRERIA.HRMUI.HR
                                                             }
                                                             catch
                                                             {
-                                                                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("Send mail Error."));
+                                                                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("Send mail Error."));
                                                             }
                                                         }
                                                     }
@@ -157,7 +157,7 @@ namespace GARRERIA.HRMUI.HR
                                                     break;
 
                                                 default:
-                                                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetResourceString("Common", "Text_Info_NoData"));
+                                                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Common", "Text_Info_NoData"));
 
                                                     break;
                                             }
@@ -165,7 +165,7 @@ namespace GARRERIA.HRMUI.HR
                                             break;
 
                                         default:
-                                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetResourceString("Common", "Text_Info_NoData"));
+                                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Common", "Text_Info_NoData"));
 
                                             break;
                                     }
@@ -173,7 +173,7 @@ namespace GARRERIA.HRMUI.HR
                                     break;
 
                                 default:
-                                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetResourceString("Common", "Text_Info_NoData"));
+                                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Common", "Text_Info_NoData"));
 
                                     break;
                             }

@@ -68,7 +68,7 @@ namespace GARRERIA.HRMUI.HR
 
                 if (SystemFunction.IsEqual(strEmployee_Id, string.Empty))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(ResourceString.MSG_WARNING_TITLE, ResourceString.MSG_EMPTY_EMPLOYEE_ID));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(ResourceString.MSG_WARNING_TITLE, ResourceString.MSG_EMPTY_EMPLOYEE_ID));
                     employeeIdText.Focus();
                     return;
                 }
@@ -76,7 +76,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     if (Hr_Employee_Infor.Check_Employee_ID(GARRERIAMain, strEmployee_Id))
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(ResourceString.MSG_WARNING_TITLE, ResourceString.MSG_WARNING_EXIST_EMPLOYEE_ID));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(ResourceString.MSG_WARNING_TITLE, ResourceString.MSG_WARNING_EXIST_EMPLOYEE_ID));
                         employeeIdText.Focus();
                         return;
                     }
@@ -89,7 +89,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     if (Hr_Employee_Other.Check_Enroll_Number(GARRERIAMain, Enroll_Number))
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(ResourceString.MSG_WARNING_TITLE, ResourceString.MSG_WARNING_EXIST_ENROLL_NUMBER));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(ResourceString.MSG_WARNING_TITLE, ResourceString.MSG_WARNING_EXIST_ENROLL_NUMBER));
                         enrollNumberEdit.Focus();
                         return;
                     }
@@ -97,7 +97,7 @@ namespace GARRERIA.HRMUI.HR
 
                 if (employeeLookup.txtID.EditValue == null || SystemFunction.IsEqual(employeeLookup.txtID.EditValue.ToString(), string.Empty))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(ResourceString.MSG_WARNING_TITLE, ResourceString.MSG_EMPTY_ORGANIZATION));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(ResourceString.MSG_WARNING_TITLE, ResourceString.MSG_EMPTY_ORGANIZATION));
                     employeeLookup.txtID.Focus();
                     return;
                 }
@@ -116,7 +116,7 @@ namespace GARRERIA.HRMUI.HR
 
                 if (foundRowP == null)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(ResourceString.MSG_ERROR_TITLE, ResourceString.MSG_NOT_ORGANIZATION));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(ResourceString.MSG_ERROR_TITLE, ResourceString.MSG_NOT_ORGANIZATION));
                     employeeLookup.txtID.Focus();
                     return;
                 }
@@ -173,7 +173,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(ResourceString.MSG_WARNING_ENROLL_NUMBER));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(ResourceString.MSG_WARNING_ENROLL_NUMBER));
 
                 }
 
@@ -215,7 +215,7 @@ namespace GARRERIA.HRMUI.HR
             // not prompt again for the same data.
             employeeManager.AcceptChanges();
             DataObject.AcceptChanges();
-            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(ResourceString.MSG_UPDATE_SUCCESS_TITLE, ResourceString.MSG_UPDATE_SUCCESS));
+            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(ResourceString.MSG_UPDATE_SUCCESS_TITLE, ResourceString.MSG_UPDATE_SUCCESS));
         }
 
         public override void EditRecord()
@@ -234,7 +234,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (employeeManager.HasChanged())
                 {
-                    DialogResult Result = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.MsgManager.GetMessage(SystemCommon.MSG_DATA_CHANGED_SAVE_CHANGE));
+                    DialogResult Result = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.MsgManager.Localize(SystemCommon.MSG_DATA_CHANGED_SAVE_CHANGE));
 
                     if (Result == DialogResult.Yes)
                     {
@@ -286,16 +286,16 @@ namespace GARRERIA.HRMUI.HR
                         {
                             if (Convert.ToString(employeeLookup.txtID.EditValue).Length != 0 && SystemFunction.IsEqual(Convert.ToString(employeeLookup.txtID.EditValue), lastEmployeeId))
                             {
-                                GARRERIAMain.TableManager.GetTable(employeeManager.DataSet, "HR_POSITION", SystemCommon.GenerateFilter("ORGANIZATION_ID", Convert.ToString(employeeLookup.txtID.EditValue), SystemCommon.STR_EMPTY));
+                                GARRERIAMain.TableManager.LoadTableByFilter(employeeManager.DataSet, "HR_POSITION", SystemCommon.GenerateFilter("ORGANIZATION_ID", Convert.ToString(employeeLookup.txtID.EditValue), SystemCommon.STR_EMPTY));
                             }
                             else
                             {
-                                GARRERIAMain.TableManager.GetTable(employeeManager.DataSet, "HR_POSITION", "POSITION_ID"); ;
+                                GARRERIAMain.TableManager.LoadTableByFilter(employeeManager.DataSet, "HR_POSITION", "POSITION_ID"); ;
                             }
                         }
                         else
                         {
-                            GARRERIAMain.TableManager.GetTable(employeeManager.DataSet, "HR_POSITION", "POSITION_ID"); ;
+                            GARRERIAMain.TableManager.LoadTableByFilter(employeeManager.DataSet, "HR_POSITION", "POSITION_ID"); ;
 
                         }
 
@@ -332,16 +332,16 @@ namespace GARRERIA.HRMUI.HR
                         {
                             if (Convert.ToString(employeeLookup.txtID.EditValue).Length != 0 && SystemFunction.IsNotEqual(Convert.ToString(employeeLookup.txtID.EditValue), lastEmployeeId))
                             {
-                                GARRERIAMain.TableManager.GetTable(employeeManager.DataSet, "HR_POSITION", SystemCommon.GenerateFilter("ORGANIZATION_ID", Convert.ToString(employeeLookup.txtID.EditValue), SystemCommon.STR_EMPTY));
+                                GARRERIAMain.TableManager.LoadTableByFilter(employeeManager.DataSet, "HR_POSITION", SystemCommon.GenerateFilter("ORGANIZATION_ID", Convert.ToString(employeeLookup.txtID.EditValue), SystemCommon.STR_EMPTY));
                             }
                             else
                             {
-                                GARRERIAMain.TableManager.GetTable(employeeManager.DataSet, "HR_POSITION", "POSITION_ID"); ;
+                                GARRERIAMain.TableManager.LoadTableByFilter(employeeManager.DataSet, "HR_POSITION", "POSITION_ID"); ;
                             }
                         }
                         else
                         {
-                            GARRERIAMain.TableManager.GetTable(employeeManager.DataSet, "HR_POSITION", "POSITION_ID"); ;
+                            GARRERIAMain.TableManager.LoadTableByFilter(employeeManager.DataSet, "HR_POSITION", "POSITION_ID"); ;
                         }
 
                     }

@@ -59,9 +59,9 @@ namespace GARRERIA.HRMUI.HR
                                             fs.Write(array, 0, (int)array.Length);
                                             fs.Close();
 
-                                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("W00010"));
+                                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("W00010"));
 
-                                            if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetResource("LBL_OPEN_FILE", "LBL_OPEN_FILE_INFORMATION")) == DialogResult.Yes)
+                                            if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("LBL_OPEN_FILE", "LBL_OPEN_FILE_INFORMATION")) == DialogResult.Yes)
                                             {
                                                 try
                                                 {
@@ -77,7 +77,7 @@ namespace GARRERIA.HRMUI.HR
                                                 }
                                                 catch
                                                 {
-                                                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("EKT001"));
+                                                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("EKT001"));
                                                 }
                                             }
                                         }
@@ -91,7 +91,7 @@ namespace GARRERIA.HRMUI.HR
 
                             // Shown when the photo bytes, the stored extension or the ID number is
                             // empty. If the image table has no rows, nothing is shown at all.
-                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetResource("LBL_HEADING_NO_FILE", "LBL_NO_FILE"));
+                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("LBL_HEADING_NO_FILE", "LBL_NO_FILE"));
                         }
                     }
                 }

@@ -82,7 +82,7 @@ namespace GARRERIA.HRMUI.HR
             // mHr_Employee_Other_Enroll is null here.
             if (mHr_Employee_Other_Enroll.list_enroll_error.Length > 0)
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(648308), StringTable.Get(648373)));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(648308), StringTable.Get(648373)));
             }
             #endregion
         }
@@ -235,11 +235,11 @@ namespace GARRERIA.HRMUI.HR
             // The leading digit in each key only makes the keys distinct; ApplyGenPassword
             // compares against these exact strings, so they must change together.
             checkOptionsList.Add(new ItemCombobox("1Default",
-                GARRERIAMain.ResourceManager.GetString(StringTable.Get(1697363), StringTable.Get(1697422))));
+                GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1697363), StringTable.Get(1697422))));
             checkOptionsList.Add(new ItemCombobox("2PrefixCardId",
-                GARRERIAMain.ResourceManager.GetString(StringTable.Get(1697512), StringTable.Get(1697589))));
+                GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1697512), StringTable.Get(1697589))));
             checkOptionsList.Add(new ItemCombobox("3EmployeeBirthday",
-                GARRERIAMain.ResourceManager.GetString(StringTable.Get(1697711), StringTable.Get(1697778))));
+                GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1697711), StringTable.Get(1697778))));
             cbStatus.Set(checkOptionsList);
             cbStatus.ComboBox.EditValue = "1Default";
         }
@@ -454,7 +454,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 // Reached for an empty table, a length out of range or an empty match field; all
                 // three show the same length message.
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("MessageEnrollPasswordLengthError", "vi-VN"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MessageEnrollPasswordLengthError", "vi-VN"));
             }
             catch (Exception ex)
             {

@@ -109,7 +109,7 @@ namespace GARRERIA.HRMUI.HR
                 if (this.is_edit)
                 {
                     var result = GARRERIAMessageBox.ShowYesNoCancelMessage(
-                        base.GARRERIAMain.MsgManager.GetMessage(Lookups.StringLookup.Get(289436)));
+                        base.GARRERIAMain.MsgManager.Localize(Lookups.StringLookup.Get(289436)));
                     if (result == DialogResult.Yes)
                     {
                         base.UpdateRecord();

@@ -270,9 +270,9 @@ namespace GARRERIA.HRMUI.HR
                                             // hold PNG or other encoded data.
                                             fs.Write(array_Img, 0, array_Img.Length);
                                             fs.Close();
-                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("EXPORT_PHOTO_SUCCESSFULLY"));
+                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("EXPORT_PHOTO_SUCCESSFULLY"));
                                             // Giải quyết muốn Mở dể kiểm tra
-                                            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("CUSTOMMESSNAME", "SHOWPHOTO_MSG"), GARRERIAMain.ResourceManager.GetString("CUSTOMMESSNAME", "LOGMSOPENALERTTITLE")) == DialogResult.Yes)
+                                            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("CUSTOMMESSNAME", "SHOWPHOTO_MSG"), GARRERIAMain.ResourceManager.GetLocalizedText("CUSTOMMESSNAME", "LOGMSOPENALERTTITLE")) == DialogResult.Yes)
                                             {
                                                 try
                                                 {
@@ -287,7 +287,7 @@ namespace GARRERIA.HRMUI.HR
                                                 }
                                                 catch
                                                 {
-                                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("OPEN_PHOTO_ERORR"));
+                                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("OPEN_PHOTO_ERORR"));
                                                 }
                                             }
 
@@ -302,7 +302,7 @@ namespace GARRERIA.HRMUI.HR
                             // missing. Once the first row passes those checks, cancelling the save
                             // dialog returns quietly with no message, and an empty table shows
                             // nothing.
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("CUSTOMMESSNAME", "Data_ERR_MSG"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("CUSTOMMESSNAME", "Data_ERR_MSG"));
                         }
                     }
                 }

@@ -354,7 +354,7 @@ namespace GARRERIA.HRMUI.HR
                 var editSecureInfo = commonpermissionsensitiveinfo.Where(x => x.TableName.Equals(DataObject.TableName)).FirstOrDefault();
                 if (editSecureInfo != null && !editSecureInfo.ListColumnEdit.Contains(focusedView.FieldName))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(string.Format(GARRERIAMain.ResourceManager.GetResString(HRM_GARRERIAMessageBoxCollection.THERE_TABLE_EFFECT_EDIT_TABLE3_COLUMN), DataObject.TableName, focusedView.FieldName));
+                    GARRERIAMessageBox.ShowErrorMessage(string.Format(GARRERIAMain.ResourceManager.GetString(HRM_GARRERIAMessageBoxCollection.THERE_TABLE_EFFECT_EDIT_TABLE3_COLUMN), DataObject.TableName, focusedView.FieldName));
                     // Cancelling stops the in-place editor from opening, so the cell stays
                     // read-only for this user.
                     e.Cancel = Convert.ToInt32(1) != 0;
@@ -542,7 +542,7 @@ namespace GARRERIA.HRMUI.HR
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetResString(GARRERIA_GARRERIAMessageBoxCollection.STATUS_INVALID_FOR_EDIT));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(GARRERIA_GARRERIAMessageBoxCollection.STATUS_INVALID_FOR_EDIT));
                             }
                         }
                     }
@@ -609,7 +609,7 @@ namespace GARRERIA.HRMUI.HR
                         // no trimming, so " B" does not match "B".
                         if (j == inOrgs.Length - 1)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetResMsg(HRM_GARRERIAMessageBoxCollection.ORG_ID_IS_INVALID) + ": " + currOrgName);
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(HRM_GARRERIAMessageBoxCollection.ORG_ID_IS_INVALID) + ": " + currOrgName);
                         }
                     }
                     else
@@ -719,7 +719,7 @@ namespace GARRERIA.HRMUI.HR
                     // the lookup never opens.
                     if (issuerId != string.Empty)
                     {
-                        DataTable dtEmp = GARRERIAMain.TableManager.GetTableByFieldValueQry(DataObject.DataSet, "VIEW_SIGNER_1", GARRERIADictionaryFieldNameCollection.HR_EMPLOYEE_ID, GARRERIADictionaryFieldNameCollection.HR_EMPLOYEE_ID + " = '" + (grid.GetValue(nrow, GARRERIADictionaryFieldNameCollection.VIEW_ISSUER_ID))?.ToString().Replace("'", "''") + "'");
+                        DataTable dtEmp = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, "VIEW_SIGNER_1", GARRERIADictionaryFieldNameCollection.HR_EMPLOYEE_ID, GARRERIADictionaryFieldNameCollection.HR_EMPLOYEE_ID + " = '" + (grid.GetValue(nrow, GARRERIADictionaryFieldNameCollection.VIEW_ISSUER_ID))?.ToString().Replace("'", "''") + "'");
                         ProcessLookupColumn(sendgrid, textbox, "VIEW_SIGNER_1", "1=1", nrow, ncol, new string[]
                         {
                             GARRERIADictionaryFieldNameCollection.VIEW_SIGNER_JOB_TITLE_1
@@ -744,7 +744,7 @@ namespace GARRERIA.HRMUI.HR
                     // to be chosen first.
                     if ((grid.GetValue(nrow, GARRERIADictionaryFieldNameCollection.VIEW_SIGNER_ID_1)).ToString().Trim() != string.Empty)
                     {
-                        DataTable dtEmp = GARRERIAMain.TableManager.GetTableByFieldValueQry(DataObject.DataSet, "VIEW_AUTHORISED_1", GARRERIADictionaryFieldNameCollection.HR_EMPLOYEE_ID, GARRERIADictionaryFieldNameCollection.HR_EMPLOYEE_ID + " = '" + (grid.GetValue(nrow, GARRERIADictionaryFieldNameCollection.VIEW_SIGNER_ID_1))?.ToString().Replace("'", "''") + "'");
+                        DataTable dtEmp = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, "VIEW_AUTHORISED_1", GARRERIADictionaryFieldNameCollection.HR_EMPLOYEE_ID, GARRERIADictionaryFieldNameCollection.HR_EMPLOYEE_ID + " = '" + (grid.GetValue(nrow, GARRERIADictionaryFieldNameCollection.VIEW_SIGNER_ID_1))?.ToString().Replace("'", "''") + "'");
                         ProcessLookupColumn(sendgrid, textbox, "VIEW_AUTHORISED_1", "1=1", nrow, ncol, new string[]
                         {
                             GARRERIADictionaryFieldNameCollection.VIEW_AUTHORISED_JOB_TITLE_1

@@ -188,11 +188,11 @@ namespace GARRERIA.HRMUI.HR
                         // The filter is built by placing the selected ID between two fixed pieces
                         // of text, so an empty ID still yields a filter, just one with nothing
                         // between the pieces.
-                        DataTable dt = GARRERIAMain.TableManager.GetDataRows(pHr_Position.DataSet, Lookups.StringTable.Get(136572), Lookups.StringTable.Get(23943), Lookups.StringTable.Get(446064) + PositionSelect.txtID.EditValue + Lookups.StringTable.Get(6511));
+                        DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(pHr_Position.DataSet, Lookups.StringTable.Get(136572), Lookups.StringTable.Get(23943), Lookups.StringTable.Get(446064) + PositionSelect.txtID.EditValue + Lookups.StringTable.Get(6511));
                     }
                     if (((Control)(GARRERIAControl)sender).Name.ToUpper().Equals(Lookups.StringTable.Get(1706353)))
                     {
-                        DataTable dt = GARRERIAMain.TableManager.GetDataRows(pHr_Position.DataSet, Lookups.StringTable.Get(136485), Lookups.StringTable.Get(23943), Lookups.StringTable.Get(446095) + ManagerSelect.txtID.EditValue + Lookups.StringTable.Get(6511));
+                        DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(pHr_Position.DataSet, Lookups.StringTable.Get(136485), Lookups.StringTable.Get(23943), Lookups.StringTable.Get(446095) + ManagerSelect.txtID.EditValue + Lookups.StringTable.Get(6511));
                         
                     }
                     if (((Control)(GARRERIAControl)sender).Name.ToUpper().Equals(Lookups.StringTable.Get(1706386)))
@@ -209,22 +209,22 @@ namespace GARRERIA.HRMUI.HR
                             {
                                 if (OrganizationSelect.txtID.EditValue.ToString() != SelectedOrgCode)
                                 {
-                                    DataTable dtExe = GARRERIAMain.TableManager.GetDataRows(pHr_Position.DataSet, Lookups.StringTable.Get(3486), Lookups.StringTable.Get(23943), Lookups.StringTable.Get(294306) + OrganizationSelect.txtID.EditValue.ToString() + Lookups.StringTable.Get(6511));
+                                    DataTable dtExe = GARRERIAMain.TableManager.LoadLocalizedTable(pHr_Position.DataSet, Lookups.StringTable.Get(3486), Lookups.StringTable.Get(23943), Lookups.StringTable.Get(294306) + OrganizationSelect.txtID.EditValue.ToString() + Lookups.StringTable.Get(6511));
                                 }
                                 else
                                 {
-                                    DataTable dtExe = GARRERIAMain.TableManager.GetDataRows(pHr_Position.DataSet, Lookups.StringTable.Get(3486), Lookups.StringTable.Get(23943), Lookups.StringTable.Get(8117));
+                                    DataTable dtExe = GARRERIAMain.TableManager.LoadLocalizedTable(pHr_Position.DataSet, Lookups.StringTable.Get(3486), Lookups.StringTable.Get(23943), Lookups.StringTable.Get(8117));
                                 }
                                
                             }
                             else
                             {
-                                DataTable dtExe = GARRERIAMain.TableManager.GetDataRows(pHr_Position.DataSet, Lookups.StringTable.Get(3486), Lookups.StringTable.Get(23943), Lookups.StringTable.Get(8117));
+                                DataTable dtExe = GARRERIAMain.TableManager.LoadLocalizedTable(pHr_Position.DataSet, Lookups.StringTable.Get(3486), Lookups.StringTable.Get(23943), Lookups.StringTable.Get(8117));
                             }
                         }
                         else
                         {
-                            DataTable dtExe = GARRERIAMain.TableManager.GetDataRows(pHr_Position.DataSet, Lookups.StringTable.Get(3486), Lookups.StringTable.Get(23943), Lookups.StringTable.Get(8117));
+                            DataTable dtExe = GARRERIAMain.TableManager.LoadLocalizedTable(pHr_Position.DataSet, Lookups.StringTable.Get(3486), Lookups.StringTable.Get(23943), Lookups.StringTable.Get(8117));
                         }
                        
                         

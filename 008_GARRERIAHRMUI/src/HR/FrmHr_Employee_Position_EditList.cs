@@ -729,7 +729,7 @@ namespace GARRERIA.HRMUI.HR
 
                             if (index == ListOrgString.Length)
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetFinoMessage(MessageResource.MESSA_ORG_NOT_IN_REFERENCES) + Consts.COLON + curOrgName);
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MessageResource.MESSA_ORG_NOT_IN_REFERENCES) + Consts.COLON + curOrgName);
                             }
                         }
                         else
@@ -871,7 +871,7 @@ namespace GARRERIA.HRMUI.HR
                         // reloaded each time, filtered to that board.
                         if (grid.GetValue(nrow, Hr_Employee_Position.FINO_BOARD_ID).ToString().Trim() != string.Empty)
                         {
-                            DataTable book_table = GARRERIAMain.TableManager.LoadTable(DataObject.DataSet, GARRERIAConst.FINO_TABLE_DM_BOOK, GARRERIAConst.FINO_ALL_FIELDS,
+                            DataTable book_table = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, GARRERIAConst.FINO_TABLE_DM_BOOK, GARRERIAConst.FINO_ALL_FIELDS,
                                 GARRERIAConst.FINO_BOARD_ID_FILTER + grid.GetValue(nrow, Hr_Employee_Position.FINO_BOARD_ID)?.ToString()?.Replace("'", "''") + GARRERIAConst.FINO_QUOTE);
                             ProcessLookupColumn(sendgrid, textbox,
                                                     GARRERIAConst.FINO_TABLE_DM_BOOK,
@@ -890,7 +890,7 @@ namespace GARRERIA.HRMUI.HR
                         // The company group lookup likewise needs a book and is filtered to it.
                         if (grid.GetValue(nrow, Hr_Employee_Position.FINO_BOOK_ID).ToString().Trim() != string.Empty)
                         {
-                            DataTable company_group_table = GARRERIAMain.TableManager.LoadTable(DataObject.DataSet, GARRERIAConst.FINO_TABLE_DM_COMPANY_GROUP, GARRERIAConst.FINO_ALL_FIELDS,
+                            DataTable company_group_table = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, GARRERIAConst.FINO_TABLE_DM_COMPANY_GROUP, GARRERIAConst.FINO_ALL_FIELDS,
                                 GARRERIAConst.FINO_BOOK_ID_FILTER + grid.GetValue(nrow, Hr_Employee_Position.FINO_BOOK_ID)?.ToString()?.Replace("'", "''") + GARRERIAConst.FINO_QUOTE);
                             ProcessLookupColumn(sendgrid, textbox,
                                                     GARRERIAConst.FINO_TABLE_DM_COMPANY_GROUP,

@@ -118,7 +118,7 @@ namespace GARRERIA.HRMUI.HR
             Organization = pHr_Position.view_organization_id;
             // The structure value is used by the post lookup to tell the top-level organization
             // apart from a real one.
-            Structure = ((this.GARRERIAMain as GARRERIAMainBase).SystemVars.GetValueItem("HR_ORGANIZATION.ORGANIZATION_STRUCTURE")).ToString();
+            Structure = ((this.GARRERIAMain as GARRERIAMainBase).SystemVars.GetSystemVar("HR_ORGANIZATION.ORGANIZATION_STRUCTURE")).ToString();
 
         }
         /// <summary>
@@ -509,7 +509,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetResourceString("MSG_COLUMN_NOT_ALLOW_EDIT", "MSG_COLUMN_NOT_ALLOW_EDIT_CAPTION"));
+                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("MSG_COLUMN_NOT_ALLOW_EDIT", "MSG_COLUMN_NOT_ALLOW_EDIT_CAPTION"));
                     }
                 }
             }
@@ -633,7 +633,7 @@ namespace GARRERIA.HRMUI.HR
                             // organization" message shows.
                             if (ii == oo.Length)
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.GetValueMessage(Info.hr_org_position_not_in_org) + "!" + pos);
+                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(Info.hr_org_position_not_in_org) + "!" + pos);
                             }
                         }
                         else
@@ -838,14 +838,14 @@ namespace GARRERIA.HRMUI.HR
 
                 this.grid.ViewGrid.UpdateSummary();
                 // Only Yes saves. No and Cancel leave the form open with the filters still on.
-                if (GARRERIAMessageBox.ShowYesNoCancelMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetResourceString("MSG_WANT_UPDATE", "MSG_ASK_UPDATE")) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoCancelMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("MSG_WANT_UPDATE", "MSG_ASK_UPDATE")) == DialogResult.Yes)
                 {
                     // The save returns a list of ids ready for printing. An empty or short result
                     // means there is nothing to print.
                     kq = pHr_Position.InsertUpdateData();
                     if (kq.Length > IntConstants.Get(655644))
                     {
-                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetResourceString("MSG_ASK_PRINT", "MSG_ASK_PRINT_DATA")) == DialogResult.Yes)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("MSG_ASK_PRINT", "MSG_ASK_PRINT_DATA")) == DialogResult.Yes)
                         {
                             Hr_Employee_Position pHr_Position_A4 = new Hr_Employee_Position(this.GARRERIAMain, IntConstants.Get(655652) != 0);
                             DialogResult result = new FrmHr_Employee_Position_Print(GARRERIAMain, pHr_Position_A4, kq

@@ -131,7 +131,7 @@ namespace GARRERIA.HRMUI.HR
                 // so there is no row to edit.
                 if (grid.ViewGrid.FocusedRowHandle < 0)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(Lookups.StringLookup.Get(30949), "BselectRow"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Lookups.StringLookup.Get(30949), "BselectRow"));
                     return;
                 }
                 GARRERIAMain.SecurityManager.CheckSecurity(mHr_Employee_Position.GARRERIAFunction, mHr_Employee_Position.mMIRORIAFunction, DataAction.EditAction, "");
@@ -148,7 +148,7 @@ namespace GARRERIA.HRMUI.HR
         {
             if (grid.ViewGrid.FocusedRowHandle < 0)
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(Lookups.StringLookup.Get(30949), "BselectRow"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Lookups.StringLookup.Get(30949), "BselectRow"));
                 return;
             }
 
@@ -176,7 +176,7 @@ namespace GARRERIA.HRMUI.HR
 
         public override void BindGrid()
         {
-            short fractionalController = Convert.ToInt16(GARRERIAMain.SystemVars.GetAppParamValue("FractionalController"));
+            short fractionalController = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("FractionalController"));
 
             // The grid is created from the current DataSet before any column is configured, and
             // BindData runs only after every column is set up.

@@ -84,7 +84,7 @@ namespace GARRERIA.HRMUI.HR
                 if (DataObject.DataSet.Tables.IndexOf("Hr_Employee_Position_Temp_New") < 1)
                 {
                     string clause = string.Format("FR_KEY = '{0}'", Functions.PopulateString(DataObject.DataTable.Rows[0]["Fr_Key"].ToString()));
-                    table_comapre = GARRERIAMain.TableManager.GetTableByClause(DataObject.DataSet, "Hr_Employee_Position_Temp_New", "Tran_Status_Id", "Pr_Key", clause);
+                    table_comapre = GARRERIAMain.TableManager.LoadTableByCommand(DataObject.DataSet, "Hr_Employee_Position_Temp_New", "Tran_Status_Id", "Pr_Key", clause);
                 }
                 // The compare row is built only when the compare table has rows. Otherwise the
                 // grid keeps just the loaded records and no colouring handler is attached.
@@ -234,10 +234,10 @@ namespace GARRERIA.HRMUI.HR
 
             // This organisation id routes the organisation lookup to the staff-position list
             // instead of the plain position list.
-            m_Position_Id_For_PrOrg = GARRERIAMain.SystemVars.GetValue("PR_ORGANIZATION_POSITION_MAP_POSITION_BY_ORG").ToString();
+            m_Position_Id_For_PrOrg = GARRERIAMain.SystemVars.GetSystemVar("PR_ORGANIZATION_POSITION_MAP_POSITION_BY_ORG").ToString();
             // Convert.ToBoolean on a string accepts only "True" or "False" (any case, with
             // surrounding spaces). Any other setting value throws FormatException here.
-            m_isSelect = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("HR_EMP_TEMP_NEW_POSITION_EDIT").ToString());
+            m_isSelect = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("HR_EMP_TEMP_NEW_POSITION_EDIT").ToString());
         }
         public override void BindGrid()
         {
@@ -502,7 +502,7 @@ namespace GARRERIA.HRMUI.HR
                     // chosen, the position follows from it.
                     if (string.IsNullOrEmpty(((object)grid.GetValue(nrow, "EMPLOYEE_STAFF_ID_MAP_ID")).ToString().Trim()))
                     {
-                        DataTable tablepr = this.GARRERIAMain.TableManager.GetTableByClause(DataObject.DataSet, "Pr_Org_PosMap_@Pr_Org_Posittion_@POSITION@", "PR_ORGANIZATION_POSITION_MAP_ID_AD", Functions.PopulateString("POSITION_ID='" + ((object)grid.GetValue(nrow, "POSITION_ID")).ToString().Replace("'", "''") + "'"));
+                        DataTable tablepr = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, "Pr_Org_PosMap_@Pr_Org_Posittion_@POSITION@", "PR_ORGANIZATION_POSITION_MAP_ID_AD", Functions.PopulateString("POSITION_ID='" + ((object)grid.GetValue(nrow, "POSITION_ID")).ToString().Replace("'", "''") + "'"));
                         base.ProcessLookupColumn(sendgrid, textbox, "Pr_Org_PosMap_@Pr_Org_Posittion_@POSITION@", "PR_ORGANIZATION_POSITION_MAP_ID_AD", nrow, ncol, null, null);
                         // A different position clears the staff position and its dependent fields,
                         // so the two cannot disagree.
@@ -570,7 +570,7 @@ namespace GARRERIA.HRMUI.HR
                         // through the resource message instead of opening the editor.
                         if (id.Equals(string.Empty))
                         {
-                            throw new GARRERIAException(this.GARRERIAMain.ResourceManager.GetString("hr_employee", "msg_hr_employee"));
+                            throw new GARRERIAException(this.GARRERIAMain.ResourceManager.GetLocalizedText("hr_employee", "msg_hr_employee"));
                         }
                         // This record's Pr_Key is passed to the salary editor as its info key, so
                         // salary changes attach to this pending record.

@@ -143,7 +143,7 @@ namespace GARRERIA.HRMUI.HR
             , mHr_Employee_Priority.mOrganizationFilter
             , this.GARRERIAMain.GARRERIAPermission.GetAccessTypeEdit("VIEW_PR_ORGANIZATION") != "0");
             this.cComboCom1.Set(GARRERIA.HRMBusiness.HR.Hr_Employee_Leave_Status.GetEmployeeLeaveStatus(GARRERIAMain));
-            this.cComboCom1.ComboBox.EditValue = GARRERIAMain.SystemVars.GetLangID("306");
+            this.cComboCom1.ComboBox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("306");
             this.cComboCom2.Set(GARRERIAMain, "Dm_HR_Leave_Reason", DataObject.DataSet
             , "LEAVE_REASON_ID", "LEAVE_REASON_NAME", true
             , Base.Controls.ComboComType.LeaveAndLeaveReason
@@ -277,7 +277,7 @@ namespace GARRERIA.HRMUI.HR
             if (mHr_Employee_Priority.ChekInvalidEmployeeId(mtestEmp)==false)
             {
                 this.cNameIDCom1.txtID.EditValue = string.Empty;
-                this.cNameIDCom1.txtID.ErrorText = GARRERIAMain.ResourceManager.GetString("Valid_Empoyee","FRMHR_EMPLOYEE_PRIORITY_EDITDETAIL");
+                this.cNameIDCom1.txtID.ErrorText = GARRERIAMain.ResourceManager.GetLocalizedText("Valid_Empoyee","FRMHR_EMPLOYEE_PRIORITY_EDITDETAIL");
                 this.cNameIDCom1.txtID.Focus();
             }
         }

@@ -260,7 +260,7 @@ namespace GARRERIA.HRMUI.HR
             this.EndEdit();
             if (this.grid.ViewGrid.GetSelectedRows() == null)
             {
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("GetString", "Select_Row_ToDelete"));
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("GetString", "Select_Row_ToDelete"));
                 return;
             }
             //Update SO ROW
@@ -302,7 +302,7 @@ namespace GARRERIA.HRMUI.HR
                                     row["TIME_SHIFT_WORK"].ToString(),
                                     " - ",
                                     Convert.ToDateTime( row["DAY_WORK"]).ToString("dd/MM/yyyy")
-                                }) + "\n" + this.GARRERIAMain.ResourceManager.GetString("Xóa phiếu làm thêm giờ!", "DeleteConfirm"));
+                                }) + "\n" + this.GARRERIAMain.ResourceManager.GetLocalizedText("Xóa phiếu làm thêm giờ!", "DeleteConfirm"));
 
                             if (result == DialogResult.Yes)
                                 continue;
@@ -328,7 +328,7 @@ namespace GARRERIA.HRMUI.HR
                                     rowe["TIME_SHIFT_WORK"].ToString(),
                                     " - ",
                                     Convert.ToDateTime( rowe["DAY_WORK"]).ToString("dd/MM/yyyy")
-                                }) + "\n" + this.GARRERIAMain.ResourceManager.GetString("Xóa phiếu làm thêm giờ!", "DeleteConfirm"));
+                                }) + "\n" + this.GARRERIAMain.ResourceManager.GetLocalizedText("Xóa phiếu làm thêm giờ!", "DeleteConfirm"));
                             return;
                         }
                     this.DataObject.DeleteRow(rowe);
@@ -368,7 +368,7 @@ namespace GARRERIA.HRMUI.HR
                     if (!mHr_Employee_Priority.ChekInvalidEmployeeId(e.Value.ToString()))
                     {
                         e.Valid = false;
-                        e.ErrorText = this.GARRERIAMain.ResourceManager.GetString("Can_NOT_Select_This_Item", "Can_NOT_Select_This_Item") + " - " + e.Value.ToString();
+                        e.ErrorText = this.GARRERIAMain.ResourceManager.GetLocalizedText("Can_NOT_Select_This_Item", "Can_NOT_Select_This_Item") + " - " + e.Value.ToString();
                         grid.SetValue(rowHandle, CurrentColumn.FieldName, "");
                     }
                     else
@@ -524,7 +524,7 @@ namespace GARRERIA.HRMUI.HR
                         // VST_HR_EMPLOYEE_RESIGN is loaded into the DataSet only the first time it
                         // is needed; after that the copy already in the DataSet is reused.
                         if (this.DataObject.DataSet.Tables.IndexOf("VST_HR_EMPLOYEE_RESIGN") < 0)
-                            mTable = this.GARRERIAMain.TableManager.GetTable(this.DataObject.DataSet, "VST_HR_EMPLOYEE_RESIGN",
+                            mTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataObject.DataSet, "VST_HR_EMPLOYEE_RESIGN",
                                 Hr_Employee.TABLE_NAME, Hr_Employee.FIELD_EMPLOYEE_ID);
                         this.ProcessLookupColumn(gr, textbox, "VST_HR_EMPLOYEE_RESIGN", DataGrid.GetColumnCaption,
                             nrow, ncol, (new string[] { "EMPLOYEE_ID", "EMPLOYEE_NAME" }), (new string[] { "EMPLOYEE_ID", "EMPLOYEE_NAME" }));
@@ -533,7 +533,7 @@ namespace GARRERIA.HRMUI.HR
                         // This case uses the same employee table and the same returned columns as
                         // EMPLOYEE_ID.
                         if (this.DataObject.DataSet.Tables.IndexOf("VST_HR_EMPLOYEE_RESIGN") < 0)
-                            mTable = this.GARRERIAMain.TableManager.GetTable(this.DataObject.DataSet, "VST_HR_EMPLOYEE_RESIGN",
+                            mTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataObject.DataSet, "VST_HR_EMPLOYEE_RESIGN",
                                 Hr_Employee.TABLE_NAME, Hr_Employee.FIELD_EMPLOYEE_ID);
                         this.ProcessLookupColumn(gr, textbox, "VST_HR_EMPLOYEE_RESIGN", DataGrid.GetColumnCaption,
                             nrow, ncol, (new string[] { "TRAN_STATUS_ID", "HR_TRAN_STATUS_ID" }), (new string[] { "EMPLOYEE_ID", "EMPLOYEE_NAME" }));
@@ -774,7 +774,7 @@ namespace GARRERIA.HRMUI.HR
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("CanNotEditRow", "CanNotEditRowMessage"));
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("CanNotEditRow", "CanNotEditRowMessage"));
                 return;
             }
         }
@@ -786,7 +786,7 @@ namespace GARRERIA.HRMUI.HR
             // Create a new menu button
             DevExpress.XtraBars.BarButtonItem menu_button = new DevExpress.XtraBars.BarButtonItem();
             menu_button.Name = "LinkPrint";
-            menu_button.Caption = this.GARRERIAMain.MsgManager.GetMessage("FrmHr_Employee_Priority_PrintPopup");
+            menu_button.Caption = this.GARRERIAMain.MsgManager.Localize("FrmHr_Employee_Priority_PrintPopup");
 
             menu_button.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.itemPrint_Click);
 
@@ -1069,7 +1069,7 @@ namespace GARRERIA.HRMUI.HR
                 if (mHr_Employee_Priority.HasChanged())
                 {
                     DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(
-                                             this.GARRERIAMain.ResourceManager.GetString("Warning_Save_Data", "Warning_Save_Data_question"));
+                                             this.GARRERIAMain.ResourceManager.GetLocalizedText("Warning_Save_Data", "Warning_Save_Data_question"));
                     if (result == DialogResult.Yes)
                     {
                         this.UpdateRecord();
@@ -1136,7 +1136,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                 }
                 else
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("Khong_co_dong_data", "Chonlaidong"));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Khong_co_dong_data", "Chonlaidong"));
             }
             catch (GARRERIAException ex)
             {
@@ -1172,7 +1172,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                 }
                 else
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("Khong_co_dong_data", "Chonlaidong"));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Khong_co_dong_data", "Chonlaidong"));
             }
             catch (GARRERIAException ex)
             {
@@ -1212,7 +1212,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                 }
                 else
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("Khong_co_dong_data", "Chonlaidong"));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Khong_co_dong_data", "Chonlaidong"));
             }
             catch (GARRERIAException ex)
             {

@@ -97,15 +97,15 @@ namespace GARRERIA.HRMUI.HR
                 // Each lookup table is prepared only when absent, so reloading does not replace
                 // tables the combos are already bound to.
                 if (DataObject.DataSet.Tables.IndexOf(fld_hr_work_pos.TableName) < 0)
-                    GARRERIAMain.TableManager.PrepareTable(DataObject.DataSet, fld_hr_work_pos.TableName, fld_hr_emp.NameID, fld_hr_emp.Name);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, fld_hr_work_pos.TableName, fld_hr_emp.NameID, fld_hr_emp.Name);
                 if (DataObject.DataSet.Tables.IndexOf(fld_hr_emp.TableName) < 0)
-                    GARRERIAMain.TableManager.PrepareTable(DataObject.DataSet, fld_hr_emp.TableName, fld_hr_emp.NameID, fld_hr_emp.Name);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, fld_hr_emp.TableName, fld_hr_emp.NameID, fld_hr_emp.Name);
                 if (DataObject.DataSet.Tables.IndexOf(fld_hr_stru.TableName) < 0)
-                    GARRERIAMain.TableManager.PrepareTable(DataObject.DataSet, fld_hr_stru.TableName, fld_hr_emp.NameID, fld_hr_emp.Name);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, fld_hr_stru.TableName, fld_hr_emp.NameID, fld_hr_emp.Name);
                 if (DataObject.DataSet.Tables.IndexOf(fld_hr_emp_type.TableName) < 0)
-                    GARRERIAMain.TableManager.PrepareTable(DataObject.DataSet, fld_hr_emp_type.TableName, fld_hr_emp.NameID, fld_hr_emp.Name);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, fld_hr_emp_type.TableName, fld_hr_emp.NameID, fld_hr_emp.Name);
                 if (DataObject.DataSet.Tables.IndexOf(fld_hr_work_status.TableName) < 0)
-                    GARRERIAMain.TableManager.PrepareTable(DataObject.DataSet, fld_hr_work_status.TableName, fld_hr_emp.NameID, fld_hr_emp.Name);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, fld_hr_work_status.TableName, fld_hr_emp.NameID, fld_hr_emp.Name);
 
                 // Hr_Info has to be set before AddExcludedField, which reads its DataTable.
                 Hr_Info = (Hr_Employee_Infor)DataObject;
@@ -125,28 +125,28 @@ namespace GARRERIA.HRMUI.HR
             grid.SetDateColumn(Hr_Info.GetFieldInfo(fld_hr_cccd_eng_date.Name), "", "");
             grid.SetDateColumn(Hr_Info.GetFieldInfo(fld_hr_start_date.Name), "", "");
             grid.SetDateColumn(Hr_Info.GetFieldInfo(fld_hr_end_date.Name), "", "");
-            grid.SetLookupTextColumn(GARRERIAMain.FieldManager.GetInfo(Hr_Info.TableName, fld_hr_work_pos.NameID, DbType.String, false));
-            grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetInfo(Hr_Info.TableName, fld_hr_work_pos_name.Name, DbType.String, false)
+            grid.SetLookupTextColumn(GARRERIAMain.FieldManager.GetFieldInfo(Hr_Info.TableName, fld_hr_work_pos.NameID, DbType.String, false));
+            grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetFieldInfo(Hr_Info.TableName, fld_hr_work_pos_name.Name, DbType.String, false)
                 , Hr_Info.DataSet.Tables[fld_hr_work_pos.TableName], fld_hr_work_pos_name.NameID, fld_hr_work_pos_name.Name
                 , GARRERIA.Base.Controls.ComboComType.AutoComplete, false);
-            grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetInfo(Hr_Info.TableName, fld_hr_dept_name.Name, DbType.String, false)
+            grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetFieldInfo(Hr_Info.TableName, fld_hr_dept_name.Name, DbType.String, false)
                 , Hr_Info.DataSet.Tables[fld_hr_dept.TableName], fld_hr_dept_name.NameID, fld_hr_dept_name.Name
                 , GARRERIA.Base.Controls.ComboComType.AutoComplete, false);
-            grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetInfo(Hr_Info.TableName, fld_hr_stru_name.Name, DbType.String, false)
+            grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetFieldInfo(Hr_Info.TableName, fld_hr_stru_name.Name, DbType.String, false)
                 , Hr_Info.DataSet.Tables[fld_hr_stru.TableName], fld_hr_stru_name.NameID, fld_hr_stru_name.Name
                 , GARRERIA.Base.Controls.ComboComType.AutoComplete, false);
-            grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetInfo(Hr_Info.TableName, fld_hr_emp_type_name.Name, DbType.String, false)
+            grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetFieldInfo(Hr_Info.TableName, fld_hr_emp_type_name.Name, DbType.String, false)
                 , Hr_Info.DataSet.Tables[fld_hr_emp_type.TableName], fld_hr_emp_type_name.NameID, fld_hr_emp_type_name.Name
                 , GARRERIA.Base.Controls.ComboComType.AutoComplete, false);
-            grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetInfo(Hr_Info.TableName, fld_hr_work_status_name.Name, DbType.String, false)
+            grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetFieldInfo(Hr_Info.TableName, fld_hr_work_status_name.Name, DbType.String, false)
                 , Hr_Info.DataSet.Tables[fld_hr_work_status.TableName], fld_hr_work_status_name.NameID, fld_hr_work_status_name.Name
                 , GARRERIA.Base.Controls.ComboComType.AutoComplete, false);
-            grid.SetDateColumn(GARRERIAMain.FieldManager.GetInfo(Hr_Info.TableName, fld_hr_contract_effective_date.Name, DbType.Date, false), "", "");
-            grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetInfo(Hr_Info.TableName, fld_hr_contract_type_name.Name, DbType.String, false)
+            grid.SetDateColumn(GARRERIAMain.FieldManager.GetFieldInfo(Hr_Info.TableName, fld_hr_contract_effective_date.Name, DbType.Date, false), "", "");
+            grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetFieldInfo(Hr_Info.TableName, fld_hr_contract_type_name.Name, DbType.String, false)
                , Hr_Info.DataSet.Tables[fld_hr_contract_type.TableName], fld_hr_contract_type_name.NameID, fld_hr_contract_type_name.Name
                , GARRERIA.Base.Controls.ComboComType.TextAndDropDown, false);
-            grid.SetTextColumn(GARRERIAMain.FieldManager.GetInfo(Hr_Info.TableName, fld_hr_remark.Name, DbType.String, false), false, false);
-            grid.SetTextColumn(GARRERIAMain.FieldManager.GetInfo(Hr_Info.TableName, fld_hr_remark_pfm.Name, DbType.String, false), false, false);
+            grid.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo(Hr_Info.TableName, fld_hr_remark.Name, DbType.String, false), false, false);
+            grid.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo(Hr_Info.TableName, fld_hr_remark_pfm.Name, DbType.String, false), false, false);
             grid.BindData();
         }
 
@@ -206,18 +206,18 @@ namespace GARRERIA.HRMUI.HR
                             // Quotes are doubled before the value is joined into the filter text.
                             if ((txtID.txtID.EditValue.ToString().Length != 0) && (txtID.txtID.EditValue.ToString() != _Old_position))
                             {
-                                DataTable dt = GARRERIAMain.TableManager.PrepareTable(Hr_Info.DataSet, fld_hr_work_pos.TableName,
+                                DataTable dt = GARRERIAMain.TableManager.LoadTableByFilter(Hr_Info.DataSet, fld_hr_work_pos.TableName,
                                     Consts.sql_alias_trust + txtID.txtID.EditValue?.ToString().Replace("'", "''") + Consts.sql_alias_order);
                             }
                             else
                             {
-                                DataTable dt = GARRERIAMain.TableManager.PrepareTable(Hr_Info.DataSet, fld_hr_work_pos.TableName,
+                                DataTable dt = GARRERIAMain.TableManager.LoadTableByFilter(Hr_Info.DataSet, fld_hr_work_pos.TableName,
                                     Hr_Employee_Infor.CONST_PERIOD_DATE_STRING);
                             }
                         }
                         else
                         {
-                            DataTable dt = GARRERIAMain.TableManager.PrepareTable(Hr_Info.DataSet, fld_hr_work_pos.TableName,
+                            DataTable dt = GARRERIAMain.TableManager.LoadTableByFilter(Hr_Info.DataSet, fld_hr_work_pos.TableName,
                                 Hr_Employee_Infor.CONST_PERIOD_DATE_STRING);
                         }
                     }
@@ -250,18 +250,18 @@ namespace GARRERIA.HRMUI.HR
                         {
                             if ((txtID.txtID.EditValue.ToString().Length != 0) && (txtID.txtID.EditValue.ToString() != _Old_position))
                             {
-                                DataTable dt = GARRERIAMain.TableManager.PrepareTable(Hr_Info.DataSet, fld_hr_work_pos.TableName,
+                                DataTable dt = GARRERIAMain.TableManager.LoadTableByFilter(Hr_Info.DataSet, fld_hr_work_pos.TableName,
                                     Consts.sql_alias_trust + txtID.txtID.EditValue?.ToString().Replace("'", "''") + Consts.sql_alias_order);
                             }
                             else
                             {
-                                DataTable dt = GARRERIAMain.TableManager.PrepareTable(Hr_Info.DataSet, fld_hr_work_pos.TableName,
+                                DataTable dt = GARRERIAMain.TableManager.LoadTableByFilter(Hr_Info.DataSet, fld_hr_work_pos.TableName,
                                     Hr_Employee_Infor.CONST_PERIOD_DATE_STRING);
                             }
                         }
                         else
                         {
-                            DataTable dt = GARRERIAMain.TableManager.PrepareTable(Hr_Info.DataSet, fld_hr_work_pos.TableName,
+                            DataTable dt = GARRERIAMain.TableManager.LoadTableByFilter(Hr_Info.DataSet, fld_hr_work_pos.TableName,
                                 Hr_Employee_Infor.CONST_PERIOD_DATE_STRING);
                         }
                     }
@@ -504,7 +504,7 @@ namespace GARRERIA.HRMUI.HR
             }
             else
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("infoSelectRowEmpy", Resource_String.ResourceName));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("infoSelectRowEmpy", Resource_String.ResourceName));
             }
 
         }

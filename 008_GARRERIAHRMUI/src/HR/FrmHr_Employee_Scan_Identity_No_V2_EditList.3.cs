@@ -52,7 +52,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 // A missing or unconvertible ISCHECKED_SAVE_DATA_LOG value is swallowed here, so
                 // the data-log box then starts unchecked.
-                isChecked_Save_Data_Log = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("ISCHECKED_SAVE_DATA_LOG"));
+                isChecked_Save_Data_Log = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("ISCHECKED_SAVE_DATA_LOG"));
             }
             catch { }
             checkCom.CheckBox.Checked = isChecked_Save_Data_Log;
@@ -90,23 +90,23 @@ namespace GARRERIA.HRMUI.HR
                                     // The employee ID goes between lookups 294306 and 6511 to
                                     // build the list source. Here it is used only when it equals
                                     // idFilter.
-                                    GARRERIAMain.TableManager.ClearOldAndAssignNewData(tempImport.DataSet, "Org_Level_ID#1", Lookups.StringLookup.Get(294306) + (employeeIdField.txtID.EditValue != null ? employeeIdField.txtID.EditValue.ToString() : null) + Lookups.StringLookup.Get(6511));
+                                    GARRERIAMain.TableManager.LoadTableByFilter(tempImport.DataSet, "Org_Level_ID#1", Lookups.StringLookup.Get(294306) + (employeeIdField.txtID.EditValue != null ? employeeIdField.txtID.EditValue.ToString() : null) + Lookups.StringLookup.Get(6511));
                                 }
                                 else
                                 {
-                                    GARRERIAMain.TableManager.ClearOldAndAssignNewData(tempImport.DataSet, "Org_Level_ID#1", Lookups.StringLookup.Get(8117));
+                                    GARRERIAMain.TableManager.LoadTableByFilter(tempImport.DataSet, "Org_Level_ID#1", Lookups.StringLookup.Get(8117));
                                 }
                             }
                             else
                             {
 
-                                GARRERIAMain.TableManager.ClearOldAndAssignNewData(tempImport.DataSet, "Org_Level_ID#1", Lookups.StringLookup.Get(8117));
+                                GARRERIAMain.TableManager.LoadTableByFilter(tempImport.DataSet, "Org_Level_ID#1", Lookups.StringLookup.Get(8117));
                             }
 
                         }
                         else
                         {
-                            GARRERIAMain.TableManager.ClearOldAndAssignNewData(tempImport.DataSet, "Org_Level_ID#1", Lookups.StringLookup.Get(8117));
+                            GARRERIAMain.TableManager.LoadTableByFilter(tempImport.DataSet, "Org_Level_ID#1", Lookups.StringLookup.Get(8117));
                         }
                     }
                 }
@@ -155,21 +155,21 @@ namespace GARRERIA.HRMUI.HR
                                     // build the source for the Org_Level_ID#1 list. When no ID is
                                     // entered, the else branches use the fixed lookup 8117
                                     // instead.
-                                    GARRERIAMain.TableManager.ClearOldAndAssignNewData(tempImport.DataSet, "Org_Level_ID#1", Lookups.StringLookup.Get(294306) + (employeeIdField.txtID.EditValue != null ? employeeIdField.txtID.EditValue.ToString() : null) + Lookups.StringLookup.Get(6511));
+                                    GARRERIAMain.TableManager.LoadTableByFilter(tempImport.DataSet, "Org_Level_ID#1", Lookups.StringLookup.Get(294306) + (employeeIdField.txtID.EditValue != null ? employeeIdField.txtID.EditValue.ToString() : null) + Lookups.StringLookup.Get(6511));
                                 }
                                 else
                                 {
-                                    GARRERIAMain.TableManager.ClearOldAndAssignNewData(tempImport.DataSet, "Org_Level_ID#1", Lookups.StringLookup.Get(8117));
+                                    GARRERIAMain.TableManager.LoadTableByFilter(tempImport.DataSet, "Org_Level_ID#1", Lookups.StringLookup.Get(8117));
                                 }
                             }
                             else
                             {
-                                GARRERIAMain.TableManager.ClearOldAndAssignNewData(tempImport.DataSet, "Org_Level_ID#1", Lookups.StringLookup.Get(8117));
+                                GARRERIAMain.TableManager.LoadTableByFilter(tempImport.DataSet, "Org_Level_ID#1", Lookups.StringLookup.Get(8117));
                             }
                         }
                         else
                         {
-                            GARRERIAMain.TableManager.ClearOldAndAssignNewData(tempImport.DataSet, "Org_Level_ID#1", Lookups.StringLookup.Get(8117));
+                            GARRERIAMain.TableManager.LoadTableByFilter(tempImport.DataSet, "Org_Level_ID#1", Lookups.StringLookup.Get(8117));
                         }
                     }
                 }

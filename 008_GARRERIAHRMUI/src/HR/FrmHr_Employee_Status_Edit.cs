@@ -566,7 +566,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString(GARRERIA.HRMUI.Systems.HRMLanguageKey.ERROR_CTITLE,
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.HRMUI.Systems.HRMLanguageKey.ERROR_CTITLE,
                             GARRERIA.HRMUI.Systems.HRMLanguageKey.ERROR_CTITLE_ENG));
                         return;
                     }
@@ -639,10 +639,10 @@ namespace GARRERIA.HRMUI.HR
                 grid.ViewGrid.UpdateSummary();
                 int Num = grid.ViewGrid.DataRowCount;
 
-                if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString(HRMLanguageKey.CONFIRM,
+                if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(HRMLanguageKey.CONFIRM,
                     HRMLanguageKey.CONFIRM_ENG)) == (int)System.Windows.Forms.DialogResult.Yes)
                 {
-                    WaitingForm = new DevExpress.Utils.WaitDialogForm(HRMLanguageKey.LOADINGTITLE, GARRERIAMain.MsgManager.GetMessage(HRMLanguageKey.LOADING), new Size(400, 150));
+                    WaitingForm = new DevExpress.Utils.WaitDialogForm(HRMLanguageKey.LOADINGTITLE, GARRERIAMain.MsgManager.Localize(HRMLanguageKey.LOADING), new Size(400, 150));
                     DataTable mtable = null;
                     // InsertUpdateData returns the key of the saved batch and hands back the saved
                     // rows in mtable. An empty key is treated as nothing saved.
@@ -652,16 +652,16 @@ namespace GARRERIA.HRMUI.HR
                         this.pHr_Employee_Status_Edit.LoadData();
                         WaitingForm.Hide();
                         WaitingForm.Dispose();
-                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString(HRMLanguageKey.FASTADDSTATUS_SUCCESS, HRMLanguageKey.FASTADDSTATUS_SUCCESS_ENG));
+                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(HRMLanguageKey.FASTADDSTATUS_SUCCESS, HRMLanguageKey.FASTADDSTATUS_SUCCESS_ENG));
                         if (Convert.ToBoolean(this.GARRERIAMain.SystemVars.SHOW_REPORT))
                         {
-                            if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString(HRMLanguageKey.CONFIRM_PRINTEMPMOVEMENT,
+                            if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(HRMLanguageKey.CONFIRM_PRINTEMPMOVEMENT,
                                 HRMLanguageKey.CONFIRM_PRINTEMPMOVEMENT_ENG)) == (int)System.Windows.Forms.DialogResult.Yes)
                             {
                                 // This creates a second wait dialog in the same variable. It is
                                 // hidden and disposed on the paths below, together with the dialog
                                 // shown before the save.
-                                WaitingForm = new DevExpress.Utils.WaitDialogForm(HRMLanguageKey.LOADINGTITLE, GARRERIAMain.MsgManager.GetMessage(HRMLanguageKey.LOADING), new Size(400, 150));
+                                WaitingForm = new DevExpress.Utils.WaitDialogForm(HRMLanguageKey.LOADINGTITLE, GARRERIAMain.MsgManager.Localize(HRMLanguageKey.LOADING), new Size(400, 150));
                                 if (!string.IsNullOrEmpty(ID))
                                 {
                                     GARRERIA.HRMBusiness.HR.Hr_Employee_EStatus pr_Employee_Status = null;
@@ -757,12 +757,12 @@ namespace GARRERIA.HRMUI.HR
                             }
                         }
                         string[] infMail = new string[7];
-                        infMail[0] = this.GARRERIAMain.ResourceManager.GetString(HRMLanguageKey.NOTIFICATION_EMPLOYEESTATUS,
+                        infMail[0] = this.GARRERIAMain.ResourceManager.GetLocalizedText(HRMLanguageKey.NOTIFICATION_EMPLOYEESTATUS,
                                                                             HRMLanguageKey.NOTIFICATION_EMPLOYEESTATUS_ENG);
                         infMail[1] = HRMSystemConst.LBL_EMPLOYEE_ALERT;
                         infMail[2] = Num.ToString();
                         infMail[3] = HRMSystemConst.REPORTS_INBOX;
-                        infMail[4] = this.GARRERIAMain.ResourceManager.GetString(HRMLanguageKey.EMPLOYEESTATUS,
+                        infMail[4] = this.GARRERIAMain.ResourceManager.GetLocalizedText(HRMLanguageKey.EMPLOYEESTATUS,
                                                                             HRMLanguageKey.EMPLOYEESTATUS_TEXT);
                         infMail[5] = HRMSystemConst.C_EMPLOYEE_STATUS_GROUP;
                         infMail[6] = ID;
@@ -781,7 +781,7 @@ namespace GARRERIA.HRMUI.HR
                     {
                         WaitingForm.Hide();
                         WaitingForm.Dispose();
-                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString(HRMLanguageKey.NONE, HRMLanguageKey.NONE_EN));
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(HRMLanguageKey.NONE, HRMLanguageKey.NONE_EN));
                     }
                     WaitingForm.Hide();
                     WaitingForm.Dispose();

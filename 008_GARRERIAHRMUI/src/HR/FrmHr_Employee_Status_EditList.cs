@@ -248,7 +248,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     if (!mActionEditPermission.ListColumnEdit.Contains(mFocusedColumn.FieldName))
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(string.Format(GARRERIAMain.ResourceManager.GetString(StringTable.Get(403210), StringTable.Get(403305)), DataObject.TableName, mFocusedColumn.FieldName));
+                        GARRERIAMessageBox.ShowErrorMessage(string.Format(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(403210), StringTable.Get(403305)), DataObject.TableName, mFocusedColumn.FieldName));
                         e.Cancel = IntConstants.Get(669844) != 0;
                     }
                 }

@@ -280,11 +280,11 @@ namespace GARRERIA.HRMUI.HR
         private void createListStatus()
         {
             List<ItemCombobox> lstCode = new List<ItemCombobox>();
-            lstCode.Add(new ItemCombobox("sle_2", base.GARRERIAMain.ResourceManager.GetString("sle_2", "Thực tế")));
+            lstCode.Add(new ItemCombobox("sle_2", base.GARRERIAMain.ResourceManager.GetLocalizedText("sle_2", "Thực tế")));
 
-            lstCode.Add(new ItemCombobox("s-2", base.GARRERIAMain.ResourceManager.GetString("s-2", "Dự kiến")));
+            lstCode.Add(new ItemCombobox("s-2", base.GARRERIAMain.ResourceManager.GetLocalizedText("s-2", "Dự kiến")));
 
-            lstCode.Add(new ItemCombobox("6", base.GARRERIAMain.ResourceManager.GetString("6", "Chờ duyệt")));
+            lstCode.Add(new ItemCombobox("6", base.GARRERIAMain.ResourceManager.GetLocalizedText("6", "Chờ duyệt")));
 
             this.cbStatus.Set(lstCode);
             (this.cbStatus.ComboBox.EditValue) = ("sle_2");
@@ -346,7 +346,7 @@ namespace GARRERIA.HRMUI.HR
                 this.count_emp_print = 0;
                 // The wait dialog is shown while the ticked rows are collected and is hidden on
                 // both outcomes below.
-                this.dlgWait = new DevExpress.Utils.WaitDialogForm("Please Wait...", GARRERIAMain.ResourceManager.GetString("GARRERIAWaiting", "Processing..."), new Size(310, 50));
+                this.dlgWait = new DevExpress.Utils.WaitDialogForm("Please Wait...", GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIAWaiting", "Processing..."), new Size(310, 50));
                 this.emp_list = string.Empty;
                 string str = string.Empty;
                 this.emp_list_print = string.Empty;
@@ -478,7 +478,7 @@ namespace GARRERIA.HRMUI.HR
                     this.dlgWait.Dispose();
                     // Approval is offered only after the entries are saved, and the approval form
                     // opens for the same date range.
-                    var acceptQues = GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("AcceptEStatus", "Bạn có muốn duyệt cập nhật trạng thái hay không?"));
+                    var acceptQues = GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("AcceptEStatus", "Bạn có muốn duyệt cập nhật trạng thái hay không?"));
                     if (acceptQues == DialogResult.Yes)
                     {
                         FrmHr_Employee_EStatus frmEStatus = new FrmHr_Employee_EStatus(this.GARRERIAMain, mDay_Start, mDay_End);
@@ -558,7 +558,7 @@ namespace GARRERIA.HRMUI.HR
         private void btnNhatKy_Click(object sender, EventArgs e)
         {
             // The electronic status form opens only on Yes; No and Cancel do nothing.
-            if (GARRERIAMessageBox.ShowYesNoCancelMessage(this.GARRERIAMain.ResourceManager.GetString("AoutosenEStatus", "Có gửi thư mời c?")) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoCancelMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("AoutosenEStatus", "Có gửi thư mời c?")) == DialogResult.Yes)
             {
                 FrmHr_Employee_EStatus frmEStatus = new FrmHr_Employee_EStatus(this.GARRERIAMain, mDay_Start, mDay_End);
                 frmEStatus.Show();

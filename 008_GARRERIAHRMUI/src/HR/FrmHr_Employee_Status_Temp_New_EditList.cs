@@ -74,7 +74,7 @@ namespace GARRERIA.HRMUI.HR
                     // must exist by now or the indexer throws.
                     string sSql = StringJoiner.Concat(StringTable.Get(1727816), Functions.PopulateString(this.DataObject.DataTable.Rows[IntConstants.ReadInt(671616)][StringTable.Get(5781)].ToString()));
 
-                    tblOld = this.GARRERIAMain.TableManager.ExecuteQuery(this.DataObject.DataSet, StringTable.Get(1631432), StringTable.Get(23943), StringTable.Get(8117), sSql);
+                    tblOld = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataObject.DataSet, StringTable.Get(1631432), StringTable.Get(23943), StringTable.Get(8117), sSql);
                 }
 
                 // The row count is read from the dataset table by name, not from tblOld.

@@ -524,7 +524,7 @@ namespace GARRERIA.HRMUI.HR
 				// A null edit value gives DateTime.MinValue. A value that is not a date throws,
 				// and the catch below reports it.
 				this._poy_fdate = Convert.ToDateTime(dateFrom.DateTime.EditValue);
-				this.GARRERIAMain.WaitDialogShow(this.GARRERIAMain.ResourceManager.GetString(StringTable.Get(1723025), StringTable.Get(1723074)),
+				this.GARRERIAMain.WaitDialogShow(this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1723025), StringTable.Get(1723074)),
 					"AA2ALMCANSAKMPA0MG5MYE9HA", IntConstants.ReadInt(672440), IntConstants.ReadInt(672444));
 
 				_iCount = this._DataProcess.Import_CV_New(ref _sreturn, this._poy_fdate);

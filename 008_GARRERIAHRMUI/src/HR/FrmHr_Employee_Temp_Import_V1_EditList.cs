@@ -356,7 +356,7 @@ namespace GARRERIA.HRMUI.HR
                 // If the date editor is empty, Convert.ToDateTime(null) yields DateTime.MinValue,
                 // and that value is passed on as the effective date.
                 mUpdateDate = Convert.ToDateTime(date.DateTime.EditValue);
-                this.GARRERIAMain.WaitDialogShow(this.GARRERIAMain.ResourceManager.GetString("HR.UPDATING", "Updating..."), string.Empty);
+                this.GARRERIAMain.WaitDialogShow(this.GARRERIAMain.ResourceManager.GetLocalizedText("HR.UPDATING", "Updating..."), string.Empty);
                 // The constructor flag picks the source: the holding table by default, or JSON
                 // when the form was opened with IsJsonData set to true.
                 if (!_isJsonData)

@@ -154,7 +154,7 @@ namespace GARRERIA.HRMUI.HR
             // is saved.
             if (Check_Employee_Info() && is_edit)
             {
-                var result = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.MsgManager.GetValue("F7000000000000"));
+                var result = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.MsgManager.Localize("F7000000000000"));
 
                 if (result == DialogResult.Yes)
                 {
@@ -165,7 +165,7 @@ namespace GARRERIA.HRMUI.HR
                         // exception type leaves this method uncaught.
                         DialogResult = DialogResult.None;
                         SaveData();
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetValue("F1000000000002"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("F1000000000002"));
                         DialogResult = DialogResult.OK;
                         base.OnClosing(e);
                     }
@@ -233,7 +233,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     if (Hr_Employee_Infor.Check_Employee_Code(GARRERIAMain, strEmployeeCode, strEmployeeId))
                     {
-                        if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetValue("FRMHR_EMPLOYEE_INFO_MSG_EMP_CODE_1"), GARRERIAMain.ResourceManager.GetValue("FRMHR_EMPLOYEE_INFO_MSG_EMP_CODE_2")) == System.Windows.Forms.DialogResult.Yes)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("FRMHR_EMPLOYEE_INFO_MSG_EMP_CODE_1"), GARRERIAMain.ResourceManager.GetString("FRMHR_EMPLOYEE_INFO_MSG_EMP_CODE_2")) == System.Windows.Forms.DialogResult.Yes)
                             return;
                     }
                 }
@@ -242,7 +242,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     if (Hr_Employee_Infor.Check_Employee_Code_1(GARRERIAMain, strCardId, strEmployeeId))
                     {
-                        if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetValue("FRMHR_EMPLOYEE_INFO_MSG_EMP_CODE_5"), GARRERIAMain.ResourceManager.GetValue("FRMHR_EMPLOYEE_INFO_MSG_EMP_CODE_6")) == System.Windows.Forms.DialogResult.Yes)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("FRMHR_EMPLOYEE_INFO_MSG_EMP_CODE_5"), GARRERIAMain.ResourceManager.GetString("FRMHR_EMPLOYEE_INFO_MSG_EMP_CODE_6")) == System.Windows.Forms.DialogResult.Yes)
                             return;
                     }
                 }
@@ -252,7 +252,7 @@ namespace GARRERIA.HRMUI.HR
 
                     if (Hr_Employee_Infor.Check_Employee_Code_2(GARRERIAMain, strStaffAttendanceCode, strEmployeeId))
                     {
-                        if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetValue("FRMHR_EMPLOYEE_INFO_MSG_EMP_CODE_9"), GARRERIAMain.ResourceManager.GetValue("FRMHR_EMPLOYEE_INFO_MSG_EMP_CODE_8")) == System.Windows.Forms.DialogResult.Yes)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("FRMHR_EMPLOYEE_INFO_MSG_EMP_CODE_9"), GARRERIAMain.ResourceManager.GetString("FRMHR_EMPLOYEE_INFO_MSG_EMP_CODE_8")) == System.Windows.Forms.DialogResult.Yes)
                             return;
                     }
                 }
@@ -491,11 +491,11 @@ namespace GARRERIA.HRMUI.HR
                     // SAVE_AND_NEW saves without closing. Errors from any toolbar action are
                     // reported here and not rethrown, so the form stays open.
                     SaveData();
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetValue("F1000000000002"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("F1000000000002"));
                 }
                 else if (strItemName.Equals(GARRERIASecurityActionValue.SAVE_AND_CLOSE))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetValue("F1000000000002"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("F1000000000002"));
                 }
             }
             catch (GARRERIAException ex)

@@ -102,13 +102,13 @@ namespace GARRERIA.HRMUI.HR
         {
             AllowShowNote = true;
             base.LoadLayout(ftsmain);
-            btnApprove.ToolTip = ftsmain.ResourceManager.GetString("FrmHr_DataList", "Export_excel_data");
+            btnApprove.ToolTip = ftsmain.ResourceManager.GetLocalizedText("FrmHr_DataList", "Export_excel_data");
 
-            btnView.ToolTip = ftsmain.ResourceManager.GetString("FrmHr_DataList", "Review_resul");
+            btnView.ToolTip = ftsmain.ResourceManager.GetLocalizedText("FrmHr_DataList", "Review_resul");
 
-            btnAdd.ToolTip = ftsmain.ResourceManager.GetString("FrmHr_DataList", "Sent_email");
+            btnAdd.ToolTip = ftsmain.ResourceManager.GetLocalizedText("FrmHr_DataList", "Sent_email");
 
-            btnEdit.ToolTip = ftsmain.ResourceManager.GetString("FrmHr_DataList", "Delete_frole");
+            btnEdit.ToolTip = ftsmain.ResourceManager.GetLocalizedText("FrmHr_DataList", "Delete_frole");
 
             toolbar.EditVisible = BarItemVisibility.Never;
             toolbar.NewVisible = BarItemVisibility.Never;
@@ -442,7 +442,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_ViewInfo_Temp", "Fix_not_done"));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_ViewInfo_Temp", "Fix_not_done"));
                 }
             }
             catch (Exception ex)
@@ -460,10 +460,10 @@ namespace GARRERIA.HRMUI.HR
             var cRow_Checkes = DataObject.DataTable.Select(GARRERIA.HRMBusiness.HR.Hr_Employee_Info_Temp_New_View.Check_Select_Fielld_Name + " = true");
             if (cRow_Checkes.Count() <= 0)
             {
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString(GARRERIA.ShareBusiness.HR.Hr_Employee.TitleMsg, GARRERIA.ShareBusiness.HR.Hr_Employee.NotiCheckRow));
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.ShareBusiness.HR.Hr_Employee.TitleMsg, GARRERIA.ShareBusiness.HR.Hr_Employee.NotiCheckRow));
                 return;
             }
-            DialogResult result = GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_ViewInfo_Temp", "Approve_for_employee_](list_candidate1"));
+            DialogResult result = GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_ViewInfo_Temp", "Approve_for_employee_](list_candidate1"));
             if (result == System.Windows.Forms.DialogResult.Yes)
             {
                 foreach (DataRow cRow in cRow_Checkes)
@@ -505,7 +505,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                 }
 
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("FrmHr_Employee_ViewInfo_Temp", "Successal"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_ViewInfo_Temp", "Successal"));
                 // The grid is reloaded from the database so the period's rows are shown again.
                 LoadData();
             }
@@ -532,7 +532,7 @@ namespace GARRERIA.HRMUI.HR
                 // The first lookup passes the Portal value as its list parameter. The variable is
                 // later reused to hold the code filters.
                 string mail_list_wait = GARRERIA.ShareBusiness.HR.Hr_Employee.Portal;
-                DataTable DataMail = GARRERIAMain.TableManager.Run_SP(DataSet, GARRERIA.ShareBusiness.HR.Hr_Employee.NameTable_Send_Mail, GARRERIA.ShareBusiness.HR.Hr_Employee.ParamCode, GARRERIA.ShareBusiness.HR.Hr_Employee.ParamMailListWait, mail_list_wait);
+                DataTable DataMail = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, GARRERIA.ShareBusiness.HR.Hr_Employee.NameTable_Send_Mail, GARRERIA.ShareBusiness.HR.Hr_Employee.ParamCode, GARRERIA.ShareBusiness.HR.Hr_Employee.ParamMailListWait, mail_list_wait);
                 if (DataMail.Rows.Count > 0)
                 {
                     foreach (DataRow cRowMail in DataMail.Rows)
@@ -598,7 +598,7 @@ namespace GARRERIA.HRMUI.HR
                     // The code list is turned into a filter clause and sent as the list parameter
                     // to fetch those employees' addresses.
                     mail_list_wait = GARRERIA.ShareBusiness.HR.Hr_Employee.Filter_Code_In + GARRERIA.Base.Utilities.Functions.PopulateString(mail_to_codes);
-                    DataTable DataMail_list_to = GARRERIAMain.TableManager.Run_SP(DataSet, GARRERIA.ShareBusiness.HR.Hr_Employee.NameTable_Send_Mail_Employee, GARRERIA.ShareBusiness.HR.Hr_Employee.ParamCode, GARRERIA.ShareBusiness.HR.Hr_Employee.ParamMailListWait, mail_list_wait);
+                    DataTable DataMail_list_to = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, GARRERIA.ShareBusiness.HR.Hr_Employee.NameTable_Send_Mail_Employee, GARRERIA.ShareBusiness.HR.Hr_Employee.ParamCode, GARRERIA.ShareBusiness.HR.Hr_Employee.ParamMailListWait, mail_list_wait);
                     if (DataMail_list_to.Rows.Count > 0)
                     {
                         foreach (DataRow cRowMail in DataMail_list_to.Rows)
@@ -625,7 +625,7 @@ namespace GARRERIA.HRMUI.HR
                     // review manager codes.
                     mail_cc_codes = string.Join(",", mail_cc_codes.Split(',').ToList().Distinct<string>().ToArray<string>());
                     mail_list_wait = GARRERIA.ShareBusiness.HR.Hr_Employee.Filter_Code_In + GARRERIA.Base.Utilities.Functions.PopulateString(mail_cc_codes);
-                    DataTable DataMail_list_cc = GARRERIAMain.TableManager.Run_SP(DataSet, GARRERIA.ShareBusiness.HR.Hr_Employee.NameTable_Send_Mail_Hr_Admin, GARRERIA.ShareBusiness.HR.Hr_Employee.ParamCode, GARRERIA.ShareBusiness.HR.Hr_Employee.ParamMailListWait, mail_list_wait);
+                    DataTable DataMail_list_cc = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, GARRERIA.ShareBusiness.HR.Hr_Employee.NameTable_Send_Mail_Hr_Admin, GARRERIA.ShareBusiness.HR.Hr_Employee.ParamCode, GARRERIA.ShareBusiness.HR.Hr_Employee.ParamMailListWait, mail_list_wait);
                     if (DataMail_list_cc.Rows.Count > 0)
                     {
                         foreach (DataRow cRowMail in DataMail_list_cc.Rows)

@@ -34,7 +34,7 @@ namespace GARRERIA.HRMUI.HR
             this.mGARRERIAMain = garreriaMain;
             this.garreriaDataGrid1.ViewGrid.OptionsView.ShowAutoFilterRow = false;
             this.comboTableName.Set(Hr_List_DM_Import.GetListDmImport(this.mGARRERIAMain));
-            this.lbl_GhiSoEx.Text = this.mGARRERIAMain.ResourceManager.GetString("HR_IMP_DATA_FROM_EXCEL", "GHI SỔ NHẬT KÝ");
+            this.lbl_GhiSoEx.Text = this.mGARRERIAMain.ResourceManager.GetLocalizedText("HR_IMP_DATA_FROM_EXCEL", "GHI SỔ NHẬT KÝ");
         }
 
         public FrmHr_Import_Dm_From_Excel(GARRERIAMain garreriaMain, string table_name) : base(garreriaMain, true)
@@ -47,7 +47,7 @@ namespace GARRERIA.HRMUI.HR
             // With this constructor the catalog combo gets no list, so only the passed table name
             // is set as its value.
             this.comboTableName.ComboBox.EditValue = table_name;
-            this.lbl_GhiSoEx.Text = this.mGARRERIAMain.ResourceManager.GetString("HR_IMP_DATA_FROM_EXCEL", "GHI SỔ NHẬT KÝ");
+            this.lbl_GhiSoEx.Text = this.mGARRERIAMain.ResourceManager.GetLocalizedText("HR_IMP_DATA_FROM_EXCEL", "GHI SỔ NHẬT KÝ");
         }
 
         private void BrowseShowDetailDocument(object sender, EventArgs e)
@@ -72,7 +72,7 @@ namespace GARRERIA.HRMUI.HR
                     Filter = "Excel file *.xls|*.xls|*.xlsx|*.xlsx"
                 };
                 this.openFileDlg.FileOk += new CancelEventHandler(this.openFileDlg_FileOk);
-                this.openFileDlg.Title = this.mGARRERIAMain.ResourceManager.GetString("HR_IMP_DATA_FROM_EXCEL_TITLE_FILE_EXCEL", "Chọn file excel");
+                this.openFileDlg.Title = this.mGARRERIAMain.ResourceManager.GetLocalizedText("HR_IMP_DATA_FROM_EXCEL_TITLE_FILE_EXCEL", "Chọn file excel");
                 DialogResult result = this.openFileDlg.ShowDialog();
             }
             catch (Exception exception)
@@ -83,7 +83,7 @@ namespace GARRERIA.HRMUI.HR
 
         private void HR_IMP_IMP_DATA_FROM_EXCEL_BtnFormImportHRMInfo_Click(object sender, EventArgs e)
         {
-            WaitDialogForm form = new WaitDialogForm("Xin vui lòng chờ trong giây lát", this.mGARRERIAMain.ResourceManager.GetString("HR_IMP_DATA_FROM_EXCEL_MESS_PROCESS", "Đang nhập dữ liệu..."), new Size(300, 40));
+            WaitDialogForm form = new WaitDialogForm("Xin vui lòng chờ trong giây lát", this.mGARRERIAMain.ResourceManager.GetLocalizedText("HR_IMP_DATA_FROM_EXCEL_MESS_PROCESS", "Đang nhập dữ liệu..."), new Size(300, 40));
             // A wait dialog is created before any check, so every exit path below hides and
             // disposes it itself; a new early return must do the same.
             if (this.mPathFile.Length == 0)
@@ -91,7 +91,7 @@ namespace GARRERIA.HRMUI.HR
                 form.Hide();
                 form.Dispose();
                 this.Cursor = Cursors.Default;
-                GARRERIAMessageBox.ShowErrorMessage(this.mGARRERIAMain.MsgManager.GetLocalFormat("HR_IMP_DATA_FROM_EXCEL_MESS_NO_TABLE"));
+                GARRERIAMessageBox.ShowErrorMessage(this.mGARRERIAMain.MsgManager.Localize("HR_IMP_DATA_FROM_EXCEL_MESS_NO_TABLE"));
             }
             else
             {
@@ -151,7 +151,7 @@ namespace GARRERIA.HRMUI.HR
                                     this.textControl2.Textbox.EditValue = excel.num_addnew.ToString();
                                     this.textControl3.Textbox.EditValue = excel.num_modifi.ToString();
                                     this.textControl4.Textbox.EditValue = excel.num_notfound.ToString();
-                                    this.lbl_GhiSoEx.Text = this.mGARRERIAMain.ResourceManager.GetString("HR_IMP_EXCEL_INFO_RECORD", "Ghi sổ thành công================Số bản ghi:");
+                                    this.lbl_GhiSoEx.Text = this.mGARRERIAMain.ResourceManager.GetLocalizedText("HR_IMP_EXCEL_INFO_RECORD", "Ghi sổ thành công================Số bản ghi:");
                                     form.Hide();
                                     form.Dispose();
                                     this.Cursor = Cursors.Default;
@@ -189,7 +189,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 form.Hide();
                 form.Dispose();
-                GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetLocalFormat("HR_IMP_DATA_FROM_EXCEL_ERROR_NOT_COLUMN"));
+                GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("HR_IMP_DATA_FROM_EXCEL_ERROR_NOT_COLUMN"));
             }
         }
 
@@ -199,7 +199,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (!File.Exists(this.openFileDlg.FileName))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.mGARRERIAMain.MsgManager.GetLocalFormat("HR_IMP_DATA_FROM_EXCEL_NOT_FILE_EXCEL"));
+                    GARRERIAMessageBox.ShowErrorMessage(this.mGARRERIAMain.MsgManager.Localize("HR_IMP_DATA_FROM_EXCEL_NOT_FILE_EXCEL"));
                 }
                 else
                 {
@@ -223,7 +223,7 @@ namespace GARRERIA.HRMUI.HR
                     // into tblExcelColumn as a preview.
                     this.garreriaComboCom1.ComboBox.ItemIndex = 0;
                     this.sheetindex = 0;
-                    this.lbl_GhiSoEx.Text = this.mGARRERIAMain.ResourceManager.GetString("HR_IMP_DATA_FROM_CHOSE_SHEET", "Chọn sheet xem trước");
+                    this.lbl_GhiSoEx.Text = this.mGARRERIAMain.ResourceManager.GetLocalizedText("HR_IMP_DATA_FROM_CHOSE_SHEET", "Chọn sheet xem trước");
                 }
             }
             catch (Exception exception)

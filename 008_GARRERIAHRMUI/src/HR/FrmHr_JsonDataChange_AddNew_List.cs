@@ -309,7 +309,7 @@ namespace GARRERIA.HRMUI.HR
                             DataRow secproperty = Pr_Employee_Salary_Base_Sec_User.Check_Sec_User(GARRERIAMain, empcode);
                             if (secproperty == null)
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("SsusYouHaveNoRight", "SsusYouHaveNoRight"));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SsusYouHaveNoRight", "SsusYouHaveNoRight"));
                                 return;
                             }
                             DialogResult result = new PR.FrmPr_Employee_Salary_Base_New_EditList(GARRERIAMain, secproperty, empcode, TABLENAME, TABLE_CAPTION, false, data) { MdiParent = UI.ApplicationType.MainUI }.ShowDialog(this);
@@ -432,7 +432,7 @@ namespace GARRERIA.HRMUI.HR
                 // focused row and having a group row focused.
                 if(grid.ViewGrid.FocusedRowHandle < 0)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("SelectOnlyOneRow", "Notification"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SelectOnlyOneRow", "Notification"));
                     return;
                 }
                     
@@ -468,7 +468,7 @@ namespace GARRERIA.HRMUI.HR
                             DataRow secproperty = Pr_Employee_Salary_Base_Sec_User.Check_Sec_User(GARRERIAMain, empcode);
                             if (secproperty == null)
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("SsusYouHaveNoRight", "SsusYouHaveNoRight"));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SsusYouHaveNoRight", "SsusYouHaveNoRight"));
                                 return;
                             }
                             // Unlike the call in ShowFormEditor, this call passes an extra
@@ -552,7 +552,7 @@ namespace GARRERIA.HRMUI.HR
                     if (rows.Count() > 0)
                     {
                         if (GARRERIAMessageBox.ShowYesNoMessage(
-                        string.Format(GARRERIAMain.ResourceManager.GetString("DoYouWantToAcceptCountChangeJSON", "Bạn có muốn duyệt {0} thay đổi?"), rows.Count())) == DialogResult.Yes)
+                        string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("DoYouWantToAcceptCountChangeJSON", "Bạn có muốn duyệt {0} thay đổi?"), rows.Count())) == DialogResult.Yes)
                         {
                             // Ticked rows are approved only after the user answers Yes. The grid
                             // is not reloaded here, so status colours update only on the next

@@ -302,7 +302,7 @@ namespace GARRERIA.HRMUI.HR
                                 GARRERIAMain, odataobj.GetTimeKeepingType(EmployeeId));
                             if (SectionUserTable == null)
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("SYS", "NOT_SECTION_USER_NOT_ADD"));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SYS", "NOT_SECTION_USER_NOT_ADD"));
                                 return;
                             }
                             FrmPr_Employee_Salary_Base_New_EditList EditDetail = new FrmPr_Employee_Salary_Base_New_EditList(this.GARRERIAMain, SectionUserTable, odataobj.GetTimeKeepingType(EmployeeId), EmployeeId, departmentName, false, mUserPermission, false, 0);
@@ -440,7 +440,7 @@ namespace GARRERIA.HRMUI.HR
             try
             {
                 string fullName = ((DevExpress.XtraGrid.Views.Grid.GridView)this.grid.ViewGrid).GetFocusedRowCellValue("FULLNAME").ToString();
-                if (GARRERIAMessageBox.ShowYesNoMessage(string.Format(this.GARRERIAMain.ResourceManager.GetString("SYS", "UPDATE_TO_TARGET_TABLES"), fullName))
+                if (GARRERIAMessageBox.ShowYesNoMessage(string.Format(this.GARRERIAMain.ResourceManager.GetLocalizedText("SYS", "UPDATE_TO_TARGET_TABLES"), fullName))
                     == DialogResult.Yes)
                 {
                     // The employee id is read again from the focused row after the dialog. The

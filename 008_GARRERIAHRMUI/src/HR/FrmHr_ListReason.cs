@@ -58,7 +58,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 // Reason_ID is left empty here, so a caller reading it after a later cancel gets
                 // no stale value.
-                GARRERIAMessageBox.ShowInfoMessage(m_ftsmain.MsgManager.GetMessage("GARRERIA_INSERT_REASON"));
+                GARRERIAMessageBox.ShowInfoMessage(m_ftsmain.MsgManager.Localize("GARRERIA_INSERT_REASON"));
             }
         }
 

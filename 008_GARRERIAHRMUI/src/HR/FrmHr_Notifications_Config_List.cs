@@ -137,9 +137,9 @@ namespace GARRERIA.HRMUI.HR
                 // An empty result shows the success message. Any other text is shown after the
                 // warning header, one block per line break.
                 if (sResult.Equals(string.Empty))
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Info", "frm_Alert_Send_Success"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Info", "frm_Alert_Send_Success"));
                 else
-                    GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetString("Warning", "Send_Error"), "\r\n", sResult));
+                    GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("Warning", "Send_Error"), "\r\n", sResult));
             }
         }
 

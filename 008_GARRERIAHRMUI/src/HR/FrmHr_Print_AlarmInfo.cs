@@ -132,7 +132,7 @@ namespace GARRERIA.HRMUI.HR
             }
             catch { }
             DevExpress.Utils.WaitDialogForm dlg = null;
-            if (GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.ResourceManager.GetString("FrmHr_Print_AlarmInfo_00004", "GARRERIAMessageBox_CAPTION_WARNING"), "FrmHr_Print_AlarmInfo_00004") == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Print_AlarmInfo_00004", "GARRERIAMessageBox_CAPTION_WARNING"), "FrmHr_Print_AlarmInfo_00004") == DialogResult.Yes)
             {
                 List<string> list_cc = new List<string>();
                 // Only the SELREBEX customer is asked for extra CC recipients. Cancelling that
@@ -401,12 +401,12 @@ namespace GARRERIA.HRMUI.HR
                             (hr_employee_alarm as ObjectBase).EndEdit();
                         }
                         if (dlg != null) { dlg.Hide(); dlg.Dispose(); }
-                        GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString("FrmHr_HRList_Employee_00099", "FrmHr_HRList_Employee_00080"));
+                        GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_HRList_Employee_00099", "FrmHr_HRList_Employee_00080"));
                     }
                     catch (Exception ex)
                     {
                         if (dlg != null) { dlg.Hide(); dlg.Dispose(); }
-                        GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString("FrmHr_HRList_Employee_00100", "FrmHr_HRList_Employee_00081"));
+                        GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_HRList_Employee_00100", "FrmHr_HRList_Employee_00081"));
                         GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
                     }
 

@@ -269,7 +269,7 @@ namespace GARRERIA.HRMUI.HR
                // Cancel.
                if (!permission.ListColumnEdit.Contains(fcolumn.FieldName))
                {
-                  GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(string.Format(GARRERIAMain.ResourceManager.GetString("GARRERIAMessage", "HavePermissionEdit"), DataObject.TableName, fcolumn.FieldName));
+                  GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIAMessage", "HavePermissionEdit"), DataObject.TableName, fcolumn.FieldName));
                   e.Cancel = Lookups.IntLookup.Get(686472) == 0 ? false : true;
                }
             }

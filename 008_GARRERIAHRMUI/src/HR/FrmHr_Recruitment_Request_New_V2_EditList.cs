@@ -338,7 +338,7 @@ namespace GARRERIA.HRMUI.HR
             {
 
                 this.GARRERIAMain.ExceptionManager.ProcessException(ex);
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("GARRERIA.HR.00397") + "\r\n" + ex.ToString());
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("GARRERIA.HR.00397") + "\r\n" + ex.ToString());
             }
         }
         private void btnApprove_Click(object sender, EventArgs e)
@@ -372,7 +372,7 @@ namespace GARRERIA.HRMUI.HR
             {
 
                 this.GARRERIAMain.ExceptionManager.ProcessException(ex);
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("GARRERIA.HR.00397") + "\r\n" + ex.ToString());
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("GARRERIA.HR.00397") + "\r\n" + ex.ToString());
             }
         }
         private void btnCancel_Click(object sender, EventArgs e)
@@ -406,7 +406,7 @@ namespace GARRERIA.HRMUI.HR
             {
 
                 this.GARRERIAMain.ExceptionManager.ProcessException(ex);
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("GARRERIA.HR.00397") + "\r\n" + ex.ToString());
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("GARRERIA.HR.00397") + "\r\n" + ex.ToString());
             }
         }
         private void btnRefreshData_Click(object sender, EventArgs e)
@@ -534,7 +534,7 @@ namespace GARRERIA.HRMUI.HR
             catch (Exception ex)
             {
                 this.GARRERIAMain.ExceptionManager.ProcessException(ex);
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("GARRERIA.HR.00401") + "\r\n" + ex.ToString());
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("GARRERIA.HR.00401") + "\r\n" + ex.ToString());
             }
         }
         #endregion

@@ -33,7 +33,7 @@ namespace GARRERIA.HRMUI.HR
         {
 
             waitDialog = new WaitDialogForm("HR.LABEL.LOADING_DATA",
-                this.GARRERIAMain.ResourceManager.GetString("VS_LIB.FRM_TEST", "HPM_LABEL_LOADING_DATA"),
+                this.GARRERIAMain.ResourceManager.GetLocalizedText("VS_LIB.FRM_TEST", "HPM_LABEL_LOADING_DATA"),
                     new Size(360, 120));
 
             try

@@ -95,11 +95,11 @@ namespace GARRERIA.HRMUI.HR
                 // Success is reported only if the update returns without throwing; any exception
                 // shows the failure message with its text.
                 employeeViewQuick.Update_Start_Date_Contract_Position();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("HRM_MSG_UPDATE_DATAOK"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("HRM_MSG_UPDATE_DATAOK"));
             }
             catch (Exception exp)
             {
-                GARRERIAMessageBox.ShowErrorMessage(Functions.GetString(GARRERIAMain.MsgManager.GetMessage("HRM_MSG_UPDATE_DATA_FAIL"), "", exp.Message));
+                GARRERIAMessageBox.ShowErrorMessage(Functions.GetString(GARRERIAMain.MsgManager.Localize("HRM_MSG_UPDATE_DATA_FAIL"), "", exp.Message));
                 GARRERIAMain.ExceptionManager.ShowException(exp);
             }
         }
@@ -204,7 +204,7 @@ namespace GARRERIA.HRMUI.HR
                 // data row to read the employee ID from; stop before reading it.
                 if (grid.ViewGrid.FocusedRowHandle < 0)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("IN_NOT_SELECT_RECORD"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("IN_NOT_SELECT_RECORD"));
                     return;
                 }
                 string Hr_Employee_Id = grid.ViewGrid.GetFocusedDataRow()["TTCB_ID"].ToString();

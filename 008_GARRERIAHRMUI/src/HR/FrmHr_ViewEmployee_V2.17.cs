@@ -18,7 +18,7 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                this.GARRERIAMain.WaitDialogShow(this.GARRERIAMain.ResourceManager.GetLocalizedString("3.1.14.1.8"), "", MsgIcon.Infomation, FormWaitDialogAnimationType.Ellipse);
+                this.GARRERIAMain.WaitDialogShow(this.GARRERIAMain.ResourceManager.GetString("3.1.14.1.8"), "", MsgIcon.Infomation, FormWaitDialogAnimationType.Ellipse);
                 Hr_Employee_Infor c = new Hr_Employee_Infor(this.GARRERIAMain);
                 // Setting a primary key lets Rows.Find look up an employee by ID. Without it, Find
                 // throws.
@@ -140,7 +140,7 @@ namespace GARRERIA.HRMUI.HR
                         lstDeletedID.Add(row[Hr_EmployeeMore_Base.Hr_EmployeeID.DataTableField].ToString().Trim());
                     }
                 }
-                this.GARRERIAMain.WaitDialogShow(this.GARRERIAMain.ResourceManager.GetLocalizedString("3.1.14.2.9"), "", MsgIcon.Infomation, FormWaitDialogAnimationType.Ellipse);
+                this.GARRERIAMain.WaitDialogShow(this.GARRERIAMain.ResourceManager.GetString("3.1.14.2.9"), "", MsgIcon.Infomation, FormWaitDialogAnimationType.Ellipse);
                 // This flag is set on the object before saving so that UpdateData can treat this
                 // save as an address update.
                 c.isUpdateAddress = true;
@@ -152,7 +152,7 @@ namespace GARRERIA.HRMUI.HR
                     // The wait dialog is hidden before the message box so the message is not left
                     // behind it.
                     this.GARRERIAMain.WaitDialogHide();
-                    GARRERIAMessageBox.ShowInfoMessage(string.Concat(this.GARRERIAMain.ResourceManager.GetLocalizedString("3.1.14.3.10"), string.Join(Environment.NewLine, lstDeletedID)));
+                    GARRERIAMessageBox.ShowInfoMessage(string.Concat(this.GARRERIAMain.ResourceManager.GetString("3.1.14.3.10"), string.Join(Environment.NewLine, lstDeletedID)));
                     Clipboard.SetText(string.Join(Environment.NewLine, lstDeletedID));
                 }
             }
@@ -177,7 +177,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     // A missing or non-boolean setting throws, which is swallowed here, so the
                     // flag stays false and the first-version scan screen opens.
-                    Users = Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetValue("3.1.14.4.11").ToString());
+                    Users = Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVar("3.1.14.4.11").ToString());
                 }
                 catch
                 {

@@ -250,7 +250,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     // If the HRMFTS system value is missing or not a boolean, the conversion error
                     // is swallowed and the older editor is used.
-                    isdeloy = Convert.ToBoolean((GARRERIAMain).SystemVars.GetGARRERIASystem("HRMFTS"));
+                    isdeloy = Convert.ToBoolean((GARRERIAMain).SystemVars.GetSystemVar("HRMFTS"));
                 }
                 catch { }
                 // Thay form detail

@@ -101,7 +101,7 @@ namespace GARRERIA.HRMUI.HR
         {
             List<ItemCombobox> lacs3 = new List<ItemCombobox>();
             // An entry with a blank key always comes first, ahead of the pay levels.
-            lacs3.Add(new ItemCombobox("", GARRERIAMain.ResourceManager.GetString("Hr_Employee_Gender__", "")));
+            lacs3.Add(new ItemCombobox("", GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Employee_Gender__", "")));
             foreach (DataRow dt in employeeViewQuick.DataSet.Tables["GridList"].Rows)
             {
                 // Only rows with IsPublic set are listed. Convert.ToBoolean throws on a DBNull
@@ -127,40 +127,40 @@ namespace GARRERIA.HRMUI.HR
             }
             // The fixed options always follow the pay levels, so their position in the list
             // depends on how many public levels there are.
-            lacs3.Add(new ItemCombobox("1", GARRERIAMain.ResourceManager.GetString("Hr_Employee_Gender_1", "Nam")));
-            lacs3.Add(new ItemCombobox("0", GARRERIAMain.ResourceManager.GetString("Hr_Employee_Gender_0", "Nữ")));
-            lacs3.Add(new ItemCombobox("FormatCermonyBirthday", GARRERIAMain.ResourceManager.GetString("DBNULL_FormatCermonyBirthday", "Ngày SN (dd/MM)")));
-            lacs3.Add(new ItemCombobox("FormatCermonyBirthday_VN_Q", GARRERIAMain.ResourceManager.GetString("DBNULL_FormatCermonyBirthday_VN_Q", "Ngày SN AL (dd/MM)")));
-            lacs3.Add(new ItemCombobox("FormatCermonyBirthday_VN_M", GARRERIAMain.ResourceManager.GetString("DBNULL_FormatCermonyBirthday_VN_M", "Tháng SN (MM)")));
-            lacs3.Add(new ItemCombobox("FormatCermonyOnboard_VN_M", GARRERIAMain.ResourceManager.GetString("DBNULL_FormatCermonyOnboard_VN_M", "Tháng vào làm (MM)")));
-            lacs3.Add(new ItemCombobox("AccountNumber", GARRERIAMain.ResourceManager.GetString("DBNULL_AccountNumber", "Số TK (AC)")));
-            lacs3.Add(new ItemCombobox("Onboard_Day_Month_Year", GARRERIAMain.ResourceManager.GetString("DBNULL_Onboard_Day_Month_Year", "Ngày MM YYYY - vào công ty")));
-            lacs3.Add(new ItemCombobox("TotalInsurance", GARRERIAMain.ResourceManager.GetString("DBNULL_TotalInsurance", "Tổng lương bảo hiểm")));
-            lacs3.Add(new ItemCombobox("HRM_Payroll_InitOther", GARRERIAMain.ResourceManager.GetString("DBNULL_HRM_Payroll_InitOther", "Constance Công Khác")));
-            lacs3.Add(new ItemCombobox("HRM_Payroll_Init", GARRERIAMain.ResourceManager.GetString("DBNULL_HRM_Payroll_Init", "Constance Bảng Lương")));
-            lacs3.Add(new ItemCombobox("vi-VN", GARRERIAMain.ResourceManager.GetString("DBNULL_vi-VN", "Việt Nam")));
-            lacs3.Add(new ItemCombobox("Sal_CapacityEmployee", GARRERIAMain.ResourceManager.GetString("DBNULL_Sal_CapacityEmployee", "Năng lực nhân viên")));
-            lacs3.Add(new ItemCombobox("Hr_Daily_EmployeeImage", GARRERIAMain.ResourceManager.GetString("DBNULL_Hr_Daily_EmployeeImage", "Hình ảnh (Y/N)")));
-            lacs3.Add(new ItemCombobox("Hr_Daily_EmployeeImage1", GARRERIAMain.ResourceManager.GetString("DBNULL_Hr_Daily_EmployeeImage1", "Hình ảnh (Y/N)")));
+            lacs3.Add(new ItemCombobox("1", GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Employee_Gender_1", "Nam")));
+            lacs3.Add(new ItemCombobox("0", GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Employee_Gender_0", "Nữ")));
+            lacs3.Add(new ItemCombobox("FormatCermonyBirthday", GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_FormatCermonyBirthday", "Ngày SN (dd/MM)")));
+            lacs3.Add(new ItemCombobox("FormatCermonyBirthday_VN_Q", GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_FormatCermonyBirthday_VN_Q", "Ngày SN AL (dd/MM)")));
+            lacs3.Add(new ItemCombobox("FormatCermonyBirthday_VN_M", GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_FormatCermonyBirthday_VN_M", "Tháng SN (MM)")));
+            lacs3.Add(new ItemCombobox("FormatCermonyOnboard_VN_M", GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_FormatCermonyOnboard_VN_M", "Tháng vào làm (MM)")));
+            lacs3.Add(new ItemCombobox("AccountNumber", GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_AccountNumber", "Số TK (AC)")));
+            lacs3.Add(new ItemCombobox("Onboard_Day_Month_Year", GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_Onboard_Day_Month_Year", "Ngày MM YYYY - vào công ty")));
+            lacs3.Add(new ItemCombobox("TotalInsurance", GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_TotalInsurance", "Tổng lương bảo hiểm")));
+            lacs3.Add(new ItemCombobox("HRM_Payroll_InitOther", GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_HRM_Payroll_InitOther", "Constance Công Khác")));
+            lacs3.Add(new ItemCombobox("HRM_Payroll_Init", GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_HRM_Payroll_Init", "Constance Bảng Lương")));
+            lacs3.Add(new ItemCombobox("vi-VN", GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_vi-VN", "Việt Nam")));
+            lacs3.Add(new ItemCombobox("Sal_CapacityEmployee", GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_Sal_CapacityEmployee", "Năng lực nhân viên")));
+            lacs3.Add(new ItemCombobox("Hr_Daily_EmployeeImage", GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_Hr_Daily_EmployeeImage", "Hình ảnh (Y/N)")));
+            lacs3.Add(new ItemCombobox("Hr_Daily_EmployeeImage1", GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_Hr_Daily_EmployeeImage1", "Hình ảnh (Y/N)")));
             comboTwo.Set(lacs3, "strty", 0, 0);
             // The saved value is applied after the list is filled so that it can match an entry.
             comboTwo.ComboBox.EditValue = comboValue;
             // The second argument of each lookup is the fallback text used when no resource is
             // found.
-            buttonOne.ToolTip = GARRERIAMain.ResourceManager.GetString("DBNULL_garreriaButtonClearGroup", "Bỏ hêt nhóm đang chọn");
-            buttonTwo.ToolTip = GARRERIAMain.ResourceManager.GetString("DBNULL_garreriaButtonDelete", "Xóa nhân viên đang chọn");
-            buttonFour.ToolTip = GARRERIAMain.ResourceManager.GetString("DBNULL_garreriaButtonCalculatorSalaryLevel", "Tính hệ số lương theo mức lương");
-            buttonTen.ToolTip = GARRERIAMain.ResourceManager.GetString("DBNULL_garreriaButton11", "HR_Employee_RanDomImages");
-            buttonEleven.ToolTip = GARRERIAMain.ResourceManager.GetString("DBNULL_garreriaButton9", "IMPORT_HINH");
-            buttonTwelve.ToolTip = GARRERIAMain.ResourceManager.GetString("DBNULL_garreriaButton4", "Tra Cứu TMS");
-            buttonThirteen.ToolTip = GARRERIAMain.ResourceManager.GetString("DBNULL_garreriaButton26", "Cấu hình hệ số lương");
-            buttonFifteen.ToolTip = GARRERIAMain.ResourceManager.GetString("DBNULL_garreriaButton31", "CÔNG CHUẨN");
-            buttonSixteen.ToolTip = GARRERIAMain.ResourceManager.GetString("DBNULL_garreriaButton23", "Thiết kế cho in ấn");
-            buttonTwenty.ToolTip = GARRERIAMain.ResourceManager.GetString("DBNULL_btnReloadData", "Tải lại dữ liệu");
-            firstMenuItem.Text = GARRERIAMain.ResourceManager.GetString("DBNULL_mnuChonMenu", "Chọn cột");
-            menuItem19.Text = GARRERIAMain.ResourceManager.GetString("DBNULL_mnuLuuMauCot", "Lưu mẫu cột");
-            menuItem20.Text = GARRERIAMain.ResourceManager.GetString("DBNULL_mnuCapNhatMauCot", "Cập nhật mẫu cột");
-            fourthMenuItem.Text = GARRERIAMain.ResourceManager.GetString("DBNULL_mnuXoaMauCot", "Xóa mẫu cột đang chọn");
+            buttonOne.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_garreriaButtonClearGroup", "Bỏ hêt nhóm đang chọn");
+            buttonTwo.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_garreriaButtonDelete", "Xóa nhân viên đang chọn");
+            buttonFour.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_garreriaButtonCalculatorSalaryLevel", "Tính hệ số lương theo mức lương");
+            buttonTen.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_garreriaButton11", "HR_Employee_RanDomImages");
+            buttonEleven.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_garreriaButton9", "IMPORT_HINH");
+            buttonTwelve.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_garreriaButton4", "Tra Cứu TMS");
+            buttonThirteen.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_garreriaButton26", "Cấu hình hệ số lương");
+            buttonFifteen.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_garreriaButton31", "CÔNG CHUẨN");
+            buttonSixteen.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_garreriaButton23", "Thiết kế cho in ấn");
+            buttonTwenty.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_btnReloadData", "Tải lại dữ liệu");
+            firstMenuItem.Text = GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_mnuChonMenu", "Chọn cột");
+            menuItem19.Text = GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_mnuLuuMauCot", "Lưu mẫu cột");
+            menuItem20.Text = GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_mnuCapNhatMauCot", "Cập nhật mẫu cột");
+            fourthMenuItem.Text = GARRERIAMain.ResourceManager.GetLocalizedText("DBNULL_mnuXoaMauCot", "Xóa mẫu cột đang chọn");
         }
     }
 }

@@ -67,7 +67,7 @@ namespace GARRERIA.HRMUI.HR
             base.LoadLayout(ftsmain);
             // The setting is kept as text and must parse as a boolean. Any other stored value
             // makes Convert.ToBoolean throw while the layout loads.
-            this._chkmail.CheckBox.Checked = Convert.ToBoolean(GARRERIAMain.SystemVars.ModuleName("CheckSendMail").ToString());
+            this._chkmail.CheckBox.Checked = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("CheckSendMail").ToString());
         }
 		public override void PreviewTransaction()
 		{
@@ -122,7 +122,7 @@ namespace GARRERIA.HRMUI.HR
         private void BtnDel_Click(object sender, EventArgs e)
         {
             // Sending mail needs a Yes answer. With No, nothing is built or sent.
-            DialogResult result = GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.I_GET_RESSOURCE("FrmHr_Warning_Contract_Exp_Print.ResourceManager.Update", "FrmHr_Warning_Contract_Exp_Print.ResourceManager.Currfunction"));
+            DialogResult result = GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Warning_Contract_Exp_Print.ResourceManager.Update", "FrmHr_Warning_Contract_Exp_Print.ResourceManager.Currfunction"));
             if (result == System.Windows.Forms.DialogResult.Yes)
             {
                 TransactionOutputObject dtran = listReport.SelectedItem as TransactionOutputObject;
@@ -186,11 +186,11 @@ namespace GARRERIA.HRMUI.HR
                         }
                         // This confirmation is shown whenever no exception occurred, including
                         // when no address was found and nothing was sent.
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.I_GET_RESSOURCE("FrmHr_Warning_Contract_Exp_Print.ResourceManager.display", "FrmHr_Warning_Contract_Exp_Print.ResourceManager.Currfunction"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Warning_Contract_Exp_Print.ResourceManager.display", "FrmHr_Warning_Contract_Exp_Print.ResourceManager.Currfunction"));
                     }
                     catch (Exception e2)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.I_GET_RESSOURCE("FrmHr_Warning_Contract_Exp_Print.ResourceManager.sendEmailError", "FrmHr_Warning_Contract_Exp_Print.ResourceManager.Currfunction"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Warning_Contract_Exp_Print.ResourceManager.sendEmailError", "FrmHr_Warning_Contract_Exp_Print.ResourceManager.Currfunction"));
                         GARRERIAMain.ExceptionManager.BackgroundProcessException(e2);
                     }
                 }

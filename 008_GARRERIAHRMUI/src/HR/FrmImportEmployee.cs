@@ -72,7 +72,7 @@ namespace GARRERIA.HRMUI.HR
         {
             DsSource = new DataSet();
             DsDestination = new DataSet();
-            DataTable dataTableSourceHr_Employee_Info_View = GARRERIAMain.TableManager.AddTable(DsSource, HrmDbConst.TableName.Hr_Employee_Info_View, HrmDbConst.TableName.Hr_Employee_Info_View + "" + 0);
+            DataTable dataTableSourceHr_Employee_Info_View = GARRERIAMain.TableManager.LoadTableByFilter(DsSource, HrmDbConst.TableName.Hr_Employee_Info_View, HrmDbConst.TableName.Hr_Employee_Info_View + "" + 0);
         }
         /// <summary>
         /// cbo_Data lists the configured target tables by code and name. Its EditValue is the table
@@ -126,7 +126,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (!File.Exists(dialog.FileName))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(HrmDbConst.MessageCode.BAS00063));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(HrmDbConst.MessageCode.BAS00063));
                     return;
                 }
                 System.Data.DataTable dataTableSheets = GARRERIA.MainUI.Customize.ImportSecurities.GetExcelSheetNames(dialog.FileName);
@@ -203,17 +203,17 @@ namespace GARRERIA.HRMUI.HR
                 // before any use of dialog.FileName.
                 if (dialog == null || !File.Exists(dialog.FileName))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(HrmDbConst.MessageCode.BAS00063));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(HrmDbConst.MessageCode.BAS00063));
                     return;
                 }
                 if (StringEnum.IsStringNullOrEmpty(this.cbo_Data.ComboBox.EditValue.ToString()))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(HrmDbConst.MessageCode.HRM01341));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(HrmDbConst.MessageCode.HRM01341));
                     return;
                 }
                 if (StringEnum.IsStringNullOrEmpty(this.cbo_SheetSource.ComboBox.EditValue.ToString()))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(HrmDbConst.MessageCode.HRM03985));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(HrmDbConst.MessageCode.HRM03985));
                     return;
                 }
            
@@ -284,7 +284,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (!File.Exists(dialog.FileName))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(HrmDbConst.MessageCode.BAS00063));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(HrmDbConst.MessageCode.BAS00063));
                     return;
                 }
                 BuildComboboxSource();
@@ -303,7 +303,7 @@ namespace GARRERIA.HRMUI.HR
             string sheetName = (string)this.cbo_Data.ComboBox.EditValue;
             // Reloads the mapping rows, keeping only fields of the selected target table that have
             // a non-empty EocValue.
-            System.Data.DataTable sourceTable = GARRERIAMain.TableManager.AddTable(DsSource, HrmDbConst.TableName.ExcelSheet,
+            System.Data.DataTable sourceTable = GARRERIAMain.TableManager.LoadTableByFilter(DsSource, HrmDbConst.TableName.ExcelSheet,
                 "Table_Name = '" + EscapeFilterValue(sheetName) + "' and EocValue is not null and EocValue<>''");
             string[] columnArray = new string[DsSource.Tables[HrmDbConst.TableName.ExcelSheet].Rows.Count - 1];
             int i = 0;
@@ -439,8 +439,8 @@ namespace GARRERIA.HRMUI.HR
             {
                 DataSet temp = new DataSet(HrmDbConst.TableName.ExcelTable);
                 string sheetname = (string)this.cbo_Data.ComboBox.EditValue;
-                System.Data.DataTable dataTableExportField = GARRERIAMain.TableManager.AddTable(temp, HrmDbConst.TableName.Hr_Employee_Info_View, "Table_Name = '" + EscapeFilterValue(sheetname) + "'");
-                System.Data.DataTable dataTableExport = GARRERIAMain.TableManager.AddTable(temp, HrmDbConst.TableName.ExcelSheet, "Table_Name = '" + EscapeFilterValue(sheetname) + "'");
+                System.Data.DataTable dataTableExportField = GARRERIAMain.TableManager.LoadTableByFilter(temp, HrmDbConst.TableName.Hr_Employee_Info_View, "Table_Name = '" + EscapeFilterValue(sheetname) + "'");
+                System.Data.DataTable dataTableExport = GARRERIAMain.TableManager.LoadTableByFilter(temp, HrmDbConst.TableName.ExcelSheet, "Table_Name = '" + EscapeFilterValue(sheetname) + "'");
                 SaveFileDialog File = new SaveFileDialog();
                 File.Filter = HrmDbConst.Filter.ExcelFilterSave;
                 DialogResult rs = File.ShowDialog();
@@ -458,7 +458,7 @@ namespace GARRERIA.HRMUI.HR
                 if (System.IO.File.Exists(Application.StartupPath + HrmDbConst.Path.PathExport))
                 {
                     System.IO.File.Delete(Application.StartupPath + HrmDbConst.Path.PathExport);
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(HrmDbConst.MessageCode.BAS00181));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(HrmDbConst.MessageCode.BAS00181));
                 }
             }
             catch (Exception ex)
@@ -498,8 +498,8 @@ namespace GARRERIA.HRMUI.HR
                 // The first header row names the configuration being imported. A file without this
                 // table or without rows throws here.
                 string tableName = dsConfig.Tables[HrmDbConst.TableName.Hr_Employee_Info_View].Rows[0]["TABLE_NAME"]?.ToString();
-                System.Data.DataTable dataTableExist = GARRERIAMain.TableManager.AddTable(dsExist, HrmDbConst.TableName.Hr_Employee_Info_View, "Table_Name = '" + EscapeFilterValue(tableName) + "'");
-                System.Data.DataTable dataTableExistField = GARRERIAMain.TableManager.AddTable(dsExist, HrmDbConst.TableName.ExcelSheet, "Table_Name = '" + EscapeFilterValue(tableName) + "'");
+                System.Data.DataTable dataTableExist = GARRERIAMain.TableManager.LoadTableByFilter(dsExist, HrmDbConst.TableName.Hr_Employee_Info_View, "Table_Name = '" + EscapeFilterValue(tableName) + "'");
+                System.Data.DataTable dataTableExistField = GARRERIAMain.TableManager.LoadTableByFilter(dsExist, HrmDbConst.TableName.ExcelSheet, "Table_Name = '" + EscapeFilterValue(tableName) + "'");
                 // A configuration is only inserted when no header row for that table name exists
                 // yet. Existing mappings are never overwritten.
                 if (dsExist.Tables[HrmDbConst.TableName.Hr_Employee_Info_View].Rows.Count <= 0)
@@ -538,7 +538,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(HrmDbConst.MessageCode.ImportConfigExisted));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(HrmDbConst.MessageCode.ImportConfigExisted));
                     return;
                 }
                 if (System.IO.File.Exists(Application.StartupPath + HrmDbConst.Path.PathExport))
@@ -546,8 +546,8 @@ namespace GARRERIA.HRMUI.HR
                     System.IO.File.Delete(Application.StartupPath + HrmDbConst.Path.PathExport);
                     // Reloads the target-table list so the imported configuration can be chosen in
                     // cbo_Data.
-                    System.Data.DataTable dataTableSource = GARRERIAMain.TableManager.AddTable(DsSource, HrmDbConst.TableName.Hr_Employee_Info_View, HrmDbConst.TableName.Hr_Employee_Info_View + "" + 0);
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(HrmDbConst.MessageCode.ImportConfigSuccess));
+                    System.Data.DataTable dataTableSource = GARRERIAMain.TableManager.LoadTableByFilter(DsSource, HrmDbConst.TableName.Hr_Employee_Info_View, HrmDbConst.TableName.Hr_Employee_Info_View + "" + 0);
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(HrmDbConst.MessageCode.ImportConfigSuccess));
                 }
             }
             catch (Exception ex)
@@ -563,7 +563,7 @@ namespace GARRERIA.HRMUI.HR
         private void cboData_ComboChange(object sender, System.EventArgs e)
         {
             string sheetName = (string)this.cbo_Data.ComboBox.EditValue;
-            System.Data.DataTable sourceTable = GARRERIAMain.TableManager.AddTable(DsSource, HrmDbConst.TableName.ExcelSheet, "Table_Name = '" + EscapeFilterValue(sheetName) + "'");
+            System.Data.DataTable sourceTable = GARRERIAMain.TableManager.LoadTableByFilter(DsSource, HrmDbConst.TableName.ExcelSheet, "Table_Name = '" + EscapeFilterValue(sheetName) + "'");
         }
 
         private void btnImportTemplate_Click(object sender, EventArgs e)
@@ -580,7 +580,7 @@ namespace GARRERIA.HRMUI.HR
                 string sheetname = (string)this.cbo_Data.ComboBox.EditValue;
                 // The template gets one empty column per mapped field, named after the Excel
                 // column that field is read from.
-                System.Data.DataTable dataTableExport = GARRERIAMain.TableManager.AddTable(DsSource, HrmDbConst.TableName.ExcelSheet,
+                System.Data.DataTable dataTableExport = GARRERIAMain.TableManager.LoadTableByFilter(DsSource, HrmDbConst.TableName.ExcelSheet,
                     "Table_Name = '" + EscapeFilterValue(sheetname) + "' and EocValue is not null and EocValue<>''");
                 System.Data.DataTable dtTemp = new System.Data.DataTable();
                 foreach (System.Data.DataRow dataRow in DsSource.Tables[HrmDbConst.TableName.ExcelSheet].Rows)

@@ -286,7 +286,7 @@ namespace GARRERIA.HRMUI.HR
         private void ImportFile(string[] str_filenames)
         {
             // One wait dialog covers the whole batch, and its caption changes for each file.
-            _Wait = new WaitDialogForm("Import CV ......", this.GARRERIAMain.ResourceManager.GetString("title", StringTable.Get(1723074)), new Size(300, 50));
+            _Wait = new WaitDialogForm("Import CV ......", this.GARRERIAMain.ResourceManager.GetLocalizedText("title", StringTable.Get(1723074)), new Size(300, 50));
             // This counts only the files whose Import_CV returned true, and it is shown in the
             // final total.
             int rowadd = 0;

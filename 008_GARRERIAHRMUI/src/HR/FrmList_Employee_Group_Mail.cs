@@ -87,7 +87,7 @@ namespace GARRERIA.HRMUI.HR
             toolbar.NewVisible = DevExpress.XtraBars.BarItemVisibility.Never;
             // The caption starts as the unchecked text, because the box starts unchecked.
             // CheckedChanged has not fired yet.
-            cboQ_Employee.LabelText = GARRERIAMain.ResourceManager.GetString(cboQ_Employee.Name + ".LabelText.UnCheck", ResourceType.UserMessage);
+            cboQ_Employee.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(cboQ_Employee.Name + ".LabelText.UnCheck", ResourceType.UserMessage);
         }
         #endregion
 
@@ -269,12 +269,12 @@ namespace GARRERIA.HRMUI.HR
             // the view shows.
             if (cboQ_Employee.CheckBox.Checked)
             {
-                cboQ_Employee.LabelText = GARRERIAMain.ResourceManager.GetString(cboQ_Employee.Name + ".LabelText.Check", ResourceType.UserMessage);
+                cboQ_Employee.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(cboQ_Employee.Name + ".LabelText.Check", ResourceType.UserMessage);
                 list_employee.SetValue("Select_Mail", 1);
             }
             else
             {
-                cboQ_Employee.LabelText = GARRERIAMain.ResourceManager.GetString(cboQ_Employee.Name + ".LabelText.UnCheck", ResourceType.UserMessage);
+                cboQ_Employee.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(cboQ_Employee.Name + ".LabelText.UnCheck", ResourceType.UserMessage);
                 list_employee.SetValue("Select_Mail", 0);
             }
         }
@@ -288,7 +288,7 @@ namespace GARRERIA.HRMUI.HR
             // under the focused organisation node. Rows hidden by the filter keep their value.
             if (cboOutside_Employee.CheckBox.Checked)
             {
-                cboOutside_Employee.LabelText = GARRERIAMain.ResourceManager.GetString(cboOutside_Employee.Name + ".LabelText.Check", ResourceType.UserMessage);
+                cboOutside_Employee.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(cboOutside_Employee.Name + ".LabelText.Check", ResourceType.UserMessage);
                 // RowCount is read once before the loop. The loop assumes setting a cell does not
                 // add or remove visible rows.
                 for (int i = 0, loopTo = grid.ViewGrid.RowCount; i < loopTo; i++)
@@ -298,7 +298,7 @@ namespace GARRERIA.HRMUI.HR
             }
             else
             {
-                cboOutside_Employee.LabelText = GARRERIAMain.ResourceManager.GetString(cboOutside_Employee.Name + ".LabelText.UnCheck", ResourceType.UserMessage);
+                cboOutside_Employee.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(cboOutside_Employee.Name + ".LabelText.UnCheck", ResourceType.UserMessage);
                 for (int i = 0, loopTo1 = grid.ViewGrid.RowCount; i < loopTo1; i++)
                 {
                     grid.ViewGrid.SetRowCellValue(i, "Select_Mail", 0);

@@ -388,8 +388,8 @@ namespace GARRERIA.HRMUI.HR
                                 // in the save dialog is not used here.
                                 if (objFtp.DownloadFile(sInfo, Functions.GetPathName() + MessageCatalog.Common.Common.C001173 + DateTime.Today.ToString(MessageCatalog.Common.Common.C000264), out sResult))
                                 {
-                                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage(MessageCatalog.Common.Common.C000517));
-                                    if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString(MessageCatalog.Common.Common.C000493, MessageCatalog.Common.Common.C000012),
+                                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize(MessageCatalog.Common.Common.C000517));
+                                    if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(MessageCatalog.Common.Common.C000493, MessageCatalog.Common.Common.C000012),
                                         MessageCatalog.Common.Common.C000012) == DialogResult.Yes)
                                     {
                                         try
@@ -402,7 +402,7 @@ namespace GARRERIA.HRMUI.HR
                                         }
                                         catch
                                         {
-                                            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage(MessageCatalog.Common.Common.C000891));
+                                            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize(MessageCatalog.Common.Common.C000891));
                                         }
                                     }
 
@@ -418,8 +418,8 @@ namespace GARRERIA.HRMUI.HR
                                     // dialog.
                                     if (FTP_ManagerBase.Download(this.getRootPath(), this.getStrFtpServer(), this.getStrFtpUser(), this.getStrFtpPassword(), this.getUsePassiveMode(), this.Tree.FocusedNode.GetValue(MessageCatalog.Common.Common.C000027).ToString(), sSaveInfo.FileName))
                                     {
-                                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage(MessageCatalog.Common.Common.C000517));
-                                        if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString(MessageCatalog.Common.Common.C000493, MessageCatalog.Common.Common.C000012),
+                                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize(MessageCatalog.Common.Common.C000517));
+                                        if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(MessageCatalog.Common.Common.C000493, MessageCatalog.Common.Common.C000012),
                                             MessageCatalog.Common.Common.C000012) == DialogResult.Yes)
                                         {
                                             try
@@ -428,12 +428,12 @@ namespace GARRERIA.HRMUI.HR
                                             }
                                             catch
                                             {
-                                                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage(MessageCatalog.Common.Common.C000891));
+                                                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize(MessageCatalog.Common.Common.C000891));
                                             }
                                         }
                                     }
                                     else
-                                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage(MessageCatalog.Common.Common.C000951));
+                                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize(MessageCatalog.Common.Common.C000951));
                                 }
                                 else
                                     if (!isUploadFTP_Host)
@@ -441,8 +441,8 @@ namespace GARRERIA.HRMUI.HR
                                         Lan_ManagerBase objLanBF = new Lan_ManagerBase(getRootPath(), this.Tree.FocusedNode.GetValue(MessageCatalog.Common.Common.C000027).ToString(), this.getStrFtpServer(), this.getStrFtpUser(), this.getStrFtpPassword());
                                         if (objLanBF.DownloadFileByte(sSaveInfo.FileName))
                                         {
-                                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage(MessageCatalog.Common.Common.C000517));
-                                            if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString(MessageCatalog.Common.Common.C000493, MessageCatalog.Common.Common.C000012),
+                                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize(MessageCatalog.Common.Common.C000517));
+                                            if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(MessageCatalog.Common.Common.C000493, MessageCatalog.Common.Common.C000012),
                                                 MessageCatalog.Common.Common.C000012) == DialogResult.Yes)
                                             {
                                                 try
@@ -451,7 +451,7 @@ namespace GARRERIA.HRMUI.HR
                                                 }
                                                 catch
                                                 {
-                                                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage(MessageCatalog.Common.Common.C000891));
+                                                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize(MessageCatalog.Common.Common.C000891));
                                                 }
                                             }
                                         }
@@ -463,7 +463,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage(MessageCatalog.Common.Common.C000934));
+                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize(MessageCatalog.Common.Common.C000934));
                     }
 
                     #endregion
@@ -597,7 +597,7 @@ namespace GARRERIA.HRMUI.HR
                 base.UpdateRecord();
                 // The success message is shown only if base.UpdateRecord does not throw. The catch
                 // rethrows unchanged, so any failure goes to the caller with no message shown.
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString(MessageCatalog.Common.Common.C000268, MessageCatalog.Common.Common.C000270));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(MessageCatalog.Common.Common.C000268, MessageCatalog.Common.Common.C000270));
             }
             catch (Exception)
             {

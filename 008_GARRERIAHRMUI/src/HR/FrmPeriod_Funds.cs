@@ -41,7 +41,7 @@ namespace GARRERIA.HRMUI.HR
 			// Setting this fires the toggle handler, which sets rbMonthly to the opposite state.
 			chkPeriod.CheckBox.Checked = Lookups.IntLookup.Get(701260) != 0;
 
-			Text = mGARRERIAMain.ResourceManager.GetString(Name, Text);			
+			Text = mGARRERIAMain.ResourceManager.GetLocalizedText(Name, Text);			
 		}
 		#endregion
 

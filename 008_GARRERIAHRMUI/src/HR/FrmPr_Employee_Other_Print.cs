@@ -124,8 +124,8 @@ namespace GARRERIA.HRMUI.HR
         {
             lstField = new List<FieldInfo>
                 {
-                    this.GARRERIAMain.FieldManager.CreateField("Hr_Evaluates_Timer", "employee_id", DbType.String, false),
-                    this.GARRERIAMain.FieldManager.CreateField("Hr_Evaluates_Timer", "name_vn", DbType.String, false)
+                    this.GARRERIAMain.FieldManager.GetFieldInfo("Hr_Evaluates_Timer", "employee_id", DbType.String, false),
+                    this.GARRERIAMain.FieldManager.GetFieldInfo("Hr_Evaluates_Timer", "name_vn", DbType.String, false)
                 };
         }
         /// <summary>
@@ -528,7 +528,7 @@ namespace GARRERIA.HRMUI.HR
                         if (strEmail_Body_Bad.Length == 0)
                         {
                             //Msg
-                            GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetMessageString("Msg_FinishSendMailPayRoll"));
+                            GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("Msg_FinishSendMailPayRoll"));
                         }
                         else
                         {
@@ -798,7 +798,7 @@ namespace GARRERIA.HRMUI.HR
                         }
                         if (strEmail_Body_Bad.Length == 0)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetMessageString("Msg_NotEmployeeIsEmty"));
+                            GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("Msg_NotEmployeeIsEmty"));
                         }
                         else
                         {
@@ -849,7 +849,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                     catch (System.Exception ex)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetMessageString("Msg_MailerNull") + strEmail_Body_Bad);
+                        GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("Msg_MailerNull") + strEmail_Body_Bad);
                         base.GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
                     }
                 }

@@ -354,7 +354,7 @@ namespace GARRERIA.HRMUI.HR
                 catch { }
 
                 // Every exit path below must Hide and Dispose this dialog, or it stays on screen.
-                wait = new DevExpress.Utils.WaitDialogForm("Đang gửi email...", m_GARRERIAMain.ResourceManager.Message("SendingMail", Resources.StringTable.Get(1605637)), new Size(300, 50));
+                wait = new DevExpress.Utils.WaitDialogForm("Đang gửi email...", m_GARRERIAMain.ResourceManager.GetLocalizedText("SendingMail", Resources.StringTable.Get(1605637)), new Size(300, 50));
                 MailMessage message = new MailMessage();
                 string[] group = group_mail.Split(new char[] { ';' });
 

@@ -65,7 +65,7 @@ namespace GARRERIA.HRMUI.HR
                 case GARRERIAParameter.COMPANYPHONE: return this.GARRERIAMain.SystemVars[GARRERIAParameter.COMPANYPHONE].ToString().Trim();
                 case GARRERIAParameter.COMPANYFAX: return this.GARRERIAMain.SystemVars[GARRERIAParameter.COMPANYFAX].ToString().Trim();
                 case GARRERIAParameter.COMPANYEMAIL: return this.GARRERIAMain.SystemVars[GARRERIAParameter.COMPANYEMAIL].ToString().Trim();
-                case GARRERIAParameter.COMPANYLOGO: return this.GARRERIAMain.ResourceManager.LoadImage(GARRERIAConst.COMPANY_LOGO, GARRERIAConst.COMPANY_LOGO);
+                case GARRERIAParameter.COMPANYLOGO: return this.GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConst.COMPANY_LOGO, GARRERIAConst.COMPANY_LOGO);
                 case GARRERIAParameter.PRINTDATE:
                     {
                         string[] sRet = { this.GARRERIAMain.MsgManager["MSG_CHARDAY"], "", System.DateTime.Today.Day.ToString(), "", 

@@ -110,15 +110,15 @@ namespace GARRERIA.HRMUI.HR
                 // using today's date at the moment the parameter is read.
                 String[] bd_arr = new string[]
                 {
-                    GARRERIAMain.MsgManager.GetMessage(StringTable.Get(19532)),
+                    GARRERIAMain.MsgManager.Localize(StringTable.Get(19532)),
                     StringTable.Get(4915),
                     DateTime.Today.Day.ToString(),
                     StringTable.Get(4915),
-                    GARRERIAMain.MsgManager.GetMessage(StringTable.Get(19547)),
+                    GARRERIAMain.MsgManager.Localize(StringTable.Get(19547)),
                     StringTable.Get(4915),
                     DateTime.Today.Month.ToString(),
                     StringTable.Get(4915),
-                    GARRERIAMain.MsgManager.GetMessage(StringTable.Get(19566)),
+                    GARRERIAMain.MsgManager.Localize(StringTable.Get(19566)),
                     StringTable.Get(4915),
                     DateTime.Today.Year.ToString()
                 };

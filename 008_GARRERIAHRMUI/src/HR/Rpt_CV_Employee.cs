@@ -129,20 +129,20 @@ namespace GARRERIA.HRMUI.HR
                 case Constants.ParameterName.PARAM_SUB_DEPARTMENT_NAME:
                     return GARRERIAMain.SystemVars[Constants.ColumnName.SUB_DEPARTMENT_NAME].ToString().Trim();
                 case Constants.ParameterName.PARAM_USER_ID:
-                    return GARRERIAMain.ResourceManager.GetString(Constants.ColumnName.USER_ID, Constants.ColumnName.USER_ID);
+                    return GARRERIAMain.ResourceManager.GetLocalizedText(Constants.ColumnName.USER_ID, Constants.ColumnName.USER_ID);
                 case Constants.ParameterName.PARAM_PRINTDATE:
                     // Builds the print line from localized labels and today's date, each part
                     // separated by a space, e.g. label 7 month-label 4 year-label 2024; the
                     // numbers are not zero padded.
-                    string[] printdate = {GARRERIAMain.MsgManager.GetUIMessage(Constants.UIMessage.PRINTED_DATE_PARAM)
+                    string[] printdate = {GARRERIAMain.MsgManager.Localize(Constants.UIMessage.PRINTED_DATE_PARAM)
                                             ,Constants.Symbol.SPACE
                                             , DateTime.Today.Day.ToString()
                                             , Constants.Symbol.SPACE
-                                            , GARRERIAMain.MsgManager.GetUIMessage(Constants.UIMessage.PRINTED_DATE_MONTH_PARAM)
+                                            , GARRERIAMain.MsgManager.Localize(Constants.UIMessage.PRINTED_DATE_MONTH_PARAM)
                                             , Constants.Symbol.SPACE
                                             , DateTime.Today.Month.ToString()
                                             , Constants.Symbol.SPACE
-                                            , GARRERIAMain.MsgManager.GetUIMessage(Constants.UIMessage.PRINTED_DATE_YEAR_PARAM)
+                                            , GARRERIAMain.MsgManager.Localize(Constants.UIMessage.PRINTED_DATE_YEAR_PARAM)
                                             , Constants.Symbol.SPACE
                                             , DateTime.Today.Year.ToString() };
 

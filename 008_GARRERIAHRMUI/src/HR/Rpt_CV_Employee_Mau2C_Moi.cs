@@ -413,17 +413,17 @@ namespace GARRERIA.HRMUI.HR
             string subTableName3 = StringTable.Get(783909);
             if (dsData.Tables.IndexOf(subTableName1) < 0)
             {
-                DataTable subTable1 = GARRERIAMain.TableManager.CreateTable(dsData, subTableName1, StringTable.Get(23943), string.Concat(StringTable.Get(1801642), employeeid, StringTable.Get(32813)));
+                DataTable subTable1 = GARRERIAMain.TableManager.LoadLocalizedTable(dsData, subTableName1, StringTable.Get(23943), string.Concat(StringTable.Get(1801642), employeeid, StringTable.Get(32813)));
             }
 
             if (dsData.Tables.IndexOf(subTableName2) < 0)
             {
-                DataTable subTable2 = GARRERIAMain.TableManager.CreateTable(dsData, subTableName2, StringTable.Get(23943), string.Concat(StringTable.Get(1801642), employeeid, StringTable.Get(32813)));
+                DataTable subTable2 = GARRERIAMain.TableManager.LoadLocalizedTable(dsData, subTableName2, StringTable.Get(23943), string.Concat(StringTable.Get(1801642), employeeid, StringTable.Get(32813)));
             }
 
             if (dsData.Tables.IndexOf(subTableName3) < 0)
             {
-                DataTable subTable3 = GARRERIAMain.TableManager.CreateTable(dsData, subTableName3, StringTable.Get(23943), string.Concat(StringTable.Get(313306), employeeid, StringTable.Get(32813)));
+                DataTable subTable3 = GARRERIAMain.TableManager.LoadLocalizedTable(dsData, subTableName3, StringTable.Get(23943), string.Concat(StringTable.Get(313306), employeeid, StringTable.Get(32813)));
             }
 
             string latestTableName = StringTable.Get(1802645);
@@ -449,7 +449,7 @@ namespace GARRERIA.HRMUI.HR
             string colCurrentValue = StringTable.Get(5304);
             if (dsData.Tables[latestTableName].Rows.Count == 0)
             {
-                string currentValue = ((Object)GARRERIAMain.SystemVars.GetValue(StringTable.Get(19123))).ToString();
+                string currentValue = ((Object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19123))).ToString();
                 foreach (DataRow dr in dsData.Tables[historyTableName].Rows)
                 {
                     DataRow newRow = dsData.Tables[latestTableName].NewRow();
@@ -470,7 +470,7 @@ namespace GARRERIA.HRMUI.HR
                     DataRow found = dsData.Tables[latestTableName].Rows.Find(dr[colEmployeeId]);
                     if (found == null)
                     {
-                        string currentValue = ((Object)GARRERIAMain.SystemVars.GetValue(StringTable.Get(19123))).ToString();
+                        string currentValue = ((Object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19123))).ToString();
                         DataRow newRow = dsData.Tables[latestTableName].NewRow();
                         newRow[colFromDate] = dr[colFromDate];
                         newRow[colEmployeeId] = dr[colEmployeeId];
@@ -488,7 +488,7 @@ namespace GARRERIA.HRMUI.HR
                                     DateTime foundDate = Convert.ToDateTime(found[colFromDate]);
                                     if (foundDate.CompareTo(Convert.ToDateTime(dr[colFromDate])) > 0)
                                     {
-                                        string currentValue = ((Object)GARRERIAMain.SystemVars.GetValue(StringTable.Get(19123))).ToString();
+                                        string currentValue = ((Object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19123))).ToString();
                                         found[colFromDate] = dr[colFromDate];
                                         found[colEmployeeId] = dr[colEmployeeId];
                                         found[colCurrentValue] = currentValue;
@@ -506,7 +506,7 @@ namespace GARRERIA.HRMUI.HR
 
             foreach (DataRow dr in dsData.Tables[tablename].Rows)
             {
-                dr[StringTable.Get(78460)] = GARRERIAMain.MsgManager.Message(string.Concat(StringTable.Get(78485), dr[StringTable.Get(3724)].ToString()));
+                dr[StringTable.Get(78460)] = GARRERIAMain.MsgManager.Localize(string.Concat(StringTable.Get(78485), dr[StringTable.Get(3724)].ToString()));
                 dr[StringTable.Get(78512)] = dr[StringTable.Get(1110)].ToString().ToUpper();
                 dr[StringTable.Get(1803893)] = Hr_Employee_Rewards_Faults.Get_Rewards_Faults_Max(GARRERIAMain, dr[colEmployeeId].ToString(), Hr_Employee_Rewards_Faults_Type.Faults);
                 dr[StringTable.Get(1803930)] = Hr_Employee_Rewards_Faults.Get_Rewards_Faults_Max(GARRERIAMain, dr[colEmployeeId].ToString(), Hr_Employee_Rewards_Faults_Type.Rewards);
@@ -774,8 +774,8 @@ namespace GARRERIA.HRMUI.HR
                 }
             }
 
-            bool isMultiOption = (bool)GARRERIAMain.SystemVars.KeyValue(StringTable.Get(1809291));
-            String s = Functions.PopulateString(((Object)GARRERIAMain.SystemVars.KeyValue(StringTable.Get(89426))).ToString().Replace(StringTable.Get(11826), StringTable.Get(11829)));
+            bool isMultiOption = (bool)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(1809291));
+            String s = Functions.PopulateString(((Object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(89426))).ToString().Replace(StringTable.Get(11826), StringTable.Get(11829)));
             if (s.Trim() == string.Empty)
             {
                 s = StringTable.Get(1809324);
@@ -1001,47 +1001,47 @@ namespace GARRERIA.HRMUI.HR
             }
             if (paraname == StringTable.Get(19123))
             {
-                return ((Object)GARRERIAMain.SystemVars.KeyValue(StringTable.Get(19123))).ToString().Trim();
+                return ((Object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19123))).ToString().Trim();
             }
             if (paraname == StringTable.Get(19148))
             {
-                return ((Object)GARRERIAMain.SystemVars.KeyValue(StringTable.Get(19399))).ToString().Trim();
+                return ((Object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19399))).ToString().Trim();
             }
             if (paraname == StringTable.Get(19179))
             {
-                return ((Object)GARRERIAMain.SystemVars.KeyValue(StringTable.Get(19414))).ToString().Trim();
+                return ((Object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19414))).ToString().Trim();
             }
             if (paraname == StringTable.Get(19206))
             {
-                return ((Object)GARRERIAMain.SystemVars.KeyValue(StringTable.Get(19439))).ToString().Trim();
+                return ((Object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19439))).ToString().Trim();
             }
             if (paraname == StringTable.Get(36343))
             {
-                return ((Object)GARRERIAMain.SystemVars.KeyValue(StringTable.Get(36343))).ToString().Trim();
+                return ((Object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36343))).ToString().Trim();
             }
             if (paraname == StringTable.Get(36352))
             {
-                return ((Object)GARRERIAMain.SystemVars.KeyValue(StringTable.Get(36352))).ToString().Trim();
+                return ((Object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36352))).ToString().Trim();
             }
             if (paraname == StringTable.Get(19275))
             {
-                return ((Object)GARRERIAMain.SystemVars.KeyValue(StringTable.Get(19446))).ToString().Trim();
+                return ((Object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446))).ToString().Trim();
             }
             if (paraname == StringTable.Get(19252))
             {
                 string space = StringTable.Get(4915);
                 return string.Concat(
-                    GARRERIAMain.MsgManager.Message(StringTable.Get(19532)), space, DateTime.Today.Day.ToString(), space,
-                    GARRERIAMain.MsgManager.Message(StringTable.Get(19547)), space, DateTime.Today.Month.ToString(), space,
-                    GARRERIAMain.MsgManager.Message(StringTable.Get(19566)), space, DateTime.Today.Year.ToString());
+                    GARRERIAMain.MsgManager.Localize(StringTable.Get(19532)), space, DateTime.Today.Day.ToString(), space,
+                    GARRERIAMain.MsgManager.Localize(StringTable.Get(19547)), space, DateTime.Today.Month.ToString(), space,
+                    GARRERIAMain.MsgManager.Localize(StringTable.Get(19566)), space, DateTime.Today.Year.ToString());
             }
             if (paraname == StringTable.Get(36318))
             {
-                return Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, ((Object)GARRERIAMain.SystemVars.KeyValue(StringTable.Get(36402))).ToString().Trim());
+                return Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, ((Object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36402))).ToString().Trim());
             }
             if (paraname == StringTable.Get(36369))
             {
-                return Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, ((Object)GARRERIAMain.SystemVars.KeyValue(StringTable.Get(36402))).ToString().Trim(), DateTime.Today);
+                return Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, ((Object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36402))).ToString().Trim(), DateTime.Today);
             }
             return String.Empty;
         }

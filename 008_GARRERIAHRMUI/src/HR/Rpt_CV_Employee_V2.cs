@@ -68,12 +68,12 @@ namespace GARRERIA.HRMUI.HR
             {
                 strSQL = string.Concat(new string[] {
                     StringTable.Get(1813281),
-                    Family_Member.FAMER, StringTable.Get(1816635), mainBase.ResourceManager.GetString(StringTable.Get(1816704), StringTable.Get(1816715)),
-                    StringTable.Get(1816732), Family_Member.WORKER, StringTable.Get(1816635), mainBase.ResourceManager.GetString(StringTable.Get(1816888), StringTable.Get(1816901)),
-                    StringTable.Get(1816732), Family_Member.OFFICIALS, StringTable.Get(1816635), mainBase.ResourceManager.GetString(StringTable.Get(1816920), StringTable.Get(1816939)),
-                    StringTable.Get(1816732), Family_Member.BUSINESSMEN, StringTable.Get(1816635), mainBase.ResourceManager.GetString(StringTable.Get(1816972), StringTable.Get(1816995)),
-                    StringTable.Get(1816732), Family_Member.SMALL_BUSINESS, StringTable.Get(1816635), mainBase.ResourceManager.GetString(StringTable.Get(1817016), StringTable.Get(1817045)),
-                    StringTable.Get(1816732), Family_Member.OTHER, StringTable.Get(1816635), mainBase.ResourceManager.GetString(StringTable.Get(1817016), StringTable.Get(1894)),
+                    Family_Member.FAMER, StringTable.Get(1816635), mainBase.ResourceManager.GetLocalizedText(StringTable.Get(1816704), StringTable.Get(1816715)),
+                    StringTable.Get(1816732), Family_Member.WORKER, StringTable.Get(1816635), mainBase.ResourceManager.GetLocalizedText(StringTable.Get(1816888), StringTable.Get(1816901)),
+                    StringTable.Get(1816732), Family_Member.OFFICIALS, StringTable.Get(1816635), mainBase.ResourceManager.GetLocalizedText(StringTable.Get(1816920), StringTable.Get(1816939)),
+                    StringTable.Get(1816732), Family_Member.BUSINESSMEN, StringTable.Get(1816635), mainBase.ResourceManager.GetLocalizedText(StringTable.Get(1816972), StringTable.Get(1816995)),
+                    StringTable.Get(1816732), Family_Member.SMALL_BUSINESS, StringTable.Get(1816635), mainBase.ResourceManager.GetLocalizedText(StringTable.Get(1817016), StringTable.Get(1817045)),
+                    StringTable.Get(1816732), Family_Member.OTHER, StringTable.Get(1816635), mainBase.ResourceManager.GetLocalizedText(StringTable.Get(1817016), StringTable.Get(1894)),
                     StringTable.Get(1817068), mEmployeeFilterString, StringTable.Get(32813) });
                 aCommand = mainBase.DbMain.GetSqlStringCommand(strSQL);
             }
@@ -206,12 +206,12 @@ namespace GARRERIA.HRMUI.HR
 
                 strSQL = string.Concat(new string[] {
                     StringTable.Get(1825577),
-                    Family_Member.FAMER, StringTable.Get(1816635), mainBase.ResourceManager.GetString(StringTable.Get(1816704), StringTable.Get(1816715)),
-                    StringTable.Get(1816732), Family_Member.WORKER, StringTable.Get(1816635), mainBase.ResourceManager.GetString(StringTable.Get(1816888), StringTable.Get(1816901)),
-                    StringTable.Get(1816732), Family_Member.OFFICIALS, StringTable.Get(1816635), mainBase.ResourceManager.GetString(StringTable.Get(1816920), StringTable.Get(1816939)),
-                    StringTable.Get(1816732), Family_Member.BUSINESSMEN, StringTable.Get(1816635), mainBase.ResourceManager.GetString(StringTable.Get(1816972), StringTable.Get(1816995)),
-                    StringTable.Get(1816732), Family_Member.SMALL_BUSINESS, StringTable.Get(1816635), mainBase.ResourceManager.GetString(StringTable.Get(1817016), StringTable.Get(1817045)),
-                    StringTable.Get(1816732), Family_Member.OTHER, StringTable.Get(1816635), mainBase.ResourceManager.GetString(StringTable.Get(1817016), StringTable.Get(1894)),
+                    Family_Member.FAMER, StringTable.Get(1816635), mainBase.ResourceManager.GetLocalizedText(StringTable.Get(1816704), StringTable.Get(1816715)),
+                    StringTable.Get(1816732), Family_Member.WORKER, StringTable.Get(1816635), mainBase.ResourceManager.GetLocalizedText(StringTable.Get(1816888), StringTable.Get(1816901)),
+                    StringTable.Get(1816732), Family_Member.OFFICIALS, StringTable.Get(1816635), mainBase.ResourceManager.GetLocalizedText(StringTable.Get(1816920), StringTable.Get(1816939)),
+                    StringTable.Get(1816732), Family_Member.BUSINESSMEN, StringTable.Get(1816635), mainBase.ResourceManager.GetLocalizedText(StringTable.Get(1816972), StringTable.Get(1816995)),
+                    StringTable.Get(1816732), Family_Member.SMALL_BUSINESS, StringTable.Get(1816635), mainBase.ResourceManager.GetLocalizedText(StringTable.Get(1817016), StringTable.Get(1817045)),
+                    StringTable.Get(1816732), Family_Member.OTHER, StringTable.Get(1816635), mainBase.ResourceManager.GetLocalizedText(StringTable.Get(1817016), StringTable.Get(1894)),
                     StringTable.Get(1828809) });
 
                 if (strWhere == string.Empty)
@@ -318,12 +318,12 @@ namespace GARRERIA.HRMUI.HR
             if (_myDataSet.Tables.IndexOf(StringTable.Get(783909)) < 0)
             {
                 strSQL = string.Concat(StringTable.Get(1838698), this.mEmployeeFilterString, StringTable.Get(1843492));
-                mainBase.TableManager.GetHumanResourceDataTable(_myDataSet, StringTable.Get(783909), StringTable.Get(23943), StringTable.Get(8117), strSQL);
+                mainBase.TableManager.LoadTableByCommand(_myDataSet, StringTable.Get(783909), StringTable.Get(23943), StringTable.Get(8117), strSQL);
             }
 
             if (_myDataSet.Tables.IndexOf(StringTable.Get(1631432)) < 0)
             {
-                mainBase.TableManager.GetHumanResourceDataTable(_myDataSet, StringTable.Get(1631432), StringTable.Get(23943),
+                mainBase.TableManager.LoadLocalizedTable(_myDataSet, StringTable.Get(1631432), StringTable.Get(23943),
                     string.Concat(StringTable.Get(1801642), this.mEmployeeFilterString, StringTable.Get(1843557)));
             }
 
@@ -335,7 +335,7 @@ namespace GARRERIA.HRMUI.HR
 
             if (_myDataSet.Tables.IndexOf(StringTable.Get(3119)) < 0)
             {
-                mainBase.TableManager.GetHumanResourceDataTable(_myDataSet, StringTable.Get(3119), StringTable.Get(23943), StringTable.Get(31756));
+                mainBase.TableManager.LoadLocalizedTable(_myDataSet, StringTable.Get(3119), StringTable.Get(23943), StringTable.Get(31756));
                 DataTable supervisorTable = _myDataSet.Tables[StringTable.Get(3119)];
                 supervisorTable.PrimaryKey = new DataColumn[] { _myDataSet.Tables[StringTable.Get(3119)].Columns[StringTable.Get(3162)] };
             }
@@ -360,7 +360,7 @@ namespace GARRERIA.HRMUI.HR
             DataTable monthReportSummary = _myDataSet.Tables[StringTable.Get(1803862)];
             if (monthReport.Rows.Count == 0)
             {
-                string type = mainBase.SystemVars.GetValue(StringTable.Get(19123)).ToString();
+                string type = mainBase.SystemVars.GetSystemVar(StringTable.Get(19123)).ToString();
                 foreach (DataRow row in monthReportSummary.Rows)
                 {
                     DataRow dr = monthReport.NewRow();
@@ -379,7 +379,7 @@ namespace GARRERIA.HRMUI.HR
                     DataRow dr = monthReport.Rows.Find(row[StringTable.Get(4996)]);
                     if (dr == null)
                     {
-                        string type = mainBase.SystemVars.GetValue(StringTable.Get(19123)).ToString();
+                        string type = mainBase.SystemVars.GetSystemVar(StringTable.Get(19123)).ToString();
                         dr = monthReport.NewRow();
                         dr[StringTable.Get(1210)] = row[StringTable.Get(1210)];
                         dr[StringTable.Get(4996)] = row[StringTable.Get(4996)];
@@ -396,7 +396,7 @@ namespace GARRERIA.HRMUI.HR
                                 {
                                     if (Convert.ToDateTime(dr[StringTable.Get(1210)]).CompareTo(Convert.ToDateTime(row[StringTable.Get(1210)])) > 0)
                                     {
-                                        string type = mainBase.SystemVars.GetValue(StringTable.Get(19123)).ToString();
+                                        string type = mainBase.SystemVars.GetSystemVar(StringTable.Get(19123)).ToString();
                                         dr[StringTable.Get(1210)] = row[StringTable.Get(1210)];
                                         dr[StringTable.Get(4996)] = row[StringTable.Get(4996)];
                                         dr[StringTable.Get(5304)] = type;
@@ -431,7 +431,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                 }
 
-                row[StringTable.Get(78460)] = mainBase.MsgManager.GetMessage(string.Concat(StringTable.Get(78485), row[StringTable.Get(3724)].ToString()));
+                row[StringTable.Get(78460)] = mainBase.MsgManager.Localize(string.Concat(StringTable.Get(78485), row[StringTable.Get(3724)].ToString()));
                 row[StringTable.Get(78512)] = row[StringTable.Get(1110)].ToString().ToUpper();
                 row[StringTable.Get(1803967)] = GARRERIA.ShareBusiness.HR.Dm_Education.GetEducation_Name(GARRERIAMain, Hr_Employee_Education.Get_Education_Id_Max(GARRERIAMain, row[StringTable.Get(4996)].ToString()));
                 row[StringTable.Get(1804004)] = Hr_Employee_Education.Get_Education_Specialization_Max(GARRERIAMain, row[StringTable.Get(4996)].ToString());
@@ -636,7 +636,7 @@ namespace GARRERIA.HRMUI.HR
             mainBase.DbMain.LoadDataSet(aCommand, _myDataSet, StringTable.Get(1739021));
 
             strSQL = string.Concat(StringTable.Get(1865730), this.mEmployeeFilterString, StringTable.Get(1843492));
-            mainBase.TableManager.GetHumanResourceDataTable(_myDataSet, StringTable.Get(1738954), StringTable.Get(23943), StringTable.Get(8117), strSQL);
+            mainBase.TableManager.LoadTableByCommand(_myDataSet, StringTable.Get(1738954), StringTable.Get(23943), StringTable.Get(8117), strSQL);
 
             AddRelation(StringTable.Get(1812605), StringTable.Get(1837011));
             AddRelation(StringTable.Get(1812634), StringTable.Get(237571));
@@ -793,11 +793,11 @@ namespace GARRERIA.HRMUI.HR
                 return mainBase.SystemVars[StringTable.Get(19446)].ToString().Trim();
             if (paraname == StringTable.Get(19252))
             {
-                string str = mainBase.MsgManager.GetMessage(StringTable.Get(19532))
+                string str = mainBase.MsgManager.Localize(StringTable.Get(19532))
                     + StringTable.Get(4915) + DateTime.Today.Day.ToString() + StringTable.Get(4915)
-                    + mainBase.MsgManager.GetMessage(StringTable.Get(19547)) + StringTable.Get(4915)
+                    + mainBase.MsgManager.Localize(StringTable.Get(19547)) + StringTable.Get(4915)
                     + DateTime.Today.Month.ToString() + StringTable.Get(4915)
-                    + mainBase.MsgManager.GetMessage(StringTable.Get(19566)) + StringTable.Get(4915)
+                    + mainBase.MsgManager.Localize(StringTable.Get(19566)) + StringTable.Get(4915)
                     + DateTime.Today.Year.ToString();
                 return str;
             }

@@ -140,15 +140,15 @@ namespace GARRERIA.HRMUI.HR{
                 // month, label, year, built from today's date. For example, a 5th of March gives
                 // the day as "5" and the month as "3", with no zero padding.
                 string[] arrayList = new string[11];
-                arrayList[0] = GARRERIAMain.MsgManager.GetMessage(Lookups.StringTable.Get(19532));
+                arrayList[0] = GARRERIAMain.MsgManager.Localize(Lookups.StringTable.Get(19532));
                 arrayList[1] = Lookups.StringTable.Get(4915);
                 arrayList[2] = DateTime.Today.Day.ToString();
                 arrayList[3] = Lookups.StringTable.Get(4915);
-                arrayList[4] = GARRERIAMain.MsgManager.GetMessage(Lookups.StringTable.Get(19547));
+                arrayList[4] = GARRERIAMain.MsgManager.Localize(Lookups.StringTable.Get(19547));
                 arrayList[5] = Lookups.StringTable.Get(4915);
                 arrayList[6] = DateTime.Today.Month.ToString();
                 arrayList[7] = Lookups.StringTable.Get(4915);
-                arrayList[8] = GARRERIAMain.MsgManager.GetMessage(Lookups.StringTable.Get(19566));
+                arrayList[8] = GARRERIAMain.MsgManager.Localize(Lookups.StringTable.Get(19566));
                 arrayList[9] = Lookups.StringTable.Get(4915);
                 arrayList[10] = DateTime.Today.Year.ToString();
                 return Special_Name = String.Concat(arrayList);

@@ -310,32 +310,32 @@ namespace GARRERIA.HRMUI.HR
                 return "";
             }
             if (paraname == Lookups.StringLookup.Get(19123))
-                return (this.GARRERIAMain.SystemVars.GetParam(Lookups.StringLookup.Get(19123))).ToString().Trim();
+                return (this.GARRERIAMain.SystemVars.GetSystemVar(Lookups.StringLookup.Get(19123))).ToString().Trim();
             if (paraname == Lookups.StringLookup.Get(19148))
-                return (this.GARRERIAMain.SystemVars.GetParam(Lookups.StringLookup.Get(19399))).ToString().Trim();
+                return (this.GARRERIAMain.SystemVars.GetSystemVar(Lookups.StringLookup.Get(19399))).ToString().Trim();
             if (paraname == Lookups.StringLookup.Get(19179))
-                return (this.GARRERIAMain.SystemVars.GetParam(Lookups.StringLookup.Get(19414))).ToString().Trim();
+                return (this.GARRERIAMain.SystemVars.GetSystemVar(Lookups.StringLookup.Get(19414))).ToString().Trim();
             if (paraname == Lookups.StringLookup.Get(19206))
-                return (this.GARRERIAMain.SystemVars.GetParam(Lookups.StringLookup.Get(19439))).ToString().Trim();
+                return (this.GARRERIAMain.SystemVars.GetSystemVar(Lookups.StringLookup.Get(19439))).ToString().Trim();
             if (paraname == Lookups.StringLookup.Get(36343))
-                return (this.GARRERIAMain.SystemVars.GetParam(Lookups.StringLookup.Get(36343))).ToString().Trim();
+                return (this.GARRERIAMain.SystemVars.GetSystemVar(Lookups.StringLookup.Get(36343))).ToString().Trim();
             if (paraname == Lookups.StringLookup.Get(36352))
-                return (this.GARRERIAMain.SystemVars.GetParam(Lookups.StringLookup.Get(36352))).ToString().Trim();
+                return (this.GARRERIAMain.SystemVars.GetSystemVar(Lookups.StringLookup.Get(36352))).ToString().Trim();
             if (paraname == Lookups.StringLookup.Get(19275))
-                return (this.GARRERIAMain.SystemVars.GetParam(Lookups.StringLookup.Get(19446))).ToString().Trim();
+                return (this.GARRERIAMain.SystemVars.GetSystemVar(Lookups.StringLookup.Get(19446))).ToString().Trim();
             if (paraname == Lookups.StringLookup.Get(19252))
             {
-                return this.GARRERIAMain.MsgManager.GetLabelMsg(Lookups.StringLookup.Get(19532)) + Lookups.StringLookup.Get(4915) + DateTime.Today.Day.ToString(Lookups.StringLookup.Get(29728)) + Lookups.StringLookup.Get(4915)
-                    + this.GARRERIAMain.MsgManager.GetLabelMsg(Lookups.StringLookup.Get(19547)) + Lookups.StringLookup.Get(4915) + DateTime.Today.Month.ToString(Lookups.StringLookup.Get(29728)) + Lookups.StringLookup.Get(4915)
-                    + this.GARRERIAMain.MsgManager.GetLabelMsg(Lookups.StringLookup.Get(19566)) + Lookups.StringLookup.Get(4915) + DateTime.Today.Year.ToString(Lookups.StringLookup.Get(78811));
+                return this.GARRERIAMain.MsgManager.Localize(Lookups.StringLookup.Get(19532)) + Lookups.StringLookup.Get(4915) + DateTime.Today.Day.ToString(Lookups.StringLookup.Get(29728)) + Lookups.StringLookup.Get(4915)
+                    + this.GARRERIAMain.MsgManager.Localize(Lookups.StringLookup.Get(19547)) + Lookups.StringLookup.Get(4915) + DateTime.Today.Month.ToString(Lookups.StringLookup.Get(29728)) + Lookups.StringLookup.Get(4915)
+                    + this.GARRERIAMain.MsgManager.Localize(Lookups.StringLookup.Get(19566)) + Lookups.StringLookup.Get(4915) + DateTime.Today.Year.ToString(Lookups.StringLookup.Get(78811));
             }
             if (paraname == Lookups.StringLookup.Get(36318))
             {
-                return Hr_Employee_Info_View.GetEmployee_Name(this.GARRERIAMain, (this.GARRERIAMain.SystemVars.GetParam(Lookups.StringLookup.Get(36402))).ToString().Trim());
+                return Hr_Employee_Info_View.GetEmployee_Name(this.GARRERIAMain, (this.GARRERIAMain.SystemVars.GetSystemVar(Lookups.StringLookup.Get(36402))).ToString().Trim());
             }
             if (paraname == Lookups.StringLookup.Get(36369))
             {
-                return Hr_Employee_Position.GetEmployee_PositionCurrent(this.GARRERIAMain, (this.GARRERIAMain.SystemVars.GetParam(Lookups.StringLookup.Get(36402))).ToString().Trim(), DateTime.Today);
+                return Hr_Employee_Position.GetEmployee_PositionCurrent(this.GARRERIAMain, (this.GARRERIAMain.SystemVars.GetSystemVar(Lookups.StringLookup.Get(36402))).ToString().Trim(), DateTime.Today);
             }
             return "";
         }

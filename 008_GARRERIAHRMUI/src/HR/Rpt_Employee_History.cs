@@ -84,20 +84,20 @@ namespace GARRERIA.HRMUI.HR
                     return this.GARRERIAMain.SystemVars.mgrGARRERIASystemVars.GetSeekObjectByName(@"COMPANY_FAX").IDValue.ToString().Trim();
 
                 case "PrintByResource":
-                    return GARRERIAMain.ResourceManager.GetString("HR_REPORTS", "HR_REPORTS");
+                    return GARRERIAMain.ResourceManager.GetLocalizedText("HR_REPORTS", "HR_REPORTS");
                 case "PrintDate":
                     string[] textArray1 = new string[11];
-                    textArray1[0] = this.GARRERIAMain.MsgManager.GetMessage("REPORTS_PRINT1");
+                    textArray1[0] = this.GARRERIAMain.MsgManager.Localize("REPORTS_PRINT1");
                     textArray1[1] = " ";
                     int day = DateTime.Today.Day;
                     textArray1[2] = day.ToString();
                     textArray1[3] = " ";
-                    textArray1[4] = this.GARRERIAMain.MsgManager.GetMessage("REPORTS_PRINT2");
+                    textArray1[4] = this.GARRERIAMain.MsgManager.Localize("REPORTS_PRINT2");
                     textArray1[5] = " ";
                     int month = DateTime.Today.Month;
                     textArray1[6] = month.ToString();
                     textArray1[7] = " ";
-                    textArray1[8] = this.GARRERIAMain.MsgManager.GetMessage("REPORTS_PRINT3");
+                    textArray1[8] = this.GARRERIAMain.MsgManager.Localize("REPORTS_PRINT3");
                     textArray1[9] = " ";
                     int year = DateTime.Today.Year;
                     textArray1[10] = year.ToString();

@@ -145,7 +145,7 @@ namespace GARRERIA.HRMUI.HR
 
 			foreach (DataRow row in this.DataTable.Rows)
 			{
-				row["Last_Name"] = this.GARRERIAMain.MsgManager.SearchMessage("Last_Name" + row["Last_Name"].ToString());
+				row["Last_Name"] = this.GARRERIAMain.MsgManager.Localize("Last_Name" + row["Last_Name"].ToString());
 
 				string sGroup = string.Empty;
 
@@ -184,15 +184,15 @@ namespace GARRERIA.HRMUI.HR
 				case "ReportDate":
 				{
 					string[] returnValue = new string[11];
-					returnValue[0] = this.GARRERIAMain.MsgManager.SearchMessage("DateD");
+					returnValue[0] = this.GARRERIAMain.MsgManager.Localize("DateD");
 					returnValue[1] = " ";
 					returnValue[2] = DateTime.Today.Day.ToString();
 					returnValue[3] = " ";
-					returnValue[4] = this.GARRERIAMain.MsgManager.SearchMessage("DateM");
+					returnValue[4] = this.GARRERIAMain.MsgManager.Localize("DateM");
 					returnValue[5] = " ";
 					returnValue[6] = DateTime.Today.Month.ToString();
 					returnValue[7] = " ";
-					returnValue[8] = this.GARRERIAMain.MsgManager.SearchMessage("DateY");
+					returnValue[8] = this.GARRERIAMain.MsgManager.Localize("DateY");
 					returnValue[9] = " ";
 					returnValue[10] = DateTime.Today.Year.ToString();
 

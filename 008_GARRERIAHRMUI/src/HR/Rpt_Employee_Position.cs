@@ -70,9 +70,9 @@ namespace GARRERIA.HRMUI.HR
             string text1 = string.Empty;
             // These localized words are spliced into the long history query below, so that query
             // depends on the message manager's current language.
-            string text2 = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).MsgManager.GetMessage(StringTable.Get(19547));
-            string text3 = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).MsgManager.GetMessage(StringTable.Get(19566));
-            string text4 = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetVar(StringTable.Get(83968)).ToString();
+            string text2 = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).MsgManager.Localize(StringTable.Get(19547));
+            string text3 = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).MsgManager.Localize(StringTable.Get(19566));
+            string text4 = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(83968)).ToString();
             text1 = StringTable.Get(1932926);
             // The lookup table must be loaded before either branch, because FindValue reads it for
             // every row.
@@ -108,7 +108,7 @@ namespace GARRERIA.HRMUI.HR
                     // they are never created.
                     if (tblcontract.Rows.Count > IntConstants.Get(714028))
                     {
-                        string text6 = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetVar(StringTable.Get(83968)).ToString();
+                        string text6 = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(83968)).ToString();
                         IEnumerator enumerator = tblcontract.Rows.GetEnumerator();
                         try
                         {
@@ -140,11 +140,11 @@ namespace GARRERIA.HRMUI.HR
                                     // ResourceManager returns null and the fallback string is
                                     // used. This is taken to be that call's second argument.
                                     current[StringTable.Get(1942960)] =
-                                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetString(
+                                        ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(
                                             StringTable.Get(1943029) + Hr_Employee_Sex.Male,
                                             StringTable.Get(1943022));
                                     current[StringTable.Get(1942991)] =
-                                        ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetString(
+                                        ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText(
                                             StringTable.Get(1943060) + Hr_Employee_Sex.Male,
                                             StringTable.Get(1943091));
                                 }
@@ -152,17 +152,17 @@ namespace GARRERIA.HRMUI.HR
                                 {
                                     current[StringTable.Get(1942941)] = StringTable.Get(1943098);
                                     current[StringTable.Get(1942960)] =
-                                        ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetString(
+                                        ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText(
                                             StringTable.Get(1943029) + Hr_Employee_Sex.Female, StringTable.Get(1943098));
                                     current[StringTable.Get(1942991)] =
-                                        ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetString(
+                                        ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText(
                                             StringTable.Get(1943060) + Hr_Employee_Sex.Female,
                                             StringTable.Get(1943103));
                                 }
                                 // The sex code is overwritten with its display text here. It must
                                 // come after the comparison above, which needs the raw code.
                                 current[StringTable.Get(3724)] =
-                                    ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).MsgManager.GetMessage(
+                                    ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).MsgManager.Localize(
                                         StringTable.Get(78485) +
                                             current[StringTable.Get(3724)].ToString());
                                 // One failed row shows an error and the loop moves on to the next
@@ -400,22 +400,22 @@ namespace GARRERIA.HRMUI.HR
                                     if (row2[StringTable.Get(3724)].ToString() == Hr_Employee_Sex.Female)
                                     {
                                         row2[StringTable.Get(1942960)] =
-                                            ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetString(
+                                            ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(
                                                 StringTable.Get(1943029) + Hr_Employee_Sex.Female,
                                                 StringTable.Get(1943098));
                                         row2[StringTable.Get(1942991)] =
-                                            ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetString(
+                                            ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(
                                                 StringTable.Get(1943060) + Hr_Employee_Sex.Female,
                                                 StringTable.Get(1943103));
                                     }
                                     else
                                     {
                                         row2[StringTable.Get(1942960)] =
-                                            ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetString(
+                                            ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(
                                                 StringTable.Get(1943029) + Hr_Employee_Sex.Male,
                                                 StringTable.Get(1943022));
                                         row2[StringTable.Get(1942991)] =
-                                            ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetString(
+                                            ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(
                                                 StringTable.Get(1943060) + Hr_Employee_Sex.Male,
                                                 StringTable.Get(1943091));
                                     }
@@ -521,31 +521,31 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (paraname == StringTable.Get(19123))
                 {
-                    return ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetVar(StringTable.Get(19123)).ToString().Trim();
+                    return ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19123)).ToString().Trim();
                 }
                 if (paraname == StringTable.Get(19148))
                 {
-                    return ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetVar(StringTable.Get(19399)).ToString().Trim();
+                    return ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19399)).ToString().Trim();
                 }
                 if (paraname == StringTable.Get(36343))
                 {
-                    return ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetVar(StringTable.Get(36343)).ToString().Trim();
+                    return ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(36343)).ToString().Trim();
                 }
                 if (paraname == StringTable.Get(36352))
                 {
-                    return ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetVar(StringTable.Get(36352)).ToString().Trim();
+                    return ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(36352)).ToString().Trim();
                 }
                 if (paraname == StringTable.Get(19179))
                 {
-                    return ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetVar(StringTable.Get(19414)).ToString().Trim();
+                    return ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19414)).ToString().Trim();
                 }
                 if (paraname == StringTable.Get(19206))
                 {
-                    return ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetVar(StringTable.Get(19439)).ToString().Trim();
+                    return ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19439)).ToString().Trim();
                 }
                 if (paraname == StringTable.Get(19275))
                 {
-                    return ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetVar(StringTable.Get(19446)).ToString().Trim();
+                    return ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim();
                 }
                 // Builds today's date as label, day, month word, month, year word, year, with a
                 // spacer between each part. For example, the 5th of March 2024 gives the day 5,
@@ -553,15 +553,15 @@ namespace GARRERIA.HRMUI.HR
                 if (paraname == StringTable.Get(19252))
                 {
                     string[] textArray = new string[] {
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).MsgManager.GetMessage(StringTable.Get(19532)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).MsgManager.Localize(StringTable.Get(19532)),
                         StringTable.Get(4915),
                         DateTime.Today.Day.ToString(),
                         StringTable.Get(4915),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).MsgManager.GetMessage(StringTable.Get(19547)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).MsgManager.Localize(StringTable.Get(19547)),
                         StringTable.Get(4915),
                         DateTime.Today.Month.ToString(),
                         StringTable.Get(4915),
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).MsgManager.GetMessage(StringTable.Get(19566)),
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).MsgManager.Localize(StringTable.Get(19566)),
                         StringTable.Get(4915),
                         DateTime.Today.Year.ToString()
                     };

@@ -68,9 +68,9 @@ namespace GARRERIA.HRMUI.HR
 
         private void InitData(System.Data.DataTable tbl)
         {
-            string str_month = GARRERIAMain.MsgManager.Translate("Tháng");
-            string str_year = GARRERIAMain.MsgManager.Translate("Năm");
-            string str_5 = GARRERIAMain.ResourceManager.GetStringResource("HR.HrBase.Resource", "LANGUAGE:TRẮNG");
+            string str_month = GARRERIAMain.MsgManager.Localize("Tháng");
+            string str_year = GARRERIAMain.MsgManager.Localize("Năm");
+            string str_5 = GARRERIAMain.ResourceManager.GetLocalizedText("HR.HrBase.Resource", "LANGUAGE:TRẮNG");
             DbCommand dbCommand = null;
             if (tbl == null)
             {
@@ -155,16 +155,16 @@ namespace GARRERIA.HRMUI.HR
                         if (dr["gender_id"].ToString().Trim().Equals(Hr_Employee_Sex.Male))
                         {
                             dr["gender_id1"] = "X";
-                            dr["gender_id2"] = GARRERIAMain.ResourceManager.GetStringResource(GARRERIA.Base.Defines.ConfigDefines.LanguageResourceFile.ShareResource, Hr_Employee_Sex.Male);
-                            dr["gender_id3"] = GARRERIAMain.ResourceManager.GetStringResource(GARRERIA.Base.Defines.ConfigDefines.LanguageResourceFile.ShareResource, Hr_Employee_Sex.Male);
+                            dr["gender_id2"] = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.Base.Defines.ConfigDefines.LanguageResourceFile.ShareResource, Hr_Employee_Sex.Male);
+                            dr["gender_id3"] = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.Base.Defines.ConfigDefines.LanguageResourceFile.ShareResource, Hr_Employee_Sex.Male);
                         }
                         else
                         {
                             dr["gender_id1"] = "";
-                            dr["gender_id2"] = GARRERIAMain.ResourceManager.GetStringResource(GARRERIA.Base.Defines.ConfigDefines.LanguageResourceFile.ShareResource, Hr_Employee_Sex.Female);
-                            dr["gender_id3"] = GARRERIAMain.ResourceManager.GetStringResource(GARRERIA.Base.Defines.ConfigDefines.LanguageResourceFile.ShareResource, Hr_Employee_Sex.Female);
+                            dr["gender_id2"] = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.Base.Defines.ConfigDefines.LanguageResourceFile.ShareResource, Hr_Employee_Sex.Female);
+                            dr["gender_id3"] = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.Base.Defines.ConfigDefines.LanguageResourceFile.ShareResource, Hr_Employee_Sex.Female);
                         }
-                        dr["gender_id"] = GARRERIAMain.MsgManager.Translate(String.Concat("LANGUAGE:", dr["gender_id"].ToString()));
+                        dr["gender_id"] = GARRERIAMain.MsgManager.Localize(String.Concat("LANGUAGE:", dr["gender_id"].ToString()));
                     }
                 }
 
@@ -221,7 +221,7 @@ namespace GARRERIA.HRMUI.HR
 
             else if (paraname.Equals("@date"))
             {
-                return String.Concat(this.GARRERIAMain.MsgManager.Translate("Ngày"), " ", System.DateTime.Today.Day.ToString(), " ", GARRERIAMain.MsgManager.Translate("Tháng"), " ", System.DateTime.Today.Month.ToString(), " ", GARRERIAMain.MsgManager.Translate("Năm"), " ", System.DateTime.Today.Year.ToString());
+                return String.Concat(this.GARRERIAMain.MsgManager.Localize("Ngày"), " ", System.DateTime.Today.Day.ToString(), " ", GARRERIAMain.MsgManager.Localize("Tháng"), " ", System.DateTime.Today.Month.ToString(), " ", GARRERIAMain.MsgManager.Localize("Năm"), " ", System.DateTime.Today.Year.ToString());
             }
             else if (paraname.Equals("@date_qd"))
             {

@@ -81,7 +81,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     // Every row is overwritten with a caption looked up from its LevelName, so the
                     // stored VietNamese value is never shown.
-                    dr["VietNamese"] = GARRERIAMain.MsgManager.GetLableCaption(string.Concat(" AND Description = '{0}'", dr["LevelName"].ToString()));
+                    dr["VietNamese"] = GARRERIAMain.MsgManager.Localize(string.Concat(" AND Description = '{0}'", dr["LevelName"].ToString()));
                 }
                 // Creating the relation with default settings adds a unique constraint on the
                 // parent "title" column and a foreign key on "PA_Key". So Add throws if titles
@@ -125,15 +125,15 @@ namespace GARRERIA.HRMUI.HR
                     // followed by the year. Each label is replaced by its local caption, and a
                     // single space separates every part.
                     var strs = new string[12];
-                    strs[0] = GARRERIAMain.MsgManager.GetLableCaption("DayOf");
+                    strs[0] = GARRERIAMain.MsgManager.Localize("DayOf");
                     strs[1] = " ";
                     strs[2] = DateTime.Today.Day.ToString();
                     strs[3] = " ";
-                    strs[4] = GARRERIAMain.MsgManager.GetLableCaption("Month");
+                    strs[4] = GARRERIAMain.MsgManager.Localize("Month");
                     strs[5] = " ";
                     strs[6] = DateTime.Today.Month.ToString();
                     strs[7] = " ";
-                    strs[8] = GARRERIAMain.MsgManager.GetLableCaption("Year");
+                    strs[8] = GARRERIAMain.MsgManager.Localize("Year");
                     strs[9] = " ";
                     strs[10] = DateTime.Today.Year.ToString();
                     return string.Concat(strs);

@@ -97,11 +97,11 @@ namespace GARRERIA.HRMUI.HR
         {
             string sql = string.Empty;
 
-            string _Yes = this.GARRERIAMain.MsgManager.GetResourceMessage(MessageConstant.YES);
-            string _No = this.GARRERIAMain.MsgManager.GetResourceMessage(MessageConstant.NO);
+            string _Yes = this.GARRERIAMain.MsgManager.Localize(MessageConstant.YES);
+            string _No = this.GARRERIAMain.MsgManager.Localize(MessageConstant.NO);
             string _Completed = this.GARRERIAMain.SystemVars["YesNoList"].ToString();
-            string _Approved = this.GARRERIAMain.ResourceManager.GetString("XML.Rpt_Hr_Contract_Comp_Signature", "Approved");
-            string _Verify = this.GARRERIAMain.ResourceManager.GetString("XML.Rpt_Hr_Contract_Comp_Signature", "Verify");
+            string _Approved = this.GARRERIAMain.ResourceManager.GetLocalizedText("XML.Rpt_Hr_Contract_Comp_Signature", "Approved");
+            string _Verify = this.GARRERIAMain.ResourceManager.GetLocalizedText("XML.Rpt_Hr_Contract_Comp_Signature", "Verify");
             DbCommand dbCommand = null;
             if (datatable == null && _Pr_key != null && _Pr_key != string.Empty && !mis_now)
             {
@@ -430,14 +430,14 @@ namespace GARRERIA.HRMUI.HR
                     if (dr["sex"].ToString().Trim() == Hr_Employee_Sex.Male)
                     {
                         dr["sex_title"] = "Ông";
-                        dr["sex_title_res"] = this.GARRERIAMain.ResourceManager.GetString(string.Concat("HrContract.SexTitle.", Hr_Employee_Sex.Male), "Ông");
-                        dr["sex_call"] = this.GARRERIAMain.ResourceManager.GetString(string.Concat("HrContract.SexCall.", Hr_Employee_Sex.Male), "Anh");
+                        dr["sex_title_res"] = this.GARRERIAMain.ResourceManager.GetLocalizedText(string.Concat("HrContract.SexTitle.", Hr_Employee_Sex.Male), "Ông");
+                        dr["sex_call"] = this.GARRERIAMain.ResourceManager.GetLocalizedText(string.Concat("HrContract.SexCall.", Hr_Employee_Sex.Male), "Anh");
                     }
                     else
                     {
                         dr["sex_title"] = "Bà";
-                        dr["sex_title_res"] = this.GARRERIAMain.ResourceManager.GetString(string.Concat("HrContract.SexTitle.", Hr_Employee_Sex.Female), "Bà");
-                        dr["sex_call"] = this.GARRERIAMain.ResourceManager.GetString(string.Concat("HrContract.SexCall.", Hr_Employee_Sex.Female), "Chị");
+                        dr["sex_title_res"] = this.GARRERIAMain.ResourceManager.GetLocalizedText(string.Concat("HrContract.SexTitle.", Hr_Employee_Sex.Female), "Bà");
+                        dr["sex_call"] = this.GARRERIAMain.ResourceManager.GetLocalizedText(string.Concat("HrContract.SexCall.", Hr_Employee_Sex.Female), "Chị");
                     }
 
                     string[] l_signers = dr["signer_list"].ToString().Split(',');
@@ -492,7 +492,7 @@ namespace GARRERIA.HRMUI.HR
                         dr["sign3_position"] = dr[HRDefaultValues.EMPLOYEE_POSITION_DESC];
                         dr["sign3_job"] = dr[HRDefaultValues.EMPLOYEE_JOB_DESC];
                     }
-                    dr["sex"] = this.GARRERIAMain.MsgManager.GetResourceMessage(string.Concat("HR_SEX_", dr["sex"].ToString()));
+                    dr["sex"] = this.GARRERIAMain.MsgManager.Localize(string.Concat("HR_SEX_", dr["sex"].ToString()));
 
                     for (int i = 0; i <= 10; i++)
                     {
@@ -768,7 +768,7 @@ namespace GARRERIA.HRMUI.HR
 
             if (mdataset.Tables.IndexOf(HRProcedureTable.USP_HR_Employee_Info_Job_VIEW) < 0)
             {
-                GARRERIAMain.TableManager.LoadTableSearch(mdataset, HRProcedureTable.USP_HR_Employee_Info_Job_VIEW, HRDefaultValues.HR_EMPLOYEE_ID, GlobalUnits.NULL_STRING);
+                GARRERIAMain.TableManager.LoadLocalizedTable(mdataset, HRProcedureTable.USP_HR_Employee_Info_Job_VIEW, HRDefaultValues.HR_EMPLOYEE_ID, GlobalUnits.NULL_STRING);
             }
             foreach (DataRow dr in mdataset.Tables[HRProcedureTable.USP_HR_Employee_Info_Job_VIEW].Rows)
             {
@@ -799,11 +799,11 @@ namespace GARRERIA.HRMUI.HR
             {
                 case HRDefaultValues.TODAY:
                     return string.Concat(new string[] {
-                        this.GARRERIAMain.MsgManager.GetResourceMessage("Ngày"), GlobalUnits.KEY_SPACE,
+                        this.GARRERIAMain.MsgManager.Localize("Ngày"), GlobalUnits.KEY_SPACE,
                         DateTime.Today.Day.ToString("00"), GlobalUnits.KEY_SPACE,
-                        this.GARRERIAMain.MsgManager.GetResourceMessage("tháng"), GlobalUnits.KEY_SPACE,
+                        this.GARRERIAMain.MsgManager.Localize("tháng"), GlobalUnits.KEY_SPACE,
                         DateTime.Today.Month.ToString("00"), GlobalUnits.KEY_SPACE,
-                        this.GARRERIAMain.MsgManager.GetResourceMessage("năm"), GlobalUnits.KEY_SPACE,
+                        this.GARRERIAMain.MsgManager.Localize("năm"), GlobalUnits.KEY_SPACE,
                         DateTime.Today.Year.ToString("0000") });
                 case HRDefaultValues.COMPANY_NAME:
                     return this.GARRERIAMain.SystemVars["CompanyName"].ToString().Trim();

@@ -250,9 +250,9 @@ namespace GARRERIA.HRMUI.HR
                     // below is skipped.
                     if (dsHR.Tables[tablename].Rows.Count > 0)
                     {
-                        string strMonthLabel = GARRERIAMainBase.MsgManager.GetMessage("EMS_004");
-                        string strYearLabel = GARRERIAMainBase.MsgManager.GetMessage("EMS_005");
-                        string stSysCode = GARRERIAMainBase.SystemVars.GetSystemVariable("sysCode").ToString();
+                        string strMonthLabel = GARRERIAMainBase.MsgManager.Localize("EMS_004");
+                        string strYearLabel = GARRERIAMainBase.MsgManager.Localize("EMS_005");
+                        string stSysCode = GARRERIAMainBase.SystemVars.GetSystemVar("sysCode").ToString();
                         // Only the first contract row supplies the key and the effective date for
                         // the employee query.
                         string stContractKey = dsHR.Tables[tablename].Rows[0][Hr_Contract.contract_id].ToString();
@@ -352,7 +352,7 @@ namespace GARRERIA.HRMUI.HR
                     foreach (DataRow dr in tbl.Rows)
                     {
                         string strEmployeeID = dr[Hr_Employee.employee_id].ToString();
-                        string stSysCode = GARRERIAMainBase.SystemVars.GetSystemVariable("sysCode").ToString();
+                        string stSysCode = GARRERIAMainBase.SystemVars.GetSystemVar("sysCode").ToString();
                         // These columns are added only once, on the first row. The check runs on
                         // every row, but after the first it only finds the existing column.
                         if (!tbl.Columns.Contains(Hr_Employee.employee_company_eng_addition))
@@ -375,19 +375,19 @@ namespace GARRERIA.HRMUI.HR
                             // resources keyed by prefix plus sex code, with English text as the
                             // fallback.
                             dr[Hr_Employee.employee_company_eng_addition] = "he";
-                            dr[Hr_Employee.employee_company_vn_addition] = GARRERIAMainBase.ResourceManager.GetResource(ConstantInfo.CommonHRM.HR_Pronoun + Hr_Employee_Sex.Male, "he");
-                            dr[Hr_Employee.employee_company_network_eng_addition] = GARRERIAMainBase.ResourceManager.GetResource(ConstantInfo.CommonHRM.HR_Pronoun2 + Hr_Employee_Sex.Male, "him");
+                            dr[Hr_Employee.employee_company_vn_addition] = GARRERIAMainBase.ResourceManager.GetLocalizedText(ConstantInfo.CommonHRM.HR_Pronoun + Hr_Employee_Sex.Male, "he");
+                            dr[Hr_Employee.employee_company_network_eng_addition] = GARRERIAMainBase.ResourceManager.GetLocalizedText(ConstantInfo.CommonHRM.HR_Pronoun2 + Hr_Employee_Sex.Male, "him");
                         }
                         else
                         {
                             dr[Hr_Employee.employee_company_eng_addition] = "she";
-                            dr[Hr_Employee.employee_company_vn_addition] = GARRERIAMainBase.ResourceManager.GetResource(ConstantInfo.CommonHRM.HR_Pronoun + Hr_Employee_Sex.Female, "she");
-                            dr[Hr_Employee.employee_company_network_eng_addition] = GARRERIAMainBase.ResourceManager.GetResource(ConstantInfo.CommonHRM.HR_Pronoun2 + Hr_Employee_Sex.Female, "Her");
+                            dr[Hr_Employee.employee_company_vn_addition] = GARRERIAMainBase.ResourceManager.GetLocalizedText(ConstantInfo.CommonHRM.HR_Pronoun + Hr_Employee_Sex.Female, "she");
+                            dr[Hr_Employee.employee_company_network_eng_addition] = GARRERIAMainBase.ResourceManager.GetLocalizedText(ConstantInfo.CommonHRM.HR_Pronoun2 + Hr_Employee_Sex.Female, "Her");
                         }
                         // This runs after the comparison above because it replaces the sex code
                         // with its display message. A second pass would compare against display
                         // text instead of the code.
-                        dr[Hr_Employee.sex] = GARRERIAMainBase.MsgManager.GetMessage(ConstantInfo.CommonHRM.HR_Employee_Sex + dr[Hr_Employee.sex].ToString());
+                        dr[Hr_Employee.sex] = GARRERIAMainBase.MsgManager.Localize(ConstantInfo.CommonHRM.HR_Employee_Sex + dr[Hr_Employee.sex].ToString());
                         dr[Hr_Employee.employee_name_vn_en] = Functions.ConvertStringVNtoEN(dr[Hr_Employee.employee_name_vn].ToString());
                         if (tbl.Columns.Contains(Hr_Employee.employee_company_vn))
                         {
@@ -523,7 +523,7 @@ AND			a.date_effective				<= ", GARRERIAMainBase.BuildParameterName(Hr_Position_
             // The info table is loaded once into dsHR and reused by later calls.
             if (dsHR.Tables.IndexOf(Hr_Employee_Info_View.TableName) < 0)
             {
-                DataTable tbl = GARRERIAMainBase.TableManager.GetTableFromSql(dsHR, Hr_Employee_Info_View.TableName, ITableShemas.Hr_TableShema.Q_SQL_Hr_Employee_PK, Hr_Employee.PrimaryKey);
+                DataTable tbl = GARRERIAMainBase.TableManager.LoadLocalizedTable(dsHR, Hr_Employee_Info_View.TableName, ITableShemas.Hr_TableShema.Q_SQL_Hr_Employee_PK, Hr_Employee.PrimaryKey);
             }
             foreach (DataRow dr in dsHR.Tables[Hr_Employee_Info_View.TableName].Rows)
             {
@@ -547,42 +547,42 @@ AND			a.date_effective				<= ", GARRERIAMainBase.BuildParameterName(Hr_Position_
             switch (paraname)
             {
                 case HelpText.ResourceSheet:
-                    return GARRERIAMainBase.SystemVars.GetSystemVariable(HelpText.ResourceSheet).ToString().Trim();
+                    return GARRERIAMainBase.SystemVars.GetSystemVar(HelpText.ResourceSheet).ToString().Trim();
                 case HelpText.ResourceBook:
-                    return GARRERIAMainBase.SystemVars.GetSystemVariable("ResourceFile").ToString().Trim();
+                    return GARRERIAMainBase.SystemVars.GetSystemVar("ResourceFile").ToString().Trim();
                 case HelpText.ResourceColumn:
-                    return GARRERIAMainBase.SystemVars.GetSystemVariable(HelpText.ResourceColumn).ToString().Trim();
+                    return GARRERIAMainBase.SystemVars.GetSystemVar(HelpText.ResourceColumn).ToString().Trim();
                 case HelpText.ResourceRow:
-                    return GARRERIAMainBase.SystemVars.GetSystemVariable(HelpText.ResourceRow).ToString().Trim();
+                    return GARRERIAMainBase.SystemVars.GetSystemVar(HelpText.ResourceRow).ToString().Trim();
                 case HelpText.SheetName:
-                    return GARRERIAMainBase.SystemVars.GetSystemVariable("Template").ToString().Trim();
+                    return GARRERIAMainBase.SystemVars.GetSystemVar("Template").ToString().Trim();
                 case HelpText.AcceptBudget:
-                    return GARRERIAMainBase.SystemVars.GetSystemVariable("AcceptBudget").ToString().Trim();
+                    return GARRERIAMainBase.SystemVars.GetSystemVar("AcceptBudget").ToString().Trim();
                 case HelpText.ApproveBudget:
-                    return GARRERIAMainBase.SystemVars.GetSystemVariable("ApproveBudget").ToString().Trim();
+                    return GARRERIAMainBase.SystemVars.GetSystemVar("ApproveBudget").ToString().Trim();
 
                 case HelpText.Date:
                     // This builds "<EMS_003> dd <EMS_004> mm <EMS_005> yyyy" from today's date,
                     // with single spaces between the parts.
                     string[] param = new string[11];
-                    param[0] = GARRERIAMainBase.MsgManager.GetMessage("EMS_003");
+                    param[0] = GARRERIAMainBase.MsgManager.Localize("EMS_003");
                     param[1] = " ";
                     param[2] = DateTime.Today.Day.ToString(ConstantInfo.CommonHRM.HR_Counter);
                     param[3] = " ";
-                    param[4] = GARRERIAMainBase.MsgManager.GetMessage("EMS_004");
+                    param[4] = GARRERIAMainBase.MsgManager.Localize("EMS_004");
                     param[5] = " ";
                     param[6] = DateTime.Today.Month.ToString(ConstantInfo.CommonHRM.HR_Counter);
                     param[7] = " ";
-                    param[8] = GARRERIAMainBase.MsgManager.GetMessage("EMS_005");
+                    param[8] = GARRERIAMainBase.MsgManager.Localize("EMS_005");
                     param[9] = " ";
                     param[10] = DateTime.Today.Year.ToString(String.Empty);
                     return string.Concat(param);
                 case HelpText.Person_Receiving:
                     // The signer's name and position are looked up from the UserEmployee system
                     // variable. The position is the one current as of today.
-                    return Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, GARRERIAMainBase.SystemVars.GetSystemVariable(ConstantInfo.CommonHRM.UserEmployee).ToString().Trim());
+                    return Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, GARRERIAMainBase.SystemVars.GetSystemVar(ConstantInfo.CommonHRM.UserEmployee).ToString().Trim());
                 case HelpText.Person_Receiving_Position:
-                    return Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, GARRERIAMainBase.SystemVars.GetSystemVariable(ConstantInfo.CommonHRM.UserEmployee).ToString().Trim(), DateTime.Today);
+                    return Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, GARRERIAMainBase.SystemVars.GetSystemVar(ConstantInfo.CommonHRM.UserEmployee).ToString().Trim(), DateTime.Today);
             }
             // Names that are not handled here, such as Date_D and UserInfo_Company, return an
             // empty string from this method.

@@ -115,7 +115,7 @@ namespace GARRERIA.HRMUI.HR
             else if (paraname == "messVECTORThang")
                 return ((object)GARRERIAMain.SystemVars["messVECTORThang"]).ToString().Trim();
             else if (paraname == "Mess08")
-                return GARRERIAMain.MsgManager.GetMessage("messDay") + " " + DateTime.Today.Day.ToString(globalvar.VISUAL_NUMBER) + " " + GARRERIAMain.MsgManager.GetMessage("messMonth") + " " + DateTime.Today.Month.ToString(globalvar.VISUAL_NUMBER) + " " + GARRERIAMain.MsgManager.GetMessage("messYear") + " " + DateTime.Today.Year.ToString();               
+                return GARRERIAMain.MsgManager.Localize("messDay") + " " + DateTime.Today.Day.ToString(globalvar.VISUAL_NUMBER) + " " + GARRERIAMain.MsgManager.Localize("messMonth") + " " + DateTime.Today.Month.ToString(globalvar.VISUAL_NUMBER) + " " + GARRERIAMain.MsgManager.Localize("messYear") + " " + DateTime.Today.Year.ToString();               
             else if (paraname == "SYS_CURRENT_PLACE")
                 return GARRERIA.HRMBusiness.HR.Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, ((object)GARRERIAMain.SystemVars["employee_id"]).ToString().Trim());                
             else if (paraname == "SYS_CURRENT_POSITION")

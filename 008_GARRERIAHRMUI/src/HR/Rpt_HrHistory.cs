@@ -172,15 +172,15 @@ namespace GARRERIA.HRMUI.HR
                     // month label, four-digit year, with the footer spacer between each part. For
                     // 5 July 2024 the numbers appear as "05", "07" and "2024".
                     return string.Concat(new string[] {
-						GARRERIAMain.MsgManager.GetMessage("MessageFooter.NameSign")
+						GARRERIAMain.MsgManager.Localize("MessageFooter.NameSign")
 						,GARRERIA.Base.Libs.Utils.MyFooterSpace
 						, DateTime.Today.Day.ToString("00")
 						, GARRERIA.Base.Libs.Utils.MyFooterSpace
-						, GARRERIAMain.MsgManager.GetMessage("MessageFooter.DateSign")
+						, GARRERIAMain.MsgManager.Localize("MessageFooter.DateSign")
 						,GARRERIA.Base.Libs.Utils.MyFooterSpace
 						,DateTime.Today.Month.ToString("00")
 						,GARRERIA.Base.Libs.Utils.MyFooterSpace
-						, GARRERIAMain.MsgManager.GetMessage("MessageFooter.MonthSign")
+						, GARRERIAMain.MsgManager.Localize("MessageFooter.MonthSign")
 						,GARRERIA.Base.Libs.Utils.MyFooterSpace
 						,DateTime.Today.Year.ToString("0000")});
 

@@ -144,15 +144,15 @@ namespace GARRERIA.HRMUI.HR
                     // separated; on 5 March 2024 the result reads as label 05 month word 03 year
                     // word 2024.
                     string[] TempDate = new string[11];
-                    TempDate[0] = this.GARRERIAMain.MsgManager.GetMessage("HR_EMPLOYEE_REPORT_IN_COMPANY_DATE");
+                    TempDate[0] = this.GARRERIAMain.MsgManager.Localize("HR_EMPLOYEE_REPORT_IN_COMPANY_DATE");
                     TempDate[1] = " ";
                     TempDate[2] = System.DateTime.Today.Day.ToString("00");
                     TempDate[3] = " ";
-                    TempDate[4] = this.GARRERIAMain.MsgManager.GetMessage("HR_EMPLOYEE_MONTH");
+                    TempDate[4] = this.GARRERIAMain.MsgManager.Localize("HR_EMPLOYEE_MONTH");
                     TempDate[5] = " ";
                     TempDate[6] = System.DateTime.Today.Month.ToString("00");
                     TempDate[7] = " ";
-                    TempDate[8] = this.GARRERIAMain.MsgManager.GetMessage("HR_EMPLOYEE_YEAR");
+                    TempDate[8] = this.GARRERIAMain.MsgManager.Localize("HR_EMPLOYEE_YEAR");
                     TempDate[9] = " ";
                     TempDate[10] = System.DateTime.Today.Year.ToString("0000");
                     return String.Concat(TempDate);

@@ -81,7 +81,7 @@ namespace GARRERIA.HRMUI.HR
                     {
                         if (dr[Hr_Leave_Apply.ALTERNATE_EMPLOYEE_ID].ToString() != string.Empty)
                         {
-                            dr[Hr_Leave_Apply.ALTERNATE_EMPLOYEE_ID] = GARRERIAMain.MsgManager.Translation(Hr_Leave_Approve.BLANK_NAME_2 + dr[Hr_Leave_Apply.ALTERNATE_EMPLOYEE_ID].ToString());
+                            dr[Hr_Leave_Apply.ALTERNATE_EMPLOYEE_ID] = GARRERIAMain.MsgManager.Localize(Hr_Leave_Approve.BLANK_NAME_2 + dr[Hr_Leave_Apply.ALTERNATE_EMPLOYEE_ID].ToString());
                         }
 
                         String header_str = string.Empty;
@@ -136,7 +136,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (dr[Hr_Leave_Apply.ALTERNATE_EMPLOYEE_ID].ToString() != string.Empty)
                 {
-                    dr[Hr_Leave_Apply.ALTERNATE_EMPLOYEE_ID] = GARRERIAMain.MsgManager.Translation(Hr_Leave_Approve.BLANK_NAME_2 + dr[Hr_Leave_Apply.ALTERNATE_EMPLOYEE_ID].ToString());
+                    dr[Hr_Leave_Apply.ALTERNATE_EMPLOYEE_ID] = GARRERIAMain.MsgManager.Localize(Hr_Leave_Approve.BLANK_NAME_2 + dr[Hr_Leave_Apply.ALTERNATE_EMPLOYEE_ID].ToString());
                 }
 
                 String header_str = string.Empty;
@@ -206,15 +206,15 @@ namespace GARRERIA.HRMUI.HR
                     return GARRERIAMain.SystemVars[Hr_Leave_Reason.DESCRIPTION_VAR].ToString().Trim();
                 case PairSetting.REPORT_FOOTER_NOTE:
                     string[] lst_break_data = new string[25];
-                    lst_break_data[2] = this.GARRERIAMain.MsgManager.Translation(Utility.LOCALITY_DAY);
+                    lst_break_data[2] = this.GARRERIAMain.MsgManager.Localize(Utility.LOCALITY_DAY);
                     lst_break_data[3] = " ";
                     lst_break_data[4] = DateTime.Today.Day.ToString();
                     lst_break_data[5] = " ";
-                    lst_break_data[6] = this.GARRERIAMain.MsgManager.Translation(Utility.LOCALITY_MONTH);
+                    lst_break_data[6] = this.GARRERIAMain.MsgManager.Localize(Utility.LOCALITY_MONTH);
                     lst_break_data[7] = " ";
                     lst_break_data[8] = DateTime.Today.Month.ToString();
                     lst_break_data[9] = " ";
-                    lst_break_data[10] = this.GARRERIAMain.MsgManager.Translation(Utility.LOCALITY_YEAR);
+                    lst_break_data[10] = this.GARRERIAMain.MsgManager.Localize(Utility.LOCALITY_YEAR);
                     lst_break_data[11] = " ";
                     lst_break_data[12] = DateTime.Today.Year.ToString();
                     return string.Concat(lst_break_data);

@@ -114,9 +114,9 @@ namespace GARRERIA.HRMUI.HR
                 case "rptEmloyeeName": return HRMBusiness.HR.Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, (GARRERIAMain.SystemVars[DmSession_ETypes.PR_EMPLOYEE_KEY]).ToString().Trim());
                 // Day and month are formatted with the default date format string; the year is
                 // not.
-                case "rptDay": return GARRERIAMain.MsgManager.Get(MsgKeys.DAY) + ": " + DateTime.Today.Day.ToString(Strings.GetDefaultDateFormat()) + ": "
-                    + GARRERIAMain.MsgManager.Get(MsgKeys.MONTH) + ": " + DateTime.Today.Month.ToString(Strings.GetDefaultDateFormat()) + ": "
-                    + GARRERIAMain.MsgManager.Get(MsgKeys.YEAR) + ": " + DateTime.Today.Year.ToString();
+                case "rptDay": return GARRERIAMain.MsgManager.Localize(MsgKeys.DAY) + ": " + DateTime.Today.Day.ToString(Strings.GetDefaultDateFormat()) + ": "
+                    + GARRERIAMain.MsgManager.Localize(MsgKeys.MONTH) + ": " + DateTime.Today.Month.ToString(Strings.GetDefaultDateFormat()) + ": "
+                    + GARRERIAMain.MsgManager.Localize(MsgKeys.YEAR) + ": " + DateTime.Today.Year.ToString();
                 //end hardcode
             }
             return "";

@@ -116,9 +116,9 @@ namespace GARRERIA.HRMUI.HR
             // the year takes its own; the labels come from MsgManager, so their wording follows
             // its current strings.
             if (paraname == StringTable.Get(19252))
-                return ((GARRERIAMainBase)GARRERIAMain).MsgManager.GetString(StringTable.Get(19532)) + StringTable.Get(4915) + DateTime.Today.Day.ToString(StringTable.Get(29728)) + StringTable.Get(4915)
-                    + ((GARRERIAMainBase)GARRERIAMain).MsgManager.GetString(StringTable.Get(19547)) + StringTable.Get(4915) + DateTime.Today.Month.ToString(StringTable.Get(29728)) + StringTable.Get(4915)
-                    + ((GARRERIAMainBase)GARRERIAMain).MsgManager.GetString(StringTable.Get(19566)) + StringTable.Get(4915) + DateTime.Today.Year.ToString(StringTable.Get(78811));
+                return ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(StringTable.Get(19532)) + StringTable.Get(4915) + DateTime.Today.Day.ToString(StringTable.Get(29728)) + StringTable.Get(4915)
+                    + ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(StringTable.Get(19547)) + StringTable.Get(4915) + DateTime.Today.Month.ToString(StringTable.Get(29728)) + StringTable.Get(4915)
+                    + ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(StringTable.Get(19566)) + StringTable.Get(4915) + DateTime.Today.Year.ToString(StringTable.Get(78811));
 
             // The employee name and the current position are both looked up from the same
             // SystemVars entry. The position is the one in force on today's date.

@@ -79,34 +79,34 @@ namespace GARRERIA.HRMUI.HR
                 return "";
             }
             if (paraname == "CompanyName")
-                return GARRERIAMain.SystemVars.GetSystemValue("CompanyName").ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("CompanyName").ToString().Trim();
             if (paraname == StringTable.Get(19148))
-                return GARRERIAMain.SystemVars.GetSystemValue(StringTable.Get(19399)).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19399)).ToString().Trim();
             if (paraname == StringTable.Get(19179))
-                return GARRERIAMain.SystemVars.GetSystemValue(StringTable.Get(19414)).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19414)).ToString().Trim();
             if (paraname == StringTable.Get(19206))
-                return GARRERIAMain.SystemVars.GetSystemValue(StringTable.Get(19439)).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19439)).ToString().Trim();
             if (paraname == StringTable.Get(36343))
-                return GARRERIAMain.SystemVars.GetSystemValue(StringTable.Get(36343)).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36343)).ToString().Trim();
             if (paraname == StringTable.Get(36352))
-                return GARRERIAMain.SystemVars.GetSystemValue(StringTable.Get(36352)).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36352)).ToString().Trim();
             if (paraname == StringTable.Get(19275))
-                return GARRERIAMain.SystemVars.GetSystemValue(StringTable.Get(19446)).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim();
             if (paraname == "Notefooter")
             {
                 // Eleven pieces: three localized labels, each followed by a space and then a
                 // number, with the day and month unpadded; on the 5th of March the numbers read 5,
                 // 3 and the four-digit year.
                 string[] str = new string[11];
-                str[0] = GARRERIAMain.MsgManager.GetMessage("15 ngày, tháng năm,ngày Ngày Day");
+                str[0] = GARRERIAMain.MsgManager.Localize("15 ngày, tháng năm,ngày Ngày Day");
                 str[1] = " ";
                 str[2] = System.DateTime.Today.Day.ToString("0");
                 str[3] = " ";
-                str[4] = GARRERIAMain.MsgManager.GetMessage("16 Tháng Tháng Month");
+                str[4] = GARRERIAMain.MsgManager.Localize("16 Tháng Tháng Month");
                 str[5] = " ";
                 str[6] = System.DateTime.Today.Month.ToString("0");
                 str[7] = " ";
-                str[8] = GARRERIAMain.MsgManager.GetMessage("17 Năm Year");
+                str[8] = GARRERIAMain.MsgManager.Localize("17 Năm Year");
                 str[9] = " ";
                 str[10] = System.DateTime.Today.Year.ToString("D");
                 return string.Concat(str);
@@ -114,9 +114,9 @@ namespace GARRERIA.HRMUI.HR
             // The employee name and position both come from the same system value, so they
             // describe the current user, and the position is the one held on today's date.
             if (paraname == "employee_name")
-                return Hr_Employee_Info_View.GetEmployee_Name(base.GARRERIAMain, GARRERIAMain.SystemVars.GetSystemValue(StringTable.Get(36402)).ToString().Trim());
+                return Hr_Employee_Info_View.GetEmployee_Name(base.GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36402)).ToString().Trim());
             if (paraname == "position_name")
-                return Hr_Employee_Position.GetEmployee_PositionCurrent(base.GARRERIAMain, GARRERIAMain.SystemVars.GetSystemValue(StringTable.Get(36402)).ToString().Trim(),DateTime.Today);
+                return Hr_Employee_Position.GetEmployee_PositionCurrent(base.GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36402)).ToString().Trim(),DateTime.Today);
             // Any unmatched name, including entries listed by GetPrarameterList but not handled
             // above, yields an empty string rather than an error.
             return "";

@@ -173,15 +173,15 @@ namespace GARRERIA.HRMUI.HR
                     // Builds the date from localized words, e.g. on 5 March 2024 it gives
                     // W_Day(5)W_Month(3)W_Year(2024 with the last bracket left open.
                     string[] Sday = new string[]{
-                        ((GARRERIAMainBase)GARRERIAMain).MsgManager.GetMessage("W_Day"),
+                        ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("W_Day"),
                         "(",
                         DateTime.Today.Day.ToString(),
                         ")",
-                        ((GARRERIAMainBase)GARRERIAMain).MsgManager.GetMessage("W_Month"),
+                        ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("W_Month"),
                         "(",
                         DateTime.Today.Month.ToString(),
                         ")",
-                        ((GARRERIAMainBase)GARRERIAMain).MsgManager.GetMessage("W_Year"),
+                        ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("W_Year"),
                         "(",
                         DateTime.Today.Year.ToString()
                     };

@@ -114,32 +114,32 @@ namespace GARRERIA.HRMUI.HR
 			{
 				//Lấy tên công ty
 				case "hr_company_hd": 
-					return GARRERIAMain.SystemVars.GetString( "hr_company_hd" ).ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar( "hr_company_hd" ).ToString().Trim();
 				case "num_emp": 
-					return GARRERIAMain.SystemVars.GetString( "num_emp" ).ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar( "num_emp" ).ToString().Trim();
 				case "emp_num_address": 
-					return GARRERIAMain.SystemVars.GetString( "emp_num_address" ).ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar( "emp_num_address" ).ToString().Trim();
 				case "emp_name": 
 					// The employee name and position come from the "emp_id" system value, not from
 					// sr_key, so they can name a different employee than the loaded rows.
-					return Hr_Employee_Info_View.GetEmployee_Name(base.GARRERIAMain,GARRERIAMain.SystemVars.GetString( "emp_id" ).ToString().Trim());
+					return Hr_Employee_Info_View.GetEmployee_Name(base.GARRERIAMain,GARRERIAMain.SystemVars.GetSystemVar( "emp_id" ).ToString().Trim());
 				case "emp_pos": 
-					return Hr_Employee_Position.GetEmployee_PositionCurrent(base.GARRERIAMain,GARRERIAMain.SystemVars.GetString( "emp_id" ).ToString().Trim(),System.DateTime.Today);
+					return Hr_Employee_Position.GetEmployee_PositionCurrent(base.GARRERIAMain,GARRERIAMain.SystemVars.GetSystemVar( "emp_id" ).ToString().Trim(),System.DateTime.Today);
 				case "day":
 					// Builds a line like "<0173>:5:<0174>:3:<0175>:2024" from today's date, with a
 					// colon between every part.
-					return string.Concat(new string[]{GARRERIAMain.MsgManager.GetPhrase("0173"), ":",System.DateTime.Today.Day.ToString(),":", GARRERIAMain.MsgManager.GetPhrase("0174"), ":", System.DateTime.Today.Month.ToString(),":", GARRERIAMain.MsgManager.GetPhrase("0175"), ":", System.DateTime.Today.Year.ToString()});
+					return string.Concat(new string[]{GARRERIAMain.MsgManager.Localize("0173"), ":",System.DateTime.Today.Day.ToString(),":", GARRERIAMain.MsgManager.Localize("0174"), ":", System.DateTime.Today.Month.ToString(),":", GARRERIAMain.MsgManager.Localize("0175"), ":", System.DateTime.Today.Year.ToString()});
 			}
 			// These names are resolved at run time and checked after the switch. A name that is
 			// neither here nor in the switch gives "".
 			if (paraname == Lookups.StringLookup.Get(19148))
-				return GARRERIAMain.SystemVars.GetString( Lookups.StringLookup.Get(19399) ).ToString().Trim();
+				return GARRERIAMain.SystemVars.GetSystemVar( Lookups.StringLookup.Get(19399) ).ToString().Trim();
 			if (paraname == Lookups.StringLookup.Get(19179))
-				return GARRERIAMain.SystemVars.GetString( Lookups.StringLookup.Get(19414) ).ToString().Trim();
+				return GARRERIAMain.SystemVars.GetSystemVar( Lookups.StringLookup.Get(19414) ).ToString().Trim();
 			if (paraname == Lookups.StringLookup.Get(19206))
-				return GARRERIAMain.SystemVars.GetString( Lookups.StringLookup.Get(19439) ).ToString().Trim();
+				return GARRERIAMain.SystemVars.GetSystemVar( Lookups.StringLookup.Get(19439) ).ToString().Trim();
 			if (paraname == Lookups.StringLookup.Get(19275))
-				return GARRERIAMain.SystemVars.GetString( Lookups.StringLookup.Get(19446) ).ToString().Trim();
+				return GARRERIAMain.SystemVars.GetSystemVar( Lookups.StringLookup.Get(19446) ).ToString().Trim();
 			return "";
 		}
 		#endregion	

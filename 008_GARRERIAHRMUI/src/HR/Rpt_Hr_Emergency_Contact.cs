@@ -223,15 +223,15 @@ namespace GARRERIA.HRMUI.HR
                 // March 2024 that is "<21582> 05 <21597> 03 <21616> 2024".
                 case "TODAY_DAY":
                     string[] arrString1 = new string[11];
-                    arrString1[0] = GARRERIAMain.MsgManager.GetMessage("21582");
+                    arrString1[0] = GARRERIAMain.MsgManager.Localize("21582");
                     arrString1[1] = " ";
                     arrString1[2] = DateTime.Today.Day.ToString("00");
                     arrString1[3] = " ";
-                    arrString1[4] = GARRERIAMain.MsgManager.GetMessage("21597");
+                    arrString1[4] = GARRERIAMain.MsgManager.Localize("21597");
                     arrString1[5] = " ";
                     arrString1[6] = DateTime.Today.Month.ToString("00");
                     arrString1[7] = " ";
-                    arrString1[8] = GARRERIAMain.MsgManager.GetMessage("21616");
+                    arrString1[8] = GARRERIAMain.MsgManager.Localize("21616");
                     arrString1[9] = " ";
                     arrString1[10] = DateTime.Today.Year.ToString("0000");
                     return string.Concat(arrString1);

@@ -87,33 +87,33 @@ namespace GARRERIA.HRMUI.HR
                 case "@list_key":
                     // Each system value is converted with ToString, so the property must hold a
                     // non-null value when the report asks for it.
-                    return ((object)this.GARRERIAMain.SystemVars.GetValue_Property("@list_key")).ToString().Trim();
+                    return ((object)this.GARRERIAMain.SystemVars.GetSystemVar("@list_key")).ToString().Trim();
                 case "@pf_user":
-                    return ((object)this.GARRERIAMain.SystemVars.GetValue_Property("username")).ToString().Trim();
+                    return ((object)this.GARRERIAMain.SystemVars.GetSystemVar("username")).ToString().Trim();
                 case "@list_pk":
-                    return ((object)this.GARRERIAMain.SystemVars.GetValue_Property("@list_pk")).ToString().Trim();
+                    return ((object)this.GARRERIAMain.SystemVars.GetSystemVar("@list_pk")).ToString().Trim();
                 case "@token":
-                    return ((object)this.GARRERIAMain.SystemVars.GetValue_Property("@token")).ToString().Trim();
+                    return ((object)this.GARRERIAMain.SystemVars.GetSystemVar("@token")).ToString().Trim();
                 case "@status":
-                    return ((object)this.GARRERIAMain.SystemVars.GetValue_Property("status")).ToString().Trim();
+                    return ((object)this.GARRERIAMain.SystemVars.GetSystemVar("status")).ToString().Trim();
                 case "@p_year":
-                    return ((object)this.GARRERIAMain.SystemVars.GetValue_Property("repYear")).ToString().Trim();
+                    return ((object)this.GARRERIAMain.SystemVars.GetSystemVar("repYear")).ToString().Trim();
                 case "@p_month":
-                    return ((object)this.GARRERIAMain.SystemVars.GetValue_Property("repMonth")).ToString().Trim();
+                    return ((object)this.GARRERIAMain.SystemVars.GetSystemVar("repMonth")).ToString().Trim();
                 case "@mess":
                     // Builds the date stamp from localized day, month and year captions,
                     // zero-padded, e.g. for the ninth of March 2024 the numbers read 09, 03 and
                     // 2024.
-                    return this.GARRERIAMain.MsgManager.GetMessage("Ngày") + " " + DateTime.Today.Day.ToString("00") + " "
-                        + this.GARRERIAMain.MsgManager.GetMessage("Tháng") + " " + DateTime.Today.Month.ToString("00") + " "
-                        + this.GARRERIAMain.MsgManager.GetMessage("Năm") + " " + DateTime.Today.Year.ToString("0000");
+                    return this.GARRERIAMain.MsgManager.Localize("Ngày") + " " + DateTime.Today.Day.ToString("00") + " "
+                        + this.GARRERIAMain.MsgManager.Localize("Tháng") + " " + DateTime.Today.Month.ToString("00") + " "
+                        + this.GARRERIAMain.MsgManager.Localize("Năm") + " " + DateTime.Today.Year.ToString("0000");
                 case "@department":
                     // Despite the key, this returns the employee name looked up from the list_pk
                     // system value.
-                    return Hr_Employee_Info_View.GetEmployee_Name(this.GARRERIAMain, ((object)this.GARRERIAMain.SystemVars.GetValue_Property("list_pk")).ToString().Trim());
+                    return Hr_Employee_Info_View.GetEmployee_Name(this.GARRERIAMain, ((object)this.GARRERIAMain.SystemVars.GetSystemVar("list_pk")).ToString().Trim());
                 case "@period_date":
                     // Despite the key, this returns the position the employee holds as of today.
-                    return Hr_Employee_Position.GetEmployee_PositionCurrent(this.GARRERIAMain, ((object)this.GARRERIAMain.SystemVars.GetValue_Property("list_pk")).ToString().Trim(), DateTime.Today);
+                    return Hr_Employee_Position.GetEmployee_PositionCurrent(this.GARRERIAMain, ((object)this.GARRERIAMain.SystemVars.GetSystemVar("list_pk")).ToString().Trim(), DateTime.Today);
             }
             // Any parameter without a case, including @u_name and @position from the list below,
             // resolves to an empty string.

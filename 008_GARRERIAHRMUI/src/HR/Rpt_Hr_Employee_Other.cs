@@ -182,15 +182,15 @@ namespace GARRERIA.HRMUI.HR
                     string[] date = new string[13];
                     date[0] = GARRERIAMain.SystemVars[GARRERIA.Base.Systems.SystemConstants.VA_COMPANY_PLACE].ToString().Trim();
                     date[1] = ", ";
-                    date[2] = GARRERIAMain.MsgManager.GetMessage("Ngay");
+                    date[2] = GARRERIAMain.MsgManager.Localize("Ngay");
                     date[3] = " ";
                     date[4] = DateTime.Today.Day.ToString().PadLeft(2, '0');
                     date[5] = " ";
-                    date[6] = GARRERIAMain.MsgManager.GetMessage("Thang");
+                    date[6] = GARRERIAMain.MsgManager.Localize("Thang");
                     date[7] = " ";
                     date[8] = DateTime.Today.Month.ToString().PadLeft(2, '0');
                     date[9] = " ";
-                    date[10] = GARRERIAMain.MsgManager.GetMessage("Nam");
+                    date[10] = GARRERIAMain.MsgManager.Localize("Nam");
                     date[11] = " ";
                     date[12] = DateTime.Today.Year.ToString();
                     return string.Concat(date);
@@ -198,11 +198,11 @@ namespace GARRERIA.HRMUI.HR
                 // from the report period start rather than today.
                 case "Toi_Ngay":
                     string[] time = new string[11];
-                    time[0] = GARRERIAMain.MsgManager.GetMessage("Ngay");
+                    time[0] = GARRERIAMain.MsgManager.Localize("Ngay");
                     time[1] = " ";
                     time[2] = ReportPeriod.DayStart.Day.ToString();
                     time[3] = " ";
-                    time[4] = GARRERIAMain.MsgManager.GetMessage("Thang");
+                    time[4] = GARRERIAMain.MsgManager.Localize("Thang");
                     time[5] = " ";
                     time[6] = ReportPeriod.DayStart.Month.ToString();
                     time[7] = " ";

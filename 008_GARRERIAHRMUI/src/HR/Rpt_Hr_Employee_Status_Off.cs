@@ -87,33 +87,33 @@ namespace GARRERIA.HRMUI.HR
         {
             if (paraname == Resources.StringTable.Get(19123))
             {
-                return ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetValue(Resources.StringTable.Get(19123)).ToString().Trim();
+                return ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(Resources.StringTable.Get(19123)).ToString().Trim();
             }
             // Here the parameter name and the system setting key differ. A few branches below work
             // the same way, while others use one key for both.
             if (paraname == Resources.StringTable.Get(19148))
             {
-                return ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetValue(Resources.StringTable.Get(19399)).ToString().Trim();
+                return ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(Resources.StringTable.Get(19399)).ToString().Trim();
             }
             if (paraname == Resources.StringTable.Get(19179))
             {
-                return ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetValue(Resources.StringTable.Get(19414)).ToString().Trim();
+                return ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(Resources.StringTable.Get(19414)).ToString().Trim();
             }
             if (paraname == Resources.StringTable.Get(19206))
             {
-                return ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetValue(Resources.StringTable.Get(19439)).ToString().Trim();
+                return ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(Resources.StringTable.Get(19439)).ToString().Trim();
             }
             if (paraname == Resources.StringTable.Get(36343))
             {
-                return ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetValue(Resources.StringTable.Get(36343)).ToString().Trim();
+                return ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(Resources.StringTable.Get(36343)).ToString().Trim();
             }
             if (paraname == Resources.StringTable.Get(36352))
             {
-                return ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetValue(Resources.StringTable.Get(36352)).ToString().Trim();
+                return ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(Resources.StringTable.Get(36352)).ToString().Trim();
             }
             if (paraname == Resources.StringTable.Get(19275))
             {
-                return ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetValue(Resources.StringTable.Get(19446)).ToString().Trim();
+                return ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(Resources.StringTable.Get(19446)).ToString().Trim();
             }
             // This builds the signature date line from twelve parts in fixed slot order: a
             // message, a separator, the day, a separator, a message, a separator, the month, a
@@ -122,15 +122,15 @@ namespace GARRERIA.HRMUI.HR
             if (paraname == Resources.StringTable.Get(19252))
             {
                 string[] val = Resources.StringArrayFactory.CreateStringArray(Resources.IntConstants.Get(717740));
-                val[Resources.IntConstants.Get(717744)] = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).MsgManager.GetMessage(Resources.StringTable.Get(19532));
+                val[Resources.IntConstants.Get(717744)] = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(Resources.StringTable.Get(19532));
                 val[Resources.IntConstants.Get(717748)] = Resources.StringTable.Get(4915);
                 val[Resources.IntConstants.Get(717752)] = System.DateTime.Today.Day.ToString();
                 val[Resources.IntConstants.Get(717756)] = Resources.StringTable.Get(4915);
-                val[Resources.IntConstants.Get(717760)] = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).MsgManager.GetMessage(Resources.StringTable.Get(19547));
+                val[Resources.IntConstants.Get(717760)] = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(Resources.StringTable.Get(19547));
                 val[Resources.IntConstants.Get(717764)] = Resources.StringTable.Get(4915);
                 val[Resources.IntConstants.Get(717768)] = System.DateTime.Today.Month.ToString();
                 val[Resources.IntConstants.Get(717772)] = Resources.StringTable.Get(4915);
-                val[Resources.IntConstants.Get(717776)] = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).MsgManager.GetMessage(Resources.StringTable.Get(19566));
+                val[Resources.IntConstants.Get(717776)] = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(Resources.StringTable.Get(19566));
                 val[Resources.IntConstants.Get(717780)] = Resources.StringTable.Get(4915);
                 val[Resources.IntConstants.Get(717784)] = System.DateTime.Today.Year.ToString();
 
@@ -141,14 +141,14 @@ namespace GARRERIA.HRMUI.HR
             if (paraname == Resources.StringTable.Get(36318))
             {
                 return GARRERIA.HRMBusiness.HR.Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain,
-                                         ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetValue(Resources.StringTable.Get(36402)).ToString().Trim());
+                                         ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(Resources.StringTable.Get(36402)).ToString().Trim());
             }
             if (paraname == Resources.StringTable.Get(36369))
             {
                 // The position is looked up as of today, so a reprint on a later day can show a
                 // different position.
                 return GARRERIA.HRMBusiness.HR.Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain,
-                                         ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetValue(Resources.StringTable.Get(36402)).ToString().Trim(),
+                                         ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(Resources.StringTable.Get(36402)).ToString().Trim(),
                                          System.DateTime.Today);
             }
 

@@ -158,7 +158,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                 case "LbTelephone":
                     {
-                        return GARRERIAMain.ResourceManager.GetString("Telephone", "Telephone");
+                        return GARRERIAMain.ResourceManager.GetLocalizedText("Telephone", "Telephone");
                     }
                 // Builds the date from localized captions, for example "<day caption> 5 <month
                 // caption> 3 <year caption> 2024", with no zero padding on day or month.
@@ -167,15 +167,15 @@ namespace GARRERIA.HRMUI.HR
                         // Eleven slots: three captions, three numbers and five single spaces
                         // between them.
                         string[] nSep2 = new string[11];
-                        nSep2[0] = this.GARRERIAMain.MsgManager.GetMessage("$CaptionDay$");
+                        nSep2[0] = this.GARRERIAMain.MsgManager.Localize("$CaptionDay$");
                         nSep2[1] = " ";
                         nSep2[2] = Convert.ToString(DateTime.Today.Day);
                         nSep2[3] = " ";
-                        nSep2[4] = this.GARRERIAMain.MsgManager.GetMessage("$CaptionMonth$");
+                        nSep2[4] = this.GARRERIAMain.MsgManager.Localize("$CaptionMonth$");
                         nSep2[5] = " ";
                         nSep2[6] = Convert.ToString(DateTime.Today.Month);
                         nSep2[7] = " ";
-                        nSep2[8] = this.GARRERIAMain.MsgManager.GetMessage("$CaptionYear$");
+                        nSep2[8] = this.GARRERIAMain.MsgManager.Localize("$CaptionYear$");
                         nSep2[9] = " ";
                         nSep2[10] = Convert.ToString(DateTime.Today.Year);
                         string time = string.Concat(nSep2);

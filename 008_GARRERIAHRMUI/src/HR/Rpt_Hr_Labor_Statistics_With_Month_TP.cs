@@ -40,8 +40,8 @@ namespace GARRERIA.HRMUI.HR
 
         protected void LoadData()
         {
-            string tt_Month = GARRERIAMain.MsgManager.GetMsgByID(Msg.Key.Month);
-            string tt_Year = GARRERIAMain.MsgManager.GetMsgByID(Msg.Key.Year);
+            string tt_Month = GARRERIAMain.MsgManager.Localize(Msg.Key.Month);
+            string tt_Year = GARRERIAMain.MsgManager.Localize(Msg.Key.Year);
             String strValue = String.Empty;
             strValue = Sql.rpt_HR_LaborStatistics;
             strValue = strValue.Replace(Sql.Keys.Condition, "");
@@ -185,17 +185,17 @@ namespace GARRERIA.HRMUI.HR
                         return rptValue;
                     }
                 case "pTitle":
-                    return ((GARRERIAMain)GARRERIAMain).SystemVars.GetValue("pTitle").ToString().Trim();
+                    return ((GARRERIAMain)GARRERIAMain).SystemVars.GetSystemVar("pTitle").ToString().Trim();
                 case "pAppName":
-                    return ((GARRERIAMain)GARRERIAMain).SystemVars.GetValue("CompanyShortName").ToString().Trim();
+                    return ((GARRERIAMain)GARRERIAMain).SystemVars.GetSystemVar("CompanyShortName").ToString().Trim();
                 case "pPreparer":
-                    return ((GARRERIAMain)GARRERIAMain).SystemVars.GetValue("Preparer").ToString().Trim();
+                    return ((GARRERIAMain)GARRERIAMain).SystemVars.GetSystemVar("Preparer").ToString().Trim();
                 case "pManager":
-                    return ((GARRERIAMain)GARRERIAMain).SystemVars.GetValue("pManager").ToString().Trim();
+                    return ((GARRERIAMain)GARRERIAMain).SystemVars.GetSystemVar("pManager").ToString().Trim();
                 case "pChief":
-                    return ((GARRERIAMain)GARRERIAMain).SystemVars.GetValue("Chief").ToString().Trim();
+                    return ((GARRERIAMain)GARRERIAMain).SystemVars.GetSystemVar("Chief").ToString().Trim();
                 case "pDirector":
-                    return ((GARRERIAMain)GARRERIAMain).SystemVars.GetValue("Director").ToString().Trim();
+                    return ((GARRERIAMain)GARRERIAMain).SystemVars.GetSystemVar("Director").ToString().Trim();
                 case "pTitle1":
                     if (DtReports.Rows.Count > 1)
                     {
@@ -224,9 +224,9 @@ namespace GARRERIA.HRMUI.HR
                         return string.Empty;
                     }
                 case "pFemale":
-                    return ((GARRERIAMain)GARRERIAMain).ResourceManager.GetString("Female", "Female");
+                    return ((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText("Female", "Female");
                 case "pReportDate":
-                    return GARRERIAMain.MsgManager.GetMsgByID(Msg.Key.Day) + " " + DateTime.Today.Day + " " + GARRERIAMain.MsgManager.GetMsgByID(Msg.Key.Month) + " " + DateTime.Today.Month + " " + GARRERIAMain.MsgManager.GetMsgByID(Msg.Key.Year) + " " + DateTime.Today.Year;
+                    return GARRERIAMain.MsgManager.Localize(Msg.Key.Day) + " " + DateTime.Today.Day + " " + GARRERIAMain.MsgManager.Localize(Msg.Key.Month) + " " + DateTime.Today.Month + " " + GARRERIAMain.MsgManager.Localize(Msg.Key.Year) + " " + DateTime.Today.Year;
             }
             return "";
         }

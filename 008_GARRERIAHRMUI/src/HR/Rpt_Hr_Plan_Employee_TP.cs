@@ -52,8 +52,8 @@ namespace GARRERIA.HRMUI.HR
         {
 
             string[] strFilter = Functions.ParseStringbySymbol(mFilterString, " AND ");
-            string tongSoNguoiLD = GARRERIAMain.MsgManager.GetMessage("Tổng số người lao động");
-            string totalEmployee = GARRERIAMain.MsgManager.GetMessage("Total Employee");
+            string tongSoNguoiLD = GARRERIAMain.MsgManager.Localize("Tổng số người lao động");
+            string totalEmployee = GARRERIAMain.MsgManager.Localize("Total Employee");
             string org_id = string.Empty;
             foreach (string strOrg in strFilter)
             {
@@ -197,7 +197,7 @@ namespace GARRERIA.HRMUI.HR
         public string GetRootOrganization()
         {
             string org_id = string.Empty;
-            foreach (DataRow dtr in GARRERIAMain.TableManager.GetDataTable("Dm_HR_Organization").Rows)
+            foreach (DataRow dtr in GARRERIAMain.TableManager.LoadTableDefinition("Dm_HR_Organization").Rows)
             {
                 if (dtr["parent_org_id"].ToString().Equals(string.Empty))
                 {
@@ -261,11 +261,11 @@ namespace GARRERIA.HRMUI.HR
                 case "tsp_CBP":
                     return GARRERIAMain.SystemVars["t3"].ToString().Trim();
                 case "strCompany":
-                    return GARRERIAMain.ResourceManager.GetString("CompanyName", "CompanyName");
+                    return GARRERIAMain.ResourceManager.GetLocalizedText("CompanyName", "CompanyName");
                 case "DayInMonted":
-                    return GARRERIAMain.MsgManager.GetMessage("Ngày") + "." + DateTime.Today.Day.ToString()
-                        + "." + GARRERIAMain.MsgManager.GetMessage("Tổng số người lao động") + "." + DateTime.Today.Month.ToString()
-                        + "." + GARRERIAMain.MsgManager.GetMessage("Total Employee") + "." + DateTime.Today.Year.ToString();
+                    return GARRERIAMain.MsgManager.Localize("Ngày") + "." + DateTime.Today.Day.ToString()
+                        + "." + GARRERIAMain.MsgManager.Localize("Tổng số người lao động") + "." + DateTime.Today.Month.ToString()
+                        + "." + GARRERIAMain.MsgManager.Localize("Total Employee") + "." + DateTime.Today.Year.ToString();
             }
             return "";
 

@@ -94,34 +94,34 @@ namespace GARRERIA.HRMUI.HR
         protected override string GetParameter(string paraname)
         {
             if (paraname == Lookups.StringLookup.Get(19123))
-                return ((object)((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(Lookups.StringLookup.Get(19123))).ToString().Trim();
+                return ((object)((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(Lookups.StringLookup.Get(19123))).ToString().Trim();
             if (paraname == Lookups.StringLookup.Get(19148))
-                return ((object)((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(Lookups.StringLookup.Get(19399))).ToString().Trim();
+                return ((object)((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(Lookups.StringLookup.Get(19399))).ToString().Trim();
             if (paraname == Lookups.StringLookup.Get(19179))
-                return ((object)((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(Lookups.StringLookup.Get(19414))).ToString().Trim();
+                return ((object)((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(Lookups.StringLookup.Get(19414))).ToString().Trim();
             if (paraname == Lookups.StringLookup.Get(19206))
-                return ((object)((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(Lookups.StringLookup.Get(19439))).ToString().Trim();
+                return ((object)((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(Lookups.StringLookup.Get(19439))).ToString().Trim();
             if (paraname == Lookups.StringLookup.Get(36343))
-                return ((object)((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(Lookups.StringLookup.Get(36343))).ToString().Trim();
+                return ((object)((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(Lookups.StringLookup.Get(36343))).ToString().Trim();
             if (paraname == Lookups.StringLookup.Get(36352))
-                return ((object)((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(Lookups.StringLookup.Get(36352))).ToString().Trim();
+                return ((object)((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(Lookups.StringLookup.Get(36352))).ToString().Trim();
             if (paraname == Lookups.StringLookup.Get(19275))
-                return ((object)((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(Lookups.StringLookup.Get(19446))).ToString().Trim();
+                return ((object)((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(Lookups.StringLookup.Get(19446))).ToString().Trim();
             // Builds the date line by joining three labels from MsgManager with today's day, month
             // and year, separated each time by the same separator string; numbers are not
             // zero-padded, so the 5th of March gives 5 and 3.
             if (paraname == Lookups.StringLookup.Get(19252))
             {
                 string separator = Lookups.StringLookup.Get(4915);
-                string[] FilterInfor = { ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).MsgManager.c14580022d4d210a9338f789d1db820d4(Lookups.StringLookup.Get(19532))
+                string[] FilterInfor = { ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(Lookups.StringLookup.Get(19532))
                                     , separator
                                     , System.Convert.ToString(System.DateTime.Today.Day)
                                     , separator
-                                    , ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).MsgManager.c14580022d4d210a9338f789d1db820d4(Lookups.StringLookup.Get(19547))
+                                    , ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(Lookups.StringLookup.Get(19547))
                                     , separator
                                     , System.Convert.ToString(System.DateTime.Today.Month)
                                     , separator
-                                    , ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).MsgManager.c14580022d4d210a9338f789d1db820d4(Lookups.StringLookup.Get(19566))
+                                    , ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(Lookups.StringLookup.Get(19566))
                                     , separator
                                     , System.Convert.ToString(System.DateTime.Today.Year)};
 
@@ -131,10 +131,10 @@ namespace GARRERIA.HRMUI.HR
             // and the position is taken as of today.
             if (paraname == Lookups.StringLookup.Get(36318))
                 return GARRERIA.HRMBusiness.HR.Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain
-                                                                                , ((object)((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(Lookups.StringLookup.Get(36402))).ToString().Trim());
+                                                                                , ((object)((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(Lookups.StringLookup.Get(36402))).ToString().Trim());
             if (paraname == Lookups.StringLookup.Get(36369))
                 return GARRERIA.HRMBusiness.HR.Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain
-                                            , ((object)((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(Lookups.StringLookup.Get(36402))).ToString().Trim()
+                                            , ((object)((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(Lookups.StringLookup.Get(36402))).ToString().Trim()
                                             , System.DateTime.Today);
 
             return "";

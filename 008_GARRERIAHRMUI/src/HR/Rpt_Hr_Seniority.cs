@@ -208,7 +208,7 @@ namespace GARRERIA.HRMUI.HR
             // below never throws on a missing table.
             if (dataSource.Tables.IndexOf(TableName) < 0)
             {
-                DataTable dtbEmployeeInfo = this.GARRERIAMain.TableManager.CreateDataBaseTable(dataSource, TableName, 
+                DataTable dtbEmployeeInfo = this.GARRERIAMain.TableManager.LoadLocalizedTable(dataSource, TableName, 
                                                                                                        "Employee_Code", "varchar");
             }
 
@@ -265,15 +265,15 @@ namespace GARRERIA.HRMUI.HR
                         // "<941000> 05 <941001> 03 <941002> 2024". It always uses today's date and
                         // ignores ReportPeriod.
                         string[] arr = new string[11];
-                        arr[0] = this.GARRERIAMain.MsgManager.GetMessage("941000");
+                        arr[0] = this.GARRERIAMain.MsgManager.Localize("941000");
                         arr[1] = " ";
                         arr[2] = DateTime.Today.Day.ToString("00");
                         arr[3] = " ";
-                        arr[4] = this.GARRERIAMain.MsgManager.GetMessage("941001");
+                        arr[4] = this.GARRERIAMain.MsgManager.Localize("941001");
                         arr[5] = " ";
                         arr[6] = DateTime.Today.Month.ToString("00");
                         arr[7] = " ";
-                        arr[8] = this.GARRERIAMain.MsgManager.GetMessage("941002");
+                        arr[8] = this.GARRERIAMain.MsgManager.Localize("941002");
                         arr[9] = " ";
                         arr[10] = DateTime.Today.Year.ToString();
                         return string.Concat(arr);

@@ -277,15 +277,15 @@ namespace GARRERIA.HRMUI.HR
                 case "rpt_PartControl7": return GARRERIAMain.SystemVars["rpt_PartValue7"].ToString().Trim();
                 case "today_day":
                     string[] strDate = new string[11];
-                    strDate[0] = GARRERIAMain.MsgManager.GetStrParam("Common_nameDay");
+                    strDate[0] = GARRERIAMain.MsgManager.Localize("Common_nameDay");
                     strDate[1] = " ";
                     strDate[2] = DateTime.Today.Day.ToString("00");
                     strDate[3] = " ";
-                    strDate[4] = GARRERIAMain.MsgManager.GetStrParam("Common_nameMonth");
+                    strDate[4] = GARRERIAMain.MsgManager.Localize("Common_nameMonth");
                     strDate[5] = " ";
                     strDate[6] = DateTime.Today.Month.ToString("00");
                     strDate[7] = " ";
-                    strDate[8] = GARRERIAMain.MsgManager.GetStrParam("Common_nameYear");
+                    strDate[8] = GARRERIAMain.MsgManager.Localize("Common_nameYear");
                     strDate[9] = " ";
                     strDate[10] = DateTime.Today.Year.ToString("0000");
                     return string.Concat(strDate);

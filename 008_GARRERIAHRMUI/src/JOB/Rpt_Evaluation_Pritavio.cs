@@ -206,7 +206,7 @@ namespace GARRERIA.HRMUI.JOB
 		    var cutOff = 365;
 		    try
 		    {
-				cutOff = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetRawDataByCodeName_Value("1027"));	    
+				cutOff = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("1027"));	    
 		    }
 		    catch (Exception	)
 		    {
@@ -336,34 +336,34 @@ namespace GARRERIA.HRMUI.JOB
 				case "Company":
 					// These header values come from system settings and are trimmed. Number codes
 					// such as "19148" select label texts stored there.
-					return this.GARRERIAMain.SystemVars.GetRawDataByCodeName_Value("Company").ToString().Trim();
+					return this.GARRERIAMain.SystemVars.GetSystemVar("Company").ToString().Trim();
 				case "CompanyPhone":
-					return this.GARRERIAMain.SystemVars.GetRawDataByCodeName_Value("CompanyPhone").ToString().Trim();
+					return this.GARRERIAMain.SystemVars.GetSystemVar("CompanyPhone").ToString().Trim();
 				case "CompanyFax":
-					return this.GARRERIAMain.SystemVars.GetRawDataByCodeName_Value("CompanyFax").ToString().Trim();
+					return this.GARRERIAMain.SystemVars.GetSystemVar("CompanyFax").ToString().Trim();
 				case "Employee_name":
-					return this.GARRERIAMain.SystemVars.GetRawDataByCodeName_Value("19148").ToString().Trim();
+					return this.GARRERIAMain.SystemVars.GetSystemVar("19148").ToString().Trim();
 				case "Month_year_start":
-					return this.GARRERIAMain.SystemVars.GetRawDataByCodeName_Value("19179").ToString().Trim();
+					return this.GARRERIAMain.SystemVars.GetSystemVar("19179").ToString().Trim();
 				case "Month_year_to":
-					return this.GARRERIAMain.SystemVars.GetRawDataByCodeName_Value("19206").ToString().Trim();
+					return this.GARRERIAMain.SystemVars.GetSystemVar("19206").ToString().Trim();
 				case "Title":
-					return this.GARRERIAMain.SystemVars.GetRawDataByCodeName_Value("19275").ToString().Trim();
+					return this.GARRERIAMain.SystemVars.GetSystemVar("19275").ToString().Trim();
 				case "Title_Head":
 					// This builds the localized date header, for example "<MsgDate> 5 <MsgMonth> 3
 					// <MsgYear> 2024" using today's date, with no zero padding.
 					string[] s = new string[11];
 
-					s[0] = GARRERIAMain.MsgManager.GetString("MsgDate");
+					s[0] = GARRERIAMain.MsgManager.Localize("MsgDate");
 
 					s[1] = " ";
 					s[2] = DateTime.Today.Day.ToString();
 					s[3] = " ";
-					s[4] = GARRERIAMain.MsgManager.GetString("MsgMonth");
+					s[4] = GARRERIAMain.MsgManager.Localize("MsgMonth");
 					s[5] = " ";
 					s[6] = DateTime.Today.Month.ToString();
 					s[7] = " ";
-					s[8] = GARRERIAMain.MsgManager.GetString("MsgYear");
+					s[8] = GARRERIAMain.MsgManager.Localize("MsgYear");
 					s[9] = " ";
 					s[10] = DateTime.Today.Year.ToString();
 					return String.Join("", s);

@@ -282,22 +282,22 @@ namespace GARRERIA.HRMUI.JOB
             // Each name is compared in turn, and an unknown name falls through to an empty string.
             // Every name here must also appear in GetPrarameterList.
             if (paraname == StringTable.Get(19123))
-                return GARRERIAMain.SystemVars.GetSystemVars(StringTable.Get(19123)).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19123)).ToString().Trim();
 
             if (paraname == StringTable.Get(19148))
-                return GARRERIAMain.SystemVars.GetSystemVars(StringTable.Get(19399)).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19399)).ToString().Trim();
 
             if (paraname == StringTable.Get(19179))
-                return GARRERIAMain.SystemVars.GetSystemVars(StringTable.Get(19414)).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19414)).ToString().Trim();
 
             if (paraname == StringTable.Get(19206))
-                return GARRERIAMain.SystemVars.GetSystemVars(StringTable.Get(19439)).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19439)).ToString().Trim();
 
             if (paraname == StringTable.Get(19275))
-                return GARRERIAMain.SystemVars.GetSystemVars(StringTable.Get(19446)).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim();
 
             if (paraname == StringTable.Get(19229))
-                return GARRERIAMain.ResourceManager.GetString(StringTable.Get(1085645), StringTable.Get(1085645));
+                return GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1085645), StringTable.Get(1085645));
 
             if (paraname == StringTable.Get(19252))
             {
@@ -306,15 +306,15 @@ namespace GARRERIA.HRMUI.JOB
                 // 2024 give label, 5, label, 3, label, 2024.
                 return string.Concat(new string[]
                 {
-                    GARRERIAMain.MsgManager.GetMessage(StringTable.Get(19532)),
+                    GARRERIAMain.MsgManager.Localize(StringTable.Get(19532)),
                     StringTable.Get(4915),
                     DateTime.Today.Day.ToString(),
                     StringTable.Get(4915),
-                    GARRERIAMain.MsgManager.GetMessage(StringTable.Get(19547)),
+                    GARRERIAMain.MsgManager.Localize(StringTable.Get(19547)),
                     StringTable.Get(4915),
                     DateTime.Today.Month.ToString(),
                     StringTable.Get(4915),
-                    GARRERIAMain.MsgManager.GetMessage(StringTable.Get(19566)),
+                    GARRERIAMain.MsgManager.Localize(StringTable.Get(19566)),
                     StringTable.Get(4915),
                     DateTime.Today.Year.ToString()
                 });

@@ -130,11 +130,11 @@ namespace GARRERIA.HRMUI.JOB
             {
 
                 case "pCompany_name":
-                    return ((GARRERIAMain)this.GARRERIAMain).SystemVars.Get_Systems_Text("pCompany_name").ToString().Trim();
+                    return ((GARRERIAMain)this.GARRERIAMain).SystemVars.GetSystemVar("pCompany_name").ToString().Trim();
                 case "pIssue_Date":
-                    return ((GARRERIAMain)this.GARRERIAMain).SystemVars.Get_Systems_Text("pIssue_Date").ToString().Trim();
+                    return ((GARRERIAMain)this.GARRERIAMain).SystemVars.GetSystemVar("pIssue_Date").ToString().Trim();
                 case "pEffective_Date":
-                    return ((GARRERIAMain)this.GARRERIAMain).SystemVars.Get_Systems_Text("pEffective_Date").ToString().Trim();
+                    return ((GARRERIAMain)this.GARRERIAMain).SystemVars.GetSystemVar("pEffective_Date").ToString().Trim();
                 case "pSignature_Stamp":
                     return ((GARRERIAMain)this.GARRERIAMain).SystemVars.Get_Systems_Text(Common.TR_Signature_Stamp).ToString().Trim();
                 case "h_days":
@@ -146,15 +146,15 @@ namespace GARRERIA.HRMUI.JOB
                     // spaces between parts, e.g. "… 7 … 3 … 2024", giving 11 pieces in all.
                     String[] vrpt_print = new string[11];
 
-                    vrpt_print[0] = ((GARRERIAMain)(this.GARRERIAMain)).MsgManager.GetMsgText("M_RPT_PRINT_DATE");
+                    vrpt_print[0] = ((GARRERIAMain)(this.GARRERIAMain)).MsgManager.Localize("M_RPT_PRINT_DATE");
                     vrpt_print[1] = " ";
                     vrpt_print[2] = DateTime.Today.Day.ToString();
                     vrpt_print[3] = " ";
-                    vrpt_print[4] = ((GARRERIAMain)(this.GARRERIAMain)).MsgManager.GetMsgText("M_RPT_PRINT_MONTH");
+                    vrpt_print[4] = ((GARRERIAMain)(this.GARRERIAMain)).MsgManager.Localize("M_RPT_PRINT_MONTH");
                     vrpt_print[5] = " ";
                     vrpt_print[6] = DateTime.Today.Month.ToString();
                     vrpt_print[7] = " ";
-                    vrpt_print[8] = ((GARRERIAMain)(this.GARRERIAMain)).MsgManager.GetMsgText("M_RPT_PRINT_YEAR");
+                    vrpt_print[8] = ((GARRERIAMain)(this.GARRERIAMain)).MsgManager.Localize("M_RPT_PRINT_YEAR");
                     vrpt_print[9] = " ";
                     vrpt_print[10] = DateTime.Today.Year.ToString();
                     return String.Concat(vrpt_print);

@@ -250,7 +250,7 @@ namespace GARRERIA.HRMUI.JobOfferManagement
             {
                 // GetValue may throw or return null for a missing key; the exception is swallowed
                 // so the window still opens, with baseUrl left empty and no QR image drawn.
-                baseUrl = GARRERIAMain.SystemVars.GetValue(StringTable.Get(19098)).ToString();
+                baseUrl = GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19098)).ToString();
             }
             catch
             {

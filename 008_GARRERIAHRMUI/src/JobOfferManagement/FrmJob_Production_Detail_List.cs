@@ -219,7 +219,7 @@ namespace GARRERIA.HRMUI.JobOfferManagement
                     return;
                 }
             }
-            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("msg_please_choose", "-"));
+            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("msg_please_choose", "-"));
         }
 
 
@@ -233,7 +233,7 @@ namespace GARRERIA.HRMUI.JobOfferManagement
                 {
                     DisConnectToDevice();
                     btnDevice.Text = "Kết nối thiết bị";
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("msg_disconnect_successful", "-"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("msg_disconnect_successful", "-"));
                 }
                 else
                 {
@@ -276,17 +276,17 @@ namespace GARRERIA.HRMUI.JobOfferManagement
                                 this.iMachineNo = Convert.ToInt32(drow["device_id"]);
                                 this.GARRERIAMain.WaitDialogHide();
                                 btnDevice.Text = "Ngắt kết nối thiết bị";
-                                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("msg_device_connected", "-"));
+                                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("msg_device_connected", "-"));
                             }
                             else
                             {
                                 this.GARRERIAMain.WaitDialogHide();
-                                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("msg_cannot_connecting_to_device", "-"));
+                                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("msg_cannot_connecting_to_device", "-"));
                             }
                         }
                         else
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("err_device_offline", "-"));
+                            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("err_device_offline", "-"));
                         }
                     }
                 }

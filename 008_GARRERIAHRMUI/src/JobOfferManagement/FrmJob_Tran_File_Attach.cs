@@ -165,8 +165,8 @@ namespace GARRERIA.HRMUI.JobOfferManagement
                         {
                             if (FTP_ManagerBase.Download(string.Format("{0}{1}", GetFTPSiteIP(), GetFTPRootDirectory()), GetFTPUserName(), GetFTPPassword(), GetFTPPassiveMode(), _stored_file_name, sfdialog.FileName))
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_DOWNLOAD_FILE"));
-                                if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString("MSG_GENERAL_OPEN_FILE", "Open file"), "") == DialogResult.Yes)
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_DOWNLOAD_FILE"));
+                                if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("MSG_GENERAL_OPEN_FILE", "Open file"), "") == DialogResult.Yes)
                                 {
                                     try
                                     {
@@ -181,7 +181,7 @@ namespace GARRERIA.HRMUI.JobOfferManagement
                                     }
                                     catch
                                     {
-                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("MSG_GENERAL_OPENFILE_FAILURE"));
+                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG_GENERAL_OPENFILE_FAILURE"));
                                     }
                                 }
                             }
@@ -189,7 +189,7 @@ namespace GARRERIA.HRMUI.JobOfferManagement
                             {
                                 // Only the file-server path reports a failed download. The
                                 // network-share path below returns silently on failure.
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("MSG_HR_EMP_PERSON_ATTACH_VIEW_LOCFILE"));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG_HR_EMP_PERSON_ATTACH_VIEW_LOCFILE"));
                                 return;
                             }
                         }
@@ -203,8 +203,8 @@ namespace GARRERIA.HRMUI.JobOfferManagement
                                 Lan_ManagerBase lan_Manager = new Lan_ManagerBase(GetFTPRootDirectory(), _stored_file_name, GetFTPSiteIP(), GetFTPUserName(), GetFTPPassword());
                                 if (lan_Manager.DownloadFileByte(sfdialog.FileName))
                                 {
-                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_DOWNLOAD_FILE"));
-                                    if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString("MSG_GENERAL_OPEN_FILE", "Open file"), "") == DialogResult.Yes)
+                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_DOWNLOAD_FILE"));
+                                    if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("MSG_GENERAL_OPEN_FILE", "Open file"), "") == DialogResult.Yes)
                                     {
                                         try
                                         {
@@ -216,7 +216,7 @@ namespace GARRERIA.HRMUI.JobOfferManagement
                                         }
                                         catch
                                         {
-                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("MSG_GENERAL_OPENFILE_FAILURE"));
+                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG_GENERAL_OPENFILE_FAILURE"));
                                         }
                                     }
                                 }

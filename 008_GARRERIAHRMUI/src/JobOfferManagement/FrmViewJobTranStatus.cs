@@ -61,7 +61,7 @@ namespace GARRERIA.HRMUI.JobOfferManagement
             BindGrid();
             ConfigGrid();
             LoadLayout();
-            this.Text = GARRERIAMain.ResourceManager.GetString("IDS_VIEW_JOBTRAN_STATUS",string.Format("Trình độ ngoại ngữ của nhân viên {0}",employee_name));
+            this.Text = GARRERIAMain.ResourceManager.GetLocalizedText("IDS_VIEW_JOBTRAN_STATUS",string.Format("Trình độ ngoại ngữ của nhân viên {0}",employee_name));
         }
 
         #region LoadData

@@ -112,16 +112,16 @@ namespace GARRERIA.HRMUI.MES
             switch (paraname)
             {
                 case "LogoMain":
-                    return GARRERIAMain.SystemVars.GetValue("LogoMain").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("LogoMain").ToString().Trim();
 
                 case "LogoCompany":
-                    return GARRERIAMain.SystemVars.GetValue("LogoCompany").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("LogoCompany").ToString().Trim();
 
                 case "Country":
-                    return GARRERIAMain.SystemVars.GetValue("Country").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Country").ToString().Trim();
 
                 case "Company_Name":
-                    return GARRERIAMain.SystemVars.GetValue("Company_Name").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Company_Name").ToString().Trim();
 
                 case "Day":
                     // Builds "label1 day label2 month label3 year" from eleven parts, with the
@@ -129,28 +129,28 @@ namespace GARRERIA.HRMUI.MES
                     // the 5th of March gives "5" and "3". The values are read from today's date on
                     // each call.
                     string[] strDay = new string[11];
-                    strDay[0] = GARRERIAMain.MsgManager.GetMessage("msg_labelday1");
+                    strDay[0] = GARRERIAMain.MsgManager.Localize("msg_labelday1");
                     strDay[1] = " ";
                     strDay[2] = System.DateTime.Today.Day.ToString();
                     strDay[3] = " ";
-                    strDay[4] = GARRERIAMain.MsgManager.GetMessage("msg_labelday2");
+                    strDay[4] = GARRERIAMain.MsgManager.Localize("msg_labelday2");
                     strDay[5] = " ";
                     strDay[6] = System.DateTime.Today.Month.ToString();
                     strDay[7] = " ";
-                    strDay[8] = GARRERIAMain.MsgManager.GetMessage("msg_labelday3");
+                    strDay[8] = GARRERIAMain.MsgManager.Localize("msg_labelday3");
                     strDay[9] = " ";
                     strDay[10] = System.DateTime.Today.Year.ToString();
 
                     return String.Concat(strDay);
 
                 case "Employee_Name":
-                    return Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, GARRERIAMain.SystemVars.GetValue("EmployeeID").ToString().Trim());
+                    return Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar("EmployeeID").ToString().Trim());
 
                 case "EmployeeID":
-                    return GARRERIAMain.SystemVars.GetValue("EmployeeID").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("EmployeeID").ToString().Trim();
                 case "E2000":
                     // Gives the current user's position as of today, not as of the print data.
-                    return Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, GARRERIAMain.SystemVars.GetValue("EmployeeID").ToString().Trim(),DateTime.Today);
+                    return Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar("EmployeeID").ToString().Trim(),DateTime.Today);
                 default:
                     // Any name not handled above, including several in GetPrarameterList, gets an
                     // empty string.

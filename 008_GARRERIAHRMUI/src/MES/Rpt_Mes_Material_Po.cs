@@ -217,38 +217,38 @@ namespace GARRERIA.HRMUI.MES
                 case "Key_Cty":
                     // Every system variable value is trimmed, since padded values would otherwise
                     // print with trailing spaces.
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("Key_Cty").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("Key_Cty").ToString().Trim();
                 case "QMS_Manager":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("qms_manager").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("qms_manager").ToString().Trim();
                 case "GroupHeadAccount":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("po_user_head_accounting").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("po_user_head_accounting").ToString().Trim();
                 case "DirectorAccount":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("account_director").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("account_director").ToString().Trim();
                 case "Mst_Cty":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("Mst_Cty").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("Mst_Cty").ToString().Trim();
                 case "doc_type_name":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("doc_type_name").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("doc_type_name").ToString().Trim();
                 case "EmployeeAccount":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("po_user_officer_accounting").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("po_user_officer_accounting").ToString().Trim();
                 case "MSG_001":
                     // Caption pieces are joined with single spaces in the order message, day,
                     // month word, month number, year word, year. Numbers are not zero-padded, so
                     // day five prints as "5".
-                    return ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.GetMessage("MES_1744") +
+                    return ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("MES_1744") +
                            " " +
                            DateTime.Today.Day + " " +
-                           ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.GetMessage("month") +
+                           ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("month") +
                            " " +
                            DateTime.Today.Month + " " +
-                           ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.GetMessage("year") +
+                           ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("year") +
                            " " +
                            DateTime.Today.Year;
                 case "Employee_Name":
                     // Both employee cases look up the user stored under the user_head_create
                     // system variable. Position is resolved as of today.
-                    return Hr_Employee_Info_View.GetEmployee_Name(base.GARRERIAMain, base.GARRERIAMain.SystemVars.GetSystemVars("user_head_create").ToString().Trim());
+                    return Hr_Employee_Info_View.GetEmployee_Name(base.GARRERIAMain, base.GARRERIAMain.SystemVars.GetSystemVar("user_head_create").ToString().Trim());
                 case "Employee_PositionCurrent":
-                    return Hr_Employee_Position.GetEmployee_PositionCurrent(base.GARRERIAMain, base.GARRERIAMain.SystemVars.GetSystemVars("user_head_create").ToString().Trim(), DateTime.Today);
+                    return Hr_Employee_Position.GetEmployee_PositionCurrent(base.GARRERIAMain, base.GARRERIAMain.SystemVars.GetSystemVar("user_head_create").ToString().Trim(), DateTime.Today);
                 case "po_no":
                     // Distinct keeps first-appearance order, so numbers print in row order, comma
                     // separated, with no spaces.

@@ -149,29 +149,29 @@ namespace GARRERIA.HRMUI.MES
 				// Each known parameter name maps to a system setting; for some, the setting key
 				// differs from the parameter name.
 				if (paraname == StringTable.Get(19123))
-					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetString(StringTable.Get(19123)).ToString().Trim();
+					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19123)).ToString().Trim();
 				if (paraname == StringTable.Get(19148))
-					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetString(StringTable.Get(19399)).ToString().Trim();
+					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19399)).ToString().Trim();
 				if (paraname == StringTable.Get(36343))
-					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetString(StringTable.Get(36343)).ToString().Trim();
+					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(36343)).ToString().Trim();
 				if (paraname == StringTable.Get(36352))
-					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetString(StringTable.Get(36352)).ToString().Trim();
+					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(36352)).ToString().Trim();
 				if (paraname == StringTable.Get(19179))
-					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetString(StringTable.Get(19414)).ToString().Trim();
+					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19414)).ToString().Trim();
 				if (paraname == StringTable.Get(19206))
-					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetString(StringTable.Get(19439)).ToString().Trim();
+					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19439)).ToString().Trim();
 				if (paraname == StringTable.Get(19275))
-					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetString(StringTable.Get(19446)).ToString().Trim();
+					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim();
 				// Builds the date text from three localized labels and today's day, month and
 				// year, each piece joined by the same separator string.
 				if (paraname == StringTable.Get(19252))
-					return string.Concat(new string[] {  ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetStringResource(StringTable.Get(19532)), StringTable.Get(4915), ((System.DateTime)DateTime.Today).Day.ToString(), StringTable.Get(4915), ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetStringResource(StringTable.Get(19547)), StringTable.Get(4915), ((System.DateTime)DateTime.Today).Month.ToString(), StringTable.Get(4915), ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetStringResource(StringTable.Get(19566)), StringTable.Get(4915), ((System.DateTime)DateTime.Today).Year.ToString()});
+					return string.Concat(new string[] {  ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(StringTable.Get(19532)), StringTable.Get(4915), ((System.DateTime)DateTime.Today).Day.ToString(), StringTable.Get(4915), ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(StringTable.Get(19547)), StringTable.Get(4915), ((System.DateTime)DateTime.Today).Month.ToString(), StringTable.Get(4915), ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(StringTable.Get(19566)), StringTable.Get(4915), ((System.DateTime)DateTime.Today).Year.ToString()});
 				// The employee name and current position both come from the same system setting
 				// holding the user's employee key; the position is taken as of today.
 				if (paraname == StringTable.Get(36318))
-					return GARRERIA.HRMBusiness.HR.Hr_Employee_Info_View.GetEmployee_Name(this.GARRERIAMain,((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetString(StringTable.Get(36402)).ToString().Trim());
+					return GARRERIA.HRMBusiness.HR.Hr_Employee_Info_View.GetEmployee_Name(this.GARRERIAMain,((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(36402)).ToString().Trim());
 				if (paraname == StringTable.Get(36369))
-					return GARRERIA.HRMBusiness.HR.Hr_Employee_Position.GetEmployee_PositionCurrent(this.GARRERIAMain,((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetString(StringTable.Get(36402)).ToString().Trim(), DateTime.Today);
+					return GARRERIA.HRMBusiness.HR.Hr_Employee_Position.GetEmployee_PositionCurrent(this.GARRERIAMain,((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(36402)).ToString().Trim(), DateTime.Today);
 				// Any parameter not matched here, including some that GetPrarameterList returns,
 				// gets an empty string.
 				return "";

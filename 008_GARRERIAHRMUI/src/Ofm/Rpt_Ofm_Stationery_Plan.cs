@@ -127,9 +127,9 @@ namespace GARRERIA.HRMUI.Ofm
                 case "User_dateTime":
                     // Day and month are printed without zero padding. For example, the fifth of
                     // March gives "5" and "3", each placed after its localized label.
-                    return ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("MSG_DAY") + " " + DateTime.Today.Day.ToString() + " "
-                        + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("MSG_MONTH") + " " + DateTime.Today.Month.ToString() + " "
-                        + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("MSG_YEAR") + " " + DateTime.Today.Year.ToString();
+                    return ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_DAY") + " " + DateTime.Today.Day.ToString() + " "
+                        + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_MONTH") + " " + DateTime.Today.Month.ToString() + " "
+                        + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_YEAR") + " " + DateTime.Today.Year.ToString();
                 case "Organization_thName":
                     return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["Organization_thName"].ToString().Trim();
                 case "Organization_enName":

@@ -202,7 +202,7 @@ namespace GARRERIA.HRMUI.PAR_DALNOTIX
                     LoadData();
 
                     GARRERIAMain.WaitDialogHide();
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetCommonString("frmHRMDatamanager","Update_Successful"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("frmHRMDatamanager","Update_Successful"));
                 }
                 else
                 {

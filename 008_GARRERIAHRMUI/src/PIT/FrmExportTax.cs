@@ -75,7 +75,7 @@ namespace GARRERIA.HRMUI.PIT
             // sees an empty folder with OK.
             if (mTaxFolder == string.Empty)
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(EHRMSMsg.PIT_NO_HTKK_TAXFOLDER_EXIT));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(EHRMSMsg.PIT_NO_HTKK_TAXFOLDER_EXIT));
                 return;
             }
             DialogResult = DialogResult.OK;

@@ -27,11 +27,11 @@ namespace GARRERIA.HRMUI.PIT
         {
             ftsmain1 = ftsmain;
             InitializeComponent();
-            this.Text = GARRERIAMain.ResourceManager.GetString("FrmLanguage.Message." + this.Name, "Chọn kỳ tính thuế");
-            this.garreriaComboCom_cYear.LabelText = GARRERIAMain.ResourceManager.GetString("FrmLanguage.Message." + this.garreriaComboCom_cYear.Name, "Năm  :");
-            this.garreriaSingleComboCom_Year.LabelText = GARRERIAMain.ResourceManager.GetString("FrmLanguage.Message." + this.garreriaSingleComboCom_Year.Name, "Năm");
-            this.garreriaButton_OK.Text = GARRERIAMain.ResourceManager.GetString("FrmLanguage.Message." + this.garreriaButton_OK.Name, "Đồng ý");
-            this.garreriaButton_Close.Text = GARRERIAMain.ResourceManager.GetString("FrmLanguage.Message." + this.garreriaButton_Close.Name, "Huỷ");
+            this.Text = GARRERIAMain.ResourceManager.GetLocalizedText("FrmLanguage.Message." + this.Name, "Chọn kỳ tính thuế");
+            this.garreriaComboCom_cYear.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText("FrmLanguage.Message." + this.garreriaComboCom_cYear.Name, "Năm  :");
+            this.garreriaSingleComboCom_Year.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText("FrmLanguage.Message." + this.garreriaSingleComboCom_Year.Name, "Năm");
+            this.garreriaButton_OK.Text = GARRERIAMain.ResourceManager.GetLocalizedText("FrmLanguage.Message." + this.garreriaButton_OK.Name, "Đồng ý");
+            this.garreriaButton_Close.Text = GARRERIAMain.ResourceManager.GetLocalizedText("FrmLanguage.Message." + this.garreriaButton_Close.Name, "Huỷ");
             DataLoad();
         }
         public string Condittion

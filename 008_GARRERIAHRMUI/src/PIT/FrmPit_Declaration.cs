@@ -115,11 +115,11 @@ namespace GARRERIA.HRMUI.PIT
         public override void LoadLayout(GARRERIAMain ftsmain)
         {
             base.LoadLayout(ftsmain);
-            this.Text = GARRERIAMain.ResourceManager.GetString(Name + ".TEXT_TITLE", "Tờ khai quyết toán");
-            lbl_month_quater.Text = GARRERIAMain.ResourceManager.GetString(lbl_month_quater.Name + ".TEXT", "Nhấn vào \"Lưu\" để xác nhận.");
-            cbo_periode.LabelText = GARRERIAMain.ResourceManager.GetString(cbo_periode.Name + ".TEXT", "Kỳ tính quyết toán");
-            _txt_quater = GARRERIAMain.ResourceManager.GetString(PR_PIT_PERIOD.PIT_QUARTER, "Quý");
-            _txt_month = GARRERIAMain.ResourceManager.GetString(PR_PIT_PERIOD.PIT_MONTH, "Tháng");
+            this.Text = GARRERIAMain.ResourceManager.GetLocalizedText(Name + ".TEXT_TITLE", "Tờ khai quyết toán");
+            lbl_month_quater.Text = GARRERIAMain.ResourceManager.GetLocalizedText(lbl_month_quater.Name + ".TEXT", "Nhấn vào \"Lưu\" để xác nhận.");
+            cbo_periode.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(cbo_periode.Name + ".TEXT", "Kỳ tính quyết toán");
+            _txt_quater = GARRERIAMain.ResourceManager.GetLocalizedText(PR_PIT_PERIOD.PIT_QUARTER, "Quý");
+            _txt_month = GARRERIAMain.ResourceManager.GetLocalizedText(PR_PIT_PERIOD.PIT_MONTH, "Tháng");
         }
 
         //Init period by quater/ month
@@ -276,7 +276,7 @@ namespace GARRERIA.HRMUI.PIT
                     }
                 }
             }
-            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage
+            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize
                                            ("SAL_SELECT_ERROR_PATH"));
 
         }

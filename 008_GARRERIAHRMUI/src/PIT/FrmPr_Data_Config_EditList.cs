@@ -315,7 +315,7 @@ namespace GARRERIA.HRMUI.PIT
                 this.cboright.Focus();
                 return;
             }
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("Message_WarningReplaceColName", "Bạn có chắc chắn muốn đổi vị trí hai cột đã chọn không?")) == DialogResult.No) return;
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Message_WarningReplaceColName", "Bạn có chắc chắn muốn đổi vị trí hai cột đã chọn không?")) == DialogResult.No) return;
             string strResult;
             try
             {
@@ -335,7 +335,7 @@ namespace GARRERIA.HRMUI.PIT
                 GARRERIAMessageBox.ShowErrorMessage(strResult);
                 return;
             }
-            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Message_Info_cboDoiVitriThanhcong", "Đổi vị trí cột thành công."));
+            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Message_Info_cboDoiVitriThanhcong", "Đổi vị trí cột thành công."));
         }
         /// <summary>
         /// Copies the whole column setup from the code typed in txtEdit2. An empty code is still
@@ -349,7 +349,7 @@ namespace GARRERIA.HRMUI.PIT
                 DialogResult diarsult = GARRERIAMessageBox.ShowYesNoMessage(GARRERIA.Base.Utilities.IMessage_Info.ConfirmCopyTable_columnNoHaveValues);
                 if (diarsult == DialogResult.No) return;
             }
-            DialogResult diacheck = GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(GARRERIA.Base.Utilities.IMessage_Info.ConfirmCopyTable_columnName, GARRERIA.Base.Utilities.IMessage_Info.tiledialog_ConfirmCopyTable_columnName));
+            DialogResult diacheck = GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.Base.Utilities.IMessage_Info.ConfirmCopyTable_columnName, GARRERIA.Base.Utilities.IMessage_Info.tiledialog_ConfirmCopyTable_columnName));
             if (diacheck == DialogResult.Yes)
             {
                 // Copy_Config returns an empty or null string on success. Anything else is
@@ -357,11 +357,11 @@ namespace GARRERIA.HRMUI.PIT
                 string returnstr = mPr_Data_Config.Copy_Config(ValuesMakeCopy);
                 if (string.IsNullOrEmpty(returnstr))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(GARRERIA.Base.Utilities.IMessage_Info.ConfirmCopyTable_columnNameSuccess, GARRERIA.Base.Utilities.IMessage_Info.ConfirmCopyTable_columnNameSuccessTitle));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.Base.Utilities.IMessage_Info.ConfirmCopyTable_columnNameSuccess, GARRERIA.Base.Utilities.IMessage_Info.ConfirmCopyTable_columnNameSuccessTitle));
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(ResourceString.Message_Info_cboKhongTheCopyLayCot, "Không thể cop y.Vui lòng copy thủ công") + ": " + returnstr);
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(ResourceString.Message_Info_cboKhongTheCopyLayCot, "Không thể cop y.Vui lòng copy thủ công") + ": " + returnstr);
 
                 }
             }

@@ -218,7 +218,7 @@ namespace GARRERIA.HRMUI.PIT
                             // Falls back to loading the table from the publication when it is not
                             // yet in the mapping DataSet.
                             if (tbl is null)
-                                tbl = this.GARRERIAMain.TableManager.GetLocalTableFromPublication(mappingObject.DataSet, ctable1);
+                                tbl = this.GARRERIAMain.TableManager.LoadOrganizationTable(mappingObject.DataSet, ctable1);
                             DataRow r = null;
                             try
                             {
@@ -272,7 +272,7 @@ namespace GARRERIA.HRMUI.PIT
             // null table on the next line.
             if (this.DataObject.DataSet.Tables.IndexOf(ncTableEdit) < 0)
             {
-                DataTable tbl = this.GARRERIAMain.TableManager.GetLocalTableFromPublication(this.DataObject.DataSet, HRMTable.TABLE_HRM_DIC, HRMDatabase.cDBNameHRM, GetTable.cObjectid);
+                DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataObject.DataSet, HRMTable.TABLE_HRM_DIC, HRMDatabase.cDBNameHRM, GetTable.cObjectid);
             }
 
             DataTable tblIN = this.DataObject.DataSet.Tables[ncTableEdit]; 

@@ -133,7 +133,7 @@ namespace GARRERIA.HRMUI.PIT
             // The lookup table is loaded into the form's DataSet on first use only; later calls
             // reuse the copy already held there.
             if (DataObject.DataSet.Tables.IndexOf(sTableFindList) < 0) 
-                GARRERIAMain.TableManager.LoadTable(DataObject.DataSet, Pr_Mapping_Salary_Erp.TABLE_NAME, SelectType.SelectAll, AppProcedure.PRO_GET_LIST_ALL);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, Pr_Mapping_Salary_Erp.TABLE_NAME, SelectType.SelectAll, AppProcedure.PRO_GET_LIST_ALL);
             DataTable tablefind = DataObject.DataSet.Tables[sTableFindList];
             // Rows.Find needs a primary key, so the first column of the lookup table is made the
             // key on every call; the IDs passed in must therefore match that first column.

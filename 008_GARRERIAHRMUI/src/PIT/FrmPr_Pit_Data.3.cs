@@ -36,12 +36,12 @@ namespace GARRERIA.HRMUI.PIT
             // config or the data is touched.
             if (pitData.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("BN_AFTER_COMPUTE_TAX_LOCK", "Dữ liệu bảng lương đã được tính thuế. Bạn không được phép thay đổi!"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("BN_AFTER_COMPUTE_TAX_LOCK", "Dữ liệu bảng lương đã được tính thuế. Bạn không được phép thay đổi!"));
                 return;
             }
 
 
-            waitDialog = new DevExpress.Utils.WaitDialogForm("Hệ thống đang cập nhật biến ...", GARRERIAMain.ResourceManager.GetString("ENV_SERVER_PROCESSING_FROM_LEFT_TO_RIGHT", "Xử lý từ trái sang phải !"), new Size(250, 50));
+            waitDialog = new DevExpress.Utils.WaitDialogForm("Hệ thống đang cập nhật biến ...", GARRERIAMain.ResourceManager.GetLocalizedText("ENV_SERVER_PROCESSING_FROM_LEFT_TO_RIGHT", "Xử lý từ trái sang phải !"), new Size(250, 50));
             DateTime fdate = DateTime.Now;
 
             try

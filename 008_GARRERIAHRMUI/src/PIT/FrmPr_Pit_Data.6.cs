@@ -53,12 +53,12 @@ namespace GARRERIA.HRMUI.PIT
             // created, so nothing needs hiding here.
             if (pitData.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Hc_St_Error4", "Bảng số liệu đã khóa. Vui lòng mở khóa trước!"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Hc_St_Error4", "Bảng số liệu đã khóa. Vui lòng mở khóa trước!"));
                 return;
             }
             try
             {
-                waitDialog = new DevExpress.Utils.WaitDialogForm("Đang tính công thức...", GARRERIAMain.ResourceManager.GetString("GARRERIA_UI_Common", "GARRERIA.HRMUI.HRM.FrmAdvanceList"), new Size(400, 110));
+                waitDialog = new DevExpress.Utils.WaitDialogForm("Đang tính công thức...", GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_UI_Common", "GARRERIA.HRMUI.HRM.FrmAdvanceList"), new Size(400, 110));
 
                 var st = new Stopwatch();
                 st.Start();
@@ -404,7 +404,7 @@ namespace GARRERIA.HRMUI.PIT
                 waitDialog.Hide();
                 waitDialog.Dispose();
                 st.Stop();
-                var str = GARRERIAMain.ResourceManager.GetString("GARRERIA_UI_Common", "GARRERIA.HRMUI.HRM.FrmAdvanceList");
+                var str = GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_UI_Common", "GARRERIA.HRMUI.HRM.FrmAdvanceList");
                 // The elapsed time is printed in the "c" TimeSpan format (hh:mm:ss.fffffff), even
                 // though the label says milliseconds.
                 GARRERIAMessageBox.ShowInfoMessage(string.Concat(str, "\n ThoiGian(Mil Seconds): ", st.Elapsed.ToString("c")));
@@ -415,7 +415,7 @@ namespace GARRERIA.HRMUI.PIT
                 // values, because nothing is rolled back.
                 waitDialog.Hide();
                 waitDialog.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("GARRERIA_UI_Common", "GARRERIA.HRMUI.HRM.FrmAdvanceList"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_UI_Common", "GARRERIA.HRMUI.HRM.FrmAdvanceList"));
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }

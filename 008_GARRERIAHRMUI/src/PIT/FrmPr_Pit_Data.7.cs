@@ -23,8 +23,8 @@ namespace GARRERIA.HRMUI.PIT
         {
             // A locked period cannot be recalculated; the check runs before the wait dialog is
             // created, so nothing needs disposing on this path.
-            if (pitData.Is_lock) { GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("COM_MSG_HM_PIT_LOCK", "Không thể xóa vì đã khóa dữ liệu!")); return; }
-            waitDialog = new DevExpress.Utils.WaitDialogForm("Hệ thống đang cập nhật...", GARRERIAMain.ResourceManager.GetString("FRMPR_BATCHADD_CAPTION", ""), new System.Drawing.Size(400, 50));
+            if (pitData.Is_lock) { GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("COM_MSG_HM_PIT_LOCK", "Không thể xóa vì đã khóa dữ liệu!")); return; }
+            waitDialog = new DevExpress.Utils.WaitDialogForm("Hệ thống đang cập nhật...", GARRERIAMain.ResourceManager.GetLocalizedText("FRMPR_BATCHADD_CAPTION", ""), new System.Drawing.Size(400, 50));
             System.Diagnostics.Stopwatch stopWatch = new System.Diagnostics.Stopwatch();
             try
             {
@@ -55,7 +55,7 @@ namespace GARRERIA.HRMUI.PIT
                 waitDialog.Dispose();
                 stopWatch.Stop();
                 // Elapsed time is shown as hh:mm:ss, for example 00:01:05 for sixty-five seconds.
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("COM_MSG_HM_RECALCULATION_SUCCESS", "Dữ liệu đã được cập nhật!") + " (" + GARRERIAMain.ResourceManager.GetString("COM_MSG_HM_CALCULATING", "Tính toán") + ": " + stopWatch.Elapsed.ToString("hh\\:mm\\:ss") + ")");
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("COM_MSG_HM_RECALCULATION_SUCCESS", "Dữ liệu đã được cập nhật!") + " (" + GARRERIAMain.ResourceManager.GetLocalizedText("COM_MSG_HM_CALCULATING", "Tính toán") + ": " + stopWatch.Elapsed.ToString("hh\\:mm\\:ss") + ")");
             }
             catch (Exception error)
             {
@@ -64,7 +64,7 @@ namespace GARRERIA.HRMUI.PIT
                 waitDialog.Hide();
                 waitDialog.Dispose();
                 stopWatch.Stop();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("COM_MSG_HM_RECALCULATION_ERROR", "Dữ liệu không cập nhật được!") + "\n" + error.Message);
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("COM_MSG_HM_RECALCULATION_ERROR", "Dữ liệu không cập nhật được!") + "\n" + error.Message);
             }
         }
 
@@ -145,7 +145,7 @@ namespace GARRERIA.HRMUI.PIT
                     // made only of separators counts as missing and stops the export.
                     if ((pitData.TaxIDNum.Trim().Replace("-", "").Length == 0))
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("COM_MSG_PR_PIT_TAX_ID_NUM_NOT_ENTERED", "Không tìm thấy mã số thuế, vui lòng kiểm tra lại \n Người sử dụng lao động > Đăng ký thuế > Thông tin đăng ký thuế và Đăng ký mã số thuế của nhân viên!"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("COM_MSG_PR_PIT_TAX_ID_NUM_NOT_ENTERED", "Không tìm thấy mã số thuế, vui lòng kiểm tra lại \n Người sử dụng lao động > Đăng ký thuế > Thông tin đăng ký thuế và Đăng ký mã số thuế của nhân viên!"));
                         return;
                     }
 
@@ -172,7 +172,7 @@ namespace GARRERIA.HRMUI.PIT
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessageString("COM_ERR_MONTH_NULL"));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("COM_ERR_MONTH_NULL"));
                 }
             }
             catch (Exception exp) { this.GARRERIAMain.ExceptionManager.ProcessException(exp); }

@@ -141,8 +141,8 @@ namespace GARRERIA.HRMUI.PIT
 		}
 		public void BindGrid()
 		{
-			int iIntegerDigits = Convert.ToInt32(base.GARRERIAMain.SystemVars.GetGlobalVar(StringTable.Get(249173)));
-			int iRounding = Convert.ToInt32(base.GARRERIAMain.SystemVars.GetGlobalVar(StringTable.Get(605173)));
+			int iIntegerDigits = Convert.ToInt32(base.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(249173)));
+			int iRounding = Convert.ToInt32(base.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(605173)));
 			this.grid.CreateGrid(this.DataObject.DataSet, this.DataObject.DataTable, this.DataObject.TableName);
 			this.grid.SetNumberColumn(this.DataObject.GetFieldInfo(StringTable.Get(4761)), IntConstants.Get(202724));
 			this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(207363)), IntConstants.Get(202728) != 0, IntConstants.Get(202732) != 0);
@@ -347,17 +347,17 @@ namespace GARRERIA.HRMUI.PIT
 		}
 		public override void SetControls()
 		{
-			this.BarMiExcelDemand2_2_4.Caption = base.GARRERIAMain.ResourceManager.GetResource(this.BarMiExcelDemand2_2_4.Name, this.BarMiExcelDemand2_2_4.Caption);
-			this.newPitTemplate.Caption = base.GARRERIAMain.ResourceManager.GetResource(this.newPitTemplate.Name, this.newPitTemplate.Caption);
-			this.mnuLock.Caption = base.GARRERIAMain.ResourceManager.GetResource(this.mnuLock.Name, this.mnuLock.Caption);
-			this.bbiSaveAs.Caption = base.GARRERIAMain.ResourceManager.GetResource(this.bbiSaveAs.Name, this.bbiSaveAs.Caption);
-			this.bbiSaveAttributes.Caption = base.GARRERIAMain.ResourceManager.GetResource(this.bbiSaveAttributes.Name, this.bbiSaveAttributes.Caption);
-			this.BarMiExcelDemand2_2_3.Caption = base.GARRERIAMain.ResourceManager.GetResource(this.BarMiExcelDemand2_2_3.Name, this.BarMiExcelDemand2_2_3.Caption);
-			this.btnViewData.ToolTip = base.GARRERIAMain.ResourceManager.GetResource(this.btnViewData.Name + StringTable.Get(606550), this.btnViewData.Text);
-			this.btnWebTaxDetail.ToolTip = base.GARRERIAMain.ResourceManager.GetResource(this.btnWebTaxDetail.Name + StringTable.Get(606550), this.btnWebTaxDetail.Text);
-			this.btnTaxDetail.ToolTip = base.GARRERIAMain.ResourceManager.GetResource(this.btnTaxDetail.Name + StringTable.Get(606550), this.btnTaxDetail.Text);
-			this.btnPitDetailInfo.ToolTip = base.GARRERIAMain.ResourceManager.GetResource(this.btnPitDetailInfo.Name + StringTable.Get(606550), this.btnPitDetailInfo.Text);
-			this.btnTinhKQ.ToolTip = base.GARRERIAMain.ResourceManager.GetResource(this.btnTinhKQ.Name + StringTable.Get(606550), this.btnTinhKQ.Text);
+			this.BarMiExcelDemand2_2_4.Caption = base.GARRERIAMain.ResourceManager.GetLocalizedText(this.BarMiExcelDemand2_2_4.Name, this.BarMiExcelDemand2_2_4.Caption);
+			this.newPitTemplate.Caption = base.GARRERIAMain.ResourceManager.GetLocalizedText(this.newPitTemplate.Name, this.newPitTemplate.Caption);
+			this.mnuLock.Caption = base.GARRERIAMain.ResourceManager.GetLocalizedText(this.mnuLock.Name, this.mnuLock.Caption);
+			this.bbiSaveAs.Caption = base.GARRERIAMain.ResourceManager.GetLocalizedText(this.bbiSaveAs.Name, this.bbiSaveAs.Caption);
+			this.bbiSaveAttributes.Caption = base.GARRERIAMain.ResourceManager.GetLocalizedText(this.bbiSaveAttributes.Name, this.bbiSaveAttributes.Caption);
+			this.BarMiExcelDemand2_2_3.Caption = base.GARRERIAMain.ResourceManager.GetLocalizedText(this.BarMiExcelDemand2_2_3.Name, this.BarMiExcelDemand2_2_3.Caption);
+			this.btnViewData.ToolTip = base.GARRERIAMain.ResourceManager.GetLocalizedText(this.btnViewData.Name + StringTable.Get(606550), this.btnViewData.Text);
+			this.btnWebTaxDetail.ToolTip = base.GARRERIAMain.ResourceManager.GetLocalizedText(this.btnWebTaxDetail.Name + StringTable.Get(606550), this.btnWebTaxDetail.Text);
+			this.btnTaxDetail.ToolTip = base.GARRERIAMain.ResourceManager.GetLocalizedText(this.btnTaxDetail.Name + StringTable.Get(606550), this.btnTaxDetail.Text);
+			this.btnPitDetailInfo.ToolTip = base.GARRERIAMain.ResourceManager.GetLocalizedText(this.btnPitDetailInfo.Name + StringTable.Get(606550), this.btnPitDetailInfo.Text);
+			this.btnTinhKQ.ToolTip = base.GARRERIAMain.ResourceManager.GetLocalizedText(this.btnTinhKQ.Name + StringTable.Get(606550), this.btnTinhKQ.Text);
 		}
 		private void newPitTemplate_ItemClick(object sender, ItemClickEventArgs e)
 		{
@@ -427,24 +427,24 @@ namespace GARRERIA.HRMUI.PIT
 			WaitDialogForm waitDialogForm = null;
 			if (this.obbjPr_Pit_Detail.Check_LockData())
 			{
-				GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetResource(StringTable.Get(204048)));
+				GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(StringTable.Get(204048)));
 				return;
 			}
 			try
 			{
-				waitDialogForm = new WaitDialogForm(StringTable.Get(60086), base.GARRERIAMain.MsgManager.GetResource(StringTable.Get(288817)), new Size(IntConstants.Get(202824), IntConstants.Get(202828)));
+				waitDialogForm = new WaitDialogForm(StringTable.Get(60086), base.GARRERIAMain.MsgManager.Localize(StringTable.Get(288817)), new Size(IntConstants.Get(202824), IntConstants.Get(202828)));
 				string text = ((Control)sender).Name.ToString();
 				if (text == StringTable.Get(606567))
 				{
 					this.obbjPr_Pit_Detail.CreateData();
 					waitDialogForm.Hide();
-					GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetResource(StringTable.Get(288848)));
+					GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(StringTable.Get(288848)));
 				}
 				else if (text == StringTable.Get(56484))
 				{
 					this.RefreshData();
 					waitDialogForm.Hide();
-					GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetResource(StringTable.Get(288848)));
+					GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(StringTable.Get(288848)));
 				}
 				else if (text == StringTable.Get(606596))
 				{
@@ -452,7 +452,7 @@ namespace GARRERIA.HRMUI.PIT
 					this.obbjPr_Pit_Detail.PitReduction(this.day_start, this.day_end);
 					this.obbjPr_Pit_Detail.PitAmout();
 					waitDialogForm.Hide();
-					GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetResource(StringTable.Get(288848)));
+					GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(StringTable.Get(288848)));
 				}
 				else if (text == StringTable.Get(204122))
 				{
@@ -531,7 +531,7 @@ namespace GARRERIA.HRMUI.PIT
 				RegManager.WriteKey(StringTable.Get(594554), this.txtDocumentFolder.Textbox.EditValue.ToString());
 				if (this.txtDocumentFolder.Textbox.EditValue.ToString() == string.Empty)
 				{
-					GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetResource(StringTable.Get(594589)));
+					GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize(StringTable.Get(594589)));
 				}
 			}
 			catch (GARRERIAException exception)
@@ -545,9 +545,9 @@ namespace GARRERIA.HRMUI.PIT
 			{
 				this.documentfolder = this.txtDocumentFolder.Textbox.EditValue.ToString().Trim();
 				RegManager.WriteKey(StringTable.Get(594554), this.documentfolder);
-				base.GARRERIAMain.SystemVars.SetGlobalVar(StringTable.Get(606617), this.typeData);
+				base.GARRERIAMain.SystemVars.SetSystemVarString(StringTable.Get(606617), this.typeData);
 				this.fileout_tax();
-				GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetResource(StringTable.Get(604035)));
+				GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(StringTable.Get(604035)));
 				base.DialogResult = (DialogResult)IntConstants.Get(202840);
 			}
 			catch (GARRERIAException exception)
@@ -585,7 +585,7 @@ namespace GARRERIA.HRMUI.PIT
 					string[] array = new string[IntConstants.Get(202880)];
 					array[IntConstants.Get(202884)] = this.documentfolder;
 					array[IntConstants.Get(202888)] = StringTable.Get(596245);
-					array[IntConstants.Get(202892)] = base.GARRERIAMain.SystemVars.GetGlobalVar(StringTable.Get(19446)).ToString().Trim().Replace(StringTable.Get(4915), "");
+					array[IntConstants.Get(202892)] = base.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim().Replace(StringTable.Get(4915), "");
 					array[IntConstants.Get(202896)] = StringTable.Get(596268);
 					array[IntConstants.Get(202900)] = this.day_start.Month.ToString(StringTable.Get(29728));
 					array[IntConstants.Get(202904)] = this.day_start.Year.ToString(StringTable.Get(29728));
@@ -597,7 +597,7 @@ namespace GARRERIA.HRMUI.PIT
 					string[] array2 = new string[IntConstants.Get(202912)];
 					array2[IntConstants.Get(202916)] = this.documentfolder;
 					array2[IntConstants.Get(202920)] = StringTable.Get(596245);
-					array2[IntConstants.Get(202924)] = base.GARRERIAMain.SystemVars.GetGlobalVar(StringTable.Get(19446)).ToString().Trim().Replace(StringTable.Get(4915), "");
+					array2[IntConstants.Get(202924)] = base.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim().Replace(StringTable.Get(4915), "");
 					array2[IntConstants.Get(202928)] = StringTable.Get(596315);
 					array2[IntConstants.Get(202932)] = this.GetQuaterName(this.day_start);
 					array2[IntConstants.Get(202936)] = this.day_start.Year.ToString(StringTable.Get(29728));
@@ -706,7 +706,7 @@ namespace GARRERIA.HRMUI.PIT
 				decimal d = Convert.ToDecimal(this.numericMinSalaryAmount.NumericTextBox.EditValue);
 				if (this.grid.ViewGrid.RowCount > IntConstants.Get(202996))
 				{
-					DialogResult dialogResult = GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.MsgManager.GetResource(StringTable.Get(607320)));
+					DialogResult dialogResult = GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.MsgManager.Localize(StringTable.Get(607320)));
 					if ((int)dialogResult == IntConstants.Get(203000))
 					{
 						int[] selectedRows = this.grid.ViewGrid.GetSelectedRows();

@@ -25,7 +25,7 @@ namespace GARRERIA.HRMUI.PIT
             {
                 if (yearCombo.ComboBox.SelectedItem is null)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(MessageCode.PrErr.cSelectPayYear));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(MessageCode.PrErr.cSelectPayYear));
                     return;
                 }
 
@@ -53,7 +53,7 @@ namespace GARRERIA.HRMUI.PIT
                             if ((int)mFrm.ShowDialog() == IntConstants.Get(204000))
                             {
                                 ExportPITXML(mFrm.mTaxFolder, lMonth);
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(MessageCode.PrSuccess.PrExport_PIT_Final));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MessageCode.PrSuccess.PrExport_PIT_Final));
                             }
                         }
                     }

@@ -88,10 +88,10 @@ namespace GARRERIA.HRMUI.PIT
         private void SetupComboBoxes()
         {
             ArrayList arr = new ArrayList();
-            DateTime day_start = Convert.ToDateTime(GARRERIAMain.SystemVars.GetVariable(SystemParam.SALARYDAY), GARRERIAMain.GARRERIACultureInfo);
+            DateTime day_start = Convert.ToDateTime(GARRERIAMain.SystemVars.GetSystemVar(SystemParam.SALARYDAY), GARRERIAMain.GARRERIACultureInfo);
             int year_start = day_start.Year;
             // The +1 makes the loop's exclusive upper bound include SALARYYEAR itself.
-            int year_end = Convert.ToInt16(GARRERIAMain.SystemVars.GetVariable(SystemParam.SALARYYEAR)) + 1;
+            int year_end = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar(SystemParam.SALARYYEAR)) + 1;
             for (int i = year_start; i < year_end; i++)
             {
                 arr.Add(i);
@@ -125,7 +125,7 @@ namespace GARRERIA.HRMUI.PIT
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("Yêu cầu nhập dữ liệu vào lọc"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("Yêu cầu nhập dữ liệu vào lọc"));
                     return;
                 }
             }
@@ -164,7 +164,7 @@ namespace GARRERIA.HRMUI.PIT
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("Yêu cầu nhập dữ liệu vào lọc"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("Yêu cầu nhập dữ liệu vào lọc"));
                     return;
                 }
             }
@@ -196,11 +196,11 @@ namespace GARRERIA.HRMUI.PIT
                         pitFinal.GetDataSalary();
                         pitFinal.CalculatePit();
                     }
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("61001"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("61001"));
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("Yêu cầu nhập dữ liệu vào lọc"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("Yêu cầu nhập dữ liệu vào lọc"));
                     return;
                 }
             }
@@ -229,13 +229,13 @@ namespace GARRERIA.HRMUI.PIT
 
                         pitFinal.YearData = selectedYear;
                         pitFinal.GetDataSalary();
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("61001"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("61001"));
                     }
 
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("Yêu cầu nhập dữ liệu vào lọc"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("Yêu cầu nhập dữ liệu vào lọc"));
                     return;
                 }
             }
@@ -262,12 +262,12 @@ namespace GARRERIA.HRMUI.PIT
                         pitFinal.YearData = selectedYear;
                         LoadData();
                         grid.BindData();
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("61001"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("61001"));
                     }
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("Yêu cầu nhập dữ liệu vào lọc"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("Yêu cầu nhập dữ liệu vào lọc"));
                     return;
                 }
 
@@ -290,7 +290,7 @@ namespace GARRERIA.HRMUI.PIT
         {
             try
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage("61168")) == (int)DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("61168")) == (int)DialogResult.Yes)
                 {
                     if (yearCombo.ComboBox.SelectedItem != null)
                     {
@@ -303,11 +303,11 @@ namespace GARRERIA.HRMUI.PIT
                             // CreateData left in the data object.
                             grid.BindData();
                         }
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("61001"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("61001"));
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("Yêu cầu nhập dữ liệu vào lọc"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("Yêu cầu nhập dữ liệu vào lọc"));
                         return;
                     }
                 }
@@ -374,8 +374,8 @@ namespace GARRERIA.HRMUI.PIT
         public void BindGrid()
         {
             //Get payment money show format
-            int decimalplace = Convert.ToInt16(GARRERIAMain.SystemVars.GetVariable(SystemParam.DECIMALPLACES));
-            int roundpayment = Convert.ToInt16(GARRERIAMain.SystemVars.GetVariable(SystemParam.ROUNDPAYMENTMONEY));
+            int decimalplace = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar(SystemParam.DECIMALPLACES));
+            int roundpayment = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar(SystemParam.ROUNDPAYMENTMONEY));
             // CreateGrid must come before the column setup calls, and BindData must come after
             // them, so the formatting is in place when rows appear.
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);

@@ -106,7 +106,7 @@ namespace GARRERIA.HRMUI.PIT
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessageError("thongbao_cannhan_tontai"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("thongbao_cannhan_tontai"));
                 }
             }
             catch (Exception ex)

@@ -105,7 +105,7 @@ namespace GARRERIA.HRMUI.PIT
             {
                 // The print date is assembled from localized labels and today's day, month and
                 // year without padding, for example label 5 label 3 label 2024.
-                return this.GARRERIAMain.MsgManager.GetMessageText("pdate") + " " + DateTime.Today.Day.ToString() + " " + this.GARRERIAMain.MsgManager.GetMessageText("PMonth") + " " + DateTime.Today.Month.ToString() + " " + this.GARRERIAMain.MsgManager.GetMessageText("PYear") + " " + DateTime.Today.Year.ToString();
+                return this.GARRERIAMain.MsgManager.Localize("pdate") + " " + DateTime.Today.Day.ToString() + " " + this.GARRERIAMain.MsgManager.Localize("PMonth") + " " + DateTime.Today.Month.ToString() + " " + this.GARRERIAMain.MsgManager.Localize("PYear") + " " + DateTime.Today.Year.ToString();
             }
             // An unrecognized parameter name yields an empty string rather than an error.
             return "";

@@ -151,15 +151,15 @@ namespace GARRERIA.HRMUI.PIT
                 // spaces between each part, e.g. day 5, month 3 becomes "...   5   ...   3   ...
                 // 2024".
                 string[] output = new string[11];
-                output[0] = GARRERIAMain.MsgManager.GetMessageText("reports_GopY");
+                output[0] = GARRERIAMain.MsgManager.Localize("reports_GopY");
                 output[1] = "   ";
                 output[2] = DateTime.Today.Day.ToString();
                 output[3] = "   ";
-                output[4] = GARRERIAMain.MsgManager.GetMessageText("reports_GopY2");
+                output[4] = GARRERIAMain.MsgManager.Localize("reports_GopY2");
                 output[5] = "   ";
                 output[6] = DateTime.Today.Month.ToString();
                 output[7] = "   ";
-                output[8] = GARRERIAMain.MsgManager.GetMessageText("reports_GopY3");
+                output[8] = GARRERIAMain.MsgManager.Localize("reports_GopY3");
                 output[9] = "   ";
                 output[10] = DateTime.Today.Year.ToString();
                 return string.Concat(output);

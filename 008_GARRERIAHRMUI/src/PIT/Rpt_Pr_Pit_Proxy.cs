@@ -78,32 +78,32 @@ namespace GARRERIA.HRMUI.PIT
         {
             if (paraname == "pYear")
             {
-                return GARRERIAMain.SystemVars.GetString("pYear").Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("pYear").Trim();
             }
             if (paraname == "pSignator1")
             {
-                return GARRERIAMain.SystemVars.GetString("PRSPRO_RECEIVED").Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("PRSPRO_RECEIVED").Trim();
             }
             if (paraname == "pNotaryDay")
             {
-                return GARRERIAMain.SystemVars.GetString("PRSPRO_CENTER_DAY").Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("PRSPRO_CENTER_DAY").Trim();
             }
             if (paraname == "pSignator")
             {
-                return GARRERIAMain.SystemVars.GetString("PRSPRO_CENTER").Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("PRSPRO_CENTER").Trim();
             }
             if (paraname == "pNotaryPosition")
             {
-                return GARRERIAMain.SystemVars.GetString("NK_VBTUNGAYTHUA_CHUCDANH").Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("NK_VBTUNGAYTHUA_CHUCDANH").Trim();
             }
             if (paraname == "pNotaryMonth")
             {
                 string[] list_Temp = new string[6];
-                list_Temp[0] = GARRERIAMain.MsgManager.GetString("S100401157");
+                list_Temp[0] = GARRERIAMain.MsgManager.Localize("S100401157");
                 list_Temp[1] = @" " + DateTime.Today.Day.ToString();
-                list_Temp[2] = @" " + GARRERIAMain.MsgManager.GetString("S100401158");
+                list_Temp[2] = @" " + GARRERIAMain.MsgManager.Localize("S100401158");
                 list_Temp[3] = @" " + DateTime.Today.Month.ToString();
-                list_Temp[4] = @" " + GARRERIAMain.MsgManager.GetString("S100401159");
+                list_Temp[4] = @" " + GARRERIAMain.MsgManager.Localize("S100401159");
                 list_Temp[5] = @" " + DateTime.Today.Year.ToString();
                 return string.Concat(list_Temp);
             }

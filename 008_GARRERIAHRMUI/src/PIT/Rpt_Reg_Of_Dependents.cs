@@ -169,9 +169,9 @@ namespace GARRERIA.HRMUI.PIT
             // Year title
             if (paraname == Constant.Letter.Parameter.PARA_YEAR_TITLE)
             {
-                return this.GARRERIAMain.MsgManager.GetMessage(Constant.Language.DAY) + " " + System.DateTime.Today.Day.ToString() + " " +
-                       this.GARRERIAMain.MsgManager.GetMessage(Constant.Language.MONTH) + " " + System.DateTime.Today.Month.ToString() + " " +
-                       this.GARRERIAMain.MsgManager.GetMessage(Constant.Language.YEAR) + " " + System.DateTime.Today.Year.ToString();
+                return this.GARRERIAMain.MsgManager.Localize(Constant.Language.DAY) + " " + System.DateTime.Today.Day.ToString() + " " +
+                       this.GARRERIAMain.MsgManager.Localize(Constant.Language.MONTH) + " " + System.DateTime.Today.Month.ToString() + " " +
+                       this.GARRERIAMain.MsgManager.Localize(Constant.Language.YEAR) + " " + System.DateTime.Today.Year.ToString();
             }
 
             return "";

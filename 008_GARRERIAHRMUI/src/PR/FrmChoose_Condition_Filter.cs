@@ -107,15 +107,15 @@ namespace GARRERIA.HRMUI.PR
         public override void LoadLayout(GARRERIAMain ftsmain)
         {
             base.LoadLayout(ftsmain);
-            btnOK.Text = ftsmain.ResourceManager.GetString("PR.SELECT", "OK");
-            btnCancel.Text = ftsmain.ResourceManager.GetString("PR.CASH_BUTTON_CANCEL", "Cancel");
-            rbMonth.Text = ftsmain.ResourceManager.GetString("PR.GET_MONTH_SAL", "Lương tháng");
-            rbYear.Text = ftsmain.ResourceManager.GetString("PR.GET_YEAR", "Bình quân năm");
-            rbAll.Text = ftsmain.ResourceManager.GetString("PR.GET_ALL", "All(Toàn công ty)");
-            rbEmpList.Text = ftsmain.ResourceManager.GetString("PR.BEREC_EMP_TYPE_LIST", "Employee List");
-            rbEmployee.Text = ftsmain.ResourceManager.GetString("PR.PUBLIC_EMPLOYEE", "Employee");
-            group_One.Text = ftsmain.ResourceManager.GetString("PR.GET_FILTER", "Filter");
-            garreriaGroupBox1.Text = ftsmain.ResourceManager.GetString("PR.TAB_DETAIL_SALARYGROUP_CAPTION", "Loại dữ liệu");
+            btnOK.Text = ftsmain.ResourceManager.GetLocalizedText("PR.SELECT", "OK");
+            btnCancel.Text = ftsmain.ResourceManager.GetLocalizedText("PR.CASH_BUTTON_CANCEL", "Cancel");
+            rbMonth.Text = ftsmain.ResourceManager.GetLocalizedText("PR.GET_MONTH_SAL", "Lương tháng");
+            rbYear.Text = ftsmain.ResourceManager.GetLocalizedText("PR.GET_YEAR", "Bình quân năm");
+            rbAll.Text = ftsmain.ResourceManager.GetLocalizedText("PR.GET_ALL", "All(Toàn công ty)");
+            rbEmpList.Text = ftsmain.ResourceManager.GetLocalizedText("PR.BEREC_EMP_TYPE_LIST", "Employee List");
+            rbEmployee.Text = ftsmain.ResourceManager.GetLocalizedText("PR.PUBLIC_EMPLOYEE", "Employee");
+            group_One.Text = ftsmain.ResourceManager.GetLocalizedText("PR.GET_FILTER", "Filter");
+            garreriaGroupBox1.Text = ftsmain.ResourceManager.GetLocalizedText("PR.TAB_DETAIL_SALARYGROUP_CAPTION", "Loại dữ liệu");
         }
 
         /// <summary>

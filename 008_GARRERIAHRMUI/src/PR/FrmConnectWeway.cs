@@ -152,28 +152,28 @@ namespace GARRERIA.HRMUI.PR
                 com_API_Password.Textbox.Properties.PasswordChar = '*'; // Nhap khau Password
 
                 #region Load
-                com_Company_Name.Textbox.EditValue = GARRERIAMain.SystemVars.GetPropertyValue("garreriaCompanyNameVNUni");
-                com_Company_Address.Textbox.EditValue = GARRERIAMain.SystemVars.GetPropertyValue("garreriaCompanyAddress");
-                com_Company_Tax_Code.Textbox.EditValue = GARRERIAMain.SystemVars.GetPropertyValue("garreriaCompanyTaxCode");
-                com_Company_Email.Textbox.EditValue = GARRERIAMain.SystemVars.GetPropertyValue("garreriaCompanyEmail");
+                com_Company_Name.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("garreriaCompanyNameVNUni");
+                com_Company_Address.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("garreriaCompanyAddress");
+                com_Company_Tax_Code.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("garreriaCompanyTaxCode");
+                com_Company_Email.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("garreriaCompanyEmail");
                 #endregion
 
                 // The "Owner_Name" column holds the company code shown in com_CompanyCode_Setup.
                 // While it is empty, the code comes from the system variable "garreriaCompanyCode".
                 if (_Weway_Registration_Info.GetValue("Owner_Name").ToString().Length == 0)
                 {
-                    com_CompanyCode_Setup.Textbox.EditValue = GARRERIAMain.SystemVars.GetPropertyValue("garreriaCompanyCode");
+                    com_CompanyCode_Setup.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("garreriaCompanyCode");
                 }
                 else
                 {
                     com_CompanyCode_Setup.Textbox.EditValue = _Weway_Registration_Info.GetValue("Owner_Name");
                 }
 
-                com_Company_Owner_Name.Textbox.EditValue = GARRERIAMain.SystemVars.GetPropertyValue("garreriaCompanyRepresentative");
-                com_Company_UserContact.Textbox.EditValue = GARRERIAMain.SystemVars.GetPropertyValue("garreriaCompanyContactPerson");
-                com_FC_Number.Textbox.EditValue = GARRERIAMain.SystemVars.GetPropertyValue("garreriaDocNumber");
+                com_Company_Owner_Name.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("garreriaCompanyRepresentative");
+                com_Company_UserContact.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("garreriaCompanyContactPerson");
+                com_FC_Number.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("garreriaDocNumber");
 
-                com_StoreWorkingDay.Textbox.EditValue = GARRERIAMain.SystemVars.GetPropertyValue("numStoreWorkingDay");
+                com_StoreWorkingDay.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("numStoreWorkingDay");
 
 
                 num_Advance_Percentage.NumericTextBox.EditValue = _Weway_Registration_Info.GetValue("Advance_Percentage");
@@ -224,19 +224,19 @@ namespace GARRERIA.HRMUI.PR
         {
 
             #region
-            GARRERIAMain.SystemVars.SetPropertyValue("garreriaCompanyNameVNUni", this.company_name);
-            GARRERIAMain.SystemVars.SetPropertyValue("garreriaCompanyAddress", this.company_address);
-            GARRERIAMain.SystemVars.SetPropertyValue("garreriaCompanyTaxCode", this.company_taxcode);
-            GARRERIAMain.SystemVars.SetPropertyValue("garreriaCompanyEmail", this.company_email);
+            GARRERIAMain.SystemVars.SetSystemVarString("garreriaCompanyNameVNUni", this.company_name);
+            GARRERIAMain.SystemVars.SetSystemVarString("garreriaCompanyAddress", this.company_address);
+            GARRERIAMain.SystemVars.SetSystemVarString("garreriaCompanyTaxCode", this.company_taxcode);
+            GARRERIAMain.SystemVars.SetSystemVarString("garreriaCompanyEmail", this.company_email);
 
-            GARRERIAMain.SystemVars.SetPropertyValue("garreriaCompanyRepresentative", this.company_Owner_Name);
-            GARRERIAMain.SystemVars.SetPropertyValue("garreriaCompanyContactPerson", this.company_contact);
-            GARRERIAMain.SystemVars.SetPropertyValue("garreriaDocNumber", this.fc_Number);
+            GARRERIAMain.SystemVars.SetSystemVarString("garreriaCompanyRepresentative", this.company_Owner_Name);
+            GARRERIAMain.SystemVars.SetSystemVarString("garreriaCompanyContactPerson", this.company_contact);
+            GARRERIAMain.SystemVars.SetSystemVarString("garreriaDocNumber", this.fc_Number);
 
             // The same company code goes to the system variable here and to "Owner_Name" below, so
             // LoadValues gets the same value from either source.
-            GARRERIAMain.SystemVars.SetPropertyValue("garreriaCompanyCode", this.company_code_setup);
-            GARRERIAMain.SystemVars.SetPropertyValue("numStoreWorkingDay", this.storeWorkingDay);
+            GARRERIAMain.SystemVars.SetSystemVarString("garreriaCompanyCode", this.company_code_setup);
+            GARRERIAMain.SystemVars.SetSystemVarString("numStoreWorkingDay", this.storeWorkingDay);
             #endregion
 
             //Weway_Registration_Info
@@ -300,11 +300,11 @@ namespace GARRERIA.HRMUI.PR
 
                 if (result)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("WEWAY_Connect_Success", "Kết nốiWeWay thành công."));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("WEWAY_Connect_Success", "Kết nốiWeWay thành công."));
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("WEWAY_Connect_NotSuccess", "Kết nối WeWay không thành công."));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("WEWAY_Connect_NotSuccess", "Kết nối WeWay không thành công."));
                 }
             }
             catch (System.Exception ex) { }
@@ -360,7 +360,7 @@ namespace GARRERIA.HRMUI.PR
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetClientMessage("msgMustDelCompanyCodeRegisted"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("msgMustDelCompanyCodeRegisted"));
                 }
 
                 // Saving runs whether or not registration took place.
@@ -379,7 +379,7 @@ namespace GARRERIA.HRMUI.PR
                 // asked to enter one. The registration data is saved in either case.
                 if (company_code.Length <= 2)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetClientMessage("msgMustInputCompanyCodeRegisted"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("msgMustInputCompanyCodeRegisted"));
                 }
 
                 SetValues();

@@ -298,7 +298,7 @@ namespace GARRERIA.HRMUI.PR
                 od = new OpenFileDialog();
                 od.Filter = "Excel File2007|*.xlsx";
                 od.FileOk += Od_FileOk;
-                od.Title = this.GARRERIAMain.ResourceManager.Label("LabelOpenExcel", "Open Excel");
+                od.Title = this.GARRERIAMain.ResourceManager.GetLocalizedText("LabelOpenExcel", "Open Excel");
             
                 DialogResult dr = od.ShowDialog();
                 
@@ -321,7 +321,7 @@ namespace GARRERIA.HRMUI.PR
                 
                 if (System.IO.File.Exists(od.FileName) == false)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("AlertFilePathNotExists"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("AlertFilePathNotExists"));
                 }
                 else
                 {
@@ -354,7 +354,7 @@ namespace GARRERIA.HRMUI.PR
         private void btnKetNoi_Click(object sender, EventArgs e)
         {
             DevExpress.Utils.WaitDialogForm waitForm = null;
-            waitForm = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.ResourceManager.Label("LabelLoading", "Loading..."), new Size(250, 40));
+            waitForm = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.ResourceManager.GetLocalizedText("LabelLoading", "Loading..."), new Size(250, 40));
             try
             {
                 // mPathFile is set only by Od_FileOk, so this button needs a file chosen through
@@ -364,7 +364,7 @@ namespace GARRERIA.HRMUI.PR
                     waitForm.Hide();
                     waitForm.Dispose();
                     Cursor = Cursors.Default;
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("AlertFilePathNotExists"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("AlertFilePathNotExists"));
                     return;
                 }
                 // With no sheet selected, tblExcelColumn keeps the table from the previous import,
@@ -434,7 +434,7 @@ namespace GARRERIA.HRMUI.PR
                             waitForm.Hide();
                             waitForm.Dispose();
                             Cursor = Cursors.Default;
-                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("AlertImportExcelSuccess") + GARRERIAConstant.Record + total.ToString() + GARRERIAConstant.Line);
+                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("AlertImportExcelSuccess") + GARRERIAConstant.Record + total.ToString() + GARRERIAConstant.Line);
 
                         }
                         catch (Exception ex)
@@ -446,7 +446,7 @@ namespace GARRERIA.HRMUI.PR
                             // Only five of the six slots are filled. string.Concat treats the null
                             // sixth slot as empty.
                             string[] param = new string[6];
-                            param[0] = this.GARRERIAMain.MsgManager.GetMessage("AlertImportExcelSuccess");
+                            param[0] = this.GARRERIAMain.MsgManager.Localize("AlertImportExcelSuccess");
 
                             param[1] = GARRERIAConstant.Record;
                             param[2] = sheetName;
@@ -468,7 +468,7 @@ namespace GARRERIA.HRMUI.PR
                 {
                     waitForm.Hide();
                     waitForm.Dispose();
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("AlertImportExcelIsNull") + GARRERIAConstant.Line);
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("AlertImportExcelIsNull") + GARRERIAConstant.Line);
 
                 }
 

@@ -50,9 +50,9 @@ namespace GARRERIA.HRMUI.PR
             // checkboxes set.
             return new List<ObjectInfo>()
             {
-                new ObjectInfo(All_BankAccount,ftsmain.MsgManager.GetMsg(All_BankAccount)),
-                new ObjectInfo(BankAccount,ftsmain.MsgManager.GetMsg(BankAccount)),
-                new ObjectInfo(No_BankAccount,ftsmain.MsgManager.GetMsg(No_BankAccount))
+                new ObjectInfo(All_BankAccount,ftsmain.MsgManager.Localize(All_BankAccount)),
+                new ObjectInfo(BankAccount,ftsmain.MsgManager.Localize(BankAccount)),
+                new ObjectInfo(No_BankAccount,ftsmain.MsgManager.Localize(No_BankAccount))
             };
         }
         #endregion
@@ -329,12 +329,12 @@ namespace GARRERIA.HRMUI.PR
                         // The selected item's Pr_Key is formatted with "yyyy", so only its year is
                         // passed on. The JObject passed here is empty.
                         ExportReportToExcelTemplate.CreateFile_Excel(GARRERIAMain, path, _xtra_report.DataSet, transaction_output_object.Pr_Key.ToString("yyyy"), jObject);
-                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetMsg("msg_complete", "Export To Excel Complete"));
+                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("msg_complete", "Export To Excel Complete"));
                     }
                     catch (Exception ex)
                     {
                         GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
-                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetMsg("msg_export_error", "Error When Export To Excel, Please Check Again Or Contact Admin"));
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("msg_export_error", "Error When Export To Excel, Please Check Again Or Contact Admin"));
                     }
                 }
             }

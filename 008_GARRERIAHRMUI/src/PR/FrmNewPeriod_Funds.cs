@@ -69,7 +69,7 @@ namespace GARRERIA.HRMUI.PR
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(Resources.StringTable.Get(440942)));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(Resources.StringTable.Get(440942)));
                 txtName.Focus();
             }
         }

@@ -32,10 +32,10 @@ namespace GARRERIA.HRMUI.PR
         {
             this.garreriaMain = ftsmain;
             this.InitializeComponent();
-            this.Text = this.GARRERIAMain.ResourceManager.GetString(this.Name, "Title");
-            this.cbo_SalaryFormula.LabelText = this.GARRERIAMain.ResourceManager.GetString(this.cbo_SalaryFormula.Name, "LabelText");
-            this.btnOk.Text = this.GARRERIAMain.ResourceManager.GetString(this.btnOk.Name, "btnOk");
-            this.btnCancel.Text = this.GARRERIAMain.ResourceManager.GetString(this.btnCancel.Name, "btnCancel");
+            this.Text = this.GARRERIAMain.ResourceManager.GetLocalizedText(this.Name, "Title");
+            this.cbo_SalaryFormula.LabelText = this.GARRERIAMain.ResourceManager.GetLocalizedText(this.cbo_SalaryFormula.Name, "LabelText");
+            this.btnOk.Text = this.GARRERIAMain.ResourceManager.GetLocalizedText(this.btnOk.Name, "btnOk");
+            this.btnCancel.Text = this.GARRERIAMain.ResourceManager.GetLocalizedText(this.btnCancel.Name, "btnCancel");
             this.InitForm();
         }
 
@@ -103,7 +103,7 @@ namespace GARRERIA.HRMUI.PR
                 // formula combo.
                 if ((this.layoutTable == null) || (this.layoutTable.Rows.Count == 0))
                 {
-                    throw new Exception(base.GARRERIAMain.ResourceManager.GetString("EF40508", "EXCEPT_NOT_FOUND_DATA"));
+                    throw new Exception(base.GARRERIAMain.ResourceManager.GetLocalizedText("EF40508", "EXCEPT_NOT_FOUND_DATA"));
                 }
                 this.cbo_SalaryFormula.Set(base.GARRERIAMain, this.layoutTable, "LayoutId", "DisplayName", ComboComType.cbpSimple, true);
                 // Rows are sorted by SortTypeData then LayoutId, both descending, so the first row

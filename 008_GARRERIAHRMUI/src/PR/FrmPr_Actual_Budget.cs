@@ -59,8 +59,8 @@ namespace GARRERIA.HRMUI.PR
         {
             // Convert.ToInt32 throws if either system variable is not numeric. The values go to
             // the MAXSALARY and MAXMONEY number columns.
-            int MaxSalary = Convert.ToInt32(GARRERIAMain.SystemVars.GetValue(SystemVariables.c_variable_Max_Salary));
-            int MaxMoney = Convert.ToInt32(GARRERIAMain.SystemVars.GetValue(SystemVariables.c_variable_Maxmoney));
+            int MaxSalary = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(SystemVariables.c_variable_Max_Salary));
+            int MaxMoney = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(SystemVariables.c_variable_Maxmoney));
             // GARRERIAGrid
             grid.CreateGrid(this.DataObject.DataSet, this.DataObject.DataTable, this.DataObject.TableName);
             grid.SetNumberColumn(this.DataObject.GetFieldInfo("SECTIONCOUNT"),0);
@@ -134,7 +134,7 @@ namespace GARRERIA.HRMUI.PR
                         // meaning the break was never reached.
                         if (i == arrListorgZone.Length)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.MsgManager.GetMessage("SHARE_MSG_USER_NOT_BELONG_TO_ORG_CODE"), " ", strorgCode));
+                            GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.MsgManager.Localize("SHARE_MSG_USER_NOT_BELONG_TO_ORG_CODE"), " ", strorgCode));
                         }
                     }
                     else

@@ -136,7 +136,7 @@ namespace GARRERIA.HRMUI.PR
                     _pr_actual_workingdays.Salary_Type_ID = _salary_type_id;
                     base.NewRecord();
                 }
-                else GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetValue(SystemTables.MS_ERROR, ErrSalaryTypeReference.Empty));
+                else GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(SystemTables.MS_ERROR, ErrSalaryTypeReference.Empty));
             }
         }
 
@@ -231,7 +231,7 @@ namespace GARRERIA.HRMUI.PR
                             lastIndex = indexofarray;
                         }
 
-                        if (lastIndex == listOrg.Length - 2) GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.MsgManager.GetValue(WarehouseMessage.STR_ORG), " ", strOrgId));
+                        if (lastIndex == listOrg.Length - 2) GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.MsgManager.Localize(WarehouseMessage.STR_ORG), " ", strOrgId));
                     }
                     else
                     {
@@ -337,7 +337,7 @@ namespace GARRERIA.HRMUI.PR
                 {
                     LoadData();
                 }
-                else GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetValue(SystemTables.MS_ERROR, ErrSalaryTypeReference.Empty));
+                else GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(SystemTables.MS_ERROR, ErrSalaryTypeReference.Empty));
             }
         }
 
@@ -356,7 +356,7 @@ namespace GARRERIA.HRMUI.PR
                     _pr_actual_workingdays.Salary_Type_ID = _salary_type_id;
                     LoadData();
                 }
-                else GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetValue(SystemTables.MS_ERROR, ErrSalaryTypeReference.Empty));
+                else GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(SystemTables.MS_ERROR, ErrSalaryTypeReference.Empty));
             }
         }
 
@@ -370,7 +370,7 @@ namespace GARRERIA.HRMUI.PR
                     _pr_actual_workingdays.GetEmployeeIsPriority(blUsePeriod);
                     GARRERIAMessageBox.ShowInfoMessage("Đã load dữ liệu mức ưu tiên tuân thủ quy định");
                 }
-                else GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetValue(SystemTables.MS_ERROR, ErrMessScanException.WarningConfigParamSystem));
+                else GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(SystemTables.MS_ERROR, ErrMessScanException.WarningConfigParamSystem));
             }
             catch (GARRERIAException ex)
             {
@@ -392,11 +392,11 @@ namespace GARRERIA.HRMUI.PR
                 {
                     var strErr = new[]
                     {
-                        GARRERIAMain.ResourceManager.GetValue(SystemTables.MS_WARNING, ConstFrm.msgCopyError),
+                        GARRERIAMain.ResourceManager.GetLocalizedText(SystemTables.MS_WARNING, ConstFrm.msgCopyError),
                         " ",
                         frm.Period.DayStart.Month.ToString(),
                         " ",
-                        GARRERIAMain.ResourceManager.GetValue(SystemTables.MS_WARNING, ConstFrm.msgCopyNoExitMonth)
+                        GARRERIAMain.ResourceManager.GetLocalizedText(SystemTables.MS_WARNING, ConstFrm.msgCopyNoExitMonth)
                     };
                     GARRERIAMessageBox.ShowErrorMessage(string.Concat(strErr));
                 }

@@ -106,7 +106,7 @@ namespace GARRERIA.HRMUI.PR
                         // opens.
                         if (i == ss.Length)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetResourceValue("L200128180040"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("L200128180040"));
                             return;
                         }
                     }

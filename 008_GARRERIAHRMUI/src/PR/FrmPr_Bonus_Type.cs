@@ -106,7 +106,7 @@ namespace GARRERIA.HRMUI.PR
             }
             // Shows the last number of days stored in the Month_Work system variable. The
             // calculate handler writes that variable back.
-            this.nmb_boat.NumericTextBox.EditValue = Convert.ToDecimal(this.GARRERIAMain.SystemVars.GetVariable("Month_Work"));
+            this.nmb_boat.NumericTextBox.EditValue = Convert.ToDecimal(this.GARRERIAMain.SystemVars.GetSystemVar("Month_Work"));
             // The days box is shown only when the user group ID is exactly "Pr_Bonus_Type". Hidden
             // users still calculate with the stored value.
             if (GARRERIAMain.UserInfo.UserGroupID == "Pr_Bonus_Type")
@@ -154,7 +154,7 @@ namespace GARRERIA.HRMUI.PR
         public void BindGrid()
         {
             // Decimal places for money columns; count and flag columns use 0.
-            int iDisplayFormat = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetVariable("Display_Format_Number_With_Decimal"));
+            int iDisplayFormat = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("Display_Format_Number_With_Decimal"));
 
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
 
@@ -344,14 +344,14 @@ namespace GARRERIA.HRMUI.PR
                 // The days value is stored before the calculation so that the next opening of the
                 // screen shows it even if the calculation fails. Text that is not an integer
                 // throws here and falls into the catch, which shows Msg_Data_Infor_3.
-                this.GARRERIAMain.SystemVars.SetVariable("Month_Work", Convert.ToInt32(nmb_boat.NumericTextBox.EditValue.ToString()));
+                this.GARRERIAMain.SystemVars.SetSystemVarInt("Month_Work", Convert.ToInt32(nmb_boat.NumericTextBox.EditValue.ToString()));
                     
                 // The same number of days is passed as a decimal. The result is ignored, and the
                 // data is saved right after.
                 bool chk = this.objPr_Bonus_Type.GetEmployee(string.Empty, employee_id, _salary_type, Convert.ToDecimal(nmb_boat.NumericTextBox.EditValue));
                 this.objPr_Bonus_Type.UpdateData();
                 dlg.Hide();
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("Msg_Data_Infor_4"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("Msg_Data_Infor_4"));
             }
             catch (Exception)
             {
@@ -359,7 +359,7 @@ namespace GARRERIA.HRMUI.PR
                 {
                     dlg.Hide();
                 }
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("Msg_Data_Infor_3"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("Msg_Data_Infor_3"));
             }
         }
 
@@ -436,7 +436,7 @@ namespace GARRERIA.HRMUI.PR
                 this.grid.ViewGrid.GetFocusedDataRow().EndEdit();
             }
             else  
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("Msg_No_Rows_For_Fill", "Không có dòng nào được chọn"));
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Msg_No_Rows_For_Fill", "Không có dòng nào được chọn"));
         }
 
         private void c_l_btn_Bonus_Act_Click(object sender, EventArgs e)
@@ -448,12 +448,12 @@ namespace GARRERIA.HRMUI.PR
                 // Finishes the calculation for the current node only, with no reload afterwards.
                 this.objPr_Bonus_Type.SetValueBonusAct(this.node_current);
                 dlg.Hide();
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("Msg_Data_Infor_4"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("Msg_Data_Infor_4"));
             }
             catch (Exception ex)
             {
                 dlg.Hide();
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("Msg_Data_Infor_3"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("Msg_Data_Infor_3"));
                 this.GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
             }
         }

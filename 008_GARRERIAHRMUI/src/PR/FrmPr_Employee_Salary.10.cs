@@ -29,7 +29,7 @@ namespace GARRERIA.HRMUI.PR
 
 		private void GenerateSalaryData(object sender, EventArgs e)
 		{
-			waitDialog = new WaitDialogForm(StringTable.Get(60086), (string)base.GARRERIAMain.ResourceManager.GetString("String_MessWait", StringTable.Get(388176)), new Size(250, 75));
+			waitDialog = new WaitDialogForm(StringTable.Get(60086), (string)base.GARRERIAMain.ResourceManager.GetLocalizedText("String_MessWait", StringTable.Get(388176)), new Size(250, 75));
 			Stopwatch stopwatch = new Stopwatch();
 			Hashtable hashtable = new Hashtable();
 			try
@@ -221,7 +221,7 @@ namespace GARRERIA.HRMUI.PR
 						waitDialog.Hide();
 						waitDialog.Dispose();
 						stopwatch.Stop();
-						string message = (string)base.GARRERIAMain.ResourceManager.GetString("String_MessTerm", StringTable.Get(388382));
+						string message = (string)base.GARRERIAMain.ResourceManager.GetLocalizedText("String_MessTerm", StringTable.Get(388382));
 						string title = StringTable.Get(385808);
 						TimeSpan elapsed = stopwatch.Elapsed;
 						// The elapsed time covers everything from the lock check to the end of the
@@ -256,7 +256,7 @@ namespace GARRERIA.HRMUI.PR
 			// Salary mail is only offered once the period is locked.
 			if (!salaryBusiness.Is_lock)
 			{
-				GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetString("String_MessNoLock", StringTable.Get(388496)));
+				GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("String_MessNoLock", StringTable.Get(388496)));
 				return;
 			}
 			new FrmType_SendMail_Salary(base.GARRERIAMain, currentUserCode, salaryDate, dayEnd).ShowDialog();
@@ -288,7 +288,7 @@ namespace GARRERIA.HRMUI.PR
 			string text = record == null ? string.Empty : record["Hr_Employee_ID"].ToString();
 			if (string.IsNullOrEmpty(text))
 			{
-				GARRERIAMessageBox.ShowErrorMessage(((string)base.GARRERIAMain.ResourceManager.GetString("String_MessErrorUpdateSalary_Budget", StringTable.Get(388628))));
+				GARRERIAMessageBox.ShowErrorMessage(((string)base.GARRERIAMain.ResourceManager.GetLocalizedText("String_MessErrorUpdateSalary_Budget", StringTable.Get(388628))));
 			}
 			else
 			{

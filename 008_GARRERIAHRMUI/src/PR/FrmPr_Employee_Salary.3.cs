@@ -240,7 +240,7 @@ namespace GARRERIA.HRMUI.PR
                                                                 strColumnName,
                                                                 "Giá trị (chuẩn/tổng):",
                                                                 decValue.ToString(ProjectCulture.Culture_Currency),
-                                                                GARRERIAMain.ResourceManager.GetString( "Higher","Hơn"),
+                                                                GARRERIAMain.ResourceManager.GetLocalizedText( "Higher","Hơn"),
                                                                 @"<br>",
                                                                 Convert.ToDecimal(dr["DIFFERENCE"]).ToString(
                                                                     ProjectCulture.Culture_Currency)
@@ -255,7 +255,7 @@ namespace GARRERIA.HRMUI.PR
                                                                 strColumnName,
                                                                 "Giá trị (chuẩn/tổng):",
                                                                 decValue.ToString(ProjectCulture.Culture_Currency),
-                                                                GARRERIAMain.ResourceManager.GetString( "Higher","Hơn"),
+                                                                GARRERIAMain.ResourceManager.GetLocalizedText( "Higher","Hơn"),
                                                                 @"<br>",
                                                                 Convert.ToDecimal(dr["DIFFERENCE"]).ToString(
                                                                     ProjectCulture.Culture_Currency)
@@ -281,7 +281,7 @@ namespace GARRERIA.HRMUI.PR
                                                     strColumnName,
                                                    "Giá trị (chuẩn/tổng):",
                                                    decValue.ToString(ProjectCulture.Culture_Currency),
-                                                   GARRERIAMain.ResourceManager.GetString( "Higher","Thấp"),
+                                                   GARRERIAMain.ResourceManager.GetLocalizedText( "Higher","Thấp"),
                                                    @"<br>",
                                                    Convert.ToDecimal(dr["ISHIGHORLOW"]).ToString(
                                                                  ProjectCulture.Culture_Currency)
@@ -297,7 +297,7 @@ namespace GARRERIA.HRMUI.PR
                                                         strColumnName,
                                                        "Giá trị (chuẩn/tổng):",
                                                        decValue.ToString(ProjectCulture.Culture_Currency),
-                                                       GARRERIAMain.ResourceManager.GetString( "Higher","Thấp"),
+                                                       GARRERIAMain.ResourceManager.GetLocalizedText( "Higher","Thấp"),
                                                        @"<br>",
                                                        Convert.ToDecimal(dr["ISHIGHORLOW"]).ToString(
                                                                 ProjectCulture.Culture_Currency)

@@ -40,7 +40,7 @@ namespace GARRERIA.HRMUI.PR
 
             if (salaryBusiness.CheckLockSalary(salaryDate))
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("LOCK_MONTH_CONTENT", "LOCK_MONTH_CONTENT"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("LOCK_MONTH_CONTENT", "LOCK_MONTH_CONTENT"));
                 return;
             }
 
@@ -48,9 +48,9 @@ namespace GARRERIA.HRMUI.PR
             // all rows before saving. The filter is cleared again only on the success path.
             grid.ViewGrid.Columns["PR_EMPLOYEE_SALARY_ID"].FilterInfo = new ColumnFilterInfo("1=1");
             grid.ViewGrid.UpdateSummary();
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("PR_SALARY_CONFIRM_UPDATE", "ST_UPDATE_TITLE")) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PR_SALARY_CONFIRM_UPDATE", "ST_UPDATE_TITLE")) == DialogResult.Yes)
             {
-                waitDialog = new WaitDialogForm("", GARRERIAMain.ResourceManager.GetString("PR_SALARY_UPDATING", "PR_SALARY_UPDATING"), new Size(300, 40));
+                waitDialog = new WaitDialogForm("", GARRERIAMain.ResourceManager.GetLocalizedText("PR_SALARY_UPDATING", "PR_SALARY_UPDATING"), new Size(300, 40));
                 try
                 {
                     // Formula settings are saved before the payroll rows. A failure here skips the

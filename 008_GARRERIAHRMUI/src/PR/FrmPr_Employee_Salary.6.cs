@@ -271,7 +271,7 @@ namespace GARRERIA.HRMUI.PR
                     // to UpdateAllColumn.
                     if (!salaryBusiness.GetValue_Insurance())
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("SHARE_INFO", "SHARE_SYS_INS_COM_IS_NOT_EXISTS"));
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("SHARE_INFO", "SHARE_SYS_INS_COM_IS_NOT_EXISTS"));
                     }
                 }
 
@@ -326,7 +326,7 @@ namespace GARRERIA.HRMUI.PR
                 // period running from salaryDate to dayEnd.
                 if (!Pr_Actual_WorkingDays.Check_Set_Actual_Working_Day(this.GARRERIAMain, employeeID, this.salaryDate, this.dayEnd))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("DEPARTMENT_NOT_SET_WORKDAY", "SHARE_ACTUAL_WORKING_DAYS_NOT_SET"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("DEPARTMENT_NOT_SET_WORKDAY", "SHARE_ACTUAL_WORKING_DAYS_NOT_SET"));
                     return;
                 }
                 waitDialog = new DevExpress.Utils.WaitDialogForm(" ", this.GARRERIAMain.ResourceManager.GetString("SHARE_DATALOADING"), new Size(580, 160));

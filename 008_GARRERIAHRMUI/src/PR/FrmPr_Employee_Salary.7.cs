@@ -70,7 +70,7 @@ namespace GARRERIA.HRMUI.PR
                         }
                     }
 
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("SALARY00001", "SALARY00002"));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("SALARY00001", "SALARY00002"));
 
                 }
             }
@@ -211,13 +211,13 @@ namespace GARRERIA.HRMUI.PR
                 }
                 // Posting to accounting is offered only when the IS_ANNUAL system setting is on,
                 // and only after the user answers Yes.
-                bool is_annual = Convert.ToBoolean(this.GARRERIAMain.SystemVars.SystemData("IS_ANNUAL"));
+                bool is_annual = Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVar("IS_ANNUAL"));
                 if (is_annual)
                 {
-                    if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.GetString("SALARY_ACC")) == DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.Localize("SALARY_ACC")) == DialogResult.Yes)
                     {
                         int resultAccTax = salaryBusiness.TransferDataToACC(is_annual, currentUserCode);
-                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetString("HR00110"));
+                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("HR00110"));
                     }
                 }
             }
@@ -239,13 +239,13 @@ namespace GARRERIA.HRMUI.PR
             {
                 if (salaryBusiness.CheckLockSalary(salaryDate))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("SALARY00012", "Use the \"Unlock financal period\" function to unlock the period"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("SALARY00012", "Use the \"Unlock financal period\" function to unlock the period"));
                     return;
                 }
                 FrmPr_Actual_WorkingDays frm = null;
                 // When WORKING_DAYS_SCOPE is on, the form gets an empty user code. Otherwise it is
                 // limited to the current user code.
-                if (Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVars("WORKING_DAYS_SCOPE")))
+                if (Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVar("WORKING_DAYS_SCOPE")))
                 {
                     frm = new FrmPr_Actual_WorkingDays(this.GARRERIAMain, salaryDate, dayEnd, string.Empty, "");
                 }
@@ -262,12 +262,12 @@ namespace GARRERIA.HRMUI.PR
                     totalday = frm.DAY_WORKS;
                     // The working days are applied only when the user confirms, whatever way the
                     // working days form was closed.
-                    if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.GetString("SALARY_GET_DAY_WORKS")) == DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.Localize("SALARY_GET_DAY_WORKS")) == DialogResult.Yes)
                     {
                         //get data timkeeping
                         if (salaryBusiness != null)
                         {
-                            DevExpress.Utils.WaitDialogForm wait = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.ResourceManager.GetString("HR_WAIT0001", "Processing the data. Wait a moment please!"), new System.Drawing.Size(200, 50));
+                            DevExpress.Utils.WaitDialogForm wait = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.ResourceManager.GetLocalizedText("HR_WAIT0001", "Processing the data. Wait a moment please!"), new System.Drawing.Size(200, 50));
                             try
                             {
                                 Application.DoEvents();
@@ -283,10 +283,10 @@ namespace GARRERIA.HRMUI.PR
                                 // The wait dialog is closed on both the failure path and the
                                 // success path. If it stayed open, it would remain on screen.
                                 wait.Hide(); wait.Dispose();
-                                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("SALARY0003", "Cannot open the Salary Actual Working Days form. try restart the program"));
+                                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("SALARY0003", "Cannot open the Salary Actual Working Days form. try restart the program"));
                                 return;
                             }
-                            wait.Hide(); wait.Dispose(); GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("HR00110", "Processed successfully"));
+                            wait.Hide(); wait.Dispose(); GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("HR00110", "Processed successfully"));
                         }
                     }
                 }
@@ -307,7 +307,7 @@ namespace GARRERIA.HRMUI.PR
                 //check salary locked
                 if (salaryBusiness.CheckLockSalary(salaryDate))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("SALARY00012", "Use the \"Unlock financal period\" function to unlock the period"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("SALARY00012", "Use the \"Unlock financal period\" function to unlock the period"));
                     return;
                 }
                 FrmPr_Employee_Reduce_Tax_EditList frm = new FrmPr_Employee_Reduce_Tax_EditList(this.GARRERIAMain);
@@ -320,7 +320,7 @@ namespace GARRERIA.HRMUI.PR
                         if (frm.TBLWORKING_DAYS != null)
                             if (frm.TBLWORKING_DAYS.Rows.Count > 0)
                             {
-                                DevExpress.Utils.WaitDialogForm wait = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.ResourceManager.GetString("HR_WAIT0001", "Processing the data. Wait a moment please!"), new System.Drawing.Size(200, 50));
+                                DevExpress.Utils.WaitDialogForm wait = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.ResourceManager.GetLocalizedText("HR_WAIT0001", "Processing the data. Wait a moment please!"), new System.Drawing.Size(200, 50));
                                 try
                                 {
                                     Application.DoEvents();
@@ -330,10 +330,10 @@ namespace GARRERIA.HRMUI.PR
                                 catch
                                 {
                                     wait.Hide(); wait.Dispose();
-                                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("SALARY0003", "Cannot open the Salary Actual Working Days form. try restart the program"));
+                                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("SALARY0003", "Cannot open the Salary Actual Working Days form. try restart the program"));
                                     return;
                                 }
-                                wait.Hide(); wait.Dispose(); GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("HR00110", "Processed successfully"));
+                                wait.Hide(); wait.Dispose(); GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("HR00110", "Processed successfully"));
                             }
                     }
                 }

@@ -36,13 +36,13 @@ namespace GARRERIA.HRMUI.PR
             // without opening or disposing a dialog.
             if (this.salaryBusiness.CheckLockSalary(salaryDate))
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetTextFromKey("MSG_CAPTION_005", "SALARY_LOCK"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_CAPTION_005", "SALARY_LOCK"));
                 return;
             }
             try
             {
                 // The dialog is hidden and disposed on both the success path and the outer catch.
-                waitDialog = new WaitDialogForm("Chương trình đang chạy! Vui lòng đợi ....", GARRERIAMain.ResourceManager.GetTextFromKey("MSG_CAPTION_006", string.Empty), new System.Drawing.Size(400, 100));
+                waitDialog = new WaitDialogForm("Chương trình đang chạy! Vui lòng đợi ....", GARRERIAMain.ResourceManager.GetLocalizedText("MSG_CAPTION_006", string.Empty), new System.Drawing.Size(400, 100));
                 // Timing starts after the lock check, so the elapsed time shown covers only the
                 // formula loop and the column expressions.
                 System.Diagnostics.Stopwatch watch = new System.Diagnostics.Stopwatch();
@@ -529,7 +529,7 @@ namespace GARRERIA.HRMUI.PR
                 watch.Stop();
                 // The format shows minutes, seconds and milliseconds, so 65.25 seconds appears as
                 // 1:05.250. Whole hours are not shown, and a run of 1 h 2 min appears as 2:00.000.
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetTextFromKey("MSG_CAPTION_054", string.Empty) + "MSG_CAPTION_055" + watch.Elapsed.ToString(@"m\:ss\.fff"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_CAPTION_054", string.Empty) + "MSG_CAPTION_055" + watch.Elapsed.ToString(@"m\:ss\.fff"));
             }
             catch (System.Exception ex)
             {
@@ -538,7 +538,7 @@ namespace GARRERIA.HRMUI.PR
                 // run.
                 waitDialog.Hide();
                 waitDialog.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetTextFromKey("MSG_CAPTION_056", "MSG_CAPTION_057"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_CAPTION_056", "MSG_CAPTION_057"));
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }

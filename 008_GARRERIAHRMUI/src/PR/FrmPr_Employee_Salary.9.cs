@@ -23,11 +23,11 @@ namespace GARRERIA.HRMUI.PR
             // created.
             if (salaryBusiness.CheckLockSalary(salaryDate))
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("PR_FrmEmployee_Salary_WarningLockDate", "PR_FrmEmployee_Salary_WarningLockDateTitle"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PR_FrmEmployee_Salary_WarningLockDate", "PR_FrmEmployee_Salary_WarningLockDateTitle"));
                 return;
             }
 
-            waitDialog = new DevExpress.Utils.WaitDialogForm("Message_Info_StartRecalculate", GARRERIAMain.ResourceManager.GetString("Message_Info", "Message_Info"), new System.Drawing.Size(400, 40));
+            waitDialog = new DevExpress.Utils.WaitDialogForm("Message_Info_StartRecalculate", GARRERIAMain.ResourceManager.GetLocalizedText("Message_Info", "Message_Info"), new System.Drawing.Size(400, 40));
             System.Diagnostics.Stopwatch mWatch = new System.Diagnostics.Stopwatch();
 
             try
@@ -114,14 +114,14 @@ namespace GARRERIA.HRMUI.PR
                 mWatch.Stop();
                 // Elapsed time shows only minutes and seconds, so a run of 65 minutes is shown as
                 // 05:00.
-                GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetString("Message_Info_EndRecalculate", "Message_Info"), ": ", mWatch.Elapsed.ToString(@"mm\:ss")));
+                GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("Message_Info_EndRecalculate", "Message_Info"), ": ", mWatch.Elapsed.ToString(@"mm\:ss")));
             }
             catch (Exception ex)
             {
                 waitDialog.Hide();
                 waitDialog.Dispose();
                 mWatch.Stop();
-                GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetString("Message_Info_ErrorRecalculate", "Message_Info"), ": ", ex.Message));
+                GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("Message_Info_ErrorRecalculate", "Message_Info"), ": ", ex.Message));
             }
         }
         public override void SaveLayout(GARRERIAMain ftsmain)

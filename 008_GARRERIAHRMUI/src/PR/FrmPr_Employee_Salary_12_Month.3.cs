@@ -121,10 +121,10 @@ namespace GARRERIA.HRMUI.PR
             // are written.
             if (salaryBusiness.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.g("THIS_SYSTEM", "IS_LOCKED"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("THIS_SYSTEM", "IS_LOCKED"));
                 return;
             }
-            waitForm = new DevExpress.Utils.WaitDialogForm("Updating...", GARRERIAMain.ResourceManager.g("PROGRESS", "LOADING"), new Size(250, 59));
+            waitForm = new DevExpress.Utils.WaitDialogForm("Updating...", GARRERIAMain.ResourceManager.GetLocalizedText("PROGRESS", "LOADING"), new Size(250, 59));
             DateTime t1 = DateTime.Now;
             try
             {

@@ -118,7 +118,7 @@ namespace GARRERIA.HRMUI.PR
                     GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("PR_STRING_LOCK_VALIDATION"), GARRERIAMain.ResourceManager.GetString("PR_STRING_LOCK_INFO"));
                     return;
                 }
-                waitForm = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.ResourceManager.GetString("GARRERIA_GLOBAL_WAIT_MESSAGE_CAPTION", "GARRERIA_GLOBAL_WAIT_MESSAGE"), new Size(100, 15));
+                waitForm = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_GLOBAL_WAIT_MESSAGE_CAPTION", "GARRERIA_GLOBAL_WAIT_MESSAGE"), new Size(100, 15));
                 System.Diagnostics.Stopwatch Sw = new System.Diagnostics.Stopwatch();
                 Sw.Start();
                 // The filter and the editable column list must be set on the business object
@@ -141,10 +141,10 @@ namespace GARRERIA.HRMUI.PR
                 // A non-empty error string from CreateTimeSheet_TP is shown as a notice; the
                 // success message and elapsed time appear only when it is empty.
                 if (error.Length > 0)
-                    GARRERIAMessageBox.ShowInfoMessage(error, GARRERIAMain.ResourceManager.GetString("GARRERIA_GLOBAL_INFORMATION_TITLE", "GARRERIA_GLOBAL_NOTIFICATION_TITLE"), "Check Lại Dữ Liệu Nhân Viên Trên Hồ Sơ 1");
+                    GARRERIAMessageBox.ShowInfoMessage(error, GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_GLOBAL_INFORMATION_TITLE", "GARRERIA_GLOBAL_NOTIFICATION_TITLE"), "Check Lại Dữ Liệu Nhân Viên Trên Hồ Sơ 1");
                 else
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("GARRERIA_GLOBAL_INFORMATION_TITLE", "PR_MESS_CREATE_PAYROLL_TP_SUCCESS"),
-                        GARRERIAMain.ResourceManager.GetString("GARRERIA_GLOBAL_NOTIFICATION_TITLE", "PR_MESS_CREATE_PAYROLL_TP_EXECUTE") + "     " + Sw.Elapsed.ToString());
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_GLOBAL_INFORMATION_TITLE", "PR_MESS_CREATE_PAYROLL_TP_SUCCESS"),
+                        GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_GLOBAL_NOTIFICATION_TITLE", "PR_MESS_CREATE_PAYROLL_TP_EXECUTE") + "     " + Sw.Elapsed.ToString());
             }
             catch (Exception exception)
             {
@@ -152,7 +152,7 @@ namespace GARRERIA.HRMUI.PR
                 // the previous dialog or null.
                 waitForm.Hide();
                 waitForm.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("GARRERIA_GLOBAL_ERROR_TITLE", "GARRERIA_GLOBAL_NOTIFICATION_TITLE"), GARRERIAMain.ResourceManager.GetString("GARRERIA_GLOBAL_NOTIFICATION_TITLE", "PR_MESS_CREATE_PAYROLL_TP_STOP"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_GLOBAL_ERROR_TITLE", "GARRERIA_GLOBAL_NOTIFICATION_TITLE"), GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_GLOBAL_NOTIFICATION_TITLE", "PR_MESS_CREATE_PAYROLL_TP_STOP"));
                 GARRERIAMain.ExceptionManager.ProcessException(exception);
             }
         }
@@ -171,7 +171,7 @@ namespace GARRERIA.HRMUI.PR
                 string dcCongHanh = GARRERIAMain.SystemVars["VALUE_DEFAULT_WORK_DAY_BY_TIME_SHEET"].ToString();
                 if (Pr_Actual_WorkingDays.Check_Set_Actual_Working_Day(GARRERIAMain, dcCongHanh, periodStart, periodEnd) == false)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("PR_title_khong_the_tinh_luong", "PR_MES_CHUA_CO_THUC_LINH"), GARRERIAMain.ResourceManager.GetString("PR_MES_KIEM_TRA_LAI", "PR_MES_CHUA_SET_THUC_LINH_CONG_TY"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PR_title_khong_the_tinh_luong", "PR_MES_CHUA_CO_THUC_LINH"), GARRERIAMain.ResourceManager.GetLocalizedText("PR_MES_KIEM_TRA_LAI", "PR_MES_CHUA_SET_THUC_LINH_CONG_TY"));
                     return;
                 }
                 DataTable TableCong = GlobalVars.ListTable_Type_Comp_Time;
@@ -195,7 +195,7 @@ namespace GARRERIA.HRMUI.PR
                         Type_ID = string.Empty;
                     }
                 }
-                waitForm = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.ResourceManager.GetString("GARRERIA_GLOBAL_WAIT_MESSAGE_CAPTION", "GARRERIA_GLOBAL_WAIT_MESSAGE"), new Size(100, 15));
+                waitForm = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_GLOBAL_WAIT_MESSAGE_CAPTION", "GARRERIA_GLOBAL_WAIT_MESSAGE"), new Size(100, 15));
                 Sw.Start();
                 salaryBusiness.Calc_TimeSheet(Type_ID);
                 // Unlike creation, which reads VALUE_SHOW_ALL_PERIOD_PAYROLL, calculation reads
@@ -204,8 +204,8 @@ namespace GARRERIA.HRMUI.PR
                 waitForm.Hide();
                 waitForm.Dispose();
                 Sw.Stop();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("GARRERIA_GLOBAL_INFORMATION_TITLE", "GARRERIA_GLOBAL_NOTIFICATION_TITLE")
-                    , GARRERIAMain.ResourceManager.GetString("GARRERIA_GLOBAL_INFORMATION_TITLE", "PR_MESS_CACL_PAYROLL_TP_SUCCESS")
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_GLOBAL_INFORMATION_TITLE", "GARRERIA_GLOBAL_NOTIFICATION_TITLE")
+                    , GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_GLOBAL_INFORMATION_TITLE", "PR_MESS_CACL_PAYROLL_TP_SUCCESS")
                     + "     " + Sw.Elapsed.ToString());
             }
             catch (Exception exception)
@@ -213,7 +213,7 @@ namespace GARRERIA.HRMUI.PR
                 waitForm.Hide();
                 waitForm.Dispose();
                 Sw.Stop();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("GARRERIA_GLOBAL_ERROR_TITLE", "GARRERIA_GLOBAL_NOTIFICATION_TITLE"), GARRERIAMain.ResourceManager.GetString("GARRERIA_GLOBAL_NOTIFICATION_TITLE", "PR_MESS_CREATE_PAYROLL_TP_STOP"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_GLOBAL_ERROR_TITLE", "GARRERIA_GLOBAL_NOTIFICATION_TITLE"), GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_GLOBAL_NOTIFICATION_TITLE", "PR_MESS_CREATE_PAYROLL_TP_STOP"));
                 GARRERIAMain.ExceptionManager.ProcessException(exception);
             }
         }

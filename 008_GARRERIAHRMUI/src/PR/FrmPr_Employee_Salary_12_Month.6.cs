@@ -15,7 +15,7 @@ namespace GARRERIA.HRMUI.PR
             // is touched.
             if (salaryBusiness.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("MessageInfo_Data_Locked", "Message_Title_Information"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MessageInfo_Data_Locked", "Message_Title_Information"));
                 return;
             }
             try
@@ -201,7 +201,7 @@ namespace GARRERIA.HRMUI.PR
                 // values, and the wait dialog must still be closed here.
                 waitForm.Hide();
                 waitForm.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("LabelTitle_Error", "LabelText_Error"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("LabelTitle_Error", "LabelText_Error"));
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }

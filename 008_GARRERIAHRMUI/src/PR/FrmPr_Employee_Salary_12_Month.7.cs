@@ -37,12 +37,12 @@ namespace GARRERIA.HRMUI.PR
             // this path.
             if (salaryBusiness.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052("Kết chuyển lương", "Tháng đang khóa nên không thể kết chuyển lại dữ liệu"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Kết chuyển lương", "Tháng đang khóa nên không thể kết chuyển lại dữ liệu"));
             }  
             else
             {
                 waitForm = new WaitDialogForm("Kết chuyển lương tháng này sang lương 12 tháng của 5 năm gần nhất",//caption
-                                                    GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052("Vui lòng chờ trong giây lát...", ""), new Size(300, 50));
+                                                    GARRERIAMain.ResourceManager.GetLocalizedText("Vui lòng chờ trong giây lát...", ""), new Size(300, 50));
                 Stopwatch sw = new Stopwatch();
                 try
                 {
@@ -61,7 +61,7 @@ namespace GARRERIA.HRMUI.PR
                     sw.Stop();
                     // Elapsed time is shown as hh:mm:ss, for example "Done! = 00:01:05" after 65
                     // seconds.
-                    GARRERIAMessageBox.ShowInfoMessage(String.Concat(GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052("Kết chuyển lương", ""),//title
+                    GARRERIAMessageBox.ShowInfoMessage(String.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("Kết chuyển lương", ""),//title
                                                                 "Done! = ",
                                                                 sw.Elapsed.ToString("hh\\:mm\\:ss") 
                                                                 )); 
@@ -73,7 +73,7 @@ namespace GARRERIA.HRMUI.PR
                     waitForm.Hide();
                     waitForm.Dispose();
                     sw.Stop();
-                    GARRERIAMessageBox.ShowInfoMessage(String.Concat(GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052("Kết chuyển lương", ""),//title
+                    GARRERIAMessageBox.ShowInfoMessage(String.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("Kết chuyển lương", ""),//title
                                                                 "Error ! !  " + "\n\n ",
                                                                 ex.Message
                                                                 ));

@@ -238,11 +238,11 @@ namespace GARRERIA.HRMUI.PR
                 // The message depends only on whether the returned count is zero.
                 if (reccount == 0)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Pr_Info", "Pr_Employee_Salary_Advance_GetDataAdvanceId_NoRecord"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Info", "Pr_Employee_Salary_Advance_GetDataAdvanceId_NoRecord"));
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Pr_Info", "Pr_Employee_Salary_Advance_GetDataAdvanceId_IsRecord"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Info", "Pr_Employee_Salary_Advance_GetDataAdvanceId_IsRecord"));
                 }
             }
             catch (Exception ex)

@@ -336,7 +336,7 @@ namespace GARRERIA.HRMUI.PR
                     // Single quotes in the employee ID are doubled, because the value is placed
                     // inside an SQL string literal. A null ID falls back to the "1=1" filter,
                     // which does not restrict by employee.
-                    DataTable ut = GARRERIAMain.TableManager.GetDataTable(DataObject.DataSet, this.DataObject.TableName, 
+                    DataTable ut = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, this.DataObject.TableName, 
                         TableCollection.VW_DM_HR_GROUP_SALARY_LEVEL, 
                         GARRERIA.Base.CDictionary.GetValueDic(DictionaryCollection.EMPLOYEE_ID, grid.GetValue(nrow, FieldCollection.EMPLOYEE_ID)?.ToString()?.Replace("'", "''"), "1=1"));
                     this.ProcessLookupColumn(gr, textbox, this.DataObject.TableName, FieldCollection.LEVEL, nrow, ncol,

@@ -367,7 +367,7 @@ namespace GARRERIA.HRMUI.PR
 						}
 						else
 						{
-							GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Hr_Employee_Dm_Salary_Err", "Hr_Employee_Dm_Salary_Err_Mes"));
+							GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Employee_Dm_Salary_Err", "Hr_Employee_Dm_Salary_Err_Mes"));
 						}
 						break;
 

@@ -188,9 +188,9 @@ namespace GARRERIA.HRMUI.PR
             this.uDate_Effecttive.DateTime.EditValue = this.m_date;
             this.uDate_Exp.DateTime.EditValue = this.m_date;
             List<ItemCombobox> listgr = new List<ItemCombobox>();
-            listgr.Add(new ItemCombobox("COMPANY", this.GARRERIAMain.ResourceManager.GetString("Pr_Employee_Salary_Base_Edit_V1.Cmb_Com", "Company")));
-            listgr.Add(new ItemCombobox("DEPARTMENT", this.GARRERIAMain.ResourceManager.GetString("Pr_Employee_Salary_Base_Edit_V1.Cmb_Dep", "Department")));
-            listgr.Add(new ItemCombobox("EMPLOYEE", this.GARRERIAMain.ResourceManager.GetString("Pr_Employee_Salary_Base_Edit_V1.Cmb_Em", "Employee")));
+            listgr.Add(new ItemCombobox("COMPANY", this.GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Employee_Salary_Base_Edit_V1.Cmb_Com", "Company")));
+            listgr.Add(new ItemCombobox("DEPARTMENT", this.GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Employee_Salary_Base_Edit_V1.Cmb_Dep", "Department")));
+            listgr.Add(new ItemCombobox("EMPLOYEE", this.GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Employee_Salary_Base_Edit_V1.Cmb_Em", "Employee")));
             // The group combo keys are matched literally in uGroup_ComboChange, so these three
             // codes must not change.
             this.uGroup.Set(listgr, "CODE", 0, 250);
@@ -561,7 +561,7 @@ namespace GARRERIA.HRMUI.PR
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("FrmPr_Employee_Salary_Base.tbComProps", "Không có mã tính điểm xếp lương tương ứng "));
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("FrmPr_Employee_Salary_Base.tbComProps", "Không có mã tính điểm xếp lương tương ứng "));
                     }
                 }
             }
@@ -739,7 +739,7 @@ namespace GARRERIA.HRMUI.PR
                 {
                     if (!allowEdit)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("FrmPr_Employee_Salary_Base.tbNotEdit", "Cột này không được phép sửa!"));
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("FrmPr_Employee_Salary_Base.tbNotEdit", "Cột này không được phép sửa!"));
                         return;
                     }
                     // Lookup columns take a "code,name" pair from the picker dialog. The name is
@@ -927,7 +927,7 @@ namespace GARRERIA.HRMUI.PR
             this.grid.ViewGrid.Columns["ACTIVE_STATUS"].FilterInfo = new ColumnFilterInfo("[ACTIVE_STATUS] == True");
             this.grid.ViewGrid.Columns["DATE_EFFECTIVE"].FilterInfo = new ColumnFilterInfo("[DATE_EFFECTIVE] Is Not Null");
             this.grid.ViewGrid.UpdateSummary();
-            if (GARRERIAMessageBox.ShowYesNoCancelMessage(this.GARRERIAMain.ResourceManager.GetString("FrmPr_Employee_Salary_Base.tbComProps", "Thay cap bac ca cong ty?")) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoCancelMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("FrmPr_Employee_Salary_Base.tbComProps", "Thay cap bac ca cong ty?")) == DialogResult.Yes)
             {
                 string ids = string.Empty;
                 int count = 0;
@@ -956,16 +956,16 @@ namespace GARRERIA.HRMUI.PR
                 this._Pr_Employee_Salary_Base.InsertUpdateData();
                 if (ids.Length > 0)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("Pr_Employee0.tbLoad", "Thay đổi bậc thành công"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Employee0.tbLoad", "Thay đổi bậc thành công"));
                     // The trailing comma is dropped, giving a list such as Xa,Xb where X is the
                     // wrapper constant.
                     ids = ids.Remove(ids.Length - 1);
-                    if (GARRERIAMessageBox.ShowYesNoMessage(string.Concat(new string[] {this.GARRERIAMain.ResourceManager.GetString("Pr_Employee_Salary_Base_Edit_V1.tbComps"
+                    if (GARRERIAMessageBox.ShowYesNoMessage(string.Concat(new string[] {this.GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Employee_Salary_Base_Edit_V1.tbComps"
                         , "In lý lịch")
                         , ": "
                         , count.ToString()
                         , " - "
-                        , this.GARRERIAMain.ResourceManager.GetString("Pr_Employee_Salary_Base_Edit_V1.tbComps"
+                        , this.GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Employee_Salary_Base_Edit_V1.tbComps"
                         , "Print to print the resume")
                         , "\n"
                         , ids})) == DialogResult.Yes)
@@ -976,7 +976,7 @@ namespace GARRERIA.HRMUI.PR
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("Pr_Employee0.tbLoad", "Không có dữ liệu update"));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Employee0.tbLoad", "Không có dữ liệu update"));
                 }
                 // Setting DialogResult closes the form when it is shown modally and reports Yes to
                 // the caller.
@@ -1091,7 +1091,7 @@ namespace GARRERIA.HRMUI.PR
             _row = Pr_Employee_Salary_Base_Sec_User.Check_Sec_User(this.GARRERIAMain, this.reportOptionOne);
             if (_row == null || !Convert.ToBoolean(_row["IS_ADD"]))
             {
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("Pr_Employee_Salary_Base_Edit_V1.tbText", "Bạn không có quyền vào menu này!"));
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Employee_Salary_Base_Edit_V1.tbText", "Bạn không có quyền vào menu này!"));
                 return false;
             }
             return true;

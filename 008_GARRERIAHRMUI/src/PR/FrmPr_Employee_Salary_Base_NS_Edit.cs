@@ -187,9 +187,9 @@ namespace GARRERIA.HRMUI.PR
             dateSalary.DateTime.EditValue = serverDate;
             dateExpire.DateTime.EditValue = serverDate;
             List<ItemCombobox> languagelist = new List<ItemCombobox>();
-            languagelist.Add(new ItemCombobox(Hr_Object_Constant.Hr_employee_id, GARRERIAMain.ResourceManager.GetString("display_emp", "Mã nhân viên")));
-            languagelist.Add(new ItemCombobox(PR_ColumnConstant.Pr_production_group_id, GARRERIAMain.ResourceManager.GetString("display_branch", "Mã bộ phận")));
-            languagelist.Add(new ItemCombobox(PR_ColumnConstant.Hr_Branch_Id, GARRERIAMain.ResourceManager.GetString("display_company", "Mã công ty")));
+            languagelist.Add(new ItemCombobox(Hr_Object_Constant.Hr_employee_id, GARRERIAMain.ResourceManager.GetLocalizedText("display_emp", "Mã nhân viên")));
+            languagelist.Add(new ItemCombobox(PR_ColumnConstant.Pr_production_group_id, GARRERIAMain.ResourceManager.GetLocalizedText("display_branch", "Mã bộ phận")));
+            languagelist.Add(new ItemCombobox(PR_ColumnConstant.Hr_Branch_Id, GARRERIAMain.ResourceManager.GetLocalizedText("display_company", "Mã công ty")));
             cboType.Set(languagelist, Hr_Object_Constant.Hr_value_member, CommonParameter.Hr_value, CommonParameter.Hr_key_value);
         }
 
@@ -673,7 +673,7 @@ namespace GARRERIA.HRMUI.PR
                     // date. The lookup is then not opened and nothing on the row changes.
                     if (strSql == string.Empty)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("nosalarypoint", "Chưa có cấu hình bậc lương !!!"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("nosalarypoint", "Chưa có cấu hình bậc lương !!!"));
                         return;
                     }
                     // The lookup fills four row fields at once: code, display text, group name and
@@ -1050,7 +1050,7 @@ namespace GARRERIA.HRMUI.PR
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Hr_NotAllow_Update", "Bạn không có quyền thay đổi thông tin của cột này"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Hr_NotAllow_Update", "Bạn không có quyền thay đổi thông tin của cột này"));
                     }
                 }
                 else if (nameSender.Equals(Pr_Employee_Salary_Base_NS_Edit.group_effect))
@@ -1129,7 +1129,7 @@ namespace GARRERIA.HRMUI.PR
             secUserRow = Pr_Employee_Salary_Base_Sec_User.Check_Sec_User(GARRERIAMain, reportOptionOne);
             if (secUserRow == null || (Convert.ToBoolean(secUserRow[Hr_Object_Constant.Hr_read])) == false)
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Pr_No_Access", "Bạn không có quyền xem bảng lương này ..."));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Pr_No_Access", "Bạn không có quyền xem bảng lương này ..."));
                 return false;
             }
             return true;
@@ -1216,7 +1216,7 @@ namespace GARRERIA.HRMUI.PR
             grid.ViewGrid.Columns[PR_ColumnConstant.Pr_salary_determine].FilterInfo = new DevExpress.XtraGrid.Columns.ColumnFilterInfo(PR_ColumnConstant.Pr_salary_determine_filter);
             grid.ViewGrid.Columns[Hr_Object_Constant.Hr_date_eff].FilterInfo = new DevExpress.XtraGrid.Columns.ColumnFilterInfo(PR_ColumnConstant.Hr_date_eff_filter);
             grid.ViewGrid.UpdateSummary();
-            if (GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetString("Setting_Question", "Bạn có muốn xác lập bảng lương?")) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Setting_Question", "Bạn có muốn xác lập bảng lương?")) == DialogResult.Yes)
             {
                 string constr = string.Empty;
                 int ifailrow = 0;
@@ -1246,18 +1246,18 @@ namespace GARRERIA.HRMUI.PR
                 salaryBaseObject.InsertUpdateData();
                 if (constr.Length > 0)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Setting_Header", "XÁC LẬP BẢNG LƯƠNG THÀNH CÔNG !!!"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Setting_Header", "XÁC LẬP BẢNG LƯƠNG THÀNH CÔNG !!!"));
                     constr = constr.Remove(constr.Length - 1);
-                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("Setting_Result", "Kết quả xác lập bảng lương") +
+                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Setting_Result", "Kết quả xác lập bảng lương") +
                         PR_ColumnConstant.Hr_success + ifailrow.ToString() + PR_ColumnConstant.Hr_fail +
-                        GARRERIAMain.ResourceManager.GetString("questionview", "Bạn có muốn xem chi tiết?") + PR_ColumnConstant.Hr_list_open + constr) == DialogResult.Yes)
+                        GARRERIAMain.ResourceManager.GetLocalizedText("questionview", "Bạn có muốn xem chi tiết?") + PR_ColumnConstant.Hr_list_open + constr) == DialogResult.Yes)
                     {
                         DialogResult dr = new FrmPr_Employee_Salary_Base_Print(GARRERIAMain, string.Empty, string.Empty, constr).ShowDialog();
                     }
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Setting_Header_fail", "XÁC LẬP BẢNG LƯƠNG KHÔNG THÀNH CÔNG !!! Dữ liệu có thể đã được lập hoặc nhân viên chưa được xác lập bảng lương."));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Setting_Header_fail", "XÁC LẬP BẢNG LƯƠNG KHÔNG THÀNH CÔNG !!! Dữ liệu có thể đã được lập hoặc nhân viên chưa được xác lập bảng lương."));
                 }
                 // DialogResult OK is set after a Yes, which closes the form when it is shown as a
                 // dialog.

@@ -540,9 +540,9 @@ namespace GARRERIA.HRMUI.PR
             // The date editor starts at the effective date that the data was loaded with.
             dteDateEfective.DateTime.EditValue = _dateEffective;
             List<GARRERIA.Base.Classes.ItemCombobox> items = new List<GARRERIA.Base.Classes.ItemCombobox>();
-            items.Add(new GARRERIA.Base.Classes.ItemCombobox(MIRORIASystemVars.FILTER_ALL, GARRERIAMain.ResourceManager.GetString(MIRORIASystemVars.HR_ORILST_ID, MIRORIASystemVars.HR_ORILST_ID_EN)));
-            items.Add(new GARRERIA.Base.Classes.ItemCombobox(Hr_Employee.FIELD_DEPARTMENT, GARRERIAMain.ResourceManager.GetString(MIRORIASystemVars.HRHLSTGR_ID, MIRORIASystemVars.HRHLSTGR_ID_EN)));
-            items.Add(new GARRERIA.Base.Classes.ItemCombobox(Hr_Other_List.FIELD_OTHER_ID, GARRERIAMain.ResourceManager.GetString(MIRORIASystemVars.HR_ORILST_COM, MIRORIASystemVars.HR_ORILST_COM_EN)));
+            items.Add(new GARRERIA.Base.Classes.ItemCombobox(MIRORIASystemVars.FILTER_ALL, GARRERIAMain.ResourceManager.GetLocalizedText(MIRORIASystemVars.HR_ORILST_ID, MIRORIASystemVars.HR_ORILST_ID_EN)));
+            items.Add(new GARRERIA.Base.Classes.ItemCombobox(Hr_Employee.FIELD_DEPARTMENT, GARRERIAMain.ResourceManager.GetLocalizedText(MIRORIASystemVars.HRHLSTGR_ID, MIRORIASystemVars.HRHLSTGR_ID_EN)));
+            items.Add(new GARRERIA.Base.Classes.ItemCombobox(Hr_Other_List.FIELD_OTHER_ID, GARRERIAMain.ResourceManager.GetLocalizedText(MIRORIASystemVars.HR_ORILST_COM, MIRORIASystemVars.HR_ORILST_COM_EN)));
             // The three filter choices match the three cases handled in
             // conTreeListType_SelectedIndexChanged. Index 0 selects "all".
             this.cboType.Set(items, MIRORIASystemVars.OTHER_LIST_KIND, 0, 0);
@@ -590,7 +590,7 @@ namespace GARRERIA.HRMUI.PR
             grid.ViewGrid.Columns[Pr_Employee_Salary_Base_New.FIELD_CHECKCHECK].FilterInfo = new ColumnFilterInfo(MIRORIASystemVars.FILTER_CHECKED);
             grid.ViewGrid.Columns[Hr_Employee.FIELD_DATE_RECRUIT].FilterInfo = new ColumnFilterInfo(MIRORIASystemVars.FILTER_DATE_RECRUIT);
             grid.ViewGrid.UpdateSummary();
-            if ((GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(MIRORIASystemVars.FOMAT_IMAGE, MIRORIASystemVars.FOMAT_IMAGE_EN)) == DialogResult.Yes))
+            if ((GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(MIRORIASystemVars.FOMAT_IMAGE, MIRORIASystemVars.FOMAT_IMAGE_EN)) == DialogResult.Yes))
             {
                 // Expressions are calculated before inserting, so the business object saves the
                 // computed values.
@@ -609,13 +609,13 @@ namespace GARRERIA.HRMUI.PR
                     // form then closes with Cancel whether or not the user prints.
                     if (employeeList.Length > 0 && autoNumber > 0)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(MIRORIASystemVars.HR_EMPLOYEE_NOT_CAL_SALARY, MIRORIASystemVars.HR_EMPLOYEE_NOT_CAL_SALARY_EN));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(MIRORIASystemVars.HR_EMPLOYEE_NOT_CAL_SALARY, MIRORIASystemVars.HR_EMPLOYEE_NOT_CAL_SALARY_EN));
                         string[] buttons = new string[7];
-                        buttons[0] = GARRERIAMain.ResourceManager.GetString(MIRORIASystemVars.PR_IMAGECALCULATE_PATH, MIRORIASystemVars.PR_IMAGECALCULATE_PATH_EN);
+                        buttons[0] = GARRERIAMain.ResourceManager.GetLocalizedText(MIRORIASystemVars.PR_IMAGECALCULATE_PATH, MIRORIASystemVars.PR_IMAGECALCULATE_PATH_EN);
                         buttons[1] = MIRORIASystemVars.PR_IMAGECOST_SALARY_BONUS_PRINTA;
                         buttons[2] = autoNumber.ToString();
                         buttons[3] = MIRORIASystemVars.PR_IMAGECOST_SALARY_BONUS_PRINTB;                       
-                        buttons[4] = GARRERIAMain.ResourceManager.GetString(MIRORIASystemVars.HR_EMPLOYEE_LIST, MIRORIASystemVars.HR_EMPLOYEE_LIST_EN);
+                        buttons[4] = GARRERIAMain.ResourceManager.GetLocalizedText(MIRORIASystemVars.HR_EMPLOYEE_LIST, MIRORIASystemVars.HR_EMPLOYEE_LIST_EN);
                         buttons[5] = MIRORIASystemVars.LIST_SEPARATOR;
                         buttons[6] = employeeList;
                         if (GARRERIAMessageBox.ShowYesNoMessage(string.Concat(buttons)) == DialogResult.Yes)
@@ -633,7 +633,7 @@ namespace GARRERIA.HRMUI.PR
                 // Success with a count of zero means nothing was inserted.
                 if (resultCheck && autoNumber == 0)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(MIRORIASystemVars.HR_EMPLOYEE_NOT_DATA, MIRORIASystemVars.HR_EMPLOYEE_NOT_DATA_EN));                                            
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(MIRORIASystemVars.HR_EMPLOYEE_NOT_DATA, MIRORIASystemVars.HR_EMPLOYEE_NOT_DATA_EN));                                            
                     return;
                 }
                 if (!resultCheck)
@@ -853,7 +853,7 @@ namespace GARRERIA.HRMUI.PR
                                 return;//đi ra ngoài
                         }
                     }
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(MIRORIASystemVars.NOT_FORMAT_KICHBAN, MIRORIASystemVars.NOT_FORMAT_KICHBAN_EN));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(MIRORIASystemVars.NOT_FORMAT_KICHBAN, MIRORIASystemVars.NOT_FORMAT_KICHBAN_EN));
                     return;//đi ra ngoài
                 }
                 else if (gridName == MIRORIASystemVars.VAR_ADD_EFFECT)
@@ -958,7 +958,7 @@ namespace GARRERIA.HRMUI.PR
                     // group list is loaded for that date.
                     if (grid.ViewGrid.GetFocusedRowCellValue(Hr_Employee.FIELD_DATE_RECRUIT) == null || grid.ViewGrid.GetFocusedRowCellValue(Hr_Employee.FIELD_DATE_RECRUIT).ToString() == string.Empty)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(MIRORIASystemVars.HRGroupSalary, MIRORIASystemVars.HRGroupSalary_EN));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(MIRORIASystemVars.HRGroupSalary, MIRORIASystemVars.HRGroupSalary_EN));
                         return;
                     }
                     string ContractTypeCode = grid.ViewGrid.GetFocusedRowCellValue(Hr_Employee.FIELD_CONTRACT_TYPE).ToString();
@@ -1035,7 +1035,7 @@ namespace GARRERIA.HRMUI.PR
                     {
 
 
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(MIRORIASystemVars.HRGroupSalary_Position, MIRORIASystemVars.HRGroupSalary_Position_EN));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(MIRORIASystemVars.HRGroupSalary_Position, MIRORIASystemVars.HRGroupSalary_Position_EN));
                     }
 
                 }

@@ -393,7 +393,7 @@ namespace GARRERIA.HRMUI.PR
                     // the message shows the table and field names.
                     if (!permission.ListColumnEdit.Contains(focusedColumn.FieldName))
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(string.Format(((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetString("User_does_not_have_right_to_save_on_table", "Người dùng không có quyền chỉnh sửa trên bảng {0}, trường thông tin {1}"), base.DataObject.TableName, focusedColumn.FieldName));
+                        GARRERIAMessageBox.ShowErrorMessage(string.Format(((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("User_does_not_have_right_to_save_on_table", "Người dùng không có quyền chỉnh sửa trên bảng {0}, trường thông tin {1}"), base.DataObject.TableName, focusedColumn.FieldName));
                         e.Cancel = true;
                     }
                 }
@@ -554,7 +554,7 @@ namespace GARRERIA.HRMUI.PR
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetString("cur_23_group_salary_have_not_data_please_create_at_tab_group_salary", "Chọn nhóm lương, yêu cầu duyệt, chưa thấy dữ liệu, kiểm tra tab Nhóm lương!"));
+                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("cur_23_group_salary_have_not_data_please_create_at_tab_group_salary", "Chọn nhóm lương, yêu cầu duyệt, chưa thấy dữ liệu, kiểm tra tab Nhóm lương!"));
                     }
                 }
             }
@@ -748,7 +748,7 @@ namespace GARRERIA.HRMUI.PR
                 // employee's salary.
                 if (row_sec_user == null)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)garreriaMain).ResourceManager.GetString("no_have_permission_view_employee_salary", "Người dùng không có quyền xem thông tin lương nhân viên!"));
+                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)garreriaMain).ResourceManager.GetLocalizedText("no_have_permission_view_employee_salary", "Người dùng không có quyền xem thông tin lương nhân viên!"));
                     return false;
                 }
                 FrmPr_Employee_Salary_Base_New_EditList salaryEdit = new FrmPr_Employee_Salary_Base_New_EditList(garreriaMain, true, row_sec_user, timeKeepingType, employee_id, false, false, null, 0);

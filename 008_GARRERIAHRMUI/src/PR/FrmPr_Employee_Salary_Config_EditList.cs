@@ -318,18 +318,18 @@ namespace GARRERIA.HRMUI.PR
                         GARRERIAMessageBox.ShowErrorMessage(result);
                         return;
                     }
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetResourceValue("UI_PR_EMPLOYEESALARYCONFIG", "ITEM_6"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("UI_PR_EMPLOYEESALARYCONFIG", "ITEM_6"));
                     return;
                 }
             }
-            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetResourceValue("UI_PR_EMPLOYEESALARYCONFIG", "ITEM_7"));
+            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("UI_PR_EMPLOYEESALARYCONFIG", "ITEM_7"));
         }
         /// <summary>
         /// Runs only on Yes. No and Cancel both do nothing.
         /// </summary>
         private void btn_Copy1_Click(object sender, EventArgs e)
         {
-            if (GARRERIAMessageBox.ShowYesNoCancelMessage(string.Concat(GARRERIAMain.ResourceManager.GetResourceValue("UI_PR_EMPLOYEESALARYCONFIG", "ITEM_8"), ": ", ((DevExpress.XtraEditors.BaseEdit)cob_Ration.ComboBox).EditValue.ToString())).Equals(DialogResult.Yes))
+            if (GARRERIAMessageBox.ShowYesNoCancelMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("UI_PR_EMPLOYEESALARYCONFIG", "ITEM_8"), ": ", ((DevExpress.XtraEditors.BaseEdit)cob_Ration.ComboBox).EditValue.ToString())).Equals(DialogResult.Yes))
             {
                 string Column_Replace_RationCode = ((DevExpress.XtraEditors.BaseEdit)cob_Ration.ComboBox).EditValue.ToString();
                 // The source config name is form_name with every occurrence of timekeeping
@@ -380,11 +380,11 @@ namespace GARRERIA.HRMUI.PR
                             }
                         }
                     }
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetResourceValue("UI_PR_EMPLOYEESALARYCONFIG", "ITEM_9"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("UI_PR_EMPLOYEESALARYCONFIG", "ITEM_9"));
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(string.Concat(GARRERIAMain.ResourceManager.GetResourceValue("UI_PR_EMPLOYEESALARYCONFIG", "ITEM_10"), ": ", result));
+                    GARRERIAMessageBox.ShowErrorMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("UI_PR_EMPLOYEESALARYCONFIG", "ITEM_10"), ": ", result));
                 }
             }
         }

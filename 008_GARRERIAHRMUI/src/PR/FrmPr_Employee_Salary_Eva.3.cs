@@ -103,10 +103,10 @@ namespace GARRERIA.HRMUI.PR
             // A locked period blocks saving before any columns are touched.
             if (employeeSalaryEva.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetValue("M000024", "Locked"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("M000024", "Locked"));
                 return;
             }
-            waitDialog = new DevExpress.Utils.WaitDialogForm("Please wait!", GARRERIAMain.ResourceManager.GetValue("M000025", "Save data"), new Size(371, 40));
+            waitDialog = new DevExpress.Utils.WaitDialogForm("Please wait!", GARRERIAMain.ResourceManager.GetLocalizedText("M000025", "Save data"), new Size(371, 40));
             DateTime startDate = DateTime.Now;
             try
             {

@@ -60,16 +60,16 @@ namespace GARRERIA.HRMUI.PR
                 if (employeeSalaryEva.Is_lock)
                 {
                     GARRERIAMessageBox.ShowInfoMessage(
-                        GARRERIAMain.ResourceManager.GetString("GARRERIA_WAGE", "WAGE_LOCK"));
+                        GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_WAGE", "WAGE_LOCK"));
                     return;
                 }
-                waitDialog = new WaitDialogForm(GARRERIAConstants.DIALOG_WAITTING_MESSAGE, GARRERIAMain.ResourceManager.GetString("GARRERIA_UI", "UI_PLEASINGWAIT"), new Size(300, 70));
+                waitDialog = new WaitDialogForm(GARRERIAConstants.DIALOG_WAITTING_MESSAGE, GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_UI", "UI_PLEASINGWAIT"), new Size(300, 70));
                 var swTime = new Stopwatch();
                 swTime.Start();
                 // The condition and import column list must be set on employeeSalaryEva before
                 // CreateTimeSheet_TP runs, because that call reads them.
                 employeeSalaryEva.Condittion = condition;
-                var _is_fordate = Convert.ToBoolean(GARRERIAMain.SystemVars.GetKeyValue("IS_HOTEL"));
+                var _is_fordate = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("IS_HOTEL"));
                 employeeSalaryEva.List_column_import = columnImportList;
                 employeeSalaryEva.CreateTimeSheet_TP(out msg);
                 // Columns are recalculated only after the sheet rows exist, and the grid is
@@ -84,11 +84,11 @@ namespace GARRERIA.HRMUI.PR
                 if (msg.Length > 0)
                 {
                     GARRERIAMessageBox.ShowInfoMessage(
-                    GARRERIAMain.ResourceManager.GetString("GARRERIA_CAPTION", "UI_SHOW_ERROR") + " \n" + msg);
+                    GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_CAPTION", "UI_SHOW_ERROR") + " \n" + msg);
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("GARRERIA_CAPTION", "UI_MESSAGEDONE")
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_CAPTION", "UI_MESSAGEDONE")
                         + " " + swTime.Elapsed.ToString(@"dd\:hh\:mm\:ss"));
                 }
 
@@ -100,7 +100,7 @@ namespace GARRERIA.HRMUI.PR
                 this.waitDialog.Hide();
                 this.waitDialog.Dispose();
                 GARRERIAMessageBox.ShowInfoMessage(
-                    GARRERIAMain.ResourceManager.GetString("GARRERIA_CAPTION", "UI_SHOW_ERROR"));
+                    GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_CAPTION", "UI_SHOW_ERROR"));
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }
@@ -212,7 +212,7 @@ namespace GARRERIA.HRMUI.PR
                 if (this.employeeSalaryEva.Is_lock)
                 {
                     GARRERIAMessageBox.ShowInfoMessage(
-                        GARRERIAMain.ResourceManager.GetString("GARRERIA_WAGE", "WAGE_LOCK"));
+                        GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_WAGE", "WAGE_LOCK"));
 
                     return;
                 }
@@ -227,7 +227,7 @@ namespace GARRERIA.HRMUI.PR
                         if (_frm.TBLWORKING_DAYS.Rows.Count > 0)
                         {
                             WaitDialogForm _DialogForm;
-                            _DialogForm = new WaitDialogForm(GARRERIAConstants.DIALOG_WAITTING_MESSAGE, GARRERIAMain.ResourceManager.GetString("GARRERIA_UI", "UI_PLEASINGWAIT"), new Size(300, 70));
+                            _DialogForm = new WaitDialogForm(GARRERIAConstants.DIALOG_WAITTING_MESSAGE, GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_UI", "UI_PLEASINGWAIT"), new Size(300, 70));
 
                             try
                             {
@@ -249,14 +249,14 @@ namespace GARRERIA.HRMUI.PR
                                 _DialogForm.Dispose();
 
                                 GARRERIAMessageBox.ShowInfoMessage(
-                                GARRERIAMain.ResourceManager.GetString("GARRERIA_CAPTION", "UI_SHOW_ERROR"));
+                                GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_CAPTION", "UI_SHOW_ERROR"));
 
                                 return;
                             }
                             _DialogForm.Hide();
                             _DialogForm.Dispose();
                             GARRERIAMessageBox.ShowInfoMessage(
-                                GARRERIAMain.ResourceManager.GetString("GARRERIA_CAPTION", "UI_MESSAGEDONE"));
+                                GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_CAPTION", "UI_MESSAGEDONE"));
                         }
                     }
                 }

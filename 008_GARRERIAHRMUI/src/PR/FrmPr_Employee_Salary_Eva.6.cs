@@ -31,12 +31,12 @@ namespace GARRERIA.HRMUI.PR
             // column is touched.
             if (this.employeeSalaryEva.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("ApplicationGeneral.Noti", "Đã khóa sổ"));
+                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ApplicationGeneral.Noti", "Đã khóa sổ"));
                 return;
             }
             try
             {
-                waitDialog = new WaitDialogForm("Vui lòng chờ trong giây lát...", ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("ApplicationGeneral.XuLy", "Đang xử lý..."), new Size(400, 70));
+                waitDialog = new WaitDialogForm("Vui lòng chờ trong giây lát...", ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ApplicationGeneral.XuLy", "Đang xử lý..."), new Size(400, 70));
                 Stopwatch t = new Stopwatch();
                 t.Start();
                 DataRow rowSelect = null;
@@ -208,7 +208,7 @@ namespace GARRERIA.HRMUI.PR
                 t.Stop();
                 // The elapsed time is shown as days.hours:minutes:seconds.milliseconds. For
                 // example, 65.123 seconds appears as "0.00:01:05.123".
-                GARRERIAMessageBox.ShowInfoMessage(string.Concat(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("ApplicationGeneral.Confirm", "Bạn có chấp nhận Thoát không - Đồng ý/ Không "), "Time=", t.Elapsed.ToString("d'.'hh':'mm':'ss'.'fff")));
+                GARRERIAMessageBox.ShowInfoMessage(string.Concat(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ApplicationGeneral.Confirm", "Bạn có chấp nhận Thoát không - Đồng ý/ Không "), "Time=", t.Elapsed.ToString("d'.'hh':'mm':'ss'.'fff")));
             }
             catch (Exception ex)
             {
@@ -216,7 +216,7 @@ namespace GARRERIA.HRMUI.PR
                 // keep their new values.
                 waitDialog.Hide();
                 waitDialog.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("ApplicationGeneral.Exception_DatabaseChoice", "Lỗi"));
+                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ApplicationGeneral.Exception_DatabaseChoice", "Lỗi"));
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }
@@ -225,10 +225,10 @@ namespace GARRERIA.HRMUI.PR
         {
             if (this.employeeSalaryEva.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("ApplicationGeneral.Noti", "Đã khóa sổ"));
+                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ApplicationGeneral.Noti", "Đã khóa sổ"));
                 return;
             }
-            waitDialog = new WaitDialogForm("Vui lòng chờ trong giây lát...", ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("ApplicationGeneral.XuLy", "Đang xử lý..."), new Size(400, 70));
+            waitDialog = new WaitDialogForm("Vui lòng chờ trong giây lát...", ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ApplicationGeneral.XuLy", "Đang xử lý..."), new Size(400, 70));
             Stopwatch m = new Stopwatch();
             try
             {
@@ -239,14 +239,14 @@ namespace GARRERIA.HRMUI.PR
                 waitDialog.Hide();
                 waitDialog.Dispose();
                 m.Stop();
-                GARRERIAMessageBox.ShowInfoMessage(string.Concat(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("ApplicationGeneral.Confirm", "Bạn có chấp nhận Thoát không - Đồng ý/ Không "), "Time=", m.Elapsed.ToString("d'.'hh':'mm':'ss'.'fff")));
+                GARRERIAMessageBox.ShowInfoMessage(string.Concat(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ApplicationGeneral.Confirm", "Bạn có chấp nhận Thoát không - Đồng ý/ Không "), "Time=", m.Elapsed.ToString("d'.'hh':'mm':'ss'.'fff")));
             }
             catch (Exception ex)
             {
                 waitDialog.Hide();
                 waitDialog.Dispose();
                 m.Stop();
-                GARRERIAMessageBox.ShowInfoMessage(string.Concat(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("ApplicationGeneral.Exception_DatabaseChoice", "Lỗi"), ": ", ex.Message));
+                GARRERIAMessageBox.ShowInfoMessage(string.Concat(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ApplicationGeneral.Exception_DatabaseChoice", "Lỗi"), ": ", ex.Message));
             }
         }
 

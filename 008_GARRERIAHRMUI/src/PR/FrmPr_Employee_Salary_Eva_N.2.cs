@@ -156,11 +156,11 @@ namespace GARRERIA.HRMUI.PR
             // A locked period stops the save before the config or the columns are touched.
             if ((salaryEvaBusiness.Is_lock))
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(288710), StringTable.Get(288759)));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(288710), StringTable.Get(288759)));
                 return;
             }
 
-            waitDialog = new WaitDialogForm(StringTable.Get(60086), GARRERIAMain.ResourceManager.GetString(StringTable.Get(197927), StringTable.Get(204153)), new System.Drawing.Size(IntConstants.Get(145324), IntConstants.Get(145328)));
+            waitDialog = new WaitDialogForm(StringTable.Get(60086), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(197927), StringTable.Get(204153)), new System.Drawing.Size(IntConstants.Get(145324), IntConstants.Get(145328)));
 
             // Nếu có thay đổi sửa hay xóa thì lưu lại config
             try

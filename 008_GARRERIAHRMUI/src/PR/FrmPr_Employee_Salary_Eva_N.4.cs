@@ -87,10 +87,10 @@ namespace GARRERIA.HRMUI.PR
                 // state is touched or the wait dialog is shown.
                 if (salaryEvaBusiness.Is_lock)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Lock_Error", "Data is locked."));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Lock_Error", "Data is locked."));
                     return;
                 }
-                waitDialog = new WaitDialogForm("Vui lòng chờ...", GARRERIAMain.ResourceManager.GetString("Processing_Data", "Đang xử lí dữ liệu..."), new Size(350, 50));
+                waitDialog = new WaitDialogForm("Vui lòng chờ...", GARRERIAMain.ResourceManager.GetLocalizedText("Processing_Data", "Đang xử lí dữ liệu..."), new Size(350, 50));
                 // Condition and column import list are handed to the business object right before
                 // the build, so it always uses the form's current filter and columns.
                 salaryEvaBusiness.Condittion = condition;
@@ -121,11 +121,11 @@ namespace GARRERIA.HRMUI.PR
                 // error text is dropped.
                 if (err.Length > 1000)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetString("SystemNotification", "Thông báo hệ thống"), "System warning", err));
+                    GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("SystemNotification", "Thông báo hệ thống"), "System warning", err));
                 }
                 else
                 {
-                    string name1 = GARRERIAMain.ResourceManager.GetString("SystemNotification", "Thông báo hệ thống");
+                    string name1 = GARRERIAMain.ResourceManager.GetLocalizedText("SystemNotification", "Thông báo hệ thống");
                     string name2 = "Done: Executing Time - ";
                     GARRERIAMessageBox.ShowInfoMessage(string.Concat(name1, name2, process.Elapsed.ToString(@"\.ddddddd\ " + "seconds;")));
                 }
@@ -136,7 +136,7 @@ namespace GARRERIA.HRMUI.PR
                 // holds the previous click's disposed dialog, or null on the first use.
                 waitDialog.Hide();
                 waitDialog.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("SystemNotification", "Thông báo hệ thống")); //Báo lỗi
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SystemNotification", "Thông báo hệ thống")); //Báo lỗi
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }
@@ -148,7 +148,7 @@ namespace GARRERIA.HRMUI.PR
             {
                 if (salaryEvaBusiness.Is_lock)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Lock_Error", "Data is locked."));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Lock_Error", "Data is locked."));
                     return;
                 }
                 string group_id = GARRERIAMain.SystemVars[SystemVarsConstant.USER_GROUP_ID].ToString();
@@ -156,7 +156,7 @@ namespace GARRERIA.HRMUI.PR
                 // and the period chosen in the combo.
                 if (!Pr_Actual_WorkingDays.Check_Set_Actual_Working_Day(GARRERIAMain, group_id, dayStart, dayEnd))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("SaveDataFail", "Có lỗi xảy ra khi save..."));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SaveDataFail", "Có lỗi xảy ra khi save..."));
                     return;
                 }
                 DataTable dt = TableHolder.Table;
@@ -181,7 +181,7 @@ namespace GARRERIA.HRMUI.PR
 
 
 
-                waitDialog = new WaitDialogForm("Vui lòng chờ...", GARRERIAMain.ResourceManager.GetString("Processing_Data", "Đang xử lí dữ liệu..."), new Size(350, 50));
+                waitDialog = new WaitDialogForm("Vui lòng chờ...", GARRERIAMain.ResourceManager.GetLocalizedText("Processing_Data", "Đang xử lí dữ liệu..."), new Size(350, 50));
                 process.Start();//Bắt đầu đo tốc độ chạy;
                 salaryEvaBusiness.Calc_TimeSheet(type_id);
                 salaryEvaBusiness.UpdateAllColumn(false);
@@ -190,7 +190,7 @@ namespace GARRERIA.HRMUI.PR
                 waitDialog.Dispose();
 
                 process.Stop(); //Kết thúc đo tốc độ chạy;
-                string name1 = GARRERIAMain.ResourceManager.GetString("SystemNotification", "Thông báo hệ thống");
+                string name1 = GARRERIAMain.ResourceManager.GetLocalizedText("SystemNotification", "Thông báo hệ thống");
                 string name2 = "Done: Executing Time - ";
                 GARRERIAMessageBox.ShowInfoMessage(string.Concat(name1, name2, process.Elapsed.ToString(@"\.ddddddd\ " + "seconds;")));
 
@@ -202,7 +202,7 @@ namespace GARRERIA.HRMUI.PR
                 waitDialog.Hide();
                 waitDialog.Dispose();
                 process.Stop();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("SystemNotification", "Thông báo hệ thống")); //Báo lỗi
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SystemNotification", "Thông báo hệ thống")); //Báo lỗi
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }

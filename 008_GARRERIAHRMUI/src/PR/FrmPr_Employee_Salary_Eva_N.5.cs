@@ -23,12 +23,12 @@ namespace GARRERIA.HRMUI.PR
             // A locked period is never changed; the user is told and nothing runs.
             if (this.salaryEvaBusiness.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString("M055", "Số liệu đã khóa !!"));
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("M055", "Số liệu đã khóa !!"));
                 return;
             }
             try
             {
-                this.waitDialog = new WaitDialogForm("Please wait...", base.GARRERIAMain.ResourceManager.GetString("Pr_Employee_TaxGeneral_New005", "Annual tax generation"), new Size(0x150, 0x14E));
+                this.waitDialog = new WaitDialogForm("Please wait...", base.GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Employee_TaxGeneral_New005", "Annual tax generation"), new Size(0x150, 0x14E));
                 Stopwatch stopwatch = new Stopwatch();
                 stopwatch.Start();
                 DataRow row = null;
@@ -211,7 +211,7 @@ namespace GARRERIA.HRMUI.PR
                 this.waitDialog.Hide();
                 this.waitDialog.Dispose();
                 stopwatch.Stop();
-                string str2 = base.GARRERIAMain.ResourceManager.GetString("M247", "Thi hành thành công ");
+                string str2 = base.GARRERIAMain.ResourceManager.GetLocalizedText("M247", "Thi hành thành công ");
                 string str3 = "Execute time: ";
                 TimeSpan elapsed = stopwatch.Elapsed;
                 // The elapsed time is shown as hh:mm:ss, so a run of 75 seconds reads 00:01:15;
@@ -222,7 +222,7 @@ namespace GARRERIA.HRMUI.PR
             {
                 this.waitDialog.Hide();
                 this.waitDialog.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString("M253", "Thi hành thất bại"));
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("M253", "Thi hành thất bại"));
                 base.GARRERIAMain.ExceptionManager.ProcessException(exception);
             }
         }
@@ -231,13 +231,13 @@ namespace GARRERIA.HRMUI.PR
         {
             if (this.salaryEvaBusiness.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString("M055", "Số liệu đã khóa !!"));
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("M055", "Số liệu đã khóa !!"));
             }
             else
             {
                 // Reload only reapplies the column expressions, without running the configured
                 // queries or copies.
-                this.waitDialog = new WaitDialogForm("Please wait...", base.GARRERIAMain.ResourceManager.GetString("Pr_Employee_TaxGeneral_New005", "Annual tax generation"), new Size(300, 350));
+                this.waitDialog = new WaitDialogForm("Please wait...", base.GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Employee_TaxGeneral_New005", "Annual tax generation"), new Size(300, 350));
                 Stopwatch stopwatch = new Stopwatch();
                 try
                 {
@@ -246,7 +246,7 @@ namespace GARRERIA.HRMUI.PR
                     this.waitDialog.Hide();
                     this.waitDialog.Dispose();
                     stopwatch.Stop();
-                    string str = base.GARRERIAMain.ResourceManager.GetString("M247", "Thi hành thành công ");
+                    string str = base.GARRERIAMain.ResourceManager.GetLocalizedText("M247", "Thi hành thành công ");
                     string str2 = "Execute time: ";
                     TimeSpan elapsed = stopwatch.Elapsed;
                     GARRERIAMessageBox.ShowInfoMessage(string.Concat(str, str2, elapsed.ToString(@"hh\:mm\:ss")));
@@ -256,7 +256,7 @@ namespace GARRERIA.HRMUI.PR
                     this.waitDialog.Hide();
                     this.waitDialog.Dispose();
                     stopwatch.Stop();
-                    GARRERIAMessageBox.ShowInfoMessage(string.Format("{0}{1}{2}", base.GARRERIAMain.ResourceManager.GetString("M253", "Thi hành thất bại"), ", ", exception.Message));
+                    GARRERIAMessageBox.ShowInfoMessage(string.Format("{0}{1}{2}", base.GARRERIAMain.ResourceManager.GetLocalizedText("M253", "Thi hành thất bại"), ", ", exception.Message));
                 }
             }
         }

@@ -114,12 +114,12 @@ namespace GARRERIA.HRMUI.PR
             // is opened.
             if(salaryEvaBusiness.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.getLanguageText(TableName.PR_SALARY_COMPONENT_TABLE, 
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(TableName.PR_SALARY_COMPONENT_TABLE, 
                     SystemField.IS_LOCK_EN));
                 return;
             }    
             waitDialog = new WaitDialogForm("Waiting For Update Data",
-                GARRERIAMain.ResourceManager.getLanguageText(SystemField.GENERATE_DATA_EN, SystemField.GENERATE_DATA_VN), new Size(300, 44));
+                GARRERIAMain.ResourceManager.GetLocalizedText(SystemField.GENERATE_DATA_EN, SystemField.GENERATE_DATA_VN), new Size(300, 44));
             DateTime start = DateTime.Now;
             try
             {

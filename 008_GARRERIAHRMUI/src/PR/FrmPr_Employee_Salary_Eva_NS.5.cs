@@ -88,16 +88,16 @@ namespace GARRERIA.HRMUI.PR
 				// closing on this path.
 				if(salaryEvaBusiness.Is_lock)
 				{
-					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("KHÓA DỮ LIỆU", "Dữ liệu tháng này bị khóa, không thể load dữ liệu"));
+					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("KHÓA DỮ LIỆU", "Dữ liệu tháng này bị khóa, không thể load dữ liệu"));
 					return;
 				}
-				waitDialog = new DevExpress.Utils.WaitDialogForm("Please Wait...", GARRERIAMain.ResourceManager.GetString("Load Data", "Loading..."), new System.Drawing.Size(450, 50));
+				waitDialog = new DevExpress.Utils.WaitDialogForm("Please Wait...", GARRERIAMain.ResourceManager.GetLocalizedText("Load Data", "Loading..."), new System.Drawing.Size(450, 50));
 				var watch = new System.Diagnostics.Stopwatch();
 				watch.Start();
 				// The condition and import column list are set on the business object before
 				// CreateTimeSheet_TP, which runs with whatever values they hold at that moment.
 				salaryEvaBusiness.Condittion = condition;
-				bool is_SortColBonus = Convert.ToBoolean(GARRERIAMain.SystemVars.GetRegistryGARRERIA("SortColumnBonus"));
+				bool is_SortColBonus = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("SortColumnBonus"));
 				
 				salaryEvaBusiness.List_column_import = columnImport;
 				salaryEvaBusiness.CreateTimeSheet_TP(out Message);
@@ -110,13 +110,13 @@ namespace GARRERIA.HRMUI.PR
 				watch.Stop();
 				if (Message.Length > 0)
 				{
-					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Lỗi", "Load dữ liệu bị lỗi ,") + " " + Message);
+					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Lỗi", "Load dữ liệu bị lỗi ,") + " " + Message);
 				}
 				else
 				{
 					// The elapsed time is formatted as minutes, seconds and milliseconds; a load
 					// of 83.5 seconds shows as "1:23.500".
-					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Kết thúc", "Finish") + ": " + watch.Elapsed.ToString(@"m\:ss\.fff"));
+					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Kết thúc", "Finish") + ": " + watch.Elapsed.ToString(@"m\:ss\.fff"));
 				}
 
 
@@ -127,7 +127,7 @@ namespace GARRERIA.HRMUI.PR
 				// left covered by it.
 				waitDialog.Hide();
 				waitDialog.Dispose();
-				GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Lỗi", "Load dữ liệu bị lỗi ,"));
+				GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Lỗi", "Load dữ liệu bị lỗi ,"));
 				GARRERIAMain.ExceptionManager.ProcessException(ex);
 			}
 
@@ -232,7 +232,7 @@ namespace GARRERIA.HRMUI.PR
 			{
 				if (salaryEvaBusiness.Is_lock)
 				{
-					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("KHÓA DỮ LIỆU", "Dữ liệu tháng này bị khóa, không thể load dữ liệu"));
+					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("KHÓA DỮ LIỆU", "Dữ liệu tháng này bị khóa, không thể load dữ liệu"));
 					return;
 				}
 				FrmPr_Employee_Reduce_Tax_EditList frm = new FrmPr_Employee_Reduce_Tax_EditList(GARRERIAMain);
@@ -247,7 +247,7 @@ namespace GARRERIA.HRMUI.PR
 							{
 								// This wait dialog is local to the import, and each path out of
 								// the inner try closes it.
-								DevExpress.Utils.WaitDialogForm taxWaitDialog = new DevExpress.Utils.WaitDialogForm("Please Wait...", GARRERIAMain.ResourceManager.GetString("Load Data", "Loading..."), new Size(400, 50));
+								DevExpress.Utils.WaitDialogForm taxWaitDialog = new DevExpress.Utils.WaitDialogForm("Please Wait...", GARRERIAMain.ResourceManager.GetLocalizedText("Load Data", "Loading..."), new Size(400, 50));
 								try
 								{
 									// Pending window messages are processed so the wait dialog can
@@ -258,9 +258,9 @@ namespace GARRERIA.HRMUI.PR
 									salaryEvaBusiness.SetPIT("4-9", frm.TBLWORKING_DAYS);
 									UpdateColumnExpressions();
 								}
-								catch { taxWaitDialog.Hide(); taxWaitDialog.Dispose(); GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Lỗi", "Load dữ liệu bị lỗi ,")); return; }
+								catch { taxWaitDialog.Hide(); taxWaitDialog.Dispose(); GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Lỗi", "Load dữ liệu bị lỗi ,")); return; }
 								taxWaitDialog.Hide(); taxWaitDialog.Dispose();
-								GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Kết thúc", "Finish"));
+								GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Kết thúc", "Finish"));
 
 							}
 						}

@@ -152,10 +152,10 @@ namespace GARRERIA.HRMUI.PR
         {
             WaitDialogForm waitDialogForm = null;
             // Nothing is prepared or sent unless the user confirms.
-            if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.GetMessageText(GARRERIAMessageBox.Send_Mail_Confirm)) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.Localize(GARRERIAMessageBox.Send_Mail_Confirm)) == DialogResult.Yes)
             {
                 waitDialogForm = new DevExpress.Utils.WaitDialogForm(GARRERIAMessageBox.Send_Email_Confirm,
-                    this.GARRERIAMain.ResourceManager.GetMessageText("GARRERIA.HRM.UI.Forms.Pr.FrmPr_Employee_Salary_Eva_Print", "Sending Email"),
+                    this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.UI.Forms.Pr.FrmPr_Employee_Salary_Eva_Print", "Sending Email"),
                                 new System.Drawing.Size(420, 40));
 
                 TransactionOutputObject selectedItem = this.listReport.SelectedItem as TransactionOutputObject;
@@ -271,7 +271,7 @@ namespace GARRERIA.HRMUI.PR
                                 // to the organizations in the filter built from Dm_Organization.
                                 if (this.GARRERIAMain.UserInfo.OrganizationID != "00")
                                 {
-                                    this.GARRERIAMain.TableManager.LoadTable(ds, "List_Organization", "Dm_Organization", "Organization_Id");
+                                    this.GARRERIAMain.TableManager.LoadLocalizedTable(ds, "List_Organization", "Dm_Organization", "Organization_Id");
                                     pr_oganization_id_List = Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, ds.Tables["List_Organization"]);
                                     strSql = string.Concat(strSql, " AND Organization_Id IN ", Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, ds.Tables["List_Organization"]).Replace("\'", "|"));
                                 }
@@ -333,18 +333,18 @@ namespace GARRERIA.HRMUI.PR
                         // and was sent a report, or no rows were returned.
                         if (m_resultString.Length == 0)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessageText("Completed"));
+                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("Completed"));
                         }
                         else
                         {
-                            GARRERIAMessageBox_Send_PayRoll_Info f = new GARRERIAMessageBox_Send_PayRoll_Info(this.GARRERIAMain, this.GARRERIAMain.ResourceManager.GetMessageText("GARRERIA.HRM.UI.Forms.Pr.FrmPr_Employee_Salary_Eva_Print", "Check Before Send"), m_resultString);
+                            GARRERIAMessageBox_Send_PayRoll_Info f = new GARRERIAMessageBox_Send_PayRoll_Info(this.GARRERIAMain, this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.UI.Forms.Pr.FrmPr_Employee_Salary_Eva_Print", "Check Before Send"), m_resultString);
 
                             DialogResult ret = f.ShowDialog();
                         }
 
                         if (m_result_valid_Email.Length > 0)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(string.Concat(this.GARRERIAMain.ResourceManager.GetMessageText("GARRERIA.HRM.UI.Forms.Pr.FrmPr_Employee_Salary_Eva_Print", "Invalid email"), m_result_valid_Email));
+                            GARRERIAMessageBox.ShowInfoMessage(string.Concat(this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.UI.Forms.Pr.FrmPr_Employee_Salary_Eva_Print", "Invalid email"), m_result_valid_Email));
                         }
                     }
 
@@ -356,7 +356,7 @@ namespace GARRERIA.HRMUI.PR
                         {
                             waitDialogForm.Hide(); waitDialogForm.Dispose();
                         }
-                        GARRERIAMessageBox_Send_PayRoll_Info f = new GARRERIAMessageBox_Send_PayRoll_Info(this.GARRERIAMain, this.GARRERIAMain.ResourceManager.GetMessageText("GARRERIA.HRM.UI.Forms.Pr.FrmPr_Employee_Salary_Eva_Print", "Check Before Send"), m_resultString);
+                        GARRERIAMessageBox_Send_PayRoll_Info f = new GARRERIAMessageBox_Send_PayRoll_Info(this.GARRERIAMain, this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.UI.Forms.Pr.FrmPr_Employee_Salary_Eva_Print", "Check Before Send"), m_resultString);
                         DialogResult ret = f.ShowDialog();
                         this.GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
                     }
@@ -434,8 +434,8 @@ namespace GARRERIA.HRMUI.PR
                         MailMessage msg = mail;
                         // The subject ends with the two-digit month of the period end. For
                         // example, a period ending in March gives "…03".
-                        msg.Subject = string.Concat(this.GARRERIAMain.ResourceManager.GetMessageText("GARRERIA.HRM.UI.Forms.Pr.FrmPr_Employee_Salary_Eva_Print", "Labor Cost Report"), date_to.Month.ToString("00"));
-                        var bodyString = string.Concat(this.GARRERIAMain.SystemVars["Sys_MySign"].ToString(), "; ", this.GARRERIAMain.ResourceManager.GetMessageText("GARRERIA.HRM.UI.Forms.Pr.FrmPr_Employee_Salary_Eva_Print", "Salary Report for"), employee_name);
+                        msg.Subject = string.Concat(this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.UI.Forms.Pr.FrmPr_Employee_Salary_Eva_Print", "Labor Cost Report"), date_to.Month.ToString("00"));
+                        var bodyString = string.Concat(this.GARRERIAMain.SystemVars["Sys_MySign"].ToString(), "; ", this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.UI.Forms.Pr.FrmPr_Employee_Salary_Eva_Print", "Salary Report for"), employee_name);
                         mail.Body = bodyString;
 
                         if (useMailKit)
@@ -443,7 +443,7 @@ namespace GARRERIA.HRMUI.PR
                             // The MailKit path sends to this address only and attaches the
                             // MimePart built above. It takes the SMTP settings inside Sys_SendMail
                             // rather than from the parameters.
-                            new Sys_SendMail(this.GARRERIAMain, email, string.Concat(this.GARRERIAMain.ResourceManager.GetMessageText("GARRERIA.HRM.UI.Forms.Pr.FrmPr_Employee_Salary_Eva_Print", "Labor Cost Report"), date_to.Month.ToString("00")), bodyString).Send_MailKit(m_attach, 0 != 0, 0 != 0);
+                            new Sys_SendMail(this.GARRERIAMain, email, string.Concat(this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.UI.Forms.Pr.FrmPr_Employee_Salary_Eva_Print", "Labor Cost Report"), date_to.Month.ToString("00")), bodyString).Send_MailKit(m_attach, 0 != 0, 0 != 0);
                            
                         }
                         else

@@ -484,14 +484,14 @@ namespace GARRERIA.HRMUI.PR
                 // ProcessImport.
                 if (memoEmployeeCode.Memo.EditValue == null)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString0(StringTable.Get(285678), StringTable.Get(285723)));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(285678), StringTable.Get(285723)));
                     return;
                 }
 
                 // The department counts as missing when its value is null or its text is empty.
                 if (cboDepartmentCode_Select.ComboBox.EditValue == null || string.IsNullOrEmpty(cboDepartmentCode_Select.ComboBox.EditValue.ToString()))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString0(StringTable.Get(364139), StringTable.Get(364182)));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(364139), StringTable.Get(364182)));
                     return;
                 }
 

@@ -196,10 +196,10 @@ namespace GARRERIA.HRMUI.PR
             //
             if (salaryBusiness.CheckLockSalary(salaryDate))
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("PRC06010170.Msg_Close_SalPeriod1", "PRC06010170.Msg_Close_SalPeriod2"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PRC06010170.Msg_Close_SalPeriod1", "PRC06010170.Msg_Close_SalPeriod2"));
                 return;
             }
-            waitDialog = new DevExpress.Utils.WaitDialogForm("Please wait...", GARRERIAMain.ResourceManager.GetString("LOADING", "Loading..."), new Size(300, 50));
+            waitDialog = new DevExpress.Utils.WaitDialogForm("Please wait...", GARRERIAMain.ResourceManager.GetLocalizedText("LOADING", "Loading..."), new Size(300, 50));
             DateTime startTime = DateTime.Now;
             //
             try

@@ -260,7 +260,7 @@ namespace GARRERIA.HRMUI.PR
 
                 if (salaryBusiness.CheckLockSalary(salaryDate))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("PR_MSG_NotAvailableForLockUnlock", "Ngày . Tháng này đã khóa . Không thể thực hiện tính toán lại"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PR_MSG_NotAvailableForLockUnlock", "Ngày . Tháng này đã khóa . Không thể thực hiện tính toán lại"));
 
                     return;
                 }
@@ -268,7 +268,7 @@ namespace GARRERIA.HRMUI.PR
                 // continues without saving, and the rebuild then rebinds the grid.
                 if (salaryBusiness.HasChanged())
                 {
-                    DialogResult dsResult = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetString("SYS_MSG_ASK_SAVE_CHANGE", "Bạn có muốn lưu thay đổi trong form này? /n (Select No or Cancel to cancel any change that you made)"));
+                    DialogResult dsResult = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SYS_MSG_ASK_SAVE_CHANGE", "Bạn có muốn lưu thay đổi trong form này? /n (Select No or Cancel to cancel any change that you made)"));
                     if (dsResult == DialogResult.Yes)
                     {
                         this.UpdateRecord();
@@ -279,11 +279,11 @@ namespace GARRERIA.HRMUI.PR
                     }
                 }
 
-                waitDialog = new DevExpress.Utils.WaitDialogForm("Info", GARRERIAMain.ResourceManager.GetString("STR_TAG_PROCESSING", "Đang tính toán"), new System.Drawing.Size(350, 25));
+                waitDialog = new DevExpress.Utils.WaitDialogForm("Info", GARRERIAMain.ResourceManager.GetLocalizedText("STR_TAG_PROCESSING", "Đang tính toán"), new System.Drawing.Size(350, 25));
                 System.Diagnostics.Stopwatch timer = new System.Diagnostics.Stopwatch();
                 timer.Start();
                 salaryBusiness.Condittion = condition;
-                bool IsDoc = Convert.ToBoolean(this.GARRERIAMain.SystemVars.get_ByKey("PR_SAL_NS_FILTER_INS_CONDITION"));
+                bool IsDoc = Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVar("PR_SAL_NS_FILTER_INS_CONDITION"));
 
                 salaryBusiness.List_column_import = columnImportList;
                 // rtn carries the build's error text. A non-empty rtn means the build failed, even
@@ -296,7 +296,7 @@ namespace GARRERIA.HRMUI.PR
                 {
                     if(!salaryBusiness.CheckList_Is_Paid_Ins())
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("", "Có NS đóng BH nhưng đã được ghi nhận đóng BH 1 lần trong tháng này. Nếu cho đóng BH 1 lần trong tháng, hãy tinh toán lại NS mà không tích ô filter"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("", "Có NS đóng BH nhưng đã được ghi nhận đóng BH 1 lần trong tháng này. Nếu cho đóng BH 1 lần trong tháng, hãy tinh toán lại NS mà không tích ô filter"));
                     }
                 }
 
@@ -313,11 +313,11 @@ namespace GARRERIA.HRMUI.PR
                 timer.Stop();
                 if (rtn.Length > 0)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(String.Concat(GARRERIAMain.ResourceManager.GetString("PR_PROCESS_MESG_CRERATE_SAL_FROM_TIMESHEET_ERORR", "Tính lương thất bại"), " : ", rtn));
+                    GARRERIAMessageBox.ShowInfoMessage(String.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("PR_PROCESS_MESG_CRERATE_SAL_FROM_TIMESHEET_ERORR", "Tính lương thất bại"), " : ", rtn));
                 }
                 else
                 {
-                    string xPara1 = GARRERIAMain.ResourceManager.GetString("SYS_STR_PROCESS_SUCCESS_IN_TIME_SECOND", "Đã xử lý .Thời gian . giây");
+                    string xPara1 = GARRERIAMain.ResourceManager.GetLocalizedText("SYS_STR_PROCESS_SUCCESS_IN_TIME_SECOND", "Đã xử lý .Thời gian . giây");
                     string xPara2 = " : ";
                     // "ss" shows only the seconds part, so runs of a minute or longer wrap. For
                     // example, 75.5 s shows as "15.50".
@@ -333,7 +333,7 @@ namespace GARRERIA.HRMUI.PR
                     waitDialog.Hide();
                     waitDialog.Dispose();
                 }
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("PR_PROCESS_MESG_CRERATE_SAL_FROM_TIMESHEET_ERORR", "Tính lương thất bại"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PR_PROCESS_MESG_CRERATE_SAL_FROM_TIMESHEET_ERORR", "Tính lương thất bại"));
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }
@@ -350,20 +350,20 @@ namespace GARRERIA.HRMUI.PR
             {
                 if (salaryBusiness.CheckLockSalary(salaryDate))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("PR_MSG_NotAvailableForLockUnlock", "Ngày . Tháng này đã khóa . Không thể thực hiện tính toán lại"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PR_MSG_NotAvailableForLockUnlock", "Ngày . Tháng này đã khóa . Không thể thực hiện tính toán lại"));
                     return;
                 }
 
-                string v_EmpCode = GARRERIAMain.SystemVars.get_ByKey("SD_MASTER_EMP_CODE").ToString();
+                string v_EmpCode = GARRERIAMain.SystemVars.GetSystemVar("SD_MASTER_EMP_CODE").ToString();
 
 
                 if (!Pr_Actual_WorkingDays.Check_Set_Actual_Working_Day(this.GARRERIAMain, v_EmpCode, salaryDate, dayEnd))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("PR_MSG_SUCCESS_TIME_SHEET_ERROR", "Bạn chưa thiết lập ngày công chuẩn. Vui lòng liên hệ Danh mục - Thiết lập ngày công chuẩn"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PR_MSG_SUCCESS_TIME_SHEET_ERROR", "Bạn chưa thiết lập ngày công chuẩn. Vui lòng liên hệ Danh mục - Thiết lập ngày công chuẩn"));
                     return;
                 }
 
-                waitDialog = new DevExpress.Utils.WaitDialogForm("Info", GARRERIAMain.ResourceManager.GetString("STR_TAG_PROCESSING", "Đang tính toán"), new System.Drawing.Size(350, 25));
+                waitDialog = new DevExpress.Utils.WaitDialogForm("Info", GARRERIAMain.ResourceManager.GetLocalizedText("STR_TAG_PROCESSING", "Đang tính toán"), new System.Drawing.Size(350, 25));
                 stopwatch.Start();
 
                 // UpdateAllColumn runs after Calc_TimeSheet so that dependent columns reflect the
@@ -374,7 +374,7 @@ namespace GARRERIA.HRMUI.PR
                 waitDialog.Hide();
                 waitDialog.Dispose();
                 stopwatch.Stop();
-                string xPara1 = GARRERIAMain.ResourceManager.GetString("SYS_STR_PROCESS_SUCCESS_IN_TIME_SECOND", "Đã xử lý .Thời gian . giây");
+                string xPara1 = GARRERIAMain.ResourceManager.GetLocalizedText("SYS_STR_PROCESS_SUCCESS_IN_TIME_SECOND", "Đã xử lý .Thời gian . giây");
                 string xPara2 = " : ";
                 TimeSpan t = stopwatch.Elapsed;
                 GARRERIAMessageBox.ShowInfoMessage(String.Concat(xPara1, xPara2, t.ToString(@"ss\.ff")));
@@ -388,7 +388,7 @@ namespace GARRERIA.HRMUI.PR
                     waitDialog.Dispose();
                 }
                 stopwatch.Stop();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("PR_PROCESS_MESG_CRERATE_SAL_FROM_TIMESHEET_ERORR", "Tính lương thất bại"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PR_PROCESS_MESG_CRERATE_SAL_FROM_TIMESHEET_ERORR", "Tính lương thất bại"));
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }

@@ -184,7 +184,7 @@ namespace GARRERIA.HRMUI.PR
 				// A locked salary month stops the import before any form opens.
 				if (salaryBusiness.CheckLockSalary(salaryDate))
 				{
-					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("msgprlockmonth", StringTable.Get(288759)));
+					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("msgprlockmonth", StringTable.Get(288759)));
 					return;
 				}
 				FrmPr_Actual_WorkingDays frm;
@@ -205,11 +205,11 @@ namespace GARRERIA.HRMUI.PR
 					decimal day_works = frm.DAY_WORKS;
 					// The user confirms after the form closes whatever the dialog result was; only
 					// a Yes writes the TOTALWORKING values into the salary data.
-					if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage("msgconfirmsetdayworks")) == DialogResult.Yes)
+					if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("msgconfirmsetdayworks")) == DialogResult.Yes)
 					{
 						if (salaryBusiness != null)
 						{
-							WaitDialogForm fProgress = new WaitDialogForm("Please wait.....", GARRERIAMain.ResourceManager.GetString("MsgAddingData", "W@it..."), new Size(300, 50));
+							WaitDialogForm fProgress = new WaitDialogForm("Please wait.....", GARRERIAMain.ResourceManager.GetLocalizedText("MsgAddingData", "W@it..."), new Size(300, 50));
 							try
 							{
 								Application.DoEvents();
@@ -220,12 +220,12 @@ namespace GARRERIA.HRMUI.PR
 							{
 								fProgress.Hide();
 								fProgress.Dispose();
-								GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("MsgEmptTbl", "T@ble HR_ACTUAL_WORKINGDAYS is empty"));
+								GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgEmptTbl", "T@ble HR_ACTUAL_WORKINGDAYS is empty"));
 								return;
 							}
 							fProgress.Hide();
 							fProgress.Dispose();
-							GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("msgupgraded", StringTable.Get(204257)));
+							GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("msgupgraded", StringTable.Get(204257)));
 						}
 					}
 				}
@@ -245,7 +245,7 @@ namespace GARRERIA.HRMUI.PR
 			{
 				if (salaryBusiness.Is_lock)
 				{
-					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("msgprlockmonth", StringTable.Get(288759)));
+					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("msgprlockmonth", StringTable.Get(288759)));
 					return;
 				}
 				FrmPr_Employee_Reduce_Tax_EditList frm = new FrmPr_Employee_Reduce_Tax_EditList(GARRERIAMain);
@@ -258,7 +258,7 @@ namespace GARRERIA.HRMUI.PR
 						{
 							if (frm.TBLWORKING_DAYS.Rows.Count > 0)
 							{
-								WaitDialogForm fProgress = new WaitDialogForm("Please wait.....", GARRERIAMain.ResourceManager.GetString("MsgAddingData", "W@it..."), new Size(300, 50));
+								WaitDialogForm fProgress = new WaitDialogForm("Please wait.....", GARRERIAMain.ResourceManager.GetLocalizedText("MsgAddingData", "W@it..."), new Size(300, 50));
 								try
 								{
 									Application.DoEvents();
@@ -269,12 +269,12 @@ namespace GARRERIA.HRMUI.PR
 								{
 									fProgress.Hide();
 									fProgress.Dispose();
-									GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("MsgEmptTbl", "T@ble HR_ACTUAL_WORKINGDAYS is empty"));
+									GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgEmptTbl", "T@ble HR_ACTUAL_WORKINGDAYS is empty"));
 									return;
 								}
 								fProgress.Hide();
 								fProgress.Dispose();
-								GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("msgupgraded", StringTable.Get(204257)));
+								GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("msgupgraded", StringTable.Get(204257)));
 							}
 						}
 					}

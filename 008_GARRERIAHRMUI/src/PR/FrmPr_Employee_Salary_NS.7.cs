@@ -42,7 +42,7 @@ namespace GARRERIA.HRMUI.PR
         {
             if (salaryBusiness.CheckLockSalary(salaryDate))
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("msgNhanVienBiKhoaLuongThangNay", "msgKhongTheCapNhatLuong"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("msgNhanVienBiKhoaLuongThangNay", "msgKhongTheCapNhatLuong"));
                 return;
             }
 
@@ -482,7 +482,7 @@ namespace GARRERIA.HRMUI.PR
                 #endregion
 
                 watch.Stop();
-                var ms = GARRERIAMain.ResourceManager.GetString("msgThucthi", "Thưc thi");
+                var ms = GARRERIAMain.ResourceManager.GetLocalizedText("msgThucthi", "Thưc thi");
                 var mad = "Khi phát sinh lỗi nguyên do của bản tin sẽ hiễn thị tại dòng info \r\nThực thi trong: ";
                 GARRERIAMessageBox.ShowInfoMessage(ms + mad + watch.Elapsed.ToString());
             }
@@ -491,7 +491,7 @@ namespace GARRERIA.HRMUI.PR
                 waitDialog.Hide();
                 waitDialog.Dispose();
                 ExceptionManager.SaveLogError("Lỗi Nhận sự - EMO sync", ex);
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("msgThucthi", "msgKolocHoanTat"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("msgThucthi", "msgKolocHoanTat"));
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }

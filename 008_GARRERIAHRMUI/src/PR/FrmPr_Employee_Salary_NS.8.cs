@@ -27,7 +27,7 @@ namespace GARRERIA.HRMUI.PR
             #region Check lock
             if (salaryBusiness.CheckLockSalary(salaryDate))
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("msgPr_SalaryPeriodClose_Check_Title", "msgPr_SalaryPeriodClose_Check_Content"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("msgPr_SalaryPeriodClose_Check_Title", "msgPr_SalaryPeriodClose_Check_Content"));
                 return;
             }
             #endregion
@@ -104,7 +104,7 @@ namespace GARRERIA.HRMUI.PR
                 sw.Stop();
 
                 // The elapsed time is appended as a TimeSpan string, e.g. "00:00:01.2345678".
-                string strSuccess = GARRERIAMain.ResourceManager.GetString("msgSystemSuccess_Title", "msgTakeTime_Content");
+                string strSuccess = GARRERIAMain.ResourceManager.GetLocalizedText("msgSystemSuccess_Title", "msgTakeTime_Content");
                 GARRERIAMessageBox.ShowInfoMessage(string.Concat(strSuccess, " ", sw.Elapsed.ToString()));
             }
 		    catch (Exception x)
@@ -115,7 +115,7 @@ namespace GARRERIA.HRMUI.PR
 				waitDialog.Dispose();
                 sw.Stop();
 
-				GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetString("msgPr_TimekeepingEmployee_ReLoadData_Title", "msgPr_TimekeepingEmployee_ReLoadData_Content"),
+				GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("msgPr_TimekeepingEmployee_ReLoadData_Title", "msgPr_TimekeepingEmployee_ReLoadData_Content"),
 					" ", x.Message));
 		    }
         }
@@ -168,7 +168,7 @@ namespace GARRERIA.HRMUI.PR
             try
             {
                 bHasWarning = false;
-                try { bHasWarning = System.Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("IsEnableCheckSalaryWarning")); } catch { }
+                try { bHasWarning = System.Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("IsEnableCheckSalaryWarning")); } catch { }
 
                 if (bHasWarning)
                 {
@@ -211,10 +211,10 @@ namespace GARRERIA.HRMUI.PR
                                 dr[strColumn] = d3 - dOldValue1;
                                 dr["Status"] = 0;
                                 if (strSalaryMessage.Length == 0)
-                                    strSalaryMessage = val + " " + d3.ToString("n0") + GARRERIAMain.ResourceManager.GetString("msgTitlePr_SalaryWarning3", "msgBeOverPr_SalaryWarning4") + " " + Convert.ToDecimal(dr[strColumn]).ToString("n0");
+                                    strSalaryMessage = val + " " + d3.ToString("n0") + GARRERIAMain.ResourceManager.GetLocalizedText("msgTitlePr_SalaryWarning3", "msgBeOverPr_SalaryWarning4") + " " + Convert.ToDecimal(dr[strColumn]).ToString("n0");
 
                                 else
-                                    strSalaryMessage = strSalaryMessage + "\n" + val + " " + d3.ToString("n0") + GARRERIAMain.ResourceManager.GetString("msgTitlePr_SalaryWarning3", "msgBeOverPr_SalaryWarning4") + " " + Convert.ToDecimal(dr[strColumn]).ToString("n0");
+                                    strSalaryMessage = strSalaryMessage + "\n" + val + " " + d3.ToString("n0") + GARRERIAMain.ResourceManager.GetLocalizedText("msgTitlePr_SalaryWarning3", "msgBeOverPr_SalaryWarning4") + " " + Convert.ToDecimal(dr[strColumn]).ToString("n0");
 
                             }
                             if (d3 < dOldValue)
@@ -225,9 +225,9 @@ namespace GARRERIA.HRMUI.PR
                                 dr["Status"] = dOldValue - d3;
                                 dr[strColumn] = 0;
                                 if (strSalaryMessage.Length == 0)
-                                    strSalaryMessage = val + " " + d3.ToString("n0") + GARRERIAMain.ResourceManager.GetString("msgTitlePr_SalaryWarning3", "msgBeOverPr_SalaryWarning3") + " " + Convert.ToDecimal(dr["Status"]).ToString("n0");
+                                    strSalaryMessage = val + " " + d3.ToString("n0") + GARRERIAMain.ResourceManager.GetLocalizedText("msgTitlePr_SalaryWarning3", "msgBeOverPr_SalaryWarning3") + " " + Convert.ToDecimal(dr["Status"]).ToString("n0");
                                 else
-                                    strSalaryMessage = strSalaryMessage + "\n" + val + " " + d3.ToString("n0") + GARRERIAMain.ResourceManager.GetString("msgTitlePr_SalaryWarning3", "msgBeOverPr_SalaryWarning3") + " " + Convert.ToDecimal(dr["Status"]).ToString("n0");
+                                    strSalaryMessage = strSalaryMessage + "\n" + val + " " + d3.ToString("n0") + GARRERIAMain.ResourceManager.GetLocalizedText("msgTitlePr_SalaryWarning3", "msgBeOverPr_SalaryWarning3") + " " + Convert.ToDecimal(dr["Status"]).ToString("n0");
                             }
                         }
                     }

@@ -107,7 +107,7 @@ namespace GARRERIA.HRMUI.PR
                 // value is still not written to the data source here.
                 if (salaryBusiness.CheckLockSalaly())
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(PathCollection.QwQ, PathCollection.Q92));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(PathCollection.QwQ, PathCollection.Q92));
                     return;
                 }
                 BaseEdit edit = gridview.ActiveEditor;
@@ -229,16 +229,16 @@ namespace GARRERIA.HRMUI.PR
                 base.ToolBar.SaveVisible = BarItemVisibility.Never;
                 actionButton1.Enabled = false;
             }
-            filterButton.ToolTip = GARRERIAMain.ResourceManager.GetString(PathCollection.BBM, PathCollection.B2B);
-            actionButton5.ToolTip = GARRERIAMain.ResourceManager.GetString(PathCollection.BBj, PathCollection.BBk);
-            actionButton1.ToolTip = GARRERIAMain.ResourceManager.GetString(PathCollection.BBl, PathCollection.BBm);
-            actionButton4.ToolTip = GARRERIAMain.ResourceManager.GetString(PathCollection.BBn, PathCollection.BBo);
-            actionButton7.ToolTip = GARRERIAMain.ResourceManager.GetString(PathCollection.BBp, PathCollection.BBq);
-            actionButton8.ToolTip = GARRERIAMain.ResourceManager.GetString(PathCollection.BBr, PathCollection.C2CF);
-            actionButton2.ToolTip = GARRERIAMain.ResourceManager.GetString(PathCollection.BBs, PathCollection.BBt);
-            actionButton7.ToolTip = GARRERIAMain.ResourceManager.GetString(PathCollection.BBr, PathCollection.C2CF);
-            deleteButton.ToolTip = GARRERIAMain.ResourceManager.GetString(PathCollection.BBw, PathCollection.C2CF);
-            actionButton3.ToolTip = GARRERIAMain.ResourceManager.GetString(PathCollection.BBx, PathCollection.BBF);
+            filterButton.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(PathCollection.BBM, PathCollection.B2B);
+            actionButton5.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(PathCollection.BBj, PathCollection.BBk);
+            actionButton1.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(PathCollection.BBl, PathCollection.BBm);
+            actionButton4.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(PathCollection.BBn, PathCollection.BBo);
+            actionButton7.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(PathCollection.BBp, PathCollection.BBq);
+            actionButton8.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(PathCollection.BBr, PathCollection.C2CF);
+            actionButton2.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(PathCollection.BBs, PathCollection.BBt);
+            actionButton7.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(PathCollection.BBr, PathCollection.C2CF);
+            deleteButton.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(PathCollection.BBw, PathCollection.C2CF);
+            actionButton3.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(PathCollection.BBx, PathCollection.BBF);
         }
 
         /// <summary>
@@ -315,7 +315,7 @@ namespace GARRERIA.HRMUI.PR
             // A locked period aborts the save before any data or config is written.
             if (salaryBusiness.CheckLockSalaly())
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(PathCollection.QwQ, PathCollection.Q92));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(PathCollection.QwQ, PathCollection.Q92));
                 return;
             }
 
@@ -323,7 +323,7 @@ namespace GARRERIA.HRMUI.PR
             // saving.
             if (ApplyRowFilter())
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(PathCollection.C90, PathCollection.CP)) == GARRERIAMessageBoxButton.BUTTON_Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(PathCollection.C90, PathCollection.CP)) == GARRERIAMessageBoxButton.BUTTON_Yes)
                 {
                     return;
                 }

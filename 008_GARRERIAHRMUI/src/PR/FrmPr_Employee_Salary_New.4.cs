@@ -65,7 +65,7 @@ namespace GARRERIA.HRMUI.PR
             // only when both checks pass.
             if (this.salaryBusiness.CheckLockSalaly())
             {
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("FrmPr_Employee_Salary_New_Select.ERR_LOCKED", "FrmPr_Employee_Salary_New_Select.ERR_LOCKED"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("FrmPr_Employee_Salary_New_Select.ERR_LOCKED", "FrmPr_Employee_Salary_New_Select.ERR_LOCKED"));
                 return;
             }
           
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMUI.PR
                 #endregion
                 if (this.salaryBusiness.CheckLockSalaly())
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("FrmPr_Employee_Salary_New_Select.ERR_LOCKED", "FrmPr_Employee_Salary_New_Select.ERR_LOCKED"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("FrmPr_Employee_Salary_New_Select.ERR_LOCKED", "FrmPr_Employee_Salary_New_Select.ERR_LOCKED"));
                     return;
                 }
                 // The current layout is saved before the editor opens, so the ConfigureColumns
@@ -224,13 +224,13 @@ namespace GARRERIA.HRMUI.PR
                                     // parentheses and shows zero as "0". For example, -1500.5
                                     // becomes "(1,500.5)".
                                     strMessage = string.Concat(strColumn, "\r\n", decMax.ToString("#,##0.#########;(#,##0.#########);0"),
-                                       this.GARRERIAMain.ResourceManager.GetString("PR.SALARY.WARNING", "PR.SALARY.WARNING"),
+                                       this.GARRERIAMain.ResourceManager.GetLocalizedText("PR.SALARY.WARNING", "PR.SALARY.WARNING"),
                                        "\r\n", Convert.ToDecimal(r["Description"]).ToString("#,##0.#########;(#,##0.#########);0"));
                                 }
                                 else
                                 {
                                     strMessage = string.Concat(strMessage, "\r\n", strColumn, "\r\n", decMax.ToString("#,##0.#########;(#,##0.#########);0"),
-                                       this.GARRERIAMain.ResourceManager.GetString("PR.SALARY.WARNING", "PR.SALARY.WARNING"),
+                                       this.GARRERIAMain.ResourceManager.GetLocalizedText("PR.SALARY.WARNING", "PR.SALARY.WARNING"),
                                        "\r\n", Convert.ToDecimal(r["Description"]).ToString("#,##0.#########;(#,##0.#########);0"));
                                 }
                             }
@@ -245,13 +245,13 @@ namespace GARRERIA.HRMUI.PR
                                 if (strMessage.Length == 0)
                                 {
                                     strMessage = string.Concat(strColumn, "\r\n", decMax.ToString("#,##0.#########;(#,##0.#########);0"),
-                                       this.GARRERIAMain.ResourceManager.GetString("PR.SALARY.WARNING", "PR.SALARY.WARNINGMIN"),
+                                       this.GARRERIAMain.ResourceManager.GetLocalizedText("PR.SALARY.WARNING", "PR.SALARY.WARNINGMIN"),
                                        "\r\n", Convert.ToDecimal(r["Type"]).ToString("#,##0.#########;(#,##0.#########);0"));
                                 }
                                 else
                                 {
                                     strMessage = string.Concat(strMessage, "\r\n", strColumn, "\r\n", decMax.ToString("#,##0.#########;(#,##0.#########);0"),
-                                       this.GARRERIAMain.ResourceManager.GetString("PR.SALARY.WARNING", "PR.SALARY.WARNINGMIN"),
+                                       this.GARRERIAMain.ResourceManager.GetLocalizedText("PR.SALARY.WARNING", "PR.SALARY.WARNINGMIN"),
                                        "\r\n", Convert.ToDecimal(r["Type"]).ToString("#,##0.#########;(#,##0.#########);0"));
                                 }
                             }

@@ -71,14 +71,14 @@ namespace GARRERIA.HRMUI.PR
                 // Convert.ToBoolean throws on a value that is neither true nor false, and that
                 // lands in the outer catch. The offer to push to accounting runs after every lock
                 // or unlock, not only after a change.
-                bool is_AutoUpdateToAccount = Convert.ToBoolean(GARRERIAMain.SystemVars.GetVar("PR_AUTO_UPDATE_TO_ACC"));
+                bool is_AutoUpdateToAccount = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("PR_AUTO_UPDATE_TO_ACC"));
                 // Cap nhat sang ben phan mem ke toan ACS
                 if (is_AutoUpdateToAccount)
                 {
-                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMsgByKey("Do_you_want_to_update_salary_to_account_software")) == DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("Do_you_want_to_update_salary_to_account_software")) == DialogResult.Yes)
                     {
                         int result_Count = salaryBusiness.TransferDataToACC(is_AutoUpdateToAccount, employeeCode);
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMsgByKey("Time_Sheet_Auto_Update_To_Account_Software_Done"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("Time_Sheet_Auto_Update_To_Account_Software_Done"));
                     }
                 }
             }
@@ -111,14 +111,14 @@ namespace GARRERIA.HRMUI.PR
                 // and the click log, so a blocked attempt is still logged.
                 if (salaryBusiness.CheckLockSalaly())
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Time_Sheet", "Salary_lock"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Time_Sheet", "Salary_lock"));
                     return;
                 }
                 // Yes saves pending grid edits before the rebuild. No goes on and rebuilds without
                 // saving them. Cancel stops everything.
                 if (salaryBusiness.HasChanged())
                 {
-                    DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetString("Time_Sheet", "Confirm_update"));
+                    DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Time_Sheet", "Confirm_update"));
                     if (result == DialogResult.Yes)
                     {
                         UpdateRecord();
@@ -134,7 +134,7 @@ namespace GARRERIA.HRMUI.PR
                 watch.Start();
 
                 salaryBusiness.Condittion = condition;
-                bool isAutoCalSocialInsurance = Convert.ToBoolean(GARRERIAMain.SystemVars.GetVar("PR_TORSAREX_AUTO_CAL_INSURANCE"));
+                bool isAutoCalSocialInsurance = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("PR_TORSAREX_AUTO_CAL_INSURANCE"));
                 salaryBusiness.List_Column_Import = expressionColumnNames;
                 string errMsg;
                 salaryBusiness.CreateTimeSheet(out errMsg);
@@ -147,7 +147,7 @@ namespace GARRERIA.HRMUI.PR
                         if (!salaryBusiness.GetValue_Insurance())
                         {
                             GARRERIAMessageBox.ShowErrorMessage(
-                                GARRERIAMain.ResourceManager.GetString("Time_Sheet", "Get_Insurance_Has_Error"));
+                                GARRERIAMain.ResourceManager.GetLocalizedText("Time_Sheet", "Get_Insurance_Has_Error"));
                         }
                     }
                 }
@@ -164,11 +164,11 @@ namespace GARRERIA.HRMUI.PR
                 // rows.
                 if (errMsg.Length > 29)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Time_Sheet", "Im_Export_execute_with_error").Replace("{#num}", errMsg.Length.ToString()));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Time_Sheet", "Im_Export_execute_with_error").Replace("{#num}", errMsg.Length.ToString()));
                 }
                 else
                 {
-                    var meg = GARRERIAMain.ResourceManager.GetString("Time_Sheet", "Time_Sheet_Executed");
+                    var meg = GARRERIAMain.ResourceManager.GetLocalizedText("Time_Sheet", "Time_Sheet_Executed");
                     string mess = "\n\n" + @"Thời gian thực hiện: " + watch.Elapsed.ToString("mm\\:ss\\.fff");
                     ShowToolBarMSG(meg + mess);
                 }
@@ -178,7 +178,7 @@ namespace GARRERIA.HRMUI.PR
                 // There is no finally, so the wait dialog must be hidden here too, or it stays
                 // open after an exception.
                 this.WaitDialogHide();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Time_Sheet", "Im_Export_execute_with_error"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Time_Sheet", "Im_Export_execute_with_error"));
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }
@@ -198,7 +198,7 @@ namespace GARRERIA.HRMUI.PR
             }
             if (salaryBusiness.CheckLockSalaly())
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Time_Sheet", "Salary_lock"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Time_Sheet", "Salary_lock"));
                 return;
             }
             // Unlike the quick rebuild, this click is logged only after the lock check passes.
@@ -237,7 +237,7 @@ namespace GARRERIA.HRMUI.PR
                         {
                             if (formula.Length > 29)
                             {
-                                WaitDialogSetCaption(GARRERIAMain.ResourceManager.GetString("Time_Sheet", "Running_Time_Sheet_Column") + colName);
+                                WaitDialogSetCaption(GARRERIAMain.ResourceManager.GetLocalizedText("Time_Sheet", "Running_Time_Sheet_Column") + colName);
                                 // Formulas that start with @SET are passed on without the date
                                 // placeholders being replaced.
                                 if (!formula.StartsWith("@SET"))
@@ -265,7 +265,7 @@ namespace GARRERIA.HRMUI.PR
                 // An exception shows the formula error but still falls through to the summary
                 // below. That summary may then report success, because hasError and the error text
                 // keep their values from before the exception.
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Time_Sheet_Formula", "error_formula").Replace("#error", ex.Message));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Time_Sheet_Formula", "error_formula").Replace("#error", ex.Message));
             }
             finally
             {
@@ -276,19 +276,19 @@ namespace GARRERIA.HRMUI.PR
             // failure message appears.
             if (hasError)
             {
-                string meg = GARRERIAMain.ResourceManager.GetString("Time_Sheet_Formula", "alert_cal_timesheet_error_name");
+                string meg = GARRERIAMain.ResourceManager.GetLocalizedText("Time_Sheet_Formula", "alert_cal_timesheet_error_name");
                 string mess = "\n\n" + @"Thời gian thực hiện: " + watch.Elapsed.ToString("mm\\:ss\\.fff");
                 GARRERIAMessageBox.ShowInfoMessage(meg + mess);
                 return;
             }
             if (total_Error_Msg.Trim().Length > 29)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Time_Sheet_Formula", "error_formula").Replace("#error", total_Error_Msg));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Time_Sheet_Formula", "error_formula").Replace("#error", total_Error_Msg));
                 return;
             }
             else
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Time_Sheet_Formula", "alert_cal_timesheet_success_name"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Time_Sheet_Formula", "alert_cal_timesheet_success_name"));
             }
         }
 
@@ -323,19 +323,19 @@ namespace GARRERIA.HRMUI.PR
             {
                 if (salaryBusiness.CheckLockSalaly())
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Time_Sheet", "Salary_lock"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Time_Sheet", "Salary_lock"));
                     return;
                 }
                 // The setting is only written to the log here. ToString throws if the variable is
                 // missing, which the catch below handles.
-                string autoResetSalaryWhenGetTimeSheet = GARRERIAMain.SystemVars.GetVar("PR_AUTO_RESET_SALARY_WHEN_GETTIMESHEET").ToString();
+                string autoResetSalaryWhenGetTimeSheet = GARRERIAMain.SystemVars.GetSystemVar("PR_AUTO_RESET_SALARY_WHEN_GETTIMESHEET").ToString();
                 Logging.Log(GARRERIAMain, ActionType.ACTIONS, salaryBusiness.TableName, "AutoResetSalaryWhenGetTimeSheet: " + autoResetSalaryWhenGetTimeSheet);
                 WaitDialogShow(string.Empty, @"", 10, 24);
                 watch.Start();
                 salaryBusiness.Calc_TimeSheet(listEmployeeId);
                 this.WaitDialogHide();
                 watch.Stop();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Time_Sheet", "Time_Sheet_Executed") + "\n\n" + @"Thời gian thực hiện: " + watch.Elapsed.ToString("mm\\:ss\\.fff"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Time_Sheet", "Time_Sheet_Executed") + "\n\n" + @"Thời gian thực hiện: " + watch.Elapsed.ToString("mm\\:ss\\.fff"));
             }
             catch (Exception ex)
             {

@@ -43,7 +43,7 @@ namespace GARRERIA.HRMUI.PR
             // has to be closed on this path.
             if (salaryBusiness.CheckLockSalaly())
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(FrmMain.HelpMessage, FrmMain.Pr_Salary_Exist_Locked));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(FrmMain.HelpMessage, FrmMain.Pr_Salary_Exist_Locked));
                 return;
             }
 
@@ -91,7 +91,7 @@ namespace GARRERIA.HRMUI.PR
                 {
                     if (!salaryBusiness.GetValue_Insurance())
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(FrmMain.PR_SYSTEM, FrmMain.PrStoreSaveError));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(FrmMain.PR_SYSTEM, FrmMain.PrStoreSaveError));
                     }
                 }
 
@@ -115,7 +115,7 @@ namespace GARRERIA.HRMUI.PR
 
                 watch.Stop();
 
-                string msg = GARRERIAMain.ResourceManager.GetString(FrmMain.NOTE, FrmMain.PR_CAL_DONE);
+                string msg = GARRERIAMain.ResourceManager.GetLocalizedText(FrmMain.NOTE, FrmMain.PR_CAL_DONE);
                 string xx = FrmPr_Employee_Salary_New_CalcTime;
                 var time = watch.Elapsed;
 
@@ -129,7 +129,7 @@ namespace GARRERIA.HRMUI.PR
                 // may still be open before reporting.
                 watch.Stop();
                 GARRERIAMain.WaitDialogHide();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(FrmMain.ERROR, FrmMain.PR_CAL_ERROR) + FrmMain.errStr + ex.Message);
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(FrmMain.ERROR, FrmMain.PR_CAL_ERROR) + FrmMain.errStr + ex.Message);
             }
         }
 
@@ -329,7 +329,7 @@ namespace GARRERIA.HRMUI.PR
                 ToolBar.ImportExcelEnable = false;
 
                 actionButton2.Image = ImageResources.security_locked_24;
-                actionButton2.ToolTip = GARRERIAMain.ResourceManager.GetString(FrmMain.NOTE, FrmPr_Employee_Salary_New_Locked);
+                actionButton2.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(FrmMain.NOTE, FrmPr_Employee_Salary_New_Locked);
             }
             else
             {
@@ -344,7 +344,7 @@ namespace GARRERIA.HRMUI.PR
                 ToolBar.ImportExcelEnable = true;
 
                 actionButton2.Image = ImageResources.security_unlocked_24;
-                actionButton2.ToolTip = GARRERIAMain.ResourceManager.GetString(FrmMain.NOTE, FrmPr_Employee_Salary_New_Unlock);
+                actionButton2.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(FrmMain.NOTE, FrmPr_Employee_Salary_New_Unlock);
             }
 
             noteTextBox.EditValue = coLayOut;

@@ -406,9 +406,9 @@ namespace GARRERIA.HRMUI.PR
                 }
             }
 
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetValue(StringTable.Get(407927), StringTable.Get(408016))) == (DialogResult)IntConstants.ReadInt(159272))
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(407927), StringTable.Get(408016))) == (DialogResult)IntConstants.ReadInt(159272))
             {
-                WaitDialogShow(GARRERIAMain.ResourceManager.GetValue(StringTable.Get(428879), StringTable.Get(428906)), "", IntConstants.ReadInt(159276), IntConstants.ReadInt(159280));
+                WaitDialogShow(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(428879), StringTable.Get(428906)), "", IntConstants.ReadInt(159276), IntConstants.ReadInt(159280));
 
                 // Copy_Config returns an empty string on success. Any other text is the failure
                 // reason and is appended to the error message.
@@ -418,11 +418,11 @@ namespace GARRERIA.HRMUI.PR
                 ///Cho thông báo nếu saochép thành công
                 if (Result == string.Empty)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetValue(StringTable.Get(408196), StringTable.Get(408229)));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(408196), StringTable.Get(408229)));
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetValue(StringTable.Get(408300), StringTable.Get(408349)) + System.Environment.NewLine +
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(408300), StringTable.Get(408349)) + System.Environment.NewLine +
                                                   StringTable.Get(409379) + Result);
                 }
             }
@@ -451,7 +451,7 @@ namespace GARRERIA.HRMUI.PR
                 return;
             }
 
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetValue(StringTable.Get(409563), StringTable.Get(409618)))
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(409563), StringTable.Get(409618)))
                 == (DialogResult)IntConstants.ReadInt(159284))
             {
                 return;
@@ -475,7 +475,7 @@ namespace GARRERIA.HRMUI.PR
                 GARRERIAMessageBox.ShowErrorMessage(Result);
                 return;
             }
-            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetValue(StringTable.Get(407699), StringTable.Get(407740)));
+            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(407699), StringTable.Get(407740)));
         }
         #endregion
 

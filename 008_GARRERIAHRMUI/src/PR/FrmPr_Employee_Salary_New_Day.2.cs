@@ -94,7 +94,7 @@ namespace GARRERIA.HRMUI.PR
                 // not written to the data.
                 if (this.salaryBusiness.CheckLockSalaly())
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString(CaptionMsg.MsgWarningTitle, CaptionMsg.MsgLocking));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(CaptionMsg.MsgWarningTitle, CaptionMsg.MsgLocking));
                     return;
                 }
                 else
@@ -293,14 +293,14 @@ namespace GARRERIA.HRMUI.PR
 			}
 			if (this.salaryBusiness.CheckLockSalaly())
 			{
-				GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString(CaptionMsg.MsgWarningTitle, CaptionMsg.MsgLocking));
+				GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(CaptionMsg.MsgWarningTitle, CaptionMsg.MsgLocking));
 				return;
 			}
 			// ApplyNewDayFilter returning true leads to a confirmation prompt about zero values;
 			// answering No cancels the save.
 			if (ApplyNewDayFilter())
 			{
-				if (GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.ResourceManager.GetString(CaptionMsg.MsgConfirmation, CaptionMsg.MsgConfirmNumberZero)) == DialogResult.No)
+				if (GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(CaptionMsg.MsgConfirmation, CaptionMsg.MsgConfirmNumberZero)) == DialogResult.No)
 				{
 					return;
 				}
@@ -355,7 +355,7 @@ namespace GARRERIA.HRMUI.PR
 			}
 			if (salaryBusiness.CheckLockSalaly())
 			{
-				GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString(CaptionMsg.MsgWarningTitle, CaptionMsg.MsgLocking));
+				GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(CaptionMsg.MsgWarningTitle, CaptionMsg.MsgLocking));
 				return;
 			}
 			base.ExpressionCalculation();

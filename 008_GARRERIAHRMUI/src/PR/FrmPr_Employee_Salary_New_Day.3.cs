@@ -31,7 +31,7 @@ namespace GARRERIA.HRMUI.PR
                 // Column settings cannot be changed once the pay period is locked.
                 if (salaryBusiness.CheckLockSalaly())
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("NOTENOUGHPERMISSION", "Kỳ lương đã được khóa sổ"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("NOTENOUGHPERMISSION", "Kỳ lương đã được khóa sổ"));
                     return;
                 }
 
@@ -85,13 +85,13 @@ namespace GARRERIA.HRMUI.PR
                 // warnings silently instead of raising an error.
                 try
                 {
-                    Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("WARNINGSHOW"));
+                    Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("WARNINGSHOW"));
                 }
                 catch
                 {
                     return;
                 }
-                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("WARNINGSHOW")))
+                if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("WARNINGSHOW")))
                 {
                     string SqlWarning = "";
                     decimal Formulamin, valueformula, vsumformula;
@@ -122,9 +122,9 @@ namespace GARRERIA.HRMUI.PR
                                 row["ErrorContent"] = vsumformula - valueformula;
                                 row["ErrorType"]    = "Vượt quá";
                                 if (SqlWarning.Length ==0)
-                                    SqlWarning = this.GARRERIAMain.ResourceManager.GetString("WARNINGSALARY", "Cảnh báo tổng số") + "|" + Valuecheck + "|" + vsumformula.ToString("n") + "|" + this.GARRERIAMain.ResourceManager.GetString("EXCEEDED", "vượt quá") + "|" + Convert.ToDecimal(row["ErrorContent"]).ToString("n") + "\r\n";
+                                    SqlWarning = this.GARRERIAMain.ResourceManager.GetLocalizedText("WARNINGSALARY", "Cảnh báo tổng số") + "|" + Valuecheck + "|" + vsumformula.ToString("n") + "|" + this.GARRERIAMain.ResourceManager.GetLocalizedText("EXCEEDED", "vượt quá") + "|" + Convert.ToDecimal(row["ErrorContent"]).ToString("n") + "\r\n";
                                 else
-                                    SqlWarning = SqlWarning + this.GARRERIAMain.ResourceManager.GetString("WARNINGSALARY", "Cảnh báo tổng số") + "|" + Valuecheck + "|" + vsumformula.ToString("n") + "|" + this.GARRERIAMain.ResourceManager.GetString("EXCEEDED", "vượt quá") + "|" + Convert.ToDecimal(row["ErrorContent"]).ToString("n") + "\r\n";
+                                    SqlWarning = SqlWarning + this.GARRERIAMain.ResourceManager.GetLocalizedText("WARNINGSALARY", "Cảnh báo tổng số") + "|" + Valuecheck + "|" + vsumformula.ToString("n") + "|" + this.GARRERIAMain.ResourceManager.GetLocalizedText("EXCEEDED", "vượt quá") + "|" + Convert.ToDecimal(row["ErrorContent"]).ToString("n") + "\r\n";
                             }
                             if (Cdc.IsLessThanOrEqual(vsumformula, Formulamin))
                             {
@@ -133,11 +133,11 @@ namespace GARRERIA.HRMUI.PR
                                 // 10. If both checks fire, this overwrites ErrorContent and
                                 // ErrorType written above.
                                 row["ErrorContent"] = Formulamin - vsumformula;
-                                row["ErrorType"] = this.GARRERIAMain.ResourceManager.GetString("LESS","thiếu");
+                                row["ErrorType"] = this.GARRERIAMain.ResourceManager.GetLocalizedText("LESS","thiếu");
                                 if (SqlWarning.Length == 0)
-                                    SqlWarning = this.GARRERIAMain.ResourceManager.GetString("WARNINGSALARY", "Cảnh báo tổng số") + "|" + Valuecheck + "|" + vsumformula.ToString("n") + "|" + this.GARRERIAMain.ResourceManager.GetString("LESS", "Thiếu") + "|" + Convert.ToDecimal(row["ErrorContent"]).ToString("n") + "\r\n";
+                                    SqlWarning = this.GARRERIAMain.ResourceManager.GetLocalizedText("WARNINGSALARY", "Cảnh báo tổng số") + "|" + Valuecheck + "|" + vsumformula.ToString("n") + "|" + this.GARRERIAMain.ResourceManager.GetLocalizedText("LESS", "Thiếu") + "|" + Convert.ToDecimal(row["ErrorContent"]).ToString("n") + "\r\n";
                                 else
-                                    SqlWarning = SqlWarning + this.GARRERIAMain.ResourceManager.GetString("WARNINGSALARY", "Cảnh báo tổng số") + "|" + Valuecheck + "|" + vsumformula.ToString("n") + "|" + this.GARRERIAMain.ResourceManager.GetString("LESS", "Thiếu") + "|" + Convert.ToDecimal(row["ErrorContent"]).ToString("n") + "\r\n";
+                                    SqlWarning = SqlWarning + this.GARRERIAMain.ResourceManager.GetLocalizedText("WARNINGSALARY", "Cảnh báo tổng số") + "|" + Valuecheck + "|" + vsumformula.ToString("n") + "|" + this.GARRERIAMain.ResourceManager.GetLocalizedText("LESS", "Thiếu") + "|" + Convert.ToDecimal(row["ErrorContent"]).ToString("n") + "\r\n";
                             }
                         }
                         // All breaches are gathered into one message, one pipe-separated line per
@@ -173,15 +173,15 @@ namespace GARRERIA.HRMUI.PR
                 // The toolbar is refreshed whatever the dialog returned, because the lock state
                 // may have changed.
                 RefreshToolbarState();
-                bool synEnable = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue("SYNSALARYTOACC"));
+                bool synEnable = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("SYNSALARYTOACC"));
                 if (synEnable == true)
                 {
-                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage("YESNOUPDATE")) == DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("YESNOUPDATE")) == DialogResult.Yes)
                     {
                         // The transfer to accounting runs only when SYNSALARYTOACC is on and the
                         // user confirms.
                         int j = this.salaryBusiness.TransferDataToACC(synEnable,DepartmentCode);
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("YESNOUPDATEDONE"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("YESNOUPDATEDONE"));
 
                     }
                 }
@@ -214,7 +214,7 @@ namespace GARRERIA.HRMUI.PR
 
                     // Yes saves before the rebuild, No rebuilds and leaves the pending edits
                     // unsaved, and Cancel stops.
-                    DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetString("SAVECHANGED","Đã có thay đổi, bạn có muốn lưu?"));
+                    DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SAVECHANGED","Đã có thay đổi, bạn có muốn lưu?"));
 
                     if (result == DialogResult.Yes)
                     {
@@ -247,7 +247,7 @@ namespace GARRERIA.HRMUI.PR
                 }
                 else
                 {
-                    this.ShowToolBarMSG(this.GARRERIAMain.ResourceManager.GetString("YESNOUPDATEDONE", "NOTENOUGH") + " (" + sw.Elapsed + ")");
+                    this.ShowToolBarMSG(this.GARRERIAMain.ResourceManager.GetLocalizedText("YESNOUPDATEDONE", "NOTENOUGH") + " (" + sw.Elapsed + ")");
                 }
 
             }
@@ -255,7 +255,7 @@ namespace GARRERIA.HRMUI.PR
             {
                 // The wait dialog is hidden here too, so a failure does not leave it open.
                 this.WaitDialogHide();
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("NOTENOUGHPERMISSION", "NOTENOUGH"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("NOTENOUGHPERMISSION", "NOTENOUGH"));
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
 

@@ -167,7 +167,7 @@ namespace GARRERIA.HRMUI.PR
                     return;
                 }
 
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString(GARRERIA.HRMReport.PR.Pr_Employee_Salary_New_Day.RP_MSG.MSG_17, StringTable.Get(204257)) + StringTable.Get(385808) + st.Elapsed.ToString(StringTable.Get(385841)));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.HRMReport.PR.Pr_Employee_Salary_New_Day.RP_MSG.MSG_17, StringTable.Get(204257)) + StringTable.Get(385808) + st.Elapsed.ToString(StringTable.Get(385841)));
             }
             catch (Exception ex)
             {

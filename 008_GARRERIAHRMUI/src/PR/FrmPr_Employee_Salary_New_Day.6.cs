@@ -43,7 +43,7 @@ namespace GARRERIA.HRMUI.PR
                 // the lock warning.
                 if (salaryBusiness.CheckLockSalaly())
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.Warning, GARRERIAConstant.SalaryLock));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.Warning, GARRERIAConstant.SalaryLock));
                     return;
                 }
 
@@ -75,7 +75,7 @@ namespace GARRERIA.HRMUI.PR
             {
                 if (salaryBusiness.CheckLockSalaly())
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.Warning, GARRERIAConstant.SalaryLock));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.Warning, GARRERIAConstant.SalaryLock));
                     return;
                 }
 
@@ -106,11 +106,11 @@ namespace GARRERIA.HRMUI.PR
                             catch
                             {
                                 WaitDialogHide();
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.Form_Message_InvalidFile, GARRERIAConstant.Error));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.Form_Message_InvalidFile, GARRERIAConstant.Error));
                                 return;
                             }
                             WaitDialogHide();
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.Form_Message_ImportExcelSuccess, GARRERIAConstant.Information));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.Form_Message_ImportExcelSuccess, GARRERIAConstant.Information));
                         }
                     }
                 }
@@ -127,7 +127,7 @@ namespace GARRERIA.HRMUI.PR
             // time.
             if (salaryBusiness.CheckLockSalaly())
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.Warning, GARRERIAConstant.SalaryLock));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.Warning, GARRERIAConstant.SalaryLock));
                 return;
             }
 
@@ -167,7 +167,7 @@ namespace GARRERIA.HRMUI.PR
 
                 stopWatch.Stop();
                 // Elapsed time is shown in the form 00h:01m:05s.
-                GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.Form_Message_ImportExcelSuccess, GARRERIAConstant.Information), " - ", stopWatch.Elapsed.ToString(@"hh\h\:mm\m\:ss\s\ ")));
+                GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.Form_Message_ImportExcelSuccess, GARRERIAConstant.Information), " - ", stopWatch.Elapsed.ToString(@"hh\h\:mm\m\:ss\s\ ")));
 
             }
             catch (Exception ex)
@@ -176,7 +176,7 @@ namespace GARRERIA.HRMUI.PR
                 // The dialog may still be open from inside the loop or reload, so it is hidden
                 // before the error is shown.
                 this.GARRERIAMain.WaitDialogHide();
-                GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.Form_Message_InvalidFile, GARRERIAConstant.Error), "\n", ex.Message));
+                GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.Form_Message_InvalidFile, GARRERIAConstant.Error), "\n", ex.Message));
                 return;
             }
 

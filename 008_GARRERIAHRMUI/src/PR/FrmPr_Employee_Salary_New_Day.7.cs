@@ -206,12 +206,12 @@ namespace GARRERIA.HRMUI.PR
             // while salaries are locked.
             if (!IsCalculating)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("PR60206", "PR60255"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PR60206", "PR60255"));
                 return false;
             }
             if (salaryBusiness.CheckLockSalaly())
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("PR60311", "PR60360"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PR60311", "PR60360"));
                 return false;
             }
             return true;

@@ -74,7 +74,7 @@ namespace GARRERIA.HRMUI.PR
 				{
 					WaitDialogForm waitDialogForm ;
 
-					waitDialogForm = new WaitDialogForm(StringTable.Get(60086), GARRERIAMain.ResourceManager.GetString(StringTable.Get(365421), StringTable.Get(365474)), new Size(260, 90));
+					waitDialogForm = new WaitDialogForm(StringTable.Get(60086), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365421), StringTable.Get(365474)), new Size(260, 90));
 					TransactionOutputObject obj = listReport.SelectedItem as TransactionOutputObject;
 					if (obj != null)
 					{
@@ -107,12 +107,12 @@ namespace GARRERIA.HRMUI.PR
 						SpareCountFour = 0;
 						SpareCountTwo = 0;
 						string fileName			= string.Empty;
-						string strFilePrefix	= GARRERIAMain.ResourceManager.GetString(StringTable.Get(365572), StringTable.Get(365607));
-						string strFileSalary	= GARRERIAMain.ResourceManager.GetString(StringTable.Get(365622), StringTable.Get(6458));
-						string strSignature		= GARRERIAMain.ResourceManager.GetString(StringTable.Get(365667), StringTable.Get(365700));
-						string strFooter		= GARRERIAMain.ResourceManager.GetString(StringTable.Get(365709), StringTable.Get(365742));
+						string strFilePrefix	= GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365572), StringTable.Get(365607));
+						string strFileSalary	= GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365622), StringTable.Get(6458));
+						string strSignature		= GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365667), StringTable.Get(365700));
+						string strFooter		= GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365709), StringTable.Get(365742));
 						string companyName		= GARRERIAMain.SystemVars[StringTable.Get(19123)].ToString();
-						string subject			= GARRERIAMain.ResourceManager.GetString(StringTable.Get(365775), StringTable.Get(365798));
+						string subject			= GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365775), StringTable.Get(365798));
 						string Mail_Teamplate	= string.Empty;
 						string bodyTemplate		= string.Empty;
 						string body				= string.Empty;
@@ -507,17 +507,17 @@ namespace GARRERIA.HRMUI.PR
 							// the list of failed employees is shown.
 							if (messageErrorSendDisplay.Length == 0)
 							{						
-								GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(StringTable.Get(366339)));
+								GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(366339)));
 							}
 							else
 							{
-								GARRERIAMessageBox_Send_PayRoll_Info frm = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.GetString(StringTable.Get(366400), StringTable.Get(366461)), messageErrorSendDisplay);
+								GARRERIAMessageBox_Send_PayRoll_Info frm = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(366400), StringTable.Get(366461)), messageErrorSendDisplay);
 								DialogResult dlr = frm.ShowDialog();
 							}
 
 							if (messageSend.Length > 0)
 							{
-								GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(366544), StringTable.Get(366563)) + messageSend);
+								GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(366544), StringTable.Get(366563)) + messageSend);
 							}
 						}
 						catch (Exception exSend)
@@ -527,7 +527,7 @@ namespace GARRERIA.HRMUI.PR
 								waitDialogForm.Hide();
 								waitDialogForm.Dispose();
 							}
-							GARRERIAMessageBox_Send_PayRoll_Info frm = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.GetString(StringTable.Get(366400), StringTable.Get(366461)), messageErrorSendDisplay);
+							GARRERIAMessageBox_Send_PayRoll_Info frm = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(366400), StringTable.Get(366461)), messageErrorSendDisplay);
 							DialogResult dlr = frm.ShowDialog();
 							GARRERIAMain.ExceptionManager.BackgroundProcessException(exSend);
 						}
@@ -539,7 +539,7 @@ namespace GARRERIA.HRMUI.PR
 				#endregion Send Email
 				else
 				{
-					WaitDialogForm waitDialogForm = new WaitDialogForm(StringTable.Get(60086), GARRERIAMain.ResourceManager.GetString(StringTable.Get(365421), StringTable.Get(365474)), new Size(260, 90));
+					WaitDialogForm waitDialogForm = new WaitDialogForm(StringTable.Get(60086), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365421), StringTable.Get(365474)), new Size(260, 90));
 					TransactionOutputObject obj = listReport.SelectedItem as TransactionOutputObject;
 					if (obj != null)
 					{
@@ -553,7 +553,7 @@ namespace GARRERIA.HRMUI.PR
 						{
 							waitDialogForm.Hide();
 							waitDialogForm.Dispose();
-							GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(366740), StringTable.Get(366777)));
+							GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(366740), StringTable.Get(366777)));
 							return IntConstants.Get(112636) != 0;
 						}
 						string zaloTemplate = objTemplate.ToString();
@@ -717,17 +717,17 @@ namespace GARRERIA.HRMUI.PR
 
 							if (messageErrorSendDisplay.Length == 0)
 							{						
-								GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(StringTable.Get(366339)));
+								GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(366339)));
 							}
 							else
 							{
-								GARRERIAMessageBox_Send_PayRoll_Info frm = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.GetString(StringTable.Get(366400), StringTable.Get(366461)), messageErrorSendDisplay);
+								GARRERIAMessageBox_Send_PayRoll_Info frm = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(366400), StringTable.Get(366461)), messageErrorSendDisplay);
 								DialogResult dlr = frm.ShowDialog();
 							}
 
 							if (messageSend.Length > 0)
 							{
-								GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(366544), StringTable.Get(366563)) + messageSend);
+								GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(366544), StringTable.Get(366563)) + messageSend);
 							}
 						}
 						catch (Exception exSend)
@@ -737,7 +737,7 @@ namespace GARRERIA.HRMUI.PR
 								waitDialogForm.Hide();
 								waitDialogForm.Dispose();
 							}
-							GARRERIAMessageBox_Send_PayRoll_Info frm = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.GetString(StringTable.Get(366400), StringTable.Get(366461)), messageErrorSendDisplay);
+							GARRERIAMessageBox_Send_PayRoll_Info frm = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(366400), StringTable.Get(366461)), messageErrorSendDisplay);
 							DialogResult dlr = frm.ShowDialog();
 							GARRERIAMain.ExceptionManager.BackgroundProcessException(exSend);
 						}

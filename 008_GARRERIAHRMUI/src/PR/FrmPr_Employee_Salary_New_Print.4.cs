@@ -29,7 +29,7 @@ namespace GARRERIA.HRMUI.PR
         private void ConfirmPrint(object sender, System.EventArgs e)
         {
             // A matching answer from the yes/no prompt returns early, so no payments are sent.
-            if ((int)GARRERIAMessageBox.ShowYesNoMessage(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(global::Resources.StringTable.Get(367068), global::Resources.StringTable.Get(367127))) == global::Resources.IntConstants.Get(112812))
+            if ((int)GARRERIAMessageBox.ShowYesNoMessage(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(global::Resources.StringTable.Get(367068), global::Resources.StringTable.Get(367127))) == global::Resources.IntConstants.Get(112812))
             {
                 return;
             }

@@ -48,8 +48,8 @@ namespace GARRERIA.HRMUI.PR
                 // The {month} placeholder is replaced per row with MM/yyyy. {partnername} is never
                 // replaced in this method. Both this template and the advance template below
                 // double as status texts written to the rows.
-                string transferMethodSalary = GARRERIAMain.ResourceManager.GetString("Transfer_transferbymomoSalary", "Thanh toán lương THÁNG {month} bằng ví điện tử Momo tại {partnername}.");
-                string transferMethodSalaryAdvance = GARRERIAMain.ResourceManager.GetString("Transfer_transferbymomoSalaryadvance", "Thanh toán lương tạm ứng bằng ví điện tử Momo tại {partnername}.");
+                string transferMethodSalary = GARRERIAMain.ResourceManager.GetLocalizedText("Transfer_transferbymomoSalary", "Thanh toán lương THÁNG {month} bằng ví điện tử Momo tại {partnername}.");
+                string transferMethodSalaryAdvance = GARRERIAMain.ResourceManager.GetLocalizedText("Transfer_transferbymomoSalaryadvance", "Thanh toán lương tạm ứng bằng ví điện tử Momo tại {partnername}.");
                 double SalaryAmount = 0;
                 Hr_Bussiness_Api bussinessApi = new Hr_Bussiness_Api(GARRERIAMain);
                 bussinessApi.LoadDataMomo();
@@ -102,7 +102,7 @@ namespace GARRERIA.HRMUI.PR
                         }
                         catch { }
 
-                        waitDialogForm.SetCaption(string.Concat(GARRERIAMain.ResourceManager.GetString("Message.Chuyển_lương_cho_nhân_viên_<employeename>", "Chuyển lương cho nhân viên {employeename}({employeecode})."), EmployeeID, " - ", EmployeeCode));
+                        waitDialogForm.SetCaption(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("Message.Chuyển_lương_cho_nhân_viên_<employeename>", "Chuyển lương cho nhân viên {employeename}({employeecode})."), EmployeeID, " - ", EmployeeCode));
                         // A transfer is attempted only when both the salary and the salary-advance
                         // wallet numbers are filled in and the amount is above zero. The transfer
                         // itself goes to the salary wallet only.
@@ -232,7 +232,7 @@ namespace GARRERIA.HRMUI.PR
                             }
                         }
                         dr["trasfer_status"] = transferMethodSalaryAdvance;
-                        dr["transfer_message"] = GARRERIAMain.ResourceManager.GetString("Message.Không_có_thông_tin_thanh_toán_hoặc_dữ_liệu_không_hợp_lệ", "Không có thông tin thanh toán hoặc dữ liệu không hợp lệ");
+                        dr["transfer_message"] = GARRERIAMain.ResourceManager.GetLocalizedText("Message.Không_có_thông_tin_thanh_toán_hoặc_dữ_liệu_không_hợp_lệ", "Không có thông tin thanh toán hoặc dữ liệu không hợp lệ");
                         dr.EndEdit();
                     }
                 }
@@ -243,7 +243,7 @@ namespace GARRERIA.HRMUI.PR
                         waitDialogForm.Hide();
                         waitDialogForm.Dispose();
                     }
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("Message/Pr_Employee_Salary_New_Print_MomoSettingNotFound"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("Message/Pr_Employee_Salary_New_Print_MomoSettingNotFound"));
                     return false;
                 }
                 if (waitDialogForm != null)
@@ -255,9 +255,9 @@ namespace GARRERIA.HRMUI.PR
                 // resources. They fall back to "EWalletName" and "Description" when the lookup
                 // throws or returns an empty string.
                 string ColTransferStatus = "EWalletName"; string ColTransferMessage = "Description";
-                try { ColTransferStatus = GARRERIAMain.ResourceManager.GetString("BusinessApi.SalaryAdvanceRequest.EWalletName", "EWalletName"); }
+                try { ColTransferStatus = GARRERIAMain.ResourceManager.GetLocalizedText("BusinessApi.SalaryAdvanceRequest.EWalletName", "EWalletName"); }
                 catch { ColTransferStatus = "EWalletName"; }
-                try { ColTransferMessage = GARRERIAMain.ResourceManager.GetString("BusinessApi.SalaryAdvanceRequest.Description", "Description"); }
+                try { ColTransferMessage = GARRERIAMain.ResourceManager.GetLocalizedText("BusinessApi.SalaryAdvanceRequest.Description", "Description"); }
                 catch { ColTransferMessage = "Description"; }
                 if (ColTransferStatus.Length == 0)
                 {
@@ -286,7 +286,7 @@ namespace GARRERIA.HRMUI.PR
                 }
                 // This info message is always shown after the loop. The failure dialog appears as
                 // well only when at least one transfer was rejected with a non-zero code.
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("Message/Pr_Cash_Advance_Request_Edit_ClickSend"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("Message/Pr_Cash_Advance_Request_Edit_ClickSend"));
                 if (responses.Length > 0)
                 {
                     GARRERIAMessageBox_Send_PayRoll_Info frm_message = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.GetString("SystemForm.Pr_Cash_Advance_Request_Edit.TransferCashAdvanceInfo"), responses);

@@ -33,7 +33,7 @@ namespace GARRERIA.HRMUI.PR
         /// </summary>
         void SaveSalarySendRecords(object sender, EventArgs e)
         {
-            var frm = new DevExpress.Utils.WaitDialogForm(AppConstants.PROCESSING_WAIT_FORM, ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("PROCESSING_", "Xin chờ trong giây lát..."), new Size(320, 65)); ;
+            var frm = new DevExpress.Utils.WaitDialogForm(AppConstants.PROCESSING_WAIT_FORM, ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("PROCESSING_", "Xin chờ trong giây lát..."), new Size(320, 65)); ;
             try
             {
                 // With no employees loaded, the wait dialog is closed and the method returns
@@ -122,7 +122,7 @@ namespace GARRERIA.HRMUI.PR
         /// </summary>
         void SendSalaryByZalo(object sender, EventArgs e)
         {
-            var frm = new DevExpress.Utils.WaitDialogForm(AppConstants.PROCESSING_WAIT_FORM, ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("PROCESSING_", "Xin chờ trong giây lát..."), new Size(350, 65)); ;
+            var frm = new DevExpress.Utils.WaitDialogForm(AppConstants.PROCESSING_WAIT_FORM, ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("PROCESSING_", "Xin chờ trong giây lát..."), new Size(350, 65)); ;
             try
             {
                 if (this.EmployeeTable == null || this.EmployeeTable.Rows.Count== 0)

@@ -125,7 +125,7 @@ namespace GARRERIA.HRMUI.PR
 				DateTime dtmData = System.IO.File.GetLastWriteTimeUtc(strPathFile);
 				try
 				{
-					this.GARRERIAMain.WaitDialogShow(this.GARRERIAMain.ResourceManager.GetString(StringTable.Get(364467), StringTable.Get(364500)), "", IntConstants.Get(112080), IntConstants.Get(112084));
+					this.GARRERIAMain.WaitDialogShow(this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(364467), StringTable.Get(364500)), "", IntConstants.Get(112080), IntConstants.Get(112084));
 					// The option flags are passed in the order one, three, two, which differs from
 					// the order of the check box fields; keep this order when changing the report
 					// constructor.
@@ -162,7 +162,7 @@ namespace GARRERIA.HRMUI.PR
 				string strPathFile = this.GetFile(ourTransaction.Pr_Key);
 				try
 				{
-					this.GARRERIAMain.WaitDialogShow(this.GARRERIAMain.ResourceManager.GetString(StringTable.Get(364467), StringTable.Get(364500)), "", IntConstants.Get(112096), IntConstants.Get(112100));
+					this.GARRERIAMain.WaitDialogShow(this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(364467), StringTable.Get(364500)), "", IntConstants.Get(112096), IntConstants.Get(112100));
 					// This template value is replaced on the next line, so the report always comes
 					// from the constructor call.
 					XtraReport rpt = this.GARRERIAMain.ReportTemplate;
@@ -199,7 +199,7 @@ namespace GARRERIA.HRMUI.PR
 
 		private void ConfirmAndProcessSelected(object sender, EventArgs e)
 		{
-			if ((int)GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString(StringTable.Get(364590), StringTable.Get(364679))) == IntConstants.Get(112128))
+			if ((int)GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(364590), StringTable.Get(364679))) == IntConstants.Get(112128))
 				return;
 
 			string listEmployeeCanNotDelete = String.Empty;
@@ -227,13 +227,13 @@ namespace GARRERIA.HRMUI.PR
 				bool blnResult = SendPayslips(this.EmployeeTable, IntConstants.Get(112136) != 0, listEmployeeCanNotDelete);
 			} else
 			{
-				GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString(StringTable.Get(364788), StringTable.Get(364845)));
+				GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(364788), StringTable.Get(364845)));
 			}
 		}
 
 		private void ConfirmProcessAll(object sender, EventArgs e)
 		{
-			if ((int)GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString(StringTable.Get(364904), StringTable.Get(364963))) == IntConstants.Get(112140))
+			if ((int)GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(364904), StringTable.Get(364963))) == IntConstants.Get(112140))
 			{
 				return;
 			}
@@ -244,7 +244,7 @@ namespace GARRERIA.HRMUI.PR
 
 		private void ConfirmProcessWithoutFilter(object sender, EventArgs e)
 		{
-			if ((int)GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString(StringTable.Get(365048), StringTable.Get(365109))) == IntConstants.Get(112148))
+			if ((int)GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365048), StringTable.Get(365109))) == IntConstants.Get(112148))
 			{
 				return;
 			}

@@ -62,15 +62,15 @@ namespace GARRERIA.HRMUI.PR
             try
             {
                 string str2 = StringConcatenator2.Concatenate(StringTable.Get(365972), ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars[StringTable.Get(19123)].ToString(), StringTable.Get(365987));
-                if (((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetString(StringTable.Get(365667), StringTable.Get(431061)).Length > IntConstants.Get(169136))
+                if (((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(365667), StringTable.Get(431061)).Length > IntConstants.Get(169136))
                 {
-                    string[] strArray1 = new string[] { str2, StringTable.Get(366006), ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetString(StringTable.Get(365667), StringTable.Get(431061)), employeeName, StringTable.Get(11829) };
+                    string[] strArray1 = new string[] { str2, StringTable.Get(366006), ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(365667), StringTable.Get(431061)), employeeName, StringTable.Get(11829) };
                     str2 = StringConcatenator.Concatenate(strArray1);
                 }
-                str2 = StringConcatenatorFour.Concatenate(str2, StringTable.Get(366006), ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetString(StringTable.Get(365709), StringTable.Get(416167)), StringTable.Get(431043));
+                str2 = StringConcatenatorFour.Concatenate(str2, StringTable.Get(366006), ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(365709), StringTable.Get(416167)), StringTable.Get(431043));
                 // The attachment name uses the accent-free form of the employee name so it
                 // survives mail clients and file systems, followed by the salary month and year.
-                string[] strArray2 = new string[] { ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetString(StringTable.Get(365572), StringTable.Get(365607)), StringTable.Get(6469), GARRERIA.Base.Utilities.Functions.Unicode2NoSign(employeeName), StringTable.Get(6469), this.SalaryDate.Month.ToString(StringTable.Get(431072)), StringTable.Get(6469), this.SalaryDate.Year.ToString(StringTable.Get(431052)), StringTable.Get(366030) };
+                string[] strArray2 = new string[] { ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(365572), StringTable.Get(365607)), StringTable.Get(6469), GARRERIA.Base.Utilities.Functions.Unicode2NoSign(employeeName), StringTable.Get(6469), this.SalaryDate.Month.ToString(StringTable.Get(431072)), StringTable.Get(6469), this.SalaryDate.Year.ToString(StringTable.Get(431052)), StringTable.Get(366030) };
                 string str3 = StringConcatenator.Concatenate(strArray2);
                 xtraReport = new Rpt_Pr_Employee_Salary(base.GARRERIAMain, reportParam, IntConstants.Get(169200), this.ReportName, "", address, this.FromDate, this.SalaryDate, this.CheckBoxChecked, this.FilterText);
                 Attachment attachment = MailAttachmentHolder.CurrentAttachment;
@@ -109,7 +109,7 @@ namespace GARRERIA.HRMUI.PR
                 mailMessage.From = new MailAddress(from, ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).SystemVars[StringTable.Get(19123)].ToString());
                 mailMessage.To.Add(new MailAddress(emailTo, employeeName));
                 MailMessage mailMessage1 = mailMessage;
-                string str4 = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetString(StringTable.Get(365775), StringTable.Get(365798));
+                string str4 = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(365775), StringTable.Get(365798));
                 int month = dateb.Month;
                 mailMessage1.Subject = StringJoiner.Concat(str4, month.ToString(StringTable.Get(29728)));
                 mailMessage.Body = str2;
@@ -121,7 +121,7 @@ namespace GARRERIA.HRMUI.PR
                     string address1 = emailTo;
                     // The subject is rebuilt here in the same way as on the MailMessage so both
                     // paths produce the same subject.
-                    string str5 = StringJoiner.Concat(((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetString(StringTable.Get(365775), StringTable.Get(365798)), dateb.Month.ToString(StringTable.Get(29728)));
+                    string str5 = StringJoiner.Concat(((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(365775), StringTable.Get(365798)), dateb.Month.ToString(StringTable.Get(29728)));
                     string str6 = str2;
                     new Sys_SendMail(garreriaMain, address1, str5, str6).Send_MailKit(body, IntConstants.Get(169224) != 0, IntConstants.Get(169228) != 0);
                 }

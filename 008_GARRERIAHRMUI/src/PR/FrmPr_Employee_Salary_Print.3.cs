@@ -679,7 +679,7 @@ namespace GARRERIA.HRMUI.PR
                         // message is shown.
                         if (_bodyInfo.Length == 0)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MS_COMMON_001"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MS_COMMON_001"));
                         }
                         else
                         {
@@ -742,7 +742,7 @@ namespace GARRERIA.HRMUI.PR
                     {
                         // Any unhandled error still shows whatever failures were collected and
                         // passes the exception to the exception manager.
-                        GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.MsgManager.GetMessage("MS_COMMON_001"), _bodyInfo));
+                        GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.MsgManager.Localize("MS_COMMON_001"), _bodyInfo));
                         GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
                     }
                 }

@@ -55,9 +55,9 @@ namespace GARRERIA.HRMUI.PR
                 if (primaryDataObject == null && secondaryDataObject == null)
                     return;
                 WaitDialogForm frm = null;
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("Hr", "Hr_Q00118")) == Global.CONST_MESSAGEBOX_CAPTION_YES_BUTTON_EN)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Hr", "Hr_Q00118")) == Global.CONST_MESSAGEBOX_CAPTION_YES_BUTTON_EN)
                 {
-                    frm = new WaitDialogForm("Vui lòng chờ trong giây lát...", GARRERIAMain.ResourceManager.GetString("Base", "WAIT_MESSAGE"), new Size(300, 50));
+                    frm = new WaitDialogForm("Vui lòng chờ trong giây lát...", GARRERIAMain.ResourceManager.GetLocalizedText("Base", "WAIT_MESSAGE"), new Size(300, 50));
                     TransactionOutputObject transObj = listReport.SelectedItem as TransactionOutputObject;
                     if (transObj != null)
                     {
@@ -197,7 +197,7 @@ namespace GARRERIA.HRMUI.PR
                                                 // stops one payslip image from overwriting another.
                                                 string filePath = Functions.GetTempFilePathWithExtension(".png");
                                                 rpt_Salary.ExportToImage(filePath, ImageFormat.Png);
-                                                hrZaloOa.SendMsgZalo(sEmployeeCode, string.Format(GARRERIAMain.ResourceManager.GetString("Hr", "PR_005"), SalaryDate.Month.ToString("00")), filePath);
+                                                hrZaloOa.SendMsgZalo(sEmployeeCode, string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("Hr", "PR_005"), SalaryDate.Month.ToString("00")), filePath);
 
                                                 // The counter is raised only after SendMsgZalo
                                                 // returns without throwing. A failed send therefore
@@ -265,7 +265,7 @@ namespace GARRERIA.HRMUI.PR
                                                 string filePath = Functions.GetTempFilePathWithExtension(".png");
                                                 rpt_Salary.ExportToImage(filePath, ImageFormat.Png);
 
-                                                hrZaloOa.SendMsgZalo(sEmployeeCode, string.Format(GARRERIAMain.ResourceManager.GetString("Hr", "PR_005"), SalaryDate.Month.ToString("00")), filePath);
+                                                hrZaloOa.SendMsgZalo(sEmployeeCode, string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("Hr", "PR_005"), SalaryDate.Month.ToString("00")), filePath);
 
                                                 salaryRow[Hr_Salary.Cons.ECOUNT_SEND_ZALO] = Convert.ToInt32(salaryRow[Hr_Salary.Cons.ECOUNT_SEND_ZALO]) + 1;
                                                 salaryRow.EndEdit();
@@ -320,16 +320,16 @@ namespace GARRERIA.HRMUI.PR
                             // An empty error list means every attempted send succeeded. Otherwise
                             // the keys and departments that failed are shown in a dialog.
                             if (sErrorMessage.Length == 0)
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.AddMsg("Gửi Salary thành công!"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("Gửi Salary thành công!"));
                             else
                             {
-                                GARRERIAMessageBox_Send_PayRoll_Info frmMessage = new GARRERIAMessageBox_Send_PayRoll_Info(this.GARRERIAMain, GARRERIAMain.ResourceManager.GetString("Hr", "PR_008"), sErrorMessage);
+                                GARRERIAMessageBox_Send_PayRoll_Info frmMessage = new GARRERIAMessageBox_Send_PayRoll_Info(this.GARRERIAMain, GARRERIAMain.ResourceManager.GetLocalizedText("Hr", "PR_008"), sErrorMessage);
                                 DialogResult result = frmMessage.ShowDialog();
                             }
                             // The exception texts gathered from failed sends are shown separately,
                             // after the failure list.
                             if (sResult.Length > 0)
-                                GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetString("Hr", "PR_90032"), sResult));
+                                GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("Hr", "PR_90032"), sResult));
 
                         }
                         catch (Exception ex)
@@ -342,7 +342,7 @@ namespace GARRERIA.HRMUI.PR
                                 frm.Hide();
                                 frm.Dispose();
                             }
-                            GARRERIAMessageBox_Send_PayRoll_Info frmMessage = new GARRERIAMessageBox_Send_PayRoll_Info(this.GARRERIAMain, GARRERIAMain.ResourceManager.GetString("Hr", "PR_008"), sErrorMessage);
+                            GARRERIAMessageBox_Send_PayRoll_Info frmMessage = new GARRERIAMessageBox_Send_PayRoll_Info(this.GARRERIAMain, GARRERIAMain.ResourceManager.GetLocalizedText("Hr", "PR_008"), sErrorMessage);
                             DialogResult result = frmMessage.ShowDialog();
                             GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
                         }

@@ -36,10 +36,10 @@ namespace GARRERIA.HRMUI.PR
             // the user.
             if (primaryDataObject == null && secondaryDataObject == null) return;
             WaitDialogForm waitDialog = null;
-            if ((int)GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("SMODULE1014", StringTable.Get(365109)))
+            if ((int)GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SMODULE1014", StringTable.Get(365109)))
                 == (int)DialogResult.Yes)
             {
-                waitDialog = new WaitDialogForm("Please wait...", GARRERIAMain.ResourceManager.GetString("SMODULE1082", "Send Pay Sheet to all employee!"), new Size(300, 70));
+                waitDialog = new WaitDialogForm("Please wait...", GARRERIAMain.ResourceManager.GetLocalizedText("SMODULE1082", "Send Pay Sheet to all employee!"), new Size(300, 70));
                 if (listReport.SelectedItem is TransactionOutputObject details)
                 {
                     var sfile1 = GetFile(details.Pr_Key);
@@ -69,12 +69,12 @@ namespace GARRERIA.HRMUI.PR
                     // RefreshTotals shows them.
                     firstValue = secondValue = remainingValue = 0;
                     var fileName = string.Empty;
-                    var fileTitle = GARRERIAMain.ResourceManager.GetString(StringTable.Get(365572), StringTable.Get(365607));
-                    var fileLabel = GARRERIAMain.ResourceManager.GetString(StringTable.Get(365622), StringTable.Get(6458));
-                    var Body1 = GARRERIAMain.ResourceManager.GetString(StringTable.Get(365667), StringTable.Get(365700));
-                    var Body2 = GARRERIAMain.ResourceManager.GetString(StringTable.Get(365709), StringTable.Get(365742));
+                    var fileTitle = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365572), StringTable.Get(365607));
+                    var fileLabel = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365622), StringTable.Get(6458));
+                    var Body1 = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365667), StringTable.Get(365700));
+                    var Body2 = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365709), StringTable.Get(365742));
                     var PRODUCT_NAME = GARRERIAMain.SystemVars["PRODUCT_NAME"].ToString();
-                    var Subject = GARRERIAMain.ResourceManager.GetString(StringTable.Get(365775), StringTable.Get(365798));
+                    var Subject = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365775), StringTable.Get(365798));
                     if (primaryDataObject != null)
                     {
                         try
@@ -341,14 +341,14 @@ namespace GARRERIA.HRMUI.PR
                             if (fMessageSendMailError.Length == 0)
                             {
                                 GARRERIAMessageBox.ShowInfoMessage(
-                                    GARRERIAMain.MsgManager.GetMessage("HRM1010"));
+                                    GARRERIAMain.MsgManager.Localize("HRM1010"));
                             }
                             else
                             {
                                 // Lists each employee whose send failed so the user can retry
                                 // them.
                                 var frmCls = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain,
-                                    GARRERIAMain.ResourceManager.GetString("STIP1003",
+                                    GARRERIAMain.ResourceManager.GetLocalizedText("STIP1003",
                                         "Information on payroll expenses"), fMessageSendMailError);
                                 var dlgResult = frmCls.ShowDialog();
                             }
@@ -358,7 +358,7 @@ namespace GARRERIA.HRMUI.PR
                             if (!string.IsNullOrEmpty(emailTest))
                             {
                                 GARRERIAMessageBox.ShowInfoMessage(
-                                    GARRERIAMain.ResourceManager.GetString(StringTable.Get(366544), StringTable.Get(366563)) + emailTest);
+                                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(366544), StringTable.Get(366563)) + emailTest);
                             }
                         }
                         catch (Exception ex1)
@@ -373,7 +373,7 @@ namespace GARRERIA.HRMUI.PR
                             }
 
                             var frmCls = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain,
-                                GARRERIAMain.ResourceManager.GetString("STIP1003",
+                                GARRERIAMain.ResourceManager.GetLocalizedText("STIP1003",
                                     "Information on payroll expenses"), fMessageSendMailError);
                             var dlgResult = frmCls.ShowDialog();
                             GARRERIAMain.ExceptionManager.BackgroundProcessException(ex1);
@@ -539,12 +539,12 @@ namespace GARRERIA.HRMUI.PR
                             if (fMessageSendMailError.Length == 0)
                             {
                                 GARRERIAMessageBox.ShowInfoMessage(
-                                    GARRERIAMain.MsgManager.GetMessage("HRM1010"));
+                                    GARRERIAMain.MsgManager.Localize("HRM1010"));
                             }
                             else
                             {
                                 var frmCls = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain,
-                                    GARRERIAMain.ResourceManager.GetString("STIP1003",
+                                    GARRERIAMain.ResourceManager.GetLocalizedText("STIP1003",
                                         "Information on payroll expenses"), fMessageSendMailError);
                                 var dlgResult = frmCls.ShowDialog();
                             }
@@ -552,7 +552,7 @@ namespace GARRERIA.HRMUI.PR
                             if (!String.IsNullOrEmpty(emailTest))
                             {
                                 GARRERIAMessageBox.ShowInfoMessage(
-                                    GARRERIAMain.ResourceManager.GetString(StringTable.Get(366544), StringTable.Get(366563)) + emailTest);
+                                    GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(366544), StringTable.Get(366563)) + emailTest);
                             }
                         }
                         catch (Exception ex1)
@@ -566,7 +566,7 @@ namespace GARRERIA.HRMUI.PR
                             }
 
                             var frmCls = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain,
-                                GARRERIAMain.ResourceManager.GetString("STIP1003",
+                                GARRERIAMain.ResourceManager.GetLocalizedText("STIP1003",
                                     "Information on payroll expenses"), fMessageSendMailError);
                             var dlgResult = frmCls.ShowDialog();
                             GARRERIAMain.ExceptionManager.BackgroundProcessException(ex1);

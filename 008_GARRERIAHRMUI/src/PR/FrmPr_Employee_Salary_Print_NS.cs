@@ -238,8 +238,8 @@ namespace GARRERIA.HRMUI.PR
         private void CreateField()
         {
             _fields = new List<FieldInfo>();
-            _fields.Add(GARRERIAMain.FieldManager.Add(Variables.TABLEWORDHRM, HRMFields.ID, DbType.String, true));
-            _fields.Add(GARRERIAMain.FieldManager.Add(Variables.TABLEWORDHRM, HRMFields.NAME, DbType.String, true));
+            _fields.Add(GARRERIAMain.FieldManager.GetFieldInfo(Variables.TABLEWORDHRM, HRMFields.ID, DbType.String, true));
+            _fields.Add(GARRERIAMain.FieldManager.GetFieldInfo(Variables.TABLEWORDHRM, HRMFields.NAME, DbType.String, true));
         }
 
         /// <summary>
@@ -408,9 +408,9 @@ namespace GARRERIA.HRMUI.PR
                 return;
             }
             WaitDialogForm fsave = null;
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.String(Variables.MESSAGEBEFOREMAIL, StringTable.Get(365109))) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Variables.MESSAGEBEFOREMAIL, StringTable.Get(365109))) == DialogResult.Yes)
             {
-                fsave = new WaitDialogForm(Variables.WAIT, GARRERIAMain.ResourceManager.String(Variables.PLEASEWAIT, Variables.WAITING), new System.Drawing.Size(300, 45));
+                fsave = new WaitDialogForm(Variables.WAIT, GARRERIAMain.ResourceManager.GetLocalizedText(Variables.PLEASEWAIT, Variables.WAITING), new System.Drawing.Size(300, 45));
                 var obj = listReport.SelectedItem as TransactionOutputObject;
                 if (obj != null)
                 {
@@ -543,14 +543,14 @@ namespace GARRERIA.HRMUI.PR
 
                                         // Subject is the localized prefix plus the formatted
                                         // period month, a month label, and the formatted year.
-                                        mailMessage.Subject = String.Concat(GARRERIAMain.ResourceManager.String(StringTable.Get(365775), Variables.YOURSALARYINTHEMONTH), reportPeriodDate.Month.ToString(StringTable.Get(29728)), Variables.MESS_MONTH_OF, reportPeriodDate.Year.ToString(StringTable.Get(78811)));
-                                        String Body = String.Concat(GARRERIAMain.SystemVars[Variables.SYS_COMPANY_NAME].ToString(), StringTable.Get(4915), GARRERIAMain.ResourceManager.String(StringTable.Get(365709), Variables.MSG_BODYEMAIL1), strEmployeeName);
+                                        mailMessage.Subject = String.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365775), Variables.YOURSALARYINTHEMONTH), reportPeriodDate.Month.ToString(StringTable.Get(29728)), Variables.MESS_MONTH_OF, reportPeriodDate.Year.ToString(StringTable.Get(78811)));
+                                        String Body = String.Concat(GARRERIAMain.SystemVars[Variables.SYS_COMPANY_NAME].ToString(), StringTable.Get(4915), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365709), Variables.MSG_BODYEMAIL1), strEmployeeName);
                                         mailMessage.Body = Body;
 
                                         if (attachAsMimePart)
                                         {
                                             bool rc = new Sys_SendMail(GARRERIAMain, email,
-                                                String.Concat(GARRERIAMain.ResourceManager.String(StringTable.Get(365775), Variables.YOURSALARYINTHEMONTH), reportPeriodDate.Month.ToString(StringTable.Get(29728))),
+                                                String.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365775), Variables.YOURSALARYINTHEMONTH), reportPeriodDate.Month.ToString(StringTable.Get(29728))),
                                                 Body).Send_MailKit(attachPartPdf, IntConstants.Get(171096) != 0, IntConstants.Get(171100) != 0);
                                         }
                                         else
@@ -650,15 +650,15 @@ namespace GARRERIA.HRMUI.PR
                         // failed employees. Otherwise a plain success message is shown.
                         if (strError.Length == 0)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.String(Variables.MSGCOMPLETESUCESS));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(Variables.MSGCOMPLETESUCESS));
                         }
                         else
                         {
-                            GARRERIAMessageBox_Send_PayRoll_Info _f = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.String(Variables.YOUREMAILCOULDNOTBEDELIVERED, StringTable.Get(366461)), strError);
+                            GARRERIAMessageBox_Send_PayRoll_Info _f = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.GetLocalizedText(Variables.YOUREMAILCOULDNOTBEDELIVERED, StringTable.Get(366461)), strError);
                             DialogResult _r = _f.ShowDialog();
                         }
                         if (strHost.Length > 0)
-                            GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.String(Variables.PR_OTHER_INFO_PLEASE_CONTACT, Variables.INFOMATION), strHost));
+                            GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(Variables.PR_OTHER_INFO_PLEASE_CONTACT, Variables.INFOMATION), strHost));
                     }
                     catch (Exception ex)
                     {
@@ -667,7 +667,7 @@ namespace GARRERIA.HRMUI.PR
                             fsave.Hide();
                             fsave.Dispose();
                         }
-                        GARRERIAMessageBox_Send_PayRoll_Info _f = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.String(Variables.YOUREMAILCOULDNOTBEDELIVERED, StringTable.Get(366461)), strError);
+                        GARRERIAMessageBox_Send_PayRoll_Info _f = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.GetLocalizedText(Variables.YOUREMAILCOULDNOTBEDELIVERED, StringTable.Get(366461)), strError);
                         DialogResult _r = _f.ShowDialog();
                         GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
                     }
@@ -700,14 +700,14 @@ namespace GARRERIA.HRMUI.PR
                         mailMessage.From = new MailAddress(strSenderEmail, GARRERIAMain.SystemVars[Variables.SYS_COMPANY_NAME].ToString());
                         mailMessage.To.Add(new MailAddress(strEmail, strEmployeeName));
 
-                        mailMessage.Subject = String.Concat(GARRERIAMain.ResourceManager.String(StringTable.Get(365775), Variables.YOURSALARYINTHEMONTH), periodDate.Month.ToString(StringTable.Get(29728)));
-                        String Body = String.Concat(GARRERIAMain.SystemVars[Variables.SYS_COMPANY_NAME].ToString(), StringTable.Get(4915), GARRERIAMain.ResourceManager.String(StringTable.Get(365709), Variables.MSG_BODYEMAIL1), strEmployeeName);
+                        mailMessage.Subject = String.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365775), Variables.YOURSALARYINTHEMONTH), periodDate.Month.ToString(StringTable.Get(29728)));
+                        String Body = String.Concat(GARRERIAMain.SystemVars[Variables.SYS_COMPANY_NAME].ToString(), StringTable.Get(4915), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365709), Variables.MSG_BODYEMAIL1), strEmployeeName);
                         mailMessage.Body = Body;
 
                         if (attachAsMimePart)
                         {
                             bool rc = new Sys_SendMail(GARRERIAMain, strEmail,
-                                String.Concat(GARRERIAMain.ResourceManager.String(StringTable.Get(365775), Variables.YOURSALARYINTHEMONTH), reportPeriodDate.Month.ToString(StringTable.Get(29728))),
+                                String.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365775), Variables.YOURSALARYINTHEMONTH), reportPeriodDate.Month.ToString(StringTable.Get(29728))),
                                 Body).Send_MailKit(IntConstants.Get(171180) != 0);
                         }
                         else
@@ -753,7 +753,7 @@ namespace GARRERIA.HRMUI.PR
             {
                 return;
             }
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.String(StringTable.Get(364590), StringTable.Get(364679))) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(364590), StringTable.Get(364679))) == DialogResult.Yes)
             {
                 var obj = listReport.SelectedItem as TransactionOutputObject;
                 if (obj != null)
@@ -848,14 +848,14 @@ namespace GARRERIA.HRMUI.PR
                                         mailMessage.From = new MailAddress(strSenderEmail, GARRERIAMain.SystemVars[Variables.SYS_COMPANY_NAME].ToString());
                                         mailMessage.To.Add(new MailAddress(email, strEmployeeName));
 
-                                        mailMessage.Subject = String.Concat(GARRERIAMain.ResourceManager.String(StringTable.Get(365775), Variables.YOURSALARYINTHEMONTH), reportPeriodDate.Month.ToString(StringTable.Get(29728)));
-                                        String Body = String.Concat(GARRERIAMain.SystemVars[Variables.SYS_COMPANY_NAME].ToString(), StringTable.Get(4915), GARRERIAMain.ResourceManager.String(StringTable.Get(365709), Variables.MSG_BODYEMAIL1), strEmployeeName);
+                                        mailMessage.Subject = String.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365775), Variables.YOURSALARYINTHEMONTH), reportPeriodDate.Month.ToString(StringTable.Get(29728)));
+                                        String Body = String.Concat(GARRERIAMain.SystemVars[Variables.SYS_COMPANY_NAME].ToString(), StringTable.Get(4915), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365709), Variables.MSG_BODYEMAIL1), strEmployeeName);
                                         mailMessage.Body = Body;
 
                                         if (attachAsMimePart)
                                         {
                                             bool rc = new Sys_SendMail(GARRERIAMain, email,
-                                                String.Concat(GARRERIAMain.ResourceManager.String(StringTable.Get(365775), Variables.YOURSALARYINTHEMONTH), reportPeriodDate.Month.ToString(StringTable.Get(29728))),
+                                                String.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365775), Variables.YOURSALARYINTHEMONTH), reportPeriodDate.Month.ToString(StringTable.Get(29728))),
                                                 Body).Send_MailKit(attachPartPdf, IntConstants.Get(171296) != 0, IntConstants.Get(171300) != 0);
                                         }
                                         else
@@ -925,7 +925,7 @@ namespace GARRERIA.HRMUI.PR
 
                         if (strError.Length == 0)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.String(Variables.MSGCOMPLETESUCESS));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(Variables.MSGCOMPLETESUCESS));
                         }
                         else
                         {
@@ -934,7 +934,7 @@ namespace GARRERIA.HRMUI.PR
                             MailMessage reportMail = new MailMessage();
                             reportMail.From = new MailAddress(strSenderEmail, GARRERIAMain.SystemVars[Variables.SYS_COMPANY_NAME].ToString());
                             reportMail.To.Add(new MailAddress(strSenderEmail, GARRERIAMain.SystemVars[Variables.SYS_COMPANY_NAME].ToString()));
-                            reportMail.Subject = String.Concat(GARRERIAMain.ResourceManager.String(StringTable.Get(365775), Variables.YOURSALARYINTHEMONTH), reportPeriodDate.Month.ToString(StringTable.Get(29728)));
+                            reportMail.Subject = String.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365775), Variables.YOURSALARYINTHEMONTH), reportPeriodDate.Month.ToString(StringTable.Get(29728)));
                             reportMail.Body = String.Concat(new string[] { GARRERIAMain.SystemVars[Variables.SYS_COMPANY_NAME].ToString(), StringTable.Get(431156), Environment.NewLine, strError, Environment.NewLine, StringTable.Get(431133), strHost });
 
                             if (attachAsMimePart)
@@ -962,15 +962,15 @@ namespace GARRERIA.HRMUI.PR
                                 }
                             }
 
-                            GARRERIAMessageBox_Send_PayRoll_Info _f = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.String(Variables.YOUREMAILCOULDNOTBEDELIVERED, StringTable.Get(366461)), strError);
+                            GARRERIAMessageBox_Send_PayRoll_Info _f = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.GetLocalizedText(Variables.YOUREMAILCOULDNOTBEDELIVERED, StringTable.Get(366461)), strError);
                             DialogResult _r = _f.ShowDialog();
                         }
                         if (strHost.Length > 0)
-                            GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.String(Variables.PR_OTHER_INFO_PLEASE_CONTACT, Variables.INFOMATION), strHost));
+                            GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(Variables.PR_OTHER_INFO_PLEASE_CONTACT, Variables.INFOMATION), strHost));
                     }
                     catch (Exception ex)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.MsgManager.String(Variables.YOUREMAILCOULDNOTBEDELIVERED), strError));
+                        GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.MsgManager.Localize(Variables.YOUREMAILCOULDNOTBEDELIVERED), strError));
                         GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
                     }
                 }
@@ -990,9 +990,9 @@ namespace GARRERIA.HRMUI.PR
                     return;
                 }
                 WaitDialogForm fsave = null;
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.String(Variables.MESSAGESEXECUTEPAYROLL, StringTable.Get(364963))) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Variables.MESSAGESEXECUTEPAYROLL, StringTable.Get(364963))) == DialogResult.Yes)
                 {
-                    fsave = new WaitDialogForm(Variables.WAIT, GARRERIAMain.ResourceManager.String(Variables.PLEASEWAIT, Variables.WAITING), new System.Drawing.Size(300, 45));
+                    fsave = new WaitDialogForm(Variables.WAIT, GARRERIAMain.ResourceManager.GetLocalizedText(Variables.PLEASEWAIT, Variables.WAITING), new System.Drawing.Size(300, 45));
 
                     var obj = listReport.SelectedItem as TransactionOutputObject;
                     if (obj != null)
@@ -1071,7 +1071,7 @@ namespace GARRERIA.HRMUI.PR
                                             string tempfilename = Functions.GetTempFilePathWithExtension(".png");
                                             report.ExportToImage(tempfilename, System.Drawing.Imaging.ImageFormat.Png);
 
-                                            zalo_Oa.SendMsgZalo(zaloID, string.Concat(GARRERIAMain.ResourceManager.String(StringTable.Get(365775), Variables.YOURSALARYINTHEMONTH), reportPeriodDate.Month.ToString(StringTable.Get(29728))), tempfilename, null, RalsaTia.TransactionType.HR_PR);
+                                            zalo_Oa.SendMsgZalo(zaloID, string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365775), Variables.YOURSALARYINTHEMONTH), reportPeriodDate.Month.ToString(StringTable.Get(29728))), tempfilename, null, RalsaTia.TransactionType.HR_PR);
 
                                             row[HRMFields.ROW_INDICATE] = Convert.ToInt32(row[HRMFields.ROW_INDICATE]) + 1;
                                             row.EndEdit();
@@ -1132,15 +1132,15 @@ namespace GARRERIA.HRMUI.PR
 
                             if (strError.Length == 0)
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.String(Variables.MSGCOMPLETESUCESS));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(Variables.MSGCOMPLETESUCESS));
                             }
                             else
                             {
-                                GARRERIAMessageBox_Send_PayRoll_Info _f = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.String(Variables.YOUREMAILCOULDNOTBEDELIVERED, StringTable.Get(366461)), strError);
+                                GARRERIAMessageBox_Send_PayRoll_Info _f = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.GetLocalizedText(Variables.YOUREMAILCOULDNOTBEDELIVERED, StringTable.Get(366461)), strError);
                                 DialogResult _r = _f.ShowDialog();
                             }
                             if (strHost.Length > 0)
-                                GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.String(Variables.PR_OTHER_INFO_PLEASE_CONTACT, Variables.INFOMATION), strHost));
+                                GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(Variables.PR_OTHER_INFO_PLEASE_CONTACT, Variables.INFOMATION), strHost));
                         }
                         catch (Exception ex)
                         {
@@ -1149,7 +1149,7 @@ namespace GARRERIA.HRMUI.PR
                                 fsave.Hide();
                                 fsave.Dispose();
                             }
-                            GARRERIAMessageBox_Send_PayRoll_Info _f = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.String(Variables.YOUREMAILCOULDNOTBEDELIVERED, StringTable.Get(366461)), strError);
+                            GARRERIAMessageBox_Send_PayRoll_Info _f = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.GetLocalizedText(Variables.YOUREMAILCOULDNOTBEDELIVERED, StringTable.Get(366461)), strError);
                             DialogResult _r = _f.ShowDialog();
                             GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
                         }

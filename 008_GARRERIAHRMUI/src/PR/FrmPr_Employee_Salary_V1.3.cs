@@ -380,7 +380,7 @@ namespace GARRERIA.HRMUI.PR
                     return;
             }
 
-            waitDialog = new DevExpress.Utils.WaitDialogForm("Please wait - Cập nhật lương...", GARRERIAMain.ResourceManager.GetString("Lang_MsgAlarm", "Lang_PlsWaitting"), new Size(248, 48));
+            waitDialog = new DevExpress.Utils.WaitDialogForm("Please wait - Cập nhật lương...", GARRERIAMain.ResourceManager.GetLocalizedText("Lang_MsgAlarm", "Lang_PlsWaitting"), new Size(248, 48));
             try
             {
                 // Column config is saved before the base save. If either one throws, the catch

@@ -96,7 +96,7 @@ namespace GARRERIA.HRMUI.PR
                 // reloaded.
                 if (salaryBusiness.CheckLockSalaly())
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("HRM_PR_INFO_DATE_SALARY_LOCKED", "Dữ liệu lương đã được khóa! Không được phép thay đổi!"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("HRM_PR_INFO_DATE_SALARY_LOCKED", "Dữ liệu lương đã được khóa! Không được phép thay đổi!"));
                     return;
                 }
 

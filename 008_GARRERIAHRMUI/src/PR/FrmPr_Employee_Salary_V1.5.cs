@@ -42,7 +42,7 @@ namespace GARRERIA.HRMUI.PR
                 // instead of showing an error, so the warning check is simply skipped.
                 try
                 {
-                    isAppSalaryWarning = System.Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVarValue("AppSalaryWarning"));
+                    isAppSalaryWarning = System.Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("AppSalaryWarning"));
                 }
                 catch
                 {
@@ -93,7 +93,7 @@ namespace GARRERIA.HRMUI.PR
                                         strCaption, 
                                         "salary_value ",
                                         SalaryValue.ToString("N0"),
-                                        GARRERIAMain.ResourceManager.GetString("PR_FormPr_Salary_Warning", "Message01"),
+                                        GARRERIAMain.ResourceManager.GetLocalizedText("PR_FormPr_Salary_Warning", "Message01"),
                                         "\n",
                                         System.Convert.ToDecimal(item["RESULT_WARNING"]).ToString("N0")
                                     });
@@ -106,7 +106,7 @@ namespace GARRERIA.HRMUI.PR
                                         strCaption, 
                                         "salary_value ",
                                         SalaryValue.ToString("N0"),
-                                        GARRERIAMain.ResourceManager.GetString("PR_FormPr_Salary_Warning", "Message01"),
+                                        GARRERIAMain.ResourceManager.GetLocalizedText("PR_FormPr_Salary_Warning", "Message01"),
                                         "\n",
                                         System.Convert.ToDecimal(item["RESULT_WARNING"]).ToString("N0")
                                     });
@@ -123,7 +123,7 @@ namespace GARRERIA.HRMUI.PR
                                     text = string.Concat(new string[] { 
                                         strCaption, 
                                         "salary_value ",SalaryValue.ToString("N0"),
-                                        GARRERIAMain.ResourceManager.GetString("PR_FormPr_Salary_Warning", "Message02"),
+                                        GARRERIAMain.ResourceManager.GetLocalizedText("PR_FormPr_Salary_Warning", "Message02"),
                                         "\n",
                                         System.Convert.ToDecimal(item["LEVEL_WARNING"]).ToString("N0") });
                                 else
@@ -134,7 +134,7 @@ namespace GARRERIA.HRMUI.PR
                                         strCaption, 
                                         "salary_value ", 
                                         SalaryValue.ToString("N0"),
-                                        GARRERIAMain.ResourceManager.GetString("PR_FormPr_Salary_Warning", "Message02"),
+                                        GARRERIAMain.ResourceManager.GetLocalizedText("PR_FormPr_Salary_Warning", "Message02"),
                                         "\n",
                                         System.Convert.ToDecimal(item["LEVEL_WARNING"]).ToString("N0") });
                                 }
@@ -192,11 +192,11 @@ namespace GARRERIA.HRMUI.PR
                 bool isAppSalaryWarning = System.Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("SALARY_WARNING"));
                 if (isAppSalaryWarning)
                 {
-                    DialogResult resCutDataOrder = GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetString("HR_MSG_2943"));
+                    DialogResult resCutDataOrder = GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("HR_MSG_2943"));
                     if (resCutDataOrder == System.Windows.Forms.DialogResult.Yes)
                     {
                         int rowResult = salaryBusiness.TransferDataToACC(isAppSalaryWarning, keyFilter);
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString("HR_MSG_2138"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("HR_MSG_2138"));
                     }
                 }
             }
@@ -233,7 +233,7 @@ namespace GARRERIA.HRMUI.PR
                 // data.
                 if (salaryBusiness.CheckLockSalaly())
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("HR_MSG160", "HR_MSG164"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("HR_MSG160", "HR_MSG164"));
                     return;
                 }
                 else
@@ -242,7 +242,7 @@ namespace GARRERIA.HRMUI.PR
                     // discards them and continues, and Cancel aborts the whole recalculation.
                     if (salaryBusiness.HasChanged())
                     {
-                        DialogResult res = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetString("PR_FormPr_Employee_Salary", "Message02"));
+                        DialogResult res = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PR_FormPr_Employee_Salary", "Message02"));
                         if (res == System.Windows.Forms.DialogResult.Yes)
                         {
                             UpdateRecord();
@@ -253,7 +253,7 @@ namespace GARRERIA.HRMUI.PR
                         }
                     }
                 }
-                waitDialog = new WaitDialogForm("Click vào đây để đóng", GARRERIAMain.ResourceManager.GetString("PR_FormPr_Employee_Salary_V1", "Message03"), new Size(250, 40));
+                waitDialog = new WaitDialogForm("Click vào đây để đóng", GARRERIAMain.ResourceManager.GetLocalizedText("PR_FormPr_Employee_Salary_V1", "Message03"), new Size(250, 40));
                 Stopwatch stopWatch = new Stopwatch();
                 stopWatch.Start();
 
@@ -273,7 +273,7 @@ namespace GARRERIA.HRMUI.PR
                     // continues.
                     if (!salaryBusiness.GetValue_Insurance())
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("PR_FormPr_Warning_Complete_Process", "Error01"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PR_FormPr_Warning_Complete_Process", "Error01"));
                     }
                 }
                 // Columns are recalculated only after the timesheet and insurance values are in
@@ -296,11 +296,11 @@ namespace GARRERIA.HRMUI.PR
                 stopWatch.Stop();
                 if (message.Length > 0)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetString("HR_323_dt", "Message01"), "\n", message));
+                    GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("HR_323_dt", "Message01"), "\n", message));
                 }
                 else
                 {
-                    string doneMessage = GARRERIAMain.ResourceManager.GetString("HR_MSG_2138", "Message01");
+                    string doneMessage = GARRERIAMain.ResourceManager.GetLocalizedText("HR_MSG_2138", "Message01");
                     string separator = " - ";
                     TimeSpan elapsed = stopWatch.Elapsed;
                     ShowToolBarMSG(string.Concat(doneMessage, separator, elapsed.ToString(@"hh\:mm\:ss")));
@@ -317,7 +317,7 @@ namespace GARRERIA.HRMUI.PR
                 }
                 // The user first gets a generic failure notice, and then the exception is passed
                 // on for central handling.
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("HR_323_dt", "Message01"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("HR_323_dt", "Message01"));
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }

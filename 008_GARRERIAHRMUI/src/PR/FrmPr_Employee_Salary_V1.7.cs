@@ -43,7 +43,7 @@ namespace GARRERIA.HRMUI.PR
             {
                 if (salaryBusiness.CheckLockSalaly() == true)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FRMHRMCONFIG_VIE", "SALARYLOCK"), GARRERIAMain.ResourceManager.GetString("FRMHRMCONFIG_VIE", "CALCULATORSALARY"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FRMHRMCONFIG_VIE", "SALARYLOCK"), GARRERIAMain.ResourceManager.GetLocalizedText("FRMHRMCONFIG_VIE", "CALCULATORSALARY"));
                     return;
                 }
 
@@ -53,13 +53,13 @@ namespace GARRERIA.HRMUI.PR
                 // this screen.
                 if (Pr_Actual_WorkingDays.Check_Set_Actual_Working_Day(GARRERIAMain, tmpCompanyID, endDate, startDate) == false)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FRMSETTINGCLOSINGWORK_VIE", "MSGBOXSETACTUALDAY"), GARRERIAMain.ResourceManager.GetString("FRMHRMCONFIG_VIE", "CALCULATORSALARY"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FRMSETTINGCLOSINGWORK_VIE", "MSGBOXSETACTUALDAY"), GARRERIAMain.ResourceManager.GetLocalizedText("FRMHRMCONFIG_VIE", "CALCULATORSALARY"));
                     return;
                 }
 
                 // The wait dialog is created only after both checks pass, so the early returns
                 // above never leave a dialog open.
-                waitDialog = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.ResourceManager.GetString("FRMHRMCONFIG_VIE", "PLAESWAIT"), new System.Drawing.Size(200, 50));
+                waitDialog = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.ResourceManager.GetLocalizedText("FRMHRMCONFIG_VIE", "PLAESWAIT"), new System.Drawing.Size(200, 50));
 
                 stopWatch.Start();
                 salaryBusiness.Calc_TimeSheet(timeFilter);
@@ -72,7 +72,7 @@ namespace GARRERIA.HRMUI.PR
 
                 // The elapsed time is shown as hours:minutes:seconds.milliseconds, for example
                 // 0:01:05.250. The stopwatch covers only the two business calls.
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FRMHRMCONFIG_VIE", "CALCULATORSALARYSUCCESS"), GARRERIAMain.ResourceManager.GetString("FRMHRMCONFIG_VIE", "CALCULATORSALARY") + ": " + stopWatch.Elapsed.ToString(@"h\:mm\:ss\.fff"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FRMHRMCONFIG_VIE", "CALCULATORSALARYSUCCESS"), GARRERIAMain.ResourceManager.GetLocalizedText("FRMHRMCONFIG_VIE", "CALCULATORSALARY") + ": " + stopWatch.Elapsed.ToString(@"h\:mm\:ss\.fff"));
             }
             catch (Exception ex)
             {
@@ -82,7 +82,7 @@ namespace GARRERIA.HRMUI.PR
                 waitDialog.Dispose();
                 stopWatch.Stop();
 
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FRMHRMCONFIG_VIE", "CANCALCULATORSALARY"), GARRERIAMain.ResourceManager.GetString("FRMHRMCONFIG_VIE", "CALCULATORSALARY"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FRMHRMCONFIG_VIE", "CANCALCULATORSALARY"), GARRERIAMain.ResourceManager.GetLocalizedText("FRMHRMCONFIG_VIE", "CALCULATORSALARY"));
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }
@@ -290,7 +290,7 @@ namespace GARRERIA.HRMUI.PR
             {
                 if (salaryBusiness.CheckLockSalaly() == true)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FRMHRMCONFIG_VIE", "SALARYLOCK"), GARRERIAMain.ResourceManager.GetString("FRMHRMCONFIG_VIE", "CALCULATORSALARY"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FRMHRMCONFIG_VIE", "SALARYLOCK"), GARRERIAMain.ResourceManager.GetLocalizedText("FRMHRMCONFIG_VIE", "CALCULATORSALARY"));
                     return;
                 }
 
@@ -315,7 +315,7 @@ namespace GARRERIA.HRMUI.PR
                     decimal tmpDate_Work = frm.DAY_WORKS;
                     if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage("Messages", "Do_You_Want_To_Calc_Actual_Working_Day")) == DialogResult.Yes && salaryBusiness != null)
                     {
-                        waitDialog = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.ResourceManager.GetString("FRMHRMCONFIG_VIE", "PLAESWAIT"), new System.Drawing.Size(200, 50));
+                        waitDialog = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.ResourceManager.GetLocalizedText("FRMHRMCONFIG_VIE", "PLAESWAIT"), new System.Drawing.Size(200, 50));
                         try
                         {
                             Application.DoEvents();
@@ -329,12 +329,12 @@ namespace GARRERIA.HRMUI.PR
                         {
                             waitDialog.Hide();
                             waitDialog.Dispose();
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FRMHRMCONFIG_VIE", "CANCALCULATORSALARY"), GARRERIAMain.ResourceManager.GetString("FRMHRMCONFIG_VIE", "CALCULATORSALARY"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FRMHRMCONFIG_VIE", "CANCALCULATORSALARY"), GARRERIAMain.ResourceManager.GetLocalizedText("FRMHRMCONFIG_VIE", "CALCULATORSALARY"));
                             return;
                         }
                         waitDialog.Hide();
                         waitDialog.Dispose();
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FRMHRMCONFIG_VIE", "CALCULATORSALARYSUCCESS"), GARRERIAMain.ResourceManager.GetString("FRMHRMCONFIG_VIE", "CALCULATORSALARY"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FRMHRMCONFIG_VIE", "CALCULATORSALARYSUCCESS"), GARRERIAMain.ResourceManager.GetLocalizedText("FRMHRMCONFIG_VIE", "CALCULATORSALARY"));
                     }
                 }
             }

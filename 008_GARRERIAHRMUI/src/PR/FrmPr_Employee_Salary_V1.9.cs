@@ -38,7 +38,7 @@ namespace GARRERIA.HRMUI.PR
                 {
                     waitDialog.Hide();
                 }
-                waitDialog = new WaitDialogForm(StringTable.Get(60086), base.GARRERIAMain.ResourceManager.GetImage(StringTable.Get(197927), StringTable.Get(204153)), new Size(400, 70));
+                waitDialog = new WaitDialogForm(StringTable.Get(60086), base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(197927), StringTable.Get(204153)), new Size(400, 70));
                 // When a recalculation is requested and the period is locked, it returns before
                 // touching any column; the finally block still hides and disposes the dialog.
                 if (hasRecalculate && salaryBusiness.CheckLockSalaly())

@@ -95,7 +95,7 @@ namespace GARRERIA.HRMUI.PR
             string list_employee_id,
             string list_pr_key,
             DataTable tblEmployee
-            ) : base(ftsmain, null, ftsmain.ResourceManager.FormatMessage(SystemInfo.ReportID.PR.gds3018_Phieu_luong, typeData), false)
+            ) : base(ftsmain, null, ftsmain.ResourceManager.GetLocalizedText(SystemInfo.ReportID.PR.gds3018_Phieu_luong, typeData), false)
 
         {
             InitializeComponent();
@@ -168,8 +168,8 @@ namespace GARRERIA.HRMUI.PR
         private void InitGridPara()
         {
             listFieldPara = new List<FieldInfo>();
-            listFieldPara.Add(GARRERIAMain.FieldManager.Add("dataGirdPara", "Date", DbType.DateTime, false));
-            listFieldPara.Add(GARRERIAMain.FieldManager.Add("dataGirdPara", "No", DbType.Int32, false));
+            listFieldPara.Add(GARRERIAMain.FieldManager.GetFieldInfo("dataGirdPara", "Date", DbType.DateTime, false));
+            listFieldPara.Add(GARRERIAMain.FieldManager.GetFieldInfo("dataGirdPara", "No", DbType.Int32, false));
         }
 
 
@@ -323,7 +323,7 @@ namespace GARRERIA.HRMUI.PR
         /// </summary>
         private void cmdDataCheck_Click(object sender, EventArgs e)
         {
-            DialogResult resultQuestion = GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.FormatMessage(MessageInfo.Key.PR._1060_FROM_SALARY_TO_TIMELY, TimeValues.Period.TimeValuesBefore));
+            DialogResult resultQuestion = GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(MessageInfo.Key.PR._1060_FROM_SALARY_TO_TIMELY, TimeValues.Period.TimeValuesBefore));
             if (resultQuestion == DialogResult.No)
             {
                 return;
@@ -350,12 +350,12 @@ namespace GARRERIA.HRMUI.PR
                 bool bResult = BindDataReport(tblEmployee, true, listEmployee);
                 return;
             }
-            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.FormatMessage(MessageInfo.Key.PR._1066_NO_EMPLOYEE_TO_SEND));
+            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(MessageInfo.Key.PR._1066_NO_EMPLOYEE_TO_SEND));
         }
 
         private void cmdAllMail_Click(object sender, EventArgs e)
         {
-            DialogResult resultQuestion = GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.FormatMessage(MessageInfo.Key.PR._1061_FROM_PAYROLL_PRINT_SEND_MAIL_TO_STAFF, TimeValues.Period.TimeValuesAfter));
+            DialogResult resultQuestion = GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(MessageInfo.Key.PR._1061_FROM_PAYROLL_PRINT_SEND_MAIL_TO_STAFF, TimeValues.Period.TimeValuesAfter));
             if (resultQuestion == DialogResult.No)
             {
                 return;
@@ -364,7 +364,7 @@ namespace GARRERIA.HRMUI.PR
         }
         private void cmdAllZalo_Click(object sender, EventArgs e)
         {
-            DialogResult resultQuestion = GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.FormatMessage(MessageInfo.Key.PR._1062_FROM_PAYROLL_PRINT_SEND_ZALO_TO_STAFF, TimeValues.Period.TimeValuesAfter));
+            DialogResult resultQuestion = GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(MessageInfo.Key.PR._1062_FROM_PAYROLL_PRINT_SEND_ZALO_TO_STAFF, TimeValues.Period.TimeValuesAfter));
             if (resultQuestion == DialogResult.No)
             {
                 return;
@@ -405,7 +405,7 @@ namespace GARRERIA.HRMUI.PR
 
                 if (isEmail)
                 {
-                    DevExpress.Utils.WaitDialogForm dlg = new WaitDialogForm("Đang gửi phiếu lương đến nhân viên", GARRERIAMain.ResourceManager.FormatMessage(MessageInfo.Key.SYS._1991_PLEASE_WAIT, Functions.GetModuleTitle(GARRERIAMain, ModuleInfo.Key.HumanResources)), new Size(300, 50));
+                    DevExpress.Utils.WaitDialogForm dlg = new WaitDialogForm("Đang gửi phiếu lương đến nhân viên", GARRERIAMain.ResourceManager.GetLocalizedText(MessageInfo.Key.SYS._1991_PLEASE_WAIT, Functions.GetModuleTitle(GARRERIAMain, ModuleInfo.Key.HumanResources)), new Size(300, 50));
                     FrmTranPrint.TransactionOutputObject transactionOutput = listReport.SelectedItem as FrmTranPrint.TransactionOutputObject;
                     if (transactionOutput != null)
                     {
@@ -436,12 +436,12 @@ namespace GARRERIA.HRMUI.PR
                         failureCount = 0;
                         NoRest = 0;
                         string attachName = string.Empty;
-                        string namePrefix = GARRERIAMain.ResourceManager.FormatMessage(MessageInfo.Key.PR._1069_PAYSLIP);
-                        string nameMonth = GARRERIAMain.ResourceManager.FormatMessage(MessageInfo.Key.PR._1070_PAYSLIP_MONTH);
-                        string signature = GARRERIAMain.ResourceManager.FormatMessage(MessageInfo.Key.PR._1071_PAYSLIP_SIGNATURE);
-                        string attachNote = GARRERIAMain.ResourceManager.FormatMessage(MessageInfo.Key.PR._1072_PAYSLIP_ATTACHED);
+                        string namePrefix = GARRERIAMain.ResourceManager.GetString(MessageInfo.Key.PR._1069_PAYSLIP);
+                        string nameMonth = GARRERIAMain.ResourceManager.GetString(MessageInfo.Key.PR._1070_PAYSLIP_MONTH);
+                        string signature = GARRERIAMain.ResourceManager.GetString(MessageInfo.Key.PR._1071_PAYSLIP_SIGNATURE);
+                        string attachNote = GARRERIAMain.ResourceManager.GetString(MessageInfo.Key.PR._1072_PAYSLIP_ATTACHED);
                         string companyName = GARRERIAMain.SystemVars[SystemInfo.SysVars.CompanyName].ToString();
-                        string body_title = GARRERIAMain.ResourceManager.FormatMessage(MessageInfo.Key.PR._1065_STAFF_PAYROLL_FROM_TO_C_SPACE_DAY);
+                        string body_title = GARRERIAMain.ResourceManager.GetString(MessageInfo.Key.PR._1065_STAFF_PAYROLL_FROM_TO_C_SPACE_DAY);
                         string mailComment = string.Empty;
                         Pr_Employee_Salary_V1.GetCommentSendMailPayslip(GARRERIAMain, ref body_title, ref mailComment);
                         string Mail_Body = string.Empty;
@@ -662,12 +662,12 @@ namespace GARRERIA.HRMUI.PR
                             // An empty err means no employee failed in this run.
                             if (err.Length == 0)
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.FormatMessage(MessageInfo.Key.PASSBANK._1030_NOT_OBJECT_SEND_MAIL));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MessageInfo.Key.PASSBANK._1030_NOT_OBJECT_SEND_MAIL));
                             }
 
                             if (errDetail.Length > 0)
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.FormatMessage(MessageInfo.Key.SYS._1035_SEND_MAIL_ERROR), errDetail));
+                                GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetString(MessageInfo.Key.SYS._1035_SEND_MAIL_ERROR), errDetail));
                             }
                         }
                         catch (Exception ex)
@@ -679,7 +679,7 @@ namespace GARRERIA.HRMUI.PR
                             }
                             // Reached only when something outside a single employee's send throws.
                             // It shows the failures collected up to that point.
-                            GARRERIAMessageBox_Send_PayRoll_Info messageSend = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.FormatMessage(MessageInfo.Key.PR._1067_REPORT_BEFORE_SEND_PAYROLL), err);
+                            GARRERIAMessageBox_Send_PayRoll_Info messageSend = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.GetString(MessageInfo.Key.PR._1067_REPORT_BEFORE_SEND_PAYROLL), err);
                             DialogResult result = messageSend.ShowDialog();
                             GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
                         }
@@ -689,7 +689,7 @@ namespace GARRERIA.HRMUI.PR
                 }
                 else
                 {
-                    DevExpress.Utils.WaitDialogForm dlg = new WaitDialogForm("Đang gửi phiếu lương đến nhân viên", GARRERIAMain.ResourceManager.FormatMessage(MessageInfo.Key.SYS._1991_PLEASE_WAIT, Functions.GetModuleTitle(GARRERIAMain, ModuleInfo.Key.HumanResources)), new Size(300, 50));
+                    DevExpress.Utils.WaitDialogForm dlg = new WaitDialogForm("Đang gửi phiếu lương đến nhân viên", GARRERIAMain.ResourceManager.GetLocalizedText(MessageInfo.Key.SYS._1991_PLEASE_WAIT, Functions.GetModuleTitle(GARRERIAMain, ModuleInfo.Key.HumanResources)), new Size(300, 50));
                     FrmTranPrint.TransactionOutputObject transactionOutput = listReport.SelectedItem as FrmTranPrint.TransactionOutputObject;
                     if (transactionOutput != null)
                     {
@@ -757,7 +757,7 @@ namespace GARRERIA.HRMUI.PR
                                     string tempPathPng = Functions.GetTempFilePathWithExtension(Extensions.Png);
                                     ((XtraReport)report).ExportToImage(tempPathPng, System.Drawing.Imaging.ImageFormat.Png);
 
-                                    string message = GARRERIAMain.ResourceManager.FormatMessage(MessageInfo.Key.PR._1065_STAFF_PAYROLL_FROM_TO_C_SPACE_DAY);
+                                    string message = GARRERIAMain.ResourceManager.GetString(MessageInfo.Key.PR._1065_STAFF_PAYROLL_FROM_TO_C_SPACE_DAY);
                                     // The message text is the title followed by the month of the
                                     // period end.
                                     bizZalo.SendMsgZalo(body_employee_phone, string.Concat(message, reportPeriodDate.Month.ToString(LanguageKey.DateOnlyMode.OnlyMonth)), tempPathPng, null, RalsaTia.TransactionType.PR_MessagePayrollToEmployee);
@@ -819,16 +819,16 @@ namespace GARRERIA.HRMUI.PR
                             // The failure list is shown only when at least one employee failed.
                             if (err.Length == 0)
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.FormatMessage(MessageInfo.Key.PASSBANK._1030_NOT_OBJECT_SEND_MAIL));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MessageInfo.Key.PASSBANK._1030_NOT_OBJECT_SEND_MAIL));
                             }
                             else
                             {
-                                GARRERIAMessageBox_Send_PayRoll_Info messageSend = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.FormatMessage(MessageInfo.Key.PR._1067_REPORT_BEFORE_SEND_PAYROLL), err);
+                                GARRERIAMessageBox_Send_PayRoll_Info messageSend = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.GetString(MessageInfo.Key.PR._1067_REPORT_BEFORE_SEND_PAYROLL), err);
                                 DialogResult result = messageSend.ShowDialog();
                             }
                             if (errDetail.Length > 0)
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.FormatMessage(MessageInfo.Key.SYS._1035_SEND_MAIL_ERROR), errDetail));
+                                GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetString(MessageInfo.Key.SYS._1035_SEND_MAIL_ERROR), errDetail));
                             }
                         }
                         catch (Exception ex)
@@ -838,7 +838,7 @@ namespace GARRERIA.HRMUI.PR
                                 dlg.Hide();
                                 dlg.Dispose();
                             }
-                            GARRERIAMessageBox_Send_PayRoll_Info messageSend = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.FormatMessage(MessageInfo.Key.PR._1067_REPORT_BEFORE_SEND_PAYROLL), err);
+                            GARRERIAMessageBox_Send_PayRoll_Info messageSend = new GARRERIAMessageBox_Send_PayRoll_Info(GARRERIAMain, GARRERIAMain.ResourceManager.GetString(MessageInfo.Key.PR._1067_REPORT_BEFORE_SEND_PAYROLL), err);
                             DialogResult result = messageSend.ShowDialog();
                             GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
                         }

@@ -131,12 +131,12 @@ namespace GARRERIA.HRMUI.PR {
 			if (this.salaryYear.Is_lock) {
 
 				GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(
-				    this.GARRERIAMain.ResourceManager.GetString(
+				    this.GARRERIAMain.ResourceManager.GetLocalizedText(
 				        Resources.StringTable.Get(288710),
 				        Resources.StringTable.Get(288759)
 				    ));
 			} else {
-				this.waitDialog = new WaitDialogForm(Resources.StringTable.Get(60086), this.GARRERIAMain.ResourceManager.GetString(Resources.StringTable.Get(197927), Resources.StringTable.Get(204153)), new Size(Resources.IntConstants.Get(178972), Resources.IntConstants.Get(178976)));
+				this.waitDialog = new WaitDialogForm(Resources.StringTable.Get(60086), this.GARRERIAMain.ResourceManager.GetLocalizedText(Resources.StringTable.Get(197927), Resources.StringTable.Get(204153)), new Size(Resources.IntConstants.Get(178972), Resources.IntConstants.Get(178976)));
 
 				try {
 					// The formula configuration is saved before the salary data, and before any

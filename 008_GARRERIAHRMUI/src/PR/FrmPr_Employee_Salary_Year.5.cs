@@ -141,12 +141,12 @@ namespace GARRERIA.HRMUI.PR
                 // check lock
                 if (salaryYear.Is_lock == true)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetText(SalaryConst.PR_CALCULATOR, SalaryConst.Pr_Is_Lock));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(SalaryConst.PR_CALCULATOR, SalaryConst.Pr_Is_Lock));
                     return;
                 }
 
                 waitDialog = new WaitDialogForm(Public.MessageWaitingFormCaption,
-                    GARRERIAMain.ResourceManager.GetText(SalaryConst.WAIT_PLEASE, SalaryConst.WAIT_PLEASE_CONTENT), new Size(350, 38));
+                    GARRERIAMain.ResourceManager.GetLocalizedText(SalaryConst.WAIT_PLEASE, SalaryConst.WAIT_PLEASE_CONTENT), new Size(350, 38));
 
                 
 
@@ -171,9 +171,9 @@ namespace GARRERIA.HRMUI.PR
                     waitDialog.Dispose();
                 oStopwatch.Stop();
                 if (str_Em_Day_Off.Length > 0)
-                    GARRERIAMessageBox.ShowInfoMessage(string.Format(GARRERIAMain.ResourceManager.GetText(SalaryConst.PR_MESSAGE, SalaryConst.MESSAGE_NOT_EXIST), GARRERIAMain.ResourceManager.GetText(SalaryConst.MESSAGE_NOT_LIST, SalaryConst.MESSAGE_NOT_LIST_CONTENT), str_Em_Day_Off));
+                    GARRERIAMessageBox.ShowInfoMessage(string.Format(GARRERIAMain.ResourceManager.GetLocalizedText(SalaryConst.PR_MESSAGE, SalaryConst.MESSAGE_NOT_EXIST), GARRERIAMain.ResourceManager.GetLocalizedText(SalaryConst.MESSAGE_NOT_LIST, SalaryConst.MESSAGE_NOT_LIST_CONTENT), str_Em_Day_Off));
                 else
-                    GARRERIAMessageBox.ShowInfoMessage(string.Format(GARRERIAMain.ResourceManager.GetText(SalaryConst.PR_MESSAGE, SalaryConst.MESSAGE_TIMES_COMPLETE), oStopwatch.Elapsed.ToString(@"hh\:mm\:ss")));
+                    GARRERIAMessageBox.ShowInfoMessage(string.Format(GARRERIAMain.ResourceManager.GetLocalizedText(SalaryConst.PR_MESSAGE, SalaryConst.MESSAGE_TIMES_COMPLETE), oStopwatch.Elapsed.ToString(@"hh\:mm\:ss")));
             }
             catch (Exception ex)
             {
@@ -181,7 +181,7 @@ namespace GARRERIA.HRMUI.PR
                 // this handler uses whatever dialog was left from an earlier run.
                 waitDialog.Hide();
                 waitDialog.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetText(SalaryConst.PR_CALCULATOR, SalaryConst.PR_CALCULATOR_NOT_COMPLETE));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(SalaryConst.PR_CALCULATOR, SalaryConst.PR_CALCULATOR_NOT_COMPLETE));
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }
@@ -194,7 +194,7 @@ namespace GARRERIA.HRMUI.PR
                 // check lock
                 if (salaryYear.Is_lock == true)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetText(SalaryConst.PR_CALCULATOR, SalaryConst.Pr_Is_Lock));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(SalaryConst.PR_CALCULATOR, SalaryConst.Pr_Is_Lock));
                     return;
                 }
 
@@ -202,7 +202,7 @@ namespace GARRERIA.HRMUI.PR
                 // Check lại ngày công thực tế trước. Neu chua set bao dialogbox len.
                 if (!Pr_Actual_WorkingDays.Check_Set_Actual_Working_Day(GARRERIAMain, szActualWorkingDays, dayStart, dayEnd))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetText(SalaryConst.PR_CALCULATOR, SalaryConst.TEXT_ACTUALWORKINGDAY));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(SalaryConst.PR_CALCULATOR, SalaryConst.TEXT_ACTUALWORKINGDAY));
                     return;
                 }
 
@@ -229,7 +229,7 @@ namespace GARRERIA.HRMUI.PR
                 }
 
                 waitDialog = new WaitDialogForm(Public.MessageWaitingFormCaption,
-                    GARRERIAMain.ResourceManager.GetText(SalaryConst.WAIT_PLEASE, SalaryConst.WAIT_PLEASE_CONTENT), new Size(350, 38));
+                    GARRERIAMain.ResourceManager.GetLocalizedText(SalaryConst.WAIT_PLEASE, SalaryConst.WAIT_PLEASE_CONTENT), new Size(350, 38));
 
                 oStopwatch.Start();
                 // The type id may be empty here. Calc_TimeSheet receives it as is.
@@ -238,14 +238,14 @@ namespace GARRERIA.HRMUI.PR
                 waitDialog.Hide();
                 waitDialog.Dispose();
                 oStopwatch.Stop();
-                GARRERIAMessageBox.ShowInfoMessage(string.Format(GARRERIAMain.ResourceManager.GetText(SalaryConst.PR_MESSAGE, SalaryConst.MESSAGE_TIMES_COMPLETE), oStopwatch.Elapsed.ToString(@"hh\:mm\:ss")));
+                GARRERIAMessageBox.ShowInfoMessage(string.Format(GARRERIAMain.ResourceManager.GetLocalizedText(SalaryConst.PR_MESSAGE, SalaryConst.MESSAGE_TIMES_COMPLETE), oStopwatch.Elapsed.ToString(@"hh\:mm\:ss")));
             }
             catch (Exception ex)
             {
                 waitDialog.Hide();
                 waitDialog.Dispose();
                 oStopwatch.Stop();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetText(SalaryConst.PR_CALCULATOR, SalaryConst.PR_CALCULATOR_NOT_COMPLETE));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(SalaryConst.PR_CALCULATOR, SalaryConst.PR_CALCULATOR_NOT_COMPLETE));
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }
@@ -368,7 +368,7 @@ namespace GARRERIA.HRMUI.PR
                 // A locked period blocks create, calculate and tax reduction alike.
                 if (salaryYear.Is_lock == true)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetText(SalaryConst.PR_CALCULATOR, SalaryConst.Pr_Is_Lock));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(SalaryConst.PR_CALCULATOR, SalaryConst.Pr_Is_Lock));
                     return;
                 }
                 FrmPr_Employee_Reduce_Tax_EditList frmSalaryReduceTax = new FrmPr_Employee_Reduce_Tax_EditList(GARRERIAMain);
@@ -381,7 +381,7 @@ namespace GARRERIA.HRMUI.PR
                     {
                         if (frmSalaryReduceTax.TBLWORKING_DAYS.Rows.Count > 0)
                         {
-                            WaitDialogForm dlg = new WaitDialogForm(Public.MessageWaitingFormCaption, GARRERIAMain.ResourceManager.GetText(SalaryConst.WAIT_PLEASE, SalaryConst.WAIT_PLEASE_CONTENT), new Size(350, 38));
+                            WaitDialogForm dlg = new WaitDialogForm(Public.MessageWaitingFormCaption, GARRERIAMain.ResourceManager.GetLocalizedText(SalaryConst.WAIT_PLEASE, SalaryConst.WAIT_PLEASE_CONTENT), new Size(350, 38));
                             try
                             {
                                 // This lets the wait dialog paint before the long SetPIT call
@@ -396,12 +396,12 @@ namespace GARRERIA.HRMUI.PR
                             {
                                 dlg.Hide();
                                 dlg.Dispose();
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetText(SalaryConst.PR_CALCULATOR, SalaryConst.PR_CALCULATOR_NOT_COMPLETE));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(SalaryConst.PR_CALCULATOR, SalaryConst.PR_CALCULATOR_NOT_COMPLETE));
                                 return;
                             }
                             dlg.Hide();
                             dlg.Dispose();
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetText(SalaryConst.PR_MESSAGE, SalaryConst.PR_MESSAGE_COMPLETECALULATOR));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(SalaryConst.PR_MESSAGE, SalaryConst.PR_MESSAGE_COMPLETECALULATOR));
                         }
                     }
                 }

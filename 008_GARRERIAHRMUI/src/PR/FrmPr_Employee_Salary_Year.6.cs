@@ -60,12 +60,12 @@ namespace GARRERIA.HRMUI.PR
             // In a locked period, nothing is changed and no wait dialog is created.
             if (salaryYear.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("PR_Warning_Body", "PR_Warning_Lock_Body"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PR_Warning_Body", "PR_Warning_Lock_Body"));
                 return;
             }
             try
             {
-                waitDialog = new WaitDialogForm("Đang lấy thông tin...", GARRERIAMain.ResourceManager.GetString("PR_Wait_Body", "Vui lòng đợi giây lát"), new Size(200, 80));
+                waitDialog = new WaitDialogForm("Đang lấy thông tin...", GARRERIAMain.ResourceManager.GetLocalizedText("PR_Wait_Body", "Vui lòng đợi giây lát"), new Size(200, 80));
                 System.Diagnostics.Stopwatch objSW = new System.Diagnostics.Stopwatch();
                 objSW.Start();
                 DataRow drEmployee = null;
@@ -217,7 +217,7 @@ namespace GARRERIA.HRMUI.PR
                 objSW.Stop();
                 // Elapsed time covers the fill and the expression reload but not the message box
                 // itself.
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("PR_Success_Body", "Thao tác thành công") + " - Thời gian thực hiện: " + objSW.Elapsed.ToString(GARRERIADateConstant.GARRERIA_DF_HMS_STRING));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PR_Success_Body", "Thao tác thành công") + " - Thời gian thực hiện: " + objSW.Elapsed.ToString(GARRERIADateConstant.GARRERIA_DF_HMS_STRING));
             }
             catch (Exception exception)
             {
@@ -225,7 +225,7 @@ namespace GARRERIA.HRMUI.PR
                 // closed here.
                 waitDialog.Hide();
                 waitDialog.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("PR_Error_Body", "Có lỗi xảy ra trong quá trình xử lý"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PR_Error_Body", "Có lỗi xảy ra trong quá trình xử lý"));
                 GARRERIAMain.ExceptionManager.ProcessException(exception);
             }
         }
@@ -235,10 +235,10 @@ namespace GARRERIA.HRMUI.PR
             // A locked period refuses a recalculation as well.
             if (salaryYear.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("PR_Warning_Body", "PR_Warning_Lock_Body"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PR_Warning_Body", "PR_Warning_Lock_Body"));
                 return;
             }
-            waitDialog = new WaitDialogForm("Đang lấy thông tin...", GARRERIAMain.ResourceManager.GetString("PR_Wait_Body", "Vui lòng đợi giây lát"), new Size(200, 80));
+            waitDialog = new WaitDialogForm("Đang lấy thông tin...", GARRERIAMain.ResourceManager.GetLocalizedText("PR_Wait_Body", "Vui lòng đợi giây lát"), new Size(200, 80));
             System.Diagnostics.Stopwatch objSW = new System.Diagnostics.Stopwatch();
             try
             {
@@ -249,14 +249,14 @@ namespace GARRERIA.HRMUI.PR
                 waitDialog.Hide();
                 waitDialog.Dispose();
                 objSW.Stop();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("PR_Success_Body", "Thao tác thành công") + " - Thời gian thực hiện: " + objSW.Elapsed.ToString(GARRERIADateConstant.GARRERIA_DF_HMS_STRING));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PR_Success_Body", "Thao tác thành công") + " - Thời gian thực hiện: " + objSW.Elapsed.ToString(GARRERIADateConstant.GARRERIA_DF_HMS_STRING));
             }
             catch (Exception exception)
             {
                 waitDialog.Hide();
                 waitDialog.Dispose();
                 objSW.Stop();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("PR_Error_Body", "Có lỗi xảy ra trong quá trình xử lý") + ": " + exception.Message);
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PR_Error_Body", "Có lỗi xảy ra trong quá trình xử lý") + ": " + exception.Message);
             }
         }
 

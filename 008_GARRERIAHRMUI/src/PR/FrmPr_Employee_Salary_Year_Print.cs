@@ -138,11 +138,11 @@ namespace GARRERIA.HRMUI.PR
         private void cmdSendEmail_Click(object sender, EventArgs e)
         {
             // Check user want to send the E-mail.
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetString(MessageResourceSTD.Cm__SendMail)) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize(MessageResourceSTD.Cm__SendMail)) == DialogResult.Yes)
             {
                 // Display waiting form.
                 DevExpress.Utils.WaitDialogForm WaittingForm = new DevExpress.Utils.WaitDialogForm(MessageResourceSTD.Cm__SendMail,
-                           GARRERIAMain.ResourceManager.GetString(MessageResourceSTD.FrmSALARY_REMIND_MAIL, MessageResourceSTD.Cm__SendMail), new System.Drawing.Size(450, 45));
+                           GARRERIAMain.ResourceManager.GetLocalizedText(MessageResourceSTD.FrmSALARY_REMIND_MAIL, MessageResourceSTD.Cm__SendMail), new System.Drawing.Size(450, 45));
 
                 // Tìm File
                 TransactionOutputObject tranOutputObject = listReport.SelectedItem as TransactionOutputObject;
@@ -230,7 +230,7 @@ namespace GARRERIA.HRMUI.PR
                             {
                                 // The organization filter is built from the organization table
                                 // loaded into the same data set.
-                                GARRERIAMain.TableManager.LoadTable(dataSet, StD.TableName.DM_ORGANIZATION, StD.DM_Organization.KEY_FIELD, StD.DM_Organization.LOAD_CONDITION);
+                                GARRERIAMain.TableManager.LoadLocalizedTable(dataSet, StD.TableName.DM_ORGANIZATION, StD.DM_Organization.KEY_FIELD, StD.DM_Organization.LOAD_CONDITION);
                                 string organizationFilter = Base.Business.Dm_Organization.GetOrganizationFilter(GARRERIAMain, dataSet.Tables[StD.TableName.DM_ORGANIZATION]);
                                 query1 = query1 + StD.Substitute.ORG_CONDITION + organizationFilter.Replace(StD.Substitute.ORGANIZATION_FIELD, StD.Substitute.PR_ORGANIZATION_FIELD);
                             }
@@ -268,18 +268,18 @@ namespace GARRERIA.HRMUI.PR
                         // Display error messages.
                         if (status.Length == 0)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString(MessageResourceSTD.Cm__SendMailOK));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MessageResourceSTD.Cm__SendMailOK));
                         }
                         else
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(MessageResourceSTD.Cm__SendMailOKWithError, MessageResourceSTD.Cm__SendMailOKWithError) + status);
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(MessageResourceSTD.Cm__SendMailOKWithError, MessageResourceSTD.Cm__SendMailOKWithError) + status);
 
                         }
                         // notStatus holds the exception texts from failed sends and is shown in a
                         // separate message.
                         if (notStatus.Length > 0)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(MessageResourceSTD.Cm__NotSendMail, MessageResourceSTD.Cm__NotSendMail) + notStatus);
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(MessageResourceSTD.Cm__NotSendMail, MessageResourceSTD.Cm__NotSendMail) + notStatus);
                         }
                     }
                     catch (Exception ex)
@@ -292,7 +292,7 @@ namespace GARRERIA.HRMUI.PR
                         }
 
                         // Display error message.
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString(MessageResourceSTD.Cm__SendMailOKWithError));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MessageResourceSTD.Cm__SendMailOKWithError));
 
                         // Write log file
                         GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
@@ -391,8 +391,8 @@ namespace GARRERIA.HRMUI.PR
 
                             // The subject ends with the month of anyDate. With the period date
                             // built in the constructor, that month is always 12.
-                            objATH.Subject = GARRERIAMain.ResourceManager.GetString(MessageResourceSTD.FrmSALARY_REMIND_MAIL, MessageResourceSTD.FrmSALARY_REMIND_MAIL) + anyDate.Month.ToString(Constants.DEFAULT_CODE_FORMAT);
-                            objATH.Body = GARRERIAMain.SystemVars[SystemVariablesSTD.Email_Host].ToString() + Constants.NEW_LINE + GARRERIAMain.ResourceManager.GetString(MessageResourceSTD.FrmSALARY_SEND_MAIL2, MessageResourceSTD.FrmSALARY_SEND_MAIL2) + employee_name;
+                            objATH.Subject = GARRERIAMain.ResourceManager.GetLocalizedText(MessageResourceSTD.FrmSALARY_REMIND_MAIL, MessageResourceSTD.FrmSALARY_REMIND_MAIL) + anyDate.Month.ToString(Constants.DEFAULT_CODE_FORMAT);
+                            objATH.Body = GARRERIAMain.SystemVars[SystemVariablesSTD.Email_Host].ToString() + Constants.NEW_LINE + GARRERIAMain.ResourceManager.GetLocalizedText(MessageResourceSTD.FrmSALARY_SEND_MAIL2, MessageResourceSTD.FrmSALARY_SEND_MAIL2) + employee_name;
 
                             if (send_mail_exchange == true)
                             {

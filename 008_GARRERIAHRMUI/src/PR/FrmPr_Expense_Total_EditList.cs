@@ -234,10 +234,10 @@ namespace GARRERIA.HRMUI.PR
             // A locked period is never saved. The user gets a message and nothing is written.
             if(_mPr_Expense_Total.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(VariableName.DIC_COMMOM_MESSAGE, VariableName.DIC_COMMOM_MESSAGE_ERROR_LOCK));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(VariableName.DIC_COMMOM_MESSAGE, VariableName.DIC_COMMOM_MESSAGE_ERROR_LOCK));
                 return;
             }
-            DevExpress.Utils.WaitDialogForm w = new DevExpress.Utils.WaitDialogForm(Base.Constants.VariableName.DIC_COMMOM_MESSAGE_WAIT, GARRERIAMain.ResourceManager.GetString(VariableName.DIC_COMMOM_UPDATING, VariableName.DIC_COMMOM_UPDATING_DATA), new System.Drawing.Size(300, 150));
+            DevExpress.Utils.WaitDialogForm w = new DevExpress.Utils.WaitDialogForm(Base.Constants.VariableName.DIC_COMMOM_MESSAGE_WAIT, GARRERIAMain.ResourceManager.GetLocalizedText(VariableName.DIC_COMMOM_UPDATING, VariableName.DIC_COMMOM_UPDATING_DATA), new System.Drawing.Size(300, 150));
             var date_start = DateTime.Now;
             try
             {
@@ -390,13 +390,13 @@ namespace GARRERIA.HRMUI.PR
                 // combo since the last reload.
                 if(_mPr_Expense_Total.Is_lock)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(VariableName.DIC_COMMOM_MESSAGE, VariableName.DIC_COMMOM_MESSAGE_ERROR_LOCK));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(VariableName.DIC_COMMOM_MESSAGE, VariableName.DIC_COMMOM_MESSAGE_ERROR_LOCK));
                     return;
                 }
-                if(GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(VariableName.DIC_Pr_Expense_Total_List, VariableName.DIC_Pr_Expense_Total_List_overwrite)) == DialogResult.Yes)
+                if(GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(VariableName.DIC_Pr_Expense_Total_List, VariableName.DIC_Pr_Expense_Total_List_overwrite)) == DialogResult.Yes)
                 {
                     _mPr_Expense_Total.GetSalary_EV();
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(VariableName.DIC_Pr_Expense_Total_List_finish, VariableName.DIC_Pr_Expense_Total_List_finish_calc_opii_kpi));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(VariableName.DIC_Pr_Expense_Total_List_finish, VariableName.DIC_Pr_Expense_Total_List_finish_calc_opii_kpi));
                 }
             }
             catch (Exception ex)
@@ -413,13 +413,13 @@ namespace GARRERIA.HRMUI.PR
             {
                 if(_mPr_Expense_Total.Is_lock)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(VariableName.DIC_COMMOM_MESSAGE, VariableName.DIC_COMMOM_MESSAGE_ERROR_LOCK));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(VariableName.DIC_COMMOM_MESSAGE, VariableName.DIC_COMMOM_MESSAGE_ERROR_LOCK));
                     return;
                 }
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(VariableName.DIC_Pr_Expense_Total_List, VariableName.DIC_Pr_Expense_Total_List_overwrite)) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(VariableName.DIC_Pr_Expense_Total_List, VariableName.DIC_Pr_Expense_Total_List_overwrite)) == DialogResult.Yes)
                 {
                     _mPr_Expense_Total.GetSalary();
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(VariableName.DIC_Pr_Expense_Total_List_finish, VariableName.DIC_Pr_Expense_Total_List_finish_calc_opii_kpi));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(VariableName.DIC_Pr_Expense_Total_List_finish, VariableName.DIC_Pr_Expense_Total_List_finish_calc_opii_kpi));
                 }
             }
             catch (Exception ex)

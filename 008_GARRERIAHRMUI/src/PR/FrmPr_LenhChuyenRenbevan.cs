@@ -173,7 +173,7 @@ namespace GARRERIA.HRMUI.PR
                 this._dtbcbbank = this._ftsmain.DbMain.LoadDataTable(cmd, StringTable.Get(139902));
                 if ((this._dtbcbbank == null || this._dtbcbbank.Rows.Count == 0))
                 {
-                    throw new Exception(this._ftsmain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(StringTable.Get(157888), StringTable.Get(157923)));
+                    throw new Exception(this._ftsmain.ResourceManager.GetLocalizedText(StringTable.Get(157888), StringTable.Get(157923)));
                 }
                 this.fCCBanksOffice.Set(this._ftsmain, this._dtbcbbank, StringTable.Get(306217), StringTable.Get(306256), (ComboComType)IntConstants.Get(185520), (IntConstants.Get(185524) != default(int)));
                 // Defaults the office combo to the first returned row.
@@ -194,8 +194,8 @@ namespace GARRERIA.HRMUI.PR
             // Ds gets a copy, so filtering in this form leaves the shared organization table
             // untouched.
             this.Ds.Tables.Add(this._ftsmain.TablePr_Hr_Organization.Copy());
-            DataTable dtbtable = this._ftsmain.TableManager.c5809a4f5525d1fb43bcb353e334e50a4(this.Ds, StringTable.Get(80116));
-            DataTable dtdepartment = this._ftsmain.TableManager.c5809a4f5525d1fb43bcb353e334e50a4(this.Ds, StringTable.Get(80612));
+            DataTable dtbtable = this._ftsmain.TableManager.LoadOrganizationTable(this.Ds, StringTable.Get(80116));
+            DataTable dtdepartment = this._ftsmain.TableManager.LoadOrganizationTable(this.Ds, StringTable.Get(80612));
         }
 
         /// <summary>
@@ -251,7 +251,7 @@ namespace GARRERIA.HRMUI.PR
             // A bank account selection is required. Without one, nothing is printed.
             if (this.document_no.Length == 0)
             {
-                GARRERIAMessageBox.ShowErrorMessage(this._ftsmain.MsgManager.c14580022d4d210a9338f789d1db820d4(StringTable.Get(444835)));
+                GARRERIAMessageBox.ShowErrorMessage(this._ftsmain.MsgManager.Localize(StringTable.Get(444835)));
                 return;
             }
 
@@ -291,7 +291,7 @@ namespace GARRERIA.HRMUI.PR
             // combo spans more than one day.
             if (this.dayStart.CompareTo(this.dayEnd) == 0)
             {
-                GARRERIAMessageBox.ShowErrorMessage(this._ftsmain.MsgManager.c14580022d4d210a9338f789d1db820d4(StringTable.Get(444924)));
+                GARRERIAMessageBox.ShowErrorMessage(this._ftsmain.MsgManager.Localize(StringTable.Get(444924)));
                 return;
             }
 
@@ -335,7 +335,7 @@ namespace GARRERIA.HRMUI.PR
             }
 
             // Reached only when the period-choice mode is off and no person type is selected.
-            GARRERIAMessageBox.ShowErrorMessage(this._ftsmain.MsgManager.c14580022d4d210a9338f789d1db820d4(StringTable.Get(444965)));
+            GARRERIAMessageBox.ShowErrorMessage(this._ftsmain.MsgManager.Localize(StringTable.Get(444965)));
         }
 
         private void btnHoanThanh_Click(object sender, EventArgs e)

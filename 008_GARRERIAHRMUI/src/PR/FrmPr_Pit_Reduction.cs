@@ -361,7 +361,7 @@ namespace GARRERIA.HRMUI.PR
 
                         // The quotes inside the grade value are doubled before the value goes into
                         // the filter expression.
-                        DataTable dtDistrict = this.GARRERIAMain.TableManager.GetTableByKey(this.DataObject.DataSet, "DISTRICT", "JOB_TITLE_ID", string.Format("SALARY_GRADE = '{0}'", this.grid.GetValue(nrow, "SALARY_GRADE")?.ToString()?.Replace("'", "''")));
+                        DataTable dtDistrict = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataObject.DataSet, "DISTRICT", "JOB_TITLE_ID", string.Format("SALARY_GRADE = '{0}'", this.grid.GetValue(nrow, "SALARY_GRADE")?.ToString()?.Replace("'", "''")));
                         bool process5 = ProcessLookupColumn(gr, textbox, "DISTRICT", "", nrow, ncol, new string[] { "HR_JOB_TITLE_NAME" }, new string[] { "DISTRICT_ID" });
 
                         if (this.grid.GetValue(nrow, ncol) == currentValue)
@@ -378,7 +378,7 @@ namespace GARRERIA.HRMUI.PR
                         // This lookup only runs when SALARY_GRADE_NAME has a value.
                         if (this.grid.GetValue(nrow, "SALARY_GRADE_NAME").ToString().Trim() != string.Empty)
                         {
-                            DataTable dtJob = this.GARRERIAMain.TableManager.GetTableByKey(this.DataObject.DataSet, "COMMUNES", "JOB_TITLE_ID", string.Format("JOB_TITLE_ID = '{0}'", this.grid.GetValue(nrow, "SALARY_GRADE_NAME")?.ToString()?.Replace("'", "''")));
+                            DataTable dtJob = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataObject.DataSet, "COMMUNES", "JOB_TITLE_ID", string.Format("JOB_TITLE_ID = '{0}'", this.grid.GetValue(nrow, "SALARY_GRADE_NAME")?.ToString()?.Replace("'", "''")));
                             bool process6 = ProcessLookupColumn(gr, textbox, "COMMUNES", string.Empty, nrow, ncol, new string[] { "LABOUR_TYPE_ID" }, new string[] { "COMMUNES_ID" });
                         }
                         break;
@@ -481,9 +481,9 @@ namespace GARRERIA.HRMUI.PR
         public override void SetControls()
         {
             List<ItemCombobox> items = new List<ItemCombobox>();
-            items.Add(new ItemCombobox("BEFORE_THIS_MONTH", this.GARRERIAMain.ResourceManager.GetString("FRMPR_PIT_REDUCTION_BEFORE_THIS_MONTH", "All")));
-            items.Add(new ItemCombobox("THIS_MONTH", this.GARRERIAMain.ResourceManager.GetString("FRMPR_PIT_REDUCTION_THIS_MONTH", "In period")));
-            items.Add(new ItemCombobox("UNTIL_THIS_MONTH", this.GARRERIAMain.ResourceManager.GetString("FRMPR_PIT_REDUCTION_UNTIL_THIS_MONTH", "Up to period")));
+            items.Add(new ItemCombobox("BEFORE_THIS_MONTH", this.GARRERIAMain.ResourceManager.GetLocalizedText("FRMPR_PIT_REDUCTION_BEFORE_THIS_MONTH", "All")));
+            items.Add(new ItemCombobox("THIS_MONTH", this.GARRERIAMain.ResourceManager.GetLocalizedText("FRMPR_PIT_REDUCTION_THIS_MONTH", "In period")));
+            items.Add(new ItemCombobox("UNTIL_THIS_MONTH", this.GARRERIAMain.ResourceManager.GetLocalizedText("FRMPR_PIT_REDUCTION_UNTIL_THIS_MONTH", "Up to period")));
             this.fillWage_Month.Set(items, "ID", 0, 0);
         }
         #endregion

@@ -189,7 +189,7 @@ namespace GARRERIA.HRMUI.PR
         private void cmdSendMail_Click(object sender, EventArgs e)
         {
             _mywaitDialogInstance = null;
-            _mywaitDialogInstance = new WaitDialogForm(string.Format("GARRERIA {0} ", DevExpress.Utils.DefaultBoolean.True.ToString()), GARRERIAMain.ResourceManager.GARRERIAGetValue("PROGRESS_LOAD_LABEL", "WAIT_TEXT"), new System.Drawing.Size(250, 50));
+            _mywaitDialogInstance = new WaitDialogForm(string.Format("GARRERIA {0} ", DevExpress.Utils.DefaultBoolean.True.ToString()), GARRERIAMain.ResourceManager.GetLocalizedText("PROGRESS_LOAD_LABEL", "WAIT_TEXT"), new System.Drawing.Size(250, 50));
             Stopwatch stopWatch = new Stopwatch();
             try
             {
@@ -230,7 +230,7 @@ namespace GARRERIA.HRMUI.PR
                     _mywaitDialogInstance.Hide();
                     _mywaitDialogInstance.Dispose();
                     stopWatch.Stop();
-                    GARRERIAMessageBox.ShowInfoMessage(string.Format(GARRERIAMain.ResourceManager.GARRERIAGetValue("SEND_INFORM_COUNT_RECORD", "SEND_INFORM_TEXT"),
+                    GARRERIAMessageBox.ShowInfoMessage(string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("SEND_INFORM_COUNT_RECORD", "SEND_INFORM_TEXT"),
                         "All", stopWatch.Elapsed.ToString(@"hh\:mm\:ss")));
             }
             catch (System.Exception ex)

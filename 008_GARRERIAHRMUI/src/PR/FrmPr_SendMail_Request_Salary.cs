@@ -179,7 +179,7 @@ namespace GARRERIA.HRMUI.PR
             mail.IsBodyHtml = true;
             // The confirmation is asked once per recipient, because SendMail runs once per row;
             // answering No skips only that recipient.
-            if ((int)GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(PrSendMailResource._BeginSending, PrSendMailResource._titleMsg)) == (int)DialogResult.Yes)
+            if ((int)GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(PrSendMailResource._BeginSending, PrSendMailResource._titleMsg)) == (int)DialogResult.Yes)
             {
                 // add him/her in recipients
                 #region SengMail
@@ -225,7 +225,7 @@ namespace GARRERIA.HRMUI.PR
                 {
                     // With no stored attachment the error is shown but the mail is still sent,
                     // without attachments.
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(OfficeMenagementResouce.msgTranInException,
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(OfficeMenagementResouce.msgTranInException,
                         OfficeMenagementResouce.caption_table_attached_file));
 
                 }
@@ -404,7 +404,7 @@ namespace GARRERIA.HRMUI.PR
                             PRDefaultValue._DefaultSQLTimespan,
                             this.m_End_Date.ToString("dd/MM/yyyy")
                         });
-                        Row[HRSQLField.Comment] = GARRERIAMain.ResourceManager.GetString(PrRptResource._Daily_Employee_Leave_Time_Activity,
+                        Row[HRSQLField.Comment] = GARRERIAMain.ResourceManager.GetLocalizedText(PrRptResource._Daily_Employee_Leave_Time_Activity,
                         PrRptResource._A_Request_Salary);
                         Row.EndEdit();
                         file_attach.UpdateData();

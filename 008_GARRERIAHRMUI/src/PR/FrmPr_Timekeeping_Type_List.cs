@@ -196,7 +196,7 @@ namespace GARRERIA.HRMUI.PR
                 // Check_TimeKeeping_Type_Existing being true means the type is in use, so deletion
                 // goes ahead only if the user answers Yes. Any other answer leaves the record
                 // untouched.
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("PR", "Pr_Timekeeping_Type_Info_NotDel")) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PR", "Pr_Timekeeping_Type_Info_NotDel")) == DialogResult.Yes)
                 {
                     base.UpdateDeletedRecord(id);
                 }

@@ -54,8 +54,8 @@ namespace GARRERIA.HRMUI.PR
             InitializeComponent();
             SetCombo();
 
-            ColumnHeader header = lsv_TableList.Columns.Add(m_garreria.MsgManager.GetMessage(StringTable.Get(455654)), IntConstants.Get(190320));
-            ColumnHeader column = lsv_ColumnList.Columns.Add(m_garreria.MsgManager.GetMessage(StringTable.Get(455675)), IntConstants.Get(190324));
+            ColumnHeader header = lsv_TableList.Columns.Add(m_garreria.MsgManager.Localize(StringTable.Get(455654)), IntConstants.Get(190320));
+            ColumnHeader column = lsv_ColumnList.Columns.Add(m_garreria.MsgManager.Localize(StringTable.Get(455675)), IntConstants.Get(190324));
 
             memo_CONDITION.Memo.Enabled = IntConstants.Get(190328) != 0;
 
@@ -84,7 +84,7 @@ namespace GARRERIA.HRMUI.PR
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(m_garreria.MsgManager.GetMessage(StringTable.Get(454839)));
+                GARRERIAMessageBox.ShowErrorMessage(m_garreria.MsgManager.Localize(StringTable.Get(454839)));
             }
         }
 

@@ -48,8 +48,8 @@ namespace GARRERIA.HRMUI.PR
         {
             List<ItemCombobox> lstitem = new List<ItemCombobox>();
 
-            lstitem.Add(new ItemCombobox(GARRERIACombo.YES, GARRERIAMain.ResourceManager.GetString(GARRERIACombo.YES+"_GARRERIACombo", GARRERIAMain.Languagename)));
-            lstitem.Add(new ItemCombobox(GARRERIACombo.NO, GARRERIAMain.ResourceManager.GetString(GARRERIACombo.NO + "_GARRERIACombo", GARRERIAMain.Languagename)));            
+            lstitem.Add(new ItemCombobox(GARRERIACombo.YES, GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIACombo.YES+"_GARRERIACombo", GARRERIAMain.Languagename)));
+            lstitem.Add(new ItemCombobox(GARRERIACombo.NO, GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIACombo.NO + "_GARRERIACombo", GARRERIAMain.Languagename)));            
 
             garreriaComboCom_send.Set(lstitem);
         }
@@ -97,7 +97,7 @@ namespace GARRERIA.HRMUI.PR
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("GARRERIAMessageBox8_1", GARRERIAMain.Languagename));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIAMessageBox8_1", GARRERIAMain.Languagename));
                     }
                 }
             }

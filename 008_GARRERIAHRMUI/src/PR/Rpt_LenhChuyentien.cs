@@ -418,31 +418,31 @@ namespace GARRERIA.HRMUI.PR
         {
             GARRERIAMainBase main = base.GARRERIAMain;
             if (paraname == StringTable.Get(19123))
-                return main.SystemVars.GetSystemVars(StringTable.Get(19123)).ToString().Trim();
+                return main.SystemVars.GetSystemVar(StringTable.Get(19123)).ToString().Trim();
             if (paraname == StringTable.Get(82242))
-                return main.SystemVars.GetSystemVars(StringTable.Get(82242)).ToString().Trim();
+                return main.SystemVars.GetSystemVar(StringTable.Get(82242)).ToString().Trim();
             if (paraname == StringTable.Get(19148))
-                return main.SystemVars.GetSystemVars(StringTable.Get(19399)).ToString().Trim();
+                return main.SystemVars.GetSystemVar(StringTable.Get(19399)).ToString().Trim();
             if (paraname == StringTable.Get(19179))
-                return main.SystemVars.GetSystemVars(StringTable.Get(19414)).ToString().Trim();
+                return main.SystemVars.GetSystemVar(StringTable.Get(19414)).ToString().Trim();
             if (paraname == StringTable.Get(19206))
-                return main.SystemVars.GetSystemVars(StringTable.Get(19439)).ToString().Trim();
+                return main.SystemVars.GetSystemVar(StringTable.Get(19439)).ToString().Trim();
             if (paraname == StringTable.Get(19275))
-                return main.SystemVars.GetSystemVars(StringTable.Get(19446)).ToString().Trim();
+                return main.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim();
             if (paraname == StringTable.Get(329943))
             {
                 string[] parts = new string[IntConstants.Get(192472)];
-                parts[IntConstants.Get(192476)] = main.SystemVars.GetSystemVars(StringTable.Get(36343)).ToString().Trim();
+                parts[IntConstants.Get(192476)] = main.SystemVars.GetSystemVar(StringTable.Get(36343)).ToString().Trim();
                 parts[IntConstants.Get(192480)] = StringTable.Get(244480);
-                parts[IntConstants.Get(192484)] = main.MsgManager.GetMessage(StringTable.Get(19532));
+                parts[IntConstants.Get(192484)] = main.MsgManager.Localize(StringTable.Get(19532));
                 parts[IntConstants.Get(192488)] = StringTable.Get(4915);
                 parts[IntConstants.Get(192492)] = DateTime.Today.Day.ToString().PadLeft(IntConstants.Get(192496), (char)IntConstants.Get(192500));
                 parts[IntConstants.Get(192504)] = StringTable.Get(4915);
-                parts[IntConstants.Get(192508)] = main.MsgManager.GetMessage(StringTable.Get(19547));
+                parts[IntConstants.Get(192508)] = main.MsgManager.Localize(StringTable.Get(19547));
                 parts[IntConstants.Get(192512)] = StringTable.Get(4915);
                 parts[IntConstants.Get(192516)] = DateTime.Today.Month.ToString().PadLeft(IntConstants.Get(192520), (char)IntConstants.Get(192524));
                 parts[IntConstants.Get(192528)] = StringTable.Get(4915);
-                parts[IntConstants.Get(192532)] = main.MsgManager.GetMessage(StringTable.Get(19566));
+                parts[IntConstants.Get(192532)] = main.MsgManager.Localize(StringTable.Get(19566));
                 parts[IntConstants.Get(192536)] = StringTable.Get(4915);
                 parts[IntConstants.Get(192540)] = DateTime.Today.Year.ToString();
                 return string.Concat(parts);
@@ -450,7 +450,7 @@ namespace GARRERIA.HRMUI.PR
             if (paraname == StringTable.Get(329920))
             {
                 string[] parts = new string[IntConstants.Get(192544)];
-                parts[IntConstants.Get(192548)] = main.MsgManager.GetMessage(StringTable.Get(19547));
+                parts[IntConstants.Get(192548)] = main.MsgManager.Localize(StringTable.Get(19547));
                 parts[IntConstants.Get(192552)] = StringTable.Get(4915);
                 parts[IntConstants.Get(192556)] = reportOptionTwo.Month.ToString();
                 parts[IntConstants.Get(192560)] = StringTable.Get(93624);
@@ -460,7 +460,7 @@ namespace GARRERIA.HRMUI.PR
             if (paraname == StringTable.Get(500532))
                 return base.DataTable.Rows.Count.ToString();
             if (paraname == StringTable.Get(500478))
-                return new GARRERIAReadNumberVN().DocRenbevan(SumColumn(main.SystemVars.GetSystemVars(StringTable.Get(91096)).ToString().Trim()), StringTable.Get(500545), IntConstants.Get(192568)) ?? "";
+                return new GARRERIAReadNumberVN().DocRenbevan(SumColumn(main.SystemVars.GetSystemVar(StringTable.Get(91096)).ToString().Trim()), StringTable.Get(500545), IntConstants.Get(192568)) ?? "";
             if (paraname == StringTable.Get(500505))
                 return new GARRERIAReadNumberVN().DocRenbevan((decimal)base.DataTable.Rows.Count, StringTable.Get(500545), IntConstants.Get(192572)).Replace(StringTable.Get(500552), StringTable.Get(500561));
             return string.Empty;

@@ -370,12 +370,12 @@ namespace GARRERIA.HRMUI.PR
                 case Fields.type: return ((string)GARRERIAMain.SystemVars.ReportHolder[Fields.type]).Trim();
                 // Uses today's date, not the report dates. Day and month are padded to two digits,
                 // so day 5 of month 3 gives 05 and 03.
-                case Fields.date1: return GARRERIAMain.MsgManager.GetMessage(Executes.Datetime) + Strings.COLON + DateTime.Today.Day.ToString().PadLeft(Numeral.TWO, Characters.NUM_ZERO) +
-                                           Strings.COMMA + GARRERIAMain.MsgManager.GetMessage(Messages.Month) + DateTime.Today.Month.ToString().PadLeft(Numeral.TWO, Characters.NUM_ZERO) +
-                                            Strings.COMMA + GARRERIAMain.MsgManager.GetMessage(Messages.Year) + DateTime.Today.Year.ToString();
+                case Fields.date1: return GARRERIAMain.MsgManager.Localize(Executes.Datetime) + Strings.COLON + DateTime.Today.Day.ToString().PadLeft(Numeral.TWO, Characters.NUM_ZERO) +
+                                           Strings.COMMA + GARRERIAMain.MsgManager.Localize(Messages.Month) + DateTime.Today.Month.ToString().PadLeft(Numeral.TWO, Characters.NUM_ZERO) +
+                                            Strings.COMMA + GARRERIAMain.MsgManager.Localize(Messages.Year) + DateTime.Today.Year.ToString();
                 // The period comes from the base class's DayStart, not from the constructor dates.
                 // The month is not padded, so month 3 prints as 3.
-                case Fields.reportperiod: return GARRERIAMain.MsgManager.GetMessage(Messages.ReportPeriod) + Strings.COLON + base.ReportPeriod.DayStart.Month.ToString() + Strings.FORWARD_SLASH +
+                case Fields.reportperiod: return GARRERIAMain.MsgManager.Localize(Messages.ReportPeriod) + Strings.COLON + base.ReportPeriod.DayStart.Month.ToString() + Strings.FORWARD_SLASH +
                                                   base.ReportPeriod.DayStart.Year.ToString();
                 // Names without a case, including any listed by GetPrarameterList but not handled
                 // here, resolve to an empty string.

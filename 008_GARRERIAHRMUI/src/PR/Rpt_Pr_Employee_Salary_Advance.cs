@@ -86,9 +86,9 @@ namespace GARRERIA.HRMUI.PR
 				case @"Pr_Key":
 					return GARRERIAMain.SystemVars["Pr_Key"].ToString().Trim();
 				case @"RptTitlej":
-					return GARRERIAMain.MsgManager.GetMessage("Day") + " " + System.DateTime.Today.Day.ToString() + " "
-						+ GARRERIAMain.MsgManager.GetMessage("Month") + " " + System.DateTime.Today.Month.ToString() + " "
-						+ GARRERIAMain.MsgManager.GetMessage("Year") + " " + System.DateTime.Today.Year.ToString();
+					return GARRERIAMain.MsgManager.Localize("Day") + " " + System.DateTime.Today.Day.ToString() + " "
+						+ GARRERIAMain.MsgManager.Localize("Month") + " " + System.DateTime.Today.Month.ToString() + " "
+						+ GARRERIAMain.MsgManager.Localize("Year") + " " + System.DateTime.Today.Year.ToString();
 				case @"Position_Name":
 					return GARRERIAMain.SystemVars["Employee"].ToString().Trim();
 

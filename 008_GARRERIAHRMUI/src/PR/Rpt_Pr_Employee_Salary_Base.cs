@@ -151,7 +151,7 @@ namespace GARRERIA.HRMUI.PR
                                 // The non-empty remark is appended after the message key and a
                                 // colon, and the whole string goes through the message manager to
                                 // produce the note.
-                                dataRow["note"] = GARRERIAMain.MsgManager.Message(Common.GARRERIAString.Format("%PR_ERROR_EMPLOYEE_ID%:{0}", dataRow["remark"].ToString()));
+                                dataRow["note"] = GARRERIAMain.MsgManager.Localize(Common.GARRERIAString.Format("%PR_ERROR_EMPLOYEE_ID%:{0}", dataRow["remark"].ToString()));
                             }
                             dataRow.EndEdit();
                         }
@@ -227,13 +227,13 @@ namespace GARRERIA.HRMUI.PR
                 case "title":
                     return ((GARRERIAMain)GARRERIAMain).SystemVars["ad-person-profile"].ToString().Trim();
                 case "day":
-                    string[] strDay = { GARRERIAMain.MsgManager.Message("%common-day%"),
-                                GARRERIAMain.MsgManager.Message("%common-colon%"),
+                    string[] strDay = { GARRERIAMain.MsgManager.Localize("%common-day%"),
+                                GARRERIAMain.MsgManager.Localize("%common-colon%"),
                                 GARRERIA.Common.GARRERIAConvert.ToString(System.DateTime.Today.Day).PadLeft(2, '0')};
                     return Common.GARRERIAString.Concat(strDay);
                 case "month":
-                    string[] strMonth= { GARRERIAMain.MsgManager.Message("%common-month%"),
-                                GARRERIAMain.MsgManager.Message("%common-colon%"),
+                    string[] strMonth= { GARRERIAMain.MsgManager.Localize("%common-month%"),
+                                GARRERIAMain.MsgManager.Localize("%common-colon%"),
                                 GARRERIA.Common.GARRERIAConvert.ToString(System.DateTime.Today.Month).PadLeft(2, '0')};
                     return Common.GARRERIAString.Concat(strMonth);
                 case "year":

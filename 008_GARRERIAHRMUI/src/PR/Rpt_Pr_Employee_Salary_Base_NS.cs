@@ -135,7 +135,7 @@ namespace GARRERIA.HRMUI.PR {
                             // are left without a logo.
                             if (dr["employee_id"].ToString() != string.Empty) {
 
-                                dr["COMPANY_LOGO"] = GARRERIAMain.MsgManager.GetMessageResource("!/Report/Rpt_Pr_Employee_Salary_Base/" + dr["employee_id"].ToString());
+                                dr["COMPANY_LOGO"] = GARRERIAMain.MsgManager.Localize("!/Report/Rpt_Pr_Employee_Salary_Base/" + dr["employee_id"].ToString());
                             }
                             // This ends any pending edit on the row so the report sees the copied
                             // values.
@@ -232,11 +232,11 @@ namespace GARRERIA.HRMUI.PR {
                     string[] ar = new string[9];
                     ar[0] = ((object)this.GARRERIAMain.SystemVars[VariableName.WebAdress]).ToString().Trim();
                     ar[1] = " - ";
-                    ar[2] = this.GARRERIAMain.MsgManager.GetMessageResource("+Report.Email");
+                    ar[2] = this.GARRERIAMain.MsgManager.Localize("+Report.Email");
                     ar[3] = " ";
                     ar[4] = ((object)this.GARRERIAMain.SystemVars[VariableName.ReportEmail]).ToString().Trim();
                     ar[5] = " ";
-                    ar[6] = this.GARRERIAMain.MsgManager.GetMessageResource("+Report.Tel");
+                    ar[6] = this.GARRERIAMain.MsgManager.Localize("+Report.Tel");
                     ar[7] = " ";
                     ar[8] = ((object)this.GARRERIAMain.SystemVars[VariableName.ReportPhone]).ToString().Trim();
                     return string.Concat(ar);
@@ -246,11 +246,11 @@ namespace GARRERIA.HRMUI.PR {
                     string[] as1 = new string[9];
                     as1[0] = ((object)this.GARRERIAMain.SystemVars[VariableName.WebAdress]).ToString().Trim();
                     as1[1] = " - ";
-                    as1[2] = this.GARRERIAMain.MsgManager.GetMessageResource("+Report.Email");
+                    as1[2] = this.GARRERIAMain.MsgManager.Localize("+Report.Email");
                     as1[3] = " ";
                     as1[4] = ((object)this.GARRERIAMain.SystemVars[VariableName.ReportEmail2]).ToString().Trim();
                     as1[5] = " ";
-                    as1[6] = this.GARRERIAMain.MsgManager.GetMessageResource("+Report.Tel");
+                    as1[6] = this.GARRERIAMain.MsgManager.Localize("+Report.Tel");
                     as1[7] = " ";
                     as1[8] = ((object)this.GARRERIAMain.SystemVars[VariableName.ReportPhone2]).ToString().Trim();
                     return string.Concat(as1);
@@ -259,17 +259,17 @@ namespace GARRERIA.HRMUI.PR {
                     // is printed as is. The date is taken when the parameter is read, not the
                     // period date.
                     string[] ts = new string[11];
-                    ts[0] = this.GARRERIAMain.MsgManager.GetMessageResource("+Report.Date");
+                    ts[0] = this.GARRERIAMain.MsgManager.Localize("+Report.Date");
                     ts[1] = " ";
                     int num = DateTime.Today.Day;
                     ts[2] = num.ToString().PadLeft(2, '0');
                     ts[3] = " ";
-                    ts[4] = this.GARRERIAMain.MsgManager.GetMessageResource("+Report.Month");
+                    ts[4] = this.GARRERIAMain.MsgManager.Localize("+Report.Month");
                     ts[5] = " ";
                     num = DateTime.Today.Month;
                     ts[6] = num.ToString().PadLeft(2, '0');
                     ts[7] = " ";
-                    ts[8] = this.GARRERIAMain.MsgManager.GetMessageResource("+Report.Year");
+                    ts[8] = this.GARRERIAMain.MsgManager.Localize("+Report.Year");
                     ts[9] = " ";
                     num = DateTime.Today.Year;
                     ts[10] = num.ToString();
@@ -278,7 +278,7 @@ namespace GARRERIA.HRMUI.PR {
                 // start rather than today. Two spaces separate month and year.
                 case "Beginmonth":
                     string[] tu = new string[5];
-                    tu[0] = this.GARRERIAMain.MsgManager.GetMessageResource("+Report.Month");
+                    tu[0] = this.GARRERIAMain.MsgManager.Localize("+Report.Month");
                     tu[1] = " ";
                     num = this.ReportPeriod.DayStart.Month;
                     tu[2] = num.ToString();

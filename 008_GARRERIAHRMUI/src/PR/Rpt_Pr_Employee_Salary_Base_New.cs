@@ -320,7 +320,7 @@ namespace GARRERIA.HRMUI.PR
 
                                 if (row[StringTable.Get(3724)].ToString() != string.Empty)
                                 {
-                                    row[StringTable.Get(527139)] = GARRERIAMain.MsgManager.GetMessage(StringTable.Get(78485) + row[StringTable.Get(3724)].ToString());
+                                    row[StringTable.Get(527139)] = GARRERIAMain.MsgManager.Localize(StringTable.Get(78485) + row[StringTable.Get(3724)].ToString());
                                 }
                                 row.EndEdit();
                             }
@@ -497,7 +497,7 @@ namespace GARRERIA.HRMUI.PR
             string[] value = new string[4];
             if (dataSet.Tables.IndexOf(StringTable.Get(3119)) < 0)
             {
-                DataTable tempdt = this.GARRERIAMain.TableManager.AddTableToDataSet( dataSet, StringTable.Get(3119), StringTable.Get(570109), StringTable.Get(8117));
+                DataTable tempdt = this.GARRERIAMain.TableManager.LoadLocalizedTable( dataSet, StringTable.Get(3119), StringTable.Get(570109), StringTable.Get(8117));
 
             }
 
@@ -521,39 +521,39 @@ namespace GARRERIA.HRMUI.PR
         {
             if (paraname == StringTable.Get(82242))
             {
-                return GARRERIAMain.SystemVars.Get(StringTable.Get(82242)).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(82242)).ToString().Trim();
             }
             switch (paraname)
             {
                 case "COMPANY":
-                    return GARRERIAMain.SystemVars.Get("COMPANY").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY").ToString().Trim();
                 case "BRANCH":
-                    return GARRERIAMain.SystemVars.Get(StringTable.Get(19399)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19399)).ToString().Trim();
                 case "ADDRESSLINE1":
-                    return GARRERIAMain.SystemVars.Get(StringTable.Get(19414)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19414)).ToString().Trim();
                 case "ADDRESSLINE2":
-                    return GARRERIAMain.SystemVars.Get(StringTable.Get(19439)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19439)).ToString().Trim();
                 case "ADDRESSLINE3":
-                    return GARRERIAMain.SystemVars.Get(StringTable.Get(19446)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim();
                 case "REPORT_DATE":
                     string[] value = new string[13];
-                    value[0] = GARRERIAMain.SystemVars.Get(StringTable.Get(36343)).ToString().Trim();
+                    value[0] = GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36343)).ToString().Trim();
                     value[1] = StringTable.Get(244480);
-                    value[2] = GARRERIAMain.MsgManager.GetMessage(StringTable.Get(19532));
+                    value[2] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19532));
                     value[3] = StringTable.Get(4915);
                     value[4] = DateTime.Today.Day.ToString().PadLeft(2, '0');
                     value[5] = StringTable.Get(4915);
-                    value[6] = GARRERIAMain.MsgManager.GetMessage(StringTable.Get(19547));
+                    value[6] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19547));
                     value[7] = StringTable.Get(4915);
                     value[8] = DateTime.Today.Month.ToString().PadLeft(2, '0');
                     value[9] = StringTable.Get(4915);
-                    value[10] = GARRERIAMain.MsgManager.GetMessage(StringTable.Get(19566));
+                    value[10] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19566));
                     value[11] = StringTable.Get(4915);
                     value[12] = DateTime.Today.Year.ToString();
                     return string.Concat(value);
                 case "PAGE":
                     string[] value1 = new string[5];
-                    value1[0] = GARRERIAMain.MsgManager.GetMessage(StringTable.Get(19547));
+                    value1[0] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19547));
                     value1[1] = StringTable.Get(4915);
                     value1[2] = base.ReportPeriod.DayStart.Month.ToString();
                     value1[3] = StringTable.Get(93624);

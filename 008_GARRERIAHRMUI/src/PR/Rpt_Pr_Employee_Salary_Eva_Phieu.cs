@@ -148,22 +148,22 @@ namespace GARRERIA.HRMUI.PR
                     string[] ss = new string[13];
                     ss[0] = GARRERIAMain.SystemVars["CompanyName"].ToString().Trim();
                     ss[1] = ",";
-                    ss[2] = GARRERIAMain.MsgManager.StripMessage("H_NGAY");
+                    ss[2] = GARRERIAMain.MsgManager.Localize("H_NGAY");
                     ss[3] = " ";
                     ss[4] = System.DateTime.Today.Day.ToString().PadLeft(2,'0');
                     ss[5] = " ";
-                    ss[6] = GARRERIAMain.MsgManager.StripMessage("H_THANG");
+                    ss[6] = GARRERIAMain.MsgManager.Localize("H_THANG");
                     ss[7] = " ";
                     ss[8] = System.DateTime.Today.Month.ToString().PadLeft(2,'0');
                     ss[9] = " ";
-                    ss[10] = GARRERIAMain.MsgManager.StripMessage("H_NAM");
+                    ss[10] = GARRERIAMain.MsgManager.Localize("H_NAM");
                     ss[11] = " ";
                     ss[12] = System.DateTime.Today.Year.ToString();
                     return string.Concat(ss);
                 // Uses the report period start as month/year with no padding, for example 3/2024.
                 case "p_date_02":
                     string[] ss1 = new string[5];
-                    ss1[0] = GARRERIAMain.MsgManager.StripMessage("H_THANG");
+                    ss1[0] = GARRERIAMain.MsgManager.Localize("H_THANG");
                     ss1[1] = " ";
                     ss1[2] = this.ReportPeriod.DayStart.Month.ToString();
                     ss1[3] = "/";

@@ -247,13 +247,13 @@ namespace GARRERIA.HRMUI.PR
                     arr[0] = this.GARRERIAMain.SystemVars["SignDate"].ToString().Trim();
                     arr[1] = " ";
 
-                    arr[2] = this.GARRERIAMain.MsgManager.GetMessage(PublicConstant.MSG_DAY); // Ngày
+                    arr[2] = this.GARRERIAMain.MsgManager.Localize(PublicConstant.MSG_DAY); // Ngày
                     arr[3] = " ";
 
                     arr[4] = DateTime.Today.Day.ToString().PadLeft(2, '0');
                     arr[5] = " ";
 
-                    arr[6] = this.GARRERIAMain.MsgManager.GetMessage(PublicConstant.MSG_MONTH); // Tháng
+                    arr[6] = this.GARRERIAMain.MsgManager.Localize(PublicConstant.MSG_MONTH); // Tháng
                     arr[7] = " ";
 
                     arr[8] = DateTime.Today.Month.ToString().PadLeft(2, '0');
@@ -267,7 +267,7 @@ namespace GARRERIA.HRMUI.PR
                     // Builds the period header as the label followed by the start month and year,
                     // such as "3-2024", with no padding on the month.
                     string[] arr2 = new string[5];
-                    arr2[0] = this.GARRERIAMain.MsgManager.GetMessage(PublicConstant.MSG_YEAR_INT);
+                    arr2[0] = this.GARRERIAMain.MsgManager.Localize(PublicConstant.MSG_YEAR_INT);
                     arr2[1] = " ";
                     arr2[2] = ReportPeriod.DayStart.Month.ToString();
                     arr2[3] = "-";

@@ -180,15 +180,15 @@ namespace GARRERIA.HRMUI.PR
 					string [] rtday=
 						new string[13]
 						{	GARRERIAMain.SystemVars["CompanyAddress"].ToString().Trim(),",",
-							GARRERIAMain.MsgManager.GetMsg("W00606"),
+							GARRERIAMain.MsgManager.Localize("W00606"),
 							StringTable.Get(4915),
 							DateTime.Today.Day.ToString().PadLeft(2,'0'),
 							StringTable.Get(4915),
-							GARRERIAMain.MsgManager.GetMsg("W00219"),
+							GARRERIAMain.MsgManager.Localize("W00219"),
 							StringTable.Get(4915),
 							DateTime.Today.Month.ToString().PadLeft(2,'0'),
 							StringTable.Get(4915),
-							GARRERIAMain.MsgManager.GetMsg(StringTable.Get(19566)),
+							GARRERIAMain.MsgManager.Localize(StringTable.Get(19566)),
 							StringTable.Get(4915),
 							DateTime.Today.Year.ToString()
 						};
@@ -198,7 +198,7 @@ namespace GARRERIA.HRMUI.PR
 				case "Year":
 					string [] rt=
 						new string[5]
-						{GARRERIAMain.MsgManager.GetMsg("W00219"),
+						{GARRERIAMain.MsgManager.Localize("W00219"),
 							StringTable.Get(4915),
 							base.ReportPeriod.DayStart.Month.ToString(),
 							"/",

@@ -114,14 +114,14 @@ namespace GARRERIA.HRMUI.PR
                 // long.Parse throws, so the constructor fails. Invariant culture keeps the parsing
                 // independent of regional settings.
                 long ownerOrgId = long.Parse(_type.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture);
-                DataTable tbEmployee = GARRERIAMain.TableManager.GetTable(_ds_employee, "HRM_EMPLOYEE", "BARCODE", string.Format(CultureInfo.InvariantCulture, @"ID IN (SELECT EMPLOYEE_ID FROM HRM_EMPLOYEE WHERE IS_ENABLED = 1 AND OWNER_ORG_ID = {0})", ownerOrgId));
+                DataTable tbEmployee = GARRERIAMain.TableManager.LoadLocalizedTable(_ds_employee, "HRM_EMPLOYEE", "BARCODE", string.Format(CultureInfo.InvariantCulture, @"ID IN (SELECT EMPLOYEE_ID FROM HRM_EMPLOYEE WHERE IS_ENABLED = 1 AND OWNER_ORG_ID = {0})", ownerOrgId));
             }
 
             if (_ds.Tables.IndexOf("HRM_EMPLOYEE2") < 0)
             {
                 // The status row is chosen by the logged-in user's employee id, not by the
                 // employee name passed to the constructor.
-                DataTable tbEmployee = GARRERIAMain.TableManager.GetTable(_ds_employee, "HRM_EMPLOYEE2",
+                DataTable tbEmployee = GARRERIAMain.TableManager.LoadLocalizedTable(_ds_employee, "HRM_EMPLOYEE2",
                        "STATUS", string.Format("ID = {0}", GARRERIAMain.UserInfo.EmployeeId));
             }
         }
@@ -154,19 +154,19 @@ namespace GARRERIA.HRMUI.PR
                 case "rtb_title":
                     // Month and year come from the report period's start day without zero padding,
                     // e.g. March 2024 gives "3/2024".
-                    return GARRERIAMain.MsgManager.GetMessage("Vá» viá»‡c Ä‘iá»u chá»‰nh má»©c lÆ°Æ¡ng") + " " + ReportPeriod.DayStart.Month.ToString() + "/" + ReportPeriod.DayStart.Year.ToString();
+                    return GARRERIAMain.MsgManager.Localize("Vá» viá»‡c Ä‘iá»u chá»‰nh má»©c lÆ°Æ¡ng") + " " + ReportPeriod.DayStart.Month.ToString() + "/" + ReportPeriod.DayStart.Year.ToString();
                 case "sys_start_date":
-                    return GARRERIAMain.SystemVars.Get("sys_start_date").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("sys_start_date").ToString().Trim();
                 case "txt_employee_name":
-                    return GARRERIAMain.SystemVars.Get("txt_employee_name").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("txt_employee_name").ToString().Trim();
                 case "lb_position":
-                    return GARRERIAMain.SystemVars.Get("EMP_POSITION_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("EMP_POSITION_NAME").ToString().Trim();
                 case "lb_department":
-                    return GARRERIAMain.SystemVars.Get("ORG_ORGUNIT_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("ORG_ORGUNIT_NAME").ToString().Trim();
                 case "txt_nations":
-                    return GARRERIAMain.SystemVars.Get("NATION_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("NATION_NAME").ToString().Trim();
                 case "txt_extra":
-                    return GARRERIAMain.SystemVars.Get("EXTRA_INFO").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("EXTRA_INFO").ToString().Trim();
                 // Unknown parameter names yield an empty string rather than an error.
                 default:
                     return "";

@@ -126,19 +126,19 @@ namespace GARRERIA.HRMUI.PR
                 // Every column added here gets a default: empty text for the marker and account
                 // columns, and a numeric default for the amount. New rows therefore never hold
                 // null in them, and the empty-marker checks below depend on that.
-                DataColumn dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(373245), StringTable.Get(373278)), System.Type.GetType(StringTable.Get(207441)));
+                DataColumn dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(373245), StringTable.Get(373278)), System.Type.GetType(StringTable.Get(207441)));
                 dal.DefaultValue = "";
                 dt.Columns.Add(dal);
-                dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(373289), StringTable.Get(373324)), System.Type.GetType(StringTable.Get(207441)));
+                dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(373289), StringTable.Get(373324)), System.Type.GetType(StringTable.Get(207441)));
                 dal.DefaultValue = "";
                 dt.Columns.Add(dal);
-                dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(373337), StringTable.Get(373337)), System.Type.GetType(StringTable.Get(207441)));
+                dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(373337), StringTable.Get(373337)), System.Type.GetType(StringTable.Get(207441)));
                 dal.DefaultValue = "";
                 dt.Columns.Add(dal);
-                dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(373370), StringTable.Get(373370)), System.Type.GetType(StringTable.Get(207441)));
+                dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(373370), StringTable.Get(373370)), System.Type.GetType(StringTable.Get(207441)));
                 dal.DefaultValue = "";
                 dt.Columns.Add(dal);
-                dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(373407), StringTable.Get(373466)), System.Type.GetType(StringTable.Get(207499)));
+                dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(373407), StringTable.Get(373466)), System.Type.GetType(StringTable.Get(207499)));
                 dal.DefaultValue = IntConstants.Get(114864);
                 dt.Columns.Add(dal);
                 #endregion
@@ -201,16 +201,16 @@ namespace GARRERIA.HRMUI.PR
                 {
                     // ResourceManager.GetString here takes a key plus a default, so the column
                     // names still resolve when no localized entry exists.
-                    string SalaryAmount = base.GARRERIAMain.ResourceManager.GetString(Rpt_Salary_Employee_Accounting_Template.TEMP_SALARY_ACC_SA_FRINGES + StringTable.Get(373558), StringTable.Get(203535));
-                    string RecievePayAmount = base.GARRERIAMain.ResourceManager.GetString(Rpt_Salary_Employee_Accounting_Template.TEMP_SALARY_ACC_SA_FRINGES + StringTable.Get(373573), StringTable.Get(203550));
-                    string SocialContribution = base.GARRERIAMain.ResourceManager.GetString(Rpt_Salary_Employee_Accounting_Template.TEMP_SALARY_ACC_SA_FRINGES + StringTable.Get(373598), StringTable.Get(203565));
-                    string AccountT = base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(373627), StringTable.Get(315937));
-                    string CreditAccount = base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(373678), StringTable.Get(373731));
-                    string PayDate = base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(373746), StringTable.Get(373803));
+                    string SalaryAmount = base.GARRERIAMain.ResourceManager.GetLocalizedText(Rpt_Salary_Employee_Accounting_Template.TEMP_SALARY_ACC_SA_FRINGES + StringTable.Get(373558), StringTable.Get(203535));
+                    string RecievePayAmount = base.GARRERIAMain.ResourceManager.GetLocalizedText(Rpt_Salary_Employee_Accounting_Template.TEMP_SALARY_ACC_SA_FRINGES + StringTable.Get(373573), StringTable.Get(203550));
+                    string SocialContribution = base.GARRERIAMain.ResourceManager.GetLocalizedText(Rpt_Salary_Employee_Accounting_Template.TEMP_SALARY_ACC_SA_FRINGES + StringTable.Get(373598), StringTable.Get(203565));
+                    string AccountT = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(373627), StringTable.Get(315937));
+                    string CreditAccount = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(373678), StringTable.Get(373731));
+                    string PayDate = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(373746), StringTable.Get(373803));
 
                     // This column exists only for this template. Both the debit and credit passes
                     // fill it.
-                    DataColumn col = new DataColumn(base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(373822), StringTable.Get(373822)), System.Type.GetType(StringTable.Get(207441)));
+                    DataColumn col = new DataColumn(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(373822), StringTable.Get(373822)), System.Type.GetType(StringTable.Get(207441)));
                     col.DefaultValue = "";
                     dt.Columns.Add(col);
 
@@ -302,22 +302,22 @@ namespace GARRERIA.HRMUI.PR
                     // This table gets the same column names as the main table so that ImportRow,
                     // which matches columns by name, carries the marker, account and amount values
                     // across. A column missing here would be dropped on import.
-                    dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(373245), StringTable.Get(373278)), System.Type.GetType(StringTable.Get(207441)));
+                    dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(373245), StringTable.Get(373278)), System.Type.GetType(StringTable.Get(207441)));
                     dal.DefaultValue = "";
                     this.m_dsDataSource.Tables[StringTable.Get(373847)].Columns.Add(dal);
-                    dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(373289), StringTable.Get(373324)), System.Type.GetType(StringTable.Get(207441)));
+                    dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(373289), StringTable.Get(373324)), System.Type.GetType(StringTable.Get(207441)));
                     dal.DefaultValue = "";
                     this.m_dsDataSource.Tables[StringTable.Get(373847)].Columns.Add(dal);
-                    dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(373337), StringTable.Get(373337)), System.Type.GetType(StringTable.Get(207441)));
+                    dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(373337), StringTable.Get(373337)), System.Type.GetType(StringTable.Get(207441)));
                     dal.DefaultValue = "";
                     this.m_dsDataSource.Tables[StringTable.Get(373847)].Columns.Add(dal);
-                    dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(373370), StringTable.Get(373370)), System.Type.GetType(StringTable.Get(207441)));
+                    dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(373370), StringTable.Get(373370)), System.Type.GetType(StringTable.Get(207441)));
                     dal.DefaultValue = "";
                     this.m_dsDataSource.Tables[StringTable.Get(373847)].Columns.Add(dal);
-                    dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(373407), StringTable.Get(373466)), System.Type.GetType(StringTable.Get(207499)));
+                    dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(373407), StringTable.Get(373466)), System.Type.GetType(StringTable.Get(207499)));
                     dal.DefaultValue = IntConstants.Get(115016);
                     this.m_dsDataSource.Tables[StringTable.Get(373847)].Columns.Add(dal);
-                    dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(373822), StringTable.Get(373822)), System.Type.GetType(StringTable.Get(207441)));
+                    dal = new DataColumn(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(373822), StringTable.Get(373822)), System.Type.GetType(StringTable.Get(207441)));
                     dal.DefaultValue = "";
                     this.m_dsDataSource.Tables[StringTable.Get(373847)].Columns.Add(dal);
 
@@ -380,46 +380,46 @@ namespace GARRERIA.HRMUI.PR
         {
             if (paraname == StringTable.Get(19123))
             {
-                return this.GARRERIAMain.SystemVars.GetValue(StringTable.Get(19123)).ToString().Trim();
+                return this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19123)).ToString().Trim();
             }
             if (paraname == StringTable.Get(82242))
             {
-                return this.GARRERIAMain.SystemVars.GetValue(StringTable.Get(82242)).ToString().Trim();
+                return this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(82242)).ToString().Trim();
             }
             if (paraname == StringTable.Get(19148))
             {
-                return this.GARRERIAMain.SystemVars.GetValue(StringTable.Get(19399)).ToString().Trim();
+                return this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19399)).ToString().Trim();
             }
             if (paraname == StringTable.Get(19179))
             {
-                return this.GARRERIAMain.SystemVars.GetValue(StringTable.Get(19414)).ToString().Trim();
+                return this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19414)).ToString().Trim();
             }
             if (paraname == StringTable.Get(19206))
             {
-                return this.GARRERIAMain.SystemVars.GetValue(StringTable.Get(19439)).ToString().Trim();
+                return this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19439)).ToString().Trim();
             }
             if (paraname == StringTable.Get(19275))
             {
-                return this.GARRERIAMain.SystemVars.GetValue(StringTable.Get(19446)).ToString().Trim();
+                return this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim();
             }
             if (paraname == StringTable.Get(329943))
             {
                 // The print date is built from today's date together with localized labels and
                 // separators, then joined with no extra spacing.
                 string[] parts = new string[IntConstants.Get(115044)];
-                parts[IntConstants.Get(115048)] = this.GARRERIAMain.SystemVars.GetValue(StringTable.Get(36343)).ToString().Trim();
+                parts[IntConstants.Get(115048)] = this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36343)).ToString().Trim();
                 parts[IntConstants.Get(115052)] = StringTable.Get(244480);
-                parts[IntConstants.Get(115056)] = this.GARRERIAMain.MsgManager.GetMessage(StringTable.Get(19532));
+                parts[IntConstants.Get(115056)] = this.GARRERIAMain.MsgManager.Localize(StringTable.Get(19532));
                 parts[IntConstants.Get(115060)] = StringTable.Get(4915);
                 // The day and month are left-padded to a fixed width so the printed date keeps a
                 // steady layout.
                 parts[IntConstants.Get(115064)] = DateTime.Today.Day.ToString().PadLeft(IntConstants.Get(115068), (char)IntConstants.Get(115072));
                 parts[IntConstants.Get(115076)] = StringTable.Get(4915);
-                parts[IntConstants.Get(115080)] = this.GARRERIAMain.MsgManager.GetMessage(StringTable.Get(19547));
+                parts[IntConstants.Get(115080)] = this.GARRERIAMain.MsgManager.Localize(StringTable.Get(19547));
                 parts[IntConstants.Get(115084)] = StringTable.Get(4915);
                 parts[IntConstants.Get(115088)] = DateTime.Today.Month.ToString().PadLeft(IntConstants.Get(115092), (char)IntConstants.Get(115096));
                 parts[IntConstants.Get(115100)] = StringTable.Get(4915);
-                parts[IntConstants.Get(115104)] = this.GARRERIAMain.MsgManager.GetMessage(StringTable.Get(19566));
+                parts[IntConstants.Get(115104)] = this.GARRERIAMain.MsgManager.Localize(StringTable.Get(19566));
                 parts[IntConstants.Get(115108)] = StringTable.Get(4915);
                 parts[IntConstants.Get(115112)] = DateTime.Today.Year.ToString();
                 return string.Concat(parts);
@@ -427,7 +427,7 @@ namespace GARRERIA.HRMUI.PR
             if (paraname == StringTable.Get(329920))
             {
                 string[] parts = new string[IntConstants.Get(115116)];
-                parts[IntConstants.Get(115120)] = this.GARRERIAMain.MsgManager.GetMessage(StringTable.Get(19547));
+                parts[IntConstants.Get(115120)] = this.GARRERIAMain.MsgManager.Localize(StringTable.Get(19547));
                 parts[IntConstants.Get(115124)] = StringTable.Get(4915);
                 // The period heading shows the month and year of ReportPeriod.DayStart only, so a
                 // range spanning several months prints its first month.

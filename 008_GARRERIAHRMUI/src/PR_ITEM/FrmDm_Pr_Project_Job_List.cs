@@ -259,7 +259,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Loi", "Cot_check_Loi"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Loi", "Cot_check_Loi"));
                     }
                 }
             }
@@ -302,7 +302,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 DataRow[] selectrows = dmProjectJob.DataTable.Select("CheckValue = true");
                 if (selectrows.Length < 1)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Chua_chon_loai_cong_viec", "Ban_phai_chon_"
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Chua_chon_loai_cong_viec", "Ban_phai_chon_"
                                                                                                                  + "Loai_cong_viec"
                                                                                                                  + "_truoc_khi_chon"));
                     return;

@@ -276,7 +276,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                         }
                         else
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetResourceString("DRM.HRM.CANNOTCHANGE", "SHARE.ENT.Title"));
+                            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("DRM.HRM.CANNOTCHANGE", "SHARE.ENT.Title"));
                         }
                     }
                 }
@@ -329,7 +329,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // With nothing ticked, the previous lists are kept and the form stays open.
                 if (selectedRows.Length <= 0)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetResourceString("HRM.DMRM008", "HRM.DMRM009"));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("HRM.DMRM008", "HRM.DMRM009"));
                     return;
                 }
 

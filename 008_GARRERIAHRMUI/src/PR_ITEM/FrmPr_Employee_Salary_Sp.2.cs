@@ -43,7 +43,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 grid.CreateGrid(employeeSalary.DataSet, employeeSalary.DataSet.Tables[StringTable.Get(149561)], StringTable.Get(149561));
                 
                 //Add Group Column
-                GridBand gridBand = grid.CreateBand(StringTable.Get(4996), GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(StringTable.Get(286337), StringTable.Get(185097)), IntConstants.ReadInt(76480) != 0);
+                GridBand gridBand = grid.CreateBand(StringTable.Get(4996), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(286337), StringTable.Get(185097)), IntConstants.ReadInt(76480) != 0);
                 gridBand.AppearanceHeader.Font = new Font(StringTable.Get(2050), IntConstants.ReadFloat(76484), (FontStyle)IntConstants.ReadInt(76488));
                 gridBand.AppearanceHeader.Options.UseFont = IntConstants.ReadInt(76492) != 0;
                 gridBand.AppearanceHeader.Options.UseTextOptions = IntConstants.ReadInt(76496) != 0;
@@ -55,7 +55,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 gridBand.Width = IntConstants.ReadInt(76520);
                 gridBand.OptionsBand.ShowCaption = IntConstants.ReadInt(76524) != 0;
 
-                GridBand gridBand2 = grid.CreateBand(StringTable.Get(26092), GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(StringTable.Get(286384), StringTable.Get(286427)), IntConstants.ReadInt(76528) != 0);
+                GridBand gridBand2 = grid.CreateBand(StringTable.Get(26092), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(286384), StringTable.Get(286427)), IntConstants.ReadInt(76528) != 0);
                 gridBand2.AppearanceHeader.Font = new Font(StringTable.Get(2050), IntConstants.ReadFloat(76532), (FontStyle)IntConstants.ReadInt(76536));
                 gridBand2.AppearanceHeader.Options.UseFont = IntConstants.ReadInt(76540) != 0;
                 gridBand2.AppearanceHeader.Options.UseTextOptions = IntConstants.ReadInt(76544) != 0;
@@ -82,7 +82,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     gridBand3.AppearanceHeader.ForeColor = Color.Black;
                     gridBand3.Width = IntConstants.ReadInt(76600);
                 }
-                GridBand gridBand23 = grid.CreateBand(StringTable.Get(286469), GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(StringTable.Get(286484), StringTable.Get(286523)), IntConstants.ReadInt(76604) != 0);
+                GridBand gridBand23 = grid.CreateBand(StringTable.Get(286469), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(286484), StringTable.Get(286523)), IntConstants.ReadInt(76604) != 0);
                 gridBand23.AppearanceHeader.Font = new Font(StringTable.Get(2050), IntConstants.ReadFloat(76608), (FontStyle)IntConstants.ReadInt(76612));
                 gridBand23.AppearanceHeader.Options.UseFont = IntConstants.ReadInt(76616) != 0;
                 gridBand23.AppearanceHeader.Options.UseTextOptions = IntConstants.ReadInt(76620) != 0;
@@ -90,7 +90,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 gridBand23.AppearanceHeader.TextOptions.WordWrap = (DevExpress.Utils.WordWrap)IntConstants.ReadInt(76628);
                 gridBand23.AppearanceHeader.ForeColor = Color.Black;
 
-                GridBand gridBand22 = grid.CreateBand(StringTable.Get(286554), GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(StringTable.Get(286571), StringTable.Get(286612)), IntConstants.ReadInt(76632) != 0);
+                GridBand gridBand22 = grid.CreateBand(StringTable.Get(286554), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(286571), StringTable.Get(286612)), IntConstants.ReadInt(76632) != 0);
                 gridBand22.AppearanceHeader.Font = new Font(StringTable.Get(2050), IntConstants.ReadFloat(76636), (FontStyle)IntConstants.ReadInt(76640));
                 gridBand22.AppearanceHeader.Options.UseFont = IntConstants.ReadInt(76644) != 0;
                 gridBand22.AppearanceHeader.Options.UseTextOptions = IntConstants.ReadInt(76648) != 0;

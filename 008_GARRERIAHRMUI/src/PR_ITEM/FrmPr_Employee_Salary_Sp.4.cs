@@ -118,14 +118,14 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 {
                     if (item.Name == "AdvanceAmt")
                     {
-                        item.Caption = this.GARRERIAMain.ResourceManager.GetString("Pr_Employee_Salary_Sp.AdvanceAmt", "Kì trước");
+                        item.Caption = this.GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Employee_Salary_Sp.AdvanceAmt", "Kì trước");
                         item.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         item.OptionsColumn.ReadOnly = true;
                         item.Width = 80;
                     }
                     else if (item.Name == "ThueTNCN")
                     {
-                        item.Caption = this.GARRERIAMain.ResourceManager.GetString("Pr_Employee_Salary_Sp.ThueTNCN", "Thuế TNCN");
+                        item.Caption = this.GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Employee_Salary_Sp.ThueTNCN", "Thuế TNCN");
                         item.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         item.OptionsColumn.ReadOnly = true;
                         item.Width = 80;
@@ -135,7 +135,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     }
                     else if (item.Name == "NettAmt")
                     {
-                        item.Caption = this.GARRERIAMain.ResourceManager.GetString("Pr_Employee_Salary_Sp.NettAmt", "Tổng");
+                        item.Caption = this.GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Employee_Salary_Sp.NettAmt", "Tổng");
                         item.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         item.OptionsColumn.ReadOnly = true;
                         item.Width = 90;
@@ -143,7 +143,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     }
                     else if (item.Name == "BonusB")
                     {
-                        item.Caption = this.GARRERIAMain.ResourceManager.GetString("Pr_Employee_Salary_Sp.BonusB", "KK chuyên cần");
+                        item.Caption = this.GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Employee_Salary_Sp.BonusB", "KK chuyên cần");
                         item.SummaryItem.SetSummary(DevExpress.Data.SummaryItemType.Sum, "{0:" + item.ColumnEdit.DisplayFormat.FormatString + "}");
                         DevExpress.XtraGrid.GridGroupSummaryItem sumAmt = ((GridView)grid.ViewAdv).GroupSummary.Add(DevExpress.Data.SummaryItemType.Sum, item.FieldName, item, "{0:" + item.ColumnEdit.DisplayFormat.FormatString + "}");
                         item.SummaryItem.SetSummary(DevExpress.Data.SummaryItemType.Sum, "{0:" + item.ColumnEdit.DisplayFormat.FormatString + "}");
@@ -154,7 +154,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     }
                     else if (item.Name == "BonusA")
                     {
-                        item.Caption = this.GARRERIAMain.ResourceManager.GetString("Pr_Employee_Salary_Sp.BonusA", "KK thâm niên");
+                        item.Caption = this.GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Employee_Salary_Sp.BonusA", "KK thâm niên");
                         item.SummaryItem.SetSummary(DevExpress.Data.SummaryItemType.Sum, "{0:" + item.ColumnEdit.DisplayFormat.FormatString + "}");
                         DevExpress.XtraGrid.GridGroupSummaryItem sumAmt = ((GridView)grid.ViewAdv).GroupSummary.Add(DevExpress.Data.SummaryItemType.Sum, item.FieldName, item, "{0:" + item.ColumnEdit.DisplayFormat.FormatString + "}");
                         item.SummaryItem.SetSummary(DevExpress.Data.SummaryItemType.Sum, "{0:" + item.ColumnEdit.DisplayFormat.FormatString + "}");
@@ -165,13 +165,13 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     }
                     else if (item.Name == "BHYTAmt")
                     {
-                        item.Caption = this.GARRERIAMain.ResourceManager.GetString("Pr_Employee_Salary_Sp.BHYTAmt", "Bảo Hiểm Y Tế");
+                        item.Caption = this.GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Employee_Salary_Sp.BHYTAmt", "Bảo Hiểm Y Tế");
                         item.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         item.Width = 80;
                     }
                     else if (item.Name == "BHXHAmt")
                     {
-                        item.Caption = this.GARRERIAMain.ResourceManager.GetString("Pr_Employee_Salary_Sp.BHXHAmt", "Bảo Hiểm XH");
+                        item.Caption = this.GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Employee_Salary_Sp.BHXHAmt", "Bảo Hiểm XH");
                         item.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         item.OptionsColumn.ReadOnly = true;
                         item.Width = 80;

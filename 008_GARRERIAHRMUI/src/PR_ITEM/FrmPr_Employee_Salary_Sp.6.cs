@@ -37,13 +37,13 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // scope.
                 if (employeeSalary.Is_lock)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.MapLanguageToKey(GARRERIALanguageConstantBase.Is_Lock_Date, LanguageControlConstant.NOT_CALCULATE_BECAUSE_DATA_LOCKED));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIALanguageConstantBase.Is_Lock_Date, LanguageControlConstant.NOT_CALCULATE_BECAUSE_DATA_LOCKED));
                     return;
 
                 }
 
-                YYYYMM = GARRERIAMain.MsgManager.GetMessage(MessageControlConstant.YYYYMM);
-                MM = GARRERIAMain.MsgManager.GetMessage(MessageControlConstant.MM);
+                YYYYMM = GARRERIAMain.MsgManager.Localize(MessageControlConstant.YYYYMM);
+                MM = GARRERIAMain.MsgManager.Localize(MessageControlConstant.MM);
 
                 // Month bounds for the dialog. For salaryMonth in February 2024 this gives
                 // 2024-02-01 to 2024-02-29, because AddMonths(1).AddDays(-1) steps back from 1
@@ -69,7 +69,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     waitDialog = null;
                     try
                     {
-                        waitDialog = new WaitDialogForm(GARRERIALanguageConstantBase.Wait_Save_Media, GARRERIAMain.ResourceManager.MapLanguageToKey(GARRERIALanguageConstantBase.Calculate_Salary, "Calculate salary"), new System.Drawing.Size(300, 50));
+                        waitDialog = new WaitDialogForm(GARRERIALanguageConstantBase.Wait_Save_Media, GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIALanguageConstantBase.Calculate_Salary, "Calculate salary"), new System.Drawing.Size(300, 50));
                         Boolean HasError;
                         // Despite its name, HasError true means Calculate_Salary succeeded. It is
                         // the flag that triggers UpdateData and the success message.
@@ -79,7 +79,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                         {
                             if (l_frm.GetAll)
                             {
-                                waitDialog.SetCaption(string.Concat(GARRERIAMain.ResourceManager.MapLanguageToKey(LanguageControlConstant.CALCULATING_SALARY_FOR_DATE, "Calculating salary for date"), " ", employeeSalary.Date_Work.ToShortDateString()));
+                                waitDialog.SetCaption(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageControlConstant.CALCULATING_SALARY_FOR_DATE, "Calculating salary for date"), " ", employeeSalary.Date_Work.ToShortDateString()));
                                 HasError = employeeSalary.Calculate_Salary(string.Empty, ref l_message);
                                 if (l_message != string.Empty)
                                 {
@@ -112,13 +112,13 @@ namespace GARRERIA.HRMUI.PR_ITEM
                             // nothing is written.
                             if (HasError)
                             {
-                                waitDialog.SetCaption(GARRERIAMain.ResourceManager.MapLanguageToKey(LanguageControlConstant.SAVING_DATA, "Saving data"));
+                                waitDialog.SetCaption(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageControlConstant.SAVING_DATA, "Saving data"));
                                 employeeSalary.UpdateData();
                                 waitDialog.Hide();
                                 this.Cursor = Cursors.Default;
                                 TimeSpan elapsed = DateTime.Now.Subtract(l_dt_Begin);
                                 string[] messageStrings1 = new string[] {
-                                                                                GARRERIAMain.ResourceManager.MapLanguageToKey(LanguageControlConstant.CALCULATE_DATA_SUCCESS, "Calculate data success"),
+                                                                                GARRERIAMain.ResourceManager.GetLocalizedText(LanguageControlConstant.CALCULATE_DATA_SUCCESS, "Calculate data success"),
                                                                                 " ",
                                                                                 elapsed.Hours.ToString(),
                                                                                 " h:",
@@ -137,11 +137,11 @@ namespace GARRERIA.HRMUI.PR_ITEM
                                 // failure.
                                 if (employeeSalary.Is_lock)
                                 {
-                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.MapLanguageToKey(GARRERIALanguageConstantBase.Is_Lock_Date, "Data is locked, calculation failed"));
+                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIALanguageConstantBase.Is_Lock_Date, "Data is locked, calculation failed"));
                                 }
                                 else
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.MapLanguageToKey(LanguageControlConstant.CALCULATE_DATA_FAILED, "Calculate data failed"));
+                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageControlConstant.CALCULATE_DATA_FAILED, "Calculate data failed"));
                                 }
 
                             }
@@ -176,7 +176,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                                     i_DateWork = l_frm.Start_day.AddDays(i);
                                     // The caption shows time since the range started, not per day.
                                     i_Total_Employee = DateTime.Now.Subtract(l_dt_Begin);
-                                    waitDialog.SetCaption(string.Concat(new string[] { GARRERIAMain.ResourceManager.MapLanguageToKey(LanguageControlConstant.CALCULATING_SALARY_FOR_DATE, "Calculating salary for date"), " ", i_DateWork.ToShortDateString(), " ", i_Total_Employee.Hours.ToString(), ":", i_Total_Employee.Minutes.ToString(), ":", i_Total_Employee.Seconds.ToString(), " Sec" }));
+                                    waitDialog.SetCaption(string.Concat(new string[] { GARRERIAMain.ResourceManager.GetLocalizedText(LanguageControlConstant.CALCULATING_SALARY_FOR_DATE, "Calculating salary for date"), " ", i_DateWork.ToShortDateString(), " ", i_Total_Employee.Hours.ToString(), ":", i_Total_Employee.Minutes.ToString(), ":", i_Total_Employee.Seconds.ToString(), " Sec" }));
 
                                     // The keys must be set before LoadData, because they select
                                     // the rows that are loaded. Every day uses this screen's
@@ -225,7 +225,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                             {
                                 this.Cursor = Cursors.Default;
                                 HasError = false;
-                                GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.MapLanguageToKey(LanguageControlConstant.CALCULATE_DATA_FAILED, "Calculate data failed"), " : ", ex.ToString()));
+                                GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageControlConstant.CALCULATE_DATA_FAILED, "Calculate data failed"), " : ", ex.ToString()));
                             }
 
                             if (HasError)
@@ -233,7 +233,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                                 TimeSpan elapsed = DateTime.Now.Subtract(l_dt_Begin);
                                 waitDialog.Hide();
                                 string[] messageStrings2 = new string[] {
-                                                                                    GARRERIAMain.ResourceManager.MapLanguageToKey(LanguageControlConstant.CALCULATE_DATA_SUCCESS, "Calculate data success"),
+                                                                                    GARRERIAMain.ResourceManager.GetLocalizedText(LanguageControlConstant.CALCULATE_DATA_SUCCESS, "Calculate data success"),
                                                                                     l_frm.Start_day.ToString("dd-MM-yyyy"),
                                                                                     " - ",
                                                                                     l_frm.End_day.ToString("dd-MM-yyyy"),
@@ -254,11 +254,11 @@ namespace GARRERIA.HRMUI.PR_ITEM
                                 // object.
                                 if (employeeSalary.Is_lock)
                                 {
-                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(GARRERIAMessageConstantBase.Is_Lock_Date));
+                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMessageConstantBase.Is_Lock_Date));
                                 }
                                 else
                                 {
-                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(LanguageControlConstant.CALCULATE_DATA_FAILED));
+                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(LanguageControlConstant.CALCULATE_DATA_FAILED));
                                 }
                             }
                             this.Cursor = Cursors.Default;
@@ -317,7 +317,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             else if (employeeSalary.HasChanged())
             {
                 DialogResult v_DialogResult;
-                v_DialogResult = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.MsgManager.GetMessage(MessageControlConstant.ASK_SAVE_DATA));
+                v_DialogResult = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.MsgManager.Localize(MessageControlConstant.ASK_SAVE_DATA));
                 if (v_DialogResult == DialogResult.Yes)
                 {
                     bool rsSave = SaveData();

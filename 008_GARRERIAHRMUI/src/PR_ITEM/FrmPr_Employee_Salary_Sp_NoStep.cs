@@ -220,21 +220,21 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // EditValue throws instead and is handled by the catch.
                 if (this.cboShift.ComboBox.EditValue.ToString().Length == 0)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("msg_Input_Data_That_I",
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("msg_Input_Data_That_I",
                         "org_Fogot_Input_Data_Shift"));
                     this.cboShift.Focus();
                     return;
                 }
                 if (this.cboGroup.ComboBox.EditValue.ToString().Length == 0)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("msg_Input_Data_That_I",
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("msg_Input_Data_That_I",
                         "org_Fogot_Input_Data"));
                     this.cboGroup.Focus();
                     return;
                 }
                 if (this.txtCode.txtID.EditValue.ToString().Length == 0)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("msg_Input_Data_That_I",
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("msg_Input_Data_That_I",
                         "org_Fogot_Input_Data_ID"));
                     this.txtCode.Focus();
                     return;

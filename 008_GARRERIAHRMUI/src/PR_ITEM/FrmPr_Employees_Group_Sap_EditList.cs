@@ -367,7 +367,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             // is not null, so it gets past this check.
             if (memoName.Memo.EditValue == null)
             {
-                throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetString("ReportConfigByDay", "Alert"));
+                throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetLocalizedText("ReportConfigByDay", "Alert"));
             }
             AddListNew();
         }

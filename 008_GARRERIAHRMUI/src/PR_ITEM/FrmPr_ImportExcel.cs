@@ -135,7 +135,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 strOrderBy = DataField.Item_Sort_Name;
             }
 
-            DataTable dt = mGarreriaMain.TableManager.GetTable(mDataSet, DataSheet.Pr_Item.ToString(), DataField.RefID, DataField.OrderNumber, strOrderBy);
+            DataTable dt = mGarreriaMain.TableManager.LoadTableByCommand(mDataSet, DataSheet.Pr_Item.ToString(), DataField.RefID, DataField.OrderNumber, strOrderBy);
             strOrderBy = DataField.Item_Sort_Name;
             mGarreriaMain.DbMain.LoadDataSet(mGarreriaMain.DbMain.GetSqlStringCommand(strOrderBy), mDataSet, DataSheet.Pr_Item.ToString());
         }
@@ -161,7 +161,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             // file has been accepted yet.
             if (mPathFile.Length == 0)
             {
-                GARRERIAMessageBox.ShowErrorMessage(mGarreriaMain.MsgManager.GetMessage(Message.MSG0026));
+                GARRERIAMessageBox.ShowErrorMessage(mGarreriaMain.MsgManager.Localize(Message.MSG0026));
                 return;
             }
         
@@ -176,7 +176,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             mPathFile = txtPath.Text.Trim();
             if (mPathFile.Length == 0)
             {
-                GARRERIAMessageBox.ShowErrorMessage(mGarreriaMain.MsgManager.GetMessage(Message.MSG0026));
+                GARRERIAMessageBox.ShowErrorMessage(mGarreriaMain.MsgManager.Localize(Message.MSG0026));
                 return;
             }
             string strSql = BusinessUtil.GetSqlString(BusinessModule.HRM + ".Pr_Item", Procedures.HRM_PR_ITEM_LOAD_BY_SA_TYPE_FIOM_SA_ITEM);
@@ -357,7 +357,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // This validates the chosen file before the dialog closes. Returning early leaves
                 // e.Cancel unset, so the dialog still closes without updating the path.
                 dlg.FileOk += new System.ComponentModel.CancelEventHandler(OpenFileDialog_FileOk);
-                dlg.Title = this.mGarreriaMain.ResourceManager.GetString(GARRERIAConstant.Platform, "FrmFileBrowser_LblSelectFileName");
+                dlg.Title = this.mGarreriaMain.ResourceManager.GetLocalizedText(GARRERIAConstant.Platform, "FrmFileBrowser_LblSelectFileName");
                 DialogResult dRlst = dlg.ShowDialog();
             }
             catch (Exception ex)

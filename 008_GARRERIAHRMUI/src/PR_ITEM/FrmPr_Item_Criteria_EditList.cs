@@ -331,10 +331,10 @@ namespace GARRERIA.HRMUI.PR_ITEM
 				// A false result is turned into an exception so that both failure paths show the
 				// same error box.
 				if(this.mPr_Item_Criteria.CopyData(pr_org,rp.DayStart,rp.DayEnd,Pr_Time_Type))
-				{GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("titleErrorForm","Copy Completed"));}
+				{GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("titleErrorForm","Copy Completed"));}
 				else 
 				{
-					throw new GARRERIAException(GARRERIAMain.ResourceManager.GetString("copypaystructure","Copy error"));
+					throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("copypaystructure","Copy error"));
 				}
 			}
 			catch(GARRERIAException ex)

@@ -388,9 +388,9 @@ namespace GARRERIA.HRMUI.PR_ITEM
             try
             {
                 DevExpress.Utils.WaitDialogForm f = null;
-                f = new DevExpress.Utils.WaitDialogForm(clsPR_BACK_REFUND.mSendEmailWait, GARRERIAMain.ResourceManager.GetString(clsPR_BACK_REFUND.mGetSomeHinhWaitMoi, clsPR_BACK_REFUND.mLoadingData), new Size(100, 20));
+                f = new DevExpress.Utils.WaitDialogForm(clsPR_BACK_REFUND.mSendEmailWait, GARRERIAMain.ResourceManager.GetLocalizedText(clsPR_BACK_REFUND.mGetSomeHinhWaitMoi, clsPR_BACK_REFUND.mLoadingData), new Size(100, 20));
                 Stopwatch sp = new Stopwatch();
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(clsHTL_PR_ITEM_INPUT_HTL.mSendToSapConfirm1, clsHTL_PR_ITEM_INPUT_HTL.mSendToSapConfirm2)) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(clsHTL_PR_ITEM_INPUT_HTL.mSendToSapConfirm1, clsHTL_PR_ITEM_INPUT_HTL.mSendToSapConfirm2)) == DialogResult.Yes)
                 {
                     // UpdateDataToSAP reports success or failure as a bool, and each result gets
                     // its own message.
@@ -449,7 +449,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
 
             // The wait dialog is hidden before the confirmation prompt and shown again only if the
             // user confirms.
-            GARRERIAMain.WaitDialogShow(ResourceManager.GetString(clsHTL_PR_ITEM_INPUT_HTL.mUpdateIMG, clsHTL_PR_ITEM_INPUT_HTL.mUpdateIMGWait), "", 0, false);
+            GARRERIAMain.WaitDialogShow(ResourceManager.GetLocalizedText(clsHTL_PR_ITEM_INPUT_HTL.mUpdateIMG, clsHTL_PR_ITEM_INPUT_HTL.mUpdateIMGWait), "", 0, false);
 
             try
             {
@@ -460,7 +460,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 GARRERIAMain.WaitDialogHide();
                 if (GARRERIAMessageBox.ShowYesNoMessage(clsHTL_PR_ITEM_INPUT_HTL.mMappingECMLine) == DialogResult.Yes)
                 {
-                    GARRERIAMain.WaitDialogShow(ResourceManager.GetString(clsHTL_PR_ITEM_INPUT_HTL.mUpdateIMG, clsHTL_PR_ITEM_INPUT_HTL.mUpdateIMGWait), "", 0, false);
+                    GARRERIAMain.WaitDialogShow(ResourceManager.GetLocalizedText(clsHTL_PR_ITEM_INPUT_HTL.mUpdateIMG, clsHTL_PR_ITEM_INPUT_HTL.mUpdateIMGWait), "", 0, false);
                     string v_Sql;
                     // Runs the range update in the database first, then reloads, so the lines
                     // mapped below are added on top of the refreshed data.

@@ -669,7 +669,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         {
             // The wait dialog is hidden and disposed on both the success path and the failure
             // path, so it never stays open after a save.
-            WaitDialogForm form = new WaitDialogForm("", base.GARRERIAMain.MsgManager.GetString(GARRERIAConstant.MSG.SAVING_DATA), new Size(250, 50));
+            WaitDialogForm form = new WaitDialogForm("", base.GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MSG.SAVING_DATA), new Size(250, 50));
             try
             {
                 // NewUpdateData writes the data using the salary type passed in the constructor.
@@ -677,7 +677,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 this.ConfigStepColumns();
                 form.Hide();
                 form.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetString(GARRERIAConstant.MSG.SAVE_DATA_OK));
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MSG.SAVE_DATA_OK));
                 return true;
             }
             catch
@@ -685,7 +685,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 form.Hide();
                 form.Dispose();
                 // Any exception from saving becomes a message box, and the method returns false.
-                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetString(GARRERIAConstant.MSG.ERROR_UPDATE_DATA));
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MSG.ERROR_UPDATE_DATA));
                 return false;
             }
         }
@@ -694,21 +694,21 @@ namespace GARRERIA.HRMUI.PR_ITEM
         }
         private void Update__()
         {
-            WaitDialogForm form = new WaitDialogForm("", base.GARRERIAMain.MsgManager.GetString(GARRERIAConstant.MSG.SAVING_DATA), new Size(250, 50));
+            WaitDialogForm form = new WaitDialogForm("", base.GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MSG.SAVING_DATA), new Size(250, 50));
             try
             {
                 if (this.pr_product_step != null)
                 {
                     form.Hide();
                     form.Dispose();
-                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetString(GARRERIAConstant.MSG.SAVE_DATA_OK));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MSG.SAVE_DATA_OK));
                 }
             }
             catch
             {               
                 form.Hide();
                 form.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetString(GARRERIAConstant.MSG.ERROR_UPDATE_DATA));
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MSG.ERROR_UPDATE_DATA));
             }
         }
         private void DeleteAll_Temp()
@@ -736,7 +736,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             {
                 if (this.Save() == false)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetString(GARRERIAConstant.MSG.ERROR_SAVE_DATA));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MSG.ERROR_SAVE_DATA));
                 }
                 return;
             }
@@ -747,14 +747,14 @@ namespace GARRERIA.HRMUI.PR_ITEM
         }
         private void TransferSalary()
         {
-            WaitDialogForm form = new WaitDialogForm("", base.GARRERIAMain.MsgManager.GetString(GARRERIAConstant.MSG.SAVING_DATA), new Size(250, 50));
+            WaitDialogForm form = new WaitDialogForm("", base.GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MSG.SAVING_DATA), new Size(250, 50));
             try
             {
                 // TransferSalary covers the form's whole period, from reportOptionTwo to
                 // reportPeriodDate.
                 if (this.pr_product_step.TransferSalary(this.reportOptionTwo, this.reportPeriodDate))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetString(GARRERIAConstant.MSG.SAVE_DATA_OK));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MSG.SAVE_DATA_OK));
                     form.Hide();
                     form.Dispose();
                 }
@@ -762,14 +762,14 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 {
                     form.Hide();
                     form.Dispose();
-                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetString(GARRERIAConstant.MSG.ERROR_UPDATE_DATA));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MSG.ERROR_UPDATE_DATA));
                 }
             }
             catch
             {
                 form.Hide();
                 form.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetString(GARRERIAConstant.MSG.ERROR_UPDATE_DATA));
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MSG.ERROR_UPDATE_DATA));
             }
         }
         private void cmdAddEmployee_Click(object sender, EventArgs e)
@@ -791,7 +791,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         }
         private void btnAddAll_Click(object sender, EventArgs e)
         {
-            WaitDialogForm form = new WaitDialogForm("", base.GARRERIAMain.MsgManager.GetString(GARRERIAConstant.MSG.SAVING_DATA), new Size(250, 50));
+            WaitDialogForm form = new WaitDialogForm("", base.GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MSG.SAVING_DATA), new Size(250, 50));
             try
             {
                 // Recalculation needs at least one output row. With an empty table the user gets
@@ -802,20 +802,20 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     this.pr_product_step.Cal_FirstLine_Amount();
                     form.Hide();
                     form.Dispose();
-                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetString(GARRERIAConstant.MSG.SAVE_DATA_OK));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MSG.SAVE_DATA_OK));
                 }
                 else
                 {
                     form.Hide();
                     form.Dispose();
-                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetString(GARRERIAConstant.MSG.ERROR_UPDATE_DATA));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MSG.ERROR_UPDATE_DATA));
                 }
             }
             catch
             {
                 form.Hide();
                 form.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetString(GARRERIAConstant.MSG.ERROR_UPDATE_DATA));
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MSG.ERROR_UPDATE_DATA));
             }
         }
         #endregion

@@ -675,7 +675,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     //Kiểm tra nếu có thay đổi thì update hoặc undo    
                     if (DataObject.HasChanged())
                     {
-                        DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetItemCaption("Confirm", "Lưu dữ liệu !"));
+                        DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Confirm", "Lưu dữ liệu !"));
                         if (result == DialogResult.Yes)
                         {
                             UpdateRecord();
@@ -872,7 +872,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             {
                 if (DataObject.HasChanged())
                 {
-                    DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetItemCaption("Confirm", "Lưu dữ liệu !"));
+                    DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Confirm", "Lưu dữ liệu !"));
                     if (result == DialogResult.Yes)
                     {
                         UpdateRecord();
@@ -915,7 +915,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 GARRERIAReport report = new HRMReport.PR.Rpt_Sa_Item_OutPut("Rpt_Sa_Item_OutPut", GARRERIAMain);
                 ReportManager reports = new ReportManager(report, GARRERIAMain);
 
-                string title = GARRERIAMain.MsgManager.GetMsg("MT00433");
+                string title = GARRERIAMain.MsgManager.Localize("MT00433");
 
                 // The report period covers the whole month of date_work, such as the 1st to the
                 // last day, even though the screen shows one day.
@@ -923,8 +923,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 DateTime toDate = Functions.DayEndOfMonth(date_work.Month, date_work.Year);
                 string reportPeriodString = string.Concat(new string[7]
                 {
-                GARRERIAMain.MsgManager.GetMsg("MT00402"), " ", date_work.Month.ToString("##"), " ",
-                GARRERIAMain.MsgManager.GetMsg("MT00012"), " ", GARRERIAMain.DayStartOfCurrentYear.Year.ToString()
+                GARRERIAMain.MsgManager.Localize("MT00402"), " ", date_work.Month.ToString("##"), " ",
+                GARRERIAMain.MsgManager.Localize("MT00012"), " ", GARRERIAMain.DayStartOfCurrentYear.Year.ToString()
                 });
                 ReportPeriod reportPeriod = new ReportPeriod(reportPeriodString, GARRERIAMain.DayStartOfFirstYear, fromDate,
                     toDate, GARRERIAMain.DayStartOfCurrentYear);
@@ -938,8 +938,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 "' AND item_id = '", EscapeSql(item_id),
                 "' AND pr_organization_id = '", EscapeSql(pr_organization_id), "'"
                 });
-                reports.Report.SubtitleString[0] = GARRERIAMain.ResourceManager.GetItemCaption(report.Report_ID + "_TITLE", "SẢN XUẤT NGÀY") + pr_organization_name;
-                reports.Report.SubtitleString[1] = GARRERIAMain.ResourceManager.GetItemCaption(report.Report_ID + "_TITLE1", "PHÂN XƯỞNG") + item_name;
+                reports.Report.SubtitleString[0] = GARRERIAMain.ResourceManager.GetLocalizedText(report.Report_ID + "_TITLE", "SẢN XUẤT NGÀY") + pr_organization_name;
+                reports.Report.SubtitleString[1] = GARRERIAMain.ResourceManager.GetLocalizedText(report.Report_ID + "_TITLE1", "PHÂN XƯỞNG") + item_name;
                 reports.RunReportDialog();
             }
             return;

@@ -85,7 +85,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             {
                 // If the setting is missing or cannot be converted to a boolean, the exception is
                 // swallowed and copy mode stays off.
-                this.Is_copy_convert_item = Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetValue(StringTable.Get(305986)));
+                this.Is_copy_convert_item = Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(305986)));
             }
             catch
             {

@@ -506,7 +506,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage( ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(AppSystemString.AppSystemString.Calculation, Calculation.Successful));
+                    GARRERIAMessageBox.ShowInfoMessage( ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(AppSystemString.AppSystemString.Calculation, Calculation.Successful));
                 } 
             }
             catch (GARRERIAException fex)
@@ -527,7 +527,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         {
             try
             {
-                GARRERIAMain.WaitDialogShow(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(AppSystemString.AppSystemString.Take, AppSystemString.AppSystemString.Data), 
+                GARRERIAMain.WaitDialogShow(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(AppSystemString.AppSystemString.Take, AppSystemString.AppSystemString.Data), 
                                        string.Empty, 5, 10);
                 // The date range is read and the grid reloaded before the two update steps, which
                 // work on the data just loaded.

@@ -91,12 +91,12 @@ namespace GARRERIA.HRMUI.PR_ITEM
 			}
 			// These three values come from system variables, not from the per-form row, so they
 			// load even when no formula row exists for this form.
-			tbxLoginName.Textbox.EditValue = base.GARRERIAMain.SystemVars.GetSystemValue(StringTable.Get(307968)).ToString();
-			tbxDbName.Textbox.EditValue = base.GARRERIAMain.SystemVars.GetSystemValue(StringTable.Get(308041)).ToString();
+			tbxLoginName.Textbox.EditValue = base.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(307968)).ToString();
+			tbxDbName.Textbox.EditValue = base.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(308041)).ToString();
 			// The stored password is kept encrypted, so it is decrypted here only for display in
 			// the masked box; UpdateSysVar encrypts it again before writing, and the two must stay
 			// paired.
-			tbxpassword.Textbox.EditValue = GARRERIA.Base.Utilities.Functions.Decrypt(base.GARRERIAMain.SystemVars.GetSystemValue(StringTable.Get(308070)).ToString());
+			tbxpassword.Textbox.EditValue = GARRERIA.Base.Utilities.Functions.Decrypt(base.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(308070)).ToString());
 		}
 
 		private void cbCancel_Click(System.Object sender, System.EventArgs e)

@@ -55,7 +55,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         private void CreateBanAndColumn()
         {
             grid.CreateGrid(myItem_Plan_Organization.DataSet, myItem_Plan_Organization.DataSet.Tables["Tbale2"], "Tbale2");
-            DevExpress.XtraGrid.Views.BandedGrid.GridBand band = this.grid.CreateBand("Org_Structure_ID", this.GARRERIAMain.ResourceManager.GetString("UI", "Luzu1121"), false);
+            DevExpress.XtraGrid.Views.BandedGrid.GridBand band = this.grid.CreateBand("Org_Structure_ID", this.GARRERIAMain.ResourceManager.GetLocalizedText("UI", "Luzu1121"), false);
             band.AppearanceHeader.Font = new System.Drawing.Font("Tahoma", 10, System.Drawing.FontStyle.Bold);
             band.AppearanceHeader.Options.UseFont = true;
             band.AppearanceHeader.Options.UseTextOptions = true;
@@ -90,7 +90,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     }
                 }
             }
-            GridBand bandNotWorkingRegion = grid.CreateBand("H", this.GARRERIAMain.ResourceManager.GetString("UI", "Lpl32"), true);
+            GridBand bandNotWorkingRegion = grid.CreateBand("H", this.GARRERIAMain.ResourceManager.GetLocalizedText("UI", "Lpl32"), true);
             bandNotWorkingRegion.AppearanceHeader.Font = new System.Drawing.Font("Tahoma", 10, System.Drawing.FontStyle.Bold);
             bandNotWorkingRegion.AppearanceHeader.Options.UseFont = true;
             bandNotWorkingRegion.AppearanceHeader.Options.UseTextOptions = true;
@@ -182,24 +182,24 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 }
                 else if (col.Name.ToString().Equals("Group_Item"))
                 {
-                    col.Caption = this.GARRERIAMain.ResourceManager.GetString("UI", "Luzu1121");
+                    col.Caption = this.GARRERIAMain.ResourceManager.GetLocalizedText("UI", "Luzu1121");
                     col.AppearanceHeader.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Bottom;
                     col.OptionsColumn.ReadOnly = true;
                     col.Width = 300;
                 }
                 else if (col.Name.ToString().Equals("Org_Structure_ID"))
                 {
-                    col.Caption = this.GARRERIAMain.ResourceManager.GetString("UI", "Lpl33");
+                    col.Caption = this.GARRERIAMain.ResourceManager.GetLocalizedText("UI", "Lpl33");
                     col.AppearanceHeader.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Bottom;
                     col.OptionsColumn.ReadOnly = true;
                     col.Width = 200;
                 }
                 else
                 {
-                    if (col.Name.ToString().Equals("WorkDay")) col.Caption = this.GARRERIAMain.ResourceManager.GetString("UI", "Lpl20");
+                    if (col.Name.ToString().Equals("WorkDay")) col.Caption = this.GARRERIAMain.ResourceManager.GetLocalizedText("UI", "Lpl20");
                     if (col.Name.ToString().Equals("In_Value"))
                     {
-                        col.Caption = this.GARRERIAMain.ResourceManager.GetString("UI", "Lpl26");
+                        col.Caption = this.GARRERIAMain.ResourceManager.GetLocalizedText("UI", "Lpl26");
                     }
                     col.SummaryItem.SetSummary(DevExpress.Data.SummaryItemType.Sum, "{0:" + col.ColumnEdit.DisplayFormat.FormatString + "}");
                     DevExpress.XtraGrid.GridGroupSummaryItem summaryItem1 = this.grid.ViewAdv.GroupSummary.Add(DevExpress.Data.SummaryItemType.Sum, col.FieldName, col, "{0:" + col.ColumnEdit.DisplayFormat.FormatString + "}");
@@ -287,7 +287,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // The deletion is written through UpdateData in the same step.
                 myItem_Plan_Organization.UpdateData();
             }
-            else GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("UI", "L3346"));
+            else GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("UI", "L3346"));
         }
         private void Button_Click(object sender, EventArgs e)
         {

@@ -241,7 +241,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 }
 
                
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("MSG_RECORD_NOT_EMPTY"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG_RECORD_NOT_EMPTY"));
 
             }
         }

@@ -213,7 +213,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(ShareMsgID.MSG_EHR_COPY_PROGRAM_ITEM));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(ShareMsgID.MSG_EHR_COPY_PROGRAM_ITEM));
                     return;
                 }
             }

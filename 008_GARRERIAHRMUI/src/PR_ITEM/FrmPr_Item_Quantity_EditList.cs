@@ -201,7 +201,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // the created rows.
                 if (string.IsNullOrEmpty(error))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessageDefault("Msg.CreateSuccess"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("Msg.CreateSuccess"));
                     this.oPr_Item_QuantityDrd.LoadData();
                 }
                 else

@@ -128,7 +128,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(Pr_Item.Collumns, Pr_Item.ITEM_ID));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Pr_Item.Collumns, Pr_Item.ITEM_ID));
                 }
             }
         }
@@ -245,7 +245,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(Pr_Item.Collumns, Pr_Item.ITEM_ID));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Pr_Item.Collumns, Pr_Item.ITEM_ID));
                 }
             }
         }
@@ -265,20 +265,20 @@ namespace GARRERIA.HRMUI.PR_ITEM
                         if (frm.mItemID.Length > 0)
                         {
                             if (mData.CopyData(frm.mItemID) == true)
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("COPY_SUCCESTED"));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("COPY_SUCCESTED"));
                             else
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("COPY_FAIL"));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("COPY_FAIL"));
                         }
                     }
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("BC_ITEM_NULL"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("BC_ITEM_NULL"));
                 }
             }
             catch
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("PR_ITEM_ERROR"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("PR_ITEM_ERROR"));
             }
         }
 

@@ -192,7 +192,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString(
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(
                     "ORGANIZATION", "BỘ PHẬN"));
             }
         }
@@ -205,7 +205,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString(
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(
                     "ORGANIZATION", "BỘ PHẬN"));
             }
         }

@@ -92,7 +92,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             _DAY_COUNT = 26;
             try
             {
-                wait = new WaitDialogForm("Xin chờ giây lát...", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString("@PROCESSING", "Đang xử lý..."),
+                wait = new WaitDialogForm("Xin chờ giây lát...", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("@PROCESSING", "Đang xử lý..."),
                     new Size(GlobalConsts.WAITDIALOGFORM_WIDTH, GlobalConsts.WAITDIALOGFORM_HEIGHT));
                 reportOptionTwo = day_start;
                 reportPeriodDate = day_end;
@@ -308,7 +308,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             if (_BY_ITEM)
             {
                 grid.CreateGrid(hrtime.DataSet, hrtime.DataSet.Tables["PR_PRODUCTION"], "PR_PRODUCTION");
-                GridBand bandNo = grid.CreateBand("CAPTION_NO", GARRERIAMain.ResourceManager.GetString("STT", "STT")
+                GridBand bandNo = grid.CreateBand("CAPTION_NO", GARRERIAMain.ResourceManager.GetLocalizedText("STT", "STT")
                     , GlobalConsts.GLOBCST_BOOL_YES);
                 bandNo.AppearanceHeader.Font = new System.Drawing.Font(GlobalOptions.GRID_FONT, GlobalOptions.GRID_FONT_SIZE + 1, FontStyle.Bold);
                 bandNo.AppearanceHeader.Options.UseFont = GlobalConsts.GLOBCST_BOOL_YES;
@@ -342,7 +342,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     }
                 }
                 GridBand bandTotal = grid.CreateBand("TOTAL_DAY"
-                    , GARRERIAMain.ResourceManager.GetString("TOTAL_DAY", "Tổng"), GlobalConsts.GLOBCST_BOOL_YES);
+                    , GARRERIAMain.ResourceManager.GetLocalizedText("TOTAL_DAY", "Tổng"), GlobalConsts.GLOBCST_BOOL_YES);
                 bandTotal.AppearanceHeader.Font = new System.Drawing.Font(GlobalOptions.GRID_FONT, GlobalOptions.GRID_FONT_SIZE + 1, FontStyle.Bold);
                 bandTotal.AppearanceHeader.Options.UseFont = GlobalConsts.GLOBCST_BOOL_YES;
                 bandTotal.AppearanceHeader.Options.UseTextOptions = GlobalConsts.GLOBCST_BOOL_YES;
@@ -375,7 +375,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             }else
             {
                 grid.CreateGrid(hrtime.DataSet, hrtime.DataSet.Tables["PR_PRODUCTION_BY"], "PR_PRODUCTION_BY");
-                GridBand bandNo = grid.CreateBand("CAPTION_NO", GARRERIAMain.ResourceManager.GetString("STT", "STT")
+                GridBand bandNo = grid.CreateBand("CAPTION_NO", GARRERIAMain.ResourceManager.GetLocalizedText("STT", "STT")
                     , GlobalConsts.GLOBCST_BOOL_YES);
                 bandNo.AppearanceHeader.Font = new System.Drawing.Font(GlobalOptions.GRID_FONT, GlobalOptions.GRID_FONT_SIZE + 1, FontStyle.Bold);
                 bandNo.AppearanceHeader.Options.UseFont = GlobalConsts.GLOBCST_BOOL_YES;
@@ -400,43 +400,43 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     DateTime day = new DateTime(reportOptionTwo.Year, reportOptionTwo.Month, startDay);
                     if (day.DayOfWeek.Equals(DayOfWeek.Monday))
                     {
-                        _dayWork = GARRERIAMain.ResourceManager.GetString("Monday", "Monday");
+                        _dayWork = GARRERIAMain.ResourceManager.GetLocalizedText("Monday", "Monday");
                     }
                     else
                     {
                         if (day.DayOfWeek.Equals(DayOfWeek.Tuesday))
                         {
-                            _dayWork = GARRERIAMain.ResourceManager.GetString("Tuesday", "Tuesday");
+                            _dayWork = GARRERIAMain.ResourceManager.GetLocalizedText("Tuesday", "Tuesday");
                         }
                         else
                         {
                             if (day.DayOfWeek.Equals(DayOfWeek.Wednesday))
                             {
-                                _dayWork = GARRERIAMain.ResourceManager.GetString("Wednesday", "Wednesday");
+                                _dayWork = GARRERIAMain.ResourceManager.GetLocalizedText("Wednesday", "Wednesday");
                             }
                             else
                             {
                                 if (day.DayOfWeek.Equals(DayOfWeek.Thursday))
                                 {
-                                    _dayWork = GARRERIAMain.ResourceManager.GetString("Thursday", "Thursday");
+                                    _dayWork = GARRERIAMain.ResourceManager.GetLocalizedText("Thursday", "Thursday");
                                 }
                                 else
                                 {
                                     if (day.DayOfWeek.Equals(DayOfWeek.Friday))
                                     {
-                                        _dayWork = GARRERIAMain.ResourceManager.GetString("Friday", "Friday");
+                                        _dayWork = GARRERIAMain.ResourceManager.GetLocalizedText("Friday", "Friday");
                                     }
                                     else
                                     {
                                         if (day.DayOfWeek.Equals(DayOfWeek.Saturday))
                                         {
-                                            _dayWork = GARRERIAMain.ResourceManager.GetString("Saturday", "Saturday");
+                                            _dayWork = GARRERIAMain.ResourceManager.GetLocalizedText("Saturday", "Saturday");
                                         }
                                         else
                                         {
                                             if (day.DayOfWeek.Equals(DayOfWeek.Sunday))
                                             {
-                                                _dayWork = GARRERIAMain.ResourceManager.GetString("Sunday", "Sunday");
+                                                _dayWork = GARRERIAMain.ResourceManager.GetLocalizedText("Sunday", "Sunday");
                                             }
                                             else
                                             {
@@ -452,7 +452,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     // column loop below depends on; the caption is the day number over the
                     // localized weekday name.
                     GridBand bandDate = grid.CreateBand("Day_" + startDay, startDay.ToString()
-                        + "\n" + GARRERIAMain.ResourceManager.GetString("DAY_" + _dayWork, _dayWork), GlobalConsts.GLOBCST_BOOL_YES);
+                        + "\n" + GARRERIAMain.ResourceManager.GetLocalizedText("DAY_" + _dayWork, _dayWork), GlobalConsts.GLOBCST_BOOL_YES);
 
                     bandDate.AppearanceHeader.Font = new System.Drawing.Font(GlobalOptions.GRID_FONT, GlobalOptions.GRID_FONT_SIZE + 1, FontStyle.Bold);
                     bandDate.AppearanceHeader.Options.UseFont = GlobalConsts.GLOBCST_BOOL_YES;
@@ -465,7 +465,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     startDay += 1;
                 }
                 GridBand bandTotal = grid.CreateBand("TOTAL_DAY"
-                    , GARRERIAMain.ResourceManager.GetString("TOTAL_DAY", "Tổng"), GlobalConsts.GLOBCST_BOOL_YES);
+                    , GARRERIAMain.ResourceManager.GetLocalizedText("TOTAL_DAY", "Tổng"), GlobalConsts.GLOBCST_BOOL_YES);
                 bandTotal.AppearanceHeader.Font = new System.Drawing.Font(GlobalOptions.GRID_FONT, GlobalOptions.GRID_FONT_SIZE + 1, FontStyle.Bold);
                 bandTotal.AppearanceHeader.Options.UseFont = GlobalConsts.GLOBCST_BOOL_YES;
                 bandTotal.AppearanceHeader.Options.UseTextOptions = GlobalConsts.GLOBCST_BOOL_YES;
@@ -544,7 +544,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                         if ((gridInfo != null)
                             && (Convert.ToInt16(gridInfo["PARTYPE"]) == 1))
                         {
-                            gridColumn.Caption = GARRERIAMain.ResourceManager.GetString("Day_" + gridColumn.Name, gridColumn.Name);
+                            gridColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText("Day_" + gridColumn.Name, gridColumn.Name);
                             gridColumn.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Bottom;
                             gridColumn.Width = Convert.ToInt32(gridInfo["LIST_FORMAT"]);
                             gridColumn.OptionsColumn.ReadOnly = (Convert.ToInt16(gridInfo["MANUA_INPUT"]) == 1);
@@ -553,7 +553,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 }
                 else if (gridColumn.Name == "CODE")
                 {
-                    gridColumn.Caption = GARRERIAMain.ResourceManager.GetString("CAPTION_CODE", "Mã");
+                    gridColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText("CAPTION_CODE", "Mã");
                     gridColumn.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Bottom;
                     gridColumn.OptionsColumn.ReadOnly = false;
                     gridColumn.Width = 80;
@@ -561,7 +561,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 }
                 else if (gridColumn.Name == "NAME")
                 {
-                    gridColumn.Caption = GARRERIAMain.ResourceManager.GetString("CAPTION_NAME", "Tên");
+                    gridColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText("CAPTION_NAME", "Tên");
                     gridColumn.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Bottom;
                     gridColumn.OptionsColumn.ReadOnly = false;
                     gridColumn.Width = 250;
@@ -714,7 +714,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         /// </summary>
         private bool SaveData()
         {
-            WaitDialogForm wait = new WaitDialogForm("Xin chờ giây lát...", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString("@PROCESSING", "Đang xử lý..."),
+            WaitDialogForm wait = new WaitDialogForm("Xin chờ giây lát...", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("@PROCESSING", "Đang xử lý..."),
                new Size(GlobalConsts.WAITDIALOGFORM_WIDTH, GlobalConsts.WAITDIALOGFORM_HEIGHT));
             try
             {
@@ -733,7 +733,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
 
         private void ProcessData()
         {
-            WaitDialogForm wait = new WaitDialogForm("Xin chờ giây lát...", GARRERIAMain.MsgManager.GetMessage("@PROCESSING"),
+            WaitDialogForm wait = new WaitDialogForm("Xin chờ giây lát...", GARRERIAMain.MsgManager.Localize("@PROCESSING"),
                new Size(GlobalConsts.WAITDIALOGFORM_WIDTH, GlobalConsts.WAITDIALOGFORM_HEIGHT));
             try
             {
@@ -747,7 +747,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             {
                 wait.Hide();
                 wait.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("@MSG_UNDEFINED_PARAMETER"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("@MSG_UNDEFINED_PARAMETER"));
             }
         }
 
@@ -778,11 +778,11 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     // The result of SaveData is ignored, so the success message is shown even when
                     // saving failed.
                     SaveData();
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("@MSG_SAVE_SUCCESS"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("@MSG_SAVE_SUCCESS"));
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("@MSG_DATA_INVALID"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("@MSG_DATA_INVALID"));
                 }
             }
             else if (name == "btnLookup")
@@ -810,7 +810,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             }
             catch (Exception ex)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("285166", "285166"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("285166", "285166"));
                 GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
             }
         }
@@ -859,7 +859,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         {
             if (Functions.IsAdmin(GARRERIAMain))
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("MSG_CONFIG_GRIDINFO", "Lưu dữ liệu và cấu hình lưới?")) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_CONFIG_GRIDINFO", "Lưu dữ liệu và cấu hình lưới?")) == DialogResult.Yes)
                 {
                     // Data is saved and the form closed before the grid configuration dialog
                     // opens, so unsaved edits are written without a separate confirmation.

@@ -226,7 +226,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // through the data object directly, which leaves ParaSQL untouched.
                 if (String.IsNullOrEmpty(msg))
                 {
-                    ShowToolBarMSG(GARRERIAMain.MsgManager.GetErrorMessage("M20300076"));
+                    ShowToolBarMSG(GARRERIAMain.MsgManager.Localize("M20300076"));
                     _dataObj.LoadData();
                 }
                 else

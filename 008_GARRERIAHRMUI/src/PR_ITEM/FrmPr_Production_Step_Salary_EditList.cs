@@ -224,7 +224,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 }
                 else
                 {
-                    base.ShowToolBarMSG(GARRERIAMain.MsgManager.GetMessage(GARRERIAMessageCons.MSG_REFRESH));
+                    base.ShowToolBarMSG(GARRERIAMain.MsgManager.Localize(GARRERIAMessageCons.MSG_REFRESH));
 
                     // Rows are reloaded only when regeneration reports no message, so the grid
                     // shows the new pay.

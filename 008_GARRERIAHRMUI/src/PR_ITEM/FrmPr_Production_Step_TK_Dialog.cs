@@ -66,7 +66,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             }
             // Reached when either step is blank; the dialog stays open and the public fields keep
             // their earlier values.
-            GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetMessage("PLEASE_INPUT_ALL!"));
+            GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("PLEASE_INPUT_ALL!"));
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

@@ -205,7 +205,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // EditValue throws instead, and the catch handles it.
                 if (string.IsNullOrEmpty(txtOrg.txtID.EditValue.ToString()))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetAdvancedMessage(GARRERIAConstant.MessageAdvanced.HRMMsg007));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MessageAdvanced.HRMMsg007));
                     txtOrg.Focus();
                     return;
                 }
@@ -224,7 +224,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // grid is reloaded only then.
                 if (String.IsNullOrEmpty(error))
                 {
-                    ShowToolBarMSG(this.GARRERIAMain.MsgManager.GetAdvancedMessage(GARRERIAConstant.MessageAdvanced.MsgAddSuccess));
+                    ShowToolBarMSG(this.GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MessageAdvanced.MsgAddSuccess));
                     _production.LoadData();
                 }
                 else
@@ -249,7 +249,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             {
                 if (string.IsNullOrEmpty(txtOrg.txtID.EditValue.ToString()))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetAdvancedMessage(GARRERIAConstant.MessageAdvanced.HRMMsg007));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MessageAdvanced.HRMMsg007));
                     txtOrg.Focus();
                     return;
                 }
@@ -267,7 +267,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 _production.CopyProductionStepTK_SP(out error);
                 if (String.IsNullOrEmpty(error))
                 {
-                    ShowToolBarMSG(this.GARRERIAMain.MsgManager.GetAdvancedMessage(GARRERIAConstant.MessageAdvanced.MsgAddSuccess));
+                    ShowToolBarMSG(this.GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MessageAdvanced.MsgAddSuccess));
                     _production.LoadData();
                 }
                 else
@@ -376,7 +376,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                         }
                         else
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetAdvancedMessage(GARRERIAConstant.MessageAdvanced.MsgAddSuccess));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MessageAdvanced.MsgAddSuccess));
                             // On success the step combo and filter switch to the target step, so
                             // the reload shows the entries that were pasted.
                             cboProduction_Step.ComboBox.EditValue = dialog.ToStep;
@@ -390,7 +390,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetAdvancedMessage(GARRERIAConstant.MessageAdvanced.HRMMsg007));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(GARRERIAConstant.MessageAdvanced.HRMMsg007));
                 }
 
 

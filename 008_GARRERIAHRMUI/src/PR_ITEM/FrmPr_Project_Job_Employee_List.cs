@@ -263,7 +263,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             if (grid.ViewGrid.SelectedRowsCount > 0)
             {
                 CheckSecurityBussiess(DataAction.DeleteAction);
-                if (GARRERIAMessageBox.ShowYesNoMessage(string.Format(GARRERIAMain.ResourceManager.GetString("FrmPr_Project_Job_Employee_List.DeleteRows", "Xóa {0} dòng đã chọn?"), grid.ViewGrid.SelectedRowsCount)) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("FrmPr_Project_Job_Employee_List.DeleteRows", "Xóa {0} dòng đã chọn?"), grid.ViewGrid.SelectedRowsCount)) == DialogResult.Yes)
                 {
                     // DataRow objects are collected before any delete, because removing rows can
                     // shift the row handles that the selection refers to. Negative handles are
@@ -447,8 +447,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Base.Code_0022", "Tính toán xong!"));
-                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("Base.Code_0026", "Có gắng lưu dữ liệu?")) == DialogResult.Yes)
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Base.Code_0022", "Tính toán xong!"));
+                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Base.Code_0026", "Có gắng lưu dữ liệu?")) == DialogResult.Yes)
                     {
                         // Results are saved only on a Yes answer. Otherwise they stay in memory in
                         // the grid.

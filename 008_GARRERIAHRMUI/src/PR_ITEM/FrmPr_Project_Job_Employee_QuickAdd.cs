@@ -69,7 +69,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 SaveLayout(m_ftsmain);
             }
             else
-                GARRERIAMessageBox.ShowInfoMessage(m_ftsmain.ResourceManager.GetVietnameseString("Thongbao", "message1"));
+                GARRERIAMessageBox.ShowInfoMessage(m_ftsmain.ResourceManager.GetLocalizedText("Thongbao", "message1"));
         }
         /// <summary>
         /// Lấy kiểu form từ tablename
@@ -130,7 +130,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 m_ftsmain.WaitDialogHide();
                 if (ex is ArgumentException)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(m_ftsmain.MsgManager.ProcessMessage(ex.Message));
+                    GARRERIAMessageBox.ShowErrorMessage(m_ftsmain.MsgManager.Localize(ex.Message));
                 }
 
                 else
@@ -143,7 +143,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         /// </summary>
         private void btnDone_Click(object sender, EventArgs e)
         {
-            if (GARRERIAMessageBox.ShowYesNoMessage(m_ftsmain.ResourceManager.GetVietnameseString("LuuthaydoiTruocKhiThoat", "Thongbao")) == DialogResult.No)
+            if (GARRERIAMessageBox.ShowYesNoMessage(m_ftsmain.ResourceManager.GetLocalizedText("LuuthaydoiTruocKhiThoat", "Thongbao")) == DialogResult.No)
             {
                 DialogResult = DialogResult.Cancel;
                 Close();

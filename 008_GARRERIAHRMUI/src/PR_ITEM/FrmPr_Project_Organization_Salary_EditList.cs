@@ -214,7 +214,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             {
                 // The wait dialog is hidden on both the success and the failure path, so an error
                 // never leaves it open.
-                GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetString("STR_PROCESSING", "Trình tự xử lý"), "", 0, 5000);
+                GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetLocalizedText("STR_PROCESSING", "Trình tự xử lý"), "", 0, 5000);
                 pr_Project_Organization_Salary.CreateNewSalaryPlan();
                 GARRERIAMain.WaitDialogHide();
             }

@@ -421,7 +421,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // If no row is ticked, an error is shown and the print dialog is never opened.
                 if (_strListStaffId == string.Empty)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetResString(DataConstant.R128, DataConstant.R321));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(DataConstant.R128, DataConstant.R321));
                     return;
                 }
 

@@ -447,7 +447,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMsg(SystemMessage.PR_TIME_COPY_IS_SAME));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(SystemMessage.PR_TIME_COPY_IS_SAME));
                     }
                 }
             }
@@ -485,7 +485,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 FrmPr_Sa_Lock frmlock = new FrmPr_Sa_Lock(base.GARRERIAMain, r.DayStart, r.DayEnd, Pr_Sa_Lock_Type.PR_SA_QTY_PLAN, false);
                 if (this.pr_Sa_Qty_Plan.HasChanged())
                 {
-                    DialogResult ret = GARRERIAMessageBox.ShowYesNoCancelMessage(base.GARRERIAMain.ResourceManager.GetString(SystemMessage.MSG_IS_SAVE_DATA_INFORMATION, MsgSystem.IS_SAVE_DATA_INFORMATION));
+                    DialogResult ret = GARRERIAMessageBox.ShowYesNoCancelMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(SystemMessage.MSG_IS_SAVE_DATA_INFORMATION, MsgSystem.IS_SAVE_DATA_INFORMATION));
                     switch (ret)
                     {
                         case DialogResult.Yes:
@@ -564,7 +564,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             catch (Exception ex)
             {
 
-                GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetMsg(SystemMessage.MSG_INFORM) + ex.ToString());
+                GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize(SystemMessage.MSG_INFORM) + ex.ToString());
             }
         }
         /// <summary>
@@ -592,7 +592,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // When no row is selected, printing stops with a message.
                 if (cEmployeeId == string.Empty)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetString(SystemMessage.PR_SA_SELECT_EMP_ID, MsgPr_EditList.SELECT_PEOPLE_PRINT));
+                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(SystemMessage.PR_SA_SELECT_EMP_ID, MsgPr_EditList.SELECT_PEOPLE_PRINT));
                     return;
                 }
                 // Removes only the last character, which assumes the looked-up separator is one

@@ -262,7 +262,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetStringResource("Thông tin dữ liệu nguồn và đích phải là các tháng."));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("Thông tin dữ liệu nguồn và đích phải là các tháng."));
                     }
                 }
             }

@@ -317,7 +317,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                         if (frm.Period.DayStart == dayStart && frm.Period.DayEnd == dayEnd)
                             ObjData.CopyData(frm.Period.DayStart, frm.Period.DayEnd);
                         else
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(HRMMessage.KY_KHONG_DUOCPHEP_SOANKHINGAYNGOAIKYLAMVIEC));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(HRMMessage.KY_KHONG_DUOCPHEP_SOANKHINGAYNGOAIKYLAMVIEC));
                 }
             }
             catch (Exception ex)

@@ -77,7 +77,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             // Thêm vào để lưu số phần trăm
             numStep.NumericTextBox.EditValue = IntConstants.Get(104720);
             // Lấy giá trị của Setting đã lưu và set vào.
-            numStep.NumericTextBox.EditValue = Convert.ToDecimal(GARRERIAMain.SystemVars.GetSysResource(StringTable.Get(324673)));
+            numStep.NumericTextBox.EditValue = Convert.ToDecimal(GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(324673)));
 
             // numStep visibility depends on whether the user is in a specific user group.
             if (GARRERIAMain.UserInfo.UserGroupID == StringTable.Get(278574))
@@ -210,7 +210,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(324519), StringTable.Get(324556)));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(324519), StringTable.Get(324556)));
             }
         }
 
@@ -405,7 +405,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(306481)));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(306481)));
                 }                
             }
         }
@@ -419,7 +419,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             try
             {
                 // Thêm vào để lưu lại giá trị
-                GARRERIAMain.SystemVars.SetSysResource(StringTable.Get(324673), Convert.ToInt32(numStep.NumericTextBox.EditValue.ToString()));
+                GARRERIAMain.SystemVars.SetSystemVarInt(StringTable.Get(324673), Convert.ToInt32(numStep.NumericTextBox.EditValue.ToString()));
                 base.UpdateRecord();
             }
             catch (GARRERIAException ex)

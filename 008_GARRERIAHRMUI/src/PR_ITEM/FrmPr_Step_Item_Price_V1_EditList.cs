@@ -253,7 +253,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessageText(HRMessages.PEOPLE_SELECTED_OUTSIDE_DATE));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(HRMessages.PEOPLE_SELECTED_OUTSIDE_DATE));
                     return;
                 }
 

@@ -189,7 +189,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                         return;
                     }
                 }
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Pr_Item_StandardType_List.PLZ_SELECT_Pr_Item_Organization", "Please select Pr_Item_Organization"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Item_StandardType_List.PLZ_SELECT_Pr_Item_Organization", "Please select Pr_Item_Organization"));
             }
             else if (_Cal_Method == Ctx.CAL_METHOD_BY_WORKGROUP)
             {
@@ -202,7 +202,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Pr_Item_StandardType_List.PLZ_SELECT_Pr_Item_Organization", "Please select Pr_Item_Organization"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Item_StandardType_List.PLZ_SELECT_Pr_Item_Organization", "Please select Pr_Item_Organization"));
                 }
             }
             else if (_Cal_Method == Ctx.CAL_METHOD_ORGANIZATION)
@@ -216,7 +216,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Pr_Item_StandardType_List.PLZ_SELECT_Pr_Item_Organization", "Please select Pr_Item_Organization"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Item_StandardType_List.PLZ_SELECT_Pr_Item_Organization", "Please select Pr_Item_Organization"));
                 }
             }
         }

@@ -101,7 +101,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.Get("FrmSelectItem.Vui_long_chon_1_ty_cong_ty", "A.KHOA"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmSelectItem.Vui_long_chon_1_ty_cong_ty", "A.KHOA"));
                     com_Organization.Focus();
                 }            
         }

@@ -308,7 +308,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                             // end date passes; otherwise the user gets a not-found message.
                             if (!Pr_Item_Output_New.CheckMapPrItemOutputNew(GARRERIAMain, string.Empty, m_dEndSp, string.Empty, m_strEmp_Pr_Id, clsConstants.FALSE == 1))
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(clsConstants.STR_NNOT_FOUND, clsConstants.STR_TEXT_ITEM_SP));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(clsConstants.STR_NNOT_FOUND, clsConstants.STR_TEXT_ITEM_SP));
                                 return;
 
                             }
@@ -330,7 +330,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 }
 
             }
-            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(clsConstants.STR_NREQUIRED_INPUT, clsConstants.STR_TEXT_ITEM_SP));
+            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(clsConstants.STR_NREQUIRED_INPUT, clsConstants.STR_TEXT_ITEM_SP));
         }
 
         private void cboMonth_ComboChange(object sender, ComboChangedEventArgs e)

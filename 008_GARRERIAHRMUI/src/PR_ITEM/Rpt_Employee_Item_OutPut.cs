@@ -46,8 +46,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
         private void GetData()
         {
             DataSet = new DataSet();
-            string empChild = GARRERIAMain.MsgManager.GetMessage("FAF_ORG_LA").Replace("'", "''");
-            string empSelf = GARRERIAMain.MsgManager.GetMessage("COMMON_SELF").Replace("'", "''");
+            string empChild = GARRERIAMain.MsgManager.Localize("FAF_ORG_LA").Replace("'", "''");
+            string empSelf = GARRERIAMain.MsgManager.Localize("COMMON_SELF").Replace("'", "''");
             string[] mStringfilter = Functions.ParseStringbySymbol(mFilterString, "#");
             // Xử lý điều kiện Lọc
             for (int i = 0; i < mStringfilter.Length; i++)
@@ -331,7 +331,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             foreach (DataRow row in DataTable.Rows)
             {
                 string empId = row["EMP_ID"].ToString();
-                row["SEX_NAME"] = GARRERIAMain.MsgManager.GetMessage("COMMON_SEX" + row["SEX_NAME"].ToString());
+                row["SEX_NAME"] = GARRERIAMain.MsgManager.Localize("COMMON_SEX" + row["SEX_NAME"].ToString());
                 row.EndEdit();
             }
         }
@@ -344,33 +344,33 @@ namespace GARRERIA.HRMUI.PR_ITEM
             switch (paraname)
             {
                 case "CompanyName":
-                    return GARRERIAMain.SystemVars.GetSystemVars("CompanyName").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CompanyName").ToString().Trim();
                 case "CompanyAddress":
-                    return GARRERIAMain.SystemVars.GetSystemVars("aCOMPANY_ADDRESS").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("aCOMPANY_ADDRESS").ToString().Trim();
                 case "CompanyPhone":
-                    return GARRERIAMain.SystemVars.GetSystemVars("aTEL").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("aTEL").ToString().Trim();
                 case "CompanyFax":
-                    return GARRERIAMain.SystemVars.GetSystemVars("aFAX").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("aFAX").ToString().Trim();
                 case "CompanyEmail":
-                    return GARRERIAMain.SystemVars.GetSystemVars("aEMAIL").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("aEMAIL").ToString().Trim();
                 case "PeriodName":
-                    return GARRERIAMain.ResourceManager.GetString("HR_THANG", "HR_THANG");
+                    return GARRERIAMain.ResourceManager.GetLocalizedText("HR_THANG", "HR_THANG");
                 case "DonVi":
                     string[] donvi = new string[11];
-                    donvi[0] = GARRERIAMain.MsgManager.GetMessage("HR_NGAY");
-                    donvi[1] = GARRERIAMain.MsgManager.GetMessage("COMMON_BLANK_NORMAL_2");
+                    donvi[0] = GARRERIAMain.MsgManager.Localize("HR_NGAY");
+                    donvi[1] = GARRERIAMain.MsgManager.Localize("COMMON_BLANK_NORMAL_2");
 
                     donvi[2] = DateTime.Today.Day.ToString();
-                    donvi[3] = GARRERIAMain.MsgManager.GetMessage("COMMON_BLANK_NORMAL_2");
+                    donvi[3] = GARRERIAMain.MsgManager.Localize("COMMON_BLANK_NORMAL_2");
 
-                    donvi[4] = GARRERIAMain.MsgManager.GetMessage("COMMON_MONTH");
-                    donvi[5] = GARRERIAMain.MsgManager.GetMessage("COMMON_BLANK_NORMAL_2");
+                    donvi[4] = GARRERIAMain.MsgManager.Localize("COMMON_MONTH");
+                    donvi[5] = GARRERIAMain.MsgManager.Localize("COMMON_BLANK_NORMAL_2");
 
                     donvi[6] = DateTime.Today.Month.ToString();
-                    donvi[7] = GARRERIAMain.MsgManager.GetMessage("COMMON_BLANK_NORMAL_2");
+                    donvi[7] = GARRERIAMain.MsgManager.Localize("COMMON_BLANK_NORMAL_2");
 
-                    donvi[8] = GARRERIAMain.MsgManager.GetMessage("COMMON_YEAR");
-                    donvi[9] = GARRERIAMain.MsgManager.GetMessage("COMMON_BLANK_NORMAL_2");
+                    donvi[8] = GARRERIAMain.MsgManager.Localize("COMMON_YEAR");
+                    donvi[9] = GARRERIAMain.MsgManager.Localize("COMMON_BLANK_NORMAL_2");
 
                     donvi[10] = DateTime.Today.Year.ToString();
                     return string.Concat(donvi);

@@ -194,33 +194,33 @@ namespace GARRERIA.HRMUI.PR_ITEM
             switch (paraname)
             {
                 case "COMPANY":
-                    return GARRERIAMain.SystemVars.GetString("COMPANY").Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY").Trim();
                 case "SIGNATORY":
-                    return GARRERIAMain.SystemVars.GetString("SIGNATORY").Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("SIGNATORY").Trim();
                 case "DEPARTMENT":
-                    return GARRERIAMain.SystemVars.GetString("DEPARTMENT_NAME").Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("DEPARTMENT_NAME").Trim();
                 case "SOTHAMGD":
-                    return GARRERIAMain.SystemVars.GetString("SOTHAMGD_NAME").Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("SOTHAMGD_NAME").Trim();
                 case "DEPUTY":
-                    return GARRERIAMain.SystemVars.GetString("DEPUTY_NAME").Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("DEPUTY_NAME").Trim();
                 case "CHIEF_ACCOUNTANT":
-                    return GARRERIAMain.SystemVars.GetString("CHIEF_ACCOUNTANT_NAME").Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CHIEF_ACCOUNTANT_NAME").Trim();
                 // The day and month are padded to two digits and the year is not padded. For
                 // example, 5 March 2024 gives "<province>, <DAY> 05 <MONTH> 03 <YEAR> 2024", with
                 // the labels taken from MsgManager.
                 case "TODAY":
                     return String.Concat(new string[] {
-                        GARRERIAMain.SystemVars.GetString("PROVINCE").Trim(), ", ",
-                        GARRERIAMain.MsgManager.GetMessage("DAY"), " ",
+                        GARRERIAMain.SystemVars.GetSystemVar("PROVINCE").Trim(), ", ",
+                        GARRERIAMain.MsgManager.Localize("DAY"), " ",
                         DateTime.Today.Day.ToString().PadLeft(2, '0'), " ",
-                        GARRERIAMain.MsgManager.GetMessage("MONTH"), " ",
+                        GARRERIAMain.MsgManager.Localize("MONTH"), " ",
                         DateTime.Today.Month.ToString().PadLeft(2, '0'), " ",
-                        GARRERIAMain.MsgManager.GetMessage("YEAR"), " ",
+                        GARRERIAMain.MsgManager.Localize("YEAR"), " ",
                         DateTime.Today.Year.ToString() });
                 // The month comes from the start date and the year from the end date, without
                 // padding. For example, start 1 March and end 31 March 2024 give "<MONTH> 3/2024".
                 case "PERIOD":
-                    return String.Concat(GARRERIAMain.MsgManager.GetMessage("MONTH"), " ",
+                    return String.Concat(GARRERIAMain.MsgManager.Localize("MONTH"), " ",
                         reportOptionTwo.Month.ToString(), "/",
                         reportPeriodDate.Year.ToString());
             }

@@ -140,14 +140,14 @@ namespace GARRERIA.HRMUI.PR_ITEM
             {
                 return "";
             }
-            if (paraname == StringTable.Get(19123)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetValueSystemVar(StringTable.Get(19123)).ToString().Trim();
+            if (paraname == StringTable.Get(19123)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19123)).ToString().Trim();
             // Several report names read a different system variable than their own name.
-            if (paraname == StringTable.Get(19148)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetValueSystemVar(StringTable.Get(19399)).ToString().Trim();
-            if (paraname == StringTable.Get(19179)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetValueSystemVar(StringTable.Get(19414)).ToString().Trim();
-            if (paraname == StringTable.Get(19206)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetValueSystemVar(StringTable.Get(19439)).ToString().Trim();
-            if (paraname == StringTable.Get(36343)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetValueSystemVar(StringTable.Get(36343)).ToString().Trim();
-            if (paraname == StringTable.Get(36352)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetValueSystemVar(StringTable.Get(36352)).ToString().Trim();
-            if (paraname == StringTable.Get(19275)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetValueSystemVar(StringTable.Get(19446)).ToString().Trim();
+            if (paraname == StringTable.Get(19148)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19399)).ToString().Trim();
+            if (paraname == StringTable.Get(19179)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19414)).ToString().Trim();
+            if (paraname == StringTable.Get(19206)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19439)).ToString().Trim();
+            if (paraname == StringTable.Get(36343)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(36343)).ToString().Trim();
+            if (paraname == StringTable.Get(36352)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(36352)).ToString().Trim();
+            if (paraname == StringTable.Get(19275)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim();
             return "";
         }
 

@@ -322,7 +322,7 @@ namespace GARRERIA.HRMUI.PR_ITEM {
                     if ((frmGetPeriod.Period.DayStart != dayStart) || (frmGetPeriod.Period.DayEnd != dayEnd)) {
                         var bReval = prItemOutputPlan.CopyData(frmGetPeriod.Period.DayStart ,frmGetPeriod.Period.DayEnd );
                     } else {
-                        global::GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(((global::GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).MsgManager.SetMessageLan("ERR__00005"));
+                        global::GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(((global::GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("ERR__00005"));
                     }
                 }
             }catch(global::System.Exception ex) {

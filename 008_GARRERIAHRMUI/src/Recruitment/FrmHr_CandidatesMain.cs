@@ -149,7 +149,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 {
                     #region New Action
                     SaveRecord();
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)_ftsmain).MsgManager.c14580022d4d210a9338f789d1db820d4("ConfirmNew"));
+                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)_ftsmain).MsgManager.Localize("ConfirmNew"));
                     isUpdate = false;
                     #endregion New Action
                 }
@@ -159,7 +159,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     // Saving the current record, closing all tab forms and clearing the detail
                     // form prepares it for the next candidate.
                     SaveNewRecord();
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)_ftsmain).MsgManager.c14580022d4d210a9338f789d1db820d4("ConfirmNew"));
+                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)_ftsmain).MsgManager.Localize("ConfirmNew"));
                     #endregion Save New
                 }
                 else if (actionName.Equals(GlobalVars.save_closebutton, StringComparison.Ordinal))
@@ -169,14 +169,14 @@ namespace GARRERIA.HRMUI.Recruitment
                     // the catch below reports the error and the form stays open.
                     SaveRecord();
                     SetCloseResult();
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)_ftsmain).MsgManager.c14580022d4d210a9338f789d1db820d4("ConfirmNew"));
+                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)_ftsmain).MsgManager.Localize("ConfirmNew"));
                     #endregion Save Close
                 }
                 else if (actionName.Equals(GlobalVars.deletebutton, StringComparison.Ordinal))
                 {
                     #region delete
 
-                    if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)_ftsmain).MsgManager.c14580022d4d210a9338f789d1db820d4("R_Delete_Confirm")) == System.Windows.Forms.DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)_ftsmain).MsgManager.Localize("R_Delete_Confirm")) == System.Windows.Forms.DialogResult.Yes)
                     {
                         // After the record is deleted, the view returns to the first tab and the
                         // tab forms are disposed before the dialog result is set.
@@ -212,11 +212,11 @@ namespace GARRERIA.HRMUI.Recruitment
             base.LoadLayout(ftsmain);
             // Tab captions are resolved through the resource manager by control name, with the
             // designer text as the fallback value.
-            xtraTabPage1.Text = base.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(xtraTabPage1.Name, xtraTabPage1.Text);
-            xtraTabPage2.Text = base.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(xtraTabPage2.Name, xtraTabPage2.Text);
-            tab_job_description.Text = base.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(tab_job_description.Name, tab_job_description.Text);
-            xtraTabPage3.Text = base.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(xtraTabPage3.Name, xtraTabPage3.Text);
-            tab_announcement.Text = base.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(tab_announcement.Name, tab_announcement.Text);
+            xtraTabPage1.Text = base.GARRERIAMain.ResourceManager.GetLocalizedText(xtraTabPage1.Name, xtraTabPage1.Text);
+            xtraTabPage2.Text = base.GARRERIAMain.ResourceManager.GetLocalizedText(xtraTabPage2.Name, xtraTabPage2.Text);
+            tab_job_description.Text = base.GARRERIAMain.ResourceManager.GetLocalizedText(tab_job_description.Name, tab_job_description.Text);
+            xtraTabPage3.Text = base.GARRERIAMain.ResourceManager.GetLocalizedText(xtraTabPage3.Name, xtraTabPage3.Text);
+            tab_announcement.Text = base.GARRERIAMain.ResourceManager.GetLocalizedText(tab_announcement.Name, tab_announcement.Text);
         }
         private void SaveRecord()
         {
@@ -231,7 +231,7 @@ namespace GARRERIA.HRMUI.Recruitment
 
             // The pattern comes from the system setting Candidates_ID_Format; date tokens in it
             // are filled below and the rest is kept as a literal prefix.
-            string _candidateIdFormat = ((GARRERIAMainBase)this._ftsmain).SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29("Candidates_ID_Format").ToString();
+            string _candidateIdFormat = ((GARRERIAMainBase)this._ftsmain).SystemVars.GetSystemVar("Candidates_ID_Format").ToString();
             // The counter key starts from the table name and gains the same date digits as the
             // prefix, so each year or month pattern gets its own sequence.
             string _candidateIdFormatKey = "Hr_Candidates_Info";
@@ -660,7 +660,7 @@ namespace GARRERIA.HRMUI.Recruitment
         {
             if (HasUnsavedChanges())
             {
-                System.Windows.Forms.DialogResult r = GARRERIAMessageBox.ShowYesNoCancelMessage(((GARRERIAMainBase)this._ftsmain).MsgManager.c14580022d4d210a9338f789d1db820d4("DataChanged"));
+                System.Windows.Forms.DialogResult r = GARRERIAMessageBox.ShowYesNoCancelMessage(((GARRERIAMainBase)this._ftsmain).MsgManager.Localize("DataChanged"));
                 if (r == System.Windows.Forms.DialogResult.Yes)
                 {
                     try
@@ -731,7 +731,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     // created. The user is shown a message asking them to save first.
                     if (_isnew)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)_ftsmain).ResourceManager.c5662761cb8fcf8bb7241f40f67b39052("CTL_98", "Check_Save"));
+                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)_ftsmain).ResourceManager.GetLocalizedText("CTL_98", "Check_Save"));
                     }
                     else if (garreriaTabControl1.SelectedTabPage == xtraTabPage3)
                     {

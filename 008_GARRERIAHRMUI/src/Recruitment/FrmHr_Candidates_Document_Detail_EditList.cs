@@ -329,7 +329,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     return;
                 if (mHr_Candidates_Document_Detail.DataSet.Tables[__HrDocumentTable.TABLE_NAME].Rows.Count == 0)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("NODEPARTMENTWARNING"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("NODEPARTMENTWARNING"));
                 }
                 else
                 {

@@ -277,7 +277,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     if (Hr_Candidates_Info.CheckCandidates_Confirm(this.GARRERIAMain, Hire_year, Hire_been_id, _candidates_ID) != 0)
                     {
                         // The user is only told; nothing here blocks the edit.
-                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("CheckCandidates_Confirm"));
+                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("CheckCandidates_Confirm"));
                     }
             }
             catch (Exception)

@@ -62,9 +62,9 @@ namespace GARRERIA.HRMUI.Recruitment
                                             fs.Write(DocFileData, 0, DocFileData.Length);
                                             fs.Close();
 
-                                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMsg("SAVE_PICTURE_SUCCESS"));
+                                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("SAVE_PICTURE_SUCCESS"));
 
-                                            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetResString("HINT", "ARE_OPEN_FILE_QUERY")) == DialogResult.Yes)
+                                            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("HINT", "ARE_OPEN_FILE_QUERY")) == DialogResult.Yes)
                                             {
                                                 try
                                                 {
@@ -80,7 +80,7 @@ namespace GARRERIA.HRMUI.Recruitment
                                                 }
                                                 catch
                                                 {
-                                                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMsg("LOST_PICTURE"));
+                                                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("LOST_PICTURE"));
                                                 }
                                             }
                                         }
@@ -92,7 +92,7 @@ namespace GARRERIA.HRMUI.Recruitment
                             }
                             // Reached when there is no photo data, or the type or file name field
                             // is empty.
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetResString("HINT", "PICTURE_ESIST"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("HINT", "PICTURE_ESIST"));
                         }
                     }
                 }
@@ -202,8 +202,8 @@ namespace GARRERIA.HRMUI.Recruitment
                             fs = (System.IO.FileStream)sfd.OpenFile();
                             fs.Write(DocFileData, 0, DocFileData.Length);
                             fs.Close();
-                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMsg("SAVE_PICTURE_SUCCESS"));
-                            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetResString("HINT", "ARE_OPEN_FILE_QUERY")) == DialogResult.Yes)
+                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("SAVE_PICTURE_SUCCESS"));
+                            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("HINT", "ARE_OPEN_FILE_QUERY")) == DialogResult.Yes)
                             {
                                 try
                                 {
@@ -219,13 +219,13 @@ namespace GARRERIA.HRMUI.Recruitment
                                 }
                                 catch
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMsg("LOST_PICTURE"));
+                                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("LOST_PICTURE"));
                                 }
                             }
                         }
                    }
                else
-                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMsg("PICTURE_ESIST")); 
+                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("PICTURE_ESIST")); 
                              }
 
             }
@@ -287,7 +287,7 @@ namespace GARRERIA.HRMUI.Recruitment
                                 // closes the stream in the finally block.
                                 if (DocFileStream.Length >= DefaultPhotoSize)
                                 {
-                                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMsg("HR_PICTURE_SIZE_MAX"));
+                                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("HR_PICTURE_SIZE_MAX"));
                                     return;
                                 }
                                 // The size checks above keep the length within int range before
@@ -312,7 +312,7 @@ namespace GARRERIA.HRMUI.Recruitment
                                 // oversized file only shows the message and nothing is stored.
                                 if (DocFileStream.Length >= PhotoSize)
                                 {
-                                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMsg("HR_PICTURE_SIZE_MAX"));
+                                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("HR_PICTURE_SIZE_MAX"));
 
                                 }
                                 else

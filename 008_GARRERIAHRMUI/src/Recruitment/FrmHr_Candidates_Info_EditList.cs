@@ -308,7 +308,7 @@ namespace GARRERIA.HRMUI.Recruitment
                         // Single quotes in the parent value are doubled so the value stays one
                         // literal inside the filter text. GetTable receives the form's DataSet and
                         // the same table name the following lookup opens.
-                        DataTable dtsWards = this.GARRERIAMain.TableManager.GetTable(DataObject.DataSet, StringTable.Get(136572), StringTable.Get(23943), StringTable.Get(446064) + grid.GetValue(nrow, StringTable.Get(184837))?.ToString()?.Replace("'", "''") + StringTable.Get(6511));
+                        DataTable dtsWards = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, StringTable.Get(136572), StringTable.Get(23943), StringTable.Get(446064) + grid.GetValue(nrow, StringTable.Get(184837))?.ToString()?.Replace("'", "''") + StringTable.Get(6511));
                         ProcessLookupColumn(gr, textbox, StringTable.Get(136572), StringTable.Get(8117), nrow, ncol, new string[] { StringTable.Get(189185) }, new string[] { StringTable.Get(189185) });
                         // Only the third level depends on the second, so only the third level's
                         // code and text are cleared.
@@ -325,7 +325,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     {
                         // The third level has no level below it, so nothing is cleared after this
                         // lookup.
-                        DataTable dtsDistrict = this.GARRERIAMain.TableManager.GetTable(DataObject.DataSet, StringTable.Get(136485), StringTable.Get(23943), StringTable.Get(446095) + grid.GetValue(nrow, StringTable.Get(189212))?.ToString()?.Replace("'", "''") + StringTable.Get(6511));
+                        DataTable dtsDistrict = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, StringTable.Get(136485), StringTable.Get(23943), StringTable.Get(446095) + grid.GetValue(nrow, StringTable.Get(189212))?.ToString()?.Replace("'", "''") + StringTable.Get(6511));
                         ProcessLookupColumn(gr, textbox, StringTable.Get(136485), StringTable.Get(8117), nrow, ncol, new string[] { StringTable.Get(189293) }, new string[] { StringTable.Get(189293) });
                     }
                 }
@@ -348,7 +348,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     // group's.
                     if (((grid.GetValue(nrow, StringTable.Get(936080)))).ToString().Trim() != string.Empty)
                     {
-                        DataTable dtsWards = this.GARRERIAMain.TableManager.GetTable(DataObject.DataSet, StringTable.Get(136572), StringTable.Get(23943), StringTable.Get(446064) + grid.GetValue(nrow, StringTable.Get(936080))?.ToString()?.Replace("'", "''") + StringTable.Get(6511));
+                        DataTable dtsWards = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, StringTable.Get(136572), StringTable.Get(23943), StringTable.Get(446064) + grid.GetValue(nrow, StringTable.Get(936080))?.ToString()?.Replace("'", "''") + StringTable.Get(6511));
                         ProcessLookupColumn(gr, textbox, StringTable.Get(136572), StringTable.Get(8117), nrow, ncol, new string[] { StringTable.Get(943052) }, new string[] { StringTable.Get(189185) });
                         if (grid.GetValue(nrow, ncol) != old)
                         {
@@ -361,7 +361,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 {
                     if (((grid.GetValue(nrow, StringTable.Get(936113)))).ToString().Trim() != string.Empty)
                     {
-                        DataTable dtsDistrict = this.GARRERIAMain.TableManager.GetTable(DataObject.DataSet, StringTable.Get(136485), StringTable.Get(23943), StringTable.Get(446095) + grid.GetValue(nrow, StringTable.Get(936113))?.ToString()?.Replace("'", "''") + StringTable.Get(6511));
+                        DataTable dtsDistrict = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, StringTable.Get(136485), StringTable.Get(23943), StringTable.Get(446095) + grid.GetValue(nrow, StringTable.Get(936113))?.ToString()?.Replace("'", "''") + StringTable.Get(6511));
                         ProcessLookupColumn(gr, textbox, StringTable.Get(136485), StringTable.Get(8117), nrow, ncol, new string[] { StringTable.Get(943122) }, new string[] { StringTable.Get(189293) });
                     }
                 }

@@ -222,7 +222,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 // delete rights is stopped before being asked.
                 this.CheckSecurityBussiess(DataAction.DeleteAction);
 
-                if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.GetMessage(GARRERIAConstant.intConfirmDeleteMsgID)) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.Localize(GARRERIAConstant.intConfirmDeleteMsgID)) == DialogResult.Yes)
                 {
                     // Null, DBNull and empty ids are each rejected in turn, so DeleteAllCandidates
                     // is only called with a non-empty id.

@@ -147,7 +147,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 {
                     var a = GARRERIAMessageBox
                         .ShowYesNoCancelMessage(GARRERIAMain.MsgManager
-                            .c14580022d4d210a9338f789d1db820d4(StringTable.Get(289436)));
+                            .Localize(StringTable.Get(289436)));
                     // The first answer checked returns without touching the data, the second
                     // saves, and any other answer restores the record.
                     if ((int)a == IntConstants.ReadInt(337608))

@@ -182,7 +182,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 {
                     if (candidateIdBox.Textbox.EditValue.ToString().Trim()==string.Empty)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString(ResourceIndex.NOTIFY_CAPTION, ResourceIndex.NOTICE_MSG_ADD_FIRST));
+                        GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(ResourceIndex.NOTIFY_CAPTION, ResourceIndex.NOTICE_MSG_ADD_FIRST));
                         return;
                     }
                     
@@ -227,7 +227,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 {
                     if (candidateIdBox.Textbox.EditValue.ToString().Trim() == string.Empty)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString(ResourceIndex.NOTIFY_CAPTION, ResourceIndex.NOTICE_MSG_ADD_FIRST));
+                        GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(ResourceIndex.NOTIFY_CAPTION, ResourceIndex.NOTICE_MSG_ADD_FIRST));
                         return;
                     }
                 }
@@ -269,7 +269,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 {
                     if (candidateIdBox.Textbox.EditValue.ToString().Trim() == string.Empty)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString(ResourceIndex.NOTIFY_CAPTION, ResourceIndex.NOTICE_MSG_ADD_FIRST));
+                        GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(ResourceIndex.NOTIFY_CAPTION, ResourceIndex.NOTICE_MSG_ADD_FIRST));
                         return;
                     }
                 }
@@ -309,7 +309,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 {
                     if (candidateIdBox.Textbox.EditValue.ToString().Trim() == string.Empty)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString(ResourceIndex.NOTIFY_CAPTION, ResourceIndex.NOTICE_MSG_ADD_FIRST));
+                        GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(ResourceIndex.NOTIFY_CAPTION, ResourceIndex.NOTICE_MSG_ADD_FIRST));
                         return;
                     }
                 }

@@ -127,7 +127,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetString("msgBrowsePicture"));
+                        GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("msgBrowsePicture"));
                     }
                 }
             }

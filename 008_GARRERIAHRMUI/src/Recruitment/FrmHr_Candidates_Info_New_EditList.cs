@@ -346,7 +346,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     return;
                 }
                 GARRERIAMain.WaitDialogHide();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("ExportOK"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("ExportOK"));
             }
             catch (Exception ex)
             {

@@ -449,7 +449,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     {
                         // Single quotes in the parent value are doubled so the value stays inside
                         // the quoted condition; for example A'B becomes A''B.
-                        DataTable data = GARRERIAMain.TableManager.GetWithSelectCondition(DataObject.DataSet, StringTable.Get(136572), StringTable.Get(23943),
+                        DataTable data = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, StringTable.Get(136572), StringTable.Get(23943),
                             StringTable.Get(446064) + grid.GetValue(nrow, StringTable.Get(184837))?.ToString()?.Replace("'", "''") + StringTable.Get(6511));
                         ProcessLookupColumn(gr, textbox, StringTable.Get(136572), StringTable.Get(8117), nrow, ncol, new[] { StringTable.Get(189185) }, new[] { StringTable.Get(189185) });
                         // A new second-level value clears only the third level and its companion
@@ -467,7 +467,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     // level above.
                     if (!grid.GetValue(nrow, StringTable.Get(189212)).ToString().Trim().Equals(string.Empty))
                     {
-                        DataTable data = GARRERIAMain.TableManager.GetWithSelectCondition(DataObject.DataSet, StringTable.Get(136485), StringTable.Get(23943),
+                        DataTable data = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, StringTable.Get(136485), StringTable.Get(23943),
                             StringTable.Get(446095) + grid.GetValue(nrow, StringTable.Get(189212))?.ToString()?.Replace("'", "''") + StringTable.Get(6511));
                         ProcessLookupColumn(gr, textbox, StringTable.Get(136485), StringTable.Get(8117), nrow, ncol, new[] { StringTable.Get(189293) }, new[] { StringTable.Get(189293) });
                     }
@@ -490,7 +490,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 {
                     if (!grid.GetValue(nrow, StringTable.Get(613003)).ToString().Trim().Equals(string.Empty))
                     {
-                        DataTable data = GARRERIAMain.TableManager.GetWithSelectCondition(DataObject.DataSet, StringTable.Get(136572), StringTable.Get(23943),
+                        DataTable data = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, StringTable.Get(136572), StringTable.Get(23943),
                             StringTable.Get(446064) + grid.GetValue(nrow, StringTable.Get(936080))?.ToString()?.Replace("'", "''") + StringTable.Get(6511));
                         ProcessLookupColumn(gr, textbox, StringTable.Get(136572), StringTable.Get(8117), nrow, ncol, new[] { StringTable.Get(244533) }, new[] { StringTable.Get(189185) });
                         if (grid.GetValue(nrow, ncol) != oldObj)
@@ -504,7 +504,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 {
                     if (!grid.GetValue(nrow, StringTable.Get(613030)).ToString().Trim().Equals(string.Empty))
                     {
-                        DataTable data = GARRERIAMain.TableManager.GetWithSelectCondition(DataObject.DataSet, StringTable.Get(136485), StringTable.Get(23943),
+                        DataTable data = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, StringTable.Get(136485), StringTable.Get(23943),
                             StringTable.Get(446095) + grid.GetValue(nrow, StringTable.Get(936113))?.ToString()?.Replace("'", "''") + StringTable.Get(6511));
                         ProcessLookupColumn(gr, textbox, StringTable.Get(136485), StringTable.Get(8117), nrow, ncol, new[] { StringTable.Get(244502) }, new[] { StringTable.Get(189293) });
                     }

@@ -308,7 +308,7 @@ namespace GARRERIA.HRMUI.Recruitment
             // The security check runs before the confirmation prompt, so a user without delete
             // rights is stopped before being asked.
             CheckSecurityBussiess(DataAction.DeleteAction);
-            if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.LookupText(LanguageId.msg_Delete_Confirm)) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.Localize(LanguageId.msg_Delete_Confirm)) == DialogResult.Yes)
             {
                
                     // CandidatesId is checked for null, DBNull and empty text in turn. Only a real
@@ -607,7 +607,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 {
                     string CandidatesId = ((DevExpress.XtraGrid.Views.Grid.GridView)grid.ViewGrid).GetFocusedRowCellValue("CandidatesId").ToString();
                     var previewCV = Hr_Candidates_Other_New.LazyLoadCV(this.GARRERIAMain, CandidatesId);
-                    this.GARRERIAMain.WaitDialogShow(((GARRERIAMainBase)GARRERIAMain).ResourceManager.LookupText(LanguageId.notification, LanguageId.process_is_working), "", 0, 130);
+                    this.GARRERIAMain.WaitDialogShow(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(LanguageId.notification, LanguageId.process_is_working), "", 0, 130);
 
                     // LazyLoadCV returns a task, and blocking on it here keeps the wait dialog up
                     // until the bytes arrive.
@@ -645,7 +645,7 @@ namespace GARRERIA.HRMUI.Recruitment
                         }
                         else if (IsExecutableFileType(path))
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.LookupText(LanguageId.message, LanguageId.Hr_CV_Download_Message));
+                            GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(LanguageId.message, LanguageId.Hr_CV_Download_Message));
                         }
                         else
                         {
@@ -662,7 +662,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.LookupText(LanguageId.message, LanguageId.Hr_CV_Download_Message));
+                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(LanguageId.message, LanguageId.Hr_CV_Download_Message));
                     }
                 }
                 catch (Exception ex)
@@ -673,7 +673,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     {
                         // An IOException, such as the temp file still being open, is reported with
                         // the download message and the file name.
-                        GARRERIAMessageBox.ShowErrorMessage(string.Concat(((GARRERIAMainBase)GARRERIAMain).ResourceManager.LookupText(LanguageId.message, LanguageId.Hr_CV_Download_Message), pathFile));
+                        GARRERIAMessageBox.ShowErrorMessage(string.Concat(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(LanguageId.message, LanguageId.Hr_CV_Download_Message), pathFile));
                     }
                     else
                     {
@@ -771,7 +771,7 @@ namespace GARRERIA.HRMUI.Recruitment
 				// candidate is shown.
 				if ((CandidatesId == "") || (CandidatesId == null))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.LookupText(LanguageId.Frm_Recruitment_Choose_CandidatesId));
+                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(LanguageId.Frm_Recruitment_Choose_CandidatesId));
                     return;
                 }
 

@@ -336,7 +336,7 @@ namespace GARRERIA.HRMUI.Recruitment
                         StringTable.Get(24223)};
                     // The history table is filtered by the department and position currently on
                     // this row, so the lookup depends on those two cells being filled first.
-                    DataTable dt = tablemanager.GetHistoryDataTable(ds, field_name1, table_name1, string.Concat(valores1));
+                    DataTable dt = tablemanager.LoadLocalizedTable(ds, field_name1, table_name1, string.Concat(valores1));
                     string commandtext = StringTable.Get(8117);
                     int oldrow = nrow;
                     GridColumn oldcol = ncol;
@@ -428,7 +428,7 @@ namespace GARRERIA.HRMUI.Recruitment
             {
                 if (DTngayChon.DateTime.EditValue == null || DTngayChon.DateTime.EditValue == DBNull.Value)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(955047), StringTable.Get(955120)));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(955047), StringTable.Get(955120)));
                     return;
                 }
                 // A combo counts as empty when its value is null, DBNull, or a value whose text is
@@ -438,7 +438,7 @@ namespace GARRERIA.HRMUI.Recruitment
                    cboDepartment.ComboBox.EditValue == null || cboDepartment.ComboBox.EditValue == DBNull.Value ||
                    (cboDepartment.ComboBox.EditValue.ToString().Equals("")))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(955191), StringTable.Get(955290)));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(955191), StringTable.Get(955290)));
                     return;
                 }
                 int count = 0;
@@ -447,20 +447,20 @@ namespace GARRERIA.HRMUI.Recruitment
                 _hr_candidates_info_view.Count_Selects(ref count);
                 if (count == 0)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(955381), StringTable.Get(955440)));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(955381), StringTable.Get(955440)));
                     return;
                 }
 
                 // The prompt is the resource text, a literal, the count and another literal, so 3
                 // ticked rows put "3" inside the question. Only Yes continues; No and Cancel both
                 // leave without saving.
-                if (GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetString(StringTable.Get(28373), StringTable.Get(955485))
+                if (GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(28373), StringTable.Get(955485))
                     + StringTable.Get(955540) + count + StringTable.Get(955551)) == DialogResult.Yes)
                 { 
                     // The wait dialog is shown before the insert starts, so it covers the whole
                     // write.
                     DevExpress.Utils.WaitDialogForm form = new DevExpress.Utils.WaitDialogForm(StringTable.Get(60086),
-                        GARRERIAMain.ResourceManager.GetString(StringTable.Get(197157), StringTable.Get(621958)), new Size(300, 50));
+                        GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(197157), StringTable.Get(621958)), new Size(300, 50));
                     try
                     {
                         // The date goes through Convert.ToDateTime, and position and department

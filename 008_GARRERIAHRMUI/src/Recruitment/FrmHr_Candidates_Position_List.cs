@@ -443,25 +443,25 @@ namespace GARRERIA.HRMUI.Recruitment
         public override void SetControls()
         {
             List<ItemCombobox> datalist = new List<ItemCombobox>();
-            datalist.Add(new ItemCombobox(StringTable.Get(134562), GARRERIAMain.ResourceManager.GetString(StringTable.Get(950700), StringTable.Get(950721))));
+            datalist.Add(new ItemCombobox(StringTable.Get(134562), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(950700), StringTable.Get(950721))));
             if (m_Position == Hr_Level_Permission_Type.Level3)
             {
-                datalist.Add(new ItemCombobox(StringTable.Get(936255), GARRERIAMain.ResourceManager.GetString(StringTable.Get(950962), StringTable.Get(950991))));
-                datalist.Add(new ItemCombobox(StringTable.Get(943518), GARRERIAMain.ResourceManager.GetString(StringTable.Get(951100), StringTable.Get(951131))));
-                datalist.Add(new ItemCombobox(StringTable.Get(943535), GARRERIAMain.ResourceManager.GetString(StringTable.Get(951160), StringTable.Get(951205))));
-                datalist.Add(new ItemCombobox(StringTable.Get(8230), GARRERIAMain.ResourceManager.GetString(StringTable.Get(951230), StringTable.Get(951257))));
+                datalist.Add(new ItemCombobox(StringTable.Get(936255), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(950962), StringTable.Get(950991))));
+                datalist.Add(new ItemCombobox(StringTable.Get(943518), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(951100), StringTable.Get(951131))));
+                datalist.Add(new ItemCombobox(StringTable.Get(943535), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(951160), StringTable.Get(951205))));
+                datalist.Add(new ItemCombobox(StringTable.Get(8230), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(951230), StringTable.Get(951257))));
             }
             else if (m_Position == Hr_Level_Permission_Type.Level2)
             {
-                datalist.Add(new ItemCombobox(StringTable.Get(936240), GARRERIAMain.ResourceManager.GetString(StringTable.Get(950824), StringTable.Get(950853))));
-                datalist.Add(new ItemCombobox(StringTable.Get(943499), GARRERIAMain.ResourceManager.GetString(StringTable.Get(951038), StringTable.Get(951071))));
-                datalist.Add(new ItemCombobox(StringTable.Get(991262), GARRERIAMain.ResourceManager.GetString(StringTable.Get(991283), StringTable.Get(991318))));
-                datalist.Add(new ItemCombobox(StringTable.Get(936255), GARRERIAMain.ResourceManager.GetString(StringTable.Get(950962), StringTable.Get(950991))));
+                datalist.Add(new ItemCombobox(StringTable.Get(936240), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(950824), StringTable.Get(950853))));
+                datalist.Add(new ItemCombobox(StringTable.Get(943499), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(951038), StringTable.Get(951071))));
+                datalist.Add(new ItemCombobox(StringTable.Get(991262), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(991283), StringTable.Get(991318))));
+                datalist.Add(new ItemCombobox(StringTable.Get(936255), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(950962), StringTable.Get(950991))));
             }
             else
             {
-                datalist.Add(new ItemCombobox(StringTable.Get(936240), GARRERIAMain.ResourceManager.GetString(StringTable.Get(950824), StringTable.Get(991373))));
-                datalist.Add(new ItemCombobox(StringTable.Get(943480), GARRERIAMain.ResourceManager.GetString(StringTable.Get(950900), StringTable.Get(950933))));
+                datalist.Add(new ItemCombobox(StringTable.Get(936240), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(950824), StringTable.Get(991373))));
+                datalist.Add(new ItemCombobox(StringTable.Get(943480), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(950900), StringTable.Get(950933))));
             }
             this.ToolBar.SetDataForCombobox(datalist);
             this.txtStatus.Set(Hr_Candidates_Position_Status.GetStatusPosition(GARRERIAMain));
@@ -861,11 +861,11 @@ namespace GARRERIA.HRMUI.Recruitment
                             // depends on whether the candidate is already an employee.
                             if (Rec_Result == Hr_Candidates_Rec_Status.Is_Employee)
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage(StringTable.Get(991571)));
+                                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize(StringTable.Get(991571)));
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage(StringTable.Get(991622)));
+                                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize(StringTable.Get(991622)));
                             }
 
                         }
@@ -877,7 +877,7 @@ namespace GARRERIA.HRMUI.Recruitment
                                 {
                                     FrmHrMain frm = new FrmHrMain(GARRERIAMain, EmployeeID_Test, IntConstants.Get(395336) != 0);
                                     var resultITN = frm.ShowDialog();
-                                    if ((int)GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString(StringTable.Get(991675), StringTable.Get(991742))) == IntConstants.Get(395340))
+                                    if ((int)GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(991675), StringTable.Get(991742))) == IntConstants.Get(395340))
                                     {
                                         Hr_Candidates_Position.Swicth_Status_Candidates_Position(GARRERIAMain, EmployeeID, Hr_Candidates_Position_Status.Working);
                                         LoadData();
@@ -946,7 +946,7 @@ namespace GARRERIA.HRMUI.Recruitment
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString(StringTable.Get(991878), StringTable.Get(991931)));
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(991878), StringTable.Get(991931)));
                 return;
             }
         }
@@ -959,7 +959,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 string _xStatus = this.grid.ViewGrid.GetFocusedRowCellValue(StringTable.Get(942994)).ToString();
                 if (!_xStatus.Equals(Hr_Candidates_Rec_Status.Can_Approved) && (!_xStatus.Equals(Hr_Candidates_Rec_Status.Is_Employee)))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage(StringTable.Get(991622)));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize(StringTable.Get(991622)));
                 }
             }
 
@@ -1023,13 +1023,13 @@ namespace GARRERIA.HRMUI.Recruitment
                     // mode and the user can fill an input and click again.
                     if ((xStatus == null || xStatus == string.Empty) && (xPosition == null || xPosition == string.Empty) && (this.txtDate_Interview.DateTime.EditValue == null || this.txtDate_Interview.DateTime.EditValue == DBNull.Value))
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString(StringTable.Get(992013), StringTable.Get(992096)));
+                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(992013), StringTable.Get(992096)));
                         return;
                     }
                     grid.ViewGrid.OptionsBehavior.Editable = IntConstants.Get(395456) != 0;
                     try
                     {
-                        dlg = new WaitDialogForm(StringTable.Get(60086), this.GARRERIAMain.MsgManager.GetMessage(StringTable.Get(197927)), new System.Drawing.Size(IntConstants.Get(395460), IntConstants.Get(395464)));
+                        dlg = new WaitDialogForm(StringTable.Get(60086), this.GARRERIAMain.MsgManager.Localize(StringTable.Get(197927)), new System.Drawing.Size(IntConstants.Get(395460), IntConstants.Get(395464)));
                         this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
                         // Only rows whose check column is set are changed. Rows in the excluded
                         // RowState are skipped, so their fields are never read or written.
@@ -1165,9 +1165,9 @@ namespace GARRERIA.HRMUI.Recruitment
         {
             try
             {
-                string xVina = this.GARRERIAMain.SystemVars.GetValue(StringTable.Get(989779)).ToString();
+                string xVina = this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(989779)).ToString();
                 xVina = xVina.Replace(StringTable.Get(11826), StringTable.Get(11829));
-                string xViettel = this.GARRERIAMain.SystemVars.GetValue(StringTable.Get(989832)).ToString();
+                string xViettel = this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(989832)).ToString();
                 xViettel = xViettel.Replace(StringTable.Get(11826), StringTable.Get(11829));
                 // Only rows in DataObject.DataTable are changed. Nothing is saved here, so the
                 // tags persist only after a later save.
@@ -1329,7 +1329,7 @@ namespace GARRERIA.HRMUI.Recruitment
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString(StringTable.Get(991878), StringTable.Get(991931)));
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(991878), StringTable.Get(991931)));
                 return;
             }
 

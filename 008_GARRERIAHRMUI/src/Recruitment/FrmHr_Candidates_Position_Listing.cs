@@ -113,54 +113,54 @@ namespace GARRERIA.HRMUI.Recruitment
             // GetFieldInfo, so a field must be added here before it can be shown.
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.candidates_position_id, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.candidates_id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.resource_name, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.created_user_id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.view_user_id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.created_user_name, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.candidates_rec_status_name, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.created_date, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.garreria_status, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.service_time, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.candidates_position_date, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.receive_date, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.has_view, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.candidates_position_code, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.auto_code, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.not_accepted_reasons_name, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.round1_checked, DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.round1_status, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.round1_empl_id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.round1_employee_name, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.round1_comment, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.round1_date, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.round2_checked, DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.round2_status, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.round2_empl_id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.round2_employee_name, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.round2_comment, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.round2_date, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.call_down_status, DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.call_empl_id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.comment, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.call_down_date, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.candidates_position_status, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.position_id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.position_name, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.parent_id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.position_code, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.position_parent, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.call_depart_name, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.fullname, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.gender, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.marriage, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.phone, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.place, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.email, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.date_of_birth, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.candidates_rec_status_id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, Hr_Candidates_Position.view_count, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.candidates_position_id, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.candidates_id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.resource_name, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.created_user_id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.view_user_id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.created_user_name, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.candidates_rec_status_name, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.created_date, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.garreria_status, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.service_time, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.candidates_position_date, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.receive_date, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.has_view, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.candidates_position_code, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.auto_code, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.not_accepted_reasons_name, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.round1_checked, DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.round1_status, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.round1_empl_id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.round1_employee_name, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.round1_comment, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.round1_date, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.round2_checked, DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.round2_status, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.round2_empl_id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.round2_employee_name, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.round2_comment, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.round2_date, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.call_down_status, DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.call_empl_id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.comment, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.call_down_date, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.candidates_position_status, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.position_id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.position_name, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.parent_id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.position_code, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.position_parent, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.call_depart_name, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.fullname, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.gender, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.marriage, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.phone, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.place, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.email, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.date_of_birth, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.candidates_rec_status_id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Hr_Candidates_Position.view_count, DbType.Int32, true));
         }
         /// <summary>
         /// Bind dữ liệu grid và tạo các cột hiển thị dữ liệu
@@ -375,19 +375,19 @@ namespace GARRERIA.HRMUI.Recruitment
             // reuse them and do not add a second table with the same name.
             if (DataSet.Tables.IndexOf(Consts.TABLE_FWK_USER) < 0)
             {
-                DataTable subDataTable = GARRERIAMain.TableManager.CreateTableSub(DataSet, Consts.TABLE_FWK_USER,
+                DataTable subDataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Consts.TABLE_FWK_USER,
                     Fwk_User.USER_ID, Fwk_User.FULL_NAME_MODIFY);
 
             }
             if (DataSet.Tables.IndexOf(Hr_Candidates_Position_Status.TableByList) < 0)
             {
-                DataTable subDataTable = GARRERIAMain.TableManager.CreateTableSub(DataSet, Hr_Candidates_Position_Status.TableByList,
+                DataTable subDataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Candidates_Position_Status.TableByList,
                     Hr_Candidates_Position_Status.candidates_position_status_id, Fwk_User.FULL_NAME_MODIFY);
 
             }
             if (DataSet.Tables.IndexOf(Consts.TABLE_HR_DIC) < 0)
             {
-                DataTable subDataTable = GARRERIAMain.TableManager.CreateTableSub(DataSet, Consts.TABLE_HR_DIC,
+                DataTable subDataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Consts.TABLE_HR_DIC,
                     Hr_Dic.dic_id, Fwk_User.FULL_NAME_MODIFY);
 
             }
@@ -472,16 +472,16 @@ namespace GARRERIA.HRMUI.Recruitment
             // The combo values are the keys Filter switches on, so a new item here needs a
             // matching case there.
             List<ItemCombobox> items = new List<ItemCombobox>();
-            items.Add(new ItemCombobox(Hr_Candidates_Position_Status.All, GARRERIAMain.ResourceManager.GetString("STATUS_ALL", "All")));
-            items.Add(new ItemCombobox(Hr_Candidates_Position_Status.On, GARRERIAMain.ResourceManager.GetString("STATUS_ON", "Waiting for round 1")));
-            items.Add(new ItemCombobox(Hr_Candidates_Position.round1_status, GARRERIAMain.ResourceManager.GetString("STATUS_ROUND1", "Round 1")));
-            items.Add(new ItemCombobox(Hr_Candidates_Position_Status.Round1NotAccept, GARRERIAMain.ResourceManager.GetString("STATUS_ROUND1_NOT_ACCEPT", "Not accepted in round 1")));
-            items.Add(new ItemCombobox(Hr_Candidates_Position.round2_status, GARRERIAMain.ResourceManager.GetString("STATUS_ROUND2", "Round 2")));
-            items.Add(new ItemCombobox(Hr_Candidates_Position_Status.Round2NotAccept, GARRERIAMain.ResourceManager.GetString("STATUS_ROUND2_NOT_ACCEPT", "Not accepted in round 2")));
-            items.Add(new ItemCombobox(Hr_Candidates_Position_Status.OnNotAccept, GARRERIAMain.ResourceManager.GetString("STATUS_NOT_ACCEPT", "Not accepted")));
-            items.Add(new ItemCombobox(Hr_Candidates_Position_Status.OnNotWork, GARRERIAMain.ResourceManager.GetString("STATUS_NOT_WORK", "Not working")));
-            items.Add(new ItemCombobox(Hr_Candidates_Position.garreria_status, GARRERIAMain.ResourceManager.GetString("STATUS_FINAL", "Final round")));
-            items.Add(new ItemCombobox(Hr_Candidates_Position.candidates_rec_status_id, GARRERIAMain.ResourceManager.GetString("STATUS_RESULT", "Result")));
+            items.Add(new ItemCombobox(Hr_Candidates_Position_Status.All, GARRERIAMain.ResourceManager.GetLocalizedText("STATUS_ALL", "All")));
+            items.Add(new ItemCombobox(Hr_Candidates_Position_Status.On, GARRERIAMain.ResourceManager.GetLocalizedText("STATUS_ON", "Waiting for round 1")));
+            items.Add(new ItemCombobox(Hr_Candidates_Position.round1_status, GARRERIAMain.ResourceManager.GetLocalizedText("STATUS_ROUND1", "Round 1")));
+            items.Add(new ItemCombobox(Hr_Candidates_Position_Status.Round1NotAccept, GARRERIAMain.ResourceManager.GetLocalizedText("STATUS_ROUND1_NOT_ACCEPT", "Not accepted in round 1")));
+            items.Add(new ItemCombobox(Hr_Candidates_Position.round2_status, GARRERIAMain.ResourceManager.GetLocalizedText("STATUS_ROUND2", "Round 2")));
+            items.Add(new ItemCombobox(Hr_Candidates_Position_Status.Round2NotAccept, GARRERIAMain.ResourceManager.GetLocalizedText("STATUS_ROUND2_NOT_ACCEPT", "Not accepted in round 2")));
+            items.Add(new ItemCombobox(Hr_Candidates_Position_Status.OnNotAccept, GARRERIAMain.ResourceManager.GetLocalizedText("STATUS_NOT_ACCEPT", "Not accepted")));
+            items.Add(new ItemCombobox(Hr_Candidates_Position_Status.OnNotWork, GARRERIAMain.ResourceManager.GetLocalizedText("STATUS_NOT_WORK", "Not working")));
+            items.Add(new ItemCombobox(Hr_Candidates_Position.garreria_status, GARRERIAMain.ResourceManager.GetLocalizedText("STATUS_FINAL", "Final round")));
+            items.Add(new ItemCombobox(Hr_Candidates_Position.candidates_rec_status_id, GARRERIAMain.ResourceManager.GetLocalizedText("STATUS_RESULT", "Result")));
             cboStatus.Set(items);
             // The default status follows the approval role. Any other role value leaves the combo
             // without a default, and Filter then does nothing.
@@ -504,7 +504,7 @@ namespace GARRERIA.HRMUI.Recruitment
             cboPeriod.ComboBox.SelectedIndex = periods.Count - 1;
             // This check runs after the period is selected. When the option is on, the current
             // year's dates are the ones left in the boxes, whatever the period handler set.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars(Consts.VIEW_CURRENT_YEAR))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar(Consts.VIEW_CURRENT_YEAR))
             {
                 txtFromDate.DateTime.EditValue = GARRERIAMain.DayStartOfCurrentYear;
                 txtToDate.DateTime.EditValue = GARRERIAMain.DayEndOfCurrentYear;
@@ -611,13 +611,13 @@ namespace GARRERIA.HRMUI.Recruitment
                 {
                     if (pat != Hr_Candidates_Position_Status.Approved)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetText(Consts.MSG_DELETE_WARNING));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(Consts.MSG_DELETE_WARNING));
                         return;
                     }
 
                 }
             }
-            var dialogResult = GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetText(Consts.MSG_CONFIRM_DELETE));
+            var dialogResult = GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize(Consts.MSG_CONFIRM_DELETE));
             if (dialogResult == DialogResult.Yes)
             {
 

@@ -502,11 +502,11 @@ namespace GARRERIA.HRMUI.Recruitment
                     }
                 }
 
-                return GARRERIAMain.ResourceManager.GetResString("ProcessSucess", "Process Sucess");
+                return GARRERIAMain.ResourceManager.GetLocalizedText("ProcessSucess", "Process Sucess");
             }
             catch (System.Exception)
             {
-                return GARRERIAMain.ResourceManager.GetResString("SendMailFailed", "SendMailFailed");
+                return GARRERIAMain.ResourceManager.GetLocalizedText("SendMailFailed", "SendMailFailed");
             }
         }
 
@@ -520,7 +520,7 @@ namespace GARRERIA.HRMUI.Recruitment
             #region kiểm tra điều kiện
             if (cboTo.ComboBox.EditValue == null || cboTo.ComboBox.EditValue.ToString() == string.Empty)
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetResString("choose_email_receipt", "Vui lòng chọn email người nhận!"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("choose_email_receipt", "Vui lòng chọn email người nhận!"));
                 return;
             }
             else
@@ -582,7 +582,7 @@ namespace GARRERIA.HRMUI.Recruitment
 
                         // Attaching files is optional. Answering No sends the report with no
                         // attachments.
-                        if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetResString(Dm_Hr_Release_Reason.cs_Table_Name, Dm_Hr_Release_Reason.cs_pr_header)) == DialogResult.Yes)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Dm_Hr_Release_Reason.cs_Table_Name, Dm_Hr_Release_Reason.cs_pr_header)) == DialogResult.Yes)
                         {
                             try
                             {
@@ -616,7 +616,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetResString("unclear_email_chart_reciever", "Không rõ người nhân email trong sơ đồ!"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("unclear_email_chart_reciever", "Không rõ người nhân email trong sơ đồ!"));
                 }
             }
             #endregion

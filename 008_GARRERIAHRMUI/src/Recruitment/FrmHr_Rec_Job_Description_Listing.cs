@@ -111,22 +111,22 @@ namespace GARRERIA.HRMUI.Recruitment
             // The list is rebuilt from scratch each time, so calling this again does not duplicate
             // fields.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Hr_Rec_Job_Description.REC_JOB_DESCRIPTION_ID, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Hr_Rec_Job_Description.CODE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Hr_Rec_Job_Description.NAME, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Hr_Rec_Job_Description.REVISION_NUMBER, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Hr_Rec_Job_Description.APPROVED_DATE, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Hr_Rec_Job_Description.APPROVED_BY, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Hr_Rec_Job_Description.RECRUITER_ANNOTATIONS, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Hr_Rec_Job_Description.TASKS, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Hr_Rec_Job_Description.REGULATION_COMMENTS, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Hr_Rec_Job_Description.GENERAL_OBSERVATIONS, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Hr_Rec_Job_Description.START_DATE, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Hr_Rec_Job_Description.END_DATE, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Hr_Rec_Job_Description.ACTIVE, DbType.Int16, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Hr_Rec_Job_Description.CHANGE_USER, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Hr_Rec_Job_Description.CHANGE_DATE, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Hr_Rec_Job_Description.CHANGE_HOST, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Rec_Job_Description.REC_JOB_DESCRIPTION_ID, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Rec_Job_Description.CODE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Rec_Job_Description.NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Rec_Job_Description.REVISION_NUMBER, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Rec_Job_Description.APPROVED_DATE, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Rec_Job_Description.APPROVED_BY, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Rec_Job_Description.RECRUITER_ANNOTATIONS, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Rec_Job_Description.TASKS, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Rec_Job_Description.REGULATION_COMMENTS, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Rec_Job_Description.GENERAL_OBSERVATIONS, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Rec_Job_Description.START_DATE, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Rec_Job_Description.END_DATE, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Rec_Job_Description.ACTIVE, DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Rec_Job_Description.CHANGE_USER, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Rec_Job_Description.CHANGE_DATE, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Rec_Job_Description.CHANGE_HOST, DbType.String, true));
 
         }
 
@@ -303,7 +303,7 @@ namespace GARRERIA.HRMUI.Recruitment
         public override void DeleteTransaction(String tranid, object key)
         {
             //Se chequea si el usuario desea borrar el registro actual
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage(Am9_Message.CONFIRM_DELETE_RECORD)) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize(Am9_Message.CONFIRM_DELETE_RECORD)) == DialogResult.Yes)
             {
                 // A separate manager is created for the delete, so the manager held by the screen
                 // is not touched.

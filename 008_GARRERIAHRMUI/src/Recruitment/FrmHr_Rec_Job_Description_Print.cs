@@ -133,7 +133,7 @@ namespace GARRERIA.HRMUI.Recruitment
             //kiểm tra mail
             if (this.cboContact.ComboBox.EditValue == null || this.cboContact.ComboBox.EditValue.ToString() == string.Empty)
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(LanguageKey.MESSAGE_EMAIL_UNSELECT_ERROR, LanguageKey.MESSAGE_EMAIL_UNSELECT_ERROR_DETAIL));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageKey.MESSAGE_EMAIL_UNSELECT_ERROR, LanguageKey.MESSAGE_EMAIL_UNSELECT_ERROR_DETAIL));
                 return;
             }
 
@@ -196,7 +196,7 @@ namespace GARRERIA.HRMUI.Recruitment
                         SourceFile = GetFile(ObTpl.Pr_Key);
                         DateTime modFileDate = System.IO.File.GetLastWriteTimeUtc(SourceFile);
 
-                        if ((int)GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(LanguageKey.MESSAGE_CHOOSE_ATTACH_FILE, LanguageKey.MESSAGE_CHOOSE_ATTACH_FILE_DETAIL)) == (int)DialogResult.Yes)
+                        if ((int)GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageKey.MESSAGE_CHOOSE_ATTACH_FILE, LanguageKey.MESSAGE_CHOOSE_ATTACH_FILE_DETAIL)) == (int)DialogResult.Yes)
                         {
                             try
                             {
@@ -229,7 +229,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(LanguageKey.MESSAGE_EMAIL_SEND_ERROR, LanguageKey.MESSAGE_EMAIL_SEND_ERROR_DETAIL));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageKey.MESSAGE_EMAIL_SEND_ERROR, LanguageKey.MESSAGE_EMAIL_SEND_ERROR_DETAIL));
                 }
             }
         }
@@ -354,14 +354,14 @@ namespace GARRERIA.HRMUI.Recruitment
                     }
                 }
 
-                return GARRERIAMain.ResourceManager.GetString(LanguageKey.MESSAGE_SUCCESS, LanguageKey.MESSAGE_SUCCESS_DETAIL);
+                return GARRERIAMain.ResourceManager.GetLocalizedText(LanguageKey.MESSAGE_SUCCESS, LanguageKey.MESSAGE_SUCCESS_DETAIL);
 
             }
             catch (Exception ex)
             {
                 // Any failure during building, attaching or sending is turned into the generic
                 // error text. The caller only displays the returned string.
-                return GARRERIAMain.ResourceManager.GetString(LanguageKey.MESSAGE_ERROR_UNKNOW, LanguageKey.MESSAGE_ERROR_UNKNOW_DETAIL);
+                return GARRERIAMain.ResourceManager.GetLocalizedText(LanguageKey.MESSAGE_ERROR_UNKNOW, LanguageKey.MESSAGE_ERROR_UNKNOW_DETAIL);
             }
         }
 

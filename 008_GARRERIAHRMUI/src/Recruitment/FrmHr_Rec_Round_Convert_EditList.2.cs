@@ -95,7 +95,7 @@ namespace GARRERIA.HRMUI.Recruitment
      // same rows.
      if (base.DataObject.DataSet.Tables.IndexOf(StringTable.Get(26022)) < IntConstants.Get(380512))
      {
-      DataTable newTable1 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTable(base.DataObject.DataSet, StringTable.Get(26022), StringTable.Get(55744));
+      DataTable newTable1 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataObject.DataSet, StringTable.Get(26022), StringTable.Get(55744));
      }
      if (base.DataObject.DataSet.Tables[StringTable.Get(26022)] != null)
      {

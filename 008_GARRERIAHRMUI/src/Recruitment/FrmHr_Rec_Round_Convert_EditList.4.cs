@@ -81,11 +81,11 @@ namespace GARRERIA.HRMUI.Recruitment
                 // grid stays showing only ticked rows.
                 if (grid.ViewGrid.RowCount == 0)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("ErrFrmHr_Candidates_Round_Result_EditList_Convert_Candidates_3", Resources.StringTable.Get(967868)));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("ErrFrmHr_Candidates_Round_Result_EditList_Convert_Candidates_3", Resources.StringTable.Get(967868)));
                     grid.ViewGrid.Columns["Checkbox"].ClearFilter();
                     return;
                 }
-                if (GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetString("MsgFrmHr_Candidates_Round_Result_EditList_Convert_Candidates_1", "MsgFrmHr_Candidates_Round_Result_EditList_Convert_Candidates_2") + Resources.StringTable.Get(968103) + grid.ViewGrid.RowCount.ToString()) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgFrmHr_Candidates_Round_Result_EditList_Convert_Candidates_1", "MsgFrmHr_Candidates_Round_Result_EditList_Convert_Candidates_2") + Resources.StringTable.Get(968103) + grid.ViewGrid.RowCount.ToString()) == DialogResult.Yes)
                 {
                     GARRERIAMain.WaitDialogShow("", "", "Đang cập nhật ....", "Vui lòng chờ trong giây lát!");
 
@@ -99,7 +99,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     if (listCandidatesID.Length > 0)
                     {
                         GARRERIAMain.WaitDialogHide();
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("MsgFormHr_Candidates_Round_Result_EditList_Convert_Candidates_3", "MsgFormHr_Candidates_Round_Result_EditList_Convert_Candidates_4"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgFormHr_Candidates_Round_Result_EditList_Convert_Candidates_3", "MsgFormHr_Candidates_Round_Result_EditList_Convert_Candidates_4"));
                         // Runs after the conversion, using the IDs it returned, then reloads so
                         // converted rows get their new status.
                         roundConvert.UpdateCandidates(listCandidatesID);
@@ -112,7 +112,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     else
                     {
                         GARRERIAMain.WaitDialogHide();
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("MsgFormHr_Candidates_Round_Result_EditList_Convert_Candidates_5", "MsgFormHr_Candidates_Round_Result_EditList_Convert_Candidates_6"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgFormHr_Candidates_Round_Result_EditList_Convert_Candidates_5", "MsgFormHr_Candidates_Round_Result_EditList_Convert_Candidates_6"));
                     }
                 }
 

@@ -32,14 +32,14 @@ namespace GARRERIA.HRMUI.Recruitment
                     DataRow dr = this.grid.ViewGrid.GetFocusedDataRow();
                     if (dr == null)
                     {
-                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString("Information", "Thong_Bao"));
+                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("Information", "Thong_Bao"));
                         return;
                     }
                     // A candidate without an Employee_ID has no staff record yet, so no new code
                     // is saved for it.
                     if (dr["Employee_ID"].ToString().Trim() == "")
                     {
-                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString("Candidate_Does_Not_Have Record", "Thong_Bao"));
+                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("Candidate_Does_Not_Have Record", "Thong_Bao"));
                         return;
                     }
 

@@ -165,8 +165,8 @@ namespace GARRERIA.HRMUI.Recruitment
                    GARRERIA.HRMBusiness.Recruitment.Hr_Recruitment_Request_New_Manager(GARRERIAMain, FTSHRMTable.HR_RECRUITMENT_REQUEST);
                     md.LoadRecordWithPrkey(frm.RetValue);
 
-                    string BanGhi = GARRERIAMain.ResourceManager.GetResourceString("ColumnList_Table_Result_No_SetDefaultData_4", "ColumnList_Table_4_Result_No_SetDefaultData_4");
-                    string BanGhiChiTiet = GARRERIAMain.ResourceManager.GetResourceString("ColumnList_Table_Result_No_SetDefaultData_4_Detail", "ColumnList_Table_4_Result_No_SetDefaultData_4_Detail");
+                    string BanGhi = GARRERIAMain.ResourceManager.GetLocalizedText("ColumnList_Table_Result_No_SetDefaultData_4", "ColumnList_Table_4_Result_No_SetDefaultData_4");
+                    string BanGhiChiTiet = GARRERIAMain.ResourceManager.GetLocalizedText("ColumnList_Table_Result_No_SetDefaultData_4_Detail", "ColumnList_Table_4_Result_No_SetDefaultData_4_Detail");
 
                     // Blank detail lines are dropped first so imported lines are appended after
                     // real data only, not after empty placeholders.
@@ -285,7 +285,7 @@ namespace GARRERIA.HRMUI.Recruitment
                             drnew[Hr_Recruitment_Request_New_Detail_Manager.Rec_Code] = mHr_Recruitment_New_Manager.Hr_Recruitment_New.DataTable.Rows[0][Hr_Recruitment_Request_New_Manager.RecCode];
                         }
                     }
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetResourceString("ColumnList_Table_Result_Yes_SetDefaultData_4", "ColumnList_Table_4_Result_Yes_SetDefaultData_4"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("ColumnList_Table_Result_Yes_SetDefaultData_4", "ColumnList_Table_4_Result_Yes_SetDefaultData_4"));
                 }
             }
 

@@ -142,14 +142,14 @@ namespace GARRERIA.HRMUI.Recruitment
 			{
 				// The recruitment type and department lookups are joined into this DataSet so that
 				// BindGrid can find them by name for its combo columns.
-				DataTable dataTable_Service = this.GARRERIAMain.TableManager.JoinTable(DataSet, "Hr_Recruitment_Type",
+				DataTable dataTable_Service = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Recruitment_Type",
 					"Hr_Recruitment_Type_Id",
 					Hr_Recruitment_New_Fld.RECRUITMENTTYPEID);
 			}
 
 			if (DataSet.Tables.IndexOf("HRM_Department") < 0)
 			{
-				DataTable dataTable_HRM_Department = this.GARRERIAMain.TableManager.JoinTable(DataSet, "HRM_Department",
+				DataTable dataTable_HRM_Department = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_Department",
 					"Department_ID",
 					Hr_Recruitment_New_Fld.DEPARTMENTID);
 			}
@@ -212,119 +212,119 @@ namespace GARRERIA.HRMUI.Recruitment
 		public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.HR_RECRUITMENT_NEW_ID,
 				DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.ORGANIZATIONID, DbType.String,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.CODE, DbType.String,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.DATECREATE, DbType.String,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.DATEAPPLY, DbType.String,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.QUANTITY, DbType.String,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.LOCATIONS, DbType.String,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.CATEGORIES, DbType.String,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.STATUSID, DbType.Decimal,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.DATEEND, DbType.Date,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.RECRUITMENTTYPEID, DbType.Decimal,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.NOTE, DbType.String,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.COSTTOTAL, DbType.Decimal,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.BUDGETTOTAL, DbType.Decimal,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.WILLING, DbType.Decimal,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.GENDER, DbType.String,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.EXPERIENCE, DbType.String,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.AGE, DbType.String,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.EDUCATION, DbType.String,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.RANKS, DbType.String,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.DATEDUTY, DbType.Date,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.EXPECTSALARY, DbType.Decimal,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.MINSALARY, DbType.Decimal,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.MAXSALARY, DbType.Decimal,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.APPROVED3, DbType.Decimal,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.APPROVEDBY3, DbType.Decimal,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.APPROVED, DbType.Decimal,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.APPROVEDBY, DbType.Decimal,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.APPROVED1, DbType.Decimal,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.APPROVEDBY1, DbType.Decimal,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.APPROVED2, DbType.Decimal,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.APPROVEDBY2, DbType.Decimal,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.CREATEDBY, DbType.Decimal,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.CREATEDDATE, DbType.Date,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.MODIFIEDBY, DbType.Decimal,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.MODIFIEDDATE, DbType.Date,
 				false));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.DEPARTMENTID, DbType.String,
 				false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
 				Hr_Recruitment_New_Fld.HR_RECRUITMENT_NEW_JOBOFFER_ID, DbType.String,
 				false));
 		}
@@ -435,7 +435,7 @@ namespace GARRERIA.HRMUI.Recruitment
 		public override void DeleteTransaction(string tranid, Object key)
 		{
 			// Nothing is deleted unless the user answers yes.
-			if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage(MsgCode.Message001)) ==
+			if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize(MsgCode.Message001)) ==
 			    GARRERIAMessageBox.ShortAnswer.YES)
 			{
 				Hr_Recruitment_New_Manager mHr_Recruitment_New_Manager = new Hr_Recruitment_New_Manager(GARRERIAMain, tranid);

@@ -155,7 +155,7 @@ namespace GARRERIA.HRMUI.Recruitment
             }
             if (DataSet.Tables.IndexOf(Hr_Employee.TABLENAME) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.GetRecords(DataSet, Hr_Employee.TABLENAME, Hr_Employee.ALL_HR_EMPLOYEE_INFO_WITH_ND_KEYLK, Hr_Employee.Keylk);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_Employee.TABLENAME, Hr_Employee.ALL_HR_EMPLOYEE_INFO_WITH_ND_KEYLK, Hr_Employee.Keylk);
             }
             if (DataSet.Tables.IndexOf(Hr_Recruitment_Request_New.ORG_REF) < 0)
             {
@@ -173,19 +173,19 @@ namespace GARRERIA.HRMUI.Recruitment
             }
             if (DataSet.Tables.IndexOf(Dm_Organization.TABLE_NAME) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.GetRecords(DataSet, Dm_Organization.TABLE_NAME, Dm_Organization.REF_SELECTALL, Dm_Organization.PR_ORGANIZATION_ID);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Organization.TABLE_NAME, Dm_Organization.REF_SELECTALL, Dm_Organization.PR_ORGANIZATION_ID);
             }
             if (DataSet.Tables.IndexOf(Dm_Position.ORG_REF) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.GetRecords(DataSet, Dm_Position.ORG_REF, Dm_Position.REF_SELECTALL_ACTIVE, Dm_Position.PR_POSITION_ID);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Position.ORG_REF, Dm_Position.REF_SELECTALL_ACTIVE, Dm_Position.PR_POSITION_ID);
             }
             if (DataSet.Tables.IndexOf(Dm_Dictionary.RESEON) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.GetRecords(DataSet, Dm_Dictionary.RESEON, Dm_Dictionary.REF_SELECTALL_ACTIVE_BY_TYPE, LibDictionaryType.Hr_Recruitment_Request_ResonCode);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Dictionary.RESEON, Dm_Dictionary.REF_SELECTALL_ACTIVE_BY_TYPE, LibDictionaryType.Hr_Recruitment_Request_ResonCode);
             }
             if (DataSet.Tables.IndexOf(Dm_Dictionary.LABORTYPE) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.GetRecords(DataSet, Dm_Dictionary.LABORTYPE, Dm_Dictionary.REF_SELECTALL_ACTIVE_BY_TYPE, LibDictionaryType.HR_EMPLOYEE_LABORTYPE);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Dictionary.LABORTYPE, Dm_Dictionary.REF_SELECTALL_ACTIVE_BY_TYPE, LibDictionaryType.HR_EMPLOYEE_LABORTYPE);
             }
         }
 
@@ -466,7 +466,7 @@ namespace GARRERIA.HRMUI.Recruitment
         /// </summary>
         public override void DeleteTransaction(string tranid, object key)
         {
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage(GARRERIAMessage.DELETE_QUESTION)) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMessage.DELETE_QUESTION)) == DialogResult.Yes)
             {
                 Hr_Recruitment_Request_New_Manager mHr_Recruitment_New_Manager = new Hr_Recruitment_Request_New_Manager(GARRERIAMain, tranid);
                 mHr_Recruitment_New_Manager.LoadRecordWithPrkey(key);

@@ -152,7 +152,7 @@ namespace GARRERIA.HRMUI.Recruitment
 						// sent.
 						CandidatesInfo candidatesInfo = dicCandidates[item];
 
-						GARRERIAMain.WaitDialogShow(this.GARRERIAMain.MsgManager.GetString(@"HRM_SEND_EMAIL"),
+						GARRERIAMain.WaitDialogShow(this.GARRERIAMain.MsgManager.Localize(@"HRM_SEND_EMAIL"),
 							string.Concat(@"ID: ", candidatesInfo.Candidates_ID, @" - ", candidatesInfo.Candidates_Name, @" - ", candidatesInfo.Candidates_Email, @"..."));
 
 						// One report per candidate, filtered to that single quoted key, so each
@@ -215,19 +215,19 @@ namespace GARRERIA.HRMUI.Recruitment
 					}
 					if (!string.IsNullOrWhiteSpace(errorEmailInvalid))
 					{
-						GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetString(@"HRM_RECRUITMENT_IN_ROUND_CANDIDATES_EMAIL_INVALID") + " : " + 
+						GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize(@"HRM_RECRUITMENT_IN_ROUND_CANDIDATES_EMAIL_INVALID") + " : " + 
 							errorEmailInvalid);
 					}
 
 					if (!string.IsNullOrWhiteSpace(errorEmail))
 					{
-						GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetString(@"HRM_RECRUITMENT_IN_ROUND_CANDIDATES_EMAIL_CANT_SENT") + " : " + 
+						GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize(@"HRM_RECRUITMENT_IN_ROUND_CANDIDATES_EMAIL_CANT_SENT") + " : " + 
 							errorEmail);
 					}
 
 					if (isCandidatesInfoEmpty)
 					{
-						GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetString(@"HRM_RECRUITMENT_IN_ROUND_CANDIDATES_NOT_EMAIL"));
+						GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize(@"HRM_RECRUITMENT_IN_ROUND_CANDIDATES_NOT_EMAIL"));
 					}
 
 

@@ -191,7 +191,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("SHO_012", "There's no data to download!"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SHO_012", "There's no data to download!"));
                 }
             }
             catch (Exception ex)
@@ -221,7 +221,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("SHO_012", "There's no data to download!"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SHO_012", "There's no data to download!"));
                 }
             }
             catch (Exception ex)
@@ -237,7 +237,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 DataRow rowData = grid.ViewGrid.GetFocusedDataRow();
                 if (rowData == null)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("SHO_012", "There's no data to download!"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SHO_012", "There's no data to download!"));
                     return;
                 }
 
@@ -294,7 +294,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 {
                     // Any other extension is still downloaded and recorded for cleanup, but it is
                     // not shown.
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("SHO_021", "This file cannot be displayed."));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SHO_021", "This file cannot be displayed."));
                 }
             }
             catch (Exception ex)

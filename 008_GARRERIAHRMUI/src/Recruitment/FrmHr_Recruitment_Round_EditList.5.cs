@@ -101,7 +101,7 @@ namespace GARRERIA.HRMUI.Recruitment
             grid.ViewGrid.Columns["IsSelect"].FilterInfo = new ColumnFilterInfo("IsSelect = True");
             if (grid.ViewGrid.RowCount == 0)
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetMessage("hr_Recruitment.error_noemptyrows", "Data chưa đúng để xử lý."));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("hr_Recruitment.error_noemptyrows", "Data chưa đúng để xử lý."));
                 grid.ViewGrid.Columns["IsSelect"].ClearFilter();
                 return;
             }
@@ -109,7 +109,7 @@ namespace GARRERIA.HRMUI.Recruitment
             {
                 // Anything but OK, including Cancel, throws away unsaved grid edits and leaves the
                 // IsSelect filter on.
-                if (GARRERIAMessageBox.ShowYesNoCancelMessage(String.Format(GARRERIAMain.ResourceManager.GetMessage("hr_Recruitment.question_create_round_filter"), "(", ")", grid.ViewGrid.RowCount.ToString())) != DialogResult.OK)
+                if (GARRERIAMessageBox.ShowYesNoCancelMessage(String.Format(GARRERIAMain.ResourceManager.GetString("hr_Recruitment.question_create_round_filter"), "(", ")", grid.ViewGrid.RowCount.ToString())) != DialogResult.OK)
                 {
                     DataObject.DataTable.RejectChanges();
                     grid.ViewGrid.Columns["IsSelect"].FilterInfo = new ColumnFilterInfo("IsSelect = True");
@@ -133,7 +133,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     }
                     else
                     {
-                        ShowToolBarMSG(GARRERIAMain.MsgManager.GetMessage("updatedata"));
+                        ShowToolBarMSG(GARRERIAMain.MsgManager.Localize("updatedata"));
                     }
                 }
                 catch (Exception ex)
@@ -219,7 +219,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetMessage("ERROR", "Bước tuyển dụng đã bị khóa!"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("ERROR", "Bước tuyển dụng đã bị khóa!"));
                 }
             }
             catch (Exception ex)
@@ -276,7 +276,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetMessage("ERROR", "Bước tuyển dụng đã bị khóa!"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("ERROR", "Bước tuyển dụng đã bị khóa!"));
                 }
             }
             catch (Exception ex)
@@ -398,7 +398,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetMessage("ERROR", "Dữ liệu bước tuyển dụng này không phù hợp với người đăng nhập!"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("ERROR", "Dữ liệu bước tuyển dụng này không phù hợp với người đăng nhập!"));
                     // Revert the combo to the round that was shown before this change, and restore
                     // the previous permission row, so the screen stays on a round this user is
                     // allowed to work with.

@@ -62,7 +62,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("garreriaMessageString", "strCannotAccessLabelDepartment"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("garreriaMessageString", "strCannotAccessLabelDepartment"));
                     // Puts the start date back to the value held before the change, so the picker
                     // matches the data that is still loaded.
                     dateStart.DateTime.EditValue = fromdate.Date;
@@ -115,7 +115,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("garreriaMessageString", "strCannotAccessLabelDepartment"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("garreriaMessageString", "strCannotAccessLabelDepartment"));
                     // Puts the end date back, as the start-date handler does for its own picker.
                     dateEnd.DateTime.EditValue = todate.Date;
                     permissionRow = numbertranferjob;
@@ -180,7 +180,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     GARRERIAMain.WaitDialogHide();
                     if (string.IsNullOrEmpty(strErrorMsg))
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("garreriaMessageString", "StrCreateItemSucessFull"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("garreriaMessageString", "StrCreateItemSucessFull"));
                         (round as Hr_Recruitment_Round).LoadData();
                     }
                     else
@@ -188,7 +188,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("garreriaMessageString", "strCannotAccessLabelDepartment"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("garreriaMessageString", "strCannotAccessLabelDepartment"));
                 }
                 return;
             }
@@ -346,7 +346,7 @@ namespace GARRERIA.HRMUI.Recruitment
                         if (result.StartsWith("DELSTART"))
                         {
                             this.GARRERIAMain.WaitDialogHide();
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Translate(result));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(result));
                         }    
                         else
                         {
@@ -357,7 +357,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     else
                     {
                         this.GARRERIAMain.WaitDialogHide();
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Translate("LblCompleted"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("LblCompleted"));
                         (round as Hr_Recruitment_Round).LoadData();
                     }
                     
@@ -384,10 +384,10 @@ namespace GARRERIA.HRMUI.Recruitment
 
                 if (round.DeleteAllRound(Guid.Parse(currentRow["Floor_Area_Id"].ToString()), currentRow["Rec_Round_Id"].ToString()))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Translate("LblDeleteSucess"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("LblDeleteSucess"));
                 }
                 else
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Translate("LblCannotDelete"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("LblCannotDelete"));
                 // The list is reloaded whether the delete succeeded or failed.
                 this.DataObject.LoadData();
             }

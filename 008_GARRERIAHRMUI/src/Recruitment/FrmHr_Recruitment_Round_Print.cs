@@ -183,7 +183,7 @@ namespace GARRERIA.HRMUI.Recruitment
                         var str_to = cboEmailGroup.PopupEdit.EditValue?.ToString().Trim().Trim(';')??"";
                         if (str_to.Equals(string.Empty))
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessageBaseByCode("ENTER_EMAIL"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("ENTER_EMAIL"));
                             return;
                         }
                         var listMailCant = string.Empty;
@@ -233,7 +233,7 @@ namespace GARRERIA.HRMUI.Recruitment
                                         {
                                             try
                                             {
-                                                GARRERIAMain.WaitDialogShow(GARRERIAMain.MsgManager.GetMessageBaseByCode("SENDMAIL_PLS_WAIT"), row["NAME_VN"].ToString() + " - " + row["CODE_NV"].ToString());
+                                                GARRERIAMain.WaitDialogShow(GARRERIAMain.MsgManager.Localize("SENDMAIL_PLS_WAIT"), row["NAME_VN"].ToString() + " - " + row["CODE_NV"].ToString());
                                                 var isSendMail = GARRERIA.Base.Utilities.Functions.SendEmail(GARRERIAMain, report.ExportOptions.Email.Subject, htmlBody, row["EMAIL"].ToString());
                                                 if (!isSendMail)
                                                 {
@@ -278,7 +278,7 @@ namespace GARRERIA.HRMUI.Recruitment
                                 sendMail.list_cc = string.Join(";", listcc);
                                 sendMail.subject_mail = report.ExportOptions.Email.Subject;
                                 sendMail.htmlBody = htmlBody;
-                                GARRERIAMain.WaitDialogShow(GARRERIAMain.MsgManager.GetMessageBaseByCode("SENDMAIL_PLS_WAIT_CC"));
+                                GARRERIAMain.WaitDialogShow(GARRERIAMain.MsgManager.Localize("SENDMAIL_PLS_WAIT_CC"));
                                 var isSend = sendMail.Send_Mail();
                             }
                         }
@@ -294,28 +294,28 @@ namespace GARRERIA.HRMUI.Recruitment
                                 sendMail.list_bcc = string.Join(";", listbcc);
                                 sendMail.subject_mail = report.ExportOptions.Email.Subject;
                                 sendMail.htmlBody = htmlBody;
-                                GARRERIAMain.WaitDialogShow(GARRERIAMain.MsgManager.GetMessageBaseByCode("SENDMAIL_PLS_WAIT_BCC"));
+                                GARRERIAMain.WaitDialogShow(GARRERIAMain.MsgManager.Localize("SENDMAIL_PLS_WAIT_BCC"));
                                 var isSend = sendMail.Send_Mail();
                             }
                         }
                         if (!listMailsent.Equals(string.Empty))
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessageBaseByCode("MAIL_SENT") + Environment.NewLine + listMailsent);
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MAIL_SENT") + Environment.NewLine + listMailsent);
                         }
                         if (!listMailCant.Equals(string.Empty))
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessageBaseByCode("MAIL_SENT_CANT") + Environment.NewLine + listMailCant);
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MAIL_SENT_CANT") + Environment.NewLine + listMailCant);
                         }
                         // This extra message appears only in the per-employee mode, because only
                         // that mode sets isMailSentFaild.
                         if (isMailSentFaild)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessageBaseByCode("SENDMAIL_BYE"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("SENDMAIL_BYE"));
                         }
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessageBaseByCode("ENTER_EMAIL"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("ENTER_EMAIL"));
                     }
                     Functions.FileDelete(pathFile);
                 }
@@ -342,9 +342,9 @@ namespace GARRERIA.HRMUI.Recruitment
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(ct, ftsmain.ResourceManager.GetResString("FRMHR_RECRUITMENT_ROUND_1_NEWTRANSACTION_SENDMAILOFFICIAL", "Nhân viên chính thức")),
-                new ItemCombobox(thuviec, ftsmain.ResourceManager.GetResString("FRMHR_RECRUITMENT_ROUND_1_NEWTRANSACTION_SENDMAILPROBATIONARY", "Nhân viên thử việc")),
-                new ItemCombobox(congtacvien, ftsmain.ResourceManager.GetResString("FRMHR_RECRUITMENT_ROUND_1_NEWTRANSACTION_SENDMAILPART", "Công tác viên"))
+                new ItemCombobox(ct, ftsmain.ResourceManager.GetLocalizedText("FRMHR_RECRUITMENT_ROUND_1_NEWTRANSACTION_SENDMAILOFFICIAL", "Nhân viên chính thức")),
+                new ItemCombobox(thuviec, ftsmain.ResourceManager.GetLocalizedText("FRMHR_RECRUITMENT_ROUND_1_NEWTRANSACTION_SENDMAILPROBATIONARY", "Nhân viên thử việc")),
+                new ItemCombobox(congtacvien, ftsmain.ResourceManager.GetLocalizedText("FRMHR_RECRUITMENT_ROUND_1_NEWTRANSACTION_SENDMAILPART", "Công tác viên"))
             };
         }
 

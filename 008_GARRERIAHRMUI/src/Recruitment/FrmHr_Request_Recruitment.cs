@@ -113,12 +113,12 @@ namespace GARRERIA.HRMUI.Recruitment
             // number field.
             txtRequestNo.Enabled = IntConstants.Get(382860) != 0;
             // The NewRecord setting wins; the return keeps NextRecord from also running.
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars(StringTable.Get(47955)))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47955)))
             {
                 NewRecord();
                 return;
             }
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars(StringTable.Get(47992)))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47992)))
             {
                 NextRecord();
             }
@@ -143,12 +143,12 @@ namespace GARRERIA.HRMUI.Recruitment
             this.LayoutItems();
             this.FocusControl = txtRequestNo;
             txtRequestNo.Enabled = IntConstants.Get(382864) != 0;
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars(StringTable.Get(47955)))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47955)))
             {
                 NewRecord();
                 return;
             }
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars(StringTable.Get(47992)))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47992)))
             {
                 NextRecord();
             }
@@ -169,12 +169,12 @@ namespace GARRERIA.HRMUI.Recruitment
             this.LayoutItems();
             this.FocusControl = txtRequestNo;
             txtRequestNo.Enabled = IntConstants.Get(382868) != 0;
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars(StringTable.Get(47955)))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47955)))
             {
                 NewRecord();
                 return;
             }
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars(StringTable.Get(47992)))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47992)))
             {
                 NextRecord();
             }

@@ -110,54 +110,54 @@ namespace GARRERIA.HRMUI.Recruitment
 			// duplicate fields. The DbType of each entry decides how its column is created and
 			// typed.
 			FieldCollection = new List<FieldInfo>();	
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_TABLE_TRAN_ID,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_SNAP_UID,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_REF_NO,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_TRAN_DATE,DbType.DateTime	,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_DESCRIPTION,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_ATTACH,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_ISAUTO,DbType.Int16		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_ORG_DIVISION_ID,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_HR_PROPOSAL_TYPE_ID,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_TOTAL_QTY,DbType.Int32		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_POSITION_ID,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_CONTRACTTYPE_ID,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_POSITION_PARAMETER_ID,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_WF_STAGE_ID_WAITING,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_WF_STAGE_ID_COMPLETED,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_CANCEL_PERSON,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_CANCEL_DATE,DbType.DateTime	,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_POSSIBLE_PLAN_DATE,DbType.DateTime	,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_POSITION_PERSON_ID,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_SUBMIT_PERSON,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_SUBMIT_DATE,DbType.DateTime	,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_SUBMIT_SALARY_PERSON,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_SUBMIT_SALARY_DATE,DbType.DateTime	,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_SUBMIT_SALARY_COMMENT,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_FINISH_SALARY_PERSON,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_FINISH_SALARY_DATE,DbType.DateTime	,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_FINISH_SALARY_COMMENT,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_PUBLIC_RECPLAN_PERSON,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_PUBLIC_RECPLAN_DATE,DbType.DateTime	,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_PUBLIC_RECPLAN_COMMENT,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_APPROVE_RECPLAN_PERSON,DbType.String		,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_APPROVE_RECPLAN_DATE,DbType.DateTime	,true));		
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_APPROVE_RECPLAN_COMMENT,DbType.String		,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_TABLE_TRAN_ID,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_SNAP_UID,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_REF_NO,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_TRAN_DATE,DbType.DateTime	,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_DESCRIPTION,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_ATTACH,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_ISAUTO,DbType.Int16		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_ORG_DIVISION_ID,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_HR_PROPOSAL_TYPE_ID,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_TOTAL_QTY,DbType.Int32		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_POSITION_ID,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_CONTRACTTYPE_ID,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_POSITION_PARAMETER_ID,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_WF_STAGE_ID_WAITING,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_WF_STAGE_ID_COMPLETED,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_CANCEL_PERSON,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_CANCEL_DATE,DbType.DateTime	,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_POSSIBLE_PLAN_DATE,DbType.DateTime	,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_POSITION_PERSON_ID,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_SUBMIT_PERSON,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_SUBMIT_DATE,DbType.DateTime	,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_SUBMIT_SALARY_PERSON,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_SUBMIT_SALARY_DATE,DbType.DateTime	,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_SUBMIT_SALARY_COMMENT,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_FINISH_SALARY_PERSON,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_FINISH_SALARY_DATE,DbType.DateTime	,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_FINISH_SALARY_COMMENT,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_PUBLIC_RECPLAN_PERSON,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_PUBLIC_RECPLAN_DATE,DbType.DateTime	,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_PUBLIC_RECPLAN_COMMENT,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_APPROVE_RECPLAN_PERSON,DbType.String		,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_APPROVE_RECPLAN_DATE,DbType.DateTime	,true));		
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_APPROVE_RECPLAN_COMMENT,DbType.String		,true));
 		    // The workflow and plan person columns are declared as fixed-length ANSI strings, not
 		    // DbType.String like the fields above.
-		    FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_WF_STAGE_ID, DbType.AnsiStringFixedLength, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_WF_STATUS_ID, DbType.AnsiStringFixedLength, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_RECREQNEWPOS_PERSON, DbType.AnsiStringFixedLength, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_RECREQNEWPOS_INCHARGE_PERSON, DbType.AnsiStringFixedLength, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_RECREQNEWPOS_DATE, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_RECPLAN_STATUS_ID, DbType.AnsiStringFixedLength, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_RECPLAN_PERSON, DbType.AnsiStringFixedLength, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_RECPLAN_INCHARGE_PERSON, DbType.AnsiStringFixedLength, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_RECPLAN_DATE, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_RECREQNEWPOS_INCHARGE_STAFFID, DbType.AnsiStringFixedLength, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_RECREQNEWPOS_STAFFID, DbType.AnsiStringFixedLength, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_RECPLAN_INCHARGE_STAFFID, DbType.AnsiStringFixedLength, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Hr_Request_Recruitment.CONST_RECPLAN_STAFFID, DbType.AnsiStringFixedLength, true));
+		    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_WF_STAGE_ID, DbType.AnsiStringFixedLength, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_WF_STATUS_ID, DbType.AnsiStringFixedLength, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_RECREQNEWPOS_PERSON, DbType.AnsiStringFixedLength, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_RECREQNEWPOS_INCHARGE_PERSON, DbType.AnsiStringFixedLength, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_RECREQNEWPOS_DATE, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_RECPLAN_STATUS_ID, DbType.AnsiStringFixedLength, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_RECPLAN_PERSON, DbType.AnsiStringFixedLength, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_RECPLAN_INCHARGE_PERSON, DbType.AnsiStringFixedLength, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_RECPLAN_DATE, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_RECREQNEWPOS_INCHARGE_STAFFID, DbType.AnsiStringFixedLength, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_RECREQNEWPOS_STAFFID, DbType.AnsiStringFixedLength, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_RECPLAN_INCHARGE_STAFFID, DbType.AnsiStringFixedLength, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Request_Recruitment.CONST_RECPLAN_STAFFID, DbType.AnsiStringFixedLength, true));
 
         }
 		/// <summary>
@@ -258,8 +258,8 @@ namespace GARRERIA.HRMUI.Recruitment
 			GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(SqlQuery), DataSet, TableName);
 			DataTable = DataSet.Tables[TableName];
             //Load declared datatable
-            GARRERIAMain.TableManager.AddDataTable(DataSet, Loader.CONST.CONS_TABLE_ECH_HR_TOTAL_QUIT_POSITION_DETAIL, Loader.CONST.DATA_SHORT, Loader.CONST.SQL_SELECT, Loader.CONST.CONS_VIEW_HR_TOTAL_QUIT_POSITION_DETAIL);
-            GARRERIAMain.TableManager.AddDataTable(DataSet, Loader.CONST.CONS_TABLE_HR_POSITION, Loader.CONST.DATA_SHORT, Loader.CONST.SQL_SELECT, Loader.CONST.CONS_VIEW_HR_POSITION);
+            GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Loader.CONST.CONS_TABLE_ECH_HR_TOTAL_QUIT_POSITION_DETAIL, Loader.CONST.DATA_SHORT, Loader.CONST.SQL_SELECT, Loader.CONST.CONS_VIEW_HR_TOTAL_QUIT_POSITION_DETAIL);
+            GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Loader.CONST.CONS_TABLE_HR_POSITION, Loader.CONST.DATA_SHORT, Loader.CONST.SQL_SELECT, Loader.CONST.CONS_VIEW_HR_POSITION);
 		}
 		#endregion
 
@@ -277,7 +277,7 @@ namespace GARRERIA.HRMUI.Recruitment
 			_cboReportPeriod.ComboBox.SelectedIndex = obj.Count-1;
 			// When HRM_LOAD_DEFAULT_PERIOD is not true, the dates from the selected period are
 			// overwritten with the start and end of the current year.
-			if (!Functions.ParseBool(GARRERIAMain.SystemVars.GetVars("HRM_LOAD_DEFAULT_PERIOD")))
+			if (!Functions.ParseBool(GARRERIAMain.SystemVars.GetSystemVar("HRM_LOAD_DEFAULT_PERIOD")))
 			{
 				_dteFrom.DateTime.EditValue = GARRERIAMain.DayStartOfCurrentYear;
 				_dteTo.DateTime.EditValue = GARRERIAMain.DayEndOfCurrentYear;
@@ -365,7 +365,7 @@ namespace GARRERIA.HRMUI.Recruitment
         /// </summary>
         public override void  DeleteTransaction(string tranid, object key)
         {
-            if ((int)GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage(GARRERIA.HRMBusiness.HRM.CONST.ord_MSG_DELETE_ALERT)) == (int)DialogResult.Yes)
+            if ((int)GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize(GARRERIA.HRMBusiness.HRM.CONST.ord_MSG_DELETE_ALERT)) == (int)DialogResult.Yes)
             {
                 HRMBusiness.Recruitment.Hr_Request_Recruitment_Manager tmp = new HRMBusiness.Recruitment.Hr_Request_Recruitment_Manager(GARRERIAMain, tranid);
                 // The record is loaded by primary key first, so the manager holds the row it is

@@ -353,7 +353,7 @@ namespace GARRERIA.HRMUI.Recruitment
         {
             if (DataObject.DataSet.Tables.IndexOf(tablename) < IntConstants.Get(397448))
             {
-                DataTable tb = GARRERIAMain.TableManager.CreateDataTableString(DataObject.DataSet, StringTable.Get(285635), StringTable.Get(23943), StringTable.Get(8117));
+                DataTable tb = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, StringTable.Get(285635), StringTable.Get(23943), StringTable.Get(8117));
             }
             DataTable tbl = DataObject.DataSet.Tables[tablename];
             DataColumn[] keyColumns = new DataColumn[IntConstants.Get(397452)];

@@ -220,7 +220,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 // second load into an existing table.
                 if (ds.Tables.IndexOf(TableNames.DataSetCandidateImage) < 0)
                 {
-                    var table = GARRERIAMain.TableManager.GetDataTable(ds, TableNames.DataSetCandidateImage, "rpt",
+                    var table = GARRERIAMain.TableManager.LoadLocalizedTable(ds, TableNames.DataSetCandidateImage, "rpt",
                         "Candidate_ID in " + MyGlobal.OpenBracket + strCandidate_ID + MyGlobal.CloseBracket);
                 }
 
@@ -256,13 +256,13 @@ namespace GARRERIA.HRMUI.Recruitment
 
                 if (ds.Tables.IndexOf(TableNames.DataSetHr_Candidates_Hobby) < 0)
                 {
-                    var hobbytable = GARRERIAMain.TableManager.GetDataTable(ds, TableNames.DataSetHr_Candidates_Hobby,
+                    var hobbytable = GARRERIAMain.TableManager.LoadLocalizedTable(ds, TableNames.DataSetHr_Candidates_Hobby,
                         "rpt", "Candidate_ID in " + MyGlobal.OpenBracket + strCandidate_ID + MyGlobal.CloseBracket);
                 }
 
                 if (ds.Tables.IndexOf(TableNames.DataSetHr_Candidates_Working_Process) < 0)
                 {
-                    var workingtable = GARRERIAMain.TableManager.GetDataTable(ds,
+                    var workingtable = GARRERIAMain.TableManager.LoadLocalizedTable(ds,
                         TableNames.DataSetHr_Candidates_Working_Process, "rpt",
                         "Candidate_ID in " + MyGlobal.OpenBracket + strCandidate_ID + MyGlobal.CloseBracket);
                 }
@@ -275,7 +275,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     // Each type name is swapped for its localized message under the key "CRM "
                     // plus the stored value. For example, "A" is looked up as "CRM A".
                     row[ColumnNames.ColCandidate_Type_Names] =
-                        GARRERIAMain.MsgManager.GetMsgString(string.Format("CRM {0}", row[ColumnNames.ColCandidate_Type_Names]));
+                        GARRERIAMain.MsgManager.Localize(string.Format("CRM {0}", row[ColumnNames.ColCandidate_Type_Names]));
                 }
 
                 // Every child table must exist before these relations are built, because a missing
@@ -341,7 +341,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     // The type label comes from the resource key "Candidate_Type_" plus the stored
                     // value. The fallback is "Candidate A" for "A", "Candidate B" for "B" and
                     // empty for anything else.
-                    row[ColumnNames.ColCandidate_Type_Names] = GARRERIAMain.ResourceManager.GetLanguageString(
+                    row[ColumnNames.ColCandidate_Type_Names] = GARRERIAMain.ResourceManager.GetLocalizedText(
                         "Candidate_Type_" + strimage,
                         strimage == "A" ? "Candidate A" : strimage == "B" ? "Candidate B" : string.Empty);
                     row.EndEdit();
@@ -353,7 +353,7 @@ namespace GARRERIA.HRMUI.Recruitment
 
                 if (ds.Tables.IndexOf(TableNames.DataSetCandidateImage) < 0)
                 {
-                    var temppTable = GARRERIAMain.TableManager.GetDataTable(ds,
+                    var temppTable = GARRERIAMain.TableManager.LoadLocalizedTable(ds,
                         TableNames.DataSetCandidateImage,
                         "rpt",
                         "Candidate_ID in " + MyGlobal.OpenBracket + candidateList + MyGlobal.CloseBracket);
@@ -389,21 +389,21 @@ namespace GARRERIA.HRMUI.Recruitment
 
                 if (ds.Tables.IndexOf(TableNames.DataSetHr_Candidates_Hobby) < 0)
                 {
-                    var hobbytable = GARRERIAMain.TableManager.GetDataTable(ds,
+                    var hobbytable = GARRERIAMain.TableManager.LoadLocalizedTable(ds,
                         TableNames.DataSetHr_Candidates_Hobby, "rpt",
                         "Candidate_ID in " + MyGlobal.OpenBracket + candidateList + MyGlobal.CloseBracket);
                 }
 
                 if (ds.Tables.IndexOf(TableNames.DataSetHr_Candidates_Working_Process) < 0)
                 {
-                    var workingtable = GARRERIAMain.TableManager.GetDataTable(ds,
+                    var workingtable = GARRERIAMain.TableManager.LoadLocalizedTable(ds,
                         TableNames.DataSetHr_Candidates_Working_Process, "rpt",
                         "Candidate_ID in " + MyGlobal.OpenBracket + candidateList + MyGlobal.CloseBracket);
                 }
 
                 if (ds.Tables.IndexOf(TableNames.DataSetHr_Candidates_Membercoll_Outside) < 0)
                 {
-                    var membercolloutside = GARRERIAMain.TableManager.GetDataTable(ds,
+                    var membercolloutside = GARRERIAMain.TableManager.LoadLocalizedTable(ds,
                         TableNames.DataSetHr_Candidates_Membercoll_Outside, "rpt",
                         "Candidate_ID in " + MyGlobal.OpenBracket + candidateList + MyGlobal.CloseBracket);
                 }
@@ -519,11 +519,11 @@ namespace GARRERIA.HRMUI.Recruitment
                 // numbers with no zero padding.
                 case "BackgroundColor":
                     {
-                        var strSql = GARRERIAMain.MsgManager.GetMsgString(MsgID.MsgGARRERIA_DAYUS) + MyGlobal.ProgressClause +
+                        var strSql = GARRERIAMain.MsgManager.Localize(MsgID.MsgGARRERIA_DAYUS) + MyGlobal.ProgressClause +
                                      DateTime.Today.Day.ToString() + MyGlobal.ProgressClause +
-                                     GARRERIAMain.MsgManager.GetMsgString(MsgID.Msg_Thang_Year) + MyGlobal.ProgressClause +
+                                     GARRERIAMain.MsgManager.Localize(MsgID.Msg_Thang_Year) + MyGlobal.ProgressClause +
                                      DateTime.Today.Month.ToString() + MyGlobal.ProgressClause +
-                                     GARRERIAMain.MsgManager.GetMsgString(MsgID.Msg_Year) + MyGlobal.ProgressClause +
+                                     GARRERIAMain.MsgManager.Localize(MsgID.Msg_Year) + MyGlobal.ProgressClause +
                                      DateTime.Today.Year.ToString();
                         return strSql;
                     }

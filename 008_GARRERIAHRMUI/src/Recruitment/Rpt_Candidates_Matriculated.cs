@@ -160,37 +160,37 @@ namespace GARRERIA.HRMUI.Recruitment
                 case "luu_vitri":
                     // Each stored value is trimmed before it is returned, and a null lookup result
                     // would throw on ToString.
-                    return ((object)GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(paraname)).ToString().Trim();
+                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(paraname)).ToString().Trim();
                 case "signature":
-                    return ((object)GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(paraname)).ToString().Trim();
+                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(paraname)).ToString().Trim();
                 case "version_doc":
-                    return ((object)GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(paraname)).ToString().Trim();
+                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(paraname)).ToString().Trim();
                 case "version_date":
-                    return ((object)GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(paraname)).ToString().Trim();
+                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(paraname)).ToString().Trim();
                 case "form_code":
-                    return ((object)GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(paraname)).ToString().Trim();
+                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(paraname)).ToString().Trim();
                 case "report_var":
-                    return ((object)GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(paraname)).ToString().Trim();
+                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(paraname)).ToString().Trim();
                 case "our_company":
-                    return this.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052("String56", "String56");
+                    return this.GARRERIAMain.ResourceManager.GetLocalizedText("String56", "String56");
                 case "data_sources":
                     // Builds the date line as alternating text and numbers, for example String11 +
                     // day + String12 + month + String13 + year. The literal "String56" sits
                     // between each pair.
                     string[] parts = new string[11];
-                    parts[0] = this.GARRERIAMain.MsgManager.c14580022d4d210a9338f789d1db820d4("String11");
+                    parts[0] = this.GARRERIAMain.MsgManager.Localize("String11");
                     parts[1] = "String56";
                     // Day, month and year come from separate reads of DateTime.Today, so a run
                     // that crosses midnight can mix two dates.
                     int number = System.DateTime.Today.Day;
                     parts[2] = number.ToString();
                     parts[3] = "String56";
-                    parts[4] = this.GARRERIAMain.MsgManager.c14580022d4d210a9338f789d1db820d4("String12");
+                    parts[4] = this.GARRERIAMain.MsgManager.Localize("String12");
                     parts[5] = "String56";
                     number = System.DateTime.Today.Month;
                     parts[6] = number.ToString();
                     parts[7] = "String56";
-                    parts[8] = this.GARRERIAMain.MsgManager.c14580022d4d210a9338f789d1db820d4("String13");
+                    parts[8] = this.GARRERIAMain.MsgManager.Localize("String13");
                     parts[9] = "String56";
                     number = System.DateTime.Today.Year;
                     parts[10] = number.ToString();

@@ -110,11 +110,11 @@ namespace GARRERIA.HRMUI.Recruitment
                 case "Parameter5":
                     return ((GARRERIAMain)this.GARRERIAMain).SystemVars["SystemVar5"].ToString().Trim();
                 case "NoCompany":
-                    return ((GARRERIAMain)this.GARRERIAMain).ResourceManager.GetResourcesStringDefault("%msgc_8_2_1_2_1_1", "%msgc_8_2_1_2_1_1");
+                    return ((GARRERIAMain)this.GARRERIAMain).ResourceManager.GetLocalizedText("%msgc_8_2_1_2_1_1", "%msgc_8_2_1_2_1_1");
                 case "Birth + City + Nation":
                     // Builds the date block from today's date with each part on its own line:
                     // message, day, message, month, message, year.
-                    string[] temp = { ((GARRERIAMain)this.GARRERIAMain).MsgManager.GetMessage("%msg_3_2_1_9_22_1"), "\n", DateTime.Today.Day.ToString(), "\n", ((GARRERIAMain)this.GARRERIAMain).MsgManager.GetMessage("%msg_3_2_1_9_22_2"), "\n", DateTime.Today.Month.ToString(), "\n", ((GARRERIAMain)this.GARRERIAMain).MsgManager.GetMessage("%msg_3_2_1_9_22_3"), "\n", DateTime.Today.Year.ToString() };
+                    string[] temp = { ((GARRERIAMain)this.GARRERIAMain).MsgManager.Localize("%msg_3_2_1_9_22_1"), "\n", DateTime.Today.Day.ToString(), "\n", ((GARRERIAMain)this.GARRERIAMain).MsgManager.Localize("%msg_3_2_1_9_22_2"), "\n", DateTime.Today.Month.ToString(), "\n", ((GARRERIAMain)this.GARRERIAMain).MsgManager.Localize("%msg_3_2_1_9_22_3"), "\n", DateTime.Today.Year.ToString() };
                     return string.Concat(temp);
                 default:
                     break;

@@ -73,31 +73,31 @@ namespace GARRERIA.HRMUI.Recruitment
         {
             if (paraname == StringTable.Get(19123))
             {
-                return ((object)GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(StringTable.Get(19123))).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19123))).ToString().Trim();
             }
             if (paraname == StringTable.Get(19148))
             {
-                return ((object)GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(StringTable.Get(19399))).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19399))).ToString().Trim();
             }
             if (paraname == StringTable.Get(19179))
             {
-                return ((object)GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(StringTable.Get(19414))).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19414))).ToString().Trim();
             }
             if (paraname == StringTable.Get(82365))
             {
-                return ((object)GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(StringTable.Get(82365))).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(82365))).ToString().Trim();
             }
             if (paraname == StringTable.Get(19206))
             {
-                return ((object)GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(StringTable.Get(19439))).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19439))).ToString().Trim();
             }
             if (paraname == StringTable.Get(19275))
             {
-                return ((object)GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(StringTable.Get(19446))).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446))).ToString().Trim();
             }
             if (paraname == StringTable.Get(19229))
             {
-                return GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(StringTable.Get(344308), StringTable.Get(344308));
+                return GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(344308), StringTable.Get(344308));
             }
             // The date string is built from eleven pieces: a localized label, a separator and a
             // number, for day, then month, then year. The numbers are not zero-padded, so the
@@ -105,15 +105,15 @@ namespace GARRERIA.HRMUI.Recruitment
             if (paraname == StringTable.Get(19252))
             {
                 string[] _stringvalue = new string[11];
-                _stringvalue[0] = GARRERIAMain.MsgManager.c14580022d4d210a9338f789d1db820d4(StringTable.Get(19532));
+                _stringvalue[0] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19532));
                 _stringvalue[1] = StringTable.Get(4915);
                 _stringvalue[2] = DateTime.Today.Day.ToString();
                 _stringvalue[3] = StringTable.Get(4915);
-                _stringvalue[4] = GARRERIAMain.MsgManager.c14580022d4d210a9338f789d1db820d4(StringTable.Get(19547));
+                _stringvalue[4] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19547));
                 _stringvalue[5] = StringTable.Get(4915);
                 _stringvalue[6] = DateTime.Today.Month.ToString();
                 _stringvalue[7] = StringTable.Get(4915);
-                _stringvalue[8] = GARRERIAMain.MsgManager.c14580022d4d210a9338f789d1db820d4(StringTable.Get(19566));
+                _stringvalue[8] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19566));
                 _stringvalue[9] = StringTable.Get(4915);
                 _stringvalue[10] = DateTime.Today.Year.ToString();
                 return string.Concat(_stringvalue);

@@ -77,21 +77,21 @@ namespace GARRERIA.HRMUI.Recruitment
 			switch (paraname)
 			{
 				case "rptUserName":
-					return GARRERIAMain.SystemVars.GetSystemVars("rptUserName").ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar("rptUserName").ToString().Trim();
 				case "rptBarcode":
-					return GARRERIAMain.SystemVars.GetSystemVars("Barcode").ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar("Barcode").ToString().Trim();
 				case "rptDescription":
-					return GARRERIAMain.SystemVars.GetSystemVars("ReportDescription").ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar("ReportDescription").ToString().Trim();
 				case "rptDateRun":
-					return GARRERIAMain.SystemVars.GetSystemVars("DateRun").ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar("DateRun").ToString().Trim();
 				case "rptTime":
-					return GARRERIAMain.SystemVars.GetSystemVars("Time").ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar("Time").ToString().Trim();
 				case "rptCompName":
-					return GARRERIAMain.ResourceManager.GetString("CompName", "CompName");
+					return GARRERIAMain.ResourceManager.GetLocalizedText("CompName", "CompName");
 				case "rptDateValueFrom":
 					// The empty strings add nothing, so the message texts and date numbers are
 					// joined with no spaces between them.
-					string[] value = new String[] { GARRERIAMain.MsgManager.MessageString("MIN2501"), "", DateTime.Today.Day.ToString(), "", GARRERIAMain.MsgManager.MessageString("MIN2508"), "", DateTime.Today.Month.ToString(), "", GARRERIAMain.MsgManager.MessageString("MIN2509"), "", DateTime.Today.Year.ToString() };
+					string[] value = new String[] { GARRERIAMain.MsgManager.Localize("MIN2501"), "", DateTime.Today.Day.ToString(), "", GARRERIAMain.MsgManager.Localize("MIN2508"), "", DateTime.Today.Month.ToString(), "", GARRERIAMain.MsgManager.Localize("MIN2509"), "", DateTime.Today.Year.ToString() };
 					return String.Concat(value);
 			}
 			return "";

@@ -109,7 +109,7 @@ namespace GARRERIA.HRMUI.Recruitment
             // The query filters on one Employee_Id, so this loop normally runs over a single row.
             foreach (DataRow row in base.DataTable.Rows)
             {
-                row["DepartmentName"] = GARRERIAMain.MsgManager.Translate("DEPARTMENT:  [0]" + row["DepartmentName"].ToString());
+                row["DepartmentName"] = GARRERIAMain.MsgManager.Localize("DEPARTMENT:  [0]" + row["DepartmentName"].ToString());
                 row["Ethnics"] = GARRERIA.ShareBusiness.HR.Dm_Ethnics.GetEthincsName(base.GARRERIAMain, base.DataTable.Rows[0]["Ethnics"].ToString());
                 row["Nationality_Name"] = Dm_Nationality.GetNationalityName(base.GARRERIAMain, Dm_Nationality.GetNationalityId(base.GARRERIAMain, mCandidates_Id));
 
@@ -206,12 +206,12 @@ namespace GARRERIA.HRMUI.Recruitment
                     // Joins the menu title and the report title with "-" into one combined title.
                     return GARRERIAMain.SystemVars["Menu_Title"].ToString().Trim() + "-" + GARRERIAMain.SystemVars["Rpt_Title"].ToString().Trim();
                 case "Print_User":
-                    return GARRERIAMain.ResourceManager.GetString("Printed By: ", "Printed By: ");
+                    return GARRERIAMain.ResourceManager.GetLocalizedText("Printed By: ", "Printed By: ");
                 case "Print_Day":
                     // Builds "DAY: d MONTH: m YEAR: yyyy" from the client's current date, not from
                     // the system date used above. Day and month are not zero-padded, so the 5th of
                     // March gives 5 and 3.
-                    string[] outString3 = new string[] { GARRERIAMain.MsgManager.Translate("DAY:  "), " ", DateTime.Today.Day.ToString(), " ", GARRERIAMain.MsgManager.Translate("MONTH:  "), " ", DateTime.Today.Month.ToString(), " ", GARRERIAMain.MsgManager.Translate("YEAR:  "), " ", DateTime.Today.Year.ToString() };
+                    string[] outString3 = new string[] { GARRERIAMain.MsgManager.Localize("DAY:  "), " ", DateTime.Today.Day.ToString(), " ", GARRERIAMain.MsgManager.Localize("MONTH:  "), " ", DateTime.Today.Month.ToString(), " ", GARRERIAMain.MsgManager.Localize("YEAR:  "), " ", DateTime.Today.Year.ToString() };
                     return string.Concat(outString3);
                 default:
                     // Any name without a case here prints as an empty string.

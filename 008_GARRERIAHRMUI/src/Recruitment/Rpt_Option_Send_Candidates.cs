@@ -109,9 +109,9 @@ namespace GARRERIA.HRMUI.Recruitment
                 case "EMAIL":
                     return GARRERIAMain.SystemVars[@"COMPANY_EMAIL"].ToString().Trim();
                 case "SO_NGAY":
-                    string[] str = new string[] { GARRERIAMain.MsgManager.TranslateString(@"Day"), @" ", System.DateTime.Today.Day.ToString(), @" "
-                      ,GARRERIAMain.MsgManager.TranslateString(@"Month"), @" ", System.DateTime.Today.Month.ToString(), @" "
-                      ,GARRERIAMain.MsgManager.TranslateString(@"Year"), @" ", System.DateTime.Today.Year.ToString() };
+                    string[] str = new string[] { GARRERIAMain.MsgManager.Localize(@"Day"), @" ", System.DateTime.Today.Day.ToString(), @" "
+                      ,GARRERIAMain.MsgManager.Localize(@"Month"), @" ", System.DateTime.Today.Month.ToString(), @" "
+                      ,GARRERIAMain.MsgManager.Localize(@"Year"), @" ", System.DateTime.Today.Year.ToString() };
                     return string.Concat(str);
                 case "SEND_DAY":
                     // Formatted day/month/year with no zero padding, e.g. 5/3/2024. This reads the

@@ -81,13 +81,13 @@ namespace GARRERIA.HRMUI.Recruitment
                     return GARRERIAMain.SystemVars[@"COMPANY_EMAIL"].ToString().Trim();
                 case "LOGO":
                     // The second argument is handed to GetString together with the resource key.
-                    return GARRERIAMain.ResourceManager.GetString(@"img_JALROLIX_WM", "img_JALROLIX_WM");
+                    return GARRERIAMain.ResourceManager.GetLocalizedText(@"img_JALROLIX_WM", "img_JALROLIX_WM");
                 case "SO_NGAY":
                     // The labels are translated and the numbers are unpadded, e.g. "Day 5 Month 3
                     // Year 2024" before translation.
-                    string[] str = new string[] { GARRERIAMain.MsgManager.TranslateString(@"Day"), @" ", System.DateTime.Today.Day.ToString(), @" "
-                      ,GARRERIAMain.MsgManager.TranslateString(@"Month"), @" ", System.DateTime.Today.Month.ToString(), @" "
-                      ,GARRERIAMain.MsgManager.TranslateString(@"Year"), @" ", System.DateTime.Today.Year.ToString() };
+                    string[] str = new string[] { GARRERIAMain.MsgManager.Localize(@"Day"), @" ", System.DateTime.Today.Day.ToString(), @" "
+                      ,GARRERIAMain.MsgManager.Localize(@"Month"), @" ", System.DateTime.Today.Month.ToString(), @" "
+                      ,GARRERIAMain.MsgManager.Localize(@"Year"), @" ", System.DateTime.Today.Year.ToString() };
                     return string.Concat(str);
                 // Any parameter name without a case yields an empty string rather than an error.
                 default:

@@ -147,19 +147,19 @@ namespace GARRERIA.HRMUI.Recruitment
                     return GARRERIAMain.SystemVars[paraname].ToString().Trim();
 
                 case "Title":
-                    return GARRERIAMain.ResourceManager.GetCaption("ThongBaoTuyenDung", "ThongBaoTuyenDung");
+                    return GARRERIAMain.ResourceManager.GetLocalizedText("ThongBaoTuyenDung", "ThongBaoTuyenDung");
                 case "Date":
                     // The captions and today's day, month and year are joined with "*" between
                     // every part, including after the last one.
-                    string[] value = {GARRERIAMain.MsgManager.GetCaption("1035198"),
+                    string[] value = {GARRERIAMain.MsgManager.Localize("1035198"),
                               "*",
                               DateTime.Today.Day.ToString(),
                               "*",
-                              GARRERIAMain.MsgManager.GetCaption("1035200"), 
+                              GARRERIAMain.MsgManager.Localize("1035200"), 
                               "*",
                               DateTime.Today.Month.ToString(),
                               "*",
-                              GARRERIAMain.MsgManager.GetCaption("1035202"),                    
+                              GARRERIAMain.MsgManager.Localize("1035202"),                    
                               "*",
                               DateTime.Today.Year.ToString(),
                               "*"

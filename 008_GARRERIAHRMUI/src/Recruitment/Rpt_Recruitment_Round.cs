@@ -78,8 +78,8 @@ namespace GARRERIA.HRMUI.Recruitment
                 // message manager, so the report prints formatted values. The row no longer holds
                 // the raw date or status code afterwards.
                 rsf[Schema.Hr_Candidates_Register.INPUT_DATE] = this.GARRERIAMain.MsgManager.
-                    GetMessageString(FunctionList.Date_Time_To_String_VN + rsf[Schema.Hr_Candidates_Register.INPUT_DATE].ToString());
-                rsf[Schema.Hr_Candidates_Register.STATUS] = this.GARRERIAMain.MsgManager.GetMessageString(rsf[Schema.Hr_Candidates_Register.STATUS].ToString());
+                    Localize(FunctionList.Date_Time_To_String_VN + rsf[Schema.Hr_Candidates_Register.INPUT_DATE].ToString());
+                rsf[Schema.Hr_Candidates_Register.STATUS] = this.GARRERIAMain.MsgManager.Localize(rsf[Schema.Hr_Candidates_Register.STATUS].ToString());
             }
             // Each prr_key is quoted as a string literal, with embedded single quotes doubled.
             // "ab'c" becomes 'ab''c'. If the register query returns no rows, this list is empty
@@ -90,7 +90,7 @@ namespace GARRERIA.HRMUI.Recruitment
             // at the end index these tables by name, so a missing table fails there.
             if (dts.Tables.IndexOf(Table.Hr_Candidates_Collated) < 0)
             {
-                DataTable hccda = this.GARRERIAMain.TableManager.SelectDataTable(dts, Table.Hr_Candidates_Collated, Keywords.All, Keywords.Where +
+                DataTable hccda = this.GARRERIAMain.TableManager.LoadLocalizedTable(dts, Table.Hr_Candidates_Collated, Keywords.All, Keywords.Where +
                     Schema.Hr_Candidates_Collated.prr_key + " in (" + ls_ctv_list + @")");
             }
 
@@ -133,19 +133,19 @@ namespace GARRERIA.HRMUI.Recruitment
 
             if (dts.Tables.IndexOf(Table.Hr_Candidates_Interview) < 0)
             {
-                DataTable thp = this.GARRERIAMain.TableManager.SelectDataTable(dts, Table.Hr_Candidates_Interview, Keywords.All, Keywords.Where +
+                DataTable thp = this.GARRERIAMain.TableManager.LoadLocalizedTable(dts, Table.Hr_Candidates_Interview, Keywords.All, Keywords.Where +
                     Schema.Hr_Candidates_Register.prr_key + " in (" + ls_ctv_list + @")");
             }
 
             if (dts.Tables.IndexOf(Table.Hr_Candidates_Interview_Result) < 0)
             {
-                DataTable ctv_ketqua = this.GARRERIAMain.TableManager.SelectDataTable(dts, Table.Hr_Candidates_Interview_Result, Keywords.All, Keywords.Where +
+                DataTable ctv_ketqua = this.GARRERIAMain.TableManager.LoadLocalizedTable(dts, Table.Hr_Candidates_Interview_Result, Keywords.All, Keywords.Where +
                     Schema.Hr_Candidates_Register.prr_key + " in (" + ls_ctv_list + @")");
             }
 
             if (dts.Tables.IndexOf(Table.HR_CANDIDATES_REGISTER_CVP) < 0)
             {
-                DataTable ctv_ketqua = this.GARRERIAMain.TableManager.SelectDataTable(dts, Table.HR_CANDIDATES_REGISTER_CVP, Keywords.All, Keywords.Where +
+                DataTable ctv_ketqua = this.GARRERIAMain.TableManager.LoadLocalizedTable(dts, Table.HR_CANDIDATES_REGISTER_CVP, Keywords.All, Keywords.Where +
                     Schema.Hr_Candidates_Register.prr_key + " in (" + ls_ctv_list + @")");
             }
 
@@ -311,9 +311,9 @@ namespace GARRERIA.HRMUI.Recruitment
                     // Builds the date line from localized day, month and year labels and today's
                     // numbers, separated by single spaces. The numbers are not zero-padded, so the
                     // 5th of March is printed with "5" and "3".
-                    string[] sb_array = { GARRERIAMain.MsgManager.GetMessageString("MESSAGE_RPT_DAY_VIET_NAM"), " ", DateTime.Today.Day.ToString(), " ",
-                GARRERIAMain.MsgManager.GetMessageString("MESSAGE_RPT_MONTH_VIET_NAM"), " ", DateTime.Today.Month.ToString(), " ",
-                GARRERIAMain.MsgManager.GetMessageString("MESSAGE_RPT_YEAR_VIET_NAM"), " ", DateTime.Today.Year.ToString() };
+                    string[] sb_array = { GARRERIAMain.MsgManager.Localize("MESSAGE_RPT_DAY_VIET_NAM"), " ", DateTime.Today.Day.ToString(), " ",
+                GARRERIAMain.MsgManager.Localize("MESSAGE_RPT_MONTH_VIET_NAM"), " ", DateTime.Today.Month.ToString(), " ",
+                GARRERIAMain.MsgManager.Localize("MESSAGE_RPT_YEAR_VIET_NAM"), " ", DateTime.Today.Year.ToString() };
                     return string.Concat(sb_array);
                 // The signer's name is looked up from the logged-in USERNAME.
                 case "als_nguoi_ky":

@@ -80,14 +80,14 @@ namespace GARRERIA.HRMUI.Recruitment
 					return GARRERIAMain.SystemVars["@pr_key"].ToString().Trim();
 
 				case "Company_Logo":
-					return GARRERIAMain.ResourceManager.GetImage("GARRERIA.HRMUI.Recruitment.Logo-Mainside.png", "GARRERIA.HRMUI.Recruitment.Logo-Mainside.png");
+					return GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRMUI.Recruitment.Logo-Mainside.png", "GARRERIA.HRMUI.Recruitment.Logo-Mainside.png");
 
 				case "PrintDate":					
 					// Gives the word for day, then the number, then month and year, all from the
 					// message manager, for example "day 5 Month 3 Year 2024".
-					string[] printDateValue = { GARRERIAMain.MsgManager.GetMessage("day"), " ", DateTime.Today.Day.ToString(), " ",
-						GARRERIAMain.MsgManager.GetMessage("Month"), " ", DateTime.Today.Month.ToString()," ",
-						GARRERIAMain.MsgManager.GetMessage("Year"), " ", DateTime.Today.Year.ToString()
+					string[] printDateValue = { GARRERIAMain.MsgManager.Localize("day"), " ", DateTime.Today.Day.ToString(), " ",
+						GARRERIAMain.MsgManager.Localize("Month"), " ", DateTime.Today.Month.ToString()," ",
+						GARRERIAMain.MsgManager.Localize("Year"), " ", DateTime.Today.Year.ToString()
 					};
 					return string.Concat(printDateValue);
 			}

@@ -209,13 +209,13 @@ namespace GARRERIA.HRMUI.Recruitment
             // Fill print user parameter
             else if (paraname.Equals("FmlPrint",StringComparison.Ordinal))
             {
-                return GARRERIAMain.ResourceManager.GetString("IPrintUserDate", "IPrintUserDate");
+                return GARRERIAMain.ResourceManager.GetLocalizedText("IPrintUserDate", "IPrintUserDate");
             }           
             // Fill print date parameter
             else if (paraname.Equals("FmlDay",StringComparison.Ordinal))
             {
-                String[] FmlDay = new String[]{GARRERIAMain.MsgManager.GetMessageText("MSD11042"),"\"",System.DateTime.Today.Day.ToString(),"\"",GARRERIAMain.MsgManager.GetMessageText("MSD11043"),"\"",System.DateTime.Today.Month.ToString(),
-                                                  "\"",GARRERIAMain.MsgManager.GetMessageText("MSD11044"),"\"",System.DateTime.Today.Year.ToString()};
+                String[] FmlDay = new String[]{GARRERIAMain.MsgManager.Localize("MSD11042"),"\"",System.DateTime.Today.Day.ToString(),"\"",GARRERIAMain.MsgManager.Localize("MSD11043"),"\"",System.DateTime.Today.Month.ToString(),
+                                                  "\"",GARRERIAMain.MsgManager.Localize("MSD11044"),"\"",System.DateTime.Today.Year.ToString()};
                 return String.Concat(FmlDay);
             }
             else

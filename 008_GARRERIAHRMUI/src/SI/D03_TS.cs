@@ -77,23 +77,23 @@ namespace GARRERIA.HRMUI.SI
                     return GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "pPP":
                     // The key itself is passed as the second argument to the resource lookup.
-                    return GARRERIAMain.ResourceManager.Get("pPP", "pPP");
+                    return GARRERIAMain.ResourceManager.GetLocalizedText("pPP", "pPP");
                 case "pDayIssued":
                     {
                         // Builds "label day label month label year" with single spaces between
                         // parts. Day and month are not zero-padded, so 5 March gives "5" and "3".
                         string[] arrs = new string[11];
-                        arrs[0] = GARRERIAMain.MsgManager.Get("pDayIssued");
+                        arrs[0] = GARRERIAMain.MsgManager.Localize("pDayIssued");
                         arrs[1] = " ";
                         // DateTime.Today is read separately for day, month and year, so a run that
                         // crosses midnight could mix two dates.
                         arrs[2] = DateTime.Today.Day.ToString();
                         arrs[3] = " ";
-                        arrs[4] = GARRERIAMain.MsgManager.Get("pMonthIssued");
+                        arrs[4] = GARRERIAMain.MsgManager.Localize("pMonthIssued");
                         arrs[5] = " ";
                         arrs[6] = DateTime.Today.Month.ToString();
                         arrs[7] = " ";
-                        arrs[8] = GARRERIAMain.MsgManager.Get("pYearIssued");
+                        arrs[8] = GARRERIAMain.MsgManager.Localize("pYearIssued");
                         arrs[9] = " ";
                         arrs[10] = DateTime.Today.Year.ToString();
                         return string.Concat(arrs);
@@ -193,19 +193,19 @@ namespace GARRERIA.HRMUI.SI
                 case "pAddressDetail":
                     return GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "pPP":
-                    return GARRERIAMain.ResourceManager.Get("pPP", "pPP");
+                    return GARRERIAMain.ResourceManager.GetLocalizedText("pPP", "pPP");
                 case "pDayIssued":
                     {
                         string[] arrs = new string[11];
-                        arrs[0] = GARRERIAMain.MsgManager.Get("pDayIssued");
+                        arrs[0] = GARRERIAMain.MsgManager.Localize("pDayIssued");
                         arrs[1] = " ";
                         arrs[2] = DateTime.Today.Day.ToString();
                         arrs[3] = " ";
-                        arrs[4] = GARRERIAMain.MsgManager.Get("pMonthIssued");
+                        arrs[4] = GARRERIAMain.MsgManager.Localize("pMonthIssued");
                         arrs[5] = " ";
                         arrs[6] = DateTime.Today.Month.ToString();
                         arrs[7] = " ";
-                        arrs[8] = GARRERIAMain.MsgManager.Get("pYearIssued");
+                        arrs[8] = GARRERIAMain.MsgManager.Localize("pYearIssued");
                         arrs[9] = " ";
                         arrs[10] = DateTime.Today.Year.ToString();
                         return string.Concat(arrs);

@@ -205,7 +205,7 @@ namespace GARRERIA.HRMUI.SI
                 // A missing file shows a message and leaves excelFileName as it was.
                 if (!System.IO.File.Exists(openFile.FileName))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString("The file doesn't exist"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("The file doesn't exist"));
                     return;
                 }
                 else
@@ -258,7 +258,7 @@ namespace GARRERIA.HRMUI.SI
                 ObjectInfo ItemX = listTemplate.SelectedItem as ObjectInfo;
                 if (ItemX != null)
                 {
-                    FrmGetString frm = new FrmGetString(GARRERIAMain.MsgManager.GetString("What is template's name is copied ?"), GARRERIAMain.MsgManager.GetString("Copy set"));
+                    FrmGetString frm = new FrmGetString(GARRERIAMain.MsgManager.Localize("What is template's name is copied ?"), GARRERIAMain.MsgManager.Localize("Copy set"));
                     if (DialogResult.OK == frm.ShowDialog())
                     {
                         decimal id = Functions.GetNextID("DmTemplate", GARRERIAMain);
@@ -406,8 +406,8 @@ namespace GARRERIA.HRMUI.SI
 
 
                 if (ItemX == null) { throw new GARRERIAException("Vui lòng chọn trước 1 bản mẫu."); }
-                DataTable tempTable = this.GARRERIAMain.TableManager.BuildTableFromQuery(ds, "DmTemplate", String.Format(@"Select * from DmTemplate where CttemplateID={0}", ItemX.ID));
-                DataTable tempTable1 = this.GARRERIAMain.TableManager.BuildTableFromQuery(ds, "DmTemplatedt", String.Format(@"Select * from DmTemplateDt where CttemplateID={0}", ItemX.ID));
+                DataTable tempTable = this.GARRERIAMain.TableManager.LoadTableByFilter(ds, "DmTemplate", String.Format(@"Select * from DmTemplate where CttemplateID={0}", ItemX.ID));
+                DataTable tempTable1 = this.GARRERIAMain.TableManager.LoadTableByFilter(ds, "DmTemplatedt", String.Format(@"Select * from DmTemplateDt where CttemplateID={0}", ItemX.ID));
                 SaveFileDialog save = new System.Windows.Forms.SaveFileDialog();
                 save.Filter = "Dataset XML|*.zip";
                 var result = save.ShowDialog();
@@ -427,7 +427,7 @@ namespace GARRERIA.HRMUI.SI
                     if (System.IO.File.Exists(System.Windows.Forms.Application.StartupPath + "\\Tempfile.xml"))
                     {
                         System.IO.File.Delete(System.Windows.Forms.Application.StartupPath + "\\Tempfile.xml");
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString("An error has occured in deleting file. Please contact mass administrator."));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("An error has occured in deleting file. Please contact mass administrator."));
                     }
                 }
             }
@@ -441,7 +441,7 @@ namespace GARRERIA.HRMUI.SI
 
         private void cmdIDBrowse_Click(object sender, EventArgs e)
         {
-            this.openFile.Title = GARRERIAMain.MsgManager.GetString("Chọn file excel");
+            this.openFile.Title = GARRERIAMain.MsgManager.Localize("Chọn file excel");
             DialogResult dlr = this.openFile.ShowDialog();
         }
 
@@ -464,7 +464,7 @@ namespace GARRERIA.HRMUI.SI
         private void btnCreateFileExcel_Click(object sender, EventArgs e)
         {
             DevExpress.Utils.WaitDialogForm wait = null;
-            wait = new DevExpress.Utils.WaitDialogForm(@"Dữ liệu đang được kết xuất, vui lòng đợi trong giây lát.", this.GARRERIAMain.ResourceManager.GetString("MessageCaptionWait", "Please wait"), new System.Drawing.Size(600, 200));
+            wait = new DevExpress.Utils.WaitDialogForm(@"Dữ liệu đang được kết xuất, vui lòng đợi trong giây lát.", this.GARRERIAMain.ResourceManager.GetLocalizedText("MessageCaptionWait", "Please wait"), new System.Drawing.Size(600, 200));
             try
             {
 
@@ -476,7 +476,7 @@ namespace GARRERIA.HRMUI.SI
                     wait.Hide();
                     wait.Dispose();
                     this.Cursor = Cursors.Default;
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString("Hãy chọn file excel"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("Hãy chọn file excel"));
                     return;
                 }
                 else

@@ -219,12 +219,12 @@ namespace GARRERIA.HRMUI.SI
             {
                 if (employeeCombo.txtID.EditValue.ToString() == string.Empty)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(StringTable.Get(193267)));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(193267)));
                     return;
                 }
                 if (comboPayMethod.ComboBox.EditValue.ToString() == string.Empty)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(StringTable.Get(193267)));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(193267)));
                     return;
                 }
                 // The received amount is calculated on the bound row before the day counts, and
@@ -256,7 +256,7 @@ namespace GARRERIA.HRMUI.SI
             // and the business update is skipped.
             if (comboPayMethod.ComboBox.EditValue.ToString().Trim() == string.Empty)
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(StringTable.Get(193267)));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(193267)));
                 return;
             }
             else

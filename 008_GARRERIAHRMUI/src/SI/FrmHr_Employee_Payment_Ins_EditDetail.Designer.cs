@@ -23,7 +23,7 @@ namespace GARRERIA.HRMUI.SI
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessageString(Resources.StringTable.Get(193411)));
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize(Resources.StringTable.Get(193411)));
             }
         }
 

@@ -49,7 +49,7 @@ namespace GARRERIA.HRMUI.SI
             InitializeComponent();
             try
             {
-                dialog = new WaitDialogForm(MsgConstantsText.MESSAGE_WAIT_PROCESS, GARRERIAMain.ResourceManager.GetString("MATABVALUE", "SYSTEM_VALUE"), new Size(400, 50));
+                dialog = new WaitDialogForm(MsgConstantsText.MESSAGE_WAIT_PROCESS, GARRERIAMain.ResourceManager.GetLocalizedText("MATABVALUE", "SYSTEM_VALUE"), new Size(400, 50));
                 // Tree nodes and grid rows are both keyed on PARENT_ID. PARENT_RELATIONSHIP holds
                 // the parent link, as in BindTreeList.
                 this.RelTreeListIdField = "PARENT_ID";
@@ -179,7 +179,7 @@ namespace GARRERIA.HRMUI.SI
         {
             // The "USER" system variable is passed to the money columns. Convert.ToInt16 throws if
             // that value is not numeric.
-            short num = Convert.ToInt16(GARRERIAMain.SystemVars.GetValueToVariable("USER"));
+            short num = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("USER"));
             this.grid.CreateGrid(base.DataObject.DataSet, base.DataObject.DataTable, base.DataObject.TableName);
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("LAST_STT"), false, false);
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("EMPLOYEE_ID"), false, false);
@@ -263,7 +263,7 @@ namespace GARRERIA.HRMUI.SI
             try
             {
 
-                dialog = new WaitDialogForm(MsgConstantsText.MESSAGE_WAIT_PROCESS, GARRERIAMain.ResourceManager.GetString("MATABVALUE", "SYSTEM_VALUE"), new Size(400, 50));
+                dialog = new WaitDialogForm(MsgConstantsText.MESSAGE_WAIT_PROCESS, GARRERIAMain.ResourceManager.GetLocalizedText("MATABVALUE", "SYSTEM_VALUE"), new Size(400, 50));
 
                 // The row set depends on Day_Start, so it is set from "Select date" before the
                 // reload.
@@ -305,7 +305,7 @@ namespace GARRERIA.HRMUI.SI
             }
             // The wait dialog is created before the confirmation is asked. Every branch below,
             // including No, hides and disposes it.
-            dialog = new WaitDialogForm(MsgConstantsText.MESSAGE_WAIT_PROCESS,GARRERIAMain.MsgManager.GetMessage(MsgConstantsHR.CONFIRM_UP_SALARY),new Size(400,50));
+            dialog = new WaitDialogForm(MsgConstantsText.MESSAGE_WAIT_PROCESS,GARRERIAMain.MsgManager.Localize(MsgConstantsHR.CONFIRM_UP_SALARY),new Size(400,50));
             count = 0;
             // Recounts the ticked rows from the data table, so the number in the confirmation does
             // not depend on what chkSelectAll added to count. ADJUST_SEAT must not be DBNull,
@@ -319,11 +319,11 @@ namespace GARRERIA.HRMUI.SI
             }
             string[] messageText = new string[]
             {
-                GARRERIAMain.ResourceManager.GetString("MATABVALUE", "SYSTEM_VALUE"),
+                GARRERIAMain.ResourceManager.GetLocalizedText("MATABVALUE", "SYSTEM_VALUE"),
                 MsgConstantsHR.CONFIRM_UP_SALARY,
                 count.ToString(),
                 " ",
-                GARRERIAMain.ResourceManager.GetString("MESSAGETABVALUE", "SYSTEM_VALUE")
+                GARRERIAMain.ResourceManager.GetLocalizedText("MESSAGETABVALUE", "SYSTEM_VALUE")
             };
             if (GARRERIAMessageBox.ShowYesNoMessage(string.Concat(messageText)) == DialogResult.Yes)
             {
@@ -420,7 +420,7 @@ namespace GARRERIA.HRMUI.SI
                                 Application.DoEvents();
                                 dialog.SetCaption(string.Concat(new string[]
                                 {
-                                GARRERIAMain.ResourceManager.GetString("MATABVALUE", "SYSTEM_VALUE"),
+                                GARRERIAMain.ResourceManager.GetLocalizedText("MATABVALUE", "SYSTEM_VALUE"),
                                 MsgConstantsHR.CONFIRM_PROCESS_UP,
                                 STT.ToString(),
                                 "/",
@@ -445,7 +445,7 @@ namespace GARRERIA.HRMUI.SI
                         this.obj.LoadData();
                         dialog.Hide();
                         dialog.Dispose();
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("MESSAGETABVALUE", "SYSTEM_VALUE"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MESSAGETABVALUE", "SYSTEM_VALUE"));
                     }
                     else
                     {
@@ -460,8 +460,8 @@ namespace GARRERIA.HRMUI.SI
                     dialog.Hide();
                     dialog.Dispose();
                     string[] MyString = {
-                                            GARRERIAMain.ResourceManager.GetString("MATABVALUE", "SYSTEM_VALUE"),
-                                            GARRERIAMain.ResourceManager.GetString("MESSAGETABVALUE", "SYSTEM_VALUE"),
+                                            GARRERIAMain.ResourceManager.GetLocalizedText("MATABVALUE", "SYSTEM_VALUE"),
+                                            GARRERIAMain.ResourceManager.GetLocalizedText("MESSAGETABVALUE", "SYSTEM_VALUE"),
                                             " ",
                                             EmployeeID,
                                             "/",
@@ -488,7 +488,7 @@ namespace GARRERIA.HRMUI.SI
         {
             if (this.chkSelectAll.CheckBox.Checked)
             {
-                this.chkSelectAll.LabelText = GARRERIAMain.ResourceManager.GetString(this.chkSelectAll.Name + "DESELECTTEXTVALUE", "SYSTEM_VALUE");
+                this.chkSelectAll.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(this.chkSelectAll.Name + "DESELECTTEXTVALUE", "SYSTEM_VALUE");
                 for (int i = 0, n = this.grid.ViewGrid.RowCount; i < n; i += 1)
                 {
                     this.grid.ViewGrid.SetRowCellValue(i, "ADJUST_SEAT", 1);
@@ -496,7 +496,7 @@ namespace GARRERIA.HRMUI.SI
                 }
                 return;
             }
-            this.chkSelectAll.LabelText = GARRERIAMain.ResourceManager.GetString(this.chkSelectAll.Name + "SELECTALLTEXTVALUE", "Select All");
+            this.chkSelectAll.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(this.chkSelectAll.Name + "SELECTALLTEXTVALUE", "Select All");
             for (int i = 0, n = this.grid.ViewGrid.RowCount; i < n; i += 1)
             {
                 this.grid.ViewGrid.SetRowCellValue(i, "ADJUST_SEAT", 0);

@@ -369,7 +369,7 @@ namespace GARRERIA.HRMUI.SI
 			// printing can run against a locked period.
 			if (this.obj.Is_lock)
 			{
-				GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.c14580022d4d210a9338f789d1db820d4(StringTable.Get(204048)));
+				GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize(StringTable.Get(204048)));
 				return;
 			}
 			try
@@ -382,7 +382,7 @@ namespace GARRERIA.HRMUI.SI
 				if (button_name.Equals("btnAdjust"))
 				{
 					myForm = new DevExpress.Utils.WaitDialogForm ("Calculating...",
-						this.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052("Tools", "LG_VAR_PLEASE_WAITTING"), new System.Drawing.Size(250, 50));
+						this.GARRERIAMain.ResourceManager.GetLocalizedText("Tools", "LG_VAR_PLEASE_WAITTING"), new System.Drawing.Size(250, 50));
 					// Duty runs first and the grid is reloaded right after it. That way the user
 					// sees the recalculated figures whether or not str_error reports a problem.
 					this.obj.Duty(s,string.Empty, out str_error);
@@ -392,11 +392,11 @@ namespace GARRERIA.HRMUI.SI
 					// instead, and the data has already been reloaded by then.
 					if (str_error.Equals(string.Empty))
 					{
-						GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(StringTable.Get(204206), StringTable.Get(204257)));
+						GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(204206), StringTable.Get(204257)));
 					}
 					else
 					{
-						GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(StringTable.Get(204300), StringTable.Get(204351)));
+						GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(204300), StringTable.Get(204351)));
 					}
 				}
 				else if (button_name.Equals("btnPicture"))

@@ -381,7 +381,7 @@ namespace GARRERIA.HRMUI.SI
             //save
             if (!status_cm)
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("ErrSaveData"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("ErrSaveData"));
                 return;
             }
             else if (list_sub_id != null)
@@ -416,14 +416,14 @@ namespace GARRERIA.HRMUI.SI
         {
             if (btnSelectAll.CheckBox.Checked)
             {
-                btnSelectAll.LabelText = GARRERIAMain.ResourceManager.GetResourceString(btnSelectAll.Name + "_UP", "Deselect all");
+                btnSelectAll.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(btnSelectAll.Name + "_UP", "Deselect all");
                 // Select_Change with 1 or 0 sets or clears every row's selection for the current
                 // transaction type; the label switches between deselect and select.
                 mDtInsEmployee.Select_Change(mSi_tran_type, 1);
             }
             else
             {
-                btnSelectAll.LabelText = GARRERIAMain.ResourceManager.GetResourceString(btnSelectAll.Name + "_DOWN", "Select all");
+                btnSelectAll.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(btnSelectAll.Name + "_DOWN", "Select all");
                 mDtInsEmployee.Select_Change(mSi_tran_type, 0);
             }
 
@@ -473,12 +473,12 @@ namespace GARRERIA.HRMUI.SI
                 //save
                 if (!status_cm)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("ErrSaveData"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("ErrSaveData"));
                     return;
                 }
                 // The count is appended to an empty message key, so the message text depends on
                 // what the message manager returns for a key made of the number alone.
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("" + sl.ToString()));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("" + sl.ToString()));
                 
             }
             catch (Exception ex)
@@ -496,7 +496,7 @@ namespace GARRERIA.HRMUI.SI
                 openFileDialog1.Filter = "Excel (*.xls,*.xlsx)|*.xls;*.xlsx";
                 openFileDialog1.FileOk += new System.ComponentModel.CancelEventHandler(openFileDialog1_FileOk);
 
-                openFileDialog1.Title = GARRERIAMain.ResourceManager.GetResourceString("title_import_file ", "Chọn file trước khi import");
+                openFileDialog1.Title = GARRERIAMain.ResourceManager.GetLocalizedText("title_import_file ", "Chọn file trước khi import");
                 DialogResult dr = openFileDialog1.ShowDialog();
             }
             catch (Exception ex)
@@ -510,7 +510,7 @@ namespace GARRERIA.HRMUI.SI
                 // path is left as it was.
                 if (!System.IO.File.Exists(openFileDialog1.FileName))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("ErrFileNotExists"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("ErrFileNotExists"));
                     return;
                 }
 
@@ -538,7 +538,7 @@ namespace GARRERIA.HRMUI.SI
         private void btnImportLayout_Click(object sender, System.EventArgs e)
         {
             WaitDialogForm pro = null;
-            pro = new WaitDialogForm("Đang xử lý dữ liệu...", GARRERIAMain.ResourceManager.GetResourceString("HR_Loading_Message", "Loading"), new Size(180, 50));
+            pro = new WaitDialogForm("Đang xử lý dữ liệu...", GARRERIAMain.ResourceManager.GetLocalizedText("HR_Loading_Message", "Loading"), new Size(180, 50));
 
             try
             {
@@ -550,7 +550,7 @@ namespace GARRERIA.HRMUI.SI
                     pro.Hide();
                     pro.Dispose();
                     Cursor = Cursors.Default;
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("Err_Common_ImportFileNotFound"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("Err_Common_ImportFileNotFound"));
                     return;
                 }
                 else
@@ -630,7 +630,7 @@ namespace GARRERIA.HRMUI.SI
                                         pro.Hide();
                                         pro.Dispose();
                                         Cursor = Cursors.Default;
-                                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("AR_Ins_Employee_2") + " " + _total_upd.ToString() + " dòng");
+                                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("AR_Ins_Employee_2") + " " + _total_upd.ToString() + " dòng");
 
                                         #endregion
                                     }
@@ -640,7 +640,7 @@ namespace GARRERIA.HRMUI.SI
                                         pro.Dispose();
                                         Cursor = Cursors.Default;
                                         string[] param = new string[5];
-                                        param[0] = GARRERIAMain.MsgManager.GetMessage("AR_Ins_Employee_7");
+                                        param[0] = GARRERIAMain.MsgManager.Localize("AR_Ins_Employee_7");
                                         param[1] = " ";
                                         param[2] = tilteName;
                                         param[3] = "Err_Common_ImportFileFormat";
@@ -666,7 +666,7 @@ namespace GARRERIA.HRMUI.SI
                     pro.Hide();
                     pro.Dispose();
 
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("Err_Common_ImportFile") + "excel");
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("Err_Common_ImportFile") + "excel");
                 }
             }
             catch (Exception ex)

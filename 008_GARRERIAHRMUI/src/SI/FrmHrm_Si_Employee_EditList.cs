@@ -707,7 +707,7 @@ namespace GARRERIA.HRMUI.SI
             // Không có bản ghi nào được chọn
             if (mHas_select == false)
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetResourceValue(GeneralMsg.NOT_RECORD_SELECTED));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GeneralMsg.NOT_RECORD_SELECTED));
                 return;
             }
 
@@ -744,13 +744,13 @@ namespace GARRERIA.HRMUI.SI
             {
                 // The resource name follows the control name plus _Checked or _UnChecked. The
                 // default text is used when no such resource exists.
-                che_sbh.LabelText = GARRERIAMain.ResourceManager.GetResourceValue(che_sbh.Name + "_Checked", SiMessageDefault.CHECK_SI_NUMBER);
+                che_sbh.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(che_sbh.Name + "_Checked", SiMessageDefault.CHECK_SI_NUMBER);
                 // Xử lý tính toán lại tham số trên grid
                 mObjectFrm.Select_Change(mSi_Tran_Type, 1);
             }
             else
             {
-                che_sbh.LabelText = GARRERIAMain.ResourceManager.GetResourceValue(che_sbh.Name + "_UnChecked", SiMessageDefault.NOT_CHECK_SI_NUMBER);
+                che_sbh.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(che_sbh.Name + "_UnChecked", SiMessageDefault.NOT_CHECK_SI_NUMBER);
                 // Xử lý tính toán lại tham số trên grid
                 mObjectFrm.Select_Change(mSi_Tran_Type, 0);
             }
@@ -800,13 +800,13 @@ namespace GARRERIA.HRMUI.SI
 
                 if (!mHas_select)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetResourceValue(GeneralMsg.NOT_RECORD_SELECTED));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GeneralMsg.NOT_RECORD_SELECTED));
                 }
                 else
                 {
                     // The count is appended to the resource key before the lookup, not to the
                     // looked-up text.
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetResourceValue(SiMessageDefault.MSG_RECORD_PROCESSED + mCountSelected.ToString()));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(SiMessageDefault.MSG_RECORD_PROCESSED + mCountSelected.ToString()));
                 }
             }
             catch (Exception ex)
@@ -827,7 +827,7 @@ namespace GARRERIA.HRMUI.SI
                 // FileOk runs only when the user confirms a file, so cancelling leaves the earlier
                 // path and sheet list as they were.
                 OpenFileDialog.FileOk += new System.ComponentModel.CancelEventHandler(OpenFileDialog_FileOk);
-                OpenFileDialog.Title = GARRERIAMain.ResourceManager.GetResourceValue("FrmImportExcel_Title", HrmMessageDefault.MSG_IMPORT_TITLE);
+                OpenFileDialog.Title = GARRERIAMain.ResourceManager.GetLocalizedText("FrmImportExcel_Title", HrmMessageDefault.MSG_IMPORT_TITLE);
 
                 DialogResult dl = OpenFileDialog.ShowDialog();
             }
@@ -869,7 +869,7 @@ namespace GARRERIA.HRMUI.SI
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetResourceValue(GeneralMsg.FILE_EXISTED));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GeneralMsg.FILE_EXISTED));
 
                 }
             }
@@ -914,12 +914,12 @@ namespace GARRERIA.HRMUI.SI
             // The wait dialog is created before any check, so every exit path below hides and
             // disposes it itself. The outer catch at the end only resets the cursor and leaves the
             // dialog as it is.
-            WaitDialogForm m_loadding_excel= new WaitDialogForm(RS.LOADING_DATA, GARRERIAMain.ResourceManager.GetResourceValue("FrmImportExcel_WaitMessage", HrmMessageDefault.MSG_IMPORT_WAIT_READ), new Size(200, 17));
+            WaitDialogForm m_loadding_excel= new WaitDialogForm(RS.LOADING_DATA, GARRERIAMain.ResourceManager.GetLocalizedText("FrmImportExcel_WaitMessage", HrmMessageDefault.MSG_IMPORT_WAIT_READ), new Size(200, 17));
             
             try
             {
                 // With no file picked, the method stops here and nothing in the grid changes.
-                if (mPathFile.Length == 0) { m_loadding_excel.Hide(); m_loadding_excel.Dispose(); this.Cursor = Cursors.Default; GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetResourceValue(HrmMessageDefault.MSG_IMPORT_FILE_SELECT)); return; }
+                if (mPathFile.Length == 0) { m_loadding_excel.Hide(); m_loadding_excel.Dispose(); this.Cursor = Cursors.Default; GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(HrmMessageDefault.MSG_IMPORT_FILE_SELECT)); return; }
 
                 // The sheet is read by its position in the combo, which follows the order returned
                 // by GetExcelSheetNames2007. ItemIndex 0 is the first sheet.
@@ -1007,13 +1007,13 @@ namespace GARRERIA.HRMUI.SI
 
                                     m_loadding_excel.Hide(); m_loadding_excel.Dispose();
                                     this.Cursor = Cursors.Default;
-                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetResourceValue(GeneralMsg.MSG_RECORD_TOTAL_READED) + " : " + count.ToString() + ShareMsg.MSG_IMPORTED);
+                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(GeneralMsg.MSG_RECORD_TOTAL_READED) + " : " + count.ToString() + ShareMsg.MSG_IMPORTED);
                                 }
                                 catch (System.Exception ex)
                                 {
                                     m_loadding_excel.Hide(); m_loadding_excel.Dispose();
                                     this.Cursor = Cursors.Default;
-                                    string[] ss = { GARRERIAMain.MsgManager.GetResourceValue(HrmMessageDefault.MSG_EMPLOYEE_CODE_NOT_IN_LIST), " : ", fileName, "\r\n", ex.ToString() };
+                                    string[] ss = { GARRERIAMain.MsgManager.Localize(HrmMessageDefault.MSG_EMPLOYEE_CODE_NOT_IN_LIST), " : ", fileName, "\r\n", ex.ToString() };
                                     GARRERIAMessageBox.ShowInfoMessage(string.Concat(ss));
                                 }
                                 // Once the sheet has an EMPLOYEE_ID column, the method always
@@ -1033,7 +1033,7 @@ namespace GARRERIA.HRMUI.SI
                 m_loadding_excel.Hide(); m_loadding_excel.Dispose();
                 // This is reached when the sheet is empty, has no EMPLOYEE_ID column, or the file
                 // is not .xlsx.
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetResourceValue(GeneralMsg.SELECT_SYNCRONIZE) + "FrmImportExcel_File_Not_MIS");
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GeneralMsg.SELECT_SYNCRONIZE) + "FrmImportExcel_File_Not_MIS");
             }
             catch (Exception ex)
             {

@@ -152,7 +152,7 @@ namespace GARRERIA.HRMUI.SI
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(StringTable.Get(184952)));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(184952)));
                 }
             }
             catch (System.Exception ex)

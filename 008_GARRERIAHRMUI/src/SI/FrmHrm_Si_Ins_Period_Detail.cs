@@ -54,7 +54,7 @@ namespace GARRERIA.HRMUI.SI
             nextoccurdate = System.DateTime.Today;
             // LoadLayout(GARRERIAMain) reads gtypeID to decide Save-and-New visibility, so the
             // system variable is read here, before any layout step runs.
-            gtypeID = Convert.ToInt32(GARRERIAMain.SystemVars.GetSingleData(Convert.ToString(IN.SysVar.enumSysvar.SI_TypeID)));
+            gtypeID = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(Convert.ToString(IN.SysVar.enumSysvar.SI_TypeID)));
 			this.FlagNew=isnew;
 			this.FrmParent=frm;
 			this.IdValue = id;
@@ -85,7 +85,7 @@ namespace GARRERIA.HRMUI.SI
             // DataObject just created here.
             gInsPeriod= (Si_Ins_Period) this.DataObject;
             //get variable
-            gtypeID = Convert.ToInt32(GARRERIAMain.SystemVars.GetSingleData(Convert.ToString(IN.SysVar.enumSysvar.SI_TypeID)));
+            gtypeID = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(Convert.ToString(IN.SysVar.enumSysvar.SI_TypeID)));
 
 		}
 

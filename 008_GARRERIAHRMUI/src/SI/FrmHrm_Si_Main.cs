@@ -359,7 +359,7 @@ namespace GARRERIA.HRMUI.SI
                             string tempText = f2.Text;
                             // A transaction-type label is appended to the picker title. The title
                             // is set back only when the dialog returns the accepted result.
-                            f2.Text = tempText + StringTable.Get(4915) + GARRERIAMain.MsgManager.GetString(StringTable.Get(189401) + HRMBusiness.SI.Si_Tran_Type.INCREASE);
+                            f2.Text = tempText + StringTable.Get(4915) + GARRERIAMain.MsgManager.Localize(StringTable.Get(189401) + HRMBusiness.SI.Si_Tran_Type.INCREASE);
                             if (f2.ShowDialog() == (DialogResult)IntConstants.Get(54020))
                             {
                                 f2.Text = tempText;
@@ -389,12 +389,12 @@ namespace GARRERIA.HRMUI.SI
                                         // message.
                                         if (Ins_Main.SetData_Insurance(f2.tblEmployee, HRMBusiness.SI.Si_Tran_Type.INCREASE, HRMBusiness.SI.Si_Reason_Type.TM, periodId, calEnd, calBegin))
                                         {
-                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(57620)));
+                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57620)));
                                             SetData_Default();
                                         }
                                         else
                                         {
-                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(57665)) + Ins_Main.error);
+                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57665)) + Ins_Main.error);
                                         }
                                     }
                                 }
@@ -404,7 +404,7 @@ namespace GARRERIA.HRMUI.SI
                         {
                             FrmHrm_Si_Employee f2 = new FrmHrm_Si_Employee(GARRERIAMain, HRMBusiness.SI.Si_Tran_Type.INCREASE, HRMBusiness.SI.Si_Reason_Type.TM, periodId, workBegin, calEnd, calBegin);
                             string tempText = f2.Text;
-                            f2.Text = tempText + StringTable.Get(4915) + GARRERIAMain.MsgManager.GetString(StringTable.Get(189401) + HRMBusiness.SI.Si_Tran_Type.INCREASE);
+                            f2.Text = tempText + StringTable.Get(4915) + GARRERIAMain.MsgManager.Localize(StringTable.Get(189401) + HRMBusiness.SI.Si_Tran_Type.INCREASE);
                             if (f2.ShowDialog() == (DialogResult)IntConstants.Get(54032))
                             {
                                 f2.Text = tempText;
@@ -426,12 +426,12 @@ namespace GARRERIA.HRMUI.SI
                                     {
                                         if (Ins_Main.SetData_Insurance(f2.tblEmployee, HRMBusiness.SI.Si_Tran_Type.INCREASE, HRMBusiness.SI.Si_Reason_Type.TM, periodId, calEnd, calBegin))
                                         {
-                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(57620)));
+                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57620)));
                                             SetData_Default();
                                         }
                                         else
                                         {
-                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(57665)) + Ins_Main.error);
+                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57665)) + Ins_Main.error);
                                         }
                                     }
                                 }
@@ -464,7 +464,7 @@ namespace GARRERIA.HRMUI.SI
                         {
                             FrmHrm_Si_Employee_EditList f2 = new FrmHrm_Si_Employee_EditList(GARRERIAMain, HRMBusiness.SI.Si_Tran_Type.INCREASE, HRMBusiness.SI.Si_Reason_Type.ON, periodId, workBegin, calEnd, calBegin);
                             string tempText = f2.Text;
-                            f2.Text = tempText + StringTable.Get(4915) + GARRERIAMain.MsgManager.GetString(StringTable.Get(189401) + HRMBusiness.SI.Si_Tran_Type.INCREASE);
+                            f2.Text = tempText + StringTable.Get(4915) + GARRERIAMain.MsgManager.Localize(StringTable.Get(189401) + HRMBusiness.SI.Si_Tran_Type.INCREASE);
                             if (f2.ShowDialog() == (DialogResult)IntConstants.Get(54048))
                             {
                                 f2.Text = tempText;
@@ -485,12 +485,12 @@ namespace GARRERIA.HRMUI.SI
                                     {
                                         if (Ins_Main.SetData_Insurance(f2.tblEmployee, HRMBusiness.SI.Si_Tran_Type.INCREASE, HRMBusiness.SI.Si_Reason_Type.ON, periodId, calEnd, calBegin))
                                         {
-                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(57620)));
+                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57620)));
                                             SetData_Default();
                                         }
                                         else
                                         {
-                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(57665)) + Ins_Main.error);
+                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57665)) + Ins_Main.error);
                                         }
                                     }
                                 }
@@ -500,7 +500,7 @@ namespace GARRERIA.HRMUI.SI
                         {
                             FrmHrm_Si_Employee f2 = new FrmHrm_Si_Employee(GARRERIAMain, HRMBusiness.SI.Si_Tran_Type.INCREASE, HRMBusiness.SI.Si_Reason_Type.ON, periodId, workBegin, calEnd, calBegin);
                             string tempText = f2.Text;
-                            f2.Text = tempText + StringTable.Get(4915) + GARRERIAMain.MsgManager.GetString(StringTable.Get(189401) + HRMBusiness.SI.Si_Tran_Type.INCREASE);
+                            f2.Text = tempText + StringTable.Get(4915) + GARRERIAMain.MsgManager.Localize(StringTable.Get(189401) + HRMBusiness.SI.Si_Tran_Type.INCREASE);
                             if (f2.ShowDialog() == (DialogResult)IntConstants.Get(54060))
                             {
                                 f2.Text = tempText;
@@ -521,12 +521,12 @@ namespace GARRERIA.HRMUI.SI
                                     {
                                         if (Ins_Main.SetData_Insurance(f2.tblEmployee, HRMBusiness.SI.Si_Tran_Type.INCREASE, HRMBusiness.SI.Si_Reason_Type.ON, periodId, calEnd, calBegin))
                                         {
-                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(57620)));
+                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57620)));
                                             SetData_Default();
                                         }
                                         else
                                         {
-                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(57665)) + Ins_Main.error);
+                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57665)) + Ins_Main.error);
                                         }
                                     }
                                 }
@@ -560,7 +560,7 @@ namespace GARRERIA.HRMUI.SI
                         {
                             FrmHrm_Si_Employee_EditList f2 = new FrmHrm_Si_Employee_EditList(GARRERIAMain, HRMBusiness.SI.Si_Tran_Type.REDUCTION, HRMBusiness.SI.Si_Reason_Type.GH, periodId, workBegin, calEnd, calBegin);
                             string tempText = f2.Text;
-                            f2.Text = tempText + StringTable.Get(4915) + GARRERIAMain.MsgManager.GetString(StringTable.Get(189401) + HRMBusiness.SI.Si_Tran_Type.REDUCTION);
+                            f2.Text = tempText + StringTable.Get(4915) + GARRERIAMain.MsgManager.Localize(StringTable.Get(189401) + HRMBusiness.SI.Si_Tran_Type.REDUCTION);
                             if (f2.ShowDialog() == (DialogResult)IntConstants.Get(54076))
                             {
                                 f2.Text = tempText;
@@ -570,12 +570,12 @@ namespace GARRERIA.HRMUI.SI
                                     {
                                         if (Ins_Main.SetData_Insurance(f2.tblEmployee, HRMBusiness.SI.Si_Tran_Type.REDUCTION, HRMBusiness.SI.Si_Reason_Type.GH, periodId, calEnd, calBegin))
                                         {
-                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(57620)));
+                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57620)));
                                             SetData_Default();
                                         }
                                         else
                                         {
-                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(57665)) + Ins_Main.error);
+                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57665)) + Ins_Main.error);
                                         }
                                     }
                                 }
@@ -585,7 +585,7 @@ namespace GARRERIA.HRMUI.SI
                         {
                             FrmHrm_Si_Employee f2 = new FrmHrm_Si_Employee(GARRERIAMain, HRMBusiness.SI.Si_Tran_Type.REDUCTION, HRMBusiness.SI.Si_Reason_Type.GH, periodId, workBegin, calEnd, calBegin);
                             string tempText = f2.Text;
-                            f2.Text = tempText + StringTable.Get(4915) + GARRERIAMain.MsgManager.GetString(StringTable.Get(189401) + HRMBusiness.SI.Si_Tran_Type.REDUCTION);
+                            f2.Text = tempText + StringTable.Get(4915) + GARRERIAMain.MsgManager.Localize(StringTable.Get(189401) + HRMBusiness.SI.Si_Tran_Type.REDUCTION);
                             if (f2.ShowDialog() == (DialogResult)IntConstants.Get(54084))
                             {
                                 f2.Text = tempText;
@@ -595,12 +595,12 @@ namespace GARRERIA.HRMUI.SI
                                     {
                                         if (Ins_Main.SetData_Insurance(f2.tblEmployee, HRMBusiness.SI.Si_Tran_Type.REDUCTION, HRMBusiness.SI.Si_Reason_Type.GH, periodId, calEnd, calBegin))
                                         {
-                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(57620)));
+                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57620)));
                                             SetData_Default();
                                         }
                                         else
                                         {
-                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(57665)) + Ins_Main.error);
+                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57665)) + Ins_Main.error);
                                         }
                                     }
                                 }
@@ -635,7 +635,7 @@ namespace GARRERIA.HRMUI.SI
                         {
                             FrmHrm_Si_Employee_EditList f2 = new FrmHrm_Si_Employee_EditList(GARRERIAMain, HRMBusiness.SI.Si_Tran_Type.ADJ_INCREASE, HRMBusiness.SI.Si_Reason_Type.DC, periodId, workBegin, calEnd, calBegin);
                             string tempText = f2.Text;
-                            f2.Text = tempText + StringTable.Get(4915) + GARRERIAMain.MsgManager.GetString(StringTable.Get(189401) + HRMBusiness.SI.Si_Tran_Type.ADJ_INCREASE);
+                            f2.Text = tempText + StringTable.Get(4915) + GARRERIAMain.MsgManager.Localize(StringTable.Get(189401) + HRMBusiness.SI.Si_Tran_Type.ADJ_INCREASE);
                             if (f2.ShowDialog() == (DialogResult)IntConstants.Get(54096))
                             {
                                 f2.Text = tempText;
@@ -656,12 +656,12 @@ namespace GARRERIA.HRMUI.SI
                                     {
                                         if (Ins_Main.SetData_Insurance(f2.tblEmployee, HRMBusiness.SI.Si_Tran_Type.ADJ_INCREASE, HRMBusiness.SI.Si_Reason_Type.DC, periodId, calEnd, calBegin))
                                         {
-                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(57620)));
+                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57620)));
                                             SetData_Default();
                                         }
                                         else
                                         {
-                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(57665)) + Ins_Main.error);
+                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57665)) + Ins_Main.error);
                                         }
                                     }
                                 }
@@ -671,7 +671,7 @@ namespace GARRERIA.HRMUI.SI
                         {
                             FrmHrm_Si_Employee f2 = new FrmHrm_Si_Employee(GARRERIAMain, HRMBusiness.SI.Si_Tran_Type.ADJ_INCREASE, HRMBusiness.SI.Si_Reason_Type.DC, periodId, workBegin, calEnd, calBegin);
                             string tempText = f2.Text;
-                            f2.Text = tempText + StringTable.Get(4915) + GARRERIAMain.MsgManager.GetString(StringTable.Get(189401) + HRMBusiness.SI.Si_Tran_Type.ADJ_INCREASE);
+                            f2.Text = tempText + StringTable.Get(4915) + GARRERIAMain.MsgManager.Localize(StringTable.Get(189401) + HRMBusiness.SI.Si_Tran_Type.ADJ_INCREASE);
                             if (f2.ShowDialog() == (DialogResult)IntConstants.Get(54108))
                             {
                                 f2.Text = tempText;
@@ -692,12 +692,12 @@ namespace GARRERIA.HRMUI.SI
                                     {
                                         if (Ins_Main.SetData_Insurance(f2.tblEmployee, HRMBusiness.SI.Si_Tran_Type.ADJ_INCREASE, HRMBusiness.SI.Si_Reason_Type.DC, periodId, calEnd, calBegin))
                                         {
-                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(57620)));
+                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57620)));
                                             SetData_Default();
                                         }
                                         else
                                         {
-                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(57665)) + Ins_Main.error);
+                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57665)) + Ins_Main.error);
                                         }
                                     }
                                 }
@@ -732,7 +732,7 @@ namespace GARRERIA.HRMUI.SI
                         {
                             FrmHrm_Si_Employee_EditList f2 = new FrmHrm_Si_Employee_EditList(GARRERIAMain, HRMBusiness.SI.Si_Tran_Type.ADJ_REDUCTION, HRMBusiness.SI.Si_Reason_Type.DC, periodId, workBegin, calEnd, calBegin);
                             string tempText = f2.Text;
-                            f2.Text = tempText + StringTable.Get(4915) + GARRERIAMain.MsgManager.GetString(StringTable.Get(189401) + HRMBusiness.SI.Si_Tran_Type.ADJ_REDUCTION);
+                            f2.Text = tempText + StringTable.Get(4915) + GARRERIAMain.MsgManager.Localize(StringTable.Get(189401) + HRMBusiness.SI.Si_Tran_Type.ADJ_REDUCTION);
                             if (f2.ShowDialog() == (DialogResult)IntConstants.Get(54124))
                             {
                                 f2.Text = tempText;
@@ -753,12 +753,12 @@ namespace GARRERIA.HRMUI.SI
                                     {
                                         if (Ins_Main.SetData_Insurance(f2.tblEmployee, HRMBusiness.SI.Si_Tran_Type.ADJ_REDUCTION, HRMBusiness.SI.Si_Reason_Type.DC, periodId, calEnd, calBegin))
                                         {
-                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(57620)));
+                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57620)));
                                             SetData_Default();
                                         }
                                         else
                                         {
-                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(57665)) + Ins_Main.error);
+                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57665)) + Ins_Main.error);
                                         }
                                     }
                                 }
@@ -768,7 +768,7 @@ namespace GARRERIA.HRMUI.SI
                         {
                             FrmHrm_Si_Employee f2 = new FrmHrm_Si_Employee(GARRERIAMain, HRMBusiness.SI.Si_Tran_Type.ADJ_REDUCTION, HRMBusiness.SI.Si_Reason_Type.DC, periodId, workBegin, calEnd, calBegin);
                             string tempText = f2.Text;
-                            f2.Text = tempText + StringTable.Get(4915) + GARRERIAMain.MsgManager.GetString(StringTable.Get(189401) + HRMBusiness.SI.Si_Tran_Type.ADJ_REDUCTION);
+                            f2.Text = tempText + StringTable.Get(4915) + GARRERIAMain.MsgManager.Localize(StringTable.Get(189401) + HRMBusiness.SI.Si_Tran_Type.ADJ_REDUCTION);
                             if (f2.ShowDialog() == (DialogResult)IntConstants.Get(54136))
                             {
                                 f2.Text = tempText;
@@ -789,12 +789,12 @@ namespace GARRERIA.HRMUI.SI
                                     {
                                         if (Ins_Main.SetData_Insurance(f2.tblEmployee, HRMBusiness.SI.Si_Tran_Type.ADJ_REDUCTION, HRMBusiness.SI.Si_Reason_Type.DC, periodId, calEnd, calBegin))
                                         {
-                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(57620)));
+                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57620)));
                                             SetData_Default();
                                         }
                                         else
                                         {
-                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(StringTable.Get(57665)) + Ins_Main.error);
+                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57665)) + Ins_Main.error);
                                         }
                                     }
                                 }

@@ -247,7 +247,7 @@ namespace GARRERIA.HRMUI.SI
                     if (row.RowState != DataRowState.Deleted)
                     {
                         string empId = row[Const.W_SiEmp_Person.PERSONALID].ToString().Trim();
-                        row[Const.Compute_Columname] = GARRERIAMain.MsgManager.GetMsg(Const.LM0001 + row[StringTable.Get(3724)].ToString());
+                        row[Const.Compute_Columname] = GARRERIAMain.MsgManager.Localize(Const.LM0001 + row[StringTable.Get(3724)].ToString());
 
                         if (row[Const.W_SiEmp_Person.STARTDATE] != null && row[Const.W_SiEmp_Person.STARTDATE] != System.DBNull.Value)
                         {
@@ -483,29 +483,29 @@ namespace GARRERIA.HRMUI.SI
             switch (paraname)
             {
                 case Const.W_Hr_WorkFlow_EmpAssessandReward2.DEPARTMENTDESC:
-                    return GARRERIAMain.SystemVars.GetSqlVariable(Const.W_Hr_WorkFlow_EmpAssessandReward2.DEPARTMENTDESC).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(Const.W_Hr_WorkFlow_EmpAssessandReward2.DEPARTMENTDESC).ToString().Trim();
                 case Const.Hr_Emp_FnF_Rpt01.REGION_PRESENT:
-                    return GARRERIAMain.SystemVars.GetSqlVariable(StringTable.Get(19399)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19399)).ToString().Trim();
                 case Const.Hr_Emp_FnF_Rpt01.REGION_PERMANENT:
-                    return GARRERIAMain.SystemVars.GetSqlVariable(StringTable.Get(19414)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19414)).ToString().Trim();
                 case Const.Hr_Emp_FnF_Rpt01.REGION_PLACEOFBIRTH:
-                    return GARRERIAMain.SystemVars.GetSqlVariable(StringTable.Get(19439)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19439)).ToString().Trim();
                 case Const.Hr_Emp_FnF_Rpt01.COMPANYADDRESS:
-                    return GARRERIAMain.SystemVars.GetSqlVariable(StringTable.Get(19446)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim();
                 case Const.Hr_Emp_FnF_Rpt01.COMPANYWEB:
-                    return GARRERIAMain.ResourceManager.GetString(StringTable.Get(65477), StringTable.Get(65477));
+                    return GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(65477), StringTable.Get(65477));
                 case Const.Hr_HU0025B.COMPUTE_COLUMNNAME:
                     {
                         string[] peri = new string[11];
-                        peri[0] = GARRERIAMain.MsgManager.GetMsg(Const.MSG_DATE);
+                        peri[0] = GARRERIAMain.MsgManager.Localize(Const.MSG_DATE);
                         peri[1] = StringTable.Get(4915);
                         peri[2] = System.DateTime.Today.Day.ToString();
                         peri[3] = StringTable.Get(4915);
-                        peri[4] = GARRERIAMain.MsgManager.GetMsg(Const.MSG_MONTH);
+                        peri[4] = GARRERIAMain.MsgManager.Localize(Const.MSG_MONTH);
                         peri[5] = StringTable.Get(4915);
                         peri[6] = System.DateTime.Today.Month.ToString();
                         peri[7] = StringTable.Get(4915);
-                        peri[8] = GARRERIAMain.MsgManager.GetMsg(Const.MSG_YEAR);
+                        peri[8] = GARRERIAMain.MsgManager.Localize(Const.MSG_YEAR);
                         peri[9] = StringTable.Get(4915);
                         peri[10] = System.DateTime.Today.Year.ToString();
 

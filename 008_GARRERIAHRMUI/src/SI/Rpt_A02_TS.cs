@@ -138,7 +138,7 @@ namespace GARRERIA.HRMUI.SI
                 if (row.RowState != (DataRowState)IntConstants.Get(64716))
                 {
                     string branch = row[StringTable.Get(4996)].ToString().Trim();
-                    row[StringTable.Get(78460)] = GARRERIAMain.MsgManager.GetResourceString(StringTable.Get(78485) + row[StringTable.Get(3724)].ToString());
+                    row[StringTable.Get(78460)] = GARRERIAMain.MsgManager.Localize(StringTable.Get(78485) + row[StringTable.Get(3724)].ToString());
                     row[StringTable.Get(235974)] = DateTime.Parse(row[StringTable.Get(235943)].ToString()).Month.ToString() + StringTable.Get(93624) + DateTime.Parse(row[StringTable.Get(235943)].ToString()).Year.ToString();
                     row[StringTable.Get(78512)] = row[StringTable.Get(1110)].ToString().Trim().ToUpper();
                     #region Địa chỉ
@@ -301,19 +301,19 @@ namespace GARRERIA.HRMUI.SI
             if (paraname == StringTable.Get(19179)) return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19414)).ToString().Trim();
             if (paraname == StringTable.Get(19206)) return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19439)).ToString().Trim();
             if (paraname == StringTable.Get(19275)) return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim();
-            if (paraname == StringTable.Get(19229)) return GARRERIAMain.ResourceManager.GetResourceString(StringTable.Get(65477), StringTable.Get(65477));
+            if (paraname == StringTable.Get(19229)) return GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(65477), StringTable.Get(65477));
             if (paraname == StringTable.Get(19252))
             {
                 string[] xca = new string[11];
-                xca[0] = GARRERIAMain.MsgManager.GetResourceString(StringTable.Get(19532));
+                xca[0] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19532));
                 xca[1] = StringTable.Get(4915);
                 string c = DateTime.Today.Day.ToString(); xca[2] = c;
                 xca[3] = StringTable.Get(4915);
-                xca[4] = GARRERIAMain.MsgManager.GetResourceString(StringTable.Get(19547));
+                xca[4] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19547));
                 xca[5] = StringTable.Get(4915);
                 c = DateTime.Today.Month.ToString(); xca[6] = c;
                 xca[7] = StringTable.Get(4915);
-                xca[8] = GARRERIAMain.MsgManager.GetResourceString(StringTable.Get(19566));
+                xca[8] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19566));
                 xca[9] = StringTable.Get(4915);
                 c = DateTime.Today.Year.ToString(); xca[10] = c;
                 return string.Concat(xca);

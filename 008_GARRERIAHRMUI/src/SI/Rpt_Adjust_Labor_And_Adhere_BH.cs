@@ -88,13 +88,13 @@ namespace GARRERIA.HRMUI.SI
                     return GARRERIAMain.SystemVars["CR_No"].ToString().Trim();
                 case "CR_Name":
                     // This reads a fixed resource key, not a system variable.
-                    return GARRERIAMain.ResourceManager.GetString("Microsoft.Reporting.WinForms.LocalReport.NoDataMessage", "Microsoft.Reporting.WinForms.LocalReport.NoDataMessage");
+                    return GARRERIAMain.ResourceManager.GetLocalizedText("Microsoft.Reporting.WinForms.LocalReport.NoDataMessage", "Microsoft.Reporting.WinForms.LocalReport.NoDataMessage");
                 case "Dates":
                     // Built from localized labels and today's local date, for example "<Date> 5
                     // <Month> 3 <Year> 2024". Day and month are not zero-padded.
-                    return GARRERIAMain.MsgManager.GetString("R.Date") + " " + DateTime.Today.Day.ToString() + " "
-                        + GARRERIAMain.MsgManager.GetString("R.Month") + " " + DateTime.Today.Month.ToString() + " "
-                        + GARRERIAMain.MsgManager.GetString("R.Year") + " " + DateTime.Today.Year.ToString();
+                    return GARRERIAMain.MsgManager.Localize("R.Date") + " " + DateTime.Today.Day.ToString() + " "
+                        + GARRERIAMain.MsgManager.Localize("R.Month") + " " + DateTime.Today.Month.ToString() + " "
+                        + GARRERIAMain.MsgManager.Localize("R.Year") + " " + DateTime.Today.Year.ToString();
             }
             return "";
         }

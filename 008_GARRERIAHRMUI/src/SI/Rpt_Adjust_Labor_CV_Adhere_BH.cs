@@ -93,7 +93,7 @@ namespace GARRERIA.HRMUI.SI
                 {
                     if (!dr["Processed"].ToString().Equals(string.Empty))
                     {
-                        dr["Processed"] = GARRERIAMain.MsgManager.GetString(string.Concat("HRM_Rp_Adjust_Process", dr["Processed"].ToString()));
+                        dr["Processed"] = GARRERIAMain.MsgManager.Localize(string.Concat("HRM_Rp_Adjust_Process", dr["Processed"].ToString()));
                     }
                 }
             }
@@ -105,20 +105,20 @@ namespace GARRERIA.HRMUI.SI
             switch (paraname)
             {
                 case "Province":
-                    return GARRERIAMain.SystemVars.GetVar("Province").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Province").ToString().Trim();
                 case "Address":
-                    return GARRERIAMain.SystemVars.GetVar("Address").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Address").ToString().Trim();
                 case "Tel":
-                    return GARRERIAMain.SystemVars.GetVar("Tel").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Tel").ToString().Trim();
                 case "Company_Name":
-                    return GARRERIAMain.SystemVars.GetVar("Company_Name").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Company_Name").ToString().Trim();
                 case "Month":
-                    return GARRERIAMain.ResourceManager.GetString("LBL_MTH", "LBL_MTH");
+                    return GARRERIAMain.ResourceManager.GetLocalizedText("LBL_MTH", "LBL_MTH");
                 case "Employee":
-                    return GARRERIAMain.SystemVars.GetVar("Employee").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Employee").ToString().Trim();
                 case "Day1":
                     string[] arr1 = new string[11];
-                    arr1[0] = GARRERIAMain.MsgManager.GetString("LBL_DAY_MIN"); arr1[1] = " "; arr1[2] = System.DateTime.Today.Day.ToString(); arr1[3] = " "; arr1[4] = GARRERIAMain.MsgManager.GetString("LBL_MTH"); arr1[5] = " "; arr1[6] = System.DateTime.Today.Month.ToString(); arr1[7] = " "; arr1[8] = GARRERIAMain.MsgManager.GetString("LBL_YEAR"); arr1[9] = " "; arr1[10] = System.DateTime.Today.Year.ToString(); return string.Concat(arr1);
+                    arr1[0] = GARRERIAMain.MsgManager.Localize("LBL_DAY_MIN"); arr1[1] = " "; arr1[2] = System.DateTime.Today.Day.ToString(); arr1[3] = " "; arr1[4] = GARRERIAMain.MsgManager.Localize("LBL_MTH"); arr1[5] = " "; arr1[6] = System.DateTime.Today.Month.ToString(); arr1[7] = " "; arr1[8] = GARRERIAMain.MsgManager.Localize("LBL_YEAR"); arr1[9] = " "; arr1[10] = System.DateTime.Today.Year.ToString(); return string.Concat(arr1);
             }
             return string.Empty;
         }

@@ -60,7 +60,7 @@ namespace GARRERIA.HRMUI.SI
                     {
                         row[StringTable.Get(251757)] = StringTable.Get(236115);
                     }
-                    row[StringTable.Get(3724)] = GARRERIAMain.MsgManager.GetMessage(StringTable.Get(78485) + row[StringTable.Get(3724)].ToString());
+                    row[StringTable.Get(3724)] = GARRERIAMain.MsgManager.Localize(StringTable.Get(78485) + row[StringTable.Get(3724)].ToString());
                     if (row[StringTable.Get(181230)].ToString().Equals(Si_Tran_Type.ADJ_INCREASE) || row[StringTable.Get(181230)].ToString().Equals(Si_Tran_Type.ADJ_REDUCTION))
                     {
                         DataRow rowLastAdj = null;
@@ -74,26 +74,26 @@ namespace GARRERIA.HRMUI.SI
                         row[StringTable.Get(181356)] = 1;
                        
                     }                     
-                    row[StringTable.Get(251772)] = GARRERIAMain.ResourceManager.GetResourceMessage(StringTable.Get(248774) + row[StringTable.Get(179739)].ToString(), "");                
+                    row[StringTable.Get(251772)] = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(248774) + row[StringTable.Get(179739)].ToString(), "");                
                     if (row[StringTable.Get(181230)].ToString().Equals(Si_Tran_Type.INCREASE) || row[StringTable.Get(181230)].ToString().Equals(Si_Tran_Type.REDUCTION))
                     {
                         row[StringTable.Get(179739)] = Si_Reason_Type_Show.LABOR;
-                        row[StringTable.Get(180138)] = GARRERIAMain.MsgManager.GetMessage(StringTable.Get(251813) + Si_Reason_Type_Show.LABOR);
+                        row[StringTable.Get(180138)] = GARRERIAMain.MsgManager.Localize(StringTable.Get(251813) + Si_Reason_Type_Show.LABOR);
                     }
                     else
                     {
                         row[StringTable.Get(179739)] = Si_Reason_Type_Show.PREMIUMS;
-                        row[StringTable.Get(180138)] = GARRERIAMain.MsgManager.GetMessage(StringTable.Get(251813) + Si_Reason_Type_Show.PREMIUMS);
+                        row[StringTable.Get(180138)] = GARRERIAMain.MsgManager.Localize(StringTable.Get(251813) + Si_Reason_Type_Show.PREMIUMS);
                     }
                     if (row[StringTable.Get(181230)].ToString().Equals(Si_Tran_Type.INCREASE) || row[StringTable.Get(181230)].ToString().Equals(Si_Tran_Type.ADJ_INCREASE))
                     {
                         row[StringTable.Get(181230)] = Si_Tran_Type_Show.INCREASE;
-                        row[StringTable.Get(248797)] = GARRERIAMain.MsgManager.GetMessage(StringTable.Get(251836) + Si_Tran_Type_Show.INCREASE);
+                        row[StringTable.Get(248797)] = GARRERIAMain.MsgManager.Localize(StringTable.Get(251836) + Si_Tran_Type_Show.INCREASE);
                     }
                     else
                     {
                         row[StringTable.Get(181230)] = Si_Tran_Type_Show.REDUCTION;
-                        row[StringTable.Get(248797)] = GARRERIAMain.MsgManager.GetMessage(StringTable.Get(251836) + Si_Tran_Type_Show.REDUCTION);
+                        row[StringTable.Get(248797)] = GARRERIAMain.MsgManager.Localize(StringTable.Get(251836) + Si_Tran_Type_Show.REDUCTION);
                     }
                        
                     row.EndEdit();
@@ -160,14 +160,14 @@ namespace GARRERIA.HRMUI.SI
             if (paraname == StringTable.Get(19275))
                 return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim();
             if (paraname == StringTable.Get(19229))
-                return GARRERIAMain.ResourceManager.GetResourceMessage(StringTable.Get(65477), StringTable.Get(65477));
+                return GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(65477), StringTable.Get(65477));
             if (paraname == StringTable.Get(19252))
             {
-                return GARRERIAMain.MsgManager.GetMessage(StringTable.Get(19532)) + StringTable.Get(4915)
+                return GARRERIAMain.MsgManager.Localize(StringTable.Get(19532)) + StringTable.Get(4915)
                     + DateTime.Today.Day.ToString() + StringTable.Get(4915)
-                    + GARRERIAMain.MsgManager.GetMessage(StringTable.Get(19547)) + StringTable.Get(4915)
+                    + GARRERIAMain.MsgManager.Localize(StringTable.Get(19547)) + StringTable.Get(4915)
                     + DateTime.Today.Month.ToString() + StringTable.Get(4915)
-                    + GARRERIAMain.MsgManager.GetMessage(StringTable.Get(19566)) + StringTable.Get(4915)
+                    + GARRERIAMain.MsgManager.Localize(StringTable.Get(19566)) + StringTable.Get(4915)
                     + DateTime.Today.Year.ToString();
             }
             return "";

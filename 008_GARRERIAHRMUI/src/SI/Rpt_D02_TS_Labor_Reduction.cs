@@ -92,7 +92,7 @@ namespace GARRERIA.HRMUI.SI
                     if (row["Sex"].ToString() == GARRERIA.ShareBusiness.HR.Hr_Employee_Sex.Female)
                         row["All_Name"] = "(Nữ)";
 
-                    row["Sex"] = GARRERIAMain.MsgManager.GetMessage("SIL001" + row["Sex"].ToString());
+                    row["Sex"] = GARRERIAMain.MsgManager.Localize("SIL001" + row["Sex"].ToString());
 
                     if (row["Si_Tran_Type"].ToString() == Si_Tran_Type.ADJ_INCREASE || row["Si_Tran_Type"].ToString() == Si_Tran_Type.ADJ_REDUCTION)
                     {
@@ -109,28 +109,28 @@ namespace GARRERIA.HRMUI.SI
                         row["Si_BasicWage"] = row["Basic_Wages"];
                         row["Basic_Wages"] = 0;
                     }
-                    row["Si_Reason_Type_Show"] = GARRERIAMain.MsgManager.GetMessage("SI001" + row["Si_Reason_Type"].ToString());
+                    row["Si_Reason_Type_Show"] = GARRERIAMain.MsgManager.Localize("SI001" + row["Si_Reason_Type"].ToString());
 
                     if (row["Si_Tran_Type"].ToString() == Si_Tran_Type.INCREASE || row["Si_Tran_Type"].ToString() == Si_Tran_Type.REDUCTION)
                     {
                         row["Si_Reason_Type"] = Si_Reason_Type_Show.LABOR;
-                        row["Si_Reason_Type_Name"] = GARRERIAMain.MsgManager.GetMessage("D01_Si_Reason_Type" + Si_Reason_Type_Show.LABOR);
+                        row["Si_Reason_Type_Name"] = GARRERIAMain.MsgManager.Localize("D01_Si_Reason_Type" + Si_Reason_Type_Show.LABOR);
                     }
                     else
                     {
                         row["Si_Reason_Type"] = Si_Reason_Type_Show.PREMIUMS;
-                        row["Si_Reason_Type_Name"] = GARRERIAMain.MsgManager.GetMessage("D01_Si_Reason_Type" + Si_Reason_Type_Show.PREMIUMS);
+                        row["Si_Reason_Type_Name"] = GARRERIAMain.MsgManager.Localize("D01_Si_Reason_Type" + Si_Reason_Type_Show.PREMIUMS);
                     }
 
                     if (row["Si_Tran_Type"].ToString() == Si_Tran_Type.INCREASE || row["Si_Tran_Type"].ToString() == Si_Tran_Type.ADJ_INCREASE)
                     {
                         row["Si_Tran_Type"] = Si_Tran_Type_Show.INCREASE;
-                        row["Si_Tran_Type_Name"] = GARRERIAMain.MsgManager.GetMessage("D01_Si_Tran_Type" + Si_Tran_Type_Show.INCREASE);
+                        row["Si_Tran_Type_Name"] = GARRERIAMain.MsgManager.Localize("D01_Si_Tran_Type" + Si_Tran_Type_Show.INCREASE);
                     }
                     else
                     {
                         row["Si_Tran_Type"] = Si_Tran_Type_Show.REDUCTION;
-                        row["Si_Tran_Type_Name"] = GARRERIAMain.MsgManager.GetMessage("D01_Si_Tran_Type" + Si_Tran_Type_Show.REDUCTION);
+                        row["Si_Tran_Type_Name"] = GARRERIAMain.MsgManager.Localize("D01_Si_Tran_Type" + Si_Tran_Type_Show.REDUCTION);
                     }
 
                     row.EndEdit();
@@ -173,13 +173,13 @@ namespace GARRERIA.HRMUI.SI
                     if (mreportTable.Rows.Count > 0) return mreportTable.Rows[0]["FND_Co_Code"].ToString();
                     return this.myLanguage;
                 case "@CompanyName":
-                    return GARRERIAMain.SystemVars.GetVar("@CompanyName").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("@CompanyName").ToString().Trim();
                 case "@CompanyAddress":
-                    return GARRERIAMain.SystemVars.GetVar("FND_Co_Address").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("FND_Co_Address").ToString().Trim();
                 case "@CompanyPhone":
-                    return GARRERIAMain.SystemVars.GetVar("FND_Co_Phone").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("FND_Co_Phone").ToString().Trim();
                 case "@LBL_Day":
-                    return GARRERIAMain.SystemVars.GetVar("@LBL_Day").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("@LBL_Day").ToString().Trim();
 
                 case "FND_Ddp_Number":
                     if (mreportTable.Rows.Count > 0) return mreportTable.Rows[0]["FND_Ddp_Number"].ToString();
@@ -194,26 +194,26 @@ namespace GARRERIA.HRMUI.SI
                     return string.Empty;
 
                 case "@LBL_FND_Paper_1":
-                    return GARRERIAMain.SystemVars.GetVar("LBL_FND_Paper_1").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("LBL_FND_Paper_1").ToString().Trim();
                 case "@LBL_FND_Paper_2":
-                    return GARRERIAMain.SystemVars.GetVar("LBL_FND_Paper_2").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("LBL_FND_Paper_2").ToString().Trim();
 
                 case "@Label":
                     {
-                        return GARRERIAMain.ResourceManager.GetString("TITLE", "TITLE");
+                        return GARRERIAMain.ResourceManager.GetLocalizedText("TITLE", "TITLE");
                     }
                 case "@Time":
 
                     string[] strTime = new string[11];
-                    strTime[0] = (GARRERIAMain.MsgManager.GetMessage("SHR003"));
+                    strTime[0] = (GARRERIAMain.MsgManager.Localize("SHR003"));
                     strTime[1] = (" ");
                     strTime[2] = (DateTime.Today.Day).ToString();
                     strTime[3] = (" ");
-                    strTime[4] = (GARRERIAMain.MsgManager.GetMessage("SHR004"));
+                    strTime[4] = (GARRERIAMain.MsgManager.Localize("SHR004"));
                     strTime[5] = (" ");
                     strTime[6] = (DateTime.Today.Month).ToString();
                     strTime[7] = (" ");
-                    strTime[8] = (GARRERIAMain.MsgManager.GetMessage("SHR005"));
+                    strTime[8] = (GARRERIAMain.MsgManager.Localize("SHR005"));
                     strTime[9] = (" ");
                     strTime[10] = (DateTime.Today.Year).ToString();
 

@@ -99,21 +99,21 @@ namespace GARRERIA.HRMUI.SI
                 case "Para9":
                     return GARRERIAMain.SystemVars["g_Company_ManagerIDNumber"].ToString().Trim();
                 case "Para10":
-                    return GARRERIAMain.ResourceManager.GetString("Form63", "Form63");
+                    return GARRERIAMain.ResourceManager.GetLocalizedText("Form63", "Form63");
                 case "Para11":
                     // Builds the date as "<Day> d <Month> m <Year> yyyy" from today's local date,
                     // with the labels coming from the message manager.
                     return string.Concat(new string[11]
                     {
-            GARRERIAMain.MsgManager.GetMsg("Day"),
+            GARRERIAMain.MsgManager.Localize("Day"),
             " ",
             Convert.ToString(DateTime.Today.Day),
             " ",
-            GARRERIAMain.MsgManager.GetMsg("Month"),
+            GARRERIAMain.MsgManager.Localize("Month"),
             " ",
             Convert.ToString(DateTime.Today.Month),
             " ",
-            GARRERIAMain.MsgManager.GetMsg("Year"),
+            GARRERIAMain.MsgManager.Localize("Year"),
             " ",
             Convert.ToString(DateTime.Today.Year)
                     });

@@ -98,9 +98,9 @@ namespace GARRERIA.HRMUI.SI
                 case "Report_Name":
                     // Builds the print date, e.g. 5 March 2024 gives "Day 05 Month 03 Year 2024"
                     // with the words taken from the message manager.
-                    return GARRERIAMain.MsgManager.GetMessage("Day") + " " + DateTime.Today.Day.ToString("00") + " "
-                        + GARRERIAMain.MsgManager.GetMessage("Month") + " " + DateTime.Today.Month.ToString("00") + " "
-                        + GARRERIAMain.MsgManager.GetMessage("Year") + " " + DateTime.Today.Year.ToString("0000");
+                    return GARRERIAMain.MsgManager.Localize("Day") + " " + DateTime.Today.Day.ToString("00") + " "
+                        + GARRERIAMain.MsgManager.Localize("Month") + " " + DateTime.Today.Month.ToString("00") + " "
+                        + GARRERIAMain.MsgManager.Localize("Year") + " " + DateTime.Today.Year.ToString("0000");
 
                 case "Print_By":
                     // Print_By and Print_PositionName describe the logged-in employee, not the

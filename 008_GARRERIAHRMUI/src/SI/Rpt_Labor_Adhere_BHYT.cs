@@ -238,26 +238,26 @@ namespace GARRERIA.HRMUI.SI
             switch (paraname)
             {
                 case ("@LogonUser"):
-                    return GARRERIAMain.SystemVars.GetSystemVars("@LogonUser").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("@LogonUser").ToString().Trim();
                 case ("@LogonUserName"):
-                    return GARRERIAMain.SystemVars.GetSystemVars("LogonUserName").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("LogonUserName").ToString().Trim();
                 case ("@LogonUserFullName"):
-                    return GARRERIAMain.SystemVars.GetSystemVars("LogonUserFullName").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("LogonUserFullName").ToString().Trim();
                 case ("@LogonDatetime"):
-                    return GARRERIAMain.SystemVars.GetSystemVars("LogonDatetime").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("LogonDatetime").ToString().Trim();
                 case ("@Month"):
-                    return GARRERIAMain.SystemVars.GetSystemVars("Month").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Month").ToString().Trim();
                 case ("@Day"):
-                    return GARRERIAMain.ResourceManager.GetLangSetting(MiscConstants.ADMIN_MODULE_ID, MiscConstants.ADMIN_MODULE_ID);
+                    return GARRERIAMain.ResourceManager.GetLocalizedText(MiscConstants.ADMIN_MODULE_ID, MiscConstants.ADMIN_MODULE_ID);
                 case ("@LangID"):
                     // Builds a comma-separated text of a message, the current month, a second
                     // message and the current year. It uses today's date, not the report period.
                     return string.Concat(new string[] {
-                        GARRERIAMain.MsgManager.GetMessage("@MSG0088")
+                        GARRERIAMain.MsgManager.Localize("@MSG0088")
                         , ","
                         , DateTime.Today.Month.ToString()
                         , ","
-                        , GARRERIAMain.MsgManager.GetMessage("@MSG0089")
+                        , GARRERIAMain.MsgManager.Localize("@MSG0089")
                         , ","
                         , DateTime.Today.Year.ToString() });
                 // Unknown parameter names give an empty string rather than failing.

@@ -74,8 +74,8 @@ namespace GARRERIA.HRMUI.SI
 
                     // The message key is the prefix joined with the raw code, so an unrecognised
                     // code yields whatever the message manager returns for an unknown key.
-                    dr["Sex"] = GARRERIAMain.MsgManager.GetMessage(Base.Messages.In_WhatSex + dr["Sex"].ToString());
-                    dr["CombineStatus"] = GARRERIAMain.MsgManager.GetMessage(Base.Messages.In_Si_Object_Type + dr["SI_Object_Type"].ToString());
+                    dr["Sex"] = GARRERIAMain.MsgManager.Localize(Base.Messages.In_WhatSex + dr["Sex"].ToString());
+                    dr["CombineStatus"] = GARRERIAMain.MsgManager.Localize(Base.Messages.In_Si_Object_Type + dr["SI_Object_Type"].ToString());
                     dr.EndEdit();
                 }
             }
@@ -111,17 +111,17 @@ namespace GARRERIA.HRMUI.SI
             switch (paraname)
             {
                 case "Title":
-                    return GARRERIAMain.ResourceManager.GetString("Title", "Title");
+                    return GARRERIAMain.ResourceManager.GetLocalizedText("Title", "Title");
                 case "CompanyName":
-                    return GARRERIAMain.SystemVars.GetParameterValue("CompanyName").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CompanyName").ToString().Trim();
                 case "CompanyAddress":
-                    return GARRERIAMain.SystemVars.GetParameterValue("CompanyAddress").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CompanyAddress").ToString().Trim();
                 case "TelNumber":
-                    return GARRERIAMain.SystemVars.GetParameterValue("TelNumber").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("TelNumber").ToString().Trim();
                 case "FaxNumber":
-                    return GARRERIAMain.SystemVars.GetParameterValue("FaxNumber").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("FaxNumber").ToString().Trim();
                 case "CompanyCode":
-                    return GARRERIAMain.SystemVars.GetParameterValue("CompanyCode").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CompanyCode").ToString().Trim();
                 case "LaborAgencyName":
                     // Without a company title row the agency name falls back to mparameter, which
                     // is empty unless set elsewhere.
@@ -134,7 +134,7 @@ namespace GARRERIA.HRMUI.SI
                         return mparameter;
                     }
                 case "Ana01ID":
-                    return GARRERIAMain.SystemVars.GetParameterValue("Ana01ID").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Ana01ID").ToString().Trim();
                 case "WardName":
                     if (mdt_Parameter.Rows.Count > 0)
                     {
@@ -167,15 +167,15 @@ namespace GARRERIA.HRMUI.SI
                 // today's numbers, for example "<day> 5 <month> 3 <year> 2024".
                 case "currentDate":
                     string[] Command = new string[11];
-                    Command[0] = GARRERIAMain.MsgManager.GetMessage(Base.Messages.In_Date);
+                    Command[0] = GARRERIAMain.MsgManager.Localize(Base.Messages.In_Date);
                     Command[1] = " ";
                     Command[2] = DateTime.Today.Day.ToString();
                     Command[3] = " ";
-                    Command[4] = GARRERIAMain.MsgManager.GetMessage(Base.Messages.In_Month);
+                    Command[4] = GARRERIAMain.MsgManager.Localize(Base.Messages.In_Month);
                     Command[5] = " ";
                     Command[6] = DateTime.Today.Month.ToString();
                     Command[7] = " ";
-                    Command[8] = GARRERIAMain.MsgManager.GetMessage(Base.Messages.In_Year);
+                    Command[8] = GARRERIAMain.MsgManager.Localize(Base.Messages.In_Year);
                     Command[9] = " ";
                     Command[10] = DateTime.Today.Year.ToString();
                     return MergeString(Command);

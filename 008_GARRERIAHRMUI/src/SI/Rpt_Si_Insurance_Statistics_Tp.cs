@@ -219,24 +219,24 @@ namespace GARRERIA.HRMUI.SI
                 case "Address": if (mdtblSi_tp != null && mdtblSi_tp.Rows.Count > 0) return mdtblSi_tp.Rows[0]["Address"].ToString(); else return string.Empty;
                 case "Tel": if (mdtblSi_tp != null && mdtblSi_tp.Rows.Count > 0) return mdtblSi_tp.Rows[0]["Tel"].ToString(); else return string.Empty;
                 case "Fax": if (mdtblSi_tp != null && mdtblSi_tp.Rows.Count > 0) return mdtblSi_tp.Rows[0]["Fax"].ToString(); else return string.Empty;
-                case "Unit_Name": return GARRERIAMain.SystemVars.GetSystemVars("Unit_Name").ToString().Trim();
-                case "Unit_Name_Eng": return GARRERIAMain.SystemVars.GetSystemVars("Unit_Name_Eng").ToString().Trim();
-                case "Tel_Title": return GARRERIAMain.SystemVars.GetSystemVars("Tel_Title").ToString().Trim();
-                case "Fax_Title": return GARRERIAMain.SystemVars.GetSystemVars("Fax_Title").ToString().Trim();
-                case "Unit_Fax": return GARRERIAMain.SystemVars.GetSystemVars("Unit_Fax").ToString().Trim();
-                case "Unit_Tel": return GARRERIAMain.SystemVars.GetSystemVars("Unit_Tel").ToString().Trim();
-                case "Address_Title": return GARRERIAMain.ResourceManager.GetStringValue("Address"
+                case "Unit_Name": return GARRERIAMain.SystemVars.GetSystemVar("Unit_Name").ToString().Trim();
+                case "Unit_Name_Eng": return GARRERIAMain.SystemVars.GetSystemVar("Unit_Name_Eng").ToString().Trim();
+                case "Tel_Title": return GARRERIAMain.SystemVars.GetSystemVar("Tel_Title").ToString().Trim();
+                case "Fax_Title": return GARRERIAMain.SystemVars.GetSystemVar("Fax_Title").ToString().Trim();
+                case "Unit_Fax": return GARRERIAMain.SystemVars.GetSystemVar("Unit_Fax").ToString().Trim();
+                case "Unit_Tel": return GARRERIAMain.SystemVars.GetSystemVar("Unit_Tel").ToString().Trim();
+                case "Address_Title": return GARRERIAMain.ResourceManager.GetLocalizedText("Address"
                     , "Address");
                 case "Format_Money": string str;
                     str = GARRERIAMain.MsgManager
-                          .ResolveMessage(GlobalData.Day) + GlobalData.Space +
+                          .Localize(GlobalData.Day) + GlobalData.Space +
                          System.DateTime.Today.Day
                         + GlobalData.Space + GARRERIAMain.MsgManager
-                                              .ResolveMessage(GlobalData.Month) + GlobalData.Space +
+                                              .Localize(GlobalData.Month) + GlobalData.Space +
                           System.DateTime.Today.Month
                          + GlobalData.Space +
                          GARRERIAMain.MsgManager
-                             .ResolveMessage(GlobalData.Year) + GlobalData.Space +
+                             .Localize(GlobalData.Year) + GlobalData.Space +
                          System.DateTime.Today.Year;
 
 

@@ -306,9 +306,9 @@ namespace GARRERIA.HRMUI.SI
                     // blank parent name.
                     return sCompanyName;
                 case "SysUnit_Code":
-                    return Convert.ToString(GARRERIAMain.SystemVars.GetValue("SysUnit_Code")).Trim();
+                    return Convert.ToString(GARRERIAMain.SystemVars.GetSystemVar("SysUnit_Code")).Trim();
                 case "SysUnit_Tax_Code":
-                    return Convert.ToString(GARRERIAMain.SystemVars.GetValue("SysUnit_Tax_Code")).Trim();
+                    return Convert.ToString(GARRERIAMain.SystemVars.GetSystemVar("SysUnit_Tax_Code")).Trim();
                 case "SysUnit_Address":
                     if (_dtShare.Rows.Count > 0)
                     {
@@ -331,30 +331,30 @@ namespace GARRERIA.HRMUI.SI
 
                     return string.Empty;
                 case "SysUnit_Parent_Addr":
-                    return Convert.ToString(GARRERIAMain.SystemVars.GetValue("Ccau_lac")).Trim();
+                    return Convert.ToString(GARRERIAMain.SystemVars.GetSystemVar("Ccau_lac")).Trim();
                 case "SysUnit_Name":
-                    return Convert.ToString(GARRERIAMain.SystemVars.GetValue("Eunit_name")).Trim();
+                    return Convert.ToString(GARRERIAMain.SystemVars.GetSystemVar("Eunit_name")).Trim();
                 case "SysUnit_Parent_Phone_Num":
-                    return Convert.ToString(GARRERIAMain.SystemVars.GetValue("Parent_Phone_Num")).Trim();
+                    return Convert.ToString(GARRERIAMain.SystemVars.GetSystemVar("Parent_Phone_Num")).Trim();
                 case "SysUnit_Parent_Fax_Num":
-                    return Convert.ToString(GARRERIAMain.SystemVars.GetValue("Parent_Fax_Num")).Trim();
+                    return Convert.ToString(GARRERIAMain.SystemVars.GetSystemVar("Parent_Fax_Num")).Trim();
                 case "SysUnit_Province":
-                    return GARRERIAMain.ResourceManager.GetString("ShareUI.ShareLocalization.Report_Area_Province_Nam",
+                    return GARRERIAMain.ResourceManager.GetLocalizedText("ShareUI.ShareLocalization.Report_Area_Province_Nam",
                         "ShareUI.ShareLocalization.Report_Area_Province_Nam");
                 // Built from today's date when the parameter is read, not from the report period,
                 // e.g. "<day> 5 <month> 3 <year> 2024" with localized labels.
                 case "WHERE_PARAM":
                     var _selectBlocks = new string[]
                     {
-                        GARRERIAMain.MsgManager.GetString("FTSMAIN_DAY"),
+                        GARRERIAMain.MsgManager.Localize("FTSMAIN_DAY"),
                         " ",
                         DateTime.Today.Day.ToString(),
                         " ",
-                        GARRERIAMain.MsgManager.GetString("FTSMAIN_MONTH"),
+                        GARRERIAMain.MsgManager.Localize("FTSMAIN_MONTH"),
                         " ",
                         DateTime.Today.Month.ToString(),
                         " ",
-                        GARRERIAMain.MsgManager.GetString("FTSMAIN_YEAR"),
+                        GARRERIAMain.MsgManager.Localize("FTSMAIN_YEAR"),
                         " ",
                         DateTime.Today.Year.ToString()
                     };

@@ -64,7 +64,7 @@ namespace GARRERIA.HRMUI.Systems
 
             // The combo's read-only state changes only when this system flag is false; when it is
             // true the designer setting stays.
-            if (!Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue(StringTable.Get(91196))))
+            if (!Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(91196))))
             {
                 ((RepositoryItem)ModeCombo.ComboBox.Properties).ReadOnly = IntConstants.Get(37612) != 0;                
             }

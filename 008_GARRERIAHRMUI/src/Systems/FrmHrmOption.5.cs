@@ -125,7 +125,7 @@ namespace GARRERIA.HRMUI.Systems
                     {
                         // Answering No skips SaveSettings, yet the success message below is still
                         // shown and the variables are reloaded.
-                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.GetVietnameseMessageString(GARRERIAMessageList.ChangePassUserMessage)) == DialogResult.Yes)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(GARRERIAMessageList.ChangePassUserMessage)) == DialogResult.Yes)
                         {
                             // Đã chọn sửa lại tên đăng nhập hay mật khẩu, tiếp tục lưu
                             SaveSettings();
@@ -144,7 +144,7 @@ namespace GARRERIA.HRMUI.Systems
                 }
                 // System variables are reloaded after saving, so later comparisons use the stored
                 // values.
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.GetVietnameseMessageString(GARRERIAMessageList.SaveSuccess));
+                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(GARRERIAMessageList.SaveSuccess));
                 ((GARRERIAMainBase)GARRERIAMain).SystemVars.LoadSystemVariables();
             }
             catch (Exception ex)
@@ -179,19 +179,19 @@ namespace GARRERIA.HRMUI.Systems
             // Kiểm tra điều kiện ban đầu
             if (Hostmail == string.Empty)
             {
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.GetVietnameseMessageString(GARRERIAMessageList.Hr_Not_Input_Smtp_HostMail));
+                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(GARRERIAMessageList.Hr_Not_Input_Smtp_HostMail));
                 hostText.Focus();
                 return;
             }
             if (email == string.Empty)
             {
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.GetVietnameseMessageString(GARRERIAMessageList.Hr_Not_Input_User_Email));
+                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(GARRERIAMessageList.Hr_Not_Input_User_Email));
                 emailText.Focus();
                 return;
             }
             if (UserName_Email == string.Empty)
             {
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.GetVietnameseMessageString(GARRERIAMessageList.Hr_Not_Input_User_FromMail));
+                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(GARRERIAMessageList.Hr_Not_Input_User_FromMail));
                 recipientMailText.Focus();
                 return;
             }
@@ -199,7 +199,7 @@ namespace GARRERIA.HRMUI.Systems
             // describe or carry the CC change.
             if (list_cc == string.Empty)
             {
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.GetVietnameseMessageString(GARRERIAMessageList.Hr_Not_Input_User_list_cc));
+                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(GARRERIAMessageList.Hr_Not_Input_User_list_cc));
                 ccText.Focus();
                 return;
             }
@@ -280,7 +280,7 @@ namespace GARRERIA.HRMUI.Systems
                     if (_slemail != null)
                     {
                         _slemail.UpdateData();
-                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString("SAVE_OK", "The data has been saved please wait a while, the update will end within 5 minutes"));
+                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("SAVE_OK", "The data has been saved please wait a while, the update will end within 5 minutes"));
                     }
                 }
                 catch (Exception ex)

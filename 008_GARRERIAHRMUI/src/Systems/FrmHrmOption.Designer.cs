@@ -23,29 +23,29 @@ namespace GARRERIA.HRMUI.Systems
     {
       var setDs = new DataSet();
       var tableManager = ((GARRERIAMainBase)GARRERIAMain).TableManager;
-      var table1 = tableManager.CreateTable(setDs, StringTable.Get(80085), StringTable.Get(55744));
-      var table2 = tableManager.CreateTable(setDs, StringTable.Get(25844), StringTable.Get(55744));
-      var table3 = tableManager.CreateTable(setDs, StringTable.Get(3486), StringTable.Get(55744));
-      var table4 = tableManager.CreateTable(setDs, StringTable.Get(25941), StringTable.Get(55744));
-      var table5 = tableManager.CreateTable(setDs, StringTable.Get(26022), StringTable.Get(55744));
-      var table6 = tableManager.CreateTable(setDs, StringTable.Get(80116), StringTable.Get(55744));
-      var table7 = tableManager.CreateTable(setDs, StringTable.Get(80145), StringTable.Get(55744));
-      var table8 = tableManager.CreateTable(setDs, StringTable.Get(3119), StringTable.Get(80174),
+      var table1 = tableManager.LoadTableByFilter(setDs, StringTable.Get(80085), StringTable.Get(55744));
+      var table2 = tableManager.LoadTableByFilter(setDs, StringTable.Get(25844), StringTable.Get(55744));
+      var table3 = tableManager.LoadTableByFilter(setDs, StringTable.Get(3486), StringTable.Get(55744));
+      var table4 = tableManager.LoadTableByFilter(setDs, StringTable.Get(25941), StringTable.Get(55744));
+      var table5 = tableManager.LoadTableByFilter(setDs, StringTable.Get(26022), StringTable.Get(55744));
+      var table6 = tableManager.LoadTableByFilter(setDs, StringTable.Get(80116), StringTable.Get(55744));
+      var table7 = tableManager.LoadTableByFilter(setDs, StringTable.Get(80145), StringTable.Get(55744));
+      var table8 = tableManager.LoadLocalizedTable(setDs, StringTable.Get(3119), StringTable.Get(80174),
         StringTable.Get(55744));
-      var table9 = tableManager.CreateTable(setDs, StringTable.Get(80253), StringTable.Get(80282),
+      var table9 = tableManager.LoadTableByCommand(setDs, StringTable.Get(80253), StringTable.Get(80282),
         StringTable.Get(8117), StringTable.Get(80329));
-      var table10 = tableManager.CreateTable(setDs, StringTable.Get(59753), StringTable.Get(80426),
+      var table10 = tableManager.LoadTableByCommand(setDs, StringTable.Get(59753), StringTable.Get(80426),
         StringTable.Get(55744), StringTable.Get(80493));
-      var table11 = tableManager.CreateTable(setDs, StringTable.Get(80612), StringTable.Get(55744));
-      var table12 = tableManager.CreateTable(setDs, StringTable.Get(80627), StringTable.Get(80656),
+      var table11 = tableManager.LoadTableByFilter(setDs, StringTable.Get(80612), StringTable.Get(55744));
+      var table12 = tableManager.LoadTableByCommand(setDs, StringTable.Get(80627), StringTable.Get(80656),
         StringTable.Get(55744), StringTable.Get(80699));
       var keyTable = setDs.Tables[StringTable.Get(80627)];
       var keyColumns = new DataColumn[IntConstants.Get(27792)];
       keyColumns[IntConstants.Get(27796)] = setDs.Tables[StringTable.Get(80627)].Columns[StringTable.Get(80933)];
       keyTable.PrimaryKey = keyColumns;
-      var table13 = tableManager.CreateTable(setDs, StringTable.Get(80952), StringTable.Get(55744));
-      var table14 = tableManager.CreateTable(setDs, StringTable.Get(80977), StringTable.Get(55744));
-      var table15 = tableManager.CreateTable(setDs, StringTable.Get(8084), StringTable.Get(80994),
+      var table13 = tableManager.LoadTableByFilter(setDs, StringTable.Get(80952), StringTable.Get(55744));
+      var table14 = tableManager.LoadTableByFilter(setDs, StringTable.Get(80977), StringTable.Get(55744));
+      var table15 = tableManager.LoadTableByCommand(setDs, StringTable.Get(8084), StringTable.Get(80994),
         StringTable.Get(8117), StringTable.Get(81045));
       var lisDataSource = new List<ObjectInfo>
       {

@@ -101,7 +101,7 @@ namespace GARRERIA.HRMUI.Systems
                 // The working date is re-read from system variables, and employee status is
                 // refreshed only when it differs from currentDate.
                 DateTime dDateTemp = currentDate;
-                dDateTemp = Convert.ToDateTime(mainSystem.SystemVars.Get_Info_Date("CurrentDate"));
+                dDateTemp = Convert.ToDateTime(mainSystem.SystemVars.GetSystemVar("CurrentDate"));
                 if (dDateTemp.CompareTo(currentDate) != 0)
                 {
                     Hr_Employee_Infor.Update_EmployeeNow(mainSystem, "");

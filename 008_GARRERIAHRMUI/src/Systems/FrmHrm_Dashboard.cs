@@ -83,10 +83,10 @@ namespace GARRERIA.HRMUI.Systems
             currentDate = GARRERIA.Base.Utilities.Functions.GetShortDateTimeServer(mainSystem);
             // This throws if the system variable is missing or not an integer; the form then fails
             // during construction rather than during Load.
-            displayYear = System.Convert.ToInt32(mainSystem.SystemVars.GetValue(StringTable.Get(84789)).ToString());
+            displayYear = System.Convert.ToInt32(mainSystem.SystemVars.GetSystemVar(StringTable.Get(84789)).ToString());
 
-            firstMessage = mainSystem.MsgManager.GetString(StringTable.Get(19547));
-            secondMessage = mainSystem.MsgManager.GetString(StringTable.Get(19566));
+            firstMessage = mainSystem.MsgManager.Localize(StringTable.Get(19547));
+            secondMessage = mainSystem.MsgManager.Localize(StringTable.Get(19566));
 
 
             // approvalStatus is set to empty just above, so this branch always assigns Approved.
@@ -126,9 +126,9 @@ namespace GARRERIA.HRMUI.Systems
                 ConfigureGrids();
 
                 // Captions use displayYear, which is set in the constructor from system variables.
-                middleGroupBox.Text = string.Concat(mainSystem.ResourceManager.GetString(StringTable.Get(121874), StringTable.Get(121927)), displayYear.ToString(), mainSystem.ResourceManager.GetString(StringTable.Get(122000), StringTable.Get(122025)));
-                centerGroupBox.Text = mainSystem.ResourceManager.GetString(StringTable.Get(122044), StringTable.Get(122107));
-                rightGroupBox.Text = string.Concat(mainSystem.ResourceManager.GetString(StringTable.Get(122206), StringTable.Get(122275)), displayYear.ToString(), mainSystem.ResourceManager.GetString(StringTable.Get(122000), StringTable.Get(122025)));
+                middleGroupBox.Text = string.Concat(mainSystem.ResourceManager.GetLocalizedText(StringTable.Get(121874), StringTable.Get(121927)), displayYear.ToString(), mainSystem.ResourceManager.GetLocalizedText(StringTable.Get(122000), StringTable.Get(122025)));
+                centerGroupBox.Text = mainSystem.ResourceManager.GetLocalizedText(StringTable.Get(122044), StringTable.Get(122107));
+                rightGroupBox.Text = string.Concat(mainSystem.ResourceManager.GetLocalizedText(StringTable.Get(122206), StringTable.Get(122275)), displayYear.ToString(), mainSystem.ResourceManager.GetLocalizedText(StringTable.Get(122000), StringTable.Get(122025)));
 
                 this.Cursor = Cursors.Default;
 
@@ -142,7 +142,7 @@ namespace GARRERIA.HRMUI.Systems
         public void CreateChart()
         {
             DevExpress.XtraCharts.ChartTitle title1 = new DevExpress.XtraCharts.ChartTitle();
-            title1.Text = mainSystem.ResourceManager.GetString(StringTable.Get(122380), StringTable.Get(122405));
+            title1.Text = mainSystem.ResourceManager.GetLocalizedText(StringTable.Get(122380), StringTable.Get(122405));
             int indexTitle = chartControl.Titles.Add(title1);
 
             string strSQLLoadData = StringTable.Get(122446);
@@ -207,16 +207,16 @@ namespace GARRERIA.HRMUI.Systems
             {
                 if (dtrData[StringTable.Get(78460)].ToString() == ShareBusiness.HR.Hr_Employee_Sex.Male)
                 {
-                    dtrData[StringTable.Get(78460)] = mainSystem.ResourceManager.GetString(StringTable.Get(122663), StringTable.Get(122680));
+                    dtrData[StringTable.Get(78460)] = mainSystem.ResourceManager.GetLocalizedText(StringTable.Get(122663), StringTable.Get(122680));
                 }
                 else
                 {
-                    dtrData[StringTable.Get(78460)] = mainSystem.ResourceManager.GetString(StringTable.Get(122689), StringTable.Get(122710));
+                    dtrData[StringTable.Get(78460)] = mainSystem.ResourceManager.GetLocalizedText(StringTable.Get(122689), StringTable.Get(122710));
                 }
                 dtrData.EndEdit();
             }
 
-            DevExpress.XtraCharts.Series pieSeries = new DevExpress.XtraCharts.Series(mainSystem.ResourceManager.GetString(StringTable.Get(122380), StringTable.Get(122405)), (DevExpress.XtraCharts.ViewType)IntConstants.Get(37656));
+            DevExpress.XtraCharts.Series pieSeries = new DevExpress.XtraCharts.Series(mainSystem.ResourceManager.GetLocalizedText(StringTable.Get(122380), StringTable.Get(122405)), (DevExpress.XtraCharts.ViewType)IntConstants.Get(37656));
             pieSeries.DataSource = chartData.Tables[StringTable.Get(122590)];
             pieSeries.ArgumentDataMember = StringTable.Get(78460);
             pieSeries.ArgumentScaleType = (DevExpress.XtraCharts.ScaleType)IntConstants.Get(37660);

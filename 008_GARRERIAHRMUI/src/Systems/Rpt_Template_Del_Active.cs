@@ -144,15 +144,15 @@ namespace GARRERIA.HRMUI.Systems
                 case "@Date_Company":
                     string[] str1;
                     str1 = new string[] {
-                        ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("ngày"),
+                        ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("ngày"),
                         " ",
                         DateTime.Today.Day.ToString(),
                         " ",
-                        ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("tháng"),
+                        ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("tháng"),
                         " ",
                         DateTime.Today.Month.ToString(),
                         " ",
-                        ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("năm"),
+                        ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("năm"),
                         " ",
                         DateTime.Today.Year.ToString()
                     };

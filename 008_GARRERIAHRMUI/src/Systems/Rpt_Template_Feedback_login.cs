@@ -120,15 +120,15 @@ namespace GARRERIA.HRMUI.Systems
 		    			// single spaces between parts. For 5 March 2024 the text reads "<created>
 		    			// 5 <month> 3 <year> 2024", and the day and month have no leading zero.
 		    			string[] arrl=new string[11];
-					arrl[0]=this.GARRERIAMain.MsgManager.GetMessage(GARRERIA.HRMBusiness.HRMMsgConstant.REPORT_CREATED_STED);
+					arrl[0]=this.GARRERIAMain.MsgManager.Localize(GARRERIA.HRMBusiness.HRMMsgConstant.REPORT_CREATED_STED);
 					arrl[1] = " ";
 					arrl[2]= DateTime.Today.Day.ToString();
 					arrl[3] = " ";
-					arrl[4] = this.GARRERIAMain.MsgManager.GetMessage(GARRERIA.HRMBusiness.HRMMsgConstant.REPORT_BROTHER);
+					arrl[4] = this.GARRERIAMain.MsgManager.Localize(GARRERIA.HRMBusiness.HRMMsgConstant.REPORT_BROTHER);
 					arrl[5] = " ";
 					arrl[6]= DateTime.Today.Month.ToString();
 					arrl[7] = " ";
-					arrl[8] = this.GARRERIAMain.MsgManager.GetMessage(GARRERIA.HRMBusiness.HRMMsgConstant.REPORT_YEAR);
+					arrl[8] = this.GARRERIAMain.MsgManager.Localize(GARRERIA.HRMBusiness.HRMMsgConstant.REPORT_YEAR);
 					arrl[9] = " ";
 					arrl[10]= DateTime.Today.Year.ToString();
 					return string.Concat(arrl);

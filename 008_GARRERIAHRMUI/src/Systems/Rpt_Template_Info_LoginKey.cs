@@ -76,17 +76,17 @@ namespace GARRERIA.HRMUI.Systems
 					// separated by a space; for example on 5 March 2024 the day part is "5", the
 					// month "3" and the year "2024", with no zero padding.
 					string[] a = new string[6];
-					a[0] = this.GARRERIAMain.MsgManager.GetObjectString("Ngày");
+					a[0] = this.GARRERIAMain.MsgManager.Localize("Ngày");
 					a[1] = " ";
 					a[2] = System.DateTime.Today.Day.ToString();
 					a[3] = " ";
-					a[4] = this.GARRERIAMain.MsgManager.GetObjectString("Tháng");
+					a[4] = this.GARRERIAMain.MsgManager.Localize("Tháng");
 					a[5] = " ";
 					string[] b = new string[6];
 					b[0] = string.Concat(a);
 					b[1] = System.DateTime.Today.Month.ToString();
 					b[2] = " ";
-					b[3] = this.GARRERIAMain.MsgManager.GetObjectString("Năm");
+					b[3] = this.GARRERIAMain.MsgManager.Localize("Năm");
 					b[4] = " ";
 					b[5] = System.DateTime.Today.Year.ToString();
 					return string.Concat(b);

@@ -137,7 +137,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
             }
             // Reached only when nothing, or an empty value, is selected in the combo.
-            GARRERIAMessageBox.ShowErrorMessage(_garreriaMain.ResourceManager.GetString(HrmResourceKey.SelectIndexerChange, FunctionCaption.Connect));
+            GARRERIAMessageBox.ShowErrorMessage(_garreriaMain.ResourceManager.GetLocalizedText(HrmResourceKey.SelectIndexerChange, FunctionCaption.Connect));
         }
         #endregion
 
@@ -264,12 +264,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // expected to set before the dialog is shown.
             if (ValidateType.isEqual(sEnrollNumber, User_finger))
             {
-                strMess = _garreriaMain.ResourceManager.GetString(HrmResourceKey.ExistEmployee, ResourceFile.FromHRMUI);
+                strMess = _garreriaMain.ResourceManager.GetLocalizedText(HrmResourceKey.ExistEmployee, ResourceFile.FromHRMUI);
                 ShowInfoApp(strMess);
                 Stop = true;
                 return;
             }
-            strMess = _garreriaMain.ResourceManager.GetString(HrmResourceKey.NotEmployee, ResourceFile.FromHRMUI) + sEnrollNumber.ToString();
+            strMess = _garreriaMain.ResourceManager.GetLocalizedText(HrmResourceKey.NotEmployee, ResourceFile.FromHRMUI) + sEnrollNumber.ToString();
             ShowInfoApp(strMess);
             Stop = false;
         }
@@ -313,7 +313,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     base.DialogResult = DialogResult.OK;
                     return;
                 }
-                GARRERIAMessageBox.ShowErrorMessage(_garreriaMain.ResourceManager.GetString(HrmResourceKey.NotEmployee, ResourceFile.FromHRMUI));
+                GARRERIAMessageBox.ShowErrorMessage(_garreriaMain.ResourceManager.GetLocalizedText(HrmResourceKey.NotEmployee, ResourceFile.FromHRMUI));
             }
             catch (Exception wEx)
             {

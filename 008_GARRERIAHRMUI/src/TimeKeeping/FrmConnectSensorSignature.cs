@@ -223,7 +223,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 if (zkfp.ZKFP_ERR_OK == ret)
                 {
                     txtStatus.Memo.ForeColor = Color.Green;
-                    txtStatus.Memo.EditValue = GARRERIAMain.ResourceManager.GetString(Lookups.StringTable.Get(630140), Lookups.StringTable.Get(630183));
+                    txtStatus.Memo.EditValue = GARRERIAMain.ResourceManager.GetLocalizedText(Lookups.StringTable.Get(630140), Lookups.StringTable.Get(630183));
                     isValid = Lookups.IntConstants.Get(215416) != 0;
                     return;
                 }
@@ -258,7 +258,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(Lookups.StringTable.Get(630270), Lookups.StringTable.Get(630305)));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Lookups.StringTable.Get(630270), Lookups.StringTable.Get(630305)));
                 }
             }
             catch (Exception ex)

@@ -689,7 +689,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 if (checkError == true)
                 {
-                    if (GARRERIAMessageBox.ShowYesNoMessage(garreria.ResourceManager.GetString("strFingerAgain", "Ngón tay này đã có dữ liệu vân tay. Bạn có muốn lấy lại không?")) == DialogResult.No)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(garreria.ResourceManager.GetLocalizedText("strFingerAgain", "Ngón tay này đã có dữ liệu vân tay. Bạn có muốn lấy lại không?")) == DialogResult.No)
                     {
                         return;
                     }
@@ -806,12 +806,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (fingerCode == int.MinValue)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(garreria.ResourceManager.GetString("errInitMachine", "Bạn chưa chọn ngón tay cần lấy vân tay."));
+                    GARRERIAMessageBox.ShowErrorMessage(garreria.ResourceManager.GetLocalizedText("errInitMachine", "Bạn chưa chọn ngón tay cần lấy vân tay."));
                     return;
                 }
                 if (checkError)
                 {
-                    if (GARRERIAMessageBox.ShowYesNoMessage(garreria.ResourceManager.GetString("strFingerAgain", "Ngón tay này đã có dữ liệu vân tay. Bạn có muốn lấy lại không?")) == DialogResult.No)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(garreria.ResourceManager.GetLocalizedText("strFingerAgain", "Ngón tay này đã có dữ liệu vân tay. Bạn có muốn lấy lại không?")) == DialogResult.No)
                     {
                         return;
                     }
@@ -821,7 +821,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(garreria.ResourceManager.GetString("strCanNotConnectSensor", "Không kết nối được với máy quét vân tay."));
+                GARRERIAMessageBox.ShowErrorMessage(garreria.ResourceManager.GetLocalizedText("strCanNotConnectSensor", "Không kết nối được với máy quét vân tay."));
             }
         }
 
@@ -865,15 +865,15 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             if (fingerCode == int.MinValue)
             {
-                GARRERIAMessageBox.ShowErrorMessage(garreria.ResourceManager.GetString("errInitMachine", "Bạn chưa chọn ngón tay cần lấy vân tay."));
+                GARRERIAMessageBox.ShowErrorMessage(garreria.ResourceManager.GetLocalizedText("errInitMachine", "Bạn chưa chọn ngón tay cần lấy vân tay."));
                 return;
             }
-            if ((GARRERIAMessageBox.ShowYesNoMessage(garreria.ResourceManager.GetString("strConfirmGetFingerDatabase", "Bạn có chắc chắn muốn thực hiện không?"))) == DialogResult.Yes)
+            if ((GARRERIAMessageBox.ShowYesNoMessage(garreria.ResourceManager.GetLocalizedText("strConfirmGetFingerDatabase", "Bạn có chắc chắn muốn thực hiện không?"))) == DialogResult.Yes)
             {
                 fingerTemplate = string.Empty;
                 ChangeFingerData2(fingerCode, fingerTemplate);
                 checkError = false;
-                GARRERIAMessageBox.ShowInfoMessage(garreria.ResourceManager.GetString("dbgReadFingerDatabaseSuccess", "Thực hiện thành công."));
+                GARRERIAMessageBox.ShowInfoMessage(garreria.ResourceManager.GetLocalizedText("dbgReadFingerDatabaseSuccess", "Thực hiện thành công."));
             }
         }
 

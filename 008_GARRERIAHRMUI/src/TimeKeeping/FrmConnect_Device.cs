@@ -623,7 +623,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     return;
                 }
             }
-            GARRERIAMessageBox.ShowErrorMessage(garreriaMainF.ResourceManager.GetString("not_exist", "Dữ liệu vừa chọn không tồn tại."));
+            GARRERIAMessageBox.ShowErrorMessage(garreriaMainF.ResourceManager.GetLocalizedText("not_exist", "Dữ liệu vừa chọn không tồn tại."));
         }
         #endregion
 
@@ -680,15 +680,15 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             cMachineNumber = Convert.ToInt32(_row[Dm_Connect_Type_ListCls.Device_Id]);
                             waitDialog.Hide();
                             waitDialog.Dispose();
-                            ftxt_Status.Textbox.EditValue = garreriaMainF.ResourceManager.GetString(StringTable.Get(633719), StringTable.Get(633758));
+                            ftxt_Status.Textbox.EditValue = garreriaMainF.ResourceManager.GetLocalizedText(StringTable.Get(633719), StringTable.Get(633758));
                             btnConnect.Text = StringTable.Get(629800);
                         }
                         else
                         {
                             waitDialog.Hide();
                             waitDialog.Dispose();
-                            ftxt_Status.Textbox.EditValue = garreriaMainF.ResourceManager.GetString(StringTable.Get(629825), StringTable.Get(629872));
-                            GARRERIAMessageBox.ShowErrorMessage(garreriaMainF.ResourceManager.GetString(StringTable.Get(629825), StringTable.Get(629872)));
+                            ftxt_Status.Textbox.EditValue = garreriaMainF.ResourceManager.GetLocalizedText(StringTable.Get(629825), StringTable.Get(629872));
+                            GARRERIAMessageBox.ShowErrorMessage(garreriaMainF.ResourceManager.GetLocalizedText(StringTable.Get(629825), StringTable.Get(629872)));
                         }
                     }
                 }
@@ -753,12 +753,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (cFingerNumberSend == IntConstants.Get(217848))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(garreriaMainF.ResourceManager.GetString("not_userfinger", "Không thể xóa người quản trị trên thẻ từ"));
+                    GARRERIAMessageBox.ShowErrorMessage(garreriaMainF.ResourceManager.GetLocalizedText("not_userfinger", "Không thể xóa người quản trị trên thẻ từ"));
                     return;
                 }
                 if (cIdentifySuccess)
                 {
-                    if (GARRERIAMessageBox.ShowYesNoMessage(garreriaMainF.ResourceManager.GetString("not_clearadmin", "Có phải bạn muốn xóa quyền của người quản trị?")) == (DialogResult.No))
+                    if (GARRERIAMessageBox.ShowYesNoMessage(garreriaMainF.ResourceManager.GetLocalizedText("not_clearadmin", "Có phải bạn muốn xóa quyền của người quản trị?")) == (DialogResult.No))
                     {
                         return;
                     }
@@ -779,10 +779,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     bool StartIdentify = Device.StartIdentify();
                     return;
                 }
-                GARRERIAMessageBox.ShowErrorMessage(garreriaMainF.ResourceManager.GetString("not_clearadminoperation", "Chức năng xóa người quản trị không thể thực hiện."));
+                GARRERIAMessageBox.ShowErrorMessage(garreriaMainF.ResourceManager.GetLocalizedText("not_clearadminoperation", "Chức năng xóa người quản trị không thể thực hiện."));
                 return;
             }
-            GARRERIAMessageBox.ShowErrorMessage(garreriaMainF.ResourceManager.GetString("not_deviceready", "Thiết bị không sẵn sàng."));
+            GARRERIAMessageBox.ShowErrorMessage(garreriaMainF.ResourceManager.GetLocalizedText("not_deviceready", "Thiết bị không sẵn sàng."));
         } // END private void cClearManager_Click()
         #endregion    
 
@@ -850,7 +850,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 SetText(StringTable.Get(634048) + EnrollNumber);
                 return;
             }
-            GARRERIAMessageBox.ShowErrorMessage(garreriaMainF.ResourceManager.GetString(StringTable.Get(634117), StringTable.Get(634152)));
+            GARRERIAMessageBox.ShowErrorMessage(garreriaMainF.ResourceManager.GetLocalizedText(StringTable.Get(634117), StringTable.Get(634152)));
             SetText(StringTable.Get(634203) + EnrollNumber);
         }
 
@@ -1159,7 +1159,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// </summary>
         private void pic_Click(object sender, EventArgs e)
         {
-            System.Windows.Forms.DialogResult mesage = GARRERIAMessageBox.ShowYesNoMessage(garreriaMainF.ResourceManager.GetString(StringTable.Get(632962), StringTable.Get(632989)));
+            System.Windows.Forms.DialogResult mesage = GARRERIAMessageBox.ShowYesNoMessage(garreriaMainF.ResourceManager.GetLocalizedText(StringTable.Get(632962), StringTable.Get(632989)));
             if (mesage == System.Windows.Forms.DialogResult.Yes)
             {
                 bool isOK = Device.CancelOperation();
@@ -1170,7 +1170,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     cFingerTemplate = string.Empty;
                     ShowError(cFingerNumberSend, cFingerTemplate);
                     cIdentifySuccess = false;
-                    GARRERIAMessageBox.ShowInfoMessage(garreriaMainF.ResourceManager.GetString(StringTable.Get(633038), StringTable.Get(633081)));
+                    GARRERIAMessageBox.ShowInfoMessage(garreriaMainF.ResourceManager.GetLocalizedText(StringTable.Get(633038), StringTable.Get(633081)));
                 }
             }
         }

@@ -151,7 +151,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 string _deviceID = cglookUpEditDeviceName.PopupEdit.EditValue?.ToString() ?? "";
                 if (GARRERIAUtils.CheckString.IsNullOrEmpty(_deviceID))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(LanguageKeys.noti, LanguageKeys.Selectdevice));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageKeys.noti, LanguageKeys.Selectdevice));
                     return;
                 }
 
@@ -167,7 +167,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         {
                             if (GARRERIAUtils.CheckString.IsNullOrEmpty(this.txtEmployeeCode.txtID.EditValue.ToString()))
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(LanguageKeys.noti, LanguageKeys.PleaseSelectEmployee));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageKeys.noti, LanguageKeys.PleaseSelectEmployee));
                                 txtEmployeeCode.Focus();
                                 return;
                             }
@@ -176,11 +176,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         {
                             if (fRom.IsFileNameEmployeeID)
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(LanguageKeys.noti, LanguageKeys.NoteUploadByEmployeeCode));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageKeys.noti, LanguageKeys.NoteUploadByEmployeeCode));
                             }
                             else if (fRom.IsFileNameIdentityID)
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(LanguageKeys.noti, LanguageKeys.NoteUploadByIDCode));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageKeys.noti, LanguageKeys.NoteUploadByIDCode));
                             }
                         }
 
@@ -262,7 +262,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     // missing ones.
                                     if (emplocode_not.Count > 0)
                                     {
-                                        GARRERIAMessageBox.ShowErrorMessage(string.Format(GARRERIAMain.ResourceManager.GetString(LanguageKeys.error, LanguageKeys.EmployeeCodeNotExist), string.Join(",", emplocode_not)));
+                                        GARRERIAMessageBox.ShowErrorMessage(string.Format(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageKeys.error, LanguageKeys.EmployeeCodeNotExist), string.Join(",", emplocode_not)));
                                         Clipboard.SetText(string.Join(",", emplocode_not));
                                     }
 
@@ -303,7 +303,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     var isExistIdentity = _Dm_Aiview_Facedata.CheckExistIdentity(idCodeList, out idcode_not);
                                     if (idcode_not.Count > 0)
                                     {
-                                        GARRERIAMessageBox.ShowErrorMessage(string.Format(GARRERIAMain.ResourceManager.GetString(LanguageKeys.error, LanguageKeys.IDNumberNotExist), string.Join(",", idcode_not)));
+                                        GARRERIAMessageBox.ShowErrorMessage(string.Format(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageKeys.error, LanguageKeys.IDNumberNotExist), string.Join(",", idcode_not)));
                                         Clipboard.SetText(string.Join(",", idcode_not));
                                     }
 
@@ -363,7 +363,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 string _deviceID = cglookUpEditDeviceName.PopupEdit.EditValue?.ToString() ?? "";
                 if (GARRERIAUtils.CheckString.IsNullOrEmpty(_deviceID))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(LanguageKeys.noti, LanguageKeys.Selectdevice));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageKeys.noti, LanguageKeys.Selectdevice));
                     return;
                 }
 
@@ -373,7 +373,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 var listEmp = this.DataObject.DataTable.AsEnumerable().Select(t => t["EmployeeID"].ToString()).Distinct().ToList();
                 // The wait dialog is hidden on the normal path and again in the catch block. Both
                 // are needed, or a thrown exception would leave the dialog on screen.
-                GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetString(LanguageKeys.noti, LanguageKeys.ProcessingDeleteInformation), "", 0, 0);
+                GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageKeys.noti, LanguageKeys.ProcessingDeleteInformation), "", 0, 0);
                 List<string> listResult = new List<string>();
                 foreach (var _itemEmp in listEmp)
                 {
@@ -402,7 +402,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 if (listResult.Count > 0)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(string.Format(GARRERIAMain.ResourceManager.GetString(LanguageKeys.error, LanguageKeys.employeeIDNoDeleteData), string.Join(",", listResult)));
+                    GARRERIAMessageBox.ShowErrorMessage(string.Format(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageKeys.error, LanguageKeys.employeeIDNoDeleteData), string.Join(",", listResult)));
                     // The failed codes are also put on the clipboard so the user can paste them
                     // elsewhere. Clipboard.SetText throws on an empty string, which is why this
                     // only runs when Count > 0.
@@ -410,7 +410,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(LanguageKeys.noti, LanguageKeys.deleteDataSuccess));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageKeys.noti, LanguageKeys.deleteDataSuccess));
                 }
             }
             catch (Exception ex)

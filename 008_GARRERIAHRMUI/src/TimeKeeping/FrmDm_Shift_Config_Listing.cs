@@ -134,31 +134,31 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			DataTable = DataSet.Tables[TableName];
 			// Tran_Class gets the same quote doubling and null handling before it goes into the
 			// field-table filter.
-			DataTable dtfields = GARRERIAMain.TableManager.LoadTableDm(DataSet, Table.Dm_Fields, Fld.TableName, Fld.Tran_Class + (Tran_Class ?? string.Empty).Replace("'", "''") + Class.Tgianthuviecbaoho2);
+			DataTable dtfields = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Table.Dm_Fields, Fld.TableName, Fld.Tran_Class + (Tran_Class ?? string.Empty).Replace("'", "''") + Class.Tgianthuviecbaoho2);
 		}
 
 		public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetQuotedField(TableName, Fld.Tran_Id, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetQuotedField(TableName, Fld.Description, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetQuotedField(TableName, Fld.Description2, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetQuotedField(TableName, Fld.Owner_Id, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetQuotedField(TableName, Fld.Calc_Info, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetQuotedField(TableName, Fld.Amnd_Date, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetQuotedField(TableName, Fld.Atmpl_Info, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetQuotedField(TableName, Fld.Atmpl_Id, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetQuotedField(TableName, Fld.Time_Table_Info, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetQuotedField(TableName, Fld.Time_Table_Id, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetQuotedField(TableName, Fld.Cdata, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetQuotedField(TableName, Fld.Amnd_User, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetQuotedField(TableName, Fld.Critical, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetQuotedField(TableName, Fld.Active, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetQuotedField(TableName, Fld.Org_Id, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetQuotedField(TableName, Fld.Seqnquotedertosub, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetQuotedField(TableName, Fld.Datalimited_Date, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetQuotedField(TableName, Fld.Is_Allowance, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetQuotedField(TableName, Fld.Lunch, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld.Tran_Id, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld.Description, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld.Description2, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld.Owner_Id, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld.Calc_Info, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld.Amnd_Date, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld.Atmpl_Info, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld.Atmpl_Id, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld.Time_Table_Info, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld.Time_Table_Id, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld.Cdata, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld.Amnd_User, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld.Critical, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld.Active, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld.Org_Id, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld.Seqnquotedertosub, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld.Datalimited_Date, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld.Is_Allowance, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fld.Lunch, DbType.String, true));
 		}
 
 		public override void BindGrid()
@@ -231,7 +231,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 		public override void DeleteTransaction(string tranid, object key)
 		{
 			// Nothing is loaded or deleted unless the user answers Yes.
-			if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage(Class.MsgConfirmDelete)) == DialogResult.Yes)
+			if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize(Class.MsgConfirmDelete)) == DialogResult.Yes)
 			{
 				Dm_Shift_Config_Manager manager = new Dm_Shift_Config_Manager(GARRERIAMain, tranid);
 				manager.LoadRecordWithPrkey(key);

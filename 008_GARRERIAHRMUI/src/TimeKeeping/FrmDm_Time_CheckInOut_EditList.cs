@@ -251,7 +251,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// </summary>
         public override void UpdateRecord()
         {
-            WaitDialogForm dlg = new WaitDialogForm(DefineString.fUpdating, base.GARRERIAMain.ResourceManager.GetString(DefineString.fPleaseWait, DefineString.fUpdating), new Size(100, 100));
+            WaitDialogForm dlg = new WaitDialogForm(DefineString.fUpdating, base.GARRERIAMain.ResourceManager.GetLocalizedText(DefineString.fPleaseWait, DefineString.fUpdating), new Size(100, 100));
 
             try
             {
@@ -291,7 +291,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // nothing.
                 if (grid.ViewGrid.GetSelectedRows() != null)
                 {
-                    if (GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.ResourceManager.GetString(DefineString.fMsg002, DefineString.fRecord), base.GARRERIAMain.ResourceManager.GetString(DefineString.fMsg001, DefineString.fRecord)) == System.Windows.Forms.DialogResult.No) return;
+                    if (GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(DefineString.fMsg002, DefineString.fRecord), base.GARRERIAMain.ResourceManager.GetLocalizedText(DefineString.fMsg001, DefineString.fRecord)) == System.Windows.Forms.DialogResult.No) return;
                     DataTable tblEmployee_ID = new DataTable();
                     DataColumn col1 = new DataColumn("DATA_ID", Type.GetType("System.Guid"));
                     tblEmployee_ID.Columns.Add(col1);
@@ -313,7 +313,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                     if (tblEmployee_ID.Rows.Count > 0)
                     {
-                        WaitDialogForm dlg = new WaitDialogForm(DefineString.fUpdating, base.GARRERIAMain.ResourceManager.GetString(DefineString.fPleaseWait, DefineString.fUpdating), new Size(150, 150));
+                        WaitDialogForm dlg = new WaitDialogForm(DefineString.fUpdating, base.GARRERIAMain.ResourceManager.GetLocalizedText(DefineString.fPleaseWait, DefineString.fUpdating), new Size(150, 150));
                         try
                         {
                             // All the collected IDs go to DeleteRowGrid in one call. The grid is
@@ -339,7 +339,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     if (grid.ViewGrid.GetDataRow(grid.ViewGrid.FocusedRowHandle)["ATTFILENAME"].ToString() != "APP IMPORT")
                     {
-                        if (GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.ResourceManager.GetString(DefineString.fMsg002, DefineString.fRecord), base.GARRERIAMain.ResourceManager.GetString(DefineString.fMsg001, DefineString.fRecord)) == System.Windows.Forms.DialogResult.No) return;
+                        if (GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(DefineString.fMsg002, DefineString.fRecord), base.GARRERIAMain.ResourceManager.GetLocalizedText(DefineString.fMsg001, DefineString.fRecord)) == System.Windows.Forms.DialogResult.No) return;
                         DataTable tblEmployee_ID = new DataTable();
                         DataColumn col1 = new DataColumn("DATA_ID", Type.GetType("System.Guid"));
                         tblEmployee_ID.Columns.Add(col1);
@@ -349,7 +349,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         tblEmployee_ID.Rows.Add(dr);
                         if (tblEmployee_ID.Rows.Count > 0)
                         {
-                            WaitDialogForm dlg = new WaitDialogForm(DefineString.fUpdating, base.GARRERIAMain.ResourceManager.GetString(DefineString.fPleaseWait, DefineString.fUpdating), new Size(150, 150));
+                            WaitDialogForm dlg = new WaitDialogForm(DefineString.fUpdating, base.GARRERIAMain.ResourceManager.GetLocalizedText(DefineString.fPleaseWait, DefineString.fUpdating), new Size(150, 150));
                             try
                             {
                                 mDm_Time_CheckInOut.DeleteRowGrid(tblEmployee_ID);
@@ -431,7 +431,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // grid stays empty because of the Clear above.
                         if(TimeFilter.CompareTo(reportOptionTwo) < 0 || TimeFilter.CompareTo(reportPeriodDate) > 0)
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetString(DefineString.fMsg019, DefineString.fMsg020));
+                            GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(DefineString.fMsg019, DefineString.fMsg020));
                             return;
                         }
                         // One calendar day is matched as 00:00:00 through 23:59:59. Any fraction
@@ -541,7 +541,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 mOpenFileDialog = new OpenFileDialog();
                 mOpenFileDialog.Filter = DefineStringBase.fExcelFilter;
                 mOpenFileDialog.FileOk += new System.ComponentModel.CancelEventHandler(mOpenFileDialog_FileOk);
-                mOpenFileDialog.Title = base.GARRERIAMain.ResourceManager.GetString(DefineString.fSelectExcelFile, DefineString.fExcelOpenFile);
+                mOpenFileDialog.Title = base.GARRERIAMain.ResourceManager.GetLocalizedText(DefineString.fSelectExcelFile, DefineString.fExcelOpenFile);
                 DialogResult mRes = mOpenFileDialog.ShowDialog();
                 cboSheetname.ComboBox.Enabled = true;
                 grdBrowser.Enabled = true;
@@ -557,7 +557,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (!System.IO.File.Exists(mOpenFileDialog.FileName))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetString(DefineStringBase.fCannotFindFile));
+                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize(DefineStringBase.fCannotFindFile));
                     return;
                 }
 
@@ -611,7 +611,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         }
         private void cmdTakeData_Click(object sender, EventArgs e)
         {
-            WaitDialogForm dlg = new WaitDialogForm(DefineString.fUpdating, base.GARRERIAMain.ResourceManager.GetString(DefineString.fPleaseWaitTakeData, DefineString.fReading), new Size(100, 100));
+            WaitDialogForm dlg = new WaitDialogForm(DefineString.fUpdating, base.GARRERIAMain.ResourceManager.GetLocalizedText(DefineString.fPleaseWaitTakeData, DefineString.fReading), new Size(100, 100));
 
             try
             {
@@ -622,7 +622,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     dlg.Hide();
                     dlg.Dispose();
                     this.Cursor = System.Windows.Forms.Cursors.Default;
-                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetString(DefineStringBase.fCannotFindFile));
+                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize(DefineStringBase.fCannotFindFile));
                     return;
                 }
 
@@ -694,14 +694,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                             dlg.Dispose();
                                                             this.Cursor = System.Windows.Forms.Cursors.Default;
                                                             txt_MessageImport.Memo.EditValue = importFile;
-                                                            GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetString(DefineStringBase.fCompleteImport));
+                                                            GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(DefineStringBase.fCompleteImport));
                                                         }
                                                         else
                                                         {
                                                             dlg.Hide();
                                                             dlg.Dispose();
                                                             this.Cursor = System.Windows.Forms.Cursors.Default;
-                                                            GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetString(DefineStringBase.fExcelWrongFormat));
+                                                            GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(DefineStringBase.fExcelWrongFormat));
                                                         }
                                                     }
                                                     catch (Exception ex)
@@ -709,7 +709,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                         dlg.Hide();
                                                         dlg.Dispose();
                                                         this.Cursor = System.Windows.Forms.Cursors.Default;
-                                                        string[] message = new string[] { base.GARRERIAMain.MsgManager.GetString(DefineStringBase.fExcelWrongFormat), ": ", title, "\nError:", ex.ToString()};
+                                                        string[] message = new string[] { base.GARRERIAMain.MsgManager.Localize(DefineStringBase.fExcelWrongFormat), ": ", title, "\nError:", ex.ToString()};
                                                         GARRERIAMessageBox.ShowInfoMessage(string.Concat(message));
                                                     }
                                                     return;
@@ -736,7 +736,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // message adds the list of required columns.
                 dlg.Hide();
                 dlg.Dispose();
-                GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetString(DefineStringBase.fExcelWrongFormat) + DefineString.fExcelRequire);
+                GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize(DefineStringBase.fExcelWrongFormat) + DefineString.fExcelRequire);
                 return;
             }
             catch (Exception ex)
@@ -793,7 +793,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // practice only null is caught.
                 if (txtdate_work.DateTime.EditValue == null || txtdate_work.DateTime.EditValue == string.Empty)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetString(DefineString.fMsg044, DefineString.fMsg045));
+                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(DefineString.fMsg044, DefineString.fMsg045));
                     bool falg = txtdate_work.Focus();
                     return;
                 }

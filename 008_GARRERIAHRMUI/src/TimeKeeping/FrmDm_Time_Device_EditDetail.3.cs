@@ -20,7 +20,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// </summary>
         private void ClearAllDataClick(object sender, EventArgs e)
         {
-            if (GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetString("MsgConfirm"
+            if (GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgConfirm"
                 , "MsgConfirmClearDataInMachine")) == DialogResult.Yes)
             {
                 // The wait dialog is created only after confirmation and is hidden once either
@@ -47,7 +47,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// </summary>
         private void DownloadEmployeesClick(object sender, EventArgs e)
         {
-            WaitDialog = new WaitDialogForm("", GARRERIAMain.MsgManager.GetString("MsgWaitDownTable")
+            WaitDialog = new WaitDialogForm("", GARRERIAMain.MsgManager.Localize("MsgWaitDownTable")
             , new System.Drawing.Size(200, 60));
             try
             {
@@ -68,7 +68,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     dtbEmployee.AcceptChanges();
                 }
                 WaitDialog.Hide();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString("MsgDownEmployeeSuccess"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MsgDownEmployeeSuccess"));
             }
             catch (Exception ex)
             {
@@ -83,7 +83,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// </summary>
         private void SetFingerEmployeesClick(object sender, EventArgs e)
         {
-            WaitDialog = new WaitDialogForm("", GARRERIAMain.MsgManager.GetString("MsgWaitDownTable")
+            WaitDialog = new WaitDialogForm("", GARRERIAMain.MsgManager.Localize("MsgWaitDownTable")
             , new System.Drawing.Size(200, 60));
             try
             {
@@ -91,11 +91,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 WaitDialog.Hide();
                 if (isSuccess)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString("MsgDownEmployeeSuccess"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MsgDownEmployeeSuccess"));
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString("MsgErrorDownEmployee"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MsgErrorDownEmployee"));
                 }
 
             }
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// </summary>
         private void ClearTimeLogClick(object sender, EventArgs e)
         {
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("MsgConfirm"
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgConfirm"
                 , "YesNoClearAllTimeLog")) == DialogResult.Yes)
             {
                 string ipAddress = MaskedAddressText.Textbox.EditValue.ToString().Trim();
@@ -130,7 +130,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             try
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("MsgConfirm"
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgConfirm"
                     , "MsgConfirmSyncTimeMachine")) == DialogResult.Yes)
                 {
                     WaitDialog = new WaitDialogForm("", GARRERIAMain.ResourceManager.GetString("MsgWaitSyncTimeMachine")
@@ -205,7 +205,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             try
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("MsgConfirm"
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgConfirm"
                     , "MsgConfirmPowerffMachine")) == DialogResult.Yes)
                 {
                     string strIP = DeviceNameText.Textbox.EditValue.ToString().Trim();
@@ -281,7 +281,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             try
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("MsgConfirm"
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgConfirm"
                         , "YesNoResetMachine")) == DialogResult.Yes)
                 {
                     string strIP = DeviceNameText.Textbox.EditValue.ToString().Trim();
@@ -316,7 +316,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             try
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("MsgConfirm"
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgConfirm"
                         , "MsgConfirmResetDevice")) == DialogResult.Yes)
                 {
                     string strIP = DeviceNameText.Textbox.EditValue.ToString().Trim();

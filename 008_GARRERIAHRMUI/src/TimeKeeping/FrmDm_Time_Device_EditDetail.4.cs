@@ -19,7 +19,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             try
             {
                 //Khi nhấn vào nút Thiết lập Ip => Mở dialog xác nhận
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetMessage("03238", 
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("03238", 
                    "Bạn có đồng ý thiết lập lại ip cho máy chấm công!"))
                     == DialogResult.Yes)
                 {
@@ -44,13 +44,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // The device is disconnected only after a successful SetIP; on failure the
                         // connection is left as it was.
                         DeviceBusiness.DisConnectToDevice();
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetMessage("03239",
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("03239",
                             "Thiết lập lại IP thành công!"
                             ));
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetMessage("03240", "Lỗi thiết lập lại IP!"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("03240", "Lỗi thiết lập lại IP!"));
                     }
                 }
             }
@@ -64,7 +64,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             try
             {
                 //Khi nhấn vào nút Thiết lập firmware => Mở dialog xác nhận
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetMessage("03241","Bạn có đồng ý thiết lập firmware cho máy chấm công!"))
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("03241","Bạn có đồng ý thiết lập firmware cho máy chấm công!"))
                     == DialogResult.Yes)
                 {
                     // Nếu kết quả thỏa mãn Yes => Lấy giá trị từ các điều khiển đưa vào phương thức SetFimware => gửi tin nhắn đến thiết bị để lưu thiết lập firmware
@@ -84,13 +84,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         // As with SetIP, disconnection happens only when SetFimware returns true.
                         DeviceBusiness.DisConnectToDevice();
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetMessage("03242",
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("03242",
                             "Thiết lập lại firmware thành công!"
                             ));
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetMessage("03243", "Lỗi thiết lập firmware!"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("03243", "Lỗi thiết lập firmware!"));
                     }
                 }
             }

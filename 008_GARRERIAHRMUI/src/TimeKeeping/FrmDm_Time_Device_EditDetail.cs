@@ -135,7 +135,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // sees the same data.
             DeviceBusiness = ((Dm_Time_Device)this.DataObject);
             // The terminal id is kept as a string for later use by this form.
-            SystemVarValue = this.GARRERIAMain.SystemVars.GetValue("TermID").ToString();
+            SystemVarValue = this.GARRERIAMain.SystemVars.GetSystemVar("TermID").ToString();
         }
 
         /// <summary>

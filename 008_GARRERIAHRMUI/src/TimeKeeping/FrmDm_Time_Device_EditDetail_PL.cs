@@ -235,7 +235,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             #region Check Connect Device
 
-            MyWiat = new DevExpress.Utils.WaitDialogForm(Constant.PleaseWait, GARRERIAMain.MsgManager.GetMessage(MessageKey.CONNECT_DEVICE), new System.Drawing.Size(IntConstants.Get(223464), IntConstants.Get(223468)));
+            MyWiat = new DevExpress.Utils.WaitDialogForm(Constant.PleaseWait, GARRERIAMain.MsgManager.Localize(MessageKey.CONNECT_DEVICE), new System.Drawing.Size(IntConstants.Get(223464), IntConstants.Get(223468)));
             try
             {
                 var ip = txtIpAddress.Textbox.EditValue.ToString().Trim();
@@ -259,11 +259,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             // value is an error code that is turned into readable text.
                             if (resultsPL == 1)
                             {
-                                lblNotification.Text = GARRERIAMain.ResourceManager.GetString("txt_networkinfo", "Kết nối với máy Controler thành công!");
+                                lblNotification.Text = GARRERIAMain.ResourceManager.GetLocalizedText("txt_networkinfo", "Kết nối với máy Controler thành công!");
                             }
                             else
                             {
-                                lblNotification.Text = GARRERIAMain.ResourceManager.GetString("txt_notification", "Không thể kết nối với máy {0}!") + StringTable.Get(641469) + sdk.GetError(resultsPL, IntConstants.Get(223500) != 0);
+                                lblNotification.Text = GARRERIAMain.ResourceManager.GetLocalizedText("txt_notification", "Không thể kết nối với máy {0}!") + StringTable.Get(641469) + sdk.GetError(resultsPL, IntConstants.Get(223500) != 0);
                             }
                             break;
                     }
@@ -320,7 +320,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // before the wait dialog is created.
                     GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.DM_TIME_DEVIVE_GETDATATIMELOG,
                         MIRORIAFunctionCollection.EXECU_DM_TIME_DEVIVE_GETDATATIMELOG, DataAction.ExecuteAction, "");
-                    MyWiat = new DevExpress.Utils.WaitDialogForm(Constant.PleaseWait, GARRERIAMain.MsgManager.GetMessage(MessageKey.CONNECT_DEVICE), new System.Drawing.Size(IntConstants.Get(223512), IntConstants.Get(223516)));
+                    MyWiat = new DevExpress.Utils.WaitDialogForm(Constant.PleaseWait, GARRERIAMain.MsgManager.Localize(MessageKey.CONNECT_DEVICE), new System.Drawing.Size(IntConstants.Get(223512), IntConstants.Get(223516)));
                     string user = string.Empty;
                     string pass = StringTable.Get(641568);
 
@@ -388,20 +388,20 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
         private void btnClearData_Click(object sender, EventArgs e)
         {
-            if (GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetString("FrmDm_Time_Device_EditDetail_PL", "FrmDm_Time_Device_EditDetail_PL_ct_004")) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmDm_Time_Device_EditDetail_PL", "FrmDm_Time_Device_EditDetail_PL_ct_004")) == DialogResult.Yes)
             {
-                MyWiat = new DevExpress.Utils.WaitDialogForm(Constant.PleaseWait, GARRERIAMain.ResourceManager.GetString("FrmDm_Time_Device_EditDetail_PL", "FrmCountDataInDayAll_wait_message"), new System.Drawing.Size(250, 50));
+                MyWiat = new DevExpress.Utils.WaitDialogForm(Constant.PleaseWait, GARRERIAMain.ResourceManager.GetLocalizedText("FrmDm_Time_Device_EditDetail_PL", "FrmCountDataInDayAll_wait_message"), new System.Drawing.Size(250, 50));
                 MyWiat.Hide();
             }
         }
 
         private void btnCheckDevice_Click(object sender, EventArgs e)
         {
-            MyWiat = new DevExpress.Utils.WaitDialogForm(Constant.PleaseWait, GARRERIAMain.MsgManager.GetMessage(MessageKey.CONNECT_DEVICE), new System.Drawing.Size(250, 50));
+            MyWiat = new DevExpress.Utils.WaitDialogForm(Constant.PleaseWait, GARRERIAMain.MsgManager.Localize(MessageKey.CONNECT_DEVICE), new System.Drawing.Size(250, 50));
             try
             {
                 MyWiat.Hide();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(MessageKey.CHECK_DEVICE_DONE));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MessageKey.CHECK_DEVICE_DONE));
             }
             catch (Exception exm)
             {

@@ -50,11 +50,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                   DataAction.ExecuteAction, "");
             // The permission check comes first, so a denied user never sees the confirmation.
             // Answering anything but Yes does nothing.
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage(GARRERIA.Base.Properties.Resources.CONFIRM_SHUTDOWN)) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize(GARRERIA.Base.Properties.Resources.CONFIRM_SHUTDOWN)) == DialogResult.Yes)
             {
                 // The wait dialog is shown until it is hidden on both the normal path and the
                 // error path.
-                var splashScreenManager1 = new DevExpress.Utils.WaitDialogForm(GARRERIA.Base.Properties.Resources.PROCESSING, GARRERIAMain.MsgManager.GetMessage(GARRERIA.Base.Properties.Resources.PROCESSING_HOLD_ON), new System.Drawing.Size(400, 75));
+                var splashScreenManager1 = new DevExpress.Utils.WaitDialogForm(GARRERIA.Base.Properties.Resources.PROCESSING, GARRERIAMain.MsgManager.Localize(GARRERIA.Base.Properties.Resources.PROCESSING_HOLD_ON), new System.Drawing.Size(400, 75));
                 try
                 {
                     // This is set by any single success. One failing device does not clear it.
@@ -86,11 +86,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         if (timeDevice.PowerOffDevice(hostid, hostip, port, portcom))
                                         {
                                             isSuceess = true;
-                                            dr["Notice"] = GARRERIAMain.ResourceManager.GetString("Dm_Time_Device_Txt_ShutDown_Success", "Tắt thiết bị thành công");
+                                            dr["Notice"] = GARRERIAMain.ResourceManager.GetLocalizedText("Dm_Time_Device_Txt_ShutDown_Success", "Tắt thiết bị thành công");
                                         }
                                         else
                                         {
-                                            dr["Notice"] = GARRERIAMain.ResourceManager.GetString("Dm_Time_Device_Txt_ShutDown_Fail","Không thể thực hiện buộc tắt thiết bị");
+                                            dr["Notice"] = GARRERIAMain.ResourceManager.GetLocalizedText("Dm_Time_Device_Txt_ShutDown_Fail","Không thể thực hiện buộc tắt thiết bị");
                                             // After a failed shutdown the connection is closed
                                             // before the next row. A successful shutdown leaves it
                                             // as the device left it.
@@ -107,14 +107,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             // contained here. The device is disconnected, the row gets the failure
                             // notice, and the loop carries on with the remaining rows.
                             timeDevice.DisConnectToDevice();
-                            dr["Notice"] = GARRERIAMain.ResourceManager.GetString("Dm_Time_Device_Txt_ShutDown_Fail", "Không thể thực hiện buộc tắt thiết bị");
+                            dr["Notice"] = GARRERIAMain.ResourceManager.GetLocalizedText("Dm_Time_Device_Txt_ShutDown_Fail", "Không thể thực hiện buộc tắt thiết bị");
                         }
                     }
                     splashScreenManager1.Hide();
                     // The success box appears if at least one device succeeded. Per-device
                     // outcomes are only visible in each row's Notice column.
                     if (isSuceess)
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(GARRERIA.Base.Properties.Resources.PROCESS_SUCCESS));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(GARRERIA.Base.Properties.Resources.PROCESS_SUCCESS));
                 }
                 catch (Exception ex)
                 {
@@ -135,9 +135,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
             GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.DM_TIME_DEVIVE_SYNCDATIME,
                                                   MIRORIAFunctionCollection.EXECU_FRMDM_TIME_DEVICE_LIST_BTNSYNCDATETIME,
                                                   DataAction.ExecuteAction, "");
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage(GARRERIA.Base.Properties.Resources.CONFIRM_SYN_DATA)) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize(GARRERIA.Base.Properties.Resources.CONFIRM_SYN_DATA)) == DialogResult.Yes)
             {
-                var splashScreenManager1 = new DevExpress.Utils.WaitDialogForm(GARRERIA.Base.Properties.Resources.PROCESSING, GARRERIAMain.MsgManager.GetMessage(GARRERIA.Base.Properties.Resources.PROCESSING_HOLD_ON), new System.Drawing.Size(400, 75));
+                var splashScreenManager1 = new DevExpress.Utils.WaitDialogForm(GARRERIA.Base.Properties.Resources.PROCESSING, GARRERIAMain.MsgManager.Localize(GARRERIA.Base.Properties.Resources.PROCESSING_HOLD_ON), new System.Drawing.Size(400, 75));
                 try
                 {
                     bool isSuceess = false;
@@ -167,11 +167,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                             if (timeDevice.SyncDateTimeMachines(hostid, GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain)))
                                             {
                                                 isSuceess = true;
-                                                dr["Notice"] = GARRERIAMain.ResourceManager.GetString("Dm_Time_Device_Txt_SyncDate_Success", "Đồng bộ thời gian máy chấm công thành công");
+                                                dr["Notice"] = GARRERIAMain.ResourceManager.GetLocalizedText("Dm_Time_Device_Txt_SyncDate_Success", "Đồng bộ thời gian máy chấm công thành công");
                                             }
                                             else
                                             {
-                                                dr["Notice"] = GARRERIAMain.ResourceManager.GetString("Dm_Time_Device_Txt_SyncDate_Fail", "Có lỗi xảy ra, không thể đồng bộ được ngày giờ");
+                                                dr["Notice"] = GARRERIAMain.ResourceManager.GetLocalizedText("Dm_Time_Device_Txt_SyncDate_Fail", "Có lỗi xảy ra, không thể đồng bộ được ngày giờ");
                                             }
                                         }
                                         // The device is disconnected whether the connect or the
@@ -184,7 +184,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                              // Non-TCP devices are marked as not supporting a
                                              // direct connection instead of being silently
                                              // skipped.
-                                             dr["Notice"] = GARRERIAMain.ResourceManager.GetString("Dm_Time_Device_Txt_SyncDate_Not_Support", "Máy chấm công không hỗ trợ kết nối trực tiếp");
+                                             dr["Notice"] = GARRERIAMain.ResourceManager.GetLocalizedText("Dm_Time_Device_Txt_SyncDate_Not_Support", "Máy chấm công không hỗ trợ kết nối trực tiếp");
                                     }
                                 }
                             }
@@ -194,12 +194,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             // A failure on one device is recorded on that row only, and the sync
                             // continues with the rest.
                             timeDevice.DisConnectToDevice();
-                            dr["Notice"] = GARRERIAMain.ResourceManager.GetString("Dm_Time_Device_Txt_SyncDate_Fail", "Có lỗi xảy ra, không thể đồng bộ được ngày giờ");
+                            dr["Notice"] = GARRERIAMain.ResourceManager.GetLocalizedText("Dm_Time_Device_Txt_SyncDate_Fail", "Có lỗi xảy ra, không thể đồng bộ được ngày giờ");
                         }
                     }
                     splashScreenManager1.Hide();
                     if (isSuceess)
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(GARRERIA.Base.Properties.Resources.PROCESS_SUCCESS));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(GARRERIA.Base.Properties.Resources.PROCESS_SUCCESS));
                 }
                 catch (Exception ex)
                 {

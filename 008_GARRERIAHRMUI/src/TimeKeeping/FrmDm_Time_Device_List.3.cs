@@ -38,7 +38,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 bool is_clean_log = frm.IsClean;
                 DateTime date_from = frm.date_start;
                 DateTime starttime = DateTime.Now; //StartTime  
-                DevExpress.Utils.WaitDialogForm frmWait = new DevExpress.Utils.WaitDialogForm("Chờ xíu đang lấy dữ liệu...", ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMessage("I"), new Size(400, 70));
+                DevExpress.Utils.WaitDialogForm frmWait = new DevExpress.Utils.WaitDialogForm("Chờ xíu đang lấy dữ liệu...", ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("I"), new Size(400, 70));
                 starttime = DateTime.Now;
                 try
                 {
@@ -86,7 +86,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         }
 
                                         frmWait.SetCaption(string.Concat(new string[] {
-                                            ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetMessage(StringTable.Get(749441), StringTable.Get(749506)),
+                                            ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(749441), StringTable.Get(749506)),
                                             StringTable.Get(26722), id.ToString(), StringTable.Get(8512), ip_address }));
                                         var deviceType = 0;
                                         // Devices whose port_number equals Device_Sdk_Type.PL,
@@ -111,11 +111,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         }
 
                                         info_log_calculate = string.Concat(new string[] { info_log_calculate,
-                                            ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetMessage("I_LOG_ERROR_13", StringTable.Get(732220)),
+                                            ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("I_LOG_ERROR_13", StringTable.Get(732220)),
                                             id.ToString(), StringTable.Get(26727), ip_address,
-                                            ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetMessage(StringTable.Get(732247), StringTable.Get(732282)),
+                                            ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(732247), StringTable.Get(732282)),
                                             err_,
-                                            ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetMessage(StringTable.Get(732309), StringTable.Get(732332)),
+                                            ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(732309), StringTable.Get(732332)),
                                             deviceType.ToString() });
 
                                         // The clean-log note is appended only when a clean was
@@ -124,7 +124,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         if (is_clean_log && deviceType > 0)
                                         {
                                             info_log_calculate = string.Format("{0}{1}{2}", info_log_calculate,
-                                            ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetMessage("I_LOG_ERROR_14", StringTable.Get(749630)), ". ");
+                                            ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("I_LOG_ERROR_14", StringTable.Get(749630)), ". ");
                                         }
                                         else
                                         {
@@ -146,7 +146,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 // moves on to the next selected device.
                                 timeDevice.DisConnectToDevice();
                                 row["log_error"] = string.Format("{0}{1}{2}",
-                                    ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetMessage("I_LOG_ERROR_15", StringTable.Get(749736)), StringTable.Get(749797), err_);
+                                    ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("I_LOG_ERROR_15", StringTable.Get(749736)), StringTable.Get(749797), err_);
 
                                 error_log = string.Format("{0}{1}{2}", error_log, StringTable.Get(11829), ip_address);
                             }
@@ -185,7 +185,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     var timerLocal = DateTime.Now.Subtract(starttime);
 
                     frmWait.SetCaption(string.Concat(new string[] {
-                        ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetMessage(StringTable.Get(749893), StringTable.Get(749962)),
+                        ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(749893), StringTable.Get(749962)),
                         today.ToShortDateString(), StringTable.Get(4915),
                         timerLocal.Hours.ToString(), StringTable.Get(11826),
                         timerLocal.Minutes.ToString(), StringTable.Get(11826),
@@ -235,7 +235,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 // as it expects.
                                 str = str.Replace(StringTable.Get(11826), StringTable.Get(11829));
 
-                                frmWait.SetCaption(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetMessage("TK_COMPUTE_DATALOG", StringTable.Get(750056)) + start_.ToShortDateString());
+                                frmWait.SetCaption(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("TK_COMPUTE_DATALOG", StringTable.Get(750056)) + start_.ToShortDateString());
 
                                 hr_.Day_Start = start_;
                                 hr_.Day_End = start_;
@@ -265,7 +265,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 if (!Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(start_.DayOfWeek.ToString(), str))
                                 {
                                     start_ = start_.AddDays(-1);
-                                    frmWait.SetCaption(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetMessage("TK_COMPUTE_DATALOG", StringTable.Get(750056)) + start_.ToShortDateString());
+                                    frmWait.SetCaption(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("TK_COMPUTE_DATALOG", StringTable.Get(750056)) + start_.ToShortDateString());
                                     hr_.Day_Start = start_;
                                     hr_.Day_End = start_;
 
@@ -328,7 +328,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         if (string.IsNullOrEmpty(dataString))
                         {
                             GARRERIAMessageBox.ShowInfoMessage(string.Concat(new string[] {
-                                ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetMessage(StringTable.Get(289166), StringTable.Get(289229)),
+                                ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(289166), StringTable.Get(289229)),
                                 StringTable.Get(750089), timer.Hours.ToString(), StringTable.Get(289270),
                                 timer.Minutes.ToString(), StringTable.Get(289273),
                                 timer.Seconds.ToString(), StringTable.Get(289276) }));
@@ -339,7 +339,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         if (!string.IsNullOrEmpty(dataString))
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(string.Format("{0}{1}{2}", ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetMessage(StringTable.Get(750094), StringTable.Get(750207)),
+                            GARRERIAMessageBox.ShowInfoMessage(string.Format("{0}{1}{2}", ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(750094), StringTable.Get(750207)),
                           StringTable.Get(8584), dataString));
                             return;
                         }
@@ -348,7 +348,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         if (string.IsNullOrEmpty(dataString))
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(string.Format("{0}{1}{2}", ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetMessage(StringTable.Get(750345), StringTable.Get(750485)),
+                            GARRERIAMessageBox.ShowInfoMessage(string.Format("{0}{1}{2}", ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(750345), StringTable.Get(750485)),
                                 StringTable.Get(8584), error_log));
                             return;
                         }
@@ -357,7 +357,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         if (!string.IsNullOrEmpty(dataString))
                         {
-                            string[] mess = new string[] { ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetMessage(StringTable.Get(289320), StringTable.Get(750641)),
+                            string[] mess = new string[] { ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(289320), StringTable.Get(750641)),
                                 StringTable.Get(8584), error_log, StringTable.Get(8584), dataString };
                             GARRERIAMessageBox.ShowInfoMessage(string.Concat(mess));
                         }

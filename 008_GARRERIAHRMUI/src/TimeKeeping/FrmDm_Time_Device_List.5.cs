@@ -32,7 +32,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         private void SyncDeviceData(object sender, EventArgs e)
         {
             DevExpress.Utils.WaitDialogForm dlg = null;
-            dlg = new DevExpress.Utils.WaitDialogForm(StringTable.Get(60086), this.GARRERIAMain.MsgManager.GetMessage(StringTable.Get(197927)), new System.Drawing.Size(IntConstants.Get(305188), IntConstants.Get(305192)));
+            dlg = new DevExpress.Utils.WaitDialogForm(StringTable.Get(60086), this.GARRERIAMain.MsgManager.Localize(StringTable.Get(197927)), new System.Drawing.Size(IntConstants.Get(305188), IntConstants.Get(305192)));
             try
             {
                 bool ins = IntConstants.Get(305196) != 0;
@@ -94,18 +94,18 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                     // and the closing info message depends on it.
                                                     ins = IntConstants.Get(305212) != 0;
 
-                                                    row["Delete_description"] = this.GARRERIAMain.ResourceManager.GetKey("HRM_MSG0920", "Cập nhật nhân viên từ máy chấm công thành công");
+                                                    row["Delete_description"] = this.GARRERIAMain.ResourceManager.GetLocalizedText("HRM_MSG0920", "Cập nhật nhân viên từ máy chấm công thành công");
                                                 }
                                             }
                                             else
-                                                row["Delete_description"] = this.GARRERIAMain.ResourceManager.GetKey("HRM_MSG0921", "Không tồn tại nhân viên trên máy chấm công");
+                                                row["Delete_description"] = this.GARRERIAMain.ResourceManager.GetLocalizedText("HRM_MSG0921", "Không tồn tại nhân viên trên máy chấm công");
                                         }
                                         else
-                                            row["Delete_description"] = this.GARRERIAMain.ResourceManager.GetKey("HRM_MSG0921", "Không tồn tại nhân viên trên máy chấm công");
+                                            row["Delete_description"] = this.GARRERIAMain.ResourceManager.GetLocalizedText("HRM_MSG0921", "Không tồn tại nhân viên trên máy chấm công");
                                     }
                                     else
                                     {
-                                        row["Delete_description"] = this.GARRERIAMain.ResourceManager.GetKey("HRM_MSG0922", "Kết nối máy chấm công không thành công");
+                                        row["Delete_description"] = this.GARRERIAMain.ResourceManager.GetLocalizedText("HRM_MSG0922", "Kết nối máy chấm công không thành công");
                                     }
                                     // Disconnect runs after every TCP device, whether or not the
                                     // connection succeeded, so the next row starts from a closed
@@ -120,7 +120,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // Disconnect is repeated here because an exception skips the disconnect in
                         // the normal path.
                         this.timeDevice.DisConnectToDevice();
-                        row["Delete_description"] = this.GARRERIAMain.ResourceManager.GetKey("HRM_MSG0923", "Lổi phát sinh kết nối máy chấm công");
+                        row["Delete_description"] = this.GARRERIAMain.ResourceManager.GetLocalizedText("HRM_MSG0923", "Lổi phát sinh kết nối máy chấm công");
                     }
                 }
 
@@ -128,7 +128,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // together.
                 dlg.Hide();
                 if (ins == true)
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage(StringTable.Get(289166)));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize(StringTable.Get(289166)));
             }
             catch (Exception ex)
             {
@@ -180,7 +180,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 // This reads a system variable that must hold "True" or "False".
                                 // Any other value makes Convert.ToBoolean throw, and the outer
                                 // catch then skips the run.
-                                bool isDebug = Convert.ToBoolean(main.SystemVars.GetValue("PrintLogCalculateTimerAndReceivedMachineLog").ToString());
+                                bool isDebug = Convert.ToBoolean(main.SystemVars.GetSystemVar("PrintLogCalculateTimerAndReceivedMachineLog").ToString());
                                 try
                                 {
                                     Dm_Time_Device device = new Dm_Time_Device(main);
@@ -206,12 +206,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                 {
                                                     // Devices of another type and deleted rows both get
                                                     // the same "deleted" label in the log.
-                                                    shiftCode = main.ResourceManager.GetKey("VPS_EDMS_LANGUAGE00344", "Bị xóa");
+                                                    shiftCode = main.ResourceManager.GetLocalizedText("VPS_EDMS_LANGUAGE00344", "Bị xóa");
                                                 }
                                             }
                                             else
                                             {
-                                                shiftCode = main.ResourceManager.GetKey("VPS_EDMS_LANGUAGE00344", "Bị xóa");
+                                                shiftCode = main.ResourceManager.GetLocalizedText("VPS_EDMS_LANGUAGE00344", "Bị xóa");
                                             }
                                         }
                                         catch

@@ -199,13 +199,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
             cboColumns.Set(lstItemFieldName);
             //Set Control Shift_NoR
-            DataTable tblShift = mGARRERIAMain.TableManager.GetListData("HRM_SHIFT", "HRM_SHIFT_Sp_InBinCbo", DBConnect.AppDBConnect);
+            DataTable tblShift = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("HRM_SHIFT", "HRM_SHIFT_Sp_InBinCbo", DBConnect.AppDBConnect);
             tblShift.TableName = "HRM_SHIFT";
             cboShift_No.Set(mGARRERIAMain, tblShift, "SHIFT_NO", "NAME", ComboComType.SelectOne, false);
-            txtAddMIN.NumericTextBox.EditValue = mGARRERIAMain.SystemVars.CheckedVariable("MIN_COMPENSATORYMACHINE");
-            txtSubMIN.NumericTextBox.EditValue =mGARRERIAMain.SystemVars.CheckedVariable("SUbTRACTIONTIMESIN");
-            txtMinPre2.NumericTextBox.EditValue = mGARRERIAMain.SystemVars.CheckedVariable("MINUTES_BEFORE_FROM");
-            txtMinPre1.NumericTextBox.EditValue = mGARRERIAMain.SystemVars.CheckedVariable("MINUTES_BEFORE_TO");
+            txtAddMIN.NumericTextBox.EditValue = mGARRERIAMain.SystemVars.GetSystemVar("MIN_COMPENSATORYMACHINE");
+            txtSubMIN.NumericTextBox.EditValue =mGARRERIAMain.SystemVars.GetSystemVar("SUbTRACTIONTIMESIN");
+            txtMinPre2.NumericTextBox.EditValue = mGARRERIAMain.SystemVars.GetSystemVar("MINUTES_BEFORE_FROM");
+            txtMinPre1.NumericTextBox.EditValue = mGARRERIAMain.SystemVars.GetSystemVar("MINUTES_BEFORE_TO");
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -224,7 +224,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // nothing below runs, so no system variable is written.
             if  (IsGetDataByMonth && (Start_day.CompareTo(End_day) > 0 || End_day.CompareTo(DateTime.Today) > 0))
             {
-                GARRERIAMessageBox.ShowInfoMessage(mGARRERIAMain.MsgManager.GetMessage("MSG_INVALID_DATE"));
+                GARRERIAMessageBox.ShowInfoMessage(mGARRERIAMain.MsgManager.Localize("MSG_INVALID_DATE"));
                 return;
             }
 
@@ -261,10 +261,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
             // All four settings are saved whichever field is chosen, so the next SetControl shows
             // the last values entered. The names must match the ones read in SetControl.
-            mGARRERIAMain.SystemVars.WriteVariable("MIN_COMPENSATORYMACHINE", Convert.ToInt32(txtAddMIN.NumericTextBox.EditValue));
-            mGARRERIAMain.SystemVars.WriteVariable("SUbTRACTIONTIMESIN", Convert.ToInt32(txtSubMIN.NumericTextBox.EditValue));
-            mGARRERIAMain.SystemVars.WriteVariable("MINUTES_BEFORE_FROM", Convert.ToInt32(txtMinPre2.NumericTextBox.EditValue));
-            mGARRERIAMain.SystemVars.WriteVariable("MINUTES_BEFORE_TO", Convert.ToInt32(txtMinPre1.NumericTextBox.EditValue));
+            mGARRERIAMain.SystemVars.SetSystemVarInt("MIN_COMPENSATORYMACHINE", Convert.ToInt32(txtAddMIN.NumericTextBox.EditValue));
+            mGARRERIAMain.SystemVars.SetSystemVarInt("SUbTRACTIONTIMESIN", Convert.ToInt32(txtSubMIN.NumericTextBox.EditValue));
+            mGARRERIAMain.SystemVars.SetSystemVarInt("MINUTES_BEFORE_FROM", Convert.ToInt32(txtMinPre2.NumericTextBox.EditValue));
+            mGARRERIAMain.SystemVars.SetSystemVarInt("MINUTES_BEFORE_TO", Convert.ToInt32(txtMinPre1.NumericTextBox.EditValue));
 
             DialogResult = DialogResult.OK;
             

@@ -275,7 +275,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 										}
 										else
 										{
-											value_show = GARRERIAMain.ResourceManager.GetString("vi-vn", "TimeKeeperTimerLog.RowList.Notification.Wrong_Device");
+											value_show = GARRERIAMain.ResourceManager.GetLocalizedText("vi-vn", "TimeKeeperTimerLog.RowList.Notification.Wrong_Device");
 										}
 									}
 									catch { }
@@ -284,13 +284,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
 										// Runs even when the pull throws, so every processed
 										// device adds one summary segment to err_log.
 										err_log = err_log
-											+ GARRERIAMain.ResourceManager.GetString("vi-vn", "TimeKeeperTimerLog.RowList.Notification.Company_ID")
+											+ GARRERIAMain.ResourceManager.GetLocalizedText("vi-vn", "TimeKeeperTimerLog.RowList.Notification.Company_ID")
 											+ device_id.ToString()
 											+ TimeKeepingTable.FIELD_DEVICE_NAME
 											+ device_type
-											+ GARRERIAMain.ResourceManager.GetString("vi-vn", "TimeKeeperTimerLog.RowList.Notification.Message_After")
+											+ GARRERIAMain.ResourceManager.GetLocalizedText("vi-vn", "TimeKeeperTimerLog.RowList.Notification.Message_After")
 											+ value_show
-											+ GARRERIAMain.ResourceManager.GetString("vi-vn", "TimeKeeperTimerLog.RowList.Notification.Err_Count")
+											+ GARRERIAMain.ResourceManager.GetLocalizedText("vi-vn", "TimeKeeperTimerLog.RowList.Notification.Err_Count")
 											+ using_type.ToString()
 											+ ". ";
 									}

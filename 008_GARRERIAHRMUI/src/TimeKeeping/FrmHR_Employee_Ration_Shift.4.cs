@@ -53,7 +53,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // another, and the caption stays as it was.
                         if (hasFirstShift)
                         {
-                            col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(652415), StringTable.Get(652490));
+                            col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(652415), StringTable.Get(652490));
                             col.Visible = IntConstants.Get(229128) != 0;
                         }
                         else
@@ -68,7 +68,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // only when that shift is in use.
                         if (hasSecondShift)
                         {
-                            col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(652499), StringTable.Get(652566));
+                            col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(652499), StringTable.Get(652566));
                             col.Visible = IntConstants.Get(229136) != 0;
                         }
                         else
@@ -82,7 +82,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // Same rule for the third shift.
                         if (hasThirdShift)
                         {
-                            col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(652575), StringTable.Get(652644));
+                            col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(652575), StringTable.Get(652644));
                             col.Visible = IntConstants.Get(229144) != 0;
                         }
                         else
@@ -96,7 +96,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // Same rule for the fourth shift.
                         if (hasFourthShift)
                         {
-                            col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(652651), StringTable.Get(652718));
+                            col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(652651), StringTable.Get(652718));
                             col.Visible = IntConstants.Get(229152) != 0;
                         }
                         else
@@ -108,7 +108,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 else
                 if (col.Name == StringTable.Get(4996))
                 {
-                    col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(652725), StringTable.Get(314548));
+                    col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(652725), StringTable.Get(314548));
                     col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                     col.OptionsColumn.ReadOnly = IntConstants.Get(229164) != 0;
                     // Width and position are fixed here, not read from the settings table, so this
@@ -121,7 +121,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 else
                 if (col.Name == StringTable.Get(1110))
                 {
-                    col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(652804), StringTable.Get(288195));
+                    col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(652804), StringTable.Get(288195));
                     col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                     col.OptionsColumn.ReadOnly = IntConstants.Get(229180) != 0;
                     col.Width = 70;
@@ -139,7 +139,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // the column.
                     if (findRow != null && (short)findRow["IsOrderTable"] == 1)
                     {
-                        col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(652887), StringTable.Get(29850));
+                        col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(652887), StringTable.Get(29850));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.OptionsColumn.ReadOnly = IntConstants.Get(229212) != 0;
                         // Lst_ColumnWidth is unboxed as int, so a null or a differently typed cell
@@ -158,7 +158,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     findRow = employeeRationShift.DataSet.Tables["SYS_Varchar_List"].Rows.Find(new object[] { "Lst_ID", col.Name });
                     if (findRow != null && (short)findRow["IsOrderTable"] == 1)
                     {
-                        col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(652984), StringTable.Get(653077));
+                        col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(652984), StringTable.Get(653077));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.OptionsColumn.ReadOnly = IntConstants.Get(229244) != 0;
                         col.Width = (int)findRow["Lst_ColumnWidth"];
@@ -192,7 +192,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     findRow = employeeRationShift.DataSet.Tables["SYS_Varchar_List"].Rows.Find(new object[] { "Lst_ID", col.Name });
                     if (findRow != null && (short)findRow["IsOrderTable"] == 1)
                     {
-                        col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(653098), StringTable.Get(6730));
+                        col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(653098), StringTable.Get(6730));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.OptionsColumn.ReadOnly = IntConstants.Get(229308) != 0;
                         col.Width = (int)findRow["Lst_ColumnWidth"];
@@ -209,7 +209,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     findRow = employeeRationShift.DataSet.Tables["SYS_Varchar_List"].Rows.Find(new object[] { "Lst_ID", col.Name });
                     if (findRow != null && (short)findRow["IsOrderTable"] == 1)
                     {
-                        col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(653185), StringTable.Get(24816));
+                        col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(653185), StringTable.Get(24816));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.OptionsColumn.ReadOnly = IntConstants.Get(229340) != 0;
                         col.Width = (int)findRow["Lst_ColumnWidth"];
@@ -226,7 +226,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     findRow = employeeRationShift.DataSet.Tables["SYS_Varchar_List"].Rows.Find(new object[] { "Lst_ID", col.Name });
                     if (findRow != null && (short)findRow["IsOrderTable"] == 1)
                     {
-                        col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(653268), StringTable.Get(653363));
+                        col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(653268), StringTable.Get(653363));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.OptionsColumn.ReadOnly = IntConstants.Get(229372) != 0;
                         col.Width = (int)findRow["Lst_ColumnWidth"];
@@ -243,7 +243,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     findRow = employeeRationShift.DataSet.Tables["SYS_Varchar_List"].Rows.Find(new object[] { "Lst_ID", col.Name });
                     if (findRow != null && (short)findRow["IsOrderTable"] == 1)
                     {
-                        col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(653392), StringTable.Get(286427));
+                        col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(653392), StringTable.Get(286427));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.OptionsColumn.ReadOnly = IntConstants.Get(229404) != 0;
                         col.Width = (int)findRow["Lst_ColumnWidth"];
@@ -262,7 +262,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     findRow = employeeRationShift.DataSet.Tables["SYS_Varchar_List"].Rows.Find(new object[] { "Lst_ID", col.Name });
                     if (findRow != null && (short)findRow["IsOrderTable"] == 1)
                     {
-                        col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(653473), StringTable.Get(60926));
+                        col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(653473), StringTable.Get(60926));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.Width = (int)findRow["Lst_ColumnWidth"];
                     }
@@ -278,7 +278,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     findRow = employeeRationShift.DataSet.Tables["SYS_Varchar_List"].Rows.Find(new object[] { "Lst_ID", col.Name });
                     if (findRow != null && (short)findRow["IsOrderTable"] == 1)
                     {
-                        col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(653552), StringTable.Get(8800));
+                        col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(653552), StringTable.Get(8800));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.Width = (int)findRow["Lst_ColumnWidth"];
                     }
@@ -293,7 +293,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     findRow = employeeRationShift.DataSet.Tables["SYS_Varchar_List"].Rows.Find(new object[] { "Lst_ID", col.Name });
                     if (findRow != null && (short)findRow["IsOrderTable"] == 1)
                     {
-                        col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(653619), StringTable.Get(653690));
+                        col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(653619), StringTable.Get(653690));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.OptionsColumn.ReadOnly = IntConstants.Get(229484) != 0;
                         col.Width = (int)findRow["Lst_ColumnWidth"];
@@ -309,7 +309,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     findRow = employeeRationShift.DataSet.Tables["SYS_Varchar_List"].Rows.Find(new object[] { "Lst_ID", col.Name });
                     if (findRow != null && (short)findRow["IsOrderTable"] == 1)
                     {
-                        col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(653719), StringTable.Get(653802));
+                        col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(653719), StringTable.Get(653802));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.OptionsColumn.ReadOnly = IntConstants.Get(229512) != 0;
                         col.Width = (int)findRow["Lst_ColumnWidth"];
@@ -330,7 +330,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         findRow = employeeRationShift.DataSet.Tables["SYS_Varchar_List"].Rows.Find(new object[] { "Lst_ID", col.Name });
                         if (findRow != null && (short)findRow["IsOrderTable"] == 1)
                         {
-                            col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(653839), StringTable.Get(652490));
+                            col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(653839), StringTable.Get(652490));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = (int)findRow["Lst_ColumnWidth"];
                             // Lst_ColumnType equal to 1 locks the column; any other value leaves
@@ -348,7 +348,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         findRow = employeeRationShift.DataSet.Tables["SYS_Varchar_List"].Rows.Find(new object[] { "Lst_ID", col.Name });
                         if (findRow != null && (short)findRow["IsOrderTable"] == 1)
                         {
-                            col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(653926), StringTable.Get(652566));
+                            col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(653926), StringTable.Get(652566));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = (int)findRow["Lst_ColumnWidth"];
                             col.OptionsColumn.ReadOnly = ((short)findRow["Lst_ColumnType"] == 1) ? true : false;
@@ -364,7 +364,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         findRow = employeeRationShift.DataSet.Tables["SYS_Varchar_List"].Rows.Find(new object[] { "Lst_ID", col.Name });
                         if (findRow != null && (short)findRow["IsOrderTable"] == 1)
                         {
-                            col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(654015), StringTable.Get(652644));
+                            col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(654015), StringTable.Get(652644));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = (int)findRow["Lst_ColumnWidth"];
                             col.OptionsColumn.ReadOnly = ((short)findRow["Lst_ColumnType"] == 1) ? true : false;
@@ -380,7 +380,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         findRow = employeeRationShift.DataSet.Tables["SYS_Varchar_List"].Rows.Find(new object[] { "Lst_ID", col.Name });
                         if (findRow != null && (short)findRow["IsOrderTable"] == 1)
                         {
-                            col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(654096), StringTable.Get(652718));
+                            col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(654096), StringTable.Get(652718));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = (int)findRow["Lst_ColumnWidth"];
                             col.OptionsColumn.ReadOnly = ((short)findRow["Lst_ColumnType"] == 1) ? true : false;
@@ -396,7 +396,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         findRow = employeeRationShift.DataSet.Tables["SYS_Varchar_List"].Rows.Find(new object[] { "Lst_ID", col.Name });
                         if (findRow != null && (short)findRow["IsOrderTable"] == 1)
                         {
-                            col.Caption = GARRERIAMain.ResourceManager.GetLang(StringTable.Get(654175), StringTable.Get(314076));
+                            col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(654175), StringTable.Get(314076));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = (int)findRow["Lst_ColumnWidth"];
                             col.OptionsColumn.ReadOnly = ((short)findRow["Lst_ColumnType"] == 1) ? true : false;

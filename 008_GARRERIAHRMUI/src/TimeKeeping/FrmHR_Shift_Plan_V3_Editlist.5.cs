@@ -113,7 +113,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         waitDialog.Dispose();
                         stopWatch.Stop();
                         // The elapsed time covers the whole monthly loop plus this call.
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("TimeKeeping.FrmHr_Phan_Quyen_Ca.ThoiGianChay", "Thời gian chạy") + ": " + stopWatch.Elapsed.ToString(@"m\ \phút\ ss\ \giây\ "));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("TimeKeeping.FrmHr_Phan_Quyen_Ca.ThoiGianChay", "Thời gian chạy") + ": " + stopWatch.Elapsed.ToString(@"m\ \phút\ ss\ \giây\ "));
                         LoadData();
 
                     }
@@ -136,7 +136,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     waitDialog.Hide();
                     waitDialog.Dispose();
                     stopWatch.Stop();
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("TimeKeeping.FrmHr_Phan_Quyen_Ca.ThoiGianChay", "Thời gian chạy") + ": " + stopWatch.Elapsed.ToString(@"m\ \phút\ ss\ \giây\ "));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("TimeKeeping.FrmHr_Phan_Quyen_Ca.ThoiGianChay", "Thời gian chạy") + ": " + stopWatch.Elapsed.ToString(@"m\ \phút\ ss\ \giây\ "));
                 }
             }
             catch (Exception ex) { GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(ex.Message); }
@@ -175,7 +175,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 waitDialog.Hide();
                 waitDialog.Dispose();
                 stopWatch.Stop();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("TimeKeeping.FrmHr_Phan_Quyen_Ca.ThoiGianChay", "Thời gian chạy") + ": " + stopWatch.Elapsed.ToString(@"m\ \phút\ ss\ \giây\ "));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("TimeKeeping.FrmHr_Phan_Quyen_Ca.ThoiGianChay", "Thời gian chạy") + ": " + stopWatch.Elapsed.ToString(@"m\ \phút\ ss\ \giây\ "));
                 LoadData();
             }
             catch (Exception ex) { GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(ex.Message); }
@@ -209,7 +209,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // written into them.
                     if (!allowEdit)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("TimeKeeping.FrmHr_Shift_Plan_V3.AllowEditColumn", "Cột giá trị độc quyền: *TS_Group_Section_Title_Add_Column* nếu không muốn can thiệp vào giá trị phải sửa chọn ngày giờ\r\n--Giá trị chỉ được update cho 2 cột giờ vào và giờ ra có dữ liệu."));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("TimeKeeping.FrmHr_Shift_Plan_V3.AllowEditColumn", "Cột giá trị độc quyền: *TS_Group_Section_Title_Add_Column* nếu không muốn can thiệp vào giá trị phải sửa chọn ngày giờ\r\n--Giá trị chỉ được update cho 2 cột giờ vào và giờ ra có dữ liệu."));
                         return;
                     }
 

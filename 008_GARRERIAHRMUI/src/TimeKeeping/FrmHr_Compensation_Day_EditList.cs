@@ -425,11 +425,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 mHr_Compensation_Day.Date_Eff = date_eff;
                                 if ( mHr_Compensation_Day.Insert_Em_To_Hr_Compensation_Day(frm.tblEmployee))
                                 {
-                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString(Hr_Common_Function.RECORD_ADD_NEW_OK));
+                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(Hr_Common_Function.RECORD_ADD_NEW_OK));
                                 }
                                 else
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(Hr_Common_Function.RECORD_ADD_NEW_ERROR) + mHr_Compensation_Day.error);
+                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(Hr_Common_Function.RECORD_ADD_NEW_ERROR) + mHr_Compensation_Day.error);
                                 }
                             }
                         }                        

@@ -155,7 +155,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // Decimal places for the rate columns come from the SoSoLe system variable. If it
                 // is not an integer, Convert throws, the catch below shows the error, and no
                 // column after this point is configured.
-                int areaNumber = Convert.ToInt32(GARRERIAMain.SystemVars.GetVariable("SoSoLe").ToString());
+                int areaNumber = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("SoSoLe").ToString());
                 // The check column is moved to the front in LayoutGrid.
                 grid.SetCheckColumn(DataObject.GetFieldInfo(HrConstants.CHOOSEN_ROW));
                 grid.SetTextColumn(DataObject.GetFieldInfo(HrConstants.HR_EMPLOYEE_CODE), false, true);
@@ -369,7 +369,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // Checked means "select all", and the label switches to the text for undoing it.
             if (chk.CheckBox.Checked)
             {
-                chk.LabelText = GARRERIAMain.ResourceManager.GetResourceValue(chk.Name + GARRERIAConstant.Text, "Không Chọn Tất Cả");
+                chk.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(chk.Name + GARRERIAConstant.Text, "Không Chọn Tất Cả");
                 // RowCount is read once and covers only rows currently in the view. Rows hidden by
                 // a filter keep their flag.
                 for (int j = grid.ViewGrid.RowCount, i = 0; i < j; i++)
@@ -380,7 +380,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             else
             {
-                chk.LabelText = GARRERIAMain.ResourceManager.GetResourceValue(chk.Name + GARRERIAConstant.UnCheckedText, "Chọn tất cả");
+                chk.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(chk.Name + GARRERIAConstant.UnCheckedText, "Chọn tất cả");
                 for (int j = grid.ViewGrid.RowCount, i = 0; i < j; i++)
                 {
                     grid.ViewGrid.SetRowCellValue(i, CHOOSEN_ROW, 0);

@@ -249,7 +249,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 // The wait dialog is hidden on every path: after a successful recalculation before
                 // the message, again afterwards, and in the catch; calling Hide twice is harmless.
-                waitDlg = new WaitDialogForm("Đang tính...", GARRERIAMain.ResourceManager.GetString("UI", "Thongbao"), new Size(310, 31));
+                waitDlg = new WaitDialogForm("Đang tính...", GARRERIAMain.ResourceManager.GetLocalizedText("UI", "Thongbao"), new Size(310, 31));
 
                 // ReCalc returning false produces no message at all; only true shows the success
                 // notice.
@@ -259,7 +259,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         waitDlg.Hide();
                     }
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessageResourcesValue("Thành công"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("Thành công"));
                 }
                 if (waitDlg != null)
                 {

@@ -97,7 +97,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 // no upload and no report entry.
                                 if (drDevice[TBHRMDevice.FIELD_HRM_DEV_DEVICE_DRIVER].ToString().Equals(Device_Driver.TX628))
                                 {
-                                    waitDialog.SetCaption(GARRERIAMain.ResourceManager.GetString(GARRERIA.HRMBusiness.Constants.TimeAttendance.ID, GARRERIA.HRMBusiness.Constants.TimeAttendance.TOTAL_CountLabel) + empid.ToString());
+                                    waitDialog.SetCaption(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.HRMBusiness.Constants.TimeAttendance.ID, GARRERIA.HRMBusiness.Constants.TimeAttendance.TOTAL_CountLabel) + empid.ToString());
                                     string strIPAddress = drDevice[TBHRMDevice.FIELD_HRM_DEV_MACHINE_IP].ToString().Trim();
                                     int iPort = Convert.ToInt32(drDevice[TBHRMDevice.FIELD_HRM_DEV_PORT]);
                                     // A stored password of 0 means no password, so an empty passwd
@@ -189,7 +189,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     {
                                         foreach (DataRowView drv in new DataView(employeeFingerData.DataTable) { RowFilter = TBHRMEmployee.FILTER_FINGER_DATA })
                                         {
-                                            waitDialog.SetCaption(GARRERIAMain.ResourceManager.GetString(GARRERIA.HRMBusiness.Constants.TimeAttendance.ID, GARRERIA.HRMBusiness.Constants.TimeAttendance.TOTAL_CountLabel) + empid.ToString() + GARRERIA.HRMBusiness.Constants.TimeAttendance.UPLOAD_DATA_TO_MACHINE + drv[TBHRMEmployee.FIELD_EMPLOYEE_NAME].ToString());
+                                            waitDialog.SetCaption(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.HRMBusiness.Constants.TimeAttendance.ID, GARRERIA.HRMBusiness.Constants.TimeAttendance.TOTAL_CountLabel) + empid.ToString() + GARRERIA.HRMBusiness.Constants.TimeAttendance.UPLOAD_DATA_TO_MACHINE + drv[TBHRMEmployee.FIELD_EMPLOYEE_NAME].ToString());
                                             // Inactive employees are skipped and are not counted
                                             // as failures.
                                             if (Convert.ToInt16(drv[TBHRMEmployee.FIELD_EMPLOYEE_ACTIVE]) == Convert.ToInt32(Active_Status.Yes))
@@ -446,7 +446,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                 }
                                             }
                                         }
-                                        waitDialog.SetCaption(GARRERIAMain.ResourceManager.GetString(GARRERIA.HRMBusiness.Constants.TimeAttendance.ID, GARRERIA.HRMBusiness.Constants.TimeAttendance.REFRESH_MACHINE_DATA) + empid.ToString() + GARRERIA.HRMBusiness.Constants.TimeAttendance.REFRESHING_MACHINE_DATA);
+                                        waitDialog.SetCaption(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.HRMBusiness.Constants.TimeAttendance.ID, GARRERIA.HRMBusiness.Constants.TimeAttendance.REFRESH_MACHINE_DATA) + empid.ToString() + GARRERIA.HRMBusiness.Constants.TimeAttendance.REFRESHING_MACHINE_DATA);
                                         // Refreshes the device so the new users and templates take
                                         // effect, then re-enables it and disconnects. The results
                                         // of these calls are not checked.
@@ -465,7 +465,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         // together.
                                         foreach (DataRowView drv in new DataView(employeeFingerData.DataTable) { RowFilter = TBHRMEmployee.FILTER_FINGER_DATA })
                                         {
-                                            waitDialog.SetCaption(GARRERIAMain.ResourceManager.GetString(GARRERIA.HRMBusiness.Constants.TimeAttendance.ID, GARRERIA.HRMBusiness.Constants.TimeAttendance.TOTAL_CountLabel) + empid.ToString() + GARRERIA.HRMBusiness.Constants.TimeAttendance.UPLOAD_DATA_TO_MACHINE + drv[TBHRMEmployee.FIELD_EMPLOYEE_NAME].ToString());
+                                            waitDialog.SetCaption(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.HRMBusiness.Constants.TimeAttendance.ID, GARRERIA.HRMBusiness.Constants.TimeAttendance.TOTAL_CountLabel) + empid.ToString() + GARRERIA.HRMBusiness.Constants.TimeAttendance.UPLOAD_DATA_TO_MACHINE + drv[TBHRMEmployee.FIELD_EMPLOYEE_NAME].ToString());
                                             if (Convert.ToInt16(drv[TBHRMEmployee.FIELD_EMPLOYEE_ACTIVE]) == Convert.ToInt32(Active_Status.Yes))
                                             {
                                                 string strNameCoded = string.Empty;
@@ -661,7 +661,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                 }
                                             }
                                         }
-                                        waitDialog.SetCaption(GARRERIAMain.ResourceManager.GetString(GARRERIA.HRMBusiness.Constants.TimeAttendance.ID, GARRERIA.HRMBusiness.Constants.TimeAttendance.REFRESH_MACHINE_DATA) + empid.ToString() + GARRERIA.HRMBusiness.Constants.TimeAttendance.REFRESHING_MACHINE_DATA);
+                                        waitDialog.SetCaption(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.HRMBusiness.Constants.TimeAttendance.ID, GARRERIA.HRMBusiness.Constants.TimeAttendance.REFRESH_MACHINE_DATA) + empid.ToString() + GARRERIA.HRMBusiness.Constants.TimeAttendance.REFRESHING_MACHINE_DATA);
                                         // Commits the queued batch. Its result is not checked, so
                                         // a failed commit does not add an entry to the report.
                                         bool batchOK = this.timeDevice.Device.BatchUpdate(empid);
@@ -674,7 +674,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     {
                                         // Reached when BeginBatchUpdate fails. The device stays
                                         // connected, and its id goes into strErrCard.
-                                        waitDialog.SetCaption(GARRERIAMain.ResourceManager.GetString(GARRERIA.HRMBusiness.Constants.TimeAttendance.MACHINE_ID, GARRERIA.HRMBusiness.Constants.TimeAttendance.MACHINE_CountLabel) + empid.ToString() + TextKeyMessage.CONNECT_FAIL);
+                                        waitDialog.SetCaption(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.HRMBusiness.Constants.TimeAttendance.MACHINE_ID, GARRERIA.HRMBusiness.Constants.TimeAttendance.MACHINE_CountLabel) + empid.ToString() + TextKeyMessage.CONNECT_FAIL);
                                         // Each entry is message text followed by the device id,
                                         // added with no separator.
                                         strErrCard = strErrCard + TextKeyMessage.MACHINE_CHM7_ERR_STARTUPDATE + empid.ToString();
@@ -685,7 +685,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 {
                                     // Connect failure: the id is added to the report and the next
                                     // device is tried.
-                                    waitDialog.SetCaption(GARRERIAMain.ResourceManager.GetString(GARRERIA.HRMBusiness.Constants.TimeAttendance.MACHINE_ID, GARRERIA.HRMBusiness.Constants.TimeAttendance.MACHINE_CountLabel) + empid.ToString() + TextKeyMessage.CONNECT_FAIL);
+                                    waitDialog.SetCaption(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.HRMBusiness.Constants.TimeAttendance.MACHINE_ID, GARRERIA.HRMBusiness.Constants.TimeAttendance.MACHINE_CountLabel) + empid.ToString() + TextKeyMessage.CONNECT_FAIL);
                                     strErrCard = strErrCard + TextKeyMessage.MACHINE_CHM7_ERR_STARTUPDATE + empid.ToString();
                                 }
                             }
@@ -700,11 +700,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // failure gives the full breakdown.
                     if (updateDataOK && (strErrCard.Trim().Length == 0) && (numFail == 0) && (numEmployeeFail == 0))
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(Common.LabelCaptions.SUCCESS, TimeAttendance.SUCCESS_OVER));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Common.LabelCaptions.SUCCESS, TimeAttendance.SUCCESS_OVER));
                     }
                     else if ((strErrCard.Trim().Length > 0) && (numFail == 0 && numEmployeeFail == 0))
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(Common.LabelCaptions.RESULT, TimeAttendance.SUCCESS_OVER_BUT_FAIL) + Environment.NewLine + GARRERIAMain.ResourceManager.GetString(TimeAttendance.MACHINE_ERROR, TimeAttendance.FINGER_MIS) + strErrCard);
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Common.LabelCaptions.RESULT, TimeAttendance.SUCCESS_OVER_BUT_FAIL) + Environment.NewLine + GARRERIAMain.ResourceManager.GetLocalizedText(TimeAttendance.MACHINE_ERROR, TimeAttendance.FINGER_MIS) + strErrCard);
                     }
                     else
                     {
@@ -712,17 +712,17 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // partial-success text, the device list, a count of 2 followed by
                         // errCardInfo, and a template count of 3.
                         string[] param = new string[] {
-                            GARRERIAMain.ResourceManager.GetString( Common.LabelCaptions.RESULT, TimeAttendance.SUCCESS_OVER_BUT_FAIL ),
+                            GARRERIAMain.ResourceManager.GetLocalizedText( Common.LabelCaptions.RESULT, TimeAttendance.SUCCESS_OVER_BUT_FAIL ),
                             Environment.NewLine,
-                            GARRERIAMain.ResourceManager.GetString( TimeAttendance.MACHINE_ERROR, TimeAttendance.FINGER_MIS ),
+                            GARRERIAMain.ResourceManager.GetLocalizedText( TimeAttendance.MACHINE_ERROR, TimeAttendance.FINGER_MIS ),
                             strErrCard,
                             Environment.NewLine,
-                            GARRERIAMain.ResourceManager.GetString( TimeAttendance.CARD_NUMBER_COUNT, TimeAttendance.INPUT_FAIL ),
+                            GARRERIAMain.ResourceManager.GetLocalizedText( TimeAttendance.CARD_NUMBER_COUNT, TimeAttendance.INPUT_FAIL ),
                             numEmployeeFail.ToString(),
                             TimeAttendance.LIST_SEPARATOR,
                             errCardInfo,
                             Environment.NewLine,
-                            GARRERIAMain.ResourceManager.GetString( TimeAttendance.FINGER_COUNT, TimeAttendance.CARD_MIS ),
+                            GARRERIAMain.ResourceManager.GetLocalizedText( TimeAttendance.FINGER_COUNT, TimeAttendance.CARD_MIS ),
                             numFail.ToString()
                         };
                         GARRERIAMessageBox.ShowInfoMessage(string.Concat(param));
@@ -733,7 +733,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // No devices are checked, so nothing is contacted.
                     waitDialog.Hide();
                     waitDialog.Dispose();
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(TimeAttendance.RETRIEVE_DATA_MAN));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(TimeAttendance.RETRIEVE_DATA_MAN));
                 }
             }
             catch (Exception ex)

@@ -13,7 +13,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
     {
         private void SyncFingerData(object sender, EventArgs e)
         {
-            waitDialog = new WaitDialogForm(Resources.TimeKeeping.connecting, GARRERIAMain.MsgManager.GetCaptionMsg(ProcilisNames.PleaseWait), new Size(100, 100));
+            waitDialog = new WaitDialogForm(Resources.TimeKeeping.connecting, GARRERIAMain.MsgManager.Localize(ProcilisNames.PleaseWait), new Size(100, 100));
             try
             {
                 ArrayList arr = GetCheckedItems();
@@ -126,7 +126,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                         // The caption shows a running count and the name of
                                                         // the current employee, for example "... .3/"
                                                         // followed by the name for the third match.
-                                                        waitDialog.SetCaption(GARRERIAMain.MsgManager.GetCaptionMsg(ProcilisNames.ReadingFingerData) + Resources.UserInterface.Dot + CountRead.ToString() + Resources.UserInterface.Slash + foundRow[Resources.General.EmpName].ToString());
+                                                        waitDialog.SetCaption(GARRERIAMain.MsgManager.Localize(ProcilisNames.ReadingFingerData) + Resources.UserInterface.Dot + CountRead.ToString() + Resources.UserInterface.Slash + foundRow[Resources.General.EmpName].ToString());
                                                         Application.DoEvents();
                                                         // Only a non-empty password that is not the no-value
                                                         // marker is copied. Otherwise the row keeps its
@@ -243,7 +243,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                 {
                                                     CountRead += 1;
                                                     Application.DoEvents();
-                                                    waitDialog.SetCaption(GARRERIAMain.MsgManager.GetCaptionMsg(ProcilisNames.ReadingFingerData) + Resources.UserInterface.Dot + CountRead.ToString() + Resources.UserInterface.Slash + foundRow[Resources.General.EmpName].ToString());
+                                                    waitDialog.SetCaption(GARRERIAMain.MsgManager.Localize(ProcilisNames.ReadingFingerData) + Resources.UserInterface.Dot + CountRead.ToString() + Resources.UserInterface.Slash + foundRow[Resources.General.EmpName].ToString());
                                                     Application.DoEvents();
 
                                                     if (!string.IsNullOrEmpty(anPassword))
@@ -329,7 +329,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                 {
                                                     CountRead += 1;
                                                     Application.DoEvents();
-                                                    waitDialog.SetCaption(GARRERIAMain.MsgManager.GetCaptionMsg(ProcilisNames.ReadingFingerData) + Resources.UserInterface.Dot + CountRead.ToString() + Resources.UserInterface.Slash + foundRow[Resources.General.EmpName].ToString());
+                                                    waitDialog.SetCaption(GARRERIAMain.MsgManager.Localize(ProcilisNames.ReadingFingerData) + Resources.UserInterface.Dot + CountRead.ToString() + Resources.UserInterface.Slash + foundRow[Resources.General.EmpName].ToString());
                                                     Application.DoEvents();
                                                     if (!string.IsNullOrEmpty(anPassword))
                                                     {
@@ -401,7 +401,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         waitDialog.Dispose();
                                         #endregion
 
-                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetNameResource(ProcilisNames.GridFingerDataEmployee, ProcilisNames.SelectOnlyOneFlag));
+                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(ProcilisNames.GridFingerDataEmployee, ProcilisNames.SelectOnlyOneFlag));
                                     }
                                     // RefreshData makes the device reload its data before it is
                                     // enabled again for staff use.
@@ -425,13 +425,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         Application.DoEvents();
                         if (AcceptRead)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetCaptionMsg(ProcilisNames.GetInfoEmployeeSuccessfully));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(ProcilisNames.GetInfoEmployeeSuccessfully));
                         }
                         else
                         {
                             // This message is shown whenever no read took place, including when
                             // the device row is missing or the connection fails.
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetCaptionMsg(ProcilisNames.ConnectMachineSuccessfully));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(ProcilisNames.ConnectMachineSuccessfully));
                         }
                         #endregion
                     }
@@ -441,7 +441,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // terminal per run.
                         waitDialog.Hide();
                         waitDialog.Dispose();
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetCaptionMsg(ProcilisNames.AppSelectOne));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(ProcilisNames.AppSelectOne));
                         return;
                     }
 
@@ -450,7 +450,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     waitDialog.Hide();
                     waitDialog.Dispose();
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetCaptionMsg(ProcilisNames.AppSelectRecord));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(ProcilisNames.AppSelectRecord));
                 }
             }
             catch (Exception ex)

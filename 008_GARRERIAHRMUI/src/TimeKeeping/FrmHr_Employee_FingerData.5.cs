@@ -24,7 +24,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             // Nothing below runs unless the user answers Yes; every device removal is skipped
             // otherwise.
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.CheckMessage(HrmStrings.Del5)) == Result.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize(HrmStrings.Del5)) == Result.Yes)
             {
                 try
                 {
@@ -37,7 +37,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // shown.
                     if (i_D_Device_Id.Count > 0)
                     {
-                        waitDialog = new WaitDialogForm(HrmStrings.CaptionWait, GARRERIAMain.MsgManager.CheckMessage(HrmTKStrings.Device_Del1), new Size(300, 60));
+                        waitDialog = new WaitDialogForm(HrmStrings.CaptionWait, GARRERIAMain.MsgManager.Localize(HrmTKStrings.Device_Del1), new Size(300, 60));
                         for (int i = 0; i < i_D_Device_Id.Count; i++)
                         {
                             int i_Id = Convert.ToInt16(i_D_Device_Id[i]);
@@ -55,7 +55,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     // others are skipped silently on both paths.
                                     if (dRow["Device_IO"].ToString() == HrmTKStrings.FORALL)
                                     {
-                                        waitDialog.SetCaption(this.GARRERIAMain.ResourceManager.GetString(TimeKeepingStrings.Del5, TimeKeepingStrings.Del5_Default) + i_Id.ToString());
+                                        waitDialog.SetCaption(this.GARRERIAMain.ResourceManager.GetLocalizedText(TimeKeepingStrings.Del5, TimeKeepingStrings.Del5_Default) + i_Id.ToString());
                                         string ip = dRow["COM_IP"].ToString().Trim();
                                         int port = Convert.ToInt32(dRow["COM_Port"]);
                                         // A COM_Key of zero is sent as an empty password; any
@@ -108,7 +108,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     int iKey = Convert.ToInt32(dRow["COM_Key"]);
                                     if (timeDevice.ConnectToDevice(strIP, Convert.ToInt32(dRow["COM_Port"]), iKey))
                                     {
-                                        waitDialog.SetCaption(GARRERIAMain.MsgManager.CheckMessage(HrmTKStrings.Device_Del5) + HrmTKStrings.Device_Del5_Sep + i_Id.ToString());
+                                        waitDialog.SetCaption(GARRERIAMain.MsgManager.Localize(HrmTKStrings.Device_Del5) + HrmTKStrings.Device_Del5_Sep + i_Id.ToString());
                                         try
                                         {
                                             foreach (DataRow row in employeeFingerData.DataTable.Rows)
@@ -167,13 +167,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             waitDialog.Dispose();
                         }
                         if (iErr > 0)
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.CheckMessage(HrmTKStrings.Device_Del7) + iErr.ToString() + HrmTKStrings.Device_Del8);
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(HrmTKStrings.Device_Del7) + iErr.ToString() + HrmTKStrings.Device_Del8);
                         else
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.CheckMessage(HrmTKStrings.Device_Del2));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(HrmTKStrings.Device_Del2));
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.CheckMessage(HrmTKStrings.Device_No_Info13));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(HrmTKStrings.Device_No_Info13));
                     }
                 }
                 catch (Exception ex)
@@ -199,7 +199,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 employeeFingerData.Day_Start = Convert.ToDateTime(dateStart.DateTime.EditValue);
                 employeeFingerData.Day_End = Convert.ToDateTime(dateEnd.DateTime.EditValue);
                 employeeFingerData.Employee_Startus = comboDevice.ComboBox.EditValue.ToString().Trim();
-                waitDialog = new WaitDialogForm(HrmStrings.CaptionWait, GARRERIAMain.ResourceManager.GetString(TimeKeepingStrings.Employee_Finger_Data, TimeKeepingStrings.Employee_Finger_Data_Default), new Size(300, 70));
+                waitDialog = new WaitDialogForm(HrmStrings.CaptionWait, GARRERIAMain.ResourceManager.GetLocalizedText(TimeKeepingStrings.Employee_Finger_Data, TimeKeepingStrings.Employee_Finger_Data_Default), new Size(300, 70));
 
                 employeeFingerData.LoadData();
                 // The dialog is only hidden, not disposed; each reload creates a new one.

@@ -66,7 +66,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // At least one device must be checked before anything is queued.
                     if (DeviceID.Count > 0)
                     {
-                        waitDialog = new WaitDialogForm("Please wait...", GARRERIAMain.MsgManager.GetMessageSystem("HRM000013"), new Size(250, 50));
+                        waitDialog = new WaitDialogForm("Please wait...", GARRERIAMain.MsgManager.Localize("HRM000013"), new Size(250, 50));
 
                         for (indexDevice = 0; indexDevice < DeviceID.Count; indexDevice++)
                         {
@@ -258,14 +258,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessageSystem("HRM000101"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("HRM000101"));
                     }
 
                     #endregion Send Finger
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessageSystem("HRM000130"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("HRM000130"));
                 }
             }
             catch (Exception ex)
@@ -296,7 +296,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 string str = employeeFingerData.Check_Enroll_Duplicate();
                 if (str.Length > 1)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("MessageDialog", "Enroll") + " : Bị Trùng Ngày Enroll !" + str);
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("MessageDialog", "Enroll") + " : Bị Trùng Ngày Enroll !" + str);
                 }
                 else
                 {
@@ -306,7 +306,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // error is shown.
                     if (list.Count == 1)
                     {
-                        waitDialog = new WaitDialogForm("Please wait...", GARRERIAMain.MsgManager.GetMessageSystem("HRM000013"), new Size(250, 50));
+                        waitDialog = new WaitDialogForm("Please wait...", GARRERIAMain.MsgManager.Localize("HRM000013"), new Size(250, 50));
                         int id = Convert.ToInt16(list[0]);
 
                         DataTable tbl = timeDevice.DownAllUserInfo(id);
@@ -372,11 +372,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                         // This success message also shows when the device returned no users or a
                         // null table.
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessageSystem("HRM000061"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("HRM000061"));
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("HRM000030", "Vui lòng chỉ chọn máy chấm công"));
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("HRM000030", "Vui lòng chỉ chọn máy chấm công"));
                     }
                 }
 

@@ -4,7 +4,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
     {
         private void DeleteSelectedFingers(object sender, System.EventArgs e)
         {
-            if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("HR_FORM_ANH_BEN_TRAI", "HR_FORM_DELETE_FINGER_OR_FACE")) == System.Windows.Forms.DialogResult.Yes)
+            if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("HR_FORM_ANH_BEN_TRAI", "HR_FORM_DELETE_FINGER_OR_FACE")) == System.Windows.Forms.DialogResult.Yes)
             {
 
                 try
@@ -14,10 +14,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // stop here with the same message.
                     if (checkedDevices.Count != 1)
                     {
-                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString("MsgWaitConnect"));
+                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MsgWaitConnect"));
                         return;
                     }
-                    waitDialog = new DevExpress.Utils.WaitDialogForm(HRMCommon.caption_message, GARRERIAMain.MsgManager.GetString("MsgWaitConnect"), new System.Drawing.Size(300, 60));
+                    waitDialog = new DevExpress.Utils.WaitDialogForm(HRMCommon.caption_message, GARRERIAMain.MsgManager.Localize("MsgWaitConnect"), new System.Drawing.Size(300, 60));
 
                     // Convert.ToInt16 throws OverflowException for an ID above 32767, and the
                     // catch below reports it; the same 16-bit conversion is used when matching
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     employeeFingerData.Update_Finger_Auto(employeeCode, dtemp);
                 }
                 else
-                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("LAYOUT_CONTROLSASSIGN_EMPIDEMPTY", "LAYOUT_CONTROLSASSIGN_EMPIDEMPTY"));
+                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("LAYOUT_CONTROLSASSIGN_EMPIDEMPTY", "LAYOUT_CONTROLSASSIGN_EMPIDEMPTY"));
             }
             catch (System.Exception ex)
             {
@@ -126,7 +126,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             try
             {
                 s = employeeFingerData.Sync_Finger_Form_Dm_Pr_Detail_Finger();
-                GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("NOTIFY", "NOTIFY") + s);
+                GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("NOTIFY", "NOTIFY") + s);
             }
             catch (System.Exception ex)
             {
@@ -159,12 +159,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     var checkedDevices = GetCheckedItems();
                     if (checkedDevices.Count == 0)
                     {
-                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString("MsgWaitConnect"));
+                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MsgWaitConnect"));
                         return;
                     }
                     if (checkedDevices.Count > 1)
                     {
-                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString("ONLY_ONE_DEVICE"));
+                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("ONLY_ONE_DEVICE"));
                         return;
                     }
 

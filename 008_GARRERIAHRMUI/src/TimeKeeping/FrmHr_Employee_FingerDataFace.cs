@@ -97,7 +97,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             string Check_enroll = FingerObject.Check_Enroll_Duplicate();
             if (Check_enroll.Length > 0)
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Resources.HRMResource", "HRMResource.hr_employee_finger.status.finger") + ": " + Check_enroll);
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Resources.HRMResource", "HRMResource.hr_employee_finger.status.finger") + ": " + Check_enroll);
 
             }
             #endregion
@@ -374,7 +374,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 FingerObject.Day_End = Convert.ToDateTime(dpDen.DateTime.EditValue);
                 FingerObject.Employee_Startus = cboCondition.ComboBox.EditValue.ToString().Trim();
                 
-                waitDialog = new DevExpress.Utils.WaitDialogForm("Đang tải dữ liệu...", GARRERIAMain.ResourceManager.GetString("Resources.HRMCommonResource", "HRMResource.hr_employee_finger.notify.down_data_newest"), new Size(400, 40));
+                waitDialog = new DevExpress.Utils.WaitDialogForm("Đang tải dữ liệu...", GARRERIAMain.ResourceManager.GetLocalizedText("Resources.HRMCommonResource", "HRMResource.hr_employee_finger.notify.down_data_newest"), new Size(400, 40));
                 FingerObject.LoadData();
                 waitDialog.Hide();
             }
@@ -790,7 +790,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 string Check_enroll = FingerObject.Check_Enroll_Duplicate();
                 if (Check_enroll.Length > 0)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Resources.HRMResource", "HRMResource.hr_employee_finger.status.finger") + ": " + Check_enroll);
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Resources.HRMResource", "HRMResource.hr_employee_finger.status.finger") + ": " + Check_enroll);
                 }
                 else
                 {
@@ -868,7 +868,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Resources.HRMCommonResource", "HRMResource.all.message.notify.choose.device"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Resources.HRMCommonResource", "HRMResource.all.message.notify.choose.device"));
                     }
                 }
             }
@@ -909,7 +909,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Resources.HRMCommonResource", "HRMResource.all.message.notify.choose.employee"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Resources.HRMCommonResource", "HRMResource.all.message.notify.choose.employee"));
                 }
             }
             catch (Exception ex)

@@ -154,13 +154,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
         private void cmdCopy_Click(object sender, EventArgs e)
         {
             // The dialog is 302 pixels wide (0x12e) and 50 high.
-            WaitDialogForm form = new WaitDialogForm("Hey, I'm working!", base.GARRERIAMain.MsgManager.GetMessage("m_Loading_data_is_running"), new Size(0x12e, 50));
+            WaitDialogForm form = new WaitDialogForm("Hey, I'm working!", base.GARRERIAMain.MsgManager.Localize("m_Loading_data_is_running"), new Size(0x12e, 50));
             try
             {
                 bool flag = false;
                 DbTransaction transaction = null;
                 string tablename = "Hr_Employee_Other";
-                DataTable table = base.GARRERIAMain.TableManager.AddTable(this.hrEmployeeOtherTemp.DataSet, "Hr_Employee_Other", tablename);
+                DataTable table = base.GARRERIAMain.TableManager.LoadTableByFilter(this.hrEmployeeOtherTemp.DataSet, "Hr_Employee_Other", tablename);
                 DataTable table2 = this.hrEmployeeOtherTemp.DataSet.Tables["Hr_Employee_Other"];
                 DataTable table3 = this.hrEmployeeOtherTemp.DataSet.Tables["Hr_Employee_Other"];
                 // Rows.Find below needs a primary key. Without one it throws
@@ -214,7 +214,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     {
                                         row2[Hr_Employee_Other.EffectFrom_MonthColumn] = row[Hr_Employee_Other.EffectFrom_MonthColumn].ToString();
                                     }
-                                    row[ProcessMessageColumn.Status] = base.GARRERIAMain.ResourceManager.GetString(ForderLanguageColumn.Database, "TableManagement.Success");
+                                    row[ProcessMessageColumn.Status] = base.GARRERIAMain.ResourceManager.GetLocalizedText(ForderLanguageColumn.Database, "TableManagement.Success");
                                     // Status 2 marks the row as applied, so a later run no longer
                                     // counts it as approved.
                                     row[ApproverColumn.Status] = 2;
@@ -228,7 +228,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         // A failure marks only this row and moves on. Any fields already written
                         // to row2 before the exception stay changed and are saved with the rest.
-                        row[ProcessMessageColumn.Status] = base.GARRERIAMain.ResourceManager.GetString(ForderLanguageColumn.Grid, "TableManagement.Fail");
+                        row[ProcessMessageColumn.Status] = base.GARRERIAMain.ResourceManager.GetLocalizedText(ForderLanguageColumn.Grid, "TableManagement.Fail");
                         continue;
                     }
                 }
@@ -260,7 +260,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 form.Hide();
                 if (flag)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetMessage("s_save_message_success"));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("s_save_message_success"));
                 }
             }
             catch (Exception exception)

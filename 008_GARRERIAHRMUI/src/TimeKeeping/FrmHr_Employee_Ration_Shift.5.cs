@@ -243,7 +243,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
 		private void ReloadWithWaitDialog()
 		{
-			WaitDialogForm fWait = new WaitDialogForm("Thông Báo", GARRERIAMain.MsgManager.LoadMessage("LOAD_DATA_WAIT"), new System.Drawing.Size(200, 50));
+			WaitDialogForm fWait = new WaitDialogForm("Thông Báo", GARRERIAMain.MsgManager.Localize("LOAD_DATA_WAIT"), new System.Drawing.Size(200, 50));
 			try
 			{
 				// With no data object, nothing is reloaded and the wait dialog stays open.
@@ -259,7 +259,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			{
 				fWait.Hide();
 				fWait.Dispose();
-				GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.LoadMessage("HR_CANNOT_EDIT_THIS_INFOR"));
+				GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("HR_CANNOT_EDIT_THIS_INFOR"));
 			}
 		}
 

@@ -44,7 +44,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // action, including the read-only dialogs.
                 if (employeeRationShift.Check_LockData(dayStart))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(MsgCD.T_M0022));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MsgCD.T_M0022));
                     return;
                 }
 
@@ -199,12 +199,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             if (employeeRationShift.Check_LockData(dayStart))
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(MsgCD.T_M0022));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MsgCD.T_M0022));
                 return true;
             }
             // The wait dialog is hidden and disposed on every path before a message box opens, so
             // the message is not covered by it.
-            var waitingFrom = new WaitDialogForm(CN.M_WAIT, GARRERIAMain.MsgManager.GetMessage(MsgCD.M_WAITING_PROCCESSING), new Size(400, 70));
+            var waitingFrom = new WaitDialogForm(CN.M_WAIT, GARRERIAMain.MsgManager.Localize(MsgCD.M_WAITING_PROCCESSING), new Size(400, 70));
             try
             {
                 var result = employeeRationShift.Cal_Days();
@@ -212,7 +212,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     waitingFrom.Hide();
                     waitingFrom.Dispose();
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(MsgCD.I_M0012));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MsgCD.I_M0012));
                 }
                 else
                 {
@@ -224,7 +224,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 waitingFrom.Hide();
                 waitingFrom.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(MsgCD.I_M0012));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MsgCD.I_M0012));
                 return true;
 
             }
@@ -239,17 +239,17 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             if (fromDate.CompareTo(todate) > 0)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(MsgCD.T_M0049));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MsgCD.T_M0049));
                 return true;
             }
             // Only the start date is checked against the lock, so a range that starts open and
             // ends in a locked period passes this check.
             if (employeeRationShift.Check_LockData(fromDate))
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(MsgCD.T_M0022));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MsgCD.T_M0022));
                 return true;
             }
-            var waitingFrom = new WaitDialogForm(CN.M_WAIT, GARRERIAMain.MsgManager.GetMessage(MsgCD.M_WAITING_PROCCESSING), new Size(400, 70));
+            var waitingFrom = new WaitDialogForm(CN.M_WAIT, GARRERIAMain.MsgManager.Localize(MsgCD.M_WAITING_PROCCESSING), new Size(400, 70));
             try
             {
                 // Day counts are recalculated only after rations succeed, because they depend on
@@ -258,13 +258,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     waitingFrom.Hide();
                     waitingFrom.Dispose();
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(MsgCD.I_M0012));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MsgCD.I_M0012));
                 }
                 else
                 {
                     var result = employeeRationShift.Cal_Days();
                     // The success message is shown even when Cal_Days returns false.
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(MsgCD.I_M0008));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MsgCD.I_M0008));
                     waitingFrom.Hide();
                     waitingFrom.Dispose();
                 }
@@ -298,12 +298,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         var result = TrySaveData();
                         GARRERIAMessageBox.ShowInfoMessage(
-                            GARRERIAMain.MsgManager.GetMessage(MsgCD.M_PROCESSDATA_STATUS_BACKGROUND));
+                            GARRERIAMain.MsgManager.Localize(MsgCD.M_PROCESSDATA_STATUS_BACKGROUND));
                     }
                     else
                     {
                         GARRERIAMessageBox.ShowInfoMessage(
-                            GARRERIAMain.MsgManager.GetMessage(MsgCD.M_PROCESSDATA_STATUS_FAILED));
+                            GARRERIAMain.MsgManager.Localize(MsgCD.M_PROCESSDATA_STATUS_FAILED));
                     }
                     break;
                 case SystemKeys.BT_CLOSE_PERIOD:
@@ -349,7 +349,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // Only admins may change the grid layout, and they must confirm first.
             if (Functions.IsAdmin(GARRERIAMain))
             {
-                if ((int)GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(ResKeys.M_WARNING_LAYOUT,
+                if ((int)GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(ResKeys.M_WARNING_LAYOUT,
                         ResKeys.M_QUESTION_LAYOUT)) == (int)DialogResult.Yes)
                 {
                     // Pending data is written before the form closes, so edits are not lost when
@@ -382,7 +382,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 // Any failure, including a security denial, lands here. The user gets a generic
                 // message, and the exception is logged in the background rather than shown.
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(ResKeys.M_ERRORCODE, "Bạn có thể đang dùng phiên bản cũ hoặc không theo dõi thời gian làm việc, xin vui lòng liên hệ phòng Công nghệ thông tin!"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(ResKeys.M_ERRORCODE, "Bạn có thể đang dùng phiên bản cũ hoặc không theo dõi thời gian làm việc, xin vui lòng liên hệ phòng Công nghệ thông tin!"));
                 GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
                 return;
             }

@@ -57,7 +57,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 reportOptionTwo = day_start;
                 reportPeriodDate = day_end;
                 InitializeComponent();
-                _DialogWait = new WaitDialogForm("Bμ Are Processing...", GARRERIAMain.ResourceManager.GetWord("Notification", "Waiting_Data_TimeKeeping"), new System.Drawing.Size(300, 50));
+                _DialogWait = new WaitDialogForm("Bμ Are Processing...", GARRERIAMain.ResourceManager.GetLocalizedText("Notification", "Waiting_Data_TimeKeeping"), new System.Drawing.Size(300, 50));
                 // Selects the combo entry whose start and end equal the given dates, so the combo
                 // shows the period the form was opened with.
                 cboPeriodChange(reportOptionTwo, reportPeriodDate);
@@ -67,8 +67,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 LoadLayout();
                 ConfigTreeExtra();
                 LoadData();
-                lbTitle.Text = GARRERIAMain.ResourceManager.GetWord("Notification", "Monthly_Employee_Situation");
-                lbPage.Text = GARRERIAMain.ResourceManager.GetWord("Notification", "Time") + ": " + DateTime.Now.Hour.ToString("00") + ":" + DateTime.Now.Minute.ToString("00") + " Date " + DateTime.Today.ToShortDateString();
+                lbTitle.Text = GARRERIAMain.ResourceManager.GetLocalizedText("Notification", "Monthly_Employee_Situation");
+                lbPage.Text = GARRERIAMain.ResourceManager.GetLocalizedText("Notification", "Time") + ": " + DateTime.Now.Hour.ToString("00") + ":" + DateTime.Now.Minute.ToString("00") + " Date " + DateTime.Today.ToShortDateString();
                 // A missing or unreadable icon file is ignored so the form can still open.
                 try
                 {
@@ -218,7 +218,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// </summary>
         private void btnReload_Click(object sender, EventArgs e)
         {
-            _DialogWait = new WaitDialogForm("Bμ Are Processing...", GARRERIAMain.ResourceManager.GetWord("Notification", "Waiting_Data_TimeKeeping"), new System.Drawing.Size(300, 50));
+            _DialogWait = new WaitDialogForm("Bμ Are Processing...", GARRERIAMain.ResourceManager.GetLocalizedText("Notification", "Waiting_Data_TimeKeeping"), new System.Drawing.Size(300, 50));
             try
             {
                 _DataObjectExtra.Day_Start = reportOptionTwo;
@@ -233,7 +233,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // the message.
                 _DialogWait.Hide();
 
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("NOTIFY06")); ;
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("NOTIFY06")); ;
             }
             catch (GARRERIAException ex)
             {
@@ -242,7 +242,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     _DialogWait.Hide();
                 }
 
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("MSG07"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG07"));
                 GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
             }
         }

@@ -361,7 +361,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetString("Hr_CommEdit_RecordReadOnly", "This column cannot be edited."));
+                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("Hr_CommEdit_RecordReadOnly", "This column cannot be edited."));
                     }
                 }
             }
@@ -415,29 +415,29 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // Zero marked rows shows an error and never reaches AddTime.
                 if (TblOTAddTime.Rows.Count > 0)
                 {
-                    if (GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.ResourceManager.GetString("Hr_TimeSheetEdit_ConfirmationAddingTimeMess", "Do you want to add the time for the marked rows?")) == DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("Hr_TimeSheetEdit_ConfirmationAddingTimeMess", "Do you want to add the time for the marked rows?")) == DialogResult.Yes)
                     {
-                        WaitDialogShow(base.GARRERIAMain.ResourceManager.GetString("Hr_TimeWorkTimeSheet_Waitting_AddingTime", "Adding time, please wait..."), "", 1, 1);
+                        WaitDialogShow(base.GARRERIAMain.ResourceManager.GetLocalizedText("Hr_TimeWorkTimeSheet_Waitting_AddingTime", "Adding time, please wait..."), "", 1, 1);
                         // On failure AddTime returns false and fills notOK with the reason, which
                         // is shown to the user.
                         if (_blTimesheetOT.AddTime(TblOTAddTime, ref notOK))
                         {
                             WaitDialogHide();
-                            GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString("Hr_TimeWorkTimeSheet_AddingTimeSucess", "The time was added successfully."));
+                            GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("Hr_TimeWorkTimeSheet_AddingTimeSucess", "The time was added successfully."));
                             // Setting DialogResult to OK lets the caller know time was added.
                             base.DialogResult = DialogResult.OK;
                         }
                         else
                         {
                             WaitDialogHide();
-                            GARRERIAMessageBox.ShowErrorMessage(String.Format(base.GARRERIAMain.ResourceManager.GetString("Hr_TimeWorkTimeSheet_AddingTimeErr", "The time could not be added: {0}"), notOK));
+                            GARRERIAMessageBox.ShowErrorMessage(String.Format(base.GARRERIAMain.ResourceManager.GetLocalizedText("Hr_TimeWorkTimeSheet_AddingTimeErr", "The time could not be added: {0}"), notOK));
                         }
 
                     }
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetString("Hr_TimeWorkTimeSheet_AddingTimeEmpty", "No rows are marked for adding time."));
+                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("Hr_TimeWorkTimeSheet_AddingTimeEmpty", "No rows are marked for adding time."));
                 }
             }
             catch (Exception ex)

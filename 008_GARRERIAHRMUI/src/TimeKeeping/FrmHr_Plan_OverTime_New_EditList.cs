@@ -77,7 +77,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             // The head flag must be read before InitializeComponent and LoadData. LayoutGrid and
             // the grid events check it when the grid is built.
-            isHead = Convert.ToBoolean(GARRERIAMain.SystemVars.Get(StringTable.Get(86343)));
+            isHead = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(86343)));
             InitializeComponent();
             // The period combo is filled before LoadData so the date editors already hold
             // mDay_Start and mDayEnd.
@@ -149,7 +149,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         public override void LoadLayout(GARRERIAMain ftsmain)
         {
             base.LoadLayout(ftsmain);
-            btnGetData.ToolTip = GARRERIAMain.ResourceManager.GetMessage(StringTable.Get(660535), StringTable.Get(301051));
+            btnGetData.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(660535), StringTable.Get(301051));
         }
 
         protected override void LayoutGrid()
@@ -440,7 +440,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // No checked row means an empty string, so an error is shown and nothing prints.
                 if (str2 == string.Empty)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetMessage(StringTable.Get(30949), StringTable.Get(321478)));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(30949), StringTable.Get(321478)));
                 }
                 else
                 {
@@ -527,7 +527,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         if (!mHr_Plan_OverTime_New.ChekInvalidEmployeeId(e.Value.ToString()))
                         {
                             e.Valid = IntConstants.Get(234584) != 0;
-                            e.ErrorText = GARRERIAMain.ResourceManager.GetMessage(StringTable.Get(661013), StringTable.Get(661064)) + StringTable.Get(8512) + e.Value.ToString();
+                            e.ErrorText = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(661013), StringTable.Get(661064)) + StringTable.Get(8512) + e.Value.ToString();
                             grid.SetValue(focusedRowHandle, focusedColumn.FieldName, "");
                         }
                         else
@@ -581,7 +581,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // branch below are not reached in practice.
             if (grid.ViewGrid.GetSelectedRows() == null)
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetMessage(StringTable.Get(661115), StringTable.Get(661166)));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(661115), StringTable.Get(661166)));
                 return;
             }
             grid.SetIndicatorWidth(grid.ViewGrid.RowCount);
@@ -617,7 +617,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 if (dr[StringTable.Get(5413)].ToString() != Job_Tran_Status.DRAFT)
                                 {
                                     string str1 = Convert.ToDateTime(dr[StringTable.Get(1210)]).ToString(StringTable.Get(26117));
-                                    if (GARRERIAMessageBox.ShowYesNoMessage(dr[StringTable.Get(4996)].ToString() + StringTable.Get(8512) + dr[StringTable.Get(1110)].ToString() + StringTable.Get(8512) + str1 + StringTable.Get(661217) + GARRERIAMain.ResourceManager.GetMessage(StringTable.Get(661222), StringTable.Get(661259))) == DialogResult.Yes)
+                                    if (GARRERIAMessageBox.ShowYesNoMessage(dr[StringTable.Get(4996)].ToString() + StringTable.Get(8512) + dr[StringTable.Get(1110)].ToString() + StringTable.Get(8512) + str1 + StringTable.Get(661217) + GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(661222), StringTable.Get(661259))) == DialogResult.Yes)
                                     {
                                         continue;
                                     }
@@ -639,7 +639,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     if (drFocused[StringTable.Get(5413)].ToString() != Job_Tran_Status.DRAFT)
                     {
                         string str1 = Convert.ToDateTime(drFocused[StringTable.Get(1210)]).ToString(StringTable.Get(26117));
-                        GARRERIAMessageBox.ShowYesNoMessage(drFocused[StringTable.Get(4996)].ToString() + StringTable.Get(8512) + drFocused[StringTable.Get(1110)].ToString() + StringTable.Get(8512) + str1 + StringTable.Get(661217) + GARRERIAMain.ResourceManager.GetMessage(StringTable.Get(661222), StringTable.Get(661259)));
+                        GARRERIAMessageBox.ShowYesNoMessage(drFocused[StringTable.Get(4996)].ToString() + StringTable.Get(8512) + drFocused[StringTable.Get(1110)].ToString() + StringTable.Get(8512) + str1 + StringTable.Get(661217) + GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(661222), StringTable.Get(661259)));
                         return;
                     }
                 }
@@ -658,7 +658,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // transaction history.
             var menuItem = new DevExpress.XtraBars.BarButtonItem();
             menuItem.Name = StringTable.Get(661332);
-            menuItem.Caption = GARRERIAMain.MsgManager.GetMessage(StringTable.Get(661369));
+            menuItem.Caption = GARRERIAMain.MsgManager.Localize(StringTable.Get(661369));
             menuItem.ItemClick += OnContextMenuClick;
             contextMenu.LinksPersistInfo.Add(new LinkPersistInfo(menuItem));
         }
@@ -765,7 +765,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
             }
             else
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetMessage(StringTable.Get(30739), StringTable.Get(30788)));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(30739), StringTable.Get(30788)));
         }
 
         /// <summary>
@@ -806,7 +806,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetMessage(StringTable.Get(661491), StringTable.Get(661516)));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(661491), StringTable.Get(661516)));
                 }
             }
             catch (GARRERIAException garreriaException)
@@ -846,7 +846,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetMessage(StringTable.Get(661491), StringTable.Get(661516)));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(661491), StringTable.Get(661516)));
                 }
             }
             catch (GARRERIAException garreriaException)
@@ -892,7 +892,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetMessage(StringTable.Get(661491), StringTable.Get(661516)));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(661491), StringTable.Get(661516)));
                 }
             }
             catch (GARRERIAException garreriaException)

@@ -707,7 +707,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 }
                             }
                             // This is reached only when the date is outside the period.
-                            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString(CLanguage.LanguageCommon.MethodDateIsCheck, CLanguage.LanguageCommon.MethodDateIsCheckDetail));
+                            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(CLanguage.LanguageCommon.MethodDateIsCheck, CLanguage.LanguageCommon.MethodDateIsCheckDetail));
                             palDateDay.Focus();
                         }
                         catch (Exception)
@@ -716,7 +716,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         return;
                     }
                 }
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString(CLanguage.LanguageCommon.MethodNotFindDateErrorCommon, CLanguage.LanguageCommon.MethodNotFindDateErrorCommonDetail));
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(CLanguage.LanguageCommon.MethodNotFindDateErrorCommon, CLanguage.LanguageCommon.MethodNotFindDateErrorCommonDetail));
                 palDateDay.Focus();
             }
             else
@@ -737,7 +737,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         return;
                     }
                 }
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString(CLanguage.LanguageCommon.MethodNotFindConditionEmployeeErrorCommon, CLanguage.LanguageCommon.MethodNotFindConditionEmployeeErrorCommonDetail));
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(CLanguage.LanguageCommon.MethodNotFindConditionEmployeeErrorCommon, CLanguage.LanguageCommon.MethodNotFindConditionEmployeeErrorCommonDetail));
                 this.palNameIDEmployee.Focus();
             }
         }
@@ -810,7 +810,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             // Read-only columns are refused before the value dialog opens.
                             if (!grid.ViewGrid.Columns[mFocusColumnName].OptionsColumn.AllowEdit)
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(CLanguage.LanguageCommon.InforColumnIsNotChange, CLanguage.LanguageCommon.InforColumnIsNotChangeDetail));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(CLanguage.LanguageCommon.InforColumnIsNotChange, CLanguage.LanguageCommon.InforColumnIsNotChangeDetail));
                                 return;
                             }
 
@@ -880,7 +880,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         mRowEdit[CIDbConstants.FIELD_HR_VIEW_PLAN_OVER_EMPLOYEE_IS_EDIT] = 2;
                                     mRowEdit.EndEdit();
                                 }
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(CLanguage.LanguageCommon.SET_VALUE_SUCCESSFULL, CLanguage.LanguageCommon.SET_VALUE_SUCCESSFULLDETAIL));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(CLanguage.LanguageCommon.SET_VALUE_SUCCESSFULL, CLanguage.LanguageCommon.SET_VALUE_SUCCESSFULLDETAIL));
                             }
                             finally
                             {
@@ -911,7 +911,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         mRowEdit[CIDbConstants.FIELD_HR_VIEW_PLAN_OVER_EMPLOYEE_IS_EDIT] = 2;
                                     mRowEdit.EndEdit();
                                 }
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(CLanguage.LanguageCommon.SET_VALUE_SUCCESSFULL, CLanguage.LanguageCommon.SET_VALUE_SUCCESSFULLDETAIL));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(CLanguage.LanguageCommon.SET_VALUE_SUCCESSFULL, CLanguage.LanguageCommon.SET_VALUE_SUCCESSFULLDETAIL));
                             }
                             finally
                             {
@@ -943,7 +943,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             // Yes hands the rows back with OK, No only closes the prompt and leaves the form open,
             // and Cancel closes the form with DialogResult.No.
-            DialogResult mdlg = GARRERIAMessageBox.ShowYesNoCancelMessage(this.GARRERIAMain.ResourceManager.GetString(CLanguage.LanguageCommon.YES_OR_NO_CLOSE_FORM, CLanguage.LanguageCommon.YES_OR_NO_CLOSE_FORM_DETAIL));
+            DialogResult mdlg = GARRERIAMessageBox.ShowYesNoCancelMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(CLanguage.LanguageCommon.YES_OR_NO_CLOSE_FORM, CLanguage.LanguageCommon.YES_OR_NO_CLOSE_FORM_DETAIL));
             if (mdlg == DialogResult.Yes)
             {
                 // tblEmployee is assigned only when there are rows. An empty list leaves it as it

@@ -400,7 +400,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // is both cancelled and selected. If the answer is No, nothing is saved.
             if (DataObject.DataTable.Select("Nvl(IsAll_ApproveCancel,0)=1 and Nvl(IsSelected,0)=1").Length > 0)
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("Msg_ExitForm", "FrmHr_Plan_Overtime_New_Edit")) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Msg_ExitForm", "FrmHr_Plan_Overtime_New_Edit")) == DialogResult.Yes)
                     base.UpdateRecord();
             }
             else
@@ -634,7 +634,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Msg_CheckColumnPermission", "FrmAdd_Value_Column_Permission"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Msg_CheckColumnPermission", "FrmAdd_Value_Column_Permission"));
                 }
             }
             catch (Exception ex)
@@ -691,12 +691,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // an end on day 14 of the next month.
                 if (Dedine.CompareTo(Day_End)!= 0)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Err_Period", "FrmHr_Plan_Overtime_List"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Err_Period", "FrmHr_Plan_Overtime_List"));
                     return;
                 }
                 // Answering Yes regenerates the working data with CreateNewData and reloads the
                 // grid before the overtime question is asked. Answering No keeps the current data.
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("AskPeriod_Delete", "FrmHr_Plan_Overtime_List"))== DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("AskPeriod_Delete", "FrmHr_Plan_Overtime_List"))== DialogResult.Yes)
                 {
                     GARRERIAMain.WaitDialogShow("Đang xóa dữ liệu...", "", 0, 0);
                     mHr_Plan_Overtime_New_Tmp.CreateNewData();
@@ -706,7 +706,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 // Answering Yes to this question returns before AutoOT is called. Only a No answer
                 // reaches AutoOT.
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("OT", "FrmHr_Plan_Overtime_List")) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("OT", "FrmHr_Plan_Overtime_List")) == DialogResult.Yes)
                 {
                     return;
                 }

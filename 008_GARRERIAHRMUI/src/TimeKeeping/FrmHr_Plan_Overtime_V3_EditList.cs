@@ -103,7 +103,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // BindGrid, so LoadData has to run before BindGrid. A value that is not an integer
             // makes the conversion throw.
             _iNumOfMaximunChar = Convert.ToInt32(
-                GARRERIAMain.SystemVars.GetSystemVarsValue(SystemVars._TIMEKEEPING_CARD_ENROL_LENGTH).ToString()
+                GARRERIAMain.SystemVars.GetSystemVar(SystemVars._TIMEKEEPING_CARD_ENROL_LENGTH).ToString()
             );
         }
 
@@ -355,7 +355,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // opens.
                     if (Pr_Sa_Lock.Check_LockData(GARRERIAMain, edit_date, Pr_Sa_Lock_Type.HR_TIME_WORK) == true)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(MsgConst.MSG_LOCKDATA_TIMEKEEPING));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MsgConst.MSG_LOCKDATA_TIMEKEEPING));
                         return;
                     }
                 }
@@ -414,7 +414,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // work date.
                         if (mHr_Plan_Overtime_V3.Check_LockData(_dBegin))
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(MsgConst.MSG_LOCKDATA_TIMEKEEPING));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MsgConst.MSG_LOCKDATA_TIMEKEEPING));
                             return;
                         }
                         if (!(string.Empty.Equals(id_Employee)))
@@ -459,7 +459,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (mHr_Plan_Overtime_V3.Check_LockData(_dBegin))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FrmTK_Plan_Overtime_V3_EditList.LOCK_DATE",
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmTK_Plan_Overtime_V3_EditList.LOCK_DATE",
                         "Dữ liệu đã bị khóa, Bạn không thể Import được"));
                     return;
                 }
@@ -469,7 +469,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // The sheet list is loaded in the FileOk handler, before the dialog closes; a
                 // cancelled dialog leaves the path and the sheet list as they were.
                 FileOpen.FileOk += new System.ComponentModel.CancelEventHandler(OpenFile_FileOk);
-                FileOpen.Title = GARRERIAMain.ResourceManager.GetString("EmployeeDocument.OPEN_FILE_EXCEL", "Open File Excel");
+                FileOpen.Title = GARRERIAMain.ResourceManager.GetLocalizedText("EmployeeDocument.OPEN_FILE_EXCEL", "Open File Excel");
                 DialogResult dgRs = FileOpen.ShowDialog();
 
                 // The sheet combo and the button are enabled whatever the dialog returned,
@@ -509,7 +509,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         private void cmdNextShift_Click(object sender, EventArgs e)
         {
             DevExpress.Utils.WaitDialogForm wralt = new DevExpress.Utils.WaitDialogForm("Xin vui lòng chờ trong giây lát...",
-            GARRERIAMain.ResourceManager.GetString("FrmTK_Plan_Overtime_V3_EditList.CAPTION_IMPORT", "Nhập ca ngang ca"),
+            GARRERIAMain.ResourceManager.GetLocalizedText("FrmTK_Plan_Overtime_V3_EditList.CAPTION_IMPORT", "Nhập ca ngang ca"),
             new System.Drawing.Size(300, 50));
 
 
@@ -522,7 +522,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // The wait dialog is closed by hand on every path of this method, because it
                     // is shown on creation and there is no finally block to close it.
                     this.Cursor = Cursors.Default;
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(MsgConst.MSG_CHOOSE_FILEPATH_EXCEL));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(MsgConst.MSG_CHOOSE_FILEPATH_EXCEL));
                 }
                 else
                 {
@@ -569,7 +569,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     wralt.Hide();
                                     wralt.Dispose();
                                     this.Cursor = Cursors.Default;
-                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(MsgConst.MSG_NOT_IMPORT_DATA));
+                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MsgConst.MSG_NOT_IMPORT_DATA));
                                 }
 
                             }
@@ -578,7 +578,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 wralt.Hide();
                                 wralt.Dispose();
                                 this.Cursor = Cursors.Default;
-                                string strMesssage = GARRERIAMain.MsgManager.GetMessage(MsgConst.MSG_NOT_IMPORT_DATA)
+                                string strMesssage = GARRERIAMain.MsgManager.Localize(MsgConst.MSG_NOT_IMPORT_DATA)
                                     + "\r\n" + AppConst.EXCEL_TAB_NAME + " = " + fileName
                                     + "\r\nError : " + ex.ToString();
 
@@ -597,7 +597,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         wralt.Hide();
                         wralt.Dispose();
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(MsgConst.MSG_TABLE_IMPORT_EXCEL_NULL));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(MsgConst.MSG_TABLE_IMPORT_EXCEL_NULL));
                     }
 
                 }
@@ -641,7 +641,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(MsgConst.MSG_FILE_EXCEL_NOTFOUND));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(MsgConst.MSG_FILE_EXCEL_NOTFOUND));
                 }
             }
             catch (Exception ex)
@@ -657,7 +657,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // month equals end, so the export stops; end 31 Mar passes.
             if (_dBegin.AddMonths(1).CompareTo(_dEnd) <= 0)
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("FrmHr_Plan_Overtime_V3_EditList.PERIOD_TOO_LONG",
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Plan_Overtime_V3_EditList.PERIOD_TOO_LONG",
                     "Khoảng thời gian kết xuất không được vượt quá một tháng."));
                 return;
             }

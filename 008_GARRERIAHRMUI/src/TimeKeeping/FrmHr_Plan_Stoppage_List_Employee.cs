@@ -322,7 +322,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("ERROR_DATE_RANGE", "Date_Wrong_Month"));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("ERROR_DATE_RANGE", "Date_Wrong_Month"));
                                 bool boolTemp = empDateCom.Focus();
                             }
                         }
@@ -330,13 +330,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Notication","NotChoosePosition"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Notication","NotChoosePosition"));
                         bool boolTemp = empDateCom.Focus();
                     }
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Notication", "NotChoosePosition"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Notication", "NotChoosePosition"));
                     bool boolTemp = empDateCom.Focus();
                 }
             }
@@ -356,13 +356,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Notication", "NotChooseEmployee"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Notication", "NotChooseEmployee"));
                         bool boolTemp = employeeCom.Focus();
                     }
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Notication", "NotChooseEmployee"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Notication", "NotChooseEmployee"));
                     bool boolTemp = employeeCom.Focus();
                 }
             }

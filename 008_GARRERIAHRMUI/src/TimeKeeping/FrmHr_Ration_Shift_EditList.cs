@@ -173,7 +173,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // naming the row's organization and the cell is left as it was.
                         if (!found)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_ORGANIZATION_NOT_ALLOWED") + " " + organization_name);
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_ORGANIZATION_NOT_ALLOWED") + " " + organization_name);
                         }
                     }
                     else

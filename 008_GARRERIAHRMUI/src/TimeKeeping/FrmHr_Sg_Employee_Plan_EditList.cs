@@ -271,10 +271,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
             base.LoadLayout(ftsmain);
             this.groupTop.Visible = true;
 
-            this.cmdBrown.ToolTip = this.GARRERIAMain.ResourceManager.GetString("cmdAdd_ToolTip", "Chọn file excel");
-            this.cmbSheet.ComboBox.ToolTipTitle = this.GARRERIAMain.ResourceManager.GetString("cmb_Lock_Reason_ToolTip_Title", "File excel");
-            this.cmbSheet.ComboBox.ToolTip = this.GARRERIAMain.ResourceManager.GetString("cmb_Lock_Reason_ToolTip", "Chọn sheet dữ liệu");
-            this.cmdChonSheet.ToolTip = this.GARRERIAMain.ResourceManager.GetString("cmdLockData_ToolTip", "Nhập dữ liệu từ file excel");
+            this.cmdBrown.ToolTip = this.GARRERIAMain.ResourceManager.GetLocalizedText("cmdAdd_ToolTip", "Chọn file excel");
+            this.cmbSheet.ComboBox.ToolTipTitle = this.GARRERIAMain.ResourceManager.GetLocalizedText("cmb_Lock_Reason_ToolTip_Title", "File excel");
+            this.cmbSheet.ComboBox.ToolTip = this.GARRERIAMain.ResourceManager.GetLocalizedText("cmb_Lock_Reason_ToolTip", "Chọn sheet dữ liệu");
+            this.cmdChonSheet.ToolTip = this.GARRERIAMain.ResourceManager.GetLocalizedText("cmdLockData_ToolTip", "Nhập dữ liệu từ file excel");
             this.cmdChonSheet.Enabled = false;
             this.cmbSheet.ComboBox.Enabled = false;
 
@@ -433,7 +433,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // because that form can trigger a reload. Cancel aborts without opening it.
                 if (DataObject.HasChanged())
                 {
-                    System.Windows.Forms.DialogResult res = GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetString("SaveConfirmChanges", "Dữ liệu đã thay đổi. Bạn có muốn lưu lại không?"));
+                    System.Windows.Forms.DialogResult res = GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SaveConfirmChanges", "Dữ liệu đã thay đổi. Bạn có muốn lưu lại không?"));
                     if (res == System.Windows.Forms.DialogResult.Yes)
                     {
                         this.UpdateRecord();
@@ -561,20 +561,20 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // would have no matching strDay_ column.
                     if (_start_day < reportOptionTwo || _end_day < reportOptionTwo || _start_day > reportPeriodDate || _end_day > reportPeriodDate)
                     {
-                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("S_MSG_DATE_IN_MUST_SMALLER_DATE_CHANGE"));
+                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("S_MSG_DATE_IN_MUST_SMALLER_DATE_CHANGE"));
                         return;
                     }
                     // The shift code chosen in cmbOrganization is what gets written into the
                     // cells.
                     if (reason == string.Empty)
                     {
-                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("S_MSG_CHECK_REASON_LOCK_DATA"));
+                        GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("S_MSG_CHECK_REASON_LOCK_DATA"));
                     }
                     else
                     {
                         if (grid.ViewGrid.FocusedRowHandle < 0)
                         {
-                            GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("S_MSG_NOT_SELECT_ROW"));
+                            GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("S_MSG_NOT_SELECT_ROW"));
                         }
                         else
                         {
@@ -627,7 +627,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 else
                 {
-                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("S_MSG_CHECK_TIME_LOCK_DATA"));
+                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("S_MSG_CHECK_TIME_LOCK_DATA"));
                 }
             }
             catch (System.Exception ex)
@@ -645,7 +645,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             try
             {
-                _waitDialog = new DevExpress.Utils.WaitDialogForm("Xin vui lòng chờ...", this.GARRERIAMain.ResourceManager.GetString("LoadingData", "Đang nạp dữ liệu"), new System.Drawing.Size(250, 150));
+                _waitDialog = new DevExpress.Utils.WaitDialogForm("Xin vui lòng chờ...", this.GARRERIAMain.ResourceManager.GetLocalizedText("LoadingData", "Đang nạp dữ liệu"), new System.Drawing.Size(250, 150));
                 _waitDialog.SetCaption("Đang nạp dữ liệu...");
                 // With isLoadAll false, the refresh reloads the filtered data. The "select
                 // employee" button sets it to true instead.
@@ -691,7 +691,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             catch (System.Exception ex)
             {
                 // currentDay is included so the message names the day whose check failed.
-                GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("S_MSG_ERROR_DAY") + currentDay.ToShortDateString() + ex.ToString());
+                GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("S_MSG_ERROR_DAY") + currentDay.ToShortDateString() + ex.ToString());
             }
         }
 
@@ -797,7 +797,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (System.IO.File.Exists(this.dlgOpenFile.FileName) == false)
                 {
-                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("S_MSG_FILE_OR_FOLDER_NOT_EXISTS"));
+                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("S_MSG_FILE_OR_FOLDER_NOT_EXISTS"));
                     return;
                 }
                 this.mPathFile = this.dlgOpenFile.FileName;               
@@ -852,7 +852,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 this.dlgOpenFile = new OpenFileDialog();
                 this.dlgOpenFile.Filter = "Excel Files|*.xls;*.xlsx|Access Files|*.mdb|Text Files|*.txt|dBase Files|*.dbf|Microsoft office 2007 Files | *.xlsx;*.xls";
                 this.dlgOpenFile.FileOk += new System.ComponentModel.CancelEventHandler(this.dlgOpenFile_FileOk);
-                this.dlgOpenFile.Title = this.GARRERIAMain.ResourceManager.GetString("Select_file", "Chọn file");
+                this.dlgOpenFile.Title = this.GARRERIAMain.ResourceManager.GetLocalizedText("Select_file", "Chọn file");
                 DialogResult DlgRes = this.dlgOpenFile.ShowDialog();
                 this.cmbSheet.ComboBox.Enabled = true;
                 this.cmdChonSheet.Enabled = true;
@@ -868,7 +868,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             // Each exit path below hides and disposes this dialog itself, because there is no
             // finally block.
-            DevExpress.Utils.WaitDialogForm waitDialog = new DevExpress.Utils.WaitDialogForm("Xin vui lòng chờ...", this.GARRERIAMain.ResourceManager.GetString("LoadingData", "Đang nạp dữ liệu"), new System.Drawing.Size(250, 150));
+            DevExpress.Utils.WaitDialogForm waitDialog = new DevExpress.Utils.WaitDialogForm("Xin vui lòng chờ...", this.GARRERIAMain.ResourceManager.GetLocalizedText("LoadingData", "Đang nạp dữ liệu"), new System.Drawing.Size(250, 150));
             try
             {
                 if (this.mPathFile.Length == 0)
@@ -876,7 +876,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     waitDialog.Hide();
                     waitDialog.Dispose();
                     this.Cursor = System.Windows.Forms.Cursors.Default;
-                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("S_SELECT_FILE_BEFORE_UPDATE"));
+                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("S_SELECT_FILE_BEFORE_UPDATE"));
                     return;
                 }
                 else
@@ -943,7 +943,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 waitDialog.Hide();
                                 waitDialog.Dispose();
                                 this.Cursor = System.Windows.Forms.Cursors.Default;
-                                GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("S_MSG_UPDATE_ERROR"));
+                                GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("S_MSG_UPDATE_ERROR"));
 
                             }
                         }
@@ -952,7 +952,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             waitDialog.Hide();
                             waitDialog.Dispose();
                             this.Cursor = System.Windows.Forms.Cursors.Default;
-                            GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("S_MSG_UPDATE_ERROR") + '\n' + exx.ToString());
+                            GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("S_MSG_UPDATE_ERROR") + '\n' + exx.ToString());
 
                         }
                     }
@@ -968,7 +968,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     waitDialog.Hide();
                     waitDialog.Dispose();
-                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("S_MSG_NOT_DATA"));
+                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("S_MSG_NOT_DATA"));
                 }
             }
             catch (Exception ex)
@@ -986,7 +986,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             try
             {
-                _waitDialog = new DevExpress.Utils.WaitDialogForm("Xin vui lòng chờ...", this.GARRERIAMain.ResourceManager.GetString("LoadingData", "Đang nạp dữ liệu"), new System.Drawing.Size(250, 150));
+                _waitDialog = new DevExpress.Utils.WaitDialogForm("Xin vui lòng chờ...", this.GARRERIAMain.ResourceManager.GetLocalizedText("LoadingData", "Đang nạp dữ liệu"), new System.Drawing.Size(250, 150));
                 _waitDialog.SetCaption("Đang nạp dữ liệu...");
                 // This handler is wired to cmdSelectEmployee. It reloads with isLoadAll set to
                 // true and does not open the employee picker.
@@ -1019,33 +1019,33 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     case "MONDAY":
 
-                        title = this.GARRERIAMain.ResourceManager.GetString(_tableName + "_" + title, "Thứ hai");
+                        title = this.GARRERIAMain.ResourceManager.GetLocalizedText(_tableName + "_" + title, "Thứ hai");
 
                         break;
                     case "TUESDAY":
 
-                        title = this.GARRERIAMain.ResourceManager.GetString(_tableName + "_" + title, "Thứ ba");
+                        title = this.GARRERIAMain.ResourceManager.GetLocalizedText(_tableName + "_" + title, "Thứ ba");
                         break;
 
                     case "WEDNESDAY":
 
-                        title = this.GARRERIAMain.ResourceManager.GetString(_tableName + "_" + title, "Thứ tư");
+                        title = this.GARRERIAMain.ResourceManager.GetLocalizedText(_tableName + "_" + title, "Thứ tư");
                         break;
                     case "THURSDAY":
 
-                        title = this.GARRERIAMain.ResourceManager.GetString(_tableName + "_" + title, "Thứ năm");
+                        title = this.GARRERIAMain.ResourceManager.GetLocalizedText(_tableName + "_" + title, "Thứ năm");
                         break;
                     case "FRIDAY":
 
-                        title = this.GARRERIAMain.ResourceManager.GetString(_tableName + "_" + title, "Thứ sáu");
+                        title = this.GARRERIAMain.ResourceManager.GetLocalizedText(_tableName + "_" + title, "Thứ sáu");
                         break;
                     case "SATURDAY":
 
-                        title = this.GARRERIAMain.ResourceManager.GetString(_tableName + "_" + title, "Thứ bảy");
+                        title = this.GARRERIAMain.ResourceManager.GetLocalizedText(_tableName + "_" + title, "Thứ bảy");
                         break;
                     case "SUNDAY":
 
-                        title = this.GARRERIAMain.ResourceManager.GetString(_tableName + "_" + title, "Chủ nhật");
+                        title = this.GARRERIAMain.ResourceManager.GetLocalizedText(_tableName + "_" + title, "Chủ nhật");
                         break;
                     default:
                         break;

@@ -390,7 +390,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 // Only a null value is rejected here. An empty string passes through, and each
                 // part of the split is then looked up as a code.
-                throw new GARRERIAException(null, base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(285678), StringTable.Get(285723)));
+                throw new GARRERIAException(null, base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(285678), StringTable.Get(285723)));
             }
             else
             {

@@ -437,10 +437,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             base.LoadLayout(ftsmain);
             this.groupTop.Visible = true;
-            this.BtnPickupExcelFile.ToolTip = GARRERIAMain.ResourceManager.GetString("MSGAAA_1130", "Cập nhật kế hoạch làm việc");
-            this.CboExcelFileSheet.ComboBox.ToolTipTitle = GARRERIAMain.ResourceManager.GetString("MSG4011", "Chọn Sheet dữ liệu");
-            this.CboExcelFileSheet.ComboBox.ToolTip = GARRERIAMain.ResourceManager.GetString("MSG3100", "Chọn Sheet trong file Excel dùng để import dữ liệu");
-            this.BtnSaveData.ToolTip = GARRERIAMain.ResourceManager.GetString("MSG30001", "Tạo ra file Excel với format kế hoạch làm việc");
+            this.BtnPickupExcelFile.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("MSGAAA_1130", "Cập nhật kế hoạch làm việc");
+            this.CboExcelFileSheet.ComboBox.ToolTipTitle = GARRERIAMain.ResourceManager.GetLocalizedText("MSG4011", "Chọn Sheet dữ liệu");
+            this.CboExcelFileSheet.ComboBox.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("MSG3100", "Chọn Sheet trong file Excel dùng để import dữ liệu");
+            this.BtnSaveData.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("MSG30001", "Tạo ra file Excel với format kế hoạch làm việc");
             BtnSaveData.Enabled = false;
             CboExcelFileSheet.ComboBox.Enabled = false;
             string deFiel = MemberType.LOCATION;
@@ -550,7 +550,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (DataObject.HasChanged())
                 {
-                    System.Windows.Forms.DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetString("MSG30003", "MSG304"));
+                    System.Windows.Forms.DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG30003", "MSG304"));
                     // Kiem tra xem nguoi dung an nut yes, no hay cancel
                     if (result == System.Windows.Forms.DialogResult.Yes)
                     {
@@ -649,7 +649,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 if ((garreriaDateFrom.DateTime.EditValue == null) || (garreriaDateTo.DateTime.EditValue == null))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessageText("MSG2005"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG2005"));
                     return;
                 }
 
@@ -660,13 +660,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // reportPeriodDate]. Otherwise the index lookup below would silently drop them.
                 if ((dayStart < reportOptionTwo) || (dayEnd < reportOptionTwo) || (dayStart > reportPeriodDate) || (dayEnd > reportPeriodDate))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessageText("MSG2011"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG2011"));
                     return;
                 }
 
                 if (String.Compare(shiftID, string.Empty) == 0)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessageText("MSG2012"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG2012"));
                     return;
                 }
 
@@ -716,7 +716,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessageText("MSG2013"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG2013"));
                 }
             }
             catch (System.Exception ex)
@@ -810,25 +810,25 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     switch (strReturn.ToUpper())
                     {
                         case MemberType.MONDAY:
-                            strReturn = GARRERIAMain.ResourceManager.GetString(name + "_" + strReturn, MemberType.MONDAY);
+                            strReturn = GARRERIAMain.ResourceManager.GetLocalizedText(name + "_" + strReturn, MemberType.MONDAY);
                             break;
                         case MemberType.TUESDAY:
-                            strReturn = GARRERIAMain.ResourceManager.GetString(name + "_" + strReturn, MemberType.TUESDAY);
+                            strReturn = GARRERIAMain.ResourceManager.GetLocalizedText(name + "_" + strReturn, MemberType.TUESDAY);
                             break;
                         case MemberType.WEDNESDAY:
-                            strReturn = GARRERIAMain.ResourceManager.GetString(name + "_" + strReturn, MemberType.WEDNESDAY);
+                            strReturn = GARRERIAMain.ResourceManager.GetLocalizedText(name + "_" + strReturn, MemberType.WEDNESDAY);
                             break;
                         case MemberType.THURSDAY:
-                            strReturn = GARRERIAMain.ResourceManager.GetString(name + "_" + strReturn, MemberType.THURSDAY);
+                            strReturn = GARRERIAMain.ResourceManager.GetLocalizedText(name + "_" + strReturn, MemberType.THURSDAY);
                             break;
                         case MemberType.FRIDAY:
-                            strReturn = GARRERIAMain.ResourceManager.GetString(name + "_" + strReturn, MemberType.FRIDAY);
+                            strReturn = GARRERIAMain.ResourceManager.GetLocalizedText(name + "_" + strReturn, MemberType.FRIDAY);
                             break;
                         case MemberType.SATURDAY:
-                            strReturn = GARRERIAMain.ResourceManager.GetString(name + "_" + strReturn, MemberType.SATURDAY);
+                            strReturn = GARRERIAMain.ResourceManager.GetLocalizedText(name + "_" + strReturn, MemberType.SATURDAY);
                             break;
                         case MemberType.SUNDAY:
-                            strReturn = GARRERIAMain.ResourceManager.GetString(name + "_" + strReturn, MemberType.SUNDAY);
+                            strReturn = GARRERIAMain.ResourceManager.GetLocalizedText(name + "_" + strReturn, MemberType.SUNDAY);
                             break;
                     }
                     break;
@@ -929,7 +929,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 fileDialog = new OpenFileDialog();
                 fileDialog.Filter = "Excel(*.xlsx)|*.xlsx";
                 fileDialog.FileOk += new System.ComponentModel.CancelEventHandler(FileDialog_FileOk);
-                fileDialog.Title = GARRERIAMain.ResourceManager.GetString("MSG3000", "Chọn File Excel");
+                fileDialog.Title = GARRERIAMain.ResourceManager.GetLocalizedText("MSG3000", "Chọn File Excel");
                 DialogResult result = fileDialog.ShowDialog();
                 // The sheet combo and the import button are enabled even when the dialog is
                 // cancelled. The import handler guards this with an empty mPathFile check.
@@ -948,7 +948,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (!System.IO.File.Exists(fileDialog.FileName))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessageText("MSG000065"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG000065"));
                     return;
                 }
                 else
@@ -981,7 +981,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     WaitFrm.Hide();
                     WaitFrm.Dispose();
                     this.Cursor = Cursors.Default;
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessageText("MSG000070"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG000070"));
                     return;
                 }
                 if (CboExcelFileSheet.ComboBox.ItemIndex >= 0)
@@ -1039,7 +1039,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 WaitFrm.Hide();
                                 WaitFrm.Dispose();
                                 this.Cursor = Cursors.Default;
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessageText("MSG000066"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG000066"));
                             }
                         }
                         catch (Exception ex)
@@ -1047,7 +1047,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             WaitFrm.Hide();
                             WaitFrm.Dispose();
                             this.Cursor = Cursors.Default;
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessageText("MSG000066") + ". \n - Error extra: " + ex.ToString());
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG000066") + ". \n - Error extra: " + ex.ToString());
                         }
                     }
                     catch (Exception ex)
@@ -1062,7 +1062,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     WaitFrm.Hide();
                     WaitFrm.Dispose();
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessageText("MSG000075"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG000075"));
                 }
             }
             catch (System.Exception ex)
@@ -1132,7 +1132,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // One exception stops the loop, so the columns after the failing day keep their
                 // previous AllowEdit setting. The message names the date that was being checked
                 // when it failed.
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessageText("MSG000334") + daytemp.ToShortDateString() + ex.ToString());
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG000334") + daytemp.ToShortDateString() + ex.ToString());
             }
         }
     }

@@ -38,25 +38,25 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // The resource key is the prefix, the separator from StringTable entry
                         // 6469 and the day name, looked up in the payroll summary sales report
                         // resources.
-                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetStringRes(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
+                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
                         break;
                     case "CHỦ NHẬT":
-                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetStringRes(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
+                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
                         break;
                     case "THỨ HAI":
-                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetStringRes(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
+                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
                         break;
                     case "THỨ BA":
-                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetStringRes(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
+                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
                         break;
                     case "THỨ TƯ":
-                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetStringRes(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
+                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
                         break;
                     case "THỨ NĂM":
-                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetStringRes(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
+                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
                         break;
                     case "THỨ SÁU":
-                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetStringRes(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
+                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
                         break;
                 }
             }

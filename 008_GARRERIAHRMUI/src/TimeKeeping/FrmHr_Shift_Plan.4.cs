@@ -229,7 +229,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
       {
         // mTimeStart is declared outside the try so the error message can name the date that
         // failed.
-        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("0055030") + mTimeStart.ToShortDateString() + ex.ToString());
+        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("0055030") + mTimeStart.ToShortDateString() + ex.ToString());
       }
       
     }

@@ -47,14 +47,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // Both values must lie in 0 to 31. The order between them is not checked here.
             if (totime < 0 || (from_day < 0 || totime > 31 || from_day > 31))
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetResourceMessage("MSG_11057"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG_11057"));
                 return;
             }
             
 
             if (GARRERIAConvert.Compare(shiftcode, string.Empty))
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetResourceMessage("MSG_11056"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG_11056"));
                 return;
             }
 
@@ -79,7 +79,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetResourceMessage("MSG_11067"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG_11067"));
             }
         }
 
@@ -134,7 +134,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             catch (Exception)
             {
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("MSG_16974", "Ko thể export file"));
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("MSG_16974", "Ko thể export file"));
             }
         }
 
@@ -263,7 +263,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // case.
                 if (mHr_Shift_Plan_V2.Is_lock)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Dữ liệu đã khóa", "Do not import"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Dữ liệu đã khóa", "Do not import"));
                     return;
                 }
                 excelFileDialog = new OpenFileDialog();
@@ -271,7 +271,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // ValidateSelectedFile runs when OK is pressed, before the dialog closes, and
                 // loads the sheet list from the chosen file.
                 excelFileDialog.FileOk += new System.ComponentModel.CancelEventHandler(this.ValidateSelectedFile);
-                excelFileDialog.Title = GARRERIAMain.ResourceManager.GetString("MSG_0702", "Search data directory of Excel");
+                excelFileDialog.Title = GARRERIAMain.ResourceManager.GetLocalizedText("MSG_0702", "Search data directory of Excel");
                 DialogResult result = excelFileDialog.ShowDialog();
                 // The sheet combo and the apply button become enabled even when the dialog is
                 // cancelled. ImportShiftPlan therefore checks for an empty mPathFile itself.
@@ -304,7 +304,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         private void ImportShiftPlan(object sender, EventArgs e)
         {
             DevExpress.Utils.WaitDialogForm wait = null;
-            wait = new DevExpress.Utils.WaitDialogForm("Đang xử lý..", this.GARRERIAMain.ResourceManager.GetString("MSG_0213", "Hãy chờ chút..."), new Size(300, 65));
+            wait = new DevExpress.Utils.WaitDialogForm("Đang xử lý..", this.GARRERIAMain.ResourceManager.GetLocalizedText("MSG_0213", "Hãy chờ chút..."), new Size(300, 65));
             try
             {
                 // Every early exit hides and disposes the wait dialog first; otherwise the dialog
@@ -314,7 +314,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     wait.Hide();
                     wait.Dispose();
                     this.Cursor = Cursors.Default;
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetResourceMessage("MSG_17234"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG_17234"));
                     return;
                 }
 
@@ -382,7 +382,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     wait.Hide();
                                     wait.Dispose();
                                     this.Cursor = Cursors.Default;
-                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetResourceMessage("MSG_14682"));
+                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_14682"));
                                 }
                             }
                             catch (Exception ex)
@@ -392,7 +392,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 this.Cursor = Cursors.Default;
                                 string message = string.Concat(new string[]
                                 {
-                            GARRERIAMain.MsgManager.GetResourceMessage("MSG_14682"),
+                            GARRERIAMain.MsgManager.Localize("MSG_14682"),
                             GARRERIAString.NewLine(),
                             shortpath,
                             " : ",
@@ -415,7 +415,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 wait.Hide();
                 wait.Dispose();
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetResourceMessage("MSG_14681"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG_14681"));
             }
             catch (Exception ex)
             {
@@ -433,7 +433,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (!File.Exists(excelFileDialog.FileName))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetResourceMessage("MSG_17245"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG_17245"));
                     return;
                 }
 

@@ -198,10 +198,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
             //Nạp tên, chú thích trên các điều khiển
 
-            this.exportButton.ToolTip = this.GARRERIAMain.ResourceManager.GetString("btnLoadTimeKeepingRawData", GARRERIAMsgCategory.CAPTIONS);
-            this.sheetCombo.ComboBox.ToolTipTitle = this.GARRERIAMain.ResourceManager.GetString("cboDepartCode", GARRERIAMsgCategory.CAPTIONS);
-            this.sheetCombo.ComboBox.ToolTip = this.GARRERIAMain.ResourceManager.GetString("cboDepartCode", GARRERIAMsgCategory.TOOLTIPS);
-            this.applyButton.ToolTip = this.GARRERIAMain.ResourceManager.GetString("btnUpload", GARRERIAMsgCategory.TOOLTIPS);
+            this.exportButton.ToolTip = this.GARRERIAMain.ResourceManager.GetLocalizedText("btnLoadTimeKeepingRawData", GARRERIAMsgCategory.CAPTIONS);
+            this.sheetCombo.ComboBox.ToolTipTitle = this.GARRERIAMain.ResourceManager.GetLocalizedText("cboDepartCode", GARRERIAMsgCategory.CAPTIONS);
+            this.sheetCombo.ComboBox.ToolTip = this.GARRERIAMain.ResourceManager.GetLocalizedText("cboDepartCode", GARRERIAMsgCategory.TOOLTIPS);
+            this.applyButton.ToolTip = this.GARRERIAMain.ResourceManager.GetLocalizedText("btnUpload", GARRERIAMsgCategory.TOOLTIPS);
             // Upload and sheet selection treat any non-zero parameter as enabled.
             this.applyButton.Enabled = ftsmain.GetInt32Para("Hr_Shift_Plan_Btn_Upload_ENABLE") != 0;
             this.sheetCombo.ComboBox.Enabled = ftsmain.GetInt32Para("Hr_Shift_Plan_Depart_Code_ENABLE") != 0;
@@ -231,7 +231,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             catch (Exception E)
             {
                 GARRERIAMessageBox.ShowErrorMessage(string.Concat(
-                    this.GARRERIAMain.MsgManager.GetMessage(GARRERIAMsgConstant.MSG_UPDATED),
+                    this.GARRERIAMain.MsgManager.Localize(GARRERIAMsgConstant.MSG_UPDATED),
                     GARRERIAMsgConstant.MSG_SAVE_INFORMATION,
                     E.ToString()));
                 // The form closes even after a failed save, so whatever the user had entered on

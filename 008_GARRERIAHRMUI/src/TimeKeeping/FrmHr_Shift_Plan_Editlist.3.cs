@@ -196,7 +196,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("E000072", "Không thể chỉnh sửa!"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("E000072", "Không thể chỉnh sửa!"));
                     }
                 }
             }

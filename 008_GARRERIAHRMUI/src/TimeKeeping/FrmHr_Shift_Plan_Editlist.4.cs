@@ -150,31 +150,31 @@ public partial class FrmHr_Shift_Plan_Editlist : GARRERIA.Base.Forms.FrmDataEdit
 			string resourceKey = FTSA.StringConcatenator2.Concatenate(resourcePrefix, FTSA.StringTable.Get(6469), dayName);
 			if (FTSA.StringComparer.AreEqual(upperName, FTSA.StringTable.Get(670485)))
 			{
-				dayName = GARRERIAMain.ResourceManager.GetString(resourceKey, FTSA.StringTable.Get(670579));
+				dayName = GARRERIAMain.ResourceManager.GetLocalizedText(resourceKey, FTSA.StringTable.Get(670579));
 			}
 			else if (FTSA.StringComparer.AreEqual(upperName, FTSA.StringTable.Get(670498)))
 			{
-				dayName = GARRERIAMain.ResourceManager.GetString(resourceKey, FTSA.StringTable.Get(670619));
+				dayName = GARRERIAMain.ResourceManager.GetLocalizedText(resourceKey, FTSA.StringTable.Get(670619));
 			}
 			else if (FTSA.StringComparer.AreEqual(upperName, FTSA.StringTable.Get(670249)))
 			{
-				dayName = GARRERIAMain.ResourceManager.GetString(resourceKey, FTSA.StringTable.Get(670641));
+				dayName = GARRERIAMain.ResourceManager.GetLocalizedText(resourceKey, FTSA.StringTable.Get(670641));
 			}
 			else if (FTSA.StringComparer.AreEqual(upperName, FTSA.StringTable.Get(670511)))
 			{
-				dayName = GARRERIAMain.ResourceManager.GetString(resourceKey, FTSA.StringTable.Get(670590));
+				dayName = GARRERIAMain.ResourceManager.GetLocalizedText(resourceKey, FTSA.StringTable.Get(670590));
 			}
 			else if (FTSA.StringComparer.AreEqual(upperName, FTSA.StringTable.Get(670526)))
 			{
-				dayName = GARRERIAMain.ResourceManager.GetString(resourceKey, FTSA.StringTable.Get(670599));
+				dayName = GARRERIAMain.ResourceManager.GetLocalizedText(resourceKey, FTSA.StringTable.Get(670599));
 			}
 			else if (FTSA.StringComparer.AreEqual(upperName, FTSA.StringTable.Get(670545)))
 			{
-				dayName = GARRERIAMain.ResourceManager.GetString(resourceKey, FTSA.StringTable.Get(670608));
+				dayName = GARRERIAMain.ResourceManager.GetLocalizedText(resourceKey, FTSA.StringTable.Get(670608));
 			}
 			else if (FTSA.StringComparer.AreEqual(upperName, FTSA.StringTable.Get(670562)))
 			{
-				dayName = GARRERIAMain.ResourceManager.GetString(resourceKey, FTSA.StringTable.Get(670630));
+				dayName = GARRERIAMain.ResourceManager.GetLocalizedText(resourceKey, FTSA.StringTable.Get(670630));
 			}
 		}
 		int day = date.Day;

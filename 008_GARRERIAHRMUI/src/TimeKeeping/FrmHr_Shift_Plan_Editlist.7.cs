@@ -29,7 +29,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// </summary>
         private void ImportExcelData(object sender, EventArgs e)
         {
-            WaitDialogForm _fWaitDialog = new WaitDialogForm(GARRERIALabel.LoadingData, GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.GARRERIAPleaseWaitLabel, GARRERIALabel.PleaseWait), new System.Drawing.Size(300, 60));
+            WaitDialogForm _fWaitDialog = new WaitDialogForm(GARRERIALabel.LoadingData, GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.GARRERIAPleaseWaitLabel, GARRERIALabel.PleaseWait), new System.Drawing.Size(300, 60));
             try
             {
                 if (mPathFile.Length == 0)
@@ -37,7 +37,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     _fWaitDialog.Hide();
                     _fWaitDialog.Dispose();
                     this.Cursor = Cursors.Default;
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetText("NO_DATA_IMPORT"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("NO_DATA_IMPORT"));
                     return;
                 }
 
@@ -92,7 +92,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 _fWaitDialog.Hide();
                                 _fWaitDialog.Dispose();
                                 this.Cursor = Cursors.Default;
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetText("UPLOAD_DATA_ERROR"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("UPLOAD_DATA_ERROR"));
                             }
                         }
                         catch (Exception exs)
@@ -102,7 +102,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             this.Cursor = Cursors.Default;
                             GARRERIAMessageBox.ShowInfoMessage(string.Concat(new string[]
                             {
-                            GARRERIAMain.MsgManager.GetText("UPLOAD_DATA_ERROR"),
+                            GARRERIAMain.MsgManager.Localize("UPLOAD_DATA_ERROR"),
                             " ",
                             Environment.NewLine,
                             pathMember,
@@ -128,7 +128,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // The cursor is not reset on this path, unlike the others.
                 _fWaitDialog.Hide();
                 _fWaitDialog.Dispose();
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetText("CAN_NOT_CONVERT_TO_DATATABLE_IMPORT"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("CAN_NOT_CONVERT_TO_DATATABLE_IMPORT"));
 
             }
             catch (Exception ex)
@@ -150,7 +150,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (!System.IO.File.Exists(openFileDialog.FileName))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetText("FILE_NONE"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("FILE_NONE"));
                 }
                 else
                 {

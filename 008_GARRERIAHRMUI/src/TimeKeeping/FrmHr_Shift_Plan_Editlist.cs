@@ -183,10 +183,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
             this.ToolBar.ConfigVisible = (DevExpress.XtraBars.BarItemVisibility)IntConstants.Get(242824);
             this.ToolBar.PrintVisible = (DevExpress.XtraBars.BarItemVisibility)IntConstants.Get(242828);
             this.grid.ViewGrid.OptionsView.ShowGroupPanel = IntConstants.Get(242832) != 0;
-            this.helpButton.ToolTip = this.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(StringTable.Get(323081), StringTable.Get(323128));
-            this.employeeCombo.ComboBox.ToolTipTitle = this.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(StringTable.Get(323213), StringTable.Get(323278));
-            this.employeeCombo.ComboBox.ToolTip = this.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(StringTable.Get(323339), StringTable.Get(323394));
-            this.importButton.ToolTip = this.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(StringTable.Get(323451), StringTable.Get(323540));
+            this.helpButton.ToolTip = this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(323081), StringTable.Get(323128));
+            this.employeeCombo.ComboBox.ToolTipTitle = this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(323213), StringTable.Get(323278));
+            this.employeeCombo.ComboBox.ToolTip = this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(323339), StringTable.Get(323394));
+            this.importButton.ToolTip = this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(323451), StringTable.Get(323540));
             this.importButton.Enabled = IntConstants.Get(242836) != 0;
             this.employeeCombo.ComboBox.Enabled = IntConstants.Get(242840) != 0;
             // Each of these lookups throws if the named column is absent from the grid, so the
@@ -217,7 +217,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             catch (Exception ex)
             {
-                GARRERIAMessageBox.ShowErrorMessage(StringConcatenator2.Concatenate(this.GARRERIAMain.MsgManager.c14580022d4d210a9338f789d1db820d4(StringTable.Get(671274)), StringTable.Get(4915), ex.ToString()));
+                GARRERIAMessageBox.ShowErrorMessage(StringConcatenator2.Concatenate(this.GARRERIAMain.MsgManager.Localize(StringTable.Get(671274)), StringTable.Get(4915), ex.ToString()));
                 CloseForm();
             }
         }

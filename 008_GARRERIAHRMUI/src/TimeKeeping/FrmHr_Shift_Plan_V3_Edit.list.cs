@@ -33,25 +33,25 @@ namespace GARRERIA.HRMUI.TimeKeeping
 				case "SATURDAY":
 					// The resource key is built from the column name and the English day name; the
 					// two-letter code is the fallback when the key is missing.
-					result = base.GARRERIAMain.ResourceManager.GetString(ColumnName + "_Header_" + result, "SA");
+					result = base.GARRERIAMain.ResourceManager.GetLocalizedText(ColumnName + "_Header_" + result, "SA");
 					break;
 				case "FRIDAY":
-					result = base.GARRERIAMain.ResourceManager.GetString(ColumnName + "_Header_" + result, "FR");
+					result = base.GARRERIAMain.ResourceManager.GetLocalizedText(ColumnName + "_Header_" + result, "FR");
 					break;
 				case "MONDAY":
-					result = base.GARRERIAMain.ResourceManager.GetString(ColumnName + "_Header_" + result, "MO");
+					result = base.GARRERIAMain.ResourceManager.GetLocalizedText(ColumnName + "_Header_" + result, "MO");
 					break;
 				case "TUESDAY":
-					result = base.GARRERIAMain.ResourceManager.GetString(ColumnName + "_Header_" + result, "TU");
+					result = base.GARRERIAMain.ResourceManager.GetLocalizedText(ColumnName + "_Header_" + result, "TU");
 					break;
 				case "WEDNESDAY":
-					result = base.GARRERIAMain.ResourceManager.GetString(ColumnName + "_Header_" + result, "WE");
+					result = base.GARRERIAMain.ResourceManager.GetLocalizedText(ColumnName + "_Header_" + result, "WE");
 					break;
 				case "THURSDAY":
-					result = base.GARRERIAMain.ResourceManager.GetString(ColumnName + "_Header_" + result, "TH");
+					result = base.GARRERIAMain.ResourceManager.GetLocalizedText(ColumnName + "_Header_" + result, "TH");
 					break;
 				case "SUNDAY":
-					result = base.GARRERIAMain.ResourceManager.GetString(ColumnName + "_Header_" + result, "SU");
+					result = base.GARRERIAMain.ResourceManager.GetLocalizedText(ColumnName + "_Header_" + result, "SU");
 					break;
 				}
 			}
@@ -225,7 +225,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			{
 				// dateTime holds the last day tried, so the message shows the date where the
 				// failure occurred.
-				GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetString("WRN000009") + dateTime.ToShortDateString() + ex
+				GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("WRN000009") + dateTime.ToShortDateString() + ex
 					.ToString());
 			}
 		}
@@ -259,18 +259,18 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			// written and no message appears.
 			if (num < 1 || num2 < 1 || num > 31 || num2 > 31)
 			{
-				GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetString("WRN000090"));
+				GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("WRN000090"));
 			}
 			else if (text == string.Empty)
 			{
-				GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetString("WRN000074"));
+				GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("WRN000074"));
 			}
 			else
 			{
 				// A focused row is required even though the values go into every selected row.
 				if (grid.ViewGrid.FocusedRowHandle < 0)
 				{
-					GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetString("WRN000036"));
+					GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("WRN000036"));
 					return;
 				}
 				int[] selectedRows = grid.ViewGrid.GetSelectedRows();

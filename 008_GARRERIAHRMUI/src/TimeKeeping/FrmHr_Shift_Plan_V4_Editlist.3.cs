@@ -127,12 +127,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
             base.ToolBar.PrintVisible = BarItemVisibility.Never;
             base.ToolBar.MsgVisible = BarItemVisibility.Never;
             this.grid.ViewGrid.OptionsView.ShowGroupPanel = Convert.ToBoolean(0);
-            this.buttonBrowse.ToolTip = base.GARRERIAMain.ResourceManager.GetString("FrmHrPicPlanV4Editlist.btnNamePeriod.ToolTip", "Thiết lập chọn tên kỳ.");
-            this.comboPlan.ComboBox.ToolTipTitle = base.GARRERIAMain.ResourceManager.GetString("FrmHrPicPlanV4Editlist.cboNumMonths.ToolTipTitle", "Chú ý tính ngày mới xuất hiện dữ liệu hiển thị, khi phải nhỏ hơn hoặc bằng số ngày của tháng hiện tại");
-            this.comboPlan.ComboBox.ToolTip = base.GARRERIAMain.ResourceManager.GetString("FrmHrPicPlanV4Editlist.btnNumMonths.ToolTip", "Chú ý tính ngày mới xuất hiện dữ liệu hiển thị, khi phải nhỏ hơn hoặc bằng số ngày của tháng hiện tại");
-            this.browseButton.ToolTip = base.GARRERIAMain.ResourceManager.GetString("FrmHrPicPlanV4Editlist.btnShowDepartment.ToolTip", "Mỗi lần load danh sách nhân viên thì load theo đơn vị thay vì load tất cả nhân viên, hạn chế lỗi luôn luôn hiển thị \"Bạn chưa có bất cứ thông báo chấm công mới nào!\"");
-            this.buttonSaveAs.ToolTip = base.GARRERIAMain.ResourceManager.GetString("FrmHrPicPlanV4Editlist.btnPreview.ToolTip", "(Tạm sử dung hỗ trợ cho xử lý bảng đánh dấu mã chấm công vẫn còn điểm lỗi, sẽ xóa khi đã chắc chấn không cần đến)");
-            this.auxiliaryButton.ToolTip = base.GARRERIAMain.ResourceManager.GetString("FrmHrPicPlanV4Editlist.btnViewEmployee.ToolTip", "Bạn có thể hạ thấp chức vụ nhỏ hơn quyền hạn của bạn!");
+            this.buttonBrowse.ToolTip = base.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHrPicPlanV4Editlist.btnNamePeriod.ToolTip", "Thiết lập chọn tên kỳ.");
+            this.comboPlan.ComboBox.ToolTipTitle = base.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHrPicPlanV4Editlist.cboNumMonths.ToolTipTitle", "Chú ý tính ngày mới xuất hiện dữ liệu hiển thị, khi phải nhỏ hơn hoặc bằng số ngày của tháng hiện tại");
+            this.comboPlan.ComboBox.ToolTip = base.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHrPicPlanV4Editlist.btnNumMonths.ToolTip", "Chú ý tính ngày mới xuất hiện dữ liệu hiển thị, khi phải nhỏ hơn hoặc bằng số ngày của tháng hiện tại");
+            this.browseButton.ToolTip = base.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHrPicPlanV4Editlist.btnShowDepartment.ToolTip", "Mỗi lần load danh sách nhân viên thì load theo đơn vị thay vì load tất cả nhân viên, hạn chế lỗi luôn luôn hiển thị \"Bạn chưa có bất cứ thông báo chấm công mới nào!\"");
+            this.buttonSaveAs.ToolTip = base.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHrPicPlanV4Editlist.btnPreview.ToolTip", "(Tạm sử dung hỗ trợ cho xử lý bảng đánh dấu mã chấm công vẫn còn điểm lỗi, sẽ xóa khi đã chắc chấn không cần đến)");
+            this.auxiliaryButton.ToolTip = base.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHrPicPlanV4Editlist.btnViewEmployee.ToolTip", "Bạn có thể hạ thấp chức vụ nhỏ hơn quyền hạn của bạn!");
             this.browseButton.Enabled = Convert.ToBoolean(1);
             this.comboPlan.ComboBox.Enabled = Convert.ToBoolean(1);
             // These employee detail columns are made read-only; only the day columns stay
@@ -202,7 +202,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 				base.GARRERIAMain.ExceptionManager.ProcessException(ex);
 				// After reporting the failure the form closes, so unsaved edits in the grid are
 				// discarded.
-				GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetMsg("FrmBase.Net.SaveRecordFaile") + "FrmBase.Title.InformError" + ex.ToString());
+				GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("FrmBase.Net.SaveRecordFaile") + "FrmBase.Title.InformError" + ex.ToString());
 				this.CloseForm();
 			}
 		}

@@ -52,7 +52,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         string[] days = Functions.ParseStringbySymbol(this.checkListDays.PopupEdit.EditValue.ToString().Trim(), ",");
                         if (shiftValue == string.Empty)
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetResourceValue("C_REQUIRE_TITLE_VALUE"));
+                            GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("C_REQUIRE_TITLE_VALUE"));
                             return;
                         }
                         // A focused row handle below zero means no data row has focus. Group rows
@@ -102,12 +102,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         }
                         else
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetResourceValue("C_PLEASE_SELECT_ROW"));
+                            GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("C_PLEASE_SELECT_ROW"));
                         }
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetResourceValue(global::Resources.StringTable.Get(676153)));
+                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize(global::Resources.StringTable.Get(676153)));
                     }
                 }
                 else
@@ -117,7 +117,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // check below rejects it.
                     if ((this.numericStartRow.NumericTextBox.EditValue == null) || (this.numericStartRow.NumericTextBox.EditValue == null))
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetResourceValue("C_LIMIT_DAY_HOUR"));
+                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("C_LIMIT_DAY_HOUR"));
                         return;
                     }
                     int fromDay = Convert.ToInt16(this.numericStartRow.NumericTextBox.EditValue);
@@ -126,12 +126,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // greater than toDay, the loop simply writes nothing.
                     if ((fromDay < 1) || ((toDay < 1) || ((fromDay > 0x1f) || (toDay > 0x1f))))
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetResourceValue("C_LIMIT_DAY_HOUR"));
+                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("C_LIMIT_DAY_HOUR"));
                         return;
                     }
                     if (shiftValue == string.Empty)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetResourceValue("C_REQUIRE_TITLE_VALUE"));
+                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("C_REQUIRE_TITLE_VALUE"));
                         return;
                     }
                     if (this.grid.ViewGrid.FocusedRowHandle >= 0)
@@ -166,7 +166,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetResourceValue("C_PLEASE_SELECT_ROW"));
+                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("C_PLEASE_SELECT_ROW"));
                     }
                 }
             }
@@ -259,7 +259,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             catch (Exception ex)
             {
-                GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetResourceValue("C_INVALID_DATE_VALUE") + " " + currentDate.ToShortDateString() + ", " + ex.ToString());
+                GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("C_INVALID_DATE_VALUE") + " " + currentDate.ToShortDateString() + ", " + ex.ToString());
             }
         }
 
@@ -280,7 +280,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             // 0x207 by 0x5e is a 519×94 dialog. Every exit path below hides and disposes it on its
             // own, because there is no shared finally block.
-            WaitDialogForm waitDialog = new WaitDialogForm(base.GARRERIAMain.ResourceManager.GetResourceValue("C_PLEASE_WAIT_GETTING_DATA2"), base.GARRERIAMain.ResourceManager.GetResourceValue("C_FORM_IMPORT_DATA_FROM_EXCEL"), new Size(0x207, 0x5e));
+            WaitDialogForm waitDialog = new WaitDialogForm(base.GARRERIAMain.ResourceManager.GetString("C_PLEASE_WAIT_GETTING_DATA2"), base.GARRERIAMain.ResourceManager.GetString("C_FORM_IMPORT_DATA_FROM_EXCEL"), new Size(0x207, 0x5e));
             try
             {
                 if (this.mPathFile.Length == 0)
@@ -288,7 +288,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     waitDialog.Hide();
                     waitDialog.Dispose();
                     this.Cursor = Cursors.Default;
-                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetResourceValue("C_NOT_NULL_PATH_EXCEL"));
+                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("C_NOT_NULL_PATH_EXCEL"));
                 }
                 else
                 {
@@ -343,7 +343,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     waitDialog.Hide();
                                     waitDialog.Dispose();
                                     this.Cursor = Cursors.Default;
-                                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetResourceValue("C_MESSAGE_EXECUTE_COMPLETE"));
+                                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("C_MESSAGE_EXECUTE_COMPLETE"));
                                 }
                             }
                             catch (Exception importException)
@@ -351,7 +351,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 waitDialog.Hide();
                                 waitDialog.Dispose();
                                 this.Cursor = Cursors.Default;
-                                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetResourceValue("C_MESSAGE_EXECUTE_COMPLETE") + ". " + importException.ToString());
+                                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("C_MESSAGE_EXECUTE_COMPLETE") + ". " + importException.ToString());
                             }
                         }
                         catch (Exception ex)
@@ -366,7 +366,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         waitDialog.Hide();
                         waitDialog.Dispose();
-                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetResourceValue("C_NOT_DATA"));
+                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("C_NOT_DATA"));
                     }
                 }
             }
@@ -386,14 +386,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // Files can't be picked once the plan period is closed.
                 if (this.mHr_Shift_Plan_V4.Is_lock)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetResourceValue("TIME_SHEET_EXISTES", "d?? li???u l???ch l??m vi???c ???? ch???t c??ng"));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("TIME_SHEET_EXISTES", "d?? li???u l???ch l??m vi???c ???? ch???t c??ng"));
                 }
                 else
                 {
                     this.openFileDialog = new OpenFileDialog();
                     this.openFileDialog.Filter = "Excel Worksheets (*.xls)|*.xls;*.xlsx;*.xml";
                     this.openFileDialog.FileOk += new System.ComponentModel.CancelEventHandler(this.OnFileSelected);
-                    this.openFileDialog.Title = base.GARRERIAMain.ResourceManager.GetResourceValue("C_OPEN_IMPORT_FILE", "Open Import File");
+                    this.openFileDialog.Title = base.GARRERIAMain.ResourceManager.GetLocalizedText("C_OPEN_IMPORT_FILE", "Open Import File");
                     this.openFileDialog.ShowDialog();
                     // The combo and button are disabled after the dialog returns, whether the user
                     // picked a file or cancelled.

@@ -100,7 +100,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
 
                     else
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(LangCaption.LANG8, LangNotificationContent.LANG0));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(LangCaption.LANG8, LangNotificationContent.LANG0));
                 }
             }
             catch (GARRERIA.Base.Systems.GARRERIAException exception)
@@ -145,25 +145,25 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     switch (returnStr.ToUpper())
                     {
                         case "SATURDAY":
-                            returnStr = GARRERIAMain.ResourceManager.GetString(languge + LANG_CAPTION.KEY_SEPARATOR + returnStr, "T7");
+                            returnStr = GARRERIAMain.ResourceManager.GetLocalizedText(languge + LANG_CAPTION.KEY_SEPARATOR + returnStr, "T7");
                             break;
                         case "SUNDAY":
-                            returnStr = GARRERIAMain.ResourceManager.GetString(languge + LANG_CAPTION.KEY_SEPARATOR + returnStr, LANG_CAPTION.CN);
+                            returnStr = GARRERIAMain.ResourceManager.GetLocalizedText(languge + LANG_CAPTION.KEY_SEPARATOR + returnStr, LANG_CAPTION.CN);
                             break;
                         case "MONDAY":
-                            returnStr = GARRERIAMain.ResourceManager.GetString(languge + LANG_CAPTION.KEY_SEPARATOR + returnStr, LANG_CAPTION.HAI);
+                            returnStr = GARRERIAMain.ResourceManager.GetLocalizedText(languge + LANG_CAPTION.KEY_SEPARATOR + returnStr, LANG_CAPTION.HAI);
                             break;
                         case "TUESDAY":
-                            returnStr = GARRERIAMain.ResourceManager.GetString(languge + LANG_CAPTION.KEY_SEPARATOR + returnStr, LANG_CAPTION.BA);
+                            returnStr = GARRERIAMain.ResourceManager.GetLocalizedText(languge + LANG_CAPTION.KEY_SEPARATOR + returnStr, LANG_CAPTION.BA);
                             break;
                         case "WEDNESDAY":
-                            returnStr = GARRERIAMain.ResourceManager.GetString(languge + LANG_CAPTION.KEY_SEPARATOR + returnStr, LANG_CAPTION.TU);
+                            returnStr = GARRERIAMain.ResourceManager.GetLocalizedText(languge + LANG_CAPTION.KEY_SEPARATOR + returnStr, LANG_CAPTION.TU);
                             break;
                         case "THURSDAY":
-                            returnStr = GARRERIAMain.ResourceManager.GetString(languge + LANG_CAPTION.KEY_SEPARATOR + returnStr, LANG_CAPTION.NAM);
+                            returnStr = GARRERIAMain.ResourceManager.GetLocalizedText(languge + LANG_CAPTION.KEY_SEPARATOR + returnStr, LANG_CAPTION.NAM);
                             break;
                         case "FRIDAY":
-                            returnStr = GARRERIAMain.ResourceManager.GetString(languge + LANG_CAPTION.KEY_SEPARATOR + returnStr, LANG_CAPTION.SAU);
+                            returnStr = GARRERIAMain.ResourceManager.GetLocalizedText(languge + LANG_CAPTION.KEY_SEPARATOR + returnStr, LANG_CAPTION.SAU);
                             break;
                     }
                 }
@@ -205,7 +205,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (!File.Exists(openFileDialog.FileName))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(CONTROL.CFILENOTEXIST));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(CONTROL.CFILENOTEXIST));
                     return;//Đường dẫn file không tồn tại
                 }
 

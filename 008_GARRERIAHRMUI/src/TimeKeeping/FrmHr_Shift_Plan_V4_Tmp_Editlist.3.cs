@@ -97,10 +97,10 @@ public partial class FrmHr_Shift_Plan_V4_Tmp_Editlist : FrmDataEditList {
         base.ToolBar.ConfigVisible = BarItemVisibility.Never;
         base.ToolBar.PrintVisible = BarItemVisibility.Never;
         grid.ViewGrid.OptionsView.ShowGroupPanel = false;
-        ExecuteButton.ToolTip = base.GARRERIAMain.ResourceManager.GetString("s_Calendar", "Shift");
-        sheetCombo.ComboBox.ToolTipTitle = base.GARRERIAMain.ResourceManager.GetString("s_ScheduleSetup", "Shift");
-        sheetCombo.ComboBox.ToolTip = base.GARRERIAMain.ResourceManager.GetString("s_SelectScheduleSetupToCopy", "Shift");
-        ApplyButton.ToolTip = base.GARRERIAMain.ResourceManager.GetString("s_AddDurationRestDayToSelectedCaledar", "Shift");
+        ExecuteButton.ToolTip = base.GARRERIAMain.ResourceManager.GetLocalizedText("s_Calendar", "Shift");
+        sheetCombo.ComboBox.ToolTipTitle = base.GARRERIAMain.ResourceManager.GetLocalizedText("s_ScheduleSetup", "Shift");
+        sheetCombo.ComboBox.ToolTip = base.GARRERIAMain.ResourceManager.GetLocalizedText("s_SelectScheduleSetupToCopy", "Shift");
+        ApplyButton.ToolTip = base.GARRERIAMain.ResourceManager.GetLocalizedText("s_AddDurationRestDayToSelectedCaledar", "Shift");
         // Apply and the schedule picker start disabled.
         ApplyButton.Enabled = false;
         sheetCombo.ComboBox.Enabled = false;
@@ -150,7 +150,7 @@ public partial class FrmHr_Shift_Plan_V4_Tmp_Editlist : FrmDataEditList {
             // On failure the error is logged, shown with the exception text, and the form is
             // closed.
             base.GARRERIAMain.ExceptionManager.ProcessException(ex);
-            GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetString("TableCode") + " không thể cập nhật." + ex.ToString());
+            GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("TableCode") + " không thể cập nhật." + ex.ToString());
             CloseForm();
         }
     }

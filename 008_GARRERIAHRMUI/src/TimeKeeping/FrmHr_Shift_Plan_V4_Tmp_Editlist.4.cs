@@ -284,7 +284,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         }
         private void ImportExcelData(object sender, EventArgs e)
         {
-            WaitDialogForm fT = new WaitDialogForm("Please wait a momoment", GARRERIAMain.ResourceManager.GetString("FrmPendingTime", "TITLELOAD"), new Size(200, 80));
+            WaitDialogForm fT = new WaitDialogForm("Please wait a momoment", GARRERIAMain.ResourceManager.GetLocalizedText("FrmPendingTime", "TITLELOAD"), new Size(200, 80));
             try
             {
                 // An empty path means no file was chosen. The wait dialog is hidden and disposed
@@ -407,7 +407,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // Once the plan is locked, no import file can be chosen.
                 if (mHr_Shift_Plan_V4_Tmp.Is_lock)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("HR_SHIFT_PLAN", "Closed"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("HR_SHIFT_PLAN", "Closed"));
                     return;
                 }
 
@@ -417,7 +417,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // dialog open. A new dialog is created on every call, so the handler is attached
                 // only once per dialog.
                 openFileDialog.FileOk += new System.ComponentModel.CancelEventHandler(ValidateSelectedFile);
-                openFileDialog.Title = GARRERIAMain.ResourceManager.GetString("FrmPendingTime", "CAPTIONOpenFile");
+                openFileDialog.Title = GARRERIAMain.ResourceManager.GetLocalizedText("FrmPendingTime", "CAPTIONOpenFile");
 
                 DialogResult dlg = openFileDialog.ShowDialog();
                 sheetCombo.ComboBox.Enabled = true;

@@ -110,7 +110,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         }
                     }
                     else
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("dbCot_Khong_Duoc_Phep_Sua","Cột không được phép sửa."));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("dbCot_Khong_Duoc_Phep_Sua","Cột không được phép sửa."));
                 }
             }
             catch (GARRERIAException ex)
@@ -154,7 +154,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (!System.IO.File.Exists(openFileDialog.FileName))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetMessageFileNotExist(openFileDialog.FileName));
+                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize(openFileDialog.FileName));
                     return;
                 }
                 else
@@ -265,25 +265,25 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     case "SATURDAY":
                         // The resource key joins the prefix, the lookup text and the English day
                         // name. The Vietnamese literal is used only when that key is missing.
-                        aDay = GARRERIAMain.ResourceManager.GetString(SDay_Short + Helpers2.TextLookup.Get(6469) + aDay, "Thứ Bảy");
+                        aDay = GARRERIAMain.ResourceManager.GetLocalizedText(SDay_Short + Helpers2.TextLookup.Get(6469) + aDay, "Thứ Bảy");
                         break;
                     case "SUNDAY":
-                        aDay = GARRERIAMain.ResourceManager.GetString(SDay_Short + Helpers2.TextLookup.Get(6469) + aDay, "Chủ Nhật");
+                        aDay = GARRERIAMain.ResourceManager.GetLocalizedText(SDay_Short + Helpers2.TextLookup.Get(6469) + aDay, "Chủ Nhật");
                         break;
                     case "MONDAY":
-                        aDay = GARRERIAMain.ResourceManager.GetString(SDay_Short + Helpers2.TextLookup.Get(6469) + aDay, "Thứ Hai");
+                        aDay = GARRERIAMain.ResourceManager.GetLocalizedText(SDay_Short + Helpers2.TextLookup.Get(6469) + aDay, "Thứ Hai");
                         break;
                     case "TUESDAY":
-                        aDay = GARRERIAMain.ResourceManager.GetString(SDay_Short + Helpers2.TextLookup.Get(6469) + aDay, "Thứ Ba");
+                        aDay = GARRERIAMain.ResourceManager.GetLocalizedText(SDay_Short + Helpers2.TextLookup.Get(6469) + aDay, "Thứ Ba");
                         break;
                     case "WEDNESDAY":
-                        aDay = GARRERIAMain.ResourceManager.GetString(SDay_Short + Helpers2.TextLookup.Get(6469) + aDay, "Thứ Tư");
+                        aDay = GARRERIAMain.ResourceManager.GetLocalizedText(SDay_Short + Helpers2.TextLookup.Get(6469) + aDay, "Thứ Tư");
                         break;
                     case "THURSDAY":
-                        aDay = GARRERIAMain.ResourceManager.GetString(SDay_Short + Helpers2.TextLookup.Get(6469) + aDay, "Thứ Năm");
+                        aDay = GARRERIAMain.ResourceManager.GetLocalizedText(SDay_Short + Helpers2.TextLookup.Get(6469) + aDay, "Thứ Năm");
                         break;
                     case "FRIDAY":
-                        aDay = GARRERIAMain.ResourceManager.GetString(SDay_Short + Helpers2.TextLookup.Get(6469) + aDay, "Thứ Sáu");
+                        aDay = GARRERIAMain.ResourceManager.GetLocalizedText(SDay_Short + Helpers2.TextLookup.Get(6469) + aDay, "Thứ Sáu");
                         break;
                 }
             }

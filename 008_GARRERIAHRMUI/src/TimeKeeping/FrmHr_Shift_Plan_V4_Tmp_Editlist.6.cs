@@ -25,7 +25,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             try
             {
                 string msError = string.Empty;
-                waitDialog = new DevExpress.Utils.WaitDialogForm(this.Name, GARRERIAMain.ResourceManager.GetString(ConstTextCommon.TextMessage_CommonWaiting, ConstTextCommon.Group_Common_Module), new Size(200, 35));
+                waitDialog = new DevExpress.Utils.WaitDialogForm(this.Name, GARRERIAMain.ResourceManager.GetLocalizedText(ConstTextCommon.TextMessage_CommonWaiting, ConstTextCommon.Group_Common_Module), new Size(200, 35));
                 waitDialog.SetCaption(this.Name);
 
                 mHr_Shift_Plan_V4_Tmp.GetUsp_CreateHrShiftPlan(ref msError);

@@ -117,7 +117,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             catch (Exception ex)
             {
-                GARRERIAMessageBox.ShowErrorMessage(gOBJUtility.CompositeString(GARRERIAMain.MsgManager.GetMessage("HRM20"), " " + ex.ToString()));
+                GARRERIAMessageBox.ShowErrorMessage(gOBJUtility.CompositeString(GARRERIAMain.MsgManager.Localize("HRM20"), " " + ex.ToString()));
                 CloseForm();
             }
         }

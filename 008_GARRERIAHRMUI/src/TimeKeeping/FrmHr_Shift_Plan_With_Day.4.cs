@@ -218,7 +218,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         }
                         else
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Msg_Script11", "Chức năng chỉ dùng cho Cột sửa được!"));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Msg_Script11", "Chức năng chỉ dùng cho Cột sửa được!"));
                         }
                     }
                 }
@@ -239,13 +239,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     // The resource key is made of lang, Constants.Shift, "_" and the English day
                     // name. The literal string is the fallback when that key is missing.
-                    case Constants.Sunday: time_return = GARRERIAMain.ResourceManager.GetString(lang + Constants.Shift + "_" + time_return, "Chủ nhật"); break;
-                    case Constants.Monday: time_return = GARRERIAMain.ResourceManager.GetString(lang + Constants.Shift + "_" + time_return, "Thứ 2"); break;
-                    case Constants.Tuesday: time_return = GARRERIAMain.ResourceManager.GetString(lang + Constants.Shift + "_" + time_return, "Thứ 3"); break;
-                    case Constants.Wednesday: time_return = GARRERIAMain.ResourceManager.GetString(lang + Constants.Shift + "_" + time_return, "Thứ 4"); break;
-                    case Constants.Thursday: time_return = GARRERIAMain.ResourceManager.GetString(lang + Constants.Shift + "_" + time_return, "Thứ 5"); break;
-                    case Constants.Friday: time_return = GARRERIAMain.ResourceManager.GetString(lang + Constants.Shift + "_" + time_return, "Thứ 6"); break;
-                    case Constants.Saturday: time_return = GARRERIAMain.ResourceManager.GetString(lang + Constants.Shift + "_" + time_return, "Thứ 7"); break;
+                    case Constants.Sunday: time_return = GARRERIAMain.ResourceManager.GetLocalizedText(lang + Constants.Shift + "_" + time_return, "Chủ nhật"); break;
+                    case Constants.Monday: time_return = GARRERIAMain.ResourceManager.GetLocalizedText(lang + Constants.Shift + "_" + time_return, "Thứ 2"); break;
+                    case Constants.Tuesday: time_return = GARRERIAMain.ResourceManager.GetLocalizedText(lang + Constants.Shift + "_" + time_return, "Thứ 3"); break;
+                    case Constants.Wednesday: time_return = GARRERIAMain.ResourceManager.GetLocalizedText(lang + Constants.Shift + "_" + time_return, "Thứ 4"); break;
+                    case Constants.Thursday: time_return = GARRERIAMain.ResourceManager.GetLocalizedText(lang + Constants.Shift + "_" + time_return, "Thứ 5"); break;
+                    case Constants.Friday: time_return = GARRERIAMain.ResourceManager.GetLocalizedText(lang + Constants.Shift + "_" + time_return, "Thứ 6"); break;
+                    case Constants.Saturday: time_return = GARRERIAMain.ResourceManager.GetLocalizedText(lang + Constants.Shift + "_" + time_return, "Thứ 7"); break;
 
                 }                
             }

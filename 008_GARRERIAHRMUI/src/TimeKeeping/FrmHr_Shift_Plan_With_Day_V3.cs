@@ -277,7 +277,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             catch (Exception ex)
             {
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage(MsgCode.ERR0012) + "\r\n" + ex.ToString());
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize(MsgCode.ERR0012) + "\r\n" + ex.ToString());
                 this.CloseForm();
             }
         }
@@ -564,7 +564,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                      
                     else
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetResource(VHRSystems.SHARE_MESSAGE, VHRSystems.CTM_UPDATE_CELL_HAS_INFO_PERMISSION_EDITTING)); // no update permission on this cell
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(VHRSystems.SHARE_MESSAGE, VHRSystems.CTM_UPDATE_CELL_HAS_INFO_PERMISSION_EDITTING)); // no update permission on this cell
 
                 }
             }
@@ -589,25 +589,25 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     switch (result.ToUpper())
                     {
                         case VHRSystems.THU_HAI_ENG:
-                            result = GARRERIAMain.ResourceManager.GetResource(formName + VHRSystems.CH_UNDERSCORE + result, VHRSystems.THU_HAI_VN);
+                            result = GARRERIAMain.ResourceManager.GetLocalizedText(formName + VHRSystems.CH_UNDERSCORE + result, VHRSystems.THU_HAI_VN);
                             break;
                         case VHRSystems.THU_BA_ENG:
-                            result = GARRERIAMain.ResourceManager.GetResource(formName + VHRSystems.CH_UNDERSCORE + result, VHRSystems.THU_BA_VN);
+                            result = GARRERIAMain.ResourceManager.GetLocalizedText(formName + VHRSystems.CH_UNDERSCORE + result, VHRSystems.THU_BA_VN);
                             break;
                         case VHRSystems.THU_TU_ENG:
-                            result = GARRERIAMain.ResourceManager.GetResource(formName + VHRSystems.CH_UNDERSCORE + result, VHRSystems.THU_TU_VN);
+                            result = GARRERIAMain.ResourceManager.GetLocalizedText(formName + VHRSystems.CH_UNDERSCORE + result, VHRSystems.THU_TU_VN);
                             break;
                         case VHRSystems.THU_NAM_ENG:
-                            result = GARRERIAMain.ResourceManager.GetResource(formName + VHRSystems.CH_UNDERSCORE + result, VHRSystems.THU_NAM_VN);
+                            result = GARRERIAMain.ResourceManager.GetLocalizedText(formName + VHRSystems.CH_UNDERSCORE + result, VHRSystems.THU_NAM_VN);
                             break;
                         case VHRSystems.THU_SAU_ENG:
-                            result = GARRERIAMain.ResourceManager.GetResource(formName + VHRSystems.CH_UNDERSCORE + result, VHRSystems.THU_SAU_VN);
+                            result = GARRERIAMain.ResourceManager.GetLocalizedText(formName + VHRSystems.CH_UNDERSCORE + result, VHRSystems.THU_SAU_VN);
                             break;
                         case VHRSystems.THU_BAY_ENG:
-                            result = GARRERIAMain.ResourceManager.GetResource(formName + VHRSystems.CH_UNDERSCORE + result, VHRSystems.THU_BAY_VN);
+                            result = GARRERIAMain.ResourceManager.GetLocalizedText(formName + VHRSystems.CH_UNDERSCORE + result, VHRSystems.THU_BAY_VN);
                             break;
                         case VHRSystems.CHU_NHAT_ENG:
-                            result = GARRERIAMain.ResourceManager.GetResource(formName + VHRSystems.CH_UNDERSCORE + result, VHRSystems.CHU_NHAT_VN);
+                            result = GARRERIAMain.ResourceManager.GetLocalizedText(formName + VHRSystems.CH_UNDERSCORE + result, VHRSystems.CHU_NHAT_VN);
                             break;
                     }
                 }

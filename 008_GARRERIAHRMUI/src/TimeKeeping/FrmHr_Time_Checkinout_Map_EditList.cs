@@ -334,7 +334,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 this.mHr_Time_Checkinout_Map.UpdateData();
                 data.UpdateData();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Msg", "MsgSuccess"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Msg", "MsgSuccess"));
             }
             catch (Exception ex) {
                 GARRERIAMessageBox.ShowErrorMessage(ex.Message);

@@ -358,7 +358,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                 }
                 else
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.Get(Hr_Time_Checkinout_Map.MESSAGE_NO_ALLOW_EDIT, Hr_Time_Checkinout_Map.MESSAGE_NO_ALLOW_EDIT_VN));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Hr_Time_Checkinout_Map.MESSAGE_NO_ALLOW_EDIT, Hr_Time_Checkinout_Map.MESSAGE_NO_ALLOW_EDIT_VN));
             }
         }
 
@@ -395,7 +395,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // the transactions are not written.
                 mHr_Time_Checkinout_Map.UpdateData();
                 mJob_Tran.UpdateData();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.Get(Hr_Time_Checkinout_Map.MESSAGE_UPD_ISSYNC_EMPS_SUCCESS, Hr_Time_Checkinout_Map.MESSAGE_UPD_ISSYNC_EMPS_SUCCESS_VN));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Hr_Time_Checkinout_Map.MESSAGE_UPD_ISSYNC_EMPS_SUCCESS, Hr_Time_Checkinout_Map.MESSAGE_UPD_ISSYNC_EMPS_SUCCESS_VN));
             }
             catch (Exception ex)
             {

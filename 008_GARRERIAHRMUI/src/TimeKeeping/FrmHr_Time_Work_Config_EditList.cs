@@ -196,18 +196,18 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     return;
                 }
             }
-            if (DialogResult.Yes == GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetMessageText("ERR_COM_1000", "DO_YOU_WANT_USE_CONFIG")))
+            if (DialogResult.Yes == GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("ERR_COM_1000", "DO_YOU_WANT_USE_CONFIG")))
             {
                 // Copy_Config returns an empty string on success. Otherwise the returned text is
                 // appended to the generic error message.
                 string msg = mHr_Time_Work_Config.Copy_Config(wordConfig);
                 if (string.Empty.Equals(msg))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetMessageText("TEX_COM_0003", "COPY_SUCCESS"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("TEX_COM_0003", "COPY_SUCCESS"));
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetMessageText("ERR_COM_0003", "TEX_COM_0258") + "\n" + msg);
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("ERR_COM_0003", "TEX_COM_0258") + "\n" + msg);
                 }
             }
 
@@ -257,7 +257,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetMessageText("INF_COM_0002", "REDOING_CONFIGURATION_SUCCESS"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("INF_COM_0002", "REDOING_CONFIGURATION_SUCCESS"));
                     }
                 }
                 catch(Exception ex)

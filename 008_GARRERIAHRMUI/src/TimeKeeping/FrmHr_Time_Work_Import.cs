@@ -186,7 +186,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             catch (Exception ex)
             {
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("846") + string.Empty + ex.ToString());
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("846") + string.Empty + ex.ToString());
                 this.CloseForm();
             }
         }
@@ -461,25 +461,25 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     switch (str_date.ToUpper())
                     {
                         case CodeUtilities.BasicString.sun:
-                            str_date = this.GARRERIAMain.ResourceManager.GetString(sname_form + CodeUtilities.BasicString.key_separator + str_date, CodeUtilities.BasicString.sun_text);
+                            str_date = this.GARRERIAMain.ResourceManager.GetLocalizedText(sname_form + CodeUtilities.BasicString.key_separator + str_date, CodeUtilities.BasicString.sun_text);
                             break;
                         case CodeUtilities.BasicString.mon:
-                            str_date = this.GARRERIAMain.ResourceManager.GetString(sname_form + CodeUtilities.BasicString.key_separator + str_date, CodeUtilities.BasicString.mon_text);
+                            str_date = this.GARRERIAMain.ResourceManager.GetLocalizedText(sname_form + CodeUtilities.BasicString.key_separator + str_date, CodeUtilities.BasicString.mon_text);
                             break;
                         case CodeUtilities.BasicString.tue:
-                            str_date = this.GARRERIAMain.ResourceManager.GetString(sname_form + CodeUtilities.BasicString.key_separator + str_date, CodeUtilities.BasicString.tue_text);
+                            str_date = this.GARRERIAMain.ResourceManager.GetLocalizedText(sname_form + CodeUtilities.BasicString.key_separator + str_date, CodeUtilities.BasicString.tue_text);
                             break;
                         case CodeUtilities.BasicString.wed:
-                            str_date = this.GARRERIAMain.ResourceManager.GetString(sname_form + CodeUtilities.BasicString.key_separator + str_date, CodeUtilities.BasicString.wed_text);
+                            str_date = this.GARRERIAMain.ResourceManager.GetLocalizedText(sname_form + CodeUtilities.BasicString.key_separator + str_date, CodeUtilities.BasicString.wed_text);
                             break;
                         case CodeUtilities.BasicString.thu:
-                            str_date = this.GARRERIAMain.ResourceManager.GetString(sname_form + CodeUtilities.BasicString.key_separator + str_date, CodeUtilities.BasicString.thu_text);
+                            str_date = this.GARRERIAMain.ResourceManager.GetLocalizedText(sname_form + CodeUtilities.BasicString.key_separator + str_date, CodeUtilities.BasicString.thu_text);
                             break;
                         case CodeUtilities.BasicString.fri:
-                            str_date = this.GARRERIAMain.ResourceManager.GetString(sname_form + CodeUtilities.BasicString.key_separator + str_date, CodeUtilities.BasicString.fri_text);
+                            str_date = this.GARRERIAMain.ResourceManager.GetLocalizedText(sname_form + CodeUtilities.BasicString.key_separator + str_date, CodeUtilities.BasicString.fri_text);
                             break;
                         case CodeUtilities.BasicString.sat:
-                            str_date = this.GARRERIAMain.ResourceManager.GetString(sname_form + CodeUtilities.BasicString.key_separator + str_date, CodeUtilities.BasicString.sat_text);
+                            str_date = this.GARRERIAMain.ResourceManager.GetLocalizedText(sname_form + CodeUtilities.BasicString.key_separator + str_date, CodeUtilities.BasicString.sat_text);
                             break;
                     };
                 }
@@ -608,7 +608,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             catch (Exception)
             {
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgExportError, CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgExportError_Vie));
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgExportError, CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgExportError_Vie));
             }
         }
 
@@ -710,13 +710,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (this.mHr_Time_Work_Import.Is_lock)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgLocked, CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgLocked_Vie));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgLocked, CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgLocked_Vie));
                     return;
                 }
                 openFileDialog = new OpenFileDialog();
                 openFileDialog.Filter = CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgFilter;
                 openFileDialog.FileOk += new System.ComponentModel.CancelEventHandler(this.openFileDialog_FileOk);
-                openFileDialog.Title = this.GARRERIAMain.ResourceManager.GetString(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgImportFromOtherData, CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgImportFromOtherData_Vie);
+                openFileDialog.Title = this.GARRERIAMain.ResourceManager.GetLocalizedText(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgImportFromOtherData, CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgImportFromOtherData_Vie);
                 DialogResult result = openFileDialog.ShowDialog();
                 cclSheetExcel.ComboBox.Enabled = CodeUtilities.BasicFunction._is_sheet_enable != 0;
                 btnImport.Enabled = CodeUtilities.BasicFunction._is_import_enable != 0;
@@ -750,7 +750,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         private void Button_IMPORT_Click(object sender, System.EventArgs e)
         {
             DevExpress.Utils.WaitDialogForm frm = null;
-            frm = new DevExpress.Utils.WaitDialogForm(MConst_MsgProcessingData, this.GARRERIAMain.ResourceManager.GetString(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgProcess, CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgProcess_Vie), new System.Drawing.Size(CodeUtilities.BasicNumeric.Numeric_200_Value, CodeUtilities.BasicNumeric.Numeric_50_Value));
+            frm = new DevExpress.Utils.WaitDialogForm(MConst_MsgProcessingData, this.GARRERIAMain.ResourceManager.GetLocalizedText(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgProcess, CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgProcess_Vie), new System.Drawing.Size(CodeUtilities.BasicNumeric.Numeric_200_Value, CodeUtilities.BasicNumeric.Numeric_50_Value));
             try
             {
                 if (mPathFile.Length == 0)
@@ -758,7 +758,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     frm.Hide();
                     frm.Dispose();
                     this.Cursor = Cursors.Default;
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgNonFile));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgNonFile));
                 }
                 else
                 {
@@ -824,7 +824,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     frm.Hide();
                                     frm.Dispose();
                                     this.Cursor = Cursors.Default;
-                                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgComplete));
+                                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgComplete));
                                 }
                             }
                             catch (Exception ex)
@@ -832,7 +832,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 frm.Hide();
                                 frm.Dispose();
                                 this.Cursor = Cursors.Default;
-                                string s = this.GARRERIAMain.MsgManager.GetMessage(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgComplete) + CodeUtilities.BasicFunction.space + display + CodeUtilities.BasicString.kt7 + ex.ToString();
+                                string s = this.GARRERIAMain.MsgManager.Localize(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgComplete) + CodeUtilities.BasicFunction.space + display + CodeUtilities.BasicString.kt7 + ex.ToString();
                                 GARRERIAMessageBox.ShowInfoMessage(s);
                             }
                         }
@@ -849,7 +849,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         frm.Hide();
                         frm.Dispose();
-                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgSheetNonData));
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgSheetNonData));
                     }
                 }
             }
@@ -873,7 +873,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (!System.IO.File.Exists(openFileDialog.FileName))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgNonImport));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgNonImport));
                     return;
                 }
                 mPathFile = openFileDialog.FileName;
@@ -914,7 +914,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgChooseEmployee, CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgChooseEmployee_Vie));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgChooseEmployee, CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgChooseEmployee_Vie));
                     clcEmployee.Focus();
                 }
             }
@@ -1037,7 +1037,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         }
                         else
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgLockData));
+                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize(CodeUtilities.BasicFunction.frm_Time_Work_Import_MsgLockData));
                             return;
                         }
 

@@ -72,7 +72,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // untouched.
                         if (hasFirstShift)
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(691259), Helpers2.TextLookup.Get(691328));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(691259), Helpers2.TextLookup.Get(691328));
                         }
                         else
                         {
@@ -83,7 +83,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         if (hasSecondShift)
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(691333), Helpers2.TextLookup.Get(691402));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(691333), Helpers2.TextLookup.Get(691402));
                         }
                         else
                         {
@@ -94,7 +94,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         if (hasThirdShift)
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(691407), Helpers2.TextLookup.Get(691484));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(691407), Helpers2.TextLookup.Get(691484));
                             // Only third-shift columns are made editable here; the first and
                             // second shift columns keep whatever read-only state they already had.
                             col.OptionsColumn.ReadOnly = false;
@@ -107,7 +107,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 else if (col.Name == Helpers2.TextLookup.Get(4996))
                 {
-                    col.Caption = resource.GetString(Helpers2.TextLookup.Get(314479), Helpers2.TextLookup.Get(314548));
+                    col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(314479), Helpers2.TextLookup.Get(314548));
                     col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                     col.OptionsColumn.ReadOnly = true;
                     // The first two fixed columns take width and position from constants, not from
@@ -118,7 +118,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 else if (col.Name == Helpers2.TextLookup.Get(1110))
                 {
-                    col.Caption = resource.GetString(Helpers2.TextLookup.Get(314559), Helpers2.TextLookup.Get(288195));
+                    col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(314559), Helpers2.TextLookup.Get(288195));
                     col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                     col.OptionsColumn.ReadOnly = true;
                     col.Width = Helpers2.IntConstants.Get(263656);
@@ -135,7 +135,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // exception, not a hidden column.
                     if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(263676))
                     {
-                        col.Caption = resource.GetString(Helpers2.TextLookup.Get(691489), Helpers2.TextLookup.Get(29850));
+                        col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(691489), Helpers2.TextLookup.Get(29850));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.OptionsColumn.ReadOnly = true;
                         // Width comes straight from the stored row; a DBNull width throws here,
@@ -153,7 +153,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drSearch = FindColumnSetting(col.Name);
                     if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(263708))
                     {
-                        col.Caption = resource.GetString(Helpers2.TextLookup.Get(691576), Helpers2.TextLookup.Get(653077));
+                        col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(691576), Helpers2.TextLookup.Get(653077));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.OptionsColumn.ReadOnly = true;
                         col.Width = Convert.ToInt32(drSearch[widthField]);
@@ -186,7 +186,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drSearch = FindColumnSetting(col.Name);
                     if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(263772))
                     {
-                        col.Caption = resource.GetString(Helpers2.TextLookup.Get(691659), Helpers2.TextLookup.Get(6730));
+                        col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(691659), Helpers2.TextLookup.Get(6730));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.OptionsColumn.ReadOnly = true;
                         col.Width = Convert.ToInt32(drSearch[widthField]);
@@ -202,7 +202,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drSearch = FindColumnSetting(col.Name);
                     if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(263804))
                     {
-                        col.Caption = resource.GetString(Helpers2.TextLookup.Get(691736), Helpers2.TextLookup.Get(24816));
+                        col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(691736), Helpers2.TextLookup.Get(24816));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.OptionsColumn.ReadOnly = true;
                         col.Width = Convert.ToInt32(drSearch[widthField]);
@@ -218,7 +218,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drSearch = FindColumnSetting(col.Name);
                     if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(263836))
                     {
-                        col.Caption = resource.GetString(Helpers2.TextLookup.Get(691809), Helpers2.TextLookup.Get(653363));
+                        col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(691809), Helpers2.TextLookup.Get(653363));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.OptionsColumn.ReadOnly = true;
                         col.Width = Convert.ToInt32(drSearch[widthField]);
@@ -234,7 +234,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drSearch = FindColumnSetting(col.Name);
                     if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(263868))
                     {
-                        col.Caption = resource.GetString(Helpers2.TextLookup.Get(691894), Helpers2.TextLookup.Get(286427));
+                        col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(691894), Helpers2.TextLookup.Get(286427));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.OptionsColumn.ReadOnly = true;
                         col.Width = Convert.ToInt32(drSearch[widthField]);
@@ -252,7 +252,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         // From this column on, the fixed-name columns are not forced read-only, so
                         // they stay editable unless something else changes them.
-                        col.Caption = resource.GetString(Helpers2.TextLookup.Get(691965), Helpers2.TextLookup.Get(60926));
+                        col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(691965), Helpers2.TextLookup.Get(60926));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.Width = Convert.ToInt32(drSearch[widthField]);
                         col.VisibleIndex = Helpers2.IntConstants.Get(263908);
@@ -267,7 +267,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drSearch = FindColumnSetting(col.Name);
                     if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(263928))
                     {
-                        col.Caption = resource.GetString(Helpers2.TextLookup.Get(692034), Helpers2.TextLookup.Get(692099));
+                        col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(692034), Helpers2.TextLookup.Get(692099));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.Width = Convert.ToInt32(drSearch[widthField]);
                         col.VisibleIndex = Helpers2.IntConstants.Get(263936);
@@ -282,7 +282,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drSearch = FindColumnSetting(col.Name);
                     if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(263956))
                     {
-                        col.Caption = resource.GetString(Helpers2.TextLookup.Get(692124), Helpers2.TextLookup.Get(692187));
+                        col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(692124), Helpers2.TextLookup.Get(692187));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.Width = Convert.ToInt32(drSearch[widthField]);
                         col.VisibleIndex = Helpers2.IntConstants.Get(263964);
@@ -297,7 +297,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drSearch = FindColumnSetting(col.Name);
                     if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(263984))
                     {
-                        col.Caption = resource.GetString(Helpers2.TextLookup.Get(692200), Helpers2.TextLookup.Get(691216));
+                        col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(692200), Helpers2.TextLookup.Get(691216));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.Width = Convert.ToInt32(drSearch[widthField]);
                         col.VisibleIndex = Helpers2.IntConstants.Get(263992);
@@ -312,7 +312,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drSearch = FindColumnSetting(col.Name);
                     if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264012))
                     {
-                        col.Caption = resource.GetString(Helpers2.TextLookup.Get(692253), Helpers2.TextLookup.Get(8800));
+                        col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(692253), Helpers2.TextLookup.Get(8800));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.Width = Convert.ToInt32(drSearch[widthField]);
                         col.VisibleIndex = Helpers2.IntConstants.Get(264020);
@@ -327,7 +327,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drSearch = FindColumnSetting(col.Name);
                     if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264040))
                     {
-                        col.Caption = resource.GetString(Helpers2.TextLookup.Get(692310), Helpers2.TextLookup.Get(420184));
+                        col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(692310), Helpers2.TextLookup.Get(420184));
                         col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         col.OptionsColumn.ReadOnly = true;
                         col.Width = Convert.ToInt32(drSearch[widthField]);
@@ -345,7 +345,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264076))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(692382), Helpers2.TextLookup.Get(692451));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(692382), Helpers2.TextLookup.Get(692451));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             // Read-only is derived in two steps. The stored flag is compared with
@@ -366,7 +366,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264108))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(692464), Helpers2.TextLookup.Get(692533));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(692464), Helpers2.TextLookup.Get(692533));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264116) ? 1 : 0) == Helpers2.IntConstants.Get(264120);
@@ -381,7 +381,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264140))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(692546), Helpers2.TextLookup.Get(692615));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(692546), Helpers2.TextLookup.Get(692615));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264148) ? 1 : 0) == Helpers2.IntConstants.Get(264152);
@@ -396,7 +396,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264172))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(692630), Helpers2.TextLookup.Get(692699));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(692630), Helpers2.TextLookup.Get(692699));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264180) ? 1 : 0) == Helpers2.IntConstants.Get(264184);
@@ -411,7 +411,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264204))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(692712), Helpers2.TextLookup.Get(692781));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(692712), Helpers2.TextLookup.Get(692781));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264212) ? 1 : 0) == Helpers2.IntConstants.Get(264216);
@@ -426,7 +426,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264236))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(692794), Helpers2.TextLookup.Get(692863));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(692794), Helpers2.TextLookup.Get(692863));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264244) ? 1 : 0) == Helpers2.IntConstants.Get(264248);
@@ -441,7 +441,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264268))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(692878), Helpers2.TextLookup.Get(692947));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(692878), Helpers2.TextLookup.Get(692947));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264276) ? 1 : 0) == Helpers2.IntConstants.Get(264280);
@@ -456,7 +456,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264300))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(692960), Helpers2.TextLookup.Get(693029));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(692960), Helpers2.TextLookup.Get(693029));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264308) ? 1 : 0) == Helpers2.IntConstants.Get(264312);
@@ -471,7 +471,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264332))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(693042), Helpers2.TextLookup.Get(693111));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(693042), Helpers2.TextLookup.Get(693111));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264340) ? 1 : 0) == Helpers2.IntConstants.Get(264344);
@@ -486,7 +486,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264364))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(693126), Helpers2.TextLookup.Get(693189));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(693126), Helpers2.TextLookup.Get(693189));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264372) ? 1 : 0) == Helpers2.IntConstants.Get(264376);
@@ -501,7 +501,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264396))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(693206), Helpers2.TextLookup.Get(693269));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(693206), Helpers2.TextLookup.Get(693269));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264404) ? 1 : 0) == Helpers2.IntConstants.Get(264408);
@@ -516,7 +516,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264428))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(693286), Helpers2.TextLookup.Get(693349));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(693286), Helpers2.TextLookup.Get(693349));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             // The header of this column is centred horizontally here as well. The
                             // common header settings at the end of the loop centre every header
@@ -535,7 +535,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264464))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(693368), Helpers2.TextLookup.Get(693453));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(693368), Helpers2.TextLookup.Get(693453));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
@@ -559,7 +559,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         {
                             // Several columns in this group pass the same second argument to
                             // GetString as columns in the previous group.
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(693462), Helpers2.TextLookup.Get(692451));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(693462), Helpers2.TextLookup.Get(692451));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264512) ? 1 : 0) == Helpers2.IntConstants.Get(264516);
@@ -574,7 +574,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264536))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(693539), Helpers2.TextLookup.Get(692533));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(693539), Helpers2.TextLookup.Get(692533));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264544) ? 1 : 0) == Helpers2.IntConstants.Get(264548);
@@ -589,7 +589,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264568))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(693616), Helpers2.TextLookup.Get(693691));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(693616), Helpers2.TextLookup.Get(693691));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264576) ? 1 : 0) == Helpers2.IntConstants.Get(264580);
@@ -604,7 +604,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264600))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(693706), Helpers2.TextLookup.Get(693787));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(693706), Helpers2.TextLookup.Get(693787));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264608) ? 1 : 0) == Helpers2.IntConstants.Get(264612);
@@ -619,7 +619,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264632))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(693800), Helpers2.TextLookup.Get(693877));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(693800), Helpers2.TextLookup.Get(693877));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264640) ? 1 : 0) == Helpers2.IntConstants.Get(264644);
@@ -634,7 +634,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264664))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(693888), Helpers2.TextLookup.Get(692699));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(693888), Helpers2.TextLookup.Get(692699));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264672) ? 1 : 0) == Helpers2.IntConstants.Get(264676);
@@ -649,7 +649,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264696))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(693965), Helpers2.TextLookup.Get(692781));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(693965), Helpers2.TextLookup.Get(692781));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264704) ? 1 : 0) == Helpers2.IntConstants.Get(264708);
@@ -664,7 +664,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264728))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(694042), Helpers2.TextLookup.Get(694117));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(694042), Helpers2.TextLookup.Get(694117));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264736) ? 1 : 0) == Helpers2.IntConstants.Get(264740);
@@ -679,7 +679,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264760))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(694132), Helpers2.TextLookup.Get(694213));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(694132), Helpers2.TextLookup.Get(694213));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264768) ? 1 : 0) == Helpers2.IntConstants.Get(264772);
@@ -694,7 +694,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264792))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(694226), Helpers2.TextLookup.Get(694303));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(694226), Helpers2.TextLookup.Get(694303));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264800) ? 1 : 0) == Helpers2.IntConstants.Get(264804);
@@ -709,7 +709,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264824))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(694314), Helpers2.TextLookup.Get(692947));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(694314), Helpers2.TextLookup.Get(692947));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264832) ? 1 : 0) == Helpers2.IntConstants.Get(264836);
@@ -724,7 +724,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264856))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(694391), Helpers2.TextLookup.Get(693029));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(694391), Helpers2.TextLookup.Get(693029));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264864) ? 1 : 0) == Helpers2.IntConstants.Get(264868);
@@ -739,7 +739,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264888))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(694468), Helpers2.TextLookup.Get(694543));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(694468), Helpers2.TextLookup.Get(694543));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264896) ? 1 : 0) == Helpers2.IntConstants.Get(264900);
@@ -754,7 +754,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264920))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(694558), Helpers2.TextLookup.Get(694639));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(694558), Helpers2.TextLookup.Get(694639));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264928) ? 1 : 0) == Helpers2.IntConstants.Get(264932);
@@ -769,7 +769,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264952))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(694652), Helpers2.TextLookup.Get(694729));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(694652), Helpers2.TextLookup.Get(694729));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264960) ? 1 : 0) == Helpers2.IntConstants.Get(264964);
@@ -784,7 +784,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(264984))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(694740), Helpers2.TextLookup.Get(694811));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(694740), Helpers2.TextLookup.Get(694811));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(264992) ? 1 : 0) == Helpers2.IntConstants.Get(264996);
@@ -799,7 +799,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(265016))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(694828), Helpers2.TextLookup.Get(694899));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(694828), Helpers2.TextLookup.Get(694899));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);
                             col.OptionsColumn.ReadOnly = (Convert.ToInt16(drSearch[readOnlyField]) == Helpers2.IntConstants.Get(265024) ? 1 : 0) == Helpers2.IntConstants.Get(265028);
@@ -814,7 +814,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         drSearch = FindColumnSetting(col.Name);
                         if (drSearch != null && Convert.ToInt16(drSearch[configCodeField]) == Helpers2.IntConstants.Get(265048))
                         {
-                            col.Caption = resource.GetString(Helpers2.TextLookup.Get(694916), Helpers2.TextLookup.Get(694987));
+                            col.Caption = resource.GetLocalizedText(Helpers2.TextLookup.Get(694916), Helpers2.TextLookup.Get(694987));
                             col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                             col.AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Center;
                             col.Width = Convert.ToInt32(drSearch[widthField]);

@@ -222,7 +222,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             try
             {
                 proccessDialog = new WaitDialogForm(Constants.DIALOG_TITLE,
-                                    GARRERIAMain.ResourceManager.GetString(ResourceFileManager.CURR_RESX_COMMON, "COMMON_WAITING_TO_PROCESS"), new Size(300, 50));
+                                    GARRERIAMain.ResourceManager.GetLocalizedText(ResourceFileManager.CURR_RESX_COMMON, "COMMON_WAITING_TO_PROCESS"), new Size(300, 50));
 
                 workManual.UpdateData();
                 proccessDialog.Hide();
@@ -244,7 +244,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             // The wait dialog is created before the try block, so the catch can always close it.
             WaitDialogForm proccessDialog = new WaitDialogForm(Constants.DIALOG_TITLE,
-                                GARRERIAMain.MsgManager.GetString ("HRMUI_POPUP_WAITING_MSG"), new Size(200, 50));
+                                GARRERIAMain.MsgManager.Localize ("HRMUI_POPUP_WAITING_MSG"), new Size(200, 50));
             try
             {
                 if (workManual != null)
@@ -259,7 +259,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 proccessDialog.Hide();
                 proccessDialog.Dispose();
                 // A reload failure is reported as a general error and is not rethrown.
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString("COMMON_ERROR_005"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("COMMON_ERROR_005"));
             }
         }
 
@@ -270,12 +270,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // waiting once it is locked.
             if (workManual.Check_LockData(PeriodStart))
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString("TKLOCK"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("TKLOCK"));
                 return true;
             }
 
             WaitDialogForm proccessDialog = new WaitDialogForm(Constants.DIALOG_TITLE,
-                                GARRERIAMain.MsgManager.GetString ("HRMUI_POPUP_WAITING_MSG"), new Size(200, 50));
+                                GARRERIAMain.MsgManager.Localize ("HRMUI_POPUP_WAITING_MSG"), new Size(200, 50));
             try
             {
                 // A false result still ends in true below. Only an exception makes this method
@@ -289,14 +289,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     proccessDialog.Hide();
                     proccessDialog.Dispose();
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString("TKSHIFT2"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("TKSHIFT2"));
                 }
             }
             catch
             {
                 proccessDialog.Hide();
                 proccessDialog.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString("TKSHIFT2"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("TKSHIFT2"));
                 return false;
             }
             return true;
@@ -329,11 +329,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // The result of UpdateDataWithWait is not read here, so TKSHIFT1 is shown
                     // whether the update succeeded or not.
                     UpdateDataWithWait();
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString ("TKSHIFT1"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize ("TKSHIFT1"));
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString ("COMMON_ERROR_005"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize ("COMMON_ERROR_005"));
                 }
                 
             }
@@ -378,7 +378,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             if (GARRERIAMain.UserInfo.UserGroupID == GARRERIAUser.SYSTEM_INTERNAL_ADMIN)
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString(ResourceFileManager.CURR_RESX_COMMON, "COMMON_SYSADMIN_EDIT")) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(ResourceFileManager.CURR_RESX_COMMON, "COMMON_SYSADMIN_EDIT")) == DialogResult.Yes)
                 {
                     // Pending edits are saved and this form is closed before the grid settings
                     // editor opens for this form's name.
@@ -410,7 +410,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             catch (Exception ex)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(ResourceFileManager.CURR_RESX_COMMON, "Thông tin phòng ban không hợp lệ"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(ResourceFileManager.CURR_RESX_COMMON, "Thông tin phòng ban không hợp lệ"));
                 this.GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
             }
         }

@@ -92,7 +92,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 // The wait dialog stays up through construction and is hidden both on success and
                 // in the catch block.
-                waitDialog = new WaitDialogForm(StringTable.Get(695002), GARRERIAMain.ResourceManager.GetString(StringTable.Get(197157), StringTable.Get(197202)), new Size(320, 50));
+                waitDialog = new WaitDialogForm(StringTable.Get(695002), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(197157), StringTable.Get(197202)), new Size(320, 50));
 
                 PeriodStart = day_start;
                 PeriodEnd = day_end;
@@ -152,8 +152,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 overwriteCheck.CheckBox.Checked = (IntConstants.Get(266000) != 0);
 
-                firstCheck.CheckBox.ToolTip = GARRERIAMain.ResourceManager.GetString(StringTable.Get(697013), StringTable.Get(697088));
-                overwriteCheck.CheckBox.ToolTip = GARRERIAMain.ResourceManager.GetString(StringTable.Get(697215), StringTable.Get(697294));
+                firstCheck.CheckBox.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(697013), StringTable.Get(697088));
+                overwriteCheck.CheckBox.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(697215), StringTable.Get(697294));
 
                 waitDialog.Hide();
             }

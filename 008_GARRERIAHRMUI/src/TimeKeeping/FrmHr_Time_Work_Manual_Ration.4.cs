@@ -33,7 +33,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
             // Per-day column width comes from a system variable; a missing or non-numeric value
             // throws here before any band is created.
-            int iDetailWidth = Convert.ToInt32(GARRERIAMain.SystemVars.GetVariable("DEFAULT_GRID_COLUMNS_WIDTH").ToString());
+            int iDetailWidth = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("DEFAULT_GRID_COLUMNS_WIDTH").ToString());
             int iNormalDay = 0;
             int iHolidayDay = 0;
 

@@ -68,7 +68,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // stay as before.
                         if (hasFirstRecord)
                         {
-                            bandColumn.Caption = GARRERIAMain.ResourceManager.GetString(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_MKH);
+                            bandColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_MKH);
                             bandColumn.Width = captionPaddingLeft;
                         }
                         else
@@ -78,7 +78,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         if (hasSecondRecord)
                         {
-                            bandColumn.Caption = GARRERIAMain.ResourceManager.GetString(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_STT_COLUMNS);
+                            bandColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_STT_COLUMNS);
                             bandColumn.Width = captionPaddingExtra;
                         }
                         else
@@ -88,7 +88,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         if (hasThirdRecord)
                         {
-                            bandColumn.Caption = GARRERIAMain.ResourceManager.GetString(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_NVHT_COLUMNS);
+                            bandColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_NVHT_COLUMNS);
                             bandColumn.Width = captionPaddingRight;
                             bandColumn.OptionsColumn.AllowEdit = IsVisibleHRotRationColumn;
                         }
@@ -110,7 +110,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // whatever caption, width, order and visibility it already had.
                     if (drFormat != null)
                     {
-                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetString(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_WORKSTYLE);
+                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_WORKSTYLE);
                         bandColumn.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         bandColumn.OptionsColumn.ReadOnly = IsSecCol_ReadOnly;
                         // ConvertToInt32 on the stored Width is used as-is, so any value it
@@ -128,7 +128,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drFormat = drFormatCell.Find(objKey);
                     if (drFormat != null)
                     {
-                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetString(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_ROOM);
+                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_ROOM);
                         bandColumn.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         bandColumn.OptionsColumn.ReadOnly = IsSecCol_ReadOnly;
                         bandColumn.Width = HfFunctions.ConvertToInt32(drFormat[ColumnName.Width]);
@@ -150,7 +150,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // IsVisibleSecColumn.
                     if (drFormat != null && HfFunctions.ConvertToInt32(drFormat[ColumnName.Visible]) == TrueValue)
                     {
-                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetString(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_BRANCH);
+                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_BRANCH);
                         bandColumn.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         bandColumn.OptionsColumn.ReadOnly = IsSecCol_ReadOnly;
                         bandColumn.Width = HfFunctions.ConvertToInt32(drFormat[ColumnName.Width]);
@@ -168,7 +168,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drFormat = drFormatCell.Find(objKey);
                     if (drFormat != null && HfFunctions.ConvertToInt32(drFormat[ColumnName.Visible]) == TrueValue)
                     {
-                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetString(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_TEAM);
+                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_TEAM);
                         bandColumn.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         bandColumn.OptionsColumn.ReadOnly = IsSecCol_ReadOnly;
                         bandColumn.Width = HfFunctions.ConvertToInt32(drFormat[ColumnName.Width]);
@@ -205,7 +205,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drFormat = drFormatCell.Find(objKey);
                     if (drFormat != null && HfFunctions.ConvertToInt32(drFormat[ColumnName.Visible]) == TrueValue)
                     {
-                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetString(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_PROJECT);
+                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_PROJECT);
                         bandColumn.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         bandColumn.OptionsColumn.ReadOnly = IsSecCol_ReadOnly;
                         bandColumn.Width = HfFunctions.ConvertToInt32(drFormat[ColumnName.Width]);
@@ -223,7 +223,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drFormat = drFormatCell.Find(objKey);
                     if (drFormat != null && HfFunctions.ConvertToInt32(drFormat[ColumnName.Visible]) == TrueValue)
                     {
-                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetString(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_MASTER);
+                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_MASTER);
                         bandColumn.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         bandColumn.OptionsColumn.ReadOnly = IsSecCol_ReadOnly;
                         bandColumn.Width = HfFunctions.ConvertToInt32(drFormat[ColumnName.Width]);
@@ -241,7 +241,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drFormat = drFormatCell.Find(objKey);
                     if (drFormat != null && HfFunctions.ConvertToInt32(drFormat[ColumnName.Visible]) == TrueValue)
                     {
-                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetString(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_PERIOD_COLUMNS);
+                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_PERIOD_COLUMNS);
                         bandColumn.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         bandColumn.OptionsColumn.ReadOnly = IsSecCol_ReadOnly;
                         bandColumn.Width = HfFunctions.ConvertToInt32(drFormat[ColumnName.Width]);
@@ -259,7 +259,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drFormat = drFormatCell.Find(objKey);
                     if (drFormat != null && HfFunctions.ConvertToInt32(drFormat[ColumnName.Visible]) == TrueValue)
                     {
-                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetString(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_WORKING_DAY);
+                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_WORKING_DAY);
                         bandColumn.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         bandColumn.OptionsColumn.ReadOnly = IsSecCol_ReadOnly;
                         bandColumn.Width = HfFunctions.ConvertToInt32(drFormat[ColumnName.Width]);
@@ -277,7 +277,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drFormat = drFormatCell.Find(objKey);
                     if (drFormat != null && HfFunctions.ConvertToInt32(drFormat[ColumnName.Visible]) == TrueValue)
                     {
-                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetString(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_LEAVESHORT);
+                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_LEAVESHORT);
                         bandColumn.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         bandColumn.Width = HfFunctions.ConvertToInt32(drFormat[ColumnName.Width]);
                         bandColumn.VisibleIndex = GridOrderNumberX0 + 9;
@@ -294,7 +294,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drFormat = drFormatCell.Find(objKey);
                     if (drFormat != null && HfFunctions.ConvertToInt32(drFormat[ColumnName.Visible]) == TrueValue)
                     {
-                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetString(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_RTGHOLATE_COLUMNS);
+                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_RTGHOLATE_COLUMNS);
                         bandColumn.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         bandColumn.Width = HfFunctions.ConvertToInt32(drFormat[ColumnName.Width]);
                         bandColumn.VisibleIndex = GridOrderNumberX0 + 10;
@@ -311,7 +311,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drFormat = drFormatCell.Find(objKey);
                     if (drFormat != null && HfFunctions.ConvertToInt32(drFormat[ColumnName.Visible]) == TrueValue)
                     {
-                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetString(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_TERRITORY);
+                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_TERRITORY);
                         bandColumn.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         bandColumn.Width = HfFunctions.ConvertToInt32(drFormat[ColumnName.Width]);
                         bandColumn.VisibleIndex = GridOrderNumberX0 + 11;
@@ -331,7 +331,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // The lookup key is the column-name constant itself rather than a
                         // NameSpace entry. The resource set must hold an entry under that exact
                         // name, or GetString returns null and the caption is cleared.
-                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetString(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, WK_NVColName);
+                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, WK_NVColName);
                         bandColumn.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         bandColumn.Width = HfFunctions.ConvertToInt32(drFormat[ColumnName.Width]);
                         bandColumn.VisibleIndex = GridOrderNumberX0 + 12;
@@ -348,7 +348,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drFormat = drFormatCell.Find(objKey);
                     if (drFormat != null && HfFunctions.ConvertToInt32(drFormat[ColumnName.Visible]) == TrueValue)
                     {
-                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetString(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_GSTG_COLUMNS);
+                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_GSTG_COLUMNS);
                         bandColumn.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         bandColumn.Width = HfFunctions.ConvertToInt32(drFormat[ColumnName.Width]);
                         // The offsets jump from 12 to 26 here, so these three columns sort after
@@ -373,7 +373,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drFormat = drFormatCell.Find(objKey);
                     if (drFormat != null && HfFunctions.ConvertToInt32(drFormat[ColumnName.Visible]) == TrueValue)
                     {
-                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetString(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_DKG);
+                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_DKG);
                         bandColumn.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         bandColumn.Width = HfFunctions.ConvertToInt32(drFormat[ColumnName.Width]);
                         bandColumn.VisibleIndex = GridOrderNumberX0 + 27;
@@ -394,7 +394,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     drFormat = drFormatCell.Find(objKey);
                     if (drFormat != null && HfFunctions.ConvertToInt32(drFormat[ColumnName.Visible]) == TrueValue)
                     {
-                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetString(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_NVNB_COLUMNS);
+                        bandColumn.Caption = GARRERIAMain.ResourceManager.GetLocalizedText(NameSpace.HRMUI_TIME_Time_Work_Manual_Registration, NameSpace.ERR_STRINGTABLE_COLUMNHEADERCAPTION_NVNB_COLUMNS);
                         bandColumn.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                         bandColumn.OptionsColumn.ReadOnly = IsSecCol_ReadOnly;
                         bandColumn.Width = HfFunctions.ConvertToInt32(drFormat[ColumnName.Width]);

@@ -242,7 +242,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
         private void ReloadData()
         {
-            WaitDialogForm objWaitForm = new WaitDialogForm(SharedObject.UserInfo.Language, GARRERIAMain.MsgManager.GetMessage("F00102"), new Size(300, 60));
+            WaitDialogForm objWaitForm = new WaitDialogForm(SharedObject.UserInfo.Language, GARRERIAMain.MsgManager.Localize("F00102"), new Size(300, 60));
 
 
             try
@@ -256,7 +256,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     objWaitForm.Hide();
                     objWaitForm.Dispose();
 
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("I00032"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("I00032"));
                 }
             }
             catch
@@ -264,7 +264,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 objWaitForm.Hide();
                 objWaitForm.Dispose();
 
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("T00004"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("T00004"));
             }
         }
 
@@ -281,13 +281,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
             if (businessObject.Check_LockData(StartDate))
             {
                 // When the period is locked, this shows the lock message and returns true.
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("H00028"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("H00028"));
                 return true;
             }
             else
             {
                 //hien thong bao dang luu du lieu
-                WaitDialogForm objSaveResultForm = new WaitDialogForm(SharedObject.UserInfo.Language, GARRERIAMain.MsgManager.GetMessage("F00102"), new Size(300, 60));
+                WaitDialogForm objSaveResultForm = new WaitDialogForm(SharedObject.UserInfo.Language, GARRERIAMain.MsgManager.Localize("F00102"), new Size(300, 60));
 
                 try
                 {
@@ -305,7 +305,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         objSaveResultForm.Hide();
                         objSaveResultForm.Dispose();
 
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("T00004"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("T00004"));
                     }
                 }
                 catch
@@ -315,7 +315,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     objSaveResultForm.Hide();
                     objSaveResultForm.Dispose();
 
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("T00004"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("T00004"));
                     return false;
                 }
                 return false;
@@ -352,11 +352,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
 				if (CanProceed())
 				{
 					bool bResult = TryUpdateData();
-					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("I00042"));
+					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("I00042"));
 				}
 				else
 				{
-					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("T00004"));
+					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("T00004"));
 				}
 
 			}

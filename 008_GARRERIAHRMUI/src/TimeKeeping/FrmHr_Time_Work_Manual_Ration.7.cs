@@ -48,12 +48,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // that case just runs the fill loop zero times.
             if(_fr<this.StartDate.Day || _to <this.StartDate.Day || _fr >this.EndDate.Day || _to>this.EndDate.Day ) 
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(Token_Ham_HR14.Error, Token_Ham_HR14.ERROR_FROMDATE_TODATE_EXIST));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Token_Ham_HR14.Error, Token_Ham_HR14.ERROR_FROMDATE_TODATE_EXIST));
                 return;
             }
             if (_WorkList == string.Empty)
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(Token_Ham_HR14.MESSAGE_SELECT_WOKRING, Token_Ham_HR14.MESSAGE));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Token_Ham_HR14.MESSAGE_SELECT_WOKRING, Token_Ham_HR14.MESSAGE));
                 return;
             }
             // A focused row must exist even though the fill walks every selected row, not only the
@@ -128,7 +128,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 grid.ViewAdv.GetFocusedDataRow().EndEdit();
                 return;
             }
-            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(Token_Ham_HR14.Error, Token_Ham_HR14.ERROR_CHOOSE_ONE_VALUE));
+            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Token_Ham_HR14.Error, Token_Ham_HR14.ERROR_CHOOSE_ONE_VALUE));
         }
 
         /// <summary>
@@ -142,13 +142,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (businessObject.Is_lock)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(Token_Ham_HR14.INFORMA, Token_Ham_HR14.INFORMA_CANNOT_IMPORT_EXCEL));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Token_Ham_HR14.INFORMA, Token_Ham_HR14.INFORMA_CANNOT_IMPORT_EXCEL));
                     return;
                 }
                 openFileDialog = new OpenFileDialog();
                 openFileDialog.Filter = "Excel Workbook(*.xlsx)|*.xlsx";
                 openFileDialog.FileOk += new System.ComponentModel.CancelEventHandler(LoadSheetNames);
-                openFileDialog.Title = GARRERIAMain.ResourceManager.GetString(Token_Ham_HR03.GetImportFile, STG.GARRERIAResourceToken.Message);
+                openFileDialog.Title = GARRERIAMain.ResourceManager.GetLocalizedText(Token_Ham_HR03.GetImportFile, STG.GARRERIAResourceToken.Message);
                 DialogResult res = openFileDialog.ShowDialog();
                 // These run whatever the dialog result is, so the sheet combo becomes enabled even
                 // after a cancel.
@@ -171,7 +171,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (!File.Exists(openFileDialog.FileName))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage(STG.GARRERIAResourceToken.FileNotExist));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(STG.GARRERIAResourceToken.FileNotExist));
                     return;
                 }
                 else
@@ -238,7 +238,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     importForm.Hide();
                     importForm.Dispose();
                     this.Cursor = Cursors.Default;
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("File excel dữ liệu bị trống !"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("File excel dữ liệu bị trống !"));
                     return;
                 }
 
@@ -285,7 +285,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     importForm.Hide();
                                     importForm.Dispose();
                                     this.Cursor = Cursors.Default;
-                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("Import thất bại"));
+                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("Import thất bại"));
                                     return;
                                 }
                             }
@@ -294,7 +294,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 importForm.Hide();
                                 importForm.Dispose();
                                 this.Cursor = Cursors.Default;
-                                GARRERIAMessageBox.ShowInfoMessage(string.Concat(new string[] { GARRERIAMain.MsgManager.GetMessage("Import thất bại"), ": ", _fileName, "\r\nLỗi: ", ex.ToString() }));
+                                GARRERIAMessageBox.ShowInfoMessage(string.Concat(new string[] { GARRERIAMain.MsgManager.Localize("Import thất bại"), ": ", _fileName, "\r\nLỗi: ", ex.ToString() }));
                             }
                             return;
                         }
@@ -311,7 +311,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // Reached when no sheet table exists or the sheet has no rows.
                 importForm.Hide();
                 importForm.Dispose();
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("Không có dữ liệu để import !"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("Không có dữ liệu để import !"));
             }
             catch (Exception ex)
             {

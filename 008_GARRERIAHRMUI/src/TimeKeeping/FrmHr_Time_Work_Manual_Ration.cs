@@ -133,7 +133,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 // The wait dialog is created first so the catch block can hide it even when a
                 // later step throws. The null check there covers a failure in this line itself.
-                waitDialog = new WaitDialogForm("Đang tải dữ liệu...", GARRERIAMain.ResourceManager.GetString("FrmHRSTD_StudentHistory.Text", "Cập nhật số liệu hàng giờ"), new Size(300, 50));
+                waitDialog = new WaitDialogForm("Đang tải dữ liệu...", GARRERIAMain.ResourceManager.GetLocalizedText("FrmHRSTD_StudentHistory.Text", "Cập nhật số liệu hàng giờ"), new Size(300, 50));
 
                 StartDate = day_start;
                 EndDate = day_end;
@@ -300,8 +300,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
             startDayNumeric.NumericTextBox.EditValue = (short)IntConstants.Get(266104);
             endDayNumeric.NumericTextBox.EditValue = (short)IntConstants.Get(266108);
             checkSecondOption.CheckBox.Checked = false;
-            checkFirstOption.CheckBox.ToolTip = GARRERIAMain.ResourceManager.GetString("FrmHr_Time_Work_Manual.cb3193ee90a7525dc4d7c46d8485ee41e", "Nhập tự nhiên (Giữ dữ liệu cũ)");
-            checkSecondOption.CheckBox.ToolTip = GARRERIAMain.ResourceManager.GetString("FrmHr_Time_Work_Manual.cbcb06465002f8e14091c05d9f3ef130a", "Ghi rõ tên ở cột trái");
+            checkFirstOption.CheckBox.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Time_Work_Manual.cb3193ee90a7525dc4d7c46d8485ee41e", "Nhập tự nhiên (Giữ dữ liệu cũ)");
+            checkSecondOption.CheckBox.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Time_Work_Manual.cbcb06465002f8e14091c05d9f3ef130a", "Ghi rõ tên ở cột trái");
 
             btnExport.Visible = false;
 

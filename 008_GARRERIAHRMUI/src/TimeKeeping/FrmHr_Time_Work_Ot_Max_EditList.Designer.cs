@@ -272,7 +272,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     _DateStart = Convert.ToDateTime(this.txtDateStart.DateTime.EditValue);
                     _DateEnd = Convert.ToDateTime(this.txtDateEnd.DateTime.EditValue);
                     this.LoadData();
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(LangKey.Message, LangItem.Hr_Employee_Time_Work_Rest_Load_Success_Message));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(LangKey.Message, LangItem.Hr_Employee_Time_Work_Rest_Load_Success_Message));
                 }
             }
             catch (Exception ex)

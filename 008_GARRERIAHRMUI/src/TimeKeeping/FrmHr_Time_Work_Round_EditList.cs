@@ -322,7 +322,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             // The wait dialog is created and shown before the try block, so the finally block
             // hides it on success and on failure.
-            WaitDialogForm waitForm = new WaitDialogForm(StringTable.Get(60086), GARRERIAMain.ResourceManager.GetString(StringTable.Get(197157), StringTable.Get(621958)));
+            WaitDialogForm waitForm = new WaitDialogForm(StringTable.Get(60086), GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(197157), StringTable.Get(621958)));
             waitForm.Show();
             try
             {
@@ -337,13 +337,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 grid.BindData();
                 // The success message is shown only after LoadData, UpdateData and the grid rebind
                 // all finish without throwing.
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.LoadMessage(StringTable.Get(622005)));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(622005)));
             }
             catch (Exception ex)
             {
                 // A general failure message is shown first, then the full exception text in a
                 // second box.
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.LoadMessage(StringTable.Get(622060)));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(622060)));
                 GARRERIAMessageBox.ShowErrorMessage(ex.ToString());
             }
             finally

@@ -97,13 +97,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
         public override void SetControls()
         {
             var list = new System.Collections.Generic.List<ItemCombobox>();
-            list.Add(new ItemCombobox("NON_USE", GARRERIAMain.ResourceManager.GetString("GARRERIA.VI", "CH_A_S_KH")));
-            list.Add(new ItemCombobox("OK", GARRERIAMain.ResourceManager.GetString("GARRERIA.VI", "OK_Default")));
-            list.Add(new ItemCombobox("DELETE", GARRERIAMain.ResourceManager.GetString("GARRERIA.VI", "S_A_XO_A")));
-            list.Add(new ItemCombobox("CHANGE", GARRERIAMain.ResourceManager.GetString("GARRERIA.VI", "TH_TH")));
+            list.Add(new ItemCombobox("NON_USE", GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.VI", "CH_A_S_KH")));
+            list.Add(new ItemCombobox("OK", GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.VI", "OK_Default")));
+            list.Add(new ItemCombobox("DELETE", GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.VI", "S_A_XO_A")));
+            list.Add(new ItemCombobox("CHANGE", GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.VI", "TH_TH")));
 
             // NO_USE is a separate code from NON_USE at the top of the list; both are offered.
-            list.Add(new ItemCombobox("NO_USE", GARRERIAMain.ResourceManager.GetString("GARRERIA.VI", "KH_NG_S_D_NG")));
+            list.Add(new ItemCombobox("NO_USE", GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.VI", "KH_NG_S_D_NG")));
 
             // Index 0 is selected, so the list starts on NON_USE.
             comboBoxTwo.Set(list, "Text", 0, 0);
@@ -134,8 +134,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
             // Only items One and Four get translated text; Two and Three keep their designer text,
             // though all four are hidden.
-            gridMenuItemOne.Text = GARRERIAMain.ResourceManager.GetString(gridMenuItemOne.Name, gridMenuItemOne.Text);
-            gridMenuItemFour.Text = GARRERIAMain.ResourceManager.GetString(gridMenuItemFour.Name, gridMenuItemFour.Text);
+            gridMenuItemOne.Text = GARRERIAMain.ResourceManager.GetLocalizedText(gridMenuItemOne.Name, gridMenuItemOne.Text);
+            gridMenuItemFour.Text = GARRERIAMain.ResourceManager.GetLocalizedText(gridMenuItemFour.Name, gridMenuItemFour.Text);
 
             this.ShowContextMenu = false;
             // Each access setting is applied only when non-empty; it must be an integer string,

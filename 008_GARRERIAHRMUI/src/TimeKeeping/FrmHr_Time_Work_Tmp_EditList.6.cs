@@ -41,13 +41,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // CheckSecurity runs before the confirmation prompt, so a user without the delete
             // right is stopped before being asked anything.
             GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.HR_TIME_WORK_DELETE, MIRORIAFunctionCollection.EXECU_HR_TIME_WORK_V3_DELETE, DataAction.ExecuteAction, "");
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("AreYouSureDeleteData", "Bạn có chắc chắn xóa dữ liệu đã chọn ?")) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("AreYouSureDeleteData", "Bạn có chắc chắn xóa dữ liệu đã chọn ?")) == DialogResult.Yes)
             {
                 // The lock is checked after confirmation and before the period dialog opens, so a
                 // locked day stops the delete without asking for a period.
                 if (mHr_Time_Work.Is_lock)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString("ERR_LOCK_DONLY_PERMISSION_UPDATE"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("ERR_LOCK_DONLY_PERMISSION_UPDATE"));
                     return;
                 }
                 ReportPeriod rp = (ReportPeriod)(periodCombo.ComboBox.SelectedItem);
@@ -58,7 +58,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     DevExpress.Utils.WaitDialogForm wait = null;
                     try
                     {
-                        wait = new DevExpress.Utils.WaitDialogForm("Please wait", GARRERIAMain.ResourceManager.GetString("ProcessDataTimeKeeping", "Xóa Dữ liệu Chấm công")
+                        wait = new DevExpress.Utils.WaitDialogForm("Please wait", GARRERIAMain.ResourceManager.GetLocalizedText("ProcessDataTimeKeeping", "Xóa Dữ liệu Chấm công")
                             , new Size(270, 50));
                         if (f.IsGetDataByMonth == false)
                         {
@@ -66,7 +66,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             // its lock is checked again just before DeleteAll.
                             if (mHr_Time_Work.Is_lock)
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString("ERR_LOCK_DONLY_PERMISSION_UPDATE"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("ERR_LOCK_DONLY_PERMISSION_UPDATE"));
                                 return;
                             }
                             if (f.GetAll)
@@ -105,7 +105,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     Application.DoEvents();
                                     date2sub = DateTime.Now.Subtract(date1);
                                     wait.SetCaption(String.Concat(new string[] { "",
-                                        GARRERIAMain.MsgManager.GetString("LB_DATE_PROCESS"), ": ", date.ToShortDateString(), ".", (date2sub).Hours.ToString(), " gio ", (date2sub).Minutes.ToString(), " phut ", date2sub.Seconds.ToString(), " giay" }));
+                                        GARRERIAMain.MsgManager.Localize("LB_DATE_PROCESS"), ": ", date.ToShortDateString(), ".", (date2sub).Hours.ToString(), " gio ", (date2sub).Minutes.ToString(), " phut ", date2sub.Seconds.ToString(), " giay" }));
                                     Application.DoEvents();
                                     // The day already loaded on this screen reuses mHr_Time_Work,
                                     // and every other day builds its own Hr_Time_Work_Tmp for that
@@ -126,7 +126,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     {
                                         wait.Hide();
                                         this.Cursor = Cursors.Default;
-                                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString("ERR_LOCK_DONLY_PERMISSION_UPDATE"));
+                                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("ERR_LOCK_DONLY_PERMISSION_UPDATE"));
                                         return;
                                     }
                                     if (f.GetAll)
@@ -144,7 +144,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             {
                                 wait.Hide();
                                 this.Cursor = Cursors.Default;
-                                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetString("ERR_CANTDELETE") + exception.ToString());
+                                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("ERR_CANTDELETE") + exception.ToString());
                             }
                             this.Cursor = Cursors.Default;
                             // Only Minutes and Seconds are shown here, so a run of an hour or more
@@ -186,12 +186,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // failure shows the generic message and then the exception text.
                     mHr_Time_Work.SetValue(Hr_Time_Work_Tmp._TIME_RULE_ID, comboBoxOne.ComboBox.EditValue.ToString());
                     mHr_Time_Work.UpdateData();
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString("MSG_UPDATE_SUCCESS"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_UPDATE_SUCCESS"));
                 }
             }
             catch (Exception ex)
             {
-                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetString("ERR_CANTUPDATE"));
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("ERR_CANTUPDATE"));
                 GARRERIAMessageBox.ShowErrorMessage(ex.ToString());
             }
 

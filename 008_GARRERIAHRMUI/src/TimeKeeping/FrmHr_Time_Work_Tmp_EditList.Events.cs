@@ -98,12 +98,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
 								// and both show the same message.
 								hasCalcualteAndLog = mHr_Time_Work.GetAllDataLogTimeAndCalculate(true, Is_Lock, row, ref error);
 								if (!hasCalcualteAndLog || !string.IsNullOrEmpty(error))
-								GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(string.Concat(GARRERIAMain.MsgManager.FindFormMsgText(FormMsgID.CommonCalculateError), error));
+								GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(string.Concat(GARRERIAMain.MsgManager.Localize(FormMsgID.CommonCalculateError), error));
 
 						}
 						catch
 							{
-							GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.FindFormMsgText(FormMsgID.CommonCalculateError));
+							GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(FormMsgID.CommonCalculateError));
 						}
 						break;
 					case mBtnXoaDonXinPhep:
@@ -161,7 +161,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 												}
 												catch
 												{
-													string[] msgArr = new string[] { GARRERIAMain.MsgManager.FindFormMsgText(FormMsgID.CommonCalculateError), " ", ids, ": ", Convert.ToString(((DevExpress.XtraGrid.Views.Grid.GridView)this.grid.ViewGrid).GetRowCellValue(selectedRow[i], mHr_Time_Work.ID_COLUMN)) };
+													string[] msgArr = new string[] { GARRERIAMain.MsgManager.Localize(FormMsgID.CommonCalculateError), " ", ids, ": ", Convert.ToString(((DevExpress.XtraGrid.Views.Grid.GridView)this.grid.ViewGrid).GetRowCellValue(selectedRow[i], mHr_Time_Work.ID_COLUMN)) };
 													GARRERIAMessageBox.ShowErrorMessage(string.Concat(msgArr));
 													((DevExpress.XtraGrid.Views.Grid.GridView)this.grid.ViewGrid).FocusedRowHandle = selectedRow[i];
 													// On the first row that throws, the loop focuses
@@ -174,7 +174,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 											}
 										}
 										if (hasCalcualteAndLog && string.IsNullOrEmpty(ids))
-											GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.FindFormMsgText(FormMsgID.PersonnelHasDataWasSuccess));
+											GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(FormMsgID.PersonnelHasDataWasSuccess));
 									}
 								}
 								catch (GARRERIA.Base.Systems.GARRERIAException x)
@@ -188,7 +188,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 					// A locked period blocks recalculation before any row is touched.
 					if (mHr_Time_Work.Check_LockData(this.dayStart))
 					{
-						GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.FindFormMsgText(FormMsgID.AccessDatabaseError));
+						GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(FormMsgID.AccessDatabaseError));
 						return;
 					}
 					((DevExpress.XtraGrid.Views.Grid.GridView)this.grid.ViewGrid).FocusedRowHandle = focusrow;
@@ -198,12 +198,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
 								string error = string.Empty;
 								hasCalcualteAndLog = mHr_Time_Work.GetAllDataLogTimeAndCalculate(true, Is_Lock, row, ref error);
 								if (!hasCalcualteAndLog || !string.IsNullOrEmpty(error))
-								GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(string.Concat(GARRERIAMain.MsgManager.FindFormMsgText(FormMsgID.CommonCalculateError), error));
+								GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(string.Concat(GARRERIAMain.MsgManager.Localize(FormMsgID.CommonCalculateError), error));
 
 						}
 						catch
 							{
-							GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.FindFormMsgText(FormMsgID.CommonCalculateError));
+							GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(FormMsgID.CommonCalculateError));
 						}
 						break;
 					case mBtnThemCaVaoRa:
@@ -257,11 +257,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
 									String error = string.Empty;
 									hasCalcualteAndLog = mHr_Time_Work.GetAllDataLogTimeAndCalculate(true, Is_Lock, drt, ref error);
 									if (!hasCalcualteAndLog || !string.IsNullOrEmpty(error))
-										GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(string.Concat(GARRERIAMain.MsgManager.FindFormMsgText(FormMsgID.CommonCalculateError), error));
+										GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(string.Concat(GARRERIAMain.MsgManager.Localize(FormMsgID.CommonCalculateError), error));
 								}
 								catch
 								{
-									GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.FindFormMsgText(FormMsgID.CommonCalculateError));
+									GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(FormMsgID.CommonCalculateError));
 								}
 							}
 						}
@@ -389,12 +389,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
 												hasCalcualteAndLog = mHr_Time_Work.GetAllDataLogTimeAndCalculate(true, Is_Lock, row, ref ch_error);
 												if (!string.IsNullOrEmpty(ch_error)) dr_error += string.Concat("\n", ch_error);
 											}
-											if (dr_error.Length > 0) GARRERIAMessageBox.ShowErrorMessage(string.Concat(GARRERIAMain.MsgManager.FindFormMsgText(FormMsgID.CommonCalculateError), dr_error));
-											else GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.FindFormMsgText(FormMsgID.PersonnelHasDataWasSuccess));
+											if (dr_error.Length > 0) GARRERIAMessageBox.ShowErrorMessage(string.Concat(GARRERIAMain.MsgManager.Localize(FormMsgID.CommonCalculateError), dr_error));
+											else GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(FormMsgID.PersonnelHasDataWasSuccess));
 										}
 										catch (Exception ex)
 										{
-											GARRERIAMessageBox.ShowErrorMessage(string.Concat(GARRERIAMain.MsgManager.FindFormMsgText(FormMsgID.CommonCalculateError), ex.Message, dr_error));
+											GARRERIAMessageBox.ShowErrorMessage(string.Concat(GARRERIAMain.MsgManager.Localize(FormMsgID.CommonCalculateError), ex.Message, dr_error));
 										}
 									}else if (isEdit)
 									{

@@ -28,7 +28,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // changed or saved.
             if (mHr_Time_Work.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(HRMMessage.STR_DATA_LOCK));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(HRMMessage.STR_DATA_LOCK));
                 return;
             }
             DevExpress.Utils.WaitDialogForm dlg = null;
@@ -53,7 +53,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     Random rd = new Random();
                     // The wait dialog is created here but only hidden at the end of the method.
                     // Every path below, including the catch blocks, reaches that final Hide.
-                    dlg = new DevExpress.Utils.WaitDialogForm(HRMMessage.CAPTIONFORM, GARRERIAMain.MsgManager.GetMessage(HRMMessage.STR_WAIT), new System.Drawing.Size(500, 50));
+                    dlg = new DevExpress.Utils.WaitDialogForm(HRMMessage.CAPTIONFORM, GARRERIAMain.MsgManager.Localize(HRMMessage.STR_WAIT), new System.Drawing.Size(500, 50));
 
 
                     // There are two modes. The date-range mode loads and saves one day at a time
@@ -82,7 +82,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 var time_pass = DateTime.Now.Subtract(TimeStart);
                                 // Elapsed time is printed without zero padding. For example, 3
                                 // minutes 7 seconds shows as 0:3:7.
-                                dlg.SetCaption(GARRERIAMain.MsgManager.GetMessage(HRMMessage.CHECK_DATA) + Strings.Space(10) + d.ToShortDateString() + Strings.Space(10) + time_pass.Hours + ":" + time_pass.Minutes + ":" + time_pass.Seconds + " ");
+                                dlg.SetCaption(GARRERIAMain.MsgManager.Localize(HRMMessage.CHECK_DATA) + Strings.Space(10) + d.ToShortDateString() + Strings.Space(10) + time_pass.Hours + ":" + time_pass.Minutes + ":" + time_pass.Seconds + " ");
                                 Application.DoEvents();
 
                                 // The target time keeps only the hour and minute from the form on
@@ -297,7 +297,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             var selectedDate = dayStart;
                             var selectedTime = frm.ValueDateTime;
 
-                            dlg.SetCaption(GARRERIAMain.ResourceManager.GetString(HRMMessage.CHECK_DATA, HRMMessage.HANDLE_TMP_TIME_BOTTUN_MONTH) + Strings.Space(10) + selectedDate.ToShortDateString());
+                            dlg.SetCaption(GARRERIAMain.ResourceManager.GetLocalizedText(HRMMessage.CHECK_DATA, HRMMessage.HANDLE_TMP_TIME_BOTTUN_MONTH) + Strings.Space(10) + selectedDate.ToShortDateString());
                             Application.DoEvents();
                             // Only the hour and minute come from the form, as in the range mode,
                             // with seconds fixed at 1.
@@ -559,7 +559,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // success message still appears.
                     if (IsOK)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(HRMMessage.HANDLE_TMP_TIME, HRMMessage.OK_HANDLE_TMP_TIME));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(HRMMessage.HANDLE_TMP_TIME, HRMMessage.OK_HANDLE_TMP_TIME));
                     }
                     else
                     {
@@ -567,11 +567,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // failure gets the generic error.
                         if (mHr_Time_Work.Is_lock)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(HRMMessage.STR_DATA_LOCK));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(HRMMessage.STR_DATA_LOCK));
                         }
                         else
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(HRMMessage.MSG_ERROR, HRMMessage.NOT_DATA_TO_HANDLE_TMP_TIME));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(HRMMessage.MSG_ERROR, HRMMessage.NOT_DATA_TO_HANDLE_TMP_TIME));
                         }
 
                     }

@@ -241,7 +241,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             try
             {
                 // A fresh wait dialog is shown for each save, replacing the one from construction.
-                waitDialog = new WaitDialogForm("Tính công...", GARRERIAMain.MsgManager.GetString("AbcFrmGARRERIAWaitForm_Caption"), new Size(Convert.ToInt32("0"), Convert.ToInt32("0")));
+                waitDialog = new WaitDialogForm("Tính công...", GARRERIAMain.MsgManager.Localize("AbcFrmGARRERIAWaitForm_Caption"), new Size(Convert.ToInt32("0"), Convert.ToInt32("0")));
 
                 Cursor = Cursors.WaitCursor;
                 base.UpdateRecord();

@@ -511,14 +511,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
             List<ItemCombobox> list = new List<ItemCombobox>();
             // These codes are the values that LookUpEdit_Comebox_String_EditValueChanged switches
             // on. Adding a code here needs a matching case there, or choosing it does nothing.
-            list.Add(new ItemCombobox("A", this.GARRERIAMain.ResourceManager.GetString("Normal", "正常")));
-            list.Add(new ItemCombobox("B", this.GARRERIAMain.ResourceManager.GetString("Lack", "欠勤")));
-            list.Add(new ItemCombobox("W", this.GARRERIAMain.ResourceManager.GetString("Absence", "未打卡")));
-            list.Add(new ItemCombobox("L", this.GARRERIAMain.ResourceManager.GetString("Late", "遅刻")));
-            list.Add(new ItemCombobox("ES", this.GARRERIAMain.ResourceManager.GetString("Left_Early", "早退")));
-            list.Add(new ItemCombobox("F", this.GARRERIAMain.ResourceManager.GetString("Forgot_to_Clock", "打卡忘れ")));
-            list.Add(new ItemCombobox("VA", this.GARRERIAMain.ResourceManager.GetString("Missed_Attendance_Leave_Employee", "欠勤（休暇勤怠漏れ）")));
-            list.Add(new ItemCombobox("O", this.GARRERIAMain.ResourceManager.GetString("OT", "残業")));
+            list.Add(new ItemCombobox("A", this.GARRERIAMain.ResourceManager.GetLocalizedText("Normal", "正常")));
+            list.Add(new ItemCombobox("B", this.GARRERIAMain.ResourceManager.GetLocalizedText("Lack", "欠勤")));
+            list.Add(new ItemCombobox("W", this.GARRERIAMain.ResourceManager.GetLocalizedText("Absence", "未打卡")));
+            list.Add(new ItemCombobox("L", this.GARRERIAMain.ResourceManager.GetLocalizedText("Late", "遅刻")));
+            list.Add(new ItemCombobox("ES", this.GARRERIAMain.ResourceManager.GetLocalizedText("Left_Early", "早退")));
+            list.Add(new ItemCombobox("F", this.GARRERIAMain.ResourceManager.GetLocalizedText("Forgot_to_Clock", "打卡忘れ")));
+            list.Add(new ItemCombobox("VA", this.GARRERIAMain.ResourceManager.GetLocalizedText("Missed_Attendance_Leave_Employee", "欠勤（休暇勤怠漏れ）")));
+            list.Add(new ItemCombobox("O", this.GARRERIAMain.ResourceManager.GetLocalizedText("OT", "残業")));
             this.ckbErrResult.Set(list, "valuemember", 0, 0);
         }
 
@@ -802,7 +802,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // A locked period cannot be recalculated. The user is told, and nothing runs.
             if (mHr_Time_Work.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("This_data_has_been_lock", "このデータはもうロックします。"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("This_data_has_been_lock", "このデータはもうロックします。"));
                 return;
             }
             try
@@ -810,7 +810,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // The wait dialog is created inside the try. The catch block uses it without a
                 // null check, so an exception in this constructor surfaces there as a null
                 // reference.
-                frm = new DevExpress.Utils.WaitDialogForm("時間勘定を作成", this.GARRERIAMain.ResourceManager.GetString("Please_Wait", "お待ちください。"), new
+                frm = new DevExpress.Utils.WaitDialogForm("時間勘定を作成", this.GARRERIAMain.ResourceManager.GetLocalizedText("Please_Wait", "お待ちください。"), new
                         System.Drawing.Size(450, 50));
 
                 System.Diagnostics.Stopwatch sw = new System.Diagnostics.Stopwatch();
@@ -827,12 +827,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 sw.Stop();
                 if (success)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString(MessageInfo.OPERATION_SUCCESS, "建立完成。")
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(MessageInfo.OPERATION_SUCCESS, "建立完成。")
                                                   + "\r" + "作成時間：" + sw.Elapsed.ToString("hh\\:mm\\:ss"));
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("Caption_Error", "誤った")
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Caption_Error", "誤った")
                                                   + "时间转换过程中显示错误！！！！" + ErrorMsg);
                 }
             }
@@ -840,7 +840,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 frm.Hide();
                 frm.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("Caption_Error", "誤った") + "时间转换过程中显示错误！！！！" + ex.Message);
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Caption_Error", "誤った") + "时间转换过程中显示错误！！！！" + ex.Message);
 
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
@@ -1051,11 +1051,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                             // Success is reported once for the whole batch. A
                                             // failure stops partway, leaves earlier rows changed,
                                             // and adds the last employee and day to the message.
-                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(MessageInfo.OPERATION_SUCCESS));
+                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MessageInfo.OPERATION_SUCCESS));
                                         }
                                         catch (Exception ex)
                                         {
-                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("Caption_Error") + ex.Message + CheckinOut);
+                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("Caption_Error") + ex.Message + CheckinOut);
                                         }
                                     }
                                     #endregion
@@ -1090,7 +1090,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 else
                                 {
                                     // Columns that cannot be edited are refused with a message.
-                                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("This_Column_Not_Allow_Edit", "No tiến hành sửa đổi trên hệ thống"));
+                                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("This_Column_Not_Allow_Edit", "No tiến hành sửa đổi trên hệ thống"));
                                 }
                             }
                         }

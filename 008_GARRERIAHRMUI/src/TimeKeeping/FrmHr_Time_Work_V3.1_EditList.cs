@@ -81,7 +81,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // focused row's date.
                         if (mHr_Time_Work_V4.Check_LockData(dayStart))
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMsg(EventMessages.GARRERIA_MESSAGE_TIMEWORK_LOCKDATA));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(EventMessages.GARRERIA_MESSAGE_TIMEWORK_LOCKDATA));
                             return;
                         }
                         // Only rows with some recorded check-in, check-out or overtime open the
@@ -114,12 +114,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     bool flag = ProcessTimeSheetRange(dayStart, dayStart, employee, true, ref mess, false);
                                     if (mess != string.Empty)
                                     {
-                                        GARRERIAMessageBox.ShowErrorMessage($"{GARRERIAMain.MsgManager.GetMsg(EventMessages.ERR_SYSTEMERROR)}{mess}");
+                                        GARRERIAMessageBox.ShowErrorMessage($"{GARRERIAMain.MsgManager.Localize(EventMessages.ERR_SYSTEMERROR)}{mess}");
                                     }
                                 }
                                 catch
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMsg(EventMessages.ERR_SYSTEMERROR));
+                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(EventMessages.ERR_SYSTEMERROR));
                                 }
                             }
                         }
@@ -166,7 +166,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 bool flag = ProcessTimeSheetRange(dayStart, dayStart, employee, true, ref mess, false);
                                 if (mess != string.Empty)
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage($"{GARRERIAMain.MsgManager.GetMsg(EventMessages.ERR_SYSTEMERROR)}{mess}");
+                                    GARRERIAMessageBox.ShowErrorMessage($"{GARRERIAMain.MsgManager.Localize(EventMessages.ERR_SYSTEMERROR)}{mess}");
                                 }
                             }
                         }
@@ -219,11 +219,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 {
                                     if (ProcessTimeSheetRange(dayStart, dayStart, listRules, true, ref message, false) && message == string.Empty)
                                     {
-                                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMsg(EventMessages.MESS_DELETE_SUCCESS));
+                                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(EventMessages.MESS_DELETE_SUCCESS));
                                     }
                                     else if (message != string.Empty)
                                     {
-                                        GARRERIAMessageBox.ShowErrorMessage($"{GARRERIAMain.MsgManager.GetMsg(EventMessages.ERR_SYSTEMERROR)}{message}");
+                                        GARRERIAMessageBox.ShowErrorMessage($"{GARRERIAMain.MsgManager.Localize(EventMessages.ERR_SYSTEMERROR)}{message}");
                                     }
                                 }
                             }
@@ -237,7 +237,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // Recalculation uses the same lock rule as the check-in edit.
                         if (mHr_Time_Work_V4.Check_LockData(dayStart))
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMsg(EventMessages.GARRERIA_MESSAGE_TIMEWORK_LOCKDATA));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(EventMessages.GARRERIA_MESSAGE_TIMEWORK_LOCKDATA));
                             return;
                         }
                         grid.ViewGrid.FocusedRowHandle = currentRow;
@@ -247,12 +247,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             bool flag = ProcessTimeSheetRange(dayStart, dayStart, employee, true, ref mess, false);
                             if (mess != string.Empty)
                             {
-                                GARRERIAMessageBox.ShowErrorMessage($"{GARRERIAMain.MsgManager.GetMsg(EventMessages.ERR_SYSTEMERROR)}{mess}");
+                                GARRERIAMessageBox.ShowErrorMessage($"{GARRERIAMain.MsgManager.Localize(EventMessages.ERR_SYSTEMERROR)}{mess}");
                             }
                         }
                         catch
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMsg(EventMessages.ERR_SYSTEMERROR));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(EventMessages.ERR_SYSTEMERROR));
                         }
                         break;
                     case "view_Hr_Employee_Work_Time_V3_3_1":

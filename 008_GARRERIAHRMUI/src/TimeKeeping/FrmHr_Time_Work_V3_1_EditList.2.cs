@@ -173,7 +173,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             }    
                             else
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("HR554") + msg);
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("HR554") + msg);
                             }    
                         }
                     }
@@ -258,18 +258,18 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // The "-" entry comes first and index 0 is selected, so the default filter is active
             // on load.
             List<ItemCombobox> itemsource = new List<ItemCombobox>();
-            itemsource.Add(new ItemCombobox("-", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetStringResource("BasicUI", "Default")));
-            itemsource.Add(new ItemCombobox("UDV", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetStringResource("HRMUI", "Time_Shift_Plan_Employee_Monthly_Vie")));
-            itemsource.Add(new ItemCombobox("ATGT", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetStringResource("HRMUI", "ANTOAN_GIAOTHONG")));
-            itemsource.Add(new ItemCombobox("BD", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetStringResource("HRMUI", "BHLĐ")));
-            itemsource.Add(new ItemCombobox("BNLS", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetStringResource("HRMUI", "BNLS")));
-            itemsource.Add(new ItemCombobox("CEN", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetStringResource("HRMUI", "TT")));
-            itemsource.Add(new ItemCombobox("CIV", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetStringResource("HRMUI", "TT_VIE")));
-            itemsource.Add(new ItemCombobox("EV", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetStringResource("HRMUI", "T_VIE")));
-            itemsource.Add(new ItemCombobox("VIE ATLD", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetStringResource("HRMUI", "ANTOAN_LAODONG")));
-            itemsource.Add(new ItemCombobox("VIE BNLS", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetStringResource("HRMUI","BHLĐ")));
-            itemsource.Add(new ItemCombobox("VIE BNLĐ", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetStringResource("HRMUI", "BNLD")));
-            itemsource.Add(new ItemCombobox("VIE CEN", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetStringResource("HRMUI", "TUYENTRUNG")));
+            itemsource.Add(new ItemCombobox("-", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText("BasicUI", "Default")));
+            itemsource.Add(new ItemCombobox("UDV", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText("HRMUI", "Time_Shift_Plan_Employee_Monthly_Vie")));
+            itemsource.Add(new ItemCombobox("ATGT", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText("HRMUI", "ANTOAN_GIAOTHONG")));
+            itemsource.Add(new ItemCombobox("BD", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText("HRMUI", "BHLĐ")));
+            itemsource.Add(new ItemCombobox("BNLS", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText("HRMUI", "BNLS")));
+            itemsource.Add(new ItemCombobox("CEN", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText("HRMUI", "TT")));
+            itemsource.Add(new ItemCombobox("CIV", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText("HRMUI", "TT_VIE")));
+            itemsource.Add(new ItemCombobox("EV", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText("HRMUI", "T_VIE")));
+            itemsource.Add(new ItemCombobox("VIE ATLD", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText("HRMUI", "ANTOAN_LAODONG")));
+            itemsource.Add(new ItemCombobox("VIE BNLS", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText("HRMUI","BHLĐ")));
+            itemsource.Add(new ItemCombobox("VIE BNLĐ", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText("HRMUI", "BNLD")));
+            itemsource.Add(new ItemCombobox("VIE CEN", ((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText("HRMUI", "TUYENTRUNG")));
             filterCombo.Set(itemsource, "Name", 0, 0);
         }
         public override void UpdateRecord()
@@ -280,12 +280,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // changed.
                 if (mHr_Time_Work_V4.Check_LockData(dayStart))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMain)GARRERIAMain).ResourceManager.GetStringResource("HRMUI", "Time_Keeping_Manage_Lock_Data"));
+                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText("HRMUI", "Time_Keeping_Manage_Lock_Data"));
                     return;
                 }
                 // Shows a wait dialog and busy cursor while the base save runs; both are reset on
                 // success and on failure.
-                waitDialog = new DevExpress.Utils.WaitDialogForm("Hệ thống", GARRERIAMain.MsgManager.GetMessage("Đang cập nhật dữ liệu. Vui lòng đợi trong giây lát...."), new Size(250, 80));
+                waitDialog = new DevExpress.Utils.WaitDialogForm("Hệ thống", GARRERIAMain.MsgManager.Localize("Đang cập nhật dữ liệu. Vui lòng đợi trong giây lát...."), new Size(250, 80));
                 this.Cursor = Cursors.WaitCursor;
                 base.UpdateRecord();
                 this.Cursor = Cursors.Default;

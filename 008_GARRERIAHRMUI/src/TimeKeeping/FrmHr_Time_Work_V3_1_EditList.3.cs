@@ -158,7 +158,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // goes back to its previous value.
                     if (day_end > DateTime.Today)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("HR_PAYROLL_LOCK_DATE", "HR_PAYROLL_LOCK_DATE"));
+                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("HR_PAYROLL_LOCK_DATE", "HR_PAYROLL_LOCK_DATE"));
                         dayComboBox.ComboBox.SelectedItem = dayComboBox.ComboBox.OldEditValue;
                     }
                 }
@@ -233,7 +233,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // calculation.
             if (Pr_Sa_Lock.Check_LockTimeKeeping(GARRERIAMain, dayStart, Pr_Sa_Lock_Type.HR_TIME_WORK))
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("HR_LOCK_DUE_PAYROLL_CALCULATION", "HR_PAYROLL_LOCK_DUE_PAYROLL_CALCULATION"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("HR_LOCK_DUE_PAYROLL_CALCULATION", "HR_PAYROLL_LOCK_DUE_PAYROLL_CALCULATION"));
                 return;
             }
             var period = (ReportPeriod)periodCombo.ComboBox.SelectedItem;
@@ -264,7 +264,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     if (grid.ViewGrid.RowCount <= 0)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("CHONTT", "SELECT_INFORMATION"));
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("CHONTT", "SELECT_INFORMATION"));
                         return;
                     }
                     // Each code is prefixed with a comma, so three rows give ",A,B,C" with a
@@ -280,7 +280,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // chosen.
                     if (grid.ViewGrid.FocusedRowHandle < 0)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("CHONTT", "SELECT_INFORMATION"));
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("CHONTT", "SELECT_INFORMATION"));
 
                         return;
                     }

@@ -105,7 +105,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 						if (showResultMessage)
 						{
 							string[] sArrH5 = new string[8];
-							sArrH5[0] = GARRERIAMain.ResourceManager.GetAppTextResource(AppFormResource.TimeWork, AppFormResource.msg_info);
+							sArrH5[0] = GARRERIAMain.ResourceManager.GetLocalizedText(AppFormResource.TimeWork, AppFormResource.msg_info);
 							sArrH5[1] = AppFormResource.BSX_Space;
 							sArrH5[2] = ts.Hours.ToString();
 							sArrH5[3] = AppFormResource.str_translationX_;
@@ -149,14 +149,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
 					UpdateRecord();
 				}
 
-				waitDialog = new WaitDialogForm(AppFormResource.wait_wind_cation, GARRERIAMain.ResourceManager.GetAppTextResource(AppFormResource.StrMain, AppFormResource.str_saving), new Size(200, 60));
+				waitDialog = new WaitDialogForm(AppFormResource.wait_wind_cation, GARRERIAMain.ResourceManager.GetLocalizedText(AppFormResource.StrMain, AppFormResource.str_saving), new Size(200, 60));
 				waitDialog.SetCaption(string.Concat(salaryTime, Environment.NewLine, AppFormResource.msg_18000));
 
 				//Nếu ngày đang xét bị lock trả ra lỗi luôn.
 
 				if (Pr_Sa_Lock.Check_LockTimeKeeping(garreriaMain, dayCalc, Pr_Sa_Lock_Type.HR_TIME_WORK))
 				{
-					shortMessage += garreriaMain.ResourceManager.GetAppTextResource(AppFormResource.DPT, AppFormResource.msg_006) + AppFormResource.str_open + dayCalc.ToString(AppFormResource.StrCompareDateFormat);
+					shortMessage += garreriaMain.ResourceManager.GetLocalizedText(AppFormResource.DPT, AppFormResource.msg_006) + AppFormResource.str_open + dayCalc.ToString(AppFormResource.StrCompareDateFormat);
 					return false;
 				}
 
@@ -232,12 +232,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			// The lock check covers only dayStart, the day selected on screen.
 			if (mHr_Time_Work_V4.Check_LockData(dayStart))
 			{
-				GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetAppTextResource(AppFormResource.DPT, AppFormResource.msg_006));
+				GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(AppFormResource.DPT, AppFormResource.msg_006));
 				return;
 			}
 			try
 			{
-				waitDialog = new WaitDialogForm(AppFormResource.wait_wind_cation, GARRERIAMain.ResourceManager.GetAppTextResource(AppFormResource.StrMain, AppFormResource.str_saving), new Size(200, 60));
+				waitDialog = new WaitDialogForm(AppFormResource.wait_wind_cation, GARRERIAMain.ResourceManager.GetLocalizedText(AppFormResource.StrMain, AppFormResource.str_saving), new Size(200, 60));
 				System.Diagnostics.Stopwatch sw = new System.Diagnostics.Stopwatch();
 				sw.Start();
 
@@ -250,16 +250,16 @@ namespace GARRERIA.HRMUI.TimeKeeping
 				sw.Stop();
 				if (ret)
 				{
-					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetAppTextResource(AppFormResource.TimeWork, AppFormResource.msg_info) +
+					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(AppFormResource.TimeWork, AppFormResource.msg_info) +
 						AppFormResource.StrTimeCompile + sw.Elapsed.ToString(AppFormResource.str_yyMMdd));
 				}
 				else if (message.Trim().Length > 0)
 				{
-					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetAppTextResource(AppFormResource.TimeWork, AppFormResource.msg_caution) + AppFormResource.str_open + message);
+					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(AppFormResource.TimeWork, AppFormResource.msg_caution) + AppFormResource.str_open + message);
 				}
 				else
 				{
-					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetAppTextResource(AppFormResource.Msg, AppFormResource.msg_Examine_Done_Data));
+					GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(AppFormResource.Msg, AppFormResource.msg_Examine_Done_Data));
 				}
 
 			}
@@ -267,7 +267,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			{
 				waitDialog.Hide();
 				waitDialog.Dispose();
-				GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetAppTextResource(AppFormResource.TimeWork, AppFormResource.msg_caution) + AppFormResource.str_open + ex.Message);
+				GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(AppFormResource.TimeWork, AppFormResource.msg_caution) + AppFormResource.str_open + ex.Message);
 				GARRERIAMain.ExceptionManager.ProcessException(ex);
 			}
 		}

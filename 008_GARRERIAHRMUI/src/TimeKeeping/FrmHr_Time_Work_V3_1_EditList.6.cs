@@ -56,7 +56,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         {
                             if (!allow)
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Update_Time_MessageBoxPara6", "Không được sửa giờ thủ công"));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Update_Time_MessageBoxPara6", "Không được sửa giờ thủ công"));
                                 return;
                             }
                         }
@@ -428,7 +428,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     // This is reached only for a column outside the special groups when allow is
                     // false. The earlier guard already returns in that case.
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Update_Time_MessageBoxPara6", "Không được sửa giờ thủ công"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Update_Time_MessageBoxPara6", "Không được sửa giờ thủ công"));
                 }
 
                 #endregion

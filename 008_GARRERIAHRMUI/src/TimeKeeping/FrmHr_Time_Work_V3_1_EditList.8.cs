@@ -20,7 +20,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 if (mHr_Time_Work_V4.HasChanged())
                 {
                     DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(
-                        GARRERIAMain.ResourceManager.GetString("Lưu thay đổi",
+                        GARRERIAMain.ResourceManager.GetLocalizedText("Lưu thay đổi",
                         "Xin hỏi bạn có muốn lưu lại những thay đổi bạn vừa thực hiện?"));
 
                     if (result == DialogResult.Yes)
@@ -38,7 +38,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 waitDialog.Hide();
 
                 // Create a new one and show it.
-                waitDialog = new DevExpress.Utils.WaitDialogForm("Đang tải dữ liệu ...", GARRERIAMain.ResourceManager.GetString("Vui lòng chờ trong giây lát!", "Vui lòng chờ trong giây lát!"), new Size(350, 50));
+                waitDialog = new DevExpress.Utils.WaitDialogForm("Đang tải dữ liệu ...", GARRERIAMain.ResourceManager.GetLocalizedText("Vui lòng chờ trong giây lát!", "Vui lòng chờ trong giây lát!"), new Size(350, 50));
                 // The range must be assigned before LoadData, which reads Day_Start and Day_End
                 // for the query.
                 mHr_Time_Work_V4.Day_Start = dayStart;

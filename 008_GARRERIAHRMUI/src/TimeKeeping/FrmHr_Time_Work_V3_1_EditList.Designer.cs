@@ -9,7 +9,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
     {
         public override void BindGrid()
         {
-            selectedIndex = Convert.ToInt32(GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(Lookups.StringTable.Get(88866)).ToString());
+            selectedIndex = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(Lookups.StringTable.Get(88866)).ToString());
             grid.CreateGrid(mHr_Time_Work_V4.DataSet, mHr_Time_Work_V4.DataTable, mHr_Time_Work_V4.TableName);
             grid.SetTextColumn(DataObject.GetFieldInfo(Lookups.StringTable.Get(4761)), Lookups.IntConstants.Get(273256) != 0, Lookups.IntConstants.Get(273260) != 0);
             grid.SetTextColumn(DataObject.GetFieldInfo(Lookups.StringTable.Get(4996)), Lookups.IntConstants.Get(273264) != 0, Lookups.IntConstants.Get(273268) != 0);

@@ -80,7 +80,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 				InitializeComponent();
 				// The wait dialog is created after InitializeComponent and before any loading, so
 				// it stays up through every load step below until the explicit Hide.
-				waitDialog = new DevExpress.Utils.WaitDialogForm(StringTable.Get(60086), this.GARRERIAMain.ResourceManager.GetString(StringTable.Get(197157), StringTable.Get(707399)), new System.Drawing.Size(IntConstants.Get(275440), IntConstants.Get(275444)));
+				waitDialog = new DevExpress.Utils.WaitDialogForm(StringTable.Get(60086), this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(197157), StringTable.Get(707399)), new System.Drawing.Size(IntConstants.Get(275440), IntConstants.Get(275444)));
 				FillPeriodCombo(day_start, day_end);
 				FillDayCombo(day_start, day_end);
                 this.ShowTreeList = IntConstants.Get(275448) != 0;

@@ -44,7 +44,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.HR_TIME_WORK_DELETE,
                                                   MIRORIAFunctionCollection.EXECU_HR_TIME_WORK_V3_DELETE,
                                                   DataAction.ExecuteAction, "");
-            if ((int) GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetString("QuestionDeleteData",
+            if ((int) GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("QuestionDeleteData",
                                                      "QuestionContinue")) == (int) DialogResult.Yes)
             {
                 // The lock is checked after the user confirms, before the period dialog opens, so

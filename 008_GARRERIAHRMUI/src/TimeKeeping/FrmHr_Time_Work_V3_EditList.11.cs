@@ -74,13 +74,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // scripts run on it.
             if (mHr_Time_Work.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString("btnAttend_203_Caption", "DỮ LIỆU CHẤM CÔNG ĐÃ ĐÓNG KHÓA !"));
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("btnAttend_203_Caption", "DỮ LIỆU CHẤM CÔNG ĐÃ ĐÓNG KHÓA !"));
                 return;
             }
 
             try
             {
-                waitDialog = new WaitDialogForm("BẠN VUI LÒNG CHỜ TRONG GIÂY LÁT ...", base.GARRERIAMain.ResourceManager.GetString("DataLoading", "ĐANG NẠP DỮ LIỆU"), new System.Drawing.Size(500, 50));
+                waitDialog = new WaitDialogForm("BẠN VUI LÒNG CHỜ TRONG GIÂY LÁT ...", base.GARRERIAMain.ResourceManager.GetLocalizedText("DataLoading", "ĐANG NẠP DỮ LIỆU"), new System.Drawing.Size(500, 50));
 
                 // The timer starts after the wait dialog is created. Only the script run and the
                 // dialog teardown are counted.
@@ -104,15 +104,15 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     // The format shows minutes, seconds and milliseconds without hours, so 75.2 s
                     // appears as "01:15.200". Runs of an hour or more wrap around in the minutes.
-                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString("SuccessfulExecute", "Thực hiện thành công ... ") + "   [ Thời gian thực hiện:  " + mStopwatch.Elapsed.ToString(@"mm\:ss\.fff"));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("SuccessfulExecute", "Thực hiện thành công ... ") + "   [ Thời gian thực hiện:  " + mStopwatch.Elapsed.ToString(@"mm\:ss\.fff"));
                 }
                 else if (rsMsg.Trim().Length > 0)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString("ErrorExecute", "Lỗi khi thực hiện ...") + "ERROR" + rsMsg);
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("ErrorExecute", "Lỗi khi thực hiện ...") + "ERROR" + rsMsg);
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString("NoRecordProcessing", "Không có dữ liệu được xử lý ..."));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("NoRecordProcessing", "Không có dữ liệu được xử lý ..."));
                 }
 
             }
@@ -122,7 +122,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // screen.
                 waitDialog.Hide(); waitDialog.Dispose();
 
-                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString("ErrorExecute", "Lỗi khi thực hiện ...") + "ERROR" + ex.Message);
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("ErrorExecute", "Lỗi khi thực hiện ...") + "ERROR" + ex.Message);
 
                 // The exception goes to the exception manager after the user has been shown its
                 // message.

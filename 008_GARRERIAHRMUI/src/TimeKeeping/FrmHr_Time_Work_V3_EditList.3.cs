@@ -21,18 +21,18 @@ namespace GARRERIA.HRMUI.TimeKeeping
         public override void SetControls()
         {
             List<ItemCombobox> src = new List<ItemCombobox>();
-            src.Add(new ItemCombobox("LC", GARRERIAMain.ResourceManager.GetString("L_PP_LOAI_CORRECTION", "Loại P/hép")));
-            src.Add(new ItemCombobox("AD", GARRERIAMain.ResourceManager.GetString("L_PHAP_QUY_AD", "P/Hép pháp quy(AD)")));
-            src.Add(new ItemCombobox("VR", GARRERIAMain.ResourceManager.GetString("L_PHEP_CA_NAM", "P/hép cả năm(VR)")));
-            src.Add(new ItemCombobox("SP", GARRERIAMain.ResourceManager.GetString("L_PHEP_THUONG", "P/hép thường(SP)")));
-            src.Add(new ItemCombobox("SI", GARRERIAMain.ResourceManager.GetString("L_PHEP_CO_HUONG_LUONG_DAU_VIEC", "P/hép có hưởng lương đâu việc(SI)")));
-            src.Add(new ItemCombobox("MA", GARRERIAMain.ResourceManager.GetString("L_NGHI_THAI_SAN", "Nghỉ thai sản(MA)")));
-            src.Add(new ItemCombobox("SK", GARRERIAMain.ResourceManager.GetString("L_NGHI_OM", "Nghỉ ốm(SK)")));
-            src.Add(new ItemCombobox("VK", GARRERIAMain.ResourceManager.GetString("L_NGHI_CONG_VIEC_TAI_NAN_CV", "Nghỉ việc, tai nạn(VK)")));
-            src.Add(new ItemCombobox("UP", GARRERIAMain.ResourceManager.GetString("L_NGHI_KO_PHEP",  "Nghỉ ko phép(UP)")));
-            src.Add(new ItemCombobox("TK", GARRERIAMain.ResourceManager.GetString("L_LAM_TRON_GIO", "Làm tròn giờ(TK)")));
-            src.Add(new ItemCombobox("KH", GARRERIAMain.ResourceManager.GetString("L_SPA_STS", "SPA STS(KH)")));
-            src.Add(new ItemCombobox("IN", GARRERIAMain.ResourceManager.GetString("L_NP_IN", "NP In(IN)")));
+            src.Add(new ItemCombobox("LC", GARRERIAMain.ResourceManager.GetLocalizedText("L_PP_LOAI_CORRECTION", "Loại P/hép")));
+            src.Add(new ItemCombobox("AD", GARRERIAMain.ResourceManager.GetLocalizedText("L_PHAP_QUY_AD", "P/Hép pháp quy(AD)")));
+            src.Add(new ItemCombobox("VR", GARRERIAMain.ResourceManager.GetLocalizedText("L_PHEP_CA_NAM", "P/hép cả năm(VR)")));
+            src.Add(new ItemCombobox("SP", GARRERIAMain.ResourceManager.GetLocalizedText("L_PHEP_THUONG", "P/hép thường(SP)")));
+            src.Add(new ItemCombobox("SI", GARRERIAMain.ResourceManager.GetLocalizedText("L_PHEP_CO_HUONG_LUONG_DAU_VIEC", "P/hép có hưởng lương đâu việc(SI)")));
+            src.Add(new ItemCombobox("MA", GARRERIAMain.ResourceManager.GetLocalizedText("L_NGHI_THAI_SAN", "Nghỉ thai sản(MA)")));
+            src.Add(new ItemCombobox("SK", GARRERIAMain.ResourceManager.GetLocalizedText("L_NGHI_OM", "Nghỉ ốm(SK)")));
+            src.Add(new ItemCombobox("VK", GARRERIAMain.ResourceManager.GetLocalizedText("L_NGHI_CONG_VIEC_TAI_NAN_CV", "Nghỉ việc, tai nạn(VK)")));
+            src.Add(new ItemCombobox("UP", GARRERIAMain.ResourceManager.GetLocalizedText("L_NGHI_KO_PHEP",  "Nghỉ ko phép(UP)")));
+            src.Add(new ItemCombobox("TK", GARRERIAMain.ResourceManager.GetLocalizedText("L_LAM_TRON_GIO", "Làm tròn giờ(TK)")));
+            src.Add(new ItemCombobox("KH", GARRERIAMain.ResourceManager.GetLocalizedText("L_SPA_STS", "SPA STS(KH)")));
+            src.Add(new ItemCombobox("IN", GARRERIAMain.ResourceManager.GetLocalizedText("L_NP_IN", "NP In(IN)")));
             // Codes are the stored values; the text comes from resources with a Vietnamese
             // fallback when a key is missing.
             categoryCombo.Set(src, "Loại Phép", 60, 200);

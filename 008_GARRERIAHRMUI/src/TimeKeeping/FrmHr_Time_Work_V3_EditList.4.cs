@@ -89,7 +89,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             // inserted into the WG0050 template and shown to the user.
                             if (message.Length > 0)
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(String.Format(this.GARRERIAMain.MsgManager.GetMessage("WG0050"), message));
+                                GARRERIAMessageBox.ShowErrorMessage(String.Format(this.GARRERIAMain.MsgManager.Localize("WG0050"), message));
                             }
                         }
                     }

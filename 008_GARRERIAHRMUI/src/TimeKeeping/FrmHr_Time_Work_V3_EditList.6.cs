@@ -97,7 +97,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             // refuse punch edits before any dialog opens.
                             if (mHr_Time_Work.Check_LockData(highlightDate))
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMsgText("600027"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("600027"));
                                 return;
                             }
                             // The row must have at least one of group, timekeeping id or shift
@@ -134,12 +134,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         alldata = mHr_Time_Work.GetAllDataLogTimeAndCalculate(!alldata, workRow, ref csdlName);
                                         if (alldata && csdlName != string.Empty)
                                         {
-                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMsgText("289320") + ": " + csdlName);
+                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("289320") + ": " + csdlName);
                                         }
                                     }
                                     catch
                                     {
-                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMsgText("289320"));
+                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("289320"));
                                     }
                                 }
                             }
@@ -210,10 +210,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                             catch
                                             {
                                                 string[] args = Array.Empty<string>();
-                                                args = CTMP.AddElement(args, GARRERIAMain.MsgManager.GetMsgText("289320"));
+                                                args = CTMP.AddElement(args, GARRERIAMain.MsgManager.Localize("289320"));
                                                 args = CTMP.AddElement(args, ".");
                                                 args = CTMP.AddElement(args, csdlName);
-                                                args = CTMP.AddElement(args, GARRERIAMain.MsgManager.GetMsgText("600029"));
+                                                args = CTMP.AddElement(args, GARRERIAMain.MsgManager.Localize("600029"));
                                                 args = CTMP.AddElement(args, grid.ViewGrid.GetRowCellValue(Array_select[i], "employee_id")?.ToString());
                                                 GARRERIAMessageBox.ShowErrorMessage(string.Concat(args));
                                                 grid.ViewGrid.FocusedRowHandle = Array_select[i];
@@ -229,7 +229,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     // true with no csdlName.
                                     if (alldata && csdlName == string.Empty)
                                     {
-                                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMsgText("600059"));
+                                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("600059"));
                                     }
                                 }
                             }
@@ -243,7 +243,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         {
                             if (mHr_Time_Work.Check_LockData(highlightDate))
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMsgText("600027"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("600027"));
                                 return;
                             }
                             // Focus is restored first so GetFocusedDataRow returns the row the
@@ -257,12 +257,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 alldata = mHr_Time_Work.GetAllDataLogTimeAndCalculate(!alldata, workRow, ref csdlName);
                                 if (alldata && csdlName != string.Empty)
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMsgText("289320") + ": " + csdlName);
+                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("289320") + ": " + csdlName);
                                 }
                             }
                             catch
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMsgText("289320"));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("289320"));
                             }
                             break;
                         }
@@ -329,13 +329,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                     alldata = mHr_Time_Work.GetAllDataLogTimeAndCalculate(!alldata, workRow, ref csdlName);
                                                     if (alldata && csdlName != string.Empty)
                                                     {
-                                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMsgText("289320") + ": " + csdlName);
+                                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("289320") + ": " + csdlName);
                                                     }
                                                 }
                                             }
                                             catch
                                             {
-                                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMsgText("289320"));
+                                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("289320"));
                                             }
                                         }
                                     }
@@ -604,14 +604,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                     }
                                                     if (result_msg.Length > 0)
                                                     {
-                                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMsgText("289320") + ": " + result_msg);
+                                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("289320") + ": " + result_msg);
                                                     }
                                                     else
-                                                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMsgText("600059"));
+                                                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("600059"));
                                                 }
                                                 catch (Exception ex)
                                                 {
-                                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMsgText("289320") + ": " + ex.Message + result_msg);
+                                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("289320") + ": " + ex.Message + result_msg);
                                                 }
                                             }
                                         }
@@ -718,7 +718,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                             }
                                         }
                                         else
-                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetResString(SystemFolder.Language.ResourceData.MsgBase_NoPermission_Edit));
+                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(SystemFolder.Language.ResourceData.MsgBase_NoPermission_Edit));
                                     }
                                 }
                             }
@@ -793,12 +793,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 alldata = mHr_Time_Work.GetAllDataLogTimeAndCalculate(!alldata, workRow, ref csdlName);
                                 if (alldata && csdlName != string.Empty)
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMsgText("289320") + ": " + csdlName);
+                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("289320") + ": " + csdlName);
                                 }
                             }
                             catch
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMsgText("289320"));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("289320"));
                             }
                             break;
                         }

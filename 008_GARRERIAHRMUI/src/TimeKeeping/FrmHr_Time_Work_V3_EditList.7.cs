@@ -46,7 +46,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 					}
 					else if (Resources.DateTimeComparer.IsAfter(selectedDate, DateTime.Today))
 					{
-						GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(Resources.StringTable.Get(703219), Resources.StringTable.Get(703278)));
+						GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(Resources.StringTable.Get(703219), Resources.StringTable.Get(703278)));
 						// Puts the previous value back so the combo never shows a rejected future
 						// day.
 						this.dayCombo.ComboBox.SelectedItem = ((BaseEdit)this.dayCombo.ComboBox).OldEditValue;
@@ -113,7 +113,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 				// The previous wait dialog is hidden before a new one replaces it, so only one
 				// stays on screen.
 				this.waitDialog.Hide();
-				this.waitDialog = new WaitDialogForm(Resources.StringTable.Get(60086), base.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(Resources.StringTable.Get(197157), Resources.StringTable.Get(197202)), new Size(Resources.IntConstants.Get(276504), Resources.IntConstants.Get(276508)));
+				this.waitDialog = new WaitDialogForm(Resources.StringTable.Get(60086), base.GARRERIAMain.ResourceManager.GetLocalizedText(Resources.StringTable.Get(197157), Resources.StringTable.Get(197202)), new Size(Resources.IntConstants.Get(276504), Resources.IntConstants.Get(276508)));
 				if (this.mHr_Time_Work != null)
 				{
 					this.mHr_Time_Work.UpdateData();
@@ -128,13 +128,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
 				this.ApplyEditRights();
 				if (this.mHr_Time_Work.error.Length > Resources.IntConstants.Get(276512))
 				{
-					GARRERIAMessageBox.ShowInfoMessage(Resources.StringConcatenator2.Concatenate(base.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(Resources.StringTable.Get(703347), Resources.StringTable.Get(703398)), Resources.StringTable.Get(8512), this.mHr_Time_Work.error));
+					GARRERIAMessageBox.ShowInfoMessage(Resources.StringConcatenator2.Concatenate(base.GARRERIAMain.ResourceManager.GetLocalizedText(Resources.StringTable.Get(703347), Resources.StringTable.Get(703398)), Resources.StringTable.Get(8512), this.mHr_Time_Work.error));
 				}
 			}
 			catch (GARRERIAException ex)
 			{
 				this.waitDialog.Hide();
-				GARRERIAMessageBox.ShowInfoMessage(Resources.StringJoiner.Concat(base.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(Resources.StringTable.Get(703347), Resources.StringTable.Get(703398)), this.mHr_Time_Work.error));
+				GARRERIAMessageBox.ShowInfoMessage(Resources.StringJoiner.Concat(base.GARRERIAMain.ResourceManager.GetLocalizedText(Resources.StringTable.Get(703347), Resources.StringTable.Get(703398)), this.mHr_Time_Work.error));
 				// Rethrows after the dialog is hidden and the message shown, so callers still see
 				// the failure.
 				throw ex;

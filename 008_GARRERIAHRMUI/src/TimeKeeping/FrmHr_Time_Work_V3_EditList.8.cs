@@ -39,7 +39,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 		{
 			if (this.mHr_Time_Work.Is_lock)
 			{
-				GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052("Mục này đã bị khóa, không thể chỉnh sửa và tính toán lại", "This item is locked, it cannot be edited or recalculated"));
+				GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("Mục này đã bị khóa, không thể chỉnh sửa và tính toán lại", "This item is locked, it cannot be edited or recalculated"));
 				return;
 			}
 			GARRERIA.Base.Systems.ReportPeriod selectedPeriod = (GARRERIA.Base.Systems.ReportPeriod)this.periodCombo.ComboBox.SelectedItem;
@@ -49,7 +49,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			{
 				if (frmTypeData.IsCal_InOut_Show)
 				{
-					if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052("Tính toán lại dữ liệu?", "Recalculate data?")) == DialogResult.Yes)
+					if (GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("Tính toán lại dữ liệu?", "Recalculate data?")) == DialogResult.Yes)
 					{
 						// When in/out recalculation is confirmed, timing restarts so the time
 						// spent in the confirmation box is not reported.
@@ -63,7 +63,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 				WaitDialogForm waitDialogForm = null;
 				try
 				{
-					waitDialogForm = new WaitDialogForm("", base.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052("Đang đọc dữ liệu", "Loading..."), new Size(400, 50));
+					waitDialogForm = new WaitDialogForm("", base.GARRERIAMain.ResourceManager.GetLocalizedText("Đang đọc dữ liệu", "Loading..."), new Size(400, 50));
 					bool success = false;
 					string errorMessage = string.Empty;
 					string idList = string.Empty;
@@ -71,7 +71,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 					{
 						if (frmTypeData.GetAll)
 						{
-							waitDialogForm.SetCaption(string.Concat(base.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052("Đang tính ", "Calculating "), "", this.mHr_Time_Work.Day_Start.ToShortDateString()));
+							waitDialogForm.SetCaption(string.Concat(base.GARRERIAMain.ResourceManager.GetLocalizedText("Đang tính ", "Calculating "), "", this.mHr_Time_Work.Day_Start.ToShortDateString()));
 							// Is_diff_row is held true only around LoadData and UpdateData calls
 							// and set back to false straight after each.
 							this.mHr_Time_Work.Is_diff_row = true;
@@ -138,7 +138,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 						// called; a failed earlier row does not block saving.
 						if (success)
 						{
-							waitDialogForm.SetCaption(base.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052("Đang cập nhật ", "Updating..."));
+							waitDialogForm.SetCaption(base.GARRERIAMain.ResourceManager.GetLocalizedText("Đang cập nhật ", "Updating..."));
 							this.mHr_Time_Work.Is_diff_row = true;
 							this.mHr_Time_Work.UpdateData();
 							this.mHr_Time_Work.Is_diff_row = false;
@@ -162,7 +162,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 							Cursor = Cursors.Default;
 							TimeSpan timeSpan = DateTime.Now.Subtract(startTime);
 							string[] texts = new string[8];
-							texts[0] = base.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052("Tổng thời gian trích xuất : ", "Total time to extract: ");
+							texts[0] = base.GARRERIAMain.ResourceManager.GetLocalizedText("Tổng thời gian trích xuất : ", "Total time to extract: ");
 							texts[1] = "";
 							// Hours exclude whole days; a run over 24 hours reports only the
 							// remainder.
@@ -180,11 +180,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
 							Cursor = Cursors.Default;
 							if (this.mHr_Time_Work.Is_lock)
 							{
-								GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052("Mục này đã bị khóa, không thể chỉnh sửa và tính toán lại", "This item is locked, it cannot be edited or recalculated"));
+								GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("Mục này đã bị khóa, không thể chỉnh sửa và tính toán lại", "This item is locked, it cannot be edited or recalculated"));
 							}
 							else
 							{
-								GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052("Hãy chọn ngày muốn tính toán", "Please choose all data"));
+								GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("Hãy chọn ngày muốn tính toán", "Please choose all data"));
 							}
 						}
 					}
@@ -211,7 +211,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 								elapsed = DateTime.Now.Subtract(startTime);
 								waitDialogForm.SetCaption(string.Concat(new string[]
 								{
-									base.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052("Đang tính ", "Calculating "),
+									base.GARRERIAMain.ResourceManager.GetLocalizedText("Đang tính ", "Calculating "),
 									 "",
 									currentDate.ToShortDateString(),
 									"",
@@ -390,7 +390,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 							Cursor = Cursors.Default;
 							success = false;
 							GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(string.Concat(
-								base.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052("Hãy chọn ngày muốn tính toán", "Please choose all data"), 
+								base.GARRERIAMain.ResourceManager.GetLocalizedText("Hãy chọn ngày muốn tính toán", "Please choose all data"), 
 								Environment.NewLine, 
 								calculationException.ToString()));
 						}
@@ -399,7 +399,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 							TimeSpan totalTime = DateTime.Now.Subtract(startTime);
 							waitDialogForm.Hide();
 							string[] texts2 = new string[11];
-							texts2[0] = base.GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052("Tổng thời gian trích xuất : ", "Total time to extract: ");
+							texts2[0] = base.GARRERIAMain.ResourceManager.GetLocalizedText("Tổng thời gian trích xuất : ", "Total time to extract: ");
 							texts2[1] = frmTypeData.Start_day.ToString("dd/MM/yyyy");
 							texts2[2] = " ~ ";
 							texts2[3] = frmTypeData.End_day.ToString("dd/MM/yyyy");
@@ -444,11 +444,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
 							waitDialogForm.Hide();
 							if (this.mHr_Time_Work.Is_lock)
 							{
-								GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.c14580022d4d210a9338f789d1db820d4("Mục này đã bị khóa, không thể chỉnh sửa và tính toán lại"));
+								GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("Mục này đã bị khóa, không thể chỉnh sửa và tính toán lại"));
 							}
 							else
 							{
-								GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.c14580022d4d210a9338f789d1db820d4("Hãy chọn ngày muốn tính toán"));
+								GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("Hãy chọn ngày muốn tính toán"));
 							}
 						}
 						Cursor = Cursors.Default;

@@ -40,7 +40,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // is checked again at the end to choose the message when the action fails.
             if (mHr_Time_Work.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(MIRORIAMessageCollection.Hr_Info_TimeKeeping_Is_Lock));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MIRORIAMessageCollection.Hr_Info_TimeKeeping_Is_Lock));
                 return;
             }
             DevExpress.Utils.WaitDialogForm wait;
@@ -62,7 +62,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // new one per row could seed several instances from the same clock tick and
                     // give many employees the same offset.
                     Random rnd = new Random();
-                    wait = new DevExpress.Utils.WaitDialogForm(this.Text, this.GARRERIAMain.MsgManager.GetMessage(MIRORIAMessageCollection.FORM_ACTIONS), new Size(360, 80));
+                    wait = new DevExpress.Utils.WaitDialogForm(this.Text, this.GARRERIAMain.MsgManager.Localize(MIRORIAMessageCollection.FORM_ACTIONS), new Size(360, 80));
                     #region "MODE MANUAL"
                     // Range mode loads its own working object for each day, so it leaves the
                     // screen's loaded data (mHr_Time_Work) untouched. This branch never runs the
@@ -90,7 +90,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 // used.
                                 TimeSpan Total_Time = (System.DateTime.Now - Start_Time);
                                 wait.SetCaption(string.Concat(new string[] {
-                                                        GARRERIAMain.MsgManager.GetMessage(MIRORIAMessageCollection.Calculating_To_Date),
+                                                        GARRERIAMain.MsgManager.Localize(MIRORIAMessageCollection.Calculating_To_Date),
                                                          ": ",
                                                          ngayHienTai.ToShortDateString(),
                                                          ": ",
@@ -376,7 +376,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             // day currently highlighted in the grid.
                             DateTime fixedDate = highlightDate;
                             DateTime now = frmEdit.ValueDateTime;
-                            wait.SetCaption(GARRERIAMain.ResourceManager.GetString(MIRORIAMessageCollection.Calculating_To_Date, MIRORIAMessageCollection.Com_To_Date) + ": " + fixedDate.ToShortDateString());
+                            wait.SetCaption(GARRERIAMain.ResourceManager.GetLocalizedText(MIRORIAMessageCollection.Calculating_To_Date, MIRORIAMessageCollection.Com_To_Date) + ": " + fixedDate.ToShortDateString());
                             Application.DoEvents();
                             DateTime combinedDateTime = new DateTime(fixedDate.Year, fixedDate.Month, fixedDate.Day,
                                                                             now.Hour, now.Minute, 0);
@@ -684,17 +684,17 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     if (bResult)
                     {
 
-                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString(MIRORIAMessageCollection.TimeKeeping_Caculate_CheckInOut, MIRORIAMessageCollection.Com_Success));
+                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(MIRORIAMessageCollection.TimeKeeping_Caculate_CheckInOut, MIRORIAMessageCollection.Com_Success));
                         return;
                     }
                     // On failure the lock state is checked again so the user sees the lock message
                     // instead of a generic error.
                     if (mHr_Time_Work.Is_lock)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage(MIRORIAMessageCollection.Hr_Info_TimeKeeping_Is_Lock));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(MIRORIAMessageCollection.Hr_Info_TimeKeeping_Is_Lock));
                         return;
                     }
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString(MIRORIAMessageCollection.TimeKeeping_Caculate_CheckInOut, MIRORIAMessageCollection.Com_Error));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(MIRORIAMessageCollection.TimeKeeping_Caculate_CheckInOut, MIRORIAMessageCollection.Com_Error));
                 }
             }
         }

@@ -99,7 +99,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // The wait dialog is created before any loading so that the catch block can hide
                 // it. Any failure during setup is rethrown to the caller once the dialog is
                 // hidden.
-                waitDialog = new WaitDialogForm(StringTable.Get(60086), GARRERIAMain.ResourceManager.GetMessage("Loading...", "Loading..."), new Size(200, 60));
+                waitDialog = new WaitDialogForm(StringTable.Get(60086), GARRERIAMain.ResourceManager.GetLocalizedText("Loading...", "Loading..."), new Size(200, 60));
 
                 SelectReportPeriod(day_start, day_end);
                 BindDayCombo(day_start, day_end);
@@ -238,12 +238,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // base save runs.
                 if (this.mHr_Time_Work.Is_lock == true)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetMessage(StringTable.Get(654295), "Data is in Monthly Lock. Please Contact with MANAGEMENT for UnLock!"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(654295), "Data is in Monthly Lock. Please Contact with MANAGEMENT for UnLock!"));
                     return;
                 }
                 // A new wait dialog is created for every save, replacing the one from
                 // construction.
-                waitDialog = new WaitDialogForm(StringTable.Get(60086), this.GARRERIAMain.MsgManager.GetMessage("Loading..."), new Size(200, 60));
+                waitDialog = new WaitDialogForm(StringTable.Get(60086), this.GARRERIAMain.MsgManager.Localize("Loading..."), new Size(200, 60));
                 this.Cursor = Cursors.WaitCursor;
 
                 base.UpdateRecord();

@@ -35,7 +35,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             try
             {
-                waitDialog = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.MsgManager.GetMessage("ApplyToDatabase"), new Size(global::Resources.IntConstants.Get(278972), global::Resources.IntConstants.Get(278976)));
+                waitDialog = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.MsgManager.Localize("ApplyToDatabase"), new Size(global::Resources.IntConstants.Get(278972), global::Resources.IntConstants.Get(278976)));
                 this.Cursor = Cursors.WaitCursor;
                 // The stopwatch is started but never reset here, so a second save on the same form
                 // reports the time of both saves added together.
@@ -52,7 +52,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // ending with the elapsed time in the format given by the string table.
                 string[] tempStrings = new string[8];
                 // Đã cập nhật dữ liệu thành công           
-                tempStrings[0] = GARRERIAMain.ResourceManager.GetResourceMessage("Updated_successed", global::Resources.StringTable.Get(289229));
+                tempStrings[0] = GARRERIAMain.ResourceManager.GetLocalizedText("Updated_successed", global::Resources.StringTable.Get(289229));
                 tempStrings[1] = totalSuccessUpdate.ToString(); 
                 tempStrings[2] = global::Resources.StringTable.Get(716618);
                 // Si so thay doi thanh cong
@@ -71,7 +71,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 this.Cursor = Cursors.Default;
                 waitDialog.Hide();
                 // loi cap nhat
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("ErrorUpdate") + ",Error: " + ftex.ExceptionID);
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("ErrorUpdate") + ",Error: " + ftex.ExceptionID);
             }          
         }        
     }

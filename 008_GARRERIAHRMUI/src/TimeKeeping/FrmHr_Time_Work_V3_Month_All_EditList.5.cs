@@ -93,7 +93,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 // period, not against the focused day.
                                 if (mHr_Time_Work.Check_LockData(dayStart))
                                 {
-                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString(GARRERIAMsgCollection.TIME_WORK_INSERTCHECKINOUT_LOCKDATA_COM));
+                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMsgCollection.TIME_WORK_INSERTCHECKINOUT_LOCKDATA_COM));
                                     return;
                                 }
                                 // The check-in/out editor only opens when the day row has a team
@@ -124,11 +124,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                             string strMessage = string.Empty;
                                             bolSaveSuccess = mHr_Time_Work.GetAllDataLogTimeAndCalculate(false, datRowTime, ref strMessage);
                                             if (!bolSaveSuccess || strMessage != string.Empty)
-                                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(GARRERIAMsgCollection.TIME_WORK_UPDATEDATA_ERROR) + strMessage);
+                                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMsgCollection.TIME_WORK_UPDATEDATA_ERROR) + strMessage);
                                         }
                                         catch
                                         {
-                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(GARRERIAMsgCollection.TIME_WORK_UPDATEDATA_ERROR));
+                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMsgCollection.TIME_WORK_UPDATEDATA_ERROR));
                                         }
                                     }
                                 }
@@ -152,7 +152,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             {
                                 if (mHr_Time_Work.Check_LockData(dayStart))
                                 {
-                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString(GARRERIAMsgCollection.TIME_WORK_INSERTCHECKINOUT_LOCKDATA_COM));
+                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMsgCollection.TIME_WORK_INSERTCHECKINOUT_LOCKDATA_COM));
                                     return;
                                 }
                                 dataGrid.ViewGrid.FocusedRowHandle = rowSelectedFocused;
@@ -168,11 +168,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     else
                                         bolSaveSuccess = mHr_Time_Work.GetAllDataLogTimeAndCalculate(false, datRowTime, ref strMessage);
                                     if (!bolSaveSuccess || strMessage != string.Empty)
-                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(GARRERIAMsgCollection.TIME_WORK_UPDATEDATA_ERROR) + strMessage);
+                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMsgCollection.TIME_WORK_UPDATEDATA_ERROR) + strMessage);
                                 }
                                 catch
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(GARRERIAMsgCollection.TIME_WORK_UPDATEDATA_ERROR));
+                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMsgCollection.TIME_WORK_UPDATEDATA_ERROR));
                                 }
                                 break;
                             }
@@ -248,7 +248,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                 if (bolSaveSuccess)
                                                     datTime_Work.UpdateData();
                                                 else
-                                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(GARRERIAMsgCollection.TIME_WORK_UPDATEDATA_ERROR) + strMessage);
+                                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMsgCollection.TIME_WORK_UPDATEDATA_ERROR) + strMessage);
                                             }
                                         }
                                     }
@@ -600,12 +600,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                     }
 
                                                     if (strError.Length > 0)
-                                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(GARRERIAMsgCollection.TIME_WORK_UPDATEDATA_ERROR) + strError);
-                                                    else GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetString(GARRERIAMsgCollection.HR_TIME_WORK_CALCULATOR_SUCCESS));
+                                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMsgCollection.TIME_WORK_UPDATEDATA_ERROR) + strError);
+                                                    else GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMsgCollection.HR_TIME_WORK_CALCULATOR_SUCCESS));
                                                 }
                                                 catch (Exception ex)
                                                 {
-                                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(GARRERIAMsgCollection.TIME_WORK_UPDATEDATA_ERROR) + ex.Message + strError);
+                                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMsgCollection.TIME_WORK_UPDATEDATA_ERROR) + ex.Message + strError);
                                                 }
                                             }
                                         }
@@ -670,7 +670,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     }
                                 }
                                 else
-                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString(GARRERIAMsgCollection.MESSAGE_NO_NOT_EDIT));
+                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMsgCollection.MESSAGE_NO_NOT_EDIT));
                                 break;
                             }
                     }

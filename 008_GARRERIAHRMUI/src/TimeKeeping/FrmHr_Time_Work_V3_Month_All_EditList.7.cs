@@ -165,25 +165,25 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     switch (DayOfWeek.ToUpper())
                     {
                         case "SUNDAY":
-                            DayOfWeek = GARRERIAMain.ResourceManager.GetString(x_DayInWeek + "." + DayOfWeek, @"CN");
+                            DayOfWeek = GARRERIAMain.ResourceManager.GetLocalizedText(x_DayInWeek + "." + DayOfWeek, @"CN");
                             break;
                         case "MONDAY":
-                            DayOfWeek = GARRERIAMain.ResourceManager.GetString(x_DayInWeek + "." + DayOfWeek, @"T.2");
+                            DayOfWeek = GARRERIAMain.ResourceManager.GetLocalizedText(x_DayInWeek + "." + DayOfWeek, @"T.2");
                             break;
                         case "TUESDAY":
-                            DayOfWeek = GARRERIAMain.ResourceManager.GetString(x_DayInWeek + "." + DayOfWeek, @"T.3");
+                            DayOfWeek = GARRERIAMain.ResourceManager.GetLocalizedText(x_DayInWeek + "." + DayOfWeek, @"T.3");
                             break;
                         case "WEDNESDAY":
-                            DayOfWeek = GARRERIAMain.ResourceManager.GetString(x_DayInWeek + "." + DayOfWeek, @"T.4");
+                            DayOfWeek = GARRERIAMain.ResourceManager.GetLocalizedText(x_DayInWeek + "." + DayOfWeek, @"T.4");
                             break;
                         case "THURSDAY":
-                            DayOfWeek = GARRERIAMain.ResourceManager.GetString(x_DayInWeek + "." + DayOfWeek, @"T.5");
+                            DayOfWeek = GARRERIAMain.ResourceManager.GetLocalizedText(x_DayInWeek + "." + DayOfWeek, @"T.5");
                             break;
                         case "FRIDAY":
-                            DayOfWeek = GARRERIAMain.ResourceManager.GetString(x_DayInWeek + "." + DayOfWeek, @"T.6");
+                            DayOfWeek = GARRERIAMain.ResourceManager.GetLocalizedText(x_DayInWeek + "." + DayOfWeek, @"T.6");
                             break;
                         case "SATURDAY":
-                            DayOfWeek = GARRERIAMain.ResourceManager.GetString(x_DayInWeek + "." + DayOfWeek, @"T.7");
+                            DayOfWeek = GARRERIAMain.ResourceManager.GetLocalizedText(x_DayInWeek + "." + DayOfWeek, @"T.7");
                             break;
                     }
                 }
@@ -260,12 +260,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // message instead.
             if (mHr_Time_Work.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("HrWarning", "HrDataDisabledBecauseOfLock.Msg"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("HrWarning", "HrDataDisabledBecauseOfLock.Msg"));
                 return;
             }
             try
             {
-                waitDialog = new WaitDialogForm("Running SQL Scripts", this.GARRERIAMain.ResourceManager.GetString("HrPleaseWait.Msg", "Please wait..."), new Size(300, 50));
+                waitDialog = new WaitDialogForm("Running SQL Scripts", this.GARRERIAMain.ResourceManager.GetLocalizedText("HrPleaseWait.Msg", "Please wait..."), new Size(300, 50));
 
                 Stopwatch sw = new Stopwatch();
                 sw.Start();
@@ -279,9 +279,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 waitDialog.Dispose();
                 sw.Stop();
                 if (EnoughError)
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("HrOk", "HrSaveSuccess") + " - " + (sw.Elapsed.ToString(@"mm\:ss")));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("HrOk", "HrSaveSuccess") + " - " + (sw.Elapsed.ToString(@"mm\:ss")));
                 else
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("HrError", "HrCheckAgain") + " ...... " + ErrMessage);
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("HrError", "HrCheckAgain") + " ...... " + ErrMessage);
             }
             catch (Exception ae)
             {
@@ -289,7 +289,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // normal close above.
                 waitDialog.Hide();
                 waitDialog.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("HrError", "HrCheckAgain") + " ...... " + ae.Message);
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("HrError", "HrCheckAgain") + " ...... " + ae.Message);
                 this.GARRERIAMain.ExceptionManager.ProcessException(ae);
             }
 

@@ -241,7 +241,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // table name do not fail on an empty DataSet.
                 if (employeeView.DataSet.Tables.IndexOf(Hr_Time_Card_Work_Details_View.TABLE_NAME) < 0)
                 {
-                    GARRERIAMain.TableManager.CreateColumn(employeeView.DataSet, Hr_Time_Card_Work_Details_View.TABLE_NAME, Hr_Time_Card_Work_Details_View.FIELD_EMPLOYEE_ID, "System.String");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(employeeView.DataSet, Hr_Time_Card_Work_Details_View.TABLE_NAME, Hr_Time_Card_Work_Details_View.FIELD_EMPLOYEE_ID, "System.String");
                 }
 
                 //Them cot tam vi sau nay se co chu so 0 va 1
@@ -249,17 +249,17 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     // This column is typed as Double because it will later hold the values 0 and
                     // 1.
-                    GARRERIAMain.TableManager.CreateColumn(employeeView.DataSet, Hr_Time_Card.TABLE_NAME, Hr_Time_Card.FIELD_COLUMN_DAY_TK, "System.Double");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(employeeView.DataSet, Hr_Time_Card.TABLE_NAME, Hr_Time_Card.FIELD_COLUMN_DAY_TK, "System.Double");
                 }
 
                 if (employeeView.DataSet.Tables.IndexOf(Payroll_Record.TABLE_NAME) < 0)
                 {
-                    GARRERIAMain.TableManager.CreateColumn(employeeView.DataSet, Payroll_Record.TABLE_NAME, Payroll_Record.FIELD_EMPLOYEE_ID, "System.String");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(employeeView.DataSet, Payroll_Record.TABLE_NAME, Payroll_Record.FIELD_EMPLOYEE_ID, "System.String");
                 }
 
                 if (employeeView.DataSet.Tables.IndexOf(Emp_Calendar_Record.TABLE_NAME) < 0)
                 {
-                    GARRERIAMain.TableManager.CreateColumn(employeeView.DataSet, Emp_Calendar_Record.TABLE_NAME, Emp_Calendar_Record.FIELD_EMPLOYEE_ID, "System.String");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(employeeView.DataSet, Emp_Calendar_Record.TABLE_NAME, Emp_Calendar_Record.FIELD_EMPLOYEE_ID, "System.String");
                 }
             }
             else
@@ -278,7 +278,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 if (mHr_Time_Work.DataSet.Tables.IndexOf(Hr_Time_Work_V3.TABLE_NAME) < 0)
                 {
-                    GARRERIAMain.TableManager.CreateColumn(mHr_Time_Work.DataSet, Hr_Time_Work_V3.TABLE_NAME, Hr_Time_Work_V3.FIELD_EMPLOYEE_ID, "System.String");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(mHr_Time_Work.DataSet, Hr_Time_Work_V3.TABLE_NAME, Hr_Time_Work_V3.FIELD_EMPLOYEE_ID, "System.String");
                 }
             }
             else

@@ -211,19 +211,19 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
             // The list order sets the dropdown order: the two machine states first, then day
             // values from 1.0 to 5.0 in steps of 0.5, which gives 11 items in all.
-            list.Add(new ItemCombobox(Const.NO_MACHINE, GARRERIAMain.ResourceManager.GetString(Hr_Time_Work_V3_Day_Column_Header.UserToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_NoMachine)));
-            list.Add(new ItemCombobox(Const.MACHINE, GARRERIAMain.ResourceManager.GetString(Hr_Time_Work_V3_Day_Column_Header.MachineToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_HaveMachine)));
+            list.Add(new ItemCombobox(Const.NO_MACHINE, GARRERIAMain.ResourceManager.GetLocalizedText(Hr_Time_Work_V3_Day_Column_Header.UserToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_NoMachine)));
+            list.Add(new ItemCombobox(Const.MACHINE, GARRERIAMain.ResourceManager.GetLocalizedText(Hr_Time_Work_V3_Day_Column_Header.MachineToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_HaveMachine)));
             // Day values are stored as strings with one decimal place, such as "1.5", not as
             // numbers.
-            list.Add(new ItemCombobox("1.0", GARRERIAMain.ResourceManager.GetString(Hr_Time_Work_V3_Day_Column_Header.UserToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_One)));
-            list.Add(new ItemCombobox("1.5", GARRERIAMain.ResourceManager.GetString(Hr_Time_Work_V3_Day_Column_Header.UserToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_OneHalf)));
-            list.Add(new ItemCombobox("2.0", GARRERIAMain.ResourceManager.GetString(Hr_Time_Work_V3_Day_Column_Header.UserToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_Two)));
-            list.Add(new ItemCombobox("2.5", GARRERIAMain.ResourceManager.GetString(Hr_Time_Work_V3_Day_Column_Header.UserToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_TwoHaft)));
-            list.Add(new ItemCombobox("3.0", GARRERIAMain.ResourceManager.GetString(Hr_Time_Work_V3_Day_Column_Header.UserToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_Three)));
-            list.Add(new ItemCombobox("3.5", GARRERIAMain.ResourceManager.GetString(Hr_Time_Work_V3_Day_Column_Header.UserToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_ThreeHaft)));
-            list.Add(new ItemCombobox("4.0", GARRERIAMain.ResourceManager.GetString(Hr_Time_Work_V3_Day_Column_Header.UserToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_Four)));
-            list.Add(new ItemCombobox("4.5", GARRERIAMain.ResourceManager.GetString(Hr_Time_Work_V3_Day_Column_Header.UserToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_FourHaft)));
-            list.Add(new ItemCombobox("5.0", GARRERIAMain.ResourceManager.GetString(Hr_Time_Work_V3_Day_Column_Header.UserToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_Five)));
+            list.Add(new ItemCombobox("1.0", GARRERIAMain.ResourceManager.GetLocalizedText(Hr_Time_Work_V3_Day_Column_Header.UserToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_One)));
+            list.Add(new ItemCombobox("1.5", GARRERIAMain.ResourceManager.GetLocalizedText(Hr_Time_Work_V3_Day_Column_Header.UserToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_OneHalf)));
+            list.Add(new ItemCombobox("2.0", GARRERIAMain.ResourceManager.GetLocalizedText(Hr_Time_Work_V3_Day_Column_Header.UserToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_Two)));
+            list.Add(new ItemCombobox("2.5", GARRERIAMain.ResourceManager.GetLocalizedText(Hr_Time_Work_V3_Day_Column_Header.UserToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_TwoHaft)));
+            list.Add(new ItemCombobox("3.0", GARRERIAMain.ResourceManager.GetLocalizedText(Hr_Time_Work_V3_Day_Column_Header.UserToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_Three)));
+            list.Add(new ItemCombobox("3.5", GARRERIAMain.ResourceManager.GetLocalizedText(Hr_Time_Work_V3_Day_Column_Header.UserToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_ThreeHaft)));
+            list.Add(new ItemCombobox("4.0", GARRERIAMain.ResourceManager.GetLocalizedText(Hr_Time_Work_V3_Day_Column_Header.UserToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_Four)));
+            list.Add(new ItemCombobox("4.5", GARRERIAMain.ResourceManager.GetLocalizedText(Hr_Time_Work_V3_Day_Column_Header.UserToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_FourHaft)));
+            list.Add(new ItemCombobox("5.0", GARRERIAMain.ResourceManager.GetLocalizedText(Hr_Time_Work_V3_Day_Column_Header.UserToken, Hr_Time_Work_V3_Day_Column_Header.CmbText_Five)));
 
             // The combo is bound to the DAY_VALUE field. The display and value members come from
             // department rules, not from fixed property names.

@@ -177,7 +177,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     }
                                     else
                                     {
-                                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetResource("951") + message);
+                                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("951") + message);
                                     }
                                 }
                             }
@@ -275,7 +275,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                             {
                                                 // The first failing row stops the loop, shows which
                                                 // employee failed, and moves focus to that row.
-                                                GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetResource("951") + $"<br>{message}<br><br><b>ID: </b>{grid.ViewGrid.GetRowCellValue(selectedRows[i2], FTSHRMFieldCollection.HR_EMPLOYEE_ID)?.ToString()}");
+                                                GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("951") + $"<br>{message}<br><br><b>ID: </b>{grid.ViewGrid.GetRowCellValue(selectedRows[i2], FTSHRMFieldCollection.HR_EMPLOYEE_ID)?.ToString()}");
                                                 grid.ViewGrid.FocusedRowHandle = selectedRows[i2];
                                                 break;
                                             }
@@ -286,7 +286,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         if (success && Functions.IsEmpty(message))
                                         {
                                             LoadData();
-                                            GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetResource("949"));
+                                            GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("949"));
                                         }
                                     }
                                 }
@@ -381,7 +381,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 {
                                     Cursor = Cursors.Default;
                                     success = false;
-                                    GARRERIAMessageBox.ShowInfoMessage($"{base.GARRERIAMain.ResourceManager.GetResource("951", "952")}<br>{ex}");
+                                    GARRERIAMessageBox.ShowInfoMessage($"{base.GARRERIAMain.ResourceManager.GetLocalizedText("951", "952")}<br>{ex}");
                                 }
                                 // The screen reloads even after a calculation error, so it shows
                                 // what was saved, filtered by the employee selected in the combo.
@@ -649,17 +649,17 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     }
                                     if (errors.Length > 0)
                                     {
-                                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.GetResource("951") + errors);
+                                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("951") + errors);
                                     }
                                     else
                                     {
-                                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.GetResource("949"));
+                                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("949"));
                                     }
                                     break;
                                 }
                                 catch (Exception ex3)
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.GetResource("951") + ex3.Message + errors);
+                                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("951") + ex3.Message + errors);
                                     break;
                                 }
                             }
@@ -667,7 +667,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             // overtime-start column other than the CRUD cell column.
                             if (!allowEdit && (!currentColumnName.EndsWith(FTSHRMFieldCollection.OVER_TIME_START) || currentColumnName == MIRORIAFunctionCollection.CRUD_HR_TIME_VALUE_TO_DAY_CELL))
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetResource(Helpers2.TextLookup.Get(30739), Helpers2.TextLookup.Get(30788)));
+                                GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(30739), Helpers2.TextLookup.Get(30788)));
                                 break;
                             }
                             GridColumn gridColumn = grid.ViewGrid.Columns[currentColumnName];

@@ -174,12 +174,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // only the info message.
             if (mHr_Time_Work.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetResourceString(Resources.StringTable.Get(654295), Resources.StringTable.Get(703433)));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Resources.StringTable.Get(654295), Resources.StringTable.Get(703433)));
                 return;
             }
             try
             {
-                waitDialog = new WaitDialogForm(Resources.StringTable.Get(60086), GARRERIAMain.ResourceManager.GetResourceString(Resources.StringTable.Get(197927), Resources.StringTable.Get(204153)), new Size(Resources.IntConstants.Get(281928), Resources.IntConstants.Get(281932)));
+                waitDialog = new WaitDialogForm(Resources.StringTable.Get(60086), GARRERIAMain.ResourceManager.GetLocalizedText(Resources.StringTable.Get(197927), Resources.StringTable.Get(204153)), new Size(Resources.IntConstants.Get(281928), Resources.IntConstants.Get(281932)));
                 Stopwatch stopwatch = new Stopwatch();
                 stopwatch.Start();
                 string message = string.Empty;
@@ -193,7 +193,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 stopwatch.Stop();
                 if (success)
                 {
-                    string doneText = GARRERIAMain.ResourceManager.GetResourceString(Resources.StringTable.Get(289166), Resources.StringTable.Get(289229));
+                    string doneText = GARRERIAMain.ResourceManager.GetLocalizedText(Resources.StringTable.Get(289166), Resources.StringTable.Get(289229));
                     string separator = Resources.StringTable.Get(385808);
                     TimeSpan elapsed = stopwatch.Elapsed;
                     // The elapsed time is formatted with a TimeSpan custom format string. For
@@ -203,7 +203,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(Resources.StringConcatenator2.Concatenate(GARRERIAMain.ResourceManager.GetResourceString(Resources.StringTable.Get(289320), Resources.StringTable.Get(289383)), Resources.StringTable.Get(92772), message));
+                    GARRERIAMessageBox.ShowInfoMessage(Resources.StringConcatenator2.Concatenate(GARRERIAMain.ResourceManager.GetLocalizedText(Resources.StringTable.Get(289320), Resources.StringTable.Get(289383)), Resources.StringTable.Get(92772), message));
                 }
             }
             catch (Exception ex)
@@ -213,7 +213,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // and disposed here.
                 waitDialog.Hide();
                 waitDialog.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(Resources.StringConcatenator2.Concatenate(GARRERIAMain.ResourceManager.GetResourceString(Resources.StringTable.Get(289320), Resources.StringTable.Get(289383)), Resources.StringTable.Get(92772), ex.Message));
+                GARRERIAMessageBox.ShowInfoMessage(Resources.StringConcatenator2.Concatenate(GARRERIAMain.ResourceManager.GetLocalizedText(Resources.StringTable.Get(289320), Resources.StringTable.Get(289383)), Resources.StringTable.Get(92772), ex.Message));
                 // The exception is shown to the user first and is then passed to the shared
                 // exception manager.
                 GARRERIAMain.ExceptionManager.ProcessException(ex);

@@ -119,8 +119,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
         private void SetFieldInfo()
         {
             tbLstField = new List<Base.Systems.FieldInfo>();
-            tbLstField.Add(GARRERIAMain.FieldManager.CreateFieldInfo("Hr_Time_Work_V3", CmFieldName.Employee_Id, DbType.String, false));
-            tbLstField.Add(GARRERIAMain.FieldManager.CreateFieldInfo("Hr_Time_Work_V3", CmFieldName.Name, DbType.String, false));
+            tbLstField.Add(GARRERIAMain.FieldManager.GetFieldInfo("Hr_Time_Work_V3", CmFieldName.Employee_Id, DbType.String, false));
+            tbLstField.Add(GARRERIAMain.FieldManager.GetFieldInfo("Hr_Time_Work_V3", CmFieldName.Name, DbType.String, false));
         }
         private void CreateTableInfo()
         {
@@ -184,7 +184,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         private void BindTableData()
         {
             gridEmployee.CreateGrid(pendingRecordsTable);
-            gridEmployee.LikeSearchForIDColumn = (bool)GARRERIAMain.SystemVars.GetValue(CmAppVariable.LikeSearchForID);
+            gridEmployee.LikeSearchForIDColumn = (bool)GARRERIAMain.SystemVars.GetSystemVar(CmAppVariable.LikeSearchForID);
             gridEmployee.SetIDTextColumn(GetFieldInfo(CmFieldName.Employee_Id));
             // The employee name column gets the advanced search, while the position grid below
             // uses the plain text column.
@@ -192,7 +192,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             gridEmployee.BindDataTable();
 
             gridPosition.CreateGrid(sentRecordsTable);
-            gridPosition.LikeSearchForIDColumn = (bool)GARRERIAMain.SystemVars.GetValue(CmAppVariable.LikeSearchForID);
+            gridPosition.LikeSearchForIDColumn = (bool)GARRERIAMain.SystemVars.GetSystemVar(CmAppVariable.LikeSearchForID);
             gridPosition.SetIDTextColumn(GetFieldInfo(CmFieldName.Employee_Id));
             gridPosition.SetTextColumn(GetFieldInfo(CmFieldName.Name), false, true);
             gridPosition.BindDataTable();

@@ -150,7 +150,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // When the period is locked, nothing is saved and the dialog is not opened.
                 if (timeWork.Check_LockData(dayStart))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("ERR_LOCK_DATA", "Data is locked."));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("ERR_LOCK_DATA", "Data is locked."));
                 }
                 else
                 {

@@ -244,21 +244,21 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             // setup combobox 
             List<ItemCombobox> listItem = new List<ItemCombobox>();
-            listItem.Add(new ItemCombobox("P", GARRERIAMain.ResourceManager.GetConstantResource("LblTimeWorkType_P")));
-            listItem.Add(new ItemCombobox("PR", GARRERIAMain.ResourceManager.GetConstantResource("LblHr_LeaveDay_Type_PR")));
-            listItem.Add(new ItemCombobox("V", GARRERIAMain.ResourceManager.GetConstantResource("lblHTML_V")));
-            listItem.Add(new ItemCombobox("VM", GARRERIAMain.ResourceManager.GetConstantResource("lblHTML_VM")));
-            listItem.Add(new ItemCombobox("HT", GARRERIAMain.ResourceManager.GetConstantResource("LblTimeWorkType_HT")));
-            listItem.Add(new ItemCombobox("CO", GARRERIAMain.ResourceManager.GetConstantResource("LblTimeWorkType_CO")));
-            listItem.Add(new ItemCombobox("BH", GARRERIAMain.ResourceManager.GetConstantResource("LblTimeWorkType_BH")));
-            listItem.Add(new ItemCombobox("CT", GARRERIAMain.ResourceManager.GetConstantResource("LblTimeWorkType_CT")));
-            listItem.Add(new ItemCombobox("KL", GARRERIAMain.ResourceManager.GetConstantResource("LblTimeWorkType_KL")));
-            listItem.Add(new ItemCombobox("O", GARRERIAMain.ResourceManager.GetConstantResource("lblHTML_O")));
-            listItem.Add(new ItemCombobox("NB", GARRERIAMain.ResourceManager.GetConstantResource("lblHTML_NB")));
-            listItem.Add(new ItemCombobox("Ca", GARRERIAMain.ResourceManager.GetConstantResource("LblTimeWorkType_Ca")));
+            listItem.Add(new ItemCombobox("P", GARRERIAMain.ResourceManager.GetString("LblTimeWorkType_P")));
+            listItem.Add(new ItemCombobox("PR", GARRERIAMain.ResourceManager.GetString("LblHr_LeaveDay_Type_PR")));
+            listItem.Add(new ItemCombobox("V", GARRERIAMain.ResourceManager.GetString("lblHTML_V")));
+            listItem.Add(new ItemCombobox("VM", GARRERIAMain.ResourceManager.GetString("lblHTML_VM")));
+            listItem.Add(new ItemCombobox("HT", GARRERIAMain.ResourceManager.GetString("LblTimeWorkType_HT")));
+            listItem.Add(new ItemCombobox("CO", GARRERIAMain.ResourceManager.GetString("LblTimeWorkType_CO")));
+            listItem.Add(new ItemCombobox("BH", GARRERIAMain.ResourceManager.GetString("LblTimeWorkType_BH")));
+            listItem.Add(new ItemCombobox("CT", GARRERIAMain.ResourceManager.GetString("LblTimeWorkType_CT")));
+            listItem.Add(new ItemCombobox("KL", GARRERIAMain.ResourceManager.GetString("LblTimeWorkType_KL")));
+            listItem.Add(new ItemCombobox("O", GARRERIAMain.ResourceManager.GetString("lblHTML_O")));
+            listItem.Add(new ItemCombobox("NB", GARRERIAMain.ResourceManager.GetString("lblHTML_NB")));
+            listItem.Add(new ItemCombobox("Ca", GARRERIAMain.ResourceManager.GetString("LblTimeWorkType_Ca")));
             // The codes are the stored values and the labels come from resources. The order of
             // additions is the order shown in the list.
-            departmentCombo.Set(listItem, GARRERIAMain.ResourceManager.GetConstantResource("LblTimeWorkType"), 1, 0);
+            departmentCombo.Set(listItem, GARRERIAMain.ResourceManager.GetString("LblTimeWorkType"), 1, 0);
         }
 
         public override void UpdateRecord()
@@ -268,7 +268,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // The lock check uses dayStart only. If that day is locked, nothing is saved.
                 if (timeWork.Check_LockData(dayStart))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetMessageDefault("E4006", "Bạn không thể thực hiện chức năng này trong ngày\nTính năng khóa dữ liệu chấm công đang được kích hoạt"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("E4006", "Bạn không thể thực hiện chức năng này trong ngày\nTính năng khóa dữ liệu chấm công đang được kích hoạt"));
                     return;
                 }
 
@@ -317,7 +317,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 FrmOption_Send_TimeSheet frmOption = new FrmOption_Send_TimeSheet(GARRERIAMain, timeWork);
                 if (frmOption.ShowDialog() == DialogResult.OK)
                 {
-                    waitDialog = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.ResourceManager.GetMessageDefault("MsgSendTimeSheetWaiting", "Sending timesheets..."), new System.Drawing.Size(300, 50));
+                    waitDialog = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.ResourceManager.GetLocalizedText("MsgSendTimeSheetWaiting", "Sending timesheets..."), new System.Drawing.Size(300, 50));
                     bool isInLate = frmOption.IsInLate;
                     bool isOutEarly = frmOption.IsOutEarly;
                     bool isForGet = frmOption.IsForGet;
@@ -332,11 +332,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     waitDialog.Dispose();
                     if (result != string.Empty)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetMessageDefault("MsgSendTimeSheetResult", "Send timesheet result: "), result));
+                        GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("MsgSendTimeSheetResult", "Send timesheet result: "), result));
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetMessageDefault("MsgSendTimeSheetDone", "Timesheets have been sent."));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgSendTimeSheetDone", "Timesheets have been sent."));
                     }
                 }
             }

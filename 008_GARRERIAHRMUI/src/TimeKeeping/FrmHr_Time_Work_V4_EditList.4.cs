@@ -47,7 +47,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             else if (dstart > DateTime.Today)
             {
-                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetResString("HRM.ThongBao.HRM", "HRM.TK.DATANOTENOUGH.VI"));
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("HRM.ThongBao.HRM", "HRM.TK.DATANOTENOUGH.VI"));
                 // A future day is refused and the combo goes back to its previous value. dayStart
                 // and dayEnd keep their values.
                 this.dayCombo.ComboBox.SelectedItem = this.dayCombo.ComboBox.OldEditValue;
@@ -133,7 +133,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // widens the range.
             if (Pr_Employee_Salary_Lock.CheckLockTimeWork(GARRERIAMain, employeeCode, this.dayStart))
             {
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetResString("TOOLS.BACKUP.NOTICE.MESSAGE", "Dữ liệu bảng lương đã kết chuyển. Để chỉnh sửa phải bỏ kết chuyển."));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("TOOLS.BACKUP.NOTICE.MESSAGE", "Dữ liệu bảng lương đã kết chuyển. Để chỉnh sửa phải bỏ kết chuyển."));
             }
             else
             {
@@ -166,7 +166,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         if (this.grid.ViewGrid.RowCount <= 0)
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetResString("GARRERIABase.Message.Code", "Mã"));
+                            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIABase.Message.Code", "Mã"));
                             return;
                         }
                         var i = 0;
@@ -182,7 +182,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         if (this.grid.ViewGrid.FocusedRowHandle < 0)
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetResString("GARRERIABase.Message.Code", "Mã"));
+                            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIABase.Message.Code", "Mã"));
                             return;
                         }
                         strEmployee = this.grid.ViewGrid.GetRowCellValue(this.grid.ViewGrid.FocusedRowHandle, "CODE").ToString();
@@ -322,7 +322,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     if (isReload)
                     {
                         var strMessage1 = new[] {
-									this.GARRERIAMain.ResourceManager.GetResString("FPTSQ.MESSAGE.FILLSUCCESS", "Đã nạp dữ liệu."),
+									this.GARRERIAMain.ResourceManager.GetLocalizedText("FPTSQ.MESSAGE.FILLSUCCESS", "Đã nạp dữ liệu."),
 									"\nThời gian xử lý: " + timeSpan.Hours
 										+ ":" + timeSpan.Minutes
 										+ ":" + timeSpan.Seconds

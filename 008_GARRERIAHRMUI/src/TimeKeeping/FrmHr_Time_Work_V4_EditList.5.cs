@@ -44,7 +44,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 waitDialog = new WaitDialogForm(
                     "Chúng tôi đang tiến hành tính toán !" + Environment.NewLine + "Vui lòng chờ trong giây lát",
-                    this.GARRERIAMain.ResourceManager.GetString("GARRERIA_INFORMATION_CALCULATE_TIME_WORK", "Cập nhật dữ liệu"),
+                    this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_INFORMATION_CALCULATE_TIME_WORK", "Cập nhật dữ liệu"),
                     new Size(300, 90));
 
                 waitDialog.SetCaption(CaptionTitle + Environment.NewLine
@@ -53,7 +53,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     // Thông báo bảng công bị khóa
                     CreateInformation = String.Concat(CreateInformation, GARRERIAMain.ResourceManager.
-                        GetString("GARRERIA_LOCK_TIME_WORK", "Không tạo mới bảng công vì bảng công bị khóa"),
+                        GetLocalizedText("GARRERIA_LOCK_TIME_WORK", "Không tạo mới bảng công vì bảng công bị khóa"),
                         " ", QueryData.ToString("(dd/MM/yyyy)"));
                     // A locked day counts as success; the caller learns it was skipped only from
                     // the text added to CreateInformation.
@@ -160,7 +160,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // the message.
             if (timeWork.Check_LockData(dayStart))
             {
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("GARRERIA_LOCK_TIME_WORK", "Không tạo mới bảng công vì bảng công bị khóa"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_LOCK_TIME_WORK", "Không tạo mới bảng công vì bảng công bị khóa"));
                 return;
             }
             else { }
@@ -170,7 +170,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 waitDialog = new WaitDialogForm(
                       "Chúng tôi đang tiến hành tính toán !" + Environment.NewLine
                       + "Vui lòng chờ trong giây lát",
-                      this.GARRERIAMain.ResourceManager.GetString(
+                      this.GARRERIAMain.ResourceManager.GetLocalizedText(
                       "GARRERIA_INFORMATION_CALCULATE_TIME_WORK", "Cập nhật dữ liệu"),
                       new Size(300, 90));
 
@@ -184,7 +184,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // Stop đo thời gian
                 stopwatch.Stop();
 
-                string strInfor = base.GARRERIAMain.ResourceManager.GetString(
+                string strInfor = base.GARRERIAMain.ResourceManager.GetLocalizedText(
                     "GARRERIA_INFORMATION_FINISH_CREATE_BATCH_PROCESOR_TIME_WORK", "Tạo kết xong bảng công cả cuộc các nhân viên trong thight");
                 string ThoiGian = "trong : ";
 
@@ -199,7 +199,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 waitDialog.Hide();
                 waitDialog.Dispose();
                 GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.
-                    GetString("GARRERIA_INFORMATION_ERORR_CREATE_BATCH_PROCESOR_TIME_WORK",
+                    GetLocalizedText("GARRERIA_INFORMATION_ERORR_CREATE_BATCH_PROCESOR_TIME_WORK",
                     "Lỗi 1 luồng cập nhật hoàn chỉnh bảng công trên Grid") + " " + ex.Message);
                 base.GARRERIAMain.ExceptionManager.ProcessException(ex);
             }

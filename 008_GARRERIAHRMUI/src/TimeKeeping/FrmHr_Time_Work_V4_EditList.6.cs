@@ -70,7 +70,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         }
                         if (IsEmpLock)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FrmHr_Time_Work_Config_EditDetail", "IsEmployeeLock"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Time_Work_Config_EditDetail", "IsEmployeeLock"));
                             return;
                         }
                         fromTime = DateTime.Today;
@@ -145,7 +145,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             }
                             if (IsEmpLock)
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FrmHr_Time_Work_Config_EditDetail", "IsEmployeeLock"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Time_Work_Config_EditDetail", "IsEmployeeLock"));
                                 return;
                             }
                             // Advanced leave spans the whole dayStart..dayEnd range and carries
@@ -174,7 +174,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             }
                             if (IsEmpLock)
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FrmHr_Time_Work_Config_EditDetail", "IsEmployeeLock"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Time_Work_Config_EditDetail", "IsEmployeeLock"));
                                 return;
                             }
 
@@ -234,7 +234,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         }
                         if (IsEmpLock)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FrmHr_Time_Work_Config_EditDetail", "IsEmployeeLock"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Time_Work_Config_EditDetail", "IsEmployeeLock"));
                             return;
                         }
                         try
@@ -306,7 +306,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             }
                             if (IsEmpLock)
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FrmHr_Time_Work_Config_EditDetail", "IsEmployeeLock"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Time_Work_Config_EditDetail", "IsEmployeeLock"));
                                 return;
                             }
                             try
@@ -317,7 +317,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             }
                             catch
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("YOUCANNOTEDIT", "ĐĂNG KÝ GIỜ LÀM THÊM"));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("YOUCANNOTEDIT", "ĐĂNG KÝ GIỜ LÀM THÊM"));
                                 return;
                             }
                             // Only columns whose names start with NV or CN have editable formulas.
@@ -359,7 +359,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         }
                         if (IsEmpLock)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FrmHr_Time_Work_Config_EditDetail", "IsEmployeeLock"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Time_Work_Config_EditDetail", "IsEmployeeLock"));
                             return;
                         }
                         try
@@ -370,7 +370,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         }
                         catch
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("YOUCANNOTEDIT", "ĐĂNG KÝ GIỜ LÀM THÊM"));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("YOUCANNOTEDIT", "ĐĂNG KÝ GIỜ LÀM THÊM"));
                             return;
                         }
 

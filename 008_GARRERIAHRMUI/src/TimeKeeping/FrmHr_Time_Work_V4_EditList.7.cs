@@ -30,7 +30,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 if (timeWork.Check_LockData(dayStart))
                 {
 
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("DataIsLock"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("DataIsLock"));
                     return;
 
 
@@ -47,7 +47,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     && !isSub
                     )
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("ACM_563456YGK", "PermissionDeny"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("ACM_563456YGK", "PermissionDeny"));
                     return;
                 }
                 int[] row_num = grid.ViewGrid.GetSelectedRows();
@@ -344,16 +344,16 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                             if (Message == string.Empty)
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetMessage("HRM_MSG_UPDATE_SUCCESS"));
+                                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("HRM_MSG_UPDATE_SUCCESS"));
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(String.Concat(base.GARRERIAMain.MsgManager.GetMessage("HRM_MSG_UPDATE_ERROR"), Message));
+                                GARRERIAMessageBox.ShowErrorMessage(String.Concat(base.GARRERIAMain.MsgManager.Localize("HRM_MSG_UPDATE_ERROR"), Message));
                             }
                         }
                         catch (Exception ex2)
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(String.Concat(base.GARRERIAMain.MsgManager.GetMessage("HRM_MSG_UPDATE_ERROR"), ex2.Message, electralCode));
+                            GARRERIAMessageBox.ShowErrorMessage(String.Concat(base.GARRERIAMain.MsgManager.Localize("HRM_MSG_UPDATE_ERROR"), ex2.Message, electralCode));
                         }
                     }
 
@@ -459,7 +459,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 else
                 {
                     // Reached for a field that passed the first check but matches no branch.
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("ACM_563456YGK", "PermissionDeny"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("ACM_563456YGK", "PermissionDeny"));
                 }
             }
             catch (Exception ex)

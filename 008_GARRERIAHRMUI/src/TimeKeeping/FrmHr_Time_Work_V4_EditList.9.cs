@@ -30,7 +30,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (timeWork.HasChanged())
                 {
-                    DialogResult rs = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetString("MessageTitle/Gtri_Co", " Bạn có muốn mã lỗi không ? "));
+                    DialogResult rs = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MessageTitle/Gtri_Co", " Bạn có muốn mã lỗi không ? "));
                     if (rs == DialogResult.Yes)
                     {
                         this.UpdateRecord();
@@ -43,7 +43,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // The previous dialog is hidden before a new one is created, so only the new one
                 // shows while the sheet reloads.
                 waitDialog.Hide();
-                waitDialog = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.ResourceManager.GetString("Loading/Sheet_Processing", "Processing sheets..."), new Size(300, 50));
+                waitDialog = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.ResourceManager.GetLocalizedText("Loading/Sheet_Processing", "Processing sheets..."), new Size(300, 50));
                 
                 // The period must be set before LoadData, which loads the range between these two
                 // days.
@@ -183,7 +183,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                 }
                 
-                waitDialog = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.ResourceManager.GetString("Loading/Data_Checking", "Checking data..."), new Size(300, 50));
+                waitDialog = new DevExpress.Utils.WaitDialogForm("", GARRERIAMain.ResourceManager.GetLocalizedText("Loading/Data_Checking", "Checking data..."), new Size(300, 50));
                 string mErrDoubleClock = String.Empty;
                 if (string.IsNullOrEmpty(formula) && string.IsNullOrEmpty(colName))
                 {

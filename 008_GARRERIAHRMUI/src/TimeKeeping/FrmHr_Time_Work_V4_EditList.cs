@@ -90,7 +90,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // The wait dialog is created before the combos are filled and the data is loaded,
                 // so it is visible for the whole loading sequence below.
                 waitDialog = new WaitDialogForm(StringTable.Get(60086), 
-                    base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(197157), StringTable.Get(707399)), new Size(IntConstants.ReadInt(286192), IntConstants.ReadInt(286196)));
+                    base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(197157), StringTable.Get(707399)), new Size(IntConstants.ReadInt(286192), IntConstants.ReadInt(286196)));
                 // Both combos are filled from the passed range before LoadData runs.
                 FillPeriodCombo(day_start, day_end);
                 FillDayCombo(day_start, day_end);

@@ -102,7 +102,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // ends without opening the editor.
                         if (IsLock)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FrmHr_Time_Work_V4_Month_EditList_0001", "FrmHr_Time_Work_V4_Month_EditList_0002"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Time_Work_V4_Month_EditList_0001", "FrmHr_Time_Work_V4_Month_EditList_0002"));
                             break;
                         }
 
@@ -141,12 +141,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                             if (!string.IsNullOrEmpty(message))
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("HR_MSG_002") + message);
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("HR_MSG_002") + message);
                             }
                         }
                         catch
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("HR_MSG_002"));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("HR_MSG_002"));
                         }
 
                         break;
@@ -196,7 +196,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                         if (IsLock)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("FrmHr_Time_Work_V4_Month_EditList_0001", "FrmHr_Time_Work_V4_Month_EditList_0002"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Time_Work_V4_Month_EditList_0001", "FrmHr_Time_Work_V4_Month_EditList_0002"));
                             return;
                         }
 
@@ -218,7 +218,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         RecalculateWorkTime(Work_Date, Employee_Code, true, ref message, null, Helpers2.IntConstants.Get(288840) != 0);
                         if (!string.IsNullOrEmpty(message))
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("HR_MSG_002") + message);
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("HR_MSG_002") + message);
                         }
 
                         break;
@@ -332,13 +332,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         // shown as an error, whatever the return value.
                                         if (string.IsNullOrEmpty(message2))
                                         {
-                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("SYS_MSG_034"));
+                                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("SYS_MSG_034"));
                                         }
                                     }
 
                                     if (!string.IsNullOrEmpty(message2))
                                     {
-                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("HR_MSG_002") + message2);
+                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("HR_MSG_002") + message2);
                                     }
                                 }
                             }
@@ -405,12 +405,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                                 if (!string.IsNullOrEmpty(message))
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("HR_MSG_002") + message);
+                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("HR_MSG_002") + message);
                                 }
                             }
                             catch
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("HR_MSG_002"));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("HR_MSG_002"));
                             }
 
                             // Focus is restored even when recalculation failed, because this line
@@ -435,7 +435,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 }
                                 catch
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(Helpers2.TextLookup.Get(723255), Helpers2.TextLookup.Get(385731)));
+                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(723255), Helpers2.TextLookup.Get(385731)));
                                     return;
                                 }
 
@@ -513,7 +513,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 }
                                 catch
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(Helpers2.TextLookup.Get(723255), Helpers2.TextLookup.Get(385731)));
+                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(723255), Helpers2.TextLookup.Get(385731)));
                                     return;
                                 }
 
@@ -552,7 +552,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             }
                             catch
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(Helpers2.TextLookup.Get(723255), Helpers2.TextLookup.Get(385731)));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(723255), Helpers2.TextLookup.Get(385731)));
                                 return;
                             }
 
@@ -668,7 +668,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         , ref message, null, Helpers2.IntConstants.Get(289000) != 0);
                                     if (!string.IsNullOrEmpty(message))
                                     {
-                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("HR_MSG_002") + message);
+                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("HR_MSG_002") + message);
                                     }
                                 }
 
@@ -707,7 +707,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     // rejected with a message.
                                     if (AllowEdit || !fieldName.StartsWith(Helpers2.TextLookup.Get(386004)))
                                     {
-                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(Helpers2.TextLookup.Get(426125), Helpers2.TextLookup.Get(30788)));
+                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(426125), Helpers2.TextLookup.Get(30788)));
                                         return;
                                     }
 
@@ -724,7 +724,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         {
                                             base.WaitDialogShow(string.Empty, "", Helpers2.IntConstants.Get(289092), Helpers2.IntConstants.Get(289096));
                                             string formulaMessage = string.Empty;
-                                            base.WaitDialogSetCaption(GARRERIAMain.ResourceManager.GetString(Helpers2.TextLookup.Get(424498), Helpers2.TextLookup.Get(424543)) + fieldName);
+                                            base.WaitDialogSetCaption(GARRERIAMain.ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(424498), Helpers2.TextLookup.Get(424543)) + fieldName);
                                             // Formulas that do not start with the configured
                                             // prefix get their period placeholders replaced by
                                             // dates in dd/MM/yyyy form. Formulas that do start
@@ -745,7 +745,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         }
                                         else
                                         {
-                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(Helpers2.TextLookup.Get(426162), Helpers2.TextLookup.Get(426201)));
+                                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(426162), Helpers2.TextLookup.Get(426201)));
                                             // An empty formula stops the branch. The finally block
                                             // still hides the wait dialog, even though it was
                                             // never shown.

@@ -232,7 +232,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (timeWorkBusiness.HasChanged())
                 {
-                    DialogResult trResult = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetResourceString(Sys_Message_Files.SAVE_ISSUSE, Sys_Message_Files.SAVE_ISMESSAGE));
+                    DialogResult trResult = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Sys_Message_Files.SAVE_ISSUSE, Sys_Message_Files.SAVE_ISMESSAGE));
                     // Yes saves before reloading. No reloads and drops the pending edits. Cancel
                     // returns without reloading, so the edits stay.
                     if (trResult == DialogResult.Yes)

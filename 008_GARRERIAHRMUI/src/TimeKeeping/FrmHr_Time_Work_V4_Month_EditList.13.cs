@@ -333,7 +333,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     // The wait caption is set only after the options dialog closes with OK, so it
                     // never covers that dialog.
-                    WaitDialogSetCaption(GARRERIAMain.ResourceManager.GetString("hrmres.MsgSendMailToEmployee", "Đã gửi khó khủng khiếp này đi rồi mà...mới xong"));
+                    WaitDialogSetCaption(GARRERIAMain.ResourceManager.GetLocalizedText("hrmres.MsgSendMailToEmployee", "Đã gửi khó khủng khiếp này đi rồi mà...mới xong"));
                     bool isInLate = frmOption.IsInLate;
                     bool isOutEarly = frmOption.IsOutEarly;
                     bool isForGet = frmOption.IsForGet;
@@ -348,11 +348,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     strReturn = timeWorkBusiness.Sent_Email(ref orgID, ref sendStatus, isInLate, isOutEarly, isForGet, sendMailAgain);
                     if (strReturn != string.Empty)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetString("hrmres.msgSendMailEmployeeSuccessful", "Gửi mail đến nhân viên thành công!"), strReturn));
+                        GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("hrmres.msgSendMailEmployeeSuccessful", "Gửi mail đến nhân viên thành công!"), strReturn));
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("hrmres.msgSendMailEmployeeUnSuccessful", "Gửi mail đến nhân viên không thành công!"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("hrmres.msgSendMailEmployeeUnSuccessful", "Gửi mail đến nhân viên không thành công!"));
                     }
                 }
             }

@@ -111,7 +111,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 // The full-list setting decides whether employees are deduplicated
                                 // by ID across the whole table or only by adjacent code. A missing
                                 // or unconvertible system value counts as false.
-                                CheckChoose_FullView_Emp = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue(BasicConstant.Hr_Time_Work_V4_FullListEmployee));
+                                CheckChoose_FullView_Emp = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar(BasicConstant.Hr_Time_Work_V4_FullListEmployee));
                             }
                             catch
                             {

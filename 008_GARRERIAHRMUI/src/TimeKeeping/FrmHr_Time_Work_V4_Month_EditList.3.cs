@@ -185,7 +185,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     if (Pr_Employee_Salary_Lock.CheckLockTimeWork(GARRERIAMain, timeWorkTypeId, fDate) ||
                         shiftPlanEmplExistMonth)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetMessageString("M005-0020","Dữ liệu không được phép sửa, quá thời gian cho phép"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("M005-0020","Dữ liệu không được phép sửa, quá thời gian cho phép"));
                         return;
                     }
                     // Both updates always run, and either one succeeding is enough to trigger the
@@ -201,7 +201,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             GARRERIAMessageBox.ShowErrorMessage(garreriaMessage);
                     }
                     else
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetErrorMessage("M010-0001") + garreriaMessage);
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("M010-0001") + garreriaMessage);
                 }else
                 if (column.FieldName.ToUpper().StartsWith(Hr_Shift_Plan_.TABLE_NAME))
                 {
@@ -226,7 +226,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             try
             {               
-                GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetMessageString("M006-0003", "Đang nạp dữ liệu"), "",'1', '2');
+                GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetLocalizedText("M006-0003", "Đang nạp dữ liệu"), "",'1', '2');
                 // On the first call the business object is only created and its default
                 // configuration loaded. No attendance data is fetched until a later call.
                 if (timeWorkBusiness == null)
@@ -270,12 +270,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     if (endDate.CompareTo(startDate) == 0)
                     {
                         IsViewOnly = true;
-                        dateRangeLabel.Text = GARRERIAMain.ResourceManager.GetMessageString("M010-0002","Bảng công tháng") + endDate.ToString("dd/MM/yyyy");
+                        dateRangeLabel.Text = GARRERIAMain.ResourceManager.GetLocalizedText("M010-0002","Bảng công tháng") + endDate.ToString("dd/MM/yyyy");
                     }
                     else
                     {
                         IsViewOnly = false;
-                        dateRangeLabel.Text = GARRERIAMain.ResourceManager.GetMessageString("M010-0003","VÀO/RA từ ngày") + endDate.ToString("dd/MM/yyyy") +
+                        dateRangeLabel.Text = GARRERIAMain.ResourceManager.GetLocalizedText("M010-0003","VÀO/RA từ ngày") + endDate.ToString("dd/MM/yyyy") +
                                         " đến ngày " + startDate.ToString("dd/MM/yyyy");
                     }
 

@@ -43,11 +43,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.ViewGrid.Columns[GARRERIAColName.Owner + GARRERIAColName.Code].SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
             grid.ViewGrid.Columns[GARRERIAColName.Owner + GARRERIAColName.Name].SortOrder = DevExpress.Data.ColumnSortOrder.Descending;
 
-            actionButtonThree.ToolTip = GARRERIAMain.ResourceManager.GetString("Lang_DataEditList_Button_Cancel.ToolTipTitle", "Lang_DataEditList_Button_Cancel.ToolTipText");
-            actionButtonFour.ToolTip = GARRERIAMain.ResourceManager.GetString("Lang_DataEditList_Button_LoadData.ToolTipTitle", "Lang_DataEditList_Button_LoadData.ToolTipText");
-            actionButtonFive.ToolTip = GARRERIAMain.ResourceManager.GetString("Lang_DataEditList_Button_SelectNone.ToolTipTitle", "Lang_DataEditList_Button_SelectNone.ToolTipText");
-            actionButtonTwo.ToolTip = GARRERIAMain.ResourceManager.GetString("Lang_DataEditList_Button_SelectAll.ToolTipTitle", "Lang_DataEditList_Button_SelectAll.ToolTipText");
-            actionButtonOne.ToolTip = GARRERIAMain.ResourceManager.GetString("Lang_DataEditList_Button_FrmHr_Time_Work_V4_Month_EditList_Update.ToolTipTitle", "Lang_DataEditList_Button_FrmHr_Time_Work_V4_Month_EditList_Update.ToolTipText");
+            actionButtonThree.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("Lang_DataEditList_Button_Cancel.ToolTipTitle", "Lang_DataEditList_Button_Cancel.ToolTipText");
+            actionButtonFour.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("Lang_DataEditList_Button_LoadData.ToolTipTitle", "Lang_DataEditList_Button_LoadData.ToolTipText");
+            actionButtonFive.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("Lang_DataEditList_Button_SelectNone.ToolTipTitle", "Lang_DataEditList_Button_SelectNone.ToolTipText");
+            actionButtonTwo.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("Lang_DataEditList_Button_SelectAll.ToolTipTitle", "Lang_DataEditList_Button_SelectAll.ToolTipText");
+            actionButtonOne.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("Lang_DataEditList_Button_FrmHr_Time_Work_V4_Month_EditList_Update.ToolTipTitle", "Lang_DataEditList_Button_FrmHr_Time_Work_V4_Month_EditList_Update.ToolTipText");
         }
         #endregion
 
@@ -90,17 +90,17 @@ namespace GARRERIA.HRMUI.TimeKeeping
         public override void SetControls()
         {
             List<ItemCombobox> listItemCombobox = new List<ItemCombobox>();
-            listItemCombobox.Add(new ItemCombobox("Day1", GARRERIAMain.ResourceManager.GetString("Lang_Month_01", "Lang_Month_01_Title")));
-            listItemCombobox.Add(new ItemCombobox("Day2", GARRERIAMain.ResourceManager.GetString("Lang_Month_02", "Lang_Month_02_Title")));
-            listItemCombobox.Add(new ItemCombobox("Day3", GARRERIAMain.ResourceManager.GetString("Lang_Month_03", "Lang_Month_03_Title")));
-            listItemCombobox.Add(new ItemCombobox("Day4", GARRERIAMain.ResourceManager.GetString("Lang_Month_04", "Lang_Month_04_Title")));
-            listItemCombobox.Add(new ItemCombobox("Day5", GARRERIAMain.ResourceManager.GetString("Lang_Month_05", "Lang_Month_05_Title")));
-            listItemCombobox.Add(new ItemCombobox("Day6", GARRERIAMain.ResourceManager.GetString("Lang_Month_06", "Lang_Month_06_Title")));
-            listItemCombobox.Add(new ItemCombobox("Day8", GARRERIAMain.ResourceManager.GetString("Lang_Month_08", "Lang_Month_08_Title")));
-            listItemCombobox.Add(new ItemCombobox("Day9", GARRERIAMain.ResourceManager.GetString("Lang_Month_09", "Lang_Month_09_Title")));
-            listItemCombobox.Add(new ItemCombobox("Day10", GARRERIAMain.ResourceManager.GetString("Lang_Month_10", "Lang_Month_10_Title")));
-            listItemCombobox.Add(new ItemCombobox("Day11", GARRERIAMain.ResourceManager.GetString("Lang_Month_11", "Lang_Month_11_Title")));
-            listItemCombobox.Add(new ItemCombobox("Day12", GARRERIAMain.ResourceManager.GetString("Lang_Month_12", "Lang_Month_12_Title")));
+            listItemCombobox.Add(new ItemCombobox("Day1", GARRERIAMain.ResourceManager.GetLocalizedText("Lang_Month_01", "Lang_Month_01_Title")));
+            listItemCombobox.Add(new ItemCombobox("Day2", GARRERIAMain.ResourceManager.GetLocalizedText("Lang_Month_02", "Lang_Month_02_Title")));
+            listItemCombobox.Add(new ItemCombobox("Day3", GARRERIAMain.ResourceManager.GetLocalizedText("Lang_Month_03", "Lang_Month_03_Title")));
+            listItemCombobox.Add(new ItemCombobox("Day4", GARRERIAMain.ResourceManager.GetLocalizedText("Lang_Month_04", "Lang_Month_04_Title")));
+            listItemCombobox.Add(new ItemCombobox("Day5", GARRERIAMain.ResourceManager.GetLocalizedText("Lang_Month_05", "Lang_Month_05_Title")));
+            listItemCombobox.Add(new ItemCombobox("Day6", GARRERIAMain.ResourceManager.GetLocalizedText("Lang_Month_06", "Lang_Month_06_Title")));
+            listItemCombobox.Add(new ItemCombobox("Day8", GARRERIAMain.ResourceManager.GetLocalizedText("Lang_Month_08", "Lang_Month_08_Title")));
+            listItemCombobox.Add(new ItemCombobox("Day9", GARRERIAMain.ResourceManager.GetLocalizedText("Lang_Month_09", "Lang_Month_09_Title")));
+            listItemCombobox.Add(new ItemCombobox("Day10", GARRERIAMain.ResourceManager.GetLocalizedText("Lang_Month_10", "Lang_Month_10_Title")));
+            listItemCombobox.Add(new ItemCombobox("Day11", GARRERIAMain.ResourceManager.GetLocalizedText("Lang_Month_11", "Lang_Month_11_Title")));
+            listItemCombobox.Add(new ItemCombobox("Day12", GARRERIAMain.ResourceManager.GetLocalizedText("Lang_Month_12", "Lang_Month_12_Title")));
             filterCombo.Set(listItemCombobox, "GARRERIAMonth", 0, 0);
 
             ((RepositoryItemTextEdit)StartDatePicker.DateTime.Properties).AllowNullInput = DefaultBoolean.True;
@@ -138,7 +138,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 msg = string.Empty;
                 string logSession = string.Empty;
 
-                WaitDialogShow(GARRERIAMain.ResourceManager.GetString("Lang_Message_Handling", "Lang_Message_Handling_Title"));
+                WaitDialogShow(GARRERIAMain.ResourceManager.GetLocalizedText("Lang_Message_Handling", "Lang_Message_Handling_Title"));
                 // On success, a non-empty msg is shown as information after the toolbar message.
                 // On failure, the log session is shown ahead of msg in the error box.
                 bool flag = timeWorkBusiness.UpdateDataMonth(ref msg, ref logSession);
@@ -148,7 +148,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 if (flag)
                 {
-                    ShowToolBarMSG(GARRERIAMain.MsgManager.GetMessage("0001"));
+                    ShowToolBarMSG(GARRERIAMain.MsgManager.Localize("0001"));
                     if (msg != string.Empty)
                     {
                         GARRERIAMessageBox.ShowInfoMessage(msg);

@@ -74,7 +74,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     if (colName != "time_05_in" && other == false)
                     {
                         GARRERIAMessageBox.ShowErrorMessage(
-                            GARRERIAMain.ResourceManager.GetString("Hr.commontbl.MsgEdit",
+                            GARRERIAMain.ResourceManager.GetLocalizedText("Hr.commontbl.MsgEdit",
                                 "Sửa cột này lên timecheckin/out"));
                         return;
                     }
@@ -349,19 +349,19 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             if (tableName != string.Empty)
                             {
                                 GARRERIAMessageBox.ShowErrorMessage(
-                                           GARRERIAMain.MsgManager.GetString("HrmDaily0040Err") + tableName);
+                                           GARRERIAMain.MsgManager.Localize("HrmDaily0040Err") + tableName);
                             }
                             else
                             {
                                 GARRERIAMessageBox.ShowInfoMessage(
-                                    GARRERIAMain.MsgManager.GetString("HrmDaily0040"));
+                                    GARRERIAMain.MsgManager.Localize("HrmDaily0040"));
                             }
 
                         }
                         catch (Exception ex)
                         {
                             GARRERIAMessageBox.ShowErrorMessage(
-                                           GARRERIAMain.MsgManager.GetString("HrmDaily0040Err") + ex.Message + err);
+                                           GARRERIAMain.MsgManager.Localize("HrmDaily0040Err") + ex.Message + err);
                         }
                     }
                 }
@@ -450,8 +450,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
 
                         DialogResult dlgResul = GARRERIAMessageBox.ShowYesNoCancelMessage(
-                            GARRERIAMain.ResourceManager.GetString("FrmHrTimeWorkMonthEditList19", "Hr time work month"),
-                            GARRERIAMain.ResourceManager.GetString("FrmHrTimeWorkMonthEditList20", "Lưu dữ liêu?"));
+                            GARRERIAMain.ResourceManager.GetLocalizedText("FrmHrTimeWorkMonthEditList19", "Hr time work month"),
+                            GARRERIAMain.ResourceManager.GetLocalizedText("FrmHrTimeWorkMonthEditList20", "Lưu dữ liêu?"));
 
                         if (dlgResul == DialogResult.Yes)
                         {
@@ -527,7 +527,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 else
                 {
                     GARRERIAMessageBox.ShowErrorMessage(
-							GARRERIAMain.ResourceManager.GetString("Hr.commontbl.MsgEdit",
+							GARRERIAMain.ResourceManager.GetLocalizedText("Hr.commontbl.MsgEdit",
 								"Sửa cột này lên timecheckin/out"));
                 }
             }

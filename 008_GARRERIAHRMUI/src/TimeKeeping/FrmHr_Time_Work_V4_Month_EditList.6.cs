@@ -204,7 +204,7 @@ Cím ùñ öðã ä", mThongBao, " ëi tùõng Ư." };
                     }
                     if (pIsShowMessage)
                     {
-                        string[] strArrays2 = new string[] { this.GARRERIAMain.ResourceManager.GetString("Hrm_TimeKeeping", "19"), " : ", timeSpan.Hours.ToString(), " Hours ", timeSpan.Minutes.ToString(), " Minutes ",
+                        string[] strArrays2 = new string[] { this.GARRERIAMain.ResourceManager.GetLocalizedText("Hrm_TimeKeeping", "19"), " : ", timeSpan.Hours.ToString(), " Hours ", timeSpan.Minutes.ToString(), " Minutes ",
                             timeSpan.Seconds.ToString(), " Seconds." };
                         GARRERIAMessageBox.ShowInfoMessage(string.Concat(strArrays2));
                     }

@@ -43,7 +43,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 //Kiểm tra khóa
                 if (Pr_Employee_Salary_Lock.CheckLockTimeWork(GARRERIAMain, timeWorkTypeId, dtmDate))
                 {
-                    strReturn = string.Concat(strReturn, GARRERIAMain.ResourceManager.GetString(CultureManager.CultureString.HRMUI.GetString(654295), CultureManager.CultureString.HRMUI.GetString(703433)), CultureManager.CultureString.HRMUI.GetString(8512), dtmDate.ToString(CultureManager.CultureString.HRMUI.GetString(26117)));
+                    strReturn = string.Concat(strReturn, GARRERIAMain.ResourceManager.GetLocalizedText(CultureManager.CultureString.HRMUI.GetString(654295), CultureManager.CultureString.HRMUI.GetString(703433)), CultureManager.CultureString.HRMUI.GetString(8512), dtmDate.ToString(CultureManager.CultureString.HRMUI.GetString(26117)));
                     return false;
                 }
                 // Kiem tra ngay tinh cong vuot qua ngay hien tai, khong cho tinh.
@@ -52,7 +52,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // clock cannot allow a future day. A date equal to the server value passes.
                 if (dtmDate.CompareTo(dtmCurrentDate) > 0)
                 {
-                    strReturn = string.Concat(strReturn, GARRERIAMain.ResourceManager.GetString(CultureManager.CultureString.HRMUI.GetString(725391), CultureManager.CultureString.HRMUI.GetString(725448)), CultureManager.CultureString.HRMUI.GetString(8512), dtmDate.ToString(CultureManager.CultureString.HRMUI.GetString(26117)));
+                    strReturn = string.Concat(strReturn, GARRERIAMain.ResourceManager.GetLocalizedText(CultureManager.CultureString.HRMUI.GetString(725391), CultureManager.CultureString.HRMUI.GetString(725448)), CultureManager.CultureString.HRMUI.GetString(8512), dtmDate.ToString(CultureManager.CultureString.HRMUI.GetString(26117)));
                     return false;
                 }
 
@@ -117,7 +117,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         {
                                             if (!strFormula.StartsWith(CultureManager.CultureString.HRMUI.GetString(424600)))
                                             {
-                                                WaitDialogSetCaption(string.Concat(strTemp, Environment.NewLine, GARRERIAMain.ResourceManager.GetString(CultureManager.CultureString.HRMUI.GetString(424498), CultureManager.CultureString.HRMUI.GetString(424543))//Đang cập nhật công thức
+                                                WaitDialogSetCaption(string.Concat(strTemp, Environment.NewLine, GARRERIAMain.ResourceManager.GetLocalizedText(CultureManager.CultureString.HRMUI.GetString(424498), CultureManager.CultureString.HRMUI.GetString(424543))//Đang cập nhật công thức
                                                                                    , strColumnName));
 
                                                 // The placeholder tokens are replaced by literal

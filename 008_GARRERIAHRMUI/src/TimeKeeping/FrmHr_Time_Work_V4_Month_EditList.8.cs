@@ -66,7 +66,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (showMessage)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Message", "EvtMsg_26"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Message", "EvtMsg_26"));
                     return true;
                 }
             }
@@ -74,7 +74,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // The lock check uses endDate, which holds the start of the range.
             if (timeWorkBusiness.Check_LockData(endDate))
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Message", "EvtMsg_58"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Message", "EvtMsg_58"));
                 return true;
             }
 
@@ -126,7 +126,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // same day gives 0 days and is refused.
                 if (range.Days < 1)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(string.Concat(GARRERIAMain.ResourceManager.GetString("Message", "Err-Dates-Out-Range"), "->", tmpStart.ToString("dd/MM/yyyy")));
+                    GARRERIAMessageBox.ShowErrorMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("Message", "Err-Dates-Out-Range"), "->", tmpStart.ToString("dd/MM/yyyy")));
                     return;
                 }
 
@@ -150,7 +150,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     if (grid.ViewGrid.RowCount <= 0)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Message", "Hr-Month-Choice-Empl-First"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Message", "Hr-Month-Choice-Empl-First"));
                         return;
                     }
 
@@ -173,7 +173,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // EMPLOYEE_ID would fail.
                     if (this.grid.ViewGrid.FocusedRowHandle < 0)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Message", "Hr-Month-Choice-Empl-First"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Message", "Hr-Month-Choice-Empl-First"));
                         return;
                     }
 
@@ -227,7 +227,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             {
                                 if (rowConfig["CAPTION"].ToString().Length == 0)
                                 {
-                                    WaitDialogSetCaption(string.Format(GARRERIAMain.ResourceManager.GetString("Message", "Hr-Time-Work-Calculate"), sColumnCode));
+                                    WaitDialogSetCaption(string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("Message", "Hr-Time-Work-Calculate"), sColumnCode));
                                     // A formula starting with # is passed through unchanged. Any
                                     // other formula has its date placeholders replaced with
                                     // yyyy-MM-dd text.
@@ -252,7 +252,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             catch (Exception ee)
             {
-                GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetString("Message", "Hr-TimeKeeping-Calc-False-Caption"), "\r\n", ee.Message));
+                GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("Message", "Hr-TimeKeeping-Calc-False-Caption"), "\r\n", ee.Message));
             }
             finally
             {
@@ -265,7 +265,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // and the success message is shown.
             if (bResult)
             {
-                string sCaption = GARRERIAMain.ResourceManager.GetString("Message", "Hr-TimeKeeping-Calc-Success-Caption");
+                string sCaption = GARRERIAMain.ResourceManager.GetLocalizedText("Message", "Hr-TimeKeeping-Calc-Success-Caption");
                 string sMessage = "  ";
                 GARRERIAMessageBox.ShowInfoMessage(string.Concat(sCaption, sMessage, stopwatch.Elapsed.ToString(@"hh\:mm\:ss")));
             }
@@ -273,11 +273,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (sMess.Trim().Length > 0)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetString("Message", "Hr-TimeKeeping-Calc-False-Caption"), "\r\n", sMess));
+                    GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("Message", "Hr-TimeKeeping-Calc-False-Caption"), "\r\n", sMess));
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("Message", "Hr-NoCalculator"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Message", "Hr-NoCalculator"));
                 }
             }
         }

@@ -114,7 +114,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             try
             {
-                GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetString("FrmHr_Profile_Rewardzed_List", "Đang tải dữ liệu"), "");
+                GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Profile_Rewardzed_List", "Đang tải dữ liệu"), "");
                 // The first call only creates the business object and loads nothing. Later calls
                 // push the current period, employee, organisation list and type into it before
                 // loading.
@@ -172,18 +172,18 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // The keys are the period codes and the texts are localised captions, falling back to
             // the Vietnamese defaults.
             List<ItemCombobox> _reportPeriod = new List<ItemCombobox>();
-            _reportPeriod.Add(new ItemCombobox("THANG_TRUOC", GARRERIAMain.ResourceManager.GetString("FrmHr_Time_Work_V4_S_Day_List", "Tháng vừa rồi")));
-            _reportPeriod.Add(new ItemCombobox("THANG_NAY", GARRERIAMain.ResourceManager.GetString("FrmHr_Time_Work_V4_Month_List", "Tháng này")));
-            _reportPeriod.Add(new ItemCombobox("QUY_TRUOC", GARRERIAMain.ResourceManager.GetString("FrmHr_Time_Work_V4_Month_List", "Quý vừa rồi")));
-            _reportPeriod.Add(new ItemCombobox("QUY_NAY", GARRERIAMain.ResourceManager.GetString("FrmHr_Time_Work_V4_Month_List", "Quý này")));
-            _reportPeriod.Add(new ItemCombobox("NAM_TRUOC", GARRERIAMain.ResourceManager.GetString("FrmHr_Profile_Evaluate_Basic_List", "Năm vừa rồi")));
-            _reportPeriod.Add(new ItemCombobox("NAM_NAY", GARRERIAMain.ResourceManager.GetString("FrmHr_Profile_Evaluate_Basic_List", "Năm này")));
-            _reportPeriod.Add(new ItemCombobox("TATCA", GARRERIAMain.ResourceManager.GetString("FrmRpt_Customer_Debt_List", "Tất cả")));
-            _reportPeriod.Add(new ItemCombobox("KHAC", GARRERIAMain.ResourceManager.GetString("FrmHr_Time_Work_V4_Month_List", "Khác")));
-            _reportPeriod.Add(new ItemCombobox("NGAY_TRUOC", GARRERIAMain.ResourceManager.GetString("FrmHr_Time_Work_V4_S_Day_List", "Hôm qua")));
-            _reportPeriod.Add(new ItemCombobox("NGAY_NAY", GARRERIAMain.ResourceManager.GetString("FrmHr_Time_Work_V4_Month_List", "Hôm nay")));
-            _reportPeriod.Add(new ItemCombobox("TUAN_TRUOC", GARRERIAMain.ResourceManager.GetString("FrmHr_Time_Work_V4_Month_List", "Tuần vừa rồi")));
-            _reportPeriod.Add(new ItemCombobox("TUAN_NAY", GARRERIAMain.ResourceManager.GetString("FrmHr_Time_Work_V4_Month_List", "Tuần này")));
+            _reportPeriod.Add(new ItemCombobox("THANG_TRUOC", GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Time_Work_V4_S_Day_List", "Tháng vừa rồi")));
+            _reportPeriod.Add(new ItemCombobox("THANG_NAY", GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Time_Work_V4_Month_List", "Tháng này")));
+            _reportPeriod.Add(new ItemCombobox("QUY_TRUOC", GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Time_Work_V4_Month_List", "Quý vừa rồi")));
+            _reportPeriod.Add(new ItemCombobox("QUY_NAY", GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Time_Work_V4_Month_List", "Quý này")));
+            _reportPeriod.Add(new ItemCombobox("NAM_TRUOC", GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Profile_Evaluate_Basic_List", "Năm vừa rồi")));
+            _reportPeriod.Add(new ItemCombobox("NAM_NAY", GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Profile_Evaluate_Basic_List", "Năm này")));
+            _reportPeriod.Add(new ItemCombobox("TATCA", GARRERIAMain.ResourceManager.GetLocalizedText("FrmRpt_Customer_Debt_List", "Tất cả")));
+            _reportPeriod.Add(new ItemCombobox("KHAC", GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Time_Work_V4_Month_List", "Khác")));
+            _reportPeriod.Add(new ItemCombobox("NGAY_TRUOC", GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Time_Work_V4_S_Day_List", "Hôm qua")));
+            _reportPeriod.Add(new ItemCombobox("NGAY_NAY", GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Time_Work_V4_Month_List", "Hôm nay")));
+            _reportPeriod.Add(new ItemCombobox("TUAN_TRUOC", GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Time_Work_V4_Month_List", "Tuần vừa rồi")));
+            _reportPeriod.Add(new ItemCombobox("TUAN_NAY", GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Time_Work_V4_Month_List", "Tuần này")));
 
             timeWorkTypeCombo.Set(_reportPeriod, "STATUS", false, true);
             // Null input lets the user clear either date.

@@ -50,7 +50,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
-                    GARRERIAMain.WaitDialogSetCaption(GARRERIAMain.ResourceManager.GetString("RPT_TITLE_MSG_EMAIL_SEND_PROCESS",
+                    GARRERIAMain.WaitDialogSetCaption(GARRERIAMain.ResourceManager.GetLocalizedText("RPT_TITLE_MSG_EMAIL_SEND_PROCESS",
                                                     "RPT_TITLE_MSG_EMAIL_SEND_PROCESS_TP"));
 
                     bool isErrors_InLate = frm.IsInLate;                    

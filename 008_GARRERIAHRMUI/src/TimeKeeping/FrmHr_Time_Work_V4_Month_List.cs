@@ -111,7 +111,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 base.LoadLayout();
 
-                base.GARRERIAMain.WaitDialogShow(base.GARRERIAMain.ResourceManager.GetString("Lmsg_LoadingData", "Đang tải dữ liệu"), "", ref base.ic_Wait, ref base.WaitDialogF);
+                base.GARRERIAMain.WaitDialogShow(base.GARRERIAMain.ResourceManager.GetLocalizedText("Lmsg_LoadingData", "Đang tải dữ liệu"), "", ref base.ic_Wait, ref base.WaitDialogF);
                 ApplyColumnLayout();
                 LoadData();
                 SetControls();

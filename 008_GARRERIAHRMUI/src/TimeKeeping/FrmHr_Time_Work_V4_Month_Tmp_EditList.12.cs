@@ -149,12 +149,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // returned a result.
                     if (strMessage != string.Empty)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage(StringTable.Get(289320)) + strMessage);
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize(StringTable.Get(289320)) + strMessage);
                     }
                 }
                 catch (Exception)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage(StringTable.Get(289320)));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize(StringTable.Get(289320)));
                 }
             }
             catch (Exception ex)

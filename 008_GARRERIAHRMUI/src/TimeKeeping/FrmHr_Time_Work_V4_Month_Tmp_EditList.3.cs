@@ -169,7 +169,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             try
             {
-                WaitDialogShow(GARRERIAMain.ResourceManager.GetString("UISeacrh", "UISeacrh"), "");
+                WaitDialogShow(GARRERIAMain.ResourceManager.GetLocalizedText("UISeacrh", "UISeacrh"), "");
                 // On the first load the data object is only created and its config loaded with an
                 // empty name; the period, employee and filters are applied and data is fetched
                 // only on later calls.
@@ -209,12 +209,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     if(dayStart.CompareTo(dayEnd) == 0)
                     {
                         isEditable = Convert.ToInt32(true) != 0;
-                        statusLabel.Text = GARRERIAMain.ResourceManager.GetString(Name, this.Name) + dayStart.ToString("dd/MM/yyyy");
+                        statusLabel.Text = GARRERIAMain.ResourceManager.GetLocalizedText(Name, this.Name) + dayStart.ToString("dd/MM/yyyy");
                     }
                     else
                     {
                         isEditable = Convert.ToInt32(false) != 0;
-                        statusLabel.Text = GARRERIAMain.ResourceManager.GetString(Name, this.Name) + dayStart.ToString("dd/MM/yyyy") + " - " + dayEnd.ToString("dd/MM/yyyy");
+                        statusLabel.Text = GARRERIAMain.ResourceManager.GetLocalizedText(Name, this.Name) + dayStart.ToString("dd/MM/yyyy") + " - " + dayEnd.ToString("dd/MM/yyyy");
                     }
                 }
             }

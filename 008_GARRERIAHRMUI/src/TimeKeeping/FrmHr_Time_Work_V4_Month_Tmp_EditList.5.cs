@@ -102,7 +102,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     if (isShowMessage)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("msgImportDataSuccess", "Import dữ liệu thành công")
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("msgImportDataSuccess", "Import dữ liệu thành công")
                             + ", Hours : " + ss.Hours
                             + ", Minutes : " + ss.Minutes
                             + ", Seconds : " + ss.Seconds

@@ -44,7 +44,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // anything is saved or shown.
                 if (Pr_Employee_Salary_Lock.CheckLockTimeWork(GARRERIAMain, timeWorkTypeId, arg_DayWork) == true)
                 {
-                    arg_ResultMessage = arg_ResultMessage + GARRERIAMain.ResourceManager.GetTranslation(Messages.ChangeDataLockMonth, BaseGARRERIANames.Month) + Literals.NewLine + arg_DayWork.ToString(Literals.ddMMyyyy);
+                    arg_ResultMessage = arg_ResultMessage + GARRERIAMain.ResourceManager.GetLocalizedText(Messages.ChangeDataLockMonth, BaseGARRERIANames.Month) + Literals.NewLine + arg_DayWork.ToString(Literals.ddMMyyyy);
                     return false;
                 }
 
@@ -52,7 +52,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 DateTime _OurrentDate = Functions.GetShortDateTimeServer(GARRERIAMain);
                 if (arg_DayWork.CompareTo(_OurrentDate) > 0)
                 {
-                    arg_ResultMessage = arg_ResultMessage + GARRERIAMain.ResourceManager.GetTranslation(BaseGARRERIANames.DateCanNotComputingTimeWork, BaseGARRERIANames.CreateTimeSheet) + Literals.NewLine + arg_DayWork.ToString(Literals.ddMMyyyy);
+                    arg_ResultMessage = arg_ResultMessage + GARRERIAMain.ResourceManager.GetLocalizedText(BaseGARRERIANames.DateCanNotComputingTimeWork, BaseGARRERIANames.CreateTimeSheet) + Literals.NewLine + arg_DayWork.ToString(Literals.ddMMyyyy);
                     return false;
                 }
 
@@ -114,7 +114,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         {
                                             if (!_Formula.StartsWith(Literals.AddColumn))
                                             {
-                                                WaitDialogSetCaption(arg_Caption + Environment.NewLine + GARRERIAMain.ResourceManager.GetTranslation(Messages.ClearData, Messages.ClearDataColumn) + _FormulaName);
+                                                WaitDialogSetCaption(arg_Caption + Environment.NewLine + GARRERIAMain.ResourceManager.GetLocalizedText(Messages.ClearData, Messages.ClearDataColumn) + _FormulaName);
 
                                                 // Placeholders are substituted as yyyyMMdd text, so
                                                 // a period from 1 Mar 2024 to 31 Mar 2024 puts

@@ -81,7 +81,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // cannot be edited from here.
                         if (isNgayThuong)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiEdit_TimekeepingReason_Click.Text", "This is a personal holiday, not true work"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiEdit_TimekeepingReason_Click.Text", "This is a personal holiday, not true work"));
                             return;
                         }
 
@@ -116,12 +116,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             // string is shown after the generic error text.
                             if (strErrorEditTimekeepingReason != string.Empty)
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiEdit_Work_Click.Text") + strErrorEditTimekeepingReason);
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiEdit_Work_Click.Text") + strErrorEditTimekeepingReason);
                             }
                         }
                         catch
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiEdit_Work_Click.Text"));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiEdit_Work_Click.Text"));
                         }
 
                         break;
@@ -173,7 +173,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // personal leave form.
                         if (isNgayThuong)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiEdit_TimekeepingReason_Click.Text", "This is a personal holiday, not true work"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiEdit_TimekeepingReason_Click.Text", "This is a personal holiday, not true work"));
                             return;
                         }
 
@@ -193,7 +193,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         bool actEdit_Work = SaveTimeRecords(workDate, employeeId, false, ref strErrorEdit_Work, null, false);
                         if (strErrorEdit_Work != string.Empty)
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiEdit_Work_Click.Text") + strErrorEdit_Work);
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiEdit_Work_Click.Text") + strErrorEdit_Work);
                         }
 
                         break;
@@ -278,13 +278,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     // true and left no message.
                                     if (messageTimekeepingReason == string.Empty)
                                     {
-                                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiDTimekeepingReason_Click.Text"));
+                                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiDTimekeepingReason_Click.Text"));
                                     }
                                 }
 
                                 if (messageTimekeepingReason != string.Empty)
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiEdit_Work_Click.Text") + messageTimekeepingReason);
+                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiEdit_Work_Click.Text") + messageTimekeepingReason);
                                 }
                             }
                         }
@@ -362,12 +362,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                             if (messTest != string.Empty)
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiEdit_Work_Click.Text") + messTest);
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiEdit_Work_Click.Text") + messTest);
                             }
                         }
                         catch
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiEdit_Work_Click.Text"));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiEdit_Work_Click.Text"));
                         }
 
                         // Focus is restored whether the recalculation succeeded or not.
@@ -436,12 +436,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                             if (message != string.Empty)
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiEdit_Work_Click.Text") + message);
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiEdit_Work_Click.Text") + message);
                             }
                         }
                         catch
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiEdit_Work_Click.Text"));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiEdit_Work_Click.Text"));
                         }
 
                         this.grid.ViewGrid.FocusedRowHandle = rowIndex;
@@ -516,7 +516,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             }
                             catch
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("GARRERIA.Base.Resources", "Bạn không có quyền thực thi chức năng này."));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.Base.Resources", "Bạn không có quyền thực thi chức năng này."));
                                 return;
                             }
                             if (IsBlocked(true))
@@ -576,7 +576,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             }
                             catch
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("GARRERIA.Base.Resources", "Bạn không có quyền thực thi chức năng này."));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.Base.Resources", "Bạn không có quyền thực thi chức năng này."));
                                 return;
                             }
                             if (IsBlocked(true))
@@ -612,7 +612,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         }
                         catch
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("GARRERIA.Base.Resources", "Bạn không có quyền thực thi chức năng này."));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.Base.Resources", "Bạn không có quyền thực thi chức năng này."));
                             return;
                         }
                         if (IsBlocked(true))
@@ -666,7 +666,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 // with FORM_FORMULA. Editable columns hold values users typed in.
                                 if (colenable || !colName.StartsWith("FORM_FORMULA"))
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiRunFor_Click.Column", "This column cannot run a formula"));
+                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiRunFor_Click.Column", "This column cannot run a formula"));
                                     return;
                                 }
                                 DataRowCollection row = this.timeWorkData.mHr_Time_Work_Config.DataTable.Rows;
@@ -684,7 +684,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     {
                                         WaitDialogShow();
                                         var messageWord = string.Empty;
-                                        WaitDialogSetCaption(GARRERIAMain.ResourceManager.GetString("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiRunFor_Click.Text", "Apply") + colName);
+                                        WaitDialogSetCaption(GARRERIAMain.ResourceManager.GetLocalizedText("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiRunFor_Click.Text", "Apply") + colName);
                                         // Formulas starting with WS_ are passed through unchanged.
                                         // All other formulas get SP_DATE, END_DATE and WORK_DATE
                                         // replaced with dd/MM/yyyy text from periodFrom,
@@ -706,7 +706,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     }
                                     else
                                     {
-                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiRunFor_Click.Formula", "Không đúng công thức ở đây"));
+                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("LocalResources.GARRERIA.HRMUI.TimeKeeping.FrmHr_Time_Work_V4_Month_Tmp_EditList.tsmiRunFor_Click.Formula", "Không đúng công thức ở đây"));
                                         return;
                                     }
                                 }

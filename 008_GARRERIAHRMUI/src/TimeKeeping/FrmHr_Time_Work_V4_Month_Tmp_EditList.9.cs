@@ -79,7 +79,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // Only Cancel stops the reload and keeps the pending changes on screen.
                 if (timeWorkData.HasChanged())
                 {
-                    DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetMessage(Helpers2.TextLookup.Get(424269), Helpers2.TextLookup.Get(424324)));
+                    DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(424269), Helpers2.TextLookup.Get(424324)));
                     if (result == DialogResult.Yes)
                     {
                         UpdateRecord();

@@ -170,8 +170,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
 		private void Init_ListField()
 		{
 			this.listField = new List<GARRERIA.Base.Systems.FieldInfo>();
-			this.listField.Add(base.GARRERIAMain.FieldManager.AddFieldInfo(StringTable.Get(365321), "employee_Id", DbType.String, IntConstants.Get(296780) != 0));
-			this.listField.Add(base.GARRERIAMain.FieldManager.AddFieldInfo(StringTable.Get(365321), "employee_Full_Name", DbType.String, IntConstants.Get(296788) != 0));
+			this.listField.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(StringTable.Get(365321), "employee_Id", DbType.String, IntConstants.Get(296780) != 0));
+			this.listField.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(StringTable.Get(365321), "employee_Full_Name", DbType.String, IntConstants.Get(296788) != 0));
 		}
 
 		private void Init_Tbd_SendEmployeeEmail()
@@ -287,7 +287,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
 		private void RepairSendEmail_Click(object sender, System.EventArgs e)
 		{
-			if (GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(365048), StringTable.Get(365109))) == DialogResult.No)
+			if (GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(365048), StringTable.Get(365109))) == DialogResult.No)
 			{
 				return;
 			}
@@ -296,7 +296,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
 		private void ResendPaySlipBtn_Click(object sender, System.EventArgs e)
 		{
-			if (GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(364904), StringTable.Get(364963))) == DialogResult.No)
+			if (GARRERIAMessageBox.ShowYesNoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(364904), StringTable.Get(364963))) == DialogResult.No)
 			{
 				return;
 			}
@@ -322,7 +322,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 				dataTable.Columns.Add(item);
 				if (sendByEmail)
 				{
-					DevExpress.Utils.WaitDialogForm waitForm = new DevExpress.Utils.WaitDialogForm(StringTable.Get(60086), base.GARRERIAMain.ResourceManager.GetString("StringResources", "Communicating...Please wait!"), new System.Drawing.Size(350, 0));
+					DevExpress.Utils.WaitDialogForm waitForm = new DevExpress.Utils.WaitDialogForm(StringTable.Get(60086), base.GARRERIAMain.ResourceManager.GetLocalizedText("StringResources", "Communicating...Please wait!"), new System.Drawing.Size(350, 0));
 					TransactionOutputObject transactionOutputObject = this.listReport.SelectedItem as TransactionOutputObject;
 					// Nothing is sent when no report layout is selected in the list.
 					if (transactionOutputObject != null)
@@ -341,12 +341,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
 						this.successCount = IntConstants.Get(296888);
 						this.failureCount = IntConstants.Get(296892);
 						this.mSoNguoiKhongSend = IntConstants.Get(296896);
-						string fileNamePrefix = base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(728555), StringTable.Get(728594));
-						string fileNameSuffix = base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(728613), StringTable.Get(6458));
-						string bodyNote = base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(728662), StringTable.Get(365700));
-						string bodyFooter = base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(728699), StringTable.Get(728736));
+						string fileNamePrefix = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(728555), StringTable.Get(728594));
+						string fileNameSuffix = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(728613), StringTable.Get(6458));
+						string bodyNote = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(728662), StringTable.Get(365700));
+						string bodyFooter = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(728699), StringTable.Get(728736));
 						string companyName = this.GARRERIAMain.SystemVars[StringTable.Get(19123)].ToString();
-						string subjectTemplate = base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(728763), StringTable.Get(728790));
+						string subjectTemplate = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(728763), StringTable.Get(728790));
 						try
 						{
 							foreach (DataRow row in table.Rows)
@@ -545,16 +545,16 @@ namespace GARRERIA.HRMUI.TimeKeeping
 							// list is shown.
 							if (errorList.Length == 0)
 							{
-								GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetMessage(StringTable.Get(366339)));
+								GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(StringTable.Get(366339)));
 							}
 							else
 							{
-								GARRERIAMessageBox_Send_PayRoll_Info garreRiaMessageBox_Send_PayRoll_Info = new GARRERIAMessageBox_Send_PayRoll_Info(base.GARRERIAMain, base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(366400), StringTable.Get(366461)), errorList);
+								GARRERIAMessageBox_Send_PayRoll_Info garreRiaMessageBox_Send_PayRoll_Info = new GARRERIAMessageBox_Send_PayRoll_Info(base.GARRERIAMain, base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(366400), StringTable.Get(366461)), errorList);
 								DialogResult dialogResult = garreRiaMessageBox_Send_PayRoll_Info.ShowDialog();
 							}
 							if (errorDetail.Length > IntConstants.Get(297120))
 							{
-								GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(366544), StringTable.Get(366563)) + errorDetail);
+								GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(366544), StringTable.Get(366563)) + errorDetail);
 							}
 						}
 						catch (Exception exAll)
@@ -564,7 +564,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 								waitForm.Hide();
 								waitForm.Dispose();
 							}
-							GARRERIAMessageBox_Send_PayRoll_Info garreRiaMessageBox_Send_PayRoll_Info = new GARRERIAMessageBox_Send_PayRoll_Info(base.GARRERIAMain, base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(366400), StringTable.Get(366461)), errorList);
+							GARRERIAMessageBox_Send_PayRoll_Info garreRiaMessageBox_Send_PayRoll_Info = new GARRERIAMessageBox_Send_PayRoll_Info(base.GARRERIAMain, base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(366400), StringTable.Get(366461)), errorList);
 							DialogResult dialogResult = garreRiaMessageBox_Send_PayRoll_Info.ShowDialog();
 							base.GARRERIAMain.ExceptionManager.BackgroundProcessException(exAll);
 						}
@@ -575,7 +575,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 				}
 				else
 				{
-					DevExpress.Utils.WaitDialogForm waitForm2 = new DevExpress.Utils.WaitDialogForm(StringTable.Get(60086), base.GARRERIAMain.ResourceManager.GetString("StringResources", "Communicating...Please wait!"), new System.Drawing.Size(350, 0));
+					DevExpress.Utils.WaitDialogForm waitForm2 = new DevExpress.Utils.WaitDialogForm(StringTable.Get(60086), base.GARRERIAMain.ResourceManager.GetLocalizedText("StringResources", "Communicating...Please wait!"), new System.Drawing.Size(350, 0));
 					TransactionOutputObject transactionOutputObject2 = this.listReport.SelectedItem as TransactionOutputObject;
 					if (transactionOutputObject2 != null)
 					{
@@ -631,7 +631,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 										// temporary PNG, which is passed by path to SendMsgZalo.
 										string imagePath = Functions.GetTempFilePathWithExtension(StringTable.Get(431207));
 										report.ExportToImage(imagePath, ImageFormat.Png);
-										string message = base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(728763), StringTable.Get(728790));
+										string message = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(728763), StringTable.Get(728790));
 										zaloOa.SendMsgZalo(phone, message + this.mDay_End.Month.ToString(StringTable.Get(29728)), imagePath, null, (TransactionType)IntConstants.Get(297172));
 										// Same status update and grid move as in the e-mail
 										// branch. The phone number is recorded in the sent grid
@@ -683,16 +683,16 @@ namespace GARRERIA.HRMUI.TimeKeeping
 							}
 							if (errorList2.Length == 0)
 							{
-								GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.GetMessage(StringTable.Get(728825)));
+								GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(StringTable.Get(728825)));
 							}
 							else
 							{
-								GARRERIAMessageBox_Send_PayRoll_Info garreRiaMessageBox_Send_PayRoll_Info = new GARRERIAMessageBox_Send_PayRoll_Info(base.GARRERIAMain, base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(728890), StringTable.Get(366461)), errorList2);
+								GARRERIAMessageBox_Send_PayRoll_Info garreRiaMessageBox_Send_PayRoll_Info = new GARRERIAMessageBox_Send_PayRoll_Info(base.GARRERIAMain, base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(728890), StringTable.Get(366461)), errorList2);
 								DialogResult dialogResult = garreRiaMessageBox_Send_PayRoll_Info.ShowDialog();
 							}
 							if (errorDetail2.Length > IntConstants.Get(297232))
 							{
-								GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(366544), StringTable.Get(366563)) + errorDetail2);
+								GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(366544), StringTable.Get(366563)) + errorDetail2);
 							}
 						}
 						catch (Exception exAll2)
@@ -702,7 +702,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 								waitForm2.Hide();
 								waitForm2.Dispose();
 							}
-							GARRERIAMessageBox_Send_PayRoll_Info garreRiaMessageBox_Send_PayRoll_Info = new GARRERIAMessageBox_Send_PayRoll_Info(base.GARRERIAMain, base.GARRERIAMain.ResourceManager.GetString(StringTable.Get(728890), StringTable.Get(366461)), errorList2);
+							GARRERIAMessageBox_Send_PayRoll_Info garreRiaMessageBox_Send_PayRoll_Info = new GARRERIAMessageBox_Send_PayRoll_Info(base.GARRERIAMain, base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(728890), StringTable.Get(366461)), errorList2);
 							DialogResult dialogResult = garreRiaMessageBox_Send_PayRoll_Info.ShowDialog();
 							base.GARRERIAMain.ExceptionManager.BackgroundProcessException(exAll2);
 						}

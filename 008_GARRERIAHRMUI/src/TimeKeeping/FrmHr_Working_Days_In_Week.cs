@@ -209,7 +209,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // caption always names the value that was last written.
             if (this.cflagholiday.CheckBox.Checked)
             {
-                this.cflagholiday.LabelText = this.GARRERIAMain.ResourceManager.GetString(this.cflagholiday.Name + "CHECKED", "Có ngày nghỉ");
+                this.cflagholiday.LabelText = this.GARRERIAMain.ResourceManager.GetLocalizedText(this.cflagholiday.Name + "CHECKED", "Có ngày nghỉ");
                 // Sets the flag on every visible row, so rows hidden by the auto-filter or by the
                 // focused tree node stay as they were; RowCount is read once, before the loop
                 // starts.
@@ -222,7 +222,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             else
             {
-                this.cflagholiday.LabelText = this.GARRERIAMain.ResourceManager.GetString(this.cflagholiday.Name + "UNCHECKED", "Không có ngày nghỉ");
+                this.cflagholiday.LabelText = this.GARRERIAMain.ResourceManager.GetLocalizedText(this.cflagholiday.Name + "UNCHECKED", "Không có ngày nghỉ");
                 for (int i = 0, nUpperBound = this.grid.ViewGrid.RowCount; i < nUpperBound; i += 1)
                 {
                     // Writes 0 on uncheck, which clears the flag on every visible row, including
@@ -297,7 +297,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("COLUMN_NOT_ALLOW_EDIT", "Column cannot be edited"));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("COLUMN_NOT_ALLOW_EDIT", "Column cannot be edited"));
                 }
             }
         }

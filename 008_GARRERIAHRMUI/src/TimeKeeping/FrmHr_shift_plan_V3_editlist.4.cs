@@ -54,7 +54,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // A locked plan keeps its current file, and the dialog never opens.
                 if (mHr_Shift_Plan_V3.Is_lock == true)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("HRMBasicApplication.TimeKeeping.Hr_Shift_Plan_V3.Kiem_tra_du_lieu", "Dữ liệu kiểm tra không thể đổi file"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("HRMBasicApplication.TimeKeeping.Hr_Shift_Plan_V3.Kiem_tra_du_lieu", "Dữ liệu kiểm tra không thể đổi file"));
                     return;
                 }
 
@@ -63,7 +63,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // The check runs inside the dialog before it closes. On success it sets mPathFile
                 // and fills the sheet combo.
                 excelFileDialog.FileOk += new System.ComponentModel.CancelEventHandler(ValidateSelectedFile);
-                excelFileDialog.Title = GARRERIAMain.ResourceManager.GetString("HRMBasicApplication.TextCommon.MoFile", "Mở File");
+                excelFileDialog.Title = GARRERIAMain.ResourceManager.GetLocalizedText("HRMBasicApplication.TextCommon.MoFile", "Mở File");
                 DialogResult result = excelFileDialog.ShowDialog();
 
                 // These are enabled whatever the dialog result, including Cancel.
@@ -79,7 +79,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         #region thuc hien import
         private void ImportShiftPlan(object sender, EventArgs e)
         {
-            WaitDialogForm wait = new WaitDialogForm(GARRERIAMain.MsgManager.GetFrameworkString("WaitImportData"), GARRERIAMain.ResourceManager.GetString("HRMBasicApplication.TextCommon.Processing", "Đang thực hiện..."), new System.Drawing.Size(200,0));
+            WaitDialogForm wait = new WaitDialogForm(GARRERIAMain.MsgManager.Localize("WaitImportData"), GARRERIAMain.ResourceManager.GetLocalizedText("HRMBasicApplication.TextCommon.Processing", "Đang thực hiện..."), new System.Drawing.Size(200,0));
             try
             {
                 // mPathFile is only set by ValidateSelectedFile, so an empty path means no file
@@ -89,7 +89,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     wait.Hide();
                     wait.Dispose();
                     this.Cursor = Cursors.Default;
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetFrameworkString("SourceNotFound"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("SourceNotFound"));
                     return;
                 }
                 if (PlanCombo.ComboBox.ItemIndex >= 0)
@@ -153,7 +153,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 wait.Hide();
                                 wait.Dispose();
                                 this.Cursor = Cursors.Default;
-                                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetString("MsgDatainvalid"));
+                                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("MsgDatainvalid"));
                             }
                         }
                         catch (Exception ex)
@@ -163,7 +163,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             wait.Hide();
                             wait.Dispose();
                             this.Cursor = Cursors.Default;
-                           GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetString("MsgDatainvalid") + ":" + ex.ToString());
+                           GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("MsgDatainvalid") + ":" + ex.ToString());
                         }
                     }
                     catch (Exception ex)
@@ -178,7 +178,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     wait.Hide();
                     wait.Dispose();
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetFrameworkString("ErrDataIsEmpty"));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("ErrDataIsEmpty"));
                 }
             }
             catch (Exception ex)
@@ -196,7 +196,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (!File.Exists(excelFileDialog.FileName))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString("MsgFileNotExist"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MsgFileNotExist"));
                 }
                 else
                 {

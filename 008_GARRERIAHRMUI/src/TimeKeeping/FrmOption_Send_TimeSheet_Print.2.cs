@@ -158,13 +158,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                             // passed its type check. Rows that match no type
                                                             // skip the render.
                                                             text_notifi = RenderReportHtml(reportBlob, row["EMPLOYEE_ID"].ToString(), date_send);
-                                                            string[] param = { GARRERIAMain.ResourceManager.GetString("bodymail_div_1st", "Bạn"), fullname,
-                                                    fullname,GARRERIAMain.ResourceManager.GetString("bodymail_div_2nd"," đã đến muộn trong ngày: "),
+                                                            string[] param = { GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_1st", "Bạn"), fullname,
+                                                    fullname,GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_2nd"," đã đến muộn trong ngày: "),
                                                     string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(row["DATE_WORK"])),
-                                                    GARRERIAMain.ResourceManager.GetString("bodymail_div_3"," mặc dù đến đúng thời gian quy định của công ty: "),
-                                                    string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(row["TIME_CHECK"])),GARRERIAMain.ResourceManager.GetString("bodymail_div_4"," nguyên nhân: "),
-                                                    Convert.ToDecimal(row["IS_LATE_IN_SEC"]).ToString("N2"),GARRERIAMain.ResourceManager.GetString("bodymail_div_5"," phút")};
-                                                            text_send = string.Format(GARRERIAMain.ResourceManager.GetString("bodymail_zalo_5", " {0} đã đến muộn trong ngày: {1} mặc dù đến đúng giờ quy định của công ty: {2} nguyên nhân {3} phút"), param);
+                                                    GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_3"," mặc dù đến đúng thời gian quy định của công ty: "),
+                                                    string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(row["TIME_CHECK"])),GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_4"," nguyên nhân: "),
+                                                    Convert.ToDecimal(row["IS_LATE_IN_SEC"]).ToString("N2"),GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_5"," phút")};
+                                                            text_send = string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_zalo_5", " {0} đã đến muộn trong ngày: {1} mặc dù đến đúng giờ quy định của công ty: {2} nguyên nhân {3} phút"), param);
                                                             matched = true;
                                                         }
                                                     }
@@ -173,13 +173,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                         if (Convert.ToInt16(row["IS_EARLY_OUT"]) == 1)
                                                         {
                                                             text_notifi = RenderReportHtml(reportBlob, row["EMPLOYEE_ID"].ToString(), date_send);
-                                                            string[] param = { GARRERIAMain.ResourceManager.GetString("bodymail_div_1st", "Bạn"), fullname,
-                                                    fullname,GARRERIAMain.ResourceManager.GetString("bodymail_div_6", " đã về sớm trong ngày: "),
+                                                            string[] param = { GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_1st", "Bạn"), fullname,
+                                                    fullname,GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_6", " đã về sớm trong ngày: "),
                                                     string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(row["DATE_WORK"])),
-                                                    GARRERIAMain.ResourceManager.GetString("bodymail_div_7"," mặc dù đến đúng thời gian quy định của công ty:"),
-                                                    string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(row["TIME_CHECK"])),GARRERIAMain.ResourceManager.GetString("bodymail_div_4"," nguyên nhân: "),
-                                                    Convert.ToDecimal(row["IS_EARLY_OUT_SEC"]).ToString("N2"),GARRERIAMain.ResourceManager.GetString("bodymail_div_5"," phút")};
-                                                            text_send = string.Format(GARRERIAMain.ResourceManager.GetString("bodymail_zalo_1", " {0} đã về sớm trong ngày: {1} mặc dù đến về đúng giờ quy định của công ty: {2} nguyên nhân {3} phút"), param);
+                                                    GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_7"," mặc dù đến đúng thời gian quy định của công ty:"),
+                                                    string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(row["TIME_CHECK"])),GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_4"," nguyên nhân: "),
+                                                    Convert.ToDecimal(row["IS_EARLY_OUT_SEC"]).ToString("N2"),GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_5"," phút")};
+                                                            text_send = string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_zalo_1", " {0} đã về sớm trong ngày: {1} mặc dù đến về đúng giờ quy định của công ty: {2} nguyên nhân {3} phút"), param);
                                                             matched = true;
                                                         }
                                                     }
@@ -193,14 +193,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                         if (row["time_in"].ToString().Trim().ToUpper().Equals(txtcheckID_FORGET) || row["time_out"].ToString().Trim().ToUpper().Equals(txtcheckID_FORGET))
                                                         {
                                                             text_notifi = RenderReportHtml(reportBlob, row["EMPLOYEE_ID"].ToString(), date_send);
-                                                            string[] param = { GARRERIAMain.ResourceManager.GetString("bodymail_div_1st", "Bạn"), fullname,
-                                                    fullname,GARRERIAMain.ResourceManager.GetString("bodymail_div_8", " quên không chấm công trong ngày: "),
+                                                            string[] param = { GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_1st", "Bạn"), fullname,
+                                                    fullname,GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_8", " quên không chấm công trong ngày: "),
                                                     string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(row["DATE_WORK"])),
-                                                    GARRERIAMain.ResourceManager.GetString("bodymail_div_9"," mặc dù đến đúng thời gian quy định của công ty:"),
+                                                    GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_9"," mặc dù đến đúng thời gian quy định của công ty:"),
                                                     string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(row["DATE_WORK"])),
-                                                    GARRERIAMain.ResourceManager.GetString("bodymail_div_4"," nguyên nhân: "),
-                                                    GARRERIAMain.ResourceManager.GetString("bodymail_div_quenchamcong", "Quên chấm công")};
-                                                            text_send = string.Format(GARRERIAMain.ResourceManager.GetString("bodymail_zalo_2", " {0} quên không chấm công trong ngày: {1} mặc dù đến về đúng giờ quy định của công ty: {2} nguyên nhân {3}"), param);
+                                                    GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_4"," nguyên nhân: "),
+                                                    GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_quenchamcong", "Quên chấm công")};
+                                                            text_send = string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_zalo_2", " {0} quên không chấm công trong ngày: {1} mặc dù đến về đúng giờ quy định của công ty: {2} nguyên nhân {3}"), param);
                                                             matched = true;
                                                         }
                                                     }
@@ -211,14 +211,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                         if (row["time_in"].ToString().Trim().ToUpper().Equals(txtcheckID_NOTCHECK) || row["time_out"].ToString().Trim().ToUpper().Equals(txtcheckID_NOTCHECK))
                                                         {
                                                             text_notifi = RenderReportHtml(reportBlob, row["EMPLOYEE_ID"].ToString(), date_send);
-                                                            string[] param = { GARRERIAMain.ResourceManager.GetString("bodymail_div_1st", "Bạn"), fullname,
-                                                    fullname,GARRERIAMain.ResourceManager.GetString("bodymail_div_10"," đã không chấm công trong ngày: "),
+                                                            string[] param = { GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_1st", "Bạn"), fullname,
+                                                    fullname,GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_10"," đã không chấm công trong ngày: "),
                                                     string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(row["DATE_WORK"])),
-                                                    GARRERIAMain.ResourceManager.GetString("bodymail_div_11"," mặc dù đến đúng thời gian quy định của công ty:"),
+                                                    GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_11"," mặc dù đến đúng thời gian quy định của công ty:"),
                                                     string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(row["DATE_WORK"])),
-                                                    GARRERIAMain.ResourceManager.GetString("bodymail_div_4"," nguyên nhân: "),
-                                                    GARRERIAMain.ResourceManager.GetString("bodymail_div_khongchamcong","Không chấm công")};
-                                                            text_send = string.Format(GARRERIAMain.ResourceManager.GetString("bodymail_zalo_3", " {0} đã không chấm công trong ngày: {1} mặc dù đến về đúng giờ quy định của công ty: {2} nguyên nhân {3}"), param);
+                                                    GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_4"," nguyên nhân: "),
+                                                    GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_khongchamcong","Không chấm công")};
+                                                            text_send = string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_zalo_3", " {0} đã không chấm công trong ngày: {1} mặc dù đến về đúng giờ quy định của công ty: {2} nguyên nhân {3}"), param);
                                                             matched = true;
                                                         }
                                                     }
@@ -229,13 +229,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                     {
                                                         if (Convert.ToInt16(row["IS_LATE_IN"]) == 1)
                                                         {
-                                                            string[] param = { GARRERIAMain.ResourceManager.GetString("bodymail_div_1st", "Bạn"), fullname,
-                                                    fullname,GARRERIAMain.ResourceManager.GetString("bodymail_div_2","đã đến muộn trong ngày: "),
+                                                            string[] param = { GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_1st", "Bạn"), fullname,
+                                                    fullname,GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_2","đã đến muộn trong ngày: "),
                                                     string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(row["DATE_WORK"])),
-                                                    GARRERIAMain.ResourceManager.GetString("bodymail_div_3"," mặc dù đến đúng thời gian quy định của công ty: "),
-                                                    string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(row["TIME_CHECK"])),GARRERIAMain.ResourceManager.GetString("bodymail_div_4"," nguyên nhân: "),
-                                                    Convert.ToDecimal(row["IS_LATE_IN_SEC"]).ToString("N2"),GARRERIAMain.ResourceManager.GetString("bodymail_div_5"," phút")};
-                                                            text_send = string.Format(GARRERIAMain.ResourceManager.GetString("bodymail_zalo_4", " {0} đã đến muộn trong ngày: {1} mặc dù đến đúng giờ quy định của công ty: {2} nguyên nhân {3} phút"), param);
+                                                    GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_3"," mặc dù đến đúng thời gian quy định của công ty: "),
+                                                    string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(row["TIME_CHECK"])),GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_4"," nguyên nhân: "),
+                                                    Convert.ToDecimal(row["IS_LATE_IN_SEC"]).ToString("N2"),GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_5"," phút")};
+                                                            text_send = string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_zalo_4", " {0} đã đến muộn trong ngày: {1} mặc dù đến đúng giờ quy định của công ty: {2} nguyên nhân {3} phút"), param);
                                                             text_notifi = text_send;
                                                             matched = true;
                                                         }
@@ -244,13 +244,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                     {
                                                         if (Convert.ToInt16(row["IS_EARLY_OUT"]) == 1)
                                                         {
-                                                            string[] param = { GARRERIAMain.ResourceManager.GetString("bodymail_div_1st", "Bạn"), fullname,
-                                                    fullname,GARRERIAMain.ResourceManager.GetString("bodymail_div_6"," đã về sớm trong ngày: "),
+                                                            string[] param = { GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_1st", "Bạn"), fullname,
+                                                    fullname,GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_6"," đã về sớm trong ngày: "),
                                                     string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(row["DATE_WORK"])),
-                                                    GARRERIAMain.ResourceManager.GetString("bodymail_div_7"," mặc dù đến đúng thời gian quy định của công ty:"),
-                                                    string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(row["TIME_CHECK"])),GARRERIAMain.ResourceManager.GetString("bodymail_div_4"," nguyên nhân: "),
-                                                    Convert.ToDecimal(row["IS_EARLY_OUT_SEC"]).ToString("N2"),GARRERIAMain.ResourceManager.GetString("bodymail_div_5"," phút")};
-                                                            text_send = string.Format(GARRERIAMain.ResourceManager.GetString("bodymail_zalo_5", " {0} đã về sớm trong ngày: {1} mặc dù đến về đúng giờ quy định của công ty: {2} nguyên nhân {3} phút"), param);
+                                                    GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_7"," mặc dù đến đúng thời gian quy định của công ty:"),
+                                                    string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(row["TIME_CHECK"])),GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_4"," nguyên nhân: "),
+                                                    Convert.ToDecimal(row["IS_EARLY_OUT_SEC"]).ToString("N2"),GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_5"," phút")};
+                                                            text_send = string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_zalo_5", " {0} đã về sớm trong ngày: {1} mặc dù đến về đúng giờ quy định của công ty: {2} nguyên nhân {3} phút"), param);
                                                             text_notifi = text_send;
                                                             matched = true;
                                                         }
@@ -259,14 +259,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                     {
                                                         if (row["time_in"].ToString().Trim().ToUpper().Equals(txtcheckID_FORGET) || row["time_out"].ToString().Trim().ToUpper().Equals(txtcheckID_FORGET))
                                                         {
-                                                            string[] param = { GARRERIAMain.ResourceManager.GetString("bodymail_div_1st", "Bạn"), fullname,
-                                                    fullname,GARRERIAMain.ResourceManager.GetString("bodymail_div_8"," quên không chấm công trong ngày: "),
+                                                            string[] param = { GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_1st", "Bạn"), fullname,
+                                                    fullname,GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_8"," quên không chấm công trong ngày: "),
                                                     string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(row["DATE_WORK"])),
-                                                    GARRERIAMain.ResourceManager.GetString("bodymail_div_9"," mặc dù đến đúng thời gian quy định của công ty:"),
+                                                    GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_9"," mặc dù đến đúng thời gian quy định của công ty:"),
                                                     string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(row["DATE_WORK"])),
-                                                    GARRERIAMain.ResourceManager.GetString("bodymail_div_4"," nguyên nhân: "),
-                                                    GARRERIAMain.ResourceManager.GetString("bodymail_div_quenchamcong", "Quên chấm công")};
-                                                            text_send = string.Format(GARRERIAMain.ResourceManager.GetString("bodymail_zalo_6", " {0} quên không chấm công trong ngày: {1} mặc dù đến về đúng giờ quy định của công ty: {2} nguyên nhân {3}"), param);
+                                                    GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_4"," nguyên nhân: "),
+                                                    GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_quenchamcong", "Quên chấm công")};
+                                                            text_send = string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_zalo_6", " {0} quên không chấm công trong ngày: {1} mặc dù đến về đúng giờ quy định của công ty: {2} nguyên nhân {3}"), param);
                                                             text_notifi = text_send;
                                                             matched = true;
                                                         }
@@ -275,14 +275,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                     {
                                                         if (row["time_in"].ToString().Trim().ToUpper().Equals(txtcheckID_NOTCHECK) || row["time_out"].ToString().Trim().ToUpper().Equals(txtcheckID_NOTCHECK))
                                                         {
-                                                            string[] param = { GARRERIAMain.ResourceManager.GetString("bodymail_div_1st", "Bạn"), fullname,
-                                                    fullname,GARRERIAMain.ResourceManager.GetString("bodymail_div_10"," đã không chấm công trong ngày: "),
+                                                            string[] param = { GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_1st", "Bạn"), fullname,
+                                                    fullname,GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_10"," đã không chấm công trong ngày: "),
                                                     string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(row["DATE_WORK"])),
-                                                    GARRERIAMain.ResourceManager.GetString("bodymail_div_11"," mặc dù đến đúng thời gian quy định của công ty:"),
+                                                    GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_11"," mặc dù đến đúng thời gian quy định của công ty:"),
                                                     string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(row["DATE_WORK"])),
-                                                    GARRERIAMain.ResourceManager.GetString("bodymail_div_4"," nguyên nhân: "),
-                                                    GARRERIAMain.ResourceManager.GetString("bodymail_div_khongchamcong", "Không chấm công")};
-                                                            text_send = string.Format(GARRERIAMain.ResourceManager.GetString("bodymail_zalo_7", " {0} đã không chấm công trong ngày: {1} mặc dù đến về đúng giờ quy định của công ty: {2} nguyên nhân {3}"), param);
+                                                    GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_4"," nguyên nhân: "),
+                                                    GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_div_khongchamcong", "Không chấm công")};
+                                                            text_send = string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("bodymail_zalo_7", " {0} đã không chấm công trong ngày: {1} mặc dù đến về đúng giờ quy định của công ty: {2} nguyên nhân {3}"), param);
                                                             text_notifi = text_send;
                                                             matched = true;
                                                         }
@@ -476,7 +476,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                             {
                                                                 GARRERIAMain.ExceptionManager.LogError(smtpEx.Message);
                                                                 throw new ApplicationException(
-                                                                GARRERIAMain.ResourceManager.GetString("msg_NOTIFY_SEND_MAIL_EXCEPTION", "بخطأ في البريد عند محاولة إرساله") +
+                                                                GARRERIAMain.ResourceManager.GetLocalizedText("msg_NOTIFY_SEND_MAIL_EXCEPTION", "بخطأ في البريد عند محاولة إرساله") +
                                                                     smtpEx.Message);
                                                             }
                                                             catch (Exception exc)

@@ -165,21 +165,21 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // the alternative message instead.
                     if (str_Email != string.Empty)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(Lookups.StringTable.Get(715697), Lookups.StringTable.Get(366461)) + str_Email);
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Lookups.StringTable.Get(715697), Lookups.StringTable.Get(366461)) + str_Email);
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(Lookups.StringTable.Get(715752), Lookups.StringTable.Get(715833)));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Lookups.StringTable.Get(715752), Lookups.StringTable.Get(715833)));
                     }
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(Lookups.StringTable.Get(766831), Lookups.StringTable.Get(766924)));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Lookups.StringTable.Get(766831), Lookups.StringTable.Get(766924)));
                 }
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(Lookups.StringTable.Get(766831), Lookups.StringTable.Get(766924)));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Lookups.StringTable.Get(766831), Lookups.StringTable.Get(766924)));
             }
         }
         #endregion

@@ -89,7 +89,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 // handler, which returns an empty string.
                                 Boolean mailSmtpPort_ssl = Convert.ToBoolean((object)GARRERIAMain.SystemVars[StringKeyConst.SystemVars.MAIL_SSL]);
 
-                                string strSubject = GARRERIAMain.ResourceManager.GetString(Obrelio_Client.TK_NOTIFY_SEND_TIMEKEEPING, "SendMail_Subject");
+                                string strSubject = GARRERIAMain.ResourceManager.GetLocalizedText(Obrelio_Client.TK_NOTIFY_SEND_TIMEKEEPING, "SendMail_Subject");
 
                                 ReportPeriod smpReportPeriod;
                                 GARRERIAReportViewer smpGarreriaReport;
@@ -132,7 +132,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                                                     GARRERIAReport smpTK_Fo_SalerReport = new Rpt_Time_Sheet(Obrelio_Client.Report_TimeSheet_Fo_Sale, base.GARRERIAMain);
 
-                                                    strFileName = GARRERIAMain.ResourceManager.GetString(string.Concat(Obrelio_Client.TK_NOTIFY_SEND_TIMEKEEPING_FILE, strReportCode), Obrelio_Client.HR_FILE_NAME);
+                                                    strFileName = GARRERIAMain.ResourceManager.GetLocalizedText(string.Concat(Obrelio_Client.TK_NOTIFY_SEND_TIMEKEEPING_FILE, strReportCode), Obrelio_Client.HR_FILE_NAME);
 
                                                     ReportManager smpManagerReport1 = new ReportManager(smpTK_Fo_SalerReport, GARRERIAMain);
                                                     // A nonzero NumDay_SendEmailTime on the report
@@ -198,7 +198,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                     // so the class can pick its own configuration.
                                                     GARRERIAReport smpTK_Fo_Fo_SalerReport = new Rpt_ExecuteProcedure_ColumnConfig(strReportCode, base.GARRERIAMain);
 
-                                                    strFileName = GARRERIAMain.ResourceManager.GetString(string.Concat(Obrelio_Client.TK_NOTIFY_SEND_TIMEKEEPING_FILE, strReportCode), Obrelio_Client.HR_FILE_NAME_TWO);
+                                                    strFileName = GARRERIAMain.ResourceManager.GetLocalizedText(string.Concat(Obrelio_Client.TK_NOTIFY_SEND_TIMEKEEPING_FILE, strReportCode), Obrelio_Client.HR_FILE_NAME_TWO);
 
                                                     ReportManager smpManagerReport2 = new ReportManager(smpTK_Fo_Fo_SalerReport, GARRERIAMain);
                                                     if (smpTK_Fo_Fo_SalerReport.NumDay_SendEmailTime != 0)
@@ -238,7 +238,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                     GARRERIAReport smpTK_ListEmployee_With_EndDate_Contract = new Rpt_ListEmployee_With_EndDate_Contract(Obrelio_Client.Report_ListEmployee_With_EndDate_Contract, base.GARRERIAMain);
                                                     ReportManager smpManagerReport3 = new ReportManager(smpTK_ListEmployee_With_EndDate_Contract, GARRERIAMain);
 
-                                                    strFileName = GARRERIAMain.ResourceManager.GetString(string.Concat(Obrelio_Client.TK_NOTIFY_SEND_TIMEKEEPING_FILE, strReportCode), Obrelio_Client.HR_FILE_NAME_3);
+                                                    strFileName = GARRERIAMain.ResourceManager.GetLocalizedText(string.Concat(Obrelio_Client.TK_NOTIFY_SEND_TIMEKEEPING_FILE, strReportCode), Obrelio_Client.HR_FILE_NAME_3);
 
                                                     if (smpTK_ListEmployee_With_EndDate_Contract.NumDay_SendEmailTime != 0)
                                                         day_cancel = dayCurrent.AddDays(-smpTK_ListEmployee_With_EndDate_Contract.NumDay_SendEmailTime);
@@ -277,7 +277,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                     //Thực thi report từ Store
                                                     GARRERIAReport smpSPPeocedure = new Rpt_ExecuteProcedure_ColumnConfig(strReportCode, base.GARRERIAMain);
 
-                                                    strFileName = GARRERIAMain.ResourceManager.GetString(string.Concat(Obrelio_Client.TK_NOTIFY_SEND_TIMEKEEPING_FILE, strReportCode), Obrelio_Client.HR_FILE_NAME_4);
+                                                    strFileName = GARRERIAMain.ResourceManager.GetLocalizedText(string.Concat(Obrelio_Client.TK_NOTIFY_SEND_TIMEKEEPING_FILE, strReportCode), Obrelio_Client.HR_FILE_NAME_4);
 
                                                     ReportManager smpManagerReport4 = new ReportManager(smpSPPeocedure, GARRERIAMain);
                                                     if (smpSPPeocedure.NumDay_SendEmailTime != 0)

@@ -240,7 +240,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                     }
 
                                                     Master_Manage = new ReportManager(ExcuteReport, GARRERIAMain);
-                                                    ReportPeriodInput = new ReportPeriod(GARRERIAMain.MsgManager.GetEntryMessage("S_00(%1)"),
+                                                    ReportPeriodInput = new ReportPeriod(GARRERIAMain.MsgManager.Localize("S_00(%1)"),
                                                         GARRERIAMain.DayStartOfFirstYear, day_start, day_end,
                                                         GARRERIAMain.DayStartOfCurrentYear);
                                                     bool use_full_period_name = false;
@@ -249,25 +249,25 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                     // period name is used.
                                                     try
                                                     {
-                                                        use_full_period_name = (bool)GARRERIAMain.SystemVars.GetValue(Helpers2.TextLookup.Get(87774));
+                                                        use_full_period_name = (bool)GARRERIAMain.SystemVars.GetSystemVar(Helpers2.TextLookup.Get(87774));
                                                     }
                                                     catch
                                                     {
                                                     }
-                                                    ReportPeriodInput.ReportPeriodName = GARRERIAMain.MsgManager.GetEntryMessage(Helpers2.TextLookup.Get(773818)) + Helpers2.TextLookup.Get(4915)
+                                                    ReportPeriodInput.ReportPeriodName = GARRERIAMain.MsgManager.Localize(Helpers2.TextLookup.Get(773818)) + Helpers2.TextLookup.Get(4915)
                                                         + ReportPeriodInput.DayStart.ToString(Helpers2.TextLookup.Get(26117), GARRERIAMain.GARRERIACultureInfo) + Helpers2.TextLookup.Get(4915)
-                                                        + GARRERIAMain.MsgManager.GetEntryMessage(Helpers2.TextLookup.Get(773845)) + Helpers2.TextLookup.Get(4915)
+                                                        + GARRERIAMain.MsgManager.Localize(Helpers2.TextLookup.Get(773845)) + Helpers2.TextLookup.Get(4915)
                                                         + ReportPeriodInput.DayEnd.ToString(Helpers2.TextLookup.Get(26117), GARRERIAMain.GARRERIACultureInfo);
                                                     if (use_full_period_name)
                                                     {
-                                                        ReportPeriodInput.ReportPeriodName = GARRERIAMain.MsgManager.GetEntryMessage(Helpers2.TextLookup.Get(773868)) + Helpers2.TextLookup.Get(4915)
-                                                            + ReportPeriodInput.DayStart.Year.ToString(Helpers2.TextLookup.Get(78811)) + GARRERIAMain.MsgManager.GetEntryMessage(Helpers2.TextLookup.Get(773903))
-                                                            + ReportPeriodInput.DayStart.Month.ToString(Helpers2.TextLookup.Get(29728)) + GARRERIAMain.MsgManager.GetEntryMessage(Helpers2.TextLookup.Get(773928))
-                                                            + ReportPeriodInput.DayStart.Day.ToString(Helpers2.TextLookup.Get(29728)) + GARRERIAMain.MsgManager.GetEntryMessage(Helpers2.TextLookup.Get(773955))
-                                                            + Helpers2.TextLookup.Get(4915) + GARRERIAMain.MsgManager.GetEntryMessage(Helpers2.TextLookup.Get(773978)) + Helpers2.TextLookup.Get(4915)
-                                                            + ReportPeriodInput.DayEnd.Year.ToString(Helpers2.TextLookup.Get(78811)) + GARRERIAMain.MsgManager.GetEntryMessage(Helpers2.TextLookup.Get(773903))
-                                                            + ReportPeriodInput.DayEnd.Month.ToString(Helpers2.TextLookup.Get(29728)) + GARRERIAMain.MsgManager.GetEntryMessage(Helpers2.TextLookup.Get(773928))
-                                                            + ReportPeriodInput.DayEnd.Day.ToString(Helpers2.TextLookup.Get(29728)) + GARRERIAMain.MsgManager.GetEntryMessage(Helpers2.TextLookup.Get(773955));
+                                                        ReportPeriodInput.ReportPeriodName = GARRERIAMain.MsgManager.Localize(Helpers2.TextLookup.Get(773868)) + Helpers2.TextLookup.Get(4915)
+                                                            + ReportPeriodInput.DayStart.Year.ToString(Helpers2.TextLookup.Get(78811)) + GARRERIAMain.MsgManager.Localize(Helpers2.TextLookup.Get(773903))
+                                                            + ReportPeriodInput.DayStart.Month.ToString(Helpers2.TextLookup.Get(29728)) + GARRERIAMain.MsgManager.Localize(Helpers2.TextLookup.Get(773928))
+                                                            + ReportPeriodInput.DayStart.Day.ToString(Helpers2.TextLookup.Get(29728)) + GARRERIAMain.MsgManager.Localize(Helpers2.TextLookup.Get(773955))
+                                                            + Helpers2.TextLookup.Get(4915) + GARRERIAMain.MsgManager.Localize(Helpers2.TextLookup.Get(773978)) + Helpers2.TextLookup.Get(4915)
+                                                            + ReportPeriodInput.DayEnd.Year.ToString(Helpers2.TextLookup.Get(78811)) + GARRERIAMain.MsgManager.Localize(Helpers2.TextLookup.Get(773903))
+                                                            + ReportPeriodInput.DayEnd.Month.ToString(Helpers2.TextLookup.Get(29728)) + GARRERIAMain.MsgManager.Localize(Helpers2.TextLookup.Get(773928))
+                                                            + ReportPeriodInput.DayEnd.Day.ToString(Helpers2.TextLookup.Get(29728)) + GARRERIAMain.MsgManager.Localize(Helpers2.TextLookup.Get(773955));
                                                     }
                                                     // The period is set on the report currently held by
                                                     // the manager, and then the report is replaced with
@@ -359,12 +359,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                         // Resource lookups are keyed on the report key. The
                                                         // attachment name falls back to "HR", and the
                                                         // subject falls back to the key text itself.
-                                                        ReportTempName = GARRERIAMain.ResourceManager.GetString($"BANG_CONG_{sql_str}", "HR");
+                                                        ReportTempName = GARRERIAMain.ResourceManager.GetLocalizedText($"BANG_CONG_{sql_str}", "HR");
                                                         attachment_report = new Attachment(memStream, ReportTempName, "application/vnd.ms-excel");
 
                                                         mail.Attachments.Add(attachment_report);
 
-                                                        reportGroup = GARRERIAMain.ResourceManager.GetString($"BANG_CONG_{sql_str}", $"BANG_CONG_{sql_str}");
+                                                        reportGroup = GARRERIAMain.ResourceManager.GetLocalizedText($"BANG_CONG_{sql_str}", $"BANG_CONG_{sql_str}");
 
                                                         // When all three address fields of a row are blank,
                                                         // nothing is sent for that row. IsSendMailBCTC is
@@ -478,12 +478,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                     ReportViewer.ExportToXls(memStream, default(DevExpress.XtraPrinting.XlsExportOptions));
                                                     long test = memStream.Seek(0, System.IO.SeekOrigin.Begin);
 
-                                                    ReportTempName = GARRERIAMain.ResourceManager.GetString($"BANG_CONG_{sql_str}", "HR");
+                                                    ReportTempName = GARRERIAMain.ResourceManager.GetLocalizedText($"BANG_CONG_{sql_str}", "HR");
                                                     attachment_report = new Attachment(memStream, ReportTempName, "application/vnd.ms-excel");
 
                                                     mail.Attachments.Add(attachment_report);
 
-                                                    reportGroup = GARRERIAMain.ResourceManager.GetString($"BANG_CONG_{sql_str}", $"BANG_CONG_{sql_str}");
+                                                    reportGroup = GARRERIAMain.ResourceManager.GetLocalizedText($"BANG_CONG_{sql_str}", $"BANG_CONG_{sql_str}");
 
                                                     // Nothing is sent only when To, Cc and Bcc on the
                                                     // report are all empty. IsSendMailBCTC starts out

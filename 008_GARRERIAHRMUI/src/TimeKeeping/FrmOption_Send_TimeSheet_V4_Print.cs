@@ -76,7 +76,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // The employee picker binds to tbl_Employees inside this DataSet, so the table must be
             // added before dataCheckList.Set.
             reportData = new DataSet("Dataset");
-            var dt_temp = GARRERIAMain.TableManager.AddTable(reportData, "tbl_Employees");
+            var dt_temp = GARRERIAMain.TableManager.LoadOrganizationTable(reportData, "tbl_Employees");
             dataCheckList.Set(GARRERIAMain, reportData, "tbl_Employees");
 
         }
@@ -90,7 +90,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             fromCheckList.Set(GARRERIAMain, Hr_Notifications_Type_Timekeeping.GetNotifications_Type_Object(GARRERIAMain), "pr_key", "type_name_vn");
 
             reportData = new DataSet("Dataset");
-            var dt_temp = GARRERIAMain.TableManager.AddTable(reportData, "tbl_Employees");
+            var dt_temp = GARRERIAMain.TableManager.LoadOrganizationTable(reportData, "tbl_Employees");
             dataCheckList.Set(GARRERIAMain, reportData, "tbl_Employees");
 
         }

@@ -63,8 +63,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
             garreria = ftsmain;
             InitializeComponent();
             _MReportPeriod = mperiod;
-            c_MMonth.LabelText = garreria.ResourceManager.GetString(c_MMonth.Name, c_MMonth.LabelText);
-            c_MCurrentPeriodType.LabelText = garreria.ResourceManager.GetString(c_MCurrentPeriodType.Name, c_MCurrentPeriodType.LabelText);
+            c_MMonth.LabelText = garreria.ResourceManager.GetLocalizedText(c_MMonth.Name, c_MMonth.LabelText);
+            c_MCurrentPeriodType.LabelText = garreria.ResourceManager.GetLocalizedText(c_MCurrentPeriodType.Name, c_MCurrentPeriodType.LabelText);
             // These values are set after InitializeComponent has wired the CheckedChanged
             // handlers, so any change runs them and sets the date fields and group state.
             c_MCurrentPeriodType.CheckBox.Checked = IntConstants.Get(325720) != 0;
@@ -86,7 +86,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // today, a message is shown and DialogResult stays unset, so the dialog stays open.
             if ((IsGetDataByMonth && ((Start_day.CompareTo(End_day) <= 0) && (End_day.CompareTo(DateTime.Today) > 0))))
             {
-                GARRERIAMessageBox.ShowInfoMessage(garreria.MsgManager.GetMessage("400106"));
+                GARRERIAMessageBox.ShowInfoMessage(garreria.MsgManager.Localize("400106"));
             }
             else
             {

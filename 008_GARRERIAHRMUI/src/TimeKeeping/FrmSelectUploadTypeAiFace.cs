@@ -71,7 +71,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 FormCustomization(new System.Drawing.Point(0, 0), ftsmain);
                 SaveLayout(ftsmain);
             }
-            else GARRERIAMessageBox.ShowInfoMessage(ftsmain.ResourceManager.GetString(SYModuleName.UCMnu_Sys, ConstantString.Permission));
+            else GARRERIAMessageBox.ShowInfoMessage(ftsmain.ResourceManager.GetLocalizedText(SYModuleName.UCMnu_Sys, ConstantString.Permission));
         }
 
         private void rbtn_BySelectedEmployee_CheckedChanged(object sender, EventArgs e)

@@ -349,7 +349,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.GetMessage("Bạn đã chọn sai ngày"));
+                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("Bạn đã chọn sai ngày"));
                     }
                 }
             }

@@ -61,10 +61,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
             this.mperiod = mperiod;
             // Each label falls back to the designer text when the resource manager has no entry
             // under the control's name.
-            this.chkCal_InOut_Show.LabelText = garreriaMain.ResourceManager.GetResourceText(chkCal_InOut_Show.Name, chkCal_InOut_Show.LabelText);
-            this.chkIsCopy_InOut_Read.LabelText = garreriaMain.ResourceManager.GetResourceText(chkIsCopy_InOut_Read.Name, chkIsCopy_InOut_Read.LabelText);
-            this.chkShowBeginEnd.LabelText = garreriaMain.ResourceManager.GetResourceText(chkShowBeginEnd.Name, chkShowBeginEnd.LabelText);
-            this.chkIsGetDataByMonth.LabelText = garreriaMain.ResourceManager.GetResourceText(chkIsGetDataByMonth.Name, chkIsGetDataByMonth.LabelText);
+            this.chkCal_InOut_Show.LabelText = garreriaMain.ResourceManager.GetLocalizedText(chkCal_InOut_Show.Name, chkCal_InOut_Show.LabelText);
+            this.chkIsCopy_InOut_Read.LabelText = garreriaMain.ResourceManager.GetLocalizedText(chkIsCopy_InOut_Read.Name, chkIsCopy_InOut_Read.LabelText);
+            this.chkShowBeginEnd.LabelText = garreriaMain.ResourceManager.GetLocalizedText(chkShowBeginEnd.Name, chkShowBeginEnd.LabelText);
+            this.chkIsGetDataByMonth.LabelText = garreriaMain.ResourceManager.GetLocalizedText(chkIsGetDataByMonth.Name, chkIsGetDataByMonth.LabelText);
             // The CheckedChanged handlers are already wired by InitializeComponent. Checking this
             // runs the month handler, which reads mperiod, so mperiod must be assigned first.
             chkIsGetDataByMonth.CheckBox.Checked = true;
@@ -84,8 +84,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
             this.InitializeComponent();
             garreriaMain = ftsmain;
             this.mperiod = mperiod;
-            this.chkShowBeginEnd.LabelText = garreriaMain.ResourceManager.GetResourceText(chkShowBeginEnd.Name, chkShowBeginEnd.LabelText);
-            this.chkIsGetDataByMonth.LabelText = garreriaMain.ResourceManager.GetResourceText(chkIsGetDataByMonth.Name, chkIsGetDataByMonth.LabelText);
+            this.chkShowBeginEnd.LabelText = garreriaMain.ResourceManager.GetLocalizedText(chkShowBeginEnd.Name, chkShowBeginEnd.LabelText);
+            this.chkIsGetDataByMonth.LabelText = garreriaMain.ResourceManager.GetLocalizedText(chkIsGetDataByMonth.Name, chkIsGetDataByMonth.LabelText);
             // This constructor offers only the date range. The hidden option boxes keep their
             // default state and their labels are not translated.
             this.chkCal_InOut_Show.Visible = false;
@@ -105,10 +105,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
             InitializeComponent();
 
             this.mperiod = mperiod;
-            this.chkCal_InOut_Show.LabelText = garreriaMain.ResourceManager.GetResourceText(chkCal_InOut_Show.Name, chkCal_InOut_Show.LabelText);
-            this.chkIsCopy_InOut_Read.LabelText = garreriaMain.ResourceManager.GetResourceText(chkIsCopy_InOut_Read.Name, chkIsCopy_InOut_Read.LabelText);
-            this.chkShowBeginEnd.LabelText = garreriaMain.ResourceManager.GetResourceText(chkShowBeginEnd.Name, chkShowBeginEnd.LabelText);
-            this.chkIsGetDataByMonth.LabelText = garreriaMain.ResourceManager.GetResourceText(chkIsGetDataByMonth.Name, chkIsGetDataByMonth.LabelText);
+            this.chkCal_InOut_Show.LabelText = garreriaMain.ResourceManager.GetLocalizedText(chkCal_InOut_Show.Name, chkCal_InOut_Show.LabelText);
+            this.chkIsCopy_InOut_Read.LabelText = garreriaMain.ResourceManager.GetLocalizedText(chkIsCopy_InOut_Read.Name, chkIsCopy_InOut_Read.LabelText);
+            this.chkShowBeginEnd.LabelText = garreriaMain.ResourceManager.GetLocalizedText(chkShowBeginEnd.Name, chkShowBeginEnd.LabelText);
+            this.chkIsGetDataByMonth.LabelText = garreriaMain.ResourceManager.GetLocalizedText(chkIsGetDataByMonth.Name, chkIsGetDataByMonth.LabelText);
             this.dayFromDate.DateTime.EditValue = day_start;
             this.dayToDate.DateTime.EditValue = day_end;
             // Checking month mode runs its handler when the state changes. That handler reloads
@@ -139,7 +139,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // and month flag updated.
             if (this.IsGetDataByMonth && Start_day.CompareTo(End_day) <= 0 && End_day.CompareTo(DateTime.Today) > 0)
             {
-                GARRERIAMessageBox.ShowInfoMessage(garreriaMain.MsgManager.GetResourceText(ResourceStringCodes.Report_THONGBAO_NGAYBATDAU_KPHAILONHONNGAYHIENTAI));
+                GARRERIAMessageBox.ShowInfoMessage(garreriaMain.MsgManager.Localize(ResourceStringCodes.Report_THONGBAO_NGAYBATDAU_KPHAILONHONNGAYHIENTAI));
                 return;
             }
 

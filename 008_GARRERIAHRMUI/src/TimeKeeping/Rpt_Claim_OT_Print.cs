@@ -184,7 +184,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     return GARRERIAMain.SystemVars["payroll_begin_date"].ToString().Trim();
 
                 case "current_day":
-                    return GARRERIAMain.ResourceManager.GetString("CURRENT_DAY", "CURRENT_DAY");
+                    return GARRERIAMain.ResourceManager.GetLocalizedText("CURRENT_DAY", "CURRENT_DAY");
 
                 case "request_date":
                     // Builds the day, month and year with their localized labels in between, for

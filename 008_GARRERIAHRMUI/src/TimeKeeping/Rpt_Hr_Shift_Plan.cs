@@ -105,15 +105,15 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // Joins three message fragments with today's day, month and year, separated by
                     // spaces; for example, 5 March 2024 gives "<part1> 5 <part2> 3 <part3> 2024".
                     string[] arr = new string[11];
-                    arr[0] = this.GARRERIAMain.MsgManager.GetMessageEnvironment("PR_MSG_ENV_HR_RPT_SHIFT_PLAN_PART_1");
+                    arr[0] = this.GARRERIAMain.MsgManager.Localize("PR_MSG_ENV_HR_RPT_SHIFT_PLAN_PART_1");
                     arr[1] = " ";
                     arr[2] = DateTime.Today.Day.ToString();
                     arr[3] = " ";
-                    arr[4] = this.GARRERIAMain.MsgManager.GetMessageEnvironment("PR_MSG_ENV_HR_RPT_SHIFT_PLAN_PART_2");
+                    arr[4] = this.GARRERIAMain.MsgManager.Localize("PR_MSG_ENV_HR_RPT_SHIFT_PLAN_PART_2");
                     arr[5] = " ";
                     arr[6] = DateTime.Today.Month.ToString();
                     arr[7] = " ";
-                    arr[8] = this.GARRERIAMain.MsgManager.GetMessageEnvironment("PR_MSG_ENV_HR_RPT_SHIFT_PLAN_PART_3");
+                    arr[8] = this.GARRERIAMain.MsgManager.Localize("PR_MSG_ENV_HR_RPT_SHIFT_PLAN_PART_3");
                     arr[9] = " ";
                     arr[10] = DateTime.Today.Year.ToString();
                     return string.Concat(arr);

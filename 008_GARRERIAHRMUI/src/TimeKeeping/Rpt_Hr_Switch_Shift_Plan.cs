@@ -145,15 +145,15 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 string[] vals;
                 vals = new string[] {
-                    GARRERIAMain.MsgManager.GetMessage(Resources.StringTable.Get(19532)),
+                    GARRERIAMain.MsgManager.Localize(Resources.StringTable.Get(19532)),
                     Resources.StringTable.Get(4915),
                     DateTime.Today.Day.ToString(),
                     Resources.StringTable.Get(4915),
-                    GARRERIAMain.MsgManager.GetMessage(Resources.StringTable.Get(19547)),
+                    GARRERIAMain.MsgManager.Localize(Resources.StringTable.Get(19547)),
                     Resources.StringTable.Get(4915),
                     DateTime.Today.Month.ToString(),
                     Resources.StringTable.Get(4915),
-                    GARRERIAMain.MsgManager.GetMessage(Resources.StringTable.Get(19566)),
+                    GARRERIAMain.MsgManager.Localize(Resources.StringTable.Get(19566)),
                     Resources.StringTable.Get(4915),
                     DateTime.Today.Year.ToString()};
 

@@ -161,7 +161,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // flag alone, or it would fall into the single-flag branch.
                     if (Convert.ToInt16(row[ConstantField.HRM_TIMESHEET_WEEK_ISNOREF]) == constants.CHECK_VALUE_1 && Convert.ToInt16(row[ConstantField.HRM_TIMESHEET_WEEK_ISCHECK]) == constants.CHECK_VALUE_1)
                     {
-                        mark = this.GARRERIAMain.ResourceManager.LoadMessage(MsgCode.InfoNoHaveChecking, MsgCode.Info);
+                        mark = this.GARRERIAMain.ResourceManager.GetLocalizedText(MsgCode.InfoNoHaveChecking, MsgCode.Info);
                         // Rows with the ISNOREF flag take REMAIN from WEEK_DATE_WK and the reason
                         // code from ISOPTIONID.
                         row[ConstantField.HRM_TIMESHEET_WEEK_REMAIN] = Convert.ToDateTime(row[ConstantField.HRM_TIMESHEET_WEEK_DATE_WK]).ToString(constants.YMD);
@@ -169,13 +169,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     else if (Convert.ToInt16(row[ConstantField.HRM_TIMESHEET_WEEK_ISNOREF]) == constants.CHECK_VALUE_1)
                     {
-                        mark = this.GARRERIAMain.ResourceManager.LoadMessage(MsgCode.InfoYourEvent, MsgCode.InfoYourEventText);
+                        mark = this.GARRERIAMain.ResourceManager.GetLocalizedText(MsgCode.InfoYourEvent, MsgCode.InfoYourEventText);
                         row[ConstantField.HRM_TIMESHEET_WEEK_REMAIN] = Convert.ToDateTime(row[ConstantField.HRM_TIMESHEET_WEEK_DATE_WK]).ToString(constants.YMD);
                         row[ConstantField.HRM_TIMESHEET_WEEK_REASON_CODE] = row[ConstantField.HRM_TIMESHEET_WEEK_ISOPTIONID];
                     }
                     else if (Convert.ToInt16(row[ConstantField.HRM_TIMESHEET_WEEK_ISCHECK]) == constants.CHECK_VALUE_1)
                     {
-                        mark = this.GARRERIAMain.ResourceManager.LoadMessage(MsgCode.InfoYourChecking, MsgCode.InfoYourCheckingText);
+                        mark = this.GARRERIAMain.ResourceManager.GetLocalizedText(MsgCode.InfoYourChecking, MsgCode.InfoYourCheckingText);
                         // Rows with only the ISCHECK flag take REMAIN from WEEK_DATE and the
                         // reason code from EVENTID, unlike the branches above.
                         row[ConstantField.HRM_TIMESHEET_WEEK_REMAIN] = Convert.ToDateTime(row[ConstantField.HRM_TIMESHEET_WEEK_DATE]).ToString(constants.YMD);
@@ -192,17 +192,17 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // and otherwise the general text is used.
                         if (Convert.ToDateTime(row[ConstantField.HRM_TIMESHEET_DAY_DATE_WK]).CompareTo(Convert.ToDateTime(row[ConstantField.HRM_TIMESHEET_WEEK_DATE_WK]))==0)
                         {
-                            mark = mark + this.GARRERIAMain.ResourceManager.LoadMessage(MsgCode.InfoTimekeepingDayEnough, MsgCode.InfoTimekeepingDayEnoughText);
+                            mark = mark + this.GARRERIAMain.ResourceManager.GetLocalizedText(MsgCode.InfoTimekeepingDayEnough, MsgCode.InfoTimekeepingDayEnoughText);
                         }
                         else
                         {
                             if(Convert.ToDateTime(row[ConstantField.HRM_TIMESHEET_DAY_DATE_WK]).CompareTo(Convert.ToDateTime(row[ConstantField.HRM_TIMESHEET_WEEK_DATE]))==0)
                             {
-                                mark = mark + this.GARRERIAMain.ResourceManager.LoadMessage(MsgCode.InfoTimekeepingDatlessEnough, MsgCode.InfoTimekeepingDatlessEnoughText);
+                                mark = mark + this.GARRERIAMain.ResourceManager.GetLocalizedText(MsgCode.InfoTimekeepingDatlessEnough, MsgCode.InfoTimekeepingDatlessEnoughText);
                             }    
                             else
                             {
-                                mark = mark + this.GARRERIAMain.ResourceManager.LoadMessage(MsgCode.InfoTimekeepingLessEnough, MsgCode.InfoTimekeepingLessEnoughText);
+                                mark = mark + this.GARRERIAMain.ResourceManager.GetLocalizedText(MsgCode.InfoTimekeepingLessEnough, MsgCode.InfoTimekeepingLessEnoughText);
                             }
                         }
                         // The two status branches format REMAIN with DATE_FORMAT, while the flag
@@ -219,15 +219,15 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // unknown code gets the card remark.
                         if(row[ConstantField.HRM_TIMESHEET_WEEK_WK_STATUS].ToString()==unknow)
                         {
-                            mark = mark + this.GARRERIAMain.ResourceManager.LoadMessage(MsgCode.InfoTimekeepingNotCard, MsgCode.InfoTimekeepingNotCardText);
+                            mark = mark + this.GARRERIAMain.ResourceManager.GetLocalizedText(MsgCode.InfoTimekeepingNotCard, MsgCode.InfoTimekeepingNotCardText);
                         }
                         else if(row[ConstantField.HRM_TIMESHEET_WEEK_DIVISION].ToString()==unknow)
                         {
-                            mark = mark + this.GARRERIAMain.ResourceManager.LoadMessage(MsgCode.InfoTimekeepingNotCardDivision, MsgCode.InfoTimekeepingNotCardDivisionText);
+                            mark = mark + this.GARRERIAMain.ResourceManager.GetLocalizedText(MsgCode.InfoTimekeepingNotCardDivision, MsgCode.InfoTimekeepingNotCardDivisionText);
                         }
                         else
                         {
-                            mark = mark + this.GARRERIAMain.ResourceManager.LoadMessage(MsgCode.InfoTimekeepingUnknown, MsgCode.InfoTimekeepingUnknownText);
+                            mark = mark + this.GARRERIAMain.ResourceManager.GetLocalizedText(MsgCode.InfoTimekeepingUnknown, MsgCode.InfoTimekeepingUnknownText);
                         }
                         row[ConstantField.HRM_TIMESHEET_WEEK_REMAIN] = Convert.ToDateTime(row[ConstantField.HRM_TIMESHEET_DAY_DATE_WK]).ToString(constants.DATE_FORMAT);
                     }
@@ -321,19 +321,19 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     string mark = string.Empty;
                     if (Convert.ToInt16(row[ConstantField.HRM_TIMESHEET_WEEK_ISNOREF]) == constants.CHECK_VALUE_1 && Convert.ToInt16(row[ConstantField.HRM_TIMESHEET_WEEK_ISCHECK]) == constants.CHECK_VALUE_1)
                     {
-                        mark = this.GARRERIAMain.ResourceManager.LoadMessage(MsgCode.InfoNoHaveChecking, MsgCode.Info);
+                        mark = this.GARRERIAMain.ResourceManager.GetLocalizedText(MsgCode.InfoNoHaveChecking, MsgCode.Info);
                         row[ConstantField.HRM_TIMESHEET_WEEK_REMAIN] = Convert.ToDateTime(row[ConstantField.HRM_TIMESHEET_WEEK_DATE_WK]).ToString(constants.YMD);
                         row[ConstantField.HRM_TIMESHEET_WEEK_REASON_CODE] = row[ConstantField.HRM_TIMESHEET_WEEK_ISOPTIONID];
                     }
                     else if (Convert.ToInt16(row[ConstantField.HRM_TIMESHEET_WEEK_ISNOREF]) == constants.CHECK_VALUE_1)
                     {
-                        mark = this.GARRERIAMain.ResourceManager.LoadMessage(MsgCode.InfoYourEvent, MsgCode.InfoYourEventText);
+                        mark = this.GARRERIAMain.ResourceManager.GetLocalizedText(MsgCode.InfoYourEvent, MsgCode.InfoYourEventText);
                         row[ConstantField.HRM_TIMESHEET_WEEK_REMAIN] = Convert.ToDateTime(row[ConstantField.HRM_TIMESHEET_WEEK_DATE_WK]).ToString(constants.YMD);
                         row[ConstantField.HRM_TIMESHEET_WEEK_REASON_CODE] = row[ConstantField.HRM_TIMESHEET_WEEK_ISOPTIONID];
                     }
                     else if (Convert.ToInt16(row[ConstantField.HRM_TIMESHEET_WEEK_ISCHECK]) == constants.CHECK_VALUE_1)
                     {
-                        mark = this.GARRERIAMain.ResourceManager.LoadMessage(MsgCode.InfoYourChecking, MsgCode.InfoYourCheckingText);
+                        mark = this.GARRERIAMain.ResourceManager.GetLocalizedText(MsgCode.InfoYourChecking, MsgCode.InfoYourCheckingText);
                         row[ConstantField.HRM_TIMESHEET_WEEK_REMAIN] = Convert.ToDateTime(row[ConstantField.HRM_TIMESHEET_WEEK_DATE]).ToString(constants.YMD);
                         row[ConstantField.HRM_TIMESHEET_WEEK_REASON_CODE] = row[ConstantField.HRM_TIMESHEET_WEEK_EVENTID];
                     }
@@ -345,17 +345,17 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         }
                         if (Convert.ToDateTime(row[ConstantField.HRM_TIMESHEET_DAY_DATE_WK]).CompareTo(Convert.ToDateTime(row[ConstantField.HRM_TIMESHEET_WEEK_DATE_WK])) == 0)
                         {
-                            mark = mark + this.GARRERIAMain.ResourceManager.LoadMessage(MsgCode.InfoTimekeepingDayEnough, MsgCode.InfoTimekeepingDayEnoughText);
+                            mark = mark + this.GARRERIAMain.ResourceManager.GetLocalizedText(MsgCode.InfoTimekeepingDayEnough, MsgCode.InfoTimekeepingDayEnoughText);
                         }
                         else
                         {
                             if (Convert.ToDateTime(row[ConstantField.HRM_TIMESHEET_DAY_DATE_WK]).CompareTo(Convert.ToDateTime(row[ConstantField.HRM_TIMESHEET_WEEK_DATE])) == 0)
                             {
-                                mark = mark + this.GARRERIAMain.ResourceManager.LoadMessage(MsgCode.InfoTimekeepingDatlessEnough, MsgCode.InfoTimekeepingDatlessEnoughText);
+                                mark = mark + this.GARRERIAMain.ResourceManager.GetLocalizedText(MsgCode.InfoTimekeepingDatlessEnough, MsgCode.InfoTimekeepingDatlessEnoughText);
                             }
                             else
                             {
-                                mark = mark + this.GARRERIAMain.ResourceManager.LoadMessage(MsgCode.InfoTimekeepingLessEnough, MsgCode.InfoTimekeepingLessEnoughDefault);
+                                mark = mark + this.GARRERIAMain.ResourceManager.GetLocalizedText(MsgCode.InfoTimekeepingLessEnough, MsgCode.InfoTimekeepingLessEnoughDefault);
                             }
                         }
                         row[ConstantField.HRM_TIMESHEET_WEEK_REMAIN] = Convert.ToDateTime(row[ConstantField.HRM_TIMESHEET_DAY_DATE_WK]).ToString(constants.DATE_FORMAT);
@@ -368,15 +368,15 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         }
                         if (row[ConstantField.HRM_TIMESHEET_WEEK_WK_STATUS].ToString() == unknow)
                         {
-                            mark = mark + this.GARRERIAMain.ResourceManager.LoadMessage(MsgCode.InfoTimekeepingNotCard, MsgCode.InfoTimekeepingNotCardText);
+                            mark = mark + this.GARRERIAMain.ResourceManager.GetLocalizedText(MsgCode.InfoTimekeepingNotCard, MsgCode.InfoTimekeepingNotCardText);
                         }
                         else if (row[ConstantField.HRM_TIMESHEET_WEEK_DIVISION].ToString() == unknow)
                         {
-                            mark = mark + this.GARRERIAMain.ResourceManager.LoadMessage(MsgCode.InfoTimekeepingNotCardDivision, MsgCode.InfoTimekeepingNotCardDivisionText);
+                            mark = mark + this.GARRERIAMain.ResourceManager.GetLocalizedText(MsgCode.InfoTimekeepingNotCardDivision, MsgCode.InfoTimekeepingNotCardDivisionText);
                         }
                         else
                         {
-                            mark = mark + this.GARRERIAMain.ResourceManager.LoadMessage(MsgCode.InfoTimekeepingUnknown, MsgCode.InfoTimekeepingUnknownText);
+                            mark = mark + this.GARRERIAMain.ResourceManager.GetLocalizedText(MsgCode.InfoTimekeepingUnknown, MsgCode.InfoTimekeepingUnknownText);
                         }
                         row[ConstantField.HRM_TIMESHEET_WEEK_REMAIN] = Convert.ToDateTime(row[ConstantField.HRM_TIMESHEET_DAY_DATE_WK]).ToString(constants.DATE_FORMAT);
                     }
@@ -407,34 +407,34 @@ namespace GARRERIA.HRMUI.TimeKeeping
             switch (paraname)
             {
                 case ConstantParam.Lang:
-                    return this.GARRERIAMain.SystemVars.GetValue(ConstantParam.Lang).ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar(ConstantParam.Lang).ToString().Trim();
                 case ConstantParam.username:
-                    return this.GARRERIAMain.SystemVars.GetValue(ConstantUD.USERNAME).ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar(ConstantUD.USERNAME).ToString().Trim();
                 case ConstantParam.employeeid:
-                    return this.GARRERIAMain.SystemVars.GetValue(ConstantParam.employeeid).ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar(ConstantParam.employeeid).ToString().Trim();
                 case ConstantParam.reportname:
-                    return this.GARRERIAMain.SystemVars.GetValue(ConstantParam.reportname).ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar(ConstantParam.reportname).ToString().Trim();
                 case ConstantParam.xkey:
-                    return this.GARRERIAMain.SystemVars.GetValue(ConstantUD.BOFRPTXKEY).ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar(ConstantUD.BOFRPTXKEY).ToString().Trim();
                 case ConstantParam.bodate:
-                    return this.GARRERIAMain.SystemVars.GetValue(ConstantUD.BOFRPTDATE).ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar(ConstantUD.BOFRPTDATE).ToString().Trim();
                 case ConstantParam.currentuser:
-                    return this.GARRERIAMain.SystemVars.GetValue(ConstantUD.BOFRPTCURRENTUSER).ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar(ConstantUD.BOFRPTCURRENTUSER).ToString().Trim();
                 // The greeting line is built from three message strings and today's day, month and
                 // year, each separated by a space. It uses the current date, not the report date.
                 // For example, on day 5 of month 3 it reads "part1 5 part2 3 part3 year".
                 case ConstantParam.dear:
                     string[] arrsqlCommitment = new string[11];
 
-                    arrsqlCommitment[constants.CHECK_VALUE_0] = this.GARRERIAMain.MsgManager.LoadMessageString(MsgCode.InfoCommitmentTimeKeepingDay1);
+                    arrsqlCommitment[constants.CHECK_VALUE_0] = this.GARRERIAMain.MsgManager.Localize(MsgCode.InfoCommitmentTimeKeepingDay1);
                     arrsqlCommitment[constants.CHECK_VALUE_1] = ConstantStrings.Space;
                     arrsqlCommitment[constants.CHECK_VALUE_2] = DateTime.Today.Day.ToString();
                     arrsqlCommitment[constants.CHECK_VALUE_3] = ConstantStrings.Space;
-                    arrsqlCommitment[constants.CHECK_VALUE_4] = this.GARRERIAMain.MsgManager.LoadMessageString(MsgCode.InfoCommitmentTimeKeepingDay2);
+                    arrsqlCommitment[constants.CHECK_VALUE_4] = this.GARRERIAMain.MsgManager.Localize(MsgCode.InfoCommitmentTimeKeepingDay2);
                     arrsqlCommitment[constants.CHECK_VALUE_5] = ConstantStrings.Space;
                     arrsqlCommitment[constants.CHECK_VALUE_6] = DateTime.Today.Month.ToString();
                     arrsqlCommitment[constants.CHECK_VALUE_7] = ConstantStrings.Space;
-                    arrsqlCommitment[constants.CHECK_VALUE_8] = this.GARRERIAMain.MsgManager.LoadMessageString(MsgCode.InfoCommitmentTimeKeepingDay3);
+                    arrsqlCommitment[constants.CHECK_VALUE_8] = this.GARRERIAMain.MsgManager.Localize(MsgCode.InfoCommitmentTimeKeepingDay3);
                     arrsqlCommitment[constants.CHECK_VALUE_9] = ConstantStrings.Space;
                     arrsqlCommitment[constants.CHECK_VALUE_10] = DateTime.Today.Year.ToString();
 

@@ -510,7 +510,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
         private string GetText(int nameId, int textId)
         {
-            return GARRERIAMain.ResourceManager.c5662761cb8fcf8bb7241f40f67b39052(StringTable.Get(nameId), StringTable.Get(textId));
+            return GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(nameId), StringTable.Get(textId));
         }
         #endregion
 
@@ -534,44 +534,44 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (StringComparer.AreEqual(paraname, StringTable.Get(19123)))
                 {
-                    return GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(StringTable.Get(19123)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19123)).ToString().Trim();
                 }
                 if (StringComparer.AreEqual(paraname, StringTable.Get(19148)))
                 {
-                    return GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(StringTable.Get(19399)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19399)).ToString().Trim();
                 }
                 if (StringComparer.AreEqual(paraname, StringTable.Get(19179)))
                 {
-                    return GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(StringTable.Get(19414)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19414)).ToString().Trim();
                 }
                 if (StringComparer.AreEqual(paraname, StringTable.Get(19206)))
                 {
-                    return GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(StringTable.Get(19439)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19439)).ToString().Trim();
                 }
                 if (StringComparer.AreEqual(paraname, StringTable.Get(36343)))
                 {
-                    return GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(StringTable.Get(36343)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36343)).ToString().Trim();
                 }
                 if (StringComparer.AreEqual(paraname, StringTable.Get(36352)))
                 {
-                    return GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(StringTable.Get(36352)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36352)).ToString().Trim();
                 }
                 if (StringComparer.AreEqual(paraname, StringTable.Get(19275)))
                 {
-                    return GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(StringTable.Get(19446)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim();
                 }
                 if (StringComparer.AreEqual(paraname, StringTable.Get(19252)))
                 {
                     var parts = StringArrayFactory.CreateStringArray(IntConstants.Get(328756));
-                    parts[IntConstants.Get(328760)] = GARRERIAMain.MsgManager.c14580022d4d210a9338f789d1db820d4(StringTable.Get(19532));
+                    parts[IntConstants.Get(328760)] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19532));
                     parts[IntConstants.Get(328764)] = StringTable.Get(4915);
                     parts[IntConstants.Get(328768)] = DateTime.Today.Day.ToString();
                     parts[IntConstants.Get(328772)] = StringTable.Get(4915);
-                    parts[IntConstants.Get(328776)] = GARRERIAMain.MsgManager.c14580022d4d210a9338f789d1db820d4(StringTable.Get(19547));
+                    parts[IntConstants.Get(328776)] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19547));
                     parts[IntConstants.Get(328780)] = StringTable.Get(4915);
                     parts[IntConstants.Get(328784)] = DateTime.Today.Month.ToString();
                     parts[IntConstants.Get(328788)] = StringTable.Get(4915);
-                    parts[IntConstants.Get(328792)] = GARRERIAMain.MsgManager.c14580022d4d210a9338f789d1db820d4(StringTable.Get(19566));
+                    parts[IntConstants.Get(328792)] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19566));
                     parts[IntConstants.Get(328796)] = StringTable.Get(4915);
                     parts[IntConstants.Get(328800)] = DateTime.Today.Year.ToString();
                     return StringConcatenator.Concatenate(parts);

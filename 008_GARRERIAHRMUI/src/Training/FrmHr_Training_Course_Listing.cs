@@ -261,14 +261,14 @@ namespace GARRERIA.HRMUI.Training
             // The grid and the refresh logic both use this table, so it must be set before
             // BindGrid runs.
             this.DataTable = this.DataSet.Tables[this.TableName];
-            DataTable tableHv_Employee = GARRERIAMain.TableManager.AddTableSchemaFromSqlSting(this.DataSet, "Hv_Employee", @"Select * From hv_Employee", StringTable.Get(55744));
-            DataTable tableHv_Department = GARRERIAMain.TableManager.AddTableSchemaFromSqlSting(this.DataSet, "Hv_Department", StringTable.Get(55744));
-            DataTable tableHr_Training_Name = GARRERIAMain.TableManager.AddTableSchemaFromSqlSting(this.DataSet, "Hr_Training_Name", StringTable.Get(55761), StringTable.Get(55744));
-            DataTable tableHr_Sex = GARRERIAMain.TableManager.AddTableSchemaFromSqlSting(this.DataSet, "Hr_Sex", StringTable.Get(55834), StringTable.Get(55744));
-            DataTable tableHr_Training_Ways = GARRERIAMain.TableManager.AddTableSchemaFromSqlSting(this.DataSet, "Hr_Training_Ways", StringTable.Get(55911), StringTable.Get(55744));
-            DataTable tableHr_Training_Class = GARRERIAMain.TableManager.AddTableSchemaFromSqlSting(this.DataSet, "Hr_Training_Class", StringTable.Get(55988), StringTable.Get(55744));
-            DataTable tableHr_Training_Skill = GARRERIAMain.TableManager.AddTableSchemaFromSqlSting(this.DataSet, "Hr_Training_Skill", StringTable.Get(56073), StringTable.Get(55744));
-            DataTable tableLookup = GARRERIAMain.TableManager.AddTableSchemaFromSqlSting(this.DataSet, StringTable.Get(8084), StringTable.Get(56158), StringTable.Get(8117));
+            DataTable tableHv_Employee = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hv_Employee", @"Select * From hv_Employee", StringTable.Get(55744));
+            DataTable tableHv_Department = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hv_Department", StringTable.Get(55744));
+            DataTable tableHr_Training_Name = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Training_Name", StringTable.Get(55761), StringTable.Get(55744));
+            DataTable tableHr_Sex = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Sex", StringTable.Get(55834), StringTable.Get(55744));
+            DataTable tableHr_Training_Ways = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Training_Ways", StringTable.Get(55911), StringTable.Get(55744));
+            DataTable tableHr_Training_Class = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Training_Class", StringTable.Get(55988), StringTable.Get(55744));
+            DataTable tableHr_Training_Skill = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Training_Skill", StringTable.Get(56073), StringTable.Get(55744));
+            DataTable tableLookup = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, StringTable.Get(8084), StringTable.Get(56158), StringTable.Get(8117));
         }
 
         #region Function
@@ -286,7 +286,7 @@ namespace GARRERIA.HRMUI.Training
 
             // The setting is cast to bool, so it must exist and hold a boolean, or the cast
             // throws.
-            if ((bool)GARRERIAMain.SystemVars.GetValue("Global_Year_Interval"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("Global_Year_Interval"))
             {
                 this.fdd_DayStart.DateTime.EditValue = GARRERIAMain.DayStartOfCurrentYear;
                 this.fdd_DayEnd.DateTime.EditValue = GARRERIAMain.DayEndOfCurrentYear;
@@ -349,7 +349,7 @@ namespace GARRERIA.HRMUI.Training
         /// </summary>
         public override void DeleteTransaction(string tranid, object key)
         {
-            if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.GetMessage("Are you sure want to delete the selected data?")) == DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.Localize("Are you sure want to delete the selected data?")) == DialogResult.Yes)
             {
                 Hr_Training_Course_Manager hr_Training_Course_manager = new Hr_Training_Course_Manager(this.GARRERIAMain, tranid);
                 hr_Training_Course_manager.LoadRecordWithPrkey((Guid)key);

@@ -74,7 +74,7 @@ namespace GARRERIA.HRMUI.Training
                         // Single quotes in the application id are doubled so it can sit inside a
                         // quoted filter text, e.g. O'B becomes O''B. When the id box is empty, the
                         // filter ends at the column name.
-                        DataTable reasonlist = base.GARRERIAMain.TableManager.SelectData(this.hr_training_course_manager.hr_training_course.DataSet, TableName.Hr_Reason, Hr_Reason.Column.name, Hr_Reason.Column.name_application_id.ToString() + this.secondaryNameId.txtID.EditValue?.ToString().Replace("'", "''") + string.Empty);
+                        DataTable reasonlist = base.GARRERIAMain.TableManager.LoadLocalizedTable(this.hr_training_course_manager.hr_training_course.DataSet, TableName.Hr_Reason, Hr_Reason.Column.name, Hr_Reason.Column.name_application_id.ToString() + this.secondaryNameId.txtID.EditValue?.ToString().Replace("'", "''") + string.Empty);
                     }
                 }
             }

@@ -459,12 +459,12 @@ namespace GARRERIA.HRMUI.Training
                                     // by the business object's error text.
                                     if (cls_Hr_Training_Employee_Main.Insert_Em_To_Hr_Traning_Employee(frm.tblEmployee, strRelGridId, frm.list_content))
                                     {
-                                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessageValue(StringTable.Get(57620)));
+                                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57620)));
                                         RefreshData();
                                     }
                                     else
                                     {
-                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessageValue(StringTable.Get(57665)) + cls_Hr_Training_Employee_Main.error);
+                                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(57665)) + cls_Hr_Training_Employee_Main.error);
                                    }
                                 }
                             }

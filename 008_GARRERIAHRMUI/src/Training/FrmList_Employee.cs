@@ -366,7 +366,7 @@ namespace GARRERIA.HRMUI.Training
                 //Thay doi popup chon gia tri cot                    
                 if (!AllowEditFocusdColumn)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Column_Not_Allow_Edit", "GARRERIAMessage"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Column_Not_Allow_Edit", "GARRERIAMessage"));
                     return;
                 }
                 // Columns that use a popup container take the two-part value path. All other
@@ -502,7 +502,7 @@ namespace GARRERIA.HRMUI.Training
                 OpenDialog = new OpenFileDialog();
                 OpenDialog.Filter = "Excel 2003 (*.xls)|*.xls|Excel 2007 (*.xlsx)|*.xlsx";
                 OpenDialog.FileOk += new System.ComponentModel.CancelEventHandler(OpenDialog_FileOk);
-                OpenDialog.Title = GARRERIAMain.ResourceManager.GetString("Open_Excel_Title", Localization.Label);
+                OpenDialog.Title = GARRERIAMain.ResourceManager.GetLocalizedText("Open_Excel_Title", Localization.Label);
                 DialogResult dlr = OpenDialog.ShowDialog();
             }
             catch (Exception ex)
@@ -522,7 +522,7 @@ namespace GARRERIA.HRMUI.Training
             {
                 if (!File.Exists(OpenDialog.FileName))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessageStandardText("Open_Excel_Error"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("Open_Excel_Error"));
                 }
                 else
                 {
@@ -560,7 +560,7 @@ namespace GARRERIA.HRMUI.Training
         /// <param name="e"></param>
         private void OnButtonOpenFile_Click(object sender, EventArgs e)
         {
-            DevExpress.Utils.WaitDialogForm WaitDialog = new DevExpress.Utils.WaitDialogForm("Please wait", this.GARRERIAMain.ResourceManager.GetString("Wait_Caption", "GARRERIAMessage"), new System.Drawing.Size(150, 30));            
+            DevExpress.Utils.WaitDialogForm WaitDialog = new DevExpress.Utils.WaitDialogForm("Please wait", this.GARRERIAMain.ResourceManager.GetLocalizedText("Wait_Caption", "GARRERIAMessage"), new System.Drawing.Size(150, 30));            
             try
             {
                 // mPathFile is set only in OpenDialog_FileOk, so Open does nothing until a file
@@ -570,7 +570,7 @@ namespace GARRERIA.HRMUI.Training
                     WaitDialog.Hide();
                     WaitDialog.Dispose();
                     this.Cursor = System.Windows.Forms.Cursors.Default;
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessageStandardText("Not_Choose_File_Excel"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("Not_Choose_File_Excel"));
                     return;
                 }
                 if (popSerrect.ComboBox.ItemIndex >= 0)
@@ -639,14 +639,14 @@ namespace GARRERIA.HRMUI.Training
                                     WaitDialog.Hide();
                                     WaitDialog.Dispose();
                                     this.Cursor = System.Windows.Forms.Cursors.Default;
-                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessageStandardText("Import_Excel_Sucess") + Environment.NewLine + intCountRow + " Row import successfull!");
+                                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("Import_Excel_Sucess") + Environment.NewLine + intCountRow + " Row import successfull!");
                                 }
                                 catch (Exception ex) 
                                 {
                                     WaitDialog.Hide();
                                     WaitDialog.Dispose();
                                     this.Cursor = System.Windows.Forms.Cursors.Default;
-                                    GARRERIAMessageBox.ShowInfoMessage( GARRERIAMain.MsgManager.GetMessageStandardText("Import_Excel_Error") + Environment.NewLine + Exctension + " - "+ ex.ToString());                                    
+                                    GARRERIAMessageBox.ShowInfoMessage( GARRERIAMain.MsgManager.Localize("Import_Excel_Error") + Environment.NewLine + Exctension + " - "+ ex.ToString());                                    
                                 }                                
                             }
                             catch (System.Exception ex)
@@ -664,7 +664,7 @@ namespace GARRERIA.HRMUI.Training
                 }
                 WaitDialog.Hide();
                 WaitDialog.Dispose();
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessageStandardText("Import_Excel_Error") + "Not value Excel! - Choose another file Excel!");                
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("Import_Excel_Error") + "Not value Excel! - Choose another file Excel!");                
             }
             catch (Exception ex)
             {
@@ -705,7 +705,7 @@ namespace GARRERIA.HRMUI.Training
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Popup_Value", "GARRERIAMessage"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Popup_Value", "GARRERIAMessage"));
                 }
             }            
         }
@@ -730,7 +730,7 @@ namespace GARRERIA.HRMUI.Training
                 strResultChange = GARRERIA.Base.Utilities.Functions.PopulateString(strResultChange);
                 if (chkGrant.CheckBox.Checked == true)
                 {
-                    chkGrant.LabelText = GARRERIAMain.ResourceManager.GetString(chkGrant.Name + "_Check", "GARRERIALabel");
+                    chkGrant.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(chkGrant.Name + "_Check", "GARRERIALabel");
                     // Checked applies Select_Change with VALUE_ONE and unchecked with
                     // VALUE_MINES_ONE, so toggling switches the picked statuses between the two
                     // values.
@@ -738,7 +738,7 @@ namespace GARRERIA.HRMUI.Training
                 }
                 else
                 {
-                    chkGrant.LabelText = GARRERIAMain.ResourceManager.GetString(chkGrant.Name + "_UnCheck", "GARRERIALabel");
+                    chkGrant.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(chkGrant.Name + "_UnCheck", "GARRERIALabel");
                     _list_Employee.Select_Change(strResultChange, Resource.VALUE_MINES_ONE, (short)Resource.VALUE_MINES_ONE);
                 }
             }
@@ -748,7 +748,7 @@ namespace GARRERIA.HRMUI.Training
                 // the label is not changed in that case.
                 if (chkGrant.CheckBox.Checked)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Popup_Value", "GARRERIAMessage"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Popup_Value", "GARRERIAMessage"));
                 }
             }
         }

@@ -204,13 +204,13 @@ namespace GARRERIA.HRMUI.Training
                 case "EMAIL":
                     return ((GARRERIAMain)GARRERIAMain).SystemVars["EMAIL"].ToString().Trim();
                 case "TITLE":
-                    return ((GARRERIAMain)GARRERIAMain).ResourceManager.GetString("Rpt_Training_Course_TP", "Rpt_Training_Course_TP");
+                    return ((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText("Rpt_Training_Course_TP", "Rpt_Training_Course_TP");
                 case "TODAY":
                     // Builds the date as label.day.label.month.label.year from message keys, with
                     // unpadded numbers, so the fifth of March reads with 5 and 3.
-                    return ((GARRERIAMain)GARRERIAMain).MsgManager.GetMessageByKey("msgdate") + "." + System.DateTime.Today.Day.ToString() +
-                         "." + ((GARRERIAMain)GARRERIAMain).MsgManager.GetMessageByKey("msgmonth") + "." + System.DateTime.Today.Month.ToString() +
-                         "." + ((GARRERIAMain)GARRERIAMain).MsgManager.GetMessageByKey("msgyear") + "." + System.DateTime.Today.Year.ToString();
+                    return ((GARRERIAMain)GARRERIAMain).MsgManager.Localize("msgdate") + "." + System.DateTime.Today.Day.ToString() +
+                         "." + ((GARRERIAMain)GARRERIAMain).MsgManager.Localize("msgmonth") + "." + System.DateTime.Today.Month.ToString() +
+                         "." + ((GARRERIAMain)GARRERIAMain).MsgManager.Localize("msgyear") + "." + System.DateTime.Today.Year.ToString();
                 default:
                     return "";
             }

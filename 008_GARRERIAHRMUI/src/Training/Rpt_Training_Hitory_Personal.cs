@@ -161,7 +161,7 @@ namespace GARRERIA.HRMUI.Training
                     if (currRow.RowState != DataRowState.Deleted)
                     {
                         string employee_id = currRow["pe_code"].ToString().Trim();
-                        currRow["pe_code"] = this.GARRERIAMain.MsgManager.GetMessage(string.Concat("[", currRow["pe_first_name"].ToString()));
+                        currRow["pe_code"] = this.GARRERIAMain.MsgManager.Localize(string.Concat("[", currRow["pe_first_name"].ToString()));
                         currRow["pe_first_name"] = currRow["pe_first_name"].ToString().Trim().ToUpper();
                         currRow.EndEdit();
                         currRow.AcceptChanges();
@@ -267,9 +267,9 @@ namespace GARRERIA.HRMUI.Training
                 case "cptCompanyEmail":
                     return (this.GARRERIAMain.SystemVars["Mod_CompanyEmail"]).ToString().Trim();
                 case "cptDate":
-                    return (GARRERIAMain.ResourceManager.GetString("Date", "Date"));
+                    return (GARRERIAMain.ResourceManager.GetLocalizedText("Date", "Date"));
                 case "cptDay":
-                    string[] strCaptionList = { GARRERIAMain.MsgManager.GetMessage("cptDay"), ",", System.DateTime.Today.Day.ToString(), ",", GARRERIAMain.MsgManager.GetMessage("cptMonth"), ",", System.DateTime.Today.Month.ToString(), ",", GARRERIAMain.MsgManager.GetMessage("cptYear"), ",", System.DateTime.Today.Year.ToString() };
+                    string[] strCaptionList = { GARRERIAMain.MsgManager.Localize("cptDay"), ",", System.DateTime.Today.Day.ToString(), ",", GARRERIAMain.MsgManager.Localize("cptMonth"), ",", System.DateTime.Today.Month.ToString(), ",", GARRERIAMain.MsgManager.Localize("cptYear"), ",", System.DateTime.Today.Year.ToString() };
                     return string.Concat(strCaptionList);
             }
             return "";

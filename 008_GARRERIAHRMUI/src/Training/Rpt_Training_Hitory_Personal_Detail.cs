@@ -97,9 +97,9 @@ namespace GARRERIA.HRMUI.Training
                 case "@date":
                     // Day and month are padded to two digits, e.g. day 5 becomes "05"; each label
                     // comes from the message manager.
-                    return GARRERIAMain.MsgManager.GetMessageByCode("day") + " " + DateTime.Today.Day.ToString("D2")
-                                 + " " + GARRERIAMain.MsgManager.GetMessageByCode("month") + " " + DateTime.Today.Month.ToString("D2")
-                                 + " " + GARRERIAMain.MsgManager.GetMessageByCode("year") + " " + DateTime.Today.Year.ToString(StringTable.Get(78811));
+                    return GARRERIAMain.MsgManager.Localize("day") + " " + DateTime.Today.Day.ToString("D2")
+                                 + " " + GARRERIAMain.MsgManager.Localize("month") + " " + DateTime.Today.Month.ToString("D2")
+                                 + " " + GARRERIAMain.MsgManager.Localize("year") + " " + DateTime.Today.Year.ToString(StringTable.Get(78811));
                 // Both signer fields use the "operationby" value, and the position is the one
                 // current as of today.
                 case "@Title":

@@ -238,7 +238,7 @@ namespace GARRERIA.HRMUI.Uniform
             if (this._objBusiness.Check_Uniform(this._objectID))
                 base.NewRecord();
             else 
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage(Position_Name.TableName));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize(Position_Name.TableName));
         }
         #endregion
         #endregion

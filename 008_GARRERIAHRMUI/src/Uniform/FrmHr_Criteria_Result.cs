@@ -57,7 +57,7 @@ namespace GARRERIA.HRMUI.Uniform
             base.ParentRelGridIdField = "Department_Name";
             // The saved status colours are read once, here, before SetControls applies them. They
             // are written back in OnClosing.
-            this.TDateTimeCollumn = ftsmain.SystemVars.GetValue("Hrmv_Criteria_Result_TDateTime").ToString();
+            this.TDateTimeCollumn = ftsmain.SystemVars.GetSystemVar("Hrmv_Criteria_Result_TDateTime").ToString();
             this.grid.ContextMenuStrip = this.contextMenuStrip_Button;
             base.ShowTreeList = (int.Parse("1") != 0);
             this.BindTreeList();
@@ -616,7 +616,7 @@ namespace GARRERIA.HRMUI.Uniform
             this.TDateTimeCollumn = this.TDateTimeCollumn.Replace("Name=", "");
             this.TDateTimeCollumn = this.TDateTimeCollumn.Replace("A=255", "0");
             this.TDateTimeCollumn = this.TDateTimeCollumn.Replace(" ", "0");
-            base.GARRERIAMain.SystemVars.SetValue("Hrmv_Criteria_Result_TDateTime", this.TDateTimeCollumn);
+            base.GARRERIAMain.SystemVars.SetSystemVarString("Hrmv_Criteria_Result_TDateTime", this.TDateTimeCollumn);
             base.OnClosing(e);
         }
 

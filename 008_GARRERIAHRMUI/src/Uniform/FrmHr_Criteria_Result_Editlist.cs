@@ -170,7 +170,7 @@ namespace GARRERIA.HRMUI.Uniform
                     // The filter selects the Criteria_type_code rows that match this row's
                     // criteria and type. Single quotes in either value are doubled so they stay
                     // inside the quoted literals of the filter expression.
-                    GARRERIAMain.TableManager.GetElementNameNotLang(DataObject.DataSet,
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet,
                         "Criteria_type_code",
                         "Type_data_code",
                         "Criteria_code = '" + Convert.ToString(grid.GetValue(nrow, "Criteria_code")).Replace("'", "''") + "' and Criteria_type_code = '" + Convert.ToString(grid.GetValue(nrow, "Criteria_type_code")).Replace("'", "''") + "'");

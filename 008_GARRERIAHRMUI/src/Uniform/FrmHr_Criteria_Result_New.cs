@@ -292,7 +292,7 @@ namespace GARRERIA.HRMUI.Uniform
                     // The relation key mixes field names with this row's cause and criteria ids;
                     // single quotes are doubled so the ids can sit inside a quoted filter value.
                     string[] relationfiles_new = { FieldInfo.FIELD_DEPARTMENT_ID, ((object)grid.GetValue(nrow, FieldInfo.FIELD_HR_CAUSE_SALARY_ADD_ID))?.ToString().Replace("'", "''"), FieldInfo.FIELD_POSITION_ID, ((object)grid.GetValue(nrow, FieldInfo.FIELD_HR_CRITERIA_ID))?.ToString().Replace("'", "''"), FieldInfo.FIELD_DURATION};
-                    DataTable dtbSource = tm.GetColumnsDataTable(ds, strTable, FieldInfo.FIELD_HR_CRITERIA_ID, string.Concat(relationfiles_new));
+                    DataTable dtbSource = tm.LoadLocalizedTable(ds, strTable, FieldInfo.FIELD_HR_CRITERIA_ID, string.Concat(relationfiles_new));
 
                     ProcessLookupColumn(gr, textbox, FieldInfo.TABLE_HR_CRITERIA, FieldInfo.FIELD_HR_CRITERIA_NAME, nrow, ncol, new String[] { FieldInfo.FIELD_HR_CRITERIA_ID }, new string[] { FieldInfo.FIELD_HR_CRITERIA_ID });
                 }
@@ -404,7 +404,7 @@ namespace GARRERIA.HRMUI.Uniform
             // Hàm đếm số dòng đang được tích
             obj.Count_Selects(ref nCount, ref strErr);
 
-            string strMb = GARRERIAMain.ResourceManager.GetString(FieldInfo.FIELD_APPLY, FieldInfo.FIELD_UPDATE_DONE);
+            string strMb = GARRERIAMain.ResourceManager.GetLocalizedText(FieldInfo.FIELD_APPLY, FieldInfo.FIELD_UPDATE_DONE);
 
             string[] param = { strMb, strErr, FieldInfo.FIELD_AND, nCount.ToString(), FieldInfo.FIELD_RECORD };
 

@@ -64,7 +64,7 @@ namespace GARRERIA.HRMUI.Uniform
             
 			if (this.txtDisplayList.txtID.EditValue.ToString() == string.Empty)
 			{
-				GARRERIAMessageBox.ShowErrorMessage(_ftsmain.ResourceManager.GetString(StringTable.Get(29044), StringTable.Get(29099)));
+				GARRERIAMessageBox.ShowErrorMessage(_ftsmain.ResourceManager.GetLocalizedText(StringTable.Get(29044), StringTable.Get(29099)));
 				this.txtDisplayList.txtID.Focus();
 				
 				return;
@@ -80,7 +80,7 @@ namespace GARRERIA.HRMUI.Uniform
 		    }
 		    else
 		    {
-		        GARRERIAMessageBox.ShowErrorMessage(_ftsmain.ResourceManager.GetString(StringTable.Get(29193), StringTable.Get(29240)));
+		        GARRERIAMessageBox.ShowErrorMessage(_ftsmain.ResourceManager.GetLocalizedText(StringTable.Get(29193), StringTable.Get(29240)));
 		        return;
 		    }
 		    // Setting DialogResult closes the modal dialog; the error paths above return first and

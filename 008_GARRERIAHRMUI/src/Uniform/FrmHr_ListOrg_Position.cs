@@ -72,7 +72,7 @@ namespace GARRERIA.HRMUI.Uniform
             // pick.
             if (VariableConvert.ToString(cboListOrg_Position.txtID.EditValue) == StringTable.Get(29728))
             {
-                GARRERIAMessageBox.ShowInfoMessage(ftsmain.MsgManager.GetMessage(StringTable.Get(29733)));
+                GARRERIAMessageBox.ShowInfoMessage(ftsmain.MsgManager.Localize(StringTable.Get(29733)));
                 return;
             }
             // OK closes the dialog only once a lookup has produced a unit list; callers read
@@ -81,7 +81,7 @@ namespace GARRERIA.HRMUI.Uniform
                 DialogResult = DialogResult.OK;
             else
             {
-                GARRERIAMessageBox.ShowInfoMessage(ftsmain.MsgManager.GetMessage(StringTable.Get(29733)));
+                GARRERIAMessageBox.ShowInfoMessage(ftsmain.MsgManager.Localize(StringTable.Get(29733)));
             }
         }
 

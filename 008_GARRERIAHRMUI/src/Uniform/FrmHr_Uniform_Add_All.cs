@@ -357,7 +357,7 @@ namespace GARRERIA.HRMUI.Uniform
                     // The lookup table is filtered using the value in the current row's column at
                     // line 218. The choices offered therefore depend on what has already been
                     // picked in that column.
-                    DataTable tbQui_dinh = GARRERIAMain.TableManager.GetLookUpTableByFieldWithCondition(
+                    DataTable tbQui_dinh = GARRERIAMain.TableManager.LoadLocalizedTable(
                         DataObject.DataSet, StringTable.Get(22003), StringTable.Get(23943),
                         StringConcatenator2.Concatenate(StringTable.Get(30181), grid.GetValue(nrow, StringTable.Get(3463))?.ToString(), StringTable.Get(24223)));
 
@@ -410,7 +410,7 @@ namespace GARRERIA.HRMUI.Uniform
         {
             try
             {
-                DialogResult yesnoresult = GARRERIAMessageBox.ShowYesNoCancelMessage(this.GARRERIAMain.ResourceManager.GetString(StringJoiner.Concat(StringTable.Get(30341), Uniform_Info_Status), StringTable.Get(30380)));
+                DialogResult yesnoresult = GARRERIAMessageBox.ShowYesNoCancelMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(StringJoiner.Concat(StringTable.Get(30341), Uniform_Info_Status), StringTable.Get(30380)));
                 if ((int)yesnoresult == IntConstants.ReadInt(13888))
                 {
                     // Saves every row of the view in one call. DialogResult is assigned only after

@@ -257,7 +257,7 @@ namespace GARRERIA.HRMUI.Uniform
                         }
                         else
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetResourceString("HRMDLWarningEdit", "HRMSM00010"));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("HRMDLWarningEdit", "HRMSM00010"));
                         }
                     }
                 }
@@ -371,7 +371,7 @@ namespace GARRERIA.HRMUI.Uniform
                 viewAddNew.RowFilter = StringUtil.FormatString("{0} = {1}", "attachment_wall_str", 1, "Los");
                 if (viewAddNew.Count <= 0)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetResourceString("HRMSM00011"), "HRMSM00012");
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("HRMSM00011"), "HRMSM00012");
                     return;
                 }
                 if (viewAddNew.Count > 0)

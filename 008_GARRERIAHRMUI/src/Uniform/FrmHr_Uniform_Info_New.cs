@@ -314,7 +314,7 @@ namespace GARRERIA.HRMUI.Uniform
                                         // including the value just written above, not only the
                                         // quantity.
                                         this.DataObject.DataTable.Rows[nrow].RejectChanges();
-                                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString(Hr_Employee_Sex.ID_NOT_EXIST_FORMAT, String.Concat("Uniform ", id)));
+                                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(Hr_Employee_Sex.ID_NOT_EXIST_FORMAT, String.Concat("Uniform ", id)));
                                     }
                                 }
                             }

@@ -101,41 +101,41 @@ namespace GARRERIA.HRMUI.Uniform
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return this.GARRERIAMain.SystemVars.GetVariableValue("COMPANY_NAME").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
 
                 case "DEPARTMENT_NAME":
                     // The report name DEPARTMENT_NAME reads the system variable DEPT_NAME, so the
                     // two names differ.
-                    return this.GARRERIAMain.SystemVars.GetVariableValue("DEPT_NAME").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("DEPT_NAME").ToString().Trim();
 
                 case "COST_CENTER_NAME":
-                    return this.GARRERIAMain.SystemVars.GetVariableValue("COST_CENTER_NAME").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("COST_CENTER_NAME").ToString().Trim();
 
                 case "SECTION_NAME":
-                    return this.GARRERIAMain.SystemVars.GetVariableValue("SECTION_NAME").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("SECTION_NAME").ToString().Trim();
 
                 case "PERIOD":
-                    return this.GARRERIAMain.SystemVars.GetVariableValue("PERIOD").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("PERIOD").ToString().Trim();
 
                 case "START_DATE":
-                    return this.GARRERIAMain.SystemVars.GetVariableValue("START_DATE").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("START_DATE").ToString().Trim();
 
                 case "END_DATE":
-                    return this.GARRERIAMain.SystemVars.GetVariableValue("END_DATE").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("END_DATE").ToString().Trim();
 
                 case "Hr_Calc_Leave":
                     // Eleven parts: three labels and three numbers separated by spaces; for 5
                     // March 2024 the numbers read 5, 3 and 2024.
                     string[] param = new string[11];
-                    param[0] = this.GARRERIAMain.MsgManager.GetMessage("วัน");
+                    param[0] = this.GARRERIAMain.MsgManager.Localize("วัน");
                     param[1] = " ";
                     param[2] = (DateTime.Today.Day).ToString();
                     param[3] = " ";
-                    param[4] = this.GARRERIAMain.MsgManager.GetMessage("เดือน");
+                    param[4] = this.GARRERIAMain.MsgManager.Localize("เดือน");
                     param[5] = " ";
                     param[6] = (DateTime.Today.Month).ToString();
                     param[7] = " ";
-                    param[8] = this.GARRERIAMain.MsgManager.GetMessage("พ.ศ.");
+                    param[8] = this.GARRERIAMain.MsgManager.Localize("พ.ศ.");
                     param[9] = " ";
                     // The year comes from DateTime.Today under the current culture's calendar,
                     // whatever the label beside it says.
@@ -144,9 +144,9 @@ namespace GARRERIA.HRMUI.Uniform
                 case "EMP_NAME":
                     // Both employee fields use the same EMPLYEE_ID_LOCAL variable; the position is
                     // taken as of today.
-                    return GARRERIA.HRMBusiness.HR.Hr_Employee_Info_View.GetEmployee_Name(this.GARRERIAMain, this.GARRERIAMain.SystemVars.GetVariableValue("EMPLYEE_ID_LOCAL").ToString().Trim());
+                    return GARRERIA.HRMBusiness.HR.Hr_Employee_Info_View.GetEmployee_Name(this.GARRERIAMain, this.GARRERIAMain.SystemVars.GetSystemVar("EMPLYEE_ID_LOCAL").ToString().Trim());
                 case "POSITION_NAME":
-                    return GARRERIA.HRMBusiness.HR.Hr_Employee_Position.GetEmployee_PositionCurrent(this.GARRERIAMain, this.GARRERIAMain.SystemVars.GetVariableValue("EMPLYEE_ID_LOCAL").ToString().Trim(), System.DateTime.Today);
+                    return GARRERIA.HRMBusiness.HR.Hr_Employee_Position.GetEmployee_PositionCurrent(this.GARRERIAMain, this.GARRERIAMain.SystemVars.GetSystemVar("EMPLYEE_ID_LOCAL").ToString().Trim(), System.DateTime.Today);
 
                 default:
                     return "";

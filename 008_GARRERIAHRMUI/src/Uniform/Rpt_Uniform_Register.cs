@@ -219,15 +219,15 @@ namespace GARRERIA.HRMUI.Uniform
                             // day, month and year. The numbers are not zero-padded, so the 5th of
                             // March gives "5" and "3".
                             string[] parts = new string[IntConstants.Get(18884)];
-                            parts[IntConstants.Get(18888)] = this.GARRERIAMain.MsgManager.GetString(StringTable.Get(19532));
+                            parts[IntConstants.Get(18888)] = this.GARRERIAMain.MsgManager.Localize(StringTable.Get(19532));
                             parts[IntConstants.Get(18892)] = StringTable.Get(4915);
                             parts[IntConstants.Get(18896)] = DateTime.Today.Day.ToString();
                             parts[IntConstants.Get(18900)] = StringTable.Get(4915);
-                            parts[IntConstants.Get(18904)] = this.GARRERIAMain.MsgManager.GetString(StringTable.Get(19547));
+                            parts[IntConstants.Get(18904)] = this.GARRERIAMain.MsgManager.Localize(StringTable.Get(19547));
                             parts[IntConstants.Get(18908)] = StringTable.Get(4915);
                             parts[IntConstants.Get(18912)] = DateTime.Today.Month.ToString();
                             parts[IntConstants.Get(18916)] = StringTable.Get(4915);
-                            parts[IntConstants.Get(18920)] = this.GARRERIAMain.MsgManager.GetString(StringTable.Get(19566));
+                            parts[IntConstants.Get(18920)] = this.GARRERIAMain.MsgManager.Localize(StringTable.Get(19566));
                             parts[IntConstants.Get(18924)] = StringTable.Get(4915);
                             parts[IntConstants.Get(18928)] = DateTime.Today.Year.ToString();
                             return string.Concat(parts);

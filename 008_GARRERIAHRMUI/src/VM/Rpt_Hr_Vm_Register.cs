@@ -99,9 +99,9 @@ namespace GARRERIA.HRMUI.VM
                 // report layout must bind to those same texts in the active language.
                 string[] aStr = {
                     "SELECT MAX(V.BUSINESS_TRIP_DATE) AS BUSINESS_TRIP_DATE,"
-                    , " SUM(CASE V.STATUS  WHEN '", Hr_Vm_Register_Status.WAIT,"' THEN 1 ELSE 0 END ) AS ", GARRERIAMain.ResourceManager.GetString("Hr_Vm_Register_Status_" + Hr_Vm_Register_Status.WAIT, /*default*/"รออนุมัติ") , ","
-                    , " SUM(CASE V.STATUS  WHEN '", Hr_Vm_Register_Status.APPROVAL ,"' THEN 1 ELSE 0 END ) AS ", GARRERIAMain.ResourceManager.GetString("Hr_Vm_Register_Status_" + Hr_Vm_Register_Status.APPROVAL, /*default*/"อนุมัติ"), ","
-                    , " SUM(CASE V.STATUS  WHEN '", Hr_Vm_Register_Status.CANCEL ,"' THEN 1 ELSE 0 END )AS ", GARRERIAMain.ResourceManager.GetString("Hr_Vm_Register_Status_" + Hr_Vm_Register_Status.CANCEL, /*default*/"ไม่อนุมัติ")
+                    , " SUM(CASE V.STATUS  WHEN '", Hr_Vm_Register_Status.WAIT,"' THEN 1 ELSE 0 END ) AS ", GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Vm_Register_Status_" + Hr_Vm_Register_Status.WAIT, /*default*/"รออนุมัติ") , ","
+                    , " SUM(CASE V.STATUS  WHEN '", Hr_Vm_Register_Status.APPROVAL ,"' THEN 1 ELSE 0 END ) AS ", GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Vm_Register_Status_" + Hr_Vm_Register_Status.APPROVAL, /*default*/"อนุมัติ"), ","
+                    , " SUM(CASE V.STATUS  WHEN '", Hr_Vm_Register_Status.CANCEL ,"' THEN 1 ELSE 0 END )AS ", GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Vm_Register_Status_" + Hr_Vm_Register_Status.CANCEL, /*default*/"ไม่อนุมัติ")
                     ," FROM V_HR_VM_REGISTER V GROUP BY BUSINESS_TRIP_DATE"
                 };
 
@@ -119,9 +119,9 @@ namespace GARRERIA.HRMUI.VM
                 string[] aStr =
                 {
                     "SELECT * FROM (SELECT H.BUSINESS_TRIP_DATE,"
-                     ," SUM(CASE H.STATUS  WHEN '", Hr_Vm_Register_Status.WAIT ,"' THEN 1 ELSE 0 END ) AS ", GARRERIAMain.ResourceManager.GetString("Hr_Vm_Register_Status_" + Hr_Vm_Register_Status.WAIT, /*default*/"รออนุมัติ") ,","
-                      ," SUM(CASE H.STATUS  WHEN  '", Hr_Vm_Register_Status.APPROVAL ,"' THEN 1 ELSE 0 END ) AS ", GARRERIAMain.ResourceManager.GetString("Hr_Vm_Register_Status_" + Hr_Vm_Register_Status.APPROVAL, /*default*/"อนุมัติ") ,","
-                     ," SUM(CASE H.STATUS  WHEN '", Hr_Vm_Register_Status.CANCEL ,"' THEN 1 ELSE 0 END )AS ", GARRERIAMain.ResourceManager.GetString("Hr_Vm_Register_Status_" + Hr_Vm_Register_Status.CANCEL, /*default*/"ไม่อนุมัติ")
+                     ," SUM(CASE H.STATUS  WHEN '", Hr_Vm_Register_Status.WAIT ,"' THEN 1 ELSE 0 END ) AS ", GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Vm_Register_Status_" + Hr_Vm_Register_Status.WAIT, /*default*/"รออนุมัติ") ,","
+                      ," SUM(CASE H.STATUS  WHEN  '", Hr_Vm_Register_Status.APPROVAL ,"' THEN 1 ELSE 0 END ) AS ", GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Vm_Register_Status_" + Hr_Vm_Register_Status.APPROVAL, /*default*/"อนุมัติ") ,","
+                     ," SUM(CASE H.STATUS  WHEN '", Hr_Vm_Register_Status.CANCEL ,"' THEN 1 ELSE 0 END )AS ", GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Vm_Register_Status_" + Hr_Vm_Register_Status.CANCEL, /*default*/"ไม่อนุมัติ")
                     ,", H.COMPANY_CODE FROM V_HR_VM_REGISTER H GROUP BY H.BUSINESS_TRIP_DATE, H.COMPANY_CODE) WHERE COMPANY_CODE = "
                     , GARRERIAMain.BuildParameterName("COMPANY_CODE")
                 };
@@ -217,22 +217,22 @@ namespace GARRERIA.HRMUI.VM
                     }
                 case "Parameter_Title":
                     {
-                        return GARRERIAMain.ResourceManager.GetString("Parameter_Title", "Parameter_Title");
+                        return GARRERIAMain.ResourceManager.GetLocalizedText("Parameter_Title", "Parameter_Title");
                     }
                 // Builds "label day month-label month year-label year" from today's date, for
                 // example "label 5 month 3 year 2024", with no zero padding.
                 case "Create_Date_Label":
                     {
                         string[] aStr = {
-                        GARRERIAMain.MsgManager.GetMessageString("Create_Date_Label"),
+                        GARRERIAMain.MsgManager.Localize("Create_Date_Label"),
                         " ",
                         System.DateTime.Today.Day.ToString() ,
                         " ",
-                        GARRERIAMain.MsgManager.GetMessageString("Month_Label"),
+                        GARRERIAMain.MsgManager.Localize("Month_Label"),
                         " ",
                         System.DateTime.Today.Month.ToString() ,
                         " ",
-                        GARRERIAMain.MsgManager.GetMessageString("Year_Label"),
+                        GARRERIAMain.MsgManager.Localize("Year_Label"),
                         " ",
                         System.DateTime.Today.Year.ToString()
 

@@ -59,28 +59,28 @@ namespace GARRERIA.POSBusiness.Construction
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_DATE", System.Data.DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_NO", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONSTRUCTION_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CLASSIFY_TEST", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_TEST", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EMPLOYEE_TEST", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "OPINION_CUSTOMER", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "OPINION_ORGANIZATION_TEST", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_INTERNAL", System.Data.DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EMPLOYEE_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EMPLOYEE_OUT", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "REPRESENTATIVE", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FILE_SCAN", System.Data.DbType.Object, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NAME_SCAN", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TYPE_ORG_TEST", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RESULT_CONSTRUCTION_TEST", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", System.Data.DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE", System.Data.DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONSTRUCTION_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CLASSIFY_TEST", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_TEST", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_TEST", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OPINION_CUSTOMER", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OPINION_ORGANIZATION_TEST", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_INTERNAL", System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_OUT", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REPRESENTATIVE", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FILE_SCAN", System.Data.DbType.Object, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NAME_SCAN", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE_ORG_TEST", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RESULT_CONSTRUCTION_TEST", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", System.Data.DbType.String, false));
         }
         #endregion
 
@@ -105,7 +105,7 @@ namespace GARRERIA.POSBusiness.Construction
                 }
                 else
                 {
-                    sql = sql + " where " + Condittion + " AND " + GARRERIAMain.IdManager.Filter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                    sql = sql + " where " + Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
                 }
             }
             else
@@ -115,7 +115,7 @@ namespace GARRERIA.POSBusiness.Construction
                 }
                 else
                 {
-                    sql = sql + " where " + GARRERIAMain.IdManager.Filter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                    sql = sql + " where " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
                 }
 
             if (IdField.Length > 0)
@@ -143,12 +143,12 @@ namespace GARRERIA.POSBusiness.Construction
         {
             // Only active employees with just their id and name are loaded, enough for lookups.
             if (!DataSet.Tables.Contains("HR_EMPLOYEE_INFO"))
-                GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "ACTIVE=1");
             if (!DataSet.Tables.Contains("DM_CONSTRUCTION"))
             {
                 // Only active constructions visible to the user's organization are loaded, each
                 // with its joined PR_DETAIL_NAME.
-                string sql = "select DM_CONSTRUCTION.*,DM_PR_DETAIL.PR_DETAIL_NAME from DM_CONSTRUCTION left join DM_PR_DETAIL on DM_CONSTRUCTION.PR_DETAIL_ID = DM_PR_DETAIL.PR_DETAIL_ID where DM_CONSTRUCTION.ACTIVE=1 AND " + GARRERIAMain.IdManager.Filter("DM_CONSTRUCTION", GARRERIAMain.UserInfo.OrganizationID);
+                string sql = "select DM_CONSTRUCTION.*,DM_PR_DETAIL.PR_DETAIL_NAME from DM_CONSTRUCTION left join DM_PR_DETAIL on DM_CONSTRUCTION.PR_DETAIL_ID = DM_PR_DETAIL.PR_DETAIL_ID where DM_CONSTRUCTION.ACTIVE=1 AND " + GARRERIAMain.IdManager.GetStringValue("DM_CONSTRUCTION", GARRERIAMain.UserInfo.OrganizationID);
                 GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(sql), DataSet, "DM_CONSTRUCTION");
                 // The key on CONSTRUCTION_ID allows lookups with Rows.Find. RefreshDm does not set
                 // it again.
@@ -158,8 +158,8 @@ namespace GARRERIA.POSBusiness.Construction
 
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "ACTIVE=1");
-            string sql = "select DM_CONSTRUCTION.*,DM_PR_DETAIL.PR_DETAIL_NAME from DM_CONSTRUCTION left join DM_PR_DETAIL on DM_CONSTRUCTION.PR_DETAIL_ID = DM_PR_DETAIL.PR_DETAIL_ID where DM_CONSTRUCTION.ACTIVE=1 AND " + GARRERIAMain.IdManager.Filter("DM_CONSTRUCTION", GARRERIAMain.UserInfo.OrganizationID);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "ACTIVE=1");
+            string sql = "select DM_CONSTRUCTION.*,DM_PR_DETAIL.PR_DETAIL_NAME from DM_CONSTRUCTION left join DM_PR_DETAIL on DM_CONSTRUCTION.PR_DETAIL_ID = DM_PR_DETAIL.PR_DETAIL_ID where DM_CONSTRUCTION.ACTIVE=1 AND " + GARRERIAMain.IdManager.GetStringValue("DM_CONSTRUCTION", GARRERIAMain.UserInfo.OrganizationID);
             GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(sql), DataSet, "DM_CONSTRUCTION");
         }
 

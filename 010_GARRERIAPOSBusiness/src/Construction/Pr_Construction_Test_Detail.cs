@@ -26,12 +26,12 @@ namespace GARRERIA.POSBusiness.Construction
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", System.Data.DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CATEGORIES_TEST_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RESULT", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DATE_FINISH", System.Data.DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", System.Data.DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CATEGORIES_TEST_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RESULT", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_FINISH", System.Data.DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", System.Data.DbType.String, false));
         }
         #endregion
 
@@ -55,14 +55,14 @@ namespace GARRERIA.POSBusiness.Construction
             // The list of active inspection categories is loaded once per DataSet and reused
             // afterwards.
             if (!DataSet.Tables.Contains("DM_CATEGORIES_TEST"))
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CATEGORIES_TEST", "*", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CATEGORIES_TEST", "*", "ACTIVE=1");
         }
 
         public override void RefreshDm()
         {
             // Reloads the category list every time, so categories activated since the last load
             // appear.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CATEGORIES_TEST", "*", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CATEGORIES_TEST", "*", "ACTIVE=1");
         }
 
         //Phan quyen

@@ -74,19 +74,19 @@ namespace GARRERIA.POSBusiness.Payment
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"PR_KEY", DbType.Guid,true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"PR_KEY_SALE", DbType.Guid,false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"PR_KEY_SO", DbType.Guid,false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"POS_PAYMENT_TYPE", DbType.String,false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"REC_PR_DETAIL_ID", DbType.String,false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"POS_SHIFT_PR_KEY", DbType.Guid,false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"PAYMENT_METHOD_ID", DbType.String,false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"PAYMENT_METHOD_NAME", DbType.String,false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"CURRENCY_ID", DbType.String,false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"EXCHANGE_RATE", DbType.Currency,false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"AMOUNT_ORIG", DbType.Currency,false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"AMOUNT", DbType.Currency,false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"ORGANIZATION_ID", DbType.String,false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"PR_KEY", DbType.Guid,true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"PR_KEY_SALE", DbType.Guid,false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"PR_KEY_SO", DbType.Guid,false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"POS_PAYMENT_TYPE", DbType.String,false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"REC_PR_DETAIL_ID", DbType.String,false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"POS_SHIFT_PR_KEY", DbType.Guid,false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"PAYMENT_METHOD_ID", DbType.String,false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"PAYMENT_METHOD_NAME", DbType.String,false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CURRENCY_ID", DbType.String,false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"EXCHANGE_RATE", DbType.Currency,false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"AMOUNT_ORIG", DbType.Currency,false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"AMOUNT", DbType.Currency,false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"ORGANIZATION_ID", DbType.String,false));
         }
 
         public override void LoadOtherDm()
@@ -95,21 +95,21 @@ namespace GARRERIA.POSBusiness.Payment
             // objects is not loaded twice. RefreshDm reloads both tables every time.
             if (DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_PAYMENT_METHOD") < 0)
             {
                 // The filter is "1=1", so inactive payment methods are included too, unlike
                 // currencies, which are limited to ACTIVE=1.
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "1=1");
             }
         }
         
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "1=1");
         }
 
         public override void SetRole()
@@ -297,7 +297,7 @@ namespace GARRERIA.POSBusiness.Payment
         {
             decimal exchange_rate = (decimal)row["EXCHANGE_RATE"];
             
-            if((string)row["CURRENCY_ID"] != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if((string)row["CURRENCY_ID"] != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 // Writing a field of a deleted row throws, so deleted lines are left alone.
                 if(row.RowState != DataRowState.Deleted)
@@ -337,7 +337,7 @@ namespace GARRERIA.POSBusiness.Payment
         /// </summary>
         public void BeginInitPayment()
         {
-            string cashcode = (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_CASH");
+            string cashcode = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_CASH");
             foreach (DataRow rowcur in DataSet.Tables["DM_CURRENCY"].Rows)
             {
                 if (rowcur.RowState != DataRowState.Deleted)
@@ -401,7 +401,7 @@ namespace GARRERIA.POSBusiness.Payment
                 }
             }
 
-            string debitcode = (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEBIT");
+            string debitcode = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEBIT");
             // The debit method is skipped here and handled on its own below. The cash method
             // passes this test but is rejected at the insert check, because cash lines were
             // already made per currency.

@@ -32,8 +32,8 @@ namespace GARRERIA.POSBusiness.Prints
             this.PrintsObjectList = new List<PrintsObject>();
             // 1=0 loads only the DATA_LOG structure. The table is reused as a buffer for log rows
             // and cleared before each use.
-            this.mDataLog = GARRERIAMain.TableManager.LoadTable("DATA_LOG", "1=0");
-            this.mDmOrganization = this.GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+            this.mDataLog = GARRERIAMain.TableManager.LoadTableWithFilter("DATA_LOG", "1=0");
+            this.mDmOrganization = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
         }
 
         /// <summary>
@@ -44,9 +44,9 @@ namespace GARRERIA.POSBusiness.Prints
         {
             this.GARRERIAMain = ftsmain;
             this.PrintsObjectList = new List<PrintsObject>();
-            this.mDataLog = GARRERIAMain.TableManager.LoadTable("DATA_LOG", "1=0");
+            this.mDataLog = GARRERIAMain.TableManager.LoadTableWithFilter("DATA_LOG", "1=0");
             if (dmorganization == null)
-                this.mDmOrganization = this.GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                this.mDmOrganization = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             else
                 this.mDmOrganization = dmorganization;
         }
@@ -264,7 +264,7 @@ namespace GARRERIA.POSBusiness.Prints
                                 // IS_DOWNLOAD holds one character per workstation. Example:
                                 // NUMBER_WORKSTATION 3 gives "000" when IsPulic is true and "111"
                                 // otherwise. A child site stores an empty string.
-                                int numofsite = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                                int numofsite = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                                 if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS"))
                                 {
                                     //Set giá trị cho IS_DOWNLOAD
@@ -380,7 +380,7 @@ namespace GARRERIA.POSBusiness.Prints
                         else
                         {
                             string data_download = string.Empty;
-                            int numofsite = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int numofsite = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS"))
                             {
                                 //Set giá trị cho IS_DOWNLOAD
@@ -452,7 +452,7 @@ namespace GARRERIA.POSBusiness.Prints
                         else
                         {
                             string data_download = string.Empty;
-                            int numofsite = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int numofsite = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS"))
                             {
                                 //Set giá trị cho IS_DOWNLOAD
@@ -526,7 +526,7 @@ namespace GARRERIA.POSBusiness.Prints
                         else
                         {
                             string data_download = string.Empty;
-                            int numofsite = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int numofsite = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (GARRERIAMain.CommunicateManager.IsPulic("PRINTS"))
                             {
                                 //Set giá trị cho IS_DOWNLOAD

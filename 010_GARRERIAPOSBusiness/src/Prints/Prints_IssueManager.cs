@@ -90,42 +90,42 @@ namespace GARRERIA.POSBusiness.Prints
         {
             if (DataSet.Tables.IndexOf("DM_PRINTS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS", "*", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS", "*", "1=1");
                 DataSet.Tables["DM_PRINTS"].PrimaryKey = new DataColumn[] { DataSet.Tables["DM_PRINTS"].Columns["PRINTS_ID"] };
             }
             if (DataSet.Tables.IndexOf("DM_WAREHOUSE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,ORGANIZATION_ID", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,ORGANIZATION_ID", "1=1");
             }
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "*", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "*", "1=1");
             }
             if (DataSet.Tables.IndexOf("DM_UNIT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "1=1");
             }
             if (DataSet.Tables.IndexOf("DM_POS_SHIFT_PR_KEY") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");
             }
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
             }
             if (DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
             {
                 // The formulas are filtered by TranId as it is at load time. After ChangeTranId
                 // this table keeps the formulas of the earlier id until RefreshDm runs.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("SYS_TRAN") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
             }
         }
         /// <summary>
@@ -134,16 +134,16 @@ namespace GARRERIA.POSBusiness.Prints
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS", "*", "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,ORGANIZATION_ID", "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "*", "1=1");            
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS", "*", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,ORGANIZATION_ID", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "*", "1=1");            
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
             if (DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
             }
         }
         /// <summary>
@@ -281,7 +281,7 @@ namespace GARRERIA.POSBusiness.Prints
                             printsManager.Add(PrintsObj.Copy());
                             // A warehouse transfer also records the matching receipt for each
                             // serial, with the receive export type.
-                            if (TranId == GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_WAREHOUSE_TRANSFER").ToString())
+                            if (TranId == GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_WAREHOUSE_TRANSFER").ToString())
                             {
                                 PrintsObj = new PrintsObject
                                 {

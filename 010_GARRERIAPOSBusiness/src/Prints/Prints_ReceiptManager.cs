@@ -99,28 +99,28 @@ namespace GARRERIA.POSBusiness.Prints
         public override void LoadDm()
         {
             if (this.DataSet.Tables.IndexOf("DM_PRINTS") < 0)
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PRINTS", "*", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PRINTS", "*", "1=1");
 
             if (this.DataSet.Tables.IndexOf("DM_UNIT") < 0)
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "1=1");
 
             if (this.DataSet.Tables.IndexOf("DM_POS_SHIFT_PR_KEY") < 0)
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");
 
             if (this.DataSet.Tables.IndexOf("DM_WAREHOUSE") < 0)
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,ORGANIZATION_ID", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,ORGANIZATION_ID", "1=1");
 
             if (this.DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO") < 0)
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
 
             if (this.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
 
             if (this.DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + (this.TranId ?? string.Empty).Replace("'", "''") + "' and ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + (this.TranId ?? string.Empty).Replace("'", "''") + "' and ACTIVE=1");
 
             if (this.DataSet.Tables.IndexOf("SYS_TRAN") < 0)
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
         }
 
 
@@ -129,14 +129,14 @@ namespace GARRERIA.POSBusiness.Prints
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PRINTS", "*", "1=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "1=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,ORGANIZATION_ID", "1=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + (this.TranId ?? string.Empty).Replace("'", "''") + "' and ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PRINTS", "*", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,ORGANIZATION_ID", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + (this.TranId ?? string.Empty).Replace("'", "''") + "' and ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
         }
 
 

@@ -85,7 +85,7 @@ namespace GARRERIA.POSBusiness.Purchase
 		{
 			get
 			{
-				return Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(this.TranId, GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_RETURN").ToString());
+				return Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(this.TranId, GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_RETURN").ToString());
 			}
 		}
 		#endregion
@@ -129,7 +129,7 @@ namespace GARRERIA.POSBusiness.Purchase
 				case "DM_ACCOUNT":
 					if (DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE", "ACTIVE=1 AND IS_PARENT=0");
 					}
 					break;
 				case "DM_PR_DETAIL":
@@ -139,80 +139,80 @@ namespace GARRERIA.POSBusiness.Purchase
 						// the columns exist for lookups.
 						if (this.GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString() == string.Empty)
 						{
-							GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID,ADDRESS", "0=1");
+							GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID,ADDRESS", "0=1");
 						}
 						else
 						{
 							// The filter keeps "0=1", so this branch also loads no rows and only
 							// fixes the schema.
-							GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID,ADDRESS", "0=1 AND PR_DETAIL_TYPE_ID IN " + Functions.PopulateString(this.GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString()));
+							GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID,ADDRESS", "0=1 AND PR_DETAIL_TYPE_ID IN " + Functions.PopulateString(this.GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString()));
 						}
 					}
 					break;
 				case "DM_TAX_OFFICE":
 					if (DataSet.Tables.IndexOf("DM_TAX_OFFICE") < 0)
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_TAX_OFFICE", "PR_DETAIL_ID,PR_DETAIL_NAME", "1=1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_TAX_OFFICE", "PR_DETAIL_ID,PR_DETAIL_NAME", "1=1");
 					}
 					break;
 				case "SYS_TRAN":
 					if (DataSet.Tables.IndexOf("SYS_TRAN") < 0)
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
 					}
 					break;
 				case "HR_EMPLOYEE_INFO":
 					if (DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO") < 0)
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
 					}
 					break;
 				case "DM_POS_SHIFT_PR_KEY":
 					if (DataSet.Tables.IndexOf("DM_POS_SHIFT_PR_KEY") < 0)
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");
 					}
 					break;
 				case "DM_ITEM_OP":
 					if (DataSet.Tables.IndexOf("DM_ITEM_OP") < 0)
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME,VB_ITEM_OP_ID", "ACTIVE=1 AND OP_TYPE='" + IssueReceive.RECEIVE + "' AND IS_PARENT=0");
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME,VB_ITEM_OP_ID", "ACTIVE=1 AND OP_TYPE='" + IssueReceive.RECEIVE + "' AND IS_PARENT=0");
 					}
 					break;
 				case "DM_WAREHOUSE":
 					if (DataSet.Tables.IndexOf("DM_WAREHOUSE") < 0)
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_CLASS_ID,WAREHOUSE_NAME,ORGANIZATION_ID,ROOM_ID", "ACTIVE=1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_CLASS_ID,WAREHOUSE_NAME,ORGANIZATION_ID,ROOM_ID", "ACTIVE=1");
 					}
 					break;
 				case "DM_ITEM_SOURCE":
 					if (DataSet.Tables.IndexOf("DM_ITEM_SOURCE") < 0)
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
 					}
 					break;
 				case "DM_ITEM_STATUS":
 					if (DataSet.Tables.IndexOf("DM_ITEM_STATUS") < 0)
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_STATUS", "ITEM_STATUS_ID,ITEM_STATUS_NAME", "ACTIVE=1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_STATUS", "ITEM_STATUS_ID,ITEM_STATUS_NAME", "ACTIVE=1");
 					}
 					break;
 				case "DM_ITEM_GRADE":
 					if (DataSet.Tables.IndexOf("DM_ITEM_GRADE") < 0)
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_GRADE", "ITEM_GRADE_ID,ITEM_GRADE_NAME", "ACTIVE=1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_GRADE", "ITEM_GRADE_ID,ITEM_GRADE_NAME", "ACTIVE=1");
 					}
 					break;
 				case "DM_VAT_PURCHASE":
 					if (DataSet.Tables.IndexOf("DM_VAT_PURCHASE") < 0)
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_PURCHASE", "VAT_PURCHASE_ID,VAT_PURCHASE_NAME", "1=1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_PURCHASE", "VAT_PURCHASE_ID,VAT_PURCHASE_NAME", "1=1");
 					}
 					break;
 				case "DM_CURRENCY":
 					if (DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
 					{
-						GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
 					}
 					break;
 				case "DM_ITEM":
@@ -222,48 +222,48 @@ namespace GARRERIA.POSBusiness.Purchase
 						// load is limited to the listed item types.
 						if (this.GetConfigValue("ITEM_TYPE_ID_LIST").ToString() == string.Empty)
 						{
-							GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0");
+							GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0");
 						}
 						else
 						{
-							GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(this.GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
+							GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(this.GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
 						}
 					}
 					break;
 				case "DM_UNIT":
 					if (DataSet.Tables.IndexOf("DM_UNIT") < 0)
 					{
-						GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_UNIT", "ACTIVE=1");
+						GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_UNIT", "ACTIVE=1");
 					}
 					break;
 				case "DM_PRICE_LEVEL":
 					if (DataSet.Tables.IndexOf("DM_PRICE_LEVEL") < 0)
 					{
-						GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
 					}
 					break;
 				case "DM_VAT_TAX":
 					if (DataSet.Tables.IndexOf("DM_VAT_TAX") < 0)
 					{
-						GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
 					}
 					break;
 				case "DM_ORGANIZATION":
 					if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
 					{
-						GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
 					}
 					break;
 				case "DM_PAYMENT_METHOD":
 					if (DataSet.Tables.IndexOf("DM_PAYMENT_METHOD") < 0)
 					{
-						GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "ACTIVE=1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "ACTIVE=1");
 					}
 					break;
 				case "DM_PAYMENT_TERM":
 					if (DataSet.Tables.IndexOf("DM_PAYMENT_TERM") < 0)
 					{
-						GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PAYMENT_TERM", "PAYMENT_TERM_ID,PAYMENT_TERM_NAME,DUE_DATE_TYPE,DUE_DAYS", "ACTIVE=1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PAYMENT_TERM", "PAYMENT_TERM_ID,PAYMENT_TERM_NAME,DUE_DATE_TYPE,DUE_DAYS", "ACTIVE=1");
 					}
 					break;
 				// Both names load the pair together, so asking for either one creates both tables.
@@ -273,7 +273,7 @@ namespace GARRERIA.POSBusiness.Purchase
 					{
 						// Single quotes in TranId are doubled so that the value stays inside its
 						// SQL string literal.
-						GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId.Replace("'", "''") + "' and ACTIVE=1");
+						GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId.Replace("'", "''") + "' and ACTIVE=1");
 						foreach (DataRow r in DataSet.Tables["SYS_TRAN_CALCULATION"].Rows)
 						{
 							// Formulas store AND as ".AND." so that the dot-stripping done later
@@ -353,28 +353,28 @@ namespace GARRERIA.POSBusiness.Purchase
 		/// </summary>
 		public override void RefreshDm()
 		{
-			GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VAT_PURCHASE", "VAT_PURCHASE_ID,VAT_PURCHASE_NAME", "1=1");
-			GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME,VB_ITEM_OP_ID", "ACTIVE=1 AND OP_TYPE='" + IssueReceive.RECEIVE + "' AND IS_PARENT=0");
-			GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_CLASS_ID,WAREHOUSE_NAME,ORGANIZATION_ID,ROOM_ID", "ACTIVE=1");
-			GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
-			GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM_STATUS", "ITEM_STATUS_ID,ITEM_STATUS_NAME", "ACTIVE=1");
-			GARRERIAMain.TableManager.LoadTable(this.DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
-			GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_VAT_PURCHASE", "VAT_PURCHASE_ID,VAT_PURCHASE_NAME", "1=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME,VB_ITEM_OP_ID", "ACTIVE=1 AND OP_TYPE='" + IssueReceive.RECEIVE + "' AND IS_PARENT=0");
+			GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_CLASS_ID,WAREHOUSE_NAME,ORGANIZATION_ID,ROOM_ID", "ACTIVE=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM_STATUS", "ITEM_STATUS_ID,ITEM_STATUS_NAME", "ACTIVE=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
 			if (this.GetConfigValue("ITEM_TYPE_ID_LIST").ToString() == string.Empty)
 			{
-				GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0");
+				GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0");
 			}
 			else
 			{
-				GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(this.GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
+				GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE", "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(this.GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
 			}
-			GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_UNIT", "ACTIVE=1");
-			GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
-			GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
-			GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
-			GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "ACTIVE=1");
-			GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PAYMENT_TERM", "PAYMENT_TERM_ID,PAYMENT_TERM_NAME,DUE_DATE_TYPE,DUE_DAYS", "ACTIVE=1");
-			GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");
+			GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_UNIT", "ACTIVE=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "ACTIVE=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PAYMENT_TERM", "PAYMENT_TERM_ID,PAYMENT_TERM_NAME,DUE_DATE_TYPE,DUE_DAYS", "ACTIVE=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_POS_SHIFT_PR_KEY", "*", "1=1");
 			this.RefreshSysCalculation();
 		}
 		/// <summary>
@@ -383,7 +383,7 @@ namespace GARRERIA.POSBusiness.Purchase
 		/// </summary>
 		private void RefreshSysCalculation()
 		{
-			GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId.Replace("'", "''") + "' and ACTIVE=1");
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId.Replace("'", "''") + "' and ACTIVE=1");
 			foreach (DataRow r in DataSet.Tables["SYS_TRAN_CALCULATION"].Rows)
 			{
 				r["FORMULA"] = r["FORMULA"].ToString().Replace(".AND.", " AND ");
@@ -492,7 +492,7 @@ namespace GARRERIA.POSBusiness.Purchase
 				case "TOTAL_AMOUNT":
 					// The value is unboxed as decimal, so a DBNull or non-decimal result from a
 					// formula throws InvalidCastException here.
-					row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+					row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
 					break;
 				// LUX_TAX_AMOUNT_ORIG is not in this list, so it falls to the default branch and
 				// is stored unrounded.
@@ -503,25 +503,25 @@ namespace GARRERIA.POSBusiness.Purchase
 				case "DISCOUNT_AMOUNT_ORIG":
 				case "COG_AMOUNT_ORIG":
 				case "TOTAL_AMOUNT_ORIG":
-					row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG"));
+					row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
 					break;
 				case "FIXED_AMOUNT":
-					row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+					row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
 					break;
 				case "COG_UNIT_PRICE":
 				case "UNIT_PRICE":
 				case "FIXED_UNIT_PRICE":
 				case "UNIT_PRICE_WH":
-					row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+					row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
 					break;
 				case "UNIT_PRICE_ORIG":
 				case "COG_UNIT_PRICE_ORIG":
-					row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG"));
+					row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG"));
 					break;
 				case "QUANTITY":
 				case "QUANTITY_EXTRA":
 				case "QUANTITY_WH":
-					row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
+					row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
 					break;
 				default:
 					row[fieldname] = value;
@@ -541,11 +541,11 @@ namespace GARRERIA.POSBusiness.Purchase
 			}
 			decimal exchange_rate = (decimal)purchase.DataTable.Rows[0]["exchange_rate"];
 			string currency_id = purchase.DataTable.Rows[0]["currency_id"].ToString();
-			int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+			int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 			// When the voucher is in a foreign currency, users edit the _ORIG fields, so the _ORIG
 			// formulas drive the cascade. SetHomeValue then derives the home amount from each
 			// changed foreign amount.
-			if (currency_id != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+			if (currency_id != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
 			{
 				this.SetHomeValue(row, fieldName);
 				ArrayList affectedrows = new ArrayList();
@@ -608,8 +608,8 @@ namespace GARRERIA.POSBusiness.Purchase
 			}
 			decimal exchange_rate = (decimal)purchase.DataTable.Rows[0]["exchange_rate"];
 			string currency_id = purchase.DataTable.Rows[0]["currency_id"].ToString();
-			int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-			if (currency_id != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+			int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+			if (currency_id != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
 			{
 				foreach (DataRow row in purchase_detail.DataTable.Rows)
 				{
@@ -685,8 +685,8 @@ namespace GARRERIA.POSBusiness.Purchase
 			}
 			decimal exchange_rate = (decimal)purchase.DataTable.Rows[0]["exchange_rate"];
 			string currency_id = purchase.DataTable.Rows[0]["currency_id"].ToString();
-			int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-			if (currency_id != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+			int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+			if (currency_id != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
 			{
 				foreach (DataRow row in purchase_detail.DataTable.Rows)
 				{
@@ -744,8 +744,8 @@ namespace GARRERIA.POSBusiness.Purchase
 			}
 			decimal exchange_rate = (decimal)purchase.DataTable.Rows[0]["exchange_rate"];
 			string currency_id = purchase.DataTable.Rows[0]["currency_id"].ToString();
-			int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-			if (currency_id != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+			int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+			if (currency_id != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
 			{
 				if (row.RowState != DataRowState.Deleted)
 				{
@@ -785,7 +785,7 @@ namespace GARRERIA.POSBusiness.Purchase
 			}
 			else if ((decimal)row["quantity_wh"] != 0)
 			{
-				row["COG_Unit_Price"] = Functions.Round((decimal)row["COG_AMOUNT"] / (decimal)row["QUANTITY_WH"], (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+				row["COG_Unit_Price"] = Functions.Round((decimal)row["COG_AMOUNT"] / (decimal)row["QUANTITY_WH"], (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
 				row["COG_Unit_Price_ORIG"] = row["COG_Unit_Price"];
 			}
 			else
@@ -978,7 +978,7 @@ namespace GARRERIA.POSBusiness.Purchase
 			decimal quantityextra = 0;
 			// With FORCE_UNIT_EXTRA_AS_UNIT, the extra quantity is simply the entered quantity.
 			// Otherwise a conversion result of zero leaves it at 0.
-			if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+			if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
 			{
 				decimal quantityextrae = quantityconversion.ConvertQuantity((decimal)row["quantity"], row["unit_id"].ToString(), row["unit_id_extra"].ToString());
 				if (quantityextrae != 0)
@@ -995,7 +995,7 @@ namespace GARRERIA.POSBusiness.Purchase
 			// UNIT_PRICE 60 times QUANTITY 2, divided by QUANTITY_WH 24, gives 5.
 			if ((decimal)row["quantity_wh"] != 0)
 			{
-				unitpricewh = Functions.Round((decimal)row["unit_price"] * (decimal)row["quantity"] / (decimal)row["quantity_wh"], (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+				unitpricewh = Functions.Round((decimal)row["unit_price"] * (decimal)row["quantity"] / (decimal)row["quantity_wh"], (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
 			}
 			if (quantitywh != (decimal)row["QUANTITY_WH"])
 			{
@@ -1023,7 +1023,7 @@ namespace GARRERIA.POSBusiness.Purchase
 		{
 			if ((decimal)row["quantity_wh"] != 0)
 			{
-				row["unit_price_wh"] = Functions.Round((decimal)row["unit_price"] * (decimal)row["quantity"] / (decimal)row["quantity_wh"], (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+				row["unit_price_wh"] = Functions.Round((decimal)row["unit_price"] * (decimal)row["quantity"] / (decimal)row["quantity_wh"], (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
 			}
 			else
 			{
@@ -1156,7 +1156,7 @@ namespace GARRERIA.POSBusiness.Purchase
 							o.Expired_Date = (DateTime)r["Expired_Date"];
 							o.Description = (string)r["Description"];
 							o.Quantity = (decimal)r["Quantity_wh"];
-							if ((bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+							if ((bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
 							{
 								o.Quantity_Extra = (decimal)r["Quantity"];
 							}
@@ -1234,11 +1234,11 @@ namespace GARRERIA.POSBusiness.Purchase
 				{
 					if (this.TranId == TranIDType.POSNtl)
 					{
-						mVatTransaction.TranId = GARRERIAMain.SystemVars.GetSystemVars("VAT_SALE_TRAN_ID").ToString();
+						mVatTransaction.TranId = GARRERIAMain.SystemVars.GetSystemVar("VAT_SALE_TRAN_ID").ToString();
 					}
 					else
 					{
-						mVatTransaction.TranId = GARRERIAMain.SystemVars.GetSystemVars("VAT_PURCHASE_TRAN_ID").ToString();
+						mVatTransaction.TranId = GARRERIAMain.SystemVars.GetSystemVar("VAT_PURCHASE_TRAN_ID").ToString();
 					}
 					foreach (DataRow r in purchase_detail.DataTable.Rows)
 					{
@@ -1297,9 +1297,9 @@ namespace GARRERIA.POSBusiness.Purchase
 								}
 								else
 								{
-									if (o.Vat_Tax_Id.Length != 0 && o.Vat_Tran_No.Trim().Length != 0 && (bool)GARRERIAMain.SystemVars.GetSystemVars("SHOW_VAT_WARNING"))
+									if (o.Vat_Tax_Id.Length != 0 && o.Vat_Tran_No.Trim().Length != 0 && (bool)GARRERIAMain.SystemVars.GetSystemVar("SHOW_VAT_WARNING"))
 									{
-										GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.GetMessage("MSG_WARNING_VAT_SALE"));
+										GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.Localize("MSG_WARNING_VAT_SALE"));
 									}
 								}
 							}
@@ -1312,9 +1312,9 @@ namespace GARRERIA.POSBusiness.Purchase
 								}
 								else
 								{
-									if (o.Vat_Tax_Id.Length != 0 && o.Vat_Tran_No.Trim().Length != 0 && (bool)GARRERIAMain.SystemVars.GetSystemVars("SHOW_VAT_WARNING"))
+									if (o.Vat_Tax_Id.Length != 0 && o.Vat_Tran_No.Trim().Length != 0 && (bool)GARRERIAMain.SystemVars.GetSystemVar("SHOW_VAT_WARNING"))
 									{
-										GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.GetMessage("MSG_WARNING_VAT_PURCHASE"));
+										GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.Localize("MSG_WARNING_VAT_PURCHASE"));
 									}
 								}
 							}
@@ -1374,8 +1374,8 @@ namespace GARRERIA.POSBusiness.Purchase
 			}
 			decimal exchange_rate = (decimal)purchase.DataTable.Rows[0]["exchange_rate"];
 			string currency_id = purchase.DataTable.Rows[0]["currency_id"].ToString();
-			int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-			if (currency_id != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+			int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+			if (currency_id != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
 			{
 			}
 			else
@@ -1408,7 +1408,7 @@ namespace GARRERIA.POSBusiness.Purchase
 			
 			string currency_id = purchase.DataTable.Rows[0]["currency_id"].ToString();
 			
-			if (currency_id != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+			if (currency_id != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
 			{
 				if (row.RowState != DataRowState.Deleted)
 				{
@@ -1798,7 +1798,7 @@ namespace GARRERIA.POSBusiness.Purchase
 		{
 			if (DataSet.Tables.IndexOf("DM_POSTING_VIEW") < 0)
 			{
-				GARRERIAMain.TableManager.LoadTable(DataSet, "DM_POSTING_VIEW", "DAY_START,DAY_END,ITEM_SOURCE_ID,ITEM_OP_ID,ITEM_CLASS_ID,ITEM_ID,PR_DETAIL_CLASS_ID,WAREHOUSE_CLASS_ID,ISSUE_RECEIVE,NOT_ITEM_ID,ACCOUNT_ID_DEBIT,ACCOUNT_ID_CREDIT,POSTING_FORMULA,PR_DETAIL_ID,JOB_ID,EXPENSE_ID,IS_VAT,IS_WAREHOUSE", "ACTIVE=1 AND ISSUE_RECEIVE='N'");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_POSTING_VIEW", "DAY_START,DAY_END,ITEM_SOURCE_ID,ITEM_OP_ID,ITEM_CLASS_ID,ITEM_ID,PR_DETAIL_CLASS_ID,WAREHOUSE_CLASS_ID,ISSUE_RECEIVE,NOT_ITEM_ID,ACCOUNT_ID_DEBIT,ACCOUNT_ID_CREDIT,POSTING_FORMULA,PR_DETAIL_ID,JOB_ID,EXPENSE_ID,IS_VAT,IS_WAREHOUSE", "ACTIVE=1 AND ISSUE_RECEIVE='N'");
 				foreach (DataRow r in DataSet.Tables["DM_POSTING_VIEW"].Rows)
 				{
 					r["ITEM_SOURCE_ID"] = "," + r["ITEM_SOURCE_ID"].ToString().Trim() + ",";
@@ -1916,7 +1916,7 @@ namespace GARRERIA.POSBusiness.Purchase
 			{
 				DateTime trandate = (DateTime)this.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
 				string itemid = row["ITEM_ID"].ToString();
-				string fixedpricelevelid = GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString();
+				string fixedpricelevelid = GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString();
 				if (salepricediscount == null)
 				{
 					salepricediscount = new SalePriceDiscount(GARRERIAMain, IssueReceive.ISSUE, true);
@@ -2038,7 +2038,7 @@ namespace GARRERIA.POSBusiness.Purchase
 					DataRow r = InsertDetail(1, rowindex + 1);
 					r["ITEM_OP_ID"] = vbiop;
 					r["ITEM_ID"] = vbitemid;
-					r["PRICE_LEVEL_ID"] = this.GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID");
+					r["PRICE_LEVEL_ID"] = this.GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID");
 					ItemChanged(r);
 					SetVB(r);
 					r["QUANTITY"] = row["QUANTITY"];
@@ -2051,7 +2051,7 @@ namespace GARRERIA.POSBusiness.Purchase
 		{
 			if (DataSet.Tables.IndexOf("DM_ITEM_VB") < 0)
 			{
-				GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_VB", "ITEM_ID,UNIT_ID,VB_ID", "ACTIVE=1");
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_VB", "ITEM_ID,UNIT_ID,VB_ID", "ACTIVE=1");
 			}
 			// The item and unit values are placed inside quotes in the filter, so a quote in
 			// either one breaks the expression.
@@ -2112,9 +2112,9 @@ namespace GARRERIA.POSBusiness.Purchase
 		public void SetVB(DataRow row)
 		{
 			DataRow itemrow = GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
-			if (itemrow != null && itemrow["ITEM_CLASS_ID"].ToString() == this.GARRERIAMain.SystemVars.GetSystemVars("VB_ITEM_CLASS").ToString() && (bool)GetConfigValue("GET_PURCHASE_PRICE"))
+			if (itemrow != null && itemrow["ITEM_CLASS_ID"].ToString() == this.GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString() && (bool)GetConfigValue("GET_PURCHASE_PRICE"))
 			{
-				row["PRICE_LEVEL_ID"] = GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID");
+				row["PRICE_LEVEL_ID"] = GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID");
 				this.GetPurchasePrice(row);
 			}
 		}

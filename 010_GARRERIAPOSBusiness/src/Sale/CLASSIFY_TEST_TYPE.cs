@@ -18,8 +18,8 @@ namespace GARRERIA.POSBusiness.Sale
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(DK, ftsmain.ResourceManager.GetValue("CLASSIFY_TEST_" + DK, "Định kỳ")),
-                new ItemCombobox(DX, ftsmain.ResourceManager.GetValue("CLASSIFY_TEST_" + DX, "Đột xuất"))
+                new ItemCombobox(DK, ftsmain.ResourceManager.GetLocalizedText("CLASSIFY_TEST_" + DK, "Định kỳ")),
+                new ItemCombobox(DX, ftsmain.ResourceManager.GetLocalizedText("CLASSIFY_TEST_" + DX, "Đột xuất"))
             };
         }
 
@@ -31,9 +31,9 @@ namespace GARRERIA.POSBusiness.Sale
             switch (construction_id)
             {
                 case "DK":
-                    return ftsmain.ResourceManager.GetValue("CLASSIFY_TEST_" + DK, "Định kỳ");
+                    return ftsmain.ResourceManager.GetLocalizedText("CLASSIFY_TEST_" + DK, "Định kỳ");
                 case "DX":
-                    return ftsmain.ResourceManager.GetValue("CLASSIFY_TEST_" + DX, "Đột xuất");
+                    return ftsmain.ResourceManager.GetLocalizedText("CLASSIFY_TEST_" + DX, "Đột xuất");
                 default:
                     return String.Empty;
             }

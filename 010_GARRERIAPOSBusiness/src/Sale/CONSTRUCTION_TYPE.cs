@@ -21,8 +21,8 @@ namespace GARRERIA.POSBusiness.Sale
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(_01, ftsmain.ResourceManager.GetValue("CONSTRUCTION_TYPE_" + _01, "Bồn LPG & phụ tải (mặt hàng gas rời)")),
-                new ItemCombobox(_02, ftsmain.ResourceManager.GetValue("CONSTRUCTION_TYPE_" + _02, "Hệ thống LPG dàn bình & phụ tải (mặt hàng bình 12,48)")),
+                new ItemCombobox(_01, ftsmain.ResourceManager.GetLocalizedText("CONSTRUCTION_TYPE_" + _01, "Bồn LPG & phụ tải (mặt hàng gas rời)")),
+                new ItemCombobox(_02, ftsmain.ResourceManager.GetLocalizedText("CONSTRUCTION_TYPE_" + _02, "Hệ thống LPG dàn bình & phụ tải (mặt hàng bình 12,48)")),
             };
         }
 
@@ -34,9 +34,9 @@ namespace GARRERIA.POSBusiness.Sale
             switch (construction_id)
             { 
                 case "01":
-                    return ftsmain.ResourceManager.GetValue("CONSTRUCTION_TYPE_" + _01, "Bồn LPG & phụ tải (mặt hàng gas rời)");
+                    return ftsmain.ResourceManager.GetLocalizedText("CONSTRUCTION_TYPE_" + _01, "Bồn LPG & phụ tải (mặt hàng gas rời)");
                 case "02":
-                    return ftsmain.ResourceManager.GetValue("CONSTRUCTION_TYPE_" + _02, "Hệ thống LPG dàn bình & phụ tải (mặt hàng bình 12,48)");
+                    return ftsmain.ResourceManager.GetLocalizedText("CONSTRUCTION_TYPE_" + _02, "Hệ thống LPG dàn bình & phụ tải (mặt hàng bình 12,48)");
                 default:
                     return String.Empty;
             }

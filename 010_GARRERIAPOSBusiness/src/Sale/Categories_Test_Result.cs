@@ -22,8 +22,8 @@ namespace GARRERIA.POSBusiness.Sale
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(CO, ftsmain.ResourceManager.GetValue("CATEGORIES_TEST_R_" + CO, "Đạt/Có")),
-                new ItemCombobox(KHONG, ftsmain.ResourceManager.GetValue("CATEGORIES_TEST_R_" + KHONG, "Không đạt/Không có"))
+                new ItemCombobox(CO, ftsmain.ResourceManager.GetLocalizedText("CATEGORIES_TEST_R_" + CO, "Đạt/Có")),
+                new ItemCombobox(KHONG, ftsmain.ResourceManager.GetLocalizedText("CATEGORIES_TEST_R_" + KHONG, "Không đạt/Không có"))
             };
         }
 
@@ -35,9 +35,9 @@ namespace GARRERIA.POSBusiness.Sale
             switch (result)
             { 
                 case "CO":
-                    return ftsmain.ResourceManager.GetValue("CATEGORIES_TEST_R_" + CO, "Đạt/Có");
+                    return ftsmain.ResourceManager.GetLocalizedText("CATEGORIES_TEST_R_" + CO, "Đạt/Có");
                 case "KHONG":
-                    return ftsmain.ResourceManager.GetValue("CATEGORIES_TEST_R_" + KHONG, "Không đạt/Không có");
+                    return ftsmain.ResourceManager.GetLocalizedText("CATEGORIES_TEST_R_" + KHONG, "Không đạt/Không có");
                 default:
                     return String.Empty;
             }

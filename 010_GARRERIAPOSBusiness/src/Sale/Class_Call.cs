@@ -25,10 +25,10 @@ namespace GARRERIA.POSBusiness.Sale
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(ALL, ftsmain.ResourceManager.GetValue("CLASS_CALL_" + ALL, "---Tất cả---")),
-                new ItemCombobox(CALL_OUT, ftsmain.ResourceManager.GetValue("CLASS_CALL_" + CALL_OUT, "Cuộc gọi 1 chiều đi")),
-                new ItemCombobox(CALL_IN, ftsmain.ResourceManager.GetValue("CLASS_CALL_" + CALL_IN, "Cuộc gọi 1 chiều đến")),
-                new ItemCombobox(CALL_IN_OUT, ftsmain.ResourceManager.GetValue("CLASS_CALL_" + CALL_IN_OUT, "Cuộc gọi 2 chiều"))
+                new ItemCombobox(ALL, ftsmain.ResourceManager.GetLocalizedText("CLASS_CALL_" + ALL, "---Tất cả---")),
+                new ItemCombobox(CALL_OUT, ftsmain.ResourceManager.GetLocalizedText("CLASS_CALL_" + CALL_OUT, "Cuộc gọi 1 chiều đi")),
+                new ItemCombobox(CALL_IN, ftsmain.ResourceManager.GetLocalizedText("CLASS_CALL_" + CALL_IN, "Cuộc gọi 1 chiều đến")),
+                new ItemCombobox(CALL_IN_OUT, ftsmain.ResourceManager.GetLocalizedText("CLASS_CALL_" + CALL_IN_OUT, "Cuộc gọi 2 chiều"))
             };
         }
 
@@ -40,11 +40,11 @@ namespace GARRERIA.POSBusiness.Sale
             switch (type_id)
             {
                 case "0":
-                    return ftsmain.ResourceManager.GetValue("CLASS_CALL_" + CALL_OUT, "Cuộc gọi 1 chiều đi");
+                    return ftsmain.ResourceManager.GetLocalizedText("CLASS_CALL_" + CALL_OUT, "Cuộc gọi 1 chiều đi");
                 case "1":
-                    return ftsmain.ResourceManager.GetValue("CLASS_CALL_" + CALL_IN, "Cuộc gọi 1 chiều đến");
+                    return ftsmain.ResourceManager.GetLocalizedText("CLASS_CALL_" + CALL_IN, "Cuộc gọi 1 chiều đến");
                 case "2":
-                    return ftsmain.ResourceManager.GetValue("CLASS_CALL_" + CALL_IN_OUT, "Cuộc gọi 2 chiều");
+                    return ftsmain.ResourceManager.GetLocalizedText("CLASS_CALL_" + CALL_IN_OUT, "Cuộc gọi 2 chiều");
                 default:
                     return String.Empty;
             }

@@ -44,11 +44,11 @@ namespace GARRERIA.POSBusiness.Sale
         {
             FieldCollection = new List<FieldInfo>
                               	{
-                                    GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CATEGORIES_TEST_ID", DbType.String, true),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CATEGORIES_TEST_NAME", DbType.String, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", DbType.String, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Int16, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false),
+                                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CATEGORIES_TEST_ID", DbType.String, true),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CATEGORIES_TEST_NAME", DbType.String, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", DbType.String, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Int16, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false),
 								};
         }
 

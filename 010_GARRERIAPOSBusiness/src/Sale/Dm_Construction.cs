@@ -28,21 +28,21 @@ namespace GARRERIA.POSBusiness.Sale
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONSTRUCTION_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONSTRUCTION_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONSTRUCTION_TYPE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FORM_INVESTMENT", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ASSET_ID_LIST", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DATE_MAINTENANCE_FIRSTLY", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CYCLE", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TIME_START", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CATEGORIES_TEST_ID_LIST", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONSTRUCTION_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONSTRUCTION_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONSTRUCTION_TYPE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FORM_INVESTMENT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSET_ID_LIST", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_MAINTENANCE_FIRSTLY", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CYCLE", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIME_START", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CATEGORIES_TEST_ID_LIST", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_NAME", DbType.String, false));
             // The customer name comes from the join in the load query and is kept out of the saved
             // columns.
             ExcludedFieldList = "PR_DETAIL_NAME";
@@ -59,12 +59,12 @@ namespace GARRERIA.POSBusiness.Sale
             if (Condittion.Length > 0)
             {
                 if (IsOrganizationFilter) sql += " where " + Condittion + " AND " + GetOrganizationFilter();
-                else sql += " where " + Condittion + " AND " + GARRERIAMain.IdManager.Filter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                else sql += " where " + Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
             }
             else
             {
                 if (IsOrganizationFilter) sql += " where " + GetOrganizationFilter();
-                else sql += " where " + GARRERIAMain.IdManager.Filter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                else sql += " where " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
             }
 
             if (IdField.Length > 0) sql += " order by " + IdField;
@@ -89,11 +89,11 @@ namespace GARRERIA.POSBusiness.Sale
             // Each reference table is loaded only if the DataSet does not already hold it, so
             // tables supplied with the DataSet are kept.
             if (DataSet.Tables.IndexOf("DM_CATEGORIES_TEST") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CATEGORIES_TEST", "*", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CATEGORIES_TEST", "*", "ACTIVE=1");
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
             if (DataSet.Tables.IndexOf("ASSET") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "ASSET", "PR_KEY,DESCRIPTION", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ASSET", "PR_KEY,DESCRIPTION", "1=1");
         }
 
         public void LoadDmAsset(string pr_detail_id)
@@ -102,13 +102,13 @@ namespace GARRERIA.POSBusiness.Sale
             if (DataSet.Tables.IndexOf("ASSET") >= 0) DataSet.Tables["ASSET"].Clear();
             // Single quotes are doubled so the id stays inside the SQL string literal. A null id
             // filters on an empty code.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "ASSET", "PR_KEY,DESCRIPTION", "PR_DETAIL_ID = '"+ (pr_detail_id ?? string.Empty).Replace("'", "''") +"'");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ASSET", "PR_KEY,DESCRIPTION", "PR_DETAIL_ID = '"+ (pr_detail_id ?? string.Empty).Replace("'", "''") +"'");
         }
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CATEGORIES_TEST", "*", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CATEGORIES_TEST", "*", "ACTIVE=1");
             // Customer rows are again loaded with no rows here, as in LoadOtherDm.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
         }
         public override void SetRole() { GARRERIAFunction = GARRERIA.Base.Security.GARRERIAFunctionCollection.DM_CONSTRUCTION; }
 

@@ -16,9 +16,9 @@ namespace GARRERIA.POSBusiness.Sale
             List<ItemCombobox> itemlist = new List<ItemCombobox>();
             // "ALL" is a choice for filtering only. It has no constant, and GetNameLog_Status_Type
             // does not map it.
-            itemlist.Add(new ItemCombobox("ALL", ftsmain.ResourceManager.GetValue("LOG_STATUS_TYPE_ALL", "Tất cả")));
-            itemlist.Add(new ItemCombobox(NEW, ftsmain.ResourceManager.GetValue("LOG_STATUS_TYPE_" + NEW, "Chưa xử lý")));
-            itemlist.Add(new ItemCombobox(DONE, ftsmain.ResourceManager.GetValue("LOG_STATUS_TYPE_" + DONE, "Đã xử lý")));
+            itemlist.Add(new ItemCombobox("ALL", ftsmain.ResourceManager.GetLocalizedText("LOG_STATUS_TYPE_ALL", "Tất cả")));
+            itemlist.Add(new ItemCombobox(NEW, ftsmain.ResourceManager.GetLocalizedText("LOG_STATUS_TYPE_" + NEW, "Chưa xử lý")));
+            itemlist.Add(new ItemCombobox(DONE, ftsmain.ResourceManager.GetLocalizedText("LOG_STATUS_TYPE_" + DONE, "Đã xử lý")));
             return itemlist;
         }
         public static string GetNameLog_Status_Type(GARRERIAMain ftsmain, string log_id)
@@ -28,9 +28,9 @@ namespace GARRERIA.POSBusiness.Sale
                 // The case labels repeat the values of NEW and DONE as literals, so changing those
                 // fields makes the codes fall through to the default case.
                 case "NEW":
-                    return ftsmain.ResourceManager.GetValue("LOG_STATUS_TYPE_" + NEW, "Chưa xử lý");
+                    return ftsmain.ResourceManager.GetLocalizedText("LOG_STATUS_TYPE_" + NEW, "Chưa xử lý");
                 case "DONE":
-                    return ftsmain.ResourceManager.GetValue("LOG_STATUS_TYPE_" + DONE, "Đã xử lý");
+                    return ftsmain.ResourceManager.GetLocalizedText("LOG_STATUS_TYPE_" + DONE, "Đã xử lý");
                 // An unknown or null code gives an empty string, not an exception.
                 default:
                     return string.Empty;
@@ -46,9 +46,9 @@ namespace GARRERIA.POSBusiness.Sale
         public static List<ItemCombobox> GetPos_CallOut_Service_TypeList(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> itemlist = new List<ItemCombobox>();
-            itemlist.Add(new ItemCombobox(DELIVERY, ftsmain.ResourceManager.GetValue("Pos_CallOut_Service_Type_" + DELIVERY, "Xác nhận giao hàng")));
-            itemlist.Add(new ItemCombobox(SERVICE, ftsmain.ResourceManager.GetValue("Pos_CallOut_Service_Type_" + SERVICE, "Xác nhận thực hiện dịch vụ")));
-            itemlist.Add(new ItemCombobox(OTHER, ftsmain.ResourceManager.GetValue("Pos_CallOut_Service_Type_" + OTHER, "Khác (Gọi trả lời cuộc gọi nhỡ, chào hàng)")));
+            itemlist.Add(new ItemCombobox(DELIVERY, ftsmain.ResourceManager.GetLocalizedText("Pos_CallOut_Service_Type_" + DELIVERY, "Xác nhận giao hàng")));
+            itemlist.Add(new ItemCombobox(SERVICE, ftsmain.ResourceManager.GetLocalizedText("Pos_CallOut_Service_Type_" + SERVICE, "Xác nhận thực hiện dịch vụ")));
+            itemlist.Add(new ItemCombobox(OTHER, ftsmain.ResourceManager.GetLocalizedText("Pos_CallOut_Service_Type_" + OTHER, "Khác (Gọi trả lời cuộc gọi nhỡ, chào hàng)")));
 
             return itemlist;
         }
@@ -105,8 +105,8 @@ namespace GARRERIA.POSBusiness.Sale
         public static List<ItemCombobox> GetForm_InvestmentList(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> itemlist = new List<ItemCombobox>();
-            itemlist.Add(new ItemCombobox(DVDT, ftsmain.ResourceManager.GetValue("FORM_INVESTMENT_" + DVDT, "Đơn vị đầu tư")));
-            itemlist.Add(new ItemCombobox(KTDT, ftsmain.ResourceManager.GetValue("FORM_INVESTMENT_" + KTDT, "Khách tự đầu tư")));
+            itemlist.Add(new ItemCombobox(DVDT, ftsmain.ResourceManager.GetLocalizedText("FORM_INVESTMENT_" + DVDT, "Đơn vị đầu tư")));
+            itemlist.Add(new ItemCombobox(KTDT, ftsmain.ResourceManager.GetLocalizedText("FORM_INVESTMENT_" + KTDT, "Khách tự đầu tư")));
             return itemlist;
         }
         /// <summary>
@@ -118,9 +118,9 @@ namespace GARRERIA.POSBusiness.Sale
             switch (form_investment)
             {
                 case "DVDT":
-                    return ftsmain.ResourceManager.GetValue("FORM_INVESTMENT_" + DVDT, "Đơn vị đầu tư");
+                    return ftsmain.ResourceManager.GetLocalizedText("FORM_INVESTMENT_" + DVDT, "Đơn vị đầu tư");
                 case "KTDT":
-                    return ftsmain.ResourceManager.GetValue("FORM_INVESTMENT_" + KTDT, "Khách tự đầu tư");
+                    return ftsmain.ResourceManager.GetLocalizedText("FORM_INVESTMENT_" + KTDT, "Khách tự đầu tư");
                 default:
                     return string.Empty;
             }

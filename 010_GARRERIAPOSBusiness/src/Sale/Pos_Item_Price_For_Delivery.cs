@@ -42,15 +42,15 @@ namespace GARRERIA.POSBusiness.Sale
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_PRICE", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EFFECTIVE_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SHIPPING_METHOD_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SHIPPING_METHOD_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_PRICE", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EFFECTIVE_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SHIPPING_METHOD_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SHIPPING_METHOD_NAME", DbType.String, false));
 
             // Both names come from joins and are excluded so saves only write the table's own
             // columns.
@@ -95,23 +95,23 @@ namespace GARRERIA.POSBusiness.Sale
             // Only active lookup rows are loaded. A price that refers to an inactive item still
             // keeps its joined ITEM_NAME.
             if (DataSet.Tables.IndexOf("DM_ITEM") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID, ITEM_NAME, ITEM_CLASS_ID", "ACTIVE = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID, ITEM_NAME, ITEM_CLASS_ID", "ACTIVE = 1");
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE = 1");
             if (DataSet.Tables.IndexOf("DM_UNIT") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "UNIT_NAME, UNIT_ID", "ACTIVE = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_UNIT", "UNIT_NAME, UNIT_ID", "ACTIVE = 1");
             if (DataSet.Tables.IndexOf("DM_SHIPPING_METHOD") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_SHIPPING_METHOD", "SHIPPING_METHOD_ID, SHIPPING_METHOD_NAME", "ACTIVE = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_SHIPPING_METHOD", "SHIPPING_METHOD_ID, SHIPPING_METHOD_NAME", "ACTIVE = 1");
         }
 
         // Tạo lại các relation table
         public override void RefreshDm()
         {
             // This reloads all four lookup tables without checking whether they already exist.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID, ITEM_NAME , ITEM_CLASS_ID", "ACTIVE = 1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE = 1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "UNIT_NAME, UNIT_ID", "ACTIVE = 1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_SHIPPING_METHOD", "SHIPPING_METHOD_ID, SHIPPING_METHOD_NAME", "ACTIVE = 1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID, ITEM_NAME , ITEM_CLASS_ID", "ACTIVE = 1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE = 1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_UNIT", "UNIT_NAME, UNIT_ID", "ACTIVE = 1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_SHIPPING_METHOD", "SHIPPING_METHOD_ID, SHIPPING_METHOD_NAME", "ACTIVE = 1");
 
         }
 

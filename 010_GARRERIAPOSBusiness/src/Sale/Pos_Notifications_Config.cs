@@ -70,34 +70,34 @@ namespace GARRERIA.POSBusiness.Sale
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOTIFICATIONS_ID", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOTIFICATIONS_TYPE", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "INDEX_TYPE", System.Data.DbType.Int16));            
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY_REPORT", System.Data.DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FORM_SMS", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FORM_EMAIL", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_SEND_EMAIL", System.Data.DbType.Int16));            
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_SEND_SMS", System.Data.DbType.Int16));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LINK_API_SMS", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SEND_TO_OTHER", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SEND_CC", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SEND_BCC", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MOBILE_PHONE_OTHER", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTIFICATIONS_ID", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTIFICATIONS_TYPE", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INDEX_TYPE", System.Data.DbType.Int16));            
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY_REPORT", System.Data.DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FORM_SMS", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FORM_EMAIL", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_SEND_EMAIL", System.Data.DbType.Int16));            
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_SEND_SMS", System.Data.DbType.Int16));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LINK_API_SMS", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SEND_TO_OTHER", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SEND_CC", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SEND_BCC", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MOBILE_PHONE_OTHER", System.Data.DbType.String));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DATE_MODIFIED", System.Data.DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_NAME", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BLOCK_TIME_SEND", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", System.Data.DbType.Int16));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_TV", System.Data.DbType.Int16));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LIST_ORG", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LIST_PR_DETAIL_CLASS_ID", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_SEND_CHT", System.Data.DbType.Int16));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_SEND_QLKH", System.Data.DbType.Int16));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TEMPLATE_ID", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LABEL_ID", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_MODIFIED", System.Data.DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_NAME", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BLOCK_TIME_SEND", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", System.Data.DbType.Int16));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_TV", System.Data.DbType.Int16));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIST_ORG", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIST_PR_DETAIL_CLASS_ID", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_SEND_CHT", System.Data.DbType.Int16));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_SEND_QLKH", System.Data.DbType.Int16));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TEMPLATE_ID", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LABEL_ID", System.Data.DbType.String));
 
             // ORGANIZATION_NAME comes from the join with DM_ORGANIZATION and is not a column of
             // this table, so it is listed as excluded.
@@ -133,7 +133,7 @@ namespace GARRERIA.POSBusiness.Sale
                 }
                 else
                 {
-                    sql = sql + " where " + Condittion + " AND " + GARRERIAMain.IdManager.Filter(TableName, GARRERIAMain.UserInfo.OrganizationID);
+                    sql = sql + " where " + Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(TableName, GARRERIAMain.UserInfo.OrganizationID);
                 }
             }
             else
@@ -144,7 +144,7 @@ namespace GARRERIA.POSBusiness.Sale
                 }
                 else
                 {
-                    sql = sql + " where " + GARRERIAMain.IdManager.Filter(TableName, GARRERIAMain.UserInfo.OrganizationID);
+                    sql = sql + " where " + GARRERIAMain.IdManager.GetStringValue(TableName, GARRERIAMain.UserInfo.OrganizationID);
                 }
             }
 
@@ -194,26 +194,26 @@ namespace GARRERIA.POSBusiness.Sale
             // inactive entry finds no matching row here.
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL_CLASS") < 0)//Loai bao cao
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_BRANCH") < 0)//Chi nhanh
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_BRANCH", "LABEL_ID,LABEL_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_BRANCH", "LABEL_ID,LABEL_NAME", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_TEMPLATESMS") < 0)//Template SMS
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_TEMPLATESMS", "TEMPLATE_ID,TEMPLATE_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_TEMPLATESMS", "TEMPLATE_ID,TEMPLATE_NAME", "ACTIVE=1");
             }
 
         }
 
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME", "ACTIVE=1");//Loai bao cao
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_BRANCH", "LABEL_ID,LABEL_NAME", "ACTIVE=1");//Chi nhanh
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_TEMPLATESMS", "TEMPLATE_ID,TEMPLATE_NAME", "ACTIVE=1");//Template SMS
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME", "ACTIVE=1");//Loai bao cao
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_BRANCH", "LABEL_ID,LABEL_NAME", "ACTIVE=1");//Chi nhanh
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_TEMPLATESMS", "TEMPLATE_ID,TEMPLATE_NAME", "ACTIVE=1");//Template SMS
         }
 
         public override void SetRole()
@@ -295,7 +295,7 @@ namespace GARRERIA.POSBusiness.Sale
             List<ItemCombobox> l = new List<ItemCombobox>();
             DataTable dmOrganization = null;
             if (dmOrganization == null || dmOrganization.Columns.IndexOf("ORGANIZATION_TYPE") < 0)
-                dmOrganization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+                dmOrganization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
 
             // Resolves the parent organisation used for the PARENT_ORGANIZATION_ID parameter, so
             // templates of the accounting parent appear as well.

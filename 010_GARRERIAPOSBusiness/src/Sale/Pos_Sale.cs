@@ -37,70 +37,70 @@ namespace GARRERIA.POSBusiness.Sale
 		public override void LoadFields()
 		{
 			FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_NO", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_HOUR", DbType.Int32, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_MINUTE", DbType.Int32, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "POS_SHIFT_PR_KEY", DbType.Guid, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SHIPPING_ADDRESS_PR_KEY", DbType.Guid, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SO_TRAN_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SO_TRAN_NO", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SO_TRAN_DATE", DbType.Date, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SO_TRAN_HOUR", DbType.Int32, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SO_TRAN_MINUTE", DbType.Int32, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY_SO", DbType.Guid, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TEMPLATE_SERIE", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TRAN_NO", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TRAN_DATE", DbType.Date, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TRAN_SERIE", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_PURCHASE_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_SOURCE_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_OP_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "WAREHOUSE_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "WAREHOUSE_ID_RECEIVE", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TAX_OFFICE_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IMPLEMENTED_EMPLOYEE_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MARKET_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CURRENCY_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXCHANGE_RATE", DbType.Currency, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "REC_PR_DETAIL_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_NAME", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONTACT_PERSON", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADDRESS", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TAX_FILE_NUMBER", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_METHOD_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_TERM_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_DATE", DbType.Date, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DISCOUNT_AMOUNT_EXTRA", DbType.Currency, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "GET_AMOUNT", DbType.Currency, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RETURN_AMOUNT", DbType.Currency, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MEMBERSHIP_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MEMBERSHIP_TYPE_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS2", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VEHICLE_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SHIPPING_METHOD_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NAME_DRIVER", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY_PHONE", DbType.Guid, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY_ORDER", DbType.Guid, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STATUS", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_ATTACH_TAX", DbType.Boolean, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADJUST_PR_KEY", DbType.Guid, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADJUST_TYPE", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VERIFICATION_CODE", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PRINT_TIMES", DbType.Int32, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PRINTS_ID", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CANCEL_NOTE", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "REPLACE_PR_KEY", DbType.Guid, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADJUST_TRAN_NO", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMON_TEXT1", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DELIVERY_NO", DbType.String, false));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_RELATIONSHIP_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_HOUR", DbType.Int32, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_MINUTE", DbType.Int32, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POS_SHIFT_PR_KEY", DbType.Guid, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SHIPPING_ADDRESS_PR_KEY", DbType.Guid, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SO_TRAN_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SO_TRAN_NO", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SO_TRAN_DATE", DbType.Date, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SO_TRAN_HOUR", DbType.Int32, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SO_TRAN_MINUTE", DbType.Int32, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY_SO", DbType.Guid, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TEMPLATE_SERIE", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TRAN_NO", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TRAN_DATE", DbType.Date, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TRAN_SERIE", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_PURCHASE_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_SOURCE_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_OP_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WAREHOUSE_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WAREHOUSE_ID_RECEIVE", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TAX_OFFICE_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IMPLEMENTED_EMPLOYEE_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MARKET_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURRENCY_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXCHANGE_RATE", DbType.Currency, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REC_PR_DETAIL_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_NAME", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTACT_PERSON", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADDRESS", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TAX_FILE_NUMBER", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_METHOD_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_TERM_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_DATE", DbType.Date, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISCOUNT_AMOUNT_EXTRA", DbType.Currency, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GET_AMOUNT", DbType.Currency, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RETURN_AMOUNT", DbType.Currency, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MEMBERSHIP_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MEMBERSHIP_TYPE_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS2", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VEHICLE_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SHIPPING_METHOD_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NAME_DRIVER", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY_PHONE", DbType.Guid, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY_ORDER", DbType.Guid, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_ATTACH_TAX", DbType.Boolean, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADJUST_PR_KEY", DbType.Guid, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADJUST_TYPE", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VERIFICATION_CODE", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRINT_TIMES", DbType.Int32, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRINTS_ID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CANCEL_NOTE", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REPLACE_PR_KEY", DbType.Guid, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADJUST_TRAN_NO", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMON_TEXT1", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DELIVERY_NO", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_RELATIONSHIP_ID", DbType.String, false));
 		}//LoadFields
 		
 		//---------------------------------------------------------
@@ -143,7 +143,7 @@ namespace GARRERIA.POSBusiness.Sale
 			{
 				_newRow["status"] = "DRAFT";
 			}
-			else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("IS_ADD_RELEASE_TOGETHER") &&
+			else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("IS_ADD_RELEASE_TOGETHER") &&
                 (bool)this.mPos_SaleManager.GetConfigValue("USE_EINVOICE"))
 			{
 				_newRow["status"] = "CHECKED";
@@ -395,7 +395,7 @@ namespace GARRERIA.POSBusiness.Sale
                         }
                         // DATE_BEFORE_POS_SALE is the number of days an invoice may be dated ahead
                         // of the server date; a non-numeric setting makes the conversion throw.
-                        int DateBeforePosSale = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVars1("DATE_BEFORE_POS_SALE"));
+                        int DateBeforePosSale = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("DATE_BEFORE_POS_SALE"));
                         DateTime currentDateTime = Functions.GetShortDateTimeServer(this.GARRERIAMain);
                         // Rejects TRAN_DATE later than server date plus N days. With N = 3 and
                         // server date the 10th, the 13th is allowed and the 14th is rejected.

@@ -29,7 +29,7 @@ namespace GARRERIA.POSBusiness.Sale
             string warehouse_receive;
             string warehouse_cancel;
             DateTime start_date = DateTime.MinValue;
-            DataTable tbl_org_mapping = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION_MAPPING");
+            DataTable tbl_org_mapping = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION_MAPPING");
             DataRow row_org_mapping;
             warehouse_psp = string.Empty;
             warehouse_receive = string.Empty;

@@ -190,7 +190,7 @@ namespace GARRERIA.POSBusiness.Sale
                 // The release store comes from the mapping of the logged-in user's organization,
                 // not from the sale's ORGANIZATION_ID. If there is no mapping, Warehouse_Id is
                 // empty.
-                DataRow drMap = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
+                DataRow drMap = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
                 if (drMap != null)
                 {
                     strReleaseWarehouseId = drMap["RELEASE_WAREHOUSE_ID"].ToString();
@@ -384,7 +384,7 @@ namespace GARRERIA.POSBusiness.Sale
             string strReleaseWarehouseId = string.Empty;
             string strCancelWarehouseId = string.Empty;
 
-            DataRow drMap = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
+            DataRow drMap = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
             if (drMap != null)
             {
                 strReleaseWarehouseId = drMap["RELEASE_WAREHOUSE_ID"].ToString();
@@ -607,7 +607,7 @@ namespace GARRERIA.POSBusiness.Sale
                 int intBatchQuantity;
                 string strCancelWarehouseId = string.Empty;
 
-                DataRow drMap = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
+                DataRow drMap = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
                 if (drMap != null)
                 {
                     strCancelWarehouseId = drMap["CANCEL_WAREHOUSE_ID"].ToString();

@@ -228,17 +228,17 @@ namespace GARRERIA.POSBusiness.Sale
                 SoluongInhd = GARRERIA.AccBusiness.Prints.PrintsManager.checkquantitySerieTT78(GARRERIAMain, this.Pos_Sale.GetValue("PRINTS_ID").ToString(), this.Pos_Sale.GetValue("VAT_TRAN_SERIE").ToString());
                 // Convert.ToInt16 throws if NUMBER_SERI_ALERT is missing or not a whole number in
                 // the short range.
-                if (SoluongInhd <= Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_SERI_ALERT")))
+                if (SoluongInhd <= Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_SERI_ALERT")))
                 {
-                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_ALERT_OUT_NUMBER_EINV") + "_" + SoluongInhd.ToString());
+                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_ALERT_OUT_NUMBER_EINV") + "_" + SoluongInhd.ToString());
 
                 }
             }
             else
             {
-                if (GARRERIA.AccBusiness.Prints.PrintsManager.checkquantitySerie(GARRERIAMain, this.Pos_Sale.GetValue("PRINTS_ID").ToString(), this.Pos_Sale.GetValue("VAT_TRAN_SERIE").ToString()) <= Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_SERI_ALERT")))
+                if (GARRERIA.AccBusiness.Prints.PrintsManager.checkquantitySerie(GARRERIAMain, this.Pos_Sale.GetValue("PRINTS_ID").ToString(), this.Pos_Sale.GetValue("VAT_TRAN_SERIE").ToString()) <= Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_SERI_ALERT")))
                 {
-                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_ALERT_OUT_NUMBER_EINV"));
+                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_ALERT_OUT_NUMBER_EINV"));
 
                 }
             }

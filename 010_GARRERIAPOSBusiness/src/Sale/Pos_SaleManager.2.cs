@@ -26,7 +26,7 @@ namespace GARRERIA.POSBusiness.Sale
 
             decimal exchangeRate = (decimal)mPos_Sale.DataTable.Rows[0]["EXCHANGE_RATE"];
             string currency = mPos_Sale.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
             // Which currency the header holds selects between SYS_TRAN_CALCULATION_ORIG and
             // SYS_TRAN_CALCULATION.
@@ -123,9 +123,9 @@ namespace GARRERIA.POSBusiness.Sale
             decimal exchangeRate = (decimal)mPos_Sale.DataTable.Rows[0]["EXCHANGE_RATE"];
 
             string currency = mPos_Sale.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
-            if (currency != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (currency != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 foreach (DataRow rowDetail in mPos_Sale_Detail.DataTable.Rows)
                 {
@@ -176,9 +176,9 @@ namespace GARRERIA.POSBusiness.Sale
             decimal exchangeRate = (decimal)mPos_Sale.DataTable.Rows[0]["EXCHANGE_RATE"];
 
             string currency = mPos_Sale.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
-            if (currency != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (currency != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 if (row.RowState == DataRowState.Deleted) return;
             }
@@ -279,7 +279,7 @@ namespace GARRERIA.POSBusiness.Sale
 
             string currency = mPos_Sale.DataTable.Rows[0]["CURRENCY_ID"].ToString();
 
-            if (currency == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (currency == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 foreach (DataRow rowDetail in mPos_Sale_Detail.DataTable.Rows)
                 {
@@ -309,7 +309,7 @@ namespace GARRERIA.POSBusiness.Sale
 
             string currency = mPos_Sale.DataTable.Rows[0]["CURRENCY_ID"].ToString();
 
-            if (currency == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (currency == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
@@ -368,7 +368,7 @@ namespace GARRERIA.POSBusiness.Sale
                             {
                                 row1["status"] = "DRAFT";
                             }
-                            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("IS_ADD_RELEASE_TOGETHER"))
+                            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("IS_ADD_RELEASE_TOGETHER"))
                             {
                                 row1["status"] = "CHECKED";
                             }
@@ -397,7 +397,7 @@ namespace GARRERIA.POSBusiness.Sale
                             // configured. Otherwise the copied number stays in place.
                             if ((bool)GetConfigValue("AUTO_TRAN_NO") && TranNoField.Length > 0)
                             {
-                                row1[TranNoField] = GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO");
+                                row1[TranNoField] = GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO");
                             }
                             if ((bool)GetConfigValue("AUTO_VAT_TRAN_NO"))
                             {
@@ -530,7 +530,7 @@ namespace GARRERIA.POSBusiness.Sale
                             row1["VAT_TRAN_DATE"] = DateTime.Today;
                             if ((bool)GetConfigValue("AUTO_TRAN_NO") && TranNoField.Length > 0)
                             {
-                                row1[TranNoField] = GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO");
+                                row1[TranNoField] = GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO");
                             }
                             if ((bool)GetConfigValue("AUTO_VAT_TRAN_NO"))
                             {

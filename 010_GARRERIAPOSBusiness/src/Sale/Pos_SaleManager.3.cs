@@ -364,7 +364,7 @@ namespace GARRERIA.POSBusiness.Sale
 					// TranId is set before records are added. The purchase pass later switches it,
 					// so records belonging to each pass must be added while the matching TranId is
 					// set.
-					mVatTransaction.TranId = GARRERIAMain.SystemVars.GetSystemVars("VAT_SALE_TRAN_ID").ToString();
+					mVatTransaction.TranId = GARRERIAMain.SystemVars.GetSystemVar("VAT_SALE_TRAN_ID").ToString();
 					
 					foreach (DataRow drDetail in mPos_Sale_Detail.DataTable.Rows)
 					{
@@ -389,12 +389,12 @@ namespace GARRERIA.POSBusiness.Sale
 
 							// Promotional lines carry the organization's own official name,
 							// address and tax number instead of the customer's.
-							if (drDetail["ITEM_OP_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVars("PROMOTION_ITEM_OP_ID").ToString())
+							if (drDetail["ITEM_OP_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVar("PROMOTION_ITEM_OP_ID").ToString())
 							{
 								oVATObject.Pr_Detail_ID = (string)drMaster["Pr_Detail_ID"];
-								oVATObject.Pr_Detail_Name = GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_COMPANY_NAME").ToString().Trim();
-								oVATObject.Address = GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_ADDRESS").ToString();
-								oVATObject.Tax_File_Number = GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_TAX_FILE_NUMBER").ToString().Trim();
+								oVATObject.Pr_Detail_Name = GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_COMPANY_NAME").ToString().Trim();
+								oVATObject.Address = GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_ADDRESS").ToString();
+								oVATObject.Tax_File_Number = GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_TAX_FILE_NUMBER").ToString().Trim();
 							}
 							else
 							{
@@ -415,7 +415,7 @@ namespace GARRERIA.POSBusiness.Sale
 							DataRow drItem = this.GetDm("DM_ITEM_OP").Rows.Find(drDetail["ITEM_OP_ID"]);
 							if (drItem != null)
 							{
-                                if (Functions.InListAbsolute(drItem["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVars("PROMOTION_ITEM_OP1_ID").ToString()))
+                                if (Functions.InListAbsolute(drItem["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVar("PROMOTION_ITEM_OP1_ID").ToString()))
                                 {
                                     oVATObject.Amount_Item = (decimal)drDetail["vat_income_amount"] * -1;
                                     oVATObject.Amount = (decimal)drDetail["vat_tax_amount"] * -1;
@@ -440,7 +440,7 @@ namespace GARRERIA.POSBusiness.Sale
 							oVATObject.Comments =(string)drMaster["Comments"];
                             // For operations in the PROMOTION_ITEM_OP1_ID list the VAT accounts
                             // are swapped, so the record's Account_ID is the debit side.
-                            if (Functions.InListAbsolute(drDetail["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVars("PROMOTION_ITEM_OP1_ID").ToString()))
+                            if (Functions.InListAbsolute(drDetail["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVar("PROMOTION_ITEM_OP1_ID").ToString()))
                             {
                                 oVATObject.Account_ID = (string)drDetail["ACCOUNT_ID_VAT_DEBIT"];
                                 oVATObject.Account_ID_Contra = (string)drDetail["ACCOUNT_ID_VAT_CREDIT"];
@@ -468,22 +468,22 @@ namespace GARRERIA.POSBusiness.Sale
 							{
                                 if (oVATObject.Vat_Tax_Id.Length != 0 && oVATObject.Vat_Tran_No.Trim().Length != 0)
 								{
-                                    if ((bool)GARRERIAMain.SystemVars.GetSystemVars("SHOW_VAT_WARNING"))
+                                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("SHOW_VAT_WARNING"))
                                     {
-                                        GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.GetMessage("MSG_WARNING_VAT_SALE"));
+                                        GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.Localize("MSG_WARNING_VAT_SALE"));
                                     }
 								}
 							}
 						}
 					}
 
-                    mVatTransaction.TranId = GARRERIAMain.SystemVars.GetSystemVars("VAT_PURCHASE_TRAN_ID").ToString();
+                    mVatTransaction.TranId = GARRERIAMain.SystemVars.GetSystemVar("VAT_PURCHASE_TRAN_ID").ToString();
 
                     // This second pass writes purchase VAT for promotional lines only, as debit
                     // records under VAT_PURCHASE_TRAN_ID.
                     foreach (DataRow drDetail in this.Pos_Sale_Detail.DataTable.Rows)
                     {
-                        if (drDetail.RowState != DataRowState.Deleted && drDetail["ITEM_OP_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVars("PROMOTION_ITEM_OP_ID").ToString())
+                        if (drDetail.RowState != DataRowState.Deleted && drDetail["ITEM_OP_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVar("PROMOTION_ITEM_OP_ID").ToString())
                         {
                             VATObject oVATObject = new VATObject();
                             oVATObject.Pr_Key = System.Guid.NewGuid();
@@ -501,12 +501,12 @@ namespace GARRERIA.POSBusiness.Sale
                             oVATObject.Tax_Office_ID = (string)drMaster["TAX_OFFICE_ID"];
                             oVATObject.Pr_Detail_ID = (string)drMaster["Pr_Detail_ID"];
 
-                            if (drDetail["ITEM_OP_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVars("PROMOTION_ITEM_OP_ID").ToString())
+                            if (drDetail["ITEM_OP_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVar("PROMOTION_ITEM_OP_ID").ToString())
                             {
                                 oVATObject.Pr_Detail_ID = (string)drMaster["Pr_Detail_ID"];
-                                oVATObject.Pr_Detail_Name = GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_COMPANY_NAME").ToString().Trim();
-                                oVATObject.Address = GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_ADDRESS").ToString();
-                                oVATObject.Tax_File_Number = GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_TAX_FILE_NUMBER").ToString().Trim();
+                                oVATObject.Pr_Detail_Name = GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_COMPANY_NAME").ToString().Trim();
+                                oVATObject.Address = GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_ADDRESS").ToString();
+                                oVATObject.Tax_File_Number = GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_TAX_FILE_NUMBER").ToString().Trim();
                             }
                             else
                             {
@@ -561,9 +561,9 @@ namespace GARRERIA.POSBusiness.Sale
                                 if (oVATObject.Vat_Tax_Id.Length != 0 && oVATObject.Vat_Tran_No.Trim().Length != 0)
                                 {
 
-                                    if ((bool)GARRERIAMain.SystemVars.GetSystemVars("SHOW_VAT_WARNING"))
+                                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("SHOW_VAT_WARNING"))
                                     {
-                                        GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.GetMessage("MSG_WARNING_VAT_SALE"));
+                                        GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.Localize("MSG_WARNING_VAT_SALE"));
                                     }
   
                                 }

@@ -94,7 +94,7 @@ namespace GARRERIA.POSBusiness.Sale
 
             // Entries added in the next loop are sales VAT. TranId is switched before the
             // input-VAT loop further down, so keep the two loops in this order.
-            mVatTransaction.TranId = GARRERIAMain.SystemVars.GetSystemVars("VAT_SALE_TRAN_ID").ToString();
+            mVatTransaction.TranId = GARRERIAMain.SystemVars.GetSystemVar("VAT_SALE_TRAN_ID").ToString();
 
             foreach (DataRow rowDetail in dtSALE_DETAIL_REPLACE.Rows)
             {
@@ -124,12 +124,12 @@ namespace GARRERIA.POSBusiness.Sale
                     vATObject.Pr_Detail_ID = (string)row["Pr_Detail_ID"];
                     // For promotional items the counterparty is the company itself, read from the
                     // official company settings, and not the customer on the invoice.
-                    if (rowDetail["ITEM_OP_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVars("PROMOTION_ITEM_OP_ID").ToString())
+                    if (rowDetail["ITEM_OP_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVar("PROMOTION_ITEM_OP_ID").ToString())
                     {
                         vATObject.Pr_Detail_ID = (string)row["Pr_Detail_ID"];
-                        vATObject.Pr_Detail_Name = GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_COMPANY_NAME").ToString().Trim();
-                        vATObject.Address = GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_ADDRESS").ToString();
-                        vATObject.Tax_File_Number = GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_TAX_FILE_NUMBER").ToString().Trim();
+                        vATObject.Pr_Detail_Name = GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_COMPANY_NAME").ToString().Trim();
+                        vATObject.Address = GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_ADDRESS").ToString();
+                        vATObject.Tax_File_Number = GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_TAX_FILE_NUMBER").ToString().Trim();
                     }
                     else
                     {
@@ -150,7 +150,7 @@ namespace GARRERIA.POSBusiness.Sale
                         // Item operations in the PROMOTION_ITEM_OP1_ID list always keep a positive
                         // sign, even when they are issues. For example, vat_tax_amount 10 on such
                         // a line gives Amount 10, while an ordinary issue line gives -10.
-                        if (Functions.InListAbsolute(rowOP["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVars("PROMOTION_ITEM_OP1_ID").ToString()))
+                        if (Functions.InListAbsolute(rowOP["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVar("PROMOTION_ITEM_OP1_ID").ToString()))
                         {
                             vATObject.Amount_Item = (decimal)rowDetail["vat_income_amount"];
                             vATObject.Amount = (decimal)rowDetail["vat_tax_amount"];
@@ -178,7 +178,7 @@ namespace GARRERIA.POSBusiness.Sale
 
                     // Lines in the OP1 list post debit to credit the other way round from ordinary
                     // lines. The debit VAT account becomes Account_ID here.
-                    if (Functions.InListAbsolute(rowDetail["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVars("PROMOTION_ITEM_OP1_ID").ToString()))
+                    if (Functions.InListAbsolute(rowDetail["ITEM_OP_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVar("PROMOTION_ITEM_OP1_ID").ToString()))
                     {
                         vATObject.Account_ID = (string)rowDetail["ACCOUNT_ID_VAT_DEBIT"];
                         vATObject.Account_ID_Contra = (string)rowDetail["ACCOUNT_ID_VAT_CREDIT"];
@@ -201,20 +201,20 @@ namespace GARRERIA.POSBusiness.Sale
                         mVatTransaction.Add(vATObject.Copy());
                     }
 
-                    else if ((vATObject.Vat_Tax_Id.Length != 0) && (vATObject.Vat_Tran_No.Trim().Length != 0) && ((bool)GARRERIAMain.SystemVars.GetSystemVars("SHOW_VAT_WARNING")))
-                        GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.GetMessage("MSG_WARNING_VAT_SALE"));
+                    else if ((vATObject.Vat_Tax_Id.Length != 0) && (vATObject.Vat_Tran_No.Trim().Length != 0) && ((bool)GARRERIAMain.SystemVars.GetSystemVar("SHOW_VAT_WARNING")))
+                        GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.Localize("MSG_WARNING_VAT_SALE"));
                 }
             }
 
             // From here on, entries are added under the purchase VAT transaction id.
-            mVatTransaction.TranId = GARRERIAMain.SystemVars.GetSystemVars("VAT_PURCHASE_TRAN_ID").ToString();
+            mVatTransaction.TranId = GARRERIAMain.SystemVars.GetSystemVar("VAT_PURCHASE_TRAN_ID").ToString();
 
             // thuế GTGT đầu vào    // khuyến mại hàng hóa ==> tạo khoản điều chỉnh thuế GTGT đầu vào
             foreach (DataRow rowDetail in dtSALE_DETAIL_REPLACE.Rows)
             {
                 // Only lines with exactly PROMOTION_ITEM_OP_ID get an input-VAT adjustment.
                 // Deleted detail rows are skipped in both loops.
-                if (rowDetail.RowState != DataRowState.Deleted && rowDetail["ITEM_OP_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVars("PROMOTION_ITEM_OP_ID").ToString())
+                if (rowDetail.RowState != DataRowState.Deleted && rowDetail["ITEM_OP_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVar("PROMOTION_ITEM_OP_ID").ToString())
                 {
                     VATObject vATObject = new VATObject();
                     vATObject.Pr_Key = Guid.NewGuid();
@@ -236,12 +236,12 @@ namespace GARRERIA.POSBusiness.Sale
                     vATObject.Tax_Office_ID = (string)row["TAX_OFFICE_ID"];
 
                     vATObject.Pr_Detail_ID = (string)row["Pr_Detail_ID"];
-                    if (rowDetail["ITEM_OP_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVars("PROMOTION_ITEM_OP_ID").ToString())
+                    if (rowDetail["ITEM_OP_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVar("PROMOTION_ITEM_OP_ID").ToString())
                     {
                         vATObject.Pr_Detail_ID = (string)row["Pr_Detail_ID"];
-                        vATObject.Pr_Detail_Name = GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_COMPANY_NAME").ToString().Trim();
-                        vATObject.Address = GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_ADDRESS").ToString();
-                        vATObject.Tax_File_Number = GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_TAX_FILE_NUMBER").ToString().Trim();
+                        vATObject.Pr_Detail_Name = GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_COMPANY_NAME").ToString().Trim();
+                        vATObject.Address = GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_ADDRESS").ToString();
+                        vATObject.Tax_File_Number = GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_TAX_FILE_NUMBER").ToString().Trim();
                     }
                     else
                     {
@@ -290,8 +290,8 @@ namespace GARRERIA.POSBusiness.Sale
                     {
                         mVatTransaction.Add(vATObject.Copy());
                     }
-                    else if ((vATObject.Vat_Tax_Id.Length != 0) && (vATObject.Vat_Tran_No.Trim().Length != 0) && ((bool)GARRERIAMain.SystemVars.GetSystemVars("SHOW_VAT_WARNING")))
-                        GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.GetMessage("MSG_WARNING_VAT_SALE"));
+                    else if ((vATObject.Vat_Tax_Id.Length != 0) && (vATObject.Vat_Tran_No.Trim().Length != 0) && ((bool)GARRERIAMain.SystemVars.GetSystemVar("SHOW_VAT_WARNING")))
+                        GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.Localize("MSG_WARNING_VAT_SALE"));
 
                 }
             }
@@ -401,7 +401,7 @@ namespace GARRERIA.POSBusiness.Sale
 
                         // When FORCE_UNIT_EXTRA_AS_UNIT is on, the extra quantity equals the sold
                         // Quantity.
-                        if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+                        if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
                             ware.Quantity_Extra = (decimal)rowDetail["Quantity_Extra"];
                         else
                             ware.Quantity_Extra = (decimal)rowDetail["Quantity"];
@@ -452,7 +452,7 @@ namespace GARRERIA.POSBusiness.Sale
                             ware.Quantity = (decimal)rowDetail["Quantity_wh"];
                             ware.Job_Qty = (decimal)rowDetail["EMPLOYEE_COMMISSION_RATE"];
 
-                            if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+                            if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
                                 ware.Quantity_Extra = (decimal)rowDetail["Quantity_Extra"];
                             else
                                 ware.Quantity_Extra = (decimal)rowDetail["Quantity"];
@@ -578,7 +578,7 @@ namespace GARRERIA.POSBusiness.Sale
                         // which reverses stock in the opposite sense to the sale.
                         ware.Quantity = (decimal)rowDetail["Quantity_wh"] * -1;
 
-                        if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+                        if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
                             ware.Quantity_Extra = (decimal)rowDetail["Quantity_Extra"] * -1;
                         else
                             ware.Quantity_Extra = (decimal)rowDetail["Quantity"] * -1;
@@ -631,7 +631,7 @@ namespace GARRERIA.POSBusiness.Sale
                             ware.Expired_Date = (DateTime)rowDetail["Expired_Date"];
                             ware.Description = (string)rowDetail["Description"];
                             ware.Quantity = (decimal)rowDetail["Quantity_wh"] * -1;
-                            if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+                            if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
                                 ware.Quantity_Extra = (decimal)rowDetail["Quantity_Extra"] * -1;
                             else
                                 ware.Quantity_Extra = (decimal)rowDetail["Quantity"] * -1;

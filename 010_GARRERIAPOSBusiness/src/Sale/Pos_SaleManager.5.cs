@@ -181,7 +181,7 @@ namespace GARRERIA.POSBusiness.Sale
             {
                 DateTime tranDate = (DateTime)base.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
                 string item_id = row["ITEM_ID"].ToString();
-                string fixed_price_level_id = GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString();
+                string fixed_price_level_id = GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString();
                 if (salepricediscount == null)
                 {
                     salepricediscount = new SalePriceDiscount(base.GARRERIAMain, IssueReceive.ISSUE, true);

@@ -46,13 +46,13 @@ namespace GARRERIA.POSBusiness.Sale
                 case "DM_PRINTS_BATCH":
                     if (DataSet.Tables.IndexOf("DM_PRINTS_BATCH") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS_BATCH", "*", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS_BATCH", "*", "ACTIVE=1");
                     }
                     break;
                 case "DM_ACCOUNT":
                     if (DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT","ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT","ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE",
                                                             "ACTIVE=1 AND IS_PARENT=0");
                     }
                     break;
@@ -65,12 +65,12 @@ namespace GARRERIA.POSBusiness.Sale
                         // branches.
                         if (GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString() == string.Empty)
                         {
-                            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID,ADDRESS",
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID,ADDRESS",
                                                                                     "0=1");
                         }
                         else
                         {
-                            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID,ADDRESS",
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID,ADDRESS",
                                                                                     "0=1 AND PR_DETAIL_TYPE_ID IN "+Functions.PopulateString(GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString()));
                         }
                     }
@@ -78,20 +78,20 @@ namespace GARRERIA.POSBusiness.Sale
                 case "HR_EMPLOYEE_INFO":
                     if (DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,POSITION_ID,WORK_PHONE,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,POSITION_ID,WORK_PHONE,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "ACTIVE=1");
                     }
                     break;
                 case "DM_VEHICLE":
                     if (DataSet.Tables.IndexOf("DM_VEHICLE") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VEHICLE", "*", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE", "*", "ACTIVE=1");
                     }
                     break;
                 case "DM_SHIPPING_METHOD":
                     if (DataSet.Tables.IndexOf("DM_SHIPPING_METHOD") < 0)
                     {
                         // Only these two shipping methods are offered.
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_SHIPPING_METHOD", "*", "SHIPPING_METHOD_ID IN ('0101','0103')");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_SHIPPING_METHOD", "*", "SHIPPING_METHOD_ID IN ('0101','0103')");
                     }
                     break;
                 
@@ -99,52 +99,52 @@ namespace GARRERIA.POSBusiness.Sale
                 case "SYS_TRAN":
                     if (DataSet.Tables.IndexOf("SYS_TRAN") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
                     }
                     break;
                 case "DM_MARKET":
                     if (DataSet.Tables.IndexOf("DM_MARKET") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
                     }
                     break;
                 case "DM_WAREHOUSE":
                     if (DataSet.Tables.IndexOf("DM_WAREHOUSE") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_CLASS_ID,WAREHOUSE_NAME,ORGANIZATION_ID,ROOM_ID,COST_ACCOUNT_ID,SALE_COST_ACCOUNT_ID,DEPARTMENT_ID",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_CLASS_ID,WAREHOUSE_NAME,ORGANIZATION_ID,ROOM_ID,COST_ACCOUNT_ID,SALE_COST_ACCOUNT_ID,DEPARTMENT_ID",
                                                                                                        "ACTIVE=1 AND IS_PARENT=0");
                     }
                     break;
                 case "DM_ITEM_OP":
                     if (DataSet.Tables.IndexOf("DM_ITEM_OP") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME,TRANSFER_ITEM_OP_ID,OP_TYPE,VB_ITEM_OP_ID",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME,TRANSFER_ITEM_OP_ID,OP_TYPE,VB_ITEM_OP_ID",
                                                                                                        "ACTIVE=1 AND IS_PARENT=0");
                     }
                     break;
                 case "DM_ITEM_SOURCE":
                     if (DataSet.Tables.IndexOf("DM_ITEM_SOURCE") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
                     }
                     break;
 
                 case "DM_ITEM_STATUS":
                     if (DataSet.Tables.IndexOf("DM_ITEM_STATUS") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_STATUS", "ITEM_STATUS_ID,ITEM_STATUS_NAME", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_STATUS", "ITEM_STATUS_ID,ITEM_STATUS_NAME", "ACTIVE=1");
                     }
                     break;
                 case "DM_ITEM_GRADE":
                     if (DataSet.Tables.IndexOf("DM_ITEM_GRADE") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_GRADE", "ITEM_GRADE_ID,ITEM_GRADE_NAME", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_GRADE", "ITEM_GRADE_ID,ITEM_GRADE_NAME", "ACTIVE=1");
                     }
                     break;
                 case "DM_CURRENCY":
                     if (DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
                     }
                     break;
                 case "DM_ITEM":
@@ -155,13 +155,13 @@ namespace GARRERIA.POSBusiness.Sale
                         // after "IN".
                         if (GetConfigValue("ITEM_TYPE_ID_LIST").ToString() == string.Empty)
                         {
-                            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM",
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM",
                                                            "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE,ITEM_TYPE_ID,VIN,ENGINE_NUMBER",
                                                            "ACTIVE=1 AND IS_PARENT=0");
                         }
                         else
                         {
-                            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM",
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM",
                                                            "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE,ITEM_TYPE_ID,VIN,ENGINE_NUMBER",
                                                            "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
                         }
@@ -172,64 +172,64 @@ namespace GARRERIA.POSBusiness.Sale
                     {
                         // The two-argument overload is called with just a filter, which relies on
                         // that overload choosing the columns.
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_UNIT", "ACTIVE=1");
                     }
                     break;
                 case "DM_TAX_OFFICE":
                     if (DataSet.Tables.IndexOf("DM_TAX_OFFICE") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_TAX_OFFICE", "PR_DETAIL_ID,PR_DETAIL_NAME",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_TAX_OFFICE", "PR_DETAIL_ID,PR_DETAIL_NAME",
                                                                                                        "1=1");
                     }
                     break;
                 case "DM_PRICE_LEVEL":
                     if (DataSet.Tables.IndexOf("DM_PRICE_LEVEL") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME",
                                                                                                        "ACTIVE=1");
                     }
                     break;
                 case "DM_VAT_TAX":
                     if (DataSet.Tables.IndexOf("DM_VAT_TAX") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE",
                                                                                                        "ACTIVE=1");
                     }
                     break;
                 case "DM_PAYMENT_METHOD":
                     if (DataSet.Tables.IndexOf("DM_PAYMENT_METHOD") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_METHOD", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_PAYMENT_METHOD", "ACTIVE=1");
                     }
                     break;
                 case "DM_PAYMENT_TERM":
                     if (DataSet.Tables.IndexOf("DM_PAYMENT_TERM") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_TERM","ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_PAYMENT_TERM","ACTIVE=1");
                     }
                     break;
                 case "DM_POS_SHIFT_PR_KEY":
                     if (DataSet.Tables.IndexOf("DM_POS_SHIFT_PR_KEY") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_POS_SHIFT_PR_KEY", "1=1");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_POS_SHIFT_PR_KEY", "1=1");
                     }
                     break;
                 case "DM_VAT_PURCHASE":
                     if (DataSet.Tables.IndexOf("DM_VAT_PURCHASE") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_PURCHASE", "VAT_PURCHASE_ID,VAT_PURCHASE_NAME", "1=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_PURCHASE", "VAT_PURCHASE_ID,VAT_PURCHASE_NAME", "1=1");
                     }
                     break;
                 case "DM_ORGANIZATION":
                     if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
                     }
                     break;
                 case "DM_JOB":
                     if (DataSet.Tables.IndexOf("DM_JOB") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY","ACTIVE=1 AND IS_PARENT=0");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY","ACTIVE=1 AND IS_PARENT=0");
                     }
                     break;
                 case "SYS_TRAN_CALCULATION":                
@@ -244,7 +244,7 @@ namespace GARRERIA.POSBusiness.Sale
                         // so an apostrophe in TranId stays inside the string literal. A null
                         // TranId becomes an empty string through the concatenation, so the filter
                         // matches TRAN_ID=''.
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + (TranId + string.Empty).Replace("'", "''") + "' and ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + (TranId + string.Empty).Replace("'", "''") + "' and ACTIVE=1");
                         DataTable SYS_TRAN_CALC_BK = DataSet.Tables["SYS_TRAN_CALCULATION"].Copy();
 
                         SYS_TRAN_CALC_BK.TableName = "SYS_TRAN_CALCULATION_ORIG";
@@ -311,13 +311,13 @@ namespace GARRERIA.POSBusiness.Sale
                         // whose ORGANIZATION_ID contains the user's id anywhere is loaded. Quotes
                         // in the id are doubled to keep the literal closed; LIKE wildcards in it
                         // are passed through.
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS", "PRINTS_ID,PRINTS_NAME,REPORT_NAME,PRINTS_SERIE,TEMPLATE_PRINTS,XML_TYPE","ACTIVE=1  AND ORGANIZATION_ID LIKE '%" + (GARRERIAMain.UserInfo.OrganizationID + string.Empty).Replace("'", "''") + "%'");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS", "PRINTS_ID,PRINTS_NAME,REPORT_NAME,PRINTS_SERIE,TEMPLATE_PRINTS,XML_TYPE","ACTIVE=1  AND ORGANIZATION_ID LIKE '%" + (GARRERIAMain.UserInfo.OrganizationID + string.Empty).Replace("'", "''") + "%'");
                     }
                     break;
                 case "DM_UNIT_RELATIONSHIP":
                     if (DataSet.Tables.IndexOf("DM_UNIT_RELATIONSHIP") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT_RELATIONSHIP", "UNIT_RELATIONSHIP_ID,UNIT_RELATIONSHIP_NAME", "1=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_UNIT_RELATIONSHIP", "UNIT_RELATIONSHIP_ID,UNIT_RELATIONSHIP_NAME", "1=1");
                     }
                     break;
             }
@@ -330,7 +330,7 @@ namespace GARRERIA.POSBusiness.Sale
             // expect ",id," stop matching.
             if (DataSet.Tables.IndexOf("DM_POSTING_VIEW") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_POSTING_VIEW", "DAY_START,DAY_END,ITEM_SOURCE_ID,ITEM_OP_ID,ITEM_CLASS_ID,ITEM_ID,PR_DETAIL_CLASS_ID,WAREHOUSE_CLASS_ID,ISSUE_RECEIVE,NOT_ITEM_ID,ACCOUNT_ID_DEBIT,ACCOUNT_ID_CREDIT,POSTING_FORMULA,PR_DETAIL_ID,JOB_ID,EXPENSE_ID,IS_VAT,IS_WAREHOUSE","ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_POSTING_VIEW", "DAY_START,DAY_END,ITEM_SOURCE_ID,ITEM_OP_ID,ITEM_CLASS_ID,ITEM_ID,PR_DETAIL_CLASS_ID,WAREHOUSE_CLASS_ID,ISSUE_RECEIVE,NOT_ITEM_ID,ACCOUNT_ID_DEBIT,ACCOUNT_ID_CREDIT,POSTING_FORMULA,PR_DETAIL_ID,JOB_ID,EXPENSE_ID,IS_VAT,IS_WAREHOUSE","ACTIVE=1");
                 foreach (DataRow drRow in DataSet.Tables["DM_POSTING_VIEW"].Rows)
                 {
                     // Each id list is wrapped in leading and trailing commas so a lookup can
@@ -362,42 +362,42 @@ namespace GARRERIA.POSBusiness.Sale
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME","ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME,TRANSFER_ITEM_OP_ID,OP_TYPE,VB_ITEM_OP_ID",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME","ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME,TRANSFER_ITEM_OP_ID,OP_TYPE,VB_ITEM_OP_ID",
                                                                                                            "ACTIVE=1 AND IS_PARENT=0");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID,ORGANIZATION_ID,ROOM_ID",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID,ORGANIZATION_ID,ROOM_ID",
                                                                                                            "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_STATUS", "ITEM_STATUS_ID,ITEM_STATUS_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_STATUS", "ITEM_STATUS_ID,ITEM_STATUS_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
             if (GetConfigValue("ITEM_TYPE_ID_LIST").ToString() == string.Empty)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE",
                                                                "ACTIVE=1 AND IS_PARENT=0");
             }
             else
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE",
                                                                "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
             }
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME","ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE",
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_UNIT", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME","ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE",
                                                                                            "ACTIVE=1");
            
             // The base formulas are reloaded here, and the original-currency set is then dealt
             // with by RefreshSysCalculation. Keep this ordering so that call sees the new base
             // rules.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='"+(TranId + string.Empty).Replace("'", "''")+ "' and ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_METHOD","ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_TERM", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_POS_SHIFT_PR_KEY", "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS","ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS", "PRINTS_ID,PRINTS_NAME,XML_TYPE", "ACTIVE=1  AND ORGANIZATION_ID LIKE '%" + (GARRERIAMain.UserInfo.OrganizationID + string.Empty).Replace("'", "''") + "%'");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS_BATCH", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='"+(TranId + string.Empty).Replace("'", "''")+ "' and ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_PAYMENT_METHOD","ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_PAYMENT_TERM", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_POS_SHIFT_PR_KEY", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS","ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY", "ACTIVE=1 AND IS_PARENT=0");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS", "PRINTS_ID,PRINTS_NAME,XML_TYPE", "ACTIVE=1  AND ORGANIZATION_ID LIKE '%" + (GARRERIAMain.UserInfo.OrganizationID + string.Empty).Replace("'", "''") + "%'");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_PRINTS_BATCH", "ACTIVE=1");
             RefreshSysCalculation();
            
         }

@@ -21,7 +21,7 @@ namespace GARRERIA.POSBusiness.Sale
         private void RefreshSysCalculation()
         {
             // Load SYS_TRAN_CALCULATION
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + TranId + "' and ACTIVE=1");
             foreach (DataRow row in DataSet.Tables["SYS_TRAN_CALCULATION"].Rows)
             {
                 // .AND. is rewritten to a spaced AND so the formulas can be used as DataTable
@@ -146,7 +146,7 @@ namespace GARRERIA.POSBusiness.Sale
                 case "EMPLOYEE_COMMISSION":
                 case "EXPORT_TAX_AMOUNT":
                 case "TOTAL_AMOUNT":
-                    row[fieldname] = GARRERIA.Base.Utilities.Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+                    row[fieldname] = GARRERIA.Base.Utilities.Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
                     break;
                 case "AMOUNT_ORIG":
                 case "SALE_COST_ORIG":
@@ -157,20 +157,20 @@ namespace GARRERIA.POSBusiness.Sale
                 case "EMPLOYEE_COMMISSION_ORIG":
                 case "EXPORT_TAX_AMOUNT_ORIG":
                 case "TOTAL_AMOUNT_ORIG":
-                    row[fieldname] = GARRERIA.Base.Utilities.Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG"));
+                    row[fieldname] = GARRERIA.Base.Utilities.Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
                     break;
                 case "FIXED_UNIT_PRICE":
                 case "UNIT_PRICE":
                 case "UNIT_PRICE_WH":
-                    row[fieldname] = GARRERIA.Base.Utilities.Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                    row[fieldname] = GARRERIA.Base.Utilities.Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
                     break;
                 case "UNIT_PRICE_ORIG":
-                    row[fieldname] = GARRERIA.Base.Utilities.Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG"));
+                    row[fieldname] = GARRERIA.Base.Utilities.Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG"));
                     break;
                 case "QUANTITY":
                 case "QUANTITY_EXTRA":
                 case "QUANTITY_WH":
-                    row[fieldname] = GARRERIA.Base.Utilities.Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
+                    row[fieldname] = GARRERIA.Base.Utilities.Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
                     break;
                 default:
                     row[fieldname] = value;
@@ -356,7 +356,7 @@ namespace GARRERIA.POSBusiness.Sale
             // With FORCE_UNIT_EXTRA_AS_UNIT the extra quantity simply equals the sale quantity.
             // Otherwise a zero conversion, as for an extra unit that cannot be converted, leaves
             // the extra quantity at 0.
-            if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+            if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
             {
                 var convert = mQuantityConversion.ConvertQuantity((decimal)row["quantity"], row["unit_id"].ToString(), row["unit_id_extra"].ToString());
                 if (convert != 0)
@@ -376,7 +376,7 @@ namespace GARRERIA.POSBusiness.Sale
             {
                 // The warehouse price keeps the line value: 12 units at 5 with 1 warehouse unit
                 // gives 60 per warehouse unit, rounded to DECIMAL_PRICE.
-                unitPriceWh = GARRERIA.Base.Utilities.Functions.Round((decimal)row["unit_price"] * (decimal)row["quantity"] / (decimal)row["quantity_wh"], (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                unitPriceWh = GARRERIA.Base.Utilities.Functions.Round((decimal)row["unit_price"] * (decimal)row["quantity"] / (decimal)row["quantity_wh"], (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
             }
             // Fields are written and ColumnValueChanged raised only when a value really changes,
             // which avoids needless recalculation cascades. QUANTITY_EXTRA raises no notification.
@@ -402,7 +402,7 @@ namespace GARRERIA.POSBusiness.Sale
             // A zero warehouse quantity gives a price of 0 instead of a division by zero.
             if ((decimal)row["QUANTITY_WH"] != 0)
             {
-                row["UNIT_PRICE_WH"] = GARRERIA.Base.Utilities.Functions.Round((decimal)row["UNIT_PRICE"] * (decimal)row["QUANTITY"] / (decimal)row["QUANTITY_WH"], (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                row["UNIT_PRICE_WH"] = GARRERIA.Base.Utilities.Functions.Round((decimal)row["UNIT_PRICE"] * (decimal)row["QUANTITY"] / (decimal)row["QUANTITY_WH"], (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
             }
             else
             {
@@ -459,7 +459,7 @@ namespace GARRERIA.POSBusiness.Sale
                 // With DETAILED_PERMISSION, the add, delete or edit right is checked from the
                 // master row state; otherwise one update right covers all of them. An empty master
                 // table checks nothing in the detailed mode.
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("DETAILED_PERMISSION"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("DETAILED_PERMISSION"))
                 {
                     if (ObjectList[0].DataTable.Rows.Count > 0)
                     {
@@ -507,7 +507,7 @@ namespace GARRERIA.POSBusiness.Sale
                                 // A voucher whose number still equals the DF_EMPTY_TRANS_NO value
                                 // gets a temporary number here and a final one from GetTranNo only
                                 // after all objects have been written inside the same transaction.
-                                if (oldValue == ((object)GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO")).ToString())
+                                if (oldValue == ((object)GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO")).ToString())
                                 {
                                     ObjectList[0].DataTable.Rows[0][TranNoField] = GetTranNoTemp(null);
                                     CheckDuplicateTranNo();
@@ -526,7 +526,7 @@ namespace GARRERIA.POSBusiness.Sale
                         UpdateOtherData(tran);
                         // GetTranNo runs after UpdateOtherData, so everything posted in
                         // UpdateOtherData sees the temporary number and not the final one.
-                        if (oldValue == ((object)GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO")).ToString())
+                        if (oldValue == ((object)GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO")).ToString())
                         {
                             GetTranNo(tran);
                         }
@@ -539,7 +539,7 @@ namespace GARRERIA.POSBusiness.Sale
                     {
                         // Nothing else changed, so the temporary number is put back and the
                         // voucher keeps showing as unnumbered.
-                        if (oldValue == ((object)GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO")).ToString())
+                        if (oldValue == ((object)GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO")).ToString())
                         {
                             ObjectList[0].DataTable.Rows[0][TranNoField] = oldValue;
                         }
@@ -551,7 +551,7 @@ namespace GARRERIA.POSBusiness.Sale
                 // On failure the placeholder number is restored before rethrowing, so a retried
                 // save asks for a new number again instead of keeping a temporary one that was
                 // never stored.
-                if (oldValue == ((object)GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO")).ToString())
+                if (oldValue == ((object)GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO")).ToString())
                 {
                     ObjectList[0].DataTable.Rows[0][TranNoField] = oldValue;
                 }
@@ -559,7 +559,7 @@ namespace GARRERIA.POSBusiness.Sale
             }
             catch (Exception e)
             {
-                if (oldValue == ((object)GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO")).ToString())
+                if (oldValue == ((object)GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO")).ToString())
                 {
                     ObjectList[0].DataTable.Rows[0][TranNoField] = oldValue;
                 }

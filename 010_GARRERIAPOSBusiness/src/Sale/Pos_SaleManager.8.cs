@@ -66,7 +66,7 @@ namespace GARRERIA.POSBusiness.Sale
                     DataRow newrow = InsertDetail(1, pos + 1);
                     newrow["ITEM_OP_ID"] = vb_itemop_id;
                     newrow["ITEM_ID"] = vb_id;
-                    newrow["PRICE_LEVEL_ID"] = GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID");
+                    newrow["PRICE_LEVEL_ID"] = GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID");
                     ItemChanged(newrow);
                     this.SetVB(newrow);
                     newrow["QUANTITY"] = row["QUANTITY"];
@@ -80,7 +80,7 @@ namespace GARRERIA.POSBusiness.Sale
         {
             if (this.DataSet.Tables.IndexOf("DM_ITEM_VB") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM_VB", "ITEM_ID,UNIT_ID,VB_ID", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM_VB", "ITEM_ID,UNIT_ID,VB_ID", "ACTIVE=1");
             }
             DataView view = new DataView(GetDm("DM_ITEM_VB"), "ITEM_ID='" + itemid + "' and UNIT_ID='" + unitid + "'", string.Empty, DataViewRowState.CurrentRows);
             if (view.Count > 0)
@@ -108,7 +108,7 @@ namespace GARRERIA.POSBusiness.Sale
                 {
                     row["VAT_TAX_RATE"] = row_vat_tax["VAT_TAX_RATE"];
                 }
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("USE_JOB_MAPPING"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("USE_JOB_MAPPING"))
                 {
                     string jobID = Dm_Job_Mapping.GetJob(this.GARRERIAMain, this.GetOrganizationID(), row["ITEM_OP_ID"].ToString(), string.Empty, row["ITEM_ID"].ToString(), string.Empty);
                     if (jobID != string.Empty)
@@ -122,7 +122,7 @@ namespace GARRERIA.POSBusiness.Sale
         }
         public void GetJobID(DataRow row)
         {
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("USE_JOB_MAPPING"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("USE_JOB_MAPPING"))
             {
                 string jobID = Dm_Job_Mapping.GetJob(this.GARRERIAMain, this.GetOrganizationID(), row["ITEM_OP_ID"].ToString(), string.Empty, row["ITEM_ID"].ToString(), string.Empty);
                 if (jobID != string.Empty)
@@ -146,9 +146,9 @@ namespace GARRERIA.POSBusiness.Sale
         public void SetVB(DataRow row)
         {
             DataRow row_item = GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
-            if (row_item != null && row_item["ITEM_CLASS_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVars("VB_ITEM_CLASS").ToString() && (bool)GetConfigValue("GET_SALE_PRICE")) //vb
+            if (row_item != null && row_item["ITEM_CLASS_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString() && (bool)GetConfigValue("GET_SALE_PRICE")) //vb
             {
-                row["PRICE_LEVEL_ID"] = GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID");
+                row["PRICE_LEVEL_ID"] = GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID");
                 GetSalePrice(row);
             }
         }
@@ -187,8 +187,8 @@ namespace GARRERIA.POSBusiness.Sale
         }
         public void LoadInvoiceDetail(Object pr_detail_id)
         {
-            int decimal_price = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int decimal_price = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             this.mPos_Sale_Detail.DeleteAll();
             string sql_command = "select PR_KEY,ITEM_ID,DESCRIPTION,UNIT_ID,QUANTITY,VAT_TAX_RATE,UNIT_PRICE,VAT_TAX_AMOUNT,DISCOUNT_RATE from POS_SALE_VIEW where PR_DETAIL_ID = " +
                 this.GARRERIAMain.BuildParameterName("PR_DETAIL_ID") + " and ((AMOUNT > (select sum(AMOUNT) from POS_SALE_INVOICE_VIEW where POS_SALE_INVOICE_VIEW.PR_KEY_SALE_DETAIL = POS_SALE_VIEW.PR_KEY)) or not exists (select 'true' from POS_SALE_INVOICE_VIEW where POS_SALE_INVOICE_VIEW.PR_KEY_SALE_DETAIL = POS_SALE_VIEW.PR_KEY))";
@@ -290,7 +290,7 @@ namespace GARRERIA.POSBusiness.Sale
         }
         public override void PrepareUpdateData()
         {
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("DETAILED_PERMISSION"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("DETAILED_PERMISSION"))
             {
                 if (base.ObjectList[0].DataTable.Rows.Count > 0)
                 {
@@ -315,7 +315,7 @@ namespace GARRERIA.POSBusiness.Sale
 
             this.CheckLock();
             this.EndEdit();
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("USE_JOB_MAPPING"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("USE_JOB_MAPPING"))
             {
                 foreach (DataRow row in this.mPos_Sale_Detail.DataTable.Rows)
                 {

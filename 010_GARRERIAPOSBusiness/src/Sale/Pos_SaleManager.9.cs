@@ -65,9 +65,9 @@ namespace GARRERIA.POSBusiness.Sale
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                 ServicePointManager.Expect100Continue = true;
 
-                string _url_send_sms_zns = garreriaMain.SystemVars.GetSystemVars("URL_SEND_SMS_ZNS").ToString();
-                string authorization_send_sms_zns = garreriaMain.SystemVars.GetSystemVars("AUTHORIZATION_SEND_SMS_ZNS").ToString();
-                string from_send_sms_zns = garreriaMain.SystemVars.GetSystemVars("FROM_SEND_SMS_ZNS").ToString();
+                string _url_send_sms_zns = garreriaMain.SystemVars.GetSystemVar("URL_SEND_SMS_ZNS").ToString();
+                string authorization_send_sms_zns = garreriaMain.SystemVars.GetSystemVar("AUTHORIZATION_SEND_SMS_ZNS").ToString();
+                string from_send_sms_zns = garreriaMain.SystemVars.GetSystemVar("FROM_SEND_SMS_ZNS").ToString();
                 string tenkhachhang = string.Empty;
 
                 DataRow rPartner;
@@ -357,7 +357,7 @@ namespace GARRERIA.POSBusiness.Sale
 
             String useWarehouseID = string.Empty;
             // When the user's organization has no mapping row, an empty warehouse ID is passed on.
-            DataRow rMapping = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
+            DataRow rMapping = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
 
             if (rMapping != null)
             {

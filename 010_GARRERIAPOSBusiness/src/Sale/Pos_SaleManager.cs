@@ -149,7 +149,7 @@ namespace GARRERIA.POSBusiness.Sale
                 // is a placeholder, so the empty-number check does not fail on new sales.
                 if ((bool)this.GetConfigValue("AUTO_TRAN_NO"))
                     if (this.TranNoField.Length > 0)
-                        row[this.TranNoField] = this.GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO"); ;
+                        row[this.TranNoField] = this.GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO"); ;
 
                 if ((bool)this.GetConfigValue("AUTO_VAT_TRAN_NO"))
                     row["VAT_TRAN_NO"] = this.GetNextVatTranNo();
@@ -165,7 +165,7 @@ namespace GARRERIA.POSBusiness.Sale
                 row["TRAN_MINUTE"] = DateTime.Now.Minute;
                 if ((bool)this.GetConfigValue("AUTO_TRAN_NO"))
                     if (this.TranNoField.Length > 0)
-                        row[this.TranNoField] = this.GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO"); ;
+                        row[this.TranNoField] = this.GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO"); ;
 
                 if ((bool)this.GetConfigValue("AUTO_VAT_TRAN_NO"))
                     row["VAT_TRAN_NO"] = this.GetNextVatTranNo();
@@ -300,8 +300,8 @@ namespace GARRERIA.POSBusiness.Sale
                                     current_quantity += (decimal)objref;
                                 if (current_quantity < quantity)
                                 {
-                                    this.GARRERIAMain.MessageList.Add(this.GARRERIAMain.MsgManager.GetMessage("MSG_NEGATIVE_INVENTORY_BALANCE")
-                                        + ":" + item_id + " - " + this.GARRERIAMain.MsgManager.GetMessage("MSG_CURRENT_INVENTORY_BALANCE") + ": " + current_quantity.ToString());
+                                    this.GARRERIAMain.MessageList.Add(this.GARRERIAMain.MsgManager.Localize("MSG_NEGATIVE_INVENTORY_BALANCE")
+                                        + ":" + item_id + " - " + this.GARRERIAMain.MsgManager.Localize("MSG_CURRENT_INVENTORY_BALANCE") + ": " + current_quantity.ToString());
 
                                     // The readable text goes into MessageList first; the exception
                                     // itself carries an empty message and only stops the save. The
@@ -566,11 +566,11 @@ namespace GARRERIA.POSBusiness.Sale
             if (mPos_Sale.DataTable.Rows.Count == 0) return;
             decimal exchangeRate = (decimal)mPos_Sale.DataTable.Rows[0]["EXCHANGE_RATE"];
             String currency_id = mPos_Sale.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            int DecimalAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int DecimalAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             // Foreign-currency sales use the _ORIG formula set, which works on original-currency
             // amounts; main-currency sales use SYS_TRAN_CALCULATION. SetHomeValue runs before the
             // formulas in both branches.
-            if (currency_id != this.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (currency_id != this.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 SetHomeValue(row, fieldName);
                 DataView dm = new DataView(this.GetDm("SYS_TRAN_CALCULATION_ORIG"),

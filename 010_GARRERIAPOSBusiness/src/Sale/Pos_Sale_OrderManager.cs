@@ -111,7 +111,7 @@ namespace GARRERIA.POSBusiness.Sale
                 if (TranNoField.Length != 0)
                 {
                     // The placeholder number marks the record for automatic numbering at save.
-                    row[TranNoField] = GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO");
+                    row[TranNoField] = GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO");
                 }
             }
 
@@ -228,9 +228,9 @@ namespace GARRERIA.POSBusiness.Sale
                             // rejection.
                             if (balance < quantity)
                             {
-                                GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.GetMessage("MSG_NEGATIVE_INVENTORY_BALANCE") +
+                                GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.Localize("MSG_NEGATIVE_INVENTORY_BALANCE") +
                                                         ":" + itemid + " - " +
-                                                        GARRERIAMain.MsgManager.GetMessage("MSG_CURRENT_INVENTORY_BALANCE") +
+                                                        GARRERIAMain.MsgManager.Localize("MSG_CURRENT_INVENTORY_BALANCE") +
                                                         ": " + balance.ToString());
                                 throw new GARRERIAException(string.Empty);
                             }
@@ -437,11 +437,11 @@ namespace GARRERIA.POSBusiness.Sale
             decimal exchangerate = (decimal) mPos_Sale_Order.DataTable.Rows[0]["EXCHANGE_RATE"];
             var currencyid =
                 mPos_Sale_Order.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            int decimalamount = (int) GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int decimalamount = (int) GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             // A foreign-currency order uses the _ORIG formula set, which computes
             // original-currency fields. A home-currency order uses the plain set and mirrors
             // values into _ORIG.
-            if (currencyid != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (currencyid != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 SetHomeValue(row, fieldName);
                 ArrayList fieldidlist = new ArrayList();
@@ -525,7 +525,7 @@ namespace GARRERIA.POSBusiness.Sale
             decimal exchangerate = (decimal) mPos_Sale_Order.DataTable.Rows[0]["EXCHANGE_RATE"];
             var currencyid =
                 mPos_Sale_Order.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            int decimalamount = (int) GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int decimalamount = (int) GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             if (currencyid != GARRERIAMain.MainCurrency)
             {
                 foreach (DataRow row in mPos_Sale_Order_Detail.DataTable.Rows)
@@ -611,8 +611,8 @@ namespace GARRERIA.POSBusiness.Sale
             decimal exchangerate = (decimal) mPos_Sale_Order.DataTable.Rows[0]["EXCHANGE_RATE"];
             var currencyid =
                 mPos_Sale_Order.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            int decimalamount = (int) GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            if (currencyid != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            int decimalamount = (int) GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            if (currencyid != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 foreach (DataRow row in mPos_Sale_Order_Detail.DataTable.Rows)
                 {
@@ -673,8 +673,8 @@ namespace GARRERIA.POSBusiness.Sale
                 (decimal) mPos_Sale_Order.DataTable.Rows[0]["EXCHANGE_RATE"];
             var currencyid =
                 mPos_Sale_Order.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            int decimalamount = (int) GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            if (currencyid != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            int decimalamount = (int) GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            if (currencyid != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 return;
             }
@@ -774,7 +774,7 @@ namespace GARRERIA.POSBusiness.Sale
                 return;
             }
             if (mPos_Sale_Order.DataTable.Rows[0]["CURRENCY_ID"].ToString() ==
-                GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+                GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 foreach (DataRow row in mPos_Sale_Order_Detail.DataTable.Rows)
                 {
@@ -801,7 +801,7 @@ namespace GARRERIA.POSBusiness.Sale
             {
                 return;
             }
-            if (mPos_Sale_Order.DataTable.Rows[0]["CURRENCY_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (mPos_Sale_Order.DataTable.Rows[0]["CURRENCY_ID"].ToString() == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
@@ -848,7 +848,7 @@ namespace GARRERIA.POSBusiness.Sale
                         newrow["TRAN_DATE"] = DateTime.Today;
                         if ((bool)GetConfigValue("AUTO_TRAN_NO"))
                         {
-                            if (TranNoField.Length != 0) newrow[TranNoField] = GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO");
+                            if (TranNoField.Length != 0) newrow[TranNoField] = GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO");
                         }
                         newrow.EndEdit();
                     }
@@ -884,7 +884,7 @@ namespace GARRERIA.POSBusiness.Sale
             mVatTransaction.Clear();
             if (row.RowState != DataRowState.Deleted)
             {
-                mVatTransaction.TranId = GARRERIAMain.SystemVars.GetSystemVars("VAT_SALE_TRAN_ID").ToString();
+                mVatTransaction.TranId = GARRERIAMain.SystemVars.GetSystemVar("VAT_SALE_TRAN_ID").ToString();
                 foreach (DataRow detailrow in mPos_Sale_Order_Detail.DataTable.Rows)
                 {
                     if (detailrow.RowState != DataRowState.Deleted)
@@ -910,12 +910,12 @@ namespace GARRERIA.POSBusiness.Sale
                         // Promotion lines carry the company's own name, address and tax number
                         // instead of the customer's.
                         if (detailrow["ITEM_OP_ID"].ToString() ==
-                            GARRERIAMain.SystemVars.GetSystemVars("PROMOTION_ITEM_OP_ID").ToString())
+                            GARRERIAMain.SystemVars.GetSystemVar("PROMOTION_ITEM_OP_ID").ToString())
                         {
                             obj.Pr_Detail_ID = (string) row["Pr_Detail_ID"];
-                            obj.Pr_Detail_Name = GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_COMPANY_NAME").ToString().Trim();
-                            obj.Address = GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_ADDRESS").ToString();
-                            obj.Tax_File_Number = GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_TAX_FILE_NUMBER").ToString().Trim();
+                            obj.Pr_Detail_Name = GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_COMPANY_NAME").ToString().Trim();
+                            obj.Address = GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_ADDRESS").ToString();
+                            obj.Tax_File_Number = GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_TAX_FILE_NUMBER").ToString().Trim();
                         }
                         else
                         {
@@ -964,20 +964,20 @@ namespace GARRERIA.POSBusiness.Sale
                         {
                             mVatTransaction.Add(obj.Copy());
                         }
-                        else if (obj.Vat_Tax_Id.Length != 0 && obj.Vat_Tran_No.Trim().Length != 0 && (bool) GARRERIAMain.SystemVars.GetSystemVars("SHOW_VAT_WARNING"))
+                        else if (obj.Vat_Tax_Id.Length != 0 && obj.Vat_Tran_No.Trim().Length != 0 && (bool) GARRERIAMain.SystemVars.GetSystemVar("SHOW_VAT_WARNING"))
                         {
-                            GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.GetMessage("MSG_WARNING_VAT_SALE"));
+                            GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.Localize("MSG_WARNING_VAT_SALE"));
                         }
                     }
                 }
                 // A second pass records promotion lines again under the purchase VAT transaction
                 // id, on the debit side with the accounts swapped.
-                mVatTransaction.TranId = GARRERIAMain.SystemVars.GetSystemVars("VAT_PURCHASE_TRAN_ID").ToString();
+                mVatTransaction.TranId = GARRERIAMain.SystemVars.GetSystemVar("VAT_PURCHASE_TRAN_ID").ToString();
                 foreach (DataRow detailrow in Pos_Sale_Order_Detail.DataTable.Rows)
                 {
                     if (detailrow.RowState != DataRowState.Deleted &&
                         detailrow["ITEM_OP_ID"].ToString() ==
-                        GARRERIAMain.SystemVars.GetSystemVars("PROMOTION_ITEM_OP_ID").ToString())
+                        GARRERIAMain.SystemVars.GetSystemVar("PROMOTION_ITEM_OP_ID").ToString())
                     {
                         VATObject obj = new VATObject();
 
@@ -998,12 +998,12 @@ namespace GARRERIA.POSBusiness.Sale
 
                         obj.Pr_Detail_ID = (string) row["Pr_Detail_ID"];
                         if (detailrow["ITEM_OP_ID"].ToString() ==
-                            GARRERIAMain.SystemVars.GetSystemVars("PROMOTION_ITEM_OP_ID").ToString())
+                            GARRERIAMain.SystemVars.GetSystemVar("PROMOTION_ITEM_OP_ID").ToString())
                         {
                             obj.Pr_Detail_ID = (string) row["Pr_Detail_ID"];
-                            obj.Pr_Detail_Name = GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_COMPANY_NAME").ToString().Trim();
-                            obj.Address = GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_ADDRESS").ToString();
-                            obj.Tax_File_Number = GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_TAX_FILE_NUMBER").ToString().Trim();
+                            obj.Pr_Detail_Name = GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_COMPANY_NAME").ToString().Trim();
+                            obj.Address = GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_ADDRESS").ToString();
+                            obj.Tax_File_Number = GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_TAX_FILE_NUMBER").ToString().Trim();
                         }
                         else
                         {
@@ -1046,9 +1046,9 @@ namespace GARRERIA.POSBusiness.Sale
                         {
                             mVatTransaction.Add(obj.Copy());
                         }
-                        else if (obj.Vat_Tax_Id.Length != 0 && obj.Vat_Tran_No.Trim().Length != 0 && (bool) GARRERIAMain.SystemVars.GetSystemVars("SHOW_VAT_WARNING"))
+                        else if (obj.Vat_Tax_Id.Length != 0 && obj.Vat_Tran_No.Trim().Length != 0 && (bool) GARRERIAMain.SystemVars.GetSystemVar("SHOW_VAT_WARNING"))
                         {
-                            GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.GetMessage("MSG_WARNING_VAT_SALE"));
+                            GARRERIAMain.MessageList.Add(GARRERIAMain.MsgManager.Localize("MSG_WARNING_VAT_SALE"));
                         }
                     }
                 }                
@@ -1125,7 +1125,7 @@ namespace GARRERIA.POSBusiness.Sale
                             obj.Quantity = (decimal) detailrow["Quantity_wh"];
                             // With FORCE_UNIT_EXTRA_AS_UNIT the extra quantity is the quantity in
                             // the sale unit, not the converted one.
-                            if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+                            if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
                             {
                                 obj.Quantity_Extra = (decimal)detailrow["Quantity_Extra"];
                             }
@@ -1186,7 +1186,7 @@ namespace GARRERIA.POSBusiness.Sale
                                 obj.Expired_Date = (DateTime) detailrow["Expired_Date"];
                                 obj.Description = (string) detailrow["Description"];
                                 obj.Quantity = (decimal) detailrow["Quantity_wh"];
-                                if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+                                if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
                                 {
                                     obj.Quantity_Extra = (decimal)detailrow["Quantity_Extra"];
                                 }
@@ -1421,7 +1421,7 @@ namespace GARRERIA.POSBusiness.Sale
                 DateTime tran_date = (DateTime)ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
                 string item_id = row["ITEM_ID"].ToString();
                 string list_price_lv =
-                    GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString();
+                    GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString();
                 if (salepricediscount == null)
                 {
                     salepricediscount = new SalePriceDiscount(GARRERIAMain, IssueReceive.ISSUE,
@@ -1805,11 +1805,11 @@ namespace GARRERIA.POSBusiness.Sale
                 // cheap. RefreshDm forces a reload.
                 case "DM_PRINTS_BATCH":
                     if (DataSet.Tables.IndexOf("DM_PRINTS_BATCH") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRINTS_BATCH", "*", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRINTS_BATCH", "*", "ACTIVE=1");
                     break;
                 case "DM_ACCOUNT":
                     if (DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT",
                             "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID,IS_CHAPTER,IS_CAPITAL_SOURCE",
                             "ACTIVE=1 AND IS_PARENT=0");
                     break;
@@ -1820,13 +1820,13 @@ namespace GARRERIA.POSBusiness.Sale
                         // one at a time elsewhere.
                         if (((object) GetConfigValue("PR_DETAIL_TYPE_ID_LIST")).ToString() == string.Empty)
                         {
-                            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL",
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL",
                         "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID,ADDRESS, PHONE",
                         "0=1");
                         }
                         else
                         {
-                            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL",
+                            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL",
                         "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID,ADDRESS, PHONE",
                         "0=1 AND PR_DETAIL_TYPE_ID IN " + Functions.PopulateString(((object)GetConfigValue("PR_DETAIL_TYPE_ID_LIST")).ToString()));
                         }
@@ -1838,7 +1838,7 @@ namespace GARRERIA.POSBusiness.Sale
                         //
                         // Sale menas seller
                         //
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO",
                             "EMPLOYEE_ID,EMPLOYEE_NAME,POSITION_ID,WORK_PHONE,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL",
                             "ACTIVE=1");
                     }
@@ -1846,38 +1846,38 @@ namespace GARRERIA.POSBusiness.Sale
                 case "DM_VEHICLE":
                     if (DataSet.Tables.IndexOf("DM_VEHICLE") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VEHICLE", "*", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE", "*", "ACTIVE=1");
                     }
                     break;
                 case "DM_SHIPPING_METHOD":
                     if (DataSet.Tables.IndexOf("DM_SHIPPING_METHOD") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_SHIPPING_METHOD", "*", "SHIPPING_METHOD_ID IN ('0101','0103')");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_SHIPPING_METHOD", "*", "SHIPPING_METHOD_ID IN ('0101','0103')");
                     }
                     break;
                 case "SYS_TRAN":
                     if (DataSet.Tables.IndexOf("SYS_TRAN") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
                     }
                     break;
                 case "DM_MARKET":
                     if (DataSet.Tables.IndexOf("DM_MARKET") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
                     }
                     break;
                 case "DM_WAREHOUSE":
                     if (DataSet.Tables.IndexOf("DM_WAREHOUSE") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE",
                             "WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID,ORGANIZATION_ID,ROOM_ID", "ACTIVE=1");
                     }
                     break;
                 case "DM_ITEM_OP":
                     if (DataSet.Tables.IndexOf("DM_ITEM_OP") < 0)
                     {
-                        var listopstring = ((object) GARRERIAMain.SystemVars.GetSystemVars("LIST_ITEM_OP_ID_ORDER")).ToString().Replace(":", ",");
+                        var listopstring = ((object) GARRERIAMain.SystemVars.GetSystemVar("LIST_ITEM_OP_ID_ORDER")).ToString().Replace(":", ",");
                         listopstring = Functions.PopulateString(listopstring);
                         string commandtext = string.Empty;
                         if (listopstring != string.Empty)
@@ -1895,27 +1895,27 @@ namespace GARRERIA.POSBusiness.Sale
                 case "DM_ITEM_SOURCE":
                     if (DataSet.Tables.IndexOf("DM_ITEM_SOURCE") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME",
                             "ACTIVE=1");
                     }
                     break;
                 case "DM_ITEM_STATUS":
                     if (DataSet.Tables.IndexOf("DM_ITEM_STATUS") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_STATUS", "ITEM_STATUS_ID,ITEM_STATUS_NAME",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_STATUS", "ITEM_STATUS_ID,ITEM_STATUS_NAME",
                             "ACTIVE=1");
                     }
                     break;
                 case "DM_CURRENCY":
                     if (DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
                     }
                     break;
                 case "DM_ITEM":
                     if (DataSet.Tables.IndexOf("DM_ITEM") < 0)
                     {
-                        var listitemstring = ((object)GARRERIAMain.SystemVars.GetSystemVars("LIST_ITEM_ID_ORDER")).ToString().Replace(":", ",");
+                        var listitemstring = ((object)GARRERIAMain.SystemVars.GetSystemVar("LIST_ITEM_ID_ORDER")).ToString().Replace(":", ",");
                         listitemstring = Functions.PopulateString(listitemstring);
                         string commandtext = string.Empty;
                         if (listitemstring != string.Empty)
@@ -1933,58 +1933,58 @@ namespace GARRERIA.POSBusiness.Sale
                 case "DM_UNIT":
                     if (DataSet.Tables.IndexOf("DM_UNIT") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_UNIT", "ACTIVE=1");
                     }
                     break;
                 case "DM_TAX_OFFICE":
                     if (DataSet.Tables.IndexOf("DM_TAX_OFFICE") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_TAX_OFFICE", "PR_DETAIL_ID,PR_DETAIL_NAME", "1=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_TAX_OFFICE", "PR_DETAIL_ID,PR_DETAIL_NAME", "1=1");
                     }
                     break;
                 case "DM_PRICE_LEVEL":
                     if (DataSet.Tables.IndexOf("DM_PRICE_LEVEL") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME",
                             "ACTIVE=1");
                     }
                     break;
                 case "DM_VAT_TAX":
                     if (DataSet.Tables.IndexOf("DM_VAT_TAX") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE",
                             "ACTIVE=1");
                     }
                     break;
                 case "DM_PAYMENT_METHOD":
                     if (DataSet.Tables.IndexOf("DM_PAYMENT_METHOD") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_METHOD", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_PAYMENT_METHOD", "ACTIVE=1");
                     }
                     break;
                 case "DM_PAYMENT_TERM":
                     if (DataSet.Tables.IndexOf("DM_PAYMENT_TERM") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_TERM", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_PAYMENT_TERM", "ACTIVE=1");
                     }
                     break;
                 case "DM_POS_SHIFT_PR_KEY":
                     if (DataSet.Tables.IndexOf("DM_POS_SHIFT_PR_KEY") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_POS_SHIFT_PR_KEY", "1=1");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_POS_SHIFT_PR_KEY", "1=1");
                     }
                     break;
                 case "DM_VAT_PURCHASE":
                     if (DataSet.Tables.IndexOf("DM_VAT_PURCHASE") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_PURCHASE", "VAT_PURCHASE_ID,VAT_PURCHASE_NAME",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_PURCHASE", "VAT_PURCHASE_ID,VAT_PURCHASE_NAME",
                             "1=1");
                     }
                     break;
                 case "DM_ORGANIZATION":
                     if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION",
                             "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS",
                             "ACTIVE=1");
                     }
@@ -1992,13 +1992,13 @@ namespace GARRERIA.POSBusiness.Sale
                 case "DM_ORGANIZATION_MAPPING":
                     if (DataSet.Tables.IndexOf("DM_ORGANIZATION_MAPPING") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION_MAPPING", "*", "1=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION_MAPPING", "*", "1=1");
                     }
                     break;
                 case "DM_JOB":
                     if (DataSet.Tables.IndexOf("DM_JOB") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_JOB",
                             "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY",
                             "ACTIVE=1 AND IS_PARENT=0");
                     }
@@ -2009,7 +2009,7 @@ namespace GARRERIA.POSBusiness.Sale
                 case "SYS_TRAN_CALCULATION_ORIG":
                     if (DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA",
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA",
                             "TRAN_ID='" + TranId + "' and ACTIVE=1");
                         DataTable tbl = DataSet.Tables["SYS_TRAN_CALCULATION"].Copy();
                         tbl.TableName = "SYS_TRAN_CALCULATION_ORIG";
@@ -2084,7 +2084,7 @@ namespace GARRERIA.POSBusiness.Sale
         {
             if (DataSet.Tables.IndexOf("DM_POSTING_VIEW") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_POSTING_VIEW",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_POSTING_VIEW",
                         "DAY_START,DAY_END,ITEM_SOURCE_ID,ITEM_OP_ID,ITEM_CLASS_ID,ITEM_ID,PR_DETAIL_CLASS_ID," +
                         "WAREHOUSE_CLASS_ID,ISSUE_RECEIVE,NOT_ITEM_ID,ACCOUNT_ID_DEBIT,ACCOUNT_ID_CREDIT," +
                         "POSTING_FORMULA,PR_DETAIL_ID,JOB_ID,EXPENSE_ID,IS_VAT,IS_WAREHOUSE", "ACTIVE=1");
@@ -2105,40 +2105,40 @@ namespace GARRERIA.POSBusiness.Sale
 
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME,TRANSFER_ITEM_OP_ID,OP_TYPE,VB_ITEM_OP_ID",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME,TRANSFER_ITEM_OP_ID,OP_TYPE,VB_ITEM_OP_ID",
                     "ACTIVE=1 AND IS_PARENT=0");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_WAREHOUSE",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_WAREHOUSE",
                 "WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID,ORGANIZATION_ID,ROOM_ID", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_STATUS", "ITEM_STATUS_ID,ITEM_STATUS_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_STATUS", "ITEM_STATUS_ID,ITEM_STATUS_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO",
                 "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
             if (((object) GetConfigValue("ITEM_TYPE_ID_LIST")).ToString() == string.Empty)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM",
                 "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE",
                 "ACTIVE=1 AND IS_PARENT=0");
             }
             else
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM",
                 "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE",
                 "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(((object)GetConfigValue("ITEM_TYPE_ID_LIST")).ToString()));
             }
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_UNIT", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA",
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_UNIT", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA",
                 "TRAN_ID='" + TranId + "' and ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_METHOD", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_TERM", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_POS_SHIFT_PR_KEY", "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION",
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_PAYMENT_METHOD", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_PAYMENT_TERM", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_POS_SHIFT_PR_KEY", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION",
                 "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_JOB", "JOB_ID,JOB_NAME,EXPENSE_ACCOUNT_ID,REQUIRE_QUANTITY",
                 "ACTIVE=1 AND IS_PARENT=0");
             RefreshSysCalculation();
         }
@@ -2150,7 +2150,7 @@ namespace GARRERIA.POSBusiness.Sale
         /// </summary>
         private void RefreshSysCalculation()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA",
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA",
                 "TRAN_ID='" + TranId + "' and ACTIVE=1");
             foreach (DataRow row in DataSet.Tables["SYS_TRAN_CALCULATION"].Rows)
             {
@@ -2256,7 +2256,7 @@ namespace GARRERIA.POSBusiness.Sale
                 case "EXPORT_TAX_AMOUNT":
                 case "TOTAL_AMOUNT":
                     row[fieldname] = Functions.Round((decimal)value,
-                        (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+                        (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
                     break;
                 case "AMOUNT_ORIG":
                 case "SALE_COST_ORIG":
@@ -2268,23 +2268,23 @@ namespace GARRERIA.POSBusiness.Sale
                 case "EXPORT_TAX_AMOUNT_ORIG":
                 case "TOTAL_AMOUNT_ORIG":
                     row[fieldname] = Functions.Round((decimal)value,
-                        (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG"));
+                        (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
                     break;
                 case "FIXED_UNIT_PRICE":
                 case "UNIT_PRICE":
                 case "UNIT_PRICE_WH":
                     row[fieldname] = Functions.Round((decimal)value,
-                        (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                        (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
                     break;
                 case "UNIT_PRICE_ORIG":
                     row[fieldname] = Functions.Round((decimal)value,
-                        (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG"));
+                        (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG"));
                     break;
                 case "QUANTITY":
                 case "QUANTITY_EXTRA":
                 case "QUANTITY_WH":
                     row[fieldname] = Functions.Round((decimal)value,
-                        (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
+                        (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
                     break;
                 default:
                     row[fieldname] = value;
@@ -2442,7 +2442,7 @@ namespace GARRERIA.POSBusiness.Sale
             decimal wh_quantity = mQuantityConversion.ConvertQuantity((decimal) row["quantity"],
                 row["unit_id"].ToString(), row["unit_id_wh"].ToString());
             decimal extra_quantity = 0;
-            if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+            if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
             {
                 decimal temp_extra_quantity = mQuantityConversion.ConvertQuantity((decimal)row["quantity"],
                row["unit_id"].ToString(), row["unit_id_extra"].ToString());
@@ -2463,7 +2463,7 @@ namespace GARRERIA.POSBusiness.Sale
             if ((decimal) row["quantity_wh"] != 0)
             {
                 wh_unit_price = Functions.Round((decimal) row["unit_price"]*(decimal) row["quantity"]/(decimal) row["quantity_wh"],
-                    (int) GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                    (int) GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
             }
             // Fields are written only on change, so formulas are not re-run when nothing moved.
             if (wh_quantity != (decimal) row["QUANTITY_WH"])
@@ -2488,7 +2488,7 @@ namespace GARRERIA.POSBusiness.Sale
             if ((decimal) row["QUANTITY_WH"] != 0)
             {
                 row["UNIT_PRICE_WH"] = Functions.Round((decimal) row["UNIT_PRICE"]*(decimal) row["QUANTITY"]/(decimal) row["QUANTITY_WH"],
-                    (int) GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                    (int) GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
             }
             else
             {
@@ -2539,7 +2539,7 @@ namespace GARRERIA.POSBusiness.Sale
             string oldtranno = string.Empty;
             try
             {
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("DETAILED_PERMISSION"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("DETAILED_PERMISSION"))
                 {
                     if (ObjectList[0].DataTable.Rows.Count > 0)
                     {
@@ -2586,7 +2586,7 @@ namespace GARRERIA.POSBusiness.Sale
                             oldtranno = ObjectList[0].DataTable.Rows[0][TranNoField].ToString();
                             // A real number is drawn only while the row still holds the
                             // placeholder number. A number the user typed is kept as entered.
-                            if (oldtranno == GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                            if (oldtranno == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                             {
                                 ObjectList[0].DataTable.Rows[0][TranNoField] = GetTranNoTemp(null);
                                 CheckDuplicateTranNo();
@@ -2605,7 +2605,7 @@ namespace GARRERIA.POSBusiness.Sale
                         UpdateOtherData(tran);
                         // The final number is drawn inside the same transaction, after the rows
                         // are written. If the transaction fails, no number is consumed.
-                        if (oldtranno == GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                        if (oldtranno == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                         {
                             GetTranNo(tran);
                         }
@@ -2618,7 +2618,7 @@ namespace GARRERIA.POSBusiness.Sale
                         // DATASET ONLY HAS CHANGE WHEN TRAN_NO CHANGE
                         // SO WE NEED  TO RETURN TRAN_NO IF THERE IS NO OTHER CHANGE
                         //
-                        if (oldtranno == GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                        if (oldtranno == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                         {
                             // With no other change, the only pending edit is the temporary number.
                             // Restoring the placeholder keeps the record from looking edited.
@@ -2632,7 +2632,7 @@ namespace GARRERIA.POSBusiness.Sale
                 //
                 // RETURN TRAN_NO 
                 //
-                if (oldtranno == GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                if (oldtranno == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                 {
                     // Any validation failure puts the placeholder back, so a retry draws a fresh
                     // temporary number instead of reusing a half-assigned one.
@@ -2645,7 +2645,7 @@ namespace GARRERIA.POSBusiness.Sale
                 //
                 // RETURN TRAN_NO 
                 //
-                if (oldtranno == GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                if (oldtranno == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                 {
                     ObjectList[0].DataTable.Rows[0][TranNoField] = oldtranno;
                 }
@@ -2743,7 +2743,7 @@ namespace GARRERIA.POSBusiness.Sale
                     DataRow vbrow = InsertDetail(1, pos + 1);
                     vbrow["ITEM_OP_ID"] = op_id;
                     vbrow["ITEM_ID"] = vb_id;
-                    vbrow["PRICE_LEVEL_ID"] = GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID");
+                    vbrow["PRICE_LEVEL_ID"] = GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID");
                     ItemChanged(vbrow);
                     SetVB(vbrow);
                     vbrow["QUANTITY"] = row["QUANTITY"];                    
@@ -2757,7 +2757,7 @@ namespace GARRERIA.POSBusiness.Sale
         {
             if (DataSet.Tables.IndexOf("DM_ITEM_VB") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_VB",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_VB",
                         "ITEM_ID,UNIT_ID,VB_ID", "ACTIVE=1");
             }
             // The item and unit are placed directly in the filter, so a quote in either breaks the
@@ -2811,11 +2811,11 @@ namespace GARRERIA.POSBusiness.Sale
             if (itemrow != null)
             {
                 if (itemrow["ITEM_CLASS_ID"].ToString() ==
-                    GARRERIAMain.SystemVars.GetSystemVars("VB_ITEM_CLASS").ToString())
+                    GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString())
                 {
                     if ((bool) GetConfigValue("GET_SALE_PRICE"))
                     {
-                        row["PRICE_LEVEL_ID"] = GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID");
+                        row["PRICE_LEVEL_ID"] = GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID");
                         GetSalePrice(row);
                     }
                 }
@@ -2835,8 +2835,8 @@ namespace GARRERIA.POSBusiness.Sale
 
         public void LoadInvoiceDetail(object pr_detail_id)
         {
-            int decimalprice = (int) GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int decimalamount = (int) GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int decimalprice = (int) GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int decimalamount = (int) GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             Pos_Sale_Order_Detail.DeleteAll();
             // Only sale lines for this customer that are not fully invoiced are read: lines with
             // no invoice, or with more amount than their invoices total.
@@ -2904,7 +2904,7 @@ namespace GARRERIA.POSBusiness.Sale
 
         public override void PrepareUpdateData()
         {
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("DETAILED_PERMISSION"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("DETAILED_PERMISSION"))
             {
                 if (ObjectList[0].DataTable.Rows.Count > 0)
                 {
@@ -2930,7 +2930,7 @@ namespace GARRERIA.POSBusiness.Sale
             EndEdit();
             // With job mapping on, lines without a job get one from the organization, operation,
             // item class and item before the rules run.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("USE_JOB_MAPPING"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("USE_JOB_MAPPING"))
             {
                 foreach (DataRow drow in mPos_Sale_Order_Detail.DataTable.Rows)
                 {

@@ -87,21 +87,21 @@ namespace GARRERIA.POSBusiness.Sale
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TYPE_SERVICE", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RECEIVED_DATE", System.Data.DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SUCCESS_DATE", System.Data.DbType.Date));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RESULTS", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STATUS_SERVICE", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOTE", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", System.Data.DbType.Int16));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE_SERVICE", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECEIVED_DATE", System.Data.DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SUCCESS_DATE", System.Data.DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RESULTS", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_SERVICE", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", System.Data.DbType.Int16));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", System.Data.DbType.String));
 
             // Links the request to a Dm_Pr_Detail_Phone_Log row; UpdateData casts it to Guid, so a
             // null value there makes the save throw.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY_PHONE", System.Data.DbType.Guid));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY_PHONE", System.Data.DbType.Guid));
         }
 
         public override void SetRole()
@@ -128,7 +128,7 @@ namespace GARRERIA.POSBusiness.Sale
                 }
                 else
                 {
-                    sqlCommand += " where " + Condittion + " AND " + GARRERIAMain.IdManager.Filter(TableName, GARRERIAMain.UserInfo.OrganizationID);
+                    sqlCommand += " where " + Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(TableName, GARRERIAMain.UserInfo.OrganizationID);
                 }
             }
             else
@@ -139,7 +139,7 @@ namespace GARRERIA.POSBusiness.Sale
                 }
                 else
                 {
-                    sqlCommand += " where " + GARRERIAMain.IdManager.Filter(TableName, GARRERIAMain.UserInfo.OrganizationID);
+                    sqlCommand += " where " + GARRERIAMain.IdManager.GetStringValue(TableName, GARRERIAMain.UserInfo.OrganizationID);
                 }
             }
             // The date range applies only when no caller condition is set; a condition replaces it
@@ -183,18 +183,18 @@ namespace GARRERIA.POSBusiness.Sale
         {
             if (DataSet.Tables.IndexOf("POS_SALE_SERVICE_TYPE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "POS_SALE_SERVICE_TYPE", "SERVICE_TYPE_ID,SERVICE_TYPE_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "POS_SALE_SERVICE_TYPE", "SERVICE_TYPE_ID,SERVICE_TYPE_NAME", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
                 // The 0=1 filter loads no rows, only the column layout of DM_PR_DETAIL.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID,ADDRESS", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID,ADDRESS", "0=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
             }
         }
 
@@ -204,8 +204,8 @@ namespace GARRERIA.POSBusiness.Sale
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "POS_SALE_SERVICE_TYPE", "SERVICE_TYPE_ID,SERVICE_TYPE_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "POS_SALE_SERVICE_TYPE", "SERVICE_TYPE_ID,SERVICE_TYPE_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
         }
 
         /// <summary>
@@ -326,11 +326,11 @@ namespace GARRERIA.POSBusiness.Sale
             List<ItemCombobox> result = new List<ItemCombobox>();
             if (is_all)
             {
-                result.Add(new ItemCombobox("ALL", ftsmain.ResourceManager.GetValue("Pos_Sale_Service_Status_ALL", "Tất cả")));
+                result.Add(new ItemCombobox("ALL", ftsmain.ResourceManager.GetLocalizedText("Pos_Sale_Service_Status_ALL", "Tất cả")));
             }
-            result.Add(new ItemCombobox(APPROVED, ftsmain.ResourceManager.GetValue("Pos_Sale_Service_Status_" + APPROVED, "Đã hoàn thành")));
-            result.Add(new ItemCombobox(PENDING, ftsmain.ResourceManager.GetValue("Pos_Sale_Service_Status_" + PENDING, "Đã tạo lệnh và chờ thực hiện")));
-            result.Add(new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetValue("Pos_Sale_Service_Status_" + CANCEL, "Huỷ bỏ")));
+            result.Add(new ItemCombobox(APPROVED, ftsmain.ResourceManager.GetLocalizedText("Pos_Sale_Service_Status_" + APPROVED, "Đã hoàn thành")));
+            result.Add(new ItemCombobox(PENDING, ftsmain.ResourceManager.GetLocalizedText("Pos_Sale_Service_Status_" + PENDING, "Đã tạo lệnh và chờ thực hiện")));
+            result.Add(new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetLocalizedText("Pos_Sale_Service_Status_" + CANCEL, "Huỷ bỏ")));
             return result;
         }
 
@@ -342,9 +342,9 @@ namespace GARRERIA.POSBusiness.Sale
 
             switch (construction_id)
             {
-                case "APPROVED": return ftsmain.ResourceManager.GetValue("Pos_Sale_Service_Status_" + APPROVED, "Đã hoàn thành");
-                case "PENDING": return ftsmain.ResourceManager.GetValue("Pos_Sale_Service_Status_" + PENDING, "Đã tạo lệnh và chờ thực hiện");
-                case "CANCEL": return ftsmain.ResourceManager.GetValue("Pos_Sale_Service_Status_" + CANCEL, "Huỷ bỏ");
+                case "APPROVED": return ftsmain.ResourceManager.GetLocalizedText("Pos_Sale_Service_Status_" + APPROVED, "Đã hoàn thành");
+                case "PENDING": return ftsmain.ResourceManager.GetLocalizedText("Pos_Sale_Service_Status_" + PENDING, "Đã tạo lệnh và chờ thực hiện");
+                case "CANCEL": return ftsmain.ResourceManager.GetLocalizedText("Pos_Sale_Service_Status_" + CANCEL, "Huỷ bỏ");
 
                 default: return string.Empty;
             }

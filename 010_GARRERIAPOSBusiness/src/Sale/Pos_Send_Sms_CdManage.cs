@@ -135,9 +135,9 @@ namespace GARRERIA.POSBusiness.Sale
         public override void LoadDm()
         {
             if (!DataSet.Tables.Contains("DM_BRANCH"))
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_BRANCH", "*", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_BRANCH", "*", "ACTIVE=1");
             if (!DataSet.Tables.Contains("DM_TEMPLATESMS"))
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_TEMPLATESMS", "*", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_TEMPLATESMS", "*", "ACTIVE=1");
         }
 
 
@@ -151,11 +151,11 @@ namespace GARRERIA.POSBusiness.Sale
             {
                 case "DM_BRANCH":
                     if (!DataSet.Tables.Contains("DM_BRANCH"))
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_BRANCH", "*", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_BRANCH", "*", "ACTIVE=1");
                     break;
                 case "DM_TEMPLATESMS":
                     if (!DataSet.Tables.Contains("DM_TEMPLATESMS"))
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_TEMPLATESMS", "*", "ACTIVE=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_TEMPLATESMS", "*", "ACTIVE=1");
                     break;
             }
         }
@@ -166,8 +166,8 @@ namespace GARRERIA.POSBusiness.Sale
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_BRANCH", "*", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_TEMPLATESMS", "*", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_BRANCH", "*", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_TEMPLATESMS", "*", "ACTIVE=1");
         }
         #endregion
 

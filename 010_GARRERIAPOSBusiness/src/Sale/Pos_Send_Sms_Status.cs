@@ -19,10 +19,10 @@ namespace GARRERIA.POSBusiness.Sale
             // "Pos_Send_Sms_StatusWAIT"; if missing, the Vietnamese default shown here is used.
             return new List<ItemCombobox>
             {
-                new ItemCombobox(Pos_Send_Sms_Status.WAIT, ftsmain.ResourceManager.GetValue("Pos_Send_Sms_Status" + Pos_Send_Sms_Status.WAIT, "Chờ duyệt")),
-                new ItemCombobox(Pos_Send_Sms_Status.APPROVAL, ftsmain.ResourceManager.GetValue("Pos_Send_Sms_Status" + Pos_Send_Sms_Status.APPROVAL, "Đã duyệt")),
-                new ItemCombobox(Pos_Send_Sms_Status.CANCEL, ftsmain.ResourceManager.GetValue("Pos_Send_Sms_Status" + Pos_Send_Sms_Status.CANCEL, "Huỷ")),
-                new ItemCombobox(Pos_Send_Sms_Status.SEND_SMS, ftsmain.ResourceManager.GetValue("Pos_Send_Sms_Status" + Pos_Send_Sms_Status.SEND_SMS, "Đã duyệt và nhắn tin")),
+                new ItemCombobox(Pos_Send_Sms_Status.WAIT, ftsmain.ResourceManager.GetLocalizedText("Pos_Send_Sms_Status" + Pos_Send_Sms_Status.WAIT, "Chờ duyệt")),
+                new ItemCombobox(Pos_Send_Sms_Status.APPROVAL, ftsmain.ResourceManager.GetLocalizedText("Pos_Send_Sms_Status" + Pos_Send_Sms_Status.APPROVAL, "Đã duyệt")),
+                new ItemCombobox(Pos_Send_Sms_Status.CANCEL, ftsmain.ResourceManager.GetLocalizedText("Pos_Send_Sms_Status" + Pos_Send_Sms_Status.CANCEL, "Huỷ")),
+                new ItemCombobox(Pos_Send_Sms_Status.SEND_SMS, ftsmain.ResourceManager.GetLocalizedText("Pos_Send_Sms_Status" + Pos_Send_Sms_Status.SEND_SMS, "Đã duyệt và nhắn tin")),
             };
             
         }

@@ -24,8 +24,8 @@ namespace GARRERIA.POSBusiness.Sale
             // "Pos_Send_Sms_TypeIMPORT", with the given text as the fallback.
             return new List<ItemCombobox>
             {
-                new ItemCombobox(Pos_Send_Sms_Type.NEW, ftsmain.ResourceManager.GetValue("Pos_Send_Sms_Type" + Pos_Send_Sms_Type.NEW, "Người dùng thêm mới")),
-                new ItemCombobox(Pos_Send_Sms_Type.IMPORT, ftsmain.ResourceManager.GetValue("Pos_Send_Sms_Type" + Pos_Send_Sms_Type.IMPORT, "Import từ danh mục đối tượng")),
+                new ItemCombobox(Pos_Send_Sms_Type.NEW, ftsmain.ResourceManager.GetLocalizedText("Pos_Send_Sms_Type" + Pos_Send_Sms_Type.NEW, "Người dùng thêm mới")),
+                new ItemCombobox(Pos_Send_Sms_Type.IMPORT, ftsmain.ResourceManager.GetLocalizedText("Pos_Send_Sms_Type" + Pos_Send_Sms_Type.IMPORT, "Import từ danh mục đối tượng")),
             };
             
         }

@@ -20,10 +20,10 @@ namespace GARRERIA.POSBusiness.Sale
         {
             return new List<GARRERIA.Base.Classes.ItemCombobox>()
             {
-                new GARRERIA.Base.Classes.ItemCombobox(_0,ftsmain.ResourceManager.GetValue("Type_Call_" + _0,"Tất cả")),
-                new GARRERIA.Base.Classes.ItemCombobox(_1,ftsmain.ResourceManager.GetValue("Type_Call_" + _1,"Gọi đến")),
-                new GARRERIA.Base.Classes.ItemCombobox(_2,ftsmain.ResourceManager.GetValue("Type_Call_" + _2,"Gọi đi")),
-                new GARRERIA.Base.Classes.ItemCombobox(_3,ftsmain.ResourceManager.GetValue("Type_Call_" + _3,"Gọi nhỡ"))
+                new GARRERIA.Base.Classes.ItemCombobox(_0,ftsmain.ResourceManager.GetLocalizedText("Type_Call_" + _0,"Tất cả")),
+                new GARRERIA.Base.Classes.ItemCombobox(_1,ftsmain.ResourceManager.GetLocalizedText("Type_Call_" + _1,"Gọi đến")),
+                new GARRERIA.Base.Classes.ItemCombobox(_2,ftsmain.ResourceManager.GetLocalizedText("Type_Call_" + _2,"Gọi đi")),
+                new GARRERIA.Base.Classes.ItemCombobox(_3,ftsmain.ResourceManager.GetLocalizedText("Type_Call_" + _3,"Gọi nhỡ"))
             };
         }
         /// <summary>
@@ -35,13 +35,13 @@ namespace GARRERIA.POSBusiness.Sale
             switch (type_id)
             {
                 case "1":
-                    return ftsmain.ResourceManager.GetValue("Type_Call_" + _1, "Gọi đến");
+                    return ftsmain.ResourceManager.GetLocalizedText("Type_Call_" + _1, "Gọi đến");
                 case "2":
-                    return ftsmain.ResourceManager.GetValue("Type_Call_" + _2, "Gọi đi");
+                    return ftsmain.ResourceManager.GetLocalizedText("Type_Call_" + _2, "Gọi đi");
                 case "3":
-                    return ftsmain.ResourceManager.GetValue("Type_Call_" + _3, "Gọi nhỡ");
+                    return ftsmain.ResourceManager.GetLocalizedText("Type_Call_" + _3, "Gọi nhỡ");
                 case "0":
-                    return ftsmain.ResourceManager.GetValue("Type_Call_" + _0, "Tất cả");
+                    return ftsmain.ResourceManager.GetLocalizedText("Type_Call_" + _0, "Tất cả");
                 default:
                     return string.Empty;
             }

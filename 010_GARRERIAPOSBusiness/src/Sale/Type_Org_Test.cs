@@ -15,8 +15,8 @@ namespace GARRERIA.POSBusiness.Sale
         {
             return new List<GARRERIA.Base.Classes.ItemCombobox>()
             {
-                new GARRERIA.Base.Classes.ItemCombobox(TL,ftsmain.ResourceManager.GetValue("TYPE_ORG_TEST_" + TL,"Tự làm")),
-                new GARRERIA.Base.Classes.ItemCombobox(TN,ftsmain.ResourceManager.GetValue("TYPE_ORG_TEST_" + TN,"Thuê ngoài")),
+                new GARRERIA.Base.Classes.ItemCombobox(TL,ftsmain.ResourceManager.GetLocalizedText("TYPE_ORG_TEST_" + TL,"Tự làm")),
+                new GARRERIA.Base.Classes.ItemCombobox(TN,ftsmain.ResourceManager.GetLocalizedText("TYPE_ORG_TEST_" + TN,"Thuê ngoài")),
             };
         }
         /// <summary>
@@ -27,9 +27,9 @@ namespace GARRERIA.POSBusiness.Sale
             switch (Type_Org_Test)
             {
                 case "TL":
-                    return ftsmain.ResourceManager.GetValue("TYPE_ORG_TEST_" + TL, "Tự làm");
+                    return ftsmain.ResourceManager.GetLocalizedText("TYPE_ORG_TEST_" + TL, "Tự làm");
                 case "TN":
-                    return ftsmain.ResourceManager.GetValue("TYPE_ORG_TEST_" + TN, "Thuê ngoài");
+                    return ftsmain.ResourceManager.GetLocalizedText("TYPE_ORG_TEST_" + TN, "Thuê ngoài");
                 default:
                     return string.Empty;
             }

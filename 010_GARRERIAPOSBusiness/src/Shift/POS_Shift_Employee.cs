@@ -27,11 +27,11 @@ namespace GARRERIA.POSBusiness.Shift
         {
             FieldCollection = new List<FieldInfo>
                               	{
-                                    GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", DbType.Guid, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LIST_ORDER", DbType.Int32, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_TEAM_LEAD", DbType.Boolean, false),
+                                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIST_ORDER", DbType.Int32, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_TEAM_LEAD", DbType.Boolean, false),
 									
 								};
 

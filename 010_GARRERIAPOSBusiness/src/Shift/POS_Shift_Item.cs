@@ -28,18 +28,18 @@ namespace GARRERIA.POSBusiness.Shift
         {
             FieldCollection = new List<FieldInfo>
                               	{
-                                    GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", DbType.Guid, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LIST_ORDER", DbType.Int32, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PUMP_ID", DbType.String, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_ID", DbType.String, false),
-                                    GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_NAME", DbType.String, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UNIT_ID", DbType.String, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "OPENING_BALANCE", DbType.Currency, false),
-                                    GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RECEIVE_QUANTITY", DbType.Currency, false),
-                                    GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ISSUE_QUANTITY", DbType.Currency, false),
-                                    GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ENDING_BALANCE", DbType.Currency, false),
-                                    GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOTES", DbType.String, false),
+                                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIST_ORDER", DbType.Int32, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PUMP_ID", DbType.String, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", DbType.String, false),
+                                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_NAME", DbType.String, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_ID", DbType.String, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OPENING_BALANCE", DbType.Currency, false),
+                                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECEIVE_QUANTITY", DbType.Currency, false),
+                                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ISSUE_QUANTITY", DbType.Currency, false),
+                                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ENDING_BALANCE", DbType.Currency, false),
+                                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTES", DbType.String, false),
 								};
 
             // ITEM_NAME is read from DM_ITEM through the join and is not saved with the row.

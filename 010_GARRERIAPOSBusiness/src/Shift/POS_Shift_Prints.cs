@@ -30,20 +30,20 @@ namespace GARRERIA.POSBusiness.Shift
         {
             FieldCollection = new List<FieldInfo>
                               	{
-                                    GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", DbType.Guid, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LIST_ORDER", DbType.Int32, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SERIE_NO", DbType.String, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BATCH_NO", DbType.String, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "OPENING_BALANCE", DbType.Currency, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DES_QUANTITY", DbType.Currency, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ERR_QUANTITY", DbType.Currency, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USE_QUANTITY", DbType.Currency, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RET_QUANTITY", DbType.Currency, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LOS_QUANTITY", DbType.Currency, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "REC_QUANTITY", DbType.Currency, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ENDING_BALANCE", DbType.Currency, false),
-									GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOTES", DbType.String, false),
+                                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIST_ORDER", DbType.Int32, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SERIE_NO", DbType.String, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BATCH_NO", DbType.String, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OPENING_BALANCE", DbType.Currency, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DES_QUANTITY", DbType.Currency, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ERR_QUANTITY", DbType.Currency, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USE_QUANTITY", DbType.Currency, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RET_QUANTITY", DbType.Currency, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOS_QUANTITY", DbType.Currency, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REC_QUANTITY", DbType.Currency, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ENDING_BALANCE", DbType.Currency, false),
+									GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTES", DbType.String, false),
 								};
 
         }

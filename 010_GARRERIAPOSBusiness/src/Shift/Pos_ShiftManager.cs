@@ -88,47 +88,47 @@ namespace GARRERIA.POSBusiness.Shift
         {
             if (this.DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
             }
             if (this.DataSet.Tables.IndexOf("SYS_TRAN") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
             }
             if (this.DataSet.Tables.IndexOf("DM_ITEM") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_ITEM", "ACTIVE=1");
             }
             if (this.DataSet.Tables.IndexOf("DM_PUMP") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PUMP", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_PUMP", "ACTIVE=1");
             }
             if (this.DataSet.Tables.IndexOf("DM_SHIFT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_SHIFT", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_SHIFT", "ACTIVE=1");
             }
             if (this.DataSet.Tables.IndexOf("DM_UNIT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_UNIT", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_UNIT", "ACTIVE=1");
             }
             if (this.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             }
             if (this.DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + this.TranId + "' and ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + this.TranId + "' and ACTIVE=1");
             }
         }
 
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PUMP", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_SHIFT", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_UNIT", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_ITEM", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_PUMP", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_SHIFT", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_UNIT", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
         }
 
 		public override void AddNewData()
@@ -169,7 +169,7 @@ namespace GARRERIA.POSBusiness.Shift
                         row["OPENING_BALANCE"] = row["ENDING_BALANCE"];
                         row["RECEIVE_QUANTITY"] = 0;
                         row["ISSUE_QUANTITY"] = 0;
-                        row["ITEM_NAME"] = GARRERIAMain.TableManager.GetNameFieldValue(this.DataSet.Tables["DM_ITEM"], "DM_ITEM", row["ITEM_ID"].ToString());
+                        row["ITEM_NAME"] = GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_ITEM"], "DM_ITEM", row["ITEM_ID"].ToString());
                         row.EndEdit();
 
                         // Runs the SYS_TRAN_CALCULATION formulas that use OPENING_BALANCE, so
@@ -294,7 +294,7 @@ namespace GARRERIA.POSBusiness.Shift
                 try
                 {
                     //Kiem tra quyen
-                    if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("DETAILED_PERMISSION"))
+                    if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("DETAILED_PERMISSION"))
                     {
                         // With detailed permission, the header row state picks the add, delete or
                         // edit right; otherwise the single update right is checked. The check runs
@@ -374,7 +374,7 @@ namespace GARRERIA.POSBusiness.Shift
                                     // A header still holding the placeholder transaction number
                                     // gets a temporary number here, and the real one is generated
                                     // after the data is written.
-                                    if (tran_no_temp == this.GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                                    if (tran_no_temp == this.GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                                     {
                                         this.ObjectList[0].DataTable.Rows[0][this.TranNoField] = this.GetTranNoTemp(null);
                                         CheckDuplicateTranNo();
@@ -455,7 +455,7 @@ namespace GARRERIA.POSBusiness.Shift
                                 UpdateOtherData(tran);
 
                                 //Sinh so chung tu thuc
-                                if (tran_no_temp == this.GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                                if (tran_no_temp == this.GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                                 {
                                     GetTranNo(tran);
                                 }
@@ -487,7 +487,7 @@ namespace GARRERIA.POSBusiness.Shift
                             else
                             {
                                 //Sinh so chung tu tam
-                                if (tran_no_temp == this.GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                                if (tran_no_temp == this.GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                                 {
                                     // When nothing remains to save, the placeholder number and the
                                     // other temporary numbers are restored and the opened
@@ -512,7 +512,7 @@ namespace GARRERIA.POSBusiness.Shift
                 catch (GARRERIAException)
                 {
                     //Sinh so chung tu tam
-                    if (tran_no_temp == this.GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                    if (tran_no_temp == this.GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                     {
                         // On failure the placeholder number and the other document numbers are put
                         // back so the user can save again, and the rollback error, if any, is
@@ -532,7 +532,7 @@ namespace GARRERIA.POSBusiness.Shift
                 catch (Exception e)
                 {
                     //Sinh so chung tu tam
-                    if (tran_no_temp == this.GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO").ToString())
+                    if (tran_no_temp == this.GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                     {
                         this.ObjectList[0].DataTable.Rows[0][this.TranNoField] = tran_no_temp;
                     }
@@ -939,7 +939,7 @@ namespace GARRERIA.POSBusiness.Shift
             // makes the cast throw.
             if (s == "OPENING_BALANCE" || s == "RECEIVE_QUANTITY" || s == "ISSUE_QUANTITY" || s == "ENDING_BALANCE")
             {
-                row[fieldname] = Functions.Round((decimal)value, (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
+                row[fieldname] = Functions.Round((decimal)value, (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
             }
             else
             {

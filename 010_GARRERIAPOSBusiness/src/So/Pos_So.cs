@@ -51,40 +51,40 @@ namespace GARRERIA.POSBusiness.So
             FieldCollection = new List<FieldInfo>();
 
             // HEADER
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.PR_KEY, DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.ORGANIZATION_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.TRAN_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.TRAN_NO, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.TRAN_DATE, DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.TRAN_HOUR, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.TRAN_MINUTE, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.POS_SHIFT_PR_KEY, DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.VAT_TRAN_NO, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.VAT_TRAN_DATE, DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.VAT_TRAN_SERIE, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.VAT_PURCHASE_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.ITEM_SOURCE_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.ITEM_OP_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.PR_KEY, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.ORGANIZATION_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.TRAN_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.TRAN_NO, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.TRAN_DATE, DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.TRAN_HOUR, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.TRAN_MINUTE, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.POS_SHIFT_PR_KEY, DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.VAT_TRAN_NO, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.VAT_TRAN_DATE, DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.VAT_TRAN_SERIE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.VAT_PURCHASE_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.ITEM_SOURCE_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.ITEM_OP_ID, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.WAREHOUSE_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.EMPLOYEE_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.WAREHOUSE_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.EMPLOYEE_ID, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.MARKET_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.CURRENCY_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.EXCHANGE_RATE, DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.PR_DETAIL_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.MARKET_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.CURRENCY_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.EXCHANGE_RATE, DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.PR_DETAIL_ID, DbType.String, false));
             //Return Document
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.REC_PR_DETAIL_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.REC_PR_DETAIL_ID, DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.PR_DETAIL_NAME, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.CONTACT_PERSON, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.ADDRESS, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.TAX_FILE_NUMBER, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.PAYMENT_METHOD_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.PAYMENT_TERM_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.PAYMENT_DATE, DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.COMMENTS, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, FRA_POS_SO.STATUS, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.PR_DETAIL_NAME, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.CONTACT_PERSON, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.ADDRESS, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.TAX_FILE_NUMBER, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.PAYMENT_METHOD_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.PAYMENT_TERM_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.PAYMENT_DATE, DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.COMMENTS, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FRA_POS_SO.STATUS, DbType.String, false));
         }
 
         /// <summary>

@@ -184,73 +184,73 @@ namespace GARRERIA.POSBusiness.So
             {
                 // The "0=1" filter loads the column layout without any rows. Partner rows are
                 // fetched one at a time elsewhere.
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,REC_PR_DETAIL_ID,PR_DETAIL_NAME,PR_DETAIL_CLASS_ID,CONTACT_PERSON,ADDRESS,TAX_FILE_NUMBER," +
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,REC_PR_DETAIL_ID,PR_DETAIL_NAME,PR_DETAIL_CLASS_ID,CONTACT_PERSON,ADDRESS,TAX_FILE_NUMBER," +
                                      "PHONE,FAX,EMAIL,PR_ACCOUNT_ID,PRICE_LEVEL_ID ", "0=1");
             }
             if (base.DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO") < 0)
             {
                 // Phone and email are aliased to PHONE and EMAIL, and an empty FAX is added, so
                 // that employee rows have the same contact columns as partner rows.
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
             }
             if (base.DataSet.Tables.IndexOf("SYS_TRAN") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_MARKET") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME","ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME","ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_WAREHOUSE") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID,ORGANIZATION_ID,ROOM_ID","ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID,ORGANIZATION_ID,ROOM_ID","ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_ITEM_OP") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME","ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME","ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_ITEM_SOURCE") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME","ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME","ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_CURRENCY") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME","ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME","ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_ITEM") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "DM_ITEM", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_UNIT") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_UNIT", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "DM_UNIT", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_VAT_TAX") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_PAYMENT_METHOD") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PAYMENT_METHOD", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "DM_PAYMENT_METHOD", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_PAYMENT_TERM") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PAYMENT_TERM", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "DM_PAYMENT_TERM", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_POS_SHIFT_PR_KEY") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_POS_SHIFT_PR_KEY", "1=1");
+                base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "DM_POS_SHIFT_PR_KEY", "1=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("SYS_TRAN_CALCULATION") < 0)
             {
                 // Only active formulas of the current transaction type are loaded. The _ORIG copy
                 // below is built once, in the same step, so that the two tables start out
                 // identical.
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + base.TranId + "' and ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + base.TranId + "' and ACTIVE=1");
                 DataTable temp = base.DataSet.Tables["SYS_TRAN_CALCULATION"].Copy();
                 temp.TableName = "SYS_TRAN_CALCULATION_ORIG";
                 base.DataSet.Tables.Add(temp);
@@ -321,21 +321,21 @@ namespace GARRERIA.POSBusiness.So
         /// </summary>
         public override void RefreshDm()
         {
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME","ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME","ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID,ORGANIZATION_ID,ROOM_ID", "ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME","ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME","ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM", "ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_UNIT", "ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE","ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + base.TranId + "' and ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PAYMENT_METHOD","ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PAYMENT_TERM","ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_POS_SHIFT_PR_KEY", "1=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_MARKET", "MARKET_ID,MARKET_NAME","ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME","ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME,WAREHOUSE_CLASS_ID,ORGANIZATION_ID,ROOM_ID", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME","ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME","ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "DM_ITEM", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "DM_UNIT", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME,VAT_TAX_RATE","ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "SYS_TRAN_CALCULATION", "FIELD_ID,FORMULA", "TRAN_ID='" + base.TranId + "' and ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "DM_PAYMENT_METHOD","ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "DM_PAYMENT_TERM","ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "DM_POS_SHIFT_PR_KEY", "1=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE,IS_POS", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_CLASS,TRAN_SUB_CLASS", "ACTIVE=1");
             this.RefreshSysCalculation();
         }
 
@@ -366,7 +366,7 @@ namespace GARRERIA.POSBusiness.So
             // empty number, to be filled in later.
             if ((bool)GetConfigValue("AUTO_TRAN_NO") && (this.TranNoField.Length != 0))
             {
-                r[this.TranNoField] = base.GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO");
+                r[this.TranNoField] = base.GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO");
             }
 
             DataRow r1 = this.ObjectList[1].AddNew();
@@ -439,7 +439,7 @@ namespace GARRERIA.POSBusiness.So
                         n["TRAN_MINUTE"] = DateTime.Now.Minute;
                         if ((bool)GetConfigValue("AUTO_TRAN_NO") && (this.TranNoField.Length != 0))
                         {
-                            n[this.TranNoField] = base.GARRERIAMain.SystemVars.GetSystemVars("DF_EMPTY_TRANS_NO");
+                            n[this.TranNoField] = base.GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO");
                         }
                     }
                     else
@@ -635,7 +635,7 @@ namespace GARRERIA.POSBusiness.So
                 case "EMPLOYEE_COMMISSION":
                 case "EXPORT_TAX_AMOUNT":
                 case "TOTAL_AMOUNT":
-                    row[fieldname] = Functions.Round((decimal) value, (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
+                    row[fieldname] = Functions.Round((decimal) value, (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
                     break;
                 case "AMOUNT_ORIG":
                 case "SALE_COST_ORIG":
@@ -647,22 +647,22 @@ namespace GARRERIA.POSBusiness.So
                 case "EXPORT_TAX_AMOUNT_ORIG":
                 case "TOTAL_AMOUNT_ORIG":
                     row[fieldname] = Functions.Round((decimal) value,
-                                                     (int) base.GARRERIAMain.SystemVars.GetSystemVars(
+                                                     (int) base.GARRERIAMain.SystemVars.GetSystemVar(
                                                          "DECIMAL_AMOUNT_ORIG"));
                     break;
                 case "UNIT_PRICE":
                 case "UNIT_PRICE_WH":
-                    row[fieldname] = Functions.Round((decimal) value, (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                    row[fieldname] = Functions.Round((decimal) value, (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
                     break;
 
                 case "UNIT_PRICE_ORIG":
                     row[fieldname] = Functions.Round((decimal) value,
-                                                     (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG"));
+                                                     (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG"));
                     break;
                 case "QUANTITY":
                 case "QUANTITY_EXTRA":
                 case "QUANTITY_WH":
-                    row[fieldname] = Functions.Round((decimal) value, (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
+                    row[fieldname] = Functions.Round((decimal) value, (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
                     break;
                 default:
                     row[fieldname] = value;
@@ -788,10 +788,10 @@ namespace GARRERIA.POSBusiness.So
             }
             decimal exchange_rate = (decimal) this.mPos_So.DataTable.Rows[0]["EXCHANGE_RATE"];
             string currency_id = this.mPos_So.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            int amount_decimal = (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int amount_decimal = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             // For a foreign currency, the _ORIG formulas drive the calculation, and home values
             // follow through SetHomeValue.
-            if (currency_id != ((object) base.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY")).ToString())
+            if (currency_id != ((object) base.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY")).ToString())
             {
                 this.SetHomeValue(row, fieldName);
                 ArrayList args = new ArrayList();
@@ -877,7 +877,7 @@ namespace GARRERIA.POSBusiness.So
             }
             decimal exchange_rate = (decimal) this.mPos_So.DataTable.Rows[0]["EXCHANGE_RATE"];
             string currency_id = this.mPos_So.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            int amount_decimal = (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int amount_decimal = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             if (currency_id != base.GARRERIAMain.MainCurrency)
             {
                 foreach (DataRow r in this.mPos_So_Detail.DataTable.Rows)
@@ -968,8 +968,8 @@ namespace GARRERIA.POSBusiness.So
             }
             decimal exchange_rate = (decimal) this.mPos_So.DataTable.Rows[0]["EXCHANGE_RATE"];
             string currency_id = this.mPos_So.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            int amount_decimal = (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            if (currency_id != ((object) base.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY")).ToString())
+            int amount_decimal = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            if (currency_id != ((object) base.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY")).ToString())
             {
                 foreach (DataRow r in this.mPos_So_Detail.DataTable.Rows)
                 {
@@ -1031,8 +1031,8 @@ namespace GARRERIA.POSBusiness.So
             }
             decimal exchange_rate = (decimal) this.mPos_So.DataTable.Rows[0]["EXCHANGE_RATE"];
             string currency_id = this.mPos_So.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            int amount_decimal = (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            if (currency_id != ((object) base.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY")).ToString())
+            int amount_decimal = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            if (currency_id != ((object) base.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY")).ToString())
             {
                 DataRowState state = row.RowState;
             }
@@ -1140,7 +1140,7 @@ namespace GARRERIA.POSBusiness.So
                 return;
             }
             if (this.mPos_So.DataTable.Rows[0]["CURRENCY_ID"].ToString() ==
-                ((object) base.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY")).ToString())
+                ((object) base.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY")).ToString())
             {
                 foreach (DataRow r in this.mPos_So_Detail.DataTable.Rows)
                 {
@@ -1172,7 +1172,7 @@ namespace GARRERIA.POSBusiness.So
                 return;
             }
             if ((this.mPos_So.DataTable.Rows[0]["CURRENCY_ID"].ToString() ==
-                ((object) base.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY")).ToString()) &&
+                ((object) base.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY")).ToString()) &&
                 (row.RowState != DataRowState.Deleted))
             {
                 this.SetFieldValue(row, "UNIT_PRICE_ORIG", row["UNIT_PRICE"]);
@@ -1268,7 +1268,7 @@ namespace GARRERIA.POSBusiness.So
             {
                 DateTime tran_date = (DateTime) base.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
                 string item_id = row["ITEM_ID"].ToString();
-                string price_level_id = base.GARRERIAMain.SystemVars.GetSystemVars("FIXED_PRICE_LEVEL_ID").ToString();
+                string price_level_id = base.GARRERIAMain.SystemVars.GetSystemVar("FIXED_PRICE_LEVEL_ID").ToString();
                 if (salepricediscount == null)
                 {
                     salepricediscount = new GARRERIA.AccBusiness.Sale.SalePriceDiscount(base.GARRERIAMain,
@@ -1351,7 +1351,7 @@ namespace GARRERIA.POSBusiness.So
                                                                           row["UNIT_ID_WH"].ToString());
             // When the system forces the extra unit to equal the sale unit, the quantity is copied
             // without conversion.
-            if (!(bool)base.GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+            if (!(bool)base.GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
             {
                 row["QUANTITY_EXTRA"] = this.mQuantityConversion.ConvertQuantity((decimal) row["QUANTITY"],
                                                                                  row["UNIT_ID"].ToString(),
@@ -1365,7 +1365,7 @@ namespace GARRERIA.POSBusiness.So
             // 0 instead.
             if ((decimal) row["QUANTITY_WH"] != decimal.Zero)
             {
-                row["UNIT_PRICE_WH"] = Functions.Round(((((decimal) row["UNIT_PRICE"]) * ((decimal) row["QUANTITY"])) / ((decimal) row["QUANTITY_WH"])), (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                row["UNIT_PRICE_WH"] = Functions.Round(((((decimal) row["UNIT_PRICE"]) * ((decimal) row["QUANTITY"])) / ((decimal) row["QUANTITY_WH"])), (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
             }
             else
             {
@@ -1384,7 +1384,7 @@ namespace GARRERIA.POSBusiness.So
         {
             if ((decimal) row["QUANTITY_WH"] != decimal.Zero)
             {
-                row["UNIT_PRICE_WH"] = Functions.Round(((((decimal) row["UNIT_PRICE"]) * ((decimal) row["QUANTITY"])) / ((decimal) row["QUANTITY_WH"])), (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
+                row["UNIT_PRICE_WH"] = Functions.Round(((((decimal) row["UNIT_PRICE"]) * ((decimal) row["QUANTITY"])) / ((decimal) row["QUANTITY_WH"])), (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
             }
             else
             {
@@ -1697,7 +1697,7 @@ namespace GARRERIA.POSBusiness.So
         {
             if (base.DataSet.Tables.IndexOf("DM_ITEM_VB") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM_VB", "ITEM_ID,UNIT_ID,VB_ID", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ITEM_VB", "ITEM_ID,UNIT_ID,VB_ID", "ACTIVE=1");
             }
 
             DataView dv = new DataView(base.DataSet.Tables["DM_ITEM_VB"], "ITEM_ID='" + itemid + "' and UNIT_ID='" + unitid + "'", String.Empty, DataViewRowState.CurrentRows);

@@ -84,7 +84,7 @@ namespace GARRERIA.POSUI.Payment
 
         private void BindGrid()
         {
-            int decimal_exchange_rate = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE");
+            int decimal_exchange_rate = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE");
 
             grid.CreateGrid(mPos_Payment.DataSet, mPos_Payment.DataTable, mPos_Payment.TableName);
             grid.SetTextColumn(mPos_Payment.GetFieldInfo("PR_KEY"), false);
@@ -103,8 +103,8 @@ namespace GARRERIA.POSUI.Payment
         /// </summary>
         private void SetDeposit()
         {
-            string payment_method_deposit = (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT");
-            string payment_method_deposit_return = (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT_RETURN");
+            string payment_method_deposit = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT");
+            string payment_method_deposit_return = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT_RETURN");
             decimal total_deposit = 0;
             decimal total_amt = 0;
 
@@ -159,8 +159,8 @@ namespace GARRERIA.POSUI.Payment
         {
 
             decimal total_paid = 0;
-            string payment_method_debit = (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEBIT");
-            string payment_method_deposit_return = (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT_RETURN");
+            string payment_method_debit = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEBIT");
+            string payment_method_deposit_return = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT_RETURN");
             
             DataRow debit_row = null;
             DataRow cash_row = null;
@@ -177,7 +177,7 @@ namespace GARRERIA.POSUI.Payment
                     {
                         // Only a cash row in the main currency is picked for auto-fill. If several
                         // match, the last one wins.
-                        if (mIsFirst && (string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_CASH")
+                        if (mIsFirst && (string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_CASH")
                             && (string)row["CURRENCY_ID"] == GARRERIAMain.MainCurrency)
                         {
                             cash_row = row;
@@ -292,8 +292,8 @@ namespace GARRERIA.POSUI.Payment
                         decimal amount = 0;
                         decimal exchange_rate;
 
-                        string payment_method_debit = (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEBIT");
-                        string payment_method_deposit_return = (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT_RETURN");
+                        string payment_method_debit = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEBIT");
+                        string payment_method_deposit_return = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT_RETURN");
 
                         // The edited row is skipped, so its old AMOUNT is replaced by the new
                         // value rather than added to it.
@@ -316,7 +316,7 @@ namespace GARRERIA.POSUI.Payment
 
                         // This compares against the MAIN_CURRENCY system var. ShowingEditor and
                         // UpdateInfo use GARRERIAMain.MainCurrency instead.
-                        if ((string)row["CURRENCY_ID"] != ((object)GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY")).ToString())
+                        if ((string)row["CURRENCY_ID"] != ((object)GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY")).ToString())
                         {
                             amount += Functions.GetAmount(GARRERIAMain, decimal.Parse(e.EventChanging.NewValue.ToString(), System.Globalization.NumberStyles.Any), exchange_rate);
                         }
@@ -367,9 +367,9 @@ namespace GARRERIA.POSUI.Payment
                         }
                     }
 
-                    if ((string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEBIT") 
-                        || (string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT")
-                        || (string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT_RETURN"))
+                    if ((string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEBIT") 
+                        || (string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT")
+                        || (string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT_RETURN"))
                     {
                         e.Cancel = true;
                     }
@@ -378,7 +378,7 @@ namespace GARRERIA.POSUI.Payment
                     // editable.
                     if (mIs_Deposit)
                     {
-                        if ((string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEBIT"))
+                        if ((string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEBIT"))
                         {
                             e.Cancel = false;
                         }
@@ -407,7 +407,7 @@ namespace GARRERIA.POSUI.Payment
                 DataRow row = grid.ViewGrid.GetDataRow(e.RowHandle);
                 if (row == null) return;
 
-                string payment_method_cash = (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_CASH");
+                string payment_method_cash = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_CASH");
                 string payment_method_name = string.Empty;
 
                 if ((string)row["PAYMENT_METHOD_ID"] == payment_method_cash)

@@ -106,7 +106,7 @@ namespace GARRERIA.POSUI.Payment
 
         private void BindGrid()
         {
-            int decimal_exchangerate = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE");
+            int decimal_exchangerate = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE");
 
             grid.CreateGrid(mPos_Payment.DataSet, mPos_Payment.DataTable, mPos_Payment.TableName);
 
@@ -130,8 +130,8 @@ namespace GARRERIA.POSUI.Payment
         /// </summary>
         private void SetDeposit()
         {
-            string deposit = (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT");
-            string deposit_return = (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT_RETURN");
+            string deposit = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT");
+            string deposit_return = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT_RETURN");
 
             decimal deposit_amount = 0;
             decimal temp = 0;
@@ -203,8 +203,8 @@ namespace GARRERIA.POSUI.Payment
         {
             decimal amount = 0;
 
-            string debit = (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEBIT");
-            string deposit_return = (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT_RETURN");
+            string debit = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEBIT");
+            string deposit_return = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT_RETURN");
             DataRow debit_row = null;
             DataRow cash_main_row = null;            
 
@@ -218,7 +218,7 @@ namespace GARRERIA.POSUI.Payment
                     {
                         // The main-currency cash row is only looked for on the first pass. Later
                         // passes never overwrite it, so the cashier's own entry stays as typed.
-                        if (mIsFirst && (string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_CASH")
+                        if (mIsFirst && (string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_CASH")
                             && (string)row["CURRENCY_ID"] == GARRERIAMain.MainCurrency)
                         {
                             cash_main_row = row;
@@ -371,8 +371,8 @@ namespace GARRERIA.POSUI.Payment
                     {
                         decimal amount = 0;
 
-                        string debit = (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEBIT");
-                        string deposit_return = (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT_RETURN");
+                        string debit = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEBIT");
+                        string deposit_return = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT_RETURN");
 
                         for (int i = 0; i < grid.ViewGrid.RowCount; i++)
                         {
@@ -395,7 +395,7 @@ namespace GARRERIA.POSUI.Payment
                         // Foreign-currency input is converted with the row's exchange rate before
                         // it is compared with the total due. Main-currency input is compared as it
                         // stands.
-                        if ((string)row["CURRENCY_ID"] != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+                        if ((string)row["CURRENCY_ID"] != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
                         {
                             amount += Functions.GetAmount(GARRERIAMain, decimal.Parse(e.EventChanging.NewValue.ToString(), NumberStyles.Any), exchangerate);
                         }
@@ -450,9 +450,9 @@ namespace GARRERIA.POSUI.Payment
                         }
                     }
 
-                    if ((string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEBIT") ||
-                        (string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT") ||
-                        (string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT_RETURN"))
+                    if ((string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEBIT") ||
+                        (string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT") ||
+                        (string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT_RETURN"))
                     {
                         e.Cancel = true;
                     }
@@ -461,7 +461,7 @@ namespace GARRERIA.POSUI.Payment
                     // editable, in any column, and every other row is locked.
                     if (mIs_Deposit)
                     {
-                        if ((string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEBIT"))
+                        if ((string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEBIT"))
                         {
                             e.Cancel = false;
                         }
@@ -493,7 +493,7 @@ namespace GARRERIA.POSUI.Payment
                     return;
                 }
 
-                string cashid = (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_CASH");
+                string cashid = (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_CASH");
 
                 string paymentname = string.Empty;
 
@@ -893,7 +893,7 @@ namespace GARRERIA.POSUI.Payment
                 decimal cash_vnd = 0;
                 foreach (DataRow row in mPos_Payment.DataTable.Rows)
                 {
-                    if (row.RowState != DataRowState.Deleted && (string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_CASH")
+                    if (row.RowState != DataRowState.Deleted && (string)row["PAYMENT_METHOD_ID"] == (string)GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_CASH")
                         && (string)row["CURRENCY_ID"] == GARRERIAMain.MainCurrency)
                     {
                         cash_vnd = (decimal)row["AMOUNT_ORIG"];

@@ -83,57 +83,57 @@ namespace GARRERIA.POSUI.Prints
        
             this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand(this.SqlQuery), this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM_CLASS", "ITEM_CLASS_ID,ITEM_CLASS_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM_CLASS", "ITEM_CLASS_ID,ITEM_CLASS_NAME", "ACTIVE=1");
 
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM_SOURCE", "ITEM_SOURCE_ID,ITEM_SOURCE_NAME", "ACTIVE=1");
             // Organizations are loaded with "1=1", inactive ones included, because Filter passes
             // this table to GetOrganizationFilter.
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME", "ACTIVE=1");
             // Only issue and receipt transaction classes are loaded here. LoadTransaction and
             // DeleteTransaction look up TRAN_CLASS by tranid in this table, so any other class
             // finds no row and nothing happens.
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_NAME,TRAN_CLASS", "active=1 AND (TRAN_CLASS='PRINTS_ISSUE' OR TRAN_CLASS='PRINTS_RECEIPT')");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_TRAN", "TRAN_ID,TRAN_NAME,TRAN_CLASS", "active=1 AND (TRAN_CLASS='PRINTS_ISSUE' OR TRAN_CLASS='PRINTS_RECEIPT')");
 		}
 
 		public override void LoadFields()
 		{
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "BATCH_NO", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "COMMENTS", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ISSUE_RECEIVE", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY_CTU", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY_DETAIL", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY_PRINTS", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PRINTS_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SERIE_NO", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SERI_END", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SERI_QUANTITY", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SERI_START", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TRAN_DATE", DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TRAN_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TRAN_NO", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EXPORT_TYPE_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "WAREHOUSE_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BATCH_NO", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COMMENTS", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ISSUE_RECEIVE", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY_CTU", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY_DETAIL", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY_PRINTS", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PRINTS_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SERIE_NO", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SERI_END", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SERI_QUANTITY", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SERI_START", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_DATE", DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_NO", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXPORT_TYPE_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WAREHOUSE_ID", DbType.String, false));
 		}
 
 		public override void BindGrid()
 		{
             // These decimal settings are read but not passed to the number columns. The serial
             // columns use 0 decimals.
-            Int32 DecimalQty = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
-            Int32 DecimalPrice = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE"));
-            Int32 DecimalPriceOrig = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG"));
-            Int32 DecimalAmount = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
-            Int32 DecimalAmountOrig = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG"));
+            Int32 DecimalQty = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
+            Int32 DecimalPrice = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
+            Int32 DecimalPriceOrig = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG"));
+            Int32 DecimalAmount = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
+            Int32 DecimalAmountOrig = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
 
             grid.CreateGrid(this.DataSet, this.DataTable, this.TableName);
 			
@@ -168,7 +168,7 @@ namespace GARRERIA.POSUI.Prints
             // and filters. The branch below then overwrites those dates with the year or month
             // defaults.
             cboDataPeriod.ComboBox.SelectedIndex = 0;
-			if (Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVars("DISPLAY_DATA_BY_YEAR")) == true)
+			if (Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVar("DISPLAY_DATA_BY_YEAR")) == true)
 			{
                 txtDay_Start.DateTime.EditValue = this.GARRERIAMain.DayStartOfCurrentYear;
                 txtDay_End.DateTime.EditValue = this.GARRERIAMain.DayEndOfCurrentYear;
@@ -318,7 +318,7 @@ namespace GARRERIA.POSUI.Prints
         /// </summary>
         public override void DeleteTransaction(string tranid, object key)
         {
-            if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.GetMessage("MSG_DELETE_TRANSACTION_CONFIRM")) == System.Windows.Forms.DialogResult.Yes)
+            if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.Localize("MSG_DELETE_TRANSACTION_CONFIRM")) == System.Windows.Forms.DialogResult.Yes)
             {
 
                 DataRow dr = this.DataSet.Tables["SYS_TRAN"].Rows.Find(tranid);

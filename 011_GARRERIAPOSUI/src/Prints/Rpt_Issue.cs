@@ -52,8 +52,8 @@ namespace GARRERIA.POSUI.Prints
                 newrow.ItemArray = (object[])row.ItemArray.Clone();
                 // UNIT_ID and PRINTS_ID are overwritten with names, so the cloned columns must be
                 // able to hold text values.
-                newrow["UNIT_ID"] = this.GARRERIAMain.TableManager.GetNameFieldValue(ManagerBase.DataSet.Tables["DM_UNIT"], "DM_UNIT", newrow["UNIT_ID"].ToString());
-                newrow["PRINTS_ID"] = this.GARRERIAMain.TableManager.GetNameFieldValue(ManagerBase.DataSet.Tables["DM_PRINTS"], "DM_PRINTS", newrow["PRINTS_ID"].ToString());
+                newrow["UNIT_ID"] = this.GARRERIAMain.TableManager.GetRowValue(ManagerBase.DataSet.Tables["DM_UNIT"], "DM_UNIT", newrow["UNIT_ID"].ToString());
+                newrow["PRINTS_ID"] = this.GARRERIAMain.TableManager.GetRowValue(ManagerBase.DataSet.Tables["DM_PRINTS"], "DM_PRINTS", newrow["PRINTS_ID"].ToString());
                 table.Rows.Add(newrow);
             }
             // The copy is marked unchanged, so it never shows as pending edits.
@@ -68,27 +68,27 @@ namespace GARRERIA.POSUI.Prints
         /// </summary>
         protected override string GetParameter(string paraname)
         {
-            int DECIMAL_AMOUNT = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int DECIMAL_AMOUNT_ORIG = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int DECIMAL_AMOUNT = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int DECIMAL_AMOUNT_ORIG = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             Prints_IssueManager manager = (Prints_IssueManager)ManagerBase;
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
 
                 case "COMPANY_ADDRESS":
                     // The parts are joined with commas and no space, and are not skipped when
                     // empty. An empty district gives "addr,,city".
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("ADDRESS").ToString().Trim() + "," + this.GARRERIAMain.SystemVars.GetSystemVars("DISTRICT").ToString().Trim() + "," + this.GARRERIAMain.SystemVars.GetSystemVars("CITY").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("ADDRESS").ToString().Trim() + "," + this.GARRERIAMain.SystemVars.GetSystemVar("DISTRICT").ToString().Trim() + "," + this.GARRERIAMain.SystemVars.GetSystemVar("CITY").ToString().Trim();
 
                 case "COMPANY_PHONE":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
 
                 case "COMPANY_FAX":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
 
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return this.GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
 
                 case "TRAN_NO":
                     return manager.ObjectList[0].DataTable.Rows[0]["TRAN_NO"].ToString();
@@ -113,16 +113,16 @@ namespace GARRERIA.POSUI.Prints
                     return manager.ObjectList[0].DataTable.Rows[0]["COMMENTS"].ToString();
 
                 case "WAREHOUSE_NAME":
-                     return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE", manager.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+                     return this.GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE", manager.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
 
                 case "RECEIVE_WAREHOUSE_NAME":
-                    return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE", manager.ObjectList[0].DataTable.Rows[0]["RECEIVE_WAREHOUSE_ID"].ToString());
+                    return this.GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE", manager.ObjectList[0].DataTable.Rows[0]["RECEIVE_WAREHOUSE_ID"].ToString());
 
                 case "ORGANIZATION_NAME":
-                    return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_ORGANIZATION"], "DM_ORGANIZATION", manager.ObjectList[0].DataTable.Rows[0]["ORGANIZATION_ID"].ToString());
+                    return this.GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_ORGANIZATION"], "DM_ORGANIZATION", manager.ObjectList[0].DataTable.Rows[0]["ORGANIZATION_ID"].ToString());
 
                 case "EMPLOYEE_NAME":
-                    return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", manager.ObjectList[0].DataTable.Rows[0]["EMPLOYEE_ID"].ToString());
+                    return this.GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", manager.ObjectList[0].DataTable.Rows[0]["EMPLOYEE_ID"].ToString());
 
                 // Names not listed in the switch print as empty strings rather than failing.
                 default:

@@ -54,8 +54,8 @@ namespace GARRERIA.POSUI.Prints
                 // cloned columns keep their source types, so each name written back must fit the
                 // type of its id column.
                 newdr.ItemArray = (Object[])dr.ItemArray.Clone();
-                newdr["UNIT_ID"] = GARRERIAMain.TableManager.GetNameFieldValue(ManagerBase.DataSet.Tables["DM_UNIT"], "DM_UNIT", newdr["UNIT_ID"].ToString());
-                newdr["PRINTS_ID"] = GARRERIAMain.TableManager.GetNameFieldValue(ManagerBase.DataSet.Tables["DM_PRINTS"], "DM_PRINTS", newdr["PRINTS_ID"].ToString());
+                newdr["UNIT_ID"] = GARRERIAMain.TableManager.GetRowValue(ManagerBase.DataSet.Tables["DM_UNIT"], "DM_UNIT", newdr["UNIT_ID"].ToString());
+                newdr["PRINTS_ID"] = GARRERIAMain.TableManager.GetRowValue(ManagerBase.DataSet.Tables["DM_PRINTS"], "DM_PRINTS", newdr["PRINTS_ID"].ToString());
                 pr_receipt.Rows.Add(newdr);
             }
 
@@ -69,24 +69,24 @@ namespace GARRERIA.POSUI.Prints
 
         protected override String GetParameter(String paraname)
         {
-            int decim_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decim_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decim_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decim_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             Prints_ReceiptManager manager = (Prints_ReceiptManager)ManagerBase;
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "COMPANY_ADDRESS":
                     // The three parts are always joined with commas, so an empty district gives
                     // output like "12 Main St,,Springfield".
-                    return GARRERIAMain.SystemVars.GetSystemVars("ADDRESS").ToString().Trim() + "," + GARRERIAMain.SystemVars.GetSystemVars("DISTRICT").ToString().Trim() + "," + GARRERIAMain.SystemVars.GetSystemVars("CITY").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("ADDRESS").ToString().Trim() + "," + GARRERIAMain.SystemVars.GetSystemVar("DISTRICT").ToString().Trim() + "," + GARRERIAMain.SystemVars.GetSystemVar("CITY").ToString().Trim();
                 case "COMPANY_PHONE":
-                    return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                 case "COMPANY_FAX":
-                    return GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
 
                 case "TRAN_NO":
                     // All header values come from the first row of ObjectList[0]. An empty header
@@ -104,11 +104,11 @@ namespace GARRERIA.POSUI.Prints
                 case "COMMENTS":
                     return manager.ObjectList[0].DataTable.Rows[0]["COMMENTS"].ToString();
                 case "WAREHOUSE_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE",manager.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE",manager.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
                 case "ORGANIZATION_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_ORGANIZATION"], "DM_ORGANIZATION", manager.ObjectList[0].DataTable.Rows[0]["ORGANIZATION_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_ORGANIZATION"], "DM_ORGANIZATION", manager.ObjectList[0].DataTable.Rows[0]["ORGANIZATION_ID"].ToString());
                 case "EMPLOYEE_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", manager.ObjectList[0].DataTable.Rows[0]["EMPLOYEE_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", manager.ObjectList[0].DataTable.Rows[0]["EMPLOYEE_ID"].ToString());
             }
 
             // Any name without a case prints as an empty string rather than failing.

@@ -136,7 +136,7 @@ namespace GARRERIA.POSUI.Purchase
 
                 // The unit ID is replaced by its display name only in the report copy, so the
                 // manager's own detail table keeps the ID.
-                row["UNIT_ID"] = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetNameFieldValue(base.ManagerBase.GetDm("DM_UNIT"), "DM_UNIT", row["UNIT_ID"].ToString());
+                row["UNIT_ID"] = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetRowValue(base.ManagerBase.GetDm("DM_UNIT"), "DM_UNIT", row["UNIT_ID"].ToString());
 
                 detail.Rows.Add(row);
             }
@@ -196,8 +196,8 @@ namespace GARRERIA.POSUI.Purchase
         {
             // Both system variables are unboxed straight to int, so this throws if either one is
             // stored as any other type.
-            int decimal_amount = (int)((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVars(@"DECIMAL_AMOUNT");
-            int decimal_amount_orig = (int)((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVars(@"DECIMAL_AMOUNT_ORIG");
+            int decimal_amount = (int)((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(@"DECIMAL_AMOUNT");
+            int decimal_amount_orig = (int)((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(@"DECIMAL_AMOUNT_ORIG");
 
             Pos_PurchaseManager manager = (Pos_PurchaseManager)base.ManagerBase;
             // This lookup runs on every GetParameter call, whatever the parameter is. Rows[0]
@@ -208,17 +208,17 @@ namespace GARRERIA.POSUI.Purchase
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "COMPANY_ADDRESS":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
                 case "COMPANY_PHONE":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                 case "COMPANY_FAX":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
                 case "ORGANIZATION_ID":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVars("ORGANIZATION_ID").ToString().Trim();
+                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
                 case "TRAN_NO":
                     return ((Pos_Purchase)base.ManagerBase.ObjectList[0]).DataTable.Rows[0]["TRAN_NO"].ToString();
                 case "REFERENCE_NO":
@@ -252,7 +252,7 @@ namespace GARRERIA.POSUI.Purchase
                 case "PR_DETAIL_NAME":
                     return ((Pos_Purchase)base.ManagerBase.ObjectList[0]).DataTable.Rows[0]["PR_DETAIL_NAME"].ToString();
                 case "WAREHOUSE_NAME":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetNameFieldValue(manager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", ((Pos_Purchase)manager.ObjectList[0]).DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+                    return ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetRowValue(manager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", ((Pos_Purchase)manager.ObjectList[0]).DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
                 case "TRAN_DATE":
                     // The direct DateTime cast throws if TRAN_DATE is DBNull.
                     return GARRERIA.Base.Utilities.Functions.ConvertDateToString((DateTime)manager.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"]);
@@ -264,14 +264,14 @@ namespace GARRERIA.POSUI.Purchase
                     // The day and month are padded to two digits, while the year is not. For 5
                     // March 2024 this gives the MSG_DAY text, then "05", the MSG_MONTH text, "03",
                     // the MSG_YEAR text and "2024", separated by spaces.
-                    return ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.GetMessage("MSG_DAY") + " " + tran_date.Day.ToString().PadLeft(2, '0') + " " +
-                    ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.GetMessage("MSG_MONTH") + " " + tran_date.Month.ToString().PadLeft(2, '0') + " " +
-                    ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.GetMessage("MSG_YEAR") + " " + tran_date.Year.ToString();
+                    return ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("MSG_DAY") + " " + tran_date.Day.ToString().PadLeft(2, '0') + " " +
+                    ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("MSG_MONTH") + " " + tran_date.Month.ToString().PadLeft(2, '0') + " " +
+                    ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("MSG_YEAR") + " " + tran_date.Year.ToString();
                 case "STRING_VAT_TRAN_DATE":
                     DateTime vat_tran_date = (DateTime)manager.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"];
-                    return ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.GetMessage("MSG_DAY") + " " + vat_tran_date.Day.ToString().PadLeft(2, '0') + " " +
-                    ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.GetMessage("MSG_MONTH") + " " + vat_tran_date.Month.ToString().PadLeft(2, '0') + " " +
-                    ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.GetMessage("MSG_YEAR") + " " + vat_tran_date.Year.ToString();
+                    return ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("MSG_DAY") + " " + vat_tran_date.Day.ToString().PadLeft(2, '0') + " " +
+                    ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("MSG_MONTH") + " " + vat_tran_date.Month.ToString().PadLeft(2, '0') + " " +
+                    ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("MSG_YEAR") + " " + vat_tran_date.Year.ToString();
                 case "COMMENTS":
                     return ((GARRERIA.AccBusiness.Purchase.Purchase)manager.ObjectList[0]).DataTable.Rows[0]["COMMENTS"].ToString();
                 case "CURRENCY_ID":

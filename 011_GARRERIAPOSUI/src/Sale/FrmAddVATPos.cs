@@ -89,7 +89,7 @@ namespace GARRERIA.POSUI.Sale
                         {
                             // The exception skips the Close below, so the dialog stays open for
                             // the user to change the date.
-                            throw new Base.Systems.GARRERIAException(base.GARRERIAMain.MsgManager.GetMessage("MSG_NOT_ADD_TAX"));
+                            throw new Base.Systems.GARRERIAException(base.GARRERIAMain.MsgManager.Localize("MSG_NOT_ADD_TAX"));
                         }
                     }
                     
@@ -108,11 +108,11 @@ namespace GARRERIA.POSUI.Sale
             if (mFrmSale != null)
             {
                 DataSet ds = new DataSet();
-                this.GARRERIAMain.TableManager.LoadTable(ds, "DM_ORGANIZATION", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(ds, "DM_ORGANIZATION", "ACTIVE=1");
                 // Quotes in the organization id are doubled so the id cannot end the LIKE literal
                 // early; the pattern matches forms whose organization list contains the id
                 // anywhere.
-                this.GARRERIAMain.TableManager.LoadTable(ds, "DM_PRINTS", "ACTIVE=1 AND ORGANIZATION_ID LIKE '%" + Convert.ToString(base.GARRERIAMain.UserInfo.OrganizationID).Replace("'", "''") + "%'");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(ds, "DM_PRINTS", "ACTIVE=1 AND ORGANIZATION_ID LIKE '%" + Convert.ToString(base.GARRERIAMain.UserInfo.OrganizationID).Replace("'", "''") + "%'");
 
                 cboPrints_Id.Set(base.GARRERIAMain, "DM_PRINTS", ds, "PRINTS_ID", "PRINTS_NAME", Base.Controls.ComboComType.Normal, false);
                 // The first active form is preselected, which requires at least one form row for

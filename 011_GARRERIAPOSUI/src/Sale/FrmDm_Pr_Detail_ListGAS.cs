@@ -751,13 +751,13 @@ namespace GARRERIA.POSUI.Sale
             // invoices. The labels come from resources, with the Vietnamese text as the fallback.
             if (GARRERIAMain.IsTongDai)
             {
-                this.btnOrder.Text = GARRERIAMain.ResourceManager.GetValue("btnOrder_TD", "Lập lệnh xuất");
-                this.btnOrder_CH.Text = GARRERIAMain.ResourceManager.GetValue("btnOrder_CH_TD", "Lập lệnh dịch vụ");
+                this.btnOrder.Text = GARRERIAMain.ResourceManager.GetLocalizedText("btnOrder_TD", "Lập lệnh xuất");
+                this.btnOrder_CH.Text = GARRERIAMain.ResourceManager.GetLocalizedText("btnOrder_CH_TD", "Lập lệnh dịch vụ");
             }
             else
             {
-                this.btnOrder.Text = GARRERIAMain.ResourceManager.GetValue("btnOrder", "Hoá đơn tự in");
-                this.btnOrder_CH.Text = GARRERIAMain.ResourceManager.GetValue("btnOrder_CH", "Hoá đơn đặt in");
+                this.btnOrder.Text = GARRERIAMain.ResourceManager.GetLocalizedText("btnOrder", "Hoá đơn tự in");
+                this.btnOrder_CH.Text = GARRERIAMain.ResourceManager.GetLocalizedText("btnOrder_CH", "Hoá đơn đặt in");
 
                 try
                 {
@@ -800,7 +800,7 @@ namespace GARRERIA.POSUI.Sale
         {
             // Decimal places for amounts come from system settings. They are shared by the
             // customer grid and the money columns of the history grid.
-            int dec_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int dec_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             grid.SetIDTextColumn(DataObject.GetFieldInfo("PR_DETAIL_ID"));
@@ -887,10 +887,10 @@ namespace GARRERIA.POSUI.Sale
             // customer list still opens.
             try
             {
-                int dec_qty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-                int dec_price = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-                int dec_porig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-                int dec_orig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+                int dec_qty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+                int dec_price = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+                int dec_porig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+                int dec_orig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
                 grid_pos_sale_detail.CreateGrid(mPos_Sale_View_Gas.DataSet, mPos_Sale_View_Gas.DataTable, mPos_Sale_View_Gas.TableName);
                 // The history columns are declared in code with FieldInfo, not read from a data
@@ -1347,7 +1347,7 @@ this.ShowLoading(); GARRERIAMain.ExceptionManager.ProcessException(ex);this.Clos
             {
                 // For IsTongDai the user may first pick a child unit. NewRecord runs whether or
                 // not the user says yes.
-                if (GARRERIAMain.IsTongDai && GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetValue("MSG_CHANGE_ORG", "Bạn có muốn thêm đối tượng cho đơn vị con?")) == DialogResult.Yes)
+                if (GARRERIAMain.IsTongDai && GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_CHANGE_ORG", "Bạn có muốn thêm đối tượng cho đơn vị con?")) == DialogResult.Yes)
                 {
                     FrmSelectOrganization frm_select_org = new FrmSelectOrganization(GARRERIAMain);
                     frm_select_org.ShowDialog();
@@ -1531,7 +1531,7 @@ this.ShowLoading(); GARRERIAMain.ExceptionManager.ProcessException(ex);this.Clos
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetValue("MSG_PR_DETAIL_ID_IS_NOT_NULL", "Bạn chưa nhập thông tin khách hàng"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_PR_DETAIL_ID_IS_NOT_NULL", "Bạn chưa nhập thông tin khách hàng"));
                 }
             }
             catch (Exception ex)

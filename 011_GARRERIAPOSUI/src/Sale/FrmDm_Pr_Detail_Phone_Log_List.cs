@@ -535,7 +535,7 @@ namespace GARRERIA.POSUI.Sale
         {
             try
             {// Nếu bảng Dm_Pr_Detail_Phone ở máy con chưa = ở máy chủ thì xóa bảng máy con và copy toàn bộ số điện thoại từ máy chủ
-                string _filter = frmMain.IdManager.Filter("DM_PR_DETAIL", frmMain.UserInfo.OrganizationID);
+                string _filter = frmMain.IdManager.GetStringValue("DM_PR_DETAIL", frmMain.UserInfo.OrganizationID);
                 _filter = _filter.Replace("PR_DETAIL_ID", "TBL_PHONE.PR_DETAIL_ID");
                 string _sql = "select count(TBL_PHONE.PR_DETAIL_ID) from DM_PR_DETAIL_PHONE TBL_PHONE\r\n" +
                               "                               LEFT JOIN DM_PR_DETAIL ON TBL_PHONE.PR_DETAIL_ID = DM_PR_DETAIL.PR_DETAIL_ID WHERE " + _filter;
@@ -1663,7 +1663,7 @@ namespace GARRERIA.POSUI.Sale
             ArrayList _dtb = Base.Systems.ReportPeriod.LoadReportPeriod(GARRERIAMain, true);
             cboDataPeriod.Set(_dtb);
             cboDataPeriod.ComboBox.SelectedIndex = 0;
-            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVars("DISPLAY_DATA_BY_YEAR")) == true)
+            if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("DISPLAY_DATA_BY_YEAR")) == true)
             {
                 txtDay_Start.DateTime.EditValue = GARRERIAMain.DayStartOfCurrentYear;
                 txtDay_End.DateTime.EditValue = GARRERIAMain.DayEndOfCurrentYear;
@@ -1750,7 +1750,7 @@ namespace GARRERIA.POSUI.Sale
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetValue("MSG_NOT_FOUND", "Không tìm thấy file ") + linkRecord);
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_NOT_FOUND", "Không tìm thấy file ") + linkRecord);
                 }
             }
             else
@@ -1848,12 +1848,12 @@ namespace GARRERIA.POSUI.Sale
                 GARRERIAMain.IsTongDai = Convert.ToBoolean(Convert.ToInt16(chkTongDai.CheckBox.Checked));
                 if (chkTongDai.CheckBox.Checked)
                 {
-                    btnDonHang.Text = GARRERIAMain.ResourceManager.GetValue("MSG_btnDonHang_LENH", "Theo dõi lệnh");
+                    btnDonHang.Text = GARRERIAMain.ResourceManager.GetLocalizedText("MSG_btnDonHang_LENH", "Theo dõi lệnh");
                     btnDonHang.ToolTip = "Xem lệnh xuất đơn hàng của cuộc gọi(Nếu có)";
                 }
                 else
                 {
-                    btnDonHang.Text = GARRERIAMain.ResourceManager.GetValue("MSG_btnDonHang_DH", "Đơn hàng");
+                    btnDonHang.Text = GARRERIAMain.ResourceManager.GetLocalizedText("MSG_btnDonHang_DH", "Đơn hàng");
                     btnDonHang.ToolTip = "Xem thông tin đơn hàng của của cuộc gọi(Nếu có)";
                 }
                     
@@ -2013,8 +2013,8 @@ namespace GARRERIA.POSUI.Sale
             {
                 chkIs_Vnpt.CheckBox.Checked = true;
                 DevExpress.Utils.WaitDialogForm frm = new DevExpress.Utils.WaitDialogForm("Bạn vui lòng chờ...", "Tải dữ liệu");
-                string accessToken = string.Format(GARRERIAMain.SystemVars.GetSystemVars("ACCESS_TOKEN_VNPT").ToString(), "");
-                string link = string.Format(GARRERIAMain.SystemVars.GetSystemVars("LINK_API_PHONE_LIST_VNPT").ToString(), "");
+                string accessToken = string.Format(GARRERIAMain.SystemVars.GetSystemVar("ACCESS_TOKEN_VNPT").ToString(), "");
+                string link = string.Format(GARRERIAMain.SystemVars.GetSystemVar("LINK_API_PHONE_LIST_VNPT").ToString(), "");
                 HttpClient client = new HttpClient();
                 link = link + "?start_time_since=" + Convert.ToDateTime(txtDay_Start.DateTime.EditValue).ToString("yyyy-MM-dd'T'HH:mm:ss.fffffff'Z'") + "&start_time_to=" + Convert.ToDateTime(txtDay_End.DateTime.EditValue).AddHours(23).AddMinutes(59).AddSeconds(59).ToString("yyyy-MM-dd'T'HH:mm:ss.fffffff'Z'") + "&page=1&count=999999999";
 

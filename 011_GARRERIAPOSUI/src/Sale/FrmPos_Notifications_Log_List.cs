@@ -397,7 +397,7 @@ namespace GARRERIA.POSUI.Sale
                     {
                         // The text comes from the resource table when the key exists, with the
                         // given wording as fallback.
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetValue("MSG_VIEW_SMS_CD", "Không có đợt nhắn tin chủ động"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_VIEW_SMS_CD", "Không có đợt nhắn tin chủ động"));
                     }
                 }
                 else

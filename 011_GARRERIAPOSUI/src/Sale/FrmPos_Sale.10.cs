@@ -264,7 +264,7 @@ namespace GARRERIA.POSUI.Sale
             // With IS_NEW_XML on, the template comes from DM_INVOICE_FILE and must match both the
             // prints id and the invoice serie and be marked default. If no row matches, the
             // REPORT_NAME stored on the DM_PRINTS row is used.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
             {
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand("SELECT REPORT_NAME FROM DM_INVOICE_FILE WHERE PRINTS_ID = @PRINTS_ID AND PRINTS_SERIE = @PRINTS_SERIE AND IS_DEFAULT = 1");
                 GARRERIAMain.DbMain.AddInParameter(cmd, "PRINTS_ID", DbType.String, Prints_Id);

@@ -274,7 +274,7 @@ namespace GARRERIA.POSUI.Sale
         {
             // A hidden currency field counts as main currency, so the rate can never be left at a
             // foreign value the user cannot see.
-            if (!txtCurrency_Id.Visible || txtCurrency_Id.txtID.Text.Trim() == GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+            if (!txtCurrency_Id.Visible || txtCurrency_Id.txtID.Text.Trim() == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 txtExchange_Rate.NumericTextBox.EditValue = 1;
                 // The rate is written both to the control and to row 0 of Pos_Sale. Row 0 is taken

@@ -129,25 +129,25 @@ namespace GARRERIA.POSUI.Sale
                                 // Each list test also requires the list to be non-empty, so an
                                 // unset system variable or config value never narrows the choice.
                                 if (Functions.InListAbsolute(rLookup["ITEM_OP_ID"].ToString(),
-                                    GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_PROMOTION_ITEM_OP_ID").ToString()) &&
-                                    GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_PROMOTION_ITEM_OP_ID").ToString() !=
+                                    GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_PROMOTION_ITEM_OP_ID").ToString()) &&
+                                    GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_PROMOTION_ITEM_OP_ID").ToString() !=
                                     string.Empty)
                                 {
                                     ProcessLookupColumn(gr, textbox, "DM_ITEM_OP",
                                         "ITEM_OP_ID IN " +
-                                        Functions.PopulateString(GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_PROMOTION_ITEM_OP_ID").ToString()),
+                                        Functions.PopulateString(GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_PROMOTION_ITEM_OP_ID").ToString()),
                                         nrow, ncol);
                                 }
                                 else
                                     if (Functions.InListAbsolute(rLookup["ITEM_OP_ID"].ToString(),
-                                        GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_DISCOUNT_ITEM_OP_ID").ToString()) &&
-                                        GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_DISCOUNT_ITEM_OP_ID").ToString() !=
+                                        GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_DISCOUNT_ITEM_OP_ID").ToString()) &&
+                                        GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_DISCOUNT_ITEM_OP_ID").ToString() !=
                                         string.Empty)
                                 {
                                     ProcessLookupColumn(gr, textbox, "DM_ITEM_OP",
                                         "ITEM_OP_ID IN " +
                                          Functions.PopulateString(
-                                        GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_DISCOUNT_ITEM_OP_ID").ToString()), nrow,
+                                        GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_DISCOUNT_ITEM_OP_ID").ToString()), nrow,
                                         ncol);
                                 }
                                 else
@@ -172,10 +172,10 @@ namespace GARRERIA.POSUI.Sale
                                         // ITEM_OP_ID NOT IN ...".
                                         string saleArItemOpId = "ITEM_OP_ID NOT IN " +
                                             Functions.PopulateString(
-                                        GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_PROMOTION_ITEM_OP_ID").ToString()) +
+                                        GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_PROMOTION_ITEM_OP_ID").ToString()) +
                                             " AND ITEM_OP_ID NOT IN " +
                                             Functions.PopulateString(
-                                        GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_DISCOUNT_ITEM_OP_ID").ToString()) +
+                                        GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_DISCOUNT_ITEM_OP_ID").ToString()) +
                                             " AND ITEM_OP_ID NOT IN " +
                                             Functions.PopulateString(
                                         mPos_SaleManager.GetConfigValue("ITEM_OP_ID_VB").ToString());

@@ -199,14 +199,14 @@ namespace GARRERIA.POSUI.Sale
                                     // empty operation allows all. Any other line excludes all
                                     // three groups. The != string.Empty checks stop an empty
                                     // config list from matching.
-                                    if (Functions.InListRelative(item_op_id, GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_PROMOTION_ITEM_OP_ID").ToString()) && GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_PROMOTION_ITEM_OP_ID").ToString() != string.Empty)
+                                    if (Functions.InListRelative(item_op_id, GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_PROMOTION_ITEM_OP_ID").ToString()) && GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_PROMOTION_ITEM_OP_ID").ToString() != string.Empty)
                                     {
-                                        ProcessLookupColumn(Grid, edit, "DM_ITEM_OP", "ITEM_OP_ID IN " + Functions.PopulateString(GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_PROMOTION_ITEM_OP_ID").ToString()), rowhandeling,
+                                        ProcessLookupColumn(Grid, edit, "DM_ITEM_OP", "ITEM_OP_ID IN " + Functions.PopulateString(GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_PROMOTION_ITEM_OP_ID").ToString()), rowhandeling,
                                           column);
                                     }
-                                    else if (Functions.InListRelative(item_op_id, GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_DISCOUNT_ITEM_OP_ID").ToString()) && GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_DISCOUNT_ITEM_OP_ID").ToString() != string.Empty)
+                                    else if (Functions.InListRelative(item_op_id, GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_DISCOUNT_ITEM_OP_ID").ToString()) && GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_DISCOUNT_ITEM_OP_ID").ToString() != string.Empty)
                                     {
-                                        ProcessLookupColumn(Grid, edit, "DM_ITEM_OP", "ITEM_OP_ID IN " + Functions.PopulateString(GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_DISCOUNT_ITEM_OP_ID").ToString()), rowhandeling,
+                                        ProcessLookupColumn(Grid, edit, "DM_ITEM_OP", "ITEM_OP_ID IN " + Functions.PopulateString(GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_DISCOUNT_ITEM_OP_ID").ToString()), rowhandeling,
                                           column);
                                     }
                                     else if (Functions.InListRelative(item_op_id, mPos_SaleManager.GetConfigValue("ITEM_OP_ID_VB").ToString()) && mPos_SaleManager.GetConfigValue("ITEM_OP_ID_VB").ToString() != string.Empty)
@@ -224,8 +224,8 @@ namespace GARRERIA.POSUI.Sale
                                         // Each list is expanded by PopulateString into an IN
                                         // clause. If one of these settings is empty, the result of
                                         // that clause depends on what PopulateString returns.
-                                        string cond = "ITEM_OP_ID NOT IN " + Functions.PopulateString(GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_PROMOTION_ITEM_OP_ID").ToString()) + 
-                                        " AND ITEM_OP_ID NOT IN " + Functions.PopulateString(GARRERIAMain.SystemVars.GetSystemVars("EINVOICE_DISCOUNT_ITEM_OP_ID").ToString())+
+                                        string cond = "ITEM_OP_ID NOT IN " + Functions.PopulateString(GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_PROMOTION_ITEM_OP_ID").ToString()) + 
+                                        " AND ITEM_OP_ID NOT IN " + Functions.PopulateString(GARRERIAMain.SystemVars.GetSystemVar("EINVOICE_DISCOUNT_ITEM_OP_ID").ToString())+
                                         " AND ITEM_OP_ID NOT IN " + Functions.PopulateString(mPos_SaleManager.GetConfigValue("ITEM_OP_ID_VB").ToString());
                                         ProcessLookupColumn(Grid, edit, "DM_ITEM_OP", cond, rowhandeling,
                                                   column);

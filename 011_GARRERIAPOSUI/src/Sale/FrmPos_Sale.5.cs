@@ -381,7 +381,7 @@ namespace GARRERIA.POSUI.Sale
                 // Only the generic customer gets an editable name, so a walk-in buyer's name can
                 // be typed in. Named customers keep the name from their master record.
                 if (this.txtPr_Detail_Name.Visible == true &&
-                    this.txtPr_Detail_Id.txtID.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVars("GENERIC_CUSTOMER_ID").ToString())
+                    this.txtPr_Detail_Id.txtID.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVar("GENERIC_CUSTOMER_ID").ToString())
                 {
                     this.txtPr_Detail_Name.Enabled = true;
                     this.txtPr_Detail_Name.Focus();
@@ -450,7 +450,7 @@ namespace GARRERIA.POSUI.Sale
                     }
 
                     if (this.txtPr_Detail_Name.Visible == true &&
-                        this.txtPr_Detail_Id.txtID.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVars("GENERIC_CUSTOMER_ID").ToString())
+                        this.txtPr_Detail_Id.txtID.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVar("GENERIC_CUSTOMER_ID").ToString())
                     {
                         this.txtPr_Detail_Name.Enabled = true;
                         this.txtPr_Detail_Name.Focus();
@@ -544,7 +544,7 @@ namespace GARRERIA.POSUI.Sale
 
             // The decimal-place system variable is cast directly to int, so it must hold an
             // integer value.
-            this.txtExchange_Rate.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE"));
+            this.txtExchange_Rate.SetDecimalPlace((int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE"));
 
             txtTran_No.SetCase(true);
             txtVat_Tran_No.SetCase(true);
@@ -581,27 +581,27 @@ namespace GARRERIA.POSUI.Sale
             switch (fieldCaption)
             {
                 case "ITEM_OP_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(mPos_SaleManager.GetDm("DM_ITEM_OP"),
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mPos_SaleManager.GetDm("DM_ITEM_OP"),
                                                                               "DM_ITEM_OP",
                                                                               fieldValue));
                     break;
                 case "ITEM_STATUS_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(mPos_SaleManager.GetDm("DM_ITEM_STATUS"),
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mPos_SaleManager.GetDm("DM_ITEM_STATUS"),
                                                                               "DM_ITEM_STATUS",
                                                                               fieldValue));
                     break;
                 case "ITEM_GRADE_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(mPos_SaleManager.GetDm("DM_ITEM_GRADE"),
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mPos_SaleManager.GetDm("DM_ITEM_GRADE"),
                                                                               "DM_ITEM_GRADE",
                                                                               fieldValue));
                     break;
                 case "WAREHOUSE_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(mPos_SaleManager.GetDm("DM_WAREHOUSE"),
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mPos_SaleManager.GetDm("DM_WAREHOUSE"),
                                                                               "DM_WAREHOUSE",
                                                                               fieldValue));
                     break;
                 case "UNIT_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(mPos_SaleManager.GetDm("DM_UNIT"),
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mPos_SaleManager.GetDm("DM_UNIT"),
                                                                               "DM_UNIT",
                                                                               fieldValue));
                     break;

@@ -110,7 +110,7 @@ namespace GARRERIA.POSUI.Sale
             if (mPos_SaleManager.Pos_Sale.DataTable.Rows.Count > 0)
             {
                 // Xử lý khả năng nhập tỷ giá
-                if (mPos_SaleManager.Pos_Sale.DataTable.Rows[0]["CURRENCY_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+                if (mPos_SaleManager.Pos_Sale.DataTable.Rows[0]["CURRENCY_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
                 {
                     txtExchange_Rate.Enabled = true;
                     ShowHideNte(true);
@@ -122,7 +122,7 @@ namespace GARRERIA.POSUI.Sale
                 }
 
                 // Xử lý khả năng nhập tên đối tượng
-                if (txtPr_Detail_Id.txtID.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVars("GENERIC_CUSTOMER_ID").ToString())
+                if (txtPr_Detail_Id.txtID.EditValue.ToString() == GARRERIAMain.SystemVars.GetSystemVar("GENERIC_CUSTOMER_ID").ToString())
                 {
                     txtPr_Detail_Name.Enabled = true;
                 }
@@ -166,7 +166,7 @@ namespace GARRERIA.POSUI.Sale
 
             if ((bool)mPos_SaleManager.GetConfigValue("USE_EINVOICE"))
             {// Hóa đơn điện tử
-                System.Data.DataTable dm = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION_MAPPING");
+                System.Data.DataTable dm = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION_MAPPING");
                 System.Data.DataRow drOrg = null;
                 DateTime startVatDate = DateTime.MinValue;
                 if (Mode == GARRERIA.Base.Classes.DataMode.Add)//Mode Add
@@ -224,7 +224,7 @@ namespace GARRERIA.POSUI.Sale
                         // Only users listed in USER_EDIT_SALE_LIST may still change the VAT date
                         // and voucher number of a voucher that is already under electronic
                         // invoicing.
-                        if (Functions.InListAbsolute(GARRERIAMain.UserInfo.UserID, GARRERIAMain.SystemVars.GetSystemVars("USER_EDIT_SALE_LIST").ToString()))
+                        if (Functions.InListAbsolute(GARRERIAMain.UserInfo.UserID, GARRERIAMain.SystemVars.GetSystemVar("USER_EDIT_SALE_LIST").ToString()))
                         {
                             txtVat_Tran_Date.Enabled = true;
                             txtTran_No.Enabled = true;
@@ -241,7 +241,7 @@ namespace GARRERIA.POSUI.Sale
                         // that setting is blank, no column can be edited.
                         if (mPos_SaleManager.CheckIsExistUseSeri())
                         {
-                            if (Functions.InListAbsolute(GARRERIAMain.UserInfo.UserID, GARRERIAMain.SystemVars.GetSystemVars("USER_EDIT_SALE_LIST").ToString()))
+                            if (Functions.InListAbsolute(GARRERIAMain.UserInfo.UserID, GARRERIAMain.SystemVars.GetSystemVar("USER_EDIT_SALE_LIST").ToString()))
                             {
                                 groupVat.Enabled = true;
                                 groupVoucher.Enabled = true;
@@ -461,7 +461,7 @@ namespace GARRERIA.POSUI.Sale
                     // In a foreign-currency voucher the header totals show the _ORIG columns, so
                     // the edit is applied to the _ORIG column and the base-currency column is left
                     // for ColumnValueChanged to work out.
-                    if (mPos_SaleManager.Pos_Sale.DataTable.Rows[0]["CURRENCY_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+                    if (mPos_SaleManager.Pos_Sale.DataTable.Rows[0]["CURRENCY_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
                     {
                         // The whole difference between the edited total and the current detail sum
                         // goes onto the first detail line. Example: lines with 30 and 70 and a new

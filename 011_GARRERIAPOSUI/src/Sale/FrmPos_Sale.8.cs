@@ -36,7 +36,7 @@ namespace GARRERIA.POSUI.Sale
             // confirmation.
             if ((bool)mPos_SaleManager.GetConfigValue("IS_MATCHING_PR_DETAIL_ID") && prDetailId != orgId)
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_SAVE_TRANSACTION_CONFIRM")) != DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("MSG_SAVE_TRANSACTION_CONFIRM")) != DialogResult.Yes)
                     return;
             }
             DataTable einvPr = mPos_SaleManager.GetEinvPr(GARRERIAMain);
@@ -51,7 +51,7 @@ namespace GARRERIA.POSUI.Sale
             // The invoice steps run only when the saved header row still exists. After a delete
             // the row state is Deleted and its values cannot be read, so the whole block is
             // skipped.
-            if (((bool)(GARRERIAMain.SystemVars.GetSystemVars("IS_ADD_RELEASE_TOGETHER")) && ((this.mPos_SaleManager.Pos_Sale.DataTable.Rows.Count > 0) && (this.mPos_SaleManager.Pos_Sale.DataTable.Rows[0].RowState != DataRowState.Deleted))))
+            if (((bool)(GARRERIAMain.SystemVars.GetSystemVar("IS_ADD_RELEASE_TOGETHER")) && ((this.mPos_SaleManager.Pos_Sale.DataTable.Rows.Count > 0) && (this.mPos_SaleManager.Pos_Sale.DataTable.Rows[0].RowState != DataRowState.Deleted))))
             {
                 mPos_SaleManager.CheckDuplicateTranNo();
                 // A number is assigned only once: only when the VAT number is still empty and the
@@ -239,7 +239,7 @@ namespace GARRERIA.POSUI.Sale
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_INVOICE_ERROR_DATE"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_INVOICE_ERROR_DATE"));
                             }
                         }
                     }
@@ -348,7 +348,7 @@ namespace GARRERIA.POSUI.Sale
 
                 // With IS_NEW_XML, the report name of the replaced invoice is preferred, falling
                 // back to the template's report name.
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
                 {
                     reportName = PrintsExport.GetReportName(GARRERIAMain, mPos_SaleManager.Pos_Sale.GetValue("REPLACE_PR_KEY").ToString());
                     if (reportName == string.Empty && prints != null)

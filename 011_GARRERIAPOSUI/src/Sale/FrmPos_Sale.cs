@@ -134,11 +134,11 @@ namespace GARRERIA.POSUI.Sale
 
             // NEW_RECORD_ON_LOAD is checked first and wins over LAST_RECORD_ON_LOAD. If both are
             // false, the form opens with no record selected.
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD"))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
             {
                 this.NewRecord();
             }
-            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD"))
+            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
             {
                 // This is the branch for LAST_RECORD_ON_LOAD, yet it calls NextRecord. Any change
                 // here has to keep the setting and the call matching as they are now.
@@ -232,11 +232,11 @@ namespace GARRERIA.POSUI.Sale
         public override void BindGrid()
         {
             // These casts to int fail if a setting is missing or holds another type.
-            int nDecQty = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int nDecPrice = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int nDecPriceOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            int nDecAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int nDecAmountOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int nDecQty = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int nDecPrice = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int nDecPriceOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            int nDecAmount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int nDecAmountOrig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             // The grid has to be created before any Set...Column call, and BindData has to come
             // last, after every column is set up.

@@ -89,11 +89,11 @@ namespace GARRERIA.POSUI.Sale
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             // Decimal places come from system settings and are cast straight to int, so each
             // setting must hold an integer value.
-            int decimalQty = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int decimalPrice = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int decimalPrice_Orig = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            int decimalAmount = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimalAmount_Orig = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimalQty = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decimalPrice = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int decimalPrice_Orig = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            int decimalAmount = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimalAmount_Orig = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             grid.SetTextColumn(DataObject.GetFieldInfo("PR_KEY_CTU"), false);
             grid.SetTextColumn(DataObject.GetFieldInfo("ORGANIZATION_ID"), false);

@@ -62,11 +62,11 @@ namespace GARRERIA.POSUI.Sale
             {
                 // Decimal places come from system settings, so quantities and amounts round the
                 // same way as elsewhere. A missing or non-int setting makes the cast throw.
-                int decimal_qty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-                int decimal_price = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-                int decimal_price_orig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-                int decimal_am = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-                int decimal_am_orig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+                int decimal_qty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+                int decimal_price = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+                int decimal_price_orig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+                int decimal_am = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+                int decimal_am_orig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
                 
                 grid.CreateGrid(DataObject.DataSet,DataObject.DataTable,DataObject.TableName);
                 Grid.SetTextColumn(DataObject.GetFieldInfo("TRAN_ID"),false);

@@ -128,13 +128,13 @@ namespace GARRERIA.POSUI.Sale
 			}
 			// NEW_RECORD_ON_LOAD takes precedence. LAST_RECORD_ON_LOAD is consulted only when it
 			// is false. If both are false the form opens with no record moved to.
-			if ((bool)((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD"))
+			if ((bool)((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
 			{
 				this.NewRecord();
 			}
 			else
 			{
-				if ((bool)((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD"))
+				if ((bool)((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
 				{
 					this.NextRecord();
 				}
@@ -228,11 +228,11 @@ namespace GARRERIA.POSUI.Sale
 		{
 			// Decimal places for quantity, prices and amounts come from system settings.
 			// Main-currency and foreign-currency columns use separate precisions.
-			int tpSL = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-			int tpDG = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
-            int tpDGNT = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-			int tpTT = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int tpTTNT = (int)base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+			int tpSL = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+			int tpDG = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int tpDGNT = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+			int tpTT = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int tpTTNT = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 			// The grid is created on the detail table inside the manager's DataSet, so grid edits
 			// go straight into the rows that are saved.
 			base.Grid.CreateGrid(this.mPos_Sale_OrderManager.DataSet, this.mPos_Sale_OrderManager.Pos_Sale_Order_Detail.DataTable, this.mPos_Sale_OrderManager.Pos_Sale_Order_Detail.TableName);
@@ -1149,19 +1149,19 @@ namespace GARRERIA.POSUI.Sale
 			switch (fieldname)
 			{
 				case "ITEM_OP_ID":
-					rValue = this.GARRERIAMain.TableManager.GetNameFieldValue(mPos_Sale_OrderManager.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", value);
+					rValue = this.GARRERIAMain.TableManager.GetRowValue(mPos_Sale_OrderManager.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", value);
 					base.Grid.SetTextFooter(rValue);
 					break;
 				case "ITEM_STATUS_ID":
-					rValue = this.GARRERIAMain.TableManager.GetNameFieldValue(mPos_Sale_OrderManager.GetDm("DM_ITEM_STATUS"), "DM_ITEM_STATUS", value);
+					rValue = this.GARRERIAMain.TableManager.GetRowValue(mPos_Sale_OrderManager.GetDm("DM_ITEM_STATUS"), "DM_ITEM_STATUS", value);
 					base.Grid.SetTextFooter(rValue);
 					break;
 				case "WAREHOUSE_ID":
-					rValue = this.GARRERIAMain.TableManager.GetNameFieldValue(mPos_Sale_OrderManager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", value);
+					rValue = this.GARRERIAMain.TableManager.GetRowValue(mPos_Sale_OrderManager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", value);
 					base.Grid.SetTextFooter(rValue);
 					break;
 				case "UNIT_ID":
-					rValue = this.GARRERIAMain.TableManager.GetNameFieldValue(mPos_Sale_OrderManager.GetDm("DM_UNIT"), "DM_UNIT", value);
+					rValue = this.GARRERIAMain.TableManager.GetRowValue(mPos_Sale_OrderManager.GetDm("DM_UNIT"), "DM_UNIT", value);
 					base.Grid.SetTextFooter(rValue);
 					break;
 				default:
@@ -1299,7 +1299,7 @@ namespace GARRERIA.POSUI.Sale
 					// reconciled against the foreign-currency column (fieldname1); otherwise it is
 					// reconciled against the main-currency column (fieldname). Only one of the two
 					// columns is adjusted here.
-					if (this.mPos_Sale_OrderManager.Pos_Sale_Order.DataTable.Rows[0]["CURRENCY_ID"].ToString() != this.GARRERIAMain.SystemVars.GetSystemVars("MAIN_CURRENCY").ToString())
+					if (this.mPos_Sale_OrderManager.Pos_Sale_Order.DataTable.Rows[0]["CURRENCY_ID"].ToString() != this.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
 					{
                         // The gap between the footer value and the sum of the detail rows goes
                         // entirely onto the first detail row. For example, a typed total of 100
@@ -1434,7 +1434,7 @@ namespace GARRERIA.POSUI.Sale
                 // START_USE_EINVOICE is on. Every other organization always gets POS_SALE_XBL.
                 if (corpid == "000000" || corpid == "000001")
                 {
-                    if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("START_USE_EINVOICE"))
+                    if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("START_USE_EINVOICE"))
                     {
                         Order("POS_SALE_XBL");
                     }
@@ -1473,7 +1473,7 @@ namespace GARRERIA.POSUI.Sale
 
                 if (corpid == "000000" || corpid == "000001")
                 {
-                    if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("START_USE_EINVOICE"))
+                    if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("START_USE_EINVOICE"))
                     {
                         // The Tag is POS_SALE_XB or POS_SALE_BT, depending on the security check
                         // in ChangeStatus.
@@ -1665,7 +1665,7 @@ namespace GARRERIA.POSUI.Sale
             string _str = string.Empty;
             foreach (DataRow rowdetail in mPos_Sale_OrderManager.Pos_Sale_Order_Detail.DataTable.Rows)
             {
-                _str = GARRERIAMain.TableManager.GetNameFieldValue(mPos_Sale_OrderManager.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", rowdetail["ITEM_OP_ID"].ToString());
+                _str = GARRERIAMain.TableManager.GetRowValue(mPos_Sale_OrderManager.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", rowdetail["ITEM_OP_ID"].ToString());
                 // Quantities use the culture's group separator, but amounts below always use "."
                 // as the group separator.
                 content = content + " - " + _str + ", " + rowdetail["DESCRIPTION"].ToString().Trim() + ", Số lượng: " +

@@ -68,11 +68,11 @@ namespace GARRERIA.POSUI.Sale
       FocusControl = txtOrganization_Id;
 
       // Thiết lập tự động bắt đầu ở chế độ nhập mới hay xoá mới
-      if (((bool)GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD")))
+      if (((bool)GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD")))
       {
         NewRecord();
       }
-      else if (((bool)GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD")))
+      else if (((bool)GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD")))
       {
         NextRecord();
       }
@@ -348,19 +348,19 @@ namespace GARRERIA.POSUI.Sale
       {
         case "ITEM_OP_ID":
           // Dịch vụ
-          Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(mPos_Send_Sms_CdManage.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", ma));
+          Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mPos_Send_Sms_CdManage.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", ma));
           break;
         case "ITEM_STATUS_ID":
           // Tình trạng mặt hàng
-          Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(mPos_Send_Sms_CdManage.GetDm("DM_ITEM_STATUS"), "DM_ITEM_STATUS", ma));
+          Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mPos_Send_Sms_CdManage.GetDm("DM_ITEM_STATUS"), "DM_ITEM_STATUS", ma));
           break;
         case "WAREHOUSE_ID":
           // Kho
-          Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(mPos_Send_Sms_CdManage.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", ma));
+          Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mPos_Send_Sms_CdManage.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", ma));
           break;
         case "UNIT_ID":
           // Đơn vị tính
-          Grid.SetTextFooter(GARRERIAMain.TableManager.GetNameFieldValue(mPos_Send_Sms_CdManage.GetDm("DM_UNIT"), "DM_UNIT", ma));
+          Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mPos_Send_Sms_CdManage.GetDm("DM_UNIT"), "DM_UNIT", ma));
           break;
 
         default:
@@ -401,7 +401,7 @@ namespace GARRERIA.POSUI.Sale
           if (GARRERIAMessageBox.ShowYesNoMessage("Bạn đã gửi tin nhắn. Bạn muốn tiếp tục gửi?") == DialogResult.No) return;
         if (mPos_Send_Sms_CdManage.Pos_Send_Sms_Cd_Detail.DataTable.Rows.Count > 0)
         {
-          if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetValue("MSG_SEND_SMS", "Bạn có chắc chắn muốn gửi tin nhắn?")) == DialogResult.Yes)
+          if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_SEND_SMS", "Bạn có chắc chắn muốn gửi tin nhắn?")) == DialogResult.Yes)
           {
             try
             {
@@ -536,7 +536,7 @@ namespace GARRERIA.POSUI.Sale
       }
       catch (Exception)
       {
-        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetValue("MSG_CLOSE_FILE_ERROR", "File đang mở, không thể thay thế."));
+        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_CLOSE_FILE_ERROR", "File đang mở, không thể thay thế."));
       }
     }
 
@@ -639,9 +639,9 @@ namespace GARRERIA.POSUI.Sale
         int max_size_doc = 10240000;
         // System variables override the size limits; an unparsable or zero value falls back to
         // 200000 bytes for images and 10240000 bytes for other files.
-        int.TryParse(GARRERIAMain.SystemVars.GetSystemVars("HR_MAX_SIZE_PIC").ToString().Trim(), out max_size_pic);
+        int.TryParse(GARRERIAMain.SystemVars.GetSystemVar("HR_MAX_SIZE_PIC").ToString().Trim(), out max_size_pic);
         if (max_size_pic == 0) max_size_pic = 200000;
-        int.TryParse(GARRERIAMain.SystemVars.GetSystemVars("HR_MAX_SIZE_DOC").ToString().Trim(), out max_size_doc);
+        int.TryParse(GARRERIAMain.SystemVars.GetSystemVar("HR_MAX_SIZE_DOC").ToString().Trim(), out max_size_doc);
         if (max_size_doc == 0) max_size_doc = 10240000;
         //TH mo file thanh cong
         if (dr == System.Windows.Forms.DialogResult.OK)
@@ -658,7 +658,7 @@ namespace GARRERIA.POSUI.Sale
 
               if (fs.Length >= max_size_pic)
               {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_EXCESS_CAPACITY"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_EXCESS_CAPACITY"));
               }
             }
             else
@@ -666,7 +666,7 @@ namespace GARRERIA.POSUI.Sale
 
               if (fs.Length >= max_size_doc)
               {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_EXCESS_CAPACITY"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_EXCESS_CAPACITY"));
               }
               else
               {
@@ -730,8 +730,8 @@ namespace GARRERIA.POSUI.Sale
             FileStream fs = (FileStream)saveFileDialog.OpenFile();
             fs.Write(imgByte, 0, imgByte.Length);
             fs.Close();
-            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_EXPORT_COMPLETED"));
-            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetValue("MSG_EXPORT_OPEN_FILE", "Bạn có muốn mở file vừa kết xuất?")) == DialogResult.Yes)
+            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_EXPORT_COMPLETED"));
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_EXPORT_OPEN_FILE", "Bạn có muốn mở file vừa kết xuất?")) == DialogResult.Yes)
             {
               try
               {
@@ -743,14 +743,14 @@ namespace GARRERIA.POSUI.Sale
               }
               catch
               {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("MSG_ERROR_OPEN_FILE"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG_ERROR_OPEN_FILE"));
               }
             }
           }
         }
         else
         {
-          GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_TYPE_FILE_NOT_CONSTRUCTION"));
+          GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_TYPE_FILE_NOT_CONSTRUCTION"));
         }
       }
       catch (Exception sx)
@@ -1021,7 +1021,7 @@ namespace GARRERIA.POSUI.Sale
           if (GARRERIAMessageBox.ShowYesNoMessage("Bạn đã gửi tin nhắn. Bạn muốn tiếp tục gửi?") == DialogResult.No) return;
         if (mPos_Send_Sms_CdManage.Pos_Send_Sms_Cd_Detail.DataTable.Rows.Count > 0)
         {
-          if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetValue("MSG_SEND_SMS", "Bạn có chắc chắn muốn gửi tin nhắn?")) == DialogResult.Yes)
+          if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_SEND_SMS", "Bạn có chắc chắn muốn gửi tin nhắn?")) == DialogResult.Yes)
           {
             try
             {

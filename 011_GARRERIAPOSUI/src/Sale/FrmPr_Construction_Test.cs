@@ -65,11 +65,11 @@ namespace GARRERIA.POSUI.Sale
 
             this.FocusControl = this.txtClassify_Test;
 
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("NEW_RECORD_ON_LOAD"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
             {
                 this.NewRecord();
             }
-            else if ((bool)GARRERIAMain.SystemVars.GetSystemVars("LAST_RECORD_ON_LOAD"))
+            else if ((bool)GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
             {
                 this.NextRecord();
             }
@@ -378,10 +378,10 @@ namespace GARRERIA.POSUI.Sale
                 // TryParse sets the out value to 0 when parsing fails. The following check turns
                 // that 0, or an explicit 0 setting, back into the default. Example:
                 // HR_MAX_SIZE_PIC = "abc" gives 0, which becomes 200000 bytes.
-                Int32.TryParse(this.GARRERIAMain.SystemVars.GetSystemVars("HR_MAX_SIZE_PIC").ToString().Trim(), out length_pic);
+                Int32.TryParse(this.GARRERIAMain.SystemVars.GetSystemVar("HR_MAX_SIZE_PIC").ToString().Trim(), out length_pic);
                 if (length_pic == 0)
                     length_pic = 200000;
-                Int32.TryParse(this.GARRERIAMain.SystemVars.GetSystemVars("HR_MAX_SIZE_DOC").ToString().Trim(), out length_doc);
+                Int32.TryParse(this.GARRERIAMain.SystemVars.GetSystemVar("HR_MAX_SIZE_DOC").ToString().Trim(), out length_doc);
                 if (length_doc == 0)
                     length_doc = 10240000;
 
@@ -406,7 +406,7 @@ namespace GARRERIA.POSUI.Sale
                             // image does not.
                             if (fileOpen.Length >= length_pic)
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_EXCESS_CAPACITY"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_EXCESS_CAPACITY"));
                                 return;
                             }
 
@@ -414,7 +414,7 @@ namespace GARRERIA.POSUI.Sale
                         else
                             if (fileOpen.Length >= length_doc)
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_EXCESS_CAPACITY"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_EXCESS_CAPACITY"));
                             return;
                         }
                         // The whole file is read into memory in one call. The length goes through
@@ -499,8 +499,8 @@ namespace GARRERIA.POSUI.Sale
                         fsNew.Write(file, 0, file.Length);
                         fsNew.Close();
 
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_EXPORT_COMPLETED"));
-                        string s = this.GARRERIAMain.ResourceManager.GetValue("MSG_EXPORT_OPEN_FILE", "Bạn có muốn mở file vừa kết xuất?");
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_EXPORT_COMPLETED"));
+                        string s = this.GARRERIAMain.ResourceManager.GetLocalizedText("MSG_EXPORT_OPEN_FILE", "Bạn có muốn mở file vừa kết xuất?");
                         if (GARRERIAMessageBox.ShowYesNoMessage(s) == DialogResult.Yes)
                         {
 
@@ -521,7 +521,7 @@ namespace GARRERIA.POSUI.Sale
                             }
                             catch
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("MSG_ERROR_OPEN_FILE"));
+                                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("MSG_ERROR_OPEN_FILE"));
                             }
 
                         }
@@ -530,7 +530,7 @@ namespace GARRERIA.POSUI.Sale
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("MSG_TYPE_FILE_NOT_CONSTRUCTION"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("MSG_TYPE_FILE_NOT_CONSTRUCTION"));
                 }
                 
             }

@@ -88,24 +88,24 @@ namespace GARRERIA.POSUI.Sale
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "COMPANY_ADDRESS":
                     // Unlike the other company values, the address is not trimmed.
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
                 case "COMPANY_PHONE":
-                    return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                 case "COMPANY_FAX":
-                    return GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
                 case "ORGANIZATION_ID":
-                    return GARRERIAMain.SystemVars.GetSystemVars("ORGANIZATION_ID").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
                 case "TRAN_NO":
                     return manager.Pos_Shift.DataTable.Rows[0]["TRAN_NO"].ToString();
                 case "SHIFT_ID":
                     return manager.Pos_Shift.DataTable.Rows[0]["SHIFT_ID"].ToString();
                 case "SHIFT_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_SHIFT"], "DM_SHIFT", manager.Pos_Shift.DataTable.Rows[0]["SHIFT_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_SHIFT"], "DM_SHIFT", manager.Pos_Shift.DataTable.Rows[0]["SHIFT_ID"].ToString());
                 case "SHIFT_DATE":
                     // The cast throws if SHIFT_DATE is DBNull.
                     return Functions.ConvertDateToString((DateTime)manager.Pos_Shift.DataTable.Rows[0]["SHIFT_DATE"]);
@@ -113,9 +113,9 @@ namespace GARRERIA.POSUI.Sale
                     DateTime SHIFT_DATE=(DateTime)manager.Pos_Shift.DataTable.Rows[0]["SHIFT_DATE"];
                     // Day and month are padded to two digits; day 5 of month 3 gives "05" and "03"
                     // after their localized labels.
-                    return GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + SHIFT_DATE.Day.ToString().PadLeft(2, '0') + " "
-                         + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + SHIFT_DATE.Month.ToString().PadLeft(2, '0') + " "
-                         + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + SHIFT_DATE.Year.ToString();
+                    return GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + SHIFT_DATE.Day.ToString().PadLeft(2, '0') + " "
+                         + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + SHIFT_DATE.Month.ToString().PadLeft(2, '0') + " "
+                         + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + SHIFT_DATE.Year.ToString();
                 case "COMMENTS":
                     return manager.Pos_Shift.DataTable.Rows[0]["COMMENTS"].ToString();
             }

@@ -80,7 +80,7 @@ namespace GARRERIA.POSUI.Sale
                 row2.ItemArray = (object[]) row.ItemArray.Clone();
                 // UNIT_ID now holds the unit's display name, not its key. Any later grouping or
                 // lookup on UNIT_ID works on names.
-                row2["UNIT_ID"] = base.GARRERIAMain.TableManager.GetNameFieldValue(base.ManagerBase.GetDm("DM_UNIT"), "DM_UNIT", row2["UNIT_ID"].ToString());
+                row2["UNIT_ID"] = base.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_UNIT"), "DM_UNIT", row2["UNIT_ID"].ToString());
                 table3.Rows.Add(row2);
             }
             // This is an expression column, so it is never stored. The IIF keeps a zero-quantity
@@ -165,7 +165,7 @@ namespace GARRERIA.POSUI.Sale
                 {
                     // A line counts as fuel when its class differs from the system's
                     // VB_ITEM_CLASS. Only fuel lines count toward the padding target.
-                    if (row6["ITEM_CLASS_ID"].ToString() != base.GARRERIAMain.SystemVars.GetSystemVars("VB_ITEM_CLASS").ToString().Trim())
+                    if (row6["ITEM_CLASS_ID"].ToString() != base.GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString().Trim())
                     {
                         num++;
                     }
@@ -230,7 +230,7 @@ namespace GARRERIA.POSUI.Sale
                     if (view.Count > 0)
                     {
                         view[0].Row["PROMOTION_ITEM_ID"] = row2["ITEM_ID"];
-                        view[0].Row["PROMOTION_ITEM_NAME"] = base.GARRERIAMain.TableManager.GetNameFieldValue(base.ManagerBase.GetDm("DM_ITEM"), "DM_ITEM", row2["ITEM_ID"].ToString());
+                        view[0].Row["PROMOTION_ITEM_NAME"] = base.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_ITEM"), "DM_ITEM", row2["ITEM_ID"].ToString());
                         // PROMOTION_QUANTITY is cast to decimal, so this throws if the matched row
                         // holds DBNull.
                         view[0].Row["PROMOTION_QUANTITY"] = ((decimal) view[0].Row["PROMOTION_QUANTITY"]) + ((decimal) row2["QUANTITY"]);
@@ -246,7 +246,7 @@ namespace GARRERIA.POSUI.Sale
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
-                    row["JOB_NAME"] = base.GARRERIAMain.TableManager.GetNameFieldValue(base.ManagerBase.GetDm("DM_JOB"), "DM_JOB", row["JOB_ID"].ToString());
+                    row["JOB_NAME"] = base.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_JOB"), "DM_JOB", row["JOB_ID"].ToString());
                     DataRow row2 = base.ManagerBase.GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
                     if (row2 != null)
                     {
@@ -266,8 +266,8 @@ namespace GARRERIA.POSUI.Sale
         /// </summary>
         protected override string GetParameter(string paraname)
         {
-            int decimalAmount = (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int num2 = (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimalAmount = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int num2 = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             GARRERIA.POSBusiness.Sale.Pos_SaleManager manager = (GARRERIA.POSBusiness.Sale.Pos_SaleManager) base.ManagerBase;
             // This can be null when the customer is not found. The PHONE and FAX cases check for
             // that and return an empty string.
@@ -276,46 +276,46 @@ namespace GARRERIA.POSUI.Sale
             switch (paraname)
             {
                 case "PARENT_COMPANY_NAME":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("PARENT_COMPANY_NAME").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("PARENT_COMPANY_NAME").ToString().Trim();
 
                 case "COMPANY_NAME":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
 
                 case "COMPANY_ADDRESS":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
 
                 case "COMPANY_PHONE":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
 
                 case "COMPANY_FAX":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
 
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
 
                 case "OFFICIAL_PARENT_COMPANY_NAME":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_PARENT_COMPANY_NAME").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_PARENT_COMPANY_NAME").ToString().Trim();
 
                 case "OFFICIAL_COMPANY_NAME":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_COMPANY_NAME").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_COMPANY_NAME").ToString().Trim();
 
                 case "OFFICIAL_ADDRESS":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_ADDRESS").ToString();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_ADDRESS").ToString();
 
                 case "OFFICIAL_PHONE":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_PHONE").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_PHONE").ToString().Trim();
 
                 // Both spellings of the name map to the same system value, so templates that use
                 // either one still print the fax.
                 case "OFFICIAL_CFAX":
                 case "OFFICIAL_FAX":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_FAX").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_FAX").ToString().Trim();
 
                 case "OFFICIAL_TAX_FILE_NUMBER":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_TAX_FILE_NUMBER").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_TAX_FILE_NUMBER").ToString().Trim();
 
                 case "ORGANIZATION_ID":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("ORGANIZATION_ID").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
 
                 case "TRAN_NO":
                     return manager.ObjectList[0].DataTable.Rows[0]["TRAN_NO"].ToString();
@@ -353,7 +353,7 @@ namespace GARRERIA.POSUI.Sale
                     return manager.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString();
 
                 case "PAYMENT_METHOD_NAME":
-                    return base.GARRERIAMain.TableManager.GetNameFieldValue(manager.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", manager.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
+                    return base.GARRERIAMain.TableManager.GetRowValue(manager.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", manager.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
 
                 case "PR_DETAIL_NAME":
                     return manager.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_NAME"].ToString();
@@ -365,7 +365,7 @@ namespace GARRERIA.POSUI.Sale
                     return manager.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString();
 
                 case "WAREHOUSE_NAME":
-                    return base.GARRERIAMain.TableManager.GetNameFieldValue(manager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", manager.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+                    return base.GARRERIAMain.TableManager.GetRowValue(manager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", manager.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
 
                 case "ITEM_OP_ID":
                     // The operation is taken from the first detail row only. A sale with no detail
@@ -373,16 +373,16 @@ namespace GARRERIA.POSUI.Sale
                     return manager.ObjectList[1].DataTable.Rows[0]["ITEM_OP_ID"].ToString();
 
                 case "ITEM_OP_NAME":
-                    return base.GARRERIAMain.TableManager.GetNameFieldValue(manager.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", manager.ObjectList[1].DataTable.Rows[0]["ITEM_OP_ID"].ToString());
+                    return base.GARRERIAMain.TableManager.GetRowValue(manager.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", manager.ObjectList[1].DataTable.Rows[0]["ITEM_OP_ID"].ToString());
 
                 case "ITEM_SOURCE_ID":
                     return manager.ObjectList[0].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString();
 
                 case "ITEM_SOURCE_NAME":
-                    return base.GARRERIAMain.TableManager.GetNameFieldValue(manager.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE", manager.ObjectList[0].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString());
+                    return base.GARRERIAMain.TableManager.GetRowValue(manager.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE", manager.ObjectList[0].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString());
 
                 case "WAREHOUSE_NAME_RECEIVE":
-                    return base.GARRERIAMain.TableManager.GetNameFieldValue(manager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", manager.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID_RECEIVE"].ToString());
+                    return base.GARRERIAMain.TableManager.GetRowValue(manager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", manager.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID_RECEIVE"].ToString());
 
                 case "VEHICLE_ID":
                     return string.Empty;
@@ -405,12 +405,12 @@ namespace GARRERIA.POSUI.Sale
                     // Builds the date in words from localized labels, with the day and month
                     // padded to two digits. For example, 5 March gives "05" and "03" between the
                     // labels.
-                    return (base.GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + time.Day.ToString().PadLeft(2, '0') + " " + base.GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + time.Month.ToString().PadLeft(2, '0') + " " + base.GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + time.Year.ToString());
+                    return (base.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + time.Day.ToString().PadLeft(2, '0') + " " + base.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + time.Month.ToString().PadLeft(2, '0') + " " + base.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + time.Year.ToString());
                 }
                 case "STRING_VAT_TRAN_DATE":
                 {
                     DateTime time = (DateTime) manager.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"];
-                    return (base.GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + time.Day.ToString().PadLeft(2, '0') + " " + base.GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + time.Month.ToString().PadLeft(2, '0') + " " + base.GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + time.Year.ToString());
+                    return (base.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + time.Day.ToString().PadLeft(2, '0') + " " + base.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + time.Month.ToString().PadLeft(2, '0') + " " + base.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + time.Year.ToString());
                 }
                 case "COMMENTS":
                     return manager.ObjectList[0].DataTable.Rows[0]["COMMENTS"].ToString();
@@ -660,7 +660,7 @@ namespace GARRERIA.POSUI.Sale
                 // This test is the inverse of the one in SumShell, so every row whose item is
                 // found is counted by exactly one of the two. Unlike the padding count,
                 // VB_ITEM_CLASS is not trimmed here.
-                if ((row2 != null) && (row2["ITEM_CLASS_ID"].ToString() != base.GARRERIAMain.SystemVars.GetSystemVars("VB_ITEM_CLASS").ToString()))
+                if ((row2 != null) && (row2["ITEM_CLASS_ID"].ToString() != base.GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString()))
                 {
                     if (row[fieldname] != DBNull.Value)
                     {
@@ -677,7 +677,7 @@ namespace GARRERIA.POSUI.Sale
             foreach (DataRow row in base.DataSet.Tables[base.DataMember].Rows)
             {
                 DataRow row2 = base.ManagerBase.GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
-                if ((row2 != null) && (row2["ITEM_CLASS_ID"].ToString() == base.GARRERIAMain.SystemVars.GetSystemVars("VB_ITEM_CLASS").ToString()))
+                if ((row2 != null) && (row2["ITEM_CLASS_ID"].ToString() == base.GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString()))
                 {
                     if (row[fieldname] != DBNull.Value)
                     {

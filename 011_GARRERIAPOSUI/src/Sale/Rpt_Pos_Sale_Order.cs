@@ -103,7 +103,7 @@ namespace GARRERIA.POSUI.Sale
                 row.ItemArray = (object[])rows.ItemArray.Clone();
                 // UNIT_ID now holds the unit's display name rather than its code. Grouping and
                 // printing both see that name.
-                row["UNIT_ID"] = GARRERIAMain.TableManager.GetNameFieldValue(ManagerBase.GetDm("DM_UNIT"), "DM_UNIT", row["UNIT_ID"].ToString());
+                row["UNIT_ID"] = GARRERIAMain.TableManager.GetRowValue(ManagerBase.GetDm("DM_UNIT"), "DM_UNIT", row["UNIT_ID"].ToString());
                 table2.Rows.Add(row);
             }
             //add column
@@ -199,7 +199,7 @@ namespace GARRERIA.POSUI.Sale
                 {
                     // This comparison trims VB_ITEM_CLASS, but SumGas and SumShell compare it
                     // untrimmed.
-                    if (rowtablebill["ITEM_CLASS_ID"].ToString() != ((string)GARRERIAMain.SystemVars.GetSystemVars("VB_ITEM_CLASS")).ToString().Trim())
+                    if (rowtablebill["ITEM_CLASS_ID"].ToString() != ((string)GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS")).ToString().Trim())
                     {
                         gas++;
                     }
@@ -259,7 +259,7 @@ namespace GARRERIA.POSUI.Sale
                     if (vw.Count > 0)
                     {
                         vw[0].Row["PROMOTION_ITEM_ID"] = row["ITEM_ID"];
-                        vw[0].Row["PROMOTION_ITEM_NAME"] = this.GARRERIAMain.TableManager.GetNameFieldValue(ManagerBase.GetDm("DM_ITEM"), "DM_ITEM", row["ITEM_ID"].ToString());
+                        vw[0].Row["PROMOTION_ITEM_NAME"] = this.GARRERIAMain.TableManager.GetRowValue(ManagerBase.GetDm("DM_ITEM"), "DM_ITEM", row["ITEM_ID"].ToString());
                         vw[0].Row["PROMOTION_QUANTITY"] = (decimal)vw[0].Row["PROMOTION_QUANTITY"] + (decimal)row["QUANTITY"];
                         vw[0].Row.EndEdit();
                     }
@@ -277,7 +277,7 @@ namespace GARRERIA.POSUI.Sale
             {
                 if (rsource.RowState != DataRowState.Deleted)
                 {
-                    rsource["JOB_NAME"] = this.GARRERIAMain.TableManager.GetNameFieldValue(ManagerBase.GetDm("DM_JOB"), "DM_JOB", rsource["JOB_ID"].ToString());
+                    rsource["JOB_NAME"] = this.GARRERIAMain.TableManager.GetRowValue(ManagerBase.GetDm("DM_JOB"), "DM_JOB", rsource["JOB_ID"].ToString());
                     DataRow rowitem = this.ManagerBase.GetDm("DM_ITEM").Rows.Find(rsource["ITEM_ID"]);
                     if (rowitem != null)
                     {
@@ -296,40 +296,40 @@ namespace GARRERIA.POSUI.Sale
         /// </summary>
         protected override string GetParameter(string paraname)
         {
-            int DECIMAL_AMOUNT = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int DECIMAL_AMOUNT_ORIG = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int DECIMAL_AMOUNT = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int DECIMAL_AMOUNT_ORIG = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             Pos_Sale_OrderManager orgmanager = (Pos_Sale_OrderManager)this.ManagerBase;
             DataRow rowpr_detail = ObjectBase.GetRowByID(GARRERIAMain, "DM_PR_DETAIL", "PR_DETAIL_ID", orgmanager.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
             Pos_Sale_OrderManager manager = (Pos_Sale_OrderManager)this.ManagerBase;
             switch (paraname)
             {
                 case "PARENT_COMPANY_NAME":
-                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVars("PARENT_COMPANY_NAME")).ToString().Trim();
+                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVar("PARENT_COMPANY_NAME")).ToString().Trim();
                 case "COMPANY_NAME":
-                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME")).ToString().Trim();
+                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME")).ToString().Trim();
                 case "COMPANY_ADDRESS":
-                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS")).ToString();
+                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS")).ToString();
                 case "COMPANY_PHONE":
-                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER")).ToString().Trim();
+                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER")).ToString().Trim();
                 case "COMPANY_FAX":
-                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVars("FAX")).ToString().Trim();
+                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVar("FAX")).ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER")).ToString().Trim();
+                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER")).ToString().Trim();
                 case "OFFICIAL_PARENT_COMPANY_NAME":
-                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_PARENT_COMPANY_NAME")).ToString().Trim();
+                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_PARENT_COMPANY_NAME")).ToString().Trim();
                 case "OFFICIAL_COMPANY_NAME":
-                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_COMPANY_NAME")).ToString().Trim();
+                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_COMPANY_NAME")).ToString().Trim();
                 case "OFFICIAL_ADDRESS":
-                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_ADDRESS")).ToString();
+                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_ADDRESS")).ToString();
                 case "OFFICIAL_PHONE":
-                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_PHONE")).ToString().Trim();
+                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_PHONE")).ToString().Trim();
                 case "OFFICIAL_FAX":
                 case "OFFICIAL_CFAX":
-                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_FAX")).ToString().Trim();
+                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_FAX")).ToString().Trim();
                 case "OFFICIAL_TAX_FILE_NUMBER":
-                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVars("OFFICIAL_TAX_FILE_NUMBER")).ToString().Trim();
+                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_TAX_FILE_NUMBER")).ToString().Trim();
                 case "ORGANIZATION_ID":
-                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVars("ORGANIZATION_ID")).ToString().Trim();
+                    return ((string)this.GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_ID")).ToString().Trim();
                 case "ADDRESS":
                     return manager.ObjectList[0].DataTable.Rows[0]["ADDRESS"].ToString();
                 case "PHONE":
@@ -343,7 +343,7 @@ namespace GARRERIA.POSUI.Sale
                 case "PAYMENT_METHOD_ID":
                     return manager.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString();
                 case "PAYMENT_METHOD_NAME":
-                    return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", manager.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
+                    return this.GARRERIAMain.TableManager.GetRowValue(manager.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", manager.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
                 case "PR_DETAIL_NAME":
                     if (rowpr_detail != null) return rowpr_detail["PR_DETAIL_NAME"].ToString(); return string.Empty;
                 case "PR_DETAIL_ID":
@@ -351,19 +351,19 @@ namespace GARRERIA.POSUI.Sale
                 case "WAREHOUSE_ID":
                     return manager.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString();
                 case "WAREHOUSE_NAME":
-                    return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", manager.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+                    return this.GARRERIAMain.TableManager.GetRowValue(manager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", manager.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
                 case "ITEM_OP_ID":
                     // The operation is taken from the first detail line only, so this needs at
                     // least one detail row.
                     return manager.ObjectList[1].DataTable.Rows[0]["ITEM_OP_ID"].ToString();
                 case "ITEM_OP_NAME":
-                    return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", manager.ObjectList[1].DataTable.Rows[0]["ITEM_OP_ID"].ToString());
+                    return this.GARRERIAMain.TableManager.GetRowValue(manager.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", manager.ObjectList[1].DataTable.Rows[0]["ITEM_OP_ID"].ToString());
                 case "ITEM_SOURCE_ID":
                     return manager.ObjectList[0].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString();
                 case "ITEM_SOURCE_NAME":
-                    return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE", manager.ObjectList[0].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString());
+                    return this.GARRERIAMain.TableManager.GetRowValue(manager.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE", manager.ObjectList[0].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString());
                 case "WAREHOUSE_NAME_RECEIVE":
-                    return this.GARRERIAMain.TableManager.GetNameFieldValue(manager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", manager.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID_RECEIVE"].ToString());
+                    return this.GARRERIAMain.TableManager.GetRowValue(manager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", manager.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID_RECEIVE"].ToString());
                 case "VEHICLE_ID":
                     return string.Empty;
                 case "DRIVER_NAME":
@@ -378,10 +378,10 @@ namespace GARRERIA.POSUI.Sale
                     DateTime dt = (DateTime)manager.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
                     // Builds a sentence from localized words with a two-digit day and month. For
                     // example, day 5 and month 3 print as "05" and "03".
-                    return ((string)this.GARRERIAMain.MsgManager.GetMessage("MSG_DAY")) + " " + dt.Day.ToString().PadLeft(2, '0') + " " + ((string)this.GARRERIAMain.MsgManager.GetMessage("MSG_MONTH")) + " " + dt.Month.ToString().PadLeft(2, '0') + " " + ((string)this.GARRERIAMain.MsgManager.GetMessage("MSG_YEAR")) + " " + dt.Year.ToString();
+                    return ((string)this.GARRERIAMain.MsgManager.Localize("MSG_DAY")) + " " + dt.Day.ToString().PadLeft(2, '0') + " " + ((string)this.GARRERIAMain.MsgManager.Localize("MSG_MONTH")) + " " + dt.Month.ToString().PadLeft(2, '0') + " " + ((string)this.GARRERIAMain.MsgManager.Localize("MSG_YEAR")) + " " + dt.Year.ToString();
                 case "STRING_VAT_TRAN_DATE":
                     DateTime dtvat = (DateTime)manager.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"];
-                    return ((string)this.GARRERIAMain.MsgManager.GetMessage("MSG_DAY")) + " " + dtvat.Day.ToString().PadLeft(2, '0') + " " + ((string)this.GARRERIAMain.MsgManager.GetMessage("MSG_MONTH")) + " " + dtvat.Month.ToString().PadLeft(2, '0') + " " + ((string)this.GARRERIAMain.MsgManager.GetMessage("MSG_YEAR")) + " " + dtvat.Year.ToString();
+                    return ((string)this.GARRERIAMain.MsgManager.Localize("MSG_DAY")) + " " + dtvat.Day.ToString().PadLeft(2, '0') + " " + ((string)this.GARRERIAMain.MsgManager.Localize("MSG_MONTH")) + " " + dtvat.Month.ToString().PadLeft(2, '0') + " " + ((string)this.GARRERIAMain.MsgManager.Localize("MSG_YEAR")) + " " + dtvat.Year.ToString();
                 case "COMMENTS":
                     return manager.ObjectList[0].DataTable.Rows[0]["COMMENTS"].ToString();
                 case "CURRENCY_ID":
@@ -591,7 +591,7 @@ namespace GARRERIA.POSUI.Sale
                 if (row != null)
                 {
                     if(
-                        row["ITEM_CLASS_ID"].ToString() != ((string)this.GARRERIAMain.SystemVars.GetSystemVars("VB_ITEM_CLASS")).ToString()
+                        row["ITEM_CLASS_ID"].ToString() != ((string)this.GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS")).ToString()
                         && r[fieldname] != DBNull.Value)
                     k += (decimal)r[fieldname];
                 }
@@ -606,7 +606,7 @@ namespace GARRERIA.POSUI.Sale
                 DataRow row = this.ManagerBase.GetDm("DM_ITEM").Rows.Find(r["ITEM_ID"]);
                 if (row != null)
                 {
-                    if (row["ITEM_CLASS_ID"].ToString() == ((string)this.GARRERIAMain.SystemVars.GetSystemVars("VB_ITEM_CLASS")).ToString()
+                    if (row["ITEM_CLASS_ID"].ToString() == ((string)this.GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS")).ToString()
                         && r[fieldname] != DBNull.Value)
                         k += (decimal)r[fieldname];
                 }

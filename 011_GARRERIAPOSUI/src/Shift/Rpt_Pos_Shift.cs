@@ -43,17 +43,17 @@ namespace GARRERIA.POSUI.Shift
                 case "COMPANY_NAME":
                     // Company name, phone, fax, tax number and organization are trimmed, but the
                     // address is kept exactly as stored.
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "COMPANY_ADDRESS":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
                 case "COMPANY_PHONE":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                 case "COMPANY_FAX":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
                 case "ORGANIZATION_ID":
-                    return base.GARRERIAMain.SystemVars.GetSystemVars("ORGANIZATION_ID").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
                 case "TRAN_NO":
                     return _m.Pos_Shift.DataTable.Rows[0]["TRAN_NO"].ToString();
                 case "SHIFT_ID":
@@ -61,7 +61,7 @@ namespace GARRERIA.POSUI.Shift
                 case "SHIFT_NAME":
                     // The shift name is looked up by the shift id in the DM_SHIFT table already
                     // loaded in the manager's data set.
-                    return base.GARRERIAMain.TableManager.GetNameFieldValue(_m.DataSet.Tables["DM_SHIFT"], "DM_SHIFT", _m.Pos_Shift.DataTable.Rows[0]["SHIFT_ID"].ToString());
+                    return base.GARRERIAMain.TableManager.GetRowValue(_m.DataSet.Tables["DM_SHIFT"], "DM_SHIFT", _m.Pos_Shift.DataTable.Rows[0]["SHIFT_ID"].ToString());
                 // Every shift field reads the first row of the shift table, so that table must
                 // hold at least one row when a report is built.
                 case "SHIFT_DATE":
@@ -70,7 +70,7 @@ namespace GARRERIA.POSUI.Shift
                     DateTime _tran_date = (System.DateTime)_m.Pos_Shift.DataTable.Rows[0]["SHIFT_DATE"];
                     // Day and month are padded to two digits, so 5 March 2024 becomes the day,
                     // month and year words followed by "05", "03" and "2024".
-                    return base.GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + _tran_date.Day.ToString().PadLeft(2, '0') + " " + base.GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + _tran_date.Month.ToString().PadLeft(2, '0') + " " + base.GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + _tran_date.Year;
+                    return base.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + _tran_date.Day.ToString().PadLeft(2, '0') + " " + base.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + _tran_date.Month.ToString().PadLeft(2, '0') + " " + base.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + _tran_date.Year;
                 case "COMMENTS":
                     return _m.Pos_Shift.DataTable.Rows[0]["COMMENTS"].ToString();
                 // Unknown parameter names give an empty string rather than an error.

@@ -39,8 +39,8 @@ namespace GARRERIA.POSUI.So
         {
             // Both casts require the system variables to be boxed Int32; another numeric type
             // makes the unboxing throw.
-            int decimal_amount = (Int32)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimal_amount_orig = (Int32)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimal_amount = (Int32)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimal_amount_orig = (Int32)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             Pos_SoManager manager = (Pos_SoManager)ManagerBase;
 
             // The partner and employee rows are looked up on every call, whichever parameter is
@@ -53,17 +53,17 @@ namespace GARRERIA.POSUI.So
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "COMPANY_ADDRESS":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
                 case "COMPANY_PHONE":
-                    return GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                 case "COMPANY_FAX":
-                    return GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
                 case "ORGANIZATION_ID":
-                    return GARRERIAMain.SystemVars.GetSystemVars("ORGANIZATION_ID").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
                 case "TRAN_NO":
                     return manager.Pos_So.DataTable.Rows[0]["TRAN_NO"].ToString();
                 case "REFERENCE_NO":
@@ -96,9 +96,9 @@ namespace GARRERIA.POSUI.So
                 case "PR_DETAIL_ID":
                     return manager.Pos_So.DataTable.Rows[0]["PR_DETAIL_ID"].ToString();
                 case "WAREHOUSE_NAME":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE", manager.Pos_So.DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE", manager.Pos_So.DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
                 case "WAREHOUSE_NAME_RECEIVE":
-                    return GARRERIAMain.TableManager.GetNameFieldValue(manager.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE", manager.Pos_So.DataTable.Rows[0]["WAREHOUSE_ID_RECEIVE"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE", manager.Pos_So.DataTable.Rows[0]["WAREHOUSE_ID_RECEIVE"].ToString());
 
                 case "TRAN_DATE":
                     // The direct cast throws if TRAN_DATE is DBNull; the VAT date cases below have
@@ -111,10 +111,10 @@ namespace GARRERIA.POSUI.So
                     // The day and month are zero-padded while the year is not, so 5 March 2024
                     // gives the day label, then "05", the month label, "03", the year label and
                     // "2024", separated by spaces.
-                    return GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + tran_date.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + tran_date.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + tran_date.Year.ToString();
+                    return GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + tran_date.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + tran_date.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + tran_date.Year.ToString();
                 case "STRING_VAT_TRAN_DATE":
                     DateTime vat_tran_date = (DateTime)manager.Pos_So.DataTable.Rows[0]["VAT_TRAN_DATE"];
-                    return GARRERIAMain.MsgManager.GetMessage("MSG_DAY") + " " + vat_tran_date.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH") + " " + vat_tran_date.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR") + " " + vat_tran_date.Year.ToString();
+                    return GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + vat_tran_date.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + vat_tran_date.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + vat_tran_date.Year.ToString();
                 case "COMMENTS":
                     return manager.Pos_So.DataTable.Rows[0]["COMMENTS"].ToString();
                 case "CURRENCY_ID":

@@ -40,8 +40,8 @@ namespace GARRERIA.POSUI.Systems
         /// </summary>
         public override void Execute()
         {
-            DataTable table = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION");
-            DataTable organization_table = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID='" + GARRERIAMain.UserInfo.OrganizationID + "'");
+            DataTable table = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION");
+            DataTable organization_table = GARRERIAMain.TableManager.LoadTableWithFilter("DM_ORGANIZATION", "ORGANIZATION_ID='" + GARRERIAMain.UserInfo.OrganizationID + "'");
             // The filter is built from the full, unfiltered organisation table and must be set
             // before CheckPosSale and CheckPosPurchase run, since every query in them embeds it.
             mOrganizationFilter = GARRERIA.Base.Business.Dm_Organization.GetOrganizationFilter(GARRERIAMain, table);

@@ -364,7 +364,7 @@ namespace GARRERIA.POSUI.Systems
                         // The system variable holds a colon-separated list of class ids. The
                         // colons are turned into commas before PopulateString formats the filter.
                         // A missing variable throws, and the catch below handles it.
-                        string strFilter = mGARRERIAMain.SystemVars.GetSystemVars("POS_LIST_PR_DETAIL_CLASS_ID").ToString();
+                        string strFilter = mGARRERIAMain.SystemVars.GetSystemVar("POS_LIST_PR_DETAIL_CLASS_ID").ToString();
                         strFilter = Functions.PopulateString(strFilter.Replace(":", ","));
                         new GARRERIA.Base.Business.FrmDm_Pr_Detail_List(mGARRERIAMain, string.Empty, strFilter).Show();
                         break;
@@ -546,8 +546,8 @@ namespace GARRERIA.POSUI.Systems
             // The VAT warning is switched off for the whole batch so that saving hundreds of
             // records never stops on a per-record prompt. The previous value is put back after the
             // loop, so the user's setting survives the run.
-            bool showvatbak = (bool)mGARRERIAMain.SystemVars.GetSystemVars("SHOW_VAT_WARNING");
-            mGARRERIAMain.SystemVars.SetSystemVar("SHOW_VAT_WARNING", false);
+            bool showvatbak = (bool)mGARRERIAMain.SystemVars.GetSystemVar("SHOW_VAT_WARNING");
+            mGARRERIAMain.SystemVars.SetSystemVarBool("SHOW_VAT_WARNING", false);
             string modtblcmd = "select pr_key,TRAN_ID, TRAN_NO,ORGANIZATION_ID from pos_sale where ORGANIZATION_ID='" + mGARRERIAMain.UserInfo.OrganizationID + "' and TRAN_DATE >= " + Functions.ParseDate(daystart) + " and TRAN_DATE <= " + Functions.ParseDate(dayend);
             DataTable saletbl = mGARRERIAMain.DbMain.LoadDataTable(mGARRERIAMain.DbMain.GetSqlStringCommand(modtblcmd), "dt");
             GARRERIA.POSBusiness.Sale.Pos_SaleManager salem = new GARRERIA.POSBusiness.Sale.Pos_SaleManager(mGARRERIAMain, string.Empty);
@@ -633,13 +633,13 @@ namespace GARRERIA.POSUI.Systems
                 }
                 salem.ClearData();
             }
-            mGARRERIAMain.SystemVars.SetSystemVar("SHOW_VAT_WARNING", showvatbak);
+            mGARRERIAMain.SystemVars.SetSystemVarBool("SHOW_VAT_WARNING", showvatbak);
         }
 
         private void RefreshSale(DateTime daystart, DateTime dayend, bool prints, bool showerror, string item_op_id)
         {
-            bool showvatbak = (bool)mGARRERIAMain.SystemVars.GetSystemVars("SHOW_VAT_WARNING");
-            mGARRERIAMain.SystemVars.SetSystemVar("SHOW_VAT_WARNING", false);
+            bool showvatbak = (bool)mGARRERIAMain.SystemVars.GetSystemVar("SHOW_VAT_WARNING");
+            mGARRERIAMain.SystemVars.SetSystemVarBool("SHOW_VAT_WARNING", false);
             string modtblcmd = "select pr_key,TRAN_ID, TRAN_NO,ORGANIZATION_ID from pos_sale where ORGANIZATION_ID='" + mGARRERIAMain.UserInfo.OrganizationID + "' and TRAN_DATE >= " + Functions.ParseDate(daystart) + " and TRAN_DATE <= " + Functions.ParseDate(dayend);
             // item_op_id is pasted straight after "in". It must therefore already be a
             // parenthesised SQL list, such as "('A','B')". An empty string means every sale in the
@@ -720,13 +720,13 @@ namespace GARRERIA.POSUI.Systems
                 }
                 salem.ClearData();
             }
-            mGARRERIAMain.SystemVars.SetSystemVar("SHOW_VAT_WARNING", showvatbak);
+            mGARRERIAMain.SystemVars.SetSystemVarBool("SHOW_VAT_WARNING", showvatbak);
         }
 
         private void RefreshPurchase(DateTime daystart, DateTime dayend, bool showerror, string item_op_id)
         {
-            bool showvatbak = (bool)mGARRERIAMain.SystemVars.GetSystemVars("SHOW_VAT_WARNING");
-            mGARRERIAMain.SystemVars.SetSystemVar("SHOW_VAT_WARNING", false);
+            bool showvatbak = (bool)mGARRERIAMain.SystemVars.GetSystemVar("SHOW_VAT_WARNING");
+            mGARRERIAMain.SystemVars.SetSystemVarBool("SHOW_VAT_WARNING", false);
             string modtblcmd = "select pr_key,TRAN_ID, TRAN_NO,ORGANIZATION_ID from pos_Purchase where ORGANIZATION_ID='" + mGARRERIAMain.UserInfo.OrganizationID + "' and TRAN_DATE >= " + Functions.ParseDate(daystart) + " and TRAN_DATE <= " + Functions.ParseDate(dayend);
             // The same item filter rule applies here: a parenthesised list, or an empty string for
             // every purchase in the range.
@@ -803,7 +803,7 @@ namespace GARRERIA.POSUI.Systems
                 }
                 purchasem.ClearData();
             }
-            mGARRERIAMain.SystemVars.SetSystemVar("SHOW_VAT_WARNING", showvatbak);
+            mGARRERIAMain.SystemVars.SetSystemVarBool("SHOW_VAT_WARNING", showvatbak);
         }
         public override void ReUploadTransaction(DateTime daystart, DateTime dayend)
         {
@@ -863,12 +863,12 @@ namespace GARRERIA.POSUI.Systems
 
         private void RefreshFixedPriceSale(DateTime daystart, DateTime dayend)
         {
-            string orgid = Dm_Organization.GetOrganizationFilter(mGARRERIAMain, mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ACTIVE=1"));
+            string orgid = Dm_Organization.GetOrganizationFilter(mGARRERIAMain, mGARRERIAMain.TableManager.LoadTableWithFilter("DM_ORGANIZATION", "ACTIVE=1"));
             // Only the logged-in organization's records are selected, because this line replaces
             // the filter string assigned just above.
             orgid = "ORGANIZATION_ID='" + mGARRERIAMain.UserInfo.OrganizationID + "'";
-            bool showvatbak = (bool)mGARRERIAMain.SystemVars.GetSystemVars("SHOW_VAT_WARNING");
-            mGARRERIAMain.SystemVars.SetSystemVar("SHOW_VAT_WARNING", false);
+            bool showvatbak = (bool)mGARRERIAMain.SystemVars.GetSystemVar("SHOW_VAT_WARNING");
+            mGARRERIAMain.SystemVars.SetSystemVarBool("SHOW_VAT_WARNING", false);
             string modtblcmd = "select pr_key,ORGANIZATION_ID, TRAN_ID, TRAN_NO from pos_sale where " + orgid + " and TRAN_DATE >= " + Functions.ParseDate(daystart) + " and TRAN_DATE <= " + Functions.ParseDate(dayend);
 
             DataTable saletbl = mGARRERIAMain.DbMain.LoadDataTable(mGARRERIAMain.DbMain.GetSqlStringCommand(modtblcmd), "dt");
@@ -900,16 +900,16 @@ namespace GARRERIA.POSUI.Systems
                 }
                 salem.ClearData();
             }
-            mGARRERIAMain.SystemVars.SetSystemVar("SHOW_VAT_WARNING", showvatbak);
+            mGARRERIAMain.SystemVars.SetSystemVarBool("SHOW_VAT_WARNING", showvatbak);
         }
 
         private void RefreshFixedPricePurchase(DateTime daystart, DateTime dayend)
         {
-            string orgid = Dm_Organization.GetOrganizationFilter(mGARRERIAMain, mGARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ACTIVE=1"));
+            string orgid = Dm_Organization.GetOrganizationFilter(mGARRERIAMain, mGARRERIAMain.TableManager.LoadTableWithFilter("DM_ORGANIZATION", "ACTIVE=1"));
             orgid = "ORGANIZATION_ID='" + mGARRERIAMain.UserInfo.OrganizationID + "'";
 
-            bool showvatbak = (bool)mGARRERIAMain.SystemVars.GetSystemVars("SHOW_VAT_WARNING");
-            mGARRERIAMain.SystemVars.SetSystemVar("SHOW_VAT_WARNING", false);
+            bool showvatbak = (bool)mGARRERIAMain.SystemVars.GetSystemVar("SHOW_VAT_WARNING");
+            mGARRERIAMain.SystemVars.SetSystemVarBool("SHOW_VAT_WARNING", false);
             string modtblcmd = "select pr_key,ORGANIZATION_ID, TRAN_ID, TRAN_NO from pos_Purchase where " + orgid + " and TRAN_DATE >= " + Functions.ParseDate(daystart) + " and TRAN_DATE <= " + Functions.ParseDate(dayend);
 
             DataTable purchasetbl = mGARRERIAMain.DbMain.LoadDataTable(mGARRERIAMain.DbMain.GetSqlStringCommand(modtblcmd), "dt");
@@ -937,7 +937,7 @@ namespace GARRERIA.POSUI.Systems
                 purchasem.ClearData();
             }
 
-            mGARRERIAMain.SystemVars.SetSystemVar("SHOW_VAT_WARNING", showvatbak);
+            mGARRERIAMain.SystemVars.SetSystemVarBool("SHOW_VAT_WARNING", showvatbak);
         }
 
         public override bool RunTransaction(string tranid)
@@ -945,7 +945,7 @@ namespace GARRERIA.POSUI.Systems
             // Rows.Find searches on the primary key of the loaded SYS_TRAN table, so that table
             // must be keyed on TRAN_ID. An unknown tranid leaves drtran null, and the method still
             // returns true.
-            DataRow drtran = mGARRERIAMain.TableManager.LoadTable("SYS_TRAN", "TRAN_ID,TRAN_CLASS,IS_LISTING", "1=1").Rows.Find(tranid);
+            DataRow drtran = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("SYS_TRAN", "TRAN_ID,TRAN_CLASS,IS_LISTING", "1=1").Rows.Find(tranid);
             bool islisting = false;
             if (drtran != null)
             {

@@ -42,31 +42,31 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             List<ItemCombobox> list = new List<ItemCombobox>();
             // The label key is "AccountType" followed by the code, e.g. "AccountTypeCASH".
-            list.Add(new ItemCombobox(CASH, ftsmain.MsgManager.ZMsgContent("AccountType" + CASH)));
-            list.Add(new ItemCombobox(BANK, ftsmain.MsgManager.ZMsgContent("AccountType" + BANK)));
-            list.Add(new ItemCombobox(ACCOUNT_RECEIVABLE, ftsmain.MsgManager.ZMsgContent("AccountType" + ACCOUNT_RECEIVABLE)));
-            list.Add(new ItemCombobox(OTHER_CURRENT_ASSET, ftsmain.MsgManager.ZMsgContent("AccountType" + OTHER_CURRENT_ASSET)));
+            list.Add(new ItemCombobox(CASH, ftsmain.MsgManager.Localize("AccountType" + CASH)));
+            list.Add(new ItemCombobox(BANK, ftsmain.MsgManager.Localize("AccountType" + BANK)));
+            list.Add(new ItemCombobox(ACCOUNT_RECEIVABLE, ftsmain.MsgManager.Localize("AccountType" + ACCOUNT_RECEIVABLE)));
+            list.Add(new ItemCombobox(OTHER_CURRENT_ASSET, ftsmain.MsgManager.Localize("AccountType" + OTHER_CURRENT_ASSET)));
 
-            list.Add(new ItemCombobox(FIXED_ASSET, ftsmain.MsgManager.ZMsgContent("AccountType" + FIXED_ASSET)));
-            list.Add(new ItemCombobox(OTHER_ASSET, ftsmain.MsgManager.ZMsgContent("AccountType" + OTHER_ASSET)));
+            list.Add(new ItemCombobox(FIXED_ASSET, ftsmain.MsgManager.Localize("AccountType" + FIXED_ASSET)));
+            list.Add(new ItemCombobox(OTHER_ASSET, ftsmain.MsgManager.Localize("AccountType" + OTHER_ASSET)));
 
-            list.Add(new ItemCombobox(ACCOUNT_PAYABLE, ftsmain.MsgManager.ZMsgContent("AccountType" + ACCOUNT_PAYABLE)));
-            list.Add(new ItemCombobox(LOAN, ftsmain.MsgManager.ZMsgContent("AccountType" + LOAN)));
-            list.Add(new ItemCombobox(CREDIT_CARD, ftsmain.MsgManager.ZMsgContent("AccountType" + CREDIT_CARD)));
-            list.Add(new ItemCombobox(OTHER_CURRENT_LIABILITY, ftsmain.MsgManager.ZMsgContent("AccountType" + OTHER_CURRENT_LIABILITY)));
-            list.Add(new ItemCombobox(LONG_TERM_LIABILITY, ftsmain.MsgManager.ZMsgContent("AccountType" + LONG_TERM_LIABILITY)));
+            list.Add(new ItemCombobox(ACCOUNT_PAYABLE, ftsmain.MsgManager.Localize("AccountType" + ACCOUNT_PAYABLE)));
+            list.Add(new ItemCombobox(LOAN, ftsmain.MsgManager.Localize("AccountType" + LOAN)));
+            list.Add(new ItemCombobox(CREDIT_CARD, ftsmain.MsgManager.Localize("AccountType" + CREDIT_CARD)));
+            list.Add(new ItemCombobox(OTHER_CURRENT_LIABILITY, ftsmain.MsgManager.Localize("AccountType" + OTHER_CURRENT_LIABILITY)));
+            list.Add(new ItemCombobox(LONG_TERM_LIABILITY, ftsmain.MsgManager.Localize("AccountType" + LONG_TERM_LIABILITY)));
 
-            list.Add(new ItemCombobox(EQUITY, ftsmain.MsgManager.ZMsgContent("AccountType" + EQUITY)));
+            list.Add(new ItemCombobox(EQUITY, ftsmain.MsgManager.Localize("AccountType" + EQUITY)));
 
-            list.Add(new ItemCombobox(INCOME, ftsmain.MsgManager.ZMsgContent("AccountType" + INCOME)));
-            list.Add(new ItemCombobox(OTHER_INCOME, ftsmain.MsgManager.ZMsgContent("AccountType" + OTHER_INCOME)));
-            list.Add(new ItemCombobox(COGS, ftsmain.MsgManager.ZMsgContent("AccountType" + COGS)));
-            list.Add(new ItemCombobox(EXPENSE, ftsmain.MsgManager.ZMsgContent("AccountType" + EXPENSE)));
-            list.Add(new ItemCombobox(OTHER_EXPENSE, ftsmain.MsgManager.ZMsgContent("AccountType" + OTHER_EXPENSE)));
+            list.Add(new ItemCombobox(INCOME, ftsmain.MsgManager.Localize("AccountType" + INCOME)));
+            list.Add(new ItemCombobox(OTHER_INCOME, ftsmain.MsgManager.Localize("AccountType" + OTHER_INCOME)));
+            list.Add(new ItemCombobox(COGS, ftsmain.MsgManager.Localize("AccountType" + COGS)));
+            list.Add(new ItemCombobox(EXPENSE, ftsmain.MsgManager.Localize("AccountType" + EXPENSE)));
+            list.Add(new ItemCombobox(OTHER_EXPENSE, ftsmain.MsgManager.Localize("AccountType" + OTHER_EXPENSE)));
 
-            list.Add(new ItemCombobox(WORK_INPROGRESS, ftsmain.MsgManager.ZMsgContent("AccountType" + WORK_INPROGRESS)));
-            list.Add(new ItemCombobox(RESULT, ftsmain.MsgManager.ZMsgContent("AccountType" + RESULT)));
-            list.Add(new ItemCombobox(NON_POSTING, ftsmain.MsgManager.ZMsgContent("AccountType" + NON_POSTING)));
+            list.Add(new ItemCombobox(WORK_INPROGRESS, ftsmain.MsgManager.Localize("AccountType" + WORK_INPROGRESS)));
+            list.Add(new ItemCombobox(RESULT, ftsmain.MsgManager.Localize("AccountType" + RESULT)));
+            list.Add(new ItemCombobox(NON_POSTING, ftsmain.MsgManager.Localize("AccountType" + NON_POSTING)));
             return list;
         }
     }

@@ -17,8 +17,8 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             List<ItemCombobox> list = new List<ItemCombobox>();
             // Labels use keys "StringEAN13" and "StringEAN8".
-            list.Add(new ItemCombobox(EAN13, ftsmain.MsgManager.ZMsgContent("String" + EAN13)));
-            list.Add(new ItemCombobox(EAN8, ftsmain.MsgManager.ZMsgContent("String" + EAN8)));
+            list.Add(new ItemCombobox(EAN13, ftsmain.MsgManager.Localize("String" + EAN13)));
+            list.Add(new ItemCombobox(EAN8, ftsmain.MsgManager.Localize("String" + EAN8)));
             return list;
         }
     }

@@ -24,9 +24,9 @@ namespace GARRERIA.ShareBusiness.Acc
         public static List<ItemCombobox> GetCAPlanStatusList(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> list = new List<ItemCombobox>();
-            list.Add(new ItemCombobox(PENDING_APPROVAL, ftsmain.MsgManager.ZMsgContent("CAPlanStatus" + PENDING_APPROVAL)));
-            list.Add(new ItemCombobox(APPROVED, ftsmain.MsgManager.ZMsgContent("CAPlanStatus" + APPROVED)));
-            list.Add(new ItemCombobox(CANCELED, ftsmain.MsgManager.ZMsgContent("CAPlanStatus" + CANCELED)));
+            list.Add(new ItemCombobox(PENDING_APPROVAL, ftsmain.MsgManager.Localize("CAPlanStatus" + PENDING_APPROVAL)));
+            list.Add(new ItemCombobox(APPROVED, ftsmain.MsgManager.Localize("CAPlanStatus" + APPROVED)));
+            list.Add(new ItemCombobox(CANCELED, ftsmain.MsgManager.Localize("CAPlanStatus" + CANCELED)));
             return list;
         }
 

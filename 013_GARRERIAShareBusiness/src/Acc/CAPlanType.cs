@@ -20,9 +20,9 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             List<ItemCombobox> list = new List<ItemCombobox>();
             // Label keys join the letter to the prefix, e.g. "CAPlanTypeW" for week.
-            list.Add(new ItemCombobox(WEEK, ftsmain.MsgManager.ZMsgContent("CAPlanType" + WEEK)));
-            list.Add(new ItemCombobox(MONTH, ftsmain.MsgManager.ZMsgContent("CAPlanType" + MONTH)));
-            list.Add(new ItemCombobox(QUARTER, ftsmain.MsgManager.ZMsgContent("CAPlanType" + QUARTER)));
+            list.Add(new ItemCombobox(WEEK, ftsmain.MsgManager.Localize("CAPlanType" + WEEK)));
+            list.Add(new ItemCombobox(MONTH, ftsmain.MsgManager.Localize("CAPlanType" + MONTH)));
+            list.Add(new ItemCombobox(QUARTER, ftsmain.MsgManager.Localize("CAPlanType" + QUARTER)));
             return list;
         }
     }

@@ -22,10 +22,10 @@ namespace GARRERIA.ShareBusiness.Acc
             // A new list on every call; items show in the order added.
             List<ItemCombobox> list = new List<ItemCombobox>();
 
-            list.Add(new ItemCombobox(CAUBEN, ftsmain.MsgManager.GetString(StringTable.GetString(165484) + CAUBEN)));
-            list.Add(new ItemCombobox(DORAC, ftsmain.MsgManager.GetString(StringTable.GetString(165484) + DORAC)));
-            list.Add(new ItemCombobox(COIDAY, ftsmain.MsgManager.GetString(StringTable.GetString(165484) + COIDAY)));
-            list.Add(new ItemCombobox(NUOC, ftsmain.MsgManager.GetString(StringTable.GetString(165484) + NUOC)));
+            list.Add(new ItemCombobox(CAUBEN, ftsmain.MsgManager.Localize(StringTable.GetString(165484) + CAUBEN)));
+            list.Add(new ItemCombobox(DORAC, ftsmain.MsgManager.Localize(StringTable.GetString(165484) + DORAC)));
+            list.Add(new ItemCombobox(COIDAY, ftsmain.MsgManager.Localize(StringTable.GetString(165484) + COIDAY)));
+            list.Add(new ItemCombobox(NUOC, ftsmain.MsgManager.Localize(StringTable.GetString(165484) + NUOC)));
 
             return list;
         }

@@ -33,15 +33,15 @@ namespace GARRERIA.ShareBusiness.Acc
 
             // BQ's label is looked up under prefix 165555, while every other method here uses
             // 165580.
-            list.Add(new ItemCombobox(BQ, ftsmain.MsgManager.GetString(StringTable.GetString(165555) + BQ)));
-            list.Add(new ItemCombobox(DD, ftsmain.MsgManager.GetString(StringTable.GetString(165580) + DD)));
-            list.Add(new ItemCombobox(DDLN, ftsmain.MsgManager.GetString(StringTable.GetString(165580) + DDLN)));
-            list.Add(new ItemCombobox(DDLOT, ftsmain.MsgManager.GetString(StringTable.GetString(165580) + DDLOT)));
-            list.Add(new ItemCombobox(DDSERINO, ftsmain.MsgManager.GetString(StringTable.GetString(165580) + DDSERINO)));
-            list.Add(new ItemCombobox(NTXT, ftsmain.MsgManager.GetString(StringTable.GetString(165580) + NTXT)));
-            list.Add(new ItemCombobox(BQTT, ftsmain.MsgManager.GetString(StringTable.GetString(165580) + BQTT)));
-            list.Add(new ItemCombobox(HT, ftsmain.MsgManager.GetString(StringTable.GetString(165580) + HT)));
-            list.Add(new ItemCombobox(BQLN, ftsmain.MsgManager.GetString(StringTable.GetString(165580) + BQLN)));
+            list.Add(new ItemCombobox(BQ, ftsmain.MsgManager.Localize(StringTable.GetString(165555) + BQ)));
+            list.Add(new ItemCombobox(DD, ftsmain.MsgManager.Localize(StringTable.GetString(165580) + DD)));
+            list.Add(new ItemCombobox(DDLN, ftsmain.MsgManager.Localize(StringTable.GetString(165580) + DDLN)));
+            list.Add(new ItemCombobox(DDLOT, ftsmain.MsgManager.Localize(StringTable.GetString(165580) + DDLOT)));
+            list.Add(new ItemCombobox(DDSERINO, ftsmain.MsgManager.Localize(StringTable.GetString(165580) + DDSERINO)));
+            list.Add(new ItemCombobox(NTXT, ftsmain.MsgManager.Localize(StringTable.GetString(165580) + NTXT)));
+            list.Add(new ItemCombobox(BQTT, ftsmain.MsgManager.Localize(StringTable.GetString(165580) + BQTT)));
+            list.Add(new ItemCombobox(HT, ftsmain.MsgManager.Localize(StringTable.GetString(165580) + HT)));
+            list.Add(new ItemCombobox(BQLN, ftsmain.MsgManager.Localize(StringTable.GetString(165580) + BQLN)));
 
             return list;
         }

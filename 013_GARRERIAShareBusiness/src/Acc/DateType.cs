@@ -22,10 +22,10 @@ namespace GARRERIA.ShareBusiness.Acc
             // A new list on every call, so a caller can change it without affecting other callers.
             List<ItemCombobox> list = new List<ItemCombobox>();
 
-            list.Add(new ItemCombobox(DAY, ftsmain.MsgManager.GetString(StringTable.GetString(165680) + DAY)));
-            list.Add(new ItemCombobox(MONTH, ftsmain.MsgManager.GetString(StringTable.GetString(165680) + MONTH)));
-            list.Add(new ItemCombobox(FIXED_DATE_NEXT_MONTH, ftsmain.MsgManager.GetString(StringTable.GetString(165680) + FIXED_DATE_NEXT_MONTH)));
-            list.Add(new ItemCombobox(FIXED_DATE_THIS_MONTH, ftsmain.MsgManager.GetString(StringTable.GetString(165680) + FIXED_DATE_THIS_MONTH)));
+            list.Add(new ItemCombobox(DAY, ftsmain.MsgManager.Localize(StringTable.GetString(165680) + DAY)));
+            list.Add(new ItemCombobox(MONTH, ftsmain.MsgManager.Localize(StringTable.GetString(165680) + MONTH)));
+            list.Add(new ItemCombobox(FIXED_DATE_NEXT_MONTH, ftsmain.MsgManager.Localize(StringTable.GetString(165680) + FIXED_DATE_NEXT_MONTH)));
+            list.Add(new ItemCombobox(FIXED_DATE_THIS_MONTH, ftsmain.MsgManager.Localize(StringTable.GetString(165680) + FIXED_DATE_THIS_MONTH)));
 
             return list;
         }

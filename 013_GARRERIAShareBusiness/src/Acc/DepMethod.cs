@@ -20,9 +20,9 @@ namespace GARRERIA.ShareBusiness.Acc
             // A new list on every call, ordered month, year, ratio.
             List<ItemCombobox> list = new List<ItemCombobox>();
 
-            list.Add(new ItemCombobox(BY_MONTH, ftsmain.MsgManager.GetString(StringTable.GetString(165773) + BY_MONTH)));
-            list.Add(new ItemCombobox(BY_YEAR, ftsmain.MsgManager.GetString(StringTable.GetString(165773) + BY_YEAR)));
-            list.Add(new ItemCombobox(BY_RATIO, ftsmain.MsgManager.GetString(StringTable.GetString(165773) + BY_RATIO)));
+            list.Add(new ItemCombobox(BY_MONTH, ftsmain.MsgManager.Localize(StringTable.GetString(165773) + BY_MONTH)));
+            list.Add(new ItemCombobox(BY_YEAR, ftsmain.MsgManager.Localize(StringTable.GetString(165773) + BY_YEAR)));
+            list.Add(new ItemCombobox(BY_RATIO, ftsmain.MsgManager.Localize(StringTable.GetString(165773) + BY_RATIO)));
             
             return list;
         }

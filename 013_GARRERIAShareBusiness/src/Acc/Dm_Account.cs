@@ -45,34 +45,34 @@ namespace GARRERIA.ShareBusiness.Acc
 
 			// Every field here except ACCOUNT_TYPE passes true as the fourth argument;
 			// ACCOUNT_TYPE is the one field created without it.
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.ACCOUNT_ID, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.ACCOUNT_NAME, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.ACCOUNT_NAME2, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.BALANCE_TYPE, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.OOB_TYPE, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.CURRENCY_ID, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.ACCOUNT_TYPE, DbType.String));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.IS_PARENT, DbType.Int16, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.PARENT_ID, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.IS_INVNO, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.IS_OTHER, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.IS_PERSONAL, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.IS_TAX_REVENUE, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.IS_BANK, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.IS_CASH, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.IS_STORE, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.IS_STORE_ACCOUNT, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.STORE_ID, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.IS_TEMPLATE, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.IS_DEBT, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.IS_CUSTOMER, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.IS_SUPPLIER, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.COST_METHOD, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.CREATED_BY, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.CREATED_DATE, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.UPDATED_BY, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.UPDATED_DATE, DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, Resource.ACCOUNT_CODE, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.ACCOUNT_ID, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.ACCOUNT_NAME, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.ACCOUNT_NAME2, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.BALANCE_TYPE, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.OOB_TYPE, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.CURRENCY_ID, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.ACCOUNT_TYPE, DbType.String));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.IS_PARENT, DbType.Int16, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.PARENT_ID, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.IS_INVNO, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.IS_OTHER, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.IS_PERSONAL, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.IS_TAX_REVENUE, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.IS_BANK, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.IS_CASH, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.IS_STORE, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.IS_STORE_ACCOUNT, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.STORE_ID, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.IS_TEMPLATE, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.IS_DEBT, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.IS_CUSTOMER, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.IS_SUPPLIER, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.COST_METHOD, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.CREATED_BY, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.CREATED_DATE, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.UPDATED_BY, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.UPDATED_DATE, DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Resource.ACCOUNT_CODE, DbType.String, true));
 		}
 
 		public override void SetRole()
@@ -105,10 +105,10 @@ namespace GARRERIA.ShareBusiness.Acc
 			// Lists that are already in the DataSet are kept; RefreshDm is the method that reloads
 			// them.
 			if (this.DataSet.Tables.IndexOf(Resource.DM_ACCOUNT_TYPE) < 0)
-				GARRERIAMain.TableManager.LoadDataFK(DataSet, Resource.DM_ACCOUNT_TYPE, Resource.ACCOUNT_TYPE_ID, Resource.FK_DISPLAY_FIELD);
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Resource.DM_ACCOUNT_TYPE, Resource.ACCOUNT_TYPE_ID, Resource.FK_DISPLAY_FIELD);
 			if (this.DataSet.Tables.IndexOf(Resource.DM_CURRENCY) < 0)
             {
-				GARRERIAMain.TableManager.LoadDataFK(DataSet, Resource.DM_CURRENCY, Resource.CURRENCY_FK_ID, Resource.FK_DISPLAY_FIELD);
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Resource.DM_CURRENCY, Resource.CURRENCY_FK_ID, Resource.FK_DISPLAY_FIELD);
 				DataTable dt = this.DataSet.Tables[Resource.DM_CURRENCY];
 
                 // Adds a blank currency row so an account may have no currency. The lookup by
@@ -127,9 +127,9 @@ namespace GARRERIA.ShareBusiness.Acc
 
 		public override void RefreshDm()
 		{
-			GARRERIAMain.TableManager.LoadDataFK(DataSet, Resource.DM_ACCOUNT_TYPE, Resource.ACCOUNT_TYPE_ID, Resource.FK_DISPLAY_FIELD);
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Resource.DM_ACCOUNT_TYPE, Resource.ACCOUNT_TYPE_ID, Resource.FK_DISPLAY_FIELD);
 
-			GARRERIAMain.TableManager.LoadDataFK(DataSet, Resource.DM_CURRENCY, Resource.CURRENCY_FK_ID, Resource.FK_DISPLAY_FIELD);
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Resource.DM_CURRENCY, Resource.CURRENCY_FK_ID, Resource.FK_DISPLAY_FIELD);
 			DataTable dt2 = this.DataSet.Tables[Resource.DM_CURRENCY];
 
             // Same blank-currency row as in LoadOtherDm, because reloading the currency list

@@ -48,12 +48,12 @@ namespace GARRERIA.ShareBusiness.Acc
 		public override void LoadFields()
 		{
 			this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"isemdep",DbType.Boolean,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"pid",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"depname",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"depid",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"companyid",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"logtime",DbType.DateTime,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"isemdep",DbType.Boolean,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"pid",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"depname",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"depid",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"companyid",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"logtime",DbType.DateTime,false));
 			// Every field declared above is also listed here, so all six are excluded.
 			this.ExcludedFieldList="companyid,depname,depid,pid,isemdep,logtime";
 		}
@@ -70,11 +70,11 @@ namespace GARRERIA.ShareBusiness.Acc
                 // fetched again.
                 if (DataSet.Tables.IndexOf(Tablename.DM_COMPANY) < 0)
                 {
-                    DataTable dtDM_COMPANY = GARRERIAMain.TableManager.GetTable(DataSet, Tablename.DM_COMPANY, TablekeyInfo.DM_COMPANY_KEY, SystemFields.COMMON_TABLE_DM_FIELD);
+                    DataTable dtDM_COMPANY = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tablename.DM_COMPANY, TablekeyInfo.DM_COMPANY_KEY, SystemFields.COMMON_TABLE_DM_FIELD);
                 }
                 if (DataSet.Tables.IndexOf(Tablename.DM_ACCOUNT_DEPARTMENT) < 0)
                 {
-                    DataTable dtDM_ACCOUNT_DEPARTMENT = GARRERIAMain.TableManager.GetTable(DataSet, Tablename.DM_ACCOUNT_DEPARTMENT, TablekeyInfo.DM_ACCOUNT_DEPARTMENT_KEY, SystemFields.COMMON_TABLE_DM_FIELD);
+                    DataTable dtDM_ACCOUNT_DEPARTMENT = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tablename.DM_ACCOUNT_DEPARTMENT, TablekeyInfo.DM_ACCOUNT_DEPARTMENT_KEY, SystemFields.COMMON_TABLE_DM_FIELD);
                 }
             }          
         }
@@ -82,8 +82,8 @@ namespace GARRERIA.ShareBusiness.Acc
 		public override void RefreshDm()
 		{
 			// Unlike LoadOtherDm, this calls GetTable for both tables with no presence check.
-			DataTable dtDM_COMPANY = GARRERIAMain.TableManager.GetTable(DataSet, Tablename.DM_COMPANY, TablekeyInfo.DM_COMPANY_KEY, SystemFields.COMMON_TABLE_DM_FIELD);
-			DataTable dtDM_ACCOUNT_DEPARTMENT = GARRERIAMain.TableManager.GetTable(DataSet, Tablename.DM_ACCOUNT_DEPARTMENT, TablekeyInfo.DM_ACCOUNT_DEPARTMENT_KEY, SystemFields.COMMON_TABLE_DM_FIELD);
+			DataTable dtDM_COMPANY = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tablename.DM_COMPANY, TablekeyInfo.DM_COMPANY_KEY, SystemFields.COMMON_TABLE_DM_FIELD);
+			DataTable dtDM_ACCOUNT_DEPARTMENT = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tablename.DM_ACCOUNT_DEPARTMENT, TablekeyInfo.DM_ACCOUNT_DEPARTMENT_KEY, SystemFields.COMMON_TABLE_DM_FIELD);
 		}
 
 		public override void LoadEmptyData()

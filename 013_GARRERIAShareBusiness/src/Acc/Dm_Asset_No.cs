@@ -33,15 +33,15 @@ namespace GARRERIA.ShareBusiness.Acc
 		public override void LoadFields()
 		{
 			this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"asset_no",DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"asset_no",DbType.String, false));
 			// The amount and exchange_rate fields are declared as DbType.Currency.
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"amount",DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"inuse",DbType.Boolean, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"user_code",DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"companyid",DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"exchange_rate",DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"yearperiod_id",DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"description",DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"amount",DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"inuse",DbType.Boolean, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"user_code",DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"companyid",DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"exchange_rate",DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"yearperiod_id",DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"description",DbType.String, false));
 		}
 
 		public override void LoadOtherDm()
@@ -49,14 +49,14 @@ namespace GARRERIA.ShareBusiness.Acc
            // The account table is added only if the shared dataset does not already hold it.
            if (DataSet.Tables.IndexOf(Tablename.DM_ACCOUNT) < 0)
 			{
-				DataTable dtDM_ACCOUNT = GARRERIAMain.TableManager.GetTable(DataSet, Tablename.DM_ACCOUNT,TablekeyInfo.DM_ACCOUNT_KEY, SystemFields.COMMON_TABLE_DM_FIELD);
+				DataTable dtDM_ACCOUNT = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tablename.DM_ACCOUNT,TablekeyInfo.DM_ACCOUNT_KEY, SystemFields.COMMON_TABLE_DM_FIELD);
 			}
 		}
 
 		public override void RefreshDm()
 		{
 			// Calls GetTable even when the account table is already present.
-			DataTable dtDM_ACCOUNT = GARRERIAMain.TableManager.GetTable(DataSet, Tablename.DM_ACCOUNT,TablekeyInfo.DM_ACCOUNT_KEY, SystemFields.COMMON_TABLE_DM_FIELD);
+			DataTable dtDM_ACCOUNT = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Tablename.DM_ACCOUNT,TablekeyInfo.DM_ACCOUNT_KEY, SystemFields.COMMON_TABLE_DM_FIELD);
 		}
 	}
 }

@@ -6,7 +6,6 @@ using GARRERIA.Data;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Objects;
-using GARRERIA.Global.ShareModules;
 using System.Collections.Generic;
 using GARRERIA.ShareBusiness.HR;
 
@@ -38,14 +37,14 @@ namespace GARRERIA.ShareBusiness.Acc
 		public override void LoadFields()
 		{
 			this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"org_name",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"bank_name",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"swift_code",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"acct_cntrl",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"company_id",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"memo",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"created_dt",DbType.DateTime,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,"addr",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"org_name",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"bank_name",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"swift_code",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"acct_cntrl",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"company_id",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"memo",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"created_dt",DbType.DateTime,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"addr",DbType.String,false));
 
 		}
 
@@ -67,11 +66,11 @@ namespace GARRERIA.ShareBusiness.Acc
 		{
 			if(DataSet.Tables.IndexOf(Tablename.DM_ACCOUNT) < 0)
 			{
-				DataTable dtDM_ACCOUNT=GARRERIAMain.TableManager.GetTable(DataSet,Tablename.DM_ACCOUNT,TablekeyInfo.DM_ACCOUNT_KEY,SystemFields.COMMON_TABLE_DM_FIELD);
+				DataTable dtDM_ACCOUNT=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,Tablename.DM_ACCOUNT,TablekeyInfo.DM_ACCOUNT_KEY,SystemFields.COMMON_TABLE_DM_FIELD);
 			}
 			if(DataSet.Tables.IndexOf(Tablename.DM_OBJECT) < 0)
 			{
-				DataTable dtDM_OBJECT=GARRERIAMain.TableManager.GetTable(DataSet,Tablename.DM_OBJECT,TablekeyInfo.DM_OBJECT_KEY ,SystemFields.COMMON_TABLE_DM_FIELD);
+				DataTable dtDM_OBJECT=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,Tablename.DM_OBJECT,TablekeyInfo.DM_OBJECT_KEY ,SystemFields.COMMON_TABLE_DM_FIELD);
 			}
 			// The transaction-type list is built only once per dataset. A second call sees the
 			// table and skips it, because adding a same-named table to the dataset would throw.

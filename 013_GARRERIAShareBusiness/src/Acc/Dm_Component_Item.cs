@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DataLink;
-using GARRERIA.Tools.DbLink;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Business;
 
@@ -51,16 +49,16 @@ namespace GARRERIA.ShareBusiness.Acc
             // Replaces the field list on each call, so calling this again cannot add duplicate
             // entries.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "component_item_code", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "component_item_name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "component_item_code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "component_item_name", DbType.String, false));
             // Cost is declared as Double, so fractional amounts are subject to binary
             // floating-point rounding.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "cost", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "description", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "dflag", DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "muid", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "mdate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "cost", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "dflag", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "muid", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "mdate", DbType.DateTime, false));
         }
 
         public override void LoadOtherDm()
@@ -69,7 +67,7 @@ namespace GARRERIA.ShareBusiness.Acc
             // repeat call leaves the existing table in place.
             if (DataSet.Tables.IndexOf("dm_component_item") < 0)
             {
-                DataTable table_name = GARRERIAMain.TableManager.CreateTable(DataSet, "dm_component_item", "component_item_code", "PKey");
+                DataTable table_name = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_component_item", "component_item_code", "PKey");
             }
         }
 
@@ -77,7 +75,7 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             // Unlike LoadOtherDm, this creates the table with no presence check, so it always goes
             // through the table manager.
-            DataTable Table = GARRERIAMain.TableManager.CreateTable(DataSet, "dm_component_item", "component_item_code", "PKey");
+            DataTable Table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "dm_component_item", "component_item_code", "PKey");
         }
     }
 }

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DataLink;
-using GARRERIA.Tools.DbLink;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Business;
 
@@ -47,13 +45,13 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "currency_code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "currency_code", DbType.String, false));
             // Only id and currency_code are declared with false in the last argument; the rest use
             // true.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "currency_name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "description", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "dflag", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "currency_name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "description", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "dflag", DbType.Int64, true));
         }
 
         public override void SetRole()

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DataLink;
-using GARRERIA.Tools.DbLink;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Messages;
@@ -46,10 +44,10 @@ namespace GARRERIA.ShareBusiness.Acc
             FieldCollection = new List<FieldInfo>();
             // end_date is listed before start_date, so anything that reads fields by position sees
             // that order.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "end_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "rate", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "start_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "line_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "end_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "rate", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "start_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "line_id", DbType.String, false));
         }
 
         /// <summary>

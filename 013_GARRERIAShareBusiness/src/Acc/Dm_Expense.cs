@@ -6,7 +6,6 @@ namespace GARRERIA.ShareBusiness.Acc
 	using GARRERIA.Base.Systems;
 	using GARRERIA.Base.Classes;
 	using GARRERIA.Base.Security;
-	using GARRERIA.Global.Utils;
 
 	/// <summary>
 	/// Entity over the Dm_Expense table. Its Expense_Class, Expense_Class1 and Expense_Formality
@@ -50,21 +49,21 @@ namespace GARRERIA.ShareBusiness.Acc
 		{
 			// 1. Load Fields
 			this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Expense_Formality", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Expense_Class", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Expense_Code", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Expense_Name", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Is_Lock", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "User_ID", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Edit_Time", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Description", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Expense_Class1", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Expense_Formality", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Expense_Class", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Expense_Code", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Expense_Name", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Is_Lock", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "User_ID", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Edit_Time", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Expense_Class1", DbType.String, true));
 
 			// Default Fields  	
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "TimeStamp", DbType.DateTime));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TimeStamp", DbType.DateTime));
 			// TimeStamp and Row_ID come last and are created without the trailing flag the data
 			// fields pass.
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Row_ID", DbType.String));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Row_ID", DbType.String));
 		}
 		
 		/// <summary>
@@ -75,17 +74,17 @@ namespace GARRERIA.ShareBusiness.Acc
 		{
 			if (this.DataSet.Tables.IndexOf("Dm_Expense_Class") <= 0)
 			{
-				DataTable Dm_Expense_Class_Table = GARRERIAMain.TableManager.Create(this.DataSet, "Dm_Expense_Class", "TamThuChi", "Ma_So_T");
+				DataTable Dm_Expense_Class_Table = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Expense_Class", "TamThuChi", "Ma_So_T");
 			}
 
 			if (this.DataSet.Tables.IndexOf("Dm_Expense_Class1") <= 0)
 			{
-				DataTable Dm_Expense_Class1_Table = GARRERIAMain.TableManager.Create(this.DataSet, "Dm_Expense_Class1", "TamThuChi1", "Ma_So_T");
+				DataTable Dm_Expense_Class1_Table = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Expense_Class1", "TamThuChi1", "Ma_So_T");
 			}
 
 			if (this.DataSet.Tables.IndexOf("Dm_Expense_Formality") <= 0)
 			{
-				DataTable Dm_Expense_Formality_Table = GARRERIAMain.TableManager.Create(this.DataSet, "Dm_Expense_Formality", "Hinh_Thuc_Cong", "Ma_So_T");
+				DataTable Dm_Expense_Formality_Table = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Expense_Formality", "Hinh_Thuc_Cong", "Ma_So_T");
 			}
 		}
 		
@@ -95,9 +94,9 @@ namespace GARRERIA.ShareBusiness.Acc
 		/// </summary>
 		public override void RefreshDm()
 		{
-			DataTable Dm_Expense_Class_Table = GARRERIAMain.TableManager.Create(this.DataSet, "Dm_Expense_Class", "TamThuChi", "Ma_So_T");
-			DataTable Dm_Expense_Class1_Table = GARRERIAMain.TableManager.Create(this.DataSet, "Dm_Expense_Class1", "TamThuChi1", "Ma_So_T");
-			DataTable Dm_Expense_Formality_Table = GARRERIAMain.TableManager.Create(this.DataSet, "Dm_Expense_Formality", "Hinh_Thuc_Cong", "Ma_So_T");
+			DataTable Dm_Expense_Class_Table = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Expense_Class", "TamThuChi", "Ma_So_T");
+			DataTable Dm_Expense_Class1_Table = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Expense_Class1", "TamThuChi1", "Ma_So_T");
+			DataTable Dm_Expense_Formality_Table = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Expense_Formality", "Hinh_Thuc_Cong", "Ma_So_T");
 		}
 
 		/// <summary>

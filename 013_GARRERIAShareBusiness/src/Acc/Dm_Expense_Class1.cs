@@ -6,7 +6,6 @@ namespace GARRERIA.ShareBusiness.Acc
 	using GARRERIA.Base.Systems;
 	using GARRERIA.Base.Classes;
 	using GARRERIA.Base.Security;
-	using GARRERIA.Global.Utils;
 
 	/// <summary>
 	/// Entity over Dm_Expense_Class1, the lookup Dm_Expense and Dm_Expense_Content refer to through
@@ -44,12 +43,12 @@ namespace GARRERIA.ShareBusiness.Acc
 		{
 			// 1. Load Fields
 			this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Class_Name", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Expense_Class1", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Class_Name", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Expense_Class1", DbType.String, true));
 
 			// Default Fields  	
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "TimeStamp", DbType.DateTime));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Row_ID", DbType.String));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TimeStamp", DbType.DateTime));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Row_ID", DbType.String));
 		}
 
 		/// <summary>

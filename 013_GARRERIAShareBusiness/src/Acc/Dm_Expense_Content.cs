@@ -6,7 +6,6 @@ namespace GARRERIA.ShareBusiness.Acc
 	using GARRERIA.Base.Systems;
 	using GARRERIA.Base.Classes;
 	using GARRERIA.Base.Security;
-	using GARRERIA.Global.Utils;
 
 	/// <summary>
 	/// Entity over Dm_Expense_Content, which links a voucher to an expense class and sub-class.
@@ -41,15 +40,15 @@ namespace GARRERIA.ShareBusiness.Acc
 			// 1. Load Fields
 			this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 			// Field name is used exactly as it is stored in the table.
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Voucher_ID_Voucher_ID", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Expense_Class", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Expense_Class1", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "User_ID", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Edit_Time", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Voucher_ID_Voucher_ID", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Expense_Class", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Expense_Class1", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "User_ID", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Edit_Time", DbType.String, true));
 
 			// Default Fields  	
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "TimeStamp", DbType.DateTime));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Create(this.TableName, "Row_ID", DbType.String));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TimeStamp", DbType.DateTime));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Row_ID", DbType.String));
 		}
 		
 		/// <summary>
@@ -60,7 +59,7 @@ namespace GARRERIA.ShareBusiness.Acc
 		{
 			if (this.DataSet.Tables.IndexOf("Dm_Expense_Voucher") <= 0)
 			{
-				DataTable Dm_Expense_Voucher_Table = GARRERIAMain.TableManager.Create(this.DataSet, "Dm_Expense_Voucher", "TamThuChi_CT", "Ma_So_T");
+				DataTable Dm_Expense_Voucher_Table = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Expense_Voucher", "TamThuChi_CT", "Ma_So_T");
 			}
 		}
 		
@@ -69,7 +68,7 @@ namespace GARRERIA.ShareBusiness.Acc
 		/// </summary>
 		public override void RefreshDm()
 		{
-			DataTable Dm_Expense_Voucher_Table = GARRERIAMain.TableManager.Create(this.DataSet, "Dm_Expense_Voucher", "TamThuChi_CT", "Ma_So_T");
+			DataTable Dm_Expense_Voucher_Table = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Expense_Voucher", "TamThuChi_CT", "Ma_So_T");
 		}
 
 		/// <summary>

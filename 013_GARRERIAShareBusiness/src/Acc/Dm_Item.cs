@@ -1,7 +1,6 @@
 using GARRERIA.Base.Classes;
 
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Static;
 using GARRERIA.Base.Systems;
 using System;
 using System.Data;
@@ -164,70 +163,70 @@ namespace GARRERIA.ShareBusiness.Acc
             {
                 if (DataSet.Tables.IndexOf("DM_ITEM_CLASS") < 0)
                 {
-                    GARRERIAMain.TableManager.NewTable(DataSet, "DM_ITEM_CLASS", "LIST");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ITEM_CLASS", "LIST");
                 }
                 if (DataSet.Tables.IndexOf("DM_UNIT") < 0)
                 {
-                    DataTable dataTable = GARRERIAMain.TableManager.NewTable(DataSet, "DM_UNIT", "LIST");
+                    DataTable dataTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_UNIT", "LIST");
                     DataColumn[] PrimaryKeyColumns1 = new DataColumn[1];
                     PrimaryKeyColumns1[0] = DataSet.Tables["DM_UNIT"].Columns["UNIT_ID"];
                     dataTable.PrimaryKey = PrimaryKeyColumns1;
                 }
                 if (DataSet.Tables.IndexOf("DM_ORDERING") < 0)
                 {
-                    GARRERIAMain.TableManager.NewTable(DataSet, "DM_ORDERING", "LIST");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ORDERING", "LIST");
                 }
                 if (DataSet.Tables.IndexOf("VIEW_DM_CURRENCY") < 0)
                 {
-                    GARRERIAMain.TableManager.NewTable(DataSet, "VIEW_DM_CURRENCY", "V_VIEW_DM_CURRENCY", "CURRENCY_ID");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "VIEW_DM_CURRENCY", "V_VIEW_DM_CURRENCY", "CURRENCY_ID");
                 }
                 if (DataSet.Tables.IndexOf("DM_ITEM_BARCODE") < 0)
                 {
-                    GARRERIAMain.TableManager.NewTable(DataSet,"Dm_Item_Barcode", "LIST", "ITEM_BARCODE_ID");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Dm_Item_Barcode", "LIST", "ITEM_BARCODE_ID");
                 }
                 if (DataSet.Tables.IndexOf("Dm_PIT") < 0)
                 {
-                    GARRERIAMain.TableManager.NewTable(DataSet, "DM_PIT", "LIST_NS", "PIT_ID");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PIT", "LIST_NS", "PIT_ID");
                 }
                 if (DataSet.Tables.IndexOf("DM_ITEM_BIG_GROUP") < 0)
                 {
-                    GARRERIAMain.TableManager.NewTable(DataSet, "DM_ITEM_BIG_GROUP", "LIST");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ITEM_BIG_GROUP", "LIST");
                 }
                 if (DataSet.Tables.IndexOf("DM_ITEM_FAMILY_GROUP") < 0)
                 {
-                    GARRERIAMain.TableManager.NewTable(DataSet, "DM_ITEM_FAMILY_GROUP", "LIST");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ITEM_FAMILY_GROUP", "LIST");
                 }
                 if (DataSet.Tables.IndexOf("DM_ITEM_MIDDLE_GROUP") < 0)
                 {
-                    GARRERIAMain.TableManager.NewTable(DataSet, "DM_ITEM_MIDDLE_GROUP", "LIST");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ITEM_MIDDLE_GROUP", "LIST");
                 }
                 if (DataSet.Tables.IndexOf("DM_AC_ACCCODE") < 0)
                 {
-                    GARRERIAMain.TableManager.NewTable(DataSet, "DM_AC_ACCCODE", "LIST");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_AC_ACCCODE", "LIST");
                 }
                 if (DataSet.Tables.IndexOf("DM_AC_EXPENSE_KIND") < 0)
                 {
-                    GARRERIAMain.TableManager.NewTable(DataSet, "DM_AC_EXPENSE_KIND", "LIST");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_AC_EXPENSE_KIND", "LIST");
                 }
                 if (DataSet.Tables.IndexOf("DM_AC_EX_ITEM_KIND") < 0)
                 {
-                    GARRERIAMain.TableManager.NewTable(DataSet, "DM_AC_EX_ITEM_KIND", "LIST");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_AC_EX_ITEM_KIND", "LIST");
                 }
                 if (DataSet.Tables.IndexOf("DM_AC_EX_ITEM_KIND") < 0)
                 {
-                    GARRERIAMain.TableManager.NewTable(DataSet, "DM_AC_EX_ITEM_KIND", "LIST");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_AC_EX_ITEM_KIND", "LIST");
                 }
                 if (DataSet.Tables.IndexOf("DM_AUTO_DISTRIBUTION_TYPE") < 0)
                 {
-                    GARRERIAMain.TableManager.NewTable(DataSet, "DM_AUTO_DISTRIBUTION_TYPE", "LIST");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_AUTO_DISTRIBUTION_TYPE", "LIST");
                 }
                 if (DataSet.Tables.IndexOf("DM_LIMIT_TIME_RECEIPT") < 0)
                 {
-                    GARRERIAMain.TableManager.NewTable(DataSet, "DM_LIMIT_TIME_RECEIPT", "LIST");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_LIMIT_TIME_RECEIPT", "LIST");
                 }
                 if (DataSet.Tables.IndexOf("DM_ITEM2") < 0)
                 {
-                    GARRERIAMain.TableManager.NewTable(DataSet, "DM_ITEM2", "LIST");
+                    GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ITEM2", "LIST");
                 }
             }
         }
@@ -245,96 +244,96 @@ namespace GARRERIA.ShareBusiness.Acc
                 case "DM_UNIT":
                     if (DataSet.Tables.IndexOf("DM_UNIT") < 0) // Chua tai danh muc Unil
                     {
-                        GARRERIAMain.TableManager.NewTable(DataSet, "DM_UNIT", "LIST");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_UNIT", "LIST");
                     }
                     break;
 
                 case "DM_ORDERING":
                     if (DataSet.Tables.IndexOf("DM_ORDERING") < 0) // Chua tai danh muc DM_ORDERING
                     {
-                        GARRERIAMain.TableManager.NewTable(DataSet, "DM_ORDERING", "LIST");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ORDERING", "LIST");
                     }
                     break;
 
                 case "VIEW_DM_CURRENCY":
                     if (DataSet.Tables.IndexOf("VIEW_DM_CURRENCY") < 0) // Chua tai danh muc VIEW_DM_CURRENCY
                     {
-                        GARRERIAMain.TableManager.NewTable(DataSet, "VIEW_DM_CURRENCY", "V_VIEW_DM_CURRENCY", "CURRENCY_ID");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "VIEW_DM_CURRENCY", "V_VIEW_DM_CURRENCY", "CURRENCY_ID");
                     }
                     break;
                 case "DM_ITEM_BARCODE":
                     if (DataSet.Tables.IndexOf("DM_ITEM_BARCODE") < 0) // Chua tai danh muc DM_ITEM_BARCODE
                     {
-                        GARRERIAMain.TableManager.NewTable(DataSet, "Dm_Item_Barcode", "LIST", "ITEM_BARCODE_ID");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Item_Barcode", "LIST", "ITEM_BARCODE_ID");
                     }
                     break;
                 case "DM_PIT":
                     if (DataSet.Tables.IndexOf("Dm_PIT") < 0) // Chua tai danh muc Dm_PIT
                     {
-                        GARRERIAMain.TableManager.NewTable(DataSet, "DM_PIT", "LIST_NS", "PIT_ID");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PIT", "LIST_NS", "PIT_ID");
                     }
                     break;
 
                 case "DM_ITEM_BIG_GROUP":
                     if (DataSet.Tables.IndexOf("DM_ITEM_BIG_GROUP") < 0) // Chua tai danh muc DM_ITEM_BIG_GROUP
                     {
-                        GARRERIAMain.TableManager.NewTable(DataSet, "DM_ITEM_BIG_GROUP", "LIST");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ITEM_BIG_GROUP", "LIST");
                     }
                     break;
                 case "DM_ITEM_FAMILY_GROUP":
                     if (DataSet.Tables.IndexOf("DM_ITEM_FAMILY_GROUP") < 0) // Chua tai danh muc DM_ITEM_FAMILY_GROUP
                     {
-                        GARRERIAMain.TableManager.NewTable(DataSet, "DM_ITEM_FAMILY_GROUP", "LIST");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ITEM_FAMILY_GROUP", "LIST");
                     }
                     break;
                 case "DM_ITEM_MIDDLE_GROUP":
                     if (DataSet.Tables.IndexOf("DM_ITEM_MIDDLE_GROUP") < 0) // Chua tai danh muc DM_ITEM_MIDDLE_GROUP
                     {
-                        GARRERIAMain.TableManager.NewTable(DataSet, "DM_ITEM_MIDDLE_GROUP", "LIST");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ITEM_MIDDLE_GROUP", "LIST");
                     }
                     break;
                 case "DM_AC_ACCCODE":
                     if (DataSet.Tables.IndexOf("DM_AC_ACCCODE") < 0) // Chua tai DM_AC_ACCCODE
                     {
-                        GARRERIAMain.TableManager.NewTable(DataSet, "DM_AC_ACCCODE", "LIST");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_AC_ACCCODE", "LIST");
                     }
                     break;
                 case "DM_AC_EXPENSE_KIND":
                     if (DataSet.Tables.IndexOf("DM_AC_EXPENSE_KIND") < 0) // Chua tai DM_AC_EXPENSE_KIND
                     {
-                        GARRERIAMain.TableManager.NewTable(DataSet, "DM_AC_EXPENSE_KIND", "LIST");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_AC_EXPENSE_KIND", "LIST");
                     }
                     break;
                 case "DM_AC_EX_ITEM_KIND":
                     if (DataSet.Tables.IndexOf("DM_AC_EX_ITEM_KIND") < 0) // Chua tai DM_AC_EX_ITEM_KIND
                     {
-                        GARRERIAMain.TableManager.NewTable(DataSet, "DM_AC_EX_ITEM_KIND", "LIST");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_AC_EX_ITEM_KIND", "LIST");
                     }
                     break;
                 case "DM_PRODUCTFAMILY":
                     if (DataSet.Tables.IndexOf("DM_AC_EX_ITEM_KIND") < 0) // Chua tai DM_AC_EX_ITEM_KIND
                     {
-                        GARRERIAMain.TableManager.NewTable(DataSet, "DM_AC_EX_ITEM_KIND", "LIST");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_AC_EX_ITEM_KIND", "LIST");
                     }
                     break;
 
                 case "DM_AUTO_DISTRIBUTION_TYPE":
                     if (DataSet.Tables.IndexOf("DM_AUTO_DISTRIBUTION_TYPE") < 0) // Chua tai danh muc DM_AUTO_DISTRIBUTION_TYPE
                     {
-                        GARRERIAMain.TableManager.NewTable(DataSet, "DM_AUTO_DISTRIBUTION_TYPE", "LIST");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_AUTO_DISTRIBUTION_TYPE", "LIST");
                     }
                     break;
 
                 case "DM_LIMIT_TIME_RECEIPT":
                     if (DataSet.Tables.IndexOf("DM_LIMIT_TIME_RECEIPT") < 0) // Chua tai danh muc DM_LIMIT_TIME_RECEIPT
                     {
-                        GARRERIAMain.TableManager.NewTable(DataSet, "DM_LIMIT_TIME_RECEIPT", "LIST");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_LIMIT_TIME_RECEIPT", "LIST");
                     }
                     break;
                 case "DM_ITEM2":
                     if (DataSet.Tables.IndexOf("DM_ITEM2") < 0) // Chua tai danh muc DM_ITEM2
                     {
-                        GARRERIAMain.TableManager.NewTable(DataSet, "DM_ITEM2", "LIST");
+                        GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ITEM2", "LIST");
                     }
                     break;
             }
@@ -342,13 +341,13 @@ namespace GARRERIA.ShareBusiness.Acc
 
         public override void RefreshDm()
         {
-            DataTable dtUnit = GARRERIAMain.TableManager.NewTable(DataSet, "DM_UNIT", "LIST");
-            DataTable dtOrdering = GARRERIAMain.TableManager.NewTable(DataSet, "DM_ORDERING", "LIST");
-            DataTable dtViewCurrency = GARRERIAMain.TableManager.NewTable(DataSet, "VIEW_DM_CURRENCY", "V_VIEW_DM_CURRENCY", "CURRENCY_ID");
-            DataTable dtDmItemBarcode = GARRERIAMain.TableManager.NewTable(DataSet, "DM_ITEM_BARCODE", "LIST");
-            DataTable dtDmPit = GARRERIAMain.TableManager.NewTable(DataSet, "DM_PIT", "LIST_NS", "PIT_ID");
-            DataTable dtDmItemBigGroup = GARRERIAMain.TableManager.NewTable(DataSet, "DM_ITEM_BIG_GROUP", "LIST");
-            DataTable dtDmItem2 = GARRERIAMain.TableManager.NewTable(DataSet, "DM_ITEM2", "LIST");
+            DataTable dtUnit = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_UNIT", "LIST");
+            DataTable dtOrdering = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ORDERING", "LIST");
+            DataTable dtViewCurrency = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "VIEW_DM_CURRENCY", "V_VIEW_DM_CURRENCY", "CURRENCY_ID");
+            DataTable dtDmItemBarcode = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ITEM_BARCODE", "LIST");
+            DataTable dtDmPit = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PIT", "LIST_NS", "PIT_ID");
+            DataTable dtDmItemBigGroup = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ITEM_BIG_GROUP", "LIST");
+            DataTable dtDmItem2 = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ITEM2", "LIST");
         }
         public override void SetRole()
         {

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
+using FieldInfo = GARRERIA.Base.Systems.FieldInfo;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Cache;
 using System.ComponentModel;
 using GARRERIA.Tools;
 

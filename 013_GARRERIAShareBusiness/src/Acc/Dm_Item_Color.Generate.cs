@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Systems.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
@@ -40,10 +39,10 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "item_color_id", DbType.String, false));
-FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "item_color_name", DbType.String, false));
-FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "branch_id", DbType.String, false));
-FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "description", DbType.String, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "item_color_id", DbType.String, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "item_color_name", DbType.String, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "branch_id", DbType.String, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "description", DbType.String, false));
         }
         
         public override void SetRole()

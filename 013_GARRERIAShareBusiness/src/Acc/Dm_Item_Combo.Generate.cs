@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Systems.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
@@ -40,13 +39,13 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "code", DbType.String, false));
-FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "item_id", DbType.String, false));
-FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "combo_id", DbType.String, false));
-FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "branch_id", DbType.String, false));
-FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "combo_qty", DbType.Decimal, false));
-FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "is_natural_combo", DbType.String, false));
-FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "is_natural_combo", DbType.String, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "code", DbType.String, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "item_id", DbType.String, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "combo_id", DbType.String, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "branch_id", DbType.String, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "combo_qty", DbType.Decimal, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_natural_combo", DbType.String, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_natural_combo", DbType.String, false));
 ExcludedFieldList="is_natural_combo";
         }
         
@@ -67,17 +66,17 @@ ExcludedFieldList="is_natural_combo";
         {
             if (DataSet.Tables.IndexOf("Dm_Item")<0)
 			{
-				DataTable dOITEM = GARRERIAMain.TableManager.CreateTable(DataSet, "Dm_Item", "Dm_Item", GARRERIAMain.TableManager.GetKey("Dm_Item"));
+				DataTable dOITEM = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Item", "Dm_Item", GARRERIAMain.TableManager.GetKey("Dm_Item"));
 			}
 			if (DataSet.Tables.IndexOf("Dm_Item_Group")<0)
 			{
-				DataTable dOITEM_GROUP = GARRERIAMain.TableManager.CreateTable(DataSet, "Dm_Item_Group", "Dm_Item", GARRERIAMain.TableManager.GetKey("Dm_Item"));
+				DataTable dOITEM_GROUP = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Item_Group", "Dm_Item", GARRERIAMain.TableManager.GetKey("Dm_Item"));
 			}
         }
         public override void RefreshDm()
         {
-            DataTable dOITEM = GARRERIAMain.TableManager.CreateTable(DataSet, "Dm_Item", "Dm_Item", GARRERIAMain.TableManager.GetKey("Dm_Item"));
-			DataTable dOITEM_GROUP = GARRERIAMain.TableManager.CreateTable(DataSet, "Dm_Item_Group", "Dm_Item", GARRERIAMain.TableManager.GetKey("Dm_Item"));
+            DataTable dOITEM = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Item", "Dm_Item", GARRERIAMain.TableManager.GetKey("Dm_Item"));
+			DataTable dOITEM_GROUP = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Item_Group", "Dm_Item", GARRERIAMain.TableManager.GetKey("Dm_Item"));
         }
     }
 }

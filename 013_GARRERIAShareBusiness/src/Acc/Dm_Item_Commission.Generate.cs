@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Systems.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
@@ -40,13 +39,13 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "branch", DbType.String, false));
-FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "branch_id", DbType.String, false));
-FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "item_commission_id", DbType.String, false));
-FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "apply_date", DbType.DateTime, false));
-FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "total_amount_rate", DbType.Decimal, false));
-FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "cost_amount_rate", DbType.Decimal, false));
-FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "code", DbType.String, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "branch", DbType.String, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "branch_id", DbType.String, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "item_commission_id", DbType.String, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "apply_date", DbType.DateTime, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "total_amount_rate", DbType.Decimal, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "cost_amount_rate", DbType.Decimal, false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "code", DbType.String, false));
 ExcludedFieldList="branch_id";
         }
         
@@ -73,13 +72,13 @@ ExcludedFieldList="branch_id";
         {
             if (DataSet.Tables.IndexOf("Dm_Branch") < 0)
 			{
-				DataTable dOBRANCH = GARRERIAMain.TableManager.CreateTable(DataSet, "Dm_Branch", "Dm_Branch", GARRERIAMain.TableManager.GetKey("Dm_Branch_Commission_Detail"));
+				DataTable dOBRANCH = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Branch", "Dm_Branch", GARRERIAMain.TableManager.GetKey("Dm_Branch_Commission_Detail"));
 			}
 
         }
         public override void RefreshDm()
         {
-            DataTable dOBRANCH = GARRERIAMain.TableManager.CreateTable(DataSet, "Dm_Branch", "Dm_Branch", GARRERIAMain.TableManager.GetKey("Dm_Branch_Commission_Detail"));
+            DataTable dOBRANCH = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Branch", "Dm_Branch", GARRERIAMain.TableManager.GetKey("Dm_Branch_Commission_Detail"));
         }
         #region "Function"
 

@@ -53,16 +53,16 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "RefID", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "ItemID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "ComponentID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Description", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Unit", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Price", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Status", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "CrtBy", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "CrtDate", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Sort", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RefID", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ItemID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ComponentID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Unit", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Price", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CrtBy", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CrtDate", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sort", DbType.Int32, true));
         }
         /// <summary>
         /// Set role for object
@@ -132,12 +132,12 @@ namespace GARRERIA.ShareBusiness.Acc
             // load them twice.
             if (DataSet.Tables.IndexOf("Dm_Unit") < 0)
             {
-                GARRERIAMain.TableManager.AddTable(DataSet, "Dm_Unit", "Select * From Dm_Unit With (NoLock)", "Dm");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Unit", "Select * From Dm_Unit With (NoLock)", "Dm");
 
             }
             if (DataSet.Tables.IndexOf("Dm_Item") < 0)
             {
-                GARRERIAMain.TableManager.AddTable(DataSet, "Dm_Item", "Select * From Dm_Item With (NoLock)", "Dm");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Item", "Select * From Dm_Item With (NoLock)", "Dm");
             }
         }
         #endregion

@@ -46,11 +46,11 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "RefID", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "GradeID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "Status", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "CrtBy", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "CrtDate", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RefID", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GradeID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CrtBy", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CrtDate", DbType.DateTime, true));
         }
         /// <summary>
         /// Set role for object

@@ -82,7 +82,7 @@ namespace GARRERIA.ShareBusiness.Acc
 			//------------------Danh mục mã----------------------------------
             if (this.DataSet.Tables.IndexOf("dm_item_op_ref") < 0)
             {
-                DataTable dtListCode = GARRERIAMain.TableManager.LoadTable(this.DataSet, "dm_item_op_ref");
+                DataTable dtListCode = GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, "dm_item_op_ref");
             }
 			//------------------END Load Danh mục mã -------------------------
 		}
@@ -92,7 +92,7 @@ namespace GARRERIA.ShareBusiness.Acc
 		/// </summary>
 		public override void RefreshDm()
 		{
-			DataTable dtListCode = GARRERIAMain.TableManager.LoadTable(this.DataSet, "dm_item_op_ref");
+			DataTable dtListCode = GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, "dm_item_op_ref");
 		}
 
     }

@@ -64,7 +64,7 @@ namespace GARRERIA.ShareBusiness.Acc
 			//------------------Danh mục----------------------------------
             if (this.DataSet.Tables.IndexOf("item") < 0)
             {
-                DataTable dtItem = GARRERIAMain.TableManager.LoadTable(this.DataSet, "item", "into_money=0", "");
+                DataTable dtItem = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "item", "into_money=0", "");
             }
 			//------------------END Load Danh mục  -------------------------
 		}
@@ -74,7 +74,7 @@ namespace GARRERIA.ShareBusiness.Acc
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dtItem = GARRERIAMain.TableManager.LoadTable(this.DataSet, "item", "into_money=0", "");
+            DataTable dtItem = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "item", "into_money=0", "");
         }
     }
 }

@@ -97,13 +97,13 @@ namespace GARRERIA.ShareBusiness.Acc
             //------------------ Danh mục Lịch dự phòng mặc định ----------------------------------
             if (this.DataSet.Tables.IndexOf("dm_idt") < 0)
             {
-                DataTable dtDm_Idt = GARRERIAMain.TableManager.LoadTable(this.DataSet, "dm_idt", "dm_item_plans_price", "id");
+                DataTable dtDm_Idt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "dm_idt", "dm_item_plans_price", "id");
             }
 
             //------------------ Danh mục Của item plan  ----------------------------------
             if (this.DataSet.Tables.IndexOf("dm_item_plans_price_po") < 0)
             {
-                DataTable dtDm_Idt = GARRERIAMain.TableManager.LoadTable(this.DataSet, "dm_item_plans_price_po", "dm_item_plans_price", "id");
+                DataTable dtDm_Idt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "dm_item_plans_price_po", "dm_item_plans_price", "id");
             }
         }
 
@@ -112,8 +112,8 @@ namespace GARRERIA.ShareBusiness.Acc
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dtDm_Idt = GARRERIAMain.TableManager.LoadTable(this.DataSet, "dm_idt", "dm_item_plans_price", "id");
-            DataTable dtDm_Item_Plans_Price_Po = GARRERIAMain.TableManager.LoadTable(this.DataSet, "dm_item_plans_price_po", "dm_item_plans_price", "id");
+            DataTable dtDm_Idt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "dm_idt", "dm_item_plans_price", "id");
+            DataTable dtDm_Item_Plans_Price_Po = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "dm_item_plans_price_po", "dm_item_plans_price", "id");
         }
     }
 }

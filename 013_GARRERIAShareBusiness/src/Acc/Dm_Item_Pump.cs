@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Controllers;
 
 namespace GARRERIA.ShareBusiness.Acc
 {
@@ -51,10 +50,10 @@ namespace GARRERIA.ShareBusiness.Acc
 
 			this.FieldCollection = new List<FieldInfo>();
 			// The fourth argument is false for every field in these catalogs.
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "IsLock", DbType.Boolean, (0 != 0)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "IsDefault", DbType.Boolean, (0 != 0)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "TimeLock", DbType.DateTime, (0 != 0)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "TimeUnlock", DbType.DateTime, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsLock", DbType.Boolean, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsDefault", DbType.Boolean, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TimeLock", DbType.DateTime, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TimeUnlock", DbType.DateTime, (0 != 0)));
 			// The list is space-separated and names the aliased columns IsLock and IsDefault.
 			this.ExcludedFieldList = "IsLock IsDefault";
 		}
@@ -71,26 +70,26 @@ namespace GARRERIA.ShareBusiness.Acc
 		{
 			if (this.DataSet.Tables.IndexOf("Dm_Unit1") == -1)
 			{
-				DataTable dm4 = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "Dm_Unit1", "", "Unit");
+				DataTable dm4 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Unit1", "", "Unit");
 			}
 
             if (this.DataSet.Tables.IndexOf("Dm_Engine") == -1)
             {
-				DataTable dm5 = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "Dm_Engine", "", "Engine");
+				DataTable dm5 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Engine", "", "Engine");
 
 			}
 
 			if (this.DataSet.Tables.IndexOf("Dm_User") == -1)
 			{
-				DataTable dm12 = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "Dm_User", "", "LockUser");
+				DataTable dm12 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_User", "", "LockUser");
 			}
 		}
 
 		public override void RefreshDm()
 		{
 			// Reloads only units and engines. Dm_User is left as it was.
-			DataTable dm1 = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "Dm_Unit1", "", "Unit");
-			DataTable dm2 = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "Dm_Engine", "", "Engine");
+			DataTable dm1 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Unit1", "", "Unit");
+			DataTable dm2 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Engine", "", "Engine");
 		}
 
 		public override void LoadEmptyData()

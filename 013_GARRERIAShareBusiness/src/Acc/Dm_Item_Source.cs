@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Controllers;
 
 namespace GARRERIA.ShareBusiness.Acc
 {
@@ -46,10 +45,10 @@ namespace GARRERIA.ShareBusiness.Acc
 		{
 
 			this.FieldCollection = new List<FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "ItemSource", DbType.String, (0 != 0)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "Description", DbType.String, (0 != 0)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "LockUserID", DbType.String, (0 != 0)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "Cmt", DbType.String, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ItemSource", DbType.String, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LockUserID", DbType.String, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Cmt", DbType.String, (0 != 0)));
 		}
 
 		public override void SetRole()

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using GARRERIA.Base.Controllers;
 
 namespace GARRERIA.ShareBusiness.Acc
 {
@@ -46,11 +45,11 @@ namespace GARRERIA.ShareBusiness.Acc
 		{
 
 			this.FieldCollection = new List<FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "ViewID", DbType.String, (0 != 0)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "Description", DbType.String, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ViewID", DbType.String, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, (0 != 0)));
 			// Page is declared as a string field like the rest.
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "Page", DbType.String, (0 != 0)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "Cmt", DbType.String, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Page", DbType.String, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Cmt", DbType.String, (0 != 0)));
 		}
 		#endregion
 

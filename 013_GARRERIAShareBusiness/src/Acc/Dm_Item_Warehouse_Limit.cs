@@ -53,21 +53,21 @@ namespace GARRERIA.ShareBusiness.Acc
             // A new list is created on each call, so calling LoadFields again replaces the
             // definitions instead of adding duplicates.
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STT", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Ma_Kho", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Ma_Vt", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Ma_Sonb", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "NgayAD", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "NgayHHAD", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "SL_Ton_Min", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "SL_Ton_Max", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Dm_LoaiHangID", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Tk_VatId", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Dm_KhoID", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Dm_VTID", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Dm_SoNoibId", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Dm_NhanHieuID", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Dm_ViTriID", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STT", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ma_Kho", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ma_Vt", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ma_Sonb", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NgayAD", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NgayHHAD", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SL_Ton_Min", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SL_Ton_Max", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dm_LoaiHangID", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Tk_VatId", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dm_KhoID", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dm_VTID", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dm_SoNoibId", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dm_NhanHieuID", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dm_ViTriID", DbType.Int32, false));
             // The excluded list holds the first ten fields, so of those defined above only the
             // five ID fields from Dm_KhoID to Dm_ViTriID stay outside it.
             ExcludedFieldList = "STT,Ma_Kho,Ma_Vt,Ma_Sonb,NgayAD,NgayHHAD,SL_Ton_Min,SL_Ton_Max,Dm_LoaiHangID,Tk_VatId";
@@ -87,11 +87,11 @@ namespace GARRERIA.ShareBusiness.Acc
             // through the DataSet constructor, is kept rather than requested again; only missing
             // ones are added.
             if (DataSet.Tables.IndexOf("Dm_Kho") < 0)
-                GARRERIAMain.TableManager.AddTableFromMenuDM(DataSet, "Dm_Kho", "Warehouse", "Lookup");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Kho", "Warehouse", "Lookup");
             if (DataSet.Tables.IndexOf("Dm_Vt") < 0)
-                GARRERIAMain.TableManager.AddTableFromMenuDM(DataSet, "Dm_Vt", "Items", "Lookup");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Vt", "Items", "Lookup");
             if (DataSet.Tables.IndexOf("LMF_Potrafics") < 0)
-                GARRERIAMain.TableManager.AddTableFromMenuDM(DataSet, "LMF_Potrafics", "LMF_Potrafics", "Lookup");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "LMF_Potrafics", "LMF_Potrafics", "Lookup");
         }
         /// <summary>
         /// Method Refresh DataSet after transaction proccess
@@ -101,9 +101,9 @@ namespace GARRERIA.ShareBusiness.Acc
             // Unlike LoadOtherDm, these calls run without checking whether the table exists, so
             // all three lookup lists are requested again after every refresh; the returned tables
             // are not used here.
-            DataTable t = GARRERIAMain.TableManager.AddTableFromMenuDM(DataSet, "Dm_Kho", "Warehouse", "Lookup");
-            DataTable c = GARRERIAMain.TableManager.AddTableFromMenuDM(DataSet, "Dm_Vt", "Items", "Lookup");
-            DataTable z = GARRERIAMain.TableManager.AddTableFromMenuDM(DataSet, "LMF_Potrafics", "LMF_Potrafics", "Lookup");
+            DataTable t = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Kho", "Warehouse", "Lookup");
+            DataTable c = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Vt", "Items", "Lookup");
+            DataTable z = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "LMF_Potrafics", "LMF_Potrafics", "Lookup");
         }
     }
 }

@@ -70,18 +70,18 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetField(this.TableName, "Job_Id", System.Data.DbType.String, false));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetField(this.TableName, "Job_Code", System.Data.DbType.String, true));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetField(this.TableName, "Job_Name", System.Data.DbType.String, true));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetField(this.TableName, "CCHP_S08_Code", System.Data.DbType.String, true));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetField(this.TableName, "CCHP_S08001_Code", System.Data.DbType.String, true));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetField(this.TableName, "Employee_Id", System.Data.DbType.String, true));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetField(this.TableName, "Pr_Detail_Id", System.Data.DbType.String, true));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetField(this.TableName, "Start_Date", System.Data.DbType.Date, true));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetField(this.TableName, "End_Date", System.Data.DbType.Date, true));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetField(this.TableName, "Description", System.Data.DbType.String, true));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetField(this.TableName, "Consultant", System.Data.DbType.String, true));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetField(this.TableName, "Note", System.Data.DbType.String, true));
+            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Job_Id", System.Data.DbType.String, false));
+            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Job_Code", System.Data.DbType.String, true));
+            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Job_Name", System.Data.DbType.String, true));
+            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "CCHP_S08_Code", System.Data.DbType.String, true));
+            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "CCHP_S08001_Code", System.Data.DbType.String, true));
+            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Employee_Id", System.Data.DbType.String, true));
+            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Pr_Detail_Id", System.Data.DbType.String, true));
+            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Start_Date", System.Data.DbType.Date, true));
+            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "End_Date", System.Data.DbType.Date, true));
+            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Description", System.Data.DbType.String, true));
+            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Consultant", System.Data.DbType.String, true));
+            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Note", System.Data.DbType.String, true));
         }
         public override void LoadOtherDm()
         {
@@ -90,18 +90,18 @@ namespace GARRERIA.ShareBusiness.Acc
             if (NoDanhmuc == false)
             {
                 if (this.DataSet.Tables.IndexOf("S08") < 0)
-                    base.GARRERIAMain.TableManager.GetTable(this.DataSet, "S08", "S08", "Special");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "S08", "S08", "Special");
                 if (this.DataSet.Tables.IndexOf("S08001") < 0)
-                    base.GARRERIAMain.TableManager.GetTable(this.DataSet, "S08001", "S08001", "Special");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "S08001", "S08001", "Special");
                 if (this.DataSet.Tables.IndexOf("Pr_Detail") < 0)
-                    base.GARRERIAMain.TableManager.GetTable(this.DataSet, "Pr_Detail", "Pr_Detail", "Special");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Detail", "Pr_Detail", "Special");
             }
         }
         public override void RefreshDm()
         {
-            base.GARRERIAMain.TableManager.GetTable(this.DataSet, "S08", "S08", "Special");
-            base.GARRERIAMain.TableManager.GetTable(this.DataSet, "S08001", "S08001", "Special");
-            base.GARRERIAMain.TableManager.GetTable(this.DataSet, "Pr_Detail", "Pr_Detail", "Special");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "S08", "S08", "Special");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "S08001", "S08001", "Special");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Pr_Detail", "Pr_Detail", "Special");
         }
 
         public override void SetRole()

@@ -36,10 +36,10 @@ namespace GARRERIA.ShareBusiness.Acc
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
             // The key field is the only one passed false in this list; name, description and note
             // are passed true.
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetField(this.TableName, "CCHP_S08_Code", System.Data.DbType.String, false));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetField(this.TableName, "CCHP_S08_Name", System.Data.DbType.String, true));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetField(this.TableName, "Description", System.Data.DbType.String, true));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetField(this.TableName, "Note", System.Data.DbType.String, true));
+            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "CCHP_S08_Code", System.Data.DbType.String, false));
+            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "CCHP_S08_Name", System.Data.DbType.String, true));
+            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Description", System.Data.DbType.String, true));
+            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Note", System.Data.DbType.String, true));
         }
 
         public override void SetRole()

@@ -44,11 +44,11 @@ namespace GARRERIA.ShareBusiness.Acc
 				// A new list replaces any earlier one, so calling this again never duplicates
 				// fields.
 				FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-				FieldCollection.Add( GARRERIAMain.FieldManager.NewStringField(TableName, "Code", DbType.String, false));
-				FieldCollection.Add( GARRERIAMain.FieldManager.NewStringField(TableName, "Name", DbType.String, false));
-				FieldCollection.Add( GARRERIAMain.FieldManager.NewStringField(TableName, "Description", DbType.String, false));
-				FieldCollection.Add( GARRERIAMain.FieldManager.NewStringField(TableName, "OrderNum", DbType.String, false));
-				FieldCollection.Add( GARRERIAMain.FieldManager.NewStringField(TableName, "Remark", DbType.String, false));
+				FieldCollection.Add( GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Code", DbType.String, false));
+				FieldCollection.Add( GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name", DbType.String, false));
+				FieldCollection.Add( GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, false));
+				FieldCollection.Add( GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OrderNum", DbType.String, false));
+				FieldCollection.Add( GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Remark", DbType.String, false));
 			}
 
              public override void LoadOtherDm()
@@ -57,7 +57,7 @@ namespace GARRERIA.ShareBusiness.Acc
                 // is left as it is.
                 if (DataSet.Tables.IndexOf("Dm_Job_Component") < 0)
                 {
-                    DataTable Dm_Job_Component = GARRERIAMain.TableManager.CreateTableFromLocal(DataSet, "Dm_Job_Component", "Dm_Job_Component", "GARRERIA_LocalData");
+                    DataTable Dm_Job_Component = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Job_Component", "Dm_Job_Component", "GARRERIA_LocalData");
                 }
 
             }
@@ -66,7 +66,7 @@ namespace GARRERIA.ShareBusiness.Acc
             {
                 // Unlike LoadOtherDm, this reloads from local data even when the table already
                 // exists.
-                DataTable Dm_Job_Component = GARRERIAMain.TableManager.CreateTableFromLocal(DataSet, "Dm_Job_Component", "Dm_Job_Component", "GARRERIA_LocalData");
+                DataTable Dm_Job_Component = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Job_Component", "Dm_Job_Component", "GARRERIA_LocalData");
 			}
 
 			public override void SetRole()

@@ -37,11 +37,11 @@ namespace GARRERIA.ShareBusiness.Acc
 			{
 				// Rebuilt from scratch on every call.
 				FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-				FieldCollection.Add( GARRERIAMain.FieldManager.NewStringField(TableName, "Code", DbType.String, false));
+				FieldCollection.Add( GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Code", DbType.String, false));
 				// Holds the Code of a Dm_Job_Component row.
-				FieldCollection.Add( GARRERIAMain.FieldManager.NewStringField(TableName, "Dm_Job_ComponentCode", DbType.String, false));
-				FieldCollection.Add( GARRERIAMain.FieldManager.NewStringField(TableName, "Name", DbType.String, false));
-				FieldCollection.Add( GARRERIAMain.FieldManager.NewStringField(TableName, "Description", DbType.String, false));
+				FieldCollection.Add( GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dm_Job_ComponentCode", DbType.String, false));
+				FieldCollection.Add( GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name", DbType.String, false));
+				FieldCollection.Add( GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, false));
 			}
 
 			public override void SetRole()

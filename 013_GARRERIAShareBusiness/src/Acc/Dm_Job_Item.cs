@@ -47,15 +47,15 @@ namespace GARRERIA.ShareBusiness.Acc
 			public override void LoadFields()
 			{
 				FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-				FieldCollection.Add( GARRERIAMain.FieldManager.NewStringField(TableName, "CodeID", DbType.String, false));
-				FieldCollection.Add( GARRERIAMain.FieldManager.NewStringField(TableName, "NameVN", DbType.String, false));
-				FieldCollection.Add( GARRERIAMain.FieldManager.NewStringField(TableName, "NameENG", DbType.String, false));
-				FieldCollection.Add( GARRERIAMain.FieldManager.NewStringField(TableName, "Dm_Job_ComponentCode", DbType.String, false));
-				FieldCollection.Add( GARRERIAMain.FieldManager.NewStringField(TableName, "Dm_Job_Component_ClassCode", DbType.String, false));
+				FieldCollection.Add( GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CodeID", DbType.String, false));
+				FieldCollection.Add( GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NameVN", DbType.String, false));
+				FieldCollection.Add( GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NameENG", DbType.String, false));
+				FieldCollection.Add( GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dm_Job_ComponentCode", DbType.String, false));
+				FieldCollection.Add( GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dm_Job_Component_ClassCode", DbType.String, false));
 				// Rate, unit and price are all declared as strings, not numeric types.
-				FieldCollection.Add( GARRERIAMain.FieldManager.NewStringField(TableName, "RateHourly", DbType.String, false));
-				FieldCollection.Add( GARRERIAMain.FieldManager.NewStringField(TableName, "Unit", DbType.String, false));
-				FieldCollection.Add( GARRERIAMain.FieldManager.NewStringField(TableName, "UnitPrice", DbType.String, false));
+				FieldCollection.Add( GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RateHourly", DbType.String, false));
+				FieldCollection.Add( GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Unit", DbType.String, false));
+				FieldCollection.Add( GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UnitPrice", DbType.String, false));
 				// CodeID is kept out of the field list named by ExcludedFieldList.
 				ExcludedFieldList = "CodeID";
 			}
@@ -85,15 +85,15 @@ namespace GARRERIA.ShareBusiness.Acc
 					{
 						// The Dm_DM table in the DataSet is filled from the local
 						// Dm_Job_Component_Class source.
-						DataTable Dm_Job_Component = GARRERIAMain.TableManager.CreateTableFromLocal(DataSet, "Dm_DM", "Dm_Job_Component_Class", "GARRERIA_LocalData");
+						DataTable Dm_Job_Component = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_DM", "Dm_Job_Component_Class", "GARRERIA_LocalData");
 					}
 					if (DataSet.Tables.IndexOf("Dm_Job_Component_Class") < 0)
 					{
-						DataTable Dm_Job_Component_Class = GARRERIAMain.TableManager.CreateTableFromLocal(DataSet, "Dm_Job_Component_Class", "Dm_Job_Component_Class", "GARRERIA_LocalData");
+						DataTable Dm_Job_Component_Class = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Job_Component_Class", "Dm_Job_Component_Class", "GARRERIA_LocalData");
 					}
 					if (DataSet.Tables.IndexOf("Dm_Job_Item") < 0)
 					{
-						DataTable Dm_Job_Component = GARRERIAMain.TableManager.CreateTableFromLocal(DataSet, "Dm_Job_Item", "Dm_Job_Item", "GARRERIA_LocalData");
+						DataTable Dm_Job_Component = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Job_Item", "Dm_Job_Item", "GARRERIA_LocalData");
 					}				
 				}
 
@@ -105,8 +105,8 @@ namespace GARRERIA.ShareBusiness.Acc
 			/// </summary>
 			public override void RefreshDm()
 			{
-				DataTable Dm_Qcct = GARRERIAMain.TableManager.CreateTableFromLocal(DataSet, "Dm_DM", "Dm_Job_Component_Class", "GARRERIA_LocalData");
-				DataTable Dm_Job_Component_Class = GARRERIAMain.TableManager.CreateTableFromLocal(DataSet, "Dm_Job_Component_Class", "Dm_Job_Component_Class", "GARRERIA_LocalData");
+				DataTable Dm_Qcct = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_DM", "Dm_Job_Component_Class", "GARRERIA_LocalData");
+				DataTable Dm_Job_Component_Class = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Job_Component_Class", "Dm_Job_Component_Class", "GARRERIA_LocalData");
 			}
 
 			public override void LoadEmptyData()

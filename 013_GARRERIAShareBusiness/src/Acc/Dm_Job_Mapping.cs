@@ -57,18 +57,18 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Id", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Organizationid", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Dm_OP", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Dm_Itemclass", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Dm_Item", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Dm_Itemstatus", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Dm_Prdetail", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Dm_Prdetailclass", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Job_Id", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Id", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Organizationid", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_OP", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Itemclass", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Item", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Itemstatus", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Prdetail", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Prdetailclass", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Job_Id", DbType.String, true));
             // Crt_Date and Crt_User are registered with false, unlike the mapping keys above.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Crt_Date", DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Crt_User", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Crt_Date", DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Crt_User", DbType.String, false));
         }
 
         public override void SetRole()

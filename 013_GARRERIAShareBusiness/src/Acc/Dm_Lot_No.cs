@@ -51,10 +51,10 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "KEY_COLUMN", System.Data.DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LOT_NO", System.Data.DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MANU_DATE", System.Data.DbType.Date, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPIRED_DATE", System.Data.DbType.Date, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "KEY_COLUMN", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOT_NO", System.Data.DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MANU_DATE", System.Data.DbType.Date, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPIRED_DATE", System.Data.DbType.Date, false));
         }
         #endregion
 

@@ -73,7 +73,7 @@ namespace GARRERIA.ShareBusiness.Acc
             // column; otherwise the name would be ambiguous between the outer table and the joined
             // parent subquery. The filter is built from the signed-in user's organization.
             var sqlCommnad = GARRERIAMain.DbMain.GetSqlStringCommand(sql + 
-                " where " + GARRERIAMain.IdManager.Filter("DM_NETWORK_MAKETING", GARRERIAMain.UserInfo.OrganizationID).Replace(@"NETWORK_MAKETING_ID","n.NETWORK_MAKETING_ID"));
+                " where " + GARRERIAMain.IdManager.GetStringValue("DM_NETWORK_MAKETING", GARRERIAMain.UserInfo.OrganizationID).Replace(@"NETWORK_MAKETING_ID","n.NETWORK_MAKETING_ID"));
             LoadDataByCommand(sqlCommnad);
             
         }
@@ -98,32 +98,32 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             FieldCollection = new List<FieldInfo>();
             // The true flag marks the key field; only the unit ID carries it.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NETWORK_MAKETING_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NETWORK_MAKETING_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NETWORK_MAKETING_PARENT_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PARENT_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VALID_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EXPIRE_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PROVINCE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DISTRICT_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMUNE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "HAMLET_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STREET_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADDRESS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PHONE1", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PHONE2", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PHONE2", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CONTACT_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EMAIL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENT", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NETWORK_MAKETING_TYPE1_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NETWORK_MAKETING_TYPE2_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NETWORK_MAKETING_TYPE3_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NETWORK_MAKETING_TYPE4_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NETWORK_MAKETING_TYPE5_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NETWORK_MAKETING_TYPE6_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NETWORK_MAKETING_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NETWORK_MAKETING_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NETWORK_MAKETING_PARENT_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PARENT_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALID_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPIRE_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PROVINCE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISTRICT_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HAMLET_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STREET_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADDRESS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PHONE1", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PHONE2", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PHONE2", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTACT_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMAIL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NETWORK_MAKETING_TYPE1_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NETWORK_MAKETING_TYPE2_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NETWORK_MAKETING_TYPE3_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NETWORK_MAKETING_TYPE4_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NETWORK_MAKETING_TYPE5_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NETWORK_MAKETING_TYPE6_ID", DbType.String, false));
             // The parent name comes from the join and has no column in the table, so it is left
             // out of saving.
             ExcludedFieldList = @"NETWORK_MAKETING_PARENT_NAME";
@@ -137,61 +137,61 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             if (DataSet.Tables.IndexOf("DM_NETWORK_MAKETING_TYPE1") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_NETWORK_MAKETING_TYPE1", "NETWORK_MAKETING_TYPE1_ID,NETWORK_MAKETING_TYPE1_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_NETWORK_MAKETING_TYPE1", "NETWORK_MAKETING_TYPE1_ID,NETWORK_MAKETING_TYPE1_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_NETWORK_MAKETING_TYPE2") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_NETWORK_MAKETING_TYPE2", "NETWORK_MAKETING_TYPE2_ID,NETWORK_MAKETING_TYPE2_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_NETWORK_MAKETING_TYPE2", "NETWORK_MAKETING_TYPE2_ID,NETWORK_MAKETING_TYPE2_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_NETWORK_MAKETING_TYPE3") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_NETWORK_MAKETING_TYPE3", "NETWORK_MAKETING_TYPE3_ID,NETWORK_MAKETING_TYPE3_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_NETWORK_MAKETING_TYPE3", "NETWORK_MAKETING_TYPE3_ID,NETWORK_MAKETING_TYPE3_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_NETWORK_MAKETING_TYPE4") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_NETWORK_MAKETING_TYPE4", "NETWORK_MAKETING_TYPE4_ID,NETWORK_MAKETING_TYPE4_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_NETWORK_MAKETING_TYPE4", "NETWORK_MAKETING_TYPE4_ID,NETWORK_MAKETING_TYPE4_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_NETWORK_MAKETING_TYPE5") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_NETWORK_MAKETING_TYPE5", "NETWORK_MAKETING_TYPE5_ID,NETWORK_MAKETING_TYPE5_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_NETWORK_MAKETING_TYPE5", "NETWORK_MAKETING_TYPE5_ID,NETWORK_MAKETING_TYPE5_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_NETWORK_MAKETING_TYPE6") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_NETWORK_MAKETING_TYPE6", "NETWORK_MAKETING_TYPE6_ID,NETWORK_MAKETING_TYPE6_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_NETWORK_MAKETING_TYPE6", "NETWORK_MAKETING_TYPE6_ID,NETWORK_MAKETING_TYPE6_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_PROVINCES") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PROVINCES", "PROVINCE_ID,PROVINCE_NAME,REGION_ID", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PROVINCES", "PROVINCE_ID,PROVINCE_NAME,REGION_ID", "ACTIVE=1");
                 // A primary key on the province ID allows lookup of a province row by its ID.
                 DataSet.Tables["DM_PROVINCES"].PrimaryKey = new DataColumn[] { DataSet.Tables["DM_PROVINCES"].Columns["PROVINCE_ID"] };
             }
 
             if (DataSet.Tables.IndexOf("DM_DISTRICTS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_DISTRICTS", "DISTRICT_ID,DISTRICT_NAME,PROVINCE_ID", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_DISTRICTS", "DISTRICT_ID,DISTRICT_NAME,PROVINCE_ID", "ACTIVE=1");
 
             }
 
             if (DataSet.Tables.IndexOf("DM_COMMUNES") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_COMMUNES", "COMMUNES_ID,COMMUNES_NAME,DISTRICT_ID", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_COMMUNES", "COMMUNES_ID,COMMUNES_NAME,DISTRICT_ID", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_STREETS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_STREETS", "STREET_ID,STREET_NAME,DISTRICT_ID", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_STREETS", "STREET_ID,STREET_NAME,DISTRICT_ID", "ACTIVE=1");
 
             }
 
             if (DataSet.Tables.IndexOf("DM_HAMLETS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_HAMLETS", "HAMLET_ID,HAMLET_NAME,COMMUNE_ID", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_HAMLETS", "HAMLET_ID,HAMLET_NAME,COMMUNE_ID", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_NETWORK_MAKETING_PARENT") < 0)
             {
                 // Lists every unit under the names PARENT_ID and NETWORK_MAKETING_PARENT_NAME so
                 // it can be matched against a unit's PARENT_ID column to show the parent's name.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_NETWORK_MAKETING_PARENT", "*", "" ,
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_NETWORK_MAKETING_PARENT", "*", "" ,
                         @"SELECT  NETWORK_MAKETING_ID as PARENT_ID,
                                                 NETWORK_MAKETING_NAME AS NETWORK_MAKETING_PARENT_NAME
                                         FROM    DM_NETWORK_MAKETING ");
@@ -208,20 +208,20 @@ namespace GARRERIA.ShareBusiness.Acc
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PROVINCES", "PROVINCE_ID,PROVINCE_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_DISTRICTS", "DISTRICT_ID,DISTRICT_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_HAMLETS", "HAMLET_ID,HAMLET_NAME,COMMUNE_ID", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_STREETS", "STREET_ID,STREET_NAME,DISTRICT_ID", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_GROUP_PURPOSE_USE", "GROUP_PURPOSE_USE_ID,GROUP_PURPOSE_USE_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_COMMUNES", "COMMUNES_ID,COMMUNES_NAME,DISTRICT_ID", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_NETWORK_MAKETING_TYPE1", "NETWORK_MAKETING_TYPE1_ID,NETWORK_MAKETING_TYPE1_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_NETWORK_MAKETING_TYPE2", "NETWORK_MAKETING_TYPE2_ID,NETWORK_MAKETING_TYPE2_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_NETWORK_MAKETING_TYPE3", "NETWORK_MAKETING_TYPE3_ID,NETWORK_MAKETING_TYPE3_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_NETWORK_MAKETING_TYPE4", "NETWORK_MAKETING_TYPE4_ID,NETWORK_MAKETING_TYPE4_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_NETWORK_MAKETING_TYPE5", "NETWORK_MAKETING_TYPE5_ID,NETWORK_MAKETING_TYPE5_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_NETWORK_MAKETING_TYPE6", "NETWORK_MAKETING_TYPE6_ID,NETWORK_MAKETING_TYPE6_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PROVINCES", "PROVINCE_ID,PROVINCE_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_DISTRICTS", "DISTRICT_ID,DISTRICT_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_HAMLETS", "HAMLET_ID,HAMLET_NAME,COMMUNE_ID", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_STREETS", "STREET_ID,STREET_NAME,DISTRICT_ID", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_GROUP_PURPOSE_USE", "GROUP_PURPOSE_USE_ID,GROUP_PURPOSE_USE_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_COMMUNES", "COMMUNES_ID,COMMUNES_NAME,DISTRICT_ID", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_NETWORK_MAKETING_TYPE1", "NETWORK_MAKETING_TYPE1_ID,NETWORK_MAKETING_TYPE1_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_NETWORK_MAKETING_TYPE2", "NETWORK_MAKETING_TYPE2_ID,NETWORK_MAKETING_TYPE2_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_NETWORK_MAKETING_TYPE3", "NETWORK_MAKETING_TYPE3_ID,NETWORK_MAKETING_TYPE3_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_NETWORK_MAKETING_TYPE4", "NETWORK_MAKETING_TYPE4_ID,NETWORK_MAKETING_TYPE4_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_NETWORK_MAKETING_TYPE5", "NETWORK_MAKETING_TYPE5_ID,NETWORK_MAKETING_TYPE5_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_NETWORK_MAKETING_TYPE6", "NETWORK_MAKETING_TYPE6_ID,NETWORK_MAKETING_TYPE6_NAME", "ACTIVE=1");
             // The condition skips rows whose unit ID is an empty string.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_NETWORK_MAKETING", "NETWORK_MAKETING_ID ,NETWORK_MAKETING_NAME,PARENT_ID, ", "NETWORK_MAKETING_ID<>''");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_NETWORK_MAKETING", "NETWORK_MAKETING_ID ,NETWORK_MAKETING_NAME,PARENT_ID, ", "NETWORK_MAKETING_ID<>''");
         }
 
         /// <summary>
@@ -346,8 +346,8 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             FieldCollection = new List<FieldInfo>();
             // PARENT_ID is the key of this view because it holds the unit ID.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PARENT_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NETWORK_MAKETING_PARENT_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PARENT_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NETWORK_MAKETING_PARENT_NAME", DbType.String, false));
         }
     }
 
@@ -393,10 +393,10 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NETWORK_MAKETING_TYPE1_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NETWORK_MAKETING_TYPE1_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NETWORK_MAKETING_TYPE1_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NETWORK_MAKETING_TYPE1_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
         }
 
         public override void SetRole()
@@ -439,10 +439,10 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NETWORK_MAKETING_TYPE2_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NETWORK_MAKETING_TYPE2_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NETWORK_MAKETING_TYPE2_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NETWORK_MAKETING_TYPE2_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
         }
 
         public override void SetRole()
@@ -485,10 +485,10 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NETWORK_MAKETING_TYPE3_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NETWORK_MAKETING_TYPE3_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NETWORK_MAKETING_TYPE3_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NETWORK_MAKETING_TYPE3_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
         }
 
         public override void SetRole()
@@ -531,10 +531,10 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NETWORK_MAKETING_TYPE4_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NETWORK_MAKETING_TYPE4_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NETWORK_MAKETING_TYPE4_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NETWORK_MAKETING_TYPE4_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
         }
 
         public override void SetRole()
@@ -577,10 +577,10 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NETWORK_MAKETING_TYPE5_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NETWORK_MAKETING_TYPE5_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NETWORK_MAKETING_TYPE5_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NETWORK_MAKETING_TYPE5_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
         }
 
         public override void SetRole()

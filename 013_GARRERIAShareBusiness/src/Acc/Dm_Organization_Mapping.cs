@@ -63,23 +63,23 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             if (DataSet.Tables.IndexOf(ObjectName.DM_ORGANIZATION) < 0)
             {
-                GARRERIAMain.TableManager.GetDataTableSchema(DataSet, ObjectName.DM_ORGANIZATION);
+                GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, ObjectName.DM_ORGANIZATION);
             }
             if (DataSet.Tables.IndexOf(ObjectName.DM_PAYROLL) < 0)
             {
-                GARRERIAMain.TableManager.GetDataTableSchema(DataSet, ObjectName.DM_PAYROLL);
+                GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, ObjectName.DM_PAYROLL);
             }
             if (DataSet.Tables.IndexOf(ObjectName.DM_PRODUCT_CATEGORIES) < 0)
             {
-                GARRERIAMain.TableManager.GetDataTableSchema(DataSet, ObjectName.DM_PRODUCT_CATEGORIES);
+                GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, ObjectName.DM_PRODUCT_CATEGORIES);
             }
             if (DataSet.Tables.IndexOf(ObjectName.DM_PR_DETAIL) < 0)
             {
-                GARRERIAMain.TableManager.GetDataTableSchema(DataSet, ObjectName.DM_PR_DETAIL);
+                GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, ObjectName.DM_PR_DETAIL);
             }
             if (DataSet.Tables.IndexOf(ObjectName.DM_WAREHOUSE) < 0)
             {
-                GARRERIAMain.TableManager.GetDataTableSchema(DataSet, ObjectName.DM_WAREHOUSE);
+                GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, ObjectName.DM_WAREHOUSE);
             }
         }
 

@@ -34,18 +34,18 @@ namespace GARRERIA.ShareBusiness.Acc
 
                 FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PO_ID", DbType.String, true));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PO_TRAN_NO", DbType.String, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PO_TRAN_ID", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PO_ID", DbType.String, true));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PO_TRAN_NO", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PO_TRAN_ID", DbType.String, false));
 			    // PO_TRAN_DATE is a Date field, so any time of day is not part of the record.
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PO_TRAN_DATE", DbType.Date, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_NAME", DbType.String, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", DbType.String, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STATUS", DbType.String, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_TERM_ID", DbType.String, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_METHOD_ID", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PO_TRAN_DATE", DbType.Date, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_NAME", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_TERM_ID", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_METHOD_ID", DbType.String, false));
 			}
 
 		    /// <summary>
@@ -56,14 +56,14 @@ namespace GARRERIA.ShareBusiness.Acc
 		    {
 			    // The load is skipped when DM_ORGANIZATION is already in the DataSet, which keeps
 			    // lookups shared between records consistent.
-			    if (!(DataSet.Tables.IndexOf("DM_ORGANIZATION") >=0)) GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+			    if (!(DataSet.Tables.IndexOf("DM_ORGANIZATION") >=0)) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
 		    }
 		    /// <summary>
 		    /// Reloads the organization lookup unconditionally with the same active-only filter.
 		    /// </summary>
 		    public override void RefreshDm()
 		    {
-			    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+			    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
 		    }
 	    }
     

@@ -36,17 +36,17 @@ namespace GARRERIA.ShareBusiness.Acc
 
 			    // PR_KEY is the only key field, so two rows may share ACCOUNT_ID and
 			    // SOURCE_ACCOUNT_ID.
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACCOUNT_ID", DbType.String, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SOURCE_ACCOUNT_ID", DbType.String, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FIELD_LIST", DbType.String, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_PR_DETAIL", DbType.Boolean, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_DEPARTMENT", DbType.Boolean, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_DEALER", DbType.Boolean, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_INSURANCE_SOURCE", DbType.Boolean, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_EMPLOYEE", DbType.Boolean, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_BY_TAX", DbType.Boolean, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DEBIT_CREDIT", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACCOUNT_ID", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SOURCE_ACCOUNT_ID", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_LIST", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_PR_DETAIL", DbType.Boolean, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_DEPARTMENT", DbType.Boolean, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_DEALER", DbType.Boolean, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_INSURANCE_SOURCE", DbType.Boolean, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_EMPLOYEE", DbType.Boolean, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_BY_TAX", DbType.Boolean, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEBIT_CREDIT", DbType.String, false));
 
 			}
 
@@ -65,7 +65,7 @@ namespace GARRERIA.ShareBusiness.Acc
 		    {
 			    // The filter 1=1 takes every account, parents and inactive ones included, unlike
 			    // the payment method lookup.
-			    if (!(DataSet.Tables.IndexOf("DM_ACCOUNT") >=0)) GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "1=1");
+			    if (!(DataSet.Tables.IndexOf("DM_ACCOUNT") >=0)) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "1=1");
 		    }
 		    /// <summary>
 		    /// Always reloads the account lookup, even if it is already present, to pick up changes
@@ -73,7 +73,7 @@ namespace GARRERIA.ShareBusiness.Acc
 		    /// </summary>
 		    public override void RefreshDm()
 		    {
-			    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "1=1");
+			    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "1=1");
 		    }
 	    }
     

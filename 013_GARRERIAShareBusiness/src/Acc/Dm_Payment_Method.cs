@@ -35,14 +35,14 @@ namespace GARRERIA.ShareBusiness.Acc
 
                 FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_METHOD_ID", DbType.String, true));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_METHOD_NAME", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_METHOD_ID", DbType.String, true));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_METHOD_NAME", DbType.String, false));
 			 
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
 
                 // PAYMENT_ACCOUNT_ID is chosen from the DM_ACCOUNT lookup loaded in LoadOtherDm.
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_ACCOUNT_ID", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_ACCOUNT_ID", DbType.String, false));
 			}
 
 		    public override void SetRole()
@@ -88,14 +88,14 @@ namespace GARRERIA.ShareBusiness.Acc
                 // Only active leaf accounts (IS_PARENT=0) are offered, so postings cannot target a
                 // parent account.
                 if (!(DataSet.Tables.IndexOf("DM_ACCOUNT") >= 0)) 
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1 AND IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1 AND IS_PARENT=0");
             }
 
             public override void RefreshDm()
             {
                 // Reloads with the same filter as LoadOtherDm so a refresh never widens the
                 // account list.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1 AND IS_PARENT=0");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1 AND IS_PARENT=0");
             }
         }
     

@@ -35,25 +35,25 @@ namespace GARRERIA.ShareBusiness.Acc
 
                 FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_TERM_ID", DbType.String, true));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_TERM_NAME", DbType.String, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DUE_DATE_TYPE", DbType.String, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DUE_DAYS", DbType.Int32, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DUE_DAYS1", DbType.Int32, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DISCOUNT_RATE", DbType.Currency, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DISCOUNT_DATE_TYPE", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_TERM_ID", DbType.String, true));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_TERM_NAME", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DUE_DATE_TYPE", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DUE_DAYS", DbType.Int32, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DUE_DAYS1", DbType.Int32, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISCOUNT_RATE", DbType.Currency, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISCOUNT_DATE_TYPE", DbType.String, false));
 			    // DISCOUNT_DAYS is Int16 while DUE_DAYS is Int32, so discount periods are limited
 			    // to the smaller range.
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DISCOUNT_DAYS", DbType.Int16, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_DAY_SAME_MONTH", DbType.Int32, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_DAY_NEXT_MONTH", DbType.Int32, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_DAY_NEXT_MONTH1", DbType.Int32, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PAYMENT_DAY_NEXT_MONTH2", DbType.Int32, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DURATION_START", DbType.Date, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DURATION_GAS", DbType.Int32, false));
-                FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DURATION_VB", DbType.Int32, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISCOUNT_DAYS", DbType.Int16, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_DAY_SAME_MONTH", DbType.Int32, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_DAY_NEXT_MONTH", DbType.Int32, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_DAY_NEXT_MONTH1", DbType.Int32, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAYMENT_DAY_NEXT_MONTH2", DbType.Int32, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DURATION_START", DbType.Date, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DURATION_GAS", DbType.Int32, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DURATION_VB", DbType.Int32, false));
 			}
 
 		    public override void SetRole()

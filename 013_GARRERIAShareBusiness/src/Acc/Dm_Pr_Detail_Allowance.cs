@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Common.Utils.MiscUtils;
 
 namespace GARRERIA.ShareBusiness.Acc
 {
@@ -56,25 +55,25 @@ namespace GARRERIA.ShareBusiness.Acc
             FieldCollection = new List<FieldInfo>();
 
             /* 0 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdModulID.Instance, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdModulID.Instance, DbType.String, true));
 
             /* 1 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdCode.Instance, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdCode.Instance, DbType.String, true));
 
             /* 2 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdName.Instance, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdName.Instance, DbType.String, true));
 
             /* 3 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdRemark.Instance, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdRemark.Instance, DbType.String, true));
 
             /* 4 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdAccCode.Instance, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdAccCode.Instance, DbType.String, true));
 
             /* 5 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdRefNo.Instance, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdRefNo.Instance, DbType.String, true));
 
             /* 6 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdIsActive.Instance, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdIsActive.Instance, DbType.String, true));
 
             //---------------------------------------------------------------
             ExcludedFieldList = FdRemark.Instance;
@@ -88,7 +87,7 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             if (DataSet.Tables.IndexOf(TbCategoryType.Instance) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, TbCategoryType.Instance, FdCategory.Instance, FdType.Instance);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TbCategoryType.Instance, FdCategory.Instance, FdType.Instance);
             }
         }
 
@@ -97,7 +96,7 @@ namespace GARRERIA.ShareBusiness.Acc
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dt = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, TbCategoryType.Instance, FdCategory.Instance, FdType.Instance);
+            DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TbCategoryType.Instance, FdCategory.Instance, FdType.Instance);
         }
 
         /// <summary>

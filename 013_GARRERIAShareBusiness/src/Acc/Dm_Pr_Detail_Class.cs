@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Common.Utils.MiscUtils;
 
 namespace GARRERIA.ShareBusiness.Acc
 {
@@ -55,25 +54,25 @@ namespace GARRERIA.ShareBusiness.Acc
             FieldCollection = new List<FieldInfo>();
 
             /* 0 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdProductCode.Instance, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdProductCode.Instance, DbType.String, false));
 
             /* 1 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdDetail.Instance, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdDetail.Instance, DbType.String, false));
 
             /* 2 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdCode.Instance, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdCode.Instance, DbType.String, false));
 
             /* 3 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdClass.Instance, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdClass.Instance, DbType.String, false));
 
             /* 4 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdResult.Instance, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdResult.Instance, DbType.String, false));
 
             /* 5 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdBlock.Instance, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdBlock.Instance, DbType.String, false));
 
             /* 6 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdSpace.Instance, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdSpace.Instance, DbType.String, false));
         }
 
         /// <summary>

@@ -34,12 +34,12 @@ namespace GARRERIA.ShareBusiness.Acc
 
                 FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_CLASS1_ID", DbType.String, true));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_CLASS1_NAME", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_CLASS1_ID", DbType.String, true));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_CLASS1_NAME", DbType.String, false));
 			    // ACTIVE is Int16, matching the ACTIVE=1 filter used when Dm_Pr_Detail_Class2
 			    // loads this table.
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Int16, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Int16, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
 
 			}
 

@@ -33,13 +33,13 @@ namespace GARRERIA.ShareBusiness.Acc
 
                 FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_CLASS2_ID", DbType.String, true));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_CLASS2_NAME", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_CLASS2_ID", DbType.String, true));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_CLASS2_NAME", DbType.String, false));
 			    // PR_DETAIL_CLASS1_ID is also marked as a key, so the key is the pair of class 2
 			    // and class 1 codes.
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_CLASS1_ID", DbType.String, true));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Int16, false));
-			    FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_CLASS1_ID", DbType.String, true));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Int16, false));
+			    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
 
 			}
 		    /// <summary>
@@ -50,7 +50,7 @@ namespace GARRERIA.ShareBusiness.Acc
 		    {
 			    // Skipped when the parent table is already in the DataSet, keeping any table
 			    // loaded earlier.
-			    if (!(DataSet.Tables.IndexOf("DM_PR_DETAIL_CLASS1") >=0)) GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL_CLASS1", "PR_DETAIL_CLASS1_ID,PR_DETAIL_CLASS1_NAME", "ACTIVE=1");
+			    if (!(DataSet.Tables.IndexOf("DM_PR_DETAIL_CLASS1") >=0)) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL_CLASS1", "PR_DETAIL_CLASS1_ID,PR_DETAIL_CLASS1_NAME", "ACTIVE=1");
 		    }
 
 		    public override void SetRole()

@@ -8,7 +8,6 @@ using App.Messaging;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Common.Utils.MiscUtils;
 
 namespace GARRERIA.ShareBusiness.Acc
 {
@@ -57,22 +56,22 @@ namespace GARRERIA.ShareBusiness.Acc
             FieldCollection = new List<FieldInfo>();
 
             /* 0 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdModulID.Instance, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdModulID.Instance, DbType.String, true));
 
             /* 1 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdCode.Instance, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdCode.Instance, DbType.String, true));
 
             /* 2 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdName.Instance, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdName.Instance, DbType.String, true));
 
             /* 3 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdRefNo.Instance, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdRefNo.Instance, DbType.String, true));
 
             /* 4 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdIsActive.Instance, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdIsActive.Instance, DbType.String, true));
 
             /* 5 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdRemark.Instance, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdRemark.Instance, DbType.String, true));
 
             //---------------------------------------------------------------
             ExcludedFieldList = FdRemark.Instance;
@@ -86,7 +85,7 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             if (DataSet.Tables.IndexOf(TbCategoryType.Instance) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, TbCategoryType.Instance, FdCategory.Instance, FdTypeCode.Instance);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TbCategoryType.Instance, FdCategory.Instance, FdTypeCode.Instance);
             }
         }
 
@@ -94,7 +93,7 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             // The category column here is named by StringTable entry 208620, whereas LoadOtherDm
             // passes FdCategory. Runs with no existence check.
-            DataTable dt = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, TbCategoryType.Instance, StringTable.GetString(208620), FdTypeCode.Instance);
+            DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TbCategoryType.Instance, StringTable.GetString(208620), FdTypeCode.Instance);
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 
+using GARRERIA.Base.Business;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Constants;
@@ -58,16 +59,16 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PHONE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOTES", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_MOBILE", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "POS_SALE_XB", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DATE_ADD", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PHONE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTES", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_MOBILE", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POS_SALE_XB", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_ADD", DbType.Date, false));
 
             // These columns come from the join or are constants, so they are excluded from saving.
             ExcludedFieldList = "PR_DETAIL_NAME,POS_SALE_XB";
@@ -82,7 +83,7 @@ namespace GARRERIA.ShareBusiness.Acc
 
         public override void LoadData()
         {
-            string filter = GARRERIAMain.IdManager.Filter("DM_PR_DETAIL", GARRERIAMain.UserInfo.OrganizationID);
+            string filter = GARRERIAMain.IdManager.GetStringValue("DM_PR_DETAIL", GARRERIAMain.UserInfo.OrganizationID);
             // The id filter is written for DM_PR_DETAIL, so the column is qualified to avoid an
             // ambiguous PR_DETAIL_ID after the join.
             filter = filter.Replace("PR_DETAIL_ID", "DM_PR_DETAIL_PHONE.PR_DETAIL_ID");
@@ -103,14 +104,14 @@ namespace GARRERIA.ShareBusiness.Acc
                 if (IsOrganizationFilter)
                     storedProcSql += " AND " + Condittion + " AND " + GetOrganizationFilter();
                 else
-                    storedProcSql += " AND " + Condittion + " AND " + GARRERIAMain.IdManager.Filter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                    storedProcSql += " AND " + Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
             }
             else
             {
                 if (IsOrganizationFilter)
                     storedProcSql += " AND " + GetOrganizationFilter();
                 else
-                    storedProcSql += " AND " + GARRERIAMain.IdManager.Filter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                    storedProcSql += " AND " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
             }
             if (IdField.Length > 0)
                 storedProcSql += " order by DM_PR_DETAIL_PHONE.PR_DETAIL_ID";
@@ -257,7 +258,7 @@ namespace GARRERIA.ShareBusiness.Acc
 
         public static bool Check_Detail_Log(GARRERIAMain frmMain, string phone, ref string pr_detail_id, ref DataTable dt)
         {
-            string filter = frmMain.IdManager.Filter("dm_pr_detail", frmMain.UserInfo.OrganizationID);
+            string filter = frmMain.IdManager.GetStringValue("dm_pr_detail", frmMain.UserInfo.OrganizationID);
             filter = filter.Replace("PR_DETAIL_ID", "A.PR_DETAIL_ID");
             string sql = "select top 1 A.PR_DETAIL_ID,A.FR_KEY,P.PHONE from POS_SALE_VIEW A " +
                       " inner join DM_PR_DETAIL_PHONE P on P.PR_DETAIL_ID = A.PR_DETAIL_ID " +
@@ -279,7 +280,7 @@ namespace GARRERIA.ShareBusiness.Acc
 
         public static bool Check_Order_Log(GARRERIAMain frmMain, string phone, ref string pr_detail_id, ref DataTable dt)
         {
-            string filter = frmMain.IdManager.Filter("dm_pr_detail", frmMain.UserInfo.OrganizationID);
+            string filter = frmMain.IdManager.GetStringValue("dm_pr_detail", frmMain.UserInfo.OrganizationID);
             filter = filter.Replace("PR_DETAIL_ID", "A.PR_DETAIL_ID");
             string sql = "select top 1 A.PR_DETAIL_ID,A.FR_KEY,P.PHONE from POS_SALE_ORDER_VIEW A " +
                       " inner join DM_PR_DETAIL_PHONE P on P.PR_DETAIL_ID = A.PR_DETAIL_ID " +
@@ -300,7 +301,7 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             try
             {
-                string filter = frmMain.IdManager.Filter("dm_pr_detail", frmMain.UserInfo.OrganizationID);
+                string filter = frmMain.IdManager.GetStringValue("dm_pr_detail", frmMain.UserInfo.OrganizationID);
                 filter = filter.Replace("PR_DETAIL_ID", "P.PR_DETAIL_ID");
                 string sql = "select top 1 A.PR_DETAIL_ID,A.PR_DETAIL_NAME,A.CH_PR_DETAIL_ID,A.ADDRESS,A.COMMENTS2,CONVERT(image , null) as ITEM_IMAGE,'' AS LIST_ITEM,P.PHONE,'' NGAY_GAN_NHAT, " +
                               " '' CHU_KY,'' NGAY_DU_KIEN, '' TOI_HAN,DM_ORGANIZATION.ORGANIZATION_ID,DM_ORGANIZATION.ORGANIZATION_NAME from DM_PR_DETAIL_PHONE P " +
@@ -421,7 +422,7 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             try
             {
-                string filter = frmMain.IdManager.Filter("dm_pr_detail", frmMain.UserInfo.OrganizationID);
+                string filter = frmMain.IdManager.GetStringValue("dm_pr_detail", frmMain.UserInfo.OrganizationID);
                 filter = filter.Replace("PR_DETAIL_ID", "P.PR_DETAIL_ID");
 
                 string sql = @" SELECT DM_ORGANIZATION.ORGANIZATION_NAME FROM DM_PR_DETAIL_PHONE 
@@ -545,7 +546,7 @@ namespace GARRERIA.ShareBusiness.Acc
                 ngay_du_kien = null;
 
 
-                string filter = mGARRERIAMain.IdManager.Filter("DM_PR_DETAIL", mGARRERIAMain.UserInfo.OrganizationID);
+                string filter = mGARRERIAMain.IdManager.GetStringValue("DM_PR_DETAIL", mGARRERIAMain.UserInfo.OrganizationID);
                 filter = filter.Replace("PR_DETAIL_ID", "POS_SALE_VIEW_GAS.PR_DETAIL_ID");
 
                 string sql = " SELECT TOP 3 TRAN_DATE,CYCLE_USER FROM POS_SALE_VIEW_GAS " +

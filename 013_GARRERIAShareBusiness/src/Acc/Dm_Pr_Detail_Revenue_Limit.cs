@@ -8,7 +8,6 @@ using App.Messaging;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Common.Utils.MiscUtils;
 
 namespace GARRERIA.ShareBusiness.Acc
 {
@@ -57,22 +56,22 @@ namespace GARRERIA.ShareBusiness.Acc
             FieldCollection = new List<FieldInfo>();
 
             /* 0 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdModulID.Instance, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdModulID.Instance, DbType.String, false));
 
             /* 1 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdCode.Instance, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdCode.Instance, DbType.String, false));
 
             /* 2 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdName.Instance, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdName.Instance, DbType.String, false));
 
             /* 3 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdRefNo.Instance, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdRefNo.Instance, DbType.String, false));
 
             /* 4 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdIsActive.Instance, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdIsActive.Instance, DbType.String, false));
 
             /* 5 */
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, FdRemark.Instance, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FdRemark.Instance, DbType.String, false));
         }
 
         /// <summary>
@@ -82,7 +81,7 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             if (DataSet.Tables.IndexOf(TbCategoryType.Instance) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, TbCategoryType.Instance, FdCategory.Instance, FdTypeCode.Instance);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TbCategoryType.Instance, FdCategory.Instance, FdTypeCode.Instance);
             }
         }
 
@@ -90,7 +89,7 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             // The category column comes from StringTable entry 208620 rather than FdCategory. Runs
             // with no existence check.
-            DataTable dt = GARRERIAMain.TableManager.LoadEmptyTable(DataSet, TbCategoryType.Instance, StringTable.GetString(208620), FdTypeCode.Instance);
+            DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TbCategoryType.Instance, StringTable.GetString(208620), FdTypeCode.Instance);
         }
 
         /// <summary>

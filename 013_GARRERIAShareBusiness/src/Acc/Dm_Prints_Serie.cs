@@ -36,10 +36,10 @@ namespace GARRERIA.ShareBusiness.Acc
             this.FieldCollection = new List<FieldInfo>();
             // prints_id and prints_serie are added as the two non-nullable fields. The other two
             // are nullable.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "prints_id", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "prints_serie", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "prints_serialdata", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(base.TableName, "vattran_serie", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "prints_id", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "prints_serie", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "prints_serialdata", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "vattran_serie", DbType.String, true));
         }
         
         public override void SetRole()
@@ -78,7 +78,7 @@ namespace GARRERIA.ShareBusiness.Acc
         
         public override void RefreshDm()
         {
-            DataTable dtTable = GARRERIAMain.TableManager.RefreshData(this.DataSet, "dm_prints", "dm_prints", "prints_id");
+            DataTable dtTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "dm_prints", "dm_prints", "prints_id");
         }
 
         public override void LoadOtherDm()
@@ -87,7 +87,7 @@ namespace GARRERIA.ShareBusiness.Acc
             // not reload it. RefreshDm reloads it every time.
             if (DataSet.Tables.IndexOf("dm_prints")<0)
             {
-                DataTable dtTable = GARRERIAMain.TableManager.RefreshData(this.DataSet, "dm_prints", "dm_prints", "prints_id");
+                DataTable dtTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "dm_prints", "dm_prints", "prints_id");
             }
         }
     }

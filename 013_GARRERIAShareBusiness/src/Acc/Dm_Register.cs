@@ -43,11 +43,11 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "A21d43c-1", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "A21d43c-2", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "e090ec-1", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "A21d43c-3", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "A21d43c-4", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A21d43c-1", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A21d43c-2", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "e090ec-1", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A21d43c-3", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A21d43c-4", DbType.String, false));
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace GARRERIA.ShareBusiness.Acc
             {
                 // The local variable is never read; the call is made for its effect of adding the
                 // table to DataSet.
-                System.Data.DataTable dt_M_Region = GARRERIAMain.TableManager.AddTable(DataSet, "feab12", "A21b39c-1", "select * from acc_m_region order by A21d39c-3");
+                System.Data.DataTable dt_M_Region = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "feab12", "A21b39c-1", "select * from acc_m_region order by A21d39c-3");
             }
         }
 
@@ -70,7 +70,7 @@ namespace GARRERIA.ShareBusiness.Acc
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dataTable = GARRERIAMain.TableManager.AddTable(DataSet, "feab12", "A21b39c-1", "select * from acc_m_region order by A21d39c-3");
+            DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "feab12", "A21b39c-1", "select * from acc_m_region order by A21d39c-3");
         }
 
         /// <summary>

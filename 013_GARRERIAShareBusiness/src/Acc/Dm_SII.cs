@@ -45,17 +45,17 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SII_ID", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ORGANIZATION_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SII_TRAN_NO", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SII_TRAN_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SII_TRAN_DATE", DbType.Date, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_DETAIL_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_DETAIL_NAME", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "COMMENTS", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "STATUS", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PAYMENT_TERM_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PAYMENT_METHOD_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SII_ID", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ORGANIZATION_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SII_TRAN_NO", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SII_TRAN_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SII_TRAN_DATE", DbType.Date, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_DETAIL_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_DETAIL_NAME", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "COMMENTS", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "STATUS", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PAYMENT_TERM_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PAYMENT_METHOD_ID", DbType.String, false));
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             if (base.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
             }
         }
 
@@ -76,7 +76,7 @@ namespace GARRERIA.ShareBusiness.Acc
         /// </summary>
         public override void RefreshDm()
         {
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
         }
     }
 }

@@ -103,20 +103,20 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_KEY", DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_DETAIL_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ACTIVE", DbType.Boolean, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "USER_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ADDRESS_NO", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ADDRESS_LOT", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "STREET_NAME", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "INDUSTRIAL_ZONE", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "COMMUNE", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "DISTRICT_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "REGION_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ADDRESS", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PROVINCE_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_DETAIL_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_KEY", DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_DETAIL_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ACTIVE", DbType.Boolean, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "USER_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ADDRESS_NO", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ADDRESS_LOT", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "STREET_NAME", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "INDUSTRIAL_ZONE", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "COMMUNE", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DISTRICT_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "REGION_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ADDRESS", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PROVINCE_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_DETAIL_ID", DbType.String, false));
         }
 
         /// <summary>
@@ -127,15 +127,15 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             if (base.DataSet.Tables.IndexOf("DM_PROVINCES") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PROVINCES", "PROVINCE_ID,PROVINCE_NAME", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_PROVINCES", "PROVINCE_ID,PROVINCE_NAME", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_DISTRICTS") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_DISTRICTS", "DISTRICT_ID,DISTRICT_NAME", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_DISTRICTS", "DISTRICT_ID,DISTRICT_NAME", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_REGION") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_REGION", "REGION_ID,REGION_NAME", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_REGION", "REGION_ID,REGION_NAME", "ACTIVE=1");
             }
         }
 
@@ -145,9 +145,9 @@ namespace GARRERIA.ShareBusiness.Acc
         /// </summary>
         public override void RefreshDm()
         {
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_PROVINCES", "PROVINCE_ID,PROVINCE_NAME", "ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_DISTRICTS", "DISTRICT_ID,DISTRICT_NAME", "ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_REGION", "REGION_ID,REGION_NAME", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_PROVINCES", "PROVINCE_ID,PROVINCE_NAME", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_DISTRICTS", "DISTRICT_ID,DISTRICT_NAME", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_REGION", "REGION_ID,REGION_NAME", "ACTIVE=1");
         }
 
         public override void SetRole()

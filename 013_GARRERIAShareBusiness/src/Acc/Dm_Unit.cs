@@ -47,10 +47,10 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "A21d105c-1", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "A21d105c-2", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "A21d105c-3", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "A21d105c-4", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A21d105c-1", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A21d105c-2", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A21d105c-3", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A21d105c-4", DbType.String, false));
         }
 
         /// <summary>

@@ -56,14 +56,14 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "62dd71-1", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "A21d106c-3", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "A21d106c-4", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "A21d106c-5", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "b00d3c-1", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "A21d106c-6", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "A21d106c-7", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "f00ec1-27", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "62dd71-1", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A21d106c-3", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A21d106c-4", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A21d106c-5", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "b00d3c-1", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A21d106c-6", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "A21d106c-7", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "f00ec1-27", DbType.String, false));
         }
 
         public override void LoadOtherDm()
@@ -72,12 +72,12 @@ namespace GARRERIA.ShareBusiness.Acc
             // existing copy.
             if (DataSet.Tables.IndexOf("Dm_M_Unit") < 0)
             {
-                System.Data.DataTable dt_Dm_M_Unit = GARRERIAMain.TableManager.AddTable(DataSet, "Dm_M_Unit", "A21b105c-1", "select * from Dm_M_Unit order by A21d105c-3");
+                System.Data.DataTable dt_Dm_M_Unit = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_M_Unit", "A21b105c-1", "select * from Dm_M_Unit order by A21d105c-3");
             }
 
             if (DataSet.Tables.IndexOf("ad10f7") < 0)
             {
-                System.Data.DataTable dms = GARRERIAMain.TableManager.AddTable(DataSet, "ad10f7", "f00ec1-212", "select * from FT_M_MARKET_SEGMENT order by f00ec1-4");
+                System.Data.DataTable dms = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ad10f7", "f00ec1-212", "select * from FT_M_MARKET_SEGMENT order by f00ec1-4");
             }
         }
 
@@ -87,7 +87,7 @@ namespace GARRERIA.ShareBusiness.Acc
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dataTable = GARRERIAMain.TableManager.AddTable(DataSet, "Dm_M_Unit", "A21b105c-1", "select * from Dm_M_Unit order by A21d105c-3");
+            DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_M_Unit", "A21b105c-1", "select * from Dm_M_Unit order by A21d105c-3");
         }
 
         public override void SetRole()

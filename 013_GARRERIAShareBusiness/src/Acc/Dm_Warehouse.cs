@@ -42,18 +42,18 @@ namespace GARRERIA.ShareBusiness.Acc
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "WAREHOUSE_ID", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "WAREHOUSE_NAME", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "WAREHOUSE_CLASS_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ROOM_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ORGANIZATION_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ACTIVE", DbType.Boolean, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "USER_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "COST_ACCOUNT_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "DEPARTMENT_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "SALE_COST_ACCOUNT_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "IS_PARENT", DbType.Boolean, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "COMMENT", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "WAREHOUSE_ID", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "WAREHOUSE_NAME", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "WAREHOUSE_CLASS_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ROOM_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ORGANIZATION_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ACTIVE", DbType.Boolean, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "USER_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "COST_ACCOUNT_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DEPARTMENT_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SALE_COST_ACCOUNT_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "IS_PARENT", DbType.Boolean, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "COMMENT", DbType.String, false));
         }
 
         /// <summary>
@@ -66,19 +66,19 @@ namespace GARRERIA.ShareBusiness.Acc
             {
                 // Only active accounts with IS_PARENT=0 and IS_OOB=0 are loaded, so a cost account
                 // must be one of these to pass CheckBusinessRules.
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1 AND IS_PARENT=0 AND IS_OOB=0");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1 AND IS_PARENT=0 AND IS_OOB=0");
             }
             if (base.DataSet.Tables.IndexOf("DM_ROOM") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ROOM", "ACTIVE=1");
+                base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "DM_ROOM", "ACTIVE=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_WAREHOUSE_CLASS") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_WAREHOUSE_CLASS", "WAREHOUSE_CLASS_ID,WAREHOUSE_CLASS_NAME", "1=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_WAREHOUSE_CLASS", "WAREHOUSE_CLASS_ID,WAREHOUSE_CLASS_NAME", "1=1");
             }
             if (base.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
             }
         }
 
@@ -88,10 +88,10 @@ namespace GARRERIA.ShareBusiness.Acc
         /// </summary>
         public override void RefreshDm()
         {
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ROOM", "ACTIVE=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_WAREHOUSE_CLASS", " WAREHOUSE_CLASS_ID, WAREHOUSE_CLASS_NAME", "1=1");
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1 AND IS_PARENT=0 AND IS_OOB=0");
+            base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "DM_ROOM", "ACTIVE=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_WAREHOUSE_CLASS", " WAREHOUSE_CLASS_ID, WAREHOUSE_CLASS_NAME", "1=1");
+            base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME", "ACTIVE=1 AND IS_PARENT=0 AND IS_OOB=0");
         }
         public override void SetRole()
         {

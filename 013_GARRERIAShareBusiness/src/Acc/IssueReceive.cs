@@ -24,9 +24,9 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             List<ItemCombobox> ret = new List<ItemCombobox>();
 
-            ret.Add(new ItemCombobox(IssueReceive.RECEIVE, ftsmain.MsgManager.GetMessage(string.Concat("IssueReceive.",IssueReceive.RECEIVE))));
-            ret.Add(new ItemCombobox(IssueReceive.ISSUE, ftsmain.MsgManager.GetMessage(string.Concat("IssueReceive.", IssueReceive.ISSUE))));
-            ret.Add(new ItemCombobox(IssueReceive.BALANCE, ftsmain.MsgManager.GetMessage(string.Concat("IssueReceive.", IssueReceive.BALANCE))));
+            ret.Add(new ItemCombobox(IssueReceive.RECEIVE, ftsmain.MsgManager.Localize(string.Concat("IssueReceive.",IssueReceive.RECEIVE))));
+            ret.Add(new ItemCombobox(IssueReceive.ISSUE, ftsmain.MsgManager.Localize(string.Concat("IssueReceive.", IssueReceive.ISSUE))));
+            ret.Add(new ItemCombobox(IssueReceive.BALANCE, ftsmain.MsgManager.Localize(string.Concat("IssueReceive.", IssueReceive.BALANCE))));
 
             return ret;
 

@@ -21,10 +21,10 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             List<Base.Classes.ItemCombobox> ret = new List<Base.Classes.ItemCombobox>();
 
-            ret.Add(new Base.Classes.ItemCombobox(ItemType.GOODS, ftsmain.MsgManager.GetMessage(string.Concat("ItemType.", ItemType.GOODS))));
-            ret.Add(new Base.Classes.ItemCombobox(ItemType.PRODUCT, ftsmain.MsgManager.GetMessage(string.Concat("ItemType.", ItemType.PRODUCT))));
-            ret.Add(new Base.Classes.ItemCombobox(ItemType.MATERIAL, ftsmain.MsgManager.GetMessage(string.Concat("ItemType.", ItemType.MATERIAL))));
-            ret.Add(new Base.Classes.ItemCombobox(ItemType.TOOL, ftsmain.MsgManager.GetMessage(string.Concat("ItemType.", ItemType.TOOL))));
+            ret.Add(new Base.Classes.ItemCombobox(ItemType.GOODS, ftsmain.MsgManager.Localize(string.Concat("ItemType.", ItemType.GOODS))));
+            ret.Add(new Base.Classes.ItemCombobox(ItemType.PRODUCT, ftsmain.MsgManager.Localize(string.Concat("ItemType.", ItemType.PRODUCT))));
+            ret.Add(new Base.Classes.ItemCombobox(ItemType.MATERIAL, ftsmain.MsgManager.Localize(string.Concat("ItemType.", ItemType.MATERIAL))));
+            ret.Add(new Base.Classes.ItemCombobox(ItemType.TOOL, ftsmain.MsgManager.Localize(string.Concat("ItemType.", ItemType.TOOL))));
 
             return ret;
         }

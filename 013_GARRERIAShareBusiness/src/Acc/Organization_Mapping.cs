@@ -52,14 +52,14 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             if(this.DataSet.Tables.IndexOf("Organization") ==-1)
             {
-                System.Data.DataTable dtOrganization = GARRERIAMain.TableManager.GetTable(this.DataSet, "Organization", string.Empty, "OId");
+                System.Data.DataTable dtOrganization = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Organization", string.Empty, "OId");
             }
 
             if (this.DataSet.Tables.IndexOf("Dm_Detail_Employee") ==-1)
             {
                 // The filter reads Detail_Type = 'EMPLOYEE', so only employee detail rows are
                 // fetched.
-                System.Data.DataTable dtEmployee = GARRERIAMain.TableManager.GetTable(this.DataSet, "Dm_Detail_Employee", string.Empty, string.Concat("Detail_Type = '", PrDetailType.EMPLOYEE, "'"));
+                System.Data.DataTable dtEmployee = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Detail_Employee", string.Empty, string.Concat("Detail_Type = '", PrDetailType.EMPLOYEE, "'"));
             }
         }
 
@@ -68,8 +68,8 @@ namespace GARRERIA.ShareBusiness.Acc
         /// </summary>
         public override void RefreshDm()
         {
-            System.Data.DataTable dtOrganization = GARRERIAMain.TableManager.GetTable(this.DataSet, "Organization", string.Empty, "OId");
-            System.Data.DataTable dtEmployee = GARRERIAMain.TableManager.GetTable(this.DataSet, "Dm_Detail_Employee", string.Empty, string.Concat("Detail_Type = '", PrDetailType.EMPLOYEE, "'"));
+            System.Data.DataTable dtOrganization = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Organization", string.Empty, "OId");
+            System.Data.DataTable dtEmployee = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Detail_Employee", string.Empty, string.Concat("Detail_Type = '", PrDetailType.EMPLOYEE, "'"));
 
         }
 

@@ -24,11 +24,11 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             List<Base.Classes.ItemCombobox> ret = new List<Base.Classes.ItemCombobox>();
 
-            ret.Add(new Base.Classes.ItemCombobox(PeriodType.DAY,  ftsmain.MsgManager.GetMessage(string.Concat("PeriodType.", PeriodType.DAY))));
-            ret.Add(new Base.Classes.ItemCombobox(PeriodType.WEEK, ftsmain.MsgManager.GetMessage(string.Concat("PeriodType.", PeriodType.WEEK))));
-            ret.Add(new Base.Classes.ItemCombobox(PeriodType.MONTH,ftsmain.MsgManager.GetMessage(string.Concat("PeriodType.", PeriodType.MONTH))));
-            ret.Add(new Base.Classes.ItemCombobox(PeriodType.QUARTER, ftsmain.MsgManager.GetMessage(string.Concat("PeriodType.", PeriodType.QUARTER))));
-            ret.Add(new Base.Classes.ItemCombobox(PeriodType.YEAR, ftsmain.MsgManager.GetMessage(string.Concat("PeriodType.", PeriodType.YEAR))));
+            ret.Add(new Base.Classes.ItemCombobox(PeriodType.DAY,  ftsmain.MsgManager.Localize(string.Concat("PeriodType.", PeriodType.DAY))));
+            ret.Add(new Base.Classes.ItemCombobox(PeriodType.WEEK, ftsmain.MsgManager.Localize(string.Concat("PeriodType.", PeriodType.WEEK))));
+            ret.Add(new Base.Classes.ItemCombobox(PeriodType.MONTH,ftsmain.MsgManager.Localize(string.Concat("PeriodType.", PeriodType.MONTH))));
+            ret.Add(new Base.Classes.ItemCombobox(PeriodType.QUARTER, ftsmain.MsgManager.Localize(string.Concat("PeriodType.", PeriodType.QUARTER))));
+            ret.Add(new Base.Classes.ItemCombobox(PeriodType.YEAR, ftsmain.MsgManager.Localize(string.Concat("PeriodType.", PeriodType.YEAR))));
 
             return ret;
         }

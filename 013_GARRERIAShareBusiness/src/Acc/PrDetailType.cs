@@ -31,18 +31,18 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             List<Base.Classes.ItemCombobox> ret = new List<Base.Classes.ItemCombobox>();
 
-            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.VENDOR, ftsmain.MsgManager.GetMessage(string.Concat("PrDetailType.", PrDetailType.VENDOR))));
-            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.CUSTOMER, ftsmain.MsgManager.GetMessage(string.Concat("PrDetailType.", PrDetailType.CUSTOMER))));
-            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.EMPLOYEE, ftsmain.MsgManager.GetMessage(string.Concat("PrDetailType.", PrDetailType.EMPLOYEE))));
-            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.DEPARTMENT, ftsmain.MsgManager.GetMessage(string.Concat("PrDetailType.", PrDetailType.DEPARTMENT))));
-            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.OTHER, ftsmain.MsgManager.GetMessage(string.Concat("PrDetailType.", PrDetailType.OTHER))));
-            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.DEALER, ftsmain.MsgManager.GetMessage(string.Concat("PrDetailType.", PrDetailType.DEALER))));
+            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.VENDOR, ftsmain.MsgManager.Localize(string.Concat("PrDetailType.", PrDetailType.VENDOR))));
+            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.CUSTOMER, ftsmain.MsgManager.Localize(string.Concat("PrDetailType.", PrDetailType.CUSTOMER))));
+            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.EMPLOYEE, ftsmain.MsgManager.Localize(string.Concat("PrDetailType.", PrDetailType.EMPLOYEE))));
+            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.DEPARTMENT, ftsmain.MsgManager.Localize(string.Concat("PrDetailType.", PrDetailType.DEPARTMENT))));
+            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.OTHER, ftsmain.MsgManager.Localize(string.Concat("PrDetailType.", PrDetailType.OTHER))));
+            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.DEALER, ftsmain.MsgManager.Localize(string.Concat("PrDetailType.", PrDetailType.DEALER))));
 
-            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.GUEST, ftsmain.MsgManager.GetMessage(string.Concat("PrDetailType.", PrDetailType.GUEST))));
-            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.PARTNER, ftsmain.MsgManager.GetMessage(string.Concat("PrDetailType.", PrDetailType.PARTNER))));
-            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.TAX_OFFICE, ftsmain.MsgManager.GetMessage(string.Concat("PrDetailType.", PrDetailType.TAX_OFFICE))));
-            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.BROKER, ftsmain.MsgManager.GetMessage(string.Concat("PrDetailType.", PrDetailType.BROKER))));
-            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.MEMBER, ftsmain.MsgManager.GetMessage(string.Concat("PrDetailType.", PrDetailType.MEMBER))));
+            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.GUEST, ftsmain.MsgManager.Localize(string.Concat("PrDetailType.", PrDetailType.GUEST))));
+            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.PARTNER, ftsmain.MsgManager.Localize(string.Concat("PrDetailType.", PrDetailType.PARTNER))));
+            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.TAX_OFFICE, ftsmain.MsgManager.Localize(string.Concat("PrDetailType.", PrDetailType.TAX_OFFICE))));
+            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.BROKER, ftsmain.MsgManager.Localize(string.Concat("PrDetailType.", PrDetailType.BROKER))));
+            ret.Add(new Base.Classes.ItemCombobox(PrDetailType.MEMBER, ftsmain.MsgManager.Localize(string.Concat("PrDetailType.", PrDetailType.MEMBER))));
 
             return ret;           
         }

@@ -39,12 +39,12 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             base.FieldCollection = new List<FieldInfo>();
             // PR_KEY is the only field created with the flag set to true.
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_KEY", DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "PR_DETAIL_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ITEM_ID", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ITEM_NAME", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "ITEM_IMAGE", DbType.Binary, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, "COMMENTS", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_KEY", DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_DETAIL_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_NAME", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_IMAGE", DbType.Binary, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "COMMENTS", DbType.String, false));
         }
 
         public override void LoadData()
@@ -78,7 +78,7 @@ namespace GARRERIA.ShareBusiness.Acc
             {
                 // The LIST_ITEM_MAIN system variable separates item ids with colons; they are
                 // switched to commas before being turned into the IN list.
-                string arrayMain = base.GARRERIAMain.SystemVars.GetSystemVars("LIST_ITEM_MAIN").ToString().Replace(":", ",");
+                string arrayMain = base.GARRERIAMain.SystemVars.GetSystemVar("LIST_ITEM_MAIN").ToString().Replace(":", ",");
                 arrayMain = GARRERIA.Base.Utilities.Functions.PopulateString(arrayMain);
                 string query = string.Empty;
                 // When the configured list is empty, the whole item catalogue is loaded instead of
@@ -97,7 +97,7 @@ namespace GARRERIA.ShareBusiness.Acc
 
         public override void RefreshDm()
         {
-            base.GARRERIAMain.TableManager.LoadTable(base.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,ITEM_IMAGE");
+            base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,ITEM_IMAGE");
         }
 
         public override void SetRole()

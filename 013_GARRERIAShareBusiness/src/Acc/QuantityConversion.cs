@@ -1,14 +1,11 @@
 using System;
 using System.Data;
-using GARRERIA.Global.Global;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Entity;
 using GARRERIA.Base.SqlBuilder;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Globals;
-using GARRERIA.ShareBusiness.Globals;
 namespace GARRERIA.ShareBusiness.Acc
 {
   [Serializable]

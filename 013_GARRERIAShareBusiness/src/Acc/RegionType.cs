@@ -1,12 +1,9 @@
 using System.Collections.Generic;
-using GARRERIA.Global.Global;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Entity;
 using GARRERIA.Base.SqlBuilder;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Globals;
-using GARRERIA.ShareBusiness.Globals;
 
 namespace GARRERIA.ShareBusiness.Acc
 {
@@ -29,8 +26,8 @@ namespace GARRERIA.ShareBusiness.Acc
         public static List<ItemCombobox> GetRegionList(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> collection = new List<ItemCombobox>();
-            collection.Add(new ItemCombobox(ND, ftsmain.MsgManager.GetMessage("REGION_TYPE_" + ND)));
-            collection.Add(new ItemCombobox(QT, ftsmain.MsgManager.GetMessage("REGION_TYPE_" + QT)));
+            collection.Add(new ItemCombobox(ND, ftsmain.MsgManager.Localize("REGION_TYPE_" + ND)));
+            collection.Add(new ItemCombobox(QT, ftsmain.MsgManager.Localize("REGION_TYPE_" + QT)));
             return collection;
         }
     }

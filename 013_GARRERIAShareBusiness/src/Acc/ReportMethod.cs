@@ -1,12 +1,9 @@
 using System.Collections.Generic;
-using GARRERIA.Global.Global;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Entity;
 using GARRERIA.Base.SqlBuilder;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Globals;
-using GARRERIA.ShareBusiness.Globals;
 
 namespace GARRERIA.ShareBusiness.Acc
 {
@@ -30,9 +27,9 @@ namespace GARRERIA.ShareBusiness.Acc
         public static List<ItemCombobox> GetReportMethodList(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> collection = new List<ItemCombobox>();
-            collection.Add(new ItemCombobox(NKC, ftsmain.MsgManager.GetMessage("REPORT_METHOD_" + NKC)));
-            collection.Add(new ItemCombobox(CTGS, ftsmain.MsgManager.GetMessage("REPORT_METHOD_" + CTGS)));
-            collection.Add(new ItemCombobox(NKCT, ftsmain.MsgManager.GetMessage("REPORT_METHOD_" + NKCT)));
+            collection.Add(new ItemCombobox(NKC, ftsmain.MsgManager.Localize("REPORT_METHOD_" + NKC)));
+            collection.Add(new ItemCombobox(CTGS, ftsmain.MsgManager.Localize("REPORT_METHOD_" + CTGS)));
+            collection.Add(new ItemCombobox(NKCT, ftsmain.MsgManager.Localize("REPORT_METHOD_" + NKCT)));
             return collection;
         }
     }

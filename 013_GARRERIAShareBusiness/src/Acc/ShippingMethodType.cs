@@ -1,12 +1,9 @@
 using System.Collections.Generic;
-using GARRERIA.Global.Global;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Entity;
 using GARRERIA.Base.SqlBuilder;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Globals;
-using GARRERIA.ShareBusiness.Globals;
 
 namespace GARRERIA.ShareBusiness.Acc
 {
@@ -30,9 +27,9 @@ namespace GARRERIA.ShareBusiness.Acc
         public static List<ItemCombobox> GetShippingMethodList(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> collection = new List<ItemCombobox>();
-            collection.Add(new ItemCombobox(CUSTOMER, ftsmain.MsgManager.GetMessage("SHIPPING_METHOD_TYPE_" + CUSTOMER)));
-            collection.Add(new ItemCombobox(COMPANY_VEHICLE, ftsmain.MsgManager.GetMessage("SHIPPING_METHOD_TYPE_" + COMPANY_VEHICLE)));
-            collection.Add(new ItemCombobox(THIRD_PARTY_VEHICLE, ftsmain.MsgManager.GetMessage("SHIPPING_METHOD_TYPE_" + THIRD_PARTY_VEHICLE)));
+            collection.Add(new ItemCombobox(CUSTOMER, ftsmain.MsgManager.Localize("SHIPPING_METHOD_TYPE_" + CUSTOMER)));
+            collection.Add(new ItemCombobox(COMPANY_VEHICLE, ftsmain.MsgManager.Localize("SHIPPING_METHOD_TYPE_" + COMPANY_VEHICLE)));
+            collection.Add(new ItemCombobox(THIRD_PARTY_VEHICLE, ftsmain.MsgManager.Localize("SHIPPING_METHOD_TYPE_" + THIRD_PARTY_VEHICLE)));
             return collection;
         }
     }

@@ -3,16 +3,12 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Entity;
 using GARRERIA.Base.SqlBuilder;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Globals;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Services;
-using GARRERIA.Global.Global;
-using GARRERIA.Global.Param;
 using GARRERIA.Global.Utilities;
-using GARRERIA.ShareBusiness.Globals;
 namespace GARRERIA.ShareBusiness.Acc
 {
     /// <summary>
@@ -66,7 +62,7 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             if (DataSet.Tables.IndexOf("Sys_Tran_Duplicate") < 0)
             {
-                var ModelTable = GARRERIAMain.TableManager.GetVDataTableByKeyFromParentTable(DataSet, "Sys_Tran_Duplicate", "Sys_Tran_DuplicateID", "Sys_Tran_DuplicateID");
+                var ModelTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sys_Tran_Duplicate", "Sys_Tran_DuplicateID", "Sys_Tran_DuplicateID");
             }
         }
 
@@ -101,7 +97,7 @@ namespace GARRERIA.ShareBusiness.Acc
             // Doubles single quotes so the ID stays inside the SQL string literal, for example O'K
             // becomes O''K. A null ID is turned into an empty string.
             string safeTranid = (tranid ?? string.Empty).Replace("'", "''");
-            var DM = ftsmain.TableManager.GetOneOVDataTableByTableNameAndCondition("Sys_Tran_Duplicate", "Tranid = '" + safeTranid + "' AND 2506o44d960r4111b896re1572ad40119<>''");
+            var DM = ftsmain.TableManager.LoadTableWithFilter("Sys_Tran_Duplicate", "Tranid = '" + safeTranid + "' AND 2506o44d960r4111b896re1572ad40119<>''");
             // Only the first matching row is checked; any further rows for the same Tranid are
             // ignored.
             if (DM.Rows.Count > 0)

@@ -1,11 +1,8 @@
-using GARRERIA.Global.Global;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Entity;
 using GARRERIA.Base.SqlBuilder;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Globals;
-using GARRERIA.ShareBusiness.Globals;
 
 namespace GARRERIA.ShareBusiness.Acc
 {

@@ -3,16 +3,12 @@ using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Entity;
 using GARRERIA.Base.SqlBuilder;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Globals;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Services;
-using GARRERIA.Global.Global;
-using GARRERIA.Global.Param;
 using GARRERIA.Global.Utilities;
-using GARRERIA.ShareBusiness.Globals;
 namespace GARRERIA.ShareBusiness.Acc
 {
     /// <summary>
@@ -67,13 +63,13 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             if (DataSet.Tables.IndexOf("Location") < 0)
             {
-                var LocationTable = GARRERIAMain.TableManager.GetVDataTableByKeyFromParentTable(DataSet, "Location", "LocationID");
+                var LocationTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Location", "LocationID");
             }
             if (DataSet.Tables.IndexOf("Location1") < 0)
             {
                 // Location1 is a second lookup table on the same LocationID key, so two columns
                 // can each refer to a location.
-                var LocationTable1 = GARRERIAMain.TableManager.GetVDataTableByKeyFromParentTable(DataSet, "Location1", "LocationID", "LocationID");
+                var LocationTable1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Location1", "LocationID", "LocationID");
             }
         }
 
@@ -84,8 +80,8 @@ namespace GARRERIA.ShareBusiness.Acc
         {
             // Unlike LoadOtherDm, this reloads both lookup tables even when they are already
             // present.
-            DataTable WAREHOUSE = GARRERIAMain.TableManager.GetVDataTableByKeyFromParentTable(DataSet, "Location", "LocationID");
-            DataTable Location1 = GARRERIAMain.TableManager.GetVDataTableByKeyFromParentTable(DataSet, "Location1", "LocationID", "LocationID");
+            DataTable WAREHOUSE = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Location", "LocationID");
+            DataTable Location1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Location1", "LocationID", "LocationID");
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ using GARRERIA.Base.Interfaces;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Global;
-using GARRERIA.Tools.FormatExt;
 using GARRERIA.ShareBusiness.Common;
 using System;
 using System.Collections.Generic;
@@ -30,10 +29,10 @@ namespace GARRERIA.ShareBusiness.CCCD
         {
             FieldCollection = new List<FieldInfo>();
             // The last argument is the constant true (50 != 0) for every field.
-            FieldCollection.Add(GARRERIAMain.FieldManager.ZAddFieldDbType(TableName, "identity_no", System.Data.DbType.String, 50 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.ZAddFieldDbType(TableName, "identity_image", System.Data.DbType.String, 50 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.ZAddFieldDbType(TableName, "identity_detail", System.Data.DbType.String, 50 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.ZAddFieldDbType(TableName, "create_date", System.Data.DbType.Date, 50 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "identity_no", System.Data.DbType.String, 50 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "identity_image", System.Data.DbType.String, 50 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "identity_detail", System.Data.DbType.String, 50 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "create_date", System.Data.DbType.Date, 50 != 0));
         }
 
         public override void LoadEmptyData()

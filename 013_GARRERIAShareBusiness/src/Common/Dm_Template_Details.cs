@@ -44,10 +44,10 @@ namespace GARRERIA.ShareBusiness.Common
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(this.TableName, "TEMPLATE_TYPE", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(this.TableName, "TEMPLATE_PROP", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(this.TableName, "TEMPLATE_COL", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateInstance(this.TableName, "STYLE_DISPLAY", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEMPLATE_TYPE", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEMPLATE_PROP", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEMPLATE_COL", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STYLE_DISPLAY", DbType.String, true));
         }
         public override void LoadOtherDm()
         {
@@ -71,7 +71,7 @@ namespace GARRERIA.ShareBusiness.Common
 
         public override void RefreshDm()
         {
-            DataTable dtTmp = GARRERIAMain.TableManager.CreateEmptyDataTable(this.DataSet, "Dmptr_Template_Details", "TEMPLATE_TYPE");
+            DataTable dtTmp = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Dmptr_Template_Details", "TEMPLATE_TYPE");
             string commandText = "select TEMPLATE_COL as COLUMN_NAME, '' AS Col_Name, '' As REMARK from " + _nameTable + " where 1<>1";
             this.DataSet.Tables.Add(GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand( "select '' as SheetName"), "DT_SHEETNAME"));
             DataTable dt = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(commandText), "DT_TMP");

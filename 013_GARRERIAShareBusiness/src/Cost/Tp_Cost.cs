@@ -78,17 +78,17 @@ namespace GARRERIA.ShareBusiness.Cost
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ROUTE_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ROUTE_NAME", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DISTANCE_PAYMENT", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "FUEL_COST_METHOD", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "FUEL_PRICE", DbType.Currency, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "FUEL_BRIDGE_COST", DbType.Currency, false));           
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "VAT_TAX_ID", DbType.String, false));           
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "BRIDGE_TOLL_INCLUDED", DbType.Boolean, false));          
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "VALID_DATE", DbType.Date, false));           
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "COMMENTS", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ROUTE_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ROUTE_NAME", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DISTANCE_PAYMENT", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FUEL_COST_METHOD", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FUEL_PRICE", DbType.Currency, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FUEL_BRIDGE_COST", DbType.Currency, false));           
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VAT_TAX_ID", DbType.String, false));           
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BRIDGE_TOLL_INCLUDED", DbType.Boolean, false));          
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VALID_DATE", DbType.Date, false));           
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COMMENTS", DbType.String, false));
             // ROUTE_NAME comes from the join with DM_ROUTE and is excluded so it is not written
             // back to TP_COST.
             this.ExcludedFieldList = "ROUTE_NAME";
@@ -131,7 +131,7 @@ namespace GARRERIA.ShareBusiness.Cost
                     FROM        
                     TP_COST LEFT JOIN DM_ROUTE
                     ON TP_COST.ROUTE_ID=DM_ROUTE.ROUTE_ID
-                    WHERE  TP_COST.VALID_DATE BETWEEN " + GARRERIA.Base.Utilities.Functions.ParseDate(mReportPeriod.DayStart) + " AND " + GARRERIA.Base.Utilities.Functions.ParseDate(mReportPeriod.DayEnd) + @" AND " + this.GARRERIAMain.IdManager.Filter("TP_COST", this.GARRERIAMain.UserInfo.OrganizationID) + " AND " + Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]);
+                    WHERE  TP_COST.VALID_DATE BETWEEN " + GARRERIA.Base.Utilities.Functions.ParseDate(mReportPeriod.DayStart) + " AND " + GARRERIA.Base.Utilities.Functions.ParseDate(mReportPeriod.DayEnd) + @" AND " + this.GARRERIAMain.IdManager.GetStringValue("TP_COST", this.GARRERIAMain.UserInfo.OrganizationID) + " AND " + Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]);
 
                 // Rows are cleared first because LoadDataSet merges into the existing table, and
                 // stale rows from an earlier period would otherwise stay.
@@ -152,7 +152,7 @@ namespace GARRERIA.ShareBusiness.Cost
                     TP_COST LEFT JOIN DM_ROUTE
                     ON TP_COST.ROUTE_ID=DM_ROUTE.ROUTE_ID
                     WHERE VALID_DATE BETWEEN " + GARRERIA.Base.Utilities.Functions.ParseDate(mReportPeriod.DayStart) + " AND " + GARRERIA.Base.Utilities.Functions.ParseDate(mReportPeriod.DayEnd) + @" AND SHIPPING_PR_DETAIL_ID=@PAYMENT_VENDOR_ID
-                                         AND " + this.GARRERIAMain.IdManager.Filter("TP_COST", this.GARRERIAMain.UserInfo.OrganizationID) + " AND " + Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]);
+                                         AND " + this.GARRERIAMain.IdManager.GetStringValue("TP_COST", this.GARRERIAMain.UserInfo.OrganizationID) + " AND " + Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]);
 
                 if (this.DataTable != null)
                 {
@@ -182,36 +182,36 @@ namespace GARRERIA.ShareBusiness.Cost
             {
                 // DM_ORGANIZATION must be loaded first, because the filters for the tables below
                 // are built from it.
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
             }
 
             if (this.DataSet.Tables.IndexOf("DM_ROUTE") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME,DISTANCE_OUTBOUND,DISTANCE_INBOUND", Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]));
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME,DISTANCE_OUTBOUND,DISTANCE_INBOUND", Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]));
             }
 
             if (this.DataSet.Tables.IndexOf("TP_PRICE_RANGES") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "TP_PRICE_RANGES", "VALID_DATE,KM_FROM,KM_TO,PRICE,FUEL_COST_METHOD", Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]));
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "TP_PRICE_RANGES", "VALID_DATE,KM_FROM,KM_TO,PRICE,FUEL_COST_METHOD", Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]));
             }
 
             if (this.DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
                 // Starting with 1=0 means this loads no rows, only the columns of DM_PR_DETAIL.
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "1=0 AND EXISTS(SELECT 'TRUE' FROM DM_ROUTE WHERE DM_ROUTE.SHIPPING_PR_DETAIL_ID=DM_PR_DETAIL.PR_DETAIL_ID) AND " + this.GARRERIAMain.IdManager.Filter("DM_PR_DETAIL", this.GARRERIAMain.UserInfo.OrganizationID));
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "1=0 AND EXISTS(SELECT 'TRUE' FROM DM_ROUTE WHERE DM_ROUTE.SHIPPING_PR_DETAIL_ID=DM_PR_DETAIL.PR_DETAIL_ID) AND " + this.GARRERIAMain.IdManager.GetStringValue("DM_PR_DETAIL", this.GARRERIAMain.UserInfo.OrganizationID));
             }
 
             if (this.DataSet.Tables.IndexOf("DM_VAT_TAX") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME", "1=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME", "1=1");
             }
         }
         
         public override void RefreshDm()
         {
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME", "1=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "TP_PRICE_RANGES", "VALID_DATE,KM_FROM,KM_TO,PRICE,FUEL_COST_METHOD", Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]));
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME,DISTANCE_OUTBOUND,DISTANCE_INBOUND", Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]));
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME", "1=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "TP_PRICE_RANGES", "VALID_DATE,KM_FROM,KM_TO,PRICE,FUEL_COST_METHOD", Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]));
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME,DISTANCE_OUTBOUND,DISTANCE_INBOUND", Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]));
         }
 
         /// <summary>
@@ -269,7 +269,7 @@ namespace GARRERIA.ShareBusiness.Cost
                     FROM        
                     TP_COST LEFT JOIN DM_ROUTE
                     ON TP_COST.ROUTE_ID=DM_ROUTE.ROUTE_ID
-                    WHERE TP_COST.VALID_DATE=" + Functions.ParseDate(mValiDate.AddMonths(-1)) + " AND " + this.GARRERIAMain.IdManager.Filter("TP_COST", this.GARRERIAMain.UserInfo.OrganizationID) + " AND " + Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]);
+                    WHERE TP_COST.VALID_DATE=" + Functions.ParseDate(mValiDate.AddMonths(-1)) + " AND " + this.GARRERIAMain.IdManager.GetStringValue("TP_COST", this.GARRERIAMain.UserInfo.OrganizationID) + " AND " + Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]);
             }
             else
             {
@@ -278,7 +278,7 @@ namespace GARRERIA.ShareBusiness.Cost
                     FROM        
                     TP_COST LEFT JOIN DM_ROUTE
                     ON TP_COST.ROUTE_ID=DM_ROUTE.ROUTE_ID
-                    WHERE TP_COST.VALID_DATE=" + Functions.ParseDate(mValiDate.AddMonths(-1)) + " AND PAYMENT_PR_DETAIL_ID=@PAYMENT_VENDOR_ID AND " + this.GARRERIAMain.IdManager.Filter("TP_COST", this.GARRERIAMain.UserInfo.OrganizationID) + " AND " + Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]);
+                    WHERE TP_COST.VALID_DATE=" + Functions.ParseDate(mValiDate.AddMonths(-1)) + " AND PAYMENT_PR_DETAIL_ID=@PAYMENT_VENDOR_ID AND " + this.GARRERIAMain.IdManager.GetStringValue("TP_COST", this.GARRERIAMain.UserInfo.OrganizationID) + " AND " + Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]);
             }
 
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(querystring);
@@ -331,7 +331,7 @@ namespace GARRERIA.ShareBusiness.Cost
                     FROM        
                     TP_COST LEFT JOIN DM_ROUTE
                     ON TP_COST.ROUTE_ID=DM_ROUTE.ROUTE_ID
-                    WHERE TP_COST.VALID_DATE BETWEEN " + GARRERIA.Base.Utilities.Functions.ParseDate(rptPeriod.DayStart) + " AND " + GARRERIA.Base.Utilities.Functions.ParseDate(rptPeriod.DayEnd) + @" AND " + this.GARRERIAMain.IdManager.Filter("TP_COST", this.GARRERIAMain.UserInfo.OrganizationID) + " AND " + Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]);
+                    WHERE TP_COST.VALID_DATE BETWEEN " + GARRERIA.Base.Utilities.Functions.ParseDate(rptPeriod.DayStart) + " AND " + GARRERIA.Base.Utilities.Functions.ParseDate(rptPeriod.DayEnd) + @" AND " + this.GARRERIAMain.IdManager.GetStringValue("TP_COST", this.GARRERIAMain.UserInfo.OrganizationID) + " AND " + Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]);
                 }
                 else
                 {
@@ -348,7 +348,7 @@ namespace GARRERIA.ShareBusiness.Cost
                     FROM        
                     TP_COST LEFT JOIN DM_ROUTE
                     ON TP_COST.ROUTE_ID=DM_ROUTE.ROUTE_ID
-                    WHERE TP_COST.VALID_DATE BETWEEN " + GARRERIA.Base.Utilities.Functions.ParseDate(rptPeriod.DayStart) + " AND " + GARRERIA.Base.Utilities.Functions.ParseDate(rptPeriod.DayEnd) + " AND PAYMENT_PR_DETAIL_ID=@PAYMENT_VENDOR_ID AND " + this.GARRERIAMain.IdManager.Filter("TP_COST", this.GARRERIAMain.UserInfo.OrganizationID) + " AND " + Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]);
+                    WHERE TP_COST.VALID_DATE BETWEEN " + GARRERIA.Base.Utilities.Functions.ParseDate(rptPeriod.DayStart) + " AND " + GARRERIA.Base.Utilities.Functions.ParseDate(rptPeriod.DayEnd) + " AND PAYMENT_PR_DETAIL_ID=@PAYMENT_VENDOR_ID AND " + this.GARRERIAMain.IdManager.GetStringValue("TP_COST", this.GARRERIAMain.UserInfo.OrganizationID) + " AND " + Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]);
                                         
                 }
 

@@ -29,9 +29,9 @@ namespace GARRERIA.ShareBusiness.Cost
          {
              List<ItemCombobox> list = new List<ItemCombobox>();
              
-             list.Add(new ItemCombobox (Tp_Cost_Method_Type.DKG , ftsmain.MsgManager.GetMessage("TP_COST_METHOD_" + Tp_Cost_Method_Type.DKG))); 
-             list.Add(new ItemCombobox( Tp_Cost_Method_Type.TANKM , ftsmain.MsgManager.GetMessage("TP_COST_METHOD_" + Tp_Cost_Method_Type.TANKM)));
-             list.Add(new ItemCombobox( Tp_Cost_Method_Type.MANUAL, ftsmain.MsgManager.GetMessage("TP_COST_METHOD_" + Tp_Cost_Method_Type.MANUAL)));
+             list.Add(new ItemCombobox (Tp_Cost_Method_Type.DKG , ftsmain.MsgManager.Localize("TP_COST_METHOD_" + Tp_Cost_Method_Type.DKG))); 
+             list.Add(new ItemCombobox( Tp_Cost_Method_Type.TANKM , ftsmain.MsgManager.Localize("TP_COST_METHOD_" + Tp_Cost_Method_Type.TANKM)));
+             list.Add(new ItemCombobox( Tp_Cost_Method_Type.MANUAL, ftsmain.MsgManager.Localize("TP_COST_METHOD_" + Tp_Cost_Method_Type.MANUAL)));
 
              return list;
          }

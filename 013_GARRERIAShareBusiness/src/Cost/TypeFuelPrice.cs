@@ -1,7 +1,5 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.Design;
-using GARRERIA.Base.DataAccess;
 
 namespace GARRERIA.ShareBusiness.Cost
 {

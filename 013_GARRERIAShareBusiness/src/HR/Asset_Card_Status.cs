@@ -20,9 +20,9 @@ namespace GARRERIA.ShareBusiness.HR
             List<ItemCombobox> lstStatus = new List<ItemCombobox>();
             // Keys reuse the "MSG_ASSET_CONVERT_ID_2" prefix plus the status code, e.g.
             // "MSG_ASSET_CONVERT_ID_2Paired", so catalogue entries must match exactly.
-            lstStatus.Add(new ItemCombobox(Paired, ftsmain.MsgManager.GetMsg("MSG_ASSET_CONVERT_ID_2" + Paired)));
-            lstStatus.Add(new ItemCombobox(UnPaired, ftsmain.MsgManager.GetMsg("MSG_ASSET_CONVERT_ID_2" + UnPaired)));
-            lstStatus.Add(new ItemCombobox(None, ftsmain.MsgManager.GetMsg("MSG_ASSET_CONVERT_ID_2" + None)));
+            lstStatus.Add(new ItemCombobox(Paired, ftsmain.MsgManager.Localize("MSG_ASSET_CONVERT_ID_2" + Paired)));
+            lstStatus.Add(new ItemCombobox(UnPaired, ftsmain.MsgManager.Localize("MSG_ASSET_CONVERT_ID_2" + UnPaired)));
+            lstStatus.Add(new ItemCombobox(None, ftsmain.MsgManager.Localize("MSG_ASSET_CONVERT_ID_2" + None)));
 
             return lstStatus;
         }

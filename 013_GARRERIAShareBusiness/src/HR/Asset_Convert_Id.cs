@@ -20,8 +20,8 @@ namespace GARRERIA.ShareBusiness.HR
             List<ItemCombobox> lstStatus = new List<ItemCombobox>();
             // The message key is the prefix plus the code, so renaming a code value needs a
             // matching catalogue entry, e.g. "MSG_ASSET_CONVERT_ID_1AIT".
-            lstStatus.Add(new ItemCombobox(VT_TO_TS, ftsmain.MsgManager.GetMsg("MSG_ASSET_CONVERT_ID_1" + VT_TO_TS)));
-            lstStatus.Add(new ItemCombobox(TS_TO_VT, ftsmain.MsgManager.GetMsg("MSG_ASSET_CONVERT_ID_1" + TS_TO_VT)));
+            lstStatus.Add(new ItemCombobox(VT_TO_TS, ftsmain.MsgManager.Localize("MSG_ASSET_CONVERT_ID_1" + VT_TO_TS)));
+            lstStatus.Add(new ItemCombobox(TS_TO_VT, ftsmain.MsgManager.Localize("MSG_ASSET_CONVERT_ID_1" + TS_TO_VT)));
             return lstStatus;
         }
     }

@@ -42,12 +42,12 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "AGE_ID", DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "NAME_VI", DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "NAME_EN", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "NAME_KOR", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "UPD_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "REG_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AGE_ID", DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME_VI", DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME_EN", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME_KOR", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPD_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REG_DATE", DbType.DateTime, true));
         }
         public override void SetRole()
         {

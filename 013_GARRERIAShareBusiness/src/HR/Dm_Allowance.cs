@@ -38,10 +38,10 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "ALLOWANCE_ID", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "ALLOWANCE_NAME", DbType.Decimal, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "UPD_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "REG_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALLOWANCE_ID", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALLOWANCE_NAME", DbType.Decimal, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPD_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REG_DATE", DbType.DateTime, true));
         }
         public override void SetRole()
         {

@@ -40,10 +40,10 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "TYPE_ID", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "TYPE_NAME", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "REG_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "UPD_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TYPE_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TYPE_NAME", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REG_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPD_DATE", DbType.DateTime, true));
         }
         /// <summary>
         /// The new-style right is set whatever IsCheckSecurityNew holds, with no branch for the

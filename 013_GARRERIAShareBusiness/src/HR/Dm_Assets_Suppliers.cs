@@ -45,13 +45,13 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "SUPPLIERS_ID", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "SUPPLIERS_NAME", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "ADDRESS", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "PHONE", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "EMAIL", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "UPD_DATE", DbType.DateTime, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "REG_DATE", DbType.DateTime, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SUPPLIERS_ID", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SUPPLIERS_NAME", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ADDRESS", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PHONE", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMAIL", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPD_DATE", DbType.DateTime, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REG_DATE", DbType.DateTime, true));
         }
         /// <summary>
         /// Leaves both right fields as the base set them, so no table-specific right is chosen.

@@ -43,17 +43,17 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "BONUS_ID", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "BONUS_NAME", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "DESCRIPTIONS", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BONUS_ID", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BONUS_NAME", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESCRIPTIONS", DbType.String, true));
             // CREATE_USER and UPDATE_USER are integer columns, while CREATE_TIME and UPDATE_TIME
             // hold the matching times.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "CREATE_USER", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "CREATE_TIME", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "UPDATE_USER", DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "UPDATE_TIME", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "REG_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.DefindField(this.TableName, "UPD_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATE_USER", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATE_TIME", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_USER", DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_TIME", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REG_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPD_DATE", DbType.DateTime, true));
         }
         public override void SetRole()
         {

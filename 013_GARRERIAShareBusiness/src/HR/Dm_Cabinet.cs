@@ -52,14 +52,14 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, fldcabinet_id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, fldcabinet_code, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, fldcabinet_name, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, fldparent_cabinet_id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, fldstatus_id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, fldphoto_path, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, fldcreated_by, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, fldcreated_date, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fldcabinet_id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fldcabinet_code, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fldcabinet_name, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fldparent_cabinet_id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fldstatus_id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fldphoto_path, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fldcreated_by, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fldcreated_date, DbType.String, true));
         }
 
         public override void SetRole()
@@ -78,14 +78,14 @@ namespace GARRERIA.ShareBusiness.HR
             // the DataSet constructors is not reloaded.
             if (DataSet.Tables.IndexOf(GARRERIAMainBase.cabinet_table_name) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.CreateTable(DataSet, GARRERIAMainBase.cabinet_table_name, idSQLSelect, idSQLKey);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAMainBase.cabinet_table_name, idSQLSelect, idSQLKey);
             }
         }
 
         public override void RefreshDm()
         {
             // Unlike LoadOtherDm, this creates the table unconditionally to reload current rows.
-            DataTable dt = GARRERIAMain.TableManager.CreateTable(DataSet, GARRERIAMainBase.cabinet_table_name, idSQLSelect, idSQLKey);
+            DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAMainBase.cabinet_table_name, idSQLSelect, idSQLKey);
            
         }
 

@@ -51,14 +51,14 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, fldcertification_id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, fldcertification_name, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, fldcreated_by, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, fldcreated_date, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, fldvalid_month, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, fldcertification_type_id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, fldcer_notification_id, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, fldcer_notifi_report_id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fldcertification_id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fldcertification_name, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fldcreated_by, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fldcreated_date, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fldvalid_month, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fldcertification_type_id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fldcer_notification_id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, fldcer_notifi_report_id, DbType.String, true));
         }
 
         public override void SetRole()
@@ -80,11 +80,11 @@ namespace GARRERIA.ShareBusiness.HR
                 // are reused rather than queried again.
                 if (DataSet.Tables.IndexOf(GARRERIAMainBase.certification_type_table_name) < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.CreateTable(DataSet, GARRERIAMainBase.certification_type_table_name, FTSSQLSelectCollection.SELECT_certification_type, FTSSQLSelectCollection.KEY_COM);
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAMainBase.certification_type_table_name, FTSSQLSelectCollection.SELECT_certification_type, FTSSQLSelectCollection.KEY_COM);
                 }
                 if (DataSet.Tables.IndexOf(GARRERIAMainBase.certification_notification_table_name) < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.CreateTable(DataSet, GARRERIAMainBase.certification_notification_table_name, FTSSQLSelectCollection.SELECT_certification_notification, FTSSQLSelectCollection.KEY_COM);
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIAMainBase.certification_notification_table_name, FTSSQLSelectCollection.SELECT_certification_notification, FTSSQLSelectCollection.KEY_COM);
                 }
             }
         }

@@ -5,13 +5,9 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Entity;
-using GARRERIA.Base.Managers;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.DataBase;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Reports;
 
 
 namespace GARRERIA.ShareBusiness.HR
@@ -75,19 +71,19 @@ namespace GARRERIA.ShareBusiness.HR
         {
             #region fields
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "COMMUNE_CODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "COMMUNE_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "COMMUNE_NAME_VN", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "COMMUNE_IS_RURAL", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "COMMUNE_IS_HEAVY_RATE", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "COMMUNE_NO_PAYMENT_DEPENDENT", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "COMMUNE_BLOCK_CALCULATE_TAX", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "COMMUNE_INC_DECID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "COMMUNE_INC_DECNAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "COMMUNE_INC_DECDATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "TIMESTAMP", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "USR_ENTRY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "DATE_ENTRY", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_NAME_VN", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_IS_RURAL", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_IS_HEAVY_RATE", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_NO_PAYMENT_DEPENDENT", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_BLOCK_CALCULATE_TAX", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_INC_DECID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_INC_DECNAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_INC_DECDATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIMESTAMP", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USR_ENTRY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_ENTRY", DbType.DateTime, true));
 
             // TIMESTAMP is declared as a field but listed as excluded, so the base class leaves it
             // out where ExcludedFieldList applies.
@@ -122,7 +118,7 @@ namespace GARRERIA.ShareBusiness.HR
             {
                 // Only codes in group HRCOMMUNES with CODE_DEL = 0 are loaded, so deleted codes
                 // never appear in the lookup.
-                DataTable dt = GARRERIAMain.TableManager.GetTableFromCache(DataSet, DM_CODE, ShareBusinessLib.WSUser_GetDm_CodeBySessionToDataTable + " where CODE_DEL = 0 AND CODE_GROUP = 'HRCOMMUNES'", "CODE_NAME,CODE_CODE");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DM_CODE, ShareBusinessLib.WSUser_GetDm_CodeBySessionToDataTable + " where CODE_DEL = 0 AND CODE_GROUP = 'HRCOMMUNES'", "CODE_NAME,CODE_CODE");
             }
         }
 
@@ -133,7 +129,7 @@ namespace GARRERIA.ShareBusiness.HR
         {
             // Unlike LoadOtherDm, this calls the cache fetch even when DM_CODE is already in the
             // DataSet.
-            DataTable dt =  GARRERIAMain.TableManager.GetTableFromCache(DataSet, DM_CODE, ShareBusinessLib.WSUser_GetDm_CodeBySessionToDataTable + " where CODE_DEL = 0 AND CODE_GROUP = 'HRCOMMUNES'", "CODE_NAME,CODE_CODE");
+            DataTable dt =  GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DM_CODE, ShareBusinessLib.WSUser_GetDm_CodeBySessionToDataTable + " where CODE_DEL = 0 AND CODE_GROUP = 'HRCOMMUNES'", "CODE_NAME,CODE_CODE");
         }
 
         /// <summary>

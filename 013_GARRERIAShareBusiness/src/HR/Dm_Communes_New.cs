@@ -5,12 +5,8 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Entity;
-using GARRERIA.Base.Managers;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.DataBase;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Reports;
 
 
 namespace GARRERIA.ShareBusiness.HR
@@ -72,20 +68,20 @@ namespace GARRERIA.ShareBusiness.HR
         {
             #region fields
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "COMMUNE_CODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "COMMUNE_NAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "COMMUNE_NAME_VN", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "COMMUNE_IS_RURAL", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "COMMUNE_IS_HEAVY_RATE", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "COMMUNE_NO_PAYMENT_DEPENDENT", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "COMMUNE_BLOCK_CALCULATE_TAX", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "COMMUNE_INC_DECID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "COMMUNE_INC_DECNAME", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "COMMUNE_INC_DECDATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "TIMESTAMP", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_NAME_VN", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_IS_RURAL", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_IS_HEAVY_RATE", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_NO_PAYMENT_DEPENDENT", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_BLOCK_CALCULATE_TAX", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_INC_DECID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_INC_DECNAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMUNE_INC_DECDATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIMESTAMP", DbType.String, true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "USR_ENTRY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName, "DATE_ENTRY", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USR_ENTRY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_ENTRY", DbType.DateTime, true));
 
             // TIMESTAMP is declared as a field but listed as excluded.
             ExcludedFieldList = "TIMESTAMP";
@@ -138,7 +134,7 @@ namespace GARRERIA.ShareBusiness.HR
             {
                 // Unlike Dm_Communes, there is no CODE_DEL filter, so deleted HRCOMMUNES codes are
                 // loaded too.
-                DataTable dt = GARRERIAMain.TableManager.GetTableFromCache(DataSet, DM_CODE_NEW, ShareBusinessLib.WSUser_GetDm_CodeBySessionToDataTable + " where CODE_GROUP = 'HRCOMMUNES'", "CODE_NAME,CODE_CODE");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DM_CODE_NEW, ShareBusinessLib.WSUser_GetDm_CodeBySessionToDataTable + " where CODE_GROUP = 'HRCOMMUNES'", "CODE_NAME,CODE_CODE");
 
             }
         }

@@ -73,13 +73,13 @@ namespace GARRERIA.ShareBusiness.HR
             // rebuilt on every call.
             this.FieldCollection = new List<FieldInfo>()
                                       {
-                                          GARRERIAMain.FieldManager.CreateField(this.TableName, "Company_Code", DbType.String, true),
-                                          GARRERIAMain.FieldManager.CreateField(this.TableName, "Company_Name", DbType.String, true),
-                                          GARRERIAMain.FieldManager.CreateField(this.TableName, "Address", DbType.String, true),
-                                          GARRERIAMain.FieldManager.CreateField(this.TableName, "Tel", DbType.String, true),
-                                          GARRERIAMain.FieldManager.CreateField(this.TableName, "changed", DbType.String, true),
-                                          GARRERIAMain.FieldManager.CreateField(this.TableName, "inactive", DbType.String, true),
-                                          GARRERIAMain.FieldManager.CreateField(this.TableName, "Note", DbType.String, true)
+                                          GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Company_Code", DbType.String, true),
+                                          GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Company_Name", DbType.String, true),
+                                          GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Address", DbType.String, true),
+                                          GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tel", DbType.String, true),
+                                          GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "changed", DbType.String, true),
+                                          GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "inactive", DbType.String, true),
+                                          GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String, true)
                                       };
 
             // Note stays in the field list but is named as excluded, so it is kept apart from the
@@ -128,7 +128,7 @@ namespace GARRERIA.ShareBusiness.HR
             {
                 // Only HR staff with Mandeduless equal to '1' who are not inactive are kept,
                 // ordered by employee_name.
-                DataTable dmEmployee = GARRERIAMain.TableManager.GetTableByFilter(this.DataSet, "Dmemployee", "employeecat = 'HR' And Mandeduless = '1' and inactive <> '1'", "employee_name");
+                DataTable dmEmployee = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dmemployee", "employeecat = 'HR' And Mandeduless = '1' and inactive <> '1'", "employee_name");
             }
         }
 

@@ -67,16 +67,16 @@ namespace GARRERIA.ShareBusiness.HR
             // treated differently from the rest on save.
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>()
                                          {
-                                             GARRERIAMain.FieldManager.CreateField(this.TableName, "POSITION_CODE", DbType.String, true),
-                                             GARRERIAMain.FieldManager.CreateField(this.TableName, "CRITERIA_CODE", DbType.String, false),
-                                             GARRERIAMain.FieldManager.CreateField(this.TableName, "EVALUATION_CATEGORY_CODE", DbType.String, true),
-                                             GARRERIAMain.FieldManager.CreateField(this.TableName, "CRITERIA_NAME", DbType.String, true),
-                                             GARRERIAMain.FieldManager.CreateField(this.TableName, "DESCRIPTION", DbType.String, true),
-                                             GARRERIAMain.FieldManager.CreateField(this.TableName, "POINT", DbType.Decimal, true),
-                                             GARRERIAMain.FieldManager.CreateField(this.TableName, "USER_UPDATE", DbType.String, true),
-                                             GARRERIAMain.FieldManager.CreateField(this.TableName, "USER_INS", DbType.String, true),
-                                             GARRERIAMain.FieldManager.CreateField(this.TableName, "Inactive", DbType.String, true),
-                                             GARRERIAMain.FieldManager.CreateField(this.TableName, "Note", DbType.String, true),
+                                             GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION_CODE", DbType.String, true),
+                                             GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CRITERIA_CODE", DbType.String, false),
+                                             GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EVALUATION_CATEGORY_CODE", DbType.String, true),
+                                             GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CRITERIA_NAME", DbType.String, true),
+                                             GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESCRIPTION", DbType.String, true),
+                                             GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POINT", DbType.Decimal, true),
+                                             GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_UPDATE", DbType.String, true),
+                                             GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_INS", DbType.String, true),
+                                             GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Inactive", DbType.String, true),
+                                             GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String, true),
                                          };
         }
 

@@ -63,15 +63,15 @@ namespace GARRERIA.ShareBusiness.HR
             // order applies: "10" sorts before "2".
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>()
                                          {
-                                             GARRERIAMain.FieldManager.CreateField(this.TableName, "POSITION_CODE", DbType.String, true),
-                                             GARRERIAMain.FieldManager.CreateField(this.TableName, "RECRUITMENT_CODE", DbType.String, false),
-                                             GARRERIAMain.FieldManager.CreateField(this.TableName, "RECRUITMENT_NAME", DbType.String, true),
-                                             GARRERIAMain.FieldManager.CreateField(this.TableName, "SORT_ORDER", DbType.String, true),
-                                             GARRERIAMain.FieldManager.CreateField(this.TableName, "DESCRIPTION", DbType.String, true),
-                                             GARRERIAMain.FieldManager.CreateField(this.TableName, "USER_UPDATE", DbType.String, true),
-                                             GARRERIAMain.FieldManager.CreateField(this.TableName, "USER_INS", DbType.String, true),
-                                             GARRERIAMain.FieldManager.CreateField(this.TableName, "Inactive", DbType.String, true),
-                                             GARRERIAMain.FieldManager.CreateField(this.TableName, "Note", DbType.String, true),
+                                             GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION_CODE", DbType.String, true),
+                                             GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECRUITMENT_CODE", DbType.String, false),
+                                             GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECRUITMENT_NAME", DbType.String, true),
+                                             GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SORT_ORDER", DbType.String, true),
+                                             GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESCRIPTION", DbType.String, true),
+                                             GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_UPDATE", DbType.String, true),
+                                             GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_INS", DbType.String, true),
+                                             GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Inactive", DbType.String, true),
+                                             GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String, true),
                                          };
         }
 

@@ -60,17 +60,17 @@ namespace GARRERIA.ShareBusiness.HR
         {
             // A new list replaces any earlier one, so calling this again never duplicates fields.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DISTRICT_ID", DbType.String, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DISTRICT_NAME", DbType.String, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DISTRICT_NAME_EN", DbType.String, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "PLACE_NAME", DbType.String, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "ADDRESS", DbType.String, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "INSERT_DATE", DbType.DateTime, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "UPDATE_DATE", DbType.DateTime, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "PHONE", DbType.String, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "FAX_NO", DbType.String, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "EMAIL", DbType.String, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "WEBSITE", DbType.String, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISTRICT_ID", DbType.String, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISTRICT_NAME", DbType.String, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISTRICT_NAME_EN", DbType.String, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLACE_NAME", DbType.String, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADDRESS", DbType.String, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INSERT_DATE", DbType.DateTime, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATE_DATE", DbType.DateTime, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PHONE", DbType.String, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FAX_NO", DbType.String, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMAIL", DbType.String, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WEBSITE", DbType.String, (DataGridNotEdit_CreateShow == "1")));
             // These two timestamp columns are kept in the field list but named here as excluded,
             // as a comma-separated list without spaces.
             ExcludedFieldList = "INSERT_DATE,UPDATE_DATE";
@@ -96,13 +96,13 @@ namespace GARRERIA.ShareBusiness.HR
             // The regional list is added only if the dataset lacks it, so a dataset shared with
             // other lists keeps the table it already holds.
             if (DataSet.Tables.IndexOf("DM_REGIONAL") < 0)
-            { DataTable tempdm = GARRERIAMain.TableManager.Create(DataSet, "DM_REGIONAL", "DM_REGIONAL", "V_DM_REGIONAL"); }
+            { DataTable tempdm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_REGIONAL", "DM_REGIONAL", "V_DM_REGIONAL"); }
         }
         public override void RefreshDm()
         {
             // Unlike LoadOtherDm, this always rebuilds the regional table so that changes made
             // elsewhere show up.
-            DataTable dttempo = GARRERIAMain.TableManager.Create(DataSet, "DM_REGIONAL", "DM_REGIONAL", "V_DM_REGIONAL");
+            DataTable dttempo = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_REGIONAL", "DM_REGIONAL", "V_DM_REGIONAL");
         }
 
         /// <summary>

@@ -56,12 +56,12 @@ namespace GARRERIA.ShareBusiness.HR
             // A new list replaces any earlier one, so calling this again never duplicates fields;
             // unlike districts, no excluded fields are named here.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DOCUMENT_ID", DbType.String, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DOCUMENT_NAME", DbType.String, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "SHORT_CODE", DbType.String, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "RECRUITMENT_CROPS_ID", DbType.String, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "INSERT_DATE", DbType.DateTime, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "UPDATE_DATE", DbType.DateTime, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DOCUMENT_ID", DbType.String, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DOCUMENT_NAME", DbType.String, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SHORT_CODE", DbType.String, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECRUITMENT_CROPS_ID", DbType.String, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INSERT_DATE", DbType.DateTime, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATE_DATE", DbType.DateTime, (DataGridNotEdit_CreateShow == "1")));
         }
         /// <summary>
         /// Set Crud Function 

@@ -55,13 +55,13 @@ namespace GARRERIA.ShareBusiness.HR
         {
             // A new list replaces any earlier one, so calling this again never duplicates fields.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "EDUCATION_ID", DbType.String, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "EDUCATION_NAME", DbType.String, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "TYPE_ID", DbType.String, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "TYPE_NAME", DbType.String, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "INSERT_DATE", DbType.DateTime, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "UPDATE_DATE", DbType.DateTime, (DataGridNotEdit_CreateShow == "1")));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DESCRIPTION", DbType.String, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EDUCATION_ID", DbType.String, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EDUCATION_NAME", DbType.String, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE_ID", DbType.String, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE_NAME", DbType.String, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INSERT_DATE", DbType.DateTime, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATE_DATE", DbType.DateTime, (DataGridNotEdit_CreateShow == "1")));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, (DataGridNotEdit_CreateShow == "1")));
         }
         /// <summary>
         /// Set Crud Function 

@@ -1,12 +1,9 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Managers;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utils;
 using GARRERIA.Global;
-using GARRERIA.ShareBusiness.SystemManager;
-using GARRERIA.Tools.MessageManager;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -51,18 +48,18 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL.Fields.EMPLOYEE_LEVEL_CODE, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL.Fields.EMPLOYEE_LEVEL_NAME, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL.Fields.EMPLOYEE_TYPE, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL.Fields.BEGINDATE, System.Data.DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL.Fields.ENDDATE, System.Data.DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL.Fields.EMPLOYEE_LEVEL_CODE, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL.Fields.EMPLOYEE_LEVEL_NAME, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL.Fields.EMPLOYEE_TYPE, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL.Fields.BEGINDATE, System.Data.DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL.Fields.ENDDATE, System.Data.DbType.Date, true));
             // Cost code and team code are taken by their Dm_CCOST field names, not by
             // Dm_EMPLOYEE_LEVEL names.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, SqlTabel.Dm_CCOST.Fields.COSTCODE, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, SqlTabel.Dm_CCOST.Fields.TEAMCODE, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SqlTabel.Dm_CCOST.Fields.COSTCODE, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SqlTabel.Dm_CCOST.Fields.TEAMCODE, System.Data.DbType.String, true));
             // Registers TEAMCODE a second time with Int32, so the list holds two entries for that
             // name.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, SqlTabel.Dm_CCOST.Fields.TEAMCODE, System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SqlTabel.Dm_CCOST.Fields.TEAMCODE, System.Data.DbType.Int32, true));
 
         }
 

@@ -1,12 +1,9 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Managers;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utils;
 using GARRERIA.Global;
-using GARRERIA.ShareBusiness.SystemManager;
-using GARRERIA.Tools.MessageManager;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -44,19 +41,19 @@ namespace GARRERIA.ShareBusiness.HR
             FieldCollection = new List<FieldInfo>();
             // Employee id is taken by its Dm_EMPLOYEE field name; the remaining fields use this
             // table's own names.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, SqlTabel.Dm_EMPLOYEE.Fields.EMPLOYEE_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.Fields.EMPLOYEE_LEVEL_CODE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.Fields.DECISION_NO, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.Fields.DECISION_DATE, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.Fields.EFFECT_DATE, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.Fields.LAST_EFFECT_DATE, DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.Fields.TRUE_MONEY, DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.Fields.FIX_MONEY, DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.Fields.COSTCODE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.Fields.TEAMCODE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.Fields.NOTE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SqlTabel.Dm_EMPLOYEE.Fields.EMPLOYEE_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.Fields.EMPLOYEE_LEVEL_CODE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.Fields.DECISION_NO, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.Fields.DECISION_DATE, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.Fields.EFFECT_DATE, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.Fields.LAST_EFFECT_DATE, DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.Fields.TRUE_MONEY, DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.Fields.FIX_MONEY, DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.Fields.COSTCODE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.Fields.TEAMCODE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SqlTabel.Dm_EMPLOYEE_LEVEL_SALARY.Fields.NOTE, DbType.String, true));
             // Adds Dm_CCOST TEAMCODE as Int32 after this table's own TEAMCODE string field.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, SqlTabel.Dm_CCOST.Fields.TEAMCODE, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SqlTabel.Dm_CCOST.Fields.TEAMCODE, DbType.Int32, true));
         }
 
         /// <summary>
@@ -67,7 +64,7 @@ namespace GARRERIA.ShareBusiness.HR
             // Adds the cost-centre list (code and name) only when the DataSet lacks it, so repeat
             // calls neither duplicate nor reload the table.
             if (DataSet.Tables.IndexOf(SqlTabel.Dm_CCOST.TableName) < 0)
-                GARRERIAMain.TableManager.GetTable(DataSet, SqlTabel.Dm_CCOST.TableName, SqlTabel.Dm_CCOST.Fields.COSTCODE, SqlTabel.Dm_CCOST.Fields.COSTNAME);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, SqlTabel.Dm_CCOST.TableName, SqlTabel.Dm_CCOST.Fields.COSTCODE, SqlTabel.Dm_CCOST.Fields.COSTNAME);
         }
 
         public override void SetRole()

@@ -137,12 +137,12 @@ namespace GARRERIA.ShareBusiness.HR
                 // The shift table keys on WORKPLACE_CODE rather than DEPARTMENT_CODE, so the
                 // organisation filter's column name is rewritten before it is used against that
                 // table. The list is ordered by SHIFT_CODE.
-                DataTable dtWorkPlace = this.GARRERIAMain.TableManager.GetTableByIndex(this.DataSet, "DM_COMPANY_WORKPLACE_SHIFT", "SHIFT_CODE", string.Format("{0} where {1}{2}", this.GetOrganizationFilter(), this.GetPrOrganizationFilter().Replace("DEPARTMENT_CODE", "WORKPLACE_CODE"), " order by SHIFT_CODE"));
+                DataTable dtWorkPlace = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_COMPANY_WORKPLACE_SHIFT", "SHIFT_CODE", string.Format("{0} where {1}{2}", this.GetOrganizationFilter(), this.GetPrOrganizationFilter().Replace("DEPARTMENT_CODE", "WORKPLACE_CODE"), " order by SHIFT_CODE"));
             }
 
             if (DataSet.Tables.IndexOf("DM_FEASIBILITY_TYPE") < 0)
             {
-                DataTable dataFeTypeWForm = this.GARRERIAMain.TableManager.GetTableByIndex(this.DataSet, "DM_FEASIBILITY_TYPE", "FEASIBILITY_TYPE_CODE", " where is_using = 1 ");
+                DataTable dataFeTypeWForm = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_FEASIBILITY_TYPE", "FEASIBILITY_TYPE_CODE", " where is_using = 1 ");
             }
             if (DataSet.Tables.IndexOf("DM_TYPE_PERMISSION_APPROVAL_WEB") < 0)
             {
@@ -153,7 +153,7 @@ namespace GARRERIA.ShareBusiness.HR
 
             if (DataSet.Tables.IndexOf("DM_MEAL_TYPE") < 0)
             {
-                DataTable dtMealType = this.GARRERIAMain.TableManager.GetTableByIndex(this.DataSet, "DM_MEAL_TYPE", "MEAL_TYPE", " where is_using = 1 ");
+                DataTable dtMealType = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_MEAL_TYPE", "MEAL_TYPE", " where is_using = 1 ");
             }
         }
 
@@ -170,7 +170,7 @@ namespace GARRERIA.ShareBusiness.HR
                 case "DM_COMPANY_WORKPLACE_SHIFT":
                     if (DataSet.Tables.IndexOf("DM_COMPANY_WORKPLACE_SHIFT") < 0)
                     {
-                        DataTable dtWorkPlace = this.GARRERIAMain.TableManager.GetTableByIndex(this.DataSet, "DM_COMPANY_WORKPLACE_SHIFT", "SHIFT_CODE", string.Format("{0} where {1}{2}", this.GetOrganizationFilter(), this.GetPrOrganizationFilter().Replace("DEPARTMENT_CODE", "WORKPLACE_CODE"), " order by SHIFT_CODE"));
+                        DataTable dtWorkPlace = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_COMPANY_WORKPLACE_SHIFT", "SHIFT_CODE", string.Format("{0} where {1}{2}", this.GetOrganizationFilter(), this.GetPrOrganizationFilter().Replace("DEPARTMENT_CODE", "WORKPLACE_CODE"), " order by SHIFT_CODE"));
                     }
 
                     break;
@@ -199,8 +199,8 @@ namespace GARRERIA.ShareBusiness.HR
             string filter = "DM_EMPLOYEE_PERMISSION_APPROVAL";
             // Unlike LoadOtherDm, this reloads the lists without checking whether they are already
             // in the DataSet, and passes the table name as the filter argument.
-            DataTable dtWorkPlace = this.GARRERIAMain.TableManager.GetTableByIndex(this.DataSet, "DM_COMPANY_WORKPLACE_SHIFT", "SHIFT_CODE", "SHIFT_CODE", filter);
-            DataTable dataFeTypeWForm = this.GARRERIAMain.TableManager.GetTableByIndex(this.DataSet, "DM_FEASIBILITY_TYPE", "FEASIBILITY_TYPE_CODE", " where is_using = 1 ");
+            DataTable dtWorkPlace = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "DM_COMPANY_WORKPLACE_SHIFT", "SHIFT_CODE", "SHIFT_CODE", filter);
+            DataTable dataFeTypeWForm = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_FEASIBILITY_TYPE", "FEASIBILITY_TYPE_CODE", " where is_using = 1 ");
         }
 
         #endregion OtherData

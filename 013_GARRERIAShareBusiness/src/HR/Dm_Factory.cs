@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Tools;
-using GARRERIA.Base.Classes.Query;
 using GARRERIA.Global.Security;
 
 namespace GARRERIA.ShareBusiness.HR
@@ -67,7 +66,7 @@ namespace GARRERIA.ShareBusiness.HR
                 // repeated calls never duplicate it.
                 if (DataSet.Tables.IndexOf("Dm_Factory") < 0)
                 {
-                    DataTable dtFactory = GARRERIAMain.TableManager.LoadAllTable(DataSet, "Dm_Factory", "Dm_Factory", "");
+                    DataTable dtFactory = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Factory", "Dm_Factory", "");
                 }
             }
         }

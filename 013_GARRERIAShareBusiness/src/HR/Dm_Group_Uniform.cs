@@ -1,8 +1,6 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Account;
-using GARRERIA.ShareBusiness.Logistics;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -44,12 +42,12 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "GROUP_UNIFORM", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "UNIFORM_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "DESCRIPTION_VN", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "CREATED_BY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GROUP_UNIFORM", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIFORM_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION_VN", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY", DbType.String, false));
         }
 
         /// <summary>

@@ -44,12 +44,12 @@ namespace GARRERIA.ShareBusiness.HR
         {
             FieldCollection = new List<FieldInfo>();
             // HOSPITAL holds the centre code that Get_Hospital_Name looks up.
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "HOSPITAL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "ORG_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "SERVICE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "CREATED_BY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HOSPITAL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SERVICE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY", DbType.String, false));
         }
 
 

@@ -91,12 +91,12 @@ namespace GARRERIA.ShareBusiness.HR
 
 			// Employee_Id is declared as a column, so each attribute row carries the employee it
 			// belongs to.
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName,"Assets_Attr_Id", System.Data.DbType.String, false ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Employee_Id", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Assets_Attr_Code", System.Data.DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName,"Assets_Attr_Name", System.Data.DbType.String, false ));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName,"Note", System.Data.DbType.String, false ));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName,"Order_Value", System.Data.DbType.Decimal, false ));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Assets_Attr_Id", System.Data.DbType.String, false ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Id", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Assets_Attr_Code", System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Assets_Attr_Name", System.Data.DbType.String, false ));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Note", System.Data.DbType.String, false ));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"Order_Value", System.Data.DbType.Decimal, false ));
 
 		}
 

@@ -82,19 +82,19 @@ namespace GARRERIA.ShareBusiness.HR
 			// adding duplicates.
 			this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Building_Id", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Organization_Id", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Building_Code", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Building_Name", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Building_Type", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Address", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Zip_Code", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Phone_No", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Fax_No", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Email", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "WebSite", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Note", System.Data.DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Order_Value", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Building_Id", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Organization_Id", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Building_Code", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Building_Name", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Building_Type", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Address", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Zip_Code", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Phone_No", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fax_No", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Email", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WebSite", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", System.Data.DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Order_Value", System.Data.DbType.Decimal, false));
         }
 
         /// <summary>

@@ -81,9 +81,9 @@ namespace GARRERIA.ShareBusiness.HR
         {
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.BUILDING_ID_COLUMN, DbType.Int64, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.ROW_ID_COLUMN, DbType.Int64, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.COMPANY_ID_COLUMN, DbType.String, true)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.BUILDING_ID_COLUMN, DbType.Int64, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.ROW_ID_COLUMN, DbType.Int64, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.COMPANY_ID_COLUMN, DbType.String, true)
             };
         }
 
@@ -96,7 +96,7 @@ namespace GARRERIA.ShareBusiness.HR
             // so repeated calls do not duplicate it.
             if (DataSet.Tables.IndexOf(StringTable.GetString(82909)) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.CreateTable(DataSet, StringTable.GetString(82909), StringTable.GetString(83307), StringTable.GetString(38891));
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.GetString(82909), StringTable.GetString(83307), StringTable.GetString(38891));
             }
         }
 
@@ -107,7 +107,7 @@ namespace GARRERIA.ShareBusiness.HR
         {
             // Unlike LoadOtherDm, this builds the related table without checking whether it is
             // already in the DataSet.
-            DataTable dt = GARRERIAMain.TableManager.CreateTable(DataSet, StringTable.GetString(82909), StringTable.GetString(83307), StringTable.GetString(38891));
+            DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.GetString(82909), StringTable.GetString(83307), StringTable.GetString(38891));
         }
 
         #region Tách role

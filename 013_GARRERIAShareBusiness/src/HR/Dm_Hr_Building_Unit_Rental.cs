@@ -75,19 +75,19 @@ namespace GARRERIA.ShareBusiness.HR
             // are DateTime, and ids are Int64 except unit and company, which are strings.
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.BUILDING_ID_COLUMN, DbType.Int64, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.CODE_COLUMN, DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.APARTMENT_CODE_COLUMN, DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.ROW_ID_COLUMN, DbType.Int64, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.COMPANY_ID_COLUMN, DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.FLOOR_COLUMN, DbType.Int32, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.UNIT_ID_COLUMN, DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.RENTED_AREA_COLUMN, DbType.Double, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.RENTED_DATE_COLUMN, DbType.DateTime, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.EXPIRED_DATE_COLUMN, DbType.DateTime, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, StringTable.GetString(65958), DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, StringTable.GetString(38753), DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, StringTable.GetString(38766), DbType.String, true)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.BUILDING_ID_COLUMN, DbType.Int64, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.CODE_COLUMN, DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.APARTMENT_CODE_COLUMN, DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.ROW_ID_COLUMN, DbType.Int64, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.COMPANY_ID_COLUMN, DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.FLOOR_COLUMN, DbType.Int32, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.UNIT_ID_COLUMN, DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.RENTED_AREA_COLUMN, DbType.Double, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.RENTED_DATE_COLUMN, DbType.DateTime, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.EXPIRED_DATE_COLUMN, DbType.DateTime, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.GetString(65958), DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.GetString(38753), DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.GetString(38766), DbType.String, true)
             };
         }
 

@@ -88,8 +88,8 @@ namespace GARRERIA.ShareBusiness.HR
             items.Add(new ItemCombobox(NONE, ""));
             // The resource key is a fixed prefix joined with the level code, so renaming LV1 or
             // LV2 changes which resource is looked up; the second argument is passed alongside it.
-            items.Add(new ItemCombobox(LV1, ftsmain.ResourceManager.GetString(StringTable.GetString(83678) + LV1, StringTable.GetString(83711))));
-            items.Add(new ItemCombobox(LV2, ftsmain.ResourceManager.GetString(StringTable.GetString(83678) + LV2, StringTable.GetString(83746))));
+            items.Add(new ItemCombobox(LV1, ftsmain.ResourceManager.GetLocalizedText(StringTable.GetString(83678) + LV1, StringTable.GetString(83711))));
+            items.Add(new ItemCombobox(LV2, ftsmain.ResourceManager.GetLocalizedText(StringTable.GetString(83678) + LV2, StringTable.GetString(83746))));
             return items;
         }
 
@@ -101,14 +101,14 @@ namespace GARRERIA.ShareBusiness.HR
             // Unlike the other catalogs, the row id here is typed as String, not Int64.
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.CAREER_ID_COLUMN, DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, StringTable.GetString(83818), DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, StringTable.GetString(83841), DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, StringTable.GetString(83870), DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.ROW_ID_COLUMN, DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, StringTable.GetString(38766), DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, StringTable.GetString(83905), DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, StringTable.GetString(83926), DbType.String, true)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.CAREER_ID_COLUMN, DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.GetString(83818), DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.GetString(83841), DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.GetString(83870), DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.ROW_ID_COLUMN, DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.GetString(38766), DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.GetString(83905), DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.GetString(83926), DbType.String, true)
             };
         }
 

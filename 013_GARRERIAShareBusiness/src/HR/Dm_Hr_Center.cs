@@ -73,13 +73,13 @@ namespace GARRERIA.ShareBusiness.HR
             // Every column here, the row id included, is typed as String.
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.CENTER_CODE_COLUMN, DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.LOCATION_CODE_COLUMN, DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.WORKPLACE_CODE_COLUMN, DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.ROW_ID_COLUMN, DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.COMPANY_ID_COLUMN, DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.ALT_COLUMN, DbType.String, true),
-                GARRERIAMain.FieldManager.CreateField(TableName, TableInfo.CENTER_NAME_COLUMN, DbType.String, true)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.CENTER_CODE_COLUMN, DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.LOCATION_CODE_COLUMN, DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.WORKPLACE_CODE_COLUMN, DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.ROW_ID_COLUMN, DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.COMPANY_ID_COLUMN, DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.ALT_COLUMN, DbType.String, true),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableInfo.CENTER_NAME_COLUMN, DbType.String, true)
             };
         }
 

@@ -7,10 +7,7 @@ using System.Data.Common;
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.Lib;
 
-using GARRERIA.Base.Classes.Report;
-using GARRERIA.Base.Classes.Reports;
 using GARRERIA.Base.Security;
 
 using DevExpress.XtraReports.UI;

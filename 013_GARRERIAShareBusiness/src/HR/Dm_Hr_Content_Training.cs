@@ -7,10 +7,7 @@ using System.Data.Common;
 using GARRERIA.Base;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Tools.Lib;
 
-using GARRERIA.Base.Classes.Report;
-using GARRERIA.Base.Classes.Reports;
 using GARRERIA.Base.Security;
 
 using DevExpress.XtraReports.UI;
@@ -102,19 +99,19 @@ namespace GARRERIA.ShareBusiness.HR
             {
                 if (DataSet.Tables.IndexOf("Dm_Hr_Category_Training") < 0)
                 {
-                    DataTable dt4 = GARRERIAMain.TableManager.LoadTableWithDbWhere(DataSet, "Dm_Hr_Category_Training", "Dm_Hr_Category_Training", "all");
+                    DataTable dt4 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Hr_Category_Training", "Dm_Hr_Category_Training", "all");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Hr_Category_Training_Detail") < 0)
                 {
-                    DataTable dt5 = GARRERIAMain.TableManager.LoadTableWithDbWhere(DataSet, "Dm_Hr_Category_Training_Detail", "Dm_Hr_Category_Training_Detail", "all");
+                    DataTable dt5 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Hr_Category_Training_Detail", "Dm_Hr_Category_Training_Detail", "all");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Hr_Category_Criteria_Scoring_Group") < 0)
                 {
-                    DataTable dt6 = GARRERIAMain.TableManager.LoadTableWithDbWhere(DataSet, "Dm_Hr_Category_Criteria_Scoring_Group", "Dm_Hr_Category_Criteria_Scoring_Group", "all");
+                    DataTable dt6 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Hr_Category_Criteria_Scoring_Group", "Dm_Hr_Category_Criteria_Scoring_Group", "all");
                 }
                 if (DataSet.Tables.IndexOf("Dm_Hr_Category_Criteria_Scoring_Results") < 0)
                 {
-                    DataTable dt7 = GARRERIAMain.TableManager.LoadTableWithDbWhere(DataSet, "Dm_Hr_Category_Criteria_Scoring_Results", "Dm_Hr_Category_Criteria_Scoring_Results", "all");
+                    DataTable dt7 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Hr_Category_Criteria_Scoring_Results", "Dm_Hr_Category_Criteria_Scoring_Results", "all");
                 }
             }
         }
@@ -123,8 +120,8 @@ namespace GARRERIA.ShareBusiness.HR
         {
             // Unlike LoadOtherDm, this reloads both category tables whether or not they are
             // already present, and it ignores NoDanhmuc.
-            DataTable dt_Hr_Category_Training_Detail = GARRERIAMain.TableManager.LoadTableWithDbWhere(DataSet, "Dm_Hr_Category_Training_Detail", "Dm_Hr_Category_Training_Detail", "all");
-            DataTable dt_Hr_Category_Training = GARRERIAMain.TableManager.LoadTableWithDbWhere(DataSet, "Dm_Hr_Category_Training", "Dm_Hr_Category_Training", "all");
+            DataTable dt_Hr_Category_Training_Detail = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Hr_Category_Training_Detail", "Dm_Hr_Category_Training_Detail", "all");
+            DataTable dt_Hr_Category_Training = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Hr_Category_Training", "Dm_Hr_Category_Training", "all");
         }
         public static String GetContent_Training_Name(GARRERIAMain garreriaMain, string Content_Training_Id)
         {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DAO;
-using GARRERIA.Base.DbHelper;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 
@@ -61,10 +59,10 @@ namespace GARRERIA.ShareBusiness.HR
 			this.FieldCollection = new List<FieldInfo>();
 			// ed_type_id is the only field created with false as its last argument; the other
 			// three get true.
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ed_type_id", DbType.Decimal, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ed_type_name", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "display_order", DbType.Decimal, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "remark", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ed_type_id", DbType.Decimal, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ed_type_name", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "display_order", DbType.Decimal, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "remark", DbType.String, true));
 		}
 		#endregion
 		#region SetRole

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DAO;
-using GARRERIA.Base.DbHelper;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 
@@ -61,15 +59,15 @@ namespace GARRERIA.ShareBusiness.HR
 		public override void LoadFields()
 		{
 			this.FieldCollection = new List<FieldInfo>();
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "table_name", DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "field_id", DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "data_type_id", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "check_user_create_flag", DbType.Decimal, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "field_caption", DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "is_number", DbType.Decimal, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "is_date", DbType.Decimal, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "is_text", DbType.Decimal, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "length", DbType.Decimal, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "table_name", DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "field_id", DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "data_type_id", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "check_user_create_flag", DbType.Decimal, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "field_caption", DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_number", DbType.Decimal, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_date", DbType.Decimal, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "is_text", DbType.Decimal, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "length", DbType.Decimal, true));
 		}
 		#endregion
 		#region SetRole

@@ -83,12 +83,12 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GROUP_CONTENT_TRAINING_ID", System.Data.DbType.AnsiString, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GROUP_CONTENT_TRAINING_NAME", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TIME_CREATE", System.Data.DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "USER_CREATE", System.Data.DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GROUP_CONTENT_TRAINING_CODE", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUP_CONTENT_TRAINING_ID", System.Data.DbType.AnsiString, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUP_CONTENT_TRAINING_NAME", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TIME_CREATE", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_CREATE", System.Data.DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUP_CONTENT_TRAINING_CODE", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", System.Data.DbType.Decimal, false));
         }
 
         /// <summary>
@@ -117,7 +117,7 @@ namespace GARRERIA.ShareBusiness.HR
             string MENU_ITEM = string.Empty;
             try
             {
-                MENU_ITEM = this.GARRERIAMain.SystemVars.GetVar("GROUP_CONTENT_TRAINING_PREFINX").ToString();
+                MENU_ITEM = this.GARRERIAMain.SystemVars.GetSystemVar("GROUP_CONTENT_TRAINING_PREFINX").ToString();
             }
             catch (System.Exception)
             {
@@ -137,7 +137,7 @@ namespace GARRERIA.ShareBusiness.HR
             string PR_KEY_Number = string.Empty;
             try
             {
-                PR_KEY_Number = this.GARRERIAMain.SystemVars.GetVar("GROUP_CONTENT_TRAINING_PREFINX").ToString();
+                PR_KEY_Number = this.GARRERIAMain.SystemVars.GetSystemVar("GROUP_CONTENT_TRAINING_PREFINX").ToString();
             }
             catch (System.Exception)
             {

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
 using GARRERIA.Global;
+using Lookups;
 
 namespace GARRERIA.ShareBusiness.HR
 {
@@ -80,13 +81,13 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GROUP_POSITON_ID", System.Data.DbType.AnsiString, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GROUP_POSITON_NAME", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DEGREE_ID", System.Data.DbType.AnsiString, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TIME_CREATE", System.Data.DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "USER_CREATE", System.Data.DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUP_POSITON_ID", System.Data.DbType.AnsiString, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUP_POSITON_NAME", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEGREE_ID", System.Data.DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TIME_CREATE", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_CREATE", System.Data.DbType.AnsiString, false));
             // STATUS_APP is registered as a Double, not as an integer type.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "STATUS_APP", System.Data.DbType.Double, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS_APP", System.Data.DbType.Double, false));
         }
 
         /// <summary>

@@ -55,22 +55,22 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                                 "Id",
                                                                 DbType.String,
                                                                 true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                                 "Name",
                                                                 DbType.String,
                                                                 true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                                 "Is_Deleted",
                                                                 DbType.Boolean,
                                                                 false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                                  "Created_User",
                                                                  DbType.String,
                                                                  true));

@@ -57,28 +57,28 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                                 "Holiday_Date",
                                                                 DbType.String,
                                                                 true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                                 "Name",
                                                                 DbType.String,
                                                                 true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                                 "Is_Active",
                                                                 DbType.Boolean,
                                                                 false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                                 "Created_User",
                                                                 DbType.String,
                                                                 true));
 
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                                 "Description",
                                                                 DbType.String,
                                                                 true));

@@ -54,28 +54,28 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                                     "Holiday_Info_Id",
                                                                     DbType.Guid,
                                                                     true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                                     "Holiday_Date",
                                                                     DbType.String,
                                                                     true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                                     "Hr_Shift_Id_Code",
                                                                     DbType.String,
                                                                     true));
 
             // Hour_Pay_Rate is declared as a string, so anything that reads it as a number has to
             // convert it first.
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                                     "Hour_Pay_Rate",
                                                                     DbType.String,
                                                                     true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                                      "Created_User",
                                                                      DbType.String,
                                                                      true));
@@ -90,7 +90,7 @@ namespace GARRERIA.ShareBusiness.HR
             // already loaded is left as it is.
             if (DataSet.Tables.IndexOf(Dm_Hr_Holiday.DM_HR_HOLIDAY) < 0)
             {
-                DataTable MHr_Hoildays = GARRERIAMain.TableManager.MakeOtherTable(DataSet,
+                DataTable MHr_Hoildays = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                                                         Dm_Hr_Holiday.DM_HR_HOLIDAY,
                                                         "Holiday_Date",
                                                         "Name");

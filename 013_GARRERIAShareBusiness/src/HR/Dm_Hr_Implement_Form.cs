@@ -55,23 +55,23 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                                 "Implement_Form_Id",
                                                                 DbType.String,
                                                                 true));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                                 "Name",
                                                                 DbType.String,
                                                                 true));
 
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                                 "Is_Deleted",
                                                                 DbType.Boolean,
                                                                 false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.MakeFieldInfo(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                                  "Created_User",
                                                                  DbType.String,
                                                                  true));

@@ -55,36 +55,36 @@ namespace GARRERIA.ShareBusiness.HR
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
             // LEAVE_REASON_ID is the only field marked with true, which the single-ID queries
             // below rely on as the lookup key.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LEAVE_REASON_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LEAVE_REASON_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SHORT_NAME"      , DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SALARY_TYPE_ID"  , DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "HR_REASON_TYPE"  , DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LEAVE_REASON_COLOR", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_LEAVE", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_PRIORITY", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_NOT_OVERTIME", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_OVERRIDE_SHIFT", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_NOTICE", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BREAK_TIME", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BREAK_TIME_TMP", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LIST_WORK_DAY_TMP", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LEAVE_REASON_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LEAVE_REASON_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SHORT_NAME"      , DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SALARY_TYPE_ID"  , DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_REASON_TYPE"  , DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LEAVE_REASON_COLOR", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_LEAVE", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_PRIORITY", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_NOT_OVERTIME", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_OVERRIDE_SHIFT", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_NOTICE", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BREAK_TIME", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BREAK_TIME_TMP", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LIST_WORK_DAY_TMP", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_UNKNOW", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_WORK", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_AFTER_HOURS", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_BEFORE", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_FORGET", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_COME", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_WORK_OFF", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_WORK_HOLIDAY", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_UNKNOW", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_WORK", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_AFTER_HOURS", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_BEFORE", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_FORGET", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_COME", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_WORK_OFF", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_WORK_HOLIDAY", DbType.Int16, false));
 
             // Although these are typed as Date, GetInfo_PRIORITY reads them as a time-in and
             // time-out window.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DATETIME_IN", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DATETIME_OUT"     , DbType.Date  , false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATETIME_IN", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATETIME_OUT"     , DbType.Date  , false));
         }
 
 
@@ -94,13 +94,13 @@ namespace GARRERIA.ShareBusiness.HR
             // DataSet shared with other objects is not refilled.
             if (DataSet.Tables.IndexOf("DM_SALARY_TYPE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_SALARY_TYPE", "SALARY_TYPE_ID,SALARY_TYPE_NAME", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_SALARY_TYPE", "SALARY_TYPE_ID,SALARY_TYPE_NAME", "1=1");
             }
             if (DataSet.Tables.IndexOf("DM_HRM_WORKDAY") < 0)
             {
                 // The ORDER BY ORDER_NUM query keeps workdays in their configured order instead of
                 // the database's default order.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_HRM_WORKDAY", "WORKDAY_ID,WORKDAY_NAME", "1=1", "select * from DM_HRM_WORKDAY ORDER BY ORDER_NUM ");
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_HRM_WORKDAY", "WORKDAY_ID,WORKDAY_NAME", "1=1", "select * from DM_HRM_WORKDAY ORDER BY ORDER_NUM ");
             }
         }
 
@@ -118,8 +118,8 @@ namespace GARRERIA.ShareBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_SALARY_TYPE", "SALARY_TYPE_ID,SALARY_TYPE_NAME", "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_HRM_WORKDAY", "WORKDAY_ID,WORKDAY_NAME", "1=1", "select * from DM_HRM_WORKDAY ORDER BY ORDER_NUM ");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_SALARY_TYPE", "SALARY_TYPE_ID,SALARY_TYPE_NAME", "1=1");
+            GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_HRM_WORKDAY", "WORKDAY_ID,WORKDAY_NAME", "1=1", "select * from DM_HRM_WORKDAY ORDER BY ORDER_NUM ");
         }
 
         public override void LoadData()

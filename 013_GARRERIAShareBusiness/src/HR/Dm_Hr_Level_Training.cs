@@ -49,14 +49,14 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "group_level_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "level_floor", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "level_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "display_level_vn", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "display_level_jp", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "display_level_en", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "display_level_cn", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "status_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "group_level_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "level_floor", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "level_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "display_level_vn", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "display_level_jp", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "display_level_en", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "display_level_cn", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "status_id", DbType.String, true));
         }
 
         public override void LoadData()
@@ -94,14 +94,14 @@ namespace GARRERIA.ShareBusiness.HR
             // lists sharing one DataSet query it once.
             if (this.DataSet.Tables.IndexOf("dm_status") < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.LoadTable(this.DataSet, "dm_status", "SELECT * from dm_status", "key view access assign");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "dm_status", "SELECT * from dm_status", "key view access assign");
             }
         }
 
         public override void RefreshDm()
         {
             // Unlike LoadOtherDm, this reloads statuses even if they are already present.
-            DataTable dt = GARRERIAMain.TableManager.LoadTable(this.DataSet, "dm_status", "SELECT * from dm_status", "key view access assign");
+            DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "dm_status", "SELECT * from dm_status", "key view access assign");
         }
 
         /// <summary>

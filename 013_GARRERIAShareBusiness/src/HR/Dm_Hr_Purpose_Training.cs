@@ -50,9 +50,9 @@ namespace GARRERIA.ShareBusiness.HR
             FieldCollection = new System.Collections.Generic.List<Base.Systems.FieldInfo>();
             // purpose_training is the only integer field in these lists; every other field is a
             // string.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "purpose_training", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "display_vn_purpose_training", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "status_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "purpose_training", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "display_vn_purpose_training", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "status_id", DbType.String, true));
         }
 
         public override void LoadData()

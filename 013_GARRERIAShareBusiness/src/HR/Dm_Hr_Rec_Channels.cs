@@ -54,11 +54,11 @@ namespace GARRERIA.ShareBusiness.HR
             this.FieldCollection = new List<FieldInfo>();
             // The length arguments only become true, because each is compared with zero; the field
             // names must match the table's columns.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "rec_Channels_id", DbType.String, (20 != 0)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "rec_Channels_name", DbType.String, (12 != 0)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "is_active", DbType.Byte, (1 != 0)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "created_by", DbType.AnsiString, (50 != 0)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "updated_by", DbType.AnsiString, (50 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rec_Channels_id", DbType.String, (20 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rec_Channels_name", DbType.String, (12 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_active", DbType.Byte, (1 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_by", DbType.AnsiString, (50 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "updated_by", DbType.AnsiString, (50 != 0)));
         }
 
         public override void SetRole()

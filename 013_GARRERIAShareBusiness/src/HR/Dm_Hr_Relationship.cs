@@ -50,21 +50,21 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "relationship_id", DbType.String, (20 != 0)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "relationship_name", DbType.String, (50 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "relationship_id", DbType.String, (20 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "relationship_name", DbType.String, (50 != 0)));
             // relationship_type is a byte field, and the Relationship_Tax codes "0" to "3" appear
             // to be the values kept in it.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "relationship_type", DbType.Byte, (1 != 0)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "grade_number", DbType.Int32, (4 != 0)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "note", DbType.String, (255 != 0)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "updated_by", DbType.AnsiString, (50 != 0)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "created_by", DbType.AnsiString, (50 != 0)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "is_active", DbType.Byte, (1 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "relationship_type", DbType.Byte, (1 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "grade_number", DbType.Int32, (4 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "note", DbType.String, (255 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "updated_by", DbType.AnsiString, (50 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_by", DbType.AnsiString, (50 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_active", DbType.Byte, (1 != 0)));
             // gender is registered as a fixed-length ANSI string, unlike the other text fields.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "gender", DbType.AnsiStringFixedLength, (1 != 0)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "description", DbType.String, (50 != 0)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "composition", DbType.AnsiString, (1 != 0)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.Add(this.TableName, "composition_to", DbType.AnsiString, (1 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "gender", DbType.AnsiStringFixedLength, (1 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "description", DbType.String, (50 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "composition", DbType.AnsiString, (1 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "composition_to", DbType.AnsiString, (1 != 0)));
         }
 
         public override void SetRole()

@@ -45,12 +45,12 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "ID", System.Data.DbType.Int32, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "NAME", System.Data.DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "LEVEL", System.Data.DbType.Int32));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "LASTRUN", System.Data.DbType.DateTime));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "NSTATE", System.Data.DbType.Int32));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "CLIENTID", System.Data.DbType.Int32));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", System.Data.DbType.Int32, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME", System.Data.DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LEVEL", System.Data.DbType.Int32));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LASTRUN", System.Data.DbType.DateTime));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NSTATE", System.Data.DbType.Int32));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CLIENTID", System.Data.DbType.Int32));
         }
 
         public override DataRow AddNew()
@@ -73,17 +73,17 @@ namespace GARRERIA.ShareBusiness.HR
             if (this.DataSet.Tables.IndexOf("HR_EMPL_TIME_ALLOW") < 0)
             {
                 string sqlcmdallow = "SELECT * FROM HR_EMPL_TIME_ALLOW ORDER BY TIMEALLOWCODE";
-                DataTable dtallow = this.GARRERIAMain.TableManager.RefreshTable(this.DataSet, "HR_EMPL_TIME_ALLOW", "TIMEALLOWCODE", sqlcmdallow);
+                DataTable dtallow = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_EMPL_TIME_ALLOW", "TIMEALLOWCODE", sqlcmdallow);
             }
 
             if (this.DataSet.Tables.IndexOf("Asset_Product_Uom_View") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.RefreshTable(this.DataSet, "Asset_Product_Uom_View", "PRODUCTUOMCODE", "SELECT * FROM Asset_Product_Uom_View ORDER BY PRODUCTUOMCODE");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Asset_Product_Uom_View", "PRODUCTUOMCODE", "SELECT * FROM Asset_Product_Uom_View ORDER BY PRODUCTUOMCODE");
             }
 
             if (this.DataSet.Tables.IndexOf("Inv_Product_UomDef_View") < 0)
             {
-                DataTable dt2 = this.GARRERIAMain.TableManager.RefreshTable(this.DataSet, "Inv_Product_UomDef_View", "PRODUCTCODE", "SELECT * FROM Inv_Product_UomDef_View ORDER BY PRODUCTCODE");
+                DataTable dt2 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Inv_Product_UomDef_View", "PRODUCTCODE", "SELECT * FROM Inv_Product_UomDef_View ORDER BY PRODUCTCODE");
             }
 
         }
@@ -97,10 +97,10 @@ namespace GARRERIA.ShareBusiness.HR
             if (this.DataSet.Tables.IndexOf("HR_EMPL_TIME_ALLOW") < 0)
             {
                 string sqlcmdallow = "SELECT * FROM HR_EMPL_TIME_ALLOW ORDER BY TIMEALLOWCODE";
-                DataTable dtallow = this.GARRERIAMain.TableManager.RefreshTable(this.DataSet, "HR_EMPL_TIME_ALLOW", "TIMEALLOWCODE", sqlcmdallow);
+                DataTable dtallow = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_EMPL_TIME_ALLOW", "TIMEALLOWCODE", sqlcmdallow);
             }
 
-                DataTable dt2 = this.GARRERIAMain.TableManager.RefreshTable(this.DataSet, "Inv_Product_UomDef_View", "PRODUCTCODE", "SELECT * FROM Inv_Product_UomDef_View ORDER BY PRODUCTCODE");
+                DataTable dt2 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Inv_Product_UomDef_View", "PRODUCTCODE", "SELECT * FROM Inv_Product_UomDef_View ORDER BY PRODUCTCODE");
             
         }
         

@@ -45,32 +45,32 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "training_lecturer_id", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "training_lecturer_name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "incredibles", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "internal", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "knowledge_management", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "sex_id", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "birth_date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "contact_address", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "permanent_address", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "id_card_no", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "date_range", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "place_of_issue", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "id_card_front_img_path", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "id_card_back_img_path", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ssi_no", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "tax_no", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "bank_account", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "bank_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "training_lecture_pay_type", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "lecturer_pay", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "remark", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "status", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "phone", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "e_mail", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "user_create", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "date_create", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "training_lecturer_id", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "training_lecturer_name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "incredibles", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "internal", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "knowledge_management", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sex_id", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "birth_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "contact_address", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "permanent_address", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id_card_no", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "date_range", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "place_of_issue", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id_card_front_img_path", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "id_card_back_img_path", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ssi_no", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "tax_no", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "bank_account", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "bank_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "training_lecture_pay_type", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "lecturer_pay", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "remark", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "status", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "phone", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "e_mail", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "user_create", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "date_create", DbType.DateTime, false));
 
             // These columns come back from the SELECTs as null placeholders or as system columns.
             // They are listed here so they are not treated as fields of this table. Any new
@@ -92,12 +92,12 @@ namespace GARRERIA.ShareBusiness.HR
                 // it in DataSet.
                 if (DataSet.Tables.IndexOf("Dm_Bank")<0)
                 {
-                    DataTable dtbl = GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Bank", "bank_id", "[bank_id],[name]");
+                    DataTable dtbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Bank", "bank_id", "[bank_id],[name]");
                 }
 
                 if (DataSet.Tables.IndexOf("Dm_Cost_Item")<0)
                 {
-                    DataTable dtbl2 = GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Cost_Item", "cost_item_id", "[cost_item_id],[cost_item_name]");
+                    DataTable dtbl2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Cost_Item", "cost_item_id", "[cost_item_id],[cost_item_name]");
                 }
 
                 // The sex list comes from Hr_Employee_Sex rather than from a query here.
@@ -232,8 +232,8 @@ namespace GARRERIA.ShareBusiness.HR
         {
             // Unlike LoadOtherDm, this fetches the lists every time, with no existence check and
             // no NoDanhmuc check.
-            DataTable dtblBankList = GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Bank", "bank_id", "[bank_id],[name]");
-            DataTable dtblCostItemList = GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Cost_Item", "cost_item_id", "[cost_item_id],[cost_item_name]");
+            DataTable dtblBankList = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Bank", "bank_id", "[bank_id],[name]");
+            DataTable dtblCostItemList = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Cost_Item", "cost_item_id", "[cost_item_id],[cost_item_name]");
         }
 
         public static string GetLecturer_Name(GARRERIAMain garreriaMain, string Training_Lecturer_Id)

@@ -43,10 +43,10 @@ namespace GARRERIA.ShareBusiness.HR
         {
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "rating_group_id", DbType.AnsiString, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "rating_group_name", DbType.AnsiString, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "user_create", DbType.AnsiString, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "date_create", DbType.DateTime, false)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "rating_group_id", DbType.AnsiString, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "rating_group_name", DbType.AnsiString, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "user_create", DbType.AnsiString, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "date_create", DbType.DateTime, false)
             };
         }
 

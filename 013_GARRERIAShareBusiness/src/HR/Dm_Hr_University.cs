@@ -54,15 +54,15 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Pk_Seq", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Name_E", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Name_J", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Name_C", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Description", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Address", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Status", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Tax_Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pk_Seq", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name_E", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name_J", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name_C", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Address", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Tax_Code", DbType.String, false));
         }
         /// <summary>
         /// Unlike the other lookups here, this one ignores IsCheckSecurityNew and always assigns

@@ -77,10 +77,10 @@ namespace GARRERIA.ShareBusiness.HR
 
             // Every column is declared through FieldManager for this.TableName, so a
             // caller-supplied table name changes which table the field info is looked up for.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Scale_Of_Civil_Id", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Scale_Of_Civil_Name", System.Data.DbType.String, false ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Note", System.Data.DbType.String, false ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Order_Value", System.Data.DbType.Decimal, false ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Scale_Of_Civil_Id", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Scale_Of_Civil_Name", System.Data.DbType.String, false ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", System.Data.DbType.String, false ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Order_Value", System.Data.DbType.Decimal, false ));
         }
 
         /// <summary>

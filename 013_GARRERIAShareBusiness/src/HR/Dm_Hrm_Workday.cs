@@ -75,10 +75,10 @@ namespace GARRERIA.ShareBusiness.HR
 
             // Workdate is the only DateTime column; the three ids that follow are declared as
             // strings.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Workdate", System.Data.DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "WorkType_Id", System.Data.DbType.String, false ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "Organization_Id", System.Data.DbType.String, false ));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "WorkRole_Id", System.Data.DbType.String, false ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Workdate", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WorkType_Id", System.Data.DbType.String, false ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Organization_Id", System.Data.DbType.String, false ));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WorkRole_Id", System.Data.DbType.String, false ));
 		}
 
         public override void SetRole()

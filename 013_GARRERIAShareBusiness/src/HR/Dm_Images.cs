@@ -25,10 +25,10 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Type", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Id", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Status", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Id", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String, false));
         }
        
         /// <summary>

@@ -37,12 +37,12 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Pk_Seq", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Type", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Content", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Description", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Status", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pk_Seq", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Content", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status", DbType.Int32, false));
         }
         /// <summary>
         /// Assigns only the older GARRERIAFunction right, whatever IsCheckSecurityNew says.

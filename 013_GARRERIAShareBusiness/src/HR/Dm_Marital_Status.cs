@@ -47,12 +47,12 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Pk_Seq", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Code", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Name_E", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Description", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(this.TableName, "Status", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pk_Seq", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name_E", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status", DbType.Int32, false));
         }
         /// <summary>
         /// With IsCheckSecurityNew the CRUD function guards the record, otherwise the older

@@ -47,17 +47,17 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "nationality_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "nationality_name", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "nationality_id_srl", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "nationality_id_e", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "nationality_id_other", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "nationality_id_r", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "nationality_name_r", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "nationality_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "nationality_name", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "nationality_id_srl", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "nationality_id_e", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "nationality_id_other", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "nationality_id_r", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "nationality_name_r", DbType.String, false));
             // The audit columns uuser and ttime are the only fields registered with the last flag
             // set to true.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "uuser", System.Data.DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "ttime", System.Data.DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "uuser", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ttime", System.Data.DbType.DateTime, true));
         }
 
         ////<summary>

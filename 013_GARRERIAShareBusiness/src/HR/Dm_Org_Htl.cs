@@ -51,13 +51,13 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "hotel_id", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "htl_no", DbType.Int32, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "htl_name", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "htl_addr", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "phone", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "ttime", DbType.DateTime, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.RegisterField(this.TableName, "uuser", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hotel_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "htl_no", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "htl_name", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "htl_addr", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "phone", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ttime", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "uuser", DbType.String, true));
         }
 
         ////<summary>

@@ -100,7 +100,7 @@ namespace GARRERIA.ShareBusiness.HR
             if (base.DataSet.Tables.IndexOf("DM_CHUC_VU") < 0)
             {
                 // The result is not kept; the table is reached later through the shared DataSet.
-                DataTable dmCV = GARRERIAMain.TableManager.GetTable(base.DataSet, "DM_CHUC_VU", "DM_CHUC_VU", "CHUC_VU");
+                DataTable dmCV = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_CHUC_VU", "DM_CHUC_VU", "CHUC_VU");
             }
         }
     }

@@ -13,23 +13,23 @@ namespace GARRERIA.ShareBusiness.HR
         {
             mFieldCollection = new List<FieldInfo>();
 
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldExpenseId, DbType.Int32, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldExpenseCode, DbType.String, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldExpenseName, DbType.String, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldExpenseNameVN, DbType.String, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldUnit, DbType.String, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldIsForm, DbType.Boolean, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldServiceParts, DbType.String, true));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldStatus, DbType.String, true));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldDescription, DbType.String, true));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldIsDepreciable, DbType.Boolean, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldUsefulLife, DbType.Double, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldIsFixAssetGroup, DbType.Boolean, true));
-           mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldDebitIdForm, DbType.Int32, true));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldIsDisabled, DbType.Boolean, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldModuleId, DbType.Int32, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldDepreciableTermsId, DbType.Int32, true));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldStandardAmount, DbType.Int32, true));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldExpenseId, DbType.Int32, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldExpenseCode, DbType.String, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldExpenseName, DbType.String, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldExpenseNameVN, DbType.String, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldUnit, DbType.String, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldIsForm, DbType.Boolean, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldServiceParts, DbType.String, true));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldStatus, DbType.String, true));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldDescription, DbType.String, true));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldIsDepreciable, DbType.Boolean, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldUsefulLife, DbType.Double, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldIsFixAssetGroup, DbType.Boolean, true));
+           mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldDebitIdForm, DbType.Int32, true));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldIsDisabled, DbType.Boolean, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldModuleId, DbType.Int32, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldDepreciableTermsId, DbType.Int32, true));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldStandardAmount, DbType.Int32, true));
 
         }
         /// <summary>
@@ -43,18 +43,18 @@ namespace GARRERIA.ShareBusiness.HR
            
             if (mDataSet.Tables.IndexOf(GARRERIAMain.TableManager.Dm_Units) < 0)
             {
-                DataTable dttemp4 = GARRERIAMain.TableManager.GetTable(mDataSet, GARRERIAMain.TableManager.Dm_Units, GARRERIAMain.TableManager.Dm_Units + "_LookupDm");
+                DataTable dttemp4 = GARRERIAMain.TableManager.LoadTableByFilter(mDataSet, GARRERIAMain.TableManager.Dm_Units, GARRERIAMain.TableManager.Dm_Units + "_LookupDm");
             }
 
 
 
             if (mDataSet.Tables.IndexOf(GARRERIAMain.TableManager.Dm_Services_Parts) < 0)
             {
-                DataTable dttemp1 =GARRERIAMain.TableManager.GetTable(mDataSet, GARRERIAMain.TableManager.Dm_Services_Parts, GARRERIAMain.TableManager.Dm_Services_Parts+"_LookupDm");
+                DataTable dttemp1 =GARRERIAMain.TableManager.LoadTableByFilter(mDataSet, GARRERIAMain.TableManager.Dm_Services_Parts, GARRERIAMain.TableManager.Dm_Services_Parts+"_LookupDm");
             }
             if (mDataSet.Tables.IndexOf(GARRERIAMain.TableManager.Dm_Accounting_Account) < 0)
             {
-                DataTable dttemp2 = GARRERIAMain.TableManager.GetTable(mDataSet, GARRERIAMain.TableManager.Dm_Accounting_Account, GARRERIAMain.TableManager.Dm_Accounting_Account+"_LookupDm");
+                DataTable dttemp2 = GARRERIAMain.TableManager.LoadTableByFilter(mDataSet, GARRERIAMain.TableManager.Dm_Accounting_Account, GARRERIAMain.TableManager.Dm_Accounting_Account+"_LookupDm");
             }
 
         }
@@ -65,9 +65,9 @@ namespace GARRERIA.ShareBusiness.HR
         public override void RefreshDm()
         {
 
-            DataTable dttemp4 = GARRERIAMain.TableManager.GetTable(mDataSet, GARRERIAMain.TableManager.Dm_Units, GARRERIAMain.TableManager.Dm_Units+ "_LookupDm");
-            DataTable dttemp1 = GARRERIAMain.TableManager.GetTable(mDataSet, GARRERIAMain.TableManager.Dm_Services_Parts,GARRERIAMain.TableManager.Dm_Services_Parts + "_LookupDm");
-            DataTable dttemp2 = GARRERIAMain.TableManager.GetTable(mDataSet, GARRERIAMain.TableManager.Dm_Accounting_Account, GARRERIAMain.TableManager.Dm_Accounting_Account + "_LookupDm");
+            DataTable dttemp4 = GARRERIAMain.TableManager.LoadTableByFilter(mDataSet, GARRERIAMain.TableManager.Dm_Units, GARRERIAMain.TableManager.Dm_Units+ "_LookupDm");
+            DataTable dttemp1 = GARRERIAMain.TableManager.LoadTableByFilter(mDataSet, GARRERIAMain.TableManager.Dm_Services_Parts,GARRERIAMain.TableManager.Dm_Services_Parts + "_LookupDm");
+            DataTable dttemp2 = GARRERIAMain.TableManager.LoadTableByFilter(mDataSet, GARRERIAMain.TableManager.Dm_Accounting_Account, GARRERIAMain.TableManager.Dm_Accounting_Account + "_LookupDm");
         }
 
         /// <summary>

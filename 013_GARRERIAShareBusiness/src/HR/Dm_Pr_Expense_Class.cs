@@ -48,22 +48,22 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_CLASS_FIELD_PR_EXPENSE_CLASS_ID, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_CLASS_FIELD_PR_ORGANIZATION_ID, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_CLASS_FIELD_PR_ORGANIZATION_LIST, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_CLASS_FIELD_CODE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_CLASS_FIELD_NAME, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_CLASS_FIELD_DESCRIPTION, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_CLASS_FIELD_IS_ACTIVE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_CLASS_FIELD_UNIT_ID, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_CLASS_FIELD_UNIT_LIST, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_CLASS_FIELD_USER_LIST, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_CLASS_FIELD_PR_EXPENSE_CLASS_ID, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_CLASS_FIELD_PR_ORGANIZATION_ID, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_CLASS_FIELD_PR_ORGANIZATION_LIST, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_CLASS_FIELD_CODE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_CLASS_FIELD_NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_CLASS_FIELD_DESCRIPTION, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_CLASS_FIELD_IS_ACTIVE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_CLASS_FIELD_UNIT_ID, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_CLASS_FIELD_UNIT_LIST, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_CLASS_FIELD_USER_LIST, DbType.String, false));
             // These two fields take their names from the group1 constants while sitting in this
             // class's table.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_GROUP1_FIELD_ORG_CODE, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_GROUP1_FIELD_ORG_NAME, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_CLASS_FIELD_DISPLAY_CODE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_CLASS_FIELD_DISPLAY_NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_GROUP1_FIELD_ORG_CODE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_GROUP1_FIELD_ORG_NAME, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_CLASS_FIELD_DISPLAY_CODE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_CLASS_FIELD_DISPLAY_NAME, DbType.String, true));
         }
         /// <summary>
         /// Each related table is created only when the DataSet lacks it, so tables shared with
@@ -72,12 +72,12 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadOtherDm()
         {
             if (DataSet.Tables.IndexOf(HR_PR_ORGANIZATION_TABLE) < 0)
-                GARRERIAMain.TableManager.CreateTable(DataSet, HR_PR_ORGANIZATION_TABLE, HR_PR_ORGANIZATION_FIELD_PR_ORGANIZATION_ID);
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, HR_PR_ORGANIZATION_TABLE, HR_PR_ORGANIZATION_FIELD_PR_ORGANIZATION_ID);
             if (DataSet.Tables.IndexOf(HR_PR_UNIT_TABLE) < 0)
-                GARRERIAMain.TableManager.CreateTable(DataSet, HR_PR_UNIT_TABLE, HR_PR_ORGANIZATION_FIELD_PR_ORGANIZATION_ID);
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, HR_PR_UNIT_TABLE, HR_PR_ORGANIZATION_FIELD_PR_ORGANIZATION_ID);
             if (DataSet.Tables.IndexOf(HR_PR_TIME_CARD_EXPENSE_GROUP2_TABLE) < 0)
             {
-                GARRERIAMain.TableManager.CreateTable(DataSet, HR_PR_TIME_CARD_EXPENSE_GROUP2_TABLE, HR_PR_EXPENSE_CLASS_FIELD_PR_EXPENSE_CLASS_ID, HR_PR_ORGANIZATION_FIELD_PR_ORGANIZATION_ID, HR_PR_EXPENSE_CLASS_FIELD_PR_ORGANIZATION_LIST);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, HR_PR_TIME_CARD_EXPENSE_GROUP2_TABLE, HR_PR_EXPENSE_CLASS_FIELD_PR_EXPENSE_CLASS_ID, HR_PR_ORGANIZATION_FIELD_PR_ORGANIZATION_ID, HR_PR_EXPENSE_CLASS_FIELD_PR_ORGANIZATION_LIST);
                 DataTable dataQuery = DataSet.Tables[HR_PR_TIME_CARD_EXPENSE_GROUP2_TABLE];
                 // Keys the group2 table on the code column, so two rows with the same code cannot
                 // both be added.
@@ -91,9 +91,9 @@ namespace GARRERIA.ShareBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.CreateTable(DataSet, HR_PR_ORGANIZATION_TABLE, HR_PR_ORGANIZATION_FIELD_PR_ORGANIZATION_ID);
-            GARRERIAMain.TableManager.CreateTable(DataSet, HR_PR_TIME_CARD_EXPENSE_GROUP2_TABLE, HR_PR_EXPENSE_CLASS_FIELD_PR_EXPENSE_CLASS_ID, HR_PR_ORGANIZATION_FIELD_PR_ORGANIZATION_ID, HR_PR_EXPENSE_CLASS_FIELD_PR_ORGANIZATION_LIST);
-            GARRERIAMain.TableManager.CreateTable(DataSet, HR_PR_UNIT_TABLE, HR_PR_ORGANIZATION_FIELD_PR_ORGANIZATION_ID);
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, HR_PR_ORGANIZATION_TABLE, HR_PR_ORGANIZATION_FIELD_PR_ORGANIZATION_ID);
+            GARRERIAMain.TableManager.LoadTableByCommand(DataSet, HR_PR_TIME_CARD_EXPENSE_GROUP2_TABLE, HR_PR_EXPENSE_CLASS_FIELD_PR_EXPENSE_CLASS_ID, HR_PR_ORGANIZATION_FIELD_PR_ORGANIZATION_ID, HR_PR_EXPENSE_CLASS_FIELD_PR_ORGANIZATION_LIST);
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, HR_PR_UNIT_TABLE, HR_PR_ORGANIZATION_FIELD_PR_ORGANIZATION_ID);
         }
         public override void LoadDataByID(object idvalue)
         {

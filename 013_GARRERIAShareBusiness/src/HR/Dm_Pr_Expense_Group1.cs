@@ -47,15 +47,15 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_GROUP1_FIELD_PR_EXPENSE_GROUP1_ID, DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_GROUP1_FIELD_GROUP1_ORG_LIST, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_GROUP1_FIELD_CODE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_GROUP1_FIELD_NAME, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_GROUP1_FIELD_UNIT_LIST, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_GROUP1_FIELD_DESCRIPTION, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_GROUP1_FIELD_IS_ACTIVE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_GROUP1_FIELD_DISPLAY_CODE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, HR_PR_EXPENSE_GROUP1_FIELD_DISPLAY_NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_GROUP1_FIELD_PR_EXPENSE_GROUP1_ID, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_GROUP1_FIELD_GROUP1_ORG_LIST, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_GROUP1_FIELD_CODE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_GROUP1_FIELD_NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_GROUP1_FIELD_UNIT_LIST, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_GROUP1_FIELD_DESCRIPTION, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_GROUP1_FIELD_IS_ACTIVE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_GROUP1_FIELD_DISPLAY_CODE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HR_PR_EXPENSE_GROUP1_FIELD_DISPLAY_NAME, DbType.String, true));
         }
         /// <summary>
         /// This group loads no related tables, so the method is left empty.

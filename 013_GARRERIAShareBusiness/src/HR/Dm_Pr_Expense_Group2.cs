@@ -49,13 +49,13 @@ namespace GARRERIA.ShareBusiness.HR
             // A new list is built on each call, so calling this again replaces the field set
             // rather than appending to it.
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "VALUECODE", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GROUPDESC", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DELETED", DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "INPUTDATE", DbType.Date, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "INPUTUSER", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CRUD_ID", DbType.Int64, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GROUPID", DbType.Int64, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VALUECODE", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUPDESC", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DELETED", DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INPUTDATE", DbType.Date, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INPUTUSER", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CRUD_ID", DbType.Int64, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUPID", DbType.Int64, false));
         }
 
         public override void LoadOtherDm()
@@ -64,14 +64,14 @@ namespace GARRERIA.ShareBusiness.HR
             // a second copy.
             if (this.DataSet.Tables.IndexOf("Ps_Pr_USERS") < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.CreateMetaTable(this.DataSet, "Ps_Pr_USERS", "USERID", "USERID");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Ps_Pr_USERS", "USERID", "USERID");
             }
         }
 
         public override void RefreshDm()
         {
             // Builds the users lookup with no existence check, unlike LoadOtherDm.
-            DataTable dt = GARRERIAMain.TableManager.CreateMetaTable(this.DataSet, "Ps_Pr_USERS", "USERID", "USERID");
+            DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Ps_Pr_USERS", "USERID", "USERID");
         }
 
         public override void SetRole()

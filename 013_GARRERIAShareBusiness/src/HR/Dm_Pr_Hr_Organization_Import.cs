@@ -39,17 +39,17 @@ namespace GARRERIA.ShareBusiness.HR
             // Replaced on each call, so the field set always matches exactly the columns listed
             // below.
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "VALKEY", DbType.Int64, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "LINECODE", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "LINEDESC", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VALKEY", DbType.Int64, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LINECODE", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LINEDESC", DbType.String, false));
             // PRENT_VALUE holds a numeric parent key and PARENT_LINECODE a text parent code, so an
             // imported line can name its parent either way.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PRENT_VALUE", DbType.Int64, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "RELACTIVE_DM", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PARENT_LINECODE", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "NOTES", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SHORT_DESC", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "LONG_DESC", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PRENT_VALUE", DbType.Int64, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RELACTIVE_DM", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PARENT_LINECODE", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTES", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SHORT_DESC", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LONG_DESC", DbType.String, false));
         }
 
         public override void SetRole()
@@ -73,19 +73,19 @@ namespace GARRERIA.ShareBusiness.HR
             // be shared with other objects on the same DataSet.
             if (this.DataSet.Tables.IndexOf("Dm_Pr_MASTER_DETAIL") < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.CreateMetaTable(this.DataSet, "Dm_Pr_MASTER_DETAIL", "MASTERID", "MASTERID");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Pr_MASTER_DETAIL", "MASTERID", "MASTERID");
             }
             if (this.DataSet.Tables.IndexOf("Ps_Pr_USERS") < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.CreateMetaTable(this.DataSet, "Ps_Pr_USERS", "USERID", "USERID");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Ps_Pr_USERS", "USERID", "USERID");
             }
         }
 
         public override void RefreshDm()
         {
             // Rebuilds both lookups with no existence check, unlike LoadOtherDm.
-            DataTable dt = GARRERIAMain.TableManager.CreateMetaTable(this.DataSet, "Dm_Pr_MASTER_DETAIL", "MASTERID", "MASTERID");
-            DataTable dt1 = GARRERIAMain.TableManager.CreateMetaTable(this.DataSet, "Ps_Pr_USERS", "USERID", "USERID");
+            DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Pr_MASTER_DETAIL", "MASTERID", "MASTERID");
+            DataTable dt1 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Ps_Pr_USERS", "USERID", "USERID");
         }
     }
 }

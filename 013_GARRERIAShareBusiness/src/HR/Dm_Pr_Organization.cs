@@ -66,7 +66,7 @@ namespace GARRERIA.ShareBusiness.HR
             // repeated call does not add it twice.
             if (this.DataSet.Tables.IndexOf("Dm_Pr_Organization") < 0)
             {
-                DataTable tbltmp = this.GARRERIAMain.TableManager.CopyPlusStructure(this.DataSet, "Dm_Pr_Organization", "users_people_in_organization", "Dm_Pr_Organization");
+                DataTable tbltmp = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Pr_Organization", "users_people_in_organization", "Dm_Pr_Organization");
             }
         }
 
@@ -74,7 +74,7 @@ namespace GARRERIA.ShareBusiness.HR
         {
             // Copies the related table again on every refresh, whether or not it is already
             // present.
-            DataTable tbltmp = this.GARRERIAMain.TableManager.CopyPlusStructure(this.DataSet, "Dm_Pr_Organization", "users_people_in_organization", "Dm_Pr_Organization");
+            DataTable tbltmp = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Pr_Organization", "users_people_in_organization", "Dm_Pr_Organization");
         }
 
         public override void UpdateData()

@@ -62,16 +62,16 @@ namespace GARRERIA.ShareBusiness.HR
             // second time.
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP.GUID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP.GUID_PARENT, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP.ORGANIZATION_GUID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP.POSTIION_GUID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP.POSTIION_GUID_MANAGER, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP.REMARKS, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP.USERINSERT, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP.USERUPDATE, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP.TIMEINSERT, DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP.TIMEUPDATE, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP.GUID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP.GUID_PARENT, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP.ORGANIZATION_GUID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP.POSTIION_GUID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP.POSTIION_GUID_MANAGER, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP.REMARKS, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP.USERINSERT, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP.USERUPDATE, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP.TIMEINSERT, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_TABLE.DM_PR_ORGANIZATION_POSITION_MAP.TIMEUPDATE, DbType.DateTime, false));
 
             // An empty exclusion list means no field of this table is left out.
             this.ExcludedFieldList = "";
@@ -100,7 +100,7 @@ namespace GARRERIA.ShareBusiness.HR
                     HR_TABLE.DM_PR_ORGANIZATION.NAME_VN ,", ",
                     HR_TABLE.DM_PR_ORGANIZATION.CODE });
 
-                DataTable tb = this.GARRERIAMain.TableManager.AddTable(this.DataSet, HR_TABLE.DM_PR_ORGANIZATION, HR_TABLE.DM_PR_ORGANIZATION.GUID, HR_TABLE.DM_PR_ORGANIZATION.NAME_VN, sql);
+                DataTable tb = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, HR_TABLE.DM_PR_ORGANIZATION, HR_TABLE.DM_PR_ORGANIZATION.GUID, HR_TABLE.DM_PR_ORGANIZATION.NAME_VN, sql);
             }
 
             if (this.DataSet.Tables.IndexOf(HR_TABLE.DM_PR_POSITION) < 0)
@@ -108,7 +108,7 @@ namespace GARRERIA.ShareBusiness.HR
                 string sql = "SELECT * FROM DM_PR_POSITION"
                                     + " ORDER BY CODE";
 
-                DataTable tb = this.GARRERIAMain.TableManager.AddTable(this.DataSet, HR_TABLE.DM_PR_POSITION, HR_TABLE.DM_PR_POSITION.GUID, HR_TABLE.DM_PR_POSITION.NAME_VN, sql);
+                DataTable tb = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, HR_TABLE.DM_PR_POSITION, HR_TABLE.DM_PR_POSITION.GUID, HR_TABLE.DM_PR_POSITION.NAME_VN, sql);
                 // A primary key on GUID is set here so that rows of the position list can be found
                 // by key.
                 DataTable tb2 = this.DataSet.Tables[HR_TABLE.DM_PR_POSITION];
@@ -120,7 +120,7 @@ namespace GARRERIA.ShareBusiness.HR
             {
                 string sql = "SELECT * FROM HIE_DM_POSITION";
 
-                DataTable tb = this.GARRERIAMain.TableManager.AddTable(this.DataSet, HR_TABLE.HIE_DM_POSITION, HR_TABLE.HIE_DM_POSITION.GUID, HR_TABLE.HIE_DM_POSITION.NAME, sql);
+                DataTable tb = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, HR_TABLE.HIE_DM_POSITION, HR_TABLE.HIE_DM_POSITION.GUID, HR_TABLE.HIE_DM_POSITION.NAME, sql);
 
             }
         }
@@ -149,15 +149,15 @@ namespace GARRERIA.ShareBusiness.HR
                     HR_TABLE.DM_PR_ORGANIZATION.CODE });
 
             
-            DataTable tb = this.GARRERIAMain.TableManager.RefreshTable(this.DataSet, HR_TABLE.DM_PR_ORGANIZATION, HR_TABLE.DM_PR_ORGANIZATION.GUID, HR_TABLE.DM_PR_ORGANIZATION.NAME_VN, sql);
+            DataTable tb = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, HR_TABLE.DM_PR_ORGANIZATION, HR_TABLE.DM_PR_ORGANIZATION.GUID, HR_TABLE.DM_PR_ORGANIZATION.NAME_VN, sql);
             
             string sql2 = "SELECT * FROM DM_PR_POSITION"
                                     + " ORDER BY CODE";
 
-            DataTable tb2 = this.GARRERIAMain.TableManager.RefreshTable(this.DataSet, HR_TABLE.DM_PR_POSITION, HR_TABLE.DM_PR_POSITION.GUID, HR_TABLE.DM_PR_POSITION.NAME_VN, sql2);
+            DataTable tb2 = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, HR_TABLE.DM_PR_POSITION, HR_TABLE.DM_PR_POSITION.GUID, HR_TABLE.DM_PR_POSITION.NAME_VN, sql2);
               string sql3 = "SELECT * FROM HIE_DM_POSITION";
 
-            DataTable tb1 = this.GARRERIAMain.TableManager.RefreshTable(this.DataSet, HR_TABLE.HIE_DM_POSITION, HR_TABLE.HIE_DM_POSITION.GUID, HR_TABLE.HIE_DM_POSITION.NAME, sql3);
+            DataTable tb1 = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, HR_TABLE.HIE_DM_POSITION, HR_TABLE.HIE_DM_POSITION.GUID, HR_TABLE.HIE_DM_POSITION.NAME, sql3);
         }
 
 

@@ -52,13 +52,13 @@ namespace GARRERIA.ShareBusiness.HR
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, HR_TABLE.DM_PR_PROJECT_TYPE.GUID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, HR_TABLE.DM_PR_PROJECT_TYPE.CODE, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, HR_TABLE.DM_PR_PROJECT_TYPE.NAME, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_TABLE.DM_PR_PROJECT_TYPE.GUID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_TABLE.DM_PR_PROJECT_TYPE.CODE, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_TABLE.DM_PR_PROJECT_TYPE.NAME, DbType.String, false));
             // The insert audit columns are taken from the DM_PR_EXPENSE names, so they must match
             // the column names in this table.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, HR_TABLE.DM_PR_EXPENSE.TIMEINSERT, DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, HR_TABLE.DM_PR_EXPENSE.USERINSERT, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_TABLE.DM_PR_EXPENSE.TIMEINSERT, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_TABLE.DM_PR_EXPENSE.USERINSERT, DbType.String, false));
 
         }
 

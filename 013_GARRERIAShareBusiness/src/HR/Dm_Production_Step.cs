@@ -62,7 +62,7 @@ namespace GARRERIA.ShareBusiness.HR
             // DataSets do not get it twice.
             if (DataSet.Tables.IndexOf("fv_Dm_Production_Step_Group") < 0)
             {
-                System.Data.DataTable FvDm_Production_Step_Group = GARRERIAMain.TableManager.AddTableLoadstructure(DataSet, "fv_Dm_Production_Step_Group", "fv_Dm_Production_Step_Group", "");
+                System.Data.DataTable FvDm_Production_Step_Group = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "fv_Dm_Production_Step_Group", "fv_Dm_Production_Step_Group", "");
             }
         }
 
@@ -70,7 +70,7 @@ namespace GARRERIA.ShareBusiness.HR
         {
             // Unlike LoadOtherDm, this adds the group lookup without checking whether the table
             // already exists.
-            System.Data.DataTable FvDm_Production_Step_Group = GARRERIAMain.TableManager.AddTableLoadstructure(DataSet, "fv_Dm_Production_Step_Group", "fv_Dm_Production_Step_Group", "");
+            System.Data.DataTable FvDm_Production_Step_Group = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "fv_Dm_Production_Step_Group", "fv_Dm_Production_Step_Group", "");
 
         }
 

@@ -6,9 +6,7 @@ using System.Xml;
 
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Exceptions;
 using GARRERIA.Base.Interfaces;
-using GARRERIA.Base.DataAccess;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
@@ -61,14 +59,14 @@ namespace GARRERIA.ShareBusiness.HR
             // The collection is replaced on every call, so calling this again does not duplicate
             // fields.
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PROVINCE_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PROVINCE_NAME", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PROVINCE_NAME_EN", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "REMARK", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MODIFIED_USER_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MODIFIED_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CREATED_USER_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CREATED_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PROVINCE_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PROVINCE_NAME", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PROVINCE_NAME_EN", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REMARK", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MODIFIED_USER_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MODIFIED_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_USER_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_DATE", DbType.DateTime, true));
         }
 
         public override void SetRole()
@@ -91,14 +89,14 @@ namespace GARRERIA.ShareBusiness.HR
             // is already present.
             if (DataSet.Tables.IndexOf("HM_DISTRICTS") < 0)
             {
-                DataTable districtTable = GARRERIAMain.TableManager.CacheTable(DataSet, "HM_DISTRICTS", "PROVINCE_ID", "PROVINCE_ID");
+                DataTable districtTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HM_DISTRICTS", "PROVINCE_ID", "PROVINCE_ID");
             }
         }
 
         public override void RefreshDm()
         {
             // Unlike LoadOtherDm, this always reloads the district cache, keyed on PROVINCE_ID.
-            DataTable districtTable = GARRERIAMain.TableManager.CacheTable(DataSet, "HM_DISTRICTS", "PROVINCE_ID", "PROVINCE_ID");
+            DataTable districtTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HM_DISTRICTS", "PROVINCE_ID", "PROVINCE_ID");
         }
 
         public override void UpdateData()

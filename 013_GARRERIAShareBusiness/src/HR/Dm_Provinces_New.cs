@@ -15,14 +15,14 @@ namespace GARRERIA.ShareBusiness.HR
         {
             mFieldCollection = new List<FieldInfo>();
 
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldProvinceId, DbType.Int32, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldNameVn, DbType.String, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldNameEn, DbType.String, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldCode, DbType.String, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldShortNameEn, DbType.String, true));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldShortNameVn, DbType.String, true));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldLocationId, DbType.Int32, false));
-            mFieldCollection.Add(GARRERIAMain.FieldManager.GetField(mTableName, FieldIsDisabled, DbType.Boolean, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldProvinceId, DbType.Int32, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldNameVn, DbType.String, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldNameEn, DbType.String, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldCode, DbType.String, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldShortNameEn, DbType.String, true));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldShortNameVn, DbType.String, true));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldLocationId, DbType.Int32, false));
+            mFieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(mTableName, FieldIsDisabled, DbType.Boolean, false));
         }
         public override void SetRole()
         {

@@ -56,11 +56,11 @@ namespace GARRERIA.ShareBusiness.HR
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, HR_TABLE.DM_REASONSALARY.GUID, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, HR_TABLE.DM_REASONSALARY.CODE, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, HR_TABLE.DM_REASONSALARY.NAME, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, HR_TABLE.DM_REASONSALARY.USERINSERT, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, HR_TABLE.DM_REASONSALARY.TIMEINSERT, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_TABLE.DM_REASONSALARY.GUID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_TABLE.DM_REASONSALARY.CODE, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_TABLE.DM_REASONSALARY.NAME, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_TABLE.DM_REASONSALARY.USERINSERT, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, HR_TABLE.DM_REASONSALARY.TIMEINSERT, DbType.DateTime, false));
 
             
         }

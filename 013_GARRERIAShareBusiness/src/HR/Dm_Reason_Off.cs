@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Systems.Components;
 using GARRERIA.Base.Classes;
 
 namespace GARRERIA.ShareBusiness.HR

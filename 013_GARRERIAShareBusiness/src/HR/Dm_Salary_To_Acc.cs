@@ -71,7 +71,7 @@ namespace GARRERIA.ShareBusiness.HR
         {
             if (DataSet.Tables.IndexOf("D_M_Elab_Item") < 0)
             {
-                GARRERIAMain.TableManager.GetTableByReferenceKey(DataSet, "D_M_Elab_Item", "DM_Elab_Item_Id", "DM_Elab_Item_Name");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "D_M_Elab_Item", "DM_Elab_Item_Id", "DM_Elab_Item_Name");
             }
         }
 
@@ -81,7 +81,7 @@ namespace GARRERIA.ShareBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.GetTableByReferenceKey(DataSet, "D_M_Elab_Item", "DM_Elab_Item_Id", "DM_Elab_Item_Name");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "D_M_Elab_Item", "DM_Elab_Item_Id", "DM_Elab_Item_Name");
         }
     }
 }

@@ -40,11 +40,11 @@ namespace GARRERIA.ShareBusiness.HR
 		public override void LoadFields()
 		{
 			this.FieldCollection = new List<Base.Systems.FieldInfo>();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "ID", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "TenureRange", DbType.String, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "Male", DbType.Decimal, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "Female", DbType.Decimal, true));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateNewField(TableName, "Ordinal",DbType.Int32,true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TenureRange", DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Male", DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Female", DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ordinal",DbType.Int32,true));
 		}
 
         public override void SetRole()
@@ -84,20 +84,20 @@ namespace GARRERIA.ShareBusiness.HR
 		public override void LoadFields()
 		{
 			this.FieldCollection = new List<Base.Systems.FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName,"ID",DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName,"Symbol",DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName,"ColorText",DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName,"ColorBackground",DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName,"BreakTime",DbType.Int32,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName,"Workhours",DbType.Int32,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName,"Coefficient",DbType.Int32,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName,"Code",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ID",DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Symbol",DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ColorText",DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ColorBackground",DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"BreakTime",DbType.Int32,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Workhours",DbType.Int32,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Coefficient",DbType.Int32,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Code",DbType.String,false));
 			FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName,"LeaveType",DbType.String,false,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName,"CreatedBy",DbType.String,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName,"Description",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName,"ColorSetting",DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName,"AllowsBreakLoss",DbType.Object,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName,"NormalWorkDay",DbType.Object,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"CreatedBy",DbType.String,true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Description",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ColorSetting",DbType.String,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"AllowsBreakLoss",DbType.Object,false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"NormalWorkDay",DbType.Object,false));
 		}
         public override void SetRole()
         {
@@ -132,7 +132,7 @@ namespace GARRERIA.ShareBusiness.HR
 			{
 				// Rows are ordered by BeginTime, so anything reading this table in row order sees
 				// the times in chronological order.
-				DataTable dt = this.GARRERIAMain.TableManager.LoadDataTable(this.DataSet,"Dm_Shift_Time","SELECT * FROM Dm_Shift_Time ORDER BY BeginTime");
+				DataTable dt = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet,"Dm_Shift_Time","SELECT * FROM Dm_Shift_Time ORDER BY BeginTime");
 			}
 
 			// Leave_Type is built in memory rather than queried, so it is added once and kept for
@@ -147,7 +147,7 @@ namespace GARRERIA.ShareBusiness.HR
 		{
 			// Unlike LoadOtherDm, this reloads Dm_Shift_Time every time, without checking whether
 			// the table is already in the DataSet.
-			DataTable dt = this.GARRERIAMain.TableManager.LoadDataTable (this.DataSet,"Dm_Shift_Time","SELECT * FROM Dm_Shift_Time ORDER BY BeginTime");
+			DataTable dt = this.GARRERIAMain.TableManager.LoadTableByFilter (this.DataSet,"Dm_Shift_Time","SELECT * FROM Dm_Shift_Time ORDER BY BeginTime");
 		}
 	}
 
@@ -166,21 +166,21 @@ namespace GARRERIA.ShareBusiness.HR
 				// ALL is the empty string, so an empty ID takes this branch and never reaches the
 				// default case.
 				case ALL:
-					result = ftsmain.ResourceManager.GetString("$","Tất cả");
+					result = ftsmain.ResourceManager.GetLocalizedText("$","Tất cả");
 					break;
 				case WORKOFF:
-					result = ftsmain.ResourceManager.GetString("$Workoff","Bình thường");
+					result = ftsmain.ResourceManager.GetLocalizedText("$Workoff","Bình thường");
 					break;
 				case WORKHOLIDAY:
-					result = ftsmain.ResourceManager.GetString("$Workholiday","Làm việc ngày lễ");
+					result = ftsmain.ResourceManager.GetLocalizedText("$Workholiday","Làm việc ngày lễ");
 					break;
 				case OFF_HOLIDAY:
-					result = ftsmain.ResourceManager.GetString("$Offholiday","Nghỉ hưởng lương ngày lễ");
+					result = ftsmain.ResourceManager.GetLocalizedText("$Offholiday","Nghỉ hưởng lương ngày lễ");
 					break;
 				default:
 					// Unknown IDs use "$" plus the ID as the resource key and fall back to the ID
 					// itself, so a lookup always returns some text.
-					result = ftsmain.ResourceManager.GetString("$" + ID,ID);
+					result = ftsmain.ResourceManager.GetLocalizedText("$" + ID,ID);
 					break;
 			}
 			return result;

@@ -46,10 +46,10 @@ namespace GARRERIA.ShareBusiness.HR
             // The list is rebuilt on every call, so repeated calls never duplicate field entries.
             base.FieldCollection = new List<FieldInfo>();
             //Public fields
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, META_FIELD.CODE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, META_FIELD.NAME, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, META_FIELD.DESCRIPTION, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, META_FIELD.CREATED_BY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, META_FIELD.CODE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, META_FIELD.NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, META_FIELD.DESCRIPTION, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, META_FIELD.CREATED_BY, DbType.String, false));
         }
         public override DataRow AddNew()
         {

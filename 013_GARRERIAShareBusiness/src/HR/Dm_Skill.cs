@@ -52,12 +52,12 @@ namespace GARRERIA.ShareBusiness.HR
         {
             base.FieldCollection = new List<FieldInfo>();
             //Public fields
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, META_FIELD.NAME, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, META_FIELD.DESCRIPTION, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, META_FIELD.CREATED_BY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, META_FIELD.NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, META_FIELD.DESCRIPTION, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, META_FIELD.CREATED_BY, DbType.String, false));
             // The code is registered last and is not required, unlike shift groups and
             // specialisations.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, META_FIELD.CODE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, META_FIELD.CODE, DbType.String, false));
         }
         public override void SetRole()
         {

@@ -43,12 +43,12 @@ namespace GARRERIA.ShareBusiness.HR
         {
             base.FieldCollection = new List<FieldInfo>();
             //Public fields
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, META_FIELD.STATUS, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, META_FIELD.CODE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, META_FIELD.NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, META_FIELD.STATUS, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, META_FIELD.CODE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, META_FIELD.NAME, DbType.String, true));
             // CreatedBy is registered but never stamped here; AddNew is not overridden, unlike
             // shift groups.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, META_FIELD.CREATED_BY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, META_FIELD.CREATED_BY, DbType.String, false));
         }
         /// <summary>
         /// Left empty, so neither permission field is assigned for this record.

@@ -56,32 +56,32 @@ namespace GARRERIA.ShareBusiness.HR
             // A new list replaces any earlier field collection, so calling this again does not add
             // the fields twice.
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "Cxa_DateCreated", DbType.DateTime, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "Cxa_DateModified", DbType.DateTime, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "Cxa_ModifiedBy", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "Cxa_CreatedBy", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Cxa_DateCreated", DbType.DateTime, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Cxa_DateModified", DbType.DateTime, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Cxa_ModifiedBy", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Cxa_CreatedBy", DbType.String, true));
             // Cxa_Status, TaxCode, TransactionType, the contact fields and Currency are declared
             // as AnsiString, while names, addresses and bank fields are declared as String.
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "Cxa_Status", DbType.AnsiString, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "Cxa_IP_Modified", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "Cxa_IP_Created", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "SupplierID", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "SupplierName", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "SupplierDesc", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "TaxCode", DbType.AnsiString, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "AddressType", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "Address", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "BankAccountName", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "BankAccount", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "BankID", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "BankBranch", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "TransactionType", DbType.AnsiString, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "PhoneNumber", DbType.AnsiString, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "Email", DbType.AnsiString, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "Website", DbType.AnsiString, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "ContactName", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "BankPaymentType", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.FieldInfo(base.TableName, "Currency", DbType.AnsiString, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Cxa_Status", DbType.AnsiString, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Cxa_IP_Modified", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Cxa_IP_Created", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SupplierID", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SupplierName", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SupplierDesc", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TaxCode", DbType.AnsiString, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "AddressType", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Address", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "BankAccountName", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "BankAccount", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "BankID", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "BankBranch", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TransactionType", DbType.AnsiString, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PhoneNumber", DbType.AnsiString, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Email", DbType.AnsiString, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Website", DbType.AnsiString, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ContactName", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "BankPaymentType", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Currency", DbType.AnsiString, true));
         }
 
         public override void LoadOtherDm()
@@ -90,13 +90,13 @@ namespace GARRERIA.ShareBusiness.HR
             // shared DataSet is reused and never added twice.
             if (base.DataSet.Tables.IndexOf("Dm_Status_New") < 0)
             {
-                DataTable table = base.GARRERIAMain.TableManager.CreateTableFromComboDm(base.DataSet, "Dm_Status_New", "Dm_Status_New", "DM_ST");
+                DataTable table = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Dm_Status_New", "Dm_Status_New", "DM_ST");
             }
             if (base.DataSet.Tables.IndexOf("Dm_Currency") < 0)
             {
                 // The currency list is read from the "DM_CURRENCY" source but stored under the
                 // name "Dm_Currency".
-                DataTable table2 = base.GARRERIAMain.TableManager.CreateTableFromComboDm(base.DataSet, "Dm_Currency", "DM_CURRENCY", "DM_ST");
+                DataTable table2 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Dm_Currency", "DM_CURRENCY", "DM_ST");
             }
             if (base.DataSet.Tables.IndexOf("cbo_TransactionType") < 0)
             {

@@ -34,8 +34,8 @@ namespace GARRERIA.ShareBusiness.HR
         public static List<ItemCombobox> GetTypePremissionApproval(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> list = new List<ItemCombobox>();
-            list.Add(new ItemCombobox(PK_Premission, ftsmain.MsgManager.GetMessageMlang(PK_Premission)));
-            list.Add(new ItemCombobox(TK_Premission, ftsmain.MsgManager.GetMessageMlang(TK_Premission)));
+            list.Add(new ItemCombobox(PK_Premission, ftsmain.MsgManager.Localize(PK_Premission)));
+            list.Add(new ItemCombobox(TK_Premission, ftsmain.MsgManager.Localize(TK_Premission)));
 
             return list;
         }
@@ -48,8 +48,8 @@ namespace GARRERIA.ShareBusiness.HR
             var col1 = t.Columns.Add("Label");
             // Each code is also the message key for its label, so renaming a code changes which
             // label is shown.
-            t.Rows.Add(new object[] { PK_Premission, ftsmain.MsgManager.GetMessageMlang(PK_Premission) });
-            t.Rows.Add(new object[] { TK_Premission, ftsmain.MsgManager.GetMessageMlang(TK_Premission) });
+            t.Rows.Add(new object[] { PK_Premission, ftsmain.MsgManager.Localize(PK_Premission) });
+            t.Rows.Add(new object[] { TK_Premission, ftsmain.MsgManager.Localize(TK_Premission) });
             return t;
         }
 
@@ -62,22 +62,22 @@ namespace GARRERIA.ShareBusiness.HR
             // With ID as the primary key, adding a duplicate code here throws a
             // ConstraintException, so every code in this list must be distinct.
             t.PrimaryKey = new DataColumn[] { t.Columns["ID"] };
-            t.Rows.Add(new object[] { PK_Premission, garreRiaMain.MsgManager.GetMessageMlang(PK_Premission) });
-            t.Rows.Add(new object[] { TK_Premission, garreRiaMain.MsgManager.GetMessageMlang(TK_Premission) });
-            t.Rows.Add(new object[] { HR_TRANSFER, garreRiaMain.MsgManager.GetMessageMlang(HR_TRANSFER) });
-            t.Rows.Add(new object[] { PROJECT, garreRiaMain.MsgManager.GetMessageMlang(PROJECT) });
-            t.Rows.Add(new object[] { V1_TASK_ASSIGN, garreRiaMain.MsgManager.GetMessageMlang(V1_TASK_ASSIGN) });
+            t.Rows.Add(new object[] { PK_Premission, garreRiaMain.MsgManager.Localize(PK_Premission) });
+            t.Rows.Add(new object[] { TK_Premission, garreRiaMain.MsgManager.Localize(TK_Premission) });
+            t.Rows.Add(new object[] { HR_TRANSFER, garreRiaMain.MsgManager.Localize(HR_TRANSFER) });
+            t.Rows.Add(new object[] { PROJECT, garreRiaMain.MsgManager.Localize(PROJECT) });
+            t.Rows.Add(new object[] { V1_TASK_ASSIGN, garreRiaMain.MsgManager.Localize(V1_TASK_ASSIGN) });
             // Unlike the other rows, the label key here is "MODULE_CT_Leave" rather than the code
             // itself.
-            t.Rows.Add(new object[] { CT_Leave, garreRiaMain.MsgManager.GetMessageMlang("MODULE_" + CT_Leave) });
+            t.Rows.Add(new object[] { CT_Leave, garreRiaMain.MsgManager.Localize("MODULE_" + CT_Leave) });
             return t;
         }
 
         public static List<ItemCombobox> GetStatusID(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> list = new List<ItemCombobox>();
-            list.Add(new ItemCombobox(Pending, ftsmain.MsgManager.GetMessageMlang(Pending)));
-            list.Add(new ItemCombobox(Approve, ftsmain.MsgManager.GetMessageMlang(Approve)));            
+            list.Add(new ItemCombobox(Pending, ftsmain.MsgManager.Localize(Pending)));
+            list.Add(new ItemCombobox(Approve, ftsmain.MsgManager.Localize(Approve)));            
 
             return list;
         }
@@ -89,8 +89,8 @@ namespace GARRERIA.ShareBusiness.HR
             var col = t.Columns.Add("ID");
             var col1 = t.Columns.Add("Label");
             // Row order sets display order, with Pending shown first.
-            t.Rows.Add(new object[] { Pending, ftsmain.MsgManager.GetMessageMlang(Pending) });
-            t.Rows.Add(new object[] { Approve, ftsmain.MsgManager.GetMessageMlang(Approve) });
+            t.Rows.Add(new object[] { Pending, ftsmain.MsgManager.Localize(Pending) });
+            t.Rows.Add(new object[] { Approve, ftsmain.MsgManager.Localize(Approve) });
             return t;
         }
     }

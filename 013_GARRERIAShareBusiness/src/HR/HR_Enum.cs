@@ -1,6 +1,5 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utility;
 using System.Collections.Generic;
 
 namespace GARRERIA.ShareBusiness.HR
@@ -21,9 +20,9 @@ namespace GARRERIA.ShareBusiness.HR
             List<ItemCombobox> li = new List<ItemCombobox>();
             // These texts come from MsgManager keyed by the bare code, unlike the other lists
             // here, which read ResourceManager with a prefixed key and a fallback.
-            li.Add(new ItemCombobox(Approved, ftsmain.MsgManager.Message(Approved)));
-            li.Add(new ItemCombobox(UnApproved, ftsmain.MsgManager.Message(UnApproved)));
-            li.Add(new ItemCombobox(Modified, ftsmain.MsgManager.Message(Modified)));
+            li.Add(new ItemCombobox(Approved, ftsmain.MsgManager.Localize(Approved)));
+            li.Add(new ItemCombobox(UnApproved, ftsmain.MsgManager.Localize(UnApproved)));
+            li.Add(new ItemCombobox(Modified, ftsmain.MsgManager.Localize(Modified)));
             return li;
         }
     }
@@ -44,10 +43,10 @@ namespace GARRERIA.ShareBusiness.HR
         public static List<ItemCombobox> GetResultWordayType(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> li = new List<ItemCombobox>();
-            li.Add(new ItemCombobox(DayOfWork, ftsmain.MsgManager.Message(DayOfWork)));
-            li.Add(new ItemCombobox(DayOff, ftsmain.MsgManager.Message(DayOff)));
-            li.Add(new ItemCombobox(Holiday, ftsmain.MsgManager.Message(Holiday)));
-            li.Add(new ItemCombobox(AllDay, ftsmain.MsgManager.Message(AllDay)));
+            li.Add(new ItemCombobox(DayOfWork, ftsmain.MsgManager.Localize(DayOfWork)));
+            li.Add(new ItemCombobox(DayOff, ftsmain.MsgManager.Localize(DayOff)));
+            li.Add(new ItemCombobox(Holiday, ftsmain.MsgManager.Localize(Holiday)));
+            li.Add(new ItemCombobox(AllDay, ftsmain.MsgManager.Localize(AllDay)));
             return li;
         }
 
@@ -68,10 +67,10 @@ namespace GARRERIA.ShareBusiness.HR
             // makes Rows.Add throw; each code constant here must stay distinct.
             tble.PrimaryKey = new[] { tble.Columns["WORK_TYPE_CODE"] };
 
-            tble.Rows.Add(new object[] { DayOfWork,  ftsmain.MsgManager.Message(DayOfWork) });
-            tble.Rows.Add(new object[] { DayOff, ftsmain.MsgManager.Message(DayOff) });
-            tble.Rows.Add(new object[] { Holiday, ftsmain.MsgManager.Message(Holiday) });
-            tble.Rows.Add(new object[] { AllDay,  ftsmain.MsgManager.Message(AllDay) });
+            tble.Rows.Add(new object[] { DayOfWork,  ftsmain.MsgManager.Localize(DayOfWork) });
+            tble.Rows.Add(new object[] { DayOff, ftsmain.MsgManager.Localize(DayOff) });
+            tble.Rows.Add(new object[] { Holiday, ftsmain.MsgManager.Localize(Holiday) });
+            tble.Rows.Add(new object[] { AllDay,  ftsmain.MsgManager.Localize(AllDay) });
             return tble;
         }
     }
@@ -89,8 +88,8 @@ namespace GARRERIA.ShareBusiness.HR
             // The resource key is the prefix joined directly to the code with no separator, e.g.
             // "Gen_Language_Id" + "NP" gives "Gen_Language_IdNP"; the second argument is the text
             // shown when that key has no entry, so the raw code appears instead.
-            li.Add(new ItemCombobox(NP, ftsmain.ResourceManager.GetString("Gen_Language_Id" + NP, NP)));
-            li.Add(new ItemCombobox(QP, ftsmain.ResourceManager.GetString("Gen_Language_Id" + QP, QP)));
+            li.Add(new ItemCombobox(NP, ftsmain.ResourceManager.GetLocalizedText("Gen_Language_Id" + NP, NP)));
+            li.Add(new ItemCombobox(QP, ftsmain.ResourceManager.GetLocalizedText("Gen_Language_Id" + QP, QP)));
             return li;
         }
     }
@@ -109,9 +108,9 @@ namespace GARRERIA.ShareBusiness.HR
             // Keys are the class name plus the code, e.g. "Hr_Vm_Register_StatusWAIT"; renaming a
             // code value changes the key it reads and falls back to the bare code until the
             // resource is renamed too.
-            li.Add(new ItemCombobox(WAIT, ftsmain.ResourceManager.GetString("Hr_Vm_Register_Status" + WAIT, WAIT)));
-            li.Add(new ItemCombobox(APPROVAL, ftsmain.ResourceManager.GetString("Hr_Vm_Register_Status" + APPROVAL, APPROVAL)));
-            li.Add(new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetString("Hr_Vm_Register_Status" + CANCEL, CANCEL)));
+            li.Add(new ItemCombobox(WAIT, ftsmain.ResourceManager.GetLocalizedText("Hr_Vm_Register_Status" + WAIT, WAIT)));
+            li.Add(new ItemCombobox(APPROVAL, ftsmain.ResourceManager.GetLocalizedText("Hr_Vm_Register_Status" + APPROVAL, APPROVAL)));
+            li.Add(new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetLocalizedText("Hr_Vm_Register_Status" + CANCEL, CANCEL)));
             return li;
         }
     }
@@ -127,9 +126,9 @@ namespace GARRERIA.ShareBusiness.HR
         public static List<ItemCombobox> Get_Employee_Modify_Status(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> li = new List<ItemCombobox>();
-            li.Add(new ItemCombobox(SUCCESS, ftsmain.ResourceManager.GetString("Hr_Employee_Modify_Status" + SUCCESS, SUCCESS)));
-            li.Add(new ItemCombobox(WAIT, ftsmain.ResourceManager.GetString("Hr_Employee_Modify_Status" + WAIT, WAIT)));
-            li.Add(new ItemCombobox(ERR, ftsmain.ResourceManager.GetString("Hr_Employee_Modify_Status" + ERR, ERR)));
+            li.Add(new ItemCombobox(SUCCESS, ftsmain.ResourceManager.GetLocalizedText("Hr_Employee_Modify_Status" + SUCCESS, SUCCESS)));
+            li.Add(new ItemCombobox(WAIT, ftsmain.ResourceManager.GetLocalizedText("Hr_Employee_Modify_Status" + WAIT, WAIT)));
+            li.Add(new ItemCombobox(ERR, ftsmain.ResourceManager.GetLocalizedText("Hr_Employee_Modify_Status" + ERR, ERR)));
             return li;
         }
     }
@@ -147,8 +146,8 @@ namespace GARRERIA.ShareBusiness.HR
             // TransactionType shares the "Gen_Language_Id" prefix with BankPaymentType, so a code
             // added to either class must not match one in the other or both would show the same
             // text.
-            li.Add(new ItemCombobox(LBT, ftsmain.ResourceManager.GetString("Gen_Language_Id" + LBT, LBT)));
-            li.Add(new ItemCombobox(BT, ftsmain.ResourceManager.GetString("Gen_Language_Id" + BT, BT)));
+            li.Add(new ItemCombobox(LBT, ftsmain.ResourceManager.GetLocalizedText("Gen_Language_Id" + LBT, LBT)));
+            li.Add(new ItemCombobox(BT, ftsmain.ResourceManager.GetLocalizedText("Gen_Language_Id" + BT, BT)));
             return li;
         }
     }
@@ -173,11 +172,11 @@ namespace GARRERIA.ShareBusiness.HR
         public static List<ItemCombobox> GetUniformExchangeType(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> li = new List<ItemCombobox>();
-            li.Add(new ItemCombobox(IMPORT, ftsmain.ResourceManager.GetString("Uniform_Exchange_Type" + IMPORT, IMPORT)));
-            li.Add(new ItemCombobox(IMPORT_EVICTION, ftsmain.ResourceManager.GetString("Uniform_Exchange_Type" + IMPORT_EVICTION, IMPORT_EVICTION)));
-            li.Add(new ItemCombobox(EXPORT, ftsmain.ResourceManager.GetString("Uniform_Exchange_Type" + EXPORT, EXPORT)));
-            li.Add(new ItemCombobox(EVICTION, ftsmain.ResourceManager.GetString("Uniform_Exchange_Type" + EVICTION, EVICTION)));
-            li.Add(new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetString("Uniform_Exchange_Type" + CANCEL, CANCEL)));
+            li.Add(new ItemCombobox(IMPORT, ftsmain.ResourceManager.GetLocalizedText("Uniform_Exchange_Type" + IMPORT, IMPORT)));
+            li.Add(new ItemCombobox(IMPORT_EVICTION, ftsmain.ResourceManager.GetLocalizedText("Uniform_Exchange_Type" + IMPORT_EVICTION, IMPORT_EVICTION)));
+            li.Add(new ItemCombobox(EXPORT, ftsmain.ResourceManager.GetLocalizedText("Uniform_Exchange_Type" + EXPORT, EXPORT)));
+            li.Add(new ItemCombobox(EVICTION, ftsmain.ResourceManager.GetLocalizedText("Uniform_Exchange_Type" + EVICTION, EVICTION)));
+            li.Add(new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetLocalizedText("Uniform_Exchange_Type" + CANCEL, CANCEL)));
             return li;
         }
         /// <summary>
@@ -187,9 +186,9 @@ namespace GARRERIA.ShareBusiness.HR
         public static List<ItemCombobox> GetUniformExchangeType_Export(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> li = new List<ItemCombobox>();
-            li.Add(new ItemCombobox(EXPORT, ftsmain.ResourceManager.GetString("Uniform_Exchange_Type" + EXPORT, EXPORT)));
-            li.Add(new ItemCombobox(EVICTION, ftsmain.ResourceManager.GetString("Uniform_Exchange_Type" + EVICTION, EVICTION)));
-            li.Add(new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetString("Uniform_Exchange_Type" + CANCEL, CANCEL)));
+            li.Add(new ItemCombobox(EXPORT, ftsmain.ResourceManager.GetLocalizedText("Uniform_Exchange_Type" + EXPORT, EXPORT)));
+            li.Add(new ItemCombobox(EVICTION, ftsmain.ResourceManager.GetLocalizedText("Uniform_Exchange_Type" + EVICTION, EVICTION)));
+            li.Add(new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetLocalizedText("Uniform_Exchange_Type" + CANCEL, CANCEL)));
             return li;
         }
         /// <summary>
@@ -199,8 +198,8 @@ namespace GARRERIA.ShareBusiness.HR
         public static List<ItemCombobox> GetUniformExchangeType_Import(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> li = new List<ItemCombobox>();
-            li.Add(new ItemCombobox(IMPORT, ftsmain.ResourceManager.GetString("Uniform_Exchange_Type" + IMPORT, IMPORT)));
-            li.Add(new ItemCombobox(IMPORT_EVICTION, ftsmain.ResourceManager.GetString("Uniform_Exchange_Type" + IMPORT_EVICTION, IMPORT_EVICTION)));
+            li.Add(new ItemCombobox(IMPORT, ftsmain.ResourceManager.GetLocalizedText("Uniform_Exchange_Type" + IMPORT, IMPORT)));
+            li.Add(new ItemCombobox(IMPORT_EVICTION, ftsmain.ResourceManager.GetLocalizedText("Uniform_Exchange_Type" + IMPORT_EVICTION, IMPORT_EVICTION)));
             return li;
         }
     }
@@ -215,9 +214,9 @@ namespace GARRERIA.ShareBusiness.HR
        public static List<ItemCombobox> GetUniformExchangeStatus(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> li = new List<ItemCombobox>();
-            li.Add(new ItemCombobox(WAIT, ftsmain.ResourceManager.GetString("Uniform_Exchange_Status" + WAIT, WAIT)));
-            li.Add(new ItemCombobox(APPROVED, ftsmain.ResourceManager.GetString("Uniform_Exchange_Status" + APPROVED, APPROVED)));
-            li.Add(new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetString("Uniform_Exchange_Status" + CANCEL, CANCEL)));
+            li.Add(new ItemCombobox(WAIT, ftsmain.ResourceManager.GetLocalizedText("Uniform_Exchange_Status" + WAIT, WAIT)));
+            li.Add(new ItemCombobox(APPROVED, ftsmain.ResourceManager.GetLocalizedText("Uniform_Exchange_Status" + APPROVED, APPROVED)));
+            li.Add(new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetLocalizedText("Uniform_Exchange_Status" + CANCEL, CANCEL)));
             return li;
         }
     }

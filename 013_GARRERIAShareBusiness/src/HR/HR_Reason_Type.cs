@@ -1,15 +1,7 @@
 using System.Collections.Generic;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Collection;
 using GARRERIA.Base.Enums;
-using GARRERIA.Base.Index;
-using GARRERIA.Base.LETTER;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Utils.Converts;
-using GARRERIA.Base.Utils.File;
-using GARRERIA.Base.Utils.Files;
-using GARRERIA.Base.Utils.String;
-using GARRERIA.Global.Tables;
 
 namespace GARRERIA.ShareBusiness.HR
 {
@@ -43,10 +35,10 @@ namespace GARRERIA.ShareBusiness.HR
             // Label key is "Hr_Unit_Reason_Type_" plus the code, looked up in section
             // "Enum_Hr_Unit_Reason"; for MONTH the key is "Hr_Unit_Reason_Type_MONTH". Renaming a
             // code also changes its resource key.
-            l.Add(new ItemCombobox(MONTH, ftsmain.ResourceManager.GetLanguageTitle("Hr_Unit_Reason_Type_" + MONTH, "Enum_Hr_Unit_Reason")));
-            l.Add(new ItemCombobox(DAY, ftsmain.ResourceManager.GetLanguageTitle("Hr_Unit_Reason_Type_" + DAY, "Enum_Hr_Unit_Reason")));
-            l.Add(new ItemCombobox(HOURS_STOPPAGE, ftsmain.ResourceManager.GetLanguageTitle("Hr_Unit_Reason_Type_" + HOURS_STOPPAGE, "Enum_Hr_Unit_Reason")));
-            l.Add(new ItemCombobox(HOURS_NOT_STOPPAGE, ftsmain.ResourceManager.GetLanguageTitle("Hr_Unit_Reason_Type_" + HOURS_NOT_STOPPAGE, "Enum_Hr_Unit_Reason")));
+            l.Add(new ItemCombobox(MONTH, ftsmain.ResourceManager.GetLocalizedText("Hr_Unit_Reason_Type_" + MONTH, "Enum_Hr_Unit_Reason")));
+            l.Add(new ItemCombobox(DAY, ftsmain.ResourceManager.GetLocalizedText("Hr_Unit_Reason_Type_" + DAY, "Enum_Hr_Unit_Reason")));
+            l.Add(new ItemCombobox(HOURS_STOPPAGE, ftsmain.ResourceManager.GetLocalizedText("Hr_Unit_Reason_Type_" + HOURS_STOPPAGE, "Enum_Hr_Unit_Reason")));
+            l.Add(new ItemCombobox(HOURS_NOT_STOPPAGE, ftsmain.ResourceManager.GetLocalizedText("Hr_Unit_Reason_Type_" + HOURS_NOT_STOPPAGE, "Enum_Hr_Unit_Reason")));
             return l;
         }
 
@@ -58,9 +50,9 @@ namespace GARRERIA.ShareBusiness.HR
         {
             List<ItemCombobox> l = new List<ItemCombobox>();
 
-            l.Add(new ItemCombobox(HOURS_STOPPAGE, ftsmain.ResourceManager.GetLanguageTitle("Hr_Unit_Reason_Type_" + HOURS_STOPPAGE, "Enum_Hr_Unit_Reason")));
-            l.Add(new ItemCombobox(HOURS_SUB_STOPPAGE, ftsmain.ResourceManager.GetLanguageTitle("Hr_Unit_Reason_Type_" + HOURS_SUB_STOPPAGE, "Enum_Hr_Unit_Reason")));
-            l.Add(new ItemCombobox(HOURS_NOT_STOPPAGE, ftsmain.ResourceManager.GetLanguageTitle("Hr_Unit_Reason_Type_" + HOURS_NOT_STOPPAGE, "Enum_Hr_Unit_Reason")));
+            l.Add(new ItemCombobox(HOURS_STOPPAGE, ftsmain.ResourceManager.GetLocalizedText("Hr_Unit_Reason_Type_" + HOURS_STOPPAGE, "Enum_Hr_Unit_Reason")));
+            l.Add(new ItemCombobox(HOURS_SUB_STOPPAGE, ftsmain.ResourceManager.GetLocalizedText("Hr_Unit_Reason_Type_" + HOURS_SUB_STOPPAGE, "Enum_Hr_Unit_Reason")));
+            l.Add(new ItemCombobox(HOURS_NOT_STOPPAGE, ftsmain.ResourceManager.GetLocalizedText("Hr_Unit_Reason_Type_" + HOURS_NOT_STOPPAGE, "Enum_Hr_Unit_Reason")));
             return l;
         }
 
@@ -107,21 +99,21 @@ namespace GARRERIA.ShareBusiness.HR
             List<ItemCombobox> l = new List<ItemCombobox>();
             // Label key is "Hr_Reason_Type_" plus the code in section "Enum_Hr_REason", spelled
             // with that casing; for example "Hr_Reason_Type_Work_Outside".
-            l.Add(new ItemCombobox(Leave_Has_Salary, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Leave_Has_Salary, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(Leave_Not_Salary, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Leave_Not_Salary, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(Leave_Minus_Salary, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Leave_Minus_Salary, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(Work_Outside, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Work_Outside, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(Is_Priority, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Is_Priority, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(Is_Notice, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Is_Notice, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(Is_Work, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Is_Work, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(Is_After_Hours, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Is_After_Hours, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(Is_Before, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Is_Before, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(Is_Forget, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Is_Forget, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(Is_Come, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Is_Come, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(Is_Check_Odd, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Is_Check_Odd, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(Is_Unknow, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Is_Unknow, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(Is_Weekend, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Is_Weekend, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(Is_Holiday, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Is_Holiday, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Leave_Has_Salary, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Leave_Has_Salary, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Leave_Not_Salary, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Leave_Not_Salary, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Leave_Minus_Salary, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Leave_Minus_Salary, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Work_Outside, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Work_Outside, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Is_Priority, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Is_Priority, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Is_Notice, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Is_Notice, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Is_Work, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Is_Work, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Is_After_Hours, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Is_After_Hours, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Is_Before, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Is_Before, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Is_Forget, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Is_Forget, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Is_Come, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Is_Come, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Is_Check_Odd, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Is_Check_Odd, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Is_Unknow, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Is_Unknow, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Is_Weekend, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Is_Weekend, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Is_Holiday, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Is_Holiday, "Enum_Hr_REason")));
             return l;
         }
 
@@ -132,13 +124,13 @@ namespace GARRERIA.ShareBusiness.HR
         public static List<ItemCombobox> GetListReason_Type_Regiter(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> l = new List<ItemCombobox>();
-            l.Add(new ItemCombobox(Leave_Has_Salary, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Leave_Has_Salary, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(Leave_Not_Salary, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Leave_Not_Salary, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(Leave_Minus_Salary, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Leave_Minus_Salary, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(Work_Outside, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Work_Outside, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(Is_Priority, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Is_Priority, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(Is_Notice, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Is_Notice, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(Is_Work, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + Is_Work, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Leave_Has_Salary, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Leave_Has_Salary, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Leave_Not_Salary, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Leave_Not_Salary, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Leave_Minus_Salary, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Leave_Minus_Salary, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Work_Outside, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Work_Outside, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Is_Priority, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Is_Priority, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Is_Notice, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Is_Notice, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(Is_Work, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + Is_Work, "Enum_Hr_REason")));
             return l;
         }
 
@@ -151,11 +143,11 @@ namespace GARRERIA.ShareBusiness.HR
             List<ItemCombobox> l = new List<ItemCombobox>();
             // First entry has an empty value so the box can show "none"; callers reading the
             // selected value must treat an empty string as no unit chosen.
-            l.Add(new ItemCombobox("", ftsmain.ResourceManager.GetLanguageTitle("ItemNone", "Common")));
+            l.Add(new ItemCombobox("", ftsmain.ResourceManager.GetLocalizedText("ItemNone", "Common")));
             // BY_HOUR and BY_SESSION share the "Hr_Reason_Type_" prefix and section with the
             // reason codes, so their resource keys must not clash with a reason code's key.
-            l.Add(new ItemCombobox(BY_HOUR, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + BY_HOUR, "Enum_Hr_REason")));
-            l.Add(new ItemCombobox(BY_SESSION, ftsmain.ResourceManager.GetLanguageTitle("Hr_Reason_Type_" + BY_SESSION, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(BY_HOUR, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + BY_HOUR, "Enum_Hr_REason")));
+            l.Add(new ItemCombobox(BY_SESSION, ftsmain.ResourceManager.GetLocalizedText("Hr_Reason_Type_" + BY_SESSION, "Enum_Hr_REason")));
             return l;
         }
 

@@ -34,10 +34,10 @@ namespace GARRERIA.ShareBusiness.HR
 
             // None always comes first, with a blank caption and no resource lookup.
             items.Add(new ItemCombobox(HR_Type.None, ""));
-            items.Add(new ItemCombobox(HR_Type.Extension, ftsmain.ResourceManager.GetString(HR_Type.Extension, HR_Type.Extension)));
-            items.Add(new ItemCombobox(HR_Type.Non_Extension, ftsmain.ResourceManager.GetString(HR_Type.Non_Extension, HR_Type.Non_Extension)));
-            items.Add(new ItemCombobox(HR_Type.Waiting, ftsmain.ResourceManager.GetString(HR_Type.Waiting, HR_Type.Waiting)));
-            items.Add(new ItemCombobox(HR_Type.Other, ftsmain.ResourceManager.GetString(HR_Type.Other, HR_Type.Other)));
+            items.Add(new ItemCombobox(HR_Type.Extension, ftsmain.ResourceManager.GetLocalizedText(HR_Type.Extension, HR_Type.Extension)));
+            items.Add(new ItemCombobox(HR_Type.Non_Extension, ftsmain.ResourceManager.GetLocalizedText(HR_Type.Non_Extension, HR_Type.Non_Extension)));
+            items.Add(new ItemCombobox(HR_Type.Waiting, ftsmain.ResourceManager.GetLocalizedText(HR_Type.Waiting, HR_Type.Waiting)));
+            items.Add(new ItemCombobox(HR_Type.Other, ftsmain.ResourceManager.GetLocalizedText(HR_Type.Other, HR_Type.Other)));
 
             return items;
         }
@@ -85,43 +85,43 @@ namespace GARRERIA.ShareBusiness.HR
         {
             List<ItemCombobox> items = new List<ItemCombobox>();
 
-            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_INFO, ftsmain.ResourceManager.GetString(HR_Table_Name.HR_EMPLOYEE_INFO, HR_Table_Name.HR_EMPLOYEE_INFO)));
+            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_INFO, ftsmain.ResourceManager.GetLocalizedText(HR_Table_Name.HR_EMPLOYEE_INFO, HR_Table_Name.HR_EMPLOYEE_INFO)));
 
-            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_EDUCATION, ftsmain.ResourceManager.GetString(HR_Table_Name.HR_EMPLOYEE_EDUCATION, HR_Table_Name.HR_EMPLOYEE_EDUCATION)));
+            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_EDUCATION, ftsmain.ResourceManager.GetLocalizedText(HR_Table_Name.HR_EMPLOYEE_EDUCATION, HR_Table_Name.HR_EMPLOYEE_EDUCATION)));
 
-            items.Add(new ItemCombobox(HR_Table_Name.HR_CERTIFICATION, ftsmain.ResourceManager.GetString(HR_Table_Name.HR_CERTIFICATION, HR_Table_Name.HR_CERTIFICATION)));
+            items.Add(new ItemCombobox(HR_Table_Name.HR_CERTIFICATION, ftsmain.ResourceManager.GetLocalizedText(HR_Table_Name.HR_CERTIFICATION, HR_Table_Name.HR_CERTIFICATION)));
 
-            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_IMAGES, ftsmain.ResourceManager.GetString(HR_Table_Name.HR_EMPLOYEE_IMAGES, HR_Table_Name.HR_EMPLOYEE_IMAGES)));
+            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_IMAGES, ftsmain.ResourceManager.GetLocalizedText(HR_Table_Name.HR_EMPLOYEE_IMAGES, HR_Table_Name.HR_EMPLOYEE_IMAGES)));
 
-            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_HEALTH, ftsmain.ResourceManager.GetString(HR_Table_Name.HR_EMPLOYEE_HEALTH, HR_Table_Name.HR_EMPLOYEE_HEALTH)));
+            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_HEALTH, ftsmain.ResourceManager.GetLocalizedText(HR_Table_Name.HR_EMPLOYEE_HEALTH, HR_Table_Name.HR_EMPLOYEE_HEALTH)));
 
-            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_EMERGENCY_CONTACT, ftsmain.ResourceManager.GetString(HR_Table_Name.HR_EMPLOYEE_EMERGENCY_CONTACT, HR_Table_Name.HR_EMPLOYEE_EMERGENCY_CONTACT)));
+            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_EMERGENCY_CONTACT, ftsmain.ResourceManager.GetLocalizedText(HR_Table_Name.HR_EMPLOYEE_EMERGENCY_CONTACT, HR_Table_Name.HR_EMPLOYEE_EMERGENCY_CONTACT)));
 
-            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_PROFILE, ftsmain.ResourceManager.GetString(HR_Table_Name.HR_EMPLOYEE_PROFILE, HR_Table_Name.HR_EMPLOYEE_PROFILE)));
+            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_PROFILE, ftsmain.ResourceManager.GetLocalizedText(HR_Table_Name.HR_EMPLOYEE_PROFILE, HR_Table_Name.HR_EMPLOYEE_PROFILE)));
 
-            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_BANK_ACCOUNT, ftsmain.ResourceManager.GetString(HR_Table_Name.HR_EMPLOYEE_BANK_ACCOUNT, HR_Table_Name.HR_EMPLOYEE_BANK_ACCOUNT)));
+            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_BANK_ACCOUNT, ftsmain.ResourceManager.GetLocalizedText(HR_Table_Name.HR_EMPLOYEE_BANK_ACCOUNT, HR_Table_Name.HR_EMPLOYEE_BANK_ACCOUNT)));
 
-            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_ASSETS, ftsmain.ResourceManager.GetString(HR_Table_Name.HR_EMPLOYEE_ASSETS, HR_Table_Name.HR_EMPLOYEE_ASSETS)));
+            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_ASSETS, ftsmain.ResourceManager.GetLocalizedText(HR_Table_Name.HR_EMPLOYEE_ASSETS, HR_Table_Name.HR_EMPLOYEE_ASSETS)));
 
-            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_REWARDS_FAULTS, ftsmain.ResourceManager.GetString(HR_Table_Name.HR_EMPLOYEE_REWARDS_FAULTS, HR_Table_Name.HR_EMPLOYEE_REWARDS_FAULTS)));
+            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_REWARDS_FAULTS, ftsmain.ResourceManager.GetLocalizedText(HR_Table_Name.HR_EMPLOYEE_REWARDS_FAULTS, HR_Table_Name.HR_EMPLOYEE_REWARDS_FAULTS)));
 
-            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_CONTRACT, ftsmain.ResourceManager.GetString(HR_Table_Name.HR_EMPLOYEE_CONTRACT, HR_Table_Name.HR_EMPLOYEE_CONTRACT)));
+            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_CONTRACT, ftsmain.ResourceManager.GetLocalizedText(HR_Table_Name.HR_EMPLOYEE_CONTRACT, HR_Table_Name.HR_EMPLOYEE_CONTRACT)));
 
-            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_POSITION, ftsmain.ResourceManager.GetString(HR_Table_Name.HR_EMPLOYEE_POSITION, HR_Table_Name.HR_EMPLOYEE_POSITION)));
+            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_POSITION, ftsmain.ResourceManager.GetLocalizedText(HR_Table_Name.HR_EMPLOYEE_POSITION, HR_Table_Name.HR_EMPLOYEE_POSITION)));
 
-            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_STATUS, ftsmain.ResourceManager.GetString(HR_Table_Name.HR_EMPLOYEE_STATUS, HR_Table_Name.HR_EMPLOYEE_STATUS)));
+            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_STATUS, ftsmain.ResourceManager.GetLocalizedText(HR_Table_Name.HR_EMPLOYEE_STATUS, HR_Table_Name.HR_EMPLOYEE_STATUS)));
 
-            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_HISTORY, ftsmain.ResourceManager.GetString(HR_Table_Name.HR_EMPLOYEE_HISTORY, HR_Table_Name.HR_EMPLOYEE_HISTORY)));
+            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_HISTORY, ftsmain.ResourceManager.GetLocalizedText(HR_Table_Name.HR_EMPLOYEE_HISTORY, HR_Table_Name.HR_EMPLOYEE_HISTORY)));
 
-            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_HISTORY_UNJOIN_INS, ftsmain.ResourceManager.GetString(HR_Table_Name.HR_EMPLOYEE_HISTORY_UNJOIN_INS, HR_Table_Name.HR_EMPLOYEE_HISTORY_UNJOIN_INS)));
+            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_HISTORY_UNJOIN_INS, ftsmain.ResourceManager.GetLocalizedText(HR_Table_Name.HR_EMPLOYEE_HISTORY_UNJOIN_INS, HR_Table_Name.HR_EMPLOYEE_HISTORY_UNJOIN_INS)));
 
-            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_POLITICS, ftsmain.ResourceManager.GetString(HR_Table_Name.HR_EMPLOYEE_POLITICS, HR_Table_Name.HR_EMPLOYEE_POLITICS)));
+            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_POLITICS, ftsmain.ResourceManager.GetLocalizedText(HR_Table_Name.HR_EMPLOYEE_POLITICS, HR_Table_Name.HR_EMPLOYEE_POLITICS)));
 
-            items.Add(new ItemCombobox(HR_Table_Name.HR_TRAINING_EMPLOYEE, ftsmain.ResourceManager.GetString(HR_Table_Name.HR_TRAINING_EMPLOYEE, HR_Table_Name.HR_TRAINING_EMPLOYEE)));
+            items.Add(new ItemCombobox(HR_Table_Name.HR_TRAINING_EMPLOYEE, ftsmain.ResourceManager.GetLocalizedText(HR_Table_Name.HR_TRAINING_EMPLOYEE, HR_Table_Name.HR_TRAINING_EMPLOYEE)));
 
-            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_UNIFORM, ftsmain.ResourceManager.GetString(HR_Table_Name.HR_EMPLOYEE_UNIFORM, HR_Table_Name.HR_EMPLOYEE_UNIFORM)));
+            items.Add(new ItemCombobox(HR_Table_Name.HR_EMPLOYEE_UNIFORM, ftsmain.ResourceManager.GetLocalizedText(HR_Table_Name.HR_EMPLOYEE_UNIFORM, HR_Table_Name.HR_EMPLOYEE_UNIFORM)));
 
-            items.Add(new ItemCombobox(HR_Table_Name.PR_EMPLOYEE_SALARY_NEW, ftsmain.ResourceManager.GetString(HR_Table_Name.PR_EMPLOYEE_SALARY_NEW, HR_Table_Name.PR_EMPLOYEE_SALARY_NEW)));
+            items.Add(new ItemCombobox(HR_Table_Name.PR_EMPLOYEE_SALARY_NEW, ftsmain.ResourceManager.GetLocalizedText(HR_Table_Name.PR_EMPLOYEE_SALARY_NEW, HR_Table_Name.PR_EMPLOYEE_SALARY_NEW)));
 
             return items;
         }
@@ -147,8 +147,8 @@ namespace GARRERIA.ShareBusiness.HR
         {
             List<ItemCombobox> items = new List<ItemCombobox>();
 
-            items.Add(new ItemCombobox(History_Source_Type.Out_Source, ftsmain.ResourceManager.GetString(History_Source_Type.Out_Source, History_Source_Type.Out_Source)));
-            items.Add(new ItemCombobox(History_Source_Type.In_Source, ftsmain.ResourceManager.GetString(History_Source_Type.In_Source, History_Source_Type.In_Source)));
+            items.Add(new ItemCombobox(History_Source_Type.Out_Source, ftsmain.ResourceManager.GetLocalizedText(History_Source_Type.Out_Source, History_Source_Type.Out_Source)));
+            items.Add(new ItemCombobox(History_Source_Type.In_Source, ftsmain.ResourceManager.GetLocalizedText(History_Source_Type.In_Source, History_Source_Type.In_Source)));
 
             return items;
         }

@@ -26,18 +26,18 @@ namespace GARRERIA.ShareBusiness.HR
             List<ItemCombobox> list = new List<ItemCombobox>();
             // Resource keys are built as "HR_" plus the code, e.g. "HR_Male"; renaming a code
             // constant also changes which label is looked up.
-            list.Add(new ItemCombobox(Male, ftsmain.MsgManager.GetResource("HR_" + Male)));
-            list.Add(new ItemCombobox(Female, ftsmain.MsgManager.GetResource("HR_" + Female)));
-            list.Add(new ItemCombobox(Other, ftsmain.MsgManager.GetResource("HR_" + Other)));
+            list.Add(new ItemCombobox(Male, ftsmain.MsgManager.Localize("HR_" + Male)));
+            list.Add(new ItemCombobox(Female, ftsmain.MsgManager.Localize("HR_" + Female)));
+            list.Add(new ItemCombobox(Other, ftsmain.MsgManager.Localize("HR_" + Other)));
             return list;
         }
 
         public static List<ObjectInfo> GetEmployeeSexListbyObject(GARRERIAMain ftsmain)
         {
             List<ObjectInfo> list = new List<ObjectInfo>();
-            list.Add(new ObjectInfo(Male, ftsmain.MsgManager.GetResource("HR_" + Male)));
-            list.Add(new ObjectInfo(Female, ftsmain.MsgManager.GetResource("HR_" + Female)));
-            list.Add(new ObjectInfo(Other, ftsmain.MsgManager.GetResource("HR_" + Other)));
+            list.Add(new ObjectInfo(Male, ftsmain.MsgManager.Localize("HR_" + Male)));
+            list.Add(new ObjectInfo(Female, ftsmain.MsgManager.Localize("HR_" + Female)));
+            list.Add(new ObjectInfo(Other, ftsmain.MsgManager.Localize("HR_" + Other)));
             return list;
         }
         #region Tools
@@ -52,9 +52,9 @@ namespace GARRERIA.ShareBusiness.HR
             dt.PrimaryKey = new DataColumn[] { dt.Columns["Code"] };
 
             // Data
-            dt.Rows.Add(new object[] { Male, ftsmain.MsgManager.GetResource("HR_" + Male) });
-            dt.Rows.Add(new object[] { Female, ftsmain.MsgManager.GetResource("HR_" + Female) });
-            dt.Rows.Add(new object[] { Other, ftsmain.MsgManager.GetResource("HR_" + Other) });
+            dt.Rows.Add(new object[] { Male, ftsmain.MsgManager.Localize("HR_" + Male) });
+            dt.Rows.Add(new object[] { Female, ftsmain.MsgManager.Localize("HR_" + Female) });
+            dt.Rows.Add(new object[] { Other, ftsmain.MsgManager.Localize("HR_" + Other) });
             return dt;
         }
 

@@ -32,16 +32,16 @@ namespace GARRERIA.ShareBusiness.HR
             // The field list is rebuilt from scratch on each call, so calling it again does not
             // add the fields twice.
             base.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName, FIELD_EMP_ID,DbType.String, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName, FIELD_START_FROM, DbType.Date, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName, FIELD_STOP_TO, DbType.Date, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName, FIELD_REMARK, DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD_EMP_ID,DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD_START_FROM, DbType.Date, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD_STOP_TO, DbType.Date, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD_REMARK, DbType.String, false));
             // Day value is a decimal, so a period can carry a part-day amount, while year and
             // month are small integers.
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName, FIELD_DAY_VALUE, DbType.Decimal, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName, FIELD_YEAR_VALUE, DbType.Int16, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName, FIELD_MONTH_VALUE, DbType.Int16, false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(TableName, FIELD_LOT, DbType.String, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD_DAY_VALUE, DbType.Decimal, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD_YEAR_VALUE, DbType.Int16, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD_MONTH_VALUE, DbType.Int16, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD_LOT, DbType.String, false));
         }
         public override void SetRole()
         {
@@ -86,10 +86,10 @@ namespace GARRERIA.ShareBusiness.HR
             List<ItemCombobox> collection = new List<ItemCombobox>();
             // Each label comes from the message caption made of the prefix joined with the lot
             // text, for example "System.Investment.PriceLOT 1".
-            collection.Add(new ItemCombobox(LOT1, ftsmain.MsgManager.GetMessageByCaption("System.Investment.Price" + LOT1)));
-            collection.Add(new ItemCombobox(LOT2, ftsmain.MsgManager.GetMessageByCaption("System.Investment.Price" + LOT2)));
-            collection.Add(new ItemCombobox(LOT3, ftsmain.MsgManager.GetMessageByCaption("System.Investment.Price" + LOT3)));
-            collection.Add(new ItemCombobox(LOT4, ftsmain.MsgManager.GetMessageByCaption("System.Investment.Price" + LOT4)));
+            collection.Add(new ItemCombobox(LOT1, ftsmain.MsgManager.Localize("System.Investment.Price" + LOT1)));
+            collection.Add(new ItemCombobox(LOT2, ftsmain.MsgManager.Localize("System.Investment.Price" + LOT2)));
+            collection.Add(new ItemCombobox(LOT3, ftsmain.MsgManager.Localize("System.Investment.Price" + LOT3)));
+            collection.Add(new ItemCombobox(LOT4, ftsmain.MsgManager.Localize("System.Investment.Price" + LOT4)));
             return collection;
         }
         /// <summary>
@@ -98,16 +98,16 @@ namespace GARRERIA.ShareBusiness.HR
         public static List<ItemCombobox> GetResultLot_SA_CH_CN(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> collection = new List<ItemCombobox>();
-            collection.Add(new ItemCombobox(LOT1, ftsmain.MsgManager.GetMessageByCaption("System.Investment.Price" + LOT1)));
-            collection.Add(new ItemCombobox(LOT2, ftsmain.MsgManager.GetMessageByCaption("System.Investment.Price" + LOT2)));
-            collection.Add(new ItemCombobox(LOT4, ftsmain.MsgManager.GetMessageByCaption("System.Investment.Price" + LOT4)));
+            collection.Add(new ItemCombobox(LOT1, ftsmain.MsgManager.Localize("System.Investment.Price" + LOT1)));
+            collection.Add(new ItemCombobox(LOT2, ftsmain.MsgManager.Localize("System.Investment.Price" + LOT2)));
+            collection.Add(new ItemCombobox(LOT4, ftsmain.MsgManager.Localize("System.Investment.Price" + LOT4)));
             return collection;
         }
         public static List<ItemCombobox> GetLot_SA_CH(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> collection = new List<ItemCombobox>();
-            collection.Add(new ItemCombobox(LOT1, ftsmain.MsgManager.GetMessageByCaption("System.Investment.Price" + LOT1)));
-            collection.Add(new ItemCombobox(LOT2, ftsmain.MsgManager.GetMessageByCaption("System.Investment.Price" + LOT2)));
+            collection.Add(new ItemCombobox(LOT1, ftsmain.MsgManager.Localize("System.Investment.Price" + LOT1)));
+            collection.Add(new ItemCombobox(LOT2, ftsmain.MsgManager.Localize("System.Investment.Price" + LOT2)));
             return collection;
         }
         /// <summary>
@@ -142,8 +142,8 @@ namespace GARRERIA.ShareBusiness.HR
             // LOT_ID is created without a type, so it holds strings; the integers in the rows
             // below are stored as "1" and "2", and lookups must match on those strings.
             dt.PrimaryKey = new DataColumn[] { dt.Columns["LOT_ID"] };
-            dt.Rows.Add(new object[] { 1, ftsmain.ResourceManager.GetResource("Master.HR.Calender_Map.FROM_LOT", LOT1) });
-            dt.Rows.Add(new object[] { 2, ftsmain.ResourceManager.GetResource("Master.HR.Calender_Map.FROM_LOT", LOT2) });
+            dt.Rows.Add(new object[] { 1, ftsmain.ResourceManager.GetLocalizedText("Master.HR.Calender_Map.FROM_LOT", LOT1) });
+            dt.Rows.Add(new object[] { 2, ftsmain.ResourceManager.GetLocalizedText("Master.HR.Calender_Map.FROM_LOT", LOT2) });
             return dt;
         }
         public static DataTable Dm_To(GARRERIAMain ftsmain)
@@ -154,8 +154,8 @@ namespace GARRERIA.ShareBusiness.HR
             dt.PrimaryKey = new DataColumn[] { dt.Columns["LOT_ID"] };
             // The ending lot lists lot 2 before lot 1, the reverse of the starting lot, so a list
             // bound to it shows the later lot first.
-            dt.Rows.Add(new object[] { 2, ftsmain.ResourceManager.GetResource("Master.HR.Calender_Map.TO_LOT", LOT2) });
-            dt.Rows.Add(new object[] { 1, ftsmain.ResourceManager.GetResource("Master.HR.Calender_Map.TO_LOT", LOT1) });
+            dt.Rows.Add(new object[] { 2, ftsmain.ResourceManager.GetLocalizedText("Master.HR.Calender_Map.TO_LOT", LOT2) });
+            dt.Rows.Add(new object[] { 1, ftsmain.ResourceManager.GetLocalizedText("Master.HR.Calender_Map.TO_LOT", LOT1) });
             return dt;
         }
     }

@@ -82,14 +82,14 @@ namespace GARRERIA.ShareBusiness.HR
             // definitions instead of adding duplicates.
             FieldCollection = new List<FieldInfo>();
             // Only COLUMN_NAME is required; all the other fields may be left empty.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "COLUMN_NAME", DbType.String, true)); //Required: true
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DESCRIPTION", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "API_TYPE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "COLUMN_NAME_API", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ORDER_INDEX", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "IS_DEFAULT", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "NOTE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CREATE_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COLUMN_NAME", DbType.String, true)); //Required: true
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESCRIPTION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "API_TYPE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COLUMN_NAME_API", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORDER_INDEX", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_DEFAULT", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATE_DATE", DbType.DateTime, false));
         }
 
 
@@ -122,20 +122,20 @@ namespace GARRERIA.ShareBusiness.HR
             List<ItemCombobox> list = new List<ItemCombobox>();
             // Resource keys are the table name followed by the code, with the code itself as the
             // fallback text, so a missing translation still shows the raw code.
-            list.Add(new ItemCombobox(WW_SA_DAY, ftsmain.ResourceManager.GetString(HR.TableName.HR_MAP_COLUMN_API_PARTNER + WW_SA_DAY, WW_SA_DAY) ));
-            list.Add(new ItemCombobox(MIRORIA_SA_BASE, ftsmain.ResourceManager.GetString(HR.TableName.HR_MAP_COLUMN_API_PARTNER + MIRORIA_SA_BASE, MIRORIA_SA_BASE) ));
-            list.Add(new ItemCombobox(MIRORIA_MOBI_SA, ftsmain.ResourceManager.GetString(HR.TableName.HR_MAP_COLUMN_API_PARTNER + MIRORIA_MOBI_SA, MIRORIA_MOBI_SA) ));
-            list.Add(new ItemCombobox(MIRORIA_MOBI_TK, ftsmain.ResourceManager.GetString(HR.TableName.HR_MAP_COLUMN_API_PARTNER + MIRORIA_MOBI_TK, MIRORIA_MOBI_TK) ));
-            list.Add(new ItemCombobox(MIRORIA_MOBI_TK_DETAIL, ftsmain.ResourceManager.GetString(HR.TableName.HR_MAP_COLUMN_API_PARTNER + MIRORIA_MOBI_TK_DETAIL, MIRORIA_MOBI_TK_DETAIL) ));
-            list.Add(new ItemCombobox(MIRORIA_MOBI_SABBA, ftsmain.ResourceManager.GetString(HR.TableName.HR_MAP_COLUMN_API_PARTNER + MIRORIA_MOBI_SABBA, MIRORIA_MOBI_SABBA) ));
+            list.Add(new ItemCombobox(WW_SA_DAY, ftsmain.ResourceManager.GetLocalizedText(HR.TableName.HR_MAP_COLUMN_API_PARTNER + WW_SA_DAY, WW_SA_DAY) ));
+            list.Add(new ItemCombobox(MIRORIA_SA_BASE, ftsmain.ResourceManager.GetLocalizedText(HR.TableName.HR_MAP_COLUMN_API_PARTNER + MIRORIA_SA_BASE, MIRORIA_SA_BASE) ));
+            list.Add(new ItemCombobox(MIRORIA_MOBI_SA, ftsmain.ResourceManager.GetLocalizedText(HR.TableName.HR_MAP_COLUMN_API_PARTNER + MIRORIA_MOBI_SA, MIRORIA_MOBI_SA) ));
+            list.Add(new ItemCombobox(MIRORIA_MOBI_TK, ftsmain.ResourceManager.GetLocalizedText(HR.TableName.HR_MAP_COLUMN_API_PARTNER + MIRORIA_MOBI_TK, MIRORIA_MOBI_TK) ));
+            list.Add(new ItemCombobox(MIRORIA_MOBI_TK_DETAIL, ftsmain.ResourceManager.GetLocalizedText(HR.TableName.HR_MAP_COLUMN_API_PARTNER + MIRORIA_MOBI_TK_DETAIL, MIRORIA_MOBI_TK_DETAIL) ));
+            list.Add(new ItemCombobox(MIRORIA_MOBI_SABBA, ftsmain.ResourceManager.GetLocalizedText(HR.TableName.HR_MAP_COLUMN_API_PARTNER + MIRORIA_MOBI_SABBA, MIRORIA_MOBI_SABBA) ));
             return list;
         }
 
         public static List<ItemCombobox> GetTableName(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> list = new List<ItemCombobox>();
-            list.Add(new ItemCombobox(TB_PR_EMPLOYEE_SALARY_NEW_DAY, ftsmain.ResourceManager.GetString(HR.TableName.HR_MAP_COLUMN_API_PARTNER + TB_PR_EMPLOYEE_SALARY_NEW_DAY, TB_PR_EMPLOYEE_SALARY_NEW_DAY)));
-            list.Add(new ItemCombobox(TB_PR_EMPLOYEE_SALARY_BASE, ftsmain.ResourceManager.GetString(HR.TableName.HR_MAP_COLUMN_API_PARTNER + TB_PR_EMPLOYEE_SALARY_BASE, TB_PR_EMPLOYEE_SALARY_BASE)));
+            list.Add(new ItemCombobox(TB_PR_EMPLOYEE_SALARY_NEW_DAY, ftsmain.ResourceManager.GetLocalizedText(HR.TableName.HR_MAP_COLUMN_API_PARTNER + TB_PR_EMPLOYEE_SALARY_NEW_DAY, TB_PR_EMPLOYEE_SALARY_NEW_DAY)));
+            list.Add(new ItemCombobox(TB_PR_EMPLOYEE_SALARY_BASE, ftsmain.ResourceManager.GetLocalizedText(HR.TableName.HR_MAP_COLUMN_API_PARTNER + TB_PR_EMPLOYEE_SALARY_BASE, TB_PR_EMPLOYEE_SALARY_BASE)));
             return list;
         }
 
@@ -144,10 +144,10 @@ namespace GARRERIA.ShareBusiness.HR
             List<ItemCombobox> list = new List<ItemCombobox>();
             // The first entry has an empty key and an empty text so a selection box can show "no
             // format"; this entry does not use the table-name prefix that the other lookups use.
-            list.Add(new ItemCombobox("", ftsmain.ResourceManager.GetString("", "")));
-            list.Add(new ItemCombobox(FORMAT_B, ftsmain.ResourceManager.GetString(HR.TableName.HR_MAP_COLUMN_API_PARTNER + FORMAT_B, FORMAT_B)));
-            list.Add(new ItemCombobox(FORMAT_U, ftsmain.ResourceManager.GetString(HR.TableName.HR_MAP_COLUMN_API_PARTNER + FORMAT_U, FORMAT_U)));
-            list.Add(new ItemCombobox(FORMAT_BU, ftsmain.ResourceManager.GetString(HR.TableName.HR_MAP_COLUMN_API_PARTNER + FORMAT_BU, FORMAT_BU)));
+            list.Add(new ItemCombobox("", ftsmain.ResourceManager.GetLocalizedText("", "")));
+            list.Add(new ItemCombobox(FORMAT_B, ftsmain.ResourceManager.GetLocalizedText(HR.TableName.HR_MAP_COLUMN_API_PARTNER + FORMAT_B, FORMAT_B)));
+            list.Add(new ItemCombobox(FORMAT_U, ftsmain.ResourceManager.GetLocalizedText(HR.TableName.HR_MAP_COLUMN_API_PARTNER + FORMAT_U, FORMAT_U)));
+            list.Add(new ItemCombobox(FORMAT_BU, ftsmain.ResourceManager.GetLocalizedText(HR.TableName.HR_MAP_COLUMN_API_PARTNER + FORMAT_BU, FORMAT_BU)));
             return list;
         }
 		

@@ -49,10 +49,10 @@ namespace GARRERIA.ShareBusiness.HR
             // Captions here come from ResourceManager.GetString with the "StrName" argument, while
             // GetFunction_Type_List reads MsgManager. The two lists can show different text for
             // the same code if the sources disagree.
-            Row = Tbl.Rows.Add(Hr_Request_Recruitment, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetString("Hr_Permission_Approval_Type." + Hr_Request_Recruitment, "StrName"));
-            Row = Tbl.Rows.Add(Hr_Candidates_Position, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetString("Hr_Permission_Approval_Type." + Hr_Candidates_Position, "StrName"));
-            Row = Tbl.Rows.Add(Hr_Employee_Leave, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetString("Hr_Permission_Approval_Type." + Hr_Employee_Leave, "StrName"));
-            Row = Tbl.Rows.Add(Hr_Evaluation, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetString("Hr_Permission_Approval_Type." + Hr_Evaluation, "StrName"));
+            Row = Tbl.Rows.Add(Hr_Request_Recruitment, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetLocalizedText("Hr_Permission_Approval_Type." + Hr_Request_Recruitment, "StrName"));
+            Row = Tbl.Rows.Add(Hr_Candidates_Position, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetLocalizedText("Hr_Permission_Approval_Type." + Hr_Candidates_Position, "StrName"));
+            Row = Tbl.Rows.Add(Hr_Employee_Leave, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetLocalizedText("Hr_Permission_Approval_Type." + Hr_Employee_Leave, "StrName"));
+            Row = Tbl.Rows.Add(Hr_Evaluation, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetLocalizedText("Hr_Permission_Approval_Type." + Hr_Evaluation, "StrName"));
 
             // AcceptChanges runs before the key is set, so every row is Unchanged and the table
             // reports no pending edits. Setting PrimaryKey afterwards fails if two rows share a
@@ -105,11 +105,11 @@ namespace GARRERIA.ShareBusiness.HR
             System.Data.DataRow Row;
             // The key pattern is "Hr_Level_Permission_Type." plus the code, e.g.
             // "Hr_Level_Permission_Type.Level1".
-            Row = Tbl.Rows.Add(Level1, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetString("Hr_Level_Permission_Type." + Level1, "StrName"));
-            Row = Tbl.Rows.Add(Level2, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetString("Hr_Level_Permission_Type." + Level2, "StrName"));
-            Row = Tbl.Rows.Add(Level3, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetString("Hr_Level_Permission_Type." + Level3, "StrName"));
-            Row = Tbl.Rows.Add(Level4, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetString("Hr_Level_Permission_Type." + Level4, "StrName"));
-            Row = Tbl.Rows.Add(Level9, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetString("Hr_Level_Permission_Type." + Level9, "StrName"));
+            Row = Tbl.Rows.Add(Level1, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetLocalizedText("Hr_Level_Permission_Type." + Level1, "StrName"));
+            Row = Tbl.Rows.Add(Level2, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetLocalizedText("Hr_Level_Permission_Type." + Level2, "StrName"));
+            Row = Tbl.Rows.Add(Level3, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetLocalizedText("Hr_Level_Permission_Type." + Level3, "StrName"));
+            Row = Tbl.Rows.Add(Level4, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetLocalizedText("Hr_Level_Permission_Type." + Level4, "StrName"));
+            Row = Tbl.Rows.Add(Level9, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetLocalizedText("Hr_Level_Permission_Type." + Level9, "StrName"));
             // Same order as in the approval table: rows are committed first, then Loc_Code becomes
             // the key.
             Tbl.AcceptChanges();

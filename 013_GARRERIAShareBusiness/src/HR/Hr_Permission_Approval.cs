@@ -87,7 +87,7 @@ namespace GARRERIA.ShareBusiness.HR
             // does not add duplicate tables.
             if (this.DataSet.Tables.IndexOf("HR_PERMISSION_APPROVAL_TYPE") < 0)
             {
-                System.Data.DataTable dataTable = GARRERIAMain.TableManager.AddTable(this.DataSet, "HR_PERMISSION_APPROVAL_TYPE", "FUNCTION_TYPE");
+                System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "HR_PERMISSION_APPROVAL_TYPE", "FUNCTION_TYPE");
             }
             if (this.DataSet.Tables.IndexOf("HR_ORGANIZATION_STRUCTURE") < 0)
             {
@@ -97,11 +97,11 @@ namespace GARRERIA.ShareBusiness.HR
             }
             if (this.DataSet.Tables.IndexOf("HR_POSITION") < 0)
             {
-                System.Data.DataTable dataTable = GARRERIAMain.TableManager.AddTable(this.DataSet, "HR_POSITION", "EMPLOYEE_TYPE", "POSITION_LONGNAME");
+                System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_POSITION", "EMPLOYEE_TYPE", "POSITION_LONGNAME");
             }
             if (this.DataSet.Tables.IndexOf("HR_EMPLOYEE_ALL_INFO") < 0)
             {
-                System.Data.DataTable dataTable = GARRERIAMain.TableManager.AddTable(this.DataSet, "HR_EMPLOYEE_ALL_INFO", "FUNCTION_TYPE");
+                System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "HR_EMPLOYEE_ALL_INFO", "FUNCTION_TYPE");
             }
             // After the AddTable call above, this branch runs only if that call left no table
             // named HR_PERMISSION_APPROVAL_TYPE in the DataSet.
@@ -115,7 +115,7 @@ namespace GARRERIA.ShareBusiness.HR
             }
             if (this.DataSet.Tables.IndexOf("HR_ORGANIZATION_TYPE") < 0)
             {
-                System.Data.DataTable dataTable = GARRERIAMain.TableManager.AddTable(this.DataSet, "HR_ORGANIZATION_TYPE", "FUNCTION_TYPE", "POSITION_LONGNAME");
+                System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_ORGANIZATION_TYPE", "FUNCTION_TYPE", "POSITION_LONGNAME");
             }
         }
 
@@ -125,20 +125,20 @@ namespace GARRERIA.ShareBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            System.Data.DataTable dataTable = GARRERIAMain.TableManager.AddTable(this.DataSet, "HR_PERMISSION_APPROVAL_TYPE", "FUNCTION_TYPE");
+            System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "HR_PERMISSION_APPROVAL_TYPE", "FUNCTION_TYPE");
             // With multiple organizations the organization list is filtered through
             // GetOrganizationFilter; otherwise it is loaded with "FUNCTION_TYPE" as the extra
             // argument.
             if (this.GARRERIAMain.IsMultiOrganization)
             {
-                System.Data.DataTable dataTable3 = GARRERIAMain.TableManager.AddTable(this.DataSet, "HR_ORGANIZATION_STRUCTURE", "ORGANIZATION_STRUCTURE_ID", GetOrganizationFilter());
+                System.Data.DataTable dataTable3 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_ORGANIZATION_STRUCTURE", "ORGANIZATION_STRUCTURE_ID", GetOrganizationFilter());
             }
             else
             {
-                System.Data.DataTable dataTable31 = GARRERIAMain.TableManager.AddTable(this.DataSet, "HR_ORGANIZATION_STRUCTURE", "ORGANIZATION_STRUCTURE_ID", "FUNCTION_TYPE");
+                System.Data.DataTable dataTable31 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_ORGANIZATION_STRUCTURE", "ORGANIZATION_STRUCTURE_ID", "FUNCTION_TYPE");
             }
-            System.Data.DataTable dataTable1 = GARRERIAMain.TableManager.AddTable(this.DataSet, "HR_POSITION", "POSITION_ID", "FUNCTION_TYPE");
-            System.Data.DataTable dataTable2 = GARRERIAMain.TableManager.AddTable(this.DataSet, "HR_EMPLOYEE_ALL_INFO", "EMPLOYEE_ID");
+            System.Data.DataTable dataTable1 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_POSITION", "POSITION_ID", "FUNCTION_TYPE");
+            System.Data.DataTable dataTable2 = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "HR_EMPLOYEE_ALL_INFO", "EMPLOYEE_ID");
         }
 
         public override void SetRole()

@@ -66,7 +66,7 @@ namespace GARRERIA.ShareBusiness.HR
             // calls keep the existing table.
             if (this.DataSet.Tables.IndexOf("HR_USER_ROLE") < 0)
             {
-                DataTable dtRole = GARRERIAMain.TableManager.LoadTableByCondition(this.DataSet, "HR_USER_ROLE", "IS_ADMIN = 'Y' ");
+                DataTable dtRole = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "HR_USER_ROLE", "IS_ADMIN = 'Y' ");
             }
         }
 

@@ -6,7 +6,6 @@ using GARRERIA.Base.Security;
 using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
-using GARRERIA.Base.DataBase;
 using System.Diagnostics;
 
 namespace GARRERIA.ShareBusiness.HR

@@ -51,16 +51,16 @@ namespace GARRERIA.ShareBusiness.HR
             // does not duplicate entries.
             base.FieldCollection = new List<Base.Systems.FieldInfo>();
 
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get(base.TableName, "vendorissystem", System.Data.DbType.Boolean, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get(base.TableName, "transportlevel", System.Data.DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "vendorissystem", System.Data.DbType.Boolean, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "transportlevel", System.Data.DbType.String, true));
 
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get(base.TableName, "server_path", System.Data.DbType.String, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get(base.TableName, "videotreekey", System.Data.DbType.String, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get(base.TableName, "hastreekeyclient", System.Data.DbType.Boolean, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get(base.TableName, "roletype", System.Data.DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "server_path", System.Data.DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "videotreekey", System.Data.DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "hastreekeyclient", System.Data.DbType.Boolean, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "roletype", System.Data.DbType.String, true));
             
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get(base.TableName, "vendor_type", System.Data.DbType.String, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.Get(base.TableName, "createddate", System.Data.DbType.DateTime, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "vendor_type", System.Data.DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "createddate", System.Data.DbType.DateTime, true));
         }
        
 

@@ -65,17 +65,17 @@ namespace GARRERIA.ShareBusiness.HR
             FieldCollection = new List<FieldInfo>();
             // Year and period are the only fields declared here with false as the last argument;
             // every other field passes true.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetByName(TableName, Pr_Salary_To_AccTableName_Fields.APPLIED_YEAR, System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetByName(TableName, Pr_Salary_To_AccTableName_Fields.APPLIED_PER, System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetByName(TableName, Pr_Salary_To_AccTableName_Fields.TOTAL_WORK_DAY, System.Data.DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetByName(TableName, Pr_Salary_To_AccTableName_Fields.IS_LOCK, System.Data.DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetByName(TableName, Pr_Salary_To_AccTableName_Fields.CHECK_DATE, System.Data.DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetByName(TableName, Pr_Salary_To_AccTableName_Fields.ID_EX, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetByName(TableName, Pr_Salary_To_AccTableName_Fields.CREATOR, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetByName(TableName, Pr_Salary_To_AccTableName_Fields.CHANGER, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetByName(TableName, Pr_Salary_To_AccTableName_Fields.SPL_CODE, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetByName(TableName, Pr_Salary_To_AccTableName_Fields.DEP_CODE, System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetByName(TableName, Pr_Salary_To_AccTableName_Fields.PL_CODE, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Salary_To_AccTableName_Fields.APPLIED_YEAR, System.Data.DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Salary_To_AccTableName_Fields.APPLIED_PER, System.Data.DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Salary_To_AccTableName_Fields.TOTAL_WORK_DAY, System.Data.DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Salary_To_AccTableName_Fields.IS_LOCK, System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Salary_To_AccTableName_Fields.CHECK_DATE, System.Data.DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Salary_To_AccTableName_Fields.ID_EX, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Salary_To_AccTableName_Fields.CREATOR, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Salary_To_AccTableName_Fields.CHANGER, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Salary_To_AccTableName_Fields.SPL_CODE, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Salary_To_AccTableName_Fields.DEP_CODE, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Pr_Salary_To_AccTableName_Fields.PL_CODE, System.Data.DbType.String, true));
 
             // These amount columns are left out of the field handling of this object even though
             // the table may carry them.
@@ -101,22 +101,22 @@ namespace GARRERIA.ShareBusiness.HR
             // Each lookup table is fetched only when missing, so calling this again keeps tables
             // already in the DataSet instead of loading them twice.
             if (DataSet.Tables.IndexOf(Org_OrganizationTableName_Fields.TABLE_NAME) < 0)
-                GARRERIAMain.TableManager.GetTable(DataSet, Org_OrganizationTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Org_OrganizationTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
 
             if (DataSet.Tables.IndexOf(Pr_ShiftsTableName_Fields.TABLE_NAME) < 0)
-                GARRERIAMain.TableManager.GetTable(DataSet, Pr_ShiftsTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Pr_ShiftsTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
 
             if (DataSet.Tables.IndexOf(Pr_Salary_Bonus_PayTableName_Fields.TABLE_NAME) < 0)
-                GARRERIAMain.TableManager.GetTable(DataSet, Pr_Salary_Bonus_PayTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Pr_Salary_Bonus_PayTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
 
             if (DataSet.Tables.IndexOf(Pr_Salary_Insurance_KPLTableName_Fields.TABLE_NAME) < 0)
-                GARRERIAMain.TableManager.GetTable(DataSet, Pr_Salary_Insurance_KPLTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Pr_Salary_Insurance_KPLTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
 
             if (DataSet.Tables.IndexOf(Pr_Salary_SetupTableName_Fields.TABLE_NAME) < 0)
-                GARRERIAMain.TableManager.GetTable(DataSet, Pr_Salary_SetupTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Pr_Salary_SetupTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
 
             if (DataSet.Tables.IndexOf(Pr_Salary_YearTableName_Fields.TABLE_NAME) < 0)
-                GARRERIAMain.TableManager.GetTable(DataSet, Pr_Salary_YearTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Pr_Salary_YearTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
             // The HR organisation table is copied from the shared GARRERIAMain instance rather than
             // fetched, so edits to this DataSet's copy never reach the shared table; it is added
             // only when absent, because adding a second table with the same name to a DataSet
@@ -140,20 +140,20 @@ namespace GARRERIA.ShareBusiness.HR
             // lookup tables.
             if (GARRERIAMain.IsMultiOrganization)
             {
-                GARRERIAMain.TableManager.GetTable(DataSet, Pr_Hr_OrganizationTableName_Fields.TABLE_NAME, Pr_Hr_OrganizationTableName_Fields.ID, GetOrganizationFilter());
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Pr_Hr_OrganizationTableName_Fields.TABLE_NAME, Pr_Hr_OrganizationTableName_Fields.ID, GetOrganizationFilter());
             }
             else
             {
-                GARRERIAMain.TableManager.GetTable(DataSet, Pr_Hr_OrganizationTableName_Fields.TABLE_NAME, Pr_Hr_OrganizationTableName_Fields.ID, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Pr_Hr_OrganizationTableName_Fields.TABLE_NAME, Pr_Hr_OrganizationTableName_Fields.ID, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
             }
             // Unlike LoadOtherDm, these calls run on every refresh whether or not the table is
             // already in the DataSet.
-            GARRERIAMain.TableManager.GetTable(DataSet, Org_OrganizationTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
-            GARRERIAMain.TableManager.GetTable(DataSet, Pr_ShiftsTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
-            GARRERIAMain.TableManager.GetTable(DataSet, Pr_Salary_Bonus_PayTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
-            GARRERIAMain.TableManager.GetTable(DataSet, Pr_Salary_Insurance_KPLTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
-            GARRERIAMain.TableManager.GetTable(DataSet, Pr_Salary_SetupTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
-            GARRERIAMain.TableManager.GetTable(DataSet, Pr_Salary_YearTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Org_OrganizationTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Pr_ShiftsTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Pr_Salary_Bonus_PayTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Pr_Salary_Insurance_KPLTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Pr_Salary_SetupTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Pr_Salary_YearTableName_Fields.TABLE_NAME, Pr_Salary_To_AccTableName_Fields.DEFAULT_WHERE_CLAUSE);
         }
 
 

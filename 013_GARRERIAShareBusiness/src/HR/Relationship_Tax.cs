@@ -29,10 +29,10 @@ namespace GARRERIA.ShareBusiness.HR
             // Each resource key is the table name followed by the code, for example
             // "dm_hr_relationship0"; the Vietnamese text is the fallback used when the key has no
             // entry.
-            lstItem.Add(new ItemCombobox(CON, ftsmain.ResourceManager.GetNLC("dm_hr_relationship" + CON, "Con")));
-            lstItem.Add(new ItemCombobox(CHONGVO, ftsmain.ResourceManager.GetNLC("dm_hr_relationship" + CHONGVO, "Chồng/Vợ")));
-            lstItem.Add(new ItemCombobox(CHAME, ftsmain.ResourceManager.GetNLC("dm_hr_relationship" + CHAME, "Cha mẹ")));
-            lstItem.Add(new ItemCombobox(KHAC, ftsmain.ResourceManager.GetNLC("dm_hr_relationship" + KHAC, "Khác")));
+            lstItem.Add(new ItemCombobox(CON, ftsmain.ResourceManager.GetLocalizedText("dm_hr_relationship" + CON, "Con")));
+            lstItem.Add(new ItemCombobox(CHONGVO, ftsmain.ResourceManager.GetLocalizedText("dm_hr_relationship" + CHONGVO, "Chồng/Vợ")));
+            lstItem.Add(new ItemCombobox(CHAME, ftsmain.ResourceManager.GetLocalizedText("dm_hr_relationship" + CHAME, "Cha mẹ")));
+            lstItem.Add(new ItemCombobox(KHAC, ftsmain.ResourceManager.GetLocalizedText("dm_hr_relationship" + KHAC, "Khác")));
             return lstItem;
         }
     }

@@ -29,23 +29,23 @@ namespace GARRERIA.ShareBusiness.HR
             // The resource key is the prefix joined directly to the option string, e.g.
             // "Rsx.SharedBusiness.DropDown" + "Ssl" gives "Rsx.SharedBusiness.DropDownSsl". The
             // second argument repeats the option string.
-            items.Add(new ItemCombobox(SSL, ftsmain.ResourceManager.GetValue("Rsx.SharedBusiness.DropDown"
+            items.Add(new ItemCombobox(SSL, ftsmain.ResourceManager.GetLocalizedText("Rsx.SharedBusiness.DropDown"
                 + SSL, "Ssl"
                 )));
 
-            items.Add(new ItemCombobox(STARTTLS, ftsmain.ResourceManager.GetValue("Rsx.SharedBusiness.DropDown"
+            items.Add(new ItemCombobox(STARTTLS, ftsmain.ResourceManager.GetLocalizedText("Rsx.SharedBusiness.DropDown"
                 + STARTTLS, "StartTls"
                 )));
 
-            items.Add(new ItemCombobox(STARTTLS_WHEN, ftsmain.ResourceManager.GetValue("Rsx.SharedBusiness.DropDown"
+            items.Add(new ItemCombobox(STARTTLS_WHEN, ftsmain.ResourceManager.GetLocalizedText("Rsx.SharedBusiness.DropDown"
                 + STARTTLS_WHEN, "StartTlsWhenAvailable"
                 )));
 
-            items.Add(new ItemCombobox(AUTO, ftsmain.ResourceManager.GetValue("Rsx.SharedBusiness.DropDown"
+            items.Add(new ItemCombobox(AUTO, ftsmain.ResourceManager.GetLocalizedText("Rsx.SharedBusiness.DropDown"
                 + AUTO, "Auto"
                 )));
 
-            items.Add(new ItemCombobox(NONE, ftsmain.ResourceManager.GetValue("Rsx.SharedBusiness.DropDown"
+            items.Add(new ItemCombobox(NONE, ftsmain.ResourceManager.GetLocalizedText("Rsx.SharedBusiness.DropDown"
                 + NONE, "None"
                 )));
 

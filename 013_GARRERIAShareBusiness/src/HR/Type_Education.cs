@@ -2,19 +2,11 @@ using System.Data;
 using DevExpress.XtraEditors;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
-using GARRERIA.Base.Managers;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utils;
 using GARRERIA.Global;
-using GARRERIA.Global.SystemParameters;
-using GARRERIA.Global.Utils;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.ShareBusiness.SystemManager;
-using GARRERIA.Tools.Code;
-using GARRERIA.Tools.MessageManager;
-using GARRERIA.Tools.Processes;
-using GARRERIA.Tools.Report;
 
 namespace GARRERIA.ShareBusiness.HR
 {
@@ -39,12 +31,12 @@ namespace GARRERIA.ShareBusiness.HR
             newrow[SqlTabel.Dm_type_education.Fields.True_value] = ACADEMIC;
             // The Vietnamese text is the fallback display when the HR resource has no entry for
             // this key.
-            newrow[SqlTabel.Dm_type_education.Fields.Display_text] = garreriaMain.ResourceManager.GetResourceManagerHR(Type_Education.ACADEMIC, "Học vấn");
+            newrow[SqlTabel.Dm_type_education.Fields.Display_text] = garreriaMain.ResourceManager.GetLocalizedText(Type_Education.ACADEMIC, "Học vấn");
             dtReturn.Rows.Add(newrow);
 
             newrow = dtReturn.NewRow();
             newrow[SqlTabel.Dm_type_education.Fields.True_value] = ACADEMIC_LEVEL;
-            newrow[SqlTabel.Dm_type_education.Fields.Display_text] = garreriaMain.ResourceManager.GetResourceManagerHR(Type_Education.ACADEMIC_LEVEL, "Học lực");
+            newrow[SqlTabel.Dm_type_education.Fields.Display_text] = garreriaMain.ResourceManager.GetLocalizedText(Type_Education.ACADEMIC_LEVEL, "Học lực");
             dtReturn.Rows.Add(newrow);
 
             return dtReturn;

@@ -5,7 +5,6 @@ using GARRERIA.Base.Systems;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.Common;
 using GARRERIA.Base.Security;
-using GARRERIA.Global.Enumeration;
 using GARRERIA.Global.Utilities;
 using GARRERIA.Global.Classes;
 using GARRERIA.Global.Interface;
@@ -94,7 +93,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                 }
                 // With detailed permissions, the kind of change is read from the first row only,
                 // so a batch mixing adds and edits is checked as a single action.
-                if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("DETAILED_PERMISSION"))
+                if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("DETAILED_PERMISSION"))
                 {
                     if (GARRERIAFunction != null && this.IsValidRow(0))
                     {
@@ -306,7 +305,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                             string pattern = string.Empty;
                             // With NUMBER_WORKSTATION 3, a public table gets "000" and a private
                             // one "111"; 0 or less gives an empty string.
-                            int w = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int w = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (this.GARRERIAMain.CommunicateManager.IsPulic(this.TableName))//bang pulic
                             {
                                 for (int i = 0; i < w; i++)
@@ -393,7 +392,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                         else
                         {
                             string pattern = string.Empty;
-                            int w = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            int w = Convert.ToInt32(this.GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (this.GARRERIAMain.CommunicateManager.IsPulic("DM_ROOM"))//bang pulic
                             {
                                 for (int i = 0; i < w; i++)
@@ -423,13 +422,13 @@ namespace GARRERIA.ShareBusiness.Hotel
         {
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
             // PR_KEY is the only key field; FLOOR_ID and ROOM_ID are ordinary columns.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "FLOOR_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ROOM_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PROPERTY_NAME", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PROPERTY_VALUE", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "USER_ID", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FLOOR_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ROOM_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PROPERTY_NAME", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PROPERTY_VALUE", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_ID", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));
        }
 
         public override void LoadData()
@@ -454,19 +453,19 @@ namespace GARRERIA.ShareBusiness.Hotel
         {
                 if (this.DataSet.Tables.IndexOf("DM_FLOOR") < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FLOOR", "FLOOR_ID,FLOOR_NAME,BACK_GROUND_IMAGE", "ACTIVE=1");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_FLOOR", "FLOOR_ID,FLOOR_NAME,BACK_GROUND_IMAGE", "ACTIVE=1");
 
                 }
                 // Only active rooms are loaded, and these same DM_ROOM rows are what UpdateData
                 // saves.
                 if (this.DataSet.Tables.IndexOf("DM_ROOM") < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ROOM", "ACTIVE=1");
+                    this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_ROOM", "ACTIVE=1");
 
                 }
                 if (this.DataSet.Tables.IndexOf("DM_ROOM_CLASS") < 0)
                 {
-                    this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,ROOM_CLASS_COLOR", "ACTIVE=1");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,ROOM_CLASS_COLOR", "ACTIVE=1");
 
                 }
         }
@@ -475,9 +474,9 @@ namespace GARRERIA.ShareBusiness.Hotel
         /// </summary>
         public override void RefreshDm()
         {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_FLOOR", "FLOOR_ID,FLOOR_NAME,BACK_GROUND_IMAGE", "ACTIVE=1");
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ROOM", "ACTIVE=1");
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,ROOM_CLASS_COLOR", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_FLOOR", "FLOOR_ID,FLOOR_NAME,BACK_GROUND_IMAGE", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_ROOM", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,ROOM_CLASS_COLOR", "ACTIVE=1");
 
         }
         /// <summary>

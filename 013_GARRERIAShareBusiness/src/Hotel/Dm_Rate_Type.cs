@@ -4,7 +4,6 @@ using System.Data.Common;
 using GARRERIA.Tools;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Shares;
 using GARRERIA.Base.Security;
 namespace GARRERIA.ShareBusiness.Hotel
 {
@@ -39,14 +38,14 @@ namespace GARRERIA.ShareBusiness.Hotel
 			// RATE_TYPE_ID is the only field created with true as the fourth argument, while every
 			// other field passes false.
 			this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "RATE_TYPE_ID",System.Data.DbType.String,true));
-		        this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "RATE_TYPE_NAME",System.Data.DbType.String,false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DAYS",System.Data.DbType.Int16,false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "HOURS", System.Data.DbType.Int16, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ACTIVE",System.Data.DbType.Boolean,false));
-		        this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "USER_ID",System.Data.DbType.String,false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "IS_DAY",System.Data.DbType.Boolean,false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "IS_HOUR", System.Data.DbType.Boolean, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RATE_TYPE_ID",System.Data.DbType.String,true));
+		        this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RATE_TYPE_NAME",System.Data.DbType.String,false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAYS",System.Data.DbType.Int16,false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HOURS", System.Data.DbType.Int16, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACTIVE",System.Data.DbType.Boolean,false));
+		        this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_ID",System.Data.DbType.String,false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_DAY",System.Data.DbType.Boolean,false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_HOUR", System.Data.DbType.Boolean, false));
 		} 
 		public override void SetRole()
 		{

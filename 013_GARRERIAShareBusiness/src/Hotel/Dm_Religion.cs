@@ -47,10 +47,10 @@ namespace GARRERIA.ShareBusiness.Hotel
         {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>(); 
             // RELIGION_ID is the only field created with true as the fourth argument.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "RELIGION_ID",System.Data.DbType.String,true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "RELIGION_NAME",System.Data.DbType.String,false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "USER_ID",System.Data.DbType.String,false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ACTIVE",System.Data.DbType.Boolean,false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RELIGION_ID",System.Data.DbType.String,true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RELIGION_NAME",System.Data.DbType.String,false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_ID",System.Data.DbType.String,false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACTIVE",System.Data.DbType.Boolean,false));
         } 
         public override void SetRole()
         {

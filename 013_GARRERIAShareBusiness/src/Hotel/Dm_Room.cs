@@ -47,13 +47,13 @@ namespace GARRERIA.ShareBusiness.Hotel
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROOM_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROOM_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROOM_CLASS_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FLOOR_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PHONE_EXTENSION", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROOM_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROOM_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROOM_CLASS_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FLOOR_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PHONE_EXTENSION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
         }
 
         public override void SetRole()
@@ -119,23 +119,23 @@ namespace GARRERIA.ShareBusiness.Hotel
             if (DataSet.Tables.IndexOf("DM_ROOM_CLASS") < 0)
             {
                 // Only active room classes, floors and amenities are offered as choices.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,ROOM_CLASS_COLOR", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,ROOM_CLASS_COLOR", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_FLOOR") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_FLOOR", "FLOOR_ID,FLOOR_NAME,BACK_GROUND_IMAGE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_FLOOR", "FLOOR_ID,FLOOR_NAME,BACK_GROUND_IMAGE", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_AMENITIES") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_AMENITIES", "AMENITIES_ID,AMENITIES_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_AMENITIES", "AMENITIES_ID,AMENITIES_NAME", "ACTIVE=1");
             }
         }
 
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,ROOM_CLASS_COLOR", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_FLOOR", "FLOOR_ID,FLOOR_NAME,BACK_GROUND_IMAGE", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_AMENITIES", "AMENITIES_ID,AMENITIES_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM_CLASS", "ROOM_CLASS_ID,ROOM_CLASS_NAME,ROOM_CLASS_COLOR", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_FLOOR", "FLOOR_ID,FLOOR_NAME,BACK_GROUND_IMAGE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_AMENITIES", "AMENITIES_ID,AMENITIES_NAME", "ACTIVE=1");
         }
 
         public override void LoadData()
@@ -143,13 +143,13 @@ namespace GARRERIA.ShareBusiness.Hotel
             base.LoadData();
             // The 0=1 filter loads only the structure of the amenity table, with no rows. A room's
             // own amenities are loaded later by LoadAmenities.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM_AMENITIES", "0=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ROOM_AMENITIES", "0=1");
         }
 
         public override void LoadEmptyData()
         {
             base.LoadEmptyData();
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM_AMENITIES", "0=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ROOM_AMENITIES", "0=1");
         }
 
         public override DataRow AddNew()
@@ -236,7 +236,7 @@ namespace GARRERIA.ShareBusiness.Hotel
             {
                 // Single quotes in the id are doubled, because the id is placed inside a quoted
                 // filter string. For example, O'1 becomes 'O''1'.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM_AMENITIES", "ROOM_ID='" + DataTable.Rows[0]["ROOM_ID"].ToString().Replace("'", "''") + "'");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ROOM_AMENITIES", "ROOM_ID='" + DataTable.Rows[0]["ROOM_ID"].ToString().Replace("'", "''") + "'");
                 // The key is switched to AMENITIES_ID only so that Rows.Find can test whether this
                 // room already has an amenity. This needs AMENITIES_ID to be unique among the
                 // loaded rows, or setting the key throws.
@@ -377,7 +377,7 @@ namespace GARRERIA.ShareBusiness.Hotel
 
                 // With detailed permissions on, the room row's state picks the add, delete or edit
                 // right. Otherwise a single update right covers all changes.
-                if ((Boolean)GARRERIAMain.SystemVars.GetSystemVars("DETAILED_PERMISSION"))
+                if ((Boolean)GARRERIAMain.SystemVars.GetSystemVar("DETAILED_PERMISSION"))
                 {
                     if (GARRERIAFunction != null && IsValidRow(0))
                     {
@@ -597,7 +597,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                         else
                         {
                             String tmp = String.Empty;
-                            Int32 number = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            Int32 number = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (GARRERIAMain.CommunicateManager.IsPulic(TableName))
                             {
                                 for (int i = 0; i < number; i++)
@@ -684,7 +684,7 @@ namespace GARRERIA.ShareBusiness.Hotel
                         else
                         {
                             String tmp = String.Empty;
-                            Int32 number = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVars("NUMBER_WORKSTATION"));
+                            Int32 number = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (GARRERIAMain.CommunicateManager.IsPulic("DM_ROOM_AMENITIES"))
                             {
                                 for (int i = 0; i < number; i++)
@@ -750,13 +750,13 @@ namespace GARRERIA.ShareBusiness.Hotel
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROOM_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMENITIES_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUANTITY", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROOM_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMENITIES_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
         }
 
         public override void SetRole()
@@ -777,18 +777,18 @@ namespace GARRERIA.ShareBusiness.Hotel
         {
             if (DataSet.Tables.IndexOf("DM_ROOM") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_AMENITIES") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_AMENITIES", "AMENITIES_ID,AMENITIES_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_AMENITIES", "AMENITIES_ID,AMENITIES_NAME", "ACTIVE=1");
             }
         }
 
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_AMENITIES", "AMENITIES_ID,AMENITIES_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_AMENITIES", "AMENITIES_ID,AMENITIES_NAME", "ACTIVE=1");
         }
 
         #endregion

@@ -111,13 +111,13 @@ namespace GARRERIA.ShareBusiness.Hotel
                 Gender gender;
 
                 gender = Gender.NA;
-                data.Add(new ItemCombobox(gender.ToString(), ftsmain.MsgManager.GetMessage("GENDER_" + gender.ToString())));
+                data.Add(new ItemCombobox(gender.ToString(), ftsmain.MsgManager.Localize("GENDER_" + gender.ToString())));
 
                 gender = Gender.NU;
-                data.Add(new ItemCombobox(gender.ToString(), ftsmain.MsgManager.GetMessage("GENDER_" + gender.ToString())));
+                data.Add(new ItemCombobox(gender.ToString(), ftsmain.MsgManager.Localize("GENDER_" + gender.ToString())));
 
                 gender = Gender.KXD;
-                data.Add(new ItemCombobox(gender.ToString(), ftsmain.MsgManager.GetMessage("GENDER_" + gender.ToString())));
+                data.Add(new ItemCombobox(gender.ToString(), ftsmain.MsgManager.Localize("GENDER_" + gender.ToString())));
 
                 return data;
             }
@@ -135,16 +135,16 @@ namespace GARRERIA.ShareBusiness.Hotel
                 // Unlike the gender list, there is no underscore between the prefix and the name,
                 // so the key is "NAME_TITLEMr"; the message resources must match that exact
                 // spelling.
-                data.Add(new ItemCombobox(nametitle.ToString(), ftsmain.MsgManager.GetMessage("NAME_TITLE" + nametitle.ToString())));
+                data.Add(new ItemCombobox(nametitle.ToString(), ftsmain.MsgManager.Localize("NAME_TITLE" + nametitle.ToString())));
 
                 nametitle = NameTitle.Mrs;
-                data.Add(new ItemCombobox(nametitle.ToString(), ftsmain.MsgManager.GetMessage("NAME_TITLE" + nametitle.ToString())));
+                data.Add(new ItemCombobox(nametitle.ToString(), ftsmain.MsgManager.Localize("NAME_TITLE" + nametitle.ToString())));
 
                 nametitle = NameTitle.Miss;
-                data.Add(new ItemCombobox(nametitle.ToString(), ftsmain.MsgManager.GetMessage("NAME_TITLE" + nametitle.ToString())));
+                data.Add(new ItemCombobox(nametitle.ToString(), ftsmain.MsgManager.Localize("NAME_TITLE" + nametitle.ToString())));
 
                 nametitle = NameTitle.Ms;
-                data.Add(new ItemCombobox(nametitle.ToString(), ftsmain.MsgManager.GetMessage("NAME_TITLE" + nametitle.ToString())));
+                data.Add(new ItemCombobox(nametitle.ToString(), ftsmain.MsgManager.Localize("NAME_TITLE" + nametitle.ToString())));
 
                 return data;
             }
@@ -161,10 +161,10 @@ namespace GARRERIA.ShareBusiness.Hotel
                 identity_type = Identity_Type.CMT;
                 // As with name titles, the key has no separator, giving "IDENTITY_TYPECMT" and
                 // "IDENTITY_TYPEHC".
-                data.Add(new ItemCombobox(identity_type.ToString(), ftsmain.MsgManager.GetMessage("IDENTITY_TYPE" + identity_type.ToString())));
+                data.Add(new ItemCombobox(identity_type.ToString(), ftsmain.MsgManager.Localize("IDENTITY_TYPE" + identity_type.ToString())));
 
                 identity_type = Identity_Type.HC;
-                data.Add(new ItemCombobox(identity_type.ToString(), ftsmain.MsgManager.GetMessage("IDENTITY_TYPE" + identity_type.ToString())));
+                data.Add(new ItemCombobox(identity_type.ToString(), ftsmain.MsgManager.Localize("IDENTITY_TYPE" + identity_type.ToString())));
 
                 return data;
             }
@@ -194,10 +194,10 @@ namespace GARRERIA.ShareBusiness.Hotel
                 booking_type = Ht_Booking_Type.Definitely;
                 // The key is "BookingType_" plus the member name, for example
                 // "BookingType_WaitForConfirm".
-                data.Add(new ItemCombobox(booking_type.ToString(), ftsmain.MsgManager.GetMessage("BookingType_" + booking_type.ToString())));
+                data.Add(new ItemCombobox(booking_type.ToString(), ftsmain.MsgManager.Localize("BookingType_" + booking_type.ToString())));
 
                 booking_type = Ht_Booking_Type.WaitForConfirm;
-                data.Add(new ItemCombobox(booking_type.ToString(), ftsmain.MsgManager.GetMessage("BookingType_" + booking_type.ToString())));
+                data.Add(new ItemCombobox(booking_type.ToString(), ftsmain.MsgManager.Localize("BookingType_" + booking_type.ToString())));
 
                 return data;
             }
@@ -253,19 +253,19 @@ namespace GARRERIA.ShareBusiness.Hotel
                 FolioStatus folioStatus;
 
                 folioStatus = FolioStatus.BOOKING;
-                data.Add(new ItemCombobox(folioStatus.ToString(), ftsmain.MsgManager.GetMessage("FOLIOSTATUS_" + folioStatus.ToString())));
+                data.Add(new ItemCombobox(folioStatus.ToString(), ftsmain.MsgManager.Localize("FOLIOSTATUS_" + folioStatus.ToString())));
 
                 folioStatus = FolioStatus.CHECKIN;
-                data.Add(new ItemCombobox(folioStatus.ToString(), ftsmain.MsgManager.GetMessage("FOLIOSTATUS_" + folioStatus.ToString())));
+                data.Add(new ItemCombobox(folioStatus.ToString(), ftsmain.MsgManager.Localize("FOLIOSTATUS_" + folioStatus.ToString())));
 
                 folioStatus = FolioStatus.CHECKOUT;
-                data.Add(new ItemCombobox(folioStatus.ToString(), ftsmain.MsgManager.GetMessage("FOLIOSTATUS_" + folioStatus.ToString())));
+                data.Add(new ItemCombobox(folioStatus.ToString(), ftsmain.MsgManager.Localize("FOLIOSTATUS_" + folioStatus.ToString())));
 
                 folioStatus = FolioStatus.NOSHOW;
-                data.Add(new ItemCombobox(folioStatus.ToString(), ftsmain.MsgManager.GetMessage("FOLIOSTATUS_" + folioStatus.ToString())));
+                data.Add(new ItemCombobox(folioStatus.ToString(), ftsmain.MsgManager.Localize("FOLIOSTATUS_" + folioStatus.ToString())));
 
                 folioStatus = FolioStatus.CANCEL;
-                data.Add(new ItemCombobox(folioStatus.ToString(), ftsmain.MsgManager.GetMessage("FOLIOSTATUS_" + folioStatus.ToString())));
+                data.Add(new ItemCombobox(folioStatus.ToString(), ftsmain.MsgManager.Localize("FOLIOSTATUS_" + folioStatus.ToString())));
 
                 return data;
             }
@@ -279,25 +279,25 @@ namespace GARRERIA.ShareBusiness.Hotel
                 // reading the selected value must handle "ALL" before parsing it as a FolioStatus.
                 List<ItemCombobox> data = new List<ItemCombobox>()
                 {
-                    new ItemCombobox("ALL", ftsmain.MsgManager.GetMessage("FOLIOSTATUS_ALL")),
+                    new ItemCombobox("ALL", ftsmain.MsgManager.Localize("FOLIOSTATUS_ALL")),
                 };
 
                 FolioStatus folioStatus;
 
                 folioStatus = FolioStatus.BOOKING;
-                data.Add(new ItemCombobox(folioStatus.ToString(), ftsmain.MsgManager.GetMessage("FOLIOSTATUS_" + folioStatus.ToString())));
+                data.Add(new ItemCombobox(folioStatus.ToString(), ftsmain.MsgManager.Localize("FOLIOSTATUS_" + folioStatus.ToString())));
 
                 folioStatus = FolioStatus.CHECKIN;
-                data.Add(new ItemCombobox(folioStatus.ToString(), ftsmain.MsgManager.GetMessage("FOLIOSTATUS_" + folioStatus.ToString())));
+                data.Add(new ItemCombobox(folioStatus.ToString(), ftsmain.MsgManager.Localize("FOLIOSTATUS_" + folioStatus.ToString())));
 
                 folioStatus = FolioStatus.CHECKOUT;
-                data.Add(new ItemCombobox(folioStatus.ToString(), ftsmain.MsgManager.GetMessage("FOLIOSTATUS_" + folioStatus.ToString())));
+                data.Add(new ItemCombobox(folioStatus.ToString(), ftsmain.MsgManager.Localize("FOLIOSTATUS_" + folioStatus.ToString())));
 
                 folioStatus = FolioStatus.NOSHOW;
-                data.Add(new ItemCombobox(folioStatus.ToString(), ftsmain.MsgManager.GetMessage("FOLIOSTATUS_" + folioStatus.ToString())));
+                data.Add(new ItemCombobox(folioStatus.ToString(), ftsmain.MsgManager.Localize("FOLIOSTATUS_" + folioStatus.ToString())));
 
                 folioStatus = FolioStatus.CANCEL;
-                data.Add(new ItemCombobox(folioStatus.ToString(), ftsmain.MsgManager.GetMessage("FOLIOSTATUS_" + folioStatus.ToString())));
+                data.Add(new ItemCombobox(folioStatus.ToString(), ftsmain.MsgManager.Localize("FOLIOSTATUS_" + folioStatus.ToString())));
 
                 return data;
             }
@@ -327,10 +327,10 @@ namespace GARRERIA.ShareBusiness.Hotel
                 DepositType depositType;
 
                 depositType = DepositType.FOLIO;
-                data.Add(new ItemCombobox(depositType.ToString(), ftsmain.MsgManager.GetMessage("DEPOSITTYPE_" + depositType.ToString())));
+                data.Add(new ItemCombobox(depositType.ToString(), ftsmain.MsgManager.Localize("DEPOSITTYPE_" + depositType.ToString())));
 
                 depositType = DepositType.GROUP;
-                data.Add(new ItemCombobox(depositType.ToString(), ftsmain.MsgManager.GetMessage("DEPOSITTYPE_" + depositType.ToString())));
+                data.Add(new ItemCombobox(depositType.ToString(), ftsmain.MsgManager.Localize("DEPOSITTYPE_" + depositType.ToString())));
 
                 return data;
             }
@@ -424,13 +424,13 @@ namespace GARRERIA.ShareBusiness.Hotel
                 WakeupStatus wakeupStatus;
 
                 wakeupStatus = WakeupStatus.PENDING;
-                data.Add(new ItemCombobox(wakeupStatus.ToString(), ftsmain.MsgManager.GetMessage("WAKEUPSTATUS_" + wakeupStatus.ToString())));
+                data.Add(new ItemCombobox(wakeupStatus.ToString(), ftsmain.MsgManager.Localize("WAKEUPSTATUS_" + wakeupStatus.ToString())));
 
                 wakeupStatus = WakeupStatus.NOANSWER;
-                data.Add(new ItemCombobox(wakeupStatus.ToString(), ftsmain.MsgManager.GetMessage("WAKEUPSTATUS_" + wakeupStatus.ToString())));
+                data.Add(new ItemCombobox(wakeupStatus.ToString(), ftsmain.MsgManager.Localize("WAKEUPSTATUS_" + wakeupStatus.ToString())));
 
                 wakeupStatus = WakeupStatus.COMPLETED;
-                data.Add(new ItemCombobox(wakeupStatus.ToString(), ftsmain.MsgManager.GetMessage("WAKEUPSTATUS_" + wakeupStatus.ToString())));
+                data.Add(new ItemCombobox(wakeupStatus.ToString(), ftsmain.MsgManager.Localize("WAKEUPSTATUS_" + wakeupStatus.ToString())));
 
                 return data;
             }
@@ -453,10 +453,10 @@ namespace GARRERIA.ShareBusiness.Hotel
                 LaundaryStatus wakeupStatus;
 
                 wakeupStatus = LaundaryStatus.PENDING;
-                data.Add(new ItemCombobox(wakeupStatus.ToString(), ftsmain.MsgManager.GetMessage("LAUNDARYSTATUS_" + wakeupStatus.ToString())));
+                data.Add(new ItemCombobox(wakeupStatus.ToString(), ftsmain.MsgManager.Localize("LAUNDARYSTATUS_" + wakeupStatus.ToString())));
 
                 wakeupStatus = LaundaryStatus.DELIVERED;
-                data.Add(new ItemCombobox(wakeupStatus.ToString(), ftsmain.MsgManager.GetMessage("LAUNDARYSTATUS_" + wakeupStatus.ToString())));
+                data.Add(new ItemCombobox(wakeupStatus.ToString(), ftsmain.MsgManager.Localize("LAUNDARYSTATUS_" + wakeupStatus.ToString())));
 
 
                 return data;
@@ -478,10 +478,10 @@ namespace GARRERIA.ShareBusiness.Hotel
                 MessageStatus messageStatus;
 
                 messageStatus = MessageStatus.PENDING;
-                data.Add(new ItemCombobox(messageStatus.ToString(), ftsmain.MsgManager.GetMessage("MESSAGESTATUS_" + messageStatus.ToString())));
+                data.Add(new ItemCombobox(messageStatus.ToString(), ftsmain.MsgManager.Localize("MESSAGESTATUS_" + messageStatus.ToString())));
 
                 messageStatus = MessageStatus.RECEIVED;
-                data.Add(new ItemCombobox(messageStatus.ToString(), ftsmain.MsgManager.GetMessage("MESSAGESTATUS_" + messageStatus.ToString())));
+                data.Add(new ItemCombobox(messageStatus.ToString(), ftsmain.MsgManager.Localize("MESSAGESTATUS_" + messageStatus.ToString())));
 
 
                 return data;
@@ -506,10 +506,10 @@ namespace GARRERIA.ShareBusiness.Hotel
                 // the declaration order; callers that pick a default by index get UNRESOLVED
                 // first.
                 traceStatus = TraceStatus.UNRESOLVED;
-                data.Add(new ItemCombobox(traceStatus.ToString(), ftsmain.MsgManager.GetMessage("TRACESTATUS_" + traceStatus.ToString())));
+                data.Add(new ItemCombobox(traceStatus.ToString(), ftsmain.MsgManager.Localize("TRACESTATUS_" + traceStatus.ToString())));
 
                 traceStatus = TraceStatus.RESOLVED;
-                data.Add(new ItemCombobox(traceStatus.ToString(), ftsmain.MsgManager.GetMessage("TRACESTATUS_" + traceStatus.ToString())));
+                data.Add(new ItemCombobox(traceStatus.ToString(), ftsmain.MsgManager.Localize("TRACESTATUS_" + traceStatus.ToString())));
 
                 return data;
             }
@@ -547,18 +547,18 @@ namespace GARRERIA.ShareBusiness.Hotel
                 RevervationStatus ritem;
 
                 ritem = RevervationStatus.StayOver;
-                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.GetMessage("REVERVATION_STATUS_" + ritem.ToString())));
+                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.Localize("REVERVATION_STATUS_" + ritem.ToString())));
 
                 ritem = RevervationStatus.NotReserved;
-                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.GetMessage("REVERVATION_STATUS_" + ritem.ToString())));
+                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.Localize("REVERVATION_STATUS_" + ritem.ToString())));
 
                 // DueOut is added before DueIn, which reverses their declaration order, so the
                 // dropdown order is set here and not by the enum.
                 ritem = RevervationStatus.DueOut;
-                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.GetMessage("REVERVATION_STATUS_" + ritem.ToString())));
+                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.Localize("REVERVATION_STATUS_" + ritem.ToString())));
 
                 ritem = RevervationStatus.DueIn;
-                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.GetMessage("REVERVATION_STATUS_" + ritem.ToString())));
+                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.Localize("REVERVATION_STATUS_" + ritem.ToString())));
 
                 return data;
             }
@@ -586,19 +586,19 @@ namespace GARRERIA.ShareBusiness.Hotel
                 DiscountType ritem;
 
                 ritem = DiscountType.Per_Of_All_Nights;
-                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.GetMessage("DiscountType_" + ritem.ToString())));
+                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.Localize("DiscountType_" + ritem.ToString())));
 
                 ritem = DiscountType.Per_Of_First_Nights;
-                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.GetMessage("DiscountType_" + ritem.ToString())));
+                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.Localize("DiscountType_" + ritem.ToString())));
 
                 ritem = DiscountType.Fixed_Amount_Per_Night;
-                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.GetMessage("DiscountType_" + ritem.ToString())));
+                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.Localize("DiscountType_" + ritem.ToString())));
 
                 ritem = DiscountType.Fixed_Amount_Per_Stay;
-                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.GetMessage("DiscountType_" + ritem.ToString())));
+                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.Localize("DiscountType_" + ritem.ToString())));
 
                 ritem = DiscountType.Fixed_Amount_First_Nights;
-                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.GetMessage("DiscountType_" + ritem.ToString())));
+                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.Localize("DiscountType_" + ritem.ToString())));
 
                 return data;
             }
@@ -626,19 +626,19 @@ namespace GARRERIA.ShareBusiness.Hotel
                 CommissionType ritem;
 
                 ritem = CommissionType.Per_Of_All_Nights;
-                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.GetMessage("CommissionType_" + ritem.ToString())));
+                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.Localize("CommissionType_" + ritem.ToString())));
 
                 ritem = CommissionType.Per_Of_First_Nights;
-                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.GetMessage("CommissionType_" + ritem.ToString())));
+                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.Localize("CommissionType_" + ritem.ToString())));
 
                 ritem = CommissionType.Fixed_Amount_Per_Night;
-                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.GetMessage("CommissionType_" + ritem.ToString())));
+                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.Localize("CommissionType_" + ritem.ToString())));
 
                 ritem = CommissionType.Fixed_Amount_Per_Stay;
-                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.GetMessage("CommissionType_" + ritem.ToString())));
+                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.Localize("CommissionType_" + ritem.ToString())));
 
                 ritem = CommissionType.Fixed_Amount_First_Nights;
-                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.GetMessage("CommissionType_" + ritem.ToString())));
+                data.Add(new ItemCombobox(ritem.ToString(), ftsmain.MsgManager.Localize("CommissionType_" + ritem.ToString())));
 
                 return data;
             }

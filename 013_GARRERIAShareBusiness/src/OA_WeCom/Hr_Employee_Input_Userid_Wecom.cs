@@ -20,10 +20,10 @@ namespace GARRERIA.ShareBusiness.OA_WeCom
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Num_F", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UserId_ERP", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Userid_Wecom", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Status_Login", DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Num_F", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UserId_ERP", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Userid_Wecom", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status_Login", DbType.Int16, true));
             // NUM_F is excluded from the field list, so Num_F is not handled with the other three
             // fields.
             ExcludedFieldList = "NUM_F";

@@ -53,20 +53,20 @@ namespace GARRERIA.ShareBusiness.POS
         public override void LoadFields()
         {
             this.mFieldCollection = new List<FieldInfo>();
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ACTIVE", DbType.Int32, false));
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "LABEL_ID", DbType.String, true));
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "LABEL_NAME", DbType.String, true));
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACTIVE", DbType.Int32, false));
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LABEL_ID", DbType.String, true));
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LABEL_NAME", DbType.String, true));
 
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CONTRACT_ID", DbType.String, false));
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "AGENT_ID", DbType.String, false));
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "API_LINK", DbType.String, false));
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "API_USER_ID", DbType.String, false));
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "API_PASS", DbType.String, false));
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CONTRACT_ID", DbType.String, false));
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AGENT_ID", DbType.String, false));
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "API_LINK", DbType.String, false));
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "API_USER_ID", DbType.String, false));
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "API_PASS", DbType.String, false));
 
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "USER_NAME", DbType.String, false));
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "USER_ID", DbType.String, false));
-            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SEC_USER_ID", DbType.String, false));
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_NAME", DbType.String, false));
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_ID", DbType.String, false));
+            this.mFieldCollection.Add(mGARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SEC_USER_ID", DbType.String, false));
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace GARRERIA.ShareBusiness.POS
         {
             if (this.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                mGARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                mGARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }
         }
 
@@ -97,7 +97,7 @@ namespace GARRERIA.ShareBusiness.POS
         /// </summary>
         public override void RefreshDm()
         {
-            mGARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+            mGARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
         }
 
         public override void SetRole()

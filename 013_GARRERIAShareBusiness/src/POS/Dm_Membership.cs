@@ -5,7 +5,6 @@ using System.Data.Common;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Containers;
 using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.ShareBusiness.POS
@@ -59,13 +58,13 @@ namespace GARRERIA.ShareBusiness.POS
          {
              if (DataSet.Tables.IndexOf("DM_MEMBERSHIP_CLASS") < 0)
              {
-                 GARRERIAMain.TableManager.LoadTable(DataSet, "DM_MEMBERSHIP_CLASS", "MEMBERSHIP_CLASS_ID,MEMBERSHIP_CLASS_NAME,MEMBERSHIP_CLASS_PARENT_ID", "ACTIVE=1");
+                 GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_MEMBERSHIP_CLASS", "MEMBERSHIP_CLASS_ID,MEMBERSHIP_CLASS_NAME,MEMBERSHIP_CLASS_PARENT_ID", "ACTIVE=1");
                  // Rows.Find needs a primary key on the loaded table; the class with id "00000" is
                  // shown under the localized "all classes" caption.
                  DataRow dr = DataSet.Tables["DM_MEMBERSHIP_CLASS"].Rows.Find("00000");
                  if (dr != null)
                  {
-                     dr["MEMBERSHIP_CLASS_NAME"] = GARRERIAMain.MsgManager.GetMessage("MEMBERSHIP_CLASS_ALL");
+                     dr["MEMBERSHIP_CLASS_NAME"] = GARRERIAMain.MsgManager.Localize("MEMBERSHIP_CLASS_ALL");
                      // AcceptChanges keeps the caption change from marking the row as modified, so
                      // it is never written back on save.
                      dr.AcceptChanges();
@@ -81,11 +80,11 @@ namespace GARRERIA.ShareBusiness.POS
          {
              if (DataSet.Tables.IndexOf("DM_MEMBERSHIP_CLASS") < 0)
              {
-                 GARRERIAMain.TableManager.LoadTable(DataSet, "DM_MEMBERSHIP_CLASS", "MEMBERSHIP_CLASS_ID,MEMBERSHIP_CLASS_NAME,MEMBERSHIP_CLASS_PARENT_ID", "ACTIVE=1");
+                 GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_MEMBERSHIP_CLASS", "MEMBERSHIP_CLASS_ID,MEMBERSHIP_CLASS_NAME,MEMBERSHIP_CLASS_PARENT_ID", "ACTIVE=1");
                  DataRow dr = DataSet.Tables["DM_MEMBERSHIP_CLASS"].Rows.Find("00000");
                  if (dr != null)
                  {
-                     dr["MEMBERSHIP_CLASS_NAME"] = GARRERIAMain.MsgManager.GetMessage("MEMBERSHIP_CLASS_ALL");
+                     dr["MEMBERSHIP_CLASS_NAME"] = GARRERIAMain.MsgManager.Localize("MEMBERSHIP_CLASS_ALL");
                      dr.AcceptChanges();
                  }
              }
@@ -95,27 +94,27 @@ namespace GARRERIA.ShareBusiness.POS
          {
              FieldCollection = new List<FieldInfo>();
              // The true flag marks MEMBERSHIP_ID as the key field of the card table.
-             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MEMBERSHIP_ID", DbType.String, true));
-             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MEMBERSHIP_NAME", DbType.String, false));
-             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MEMBERSHIP_CLASS_ID", DbType.String, false));
-             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DOB", DbType.Date, false));
-             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PHONE", DbType.String, false));
-             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ADDRESS", DbType.String, false));
-             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SHELF", DbType.Date, false));
-             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOTE", DbType.String, false));
-             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "EMAIL", DbType.String, false));
-             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
-             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
-             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MEMBERSHIP_CODE", DbType.String, false));
-             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MEMBERSHIP_PASSWORD", DbType.String, false));
-             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FIRSTLOGIN", DbType.Boolean, false));
+             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MEMBERSHIP_ID", DbType.String, true));
+             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MEMBERSHIP_NAME", DbType.String, false));
+             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MEMBERSHIP_CLASS_ID", DbType.String, false));
+             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DOB", DbType.Date, false));
+             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PHONE", DbType.String, false));
+             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADDRESS", DbType.String, false));
+             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SHELF", DbType.Date, false));
+             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String, false));
+             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMAIL", DbType.String, false));
+             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
+             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
+             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MEMBERSHIP_CODE", DbType.String, false));
+             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MEMBERSHIP_PASSWORD", DbType.String, false));
+             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIRSTLOGIN", DbType.Boolean, false));
 
-             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SEND_SMS_DOB", DbType.Boolean, false));
-             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SEND_SMS_LOG", DbType.Boolean, false));
-             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "YEAR_SMS_DOB", DbType.Int32, false));
-             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SEND_EMAIL_DOB", DbType.Boolean, false));
-             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SEND_EMAIL_LOG", DbType.Boolean, false));
-             FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "YEAR_EMAIL_DOB", DbType.Int32, false));
+             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SEND_SMS_DOB", DbType.Boolean, false));
+             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SEND_SMS_LOG", DbType.Boolean, false));
+             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "YEAR_SMS_DOB", DbType.Int32, false));
+             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SEND_EMAIL_DOB", DbType.Boolean, false));
+             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SEND_EMAIL_LOG", DbType.Boolean, false));
+             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "YEAR_EMAIL_DOB", DbType.Int32, false));
          }
 
 

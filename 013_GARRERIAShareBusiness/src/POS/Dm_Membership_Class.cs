@@ -4,7 +4,6 @@ using System.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Containers;
 using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.ShareBusiness.POS
@@ -47,12 +46,12 @@ namespace GARRERIA.ShareBusiness.POS
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MEMBERSHIP_CLASS_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MEMBERSHIP_CLASS_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MEMBERSHIP_CLASS_PARENT_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "POINT_TO_AMOUNT", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MEMBERSHIP_CLASS_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MEMBERSHIP_CLASS_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MEMBERSHIP_CLASS_PARENT_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POINT_TO_AMOUNT", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
         }
 
         /// <summary>
@@ -82,7 +81,7 @@ namespace GARRERIA.ShareBusiness.POS
             if (obj!=null && obj != DBNull.Value && (decimal)obj != 0)
                 return (decimal)obj;
             // Throws if the system variable cannot be parsed as a number.
-            return decimal.Parse(ftsmain.SystemVars.GetSystemVars("POINT_TO_AMOUNT").ToString(), System.Globalization.NumberStyles.Any);
+            return decimal.Parse(ftsmain.SystemVars.GetSystemVar("POINT_TO_AMOUNT").ToString(), System.Globalization.NumberStyles.Any);
         }
 
         public override void SetRole()

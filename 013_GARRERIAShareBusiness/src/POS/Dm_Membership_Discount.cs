@@ -6,7 +6,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Containers;
 using GARRERIA.Base.Utilities;
 
 namespace GARRERIA.ShareBusiness.POS
@@ -40,19 +39,19 @@ namespace GARRERIA.ShareBusiness.POS
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FROM_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "END_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MEMBERSHIP_TYPE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DISCOUNT", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_ALL", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_TYPE", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_ITEM", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TYPE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FROM_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "END_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MEMBERSHIP_TYPE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISCOUNT", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_ALL", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_TYPE", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_ITEM", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
         }
 
         /// <summary>
@@ -62,15 +61,15 @@ namespace GARRERIA.ShareBusiness.POS
         {
             if (DataSet.Tables.IndexOf("DM_ITEM_TYPE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_TYPE", "ITEM_TYPE_ID <> '00000' and ACTIVE=1 order by LIST_ORDER");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ITEM_TYPE", "ITEM_TYPE_ID <> '00000' and ACTIVE=1 order by LIST_ORDER");
             }
             if (DataSet.Tables.IndexOf("DM_ITEM") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ACTIVE=1 order by LIST_ORDER");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ITEM", "ACTIVE=1 order by LIST_ORDER");
             }
             if (DataSet.Tables.IndexOf("DM_MEMBERSHIP_TYPE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_MEMBERSHIP_TYPE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_MEMBERSHIP_TYPE", "ACTIVE=1");
             }
         }
 
@@ -80,9 +79,9 @@ namespace GARRERIA.ShareBusiness.POS
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_TYPE", "ITEM_TYPE_ID <> '00000' and ACTIVE=1 order by LIST_ORDER");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ACTIVE=1 order by LIST_ORDER");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_MEMBERSHIP_TYPE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ITEM_TYPE", "ITEM_TYPE_ID <> '00000' and ACTIVE=1 order by LIST_ORDER");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ITEM", "ACTIVE=1 order by LIST_ORDER");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_MEMBERSHIP_TYPE", "ACTIVE=1");
         }
 
         /// <summary>
@@ -92,7 +91,7 @@ namespace GARRERIA.ShareBusiness.POS
         /// </summary>
         public static decimal GetMembershipDiscount(GARRERIAMain ftsmain, string membershiptypeid, string typeid, string itemid)
         {
-            DataTable orgtable = ftsmain.TableManager.LoadTable("DM_ORGANIZATION");
+            DataTable orgtable = ftsmain.TableManager.LoadTableDefinition("DM_ORGANIZATION");
 
             // Today must lie between FROM_DATE and END_DATE inclusive; ordering by PR_KEY
             // descending makes the first match win.

@@ -44,13 +44,13 @@ namespace GARRERIA.ShareBusiness.POS
         public override void LoadFields()
         {
             FieldCollection = new List<Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ACTIVE", System.Data.DbType.Int32,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACTIVE", System.Data.DbType.Int32,false));
             // TEMPLATE_ID, TEMPLATE_NAME and NOTIFICATIONS_TYPE are all created with the flag set
             // true, while ACTIVE and USER_ID are not.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TEMPLATE_ID", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TEMPLATE_NAME", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "NOTIFICATIONS_TYPE", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "USER_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEMPLATE_ID", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEMPLATE_NAME", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTIFICATIONS_TYPE", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_ID", System.Data.DbType.String, false));
         }
         /// <summary>
         /// Fills USER_ID with the current user so every new template records who created it.

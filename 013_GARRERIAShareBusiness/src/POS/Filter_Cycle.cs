@@ -24,10 +24,10 @@ namespace GARRERIA.ShareBusiness.POS
             return
             new List<ItemCombobox>()
             {
-                new ItemCombobox(ALL,ftsmain.ResourceManager.GetValue("FILTER_CYCLE_" + ALL,"Toàn bộ")),
-                new ItemCombobox(BIRTHDAY,ftsmain.ResourceManager.GetValue("FILTER_CYCLE_" + BIRTHDAY,"Chúc mừng sinh nhật")),
-                new ItemCombobox(FUTURE,ftsmain.ResourceManager.GetValue("FILTER_CYCLE_" + FUTURE,"Dự kiến lấy hàng")),
-                new ItemCombobox(OUT_DATE,ftsmain.ResourceManager.GetValue("FILTER_CYCLE_" + OUT_DATE,"Quá hạn lấy hàng"))
+                new ItemCombobox(ALL,ftsmain.ResourceManager.GetLocalizedText("FILTER_CYCLE_" + ALL,"Toàn bộ")),
+                new ItemCombobox(BIRTHDAY,ftsmain.ResourceManager.GetLocalizedText("FILTER_CYCLE_" + BIRTHDAY,"Chúc mừng sinh nhật")),
+                new ItemCombobox(FUTURE,ftsmain.ResourceManager.GetLocalizedText("FILTER_CYCLE_" + FUTURE,"Dự kiến lấy hàng")),
+                new ItemCombobox(OUT_DATE,ftsmain.ResourceManager.GetLocalizedText("FILTER_CYCLE_" + OUT_DATE,"Quá hạn lấy hàng"))
             };
         }
 

@@ -6,7 +6,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Security.Data;
 
 namespace GARRERIA.ShareBusiness.POS
 {
@@ -90,13 +89,13 @@ namespace GARRERIA.ShareBusiness.POS
         {
             if (this.DataSet.Tables.IndexOf("DM_MEMBERSHIP_CLASS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_MEMBERSHIP_CLASS", "MEMBERSHIP_CLASS_ID,MEMBERSHIP_CLASS_NAME,MEMBERSHIP_CLASS_PARENT_ID", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_MEMBERSHIP_CLASS", "MEMBERSHIP_CLASS_ID,MEMBERSHIP_CLASS_NAME,MEMBERSHIP_CLASS_PARENT_ID", "ACTIVE=1");
                 // Class ID "00000" is given a display name from the message table; AcceptChanges
                 // keeps this rename from counting as an unsaved edit.
                 DataRow row = this.DataSet.Tables["DM_MEMBERSHIP_CLASS"].Rows.Find("00000");
                 if (row != null)
                 {
-                    row["MEMBERSHIP_CLASS_NAME"] = GARRERIAMain.MsgManager.GetMessage("MEMBERSHIP_CLASS_ALL");
+                    row["MEMBERSHIP_CLASS_NAME"] = GARRERIAMain.MsgManager.Localize("MEMBERSHIP_CLASS_ALL");
                     row.AcceptChanges();
                 }
             }
@@ -107,11 +106,11 @@ namespace GARRERIA.ShareBusiness.POS
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_MEMBERSHIP_CLASS", "MEMBERSHIP_CLASS_ID,MEMBERSHIP_CLASS_NAME,MEMBERSHIP_CLASS_PARENT_ID", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_MEMBERSHIP_CLASS", "MEMBERSHIP_CLASS_ID,MEMBERSHIP_CLASS_NAME,MEMBERSHIP_CLASS_PARENT_ID", "ACTIVE=1");
             DataRow row = this.DataSet.Tables["DM_MEMBERSHIP_CLASS"].Rows.Find("00000");
             if (row != null)
             {
-                row["MEMBERSHIP_CLASS_NAME"] = GARRERIAMain.MsgManager.GetMessage("MEMBERSHIP_CLASS_ALL");
+                row["MEMBERSHIP_CLASS_NAME"] = GARRERIAMain.MsgManager.Localize("MEMBERSHIP_CLASS_ALL");
                 row.AcceptChanges();
             }
         }
@@ -120,16 +119,16 @@ namespace GARRERIA.ShareBusiness.POS
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MEMBERSHIP_ID", DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MEMBERSHIP_LOG_TYPE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MEMBERSHIP_LOG_DATE", DbType.Date,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "AMOUNT", DbType.Decimal,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "POINT", DbType.Decimal,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "USER_ID", DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SMS_SENT", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EMAIL_SENT", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MEMBERSHIP_ID", DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MEMBERSHIP_LOG_TYPE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MEMBERSHIP_LOG_DATE", DbType.Date,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AMOUNT", DbType.Decimal,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POINT", DbType.Decimal,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_ID", DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SMS_SENT", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMAIL_SENT", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_ID", DbType.String, false));
         }
         #endregion
         #region Public Function
@@ -142,8 +141,8 @@ namespace GARRERIA.ShareBusiness.POS
         /// </summary>
         public static void InsertLog(GARRERIAMain ftsmain, string membership_log_type, string membership_type_id, string membership_id, decimal value, bool isamount)
         {
-            int decimal_amount = (int)ftsmain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimal_point = (int)ftsmain.SystemVars.GetSystemVars("DECIMAL_POINT");
+            int decimal_amount = (int)ftsmain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimal_point = (int)ftsmain.SystemVars.GetSystemVar("DECIMAL_POINT");
             // The rate comes from the member's class, so membership_type_id must name a class
             // whose rate is not zero, or the division throws.
             decimal pointtoamount = Dm_Membership_Class.GetPointToAmount(ftsmain, membership_type_id);
@@ -220,8 +219,8 @@ namespace GARRERIA.ShareBusiness.POS
         /// </summary>
         public static void InsertLog(GARRERIAMain ftsmain, string membership_log_type, string membership_type_id, string membership_id, decimal value, bool isamount, DbTransaction tran)
         {
-            int decimal_amount = (int)ftsmain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimal_point = (int)ftsmain.SystemVars.GetSystemVars("DECIMAL_POINT");
+            int decimal_amount = (int)ftsmain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimal_point = (int)ftsmain.SystemVars.GetSystemVar("DECIMAL_POINT");
             decimal pointtoamount = Dm_Membership_Class.GetPointToAmount(ftsmain, membership_type_id);
             Guid pr_key = Guid.NewGuid();
             if (!ftsmain.IsMultiSite)

@@ -50,11 +50,11 @@ namespace GARRERIA.ShareBusiness.POS
 			{
 				List<ItemCombobox> posSoStatusList = new List<ItemCombobox>
 			   {
-					new ItemCombobox(PosSoStatus.DRAFT.ToString(),ftsmain.MsgManager.GetMessage("POSSOSTATUS_" + (PosSoStatus.DRAFT)),  Convert.ToInt32(PosSoStatus.DRAFT)),
-					new ItemCombobox(PosSoStatus.APPROVED.ToString(),ftsmain.MsgManager.GetMessage("POSSOSTATUS_" + (PosSoStatus.APPROVED)),Convert.ToInt32(PosSoStatus.APPROVED)),
-					new ItemCombobox(PosSoStatus.DEPOSIT.ToString(),ftsmain.MsgManager.GetMessage("POSSOSTATUS_" + (PosSoStatus.DEPOSIT)),Convert.ToInt32(PosSoStatus.DEPOSIT)),
-					new ItemCombobox(PosSoStatus.PAYMENT.ToString(),ftsmain.MsgManager.GetMessage("POSSOSTATUS_" + (PosSoStatus.PAYMENT)),Convert.ToInt32(PosSoStatus.PAYMENT)),
-					new ItemCombobox(PosSoStatus.SALE.ToString(),ftsmain.MsgManager.GetMessage("POSSOSTATUS_" + (PosSoStatus.SALE)),Convert.ToInt32(PosSoStatus.SALE)),
+					new ItemCombobox(PosSoStatus.DRAFT.ToString(),ftsmain.MsgManager.Localize("POSSOSTATUS_" + (PosSoStatus.DRAFT)),  Convert.ToInt32(PosSoStatus.DRAFT)),
+					new ItemCombobox(PosSoStatus.APPROVED.ToString(),ftsmain.MsgManager.Localize("POSSOSTATUS_" + (PosSoStatus.APPROVED)),Convert.ToInt32(PosSoStatus.APPROVED)),
+					new ItemCombobox(PosSoStatus.DEPOSIT.ToString(),ftsmain.MsgManager.Localize("POSSOSTATUS_" + (PosSoStatus.DEPOSIT)),Convert.ToInt32(PosSoStatus.DEPOSIT)),
+					new ItemCombobox(PosSoStatus.PAYMENT.ToString(),ftsmain.MsgManager.Localize("POSSOSTATUS_" + (PosSoStatus.PAYMENT)),Convert.ToInt32(PosSoStatus.PAYMENT)),
+					new ItemCombobox(PosSoStatus.SALE.ToString(),ftsmain.MsgManager.Localize("POSSOSTATUS_" + (PosSoStatus.SALE)),Convert.ToInt32(PosSoStatus.SALE)),
 				};
 
 				return posSoStatusList;
@@ -68,15 +68,15 @@ namespace GARRERIA.ShareBusiness.POS
 				List<ItemCombobox> posSoStatusList = new List<ItemCombobox>();
 
 				//Not Save
-				if ((((int)PosSoStatus.DRAFT) & process) != 0) posSoStatusList.Add(new ItemCombobox(PosSoStatus.DRAFT.ToString(),ftsmain.MsgManager.GetMessage("POSSOSTATUS_" + (PosSoStatus.DRAFT.ToString())),Convert.ToInt32(PosSoStatus.DRAFT)));
+				if ((((int)PosSoStatus.DRAFT) & process) != 0) posSoStatusList.Add(new ItemCombobox(PosSoStatus.DRAFT.ToString(),ftsmain.MsgManager.Localize("POSSOSTATUS_" + (PosSoStatus.DRAFT.ToString())),Convert.ToInt32(PosSoStatus.DRAFT)));
 				//Save
-				if ((((int)PosSoStatus.APPROVED ) & process) != 0) posSoStatusList.Add(new ItemCombobox(PosSoStatus.APPROVED.ToString(),ftsmain.MsgManager.GetMessage("POSSOSTATUS_" + (PosSoStatus.APPROVED.ToString())),Convert.ToInt32(PosSoStatus.APPROVED)));
+				if ((((int)PosSoStatus.APPROVED ) & process) != 0) posSoStatusList.Add(new ItemCombobox(PosSoStatus.APPROVED.ToString(),ftsmain.MsgManager.Localize("POSSOSTATUS_" + (PosSoStatus.APPROVED.ToString())),Convert.ToInt32(PosSoStatus.APPROVED)));
 				//Theo cong no (Don hang la Chung tu)
-				if ((((int)PosSoStatus.DEPOSIT)	& process) != 0) posSoStatusList.Add(new ItemCombobox(PosSoStatus.DEPOSIT.ToString(),ftsmain.MsgManager.GetMessage("POSSOSTATUS_" + (PosSoStatus.DEPOSIT.ToString())),Convert.ToInt32(PosSoStatus.DEPOSIT)));
+				if ((((int)PosSoStatus.DEPOSIT)	& process) != 0) posSoStatusList.Add(new ItemCombobox(PosSoStatus.DEPOSIT.ToString(),ftsmain.MsgManager.Localize("POSSOSTATUS_" + (PosSoStatus.DEPOSIT.ToString())),Convert.ToInt32(PosSoStatus.DEPOSIT)));
 				//Theo cong no (Don hang la phieu thu)
-				if ((((int)PosSoStatus.PAYMENT) & process) != 0) posSoStatusList.Add(new ItemCombobox(PosSoStatus.PAYMENT.ToString(),ftsmain.MsgManager.GetMessage("POSSOSTATUS_" + (PosSoStatus.PAYMENT.ToString())),Convert.ToInt32(PosSoStatus.PAYMENT)));
+				if ((((int)PosSoStatus.PAYMENT) & process) != 0) posSoStatusList.Add(new ItemCombobox(PosSoStatus.PAYMENT.ToString(),ftsmain.MsgManager.Localize("POSSOSTATUS_" + (PosSoStatus.PAYMENT.ToString())),Convert.ToInt32(PosSoStatus.PAYMENT)));
 				//Ban Le
-				if ((((int)PosSoStatus.SALE) & process) != 0) posSoStatusList.Add(new ItemCombobox(PosSoStatus.SALE.ToString(),ftsmain.MsgManager.GetMessage("POSSOSTATUS_" + (PosSoStatus.SALE.ToString())),Convert.ToInt32(PosSoStatus.SALE)));
+				if ((((int)PosSoStatus.SALE) & process) != 0) posSoStatusList.Add(new ItemCombobox(PosSoStatus.SALE.ToString(),ftsmain.MsgManager.Localize("POSSOSTATUS_" + (PosSoStatus.SALE.ToString())),Convert.ToInt32(PosSoStatus.SALE)));
 
 
 				return posSoStatusList;

@@ -33,14 +33,14 @@ namespace GARRERIA.ShareBusiness.POS
 		public static List<ItemCombobox> GetPos_Notifications_TypeList(GARRERIAMain ftsmain)
 		{
 			List<ItemCombobox> data = new List<ItemCombobox> {
-					new ItemCombobox(ALL,ftsmain.ResourceManager.GetValue("POS_NOTIFICATIONS_TYPE_" + (ALL),"Toàn bộ")),
-					new ItemCombobox(THUONG_XUYEN,ftsmain.ResourceManager.GetValue("POS_NOTIFICATIONS_TYPE_" + (THUONG_XUYEN),"Tin nhắn thường xuyên")),
-					new ItemCombobox(CHU_DONG,ftsmain.ResourceManager.GetValue("POS_NOTIFICATIONS_TYPE_" + (CHU_DONG),"Tin nhắn chủ động theo chương trình")),
-					new ItemCombobox(TDV_TL_KH,ftsmain.ResourceManager.GetValue("POS_NOTIFICATIONS_TYPE_" + (TDV_TL_KH),"Cuộc gọi đến được trả lời-Khách hàng")),
-					new ItemCombobox(TDV_TL_KM,ftsmain.ResourceManager.GetValue("POS_NOTIFICATIONS_TYPE_" + (TDV_TL_KM),"Cuộc gọi đến được trả lời-Khách mới")),
-					new ItemCombobox(TDV_NHO_KH,ftsmain.ResourceManager.GetValue("POS_NOTIFICATIONS_TYPE_" + (TDV_NHO_KH),"Cuộc gọi đến không được trả lời(Bị nhỡ)-Khách hàng")),
-					new ItemCombobox(TDV_NHO_KM,ftsmain.ResourceManager.GetValue("POS_NOTIFICATIONS_TYPE_" + (TDV_NHO_KM),"Cuộc gọi đến không được trả lời(Bị nhỡ)-Khách mới")),
-					new ItemCombobox(SMS_EINVOICE,ftsmain.ResourceManager.GetValue("POS_NOTIFICATIONS_TYPE_" + (SMS_EINVOICE),"Tin nhắn hóa đơn điện tử"))
+					new ItemCombobox(ALL,ftsmain.ResourceManager.GetLocalizedText("POS_NOTIFICATIONS_TYPE_" + (ALL),"Toàn bộ")),
+					new ItemCombobox(THUONG_XUYEN,ftsmain.ResourceManager.GetLocalizedText("POS_NOTIFICATIONS_TYPE_" + (THUONG_XUYEN),"Tin nhắn thường xuyên")),
+					new ItemCombobox(CHU_DONG,ftsmain.ResourceManager.GetLocalizedText("POS_NOTIFICATIONS_TYPE_" + (CHU_DONG),"Tin nhắn chủ động theo chương trình")),
+					new ItemCombobox(TDV_TL_KH,ftsmain.ResourceManager.GetLocalizedText("POS_NOTIFICATIONS_TYPE_" + (TDV_TL_KH),"Cuộc gọi đến được trả lời-Khách hàng")),
+					new ItemCombobox(TDV_TL_KM,ftsmain.ResourceManager.GetLocalizedText("POS_NOTIFICATIONS_TYPE_" + (TDV_TL_KM),"Cuộc gọi đến được trả lời-Khách mới")),
+					new ItemCombobox(TDV_NHO_KH,ftsmain.ResourceManager.GetLocalizedText("POS_NOTIFICATIONS_TYPE_" + (TDV_NHO_KH),"Cuộc gọi đến không được trả lời(Bị nhỡ)-Khách hàng")),
+					new ItemCombobox(TDV_NHO_KM,ftsmain.ResourceManager.GetLocalizedText("POS_NOTIFICATIONS_TYPE_" + (TDV_NHO_KM),"Cuộc gọi đến không được trả lời(Bị nhỡ)-Khách mới")),
+					new ItemCombobox(SMS_EINVOICE,ftsmain.ResourceManager.GetLocalizedText("POS_NOTIFICATIONS_TYPE_" + (SMS_EINVOICE),"Tin nhắn hóa đơn điện tử"))
 					};
 			return data;
 		}

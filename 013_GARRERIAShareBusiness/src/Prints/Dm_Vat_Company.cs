@@ -43,10 +43,10 @@ namespace GARRERIA.ShareBusiness.Prints
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "VAT_COMPANY_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "VAT_COMPANY_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ACTIVE", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VAT_COMPANY_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VAT_COMPANY_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACTIVE", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_ID", DbType.String, false));
         }
         public override void SetRole()
         {

@@ -18,8 +18,8 @@ namespace GARRERIA.ShareBusiness.Prints
         public static List<ItemCombobox> GetEInvFormList(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> lst = new List<ItemCombobox>();
-            lst.Add(new ItemCombobox(YES, ftsmain.MsgManager.GetMessage("EINV_FORM_YES")));
-            lst.Add(new ItemCombobox(NO, ftsmain.MsgManager.GetMessage("EINV_FORM_NO")));
+            lst.Add(new ItemCombobox(YES, ftsmain.MsgManager.Localize("EINV_FORM_YES")));
+            lst.Add(new ItemCombobox(NO, ftsmain.MsgManager.Localize("EINV_FORM_NO")));
             return lst;
         }
     }

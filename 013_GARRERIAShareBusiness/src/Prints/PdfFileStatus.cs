@@ -27,12 +27,12 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(PdfFileStatus.ALL, ftsmain.MsgManager.GetMessage("PDFFILE_STATUS_ALL")),
-                new ItemCombobox(PdfFileStatus.DRAFT, ftsmain.MsgManager.GetMessage("PDFFILE_STATUS_DRAFT")),
-                new ItemCombobox(PdfFileStatus.TVAN, ftsmain.MsgManager.GetMessage("PDFFILE_STATUS_TVAN")),
-                new ItemCombobox(PdfFileStatus.KOHOPLE, ftsmain.MsgManager.GetMessage("PDFFILE_STATUS_KOHOPLE")),
-                new ItemCombobox(PdfFileStatus.KTRADL, ftsmain.MsgManager.GetMessage("PDFFILE_STATUS_KTRADL")),
-                new ItemCombobox(PdfFileStatus.CQT, ftsmain.MsgManager.GetMessage("PDFFILE_STATUS_CQT")),
+                new ItemCombobox(PdfFileStatus.ALL, ftsmain.MsgManager.Localize("PDFFILE_STATUS_ALL")),
+                new ItemCombobox(PdfFileStatus.DRAFT, ftsmain.MsgManager.Localize("PDFFILE_STATUS_DRAFT")),
+                new ItemCombobox(PdfFileStatus.TVAN, ftsmain.MsgManager.Localize("PDFFILE_STATUS_TVAN")),
+                new ItemCombobox(PdfFileStatus.KOHOPLE, ftsmain.MsgManager.Localize("PDFFILE_STATUS_KOHOPLE")),
+                new ItemCombobox(PdfFileStatus.KTRADL, ftsmain.MsgManager.Localize("PDFFILE_STATUS_KTRADL")),
+                new ItemCombobox(PdfFileStatus.CQT, ftsmain.MsgManager.Localize("PDFFILE_STATUS_CQT")),
             };
         }
     }

@@ -22,8 +22,8 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox> 
             { 
-                 new ItemCombobox(PeriodSummary.T,             ftsmain.MsgManager.GetMessage("PeriodSummary_T"))             ,
-                 new ItemCombobox(PeriodSummary.Q,             ftsmain.MsgManager.GetMessage("PeriodSummary_Q"))             ,
+                 new ItemCombobox(PeriodSummary.T,             ftsmain.MsgManager.Localize("PeriodSummary_T"))             ,
+                 new ItemCombobox(PeriodSummary.Q,             ftsmain.MsgManager.Localize("PeriodSummary_Q"))             ,
             };
         }
     }

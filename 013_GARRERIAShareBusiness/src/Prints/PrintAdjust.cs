@@ -30,11 +30,11 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox> 
             { 
-                 new ItemCombobox(PrintAdjust.TT78,                  ftsmain.MsgManager.GetMessage("PRINT_ADJUST_" + PrintAdjust.TT78))                  ,
-                 new ItemCombobox(PrintAdjust.ASC,                  ftsmain.MsgManager.GetMessage("PRINT_ADJUST_" + PrintAdjust.ASC))                  ,
-                 new ItemCombobox(PrintAdjust.DESC,                 ftsmain.MsgManager.GetMessage("PRINT_ADJUST_" + PrintAdjust.DESC))                  ,
-                 new ItemCombobox(PrintAdjust.INFO,                 ftsmain.MsgManager.GetMessage("PRINT_ADJUST_" + PrintAdjust.INFO)),
-                 new ItemCombobox(PrintAdjust.TAXINFO,                 ftsmain.MsgManager.GetMessage("PRINT_ADJUST_" + PrintAdjust.TAXINFO))                 
+                 new ItemCombobox(PrintAdjust.TT78,                  ftsmain.MsgManager.Localize("PRINT_ADJUST_" + PrintAdjust.TT78))                  ,
+                 new ItemCombobox(PrintAdjust.ASC,                  ftsmain.MsgManager.Localize("PRINT_ADJUST_" + PrintAdjust.ASC))                  ,
+                 new ItemCombobox(PrintAdjust.DESC,                 ftsmain.MsgManager.Localize("PRINT_ADJUST_" + PrintAdjust.DESC))                  ,
+                 new ItemCombobox(PrintAdjust.INFO,                 ftsmain.MsgManager.Localize("PRINT_ADJUST_" + PrintAdjust.INFO)),
+                 new ItemCombobox(PrintAdjust.TAXINFO,                 ftsmain.MsgManager.Localize("PRINT_ADJUST_" + PrintAdjust.TAXINFO))                 
             };
         }
     }

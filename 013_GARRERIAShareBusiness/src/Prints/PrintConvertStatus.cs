@@ -21,9 +21,9 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox> 
             { 
-                 new ItemCombobox(PrintConvertStatus.ALL,           ftsmain.MsgManager.GetMessage("PRINT_CONVERT_" + PrintConvertStatus.ALL))             ,
-                 new ItemCombobox(PrintConvertStatus.CONVERT,       ftsmain.MsgManager.GetMessage("PRINT_CONVERT_" + PrintConvertStatus.CONVERT))            ,
-                 new ItemCombobox(PrintConvertStatus.DRAFT,         ftsmain.MsgManager.GetMessage("PRINT_CONVERT_" + PrintConvertStatus.DRAFT))              
+                 new ItemCombobox(PrintConvertStatus.ALL,           ftsmain.MsgManager.Localize("PRINT_CONVERT_" + PrintConvertStatus.ALL))             ,
+                 new ItemCombobox(PrintConvertStatus.CONVERT,       ftsmain.MsgManager.Localize("PRINT_CONVERT_" + PrintConvertStatus.CONVERT))            ,
+                 new ItemCombobox(PrintConvertStatus.DRAFT,         ftsmain.MsgManager.Localize("PRINT_CONVERT_" + PrintConvertStatus.DRAFT))              
             };
         }
     }

@@ -19,9 +19,9 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox>
             {
-                 new ItemCombobox(PrintDownloadType.ANCHI,     ftsmain.MsgManager.GetMessage(PrintDownloadType.ANCHI)),
-                 new ItemCombobox(PrintDownloadType.HOADON,    ftsmain.MsgManager.GetMessage(PrintDownloadType.HOADON)),
-                 new ItemCombobox(PrintDownloadType.KHAC,      ftsmain.MsgManager.GetMessage(PrintDownloadType.KHAC))
+                 new ItemCombobox(PrintDownloadType.ANCHI,     ftsmain.MsgManager.Localize(PrintDownloadType.ANCHI)),
+                 new ItemCombobox(PrintDownloadType.HOADON,    ftsmain.MsgManager.Localize(PrintDownloadType.HOADON)),
+                 new ItemCombobox(PrintDownloadType.KHAC,      ftsmain.MsgManager.Localize(PrintDownloadType.KHAC))
             };
         }
     }

@@ -21,9 +21,9 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox> 
             { 
-                 new ItemCombobox(PrintMailStatus.ALL,              ftsmain.MsgManager.GetMessage("PRINT_MAIL_" + PrintMailStatus.ALL))             ,
-                 new ItemCombobox(PrintMailStatus.SENT,              ftsmain.MsgManager.GetMessage("PRINT_MAIL_" + PrintMailStatus.SENT))             ,
-                 new ItemCombobox(PrintMailStatus.DRAFT,              ftsmain.MsgManager.GetMessage("PRINT_MAIL_" + PrintMailStatus.DRAFT))
+                 new ItemCombobox(PrintMailStatus.ALL,              ftsmain.MsgManager.Localize("PRINT_MAIL_" + PrintMailStatus.ALL))             ,
+                 new ItemCombobox(PrintMailStatus.SENT,              ftsmain.MsgManager.Localize("PRINT_MAIL_" + PrintMailStatus.SENT))             ,
+                 new ItemCombobox(PrintMailStatus.DRAFT,              ftsmain.MsgManager.Localize("PRINT_MAIL_" + PrintMailStatus.DRAFT))
             };
         }
     }

@@ -22,9 +22,9 @@ namespace GARRERIA.ShareBusiness.Prints
             return new List<ItemCombobox> 
             { 
                     
-                    new ItemCombobox(PrintReportType.MAU01,              ftsmain.MsgManager.GetMessage("REPORT_" + PrintReportType.MAU01))             ,
-                    new ItemCombobox(PrintReportType.MAU02,              ftsmain.MsgManager.GetMessage("REPORT_" + PrintReportType.MAU02))             ,
-                    new ItemCombobox(PrintReportType.MAU03,              ftsmain.MsgManager.GetMessage("REPORT_" + PrintReportType.MAU03))             ,
+                    new ItemCombobox(PrintReportType.MAU01,              ftsmain.MsgManager.Localize("REPORT_" + PrintReportType.MAU01))             ,
+                    new ItemCombobox(PrintReportType.MAU02,              ftsmain.MsgManager.Localize("REPORT_" + PrintReportType.MAU02))             ,
+                    new ItemCombobox(PrintReportType.MAU03,              ftsmain.MsgManager.Localize("REPORT_" + PrintReportType.MAU03))             ,
             };
         }
     }

@@ -21,9 +21,9 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox> 
             { 
-                 new ItemCombobox(PrintSMSStatus.ALL,              ftsmain.MsgManager.GetMessage("PRINT_SMS_" + PrintSMSStatus.ALL))             ,
-                 new ItemCombobox(PrintSMSStatus.SENT,              ftsmain.MsgManager.GetMessage("PRINT_SMS_" + PrintSMSStatus.SENT))             ,
-                 new ItemCombobox(PrintSMSStatus.DRAFT,              ftsmain.MsgManager.GetMessage("PRINT_SMS_" + PrintSMSStatus.DRAFT))
+                 new ItemCombobox(PrintSMSStatus.ALL,              ftsmain.MsgManager.Localize("PRINT_SMS_" + PrintSMSStatus.ALL))             ,
+                 new ItemCombobox(PrintSMSStatus.SENT,              ftsmain.MsgManager.Localize("PRINT_SMS_" + PrintSMSStatus.SENT))             ,
+                 new ItemCombobox(PrintSMSStatus.DRAFT,              ftsmain.MsgManager.Localize("PRINT_SMS_" + PrintSMSStatus.DRAFT))
             };
         }
     }

@@ -1,5 +1,4 @@
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Cryptography;
 using GARRERIA.Base.Functions;
 using GARRERIA.Base.Systems;
 
@@ -26,8 +25,8 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(TKType.TYPE1, ftsmain.MsgManager.GetMessage("TK_TYPE_1")),
-                new ItemCombobox(TKType.TYPE2, ftsmain.MsgManager.GetMessage("TK_TYPE_2"))
+                new ItemCombobox(TKType.TYPE1, ftsmain.MsgManager.Localize("TK_TYPE_1")),
+                new ItemCombobox(TKType.TYPE2, ftsmain.MsgManager.Localize("TK_TYPE_2"))
             };
         }
     }
@@ -48,10 +47,10 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(TransferForm.NNTDBKKHAN, ftsmain.MsgManager.GetMessage("TRANSFORM_FORM_NNTDBKKHAN")),
-                new ItemCombobox(TransferForm.NNTKTDNUBND, ftsmain.MsgManager.GetMessage("TRANSFORM_FORM_NNTKTDNUBND")),
-                new ItemCombobox(TransferForm.CDLTTDCQT, ftsmain.MsgManager.GetMessage("TRANSFORM_FORM_CDLTTDCQT")),
-                new ItemCombobox(TransferForm.CDLQTCTN, ftsmain.MsgManager.GetMessage("TRANSFORM_FORM_CDLQTCTN"))
+                new ItemCombobox(TransferForm.NNTDBKKHAN, ftsmain.MsgManager.Localize("TRANSFORM_FORM_NNTDBKKHAN")),
+                new ItemCombobox(TransferForm.NNTKTDNUBND, ftsmain.MsgManager.Localize("TRANSFORM_FORM_NNTKTDNUBND")),
+                new ItemCombobox(TransferForm.CDLTTDCQT, ftsmain.MsgManager.Localize("TRANSFORM_FORM_CDLTTDCQT")),
+                new ItemCombobox(TransferForm.CDLQTCTN, ftsmain.MsgManager.Localize("TRANSFORM_FORM_CDLQTCTN"))
             };
         }
     }
@@ -65,7 +64,7 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(XMLType.XMLTT78, ftsmain.MsgManager.GetMessage("XML_TYPE_XMLTT78"))
+                new ItemCombobox(XMLType.XMLTT78, ftsmain.MsgManager.Localize("XML_TYPE_XMLTT78"))
             };
         }
     }

@@ -20,9 +20,9 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox> 
             { 
-                 new ItemCombobox(PrintType.ANCHI,      ftsmain.MsgManager.GetMessage("PRINT_TYPE_" + PrintType.ANCHI))             ,
-                 new ItemCombobox(PrintType.HOADON,       ftsmain.MsgManager.GetMessage("PRINT_TYPE_" + PrintType.HOADON))             ,
-                 new ItemCombobox(PrintType.KHAC,      ftsmain.MsgManager.GetMessage("PRINT_TYPE_" + PrintType.KHAC))              
+                 new ItemCombobox(PrintType.ANCHI,      ftsmain.MsgManager.Localize("PRINT_TYPE_" + PrintType.ANCHI))             ,
+                 new ItemCombobox(PrintType.HOADON,       ftsmain.MsgManager.Localize("PRINT_TYPE_" + PrintType.HOADON))             ,
+                 new ItemCombobox(PrintType.KHAC,      ftsmain.MsgManager.Localize("PRINT_TYPE_" + PrintType.KHAC))              
             };
         }
     }

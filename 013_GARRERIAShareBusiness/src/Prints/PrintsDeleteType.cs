@@ -21,9 +21,9 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox> 
             { 
-                 new ItemCombobox(PrintsDeleteType.DELETE,       ftsmain.MsgManager.GetMessage("PRINT_TRAN_TYPE_" + PrintsDeleteType.DELETE))             ,
-                 new ItemCombobox(PrintsDeleteType.CANCEL,       ftsmain.MsgManager.GetMessage("PRINT_TRAN_TYPE_" + PrintsDeleteType.CANCEL))            ,
-                 new ItemCombobox(PrintsDeleteType.LOSS,         ftsmain.MsgManager.GetMessage("PRINT_TRAN_TYPE_" + PrintsDeleteType.LOSS))              
+                 new ItemCombobox(PrintsDeleteType.DELETE,       ftsmain.MsgManager.Localize("PRINT_TRAN_TYPE_" + PrintsDeleteType.DELETE))             ,
+                 new ItemCombobox(PrintsDeleteType.CANCEL,       ftsmain.MsgManager.Localize("PRINT_TRAN_TYPE_" + PrintsDeleteType.CANCEL))            ,
+                 new ItemCombobox(PrintsDeleteType.LOSS,         ftsmain.MsgManager.Localize("PRINT_TRAN_TYPE_" + PrintsDeleteType.LOSS))              
             };
         }
     }

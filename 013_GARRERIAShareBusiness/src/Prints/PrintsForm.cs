@@ -19,8 +19,8 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox> 
             { 
-                 new ItemCombobox(PrintsForm.VND,       ftsmain.MsgManager.GetMessage("PRINT_FORM_" + PrintsForm.VND))             ,
-                 new ItemCombobox(PrintsForm.USD,       ftsmain.MsgManager.GetMessage("PRINT_FORM_" + PrintsForm.USD))              
+                 new ItemCombobox(PrintsForm.VND,       ftsmain.MsgManager.Localize("PRINT_FORM_" + PrintsForm.VND))             ,
+                 new ItemCombobox(PrintsForm.USD,       ftsmain.MsgManager.Localize("PRINT_FORM_" + PrintsForm.USD))              
             };
         }
     }

@@ -24,10 +24,10 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox> 
             { 
-                 new ItemCombobox(PrintsNotiType.TYPE1,              ftsmain.MsgManager.GetMessage("PRINTS_NOTITYPE_" + PrintsNotiType.TYPE1))             ,
-                 new ItemCombobox(PrintsNotiType.TYPE2,              ftsmain.MsgManager.GetMessage("PRINTS_NOTITYPE_" + PrintsNotiType.TYPE2))             ,
-                 new ItemCombobox(PrintsNotiType.TYPE3,              ftsmain.MsgManager.GetMessage("PRINTS_NOTITYPE_" + PrintsNotiType.TYPE3))             ,
-                 new ItemCombobox(PrintsNotiType.TYPE4,              ftsmain.MsgManager.GetMessage("PRINTS_NOTITYPE_" + PrintsNotiType.TYPE4))
+                 new ItemCombobox(PrintsNotiType.TYPE1,              ftsmain.MsgManager.Localize("PRINTS_NOTITYPE_" + PrintsNotiType.TYPE1))             ,
+                 new ItemCombobox(PrintsNotiType.TYPE2,              ftsmain.MsgManager.Localize("PRINTS_NOTITYPE_" + PrintsNotiType.TYPE2))             ,
+                 new ItemCombobox(PrintsNotiType.TYPE3,              ftsmain.MsgManager.Localize("PRINTS_NOTITYPE_" + PrintsNotiType.TYPE3))             ,
+                 new ItemCombobox(PrintsNotiType.TYPE4,              ftsmain.MsgManager.Localize("PRINTS_NOTITYPE_" + PrintsNotiType.TYPE4))
             };
         }
     }

@@ -26,12 +26,12 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox>
             {
-                 new ItemCombobox(PrintsNotification.DRAFT,         ftsmain.MsgManager.GetMessage("PRINT_NOTIFICATION_STATUS_" + PrintsNotification.DRAFT))    ,
-                 new ItemCombobox(PrintsNotification.WAIT,          ftsmain.MsgManager.GetMessage("PRINT_NOTIFICATION_STATUS_" + PrintsNotification.WAIT))     ,
-                 new ItemCombobox(PrintsNotification.POSTED,        ftsmain.MsgManager.GetMessage("PRINT_NOTIFICATION_STATUS_" + PrintsNotification.POSTED))        ,
-                 new ItemCombobox(PrintsNotification.NOTPOSTED,     ftsmain.MsgManager.GetMessage("PRINT_NOTIFICATION_STATUS_" + PrintsNotification.NOTPOSTED))     ,
-                 new ItemCombobox(PrintsNotification.RECEIVED,      ftsmain.MsgManager.GetMessage("PRINT_NOTIFICATION_STATUS_" + PrintsNotification.RECEIVED))      ,
-                 new ItemCombobox(PrintsNotification.CANCEL,        ftsmain.MsgManager.GetMessage("PRINT_NOTIFICATION_STATUS_" + PrintsNotification.CANCEL))        
+                 new ItemCombobox(PrintsNotification.DRAFT,         ftsmain.MsgManager.Localize("PRINT_NOTIFICATION_STATUS_" + PrintsNotification.DRAFT))    ,
+                 new ItemCombobox(PrintsNotification.WAIT,          ftsmain.MsgManager.Localize("PRINT_NOTIFICATION_STATUS_" + PrintsNotification.WAIT))     ,
+                 new ItemCombobox(PrintsNotification.POSTED,        ftsmain.MsgManager.Localize("PRINT_NOTIFICATION_STATUS_" + PrintsNotification.POSTED))        ,
+                 new ItemCombobox(PrintsNotification.NOTPOSTED,     ftsmain.MsgManager.Localize("PRINT_NOTIFICATION_STATUS_" + PrintsNotification.NOTPOSTED))     ,
+                 new ItemCombobox(PrintsNotification.RECEIVED,      ftsmain.MsgManager.Localize("PRINT_NOTIFICATION_STATUS_" + PrintsNotification.RECEIVED))      ,
+                 new ItemCombobox(PrintsNotification.CANCEL,        ftsmain.MsgManager.Localize("PRINT_NOTIFICATION_STATUS_" + PrintsNotification.CANCEL))        
             };
         }
     }

@@ -25,12 +25,12 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox> 
             { 
-                 new ItemCombobox(PrintsReceiptStatus.DRAFT,         ftsmain.MsgManager.GetMessage("PRINT_RECEIPT_STATUS_" + PrintsReceiptStatus.DRAFT))             ,
-                 new ItemCombobox(PrintsReceiptStatus.WAIT,          ftsmain.MsgManager.GetMessage("PRINT_RECEIPT_STATUS_" + PrintsReceiptStatus.WAIT))              ,
-                 new ItemCombobox(PrintsReceiptStatus.POSTED,        ftsmain.MsgManager.GetMessage("PRINT_RECEIPT_STATUS_" + PrintsReceiptStatus.POSTED))            ,
-                 new ItemCombobox(PrintsReceiptStatus.RECEIVED,      ftsmain.MsgManager.GetMessage("PRINT_RECEIPT_STATUS_" + PrintsReceiptStatus.RECEIVED))            ,
-                 new ItemCombobox(PrintsReceiptStatus.NOTRECEIVED,   ftsmain.MsgManager.GetMessage("PRINT_RECEIPT_STATUS_" + PrintsReceiptStatus.NOTRECEIVED))          ,
-                 new ItemCombobox(PrintsReceiptStatus.NOTPOSTED,     ftsmain.MsgManager.GetMessage("PRINT_RECEIPT_STATUS_" + PrintsReceiptStatus.NOTPOSTED))              
+                 new ItemCombobox(PrintsReceiptStatus.DRAFT,         ftsmain.MsgManager.Localize("PRINT_RECEIPT_STATUS_" + PrintsReceiptStatus.DRAFT))             ,
+                 new ItemCombobox(PrintsReceiptStatus.WAIT,          ftsmain.MsgManager.Localize("PRINT_RECEIPT_STATUS_" + PrintsReceiptStatus.WAIT))              ,
+                 new ItemCombobox(PrintsReceiptStatus.POSTED,        ftsmain.MsgManager.Localize("PRINT_RECEIPT_STATUS_" + PrintsReceiptStatus.POSTED))            ,
+                 new ItemCombobox(PrintsReceiptStatus.RECEIVED,      ftsmain.MsgManager.Localize("PRINT_RECEIPT_STATUS_" + PrintsReceiptStatus.RECEIVED))            ,
+                 new ItemCombobox(PrintsReceiptStatus.NOTRECEIVED,   ftsmain.MsgManager.Localize("PRINT_RECEIPT_STATUS_" + PrintsReceiptStatus.NOTRECEIVED))          ,
+                 new ItemCombobox(PrintsReceiptStatus.NOTPOSTED,     ftsmain.MsgManager.Localize("PRINT_RECEIPT_STATUS_" + PrintsReceiptStatus.NOTPOSTED))              
             };
         }
     }

@@ -26,12 +26,12 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox>
             {
-                 new ItemCombobox(PrintsTypeList.HDGTGT,     ftsmain.MsgManager.GetMessage("PRINTS_TYPE_" + PrintsTypeList.HDGTGT))             ,
-                 new ItemCombobox(PrintsTypeList.HDBHANG,      ftsmain.MsgManager.GetMessage("PRINTS_TYPE_" + PrintsTypeList.HDBHANG))              ,
-                 new ItemCombobox(PrintsTypeList.HDBTSCONG,    ftsmain.MsgManager.GetMessage("PRINTS_TYPE_" + PrintsTypeList.HDBTSCONG))            ,
-                 new ItemCombobox(PrintsTypeList.HDBHDTQGIA,     ftsmain.MsgManager.GetMessage("PRINTS_TYPE_" + PrintsTypeList.HDBHDTQGIA))            ,
-                 new ItemCombobox(PrintsTypeList.HDKHAC,     ftsmain.MsgManager.GetMessage("PRINTS_TYPE_" + PrintsTypeList.HDKHAC))            ,
-                 new ItemCombobox(PrintsTypeList.CTU,     ftsmain.MsgManager.GetMessage("PRINTS_TYPE_" + PrintsTypeList.CTU))              
+                 new ItemCombobox(PrintsTypeList.HDGTGT,     ftsmain.MsgManager.Localize("PRINTS_TYPE_" + PrintsTypeList.HDGTGT))             ,
+                 new ItemCombobox(PrintsTypeList.HDBHANG,      ftsmain.MsgManager.Localize("PRINTS_TYPE_" + PrintsTypeList.HDBHANG))              ,
+                 new ItemCombobox(PrintsTypeList.HDBTSCONG,    ftsmain.MsgManager.Localize("PRINTS_TYPE_" + PrintsTypeList.HDBTSCONG))            ,
+                 new ItemCombobox(PrintsTypeList.HDBHDTQGIA,     ftsmain.MsgManager.Localize("PRINTS_TYPE_" + PrintsTypeList.HDBHDTQGIA))            ,
+                 new ItemCombobox(PrintsTypeList.HDKHAC,     ftsmain.MsgManager.Localize("PRINTS_TYPE_" + PrintsTypeList.HDKHAC))            ,
+                 new ItemCombobox(PrintsTypeList.CTU,     ftsmain.MsgManager.Localize("PRINTS_TYPE_" + PrintsTypeList.CTU))              
             };
         }
     }

@@ -21,7 +21,7 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox> 
             { 
-                 new ItemCombobox(RegistryCert.ADD,              ftsmain.MsgManager.GetMessage("REGISTRY_CERT_ADD"))             ,
+                 new ItemCombobox(RegistryCert.ADD,              ftsmain.MsgManager.Localize("REGISTRY_CERT_ADD"))             ,
             };
         }
     }

@@ -26,12 +26,12 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox> 
             { 
-                 new ItemCombobox(SalePrintStatus.ALL,         ftsmain.MsgManager.GetMessage("SALE_PRINT_STATUS_" + SalePrintStatus.ALL))             ,
-                 new ItemCombobox(SalePrintStatus.CHUA_PH,     ftsmain.MsgManager.GetMessage("SALE_PRINT_STATUS_" + SalePrintStatus.CHUA_PH))              ,
-                 new ItemCombobox(SalePrintStatus.DA_PH,       ftsmain.MsgManager.GetMessage("SALE_PRINT_STATUS_" + SalePrintStatus.DA_PH))            ,
-                 new ItemCombobox(SalePrintStatus.XOA_HD,      ftsmain.MsgManager.GetMessage("SALE_PRINT_STATUS_" + SalePrintStatus.XOA_HD))            ,
-                 new ItemCombobox(SalePrintStatus.HUY_HD,      ftsmain.MsgManager.GetMessage("SALE_PRINT_STATUS_" + SalePrintStatus.HUY_HD))            ,
-                 new ItemCombobox(SalePrintStatus.DIEU_CHINH,  ftsmain.MsgManager.GetMessage("SALE_PRINT_STATUS_" + SalePrintStatus.DIEU_CHINH))              
+                 new ItemCombobox(SalePrintStatus.ALL,         ftsmain.MsgManager.Localize("SALE_PRINT_STATUS_" + SalePrintStatus.ALL))             ,
+                 new ItemCombobox(SalePrintStatus.CHUA_PH,     ftsmain.MsgManager.Localize("SALE_PRINT_STATUS_" + SalePrintStatus.CHUA_PH))              ,
+                 new ItemCombobox(SalePrintStatus.DA_PH,       ftsmain.MsgManager.Localize("SALE_PRINT_STATUS_" + SalePrintStatus.DA_PH))            ,
+                 new ItemCombobox(SalePrintStatus.XOA_HD,      ftsmain.MsgManager.Localize("SALE_PRINT_STATUS_" + SalePrintStatus.XOA_HD))            ,
+                 new ItemCombobox(SalePrintStatus.HUY_HD,      ftsmain.MsgManager.Localize("SALE_PRINT_STATUS_" + SalePrintStatus.HUY_HD))            ,
+                 new ItemCombobox(SalePrintStatus.DIEU_CHINH,  ftsmain.MsgManager.Localize("SALE_PRINT_STATUS_" + SalePrintStatus.DIEU_CHINH))              
             };
         }
     }

@@ -38,18 +38,18 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox> 
             { 
-                 new ItemCombobox(TKCode.TK01,           ftsmain.MsgManager.GetMessage("TK_CODE_" + TKCode.TK01))                          ,
-                 new ItemCombobox(TKCode.TK02,           ftsmain.MsgManager.GetMessage("TK_CODE_" + TKCode.TK02))                          ,
-                 new ItemCombobox(TKCode.TK03,           ftsmain.MsgManager.GetMessage("TK_CODE_" + TKCode.TK03))                          ,
-                 new ItemCombobox(TKCode.TK04,           ftsmain.MsgManager.GetMessage("TK_CODE_" + TKCode.TK04))                          ,
-                 new ItemCombobox(TKCode.TK05,           ftsmain.MsgManager.GetMessage("TK_CODE_" + TKCode.TK05))                          ,
-                 new ItemCombobox(TKCode.TK06,           ftsmain.MsgManager.GetMessage("TK_CODE_" + TKCode.TK06))                          ,
-                 new ItemCombobox(TKCode.TK07,           ftsmain.MsgManager.GetMessage("TK_CODE_" + TKCode.TK07))                          ,
-                 new ItemCombobox(TKCode.TK08,           ftsmain.MsgManager.GetMessage("TK_CODE_" + TKCode.TK08))                          ,
-                 new ItemCombobox(TKCode.TK09,           ftsmain.MsgManager.GetMessage("TK_CODE_" + TKCode.TK09))                          ,
-                 new ItemCombobox(TKCode.TK10,           ftsmain.MsgManager.GetMessage("TK_CODE_" + TKCode.TK10))                          ,
-                 new ItemCombobox(TKCode.TK11,           ftsmain.MsgManager.GetMessage("TK_CODE_" + TKCode.TK11))                          ,
-                 new ItemCombobox(TKCode.TK12,           ftsmain.MsgManager.GetMessage("TK_CODE_" + TKCode.TK12))                          
+                 new ItemCombobox(TKCode.TK01,           ftsmain.MsgManager.Localize("TK_CODE_" + TKCode.TK01))                          ,
+                 new ItemCombobox(TKCode.TK02,           ftsmain.MsgManager.Localize("TK_CODE_" + TKCode.TK02))                          ,
+                 new ItemCombobox(TKCode.TK03,           ftsmain.MsgManager.Localize("TK_CODE_" + TKCode.TK03))                          ,
+                 new ItemCombobox(TKCode.TK04,           ftsmain.MsgManager.Localize("TK_CODE_" + TKCode.TK04))                          ,
+                 new ItemCombobox(TKCode.TK05,           ftsmain.MsgManager.Localize("TK_CODE_" + TKCode.TK05))                          ,
+                 new ItemCombobox(TKCode.TK06,           ftsmain.MsgManager.Localize("TK_CODE_" + TKCode.TK06))                          ,
+                 new ItemCombobox(TKCode.TK07,           ftsmain.MsgManager.Localize("TK_CODE_" + TKCode.TK07))                          ,
+                 new ItemCombobox(TKCode.TK08,           ftsmain.MsgManager.Localize("TK_CODE_" + TKCode.TK08))                          ,
+                 new ItemCombobox(TKCode.TK09,           ftsmain.MsgManager.Localize("TK_CODE_" + TKCode.TK09))                          ,
+                 new ItemCombobox(TKCode.TK10,           ftsmain.MsgManager.Localize("TK_CODE_" + TKCode.TK10))                          ,
+                 new ItemCombobox(TKCode.TK11,           ftsmain.MsgManager.Localize("TK_CODE_" + TKCode.TK11))                          ,
+                 new ItemCombobox(TKCode.TK12,           ftsmain.MsgManager.Localize("TK_CODE_" + TKCode.TK12))                          
             };
         }
     }

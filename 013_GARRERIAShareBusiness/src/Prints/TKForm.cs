@@ -20,8 +20,8 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox> 
             { 
-                 new ItemCombobox(TKForm.NEW,            ftsmain.MsgManager.GetMessage("TK_FORM_NEW"))                ,
-                 new ItemCombobox(TKForm.EDIT,           ftsmain.MsgManager.GetMessage("TK_FORM_EDIT"))               
+                 new ItemCombobox(TKForm.NEW,            ftsmain.MsgManager.Localize("TK_FORM_NEW"))                ,
+                 new ItemCombobox(TKForm.EDIT,           ftsmain.MsgManager.Localize("TK_FORM_EDIT"))               
             };
         }
     }

@@ -24,12 +24,12 @@ namespace GARRERIA.ShareBusiness.Prints
         {
             return new List<ItemCombobox> 
             { 
-                 new ItemCombobox(TemplatePrints.MAU1,  ftsmain.MsgManager.GetMessage("TEMPLATE_PRINTS_" + TemplatePrints.MAU1))             ,
-                 new ItemCombobox(TemplatePrints.MAU2,  ftsmain.MsgManager.GetMessage("TEMPLATE_PRINTS_" + TemplatePrints.MAU2))             ,
-                 new ItemCombobox(TemplatePrints.MAU3,  ftsmain.MsgManager.GetMessage("TEMPLATE_PRINTS_" + TemplatePrints.MAU3))             ,
-                 new ItemCombobox(TemplatePrints.MAU4,  ftsmain.MsgManager.GetMessage("TEMPLATE_PRINTS_" + TemplatePrints.MAU4))             ,
-                 new ItemCombobox(TemplatePrints.MAU5,  ftsmain.MsgManager.GetMessage("TEMPLATE_PRINTS_" + TemplatePrints.MAU5))             ,
-                 new ItemCombobox(TemplatePrints.MAU6,  ftsmain.MsgManager.GetMessage("TEMPLATE_PRINTS_" + TemplatePrints.MAU6))              
+                 new ItemCombobox(TemplatePrints.MAU1,  ftsmain.MsgManager.Localize("TEMPLATE_PRINTS_" + TemplatePrints.MAU1))             ,
+                 new ItemCombobox(TemplatePrints.MAU2,  ftsmain.MsgManager.Localize("TEMPLATE_PRINTS_" + TemplatePrints.MAU2))             ,
+                 new ItemCombobox(TemplatePrints.MAU3,  ftsmain.MsgManager.Localize("TEMPLATE_PRINTS_" + TemplatePrints.MAU3))             ,
+                 new ItemCombobox(TemplatePrints.MAU4,  ftsmain.MsgManager.Localize("TEMPLATE_PRINTS_" + TemplatePrints.MAU4))             ,
+                 new ItemCombobox(TemplatePrints.MAU5,  ftsmain.MsgManager.Localize("TEMPLATE_PRINTS_" + TemplatePrints.MAU5))             ,
+                 new ItemCombobox(TemplatePrints.MAU6,  ftsmain.MsgManager.Localize("TEMPLATE_PRINTS_" + TemplatePrints.MAU6))              
             };
         }
     }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.DataAccess.Interface;
 using GARRERIA.Base.Security;
 using GARRERIA.Base.Systems;
 
@@ -85,13 +84,13 @@ namespace GARRERIA.ShareBusiness.Security
             if (DataSet.Tables.IndexOf("Dm_Security_Group") < 0)
             {
                 // The "UserName=null" argument is passed with every related table.
-                DataTable myDataTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(
+                DataTable myDataTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(
                     DataSet, "Dm_Security_Group", "SELECT * from Dm_Security_Group", "UserName=null");
             }
 
             if (DataSet.Tables.IndexOf("Sec_User_Verify") < 0)
             {
-                DataTable myDataTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(
+                DataTable myDataTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(
                     DataSet, "Sec_User_Verify", "SELECT * from Sec_User_Verify", "UserName=null");
             }
 
@@ -99,7 +98,7 @@ namespace GARRERIA.ShareBusiness.Security
             // list in this class.
             if (DataSet.Tables.IndexOf("Sec_User_Log") < 0)
             {
-                DataTable myDataTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(
+                DataTable myDataTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(
                     DataSet, "Sec_User_Log", "SELECT * from Sec_User_Log", "UserName=null");
             }
 
@@ -112,15 +111,15 @@ namespace GARRERIA.ShareBusiness.Security
         {
 
             ////Bang Dm_Security_Group
-            DataTable myDataTable2 = ((GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(
+            DataTable myDataTable2 = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(
                 DataSet, "Dm_Security_Group", "SELECT * from Dm_Security_Group", "UserName=null");
 
             //// Bang Sec_User_Verify
-            DataTable myDataTable9 = ((GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(
+            DataTable myDataTable9 = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(
                 DataSet, "Sec_User_Verify", "SELECT * from Sec_User_Verify", "UserName=null");
 
             //// Bang Sec_User_Log
-            DataTable myDataTable10 = ((GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(
+            DataTable myDataTable10 = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(
                 DataSet, "Sec_User_Log", "SELECT * from Sec_User_Log", "UserName=null");
         }
 

@@ -38,10 +38,10 @@ namespace GARRERIA.ShareUI.Acc
         private void SetControl()
         {
             //Load dữ liệu vào dataset
-            garreriaMain.TableManager.LoadTable(ds, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME", "ACTIVE=1");
-            garreriaMain.TableManager.LoadTable(ds, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME", "ACTIVE=1");
+            garreriaMain.TableManager.LoadLocalizedTable(ds, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME", "ACTIVE=1");
+            garreriaMain.TableManager.LoadLocalizedTable(ds, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME", "ACTIVE=1");
             // Only notification templates of the CHU_DONG type are offered as SMS templates.
-            garreriaMain.TableManager.LoadTable(ds, "POS_NOTIFICATIONS_CONFIG", "NOTIFICATIONS_ID,FORM_SMS",
+            garreriaMain.TableManager.LoadLocalizedTable(ds, "POS_NOTIFICATIONS_CONFIG", "NOTIFICATIONS_ID,FORM_SMS",
                 "ACTIVE=1 AND NOTIFICATIONS_TYPE = '" + Pos_Notifications_Type.CHU_DONG + "'");
 
             //Cấu hình controls

@@ -335,7 +335,7 @@ namespace GARRERIA.ShareUI.Acc
             {
                 // The condition is rebuilt from the org filter on every reload, so class filters
                 // from an earlier search never accumulate.
-                mDm_Pr_Detail.Condittion = GARRERIAMain.IdManager.Filter("DM_PR_DETAIL", this.org_id);
+                mDm_Pr_Detail.Condittion = GARRERIAMain.IdManager.GetStringValue("DM_PR_DETAIL", this.org_id);
                 string str_declass = string.Empty;
                 // Class ids arrive as a colon-separated list from the check-list control. Empty
                 // segments are skipped, so a leading, trailing or doubled ':' does no harm. For
@@ -373,7 +373,7 @@ namespace GARRERIA.ShareUI.Acc
 
         public override void BindGrid()
         {
-            int numdec = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int numdec = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             // The grid must be created before any column setup below, because the column setters
             // act on it.
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
@@ -614,7 +614,7 @@ namespace GARRERIA.ShareUI.Acc
 
                 if (this.grid.ViewGrid.Columns.Count < 1)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetValue("MSG_NOT_SELECT", "Bạn chưa chọn đối tượng nào"));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("MSG_NOT_SELECT", "Bạn chưa chọn đối tượng nào"));
 
                     this.grid.ViewGrid.ClearColumnsFilter();
                     return;

@@ -95,7 +95,7 @@ namespace GARRERIA.ShareUI.Acc
 			// The decimal count comes from the DECIMAL_EXCHANGE_RATE system variable. The cast
 			// needs a boxed int, and null or any other type throws. With 4, 23500.123456 shows as
 			// 23500.1235.
-			grid.SetNumberColumn(DataObject.GetFieldInfo("EXCHANGE_RATE_EXTRA"), (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_EXCHANGE_RATE"));
+			grid.SetNumberColumn(DataObject.GetFieldInfo("EXCHANGE_RATE_EXTRA"), (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE"));
 			// VALID_DATE is edited as a date column, so each rate is tied to a date rather than
 			// free text.
 			grid.SetDateColumn(DataObject.GetFieldInfo("VALID_DATE"));

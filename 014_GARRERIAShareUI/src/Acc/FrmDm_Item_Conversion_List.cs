@@ -181,7 +181,7 @@ namespace GARRERIA.ShareUI.Acc
             // The base layout runs first, so the hiding below wins over it.
             base.LayoutGrid();
             //visible theo setting
-            if ((GARRERIAMain.SystemVars.GetSystemVars("UseCostMethod").ToString() == "1"))
+            if ((GARRERIAMain.SystemVars.GetSystemVar("UseCostMethod").ToString() == "1"))
             {
                 // Each column is checked for null because a missing column name would make the
                 // indexer return null.

@@ -119,7 +119,7 @@ namespace GARRERIA.ShareUI.Acc
             {
                 // The setting is cast straight to bool, so it must be stored as a boolean; any
                 // other type throws here.
-                if ((bool)GARRERIAMain.SystemVars.GetValue(SystemConstant.KeyAutoGenImageItem))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar(SystemConstant.KeyAutoGenImageItem))
                 {
                     if (File.Exists(GARRERIA.Base.Utilities.Functions.GetPathName() + "GARRERIA.ShareBusiness.dll"))
                     {
@@ -385,7 +385,7 @@ namespace GARRERIA.ShareUI.Acc
 
                         if (this.ComboRegionFour.ComboBox.EditValue == null || this.ComboRegionFour.ComboBox.EditValue.ToString().Trim() == "")
                         {
-                            this.ComboRegionFour.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetValue(SystemConstant.CodeVatRateDefault);
+                            this.ComboRegionFour.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar(SystemConstant.CodeVatRateDefault);
                         }
                     }
                 }

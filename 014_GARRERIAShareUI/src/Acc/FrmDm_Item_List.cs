@@ -78,7 +78,7 @@ namespace GARRERIA.ShareUI.Acc
             this.LoadLayout();
             // The setting is unboxed straight to bool, so a value of any other type throws
             // InvalidCastException here.
-            if ((bool)this.GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(StringTable.Get(304464)))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(304464)))
             {
                 grid.ViewGrid.FocusedRowHandle = NumberTable.GetInt(68036);
             }
@@ -453,7 +453,7 @@ namespace GARRERIA.ShareUI.Acc
             // When this setting equals the given value, a fixed group of columns has its
             // visibility set, including the cost method column. The setting's ToString result is
             // compared as plain text.
-            if (this.GARRERIAMain.SystemVars.ca1a3c2fe8af5181edba777afa6ed2c29(StringTable.Get(294627)).ToString() == StringTable.Get(294652))
+            if (this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(294627)).ToString() == StringTable.Get(294652))
             {
                 if (grid.ViewGrid.Columns[StringTable.Get(2558)] != null)
                 {

@@ -522,9 +522,9 @@ namespace GARRERIA.ShareUI.Acc
             this.cN_Dept_Id.Set(this.GARRERIAMain, this.DataObject.DataSet, "c_Source_Code", false);
             // All three day-count fields share the system's quantity precision. For example, a
             // setting of 2 shows 3 days as 3.00.
-            this.cDays_Controls_Num.SetDecimalPlace((int)this.GARRERIAMain.SystemVars.GetSysInfo("Num_Points_Quantity"));
-            this.cVeri_Days_Num.SetDecimalPlace((int)this.GARRERIAMain.SystemVars.GetSysInfo("Num_Points_Quantity"));
-            this.cDays_Tolerance_Num.SetDecimalPlace((int)this.GARRERIAMain.SystemVars.GetSysInfo("Num_Points_Quantity"));
+            this.cDays_Controls_Num.SetDecimalPlace((int)this.GARRERIAMain.SystemVars.GetSystemVar("Num_Points_Quantity"));
+            this.cVeri_Days_Num.SetDecimalPlace((int)this.GARRERIAMain.SystemVars.GetSystemVar("Num_Points_Quantity"));
+            this.cDays_Tolerance_Num.SetDecimalPlace((int)this.GARRERIAMain.SystemVars.GetSystemVar("Num_Points_Quantity"));
             this.cElement_Name.SetTextLength(this.DataObject.GetFieldInfo("c_Element_Name"));
             this.cElement_Code.SetTextLength(this.DataObject.GetFieldInfo("c_Element_Code"));
 

@@ -99,7 +99,7 @@ namespace GARRERIA.ShareUI.Acc
 
             // The setting is unboxed directly, so it must exist and hold a bool; a null or any
             // other type throws here.
-            if ((bool)ftsmain.SystemVars.Get("Is4HP"))
+            if ((bool)ftsmain.SystemVars.GetSystemVar("Is4HP"))
             {
                 cbo_Pr_Detail_TypeNo.Visible = true; ;
             }

@@ -127,7 +127,7 @@ FlowLayout layoutmain= new FlowLayout();layoutmain.ContainerControl = this.panel
 	
 			// In read-only mode ComboBox1's visibility comes from AUTOGEN_ENABLED, and otherwise
 			// from AUTOGEN_DISABLED. A nonzero constant shows the box.
-			if(Tools.Convert.ToBool(ftsmain.SystemVars.Get(Base.Constant.READONLY)))
+			if(Tools.Convert.ToBool(ftsmain.SystemVars.GetSystemVar(Base.Constant.READONLY)))
 				this.ComboBox1.Visible=(0 != Constant.AUTOGEN_ENABLED);
 			else
 				this.ComboBox1.Visible=(0 != Constant.AUTOGEN_DISABLED);

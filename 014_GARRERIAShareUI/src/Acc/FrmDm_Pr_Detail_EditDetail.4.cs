@@ -21,7 +21,7 @@ namespace GARRERIA.ShareUI.Acc
                     #region OnNewRecordShown
                     // The cast assumes the system variable holds a boxed int; any other type
                     // throws and is handled by the catch below.
-                    int charLen = (int)GARRERIAMain.SystemVars.GetValue(GARRERIAConst.CAMERA_CHAR_LENGTH);
+                    int charLen = (int)GARRERIAMain.SystemVars.GetSystemVar(GARRERIAConst.CAMERA_CHAR_LENGTH);
 
                     // A length of zero or less skips the database read and the mask splice.
                     if (charLen > 0)

@@ -253,7 +253,7 @@ namespace GARRERIA.ShareUI.Acc
                     if (!Functions.Is_Phone(arrPhoneMobile[numLineReal].Trim()))
                     {
                         this.txtPhone_Mobile.Textbox.Focus();
-                        throw new GARRERIAException(GARRERIAMain.ResourceManager.GetValue("MSG_PHONE_ERR", "Số điện thoại không hợp lê ") + arrPhoneMobile[numLineReal]);
+                        throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_PHONE_ERR", "Số điện thoại không hợp lê ") + arrPhoneMobile[numLineReal]);
                     }
                     if (this.DataObject.GetValue(0, "PR_DETAIL_TYPE_ID").ToString() == PrDetailType.CUSTOMER)
                     {
@@ -277,7 +277,7 @@ namespace GARRERIA.ShareUI.Acc
                     if (!Functions.Is_Phone(arrPhone[numLineReal].Trim()))
                     {
                         this.txtPhone.Textbox.Focus();
-                        throw new GARRERIAException(GARRERIAMain.ResourceManager.GetValue("MSG_PHONE_ERR", "Số điện thoại không hợp lê ") + arrPhone[numLineReal]);
+                        throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_PHONE_ERR", "Số điện thoại không hợp lê ") + arrPhone[numLineReal]);
                     }
                     // A landline that repeats a mobile entry is rejected. The comparison trims
                     // both sides and skips empty mobile entries, so "0901 " and "0901" count as
@@ -311,7 +311,7 @@ namespace GARRERIA.ShareUI.Acc
                     if (!Functions.Is_Mail(arrMail[numLineReal].Trim()))
                     {
                         this.txtEmail.Textbox.Focus();
-                        throw new GARRERIAException(GARRERIAMain.ResourceManager.GetValue("MSG_MAIL_ERR", "Định dạng mail không hợp lệ ") + arrMail[numLineReal]);
+                        throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_MAIL_ERR", "Định dạng mail không hợp lệ ") + arrMail[numLineReal]);
                     }
                 }
             }
@@ -322,7 +322,7 @@ namespace GARRERIA.ShareUI.Acc
                     if (!Functions.Is_Mail(arrMailTo[numLineReal].Trim()))
                     {
                         this.txtEmailTo.Textbox.Focus();
-                        throw new GARRERIAException(GARRERIAMain.ResourceManager.GetValue("MSG_MAIL_ERR", "Định dạng mail không hợp lệ ") + arrMailTo[numLineReal]);
+                        throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_MAIL_ERR", "Định dạng mail không hợp lệ ") + arrMailTo[numLineReal]);
                     }
                 }
             }
@@ -526,7 +526,7 @@ namespace GARRERIA.ShareUI.Acc
                                 }
                                 else
                                 {
-                                    Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetValue("MSG_NOT_POSITION_QL","Bạn chưa nhập chức danh của quản lý."));
+                                    Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_NOT_POSITION_QL","Bạn chưa nhập chức danh của quản lý."));
                                     this.txtEmployee_Id.txtID.EditValue=string.Empty;
                                     this.txtMobile_Phone_Employee.Textbox.EditValue=string.Empty;
                                     this.cboPosition_Id_Empolyee.ComboBox.EditValue=string.Empty;
@@ -536,7 +536,7 @@ namespace GARRERIA.ShareUI.Acc
                             }
                             else
                             {
-                                Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetValue("MSG_NOT_PHONE_EMP_QL", "Bạn chưa nhập SĐT của quản lý."));
+                                Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_NOT_PHONE_EMP_QL", "Bạn chưa nhập SĐT của quản lý."));
                                 this.txtEmployee_Id.txtID.EditValue = string.Empty;
                             }
                         }

@@ -103,7 +103,7 @@ namespace GARRERIA.ShareUI.Acc
                                 }
                                 else
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetValue("MSG_NOT_POSITION_QL", "Bạn chưa nhập chức danh của quản lý."));
+                                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("MSG_NOT_POSITION_QL", "Bạn chưa nhập chức danh của quản lý."));
 
                                     txtEmployee_Id.txtID.EditValue = string.Empty;
                                     txtMobile_Phone_Employee.Textbox.EditValue = string.Empty;
@@ -115,7 +115,7 @@ namespace GARRERIA.ShareUI.Acc
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetValue("MSG_NOT_PHONE_EMP_QL", "Bạn chưa nhập SĐT của quản lý."));
+                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("MSG_NOT_PHONE_EMP_QL", "Bạn chưa nhập SĐT của quản lý."));
 
                                 txtEmployee_Id.txtID.EditValue = string.Empty;
                                 txtMobile_Phone_Employee.Textbox.EditValue = string.Empty;

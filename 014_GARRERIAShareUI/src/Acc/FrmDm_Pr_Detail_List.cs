@@ -364,7 +364,7 @@ namespace GARRERIA.ShareUI.Acc
             if (rowSearch != null)
             {
                 DialogResult r =
-                    GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMain)GARRERIAMain).MsgManager.GetMessage("ADD_DM_PR_DETAIL") +
+                    GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMain)GARRERIAMain).MsgManager.Localize("ADD_DM_PR_DETAIL") +
                                                      rowSearch[GARRERIAConstant.PrDetailName].ToString());
                 if (r == System.Windows.Forms.DialogResult.Yes)
                 {

@@ -301,7 +301,7 @@ namespace GARRERIA.ShareUI.Acc
 
         private void btn_DanhmucJson_Click(object sender, EventArgs e)
         {
-            using (var frm = new FrmProgressBar(GARRERIAMain, this, this.Text, GARRERIAMain.MsgManager.GetMessage("MSG_PROCESS_DATA")))
+            using (var frm = new FrmProgressBar(GARRERIAMain, this, this.Text, GARRERIAMain.MsgManager.Localize("MSG_PROCESS_DATA")))
             {
                 try
                 {
@@ -387,7 +387,7 @@ namespace GARRERIA.ShareUI.Acc
                     // The progress form is closed on success and in both catch blocks, and the
                     // using block disposes it after either path.
                     frm.Close();
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_SAVE_INFORMATION_SUCCESS"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_SAVE_INFORMATION_SUCCESS"));
                 }
                 catch (GARRERIAException fe)
                 {
@@ -440,7 +440,7 @@ namespace GARRERIA.ShareUI.Acc
                     newRow["objname"] = dr["objname"];
                 }
                 dmDetail.UpdateData();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_SAVE_INFORMATION_SUCCESS"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_SAVE_INFORMATION_SUCCESS"));
             }
             catch (GARRERIAException fe)
             {
@@ -454,7 +454,7 @@ namespace GARRERIA.ShareUI.Acc
 
         private void btnResSync_Click(object sender, EventArgs e)
         {
-            using (var frm = new FrmProgressBar(GARRERIAMain, this, this.Text, GARRERIAMain.MsgManager.GetMessage("MSG_PROCESS_DATA")))
+            using (var frm = new FrmProgressBar(GARRERIAMain, this, this.Text, GARRERIAMain.MsgManager.Localize("MSG_PROCESS_DATA")))
             {
                 try
                 {
@@ -469,7 +469,7 @@ namespace GARRERIA.ShareUI.Acc
                     DataSet ds = JsonConvert.DeserializeObject<DataSet>(client.GetAsync(url).Result.Content.ReadAsStringAsync().Result);
                     frm.SetValue(100);
                     frm.Close();
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_SAVE_INFORMATION_SUCCESS"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_SAVE_INFORMATION_SUCCESS"));
                 }
                 catch (GARRERIAException fe)
                 {

@@ -259,7 +259,7 @@ namespace GARRERIA.ShareUI.Acc
             // Rows from the user's organisation and from its independent parent are both listed;
             // the parent key may equal the user's own key, in which case the OR matches the same
             // rows twice in the condition but returns each row once.
-            string parent_organization = Dm_Organization.GetIndependantParentOrganization(GARRERIAMain.TableManager.GetTable("dm_type", "Sell", "pr_key"), GARRERIAMain.UserInfo.OrganizationID);
+            string parent_organization = Dm_Organization.GetIndependantParentOrganization(GARRERIAMain.TableManager.LoadLocalizedTableDefinition("dm_type", "Sell", "pr_key"), GARRERIAMain.UserInfo.OrganizationID);
 
             string[] commandparams = new String[5];
             commandparams[0] = @"SELECT TY.TYPE_PR_KEY,TY.PR_KEY,TY.FILENAME, TY.ORGANIZATION_PR_KEY, TY.ADDFILE1,TY.PR_USERS_PR_KEY
@@ -300,7 +300,7 @@ namespace GARRERIA.ShareUI.Acc
                 if (objectOutput != null)
                 {
 
-                    FrmGetString fGetString = new FrmGetString(this.GARRERIAMain.MsgManager.GetLocalMessage("TYPE_NAME"), this.GARRERIAMain.MsgManager.GetLocalMessage("ADDNEWPRTYPE"));
+                    FrmGetString fGetString = new FrmGetString(this.GARRERIAMain.MsgManager.Localize("TYPE_NAME"), this.GARRERIAMain.MsgManager.Localize("ADDNEWPRTYPE"));
                     if (fGetString.ShowDialog() == DialogResult.OK)
                     {
                         // The new key comes from the organisation-aware generator for "dm_type",
@@ -428,7 +428,7 @@ namespace GARRERIA.ShareUI.Acc
                     // Rows with a non-zero type are silently ignored rather than reported.
                     if (objectOutput.Is_Copy == 0)
                     {
-                        if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.GetLocalMessage("DelAsk")) == DialogResult.Yes)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.Localize("DelAsk")) == DialogResult.Yes)
                         {
                             string typesql = "delete from ST_INCFILE where pr_key=" + DbMain.BuildParameterName("pr_key");
                             DbCommand dbCmd = DbMain.GetSqlStringCommand(typesql);
@@ -526,7 +526,7 @@ namespace GARRERIA.ShareUI.Acc
 
                 saveFileDialog1.FileOk += new System.ComponentModel.CancelEventHandler(saveFileDialog1_FileOk);
 
-                saveFileDialog1.Title = this.GARRERIAMain.MsgManager.GetLocalMessage("SAVEAS");
+                saveFileDialog1.Title = this.GARRERIAMain.MsgManager.Localize("SAVEAS");
 
                 DialogResult dr = saveFileDialog1.ShowDialog();
             }
@@ -543,7 +543,7 @@ namespace GARRERIA.ShareUI.Acc
 
                 if (Functions.FileExists(((OpenFileDialog)sender).FileName))
                 {
-                    FrmGetString fGetString = new FrmGetString(this.GARRERIAMain.MsgManager.GetLocalMessage("TYPE_NAME"), this.GARRERIAMain.MsgManager.GetLocalMessage("ADDNEWPRTYPE"));
+                    FrmGetString fGetString = new FrmGetString(this.GARRERIAMain.MsgManager.Localize("TYPE_NAME"), this.GARRERIAMain.MsgManager.Localize("ADDNEWPRTYPE"));
                     if (fGetString.ShowDialog() == DialogResult.OK)
                     {
                         decimal new_pr_key = Dm_Organization.GetCurrentChildOrganization("dm_type", this.GARRERIAMain);

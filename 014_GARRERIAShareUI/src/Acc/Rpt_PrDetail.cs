@@ -128,15 +128,15 @@ namespace GARRERIA.ShareUI.Acc
 			// Parameters are set after DataSource is assigned, so that GetParameter values are
 			// available when the layout binds.
 			this.SetParameter();
-			DataTable dtfont = this.GARRERIAMain.TableManager.GetTable(this.DataSet,TableName.Font);
+			DataTable dtfont = this.GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet,TableName.Font);
 		}
 
 		protected override string GetParameter(string paraname)
 		{
             // These two values are read on every parameter request and are not used by any case
             // below.
-            int DocLang = (int)GARRERIAMain.SystemVars.GetKeyValue("DOCUMENTLANGUAGE");
-            int DocAmtUp = (int)GARRERIAMain.SystemVars.GetKeyValue("DOCAMTUPDATE");
+            int DocLang = (int)GARRERIAMain.SystemVars.GetSystemVar("DOCUMENTLANGUAGE");
+            int DocAmtUp = (int)GARRERIAMain.SystemVars.GetSystemVar("DOCAMTUPDATE");
 
             DataRow ItemRow = null;
 
@@ -152,18 +152,18 @@ namespace GARRERIA.ShareUI.Acc
 			switch (paraname)
 			{
 				case "SysYear":
-					return GARRERIAMain.SystemVars.GetKeyValue("SysYear").ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar("SysYear").ToString().Trim();
 				case "SysPeriod":
-					return GARRERIAMain.SystemVars.GetKeyValue("SysPeriod").ToString();
+					return GARRERIAMain.SystemVars.GetSystemVar("SysPeriod").ToString();
 				case "ComName":
-					return GARRERIAMain.SystemVars.GetKeyValue("ComNameKey").ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar("ComNameKey").ToString().Trim();
 				case "ComAddr1":
-					return GARRERIAMain.SystemVars.GetKeyValue("Field20").ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar("Field20").ToString().Trim();
 				case "ComTaxID":
-					return GARRERIAMain.SystemVars.GetKeyValue("Field22").ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar("Field22").ToString().Trim();
 				// Each system value must be non-null, or ToString throws.
 				case "Field06":
-					return GARRERIAMain.SystemVars.GetKeyValue("Field06").ToString().Trim();
+					return GARRERIAMain.SystemVars.GetSystemVar("Field06").ToString().Trim();
 				// This returns the item ID, not a group ID.
 				case "ItemGroupID":
 					return v_ItemID;

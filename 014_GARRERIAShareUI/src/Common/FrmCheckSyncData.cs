@@ -186,7 +186,7 @@ namespace GARRERIA.ShareUI.Common
                 }
                 // The success message and Close run only when no exception was thrown. Any error
                 // goes to ProcessException and leaves the dialog open.
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_JOB_COMPLETE"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_JOB_COMPLETE"));
                 this.Close();
             }
             catch (Exception ex)

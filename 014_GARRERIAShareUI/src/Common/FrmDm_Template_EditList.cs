@@ -120,7 +120,7 @@ namespace GARRERIA.ShareUI.Common
             {
                 if (!System.IO.File.Exists(this.fileDialog.FileName))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.GetMessage("P0050"));
+                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("P0050"));
                 }
                 else
                 {
@@ -207,7 +207,7 @@ namespace GARRERIA.ShareUI.Common
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.Resources("DM_Template_EditList", "P_Error_Tip_007"));
+                GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("DM_Template_EditList", "P_Error_Tip_007"));
                 this.txtTemCode.Focus();
             }
         }

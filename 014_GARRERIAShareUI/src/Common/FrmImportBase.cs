@@ -79,7 +79,7 @@ namespace GARRERIA.ShareUI.Common
 
             // The returned table is not used here. The call matters because it fills mDataSet with
             // the DM_TEMPLATE rows of this template type, which the template combo then lists.
-            DataTable dtTemplate = GARRERIAMain.TableManager.GetTable(mDataSet, "DM_TEMPLATE", "DM_TEMPLATE_TYPE = '" + QuoteValue(this.TemplateType) + "'");
+            DataTable dtTemplate = GARRERIAMain.TableManager.LoadTableByFilter(mDataSet, "DM_TEMPLATE", "DM_TEMPLATE_TYPE = '" + QuoteValue(this.TemplateType) + "'");
         }
         #endregion
 
@@ -122,7 +122,7 @@ namespace GARRERIA.ShareUI.Common
             {
                 if (!System.IO.File.Exists(this.openFileDialog.FileName))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("GARRERIA_FILE_ERROR_NOT_EXIST"));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("GARRERIA_FILE_ERROR_NOT_EXIST"));
                     return;
                 }
                 DataTable dtSheet = ImportBase.GetExcelSheetNames2007(this.openFileDialog.FileName);
@@ -147,7 +147,7 @@ namespace GARRERIA.ShareUI.Common
                    string Template_ID = (string)this.ceTemplate.ComboBox.EditValue;
                    // Reloads the mapping rows of the chosen template into mDataSet, where the
                    // loops below and GetColumnData read them.
-                   DataTable dtTemplateDetails = this.GARRERIAMain.TableManager.GetTable(this.mDataSet, "DM_TEMPLATE_DETAILS", "DM_TEMPLATE_ID = '" + QuoteValue(Template_ID) + "'");
+                   DataTable dtTemplateDetails = this.GARRERIAMain.TableManager.LoadTableByFilter(this.mDataSet, "DM_TEMPLATE_DETAILS", "DM_TEMPLATE_ID = '" + QuoteValue(Template_ID) + "'");
                 
                     List<string> lstStrRequire = new List<string>();
                     Hashtable hsMaps = new Hashtable();
@@ -309,7 +309,7 @@ namespace GARRERIA.ShareUI.Common
                     if (bDel)
                         drowsrc.Delete();
                 }
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("GARRERIA_MSG_IMPORT_OK"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("GARRERIA_MSG_IMPORT_OK"));
             }
             catch (Exception ex)
             {
@@ -391,8 +391,8 @@ namespace GARRERIA.ShareUI.Common
                 // Lấy dữ liệu đã import liên quan đến template là DM_TEMPLATE_DETAILS
 
                 string Template_ID = (string)this.ceTemplate.ComboBox.EditValue;
-                DataTable dtr_IMPORT = GARRERIAMain.TableManager.GetTable(dsExport, "DM_TEMPLATE", "DM_TEMPLATE_ID = '" + QuoteValue(Template_ID) + "'");
-                DataTable dtr_DM_TEMPLATE_DETAILS = this.GARRERIAMain.TableManager.GetTable(dsExport, "DM_TEMPLATE_DETAILS", "DM_TEMPLATE_ID = '" + QuoteValue(Template_ID) + "'");
+                DataTable dtr_IMPORT = GARRERIAMain.TableManager.LoadTableByFilter(dsExport, "DM_TEMPLATE", "DM_TEMPLATE_ID = '" + QuoteValue(Template_ID) + "'");
+                DataTable dtr_DM_TEMPLATE_DETAILS = this.GARRERIAMain.TableManager.LoadTableByFilter(dsExport, "DM_TEMPLATE_DETAILS", "DM_TEMPLATE_ID = '" + QuoteValue(Template_ID) + "'");
 
                 SaveFileDialog SaveFile = new SaveFileDialog();
                 SaveFile.Filter = "FTA-Template File (*.temp)|*.temp";
@@ -409,7 +409,7 @@ namespace GARRERIA.ShareUI.Common
                     if (System.IO.File.Exists(Application.StartupPath + "\\DM_TEMPLATE_TEMP.xml"))
                     {
                         System.IO.File.Delete(Application.StartupPath + "\\DM_TEMPLATE_TEMP.xml");
-                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("GARRERIA_EXPORT_OK"));
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("GARRERIA_EXPORT_OK"));
                     }
                 }
             }
@@ -444,8 +444,8 @@ namespace GARRERIA.ShareUI.Common
 
                     // This query only checks whether a template with the archive's id already
                     // exists in the database.
-                    DataTable dtr_DM_TEMPLATE = this.GARRERIAMain.TableManager.GetTable(ds, "DM_TEMPLATE", "DM_TEMPLATE_ID = '" + QuoteValue(dsImport.Tables["DM_TEMPLATE"].Rows[0]["DM_TEMPLATE_ID"].ToString()) + "'");
-                    DataTable dtr_DM_TEMPLATE_DETAILS = this.GARRERIAMain.TableManager.GetTable(ds, "DM_TEMPLATE_DETAILS", "DM_TEMPLATE_ID = '" + QuoteValue(dsImport.Tables["DM_TEMPLATE"].Rows[0]["DM_TEMPLATE_ID"].ToString()) + "'");
+                    DataTable dtr_DM_TEMPLATE = this.GARRERIAMain.TableManager.LoadTableByFilter(ds, "DM_TEMPLATE", "DM_TEMPLATE_ID = '" + QuoteValue(dsImport.Tables["DM_TEMPLATE"].Rows[0]["DM_TEMPLATE_ID"].ToString()) + "'");
+                    DataTable dtr_DM_TEMPLATE_DETAILS = this.GARRERIAMain.TableManager.LoadTableByFilter(ds, "DM_TEMPLATE_DETAILS", "DM_TEMPLATE_ID = '" + QuoteValue(dsImport.Tables["DM_TEMPLATE"].Rows[0]["DM_TEMPLATE_ID"].ToString()) + "'");
 
                     if (ds.Tables["DM_TEMPLATE"].Rows.Count < 1)
                     {
@@ -474,7 +474,7 @@ namespace GARRERIA.ShareUI.Common
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("GARRERIA_EXCEL_EXIST_TEMPLATE"));
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("GARRERIA_EXCEL_EXIST_TEMPLATE"));
                         return;
                     }
                     if (System.IO.File.Exists(Application.StartupPath + "\\DM_TEMPLATE_TEMP.xml"))
@@ -482,8 +482,8 @@ namespace GARRERIA.ShareUI.Common
                         System.IO.File.Delete(Application.StartupPath + "\\DM_TEMPLATE_TEMP.xml");
                         // Refreshes the template list in mDataSet so the imported template can be
                         // chosen.
-                        DataTable dtr_DM_TEMPLATE1 = this.GARRERIAMain.TableManager.GetTable(this.mDataSet, "DM_TEMPLATE", "DM_TEMPLATE_TYPE = '" + QuoteValue(this.TemplateType) + "'");
-                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.GetMessage("GARRERIA_IMPORT_OK"));
+                        DataTable dtr_DM_TEMPLATE1 = this.GARRERIAMain.TableManager.LoadTableByFilter(this.mDataSet, "DM_TEMPLATE", "DM_TEMPLATE_TYPE = '" + QuoteValue(this.TemplateType) + "'");
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("GARRERIA_IMPORT_OK"));
                     }
                 }
             }
@@ -498,7 +498,7 @@ namespace GARRERIA.ShareUI.Common
         private void ceTemplate_ComboChange(object sender, EventArgs e)
         {
             string Template_ID = (string)this.ceTemplate.ComboBox.EditValue;
-            DataTable dtTemplateDetails = this.GARRERIAMain.TableManager.GetTable(this.mDataSet, "DM_TEMPLATE_DETAILS", "DM_TEMPLATE_ID = '" + QuoteValue(Template_ID) + "'");
+            DataTable dtTemplateDetails = this.GARRERIAMain.TableManager.LoadTableByFilter(this.mDataSet, "DM_TEMPLATE_DETAILS", "DM_TEMPLATE_ID = '" + QuoteValue(Template_ID) + "'");
         }
         #endregion
 
@@ -516,7 +516,7 @@ namespace GARRERIA.ShareUI.Common
                     return;
                 }
                 string Template_ID = (string)this.ceTemplate.ComboBox.EditValue;
-                DataTable dtTemplateDetails = this.GARRERIAMain.TableManager.GetTable(this.mDataSet, "DM_TEMPLATE_DETAILS", "DM_TEMPLATE_ID = '" + QuoteValue(Template_ID) + "'");
+                DataTable dtTemplateDetails = this.GARRERIAMain.TableManager.LoadTableByFilter(this.mDataSet, "DM_TEMPLATE_DETAILS", "DM_TEMPLATE_ID = '" + QuoteValue(Template_ID) + "'");
 
                 if (this.mDataSet.Tables.IndexOf("EXCELDATA") >= 0)
                 {
@@ -628,8 +628,8 @@ namespace GARRERIA.ShareUI.Common
                     // at a template that has already been removed.
                     dtl.UpdateData();
                     dmTemplate.UpdateData();
-                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("GARRERIA_MSG_INFOMATION", "GARRERIA_MSG_IMPORT_OK"));
-                    DataTable dtempl = this.GARRERIAMain.TableManager.GetTable(this.mDataSet, "DM_TEMPLATE", "DM_TEMPLATE_TYPE = '" + QuoteValue(this.TemplateType) + "'");
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_MSG_INFOMATION", "GARRERIA_MSG_IMPORT_OK"));
+                    DataTable dtempl = this.GARRERIAMain.TableManager.LoadTableByFilter(this.mDataSet, "DM_TEMPLATE", "DM_TEMPLATE_TYPE = '" + QuoteValue(this.TemplateType) + "'");
                 }
             }
             catch (Exception exp)

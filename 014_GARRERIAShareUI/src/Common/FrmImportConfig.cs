@@ -209,7 +209,7 @@ namespace GARRERIA.ShareUI.Common
                 // a message box and then wrap any other error into a GARRERIAException so that it
                 // lands here.
                 RestoreDM();
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_MOVE_FINISH"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("MSG_MOVE_FINISH"));
             }
             catch (GARRERIAException ex)
             {
@@ -227,7 +227,7 @@ namespace GARRERIA.ShareUI.Common
         #region xử lý cmdfileSave
         private void cmdFileName_Click(object sender, System.EventArgs e)
         {
-            openFile.Title = GARRERIAMain.MsgManager.GetMessage("MSG_LUUBCAO_FILE");
+            openFile.Title = GARRERIAMain.MsgManager.Localize("MSG_LUUBCAO_FILE");
             openFile.ShowDialog();
         }
 
@@ -238,7 +238,7 @@ namespace GARRERIA.ShareUI.Common
                 //check file tồn tại không?
                 if (File.Exists(openFile.FileName) == false)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("MSG_FILE_NOTFOUND"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG_FILE_NOTFOUND"));
                 }
                 else
                 {

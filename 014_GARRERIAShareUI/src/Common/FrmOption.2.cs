@@ -20,45 +20,45 @@ namespace GARRERIA.ShareUI.Common
             // Validation runs before any SetSystem call. A failed check throws before anything is
             // written, so a save never stores only some of the values.
             this.ValidateRequiredFields();
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("MaCN", this.TextEntry01.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("TenCN", this.TextEntry02.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("ValueMapCustomerInOrder", this.TextEntry12.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("DiaChiCN", this.TextEntry03.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("MaSoThueCN", this.TextEntry04.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("SoDienThoaiCN", this.TextEntry05.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("EmailCN", this.TextEntry06.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("WebCN", this.TextEntry07.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("GhiChu", this.TextEntry08.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("TenNganHang", this.TextEntry09.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("MauIn", this.ComboEntry02.ComboBox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("NhomLS", this.ComboEntry01.ComboBox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("DongMacDinh", this.ComboEntry03.ComboBox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("GiaoDienPOS", this.ComboEntry04.ComboBox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("ThongBaoIn", this.TextEntry10.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("IP_VNBotService", ((DevExpress.XtraEditors.BaseEdit)this.CheckListEntry01.PopupEdit).EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("PromoReceipt", this.CheckEntry01.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("AutoEmailAfterApproved", this.CheckEntry11.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("IsUseSignType", this.CheckEntry09.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("PrintReceipt_AutoOff", this.CheckEntry03.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("HienThiPOS", this.CheckEntry04.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("ReceiptOption", this.CheckEntry02.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("KeyMapCustomerInOrder", this.TextEntry11.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("CheckStatusCOForm", this.CheckEntry05.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("ShowInventory", this.CheckEntry08.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("CheckBalanceForPrintSO", this.CheckEntry06.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("CheckStauusOTP", this.CheckEntry07.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("NumberOfLastDataForPJ", Convert.ToInt32(this.UpDownEntry07.UpDown.EditValue));
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("EditVoucherAfterSign", this.CheckEntry10.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("KeyGroupCustomerInReport", this.TextEntry13.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("ValueGroupCustomerInReport", this.TextEntry14.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("FormatHoaDonXK", this.ComboBoxEntry02.ComboBox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("FormatHoaDonNK", this.ComboBoxEntry01.ComboBox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("SoNgayGoiMau", Convert.ToInt32(this.UpDownOption2.UpDown.EditValue));
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("FlooringRqOfTrans", Convert.ToInt32(this.UpDownEntry03.UpDown.EditValue));
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("HourReportDaily", Convert.ToInt32(this.UpDownEntry01.UpDown.EditValue));
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("FlooringWaitSO", Convert.ToInt32(this.UpDownEntry05.UpDown.EditValue));
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("FlooringRqOfReport", Convert.ToInt32(this.UpDownEntry04.UpDown.EditValue));
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystem("FlooringContact", Convert.ToInt32(this.UpDownEntry06.UpDown.EditValue));
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("MaCN", this.TextEntry01.Textbox.EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("TenCN", this.TextEntry02.Textbox.EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("ValueMapCustomerInOrder", this.TextEntry12.Textbox.EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("DiaChiCN", this.TextEntry03.Textbox.EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("MaSoThueCN", this.TextEntry04.Textbox.EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("SoDienThoaiCN", this.TextEntry05.Textbox.EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("EmailCN", this.TextEntry06.Textbox.EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("WebCN", this.TextEntry07.Textbox.EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("GhiChu", this.TextEntry08.Textbox.EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("TenNganHang", this.TextEntry09.Textbox.EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("MauIn", this.ComboEntry02.ComboBox.EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("NhomLS", this.ComboEntry01.ComboBox.EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("DongMacDinh", this.ComboEntry03.ComboBox.EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("GiaoDienPOS", this.ComboEntry04.ComboBox.EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("ThongBaoIn", this.TextEntry10.Textbox.EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("IP_VNBotService", ((DevExpress.XtraEditors.BaseEdit)this.CheckListEntry01.PopupEdit).EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("PromoReceipt", this.CheckEntry01.CheckBox.Checked);
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("AutoEmailAfterApproved", this.CheckEntry11.CheckBox.Checked);
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("IsUseSignType", this.CheckEntry09.CheckBox.Checked);
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("PrintReceipt_AutoOff", this.CheckEntry03.CheckBox.Checked);
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("HienThiPOS", this.CheckEntry04.CheckBox.Checked);
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("ReceiptOption", this.CheckEntry02.CheckBox.Checked);
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("KeyMapCustomerInOrder", this.TextEntry11.Textbox.EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("CheckStatusCOForm", this.CheckEntry05.CheckBox.Checked);
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("ShowInventory", this.CheckEntry08.CheckBox.Checked);
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("CheckBalanceForPrintSO", this.CheckEntry06.CheckBox.Checked);
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("CheckStauusOTP", this.CheckEntry07.CheckBox.Checked);
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarInt("NumberOfLastDataForPJ", Convert.ToInt32(this.UpDownEntry07.UpDown.EditValue));
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("EditVoucherAfterSign", this.CheckEntry10.CheckBox.Checked);
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("KeyGroupCustomerInReport", this.TextEntry13.Textbox.EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("ValueGroupCustomerInReport", this.TextEntry14.Textbox.EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("FormatHoaDonXK", this.ComboBoxEntry02.ComboBox.EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("FormatHoaDonNK", this.ComboBoxEntry01.ComboBox.EditValue.ToString());
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarInt("SoNgayGoiMau", Convert.ToInt32(this.UpDownOption2.UpDown.EditValue));
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarInt("FlooringRqOfTrans", Convert.ToInt32(this.UpDownEntry03.UpDown.EditValue));
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarInt("HourReportDaily", Convert.ToInt32(this.UpDownEntry01.UpDown.EditValue));
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarInt("FlooringWaitSO", Convert.ToInt32(this.UpDownEntry05.UpDown.EditValue));
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarInt("FlooringRqOfReport", Convert.ToInt32(this.UpDownEntry04.UpDown.EditValue));
+            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarInt("FlooringContact", Convert.ToInt32(this.UpDownEntry06.UpDown.EditValue));
         }
 
         /// <summary>
@@ -118,11 +118,11 @@ namespace GARRERIA.ShareUI.Common
                 {
                     // The trimmed text is compared with the currently stored TenCN and TenNganHang
                     // values. A change to either one needs confirmation before saving.
-                    if (this.TextEntry02.Textbox.EditValue.ToString().Trim() != ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetCurrentValue("TenCN").ToString() || this.TextEntry09.Textbox.EditValue.ToString().Trim() != ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetCurrentValue("TenNganHang").ToString())
+                    if (this.TextEntry02.Textbox.EditValue.ToString().Trim() != ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("TenCN").ToString() || this.TextEntry09.Textbox.EditValue.ToString().Trim() != ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("TenNganHang").ToString())
                     {
                         // If the user answers anything other than Yes, nothing is saved and the
                         // form stays open with its edits.
-                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.GetMsg("046")) != DialogResult.Yes)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("046")) != DialogResult.Yes)
                         {
                             return;
                         }

@@ -104,10 +104,10 @@ namespace GARRERIA.ShareUI.Common
             // One DataSet is shared by every GetDataTable call and is handed to the combo Set
             // calls, which read their tables from it by name.
             DataSet ds = new DataSet();
-            DataTable dtLanguage = GARRERIAMain.TableManager.GetDataTable(ds, TableList.VIEW_GUI_LANGUAGE, TableList.DATA_LANGUAGE, ViewColumn.VW_GUI_LANGUAGE.LANGUAGECODE);
-            DataTable dtCorporation = GARRERIAMain.TableManager.GetDataTable(ds, TableList.DATA_CORPORATION);
-            DataTable dtLoginMap = GARRERIAMain.TableManager.GetDataTable(ds, TableList.VIEW_GUI_LOGIN_MAP);
-            DataTable dtInvoicePrefixSettingListUse = this.GARRERIAMain.TableManager.GetDataTable(ds, TableList.VIEW_GUI_INVOICE_PREFIX_SETTING_LIST_USE, TableList.DATA_INVOICE_TYPE);
+            DataTable dtLanguage = GARRERIAMain.TableManager.LoadLocalizedTable(ds, TableList.VIEW_GUI_LANGUAGE, TableList.DATA_LANGUAGE, ViewColumn.VW_GUI_LANGUAGE.LANGUAGECODE);
+            DataTable dtCorporation = GARRERIAMain.TableManager.LoadOrganizationTable(ds, TableList.DATA_CORPORATION);
+            DataTable dtLoginMap = GARRERIAMain.TableManager.LoadOrganizationTable(ds, TableList.VIEW_GUI_LOGIN_MAP);
+            DataTable dtInvoicePrefixSettingListUse = this.GARRERIAMain.TableManager.LoadTableByFilter(ds, TableList.VIEW_GUI_INVOICE_PREFIX_SETTING_LIST_USE, TableList.DATA_INVOICE_TYPE);
             ComboBoxEntry01.Set(GARRERIAMain, TableList.VIEW_GUI_LOGIN_MAP, ds, ViewColumn.VW_GUI_LOGIN_MAP.GUINAME, ViewColumn.VW_GUI_LOGIN_MAP.GUINAME,
                 (ComboComType)NumberTable.GetInt32(48872), NumberTable.GetInt32(48876) != 0);
             ComboBoxEntry02.Set(GARRERIAMain, TableList.DATA_CORPORATION, ds, ViewColumn.DAT_CORPORATION.CORPORATIONNAME, ViewColumn.DAT_CORPORATION.CORPORATIONID, ComboComType.SearchType,

@@ -26,203 +26,203 @@ namespace GARRERIA.ShareUI.Common
         {
             // Pickers store the ID held in txtID, not the name shown beside it. A null EditValue
             // throws here and stops the save partway.
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(253382),
                 IdentifierPicker03.txtID.EditValue.ToString());
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(257881),
                 IdentifierPicker02.txtID.EditValue.ToString());
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(257930),
                 IdentifierPicker01.txtID.EditValue.ToString());
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(257975),
                 OptionCheck05.CheckBox.Checked);
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258030),
                 OptionCheck04.CheckBox.Checked);
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258079),
                 OptionCheck03.CheckBox.Checked);
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258136),
                 OptionCheck02.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258199),
                 OptionCheck01.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258270),
                 OptionCheck22.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258323),
                 OptionCheck21.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258372),
                 OptionCheck23.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258403),
                 OptionCheck07.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258456),
                 OptionCheck06.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258493),
                 OptionCheck25.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258536),
                 OptionCheck24.CheckBox.Checked
                 );
             // ComboBoxChoice02 and ComboBoxChoice01 were already checked as non-empty in
             // ValidateRequiredFields, so these two writes never store an empty string when reached
             // from OnOkClick.
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258579),
                 ComboBoxChoice02.ComboBox.EditValue.ToString());
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258612),
                 ComboBoxChoice01.ComboBox.EditValue.ToString());
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258653),
                 OptionCheck11.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258712),
                 OptionCheck10.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258753),
                 OptionCheck09.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258796),
                 OptionCheck08.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258829),
                 OptionCheck20.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258868),
                 OptionCheck18.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258903),
                 OptionCheck17.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(258964),
                 OptionCheck16.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(259019),
                 OptionCheck12.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(259076),
                 OptionCheck15.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(259111),
                 OptionCheck13.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(259160),
                 OptionCheck14.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(259213),
                 OptionCheck19.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(259278),
                 ComboBoxChoice03.ComboBox.EditValue.ToString()
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(259303),
                 IdentifierPicker05.txtID.EditValue.ToString()
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(259348),
                 IdentifierPicker04.txtID.EditValue.ToString()
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(259395),
                 IdentifierPicker09.txtID.EditValue.ToString()
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(259440),
                 IdentifierPicker08.txtID.EditValue.ToString()
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(259481),
                 ComboBoxChoice06.ComboBox.EditValue.ToString()
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(259516),
                 IdentifierPicker07.txtID.EditValue.ToString()
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(259597),
                 IdentifierPicker06.txtID.EditValue.ToString()
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(259678),
                 ComboBoxChoice05.ComboBox.EditValue.ToString()
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(259731),
                 ComboBoxChoice04.ComboBox.EditValue.ToString()
                 );
             // These six text values are stored as typed, including any leading or trailing spaces.
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(259768),
                 TextValue06.Textbox.EditValue.ToString()
             );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(259829),
                 TextValue05.Textbox.EditValue.ToString()
             );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(259886),
                 TextValue04.Textbox.EditValue.ToString()
             );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(259933),
                 TextValue03.Textbox.EditValue.ToString()
             );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(259984),
                 TextValue02.Textbox.EditValue.ToString()
             );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(260037),
                 TextValue01.Textbox.EditValue.ToString()
             );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(260112),
                 OptionCheck27.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(260159),
                 OptionCheck26.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(260240),
                 OptionCheck29.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(260287),
                 OptionCheck28.CheckBox.Checked
                 );
-            GARRERIAMain.SystemVars.SetAccOption(
+            GARRERIAMain.SystemVars.SetSystemVarString(
                 StringTable.GetString(260340),
                 OptionCheck30.CheckBox.Checked
                 );
@@ -373,45 +373,45 @@ namespace GARRERIA.ShareUI.Common
             // exception reaches the handler in OnOkClick, and the dialog stays open.
             if (ComboBoxChoice02.ComboBox.EditValue.ToString().Length == 0)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.FindMessItem(StringTable.GetString(260487)));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.GetString(260487)));
                 return (false);
             }
             if (ComboBoxChoice01.ComboBox.EditValue.ToString().Length == 0)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.FindMessItem(StringTable.GetString(260554)));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.GetString(260554)));
                 return (false);
             }
             if (ComboBoxChoice03.ComboBox.EditValue.ToString().Length == 0)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.FindMessItem(StringTable.GetString(260623)));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.GetString(260623)));
                 return (false);
             }
             // Of the nine identifier pickers, only 05 and 04 must be filled in before saving.
             if (IdentifierPicker05.txtID.EditValue.ToString().Length == 0)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.FindMessItem(StringTable.GetString(260718)));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.GetString(260718)));
                 return (false);
             }
             if (IdentifierPicker04.txtID.EditValue.ToString().Length == 0)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.FindMessItem(StringTable.GetString(260775)));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.GetString(260775)));
                 return (false);
             }
             if (ComboBoxChoice05.ComboBox.EditValue.ToString().Length == 0)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.FindMessItem(StringTable.GetString(260832)));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.GetString(260832)));
                 return (false);
             }
             if (ComboBoxChoice04.ComboBox.EditValue.ToString().Length == 0)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.FindMessItem(StringTable.GetString(260931)));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.GetString(260931)));
                 return (false);
             }
             // TextValue02 is the only required text value. The other five fill from the same item
             // list but may stay empty.
             if (TextValue02.Textbox.EditValue.ToString().Length == 0)
             {
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.FindMessItem(StringTable.GetString(261030)));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.GetString(261030)));
                 return (false);
             }
             return (true);

@@ -61,7 +61,7 @@ namespace GARRERIA.ShareUI.Common
                 // from UserInfo.
                 GARRERIAMain.UserInfo.OrganizationID = orgId;
                 // Only active organizations are considered when finding the parent organization.
-                DataTable dtOrgr = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                DataTable dtOrgr = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
                 GARRERIAMain.UserInfo.ParentOrganizationID = Base.Business.Dm_Organization.GetIndependantParentOrganization(dtOrgr, GARRERIAMain.UserInfo.OrganizationID);
                 GARRERIAMainForm mainWindFrm = null;
                 try
@@ -88,7 +88,7 @@ namespace GARRERIA.ShareUI.Common
             {
                
                 garreriaMain.UserInfo.OrganizationID = organizationID;
-                DataTable dt = garreriaMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                DataTable dt = garreriaMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
                 garreriaMain.UserInfo.ParentOrganizationID = Base.Business.Dm_Organization.GetIndependantParentOrganization(dt, garreriaMain.UserInfo.OrganizationID);
                 GARRERIAMainForm mainWindFrm = null;
                 try
@@ -115,7 +115,7 @@ namespace GARRERIA.ShareUI.Common
             string organizationId = GARRERIAMain.DbMain.ExecuteScalar(cmd).ToString();
             // Only active organizations passing GetOrganizationFilter for that organization are
             // offered. They are held in a local DataSet.
-            GARRERIAMain.TableManager.LoadTable(tmpDs, "DM_ORGANIZATION", "ACTIVE=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, null, organizationId));
+            GARRERIAMain.TableManager.LoadTableByFilter(tmpDs, "DM_ORGANIZATION", "ACTIVE=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, null, organizationId));
             txtOrganizationID.Set(GARRERIAMain, tmpDs, "DM_ORGANIZATION", ListType.FORM_VIEW, false); 
         }
 

@@ -274,7 +274,7 @@ namespace GARRERIA.ShareUI.Common
                     throw new GARRERIAException("MSG_INVALID_FILENAME");
                 }
                 this.MoveData();
-                GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessage("MSG_MOVE_FINISH"));
+                GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("MSG_MOVE_FINISH"));
             }
             catch (GARRERIAException ex)
             {
@@ -320,7 +320,7 @@ namespace GARRERIA.ShareUI.Common
 
         private void cmdFileName_Click_1(object sender, EventArgs e)
         {
-            saveFile.Title = GARRERIAMain.MsgManager.GetMessage("MSG_REPORTEXPORT_FILE");
+            saveFile.Title = GARRERIAMain.MsgManager.Localize("MSG_REPORTEXPORT_FILE");
             // The dialog result is not checked because the path is taken in saveFile_FileOk.
             saveFile.ShowDialog();
         }

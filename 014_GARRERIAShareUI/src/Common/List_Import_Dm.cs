@@ -34,14 +34,14 @@ namespace GARRERIA.ShareUI.Common
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(DM_VEHICLE,ftsmain.MsgManager.GetMessage("IMPORT_"+DM_VEHICLE)),
-                new ItemCombobox(DM_ROUTE,ftsmain.MsgManager.GetMessage("IMPORT_"+DM_ROUTE)),
-                new ItemCombobox(DM_ROUTE_POINT,ftsmain.MsgManager.GetMessage("IMPORT_"+DM_ROUTE_POINT)),
-                new ItemCombobox(DM_PR_DETAIL,ftsmain.MsgManager.GetMessage("IMPORT_"+DM_PR_DETAIL)),
-                new ItemCombobox(DM_PRINTS,ftsmain.MsgManager.GetMessage("IMPORT_"+DM_PRINTS)),
-                new ItemCombobox(DM_ACCOUNT,ftsmain.MsgManager.GetMessage("IMPORT_"+DM_ACCOUNT)),
-                new ItemCombobox(DM_ITEM,ftsmain.MsgManager.GetMessage("IMPORT_"+DM_ITEM)),
-                new ItemCombobox(DM_ORGANIZATION,ftsmain.MsgManager.GetMessage("IMPORT_"+DM_ORGANIZATION))
+                new ItemCombobox(DM_VEHICLE,ftsmain.MsgManager.Localize("IMPORT_"+DM_VEHICLE)),
+                new ItemCombobox(DM_ROUTE,ftsmain.MsgManager.Localize("IMPORT_"+DM_ROUTE)),
+                new ItemCombobox(DM_ROUTE_POINT,ftsmain.MsgManager.Localize("IMPORT_"+DM_ROUTE_POINT)),
+                new ItemCombobox(DM_PR_DETAIL,ftsmain.MsgManager.Localize("IMPORT_"+DM_PR_DETAIL)),
+                new ItemCombobox(DM_PRINTS,ftsmain.MsgManager.Localize("IMPORT_"+DM_PRINTS)),
+                new ItemCombobox(DM_ACCOUNT,ftsmain.MsgManager.Localize("IMPORT_"+DM_ACCOUNT)),
+                new ItemCombobox(DM_ITEM,ftsmain.MsgManager.Localize("IMPORT_"+DM_ITEM)),
+                new ItemCombobox(DM_ORGANIZATION,ftsmain.MsgManager.Localize("IMPORT_"+DM_ORGANIZATION))
             };
         }
 

@@ -42,7 +42,7 @@ namespace GARRERIA.ShareUI.HRM
                 DataSet ds_Value_Reason = new DataSet();
                 // Fills ds_Value_Reason, which the reason combo below binds to; this call must
                 // come before Set.
-                DataTable tb_Value_Reason = GARRERIAMain.TableManager.GetDBTableFromValue(ds_Value_Reason, ShareBusiness.CM.Config.SystemValue_Reason_For_Value, ShareBusiness.CM.Config.Code);
+                DataTable tb_Value_Reason = GARRERIAMain.TableManager.LoadTableByFilter(ds_Value_Reason, ShareBusiness.CM.Config.SystemValue_Reason_For_Value, ShareBusiness.CM.Config.Code);
 
                 garreriaComboCom_Value_Reason.Set(GARRERIAMain, ShareBusiness.CM.Config.SystemValue_Reason_For_Value, ds_Value_Reason, ShareBusiness.CM.Config.Name, ShareBusiness.CM.Config.Code, Base.Controls.ComboComType.DevExpress, false);
                 // Only the time of day is meant to be edited; the mask "hh:mm" hides the date

@@ -128,7 +128,7 @@ namespace GARRERIA.ShareUI.HRM
             this.txtID_Pr_Organization_id.Visible = true;
             // CreateTable adds "Pr_Organization" to MyF_CoSo. Both the lookup binding and the
             // child lookup in btnSelect_Click use it by that table name.
-            DataTable table = base.GARRERIAMain.TableManager.CreateTable(this.MyF_CoSo, "Pr_Organization", "Pr_Organization_Id", string.Empty);
+            DataTable table = base.GARRERIAMain.TableManager.LoadLocalizedTable(this.MyF_CoSo, "Pr_Organization", "Pr_Organization_Id", string.Empty);
             this.txtID_Pr_Organization_id.Set(base.GARRERIAMain, this.MyF_CoSo, "Pr_Organization", ListType.ManyCol, "Pr_Organization_Id", false);
             // Lookup runs cbxUnit_Lookup, which commits the edit to the Pr_Organization binding
             // when the value changed.
@@ -165,7 +165,7 @@ namespace GARRERIA.ShareUI.HRM
             this.txt_Loai_TK_Luong.Location = new Point(0x9d, 8);
             // Loads HR_Organization into MyF_CoSo; btnSelect_Click later reads it by that table
             // name to collect child organizations.
-            DataTable table = base.GARRERIAMain.TableManager.CreateTable(this.MyF_CoSo, "HR_Organization", "Org_Id", string.Empty);
+            DataTable table = base.GARRERIAMain.TableManager.LoadLocalizedTable(this.MyF_CoSo, "HR_Organization", "Org_Id", string.Empty);
             this.txt_Loai_TK_Luong.Set(base.GARRERIAMain, "HR_Organization", this.MyF_CoSo, "Org_Name", "Org_Id", ComboComType.Normal, false, GARRERIAComboCom.GARRERIAComboComMode.Normal);
         }
 
@@ -198,7 +198,7 @@ namespace GARRERIA.ShareUI.HRM
             this.txtID_Pr_Organization_id.Visible = false;
             this.txt_Loai_TK_Luong.Visible = true;
             this.txt_Loai_TK_Luong.Location = new Point(0x9d, 8);
-            DataTable table = base.GARRERIAMain.TableManager.CreateTable(this.MyF_CoSo, "HR_Organization", "Org_Id", string.Empty);
+            DataTable table = base.GARRERIAMain.TableManager.LoadLocalizedTable(this.MyF_CoSo, "HR_Organization", "Org_Id", string.Empty);
             this.txt_Loai_TK_Luong.Set(base.GARRERIAMain, "HR_Organization", this.MyF_CoSo, "Org_Name", "Org_Id", ComboComType.Normal, false, GARRERIAComboCom.GARRERIAComboComMode.Normal);
         }
 

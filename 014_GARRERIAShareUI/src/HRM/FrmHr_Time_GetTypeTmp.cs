@@ -40,7 +40,7 @@ namespace GARRERIA.ShareUI.HRM
             DataSet ds = new DataSet();
             // Loads the category table into ds, which the combo is then bound to.
             DataTable dt =
-            GARRERIAMain.TableManager.AppendTables(ds, Ps.BaseData.HrDb.HrTime_GetTypeParam.Tables.Tsl_GetTypeCategory, Ps.BaseData.HrDb.HrTime_GetTypeParam.ColumnName.Tcategoryno, "TCATEGORYNO");
+            GARRERIAMain.TableManager.LoadLocalizedTable(ds, Ps.BaseData.HrDb.HrTime_GetTypeParam.Tables.Tsl_GetTypeCategory, Ps.BaseData.HrDb.HrTime_GetTypeParam.ColumnName.Tcategoryno, "TCATEGORYNO");
             // The category number is the stored code and the category name is shown. Single mode
             // allows only one code to be chosen.
             c_Combo_Sel.Set(GARRERIAMain, Ps.BaseData.HrDb.HrTime_GetTypeParam.Tables.Tsl_GetTypeCategory, ds, Ps.BaseData.HrDb.HrTime_GetTypeParam.ColumnName.Tcategoryno, Ps.BaseData.HrDb.HrTime_GetTypeParam.ColumnName.Tcategoryname, ComboComType.Code, false, GARRERIAComboCom.GARRERIAComboComMode.Single);

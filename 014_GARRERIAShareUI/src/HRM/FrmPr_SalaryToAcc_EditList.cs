@@ -128,7 +128,7 @@ namespace GARRERIA.ShareUI.HRM
                                 break;
                             }
                         }
-                        if (!found) GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.GetMessageByCode("InformationOfTheQueryOranization"));
+                        if (!found) GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("InformationOfTheQueryOranization"));
                     }
                     else
                     {

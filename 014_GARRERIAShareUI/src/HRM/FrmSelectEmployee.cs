@@ -312,7 +312,7 @@ namespace GARRERIA.ShareUI.HRM
                 // to change several rows.
                 if (columnName != "IsCheck")
                 {
-                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Label_ColumnMustBeIsCheck", "Trường dữ liệu được chọn phải là trường IsCheck"));
+                    GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Label_ColumnMustBeIsCheck", "Trường dữ liệu được chọn phải là trường IsCheck"));
                     return;
                 }
                 int[] RowChoose = grid.ViewGrid.GetSelectedRows();
@@ -409,7 +409,7 @@ namespace GARRERIA.ShareUI.HRM
                 // attempt. TblResult is then an empty table, not the previous selection.
                 if (tblResult.Rows.Count <= 0)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("Label_PleaseChoiceAtLeastOne", "Hãy chọn ít nhất một bản ghi"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Label_PleaseChoiceAtLeastOne", "Hãy chọn ít nhất một bản ghi"));
                     return;
                 }
                 else

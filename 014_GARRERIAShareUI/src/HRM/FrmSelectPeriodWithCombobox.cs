@@ -403,7 +403,7 @@ namespace GARRERIA.ShareUI.HRM
                 // An empty result is treated as an error rather than an empty combo, so the
                 // constructor that asked for the salary type fails and the form is not created.
                 if (m_table_type_libs_po_history_ex == null || m_table_type_libs_po_history_ex.Rows.Count == 0)
-                    throw new Exception(GARRERIAMain.ResourceManager.GetString("Msg_NoData", "Không có dữ liệu"));
+                    throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("Msg_NoData", "Không có dữ liệu"));
 
                 this.ccbType_Table.Set(GARRERIAMain, m_table_type_libs_po_history_ex, "Condition", "Title", ComboComType.TableDb, true);
                 // The first loaded row is preselected, so the dialog always opens with a condition
@@ -455,7 +455,7 @@ namespace GARRERIA.ShareUI.HRM
                     m_table_type_libs_po_history_ex = this.GARRERIAMain.DbMain.LoadDataTable(this.GARRERIAMain.DbMain.GetSqlStringCommand("SELECT * FROM dbo.TypeSalary z where z.Inactive=0"), "TypeTable");
                 }
                 if (m_table_type_libs_po_history_ex == null || m_table_type_libs_po_history_ex.Rows.Count == 0)
-                    throw new Exception(GARRERIAMain.ResourceManager.GetString("Msg_NoData", "Không có dữ liệu"));
+                    throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("Msg_NoData", "Không có dữ liệu"));
 
                 this.ccbType_Table.Set(GARRERIAMain, m_table_type_libs_po_history_ex, id_name, displayname, ComboComType.TableDb, true);
                 this.ccbType_Table.ComboBox.EditValue = m_table_type_libs_po_history_ex.Rows[0][id_name].ToString();

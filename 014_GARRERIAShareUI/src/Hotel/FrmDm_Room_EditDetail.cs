@@ -137,21 +137,21 @@ namespace GARRERIA.ShareUI.Hotel
             // separate source.
             grid.CreateGrid(DataObject.DataSet, DataObject.DataSet.Tables["DM_ROOM_AMENITIES"], "DM_ROOM_AMENITIES");
 
-            grid.SetTextColumn(GARRERIAMain.FieldManager.CreateFieldInfo("DM_ROOM_AMENITIES", "PR_KEY", DbType.Guid, true),false);
+            grid.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("DM_ROOM_AMENITIES", "PR_KEY", DbType.Guid, true),false);
 
             // The grid's ROOM_ID and AMENITIES_ID columns show names looked up in the DM_ROOM and
             // DM_AMENITIES tables.
-            grid.SetComboMultiColumn(GARRERIAMain.FieldManager.CreateFieldInfo("DM_ROOM_AMENITIES", "ROOM_ID", DbType.String, false),
+            grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetFieldInfo("DM_ROOM_AMENITIES", "ROOM_ID", DbType.String, false),
                                     DataObject.DataSet.Tables["DM_ROOM"], "ROOM_NAME",
                                     "ROOM_ID", ComboComType.ID_NAME, false);
 
-            grid.SetComboMultiColumn(GARRERIAMain.FieldManager.CreateFieldInfo("DM_ROOM_AMENITIES", "AMENITIES_ID", DbType.String, false),
+            grid.SetComboMultiColumn(GARRERIAMain.FieldManager.GetFieldInfo("DM_ROOM_AMENITIES", "AMENITIES_ID", DbType.String, false),
                                     DataObject.DataSet.Tables["DM_AMENITIES"], "AMENITIES_NAME",
                                     "AMENITIES_ID", ComboComType.ID_NAME, true);
 
-            grid.SetNumberColumn(GARRERIAMain.FieldManager.CreateFieldInfo("DM_ROOM_AMENITIES", "QUANTITY", DbType.Int16, false), 0);
-            grid.SetCheckColumn(GARRERIAMain.FieldManager.CreateFieldInfo("DM_ROOM_AMENITIES", "ACTIVE", DbType.Boolean, false));
-            grid.SetTextColumn(GARRERIAMain.FieldManager.CreateFieldInfo("DM_ROOM_AMENITIES", "USER_ID", DbType.String, false),false);
+            grid.SetNumberColumn(GARRERIAMain.FieldManager.GetFieldInfo("DM_ROOM_AMENITIES", "QUANTITY", DbType.Int16, false), 0);
+            grid.SetCheckColumn(GARRERIAMain.FieldManager.GetFieldInfo("DM_ROOM_AMENITIES", "ACTIVE", DbType.Boolean, false));
+            grid.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("DM_ROOM_AMENITIES", "USER_ID", DbType.String, false),false);
 
             grid.BindData();
         }

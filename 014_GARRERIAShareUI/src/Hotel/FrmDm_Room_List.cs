@@ -222,14 +222,14 @@ namespace GARRERIA.ShareUI.Hotel
             // ROOM_ROW_COUNT sets how many tiles fit across. Each tile is preceded by a 4-pixel
             // gap and one more follows the last, matching HGap and the margins in LayoutItems. For
             // example, width 648 with 5 tiles leaves 648 - 24 = 624, giving tiles 124 pixels wide.
-            int width = palMap.Width - 4 * ((Int32)GARRERIAMain.SystemVars.GetSystemVars("ROOM_ROW_COUNT") + 1);
+            int width = palMap.Width - 4 * ((Int32)GARRERIAMain.SystemVars.GetSystemVar("ROOM_ROW_COUNT") + 1);
             // ROOM_COLUMN_COUNT sets how many tiles fit down, with the same 4-pixel gap rule as
             // the width.
-            int height = palMap.Height - 4 * ((Int32)GARRERIAMain.SystemVars.GetSystemVars("ROOM_COLUMN_COUNT") + 1);
+            int height = palMap.Height - 4 * ((Int32)GARRERIAMain.SystemVars.GetSystemVar("ROOM_COLUMN_COUNT") + 1);
             // Integer division, so leftover pixels stay unused. A count of zero throws
             // DivideByZeroException.
-            mRoomWidth = width / (Int32)GARRERIAMain.SystemVars.GetSystemVars("ROOM_ROW_COUNT");
-            mRoomHeight = height / (Int32)GARRERIAMain.SystemVars.GetSystemVars("ROOM_COLUMN_COUNT");
+            mRoomWidth = width / (Int32)GARRERIAMain.SystemVars.GetSystemVar("ROOM_ROW_COUNT");
+            mRoomHeight = height / (Int32)GARRERIAMain.SystemVars.GetSystemVar("ROOM_COLUMN_COUNT");
         }
 
         #region LoadForm

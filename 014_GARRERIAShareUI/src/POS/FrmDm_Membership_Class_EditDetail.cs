@@ -77,7 +77,7 @@ namespace GARRERIA.ShareUI.POS
             FocusControl = txtMembership_Type_Id;
             // Uses the same DECIMAL_AMOUNT setting as the membership grids, so the rate has the
             // same precision in both places; with 2, a rate of 1.5 shows as 1.50.
-            int decimalPalace = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int decimalPalace = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             numPoint_To_Amount.SetDecimalPlace(decimalPalace);
         }
 

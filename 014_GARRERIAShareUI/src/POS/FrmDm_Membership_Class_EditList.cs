@@ -43,7 +43,7 @@ namespace GARRERIA.ShareUI.POS
         {
             // Read on each bind; the POINT_TO_AMOUNT column shows this many decimals, the same as
             // the edit window.
-            int decimalPlace = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int decimalPlace = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             Grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             Grid.SetTextColumn(DataObject.GetFieldInfo("MEMBERSHIP_TYPE_ID"), true);
             Grid.SetTextColumn(DataObject.GetFieldInfo("MEMBERSHIP_TYPE_NAME"), false);

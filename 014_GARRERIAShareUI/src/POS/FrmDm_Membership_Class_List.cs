@@ -54,7 +54,7 @@ namespace GARRERIA.ShareUI.POS
         {
             // POINT_TO_AMOUNT decimals come from the DECIMAL_AMOUNT system setting, read on each
             // bind.
-            int decimalPlace = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int decimalPlace = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             Grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
             Grid.SetTextColumn(DataObject.GetFieldInfo("MEMBERSHIP_TYPE_ID"), true);
             Grid.SetTextColumn(DataObject.GetFieldInfo("MEMBERSHIP_TYPE_NAME"), false);

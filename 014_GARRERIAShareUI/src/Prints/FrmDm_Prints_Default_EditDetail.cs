@@ -155,7 +155,7 @@ namespace GARRERIA.ShareUI.Prints
         {
             try
             {
-                DataTable dt = GARRERIAMain.TableManager.LoadTable("SYS_TRAN", "ACTIVE=1 AND TRAN_CLASS IN ('SALE','POS_SALE')");
+                DataTable dt = GARRERIAMain.TableManager.LoadTableWithFilter("SYS_TRAN", "ACTIVE=1 AND TRAN_CLASS IN ('SALE','POS_SALE')");
                 GetItems.GetList(GARRERIAMain, dt, "TRAN_ID", "TRAN_NAME", txtTran_Id.Textbox);
                 this.EndEdit();
             }
@@ -172,7 +172,7 @@ namespace GARRERIA.ShareUI.Prints
         {
             try
             {
-                DataTable dt = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ACTIVE=1");
+                DataTable dt = GARRERIAMain.TableManager.LoadTableWithFilter("DM_ORGANIZATION", "ACTIVE=1");
                 GetItems.GetList(GARRERIAMain, dt, "ORGANIZATION_ID", "ORGANIZATION_NAME", txtOrganization_Id.Textbox);
                 this.EndEdit();
             }

@@ -227,17 +227,17 @@ namespace GARRERIA.ShareUI.Prints
         {
             try
             {
-                if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "PDF")
+                if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "PDF")
                 {
                     // The report file is expected at REPORTS\<report name>.REPX under the
                     // application path.
                     string Report_Name = Functions.GetPathName() + "REPORTS\\" + cboReport_Name.ComboBox.EditValue.ToString() + ".REPX";
-                    DataTable dtPrints = GARRERIAMain.TableManager.LoadTable("DM_PRINTS");
+                    DataTable dtPrints = GARRERIAMain.TableManager.LoadTableDefinition("DM_PRINTS");
                     Rpt_EVoucher rp = new Rpt_EVoucher(this.GARRERIAMain, dtPrints, dtPrints.TableName, Report_Name, 0);
                     GARRERIA.Base.Forms.FrmTranPrintOutput frm = new GARRERIA.Base.Forms.FrmTranPrintOutput(this.GARRERIAMain, rp, false, 1);
                     frm.ShowDialog();
                 }
-                else if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "XML")
+                else if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "XML")
                 {
                     // Each preview gets its own GUID-named folder under GARRERIAFile, so files from
                     // earlier previews are never overwritten.
@@ -365,13 +365,13 @@ namespace GARRERIA.ShareUI.Prints
             // A blank thousands separator becomes a single space and a blank decimal separator
             // becomes ",". This means ConvertToString never receives empty separators. For
             // example, both settings blank gives " " and ",".
-            khoa = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+            khoa = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
             if (khoa == "")
             {
                 khoa = " ";
             }
             string khoa1 = string.Empty;
-            khoa1 = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+            khoa1 = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
             if (khoa1 == "")
             {
                 khoa1 = ",";
@@ -491,7 +491,7 @@ namespace GARRERIA.ShareUI.Prints
                 GARRERIA.ShareBusiness.Prints.HD.TTChung ttc = new GARRERIA.ShareBusiness.Prints.HD.TTChung();
                 // The version attribute comes from the PBAN_XML_HDGTGT setting, so the sample
                 // follows whatever version is configured.
-                ttc.PBan = GARRERIAMain.SystemVars.GetSystemVars("PBAN_XML_HDGTGT").ToString();
+                ttc.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_HDGTGT").ToString();
                 ttc.THDon = txtPrintsName.Textbox.EditValue.ToString();
                 ttc.KHMSHDon = cboTemplate_Prints.ComboBox.EditValue.ToString();
                 // The invoice number is "0" because the sample is never issued.
@@ -671,7 +671,7 @@ namespace GARRERIA.ShareUI.Prints
                 TTin2 = new GARRERIA.ShareBusiness.Prints.HD.TTin();
                 TTin2.TTruong = "DVi";
                 TTin2.KDLieu = "string";
-                TTin2.DLieu = GARRERIAMain.TableManager.GetNameFieldValue(DataObject.DataSet.Tables["DM_ORGANIZATION"], "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
+                TTin2.DLieu = GARRERIAMain.TableManager.GetRowValue(DataObject.DataSet.Tables["DM_ORGANIZATION"], "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
                 itemTTin.Add(TTin2);
 
 
@@ -702,7 +702,7 @@ namespace GARRERIA.ShareUI.Prints
             {
                 // The newer layout is used only when IS_NEW_XML is on and the report is not
                 // RPT_HD01. The cast assumes the setting holds a bool.
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML") && report_name != "RPT_HD01")
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML") && report_name != "RPT_HD01")
                 {
                     GARRERIA.ShareBusiness.Prints.invoiceData invoiceData = new GARRERIA.ShareBusiness.Prints.invoiceData();
                     invoiceData.sellerAppRecordId = string.Empty;
@@ -726,7 +726,7 @@ namespace GARRERIA.ShareUI.Prints
                     invoiceData.sellerBankAccount =  txtBank_Account.Textbox.EditValue.ToString();
                     invoiceData.sellerContactPersonName = txtPr_Detail_Name2.Textbox.EditValue.ToString();
                     invoiceData.sellerFax = txtFax.Textbox.EditValue.ToString();
-                    invoiceData.sellerLegalName2 = GARRERIAMain.TableManager.GetNameFieldValue(DataObject.DataSet.Tables["DM_ORGANIZATION"], "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
+                    invoiceData.sellerLegalName2 = GARRERIAMain.TableManager.GetRowValue(DataObject.DataSet.Tables["DM_ORGANIZATION"], "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
                     invoiceData.buyerDisplayName = string.Empty;
                     invoiceData.buyerLegalName = string.Empty;
                     invoiceData.buyerTaxCode = string.Empty;
@@ -834,7 +834,7 @@ namespace GARRERIA.ShareUI.Prints
                     Seller.Bank_Name = txtBank_Name.Textbox.EditValue.ToString();
                     Seller.Bank_Account = txtBank_Account.Textbox.EditValue.ToString();
                     Seller.Pr_Detail_Name2 = txtPr_Detail_Name2.Textbox.EditValue.ToString();
-                    Seller.Organization_Name = GARRERIAMain.TableManager.GetNameFieldValue(this.DataObject.DataSet.Tables["DM_ORGANIZATION"], "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
+                    Seller.Organization_Name = GARRERIAMain.TableManager.GetRowValue(this.DataObject.DataSet.Tables["DM_ORGANIZATION"], "DM_ORGANIZATION", GARRERIAMain.UserInfo.OrganizationID);
                     Seller.User_Name = GARRERIAMain.UserInfo.UserName;
 
                     GARRERIA.ShareBusiness.Prints.BuyerObject Buyer = new GARRERIA.ShareBusiness.Prints.BuyerObject();            
@@ -930,7 +930,7 @@ namespace GARRERIA.ShareUI.Prints
                     // The day and month are padded to two digits. For example, on 5 March the text
                     // reads "<day> 05 <month> 03 <year> 2024", with each word taken from the
                     // message table in lower case.
-                    string str_date = GARRERIAMain.MsgManager.GetMessage("MSG_DAY").ToLower() + " " + datenow.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_MONTH").ToLower() + " " + datenow.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessage("MSG_YEAR").ToLower() + " " + datenow.Year.ToString();
+                    string str_date = GARRERIAMain.MsgManager.Localize("MSG_DAY").ToLower() + " " + datenow.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_MONTH").ToLower() + " " + datenow.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("MSG_YEAR").ToLower() + " " + datenow.Year.ToString();
                     invoiceData.String_Sign_Date = str_date;
                     invoiceData.Sign_Name = txtPr_Detail_Name_En.Textbox.EditValue.ToString();
                     invoiceData.Comments = string.Empty;
@@ -946,8 +946,8 @@ namespace GARRERIA.ShareUI.Prints
                 }                
             }
 
-            string link = GARRERIAMain.SystemVars.GetSystemVars("TOKEN_URL").ToString();
-            string link1 = GARRERIAMain.SystemVars.GetSystemVars("SIGN_URL").ToString();
+            string link = GARRERIAMain.SystemVars.GetSystemVar("TOKEN_URL").ToString();
+            string link1 = GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL").ToString();
             string Id = Guid.NewGuid().ToString();
             // XMLTT78 signs with type "2" against SIGN_URL. Every other format signs with type "1"
             // against SIGN_URL_TT32. TOKEN_URL is read here but not passed on.
@@ -955,12 +955,12 @@ namespace GARRERIA.ShareUI.Prints
             if (cboXml_Type.ComboBox.EditValue.ToString() == "XMLTT78")
             {
                 sign_type = "2";
-                link1 = GARRERIAMain.SystemVars.GetSystemVars("SIGN_URL").ToString();
+                link1 = GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL").ToString();
             }
             else
             {
                 sign_type = "1";
-                link1 = GARRERIAMain.SystemVars.GetSystemVars("SIGN_URL_TT32").ToString();
+                link1 = GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL_TT32").ToString();
             }
             // The same path is passed as both input and output, so the unsigned XML is replaced in
             // place by the signed one.
@@ -1243,7 +1243,7 @@ namespace GARRERIA.ShareUI.Prints
         {
             try
             {
-                DataTable dt = this.GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ACTIVE=1");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadTableWithFilter("DM_ORGANIZATION", "ACTIVE=1");
                 GARRERIA.Base.Classes.GetItems.GetList(this.GARRERIAMain, dt, "ORGANIZATION_ID", "ORGANIZATION_NAME", txtOrganization_Id.Textbox);
                 EndEdit();
             }
@@ -1316,7 +1316,7 @@ namespace GARRERIA.ShareUI.Prints
                 // For non-XMLTT78 files the choice of layout follows the IS_NEW_XML setting. If
                 // the namespaced element is not found, the code falls back to the older
                 // InvoiceData element.
-                if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML"))
+                if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
                 {
                     XmlNode TTin = xmlDoc.DocumentElement["InvoiceData"];
                     TTin.FirstChild.InnerText = "true";
@@ -1433,8 +1433,8 @@ namespace GARRERIA.ShareUI.Prints
         {
             try
             {
-                string link = GARRERIAMain.SystemVars.GetSystemVars("TOKEN_URL").ToString();
-                string link1 = GARRERIAMain.SystemVars.GetSystemVars("SIGN_URL").ToString();
+                string link = GARRERIAMain.SystemVars.GetSystemVar("TOKEN_URL").ToString();
+                string link1 = GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL").ToString();
                 string path = AppDomain.CurrentDomain.BaseDirectory + "GARRERIAFile\\" + Guid.NewGuid().ToString();
                 if (!Directory.Exists(path))
                 {
@@ -1480,7 +1480,7 @@ namespace GARRERIA.ShareUI.Prints
             // template "1" with series "C24" gives "1C24".
             txtPrintsId.Textbox.EditValue = cboTemplate_Prints.ComboBox.EditValue.ToString().Trim() + txtPrints_Serie.Textbox.EditValue.ToString().Trim();
             // The print name is looked up as the message with key TEMPLATE_PRINTS_<template>.
-            txtPrintsName.Textbox.EditValue = GARRERIAMain.MsgManager.GetMessage("TEMPLATE_PRINTS_" + cboTemplate_Prints.ComboBox.EditValue.ToString().Trim());
+            txtPrintsName.Textbox.EditValue = GARRERIAMain.MsgManager.Localize("TEMPLATE_PRINTS_" + cboTemplate_Prints.ComboBox.EditValue.ToString().Trim());
         }
 
         private void cboEInv_Form_ComboChange(object sender, EventArgs e)

@@ -103,7 +103,7 @@ namespace GARRERIA.ShareUI.Prints
             DataMember = tblAdjustment.TableName;
             DataSource = DataSet;
 
-            tblWarehouse = GARRERIAMain.TableManager.LoadTable("DM_WAREHOUSE");
+            tblWarehouse = GARRERIAMain.TableManager.LoadTableDefinition("DM_WAREHOUSE");
         }
         #endregion
 
@@ -113,34 +113,34 @@ namespace GARRERIA.ShareUI.Prints
         {
             // These decimal settings and the warehouse table are loaded on every parameter request
             // although no case below uses them.
-            int decimalName = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimalUnitPrice = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimalName = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimalUnitPrice = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             DataTable dtWarehouse;
-            dtWarehouse = GARRERIAMain.TableManager.LoadTable("DM_WAREHOUSE");
+            dtWarehouse = GARRERIAMain.TableManager.LoadTableDefinition("DM_WAREHOUSE");
 
             switch (paraname)
             {               
                 case "COMPANY_NAME":
                     String string_company;
-                    string_company = GARRERIAMain.SystemVars.GetSystemVars("COMPANY_NAME").ToString().Trim();
+                    string_company = GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                     return (String)string_company;
                 case "COMPANY_ADDRESS":
-                    return GARRERIAMain.SystemVars.GetSystemVars("COMPANY_ADDRESS").ToString();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
                 case "COMPANY_PHONE":
                     String string_phone;
-                    string_phone = GARRERIAMain.SystemVars.GetSystemVars("PHONE_NUMBER").ToString().Trim();
+                    string_phone = GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                     return (String)string_phone;
                 case "COMPANY_FAX":
                     String string_fax;
-                    string_fax = GARRERIAMain.SystemVars.GetSystemVars("FAX").ToString().Trim();
+                    string_fax = GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                     return (String)string_fax;
                 case "COMPANY_TAX_FILE_NUMBER":
                     String Tax_code;
-                    Tax_code = GARRERIAMain.SystemVars.GetSystemVars("TAX_FILE_NUMBER").ToString().Trim();
+                    Tax_code = GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
                     return (String)Tax_code;
                 case "ORGANIZATION_ID":
-                    return GARRERIAMain.SystemVars.GetSystemVars("ORGANIZATION_ID").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
                 // Template and print ID come from the first data row only; an empty table yields
                 // empty strings instead of an exception.
                 case "TEMPLATE_PRINTS":

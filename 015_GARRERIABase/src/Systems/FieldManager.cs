@@ -66,6 +66,11 @@ namespace GARRERIA.Base.Systems {
 
         }
 
+        internal FieldInfo GetFieldInfo(string tableName, string columnName, System.Data.DbType dataType)
+        {
+            return GetFieldInfo(tableName, columnName, dataType, true);
+        }
+
         /// <summary>
         /// Only the table name is upper-cased. The column name goes into the key as given, so a
         /// lookup matches only if its case equals the trimmed name read from the cache table.

@@ -312,6 +312,16 @@ namespace GARRERIA.Base.Systems
 		}
 		#endregion
 		#region Function
+		/// <summary>
+		/// Working modes the code tests for that the program never sets on its database.
+		/// </summary>
+		internal static class WorkingModes
+		{
+			internal const WorkingMode Vista = (WorkingMode)(-3);
+			internal const WorkingMode Cloud = (WorkingMode)(-4);
+			internal const WorkingMode ThreeTier = (WorkingMode)(-5);
+		}
+
 		[NonSerialized]
 		Database mdbSysCache;
 
@@ -427,6 +437,11 @@ namespace GARRERIA.Base.Systems
 				return StatementText.Insert(0, this.mParameterToken);
 			else
 				return StatementText;
+		}
+
+		internal string BuildParameterName(string name)
+		{
+			return _dbMain.BuildParameterName(name);
 		}
 
 		internal virtual void OnInitialized()

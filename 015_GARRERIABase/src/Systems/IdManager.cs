@@ -92,7 +92,7 @@ namespace GARRERIA.Base.Systems
             {
                 // When no detail row exists for this group, the whole table code length is used as
                 // the segment length.
-                return AppContext.TableManager.GetTableLength(table);
+                return AppContext.TableManager.GetIdLength(table);
             }
         }
 
@@ -280,31 +280,31 @@ namespace GARRERIA.Base.Systems
         {
             // Only tables whose code has more than one group get a built code. Tables with one
             // group or none get an empty string.
-            if (AppContext.TableManager.GetTablePK(tablename) > 1)
+            if (AppContext.TableManager.GetIdWidth(tablename) > 1)
             {
                 int sum = 0;
-                for (int groupCount = 1; groupCount <= AppContext.TableManager.GetTablePK(tablename); groupCount += 1)
+                for (int groupCount = 1; groupCount <= AppContext.TableManager.GetIdWidth(tablename); groupCount += 1)
                 {
                     sum = sum + GetSegmentLength(tablename, groupCount);
                 }
                 // A non-empty offset string means a separator sits between segments. The
                 // separators add group count minus 1 characters to the total.
-                if (AppContext.TableManager.GetTablePKoffset(tablename) != string.Empty)
+                if (AppContext.TableManager.GetIdPrefix(tablename) != string.Empty)
                 {
-                    sum = sum + AppContext.TableManager.GetTablePK(tablename) - 1;
+                    sum = sum + AppContext.TableManager.GetIdWidth(tablename) - 1;
                 }
 
                 // The setup must add up to the table code length. Example: segments 2, 3 and 4
                 // with a separator give 9 + 2 = 11, which must equal GetTableLength, otherwise the
                 // exception below is thrown.
-                if (sum == AppContext.TableManager.GetTableLength(tablename))
+                if (sum == AppContext.TableManager.GetIdLength(tablename))
                 {
                     string basevalue = string.Empty;
-                    string basevalueoffset = AppContext.TableManager.GetTablePKoffset(tablename);
+                    string basevalueoffset = AppContext.TableManager.GetIdPrefix(tablename);
                     int length = 1;
                     int offset = 1;
                     int realoffset = 1;
-                    while (realoffset <= AppContext.TableManager.GetTablePK(tablename))
+                    while (realoffset <= AppContext.TableManager.GetIdWidth(tablename))
                     {
                         // The separator is added only after at least one segment has been built,
                         // so the code never starts with one.
@@ -329,7 +329,7 @@ namespace GARRERIA.Base.Systems
                             }
                             else
                             {
-                                throw new GARRERIAException(PackedStringTable.ReadPackedString(7564), AppContext.TableManager.GetTableLoadName(tablename));
+                                throw new GARRERIAException(PackedStringTable.ReadPackedString(7564), AppContext.TableManager.GetTableMessage(tablename));
                             }
                         }
                         else
@@ -350,7 +350,7 @@ namespace GARRERIA.Base.Systems
                                 // The segment's distinct values are taken from the rows already in
                                 // the table, starting at length and spanning this segment's
                                 // length, then wrapped in fixed text.
-                                string codeselect = DropRepeat(datatable, AppContext.TableManager.GetTablePKByGroup(tablename), length, GetSegmentLength(tablename, realoffset));
+                                string codeselect = DropRepeat(datatable, AppContext.TableManager.GetKeyColumn(tablename), length, GetSegmentLength(tablename, realoffset));
                                 if (codeselect != string.Empty)
                                 {
                                     basevalue = basevalue + PackedStringTable.ReadPackedString(511) + codeselect + PackedStringTable.ReadPackedString(535);
@@ -388,7 +388,7 @@ namespace GARRERIA.Base.Systems
                 }
                 else
                 {
-                    throw new GARRERIAException(PackedStringTable.ReadPackedString(7625), AppContext.TableManager.GetTableLoadName(tablename));
+                    throw new GARRERIAException(PackedStringTable.ReadPackedString(7625), AppContext.TableManager.GetTableMessage(tablename));
                 }
             }
             else
@@ -446,17 +446,17 @@ namespace GARRERIA.Base.Systems
         public void Validate(DataTable datatable, string tablename, string value)
         {
             // As in BuildCode, a code with one group or none is not checked.
-            if (AppContext.TableManager.GetTablePK(tablename) > 1)
+            if (AppContext.TableManager.GetIdWidth(tablename) > 1)
             {
                 // The trimmed value must match the table code length exactly. Trailing or leading
                 // spaces are ignored for this count but not when segments are cut out below.
-                if (AppContext.TableManager.GetTableLength(tablename) == value.Trim().Length)
+                if (AppContext.TableManager.GetIdLength(tablename) == value.Trim().Length)
                 {
-                    string offset = AppContext.TableManager.GetTablePKoffset(tablename);
+                    string offset = AppContext.TableManager.GetIdPrefix(tablename);
                     int length = 1;
                     int wrap = 1;
                     int index = 1;
-                    while (index <= AppContext.TableManager.GetTablePK(tablename))
+                    while (index <= AppContext.TableManager.GetIdWidth(tablename))
                     {
                         string nextvalue = GetSegmentValue(tablename, AppContext.UserInfo.OrganizationID, index);
                         if (nextvalue != string.Empty)
@@ -486,7 +486,7 @@ namespace GARRERIA.Base.Systems
                             }
                             else
                             {
-                                if (DropRepeat(datatable, AppContext.TableManager.GetTablePKByGroup(tablename), length, GetSegmentLength(tablename, index)) + PackedStringTable.ReadPackedString(7684) != string.Empty)
+                                if (DropRepeat(datatable, AppContext.TableManager.GetKeyColumn(tablename), length, GetSegmentLength(tablename, index)) + PackedStringTable.ReadPackedString(7684) != string.Empty)
                                 {
                                     if ((PackedStringTable.ReadPackedString(7684) + value.Substring(length, GetSegmentLength(tablename, index)) + PackedStringTable.ReadPackedString(7684)).IndexOf(nextvalue) < 0)
                                     {
@@ -538,15 +538,15 @@ namespace GARRERIA.Base.Systems
         {
             // Follows the same segment rules as Validate, but a value of the wrong total length
             // returns without an exception.
-            if (AppContext.TableManager.GetTablePK(tablename) > 1)
+            if (AppContext.TableManager.GetIdWidth(tablename) > 1)
             {
-                if (AppContext.TableManager.GetTableLength(tablename) == value.Trim().Length)
+                if (AppContext.TableManager.GetIdLength(tablename) == value.Trim().Length)
                 {
-                    string offset = AppContext.TableManager.GetTablePKoffset(tablename);
+                    string offset = AppContext.TableManager.GetIdPrefix(tablename);
                     int length = 1;
                     int wrap = 1;
                     int index = 1;
-                    while (index <= AppContext.TableManager.GetTablePK(tablename))
+                    while (index <= AppContext.TableManager.GetIdWidth(tablename))
                     {
                         string nextvalue = GetSegmentValue(tablename, AppContext.UserInfo.OrganizationID, index);
 
@@ -573,7 +573,7 @@ namespace GARRERIA.Base.Systems
                             }
                             else
                             {
-                                if (DropRepeat(datatable, AppContext.TableManager.GetTablePKByGroup(tablename), length, GetSegmentLength(tablename, index)) + PackedStringTable.ReadPackedString(7684) != string.Empty)
+                                if (DropRepeat(datatable, AppContext.TableManager.GetKeyColumn(tablename), length, GetSegmentLength(tablename, index)) + PackedStringTable.ReadPackedString(7684) != string.Empty)
                                 {
                                     if ((PackedStringTable.ReadPackedString(7684) + value.Substring(length, GetSegmentLength(tablename, index)) + PackedStringTable.ReadPackedString(7684)).IndexOf(nextvalue) < 0)
                                     {
@@ -615,15 +615,15 @@ namespace GARRERIA.Base.Systems
         {
             // Single-row form of ValidateDelete. Derived segments are compared only against this
             // one row's key value.
-            if (AppContext.TableManager.GetTablePK(tablename) > 1)
+            if (AppContext.TableManager.GetIdWidth(tablename) > 1)
             {
-                if (AppContext.TableManager.GetTableLength(tablename) == value.Trim().Length)
+                if (AppContext.TableManager.GetIdLength(tablename) == value.Trim().Length)
                 {
-                    string offset = AppContext.TableManager.GetTablePKoffset(tablename);
+                    string offset = AppContext.TableManager.GetIdPrefix(tablename);
                     int length = 1;
                     int wrap = 1;
                     int index = 1;
-                    while (index <= AppContext.TableManager.GetTablePK(tablename))
+                    while (index <= AppContext.TableManager.GetIdWidth(tablename))
                     {
                         string nextvalue = GetSegmentValue(tablename, AppContext.UserInfo.OrganizationID, index);
 
@@ -650,7 +650,7 @@ namespace GARRERIA.Base.Systems
                             }
                             else
                             {
-                                if (DropRepeat(row, AppContext.TableManager.GetTablePKByGroup(tablename), length, GetSegmentLength(tablename, index)) + PackedStringTable.ReadPackedString(7684) != string.Empty)
+                                if (DropRepeat(row, AppContext.TableManager.GetKeyColumn(tablename), length, GetSegmentLength(tablename, index)) + PackedStringTable.ReadPackedString(7684) != string.Empty)
                                 {
                                     if ((PackedStringTable.ReadPackedString(7684) + value.Substring(length, GetSegmentLength(tablename, index)) + PackedStringTable.ReadPackedString(7684)).IndexOf(nextvalue) < 0)
                                     {

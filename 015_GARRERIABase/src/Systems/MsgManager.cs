@@ -44,7 +44,7 @@ namespace GARRERIA.Base.Systems
                 {
                     // Resource keys carry the "Message." prefix, and the bare code is passed as
                     // the fallback text.
-                    return this.AppContext.ResourceManager.GetString("Message." + messCode, messCode);
+                    return this.AppContext.ResourceManager.GetLocalizedText("Message." + messCode, messCode);
                 }
             }
 

@@ -92,7 +92,7 @@ namespace GARRERIA.Base.Systems
 			{
 				// A level with no cached size falls back to the table's total code length. This
 				// dereferences m_GARRERIAMain.
-				return m_GARRERIAMain.TableManager.GetSumOfOrgLength( tableOrdCode );
+				return m_GARRERIAMain.TableManager.GetIdLength( tableOrdCode );
 			}
 			else
 			{
@@ -211,30 +211,30 @@ namespace GARRERIA.Base.Systems
 		/// </summary>
 		internal string BuildCompositeValue( DataTable data, string tableOrdCode )
 		{
-			if (m_GARRERIAMain.TableManager.GetMaxOrgLevel(tableOrdCode) > 0)
+			if (m_GARRERIAMain.TableManager.GetIdWidth(tableOrdCode) > 0)
 			{
                 int sumLength = 0;
                 // The upper bound is inclusive, so the highest level is counted.
-                for (int i = 0; i <= m_GARRERIAMain.TableManager.GetMaxOrgLevel(tableOrdCode); i = i + TableInfo.OrgPerLength)
+                for (int i = 0; i <= m_GARRERIAMain.TableManager.GetIdWidth(tableOrdCode); i = i + TableInfo.OrgPerLength)
                 {
                     sumLength = sumLength + GetSegmentLength(tableOrdCode, i);
                 }
-                if (m_GARRERIAMain.TableManager.GetTableOrdCode(tableOrdCode) != string.Empty)
+                if (m_GARRERIAMain.TableManager.GetIdPrefix(tableOrdCode) != string.Empty)
                 {
                     // With a cascade string, the separator positions add (maxLevel - OrgPerLength)
                     // characters. For example, segment lengths 3+3 with maxLevel 2 and
                     // OrgPerLength 2 give 6+0=6.
-                    sumLength = sumLength + m_GARRERIAMain.TableManager.GetMaxOrgLevel(tableOrdCode) - TableInfo.OrgPerLength;
+                    sumLength = sumLength + m_GARRERIAMain.TableManager.GetIdWidth(tableOrdCode) - TableInfo.OrgPerLength;
                 }
                 // The configured sizes must add up to the declared total. Otherwise Message12 is
                 // thrown with the table's name.
-                if (sumLength == m_GARRERIAMain.TableManager.GetSumOfOrgLength(tableOrdCode))
+                if (sumLength == m_GARRERIAMain.TableManager.GetIdLength(tableOrdCode))
 				{
                     string result = string.Empty;
-                    string cascadeStr = m_GARRERIAMain.TableManager.GetTableOrdCode(tableOrdCode);
+                    string cascadeStr = m_GARRERIAMain.TableManager.GetIdPrefix(tableOrdCode);
                     int begin = 0;
                     int currentOrgLength = 0;
-                    for (int level = 0; level <= m_GARRERIAMain.TableManager.GetMaxOrgLevel(tableOrdCode); level += TableInfo.OrgPerLength)
+                    for (int level = 0; level <= m_GARRERIAMain.TableManager.GetIdWidth(tableOrdCode); level += TableInfo.OrgPerLength)
                     {
                         // The cascade separator goes between segments, never before the first one.
                         if (result != string.Empty)
@@ -255,7 +255,7 @@ namespace GARRERIA.Base.Systems
                             }
                             else
                             {
-                                throw new GARRERIAException(TableInfo.OrgNavigatorMessage13, m_GARRERIAMain.TableManager.GetTableCName(tableOrdCode));
+                                throw new GARRERIAException(TableInfo.OrgNavigatorMessage13, m_GARRERIAMain.TableManager.GetTableMessage(tableOrdCode));
                             }
                         }
                         else if (IsSegmentFlagged(tableOrdCode, m_GARRERIAMain.UserInfo.OrganizationID, level))
@@ -267,7 +267,7 @@ namespace GARRERIA.Base.Systems
                         }
                         else
                         {
-                            string pattern = GetOrgFormatStringByCode(data, m_GARRERIAMain.TableManager.GetOrgFieldByID(tableOrdCode), begin, GetSegmentLength(tableOrdCode, level));
+                            string pattern = GetOrgFormatStringByCode(data, m_GARRERIAMain.TableManager.GetKeyColumn(tableOrdCode), begin, GetSegmentLength(tableOrdCode, level));
                             if (pattern != string.Empty)
                             {
                                 result = string.Concat(result, ",", pattern, ",");
@@ -295,7 +295,7 @@ namespace GARRERIA.Base.Systems
                     }
                     return result;
 				}
-				throw new GARRERIAException(TableInfo.OrgNavigatorMessage12, m_GARRERIAMain.TableManager.GetTableCName(tableOrdCode));
+				throw new GARRERIAException(TableInfo.OrgNavigatorMessage12, m_GARRERIAMain.TableManager.GetTableMessage(tableOrdCode));
 			}
 			return string.Empty;
 		}
@@ -346,17 +346,17 @@ namespace GARRERIA.Base.Systems
 		/// </summary>
 		public void Validate( DataTable datatable, string tablename, string value )
 		{
-            if (m_GARRERIAMain.TableManager.GetMaxOrgLevel(tablename) > 0)
+            if (m_GARRERIAMain.TableManager.GetIdWidth(tablename) > 0)
 			{
 				// The code must have exactly the total configured length once trimmed. Otherwise
 				// Message9 is thrown.
-				if (m_GARRERIAMain.TableManager.GetSumOfOrgLength(tablename) == value.Trim().Length)
+				if (m_GARRERIAMain.TableManager.GetIdLength(tablename) == value.Trim().Length)
 				{
-					string cascadeStr = m_GARRERIAMain.TableManager.GetTableOrdCode(tablename);
+					string cascadeStr = m_GARRERIAMain.TableManager.GetIdPrefix(tablename);
 					int begin = 0;
 					int length = 0;
 					int orgID = 0;
-					for (orgID = 0; orgID <= m_GARRERIAMain.TableManager.GetMaxOrgLevel(tablename); orgID += TableInfo.OrgPerLength)
+					for (orgID = 0; orgID <= m_GARRERIAMain.TableManager.GetIdWidth(tablename); orgID += TableInfo.OrgPerLength)
 					{
 						string orgCode = GetSegmentValue( tablename, m_GARRERIAMain.UserInfo.OrganizationID, orgID );
 						if( orgCode != string.Empty )
@@ -380,7 +380,7 @@ namespace GARRERIA.Base.Systems
 								throw new GARRERIAException( TableInfo.OrgNavigatorMessage10, orgID);
 							}
 						}
-						else if( GetOrgFormatStringByCode( datatable, m_GARRERIAMain.TableManager.GetOrgFieldByID( tablename ), begin, GetSegmentLength( tablename, orgID ) ) + "," != string.Empty )
+						else if( GetOrgFormatStringByCode( datatable, m_GARRERIAMain.TableManager.GetKeyColumn( tablename ), begin, GetSegmentLength( tablename, orgID ) ) + "," != string.Empty )
 						{
 							// The segment is wrapped in commas before the substring search.
 							if( string.Concat( ",", value.Substring( begin, GetSegmentLength( tablename, orgID ) ), "," ).IndexOf( orgCode ) < 0 )
@@ -419,15 +419,15 @@ namespace GARRERIA.Base.Systems
         /// </summary>
         public void ValidateDelete(DataTable datatable, string tablename, string value) 
         {
-            if (m_GARRERIAMain.TableManager.GetMaxOrgLevel(tablename) > 0)
+            if (m_GARRERIAMain.TableManager.GetIdWidth(tablename) > 0)
             {
-                if (m_GARRERIAMain.TableManager.GetSumOfOrgLength(tablename) == value.Trim().Length)
+                if (m_GARRERIAMain.TableManager.GetIdLength(tablename) == value.Trim().Length)
                 {
-                    string cascadeStr = m_GARRERIAMain.TableManager.GetTableOrdCode(tablename);
+                    string cascadeStr = m_GARRERIAMain.TableManager.GetIdPrefix(tablename);
                     int begin = 0;
                     int length = 0;
                     int orgID = 0;
-                    for (orgID = 0; orgID <= m_GARRERIAMain.TableManager.GetMaxOrgLevel(tablename); orgID += TableInfo.OrgPerLength)
+                    for (orgID = 0; orgID <= m_GARRERIAMain.TableManager.GetIdWidth(tablename); orgID += TableInfo.OrgPerLength)
                     {
                         string orgCode = GetSegmentValue(tablename, m_GARRERIAMain.UserInfo.OrganizationID, orgID);
                         if (orgCode != string.Empty)
@@ -447,7 +447,7 @@ namespace GARRERIA.Base.Systems
 								throw new GARRERIAException( TableInfo.OrgNavigatorMessage10, orgID);
 							}
 						}
-						else if( GetOrgFormatStringByCode( datatable, m_GARRERIAMain.TableManager.GetOrgFieldByID( tablename ), begin, GetSegmentLength( tablename, orgID ) ) + "," != string.Empty )
+						else if( GetOrgFormatStringByCode( datatable, m_GARRERIAMain.TableManager.GetKeyColumn( tablename ), begin, GetSegmentLength( tablename, orgID ) ) + "," != string.Empty )
 						{
 							if( string.Concat( ",", value.Substring( begin, GetSegmentLength( tablename, orgID ) ), "," ).IndexOf( orgCode ) < 0 )
 							{
@@ -477,15 +477,15 @@ namespace GARRERIA.Base.Systems
         /// </summary>
         public void ValidateDelete(DataRow row, string tablename, string value) 
         {
-            if (m_GARRERIAMain.TableManager.GetMaxOrgLevel(tablename) > 0)
+            if (m_GARRERIAMain.TableManager.GetIdWidth(tablename) > 0)
             {
-                if (m_GARRERIAMain.TableManager.GetSumOfOrgLength(tablename) == value.Trim().Length)
+                if (m_GARRERIAMain.TableManager.GetIdLength(tablename) == value.Trim().Length)
                 {
-                    string cascadeStr = m_GARRERIAMain.TableManager.GetTableOrdCode(tablename);
+                    string cascadeStr = m_GARRERIAMain.TableManager.GetIdPrefix(tablename);
                     int begin = 0;
                     int length = 0;
                     int orgID = 0;
-                    for (orgID = 0; orgID <= m_GARRERIAMain.TableManager.GetMaxOrgLevel(tablename); orgID += TableInfo.OrgPerLength)
+                    for (orgID = 0; orgID <= m_GARRERIAMain.TableManager.GetIdWidth(tablename); orgID += TableInfo.OrgPerLength)
                     {
                         string orgCode = GetSegmentValue(tablename, m_GARRERIAMain.UserInfo.OrganizationID, orgID);
                         if (orgCode != string.Empty)
@@ -505,7 +505,7 @@ namespace GARRERIA.Base.Systems
 								throw new GARRERIAException( TableInfo.OrgNavigatorMessage10, orgID);
 							}
 						}
-						else if( GetOrgFormatStringByCode( row, m_GARRERIAMain.TableManager.GetOrgFieldByID( tablename ), begin, GetSegmentLength( tablename, orgID ) ) + "," != string.Empty )
+						else if( GetOrgFormatStringByCode( row, m_GARRERIAMain.TableManager.GetKeyColumn( tablename ), begin, GetSegmentLength( tablename, orgID ) ) + "," != string.Empty )
 						{
 							if( string.Concat( ",", value.Substring( begin, GetSegmentLength( tablename, orgID ) ), "," ).IndexOf( orgCode ) < 0 )
 							{

@@ -7,11 +7,8 @@ using App.Input;
 
 namespace GARRERIA.Base.Systems
 {
-	public class ResourceManager
+	public partial class ResourceManager
 	{
-        private GARRERIAMainBase mainBase;
-        public Hashtable Resources;
-        
         private void LoadLocalizedText(string pTittle, string pBrandNo, string pRType)
         {
             string[] columnParts = new string[IntConstants.GetIndex(9176)];

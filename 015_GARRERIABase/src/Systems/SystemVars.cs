@@ -236,6 +236,11 @@ namespace GARRERIA.Base.Systems
         #endregion
         #region // 取得系統變數值
 
+        internal object this[string sysVarID]
+        {
+            get { return GetSystemVar(sysVarID); }
+        }
+
         /// <summary>
         /// 系統變數內容
         /// </summary>
@@ -323,11 +328,11 @@ namespace GARRERIA.Base.Systems
             // In both cases the caller receives null.
             if (mainControl.IsWeb)
             {
-                this.mainControl.OnSettingChanged(this.mainControl.MsgManager.GetString("4008") + sysVarID);
+                this.mainControl.OnSettingChanged(this.mainControl.MsgManager.Localize("4008") + sysVarID);
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(this.mainControl.MsgManager.GetString("4008") + sysVarID);
+                GARRERIAMessageBox.ShowErrorMessage(this.mainControl.MsgManager.Localize("4008") + sysVarID);
             }
             return null;
         }
@@ -371,11 +376,11 @@ namespace GARRERIA.Base.Systems
 
             if (mainControl.IsWeb)
             {
-                this.mainControl.OnSettingChanged(this.mainControl.MsgManager.GetString("4008") + sysVarID);
+                this.mainControl.OnSettingChanged(this.mainControl.MsgManager.Localize("4008") + sysVarID);
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(this.mainControl.MsgManager.GetString("4008") + sysVarID);
+                GARRERIAMessageBox.ShowErrorMessage(this.mainControl.MsgManager.Localize("4008") + sysVarID);
             }
             return null;
         }

@@ -50,7 +50,7 @@ namespace GARRERIA.Base.Systems
         /// <returns>数据表中文名称</returns>
         internal string GetMessage(string tablename)
         {
-            return AppContext.ResourceManager.GetString(PackedStringTable.ReadPackedString(17907) + tablename, tablename);
+            return AppContext.ResourceManager.GetLocalizedText(PackedStringTable.ReadPackedString(17907) + tablename, tablename);
         }
 
         internal object FindValue(DataTable Data, string KeyValue, string ValueItem)
@@ -212,7 +212,7 @@ namespace GARRERIA.Base.Systems
             for (int t = IntConstants.GetIndex(11276); t <= GetIdWidth(tablename) - IntConstants.GetIndex(11292); t += IntConstants.GetIndex(11288))
             {
                 // 取得第T位的血缘
-                string Blood = AppContext.IdManager.GetBlood(tablename, AppContext.UserInfo.OrganizationID, t);
+                string Blood = AppContext.IdManager.GetSegmentValue(tablename, AppContext.UserInfo.OrganizationID, t);
                 if (string.Empty == Blood)
                 {
                     throw new GARRERIAException(PackedStringTable.ReadPackedString(7564), new object[] { AppContext.TableManager.GetTableMessage(tablename) });
@@ -223,7 +223,7 @@ namespace GARRERIA.Base.Systems
 
 
             // 求出可变信息的长度
-            SIDlen = AppContext.IdManager.GetBaseLen(tablename, GetIdWidth(tablename)) - SID.Length;
+            SIDlen = AppContext.IdManager.GetTotalLength(tablename, GetIdWidth(tablename)) - SID.Length;
             if (SIDlen > IntConstants.GetIndex(11296))
             {
                 for (int i = IntConstants.GetIndex(11300); i < SIDlen; i = i + IntConstants.GetIndex(11304))
@@ -291,7 +291,7 @@ namespace GARRERIA.Base.Systems
 
         internal string GetTableMessage(string tablename)
         {
-            return AppContext.ResourceManager.GetString(PackedStringTable.ReadPackedString(17964) + tablename, tablename);
+            return AppContext.ResourceManager.GetLocalizedText(PackedStringTable.ReadPackedString(17964) + tablename, tablename);
         }
 
         #region 数据表查询部分
@@ -308,7 +308,7 @@ namespace GARRERIA.Base.Systems
             {
                 Tb.Clear();
             }
-            string sqlcmd = string.Concat(PackedStringTable.ReadPackedString(1365), tablename, PackedStringTable.ReadPackedString(17985), AppContext.IdManager.GetAccessKey(tablename, AppContext.UserInfo.OrganizationID));
+            string sqlcmd = string.Concat(PackedStringTable.ReadPackedString(1365), tablename, PackedStringTable.ReadPackedString(17985), AppContext.IdManager.GetStringValue(tablename, AppContext.UserInfo.OrganizationID));
             DbCommand cmd = AppContext.DbMain.GetSqlStringCommand(sqlcmd);
             AppContext.DbMain.LoadDataSet(cmd, data, tablename);
             Tb = data.Tables[tablename];
@@ -332,7 +332,7 @@ namespace GARRERIA.Base.Systems
             {
                 Tb.Clear();
             }
-            string sqlcmd = string.Concat(PackedStringTable.ReadPackedString(1365), tablename, PackedStringTable.ReadPackedString(17985), wheresql, PackedStringTable.ReadPackedString(18000), AppContext.IdManager.GetAccessKey(tablename, AppContext.UserInfo.OrganizationID));
+            string sqlcmd = string.Concat(PackedStringTable.ReadPackedString(1365), tablename, PackedStringTable.ReadPackedString(17985), wheresql, PackedStringTable.ReadPackedString(18000), AppContext.IdManager.GetStringValue(tablename, AppContext.UserInfo.OrganizationID));
             DbCommand cmd = AppContext.DbMain.GetSqlStringCommand(sqlcmd);
             AppContext.DbMain.LoadDataSet(cmd, data, tablename);
             Tb = data.Tables[tablename];
@@ -375,7 +375,7 @@ namespace GARRERIA.Base.Systems
             {
                 Tb.Clear();
             }
-            string sqlcmd = string.Concat(PackedStringTable.ReadPackedString(18227), str, PackedStringTable.ReadPackedString(18242), tablename, PackedStringTable.ReadPackedString(17985), wheresql, PackedStringTable.ReadPackedString(18000), AppContext.IdManager.GetAccessKey(tablename, AppContext.UserInfo.OrganizationID));
+            string sqlcmd = string.Concat(PackedStringTable.ReadPackedString(18227), str, PackedStringTable.ReadPackedString(18242), tablename, PackedStringTable.ReadPackedString(17985), wheresql, PackedStringTable.ReadPackedString(18000), AppContext.IdManager.GetStringValue(tablename, AppContext.UserInfo.OrganizationID));
             DbCommand cmd = AppContext.DbMain.GetSqlStringCommand(sqlcmd);
             AppContext.DbMain.LoadDataSet(cmd, data, tablename);
 
@@ -406,7 +406,7 @@ namespace GARRERIA.Base.Systems
             }
 
 
-            string xsqlcmd = string.Concat(PackedStringTable.ReadPackedString(18227), sqlcmd, PackedStringTable.ReadPackedString(18242), tablename, PackedStringTable.ReadPackedString(17985), wheresql, PackedStringTable.ReadPackedString(18000), AppContext.IdManager.GetAccessKey(tablename, AppContext.UserInfo.OrganizationID));
+            string xsqlcmd = string.Concat(PackedStringTable.ReadPackedString(18227), sqlcmd, PackedStringTable.ReadPackedString(18242), tablename, PackedStringTable.ReadPackedString(17985), wheresql, PackedStringTable.ReadPackedString(18000), AppContext.IdManager.GetStringValue(tablename, AppContext.UserInfo.OrganizationID));
             DbCommand cmd = AppContext.DbMain.GetSqlStringCommand(xsqlcmd);
             AppContext.DbMain.LoadDataSet(cmd, data, tablename);
 
@@ -443,7 +443,7 @@ namespace GARRERIA.Base.Systems
 
         internal DataTable LoadTableDefinition(string tablename)
         {
-            string sqlcmd = string.Concat(PackedStringTable.ReadPackedString(1365), tablename, PackedStringTable.ReadPackedString(17985), AppContext.IdManager.GetAccessKey(tablename, AppContext.UserInfo.OrganizationID));
+            string sqlcmd = string.Concat(PackedStringTable.ReadPackedString(1365), tablename, PackedStringTable.ReadPackedString(17985), AppContext.IdManager.GetStringValue(tablename, AppContext.UserInfo.OrganizationID));
             DataTable Tb = new DataTable();
             DbCommand cmd = AppContext.DbMain.GetSqlStringCommand(sqlcmd);
             Tb = AppContext.DbMain.LoadDataTable(cmd, tablename);
@@ -456,7 +456,7 @@ namespace GARRERIA.Base.Systems
         {
 
 
-            string sqlcmd = string.Concat(PackedStringTable.ReadPackedString(1365), tablename, PackedStringTable.ReadPackedString(17985), wheresql, PackedStringTable.ReadPackedString(18000), AppContext.IdManager.GetAccessKey(tablename, AppContext.UserInfo.OrganizationID));
+            string sqlcmd = string.Concat(PackedStringTable.ReadPackedString(1365), tablename, PackedStringTable.ReadPackedString(17985), wheresql, PackedStringTable.ReadPackedString(18000), AppContext.IdManager.GetStringValue(tablename, AppContext.UserInfo.OrganizationID));
             DataTable Tb = new DataTable();
             DbCommand cmd = AppContext.DbMain.GetSqlStringCommand(sqlcmd);
             Tb = AppContext.DbMain.LoadDataTable(cmd, tablename);
@@ -485,7 +485,7 @@ namespace GARRERIA.Base.Systems
                 scmText = scmText.Replace(PackedStringTable.ReadPackedString(18011), PackedStringTable.ReadPackedString(18036));
             }
 
-            string strscmText = string.Concat(PackedStringTable.ReadPackedString(18227), scmText, PackedStringTable.ReadPackedString(18242), tablename, PackedStringTable.ReadPackedString(17985), wheresql, PackedStringTable.ReadPackedString(18000), AppContext.IdManager.GetAccessKey(tablename, AppContext.UserInfo.OrganizationID));
+            string strscmText = string.Concat(PackedStringTable.ReadPackedString(18227), scmText, PackedStringTable.ReadPackedString(18242), tablename, PackedStringTable.ReadPackedString(17985), wheresql, PackedStringTable.ReadPackedString(18000), AppContext.IdManager.GetStringValue(tablename, AppContext.UserInfo.OrganizationID));
             DataTable Tb = new DataTable();
             DbCommand cmd = AppContext.DbMain.GetSqlStringCommand(strscmText);
             Tb = AppContext.DbMain.LoadDataTable(cmd, tablename);

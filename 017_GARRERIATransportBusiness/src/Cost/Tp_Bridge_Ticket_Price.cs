@@ -37,12 +37,12 @@ namespace GARRERIA.TransportBusiness.Cost
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BRIDGE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TICKET_PRICE", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VALID_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VOLUME_MAX", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VOLUME_MIN", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BRIDGE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TICKET_PRICE", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALID_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VOLUME_MAX", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VOLUME_MIN", DbType.Currency, false));
         }
 
         public override void SetRole()
@@ -54,13 +54,13 @@ namespace GARRERIA.TransportBusiness.Cost
         {
             if (DataSet.Tables.IndexOf("DM_BRIDGE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_BRIDGE", "BRIDGE_NAME,BRIDGE_ID", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_BRIDGE", "BRIDGE_NAME,BRIDGE_ID", "1=1");
             }
         }
 
         public override void RefreshDm()
         {            
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_BRIDGE", "BRIDGE_NAME,BRIDGE_ID", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_BRIDGE", "BRIDGE_NAME,BRIDGE_ID", "1=1");
         }
 
         /// <summary>

@@ -41,17 +41,17 @@ namespace GARRERIA.TransportBusiness.Cost
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DRIVER_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TYPE_FUEL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VAT_TAX_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PRICE", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AMOUNT", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QUALITY", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VEHICLE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DRIVER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE_FUEL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VAT_TAX_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRICE", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUALITY", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VEHICLE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
         }
 
         public override void SetRole()
@@ -64,34 +64,34 @@ namespace GARRERIA.TransportBusiness.Cost
 
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             }
 
             // HR_EMPLOYEE_INFO is loaded without a filter, so inactive employees can still be
             // looked up for DRIVER_ID.
             if (DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
             }
 
             // When the VEHICLE_BY_ORGANIZATION setting is on, vehicles are filtered using the
             // DM_ORGANIZATION table loaded just above, so that table must be loaded first.
             if (DataSet.Tables.IndexOf("DM_VEHICLE") < 0)
             {
-                if (GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION"))
+                if (GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
                 }
                 else
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1");
                 }
             }
 
             if (DataSet.Tables.IndexOf("DM_VAT_TAX") < 0)
             {
                 // Every column of DM_VAT_TAX is loaded for the active tax rows.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_TAX", "*", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_TAX", "*", "ACTIVE=1");
             }
         }
 
@@ -101,19 +101,19 @@ namespace GARRERIA.TransportBusiness.Cost
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
 
-            if (GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION"))
+            if (GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
             }
             else
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1");
             }
 
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VAT_TAX", "*", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VAT_TAX", "*", "ACTIVE=1");
 
         }
     }

@@ -19,8 +19,8 @@ namespace GARRERIA.TransportBusiness.Cost
         {
             return new List<Base.Classes.ItemCombobox>
             {
-                new Base.Classes.ItemCombobox(NHIENLIEU,ftsmain.MsgManager.GetMessage("TP_FUEL_TYPE_"+NHIENLIEU)),
-                new Base.Classes.ItemCombobox(DAUNHON,ftsmain.MsgManager.GetMessage("TP_FUEL_TYPE_"+DAUNHON)),
+                new Base.Classes.ItemCombobox(NHIENLIEU,ftsmain.MsgManager.Localize("TP_FUEL_TYPE_"+NHIENLIEU)),
+                new Base.Classes.ItemCombobox(DAUNHON,ftsmain.MsgManager.Localize("TP_FUEL_TYPE_"+DAUNHON)),
             };
         }
     }

@@ -65,15 +65,15 @@ namespace GARRERIA.TransportBusiness.Cost
             FieldCollection = new List<FieldInfo>();
             // Each row holds a cost that applies from VALID_DATE, keyed either to an item or to an
             // item class.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COST", System.Data.DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_FOLLOW_CLASS", System.Data.DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_CLASS_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_CLASS_NAME", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_NAME", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VALID_DATE", System.Data.DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COST", System.Data.DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_FOLLOW_CLASS", System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_CLASS_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_CLASS_NAME", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_NAME", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALID_DATE", System.Data.DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", System.Data.DbType.String, false));
             // ITEM_CLASS_NAME and ITEM_NAME come from the joins in LoadData, so they are excluded
             // from writes.
             ExcludedFieldList = "ITEM_CLASS_NAME,ITEM_NAME";
@@ -103,7 +103,7 @@ namespace GARRERIA.TransportBusiness.Cost
             if (IsOrganizationFilter)
                 sql = sql + " where " + GetOrganizationFilter();
             else
-                sql = sql + " where " + GARRERIAMain.IdManager.Filter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                sql = sql + " where " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
             // The table is cleared first so that reloading replaces rows instead of merging them.
             if (DataTable != null)
                 DataTable.Clear();
@@ -137,11 +137,11 @@ namespace GARRERIA.TransportBusiness.Cost
             // Loaded only once per DataSet; RefreshDm reloads them without this check.
             if (DataSet.Tables.IndexOf("DM_ITEM") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "1=1");
             }
             if (DataSet.Tables.IndexOf("DM_ITEM_CLASS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_CLASS", "ITEM_CLASS_ID,ITEM_CLASS_NAME", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_CLASS", "ITEM_CLASS_ID,ITEM_CLASS_NAME", "1=1");
             }
         }
         /// <summary>
@@ -149,8 +149,8 @@ namespace GARRERIA.TransportBusiness.Cost
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "1=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_CLASS", "ITEM_CLASS_ID,ITEM_CLASS_NAME", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_CLASS", "ITEM_CLASS_ID,ITEM_CLASS_NAME", "1=1");
         }
     }
 }

@@ -57,13 +57,13 @@ namespace GARRERIA.TransportBusiness.Cost
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BRIDGE_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VEHICLE_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "MONTH",  System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "YEAR",  System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COST", System.Data.DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DATE_PURCHASE", System.Data.DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BRIDGE_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VEHICLE_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MONTH",  System.Data.DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "YEAR",  System.Data.DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COST", System.Data.DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_PURCHASE", System.Data.DbType.Date, false));
         }
         /// <summary>
         /// Thiết lập các quyền được xử lý
@@ -94,31 +94,31 @@ namespace GARRERIA.TransportBusiness.Cost
         public override void LoadOtherDm()
         {
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION","ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION","ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             if (DataSet.Tables.IndexOf("DM_VEHICLE") < 0)
             {
                 // The system variable is cast straight to bool, so it must be present and boolean
                 // or this throws.
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION"))
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1 AND " + Base.Business.Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1 AND " + Base.Business.Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
                 else
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1");
             }
           
             if (DataSet.Tables.IndexOf("DM_BRIDGE") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_BRIDGE", "*", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_BRIDGE", "*", "1=1");
         }
         /// <summary>
         /// Nạp các bảng danh mục dùng chung
         /// </summary>
         public override void RefreshDm()
         {
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION"))
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1 AND " + Base.Business.Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1 AND " + Base.Business.Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
             else
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1");
 
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_BRIDGE", "*", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_BRIDGE", "*", "1=1");
         }
         /// <summary>
         /// Các kiểm soát logic trước khi ghi
@@ -161,7 +161,7 @@ namespace GARRERIA.TransportBusiness.Cost
                     FROM    dbo.TP_MONTHLY_TICKET ,
                             dbo.DM_VEHICLE
                     WHERE   dbo.DM_VEHICLE.VEHICLE_ID = dbo.TP_MONTHLY_TICKET.VEHICLE_ID";
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
                 sql += " AND " + Base.Business.Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]);
             if (DataTable != null)
                 DataTable.Clear();

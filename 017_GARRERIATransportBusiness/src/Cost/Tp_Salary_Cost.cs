@@ -91,7 +91,7 @@ namespace GARRERIA.TransportBusiness.Cost
             if (IsOrganizationFilter)
                 sql = sql + " where " + GetOrganizationFilter().Replace("ORGANIZATION_ID", "TP_SALARY_COST.ORGANIZATION_ID");
             else
-                sql = sql + " where " + GARRERIAMain.IdManager.Filter("TP_SALARY_COST", GARRERIAMain.UserInfo.OrganizationID).Replace("ORGANIZATION_ID", "TP_SALARY_COST.ORGANIZATION_ID");
+                sql = sql + " where " + GARRERIAMain.IdManager.GetStringValue("TP_SALARY_COST", GARRERIAMain.UserInfo.OrganizationID).Replace("ORGANIZATION_ID", "TP_SALARY_COST.ORGANIZATION_ID");
             // Rows are ordered by organization and then route, so ranges of one route sit
             // together.
             sql += " order by TP_SALARY_COST.organization_id, TP_SALARY_COST.route_id ";
@@ -110,7 +110,7 @@ namespace GARRERIA.TransportBusiness.Cost
             if (IsOrganizationFilter)
                 sql = sql + " where " + GetOrganizationFilter().Replace("ORGANIZATION_ID", "TP_SALARY_COST.ORGANIZATION_ID");
             else
-                sql = sql + " where " + GARRERIAMain.IdManager.Filter("TP_SALARY_COST", GARRERIAMain.UserInfo.OrganizationID).Replace("ORGANIZATION_ID", "TP_SALARY_COST.ORGANIZATION_ID");
+                sql = sql + " where " + GARRERIAMain.IdManager.GetStringValue("TP_SALARY_COST", GARRERIAMain.UserInfo.OrganizationID).Replace("ORGANIZATION_ID", "TP_SALARY_COST.ORGANIZATION_ID");
             // When both flags are true the driver type LXE wins. The clause is joined with AND, so
             // it relies on the WHERE appended above.
             if (mIsDriverForm)
@@ -131,21 +131,21 @@ namespace GARRERIA.TransportBusiness.Cost
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROUTE_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROUTE_NAME", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROUTE_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROUTE_NAME", System.Data.DbType.String, false));
             // VOLUME_TOTAL_FROM and VOLUME_TOTAL_TO give the volume band that PRICE applies to for
             // a route and vehicle type.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VOLUME_TOTAL_FROM", System.Data.DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VOLUME_TOTAL_TO", System.Data.DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PRICE_TYPE", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DISTANCE", System.Data.DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VOLUME_TOTAL_FROM", System.Data.DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VOLUME_TOTAL_TO", System.Data.DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRICE_TYPE", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISTANCE", System.Data.DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", System.Data.DbType.String, false));
             // PR_KEY is declared Currency here, not Guid as in the other cost tables.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", System.Data.DbType.Currency, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PRICE", System.Data.DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VALID_DATE", System.Data.DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VEHICLE_TYPE_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", System.Data.DbType.Currency, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRICE", System.Data.DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALID_DATE", System.Data.DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VEHICLE_TYPE_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", System.Data.DbType.String, false));
             // ROUTE_NAME comes only from the join, so it is left out of writes.
             ExcludedFieldList = "ROUTE_NAME";
         }
@@ -165,20 +165,20 @@ namespace GARRERIA.TransportBusiness.Cost
         {
             // Only active routes, price details and vehicle types are loaded for selection.
             if (DataSet.Tables.IndexOf("DM_ROUTE") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME", "ACTIVE = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME", "ACTIVE = 1");
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "ACTIVE = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "ACTIVE = 1");
             if (DataSet.Tables.IndexOf("DM_VEHICLE_TYPE") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VEHICLE_TYPE", "VEHICLE_TYPE_ID,VEHICLE_TYPE_NAME", "ACTIVE = 1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE_TYPE", "VEHICLE_TYPE_ID,VEHICLE_TYPE_NAME", "ACTIVE = 1");
         }
         /// <summary>
         /// Nạp các bảng danh mục dùng chung
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "ACTIVE = 1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME", "ACTIVE = 1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VEHICLE_TYPE", "VEHICLE_TYPE_ID,VEHICLE_TYPE_NAME", "ACTIVE = 1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "ACTIVE = 1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME", "ACTIVE = 1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE_TYPE", "VEHICLE_TYPE_ID,VEHICLE_TYPE_NAME", "ACTIVE = 1");
         }
     }
 }

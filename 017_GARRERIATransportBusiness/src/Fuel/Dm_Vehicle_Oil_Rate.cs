@@ -43,14 +43,14 @@ namespace GARRERIA.TransportBusiness.Fuel
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VEHICLE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VEHICLE_TYPE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VEHICLE_TEAM_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VALID_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "OIL_CONSUMPTION_RATE", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VEHICLE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VEHICLE_TYPE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VEHICLE_TEAM_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALID_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OIL_CONSUMPTION_RATE", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.String, false));
             // VEHICLE_TEAM_ID and VEHICLE_TYPE_ID come from the join with DM_VEHICLE. They are
             // listed here so they are kept out of the rate table's own field list.
             ExcludedFieldList = "VEHICLE_TEAM_ID, VEHICLE_TYPE_ID";
@@ -68,26 +68,26 @@ namespace GARRERIA.TransportBusiness.Fuel
             // from it.
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_VEHICLE") < 0)
             {
                 // When the VEHICLE_BY_ORGANIZATION setting is on, the vehicle list is cut down to
                 // the organizations that the filter allows.
-                if (GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION"))
+                if (GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TEAM_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TEAM_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
                 }
                 else
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TEAM_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TEAM_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1");
                 }
             }
 
             if (DataSet.Tables.IndexOf("DM_VEHICLE_TYPE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VEHICLE_TYPE", "VEHICLE_TYPE_ID,VEHICLE_TYPE_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE_TYPE", "VEHICLE_TYPE_ID,VEHICLE_TYPE_NAME", "ACTIVE=1");
             }
         }
 
@@ -104,7 +104,7 @@ namespace GARRERIA.TransportBusiness.Fuel
                     WHERE   dbo.DM_VEHICLE.VEHICLE_ID = dbo.DM_VEHICLE_OIL_RATE.VEHICLE_ID";
             // This filter reads DataSet.Tables["DM_ORGANIZATION"] before the LoadOtherDm call
             // further down, so that table must already be in the DataSet at this point.
-            if (GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION"))
+            if (GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
                 strSelect += " AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]);
             // The old rows are cleared so that LoadDataSet replaces them instead of adding new
             // rows on top.
@@ -140,17 +140,17 @@ namespace GARRERIA.TransportBusiness.Fuel
         /// </summary>
         public override void RefreshDm()
         {
-            if (GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION"))
+            if (GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TEAM_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TEAM_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
             }
             else
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TEAM_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE", "VEHICLE_ID,VEHICLE_TEAM_ID,VEHICLE_TYPE_ID,IS_HIRE_OUTSIDE", "ACTIVE=1");
             }
 
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_VEHICLE_TYPE", "VEHICLE_TYPE_ID,VEHICLE_TYPE_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_VEHICLE_TYPE", "VEHICLE_TYPE_ID,VEHICLE_TYPE_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
         }
 
         /// <summary>

@@ -431,7 +431,7 @@ namespace GARRERIA.TransportBusiness.TP
 
             // Reloads DM_BRIDGE_ROUTE with only this route's rows, and doubles single quotes so
             // the route id stays a literal.
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_BRIDGE_ROUTE", "ROUTE_ID = '" + row["ROUTE_ID"].ToString().Replace("'", "''") + "'");
+            this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_BRIDGE_ROUTE", "ROUTE_ID = '" + row["ROUTE_ID"].ToString().Replace("'", "''") + "'");
             foreach (DataRow rowBr in this.DataSet.Tables["DM_BRIDGE_ROUTE"].Rows)
             {
                 if (this.tp_order.DataTable.Rows.Count > 0)
@@ -500,7 +500,7 @@ namespace GARRERIA.TransportBusiness.TP
             DataTable dmOrganization = null;
             if (this.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                dmOrganization = this.GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE =1");
+                dmOrganization = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE =1");
             }
             else
             {
@@ -744,7 +744,7 @@ namespace GARRERIA.TransportBusiness.TP
         {
             if (this.DataSet.Tables.IndexOf("DM_ITEM_VB") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM_VB", "ITEM_ID,UNIT_ID,VB_ID", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM_VB", "ITEM_ID,UNIT_ID,VB_ID", "ACTIVE=1");
             }
             DataView dv = new DataView(this.DataSet.Tables["DM_ITEM_VB"], "ITEM_ID='" + itemid + "' and UNIT_ID='" + unitid + "'", string.Empty, DataViewRowState.CurrentRows);
             if (dv.Count > 0)
@@ -806,45 +806,45 @@ namespace GARRERIA.TransportBusiness.TP
         {
             if (this.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
             }
             if (this.DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "ACTIVE=1");
             }
 
             if (this.DataSet.Tables.IndexOf("DM_BRIDGE_ROUTE") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_BRIDGE_ROUTE");
+                this.GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, "DM_BRIDGE_ROUTE");
             }
 
             if (this.DataSet.Tables.IndexOf("DM_ROUTE_POINT") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ROUTE_POINT", Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]));
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_ROUTE_POINT", Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]));
             }
 
             if (this.DataSet.Tables.IndexOf("DM_VEHICLE") < 0)
             {
                 if (this.DataSet.Tables.IndexOf("DM_VEHICLE") < 0)
                 {
-                    if (Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION")))
+                    if (Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION")))
                     {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VEHICLE", "*", "ACTIVE=1 AND " + Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]));
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_VEHICLE", "*", "ACTIVE=1 AND " + Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]));
                     }
                     else
                     {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VEHICLE", "*", "ACTIVE=1");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_VEHICLE", "*", "ACTIVE=1");
                     }
                 }
             }
 
             if (this.DataSet.Tables.IndexOf("DM_VEHICLE_TYPE") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VEHICLE_TYPE", "ACTIVE = 1");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_VEHICLE_TYPE", "ACTIVE = 1");
             }
             if (this.DataSet.Tables.IndexOf("DM_VEHICLE_QUALITY") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VEHICLE_QUALITY", "ACTIVE = 1");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_VEHICLE_QUALITY", "ACTIVE = 1");
             }
 
             if (this.DataSet.Tables.IndexOf("DM_ROUTE") < 0)
@@ -889,32 +889,32 @@ namespace GARRERIA.TransportBusiness.TP
 
             if (this.DataSet.Tables.IndexOf("DM_ITEM") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,ITEM_CLASS_ID,UNIT_ID,UNIT_ID_EXTRA", "1=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,ITEM_CLASS_ID,UNIT_ID,UNIT_ID_EXTRA", "1=1");
             }
 
             if (this.DataSet.Tables.IndexOf("DM_ITEM_OP") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME,TRANSFER_ITEM_OP_ID,OP_TYPE,VB_ITEM_OP_ID", "ACTIVE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME,TRANSFER_ITEM_OP_ID,OP_TYPE,VB_ITEM_OP_ID", "ACTIVE=1");
             }
 
             if (this.DataSet.Tables.IndexOf("DM_UNIT") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "1=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "1=1");
             }
 
             if (this.DataSet.Tables.IndexOf("DM_VAT_TAX") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME", "1=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_VAT_TAX", "VAT_TAX_ID,VAT_TAX_NAME", "1=1");
             }
 
             if (this.DataSet.Tables.IndexOf("TP_ITEM_CONVERSION") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "TP_ITEM_CONVERSION", "ITEM_ID,CONVERSION_RATE", "1=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "TP_ITEM_CONVERSION", "ITEM_ID,CONVERSION_RATE", "1=1");
             }
 
             if (this.DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "HR_EMPLOYEE_INFO", "*", "1=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_EMPLOYEE_INFO", "*", "1=1");
                 this.DataSet.Tables["HR_EMPLOYEE_INFO"].PrimaryKey = new DataColumn[] { this.DataSet.Tables["HR_EMPLOYEE_INFO"].Columns["EMPLOYEE_ID"] };
             }
 
@@ -937,17 +937,17 @@ namespace GARRERIA.TransportBusiness.TP
 
             if (this.DataSet.Tables.IndexOf("TP_MONTHLY_TICKET") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "TP_MONTHLY_TICKET", "1=1");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "TP_MONTHLY_TICKET", "1=1");
             }
 
             if (this.DataSet.Tables.IndexOf("DM_BRIDGE_ROUTE") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_BRIDGE_ROUTE", "1=0");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_BRIDGE_ROUTE", "1=0");
             }
 
             if (this.DataSet.Tables.IndexOf("DM_VEHICLE_OIL_RATE") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VEHICLE_OIL_RATE", "1=1");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_VEHICLE_OIL_RATE", "1=1");
             }
 
                 if (this.DataSet.Tables.IndexOf("TP_COST") < 0)
@@ -991,26 +991,26 @@ namespace GARRERIA.TransportBusiness.TP
         /// </summary>
         public override void RefreshDm()
         {
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_BRIDGE_ROUTE");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VEHICLE", "ACTIVE = 1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VEHICLE_TYPE", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VEHICLE_QUALITY", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, "DM_BRIDGE_ROUTE");
+            this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_VEHICLE", "ACTIVE = 1");
+            this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_VEHICLE_TYPE", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_VEHICLE_QUALITY", "ACTIVE=1");
 
 
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME,TRANSFER_ITEM_OP_ID,OP_TYPE,VB_ITEM_OP_ID", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ROUTE", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_SHIPPING_METHOD", "SHIPPING_METHOD_ID,SHIPPING_METHOD_NAME", "1=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME,TRANSFER_ITEM_OP_ID,OP_TYPE,VB_ITEM_OP_ID", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_ROUTE", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_SHIPPING_METHOD", "SHIPPING_METHOD_ID,SHIPPING_METHOD_NAME", "1=1");
 
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,ITEM_CLASS_ID,UNIT_ID,UNIT_ID_EXTRA", "1=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,ITEM_CLASS_ID,UNIT_ID,UNIT_ID_EXTRA", "1=1");
 
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
 
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "1=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME", "1=1");
 
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ROUTE_POINT");
+            this.GARRERIAMain.TableManager.LoadOrganizationTable(this.DataSet, "DM_ROUTE_POINT");
 
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "TP_MONTHLY_TICKET", "1=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "TP_BRIDGE_TICKET_PRICE", "1=1");
+            this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "TP_MONTHLY_TICKET", "1=1");
+            this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "TP_BRIDGE_TICKET_PRICE", "1=1");
 
             string strSQL = TranFunctions.GetSQLValidate("VEHICLE_ID,DRIVER_ID", "DM_VEHICLE_DRIVER", "IS_ACTIVE=1");
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
@@ -1026,7 +1026,7 @@ namespace GARRERIA.TransportBusiness.TP
             cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, "TP_COST");
             this.DataSet.Tables["TP_COST"].PrimaryKey = new DataColumn[] { this.DataSet.Tables["TP_COST"].Columns["ROUTE_ID"] };
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_VEHICLE_OIL_RATE", "1=1");
+            this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "DM_VEHICLE_OIL_RATE", "1=1");
 
             strSQL = TranFunctions.GetSQLValidate("ITEM_CLASS_ID,ITEM_ID,IS_FOLLOW_CLASS", "TP_LOADING_COST", Dm_Organization.GetOrganizationFilter(this.GARRERIAMain, this.DataSet.Tables["DM_ORGANIZATION"]));
             cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
@@ -1067,7 +1067,7 @@ namespace GARRERIA.TransportBusiness.TP
                 if (row["SHIPPING_PR_DETAIL_ID"].ToString() != rowRoute["SHIPPING_PR_DETAIL_ID"].ToString())
                 {
                     row["SHIPPING_PR_DETAIL_ID"] = rowRoute["SHIPPING_PR_DETAIL_ID"];
-                    row["SHIPPING_PR_DETAIL_NAME"] = this.GARRERIAMain.TableManager.GetNameFieldValue(this.GetDm("DM_PR_DETAIL"), "DM_PR_DETAIL", "PR_DETAIL_NAME", row["SHIPPING_PR_DETAIL_ID"].ToString());
+                    row["SHIPPING_PR_DETAIL_NAME"] = this.GARRERIAMain.TableManager.GetRowValueByColumn(this.GetDm("DM_PR_DETAIL"), "DM_PR_DETAIL", "PR_DETAIL_NAME", row["SHIPPING_PR_DETAIL_ID"].ToString());
                 }
                 row["ROUTE_POINT_RATIO"] = rowRoute["ROUTE_POINT_RATIO"];              
             }

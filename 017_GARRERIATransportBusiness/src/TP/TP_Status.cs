@@ -23,9 +23,9 @@ namespace GARRERIA.TransportBusiness.TP
         {
             List<ItemCombobox> statuslist = new List<ItemCombobox>()
             {
-               new ItemCombobox(TP_ORDER,ftsmain.MsgManager.GetMessage("TP_STATUS_"+TP_ORDER)),
+               new ItemCombobox(TP_ORDER,ftsmain.MsgManager.Localize("TP_STATUS_"+TP_ORDER)),
                
-               new ItemCombobox(TP_CONFIRM,ftsmain.MsgManager.GetMessage("TP_STATUS_"+TP_CONFIRM))
+               new ItemCombobox(TP_CONFIRM,ftsmain.MsgManager.Localize("TP_STATUS_"+TP_CONFIRM))
             };
             return statuslist;
 

@@ -58,7 +58,7 @@ namespace GARRERIA.AccReport.Asset
                 GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, Template_Table_Tmp);
 
             }
-            int digit_orig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int digit_orig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             //Tao cac truong mo dong
             if (crosstablename != string.Empty && crosstablename != "DAY")
             {
@@ -113,7 +113,7 @@ namespace GARRERIA.AccReport.Asset
                 else
                     if (crosstablename != "QUARTER")
                     {
-                        crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                        crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
                         String strSQLCROSS = "select distinct " + crossidfield + " from ASSET_DEP_VIEW  where " + FilterString;
                         strSQLCROSS += " and DAY_START >= " + Functions.ParseDate(ReportPeriod.DayStart) + " and DAY_END <= " + Functions.ParseDate(ReportPeriod.DayEnd);
                         strSQLCROSS += " order by " + crossidfield;
@@ -125,7 +125,7 @@ namespace GARRERIA.AccReport.Asset
                                 "iif(" + crossidfield + "='" + dr[crossidfield].ToString().Replace("'", "''") + "',AMOUNT,0)");
                             DataSet.Tables[Template_Table_Tmp].Columns.Add(dc);
                         }
-                        crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                        crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
                     }
             }
         }
@@ -213,7 +213,7 @@ namespace GARRERIA.AccReport.Asset
                         r2["is_sum"] = row["is_sum"];
                         r2["field_group_id"] = string.Empty;
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, r2["field_id"],
-                            GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString())); //Ghi tên field cross tab vào resource
+                            GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString())); //Ghi tên field cross tab vào resource
                         r2["field_order"] = (int)row["field_order"] + ((i + 1) * 6) + 6;
                     }
                     else
@@ -224,7 +224,7 @@ namespace GARRERIA.AccReport.Asset
                         r2["is_sum"] = row["is_sum"];
                         r2["field_group_id"] = System.Convert.ToString(i + 2);
                         GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, r2["FIELD_GROUP_ID"], //Ghi tên field cross tab vào resource
-                            GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                            GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, r2["field_id"], //Ghi tên field cross tab vào resource
                             GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["FIELD_ID"]));
                         r2["field_order"] = (int)row["field_order"] + ((i + 1) * 6) + 6;

@@ -367,7 +367,7 @@ namespace GARRERIA.AccReport.Asset
                         rws["is_sum"] = row["is_sum"];
                         rws["field_group_id"] = "";
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, rws["field_id"],
-                            GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[j][crossidfield].ToString()));
+                            GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[j][crossidfield].ToString()));
                         rws["field_order"] = (int)row["field_order"] + (j + 1) * 6 + 6;
                     }
                     else
@@ -378,7 +378,7 @@ namespace GARRERIA.AccReport.Asset
                         rws["is_sum"] = row["is_sum"];
                         rws["field_group_id"] = Convert.ToString(j + 2);
                         GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, rws["FIELD_GROUP_ID"],
-                            GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[j][crossidfield].ToString()));
+                            GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[j][crossidfield].ToString()));
 
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, rws["field_id"],
                             GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["FIELD_ID"]));

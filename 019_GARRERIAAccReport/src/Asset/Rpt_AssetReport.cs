@@ -112,8 +112,8 @@ namespace GARRERIA.AccReport.Asset
             DataSet.Tables[Template_Table_Tmp].Columns.Add(columnQuan3);
             DataView dv = null;
 
-            table = GARRERIAMain.TableManager.LoadTable(tablename);
-            table2 = GARRERIAMain.TableManager.LoadTable(tablename2); 
+            table = GARRERIAMain.TableManager.LoadTableDefinition(tablename);
+            table2 = GARRERIAMain.TableManager.LoadTableDefinition(tablename2); 
             string[] array;
             string[] array2;
             array = colname.Split(',');
@@ -250,12 +250,12 @@ namespace GARRERIA.AccReport.Asset
 
                 DataRow row_field = sys_reportfield.DataTable.Rows.Find("QTY_ASC_" + element);
                 if (row_field != null)
-                    GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row_field["field_id"], GARRERIAMain.TableManager.GetNameFieldValue(table, tablename, element));
+                    GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row_field["field_id"], GARRERIAMain.TableManager.GetRowValue(table, tablename, element));
 
 
                 row_field = sys_reportfield.DataTable.Rows.Find("QTY_DESC_" + element);
                 if (row_field != null)
-                    GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row_field["field_id"], GARRERIAMain.TableManager.GetNameFieldValue(table, tablename, element));
+                    GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row_field["field_id"], GARRERIAMain.TableManager.GetRowValue(table, tablename, element));
             }
 
             string[] array2 = colname2.Split(new char[] { ',' });
@@ -263,7 +263,7 @@ namespace GARRERIA.AccReport.Asset
             {
                 DataRow row_field = sys_reportfield.DataTable.Rows.Find("ACTUAL_QUANTITY_ENDING_" + element);
                 if (row_field != null)
-                    GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row_field["field_id"], GARRERIAMain.TableManager.GetNameFieldValue(table2, tablename2, element));
+                    GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row_field["field_id"], GARRERIAMain.TableManager.GetRowValue(table2, tablename2, element));
             }
             sys_reportfield.DataTable.PrimaryKey = null;
 

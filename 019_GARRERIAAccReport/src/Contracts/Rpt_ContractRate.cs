@@ -23,7 +23,7 @@ namespace GARRERIA.AccReport.Contracts
 
         public override void CalculateReport()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PAYMENT_TERM", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_PAYMENT_TERM", "ACTIVE=1");
             //tinh phat sinh
             string sSql = "select 'I' as DATA_TYPE,CONTRACT_NO, CONTRACT_NAME,CONTRACT_DATE, CONTRACT_AMOUNT, CONTRACT_AMOUNT_ORIG, CONTRACT_AMOUNT_EXTRA,ACCOUNT_ID,PR_DETAIL_ID,AMOUNT*0 AS BEGIN_AMOUNT, AMOUNT_ORIG*0 AS BEGIN_AMOUNT_ORIG,AMOUNT_EXTRA*0 AS BEGIN_AMOUNT_EXTRA, AMOUNT AS IMPL_AMOUNT, AMOUNT_ORIG AS IMPL_AMOUNT_ORIG,AMOUNT_EXTRA AS IMPL_AMOUNT_EXTRA, AMOUNT*0 AS PAYMENT_AMOUNT, AMOUNT_ORIG*0 AS PAYMENT_AMOUNT_ORIG,AMOUNT_EXTRA*0 AS PAYMENT_AMOUNT_EXTRA, " +
                 " PAYMENT_TERM_ID, TRAN_DATE " +
@@ -108,7 +108,7 @@ namespace GARRERIA.AccReport.Contracts
             }
             GARRERIAMain.DbMain.LoadDataSet(_dbCommand, DataSet, "RATE");
             DataTable dt_Rate = DataSet.Tables["RATE"];
-            int _round = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int _round = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             foreach (DataRow row in DataSet.Tables["CONTRACT_LIST"].Rows)
             {
                 decimal begin_amount = 0;//luu so renbevan goc con lai, bat dau luc cua bang du lieu

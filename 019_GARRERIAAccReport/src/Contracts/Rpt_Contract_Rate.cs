@@ -143,7 +143,7 @@ namespace GARRERIA.AccReport.Contracts
             }
             GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, "RATE");
             DataTable  tblRate = DataSet.Tables["RATE"];
-            int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             #region statement
             statement = @"SELECT * 
                     FROM CONTRACT_ADDENDUM 
@@ -246,7 +246,7 @@ namespace GARRERIA.AccReport.Contracts
             base.Prepare();
             string str = string.Empty;
            
-            int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             DataRow row;
             row = sys_reportfield.GetRow("NUMBER_DAY_RATE");
             if (row != null)

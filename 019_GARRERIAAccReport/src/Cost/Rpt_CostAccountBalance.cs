@@ -43,7 +43,7 @@ namespace GARRERIA.AccReport.Cost
                       " where " + FilterString +
                       " and DAY_START >= " + Functions.ParseDate(ReportPeriod.DayStart) + " and DAY_END <= " +
                       Functions.ParseDate(ReportPeriod.DayEnd) +
-                " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVars("PRODUCT_COST_ACCOUNT_LIST").ToString()) +
+                " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar("PRODUCT_COST_ACCOUNT_LIST").ToString()) +
                 " GROUP BY EXPENSE_CLASS_ID, JOB_CLASS_ID,JOB_ID";
 
             command = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);

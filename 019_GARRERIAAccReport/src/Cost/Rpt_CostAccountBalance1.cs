@@ -63,7 +63,7 @@ namespace GARRERIA.AccReport.Cost
                       " where " + FilterString +
                       " and DAY_START >= " + Functions.ParseDate(ReportPeriod.DayStart) + " and DAY_END <= " +
                       Functions.ParseDate(ReportPeriod.DayEnd)  +
-                " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVars("PRODUCT_COST_ACCOUNT_LIST").ToString());
+                " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar("PRODUCT_COST_ACCOUNT_LIST").ToString());
 
             command = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
             GARRERIAMain.DbMain.LoadDataSet(command, DataSet, Template_Table_Tmp);

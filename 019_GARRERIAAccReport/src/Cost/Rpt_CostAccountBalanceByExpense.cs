@@ -64,7 +64,7 @@ namespace GARRERIA.AccReport.Cost
         public override void Prepare()
         {
             base.Prepare();
-            crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+            crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
             sys_reportfield.DataTable.PrimaryKey = new DataColumn[] { sys_reportfield.DataTable.Columns["field_id"] };
             int count = 0;
             int fieldordermax = 0;
@@ -138,7 +138,7 @@ namespace GARRERIA.AccReport.Cost
                         row_edit["decimal_digit"] = row["decimal_digit"];
                         row_edit["is_sum"] = row["is_sum"];
                         row_edit["field_group_id"] = "";
-                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row_edit["field_id"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstable.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row_edit["field_id"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstable.Rows[i][crossidfield].ToString()));
                         row_edit["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
                     }
                     else
@@ -148,7 +148,7 @@ namespace GARRERIA.AccReport.Cost
                         row_edit["decimal_digit"] = row["decimal_digit"];
                         row_edit["is_sum"] = row["is_sum"];
                         row_edit["field_group_id"] = Convert.ToString(i + 2);
-                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, row_edit["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstable.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, row_edit["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstable.Rows[i][crossidfield].ToString()));
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row_edit["field_id"], GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["FIELD_ID"]));
                         row_edit["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
                     }

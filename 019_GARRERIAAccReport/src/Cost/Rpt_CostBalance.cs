@@ -103,7 +103,7 @@ namespace GARRERIA.AccReport.Cost
 			  "SUM(AMOUNT * 0) AS AMOUNT_ENDING," +
 			  "SUM(AMOUNT_EXTRA * 0) AS AMOUNT_ENDING_EXTRA" +
 				" FROM CA_EXPENSE_RESULT_VIEW " +
-				 " where " + FilterString + " and DAY_START >= " + Functions.ParseDate(ReportPeriod.DayStart) + " and DAY_END <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVars("PRODUCT_COST_ACCOUNT_LIST").ToString()) + "" +
+				 " where " + FilterString + " and DAY_START >= " + Functions.ParseDate(ReportPeriod.DayStart) + " and DAY_END <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar("PRODUCT_COST_ACCOUNT_LIST").ToString()) + "" +
 				 " GROUP BY EXPENSE_CLASS_ID," +
 				 "JOB_CLASS_ID," +
 				 "JOB_ID";

@@ -188,7 +188,7 @@ namespace GARRERIA.AccReport.Cost
 						fieldrow["is_sum"] = row["is_sum"];
 						fieldrow["field_group_id"] = "";
 						GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID,
-							fieldrow["field_id"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[j][crossidfield].ToString()));
+							fieldrow["field_id"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[j][crossidfield].ToString()));
 						fieldrow["field_order"] = Convert.ToInt32(row["field_order"]) + ((j + 1) * 6) + 6;
 					}
 					else
@@ -200,7 +200,7 @@ namespace GARRERIA.AccReport.Cost
 						fieldrow["is_sum"] = row["is_sum"];
 						fieldrow["field_group_id"] = Convert.ToString(j + 2);
 						GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID,
-						   fieldrow["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[j][crossidfield].ToString()));
+						   fieldrow["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[j][crossidfield].ToString()));
 
 						//Tên cột hiển thị
 						GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID,

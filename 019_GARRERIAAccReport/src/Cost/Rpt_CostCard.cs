@@ -44,7 +44,7 @@ namespace GARRERIA.AccReport.Cost
                     " where " + FilterString +
                     " and DAY_START >= " + Functions.ParseDate(ReportPeriod.DayStart) +
                     " and DAY_END <= " + Functions.ParseDate(ReportPeriod.DayEnd) +
-                    " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVars("PRODUCT_COST_ACCOUNT_LIST").ToString()) +
+                    " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar("PRODUCT_COST_ACCOUNT_LIST").ToString()) +
                     " GROUP BY EXPENSE_CLASS_ID";
 
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
@@ -192,7 +192,7 @@ namespace GARRERIA.AccReport.Cost
             DataSet.Tables[Template_Table_Tmp].AcceptChanges();
 
             //Cap nhat so luong thanh pham
-            DataTable tbl = GARRERIAMain.TableManager.LoadTable("DM_EXPENSE_CLASS");
+            DataTable tbl = GARRERIAMain.TableManager.LoadTableDefinition("DM_EXPENSE_CLASS");
 
             decimal quantity = 0, beginning, beginning_extra, expense, expense_extra, decrease, decrease_extra,
                     previous_cost, previous_cost_extra, cost, cost_extra, ending, ending_extra;
@@ -234,7 +234,7 @@ namespace GARRERIA.AccReport.Cost
 
                 if (string.IsNullOrEmpty(dr["EXPENSE_CLASS_ID"].ToString().Trim()))
                 {
-                    dr["EXPENSE_CLASS_NAME"] = GARRERIAMain.MsgManager.GetMessage("MSG_QUANTITY");
+                    dr["EXPENSE_CLASS_NAME"] = GARRERIAMain.MsgManager.Localize("MSG_QUANTITY");
                     quantity = (decimal)dr["AMOUNT_COST"];
                     dr["DATA_TYPE"] = "01";
                 }
@@ -245,7 +245,7 @@ namespace GARRERIA.AccReport.Cost
             rowTotal = DataSet.Tables[Template_Table_Tmp].NewRow();
             rowTotal["DATA_TYPE"] = "03";
             rowTotal["EXPENSE_CLASS_ID"] = string.Empty;
-            rowTotal["EXPENSE_CLASS_NAME"] = GARRERIAMain.MsgManager.GetMessage("MSG_TOTAL");
+            rowTotal["EXPENSE_CLASS_NAME"] = GARRERIAMain.MsgManager.Localize("MSG_TOTAL");
             rowTotal["AMOUNT_BEGINNING"] = beginning;
             rowTotal["AMOUNT_BEGINNING_EXTRA"] = beginning_extra;
             rowTotal["AMOUNT_EXPENSE"] = expense;
@@ -261,7 +261,7 @@ namespace GARRERIA.AccReport.Cost
 
             DataSet.Tables[Template_Table_Tmp].Rows.Add(rowTotal);
 
-            int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
+            int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
 
             if (quantity != 0)
             {

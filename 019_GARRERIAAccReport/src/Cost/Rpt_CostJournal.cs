@@ -29,7 +29,7 @@ namespace GARRERIA.AccReport.Cost
 
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, Template_Table_Tmp);
 
-            string closing_entry_id = GARRERIAMain.SystemVars.GetSystemVars("CLOSING_ENTRY_TRAN_ID").ToString();
+            string closing_entry_id = GARRERIAMain.SystemVars.GetSystemVar("CLOSING_ENTRY_TRAN_ID").ToString();
 
             strSQL = "select ledger_view.*, '' AS TRAN_NO_DEBIT, TRAN_NO AS TRAN_NO_CREDIT, ledger_view.AMOUNT*0 AS AMOUNT_DEBIT, " +
                      "LEDGER_VIEW.AMOUNT_ORIG*0 AS AMOUNT_DEBIT_ORIG, LEDGER_VIEW.AMOUNT_EXTRA*0 AS AMOUNT_DEBIT_EXTRA, ledger_view.AMOUNT AS " +

@@ -38,11 +38,11 @@ namespace GARRERIA.AccReport.Cost
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(_sqlstr);
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, Template_Table_Tmp);
 
-            int _decimal = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int _decimal = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             if (crosstablename != string.Empty && crosstablename != "DAY" && crosstablename != "MONTH" && crosstablename != "QUARTER")
             {
-                crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
 
                 _sqlstr = "select distinct " + crossidfield + " from CA_EXPENSE_RESULT_VIEW  where " + FilterString + " and day_start >= " + Functions.ParseDate(ReportPeriod.DayStart) + " and day_end <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " order by " + crossidfield;
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(_sqlstr);
@@ -57,7 +57,7 @@ namespace GARRERIA.AccReport.Cost
                     dc = new DataColumn("AMOUNT_EXTRA_" + dr[crossidfield], Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + dr[crossidfield].ToString() + "',AMOUNT_EXTRA,0)");
                     DataSet.Tables[Template_Table_Tmp].Columns.Add(dc);
                 }
-                crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
             }
         }
 
@@ -166,7 +166,7 @@ namespace GARRERIA.AccReport.Cost
                         row1["is_sum"] = row["is_sum"];
                         row1["field_group_id"] = string.Empty;
 
-                        this.GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID, row1["field_id"], this.GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                        this.GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID, row1["field_id"], this.GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
 
                         row1["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
                     }
@@ -178,7 +178,7 @@ namespace GARRERIA.AccReport.Cost
                         row1["is_sum"] = row["is_sum"];
                         row1["field_group_id"] = Convert.ToString(i + 2);
 
-                        this.GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(this.Report_ID, row1["FIELD_GROUP_ID"], this.GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                        this.GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(this.Report_ID, row1["FIELD_GROUP_ID"], this.GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
 
                         this.GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID, row1["field_id"], this.GARRERIAMain.ResourceManager.GetFieldDisplayName(this.Report_ID, row["FIELD_ID"]));
 

@@ -35,10 +35,10 @@ namespace GARRERIA.AccReport.Cost
             dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(_sqlstr);
             DataTable caExpenseResult = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "CA_EXPENSE_RESULT");
 
-            DataTable CostApplication = GARRERIAMain.TableManager.LoadTable("COST_APPLICATION");
+            DataTable CostApplication = GARRERIAMain.TableManager.LoadTableDefinition("COST_APPLICATION");
             DataTable resultTable = null;
 
-            DataTable DMJob = GARRERIAMain.TableManager.LoadTable("DM_JOB");
+            DataTable DMJob = GARRERIAMain.TableManager.LoadTableDefinition("DM_JOB");
             DataTable DMJobMapping = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand("SELECT * FROM DM_JOB_MAPPING WHERE VEHICLE_ID <> ''"), "DM_JOB_MAPPING");
 
             Cost_Application caCostPhaseRatio = new Cost_Application(GARRERIAMain);
@@ -49,7 +49,7 @@ namespace GARRERIA.AccReport.Cost
                 DataRow costPhaseRow = CostApplication.Rows.Find(row["COST_APPLICATION_ID"]);
                 if (costPhaseRow != null)
                 {
-                    if (Functions.InListAbsolute(costPhaseRow["COST_APPLICATION_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVars("COST_APPLICATION_ID_HOANGTIEN").ToString()))
+                    if (Functions.InListAbsolute(costPhaseRow["COST_APPLICATION_ID"].ToString(), GARRERIAMain.SystemVars.GetSystemVar("COST_APPLICATION_ID_HOANGTIEN").ToString()))
                     {
                         resultTable = caCostPhaseRatio.GetDataHoangRenbevan(costPhaseRow, ReportPeriod.DayStart, ReportPeriod.DayEnd);
                     }
@@ -112,8 +112,8 @@ namespace GARRERIA.AccReport.Cost
                         newrow["AMOUNT"] = 0;
                         newrow["AMOUNT_RATIO"] = newRow["AMOUNT"];
                         newrow["DES_JOB_ID"] = newRow["JOB_ID"];
-                        newrow["DES_JOB_NAME"] = this.GARRERIAMain.TableManager.GetNameFieldValue(DMJob, "DM_JOB", newRow["JOB_ID"].ToString());
-                        newrow["JOB_NAME"] = this.GARRERIAMain.TableManager.GetNameFieldValue(DMJob, "DM_JOB", newrow["JOB_ID"].ToString());
+                        newrow["DES_JOB_NAME"] = this.GARRERIAMain.TableManager.GetRowValue(DMJob, "DM_JOB", newRow["JOB_ID"].ToString());
+                        newrow["JOB_NAME"] = this.GARRERIAMain.TableManager.GetRowValue(DMJob, "DM_JOB", newrow["JOB_ID"].ToString());
 
                         DataView viewResult = new DataView(caExpenseResult, "FR_KEY='" + row["PR_KEY"] + "' AND JOB_ID='" + newRow["JOB_ID"] + "'", "", DataViewRowState.CurrentRows);
                         if (viewResult.Count > 0)

@@ -69,7 +69,7 @@ namespace GARRERIA.AccReport.Cost
 				   + " where " + FilterString 
 				   + " and DAY_START >= " + Functions.ParseDate(this.ReportPeriod.DayStart)
 				   + " and DAY_END <= " + Functions.ParseDate(this.ReportPeriod.DayEnd)
-				   + " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(this.GARRERIAMain,this.GARRERIAMain.SystemVars.GetSystemVars("PRODUCT_COST_ACCOUNT_LIST").ToString())
+				   + " AND ACCOUNT_ID IN " + Functions.GetSubAccountFromList(this.GARRERIAMain,this.GARRERIAMain.SystemVars.GetSystemVar("PRODUCT_COST_ACCOUNT_LIST").ToString())
 				   + " GROUP BY JOB_CLASS_ID,JOB_ID";
 			cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
 			GARRERIAMain.DbMain.LoadDataSet(cmd,this.DataSet,Template_Table_Tmp);

@@ -120,7 +120,7 @@ namespace GARRERIA.AccReport.Ledger
                 }
                 else if (crosstablename != "QUARTER")
                 {
-                    crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                    crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
                     query = "select distinct " + crossidfield + " from ledger_view " +
                         " where Debit_Credit='" + mDebitCredit + "' and " + FilterString + " and tran_date >= " + Functions.ParseDate(this.ReportPeriod.DayStart) + " and tran_date <= " + Functions.ParseDate(this.ReportPeriod.DayEnd) + " order by " + crossidfield;
                     dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(query);
@@ -141,7 +141,7 @@ namespace GARRERIA.AccReport.Ledger
                         DataSet.Tables[Template_Table_Tmp].Columns.Add(col);
                     }
 
-                    crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                    crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
                 }
             }
         }
@@ -250,7 +250,7 @@ namespace GARRERIA.AccReport.Ledger
                 }
                 else
                 {
-                    datadescription = GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString());
+                    datadescription = GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString());
                 }
                 if (datafield != null)
                 {
@@ -264,7 +264,7 @@ namespace GARRERIA.AccReport.Ledger
                         string displayName = string.Empty;
                         if (fieldgroup != string.Empty)
                         {
-                            displayName = GARRERIAMain.ResourceManager.GetFieldGroupDisplayName(this.Report_ID, fieldgroup);
+                            displayName = GARRERIAMain.ResourceManager.GetLocalizedText(this.Report_ID, fieldgroup);
                         }
                         if (displayName == string.Empty)
                         {

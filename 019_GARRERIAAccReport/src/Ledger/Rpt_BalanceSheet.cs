@@ -284,7 +284,7 @@ namespace GARRERIA.AccReport.Ledger
             rowTemp12A["AMOUNT"] = (decimal)rowTemp11A["AMOUNT"] + (decimal)rowTemp07A["AMOUNT"];
             rowTemp13A["AMOUNT"] = (decimal)rowTemp10A["AMOUNT"] - (decimal)rowTemp12A["AMOUNT"];
 
-            DataTable dtbAccount = GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,PARENT_ACCOUNT_ID", "1=1");
+            DataTable dtbAccount = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,PARENT_ACCOUNT_ID", "1=1");
 
             dtcDescription = new DataColumn("PARENT_ACCOUNT_ID", Type.GetType("System.String"));
             dtcDescription.DefaultValue = "";
@@ -473,7 +473,7 @@ namespace GARRERIA.AccReport.Ledger
 
             string subTitle1;
 
-            DataTable dtbAccount = GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,PARENT_ACCOUNT_ID", "1=1");
+            DataTable dtbAccount = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,PARENT_ACCOUNT_ID", "1=1");
 
             subTitle1 = "RPT_ACCOUNTJOURNAL";
 
@@ -486,7 +486,7 @@ namespace GARRERIA.AccReport.Ledger
             rpt.FilterString = "ACCOUNT_ID in " + Functions.GetSubAccount(GARRERIAMain, AccountID);
 
             rpt.SubtitleString[0] = GARRERIAMain.TableManager.GetShortDisplayName("DM_ACCOUNT") + ": " + AccountID + " - "
-                + GARRERIAMain.TableManager.GetNameFieldValue(dtbAccount, "DM_ACCOUNT", AccountID);
+                + GARRERIAMain.TableManager.GetRowValue(dtbAccount, "DM_ACCOUNT", AccountID);
             ReportManager mng = new ReportManager(rpt, GARRERIAMain);
             mng.RunWithoutPrompt();
         }

@@ -93,7 +93,7 @@ namespace GARRERIA.AccReport.Ledger
             dataColumn = new DataColumn("AMOUNT_ENDING_EXTRA", Type.GetType("System.Decimal"), "AMOUNT_BEGINNING_EXTRA + AMOUNT_IN_EXTRA - AMOUNT_OUT_EXTRA");
             DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
 
-            var intDecimalPrice = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
+            var intDecimalPrice = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
 
             foreach (DataRow theRow in DataSet.Tables[Template_Table_Tmp].Rows)
             {
@@ -115,8 +115,8 @@ namespace GARRERIA.AccReport.Ledger
             Print_Style = "SUMMARY";
             base.Prepare();
 
-            var intDecimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            var intDecimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            var intDecimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            var intDecimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             DataRow theRow = sys_reportfield.GetRow("AMOUNT_BEGINNING");
             if (theRow != null)

@@ -75,7 +75,7 @@ namespace GARRERIA.AccReport.Ledger
             {
                 theRow = DataSet.Tables[Template_Table_Tmp].NewRow();
                 theRow["FONT_BOLD"] = 1;
-                theRow["NO"] = GARRERIAMain.MsgManager.GetMessage("TONG_CONG");
+                theRow["NO"] = GARRERIAMain.MsgManager.Localize("TONG_CONG");
                 theRow["AMOUNT"] = row["AMOUNT"];
                 DataSet.Tables[Template_Table_Tmp].Rows.Add(theRow);
             }

@@ -88,7 +88,7 @@ namespace GARRERIA.AccReport.Ledger
 
         void GroupTotal(string fieldlist)
         {
-            DataTable acctable = GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT");
+            DataTable acctable = GARRERIAMain.TableManager.LoadTableDefinition("DM_ACCOUNT");
 
             DataTable tmp = DataSet.Tables[Template_Table_Tmp].Copy();
             DataSet.Tables[Template_Table_Tmp].PrimaryKey = new DataColumn[] { DataSet.Tables[Template_Table_Tmp].Columns["ACCOUNT_ID"] };
@@ -122,7 +122,7 @@ namespace GARRERIA.AccReport.Ledger
             totalrow["FONT_BOLD"] = 1;
             totalrow["ACCOUNT_ID"] = string.Empty;
             totalrow["DATA_TYPE"] = "02";
-            totalrow["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_TOTAL");
+            totalrow["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_TOTAL");
             foreach (string field in FunctionsBase.ParseString(fieldlist))
             {
                 if (DataSet.Tables[Template_Table_Tmp].Columns[field].DataType == Type.GetType("System.Decimal"))

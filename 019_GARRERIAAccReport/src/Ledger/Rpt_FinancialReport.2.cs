@@ -680,7 +680,7 @@ namespace GARRERIA.AccReport.Ledger
             //Tìm số dư của năm trước chuyển qua (chỉ trên cấp bảng do nó có nhiều dòng
             //nếu ID_field nào ko có trên bảng data thì bỏ qua không tính đến
 
-            DataTable tdonvi = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION",
+            DataTable tdonvi = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION",
                                                                     "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID",
                                                                     "ACTIVE=1");
 

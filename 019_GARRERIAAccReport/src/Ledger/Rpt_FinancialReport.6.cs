@@ -176,7 +176,7 @@ namespace GARRERIA.AccReport.Ledger
            dt.Columns.Add(dc);
            if (this.grouplist == string.Empty)
            {
-               if ((bool)((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVars("GROUP_PR_BY_ORGANIZATION"))
+               if ((bool)((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
                {
                    // The opening balance is taken at DayStartOfFirstYear. Then booked ledger
                    // entries from that day through the day before ngay are added, since "between"
@@ -215,7 +215,7 @@ namespace GARRERIA.AccReport.Ledger
                    // calls.
                    if (base.DataSet.Tables["DM_ACCOUNT"] == null)
                    {
-                       ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTable(base.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,IS_PR_DETAIL", "1=1");
+                       ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,IS_PR_DETAIL", "1=1");
                    }
                    if (!ShareBusiness.Acc.Dm_Account.IsRelated(base.DataSet.Tables["DM_ACCOUNT"], dong["ACCOUNT_ID"].ToString(), "IS_PR_DETAIL"))
                    {
@@ -264,7 +264,7 @@ namespace GARRERIA.AccReport.Ledger
            }
            else
            {
-               if ((bool)((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVars("GROUP_PR_BY_ORGANIZATION"))
+               if ((bool)((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
                {
                    // In the grouped path, the opening balance uses every BALANCE_VIEW row up to
                    // DayStartOfCurrentYear. The ledger part still starts at DayStartOfFirstYear.

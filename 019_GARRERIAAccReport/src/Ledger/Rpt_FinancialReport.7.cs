@@ -37,7 +37,7 @@ namespace GARRERIA.AccReport.Ledger
 
             if (this.grouplist == string.Empty)
             {
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("GROUP_PR_BY_ORGANIZATION"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
                 {
                     //Lấy các PS NỢ  phát sinh trong kỳ
                     sql = "select " +
@@ -115,7 +115,7 @@ namespace GARRERIA.AccReport.Ledger
                 //Xác định tài khoản chi tiết theo khách hàng
                 foreach (DataRow r in this.DataSet.Tables["ps"].Rows)
                 {
-                    if (this.DataSet.Tables["DM_ACCOUNT"] == null) GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,IS_PR_DETAIL", "1=1");
+                    if (this.DataSet.Tables["DM_ACCOUNT"] == null) GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,IS_PR_DETAIL", "1=1");
                     if (!GARRERIA.ShareBusiness.Acc.Dm_Account.IsRelated(this.DataSet.Tables["DM_ACCOUNT"], r["ACCOUNT_ID"].ToString(), "IS_PR_DETAIL"))
                     {
                         r["REF_PR_DETAIL_ID"] = string.Empty;
@@ -163,7 +163,7 @@ namespace GARRERIA.AccReport.Ledger
             else
             {
                 //Lấy các PS NỢ  phát sinh trong kỳ
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("GROUP_PR_BY_ORGANIZATION"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
                 {
                     sql = "select " + this.grouplist + ",ORGANIZATION_ID ,sum(AMOUNT) as TONG_RENBEVAN ,sum(AMOUNT_EXTRA) as TONG_RENBEVAN_EXTRA " +
                           "from BALANCE_VIEW  " +
@@ -313,8 +313,8 @@ namespace GARRERIA.AccReport.Ledger
             base.Prepare();
 
             this.numColumns = 27;
-            int decimalDigitNum = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimalDigitOrigNum = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimalDigitNum = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimalDigitOrigNum = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             for (int j = 1; j <= numColumns; j++)
             {
                 DataRow rowReportField = this.sys_reportfield.GetRow("C" + j.ToString());

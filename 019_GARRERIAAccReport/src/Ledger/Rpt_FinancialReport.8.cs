@@ -74,7 +74,7 @@ namespace GARRERIA.AccReport.Ledger
 				else if (strCrossTableName == "DM_ORGANIZATION_JOB")
 					grouplist += ",JOB_ID";
 				else
-					grouplist = grouplist + "," + GARRERIAMain.TableManager.GetIDField(strCrossTableName) ;
+					grouplist = grouplist + "," + GARRERIAMain.TableManager.GetKeyColumn(strCrossTableName) ;
 			}
 			catch
 			{}
@@ -529,7 +529,7 @@ namespace GARRERIA.AccReport.Ledger
 			// figures are added.
 			TinhCacTruongCongThuc();
 
-			DataTable dmOrgTable = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION","ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+			DataTable dmOrgTable = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION","ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
 
 			// The stored figures are filtered by the exact report period and by the organization
 			// filter built from active organizations.

@@ -53,7 +53,7 @@ namespace GARRERIA.AccReport.Ledger
             ci.NumberFormat.NumberDecimalSeparator = ".";
 
             // The "1=1" filter loads every account, each with its detail flag.
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,IS_PR_DETAIL", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ACCOUNT", "ACCOUNT_ID,IS_PR_DETAIL", "1=1");
         }
         #endregion
     }

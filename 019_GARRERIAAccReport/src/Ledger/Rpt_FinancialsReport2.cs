@@ -21,7 +21,7 @@ namespace GARRERIA.AccReport.Ledger
         public Rpt_FinancialsReport2(string ma_baocao, GARRERIAMain esoftMain)
             : base(ma_baocao, esoftMain)
         {
-            mDmExpense = GARRERIAMain.TableManager.LoadTable("DM_EXPENSE");
+            mDmExpense = GARRERIAMain.TableManager.LoadTableDefinition("DM_EXPENSE");
         }
 
         #endregion
@@ -79,10 +79,10 @@ namespace GARRERIA.AccReport.Ledger
                     row["GROUP_FIELD1"] = CheckExistsExpenseId((row[_GroupField].ToString().Trim().Substring(0, 2)).PadRight(length_of_key, '0')) ?
                                               (row[_GroupField].ToString().Trim().Substring(0, 2)).PadRight(length_of_key, '0') : row[_GroupField];
 
-                    row["FIELD_NAME"] = GARRERIAMain.TableManager.GetNameFieldValue(mDmExpense, "DM_EXPENSE", row[_GroupField].ToString().Trim());
+                    row["FIELD_NAME"] = GARRERIAMain.TableManager.GetRowValue(mDmExpense, "DM_EXPENSE", row[_GroupField].ToString().Trim());
 
-                    row["GROUP_FIELD_NAME1"] = GARRERIAMain.TableManager.GetNameFieldValue(mDmExpense, "DM_EXPENSE", row["GROUP_FIELD1"].ToString().Trim());
-                    row["GROUP_FIELD_NAME2"] = GARRERIAMain.TableManager.GetNameFieldValue(mDmExpense, "DM_EXPENSE", row["GROUP_FIELD2"].ToString().Trim());
+                    row["GROUP_FIELD_NAME1"] = GARRERIAMain.TableManager.GetRowValue(mDmExpense, "DM_EXPENSE", row["GROUP_FIELD1"].ToString().Trim());
+                    row["GROUP_FIELD_NAME2"] = GARRERIAMain.TableManager.GetRowValue(mDmExpense, "DM_EXPENSE", row["GROUP_FIELD2"].ToString().Trim());
                     row["FONT_BOLD"] = 0; 
                 }
                 else
@@ -155,7 +155,7 @@ namespace GARRERIA.AccReport.Ledger
                         // subtotal row.
                         newRow.ItemArray = row.ItemArray;
                         newRow["GROUP_FIELD2"] = row["GROUP_FIELD1"];
-                        newRow["GROUP_FIELD_NAME2"] = GARRERIAMain.TableManager.GetNameFieldValue(mDmExpense, "DM_EXPENSE", row["GROUP_FIELD1"].ToString().Trim());
+                        newRow["GROUP_FIELD_NAME2"] = GARRERIAMain.TableManager.GetRowValue(mDmExpense, "DM_EXPENSE", row["GROUP_FIELD1"].ToString().Trim());
                         newRow["FONT_BOLD"] = 1;
                         // MAIN_KEY starts with the parent code padded to 20 with '_', then
                         // ID_FIELD twice. For example, parent "64000" gives "64000_______________"
@@ -181,7 +181,7 @@ namespace GARRERIA.AccReport.Ledger
                         // In this mode the subtotal replaces the group key itself, not
                         // GROUP_FIELD2, so it lists in line with the detail rows.
                         newRow[_GroupField] = row["GROUP_FIELD1"];
-                        newRow["FIELD_NAME"] = GARRERIAMain.TableManager.GetNameFieldValue(mDmExpense, "DM_EXPENSE", row["GROUP_FIELD1"].ToString().Trim());
+                        newRow["FIELD_NAME"] = GARRERIAMain.TableManager.GetRowValue(mDmExpense, "DM_EXPENSE", row["GROUP_FIELD1"].ToString().Trim());
                         newRow["FONT_BOLD"] = 1;
                         newRow["MAIN_KEY"] = row["GROUP_FIELD1"].ToString().Trim().PadRight(20, '_') + newRow["ID_FIELD"] + newRow["ID_FIELD"];
                         newRow["TYPE"] = "GROUP1";
@@ -200,7 +200,7 @@ namespace GARRERIA.AccReport.Ledger
                         newRow = DataResult.NewRow();
                         newRow.ItemArray = row.ItemArray;
                         newRow[_GroupField] = row["GROUP_FIELD2"];
-                        newRow["FIELD_NAME"] = GARRERIAMain.TableManager.GetNameFieldValue(mDmExpense, "DM_EXPENSE", row["GROUP_FIELD2"].ToString().Trim());
+                        newRow["FIELD_NAME"] = GARRERIAMain.TableManager.GetRowValue(mDmExpense, "DM_EXPENSE", row["GROUP_FIELD2"].ToString().Trim());
                         newRow["FONT_BOLD"] = 1;
                         newRow["MAIN_KEY"] = row["GROUP_FIELD2"].ToString().Trim().PadRight(20, '_') + newRow["ID_FIELD"] + newRow["ID_FIELD"];
                         newRow["TYPE"] = "GROUP2";

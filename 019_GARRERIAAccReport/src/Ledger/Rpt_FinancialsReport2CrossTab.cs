@@ -27,7 +27,7 @@ namespace GARRERIA.AccReport.Ledger
         {
             // The expense catalogue is loaded once and serves all parent-code checks and name
             // lookups.
-            mDmExpense = GARRERIAMain.TableManager.LoadTable("DM_EXPENSE"); 
+            mDmExpense = GARRERIAMain.TableManager.LoadTableDefinition("DM_EXPENSE"); 
         }
 
         public override void CalculateReport()
@@ -115,9 +115,9 @@ namespace GARRERIA.AccReport.Ledger
                         // so both group fields are never empty.
                         row["GROUP_FIELD2"] = CheckExistsExpenseId(row[i].ToString().Trim().Substring(0, 3).PadRight(length, '0')) ? row[i].ToString().Trim().Substring(0, 3).PadRight(length, '0') : row[i];
                         row["GROUP_FIELD1"] = CheckExistsExpenseId(row[i].ToString().Trim().Substring(0, 2).PadRight(length, '0')) ? row[i].ToString().Trim().Substring(0, 2).PadRight(length, '0') : row[i];
-                        row["FIELD_NAME"] = GARRERIAMain.TableManager.GetNameFieldValue(mDmExpense, "DM_EXPENSE", row[i].ToString().Trim());
-                        row["GROUP_FIELD_NAME1"] = GARRERIAMain.TableManager.GetNameFieldValue(mDmExpense, "DM_EXPENSE", row["GROUP_FIELD1"].ToString().Trim());
-                        row["GROUP_FIELD_NAME2"] = GARRERIAMain.TableManager.GetNameFieldValue(mDmExpense, "DM_EXPENSE", row["GROUP_FIELD2"].ToString().Trim());
+                        row["FIELD_NAME"] = GARRERIAMain.TableManager.GetRowValue(mDmExpense, "DM_EXPENSE", row[i].ToString().Trim());
+                        row["GROUP_FIELD_NAME1"] = GARRERIAMain.TableManager.GetRowValue(mDmExpense, "DM_EXPENSE", row["GROUP_FIELD1"].ToString().Trim());
+                        row["GROUP_FIELD_NAME2"] = GARRERIAMain.TableManager.GetRowValue(mDmExpense, "DM_EXPENSE", row["GROUP_FIELD2"].ToString().Trim());
                         row["FONT_BOLD"] = 0;
                     }
                     else
@@ -231,7 +231,7 @@ namespace GARRERIA.AccReport.Ledger
                             newRow = dt.NewRow();
                             newRow.ItemArray = rTemp.ItemArray;
                             newRow["GROUP_FIELD2"] = rTemp["GROUP_FIELD1"];
-                            newRow["GROUP_FIELD_NAME2"] = GARRERIAMain.TableManager.GetNameFieldValue(mDmExpense,
+                            newRow["GROUP_FIELD_NAME2"] = GARRERIAMain.TableManager.GetRowValue(mDmExpense,
                                 "DM_EXPENSE", rTemp["GROUP_FIELD1"].ToString().Trim());
                             newRow["FONT_BOLD"] = 1;
                             // MAIN_KEY is the group code padded with '_' to 20 characters,
@@ -262,7 +262,7 @@ namespace GARRERIA.AccReport.Ledger
                             // instead of filling GROUP_FIELD2, so it sorts and displays among the
                             // detail codes.
                             newRow[i] = rTemp["GROUP_FIELD1"];
-                            newRow["FIELD_NAME"] = GARRERIAMain.TableManager.GetNameFieldValue(mDmExpense,
+                            newRow["FIELD_NAME"] = GARRERIAMain.TableManager.GetRowValue(mDmExpense,
                                 "DM_EXPENSE", rTemp["GROUP_FIELD1"].ToString().Trim());
                             newRow["FONT_BOLD"] = 1;
                             newRow["MAIN_KEY"] = rTemp["GROUP_FIELD1"].ToString().Trim().PadRight(
@@ -286,7 +286,7 @@ namespace GARRERIA.AccReport.Ledger
                             newRow = dt.NewRow();
                             newRow.ItemArray = rTemp.ItemArray;
                             newRow[i] = rTemp["GROUP_FIELD2"];
-                            newRow["FIELD_NAME"] = GARRERIAMain.TableManager.GetNameFieldValue(mDmExpense,
+                            newRow["FIELD_NAME"] = GARRERIAMain.TableManager.GetRowValue(mDmExpense,
                                 "DM_EXPENSE", rTemp["GROUP_FIELD2"].ToString().Trim());
                             newRow["FONT_BOLD"] = 1;
                             newRow["MAIN_KEY"] = rTemp["GROUP_FIELD2"].ToString().Trim().PadRight(
@@ -392,11 +392,11 @@ namespace GARRERIA.AccReport.Ledger
                                 }
                            
                             crosstabledata.AcceptChanges();
-                            crosstable = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION");
+                            crosstable = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION");
                         }
                         else
                         {
-                            crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                            crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
                             if (DataSet.Tables[crosstablename] != null)                              
                                 DataSet.Tables[crosstablename].Clear();                        
 
@@ -417,7 +417,7 @@ namespace GARRERIA.AccReport.Ledger
 
                             crosstabledata.AcceptChanges();
 
-                            crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                            crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
                         }
                     }
                 }
@@ -619,9 +619,9 @@ namespace GARRERIA.AccReport.Ledger
                         row2["is_sum"] = row["is_sum"];
                         row2["field_group_id"] = row["field_group_id"];   
                         if (crosstablename != "DM_ORGANIZATION_JOB")
-                            GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row2["field_id"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                            GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row2["field_id"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         else if (crosstabledata.Rows[i][crossidfield].ToString().Length >= 6)
-                            GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row2["field_id"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString().Substring(0, 6)));
+                            GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row2["field_id"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString().Substring(0, 6)));
                         // Each key's columns are spaced 6 apart after the source field. For
                         // example, with a base order of 10, key 0 gets 22 and key 1 gets 28.
                         row2["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
@@ -636,7 +636,7 @@ namespace GARRERIA.AccReport.Ledger
                         // share a header named after that key. Each column keeps the source
                         // field's title.
                         row2["field_group_id"] = Convert.ToString(i + 2);
-                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, row2["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, row2["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row2["field_id"], GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["FIELD_ID"]));
                         row2["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
                     }

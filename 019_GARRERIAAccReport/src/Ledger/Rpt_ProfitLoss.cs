@@ -416,7 +416,7 @@ namespace GARRERIA.AccReport.Ledger
             newRow5["BUDGET"] = (decimal)newRow3["BUDGET"] - (decimal)newRow4["BUDGET"];
             newRow8["BUDGET"] = (decimal)newRow6["BUDGET"] - (decimal)newRow7["BUDGET"];
             newRow9["BUDGET"] = (decimal)newRow8["BUDGET"] + (decimal)newRow5["BUDGET"];
-            DataTable dtAccount = this.GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,PARENT_ACCOUNT_ID", "1=1");
+            DataTable dtAccount = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,PARENT_ACCOUNT_ID", "1=1");
             colBudget = new DataColumn("PARENT_ACCOUNT_ID", Type.GetType("System.String"));
             colBudget.DefaultValue = "";
             this.DataSet.Tables[Template_Table_Tmp].Columns.Add(colBudget);
@@ -540,12 +540,12 @@ namespace GARRERIA.AccReport.Ledger
             if(accountID == string.Empty)
                 return;
             string maBaoCao = "RPT_ACCOUNTJOURNAL";
-            DataTable dtAccount = this.GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,PARENT_ACCOUNT_ID", "1=1");
+            DataTable dtAccount = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,PARENT_ACCOUNT_ID", "1=1");
             GARRERIAReport garreriaReport = new Rpt_AccountJournal(maBaoCao, this.GARRERIAMain);
             garreriaReport.ReportPeriod = this.ReportPeriod;
             garreriaReport.SetSelectedValue("DM_ACCOUNT", "ACCOUNT_ID", accountID, row["DESCRIPTION"].ToString());
             garreriaReport.FilterString = "ACCOUNT_ID in " + Functions.GetSubAccount(GARRERIAMain, accountID);
-            garreriaReport.SubtitleString[0] = GARRERIAMain.TableManager.GetShortDisplayName("DM_ACCOUNT") + ": " + accountID + " - " + GARRERIAMain.TableManager.GetNameFieldValue(dtAccount, "DM_ACCOUNT", accountID);
+            garreriaReport.SubtitleString[0] = GARRERIAMain.TableManager.GetShortDisplayName("DM_ACCOUNT") + ": " + accountID + " - " + GARRERIAMain.TableManager.GetRowValue(dtAccount, "DM_ACCOUNT", accountID);
             ReportManager reportManager = new ReportManager(garreriaReport, this.GARRERIAMain);
             reportManager.RunWithoutPrompt();
         }

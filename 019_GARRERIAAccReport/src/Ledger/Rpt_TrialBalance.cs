@@ -234,14 +234,14 @@ namespace GARRERIA.AccReport.Ledger
                     // restored, so ACCOUNT_NAME comes in English when ULS accounts are printed.
                     string la = base.GARRERIAMain.Language;
                     base.GARRERIAMain.Language = Language.EN;
-                    dm_account = base.GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS,ACCOUNT_NAME,ACCOUNT_TYPE_ID,BALANCE_TYPE,PARENT_ACCOUNT_ID,IS_OOB,IS_PR_DETAIL", "1=1");
+                    dm_account = base.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS,ACCOUNT_NAME,ACCOUNT_TYPE_ID,BALANCE_TYPE,PARENT_ACCOUNT_ID,IS_OOB,IS_PR_DETAIL", "1=1");
                     base.GARRERIAMain.Language = la;
-                    dm_account_sub = base.GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT","1=1");
+                    dm_account_sub = base.GARRERIAMain.TableManager.LoadTableWithFilter("DM_ACCOUNT","1=1");
                 }
                 else
                 {
-                    dm_account = base.GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS,ACCOUNT_NAME,ACCOUNT_TYPE_ID,BALANCE_TYPE,PARENT_ACCOUNT_ID,IS_OOB,IS_PR_DETAIL", "1=1");
-                    dm_account_sub = base.GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT","1=1");
+                    dm_account = base.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS,ACCOUNT_NAME,ACCOUNT_TYPE_ID,BALANCE_TYPE,PARENT_ACCOUNT_ID,IS_OOB,IS_PR_DETAIL", "1=1");
+                    dm_account_sub = base.GARRERIAMain.TableManager.LoadTableWithFilter("DM_ACCOUNT","1=1");
                 }
                 foreach (DataRow dr in DataSet.Tables[Template_Table_Tmp].Rows)
                 {
@@ -518,20 +518,20 @@ namespace GARRERIA.AccReport.Ledger
 				// DATA_TYPE "01" sorts the total row after the account rows, which keep the
 				// default "00".
 				myNewRow["DATA_TYPE"] = "01";
-                myNewRow["ACCOUNT_NAME"] = base.GARRERIAMain.MsgManager.GetMessage("MSG_TOTAL");
+                myNewRow["ACCOUNT_NAME"] = base.GARRERIAMain.MsgManager.Localize("MSG_TOTAL");
                 // Tieng anh
                 string lang = GARRERIAMain.Language;
                 // The current language is switched only to fetch MSG_TOTAL in each language, and
                 // it is restored right after. Any new language column must be fetched before the
                 // restore.
                 base.GARRERIAMain.Language = Language.EN;
-                myNewRow["ACCOUNT_NAME_EN"] = base.GARRERIAMain.MsgManager.GetMessage("MSG_TOTAL");
+                myNewRow["ACCOUNT_NAME_EN"] = base.GARRERIAMain.MsgManager.Localize("MSG_TOTAL");
                 base.GARRERIAMain.Language = Language.JP;
-                myNewRow["ACCOUNT_NAME_JP"] = base.GARRERIAMain.MsgManager.GetMessage("MSG_TOTAL");
+                myNewRow["ACCOUNT_NAME_JP"] = base.GARRERIAMain.MsgManager.Localize("MSG_TOTAL");
                 base.GARRERIAMain.Language = Language.KR;
-                myNewRow["ACCOUNT_NAME_KR"] = base.GARRERIAMain.MsgManager.GetMessage("MSG_TOTAL");
+                myNewRow["ACCOUNT_NAME_KR"] = base.GARRERIAMain.MsgManager.Localize("MSG_TOTAL");
                 base.GARRERIAMain.Language = Language.LAOS;
-                myNewRow["ACCOUNT_NAME_LAOS"] = base.GARRERIAMain.MsgManager.GetMessage("MSG_TOTAL");
+                myNewRow["ACCOUNT_NAME_LAOS"] = base.GARRERIAMain.MsgManager.Localize("MSG_TOTAL");
                 base.GARRERIAMain.Language = lang;
 
                 myNewRow["AMOUNT_DEBIT_BEGINNING"] = 0; myNewRow["AMOUNT_DEBIT_BEGINNING_EXTRA"] = 0; myNewRow["AMOUNT_DEBIT_BEGINNING_ORIG"] = 0;
@@ -620,8 +620,8 @@ namespace GARRERIA.AccReport.Ledger
             }
             // All ORIG and EXTRA columns use DECIMAL_AMOUNT_ORIG for their digits, and only the
             // base amount columns use DECIMAL_AMOUNT.
-            int dgtAmount = (int)(base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
-            int dgtAmountOrig = (int)(base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG"));
+            int dgtAmount = (int)(base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
+            int dgtAmountOrig = (int)(base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
             String CMD = string.Empty;
             DataRow row = this.sys_reportfield.GetRow("AMOUNT_DEBIT_BEGINNING");
             // Each visible amount column adds a "<> 0 or" test. A row is printed only if at least
@@ -726,14 +726,14 @@ namespace GARRERIA.AccReport.Ledger
 			string _AccountID = row["ACCOUNT_ID"].ToString();
 			if (_AccountID == string.Empty) return;
             string reportID = "RPT_ACCOUNTJOURNAL";
-            DataTable dm_account = base.GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,PARENT_ACCOUNT_ID", "1=1");
+            DataTable dm_account = base.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,PARENT_ACCOUNT_ID", "1=1");
             GARRERIAReport report = new Rpt_AccountJournal(reportID, base.GARRERIAMain);
             report.ReportPeriod = this.ReportPeriod;
             report.SetSelectedValue("DM_ACCOUNT", "ACCOUNT_ID", _AccountID, row["ACCOUNT_NAME"].ToString());
             // The journal is filtered to the account and all its sub-accounts, together with this
             // report's own filter, so a parent row drills down to its whole subtree.
             report.FilterString = "ACCOUNT_ID in " + GARRERIA.Base.Utilities.Functions.GetSubAccount(base.GARRERIAMain, _AccountID) + " AND " + this.FilterString;
-            report.SubtitleString[0] = base.GARRERIAMain.TableManager.GetShortDisplayName("DM_ACCOUNT") + ": " + _AccountID + " - " + base.GARRERIAMain.TableManager.GetNameFieldValue(dm_account, "DM_ACCOUNT", _AccountID);
+            report.SubtitleString[0] = base.GARRERIAMain.TableManager.GetShortDisplayName("DM_ACCOUNT") + ": " + _AccountID + " - " + base.GARRERIAMain.TableManager.GetRowValue(dm_account, "DM_ACCOUNT", _AccountID);
             new ReportManager(report, base.GARRERIAMain).RunWithoutPrompt();
 		}
 

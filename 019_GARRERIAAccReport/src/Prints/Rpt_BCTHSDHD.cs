@@ -468,7 +468,7 @@ namespace GARRERIA.AccReport.Prints
             dc = new DataColumn("SERI_END_IN", System.Type.GetType("System.Int32"));
             dc.DefaultValue = 0;
             tmp.Columns.Add(dc);
-            DataTable prints = ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTable("DM_PRINTS");
+            DataTable prints = ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableDefinition("DM_PRINTS");
             foreach (DataRow dr in tmp.Rows)
             {
                 if ((Int32)dr["SERI_QUANTITY_BEGIN"] != 0)

@@ -295,7 +295,7 @@ namespace GARRERIA.AccReport.Prints
                 }
             }
 
-            DataTable prints_tbl = GARRERIAMain.TableManager.LoadTable("DM_PRINTS","PRINTS_ID,PRINTS_SERIE,PRINTS_NAME,TEMPLATE_PRINTS","1=1");
+            DataTable prints_tbl = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_PRINTS","PRINTS_ID,PRINTS_SERIE,PRINTS_NAME,TEMPLATE_PRINTS","1=1");
             foreach(DataRow row in prints_tbl.Rows)
             {
                 DataRow r = dt.Rows.Find(new object[] { row["PRINTS_ID"], row["PRINTS_SERIE"] });

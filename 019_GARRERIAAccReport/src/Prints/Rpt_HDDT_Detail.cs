@@ -308,7 +308,7 @@ namespace GARRERIA.AccReport.Prints
             }
 
             //Cap Nhat Ten To Khai
-            DataTable temdt = GARRERIAMain.TableManager.LoadTable("DM_PRINTS", "PRINTS_ID,PRINTS_SERIE,PRINTS_NAME,TEMPLATE_PRINTS", "1=1");
+            DataTable temdt = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_PRINTS", "PRINTS_ID,PRINTS_SERIE,PRINTS_NAME,TEMPLATE_PRINTS", "1=1");
             foreach (DataRow dr in temdt.Rows)
             {
                 DataRow prow = dtbReport.Rows.Find(new object[] { dr["PRINTS_ID"], dr["PRINTS_SERIE"] });

@@ -39,7 +39,7 @@ namespace GARRERIA.AccReport.Prints
 			    sWhere += " AND WAREHOUSE_CLASS_ID='02'";
 			}
 
-            string tranID = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVars("TRAN_ID_PRINT_ADJUSTMENT").ToString().Trim();
+            string tranID = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("TRAN_ID_PRINT_ADJUSTMENT").ToString().Trim();
             if (mIsAdjustment)
             {
                 sSql = @"(SELECT '01' AS DATA_TYPE,ORGANIZATION_ID,PRINTS_ID,PRINTS_SERIE,WAREHOUSE_ID,DEPARTMENT_ID,EMPLOYEE_ID,cast(BATCH_NO as int) AS BATCH_NO,BATCH_QUANTITY,SERI_START,SERI_END FROM PRINTS_BALANCE1_VIEW " +

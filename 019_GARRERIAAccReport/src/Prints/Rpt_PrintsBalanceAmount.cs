@@ -41,7 +41,7 @@ namespace GARRERIA.AccReport.Prints
             // Only warehouses of class '01' are included in every branch of the union.
             pre_filter_string += " AND WAREHOUSE_CLASS_ID='01'";
             // Read in both modes, but only bound as a parameter when adjustments are excluded.
-            string tran_id_adjustment_print = this.GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_PRINT_ADJUSTMENT").ToString().Trim(); // Tran_Id Điều chỉnh
+            string tran_id_adjustment_print = this.GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_PRINT_ADJUSTMENT").ToString().Trim(); // Tran_Id Điều chỉnh
             if (mIsAdjustment)
             {
                 // Opening balance plus receipts ('N', QUANTITY +1) minus issues ('X', QUANTITY -1,

@@ -30,7 +30,7 @@ namespace GARRERIA.AccReport.Prints
         {
             // Single quotes are doubled so the value can go inside the quoted MST literals below
             // without ending the string early.
-            var mst_test = GARRERIAMain.SystemVars.GetSystemVars("MST_TEST").ToString().Replace("'", "''");
+            var mst_test = GARRERIAMain.SystemVars.GetSystemVar("MST_TEST").ToString().Replace("'", "''");
 
             // WHERE 1 = 0 returns no data. It only gives the template table its columns and their
             // integer types. Any column added to the rows below must also be added here, or the

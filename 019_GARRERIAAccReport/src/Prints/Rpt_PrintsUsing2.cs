@@ -22,7 +22,7 @@ namespace GARRERIA.AccReport.Prints
         public Rpt_PrintsUsing2(string report_id, GARRERIAMain ftsmain)
             : base(report_id, ftsmain)
         {            
-            mDm_Unit = GARRERIAMain.TableManager.LoadTable("DM_UNIT");
+            mDm_Unit = GARRERIAMain.TableManager.LoadTableDefinition("DM_UNIT");
             this.ExcludedFilterStringTables = "DM_WAREHOUSE,HR_EMPLOYEE_INFO";
         }
 
@@ -210,7 +210,7 @@ namespace GARRERIA.AccReport.Prints
                         {
                             DataRow nrw = crosstabledata.NewRow();
                             nrw[crossidfield] = ic.Id;
-                            nrw["EXPORT_TYPE_NAME"] = GARRERIAMain.MsgManager.GetMessage("EXPORT_TYPE_" + ic.Id);
+                            nrw["EXPORT_TYPE_NAME"] = GARRERIAMain.MsgManager.Localize("EXPORT_TYPE_" + ic.Id);
                             crosstabledata.Rows.Add(nrw);
                         }                        
                     }
@@ -234,7 +234,7 @@ namespace GARRERIA.AccReport.Prints
                 }
                 else
                 {
-                    this.crossidfield = GARRERIAMain.TableManager.GetIDField(this.crosstablename);
+                    this.crossidfield = GARRERIAMain.TableManager.GetKeyColumn(this.crosstablename);
 
                     strSQL = "select distinct " + this.crossidfield + " from PRINTS_VIEW  WHERE ISSUE_RECEIVE = 'X' and TRAN_DATE >= " + Functions.ParseDate(ReportPeriod.DayStart) + " AND TRAN_DATE <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " AND " + FilterString + " order by " + crossidfield;                    cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
                     this.crosstabledata = GARRERIAMain.DbMain.LoadDataTable(cmd, this.crosstablename);
@@ -247,7 +247,7 @@ namespace GARRERIA.AccReport.Prints
                         dtCol.DefaultValue = 0;
                         DataSet.Tables[Template_Table_Tmp].Columns.Add(dtCol);                              
                     }
-                    this.crosstable = GARRERIAMain.TableManager.LoadTable(this.crosstablename);
+                    this.crosstable = GARRERIAMain.TableManager.LoadTableDefinition(this.crosstablename);
                     
                 }
             }
@@ -395,7 +395,7 @@ namespace GARRERIA.AccReport.Prints
                         if (crosstablename != "EXPORT_TYPE" && crosstablename != "DM_ORGANIZATION_RECEIPT")
                         {
                             drOut["field_group_id"] = QUANTITY_OUT_ROW["field_group_id"];
-                            GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row["FIELD_ID"], GARRERIAMain.MsgManager.GetMessage("EXPORT_TYPE_" + crosstable.Rows[i][this.crossidfield]));
+                            GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row["FIELD_ID"], GARRERIAMain.MsgManager.Localize("EXPORT_TYPE_" + crosstable.Rows[i][this.crossidfield]));
                             drOut["field_order"] = (int)row["field_order"] + ((i + 1) * 6) + 6;
                         }                        
                     }
@@ -406,7 +406,7 @@ namespace GARRERIA.AccReport.Prints
                         drOut["decimal_digit"] = row["decimal_digit"];
                         drOut["is_sum"] = row["is_sum"];
                         drOut["field_group_id"] = "G" + Convert.ToString(i + 2);
-                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, drOut["field_group_id"], GARRERIAMain.MsgManager.GetMessage("EXPORT_TYPE_" + crosstable.Rows[i][this.crossidfield]));
+                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, drOut["field_group_id"], GARRERIAMain.MsgManager.Localize("EXPORT_TYPE_" + crosstable.Rows[i][this.crossidfield]));
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, drOut["field_id"], GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["field_id"]));
                         drOut["field_order"] = (int)row["field_order"] + ((i + 1) * 6) + 6;                    
                     }                    

@@ -559,7 +559,7 @@ namespace GARRERIA.AccReport.Prints
             // Employee names are looked up with Rows.Find. That call needs a primary key on
             // EMPLOYEE_ID in the loaded table, or it throws. An employee not found leaves
             // EMPLOYEE_NAME empty.
-            DataTable dtempl = this.GARRERIAMain.TableManager.LoadTable("HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
+            DataTable dtempl = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("HR_EMPLOYEE_INFO", "EMPLOYEE_ID,EMPLOYEE_NAME", "1=1");
 
             // The merge below compares each row only with the last range row. It therefore needs
             // rows of the same form, series, warehouse, department and employee to sit together,

@@ -21,7 +21,7 @@ namespace GARRERIA.AccReport.Prints
 		public Rpt_PrintsUsingSumary(string report_id, GARRERIAMain ftsmain)
 			: base(report_id, ftsmain)
 		{
-            mDm_Unit = GARRERIAMain.TableManager.LoadTable("DM_UNIT");
+            mDm_Unit = GARRERIAMain.TableManager.LoadTableDefinition("DM_UNIT");
             ExcludedFilterStringTables = "DM_WAREHOUSE,HR_EMPLOYEE_INFO";
 		}
 
@@ -260,7 +260,7 @@ namespace GARRERIA.AccReport.Prints
                         }
                         DataRow row = crosstabledata.NewRow();
                         row[crossidfield] = item.Id;
-                        row["EXPORT_TYPE_NAME"] = GARRERIAMain.MsgManager.GetMessage("EXPORT_TYPE_" + item.Id);
+                        row["EXPORT_TYPE_NAME"] = GARRERIAMain.MsgManager.Localize("EXPORT_TYPE_" + item.Id);
 
                         crosstabledata.Rows.Add(row);
                     }
@@ -282,7 +282,7 @@ namespace GARRERIA.AccReport.Prints
                 }
                 else
                 {
-                    crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                    crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
                     sqlCommand = "select distinct " + crossidfield + " from PRINTS_VIEW  WHERE ISSUE_RECEIVE = 'X' and TRAN_DATE >= " + Functions.ParseDate(ReportPeriod.DayStart) + " AND TRAN_DATE <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " AND " + FilterString + " order by " + crossidfield;
                     dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                     crosstabledata = GARRERIAMain.DbMain.LoadDataTable(dbCommand, crosstablename);
@@ -297,7 +297,7 @@ namespace GARRERIA.AccReport.Prints
                         DataSet.Tables[Template_Table_Tmp].Columns.Add(col);
                     }
 
-                    crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                    crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
                 }
             }
             // Xac dinh ton cuoi ky
@@ -443,7 +443,7 @@ namespace GARRERIA.AccReport.Prints
                         if (crosstablename != "EXPORT_TYPE" && crosstablename != "DM_ORGANIZATION_RECEIPT")
                         {
                             crossrow["field_group_id"] = brow["field_group_id"];
-                            GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row["FIELD_ID"], GARRERIAMain.MsgManager.GetMessage("EXPORT_TYPE_" + crosstable.Rows[i][crossidfield].ToString()));
+                            GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row["FIELD_ID"], GARRERIAMain.MsgManager.Localize("EXPORT_TYPE_" + crosstable.Rows[i][crossidfield].ToString()));
                             crossrow["field_order"] = (int)row["field_order"] + ((i + 1) * 6 + 6);
                         }
                     }
@@ -454,7 +454,7 @@ namespace GARRERIA.AccReport.Prints
                         crossrow["decimal_digit"] = row["decimal_digit"];
                         crossrow["is_sum"] = row["is_sum"];
                         crossrow["field_group_id"] = "G" + Convert.ToString(i + 2);
-                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, crossrow["field_group_id"], GARRERIAMain.MsgManager.GetMessage("EXPORT_TYPE_" + crosstable.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, crossrow["field_group_id"], GARRERIAMain.MsgManager.Localize("EXPORT_TYPE_" + crosstable.Rows[i][crossidfield].ToString()));
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, crossrow["field_id"], GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["field_id"]));
                         crossrow["field_order"] = (int)row["field_order"] + ((i + 1) * 6 + 6);
                     }

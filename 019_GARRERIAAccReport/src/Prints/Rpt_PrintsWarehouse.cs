@@ -40,7 +40,7 @@ namespace GARRERIA.AccReport.Prints
             string warehouse_idloss = string.Empty;
             string warehouse_idrelease = string.Empty;
             DataRow organizationmappingrow;
-            organizationmappingrow = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
+            organizationmappingrow = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION_MAPPING").Rows.Find(GARRERIAMain.UserInfo.OrganizationID);
             if (organizationmappingrow != null)
             {
                 warehouse_idconfim = organizationmappingrow["CANCEL_WAREHOUSE_ID"].ToString();
@@ -457,7 +457,7 @@ namespace GARRERIA.AccReport.Prints
             
             
              
-            DataTable tbprints = GARRERIAMain.TableManager.LoadTable("DM_PRINTS");
+            DataTable tbprints = GARRERIAMain.TableManager.LoadTableDefinition("DM_PRINTS");
             foreach (DataRow newRow1 in dataTable.Rows)
             {
                 if ((int)newRow1["SERI_QUANTITY_BEGIN"] != 0)

@@ -251,7 +251,7 @@ namespace GARRERIA.AccReport.Prints
                     drTemplate["QUANTITY_ENDDING"] = 1;
                 }
                 //Đơn vị tính
-                DataTable mTableUnit = GARRERIAMain.TableManager.LoadTable("DM_UNIT");
+                DataTable mTableUnit = GARRERIAMain.TableManager.LoadTableDefinition("DM_UNIT");
                 // Replaces the unit code with its name through the DM_UNIT primary key. When no
                 // unit matches, the code is kept.
                 drTemplate["UNIT_ID"] = mTableUnit.Rows.Find(drTemplate["UNIT_ID"]) != null ? mTableUnit.Rows.Find(drTemplate["UNIT_ID"])["UNIT_NAME"] : drTemplate["UNIT_ID"];

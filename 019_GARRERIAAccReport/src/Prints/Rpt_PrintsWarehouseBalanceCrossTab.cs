@@ -26,7 +26,7 @@ namespace GARRERIA.AccReport.Prints
         public Rpt_PrintsWarehouseBalanceCrossTab(string report_id, GARRERIAMain ftsmain)
             : base(report_id, ftsmain)
         {
-            mDm_Unit = GARRERIAMain.TableManager.LoadTable("DM_UNIT");
+            mDm_Unit = GARRERIAMain.TableManager.LoadTableDefinition("DM_UNIT");
         }
 
         public override void CalculateReport()
@@ -275,7 +275,7 @@ namespace GARRERIA.AccReport.Prints
                             continue;
                         DataRow newrow = crosstabledata.NewRow();
                         newrow[crossidfield] = item.Id;
-                        newrow["EXPORT_TYPE_NAME"] = GARRERIAMain.MsgManager.GetMessage("EXPORT_TYPE_" + item.Id);
+                        newrow["EXPORT_TYPE_NAME"] = GARRERIAMain.MsgManager.Localize("EXPORT_TYPE_" + item.Id);
                         crosstabledata.Rows.Add(newrow);
                     }
                     // The extra empty-id row collects issues that have no EXPORT_TYPE_ID. This
@@ -305,7 +305,7 @@ namespace GARRERIA.AccReport.Prints
                     // in the period. crosstable is then replaced by the full lookup table, so
                     // UpdateField iterates over all of its ids and skips any that have no report
                     // field.
-                    crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                    crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
                     strSQL = "select distinct " + crossidfield +
                     " from PRINTS_VIEW " +
                     " WHERE ISSUE_RECEIVE = 'X' and TRAN_DATE >= " + this.ReportPeriod.DayStart.ParseDate() + " AND TRAN_DATE <= " + this.ReportPeriod.DayEnd.ParseDate() + " AND " + this.FilterString +
@@ -326,7 +326,7 @@ namespace GARRERIA.AccReport.Prints
 
                     }
 
-                    this.crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                    this.crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
                 }
                 
 
@@ -537,13 +537,13 @@ namespace GARRERIA.AccReport.Prints
                         else if (crosstablename == "DM_ORGANIZATION_RECEIPT")
                         {
                             this.GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID, fieldname + "_" + crosstable.Rows[i][crossidfield].ToString(),
-                                this.GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename.Replace("DM_ORGANIZATION_RECEIPT", "DM_ORGANIZATION"), crosstable.Rows[i][crossidfield].ToString()));
+                                this.GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename.Replace("DM_ORGANIZATION_RECEIPT", "DM_ORGANIZATION"), crosstable.Rows[i][crossidfield].ToString()));
                             row1["field_order"] = (int)row["field_order"];
                         }
                         else
                         {
                             this.GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID, row["FIELD_ID"],
-                               this.GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstable.Rows[i][crossidfield].ToString()));
+                               this.GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstable.Rows[i][crossidfield].ToString()));
                             // Each value gets its own slot spaced 6 apart, for example values 0
                             // and 1 go to orders 12 and 18.
                             row1["field_order"] = (i + 1) * 6 + 6;
@@ -560,7 +560,7 @@ namespace GARRERIA.AccReport.Prints
                         // and the group caption comes from the EXPORT_TYPE_ message.
                         row1["field_group_id"] = "G" + Convert.ToString(i + 2);
                         this.GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(this.Report_ID, row1["field_group_id"],
-                            this.GARRERIAMain.MsgManager.GetMessage("EXPORT_TYPE_" + crosstable.Rows[i][crossidfield].ToString()));
+                            this.GARRERIAMain.MsgManager.Localize("EXPORT_TYPE_" + crosstable.Rows[i][crossidfield].ToString()));
                         this.GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID, row1["field_id"],
                             this.GARRERIAMain.ResourceManager.GetFieldDisplayName(this.Report_ID, row["field_id"]));
                         // Orders are offset from the base field by 6 per value, so paired columns

@@ -364,7 +364,7 @@ namespace GARRERIA.AccReport.Prints
                         {
                             rowinsert = crosstabledata.NewRow();
                             rowinsert[crossidfield] = row.Id;
-                            rowinsert["EXPORT_TYPE_NAME"] = GARRERIAMain.MsgManager.GetMessage("EXPORT_TYPE_" + row.Id);
+                            rowinsert["EXPORT_TYPE_NAME"] = GARRERIAMain.MsgManager.Localize("EXPORT_TYPE_" + row.Id);
                             crosstabledata.Rows.Add(rowinsert);
                         }
                     }
@@ -396,7 +396,7 @@ namespace GARRERIA.AccReport.Prints
                 }
                 else
                 {
-                    crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                    crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
 
                     // Columns are created only for id values that actually occur among issues in
                     // the period.
@@ -417,7 +417,7 @@ namespace GARRERIA.AccReport.Prints
                     }
                     // Replaced by the full lookup table for captions. Ids that have no column are
                     // skipped in UpdateField by the Find check.
-                    crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                    crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
                 }
             }
 
@@ -837,12 +837,12 @@ namespace GARRERIA.AccReport.Prints
                         {
                             if (crosstablename == "DM_ORGANIZATION_RECEIPT")
                             {
-                                GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, fieldname + "_" + crosstable.Rows[i][crossidfield].ToString(), ((GARRERIAMainBase)GARRERIAMain).TableManager.GetNameFieldValue(crosstable, crosstablename.Replace("DM_ORGANIZATION_RECEIPT", "DM_ORGANIZATION"), crosstable.Rows[i][crossidfield].ToString()));
+                                GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, fieldname + "_" + crosstable.Rows[i][crossidfield].ToString(), ((GARRERIAMainBase)GARRERIAMain).TableManager.GetRowValue(crosstable, crosstablename.Replace("DM_ORGANIZATION_RECEIPT", "DM_ORGANIZATION"), crosstable.Rows[i][crossidfield].ToString()));
                                 sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstable.Rows[i][crossidfield].ToString())["field_order"] = (int)row["field_order"];
                             }
                             else
                             {
-                                GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row["FIELD_ID"], ((GARRERIAMainBase)GARRERIAMain).TableManager.GetNameFieldValue(crosstable, crosstablename, crosstable.Rows[i][crossidfield].ToString()));
+                                GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row["FIELD_ID"], ((GARRERIAMainBase)GARRERIAMain).TableManager.GetRowValue(crosstable, crosstablename, crosstable.Rows[i][crossidfield].ToString()));
 
                                 if (crosstablename != "EXPORT_TYPE")
                                 {
@@ -863,7 +863,7 @@ namespace GARRERIA.AccReport.Prints
                         // Groups are named G2, G3 and so on, in lookup row order, with captions
                         // taken from the export-type messages.
                         sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstable.Rows[i][crossidfield].ToString())["field_group_id"] = "G" + Convert.ToString(i + 2);
-                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstable.Rows[i][crossidfield].ToString())["field_group_id"], GARRERIAMain.MsgManager.GetMessage("EXPORT_TYPE_" + crosstable.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstable.Rows[i][crossidfield].ToString())["field_group_id"], GARRERIAMain.MsgManager.Localize("EXPORT_TYPE_" + crosstable.Rows[i][crossidfield].ToString()));
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstable.Rows[i][crossidfield].ToString())["field_id"], GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["field_id"]));
                         // The order is offset from the base field by the same 6-step spacing, so
                         // the groups do not collide.

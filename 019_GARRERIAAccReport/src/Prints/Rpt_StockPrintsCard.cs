@@ -47,7 +47,7 @@ namespace GARRERIA.AccReport.Prints
                 DataRow dr = DataSet.Tables[Template_Table_Tmp].NewRow();
                 dr["DATA_TYPE"] = "00";
                 dr["TRAN_DATE"] = ReportPeriod.DayStart;
-                dr["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
+                dr["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
                 dr["QTY_BEGINNING"] = qty_ton_dauky[0];
                 dr["SERI_QTY_BEGINNING"] = qty_ton_dauky[1];
                 dr["AMOUNT_BEGINNING"] = qty_ton_dauky[2];
@@ -60,7 +60,7 @@ namespace GARRERIA.AccReport.Prints
                 dr = DataSet.Tables[Template_Table_Tmp].NewRow();
                 dr["DATA_TYPE"] = "03";
                 dr["TRAN_DATE"] = ReportPeriod.DayEnd;
-                dr["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
+                dr["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
                 dr["QTY_BEGINNING"] = qty_ton_dauky[0];
                 dr["SERI_QTY_BEGINNING"] = qty_ton_dauky[1];
                 dr["AMOUNT_BEGINNING"] = qty_ton_dauky[2];

@@ -179,50 +179,50 @@ namespace GARRERIA.AccReport.Purchase
             DataRow dr = sys_reportfield.DataTable.Rows.Find("OVERDUE_AMOUNT");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
 
             dr = sys_reportfield.DataTable.Rows.Find("C1");
 
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
 
             dr = sys_reportfield.DataTable.Rows.Find("C2");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
 
             dr = sys_reportfield.DataTable.Rows.Find("C3");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
 
             dr = sys_reportfield.DataTable.Rows.Find("C4");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
 
             dr = sys_reportfield.DataTable.Rows.Find("C5");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
 
             dr = sys_reportfield.DataTable.Rows.Find("REMAIN_AMOUNT_ORIG");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             }
 
             dr = sys_reportfield.DataTable.Rows.Find("REMAIN_AMOUNT");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
         }
     }

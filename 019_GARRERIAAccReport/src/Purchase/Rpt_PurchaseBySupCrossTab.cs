@@ -159,7 +159,7 @@ namespace GARRERIA.AccReport.Purchase
 
             int MonthBefore = (ReportPeriod.DayEnd.Month + ReportPeriod.DayEnd.Year * 12) - (ReportPeriod.DayStart.Month + ReportPeriod.DayStart.Year * 12);
 
-            int DecimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int DecimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
          
             #region Chuan bi crosstabs
             if (crosstablename != string.Empty)
@@ -253,7 +253,7 @@ namespace GARRERIA.AccReport.Purchase
                 }
                 else
                 {
-                    crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                    crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
 
                     //Load bang tu database
                     SQL = "select distinct " + crossidfield + " from sale_view  where " + FilterString + " and tran_date >= " + Functions.ParseDate(ReportPeriod.DayStart) + " and tran_date <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " order by " + crossidfield;
@@ -308,7 +308,7 @@ namespace GARRERIA.AccReport.Purchase
                             }
                         }
                     }
-                    crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                    crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
                 }
 
                 //Chay aggregate function
@@ -492,7 +492,7 @@ namespace GARRERIA.AccReport.Purchase
                         Field["decimal_digit"] = row["decimal_digit"];
                         Field["is_sum"] = row["is_sum"];
                         Field["field_group_id"] = "";
-                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, Field["field_id"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, Field["field_id"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         Field["field_order"] = (int)(row["field_order"]) + (i + 1) * 6 + 6 ;
                     }
                     else
@@ -502,7 +502,7 @@ namespace GARRERIA.AccReport.Purchase
                         Field["decimal_digit"] = row["decimal_digit"];
                         Field["is_sum"] = row["is_sum"];
                         Field["field_group_id"] = Convert.ToString(i + 2);
-                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, Field["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, Field["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, Field["field_id"], GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["FIELD_ID"]));
                         Field["field_order"] = (int)(row["field_order"]) + (i + 1) * 6 + 6 ;
                     }

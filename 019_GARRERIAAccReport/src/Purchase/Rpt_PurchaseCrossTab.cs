@@ -125,7 +125,7 @@ namespace GARRERIA.AccReport.Purchase
                 this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.Template_Table_Tmp);
             }
 
-            int amountDecimals = (int)this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int amountDecimals = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             if (this.crosstablename != string.Empty && this.crosstablename != "DAY")
             {
@@ -189,7 +189,7 @@ namespace GARRERIA.AccReport.Purchase
                 }
                 else if (this.crosstablename != "QUARTER")
                 {
-                    this.crossidfield = this.GARRERIAMain.TableManager.GetIDField(this.crosstablename);
+                    this.crossidfield = this.GARRERIAMain.TableManager.GetKeyColumn(this.crosstablename);
                     sql = "select distinct " + this.crossidfield + @" from purchase_view  where " + this.FilterString + @" and tran_date >= " +
 Functions.ParseDate(this.ReportPeriod.DayStart) +
 " and tran_date <= " + Functions.ParseDate(this.ReportPeriod.DayEnd) + " order by " + this.crossidfield;
@@ -221,7 +221,7 @@ Functions.ParseDate(this.ReportPeriod.DayStart) +
                         this.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(datacolumn);
                     }
 
-                    this.crosstable = this.GARRERIAMain.TableManager.LoadTable(this.crosstablename);
+                    this.crosstable = this.GARRERIAMain.TableManager.LoadTableDefinition(this.crosstablename);
                 }
             }
         }
@@ -464,7 +464,7 @@ Functions.ParseDate(this.ReportPeriod.DayStart) +
                         dr["is_sum"] = row["is_sum"];
 
                         dr["field_group_id"] = "";
-                        this.GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID, dr["field_id"], this.GARRERIAMain.TableManager.GetNameFieldValue(this.crosstable, this.crosstablename, this.crosstabledata.Rows[i][this.crossidfield].ToString()));
+                        this.GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID, dr["field_id"], this.GARRERIAMain.TableManager.GetRowValue(this.crosstable, this.crosstablename, this.crosstabledata.Rows[i][this.crossidfield].ToString()));
                         dr["field_order"] = ((int)row["field_order"]) + ((i + 1) * 6) + 6;
                     }
                     else
@@ -475,7 +475,7 @@ Functions.ParseDate(this.ReportPeriod.DayStart) +
                         dr["is_sum"] = row["is_sum"];
 
                         dr["field_group_id"] = Convert.ToString(i + 2);
-                        this.GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(this.Report_ID, dr["FIELD_GROUP_ID"], this.GARRERIAMain.TableManager.GetNameFieldValue(this.crosstable, this.crosstablename, this.crosstabledata.Rows[i][this.crossidfield].ToString()));
+                        this.GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(this.Report_ID, dr["FIELD_GROUP_ID"], this.GARRERIAMain.TableManager.GetRowValue(this.crosstable, this.crosstablename, this.crosstabledata.Rows[i][this.crossidfield].ToString()));
                         this.GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID, dr["field_id"], this.GARRERIAMain.ResourceManager.GetFieldDisplayName(this.Report_ID, row["FIELD_ID"]));
                         dr["field_order"] = ((int)row["field_order"]) + ((i + 1) * 6) + 6;
                     }

@@ -51,7 +51,7 @@ namespace GARRERIA.AccReport.Purchase
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, Template_Table_Tmp);
 
 
-            int d_usd = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int d_usd = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
 
             //them cot vao bang du lieu
@@ -296,7 +296,7 @@ namespace GARRERIA.AccReport.Purchase
                         fieldrow["decimal_digit"] = row["decimal_digit"];
                         fieldrow["is_sum"] = row["is_sum"];
                         fieldrow["field_group_id"] = "";
-                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, fieldrow["field_id"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, fieldrow["field_id"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         fieldrow["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
                     }
                     else
@@ -306,7 +306,7 @@ namespace GARRERIA.AccReport.Purchase
                         fieldrow["decimal_digit"] = row["decimal_digit"];
                         fieldrow["is_sum"] = row["is_sum"];
                         fieldrow["field_group_id"] = Convert.ToString(i + 2);
-                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, fieldrow["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, fieldrow["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, fieldrow["field_id"], GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["FIELD_ID"]));
                         fieldrow["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
                     }

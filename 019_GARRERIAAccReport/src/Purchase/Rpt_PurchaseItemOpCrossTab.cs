@@ -29,7 +29,7 @@ namespace GARRERIA.AccReport.Purchase
             //Tham so lua chon
             crosstablename = Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME").ToString();
             if (crosstablename != "MONTH" && crosstablename != "QUARTER")
-                crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
             item_op_id_list = Sys_Report_Config.GetConfigValue("ITEM_OP_ID_LIST").ToString().Trim();
             string itemoponlyfilter = " 1=1 ";
             if (item_op_id_list.Length > 0)
@@ -153,7 +153,7 @@ namespace GARRERIA.AccReport.Purchase
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, Template_Table_Tmp);
             }
-            int amountDecimal = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int amountDecimal = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             //Cac truong bo sung
             DataTable dataTable = DataSet.Tables[Template_Table_Tmp];
             DataColumn column;
@@ -196,7 +196,7 @@ namespace GARRERIA.AccReport.Purchase
                             dataTable.Columns.Add(column);
                         }
                 }
-                crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
             }
         }
         public override void Prepare()
@@ -243,22 +243,22 @@ namespace GARRERIA.AccReport.Purchase
                 Int16 prevorder = row != null ? Convert.ToInt16(row["field_order"]) : (Int16)0;
                 if (row != null)
                 {
-                    UpdateField("QUANTITY_" + itemopidx, itemopidx, GARRERIAMain.MsgManager.GetMessage("MSG_QUANTITY"), prevorder, row, onlyone);
+                    UpdateField("QUANTITY_" + itemopidx, itemopidx, GARRERIAMain.MsgManager.Localize("MSG_QUANTITY"), prevorder, row, onlyone);
                 }
                 row = sys_reportfield.DataTable.Rows.Find("QUANTITY_WH_" + itemopidx);
                 if (row != null)
                 {
-                    UpdateField("QUANTITY_WH_" + itemopidx, itemopidx, GARRERIAMain.MsgManager.GetMessage("MSG_QUANTITY"), prevorder, row, onlyone);
+                    UpdateField("QUANTITY_WH_" + itemopidx, itemopidx, GARRERIAMain.MsgManager.Localize("MSG_QUANTITY"), prevorder, row, onlyone);
                 }
                 row = sys_reportfield.DataTable.Rows.Find("AMOUNT_" + itemopidx);
                 if (row != null)
                 {
-                    UpdateField("AMOUNT_" + itemopidx, itemopidx, GARRERIAMain.MsgManager.GetMessage("MSG_AMOUNT"), prevorder, row, onlyone);
+                    UpdateField("AMOUNT_" + itemopidx, itemopidx, GARRERIAMain.MsgManager.Localize("MSG_AMOUNT"), prevorder, row, onlyone);
                 }
                 row = sys_reportfield.DataTable.Rows.Find("PRICE_" + itemopidx);
                 if (row != null)
                 {
-                    UpdateField("PRICE_" + itemopidx, itemopidx, GARRERIAMain.MsgManager.GetMessage("MSG_UNIT_PRICE"), prevorder, row, onlyone);
+                    UpdateField("PRICE_" + itemopidx, itemopidx, GARRERIAMain.MsgManager.Localize("MSG_UNIT_PRICE"), prevorder, row, onlyone);
                 }
             }
             sys_reportfield.DataTable.PrimaryKey = null;
@@ -287,7 +287,7 @@ namespace GARRERIA.AccReport.Purchase
                         row1["is_sum"] = row["is_sum"];
                         row1["field_group_id"] = String.Empty;
                         row1["show_in_group"] = row["show_in_group"];
-                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row1["field_id"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, dv[idx][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row1["field_id"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, dv[idx][crossidfield].ToString()));
                         row1["field_order"] = ((int)row["field_order"]) + (idx + 1) * 6 + 6;
                     }
                     else
@@ -298,7 +298,7 @@ namespace GARRERIA.AccReport.Purchase
                         row1["is_sum"] = row["is_sum"];
                         row1["field_group_id"] = row["field_group_id"];
                         row1["show_in_group"] = row["show_in_group"];
-                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row1["field_id"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, dv[idx][crossidfield].ToString()) + " - " + field_name_extra);
+                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row1["field_id"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, dv[idx][crossidfield].ToString()) + " - " + field_name_extra);
                         row1["field_order"] = field_order;
                     }
                 }

@@ -294,7 +294,7 @@ namespace GARRERIA.AccReport.Purchase
                         string groupname = string.Empty;
                         if (groupid != string.Empty)
                         {
-                            groupname = GARRERIAMain.ResourceManager.GetFieldGroupDisplayName(Report_ID, groupid);
+                            groupname = GARRERIAMain.ResourceManager.GetLocalizedText(Report_ID, groupid);
                         }
 
                         pr_row["field_group_id"] = groupid;

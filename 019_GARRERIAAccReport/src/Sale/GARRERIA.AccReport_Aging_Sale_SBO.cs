@@ -62,7 +62,7 @@ namespace GARRERIA.AccReport.Sale
             string mAccountID = GetSelectedValue("ACCOUNT_ID");
             bool mIsParent = Dm_Account.IsParentAccount(GARRERIAMain, mAccountID);
             string tableTmp = "TMP";
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("PR_PAYMENT_DETAIL"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("PR_PAYMENT_DETAIL"))
             {
                 QueryDataDetail("TMP", string.Empty, string.Empty);
             }
@@ -94,7 +94,7 @@ namespace GARRERIA.AccReport.Sale
 
             DataTable dataTable = DataSet.Tables[Template_Table_Tmp];
             DataTable dtSBO;
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("CREDIT_LIMIT_BY_ITEM_CLASS1"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("CREDIT_LIMIT_BY_ITEM_CLASS1"))
             {
                 dtSBO = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand("SELECT APPROVE_DATE,RELEASE_DATE,PR_DETAIL_ID,ITEM_CLASS1_ID, SUM(SBO.CREDIT_LIMIT) AS PARENT_CREDIT_LIMIT,SUM(SBO_DETAIL.CREDIT_LIMIT) AS CREDIT_LIMIT,SBO_DETAIL.PAYMENT_TERM_ID,SBO.PAYMENT_TERM_ID AS PARENT_PAYMENT_TERM_ID FROM SBO INNER JOIN SBO_DETAIL ON SBO.PR_KEY=SBO_DETAIL.FR_KEY WHERE APPROVE_DATE <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " GROUP BY APPROVE_DATE,RELEASE_DATE,PR_DETAIL_ID,ITEM_CLASS1_ID,SBO_DETAIL.PAYMENT_TERM_ID,SBO.PAYMENT_TERM_ID"), "SBO");
             }
@@ -103,11 +103,11 @@ namespace GARRERIA.AccReport.Sale
                 dtSBO = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand("SELECT APPROVE_DATE,RELEASE_DATE,PR_DETAIL_ID,SBO.CREDIT_LIMIT, SBO.PAYMENT_TERM_ID FROM SBO " +
                    " WHERE APPROVE_DATE <= " + Functions.ParseDate(ReportPeriod.DayEnd) + ""), "SBO");
             }
-            DataTable dtPaymentTerm = GARRERIAMain.TableManager.LoadTable("DM_PAYMENT_TERM");
+            DataTable dtPaymentTerm = GARRERIAMain.TableManager.LoadTableDefinition("DM_PAYMENT_TERM");
             // This is the first day of the DayEnd month. It is used below to bound the previous
             // calendar month.
             DateTime saleDate = new DateTime(ReportPeriod.DayEnd.Year, ReportPeriod.DayEnd.Month, 1);
-            DataTable dtOrganization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            DataTable dtOrganization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
 
             // Rows must fall under both the selected organization and the user's own organization.
             string filterOrganization = Dm_Organization.GetOrganizationFilter(GARRERIAMain
@@ -193,7 +193,7 @@ namespace GARRERIA.AccReport.Sale
             col.DefaultValue = 0;
             DataSet.Tables[Template_Table_Tmp].Columns.Add(col);
 
-            DataTable dtItem = GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_CLASS1_ID", "1=1");
+            DataTable dtItem = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_CLASS1_ID", "1=1");
             // Every grouped row gets its item class, credit agreement, payment date and aging
             // buckets before any credit-limit regrouping.
             foreach (DataRow dr in dataTable.Rows)
@@ -212,7 +212,7 @@ namespace GARRERIA.AccReport.Sale
                     dr["SALE_ITEM_ID"] = string.Empty;
                 }
                 DataRow[] drSBO = null;
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("CREDIT_LIMIT_BY_ITEM_CLASS1"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("CREDIT_LIMIT_BY_ITEM_CLASS1"))
                 {
                     // The credit agreement must be approved on or before the sale date and
                     // released on or after it. Sorting by APPROVE_DATE DESC makes the most
@@ -721,7 +721,7 @@ namespace GARRERIA.AccReport.Sale
                     #endregion
                 }
 
-                dr["PAYMENT_TERM_NAME"] = GARRERIAMain.TableManager.GetNameFieldValue(dtPaymentTerm, "DM_PAYMENT_TERM", "PAYMENT_TERM_NAME", dr["PAYMENT_TERM_ID"].ToString());
+                dr["PAYMENT_TERM_NAME"] = GARRERIAMain.TableManager.GetRowValueByColumn(dtPaymentTerm, "DM_PAYMENT_TERM", "PAYMENT_TERM_NAME", dr["PAYMENT_TERM_ID"].ToString());
             }
             // Credit-limit mode regroups to one row per organization, account, customer and item
             // class, summing the amounts and buckets. The summed CREDIT_LIMIT is then overwritten
@@ -755,7 +755,7 @@ namespace GARRERIA.AccReport.Sale
                 {
 
                     DataRow[] drSBO = null;
-                    if ((bool)GARRERIAMain.SystemVars.GetSystemVars("CREDIT_LIMIT_BY_ITEM_CLASS1"))
+                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("CREDIT_LIMIT_BY_ITEM_CLASS1"))
                     {
                         drSBO = dtSBO.Select(string.Format("PR_DETAIL_ID='{0}' and ITEM_CLASS1_ID='{1}' AND APPROVE_DATE <={2} AND RELEASE_DATE >= {2}"
                         , dr["PR_DETAIL_ID"], dr["ITEM_CLASS1_ID"], Functions.ParseDateFilter((DateTime)dr["SALE_TRAN_DATE"])), "APPROVE_DATE DESC");
@@ -833,7 +833,7 @@ namespace GARRERIA.AccReport.Sale
                         }
                     }
                     #endregion
-                    if ((bool)GARRERIAMain.SystemVars.GetSystemVars("CREDIT_LIMIT_BY_ITEM_CLASS1"))
+                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("CREDIT_LIMIT_BY_ITEM_CLASS1"))
                     {
                         #region tinh truong dieu khoan thanhtoan 1 thang truoc
                         // For next-month fixed-date terms, from day 15 of the DayEnd month onward,
@@ -972,7 +972,7 @@ namespace GARRERIA.AccReport.Sale
                         }
                     }
                     #endregion
-                    dr["PAYMENT_TERM_NAME"] = GARRERIAMain.TableManager.GetNameFieldValue(dtPaymentTerm, "DM_PAYMENT_TERM", "PAYMENT_TERM_NAME", dr["PAYMENT_TERM_ID"].ToString());
+                    dr["PAYMENT_TERM_NAME"] = GARRERIAMain.TableManager.GetRowValueByColumn(dtPaymentTerm, "DM_PAYMENT_TERM", "PAYMENT_TERM_NAME", dr["PAYMENT_TERM_ID"].ToString());
                 }
                 // Rows that share one customer-wide limit are sorted so that rows for the same
                 // organization and customer are adjacent. Only the first keeps CREDIT_LIMIT, and
@@ -1032,32 +1032,32 @@ namespace GARRERIA.AccReport.Sale
             DataRow dr = sys_reportfield.DataTable.Rows.Find("OVERDUE_AMOUNT");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             dr = sys_reportfield.DataTable.Rows.Find("C1");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             dr = sys_reportfield.DataTable.Rows.Find("C2");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             dr = sys_reportfield.DataTable.Rows.Find("C3");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             dr = sys_reportfield.DataTable.Rows.Find("C4");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             dr = sys_reportfield.DataTable.Rows.Find("C5");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
 
 
@@ -1066,12 +1066,12 @@ namespace GARRERIA.AccReport.Sale
             if (dr != null)
             {
                 // Original-currency balances use their own precision setting.
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             }
             dr = sys_reportfield.DataTable.Rows.Find("REMAIN_AMOUNT");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
         }
         /// <summary>

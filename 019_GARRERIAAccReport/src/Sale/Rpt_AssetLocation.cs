@@ -37,7 +37,7 @@ namespace GARRERIA.AccReport.Sale
 
             // Rows.Find needs a primary key on the status table; the key is looked up by
             // ADJUSTMENT_STATUS_ID.
-            DataTable tblStatus = GARRERIAMain.TableManager.LoadTable("DM_FA_STATUS_ASSET");
+            DataTable tblStatus = GARRERIAMain.TableManager.LoadTableDefinition("DM_FA_STATUS_ASSET");
             DataColumn col;
             col = new DataColumn("ADJUSTMENT_STATUS_NAME", System.Type.GetType("System.String"));                        
             DataSet.Tables[Template_Table_Tmp].Columns.Add(col);

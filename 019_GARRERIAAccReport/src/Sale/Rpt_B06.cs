@@ -55,12 +55,12 @@ namespace GARRERIA.AccReport.Sale
             // each row. This avoids a query per detail row.
             DataTable sbo = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand("SELECT DISTINCT APPROVE_DATE,RELEASE_DATE,PR_DETAIL_ID,ITEM_ID,SBO.CREDIT_LIMIT AS TOTAL_CREDIT_LIMIT, SBO_DETAIL.CREDIT_LIMIT,SBO_DETAIL.PAYMENT_TERM_ID FROM SBO INNER JOIN SBO_DETAIL ON SBO.PR_KEY=SBO_DETAIL.FR_KEY WHERE APPROVE_DATE <= " + Functions.ParseDate(ReportPeriod.DayEnd)), "SBO");
 
-            DataTable paymentTerm = GARRERIAMain.TableManager.LoadTable("DM_PAYMENT_TERM");
+            DataTable paymentTerm = GARRERIAMain.TableManager.LoadTableDefinition("DM_PAYMENT_TERM");
             // First day of the period-end month. For example, a period ending on the 17th gives
             // the 1st of that same month, the start of "this month's sales" used for next-month
             // terms.
             DateTime monthFrom = new DateTime(ReportPeriod.DayEnd.Year, ReportPeriod.DayEnd.Month, 1);
-            DataTable organization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
+            DataTable organization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "1=1");
 
             string organizationFilter = Dm_Organization.GetOrganizationFilter(GARRERIAMain, organization, GetSelectedValue("ORGANIZATION_ID").Trim());
 

@@ -114,8 +114,8 @@ namespace GARRERIA.AccReport.Sale
                     dr["CURRENCY_ID"] = string.Empty;
                     dr["ACCOUNT_ID_CONTRA"] = string.Empty;
                     dr["TRAN_DATE"] = DBNull.Value;
-                    dr["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("TONG_PHAT_SINH");
-                    dr["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("TONG_PHAT_SINH");                  
+                    dr["COMMENTS"] = GARRERIAMain.MsgManager.Localize("TONG_PHAT_SINH");
+                    dr["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("TONG_PHAT_SINH");                  
                     for (int i = 0; i < 5; i++)
                     {
                         if (Group_Field[i] != string.Empty)
@@ -160,8 +160,8 @@ namespace GARRERIA.AccReport.Sale
                     dr["CURRENCY_ID"] = string.Empty;
                     dr["ACCOUNT_ID_CONTRA"] = string.Empty;
                     dr["TRAN_DATE"] = DBNull.Value;
-                    dr["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
-                    dr["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
+                    dr["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
+                    dr["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
 
                     for (int i = 0; i < 5; i++)
                     {
@@ -217,8 +217,8 @@ namespace GARRERIA.AccReport.Sale
                     dr["CURRENCY_ID"] = string.Empty;
                     dr["ACCOUNT_ID_CONTRA"] = string.Empty;
                     dr["TRAN_DATE"] = DBNull.Value;
-                    dr["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
-                    dr["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
+                    dr["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
+                    dr["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
 
                     for (int i = 0; i < 5; i++)
                     {
@@ -261,8 +261,8 @@ namespace GARRERIA.AccReport.Sale
                     dr["CURRENCY_ID"] = string.Empty;
                     dr["ACCOUNT_ID_CONTRA"] = string.Empty;
                     dr["TRAN_DATE"] = DBNull.Value;
-                    dr["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
-                    dr["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
+                    dr["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
+                    dr["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
 
                     for (int i = 0; i < 5; i++)
                     {
@@ -318,8 +318,8 @@ namespace GARRERIA.AccReport.Sale
                     dr["CURRENCY_ID"] = string.Empty;
                     dr["ACCOUNT_ID_CONTRA"] = string.Empty;
                     dr["TRAN_DATE"] = DBNull.Value;
-                    dr["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
-                    dr["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
+                    dr["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
+                    dr["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
 
                     for (int i = 0; i < 5; i++)
                     {

@@ -209,7 +209,7 @@ namespace GARRERIA.AccReport.Sale
             DataSet.Tables[Template_Table_Tmp].Columns.Add(colAvrDelPc);
 
             ////////////////// Update noi dung so: 
-            DataTable dtItemOp = GARRERIAMain.TableManager.LoadTable("DM_ITEM_OP");
+            DataTable dtItemOp = GARRERIAMain.TableManager.LoadTableDefinition("DM_ITEM_OP");
             DataColumn colItemOpName = new DataColumn("ITEM_OP_NAME", Type.GetType("System.String"));
             DataSet.Tables[Template_Table_Tmp].Columns.Add(colItemOpName);
 

@@ -76,7 +76,7 @@ namespace GARRERIA.AccReport.Sale
             dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlStr);
             this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, "DELIVERY_PRICE");
 
-            DataTable prDetail = this.GARRERIAMain.TableManager.LoadTable("DM_PR_DETAIL");
+            DataTable prDetail = this.GARRERIAMain.TableManager.LoadTableDefinition("DM_PR_DETAIL");
             DataColumn dtcol = new DataColumn("PR_DETAIL_NAME", System.Type.GetType("System.String"));
             this.DataSet.Tables[Template_Table_Tmp].Columns.Add(dtcol);
             DataView dv = null;

@@ -66,8 +66,8 @@ namespace GARRERIA.AccReport.Sale
                 row["TRAN_ID"] = string.Empty;
                 row["TRAN_NO"] = string.Empty;
                 row["TRAN_DATE"] = DBNull.Value;
-                row["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("TONG_PHAT_SINH");
-                row["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("TONG_PHAT_SINH");
+                row["COMMENTS"] = GARRERIAMain.MsgManager.Localize("TONG_PHAT_SINH");
+                row["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("TONG_PHAT_SINH");
                 for (int i = 0; i < 5;i++)
                 {
                     if (Group_Field[i] != string.Empty)
@@ -97,8 +97,8 @@ namespace GARRERIA.AccReport.Sale
                 row["PR_KEY"] = Guid.Empty;
                 row["TRAN_NO"] = string.Empty;
                 row["TRAN_DATE"] = DBNull.Value;
-                row["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
-                row["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
+                row["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
+                row["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
                 for (int i = 0; i < 5;i++ )
                 {
                     if (Group_Field[i] != string.Empty)
@@ -125,8 +125,8 @@ namespace GARRERIA.AccReport.Sale
                 row["PR_KEY"] = Guid.Empty;
                 row["TRAN_NO"] = string.Empty;
                 row["TRAN_DATE"] = DBNull.Value;
-                row["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
-                row["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
+                row["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
+                row["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
                 for (int i = 0; i < 5; i++)
                 {
                     if (Group_Field[i] != string.Empty)
@@ -154,8 +154,8 @@ namespace GARRERIA.AccReport.Sale
                 row["PR_KEY"] = Guid.Empty;
                 row["TRAN_NO"] = string.Empty;
                 row["TRAN_DATE"] = DBNull.Value;
-                row["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
-                row["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
+                row["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
+                row["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
                 for (int i = 0; i < 5; i++)
                 {
                     if (Group_Field[i] != string.Empty)
@@ -182,8 +182,8 @@ namespace GARRERIA.AccReport.Sale
                 row["PR_KEY"] = Guid.Empty;
                 row["TRAN_NO"] = string.Empty;
                 row["TRAN_DATE"] = DBNull.Value;
-                row["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
-                row["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
+                row["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
+                row["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
                 for (int i = 0; i < 5; i++)
                 {
                     if (Group_Field[i] != string.Empty)

@@ -40,7 +40,7 @@ namespace GARRERIA.AccReport.Sale
             // is taken exactly as given.
             if (!this.manualgroup)
             {
-                if ((bool) base.GARRERIAMain.SystemVars.GetSystemVars("GROUP_PR_BY_ORGANIZATION"))
+                if ((bool) base.GARRERIAMain.SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
                 {
                     // The list is built with a leading comma that is removed at 71. The
                     // ORGANIZATION_ID_n levels are skipped because they are filled in later from
@@ -244,7 +244,7 @@ namespace GARRERIA.AccReport.Sale
             }
             str4 = string.Empty;
             List<string> item = new List<string>();
-            DataTable table4 = base.GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "1=1");
+            DataTable table4 = base.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "1=1");
             // The organizations start limited to those reachable from the user's own organization.
             // Each organization picked in the report selection adds a further AND condition at
             // 214, so every selection narrows the set further.
@@ -258,7 +258,7 @@ namespace GARRERIA.AccReport.Sale
                     info = info + " AND " + Dm_Organization.GetOrganizationFilter(base.GARRERIAMain, table4, strArray[j]);
                 }
             }
-            DataTable table5 = base.GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", info);
+            DataTable table5 = base.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", info);
             // A parent that falls outside the filtered organization set is blanked, so that
             // organization is treated as a top-level entry when the chain is built.
             foreach (DataRow row in table5.Rows)
@@ -434,8 +434,8 @@ namespace GARRERIA.AccReport.Sale
                     string str2 = row["PR_DETAIL_ID"].ToString();
                     if (str2 != string.Empty)
                     {
-                        DataTable table = base.GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,PARENT_ACCOUNT_ID", "1=1");
-                        DataTable table2 = base.GARRERIAMain.TableManager.LoadTable("DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "1=1");
+                        DataTable table = base.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,PARENT_ACCOUNT_ID", "1=1");
+                        DataTable table2 = base.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "1=1");
                         string mA_BAOCAO = "RPT_PRJOURNALDETAIL";
                         GARRERIAReport report2 = new GARRERIA.AccReport.Voucher.Rpt_PRJournalDetail(mA_BAOCAO, base.GARRERIAMain) {
                             ReportPeriod = base.ReportPeriod
@@ -447,8 +447,8 @@ namespace GARRERIA.AccReport.Sale
                         report2.FilterString = "ACCOUNT_ID in " + Functions.GetSubAccount(base.GARRERIAMain, selectedValue) + " AND " + base.FilterString + " AND PR_DETAIL_ID=N'" + str2.Replace("'", "''") + "'";
                         // The subtitles show the code and name of the account and of the detail,
                         // so the opened report states what it was narrowed to.
-                        report2.SubtitleString[0] = base.GARRERIAMain.TableManager.GetShortDisplayName("DM_ACCOUNT") + ": " + selectedValue + " - " + base.GARRERIAMain.TableManager.GetNameFieldValue(table, "DM_ACCOUNT", selectedValue);
-                        report2.SubtitleString[1] = base.GARRERIAMain.TableManager.GetShortDisplayName("DM_PR_DETAIL") + ": " + str2 + " - " + base.GARRERIAMain.TableManager.GetNameFieldValue(table2, "DM_PR_DETAIL", str2);
+                        report2.SubtitleString[0] = base.GARRERIAMain.TableManager.GetShortDisplayName("DM_ACCOUNT") + ": " + selectedValue + " - " + base.GARRERIAMain.TableManager.GetRowValue(table, "DM_ACCOUNT", selectedValue);
+                        report2.SubtitleString[1] = base.GARRERIAMain.TableManager.GetShortDisplayName("DM_PR_DETAIL") + ": " + str2 + " - " + base.GARRERIAMain.TableManager.GetRowValue(table2, "DM_PR_DETAIL", str2);
                         new ReportManager(report2, base.GARRERIAMain).RunWithoutPrompt();
                     }
                 }
@@ -465,9 +465,9 @@ namespace GARRERIA.AccReport.Sale
             base.Prepare();
             // The system variables are cast straight to int, so DECIMAL_AMOUNT, DECIMAL_QTY and
             // DECIMAL_AMOUNT_ORIG must be stored as integers.
-            int systemVars = (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int num2 = (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            int num3 = (int) base.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int systemVars = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int num2 = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int num3 = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             string str = string.Empty;
             DataRow row = base.sys_reportfield.GetRow("AMOUNT_DEBIT_BEGINNING");
             if (row != null)

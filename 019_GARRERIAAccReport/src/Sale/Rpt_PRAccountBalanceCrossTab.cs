@@ -46,7 +46,7 @@ namespace GARRERIA.AccReport.Sale
             }
             if (tmp_crosstab == false)
             {
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("GROUP_PR_BY_ORGANIZATION"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
                 {
                     // When grouping by organization, ORGANIZATION_ID and ACCOUNT_ID always lead
                     // the list. The user's group fields are added after them, skipping duplicates,
@@ -403,7 +403,7 @@ namespace GARRERIA.AccReport.Sale
 
             string arrayorgid = string.Empty;
             List<string> arraylist = new List<string>();
-            DataTable dtOrganization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "1=1");
+            DataTable dtOrganization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "1=1");
             // The organization filter starts from the user's own organization. Each selected
             // organization adds an AND clause.
             string filter2 = Dm_Organization.GetOrganizationFilter(GARRERIAMain, dtOrganization, GARRERIAMain.UserInfo.OrganizationID);
@@ -416,7 +416,7 @@ namespace GARRERIA.AccReport.Sale
                     filter2 += " AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, dtOrganization, tmplist[i]);
                 }
             }
-            DataTable dtOrganization2 = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", filter2);
+            DataTable dtOrganization2 = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", filter2);
             // A parent outside the filtered set is cleared, so that organization counts as a root
             // when the hierarchy is built.
             foreach (DataRow row in dtOrganization2.Rows)
@@ -429,7 +429,7 @@ namespace GARRERIA.AccReport.Sale
             int maxlevel = 0;
             column = new DataColumn("PR_DETAIL_NAME", System.Type.GetType("System.String"));
             DataSet.Tables[Template_Table_Tmp].Columns.Add(column);
-            DataTable dtcredit_limit = GARRERIAMain.TableManager.LoadTable("DM_PR_DETAIL_CREDIT_LIMIT", "PR_DETAIL_ID,VALID_START_DATE,VALID_END_DATE", "1=1");
+            DataTable dtcredit_limit = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_PR_DETAIL_CREDIT_LIMIT", "PR_DETAIL_ID,VALID_START_DATE,VALID_END_DATE", "1=1");
             dtcredit_limit.PrimaryKey = new DataColumn[] { dtcredit_limit.Columns["PR_DETAIL_ID"] };
             // For each row: credit limit, partner reference and name, limit validity, the net side
             // of the opening balance, closing balances, and the organization hierarchy.
@@ -550,7 +550,7 @@ namespace GARRERIA.AccReport.Sale
             // 11/2023 through 02/2024.
             int months = (this.ReportPeriod.DayEnd.Month + this.ReportPeriod.DayEnd.Year * 12
                 - this.ReportPeriod.DayStart.Month - this.ReportPeriod.DayStart.Year * 12);
-            int precision = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int precision = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             #region CROSS TAB
             if (crosstablename != string.Empty)
@@ -655,7 +655,7 @@ namespace GARRERIA.AccReport.Sale
                     // For any other cross-tab table, the column keys are the distinct values of
                     // that table's ID field found in sale_view for the period, sorted by that
                     // field.
-                    crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                    crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
                     sqlstring = "select distinct " + crossidfield + " from sale_view  where " + FilterString
                                  + " and tran_date >= " + Functions.ParseDate(ReportPeriod.DayStart)
                                  + " and tran_date <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " order by " + crossidfield;
@@ -705,7 +705,7 @@ namespace GARRERIA.AccReport.Sale
                     #endregion
                     // crosstable holds the whole configured table, so UpdateField can hide fields
                     // for every key it has and then show only the keys present in crosstabledata.
-                    crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                    crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
                 }
             #endregion
                 // The base total fields come first, then six dynamic columns for each cross-tab
@@ -765,7 +765,7 @@ namespace GARRERIA.AccReport.Sale
                     }
                 }
 
-                DataTable dtaccount = GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,ACCOUNT_NAME_ULS", "1=1");
+                DataTable dtaccount = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,ACCOUNT_NAME_ULS", "1=1");
 
 
                 #region TOTAL
@@ -1037,16 +1037,16 @@ namespace GARRERIA.AccReport.Sale
                 return;
             }
             string reportid = "RPT_PRJOURNALDETAIL";
-            DataTable dtmaster = GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,PARENT_ACCOUNT_ID", "1=1");
-            DataTable dtmaster2 = GARRERIAMain.TableManager.LoadTable("DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "1=1");
+            DataTable dtmaster = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,PARENT_ACCOUNT_ID", "1=1");
+            DataTable dtmaster2 = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "1=1");
             GARRERIAReport reportViewer = new Rpt_PRJournalDetail(reportid, GARRERIAMain);
             reportViewer.ReportPeriod = ReportPeriod;
             reportViewer.SetSelectedValue("DM_ACCOUNT", "ACCOUNT_ID", account_id, account_id);
             // The drill-down report keeps this report's filter and adds the account subtree and
             // the single partner detail as a Unicode literal.
             reportViewer.FilterString = "ACCOUNT_ID in " + Functions.GetSubAccount(GARRERIAMain, account_id) + " AND " + FilterString + " AND PR_DETAIL_ID=N'" + EscapeSqlValue(account_id1) + "'";
-            reportViewer.SubtitleString[0] = GARRERIAMain.TableManager.GetShortDisplayName("DM_ACCOUNT") + ": " + account_id + " - " + GARRERIAMain.TableManager.GetNameFieldValue(dtmaster, "DM_ACCOUNT", account_id);
-            reportViewer.SubtitleString[1] = GARRERIAMain.TableManager.GetShortDisplayName("DM_PR_DETAIL") + ": " + account_id1 + " - " + GARRERIAMain.TableManager.GetNameFieldValue(dtmaster2, "DM_PR_DETAIL", account_id1);
+            reportViewer.SubtitleString[0] = GARRERIAMain.TableManager.GetShortDisplayName("DM_ACCOUNT") + ": " + account_id + " - " + GARRERIAMain.TableManager.GetRowValue(dtmaster, "DM_ACCOUNT", account_id);
+            reportViewer.SubtitleString[1] = GARRERIAMain.TableManager.GetShortDisplayName("DM_PR_DETAIL") + ": " + account_id1 + " - " + GARRERIAMain.TableManager.GetRowValue(dtmaster2, "DM_PR_DETAIL", account_id1);
             ReportManager reportManager = new ReportManager(reportViewer, GARRERIAMain);
             reportManager.RunWithoutPrompt();
 
@@ -1215,7 +1215,7 @@ namespace GARRERIA.AccReport.Sale
                         newrow["field_group_id"] = "";
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(
                             Report_ID, newrow["field_id"], GARRERIAMain.TableManager.
-                            GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString())
+                            GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString())
                             );
                         // Per-key columns come after their base field in steps of six, one slot
                         // for each of the six amount kinds. Example: base order 10 with i=0 gives
@@ -1232,7 +1232,7 @@ namespace GARRERIA.AccReport.Sale
                         newrow["field_group_id"] = Convert.ToString(i + 2);
                         GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(
                             Report_ID, newrow["FIELD_GROUP_ID"], GARRERIAMain.TableManager.
-                            GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString())
+                            GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString())
                             );
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, newrow["field_id"],GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["FIELD_ID"]));
                         newrow["field_order"] = (int)row["field_order"] + ((i + 1) * 6) + 6;

@@ -298,9 +298,9 @@ namespace GARRERIA.AccReport.Sale
 		{			
 			base.Prepare();
 			
-			int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-			int decimalQty= (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-			int decimalOrigAmount= (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+			int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+			int decimalQty= (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+			int decimalOrigAmount= (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 			
 			// Print_Condition_Extra
 			string ExtraVisibleCondition=string.Empty;
@@ -547,8 +547,8 @@ namespace GARRERIA.AccReport.Sale
 			if (pr_detail_id==string.Empty) return;
 			string mabaocao = "RPT_PRJOURNALDETAIL";
 
-			DataTable DM_ACCOUNT=GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT","ACCOUNT_ID,ACCOUNT_NAME,PARENT_ACCOUNT_ID","1=1");
-			DataTable DM_PR_DETAIL=GARRERIAMain.TableManager.LoadTable("DM_PR_DETAIL","PR_DETAIL_ID,PR_DETAIL_NAME","1=1");
+			DataTable DM_ACCOUNT=GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT","ACCOUNT_ID,ACCOUNT_NAME,PARENT_ACCOUNT_ID","1=1");
+			DataTable DM_PR_DETAIL=GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_PR_DETAIL","PR_DETAIL_ID,PR_DETAIL_NAME","1=1");
 
 			GARRERIAReport report = new Voucher.Rpt_PRJournalDetail(mabaocao,GARRERIAMain);
 			report.ReportPeriod = ReportPeriod;
@@ -557,9 +557,9 @@ namespace GARRERIA.AccReport.Sale
 			report.FilterString = "ACCOUNT_ID in "+Functions.GetSubAccount(GARRERIAMain,account_id)+" AND "+FilterString+
 				" AND PR_DETAIL_ID=N'"+pr_detail_id.Replace("'","''")+"'";
 			report.SubtitleString[0]=GARRERIAMain.TableManager.GetShortDisplayName("DM_ACCOUNT")+": "+account_id+" - "+
-				GARRERIAMain.TableManager.GetNameFieldValue(DM_ACCOUNT,"DM_ACCOUNT",account_id);
+				GARRERIAMain.TableManager.GetRowValue(DM_ACCOUNT,"DM_ACCOUNT",account_id);
 			report.SubtitleString[1]=GARRERIAMain.TableManager.GetShortDisplayName("DM_PR_DETAIL")+": "+pr_detail_id+" - "+
-				GARRERIAMain.TableManager.GetNameFieldValue(DM_PR_DETAIL,"DM_PR_DETAIL",pr_detail_id);
+				GARRERIAMain.TableManager.GetRowValue(DM_PR_DETAIL,"DM_PR_DETAIL",pr_detail_id);
 			
 			ReportManager rptmng = new ReportManager(report, GARRERIAMain);
 			rptmng.RunWithoutPrompt();

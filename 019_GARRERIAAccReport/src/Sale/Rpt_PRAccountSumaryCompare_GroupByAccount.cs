@@ -30,7 +30,7 @@ namespace GARRERIA.AccReport.Sale
 		public Rpt_PrAccountSumaryCompare_GroupByAccount(string ma_baocao, GARRERIAMain garreriaMain) : base(ma_baocao, garreriaMain)
 		{
 			base.ExcludedFilterStringTables = "DM_ORGANIZATION";
-			this.mDmOrganization = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", string.Concat(new string[]
+			this.mDmOrganization = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", string.Concat(new string[]
 			{
 				"ACTIVE=1 AND ORGANIZATION_TYPE = '",
 				OrganizationType.COMPANY,
@@ -115,7 +115,7 @@ namespace GARRERIA.AccReport.Sale
 			{
 			}
 			DataView organizationView = new DataView(this.mDmOrganization, "ORGANIZATION_TYPE = '" + OrganizationType.COMPANY + "'", string.Empty, DataViewRowState.CurrentRows);
-			string currencyId = garreriaMainBase.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString().Trim();
+			string currencyId = garreriaMainBase.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim();
 			string[] accountFilters = new string[] { gasBinhFilter, gasRoiFilter, shellFilter, otherFilter };
 			string[] dataTypes = new string[] { "GB", "GR", "GVB", "KHAC" };
 			for (int index = 0; index < dataTypes.Length; index++)
@@ -173,7 +173,7 @@ namespace GARRERIA.AccReport.Sale
 				base.DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
 			}
 			base.DataSet.Tables[Template_Table_Tmp].AcceptChanges();
-			bool flag = (bool)garreriaMainBase.SystemVars.GetSystemVars("GROUP_PR_BY_ORGANIZATION");
+			bool flag = (bool)garreriaMainBase.SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION");
 			if (flag)
 			{
 				this.fieldlist = "ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID";

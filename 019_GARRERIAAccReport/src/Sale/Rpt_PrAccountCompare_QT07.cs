@@ -34,7 +34,7 @@ namespace GARRERIA.AccReport.Sale
             ExcludedFilterStringTables = "DM_ORGANIZATION";
             // Only active corporations and companies are loaded. Each one later produces one block
             // and one total row, in the order this table returns them.
-            mDmOrganization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1 AND ORGANIZATION_TYPE in ('" + OrganizationType.CORP + "','" + OrganizationType.COMPANY + "')");
+            mDmOrganization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1 AND ORGANIZATION_TYPE in ('" + OrganizationType.CORP + "','" + OrganizationType.COMPANY + "')");
         }
 
         private DataTable mDmOrganization;
@@ -306,7 +306,7 @@ namespace GARRERIA.AccReport.Sale
             // later.
             string l_order_by = string.Empty;
             // Gan gia tri cho truong GROUP .
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("GROUP_PR_BY_ORGANIZATION"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
                 fieldlist = "ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID";
             else
                 fieldlist = "PARENT_ID,ACCOUNT_ID,PR_DETAIL_ID";
@@ -560,13 +560,13 @@ namespace GARRERIA.AccReport.Sale
                         if (dr1["COMMENTS"].ToString().Trim() == string.Empty)
                         {
                             if (dr1["DATA_TYPE"].ToString().Trim() == "GB")
-                                dr1["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_DEBT_GAS_COMBO");
+                                dr1["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_DEBT_GAS_COMBO");
                             if (dr1["DATA_TYPE"].ToString().Trim() == "GR")
-                                dr1["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_DEBT_GAS");
+                                dr1["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_DEBT_GAS");
                             if (dr1["DATA_TYPE"].ToString().Trim() == "GVB")
-                                dr1["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_DEBT_COMBO");
+                                dr1["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_DEBT_COMBO");
                             if (dr1["DATA_TYPE"].ToString().Trim() == "KHAC")
-                                dr1["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_DEBT_OTHER");
+                                dr1["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_DEBT_OTHER");
                         }
 
 

@@ -24,7 +24,7 @@ namespace GARRERIA.AccReport.Sale
         public Rpt_PrAccountSumary(string ma_baocao, GARRERIAMain garreriaMain)
             : base(ma_baocao, garreriaMain)
         {
-            mDmOrganization = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+            mDmOrganization = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
 
 
         }
@@ -35,7 +35,7 @@ namespace GARRERIA.AccReport.Sale
 
         public override void CalculateReport()
         {
-            if ((bool)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("GROUP_PR_BY_ORGANIZATION"))
+            if ((bool)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
             {
                 this.fieldlist = "ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID";
             }
@@ -54,13 +54,13 @@ namespace GARRERIA.AccReport.Sale
             date_month[0] = (ReportPeriod.DayStart.Day.ToString().Trim().Length != 1 ? ReportPeriod.DayStart.Day.ToString().Trim() : "0" + ReportPeriod.DayStart.Day.ToString().Trim()) + "/" + (ReportPeriod.DayStart.Month.ToString().Trim().Length != 1 ? ReportPeriod.DayStart.Month.ToString().Trim() : "0" + ReportPeriod.DayStart.Month.ToString().Trim());
             GetPRAccount(
             GARRERIAMain.UserInfo.OrganizationID,
-            ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString().Trim(),
+            ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(),
             this.FilterString,
             date_month[0].ToString()
             );
             GetPRAccountBalanceList(
             GARRERIAMain.UserInfo.OrganizationID,
-            ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString().Trim(),
+            ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(),
             (ReportPeriod.DayStart.AddDays(-1)),
             this.FilterString,
             this.date_month[0].ToString()
@@ -70,7 +70,7 @@ namespace GARRERIA.AccReport.Sale
                 date_month[j] = (ReportPeriod.DayStart.AddMonths(j).AddDays(-1).Day.ToString().Trim().Length != 1 ? ReportPeriod.DayStart.AddMonths(j).AddDays(-1).Day.ToString().Trim() : "0" + ReportPeriod.DayStart.AddMonths(j).AddDays(-1).Day.ToString().Trim()) + "/" + (ReportPeriod.DayStart.AddMonths(j).AddDays(-1).Month.ToString().Trim().Length != 1 ? ReportPeriod.DayStart.AddMonths(j).AddDays(-1).Month.ToString().Trim() : "0" + ReportPeriod.DayStart.AddMonths(j).AddDays(-1).Month.ToString().Trim());
                 GetPRAccountBalanceList(
                 GARRERIAMain.UserInfo.OrganizationID,
-                ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString().Trim(),
+                ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(),
                 (ReportPeriod.DayStart.AddMonths(j).AddDays(-1)),
                 this.FilterString,
                 this.date_month[j].ToString()
@@ -168,12 +168,12 @@ namespace GARRERIA.AccReport.Sale
             int numselected = 0;
             int
 
-            numdecimalamount = (int)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+            numdecimalamount = (int)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
             int
 
             fieldOrder = 0;
-            int numdecimalamountorig = (int)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int numdecimalamountorig = (int)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             DataRow row1 = sys_reportfield.DataTable.Rows.Find("AMOUNT");
             if ((row1 != null) && ((short)row1["visible"] == 1))

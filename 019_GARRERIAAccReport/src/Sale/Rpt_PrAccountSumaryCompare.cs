@@ -21,7 +21,7 @@ namespace GARRERIA.AccReport.Sale
         public Rpt_PrAccountSumaryCompare(string ma_baocao, GARRERIAMain garreriaMain)
             : base(ma_baocao, garreriaMain)
         {
-            mDmOrganization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+            mDmOrganization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             mDmPrDetail = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(
                 "SELECT PR_DETAIL_ID,PR_DETAIL_NAME,REF_PR_DETAIL_ID FROM DM_PR_DETAIL"), "DM_PR_DETAIL");
             mDmPrDetail.PrimaryKey = new DataColumn[] { mDmPrDetail.Columns["PR_DETAIL_ID"] };
@@ -31,7 +31,7 @@ namespace GARRERIA.AccReport.Sale
         public override void CalculateReport()
         {
             // Lay so du cua so cu
-            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVars("GROUP_PR_BY_ORGANIZATION"))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
             {
                 fieldlist = "ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID";
             }
@@ -57,26 +57,26 @@ namespace GARRERIA.AccReport.Sale
                 }
             }
             // So du cuoi thang truoc (bao gom loai renbevan nguyen te)
-            GetPRAccountBalanceList(GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString().Trim(), this.ReportPeriod.DayStart.AddDays(-1), FilterString, thang1);
+            GetPRAccountBalanceList(GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(), this.ReportPeriod.DayStart.AddDays(-1), FilterString, thang1);
             // So du cuoi bao cao (bao gom loai renbevan nguyen te)
-            GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString().Trim(), this.ReportPeriod.DayEnd, FilterString, thang2);
+            GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(), this.ReportPeriod.DayEnd, FilterString, thang2);
 
             // So du cuoi thang cua nam ngoai (bao gom loai renbevan nguyen te)
-            GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString().Trim(), this.ReportPeriod.DayStart.AddYears(-1).AddDays(-1), FilterString, thang1_lastyear);
+            GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(), this.ReportPeriod.DayStart.AddYears(-1).AddDays(-1), FilterString, thang1_lastyear);
             // So du cuoi bao cao nam ngoai (bao gom loai renbevan nguyen te)
-            GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString().Trim(), this.ReportPeriod.DayEnd.AddYears(-1), FilterString, thang2_lastyear);
+            GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(), this.ReportPeriod.DayEnd.AddYears(-1), FilterString, thang2_lastyear);
 
             //so du dau nam cua nam nay
-            GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear.AddDays(-1), this.FilterString, "DAYSTART");
+            GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear.AddDays(-1), this.FilterString, "DAYSTART");
 
             //so du cuoi nam cua nam nay
-            GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear.AddDays(-1), this.FilterString, "DAYEND");
+            GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear.AddDays(-1), this.FilterString, "DAYEND");
 
             //so du dau nam cua nam ngoai
-            GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear.AddYears(-1).AddDays(-1), this.FilterString, "DAYSTART_LASTYEAR");
+            GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear.AddYears(-1).AddDays(-1), this.FilterString, "DAYSTART_LASTYEAR");
 
             //so du cuoi nam cua nam ngoai
-            GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear.AddYears(-1).AddDays(-1), this.FilterString, "DAYEND_LASTYEAR");
+            GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear.AddYears(-1).AddDays(-1), this.FilterString, "DAYEND_LASTYEAR");
 
 
             // Lay so phat sinh tu dau nam den hien tai
@@ -87,7 +87,7 @@ namespace GARRERIA.AccReport.Sale
             while (thang_dau < ReportPeriod.DayStart.Month)
             {
                 //so dau thang
-                GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear.AddMonths(thang_dau).AddDays(-1), this.FilterString, "DAYSTART");
+                GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear.AddMonths(thang_dau).AddDays(-1), this.FilterString, "DAYSTART");
                 thang_dau++;
             }
 
@@ -96,7 +96,7 @@ namespace GARRERIA.AccReport.Sale
             while (thang_dau <= ReportPeriod.DayEnd.Month)
             {
                 //so cuoi thang
-                GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear.AddMonths(thang_dau).AddDays(-1), this.FilterString, "DAYEND");
+                GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear.AddMonths(thang_dau).AddDays(-1), this.FilterString, "DAYEND");
                 thang_dau++;
             }
 
@@ -105,7 +105,7 @@ namespace GARRERIA.AccReport.Sale
             while (thang_dau_lastyear < ReportPeriod.DayStart.Month)
             {
                 //so dau thang
-                GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear.AddYears(-1).AddMonths(thang_dau_lastyear).AddDays(-1), this.FilterString, "DAYSTART_LASTYEAR");
+                GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear.AddYears(-1).AddMonths(thang_dau_lastyear).AddDays(-1), this.FilterString, "DAYSTART_LASTYEAR");
                 thang_dau_lastyear++;
             }
             thang_dau_lastyear = GARRERIAMain.DayStartOfCurrentYear.Month;
@@ -113,17 +113,17 @@ namespace GARRERIA.AccReport.Sale
             while (thang_dau_lastyear <= ReportPeriod.DayEnd.Month)
             {
                 //so cuoi thang
-                GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear.AddYears(-1).AddMonths(thang_dau_lastyear).AddDays(-1), this.FilterString, "DAYEND_LASTYEAR");
+                GetPRAccountBalanceList(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear.AddYears(-1).AddMonths(thang_dau_lastyear).AddDays(-1), this.FilterString, "DAYEND_LASTYEAR");
                 thang_dau_lastyear++;
             }
 
-            GetPRAccount(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear, this.ReportPeriod.DayStart.AddDays(-1), this.FilterString, "DAYSTART");
+            GetPRAccount(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear, this.ReportPeriod.DayStart.AddDays(-1), this.FilterString, "DAYSTART");
             
-            GetPRAccount(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear, this.ReportPeriod.DayEnd, this.FilterString, "DAYEND");
+            GetPRAccount(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear, this.ReportPeriod.DayEnd, this.FilterString, "DAYEND");
 
-            GetPRAccount(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear.AddYears(-1), this.ReportPeriod.DayStart.AddYears(-1).AddDays(-1), this.FilterString, "DAYSTART_LASTYEAR");
+            GetPRAccount(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear.AddYears(-1), this.ReportPeriod.DayStart.AddYears(-1).AddDays(-1), this.FilterString, "DAYSTART_LASTYEAR");
             
-            GetPRAccount(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVars("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear.AddYears(-1), this.ReportPeriod.DayEnd.AddYears(-1), this.FilterString, "DAYEND_LASTYEAR");
+            GetPRAccount(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(), this.GARRERIAMain.DayStartOfCurrentYear.AddYears(-1), this.ReportPeriod.DayEnd.AddYears(-1), this.FilterString, "DAYEND_LASTYEAR");
 
             // Tinh
             DataColumn col = new DataColumn("AMOUNT_DAYEND_LASTYEAR", Type.GetType("System.Decimal"));

@@ -36,7 +36,7 @@ namespace GARRERIA.AccReport.Sale
 
             // The detail query is used when payments are tracked per detail. This same flag also
             // decides below whether SALE_ITEM_ID is cleared.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("PR_PAYMENT_DETAIL"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("PR_PAYMENT_DETAIL"))
             {
                 QueryDataDetail(table, string.Empty, string.Empty);
             }
@@ -71,7 +71,7 @@ namespace GARRERIA.AccReport.Sale
             {
                 // When the report is neither by item nor by payment detail, the item is blanked,
                 // so rows differ only by document fields.
-                if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("PR_DETAIL_BY_ITEM") && !(bool)GARRERIAMain.SystemVars.GetSystemVars("PR_PAYMENT_DETAIL"))
+                if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("PR_DETAIL_BY_ITEM") && !(bool)GARRERIAMain.SystemVars.GetSystemVar("PR_PAYMENT_DETAIL"))
                 {
                     row["SALE_ITEM_ID"] = string.Empty;
                 }
@@ -242,44 +242,44 @@ namespace GARRERIA.AccReport.Sale
             DataRow dr = sys_reportfield.DataTable.Rows.Find("OVERDUE_AMOUNT"); //THEM
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             dr = sys_reportfield.DataTable.Rows.Find("C1"); //THEM
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             dr = sys_reportfield.DataTable.Rows.Find("C2");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             dr = sys_reportfield.DataTable.Rows.Find("C3");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             dr = sys_reportfield.DataTable.Rows.Find("C4");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             dr = sys_reportfield.DataTable.Rows.Find("C5");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
             dr = sys_reportfield.DataTable.Rows.Find("REMAIN_AMOUNT_ORIG");
             if (dr != null)
             {
                 // The original-currency remainder takes its own precision. The other amounts use
                 // DECIMAL_AMOUNT.
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             }
             dr = sys_reportfield.DataTable.Rows.Find("REMAIN_AMOUNT");
             if (dr != null)
             {
-                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                dr["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             }
         }
     }

@@ -32,12 +32,12 @@ namespace GARRERIA.AccReport.Sale
 			mps_tt = ps_tt;
 			// An empty setting falls back to a space as the thousands separator and a comma as the
 			// decimal separator. These are used only when the totals in GetPara are formatted.
-			thousandsymbol = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+			thousandsymbol = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
 			if (thousandsymbol == "")
 			{
 				thousandsymbol = " ";
 			}
-			decimalsymbol = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+			decimalsymbol = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
 			if (decimalsymbol == "")
 			{
 				decimalsymbol = ",";
@@ -66,12 +66,12 @@ namespace GARRERIA.AccReport.Sale
 			DataColumn dt_column = new DataColumn("PAYMENT_TERM_NAME", System.Type.GetType("System.String"));
 			dt_column.DefaultValue = string.Empty;
 			DataSet.Tables[Template_Table_Tmp].Columns.Add(dt_column);
-			DataTable PaymentTermTable = GARRERIAMain.TableManager.LoadTable("DM_PAYMENT_TERM");
+			DataTable PaymentTermTable = GARRERIAMain.TableManager.LoadTableDefinition("DM_PAYMENT_TERM");
 			foreach (DataRow row in DataSet.Tables[Template_Table_Tmp].Rows)
 			{
-				row["PAYMENT_TERM_NAME"] = GARRERIAMain.TableManager.GetNameFieldValue(PaymentTermTable,"DM_PAYMENT_TERM","PAYMENT_TERM_NAME",row["SALE_PAYMENT_TERM_ID"].ToString());
+				row["PAYMENT_TERM_NAME"] = GARRERIAMain.TableManager.GetRowValueByColumn(PaymentTermTable,"DM_PAYMENT_TERM","PAYMENT_TERM_NAME",row["SALE_PAYMENT_TERM_ID"].ToString());
             }
-            DataTable ItemTable = GARRERIAMain.TableManager.LoadTable("DM_ITEM");
+            DataTable ItemTable = GARRERIAMain.TableManager.LoadTableDefinition("DM_ITEM");
             //Báo cáo công nợ phải thu theo Kỳ theo tháng
             int numberofinterval = 0;
             int numberofsybmol = 0;
@@ -284,7 +284,7 @@ namespace GARRERIA.AccReport.Sale
 				// A due-days value of "0" shows as blank. Otherwise it shows the number, then the
 				// message for DATE_TYPE_ plus the unit code, or the bare code when the code is
 				// empty.
-				row["DUE_DAYS"]=criteria_due_date[1].ToString().Trim()==  "0" ? string.Empty :criteria_due_date[1].ToString().Trim() + " " + GARRERIAMain.MsgManager.GetMessage((criteria_due_date[0].ToString().Trim() != string.Empty) ? ("DATE_TYPE_" + criteria_due_date[0].ToString()) : criteria_due_date[0].ToString().Trim()) ;
+				row["DUE_DAYS"]=criteria_due_date[1].ToString().Trim()==  "0" ? string.Empty :criteria_due_date[1].ToString().Trim() + " " + GARRERIAMain.MsgManager.Localize((criteria_due_date[0].ToString().Trim() != string.Empty) ? ("DATE_TYPE_" + criteria_due_date[0].ToString()) : criteria_due_date[0].ToString().Trim()) ;
 				// The credit limit is looked up only when the partner or the SBO transaction
 				// number changes from the previous row. Later rows of the same group keep the
 				// column default of 0, so the mCredit_Limit total counts each group once. This
@@ -543,54 +543,54 @@ namespace GARRERIA.AccReport.Sale
             DataRow row = this.sys_reportfield.DataTable.Rows.Find("OVERDUE_AMOUNT");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                row["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
             }
 
             row = this.sys_reportfield.DataTable.Rows.Find("C1");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                row["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
             }
 
             row = this.sys_reportfield.DataTable.Rows.Find("C2");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                row["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
             }
 
             row = this.sys_reportfield.DataTable.Rows.Find("C3");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                row["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
             }
 
             row = this.sys_reportfield.DataTable.Rows.Find("C4");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                row["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
             }
 
             row = this.sys_reportfield.DataTable.Rows.Find("C5");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                row["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
             }
             row = this.sys_reportfield.DataTable.Rows.Find("REMAIN_AMOUNT_ORIG");
             if (row != null)
             {
                 // The original-currency balance uses its own precision setting.
-                row["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+                row["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             }
             row = this.sys_reportfield.DataTable.Rows.Find("REMAIN_AMOUNT");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
+                row["DECIMAL_DIGIT"] = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
             }
 		}

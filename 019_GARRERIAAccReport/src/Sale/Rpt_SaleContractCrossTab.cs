@@ -127,7 +127,7 @@ namespace GARRERIA.AccReport.Sale
             }
                        
             ///tao cot ITEM_OP_NAME
-            GARRERIAMain.TableManager.LoadTable("DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ITEM_OP_ID IN " + Functions.PopulateString(itemop) + " ");
+            GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ITEM_OP_ID IN " + Functions.PopulateString(itemop) + " ");
             newCol = new DataColumn("ITEM_OP_NAME", Type.GetType("System.String"));
             this.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(newCol);
             foreach (DataRow dr_main in DataSet.Tables[this.Template_Table_Tmp].Rows)
@@ -167,7 +167,7 @@ namespace GARRERIA.AccReport.Sale
 
             }
             Functions.GroupTable(DataSet,this.Template_Table_Tmp, this.Template_Table_Tmp, "ITEM_CLASS_ID, ITEM_OP_NAME", "CONTRACT_QUANTITY,CONTRACT_QUANTITY_WH,CONTRACT_AMOUNT,CONTRACT_AMOUNT_ORIG,QUANTITY,QUANTITY_WH,AMOUNT,AMOUNT_ORIG,DISCOUNT_AMOUNT,DISCOUNT_AMOUNT_ORIG,VAT_TAX_AMOUNT,VAT_TAX_AMOUNT_ORIG,TOTAL_AMOUNT,TOTAL_AMOUNT_ORIG");
-            int Decimal = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int Decimal = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             if (crosstablename != string.Empty && crosstablename != "DAY")
             {
                 if (crosstablename == "MONTH")
@@ -259,7 +259,7 @@ namespace GARRERIA.AccReport.Sale
                 }
                 else
                 {
-                    crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                    crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
                     sql = "select distinct " + crossidfield + " from sale_view  " +
                         " where " + this.FilterString +
                         " and tran_date >= " + Base.Utilities.Functions.ParseDate(this.ReportPeriod.DayStart) +
@@ -321,7 +321,7 @@ namespace GARRERIA.AccReport.Sale
                         }
                     }
 
-                    crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                    crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
                 }
             }
 
@@ -521,7 +521,7 @@ namespace GARRERIA.AccReport.Sale
                         r["decimal_digit"] = row["decimal_digit"];
                         r["is_sum"] = row["is_sum"];
                         r["field_group_id"] = "";
-                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, r["field_id"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, r["field_id"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         r["field_order"] = (int)row["field_order"] + ((i + 1) * 6) + 6;
                     }
                     else
@@ -531,7 +531,7 @@ namespace GARRERIA.AccReport.Sale
                         r["decimal_digit"] = row["decimal_digit"];
                         r["is_sum"] = row["is_sum"];
                         r["field_group_id"] = Convert.ToString(i + 2);
-                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, r["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, r["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, r["field_id"], GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["FIELD_ID"]));
 
                         r["field_order"] = ((int)row["field_order"] + ((i + 1) * 6) + 6);

@@ -177,12 +177,12 @@ namespace GARRERIA.AccReport.Sale
            
             // dmItemOP needs a primary key on ITEM_OP_ID, because Rows.Find throws
             // MissingPrimaryKeyException when the table has none.
-            DataTable dmItemOP = this.GARRERIAMain.TableManager.LoadTable("DM_ITEM_OP", "ITEM_OP_ID in " + Functions.PopulateString(itemOp) ?? "");
+            DataTable dmItemOP = this.GARRERIAMain.TableManager.LoadTableWithFilter("DM_ITEM_OP", "ITEM_OP_ID in " + Functions.PopulateString(itemOp) ?? "");
             // Only direct children of the configured parent become report units. Deeper units are
             // folded into them below.
-            DataTable dmOrganization = this.GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID", "PARENT_ORGANIZATION_ID = '" + parentOrgan.Replace("'", "''") + "' ");
+            DataTable dmOrganization = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID", "PARENT_ORGANIZATION_ID = '" + parentOrgan.Replace("'", "''") + "' ");
             // Unfiltered so the recursive walk can reach every level of the hierarchy.
-            DataTable dmOrganizationAll = this.GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION");
+            DataTable dmOrganizationAll = this.GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION");
 
             pi = new DataColumn("PARENT_ORGANIZATION", System.Type.GetType("System.String"));
             this.DataSet.Tables[Template_Table_Tmp].Columns.Add(pi);

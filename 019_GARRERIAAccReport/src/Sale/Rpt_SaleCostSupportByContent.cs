@@ -113,9 +113,9 @@ namespace GARRERIA.AccReport.Sale
             #endregion
 
             #region Get tập hợp chi nhánh
-            DataTable dtOrganization = this.GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID", "PARENT_ORGANIZATION_ID = '" + PARENT_ORGANIZATION + "' ");
-            DataTable dtOrganization_2 = this.GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION");
-            DataTable dmExpense = this.GARRERIAMain.TableManager.LoadTable("DM_EXPENSE_FORMALITY");
+            DataTable dtOrganization = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID", "PARENT_ORGANIZATION_ID = '" + PARENT_ORGANIZATION + "' ");
+            DataTable dtOrganization_2 = this.GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION");
+            DataTable dmExpense = this.GARRERIAMain.TableManager.LoadTableDefinition("DM_EXPENSE_FORMALITY");
             #endregion
 
             #region Add thêm 2 cột PARENT_ORGANIZATION, FONT_BOLD

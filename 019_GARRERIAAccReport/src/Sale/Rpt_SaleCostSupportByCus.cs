@@ -139,9 +139,9 @@ namespace GARRERIA.AccReport.Sale
 
 
             //Lay du lieu danh muc
-            DataTable dmItemOptype = GARRERIAMain.TableManager.LoadTable("DM_ITEM_OP", "ITEM_OP_ID in " + Functions.PopulateString(listItem) ?? "");
-            DataTable dmItemExpense = GARRERIAMain.TableManager.LoadTable("DM_EXPENSE_FORMALITY");
-            DataTable dmItemPRDetail = GARRERIAMain.TableManager.LoadTable("DM_PR_DETAIL");
+            DataTable dmItemOptype = GARRERIAMain.TableManager.LoadTableWithFilter("DM_ITEM_OP", "ITEM_OP_ID in " + Functions.PopulateString(listItem) ?? "");
+            DataTable dmItemExpense = GARRERIAMain.TableManager.LoadTableDefinition("DM_EXPENSE_FORMALITY");
+            DataTable dmItemPRDetail = GARRERIAMain.TableManager.LoadTableDefinition("DM_PR_DETAIL");
             DataColumn newColumn;
 
             //Tao cac cot hien thi tuong ung cua bang tam

@@ -109,7 +109,7 @@ namespace GARRERIA.AccReport.Sale
 
             
 
-            int deciamsl_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int deciamsl_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             // DAY and an empty name add no cross columns at all.
             if (crosstablename!=string.Empty && crosstablename!="DAY")
@@ -204,7 +204,7 @@ namespace GARRERIA.AccReport.Sale
                 {
                     // The dimension's ID field must also be a column of sale_view and of the
                     // grouped result, since it is used in both the query and the expressions.
-                    crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                    crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
                     // The query uses the same filter and date range as the main query, so columns
                     // exist only for key values that actually have sales in the period. ORDER BY
                     // fixes the left-to-right column order and the group numbering in UpdateField.
@@ -269,7 +269,7 @@ namespace GARRERIA.AccReport.Sale
                     // Here crosstable is the full dimension table, not just the values with sales.
                     // UpdateField uses it to hide report fields for every possible value before
                     // re-showing only the ones present in crosstabledata.
-                    crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                    crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
                 }
             }
         }
@@ -618,7 +618,7 @@ namespace GARRERIA.AccReport.Sale
                         rowTmp["field_group_id"] = "";
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID,
                             rowTmp["field_id"],
-                            GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                            GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         // Cross columns are spaced 6 apart, starting 12 after the base field. With
                         // a base order of 10, i = 0 gives 22, i = 1 gives 28 and i = 2 gives 34.
                         // This leaves room for the other base fields renumbered to consecutive
@@ -637,7 +637,7 @@ namespace GARRERIA.AccReport.Sale
                         rowTmp["field_group_id"] = Convert.ToString(i + 2);
                         GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(this.Report_ID, 
                             rowTmp["FIELD_GROUP_ID"],
-                            GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                            GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         // Inside a group, each column keeps the base field's display name, and the
                         // group header carries the dimension value.
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID,

@@ -25,8 +25,8 @@ namespace GARRERIA.AccReport.Sale
 
             // Kiểm tra xem có bảng Crosstab hay không, nếu có kiểm tra tiếp xem có những crosstab nào đang dang active thì tạo crosstable hiển thị thômg tin theo crosstab tương ứng.
             crosstabtablename = ((object)Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME")).ToString();
-            crosstabidfield = GARRERIAMain.TableManager.GetIDField(crosstabtablename);
-            crosstabtable = GARRERIAMain.TableManager.LoadTable(crosstabtablename, "ACTIVE=1");
+            crosstabidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstabtablename);
+            crosstabtable = GARRERIAMain.TableManager.LoadTableWithFilter(crosstabtablename, "ACTIVE=1");
 
             System.Data.DataColumn dc = new System.Data.DataColumn("ITEM_NAME", Type.GetType("System.String"));
 
@@ -36,7 +36,7 @@ namespace GARRERIA.AccReport.Sale
             dc = new System.Data.DataColumn("AVR_PRICE", Type.GetType("System.Decimal"), "IIF(QUANTITY_WH = 0,0,AMOUNT/QUANTITY_WH)");
             DataSet.Tables[Template_Table_Tmp].Columns.Add(dc);
 
-            System.Data.DataTable itemtable = GARRERIAMain.TableManager.LoadTable("DM_ITEM");
+            System.Data.DataTable itemtable = GARRERIAMain.TableManager.LoadTableDefinition("DM_ITEM");
 
             foreach (System.Data.DataRow r in DataSet.Tables[Template_Table_Tmp].Rows)
             {
@@ -278,7 +278,7 @@ namespace GARRERIA.AccReport.Sale
                             rfield["is_sum"] = row["is_sum"];
                             rfield["field_group_id"] = "";
 
-                            GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row["FIELD_ID"], GARRERIAMain.TableManager.GetNameFieldValue(crosstabtable, crosstabtablename, crosstabtable.Rows[i][crosstabidfield].ToString()));
+                            GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row["FIELD_ID"], GARRERIAMain.TableManager.GetRowValue(crosstabtable, crosstabtablename, crosstabtable.Rows[i][crosstabidfield].ToString()));
                             // Places category i after the base field in steps of 6, for example
                             // order 10 and i = 0 gives 22, so the columns of different categories
                             // do not overlap.
@@ -292,7 +292,7 @@ namespace GARRERIA.AccReport.Sale
                             rfield["is_sum"] = row["is_sum"];
                             // Category i goes in group G(i+2), so G1 is not used by any category.
                             rfield["field_group_id"] = "G" + Convert.ToString(i + 2);
-                            GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, rfield["field_group_id"], GARRERIAMain.TableManager.GetNameFieldValue(crosstabtable, crosstabtablename, crosstabtable.Rows[i][crosstabidfield].ToString()));
+                            GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, rfield["field_group_id"], GARRERIAMain.TableManager.GetRowValue(crosstabtable, crosstabtablename, crosstabtable.Rows[i][crosstabidfield].ToString()));
                             GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, rfield["field_id"], GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["field_id"]));
 
                             rfield["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;

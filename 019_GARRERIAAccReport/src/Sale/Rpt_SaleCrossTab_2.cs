@@ -55,7 +55,7 @@ namespace GARRERIA.AccReport.Sale
                 data_row["MONTH_ID"] = ((DateTime)data_row["TRAN_DATE"]).Month.ToString().PadLeft(2, '0') + ((DateTime)data_row["TRAN_DATE"]).Year.ToString();
             }
 
-            int decimalDigitOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimalDigitOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             // Lay du lieu bang crosstable.
             crosstablename = Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME").ToString();
@@ -87,7 +87,7 @@ namespace GARRERIA.AccReport.Sale
 
                     DataRow toldata = crosstabledata.NewRow();
                     toldata["MONTH_ID"] = "TOTAL_" + ReportPeriod.DayStart.AddYears(-1).Year;
-                    toldata["MONTH_NAME"] = GARRERIAMain.MsgManager.GetMessage("MSG_SUM_TEXT");
+                    toldata["MONTH_NAME"] = GARRERIAMain.MsgManager.Localize("MSG_SUM_TEXT");
                     crosstabledata.Rows.Add(toldata);
 
                     for (int i = 0; i <= range; i++)
@@ -102,7 +102,7 @@ namespace GARRERIA.AccReport.Sale
 
                     toldata = crosstabledata.NewRow();
                     toldata["MONTH_ID"] = "TOTAL_" + ReportPeriod.DayStart.Year;
-                    toldata["MONTH_NAME"] = GARRERIAMain.MsgManager.GetMessage("MSG_SUM_TEXT");
+                    toldata["MONTH_NAME"] = GARRERIAMain.MsgManager.Localize("MSG_SUM_TEXT");
                     crosstabledata.Rows.Add(toldata);
 
 
@@ -439,7 +439,7 @@ namespace GARRERIA.AccReport.Sale
                 }
                 else if (crosstablename != "QUARTER")
                 {
-                    crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                    crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
 
                     sqlstring = "select distinct " + crossidfield + " from sale_view " + " where " + FilterString + " and tran_date >= " + Functions.ParseDate(ReportPeriod.DayStart) + " and tran_date <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " order by " + crossidfield;
                     dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlstring);
@@ -492,7 +492,7 @@ namespace GARRERIA.AccReport.Sale
 
                     }
 
-                    crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                    crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
                 }
             }
         }
@@ -711,7 +711,7 @@ namespace GARRERIA.AccReport.Sale
                         row1["decimal_digit"] = row["decimal_digit"];
                         row1["is_sum"] = row["is_sum"];
                         row1["field_group_id"] = crosstabledata.Rows[i]["MONTH_ID"].ToString().Substring(crosstabledata.Rows[i]["MONTH_ID"].ToString().Length - 4, 4);
-                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row1["field_id"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][this.crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row1["field_id"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][this.crossidfield].ToString()));
                         row1["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
                     }
 
@@ -722,7 +722,7 @@ namespace GARRERIA.AccReport.Sale
                         row1["decimal_digit"] = row["decimal_digit"];
                         row1["is_sum"] = row["is_sum"];
                         row1["field_group_id"] = Convert.ToString(i + 2);
-                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, row1["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][this.crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, row1["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][this.crossidfield].ToString()));
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row1["field_id"], GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["FIELD_ID"]));
                         row1["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
                     }

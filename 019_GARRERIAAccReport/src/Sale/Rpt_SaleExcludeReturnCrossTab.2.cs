@@ -73,7 +73,7 @@ namespace GARRERIA.AccReport.Sale
                 }
             }
 
-            int amount_orig_digit = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int amount_orig_digit = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             if (crosstablename != string.Empty && crosstablename != "DAY")
             {
                 if (crosstablename == "MONTH")
@@ -161,7 +161,7 @@ namespace GARRERIA.AccReport.Sale
                 }
                 else if (crosstablename != "QUARTER")
                 {
-                    crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                    crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
                     processstring = "select distinct " + crossidfield + " from sale_view  where " + FilterString + " and tran_date >= " +
                     Functions.ParseDate(ReportPeriod.DayStart) + " and tran_date <= " +
                     Functions.ParseDate(ReportPeriod.DayEnd) + " order by " + crossidfield;
@@ -220,7 +220,7 @@ namespace GARRERIA.AccReport.Sale
                              "iif(" + crossidfield + "='" + row1[crossidfield].ToString() + "',TOTAL_AMOUNT_EXTRA,0)");
                         this.DataSet.Tables[Template_Table_Tmp].Columns.Add(col);
                     }
-                    crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                    crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
                 }
             }
         }
@@ -423,7 +423,7 @@ namespace GARRERIA.AccReport.Sale
                         newrow["is_sum"] = row["is_sum"];
                         newrow["field_group_id"] = "";
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, newrow["field_id"],
-                            GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                            GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         newrow["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
                     }
                     else
@@ -434,7 +434,7 @@ namespace GARRERIA.AccReport.Sale
                         newrow["is_sum"] = row["is_sum"];
                         newrow["field_group_id"] = Convert.ToString(i + 2);
                         GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, newrow["FIELD_GROUP_ID"],
-                            GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                            GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, newrow["field_id"],
                             GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["FIELD_ID"]));
                         newrow["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;

@@ -265,11 +265,11 @@ namespace GARRERIA.AccReport.Sale
             dc = new DataColumn("TRAN_ORDER", System.Type.GetType("System.String"));
             this.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(dc);
 
-            DataTable dtb_dmitem_gb = this.GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", item_id_gb12);
-            DataTable dtb_dmitem_gr = this.GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", item_id_gr);
-            DataTable dtb_dmitem_gb12vd = this.GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", item_id_gb12vd);
-            DataTable dtb_dmitem_gb12vn = this.GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", item_id_gb12vn);
-            DataTable dtb_dmitem_gb48kg = this.GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", item_id_gb48kg);
+            DataTable dtb_dmitem_gb = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", item_id_gb12);
+            DataTable dtb_dmitem_gr = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", item_id_gr);
+            DataTable dtb_dmitem_gb12vd = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", item_id_gb12vd);
+            DataTable dtb_dmitem_gb12vn = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", item_id_gb12vn);
+            DataTable dtb_dmitem_gb48kg = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", item_id_gb48kg);
 
             foreach (DataRow dr1 in this.DataSet.Tables[this.Template_Table_Tmp].Rows)
             {
@@ -369,8 +369,8 @@ namespace GARRERIA.AccReport.Sale
                 this.DataSet.Tables[this.Template_Table_Tmp].Rows.Add(dr);
             }
 
-            DataTable dtb_dm_pr_detail = this.GARRERIAMain.TableManager.LoadTable("DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "1=1");
-            DataTable dtb_dm_organization = this.GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME", "1=1");
+            DataTable dtb_dm_pr_detail = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "1=1");
+            DataTable dtb_dm_organization = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME", "1=1");
 
             if (this.DataSet.Tables["TOTAL"] != null)
                 this.DataSet.Tables["TOTAL"].Clear();

@@ -182,20 +182,20 @@ namespace GARRERIA.AccReport.Sale
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, Template_Table_Tmp);
 
             }
-            DataTable pr_detail = GARRERIAMain.TableManager.LoadTable("DM_ITEM");
-            pr_detail = GARRERIAMain.TableManager.LoadTable("DM_PR_DETAIL");
-            DataTable organization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION");
+            DataTable pr_detail = GARRERIAMain.TableManager.LoadTableDefinition("DM_ITEM");
+            pr_detail = GARRERIAMain.TableManager.LoadTableDefinition("DM_PR_DETAIL");
+            DataTable organization = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION");
             DataColumn dc = new DataColumn("FONT_BOLD", System.Type.GetType("System.Int16"));
             dc.DefaultValue = 0;
             DataSet.Tables[Template_Table_Tmp].Columns.Add(dc);
             dc = new DataColumn("TRAN_ORDER", System.Type.GetType("System.String"));
             DataSet.Tables[Template_Table_Tmp].Columns.Add(dc);
 
-            DataTable dt1 = GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", filter_gb);
-            DataTable dt2 = GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", filter_gr);
-            DataTable dt3 = GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", filter_gb12VD);           
-            DataTable dt4 = GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", filter_gb12VN);
-            DataTable dt5 = GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", filter_gb48KG);
+            DataTable dt1 = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", filter_gb);
+            DataTable dt2 = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", filter_gr);
+            DataTable dt3 = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", filter_gb12VD);           
+            DataTable dt4 = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", filter_gb12VN);
+            DataTable dt5 = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", filter_gb48KG);
             
             foreach (DataRow row in DataSet.Tables[Template_Table_Tmp].Rows)
             {
@@ -236,7 +236,7 @@ namespace GARRERIA.AccReport.Sale
                 }
             }
 
-            int DecimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int DecimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 			if(crosstablename != string.Empty)
 			{
                 if (crosstablename == CrosstabConstants.DAY)
@@ -297,7 +297,7 @@ namespace GARRERIA.AccReport.Sale
                 }
                 else
                 {
-                    crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                    crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
                     SqlString = @"select distinct " + crossidfield + " from sale_view " +
                                " where " + this.FilterString + " and tran_date >= " + Functions.ParseDate(ReportPeriod.DayStart) + " and tran_date <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " order by " + crossidfield;
 
@@ -319,7 +319,7 @@ namespace GARRERIA.AccReport.Sale
                             }
                         }
                     }
-                    crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                    crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
                 }
 			}
 
@@ -658,7 +658,7 @@ namespace GARRERIA.AccReport.Sale
                         crow["decimal_digit"] = row["decimal_digit"];
                         crow["is_sum"] = row["is_sum"];
                         crow["field_group_id"] = "";
-                        GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID, crow["field_id"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID, crow["field_id"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         crow["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
                     }
                     else
@@ -668,7 +668,7 @@ namespace GARRERIA.AccReport.Sale
                         crow["decimal_digit"] = row["decimal_digit"];
                         crow["is_sum"] = row["is_sum"];
                         crow["field_group_id"] = Convert.ToString(i + 2);
-                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(this.Report_ID, crow["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(this.Report_ID, crow["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID, crow["field_id"], GARRERIAMain.ResourceManager.GetFieldDisplayName(this.Report_ID, row["FIELD_ID"]));
                         crow["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
                     }

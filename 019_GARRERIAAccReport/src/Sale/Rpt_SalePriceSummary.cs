@@ -66,7 +66,7 @@ namespace GARRERIA.AccReport.Sale
             DataSet.Tables[Template_Table_Tmp].Columns.Add(cusPriceColumn);
             cusPriceColumn = new DataColumn("WH_PRICE_CURRENT", System.Type.GetType("System.Decimal"));
             DataSet.Tables[Template_Table_Tmp].Columns.Add(cusPriceColumn);
-            DataTable dtbPart = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION");
+            DataTable dtbPart = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION");
             foreach (DataRow dr in DataSet.Tables[Template_Table_Tmp].Rows)
             {
                 if (dr["ORGANIZATION_ID"].ToString().Trim() != string.Empty)

@@ -55,7 +55,7 @@ namespace GARRERIA.AccReport.Sale
 
                 }
 
-                r["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_PROMOTION");
+                r["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_PROMOTION");
                 r["DESCRIPTION"] = r["PROMOTION_ITEM_NAME"];
          
                 r["ITEM_ID"] = r["PROMOTION_ITEM_ID"];

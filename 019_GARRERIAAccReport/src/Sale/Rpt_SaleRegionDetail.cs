@@ -806,18 +806,18 @@ namespace GARRERIA.AccReport.Sale
             drColTmp.DefaultValue = 0;
             this.DataSet.Tables[Template_Table_Tmp].Columns.Add(drColTmp);
 
-            DataTable dt = GARRERIAMain.TableManager.LoadTable("DM_PR_DETAIL");
+            DataTable dt = GARRERIAMain.TableManager.LoadTableDefinition("DM_PR_DETAIL");
             // dt_ITEM holds only the configured item ops. Names for other ids come back as empty
             // strings below.
-            DataTable dt_ITEM = GARRERIAMain.TableManager.LoadTable("DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ITEM_OP_ID IN " + Functions.PopulateString(strItem_Op_ID) + " ");
+            DataTable dt_ITEM = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ITEM_OP_ID IN " + Functions.PopulateString(strItem_Op_ID) + " ");
 
             // The report regions are the organizations whose parent is the configured
             // PARENT_ORGANIZATION.
-            DataTable dt_org_tmp = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID", "PARENT_ORGANIZATION_ID = '" + parent_org.Replace("'", "''") + "' ");
+            DataTable dt_org_tmp = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID", "PARENT_ORGANIZATION_ID = '" + parent_org.Replace("'", "''") + "' ");
 
 
             //Update lấy data vào region tương ứng và map PR_DETAIL_ID 
-            DataTable dm_organization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION");
+            DataTable dm_organization = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION");
             string _strORGANIZATION_IDLIST = string.Empty;
 
             decimal _BUDGET_QUANTITY = 0;

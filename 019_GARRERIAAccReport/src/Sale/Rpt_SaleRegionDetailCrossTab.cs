@@ -387,10 +387,10 @@ namespace GARRERIA.AccReport.Sale
 			DataSet.Tables[Template_Table_Tmp].Columns.Add(column);
 
 			//Update traclass and itemspec name
-			DataTable	dm_pr_detail			=	GARRERIAMain.TableManager.LoadTable("DM_PR_DETAIL");
-			DataTable	dm_itemop_parentname	=	GARRERIAMain.TableManager.LoadTable("DM_ITEM_OP","ITEM_OP_ID,ITEM_OP_NAME","ITEM_OP_ID IN " + Functions.PopulateString(item_op_id_all) + " ");
-			DataTable	dm_organization			=	GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION","ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID","PARENT_ORGANIZATION_ID = '" + tmp + "' ");
-			DataTable	dm_organization_all		=	GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION");
+			DataTable	dm_pr_detail			=	GARRERIAMain.TableManager.LoadTableDefinition("DM_PR_DETAIL");
+			DataTable	dm_itemop_parentname	=	GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM_OP","ITEM_OP_ID,ITEM_OP_NAME","ITEM_OP_ID IN " + Functions.PopulateString(item_op_id_all) + " ");
+			DataTable	dm_organization			=	GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION","ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID","PARENT_ORGANIZATION_ID = '" + tmp + "' ");
+			DataTable	dm_organization_all		=	GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION");
 
 			string organization = string.Empty;
 			decimal value01,value02,value03 , value04,value05 ,value06,value07,value08;
@@ -459,7 +459,7 @@ namespace GARRERIA.AccReport.Sale
 
 
 			// This value is read from the system variables but not used below.
-			decimal	valuedecimaldigit = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+			decimal	valuedecimaldigit = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 			//Crosstable process
 			if(crosstablename != string.Empty && crosstablename != "DAY")
 			{
@@ -525,7 +525,7 @@ namespace GARRERIA.AccReport.Sale
 				}
 				else if (crosstablename != "QUARTER")
 				{
-					crossidfield	=	GARRERIAMain.TableManager.GetIDField(crosstablename);
+					crossidfield	=	GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
 					// The crosstab keys are every distinct value of the ID field of the named
 					// table in the period's sales.
 					query	=	"select distinct " + crossidfield + 
@@ -556,7 +556,7 @@ namespace GARRERIA.AccReport.Sale
 						}
 					}
 
-					crosstable	=	GARRERIAMain.TableManager.LoadTable(crosstablename);
+					crosstable	=	GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
 				}
 			}
 			
@@ -2211,7 +2211,7 @@ namespace GARRERIA.AccReport.Sale
 						row1["is_sum"]	=	row["is_sum"];
 						row1["field_group_id"]	=	"";
 						GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID,row1["field_id"],
-							GARRERIAMain.TableManager.GetNameFieldValue(crosstable,crosstablename,crosstabledata.Rows[i][crossidfield].ToString()));
+							GARRERIAMain.TableManager.GetRowValue(crosstable,crosstablename,crosstabledata.Rows[i][crossidfield].ToString()));
 						// Columns are spaced six apart after the source field. With a base order
 						// of 10, the first goes to 22 and the second to 28.
 						row1["field_order"]		=	(int)row["field_order"] + (i+1)*6 + 6;
@@ -2224,7 +2224,7 @@ namespace GARRERIA.AccReport.Sale
 						row1["is_sum"]	=	row["is_sum"];
 						row1["field_group_id"]	=	Convert.ToString(i + 2);
 						GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, row1["FIELD_GROUP_ID"],
-							GARRERIAMain.TableManager.GetNameFieldValue(crosstable,crosstablename,crosstabledata.Rows[i][crossidfield].ToString()));
+							GARRERIAMain.TableManager.GetRowValue(crosstable,crosstablename,crosstabledata.Rows[i][crossidfield].ToString()));
 						GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID,row1["field_id"],
 							GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID,row["FIELD_ID"]));
 						row1["field_order"]		=	(int)row["field_order"] + (i+1)*6 + 6;

@@ -383,16 +383,16 @@ namespace GARRERIA.AccReport.Sale
 
             // The two item lookup tables match the GB and GR prefix conditions built above, so an
             // item's group follows from which prefix list covers it.
-            DataTable dtItems = GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", ITEM_ID_FILTER2);
-            DataTable dtItems2 = GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", ITEM_ID_FILTER);
+            DataTable dtItems = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", ITEM_ID_FILTER2);
+            DataTable dtItems2 = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", ITEM_ID_FILTER);
             // The organization names come from the catalog, limited by the report's organization
             // filter. Codes outside that filter fall back to the generic total name.
-            DataTable dtOrg = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME", GetOrganizationFilter());
+            DataTable dtOrg = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME", GetOrganizationFilter());
 
             // The channel names are loaded only for configured sale channels. When OP_ID_SALE_ALL
             // is empty, this condition is IN over an empty list, and channel headers get blank
             // names.
-            DataTable dtOperation = GARRERIAMain.TableManager.LoadTable("DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ITEM_OP_ID IN " + Functions.PopulateString(OP_ID_SALE_ALL) + " ");
+            DataTable dtOperation = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ITEM_OP_ID IN " + Functions.PopulateString(OP_ID_SALE_ALL) + " ");
 
             // FONT_BOLD marks subtotal rows. Detail rows keep the default 0, and every subtotal
             // row added below sets it to 1.

@@ -298,10 +298,10 @@ namespace GARRERIA.AccReport.Sale
             }
             // Item lists for the two groups, looked up by ITEM_ID below to set the display name
             // and TRAN_GROUP.
-            DataTable item = GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", GROUP1_ITEM);
-            DataTable item1 = GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", GROUP2_ITEM);
+            DataTable item = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", GROUP1_ITEM);
+            DataTable item1 = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", GROUP2_ITEM);
             // Channel names, used for the per-channel subtotal rows.
-            DataTable itemop = GARRERIAMain.TableManager.LoadTable("DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ITEM_OP_ID IN " + Functions.PopulateString(BQL) + " ");
+            DataTable itemop = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ITEM_OP_ID IN " + Functions.PopulateString(BQL) + " ");
             // Detail rows default to 0. The subtotal rows added later set 1 so the layout can show
             // them in bold.
             dtc = new DataColumn("FONT_BOLD", Type.GetType("System.Int16"));
@@ -329,8 +329,8 @@ namespace GARRERIA.AccReport.Sale
 
             // Organization names for the per-organization subtotal rows. The all-organization row
             // is not in this table and gets a fixed caption.
-            DataTable org = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME", GetOrganizationFilter());
-            int DIGIT_AMOUNT_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            DataTable org = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME", GetOrganizationFilter());
+            int DIGIT_AMOUNT_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             //Tạo trường phân tích bất kỳ
             if ((crosstablename != string.Empty) && (crosstablename != "DAY"))
             {
@@ -405,7 +405,7 @@ namespace GARRERIA.AccReport.Sale
                     {//Bảng xoay dạng khác theo CLASS_ID trừ DAY, MONTH, QUARTER(ví dụ SALE_CLASS_ID, ORGANIZATION_CLASS_ID,...)
                         // Other cross-tab tables get one column for each distinct id found in the
                         // period's sales, in id order.
-                        crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                        crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
                         sSql = "select distinct " + crossidfield + " from sale_view " +
                                " where " + FilterString + " and tran_date >= " + Functions.ParseDate(ReportPeriod.DayStart) + " and tran_date <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " order by " + crossidfield;
                         dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
@@ -431,7 +431,7 @@ namespace GARRERIA.AccReport.Sale
                         }
                         // The full lookup table. UpdateField hides columns for every id in it,
                         // then shows only the ids present in crosstabledata.
-                        crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                        crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
                     }
                 }
             }
@@ -743,7 +743,7 @@ namespace GARRERIA.AccReport.Sale
                         rf["is_sum"] = row["is_sum"];
                         rf["field_group_id"] = "";
                         // Caption is the cross-tab id's name from the lookup table.
-                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, rf["field_id"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, rf["field_id"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         // Positions columns six apart after the base field. The first column lands
                         // at base + 12, the second at base + 18, and so on.
                         rf["field_order"] = (int)row["field_order"] + (Convert.ToInt32(i) + 1) * 6 + 6;
@@ -757,7 +757,7 @@ namespace GARRERIA.AccReport.Sale
                         // Each column gets its own group, numbered from "2", with the id's name as
                         // the group header. The column itself keeps the base field's caption.
                         rf["field_group_id"] = Convert.ToString(Convert.ToInt32(i) + 2);
-                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, rf["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, rf["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, rf["field_id"], GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["FIELD_ID"]));
                         rf["field_order"] = (int)row["field_order"] + (Convert.ToInt32(i) + 1) * 6 + 6;
                     }

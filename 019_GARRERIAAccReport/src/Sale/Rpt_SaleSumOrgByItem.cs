@@ -206,13 +206,13 @@ namespace GARRERIA.AccReport.Sale
             Functions.GroupTable(this.DataSet, this.Template_Table_Tmp, this.Template_Table_Tmp, "ORGANIZATION_ID, ITEM_ID", "BUDGET_QUANTITY, BUDGET_AMOUNT, QUANTITY_CURRENT,QUANTITY_WH_CURRENT,QUANTITY_EXTRA_CURRENT,AMOUNT_ORIG_CURRENT,AMOUNT_EXTRA_CURRENT,AMOUNT_CURRENT,QUANTITY_LK_CURRENT,QUANTITY_WH_LK_CURRENT,QUANTITY_EXTRA_LK_CURRENT,AMOUNT_ORIG_LK_CURRENT,AMOUNT_EXTRA_LK_CURRENT,AMOUNT_LK_CURRENT,QUANTITY_PREV,QUANTITY_WH_PREV,QUANTITY_EXTRA_PREV,AMOUNT_ORIG_PREV,AMOUNT_EXTRA_PREV,AMOUNT_PREV,QUANTITY_LK_PREV,QUANTITY_WH_LK_PREV,QUANTITY_EXTRA_LK_PREV,AMOUNT_ORIG_LK_PREV,AMOUNT_EXTRA_LK_PREV,AMOUNT_LK_PREV");
             // Rows.Find needs a primary key on ITEM_ID in these tables, or it throws. item holds
             // the items of the first configured list and item1 holds those of the second.
-            DataTable item = GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", item_group_gb_id);
-            DataTable item1 = GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", item_group_gr_id);
+            DataTable item = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", item_group_gb_id);
+            DataTable item1 = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", item_group_gr_id);
 
             // The top-level organizations are the direct children of the configured parent. Each
             // one gets its own subtotal group.
-            DataTable dmorganization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID", "PARENT_ORGANIZATION_ID = '" + parent_organization.Replace("'", "''") + "' ");
-            DataTable dmorg = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION");
+            DataTable dmorganization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID", "PARENT_ORGANIZATION_ID = '" + parent_organization.Replace("'", "''") + "' ");
+            DataTable dmorg = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION");
 
             // This is filled only for rows whose organization falls under one of the top-level
             // organizations. Rows that match none keep a null value and are grouped together

@@ -207,14 +207,14 @@ namespace GARRERIA.AccReport.Sale
 
             // Operation names are keyed by ITEM_OP_ID. Rows.Find below depends on this table
             // having that primary key.
-            DataTable mainopitem = GARRERIAMain.TableManager.LoadTable("DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ITEM_OP_ID IN " + Functions.PopulateString(str31) + " ");
+            DataTable mainopitem = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ITEM_OP_ID IN " + Functions.PopulateString(str31) + " ");
       
-            DataTable itemghas = GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", str43);
-            DataTable itemrh = GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", str45);
+            DataTable itemghas = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", str43);
+            DataTable itemrh = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", str45);
             // These are the direct children of the configured parent organisation. Each of them
             // becomes one report block.
-            DataTable orgparent = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID", "PARENT_ORGANIZATION_ID = '" + str41 + "' ");
-            DataTable orgall = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION");
+            DataTable orgparent = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID", "PARENT_ORGANIZATION_ID = '" + str41 + "' ");
+            DataTable orgall = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION");
 
             column = new DataColumn("PARENT_ORGANIZATION", Type.GetType("System.String"));
             base.DataSet.Tables[base.Template_Table_Tmp].Columns.Add(column);
@@ -379,7 +379,7 @@ namespace GARRERIA.AccReport.Sale
 
             }
 
-            int num5 = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int num5 = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
 
             // An empty cross-tab name or "DAY" skips the pivot, so no QUANTITY_WH_CURRENT_ columns
@@ -451,7 +451,7 @@ namespace GARRERIA.AccReport.Sale
                         // For other cross-tab names, one column is made per distinct key value
                         // found in the period's sales. Each value is matched against MONTH_ID,
                         // which exists only after the MONTH branch has added it.
-                        base.crossidfield = GARRERIAMain.TableManager.GetIDField(base.crosstablename);
+                        base.crossidfield = GARRERIAMain.TableManager.GetKeyColumn(base.crosstablename);
                         str44 = "select distinct " + base.crossidfield + " from sale_view  where " + base.FilterString + " and tran_date >= " + Functions.ParseDate(base.ReportPeriod.DayStart) + " and tran_date <= " + Functions.ParseDate(base.ReportPeriod.DayEnd) + " order by " + base.crossidfield;
                         command = base.GARRERIAMain.DbMain.GetSqlStringCommand(str44);
                         base.crosstabledata = base.GARRERIAMain.DbMain.LoadDataTable(command, base.crosstablename);
@@ -472,7 +472,7 @@ namespace GARRERIA.AccReport.Sale
                             }
                         }
 
-                        base.crosstable = GARRERIAMain.TableManager.LoadTable(base.crosstablename);
+                        base.crosstable = GARRERIAMain.TableManager.LoadTableDefinition(base.crosstablename);
                     }
                 }
             }

@@ -232,7 +232,7 @@ namespace GARRERIA.AccReport.Sale
             DataSet.Tables[Template_Table_Tmp].Columns.Add(cTmp);
             // This is the item name lookup table. Rows.Find below searches it by its key,
             // ITEM_OP_ID.
-            DataTable dtITEM_OP = GARRERIAMain.TableManager.LoadTable("DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ITEM_OP_ID IN " + Functions.PopulateString(ITEM_OP_IDs) + " ");
+            DataTable dtITEM_OP = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ITEM_OP_ID IN " + Functions.PopulateString(ITEM_OP_IDs) + " ");
 
             // Assigns each row its channel label. The checks run in order, so for an id that
             // matches more than one list, the last matching label wins.
@@ -267,7 +267,7 @@ namespace GARRERIA.AccReport.Sale
             // it had no sales. The final merge folds these zeros into any real row with the same
             // key.
             DataRow newRow = null;
-            foreach (DataRow rowOrganization in GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME", GetOrganizationFilter()).Rows)
+            foreach (DataRow rowOrganization in GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME", GetOrganizationFilter()).Rows)
             {
                 newRow = DataSet.Tables[Template_Table_Tmp].NewRow();
                 newRow["TRAN_GROUP"] = ITEM_OP_ID_GROUP_TT;

@@ -384,7 +384,7 @@ namespace GARRERIA.AccReport.Sale
 
             //Lay ten cac mat hang
             var itemSaleOpTable = GARRERIAMain.TableManager
-                .LoadTable("DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ITEM_OP_ID IN " + ITEM_OP_ID.PopulateString() + " ");
+                .LoadLocalizedTableDefinition("DM_ITEM_OP", "ITEM_OP_ID,ITEM_OP_NAME", "ITEM_OP_ID IN " + ITEM_OP_ID.PopulateString() + " ");
 
             //Cap nhat tran_group
             foreach (DataRow drow in DataSet.Tables[Template_Table_Tmp].Rows)
@@ -419,7 +419,7 @@ namespace GARRERIA.AccReport.Sale
             //add vao 6 dong ten mat hang=0 theo tung chi nhanh
             DataRow drItem;
             // Only the branches passing the report's organization filter get filler rows.
-            var tablenameOrg = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME",
+            var tablenameOrg = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME",
                 GetOrganizationFilter());
 
             // For each branch, one zero row is added for each of the six fixed items. Every item
@@ -528,7 +528,7 @@ namespace GARRERIA.AccReport.Sale
             #region Nhom cac mat hang theo cot
             //Nhom cac mat hang theo cot
             var decimaldigit =
-                (int) GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+                (int) GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             // Columns are spread by month, or by the id of another configured table. An empty
             // setting or DAY gets no spread columns.
             if (crosstablename != string.Empty
@@ -610,7 +610,7 @@ namespace GARRERIA.AccReport.Sale
                 else if (crosstablename != "QUARTER")
                 {
                     //Lay ra cac cot
-                    crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                    crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
                     sSql =
                         "select distinct " + crossidfield + " from sale_view "
                         + " where " + FilterString +
@@ -649,7 +649,7 @@ namespace GARRERIA.AccReport.Sale
                     }
                     // The full table is loaded so every possible column can be hidden and the
                     // names of the columns in use can be looked up.
-                    crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                    crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
                 }
                 #endregion
             }
@@ -843,7 +843,7 @@ namespace GARRERIA.AccReport.Sale
                         // of its column value.
                         dr["field_group_id"] = string.Empty;
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, dr["field_id"],
-                                                                    GARRERIAMain.TableManager.GetNameFieldValue(crosstable,
+                                                                    GARRERIAMain.TableManager.GetRowValue(crosstable,
                                                                                                             crosstablename,
                                                                                                             crosstabledata.
                                                                                                                 Rows[i][
@@ -862,7 +862,7 @@ namespace GARRERIA.AccReport.Sale
                         // column name, and each field repeats the base field's display name.
                         dr["field_group_id"] = System.Convert.ToString(i + 2);
                         GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, dr["FIELD_GROUP_ID"],
-                                                                          GARRERIAMain.TableManager.GetNameFieldValue(
+                                                                          GARRERIAMain.TableManager.GetRowValue(
                                                                               crosstable, crosstablename,
                                                                               crosstabledata.Rows[i][crossidfield].
                                                                                   ToString()));

@@ -298,18 +298,18 @@ namespace GARRERIA.AccReport.Sale
                 + "QUANTITY_LK_PREV,QUANTITY_WH_LK_PREV,QUANTITY_EXTRA_LK_PREV,AMOUNT_ORIG_LK_PREV,AMOUNT_EXTRA_LK_PREV,AMOUNT_LK_PREV");
 
             DataTable tbdmitem1 = GARRERIAMain.TableManager.
-                LoadTable("DM_ITEM",
+                LoadLocalizedTableDefinition("DM_ITEM",
                 "ITEM_ID,ITEM_NAME",
                 sitemidgb);
 
             DataTable tbdmitem2 = GARRERIAMain.TableManager.
-                LoadTable("DM_ITEM",
+                LoadLocalizedTableDefinition("DM_ITEM",
                 "ITEM_ID,ITEM_NAME",
                 sitemidgr);
 
 
             DataTable tbdmorganization = GARRERIAMain.TableManager.
-                LoadTable("DM_ORGANIZATION",
+                LoadLocalizedTableDefinition("DM_ORGANIZATION",
                 "ORGANIZATION_ID,ORGANIZATION_NAME",
                 GetOrganizationFilter());
 

@@ -367,11 +367,11 @@ namespace GARRERIA.AccReport.Sale
             col = new DataColumn("GROUP_GAS_TYPE", System.Type.GetType("System.String"));
             DataSet.Tables[Template_Table_Tmp].Columns.Add(col);
             //-------------------------ĐIỀN CÁC THÔNG TIN KHÁC-------------------------
-            DataTable dtPR = GARRERIAMain.TableManager.LoadTable("DM_ITEM_OP",
+            DataTable dtPR = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM_OP",
                                                             "ITEM_OP_ID,ITEM_OP_NAME",
                                                             "ITEM_OP_ID IN " + Functions.PopulateString(item_op_no_trahk1) + " ");
-            DataTable dtTemp = GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", item_all_gas_no_filter_gb);
-            DataTable dtTempTL = GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", item_all_gas_no_filter_gr);
+            DataTable dtTemp = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", item_all_gas_no_filter_gb);
+            DataTable dtTempTL = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", item_all_gas_no_filter_gr);
             // The bottled detail codes all end in "21". These are the same codes assigned in the
             // loop below, so this filter selects exactly the bottled rows of any channel.
             string filter_bl_gas_gb = "(TRAN_GROUP_DETAIL = '01221' OR TRAN_GROUP_DETAIL = '01321' OR TRAN_GROUP_DETAIL = '01421' OR TRAN_GROUP_DETAIL = '02221' OR TRAN_GROUP_DETAIL = '02321' OR TRAN_GROUP_DETAIL = '03121')";
@@ -476,7 +476,7 @@ namespace GARRERIA.AccReport.Sale
                     else dr["ITEM_OP_NAME"] = "";
                 }
             }
-            int decimal_digit_1 = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimal_digit_1 = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             //------------------------1.XÁC ĐỊNH TABLE CROSSTAB-----------------------
             if ((crosstablename != string.Empty && crosstablename != "DAY"))
@@ -535,7 +535,7 @@ namespace GARRERIA.AccReport.Sale
                 {
                     // For any other crosstab table, the distinct ids present in sales for the
                     // period become the columns. The report columns are named after those ids.
-                    crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                    crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
                     strSql = "select distinct " + crossidfield +
                        " from sale_view  " +
                        " where " + FilterString +
@@ -561,7 +561,7 @@ namespace GARRERIA.AccReport.Sale
                     // crosstable holds every id of the table, not only those in the data.
                     // UpdateField uses it to hide all possible columns before it shows the ones
                     // present.
-                    crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                    crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
                 }
             }
             //Tạo dòng tổng
@@ -2012,7 +2012,7 @@ namespace GARRERIA.AccReport.Sale
                         // The column caption becomes the crosstab row's display name, for example
                         // the month name and year built above.
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row2["field_id"],
-                                                                    GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename,
+                                                                    GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename,
                                                                      crosstabledata.Rows[i][crossidfield].ToString()));
                         // The month columns are placed after the base field in steps of 6. For
                         // example, base order 10 gives 22 for the first month and 28 for the
@@ -2029,7 +2029,7 @@ namespace GARRERIA.AccReport.Sale
                         // header shows the month name. The column keeps the base field's caption.
                         row2["field_group_id"] = Convert.ToString(i + 2);
                         GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, row2["FIELD_GROUP_ID"],
-                                                                    GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename,
+                                                                    GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename,
                                                                      crosstabledata.Rows[i][crossidfield].ToString()));
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row2["field_id"],
                                                                     GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID,

@@ -295,8 +295,8 @@ namespace GARRERIA.AccReport.Sale
             // Both lists must be loaded with ITEM_ID as their primary key, because Rows.Find below
             // needs a key. The GR lookup runs second, so an item whose id matches both prefixes
             // ends up named and grouped as GR.
-            group_1 = GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", item_condition_gb);
-            group_2 = GARRERIAMain.TableManager.LoadTable("DM_ITEM", "ITEM_ID,ITEM_NAME", item_condition_gr);
+            group_1 = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", item_condition_gb);
+            group_2 = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_NAME", item_condition_gr);
 
             // FONT_BOLD defaults to 0 for detail rows. The subtotal rows added further down set it
             // to 1.
@@ -323,10 +323,10 @@ namespace GARRERIA.AccReport.Sale
 
             // The branch list must be keyed on ORGANIZATION_ID, because it is searched with
             // Rows.Find when branch totals are named.
-            table = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME", GetOrganizationFilter());
+            table = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME", GetOrganizationFilter());
 
             //load bang crosstab
-            decimal_digit_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            decimal_digit_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
 
             // Cross-tab columns are built only for the MONTH setting or for a lookup-table name.
@@ -391,7 +391,7 @@ namespace GARRERIA.AccReport.Sale
                 else if (crosstablename != "QUARTER")
                 {
                     //tao bang crosstable cac cap con
-                    crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                    crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
 
 
                     // The column values are the distinct ids found in sales over the period. Note
@@ -421,7 +421,7 @@ namespace GARRERIA.AccReport.Sale
 
                     // The full lookup table is kept so that Prepare can hide the fields for every
                     // possible value, not only the ones that appear in this period.
-                    crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                    crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
 
 
                 }
@@ -698,7 +698,7 @@ namespace GARRERIA.AccReport.Sale
                         templatefiel["decimal_digit"] = row["decimal_digit"];
                         templatefiel["is_sum"] = row["is_sum"];
                         templatefiel["field_group_id"] = "";
-                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, templatefiel["field_id"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, templatefiel["field_id"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
 
                         // Order is base+6(i+1)+6. Example: base 10 gives 22, 28, 34, leaving gaps
                         // of 6 between the columns.
@@ -712,7 +712,7 @@ namespace GARRERIA.AccReport.Sale
                         templatefiel["is_sum"] = row["is_sum"];
                         // Group ids start at "2", one for each value.
                         templatefiel["field_group_id"] = Convert.ToString(i + 2);
-                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, templatefiel["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable,crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, templatefiel["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetRowValue(crosstable,crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, templatefiel["field_id"], GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["FIELD_ID"]));
 
                         templatefiel["field_order"] = ((int)row["field_order"]) + ((int)(i + 1) * 6 + 6);

@@ -387,7 +387,7 @@ namespace GARRERIA.AccReport.Sale
 						string group = "GROUP";
 						if(group != string.Empty)
 						{
-							this.GARRERIAMain.ResourceManager.GetFieldGroupDisplayName(this.Report_ID, group);
+							this.GARRERIAMain.ResourceManager.GetLocalizedText(this.Report_ID, group);
 						}
 
 						newrow["field_group_id"] = group;

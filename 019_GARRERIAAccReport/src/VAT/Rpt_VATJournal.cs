@@ -24,9 +24,9 @@ namespace GARRERIA.AccReport.VAT
             DataColumn nc_temp_id;
 
 
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("VAT_JOURNAL_SUMMARY"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("VAT_JOURNAL_SUMMARY"))
             {
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("SUMMARY_TAX_REPORT_BY_ITEM_CLASS"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("SUMMARY_TAX_REPORT_BY_ITEM_CLASS"))
                 {
 
                     if (DataSet.Tables["TEMP"] != null)
@@ -224,7 +224,7 @@ namespace GARRERIA.AccReport.VAT
         {
 
 
-            if (!(bool)GARRERIAMain.SystemVars.GetSystemVars("VAT_JOURNAL_SUMMARY"))
+            if (!(bool)GARRERIAMain.SystemVars.GetSystemVar("VAT_JOURNAL_SUMMARY"))
             {
                 if (Print_Style == "DETAIL" && row["TRAN_ID_ORIG"].ToString() != string.Empty)
                 {

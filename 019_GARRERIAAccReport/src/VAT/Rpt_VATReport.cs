@@ -44,7 +44,7 @@ namespace GARRERIA.AccReport.VAT
                         GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, Template_Table_Tmp);
 
 
-                       DataTable vat_taxes= GARRERIAMain.TableManager.LoadTable("dm_vat_tax");
+                       DataTable vat_taxes= GARRERIAMain.TableManager.LoadTableDefinition("dm_vat_tax");
 
                        string vat_tax_id_list=string.Empty;
 
@@ -169,7 +169,7 @@ namespace GARRERIA.AccReport.VAT
             DataRow field = sys_reportfield.DataTable.Rows.Find("DESCRIPTION");
             int field_order = (int)field["field_order"] + 1;
 
-            foreach (DataRow vat_tax in GARRERIAMain.TableManager.LoadTable("dm_vat_tax").Rows)
+            foreach (DataRow vat_tax in GARRERIAMain.TableManager.LoadTableDefinition("dm_vat_tax").Rows)
             {
                 
                 field = sys_reportfield.DataTable.Rows.Find(vat_tax["VAT_TAX_ID"].ToString());

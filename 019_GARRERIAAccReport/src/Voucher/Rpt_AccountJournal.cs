@@ -71,7 +71,7 @@ namespace GARRERIA.AccReport.Voucher
 
             if (PrintULSAccount)
             {
-                System.Data.DataTable dtAccount = GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS", "1=1");
+                System.Data.DataTable dtAccount = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS", "1=1");
 
                 foreach (System.Data.DataRow row in DataSet.Tables[Template_Table_Tmp].Rows)
                 {
@@ -105,8 +105,8 @@ namespace GARRERIA.AccReport.Voucher
         {
             base.Prepare();
 
-            int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimal_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimal_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             System.Data.DataRow row = sys_reportfield.GetRow("AMOUNT_DEBIT");
             if (row != null)
             {

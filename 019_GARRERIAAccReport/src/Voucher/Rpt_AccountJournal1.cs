@@ -73,7 +73,7 @@ namespace GARRERIA.AccReport.Voucher
             System.Data.DataRow row = DataSet.Tables[Template_Table_Tmp].NewRow();
             row["RECORD_TYPE"] = "01";
             row["FONT_BOLD"] = 1;//Font-Bold
-            row["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
+            row["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
             row["AMOUNT_DEBIT"] = ((this.ReportDebitCredit == DebitCredit.DEBCRD) ? ((BeginningBalance >= 0) ? BeginningBalance : 0) : ((this.ReportDebitCredit == DebitCredit.DEB) ? BeginningBalance : 0));
             row["AMOUNT_CREDIT"] = ((this.ReportDebitCredit == DebitCredit.DEBCRD) ? ((BeginningBalance >= 0) ? 0 : -1 * BeginningBalance) : ((this.ReportDebitCredit != DebitCredit.DEB) ? (-1 * BeginningBalance) : 0));
             row["AMOUNT_DEBIT_ORIG"] = ((this.ReportDebitCredit == DebitCredit.DEBCRD) ? ((BeginningBalanceNte >= 0) ? BeginningBalanceNte : 0) : ((this.ReportDebitCredit == DebitCredit.DEB) ? BeginningBalanceNte : 0));
@@ -94,7 +94,7 @@ namespace GARRERIA.AccReport.Voucher
             row = DataSet.Tables[Template_Table_Tmp].NewRow();
             row["RECORD_TYPE"] = "04";
             row["FONT_BOLD"] = 1;//Font-Bold
-            row["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("TONG_PHAT_SINH");
+            row["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("TONG_PHAT_SINH");
             row["AMOUNT_DEBIT"] = lptsdauky[0];
             row["AMOUNT_CREDIT"] = lptscuoiky[0];
             row["AMOUNT_DEBIT_ORIG"] = lptsdauky[1];
@@ -109,7 +109,7 @@ namespace GARRERIA.AccReport.Voucher
             row = DataSet.Tables[Template_Table_Tmp].NewRow();
             row["RECORD_TYPE"] = "05";
             row["FONT_BOLD"] = 1;//Font-Bold
-            row["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("TONG_PHAT_SINH_LKE");
+            row["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("TONG_PHAT_SINH_LKE");
             row["AMOUNT_DEBIT"] = LkeNo;
             row["AMOUNT_CREDIT"] = LkeCo;
             row["AMOUNT_DEBIT_ORIG"] = LkeNoNte;
@@ -124,7 +124,7 @@ namespace GARRERIA.AccReport.Voucher
             row = DataSet.Tables[Template_Table_Tmp].NewRow();
             row["RECORD_TYPE"] = "06";
             row["FONT_BOLD"] = 1;//Font-Bold
-            row["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
+            row["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
             row["AMOUNT_DEBIT"] = ((this.ReportDebitCredit == DebitCredit.DEBCRD) ? ((EndingBalance >= 0) ? EndingBalance : 0) : ((this.ReportDebitCredit == DebitCredit.DEB) ? EndingBalance : 0));
             row["AMOUNT_CREDIT"] = ((this.ReportDebitCredit == DebitCredit.DEBCRD) ? ((EndingBalance >= 0) ? 0 : -1 * EndingBalance) : ((this.ReportDebitCredit != DebitCredit.DEB) ? (-1 * EndingBalance) : 0));
             row["AMOUNT_DEBIT_ORIG"] = ((this.ReportDebitCredit == DebitCredit.DEBCRD) ? ((EndingBalanceNte >= 0) ? EndingBalanceNte : 0) : ((this.ReportDebitCredit == DebitCredit.DEB) ? EndingBalanceNte : 0));
@@ -138,7 +138,7 @@ namespace GARRERIA.AccReport.Voucher
 
             if (PrintULSAccount)
             {
-                System.Data.DataTable dtAccount = GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS", "1=1");
+                System.Data.DataTable dtAccount = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS", "1=1");
 
                 foreach (System.Data.DataRow dr in DataSet.Tables[Template_Table_Tmp].Rows)
                 {
@@ -173,8 +173,8 @@ namespace GARRERIA.AccReport.Voucher
         {
             base.Prepare();
 
-            int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimal_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimal_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             System.Data.DataRow row = sys_reportfield.GetRow("AMOUNT_DEBIT");
             if (row != null)
             {

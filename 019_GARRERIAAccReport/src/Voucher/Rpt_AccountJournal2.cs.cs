@@ -319,8 +319,8 @@ namespace GARRERIA.AccReport.Voucher
                 }
             }
 
-            int iDigit = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int iDigitNTE = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int iDigit = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int iDigitNTE = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             DataRow miRow;
 

@@ -339,7 +339,7 @@ namespace GARRERIA.AccReport.Voucher
 			//In tai khoan ULS
 			if (PrintULSAccount)
 			{
-				DataTable otblAccount = GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS", "1=1");
+				DataTable otblAccount = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS", "1=1");
 				foreach(DataRow orow in DataSet.Tables[Template_Table_Tmp].Rows)
 				{
 					DataRow row = otblAccount.Rows.Find(orow["ACCOUNT_ID"]);
@@ -404,8 +404,8 @@ namespace GARRERIA.AccReport.Voucher
 					row.EndEdit();
 				}
 			}
-			int decimalDgt = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-			int decimalNteDgt = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+			int decimalDgt = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+			int decimalNteDgt = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 			DataRow rowTmp = sys_reportfield.GetRow("AMOUNT_DEBIT");
 			if (rowTmp != null)
 			{

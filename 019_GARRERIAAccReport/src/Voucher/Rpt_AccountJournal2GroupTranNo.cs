@@ -219,7 +219,7 @@ namespace GARRERIA.AccReport.Voucher
                 {
                     DataTable acctulstable;
 
-                    acctulstable = GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS", "1=1");
+                    acctulstable = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS", "1=1");
                     foreach (DataRow row in DataSet.Tables[Template_Table_Tmp].Rows)
                     {
                         // Rows.Find needs a primary key on ACCOUNT_ID in the loaded table.
@@ -279,8 +279,8 @@ namespace GARRERIA.AccReport.Voucher
             // Base-currency amounts use DECIMAL_AMOUNT. Original-currency and extra-currency
             // amounts both use DECIMAL_AMOUNT_ORIG. Fields missing from the report definition are
             // skipped.
-            int amount_digit = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int amount_orig_digit = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int amount_digit = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int amount_orig_digit = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
              
             DataRow dr;
             dr = sys_reportfield.GetRow("AMOUNT_DEBIT");

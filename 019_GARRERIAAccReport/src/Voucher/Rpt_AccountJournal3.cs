@@ -158,7 +158,7 @@ namespace GARRERIA.AccReport.Voucher
             DataRow dr = DataSet.Tables[Template_Table_Tmp].NewRow();
             dr["RECORD_TYPE"] = "01";
             dr["FONT_BOLD"] = 1;
-            dr["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
+            dr["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
             //Debit
             dr["AMOUNT_DEBIT"] = ReportDebitCredit == DebitCredit.DEBCRD
                     ? (BeginningBalance >= 0 ? BeginningBalance : 0)
@@ -204,7 +204,7 @@ namespace GARRERIA.AccReport.Voucher
             dr = DataSet.Tables[Template_Table_Tmp].NewRow();
             dr["RECORD_TYPE"] = "04";
             dr["FONT_BOLD"] = 1;
-            dr["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("TONG_PHAT_SINH");
+            dr["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("TONG_PHAT_SINH");
             //Debit
             dr["AMOUNT_DEBIT"] = debitAccumulation[0];
             dr["AMOUNT_CREDIT"] = creditAccumulation[0];
@@ -220,7 +220,7 @@ namespace GARRERIA.AccReport.Voucher
             dr = DataSet.Tables[Template_Table_Tmp].NewRow();
             dr["RECORD_TYPE"] = "05";
             dr["FONT_BOLD"] = 1;
-            dr["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("TONG_PHAT_SINH_LKE");
+            dr["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("TONG_PHAT_SINH_LKE");
             dr["AMOUNT_DEBIT"] = LkeNo;
             dr["AMOUNT_CREDIT"] = LkeCo;
             dr["AMOUNT_DEBIT_ORIG"] = LkeNoNte;
@@ -233,7 +233,7 @@ namespace GARRERIA.AccReport.Voucher
             dr = DataSet.Tables[Template_Table_Tmp].NewRow();
             dr["RECORD_TYPE"] = "06";
             dr["FONT_BOLD"] = 1;
-            dr["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
+            dr["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
             //Debit
             dr["AMOUNT_DEBIT"] = ReportDebitCredit == DebitCredit.DEBCRD
                     ? (EndingBalance >= 0 ? EndingBalance : 0)
@@ -275,7 +275,7 @@ namespace GARRERIA.AccReport.Voucher
             DataSet.Tables[Template_Table_Tmp].Rows.Add(dr);
             if (PrintULSAccount)
             {
-                DataTable dt = GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS", "1=1");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS", "1=1");
                 foreach (DataRow row in DataSet.Tables[Template_Table_Tmp].Rows)
                 {
 
@@ -307,8 +307,8 @@ namespace GARRERIA.AccReport.Voucher
         public override void Prepare()
         {
             base.Prepare();
-            int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             DataRow r = sys_reportfield.GetRow("AMOUNT_DEBIT");
             if (r != null)
             {

@@ -65,7 +65,7 @@ namespace GARRERIA.AccReport.Voucher
             LkeCoExtra = balance[2];
             if (PrintULSAccount)
             {
-                DataTable dt = GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS", "1=1");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS", "1=1");
                 foreach (DataRow row in DataSet.Tables[Template_Table_Tmp].Rows)
                 {
                     DataRow r = dt.Rows.Find(row["ACCOUNT_ID"]);
@@ -96,8 +96,8 @@ namespace GARRERIA.AccReport.Voucher
         public override void Prepare()
         {
             base.Prepare();
-            int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             DataRow r = sys_reportfield.GetRow("AMOUNT");
             if (r != null)
             {

@@ -51,7 +51,7 @@ namespace GARRERIA.AccReport.Voucher
 
             if (PrintULSAccount)
             {
-                DataTable dt = GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS", "1=1");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS", "1=1");
                 foreach (DataRow row in DataSet.Tables[Template_Table_Tmp].Rows)
                 {
                     DataRow ro = dt.Rows.Find(row["ACCOUNT_ID"]);
@@ -85,8 +85,8 @@ namespace GARRERIA.AccReport.Voucher
 			Show_Balance_Extra = false;
 			Show_Balance_Nte = false;
 			base.Prepare();
-			int _digit_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-			int _digit_amount_org = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+			int _digit_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+			int _digit_amount_org = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 			DataRow field = sys_reportfield.GetRow("AMOUNT_DEBIT");
 			if (field != null)
 			{

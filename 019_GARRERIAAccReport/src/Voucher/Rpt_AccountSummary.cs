@@ -199,7 +199,7 @@ namespace GARRERIA.AccReport.Voucher
 			dc.DefaultValue=string.Empty;
 			DataSet.Tables[Template_Table_Tmp].Columns.Add(dc);
 
-			DataTable dmAccount = GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT","ACCOUNT_ID,ACCOUNT_NAME,ACCOUNT_TYPE_ID,BALANCE_TYPE","1=1");
+			DataTable dmAccount = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT","ACCOUNT_ID,ACCOUNT_NAME,ACCOUNT_TYPE_ID,BALANCE_TYPE","1=1");
 			foreach(DataRow row in DataSet.Tables[Template_Table_Tmp].Rows)
 			{
 				string accStr = row["ACCOUNT_ID"].ToString();
@@ -241,26 +241,26 @@ namespace GARRERIA.AccReport.Voucher
 				}
 				
                 if(!string.Equals(row["ACCOUNT_ID_CONTRA"].ToString(), string.Empty)) 
-					row["DESCRIPTION"] = GARRERIAMain.TableManager.GetNameFieldValue(dmAccount,"DM_ACCOUNT",row["ACCOUNT_ID_CONTRA"].ToString());
+					row["DESCRIPTION"] = GARRERIAMain.TableManager.GetRowValue(dmAccount,"DM_ACCOUNT",row["ACCOUNT_ID_CONTRA"].ToString());
 				else 
 				{
 					switch (row["DATA_TYPE"].ToString()) 
 					{
 						case "01":
 							row["FONT_BOLD"] = 1;
-							row["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
+							row["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
 							break;
 						case "03":
 							row["FONT_BOLD"] = 1;
-							row["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("TONG_PHAT_SINH");
+							row["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("TONG_PHAT_SINH");
 							break;
 						case "04":
 							row["FONT_BOLD"] = 1;
-							row["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("TONG_PHAT_SINH_LKE");
+							row["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("TONG_PHAT_SINH_LKE");
 							break;
 						case "05":
 							row["FONT_BOLD"] = 1;
-							row["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
+							row["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
 							break;
 					}
 				}

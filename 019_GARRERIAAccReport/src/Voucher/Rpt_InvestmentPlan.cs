@@ -205,9 +205,9 @@ namespace GARRERIA.AccReport.Voucher
         public override void Prepare()
         {
             base.Prepare();
-            int DECIMAL_AMOUNT = (int)(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
-            int DECIMAL_AMOUNT_ORIG = (int)(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG"));
-            int DECIMAL_QTY = (int)(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY"));
+            int DECIMAL_AMOUNT = (int)(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
+            int DECIMAL_AMOUNT_ORIG = (int)(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
+            int DECIMAL_QTY = (int)(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
             string reportDigit = string.Empty;
             DataRow row = sys_reportfield.GetRow("AMOUNT_DEBIT_BEGINNING");
             if (row != null)

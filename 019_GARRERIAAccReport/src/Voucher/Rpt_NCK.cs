@@ -101,7 +101,7 @@ namespace GARRERIA.AccReport.Voucher
             {
                 string lang = GARRERIAMain.Language;
                 GARRERIAMain.Language = Language.EN;
-                DataTable tbl = GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS,ACCOUNT_NAME", "1=1");
+                DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS,ACCOUNT_NAME", "1=1");
                 GARRERIAMain.Language = lang;
                 foreach (DataRow row in DataSet.Tables[Template_Table_Tmp].Rows)
                 {
@@ -139,8 +139,8 @@ namespace GARRERIA.AccReport.Voucher
         public override void Prepare()
         {
             base.Prepare();
-            int DECIMAL_AMOUNT = (int)(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT"));
-            int DECIMAL_AMOUNT_ORIG = (int)(GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG"));
+            int DECIMAL_AMOUNT = (int)(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
+            int DECIMAL_AMOUNT_ORIG = (int)(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
 
             DataRow row = sys_reportfield.GetRow("AMOUNT_DEBIT");
             if (row != null) row["DECIMAL_DIGIT"] = DECIMAL_AMOUNT;

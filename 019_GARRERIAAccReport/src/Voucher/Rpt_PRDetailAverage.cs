@@ -118,7 +118,7 @@ namespace GARRERIA.AccReport.Voucher
 
             tbl.Columns["TRAN_DATE"].AllowDBNull = true;
 
-            DataTable acc_tbl = GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT");
+            DataTable acc_tbl = GARRERIAMain.TableManager.LoadTableDefinition("DM_ACCOUNT");
             DataRow row = null;
 
             TimeSpan TimeForPeriod = ReportPeriod.DayEnd.Date - ReportPeriod.DayStart.Date;
@@ -159,7 +159,7 @@ namespace GARRERIA.AccReport.Voucher
                     else
                     {
                         row["PR_DETAIL_ID"] = this.GetSelectedValue("ACCOUNT_ID");
-                        row["PR_DETAIL_NAME"] = GARRERIAMain.TableManager.GetNameFieldValue(acc_tbl, "DM_ACCOUNT", this.GetSelectedValue("ACCOUNT_ID"));
+                        row["PR_DETAIL_NAME"] = GARRERIAMain.TableManager.GetRowValue(acc_tbl, "DM_ACCOUNT", this.GetSelectedValue("ACCOUNT_ID"));
                     }
                 }
 
@@ -223,8 +223,8 @@ namespace GARRERIA.AccReport.Voucher
                 }
             }
 
-            int DecimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int DecimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int DecimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int DecimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             DataRow row;
 

@@ -97,8 +97,8 @@ namespace GARRERIA.AccReport.Voucher
         {
             base.Prepare();
 
-            int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimal_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimal_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             DataRow row = sys_reportfield.GetRow("AMOUNT_DEBIT");
             if (row != null)

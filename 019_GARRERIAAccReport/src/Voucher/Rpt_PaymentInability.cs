@@ -81,7 +81,7 @@ namespace GARRERIA.AccReport.Voucher
                 DataSet.Tables[Template_Table_Tmp].Rows.Add(dr);
             }
             Functions.GroupTable(DataSet, Template_Table_Tmp, Template_Table_Tmp, "ORGANIZATION_ID,PR_DETAIL_ID", "AMOUNT,AMOUNT_EXTRA,AMOUNT_ORIG,PREVENTIVE_AMOUNT,PREVENTIVE_AMOUNT_EXTRA,PREVENTIVE_AMOUNT_ORIG");
-            DataTable pr_detail = GARRERIAMain.TableManager.LoadTable("DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "1=1");
+            DataTable pr_detail = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "1=1");
             dc1 = new DataColumn("PR_DETAIL_NAME", System.Type.GetType("System.String"));
             DataSet.Tables[Template_Table_Tmp].Columns.Add(dc1);
             dc1 = new DataColumn("TRAN_DATE", System.Type.GetType("System.DateTime"));
@@ -177,8 +177,8 @@ namespace GARRERIA.AccReport.Voucher
         public override void Prepare()
         {
             base.Prepare();
-            int DecimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int DecimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int DecimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int DecimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             DataRow drField = sys_reportfield.GetRow("AMOUNT_DEBIT");
             if (drField != null)
                 drField["DECIMAL_DIGIT"] = DecimalAmount;

@@ -83,8 +83,8 @@ namespace GARRERIA.AccReport.Warehouse
             {
                 // The id field of the cross-tab table becomes both the grouping column and the
                 // suffix of each per-key column.
-                crosstabidfield = GARRERIAMain.TableManager.GetIDField(crosstabtablename);
-                crosstabledata = GARRERIAMain.TableManager.LoadTable(crosstabtablename, "ACTIVE=1");
+                crosstabidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstabtablename);
+                crosstabledata = GARRERIAMain.TableManager.LoadTableWithFilter(crosstabtablename, "ACTIVE=1");
                 if (crosstabidfield != string.Empty)
                 {
                     fieldlist = fieldlist + "," + crosstabidfield;
@@ -126,7 +126,7 @@ namespace GARRERIA.AccReport.Warehouse
 
             // Overwrite the extra unit before grouping, so rows that now share a unit fall into
             // one group.
-            if ((bool) GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+            if ((bool) GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
             {
                 //Gan don vi chuyen doi bang don vi chinh
                 foreach (DataRow dr in DataSet.Tables["TMP"].Rows)
@@ -274,7 +274,7 @@ namespace GARRERIA.AccReport.Warehouse
                 crosstabledata.AcceptChanges();
                 // The full table is loaded without the ACTIVE filter, so UpdateField can hide the
                 // field of every key before showing the active ones.
-                crosstabtable = GARRERIAMain.TableManager.LoadTable(crosstabtablename);
+                crosstabtable = GARRERIAMain.TableManager.LoadTableDefinition(crosstabtablename);
             }
             //Bo sung cac cot so ngay chuyen kho
             //Tim ngay chuyen kho gan nhat
@@ -478,7 +478,7 @@ namespace GARRERIA.AccReport.Warehouse
                             row1["is_sum"] = row["is_sum"];
                             row1["field_group_id"] = "";
                             GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row1["field_id"],
-                                                            GARRERIAMain.TableManager.GetNameFieldValue(crosstabtable,
+                                                            GARRERIAMain.TableManager.GetRowValue(crosstabtable,
                                                                                                    crosstabtablename,
                                                                                                    crosstabledata.
                                                                                                        Rows[j][
@@ -499,7 +499,7 @@ namespace GARRERIA.AccReport.Warehouse
                             // Group ids start at 2, one per key in row order.
                             row1["field_group_id"] = Convert.ToString(j + 2);
                             GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, row1["FIELD_GROUP_ID"],
-                                                                 GARRERIAMain.TableManager.GetNameFieldValue(
+                                                                 GARRERIAMain.TableManager.GetRowValue(
                                                                      crosstabtable, crosstabtablename,
                                                                      crosstabledata.Rows[j][crosstabidfield].
                                                                          ToString()));

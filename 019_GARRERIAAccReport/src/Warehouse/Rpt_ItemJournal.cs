@@ -40,7 +40,7 @@ namespace GARRERIA.AccReport.Warehouse
             DataSet.Tables[Template_Table_Tmp].Columns.Add(col);
             
 
-            DataTable dt_danhmuc = GARRERIAMain.TableManager.LoadTable("DM_ITEM_OP");
+            DataTable dt_danhmuc = GARRERIAMain.TableManager.LoadTableDefinition("DM_ITEM_OP");
             DataView view = null;
             DataRow row = null;
             foreach (DataRow rw in DataSet.Tables[Template_Table_Tmp].Rows)

@@ -22,7 +22,7 @@ namespace GARRERIA.AccReport.Warehouse
         {
             DbCommand cmd;
             string sql;
-            string WAREHOUSE_CLASS_ID_IN_USE = " AND WAREHOUSE_CLASS_ID not in " + Functions.PopulateString((GARRERIAMain.SystemVars.GetSystemVars("WAREHOUSE_CLASS_ID_IN_USE")).ToString().Trim());
+            string WAREHOUSE_CLASS_ID_IN_USE = " AND WAREHOUSE_CLASS_ID not in " + Functions.PopulateString((GARRERIAMain.SystemVars.GetSystemVar("WAREHOUSE_CLASS_ID_IN_USE")).ToString().Trim());
 
             //Calculate beginning balance
             sql = "select ORGANIZATION_ID,WAREHOUSE_ID,PRINTS_ID,PRINTS_SERIE,BATCH_QUANTITY, PRINTS_NAME,UNIT_PRICE," +
@@ -151,8 +151,8 @@ namespace GARRERIA.AccReport.Warehouse
             base.Prepare();
 
             //decimal digit
-            int nDecimalDigitAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int nDecimalDigitOrigAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int nDecimalDigitAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int nDecimalDigitOrigAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             DataRow row;
 
             #region Decimal code for each columns

@@ -224,9 +224,9 @@ namespace GARRERIA.AccReport.Warehouse
            Col = new DataColumn("PRICE_PREV", Type.GetType("System.Decimal"));
             DataSet.Tables[Template_Table_Tmp].Columns.Add(Col);
 
-            DataTable dtb_Item = GARRERIAMain.TableManager.LoadTable("DM_ITEM");
+            DataTable dtb_Item = GARRERIAMain.TableManager.LoadTableDefinition("DM_ITEM");
 
-            GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION");
+            GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION");
 
 
             DataView dvUnitConversion = null;
@@ -306,7 +306,7 @@ namespace GARRERIA.AccReport.Warehouse
             }
 
 
-            DataTable dtbAcc = GARRERIAMain.TableManager.LoadTable("DM_ACCOUNT"
+            DataTable dtbAcc = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT"
                     , "ACCOUNT_ID,ACCOUNT_NAME,ACCOUNT_TYPE_ID,BALANCE_TYPE", "1=1");
 
             Sql = "SELECT DM_POSTING_VIEW.ACCOUNT_ID_CREDIT AS ACCOUNT_ID,DM_POSTING_VIEW.ITEM_ID " +

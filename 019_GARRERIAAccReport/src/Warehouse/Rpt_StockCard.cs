@@ -65,18 +65,18 @@ namespace GARRERIA.AccReport.Warehouse
 
                 DataRow rowBegin = DataSet.Tables[Template_Table_Tmp].NewRow();
                 rowBegin["DATA_TYPE"] = "00"; rowBegin["ORIGIN"] = ""; rowBegin["TRAN_DATE"] = ReportPeriod.DayStart;
-                rowBegin["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY"); 
-                rowBegin["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
-                rowBegin["PR_DETAIL_NAME"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
+                rowBegin["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY"); 
+                rowBegin["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
+                rowBegin["PR_DETAIL_NAME"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
                 rowBegin["QTY_BEGINNING"] = blance[0]; rowBegin["AMOUNT_BEGINNING"] = blance[1]; rowBegin["AMOUNT_BEGINNING_EXTRA"] = blance[2];
                 DataSet.Tables[Template_Table_Tmp].Rows.Add(rowBegin);
 
                 blance = ware.GetBlance(warehouseId, itemId, this.ReportPeriod.DayEnd.AddDays(1));
                 DataRow rowEnd = DataSet.Tables[Template_Table_Tmp].NewRow();
                 rowEnd["DATA_TYPE"] = "03"; rowEnd["ORIGIN"] = ""; rowEnd["TRAN_DATE"] = ReportPeriod.DayEnd;
-                rowEnd["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY"); 
-                rowEnd["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
-                rowEnd["PR_DETAIL_NAME"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
+                rowEnd["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY"); 
+                rowEnd["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
+                rowEnd["PR_DETAIL_NAME"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
                 rowEnd["QTY_BEGINNING"] = blance[0]; rowEnd["AMOUNT_BEGINNING"] = blance[1]; rowEnd["AMOUNT_BEGINNING_EXTRA"] = blance[2];
                 DataSet.Tables[Template_Table_Tmp].Rows.Add(rowEnd);
             }
@@ -91,16 +91,16 @@ namespace GARRERIA.AccReport.Warehouse
 
                 DataRow rowBegin = DataSet.Tables[Template_Table_Tmp].NewRow();
                 rowBegin["DATA_TYPE"] = "00"; rowBegin["ORIGIN"] = ""; rowBegin["TRAN_DATE"] = ReportPeriod.DayStart;
-                rowBegin["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY"); rowBegin["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
-                rowBegin["PR_DETAIL_NAME"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
+                rowBegin["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY"); rowBegin["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
+                rowBegin["PR_DETAIL_NAME"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
                 rowBegin["QTY_BEGINNING"] = blance[0]; rowBegin["AMOUNT_BEGINNING"] = blance[1]; rowBegin["AMOUNT_BEGINNING_EXTRA"] = blance[2];
                 DataSet.Tables[Template_Table_Tmp].Rows.Add(rowBegin);
 
                 blance = ware.GetBlanceCombo(warehouseId, itemComboId, this.ReportPeriod.DayEnd.AddDays(1));
                 DataRow rowEnd = DataSet.Tables[Template_Table_Tmp].NewRow();
                 rowEnd["DATA_TYPE"] = "03"; rowEnd["ORIGIN"] = ""; rowEnd["TRAN_DATE"] = ReportPeriod.DayEnd;
-                rowEnd["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY"); rowEnd["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
-                rowEnd["PR_DETAIL_NAME"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
+                rowEnd["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY"); rowEnd["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
+                rowEnd["PR_DETAIL_NAME"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
                 rowEnd["QTY_BEGINNING"] = blance[0]; rowEnd["AMOUNT_BEGINNING"] = blance[1]; rowEnd["AMOUNT_BEGINNING_EXTRA"] = blance[2];
                 DataSet.Tables[Template_Table_Tmp].Rows.Add(rowEnd);
             }

@@ -88,8 +88,8 @@ namespace GARRERIA.AccReport.Warehouse
                     itemId = (string)r["ITEM_ID"];
                     decimal[] blance = ware.GetBlance(warehouseId, itemId, this.ReportPeriod.DayStart);
                     r["ORIGIN"] = ""; r["TRAN_DATE"] = ReportPeriod.DayStart;
-                    r["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY"); r["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
-                    r["PR_DETAIL_NAME"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
+                    r["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY"); r["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
+                    r["PR_DETAIL_NAME"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
                     r["QTY_BEGINNING"] = blance[0]; r["AMOUNT_BEGINNING"] = blance[1]; r["AMOUNT_BEGINNING_EXTRA"] = blance[2];
                 }
                 if ((string)r["DATA_TYPE"] == "03")
@@ -97,8 +97,8 @@ namespace GARRERIA.AccReport.Warehouse
                     itemId = (string)r["ITEM_ID"];
                     decimal[] blance = ware.GetBlance(warehouseId, itemId, this.ReportPeriod.DayEnd.AddDays(1));
                     r["ORIGIN"] = ""; r["TRAN_DATE"] = ReportPeriod.DayEnd;
-                    r["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY"); r["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
-                    r["PR_DETAIL_NAME"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
+                    r["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY"); r["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
+                    r["PR_DETAIL_NAME"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
                     r["QTY_BEGINNING"] = blance[0]; r["AMOUNT_BEGINNING"] = blance[1]; r["AMOUNT_BEGINNING_EXTRA"] = blance[2];
                 }
             }

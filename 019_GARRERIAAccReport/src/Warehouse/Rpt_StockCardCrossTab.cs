@@ -84,7 +84,7 @@ namespace GARRERIA.AccReport.Warehouse
 
             crosstablename = Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME").ToString();
             if (crosstablename != string.Empty && crosstablename != "DAY" && crosstablename != "MONTH" && crosstablename != "QUARTER") {
-                crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
                 sql =
                     "select distinct " + crossidfield + " from WAREHOUSE_VIEW where " + FilterString + " and tran_date >= " +
                     Functions.ParseDate(ReportPeriod.DayStart) + " and tran_date <= " +
@@ -122,7 +122,7 @@ namespace GARRERIA.AccReport.Warehouse
                                         "',QTY_IN_QTY_OUT,0)");
                     DataSet.Tables[Template_Table_Tmp].Columns.Add(dc);
                 }
-                crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
             }
             
            if (GetNumberOfSelectedItems("WAREHOUSE_ID") == 1 && GetNumberOfSelectedItems("ITEM_ID") == 1) {
@@ -134,10 +134,10 @@ namespace GARRERIA.AccReport.Warehouse
                 row["DATA_TYPE"] = "00";
                 row["ORIGIN"] = "";
                 row["TRAN_DATE"] = ReportPeriod.DayStart;
-                row["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
-                row["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
+                row["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
+                row["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
                 row["PR_DETAIL_ID"] = string.Empty;
-                row["PR_DETAIL_NAME"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
+                row["PR_DETAIL_NAME"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
                 row["QTY_BEGINNING"] = propers[0];
                 row["AMOUNT_BEGINNING"] = propers[1];
                 row["AMOUNT_BEGINNING_EXTRA"] = propers[2];
@@ -148,10 +148,10 @@ namespace GARRERIA.AccReport.Warehouse
                 row["DATA_TYPE"] = "03";
                 row["ORIGIN"] = "";
                 row["TRAN_DATE"] = ReportPeriod.DayEnd;
-                row["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
-                row["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
+                row["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
+                row["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
                 row["PR_DETAIL_ID"] = string.Empty;
-                row["PR_DETAIL_NAME"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
+                row["PR_DETAIL_NAME"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
                 row["QTY_BEGINNING"] = propers[0];
                 row["AMOUNT_BEGINNING"] = propers[1];
                 row["AMOUNT_BEGINNING_EXTRA"] = propers[2];
@@ -165,10 +165,10 @@ namespace GARRERIA.AccReport.Warehouse
                 row["DATA_TYPE"] = "00";
                 row["ORIGIN"] = "";
                 row["TRAN_DATE"] = ReportPeriod.DayStart;
-                row["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
-                row["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
+                row["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
+                row["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
                 row["PR_DETAIL_ID"] = string.Empty;
-                row["PR_DETAIL_NAME"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_DAU_KY");
+                row["PR_DETAIL_NAME"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_DAU_KY");
                 row["QTY_BEGINNING"] = propers[0];
                 row["AMOUNT_BEGINNING"] = propers[1];
                 row["AMOUNT_BEGINNING_EXTRA"] = propers[2];
@@ -179,10 +179,10 @@ namespace GARRERIA.AccReport.Warehouse
                 row["DATA_TYPE"] = "03";
                 row["ORIGIN"] = "";
                 row["TRAN_DATE"] = ReportPeriod.DayEnd;
-                row["DESCRIPTION"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
-                row["COMMENTS"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
+                row["DESCRIPTION"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
+                row["COMMENTS"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
                 row["PR_DETAIL_ID"] = string.Empty;
-                row["PR_DETAIL_NAME"] = GARRERIAMain.MsgManager.GetMessage("MSG_SO_DU_CUOI_KY");
+                row["PR_DETAIL_NAME"] = GARRERIAMain.MsgManager.Localize("MSG_SO_DU_CUOI_KY");
                 row["QTY_BEGINNING"] = propers[0];
                 row["AMOUNT_BEGINNING"] = propers[1];
                 row["AMOUNT_BEGINNING_EXTRA"] = propers[2];
@@ -378,7 +378,7 @@ namespace GARRERIA.AccReport.Warehouse
                         r["decimal_digit"] = row["decimal_digit"];
                         r["is_sum"] = row["is_sum"];
                         r["field_group_id"] = row["field_group_id"];
-                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, r["field_id"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[n][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, r["field_id"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[n][crossidfield].ToString()));
                         r["field_order"] = (int)row["field_order"] + (n + 1) * 6 + 6;
                     }
                     else {
@@ -387,7 +387,7 @@ namespace GARRERIA.AccReport.Warehouse
                         r["decimal_digit"] = row["decimal_digit"];
                         r["is_sum"] = row["is_sum"];
                         r["field_group_id"] = Convert.ToString(n + 2);
-                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, r["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[n][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, r["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[n][crossidfield].ToString()));
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, r["field_id"], GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["FIELD_ID"]));
                         r["field_order"] = (int)row["field_order"] + (n + 1) * 6 + 6;
                     }

@@ -35,7 +35,7 @@ namespace GARRERIA.AccReport.Warehouse
         {
             string filter_tran_id = string.Empty;
             //Thuc hien loai tru hinh thuc nhap tu che do tu dong sang
-            string trn_id = GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_EXCLUDE_RPT_WAREHOUSE_BALANCE").ToString().Trim();
+            string trn_id = GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_EXCLUDE_RPT_WAREHOUSE_BALANCE").ToString().Trim();
             //Ngoai tru trong truong hop bao cao theo kho
             string ngoaitru_trn_id_begin = " and 1 = 1 ";
             bool iskho = false;
@@ -273,7 +273,7 @@ namespace GARRERIA.AccReport.Warehouse
                 }
             }
             // With this setting the extra unit is shown as the actual unit for every row.
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
             {
                 foreach (DataRow r in DataSet.Tables[Template_Table_Tmp].Rows)
                 {
@@ -340,7 +340,7 @@ namespace GARRERIA.AccReport.Warehouse
             col.DefaultValue = 0;
             DataSet.Tables[Template_Table_Tmp].Columns.Add(col);
 
-            int decimalPrice = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
+            int decimalPrice = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
 
             sqlCommand = "(SELECT DISTINCT LOT_NO,EXPIRED_DATE AS EXPIRED_DATE FROM WAREHOUSE_BALANCE_VIEW) UNION (SELECT DISTINCT LOT_NO,EXPIRED_DATE FROM WAREHOUSE WHERE ISSUE_RECEIVE='N')";
             DataTable lot = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand), "lot");
@@ -401,9 +401,9 @@ namespace GARRERIA.AccReport.Warehouse
             this.Print_Style = "SUMMARY";
             base.Prepare();
 
-            int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            int decimalQty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
+            int decimalAmount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimalAmountOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int decimalQty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
 
             string temp2=string.Empty ;
 

@@ -26,7 +26,7 @@ namespace GARRERIA.AccReport.Warehouse
 		public override void CalculateReport()
 		{
 			string condition = string.Empty;
-			string strExclude = GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_EXCLUDE_RPT_WAREHOUSE_BALANCE").ToString().Trim();
+			string strExclude = GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_EXCLUDE_RPT_WAREHOUSE_BALANCE").ToString().Trim();
 			string filterTran = " and 1 = 1 ";			
 			bool colFound = false;
 			// Only the first five entries of Group_Field are checked, and the grouping loop
@@ -202,7 +202,7 @@ namespace GARRERIA.AccReport.Warehouse
 			cot = new DataColumn("AMOUNT_ENDING_EXTRA", System.Type.GetType("System.Decimal"), "AMOUNT_BEGINNING_EXTRA + AMOUNT_IN_EXTRA - AMOUNT_OUT_EXTRA");
 			DataSet.Tables[Template_Table_Tmp].Columns.Add(cot);
 							
-			int decimalPrice = (int) GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
+			int decimalPrice = (int) GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
 			
 			// For BQ and BQTT the displayed price is the ending average, found by dividing the
 			// ending amount by the ending quantity. For example, 1,500 / 120 gives 12.5, rounded
@@ -229,9 +229,9 @@ namespace GARRERIA.AccReport.Warehouse
 			// Print_Style must be set before base.Prepare runs.
 			Print_Style = "SUMMARY"; 	
 			base.Prepare();
-			int decimalDigitAmount = (int) GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-			int decimalDigitAmountOrig = (int) GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-			int decimalDigitQty = (int) GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
+			int decimalDigitAmount = (int) GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+			int decimalDigitAmountOrig = (int) GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+			int decimalDigitQty = (int) GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
 			string strExtraCondition = string.Empty;				
 				
 			// Each amount or quantity field gets its system precision, with foreign-currency

@@ -21,7 +21,7 @@ namespace GARRERIA.AccReport.Warehouse
         public override void CalculateReport()
         {
             string shiftCondition = string.Empty;
-            string tran_idExclude = GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_EXCLUDE_RPT_WAREHOUSE_BALANCE").ToString().Trim();
+            string tran_idExclude = GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_EXCLUDE_RPT_WAREHOUSE_BALANCE").ToString().Trim();
             string refCondition = " and 1 = 1 ";
 
             //Chi tinh ton nhung chung tu hop le khi kh chon group theo ref
@@ -101,7 +101,7 @@ namespace GARRERIA.AccReport.Warehouse
                 }
             }
             //De hien thi cong va xuat tren cung don vi
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
             {
                 foreach (DataRow r in DataSet.Tables[Template_Table_Tmp].Rows)
                 {
@@ -133,7 +133,7 @@ namespace GARRERIA.AccReport.Warehouse
             dtc.DefaultValue = 0;
             DataSet.Tables[Template_Table_Tmp].Columns.Add(dtc);
 
-            int decimalPrice = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
+            int decimalPrice = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
 
             sql = "(SELECT DISTINCT LOT_NO,EXPIRE_DATE AS EXPIRED_DATE FROM WAREHOUSE_BALANCE_VIEW) UNION (SELECT DISTINCT LOT_NO,EXPIRED_DATE FROM WAREHOUSE WHERE ISSUE_RECEIVE='N')";
             DataTable lot = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(sql), "lot");
@@ -164,9 +164,9 @@ namespace GARRERIA.AccReport.Warehouse
         public override void Prepare()
         {
             base.Prepare();
-            int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimal_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            int decimal_qty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
+            int decimal_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimal_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int decimal_qty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
 
             //Dieu kien hien thi them de loai nhung dong 0 0 0
             string conditionExtra = string.Empty;

@@ -59,8 +59,8 @@ namespace GARRERIA.AccReport.Warehouse
             else
             {
                 //CrossTab Field
-                crosstabidfield = this.GARRERIAMain.TableManager.GetIDField(crosstabtablename);
-                crosstabledata = GARRERIAMain.TableManager.LoadTable(crosstabtablename, "ACTIVE=1");
+                crosstabidfield = this.GARRERIAMain.TableManager.GetKeyColumn(crosstabtablename);
+                crosstabledata = GARRERIAMain.TableManager.LoadTableWithFilter(crosstabtablename, "ACTIVE=1");
 
                 if (crosstabidfield != string.Empty)
                 {
@@ -102,7 +102,7 @@ namespace GARRERIA.AccReport.Warehouse
                                      " group by " + fieldlistgroup;
             dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlinserttmp);
             this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, "TMP");
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
             {
                 foreach (DataRow dr in DataSet.Tables["TMP"].Rows)
                 {
@@ -232,7 +232,7 @@ namespace GARRERIA.AccReport.Warehouse
                     }
                 }
                 crosstabledata.AcceptChanges();
-                crosstabtable = GARRERIAMain.TableManager.LoadTable(crosstabtablename, this.GetOrganizationFilter());
+                crosstabtable = GARRERIAMain.TableManager.LoadTableWithFilter(crosstabtablename, this.GetOrganizationFilter());
             }
         }
 
@@ -379,7 +379,7 @@ namespace GARRERIA.AccReport.Warehouse
                             row1["is_sum"] = row["is_sum"];
                             row1["field_group_id"] = "";
                             GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row1["field_id"],
-                                GARRERIAMain.TableManager.GetNameFieldValue(crosstabtable, crosstabtablename, crosstabledata.Rows[j][crosstabidfield].ToString()));
+                                GARRERIAMain.TableManager.GetRowValue(crosstabtable, crosstabtablename, crosstabledata.Rows[j][crosstabidfield].ToString()));
                             row1["field_order"] = (int)row["field_order"] + ((j + 1) * 6) + 6;
 
                         }
@@ -391,7 +391,7 @@ namespace GARRERIA.AccReport.Warehouse
                             row1["is_sum"] = row["is_sum"];
                             row1["field_group_id"] = System.Convert.ToString(j + 2);
                             GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, row1["FIELD_GROUP_ID"],
-                                GARRERIAMain.TableManager.GetNameFieldValue(crosstabtable, crosstabtablename, crosstabledata.Rows[j][crosstabidfield].ToString()));
+                                GARRERIAMain.TableManager.GetRowValue(crosstabtable, crosstabtablename, crosstabledata.Rows[j][crosstabidfield].ToString()));
                             GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row1["field_id"],
                             GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["FIELD_ID"]));
                             row1["field_order"] = (int)row["field_order"] + ((j + 1) * 6) + 6;

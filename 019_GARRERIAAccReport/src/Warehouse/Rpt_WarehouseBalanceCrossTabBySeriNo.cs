@@ -42,8 +42,8 @@ namespace GARRERIA.AccReport.Warehouse
 				}
 			}
 			crosstabtablename = Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME").ToString();
-			crosstabidfield = GARRERIAMain.TableManager.GetIDField(crosstabtablename);		
-			crosstabtable = GARRERIAMain.TableManager.LoadTable(crosstabtablename,"ACTIVE=1");
+			crosstabidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstabtablename);		
+			crosstabtable = GARRERIAMain.TableManager.LoadTableWithFilter(crosstabtablename,"ACTIVE=1");
 			if (crosstabidfield!=string.Empty)
 			{
 				fieldlist += ","+crosstabidfield; 
@@ -80,7 +80,7 @@ namespace GARRERIA.AccReport.Warehouse
 			dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 			GARRERIAMain.DbMain.LoadDataSet(dbCommand,DataSet,"TMP");
 
-			if ((bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+			if ((bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
 			{
 				foreach (DataRow tmpRow in DataSet.Tables["TMP"].Rows)
 				{
@@ -231,7 +231,7 @@ namespace GARRERIA.AccReport.Warehouse
 							db["is_sum"] = row["is_sum"];
 							db["field_group_id"] = "";
 							
-							GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID,row["FIELD_ID"],GARRERIAMain.TableManager.GetNameFieldValue(crosstabtable,crosstabtablename,crosstabtable.Rows[i][crosstabidfield].ToString()));
+							GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID,row["FIELD_ID"],GARRERIAMain.TableManager.GetRowValue(crosstabtable,crosstabtablename,crosstabtable.Rows[i][crosstabidfield].ToString()));
 							db["field_order"]=(int)row["field_order"] + (i+1)*6+6;
 						}
 						else
@@ -242,7 +242,7 @@ namespace GARRERIA.AccReport.Warehouse
 							db["is_sum"] = row["is_sum"];
 							db["field_group_id"] = "G" + Convert.ToString(i+2);
 							
-							GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID,db["field_group_id"],GARRERIAMain.TableManager.GetNameFieldValue(crosstabtable,crosstabtablename,crosstabtable.Rows[i][crosstabidfield].ToString()));
+							GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID,db["field_group_id"],GARRERIAMain.TableManager.GetRowValue(crosstabtable,crosstabtablename,crosstabtable.Rows[i][crosstabidfield].ToString()));
 							GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID,db["field_id"],GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID,row["field_id"]));				
 							db["field_order"]=(int)row["field_order"] + (i+1)*6+6;
 						}

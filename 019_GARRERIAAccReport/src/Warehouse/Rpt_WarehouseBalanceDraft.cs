@@ -22,7 +22,7 @@ namespace GARRERIA.AccReport.Warehouse
 
             public override void CalculateReport()
             {
-                string tran_id_exclude = GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_EXCLUDE_RPT_WAREHOUSE_BALANCE").ToString().Trim();
+                string tran_id_exclude = GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_EXCLUDE_RPT_WAREHOUSE_BALANCE").ToString().Trim();
                 string posted_filter = " and 1 = 1 ";
                 bool has_wh = false;
                 for (int i = 0; i <= 4; i++)
@@ -99,7 +99,7 @@ namespace GARRERIA.AccReport.Warehouse
                 }
 
                
-                var force_unit_extra_as_unit = (Boolean)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT");
+                var force_unit_extra_as_unit = (Boolean)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT");
                 if (force_unit_extra_as_unit)
                 {
                     foreach (DataRow dr in DataSet.Tables[Template_Table_Tmp].Rows)
@@ -125,7 +125,7 @@ namespace GARRERIA.AccReport.Warehouse
                 NewCol.DefaultValue = 0;
                 DataSet.Tables[Template_Table_Tmp].Columns.Add(NewCol);
 
-                int decimal_price = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
+                int decimal_price = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
 
                 sql = "(SELECT DISTINCT LOT_NO,EXPIRE_DATE AS EXPIRED_DATE FROM WAREHOUSE_BALANCE_VIEW) UNION (SELECT DISTINCT LOT_NO,EXPIRED_DATE FROM WAREHOUSE WHERE ISSUE_RECEIVE='N')";
                 DataTable lot = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(sql), "lot");
@@ -164,9 +164,9 @@ namespace GARRERIA.AccReport.Warehouse
 
                 base.Prepare();
 
-                int dectry_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-                int dectry_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-                int dectry_qty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
+                int dectry_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+                int dectry_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+                int dectry_qty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
                 string conditionExtra = String.Empty;
                 DataRow FieldDesc = sys_reportfield.GetRow("AMOUNT_BEGINNING");
                 if (FieldDesc != null)

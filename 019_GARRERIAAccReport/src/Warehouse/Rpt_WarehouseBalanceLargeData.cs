@@ -25,7 +25,7 @@ namespace GARRERIA.AccReport.Warehouse
         public override void CalculateReport()
         {
             #region Write Code
-	     string s_istran_exclude = GARRERIAMain.SystemVars.GetSystemVars("TRAN_ID_EXCLUDE_RPT_WAREHOUSE_BALANCE").ToString().Trim();
+	     string s_istran_exclude = GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_EXCLUDE_RPT_WAREHOUSE_BALANCE").ToString().Trim();
             string s_warehouse_cond = " and 1 = 1 ";
             bool b_warehouse_check = false;
             for (int j = 0; j <= 4; j++)
@@ -180,7 +180,7 @@ namespace GARRERIA.AccReport.Warehouse
             col = new DataColumn("AMOUNT_ENDING_EXTRA", System.Type.GetType("System.Decimal"), "AMOUNT_BEGINNING_EXTRA + AMOUNT_IN_EXTRA - AMOUNT_OUT_EXTRA");
             this.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(col);
 
-           int digit = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
+           int digit = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
             foreach (DataRow dr in this.DataSet.Tables[this.Template_Table_Tmp].Rows)
             {
                 if (dr["cost_method"].ToString() == CostMethod.BQ || dr["cost_method"].ToString() == CostMethod.BQTT)
@@ -206,9 +206,9 @@ namespace GARRERIA.AccReport.Warehouse
             // Print_Style must be set before base.Prepare runs.
             this.Print_Style = "SUMMARY";
             base.Prepare();
-            int decimal_digit_amount = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int decimal_digit_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            int decimal_digit_qty = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
+            int decimal_digit_amount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimal_digit_amount_orig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int decimal_digit_qty = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
             string s_condition = string.Empty;
             DataRow row = this.sys_reportfield.GetRow("AMOUNT_BEGINNING");
             if (row != null)

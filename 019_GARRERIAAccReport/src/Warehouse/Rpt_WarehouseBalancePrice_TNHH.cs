@@ -73,7 +73,7 @@ namespace GARRERIA.AccReport.Warehouse
             dbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(oSQL);
             GARRERIAMain.DbMain.LoadDataSet(dbCmd, DataSet, Template_Table_Tmp);
             String shePermission = string.Empty;
-            DataTable _organization = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION",
+            DataTable _organization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION",
                "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE =1"); 
             shePermission = Dm_Organization.GetOrganizationFilter(GARRERIAMain, _organization);
             foreach (DataRow rdata in DataSet.Tables["WAREHOUSEBALANCE"].Rows)

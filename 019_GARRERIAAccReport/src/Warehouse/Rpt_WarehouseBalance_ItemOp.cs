@@ -97,7 +97,7 @@ namespace GARRERIA.AccReport.Warehouse
 
             DataTable bl = DataSet.Tables[Template_Table_Tmp];
             DataColumn col;
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("FORCE_UNIT_EXTRA_AS_UNIT"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
             {
                 foreach (DataRow drtmp in DataSet.Tables[Template_Table_Tmp].Rows)
                 {
@@ -160,7 +160,7 @@ namespace GARRERIA.AccReport.Warehouse
             col.DefaultValue = 0;
             DataSet.Tables[Template_Table_Tmp].Columns.Add(col);
 
-            int DECIMAL_PRICE = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
+            int DECIMAL_PRICE = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
             string SQL = "(SELECT DISTINCT LOT_NO,EXPIRE_DATE AS EXPIRED_DATE FROM WAREHOUSE_BALANCE_VIEW) UNION (SELECT DISTINCT LOT_NO,EXPIRED_DATE FROM WAREHOUSE WHERE ISSUE_RECEIVE='N')";
             DataTable poLot = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(SQL), "lot");
             foreach (DataRow _dr in DataSet.Tables[Template_Table_Tmp].Rows)
@@ -209,8 +209,8 @@ namespace GARRERIA.AccReport.Warehouse
         {
             Print_Style = "SUMMARY";		
             base.Prepare();
-            int DECIMAL_AMOUNT = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            int DECIMAL_AMOUNT_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int DECIMAL_AMOUNT = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int DECIMAL_AMOUNT_ORIG = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             DataRow _dr;
             _dr = sys_reportfield.GetRow("AMOUNT_BEGINNING");
             if (_dr != null)

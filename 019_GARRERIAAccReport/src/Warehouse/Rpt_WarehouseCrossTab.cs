@@ -66,7 +66,7 @@ namespace GARRERIA.AccReport.Warehouse
             // Loads into Template_Table_Tmp, which every later step reads and widens with extra
             // columns.
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, Template_Table_Tmp);
-            int decimal_digit = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimal_digit = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             // Find by field id needs this key on sys_reportfield.
             this.sys_reportfield.DataTable.PrimaryKey = new DataColumn[] { this.sys_reportfield.DataTable.Columns["field_id"] };
@@ -184,7 +184,7 @@ namespace GARRERIA.AccReport.Warehouse
 
                 // For a category spread, the columns use that table's id field and only the values
                 // that occur in the period.
-                crossidfield = this.GARRERIAMain.TableManager.GetIDField(crosstablename);
+                crossidfield = this.GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
                 sql = "select distinct " + crossidfield  +@" from WAREHOUSE_VIEW " +
                     " where ISSUE_RECEIVE='" + mIssueReceipt + "' AND " + FilterString +
                     @" and tran_date >= " + Functions.ParseDate(ReportPeriod.DayStart) + @" and tran_date <= " + Functions.ParseDate(ReportPeriod.DayEnd) + @" order by " + crossidfield;
@@ -207,7 +207,7 @@ namespace GARRERIA.AccReport.Warehouse
                 }
                 // The full category table supplies every possible value, so UpdateField can hide
                 // columns for values absent from this run.
-                this.crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                this.crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
             }
         }
 
@@ -358,7 +358,7 @@ namespace GARRERIA.AccReport.Warehouse
 						drField["decimal_digit"]=row["decimal_digit"];
 						drField["is_sum"]=row["is_sum"];
 						drField["field_group_id"]="";
-						this.GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID,drField["field_id"],GARRERIAMain.TableManager.GetNameFieldValue(crosstable,crosstablename,crosstabledata.Rows[i][crossidfield].ToString()));
+						this.GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID,drField["field_id"],GARRERIAMain.TableManager.GetRowValue(crosstable,crosstablename,crosstabledata.Rows[i][crossidfield].ToString()));
 						((DataRow)drField)["field_order"]=(int)row["field_order"] + (i+1)*6+6;
 					}
 					else
@@ -370,7 +370,7 @@ namespace GARRERIA.AccReport.Warehouse
 						// Group ids start at 2, one per value, so each value's measures sit under
 						// one heading.
 						drField["field_group_id"]=Convert.ToString(i+2);
-						this.GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(this.Report_ID,drField["FIELD_GROUP_ID"],GARRERIAMain.TableManager.GetNameFieldValue(crosstable,crosstablename,crosstabledata.Rows[i][crossidfield].ToString()));
+						this.GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(this.Report_ID,drField["FIELD_GROUP_ID"],GARRERIAMain.TableManager.GetRowValue(crosstable,crosstablename,crosstabledata.Rows[i][crossidfield].ToString()));
 						// Inside a group, the column keeps the base measure's heading and the
 						// value name goes on the group heading.
 						this.GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID,drField["field_id"],GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID,row["FIELD_ID"]));

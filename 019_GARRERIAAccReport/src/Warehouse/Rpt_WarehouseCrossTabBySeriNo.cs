@@ -62,14 +62,14 @@ namespace GARRERIA.AccReport.Warehouse
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             // Loads into Template_Table_Tmp, which the computed columns below extend.
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, Template_Table_Tmp);
-            int decimal_digit = (int)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
+            int decimal_digit = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             // Month, quarter, day or empty configs add no spread columns, and crosstable stays
             // unset.
             if (crosstablename != string.Empty && crosstablename != "DAY" && crosstablename != "MONTH" && crosstablename != "QUARTER")
             {
                 // Column suffixes come from the category's id field, and only values occurring in
                 // the period are used.
-                this.crossidfield = GARRERIAMain.TableManager.GetIDField(crosstablename);
+                this.crossidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstablename);
                 sql = "select distinct " + crossidfield + " from WAREHOUSE_VIEW " +
                     " where ISSUE_RECEIVE='" + mIssueReceipt + "' AND " + FilterString +
                     @" and tran_date >= " + Functions.ParseDate(ReportPeriod.DayStart) + @" and tran_date <= " + Functions.ParseDate(ReportPeriod.DayEnd) + @" order by " + crossidfield;
@@ -90,7 +90,7 @@ namespace GARRERIA.AccReport.Warehouse
                     DataSet.Tables[Template_Table_Tmp].Columns.Add(dc);
                 }
                 // The full table lets UpdateField hide columns for values missing from this run.
-                this.crosstable = GARRERIAMain.TableManager.LoadTable(crosstablename);
+                this.crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
             }
         }
 
@@ -236,7 +236,7 @@ namespace GARRERIA.AccReport.Warehouse
                         drField["decimal_digit"] = row["decimal_digit"];
                         drField["is_sum"] = row["is_sum"];
                         drField["field_group_id"] = "";
-                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, drField["field_id"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, drField["field_id"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         // Places value i at base order + 6(i+1) + 6, so with base 10 the orders
                         // run 22, 28 and onward.
                         drField["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
@@ -249,7 +249,7 @@ namespace GARRERIA.AccReport.Warehouse
                         drField["is_sum"] = row["is_sum"];
                         // One group per value, numbered from 2.
                         drField["field_group_id"] = Convert.ToString(i + 2);
-                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, drField["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetNameFieldValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                        GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, drField["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, drField["field_id"], GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["FIELD_ID"]));
                         drField["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
                     }

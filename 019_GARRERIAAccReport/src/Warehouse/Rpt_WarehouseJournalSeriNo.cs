@@ -31,7 +31,7 @@ namespace GARRERIA.AccReport.Warehouse
                        Functions.ParseDate(this.ReportPeriod.DayStart) + " and tran_date <= " + Functions.ParseDate(this.ReportPeriod.DayEnd) + " GROUP BY ITEM_WIDTH,ITEM_HEIGHT,ITEM_DEPTH,ITEM_SIZE,ITEM_LOCATION,  ITEM_SERI_NO,ITEM_SERI_NO1,ITEM_SERI_NO2,ITEM_GRADE_ID,ITEM_GRADE1_ID,  ACCOUNT_ID,ORGANIZATION_ID,LOT_NO,ORIGIN,WAREHOUSE_ID, ITEM_ID,  ITEM_NAME, ITEM_CLASS_ID,ITEM_STATUS_ID, UNIT_ID_WH,  UNIT_ID_ACTUAL,UNIT_ID_EXTRA, UNIT_PRICE,COST_METHOD, JOB_ID";
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
             this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.Template_Table_Tmp);
-            DataTable tableWH = this.GARRERIAMain.TableManager.LoadTable("DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME",
+            DataTable tableWH = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_WAREHOUSE", "WAREHOUSE_ID,WAREHOUSE_NAME",
                                      "WAREHOUSE_ID IN " + Functions.PopulateString(warehouse_id) ?? "");
             DataColumn col = null;
             string strCol = "QTY,QTY_EXTRA,AMOUNT,AMOUNT_EXTRA";

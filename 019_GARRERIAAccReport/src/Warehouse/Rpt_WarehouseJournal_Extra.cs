@@ -17,9 +17,9 @@ namespace GARRERIA.AccReport.Warehouse
         public Rpt_WarehouseJournal_Extra(string ma_baocao, GARRERIAMain garreriaMain, string issuereceive) : base(ma_baocao, garreriaMain)
         {
             this.mIssueReceive = issuereceive;
-            thousandsymbol = this.GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+            thousandsymbol = this.GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
             if (thousandsymbol == "") { thousandsymbol = " "; }
-            decimalsymbol = this.GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+            decimalsymbol = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
             if (decimalsymbol == "") { decimalsymbol = ","; }
         }
         public override void CalculateReport()

@@ -42,7 +42,7 @@ namespace GARRERIA.TransportReport.TP
             Where_Item = Where_Item.Replace("????", "[0-9,A-Z,a-z][0-9,A-Z,a-z]");
             Where_Item = "(ITEM_ID LIKE '" + Where_Item + "%')";
             //Mã tuyến , Đơn vị, Ngày , số chuyến
-            GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION");
+            GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION");
 
             // Detail rows carry SYSORDER '011' and the per-driver total rows added below carry
             // '000', which tells the two kinds apart. Each order counts as 1.00 trip, so the later

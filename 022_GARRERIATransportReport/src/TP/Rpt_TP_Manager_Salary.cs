@@ -33,7 +33,7 @@ namespace GARRERIA.TransportReport.TP
             Where_Item = str_Item_Id.Replace("'", "''").Replace(",", "%' OR ITEM_ID LIKE '");
             Where_Item = Where_Item.Replace("????", "[0-9,A-Z,a-z][0-9,A-Z,a-z]");
             Where_Item = "(ITEM_ID LIKE '" + Where_Item + "%')";
-            GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION");
+            GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION");
 
             // Fixed part: QUANTITY is scaled by distance payment, e.g. 2000 × 150 / 1000 = 300.
             // The zero band columns keep the row shape of the volume rows.

@@ -20,7 +20,7 @@ namespace GARRERIA.TransportReport.TP
         {
             base.CalculateReport();
             //Organization Table
-            DataTable dtOrg = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION");            
+            DataTable dtOrg = GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION");            
             //Select distinct DRIVER_ID to create Column 
             string sql = @"SELECT DISTINCT  DRIVER_ID ,
                                                 DRIVER_NAME,VEHICLE_TYPE_ID

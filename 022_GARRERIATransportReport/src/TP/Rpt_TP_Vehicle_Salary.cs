@@ -43,7 +43,7 @@ namespace GARRERIA.TransportReport.TP
             str_ITEM_ID_REPLACE = str_ITEM_ID.Replace("'", "''").Replace(",", "%' OR A.ITEM_ID LIKE '");
             str_ITEM_ID_REPLACE = str_ITEM_ID_REPLACE.Replace("????", "[0-9,A-Z,a-z][0-9,A-Z,a-z]");
             str_ITEM_ID_REPLACE = "(A.ITEM_ID LIKE '" + str_ITEM_ID_REPLACE + "%')";
-            this.GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION");
+            this.GARRERIAMain.TableManager.LoadTableDefinition("DM_ORGANIZATION");
             string strSQL = @"SELECT '011' AS SYSORDER,A.ORGANIZATION_ID, A.PR_KEY,A.ROUTE_ID, A.ROUTE_NAME,A.SHIPPING_PR_DETAIL_ID, A.PR_DETAIL_NAME, A.DRIVER_ID ,A.DRIVER_NAME,A.VEHICLE_ID, A.VOLUME_TOTAL,A.DISTANCE_PAYMENT,A.DEPART_DATE, 
                                         B.VOLUME_TOTAL_FROM,B.VOLUME_TOTAL_TO,B.PRICE, 1.00 AS TRIP_NUMBER,B.VALID_DATE
                                         FROM {0} A

@@ -209,14 +209,14 @@ namespace GARRERIA.Base
                                 {
                                     // The resource text is tried as a date first so Excel stores a
                                     // real date.
-                                    DateTime ev2 = Convert.ToDateTime(mGARRERIAMain.ResourceManager.Ev2("DATA." + collDataGeneral.Rows[i - 1]["type"]?.ToString() + "." + collDataGeneral.Rows[i - 1]["VarName"]?.ToString(), collDataGeneral.Rows[i - 1]["VarName"].ToString()));
+                                    DateTime ev2 = Convert.ToDateTime(mGARRERIAMain.ResourceManager.GetLocalizedText("DATA." + collDataGeneral.Rows[i - 1]["type"]?.ToString() + "." + collDataGeneral.Rows[i - 1]["VarName"]?.ToString(), collDataGeneral.Rows[i - 1]["VarName"].ToString()));
                                     ws.Cells[row_start, i + 1].Value = (object)ev2; // Viết data vào cột
                                 }
                                 catch
                                 {
                                     // When the text does not convert to a date, the raw resource
                                     // text is written instead.
-                                    ws.Cells[row_start, i + 1].Value = mGARRERIAMain.ResourceManager.Ev2("DATA." + collDataGeneral.Rows[i - 1]["type"]?.ToString() + "." + collDataGeneral.Rows[i - 1]["VarName"]?.ToString(), collDataGeneral.Rows[i - 1]["VarName"].ToString());
+                                    ws.Cells[row_start, i + 1].Value = mGARRERIAMain.ResourceManager.GetLocalizedText("DATA." + collDataGeneral.Rows[i - 1]["type"]?.ToString() + "." + collDataGeneral.Rows[i - 1]["VarName"]?.ToString(), collDataGeneral.Rows[i - 1]["VarName"].ToString());
                                 }
 
                                 ws.Cells[row_start, i + 1].Style.Border.BorderAround(ExcelBorderStyle.Thin);
@@ -370,7 +370,7 @@ namespace GARRERIA.Base
                                 // Headers go in the sheet's current last row, one column per
                                 // ofmast row, starting at column 1.
                                 var cellsEnd = ws.Cells[ws.Dimension.End.Row, i + 1];
-                                cellsEnd.Value = mGARRERIAMain.ResourceManager.Ev2("DATA." + data.Rows[i]["type"]?.ToString() + "." + data.Rows[i]["VarName"]?.ToString(), data.Rows[i]["VarName"].ToString());
+                                cellsEnd.Value = mGARRERIAMain.ResourceManager.GetLocalizedText("DATA." + data.Rows[i]["type"]?.ToString() + "." + data.Rows[i]["VarName"]?.ToString(), data.Rows[i]["VarName"].ToString());
                                 ws.Cells[ws.Dimension.End.Row, i + 1].Style.Border.BorderAround(ExcelBorderStyle.Thin);
                                 // Columns with an empty vartable get a header but belong to no
                                 // merged group.
@@ -405,7 +405,7 @@ namespace GARRERIA.Base
                             ws.Cells[ws.Dimension.End.Row - 2, Convert.ToInt32(arrTableAddress.First()), ws.Dimension.End.Row - 2, Convert.ToInt32(arrTableAddress.Last())].Merge = true;
                             var cellTable = ws.Cells[ws.Dimension.End.Row - 2, Convert.ToInt32(arrTableAddress.First()), ws.Dimension.End.Row - 2, Convert.ToInt32(arrTableAddress.Last())];
                             // Every group header key uses the type of the first ofmast row.
-                            cellTable.Value = mGARRERIAMain.ResourceManager.Ev2("HEADER." + data.Rows[0]["type"].ToString() + "." + current["cell_address_column"]?.ToString(), "HEADER." + data.Rows[0]["type"].ToString() + "." + current["cell_address_column"]?.ToString());
+                            cellTable.Value = mGARRERIAMain.ResourceManager.GetLocalizedText("HEADER." + data.Rows[0]["type"].ToString() + "." + current["cell_address_column"]?.ToString(), "HEADER." + data.Rows[0]["type"].ToString() + "." + current["cell_address_column"]?.ToString());
                             // The border goes one row above the last row, over the same column
                             // span.
                             ws.Cells[ws.Dimension.End.Row - 1, Convert.ToInt32(arrTableAddress.First()), ws.Dimension.End.Row - 1, Convert.ToInt32(arrTableAddress.Last())].Style.Border.BorderAround(ExcelBorderStyle.Thin);

@@ -4,7 +4,6 @@ using System.Security;
 using GARRERIA.Global.Classes;
 using GARRERIA.Global.Constants;
 using GARRERIA.Global.Interface;
-using GARRERIA.Global.Utility;
 
 namespace GARRERIA.Global.Business.ShareBusiness.HR
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using GARRERIA.Global.Classes;
-using GARRERIA.Global.Utility;
 
 namespace GARRERIA.Global.Business.ShareBusiness.Prints
 {

@@ -1,6 +1,5 @@
 using System.Data.SqlClient;
 using GARRERIA.Global.Classes;
-using GARRERIA.Global.Utility;
 
 namespace GARRERIA.Global.Business.ShareBusiness.Prints
 {

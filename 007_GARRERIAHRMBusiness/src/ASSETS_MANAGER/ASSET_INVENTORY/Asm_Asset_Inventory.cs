@@ -126,71 +126,71 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
         public override void LoadFields()
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "INV_NO", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "INV_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "DESCRIPTION", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CHECK_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "PR_ORG_CONTLY_MARK", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CURRENT_CONTRACT", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "PR_ORG_CONTLY_CHE", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "INV_CLOSED_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "JOB_TRAN_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "STATUS_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TEAM_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "SECTION_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CURR_SECTION_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TOTAL_MONEY_DIFFERENCE", DbType.Double, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "EXPLANATION_DIFFERENT", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "APPROVED_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TYPE_INV_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "GROUP_ASSETS", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TIME_INV_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "FROM_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TO_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "PR_ORG_CONTLY", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "STEP", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TEMPLATE_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CURR_COUNTRY_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "FORM_RULE_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "RULE_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "START_TIME", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "COMPLETE_TIME", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CLOSED_TIME", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "VIEWER", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "IS_ACTIVE", DbType.Int16, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CREATED_BY", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CREATED_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "SORT_ORDER", DbType.Int16, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "MODIFIED_BY", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "MODIFIED_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "COMPANY_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "BRANCH_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "DIVISION_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "DEPT_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "PRJ_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "PR_ORG", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CURR_TEAM_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CURR_UNIT_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CURR_DEPT_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CURR_PRJ_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CURR_CATEGORY_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "UNIT_NAME", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "DEPT_NAME", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "PR_ORG_NAME", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "PR_ORG_CONTLY_APP", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "PR_ORG_CONTRACT", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "PR_ORG_CONTLY_PARENT", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "EMPLOYEE_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "PR_ORG_CONTLY_HR", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CURR_ADDRESS_PROVINCE_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "UNIT_ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "EMPLOYEE_NAME", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "INV_COMPLETE_DATE", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "TEAM_NAME", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "SECTION_NAME", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CHECK_NAME", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "APPROVED_NAME", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "STATUS_NAME", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INV_NO", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INV_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CHECK_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORG_CONTLY_MARK", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURRENT_CONTRACT", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORG_CONTLY_CHE", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INV_CLOSED_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TEAM_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SECTION_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURR_SECTION_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOTAL_MONEY_DIFFERENCE", DbType.Double, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EXPLANATION_DIFFERENT", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVED_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE_INV_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GROUP_ASSETS", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TIME_INV_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FROM_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TO_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORG_CONTLY", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STEP", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TEMPLATE_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURR_COUNTRY_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FORM_RULE_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RULE_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "START_TIME", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPLETE_TIME", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CLOSED_TIME", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VIEWER", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_ACTIVE", DbType.Int16, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SORT_ORDER", DbType.Int16, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_BY", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMPANY_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BRANCH_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DIVISION_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPT_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRJ_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORG", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURR_TEAM_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURR_UNIT_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURR_DEPT_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURR_PRJ_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURR_CATEGORY_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_NAME", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPT_NAME", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORG_NAME", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORG_CONTLY_APP", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORG_CONTRACT", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORG_CONTLY_PARENT", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORG_CONTLY_HR", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CURR_ADDRESS_PROVINCE_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_NAME", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INV_COMPLETE_DATE", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TEAM_NAME", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SECTION_NAME", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CHECK_NAME", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVED_NAME", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_NAME", DbType.String, true));
 
             // Columns listed here are excluded by the base class. Some names in the list are not
             // in FieldCollection.
@@ -305,24 +305,24 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
             {
                 if (this.DataSet.Tables.IndexOf(ObjTableName.Hr_Location_NAME) < 0)
                 {
-                    DataTable location_Table = GARRERIAMain.TableManager.GetDanhMuc(DataSet, ObjTableName.Hr_Location_NAME, LocationFieldName.LOCATION_ID, LocationFieldName.LOCATION_NAME);
+                    DataTable location_Table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, ObjTableName.Hr_Location_NAME, LocationFieldName.LOCATION_ID, LocationFieldName.LOCATION_NAME);
                 }
                 if (this.DataSet.Tables.IndexOf(ObjTableName.Hr_Employee_State_NAME) < 0)
                 {
-                    DataTable employee_State_Table = GARRERIAMain.TableManager.GetDanhMuc(DataSet, ObjTableName.Hr_Employee_State_NAME, EmployeeStateFieldName.EMPLOYEE_STATE_ID, EmployeeStateFieldName.EMPLOYEE_STATE_NAME);
+                    DataTable employee_State_Table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, ObjTableName.Hr_Employee_State_NAME, EmployeeStateFieldName.EMPLOYEE_STATE_ID, EmployeeStateFieldName.EMPLOYEE_STATE_NAME);
                 }
                 if (this.DataSet.Tables.IndexOf(ObjTableName.Hr_Country_NAME) < 0)
                 {
-                    DataTable Country_Table = GARRERIAMain.TableManager.GetDanhMuc(DataSet, ObjTableName.Hr_Country_NAME, CountryFieldName.COUNTRY_ID, CountryFieldName.COUNTRY_NAME);
+                    DataTable Country_Table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, ObjTableName.Hr_Country_NAME, CountryFieldName.COUNTRY_ID, CountryFieldName.COUNTRY_NAME);
                 }
                 if (this.DataSet.Tables.IndexOf(ObjTableName.Hr_Province_NAME) < 0)
                 {
-                    DataTable Province_Table = GARRERIAMain.TableManager.GetDanhMuc(DataSet, ObjTableName.Hr_Province_NAME, CountryFieldName.PROVINCE_ID, CountryFieldName.PROVINCE_NAME);
+                    DataTable Province_Table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, ObjTableName.Hr_Province_NAME, CountryFieldName.PROVINCE_ID, CountryFieldName.PROVINCE_NAME);
                 }
 
                 if (this.DataSet.Tables.IndexOf(ObjTableName.HR_RELATION_NAME) < 0)
                 {
-                    DataTable Relation_Table = GARRERIAMain.TableManager.GetDanhMuc(DataSet, ObjTableName.HR_RELATION_NAME, "RELATION_ID", CountryFieldName.COUNTRY_NAME);
+                    DataTable Relation_Table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, ObjTableName.HR_RELATION_NAME, "RELATION_ID", CountryFieldName.COUNTRY_NAME);
                 }
                 if (this.DataSet.Tables.IndexOf(ObjTableName.HR_REQUEST_TYPE_NAME) < 0)
                 {
@@ -338,11 +338,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                 }
                 if (this.DataSet.Tables.IndexOf(ObjTableName.SYS_VIEWER_NAME) < 0)
                 {
-                    DataTable HR_VIEWER = GARRERIAMain.TableManager.GetDanhMuc(DataSet, ObjTableName.SYS_VIEWER_NAME, ViewerFieldName.VIEWER_ID, ViewerFieldName.VIEWER_NAME);
+                    DataTable HR_VIEWER = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, ObjTableName.SYS_VIEWER_NAME, ViewerFieldName.VIEWER_ID, ViewerFieldName.VIEWER_NAME);
                 }
                 if (this.DataSet.Tables.IndexOf(ObjTableName.SYS_VIEWER_TR_NAME) < 0)
                 {
-                    DataTable HR_VIEWER_TR = GARRERIAMain.TableManager.GetDanhMuc(DataSet, ObjTableName.SYS_VIEWER_TR_NAME, ViewerFieldName.VIEWER_ID, ViewerFieldName.VIEWER_NAME);
+                    DataTable HR_VIEWER_TR = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, ObjTableName.SYS_VIEWER_TR_NAME, ViewerFieldName.VIEWER_ID, ViewerFieldName.VIEWER_NAME);
                 }
                 if (this.DataSet.Tables.IndexOf(Asm_Asset_Inventory_TableName.All_Type_Inventory) < 0)
                 {
@@ -384,7 +384,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                 }
                 if (this.DataSet.Tables.IndexOf(ObjTableName.Hr_Yes_No) < 0)
                 {
-                    DataTable Yes_No_k = GARRERIAMain.TableManager.GetDanhMuc(DataSet, ObjTableName.Hr_Yes_No, ViewerFieldName.VIEWER_ID, CountryFieldName.COUNTRY_NAME);
+                    DataTable Yes_No_k = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, ObjTableName.Hr_Yes_No, ViewerFieldName.VIEWER_ID, CountryFieldName.COUNTRY_NAME);
                 }
             }
 
@@ -637,15 +637,15 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
             {
                 // The list order (periodic, then weirdo) is the order shown in the combo.
                 return new List<ItemCombobox> {
-                    new ItemCombobox(Iventory_Periodic,ftsmain.MsgManager.GetMsgInfo(MsgID.INV_TYPE_PERIODIC)),
-                     new ItemCombobox(Iventory_Weirdo,ftsmain.MsgManager.GetMsgInfo(MsgID.INV_TYPE_WEIRDO)) };
+                    new ItemCombobox(Iventory_Periodic,ftsmain.MsgManager.Localize(MsgID.INV_TYPE_PERIODIC)),
+                     new ItemCombobox(Iventory_Weirdo,ftsmain.MsgManager.Localize(MsgID.INV_TYPE_WEIRDO)) };
             }
             public static List<ItemCombobox> GetAllStatusInventory(GARRERIAMain ftsmain)
             {
                 return new List<ItemCombobox> {
-                    new ItemCombobox(Status_Plan,ftsmain.MsgManager.GetMsgInfo(MsgID.STATUS_PLAN)),
-                    new ItemCombobox(Status_Doing,ftsmain.MsgManager.GetMsgInfo(MsgID.STATUS_DOING)),
-                     new ItemCombobox(Status_Perform,ftsmain.MsgManager.GetMsgInfo(MsgID.STATUS_CLOSE)) };
+                    new ItemCombobox(Status_Plan,ftsmain.MsgManager.Localize(MsgID.STATUS_PLAN)),
+                    new ItemCombobox(Status_Doing,ftsmain.MsgManager.Localize(MsgID.STATUS_DOING)),
+                     new ItemCombobox(Status_Perform,ftsmain.MsgManager.Localize(MsgID.STATUS_CLOSE)) };
             }
         }
         #endregion

@@ -52,32 +52,32 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PR_KEY", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PERIOD_INVENTORY_ID", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ASSET_ID", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ASSET_PERIOD_HISTORY_ID", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INVENTORY_TYPE", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INVENTORY_USER", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "LOCATION_CODE", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "INVENTORY_REASON", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EMPLOYEE_ID", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DEPARTMENT_CODE", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "WORKING_PLACE_ID", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STEP_EMPLOYEE_ID", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "LEVEL_MANAGER", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "JOB_TRAN_ID", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STATUS", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DEPARTMENT_ID", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DESCRIPTION", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CONFIRM_USER_ID", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "VERIFY_USERID", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "BOARD_USER_ID", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PR_ORGANIZATION_CONTRALLY", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CREATED_BY", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CREATED_DATE", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "MODIFIED_BY", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "MODIFIED_DATE", DbType.String, "15".TryIntParse(0) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STATUS_NAME", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERIOD_INVENTORY_ID", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSET_ID", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSET_PERIOD_HISTORY_ID", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INVENTORY_TYPE", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INVENTORY_USER", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOCATION_CODE", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INVENTORY_REASON", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPARTMENT_CODE", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORKING_PLACE_ID", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STEP_EMPLOYEE_ID", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LEVEL_MANAGER", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_ID", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPARTMENT_ID", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONFIRM_USER_ID", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VERIFY_USERID", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BOARD_USER_ID", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORGANIZATION_CONTRALLY", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_BY", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_DATE", DbType.String, "15".TryIntParse(0) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_NAME", DbType.String, "15".TryIntParse(0) != 0));
             // STATUS_NAME is a computed label from stringSql, not a stored column, so it is kept
             // out of writes.
             ExcludedFieldList = "STATUS_NAME";
@@ -220,42 +220,42 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                 // DataSet therefore neither reload nor duplicate tables.
                 if (DataSet.Tables.IndexOf(EmployeeInfoTable.TABLE_NAME) < 0)
                 {
-                    DataTable EmployeeInfoTb = GARRERIAMain.TableManager.GARRERIA_LOAD_DANH_MUC(DataSet, EmployeeInfoTable.TABLE_NAME,
+                    DataTable EmployeeInfoTb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, EmployeeInfoTable.TABLE_NAME,
                        EmployeeInfoTable.EMPLOYEE_ID, EmployeeInfoTable.EMPLOYEE_NAME);
                 }
                 if (DataSet.Tables.IndexOf(AssetUsingInfoTable.TABLE_NAME) < 0)
                 {
-                    DataTable AssetsTb = GARRERIAMain.TableManager.GARRERIA_LOAD_DANH_MUC(DataSet, AssetUsingInfoTable.TABLE_NAME,
+                    DataTable AssetsTb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, AssetUsingInfoTable.TABLE_NAME,
                       AssetUsingInfoTable.ASSET_ID, AssetUsingInfoTable.ASSET_NAME);
                 }
                 if (DataSet.Tables.IndexOf(AssetPeriodHistoryTable.TABLE_NAME) < 0)
                 {
-                    DataTable AssetsHistTb = GARRERIAMain.TableManager.GARRERIA_LOAD_DANH_MUC(DataSet, AssetPeriodHistoryTable.TABLE_NAME,
+                    DataTable AssetsHistTb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, AssetPeriodHistoryTable.TABLE_NAME,
                       AssetUsingInfoTable.ASSET_ID, AssetUsingInfoTable.ASSET_NAME);
                 }
                 if (DataSet.Tables.IndexOf(AssetsEvaluationTable.TABLE_NAME) < 0)
                 {
-                    DataTable AssetsEvaluationTb = GARRERIAMain.TableManager.GARRERIA_LOAD_DANH_MUC(DataSet, AssetsEvaluationTable.TABLE_NAME,
+                    DataTable AssetsEvaluationTb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, AssetsEvaluationTable.TABLE_NAME,
                       AssetUsingInfoTable.ASSET_ID, AssetUsingInfoTable.ASSET_NAME);
                 }
                 if (DataSet.Tables.IndexOf(AssetsfixingTable.TABLE_NAME) < 0)
                 {
-                    DataTable AssetfixingTb = GARRERIAMain.TableManager.GARRERIA_LOAD_DANH_MUC(DataSet, AssetsfixingTable.TABLE_NAME,
+                    DataTable AssetfixingTb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, AssetsfixingTable.TABLE_NAME,
                       AssetUsingInfoTable.ASSET_ID, AssetUsingInfoTable.ASSET_NAME);
                 }
                 if (DataSet.Tables.IndexOf(AsmAssetLocationTable.TABLE_NAME) < 0)
                 {
-                    DataTable AssetLocationTb = GARRERIAMain.TableManager.GARRERIA_LOAD_DANH_MUC(DataSet, AsmAssetLocationTable.TABLE_NAME,
+                    DataTable AssetLocationTb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, AsmAssetLocationTable.TABLE_NAME,
                       AssetUsingInfoTable.ASSET_ID, AssetUsingInfoTable.ASSET_NAME);
                 }
                 if (DataSet.Tables.IndexOf(AssetPeriodInventory.TABLE_NAME) < 0)
                 {
-                    DataTable AssetPeriodTb = GARRERIAMain.TableManager.GARRERIA_LOAD_DANH_MUC(DataSet, AssetPeriodInventory.TABLE_NAME,
+                    DataTable AssetPeriodTb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, AssetPeriodInventory.TABLE_NAME,
                       AssetUsingInfoTable.ASSET_ID, AssetUsingInfoTable.ASSET_NAME);
                 }
                 if (DataSet.Tables.IndexOf("ASM_ASSET_INVENTORY_PERIOD_HEADER") < 0)
                 {
-                    DataTable AssetPeriodHeaderTb = GARRERIAMain.TableManager.GARRERIA_LOAD_DANH_MUC(DataSet, "ASM_ASSET_INVENTORY_PERIOD_HEADER",
+                    DataTable AssetPeriodHeaderTb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ASM_ASSET_INVENTORY_PERIOD_HEADER",
                       AssetUsingInfoTable.ASSET_ID, "INVENTORY_NAME");
                 }
                 if (DataSet.Tables.IndexOf(DmTypeInventoryTable.TABLE_NAME) < 0)
@@ -502,8 +502,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
             {
                 List<ItemCombobox> itemSource = new List<ItemCombobox>()
                 {
-                    new ItemCombobox(Iventory_Periodic, ftsmain.MsgManager.GetMsgText("Periodic")),
-                    new ItemCombobox(Iventory_Weirdo, ftsmain.MsgManager.GetMsgText("Weirdo"))
+                    new ItemCombobox(Iventory_Periodic, ftsmain.MsgManager.Localize("Periodic")),
+                    new ItemCombobox(Iventory_Weirdo, ftsmain.MsgManager.Localize("Weirdo"))
                 };
                 return itemSource;
             }
@@ -511,9 +511,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
             {
                 List<ItemCombobox> itemSource = new List<ItemCombobox>()
                 {
-                    new ItemCombobox(Status_Plan, ftsmain.MsgManager.GetMsgText("Plan")),
-                    new ItemCombobox(Status_Doing, ftsmain.MsgManager.GetMsgText("Doing")),
-                    new ItemCombobox(Status_Perform, ftsmain.MsgManager.GetMsgText("Perform"))
+                    new ItemCombobox(Status_Plan, ftsmain.MsgManager.Localize("Plan")),
+                    new ItemCombobox(Status_Doing, ftsmain.MsgManager.Localize("Doing")),
+                    new ItemCombobox(Status_Perform, ftsmain.MsgManager.Localize("Perform"))
                 };
                 return itemSource;
             }

@@ -49,37 +49,37 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
         {
             base.FieldCollection = new List<FieldInfo>();
 
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "PR_KEY", DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "FR_KEY", DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "PR_INVENTORY_NO", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "PR_ORGANIZATION", DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "PR_ORGANIZATION_REF", DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "PR_DATE", DbType.DateTime, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "PR_APPROVED_DATE", DbType.DateTime, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "PR_START_DATE", DbType.DateTime, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "PR_END_DATE", DbType.DateTime, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "PR_APPROVED", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_KEY", DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "FR_KEY", DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_INVENTORY_NO", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_ORGANIZATION", DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_ORGANIZATION_REF", DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_DATE", DbType.DateTime, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_APPROVED_DATE", DbType.DateTime, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_START_DATE", DbType.DateTime, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_END_DATE", DbType.DateTime, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_APPROVED", DbType.String, true));
             // PR_REPORT is registered as a byte here, yet AddNew stores DateTime.Now into it, so
             // the column type in the loaded table decides what is kept.
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "PR_REPORT", DbType.Byte, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Update_By", DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Step_Employee_Name", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Step_Employee_Id", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Employee_Id", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Flow_Employee_Step_Index", DbType.Int32, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Job_Tran_Id", DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Status_Id", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "State_Id", DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Create_By", DbType.Guid, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Star_Operator_Name", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Star_Operator_Id", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "PR_TYPE", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Description", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Employee_Code", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Employee_Full_Name", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Work_Email", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Work_Phone", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "Status_Name", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_REPORT", DbType.Byte, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Update_By", DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Step_Employee_Name", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Step_Employee_Id", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Employee_Id", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Flow_Employee_Step_Index", DbType.Int32, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Job_Tran_Id", DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Status_Id", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "State_Id", DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Create_By", DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Star_Operator_Name", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Star_Operator_Id", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_TYPE", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Description", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Employee_Code", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Employee_Full_Name", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Work_Email", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Work_Phone", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Status_Name", DbType.String, true));
 
 
             // PR_KEY is left out of the field list the base class writes, and AddNew fills it with
@@ -258,47 +258,47 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
 
                 if (base.DataSet.Tables.IndexOf("Hr_Manage_Organitation_Structure") < 0)
                 {
-                    DataTable dtTemp = base.GARRERIAMain.TableManager.LoadTableName(base.DataSet, "Hr_Manage_Organitation_Structure", "pr_key", "PrKey");
+                    DataTable dtTemp = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Hr_Manage_Organitation_Structure", "pr_key", "PrKey");
                 }
 
                 if (base.DataSet.Tables.IndexOf("ASM_ASSET_INVENTORY_REPORT_VIEW") < 0)
                 {
-                    base.GARRERIAMain.TableManager.LoadTableName(base.DataSet, "ASM_ASSET_INVENTORY_REPORT_VIEW", "Id", "Name");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "ASM_ASSET_INVENTORY_REPORT_VIEW", "Id", "Name");
                 }
 
                 if (base.DataSet.Tables.IndexOf("Asm_Asset_Group") < 0)
                 {
-                    base.GARRERIAMain.TableManager.LoadTableName(base.DataSet, "Asm_Asset_Group", "Id", "Name");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Asm_Asset_Group", "Id", "Name");
                 }
 
                 if (base.DataSet.Tables.IndexOf("Hr_Employee") < 0)
                 {
-                    base.GARRERIAMain.TableManager.LoadTableName(base.DataSet, "Hr_Employee", "Id", "Full_Name");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Hr_Employee", "Id", "Full_Name");
                 }
 
                 if (base.DataSet.Tables.IndexOf("Job_Tran_Status") < 0)
                 {
-                    base.GARRERIAMain.TableManager.LoadTableName(base.DataSet, "Job_Tran_Status", "Job_Tran_Status_Id", "Job_Tran_Status_Name");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Job_Tran_Status", "Job_Tran_Status_Id", "Job_Tran_Status_Name");
                 }
 
                 if (base.DataSet.Tables.IndexOf("Asm_Asset") < 0)
                 {
-                    base.GARRERIAMain.TableManager.LoadTableName(base.DataSet, "Asm_Asset", "Id", "Name");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Asm_Asset", "Id", "Name");
                 }
 
                 if (base.DataSet.Tables.IndexOf("Hr_Organization") < 0)
                 {
-                    base.GARRERIAMain.TableManager.LoadTableName(base.DataSet, "Hr_Organization", "Id", "PrKey");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Hr_Organization", "Id", "PrKey");
                 }
 
                 if (base.DataSet.Tables.IndexOf("Asm_Asset_Inventory_Type") < 0)
                 {
-                    base.GARRERIAMain.TableManager.LoadTableName(base.DataSet, "Asm_Asset_Inventory_Type", "Id", "Description");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Asm_Asset_Inventory_Type", "Id", "Description");
                 }
 
                 if (base.DataSet.Tables.IndexOf("Asm_Asset_Inventory_State") < 0)
                 {
-                    base.GARRERIAMain.TableManager.LoadTableName(base.DataSet, "Asm_Asset_Inventory_State", "Id", "Description");
+                    base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Asm_Asset_Inventory_State", "Id", "Description");
                 }
 
                 if (base.DataSet.Tables.IndexOf("All_Type_Inventory") < 0)
@@ -343,7 +343,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
             DbCommand cmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlStr);
 
             int var = Convert.ToInt32(base.GARRERIAMain.DbMain.ExecuteScalar(cmd));
-            string ORGANIZATION = base.GARRERIAMain.SystemVars.ConfigString("PR_ORGANIZATION").ToString();
+            string ORGANIZATION = base.GARRERIAMain.SystemVars.GetSystemVar("PR_ORGANIZATION").ToString();
             var = var + 1;
             newRow["PR_KEY"] = Guid.NewGuid();
             newRow["PR_INVENTORY_NO"] = var.ToString("D2");

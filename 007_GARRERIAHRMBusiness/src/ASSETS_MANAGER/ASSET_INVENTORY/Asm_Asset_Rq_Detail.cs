@@ -68,19 +68,19 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
             FieldCollection = new List<FieldInfo>();
             // Every field is created with the flag false, because 0 != 0 always evaluates to
             // false.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Notes", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Quantity", DbType.Double, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Fr_Mst_Product_Key", DbType.Int64, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "OrderDate", DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "ReqAmount", DbType.Decimal, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "SupplierCode", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "IsActive", DbType.Boolean, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Fr_Mst_Contract_Detail_Key", DbType.Int64, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Fr_As_Asset_Rq_Key", DbType.Int64, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Fr_Mst_Department_Key", DbType.Int64, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Fr_org_employee_Key", DbType.Int64, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Unit", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "Fr_Mst_Organization_Key", DbType.Int64, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Notes", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Quantity", DbType.Double, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fr_Mst_Product_Key", DbType.Int64, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OrderDate", DbType.DateTime, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ReqAmount", DbType.Decimal, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SupplierCode", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsActive", DbType.Boolean, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fr_Mst_Contract_Detail_Key", DbType.Int64, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fr_As_Asset_Rq_Key", DbType.Int64, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fr_Mst_Department_Key", DbType.Int64, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fr_org_employee_Key", DbType.Int64, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Unit", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fr_Mst_Organization_Key", DbType.Int64, 0 != 0));
             // Columns listed here are left out of the field collection. Names are separated and
             // framed by asterisks.
             ExcludedFieldList = "*GARRERIA*Key_ID*CreatedDATE*SYNC_CREATE_DATE*ValBusinessKey*RID*RNumber*Fr_Mst_Product_Parent_Key";
@@ -97,11 +97,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                     // the asset group list here instead.
                     if (GARRERIAMain.Customer == GARRERIAConstant.CustomerId.CYSANIX)
                     {
-                        DataTable productByCodeTable = GARRERIAMain.TableManager.LoadLookupTable(DataSet, "Mst_Product", "Product_Code", "Product_Code");
+                        DataTable productByCodeTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Mst_Product", "Product_Code", "Product_Code");
                     }
                     else
                     {
-                        DataTable assetGroupTable = GARRERIAMain.TableManager.LoadLookupTable(DataSet, TableNameList.AS_ASSET_GROUP, TableNameList.AS_ASSET_GROUP_KEY_ID_COLUMN, "GroupName");
+                        DataTable assetGroupTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNameList.AS_ASSET_GROUP, TableNameList.AS_ASSET_GROUP_KEY_ID_COLUMN, "GroupName");
                     }
                 }
 
@@ -109,7 +109,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                 // Shared or repeated loads therefore don't duplicate tables.
                 if (DataSet.Tables.IndexOf("HCC_ASSET_GROUP") < 0)
                 {
-                    DataTable hccGroupTable = GARRERIAMain.TableManager.LoadLookupTable(DataSet, "HCC_ASSET_GROUP", "KeyID", "Name");
+                    DataTable hccGroupTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HCC_ASSET_GROUP", "KeyID", "Name");
                 }
 
                 if (DataSet.Tables.IndexOf("ORG_EMPLOYEE") < 0)
@@ -118,7 +118,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                     // employee record.
                     if (GARRERIAMain.Customer == GARRERIAConstant.CustomerId.CYSANIX)
                     {
-                        DataTable employeeTable = GARRERIAMain.TableManager.LoadLookupTable(DataSet, "ORG_EMPLOYEE", "KeyID", string.Concat("KeyID = '", GARRERIAMain.UserInfo.EmployeeId, "' and IsActive = 1"));
+                        DataTable employeeTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ORG_EMPLOYEE", "KeyID", string.Concat("KeyID = '", GARRERIAMain.UserInfo.EmployeeId, "' and IsActive = 1"));
                     }
                 }
 
@@ -126,27 +126,27 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                 // exists, the lookup loaded above stays in place.
                 if (DataSet.Tables.IndexOf("Mst_Product") < 0)
                 {
-                    DataTable productTable = GARRERIAMain.TableManager.LoadLookupTable(DataSet, "Mst_Product", "KeyID", "IDNumber");
+                    DataTable productTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Mst_Product", "KeyID", "IDNumber");
                 }
 
                 if (DataSet.Tables.IndexOf("BLP_USER") < 0)
                 {
-                    DataTable userTable = GARRERIAMain.TableManager.LoadLookupTable(DataSet, "BLP_USER", "KeyID", "UserName");
+                    DataTable userTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "BLP_USER", "KeyID", "UserName");
                 }
 
                 if (DataSet.Tables.IndexOf("Asm_Asset_Rq_Master") < 0)
                 {
-                    DataTable requestMasterTable = GARRERIAMain.TableManager.LoadLookupTable(DataSet, "Asm_Asset_Rq_Master", "KeyID", "RefNumber");
+                    DataTable requestMasterTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Asm_Asset_Rq_Master", "KeyID", "RefNumber");
                 }
 
                 if (DataSet.Tables.IndexOf("Mst_Contract_Master") < 0)
                 {
-                    DataTable contractTable = GARRERIAMain.TableManager.LoadLookupTable(DataSet, "Mst_Contract_Master", "KeyID", "RefNumber");
+                    DataTable contractTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Mst_Contract_Master", "KeyID", "RefNumber");
                 }
 
                 if (DataSet.Tables.IndexOf("SYS_DEPARTMENT") < 0)
                 {
-                    DataTable departmentTable = GARRERIAMain.TableManager.LoadLookupTable(DataSet, "SYS_DEPARTMENT", "KeyID", "Name");
+                    DataTable departmentTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SYS_DEPARTMENT", "KeyID", "Name");
                 }
             }
         }

@@ -69,12 +69,12 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, Asset_SA_Define.ASM_ASSET_RQ_VOTE_INVENTORY_KEY, DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, Asset_SA_Define.ASM_ASSET_RQ_KEY, DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, Asset_SA_Define.ASM_ASSET_RQ_DETAIL_KEY, DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, Asset_SA_Define.ASSET_KEY, DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, Org_SA_Define.EMPLOYEE_KEY, DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateFieldInfo(base.TableName, Asset_SA_Define.REMARK, DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Asset_SA_Define.ASM_ASSET_RQ_VOTE_INVENTORY_KEY, DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Asset_SA_Define.ASM_ASSET_RQ_KEY, DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Asset_SA_Define.ASM_ASSET_RQ_DETAIL_KEY, DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Asset_SA_Define.ASSET_KEY, DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Org_SA_Define.EMPLOYEE_KEY, DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Asset_SA_Define.REMARK, DbType.String, true));
 
             // The record key is excluded from the field list that ObjectBase writes.
             base.ExcludedFieldList = Asset_SA_Define.ASM_ASSET_RQ_VOTE_INVENTORY_KEY;
@@ -93,7 +93,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                 #region Loai_Tai_San Table -->DataSet.Tables["Loai_Tai_San"]
                 if (base.DataSet.Tables.IndexOf(Asset_SA_Define.ASSET_TYPE_TABLE) < 1)
                 {
-                    this.GARRERIAMain.TableManager.AddNewTableManual(this.DataSet, Asset_SA_Define.ASSET_TYPE_TABLE, Asset_SA_Define.SYSTEM_ID_COLUMN,
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Asset_SA_Define.ASSET_TYPE_TABLE, Asset_SA_Define.SYSTEM_ID_COLUMN,
                                                                 Asset_SA_Define.ASSET_TYPE_KEY);
                 }
                 #endregion
@@ -102,7 +102,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                 #region Trang_Thai_Tai_San Table -->DataSet.Tables["Trang_Thai"]
                 if (base.DataSet.Tables.IndexOf(Asset_SA_Define.ASSET_STATUS_TABLE) < 1)
                 {
-                    this.GARRERIAMain.TableManager.AddNewTableManual(this.DataSet, Asset_SA_Define.ASSET_STATUS_TABLE, Asset_SA_Define.ASSET_STATUS_KEY,
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Asset_SA_Define.ASSET_STATUS_TABLE, Asset_SA_Define.ASSET_STATUS_KEY,
                                                                 Asset_SA_Define.SYSTEM_ID_COLUMN);
                 }
                 #endregion
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                 #region Tinh_Trang_Tai_San Table -->DataSet.Tables["Tinh_Trang"]
                 if (base.DataSet.Tables.IndexOf(Asset_SA_Define.ASSET_CONDITION_TABLE) < 1)
                 {
-                    this.GARRERIAMain.TableManager.AddNewTableManual(this.DataSet, Asset_SA_Define.ASSET_CONDITION_TABLE, Asset_SA_Define.ASSET_CONDITION_KEY,
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Asset_SA_Define.ASSET_CONDITION_TABLE, Asset_SA_Define.ASSET_CONDITION_KEY,
                                                                 Asset_SA_Define.SYSTEM_ID_COLUMN);
                 }
                 #endregion
@@ -119,7 +119,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                 #region Nhom_Tinh_Trang Table -->DataSet.Tables["Nhom_Tinh_Trang"]
                 if (base.DataSet.Tables.IndexOf(Asset_SA_Define.ASSET_GROUP_STATUS_TABLE) < 1)
                 {
-                    System.Data.DataTable dtAssetGroupStatus = this.GARRERIAMain.TableManager.AddNewTableManual(this.DataSet,
+                    System.Data.DataTable dtAssetGroupStatus = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                                                                                                     Asset_SA_Define.ASSET_GROUP_STATUS_TABLE,
                                                                                                     Asset_SA_Define.SYSTEM_ID_COLUMN,
                                                                                                     Asset_SA_Define.ASSET_STATUS_KEY);
@@ -129,7 +129,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                 #region Nhom_Vi_Tri Table -->DataSet.Tables["Nhom_Vi_Tri"]
                 if (base.DataSet.Tables.IndexOf(Asset_SA_Define.ASSET_GROUP_POSITION_TABLE) < 1)
                 {
-                    System.Data.DataTable dtAssetGroupPosition = this.GARRERIAMain.TableManager.AddNewTableManual(this.DataSet,
+                    System.Data.DataTable dtAssetGroupPosition = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,
                                                                                                     Asset_SA_Define.ASSET_GROUP_POSITION_TABLE,
                                                                                                     Asset_SA_Define.SYSTEM_ID_COLUMN,
                                                                                                     Asset_SA_Define.ASSET_POSITION_KEY);

@@ -64,16 +64,16 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             // A new list replaces the previous one on each call, so calling this again never
             // leaves duplicate fields.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDic(TableName, "Ticket_Date", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDic(TableName, "Fr_Key", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDic(TableName, "Description", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDic(TableName, "Project_Code", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDic(TableName, "Dept_Code", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDic(TableName, "Order_No", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDic(TableName, "Asset_Code", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDic(TableName, "Amount", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDic(TableName, "Pay_Date", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddFieldDic(TableName, "Note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Ticket_Date", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fr_Key", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Project_Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dept_Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Order_No", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Asset_Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Amount", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pay_Date", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, false));
         }
 
         public override void LoadOtherDm()
@@ -82,16 +82,16 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             // the existing tables in place.
             if (DataSet.Tables.IndexOf("Asm_DM_Assets") < 0)
             {
-                DataTable dt_asset = GARRERIAMain.TableManager.AddNewTable(DataSet, "Asm_DM_Assets", "Assets_Code", "Assets_Name");
+                DataTable dt_asset = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Asm_DM_Assets", "Assets_Code", "Assets_Name");
             }
 
             if (DataSet.Tables.IndexOf("Asm_DM_Fixed_Plan") < 0)
             {
-                DataTable dt_fixedplan = GARRERIAMain.TableManager.AddNewTable(DataSet, "Asm_DM_Fixed_Plan", "FP_Code", "FP_Desc");
+                DataTable dt_fixedplan = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Asm_DM_Fixed_Plan", "FP_Code", "FP_Desc");
             }
             if (DataSet.Tables.IndexOf("Asm_DM_General_Asset") < 0)
             {
-                DataTable dt_generalasset = GARRERIAMain.TableManager.AddNewTable(DataSet, "Asm_DM_General_Asset", "GA_Code", "FP_Desc");
+                DataTable dt_generalasset = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Asm_DM_General_Asset", "GA_Code", "FP_Desc");
             }
 
         }

@@ -51,19 +51,19 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
 		public override void LoadFields()
 		{
 			FieldCollection = new System.Collections.Generic.List<FieldInfo> ();
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "TM_ID", DbType.Decimal, "1" == "1"));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "FR_KEY", DbType.Guid, "1" == "1"));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "JOB_CODE", DbType.Guid, "1" == "1"));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "JOB_NAME_V", DbType.String, "1" == "1"));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "JOB_NAME_E", DbType.String, "1" == "1"));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "JOB_TP", DbType.String, "1" == "1"));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "TM_TP", DbType.String, "1" == "1"));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "NOTE", DbType.String, "1" == "1"));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "CREATER", DbType.Guid, "1" == "1"));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "CREATED", DbType.DateTime, "1" == "1"));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "UPDATER", DbType.Guid, "1" == "1"));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "UPDATED", DbType.DateTime, "1" == "1"));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.Init(this.TableName, "REMARK", DbType.String, "1" == "1"));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TM_ID", DbType.Decimal, "1" == "1"));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FR_KEY", DbType.Guid, "1" == "1"));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_CODE", DbType.Guid, "1" == "1"));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_NAME_V", DbType.String, "1" == "1"));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_NAME_E", DbType.String, "1" == "1"));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_TP", DbType.String, "1" == "1"));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TM_TP", DbType.String, "1" == "1"));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", DbType.String, "1" == "1"));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATER", DbType.Guid, "1" == "1"));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED", DbType.DateTime, "1" == "1"));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATER", DbType.Guid, "1" == "1"));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATED", DbType.DateTime, "1" == "1"));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REMARK", DbType.String, "1" == "1"));
             // TM_ID is excluded from the listed fields, so it is not written along with the other
             // columns.
             ExcludedFieldList = "TM_ID";
@@ -75,34 +75,34 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             // reuse tables already present instead of reloading them.
             if (this.DataSet.Tables.IndexOf("LOOKUP_TABLE_1") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "LOOKUP_TABLE_1", "LOOKUP_FIELDS_1", "LOOKUP_FILTER_1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "LOOKUP_TABLE_1", "LOOKUP_FIELDS_1", "LOOKUP_FILTER_1");
             }
             if (this.DataSet.Tables.IndexOf("LOOKUP_TABLE_2") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "LOOKUP_TABLE_2", "LOOKUP_FIELDS_2", "LOOKUP_FILTER_2");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "LOOKUP_TABLE_2", "LOOKUP_FIELDS_2", "LOOKUP_FILTER_2");
             }
             if (this.DataSet.Tables.IndexOf("LOOKUP_TABLE_3") < 0)
             {
                 // This lookup reuses the second lookup's filter.
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "LOOKUP_TABLE_3", "LOOKUP_FIELDS_3", "LOOKUP_FILTER_2");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "LOOKUP_TABLE_3", "LOOKUP_FIELDS_3", "LOOKUP_FILTER_2");
             }
             if (this.DataSet.Tables.IndexOf("LOOKUP_TABLE_4") < 0)
             {
                 // This filter joins the organization filter with the parent-organization filter,
                 // whose prefix is swapped so it applies to this lookup's columns.
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "LOOKUP_TABLE_4", "LOOKUP_FIELDS_4", this.GetOrganizationFilter() + "LOOKUP_FILTER_JOIN" + this.GetPrOrganizationFilter().Replace("LOOKUP_OLD_PREFIX", "LOOKUP_NEW_PREFIX") + "LOOKUP_FILTER_END");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "LOOKUP_TABLE_4", "LOOKUP_FIELDS_4", this.GetOrganizationFilter() + "LOOKUP_FILTER_JOIN" + this.GetPrOrganizationFilter().Replace("LOOKUP_OLD_PREFIX", "LOOKUP_NEW_PREFIX") + "LOOKUP_FILTER_END");
             }
             if (this.DataSet.Tables.IndexOf("LOOKUP_TABLE_5") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "LOOKUP_TABLE_5", "LOOKUP_FIELDS_5", "LOOKUP_FILTER_3");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "LOOKUP_TABLE_5", "LOOKUP_FIELDS_5", "LOOKUP_FILTER_3");
             }
             if (this.DataSet.Tables.IndexOf("LOOKUP_TABLE_6") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "LOOKUP_TABLE_6", "LOOKUP_FIELDS_6", "LOOKUP_FILTER_1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "LOOKUP_TABLE_6", "LOOKUP_FIELDS_6", "LOOKUP_FILTER_1");
             }
             if (this.DataSet.Tables.IndexOf("LOOKUP_TABLE_7") < 0)
             {
-                this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "LOOKUP_TABLE_7", "LOOKUP_FIELDS_7", "LOOKUP_FILTER_1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "LOOKUP_TABLE_7", "LOOKUP_FIELDS_7", "LOOKUP_FILTER_1");
             }
 		}
 

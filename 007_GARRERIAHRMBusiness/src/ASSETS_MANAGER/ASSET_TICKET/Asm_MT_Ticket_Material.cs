@@ -81,17 +81,17 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             // repeated calls add no duplicate tables.
             if (this.DataSet.Tables.IndexOf("InvMaterial") < 0)
             {
-                DataTable InvMaterial = GARRERIAMain.TableManager.loadOtherTableDm(DataSet, "InvMaterial", "material_keyid", "material_id");
+                DataTable InvMaterial = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "InvMaterial", "material_keyid", "material_id");
             }
 
             if (this.DataSet.Tables.IndexOf("SecMaterial") < 0)
             {
-                DataTable SecMaterial = GARRERIAMain.TableManager.loadOtherTableDm(DataSet, "SecMaterial", "sec_mt_material_keyid", "sec_mt_material_id");
+                DataTable SecMaterial = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SecMaterial", "sec_mt_material_keyid", "sec_mt_material_id");
             }
 
             if (this.DataSet.Tables.IndexOf("GDMaterial") < 0)
             {
-                DataTable GDMaterial = GARRERIAMain.TableManager.loadOtherTableDm(DataSet, "GDMaterial", "gd_keyid", "sec_mt_material_id");
+                DataTable GDMaterial = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "GDMaterial", "gd_keyid", "sec_mt_material_id");
             }
 
             if (this.DataSet.Tables.IndexOf("AsmHelperDetail") < 0)

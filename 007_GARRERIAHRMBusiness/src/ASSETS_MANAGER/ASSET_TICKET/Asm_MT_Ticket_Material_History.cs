@@ -41,25 +41,25 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
         {
             FieldCollection = new List<FieldInfo>();
             // Every column, ID included, is registered with the same final flag of true.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldLinkDataTable(TableName, "ID", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldLinkDataTable(TableName, "TICKET_ID", DbType.Int64, true));            
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldLinkDataTable(TableName, "CATEGORY_ID", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldLinkDataTable(TableName, "EMPLOYEE_ID", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldLinkDataTable(TableName, "DEPT_ID", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TICKET_ID", DbType.Int64, true));            
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CATEGORY_ID", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPT_ID", DbType.Int64, true));
             // QUANTITY is the only floating-point column; every other key and TYPE is Int64.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldLinkDataTable(TableName, "QUANTITY", DbType.Double, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldLinkDataTable(TableName, "TYPE", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldLinkDataTable(TableName, "CREATEDDATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldLinkDataTable(TableName, "ASSIGNED_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QUANTITY", DbType.Double, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TYPE", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATEDDATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ASSIGNED_DATE", DbType.DateTime, true));
         }
 
         public override void LoadOtherDm()
         {
             // Each lookup table is created only when the DataSet lacks it, so repeated loads never
             // add a second copy of a table.
-            if ((DataSet.Tables.IndexOf("HRM_EMPLOYEE") < 0)) GARRERIAMain.TableManager.CreateTableToLoadData(DataSet, "HRM_EMPLOYEE", "ID", "NAME");
-            if ((DataSet.Tables.IndexOf("MT_SETTING_TYPE") < 0)) GARRERIAMain.TableManager.CreateTableToLoadData(DataSet, "MT_SETTING_TYPE", "ID", "NAME");
-            if ((DataSet.Tables.IndexOf("ASM_MT_SETTING_CATEGORY") < 0)) GARRERIAMain.TableManager.CreateTableToLoadData(DataSet, "ASM_MT_SETTING_CATEGORY", "ID", "NAME");
+            if ((DataSet.Tables.IndexOf("HRM_EMPLOYEE") < 0)) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_EMPLOYEE", "ID", "NAME");
+            if ((DataSet.Tables.IndexOf("MT_SETTING_TYPE") < 0)) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MT_SETTING_TYPE", "ID", "NAME");
+            if ((DataSet.Tables.IndexOf("ASM_MT_SETTING_CATEGORY") < 0)) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ASM_MT_SETTING_CATEGORY", "ID", "NAME");
         }
         /// <summary>
         /// Fills DataSet under TableName with the rows whose FR_KEY matches, then points DataTable

@@ -130,123 +130,123 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "RECTICKETID",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECTICKETID",
                          DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TEMPLATEID",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TEMPLATEID",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TICKETCATEGORID",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TICKETCATEGORID",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CREATEDATE",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATEDATE",
                          DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DUEDATE",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DUEDATE",
                          DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ATTACHMENTITEMID",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ATTACHMENTITEMID",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "RESTICKETID",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RESTICKETID",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "EMPLOYEEID",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEEID",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DEPARTMENTID_DR",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPARTMENTID_DR",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REPAIRDATE",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REPAIRDATE",
                          DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "FINISH",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FINISH",
                          DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "STARTTIME",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STARTTIME",
                          DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "RESTIME",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RESTIME",
                          DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "FIELD2",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FIELD2",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "FIELD3",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FIELD3",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TYPE_TICKET",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TYPE_TICKET",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DESCRIPTION",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESCRIPTION",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "STARUS",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STARUS",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CREATE_TICKET_TYPE",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATE_TICKET_TYPE",
                          DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "UPDATETIMES",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATETIMES",
                          DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "PRIORITY",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PRIORITY",
                          DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CREATE_USER",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATE_USER",
                          DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REF_EMP",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REF_EMP",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "STEP",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STEP",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "STATUS",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "COMMENT_EMPLOYEE",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COMMENT_EMPLOYEE",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "EM_CREATE_ID",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EM_CREATE_ID",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REPEATED",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REPEATED",
                          DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "RESRIP_EMPLOYEE",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RESRIP_EMPLOYEE",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "EM_CONFIRM_ID",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EM_CONFIRM_ID",
                          DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "RESRIP",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RESRIP",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "RESRIP_COMENT",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RESRIP_COMENT",
                          DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "COMMENTASM",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COMMENTASM",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REPLACEMENTFORMS",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REPLACEMENTFORMS",
                          DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DEGREEORGID",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEGREEORGID",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DEPARTMENTID",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPARTMENTID",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REQUEST_NOTE",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REQUEST_NOTE",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "DEPARTMENTID_CR",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPARTMENTID_CR",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "EM_CONFIRM_NAME",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EM_CONFIRM_NAME",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "EM_CONFIRM_CRASH",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EM_CONFIRM_CRASH",
                          DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REPAIR_NOTE",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REPAIR_NOTE",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "IS_REPAIR",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_REPAIR",
                          DbType.Int32, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REPLACEMENTQUOTES",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REPLACEMENTQUOTES",
                          DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REPAIRQUOTES",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REPAIRQUOTES",
                          DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "PAY_STATUS",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PAY_STATUS",
                          DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "SCHEDULE_CODE",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SCHEDULE_CODE",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "SUBEMPLOYEE",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SUBEMPLOYEE",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "RES_EMPLOYEEID",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RES_EMPLOYEEID",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "EM_CREATE_CRASH",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EM_CREATE_CRASH",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CONFIRM_DATE",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CONFIRM_DATE",
                          DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CONFIRM_NOTE",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CONFIRM_NOTE",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "STAGENAME",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STAGENAME",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ASSETID",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETID",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ASSETSNAME",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETSNAME",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CLOSE_NOTE",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CLOSE_NOTE",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "NOTE",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "RATE",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RATE",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "FIELD1",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FIELD1",
                          DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "REPAIR_RESULT",
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REPAIR_RESULT",
                          DbType.String, false));
 
             this.ExcludedFieldList = "HRVHRM";
@@ -592,10 +592,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             // Each lookup table is loaded only when it is absent, so repeated calls do not reload
             // it.
             if (DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE_INFO", "*", "EMPLOYEEID");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO", "*", "EMPLOYEEID");
 
             if (DataSet.Tables.IndexOf("EMPLOYEEPOSITION") < 0)
-                GARRERIAMain.TableManager.LoadTable(DataSet, "EMPLOYEEPOSITION", "*", "EMPLOYEEID");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "EMPLOYEEPOSITION", "*", "EMPLOYEEID");
 
             //Thêm danh mục trường
             if (DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
@@ -606,56 +606,56 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             // THÊM DANH MỤC ASSET.
             if (DataSet.Tables.IndexOf("ASM_ASSET_INFO") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "ASM_ASSET_INFO", "*", "EMPLOYEEID");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ASM_ASSET_INFO", "*", "EMPLOYEEID");
             }
 
             if (DataSet.Tables.IndexOf("ASM_ASSETINFO") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "ASM_ASSETINFO", "*", "EMPLOYEEID");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ASM_ASSETINFO", "*", "EMPLOYEEID");
             }
 
             if (DataSet.Tables.IndexOf("ASM_TICKET_CATEGORY") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "ASM_TICKET_CATEGORY", "*", "EMPLOYEEID");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ASM_TICKET_CATEGORY", "*", "EMPLOYEEID");
             }
 
             if (DataSet.Tables.IndexOf("HR_EMPLOYEE") < 0)
             {
                 // Employees are limited by the organization filter, with the department filter
                 // rewritten to ORGANIZATIONID, the column name this table uses.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "HR_EMPLOYEE", "EMPLOYEEID, FULLNAME",
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE", "EMPLOYEEID, FULLNAME",
                     string.Concat(this.GetOrganizationFilter(), " AND ", this.GetPrOrganizationFilter().Replace("DEPARTMENTID", "ORGANIZATIONID"), " "));
             }
 
             if (DataSet.Tables.IndexOf("TICKETUPDATE") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "TICKETUPDATE", "TICKETID, UPDATETIMES", "TICKETID");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "TICKETUPDATE", "TICKETID, UPDATETIMES", "TICKETID");
             }
 
             if (DataSet.Tables.IndexOf("TI_TR_TICKET_PROCESS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "TI_TR_TICKET_PROCESS", "*", "PROCESSID");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "TI_TR_TICKET_PROCESS", "*", "PROCESSID");
             }
 
             if (DataSet.Tables.IndexOf("TR_SYSTEM_CATEGORY") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "TR_SYSTEM_CATEGORY", "*", "ID_CATEGORIES");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "TR_SYSTEM_CATEGORY", "*", "ID_CATEGORIES");
             }
             if (DataSet.Tables.IndexOf("TR_SYSTEM_CATEGORY_ITEM") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "TR_SYSTEM_CATEGORY_ITEM", "*", "ID_CATEGORIES");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "TR_SYSTEM_CATEGORY_ITEM", "*", "ID_CATEGORIES");
             }
             if (DataSet.Tables.IndexOf("ASM_TICKET_COMMENT") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "ASM_TICKET_COMMENT", "*", "ID_CATEGORIES");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ASM_TICKET_COMMENT", "*", "ID_CATEGORIES");
             }
             if (DataSet.Tables.IndexOf("ASM_TICKETCATEGORIES") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "ASM_TICKETCATEGORIES", "ID_CATEGORIES, NAME", "ID_CATEGORIES");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ASM_TICKETCATEGORIES", "ID_CATEGORIES, NAME", "ID_CATEGORIES");
             }
             if (DataSet.Tables.IndexOf("ASM_TICKET_PROCESS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "ASM_TICKET_PROCESS", "PROCESSID, NAME", "ID_CATEGORIES");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ASM_TICKET_PROCESS", "PROCESSID, NAME", "ID_CATEGORIES");
             }
             if (DataSet.Tables.IndexOf("ASM_PRIORITY") < 0)
             {
@@ -763,7 +763,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             r["CREATE_USER"] = GARRERIAMain.UserInfo.UserID;
             r["STEP"] = Job_Tran_Id;
             r["STATUS"] = GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.DRAFT;
-            r["STAGENAME"] = GARRERIAMain.ResourceManager.GetString("AGENNAME_01", "HRM");
+            r["STAGENAME"] = GARRERIAMain.ResourceManager.GetLocalizedText("AGENNAME_01", "HRM");
             r["COMMENT_EMPLOYEE"] = string.Empty;
             r["DEGREEORGID"] = string.Empty;
             r["EM_CREATE_ID"] = string.Empty;

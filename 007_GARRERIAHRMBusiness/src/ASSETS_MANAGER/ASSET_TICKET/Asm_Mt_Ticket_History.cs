@@ -98,44 +98,44 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
 
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_RKEY, System.Data.DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_JOB_TRAN_ID, System.Data.DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_FRKEY, System.Data.DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_TYPE, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_CREATED_DATE, System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_EXPIRED_DATE, System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_URL, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_OTHERTYPE, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_OTHERROW, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_START_DATE, System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_END_DATE, System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_STEP_ID, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_JOB_TRAN_STATUS_ID, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_DESCRIPTION, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_CREATED_DATE_STAFF, System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_LAST_MODIFIED_DATE, System.Data.DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_USER_ID, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_EMPLOYEE_ID, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_TICKET_LEVEL, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_NOTE_INTERNAL, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_STEP_EMPLOYEE_ID, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_JOB_ID, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_TICKET_TYPE_ID, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_TICKET_REPAIR_ID, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_PRIORITY_ID, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_TRAN_TYPE, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_TRAN_ROW_ID, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_TRAN_STATUS, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_SOURCE, System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_TICKET_STATUS, System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_APPROVE_EMPLOYEE_ID, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_APPROVE_DATE, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_ASSETS_ID, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Schedule_Id", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_REJECT_CONTENT, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_TIME_WORK, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_FRKEY_REQUEST, System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_FRKEY_REFERENCE, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_RKEY, System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_JOB_TRAN_ID, System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_FRKEY, System.Data.DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_TYPE, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_CREATED_DATE, System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_EXPIRED_DATE, System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_URL, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_OTHERTYPE, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_OTHERROW, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_START_DATE, System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_END_DATE, System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_STEP_ID, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_JOB_TRAN_STATUS_ID, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_DESCRIPTION, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_CREATED_DATE_STAFF, System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_LAST_MODIFIED_DATE, System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_USER_ID, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_EMPLOYEE_ID, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_TICKET_LEVEL, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_NOTE_INTERNAL, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_STEP_EMPLOYEE_ID, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_JOB_ID, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_TICKET_TYPE_ID, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_TICKET_REPAIR_ID, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_PRIORITY_ID, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_TRAN_TYPE, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_TRAN_ROW_ID, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_TRAN_STATUS, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_SOURCE, System.Data.DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_TICKET_STATUS, System.Data.DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_APPROVE_EMPLOYEE_ID, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_APPROVE_DATE, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_ASSETS_ID, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Schedule_Id", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_REJECT_CONTENT, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_TIME_WORK, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_FRKEY_REQUEST, System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIAMain.CONSTANST.FIELD_FRKEY_REFERENCE, System.Data.DbType.String, false));
 
             // These columns come from joins or computed expressions in the select, not from the
             // ticket table itself.
@@ -218,19 +218,19 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
 
                 if (base.DataSet.Tables.IndexOf(GARRERIAMain.CONSTANST.TABLE_TEMP_EMPLOYEE_S) < 0)
                 {
-                    DataTable temp = base.GARRERIAMain.TableManager.AddTable(base.DataSet, GARRERIAMain.CONSTANST.TABLE_TEMP_EMPLOYEE_S, GARRERIAMain.CONSTANST.TABLE_PR_HR_EMPLOYEE_S,
+                    DataTable temp = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, GARRERIAMain.CONSTANST.TABLE_TEMP_EMPLOYEE_S, GARRERIAMain.CONSTANST.TABLE_PR_HR_EMPLOYEE_S,
                     " Select Employee_Id,FullName as DMNV_Name,Code as DMNV_Code,MobilePhone,Email from " + GARRERIAMain.CONSTANST.TABLE_PR_HR_EMPLOYEE_S + " (NOLOCK) Where ");
                 }
 
                 if (base.DataSet.Tables.IndexOf(GARRERIAMain.CONSTANST.TABLE_TEMP_EMPLOYEE_S_1) < 0)
                 {
-                    DataTable temp = base.GARRERIAMain.TableManager.AddTable(base.DataSet, GARRERIAMain.CONSTANST.TABLE_TEMP_EMPLOYEE_S_1, GARRERIAMain.CONSTANST.TABLE_PR_HR_EMPLOYEE_S,
+                    DataTable temp = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, GARRERIAMain.CONSTANST.TABLE_TEMP_EMPLOYEE_S_1, GARRERIAMain.CONSTANST.TABLE_PR_HR_EMPLOYEE_S,
                     " Select Employee_Id,FullName as DMNV_Name,Code as DMNV_Code,MobilePhone,Email from " + GARRERIAMain.CONSTANST.TABLE_PR_HR_EMPLOYEE_S + " (NOLOCK) Where ");
                 }
 
                 if (base.DataSet.Tables.IndexOf(GARRERIAMain.CONSTANST.TABLE_TEMP_EMPLOYEE_S_2) < 0)
                 {
-                    DataTable temp = base.GARRERIAMain.TableManager.AddTable(base.DataSet, GARRERIAMain.CONSTANST.TABLE_TEMP_EMPLOYEE_S_2, GARRERIAMain.CONSTANST.TABLE_PR_HR_EMPLOYEE_S,
+                    DataTable temp = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, GARRERIAMain.CONSTANST.TABLE_TEMP_EMPLOYEE_S_2, GARRERIAMain.CONSTANST.TABLE_PR_HR_EMPLOYEE_S,
                     " Select Employee_Id,FullName as DMNV_Name,Code as DMNV_Code,MobilePhone,Email from " + GARRERIAMain.CONSTANST.TABLE_PR_HR_EMPLOYEE_S + " (NOLOCK) Where ");
                 }
 
@@ -238,29 +238,29 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
                 {
                     // The organisation filter is reused with Unit2_Id renamed to Org_Id, so it
                     // fits this table's column name.
-                    DataTable temp = base.GARRERIAMain.TableManager.AddTable(base.DataSet, GARRERIAMain.CONSTANST.TABLE_TEMP_HR_ORGANIZATION, GARRERIAMain.CONSTANST.TABLE_TEMP_HR_ORGANIZATION,
+                    DataTable temp = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, GARRERIAMain.CONSTANST.TABLE_TEMP_HR_ORGANIZATION, GARRERIAMain.CONSTANST.TABLE_TEMP_HR_ORGANIZATION,
                         this.GetOrganizationFilter() + " " + this.GetPrOrganizationFilter().Replace("Unit2_Id","Org_Id") + " ");
                 }
 
                 if (base.DataSet.Tables.IndexOf(GARRERIAMain.CONSTANST.TABLE_PR_TICKET_ASSIGNEE_S) < 0)
                 {
-                    DataTable temp = base.GARRERIAMain.TableManager.AddTable(base.DataSet, GARRERIAMain.CONSTANST.TABLE_PR_TICKET_ASSIGNEE_S, GARRERIAMain.CONSTANST.TABLE_PR_TICKET_ASSIGNEE_S,
+                    DataTable temp = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, GARRERIAMain.CONSTANST.TABLE_PR_TICKET_ASSIGNEE_S, GARRERIAMain.CONSTANST.TABLE_PR_TICKET_ASSIGNEE_S,
                    "Select to_employee, assigne_name, assignee_phone, note_internal from " + GARRERIAMain.CONSTANST.TABLE_PR_TICKET_ASSIGNEE_S + " Order by note_internal");
                 }
                 if (base.DataSet.Tables.IndexOf(GARRERIAMain.CONSTANST.TABLE_PR_TICKET_ASSIGNEE_F) < 0)
                 {
-                    DataTable temp = base.GARRERIAMain.TableManager.AddTable(base.DataSet, GARRERIAMain.CONSTANST.TABLE_PR_TICKET_ASSIGNEE_F, GARRERIAMain.CONSTANST.TABLE_PR_TICKET_ASSIGNEE_F,
+                    DataTable temp = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, GARRERIAMain.CONSTANST.TABLE_PR_TICKET_ASSIGNEE_F, GARRERIAMain.CONSTANST.TABLE_PR_TICKET_ASSIGNEE_F,
                    "Select to_employee, assigne_name, assignee_phone, note_internal from " + GARRERIAMain.CONSTANST.TABLE_PR_TICKET_ASSIGNEE_S + " Order by note_internal");
                 }
 
                 if (base.DataSet.Tables.IndexOf(GARRERIAMain.CONSTANST.TABLE_TEMP_EMPLOYEE_APP) < 0)
                 {
-                    DataTable temp = base.GARRERIAMain.TableManager.AddTable(base.DataSet, GARRERIAMain.CONSTANST.TABLE_TEMP_EMPLOYEE_APP, GARRERIAMain.CONSTANST.TABLE_PR_HR_EMPLOYEE_S,
+                    DataTable temp = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, GARRERIAMain.CONSTANST.TABLE_TEMP_EMPLOYEE_APP, GARRERIAMain.CONSTANST.TABLE_PR_HR_EMPLOYEE_S,
                     " Select Employee_Id,FullName as DMNV_Name from " + GARRERIAMain.CONSTANST.TABLE_PR_HR_EMPLOYEE_APP + " Where ");
                 }
                 if (base.DataSet.Tables.IndexOf(GARRERIAMain.CONSTANST.TABLE_TEMP_EMPLOYEE_APP_1) < 0)
                 {
-                    DataTable temp = base.GARRERIAMain.TableManager.AddTable(base.DataSet, GARRERIAMain.CONSTANST.TABLE_TEMP_EMPLOYEE_APP_1, GARRERIAMain.CONSTANST.TABLE_PR_HR_EMPLOYEE_S,
+                    DataTable temp = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, GARRERIAMain.CONSTANST.TABLE_TEMP_EMPLOYEE_APP_1, GARRERIAMain.CONSTANST.TABLE_PR_HR_EMPLOYEE_S,
                     " Select Employee_Id,FullName as DMNV_Name from " + GARRERIAMain.CONSTANST.TABLE_PR_HR_EMPLOYEE_APP + " Where ");
                 }
                 if (base.DataSet.Tables.IndexOf(GARRERIAMain.CONSTANST.TABLE_PR_ASM_PRIORITY) < 0)

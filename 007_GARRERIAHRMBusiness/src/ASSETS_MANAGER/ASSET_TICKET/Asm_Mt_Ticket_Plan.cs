@@ -48,40 +48,40 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "oid", DbType.Guid, this.Constant_IsKey != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "employee_code", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "code", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "date_create", DbType.DateTime, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "deadline", DbType.DateTime, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "time_estimate", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "emergency", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "employee_id", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "date_start", DbType.DateTime, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "date_end", DbType.DateTime, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "deadline_update", DbType.DateTime, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "date_update", DbType.DateTime, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "update_by", DbType.Int32, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "create_by", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "job_tran_oid", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "job_tran_status_oid", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "pr_org_contly", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "pr_org_code", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "em_create_crash", DbType.Int32, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "step_employee_id", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "job_tran_step_oid", DbType.Guid, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "result", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "status_ticket", DbType.Int32, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "employee_res_id", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "pr_org", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "em_create_name", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "em_create_code", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "pr_org_name", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "employee_res_name", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "pr_org_tek", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "job_tran_status_tek_name", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "description", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "contract_status_oid", DbType.String, this.Constant_IsRequire != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "contract_status_id", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "oid", DbType.Guid, this.Constant_IsKey != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_code", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "code", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_create", DbType.DateTime, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "deadline", DbType.DateTime, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_estimate", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "emergency", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_start", DbType.DateTime, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_end", DbType.DateTime, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "deadline_update", DbType.DateTime, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_update", DbType.DateTime, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "update_by", DbType.Int32, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "create_by", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_tran_oid", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_tran_status_oid", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_org_contly", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_org_code", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "em_create_crash", DbType.Int32, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "step_employee_id", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_tran_step_oid", DbType.Guid, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "result", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "status_ticket", DbType.Int32, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_res_id", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_org", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "em_create_name", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "em_create_code", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_org_name", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_res_name", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_org_tek", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "job_tran_status_tek_name", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "description", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "contract_status_oid", DbType.String, this.Constant_IsRequire != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "contract_status_id", DbType.String, this.Constant_IsRequire != 0));
             // Several columns listed here, such as pr_org_code, em_create_name and
             // em_create_crash, are filled in by AddNew and SetManager from the manager lookup.
             this.ExcludedFieldList = "[job_tran_status_tek_name],[pr_org_contly],[pr_org_code],[pr_org_name],[employee_res_id],[employee_res_name],[em_create],[em_create_name],[em_create_code],[em_create_crash]";
@@ -322,10 +322,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             if (!this.NoDanhmuc)
             {
                 if (this.DataSet.Tables.IndexOf(kt_Re_Status.TableName) < 0)
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, kt_Re_Status.TableName, kt_Re_Status.DefaultMap, kt_Re_Status.ExcludeMap);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, kt_Re_Status.TableName, kt_Re_Status.DefaultMap, kt_Re_Status.ExcludeMap);
 
                 if (this.DataSet.Tables.IndexOf(kt_Source.TableName) < 0)
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, kt_Source.TableName, kt_Source.DefaultMap, kt_Source.ExcludeMap);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, kt_Source.TableName, kt_Source.DefaultMap, kt_Source.ExcludeMap);
 
                 if (this.DataSet.Tables.IndexOf(this.GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
                 {
@@ -334,43 +334,43 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
                 }
                 if (this.DataSet.Tables.IndexOf(HRM_Dm_Area.TableName) < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, HRM_Dm_Area.TableName, HRM_Dm_Area.DefaultMap, HRM_Dm_Area.ExcludeMap);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HRM_Dm_Area.TableName, HRM_Dm_Area.DefaultMap, HRM_Dm_Area.ExcludeMap);
                 }
                 // The buildings and floor tables are loaded with the area table's maps.
                 if (this.DataSet.Tables.IndexOf("hr_dm_buildings") < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, "hr_dm_buildings", HRM_Dm_Area.DefaultMap, HRM_Dm_Area.ExcludeMap);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_dm_buildings", HRM_Dm_Area.DefaultMap, HRM_Dm_Area.ExcludeMap);
                 }
                 if (this.DataSet.Tables.IndexOf("hr_dm_floor") < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, "hr_dm_floor", HRM_Dm_Area.DefaultMap, HRM_Dm_Area.ExcludeMap);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "hr_dm_floor", HRM_Dm_Area.DefaultMap, HRM_Dm_Area.ExcludeMap);
                 }
                 if (this.DataSet.Tables.IndexOf(Hr_Pr_Office_List.TableName) < 0)
                 {
                     // The office list is filtered by organization, with the pr_org filter's column
                     // renamed to oid.
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, Hr_Pr_Office_List.TableName, Hr_Pr_Office_List.DefaultMap, string.Concat(this.GetOrganizationFilter(), " ", this.GetPrOrganizationFilter().Replace("pr_org", "oid"), " "));
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Pr_Office_List.TableName, Hr_Pr_Office_List.DefaultMap, string.Concat(this.GetOrganizationFilter(), " ", this.GetPrOrganizationFilter().Replace("pr_org", "oid"), " "));
                 }
                 if (this.DataSet.Tables.IndexOf(Hr_Pr_Buildings_Floor_Room.TableName) < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, Hr_Pr_Buildings_Floor_Room.TableName, Hr_Pr_Buildings_Floor_Room.DefaultMap, Hr_Pr_Buildings_Floor_Room.ExcludeMap);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Pr_Buildings_Floor_Room.TableName, Hr_Pr_Buildings_Floor_Room.DefaultMap, Hr_Pr_Buildings_Floor_Room.ExcludeMap);
                 }
                 
                 if (this.DataSet.Tables.IndexOf(Asm_Dm_Priority.TableName) < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, Asm_Dm_Priority.TableName, Asm_Dm_Priority.DefaultMap, Asm_Dm_Priority.ExcludeMap);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Asm_Dm_Priority.TableName, Asm_Dm_Priority.DefaultMap, Asm_Dm_Priority.ExcludeMap);
                 }
                 if (this.DataSet.Tables.IndexOf(Asm_Dm_Status_Ticket.TableName) < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, Asm_Dm_Status_Ticket.TableName, Asm_Dm_Status_Ticket.DefaultMap, Asm_Dm_Status_Ticket.ExcludeMap);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Asm_Dm_Status_Ticket.TableName, Asm_Dm_Status_Ticket.DefaultMap, Asm_Dm_Status_Ticket.ExcludeMap);
                 }
                 if (this.DataSet.Tables.IndexOf(Asm_Dm_Ticket_Type.TableName) < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, Asm_Dm_Ticket_Type.TableName, Asm_Dm_Ticket_Type.DefaultMap, Asm_Dm_Ticket_Type.ExcludeMap);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Asm_Dm_Ticket_Type.TableName, Asm_Dm_Ticket_Type.DefaultMap, Asm_Dm_Ticket_Type.ExcludeMap);
                 }
                 if (this.DataSet.Tables.IndexOf(Asm_Dm_Re_Status.TableName) < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, Asm_Dm_Re_Status.TableName, Asm_Dm_Re_Status.DefaultMap, Asm_Dm_Re_Status.ExcludeMap);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Asm_Dm_Re_Status.TableName, Asm_Dm_Re_Status.DefaultMap, Asm_Dm_Re_Status.ExcludeMap);
                 }
                 if (this.DataSet.Tables.IndexOf("asm_priority") < 0)
                 {
@@ -390,7 +390,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
                 }
                 if (this.DataSet.Tables.IndexOf("asm_dm_location") < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, "asm_dm_location", "oid", Asm_Dm_Priority.ExcludeMap);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "asm_dm_location", "oid", Asm_Dm_Priority.ExcludeMap);
                 }
             }
         }
@@ -466,7 +466,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_TICKET
             r["job_tran_oid"] = this.Job_Tran_Id;
             r["job_tran_status_oid"] = Job_Tran_Status.DRAFT;
             // The display name comes from the resource key, with "10" as the fallback text.
-            r["job_tran_status_tek_name"] = this.GARRERIAMain.ResourceManager.GetString("Job_Tran_Config_Employee_Step.Employee_TechnicalControl_ID", "10");
+            r["job_tran_status_tek_name"] = this.GARRERIAMain.ResourceManager.GetLocalizedText("Job_Tran_Config_Employee_Step.Employee_TechnicalControl_ID", "10");
             r["pr_org_contly"] = string.Empty;
             r["pr_org_code"] = string.Empty;
             r["em_create_crash"] = 0;

@@ -34,15 +34,15 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
 		public override void LoadFields()
 		{
 			FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.ID, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.ID_DM_REWARD, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.ID_EMPLOYEE, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.COMPANY, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.BRAND, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.DEPARTMENT, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.NO, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.DATE, DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.ENTITLE, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.ID, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.ID_DM_REWARD, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.ID_EMPLOYEE, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.COMPANY, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.BRAND, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.DEPARTMENT, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.NO, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.DATE, DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.ENTITLE, DbType.Int32, false));
 			// DATE is declared as a field but listed as excluded, so it is kept apart from the
 			// other fields in the field list.
 			ExcludedFieldList = JALMETEC_Static.DATE;

@@ -33,13 +33,13 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
 		public override void LoadFields()
 		{
 			FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.NO, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.NAME4, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.ENTITLE, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.NOTE, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.COMPANY, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.BRAND, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.DEPARTMENT, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.NO, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.NAME4, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.ENTITLE, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.NOTE, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.COMPANY, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.BRAND, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.DEPARTMENT, DbType.Int32, false));
 		}
 		#endregion
 

@@ -32,12 +32,12 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
 		public override void LoadFields()
 		{
 			FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.ID_TYPE_DOCUMENT, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.NAME2, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.NOTE, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.COMPANY, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.BRAND, DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, JALMETEC_Static.DEPARTMENT, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.ID_TYPE_DOCUMENT, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.NAME2, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.NOTE, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.COMPANY, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.BRAND, DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, JALMETEC_Static.DEPARTMENT, DbType.Int32, false));
 		}
 		#endregion
 

@@ -38,29 +38,29 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
             // The last argument comes from a constant comparison. It is true for the sized text
             // and time columns and false for the date and integer columns.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Id", DbType.AnsiStringFixedLength, 128 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Request_Id", DbType.AnsiStringFixedLength, 128 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Type_Document", DbType.String, 16 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Document_Name", DbType.String, 128 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Content_Document", DbType.AnsiStringFixedLength, 2000 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Revision_Description", DbType.AnsiStringFixedLength, 2000 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Status", DbType.AnsiStringFixedLength, 50 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Department_Id", DbType.AnsiStringFixedLength, 50 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Employee_Id", DbType.AnsiStringFixedLength, 50 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Process_Id", DbType.AnsiStringFixedLength, 50 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Start_Date", DbType.Date, 0 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Number_Sheets", DbType.Int32, 0 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Number_Copy", DbType.Int32, 0 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Origin", DbType.Int32, 0 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Seal_Symbol", DbType.String, 300 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Current_Seal_Position", DbType.Int32, 0 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Response_Status", DbType.Int32, 0 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Company_Id", DbType.String, 50 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Book_Document", DbType.String, 50 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "No_Document", DbType.String, 50 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Time_Approve_Start", DbType.Time, 128 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Time_Approve_End", DbType.Time, 128 != 0 ? true : false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Emergency", DbType.String, 50 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Id", DbType.AnsiStringFixedLength, 128 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Request_Id", DbType.AnsiStringFixedLength, 128 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type_Document", DbType.String, 16 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Document_Name", DbType.String, 128 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Content_Document", DbType.AnsiStringFixedLength, 2000 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Revision_Description", DbType.AnsiStringFixedLength, 2000 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status", DbType.AnsiStringFixedLength, 50 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Department_Id", DbType.AnsiStringFixedLength, 50 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Id", DbType.AnsiStringFixedLength, 50 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Process_Id", DbType.AnsiStringFixedLength, 50 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Start_Date", DbType.Date, 0 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Number_Sheets", DbType.Int32, 0 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Number_Copy", DbType.Int32, 0 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Origin", DbType.Int32, 0 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Seal_Symbol", DbType.String, 300 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Current_Seal_Position", DbType.Int32, 0 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Response_Status", DbType.Int32, 0 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Company_Id", DbType.String, 50 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Book_Document", DbType.String, 50 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "No_Document", DbType.String, 50 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Time_Approve_Start", DbType.Time, 128 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Time_Approve_End", DbType.Time, 128 != 0 ? true : false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Emergency", DbType.String, 50 != 0 ? true : false));
             // Id is set as the excluded field, so it is treated apart from the other listed
             // columns.
             this.ExcludedFieldList = "Id";
@@ -93,11 +93,11 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
                 {
                     // Department, employee, process and company lookups are loaded from their own
                     // tables as Id plus a display name column.
-                    this.GARRERIAMain.TableManager.AddToDataset(this.DataSet, "BAS_DEPARTMENT", "Id", "Department_Name");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "BAS_DEPARTMENT", "Id", "Department_Name");
                 }
                 if (DataSet.Tables.IndexOf("HRM_EMPLOYEE") < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddToDataset(this.DataSet, "HRM_EMPLOYEE", "Id", "Employee_Name");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_EMPLOYEE", "Id", "Employee_Name");
                 }
                 if (DataSet.Tables.IndexOf("STATUS_EMERGENCY") < 0)
                 {
@@ -135,12 +135,12 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
                 //Process
                 if (DataSet.Tables.IndexOf("BAS_PROCESS") < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddToDataset(this.DataSet, "BAS_PROCESS", "Id", "Process_Name");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "BAS_PROCESS", "Id", "Process_Name");
                 }
                 //Company
                 if (DataSet.Tables.IndexOf("COM_COMPANY") < 0)
                 {
-                    this.GARRERIAMain.TableManager.AddToDataset(this.DataSet, "COM_COMPANY", "Id", "Company_Name");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "COM_COMPANY", "Id", "Company_Name");
                 }
 
             }

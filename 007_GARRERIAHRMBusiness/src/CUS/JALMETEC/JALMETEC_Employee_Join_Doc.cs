@@ -95,7 +95,7 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
         {
             if (this.DataSet.Tables.IndexOf("JALMETEC_JOIN_DOCINFO") == -1)
             {
-                DataTable dm = GARRERIAMain.TableManager.GetTableData(this.DataSet, "JALMETEC_JOIN_DOCINFO", "GARRERIA_WEB", null);
+                DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "JALMETEC_JOIN_DOCINFO", "GARRERIA_WEB", null);
             }
             if (this.DataSet.Tables.IndexOf("JALMETEC_TYPE_DOCUMENT") == -1)
             {
@@ -164,11 +164,11 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
             }
             if (this.DataSet.Tables.IndexOf("HRM_DEPARTMENT") == -1)
             {
-                DataTable dm = GARRERIAMain.TableManager.GetTableData(this.DataSet, "HRM_DEPARTMENT", "HRM_DEPT_ID", "HRM_DEPARTMENT_NAME");
+                DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_DEPARTMENT", "HRM_DEPT_ID", "HRM_DEPARTMENT_NAME");
             }
             if (this.DataSet.Tables.IndexOf("HRM_POSITION") == -1)
             {
-                DataTable dm = GARRERIAMain.TableManager.GetTableData(this.DataSet, "HRM_POSITION", "HRM_POS_ID", "HRM_POSITION_NAME");
+                DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_POSITION", "HRM_POS_ID", "HRM_POSITION_NAME");
             }
         }
         /// <summary>

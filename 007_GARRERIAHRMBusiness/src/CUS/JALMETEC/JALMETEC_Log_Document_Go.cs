@@ -34,15 +34,15 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
             FieldCollection = new List<FieldInfo>();
             // Every field is registered with the last argument true; the string comparisons
             // evaluate to true as well.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ID", DbType.Int64, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Doc_Status", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Extend_Time", DbType.DateTime, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Int_Time", DbType.DateTime, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Description", DbType.String, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Status_Time", DbType.DateTime, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Extended_Day", DbType.Int32, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Current_Key", DbType.String, "1" == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Fr_Key", DbType.String, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Int64, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Doc_Status", DbType.String, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Extend_Time", DbType.DateTime, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Int_Time", DbType.DateTime, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status_Time", DbType.DateTime, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Extended_Day", DbType.Int32, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Current_Key", DbType.String, "1" == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fr_Key", DbType.String, "1" == "1"));
 
         }
     }

@@ -38,27 +38,27 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ID", DbType.Int64, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Room_Id", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "From_Time", DbType.DateTime, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "To_Time", DbType.DateTime, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Start_Day", DbType.DateTime, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Stop_Day", DbType.DateTime, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Subject", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Description", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Fr_Key", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DOW", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Is_Approved", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Recursive_Time", DbType.Int32, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Recursive_Day", DbType.Int32, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Status", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Register_Key", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Register_Week", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Register_Month", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Title", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Register_Day_Time", DbType.DateTime, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Note", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Signature", DbType.String, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Int64, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Room_Id", DbType.String, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "From_Time", DbType.DateTime, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "To_Time", DbType.DateTime, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Start_Day", DbType.DateTime, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Stop_Day", DbType.DateTime, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Subject", DbType.String, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fr_Key", DbType.String, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DOW", DbType.String, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Approved", DbType.String, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Recursive_Time", DbType.Int32, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Recursive_Day", DbType.Int32, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Register_Key", DbType.String, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Register_Week", DbType.String, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Register_Month", DbType.String, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Title", DbType.String, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Register_Day_Time", DbType.DateTime, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Signature", DbType.String, 1 == 1));
 
             // These columns are listed as excluded and are not registered as fields above.
             ExcludedFieldList = "Point_Time_In,Point_Time_Out,Point_Total_Hour,Point_Record_Time_In,Point_Record_Time_Out,Point_Time_In_Real,Point_Time_Out_Real";
@@ -76,12 +76,12 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
                 // that name, so repeated calls add no duplicates.
                 if (DataSet.Tables.IndexOf("Log_Meeting_Room") < 0)
                 {
-                    DataTable dtCategory = GARRERIAMain.TableManager.CreateTable(DataSet, "Log_Meeting_Room", "Category", "Description");
+                    DataTable dtCategory = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Log_Meeting_Room", "Category", "Description");
                 }
 
                 if (DataSet.Tables.IndexOf("Log_Meeting_Department") < 0)
                 {
-                    DataTable dtCategory = GARRERIAMain.TableManager.CreateTable(DataSet, "Log_Meeting_Department", "Category", "Status");
+                    DataTable dtCategory = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Log_Meeting_Department", "Category", "Status");
                 }
 
                 // The status list comes from JALMETEC_Static.GetStatus and is copied into an in-memory

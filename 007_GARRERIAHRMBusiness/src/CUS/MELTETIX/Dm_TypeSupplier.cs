@@ -26,8 +26,8 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
         {
             List<GARRERIA.Base.Classes.ItemCombobox> lst = new List<ItemCombobox>
                 {
-                    new ItemCombobox(Type_Hotel, ftsmain.MsgManager.GetMsgInBackEnd("Khách sạn")),
-                    new ItemCombobox(Type_Service, ftsmain.MsgManager.GetMsgInBackEnd("Dịch vụ")),
+                    new ItemCombobox(Type_Hotel, ftsmain.MsgManager.Localize("Khách sạn")),
+                    new ItemCombobox(Type_Service, ftsmain.MsgManager.Localize("Dịch vụ")),
                 };
             return lst;
 

@@ -96,7 +96,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 				// throw, and the guard also lets repeated calls reuse tables already loaded.
 				if (base.DataSet.Tables.IndexOf("Request_Datetime_Info") < 0)
 				{
-					base.GARRERIAMain.TableManager.LoadForeignTable(base.DataSet, "Request_Datetime_Info", "Value", "Request_Datetime");
+					base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Request_Datetime_Info", "Value", "Request_Datetime");
 				}
 				if (base.DataSet.Tables.IndexOf("Status_Small_Info") < 0)
 				{
@@ -118,28 +118,28 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 				}
 				if (base.DataSet.Tables.IndexOf("Employee_Info") < 0)
 				{
-					base.GARRERIAMain.TableManager.LoadForeignTable(base.DataSet, "Employee_Info", "Employee_Id", "Request_Datetime");
+					base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Employee_Info", "Employee_Id", "Request_Datetime");
 				}
 				if (base.DataSet.Tables.IndexOf("Bank_Fund_Tranfer_Info") < 0)
 				{
 					// Only fund transfers whose From_Date is on or before today are offered. Today
 					// is read when the table is first built, so a long-lived DataSet keeps that
 					// day's cutoff.
-					base.GARRERIAMain.TableManager.LoadForeignTable(base.DataSet, "Bank_Fund_Tranfer_Info", "Value", "From_Date <= convert(datetime, " + Functions.ParseDate(DateTime.Today) + ")");
+					base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Bank_Fund_Tranfer_Info", "Value", "From_Date <= convert(datetime, " + Functions.ParseDate(DateTime.Today) + ")");
 				}
 				if (base.DataSet.Tables.IndexOf("Departure_Place_Info") < 0)
 				{
-					base.GARRERIAMain.TableManager.LoadForeignTable(base.DataSet, "Departure_Place_Info", "Departure_Place_Id", "Request_Datetime");
+					base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Departure_Place_Info", "Departure_Place_Id", "Request_Datetime");
 				}
 				if (base.DataSet.Tables.IndexOf("Ticket_Info") < 0)
 				{
 					string condittion = "Is_Ticket_Flight=1";
 					// Ticket_Info is limited to rows where Is_Ticket_Flight=1.
-					base.GARRERIAMain.TableManager.LoadForeignTable(base.DataSet, "Ticket_Info", "Value", "MELTETIX_Book_Ticket_Flight_Info", condittion);
+					base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "Ticket_Info", "Value", "MELTETIX_Book_Ticket_Flight_Info", condittion);
 				}
 				if (base.DataSet.Tables.IndexOf("Destination_Info") < 0)
 				{
-					base.GARRERIAMain.TableManager.LoadForeignTable(base.DataSet, "Destination_Info", "Value", "Request_Datetime");
+					base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Destination_Info", "Value", "Request_Datetime");
 				}
 			}
 		}

@@ -26,8 +26,8 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
         {
             List<ItemCombobox> itemCombo = new List<ItemCombobox>()
             {
-                new ItemCombobox(RECHARGE, garreriaMain.MsgManager.GetMessage("Language_Recharge")),
-                new ItemCombobox(SPENDING, garreriaMain.MsgManager.GetMessage("Language_Spending")),
+                new ItemCombobox(RECHARGE, garreriaMain.MsgManager.Localize("Language_Recharge")),
+                new ItemCombobox(SPENDING, garreriaMain.MsgManager.Localize("Language_Spending")),
             };
 
             return itemCombo;
@@ -38,10 +38,10 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
         {
             List<ItemCombobox> itemCombo = new List<ItemCombobox>()
             {
-                new ItemCombobox(BOOK_ROOMS, garreriaMain.MsgManager.GetMessage("Language_BookRoom")),
-                new ItemCombobox(TICKET_BOOKING, garreriaMain.MsgManager.GetMessage("Language_TicketBooking")),
-                new ItemCombobox(BOOK_ANOTHER_SERVICE, garreriaMain.MsgManager.GetMessage("Language_BookAnotherService")),
-                new ItemCombobox(BILL_PAYMENT, garreriaMain.MsgManager.GetMessage("Language_BillPayment")),
+                new ItemCombobox(BOOK_ROOMS, garreriaMain.MsgManager.Localize("Language_BookRoom")),
+                new ItemCombobox(TICKET_BOOKING, garreriaMain.MsgManager.Localize("Language_TicketBooking")),
+                new ItemCombobox(BOOK_ANOTHER_SERVICE, garreriaMain.MsgManager.Localize("Language_BookAnotherService")),
+                new ItemCombobox(BILL_PAYMENT, garreriaMain.MsgManager.Localize("Language_BillPayment")),
             };
 
             return itemCombo;

@@ -51,28 +51,28 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
         {
         	
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Day_Start", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Hour_Start", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Day_End", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Hour_End", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Room_Id", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Name", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Employee_Id", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Present_Name", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Present_Id", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Description", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Status", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Create_Date", DbType.Date, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Create_User", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Task_Id", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Diary_Code", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Area_Data", DbType.Boolean, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Area", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "Index_In_Room", DbType.Int32, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "DYNAMIC_COL", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "DYNAMIC_VALUE", DbType.String, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "IS_AUTOLOCK_SCREEN", DbType.Boolean, true));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "SCREEN_COLOR", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_Start", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hour_Start", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_End", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hour_End", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Room_Id", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Id", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Present_Name", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Present_Id", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_Date", DbType.Date, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_User", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Task_Id", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Diary_Code", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Area_Data", DbType.Boolean, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Area", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Index_In_Room", DbType.Int32, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DYNAMIC_COL", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DYNAMIC_VALUE", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_AUTOLOCK_SCREEN", DbType.Boolean, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SCREEN_COLOR", DbType.String, true));
 			// Semicolon-separated list of field names, with a trailing semicolon. Every name in it
 			// is also in the collection above.
 			ExcludedFieldList = "Area_Data;DYNAMIC_COL;DYNAMIC_VALUE;IS_AUTOLOCK_SCREEN;SCREEN_COLOR;";
@@ -87,25 +87,25 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 				// DataSet that already holds one keeps its existing copy.
 				if(this.DataSet.Tables.IndexOf("Day_Start") < 0 )
 				{
-					DataTable Day_Start = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Day_Start", "Day_Code", "Name");
+					DataTable Day_Start = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Day_Start", "Day_Code", "Name");
 				}
 				#endregion
 	        	#region Day_End
 				if(this.DataSet.Tables.IndexOf("Day_End") < 0 )
 				{
-					DataTable Day_End = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Day_End", "Id", "Name");
+					DataTable Day_End = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Day_End", "Id", "Name");
 				}
 				#endregion
 	        	#region Room_Id
 				if(this.DataSet.Tables.IndexOf("Room_Id") < 0 )
 				{
-					DataTable Room_Id = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Room_Id", "Id", "Name");
+					DataTable Room_Id = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Room_Id", "Id", "Name");
 				}
 				#endregion
 	        	#region Area
 				if(this.DataSet.Tables.IndexOf("Area") < 0 )
 				{
-					DataTable Area = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Area", "Area_Id", "Name");
+					DataTable Area = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Area", "Area_Id", "Name");
 				}
 				#endregion
 				#region ListStatus
@@ -137,13 +137,13 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 					// The employee lookup takes its rows from this named source instead of the
 					// default one.
 					string TableCombobox = "st_GET_ALL_EMPLOYEE_MELTETIX";
-					DataTable Employee_Id = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Employee_Id", "Id", "Name",TableCombobox);
+					DataTable Employee_Id = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Employee_Id", "Id", "Name",TableCombobox);
 				}
 				#endregion
 				#region Present_Id
 				if(this.DataSet.Tables.IndexOf("Present_Id") < 0 )
 				{
-					DataTable Present_Id = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "Present_Id", "Id", "Name");
+					DataTable Present_Id = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Present_Id", "Id", "Name");
 				}
 				#endregion	
 			}	

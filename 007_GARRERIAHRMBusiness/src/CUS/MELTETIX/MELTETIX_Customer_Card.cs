@@ -58,15 +58,15 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                 // twice.
                 if (DataSet.Tables.IndexOf(D_CH.D_CH) < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableReference(DataSet, D_CH.D_CH, MAINID, MAINID);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, D_CH.D_CH, MAINID, MAINID);
                 }
                 if(DataSet.Tables.IndexOf(P_EMPLOYEE.P_EMPLOYEE) < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableReference(DataSet, P_EMPLOYEE.P_EMPLOYEE, MAINID, MAINID);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, P_EMPLOYEE.P_EMPLOYEE, MAINID, MAINID);
                 }
                 if (DataSet.Tables.IndexOf(MELTETIX_RESULT.TableName) < 0)
                 {
-                    GARRERIAMain.TableManager.AddTableReference(DataSet, MELTETIX_RESULT.TableName, MAINID, MAINID);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, MELTETIX_RESULT.TableName, MAINID, MAINID);
                 }
                 // Statuses come from MELTETIX_Status.GetAllStatus, not a table reference. They are
                 // copied into a table keyed by MAINID. An empty list still adds an empty table, so
@@ -92,7 +92,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                     // Only family rows whose PROMPT equals this fixed value are loaded into the
                     // lookup.
                     string condition = String.Format("{0} = '{1}'", PROMPT, "NguoiGioiThieuKH");
-                    GARRERIAMain.TableManager.AddTableReference(DataSet, D_HR_FAMILY.TABLENAME, MAINID, MAINID, condition);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, D_HR_FAMILY.TABLENAME, MAINID, MAINID, condition);
                 }
             }
         }

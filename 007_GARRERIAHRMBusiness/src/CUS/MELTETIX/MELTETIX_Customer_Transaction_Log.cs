@@ -45,19 +45,19 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
         public override void LoadFields()
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "Popup_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "Customer_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "User_Type", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "Type_Add", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "Type_Transaction", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "Total_Point", DbType.Currency, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "Table_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "Menu_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "Popup_Height", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "Reference_Key", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "Comments", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "User_Id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddNew(TableName, "Last_Updated", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Popup_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Customer_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "User_Type", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type_Add", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type_Transaction", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Total_Point", DbType.Currency, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Table_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Menu_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Popup_Height", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Reference_Key", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Comments", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "User_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Last_Updated", DbType.DateTime, true));
         }
 
         /// <summary>
@@ -109,33 +109,33 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                 // calling this again does not reload or duplicate it.
                 if (DataSet.Tables.IndexOf("MELTETIX_Customer") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTableFromSql(DataSet, "MELTETIX_Customer", "Customer_Id", "Customer_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MELTETIX_Customer", "Customer_Id", "Customer_Name");
                 }
                 if (DataSet.Tables.IndexOf("MELTETIX_Services") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTableFromSql(DataSet, "MELTETIX_Services", "Service_Id", "Service_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MELTETIX_Services", "Service_Id", "Service_Name");
                 }
                 if (DataSet.Tables.IndexOf("MELTETIX_Service_Image") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTableFromSql(DataSet, "MELTETIX_Service_Image", "Service_Image_Id", "Service_Image_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MELTETIX_Service_Image", "Service_Image_Id", "Service_Image_Name");
                 }
                 if (DataSet.Tables.IndexOf("MELTETIX_Brand") < 0)
                 {
                     // The third argument for MELTETIX_Brand is an expression that uses today's date. It
                     // is zero or positive when Start_Date is today or earlier.
-                    GARRERIAMain.TableManager.LoadTableFromSql(DataSet, "MELTETIX_Brand", "Brand_Id", "DateDiff(day, Start_Date, " + Functions.ParseDate(DateTime.Today) + ") >= 0");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MELTETIX_Brand", "Brand_Id", "DateDiff(day, Start_Date, " + Functions.ParseDate(DateTime.Today) + ") >= 0");
                 }
                 if (DataSet.Tables.IndexOf("MELTETIX_Location") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTableFromSql(DataSet, "MELTETIX_Location", "Location_Id", "Location_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MELTETIX_Location", "Location_Id", "Location_Name");
                 }
                 if (DataSet.Tables.IndexOf("MELTETIX_Room_Type") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTableFromSql(DataSet, "MELTETIX_Room_Type", "Room_Type_Id", "Room_Type_Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MELTETIX_Room_Type", "Room_Type_Id", "Room_Type_Name");
                 }
                 if (DataSet.Tables.IndexOf("MELTETIX_Service_Price") < 0)
                 {
-                    GARRERIAMain.TableManager.LoadTableFromSql(DataSet, "MELTETIX_Service_Price", "Service_Price_Id", "Service_Price");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MELTETIX_Service_Price", "Service_Price_Id", "Service_Price");
                 }
                 // The status and type lists come from code rather than tables, so they are built
                 // in memory with "code" and "name" columns to match the other lookup lists.

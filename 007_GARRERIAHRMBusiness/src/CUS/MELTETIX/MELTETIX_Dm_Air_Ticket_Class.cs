@@ -51,7 +51,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                 // MELTETIX_Dm_Airline_Company
                 if (DataSet.Tables.IndexOf("MELTETIX_Dm_Airline_Company") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.GetTable_DM(DataSet, "MELTETIX_Dm_Airline_Company", "Name_VN", "*");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MELTETIX_Dm_Airline_Company", "Name_VN", "*");
                 }
             }
         }

@@ -53,7 +53,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                 // Dm_Country
                 if (DataSet.Tables.IndexOf("Dm_Country") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.GetTable_DM(DataSet, "Dm_Country", "ColCode", "*");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Country", "ColCode", "*");
                 } ;
             }
         }

@@ -53,7 +53,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                 // MELTETIX_Dm_Vindaily_Coupon
                 if (DataSet.Tables.IndexOf("MELTETIX_Dm_Vindaily_Coupon") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.GetTable_DM(DataSet, "MELTETIX_Dm_Vindaily_Coupon", "Name", "*");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MELTETIX_Dm_Vindaily_Coupon", "Name", "*");
                 }
             }
         }

@@ -29,16 +29,16 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 
             // The flag is always false here; the other fields pass true because their size is
             // positive.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateKeyIntField(this.TableName, "AUTO", System.Data.DbType.Int32, (0 > 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTO", System.Data.DbType.Int32, (0 > 0)));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "code", System.Data.DbType.String, (30 > 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "code", System.Data.DbType.String, (30 > 0)));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "nameVn", System.Data.DbType.String, (50 > 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "nameVn", System.Data.DbType.String, (50 > 0)));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "nameEn", System.Data.DbType.String, (50 > 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "nameEn", System.Data.DbType.String, (50 > 0)));
 
             // Description allows up to 250 characters.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "description", System.Data.DbType.String, (250 > 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "description", System.Data.DbType.String, (250 > 0)));
         }
     }
 }

@@ -27,18 +27,18 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateKeyIntField(this.TableName, "AUTO", System.Data.DbType.Int32, (0 > 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUTO", System.Data.DbType.Int32, (0 > 0)));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "code", System.Data.DbType.String, (30 > 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "code", System.Data.DbType.String, (30 > 0)));
 
             // Type is stored as a string of up to 30 characters, the same size as code.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "type", System.Data.DbType.String, (30 > 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "type", System.Data.DbType.String, (30 > 0)));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "nameVn", System.Data.DbType.String, (50 > 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "nameVn", System.Data.DbType.String, (50 > 0)));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "nameEn", System.Data.DbType.String, (50 > 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "nameEn", System.Data.DbType.String, (50 > 0)));
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateField(this.TableName, "description", System.Data.DbType.String, (250 > 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "description", System.Data.DbType.String, (250 > 0)));
         }
 
         public override void LoadOtherDm()
@@ -55,7 +55,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 
                     // The returned table is kept in the DataSet, so the local variable is never
                     // read.
-                    System.Data.DataTable dmCard_type = this.GARRERIAMain.TableManager.GetTableByName(this.DataSet, "T_CUS_Card_Type", "NameView", "FROM tbl_Dm_Card_Type");
+                    System.Data.DataTable dmCard_type = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "T_CUS_Card_Type", "NameView", "FROM tbl_Dm_Card_Type");
                 }
             }
         }

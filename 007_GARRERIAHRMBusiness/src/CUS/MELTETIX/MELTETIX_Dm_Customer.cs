@@ -127,7 +127,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 
                         // The copied ethnicity list is added to this.DataSet under DM_ETHNIC,
                         // keyed by EtnicID; the returned table is not used further here.
-                        DataTable dt = this.GARRERIAMain.TableManager.CopyTable(this.DataSet, "DM_ETHNIC"
+                        DataTable dt = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "DM_ETHNIC"
                                                                                        , "Dm_Dantoc", "EtnicID", _expr);
                     }
                 }

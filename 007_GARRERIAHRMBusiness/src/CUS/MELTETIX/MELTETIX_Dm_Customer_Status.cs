@@ -27,11 +27,11 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
         {
             // Replaces any earlier list, so calling this again declares each field once.
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "CODE", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "NAME", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "NOTE", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "STATUS", DbType.Boolean, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "SORT", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CODE", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS", DbType.Boolean, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SORT", DbType.Int32, true));
         }
     }
 }

@@ -27,11 +27,11 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
         {
             this.FieldCollection = new List<FieldInfo>();
             // ID is declared as a string column here, not a number.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ID", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "NAME", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "NOTE", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "STATUS", DbType.Boolean, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "SORT", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS", DbType.Boolean, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SORT", DbType.Int32, true));
         }
     }
 }

@@ -34,22 +34,22 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "FLIGHT_CODE", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "NOTE", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "AIRPORTCODE_START", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FLIGHT_CODE", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NOTE", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AIRPORTCODE_START", DbType.String, true));
             // Date and time are declared as separate DateTime columns, for both departure and
             // arrival.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "DAY_START", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "TIME_START", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "AIRPORTCODE_END", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "DAY_END", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "TIME_END", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "SORT", DbType.Int32, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "EMPNO_CREATED", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "FULLNAME_CREATED", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "DATETIME_CREATED", DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "DEL_IF", DbType.Boolean, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "LOCK_MODE", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_START", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TIME_START", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AIRPORTCODE_END", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DAY_END", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TIME_END", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SORT", DbType.Int32, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPNO_CREATED", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FULLNAME_CREATED", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATETIME_CREATED", DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEL_IF", DbType.Boolean, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LOCK_MODE", DbType.String, true));
         }
 
         /// <summary>
@@ -64,15 +64,15 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                 // so repeated calls never add a duplicate.
                 if (this.DataSet.Tables.IndexOf("HR_DM_ORG") < 0)
                 {
-                    DataTable table = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "HR_DM_ORG", "v_HR_DM_ORG", "");
+                    DataTable table = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_DM_ORG", "v_HR_DM_ORG", "");
                 }
                 if (this.DataSet.Tables.IndexOf("SYS_USER") < 0)
                 {
-                    DataTable user = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "SYS_USER", "V_SYS_USER", "");
+                    DataTable user = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SYS_USER", "V_SYS_USER", "");
                 }
                 if (this.DataSet.Tables.IndexOf("GEN_OBJECT") < 0)
                 {
-                    DataTable gen = this.GARRERIAMain.TableManager.AddTable(this.DataSet, "GEN_OBJECT", "gen_object", "");
+                    DataTable gen = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "GEN_OBJECT", "gen_object", "");
                 }
             }
         }

@@ -53,7 +53,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             {
                 if (DataSet.Tables.IndexOf("vWarehouseItemBalance") < 0)
                 {
-                    DataTable dtItem = GARRERIAMain.TableManager.AddDm(
+                    DataTable dtItem = GARRERIAMain.TableManager.LoadLocalizedTable(
                         DataSet,
                         "vWarehouseItemBalance",
                         "WarehouseItemCode",
@@ -62,7 +62,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 
                 if (DataSet.Tables.IndexOf("vWarehouseItem") < 0)
                 {
-                    DataTable dtItem = GARRERIAMain.TableManager.AddDm(
+                    DataTable dtItem = GARRERIAMain.TableManager.LoadLocalizedTable(
                         DataSet,
                         "vWarehouseItem",
                         "WarehouseItemCode",
@@ -71,7 +71,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                 
                 if (DataSet.Tables.IndexOf("MELTETIX_Dm_Products_Supplier") < 0)
                 {
-                    DataTable dtEmp = GARRERIAMain.TableManager.AddDm(
+                    DataTable dtEmp = GARRERIAMain.TableManager.LoadLocalizedTable(
                    DataSet,
                    "MELTETIX_Dm_Products_Supplier",
                    "CustomerCode",

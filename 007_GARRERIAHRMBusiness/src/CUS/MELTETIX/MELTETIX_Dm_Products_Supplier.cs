@@ -51,7 +51,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             {
                 if (DataSet.Tables.IndexOf("vWarehouseItemBalance") < 0)
                 {
-                    DataTable dtItem = GARRERIAMain.TableManager.AddDm(
+                    DataTable dtItem = GARRERIAMain.TableManager.LoadLocalizedTable(
                         DataSet,
                         "vWarehouseItemBalance",
                         "WarehouseItemCode",
@@ -60,7 +60,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 
                 if (DataSet.Tables.IndexOf("vWarehouseItem") < 0)
                 {
-                    DataTable dtItem = GARRERIAMain.TableManager.AddDm(
+                    DataTable dtItem = GARRERIAMain.TableManager.LoadLocalizedTable(
                         DataSet,
                         "vWarehouseItem",
                         "WarehouseItemCode",

@@ -46,7 +46,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                 {
                     // Suppliers are sorted by name for display; the returned table is not used
                     // here, and the call is made for its effect of filling the DataSet.
-                    DataTable dtbl = GARRERIAMain.TableManager.GetTable(DataSet, "MELTETIX_Suppliers", "*", " Order By Supplier_Name");
+                    DataTable dtbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MELTETIX_Suppliers", "*", " Order By Supplier_Name");
                 }
             }
         }

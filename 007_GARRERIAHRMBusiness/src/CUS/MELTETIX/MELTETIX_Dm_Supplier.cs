@@ -188,23 +188,23 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                     // Cities are ordered by code length, longest first. For example, a
                     // four-character code comes before a two-character one.
                     string orderby = "row_number() over (order by LEN(Code) desc)";
-                    var otherTable = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "HRM_Dm_CityGHTK", "ID,Name,Code,Status", "1=1", orderby);
+                    var otherTable = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "HRM_Dm_CityGHTK", "ID,Name,Code,Status", "1=1", orderby);
                 }
 
                 if (this.DataSet.Tables.IndexOf("HRM_Dm_DistrictGHTK") < 0)
                 {
                     // The filter "1=1" loads every row, with no condition.
-                    var otherTable = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "HRM_Dm_DistrictGHTK", "ID,Name,Code", "1=1");
+                    var otherTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_Dm_DistrictGHTK", "ID,Name,Code", "1=1");
                 }
 
                 if (this.DataSet.Tables.IndexOf("MELTETIX_Dm_WardGHTK") < 0)
                 {
-                    var otherTable = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "MELTETIX_Dm_WardGHTK", "ID,Name,Code", "1=1");
+                    var otherTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "MELTETIX_Dm_WardGHTK", "ID,Name,Code", "1=1");
                 }
 
                 if (this.DataSet.Tables.IndexOf("MELTETIX_CommonLocality") < 0)
                 {
-                    var otherTable = this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "MELTETIX_CommonLocality", "ID,Name,Code", "1=1");
+                    var otherTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "MELTETIX_CommonLocality", "ID,Name,Code", "1=1");
                 }
             }
         }

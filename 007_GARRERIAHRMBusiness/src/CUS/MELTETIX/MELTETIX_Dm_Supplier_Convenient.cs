@@ -32,19 +32,19 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             FieldCollection = new List<FieldInfo>();
             // Every field is registered with false != false, which evaluates to false for that
             // flag.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "Convenient_Id", DbType.Guid, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Convenient_Id", DbType.Guid, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "Supplier_Id", DbType.Guid, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Supplier_Id", DbType.Guid, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "Convenient_Code", DbType.String, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Convenient_Code", DbType.String, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "Convenient_Name", DbType.String, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Convenient_Name", DbType.String, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "Description", DbType.String, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "SortOrder", DbType.Int16, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SortOrder", DbType.Int16, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "Active", DbType.Boolean, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Active", DbType.Boolean, false != false));
         }
 
         /// <summary>
@@ -71,12 +71,12 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 				
                 if (DataSet.Tables.IndexOf("Supplier") < 0)
                 {
-                    DataTable Dm_Supplier_Convenient_Supplier = GARRERIAMain.TableManager.GetBindingTable(DataSet, "Supplier", "Supplier_Code", "Supplier_Name");
+                    DataTable Dm_Supplier_Convenient_Supplier = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Supplier", "Supplier_Code", "Supplier_Name");
                 }
 
                 if (DataSet.Tables.IndexOf("System_User") < 0)
                 {
-                    DataTable Dm_Supplier_Convenient_System_User = GARRERIAMain.TableManager.GetBindingTable(DataSet, "System_User", "User_Id", "User_FullName");
+                    DataTable Dm_Supplier_Convenient_System_User = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "System_User", "User_Id", "User_FullName");
                 }
             }
         }

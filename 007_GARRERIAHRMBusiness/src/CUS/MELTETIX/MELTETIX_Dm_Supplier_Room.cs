@@ -35,37 +35,37 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "Brank_Id", DbType.Guid, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Brank_Id", DbType.Guid, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "Brank_Code", DbType.String, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Brank_Code", DbType.String, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "Brank_Name", DbType.String, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Brank_Name", DbType.String, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "Address", DbType.String, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Address", DbType.String, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "Supplier_Id", DbType.Guid, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Supplier_Id", DbType.Guid, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "Room_Type_Id", DbType.Guid, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Room_Type_Id", DbType.Guid, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "Description", DbType.String, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "Note", DbType.String, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "SortOrder", DbType.Int16, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SortOrder", DbType.Int16, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "QuantityRoomForm", DbType.Int32, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QuantityRoomForm", DbType.Int32, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "QuantityRoomTo", DbType.Int32, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QuantityRoomTo", DbType.Int32, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "Active", DbType.Boolean, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Active", DbType.Boolean, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "Created_By", DbType.Guid, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_By", DbType.Guid, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "Created_Date", DbType.DateTime, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Created_Date", DbType.DateTime, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "Last_Modified_By", DbType.Guid, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Last_Modified_By", DbType.Guid, false != false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldCSDL(TableName, "Last_Modified_Date", DbType.DateTime, false != false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Last_Modified_Date", DbType.DateTime, false != false));
         }
 
         /// <summary>
@@ -108,12 +108,12 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             {
                 if (DataSet.Tables.IndexOf("Room_Type") < 0)
                 {
-                    DataTable Dm_Supplier_Room_Room_Type = GARRERIAMain.TableManager.GetBindingTable(DataSet, "Room_Type", "Room_Type_Code", "Room_Type_Name");
+                    DataTable Dm_Supplier_Room_Room_Type = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Room_Type", "Room_Type_Code", "Room_Type_Name");
                 }
 
                 if (DataSet.Tables.IndexOf("Supplier") < 0)
                 {
-                    DataTable Dm_Supplier_Room_Supplier = GARRERIAMain.TableManager.GetBindingTable(DataSet, "Supplier", "Supplier_Code", "Supplier_Name");
+                    DataTable Dm_Supplier_Room_Supplier = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Supplier", "Supplier_Code", "Supplier_Name");
                 }
 
             }

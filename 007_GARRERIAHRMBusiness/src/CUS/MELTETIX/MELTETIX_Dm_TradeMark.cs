@@ -37,11 +37,11 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
               FieldCollection = new List<FieldInfo>();
               // All five fields are strings and the last argument is false for each; the order
               // added here is the order of the virtual table's columns.
-              FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "TRADEMARK_NAME", DbType.String, false));
-              FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "TRADEMARK_CODE", DbType.String, false));
-              FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "NOTE", DbType.String, false));
-              FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "MODE_F", DbType.String, false));
-              FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "RECORD_STATUS", DbType.String, false));
+              FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRADEMARK_NAME", DbType.String, false));
+              FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRADEMARK_CODE", DbType.String, false));
+              FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String, false));
+              FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODE_F", DbType.String, false));
+              FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECORD_STATUS", DbType.String, false));
         }
     }
 }

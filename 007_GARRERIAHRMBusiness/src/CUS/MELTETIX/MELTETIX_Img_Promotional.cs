@@ -42,17 +42,17 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             // is mapped as Int32, not as a bool.
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.NewField(TableName, "[Supplier_Id]", DbType.String, "[Supplier_Id]".Length != 0),
-                GARRERIAMain.FieldManager.NewField(TableName, "[Day_Start]", DbType.String, "[Day_Start]".Length != 0),
-                GARRERIAMain.FieldManager.NewField(TableName, "[Day_End]", DbType.String, "[Day_End]".Length != 0),
-                GARRERIAMain.FieldManager.NewField(TableName, "[Img_Type]", DbType.String, "[Img_Type]".Length != 0),
-                GARRERIAMain.FieldManager.NewField(TableName, "[is_Background]", DbType.Int32, "[is_Background]".Length != 0),
-                GARRERIAMain.FieldManager.NewField(TableName, "[Fr_Key]", DbType.String, "[Fr_Key]".Length != 0),
-                GARRERIAMain.FieldManager.NewField(TableName, "[Username_Create]", DbType.String, "[Username_Create]".Length != 0),
-                GARRERIAMain.FieldManager.NewField(TableName, "[Datetime_Create]", DbType.String, "[Datetime_Create]".Length != 0),
-                GARRERIAMain.FieldManager.NewField(TableName, "[Username_Modify]", DbType.String, "[Username_Modify]".Length != 0),
-                GARRERIAMain.FieldManager.NewField(TableName, "[Datetime_Modify]", DbType.String, "[Datetime_Modify]".Length != 0),
-                GARRERIAMain.FieldManager.NewField(TableName, "[Remark]", DbType.String, "[Remark]".Length != 0),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[Supplier_Id]", DbType.String, "[Supplier_Id]".Length != 0),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[Day_Start]", DbType.String, "[Day_Start]".Length != 0),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[Day_End]", DbType.String, "[Day_End]".Length != 0),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[Img_Type]", DbType.String, "[Img_Type]".Length != 0),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[is_Background]", DbType.Int32, "[is_Background]".Length != 0),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[Fr_Key]", DbType.String, "[Fr_Key]".Length != 0),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[Username_Create]", DbType.String, "[Username_Create]".Length != 0),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[Datetime_Create]", DbType.String, "[Datetime_Create]".Length != 0),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[Username_Modify]", DbType.String, "[Username_Modify]".Length != 0),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[Datetime_Modify]", DbType.String, "[Datetime_Modify]".Length != 0),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[Remark]", DbType.String, "[Remark]".Length != 0),
             };
         }
         public override void LoadData()
@@ -75,7 +75,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                 // name, which DataSet.Tables.Add would reject; the 1=0 filter matches no rows and
                 // loads only the id and Name columns.
                 if (DataSet.Tables.IndexOf("Supplier") < 0)
-                    GARRERIAMain.TableManager.LoadNewTable(DataSet, "Supplier", "[id],[Name]", "1=0");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Supplier", "[id],[Name]", "1=0");
 
                 if (DataSet.Tables.IndexOf("Promotional") < 0)
                 {

@@ -31,15 +31,15 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             // non-empty.
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.NewField(TableName, "[Fr_Key]", DbType.String, "[Fr_Key]".Length != 0),
-                GARRERIAMain.FieldManager.NewField(TableName, "[Type]", DbType.String, "[Type]".Length != 0),
-                GARRERIAMain.FieldManager.NewField(TableName, "[Total_Like]", DbType.Int32, "[Total_Like]".Length != 0),
-                GARRERIAMain.FieldManager.NewField(TableName, "[Username_Like]", DbType.String, "[Username_Like]".Length != 0),
-                GARRERIAMain.FieldManager.NewField(TableName, "[Username_Create]", DbType.String, "[Username_Create]".Length != 0),
-                GARRERIAMain.FieldManager.NewField(TableName, "[Datetime_Create]", DbType.String, "[Datetime_Create]".Length != 0),
-                GARRERIAMain.FieldManager.NewField(TableName, "[Username_Modify]", DbType.String, "[Username_Modify]".Length != 0),
-                GARRERIAMain.FieldManager.NewField(TableName, "[Datetime_Modify]", DbType.String, "[Datetime_Modify]".Length != 0),
-                GARRERIAMain.FieldManager.NewField(TableName, "[Remark]", DbType.String, "[Remark]".Length != 0),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[Fr_Key]", DbType.String, "[Fr_Key]".Length != 0),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[Type]", DbType.String, "[Type]".Length != 0),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[Total_Like]", DbType.Int32, "[Total_Like]".Length != 0),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[Username_Like]", DbType.String, "[Username_Like]".Length != 0),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[Username_Create]", DbType.String, "[Username_Create]".Length != 0),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[Datetime_Create]", DbType.String, "[Datetime_Create]".Length != 0),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[Username_Modify]", DbType.String, "[Username_Modify]".Length != 0),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[Datetime_Modify]", DbType.String, "[Datetime_Modify]".Length != 0),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "[Remark]", DbType.String, "[Remark]".Length != 0),
             };
         }
     }

@@ -21,8 +21,8 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
            
             var retulst = new List<GARRERIA.Base.Classes.ItemCombobox>()
             {
-                new GARRERIA.Base.Classes.ItemCombobox(SPS, ftsmain.ResourceManager.GetResource("_customer_qrcode_production_symbol", "Ký hiệu lệnh sản xuất")),
-                new GARRERIA.Base.Classes.ItemCombobox(SRO, ftsmain.ResourceManager.GetResource("_customer_qrcode_run_bom_symbol", "Ký hiệu quy trình chạy hàng")),               
+                new GARRERIA.Base.Classes.ItemCombobox(SPS, ftsmain.ResourceManager.GetLocalizedText("_customer_qrcode_production_symbol", "Ký hiệu lệnh sản xuất")),
+                new GARRERIA.Base.Classes.ItemCombobox(SRO, ftsmain.ResourceManager.GetLocalizedText("_customer_qrcode_run_bom_symbol", "Ký hiệu quy trình chạy hàng")),               
             };
             return retulst;
         }

@@ -90,13 +90,13 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                 //Load danh mục Dm_Users
                 if (this.DataSet.Tables.IndexOf("Dm_Users") < 0)
                 {
-                    this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Dm_Users", "userCode", "name");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Users", "userCode", "name");
                 }
 
                 //Load danh mục Dm_Role
                 if (this.DataSet.Tables.IndexOf("Dm_Role") < 0)
                 {
-                    this.GARRERIAMain.TableManager.GetTable(this.DataSet, "Dm_Role", "userCode", "RoleName");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Role", "userCode", "RoleName");
                 }
 
                 //Load danh mục Dm_User_Type
@@ -123,7 +123,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                 //Load danh mục MELTETIX_DM_Organization
                 if (this.DataSet.Tables.IndexOf("MELTETIX_DM_Organization") < 0)
                 {
-                    this.GARRERIAMain.TableManager.GetTable(this.DataSet, "MELTETIX_DM_Organization", "Id", "name");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "MELTETIX_DM_Organization", "Id", "name");
                 }
 
                 //Load danh mục MELTETIX_HR_Member
@@ -154,8 +154,8 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
         {
             return new List<ItemCombobox>()
                 {
-                    new ItemCombobox(Type_Manufacture, ftsmain.MsgManager.GetMsgText("HRM_Users_UserCode")),
-                    new ItemCombobox(Type_Personal, ftsmain.MsgManager.GetMsgText("system_Users_Field_Stafff"))
+                    new ItemCombobox(Type_Manufacture, ftsmain.MsgManager.Localize("HRM_Users_UserCode")),
+                    new ItemCombobox(Type_Personal, ftsmain.MsgManager.Localize("system_Users_Field_Stafff"))
                 };
         }
     }

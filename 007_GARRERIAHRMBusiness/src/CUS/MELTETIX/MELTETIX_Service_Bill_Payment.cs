@@ -48,34 +48,34 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.ID, DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.ID, DbType.Int64, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.REG_NO, DbType.String, 50, true, false, false, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.ID_CUSTOMER, DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.NOTES, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.NUMBER, DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.AMOUNT, DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.DISCOUNT_ORDER, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.ID_CALCULATE, DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.TIME, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.YEAR, DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.MONTH, DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.WEEK, DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.STATUS, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.ID_CREATOR, DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.CREATOR, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.DATE_CREATE, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.ID_CUSTOMER, DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.NOTES, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.NUMBER, DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.AMOUNT, DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.DISCOUNT_ORDER, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.ID_CALCULATE, DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.TIME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.YEAR, DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.MONTH, DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.WEEK, DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.STATUS, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.ID_CREATOR, DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.CREATOR, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.DATE_CREATE, DbType.DateTime, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.PAYMENT, DbType.String, 3000, true, false, false, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.APPROVER, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.ID_APPROVER, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.DATE_APPROVE, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.APPROVER, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.ID_APPROVER, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.DATE_APPROVE, DbType.DateTime, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.E_FILE, DbType.String, 3000, true, false, false, false, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.SOURCE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.CANCELER, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.ID_CANCELER, DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.DATE_CANCEL, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.PAY_BY, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.USED, DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.BALANCE, DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.SOURCE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.CANCELER, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.ID_CANCELER, DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.DATE_CANCEL, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.PAY_BY, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.USED, DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, MELTETIXFields.BALANCE, DbType.Decimal, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.MONTH_USED, DbType.String, 2500, true, false, false, false, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, MELTETIXFields.QR_CODE, DbType.String, 3000, true, false, false, false, false));
 
@@ -95,11 +95,11 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                 // throw.
                 if (DataSet.Tables.IndexOf(MELTETIXCombos.MELTETIX_CUSTOMER) < 0)
                 {
-                    DataTable objDT = GARRERIAMain.TableManager.CreateCombobox(DataSet, MELTETIXCombos.MELTETIX_CUSTOMER, MELTETIXFields.CODE, MELTETIXFields.NAME);
+                    DataTable objDT = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, MELTETIXCombos.MELTETIX_CUSTOMER, MELTETIXFields.CODE, MELTETIXFields.NAME);
                 }
                 if (DataSet.Tables.IndexOf(MELTETIXCombos.MELTETIX_PAY_BY) < 0)
                 {
-                    DataTable objDT = GARRERIAMain.TableManager.CreateCombobox(DataSet, MELTETIXCombos.MELTETIX_PAY_BY, MELTETIXFields.ID, MELTETIXFields.NAME);
+                    DataTable objDT = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, MELTETIXCombos.MELTETIX_PAY_BY, MELTETIXFields.ID, MELTETIXFields.NAME);
                 }
                 if (DataSet.Tables.IndexOf(MELTETIXCombos.STATUS) < 0)
                 {
@@ -124,12 +124,12 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                 if (DataSet.Tables.IndexOf(MELTETIXCombos.MELTETIX_SERVICE_BILL) < 0)
                 {
                     string DbOrder = MELTETIXTables.SERVICE_BILL;
-                    DataTable order = GARRERIAMain.TableManager.CreateCombobox(DataSet, MELTETIXCombos.MELTETIX_SERVICE_BILL, MELTETIXFields.ID, MELTETIXFields.REG_NO, DbOrder);
+                    DataTable order = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, MELTETIXCombos.MELTETIX_SERVICE_BILL, MELTETIXFields.ID, MELTETIXFields.REG_NO, DbOrder);
                 }
 
                 if (DataSet.Tables.IndexOf(MELTETIXCombos.MELTETIX_TIMES) < 0)
                 {
-                    DataTable objDT = GARRERIAMain.TableManager.CreateCombobox(DataSet, MELTETIXCombos.MELTETIX_TIMES, MELTETIXFields.ID, MELTETIXFields.NAME);
+                    DataTable objDT = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, MELTETIXCombos.MELTETIX_TIMES, MELTETIXFields.ID, MELTETIXFields.NAME);
                 }
             }
         }

@@ -94,17 +94,17 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             {
                 if (DataSet.Tables.IndexOf("DM_User") < 0)
                 {
-                    GARRERIAMain.TableManager.GetTable(DataSet, "DM_User", "Vung_Quyen", "Is_Hidden");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_User", "Vung_Quyen", "Is_Hidden");
                 }
 
                 if (DataSet.Tables.IndexOf("DM_User_Manager") < 0)
                 {
-                    GARRERIAMain.TableManager.GetTable(DataSet, "DM_User_Manager", "Login_Id", "Is_Hidden");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_User_Manager", "Login_Id", "Is_Hidden");
                 }
 
                 if (DataSet.Tables.IndexOf("DM_Service") < 0)
                 {
-                    GARRERIAMain.TableManager.GetTable(DataSet, "DM_Service", "Service_Code", "Is_Hidden");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_Service", "Service_Code", "Is_Hidden");
                 }
 
                 if (DataSet.Tables.IndexOf("DM_Status") < 0)
@@ -136,12 +136,12 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                     String strColumn = "Business_Type";
                     // Areas are loaded keyed by RSID with Is_Branch and Business_Type as the extra
                     // columns, unlike the others which use Is_Hidden.
-                    GARRERIAMain.TableManager.GetTable(DataSet, "DM_Area", "RSID", "Is_Branch", strColumn);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_Area", "RSID", "Is_Branch", strColumn);
                 }
 
                 if (DataSet.Tables.IndexOf("CUS_Agency") < 0)
                 {
-                    GARRERIAMain.TableManager.GetTable(DataSet, "CUS_Agency", "RSID", "Is_Hidden");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "CUS_Agency", "RSID", "Is_Hidden");
                 }
             }
         }

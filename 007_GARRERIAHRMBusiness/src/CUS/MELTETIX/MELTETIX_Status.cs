@@ -30,11 +30,11 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(WAITTING,ftsmain.ResourceManager.GetString("CUS", WAITTING)),
-                new ItemCombobox(CHECK, ftsmain.ResourceManager.GetString("CUS", CHECK)),
-                new ItemCombobox(APPROVED, ftsmain.ResourceManager.GetString("CUS", APPROVED)),
-                new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetString("CUS", CANCEL)),
-                new ItemCombobox(USER_CHECK, ftsmain.ResourceManager.GetString("CUS", USER_CHECK)),
+                new ItemCombobox(WAITTING,ftsmain.ResourceManager.GetLocalizedText("CUS", WAITTING)),
+                new ItemCombobox(CHECK, ftsmain.ResourceManager.GetLocalizedText("CUS", CHECK)),
+                new ItemCombobox(APPROVED, ftsmain.ResourceManager.GetLocalizedText("CUS", APPROVED)),
+                new ItemCombobox(CANCEL, ftsmain.ResourceManager.GetLocalizedText("CUS", CANCEL)),
+                new ItemCombobox(USER_CHECK, ftsmain.ResourceManager.GetLocalizedText("CUS", USER_CHECK)),
             };
         }
 
@@ -44,19 +44,19 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             switch (statusId)
             {
                 case "WAITTING":
-                    statusName = ftsmain.ResourceManager.GetString("CUS", WAITTING);
+                    statusName = ftsmain.ResourceManager.GetLocalizedText("CUS", WAITTING);
                     break;
                 case "CHECK":
-                    statusName = ftsmain.ResourceManager.GetString("CUS", CHECK);
+                    statusName = ftsmain.ResourceManager.GetLocalizedText("CUS", CHECK);
                     break;
                 case "APPROVE":
-                    statusName = ftsmain.ResourceManager.GetString("CUS", APPROVED);
+                    statusName = ftsmain.ResourceManager.GetLocalizedText("CUS", APPROVED);
                     break;
                 case "CANCEL":
-                    statusName = ftsmain.ResourceManager.GetString("CUS", CANCEL);
+                    statusName = ftsmain.ResourceManager.GetLocalizedText("CUS", CANCEL);
                     break;
                 case "USER_CHECK":
-                    statusName = ftsmain.ResourceManager.GetString("CUS", USER_CHECK);
+                    statusName = ftsmain.ResourceManager.GetLocalizedText("CUS", USER_CHECK);
                     break;
                 // An unknown or null code gives an empty string, not an error.
                 default:

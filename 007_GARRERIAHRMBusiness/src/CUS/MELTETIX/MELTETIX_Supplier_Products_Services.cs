@@ -33,47 +33,47 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.ID, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.CODE, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.NAME1, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.NAME2, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.NAME3, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.DESCRIPTION, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.REMARK, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.PHONENUMBER, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.FAXNUMBER, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.GIRO, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.ID, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.CODE, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.NAME1, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.NAME2, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.NAME3, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.DESCRIPTION, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.REMARK, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.PHONENUMBER, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.FAXNUMBER, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.GIRO, DbType.AnsiString, false));
             
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.OFFICIALCONTACT, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.POSITION, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.OFFICIALCONTACT, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.POSITION, DbType.AnsiString, false));
             // This column is named by a string literal instead of an AppField constant, so
             // renaming the column in the schema means changing this line too.
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "NGAYNHANCHUCVU", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NGAYNHANCHUCVU", DbType.DateTime, false));
             // BIRTHDAY is registered as text, not DateTime, so its values are handled as strings.
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.BIRTHDAY, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.REPRESENTATIVE, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.LEGALPERSON, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.GENDER, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.MOBILEPHONE1, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.FACEBOOK, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.EMAIL, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.BIRTHDAY, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.REPRESENTATIVE, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.LEGALPERSON, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.GENDER, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.MOBILEPHONE1, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.FACEBOOK, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.EMAIL, DbType.AnsiString, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.BUSSNISSCODE, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.DKKD, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.TAXCODE, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.BUSSNISSCODE, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.DKKD, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.TAXCODE, DbType.AnsiString, false));
             // DISCOUNTTYPE and DISCOUNTVALUE are the only Int32 fields here.
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.DISCOUNTTYPE, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.DISCOUNTVALUE, DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.PAYMENTTERM, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.BANK1, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.BANKNUMBER, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.SALEAREA, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.INVOICENUMBER, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.INVOICENAME, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.INVOICEADDRESS, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.INVOICEEMAIL, DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.INVOICEAREA, DbType.AnsiString, false));            
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, AppField.LASTSDATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.DISCOUNTTYPE, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.DISCOUNTVALUE, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.PAYMENTTERM, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.BANK1, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.BANKNUMBER, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.SALEAREA, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.INVOICENUMBER, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.INVOICENAME, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.INVOICEADDRESS, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.INVOICEEMAIL, DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.INVOICEAREA, DbType.AnsiString, false));            
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, AppField.LASTSDATE, DbType.DateTime, false));
 
             // The value is the table name and "LASTSDATE" joined with no separator.
             ExcludedFieldList = AppTable.MELTETIX_SUPPLIER_PRODUCTS_SERVICES + "LASTSDATE";
@@ -88,13 +88,13 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             if (!NoDanhmuc)
             {
                 if (DataSet.Tables.IndexOf(AppTable._WPHCLIENTKIND) < 0)
-                    GARRERIAMain.TableManager.Add(DataSet, AppTable._WPHCLIENTKIND, AppKeys.KEY_WPHCLIENTKIND_INITIAL, Modules.BSC);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, AppTable._WPHCLIENTKIND, AppKeys.KEY_WPHCLIENTKIND_INITIAL, Modules.BSC);
                 if (DataSet.Tables.IndexOf(AppTable._WPHCLIENTTYPE) < 0)
-                    GARRERIAMain.TableManager.Add(DataSet, AppTable._WPHCLIENTTYPE, AppKeys.KEY_WPHCLIENTTYPE_INITIAL, Modules.BSC);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, AppTable._WPHCLIENTTYPE, AppKeys.KEY_WPHCLIENTTYPE_INITIAL, Modules.BSC);
                 if (DataSet.Tables.IndexOf(AppTable._WMAKIND) < 0)
-                    GARRERIAMain.TableManager.Add(DataSet, AppTable._WMAKIND, AppKeys.KEY_WMAKIND, Modules.BSC);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, AppTable._WMAKIND, AppKeys.KEY_WMAKIND, Modules.BSC);
                 if (DataSet.Tables.IndexOf(AppTable.MELTETIX_PRODUCTS_SERVICES_TYPE) < 0)
-                    GARRERIAMain.TableManager.Add(DataSet, AppTable.MELTETIX_PRODUCTS_SERVICES_TYPE, AppKeys.KEY_INITIAL, Modules.BSC);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, AppTable.MELTETIX_PRODUCTS_SERVICES_TYPE, AppKeys.KEY_INITIAL, Modules.BSC);
             }
         }
 

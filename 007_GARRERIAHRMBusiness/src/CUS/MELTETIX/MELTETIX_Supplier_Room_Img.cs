@@ -41,18 +41,18 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 		{
 			FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, A.bz4("B1B7E869E6E9EEFC677F9ECDD2EF2296"), DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, A.bz4("AC38DCC71CF6240B6198DB991E7B27F0"), DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, A.bz4("5A2AD8817CC48E00AF80E04739F37503"), DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, A.bz4("E19BF8AB514E10641107104E421A36FC"), DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, A.bz4("BDBF802D6B20AEC2C86C5A69F59CA4B5"), DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, A.bz4("6A67B2878C57CEF6159C0E94A9DFE7CB"), DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, A.bz4("1DB3499292387BD8075259DA690C2AFD"), DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, A.bz4("E132D17A91C547A51402BA550FEBBC6C"), DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, A.bz4("C10B4014DBC4F8964F31EF3F81E2DCD5"), DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, A.bz4("E076C21D011704B2A58D5F292553C511"), DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, A.bz4("7A61A5392FB2902BAA2BD3401E7BA8F0"), DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, A.bz4("D8C30A6BA52ED5158BCF2AF48A29553C"), DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.bz4("B1B7E869E6E9EEFC677F9ECDD2EF2296"), DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.bz4("AC38DCC71CF6240B6198DB991E7B27F0"), DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.bz4("5A2AD8817CC48E00AF80E04739F37503"), DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.bz4("E19BF8AB514E10641107104E421A36FC"), DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.bz4("BDBF802D6B20AEC2C86C5A69F59CA4B5"), DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.bz4("6A67B2878C57CEF6159C0E94A9DFE7CB"), DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.bz4("1DB3499292387BD8075259DA690C2AFD"), DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.bz4("E132D17A91C547A51402BA550FEBBC6C"), DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.bz4("C10B4014DBC4F8964F31EF3F81E2DCD5"), DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.bz4("E076C21D011704B2A58D5F292553C511"), DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.bz4("7A61A5392FB2902BAA2BD3401E7BA8F0"), DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, A.bz4("D8C30A6BA52ED5158BCF2AF48A29553C"), DbType.Int32, false));
         }
 
 		/// <summary>
@@ -131,7 +131,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
                 // calls do not add duplicates.
                 if (DataSet.Tables.IndexOf(A.bz4("EA1E84497D7C6E89AC708B9C226BA2DE")) < A.bz24(0))
                 {
-                    DataTable dt = GARRERIAMain.TableManager.CreateTableInSet(DataSet, A.bz4("EA1E84497D7C6E89AC708B9C226BA2DE"),
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, A.bz4("EA1E84497D7C6E89AC708B9C226BA2DE"),
                         A.bz4("2FFE8221D6281B5FD2F295BA91109CBE"), A.bz4("7FCA073E8ECFC77CB70DF03C0715FDBC"));
 
                 }
@@ -215,8 +215,8 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             {
 
                 return new List<ItemCombobox>(){
-                    new ItemCombobox(SUP,ftsmain.ResourceManager.ReLangCap(A.bz19(A.bz4("9A2AB4B676FE7F1C4A0F875840094F56"), SUP), A.bz4("EF4C8D1B2E8473FE89543D72BC328F30"))),
-                    new ItemCombobox(SUP_SER,ftsmain.ResourceManager.ReLangCap(A.bz19(A.bz4("9A2AB4B676FE7F1C4A0F875840094F56"), SUP_SER), A.bz4("65EA3790701A5A17848E923A5F6F3BC7")))
+                    new ItemCombobox(SUP,ftsmain.ResourceManager.GetLocalizedText(A.bz19(A.bz4("9A2AB4B676FE7F1C4A0F875840094F56"), SUP), A.bz4("EF4C8D1B2E8473FE89543D72BC328F30"))),
+                    new ItemCombobox(SUP_SER,ftsmain.ResourceManager.GetLocalizedText(A.bz19(A.bz4("9A2AB4B676FE7F1C4A0F875840094F56"), SUP_SER), A.bz4("65EA3790701A5A17848E923A5F6F3BC7")))
                  };
             }
             /// <summary>
@@ -227,11 +227,11 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             {
 
                 return new List<ItemCombobox>(){
-                   new ItemCombobox(BG_FLIGHT,ftsmain.ResourceManager.ReLangCap(BG_FLIGHT, A.bz4("ED7250D964134A377B1A292696C4D44A"))),
-                   new ItemCombobox(BG_SUPPLIER,ftsmain.ResourceManager.ReLangCap(BG_SUPPLIER, A.bz4("A09FD40C49B31693EDCC660243FB6642"))),
-                   new ItemCombobox(BG_MAIN,ftsmain.ResourceManager.ReLangCap(BG_MAIN, A.bz4("069ED4A82FC05E180865C0BD9D0BD912"))),
-                   new ItemCombobox(BG_SERVICE,ftsmain.ResourceManager.ReLangCap(BG_SERVICE, A.bz4("7F09939B840B6206AEF30D4D77956CB0"))),
-                   new ItemCombobox(BG_SALE,ftsmain.ResourceManager.ReLangCap(BG_SALE, A.bz4("9E4EE439E3A7E1C668155F6651AAD4C3"))),
+                   new ItemCombobox(BG_FLIGHT,ftsmain.ResourceManager.GetLocalizedText(BG_FLIGHT, A.bz4("ED7250D964134A377B1A292696C4D44A"))),
+                   new ItemCombobox(BG_SUPPLIER,ftsmain.ResourceManager.GetLocalizedText(BG_SUPPLIER, A.bz4("A09FD40C49B31693EDCC660243FB6642"))),
+                   new ItemCombobox(BG_MAIN,ftsmain.ResourceManager.GetLocalizedText(BG_MAIN, A.bz4("069ED4A82FC05E180865C0BD9D0BD912"))),
+                   new ItemCombobox(BG_SERVICE,ftsmain.ResourceManager.GetLocalizedText(BG_SERVICE, A.bz4("7F09939B840B6206AEF30D4D77956CB0"))),
+                   new ItemCombobox(BG_SALE,ftsmain.ResourceManager.GetLocalizedText(BG_SALE, A.bz4("9E4EE439E3A7E1C668155F6651AAD4C3"))),
                  };
             }
             /// <summary>
@@ -242,8 +242,8 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             {
 
                 return new List<ItemCombobox>(){
-                    new ItemCombobox(PRO,ftsmain.ResourceManager.ReLangCap(PRO, A.bz4("19CBE45AB731DA96A32483424E6B88DD"))),
-                    new ItemCombobox(PRO_ROO,ftsmain.ResourceManager.ReLangCap(A.bz19(A.bz4("9A2AB4B676FE7F1C4A0F875840094F56"), PRO_ROO), A.bz4("3EEC1DBE45BAA73F5131EF21DFB698DE")))
+                    new ItemCombobox(PRO,ftsmain.ResourceManager.GetLocalizedText(PRO, A.bz4("19CBE45AB731DA96A32483424E6B88DD"))),
+                    new ItemCombobox(PRO_ROO,ftsmain.ResourceManager.GetLocalizedText(A.bz19(A.bz4("9A2AB4B676FE7F1C4A0F875840094F56"), PRO_ROO), A.bz4("3EEC1DBE45BAA73F5131EF21DFB698DE")))
                  };
             }
         }

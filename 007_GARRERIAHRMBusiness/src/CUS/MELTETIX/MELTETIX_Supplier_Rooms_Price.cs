@@ -31,19 +31,19 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             // The collection is rebuilt on every call, so repeated calls never accumulate
             // duplicate fields.
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Price, DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Price, DbType.Decimal, false));
             // Day_Start and Day_End are stored as DbType.Date, so any time of day is not kept in
             // these columns.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Day_Start, DbType.Date, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Created_By, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Created_Date, DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Modified_By, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Modified_Date, DbType.DateTime, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Status_Id, DbType.Decimal, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Supplier_Code, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Month_Code, DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Day_End, DbType.Date, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Note, DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Day_Start, DbType.Date, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Created_By, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Created_Date, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Modified_By, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Modified_Date, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Status_Id, DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Supplier_Code, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Month_Code, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Day_End, DbType.Date, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GARRERIA.HRMBusiness.DatabaseBusiness.MELTETIX_Supplier_Rooms_Price.Note, DbType.String, true));
         }
 
         public override void LoadOtherDm()

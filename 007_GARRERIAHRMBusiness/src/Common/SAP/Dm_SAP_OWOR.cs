@@ -62,7 +62,7 @@ namespace GARRERIA.HRMBusiness.Common.SAP
                 // the existing table.
                 if (DataSet.Tables.IndexOf("ALLDEPARTMENT") < 0)
                 {
-                    var table = GARRERIAMain.TableManager.GetTable(DataSet, "ALLDEPARTMENT", "DEPARTMENT_ID", "DEPARTMENT_NAME");
+                    var table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "ALLDEPARTMENT", "DEPARTMENT_ID", "DEPARTMENT_NAME");
                 }
             }
         }

@@ -51,32 +51,32 @@ namespace GARRERIA.HRMBusiness.Common.SAP
            // Each call replaces the whole list, so calling this again does not add duplicate
            // fields.
            FieldCollection = new List<FieldInfo>();
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "Doc_Entry" ,DbType.Int32 , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "DocEntry" ,DbType.UInt32 , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "DocNum" ,DbType.Int32 , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "ItemCode" ,DbType.String , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "DueDate" ,DbType.DateTime , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "PlannedQty" ,DbType.Int32 , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "ProdName" ,DbType.String , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "CmpltQty" ,DbType.Int32 , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "RjctQty" ,DbType.Int32 , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "Uom" ,DbType.String , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "Warehouse" ,DbType.String , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "IssuedQty" ,DbType.Decimal , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "TimeConsump" ,DbType.Decimal , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "CostTotal" ,DbType.Decimal , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "ItemName" ,DbType.String , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "TreeType" ,DbType.Int32 , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "CloseData" ,DbType.Int32 , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "CreateDate" ,DbType.Date , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "CreateTime" ,DbType.Int32 , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "CreateTS" ,DbType.Int32 , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "UpdateDate" ,DbType.Date , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "UpdateTime" ,DbType.Int32 , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "UpdateTS" ,DbType.Int32 , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "StartDate" ,DbType.DateTime , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "EndDate" ,DbType.DateTime , false ));
-           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfoWithNamespace(TableName, "UpdateDate_INF" ,DbType.DateTime , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Doc_Entry" ,DbType.Int32 , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DocEntry" ,DbType.UInt32 , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DocNum" ,DbType.Int32 , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ItemCode" ,DbType.String , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DueDate" ,DbType.DateTime , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PlannedQty" ,DbType.Int32 , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ProdName" ,DbType.String , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CmpltQty" ,DbType.Int32 , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RjctQty" ,DbType.Int32 , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Uom" ,DbType.String , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Warehouse" ,DbType.String , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IssuedQty" ,DbType.Decimal , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TimeConsump" ,DbType.Decimal , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CostTotal" ,DbType.Decimal , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ItemName" ,DbType.String , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TreeType" ,DbType.Int32 , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CloseData" ,DbType.Int32 , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreateDate" ,DbType.Date , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreateTime" ,DbType.Int32 , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreateTS" ,DbType.Int32 , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UpdateDate" ,DbType.Date , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UpdateTime" ,DbType.Int32 , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UpdateTS" ,DbType.Int32 , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StartDate" ,DbType.DateTime , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EndDate" ,DbType.DateTime , false ));
+           FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UpdateDate_INF" ,DbType.DateTime , false ));
 			
         }
         #endregion
@@ -87,7 +87,7 @@ namespace GARRERIA.HRMBusiness.Common.SAP
 			// the table is absent, so later calls leave the existing table in place.
 			if (DataSet.Tables.IndexOf("WOR1") < 0)
 			{
-				DataTable dt = GARRERIAMain.TableManager.GetTableDefine(DataSet, "WOR1", "PELTAVEL_WOR1_Sch_GetByProperty", "Doc_Entry");
+				DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "WOR1", "PELTAVEL_WOR1_Sch_GetByProperty", "Doc_Entry");
 			}
 
 		}

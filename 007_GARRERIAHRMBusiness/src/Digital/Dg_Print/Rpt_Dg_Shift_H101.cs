@@ -277,7 +277,7 @@ namespace GARRERIA.HRMBusiness.Digital.Dg_Print
 			{
 				// Joins the city label, then today's day, month and year, each number after its
 				// keyed label, with single spaces between all parts.
-				var strValues = new[] { GARRERIAMain.MsgManager.GetKeyedString("SYSTEM_PARAMETERS_PARAM_CITY"), " ", DateTime.Today.Day.ToString(), " ", GARRERIAMain.MsgManager.GetKeyedString("SYSTEM_PARAMETERS_PARAM_MONTH"), " ", DateTime.Today.Month.ToString(), " ", GARRERIAMain.MsgManager.GetKeyedString("SYSTEM_PARAMETERS_PARAM_YEAR"), " ", DateTime.Today.Year.ToString() };
+				var strValues = new[] { GARRERIAMain.MsgManager.Localize("SYSTEM_PARAMETERS_PARAM_CITY"), " ", DateTime.Today.Day.ToString(), " ", GARRERIAMain.MsgManager.Localize("SYSTEM_PARAMETERS_PARAM_MONTH"), " ", DateTime.Today.Month.ToString(), " ", GARRERIAMain.MsgManager.Localize("SYSTEM_PARAMETERS_PARAM_YEAR"), " ", DateTime.Today.Year.ToString() };
 				return string.Concat(strValues);
 			}
 

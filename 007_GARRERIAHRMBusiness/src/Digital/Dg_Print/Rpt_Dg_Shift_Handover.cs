@@ -331,30 +331,30 @@ namespace GARRERIA.HRMBusiness.Digital.Dg_Print
 
             if (paraname == "SYSTEM_MONTH")
             {
-                return GARRERIAMain.SystemVars.GetSQLWithString("SYSTEM_MONTH").ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("SYSTEM_MONTH").ToString().Trim();
             }
             else if (paraname == "SYSTEM_YEAR")
             {
-                return GARRERIAMain.SystemVars.GetSQLWithString("SYSTEM_YEAR").ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("SYSTEM_YEAR").ToString().Trim();
             }
             else if (paraname == "SYS_DATE")
             {
-                return GARRERIAMain.SystemVars.GetSQLWithString("SYS_DATE").ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("SYS_DATE").ToString().Trim();
             }
             else if (paraname == "DATE")
             {
-                return GARRERIAMain.SystemVars.GetSQLWithString("DATE").ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("DATE").ToString().Trim();
             }
             else if (paraname == "PRINTERED_BY")
             {
-                return GARRERIAMain.SystemVars.GetSQLWithString("PRINTERED_BY").ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("PRINTERED_BY").ToString().Trim();
             }
             else if (paraname == "SYS_DD")
             {
                 // Builds the date from message-table labels and today's numbers. Day 5 of month 3
                 // becomes the DAY_1 text, " 5 ", the MONTH_1 text, " 3 ", the YEAR_1 text and then
                 // the year.
-                string[] str = new string[] { GARRERIAMain.MsgManager.GetString("DAY_1"), " ", DateTime.Today.Day.ToString(), " ", GARRERIAMain.MsgManager.GetString("MONTH_1"), " ", DateTime.Today.Month.ToString(), " ", GARRERIAMain.MsgManager.GetString("YEAR_1"), " ", DateTime.Today.Year.ToString() };
+                string[] str = new string[] { GARRERIAMain.MsgManager.Localize("DAY_1"), " ", DateTime.Today.Day.ToString(), " ", GARRERIAMain.MsgManager.Localize("MONTH_1"), " ", DateTime.Today.Month.ToString(), " ", GARRERIAMain.MsgManager.Localize("YEAR_1"), " ", DateTime.Today.Year.ToString() };
                 return string.Concat(str);
             }
 

@@ -204,26 +204,26 @@ namespace GARRERIA.HRMBusiness.Digital.Dg_Print
             {
                 // The system value is cast to object before ToString, so a null value throws here
                 // instead of giving an empty string.
-                return ((object)GARRERIAMain.SystemVars.GetValue("COMPANY_NAME")).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME")).ToString().Trim();
             }
 
             else if (SQLString.IsDbStringEqual(paraname, "COMPANY_ADDRESS"))
             {
-                return ((object)GARRERIAMain.SystemVars.GetValue("COMPANY_ADDRESS")).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS")).ToString().Trim();
 
             }
 
             else if (SQLString.IsDbStringEqual(paraname, "COMPANY_NAME_PARENT"))
             {
-                return ((object)GARRERIAMain.SystemVars.GetValue("COMPANY_NAME_PARENT")).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME_PARENT")).ToString().Trim();
             }
             else if (SQLString.IsDbStringEqual(paraname, "COMPANY_ADDRESS_EN"))
             {
-                return ((object)GARRERIAMain.SystemVars.GetValue("COMPANY_ADDRESS_EN")).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS_EN")).ToString().Trim();
             }
             else if (SQLString.IsDbStringEqual(paraname, "COMPANY_ADDRESS_PARENT"))
             {
-                return ((object)GARRERIAMain.SystemVars.GetValue("COMPANY_ADDRESS_PARENT")).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS_PARENT")).ToString().Trim();
             }
             else if (SQLString.IsDbStringEqual(paraname, "DATE_PRINT"))
             {
@@ -232,15 +232,15 @@ namespace GARRERIA.HRMBusiness.Digital.Dg_Print
                 // single spaces between. Day and month are not zero-padded.
                 string[] strAdd = SQLString.ArrayCreate(11);
 
-                strAdd[0] = GARRERIAMain.MsgManager.GetMessageGARRERIA("346");
+                strAdd[0] = GARRERIAMain.MsgManager.Localize("346");
                 strAdd[1] = " ";
                 strAdd[2] = System.DateTime.Today.Day.ToString();
                 strAdd[3] = " ";
-                strAdd[4] = GARRERIAMain.MsgManager.GetMessageGARRERIA("347");
+                strAdd[4] = GARRERIAMain.MsgManager.Localize("347");
                 strAdd[5] = " ";
                 strAdd[6] = System.DateTime.Today.Month.ToString();
                 strAdd[7] = " ";
-                strAdd[8] = GARRERIAMain.MsgManager.GetMessageGARRERIA("348");
+                strAdd[8] = GARRERIAMain.MsgManager.Localize("348");
                 strAdd[9] = " ";
                 strAdd[10] = System.DateTime.Today.Year.ToString();
 

@@ -173,15 +173,15 @@ namespace GARRERIA.HRMBusiness.Digital.Dg_Print {
                 // day, month label, month, year label, year. For 5 March 2024 the numbers are 5, 3
                 // and 2024, each without padding.
                 string[] tempNote = new string[11];
-                tempNote[0] = GARRERIAMain.MsgManager.GetString("PR_DAY");
+                tempNote[0] = GARRERIAMain.MsgManager.Localize("PR_DAY");
                 tempNote[1] = " ";
                 tempNote[2] = DateTime.Today.Day.ToString();
                 tempNote[3] = " ";
-                tempNote[4] = GARRERIAMain.MsgManager.GetString("PR_MONTH");
+                tempNote[4] = GARRERIAMain.MsgManager.Localize("PR_MONTH");
                 tempNote[5] = " ";
                 tempNote[6] = DateTime.Today.Month.ToString();
                 tempNote[7] = " ";
-                tempNote[8] = GARRERIAMain.MsgManager.GetString("REPORT_CUSTOMER_DATE_NOTE");
+                tempNote[8] = GARRERIAMain.MsgManager.Localize("REPORT_CUSTOMER_DATE_NOTE");
                 tempNote[9] = " ";
                 tempNote[10] = DateTime.Today.Year.ToString();
                 return string.Concat(tempNote);

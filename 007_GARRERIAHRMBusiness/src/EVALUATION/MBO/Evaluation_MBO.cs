@@ -114,13 +114,13 @@ namespace GARRERIA.HRMBusiness.EVALUATION.MBO
             if (!NoDanhmuc)
             {
                 if (DataSet.Tables.IndexOf(Common_Declare.DM_EMPLOYEE) < 0)
-                    GARRERIAMain.TableManager.SetPrimaryKey(DataSet, Common_Declare.DM_EMPLOYEE, Common_Declare.EMPLOYEE_ID, Common_Declare.EMPLOYEE_ID);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Common_Declare.DM_EMPLOYEE, Common_Declare.EMPLOYEE_ID, Common_Declare.EMPLOYEE_ID);
                 if (DataSet.Tables.IndexOf(Common_Declare.DM_ORG_UNIT) < 0)
-                    GARRERIAMain.TableManager.SetPrimaryKey(DataSet, Common_Declare.DM_ORG_UNIT, Common_Declare.EMPLOYEE_ID, Common_Declare.ORG_UNIT_ID);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Common_Declare.DM_ORG_UNIT, Common_Declare.EMPLOYEE_ID, Common_Declare.ORG_UNIT_ID);
                 if (DataSet.Tables.IndexOf(Common_Declare.DM_JOB_TITLE) < 0)
-                    GARRERIAMain.TableManager.SetPrimaryKey(DataSet, Common_Declare.DM_JOB_TITLE, Common_Declare.EMPLOYEE_ID, Common_Declare.JOB_TITLE_ID);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Common_Declare.DM_JOB_TITLE, Common_Declare.EMPLOYEE_ID, Common_Declare.JOB_TITLE_ID);
                 if (DataSet.Tables.IndexOf(Common_Declare.DM_JOB) < 0)
-                    GARRERIAMain.TableManager.SetPrimaryKey(DataSet, Common_Declare.DM_JOB, Common_Declare.EMPLOYEE_ID, Common_Declare.JOB_ID);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Common_Declare.DM_JOB, Common_Declare.EMPLOYEE_ID, Common_Declare.JOB_ID);
                 if (DataSet.Tables.IndexOf(Common_Declare.DM_MBO_PERSPECTIVE_TYPE) < 0)
                     DataSet.Tables.Add(GetDm_MBO.GetTypeData_MBO(this.GARRERIAMain));
                 if (DataSet.Tables.IndexOf(Common_Declare.DM_TYPE_FORM) < 0)
@@ -497,7 +497,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION.MBO
                     int postionshow = 0;
                     try
                     {
-                        postionshow = Convert.ToInt32(GARRERIAMain.SystemVars.GetSysVarValue(Common_Declare.SYS_SHOW_JOB_TITLE)); 
+                        postionshow = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(Common_Declare.SYS_SHOW_JOB_TITLE)); 
                     }
                     catch { }
 
@@ -543,7 +543,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION.MBO
             bool isSuperUsers = false;
             try
             {
-                strGroupId = GARRERIAMain.SystemVars.GetSysVarValue(Common_Declare.SYS_GROUP_COMPENSATION_POLICY_MANAGEMENT).ToString();
+                strGroupId = GARRERIAMain.SystemVars.GetSystemVar(Common_Declare.SYS_GROUP_COMPENSATION_POLICY_MANAGEMENT).ToString();
             }
             catch
             {

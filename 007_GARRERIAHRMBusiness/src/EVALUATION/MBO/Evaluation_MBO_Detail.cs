@@ -30,13 +30,13 @@ namespace GARRERIA.HRMBusiness.EVALUATION.MBO
             {
                 GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "FR_KEY", System.Data.DbType.String, 255, false),
                 GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EMPLOYEE_ID", System.Data.DbType.String, 20, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "START_DATE", System.Data.DbType.DateTime, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "END_DATE", System.Data.DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "START_DATE", System.Data.DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "END_DATE", System.Data.DbType.DateTime, false),
                 GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "OBSERVED_SELF", System.Data.DbType.String, 4000, false),
                 GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PERFORMANCE_SELF", System.Data.DbType.String, 4000, false),
                 GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "RANK", System.Data.DbType.String, 4000, false),
                 GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "NOTE", System.Data.DbType.String, 4000, false),
-                GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EXCUTE_DATE", System.Data.DbType.DateTime, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXCUTE_DATE", System.Data.DbType.DateTime, false),
                 GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ATTACHMENT_ID", System.Data.DbType.String, 11, false),
                 GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "WEGHT_OBSERVED", System.Data.DbType.Decimal, 22, true),
                 GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "WEGHT_PERFORMANCE", System.Data.DbType.Decimal, 22, true),
@@ -88,11 +88,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION.MBO
                     this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand(query), this.DataSet, "HU_EMPLOYEE");
                 }
                 if (this.DataSet.Tables.IndexOf("HU_ORGANIZATION") < 0)
-                    this.GARRERIAMain.TableManager.LoadDanhMucKhacByJointWhereScript(this.DataSet, "HU_ORGANIZATION", "ORGANIZATION_CODE", "ORGANIZATION_NAME");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HU_ORGANIZATION", "ORGANIZATION_CODE", "ORGANIZATION_NAME");
                 if (this.DataSet.Tables.IndexOf("HU_JOB") < 0)
-                    this.GARRERIAMain.TableManager.LoadDanhMucKhacByJointWhereScript(this.DataSet, "HU_JOB", "ORGANIZATION_CODE", "ORGANIZATION_NAME");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HU_JOB", "ORGANIZATION_CODE", "ORGANIZATION_NAME");
                 if (this.DataSet.Tables.IndexOf("HU_JOB_TITLE") < 0)
-                    this.GARRERIAMain.TableManager.LoadDanhMucKhacByJointWhereScript(this.DataSet, "HU_JOB_TITLE", "ORGANIZATION_CODE", "ORGANIZATION_NAME");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HU_JOB_TITLE", "ORGANIZATION_CODE", "ORGANIZATION_NAME");
 
                 if (this.DataSet.Tables.IndexOf("HU_LEVEL_MBO") < 0)
                     this.DataSet.Tables.Add(GARRERIA.HRMBusiness.EVALUATION.MBO.GetDm_MBO.GetLevel_MBO(GARRERIAMain));

@@ -39,12 +39,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION.MBO
             dr[ResourceDefaultCaptionsTableColumns.FieldCode] = PLAN;
             // The code constant is passed as the fallback, so a missing caption shows the raw code
             // instead of an empty name.
-            dr[ResourceDefaultCaptionsTableColumns.FieldName] = garreRiaMain.ResourceManager.GetString("msgMBO_Plan", PLAN);
+            dr[ResourceDefaultCaptionsTableColumns.FieldName] = garreRiaMain.ResourceManager.GetLocalizedText("msgMBO_Plan", PLAN);
             dt.Rows.Add(dr);
 
             dr = dt.NewRow();
             dr[ResourceDefaultCaptionsTableColumns.FieldCode] = REPORT;
-            dr[ResourceDefaultCaptionsTableColumns.FieldName] = garreRiaMain.ResourceManager.GetString("msgMBO_Report", REPORT);
+            dr[ResourceDefaultCaptionsTableColumns.FieldName] = garreRiaMain.ResourceManager.GetLocalizedText("msgMBO_Report", REPORT);
             dt.Rows.Add(dr);
 
             return dt;
@@ -63,19 +63,19 @@ namespace GARRERIA.HRMBusiness.EVALUATION.MBO
             DataRow dr;
             dr = dt.NewRow();
             dr[ResourceDefaultCaptionsTableColumns.FieldCode] = COMPANY;
-            dr[ResourceDefaultCaptionsTableColumns.FieldName] = garreRiaMain.ResourceManager.GetString("msgMBO_Company", COMPANY);
+            dr[ResourceDefaultCaptionsTableColumns.FieldName] = garreRiaMain.ResourceManager.GetLocalizedText("msgMBO_Company", COMPANY);
             dt.Rows.Add(dr);
 
             dr = dt.NewRow();
             dr[ResourceDefaultCaptionsTableColumns.FieldCode] = DEPARTMENT;
-            dr[ResourceDefaultCaptionsTableColumns.FieldName] = garreRiaMain.ResourceManager.GetString("msgMBO_Department", DEPARTMENT);
+            dr[ResourceDefaultCaptionsTableColumns.FieldName] = garreRiaMain.ResourceManager.GetLocalizedText("msgMBO_Department", DEPARTMENT);
             dt.Rows.Add(dr);
 
             dr = dt.NewRow();
             dr[ResourceDefaultCaptionsTableColumns.FieldCode] = STAFF;
             // The STAFF row reads its caption from the msgMBO_Personal key, not a key named after
             // the constant.
-            dr[ResourceDefaultCaptionsTableColumns.FieldName] = garreRiaMain.ResourceManager.GetString("msgMBO_Personal", STAFF);
+            dr[ResourceDefaultCaptionsTableColumns.FieldName] = garreRiaMain.ResourceManager.GetLocalizedText("msgMBO_Personal", STAFF);
             dt.Rows.Add(dr);
             return dt;
         }
@@ -92,17 +92,17 @@ namespace GARRERIA.HRMBusiness.EVALUATION.MBO
             DataRow dr;
             dr = dt.NewRow();
             dr[ResourceDefaultCaptionsTableColumns.FieldCode] = MBO_EASY;
-            dr[ResourceDefaultCaptionsTableColumns.FieldName] = garreRiaMain.ResourceManager.GetString("msgMBO_Easy", MBO_EASY);
+            dr[ResourceDefaultCaptionsTableColumns.FieldName] = garreRiaMain.ResourceManager.GetLocalizedText("msgMBO_Easy", MBO_EASY);
             dt.Rows.Add(dr);
 
             dr = dt.NewRow();
             dr[ResourceDefaultCaptionsTableColumns.FieldCode] = MBO_NORMAL;
-            dr[ResourceDefaultCaptionsTableColumns.FieldName] = garreRiaMain.ResourceManager.GetString("msgMBO_Normal", MBO_NORMAL);
+            dr[ResourceDefaultCaptionsTableColumns.FieldName] = garreRiaMain.ResourceManager.GetLocalizedText("msgMBO_Normal", MBO_NORMAL);
             dt.Rows.Add(dr);
 
             dr = dt.NewRow();
             dr[ResourceDefaultCaptionsTableColumns.FieldCode] = MBO_DIFFICULT;
-            dr[ResourceDefaultCaptionsTableColumns.FieldName] = garreRiaMain.ResourceManager.GetString("msgMBO_Difficult", MBO_DIFFICULT);
+            dr[ResourceDefaultCaptionsTableColumns.FieldName] = garreRiaMain.ResourceManager.GetLocalizedText("msgMBO_Difficult", MBO_DIFFICULT);
             dt.Rows.Add(dr);
 
             return dt;

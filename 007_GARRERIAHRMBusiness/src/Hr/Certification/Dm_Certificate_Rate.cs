@@ -102,17 +102,17 @@ namespace GARRERIA.HRMBusiness.HR.Certification
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
             // The last argument is a computed flag. (4 - 1) != 0 evaluates to true.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                           ,"Id",System.Data.DbType.AnsiStringFixedLength, (4 - 1) != 0));
             // (1 - 1) != 0 evaluates to false, so Rate_Code is the only field here that gets
             // false.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                           ,"Rate_Code",System.Data.DbType.Decimal, (1 - 1) != 0));
             // (2000 - 1) != 0 evaluates to true.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                           ,"Note",System.Data.DbType.String, (2000 - 1) != 0));
             // (1000 - 1) != 0 evaluates to true.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                           ,"Name",System.Data.DbType.String, (1000 - 1) != 0));
 
         }

@@ -113,19 +113,19 @@ namespace GARRERIA.HRMBusiness.HR.Certification
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                           ,"Id",System.Data.DbType.AnsiStringFixedLength, (4 - 1) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                           ,"CERTIFICATION_ID",System.Data.DbType.AnsiStringFixedLength, (4 - 1) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                           ,"Doc_Status_Id",System.Data.DbType.AnsiStringFixedLength, (4 - 1) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                           ,"Name",System.Data.DbType.String, (1000 - 1) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                           ,"Note",System.Data.DbType.String, (2000 - 1) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                           ,"Document_no",System.Data.DbType.Decimal, (1 - 1) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName
                           ,"Description",System.Data.DbType.String, (4000 - 1) != 0));
 
             // Doc_Status_Name is listed as excluded and is kept out of the field collection.
@@ -154,13 +154,13 @@ namespace GARRERIA.HRMBusiness.HR.Certification
                 // each lookup table only when it is absent. Repeated calls therefore never reload
                 // a table already in the DataSet.
                 if (DataSet.Tables.IndexOf("Doc_Status") < (1 - 1))
-                    GARRERIAMain.TableManager.LoadDataTable(DataSet, "Doc_Status", "Id", "Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Doc_Status", "Id", "Name");
                 // Same guard as above: load only if the table is not yet in the DataSet.
                 if (DataSet.Tables.IndexOf("Document_no") < (1 - 1))
-                    GARRERIAMain.TableManager.LoadDataTable(DataSet, "Document_no", "Id", "Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Document_no", "Id", "Name");
                 // Same guard as above: load only if the table is not yet in the DataSet.
                 if (DataSet.Tables.IndexOf("Document_Type") < (1 - 1))
-                    GARRERIAMain.TableManager.LoadDataTable(DataSet, "Document_Type", "Id", "Name");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Document_Type", "Id", "Name");
             }
         }
         #endregion

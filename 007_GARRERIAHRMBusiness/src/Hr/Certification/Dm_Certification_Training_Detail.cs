@@ -60,15 +60,15 @@ namespace GARRERIA.HRMBusiness.HR.Certification
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Id", System.Data.DbType.Guid, (bool)true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Fr_Key", System.Data.DbType.Guid, (bool)true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Training_Id", System.Data.DbType.Guid, (bool)true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Training_Code", System.Data.DbType.String, (bool) true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Training_Name_Vi", System.Data.DbType.String, (bool) true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Training_Name_EN", System.Data.DbType.String, (bool) true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Created_Date", System.Data.DbType.DateTime, (bool) true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Modified_Date", System.Data.DbType.DateTime, (bool) true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Modified_Id", System.Data.DbType.Guid, (bool) true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Id", System.Data.DbType.Guid, (bool)true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fr_Key", System.Data.DbType.Guid, (bool)true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Id", System.Data.DbType.Guid, (bool)true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Code", System.Data.DbType.String, (bool) true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Name_Vi", System.Data.DbType.String, (bool) true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Name_EN", System.Data.DbType.String, (bool) true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_Date", System.Data.DbType.DateTime, (bool) true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_Date", System.Data.DbType.DateTime, (bool) true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_Id", System.Data.DbType.Guid, (bool) true));
         }
 
         public override void LoadData()
@@ -108,13 +108,13 @@ namespace GARRERIA.HRMBusiness.HR.Certification
                 // row and four columns, registered under a separate name.
                 if (this.DataSet.Tables.IndexOf("Dm_Certification_Training_Top") < 0)
                 {
-                    DataTable tableTop = this.GARRERIAMain.TableManager.AddDataTable(this.DataSet, "Dm_Certification_Training_Top", "Dm_Certification_Training", "TOP 1 Training_Id, Training_Name_Vi, Training_Code, Training_Name_EN");
+                    DataTable tableTop = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Certification_Training_Top", "Dm_Certification_Training", "TOP 1 Training_Id, Training_Name_Vi, Training_Code, Training_Name_EN");
                 }
                 // The full catalog is registered only when no table of that name exists yet, so
                 // the second lookup is skipped if one was loaded earlier.
                 if (this.DataSet.Tables.IndexOf("Dm_Certification_Training") < 0)
                 {
-                    System.Data.DataTable Dm_Certification_Training = this.GARRERIAMain.TableManager.AddDataTable(this.DataSet, "Dm_Certification_Training", "Dm_Certification_Training", "*");
+                    System.Data.DataTable Dm_Certification_Training = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Certification_Training", "Dm_Certification_Training", "*");
                 }
               
             }

@@ -50,19 +50,19 @@ namespace GARRERIA.HRMBusiness.HR.Certification
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
             //Field
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ID", System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", System.Data.DbType.Int16, false));
             //Field
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "LEARNING_MODE", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LEARNING_MODE", System.Data.DbType.String, false));
             //Field
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "NOTE", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", System.Data.DbType.String, true));
             //Field
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "VALUESET", System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALUESET", System.Data.DbType.AnsiString, true));
             //Field
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "RECORDSTATUS", System.Data.DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECORDSTATUS", System.Data.DbType.Int16, true));
             //Field
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CREATED_BY", System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY", System.Data.DbType.AnsiString, true));
             //Field
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "MODIFIED_BY", System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MODIFIED_BY", System.Data.DbType.AnsiString, true));
 
             ExcludedFieldList = "";
         }

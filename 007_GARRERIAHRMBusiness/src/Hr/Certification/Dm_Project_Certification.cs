@@ -52,23 +52,23 @@ namespace GARRERIA.HRMBusiness.HR.Certification
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
             //Field
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ID", System.Data.DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", System.Data.DbType.Int64, true));
             //Field
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "PROJECT_ID", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PROJECT_ID", System.Data.DbType.String, true));
             //Field
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "PROJECT_NAME", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PROJECT_NAME", System.Data.DbType.String, true));
             //Field
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "NOTE", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", System.Data.DbType.String, true));
             //Field
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "VALUESET", System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALUESET", System.Data.DbType.AnsiString, true));
             //Field
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "CREATED_BY", System.Data.DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY", System.Data.DbType.AnsiString, true));
             //Field
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "HEADOFFICE_PROJECT", System.Data.DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HEADOFFICE_PROJECT", System.Data.DbType.Int64, true));
             //Field
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ORG_ALARM", System.Data.DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG_ALARM", System.Data.DbType.Int16, true));
             //Field
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "RECORDSTATUS", System.Data.DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECORDSTATUS", System.Data.DbType.Int16, true));
             // DATA_LASTUPDATE is listed here so it stays out of the field handling while ID to
             // RECORDSTATUS are registered.
             ExcludedFieldList = "DATA_LASTUPDATE";
@@ -86,11 +86,11 @@ namespace GARRERIA.HRMBusiness.HR.Certification
                 // so repeated loads never add a second copy.
                 if (DataSet.Tables.IndexOf("hrm_employees") < 0)
                 {
-                    DataTable dt_chtfk = GARRERIAMain.TableManager.AddTable(DataSet, "hrm_employees", "", "");
+                    DataTable dt_chtfk = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "hrm_employees", "", "");
                 }
                 if (DataSet.Tables.IndexOf("BusinessPartner") < 0)
                 {
-                    DataTable dt_chtfk = GARRERIAMain.TableManager.AddTable(DataSet, "BusinessPartner", "", "");
+                    DataTable dt_chtfk = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "BusinessPartner", "", "");
                 }
             }
         }

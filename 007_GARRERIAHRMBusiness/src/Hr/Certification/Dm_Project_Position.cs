@@ -48,12 +48,12 @@ namespace GARRERIA.HRMBusiness.HR.Certification
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PROJECT_ID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "BASIC_SALARY_ID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOTE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "POSITION_ID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STAFF_GROUP_NAME", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PROJECT_ID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BASIC_SALARY_ID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POSITION_ID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STAFF_GROUP_NAME", DbType.String, true));
 
             // WHERE and POSITION_NAME are excluded from the field list, since POSITION_NAME comes
             // only from the FST_POSITION join and is not a column of this table.
@@ -71,13 +71,13 @@ namespace GARRERIA.HRMBusiness.HR.Certification
                 if (DataSet.Tables.IndexOf("FST_BASIC_SALARY") < 0)
                 {
 
-                    DataTable dt = GARRERIAMain.TableManager.DM_LoadDataTable(DataSet, "FST_BASIC_SALARY", "BASIC_SALARY_ID", "BASIC_SALARY_NAME");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "FST_BASIC_SALARY", "BASIC_SALARY_ID", "BASIC_SALARY_NAME");
                 }
                 //Load Dm_Lv2_STAFF_GROUP
                 if (DataSet.Tables.IndexOf("FST_STAFF_GROUP") < 0)
                 {
 
-                    DataTable dt = GARRERIAMain.TableManager.DM_LoadDataTable(DataSet, "FST_STAFF_GROUP", "STAFF_GROUP", "STAFF_GROUP_NAME");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "FST_STAFF_GROUP", "STAFF_GROUP", "STAFF_GROUP_NAME");
                 }
             }
         }

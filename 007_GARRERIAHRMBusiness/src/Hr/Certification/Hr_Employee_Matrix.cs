@@ -40,34 +40,34 @@ namespace GARRERIA.HRMBusiness.HR.Certification
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "PR_KEY", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "FR_KEY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "TABLE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "EMPLOYEE_CODE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "PR_ORG", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "STEP_ID", DbType.Guid, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "LEVEL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "STEP_EMPLOYEE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "LIST_EMAIL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "LIST_PR_KEY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "JOB_TRAN_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "STATUS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "START", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "END", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "MODIFIED_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "CREATED_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "CREATED_BY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "MODIFIED_BY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "EMAIL_CC", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "EMAIL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "PR_ORG_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "EMPLOYEE_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "PLAN_EX_IM", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "LEVEL_SORT", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "APPROVED_BY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "APPROVED_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "GHICHU", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FR_KEY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TABLE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_ORG", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STEP_ID", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LEVEL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STEP_EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LIST_EMAIL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LIST_PR_KEY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "JOB_TRAN_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "START", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "END", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MODIFIED_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATED_BY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MODIFIED_BY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMAIL_CC", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMAIL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_ORG_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PLAN_EX_IM", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LEVEL_SORT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "APPROVED_BY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "APPROVED_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GHICHU", DbType.String, false));
             this.ExcludedFieldList  = "STARTDATE,ENDDATE";
         }
 
@@ -97,11 +97,11 @@ namespace GARRERIA.HRMBusiness.HR.Certification
             if (!NoDanhmuc)
             {
                 if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.OrganizationManagement.Pr_Org_Level.TableInfo.Pr_Org_Level_TABLE_NAME) < 0)
-                    GARRERIAMain.TableManager.FillTable(DataSet, GARRERIA.HRMBusiness.OrganizationManagement.Pr_Org_Level.TableInfo.Pr_Org_Level_TABLE_NAME, "UI_INFO", "");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.HRMBusiness.OrganizationManagement.Pr_Org_Level.TableInfo.Pr_Org_Level_TABLE_NAME, "UI_INFO", "");
                 if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.EmployeeManagement.Hr_Personal_Sub_Information.TableInfo.Hr_PERSONAL_SUB_INFORMATION_TABLE) < 0)
-                    GARRERIAMain.TableManager.FillTable(DataSet, GARRERIA.HRMBusiness.EmployeeManagement.Hr_Personal_Sub_Information.TableInfo.Hr_PERSONAL_SUB_INFORMATION_TABLE, "UI_INFO", "");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.HRMBusiness.EmployeeManagement.Hr_Personal_Sub_Information.TableInfo.Hr_PERSONAL_SUB_INFORMATION_TABLE, "UI_INFO", "");
                 if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.OrganizationManagement.Pr_Organization_Tree.TableInfo.Pr_ORGANIZATION_TREE_TABLE) < 0)
-                    GARRERIAMain.TableManager.FillTable(DataSet, GARRERIA.HRMBusiness.OrganizationManagement.Pr_Organization_Tree.TableInfo.Pr_ORGANIZATION_TREE_TABLE, "UI_INFO",
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.HRMBusiness.OrganizationManagement.Pr_Organization_Tree.TableInfo.Pr_ORGANIZATION_TREE_TABLE, "UI_INFO",
                         this.GetOrganizationFilter() + " AND " + this.GetPrOrganizationFilter().Replace("PR_ORG", "PR_KEY") + " ");
                 if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.OrganizationManagement.Pr_Hr_Organization.TableInfo.TABLE_NAME) < 0)
                     DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
@@ -290,7 +290,7 @@ namespace GARRERIA.HRMBusiness.HR.Certification
             dr["STATUS"] = GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.DRAFT;
             // The note text is resolved from resources. "1062" is passed to the resource lookup as
             // given.
-            dr["GHICHU"] = GARRERIAMain.ResourceManager.GetTextFromResources("Matrix.InsertEmpByPrOrg", "1062");
+            dr["GHICHU"] = GARRERIAMain.ResourceManager.GetLocalizedText("Matrix.InsertEmpByPrOrg", "1062");
             dr["STEP_ID"] = System.Guid.Empty;
             dr["LEVEL"] = 1;
             dr["STEP_EMPLOYEE_ID"] = string.Empty;

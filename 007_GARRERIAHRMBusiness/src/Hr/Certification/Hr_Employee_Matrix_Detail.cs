@@ -40,15 +40,15 @@ namespace GARRERIA.HRMBusiness.HR.Certification
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "FT_KEY", DbType.Guid, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "OR_KEY", DbType.Guid, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "JN_KEY", DbType.Guid, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "EM_KEY", DbType.Guid, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STT", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CREATED_DATE", DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CREATED_WHO", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "GHICHU", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "FY_KEY", DbType.Guid, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FT_KEY", DbType.Guid, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OR_KEY", DbType.Guid, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JN_KEY", DbType.Guid, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EM_KEY", DbType.Guid, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STT", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_WHO", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GHICHU", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FY_KEY", DbType.Guid, 0 != 0));
             ExcludedFieldList = "'NO_EFFECT'";
         }
 
@@ -61,12 +61,12 @@ namespace GARRERIA.HRMBusiness.HR.Certification
             {
                 if (DataSet.Tables.IndexOf("HrFunctionTitle") < 0)
                 {
-                    var table = GARRERIAMain.TableManager.CreateDataTable(DataSet, "HrFunctionTitle", "FT_KEY", "FT_SNAME");
+                    var table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HrFunctionTitle", "FT_KEY", "FT_SNAME");
                 }
 
                 if (DataSet.Tables.IndexOf("HrJobTitle") < 0)
                 {
-                    var table = GARRERIAMain.TableManager.CreateDataTable(DataSet, "HrJobTitle", "FT_KEY", "FT_SNAME");
+                    var table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HrJobTitle", "FT_KEY", "FT_SNAME");
                 }
 
                 if (DataSet.Tables.IndexOf("Hr_Organization") < 0)
@@ -75,14 +75,14 @@ namespace GARRERIA.HRMBusiness.HR.Certification
                     // "1=? or OR_KEY ..." lets one bound value turn the per-organization
                     // restriction off, and the named @IN_OR_KEY placeholder is rewritten to a
                     // positional "?" to match.
-                    var table = GARRERIAMain.TableManager.CreateDataTable(DataSet, "Hr_Organization", "OR_KEY",
+                    var table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", "OR_KEY",
                         string.Format("{0}  and (1=? or OR_KEY {1})", GetOrganizationFilter(),
                             GetPrOrganizationFilter().Replace("@IN_OR_KEY", "?")));
                 }
 
                 if (DataSet.Tables.IndexOf("FNC_FISCALYEAR") < 0)
                 {
-                    var table = GARRERIAMain.TableManager.CreateDataTable(DataSet, "FNC_FISCALYEAR", "FT_KEY", "FT_SNAME");
+                    var table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "FNC_FISCALYEAR", "FT_KEY", "FT_SNAME");
                 }
             }
         }

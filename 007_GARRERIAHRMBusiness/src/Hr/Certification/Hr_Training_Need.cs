@@ -172,7 +172,7 @@ namespace GARRERIA.HRMBusiness.HR.Certification
 
                     // Loaded only once per DataSet, because the IndexOf check skips it when the
                     // table already exists.
-                    System.Data.DataTable table = GARRERIAMain.TableManager.CreateDataTable(DataSet, "V_SysEmployee3", "V_SysEmployee", "Employee_Id", tempQuery);
+                    System.Data.DataTable table = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "V_SysEmployee3", "V_SysEmployee", "Employee_Id", tempQuery);
                 }
             }
         }

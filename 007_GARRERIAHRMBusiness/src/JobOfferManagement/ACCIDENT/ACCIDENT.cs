@@ -36,14 +36,14 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.ACCIDENT
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(DRAFT, garreRiaMain.ResourceManager.GetString(DRAFT, "Draft")),
-                new ItemCombobox(WAITING, garreRiaMain.ResourceManager.GetString(WAITING, "WAITING")),
-                new ItemCombobox(RECEIVE, garreRiaMain.ResourceManager.GetString(RECEIVE, "Receive")),
-                new ItemCombobox(INVESTIGATION, garreRiaMain.ResourceManager.GetString(INVESTIGATION, "INVESTIGATION")),
-                new ItemCombobox(TEMPORARY, garreRiaMain.ResourceManager.GetString(TEMPORARY, "TEMPORARY")),
-                new ItemCombobox(PROCESSED, garreRiaMain.ResourceManager.GetString(PROCESSED, "PROCESSED")),
-                new ItemCombobox(APPROVED, garreRiaMain.ResourceManager.GetString(APPROVED, "APPROVED")),
-                new ItemCombobox(CANCEL, garreRiaMain.ResourceManager.GetString(CANCEL, "CANCEL"))
+                new ItemCombobox(DRAFT, garreRiaMain.ResourceManager.GetLocalizedText(DRAFT, "Draft")),
+                new ItemCombobox(WAITING, garreRiaMain.ResourceManager.GetLocalizedText(WAITING, "WAITING")),
+                new ItemCombobox(RECEIVE, garreRiaMain.ResourceManager.GetLocalizedText(RECEIVE, "Receive")),
+                new ItemCombobox(INVESTIGATION, garreRiaMain.ResourceManager.GetLocalizedText(INVESTIGATION, "INVESTIGATION")),
+                new ItemCombobox(TEMPORARY, garreRiaMain.ResourceManager.GetLocalizedText(TEMPORARY, "TEMPORARY")),
+                new ItemCombobox(PROCESSED, garreRiaMain.ResourceManager.GetLocalizedText(PROCESSED, "PROCESSED")),
+                new ItemCombobox(APPROVED, garreRiaMain.ResourceManager.GetLocalizedText(APPROVED, "APPROVED")),
+                new ItemCombobox(CANCEL, garreRiaMain.ResourceManager.GetLocalizedText(CANCEL, "CANCEL"))
             };
         }
 
@@ -96,23 +96,23 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.ACCIDENT
         public override void LoadFields()
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "pr_key", DbType.Int16, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Hr_Accident_Report_Pr_Key", DbType.Int16, true)); 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Hr_Employee_Pr_Key", DbType.Int16, true)); 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "is_sick", DbType.Boolean, true)); 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Hr_Industrial_Factors_Pr_Key", DbType.Int16, true)); 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Description", DbType.String, true)); 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Hr_Accident_Category_Pr_Key", DbType.Int16, true)); 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Hr_Physical_Bodies_Pr_Key", DbType.Int16, true)); 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Hr_Reason_Accident_Pr_Key", DbType.Int16, true)); 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Hr_Insurance_History_Pr_Key", DbType.Int16, true)); 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Hr_Diagnosis_Pr_Key", DbType.Int16, true)); 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Hr_Part_Body_Name_Pr_Key", DbType.Int16, true)); 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Hr_Description_Pr_Key", DbType.Int16, true)); 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "Hr_Action_Accident_Pr_Key", DbType.Int16, true)); 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "status_leave", DbType.Int16, true)); 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "input_user", DbType.Int16, true)); 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "input_date", DbType.DateTime, true)); 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_key", DbType.Int16, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Accident_Report_Pr_Key", DbType.Int16, true)); 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Employee_Pr_Key", DbType.Int16, true)); 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_sick", DbType.Boolean, true)); 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Industrial_Factors_Pr_Key", DbType.Int16, true)); 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", DbType.String, true)); 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Accident_Category_Pr_Key", DbType.Int16, true)); 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Physical_Bodies_Pr_Key", DbType.Int16, true)); 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Reason_Accident_Pr_Key", DbType.Int16, true)); 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Insurance_History_Pr_Key", DbType.Int16, true)); 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Diagnosis_Pr_Key", DbType.Int16, true)); 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Part_Body_Name_Pr_Key", DbType.Int16, true)); 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Description_Pr_Key", DbType.Int16, true)); 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Action_Accident_Pr_Key", DbType.Int16, true)); 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "status_leave", DbType.Int16, true)); 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "input_user", DbType.Int16, true)); 
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "input_date", DbType.DateTime, true)); 
             // pr_key is listed here although it is also registered above. The list is
             // semicolon-terminated.
             this.ExcludedFieldList = "pr_key;";
@@ -182,19 +182,19 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.ACCIDENT
             if (!this.NoDanhmuc)
             {
                 if (this.DataSet.Tables.IndexOf("Hr_Employee") < 0)
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, "Hr_Employee", "Hr_Employee", "Code");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Employee", "Hr_Employee", "Code");
 
                 if(this.DataSet.Tables.IndexOf("Hr_Accident_Category") < 0)
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, "Hr_Accident_Category", "Hr_Accident_Category", "Code");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Accident_Category", "Hr_Accident_Category", "Code");
 
                 if (this.DataSet.Tables.IndexOf("Hr_Physical_Bodies") < 0)
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, "Hr_Physical_Bodies", "Hr_Physical_Bodies", "Code");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Physical_Bodies", "Hr_Physical_Bodies", "Code");
 
                 if (this.DataSet.Tables.IndexOf("Hr_Insurance_History") < 0)
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, "Hr_Insurance_History", "Hr_Insurance_History", "Code");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Insurance_History", "Hr_Insurance_History", "Code");
 
                 if (this.DataSet.Tables.IndexOf("Hr_Diagnosis") < 0)
-                    this.GARRERIAMain.TableManager.AddTable(this.DataSet, "Hr_Diagnosis", "Hr_Diagnosis", "Code");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Diagnosis", "Hr_Diagnosis", "Code");
             }
         }
     }

@@ -39,11 +39,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.ACCIDENT
         {
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.AddField(TableName, "ID", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "Name", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "Type", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "NameEN", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "Note", DbType.String, false)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NameEN", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, false)
             };
         }
 

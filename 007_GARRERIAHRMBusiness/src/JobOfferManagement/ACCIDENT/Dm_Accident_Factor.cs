@@ -35,11 +35,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.ACCIDENT
             // Evaluate is the only field here not shared with the cause and level lists.
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.AddField(TableName, "ID", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "Name", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "NameEN", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "Note", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "Evaluate", DbType.String, false)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NameEN", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Evaluate", DbType.String, false)
             };
         }
 

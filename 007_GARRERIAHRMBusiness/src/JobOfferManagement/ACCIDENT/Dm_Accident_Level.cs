@@ -37,11 +37,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.ACCIDENT
         {
             FieldCollection = new List<FieldInfo>
             {
-                GARRERIAMain.FieldManager.AddField(TableName, "Type", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "Name", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "Note", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "ID", DbType.String, false),
-                GARRERIAMain.FieldManager.AddField(TableName, "NameEN", DbType.String, false)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Name", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.String, false),
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NameEN", DbType.String, false)
             };
         }
 
@@ -74,11 +74,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.ACCIDENT
 
             // The first row, with an empty code, is the prompt entry, so a blank Type stands for
             // nothing chosen.
-            dt.Rows.Add(new object[] { string.Empty, garreriaMain.ResourceManager.GetResourceText(dt.TableName + "Type0", "---Chọn sự cố---")});
+            dt.Rows.Add(new object[] { string.Empty, garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + "Type0", "---Chọn sự cố---")});
             // Each label is looked up under the table name plus a Type suffix, with the Vietnamese
             // text as the fallback.
-            dt.Rows.Add(new object[] { "EMPLOYEE", garreriaMain.ResourceManager.GetResourceText(dt.TableName + "Type1", "Người lao động")});
-            dt.Rows.Add(new object[] { "OBJECT", garreriaMain.ResourceManager.GetResourceText(dt.TableName + "Type2", "Đối tượng")});
+            dt.Rows.Add(new object[] { "EMPLOYEE", garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + "Type1", "Người lao động")});
+            dt.Rows.Add(new object[] { "OBJECT", garreriaMain.ResourceManager.GetLocalizedText(dt.TableName + "Type2", "Đối tượng")});
 
 
             return dt;

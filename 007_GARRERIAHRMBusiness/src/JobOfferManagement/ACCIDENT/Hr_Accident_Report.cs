@@ -64,55 +64,55 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.ACCIDENT
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.FR_KEY, DbType.String,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.FR_KEY, DbType.String,
                                                                             (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.FK_DATE, DbType.DateTime,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.FK_DATE, DbType.DateTime,
                                                                             (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.EMPLOYEE_ID, DbType.String,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.EMPLOYEE_ID, DbType.String,
                                                                            (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.FULL_NAME, DbType.String,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.FULL_NAME, DbType.String,
                                                                             (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.ORG_NAME, DbType.String,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.ORG_NAME, DbType.String,
                                                                             (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.LOC_NAME, DbType.String,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.LOC_NAME, DbType.String,
                                                                             (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.TI_LI_ID, DbType.String,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.TI_LI_ID, DbType.String,
                                                                             (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.ACCIDENT_TIME, DbType.DateTime,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.ACCIDENT_TIME, DbType.DateTime,
                                                                             (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.TYPE_ID, DbType.String,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.TYPE_ID, DbType.String,
                                                                             (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.COMPARED, DbType.String,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.COMPARED, DbType.String,
                                                                             (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.SYMPTOM, DbType.String,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.SYMPTOM, DbType.String,
                                                                             (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.REASON, DbType.String,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.REASON, DbType.String,
                                                                             (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.CAUSE, DbType.String,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.CAUSE, DbType.String,
                                                                             (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.SOLUTION, DbType.String,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.SOLUTION, DbType.String,
                                                                             (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.ACTIONS, DbType.String,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.ACTIONS, DbType.String,
                                                                             (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.RESTING_TIME, DbType.DateTime,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.RESTING_TIME, DbType.DateTime,
                                                                             (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ATT_TEXT", DbType.String,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ATT_TEXT", DbType.String,
                                                                             (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ATT_IMAGE", DbType.String,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ATT_IMAGE", DbType.String,
                                                                            (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "STATUS_ACC_ID", DbType.String,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_ACC_ID", DbType.String,
                                                                            (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "FOLLOW_ID", DbType.String,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FOLLOW_ID", DbType.String,
                                                                            (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.ISACTIVE, DbType.String,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.ISACTIVE, DbType.String,
                                                                             (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.USERID, DbType.String,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.USERID, DbType.String,
                                                                             (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.CREATOR, DbType.DateTime,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.CREATOR, DbType.DateTime,
                                                                             (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.UPDATED, DbType.DateTime,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.UPDATED, DbType.DateTime,
                                                                             (0 != (int)DbType.Int32)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, Fields.SIGN, DbType.String,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.SIGN, DbType.String,
                                                                             (0 != (int)DbType.Int32)));
             // These columns come from the joined tables, not from hr_accident_report, so they are
             // kept out of the fields the object writes back.
@@ -247,7 +247,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.ACCIDENT
                 // the same name, which DataTableCollection rejects.
                 if (DataSet.Tables.IndexOf(TableNames.vw_FULLNAME_ASSIGNED_LOCATION) < 0)
                 {
-                    DataTable vDtTLCodes = GARRERIAMain.TableManager.CreateTableFromTable(DataSet,
+                    DataTable vDtTLCodes = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                                                                                      TableNames.vw_FULLNAME_ASSIGNED_LOCATION,
                                                                                      Relationships.
                                                                                          TILOC_FULLNAME_ASSIGNED,
@@ -255,21 +255,21 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.ACCIDENT
                 }
                 if (DataSet.Tables.IndexOf(TableNames.HR_EMPLOYEES) < 0)
                 {
-                    DataTable vDtEmCodes = GARRERIAMain.TableManager.CreateTableFromTable(DataSet,
+                    DataTable vDtEmCodes = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                                                                                      TableNames.HR_EMPLOYEES,
                                                                                      Relationships.EMPLOYEES_ACCIDENT,
                                                                                      Relationships.EMPLOYEE_ID);
                 }
                 if (DataSet.Tables.IndexOf(TableNames.COMMON) < 0)
                 {
-                    DataTable vDtOrgCodes = GARRERIAMain.TableManager.CreateTableFromTable(DataSet,
+                    DataTable vDtOrgCodes = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                                                                                      TableNames.COMMON,
                                                                                      Relationships.COMMON_ACCIDENT,
                                                                                      Relationships.col_name);
                 }
                 if (DataSet.Tables.IndexOf(TableNames.HR_ORGANIZATION) < 0)
                 {
-                    DataTable vDtCommons = GARRERIAMain.TableManager.CreateTableFromTable(DataSet,
+                    DataTable vDtCommons = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,
                                                                                      TableNames.HR_ORGANIZATION,
                                                                                      Relationships.O_ORF_FRKEY,
                                                                                      Relationships.FKEY_ORGANIZATION);
@@ -286,11 +286,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.ACCIDENT
                 }
                 if (DataSet.Tables.IndexOf(TableNames.HR_RELATION) < 0)
                 {
-                    DataTable vDtRelation = GARRERIAMain.TableManager.CreateTableFromTable(DataSet, TableNames.HR_RELATION, Relationships.RELATE_ID, Fields.RELATE_ID);
+                    DataTable vDtRelation = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.HR_RELATION, Relationships.RELATE_ID, Fields.RELATE_ID);
                 }
                 if (DataSet.Tables.IndexOf(TableNames.SYS_ATTACHMENT) < 0)
                 {
-                    DataTable vDtRelation = GARRERIAMain.TableManager.CreateTableFromTable(DataSet, TableNames.SYS_ATTACHMENT, Relationships.FKEY_ATTACHMENT, Fields.FKEY_ATTACHMENT);
+                    DataTable vDtRelation = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.SYS_ATTACHMENT, Relationships.FKEY_ATTACHMENT, Fields.FKEY_ATTACHMENT);
                 }
             }
         }

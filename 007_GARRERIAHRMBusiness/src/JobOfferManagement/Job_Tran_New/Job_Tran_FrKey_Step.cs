@@ -48,11 +48,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "JOB_TRAN_ID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "HRM_INTERVIEW_ID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "ORDER_ID", DbType.Decimal, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "STEP", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JOB_TRAN_ID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HRM_INTERVIEW_ID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORDER_ID", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STEP", DbType.String, true));
         }
 
         public override void LoadData()

@@ -36,15 +36,15 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "HRM_JOB_TRAN_ROLE_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "CODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "STEP_CODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "STEP_TO_CODE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "ROLE_CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HRM_JOB_TRAN_ROLE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STEP_CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STEP_TO_CODE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROLE_CODE", DbType.String, true));
             // Declared as Int16, so stored values must fit the range -32768 to 32767.
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "SOURCE_STATUS", DbType.Int16, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "STEP", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewFieldInfo(TableName, "ORDER_ID", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SOURCE_STATUS", DbType.Int16, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STEP", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORDER_ID", DbType.Decimal, true));
         }
     }
 }

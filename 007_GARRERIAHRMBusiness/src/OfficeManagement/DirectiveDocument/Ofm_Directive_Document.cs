@@ -93,60 +93,60 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
             this.FieldCollection = new List<FieldInfo>();
             if (this.isLoad_FILE_ATTACH)
             {
-                this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "FILE_ATTACH", DbType.Binary, false));
+                this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FILE_ATTACH", DbType.Binary, false));
             }
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Pr_Key", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "DOCUMENT_NUMBER", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Other_Ref_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Process_Status", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Text1", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Level_Code", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Name", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Directive_Group", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Note", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Place", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Directive_Type", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Place_Of_Date", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Directive_Date", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Level_Security_Code", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Security_Code", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Note1", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Num3", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Num4", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Approver_Id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Approver_Name", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Ready_Use", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Status_Code", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "EMPLOYEE_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Created_By", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Start_Date", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Approve_Date", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Modified_By", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Num1", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Note2", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Advance_Recovery", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "PR_ORGANIZATION", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "EMPLOYEE_CODE", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Modified_Time", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Full_Name", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Reject_Note", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "DEPARTMENT_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Set_Note_Employee", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Advance_Money", DbType.Decimal, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "SIGN_STATUS_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Step_Employee_Id", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "File_Content", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Secondary_Process", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "REJECT_CODE", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "REASON_CODE", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Other_Ref_Name", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "SEAL_ATT_FILE_SERVER_URL", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Sign_Process_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "GROUP_FILE_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "encryption_status", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "End_Date", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetObjectField(this.TableName, "Version_File", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Key", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DOCUMENT_NUMBER", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Other_Ref_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Process_Status", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Text1", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Level_Code", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Directive_Group", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Place", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Directive_Type", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Place_Of_Date", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Directive_Date", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Level_Security_Code", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Security_Code", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note1", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Num3", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Num4", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Approver_Id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Approver_Name", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ready_Use", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status_Code", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_By", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Start_Date", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Approve_Date", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_By", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Num1", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Note2", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Advance_Recovery", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_ORGANIZATION", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_CODE", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_Time", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Full_Name", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Reject_Note", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DEPARTMENT_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Set_Note_Employee", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Advance_Money", DbType.Decimal, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_STATUS_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Step_Employee_Id", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "File_Content", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Secondary_Process", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REJECT_CODE", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REASON_CODE", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Other_Ref_Name", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SEAL_ATT_FILE_SERVER_URL", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sign_Process_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUP_FILE_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "encryption_status", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "End_Date", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Version_File", DbType.String, false));
             // These two columns are read by the SELECT but kept out of saves.
             this.ExcludedFieldList = "GROUP_FILE_ID,encryption_status,";
             if (!this.isLoad_FILE_ATTACH)
@@ -165,12 +165,12 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
             {
                 if (this.DataSet.Tables.IndexOf("HR_EMPLOYEE") < 0)
                 {
-                    DataTable tbl = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "HR_EMPLOYEE", "EMPLOYEE_ID", "FULL_NAME");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_EMPLOYEE", "EMPLOYEE_ID", "FULL_NAME");
                 }
 
                 if (this.DataSet.Tables.IndexOf("HR_ORGANIZATION") < 0)
                 {
-                    DataTable tbl = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "HR_ORGANIZATION", "ORGANIZATION_ID", "ORG_FULL_NAME");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_ORGANIZATION", "ORGANIZATION_ID", "ORG_FULL_NAME");
                     DataTable organizationTable = this.DataSet.Tables["HR_ORGANIZATION"];
                     DataColumn[] key = new DataColumn[1];
                     // The key is taken from a column named EMPLOYEE_ID in the organisation table.
@@ -182,7 +182,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
 
                 if (this.DataSet.Tables.IndexOf("HR_SALARY_SCALE_DETAIL") < 0)
                 {
-                    DataTable tbl = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "HR_SALARY_SCALE_DETAIL", "RANK_ID", "RANK_ID");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_SALARY_SCALE_DETAIL", "RANK_ID", "RANK_ID");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Dm_Data_Level") < 0)
@@ -207,12 +207,12 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
 
                 if (this.DataSet.Tables.IndexOf("ACCOUNT_USER") < 0)
                 {
-                    DataTable tbl = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "ACCOUNT_USER", "USER_ID", "FULL_NAME");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ACCOUNT_USER", "USER_ID", "FULL_NAME");
                 }
 
                 if (this.DataSet.Tables.IndexOf("ACCOUNT_GENERATED") < 0)
                 {
-                    DataTable tbl = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "ACCOUNT_GENERATED", "USER_ID", "FULL_NAME");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ACCOUNT_GENERATED", "USER_ID", "FULL_NAME");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Dm_Type_Sign") < 0)
@@ -232,12 +232,12 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
 
                 if (this.DataSet.Tables.IndexOf("Approve_Position") < 0)
                 {
-                    DataTable tbl = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "Approve_Position", "USER_ID", "FULL_NAME");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Approve_Position", "USER_ID", "FULL_NAME");
                 }
 
                 if (this.DataSet.Tables.IndexOf("Hrm_List_Organization") < 0)
                 {
-                    DataTable tbl = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "Hrm_List_Organization", "USER_ID", "FULL_NAME");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hrm_List_Organization", "USER_ID", "FULL_NAME");
                 }
 
                 if (this.DataSet.Tables.IndexOf("HR_JOB_TRAN") < 0)
@@ -621,7 +621,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
             string html = string.Empty;
             try
             {
-                if (Functions.ParseBool(ftsmain.SystemVars.GetSystemVars("SYS_DISABLE_SENDMAIL")))
+                if (Functions.ParseBool(ftsmain.SystemVars.GetSystemVar("SYS_DISABLE_SENDMAIL")))
                 {
                     return;
                 }
@@ -1046,7 +1046,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
                         {
                             where = StringExtension.BuildString(where, " or EMPLOYEE_ID in (", Functions.PopulateString(employeelist), ")");
                         }
-                        DataTable tbl = this.GARRERIAMain.TableManager.NewTable(this.DataSet, "ACCOUNT_USER", string.Empty, string.Empty, where);
+                        DataTable tbl = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "ACCOUNT_USER", string.Empty, string.Empty, where);
 
                     }
 
@@ -1103,7 +1103,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
             string html = string.Empty;
             try
             {
-                if (Functions.ParseBool(this.GARRERIAMain.SystemVars.GetSystemVars("SYS_DISABLE_SENDMAIL")))
+                if (Functions.ParseBool(this.GARRERIAMain.SystemVars.GetSystemVar("SYS_DISABLE_SENDMAIL")))
                 {
                     return;
                 }

@@ -48,15 +48,15 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>
             {
-                FieldManager.GetPrimaryKeyField(TableName, "PR_KEY", DbType.String, true),
-                FieldManager.GetField(TableName,"PLAN_DATE", DbType.Date, false),
-                FieldManager.GetField(TableName,"PR_DATE",DbType.Date, false),
-                FieldManager.GetField(TableName,"HEADLINE",DbType.String, false),
-                FieldManager.GetField(TableName,"CONTENT",DbType.String, false),
-                FieldManager.GetField(TableName,"OVERVIEW", DbType.String, false),
-                FieldManager.GetField(TableName,"PR_ORGANIZATION", DbType.String, false),
-                FieldManager.GetField(TableName,"DOC_TYPE",DbType.String, false),
-                FieldManager.GetField(TableName,"MA",DbType.String, false)
+                FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.String, true),
+                FieldManager.GetFieldInfo(TableName,"PLAN_DATE", DbType.Date, false),
+                FieldManager.GetFieldInfo(TableName,"PR_DATE",DbType.Date, false),
+                FieldManager.GetFieldInfo(TableName,"HEADLINE",DbType.String, false),
+                FieldManager.GetFieldInfo(TableName,"CONTENT",DbType.String, false),
+                FieldManager.GetFieldInfo(TableName,"OVERVIEW", DbType.String, false),
+                FieldManager.GetFieldInfo(TableName,"PR_ORGANIZATION", DbType.String, false),
+                FieldManager.GetFieldInfo(TableName,"DOC_TYPE",DbType.String, false),
+                FieldManager.GetFieldInfo(TableName,"MA",DbType.String, false)
                
             };
         }

@@ -52,37 +52,37 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
             FieldCollection = new List<FieldInfo>();
             
                         
-            FieldCollection.Add(FieldManager.GetPrimaryKeyField(TableName, "PR_KEY", DbType.String, true));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.String, true));
                         
             
-            FieldCollection.Add(FieldManager.GetField(TableName,"PR_ORGANIZATION", DbType.String, false));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName,"PR_ORGANIZATION", DbType.String, false));
                         
             
-            FieldCollection.Add(FieldManager.GetField(TableName,"CFG_ORGANIZATION", DbType.String, false));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName,"CFG_ORGANIZATION", DbType.String, false));
                         
             
-            FieldCollection.Add(FieldManager.GetField(TableName,"DEPT", DbType.String, false));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName,"DEPT", DbType.String, false));
                         
             
-            FieldCollection.Add(FieldManager.GetField(TableName,"PR_EMP_ID",DbType.String,false));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName,"PR_EMP_ID",DbType.String,false));
                         
             
-            FieldCollection.Add(FieldManager.GetField(TableName,"FULL_NAME", DbType.String, false));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName,"FULL_NAME", DbType.String, false));
                         
             
-            FieldCollection.Add(FieldManager.GetField(TableName,"TITLE", DbType.String, false));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName,"TITLE", DbType.String, false));
                         
             
-            FieldCollection.Add(FieldManager.GetField(TableName,"POSITION", DbType.String, false));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName,"POSITION", DbType.String, false));
                         
             
-            FieldCollection.Add(FieldManager.GetField(TableName,"APPROVED",DbType.String, false));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName,"APPROVED",DbType.String, false));
                         
             
-            FieldCollection.Add(FieldManager.GetField(TableName,"ACTIVE",DbType.String, false));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName,"ACTIVE",DbType.String, false));
             
             
-            FieldCollection.Add(FieldManager.GetField(TableName, "ORDER", DbType.String, false));
+            FieldCollection.Add(FieldManager.GetFieldInfo(TableName, "ORDER", DbType.String, false));
             // ORDER stays in FieldCollection so it can be read, while also being named in
             // ExcludedFieldList.
             ExcludedFieldList = "ORDER";
@@ -155,7 +155,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
             // it instead of adding a duplicate table.
             if (DataSet.Tables.IndexOf("TBPR_ORGANIZATION") < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.CreateTableReference(DataSet, "TBPR_ORGANIZATION", "PR_ORGANIZATION", "BU");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "TBPR_ORGANIZATION", "PR_ORGANIZATION", "BU");
                 DataColumn[] pk = { DataSet.Tables["TBPR_ORGANIZATION"].Columns["PR_KEY"] };
                 // The key on PR_KEY lets rows be looked up by organization key with Rows.Find.
                 dt.PrimaryKey = pk;

@@ -50,20 +50,20 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PR_KEY", DbType.String, IS_DEBUG == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PR_KEY_INST", DbType.String, IS_DEBUG == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CREATE_DATE", DbType.Date, IS_DEBUG == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CREATE_BY", DbType.String, IS_DEBUG == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UPDATE_DATE", DbType.Date, IS_DEBUG == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "UPDATE_BY", DbType.String, IS_DEBUG == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "RECORD_STATUS", DbType.String, IS_DEBUG == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "COMMENT", DbType.String, IS_DEBUG == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "STATUS", DbType.String, IS_DEBUG == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "POSITION_STATUS", DbType.String, IS_DEBUG == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "USER_STATUS", DbType.String, IS_DEBUG == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DOCUMENT_FILE", DbType.String, IS_DEBUG == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DOCUMENT_FILE_NAME", DbType.String, IS_DEBUG == "1"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "POSITION", DbType.String, IS_DEBUG == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.String, IS_DEBUG == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY_INST", DbType.String, IS_DEBUG == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_DATE", DbType.Date, IS_DEBUG == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_BY", DbType.String, IS_DEBUG == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATE_DATE", DbType.Date, IS_DEBUG == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATE_BY", DbType.String, IS_DEBUG == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECORD_STATUS", DbType.String, IS_DEBUG == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENT", DbType.String, IS_DEBUG == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.String, IS_DEBUG == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POSITION_STATUS", DbType.String, IS_DEBUG == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_STATUS", DbType.String, IS_DEBUG == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DOCUMENT_FILE", DbType.String, IS_DEBUG == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DOCUMENT_FILE_NAME", DbType.String, IS_DEBUG == "1"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POSITION", DbType.String, IS_DEBUG == "1"));
             // Audit columns are listed here as excluded so they are handled apart from the
             // ordinary fields.
             ExcludedFieldList = "CREATE_DATE, CREATE_BY, UPDATE_DATE, UPDATE_BY";
@@ -78,7 +78,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
             {
                 if (DataSet.Tables.IndexOf("Dm_Staff_General") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.MergeDeptDmStaff(DataSet, "Dm_Staff_General", "Organization_ID", "Staff_Id");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Staff_General", "Organization_ID", "Staff_Id");
                 }
 
                 if (DataSet.Tables.IndexOf("Dm_Status") < 0)

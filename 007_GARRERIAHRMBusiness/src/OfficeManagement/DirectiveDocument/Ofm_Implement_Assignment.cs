@@ -69,46 +69,46 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "ID", DbType.Int32, "0" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "COL2", DbType.DateTime, "8" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "COL3", DbType.Int32, "10" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_ID", DbType.Int32, "10" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_CODE", DbType.String, "/" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_FULL_NAME", DbType.String, "-1" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_GENDER", DbType.String, "!=" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_BIRTH_DAY", DbType.DateTime, "0x" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_CMT", DbType.String, "$" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_CMT_PLACE", DbType.Int32, "/" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_CMT_DATE", DbType.DateTime, "" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_ORG_ID", DbType.Int32, "null" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_ORG_CODE", DbType.String, "null" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_ORG_NAME", DbType.String, "" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_JOB_ID", DbType.Int32, "0x0" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_JOB_CODE", DbType.String, "null" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_JOB_NAME", DbType.String, "" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_POS_ID", DbType.Int32, "4" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_POS_CODE", DbType.String, "" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_POS_NAME", DbType.String, "0" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_TITLE_ID", DbType.Int32, "wzxhzdk:18" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_TITLE_CODE", DbType.String, "$" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EMPLOYEE_TITLE_NAME", DbType.String, "@" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "EVENT_TIME", DbType.DateTime, "8" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "DECISION_ID", DbType.Int32, "" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "CODE", DbType.String, "" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "START_DATE", DbType.DateTime, "1" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "SUBMITTER_ID", DbType.Int32, "this" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "SUBMITTER_CODE", DbType.String, "" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "SUBMITTER_NAME", DbType.String, "0" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "SUBMITTER_FULLNAME", DbType.String, ">" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "SUBMITTER_DATE", DbType.DateTime, "!=" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "SUBMITTER_JOB_ID", DbType.Int32, "$" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "SUBMITTER_JOB_CODE", DbType.String, "$" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "SUBMITTER_JOB_NAME", DbType.String, "null" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "SUMMARY", DbType.String, "$" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "CONTENT", DbType.String, "-2" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "ATTACHMENTS", DbType.String, "2" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "STATUS", DbType.String, "2" == "false"));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.AddField(base.TableName, "REMARK", DbType.String, "@" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ID", DbType.Int32, "0" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "COL2", DbType.DateTime, "8" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "COL3", DbType.Int32, "10" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_ID", DbType.Int32, "10" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_CODE", DbType.String, "/" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_FULL_NAME", DbType.String, "-1" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_GENDER", DbType.String, "!=" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_BIRTH_DAY", DbType.DateTime, "0x" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_CMT", DbType.String, "$" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_CMT_PLACE", DbType.Int32, "/" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_CMT_DATE", DbType.DateTime, "" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_ORG_ID", DbType.Int32, "null" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_ORG_CODE", DbType.String, "null" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_ORG_NAME", DbType.String, "" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_JOB_ID", DbType.Int32, "0x0" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_JOB_CODE", DbType.String, "null" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_JOB_NAME", DbType.String, "" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_POS_ID", DbType.Int32, "4" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_POS_CODE", DbType.String, "" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_POS_NAME", DbType.String, "0" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_TITLE_ID", DbType.Int32, "wzxhzdk:18" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_TITLE_CODE", DbType.String, "$" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_TITLE_NAME", DbType.String, "@" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EVENT_TIME", DbType.DateTime, "8" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DECISION_ID", DbType.Int32, "" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CODE", DbType.String, "" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "START_DATE", DbType.DateTime, "1" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SUBMITTER_ID", DbType.Int32, "this" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SUBMITTER_CODE", DbType.String, "" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SUBMITTER_NAME", DbType.String, "0" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SUBMITTER_FULLNAME", DbType.String, ">" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SUBMITTER_DATE", DbType.DateTime, "!=" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SUBMITTER_JOB_ID", DbType.Int32, "$" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SUBMITTER_JOB_CODE", DbType.String, "$" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SUBMITTER_JOB_NAME", DbType.String, "null" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SUMMARY", DbType.String, "$" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CONTENT", DbType.String, "-2" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ATTACHMENTS", DbType.String, "2" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "STATUS", DbType.String, "2" == "false"));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "REMARK", DbType.String, "@" == "false"));
             // ID is excluded from the field list, so the database keeps assigning it.
             base.ExcludedFieldList = "ID";
         }
@@ -125,21 +125,21 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
                 // lookup queries.
                 if (base.DataSet.Tables.IndexOf("DM_TITLE_ATTACH") < 0)
                 {
-                    DataTable table = base.GARRERIAMain.TableManager.AddColumns(base.DataSet, "DM_TITLE_ATTACH", "ID", "NAME");
+                    DataTable table = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_TITLE_ATTACH", "ID", "NAME");
                 }
                 if (base.DataSet.Tables.IndexOf("DM_COMMON") < 0)
                 {
-                    DataTable table2 = base.GARRERIAMain.TableManager.AddColumns(base.DataSet, "DM_COMMON", "CODE", "NAME");
+                    DataTable table2 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_COMMON", "CODE", "NAME");
                 }
                 if (base.DataSet.Tables.IndexOf("DM_CAREER_TYPES") < 0)
                 {
-                    DataTable table3 = base.GARRERIAMain.TableManager.AddColumns(base.DataSet, "DM_CAREER_TYPES", "ID", "NAME");
+                    DataTable table3 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_CAREER_TYPES", "ID", "NAME");
                 }
                 if (base.DataSet.Tables.IndexOf("DM_TYPE_OF_CAREER_DECLINE") < 0)
                 {
                     // This list is filtered by code and name. The name is a Unicode literal, hence
                     // the N prefix.
-                    DataTable table4 = base.GARRERIAMain.TableManager.AddColumns(base.DataSet, "DM_TYPE_OF_CAREER_DECLINE", "ID", "NAME", string.Format("CODE = '{0}' AND NAME = N'{1}'", Dm_Type_Premission_Approval.PROJECT, "Loại hồ sơ"));
+                    DataTable table4 = base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "DM_TYPE_OF_CAREER_DECLINE", "ID", "NAME", string.Format("CODE = '{0}' AND NAME = N'{1}'", Dm_Type_Premission_Approval.PROJECT, "Loại hồ sơ"));
                 }
                 if (base.DataSet.Tables.IndexOf("DM_PRIORITY_LEVEL") < 0)
                 {
@@ -153,19 +153,19 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.DirectiveDocument
                 }
                 if (base.DataSet.Tables.IndexOf("DM_POSITIONS") < 0)
                 {
-                    DataTable table5 = base.GARRERIAMain.TableManager.AddColumns(base.DataSet, "DM_POSITIONS", "ID", "NAME");
+                    DataTable table5 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_POSITIONS", "ID", "NAME");
                 }
                 if (base.DataSet.Tables.IndexOf("DM_LOCATIONS") < 0)
                 {
-                    DataTable table6 = base.GARRERIAMain.TableManager.AddColumns(base.DataSet, "DM_LOCATIONS", "ID", "NAME");
+                    DataTable table6 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_LOCATIONS", "ID", "NAME");
                 }
                 if (base.DataSet.Tables.IndexOf("DM_CAREER_TYPES") < 0)
                 {
-                    DataTable table8 = base.GARRERIAMain.TableManager.AddColumns(base.DataSet, "DM_CAREER_TYPES", "ID", "NAME");
+                    DataTable table8 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_CAREER_TYPES", "ID", "NAME");
                 }
                 if (base.DataSet.Tables.IndexOf("DM_APPROVAL_STATUS") < 0)
                 {
-                    DataTable table7 = base.GARRERIAMain.TableManager.AddColumns(base.DataSet, "DM_APPROVAL_STATUS", "ID", "NAME");
+                    DataTable table7 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_APPROVAL_STATUS", "ID", "NAME");
                 }
             }
         }

@@ -75,19 +75,19 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.LockerSys
                 sqlParts[0] = "SELECT hr_job_production.*, CASE hr_job_production.status WHEN '";
                 sqlParts[1] = Hr_Job_Status.PENDING;
                 sqlParts[2] = "' THEN N'";
-                sqlParts[3] = GARRERIAMain.ResourceManager.GetString("hr_company_full_name_th", "hr_company_full_name_th");
+                sqlParts[3] = GARRERIAMain.ResourceManager.GetLocalizedText("hr_company_full_name_th", "hr_company_full_name_th");
                 sqlParts[4] = "' WHEN '";
                 sqlParts[5] = Hr_Job_Status.ACCEPTED;
                 sqlParts[6] = "' THEN N'";
-                sqlParts[7] = GARRERIAMain.ResourceManager.GetString("hr_company_full_name_en", "hr_company_full_name_en");
+                sqlParts[7] = GARRERIAMain.ResourceManager.GetLocalizedText("hr_company_full_name_en", "hr_company_full_name_en");
                 sqlParts[8] = "' WHEN '";
                 sqlParts[9] = Hr_Job_Status.REJECTED;
                 sqlParts[10] = "' THEN N'";
-                sqlParts[11] = GARRERIAMain.ResourceManager.GetString("hr_company_full_name_th", "hr_company_full_name_th");
+                sqlParts[11] = GARRERIAMain.ResourceManager.GetLocalizedText("hr_company_full_name_th", "hr_company_full_name_th");
                 sqlParts[12] = "' WHEN '";
                 sqlParts[13] = Hr_Job_Status.COMPLETED;
                 sqlParts[14] = "' THEN N'";
-                sqlParts[15] = GARRERIAMain.ResourceManager.GetString("hr_company_full_name_en", "hr_company_full_name_en");
+                sqlParts[15] = GARRERIAMain.ResourceManager.GetLocalizedText("hr_company_full_name_en", "hr_company_full_name_en");
                 sqlParts[16] = "' END AS status_name FROM hr_job_production WHERE hr_job_production.pr_key = @pr_key";
 
                 string sql = string.Concat(sqlParts);
@@ -118,44 +118,44 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.LockerSys
             }
             if (paraname.Equals("_EMPLOYEE_KEY_TH"))
             {
-                return GARRERIAMain.SystemVars.GetValue("_EMPLOYEE_KEY_TH").ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("_EMPLOYEE_KEY_TH").ToString().Trim();
             }
             else if (paraname.Equals("_EMPLOYEE_KEY_EN"))
             {
-                return GARRERIAMain.SystemVars.GetValue("_EMPLOYEE_KEY_EN").ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("_EMPLOYEE_KEY_EN").ToString().Trim();
             }
             else if (paraname.Equals("_Key"))
             {
-                return GARRERIAMain.SystemVars.GetValue("_Key").ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("_Key").ToString().Trim();
             }
             else if (paraname.Equals("_Status"))
             {
-                return GARRERIAMain.SystemVars.GetValue("_Status").ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("_Status").ToString().Trim();
             }
             if (paraname.Equals("_EMPLOYEE_KEY_TH_"))
             {
-                return GARRERIAMain.SystemVars.GetValue("_EMPLOYEE_KEY_TH_").ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("_EMPLOYEE_KEY_TH_").ToString().Trim();
             }
             if (paraname.Equals("_EMPLOYEE_KEY_EN_"))
             {
-                return GARRERIAMain.SystemVars.GetValue("_EMPLOYEE_KEY_EN_").ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("_EMPLOYEE_KEY_EN_").ToString().Trim();
             }
             else if (paraname.Equals("_rpt_head_ref"))
             {
-                return GARRERIAMain.SystemVars.GetValue("_rpt_head_ref").ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("_rpt_head_ref").ToString().Trim();
             }
             else if (paraname.Equals("_rpt_head_tel"))
             {
                 string[] stringValue = new string[11];
-                stringValue[0] = GARRERIAMain.MsgManager.GetMessage("OMG-RPT-PRO-09");
+                stringValue[0] = GARRERIAMain.MsgManager.Localize("OMG-RPT-PRO-09");
                 stringValue[1] = " ";
                 stringValue[2] = DateTime.Today.Day.ToString();
                 stringValue[3] = " ";
-                stringValue[4] = GARRERIAMain.MsgManager.GetMessage("OMG-RPT-15");
+                stringValue[4] = GARRERIAMain.MsgManager.Localize("OMG-RPT-15");
                 stringValue[5] = " ";
                 stringValue[6] = DateTime.Today.Month.ToString();
                 stringValue[7] = " ";
-                stringValue[8] = GARRERIAMain.MsgManager.GetMessage("OMG-RPT-PRO-12");
+                stringValue[8] = GARRERIAMain.MsgManager.Localize("OMG-RPT-PRO-12");
                 stringValue[9] = " ";
                 stringValue[10] = DateTime.Today.Year.ToString();
 
@@ -163,11 +163,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.LockerSys
             }
             else if (paraname.Equals("_rpt_head_proposer_name"))
             {
-                return Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, GARRERIAMain.SystemVars.GetValue("_EMPLOYEE_KEY_TH").ToString().Trim());
+                return Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar("_EMPLOYEE_KEY_TH").ToString().Trim());
             }
             else if (paraname.Equals("_rpt_head_proposer_position"))
             {
-                return Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, GARRERIAMain.SystemVars.GetValue("_EMPLOYEE_KEY_TH").ToString().Trim(), DateTime.Today);
+                return Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar("_EMPLOYEE_KEY_TH").ToString().Trim(), DateTime.Today);
             }
             return "";
         }

@@ -97,7 +97,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.LockerSys
             try
             {
                 // This throws if the QRCode variable is missing or null, before any query runs.
-                string QRCode = GARRERIAMain.SystemVars.variableValue("QRCode").ToString();
+                string QRCode = GARRERIAMain.SystemVars.GetSystemVar("QRCode").ToString();
 
                 // The set is always rebuilt here, so the set passed to the three-argument
                 // constructor is replaced and its tables are not used.
@@ -109,15 +109,15 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.LockerSys
                     "SELECT *, CASE [Job_DataType] WHEN '",
                     Hr_Job_DataType.NOI_BO,
                     "' THEN N'",
-                    GARRERIAMain.ResourceManager.TryCast("Job_DataType_NOI_BO", "Internal"),
+                    GARRERIAMain.ResourceManager.GetLocalizedText("Job_DataType_NOI_BO", "Internal"),
                     "' WHEN '",
                     Hr_Job_DataType.LIEN_PHAN_XUONG,
                     "' THEN N'",
-                    GARRERIAMain.ResourceManager.TryCast("Job_DataType_LIEN_PHAN_XUONG", "Inter-workshop"),
+                    GARRERIAMain.ResourceManager.GetLocalizedText("Job_DataType_LIEN_PHAN_XUONG", "Inter-workshop"),
                     "' WHEN '",
                     Hr_Job_DataType.TOAN_NHA_MAY,
                     "' THEN N'",
-                    GARRERIAMain.ResourceManager.TryCast("Job_DataType_TOAN_NHA_MAY", "Whole factory"),
+                    GARRERIAMain.ResourceManager.GetLocalizedText("Job_DataType_TOAN_NHA_MAY", "Whole factory"),
                     "' END AS [Job_DataType_Name] FROM [Hr_Job] WHERE [Job_KEY] = ?Job_KEY? ORDER BY 1",
                 };
                 var cmd = GARRERIAMain.DbMain.GetSqlStringCommand(String.Concat(sQLString));
@@ -133,19 +133,19 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.LockerSys
                     "SELECT *, [JB_Job_KEY] AS [Job_KEY], '' AS [QRCODE], CASE [JB_Job_Progress_Status] WHEN N'",
                     Hr_Job_Status.PENDING,
                     "' THEN N'",
-                    GARRERIAMain.ResourceManager.TryCast("Job_Status_PENDING", "Pending"),
+                    GARRERIAMain.ResourceManager.GetLocalizedText("Job_Status_PENDING", "Pending"),
                     "' WHEN N'",
                     Hr_Job_Status.ACCEPTED,
                     "' THEN N'",
-                    GARRERIAMain.ResourceManager.TryCast("Job_Status_ACCEPTED", "Accepted"),
+                    GARRERIAMain.ResourceManager.GetLocalizedText("Job_Status_ACCEPTED", "Accepted"),
                     "' WHEN N'",
                     Hr_Job_Status.REJECTED,
                     "' THEN N'",
-                    GARRERIAMain.ResourceManager.TryCast("Job_Status_REJECTED", "Rejected"),
+                    GARRERIAMain.ResourceManager.GetLocalizedText("Job_Status_REJECTED", "Rejected"),
                     "' WHEN N'",
                     Hr_Job_Status.COMPLETED,
                     "' THEN N'",
-                    GARRERIAMain.ResourceManager.TryCast("Job_Status_COMPLETED", "Completed"),
+                    GARRERIAMain.ResourceManager.GetLocalizedText("Job_Status_COMPLETED", "Completed"),
                     "' END AS [JB_Job_Progress_Status_Name] FROM [" + Global_Variable.SysTableName.Hr_Job_Progress + "] WHERE [JB_Job_KEY] = ?JB_Job_KEY? ORDER BY JB_Job_Progress_ModifiedDate DESC",
                 };
                 cmd = GARRERIAMain.DbMain.GetSqlStringCommand(String.Concat(sQLString));
@@ -202,34 +202,34 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.LockerSys
             switch (paraname)
             {
                 case "CompanyName":
-                    return GARRERIAMain.SystemVars.variableValue("CompanyName").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CompanyName").ToString().Trim();
                 case "CompanyAddress":
-                    return GARRERIAMain.SystemVars.variableValue("CompanyAddress").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CompanyAddress").ToString().Trim();
                 case "CompanyPhone":
-                    return GARRERIAMain.SystemVars.variableValue("CompanyPhone").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CompanyPhone").ToString().Trim();
                 case "managerName":
-                    return GARRERIAMain.SystemVars.variableValue("managerName").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("managerName").ToString().Trim();
                 case "managerPosition":
-                    return GARRERIAMain.SystemVars.variableValue("managerPosition").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("managerPosition").ToString().Trim();
                 case "ProvinceName":
-                    return GARRERIAMain.SystemVars.variableValue("ProvinceName").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("ProvinceName").ToString().Trim();
                 case "complainer":
-                    return GARRERIAMain.SystemVars.variableValue("complainer").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("complainer").ToString().Trim();
                 case "DayNow":
                     // Built from today's local date with localized words, e.g. "DAY 5 MONTH 3 YEAR
                     // 2024" in English labels; no zero padding.
-                    return GARRERIAMain.MsgManager.GetMessage("DAY") + " " + DateTime.Today.Day.ToString() + " "
-                        + GARRERIAMain.MsgManager.GetMessage("MONTH") + " " + DateTime.Today.Month.ToString() + " "
-                        + GARRERIAMain.MsgManager.GetMessage("YEAR") + " " + DateTime.Today.Year.ToString();
+                    return GARRERIAMain.MsgManager.Localize("DAY") + " " + DateTime.Today.Day.ToString() + " "
+                        + GARRERIAMain.MsgManager.Localize("MONTH") + " " + DateTime.Today.Month.ToString() + " "
+                        + GARRERIAMain.MsgManager.Localize("YEAR") + " " + DateTime.Today.Year.ToString();
 
                 case "EmployeeName":
                     // The EmployeeName variable holds the value passed to the lookup, and the name
                     // shown comes from that lookup.
-                    return Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, GARRERIAMain.SystemVars.variableValue("EmployeeName").ToString().Trim());
+                    return Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar("EmployeeName").ToString().Trim());
                 case "Position":
                     // The position is the one held today, looked up with the same EmployeeName
                     // value.
-                    return Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, GARRERIAMain.SystemVars.variableValue("EmployeeName").ToString().Trim(), DateTime.Today);
+                    return Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, GARRERIAMain.SystemVars.GetSystemVar("EmployeeName").ToString().Trim(), DateTime.Today);
             }
             // Any name not listed, including "Date" from the list below, prints as an empty
             // string.

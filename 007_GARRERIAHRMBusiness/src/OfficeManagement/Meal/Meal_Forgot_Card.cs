@@ -55,15 +55,15 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.Meal
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Meal_ID", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Employee_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Department_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Date", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Note", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Modified_By", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Modified_On", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Organization_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "Approved_By", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Meal_ID", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Department_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_By", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_On", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Organization_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Approved_By", DbType.String, false));
         }
         public override void LoadOtherDm()
         {
@@ -71,11 +71,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.Meal
             // with the same name to a DataSet throws.
             if (DataSet.Tables.IndexOf("Pr_Hr_Employee") < 0)
             {
-                DataTable newTable = GARRERIAMain.TableManager.LoadDataTable(DataSet, "Pr_Hr_Employee", "Employee_ID", "Full_Name");
+                DataTable newTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Employee", "Employee_ID", "Full_Name");
             }
             if (DataSet.Tables.IndexOf("Tbl_Admin_Persons") < 0)
             {
-                DataTable newTable = GARRERIAMain.TableManager.LoadDataTable(DataSet, "Tbl_Admin_Persons", "Persons_ID", "Name");
+                DataTable newTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Tbl_Admin_Persons", "Persons_ID", "Name");
             }
             if (DataSet.Tables.IndexOf("Pr_Hr_Organization") < 0)
             {

@@ -156,11 +156,11 @@ WHERE Meal_Forgot_Card.FR_KEY = @FR_KEY)tt
         {
             if (DataSet.Tables.IndexOf("View_HRM_Employee_NP") < 0)
             {
-                var empDm = GARRERIAMain.TableManager.GetTable(DataSet, "View_HRM_Employee_NP", "C.FR_KEY EMP_KEY, C.EMP_ID, C.EMP_NAME, C.ORG_NAME", "ORG_NAME,EMP_NAME");
+                var empDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "View_HRM_Employee_NP", "C.FR_KEY EMP_KEY, C.EMP_ID, C.EMP_NAME, C.ORG_NAME", "ORG_NAME,EMP_NAME");
             }
             if (DataSet.Tables.IndexOf("OFFICE_MEAL") < 0)
             {
-                var empDm = GARRERIAMain.TableManager.GetTable(DataSet, "OFFICE_MEAL", "FR_KEY,EMP_KEY,FYEAR,OFFICE_MEAL", "FYEAR");
+                var empDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "OFFICE_MEAL", "FR_KEY,EMP_KEY,FYEAR,OFFICE_MEAL", "FYEAR");
             }
             if (DataSet.Tables.IndexOf("HRM_ORGANIZATION") < 0)
             {
@@ -169,7 +169,7 @@ WHERE Meal_Forgot_Card.FR_KEY = @FR_KEY)tt
             }
             if (DataSet.Tables.IndexOf("MEAL_BOM") < 0)
             {
-                var empDm = GARRERIAMain.TableManager.GetTable(DataSet, "MEAL_BOM", "FR_KEY", "MEAL_NAME");
+                var empDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MEAL_BOM", "FR_KEY", "MEAL_NAME");
             }
         }
 

@@ -45,12 +45,12 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.ServiceMeetingRoom
 
             // GROUP_CODE and GROUP_NAME are registered with the flag set to true, and the other
             // fields use the default overload.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(this.TableName, "GROUP_CODE", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(this.TableName, "GROUP_NAME", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUP_CODE", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUP_NAME", DbType.String, true));
             this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(this.TableName, "REFERENCE_VALUE"));
             this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(this.TableName, "GROUP_NOTE"));
             this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(this.TableName, "UPDATE_BY"));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateNewField(this.TableName, "UPDATE_TIME", DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_TIME", DbType.DateTime));
         }
         #endregion
     }

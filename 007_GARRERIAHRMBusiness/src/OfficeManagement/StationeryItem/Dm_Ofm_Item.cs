@@ -41,18 +41,18 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
 		/// </summary>
 		public override void LoadFields() {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreatePrimaryKeyField(this.TableName,"OIM_Code", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNotNullField(this.TableName,"OIM_Unit_Code", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNotNullField(this.TableName,"OOI_Group_Code", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"OIM_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"OIM_Description", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNotNullField(this.TableName,"OIM_Include_Project", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNotNullField(this.TableName,"OIM_Code_Account", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"OIM_Code_Supplier_Default", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"OFI_Code", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"CPY_Code", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNotNullField(this.TableName,"OIM_Show", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNotNullField(this.TableName,"OIM_Is_Editable", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OIM_Code", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OIM_Unit_Code", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OOI_Group_Code", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OIM_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OIM_Description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OIM_Include_Project", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OIM_Code_Account", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OIM_Code_Supplier_Default", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OFI_Code", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CPY_Code", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OIM_Show", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OIM_Is_Editable", DbType.Int32, false));
 			// The primary key is kept out of the excluded list, which only names OIM_Code.
 			ExcludedFieldList = "OIM_Code";
 		}
@@ -68,10 +68,10 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
 				if (DataSet.Tables.IndexOf("Dm_Ofm_Item_Group")<0) {
 					// The item group lookup is built from the FIL_Account and ACCOUNT_NAME
 					// columns, not from group columns.
-					DataTable tempDt = GARRERIAMain.TableManager.CreateOtherDanhMucTable(DataSet,"Dm_Ofm_Item_Group","FIL_Account", "ACCOUNT_NAME");
+					DataTable tempDt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Dm_Ofm_Item_Group","FIL_Account", "ACCOUNT_NAME");
 				}
 				if (DataSet.Tables.IndexOf("Gn_Ofm_Fields")<0) {
-					DataTable tempDt = GARRERIAMain.TableManager.CreateOtherDanhMucTable(DataSet,"Gn_Ofm_Fields","OFI_Name", "OFI_Name");
+					DataTable tempDt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Gn_Ofm_Fields","OFI_Name", "OFI_Name");
 				}
 				
 			}

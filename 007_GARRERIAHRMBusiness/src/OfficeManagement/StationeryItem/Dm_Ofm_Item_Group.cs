@@ -40,14 +40,14 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
 		/// </summary>
 		public override void LoadFields() {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreatePrimaryKeyField(this.TableName,"OOG_Code", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OOG_Code", DbType.Int32, false));
             // OOG_CodeParent is required, so every group row must carry a parent code value.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNotNullField(this.TableName,"OOG_CodeParent", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"CPY_Code", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"OOG_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"OOG_Description", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNotNullField(this.TableName,"OOG_Include_Item", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNotNullField(this.TableName,"OOG_Show", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OOG_CodeParent", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CPY_Code", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OOG_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OOG_Description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OOG_Include_Item", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OOG_Show", DbType.Int32, false));
         }
 		#endregion
 	}

@@ -34,16 +34,16 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
 		#region - DataManager (BEGIN)
 		public override void LoadFields() {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreatePrimaryKeyField(this.TableName,"ICT_Code", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNotNullField(this.TableName,"ICT_Main_Type", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"ICT_Name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"ICT_Description", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNotNullField(this.TableName,"OIM_Code", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNotNullField(this.TableName,"OIM_Quantity", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"ICT_Code", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"ICT_Main_Type", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"ICT_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"ICT_Description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OIM_Code", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OIM_Quantity", DbType.Int32, false));
             // ICT_RevenContribution is the only Decimal field, and it must not be null.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNotNullField(this.TableName,"ICT_RevenContribution", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"CPY_Code", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateNotNullField(this.TableName,"OIM_Type_Employee", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"ICT_RevenContribution", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CPY_Code", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"OIM_Type_Employee", DbType.Int32, false));
 			ExcludedFieldList = "ICT_Code";
 		}
 		#endregion
@@ -56,10 +56,10 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
 			if (!NoDanhmuc) { 
 
 				if (DataSet.Tables.IndexOf("Dm_Ofm_Package_Type")<0) {
-					DataTable tempDt = GARRERIAMain.TableManager.CreateOtherDanhMucTable(DataSet,"Dm_Ofm_Package_Type","ICT_Name", "ICT_Name");
+					DataTable tempDt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Dm_Ofm_Package_Type","ICT_Name", "ICT_Name");
 				}
 				if (DataSet.Tables.IndexOf("Dm_Ofm_Item")<0) {
-					DataTable tempDt = GARRERIAMain.TableManager.CreateOtherDanhMucTable(DataSet,"Dm_Ofm_Item","OIM_Name", "OIM_Name");
+					DataTable tempDt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Dm_Ofm_Item","OIM_Name", "OIM_Name");
 				}
 				
 			}

@@ -45,11 +45,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
 
             // The fourth argument true marks the first five fields alike; every field of this list
             // is declared with it.
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "PURPOSE_OF_WORK_KEY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "PURPOSE_OF_WORK_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "DM", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "DM_ENG", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "HR_STATUS", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURPOSE_OF_WORK_KEY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURPOSE_OF_WORK_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DM", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DM_ENG", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_STATUS", DbType.String, true));
         }
     }
 }

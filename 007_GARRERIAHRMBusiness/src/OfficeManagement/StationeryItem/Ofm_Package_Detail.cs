@@ -38,21 +38,21 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "CO_KEY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "FR_KEY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "PACKAGE_KEY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "ORDER_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "ITEM_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "ITEM_NAME", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "UNIT_CODE", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "ORDER_QTY", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "AMOUNT", DbType.Int32));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "HR_STATUS", DbType.Int32));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "DELIVERY_DATE", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "WORK_STATUS", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "EMPLOYEE_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "PURPOSE_OF_WORK", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "PACKAGE_TYPE", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CO_KEY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PACKAGE_KEY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORDER_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_NAME", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_CODE", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORDER_QTY", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AMOUNT", DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_STATUS", DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DELIVERY_DATE", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORK_STATUS", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURPOSE_OF_WORK", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PACKAGE_TYPE", DbType.String));
             // The excluded list names every field declared above except PACKAGE_TYPE, plus ID,
             // which is not declared here.
             ExcludedFieldList = "ID,CO_KEY,FR_KEY,PACKAGE_KEY,ORDER_DATE,ITEM_ID,ITEM_NAME,UNIT_CODE,ORDER_QTY,AMOUNT,HR_STATUS,DELIVERY_DATE,WORK_STATUS,EMPLOYEE_ID,PURPOSE_OF_WORK";
@@ -71,17 +71,17 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
                     // Two lookups come from the REPORT_CENTER_CONNECTION connection and the
                     // warehouse view from HR_DATABASE; the returned tables are not used further
                     // here, only their presence in DataSet matters.
-                    DataTable dt = GARRERIAMain.TableManager.GetTableFromDataSet(DataSet, "HRM_14_012_VIEW_OFM_ORDER_INFO", "VIEW_OFM_ORDER_INFO", "REPORT_CENTER_CONNECTION");
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_14_012_VIEW_OFM_ORDER_INFO", "VIEW_OFM_ORDER_INFO", "REPORT_CENTER_CONNECTION");
                 }
 
                 if (DataSet.Tables.IndexOf("Dm_Ofm_Quantity_Unit") < 0)
                 {
-                    DataTable dt2 = GARRERIAMain.TableManager.GetTableFromDataSet(DataSet, "Dm_Ofm_Quantity_Unit", "HRM_02_001_DM_OFM_QUANTITY_UNIT", "REPORT_CENTER_CONNECTION");
+                    DataTable dt2 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Ofm_Quantity_Unit", "HRM_02_001_DM_OFM_QUANTITY_UNIT", "REPORT_CENTER_CONNECTION");
                 }
 
                 if (DataSet.Tables.IndexOf("HRM_14_012_VIEW_OFM_ITEMS_IN_WAREHOUSE") < 0)
                 {
-                    DataTable dt3 = GARRERIAMain.TableManager.GetTableFromDataSet(DataSet, "HRM_14_012_VIEW_OFM_ITEMS_IN_WAREHOUSE", "VIEW_OFM_ITEMS_IN_WAREHOUSE", "HR_DATABASE");
+                    DataTable dt3 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_14_012_VIEW_OFM_ITEMS_IN_WAREHOUSE", "VIEW_OFM_ITEMS_IN_WAREHOUSE", "HR_DATABASE");
                 }
             }
         }

@@ -45,12 +45,12 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "CO_KEY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "PR_KEY", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "PACKAGE_TYPE", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "PACKAGE_DATE", DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "USER_ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Init(TableName, "HR_STATUS", DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CO_KEY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PACKAGE_TYPE", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PACKAGE_DATE", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_STATUS", DbType.Int32));
             ExcludedFieldList = "ID,CO_KEY,PR_KEY,PACKAGE_TYPE,PACKAGE_DATE,USER_ID";
         }
 
@@ -133,8 +133,8 @@ spHRM_14_011_OFM_PACKAGE_HEADER_LOAD_DATA
             // argument is passed alongside as the alternative text.
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(Package_Status.IN,garreriaMain.ResourceManager.StaticResourceString("AMOUNT"+Package_Status.IN,"HeaderPackageType_In")),
-                new ItemCombobox(Package_Status.OUT,garreriaMain.ResourceManager.StaticResourceString("AMOUNT"+Package_Status.OUT,"HeaderPackageType_Out"))
+                new ItemCombobox(Package_Status.IN,garreriaMain.ResourceManager.GetLocalizedText("AMOUNT"+Package_Status.IN,"HeaderPackageType_In")),
+                new ItemCombobox(Package_Status.OUT,garreriaMain.ResourceManager.GetLocalizedText("AMOUNT"+Package_Status.OUT,"HeaderPackageType_Out"))
             };
         }
 

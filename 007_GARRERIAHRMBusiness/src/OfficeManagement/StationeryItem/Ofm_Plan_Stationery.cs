@@ -52,24 +52,24 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DCONST.PR_KEY, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DCONST.CREATE_DATE, DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DCONST.CREATE_TIME, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DCONST.CREATE_BY, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DCONST.MODIFY_DATE, DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DCONST.MODIFY_TIME, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DCONST.MODIFY_BY, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DCONST.STATUS_ID, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DCONST.STATUS_NOTE, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DCONST.ORGANIZATION_ID, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DCONST.EMPLOYEE_ID, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DCONST.TITLE, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DCONST.NOTE, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DCONST.PR_KEY, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DCONST.CREATE_DATE, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DCONST.CREATE_TIME, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DCONST.CREATE_BY, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DCONST.MODIFY_DATE, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DCONST.MODIFY_TIME, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DCONST.MODIFY_BY, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DCONST.STATUS_ID, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DCONST.STATUS_NOTE, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DCONST.ORGANIZATION_ID, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DCONST.EMPLOYEE_ID, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DCONST.TITLE, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DCONST.NOTE, DbType.String, true));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DCONST.ACTIVE_EFFECT_DATE, DbType.DateTime, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DCONST.ACTIVE_EFFECT_TIME, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DCONST.ACTIVE_EFFECT_BY, DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DCONST.IS_ACTIVE_EFFECT, DbType.Boolean, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DCONST.ACTIVE_EFFECT_DATE, DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DCONST.ACTIVE_EFFECT_TIME, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DCONST.ACTIVE_EFFECT_BY, DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DCONST.IS_ACTIVE_EFFECT, DbType.Boolean, true));
 
             this.ExcludedFieldList = DCONST.OFM_PLAN_OF_STATIONERY_PRKEY;
         }
@@ -247,12 +247,12 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
                 //ORGANIZATION
                 if (this.DataSet.Tables.IndexOf(DCONST.PR_HR_ORGANIZATION) < DCONST.I0)
                 {
-                    DataTable tbSb = GARRERIAMain.TableManager.LoadTableData(this.DataSet, DCONST.PR_HR_ORGANIZATION, DCONST.ACTIVE, DCONST.TRUE_VALUE);
+                    DataTable tbSb = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DCONST.PR_HR_ORGANIZATION, DCONST.ACTIVE, DCONST.TRUE_VALUE);
                 }
 
                 if (this.DataSet.Tables.IndexOf(DCONST.OFM_STATIONERY_ITEM) < DCONST.I0)
                 {
-                    DataTable tbSd = GARRERIAMain.TableManager.LoadTableData(this.DataSet, DCONST.OFM_STATIONERY_ITEM, DCONST.ACTIVE, DCONST.TRUE_VALUE);
+                    DataTable tbSd = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DCONST.OFM_STATIONERY_ITEM, DCONST.ACTIVE, DCONST.TRUE_VALUE);
                 }
 
                 //VIEW_DLG_EMPLOYEE
@@ -261,7 +261,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
                     // The employee list is limited to organizations returned by the organization
                     // subquery; the employee column name in that subquery is replaced by the
                     // organization column before use.
-                    DataTable tbSc = GARRERIAMain.TableManager.LoadTableData(this.DataSet, DCONST.VIEW_DLG_EMPLOYEE, DCONST.ORGANIZATION_FILTER, GetOrganizationFilter() + DCONST.AND + GetPrOrganizationFilter().Replace(DCONST.EMPLOYEE_ID, DCONST.SR_ORGANIZATION_ID) + DCONST.CLOSE_BRACKET);
+                    DataTable tbSc = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DCONST.VIEW_DLG_EMPLOYEE, DCONST.ORGANIZATION_FILTER, GetOrganizationFilter() + DCONST.AND + GetPrOrganizationFilter().Replace(DCONST.EMPLOYEE_ID, DCONST.SR_ORGANIZATION_ID) + DCONST.CLOSE_BRACKET);
                 }
 
                 //PR_ORGANIZATION

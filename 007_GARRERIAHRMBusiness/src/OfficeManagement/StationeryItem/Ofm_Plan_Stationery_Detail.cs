@@ -41,18 +41,18 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
 		{
 			FieldCollection = new List<FieldInfo>();
 			
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "FR_KEY", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.String, false));
 			// Each third argument here evaluates to false: 512.Equals(0) compares two ints that
 			// differ, and false.Equals(0) compares a bool with a boxed int, so it never matches.
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "PLAN_NOTE", DbType.String, 512.Equals(0)));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "PLAN_DATE", DbType.DateTime, false.Equals(0)));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "CR_DATE", DbType.DateTime, false.Equals(0)));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "CR_BY", DbType.String, 36.Equals(0)));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "PO_ID", DbType.String, 32.Equals(0)));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "STATIONERY_KEY", DbType.String, 18.Equals(0)));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "PLAN_QTY", DbType.Decimal, false.Equals(0)));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "PLAN_UNIT_PRICE", DbType.Decimal, false.Equals(0)));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetTableFieldInfo(TableName, "PLAN_TOTAL", DbType.Decimal, false.Equals(0)));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_NOTE", DbType.String, 512.Equals(0)));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_DATE", DbType.DateTime, false.Equals(0)));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CR_DATE", DbType.DateTime, false.Equals(0)));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CR_BY", DbType.String, 36.Equals(0)));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PO_ID", DbType.String, 32.Equals(0)));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATIONERY_KEY", DbType.String, 18.Equals(0)));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_QTY", DbType.Decimal, false.Equals(0)));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_UNIT_PRICE", DbType.Decimal, false.Equals(0)));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_TOTAL", DbType.Decimal, false.Equals(0)));
 			
 			
 			
@@ -87,7 +87,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
 				if (DataSet.Tables.IndexOf("Ofm_Stationery_Item") < 0)
 				{
 					// Links each line's STATIONERY_KEY to ITEM_ID in the stationery item list.
-					DataTable dtgroup1Map = GARRERIAMain.TableManager.ReferenceTable(this.DataSet, "Ofm_Stationery_Item", "STATIONERY_KEY", "ITEM_ID");
+					DataTable dtgroup1Map = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Ofm_Stationery_Item", "STATIONERY_KEY", "ITEM_ID");
 					
 				}
 			}

@@ -61,28 +61,28 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "pr_key", DbType.String, 20));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "data_type", DbType.String, 40));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "organization_id", DbType.String, 20));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "valid_date", DbType.DateTime));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "valid_date", DbType.DateTime));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "creator"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "create_date", DbType.DateTime));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "transaction_id", DbType.Int32));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "create_date", DbType.DateTime));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "transaction_id", DbType.Int32));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "job_tran", DbType.String, 12));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "status", DbType.String, 40));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "step_id", DbType.String, 20));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "last_modifier"));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "last_modify_date", DbType.DateTime));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "last_modify_date", DbType.DateTime));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "data_for_month"));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "remark"));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "employee_id", DbType.String, 50));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "job_tran_employee_id", DbType.Int32));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "step_employee_id", DbType.Int32));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "return_step", DbType.Int32));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "step_validation", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "validation_name", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "job_tran_employee_id", DbType.Int32));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "step_employee_id", DbType.Int32));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "return_step", DbType.Int32));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "step_validation", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "validation_name", DbType.String));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "object_key", DbType.String, 40));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "content", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "content", DbType.String));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "column_name", DbType.String, 40));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "old_value", DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.NewField(TableName, "new_value", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "old_value", DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "new_value", DbType.String));
 
             // pr_key is left out of the generic field list because GetPr_key builds it from the
             // unit and month.
@@ -276,7 +276,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
                 //Tự động thêm vào tất cả các table trong select.
                 if (this.DataSet.Tables.IndexOf("pr_user") < 0)
                 {
-                    DataTable dt = GARRERIAMain.TableManager.GetTable(this.DataSet, "pr_user", PrUser.TranParam, PrUser.TranId);
+                    DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "pr_user", PrUser.TranParam, PrUser.TranId);
                 }
                 if (this.DataSet.Tables.IndexOf("Job_Tran_Status") < 0)
                 {
@@ -286,7 +286,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
                 {
                     // Employees are filtered by the user's units. The unit filter is rewritten to
                     // the v_employee_organization column used by this source.
-                    DataTable PRTemp = GARRERIAMain.TableManager.GetTable(this.DataSet, DBTableName.PR_HR_EMPLOYEE, "Pr_Hr_Employee", this.GetOrganizationFilter() + " AND " + this.GetPrOrganizationFilter().Replace("Organization_Id", "v_employee_organization") + " ORDER BY code ");
+                    DataTable PRTemp = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, DBTableName.PR_HR_EMPLOYEE, "Pr_Hr_Employee", this.GetOrganizationFilter() + " AND " + this.GetPrOrganizationFilter().Replace("Organization_Id", "v_employee_organization") + " ORDER BY code ");
                 }
                 if (this.DataSet.Tables.IndexOf("Pr_Hr_Organization") < 0)
                 {

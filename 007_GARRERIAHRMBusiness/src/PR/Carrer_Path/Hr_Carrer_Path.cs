@@ -64,20 +64,20 @@ namespace GARRERIA.HRMBusiness.PR.Carrer_Path
             // Replaced on every call, so calling this again resets the list and never appends
             // duplicates.
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "ID", DbType.Int32, GARRERIAMain.PREFIX_COUNT));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "MA_NHANVIEN", DbType.String, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "SOQD", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "NGAY_QD", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "NGAY_HIEULUC", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "NGUOI_TAO", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "TRANGTHAI", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "NHOMPL_KETQUA", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "NHOMPL_PHANTICH", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "NHOMPL_KHAO_THI", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "NHOMPL_PHONGVAN", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "FR_KEY", DbType.Guid, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "NGAYTAO", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "NGUOITAO", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.Int32, GARRERIAMain.PREFIX_COUNT));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MA_NHANVIEN", DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SOQD", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NGAY_QD", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NGAY_HIEULUC", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NGUOI_TAO", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRANGTHAI", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NHOMPL_KETQUA", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NHOMPL_PHANTICH", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NHOMPL_KHAO_THI", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NHOMPL_PHONGVAN", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FR_KEY", DbType.Guid, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NGAYTAO", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NGUOITAO", DbType.String, false));
         }
         public override void LoadOtherDm()
         {
@@ -92,7 +92,7 @@ namespace GARRERIA.HRMBusiness.PR.Carrer_Path
                 // calls from reloading.
                 if (this.DataSet.Tables.IndexOf("Dm_Phongban") < 0)
                 {
-                    DataTable DM_PHONGBAN = GARRERIAMain.TableManager.GetTable(DataSet, "Dm_Phongban", "MA_PHONGBAN", "MA_PHONGBANCHA");
+                    DataTable DM_PHONGBAN = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Phongban", "MA_PHONGBAN", "MA_PHONGBANCHA");
                 }
                 if (this.DataSet.Tables.IndexOf("DM_GIOITINH") < 0)
                 {
@@ -102,7 +102,7 @@ namespace GARRERIA.HRMBusiness.PR.Carrer_Path
                 }
                 if (this.DataSet.Tables.IndexOf("DM_CHUCDANH") < 0)
                 {
-                    DataTable DM_TITLE = GARRERIAMain.TableManager.GetTable(DataSet, "DM_CHUCDANH", "MA_CHUCDANH", "TEN_CHUCDANH");
+                    DataTable DM_TITLE = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CHUCDANH", "MA_CHUCDANH", "TEN_CHUCDANH");
                 }
 
                 #endregion

@@ -64,14 +64,14 @@ namespace GARRERIA.HRMBusiness.PR.Carrer_Path
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "ID", DbType.Int32, GARRERIAMain.PREFIX_COUNT));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "FR_KEY", DbType.Guid, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "SOQD", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "NGAY_QD", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "NGAY_HIEULUC", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.Int32, GARRERIAMain.PREFIX_COUNT));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FR_KEY", DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SOQD", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NGAY_QD", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NGAY_HIEULUC", DbType.DateTime, false));
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "NGAYTAO", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "NGUOITAO", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NGAYTAO", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NGUOITAO", DbType.String, false));
 
             // The audit columns NGAYTAO and NGUOITAO are declared above but listed here as
             // excluded fields.
@@ -88,7 +88,7 @@ namespace GARRERIA.HRMBusiness.PR.Carrer_Path
                 // already added it to the same DataSet.
                 if (this.DataSet.Tables.IndexOf("DM_CHUCDANH") < 0)
                 {
-                    DataTable DM_TITLE = GARRERIAMain.TableManager.GetTable(DataSet, "DM_CHUCDANH", "MA_CHUCDANH", "TEN_CHUCDANH");
+                    DataTable DM_TITLE = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CHUCDANH", "MA_CHUCDANH", "TEN_CHUCDANH");
                 }
 
                 #endregion

@@ -59,11 +59,11 @@ namespace GARRERIA.HRMBusiness.PR.Carrer_Path
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "ID", DbType.Int32, GARRERIAMain.PREFIX_COUNT));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "FR_KEY", DbType.Guid, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "DIENGIAI", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "NGAYTAO", DbType.DateTime, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, "NGUOITAO", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.Int32, GARRERIAMain.PREFIX_COUNT));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FR_KEY", DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DIENGIAI", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NGAYTAO", DbType.DateTime, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NGUOITAO", DbType.String, false));
 
             // The creation date and creator columns are listed as excluded after the field list is
             // built.
@@ -80,7 +80,7 @@ namespace GARRERIA.HRMBusiness.PR.Carrer_Path
                 // DataSet.
                 if (this.DataSet.Tables.IndexOf("AD_USER") < 0)
                 {
-                    DataTable DM_PHONGBAN = GARRERIAMain.TableManager.GetTable(DataSet, "AD_USER", "LOGINNAME", "FULLNAME");
+                    DataTable DM_PHONGBAN = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "AD_USER", "LOGINNAME", "FULLNAME");
                 }
                 #endregion
             }

@@ -39,11 +39,11 @@ namespace GARRERIA.HRMBusiness.PR.Carrer_Path
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo> {
-                    GARRERIAMain.FieldManager.CreateField(TableName, "KPI_CODE", DbType.String, true),
-                    GARRERIAMain.FieldManager.CreateField(TableName, "FR_KEY", DbType.Guid, true),
-                    GARRERIAMain.FieldManager.CreateField(TableName, "KPI_NCODE", DbType.String, true),
-                    GARRERIAMain.FieldManager.CreateField(TableName, "DEF_TYPE", DbType.String, true),
-                    GARRERIAMain.FieldManager.CreateField(TableName, "RATING", DbType.String, true)
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "KPI_CODE", DbType.String, true),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", DbType.Guid, true),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "KPI_NCODE", DbType.String, true),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEF_TYPE", DbType.String, true),
+                    GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RATING", DbType.String, true)
                 };
 
             // RATING is declared as a field but listed as excluded.
@@ -58,7 +58,7 @@ namespace GARRERIA.HRMBusiness.PR.Carrer_Path
             // do not add duplicate tables.
             if (DataSet.Tables.IndexOf("HR_KPI_TEMPLATE_DETAIL") < 0)
             {
-                var v_Dt_KPI_TEMPLATE_DETAIL = GARRERIAMain.TableManager.JoinDataTable(
+                var v_Dt_KPI_TEMPLATE_DETAIL = GARRERIAMain.TableManager.LoadLocalizedTable(
                     DataSet, "HR_KPI_TEMPLATE_DETAIL",
                     "KPI_TEMPL_DTL", "KPI_TEMPL_DTL");
             }

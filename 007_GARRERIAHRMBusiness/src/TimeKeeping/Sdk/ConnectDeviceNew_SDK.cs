@@ -46,7 +46,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
             // and this is the only path that returns false.
             if (!Convert.ToBoolean(rowTimeDevice[Column.Is_Connected]))
             {
-                msg = garreriaMain.ResourceManager.GetString(Message.str_Nhan_Du_Lieu_Cham_Cong, Message.str_Thiet_bi_chua_ket_noi);
+                msg = garreriaMain.ResourceManager.GetLocalizedText(Message.str_Nhan_Du_Lieu_Cham_Cong, Message.str_Thiet_bi_chua_ket_noi);
                 return false;
             }
 
@@ -174,7 +174,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                 }
                 else
                 {
-                    msg = garreriaMain.ResourceManager.GetString(Message.str_Thong_Bao_Dong_Bo_Thiet_Bi, Message.str_Cong_Ket_Noi_Khong_Hop_Le);
+                    msg = garreriaMain.ResourceManager.GetLocalizedText(Message.str_Thong_Bao_Dong_Bo_Thiet_Bi, Message.str_Cong_Ket_Noi_Khong_Hop_Le);
                     return false;
                 }
 
@@ -410,7 +410,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                 // failure text.
                 if (nState == 0) // device connected
                 {
-                    msg = garreriaMain.ResourceManager.GetString(Message.str_Nhan_Du_Lieu_Cham_Cong, Message.str_Lay_du_lieu_tu_thiet_bi);
+                    msg = garreriaMain.ResourceManager.GetLocalizedText(Message.str_Nhan_Du_Lieu_Cham_Cong, Message.str_Lay_du_lieu_tu_thiet_bi);
                     string description = Message.str_Khoang_tu_ngay_1_den_ngay_2_tu_Thiet_bi_3;
                     List<Pl_Transaction> lstUserLog = new List<Pl_Transaction>();
 
@@ -454,7 +454,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 
                         // The success message reports lstUserLog.Count and the server time of the
                         // pull.
-                        msg = garreriaMain.ResourceManager.GetString(Message.str_Lay_Du_Lieu_Thanh_Cong, Message.str_Lay_du_lieu_tu_thiet_bi) + Message.str_0__1_dong__phuc_vu_cho_viec_tinh_cong__2 + lstUserLog.Count.ToString() + Message.str_ngay_ + now.ToLongTimeString();
+                        msg = garreriaMain.ResourceManager.GetLocalizedText(Message.str_Lay_Du_Lieu_Thanh_Cong, Message.str_Lay_du_lieu_tu_thiet_bi) + Message.str_0__1_dong__phuc_vu_cho_viec_tinh_cong__2 + lstUserLog.Count.ToString() + Message.str_ngay_ + now.ToLongTimeString();
 
 
                         // Returning here skips the DisconnectToDevice call below, so the PL
@@ -463,18 +463,18 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                     }
                     else if (DummySize == 0)
                     {
-                        msg = garreriaMain.ResourceManager.GetString(Message.str_Nhan_Du_Lieu_Cham_Cong, Message.str_Du_lieu_khong_chinh_xac_hoac_khong_co_du_lieu);
+                        msg = garreriaMain.ResourceManager.GetLocalizedText(Message.str_Nhan_Du_Lieu_Cham_Cong, Message.str_Du_lieu_khong_chinh_xac_hoac_khong_co_du_lieu);
                         return Dm_Time_CheckInOut.dt_CheckInOut;
                     }
                     else
                     {
-                        msg = garreriaMain.ResourceManager.GetString(Message.str_Nhan_Du_Lieu_Cham_Cong, Message.str_Loi_lay_du_lieu_tren_thiet_bi);
+                        msg = garreriaMain.ResourceManager.GetLocalizedText(Message.str_Nhan_Du_Lieu_Cham_Cong, Message.str_Loi_lay_du_lieu_tren_thiet_bi);
                         return Dm_Time_CheckInOut.dt_CheckInOut;
                     }
                 }
                 else // device not connected
                 {
-                    msg = garreriaMain.ResourceManager.GetString(Message.str_Nhan_Du_Lieu_Cham_Cong, Message.str_Khong_ket_noi_duoc_thiet_bi) + Message.str_ + sdk_Pl.GetError(nState, true);
+                    msg = garreriaMain.ResourceManager.GetLocalizedText(Message.str_Nhan_Du_Lieu_Cham_Cong, Message.str_Khong_ket_noi_duoc_thiet_bi) + Message.str_ + sdk_Pl.GetError(nState, true);
                 }
 
                 sdk_Pl.DisconnectToDevice();

@@ -43,13 +43,13 @@ namespace GARRERIA.HRMBusiness.Training.Qs_Train
 		public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewEntry(TableName, "ID", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewEntry(TableName, "TRAN_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewEntry(TableName, "TEST_NO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewEntry(TableName, "ENTRY_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewEntry(TableName, "ENTRY_USER", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewEntry(TableName, "LAST_EDIT", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewEntry(TableName, "EDIT_USER", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRAN_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TEST_NO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ENTRY_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ENTRY_USER", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_EDIT", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EDIT_USER", DbType.String, false));
 		} // LoadFields
         public override void LoadEmptyData()
         {
@@ -91,7 +91,7 @@ namespace GARRERIA.HRMBusiness.Training.Qs_Train
                 // that table is already present.
                 if (DataSet.Tables.IndexOf("Dm_Loai_Test") < 0)
                 {
-                    var dmLoaiTest = GARRERIAMain.TableManager.GetTableObject(DataSet, "Dm_Loai_Test", "Dm_Loai_Test",AppConstants.CONNECT_MAIN_SECONDARY);
+                    var dmLoaiTest = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Loai_Test", "Dm_Loai_Test",AppConstants.CONNECT_MAIN_SECONDARY);
                 }
 				
 				}

@@ -3,21 +3,15 @@ using System.Data;
 using System.IO;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.MessagesDescriptions;
-using GARRERIA.Shares.Workspaces;
-using GARRERIA.ShareBL;
 using GARRERIA.Base.Utilities;
-using GARRERIA.SecondDayBL;
 using GARRERIA.ShareBusiness;
 using System.Data.Common;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Net.Http;
-using GARRERIA.Shares.Constants;
 using Newtonsoft.Json.Linq;
 using System.Net.Http.Headers;
 using System.Text.RegularExpressions;
 using System.Net.Mail;
-using GARRERIA.HR.ReportViewers;
 using DevExpress.XtraReports.UI;
 
 namespace GARRERIA.IIBusiness

@@ -26,11 +26,11 @@ namespace GARRERIA.IIBusiness
         public static List<ItemCombobox> getTransactionTypeList(GARRERIAMain ftsmain)
         {
             return new List<ItemCombobox>() {
-                new ItemCombobox(PENDING, ftsmain.MsgManager.GetMessage(MessageTable.IISmallEquip + PENDING)),
-                new ItemCombobox(COMPLETED, ftsmain.MsgManager.GetMessage(MessageTable.IISmallEquip + COMPLETED)),
-                new ItemCombobox(APPROVAL, ftsmain.MsgManager.GetMessage(MessageTable.IISmallEquip + APPROVAL)),
-                new ItemCombobox(CANCELLATION, ftsmain.MsgManager.GetMessage(MessageTable.IISmallEquip + CANCELLATION)),
-                new ItemCombobox(WITHDRAW, ftsmain.MsgManager.GetMessage(MessageTable.IISmallEquip + WITHDRAW))
+                new ItemCombobox(PENDING, ftsmain.MsgManager.Localize(MessageTable.IISmallEquip + PENDING)),
+                new ItemCombobox(COMPLETED, ftsmain.MsgManager.Localize(MessageTable.IISmallEquip + COMPLETED)),
+                new ItemCombobox(APPROVAL, ftsmain.MsgManager.Localize(MessageTable.IISmallEquip + APPROVAL)),
+                new ItemCombobox(CANCELLATION, ftsmain.MsgManager.Localize(MessageTable.IISmallEquip + CANCELLATION)),
+                new ItemCombobox(WITHDRAW, ftsmain.MsgManager.Localize(MessageTable.IISmallEquip + WITHDRAW))
             };
         }
     }

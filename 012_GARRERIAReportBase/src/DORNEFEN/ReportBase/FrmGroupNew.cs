@@ -146,7 +146,7 @@ namespace DORNEFEN.ReportBase
 
             foreach (System.Data.DataRow r in dt.Rows)
             {
-                r["Table_Name2"] = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.GetTableName(r["Table_Name"].ToString());
+                r["Table_Name2"] = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableDefinition(r["Table_Name"].ToString());
                 // EndEdit commits the rewritten Table_Name2 on each row before the table is handed
                 // to the combos.
                 r.EndEdit();

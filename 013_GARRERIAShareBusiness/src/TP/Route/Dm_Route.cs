@@ -22,14 +22,14 @@ namespace GARRERIA.ShareBusiness.TP.Route
         {
             // When VEHICLE_BY_ORGANIZATION is on, the base class filters rows by organization; the
             // cast throws if the system variable is missing or not a bool.
-            this.IsOrganizationFilter = (bool)GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION");
+            this.IsOrganizationFilter = (bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION");
             LoadData();
             LoadFields();
         }
         public Dm_Route(GARRERIAMain ftsmain, string condition)
             : base(ftsmain, "Dm_Route")
         {
-            this.IsOrganizationFilter = (bool)GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION");
+            this.IsOrganizationFilter = (bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION");
             // The condition is stored but only an empty table is loaded, so callers get the schema
             // and add rows without fetching existing routes.
             this.Condittion = condition;
@@ -42,7 +42,7 @@ namespace GARRERIA.ShareBusiness.TP.Route
         public Dm_Route(GARRERIAMain ftsmain, bool isempty)
             : base(ftsmain, "Dm_Route")
         {
-            this.IsOrganizationFilter = (bool)GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION");
+            this.IsOrganizationFilter = (bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION");
             if (!isempty)
             {
                 LoadData();
@@ -56,7 +56,7 @@ namespace GARRERIA.ShareBusiness.TP.Route
         public Dm_Route(GARRERIAMain ftsmain, DataSet ds)
             : base(ftsmain, ds, "Dm_Route")
         {
-            this.IsOrganizationFilter = (bool)GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION");
+            this.IsOrganizationFilter = (bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION");
             LoadFields();
         }
 
@@ -67,22 +67,22 @@ namespace GARRERIA.ShareBusiness.TP.Route
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROUTE_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROUTE_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DISTANCE_INBOUND", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DISTANCE_OUTBOUND", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROUTE_CLASS_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROUTE_POINT_IN_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROUTE_POINT_INBOUND", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROUTE_POINT_OUT_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROUTE_POINT_OUTBOUND", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SALARY_POINT", DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "SHIPPING_PR_DETAIL_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VALID_DATE", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROUTE_POINT_RATIO", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROUTE_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROUTE_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISTANCE_INBOUND", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DISTANCE_OUTBOUND", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROUTE_CLASS_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROUTE_POINT_IN_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROUTE_POINT_INBOUND", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROUTE_POINT_OUT_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROUTE_POINT_OUTBOUND", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SALARY_POINT", DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SHIPPING_PR_DETAIL_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALID_DATE", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROUTE_POINT_RATIO", DbType.Currency, false));
         }
 
         public override void SetRole()
@@ -97,27 +97,27 @@ namespace GARRERIA.ShareBusiness.TP.Route
             {
                 // DM_ORGANIZATION is loaded before DM_ROUTE_POINT because the organization filter
                 // below is built from this table.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             }
 
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
                 // "0=1" loads the columns of DM_PR_DETAIL with no rows.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "DM_PR_DETAIL.*", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "DM_PR_DETAIL.*", "0=1");
             }
             if (DataSet.Tables.IndexOf("DM_ROUTE_CLASS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROUTE_CLASS", "*", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROUTE_CLASS", "*", "1=1");
             }
             if (DataSet.Tables.IndexOf("DM_ROUTE_POINT") < 0)
             {
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROUTE_POINT", "*", "1=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROUTE_POINT", "*", "1=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
                 }
                 else
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROUTE_POINT", "*", "1=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROUTE_POINT", "*", "1=1");
                 }
             }
         }
@@ -127,16 +127,16 @@ namespace GARRERIA.ShareBusiness.TP.Route
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROUTE_CLASS", "*", "1=1");
-            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION"))
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROUTE_CLASS", "*", "1=1");
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROUTE_POINT", "*", "1=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROUTE_POINT", "*", "1=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
             }
             else
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROUTE_POINT", "*", "1=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROUTE_POINT", "*", "1=1");
             }
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
         }
 
         /// <summary>

@@ -18,14 +18,14 @@ namespace GARRERIA.ShareBusiness.TP.Route
             : base(ftsmain, "Dm_Route_Point")
         {
             // The cast throws if the system variable is missing or not a bool.
-            this.IsOrganizationFilter = (bool)GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION");
+            this.IsOrganizationFilter = (bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION");
             LoadData();
             LoadFields();
         }
         public Dm_Route_Point(GARRERIAMain ftsmain, bool isempty)
             : base(ftsmain, "Dm_Route_Point")
         {
-            this.IsOrganizationFilter = (bool)GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION");
+            this.IsOrganizationFilter = (bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION");
             if (!isempty)
             {
                 LoadData();
@@ -36,7 +36,7 @@ namespace GARRERIA.ShareBusiness.TP.Route
         public Dm_Route_Point(GARRERIAMain ftsmain, DataSet ds)
             : base(ftsmain, ds, "Dm_Route_Point")
         {
-            this.IsOrganizationFilter = (bool)GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION");
+            this.IsOrganizationFilter = (bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION");
             LoadFields();
         }
 
@@ -44,13 +44,13 @@ namespace GARRERIA.ShareBusiness.TP.Route
         {
             FieldCollection = new List<FieldInfo>();
             // IS_ROUTE_OUT is Boolean while ACTIVE is Int32, so callers compare them differently.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROUTE_POINT_CLASS_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROUTE_POINT_ID", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROUTE_POINT_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_ROUTE_OUT", DbType.Boolean, false));            
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROUTE_POINT_CLASS_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROUTE_POINT_ID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROUTE_POINT_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGANIZATION_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_ROUTE_OUT", DbType.Boolean, false));            
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
         }
 
         public override void SetRole()
@@ -65,11 +65,11 @@ namespace GARRERIA.ShareBusiness.TP.Route
         {
             if (DataSet.Tables.IndexOf("DM_ROUTE_POINT_CLASS") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROUTE_POINT_CLASS", "ROUTE_POINT_CLASS_ID,ROUTE_POINT_CLASS_NAME", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROUTE_POINT_CLASS", "ROUTE_POINT_CLASS_ID,ROUTE_POINT_CLASS_NAME", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
             }            
         }
 
@@ -78,8 +78,8 @@ namespace GARRERIA.ShareBusiness.TP.Route
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROUTE_POINT_CLASS", "ROUTE_POINT_CLASS_ID,ROUTE_POINT_CLASS_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROUTE_POINT_CLASS", "ROUTE_POINT_CLASS_ID,ROUTE_POINT_CLASS_NAME", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
         }
     }
 }

@@ -57,12 +57,12 @@ namespace GARRERIA.ShareBusiness.TP.Route
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ROUTE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_MAIN", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROUTE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_MAIN", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
         }
 
         /// <summary>
@@ -86,12 +86,12 @@ namespace GARRERIA.ShareBusiness.TP.Route
             if (DataSet.Tables.IndexOf("DM_PR_DETAIL") < 0)
             {
                 // "0=1" loads only the columns, leaving DM_PR_DETAIL empty.
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "0=1");
             }
             // Loaded before DM_ROUTE because the organization filter is built from this table.
             if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
             {
-                GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1");
             }
             if (DataSet.Tables.IndexOf("DM_ROUTE") < 0)
             {
@@ -99,24 +99,24 @@ namespace GARRERIA.ShareBusiness.TP.Route
                 // "1=1 AND" prefix lets each part be appended the same way.
                 if (Condittion == string.Empty)
                 {
-                    if ((bool)GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION"))
+                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME", "1=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME", "1=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
                     }
                     else
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME", "1=1");
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME", "1=1");
                     }
                 }
                 else
                 {
-                    if ((bool)GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION"))
+                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME", "1=1 AND " + Condittion + " AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME", "1=1 AND " + Condittion + " AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
                     }
                     else
                     {
-                        GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME", "1=1 AND " + Condittion);
+                        GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME", "1=1 AND " + Condittion);
                     }
                 }
             }
@@ -130,24 +130,24 @@ namespace GARRERIA.ShareBusiness.TP.Route
         {
             if (Condittion == string.Empty)
             {
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME", "1=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME", "1=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
                 }
                 else
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME", "1=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME", "1=1");
                 }
             }
             else
             {
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("VEHICLE_BY_ORGANIZATION"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("VEHICLE_BY_ORGANIZATION"))
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME", "1=1 AND " + Condittion + " AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME", "1=1 AND " + Condittion + " AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables["DM_ORGANIZATION"]));
                 }
                 else
                 {
-                    GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME", "1=1 AND " + Condittion);
+                    GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROUTE", "ROUTE_ID,ROUTE_NAME", "1=1 AND " + Condittion);
                 }
             }
         }

@@ -40,10 +40,10 @@ namespace GARRERIA.ShareUI.Common.Email
         {
             this.FieldCollection = new List<FieldInfo>();
             // PR_KEY is flagged as the key; FR_KEY points to EMAIL_SENDING.PR_KEY.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FR_KEY", System.Data.DbType.Guid, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FILE_NAME", System.Data.DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FILE_DATA", System.Data.DbType.Binary, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", System.Data.DbType.Guid, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FILE_NAME", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FILE_DATA", System.Data.DbType.Binary, false));
         }
     }
 }

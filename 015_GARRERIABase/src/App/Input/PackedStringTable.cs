@@ -70,4 +70,46 @@ namespace App.Input
 			return false;
 		}
 	}
+
+	internal static class StringArrayFactory
+	{
+		internal static string[] Create(int length)
+		{
+			return new string[length];
+		}
+	}
+
+	internal static class StringArrayConcatenator
+	{
+		internal static string Concatenate(string[] parts)
+		{
+			return string.Concat(parts);
+		}
+
+		internal static string BuildSql(string[] parts)
+		{
+			return string.Concat(parts);
+		}
+	}
+
+	internal static class TripleStringConcatenator
+	{
+		internal static string Concatenate(string first, string second, string third)
+		{
+			return string.Concat(first, second, third);
+		}
+
+		internal static string AppendValue(string first, string second, string third)
+		{
+			return string.Concat(first, second, third);
+		}
+	}
+
+	internal static class StringEquality
+	{
+		internal static bool AreEqual2(string first, string second)
+		{
+			return first == second;
+		}
+	}
 }

@@ -29,14 +29,14 @@ namespace GARRERIA.ShareBusiness.Acc
         /// </summary>
         public static List<ItemCombobox> GetItemDiscountTypeList(GARRERIAMain ftsmain) {
             return new List<ItemCombobox>{
-                new ItemCombobox(CUSTOMER, ftsmain.MsgManager.GetMessage("ITEM_DISCOUNT_TYPE_"+CUSTOMER)),
-                new ItemCombobox(CUSTOMER_CLASS, ftsmain.MsgManager.GetMessage("ITEM_DISCOUNT_TYPE_"+CUSTOMER_CLASS)),
-                new ItemCombobox(ITEM, ftsmain.MsgManager.GetMessage("ITEM_DISCOUNT_TYPE_"+ITEM)),
-                new ItemCombobox(ITEM_CLASS, ftsmain.MsgManager.GetMessage("ITEM_DISCOUNT_TYPE_"+ITEM_CLASS)),
-                new ItemCombobox(CUSTOMER_ITEM, ftsmain.MsgManager.GetMessage("ITEM_DISCOUNT_TYPE_"+CUSTOMER_ITEM)),
-                new ItemCombobox(CUSTOMER_CLASS_ITEM_CLASS, ftsmain.MsgManager.GetMessage("ITEM_DISCOUNT_TYPE_"+CUSTOMER_CLASS_ITEM_CLASS)),
-                new ItemCombobox(CUSTOMER_CLASS_ITEM, ftsmain.MsgManager.GetMessage("ITEM_DISCOUNT_TYPE_"+CUSTOMER_CLASS_ITEM)),
-                new ItemCombobox(CUSTOMER_ITEM_CLASS, ftsmain.MsgManager.GetMessage("ITEM_DISCOUNT_TYPE_"+CUSTOMER_ITEM_CLASS)),
+                new ItemCombobox(CUSTOMER, ftsmain.MsgManager.Localize("ITEM_DISCOUNT_TYPE_"+CUSTOMER)),
+                new ItemCombobox(CUSTOMER_CLASS, ftsmain.MsgManager.Localize("ITEM_DISCOUNT_TYPE_"+CUSTOMER_CLASS)),
+                new ItemCombobox(ITEM, ftsmain.MsgManager.Localize("ITEM_DISCOUNT_TYPE_"+ITEM)),
+                new ItemCombobox(ITEM_CLASS, ftsmain.MsgManager.Localize("ITEM_DISCOUNT_TYPE_"+ITEM_CLASS)),
+                new ItemCombobox(CUSTOMER_ITEM, ftsmain.MsgManager.Localize("ITEM_DISCOUNT_TYPE_"+CUSTOMER_ITEM)),
+                new ItemCombobox(CUSTOMER_CLASS_ITEM_CLASS, ftsmain.MsgManager.Localize("ITEM_DISCOUNT_TYPE_"+CUSTOMER_CLASS_ITEM_CLASS)),
+                new ItemCombobox(CUSTOMER_CLASS_ITEM, ftsmain.MsgManager.Localize("ITEM_DISCOUNT_TYPE_"+CUSTOMER_CLASS_ITEM)),
+                new ItemCombobox(CUSTOMER_ITEM_CLASS, ftsmain.MsgManager.Localize("ITEM_DISCOUNT_TYPE_"+CUSTOMER_ITEM_CLASS)),
             };
         }
     }

@@ -25,11 +25,11 @@ namespace GARRERIA.ShareBusiness.Acc
         /// </summary>
         public static List<ItemCombobox> GetItemDiscountValueTypeList(GARRERIAMain ftsmain) {
             return new List<ItemCombobox>{
-                new ItemCombobox(PERCENTAGE, ftsmain.MsgManager.GetMessage("ITEM_DISCOUNT_VALUE_TYPE_"+PERCENTAGE)),
-                new ItemCombobox(AMOUNT, ftsmain.MsgManager.GetMessage("ITEM_DISCOUNT_VALUE_TYPE_"+AMOUNT)),
-                new ItemCombobox(AMOUNT_TOTAL, ftsmain.MsgManager.GetMessage("ITEM_DISCOUNT_VALUE_TYPE_"+AMOUNT_TOTAL)),
-                new ItemCombobox(QUANTITY_SAME_ITEM, ftsmain.MsgManager.GetMessage("ITEM_DISCOUNT_VALUE_TYPE_"+QUANTITY_SAME_ITEM)),
-                new ItemCombobox(QUANTITY_OTHER_ITEM, ftsmain.MsgManager.GetMessage("ITEM_DISCOUNT_VALUE_TYPE_"+QUANTITY_OTHER_ITEM)),
+                new ItemCombobox(PERCENTAGE, ftsmain.MsgManager.Localize("ITEM_DISCOUNT_VALUE_TYPE_"+PERCENTAGE)),
+                new ItemCombobox(AMOUNT, ftsmain.MsgManager.Localize("ITEM_DISCOUNT_VALUE_TYPE_"+AMOUNT)),
+                new ItemCombobox(AMOUNT_TOTAL, ftsmain.MsgManager.Localize("ITEM_DISCOUNT_VALUE_TYPE_"+AMOUNT_TOTAL)),
+                new ItemCombobox(QUANTITY_SAME_ITEM, ftsmain.MsgManager.Localize("ITEM_DISCOUNT_VALUE_TYPE_"+QUANTITY_SAME_ITEM)),
+                new ItemCombobox(QUANTITY_OTHER_ITEM, ftsmain.MsgManager.Localize("ITEM_DISCOUNT_VALUE_TYPE_"+QUANTITY_OTHER_ITEM)),
             };
         }
     }

@@ -57,7 +57,7 @@ namespace GARRERIA.Base.Forms
             DataSet dsDetail = new DataSet();
             // Only rows with ACTIVE=1 are loaded, so the lookup and typed codes are limited to
             // active vehicles.
-            GARRERIAMain.TableManager.LoadTable(dsDetail, "DM_VEHICLE", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(dsDetail, "DM_VEHICLE", "ACTIVE=1");
             txtVehicleID.Set(GARRERIAMain, dsDetail, "DM_VEHICLE", false);
         }
 

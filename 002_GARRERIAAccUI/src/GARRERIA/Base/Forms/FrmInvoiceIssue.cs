@@ -313,7 +313,7 @@ namespace GARRERIA.Base.Forms
                                 string xmlType = String.Empty;
                                 // Under IS_NEW_XML, the per-invoice name from GetReportName wins.
                                 // The template's REPORT_NAME is used only when that name is empty.
-                                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML"))
+                                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
                                 {
                                     reportName = PrintsExport.GetReportName(GARRERIAMain, mParentRow["PR_KEY"].ToString());
                                     if (reportName == String.Empty)
@@ -486,14 +486,14 @@ GARRERIAMain.GetDateTimeServer().ToString("yyyy-MM-dd") + ".xml";
         /// </summary>
         private void LoadData()
         {
-            GARRERIAMain.TableManager.LoadTable(ds, "DM_ORGANIZATION", "ACTIVE=1");
+            GARRERIAMain.TableManager.LoadTableByFilter(ds, "DM_ORGANIZATION", "ACTIVE=1");
             // ORGANIZATION_ID is matched with LIKE '%...%', so a template row is loaded whenever
             // its ORGANIZATION_ID contains the user's organization id anywhere. For example, id
             // "HN" matches both "HN" and "HN01".
-            GARRERIAMain.TableManager.LoadTable(ds, "DM_PRINTS", "ACTIVE=1  AND ORGANIZATION_ID LIKE '%" + (GARRERIAMain).UserInfo.OrganizationID + "%'");
+            GARRERIAMain.TableManager.LoadTableByFilter(ds, "DM_PRINTS", "ACTIVE=1  AND ORGANIZATION_ID LIKE '%" + (GARRERIAMain).UserInfo.OrganizationID + "%'");
             // SYS_TRAN stays in ds for btnOk_Click, which looks up TRAN_CLASS by TRAN_ID there to
             // choose the manager type.
-            GARRERIAMain.TableManager.LoadTable(ds, "SYS_TRAN", "TRAN_ID,TRAN_NAME,TRAN_SUB_CLASS,TRAN_CLASS", "active=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(ds, "SYS_TRAN", "TRAN_ID,TRAN_NAME,TRAN_SUB_CLASS,TRAN_CLASS", "active=1");
 
             cboPrints_Id.Set(GARRERIAMain, "DM_PRINTS", ds, "PRINTS_ID", "PRINTS_NAME", ComboComType.AUTO_COMBO_LOCK, false);
             //Loai mau in
@@ -755,7 +755,7 @@ GARRERIAMain.GetDateTimeServer().ToString("yyyy-MM-dd") + ".xml";
                             // If no DM_PRINTS row matches, the REPORT_NAME reads below throw
                             // NullReferenceException, and the catch at the end reports it.
                             DataRow drPrints = ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID", printsId);
-                            if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML"))
+                            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
                             {
                                 IFTSDbConnection db = GARRERIAMain.DbMain;
                                 // Under IS_NEW_XML, the default (IS_DEFAULT = 1) DM_INVOICE_FILE
@@ -793,7 +793,7 @@ GARRERIAMain.GetDateTimeServer().ToString("yyyy-MM-dd") + ".xml";
                                     // REPORT_NAME " RPT_HD " with the USD form gives
                                     // REPORTS\RPT_HD_NT.REPX under the application path, and any
                                     // other form gives REPORTS\RPT_HD.REPX.
-                                    if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "PDF")
+                                    if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "PDF")
                                     {
                                         //Select cau hinh bao cao de lay template tao hoa don
                                         if (cboPrint_Form.ComboBox.EditValue.ToString() == PrintsForm.USD)
@@ -810,7 +810,7 @@ GARRERIAMain.GetDateTimeServer().ToString("yyyy-MM-dd") + ".xml";
                                         frm.ShowDialog();
                                         frm.Close();
                                     }
-                                    else if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "XML")
+                                    else if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "XML")
                                     {
                                         string forder = PrintsExport.getForderTemp() + Guid.NewGuid();
                                         PrintsExport.CreateDirectory(forder);
@@ -899,7 +899,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
                         DataRow drPrints = ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID", printsId);
                         // Modes 2 and 4 look up the default invoice file with the serie from the
                         // DM_PRINTS row, not the serie shown on the form.
-                        if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML") && drPrints != null)
+                        if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML") && drPrints != null)
                         {
                             IFTSDbConnection db = GARRERIAMain.DbMain;
                             DbCommand cmdInvoiceFile = db.GetSqlStringCommand("SELECT REPORT_NAME FROM DM_INVOICE_FILE WHERE PRINTS_ID = " + GARRERIAMain.BuildParameterName("PRINTS_ID") + " AND PRINTS_SERIE = " + GARRERIAMain.BuildParameterName("PRINTS_SERIE") + " AND IS_DEFAULT = 1");
@@ -924,7 +924,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
                         if (drPrints != null)
                         {
                             xmltype = drPrints["XML_TYPE"].ToString();
-                            if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "PDF")
+                            if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "PDF")
                             {
                                 //Select cau hinh bao cao de lay template tao hoa don
                                 if (cboPrint_Form.ComboBox.EditValue.ToString() == PrintsForm.USD)
@@ -941,7 +941,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
                                 frm.ShowDialog();
                                 frm.Close();
                             }
-                            else if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "XML")
+                            else if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "XML")
                             {
                                 string forder = PrintsExport.getForderTemp() + Guid.NewGuid();
                                 PrintsExport.CreateDirectory(forder);
@@ -1015,7 +1015,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
                     {
                         string printsId = cboPrints_Id.ComboBox.EditValue.ToString();
                         DataRow drPrints = ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID", printsId);
-                        if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML") && drPrints != null)
+                        if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML") && drPrints != null)
                         {
                             IFTSDbConnection db = GARRERIAMain.DbMain;
                             DbCommand cmdInvoiceFile = db.GetSqlStringCommand("SELECT REPORT_NAME FROM DM_INVOICE_FILE WHERE PRINTS_ID = " + GARRERIAMain.BuildParameterName("PRINTS_ID") + " AND PRINTS_SERIE = " + GARRERIAMain.BuildParameterName("PRINTS_SERIE") + " AND IS_DEFAULT = 1");
@@ -1040,7 +1040,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
                         if (drPrints != null)
                         {
                             xmltype = drPrints["XML_TYPE"].ToString();
-                            if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "PDF")
+                            if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "PDF")
                             {
                                 //Select cau hinh bao cao de lay template tao hoa don
                                 if (cboPrint_Form.ComboBox.EditValue.ToString() == PrintsForm.USD)
@@ -1057,7 +1057,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
                                 frm.ShowDialog();
                                 frm.Close();
                             }
-                            else if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "XML")
+                            else if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "XML")
                             {
                                 string forder = PrintsExport.getForderTemp() + Guid.NewGuid();
                                 PrintsExport.CreateDirectory(forder);
@@ -1146,7 +1146,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
 
             if (drPrints != null)
             {
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
                 {
                     IFTSDbConnection db = GARRERIAMain.DbMain;
                     DbCommand cmdInvoiceFile = db.GetSqlStringCommand("SELECT REPORT_NAME FROM DM_INVOICE_FILE WHERE PRINTS_ID = " + GARRERIAMain.BuildParameterName("PRINTS_ID") + " AND PRINTS_SERIE = " + GARRERIAMain.BuildParameterName("PRINTS_SERIE") + " AND IS_DEFAULT = 1");
@@ -1181,11 +1181,11 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
             
             // "PDF" reads the stored file by report name, and "XML" uses ReadFileToMail. Any other
             // SIGNATURE_BY value leaves file empty.
-            if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "PDF")
+            if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "PDF")
             {
                 file = PrintsExport.ReadFile(GARRERIAMain, voucherManaer.ObjectList[0].GetValue("PR_KEY").ToString(), reportname);
             }
-            else if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "XML")
+            else if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "XML")
             {
                 file = PrintsExport.ReadFileToMail(GARRERIAMain, voucherManaer.ObjectList[0].GetValue("PR_KEY").ToString(), reportname);
             }
@@ -1207,7 +1207,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
             }
 
             string THOUSAND_SYMBOL = string.Empty;
-            THOUSAND_SYMBOL = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+            THOUSAND_SYMBOL = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
             // The symbols are trimmed first. A thousands symbol configured as a single space trims
             // to empty and is restored to a space here. A blank decimal symbol becomes a comma.
             if (THOUSAND_SYMBOL == "")
@@ -1216,7 +1216,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
             }
 
             string DECIMAL_SYMBOL = string.Empty;
-            DECIMAL_SYMBOL = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+            DECIMAL_SYMBOL = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
             if (DECIMAL_SYMBOL == "")
             {
                 DECIMAL_SYMBOL = ",";
@@ -1295,12 +1295,12 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
 
             if (drPrints != null)
             {
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
                 {
                     DataSet dsInvoiceFile = new DataSet();
                     // The whole DM_INVOICE_FILE table is loaded and filtered with a DataView. The
                     // id and serie are embedded as quoted literals in the filter expression.
-                    GARRERIAMain.TableManager.LoadTable(dsInvoiceFile, "DM_INVOICE_FILE", "*", "1=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(dsInvoiceFile, "DM_INVOICE_FILE", "*", "1=1");
                     DataView dvInvoiceFile = new DataView(dsInvoiceFile.Tables["DM_INVOICE_FILE"], "PRINTS_ID = '" + printsId + "' AND PRINTS_SERIE = '" + txtPrints_Serie.Textbox.EditValue.ToString() + "' AND IS_DEFAULT = 1", "", DataViewRowState.CurrentRows);
                     if (dvInvoiceFile.Count > 0)
                     {
@@ -1326,11 +1326,11 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
                 xml_type = drPrints["XML_TYPE"].ToString();
             }
 
-            if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "PDF")
+            if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "PDF")
             {
                 file = PrintsExport.ReadFile(GARRERIAMain, voucherManaer.ObjectList[0].GetValue("PR_KEY").ToString(), reportname);
             }
-            else if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "XML")
+            else if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "XML")
             {
                 file = PrintsExport.ReadFileConvertToMail(GARRERIAMain, voucherManaer.ObjectList[0].GetValue("PR_KEY").ToString(), reportname, xml_type);
             }
@@ -1350,14 +1350,14 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
             }
 
             string THOUSAND_SYMBOL = string.Empty;
-            THOUSAND_SYMBOL = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+            THOUSAND_SYMBOL = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
             if (THOUSAND_SYMBOL == "")
             {
                 THOUSAND_SYMBOL = " ";
             }
 
             string DECIMAL_SYMBOL = string.Empty;
-            DECIMAL_SYMBOL = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+            DECIMAL_SYMBOL = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
             if (DECIMAL_SYMBOL == "")
             {
                 DECIMAL_SYMBOL = ",";
@@ -1431,10 +1431,10 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
 
             if (drPrints != null)
             {
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
                 {
                     DataSet dsInvoiceFile = new DataSet();
-                    GARRERIAMain.TableManager.LoadTable(dsInvoiceFile, "DM_INVOICE_FILE", "*", "1=1");
+                    GARRERIAMain.TableManager.LoadLocalizedTable(dsInvoiceFile, "DM_INVOICE_FILE", "*", "1=1");
                     DataView dvInvoiceFile = new DataView(dsInvoiceFile.Tables["DM_INVOICE_FILE"], "PRINTS_ID = '" + printsId + "' AND PRINTS_SERIE = '" + txtPrints_Serie.Textbox.EditValue.ToString() + "' AND IS_DEFAULT = 1", "", DataViewRowState.CurrentRows);
                     if (dvInvoiceFile.Count > 0)
                     {
@@ -1459,11 +1459,11 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
                 }
             }
             
-            if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "PDF")
+            if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "PDF")
             {
                 file = PrintsExport.ReadFile(GARRERIAMain, voucherManaer.ObjectList[0].GetValue("PR_KEY").ToString(), reportname);
             }
-            else if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "XML")
+            else if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "XML")
             {
                 file = PrintsExport.ReadFileValidToMail(GARRERIAMain, voucherManaer.ObjectList[0].GetValue("PR_KEY").ToString(), reportname);
             }
@@ -1483,14 +1483,14 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
             }
 
             string THOUSAND_SYMBOL = string.Empty;
-            THOUSAND_SYMBOL = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+            THOUSAND_SYMBOL = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
             if (THOUSAND_SYMBOL == "")
             {
                 THOUSAND_SYMBOL = " ";
             }
 
             string DECIMAL_SYMBOL = string.Empty;
-            DECIMAL_SYMBOL = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+            DECIMAL_SYMBOL = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
             if (DECIMAL_SYMBOL == "")
             {
                 DECIMAL_SYMBOL = ",";
@@ -1609,7 +1609,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetMessage("MSG_INVALID_MOBILE_PHONE"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("MSG_INVALID_MOBILE_PHONE"));
             }
         }
 
@@ -1650,7 +1650,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
                 taxFileNumber = drPrDetail["TAX_FILE_NUMBER"].ToString();
             }
 
-            if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "PDF")
+            if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "PDF")
             {
                 // Example: template "01GTKT0/001" and customer "KH/01" give "01GTKT0_001_KH_01_",
                 // then the server date and ".pdf". The invoice number is not part of this name.
@@ -1662,7 +1662,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
                     //Template
                     string printsId1 = cboPrints_Id.ComboBox.EditValue.ToString();
                     DataRow drPrints1 = ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID", printsId1);
-                    if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML"))
+                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
                     {
                         IFTSDbConnection db = GARRERIAMain.DbMain;
                         DbCommand cmdInvoiceFile = db.GetSqlStringCommand("SELECT REPORT_NAME FROM DM_INVOICE_FILE WHERE PRINTS_ID = " + GARRERIAMain.BuildParameterName("PRINTS_ID") + " AND PRINTS_SERIE = " + GARRERIAMain.BuildParameterName("PRINTS_SERIE") + " AND IS_DEFAULT = 1");
@@ -1704,14 +1704,14 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
                 }
 
                 string THOUSAND_SYMBOL = string.Empty;
-                THOUSAND_SYMBOL = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+                THOUSAND_SYMBOL = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
                 if (THOUSAND_SYMBOL == "")
                 {
                     THOUSAND_SYMBOL = " ";
                 }
 
                 string DECIMAL_SYMBOL = string.Empty;
-                DECIMAL_SYMBOL = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+                DECIMAL_SYMBOL = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
                 if (DECIMAL_SYMBOL == "")
                 {
                     DECIMAL_SYMBOL = ",";
@@ -1735,7 +1735,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
                     pr_detail_name2: pr_detail_name2
                 );
             }
-            else if (GARRERIAMain.SystemVars.GetSystemVars("SIGNATURE_BY").ToString() == "XML")
+            else if (GARRERIAMain.SystemVars.GetSystemVar("SIGNATURE_BY").ToString() == "XML")
             {
 
                 DataRow drPrints = ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID", printsId);
@@ -1764,7 +1764,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
                 string file1 = string.Empty;
                 // With EMAIL_BY_API, CompressFile receives the whole temp folder and one zip file
                 // is mailed. Otherwise the XML and PDF paths are passed joined by ";".
-                if ((bool)GARRERIAMain.SystemVars.GetSystemVars("EMAIL_BY_API"))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar("EMAIL_BY_API"))
                 {
                     file1 = PrintsExport.CompressFile(forder, filezip);
                 }
@@ -1774,14 +1774,14 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
                 }
 
                 string THOUSAND_SYMBOL = string.Empty;
-                THOUSAND_SYMBOL = GARRERIAMain.SystemVars.GetSystemVars("THOUSAND_SYMBOL").ToString().Trim();
+                THOUSAND_SYMBOL = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
                 if (THOUSAND_SYMBOL == "")
                 {
                     THOUSAND_SYMBOL = " ";
                 }
 
                 string DECIMAL_SYMBOL = string.Empty;
-                DECIMAL_SYMBOL = GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_SYMBOL").ToString().Trim();
+                DECIMAL_SYMBOL = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
                 if (DECIMAL_SYMBOL == "")
                 {
                     DECIMAL_SYMBOL = ",";
@@ -1935,7 +1935,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
                     string printsId = mParentRow["PRINTS_ID"].ToString();
                     drPrints = ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID", printsId);
                     
-                    if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML"))
+                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
                     {
                         IFTSDbConnection db = GARRERIAMain.DbMain;
                         DbCommand cmdInvoiceFile = db.GetSqlStringCommand("SELECT REPORT_NAME FROM DM_INVOICE_FILE WHERE PRINTS_ID = " + GARRERIAMain.BuildParameterName("PRINTS_ID") + " AND PRINTS_SERIE = " + GARRERIAMain.BuildParameterName("PRINTS_SERIE") + " AND IS_DEFAULT = 1");
@@ -1970,7 +1970,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
                 {
                     string printsId = voucherManaer.ObjectList[0].GetValue("PRINTS_ID").ToString();
                     drPrints = ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID", printsId);
-                    if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML"))
+                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
                     {
                         IFTSDbConnection db = GARRERIAMain.DbMain;
                         DbCommand cmdInvoiceFile = db.GetSqlStringCommand("SELECT REPORT_NAME FROM DM_INVOICE_FILE WHERE PRINTS_ID = " + GARRERIAMain.BuildParameterName("PRINTS_ID") + " AND PRINTS_SERIE = " + GARRERIAMain.BuildParameterName("PRINTS_SERIE") + " AND IS_DEFAULT = 1");
@@ -2002,7 +2002,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
                 {
                     string printsId = ((Prints_Delete)(mFrmParent.DataObject)).GetValue("PRINTS_ID").ToString();
                     drPrints = ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID", printsId);
-                    if ((bool)GARRERIAMain.SystemVars.GetSystemVars("IS_NEW_XML"))
+                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("IS_NEW_XML"))
                     {
                         IFTSDbConnection db = GARRERIAMain.DbMain;
                         DbCommand cmdInvoiceFile = db.GetSqlStringCommand("SELECT REPORT_NAME FROM DM_INVOICE_FILE WHERE PRINTS_ID = " + GARRERIAMain.BuildParameterName("PRINTS_ID") + " AND PRINTS_SERIE = " + GARRERIAMain.BuildParameterName("PRINTS_SERIE") + " AND IS_DEFAULT = 1");
@@ -2179,7 +2179,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
                 dialog.FileName = "data";
                 dialog.Filter = "Report File (*.repx)|*.repx";
                 dialog.FileOk += new CancelEventHandler(saveFile_FileOk);
-                dialog.Title = GARRERIAMain.MsgManager.GetMessage("MSG_REPORTEXPORT_FILE");
+                dialog.Title = GARRERIAMain.MsgManager.Localize("MSG_REPORTEXPORT_FILE");
                 dialog.ShowDialog();
             }
         }
@@ -2197,7 +2197,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
                 FrmTranPrint.TransactionOutputObject ob = listReport.SelectedItem as FrmTranPrint.TransactionOutputObject;
                 if (ob != null && ob.Is_Copy == 1)
                 {
-                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.GetMessage("MSG_DELETE_RECORD_CONFIRM")) == DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("MSG_DELETE_RECORD_CONFIRM")) == DialogResult.Yes)
                     {
                         string sqlString = "delete from SYS_TRAN_OUTPUT_NO_TRAN where pr_key = " + GARRERIAMain.BuildParameterName("pr_key");
                         DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
@@ -2230,7 +2230,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
                 FrmTranPrint.TransactionOutputObject ob = listReport.SelectedItem as FrmTranPrint.TransactionOutputObject;
                 if (ob != null)
                 {
-                    FrmGetString frmget = new FrmGetString(GARRERIAMain.MsgManager.GetMessage("MSG_TRAN_OUTPUT_TITLE"), GARRERIAMain.MsgManager.GetMessage("MSG_TRAN_OUTPUT"));
+                    FrmGetString frmget = new FrmGetString(GARRERIAMain.MsgManager.Localize("MSG_TRAN_OUTPUT_TITLE"), GARRERIAMain.MsgManager.Localize("MSG_TRAN_OUTPUT"));
                     if (frmget.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
                     {
                         decimal pr_key = FunctionsBase.GetPr_key("SYS_TRAN_OUTPUT_NO_TRAN", GARRERIAMain);
@@ -2295,7 +2295,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
 
             listReport.Items.Clear();
             //Lay danh sách các donvi cha mà không phải là độc lập
-            string independParentOrg = Dm_Organization.GetIndependantParentOrganization(GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1"), GARRERIAMain.UserInfo.OrganizationID);
+            string independParentOrg = Dm_Organization.GetIndependantParentOrganization(GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE", "ACTIVE=1"), GARRERIAMain.UserInfo.OrganizationID);
             String strsql1 = "select PR_KEY,OUTPUT_NAME,IS_COPY from SYS_TRAN_OUTPUT_NO_TRAN where tran_id = 'PHHD' and (ORGANIZATION_ID='' OR ORGANIZATION_ID=" + GARRERIAMain.BuildParameterName("ORGANIZATION_ID") + " OR ORGANIZATION_ID=" + GARRERIAMain.BuildParameterName("PARENT_ORGANIZATION_ID") + ") and active=1 ORDER BY PR_KEY";
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strsql1);
             // A null organization id is sent as an empty string, so that condition then matches
@@ -2368,7 +2368,7 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
             {
                 if (Functions.FileExists(((OpenFileDialog)sender).FileName))
                 {
-                    FrmGetString frmget = new FrmGetString(GARRERIAMain.MsgManager.GetMessage("MSG_TRAN_OUTPUT_TITLE"), GARRERIAMain.MsgManager.GetMessage("MSG_TRAN_OUTPUT"));
+                    FrmGetString frmget = new FrmGetString(GARRERIAMain.MsgManager.Localize("MSG_TRAN_OUTPUT_TITLE"), GARRERIAMain.MsgManager.Localize("MSG_TRAN_OUTPUT"));
                     if (frmget.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
                     {
                         decimal pr_key = FunctionsBase.GetPr_key("SYS_TRAN_OUTPUT_NO_TRAN", GARRERIAMain);

@@ -70,11 +70,11 @@ namespace GARRERIA.ShareUI.Acc
             // Precisions are read once per BindGrid call, so a changed system setting only shows
             // in grids built after the change. The casts to Int32 throw if a setting holds another
             // type or is missing.
-            Int32 DecimalAmountOrig = (Int32)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT_ORIG");
-            Int32 DecimalAmount = (Int32)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_AMOUNT");
-            Int32 DecimalQty = (Int32)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_QTY");
-            Int32 DecimalPriceOrig = (Int32)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE_ORIG");
-            Int32 DecimalPrice = (Int32)GARRERIAMain.SystemVars.GetSystemVars("DECIMAL_PRICE");
+            Int32 DecimalAmountOrig = (Int32)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            Int32 DecimalAmount = (Int32)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            Int32 DecimalQty = (Int32)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            Int32 DecimalPriceOrig = (Int32)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            Int32 DecimalPrice = (Int32)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
 
             //Create Grid
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);

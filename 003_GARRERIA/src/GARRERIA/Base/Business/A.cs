@@ -54,9 +54,9 @@ namespace GARRERIA.Base.Business
       this.FieldCollection = new List<FieldInfo>();
       // Each field's type and flag come from fixed pairs of embedded values, four bytes apart; the
       // same three column names are shared by every language record.
-      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, CastHelpers.StringTable.ReadInternedString(2449), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143500), CastHelpers.EmbeddedDataReader.ReadInt32(143504) != 0));
-      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, CastHelpers.StringTable.ReadInternedString(29549), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143508), CastHelpers.EmbeddedDataReader.ReadInt32(143512) != 0));
-      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, CastHelpers.StringTable.ReadInternedString(29562), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143516), CastHelpers.EmbeddedDataReader.ReadInt32(143520) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CastHelpers.StringTable.ReadInternedString(2449), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143500), CastHelpers.EmbeddedDataReader.ReadInt32(143504) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CastHelpers.StringTable.ReadInternedString(29549), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143508), CastHelpers.EmbeddedDataReader.ReadInt32(143512) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CastHelpers.StringTable.ReadInternedString(29562), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143516), CastHelpers.EmbeddedDataReader.ReadInt32(143520) != 0));
     }
 
     /// <summary>
@@ -108,9 +108,9 @@ namespace GARRERIA.Base.Business
       this.FieldCollection = new List<FieldInfo>();
       // Types and flags are read from the embedded block right after the base record's, 24 bytes
       // per language.
-      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, CastHelpers.StringTable.ReadInternedString(2449), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143524), CastHelpers.EmbeddedDataReader.ReadInt32(143528) != 0));
-      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, CastHelpers.StringTable.ReadInternedString(29549), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143532), CastHelpers.EmbeddedDataReader.ReadInt32(143536) != 0));
-      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, CastHelpers.StringTable.ReadInternedString(29562), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143540), CastHelpers.EmbeddedDataReader.ReadInt32(143544) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CastHelpers.StringTable.ReadInternedString(2449), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143524), CastHelpers.EmbeddedDataReader.ReadInt32(143528) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CastHelpers.StringTable.ReadInternedString(29549), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143532), CastHelpers.EmbeddedDataReader.ReadInt32(143536) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CastHelpers.StringTable.ReadInternedString(29562), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143540), CastHelpers.EmbeddedDataReader.ReadInt32(143544) != 0));
     }
 
     public override void SetRole() => this.mMIRORIAFunction = MIRORIAFunctionCollection.CRUD_SYS_RESOURCE_CN;
@@ -154,9 +154,9 @@ namespace GARRERIA.Base.Business
     public override void LoadFields()
     {
       this.FieldCollection = new List<FieldInfo>();
-      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, CastHelpers.StringTable.ReadInternedString(2449), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143548), CastHelpers.EmbeddedDataReader.ReadInt32(143552) != 0));
-      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, CastHelpers.StringTable.ReadInternedString(29549), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143556), CastHelpers.EmbeddedDataReader.ReadInt32(143560) != 0));
-      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, CastHelpers.StringTable.ReadInternedString(29562), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143564), CastHelpers.EmbeddedDataReader.ReadInt32(143568) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CastHelpers.StringTable.ReadInternedString(2449), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143548), CastHelpers.EmbeddedDataReader.ReadInt32(143552) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CastHelpers.StringTable.ReadInternedString(29549), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143556), CastHelpers.EmbeddedDataReader.ReadInt32(143560) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CastHelpers.StringTable.ReadInternedString(29562), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143564), CastHelpers.EmbeddedDataReader.ReadInt32(143568) != 0));
     }
 
     public override void SetRole() => this.mMIRORIAFunction = MIRORIAFunctionCollection.CRUD_SYS_RESOURCE_EN;
@@ -200,9 +200,9 @@ namespace GARRERIA.Base.Business
     public override void LoadFields()
     {
       this.FieldCollection = new List<FieldInfo>();
-      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, CastHelpers.StringTable.ReadInternedString(2449), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143572), CastHelpers.EmbeddedDataReader.ReadInt32(143576) != 0));
-      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, CastHelpers.StringTable.ReadInternedString(29549), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143580), CastHelpers.EmbeddedDataReader.ReadInt32(143584) != 0));
-      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, CastHelpers.StringTable.ReadInternedString(29562), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143588), CastHelpers.EmbeddedDataReader.ReadInt32(143592) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CastHelpers.StringTable.ReadInternedString(2449), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143572), CastHelpers.EmbeddedDataReader.ReadInt32(143576) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CastHelpers.StringTable.ReadInternedString(29549), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143580), CastHelpers.EmbeddedDataReader.ReadInt32(143584) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CastHelpers.StringTable.ReadInternedString(29562), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143588), CastHelpers.EmbeddedDataReader.ReadInt32(143592) != 0));
     }
 
     public override void SetRole() => this.mMIRORIAFunction = MIRORIAFunctionCollection.CRUD_SYS_RESOURCE_JP;
@@ -246,9 +246,9 @@ namespace GARRERIA.Base.Business
     public override void LoadFields()
     {
       this.FieldCollection = new List<FieldInfo>();
-      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, CastHelpers.StringTable.ReadInternedString(2449), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143596), CastHelpers.EmbeddedDataReader.ReadInt32(143600) != 0));
-      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, CastHelpers.StringTable.ReadInternedString(29549), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143604), CastHelpers.EmbeddedDataReader.ReadInt32(143608) != 0));
-      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, CastHelpers.StringTable.ReadInternedString(29562), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143612), CastHelpers.EmbeddedDataReader.ReadInt32(143616) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CastHelpers.StringTable.ReadInternedString(2449), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143596), CastHelpers.EmbeddedDataReader.ReadInt32(143600) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CastHelpers.StringTable.ReadInternedString(29549), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143604), CastHelpers.EmbeddedDataReader.ReadInt32(143608) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CastHelpers.StringTable.ReadInternedString(29562), (DbType) CastHelpers.EmbeddedDataReader.ReadInt32(143612), CastHelpers.EmbeddedDataReader.ReadInt32(143616) != 0));
     }
 
     public override void SetRole() => this.mMIRORIAFunction = MIRORIAFunctionCollection.CRUD_SYS_RESOURCE_KR;

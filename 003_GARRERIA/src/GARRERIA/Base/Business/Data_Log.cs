@@ -40,17 +40,17 @@ namespace GARRERIA.Base.Business
 			try
 			{
 				FieldCollection = new List<FieldInfo>();
-				FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(TableName, TableKey, DbType.Int32, TableKey_AutoInc));
-				FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(TableName, FIELD_TABLENAME, DbType.String, true));
-				FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(TableName, FIELD_LOGDATE, DbType.DateTime, true));
-				FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(TableName, FIELD_VALUE, DbType.String, true));
-				FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(TableName, FIELD_REMARK, DbType.String, true));
-				FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(TableName, FIELD_USER_CODE, DbType.String, true));
-				FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(TableName, FIELD_STATUS, DbType.String, true));
-				FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(TableName, FIELD_USER_ID, DbType.Int32, true));
-				FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(TableName, FIELD_USER_CODE, DbType.String, true));
-				FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(TableName, FIELD_URGENT, DbType.Boolean, true));
-				FieldCollection.Add(GARRERIAMain.FieldManager.AddFields(TableName, "ProcessData", DbType.String, true));
+				FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, TableKey, DbType.Int32, TableKey_AutoInc));
+				FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD_TABLENAME, DbType.String, true));
+				FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD_LOGDATE, DbType.DateTime, true));
+				FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD_VALUE, DbType.String, true));
+				FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD_REMARK, DbType.String, true));
+				FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD_USER_CODE, DbType.String, true));
+				FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD_STATUS, DbType.String, true));
+				FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD_USER_ID, DbType.Int32, true));
+				FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD_USER_CODE, DbType.String, true));
+				FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, FIELD_URGENT, DbType.Boolean, true));
+				FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ProcessData", DbType.String, true));
 			}
 			catch (GARRERIAException) { throw; }
 			catch (Exception er) { throw new GARRERIAException(er); }
@@ -114,7 +114,7 @@ namespace GARRERIA.Base.Business
 			{
 				string str_Link = string.Empty;
 				// Convert.ToInt32 throws if the system variable is not numeric text.
-				int syssize = Convert.ToInt32(ftsmain.SystemVars.GetSystemVars("#SystemSerial#"));
+				int syssize = Convert.ToInt32(ftsmain.SystemVars.GetSystemVar("#SystemSerial#"));
 				// Runs syssize - 1 times, one character per position; with a serial of 4 the
 				// marker is three characters, and a serial of 1 or less gives an empty marker.
 				for (int idx = 1; idx < syssize; idx++)
@@ -174,7 +174,7 @@ namespace GARRERIA.Base.Business
 			if (!ftsmain.IsChildSite)
 			{
 				string str_Link = string.Empty;
-				int syssize = Convert.ToInt32(ftsmain.SystemVars.GetSystemVars("#SystemSerial#"));
+				int syssize = Convert.ToInt32(ftsmain.SystemVars.GetSystemVar("#SystemSerial#"));
 				// Same marker rule as the overload without a transaction: syssize - 1 characters,
 				// all "|" or all "_" for the given table.
 				for (int idx = 1; idx < syssize; idx++)

@@ -78,27 +78,27 @@ namespace GARRERIA.Base.Business
                 // The list is rebuilt on every call, so calling LoadFields again does not add
                 // duplicate entries.
                 FieldCollection = new System.Collections.Generic.List<Systems.FieldInfo>();
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DM_COMMUNICATE_CONFIG.COLUMN_COMMUNICATE_CODE, DbType.String, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DM_COMMUNICATE_CONFIG.COLUMN_COMMUNICATE_CODE, DbType.String, true));
 
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DM_COMMUNICATE_CONFIG.COLUMN_COMMUNICATE_NAME, DbType.String, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DM_COMMUNICATE_CONFIG.COLUMN_COMMUNICATE_NAME, DbType.String, true));
 
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DM_COMMUNICATE_CONFIG.COLUMN_AGENT_CODE, DbType.String, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DM_COMMUNICATE_CONFIG.COLUMN_AGENT_CODE, DbType.String, true));
 
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DM_COMMUNICATE_CONFIG.COLUMN_TYPE_ACTION, DbType.String, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DM_COMMUNICATE_CONFIG.COLUMN_TYPE_ACTION, DbType.String, true));
 
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DM_COMMUNICATE_CONFIG.COLUMN_TEMPLATE, DbType.String, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DM_COMMUNICATE_CONFIG.COLUMN_TEMPLATE, DbType.String, true));
 
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DM_COMMUNICATE_CONFIG.COLUMN_MEANING, DbType.String, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DM_COMMUNICATE_CONFIG.COLUMN_MEANING, DbType.String, true));
 
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DM_COMMUNICATE_CONFIG.COLUMN_ORDER, DbType.String, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DM_COMMUNICATE_CONFIG.COLUMN_ORDER, DbType.String, true));
 
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DM_COMMUNICATE_CONFIG.COLUMN_CREATE_DATE, DbType.DateTime, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DM_COMMUNICATE_CONFIG.COLUMN_CREATE_DATE, DbType.DateTime, true));
 
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DM_COMMUNICATE_CONFIG.COLUMN_BUDGET, DbType.String, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DM_COMMUNICATE_CONFIG.COLUMN_BUDGET, DbType.String, true));
 
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DM_COMMUNICATE_CONFIG.COLUMN_CREATE_BY, DbType.String, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DM_COMMUNICATE_CONFIG.COLUMN_CREATE_BY, DbType.String, true));
 
-                FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, DM_COMMUNICATE_CONFIG.COLUMN_FLG_ACTIVE, DbType.Boolean, true));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DM_COMMUNICATE_CONFIG.COLUMN_FLG_ACTIVE, DbType.Boolean, true));
 
                 // Budget is still registered as a field but is named in the excluded list, so code
                 // that honours that list leaves it out.

@@ -49,29 +49,29 @@ namespace GARRERIA.Base.Business
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._ORGANIZATION_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._ORGANIZATION_NAME, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._ORGANIZATION_NAME_EN, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._ORGANIZATION_NAME_OTHER, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._ORGANIZATION_CODE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._PARENT_ORGANIZATION_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._LIST_PARENT_ORGANIZATION, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._LIST_CHILD_ORGANIZATION, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._PR_ORGANIZATION_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._LIST_PARENT_PR_ORGANIZATION, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._CHILD_ORGANIZATION, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._PR_ORGANIZATION_ID_OLD, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._NOTE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._PARENT_ORGANIZATION_ID_OLD, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._ORGANIZATION_TYPE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._INDEX_VIEW_RPT, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._LIST_INDEX_VIEW_RPT, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._STATUS, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._CREATED_DATE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._UPDATED_DATE, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._CREATED_USER_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._UPDATED_USER_ID, DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, cls_Dm_HR_Organization._ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._ORGANIZATION_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._ORGANIZATION_NAME, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._ORGANIZATION_NAME_EN, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._ORGANIZATION_NAME_OTHER, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._ORGANIZATION_CODE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._PARENT_ORGANIZATION_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._LIST_PARENT_ORGANIZATION, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._LIST_CHILD_ORGANIZATION, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._PR_ORGANIZATION_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._LIST_PARENT_PR_ORGANIZATION, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._CHILD_ORGANIZATION, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._PR_ORGANIZATION_ID_OLD, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._NOTE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._PARENT_ORGANIZATION_ID_OLD, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._ORGANIZATION_TYPE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._INDEX_VIEW_RPT, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._LIST_INDEX_VIEW_RPT, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._STATUS, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._CREATED_DATE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._UPDATED_DATE, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._CREATED_USER_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._UPDATED_USER_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, cls_Dm_HR_Organization._ID, DbType.String, true));
             ExcludedFieldList = cls_Dm_HR_Organization._ID;
         }
 
@@ -152,32 +152,32 @@ namespace GARRERIA.Base.Business
                 // the current user's organisation.
                 string mFilter = Dm_Organization.GetOrganizationFilter(GARRERIAMain, null, Functions.GetOrganizationIdUser(GARRERIAMain));
                 string mSqlString = SqlCollection.HR_ORGANIZATION_SELECT_INFO + mFilter + Security.SqlCollection.FILTERING_SORTING_CLAUSE;
-                GARRERIAMain.TableManager.CreateTable(DataSet, cls_Dm_HR_Organization.TableName, cls_Dm_HR_Organization._RETRIEVE_CODE, cls_Dm_HR_Organization._RETRIEVE_NAME, mSqlString);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, cls_Dm_HR_Organization.TableName, cls_Dm_HR_Organization._RETRIEVE_CODE, cls_Dm_HR_Organization._RETRIEVE_NAME, mSqlString);
             }
             if (DataSet.Tables.IndexOf(cls_Dm_Organization.TableName) < 0)
             {
                 string mFilter = Dm_Organization.GetOrganizationFilter(GARRERIAMain, null, Functions.GetOrganizationIdUser(GARRERIAMain));
                 string mSqlString = SqlCollection.ORGANIZATION_SELECT_INFO + mFilter + SqlCollection.ORGANIZATION_SORTING_CLAUSE;
-                GARRERIAMain.TableManager.CreateTable(DataSet, cls_Dm_Organization.TableName, cls_Dm_Organization._RETRIEVE_CODE, cls_Dm_Organization._ORGANIZATION_NAME, mSqlString);
+                GARRERIAMain.TableManager.LoadTableByCommand(DataSet, cls_Dm_Organization.TableName, cls_Dm_Organization._RETRIEVE_CODE, cls_Dm_Organization._ORGANIZATION_NAME, mSqlString);
             }
 
             if (DataSet.Tables.IndexOf(cls_Dm_HR_JobTitles.TableName) < 0)
             {
-                GARRERIAMain.TableManager.CreateTable(DataSet, cls_Dm_HR_JobTitles.TableName, cls_Dm_HR_JobTitles._JOB_TITLE_ID, cls_Dm_HR_JobTitles._JOB_TITLE_NAME);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, cls_Dm_HR_JobTitles.TableName, cls_Dm_HR_JobTitles._JOB_TITLE_ID, cls_Dm_HR_JobTitles._JOB_TITLE_NAME);
             }
 
             if (DataSet.Tables.IndexOf(cls_Dm_Prs_Region.TableName) < 0)
             {
-                GARRERIAMain.TableManager.CreateTable(DataSet, cls_Dm_Prs_Region.TableName, cls_Dm_Prs_Region._REGION_ID, cls_Dm_Prs_Region._REGION_NAME);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, cls_Dm_Prs_Region.TableName, cls_Dm_Prs_Region._REGION_ID, cls_Dm_Prs_Region._REGION_NAME);
             }
         }
 
         public override void RefreshDm()
         {
-            DataTable tmp = GARRERIAMain.TableManager.CreateTable(DataSet, cls_Dm_HR_Organization.TableName, cls_Dm_HR_Organization.TableNameOfRetrieveCode, cls_Dm_HR_Organization.TableNameOfCode);
-            DataTable tmp1 = GARRERIAMain.TableManager.CreateTable(DataSet, cls_Dm_Organization.TableName, cls_Dm_Organization.TableNameOfCode, cls_Dm_Organization.TableNameOfRetrieveCode);
-            DataTable tmp3 = GARRERIAMain.TableManager.CreateTable(DataSet, cls_Dm_HR_JobTitles.TableName, cls_Dm_HR_JobTitles._JOB_TITLE_ID, cls_Dm_HR_JobTitles._JOB_TITLE_NAME);
-            DataTable tmp5 = GARRERIAMain.TableManager.CreateTable(DataSet, cls_Dm_Prs_Region.TableName, cls_Dm_Prs_Region._REGION_ID, cls_Dm_Prs_Region._REGION_NAME);
+            DataTable tmp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, cls_Dm_HR_Organization.TableName, cls_Dm_HR_Organization.TableNameOfRetrieveCode, cls_Dm_HR_Organization.TableNameOfCode);
+            DataTable tmp1 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, cls_Dm_Organization.TableName, cls_Dm_Organization.TableNameOfCode, cls_Dm_Organization.TableNameOfRetrieveCode);
+            DataTable tmp3 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, cls_Dm_HR_JobTitles.TableName, cls_Dm_HR_JobTitles._JOB_TITLE_ID, cls_Dm_HR_JobTitles._JOB_TITLE_NAME);
+            DataTable tmp5 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, cls_Dm_Prs_Region.TableName, cls_Dm_Prs_Region._REGION_ID, cls_Dm_Prs_Region._REGION_NAME);
         }
 
         /// <summary>
@@ -298,7 +298,7 @@ namespace GARRERIA.Base.Business
         {
             try
             {
-                string url = GARRERIAMain.SystemVars.GetValue(GARRERIA.Base.Security.SystemVars.APIMONTHATTENDURL).ToString();
+                string url = GARRERIAMain.SystemVars.GetSystemVar(GARRERIA.Base.Security.SystemVars.APIMONTHATTENDURL).ToString();
 
                 // An empty URL setting skips the request entirely.
                 if (url.Length == 0)
@@ -306,8 +306,8 @@ namespace GARRERIA.Base.Business
                     return 404;
                 }
 
-                string ApiMethod = GARRERIAMain.SystemVars.GetValue(GARRERIA.Base.Security.SystemVars.APIMONTHATTENDPUTMETHOD).ToString();
-                string username = GARRERIAMain.SystemVars.GetValue(GARRERIA.Base.Security.SystemVars.APIMONTHATTENDUSERNAME).ToString();
+                string ApiMethod = GARRERIAMain.SystemVars.GetSystemVar(GARRERIA.Base.Security.SystemVars.APIMONTHATTENDPUTMETHOD).ToString();
+                string username = GARRERIAMain.SystemVars.GetSystemVar(GARRERIA.Base.Security.SystemVars.APIMONTHATTENDUSERNAME).ToString();
 
                 #region JSon
                 // The body is form-url-encoded. The changed table is sent as one JSON string in

@@ -60,107 +60,107 @@ namespace GARRERIA.Base.Business
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"PR_DETAIL_ID",System.Data.DbType.String,true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"PR_DETAIL_NAME",System.Data.DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"PR_DETAIL_NAME_EN",System.Data.DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "REC_PR_DETAIL_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "REF_PR_DETAIL_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CH_PR_DETAIL_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_DETAIL_CLASS_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_DETAIL_CLASS1_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PR_DETAIL_TYPE_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"ADDRESS",System.Data.DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"CONTACT_PERSON",System.Data.DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"PHONE",System.Data.DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"FAX",System.Data.DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"EMAIL",System.Data.DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"TAX_FILE_NUMBER",System.Data.DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"BANK_BRANCH",System.Data.DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"BANK_ACCOUNT",System.Data.DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"BANK_NAME",System.Data.DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"PR_ACCOUNT_ID",System.Data.DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"PR_ACCOUNT_ID1",System.Data.DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"PRICE_LEVEL_ID",System.Data.DbType.String,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"ACTIVE",System.Data.DbType.Boolean,false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName,"USER_ID",System.Data.DbType.String,false));   
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "INDUSTRY_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ADDRESS_NO", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ADDRESS_LOT", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "STREET_NAME", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "INDUSTRIAL_ZONE", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "COMMUNE", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "REGION_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "IS_NONE_VAT", System.Data.DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ALLOW_DEBT", System.Data.DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CREDIT_LIMIT", System.Data.DbType.Currency, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MOBILE_PHONE", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CONTACT_POSITION", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SKYPE_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "WEBSITE", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "IS_PUBLIC", System.Data.DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EMPLOYEE_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EMPLOYEE_NAME", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CREATE_DATE", System.Data.DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DATE_MODIFY", System.Data.DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "IS_YOUTH_MEMBER", System.Data.DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "YOUTH_MEMBER_CARD", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "UNION_CARD", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SALE_DIRECTOR_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ASM_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SALE_MANAGER_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CLASS_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ITEM_CLASS_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "RECEIVE_PRICE_LEVEL_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"PR_DETAIL_ID",System.Data.DbType.String,true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"PR_DETAIL_NAME",System.Data.DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"PR_DETAIL_NAME_EN",System.Data.DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REC_PR_DETAIL_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REF_PR_DETAIL_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CH_PR_DETAIL_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_DETAIL_CLASS_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_DETAIL_CLASS1_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_DETAIL_TYPE_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"ADDRESS",System.Data.DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CONTACT_PERSON",System.Data.DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"PHONE",System.Data.DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"FAX",System.Data.DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"EMAIL",System.Data.DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"TAX_FILE_NUMBER",System.Data.DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"BANK_BRANCH",System.Data.DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"BANK_ACCOUNT",System.Data.DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"BANK_NAME",System.Data.DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"PR_ACCOUNT_ID",System.Data.DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"PR_ACCOUNT_ID1",System.Data.DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"PRICE_LEVEL_ID",System.Data.DbType.String,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"ACTIVE",System.Data.DbType.Boolean,false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"USER_ID",System.Data.DbType.String,false));   
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INDUSTRY_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ADDRESS_NO", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ADDRESS_LOT", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STREET_NAME", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INDUSTRIAL_ZONE", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COMMUNE", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REGION_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_NONE_VAT", System.Data.DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALLOW_DEBT", System.Data.DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREDIT_LIMIT", System.Data.DbType.Currency, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MOBILE_PHONE", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CONTACT_POSITION", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SKYPE_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WEBSITE", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_PUBLIC", System.Data.DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_NAME", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CREATE_DATE", System.Data.DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATE_MODIFY", System.Data.DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_YOUTH_MEMBER", System.Data.DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "YOUTH_MEMBER_CARD", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UNION_CARD", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALE_DIRECTOR_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASM_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALE_MANAGER_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CLASS_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_CLASS_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECEIVE_PRICE_LEVEL_ID", System.Data.DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PROVINCE_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DISTRICT_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "COMMUNE_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "HAMLET_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "STREET_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "NAME_TRANSACTION", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EMAIL_TO", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EMAIL_CC", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DATE_DOB", System.Data.DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "TYPE_PR_DETAIL", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "POSITION_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PRIORITY_LEVEL_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GROUP_SPECIALIZED_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "GROUP_PURPOSE_USE_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DATE_SELL_FIRST", System.Data.DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "NAME_BUILDING", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ADDRESS_DELIVERY", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DISTANCE_DELIVERY", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "COORDINATE_CUSTOMER_X", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "COORDINATE_CUSTOMER_Y", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SALE_CONTRACT_NO", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "COMMENTS", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "COMMENTS1", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "COMMENTS2", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CYCLE_USER", System.Data.DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "LIST_ITEM", System.Data.DbType.String, false)); 
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PROVINCE_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DISTRICT_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COMMUNE_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HAMLET_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STREET_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME_TRANSACTION", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMAIL_TO", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMAIL_CC", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATE_DOB", System.Data.DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TYPE_PR_DETAIL", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PRIORITY_LEVEL_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUP_SPECIALIZED_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUP_PURPOSE_USE_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATE_SELL_FIRST", System.Data.DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME_BUILDING", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ADDRESS_DELIVERY", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DISTANCE_DELIVERY", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COORDINATE_CUSTOMER_X", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COORDINATE_CUSTOMER_Y", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALE_CONTRACT_NO", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COMMENTS", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COMMENTS1", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COMMENTS2", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CYCLE_USER", System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LIST_ITEM", System.Data.DbType.String, false)); 
             
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DATE_ITEM_NEAREST", System.Data.DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "DATE_FORECAST", System.Data.DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SUM_DAY_FORECAST", System.Data.DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "CYCLE_AUTO", System.Data.DbType.Int16, false));                
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATE_ITEM_NEAREST", System.Data.DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATE_FORECAST", System.Data.DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SUM_DAY_FORECAST", System.Data.DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CYCLE_AUTO", System.Data.DbType.Int16, false));                
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ORGANIZATION_NAME", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "POSITION_ID_EMPLOYEE", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "POSITION_ID_EMPLOYEE_TEXT", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MOBILE_PHONE_EMPLOYEE", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "LIST_PHONE", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "LIST_ITEM_NAME", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ORGANIZATION_PHONE", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "ORGANIZATION_EMAIL", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_NAME", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION_ID_EMPLOYEE", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION_ID_EMPLOYEE_TEXT", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MOBILE_PHONE_EMPLOYEE", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LIST_PHONE", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LIST_ITEM_NAME", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_PHONE", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORGANIZATION_EMAIL", System.Data.DbType.String, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "EMPLOYEE_NAME_TDV", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "MOBILE_PHONE_TDV", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "SELECTS", System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_NAME_TDV", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MOBILE_PHONE_TDV", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SELECTS", System.Data.DbType.Int16, false));
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PASSWORD", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "IS_ADMIN", System.Data.DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "IDENTITY_NO", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "PASSPORT_NO", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PASSWORD", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_ADMIN", System.Data.DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IDENTITY_NO", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PASSPORT_NO", System.Data.DbType.String, false));
 
 
             ExcludedFieldList = "DATE_ITEM_NEAREST,DATE_FORECAST,SUM_DAY_FORECAST,CYCLE_AUTO,ORGANIZATION_NAME,EMPLOYEE_NAME,POSITION_ID_EMPLOYEE,POSITION_ID_EMPLOYEE_TEXT,MOBILE_PHONE_EMPLOYEE,LIST_PHONE,LIST_ITEM_NAME,ORGANIZATION_PHONE,ORGANIZATION_EMAIL,EMPLOYEE_NAME_TDV,MOBILE_PHONE_TDV,SELECTS";
@@ -195,7 +195,7 @@ namespace GARRERIA.Base.Business
                 case "DM_PRIORITY_LEVEL":
                     if (this.DataSet.Tables.IndexOf("DM_PRIORITY_LEVEL") < 0)
                     {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PRIORITY_LEVEL", "PRIORITY_LEVEL_ID,PRIORITY_LEVEL_NAME", "ACTIVE=1");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PRIORITY_LEVEL", "PRIORITY_LEVEL_ID,PRIORITY_LEVEL_NAME", "ACTIVE=1");
                     }
                     break;
                 case "DM_POSITION":
@@ -217,20 +217,20 @@ namespace GARRERIA.Base.Business
                 case "DM_GROUP_PURPOSE_USE":
                     if (this.DataSet.Tables.IndexOf("DM_GROUP_PURPOSE_USE") < 0)
                     {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_GROUP_PURPOSE_USE", "GROUP_PURPOSE_USE_ID,GROUP_PURPOSE_USE_NAME", "ACTIVE=1");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_GROUP_PURPOSE_USE", "GROUP_PURPOSE_USE_ID,GROUP_PURPOSE_USE_NAME", "ACTIVE=1");
                     }
                     break;
                 case "DM_SPECIALIZED":
                     if (this.DataSet.Tables.IndexOf("DM_SPECIALIZED") < 0)
                     {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_SPECIALIZED", "SPECIALIZED_ID,SPECIALIZED_NAME", "ACTIVE=1");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_SPECIALIZED", "SPECIALIZED_ID,SPECIALIZED_NAME", "ACTIVE=1");
                     }
                     break;
                 case "DM_PR_DETAIL_CLASS":
                     if (this.DataSet.Tables.IndexOf("DM_PR_DETAIL_CLASS") < 0 || list_pr_detail_class != string.Empty)
                     {
                         if (list_pr_detail_class == string.Empty)
-                            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME", "ACTIVE=1");
+                            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME", "ACTIVE=1");
                         else
                         {
                             String query = "SELECT PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME FROM DM_PR_DETAIL_CLASS  WHERE ACTIVE = 1  " + list_pr_detail_class.Replace("DM_PR_DETAIL", "DM_PR_DETAIL_CLASS");
@@ -244,77 +244,77 @@ namespace GARRERIA.Base.Business
                 case "DM_PR_DETAIL_CLASS1":
                     if (this.DataSet.Tables.IndexOf("DM_PR_DETAIL_CLASS1") < 0)
                     {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL_CLASS1", "PR_DETAIL_CLASS1_ID,PR_DETAIL_CLASS1_NAME", "ACTIVE=1");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL_CLASS1", "PR_DETAIL_CLASS1_ID,PR_DETAIL_CLASS1_NAME", "ACTIVE=1");
                         this.DataSet.Tables["DM_PR_DETAIL_CLASS1"].PrimaryKey = new DataColumn[] { this.DataSet.Tables["DM_PR_DETAIL_CLASS1"].Columns["PR_DETAIL_CLASS1_ID"] };
                     }
                     break;
                 case "DM_ACCOUNT":
                     if (this.DataSet.Tables.IndexOf("DM_ACCOUNT") < 0)
                     {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_ITEM,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_ITEM,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0");
                     }
                     break;
                 case "DM_PRICE_LEVEL":
                     if (this.DataSet.Tables.IndexOf("DM_PRICE_LEVEL") < 0)
                     {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
                     }
                     break;
                 case "DM_PROVINCES":
                     if (this.DataSet.Tables.IndexOf("DM_PROVINCES") < 0)
                     {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PROVINCES", "PROVINCE_ID,PROVINCE_NAME,REGION_ID", "ACTIVE=1");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PROVINCES", "PROVINCE_ID,PROVINCE_NAME,REGION_ID", "ACTIVE=1");
                         this.DataSet.Tables["DM_PROVINCES"].PrimaryKey = new DataColumn[] { this.DataSet.Tables["DM_PROVINCES"].Columns["PROVINCE_ID"] };
                     }
                     break;
                 case "DM_DISTRICTS":
                     if (this.DataSet.Tables.IndexOf("DM_DISTRICTS") < 0)
                     {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_DISTRICTS", "DISTRICT_ID,DISTRICT_NAME,PROVINCE_ID", "ACTIVE=1");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_DISTRICTS", "DISTRICT_ID,DISTRICT_NAME,PROVINCE_ID", "ACTIVE=1");
                         
                     }
                     break;
                 case "DM_INDUSTRIAL_ZONE":
                     if (this.DataSet.Tables.IndexOf("DM_INDUSTRIAL_ZONE") < 0)
                     {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_INDUSTRIAL_ZONE", "INDUSTRIAL_ZONE_ID,INDUSTRIAL_ZONE_NAME,PROVINCE_ID", "ACTIVE=1");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_INDUSTRIAL_ZONE", "INDUSTRIAL_ZONE_ID,INDUSTRIAL_ZONE_NAME,PROVINCE_ID", "ACTIVE=1");
                     }
                     break;
                 case "DM_COMMUNES":
                     if (this.DataSet.Tables.IndexOf("DM_COMMUNES") < 0)
                     {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_COMMUNES", "COMMUNES_ID,COMMUNES_NAME,DISTRICT_ID", "ACTIVE=1");                       
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_COMMUNES", "COMMUNES_ID,COMMUNES_NAME,DISTRICT_ID", "ACTIVE=1");                       
                     }
                     break;
                 case "DM_STREETS":
                     if (this.DataSet.Tables.IndexOf("DM_STREETS") < 0)
                     {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_STREETS", "STREET_ID,STREET_NAME,DISTRICT_ID", "ACTIVE=1");                        
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_STREETS", "STREET_ID,STREET_NAME,DISTRICT_ID", "ACTIVE=1");                        
                     }
                     break;
                 case "DM_HAMLETS":
                     if (this.DataSet.Tables.IndexOf("DM_HAMLETS") < 0)
                     {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_HAMLETS", "HAMLET_ID,HAMLET_NAME,COMMUNE_ID", "ACTIVE=1");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_HAMLETS", "HAMLET_ID,HAMLET_NAME,COMMUNE_ID", "ACTIVE=1");
                     }
                     break;
                 case "DM_REGION":
                     if (this.DataSet.Tables.IndexOf("DM_REGION") < 0)
                     {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_REGION", "REGION_ID,REGION_NAME", "ACTIVE=1");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_REGION", "REGION_ID,REGION_NAME", "ACTIVE=1");
                     }
                     break;
                 case "DM_INDUSTRY":
                     if (this.DataSet.Tables.IndexOf("DM_INDUSTRY") < 0)
                     {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_INDUSTRY", "INDUSTRY_ID,INDUSTRY_NAME", "ACTIVE=1");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_INDUSTRY", "INDUSTRY_ID,INDUSTRY_NAME", "ACTIVE=1");
                     }
                     break;
                 case "HR_EMPLOYEE_INFO":
                     if (this.DataSet.Tables.IndexOf("HR_EMPLOYEE_INFO") < 0)
                     {
 
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "HR_EMPLOYEE_INFO", "*", "ACTIVE=1");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_EMPLOYEE_INFO", "*", "ACTIVE=1");
 
                     }
                     break;
@@ -322,14 +322,14 @@ namespace GARRERIA.Base.Business
                     if (this.DataSet.Tables.IndexOf("DM_REC_PR_DETAIL") < 0)
                     {
                      
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_REC_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "ACTIVE=1", "SELECT PR_DETAIL_ID,PR_DETAIL_NAME FROM DM_PR_DETAIL ORDER BY PR_DETAIL_ID");
+                        this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "DM_REC_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "ACTIVE=1", "SELECT PR_DETAIL_ID,PR_DETAIL_NAME FROM DM_PR_DETAIL ORDER BY PR_DETAIL_ID");
 
                     }
                     break;
                 case "DM_PR_DETAIL_PHONE":
                     if (this.DataSet.Tables.IndexOf("DM_PR_DETAIL_PHONE") < 0)
                     {
-                        string condittion = this.GARRERIAMain.IdManager.Filter("DM_PR_DETAIL", this.GARRERIAMain.UserInfo.OrganizationID);
+                        string condittion = this.GARRERIAMain.IdManager.GetStringValue("DM_PR_DETAIL", this.GARRERIAMain.UserInfo.OrganizationID);
                         condittion = condittion.Replace("PR_DETAIL_ID", "DM_PR_DETAIL_PHONE.PR_DETAIL_ID");
 
                         string query = " select DM_PR_DETAIL_PHONE.PHONE,DM_PR_DETAIL.PR_DETAIL_NAME,DM_PR_DETAIL_PHONE.PR_DETAIL_ID from DM_PR_DETAIL_PHONE " +
@@ -342,19 +342,19 @@ namespace GARRERIA.Base.Business
                 case "PR_DETAIL_ITEM":
                     if (this.DataSet.Tables.IndexOf("PR_DETAIL_ITEM") < 0)
                     {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "PR_DETAIL_ITEM", "ITEM_ID,ITEM_NAME", "1=1");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "PR_DETAIL_ITEM", "ITEM_ID,ITEM_NAME", "1=1");
                     }
                     break;
                 case "DM_ORGANIZATION":
                     if (this.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
                     {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME", "ACTIVE=1");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME", "ACTIVE=1");
                     }
                     break;
                 case "POS_NOTIFICATIONS_CONFIG":
                     if (this.DataSet.Tables.IndexOf("POS_NOTIFICATIONS_CONFIG") < 0)
                     {
-                        this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "POS_NOTIFICATIONS_CONFIG", "NOTIFICATIONS_ID,FORM_SMS", "ACTIVE=1 AND NOTIFICATIONS_TYPE = 'CHU_DONG'");
+                        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "POS_NOTIFICATIONS_CONFIG", "NOTIFICATIONS_ID,FORM_SMS", "ACTIVE=1 AND NOTIFICATIONS_TYPE = 'CHU_DONG'");
                     }
                     break;
                     
@@ -383,15 +383,15 @@ namespace GARRERIA.Base.Business
         }
         public override void RefreshDm()
         {
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_ITEM,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PROVINCES", "PROVINCE_ID,PROVINCE_NAME", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_DISTRICTS", "DISTRICT_ID,DISTRICT_NAME", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_REGION", "REGION_ID,REGION_NAME", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_INDUSTRY", "INDUSTRY_ID,INDUSTRY_NAME", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_GROUP_PURPOSE_USE", "GROUP_PURPOSE_USE_ID,GROUP_PURPOSE_USE_NAME", "ACTIVE=1");
-            this.GARRERIAMain.TableManager.LoadTable(this.DataSet, "DM_PRIORITY_LEVEL", "PRIORITY_LEVEL_ID,PRIORITY_LEVEL_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PR_DETAIL_CLASS", "PR_DETAIL_CLASS_ID,PR_DETAIL_CLASS_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,IS_PARENT,IS_PR_DETAIL,IS_PAYMENT,IS_JOB,IS_EXPENSE,IS_ITEM,IS_VAT,IS_BANK,IS_ITEM,IS_OOB,BALANCE_TYPE,BANK_NAME,BANK_ACCOUNT,BANK_BRANCH,ACCOUNT_TYPE_ID,PARENT_ACCOUNT_ID,CURRENCY_ID", "ACTIVE=1 AND IS_PARENT=0");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PROVINCES", "PROVINCE_ID,PROVINCE_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_DISTRICTS", "DISTRICT_ID,DISTRICT_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_REGION", "REGION_ID,REGION_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_INDUSTRY", "INDUSTRY_ID,INDUSTRY_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_GROUP_PURPOSE_USE", "GROUP_PURPOSE_USE_ID,GROUP_PURPOSE_USE_NAME", "ACTIVE=1");
+            this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_PRIORITY_LEVEL", "PRIORITY_LEVEL_ID,PRIORITY_LEVEL_NAME", "ACTIVE=1");
             String querypostion1 = "SELECT POSITION_ID,POSITION_NAME FROM DM_POSITION WHERE ACTIVE = 1 ORDER BY POSITION_INDEX_VIEW";
             DbCommand cmd1 = this.GARRERIAMain.DbMain.GetSqlStringCommand(querypostion1);
             this.GARRERIAMain.DbMain.LoadDataSet(cmd1, this.DataSet, "DM_POSITION");
@@ -439,14 +439,14 @@ namespace GARRERIA.Base.Business
                         if (IsOrganizationFilter == true)
                             query = query + " where " + Condittion + " AND " + GetOrganizationFilter();
                         else
-                            query = query + " where " + Condittion + " AND " + GARRERIAMain.IdManager.Filter(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                            query = query + " where " + Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
                     }
                     else
                     {
                         if (IsOrganizationFilter == true)
                             query = query + " where " + GetOrganizationFilter();
                         else
-                            query = query + " where " + GARRERIAMain.IdManager.Filter(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                            query = query + " where " + GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
                     }
                     query += this.list_pr_detail_class;
                     if (IdField.Length > 0)
@@ -483,14 +483,14 @@ namespace GARRERIA.Base.Business
                         if (IsOrganizationFilter == true)
                             query = query + " where " + Condittion + " AND " + GetOrganizationFilter();
                         else
-                            query = query + " where " + Condittion + " AND " + GARRERIAMain.IdManager.Filter(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                            query = query + " where " + Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
                     }
                     else
                     {
                         if (IsOrganizationFilter == true)
                             query = query + " where " + GetOrganizationFilter();
                         else
-                            query = query + " where " + GARRERIAMain.IdManager.Filter(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                            query = query + " where " + GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
                     }
                     if (IdField.Length > 0)
                         query = query + " order by " + IdField;
@@ -628,14 +628,14 @@ namespace GARRERIA.Base.Business
                 if (IsOrganizationFilter == true)
                     query = query + " where " + Condittion.Replace("ORGANIZATION_ID", "LEFT(DM_PR_DETAIL.PR_DETAIL_ID, 6)") + " AND " + GetOrganizationFilter();
                 else
-                    query = query + " where " + Condittion.Replace("ORGANIZATION_ID", "LEFT(DM_PR_DETAIL.PR_DETAIL_ID, 6)") + " AND " + GARRERIAMain.IdManager.Filter(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                    query = query + " where " + Condittion.Replace("ORGANIZATION_ID", "LEFT(DM_PR_DETAIL.PR_DETAIL_ID, 6)") + " AND " + GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
             }
             else
             {
                 if (IsOrganizationFilter == true)
                     query = query + " where " + GetOrganizationFilter();
                 else
-                    query = query + " where " + GARRERIAMain.IdManager.Filter(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                    query = query + " where " + GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
             }
 
             if (IdField.Length > 0)
@@ -661,7 +661,7 @@ namespace GARRERIA.Base.Business
                 dc.DefaultValue = 0;
                 DataTable.Columns.Add(dc);
             }
-            string condittion = this.GARRERIAMain.IdManager.Filter("DM_PR_DETAIL", this.GARRERIAMain.UserInfo.OrganizationID);
+            string condittion = this.GARRERIAMain.IdManager.GetStringValue("DM_PR_DETAIL", this.GARRERIAMain.UserInfo.OrganizationID);
             condittion = condittion.Replace("PR_DETAIL_ID", "POS_SALE_VIEW_GAS.PR_DETAIL_ID");
 
             if (Condittion.Length > 0)
@@ -807,7 +807,7 @@ namespace GARRERIA.Base.Business
                         if (rowdata["PR_ACCOUNT_ID1"].ToString() != string.Empty)
                         if (this.GetDm("DM_ACCOUNT").Rows.Find(rowdata["PR_ACCOUNT_ID1"]) == null)
                             throw new GARRERIAException(null, "MSG_INVALID_PR_ACCOUNT_ID1", this.TableName, "PR_ACCOUNT_ID1", rowindex);
-                        string pr_detail_class_id = GARRERIAMain.SystemVars.GetSystemVars("PR_DETAIL_CLASS_CHECK_ID").ToString();
+                        string pr_detail_class_id = GARRERIAMain.SystemVars.GetSystemVar("PR_DETAIL_CLASS_CHECK_ID").ToString();
                         if (GARRERIAMain.IsGas)
                         {
                             if (rowdata["PR_DETAIL_TYPE_ID"].ToString() == "00")
@@ -914,14 +914,14 @@ namespace GARRERIA.Base.Business
                 if (IsOrganizationFilter == true)
                     query = query + " and " + Condittion + " AND " + GetOrganizationFilter();
                 else
-                    query = query + " and " + Condittion + " AND " + GARRERIAMain.IdManager.Filter(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                    query = query + " and " + Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
             }
             else
             {
                 if (IsOrganizationFilter == true)
                     query = query + " and " + GetOrganizationFilter();
                 else
-                    query = query + " and " + GARRERIAMain.IdManager.Filter(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+                    query = query + " and " + GARRERIAMain.IdManager.GetStringValue(this.TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
             }
             query = query + " order by PR_DETAIL_ID";
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(query);

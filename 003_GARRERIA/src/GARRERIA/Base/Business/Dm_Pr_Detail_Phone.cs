@@ -55,16 +55,16 @@ namespace GARRERIA.Base.Business
     	public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PHONE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_NAME", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOTES", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "IS_MOBILE", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ACTIVE", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USER_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "POS_SALE_XB", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DATE_ADD", DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", DbType.Guid, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PHONE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_NAME", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTES", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IS_MOBILE", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ACTIVE", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POS_SALE_XB", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATE_ADD", DbType.Date, false));
             // These columns come from the join or the SELECT alias and are not stored in
             // DM_PR_DETAIL_PHONE.
             ExcludedFieldList = "PR_DETAIL_NAME,POS_SALE_XB";
@@ -79,7 +79,7 @@ namespace GARRERIA.Base.Business
 
 		public override void LoadData()
 		{
-            string r_filter = GARRERIAMain.IdManager.Filter("DM_PR_DETAIL", GARRERIAMain.UserInfo.OrganizationID);
+            string r_filter = GARRERIAMain.IdManager.GetStringValue("DM_PR_DETAIL", GARRERIAMain.UserInfo.OrganizationID);
             // The filter is built for DM_PR_DETAIL, so its column is qualified to keep it
             // unambiguous in the join.
             r_filter = r_filter.Replace("PR_DETAIL_ID", "DM_PR_DETAIL_PHONE.PR_DETAIL_ID");
@@ -105,7 +105,7 @@ namespace GARRERIA.Base.Business
 				}
 				else
 				{
-					my_sql += " AND " + Condittion + " AND " + GARRERIAMain.IdManager.Filter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+					my_sql += " AND " + Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
 				}
 			}
 			else if(IsOrganizationFilter)
@@ -114,7 +114,7 @@ namespace GARRERIA.Base.Business
 			}
 			else
 			{
-				my_sql += " AND " + GARRERIAMain.IdManager.Filter(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
+				my_sql += " AND " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
 			}
 
             if (IdField.Length > 0)
@@ -288,7 +288,7 @@ namespace GARRERIA.Base.Business
         /// </summary>
         public static bool Check_Detail_Log(GARRERIAMain frmMain, string phone,ref string pr_detail_id,ref DataTable dt)
         {
-            string str_filter = frmMain.IdManager.Filter("dm_pr_detail", frmMain.UserInfo.OrganizationID);
+            string str_filter = frmMain.IdManager.GetStringValue("dm_pr_detail", frmMain.UserInfo.OrganizationID);
             str_filter = str_filter.Replace("PR_DETAIL_ID", "A.PR_DETAIL_ID");
             string sql = "select top 1 A.PR_DETAIL_ID,A.FR_KEY,P.PHONE from POS_SALE_VIEW A " +
                             " inner join DM_PR_DETAIL_PHONE P on P.PR_DETAIL_ID = A.PR_DETAIL_ID " +
@@ -312,7 +312,7 @@ namespace GARRERIA.Base.Business
         /// </summary>
         public static bool Check_Order_Log(GARRERIAMain frmMain, string phone, ref string pr_detail_id, ref DataTable dt)
         {
-            string str_filter = frmMain.IdManager.Filter("dm_pr_detail", frmMain.UserInfo.OrganizationID);
+            string str_filter = frmMain.IdManager.GetStringValue("dm_pr_detail", frmMain.UserInfo.OrganizationID);
             str_filter = str_filter.Replace("PR_DETAIL_ID", "A.PR_DETAIL_ID");
             string sql = "select top 1 A.PR_DETAIL_ID,A.FR_KEY,P.PHONE from POS_SALE_ORDER_VIEW A " +
                             " inner join DM_PR_DETAIL_PHONE P on P.PR_DETAIL_ID = A.PR_DETAIL_ID " +
@@ -341,7 +341,7 @@ namespace GARRERIA.Base.Business
         { 
             try
             {
-                string str_filter = frmMain.IdManager.Filter("dm_pr_detail", frmMain.UserInfo.OrganizationID);
+                string str_filter = frmMain.IdManager.GetStringValue("dm_pr_detail", frmMain.UserInfo.OrganizationID);
                 str_filter = str_filter.Replace("PR_DETAIL_ID", "P.PR_DETAIL_ID");
                 string sql = "select top 1 A.PR_DETAIL_ID,A.PR_DETAIL_NAME,A.CH_PR_DETAIL_ID,A.ADDRESS,A.COMMENTS2,A.COMMENTS,CONVERT(image , null) as ITEM_IMAGE,'' AS LIST_ITEM," + 
                     "P.PHONE,'' NGAY_GAN_NHAT, " +
@@ -483,7 +483,7 @@ namespace GARRERIA.Base.Business
         {
             try
             {
-                string str_filter = frmMain.IdManager.Filter("dm_pr_detail", frmMain.UserInfo.OrganizationID);
+                string str_filter = frmMain.IdManager.GetStringValue("dm_pr_detail", frmMain.UserInfo.OrganizationID);
                 str_filter = str_filter.Replace("PR_DETAIL_ID", "P.PR_DETAIL_ID");
                 string sql = " SELECT DM_ORGANIZATION.ORGANIZATION_NAME FROM DM_PR_DETAIL_PHONE " +
                             " LEFT JOIN DM_ORGANIZATION ON DM_ORGANIZATION.ORGANIZATION_ID = LEFT(DM_PR_DETAIL_PHONE.PR_DETAIL_ID, 6) " +
@@ -625,7 +625,7 @@ namespace GARRERIA.Base.Business
             {
                 ngay_gan_nhat = null;
                 ngay_du_kien = null;
-                string str_filter = mGARRERIAMain.IdManager.Filter("DM_PR_DETAIL", mGARRERIAMain.UserInfo.OrganizationID);
+                string str_filter = mGARRERIAMain.IdManager.GetStringValue("DM_PR_DETAIL", mGARRERIAMain.UserInfo.OrganizationID);
                 str_filter = str_filter.Replace("PR_DETAIL_ID", "POS_SALE_VIEW_GAS.PR_DETAIL_ID");
                 // Only the three latest distinct sale dates are read, limited to item class '01'
                 // and to operations of type 'X'. The grouping makes several lines on the same date

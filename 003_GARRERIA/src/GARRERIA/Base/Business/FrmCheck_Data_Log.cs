@@ -94,10 +94,10 @@ namespace GARRERIA.Base.Business
         {
             grid.CreateGrid(_Table);
             // The first two columns are shown as numbers with zero decimals.
-            grid.SetNumberColumn(GARRERIAMain.FieldManager.FieldByName(GARRERIAMain.TableManager.Data_Log_Entity.TableNames, GARRERIAMain.TableManager.Data_Log_Entity.Field1.FieldName, DbType.AnsiString, true), 0);
-            grid.SetNumberColumn(GARRERIAMain.FieldManager.FieldByName(GARRERIAMain.TableManager.Data_Log_Entity.TableNames, GARRERIAMain.TableManager.Data_Log_Entity.Field2.FieldName, DbType.AnsiString, true), 0);
+            grid.SetNumberColumn(GARRERIAMain.FieldManager.GetFieldInfo(GARRERIAMain.TableManager.Data_Log_Entity.TableNames, GARRERIAMain.TableManager.Data_Log_Entity.Field1.FieldName, DbType.AnsiString, true), 0);
+            grid.SetNumberColumn(GARRERIAMain.FieldManager.GetFieldInfo(GARRERIAMain.TableManager.Data_Log_Entity.TableNames, GARRERIAMain.TableManager.Data_Log_Entity.Field2.FieldName, DbType.AnsiString, true), 0);
             // The third column becomes a button whose caption is the error label.
-            grid.SetButton(GARRERIAMain.FieldManager.FieldByName(GARRERIAMain.TableManager.Data_Log_Entity.TableNames, GARRERIAMain.TableManager.Data_Log_Entity.Field3.FieldName, DbType.AnsiString, true), GARRERIAMain.Message.msgErrors);
+            grid.SetButton(GARRERIAMain.FieldManager.GetFieldInfo(GARRERIAMain.TableManager.Data_Log_Entity.TableNames, GARRERIAMain.TableManager.Data_Log_Entity.Field3.FieldName, DbType.AnsiString, true), GARRERIAMain.Message.msgErrors);
             grid.BindDataTable();
         }
         #endregion

@@ -70,7 +70,7 @@ namespace GARRERIA.Base.Business
 			// The confirmation shows only after the base update returns, so an exception from it
 			// skips the message.
 			base.UpdateRecord();
-			GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.GetMessageString("INFO_UPDATE_SYSTEM_SUCCESSFUL"));
+			GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("INFO_UPDATE_SYSTEM_SUCCESSFUL"));
 		}
 		#endregion
 		#region OpenForm

@@ -94,8 +94,8 @@ namespace GARRERIA.Base.Business
 
         private void ConfigLabel()
         {
-            this.cmdUnselectAll.ToolTip = GARRERIAMain.ResourceManager.GetString(GARRERIAStringResources.MENU_UNSELECT_ALL, GARRERIAStringResources.MENU_UNSELECT_ALL);
-            this.cmdSelectAll.ToolTip = GARRERIAMain.ResourceManager.GetString(GARRERIAStringResources.MENU_SELECT_ALL, GARRERIAStringResources.MENU_SELECT_ALL);
+            this.cmdUnselectAll.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAStringResources.MENU_UNSELECT_ALL, GARRERIAStringResources.MENU_UNSELECT_ALL);
+            this.cmdSelectAll.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAStringResources.MENU_SELECT_ALL, GARRERIAStringResources.MENU_SELECT_ALL);
         }
 
         public override void LoadData()

@@ -221,7 +221,7 @@ namespace GARRERIA.Base.Business
                     if (!Functions.Is_Phone(arrPhone_Mobile[i].Trim()))
                     {
                         this.txtPhone_Mobile.Textbox.Focus();
-                        throw new GARRERIAException(GARRERIAMain.ResourceManager.GetValue("MSG_PHONE_ERR", "Số điện thoại không hợp lê ") + arrPhone_Mobile[i]);
+                        throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_PHONE_ERR", "Số điện thoại không hợp lê ") + arrPhone_Mobile[i]);
                     }
                     if (DataObject.GetValue(0, "PR_DETAIL_TYPE_ID").ToString() == PrDetailType.CUSTOMER)
                     {
@@ -244,7 +244,7 @@ namespace GARRERIA.Base.Business
                     if (!Functions.Is_Phone(arrPhone[i].Trim()))
                     {
                         this.txtPhone.Textbox.Focus();
-                        throw new GARRERIAException(GARRERIAMain.ResourceManager.GetValue("MSG_PHONE_ERR", "Số điện thoại không hợp lê ") + arrPhone[i]);
+                        throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_PHONE_ERR", "Số điện thoại không hợp lê ") + arrPhone[i]);
                     }
                     // A number may not appear in both the phone field and the mobile field. Empty
                     // mobile entries are ignored in this comparison.
@@ -278,7 +278,7 @@ namespace GARRERIA.Base.Business
                     if (!Functions.Is_Mail(arrEmail[i].Trim()))
                     {
                         this.txtEmail.Textbox.Focus();
-                        throw new GARRERIAException(GARRERIAMain.ResourceManager.GetValue("MSG_MAIL_ERR", "Định dạng mail không hợp lệ ") + arrEmail[i]);
+                        throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_MAIL_ERR", "Định dạng mail không hợp lệ ") + arrEmail[i]);
                     }
                 }
             }
@@ -289,7 +289,7 @@ namespace GARRERIA.Base.Business
                     if (!Functions.Is_Mail(arrEmail_To[i].Trim()))
                     {
                         this.txtEmailTo.Textbox.Focus();
-                        throw new GARRERIAException(GARRERIAMain.ResourceManager.GetValue("MSG_MAIL_ERR", "Định dạng mail không hợp lệ ") + arrEmail_To[i]);
+                        throw new GARRERIAException(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_MAIL_ERR", "Định dạng mail không hợp lệ ") + arrEmail_To[i]);
                     }
                 }
             }
@@ -460,7 +460,7 @@ namespace GARRERIA.Base.Business
                                 {
                                     // With no position, all the manager fields filled above are
                                     // cleared as well.
-                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetValue("MSG_NOT_POSITION_QL", "Bạn chưa nhập chức danh của quản lý."));
+                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_NOT_POSITION_QL", "Bạn chưa nhập chức danh của quản lý."));
                                     this.txtEmployee_Id.txtID.EditValue = string.Empty;
                                     this.txtMobile_Phone_Employee.Textbox.EditValue = string.Empty;
                                     this.cboPosition_Id_Empolyee.ComboBox.EditValue = string.Empty;
@@ -471,7 +471,7 @@ namespace GARRERIA.Base.Business
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetValue("MSG_NOT_PHONE_EMP_QL", "Bạn chưa nhập SĐT của quản lý."));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_NOT_PHONE_EMP_QL", "Bạn chưa nhập SĐT của quản lý."));
                                 this.txtEmployee_Id.txtID.EditValue = string.Empty;
                             }
 

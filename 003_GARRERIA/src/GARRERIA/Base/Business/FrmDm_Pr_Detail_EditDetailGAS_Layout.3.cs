@@ -90,7 +90,7 @@ namespace GARRERIA.Base.Business
                                 }
                                 else
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetValue("MSG_NOT_POSITION_QL", "Bạn chưa nhập chức danh của quản lý."));
+                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_NOT_POSITION_QL", "Bạn chưa nhập chức danh của quản lý."));
                                     txtEmployee_Id.txtID.EditValue = string.Empty;
                                     txtMobile_Phone_Employee.Textbox.EditValue = string.Empty;
                                     cboPosition_Id_Empolyee.ComboBox.EditValue = string.Empty;
@@ -100,7 +100,7 @@ namespace GARRERIA.Base.Business
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetValue("MSG_NOT_PHONE_EMP_QL", "Bạn chưa nhập SĐT của quản lý."));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_NOT_PHONE_EMP_QL", "Bạn chưa nhập SĐT của quản lý."));
                                 txtEmployee_Id.txtID.EditValue = string.Empty;
                                 txtMobile_Phone_Employee.Textbox.EditValue = string.Empty;
                                 cboPosition_Id_Empolyee.ComboBox.EditValue = string.Empty;

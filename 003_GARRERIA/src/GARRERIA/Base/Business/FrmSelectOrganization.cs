@@ -59,7 +59,7 @@ namespace GARRERIA.Base.Business
             if (txtOrganizationID.txtID.EditValue.ToString() != String.Empty)
             {
                 GARRERIAMain.UserInfo.OrganizationID = txtOrganizationID.txtID.EditValue.ToString();
-                DataTable dt = GARRERIAMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
                 // The parent is resolved only among active organizations.
                 GARRERIAMain.UserInfo.ParentOrganizationID = Dm_Organization.GetIndependantParentOrganization(dt, GARRERIAMain.UserInfo.OrganizationID);
                 GARRERIAMainForm mainForm = null;
@@ -90,7 +90,7 @@ namespace GARRERIA.Base.Business
             if (organizationID != String.Empty)
             {
                 garreriaMain.UserInfo.OrganizationID = organizationID;
-                DataTable dt = garreriaMain.TableManager.LoadTable("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+                DataTable dt = garreriaMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
                 garreriaMain.UserInfo.ParentOrganizationID = Dm_Organization.GetIndependantParentOrganization(dt, garreriaMain.UserInfo.OrganizationID);
                 GARRERIAMainForm mainForm = null;
                 try
@@ -119,7 +119,7 @@ namespace GARRERIA.Base.Business
             object org_id = GARRERIAMain.DbMain.ExecuteScalar(cmd);
 
 
-            GARRERIAMain.TableManager.LoadTable(ds, "DM_ORGANIZATION", "ACTIVE=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, null, org_id.ToString()));
+            GARRERIAMain.TableManager.LoadTableByFilter(ds, "DM_ORGANIZATION", "ACTIVE=1 AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, null, org_id.ToString()));
             txtOrganizationID.Set(GARRERIAMain, ds, "DM_ORGANIZATION", ListType.GRID, false);
         }
 

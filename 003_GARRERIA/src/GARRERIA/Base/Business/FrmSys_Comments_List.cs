@@ -175,7 +175,7 @@ namespace GARRERIA.Base.Business
             // empty string, so the row is not blocked.
             if (grid.ViewGrid.GetDataRow(grid.ViewGrid.FocusedRowHandle)["Status"].ToString() == Comment_Status.Approval)
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.ErrorDelete("MSG_COMMENT_APPROVED", "Không thể xóa nội dung đã được duyệt!"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_COMMENT_APPROVED", "Không thể xóa nội dung đã được duyệt!"));
                 return;
             }
             base.DeleteRecord();

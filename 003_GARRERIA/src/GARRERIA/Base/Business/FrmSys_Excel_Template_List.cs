@@ -142,7 +142,7 @@ namespace GARRERIA.Base.Business
 
                 if (arr.Length == 0)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("Mess_Not_Found",
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Mess_Not_Found",
                         GARRERIAConst.MessError_GARRERIAResourceName));
                     return;
                 }
@@ -181,7 +181,7 @@ namespace GARRERIA.Base.Business
                         {
                             ExportReportToExcelTemplate.ExportDataTableToExcelTemplate(tmpWork, JsonConvert.DeserializeObject<List<ExcelTemplateConfig>>(configColumn), configstr, fileDialog.FileName);
                         }
-                        DialogResult result = GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString("Mess_Open_ExcelFile",
+                        DialogResult result = GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Mess_Open_ExcelFile",
                         GARRERIAConst.MessError_GARRERIAResourceName));
                         if (result == DialogResult.Yes)
                         {
@@ -233,7 +233,7 @@ namespace GARRERIA.Base.Business
 
                     if (arr.Length == 0)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("Mess_Error_Template",
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Mess_Error_Template",
                             GARRERIAConst.MessError_GARRERIAResourceName));
                         return;
                     }
@@ -242,7 +242,7 @@ namespace GARRERIA.Base.Business
                     // the same way as a missing row.
                     if (string.IsNullOrEmpty(configstr))
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("Mess_Error_Template",
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Mess_Error_Template",
                             GARRERIAConst.MessError_GARRERIAResourceName));
                         return;
                     }
@@ -251,7 +251,7 @@ namespace GARRERIA.Base.Business
                         GetRowCellValue(((DevExpress.XtraGrid.Views.Grid.GridView)grid.ViewGrid).FocusedRowHandle, "File_Name").ToString(),"");
                     // The styling question is asked before the save dialog, so it is answered even
                     // if the user then cancels.
-                    DialogResult result = GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString("Mess_XML_File_Cor_No",
+                    DialogResult result = GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Mess_XML_File_Cor_No",
                         GARRERIAConst.MessError_GARRERIAResourceName));
                     bool haveStyle = false;
                     if (result == DialogResult.Yes)
@@ -265,7 +265,7 @@ namespace GARRERIA.Base.Business
                     if (fileDialog.ShowDialog(this) == DialogResult.OK)
                     {
                         ExportReportToExcelTemplate.CreateNewExcelTableTemplate(JsonConvert.DeserializeObject<List<ExcelTemplateConfig>>(configstr), fileDialog.FileName, haveStyle);
-                        DialogResult result2 = GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString("Mess_Open_ExcelFile",
+                        DialogResult result2 = GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Mess_Open_ExcelFile",
                         GARRERIAConst.MessError_GARRERIAResourceName));
                         if (result2 == DialogResult.Yes)
                         {

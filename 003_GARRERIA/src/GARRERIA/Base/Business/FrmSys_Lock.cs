@@ -87,7 +87,7 @@ namespace GARRERIA.Base.Business
                 // use the display name from the layout.
                 if (col.FieldName != "ORGANIZATION_ID" && col.FieldName != "ORGANIZATION_NAME" && col.FieldName != "DES_ORGANIZATION_ID" && col.FieldName != "DES_ORGANIZATION_NAME")
                 {
-                    col.Caption = GARRERIAMain.ResourceManager.GetValue("MSG_MODULE_LIST_" + col.FieldName, col.Caption);
+                    col.Caption = GARRERIAMain.ResourceManager.GetLocalizedText("MSG_MODULE_LIST_" + col.FieldName, col.Caption);
                     col.ToolTip = col.FieldName;
                 }
                 else

@@ -190,7 +190,7 @@ namespace GARRERIA.Base.Business {
           }
           else {
             // Not Allow to Edit
-            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetObject("CAP_WARNING", "MSG_NOT_ALLOW_EDIT"));
+            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("CAP_WARNING", "MSG_NOT_ALLOW_EDIT"));
           }
         }
       }

@@ -54,32 +54,32 @@ namespace GARRERIA.Base.Business
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(2449), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(77414), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(95892), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(367206), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(367302), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(11426), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(367363), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(3990), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(367477), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(367559), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(232034), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(232017), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(232051), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(350473), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(95752), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(367680), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(367742), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(367771), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(367802), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(367823), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(367854), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(367887), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(367918), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(367961), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(2877), DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Createfield(TableName, StringTable.ReadInternedString(4141), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(2449), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(77414), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(95892), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(367206), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(367302), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(11426), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(367363), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(3990), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(367477), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(367559), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(232034), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(232017), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(232051), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(350473), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(95752), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(367680), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(367742), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(367771), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(367802), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(367823), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(367854), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(367887), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(367918), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(367961), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(2877), DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.ReadInternedString(4141), DbType.Int64, false));
 
             // This field is excluded from the generic field handling even though it is declared in
             // the collection above.
@@ -148,12 +148,12 @@ namespace GARRERIA.Base.Business
                 {
                     var sql = StringTable.ReadInternedString(381151) + GetOrganizationFilter() + StringTable.ReadInternedString(381266);
 
-                    var dt = GARRERIAMain.TableManager.LoadDataTable(DataSet, StringTable.ReadInternedString(78580), StringTable.ReadInternedString(381311), GetOrganizationFilter(), sql);
+                    var dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, StringTable.ReadInternedString(78580), StringTable.ReadInternedString(381311), GetOrganizationFilter(), sql);
                 }
                 else
                 {
                     var orgFilter = StringTable.ReadInternedString(381657);
-                    var dtOrganization = GARRERIAMain.TableManager.LoadDataTable(DataSet, StringTable.ReadInternedString(78580), StringTable.ReadInternedString(381807), StringTable.ReadInternedString(90850), orgFilter);
+                    var dtOrganization = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, StringTable.ReadInternedString(78580), StringTable.ReadInternedString(381807), StringTable.ReadInternedString(90850), orgFilter);
                 }
             }
 
@@ -173,12 +173,12 @@ namespace GARRERIA.Base.Business
                 {
                     var sql = StringTable.ReadInternedString(382093) + GetOrganizationFilter();
 
-                    var dt = GARRERIAMain.TableManager.LoadDataTable(DataSet, StringTable.ReadInternedString(367434), StringTable.ReadInternedString(382180), StringTable.ReadInternedString(382277), sql);
+                    var dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, StringTable.ReadInternedString(367434), StringTable.ReadInternedString(382180), StringTable.ReadInternedString(382277), sql);
                 }
                 else
                 {
                     var orgFilter = StringTable.ReadInternedString(382330);
-                    var dt = GARRERIAMain.TableManager.LoadDataTable(DataSet, StringTable.ReadInternedString(367434), StringTable.ReadInternedString(382180), StringTable.ReadInternedString(382277), orgFilter);
+                    var dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, StringTable.ReadInternedString(367434), StringTable.ReadInternedString(382180), StringTable.ReadInternedString(382277), orgFilter);
                 }
             }
 
@@ -186,7 +186,7 @@ namespace GARRERIA.Base.Business
             {
                 var sql = StringTable.ReadInternedString(382403) + Hr_Group_Manager_Type.TIME + StringTable.ReadInternedString(382717);
 
-                var dt = GARRERIAMain.TableManager.LoadDataTable(DataSet, StringTable.ReadInternedString(116000), StringTable.ReadInternedString(382724), StringTable.ReadInternedString(382839), sql);
+                var dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, StringTable.ReadInternedString(116000), StringTable.ReadInternedString(382724), StringTable.ReadInternedString(382839), sql);
             }
 
             if (DataSet.Tables.IndexOf(StringTable.ReadInternedString(367508)) < 0)

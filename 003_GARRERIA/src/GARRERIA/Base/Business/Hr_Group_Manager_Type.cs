@@ -25,10 +25,10 @@ namespace GARRERIA.Base.Business
             // change its display text.
             List<ItemCombobox> listResult = new List<ItemCombobox>()
             {
-                { new ItemCombobox(ALL, garreRiaMain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + ".ALL", LanguageExtension.UNICODE_ENCODING)) },
-                { new ItemCombobox(TIME, garreRiaMain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + ".TIMEKEEPING", LanguageExtension.UNICODE_ENCODING)) },
-                { new ItemCombobox(JOB_TRAN, garreRiaMain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + ".JOIN_TRANSFER", LanguageExtension.UNICODE_ENCODING)) },
-                { new ItemCombobox(REPORT, garreRiaMain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + ".REPORTS", LanguageExtension.UNICODE_ENCODING)) }
+                { new ItemCombobox(ALL, garreRiaMain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + ".ALL", LanguageExtension.UNICODE_ENCODING)) },
+                { new ItemCombobox(TIME, garreRiaMain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + ".TIMEKEEPING", LanguageExtension.UNICODE_ENCODING)) },
+                { new ItemCombobox(JOB_TRAN, garreRiaMain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + ".JOIN_TRANSFER", LanguageExtension.UNICODE_ENCODING)) },
+                { new ItemCombobox(REPORT, garreRiaMain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + ".REPORTS", LanguageExtension.UNICODE_ENCODING)) }
             };
 
             return listResult;

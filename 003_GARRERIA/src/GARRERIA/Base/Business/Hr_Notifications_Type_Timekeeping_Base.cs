@@ -26,19 +26,19 @@ namespace GARRERIA.Base.Business
             List<ItemCombobox> item = new List<ItemCombobox>();
             // Each display name comes from the shared ResourceManager using the code as the key
             // suffix. The code value itself is what gets stored or compared.
-            item.Add(new ItemCombobox(IS_LATE_IN, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + IS_LATE_IN, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ItemCombobox(IS_EARLY_OUT, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + IS_EARLY_OUT, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ItemCombobox(FORGET, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + FORGET, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ItemCombobox(NO_CHECK, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + NO_CHECK, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ItemCombobox(PRERENT_SA, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + PRERENT_SA, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ItemCombobox(PRERENT_PM, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + PRERENT_PM, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ItemCombobox(MISSING_SA, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + MISSING_SA, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ItemCombobox(MISSING_PM, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + MISSING_PM, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ItemCombobox(CHECK_OUT_AM, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + CHECK_OUT_AM, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ItemCombobox(CHECK_OUT_PM, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + CHECK_OUT_PM, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ItemCombobox(TIMEKEEPING_EVERYDAY, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + TIMEKEEPING_EVERYDAY, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ItemCombobox(SEND_EMAIL_ACTIVE_USER_WEB, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + SEND_EMAIL_ACTIVE_USER_WEB, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ItemCombobox(SEND_EMAIL_REPORT, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + SEND_EMAIL_REPORT, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ItemCombobox(IS_LATE_IN, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + IS_LATE_IN, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ItemCombobox(IS_EARLY_OUT, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + IS_EARLY_OUT, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ItemCombobox(FORGET, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + FORGET, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ItemCombobox(NO_CHECK, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + NO_CHECK, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ItemCombobox(PRERENT_SA, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + PRERENT_SA, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ItemCombobox(PRERENT_PM, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + PRERENT_PM, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ItemCombobox(MISSING_SA, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + MISSING_SA, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ItemCombobox(MISSING_PM, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + MISSING_PM, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ItemCombobox(CHECK_OUT_AM, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + CHECK_OUT_AM, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ItemCombobox(CHECK_OUT_PM, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + CHECK_OUT_PM, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ItemCombobox(TIMEKEEPING_EVERYDAY, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + TIMEKEEPING_EVERYDAY, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ItemCombobox(SEND_EMAIL_ACTIVE_USER_WEB, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + SEND_EMAIL_ACTIVE_USER_WEB, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ItemCombobox(SEND_EMAIL_REPORT, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + SEND_EMAIL_REPORT, LanguageExtension.UNICODE_ENCODING)));
             return item;
         }
 
@@ -50,17 +50,17 @@ namespace GARRERIA.Base.Business
         public static List<ObjectInfo> GetNotifications_Type_Object(GARRERIAMain ftsmain)
         {
             List<ObjectInfo> item = new List<ObjectInfo>();
-            item.Add(new ObjectInfo(IS_LATE_IN, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + IS_LATE_IN, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ObjectInfo(IS_EARLY_OUT, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + IS_EARLY_OUT, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ObjectInfo(FORGET, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + FORGET, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ObjectInfo(NO_CHECK, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + NO_CHECK, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ObjectInfo(PRERENT_SA, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + PRERENT_SA, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ObjectInfo(PRERENT_PM, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + PRERENT_PM, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ObjectInfo(MISSING_SA, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + MISSING_SA, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ObjectInfo(MISSING_PM, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + MISSING_PM, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ObjectInfo(CHECK_OUT_AM, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + CHECK_OUT_AM, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ObjectInfo(CHECK_OUT_PM, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + CHECK_OUT_PM, LanguageExtension.UNICODE_ENCODING)));
-            item.Add(new ObjectInfo(TIMEKEEPING_EVERYDAY, ftsmain.ResourceManager.GetString(BussinessConstants.MODULE_CORE + "." + TIMEKEEPING_EVERYDAY, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ObjectInfo(IS_LATE_IN, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + IS_LATE_IN, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ObjectInfo(IS_EARLY_OUT, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + IS_EARLY_OUT, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ObjectInfo(FORGET, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + FORGET, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ObjectInfo(NO_CHECK, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + NO_CHECK, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ObjectInfo(PRERENT_SA, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + PRERENT_SA, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ObjectInfo(PRERENT_PM, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + PRERENT_PM, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ObjectInfo(MISSING_SA, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + MISSING_SA, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ObjectInfo(MISSING_PM, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + MISSING_PM, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ObjectInfo(CHECK_OUT_AM, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + CHECK_OUT_AM, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ObjectInfo(CHECK_OUT_PM, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + CHECK_OUT_PM, LanguageExtension.UNICODE_ENCODING)));
+            item.Add(new ObjectInfo(TIMEKEEPING_EVERYDAY, ftsmain.ResourceManager.GetLocalizedText(BussinessConstants.MODULE_CORE + "." + TIMEKEEPING_EVERYDAY, LanguageExtension.UNICODE_ENCODING)));
             return item;
         }
         /// <summary>

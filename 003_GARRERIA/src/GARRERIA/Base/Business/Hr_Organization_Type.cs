@@ -23,10 +23,10 @@ namespace GARRERIA.Base.Business
         public static List<ItemCombobox> GetOrganizationTypeList(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> list = new List<ItemCombobox>();
-            list.Add(new ItemCombobox(Direct, ftsmain.MsgManager.getLanguageExtensionByKey(BussinessConstants.MODULE_CORE + "." + Direct)));
-            list.Add(new ItemCombobox(InDirect, ftsmain.MsgManager.getLanguageExtensionByKey(BussinessConstants.MODULE_CORE + "." + InDirect)));
-            list.Add(new ItemCombobox(InDirectVP, ftsmain.MsgManager.getLanguageExtensionByKey(BussinessConstants.MODULE_CORE + "." + InDirectVP)));
-            list.Add(new ItemCombobox(None, ftsmain.MsgManager.getLanguageExtensionByKey(BussinessConstants.MODULE_CORE + "." + None)));
+            list.Add(new ItemCombobox(Direct, ftsmain.MsgManager.Localize(BussinessConstants.MODULE_CORE + "." + Direct)));
+            list.Add(new ItemCombobox(InDirect, ftsmain.MsgManager.Localize(BussinessConstants.MODULE_CORE + "." + InDirect)));
+            list.Add(new ItemCombobox(InDirectVP, ftsmain.MsgManager.Localize(BussinessConstants.MODULE_CORE + "." + InDirectVP)));
+            list.Add(new ItemCombobox(None, ftsmain.MsgManager.Localize(BussinessConstants.MODULE_CORE + "." + None)));
             return list;
         }
 
@@ -37,10 +37,10 @@ namespace GARRERIA.Base.Business
             DataColumn itemname = dt.Columns.Add("ORG_TYPE_NAME", typeof(String));
             // Rows.Add fills columns by position, so each row gives ID first and then name,
             // matching the order the columns were added.
-            DataRow row = dt.Rows.Add(Direct, ftsmain.MsgManager.getLanguageExtensionByKey(BussinessConstants.MODULE_CORE + "." + Direct));
-            DataRow row1 = dt.Rows.Add(InDirect, ftsmain.MsgManager.getLanguageExtensionByKey(BussinessConstants.MODULE_CORE + "." + InDirect));
-            DataRow row2 = dt.Rows.Add(InDirectVP, ftsmain.MsgManager.getLanguageExtensionByKey(BussinessConstants.MODULE_CORE + "." + InDirectVP));
-            DataRow row3 = dt.Rows.Add(None, ftsmain.MsgManager.getLanguageExtensionByKey(BussinessConstants.MODULE_CORE + "." + None));
+            DataRow row = dt.Rows.Add(Direct, ftsmain.MsgManager.Localize(BussinessConstants.MODULE_CORE + "." + Direct));
+            DataRow row1 = dt.Rows.Add(InDirect, ftsmain.MsgManager.Localize(BussinessConstants.MODULE_CORE + "." + InDirect));
+            DataRow row2 = dt.Rows.Add(InDirectVP, ftsmain.MsgManager.Localize(BussinessConstants.MODULE_CORE + "." + InDirectVP));
+            DataRow row3 = dt.Rows.Add(None, ftsmain.MsgManager.Localize(BussinessConstants.MODULE_CORE + "." + None));
             // AcceptChanges marks the rows as Unchanged, so a data adapter that later uses this
             // table will not treat them as inserts.
             dt.AcceptChanges();

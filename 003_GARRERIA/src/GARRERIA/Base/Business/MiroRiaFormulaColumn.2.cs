@@ -45,7 +45,7 @@ namespace GARRERIA.Base.Business
                         string[] sqlFormulas = formula.Split(new char[] { (char)13 });
                         if (sqlFormulas.Length != 2)
                         {
-                            msg = garreriaMain.ResourceManager.GetString("MsgFormularColumn1", "Error syntax") + "|" + columnName + "|" + formula;
+                            msg = garreriaMain.ResourceManager.GetLocalizedText("MsgFormularColumn1", "Error syntax") + "|" + columnName + "|" + formula;
                             return false;
                         }
                         else
@@ -144,7 +144,7 @@ namespace GARRERIA.Base.Business
                             string[] sqlFormulas = formula.Split(new char[] { (char)13 });
                             if (sqlFormulas.Length != 2)
                             {
-                                msg = garreriaMain.ResourceManager.GetString("MsgFormularColumn1", "Error syntax") + "|" + columnName + "|" + formula;
+                                msg = garreriaMain.ResourceManager.GetLocalizedText("MsgFormularColumn1", "Error syntax") + "|" + columnName + "|" + formula;
                                 return false;
                             }
                             string tableName = sqlFormulas[0].Trim();
@@ -190,7 +190,7 @@ namespace GARRERIA.Base.Business
                             }
                             else
                             {
-                                msg = garreriaMain.ResourceManager.GetString("MsgFormularColumn1", "Error syntax") + "|" + columnName + "|" + formula;
+                                msg = garreriaMain.ResourceManager.GetLocalizedText("MsgFormularColumn1", "Error syntax") + "|" + columnName + "|" + formula;
                                 return false;
                             }
                             // What is left must be "target|key1,key2,...": the aggregated column,
@@ -198,14 +198,14 @@ namespace GARRERIA.Base.Business
                             string[] lookupParts = tableName.Split(new char[] { '|' });
                             if (lookupParts.Length != 2)
                             {
-                                msg = garreriaMain.ResourceManager.GetString("MsgFormularColumn1", "Error syntax") + "|" + columnName + "|" + formula;
+                                msg = garreriaMain.ResourceManager.GetLocalizedText("MsgFormularColumn1", "Error syntax") + "|" + columnName + "|" + formula;
                                 return false;
                             }
                             string aggregateTarget = lookupParts[0].Trim();
                             string[] groupKeyColumns = lookupParts[1].Trim().Split(',');
                             if (lookupParts[1].Trim() == string.Empty)
                             {
-                                msg = garreriaMain.ResourceManager.GetString("MsgFormularColumn1", "Error syntax") + "|" + columnName + "|" + formula;
+                                msg = garreriaMain.ResourceManager.GetLocalizedText("MsgFormularColumn1", "Error syntax") + "|" + columnName + "|" + formula;
                                 return false;
                             }
                             tb = new DataTable();
@@ -218,7 +218,7 @@ namespace GARRERIA.Base.Business
                             {
                                 if (!tblUpdate.Columns.Contains(groupKeyColumns[i].Trim()))
                                 {
-                                    msg = garreriaMain.ResourceManager.GetString("MsgFormularColumn1", "Error syntax") + "|" + columnName + "|" + formula + "|" + string.Format("Column name {0} not exist", groupKeyColumns[i].Trim());
+                                    msg = garreriaMain.ResourceManager.GetLocalizedText("MsgFormularColumn1", "Error syntax") + "|" + columnName + "|" + formula + "|" + string.Format("Column name {0} not exist", groupKeyColumns[i].Trim());
                                     return false;
                                 }
                                 else
@@ -238,7 +238,7 @@ namespace GARRERIA.Base.Business
                             tb.PrimaryKey = colPrimaryKey;
                             if (!tblUpdate.Columns.Contains(aggregateTarget))
                             {
-                                msg = garreriaMain.ResourceManager.GetString("MsgFormularColumn1", "Error syntax") + "|" + columnName + "|" + formula + "|" + string.Format("Column name {0} not exist", aggregateTarget);
+                                msg = garreriaMain.ResourceManager.GetLocalizedText("MsgFormularColumn1", "Error syntax") + "|" + columnName + "|" + formula + "|" + string.Format("Column name {0} not exist", aggregateTarget);
                                 return false;
                             }
                             else
@@ -262,7 +262,7 @@ namespace GARRERIA.Base.Business
                                 }
                                 catch (Exception ex1)
                                 {
-                                    msg = string.Format("{0}] {1}] {2} {3}-{4}", columnName, garreriaMain.ResourceManager.GetString("MsgFormularColumn1", "Error syntax"), formula, SqlCondition, ex1.Message);
+                                    msg = string.Format("{0}] {1}] {2} {3}-{4}", columnName, garreriaMain.ResourceManager.GetLocalizedText("MsgFormularColumn1", "Error syntax"), formula, SqlCondition, ex1.Message);
                                     return false;
                                 }
                             }

@@ -34,7 +34,7 @@ namespace GARRERIA.Base.Business
                         // false.
                         if (source.Length != 0x10)
                         {
-                            msg = str2 + " : " + column_Cal_Name + " : " + garreriaMain.ResourceManager.GetMessageText("lb_FormulaFormatNotCorrect", "คอลัมน์นี้ต้องใช้ Keyword ในการคำนวณ : ({0}) Formula ({1})");
+                            msg = str2 + " : " + column_Cal_Name + " : " + garreriaMain.ResourceManager.GetLocalizedText("lb_FormulaFormatNotCorrect", "คอลัมน์นี้ต้องใช้ Keyword ในการคำนวณ : ({0}) Formula ({1})");
                             flag = false;
                             return flag;
                         }
@@ -116,7 +116,7 @@ namespace GARRERIA.Base.Business
                                 dataTable.Columns.Remove(str);
                            
                     }
-                    msg = garreriaMain.ResourceManager.GetMessageText("lb_FormulaExpressionNotCorrect", "Expression ไม่ถูกต้อง") + formula + " -> " + exception.Message;
+                    msg = garreriaMain.ResourceManager.GetLocalizedText("lb_FormulaExpressionNotCorrect", "Expression ไม่ถูกต้อง") + formula + " -> " + exception.Message;
                     return false;
                 }
                 foreach (DataRow row in dataTable.Rows)

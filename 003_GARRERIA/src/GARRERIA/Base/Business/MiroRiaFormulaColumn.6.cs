@@ -31,7 +31,7 @@ namespace GARRERIA.Base.Business
                     pcMessage = String.Format("{0} {1} \r\n {2}",
                                                             pcNombreColumna,
                                                             pcdsFormulaColumna,
-                                                            pGARRERIAMain.ResourceManager.getResource(GARRERIABase.GARRERIAResourceKeys.msgMiroRiaFormulaColumnFormulaInCorrecta));
+                                                            pGARRERIAMain.ResourceManager.GetString(GARRERIABase.GARRERIAResourceKeys.msgMiroRiaFormulaColumnFormulaInCorrecta));
                     return false;
                 }
 
@@ -58,7 +58,7 @@ namespace GARRERIA.Base.Business
                         pcMessage = String.Format("{0} {1} \r\n {2} {3}",
                                                         pcNombreColumna,
                                                         pcdsFormulaColumna,
-                                                        pGARRERIAMain.ResourceManager.getResource(GARRERIABase.GARRERIAResourceKeys.msgMiroRiaFormulaColumnFormulaContieneValorFijoYaExiste),
+                                                        pGARRERIAMain.ResourceManager.GetString(GARRERIABase.GARRERIAResourceKeys.msgMiroRiaFormulaColumnFormulaContieneValorFijoYaExiste),
                                                         lcValorFijo);
                         return false;
                     }
@@ -101,7 +101,7 @@ namespace GARRERIA.Base.Business
                                 pcMessage = String.Format("{0} {1} \r\n {2} {0} \r\n {3} - {4} \r\n {5}",
                                                                                 pcNombreColumna,
                                                                                 pcdsFormulaColumna,
-                                                                                pGARRERIAMain.ResourceManager.getResource(GARRERIABase.GARRERIAResourceKeys.msgMiroRiaFormulaColumnFormulaFaltaSuma),
+                                                                                pGARRERIAMain.ResourceManager.GetString(GARRERIABase.GARRERIAResourceKeys.msgMiroRiaFormulaColumnFormulaFaltaSuma),
                                                                                 lcTipoDatoColumna,
                                                                                 lcValorFijo,
                                                                                 lcTipoDatoColumnaFormula);
@@ -128,7 +128,7 @@ namespace GARRERIA.Base.Business
                                 pcMessage = String.Format("{0} {1} \r\n {2} {3} \r\n {4}",
                                                                                 pcNombreColumna,
                                                                                 pcdsFormulaColumna,
-                                                                                pGARRERIAMain.ResourceManager.getResource(GARRERIABase.GARRERIAResourceKeys.msgMiroRiaFormulaColumnFormula),
+                                                                                pGARRERIAMain.ResourceManager.GetString(GARRERIABase.GARRERIAResourceKeys.msgMiroRiaFormulaColumnFormula),
                                                                                 lcValorFijo,
                                                                                 lcTipoDatoColumnaFormula);
                                 return false;
@@ -165,7 +165,7 @@ namespace GARRERIA.Base.Business
                                     pcMessage = String.Format("{0} {1} \r\n {2} {3}",
                                                                                     pcNombreColumna,
                                                                                     pcdsFormulaColumna,
-                                                                                    pGARRERIAMain.ResourceManager.getResource(GARRERIABase.GARRERIAResourceKeys.msgMiroRiaFormulaColumnFormula),
+                                                                                    pGARRERIAMain.ResourceManager.GetString(GARRERIABase.GARRERIAResourceKeys.msgMiroRiaFormulaColumnFormula),
                                                                                     lcValorDevolver.ToString());
                                     return false;
                                 }
@@ -190,7 +190,7 @@ namespace GARRERIA.Base.Business
                                 pcMessage = String.Format("{0} {1} \r\n {2} {3} \r\n {4}",
                                                                                 pcNombreColumna,
                                                                                 pcdsFormulaColumna,
-                                                                                pGARRERIAMain.ResourceManager.getResource(GARRERIABase.GARRERIAResourceKeys.msgMiroRiaFormulaColumnFormula),
+                                                                                pGARRERIAMain.ResourceManager.GetString(GARRERIABase.GARRERIAResourceKeys.msgMiroRiaFormulaColumnFormula),
                                                                                 lcValorFijo,
                                                                                 lcTipoDatoColumnaFormula);
                                 return false;
@@ -217,7 +217,7 @@ namespace GARRERIA.Base.Business
                                     pcMessage = String.Format("{0} {1} \r\n {2} {3}",
                                                                                     pcNombreColumna,
                                                                                     pcdsFormulaColumna,
-                                                                                    pGARRERIAMain.ResourceManager.getResource(GARRERIABase.GARRERIAResourceKeys.msgMiroRiaFormulaColumnFormula),
+                                                                                    pGARRERIAMain.ResourceManager.GetString(GARRERIABase.GARRERIAResourceKeys.msgMiroRiaFormulaColumnFormula),
                                                                                     lcValorDevolver.ToString());
                                     return false;
                                 }
@@ -240,7 +240,7 @@ namespace GARRERIA.Base.Business
                                 pcMessage = String.Format("{0} {1} \r\n {2} {3} \r\n {4}",
                                                                                 pcNombreColumna,
                                                                                 pcdsFormulaColumna,
-                                                                                pGARRERIAMain.ResourceManager.getResource(GARRERIABase.GARRERIAResourceKeys.msgMiroRiaFormulaColumnFormula),
+                                                                                pGARRERIAMain.ResourceManager.GetString(GARRERIABase.GARRERIAResourceKeys.msgMiroRiaFormulaColumnFormula),
                                                                                 lcValorFijo,
                                                                                 lcTipoDatoColumnaFormula);
                                 return false;
@@ -267,7 +267,7 @@ namespace GARRERIA.Base.Business
                                     pcMessage = String.Format("{0} {1} \r\n {2} {3}",
                                                                                     pcNombreColumna,
                                                                                     pcdsFormulaColumna,
-                                                                                    pGARRERIAMain.ResourceManager.getResource(GARRERIABase.GARRERIAResourceKeys.msgMiroRiaFormulaColumnFormula),
+                                                                                    pGARRERIAMain.ResourceManager.GetString(GARRERIABase.GARRERIAResourceKeys.msgMiroRiaFormulaColumnFormula),
                                                                                     lcValorDevolver.ToString());
                                     return false;
                                 }

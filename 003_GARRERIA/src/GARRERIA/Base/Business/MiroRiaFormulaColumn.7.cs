@@ -34,7 +34,7 @@ namespace GARRERIA.Base.Business
 					":{",
 					formula,
 					"}",
-					f.ResourceManager.GetString("STR_INVALID_FORMULA", "Invalid formula")
+					f.ResourceManager.GetLocalizedText("STR_INVALID_FORMULA", "Invalid formula")
 				});
 				return false;
 			}
@@ -62,7 +62,7 @@ namespace GARRERIA.Base.Business
 							":{",
 							formula,
 							"}",
-							f.ResourceManager.GetString("STR_INVALID_COLUMN", "Invalid column"),
+							f.ResourceManager.GetLocalizedText("STR_INVALID_COLUMN", "Invalid column"),
 							":{",
 							text2
 						});
@@ -93,7 +93,7 @@ namespace GARRERIA.Base.Business
 						":{",
 						formula,
 						"}",
-						f.ResourceManager.GetString("STR_INVALID_DATATYPE_FOR_AND_FUNCTION", "Invalid data type for AND function"),
+						f.ResourceManager.GetLocalizedText("STR_INVALID_DATATYPE_FOR_AND_FUNCTION", "Invalid data type for AND function"),
 						":{",
 						column,
 						"}",
@@ -130,7 +130,7 @@ namespace GARRERIA.Base.Business
 						":{",
 						formula,
 						"}",
-						f.ResourceManager.GetString("STR_INVALID_DATATYPE_FOR_DATE_FORMAT", "Invalid data type for date format"),
+						f.ResourceManager.GetLocalizedText("STR_INVALID_DATATYPE_FOR_DATE_FORMAT", "Invalid data type for date format"),
 						":{",
 						text2,
 						"}",
@@ -163,7 +163,7 @@ namespace GARRERIA.Base.Business
 							":{",
 							formula,
 							"}",
-							f.ResourceManager.GetString("STR_INVALID_DATATYPE_FOR_DATE_FORMAT", "Invalid data type for date format"),
+							f.ResourceManager.GetLocalizedText("STR_INVALID_DATATYPE_FOR_DATE_FORMAT", "Invalid data type for date format"),
 							":{",
 							Convert.ToString(obj)
 						});
@@ -186,7 +186,7 @@ namespace GARRERIA.Base.Business
 						":{",
 						formula,
 						"}",
-						f.ResourceManager.GetString("STR_INVALID_DATATYPE_FOR_DATE_FORMAT", "Invalid data type for date format"),
+						f.ResourceManager.GetLocalizedText("STR_INVALID_DATATYPE_FOR_DATE_FORMAT", "Invalid data type for date format"),
 						":{",
 						text2,
 						"}",
@@ -216,7 +216,7 @@ namespace GARRERIA.Base.Business
 							":{",
 							formula,
 							"}",
-							f.ResourceManager.GetString("STR_INVALID_DATATYPE_FOR_DATE_FORMAT", "Invalid data type for date format"),
+							f.ResourceManager.GetLocalizedText("STR_INVALID_DATATYPE_FOR_DATE_FORMAT", "Invalid data type for date format"),
 							":{",
 							Convert.ToString(obj)
 						});
@@ -236,7 +236,7 @@ namespace GARRERIA.Base.Business
 						":{",
 						formula,
 						"}",
-						f.ResourceManager.GetString("STR_INVALID_DATATYPE_FOR_DATE_FORMAT", "Invalid data type for date format"),
+						f.ResourceManager.GetLocalizedText("STR_INVALID_DATATYPE_FOR_DATE_FORMAT", "Invalid data type for date format"),
 						":{",
 						text2,
 						"}",
@@ -266,7 +266,7 @@ namespace GARRERIA.Base.Business
 							":{",
 							formula,
 							"}",
-							f.ResourceManager.GetString("STR_INVALID_DATATYPE_FOR_DATE_FORMAT", "Invalid data type for date format"),
+							f.ResourceManager.GetLocalizedText("STR_INVALID_DATATYPE_FOR_DATE_FORMAT", "Invalid data type for date format"),
 							":{",
 							Convert.ToString(obj)
 						});

@@ -19,7 +19,7 @@ namespace GARRERIA.Base.Business
             String[] mySplit = xFormulaExpression.Split((',').ToString().ToCharArray());
             if (mySplit.Length != 3)
             {
-                xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetString("MessageExpressionNotValid", "The expression is not valid.");
+                xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetLocalizedText("MessageExpressionNotValid", "The expression is not valid.");
                 return false;
             }
             // The result column's type decides what an empty operand yields in the DATEDIFF
@@ -36,7 +36,7 @@ namespace GARRERIA.Base.Business
             String[] myTemp = mySplit[0].Trim().Split(("*").ToCharArray());
             if (myTemp.Length != 2)
             {
-                xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetString("MessageExpressionNotValid", "The expression is not valid.");
+                xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetLocalizedText("MessageExpressionNotValid", "The expression is not valid.");
                 return false;
             }
             // "[NAME]" names a column and is upper-cased before lookup. An operand missing its
@@ -48,7 +48,7 @@ namespace GARRERIA.Base.Business
                     myFirstValue = myTemp[0].Trim().ToUpper().Replace("]", "").Replace("[", "");
                     if (!xDatasource.Columns.Contains(myFirstValue))
                     {
-                        xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetString("MessageColumnNotExpressionforColumn", "The column does not exist.") + " : " + myFirstValue;
+                        xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetLocalizedText("MessageColumnNotExpressionforColumn", "The column does not exist.") + " : " + myFirstValue;
                         return false;
                     }
                     // A non-empty type name marks this operand as a column, so its value is read
@@ -69,7 +69,7 @@ namespace GARRERIA.Base.Business
                     mySecondValue = myTemp[1].Trim().ToUpper().Replace("]", "").Replace("[", "");
                     if (!xDatasource.Columns.Contains(mySecondValue))
                     {
-                        xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetString("MessageColumnNotExpressionforColumn", "The column does not exist.") + " : " + mySecondValue;
+                        xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetLocalizedText("MessageColumnNotExpressionforColumn", "The column does not exist.") + " : " + mySecondValue;
                         return false;
                     }
                     mySecondColumnName = xDatasource.Columns[mySecondValue].DataType.Name;
@@ -99,7 +99,7 @@ namespace GARRERIA.Base.Business
                             {
                                 if (myFirstColumnName != "String")
                                 {
-                                    xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetString("MessageValueNotValid", "The value is not valid.") + " : " + myFirstValue + " - " + myFirstColumnName;
+                                    xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetLocalizedText("MessageValueNotValid", "The value is not valid.") + " : " + myFirstValue + " - " + myFirstColumnName;
                                     return false;
                                 }
                             }
@@ -114,7 +114,7 @@ namespace GARRERIA.Base.Business
                             {
                                 if (mySecondColumnName != "String")
                                 {
-                                    xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetString("MessageValueNotValid", "The value is not valid.") + " : " + mySecondValue + " - " + mySecondColumnName;
+                                    xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetLocalizedText("MessageValueNotValid", "The value is not valid.") + " : " + mySecondValue + " - " + mySecondColumnName;
                                     return false;
                                 }
                             }
@@ -136,7 +136,7 @@ namespace GARRERIA.Base.Business
                                 // 2024-03-05 with "yyyyMMdd" gives "20240305".
                                 if (!DateTime.TryParse(myFirstValueValue.ToString(), out myDate))
                                 {
-                                    xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetString("MessageValueNotValid", "The value is not valid.") + " : " + myFirstValueValue.ToString();
+                                    xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetLocalizedText("MessageValueNotValid", "The value is not valid.") + " : " + myFirstValueValue.ToString();
                                     return false;
                                 }
                                 // A bad custom format raises FormatException. It is caught here
@@ -147,7 +147,7 @@ namespace GARRERIA.Base.Business
                                 }
                                 catch (Exception ex)
                                 {
-                                    xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetString("MessageFormatNotValid", "The format is not valid.") + " : " + mySecondValueValue.ToString() + " : " + ex.Message;
+                                    xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetLocalizedText("MessageFormatNotValid", "The format is not valid.") + " : " + mySecondValueValue.ToString() + " : " + ex.Message;
                                     return false;
                                 }
                             }
@@ -157,13 +157,13 @@ namespace GARRERIA.Base.Business
                             int myNumber = 0;
                             if (!int.TryParse(myFirstValueValue.ToString(), out myNumber))
                             {
-                                xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetString("MessageNumberNotValid", "The number is not valid.") + " : " + myFirstValueValue.ToString();
+                                xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetLocalizedText("MessageNumberNotValid", "The number is not valid.") + " : " + myFirstValueValue.ToString();
                                 return false;
                             }
                             DateTime myDate = DateTime.Now;
                             if (!DateTime.TryParse(mySecondValueValue.ToString(), out myDate))
                             {
-                                xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetString("MessageValueNotValid", "The value is not valid.") + " : " + mySecondValueValue.ToString();
+                                xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetLocalizedText("MessageValueNotValid", "The value is not valid.") + " : " + mySecondValueValue.ToString();
                                 return false;
                             }
                             // An unknown DATEADD suffix matches no case and leaves the row
@@ -204,13 +204,13 @@ namespace GARRERIA.Base.Business
                             DateTime myFromDate = DateTime.Now;
                             if (!DateTime.TryParse(myFirstValueValue.ToString(), out myFromDate))
                             {
-                                xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetString("MessageValueNotValid", "The value is not valid.") + " : " + myFirstValueValue.ToString();
+                                xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetLocalizedText("MessageValueNotValid", "The value is not valid.") + " : " + myFirstValueValue.ToString();
                                 return false;
                             }
                             DateTime myToDate = DateTime.Now;
                             if (!DateTime.TryParse(mySecondValueValue.ToString(), out myToDate))
                             {
-                                xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetString("MessageValueNotValid", "The value is not valid.") + " : " + mySecondValueValue.ToString();
+                                xMessage = xResultColumnName + " : " + xFormulaExpression + " - " + xApplication.ResourceManager.GetLocalizedText("MessageValueNotValid", "The value is not valid.") + " : " + mySecondValueValue.ToString();
                                 return false;
                             }
                             // The span runs from the first operand to the second, so an earlier

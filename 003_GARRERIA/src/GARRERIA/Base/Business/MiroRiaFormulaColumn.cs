@@ -48,8 +48,8 @@ namespace GARRERIA.Base.Business
             // Each option's value is the constant itself, and the same constant is the resource
             // key for its label, so renaming a constant changes both the stored value and the
             // lookup key; the second argument is the text passed when that key has no entry.
-            result.Add(new ItemCombobox(MiroRiaFormulaColumn.MIRORIA_COPY, garreriaMain.ResourceManager.GetString(MiroRiaFormulaColumn.MIRORIA_COPY, "Copy")));
-            result.Add(new ItemCombobox(MiroRiaFormulaColumn.MIRORIA_DATETIME, garreriaMain.ResourceManager.GetString(MiroRiaFormulaColumn.MIRORIA_DATETIME, "Data time")));
+            result.Add(new ItemCombobox(MiroRiaFormulaColumn.MIRORIA_COPY, garreriaMain.ResourceManager.GetLocalizedText(MiroRiaFormulaColumn.MIRORIA_COPY, "Copy")));
+            result.Add(new ItemCombobox(MiroRiaFormulaColumn.MIRORIA_DATETIME, garreriaMain.ResourceManager.GetLocalizedText(MiroRiaFormulaColumn.MIRORIA_DATETIME, "Data time")));
             return result;
         }
     }

@@ -35,18 +35,18 @@ namespace GARRERIA.Base.Business
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(VENDOR,ftsmain.MsgManager.GetMessage("PR_DETAIL_TYPE_" + VENDOR)),
-                new ItemCombobox(CUSTOMER,ftsmain.MsgManager.GetMessage("PR_DETAIL_TYPE_" + CUSTOMER)),
-                new ItemCombobox(EMPLOYEE,ftsmain.MsgManager.GetMessage("PR_DETAIL_TYPE_" + EMPLOYEE)),
-                new ItemCombobox(DEPARTMENT,ftsmain.MsgManager.GetMessage("PR_DETAIL_TYPE_" + DEPARTMENT)),
-                new ItemCombobox(OTHER,ftsmain.MsgManager.GetMessage("PR_DETAIL_TYPE_" + OTHER)),
-                new ItemCombobox(DEALER,ftsmain.MsgManager.GetMessage("PR_DETAIL_TYPE_" + DEALER)),
-                new ItemCombobox(GUEST,ftsmain.MsgManager.GetMessage("PR_DETAIL_TYPE_" + GUEST)),
-                new ItemCombobox(PARTNER,ftsmain.MsgManager.GetMessage("PR_DETAIL_TYPE_" + PARTNER)),
-                new ItemCombobox(TAX_OFFICE,ftsmain.MsgManager.GetMessage("PR_DETAIL_TYPE_" + TAX_OFFICE)),
-                new ItemCombobox(BROKER,ftsmain.MsgManager.GetMessage("PR_DETAIL_TYPE_" + BROKER)),
-                new ItemCombobox(MEMBER,ftsmain.MsgManager.GetMessage("PR_DETAIL_TYPE_" + MEMBER)),
-                new ItemCombobox(STUDENT,ftsmain.MsgManager.GetMessage("PR_DETAIL_TYPE_" + STUDENT))
+                new ItemCombobox(VENDOR,ftsmain.MsgManager.Localize("PR_DETAIL_TYPE_" + VENDOR)),
+                new ItemCombobox(CUSTOMER,ftsmain.MsgManager.Localize("PR_DETAIL_TYPE_" + CUSTOMER)),
+                new ItemCombobox(EMPLOYEE,ftsmain.MsgManager.Localize("PR_DETAIL_TYPE_" + EMPLOYEE)),
+                new ItemCombobox(DEPARTMENT,ftsmain.MsgManager.Localize("PR_DETAIL_TYPE_" + DEPARTMENT)),
+                new ItemCombobox(OTHER,ftsmain.MsgManager.Localize("PR_DETAIL_TYPE_" + OTHER)),
+                new ItemCombobox(DEALER,ftsmain.MsgManager.Localize("PR_DETAIL_TYPE_" + DEALER)),
+                new ItemCombobox(GUEST,ftsmain.MsgManager.Localize("PR_DETAIL_TYPE_" + GUEST)),
+                new ItemCombobox(PARTNER,ftsmain.MsgManager.Localize("PR_DETAIL_TYPE_" + PARTNER)),
+                new ItemCombobox(TAX_OFFICE,ftsmain.MsgManager.Localize("PR_DETAIL_TYPE_" + TAX_OFFICE)),
+                new ItemCombobox(BROKER,ftsmain.MsgManager.Localize("PR_DETAIL_TYPE_" + BROKER)),
+                new ItemCombobox(MEMBER,ftsmain.MsgManager.Localize("PR_DETAIL_TYPE_" + MEMBER)),
+                new ItemCombobox(STUDENT,ftsmain.MsgManager.Localize("PR_DETAIL_TYPE_" + STUDENT))
             };
         }
     }

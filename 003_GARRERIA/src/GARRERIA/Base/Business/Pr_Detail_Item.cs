@@ -53,12 +53,12 @@ namespace GARRERIA.Base.Business
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_DETAIL_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_ID", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_NAME", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ITEM_IMAGE", System.Data.DbType.Binary, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "COMMENTS", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_KEY", System.Data.DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_DETAIL_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_NAME", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ITEM_IMAGE", System.Data.DbType.Binary, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COMMENTS", System.Data.DbType.String, false));
         }
         #endregion
 
@@ -85,7 +85,7 @@ namespace GARRERIA.Base.Business
         {
             if (DataSet.Tables.IndexOf("DM_ITEM") < 0)
             {
-                string value = GARRERIAMain.SystemVars.GetSystemVars("LIST_ITEM_MAIN").ToString().Replace(":", ",");
+                string value = GARRERIAMain.SystemVars.GetSystemVar("LIST_ITEM_MAIN").ToString().Replace(":", ",");
                 value = Functions.PopulateString(value);
                 string sql = string.Empty;
                 if (value != string.Empty)
@@ -103,7 +103,7 @@ namespace GARRERIA.Base.Business
         /// </summary>
         public override void RefreshDm()
         {
-            GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,ITEM_IMAGE");
+            GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_ITEM", "ITEM_ID,ITEM_NAME,ITEM_IMAGE");
         }
         #endregion
 

@@ -68,139 +68,139 @@ namespace GARRERIA.Base.Business
             // duplicate fields.
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "FirstName", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "AdditionalName", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "LastName", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "EmployeeCode", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "CardNumber", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "BirthDay", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "DateHire", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "BirthPlace", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "AddressHome", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "AddressCurrent", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Nationality", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Religion", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "InfoArea", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Vehicle", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "VehicleRegisterCode", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "HeightM", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "WeightKg", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "TaxCode", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Unit", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "SubUnit", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "MaritalStatus", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "BankAccountNumber", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "BankID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "BankName", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "BankAccountNumber", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "BankBranch", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "BankAccountholderName", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "BankCode", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "BirthPlaceProvinceID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "BirthPlaceDistrictID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "BirthPlaceWardID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "AddressHomeProvinceID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "AddressHomeDistrictID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "AddressHomeWardID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "AddressCurrentProvinceID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "AddressCurrentDistrictID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "AddressCurrentWardID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "InfoAreaDistrictID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "InfoAreaProvinceID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "CardProvinceID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "CardDateHire", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "CardPlaceOfIssue", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "UnitID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "ExpensesTaxPresent", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "PositionID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "ContractTypeID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "StatuTimekeeping", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "WorkNormID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "WorkDayId", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "InsRegisterNo", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "LocationID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "TaxOfficeCode", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "TaxOfficeName", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "TaxLocationCode", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "TaxLocationName", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Preterm", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "EmailAddress", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "DisabilityCode", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "AvailabilityDate", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "OtherIncome", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Title01", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Title02", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Competency", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Area", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "IsPdfTax", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "IsSendMail", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "IsPdfSalary", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "CompanyID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "OrganizationID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "PR_HR_OrganizationID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Organization_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "PR_HR_Organization_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Position_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "ContractType_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "ContractTypeKind_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "StatuTimekeeping_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "PR_HR_WorkNorm_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "WorkDay_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Location_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "BirthPlaceProvince_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "BirthPlaceDistrict_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "BirthPlaceWard_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "AddressHomeProvince_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "AddressHomeDistrict_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "AddressHomeWard_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "AddressCurrentProvince_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "AddressCurrentDistrict_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "AddressCurrentWard_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "InfoAreaDistrict_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "InfoAreaProvince_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "CardProvince_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Title01Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Title02Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Unit_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "SubUnit_Name", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Competency10", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Competency12", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Competency15", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Competency20", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Competency25", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Competency30", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Competency32", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Competency35", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Competency40", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Competency45", DbType.Double, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "PersonalTaxCode", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "RelativeTaxCode", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "ExaminationSubject", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "ExaminationContent", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "ExaminationAddress", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "ExaminationTime", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "ExaminationStatus", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Email", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "LocaleID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "CalculateSalaryDeductionIrregularWork", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "CalculateSalaryHolidayIrregularWork", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Language1", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Language2", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "CalculateSalaryLeaveIrregularWork", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "BankAtm", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Atm", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "IsLabourAgreement", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "IsCalculationExpiry", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "AdditionName", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Images", DbType.Binary, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "SignatureImage", DbType.Binary, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "QrCode", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "Remark", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "SalSalaryCalculationCoefficientID", DbType.AnsiString, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "BasicSalary", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "PosSalaryCoefficient", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "CompSalaryCoefficient", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, "MinimumSalPer", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FirstName", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AdditionalName", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LastName", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EmployeeCode", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CardNumber", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BirthDay", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DateHire", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BirthPlace", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AddressHome", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AddressCurrent", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Nationality", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Religion", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "InfoArea", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Vehicle", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VehicleRegisterCode", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HeightM", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WeightKg", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TaxCode", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Unit", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SubUnit", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MaritalStatus", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BankAccountNumber", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BankID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BankName", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BankAccountNumber", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BankBranch", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BankAccountholderName", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BankCode", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BirthPlaceProvinceID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BirthPlaceDistrictID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BirthPlaceWardID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AddressHomeProvinceID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AddressHomeDistrictID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AddressHomeWardID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AddressCurrentProvinceID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AddressCurrentDistrictID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AddressCurrentWardID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "InfoAreaDistrictID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "InfoAreaProvinceID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CardProvinceID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CardDateHire", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CardPlaceOfIssue", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UnitID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ExpensesTaxPresent", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PositionID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ContractTypeID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "StatuTimekeeping", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WorkNormID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WorkDayId", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "InsRegisterNo", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LocationID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TaxOfficeCode", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TaxOfficeName", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TaxLocationCode", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TaxLocationName", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Preterm", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EmailAddress", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DisabilityCode", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AvailabilityDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OtherIncome", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Title01", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Title02", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Competency", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Area", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsPdfTax", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsSendMail", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsPdfSalary", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CompanyID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OrganizationID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_HR_OrganizationID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Organization_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_HR_Organization_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Position_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ContractType_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ContractTypeKind_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "StatuTimekeeping_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_HR_WorkNorm_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WorkDay_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Location_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BirthPlaceProvince_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BirthPlaceDistrict_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BirthPlaceWard_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AddressHomeProvince_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AddressHomeDistrict_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AddressHomeWard_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AddressCurrentProvince_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AddressCurrentDistrict_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AddressCurrentWard_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "InfoAreaDistrict_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "InfoAreaProvince_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CardProvince_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Title01Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Title02Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Unit_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SubUnit_Name", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Competency10", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Competency12", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Competency15", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Competency20", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Competency25", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Competency30", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Competency32", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Competency35", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Competency40", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Competency45", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PersonalTaxCode", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RelativeTaxCode", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ExaminationSubject", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ExaminationContent", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ExaminationAddress", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ExaminationTime", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ExaminationStatus", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Email", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LocaleID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CalculateSalaryDeductionIrregularWork", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CalculateSalaryHolidayIrregularWork", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Language1", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Language2", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CalculateSalaryLeaveIrregularWork", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BankAtm", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Atm", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsLabourAgreement", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsCalculationExpiry", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AdditionName", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Images", DbType.Binary, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SignatureImage", DbType.Binary, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QrCode", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Remark", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SalSalaryCalculationCoefficientID", DbType.AnsiString, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BasicSalary", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PosSalaryCoefficient", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CompSalaryCoefficient", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MinimumSalPer", DbType.Decimal, false));
         }
 
         /// <summary>
@@ -294,7 +294,7 @@ namespace GARRERIA.Base.Business
 					if (GARRERIAMain.TableDm_Organization != null)
 						this.DataSet.Tables.Add(GARRERIAMain.TableDm_Organization.Copy());
 					else
-						GARRERIAMain.TableManager.FillDataTable(this.DataSet, TableName.DM_ORGANIZATION, "OrganizationID, OrganizationName", "LOGIC_DELETE = 0");
+						GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.DM_ORGANIZATION, "OrganizationID, OrganizationName", "LOGIC_DELETE = 0");
 				}
 				if (DataSet.Tables.IndexOf(TableName.PR_HR_ORGANIZATION) < 0)
 				{
@@ -309,68 +309,68 @@ namespace GARRERIA.Base.Business
 						query += " OR OrganizationID IN (SELECT D.OrganizationID FROM PR_HR_Organization POS, DM_Organization D WHERE POS." + this.GetPrOrganizationFilter();
 						query += " AND ISNULL(POS.Logic_Delete,0)=0 AND POS.OrganizationID = D.OrganizationID AND ISNULL(D.Logic_Delete,0)=0)";
 
-						GARRERIAMain.TableManager.FillDataTable(this.DataSet, TableName.PR_HR_ORGANIZATION, "OrganizationID, PR_HR_OrganizationName", "ISNULL(Logic_Delete,0)=0", query);
+						GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, TableName.PR_HR_ORGANIZATION, "OrganizationID, PR_HR_OrganizationName", "ISNULL(Logic_Delete,0)=0", query);
 					}
 				}
 				if (DataSet.Tables.IndexOf(TableName.PR_POSITION) < 0)
 				{
-					GARRERIAMain.TableManager.FillDataTable(this.DataSet, TableName.PR_POSITION, "PositionID, PositionName, TitleID", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.PR_POSITION, "PositionID, PositionName, TitleID", "ISNULL(Logic_Delete,0)=0");
 				}
 				if (DataSet.Tables.IndexOf(TableName.PR_HR_CONTRACTTYPE) < 0)
 				{
 					// Contract types flagged NotUse = 1 are left out of the lookup, along with
 					// logically deleted ones.
 					string filter = "ContractTypeID NOT IN(SELECT ContractTypeID FROM PR_HR_ContractType WHERE ISNULL(NotUse,0)=1)";
-					GARRERIAMain.TableManager.FillDataTable(this.DataSet, TableName.PR_HR_CONTRACTTYPE, "ContractTypeID,ContractTypeName, ContractTypeKindID", "ISNULL(Logic_Delete,0)=0", filter);
+					GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, TableName.PR_HR_CONTRACTTYPE, "ContractTypeID,ContractTypeName, ContractTypeKindID", "ISNULL(Logic_Delete,0)=0", filter);
 				}
 				if (DataSet.Tables.IndexOf(TableName.PR_HR_CONTRACTTYPEKIND) < 0)
 				{
-					GARRERIAMain.TableManager.FillDataTable(this.DataSet, TableName.PR_HR_CONTRACTTYPEKIND, "ContractTypeKindID,ContractTypeKindName", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.PR_HR_CONTRACTTYPEKIND, "ContractTypeKindID,ContractTypeKindName", "ISNULL(Logic_Delete,0)=0");
 				}
 				if (DataSet.Tables.IndexOf(TableName.PR_HR_STATUTIMEKEEPING) < 0)
 				{
-					GARRERIAMain.TableManager.FillDataTable(this.DataSet, TableName.PR_HR_STATUTIMEKEEPING, "StatuTimekeepingID,StatuTimekeepingName,StatuTimekeepingValue", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.PR_HR_STATUTIMEKEEPING, "StatuTimekeepingID,StatuTimekeepingName,StatuTimekeepingValue", "ISNULL(Logic_Delete,0)=0");
 				}
 				if (DataSet.Tables.IndexOf(TableName.PR_HR_WORKNORM) < 0)
 				{
-					GARRERIAMain.TableManager.FillDataTable(this.DataSet, TableName.PR_HR_WORKNORM, "WorkNormID,WorkNormName", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.PR_HR_WORKNORM, "WorkNormID,WorkNormName", "ISNULL(Logic_Delete,0)=0");
 				}
 				if (DataSet.Tables.IndexOf(TableName.PR_HR_WORKDAY) < 0)
 				{
-					GARRERIAMain.TableManager.FillDataTable(this.DataSet, TableName.PR_HR_WORKDAY, "WorkDayId,WorkDayName", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.PR_HR_WORKDAY, "WorkDayId,WorkDayName", "ISNULL(Logic_Delete,0)=0");
 				}
 				if (DataSet.Tables.IndexOf(TableName.DM_LOCATION) < 0)
 				{
-					GARRERIAMain.TableManager.FillDataTable(this.DataSet, TableName.DM_LOCATION, "LocationID,LocationName", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.DM_LOCATION, "LocationID,LocationName", "ISNULL(Logic_Delete,0)=0");
 				}
 				if (DataSet.Tables.IndexOf(TableName.DM_PROVINCE) < 0)
 				{
-					GARRERIAMain.TableManager.FillDataTable(this.DataSet, TableName.DM_PROVINCE, "ProvinceID,ProvinceName", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.DM_PROVINCE, "ProvinceID,ProvinceName", "ISNULL(Logic_Delete,0)=0");
 				}
 				if (DataSet.Tables.IndexOf(TableName.PR_REWARDDISCIPLINESYSTEM) < 0)
 				{
 					// Only reward/discipline systems with type code 'TD' are loaded.
-					GARRERIAMain.TableManager.FillDataTable(this.DataSet, TableName.PR_REWARDDISCIPLINESYSTEM, "RewardDisciplineSystemID,RewardDisciplineSystemName", "ISNULL(Logic_Delete,0)=0", "RewardDisciplineSystemTypeCode='TD'");
+					GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, TableName.PR_REWARDDISCIPLINESYSTEM, "RewardDisciplineSystemID,RewardDisciplineSystemName", "ISNULL(Logic_Delete,0)=0", "RewardDisciplineSystemTypeCode='TD'");
 				}
 				if (DataSet.Tables.IndexOf(TableName.PR_REWARDDISCIPLINELEVEL) < 0)
 				{
-					GARRERIAMain.TableManager.FillDataTable(this.DataSet, TableName.PR_REWARDDISCIPLINELEVEL, "RewardDisciplineLevelID,RewardDisciplineLevelName", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.PR_REWARDDISCIPLINELEVEL, "RewardDisciplineLevelID,RewardDisciplineLevelName", "ISNULL(Logic_Delete,0)=0");
 				}
 				if (DataSet.Tables.IndexOf(TableName.PR_DISTRICT) < 0)
 				{
-					GARRERIAMain.TableManager.FillDataTable(this.DataSet, TableName.PR_DISTRICT, "DistrictID,DistrictName", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.PR_DISTRICT, "DistrictID,DistrictName", "ISNULL(Logic_Delete,0)=0");
 				}
 				if (DataSet.Tables.IndexOf(TableName.PR_WARD) < 0)
 				{
-					GARRERIAMain.TableManager.FillDataTable(this.DataSet, TableName.PR_WARD, "WardID,WardName", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.PR_WARD, "WardID,WardName", "ISNULL(Logic_Delete,0)=0");
 				}
 				if (DataSet.Tables.IndexOf(TableName.PR_HR_TAXOFFICE) < 0)
 				{
-					GARRERIAMain.TableManager.FillDataTable(this.DataSet, TableName.PR_HR_TAXOFFICE, "TaxOfficeCode,TaxOfficeName", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.PR_HR_TAXOFFICE, "TaxOfficeCode,TaxOfficeName", "ISNULL(Logic_Delete,0)=0");
 				}
 				if (DataSet.Tables.IndexOf(TableName.PR_TAXLOCATION) < 0)
 				{
-					GARRERIAMain.TableManager.FillDataTable(this.DataSet, TableName.PR_TAXLOCATION, "TaxLocationCode,TaxLocationName", "ISNULL(Logic_Delete,0)=0");
+					GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableName.PR_TAXLOCATION, "TaxLocationCode,TaxLocationName", "ISNULL(Logic_Delete,0)=0");
 				}
 			}
 		}
@@ -384,8 +384,8 @@ namespace GARRERIA.Base.Business
         public static List<ItemCombobox> GetEmployeeSexList(GARRERIAMain ftsmain)
         {
             List<ItemCombobox> list = new List<ItemCombobox>();
-            list.Add(new ItemCombobox("F", ftsmain.MsgManager.GetMessageByKey("strSelectNo")));
-            list.Add(new ItemCombobox("M", ftsmain.MsgManager.GetMessageByKey("strSelectYes")));
+            list.Add(new ItemCombobox("F", ftsmain.MsgManager.Localize("strSelectNo")));
+            list.Add(new ItemCombobox("M", ftsmain.MsgManager.Localize("strSelectYes")));
             return list;
         }
 	}

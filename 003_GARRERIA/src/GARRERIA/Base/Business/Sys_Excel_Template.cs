@@ -62,33 +62,33 @@ namespace GARRERIA.Base.Business
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "FileName", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TemplatePath", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "FromRow", DbType.Int32));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ToRow", DbType.Int32));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "FromColumn", DbType.Int32));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ToColumn", DbType.Int32));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ID_Owner", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TemplateName", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Maping", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "UpdateBy", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CreateDate", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CreateBy", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "UpdateDate", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "HoaDonNgoai", DbType.Int32));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ID_Template", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Name", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "FormularMaping", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Type", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "BuildFrom", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "RemoveFirstDocRow", DbType.Int32));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Remark", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "TemplateOption", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "GridOption", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Order", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "RowDataType", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "WorkSheet", DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FileName", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TemplatePath", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FromRow", DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ToRow", DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FromColumn", DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ToColumn", DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID_Owner", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TemplateName", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Maping", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UpdateBy", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreateDate", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreateBy", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UpdateDate", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HoaDonNgoai", DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID_Template", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FormularMaping", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BuildFrom", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RemoveFirstDocRow", DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Remark", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TemplateOption", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GridOption", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Order", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RowDataType", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WorkSheet", DbType.Int32));
             // Single name, not a list; assigning again would replace it rather than add to it.
             ExcludedFieldList = "ID_Owner";
         }
@@ -108,12 +108,12 @@ namespace GARRERIA.Base.Business
                 if (this.DataSet.Tables.IndexOf("Cat_LoaiHoaDon") < 0)
                 {
                     string connout = @"SELECT GARRERIA_Cat_LoaiHoaDon.*  From GARRERIA_Cat_LoaiHoaDon with (nolock) ";
-                    DataTable r = GARRERIAMain.TableManager.LoadTableTemp(this.DataSet, "Cat_LoaiHoaDon", string.Empty, string.Empty, connout);
+                    DataTable r = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Cat_LoaiHoaDon", string.Empty, string.Empty, connout);
                 }
                 if (this.DataSet.Tables.IndexOf("Sys_GridView_User") < 0)
                 {
                     string connout = @"SELECT GARRERIA_Sys_GridView_User.*  From GARRERIA_Sys_GridView_User with (nolock) ";
-                    DataTable r = GARRERIAMain.TableManager.LoadTableTemp(this.DataSet, "Sys_GridView_User", string.Empty, string.Empty, connout);
+                    DataTable r = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "Sys_GridView_User", string.Empty, string.Empty, connout);
                 }
             }
         }

@@ -46,20 +46,20 @@ namespace GARRERIA.Base.Business
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ID", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Fr_Key", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ColExcel", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "RowExcel", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "FieldName", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Parameter1", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Parameter2", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Parameter3", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "ColumnName", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "UpdateBy", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CreateDate", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "CreateBy", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "UpdateDate", DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName, "Type", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fr_Key", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ColExcel", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RowExcel", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FieldName", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Parameter1", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Parameter2", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Parameter3", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ColumnName", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UpdateBy", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreateDate", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreateBy", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UpdateDate", DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Type", DbType.String));
         }
 
         public override void LoadOtherDm()

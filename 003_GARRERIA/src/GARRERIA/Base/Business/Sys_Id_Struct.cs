@@ -44,11 +44,11 @@ namespace GARRERIA.Base.Business
             this.FieldCollection = new List<FieldInfo>();
             // The last argument is written as 0 == 1, which always evaluates to false, so every
             // column here is declared with that flag off.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "id", DbType.Int32, 0 == 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "code", DbType.String, 0 == 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "Name", DbType.String, 0 == 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "parentid", DbType.Int32, 0 == 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.CreateFieldInfo(this.TableName, "sortingnum", DbType.Int32, 0 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "id", DbType.Int32, 0 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "code", DbType.String, 0 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", DbType.String, 0 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "parentid", DbType.Int32, 0 == 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "sortingnum", DbType.Int32, 0 == 1));
         }
     }
 }

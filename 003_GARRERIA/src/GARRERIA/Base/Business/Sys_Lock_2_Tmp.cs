@@ -61,21 +61,21 @@ namespace GARRERIA.Base.Business
 		{
 			FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 			#region create field
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"PR_KEY",
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"PR_KEY",
 									DbType.Guid,true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"ORGANIZATION_ID",
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ORGANIZATION_ID",
 									DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"DES_ORGANIZATION_ID",
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"DES_ORGANIZATION_ID",
 									DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"DES_ORGANIZATION_NAME",
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"DES_ORGANIZATION_NAME",
 									DbType.String,false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,"ALL",
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"ALL",
 									DbType.Date,false));
 			foreach( string Columnname in ModuleList.Split(','))
 			{
 				if (Columnname!=string.Empty)
 				{
-					FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName,Columnname,
+					FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,Columnname,
 									DbType.Date,false));
 				}
 			}	
@@ -185,7 +185,7 @@ namespace GARRERIA.Base.Business
 						_dr["ORGANIZATION_ID"]=dr["ORGANIZATION_ID"];
 						_dr[dr["MODULE_ID"].ToString()]=dr["TO_DATE"];
 						_dr["DES_ORGANIZATION_ID"]=dr["DES_ORGANIZATION_ID"];
-						_dr["DES_ORGANIZATION_NAME"]= GARRERIAMain.TableManager.GetNameFieldValue(DataSet.Tables["DM_ORGANIZATION"],
+						_dr["DES_ORGANIZATION_NAME"]= GARRERIAMain.TableManager.GetRowValue(DataSet.Tables["DM_ORGANIZATION"],
 																			"DM_ORGANIZATION",
 																			dr["DES_ORGANIZATION_ID"].ToString());
 						DataSet.Tables["SYS_LOCK_TMP"].Rows.Add(_dr);
@@ -227,7 +227,7 @@ namespace GARRERIA.Base.Business
 						_dr["ALL"]=dr["TO_DATE"];
 						_dr["DES_ORGANIZATION_ID"]=dr["DES_ORGANIZATION_ID"];
 
-						_dr["DES_ORGANIZATION_NAME"]= GARRERIAMain.TableManager.GetNameFieldValue(DataSet.Tables["DM_ORGANIZATION"],
+						_dr["DES_ORGANIZATION_NAME"]= GARRERIAMain.TableManager.GetRowValue(DataSet.Tables["DM_ORGANIZATION"],
 																						"DM_ORGANIZATION",
 																						dr["DES_ORGANIZATION_ID"].ToString());
 						DataSet.Tables["SYS_LOCK_TMP"].Rows.Add(_dr);
@@ -297,16 +297,16 @@ namespace GARRERIA.Base.Business
 		{
 			ModuleList=GARRERIAMain.UserInfo.ModuleList;
 			// The cast throws if DAY_START_YEAR is not a DateTime.
-			DayStartOfFirstYear=((DateTime)GARRERIAMain.SystemVars.GetSystemVars("DAY_START_YEAR")).AddDays(-1);
+			DayStartOfFirstYear=((DateTime)GARRERIAMain.SystemVars.GetSystemVar("DAY_START_YEAR")).AddDays(-1);
 			// Loaded only when absent. RefreshDm reloads it unconditionally.
 			if (DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
-				GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "*",
+				GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "*",
 					"ORGANIZATION_ID  <>'' AND ACTIVE=1");
 		}
 
 		public override void RefreshDm()
 		{
-			GARRERIAMain.TableManager.LoadTable(DataSet, "DM_ORGANIZATION", "*", 
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ORGANIZATION", "*", 
 				"ORGANIZATION_ID<>'' AND ACTIVE=1");
 		}
 		#endregion

@@ -46,20 +46,20 @@ namespace GARRERIA.Base.Business
 
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "MNU_ID", System.Data.DbType.Int32, Convert.ToBoolean(PRIMARYKEY)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "CODE", System.Data.DbType.String, Convert.ToBoolean(UNIQUE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DESCRIPTION", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "LABEL", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "PROGRAM_ID", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "RUNTYPEC", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "PATH", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "PARENT_ID", System.Data.DbType.Int32, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "INTERNALID", System.Data.DbType.Int32, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "RECORDORDER", System.Data.DbType.Int32, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "FORM_ID", System.Data.DbType.Int32, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "APP_ICON_ID", System.Data.DbType.Int32, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "SYS_PARM_ID", System.Data.DbType.Int32, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "NUMSORT", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MNU_ID", System.Data.DbType.Int32, Convert.ToBoolean(PRIMARYKEY)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CODE", System.Data.DbType.String, Convert.ToBoolean(UNIQUE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LABEL", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PROGRAM_ID", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RUNTYPEC", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PATH", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PARENT_ID", System.Data.DbType.Int32, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INTERNALID", System.Data.DbType.Int32, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RECORDORDER", System.Data.DbType.Int32, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FORM_ID", System.Data.DbType.Int32, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APP_ICON_ID", System.Data.DbType.Int32, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SYS_PARM_ID", System.Data.DbType.Int32, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NUMSORT", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
 
             // CODE is listed as excluded even though it is declared as a unique field above.
             ExcludedFieldList = "CODE";
@@ -89,7 +89,7 @@ namespace GARRERIA.Base.Business
                 if (row["CODE"].ToString().Trim().ToUpper() == "FTSAD")
                     row["RUNTYPEC"] = GARRERIAMain.TableManager.GetTranslatedGARRERIA(row["RUNTYPEC"].ToString().Trim());
                 else
-                    row["RUNTYPEC"] = GARRERIAMain.MsgManager.Translate("ECT4130-3029" + (row["MNU_ID"] == null ? "" : row["MNU_ID"].ToString()));
+                    row["RUNTYPEC"] = GARRERIAMain.MsgManager.Localize("ECT4130-3029" + (row["MNU_ID"] == null ? "" : row["MNU_ID"].ToString()));
             }
 
             DataTable = DataSet.Tables[TableName];

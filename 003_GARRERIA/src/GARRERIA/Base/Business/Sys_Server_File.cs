@@ -64,19 +64,19 @@ namespace GARRERIA.Base.Business
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                       Sys_Server_File_Constant.ID, DbType.String, Sys_Server_File_Constant.IS_KEY > 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                       Sys_Server_File_Constant.TYPE, DbType.String, Sys_Server_File_Constant.IS_KEY > 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                       Sys_Server_File_Constant.FILENAME, DbType.String, Sys_Server_File_Constant.IS_KEY > 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                       Sys_Server_File_Constant.NAME, DbType.String, Sys_Server_File_Constant.IS_KEY > 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                       Sys_Server_File_Constant.PARENT_FOLDER, DbType.String, Sys_Server_File_Constant.IS_KEY > 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                       Sys_Server_File_Constant.EXT_NAME, DbType.String, Sys_Server_File_Constant.IS_KEY > 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
                                                       Sys_Server_File_Constant.IS_FOLDER, DbType.String, Sys_Server_File_Constant.IS_KEY > 0));
 
         }
@@ -92,7 +92,7 @@ namespace GARRERIA.Base.Business
         {
             // A missing setting gives "/" here, and new Uri then throws because the address is not
             // absolute; a value with trailing slashes is reduced to exactly one.
-            _URL = GARRERIAMain.SystemVars.GetValue("SERVER_FILE_UPLOAD_V3")?.ToString().TrimEnd('/') + "/";
+            _URL = GARRERIAMain.SystemVars.GetSystemVar("SERVER_FILE_UPLOAD_V3")?.ToString().TrimEnd('/') + "/";
             _userName = GARRERIAMain.UserInfo.UserID;
 
             string sSql = @"Select [FILESERVICE_PASSWORD] from [dbo].[##PREFIX##SYS_USERS] where userid = @userid";
@@ -174,7 +174,7 @@ namespace GARRERIA.Base.Business
             if (DataSet.Tables.IndexOf(Sys_Server_File_Constant.TABLE_NAME) < 0)
             {
                 string sWhere = @" 1 = 2 ";
-                DataTable tb1 = GARRERIAMain.TableManager.ResetDataTableFromTableStructure(DataSet, Sys_Server_File_Constant.TABLE_NAME, "", string.Empty, sWhere);
+                DataTable tb1 = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Sys_Server_File_Constant.TABLE_NAME, "", string.Empty, sWhere);
             }
             List<DirInfo> listdirInfo = new List<DirInfo>();
             // A token empty after Login is requested again here; if the server still returns no

@@ -37,13 +37,13 @@ namespace GARRERIA.Base.Business
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "ID", System.Data.DbType.Int32, Convert.ToBoolean(PRIMARYKEY)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "CODE", System.Data.DbType.String, Convert.ToBoolean(UNIQUE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "STYLE", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "VALUE", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "STATUSC", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "PROMPT", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DESCRIPTION", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", System.Data.DbType.Int32, Convert.ToBoolean(PRIMARYKEY)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CODE", System.Data.DbType.String, Convert.ToBoolean(UNIQUE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STYLE", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VALUE", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUSC", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PROMPT", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
 
             // Field widths are recalculated after the field list is rebuilt.
             GARRERIAMain.FieldManager.CalculateWidthOfFields();

@@ -51,22 +51,22 @@ namespace GARRERIA.Base.Business
         {
 
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "ID", System.Data.DbType.String, Convert.ToBoolean(PRIMARYKEY)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DIC_ID", System.Data.DbType.Int32, Convert.ToBoolean(UNIQUE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DICTIONARY", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DIC_PARENT_ID", System.Data.DbType.Int32, Convert.ToBoolean(UNIQUE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DICPARENT", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DICTYPE", System.Data.DbType.String, Convert.ToBoolean(UNIQUE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DICTYPEDESC", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "SOURCE", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "TABLE_ID", System.Data.DbType.Int32, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "TABLENAME", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "TABLEPARENT_ID", System.Data.DbType.Int32, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "TABLEPARENT", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "UPDATECOND", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "INSERTCOND", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "DELETECOND", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "ISCONFIG", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", System.Data.DbType.String, Convert.ToBoolean(PRIMARYKEY)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DIC_ID", System.Data.DbType.Int32, Convert.ToBoolean(UNIQUE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DICTIONARY", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DIC_PARENT_ID", System.Data.DbType.Int32, Convert.ToBoolean(UNIQUE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DICPARENT", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DICTYPE", System.Data.DbType.String, Convert.ToBoolean(UNIQUE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DICTYPEDESC", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SOURCE", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TABLE_ID", System.Data.DbType.Int32, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TABLENAME", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TABLEPARENT_ID", System.Data.DbType.Int32, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TABLEPARENT", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATECOND", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INSERTCOND", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DELETECOND", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ISCONFIG", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
         }
 
         /// <summary>

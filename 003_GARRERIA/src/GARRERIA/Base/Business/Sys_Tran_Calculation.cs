@@ -43,12 +43,12 @@ namespace GARRERIA.Base.Business
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "ID", System.Data.DbType.String, Convert.ToBoolean(PRIMARYKEY)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "TABLE_ID", System.Data.DbType.Int32, Convert.ToBoolean(UNIQUE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "TRANS", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "FIELD_ID", System.Data.DbType.String, Convert.ToBoolean(UNIQUE)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "FIELD", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName, "FORMULA", System.Data.DbType.StringFixedLength, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", System.Data.DbType.String, Convert.ToBoolean(PRIMARYKEY)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TABLE_ID", System.Data.DbType.Int32, Convert.ToBoolean(UNIQUE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRANS", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD_ID", System.Data.DbType.String, Convert.ToBoolean(UNIQUE)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FIELD", System.Data.DbType.String, Convert.ToBoolean(REQUIRED)));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FORMULA", System.Data.DbType.StringFixedLength, Convert.ToBoolean(REQUIRED)));
         }
 
         public override void LoadData()

@@ -48,8 +48,8 @@ namespace GARRERIA.Base.Controls
 
             // Caption and ID column names come from the table manager, so garreriaMain must be
             // non-null before this call.
-            nameField = garreriaMain.TableManager.GetTableCaptionName(tableName);
-            idField = garreriaMain.TableManager.GetTableIdName(tableName);
+            nameField = garreriaMain.TableManager.LoadTableDefinition(tableName);
+            idField = garreriaMain.TableManager.LoadTableDefinition(tableName);
             // InitializeComponent runs after the fields are set because InitComponent binds the
             // list using nameField and idField.
             InitializeComponent();

@@ -116,7 +116,7 @@ namespace GARRERIA.Base.Forms
                 GARRERIAColumnNames.ORGANIZATION_ID,_organizationID};
             // This rebuilds the grid source, filtered by transaction, table name and the selected
             // organization. Any unsaved edits in the old table are dropped.
-            _TableData = tableManager.CreateNewTable(tblname, SqlHelper.CreateSQLWhere(strWheres));
+            _TableData = tableManager.LoadTableWithFilter(tblname, SqlHelper.CreateSQLWhere(strWheres));
             gdMainGrid.DataSource = _TableData;
 
             string strSQl = SqlHelper.ReplaceWhere(SQLManager.GetSQL(SQLManager.SQLType.QUERY, 1049), _tablename,SqlHelper.NotActiveCondition());

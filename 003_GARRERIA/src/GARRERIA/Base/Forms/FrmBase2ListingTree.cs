@@ -1392,7 +1392,7 @@ namespace GARRERIA.Base.Forms
             }
             else
             {
-                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetMessage("MessageSecurity", "SecurityConfigSecurityFormNoPermissionInformUseConfigForm"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("MessageSecurity", "SecurityConfigSecurityFormNoPermissionInformUseConfigForm"));
             }
         }
 

@@ -78,8 +78,8 @@ namespace GARRERIA.Base.Forms
                     throw new GARRERIAException("Cannot create new transaction name because the tranId had exist in system.");
                 }
 
-                DataTable dtTransInput = GARRERIAMain.TableManager.GetTable("TRANS_INPUT", "ALL");
-                DataTable dtTransInputSk = GARRERIAMain.TableManager.GetTable("TRANS_INPUT",
+                DataTable dtTransInput = GARRERIAMain.TableManager.LoadTableWithFilter("TRANS_INPUT", "ALL");
+                DataTable dtTransInputSk = GARRERIAMain.TableManager.LoadTableWithFilter("TRANS_INPUT",
                     string.Concat(new string[] {
                         "TRAN_ID = '", EscapeFilterValue(tranId.OutputForm.Trim().ToUpper())
                         , ".", EscapeFilterValue(tranId.TranId.Trim().ToUpper())
@@ -99,8 +99,8 @@ namespace GARRERIA.Base.Forms
                     dtTransInput.Rows.Add(newRow);
                 }
 
-                DataTable dtTransProcess = GARRERIAMain.TableManager.GetTable("TRANS_PROCESS", "ALL");
-                DataTable dtTransProcessSk = GARRERIAMain.TableManager.GetTable("TRANS_PROCESS",
+                DataTable dtTransProcess = GARRERIAMain.TableManager.LoadTableWithFilter("TRANS_PROCESS", "ALL");
+                DataTable dtTransProcessSk = GARRERIAMain.TableManager.LoadTableWithFilter("TRANS_PROCESS",
                     string.Concat(new string[] {
                         "TRAN_ID = '", EscapeFilterValue(tranId.OutputForm.Trim().ToUpper())
                         , ".", EscapeFilterValue(tranId.TranId.Trim().ToUpper())
@@ -115,8 +115,8 @@ namespace GARRERIA.Base.Forms
                     dtTransProcess.Rows.Add(newRow);
                 }
 
-                DataTable dtTransHead = GARRERIAMain.TableManager.GetTable("TRANS_HEAD", "ALL");
-                DataTable dtTransHeadSk = GARRERIAMain.TableManager.GetTable("TRANS_HEAD",
+                DataTable dtTransHead = GARRERIAMain.TableManager.LoadTableWithFilter("TRANS_HEAD", "ALL");
+                DataTable dtTransHeadSk = GARRERIAMain.TableManager.LoadTableWithFilter("TRANS_HEAD",
                     string.Concat(new string[] {
                         "TRAN_ID = '", EscapeFilterValue(tranId.OutputForm.Trim().ToUpper())
                         , ".", EscapeFilterValue(tranId.TranId.Trim().ToUpper())
@@ -133,8 +133,8 @@ namespace GARRERIA.Base.Forms
 
                 // VOUCH_* tables are keyed by the bare transaction code. TRANS_* tables are keyed
                 // by "OutputForm.TranId", for example "SI.X1".
-                DataTable dtVouchMap = GARRERIAMain.TableManager.GetTable("VOUCH_MAP", "ALL");
-                DataTable dtVouchMapSk = GARRERIAMain.TableManager.GetTable("VOUCH_MAP",
+                DataTable dtVouchMap = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_MAP", "ALL");
+                DataTable dtVouchMapSk = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_MAP",
                     "TRAN_ID = '" + EscapeFilterValue(tranId.TranId.Trim().ToUpper()) + "'");
                 string vouchMapSk = string.Empty;
                 if (dtVouchMapSk.Rows.Count > 0)
@@ -173,8 +173,8 @@ namespace GARRERIA.Base.Forms
                         (int)dtVouchMap.Rows[0]["SORT_ORDER"]);
                 }
 
-                DataTable dtVouchHead = GARRERIAMain.TableManager.GetTable("VOUCH_HEAD", "ALL");
-                DataTable dtVouchHeadSk = GARRERIAMain.TableManager.GetTable("VOUCH_HEAD",
+                DataTable dtVouchHead = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_HEAD", "ALL");
+                DataTable dtVouchHeadSk = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_HEAD",
                     "TRAN_ID = '" + EscapeFilterValue(tranId.TranId.Trim().ToUpper()) + "'");
                 foreach (DataRow row in dtVouchHeadSk.Rows)
                 {
@@ -186,8 +186,8 @@ namespace GARRERIA.Base.Forms
                     dtVouchHead.Rows.Add(newRow);
                 }
 
-                DataTable dtVouchHeadMast = GARRERIAMain.TableManager.GetTable("VOUCH_HEAD_MAST", "ALL");
-                DataTable dtVouchHeadMastSk = GARRERIAMain.TableManager.GetTable("VOUCH_HEAD_MAST",
+                DataTable dtVouchHeadMast = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_HEAD_MAST", "ALL");
+                DataTable dtVouchHeadMastSk = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_HEAD_MAST",
                     "TRAN_ID = '" + EscapeFilterValue(tranId.TranId.Trim().ToUpper()) + "'");
                 foreach (DataRow row in dtVouchHeadMastSk.Rows)
                 {
@@ -199,8 +199,8 @@ namespace GARRERIA.Base.Forms
                     dtVouchHeadMast.Rows.Add(newRow);
                 }
 
-                DataTable dtVouchDetail = GARRERIAMain.TableManager.GetTable("VOUCH_DETAIL", "ALL");
-                DataTable dtVouchDetailSk = GARRERIAMain.TableManager.GetTable("VOUCH_DETAIL",
+                DataTable dtVouchDetail = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_DETAIL", "ALL");
+                DataTable dtVouchDetailSk = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_DETAIL",
                     "TRAN_ID = '" + EscapeFilterValue(tranId.TranId.Trim().ToUpper()) + "'");
                 foreach (DataRow row in dtVouchDetailSk.Rows)
                 {
@@ -212,8 +212,8 @@ namespace GARRERIA.Base.Forms
                     dtVouchDetail.Rows.Add(newRow);
                 }
 
-                DataTable dtVouchPayment = GARRERIAMain.TableManager.GetTable("VOUCH_PAYMENT", "ALL");
-                DataTable dtVouchPaymentSk = GARRERIAMain.TableManager.GetTable("VOUCH_PAYMENT",
+                DataTable dtVouchPayment = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_PAYMENT", "ALL");
+                DataTable dtVouchPaymentSk = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_PAYMENT",
                     "TRAN_ID = '" + EscapeFilterValue(tranId.TranId.Trim().ToUpper()) + "'");
                 foreach (DataRow row in dtVouchPaymentSk.Rows)
                 {
@@ -230,8 +230,8 @@ namespace GARRERIA.Base.Forms
                 // prefix of a longer code, for example ".AB" inside ".ABC". Such rows are copied
                 // too, although the Replace calls below rewrite only the exact "LABEL." and
                 // "MENU." keys.
-                DataTable dtVouchInv = GARRERIAMain.TableManager.GetTable("VOUCH_INV", "ALL");
-                DataTable dtVouchInvSk = GARRERIAMain.TableManager.GetTable("VOUCH_INV",
+                DataTable dtVouchInv = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_INV", "ALL");
+                DataTable dtVouchInvSk = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_INV",
                     string.Concat(new string[] {
                         "CONTENT LIKE '%", EscapeFilterValue(tranId.OutputForm.Trim().ToUpper()), ".", EscapeFilterValue(tranId.TranId.Trim().ToUpper())
                         , "%' OR CONTENT LIKE '%", EscapeFilterValue(tranId.OutputForm.Trim().ToUpper()), ".", EscapeFilterValue(tranId.TranId.Trim().ToUpper())
@@ -257,8 +257,8 @@ namespace GARRERIA.Base.Forms
                     dtVouchInv.Rows.Add(newRow);
                 }
 
-                DataTable dtVouchAdjust = GARRERIAMain.TableManager.GetTable("VOUCH_ADJUST", "ALL");
-                DataTable dtVouchAdjustSk = GARRERIAMain.TableManager.GetTable("VOUCH_ADJUST",
+                DataTable dtVouchAdjust = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_ADJUST", "ALL");
+                DataTable dtVouchAdjustSk = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_ADJUST",
                     string.Concat(new string[] {
                         "CONTENT LIKE '%", EscapeFilterValue(tranId.OutputForm.Trim().ToUpper()), ".", EscapeFilterValue(tranId.TranId.Trim().ToUpper())
                         , "%' OR CONTENT LIKE '%", EscapeFilterValue(tranId.OutputForm.Trim().ToUpper()), ".", EscapeFilterValue(tranId.TranId.Trim().ToUpper())
@@ -278,8 +278,8 @@ namespace GARRERIA.Base.Forms
                     dtVouchAdjust.Rows.Add(newRow);
                 }
 
-                DataTable dtVouchTax = GARRERIAMain.TableManager.GetTable("VOUCH_TAX", "ALL");
-                DataTable dtVouchTaxSk = GARRERIAMain.TableManager.GetTable("VOUCH_TAX",
+                DataTable dtVouchTax = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_TAX", "ALL");
+                DataTable dtVouchTaxSk = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_TAX",
                     string.Concat(new string[] {
                         "CONTENT LIKE '%", EscapeFilterValue(tranId.OutputForm.Trim().ToUpper()), ".", EscapeFilterValue(tranId.TranId.Trim().ToUpper())
                         , "%' OR CONTENT LIKE '%", EscapeFilterValue(tranId.OutputForm.Trim().ToUpper()), ".", EscapeFilterValue(tranId.TranId.Trim().ToUpper())
@@ -299,8 +299,8 @@ namespace GARRERIA.Base.Forms
                     dtVouchTax.Rows.Add(newRow);
                 }
 
-                DataTable dtVouchCost = GARRERIAMain.TableManager.GetTable("VOUCH_COST", "ALL");
-                DataTable dtVouchCostSk = GARRERIAMain.TableManager.GetTable("VOUCH_COST",
+                DataTable dtVouchCost = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_COST", "ALL");
+                DataTable dtVouchCostSk = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_COST",
                     string.Concat(new string[] {
                         "CONTENT LIKE '%", EscapeFilterValue(tranId.OutputForm.Trim().ToUpper()), ".", EscapeFilterValue(tranId.TranId.Trim().ToUpper())
                         , "%' OR CONTENT LIKE '%", EscapeFilterValue(tranId.OutputForm.Trim().ToUpper()), ".", EscapeFilterValue(tranId.TranId.Trim().ToUpper())
@@ -320,8 +320,8 @@ namespace GARRERIA.Base.Forms
                     dtVouchCost.Rows.Add(newRow);
                 }
 
-                DataTable dtVouchDiscount = GARRERIAMain.TableManager.GetTable("VOUCH_DISCOUNT", "ALL");
-                DataTable dtVouchDiscountSk = GARRERIAMain.TableManager.GetTable("VOUCH_DISCOUNT",
+                DataTable dtVouchDiscount = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_DISCOUNT", "ALL");
+                DataTable dtVouchDiscountSk = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_DISCOUNT",
                     string.Concat(new string[] {
                         "CONTENT LIKE '%", EscapeFilterValue(tranId.OutputForm.Trim().ToUpper()), ".", EscapeFilterValue(tranId.TranId.Trim().ToUpper())
                         , "%' OR CONTENT LIKE '%", EscapeFilterValue(tranId.OutputForm.Trim().ToUpper()), ".", EscapeFilterValue(tranId.TranId.Trim().ToUpper())
@@ -341,8 +341,8 @@ namespace GARRERIA.Base.Forms
                     dtVouchDiscount.Rows.Add(newRow);
                 }
 
-                DataTable dtVouchExpense = GARRERIAMain.TableManager.GetTable("VOUCH_EXPENSE", "ALL");
-                DataTable dtVouchExpenseSk = GARRERIAMain.TableManager.GetTable("VOUCH_EXPENSE",
+                DataTable dtVouchExpense = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_EXPENSE", "ALL");
+                DataTable dtVouchExpenseSk = GARRERIAMain.TableManager.LoadTableWithFilter("VOUCH_EXPENSE",
                     string.Concat(new string[] {
                         "CONTENT LIKE '%", EscapeFilterValue(tranId.OutputForm.Trim().ToUpper()), ".", EscapeFilterValue(tranId.TranId.Trim().ToUpper())
                         , "%' OR CONTENT LIKE '%", EscapeFilterValue(tranId.OutputForm.Trim().ToUpper()), ".", EscapeFilterValue(tranId.TranId.Trim().ToUpper())
@@ -528,8 +528,8 @@ namespace GARRERIA.Base.Forms
                 string strTranIdOld = groupId + "." + oldTranId;
                 string strTranIdNew = groupId + "." + newTranId;
 
-                DataTable dtTransInput = GARRERIAMain.TableManager.GetTable("TRANS_INPUT", "ALL");
-                DataTable dtTransInputSk = GARRERIAMain.TableManager.GetTable("TRANS_INPUT", "TRAN_ID = '" + EscapeFilterValue(strTranIdOld) + "'");
+                DataTable dtTransInput = GARRERIAMain.TableManager.LoadTableWithFilter("TRANS_INPUT", "ALL");
+                DataTable dtTransInputSk = GARRERIAMain.TableManager.LoadTableWithFilter("TRANS_INPUT", "TRAN_ID = '" + EscapeFilterValue(strTranIdOld) + "'");
                 foreach (DataRow dr in dtTransInputSk.Rows)
                 {
                     DataRow newRow = dtTransInput.NewRow();
@@ -539,8 +539,8 @@ namespace GARRERIA.Base.Forms
                     dtTransInput.Rows.Add(newRow);
                 }
 
-                DataTable dtTransProcess = GARRERIAMain.TableManager.GetTable("TRANS_PROCESS", "ALL");
-                DataTable dtTransProcessSk = GARRERIAMain.TableManager.GetTable("TRANS_PROCESS", "TRAN_ID = '" + EscapeFilterValue(strTranIdOld) + "'");
+                DataTable dtTransProcess = GARRERIAMain.TableManager.LoadTableWithFilter("TRANS_PROCESS", "ALL");
+                DataTable dtTransProcessSk = GARRERIAMain.TableManager.LoadTableWithFilter("TRANS_PROCESS", "TRAN_ID = '" + EscapeFilterValue(strTranIdOld) + "'");
                 foreach (DataRow dr in dtTransProcessSk.Rows)
                 {
                     DataRow newRow = dtTransProcess.NewRow();
@@ -551,8 +551,8 @@ namespace GARRERIA.Base.Forms
                     dtTransProcess.Rows.Add(newRow);
                 }
 
-                DataTable dtTransHead = GARRERIAMain.TableManager.GetTable("TRANS_HEAD", "ALL");
-                DataTable dtTransHeadSk = GARRERIAMain.TableManager.GetTable("TRANS_HEAD", "TRAN_ID = '" + EscapeFilterValue(strTranIdOld) + "'");
+                DataTable dtTransHead = GARRERIAMain.TableManager.LoadTableWithFilter("TRANS_HEAD", "ALL");
+                DataTable dtTransHeadSk = GARRERIAMain.TableManager.LoadTableWithFilter("TRANS_HEAD", "TRAN_ID = '" + EscapeFilterValue(strTranIdOld) + "'");
                 foreach (DataRow dr in dtTransHeadSk.Rows)
                 {
                     DataRow newRow = dtTransHead.NewRow();

@@ -83,12 +83,12 @@ public partial class FrmDiscountSelection : FrmBaseFormGrid
 	private void CreateGrid()
 	{
 		// These widths are read but not passed to any column setup in this method.
-		int description = GARRERIAMain.SystemVars.GetIntVariable(SystemVariables.FRMDISCOUNTSELECT_DESCRIPTION_WIDTH);
-		int dateto = GARRERIAMain.SystemVars.GetIntVariable(SystemVariables.FRMDISCOUNTSELECT_DATETO_WIDTH);
-		int datefrom = GARRERIAMain.SystemVars.GetIntVariable(SystemVariables.FRMDISCOUNTSELECT_DATEFROM_WIDTH);
-		int conditiondisplay = GARRERIAMain.SystemVars.GetIntVariable(SystemVariables.FRMDISCOUNTSELECT_CONDITIONDISPLAY_WIDTH);
-		int roundingtype = GARRERIAMain.SystemVars.GetIntVariable(SystemVariables.FRMDISCOUNTSELECT_ROUNDINGTYPE_WIDTH);
-		int calculationtype = GARRERIAMain.SystemVars.GetIntVariable(SystemVariables.FRMDISCOUNTSELECT_CALCULATIONTYPE_WIDTH);
+		int description = GARRERIAMain.SystemVars.GetSystemVar(SystemVariables.FRMDISCOUNTSELECT_DESCRIPTION_WIDTH);
+		int dateto = GARRERIAMain.SystemVars.GetSystemVar(SystemVariables.FRMDISCOUNTSELECT_DATETO_WIDTH);
+		int datefrom = GARRERIAMain.SystemVars.GetSystemVar(SystemVariables.FRMDISCOUNTSELECT_DATEFROM_WIDTH);
+		int conditiondisplay = GARRERIAMain.SystemVars.GetSystemVar(SystemVariables.FRMDISCOUNTSELECT_CONDITIONDISPLAY_WIDTH);
+		int roundingtype = GARRERIAMain.SystemVars.GetSystemVar(SystemVariables.FRMDISCOUNTSELECT_ROUNDINGTYPE_WIDTH);
+		int calculationtype = GARRERIAMain.SystemVars.GetSystemVar(SystemVariables.FRMDISCOUNTSELECT_CALCULATIONTYPE_WIDTH);
 		// The grid binds to the table by name, so CreateDataset must run first to add the table
 		// under tablename.
 		grid.CreateGrid(this.discountset, this.discountset.Tables[this.tablename], this.tablename);
@@ -197,12 +197,12 @@ public partial class FrmDiscountSelection : FrmBaseFormGrid
 		{
 			// Items are added in option order, which is the order shown in the combo.
 			List<ItemCombobox> items = new List<ItemCombobox>();
-			items.Add(new ItemCombobox(OptionKey1, ftsmain.MsgManager.GetMessage(DiscountClasses.CalculationTypes.MESSAGEPREFIX + OptionKey1)));
-			items.Add(new ItemCombobox(OptionKey2, ftsmain.MsgManager.GetMessage(DiscountClasses.CalculationTypes.MESSAGEPREFIX + OptionKey2)));
-			items.Add(new ItemCombobox(OptionKey3, ftsmain.MsgManager.GetMessage(DiscountClasses.CalculationTypes.MESSAGEPREFIX + OptionKey3)));
-			items.Add(new ItemCombobox(OptionKey4, ftsmain.MsgManager.GetMessage(DiscountClasses.CalculationTypes.MESSAGEPREFIX + OptionKey4)));
-			items.Add(new ItemCombobox(OptionKey5, ftsmain.MsgManager.GetMessage(DiscountClasses.CalculationTypes.MESSAGEPREFIX + OptionKey5)));
-			items.Add(new ItemCombobox(OptionKey6, ftsmain.MsgManager.GetMessage(DiscountClasses.CalculationTypes.MESSAGEPREFIX + OptionKey6)));
+			items.Add(new ItemCombobox(OptionKey1, ftsmain.MsgManager.Localize(DiscountClasses.CalculationTypes.MESSAGEPREFIX + OptionKey1)));
+			items.Add(new ItemCombobox(OptionKey2, ftsmain.MsgManager.Localize(DiscountClasses.CalculationTypes.MESSAGEPREFIX + OptionKey2)));
+			items.Add(new ItemCombobox(OptionKey3, ftsmain.MsgManager.Localize(DiscountClasses.CalculationTypes.MESSAGEPREFIX + OptionKey3)));
+			items.Add(new ItemCombobox(OptionKey4, ftsmain.MsgManager.Localize(DiscountClasses.CalculationTypes.MESSAGEPREFIX + OptionKey4)));
+			items.Add(new ItemCombobox(OptionKey5, ftsmain.MsgManager.Localize(DiscountClasses.CalculationTypes.MESSAGEPREFIX + OptionKey5)));
+			items.Add(new ItemCombobox(OptionKey6, ftsmain.MsgManager.Localize(DiscountClasses.CalculationTypes.MESSAGEPREFIX + OptionKey6)));
 			return items;
 		}
 	}

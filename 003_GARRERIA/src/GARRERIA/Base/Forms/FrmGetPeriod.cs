@@ -456,7 +456,7 @@ namespace GARRERIA.Base.Forms
 				// rely on at least one row.
 				if ( m_TableCondittion == null || m_TableCondittion.Rows.Count == 0 )
 				{
-					throw new Exception( GARRERIAMain.ResourceManager.ReplaceString( StringTable.ReadInternedString( 336678 ), StringTable.ReadInternedString( 336713 ) ) );
+					throw new Exception( GARRERIAMain.ResourceManager.GetLocalizedText( StringTable.ReadInternedString( 336678 ), StringTable.ReadInternedString( 336713 ) ) );
 				}
 				DataTable tb = m_TableCondittion;
 				// The key is set before the combo gets a default, so the later Rows.Find calls on
@@ -504,7 +504,7 @@ namespace GARRERIA.Base.Forms
 				m_TableCondittion = GARRERIAMain.DbMain.LoadDataTable( cmd, StringTable.ReadInternedString( 152615 ) );
 				if ( m_TableCondittion == null || m_TableCondittion.Rows.Count == 0 )
 				{
-					throw new Exception( GARRERIAMain.ResourceManager.ReplaceString( StringTable.ReadInternedString( 336678 ), StringTable.ReadInternedString( 336713 ) ) );
+					throw new Exception( GARRERIAMain.ResourceManager.GetLocalizedText( StringTable.ReadInternedString( 336678 ), StringTable.ReadInternedString( 336713 ) ) );
 				}
 				cbTypeTK.Set( GARRERIAMain, m_TableCondittion, StringTable.ReadInternedString( 337476 ), StringTable.ReadInternedString( 337511 ), 
                     ( ComboComType ) EmbeddedDataReader.ReadInt32( 96044 ),

@@ -106,13 +106,13 @@ namespace GARRERIA.Base.Forms
         }
         else
         {
-          GARRERIAMain.TableManager.SetDataSetData(_ds, StringTable.ReadInternedString(28539), StringTable.ReadInternedString(338974), StringTable.ReadInternedString(339009) + _TranClass + StringTable.ReadInternedString(306013));
+          GARRERIAMain.TableManager.LoadLocalizedTable(_ds, StringTable.ReadInternedString(28539), StringTable.ReadInternedString(338974), StringTable.ReadInternedString(339009) + _TranClass + StringTable.ReadInternedString(306013));
         }
       }
       else
       {
         // An explicit code list takes precedence; the debit/credit list is ignored in this branch.
-        GARRERIAMain.TableManager.SetDataSetData(_ds, StringTable.ReadInternedString(28539), StringTable.ReadInternedString(338974), StringTable.ReadInternedString(339009) + _TranClass + StringTable.ReadInternedString(339034) + Functions.PopulateString(_TranIDList));
+        GARRERIAMain.TableManager.LoadLocalizedTable(_ds, StringTable.ReadInternedString(28539), StringTable.ReadInternedString(338974), StringTable.ReadInternedString(339009) + _TranClass + StringTable.ReadInternedString(339034) + Functions.PopulateString(_TranIDList));
       }
 
       DataTable tbl = _ds.Tables[StringTable.ReadInternedString(28539)];

@@ -143,7 +143,7 @@ namespace GARRERIA.Base.Forms
         private void Fill_CBSelectTrans()
         {
             DataSet ds = new DataSet();
-            DataTable dt = GARRERIAMain.TableManager.GetData(
+            DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(
                 ds, "dt", CmdType.Text,
                 string.Format(
                 "SELECT Tran_ID, Tran_ID +'-'+ Tran_Title AS ID_Title " +

@@ -169,7 +169,7 @@ namespace GARRERIA.Base.Forms
                 {
                     // The message text comes from the resource "SelectBaseTable" in the "MsgInfos"
                     // set.
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("SelectBaseTable", "MsgInfos"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SelectBaseTable", "MsgInfos"));
                 }
             }
             catch (Exception exception)

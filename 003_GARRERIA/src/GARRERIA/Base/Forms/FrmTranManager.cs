@@ -60,10 +60,10 @@ namespace GARRERIA.Base.Forms
         {
             // An empty tran class loads every class definition, and an empty tran id loads every
             // transaction line. The filter value is trimmed, upper-cased and has quotes doubled.
-            _dtTemplateDef = GARRERIAMain.TableManager.LoadTable("SECURITY_TXNDEFN", "*",
+            _dtTemplateDef = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("SECURITY_TXNDEFN", "*",
                 (!string.IsNullOrEmpty(_sTranClass)) ? "WHERE TRAN_CLASS = '" + _sTranClass.Trim().ToUpper().Replace("'", "''") + "'" : "");
 
-            _dtTemplateLine = GARRERIAMain.TableManager.LoadTable("SECURITY_TXNLSTD", "*", 
+            _dtTemplateLine = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("SECURITY_TXNLSTD", "*", 
                 ((!string.IsNullOrEmpty(_sTranId)) ? "WHERE TRAN_ID = '" + _sTranId.Trim().ToUpper().Replace("'", "''") + "'" : ""));
         }
 
@@ -96,7 +96,7 @@ namespace GARRERIA.Base.Forms
                     if (row["TRAN_CLASS"].ToString().Trim().ToUpper() == itemTranClass.TranClass.Trim().ToUpper())
                     {
                         int index = _lstTranId.Items.Add(new ItemTranId(row["TRAN_ID"].ToString(), 
-                                                                        GARRERIAMain.ResourceManager.GetString("SStatusTable.Internal." + row["TRAN_ID"].ToString(), 
+                                                                        GARRERIAMain.ResourceManager.GetLocalizedText("SStatusTable.Internal." + row["TRAN_ID"].ToString(), 
                                                                                                           row["TRAN_ID"].ToString()), 
                                                                         row["TRAN_CLASS"].ToString(), 
                                                                         row["OUTPUT_FORM"].ToString(), 

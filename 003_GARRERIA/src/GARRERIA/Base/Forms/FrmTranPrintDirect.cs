@@ -35,7 +35,7 @@ namespace GARRERIA.Base.Forms {
                 if(copies > EmbeddedDataReader.ReadInt32(97196)) {
                     // The setting is read on every pass; a value that cannot be converted to a
                     // boolean throws here.
-                    if(System.Convert.ToBoolean(mmain.SystemVars.GetSystemVars("EnableWaterMarkCopy"))) {
+                    if(System.Convert.ToBoolean(mmain.SystemVars.GetSystemVar("EnableWaterMarkCopy"))) {
                         // The text is set before each print command, so copy i carries its own
                         // number.
                         mrptParent.PrintingSystem.Watermark.Text = string.Format("Copy {0}", i);
@@ -55,7 +55,7 @@ namespace GARRERIA.Base.Forms {
             init();
             for(int i = EmbeddedDataReader.ReadInt32(97212); i <= copies; i += EmbeddedDataReader.ReadInt32(97228)) {
                 if(copies > EmbeddedDataReader.ReadInt32(97216)) {
-                    if(System.Convert.ToBoolean(mmain.SystemVars.GetSystemVars("EnableWaterMarkCopy"))) {
+                    if(System.Convert.ToBoolean(mmain.SystemVars.GetSystemVar("EnableWaterMarkCopy"))) {
                         mrptParent.PrintingSystem.Watermark.Text = string.Format("Copy {0}", i);
                         mrptParent.PrintingSystem.Watermark.PageRange = "1";
                         ((PageWatermark)mrptParent.PrintingSystem.Watermark).TextTransparency = EmbeddedDataReader.ReadInt32(97220);

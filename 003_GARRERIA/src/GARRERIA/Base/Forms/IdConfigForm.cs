@@ -95,52 +95,52 @@ namespace GARRERIA.Base.Forms
         {
             this.gdProvince.CreateGrid(this.DsData, this.DsData.Tables["ConfigProvince"], "ConfigProvince");
 
-            this.gdProvince.SetTextColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigProvince", "CodeProv", DbType.String, true), true, false);
-            this.gdProvince.SetTextColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigProvince", "NAMEPROV", DbType.String, false), false, false);
-            this.gdProvince.SetNumberColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigProvince", "FormatID", DbType.Double, true), 0);
+            this.gdProvince.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigProvince", "CodeProv", DbType.String, true), true, false);
+            this.gdProvince.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigProvince", "NAMEPROV", DbType.String, false), false, false);
+            this.gdProvince.SetNumberColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigProvince", "FormatID", DbType.Double, true), 0);
             // Both counters are shown without decimals. Their edits are handled by
             // ColumnProvinceValueChanging, which rebuilds the lists.
-            this.gdProvince.SetNumberColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigProvince", "ParmCodeServer", DbType.Double, true), 0);
-            this.gdProvince.SetTextColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigProvince", "SeqGroup", DbType.String, true), false, false);
+            this.gdProvince.SetNumberColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigProvince", "ParmCodeServer", DbType.Double, true), 0);
+            this.gdProvince.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigProvince", "SeqGroup", DbType.String, true), false, false);
 
-            this.gdProvince.SetCheckColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigProvince", "IsBackdate", DbType.Int32, Convert.ToBoolean(1)));
+            this.gdProvince.SetCheckColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigProvince", "IsBackdate", DbType.Int32, Convert.ToBoolean(1)));
 
             this.gdProvince.BindData();
 
             this.gdIdFormat.CreateGrid(this.DsData, this.DsData.Tables["ConfigIdFormat"], "ConfigIdFormat");
 
-            this.gdIdFormat.SetTextColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigIdFormat", "CodeProv", DbType.String, false), false, false);
+            this.gdIdFormat.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigIdFormat", "CodeProv", DbType.String, false), false, false);
 
             // The parameter name is picked from ConfigParmCode. The same table drives the
             // missing-row fill, so adding a code there adds a row for each region and list entry.
-            this.gdIdFormat.SetComboMultiColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigIdFormat", "ParmName", DbType.String, true), this.DsData.Tables["ConfigParmCode"],
+            this.gdIdFormat.SetComboMultiColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigIdFormat", "ParmName", DbType.String, true), this.DsData.Tables["ConfigParmCode"],
                               "ParmCode", "ParmName", ComboComType.Normal, true);
-            this.gdIdFormat.SetTextColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigIdFormat", "ParmFormat", DbType.String, false), false, false);
+            this.gdIdFormat.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigIdFormat", "ParmFormat", DbType.String, false), false, false);
 
             this.gdIdFormat.BindData();
 
             this.gdIdList.CreateGrid(this.DsData, this.DsData.Tables["ConfigParmList"], "ConfigParmList");
 
-            this.gdIdList.SetTextColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigParmList", "CodeProv", DbType.String, false), false, false);
-            this.gdIdList.SetNumberColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigParmList", "RunId", DbType.Double, false), 0);
-            this.gdIdList.SetNumberColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigParmList", "SortId", DbType.Double, false), 0);
+            this.gdIdList.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmList", "CodeProv", DbType.String, false), false, false);
+            this.gdIdList.SetNumberColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmList", "RunId", DbType.Double, false), 0);
+            this.gdIdList.SetNumberColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmList", "SortId", DbType.Double, false), 0);
 
             this.gdIdList.BindData();
 
             this.gdTabList.CreateGrid(this.DsData, this.DsData.Tables["ConfigParmTab"], "ConfigParmTab");
 
-            this.gdTabList.SetTextColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigParmTab", "CodeProv", DbType.String, false), false, false);
-            this.gdTabList.SetNumberColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigParmTab", "RunId", DbType.Double, false), 0);
+            this.gdTabList.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "CodeProv", DbType.String, false), false, false);
+            this.gdTabList.SetNumberColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "RunId", DbType.Double, false), 0);
 
-            this.gdTabList.SetComboMultiColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigParmTab", "ParmName", DbType.String, true), this.DsData.Tables["ConfigParmCode"],
+            this.gdTabList.SetComboMultiColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "ParmName", DbType.String, true), this.DsData.Tables["ConfigParmCode"],
                               "ParmCode", "ParmName", ComboComType.Normal, true);
 
-            this.gdTabList.SetTextColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigParmTab", "PARMTEXT", DbType.String, false), false, false);
-            this.gdTabList.SetTextColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigParmTab", "PARMTEXT2", DbType.String, false), false, false);
-            this.gdTabList.SetCheckColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigParmTab", "ISDATA1", DbType.Int32, Convert.ToBoolean(1)));
-            this.gdTabList.SetCheckColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigParmTab", "ISDATA2", DbType.Int32, Convert.ToBoolean(1)));
-            this.gdTabList.SetTextColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigParmTab", "ParmNew", DbType.String, false), false, false);
-            this.gdTabList.SetTextColumn(GARRERIAMain.FieldManager.DbFieldName("ConfigParmTab", "ParmNew2", DbType.String, false), false, false);
+            this.gdTabList.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "PARMTEXT", DbType.String, false), false, false);
+            this.gdTabList.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "PARMTEXT2", DbType.String, false), false, false);
+            this.gdTabList.SetCheckColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "ISDATA1", DbType.Int32, Convert.ToBoolean(1)));
+            this.gdTabList.SetCheckColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "ISDATA2", DbType.Int32, Convert.ToBoolean(1)));
+            this.gdTabList.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "ParmNew", DbType.String, false), false, false);
+            this.gdTabList.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "ParmNew2", DbType.String, false), false, false);
 
             this.gdTabList.BindData();
 
@@ -270,7 +270,7 @@ namespace GARRERIA.Base.Forms
             // The exchange table exists only in multi-site mode. Everything that touches
             // dtMultiSite is guarded by IsMultiSite, so it stays null otherwise.
             if (GARRERIAMain.IsMultiSite)
-                this.dtMultiSite = GARRERIAMain.TableManager.CreateExchangeTable("Exchange", "NEW");
+                this.dtMultiSite = GARRERIAMain.TableManager.LoadTableWithFilter("Exchange", "NEW");
         }
 
 

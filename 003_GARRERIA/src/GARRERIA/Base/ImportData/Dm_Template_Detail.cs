@@ -29,16 +29,16 @@ namespace GARRERIA.Base.ImportData {
 
         public override void LoadFields() {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNewField(TableName, "Template_ID", DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNewField(TableName, "Item_Code", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNewField(TableName, "Data_Key", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNewField(TableName, "Is_Key", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNewField(TableName, "Is_Value", DbType.Boolean, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNewField(TableName, "Column_Name", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNewField(TableName, "Column_Alias", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNewField(TableName, "Column_Excel_Alias", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNewField(TableName, "Note", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetNewField(TableName, "RefColumn_ColumnName", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Template_ID", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Item_Code", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Data_Key", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Key", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Value", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Column_Name", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Column_Alias", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Column_Excel_Alias", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RefColumn_ColumnName", DbType.String, true));
 
             // RefColumn_ColumnName is registered as a field but listed as excluded, so the base
             // class can treat it apart from the stored columns.

@@ -162,8 +162,8 @@ namespace GARRERIA.Base.ImportData
             // answer is No. Callers should check DialogResult before using it.
             this.tbl_resule = this.dm_template_detail.DataTable;
             DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(
-                                    GARRERIAMain.ResourceManager.GetResourceString("COMMON.TXT_SAVE_CONFIRM"),
-                                    GARRERIAMain.ResourceManager.GetResourceString("FrmGARRERIABase.TXT_GARRERIA_INFORMATION"));
+                                    GARRERIAMain.ResourceManager.GetString("COMMON.TXT_SAVE_CONFIRM"),
+                                    GARRERIAMain.ResourceManager.GetString("FrmGARRERIABase.TXT_GARRERIA_INFORMATION"));
             if (result == DialogResult.Yes)
             {
 

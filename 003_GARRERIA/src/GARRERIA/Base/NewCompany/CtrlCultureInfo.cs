@@ -37,13 +37,13 @@ namespace GARRERIA.Base.NewCompany
             // Each control is tied to its setting by the key named here, not by its number; for
             // example garreriaUpDownCom3 holds CultureCreditCatatan. SetInfo must use the same
             // control for the same key.
-            garreriaUpDownCom3.UpDown.EditValue =  GARRERIAMain.SystemVars.GetValue("CultureCreditCatatan");
-            garreriaUpDownCom2.UpDown.EditValue =  GARRERIAMain.SystemVars.GetValue("CultureKreditUnit");
+            garreriaUpDownCom3.UpDown.EditValue =  GARRERIAMain.SystemVars.GetSystemVar("CultureCreditCatatan");
+            garreriaUpDownCom2.UpDown.EditValue =  GARRERIAMain.SystemVars.GetSystemVar("CultureKreditUnit");
 
-            garreriaUpDownCom4.UpDown.EditValue = GARRERIAMain.SystemVars.GetValue("CultureSaldoNegatif");
-            garreriaUpDownCom5.UpDown.EditValue = GARRERIAMain.SystemVars.GetValue("CultureKolomUnitLebihDari");
-            garreriaUpDownCom6.UpDown.EditValue = GARRERIAMain.SystemVars.GetValue("CultureDebitCatatan");
-            garreriaUpDownCom1.UpDown.EditValue = GARRERIAMain.SystemVars.GetValue("CultureDebitUnit");
+            garreriaUpDownCom4.UpDown.EditValue = GARRERIAMain.SystemVars.GetSystemVar("CultureSaldoNegatif");
+            garreriaUpDownCom5.UpDown.EditValue = GARRERIAMain.SystemVars.GetSystemVar("CultureKolomUnitLebihDari");
+            garreriaUpDownCom6.UpDown.EditValue = GARRERIAMain.SystemVars.GetSystemVar("CultureDebitCatatan");
+            garreriaUpDownCom1.UpDown.EditValue = GARRERIAMain.SystemVars.GetSystemVar("CultureDebitUnit");
         }
 
         public void SetInfo()
@@ -52,13 +52,13 @@ namespace GARRERIA.Base.NewCompany
 
             // Convert.ToInt32 turns a null EditValue into 0 and throws on text that is not a
             // number. Every value is stored as an int under the key that Init reads.
-            GARRERIAMain.SystemVars.SetValue("CultureCreditCatatan", Convert.ToInt32(garreriaUpDownCom3.UpDown.EditValue));
-            GARRERIAMain.SystemVars.SetValue("CultureKreditUnit", Convert.ToInt32(garreriaUpDownCom2.UpDown.EditValue));
+            GARRERIAMain.SystemVars.SetSystemVarInt("CultureCreditCatatan", Convert.ToInt32(garreriaUpDownCom3.UpDown.EditValue));
+            GARRERIAMain.SystemVars.SetSystemVarInt("CultureKreditUnit", Convert.ToInt32(garreriaUpDownCom2.UpDown.EditValue));
 
-            GARRERIAMain.SystemVars.SetValue("CultureSaldoNegatif", Convert.ToInt32(garreriaUpDownCom4.UpDown.EditValue));
-            GARRERIAMain.SystemVars.SetValue("CultureKolomUnitLebihDari", Convert.ToInt32(garreriaUpDownCom5.UpDown.EditValue));
-            GARRERIAMain.SystemVars.SetValue("CultureDebitCatatan", Convert.ToInt32(garreriaUpDownCom6.UpDown.EditValue));
-            GARRERIAMain.SystemVars.SetValue("CultureDebitUnit", Convert.ToInt32(garreriaUpDownCom1.UpDown.EditValue));
+            GARRERIAMain.SystemVars.SetSystemVarInt("CultureSaldoNegatif", Convert.ToInt32(garreriaUpDownCom4.UpDown.EditValue));
+            GARRERIAMain.SystemVars.SetSystemVarInt("CultureKolomUnitLebihDari", Convert.ToInt32(garreriaUpDownCom5.UpDown.EditValue));
+            GARRERIAMain.SystemVars.SetSystemVarInt("CultureDebitCatatan", Convert.ToInt32(garreriaUpDownCom6.UpDown.EditValue));
+            GARRERIAMain.SystemVars.SetSystemVarInt("CultureDebitUnit", Convert.ToInt32(garreriaUpDownCom1.UpDown.EditValue));
         }
 
         private void SetInput()

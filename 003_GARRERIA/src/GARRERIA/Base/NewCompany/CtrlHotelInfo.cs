@@ -47,15 +47,15 @@ namespace GARRERIA.Base.NewCompany {
     /// numbers are cast to int.
     /// </summary>
     private void ExecInitialData() {
-      this.TB_HOTELINFONAME.Textbox.EditValue = GARRERIAMain.SystemVars.getString("HOTELINFONAME");
-      this.TB_HOTELINFOADDRESS.Textbox.EditValue = GARRERIAMain.SystemVars.getString("HOTELINFOADDRESS");
-      this.CHB_HOTELINFOUPDATEMONTH.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.getString("HOTELINFOUPDATEMONTH");
-      this.NUM_SALARY_CALC_FROM.NumericTextBox.EditValue = (int)GARRERIAMain.SystemVars.getString("SALARY_CALC_FROM");
-      this.NUM_SALARY_CALC_TO.NumericTextBox.EditValue = (int)GARRERIAMain.SystemVars.getString("SALARY_CALC_TO");
-      this.NUM_OVERTIME_CALC_TO.NumericTextBox.EditValue = (int)GARRERIAMain.SystemVars.getString("OVERTIME_CALC_TO");
-      this.CHB_EXISTING_ORDER_CREATE_TIME.Hour.EditValue = GARRERIAMain.SystemVars.getString("EXISTING_ORDER_CREATE_TIME_HOUR");
-      this.CHB_EXISTING_ORDER_CREATE_TIME.Minute.EditValue = GARRERIAMain.SystemVars.getString("EXISTING_ORDER_CREATE_TIME_MINUTE");
-      this.CHB_ALLOW_ORDER_REGISTRY_EDITING.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.getString("ALLOW_ORDER_REGISTRY_EDITING");
+      this.TB_HOTELINFONAME.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("HOTELINFONAME");
+      this.TB_HOTELINFOADDRESS.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("HOTELINFOADDRESS");
+      this.CHB_HOTELINFOUPDATEMONTH.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVar("HOTELINFOUPDATEMONTH");
+      this.NUM_SALARY_CALC_FROM.NumericTextBox.EditValue = (int)GARRERIAMain.SystemVars.GetSystemVar("SALARY_CALC_FROM");
+      this.NUM_SALARY_CALC_TO.NumericTextBox.EditValue = (int)GARRERIAMain.SystemVars.GetSystemVar("SALARY_CALC_TO");
+      this.NUM_OVERTIME_CALC_TO.NumericTextBox.EditValue = (int)GARRERIAMain.SystemVars.GetSystemVar("OVERTIME_CALC_TO");
+      this.CHB_EXISTING_ORDER_CREATE_TIME.Hour.EditValue = GARRERIAMain.SystemVars.GetSystemVar("EXISTING_ORDER_CREATE_TIME_HOUR");
+      this.CHB_EXISTING_ORDER_CREATE_TIME.Minute.EditValue = GARRERIAMain.SystemVars.GetSystemVar("EXISTING_ORDER_CREATE_TIME_MINUTE");
+      this.CHB_ALLOW_ORDER_REGISTRY_EDITING.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVar("ALLOW_ORDER_REGISTRY_EDITING");
     }
 
     /// <summary>
@@ -67,19 +67,19 @@ namespace GARRERIA.Base.NewCompany {
       this.ExecBeforeSave();
       // Saved exactly as entered. The trimming in ExecBeforeSave only decides whether the value
       // counts as blank, so leading and trailing spaces are kept.
-      GARRERIAMain.SystemVars.setString("HOTELINFONAME", ((object)this.TB_HOTELINFONAME.Textbox.EditValue).ToString());
-      GARRERIAMain.SystemVars.setString("HOTELINFOADDRESS", ((object)this.TB_HOTELINFOADDRESS.Textbox.EditValue).ToString());
-      GARRERIAMain.SystemVars.setString("HOTELINFOUPDATEMONTH", this.CHB_HOTELINFOUPDATEMONTH.CheckBox.Checked);
+      GARRERIAMain.SystemVars.SetSystemVarString("HOTELINFONAME", ((object)this.TB_HOTELINFONAME.Textbox.EditValue).ToString());
+      GARRERIAMain.SystemVars.SetSystemVarString("HOTELINFOADDRESS", ((object)this.TB_HOTELINFOADDRESS.Textbox.EditValue).ToString());
+      GARRERIAMain.SystemVars.SetSystemVarBool("HOTELINFOUPDATEMONTH", this.CHB_HOTELINFOUPDATEMONTH.CheckBox.Checked);
       // Convert.ToInt32 turns the editor's value into an int before it is stored. The editors' Min
       // and Max keep the three day values between 1 and 31.
-      GARRERIAMain.SystemVars.setString("SALARY_CALC_FROM", Convert.ToInt32(this.NUM_SALARY_CALC_FROM.NumericTextBox.EditValue));
-      GARRERIAMain.SystemVars.setString("SALARY_CALC_TO", Convert.ToInt32(this.NUM_SALARY_CALC_TO.NumericTextBox.EditValue));
-      GARRERIAMain.SystemVars.setString("OVERTIME_CALC_TO", Convert.ToInt32(this.NUM_OVERTIME_CALC_TO.NumericTextBox.EditValue));
+      GARRERIAMain.SystemVars.SetSystemVarInt("SALARY_CALC_FROM", Convert.ToInt32(this.NUM_SALARY_CALC_FROM.NumericTextBox.EditValue));
+      GARRERIAMain.SystemVars.SetSystemVarInt("SALARY_CALC_TO", Convert.ToInt32(this.NUM_SALARY_CALC_TO.NumericTextBox.EditValue));
+      GARRERIAMain.SystemVars.SetSystemVarInt("OVERTIME_CALC_TO", Convert.ToInt32(this.NUM_OVERTIME_CALC_TO.NumericTextBox.EditValue));
       // The hour and minute are stored as two separate keys in string form. They must be read back
       // as the same pair in ExecInitialData.
-      GARRERIAMain.SystemVars.setString("EXISTING_ORDER_CREATE_TIME_HOUR", ((object)this.CHB_EXISTING_ORDER_CREATE_TIME.Hour.EditValue).ToString());
-      GARRERIAMain.SystemVars.setString("EXISTING_ORDER_CREATE_TIME_MINUTE", ((object)this.CHB_EXISTING_ORDER_CREATE_TIME.Minute.EditValue).ToString());
-      GARRERIAMain.SystemVars.setString("ALLOW_ORDER_REGISTRY_EDITING", this.CHB_ALLOW_ORDER_REGISTRY_EDITING.CheckBox.Checked);
+      GARRERIAMain.SystemVars.SetSystemVarString("EXISTING_ORDER_CREATE_TIME_HOUR", ((object)this.CHB_EXISTING_ORDER_CREATE_TIME.Hour.EditValue).ToString());
+      GARRERIAMain.SystemVars.SetSystemVarString("EXISTING_ORDER_CREATE_TIME_MINUTE", ((object)this.CHB_EXISTING_ORDER_CREATE_TIME.Minute.EditValue).ToString());
+      GARRERIAMain.SystemVars.SetSystemVarBool("ALLOW_ORDER_REGISTRY_EDITING", this.CHB_ALLOW_ORDER_REGISTRY_EDITING.CheckBox.Checked);
     }
 
     /// <summary>

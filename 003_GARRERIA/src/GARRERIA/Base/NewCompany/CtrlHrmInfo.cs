@@ -23,16 +23,16 @@ namespace GARRERIA.Base.NewCompany
         /// </summary>
         private void LoadRegistry()
         {
-            ctxt_HRMJobArea.Textbox.EditValue = GARRERIAMain.SystemVars.GetRegistryValue(CommonConstant.HRMJOBAREA);
-            ctxt_HRMJobPlace.Textbox.EditValue = GARRERIAMain.SystemVars.GetRegistryValue(CommonConstant.HRMJOBPLACE);
+            ctxt_HRMJobArea.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVar(CommonConstant.HRMJOBAREA);
+            ctxt_HRMJobPlace.Textbox.EditValue = GARRERIAMain.SystemVars.GetSystemVar(CommonConstant.HRMJOBPLACE);
             // Convert.ToBoolean and Convert.ToInt16 throw if the stored value is not a valid
             // boolean or 16-bit number, and the control then fails to construct.
             ccks_HRMShowNationality.CheckBox.Checked =
-                System.Convert.ToBoolean(GARRERIAMain.SystemVars.GetRegistryValue(CommonConstant.HRMSHOWNATIONALITY));
+                System.Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar(CommonConstant.HRMSHOWNATIONALITY));
             cnud_HRMWorkingHours.NumericTextBox.EditValue =
-                System.Convert.ToInt16(GARRERIAMain.SystemVars.GetRegistryValue(CommonConstant.HRMWORKINGHOURS));
+                System.Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar(CommonConstant.HRMWORKINGHOURS));
             ccbd_HRMBankID.PopupEdit.EditValue =
-                GARRERIAMain.SystemVars.GetRegistryValue(CommonConstant.HRMBANKID);
+                GARRERIAMain.SystemVars.GetSystemVar(CommonConstant.HRMBANKID);
         }
 
         public void SetInfo()
@@ -40,15 +40,15 @@ namespace GARRERIA.Base.NewCompany
             // Validation runs before any SetRegistryVar call, so a failed check throws before any
             // value is written and nothing is saved partially.
             ValidateData();
-            GARRERIAMain.SystemVars.SetRegistryVar(CommonConstant.HRMJOBAREA,
+            GARRERIAMain.SystemVars.SetSystemVarString(CommonConstant.HRMJOBAREA,
                 ctxt_HRMJobArea.Textbox.EditValue.ToString());
-            GARRERIAMain.SystemVars.SetRegistryVar(CommonConstant.HRMJOBPLACE,
+            GARRERIAMain.SystemVars.SetSystemVarString(CommonConstant.HRMJOBPLACE,
                 ctxt_HRMJobPlace.Textbox.EditValue.ToString());
-            GARRERIAMain.SystemVars.SetRegistryVar(CommonConstant.HRMSHOWNATIONALITY,
+            GARRERIAMain.SystemVars.SetSystemVarBool(CommonConstant.HRMSHOWNATIONALITY,
                 ccks_HRMShowNationality.CheckBox.Checked);
-            GARRERIAMain.SystemVars.SetRegistryVar(CommonConstant.HRMWORKINGHOURS,
+            GARRERIAMain.SystemVars.SetSystemVarString(CommonConstant.HRMWORKINGHOURS,
                 cnud_HRMWorkingHours.NumericTextBox.EditValue.ToString());
-            GARRERIAMain.SystemVars.SetRegistryVar(CommonConstant.HRMBANKID,
+            GARRERIAMain.SystemVars.SetSystemVarString(CommonConstant.HRMBANKID,
                 ccbd_HRMBankID.PopupEdit.EditValue.ToString());
         }
 

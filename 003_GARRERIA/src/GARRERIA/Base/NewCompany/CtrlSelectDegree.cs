@@ -70,15 +70,15 @@ namespace GARRERIA.Base.NewCompany
         {
             if (rdoNKC.Checked)
             {
-                GARRERIAMain.SystemVars.SetSystemVar("REPORT_METHOD", "NCK");
+                GARRERIAMain.SystemVars.SetSystemVarString("REPORT_METHOD", "NCK");
             }
             else if (rdoCTGS.Checked)
             {
-                GARRERIAMain.SystemVars.SetSystemVar("REPORT_METHOD", "CTGS");
+                GARRERIAMain.SystemVars.SetSystemVarString("REPORT_METHOD", "CTGS");
             }
             else
             {
-                GARRERIAMain.SystemVars.SetSystemVar("REPORT_METHOD", "NCKT");
+                GARRERIAMain.SystemVars.SetSystemVarString("REPORT_METHOD", "NCKT");
             }
             if (rdoQD48.Checked)
             {
@@ -118,9 +118,9 @@ namespace GARRERIA.Base.NewCompany
 
                 // These system variables are set only here; choosing QD15 leaves their earlier
                 // values untouched.
-                GARRERIAMain.SystemVars.SetSystemVar("ACCOUNT_ID_DEFERRED_EXPENSE", "142,242");
-                GARRERIAMain.SystemVars.SetSystemVar("COST_ACCOUNT_LIST", "154");
-                GARRERIAMain.SystemVars.SetSystemVar("ACCOUNTING_DECREE", "QD48");
+                GARRERIAMain.SystemVars.SetSystemVarString("ACCOUNT_ID_DEFERRED_EXPENSE", "142,242");
+                GARRERIAMain.SystemVars.SetSystemVarString("COST_ACCOUNT_LIST", "154");
+                GARRERIAMain.SystemVars.SetSystemVarString("ACCOUNTING_DECREE", "QD48");
             }
             else
             {
@@ -137,7 +137,7 @@ namespace GARRERIA.Base.NewCompany
                 query = "INSERT INTO DM_ACCOUNT SELECT * FROM DM_ACCOUNT_15";
                 GARRERIAMain.DbMain.ExecuteNonQuery(GARRERIAMain.DbMain.GetSqlStringCommand(query));
 
-                GARRERIAMain.SystemVars.SetSystemVar("ACCOUNTING_DECREE", "QD15");
+                GARRERIAMain.SystemVars.SetSystemVarString("ACCOUNTING_DECREE", "QD15");
             }
         }
 

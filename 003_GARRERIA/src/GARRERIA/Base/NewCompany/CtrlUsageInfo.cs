@@ -23,7 +23,7 @@ namespace GARRERIA.Base.NewCompany
     private void CreateSourceCompanyCRM()
     {
       DataSet ccrm = new DataSet();
-      DataTable dt = GARRERIAMain.TableManager.GenerateTable(ccrm, "CompanyMg");
+      DataTable dt = GARRERIAMain.TableManager.LoadOrganizationTable(ccrm, "CompanyMg");
       garreriaComboCom1.Set(GARRERIAMain, "CompanyMg", ccrm, "CompanyName", "CompanyCode", ComboComType.Text, false);
       garreriaComboCom2.Set(GARRERIAMain, "CompanyMg", ccrm, "CompanyName", "CompanyCode", ComboComType.Text, false);
     }
@@ -46,10 +46,10 @@ namespace GARRERIA.Base.NewCompany
 
     private void FillInfo()
     {
-      garreriaComboCom1.ComboBox.EditValue = GARRERIAMain.SystemVars.GetValue("CodigoMaestroCRM");
-      garreriaComboCom2.ComboBox.EditValue = GARRERIAMain.SystemVars.GetValue("CodigoMaestroComercial");
+      garreriaComboCom1.ComboBox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("CodigoMaestroCRM");
+      garreriaComboCom2.ComboBox.EditValue = GARRERIAMain.SystemVars.GetSystemVar("CodigoMaestroComercial");
       // The cast throws if the setting is missing or is not a bool.
-      garreriaCheckCom5.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetValue("HabilitarConsultaMaestroGlobal");
+      garreriaCheckCom5.CheckBox.Checked = (bool)GARRERIAMain.SystemVars.GetSystemVar("HabilitarConsultaMaestroGlobal");
       garreriaCheckCom1.CheckBox.Checked = true;
       garreriaCheckCom3.CheckBox.Checked = true;
       // This runs after the global master is checked, so the commercial combo starts disabled
@@ -68,33 +68,33 @@ namespace GARRERIA.Base.NewCompany
 
       // EditValue must be non-null here, or ToString throws. Both combos need a selection before
       // saving.
-      GARRERIAMain.SystemVars.SetValue("CodigoMaestroCRM", garreriaComboCom1.ComboBox.EditValue.ToString());
-      GARRERIAMain.SystemVars.SetValue("CodigoMaestroComercial", garreriaComboCom2.ComboBox.EditValue.ToString());
-      GARRERIAMain.SystemVars.SetValue("HabilitarConsultaMaestroGlobal", garreriaCheckCom5.CheckBox.Checked);
-      GARRERIAMain.SystemVars.SetValue("HabilitarGuardadoHistoricos", garreriaCheckCom3.CheckBox.Checked);
-      GARRERIAMain.SystemVars.SetValue("HabilitarEncriptadoDeDatos", garreriaCheckCom4.CheckBox.Checked);
+      GARRERIAMain.SystemVars.SetSystemVarString("CodigoMaestroCRM", garreriaComboCom1.ComboBox.EditValue.ToString());
+      GARRERIAMain.SystemVars.SetSystemVarString("CodigoMaestroComercial", garreriaComboCom2.ComboBox.EditValue.ToString());
+      GARRERIAMain.SystemVars.SetSystemVarBool("HabilitarConsultaMaestroGlobal", garreriaCheckCom5.CheckBox.Checked);
+      GARRERIAMain.SystemVars.SetSystemVarBool("HabilitarGuardadoHistoricos", garreriaCheckCom3.CheckBox.Checked);
+      GARRERIAMain.SystemVars.SetSystemVarBool("HabilitarEncriptadoDeDatos", garreriaCheckCom4.CheckBox.Checked);
 
 
       // Each later match overwrites the earlier one. If no radio button is checked,
       // TipoManejoConsecutivos is not written at all.
       if (garreriaRadioButton2.Checked)
       {
-        GARRERIAMain.SystemVars.SetValue("TipoManejoConsecutivos", "Cerrado por empresa");
+        GARRERIAMain.SystemVars.SetSystemVarString("TipoManejoConsecutivos", "Cerrado por empresa");
       }
 
       if (garreriaRadioButton1.Checked)
       {
-        GARRERIAMain.SystemVars.SetValue("TipoManejoConsecutivos", "Cerrado General");
+        GARRERIAMain.SystemVars.SetSystemVarString("TipoManejoConsecutivos", "Cerrado General");
       }
 
       if (garreriaRadioButton3.Checked)
       {
-        GARRERIAMain.SystemVars.SetValue("TipoManejoConsecutivos", "General del sitio");
+        GARRERIAMain.SystemVars.SetSystemVarString("TipoManejoConsecutivos", "General del sitio");
       }
 
       if (garreriaRadioButton4.Checked)
       {
-        GARRERIAMain.SystemVars.SetValue("TipoManejoConsecutivos", "Individual por empresa");
+        GARRERIAMain.SystemVars.SetSystemVarString("TipoManejoConsecutivos", "Individual por empresa");
       }
 
       if (!garreriaCheckCom1.CheckBox.Checked)

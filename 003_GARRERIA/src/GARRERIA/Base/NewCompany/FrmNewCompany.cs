@@ -222,7 +222,7 @@ namespace GARRERIA.Base.NewCompany
 
             // On this step the Next label goes through MsgManager, even outside the Korean setting
             // used in InitializeMultiLanguage.
-            btnNext.Text = GARRERIAMain.MsgManager.GetString(Strings.TextNext);
+            btnNext.Text = GARRERIAMain.MsgManager.Localize(Strings.TextNext);
         }
 
         #region Designer auto generated code

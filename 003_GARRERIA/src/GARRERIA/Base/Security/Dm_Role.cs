@@ -38,15 +38,15 @@ namespace GARRERIA.Base.Security
 		public override void LoadFields() {
 			FieldCollection = new List<FieldInfo>();
 			// Every field is registered as a string under TableName "dm_role".
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ROLE_CODE", DbType.String , true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "ROLE_NAME", DbType.String , true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "SERIAL_PORT", DbType.String , true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "SERIAL_SPEED", DbType.String , true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "PRINTER_PORT", DbType.String , true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "XLS_CD_TORECV", DbType.String , true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "SWITCH_CODE", DbType.String , true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "PC_USE_SAT_GRD_1", DbType.String , true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "DESCRIPTION", DbType.String , true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROLE_CODE", DbType.String , true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROLE_NAME", DbType.String , true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SERIAL_PORT", DbType.String , true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SERIAL_SPEED", DbType.String , true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PRINTER_PORT", DbType.String , true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "XLS_CD_TORECV", DbType.String , true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SWITCH_CODE", DbType.String , true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PC_USE_SAT_GRD_1", DbType.String , true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String , true));
 		}
 	}
 }

@@ -23,10 +23,10 @@ namespace GARRERIA.Base.Security
         {
             List<ItemCombobox> ret = new List<ItemCombobox>();
             // List order is the order shown to the user: both payroll versions come first.
-            ret.Add(new ItemCombobox(EMAIL_SALARY, ftsmain.MsgManager.GetLanguageByCaption("Email_Payroll" + EMAIL_SALARY)));
-            ret.Add(new ItemCombobox(EMAIL_SALARY_V3, ftsmain.MsgManager.GetLanguageByCaption("Email_Payroll" + EMAIL_SALARY_V3)));
-            ret.Add(new ItemCombobox(ACTIVE_USER, ftsmain.MsgManager.GetLanguageByCaption("Email_Payroll" + ACTIVE_USER)));
-            ret.Add(new ItemCombobox(TIMEKEEPING, ftsmain.MsgManager.GetLanguageByCaption("Email_Payroll" + TIMEKEEPING)));
+            ret.Add(new ItemCombobox(EMAIL_SALARY, ftsmain.MsgManager.Localize("Email_Payroll" + EMAIL_SALARY)));
+            ret.Add(new ItemCombobox(EMAIL_SALARY_V3, ftsmain.MsgManager.Localize("Email_Payroll" + EMAIL_SALARY_V3)));
+            ret.Add(new ItemCombobox(ACTIVE_USER, ftsmain.MsgManager.Localize("Email_Payroll" + ACTIVE_USER)));
+            ret.Add(new ItemCombobox(TIMEKEEPING, ftsmain.MsgManager.Localize("Email_Payroll" + TIMEKEEPING)));
             return ret;
         }
 

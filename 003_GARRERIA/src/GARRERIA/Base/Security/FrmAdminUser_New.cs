@@ -88,21 +88,21 @@ namespace GARRERIA.Base.Security
             : base(garreriaMain, false)
         {
             InitializeComponent();
-            btnGeneratePassord.ToolTip = GARRERIAMain.ResourceManager.GetString("PasswordManagement", "TaoMatKhau");
-            btnEmail.ToolTip = GARRERIAMain.ResourceManager.GetString("PasswordManagement", "GuiMailMatKhau");
-            btnDevice.ToolTip = GARRERIAMain.ResourceManager.GetString("PasswordManagement", "DanhSachThietBiDangNhap");
+            btnGeneratePassord.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("PasswordManagement", "TaoMatKhau");
+            btnEmail.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("PasswordManagement", "GuiMailMatKhau");
+            btnDevice.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("PasswordManagement", "DanhSachThietBiDangNhap");
             LoadLayout(GARRERIAMain);
             DataSet dSet = new DataSet();
             if (GARRERIA.Base.Utilities.Functions.IsAdmin(GARRERIAMain))
             {
-                DataTable tableDm_Organization = GARRERIAMain.TableManager.CreateNullTable(dSet, "Tab_Dm_Organization", "OrganizationId");
+                DataTable tableDm_Organization = GARRERIAMain.TableManager.LoadTableByFilter(dSet, "Tab_Dm_Organization", "OrganizationId");
             }
             else
             {
                 // Non-admins pass their own UserID as a quoted SQL literal with single quotes
                 // doubled. For example, O'Neil becomes 'O''Neil'.
                 string cListOrganizationID = String.Format("'{0}'", (GARRERIAMain.UserInfo.UserID ?? string.Empty).Replace("'", "''"));
-                DataTable tblTMP = GARRERIAMain.TableManager.CreateNullTable(dSet, "Tab_Dm_Organization", "OrganizationId", "OrganizationName", cListOrganizationID);
+                DataTable tblTMP = GARRERIAMain.TableManager.LoadTableByCommand(dSet, "Tab_Dm_Organization", "OrganizationId", "OrganizationName", cListOrganizationID);
                 DataTable tableDm_Organization = dSet.Tables["Tab_Dm_Organization"];
                 DataColumn[] keys = new DataColumn[1];
                 keys[0] = dSet.Tables["Tab_Dm_Organization"].Columns["OrganizationId"];
@@ -115,10 +115,10 @@ namespace GARRERIA.Base.Security
             }
             else
             {
-                DataTable tableDmOrganization = GARRERIAMain.TableManager.CreateNullTable(dSet, "Dm_Organization", "OrganizationId");
+                DataTable tableDmOrganization = GARRERIAMain.TableManager.LoadTableByFilter(dSet, "Dm_Organization", "OrganizationId");
             }
             // Phòng ban quản lý
-            DataTable _dmOrganization = GARRERIAMain.TableManager.CreateNullTable(dSet, "OrganizationManager", "OrganizationId");
+            DataTable _dmOrganization = GARRERIAMain.TableManager.LoadTableByFilter(dSet, "OrganizationManager", "OrganizationId");
             List<ItemCombobox> itemList = new List<ItemCombobox>();
             // The index grows by one for each row, so each Insert is an append and the combo keeps
             // the row order.
@@ -595,13 +595,13 @@ namespace GARRERIA.Base.Security
         {
             if (txtUser_Id.Textbox.EditValue == null || txtUser_Id.Textbox.EditValue.ToString().Equals(string.Empty))
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("system", "frn_mgs_bancansnhapconthieu"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("system", "frn_mgs_bancansnhapconthieu"));
                 txtUser_Id.Focus();
                 return;
             }
             if (txtUser_Name.Textbox.EditValue == null || txtUser_Name.Textbox.EditValue.ToString().Equals(string.Empty))
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("system", "frn_mgs_bancansnhapconthieu"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("system", "frn_mgs_bancansnhapconthieu"));
 
                 txtUser_Name.Focus();
                 return;
@@ -614,7 +614,7 @@ namespace GARRERIA.Base.Security
                 if (!txtPassword.Textbox.EditValue.ToString().Equals(string.Empty) && txtConfirmPassword.Textbox.EditValue.ToString().Equals(string.Empty) ||
                     txtPassword.Textbox.EditValue.ToString().Equals(string.Empty) && !txtConfirmPassword.Textbox.EditValue.ToString().Equals(string.Empty))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("system", "frn_mgs_bancansnhapconthieu"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("system", "frn_mgs_bancansnhapconthieu"));
                     txtPassword.Focus();
                     return;
                 }
@@ -624,7 +624,7 @@ namespace GARRERIA.Base.Security
             {
                 if (txtPassword.Textbox.EditValue.ToString().Equals(string.Empty) || txtConfirmPassword.Textbox.EditValue.ToString().Equals(string.Empty))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("system", "frn_mgs_bancansnhapconthieu"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("system", "frn_mgs_bancansnhapconthieu"));
                     txtPassword.Focus();
                     return;
                 }
@@ -639,7 +639,7 @@ namespace GARRERIA.Base.Security
                     if (_eComUserDepartment.PopupEdit.EditValue == null ||
                         _eComUserDepartment.PopupEdit.EditValue.ToString().Equals(string.Empty))
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("system", "msg_phongbantructhuoc"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("system", "msg_phongbantructhuoc"));
                         cbbUserGroup.Focus();
                         return;
                     }
@@ -658,7 +658,7 @@ namespace GARRERIA.Base.Security
             {
                 if (cbbUserGroup.ComboBox.EditValue == null || cbbUserGroup.ComboBox.EditValue.ToString().Equals(string.Empty))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("system", "msg_phongbantructhuoc"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("system", "msg_phongbantructhuoc"));
                     cbbUserGroup.Focus();
                     return;
                 }
@@ -670,7 +670,7 @@ namespace GARRERIA.Base.Security
             {
                 if (lookEmployee.txtID.EditValue.ToString().Trim().Equals(string.Empty))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString("frn_mgs_bancansnhap"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("frn_mgs_bancansnhap"));
                     lookEmployee.Focus();
                     return;
                 }
@@ -690,7 +690,7 @@ namespace GARRERIA.Base.Security
                         // save, while the account being edited is left out by the UserID filter.
                         if (Convert.ToBoolean(objFolowLeaner))
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString("frn_msg_taikhoansudungdanhin"));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("frn_msg_taikhoansudungdanhin"));
                             return;
                         }
                     }
@@ -705,7 +705,7 @@ namespace GARRERIA.Base.Security
             {
                 if (_cEmployeeName.Equals(string.Empty))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("system", "frn_mgs_bancansnhapconthieu"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("system", "frn_mgs_bancansnhapconthieu"));
                     cbbOrganizationId.Focus();
                     return;
                 }
@@ -713,7 +713,7 @@ namespace GARRERIA.Base.Security
             }
             if (!txtPassword.Textbox.Text.Equals(txtConfirmPassword.Textbox.Text))
             {
-                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString("frn_mgs_matkhaukhongphuhop"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("frn_mgs_matkhaukhongphuhop"));
                 return;
             }
 
@@ -726,7 +726,7 @@ namespace GARRERIA.Base.Security
                 DataRow srow = secUser.Rows.Find(txtUser_Id.Textbox.Text.Trim());
                 if (srow != null)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.GetString("frn_mgs_mavanguoidungdatontai"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("frn_mgs_mavanguoidungdatontai"));
                     return;
                 }
             }
@@ -805,7 +805,7 @@ namespace GARRERIA.Base.Security
             _cPassword = password.Trim();
             PassWord = password.Trim();
 
-            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("system", "frn_msg_datinhmatkhau"));
+            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("system", "frn_msg_datinhmatkhau"));
         }
 
         private void btnEmail_Click(object sender, EventArgs e)
@@ -878,14 +878,14 @@ namespace GARRERIA.Base.Security
                         sMail = objMail.ToString();
                         if ((!String.IsNullOrEmpty(sMail)) && (GARRERIA.Base.Utilities.Functions.Is_Mail(sMail)))
                         {
-                            string strTitle = GARRERIAMain.ResourceManager.GetString("system",
+                            string strTitle = GARRERIAMain.ResourceManager.GetLocalizedText("system",
                                 "frn_msg_xacnhanthongtindangnhaphethong");
                             string strBody = strFileName;
 
                             try
                             {
                                 GARRERIAMain.WaitDialogShow(
-                                    GARRERIAMain.ResourceManager.GetString("system", "frn_msg_guimailvuilongdoi"),
+                                    GARRERIAMain.ResourceManager.GetLocalizedText("system", "frn_msg_guimailvuilongdoi"),
                                     "",
                                     WaitDialogForm.WaitToDialog,
                                     0);
@@ -913,13 +913,13 @@ namespace GARRERIA.Base.Security
                                 {
                                     GARRERIAMain.WaitDialogHide();
                                     GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowInfoMessage(
-                                        GARRERIAMain.ResourceManager.GetString("system", "frn_msg_quagmailthanhcong"));
+                                        GARRERIAMain.ResourceManager.GetLocalizedText("system", "frn_msg_quagmailthanhcong"));
                                 }
                                 else
                                 {
                                     GARRERIAMain.WaitDialogHide();
                                     GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(
-                                        GARRERIAMain.ResourceManager.GetString("system", "frn_mgs_taikhoanhethongkhongidungquagmail"));
+                                        GARRERIAMain.ResourceManager.GetLocalizedText("system", "frn_mgs_taikhoanhethongkhongidungquagmail"));
                                 }
                             }
                             catch (SmtpException ex)
@@ -929,12 +929,12 @@ namespace GARRERIA.Base.Security
                         }
                         else
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("system", "frn_lb_thongbao"));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("system", "frn_lb_thongbao"));
                         }
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("system", "frn_lb_thongbaotendangnhapcanhekhongidung"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("system", "frn_lb_thongbaotendangnhapcanhekhongidung"));
                     }
                 }
                 catch (Exception ex)

@@ -55,7 +55,7 @@ namespace GARRERIA.Base.Security
             __GARRERIAMain = GARRERIAMain;
             // The countdown is kept only as label text. The setting must be plain integer text,
             // because the OK click and each timer tick parse it back with int.Parse.
-            Second = __GARRERIAMain.SystemVars.RequestSystemValue("relogin_second").ToString();
+            Second = __GARRERIAMain.SystemVars.GetSystemVar("relogin_second").ToString();
 
             Otp = Functions.GenerateOTP();
 
@@ -204,15 +204,15 @@ namespace GARRERIA.Base.Security
             string mesTemplate = string.Empty;
 
             //Request configuration information
-            string SMTP_Server = __GARRERIAMain.SystemVars.RequestSettingValue("email_server").ToString();
+            string SMTP_Server = __GARRERIAMain.SystemVars.GetSystemVar("email_server").ToString();
             // The settings are read outside the try block, so a missing or non-numeric value
             // throws instead of returning false. The port must fit in a 16-bit signed value.
-            int SMTP_Port = Convert.ToInt16(__GARRERIAMain.SystemVars.RequestSettingValue("email_port").ToString());
-            string SMTP_Username = __GARRERIAMain.SystemVars.RequestSettingValue("email_username").ToString();
-            string SMTP_Password = Functions.Decrypt(__GARRERIAMain.SystemVars.RequestSettingValue("email_password").ToString());
-            bool SMTP_SSL = Convert.ToBoolean(__GARRERIAMain.SystemVars.RequestSettingValue("email_ssl"));
-            int SMTP_EmailTemplate = Convert.ToInt32(__GARRERIAMain.SystemVars.RequestSettingValue("email_templateid").ToString());
-            string SMTP_Sender = __GARRERIAMain.SystemVars.RequestSettingValue("email_sender").ToString();
+            int SMTP_Port = Convert.ToInt16(__GARRERIAMain.SystemVars.GetSystemVar("email_port").ToString());
+            string SMTP_Username = __GARRERIAMain.SystemVars.GetSystemVar("email_username").ToString();
+            string SMTP_Password = Functions.Decrypt(__GARRERIAMain.SystemVars.GetSystemVar("email_password").ToString());
+            bool SMTP_SSL = Convert.ToBoolean(__GARRERIAMain.SystemVars.GetSystemVar("email_ssl"));
+            int SMTP_EmailTemplate = Convert.ToInt32(__GARRERIAMain.SystemVars.GetSystemVar("email_templateid").ToString());
+            string SMTP_Sender = __GARRERIAMain.SystemVars.GetSystemVar("email_sender").ToString();
 
             if (__GARRERIAMain.Language == "vi")
             {

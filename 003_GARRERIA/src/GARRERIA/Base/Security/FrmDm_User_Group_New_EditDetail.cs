@@ -469,7 +469,7 @@ namespace GARRERIA.Base.Security
                 // state.
                 if (!Functions.IsAdmin(GARRERIAMain))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString("MSG_OPEN_RIGHT_ADMIN", "Bạn không đủ quyền mở chức năng này!"));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_OPEN_RIGHT_ADMIN", "Bạn không đủ quyền mở chức năng này!"));
                     return;
                 }
                 GARRERIAButton ctr = sender as GARRERIAButton;

@@ -175,7 +175,7 @@ namespace GARRERIA.Base.Security
             EndEdit();
             if (DataObject.HasChanged() == true)
             {
-                DialogResult result = GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetStringResource(StringTable.Get(95933), StringTable.Get(95966)));
+                DialogResult result = GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(95933), StringTable.Get(95966)));
                 if ((int)result == EmbeddedDataReader.ReadInt32(33280))
                 {
                     UpdateRecord();

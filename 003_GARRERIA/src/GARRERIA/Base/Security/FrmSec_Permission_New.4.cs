@@ -62,8 +62,8 @@ namespace GARRERIA.Base.Security
             List<ItemCombobox> moduleList = ModuleList.GetModuleList(GARRERIAMain);
             // Two extra entries are appended to the module list. They get tabs only if their ids
             // also appear in allowedModuleIds.
-            moduleList.Add(new ItemCombobox(FTSIDCommon.COMMON_NEW, GARRERIAMain.MsgManager.GetInfoMessage(GARRERIAMsgInfo.TabName_New)));
-            moduleList.Add(new ItemCombobox(FTSIDCommon.PROJECT_ACCOUNT, GARRERIAMain.MsgManager.GetInfoMessage(GARRERIAMsgInfo.TabName_HR_Account)));
+            moduleList.Add(new ItemCombobox(FTSIDCommon.COMMON_NEW, GARRERIAMain.MsgManager.Localize(GARRERIAMsgInfo.TabName_New)));
+            moduleList.Add(new ItemCombobox(FTSIDCommon.PROJECT_ACCOUNT, GARRERIAMain.MsgManager.Localize(GARRERIAMsgInfo.TabName_HR_Account)));
             foreach (ItemCombobox item in moduleList)
             {
                 if (Functions.InListAbsolute(item.Id, allowedModuleIds))
@@ -141,11 +141,11 @@ namespace GARRERIA.Base.Security
                 }
             }
             this.FunctionGrid.ViewGrid.OptionsBehavior.AutoExpandAllGroups = true;
-            this.closeButton.ToolTip = GARRERIAMain.ResourceManager.GetMessageString(GARRERIAMsgInfo.CRUD_OneTable, GARRERIAMsgInfo.CRUD_OneTableDesc);
-            this.cancelButton.ToolTip = GARRERIAMain.ResourceManager.GetMessageString(GARRERIAMsgInfo.Other1, GARRERIAMsgInfo.Other1Desc);
-            this.exportButton.ToolTip = GARRERIAMain.ResourceManager.GetMessageString(GARRERIAMsgInfo.Other2, GARRERIAMsgInfo.Other2Desc);
-            this.permissionButton1.ToolTip = GARRERIAMain.ResourceManager.GetMessageString(GARRERIAMsgInfo.Other3, GARRERIAMsgInfo.Other3Desc);
-            this.permissionButton3.ToolTip = GARRERIAMain.ResourceManager.GetMessageString(GARRERIAMsgInfo.Config_Child, GARRERIAMsgInfo.Config_ChildDesc);
+            this.closeButton.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAMsgInfo.CRUD_OneTable, GARRERIAMsgInfo.CRUD_OneTableDesc);
+            this.cancelButton.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAMsgInfo.Other1, GARRERIAMsgInfo.Other1Desc);
+            this.exportButton.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAMsgInfo.Other2, GARRERIAMsgInfo.Other2Desc);
+            this.permissionButton1.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAMsgInfo.Other3, GARRERIAMsgInfo.Other3Desc);
+            this.permissionButton3.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAMsgInfo.Config_Child, GARRERIAMsgInfo.Config_ChildDesc);
 
             // adminOnlyButton and collapseButton are visible only to admins and hidden for
             // everyone else.

@@ -180,7 +180,7 @@ namespace GARRERIA.Base.Security
 
                 DataObject.UpdateData();
 
-                ShowToolBarMSG(GARRERIAMain.MsgManager.GetMessageHelp("EP000"));
+                ShowToolBarMSG(GARRERIAMain.MsgManager.Localize("EP000"));
 
                 // AcceptChanges runs only after UpdateData returns. If the save throws, this step
                 // is skipped and the rows keep their modified state, so the changes can be saved
@@ -272,7 +272,7 @@ namespace GARRERIA.Base.Security
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetMessage("ResourceManager", "EP012"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("ResourceManager", "EP012"));
                 }
             }
             catch (Systems.GARRERIAException exc)
@@ -349,14 +349,14 @@ namespace GARRERIA.Base.Security
                     // An entry with an empty key is tested as "3".
                     if (strng_cob.Equals("")) strng_cob = "3";
                     if ((Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(strng_cob, lstLang)))
-                        itemcollection.Add(new ItemCombobox(languages[i], GARRERIAMain.MsgManager.GetMessageHelp(string.Format("MN{0}", languages[i]))));
+                        itemcollection.Add(new ItemCombobox(languages[i], GARRERIAMain.MsgManager.Localize(string.Format("MN{0}", languages[i]))));
                 }
             }
             // SYS and SHARE are always offered, whatever the project list holds. SYS_REPORT is
             // added only when the BEN_INSPECT_ENABLE system variable is set.
-            itemcollection.Add(new ItemCombobox(GARRERIA.Base.Systems.ModuleList.SYS, GARRERIAMain.MsgManager.GetMessageHelp(string.Format("MN{0}", GARRERIA.Base.Systems.ModuleList.SYS))));
-            itemcollection.Add(new ItemCombobox(GARRERIA.Base.Systems.ModuleList.SHARE, GARRERIAMain.MsgManager.GetMessageHelp(string.Format("MN{0}", GARRERIA.Base.Systems.ModuleList.SHARE))));
-            if (GARRERIAFunctions.GetSystemVarValue(GARRERIAMain.SystemVars, "BEN_INSPECT_ENABLE")) itemcollection.Add(new ItemCombobox(GARRERIA.Base.Systems.ModuleList.SYS_REPORT, GARRERIAMain.MsgManager.GetMessageHelp(string.Format("MN{0}", GARRERIA.Base.Systems.ModuleList.SYS_REPORT))));
+            itemcollection.Add(new ItemCombobox(GARRERIA.Base.Systems.ModuleList.SYS, GARRERIAMain.MsgManager.Localize(string.Format("MN{0}", GARRERIA.Base.Systems.ModuleList.SYS))));
+            itemcollection.Add(new ItemCombobox(GARRERIA.Base.Systems.ModuleList.SHARE, GARRERIAMain.MsgManager.Localize(string.Format("MN{0}", GARRERIA.Base.Systems.ModuleList.SHARE))));
+            if (GARRERIAFunctions.GetSystemVarValue(GARRERIAMain.SystemVars, "BEN_INSPECT_ENABLE")) itemcollection.Add(new ItemCombobox(GARRERIA.Base.Systems.ModuleList.SYS_REPORT, GARRERIAMain.MsgManager.Localize(string.Format("MN{0}", GARRERIA.Base.Systems.ModuleList.SYS_REPORT))));
             return itemcollection;
         }
     }

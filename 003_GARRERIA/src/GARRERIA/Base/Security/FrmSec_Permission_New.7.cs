@@ -246,7 +246,7 @@ namespace GARRERIA.Base.Security
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("MTRAN_731", "SHR_30130016.TXT_PERMISSION_111"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MTRAN_731", "SHR_30130016.TXT_PERMISSION_111"));
                 }
             }
             catch (GARRERIAException ex)

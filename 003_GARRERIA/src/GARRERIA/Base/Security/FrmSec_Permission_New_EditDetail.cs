@@ -33,7 +33,7 @@ namespace GARRERIA.Base.Security
                 int countRow = ((ColumnView)userGroupGrid.ViewGrid).FocusedRowHandle;
                 if (countRow < 0)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.BaseMessageName, GARRERIAConstant.BaseChoosePerson));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.BaseMessageName, GARRERIAConstant.BaseChoosePerson));
                     return;
                 }
                 // 1.
@@ -41,7 +41,7 @@ namespace GARRERIA.Base.Security
                 {
                     // Non-administrators may not add under the administrator group.
                     if (Functions.InListAbsolute(UserCode, GARRERIAConstant.ADMINGROUP))
-                    { GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.BaseMessageName, GARRERIAConstant.PermissionPersonalGroup)); return; }
+                    { GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.BaseMessageName, GARRERIAConstant.PermissionPersonalGroup)); return; }
                 }
 
                 // 2.
@@ -49,7 +49,7 @@ namespace GARRERIA.Base.Security
                 {
                     // Non-administrators may not add under any group in RestrictedUserList.
                     if (Functions.InListAbsolute(UserCode, RestrictedUserList))
-                    { GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.BaseMessageName, GARRERIAConstant.PermissionPersonalGroup)); return; }
+                    { GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.BaseMessageName, GARRERIAConstant.PermissionPersonalGroup)); return; }
                 }
                 ChangedStatus currentStatus = CheckPendingChanges();
                 DataTable groupItem = permissionEditor.DataSet.Tables[GARRERIAData.BaseTable.NameSecUserGroup];
@@ -106,28 +106,28 @@ namespace GARRERIA.Base.Security
                 int countRow = ((ColumnView)userGroupGrid.ViewGrid).FocusedRowHandle;
                 if (countRow < 0)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.BaseMessageName, GARRERIAConstant.BaseChoosePersonEdit));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.BaseMessageName, GARRERIAConstant.BaseChoosePersonEdit));
                     return;
                 }
                 // 1.
                 if (!Functions.IsAdmin(GARRERIAMain))
                 {
                     if (string.Equals(UserCode, Sec_Permission_New.PERSONAL))
-                    { GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.BaseMessageName, GARRERIAConstant.PermissionPersonalGroup)); return; }
+                    { GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.BaseMessageName, GARRERIAConstant.PermissionPersonalGroup)); return; }
                 }
 
                 // 2.
                 if (!Functions.IsAdmin(GARRERIAMain))
                 {
                     if (Functions.InListAbsolute(UserCode, RestrictedUserList))
-                    { GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.BaseMessageName, GARRERIAConstant.PermissionPersonalGroup)); return; }
+                    { GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.BaseMessageName, GARRERIAConstant.PermissionPersonalGroup)); return; }
                 }
 
                 // 3.
                 if (!Functions.IsAdmin(GARRERIAMain))
                 {
                     if (string.Equals(UserCode, Sec_Permission_New.SYSTEM))
-                    { GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.BaseMessageName, GARRERIAConstant.PermissionPersonalGroup)); return; }
+                    { GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.BaseMessageName, GARRERIAConstant.PermissionPersonalGroup)); return; }
                 }
 
                 ChangedStatus currentStatus = CheckPendingChanges();
@@ -146,7 +146,7 @@ namespace GARRERIA.Base.Security
                         GARRERIAMain.WaitDialogShow(string.Empty, string.Empty, 0, 0);
                         permissionEditor.ReLoadSecUserGroup();
                         GARRERIAMain.WaitDialogHide();
-                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.BaseMessageName, GARRERIAConstant.PermissionUpdateSucessGroup));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.BaseMessageName, GARRERIAConstant.PermissionUpdateSucessGroup));
                     }
                 }
             }
@@ -169,25 +169,25 @@ namespace GARRERIA.Base.Security
                 int countRow = ((ColumnView)userGroupGrid.ViewGrid).FocusedRowHandle;
                 if (countRow < 0)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.BaseMessageName, GARRERIAConstant.BaseChoosePersonDelete));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.BaseMessageName, GARRERIAConstant.BaseChoosePersonDelete));
                     return;
                 }
                 // Unlike the rest of the method, this check runs for administrators too. The
                 // administrator, system and personal groups, and the current user's own group, can
                 // never be deleted here.
                 if (Functions.InListAbsolute(UserCode, GARRERIAConstant.ADMINGROUP) || string.Equals(UserCode, Sec_Permission_New.SYSTEM) || string.Equals(UserCode, Sec_Permission_New.PERSONAL) || string.Equals(GARRERIAMain.UserInfo.UserGroupID, UserCode))
-                { GARRERIAMessageBox.ShowErrorMessage(string.Concat(GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.BaseMessageName, GARRERIAConstant.PermissionCantDelete), UserCode, GARRERIAConstant.PermissionCantDelete01)); return; }
+                { GARRERIAMessageBox.ShowErrorMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.BaseMessageName, GARRERIAConstant.PermissionCantDelete), UserCode, GARRERIAConstant.PermissionCantDelete01)); return; }
 
                 // 1.
                 if (!Functions.IsAdmin(GARRERIAMain))
                 {
                     // Restricted groups are additionally blocked for non-administrators only.
                     if (Functions.InListAbsolute(UserCode, RestrictedUserList))
-                    { GARRERIAMessageBox.ShowErrorMessage(string.Concat(GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.BaseMessageName, GARRERIAConstant.PermissionCantDelete), UserCode, GARRERIAConstant.PermissionCantDelete01)); return; }
+                    { GARRERIAMessageBox.ShowErrorMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.BaseMessageName, GARRERIAConstant.PermissionCantDelete), UserCode, GARRERIAConstant.PermissionCantDelete01)); return; }
                 }
 
                 ChangedStatus currentStatus = CheckPendingChanges();
-                if (GARRERIAMessageBox.ShowYesNoMessage(string.Concat(GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.BaseMessageName, GARRERIAConstant.DataMessageDelete), UserCode, GARRERIAConstant.DataMessageDelete01)) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.BaseMessageName, GARRERIAConstant.DataMessageDelete), UserCode, GARRERIAConstant.DataMessageDelete01)) == DialogResult.Yes)
                 {
                     GARRERIAMain.WaitDialogShow(string.Empty, string.Empty, 0, 0);
                     string resucetMessage = string.Empty;
@@ -205,7 +205,7 @@ namespace GARRERIA.Base.Security
                     // group as removed.
                     ApplyAccessRules();
                     GARRERIAMain.WaitDialogHide();
-                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(GARRERIAConstant.BaseMessageName, GARRERIAConstant.BaseEntryDeletedSuccessfully));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAConstant.BaseMessageName, GARRERIAConstant.BaseEntryDeletedSuccessfully));
                 }
             }
             catch (Exception ex)

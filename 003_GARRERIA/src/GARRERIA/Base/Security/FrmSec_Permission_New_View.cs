@@ -205,7 +205,7 @@ namespace GARRERIA.Base.Security
                 // The FUNCTION_ID value is copied from the focused row only.
                 strCopyText = grid.ViewGrid.GetRowCellValue(grid.ViewGrid.FocusedRowHandle, Constants.Forms.Fields.FUNCTION_ID).ToString();
                 System.Windows.Forms.Clipboard.SetText(strCopyText);
-                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(Constants.Caption.COPIED_TO_CLIPBOARD, Constants.Caption.COPIED_TO_CLIPBOARD_ENG));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Constants.Caption.COPIED_TO_CLIPBOARD, Constants.Caption.COPIED_TO_CLIPBOARD_ENG));
             }
         }
         /// <summary>

@@ -489,7 +489,7 @@ namespace GARRERIA.Base.Security
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("OLD_BASE", "ERROR_COLUMN_NOT_ALLOW_EDIT"));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("OLD_BASE", "ERROR_COLUMN_NOT_ALLOW_EDIT"));
                 }
             }
             catch (Exception ex)
@@ -600,7 +600,7 @@ namespace GARRERIA.Base.Security
                     DataRow[] drowChildren = _dataobject.DataTable.Select("Check = 1");
                     if (drowChildren != null && drowChildren.Length > 0)
                     {
-                        if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString("SY." + this.Name, "CONFIRM_ADD_USER")) == DialogResult.No)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("SY." + this.Name, "CONFIRM_ADD_USER")) == DialogResult.No)
                         {
                             return;
                         }
@@ -631,17 +631,17 @@ namespace GARRERIA.Base.Security
 
                                 if (dr["Sec_Group_Level_Child_Pri_Email"] == null || dr["Sec_Group_Level_Child_Pri_Email"] == DBNull.Value || dr["Sec_Group_Level_Child_Pri_Email"].ToString() == string.Empty)
                                 {
-                                    throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetString("SY." + this.Name, "ERROR_ADD_USER_EMAIL_PRIMARY_NULL"), _dataobject.TableName, "Sec_Group_Level_Child_Pri_Email", focusRow);
+                                    throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetLocalizedText("SY." + this.Name, "ERROR_ADD_USER_EMAIL_PRIMARY_NULL"), _dataobject.TableName, "Sec_Group_Level_Child_Pri_Email", focusRow);
                                 }
                                 if (dr["Sec_User_Pass"] == null || dr["Sec_User_Pass"] == DBNull.Value || dr["Sec_User_Pass"].ToString() == string.Empty)
                                 {
-                                    throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetString("SY." + this.Name, "ERROR_ADD_USER_PASSWORD_NULL"), _dataobject.TableName, "Sec_User_Pass", focusRow);
+                                    throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetLocalizedText("SY." + this.Name, "ERROR_ADD_USER_PASSWORD_NULL"), _dataobject.TableName, "Sec_User_Pass", focusRow);
                                 }
                                 if (dr["Sec_Group_Level_Child_Name"] == null || dr["Sec_Group_Level_Child_Name"] == DBNull.Value || dr["Sec_Group_Level_Child_Name"].ToString() == string.Empty)
                                 {
                                     // The error points at Full_Name rather than the name column,
                                     // because Full_Name is where the default came from.
-                                    throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetString("SY." + this.Name, "ERROR_ADD_USER_FULLNAME_NULL"), _dataobject.TableName, "Full_Name", focusRow);
+                                    throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetLocalizedText("SY." + this.Name, "ERROR_ADD_USER_FULLNAME_NULL"), _dataobject.TableName, "Full_Name", focusRow);
                                 }
                             }
                             focusRow++;
@@ -721,7 +721,7 @@ namespace GARRERIA.Base.Security
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("SY." + this.Name, "ERROR_NOT_SELECT_ANY_EMPLOYOYEE"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SY." + this.Name, "ERROR_NOT_SELECT_ANY_EMPLOYOYEE"));
                     }
                 }
                 else if (_SelectType == SelectEmployeeAddUser.SELECT_SEND_MAIL)
@@ -729,7 +729,7 @@ namespace GARRERIA.Base.Security
                     DataRow[] drowChildren = _dataobject.DataTable.Select("Check = 1");
                     if (drowChildren != null && drowChildren.Length > 0)
                     {
-                        if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString("SY." + this.Name, "CONFIRM_SEND_MAIL")) == DialogResult.No)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("SY." + this.Name, "CONFIRM_SEND_MAIL")) == DialogResult.No)
                         {
                             return;
                         }
@@ -808,7 +808,7 @@ namespace GARRERIA.Base.Security
                             // activation mail goes out.
                             users.UpdateData();
 
-                            GARRERIAMain.WaitDialogSetCaption(GARRERIAMain.ResourceManager.GetString("OLD_SY", "MESSAGE_SENDING_MAIL_FRM_MAIN"));
+                            GARRERIAMain.WaitDialogSetCaption(GARRERIAMain.ResourceManager.GetLocalizedText("OLD_SY", "MESSAGE_SENDING_MAIL_FRM_MAIN"));
                             //Send Mail
                             string sErrorMail = string.Empty;
                             bool bResult = Sec_User.SendMailActiveUser(GARRERIAMain, drowChildren, out sErrorMail);
@@ -844,7 +844,7 @@ namespace GARRERIA.Base.Security
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("SY." + this.Name, "ERROR_NOT_SELECT_ANY_EMPLOYOYEE"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SY." + this.Name, "ERROR_NOT_SELECT_ANY_EMPLOYOYEE"));
                     }
                 }
                 else if (_SelectType == SelectEmployeeAddUser.SELECT_MULTI_EMPLOYEE)
@@ -865,7 +865,7 @@ namespace GARRERIA.Base.Security
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetString("SY." + this.Name, "ERROR_NOT_SELECT_ANY_EMPLOYOYEE"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SY." + this.Name, "ERROR_NOT_SELECT_ANY_EMPLOYOYEE"));
                     }
                     
                 }
@@ -919,11 +919,11 @@ namespace GARRERIA.Base.Security
                             dr["Sec_User_Pass"] = Membership.GeneratePassword(6, 0);
                             dr.EndEdit();
                         }
-                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("OLD_BASE", "INFOR_GENERATE_COMPLETE"));
+                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("OLD_BASE", "INFOR_GENERATE_COMPLETE"));
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetString("OLD_BASE", "ERROR_GENERATE_NOT_CHECK"));
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("OLD_BASE", "ERROR_GENERATE_NOT_CHECK"));
                     }
                 }
             }

@@ -62,7 +62,7 @@ namespace GARRERIA.Base.Security
             {
                 lst.Add(new GARRERIA.Base.Classes.ItemCombobox(
                     function.Name,
-                    GARRERIAMain.ResourceManager.GetString(GARRERIAMain.IdiomSys, function.Name)
+                    GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAMain.IdiomSys, function.Name)
                 ));
             }
 

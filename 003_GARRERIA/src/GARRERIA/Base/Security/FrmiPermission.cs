@@ -197,7 +197,7 @@ namespace GARRERIA.Base.Security
         {
             ((PermissionData)DataObject).MenuId = treeList.Nodes[node.Id]["MenuId"].ToString();
             object menuId = treeList.Nodes[node.Id]["MenuId"];
-            DataTable userGroups = GARRERIAMain.TableManager.RowFilterSort(DataObject.DataSet, "Sec_User_Group", "", "GroupPermissions like '%" + EscapeQuote(menuId == null ? null : menuId.ToString()) + "%'");
+            DataTable userGroups = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, "Sec_User_Group", "", "GroupPermissions like '%" + EscapeQuote(menuId == null ? null : menuId.ToString()) + "%'");
             List<DataRow> rowDeletes = new List<DataRow>();
             foreach (DataRow row in DataObject.DataSet.Tables["Sec_User_Group"].Rows)
             {
@@ -456,7 +456,7 @@ namespace GARRERIA.Base.Security
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetMessage("MsgColumnNotEdit", "This column can not be edited!"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgColumnNotEdit", "This column can not be edited!"));
                 }
             }
             catch (GARRERIAException ex)
@@ -569,7 +569,7 @@ namespace GARRERIA.Base.Security
                 if (OrganizationTree.FocusedNode == null)
                     return;
 
-                DialogResult dlgResult = GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetMessage("MsgDeleteUser", "Do you want to delete this user?"));
+                DialogResult dlgResult = GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgDeleteUser", "Do you want to delete this user?"));
                 if (dlgResult != DialogResult.Yes)
                     return;
 
@@ -614,7 +614,7 @@ namespace GARRERIA.Base.Security
                 if (ctlView.DialogResult == DialogResult.OK)
                 {
                     ((PermissionData)DataObject).LayOutDataTree(ctlView.DataObject.DataTable.Rows[0]["ParentId"].ToString());
-                    DataTable un = GARRERIAMain.TableManager.RowFilterSort(DataObject.DataSet, "Sec_Menu", "", "");
+                    DataTable un = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, "Sec_Menu", "", "");
                 }
 
                 for (int i = 0; i < treeList.Nodes.Count; i++)
@@ -659,7 +659,7 @@ namespace GARRERIA.Base.Security
                     {
                         ((PermissionData)DataObject).LayOutDataTree(ctlView.DataObject.DataTable.Rows[0]["ParentId"].ToString(), treeList.Nodes[treeList.FocusedNode.Id]["MenuId"].ToString());
 
-                        DataTable un = GARRERIAMain.TableManager.RowFilterSort(DataObject.DataSet, "Sec_Menu", "", "");
+                        DataTable un = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, "Sec_Menu", "", "");
 
                         for (int i = 0; i < treeList.Nodes.Count; i++)
                         {
@@ -705,7 +705,7 @@ namespace GARRERIA.Base.Security
 
                     userGroup.DeleteInData(treeList.Nodes[treeList.FocusedNode.Id]["MenuId"]);
                     ((PermissionData)DataObject).DeletePermission(treeList.Nodes[treeList.FocusedNode.Id]["MenuId"].ToString());
-                    DataTable un = GARRERIAMain.TableManager.RowFilterSort(DataObject.DataSet, "Sec_Menu", "", "");
+                    DataTable un = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, "Sec_Menu", "", "");
 
                     for (int i = 0; i < treeList.Nodes.Count; i++)
                     {
@@ -787,7 +787,7 @@ namespace GARRERIA.Base.Security
         private void btnReload_Click(object sender, EventArgs e)
         {
             menu.ClearPermission();
-            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetMessage("MsgMenuReloaded", "Menu reloaded"));
+            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MsgMenuReloaded", "Menu reloaded"));
         }
 
         #endregion
@@ -800,7 +800,7 @@ namespace GARRERIA.Base.Security
         {
             DataObject.DataSet.Tables["Sec_User_Group"].Clear();
             object menuId = treeList.Nodes[treeList.FocusedNode.Id]["MenuId"];
-            DataTable userGroups = GARRERIAMain.TableManager.RowFilterSort(DataObject.DataSet, "Sec_User_Group", "", "GroupPermissions like '%" + EscapeQuote(menuId == null ? null : menuId.ToString()) + "%'");
+            DataTable userGroups = GARRERIAMain.TableManager.LoadLocalizedTable(DataObject.DataSet, "Sec_User_Group", "", "GroupPermissions like '%" + EscapeQuote(menuId == null ? null : menuId.ToString()) + "%'");
             List<DataRow> rowDeletes = new List<DataRow>();
             foreach (DataRow row in DataObject.DataSet.Tables["Sec_User_Group"].Rows)
             {
@@ -854,14 +854,14 @@ namespace GARRERIA.Base.Security
                 }
                 if (Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(modulId, allModul))
                 {
-                    items.Add(new ItemCombobox(itemModule.Id, GARRERIAMain.MsgManager.GetMessage("Module" + itemModule.Id)));
+                    items.Add(new ItemCombobox(itemModule.Id, GARRERIAMain.MsgManager.Localize("Module" + itemModule.Id)));
                 }
             }
 
-            items.Add(new ItemCombobox(ModuleList.SYS, GARRERIAMain.MsgManager.GetMessage("Module" + ModuleList.SYS)));
+            items.Add(new ItemCombobox(ModuleList.SYS, GARRERIAMain.MsgManager.Localize("Module" + ModuleList.SYS)));
             if ((bool)GARRERIAMain.SystemVars.GetSystemVar("ShowSystemReport"))
             {
-                items.Add(new ItemCombobox(ModuleList.SYS_REPORT, GARRERIAMain.MsgManager.GetMessage("Module" + ModuleList.SYS_REPORT)));
+                items.Add(new ItemCombobox(ModuleList.SYS_REPORT, GARRERIAMain.MsgManager.Localize("Module" + ModuleList.SYS_REPORT)));
             }
             return items;
         }

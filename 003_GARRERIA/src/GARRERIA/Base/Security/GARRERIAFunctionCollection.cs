@@ -13,9 +13,9 @@ namespace GARRERIA.Base.Security
         public static List<GARRERIA.Base.Classes.ItemCombobox> GetFunctionGroupList(GARRERIA.Base.Systems.GARRERIAMain ftsmain)
         {
             List<GARRERIA.Base.Classes.ItemCombobox> _final = new List<GARRERIA.Base.Classes.ItemCombobox>();
-            _final.Add(new GARRERIA.Base.Classes.ItemCombobox("SYS", ftsmain.MsgManager.GetResource("SYSTEM_INTERFACE")));
-            _final.Add(new GARRERIA.Base.Classes.ItemCombobox("POS", ftsmain.MsgManager.GetResource("POS_INTERFACE")));
-            _final.Add(new GARRERIA.Base.Classes.ItemCombobox("IND", ftsmain.MsgManager.GetResource("IND_INTERFACE")));
+            _final.Add(new GARRERIA.Base.Classes.ItemCombobox("SYS", ftsmain.MsgManager.Localize("SYSTEM_INTERFACE")));
+            _final.Add(new GARRERIA.Base.Classes.ItemCombobox("POS", ftsmain.MsgManager.Localize("POS_INTERFACE")));
+            _final.Add(new GARRERIA.Base.Classes.ItemCombobox("IND", ftsmain.MsgManager.Localize("IND_INTERFACE")));
             return _final;
         }
         /// <summary>
@@ -596,17 +596,17 @@ namespace GARRERIA.Base.Security
         public static List<GARRERIA.Base.Classes.ItemCombobox> GetActionTypeList(GARRERIA.Base.Systems.GARRERIAMain ftsmain)
         {
             List<GARRERIA.Base.Classes.ItemCombobox> _final = new List<GARRERIA.Base.Classes.ItemCombobox>();
-            _final.Add(new GARRERIA.Base.Classes.ItemCombobox(LOGIN, ftsmain.MsgManager.GetResource("ACTION_TYPE_" + LOGIN)));
-            _final.Add(new GARRERIA.Base.Classes.ItemCombobox(LOGIN_ERR, ftsmain.MsgManager.GetResource("ACTION_TYPE_" + LOGIN_ERR)));
-            _final.Add(new GARRERIA.Base.Classes.ItemCombobox(LOGOUT, ftsmain.MsgManager.GetResource("ACTION_TYPE_" + LOGOUT)));
-            _final.Add(new GARRERIA.Base.Classes.ItemCombobox(ADD, ftsmain.MsgManager.GetResource("ACTION_TYPE_" + ADD)));
-            _final.Add(new GARRERIA.Base.Classes.ItemCombobox(EDIT, ftsmain.MsgManager.GetResource("ACTION_TYPE_" + EDIT)));
-            _final.Add(new GARRERIA.Base.Classes.ItemCombobox(DELETE, ftsmain.MsgManager.GetResource("ACTION_TYPE_" + DELETE)));
-            _final.Add(new GARRERIA.Base.Classes.ItemCombobox(ACTIONS, ftsmain.MsgManager.GetResource("ACTION_TYPE_" + ACTIONS)));
+            _final.Add(new GARRERIA.Base.Classes.ItemCombobox(LOGIN, ftsmain.MsgManager.Localize("ACTION_TYPE_" + LOGIN)));
+            _final.Add(new GARRERIA.Base.Classes.ItemCombobox(LOGIN_ERR, ftsmain.MsgManager.Localize("ACTION_TYPE_" + LOGIN_ERR)));
+            _final.Add(new GARRERIA.Base.Classes.ItemCombobox(LOGOUT, ftsmain.MsgManager.Localize("ACTION_TYPE_" + LOGOUT)));
+            _final.Add(new GARRERIA.Base.Classes.ItemCombobox(ADD, ftsmain.MsgManager.Localize("ACTION_TYPE_" + ADD)));
+            _final.Add(new GARRERIA.Base.Classes.ItemCombobox(EDIT, ftsmain.MsgManager.Localize("ACTION_TYPE_" + EDIT)));
+            _final.Add(new GARRERIA.Base.Classes.ItemCombobox(DELETE, ftsmain.MsgManager.Localize("ACTION_TYPE_" + DELETE)));
+            _final.Add(new GARRERIA.Base.Classes.ItemCombobox(ACTIONS, ftsmain.MsgManager.Localize("ACTION_TYPE_" + ACTIONS)));
 
-            _final.Add(new GARRERIA.Base.Classes.ItemCombobox(DELET_LOG, ftsmain.MsgManager.GetResource("ACTION_TYPE_" + DELET_LOG)));
-            _final.Add(new GARRERIA.Base.Classes.ItemCombobox(ERR_LOG, ftsmain.MsgManager.GetResource("ACTION_TYPE_" + ERR_LOG)));
-            _final.Add(new GARRERIA.Base.Classes.ItemCombobox(ERR, ftsmain.MsgManager.GetResource("ACTION_TYPE_" + ERR)));
+            _final.Add(new GARRERIA.Base.Classes.ItemCombobox(DELET_LOG, ftsmain.MsgManager.Localize("ACTION_TYPE_" + DELET_LOG)));
+            _final.Add(new GARRERIA.Base.Classes.ItemCombobox(ERR_LOG, ftsmain.MsgManager.Localize("ACTION_TYPE_" + ERR_LOG)));
+            _final.Add(new GARRERIA.Base.Classes.ItemCombobox(ERR, ftsmain.MsgManager.Localize("ACTION_TYPE_" + ERR)));
 
 
             return _final;

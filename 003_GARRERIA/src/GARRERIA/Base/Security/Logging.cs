@@ -87,13 +87,13 @@ namespace GARRERIA.Base.Security
         public override void LoadFields()
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.SetProperty(TableName, StaticFieldInfo.TableInfo.mabanghi, DbType.Int64, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SetProperty(TableName, StaticFieldInfo.TableInfo.thoigian, DbType.DateTime, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SetProperty(TableName, StaticFieldInfo.TableInfo.taikhoanso, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SetProperty(TableName, StaticFieldInfo.TableInfo.do_ip, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SetProperty(TableName, StaticFieldInfo.TableInfo.hanhdong, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SetProperty(TableName, StaticFieldInfo.TableInfo.noidungtrongdo, DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.SetProperty(TableName, StaticFieldInfo.TableInfo.do_ip, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StaticFieldInfo.TableInfo.mabanghi, DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StaticFieldInfo.TableInfo.thoigian, DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StaticFieldInfo.TableInfo.taikhoanso, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StaticFieldInfo.TableInfo.do_ip, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StaticFieldInfo.TableInfo.hanhdong, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StaticFieldInfo.TableInfo.noidungtrongdo, DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StaticFieldInfo.TableInfo.do_ip, DbType.String));
             ExcludedFieldList = StaticFieldInfo.TableInfo.do_ip;
         }
 

@@ -23,8 +23,8 @@ namespace GARRERIA.Base.Security
             List<ItemCombobox> mList = new List<ItemCombobox>();
             // The caption key is the type code prefixed with cbFunctionType, falling back to
             // "--Type--" when no resource exists.
-            mList.Add(new ItemCombobox(TYPE_CRUD, garreriaMain.ResourceManager.GetResourceTextByDefaultPrefix($"cbFunctionType{TYPE_CRUD}", "--Type--")));
-            mList.Add(new ItemCombobox(TYPE_EXECU, garreriaMain.ResourceManager.GetResourceTextByDefaultPrefix($"cbFunctionType{TYPE_EXECU}", "--Type--")));
+            mList.Add(new ItemCombobox(TYPE_CRUD, garreriaMain.ResourceManager.GetLocalizedText($"cbFunctionType{TYPE_CRUD}", "--Type--")));
+            mList.Add(new ItemCombobox(TYPE_EXECU, garreriaMain.ResourceManager.GetLocalizedText($"cbFunctionType{TYPE_EXECU}", "--Type--")));
             return mList;
         } //End Function
 
@@ -34,9 +34,9 @@ namespace GARRERIA.Base.Security
         public static List<ItemCombobox> GetFunctionTypeAllList(GARRERIAMain garreriaMain)
         {
             List<ItemCombobox> mList = new List<ItemCombobox>();
-            mList.Add(new ItemCombobox(TYPE_CRUD, garreriaMain.ResourceManager.GetResourceTextByDefaultPrefix($"cbFunctionType{TYPE_CRUD}", "--Type--")));
-            mList.Add(new ItemCombobox(TYPE_EXECU, garreriaMain.ResourceManager.GetResourceTextByDefaultPrefix($"cbFunctionType{TYPE_EXECU}", "--Type--")));
-            mList.Add(new ItemCombobox(TYPE_VIEWEXECU, garreriaMain.ResourceManager.GetResourceTextByDefaultPrefix($"cbFunctionType{TYPE_VIEWEXECU}", "--Type--")));
+            mList.Add(new ItemCombobox(TYPE_CRUD, garreriaMain.ResourceManager.GetLocalizedText($"cbFunctionType{TYPE_CRUD}", "--Type--")));
+            mList.Add(new ItemCombobox(TYPE_EXECU, garreriaMain.ResourceManager.GetLocalizedText($"cbFunctionType{TYPE_EXECU}", "--Type--")));
+            mList.Add(new ItemCombobox(TYPE_VIEWEXECU, garreriaMain.ResourceManager.GetLocalizedText($"cbFunctionType{TYPE_VIEWEXECU}", "--Type--")));
 
             return mList;
         } //End Function

@@ -50,31 +50,31 @@ namespace GARRERIA.Base.Security
             List<ItemCombobox> lst = new List<ItemCombobox>();
             // Each display name comes from the message key "COMMON" + code, e.g. "COMMONHRM_SA". A
             // new module needs its matching message entry.
-            lst.Add(new ItemCombobox(SYS, ftsmain.MsgManager.GetMessage("COMMON" + SYS)));
-            lst.Add(new ItemCombobox(SHARE, ftsmain.MsgManager.GetMessage("COMMON" + SHARE)));
-            lst.Add(new ItemCombobox(HRM_TR, ftsmain.MsgManager.GetMessage("COMMON" + HRM_TR)));
-            lst.Add(new ItemCombobox(HRM_REC, ftsmain.MsgManager.GetMessage("COMMON" + HRM_REC)));
-            lst.Add(new ItemCombobox(HRM_INFO, ftsmain.MsgManager.GetMessage("COMMON" + HRM_INFO)));
-            lst.Add(new ItemCombobox(HRM_TIME, ftsmain.MsgManager.GetMessage("COMMON" + HRM_TIME)));
-            lst.Add(new ItemCombobox(HRM_SA, ftsmain.MsgManager.GetMessage("COMMON" + HRM_SA)));
-            lst.Add(new ItemCombobox(HRM_PIT, ftsmain.MsgManager.GetMessage("COMMON" + HRM_PIT)));
-            lst.Add(new ItemCombobox(HRM_SA_ITEM, ftsmain.MsgManager.GetMessage("COMMON" + HRM_SA_ITEM)));
-            lst.Add(new ItemCombobox(HRM_INS, ftsmain.MsgManager.GetMessage("COMMON" + HRM_INS)));
-            lst.Add(new ItemCombobox(HRM_TRAINING, ftsmain.MsgManager.GetMessage("COMMON" + HRM_TRAINING)));
-            lst.Add(new ItemCombobox(HRM_EVALUATION, ftsmain.MsgManager.GetMessage("COMMON" + HRM_EVALUATION)));
-            lst.Add(new ItemCombobox(HRM_ASM, ftsmain.MsgManager.GetMessage("COMMON" + HRM_ASM)));
-            lst.Add(new ItemCombobox(HRM_BUILDING, ftsmain.MsgManager.GetMessage("COMMON" + HRM_BUILDING)));
-            lst.Add(new ItemCombobox(HRM_UNIFORM, ftsmain.MsgManager.GetMessage("COMMON" + HRM_UNIFORM)));
-            lst.Add(new ItemCombobox(HRM_RATION, ftsmain.MsgManager.GetMessage("COMMON" + HRM_RATION)));
-            lst.Add(new ItemCombobox(HRM_ADMI, ftsmain.MsgManager.GetMessage("COMMON" + HRM_ADMI)));
-            lst.Add(new ItemCombobox(SYS_REPORT, ftsmain.MsgManager.GetMessage("COMMON" + SYS_REPORT)));
-            lst.Add(new ItemCombobox(HRM_LMS, ftsmain.MsgManager.GetMessage("COMMON" + HRM_LMS)));
-            lst.Add(new ItemCombobox(HRM_MES, ftsmain.MsgManager.GetMessage("COMMON" + HRM_MES)));
-            lst.Add(new ItemCombobox(HRM_WEB, ftsmain.MsgManager.GetMessage("COMMON" + HRM_WEB)));
-            lst.Add(new ItemCombobox(HRM_EWMS, ftsmain.MsgManager.GetMessage("COMMON" + HRM_EWMS)));
-            lst.Add(new ItemCombobox(HRM_BI, ftsmain.MsgManager.GetMessage("COMMON" + HRM_BI)));
-            lst.Add(new ItemCombobox(HRM_PMS, ftsmain.MsgManager.GetMessage("COMMON" + HRM_PMS)));
-            lst.Add(new ItemCombobox(HRM_ADV_WELFARE, ftsmain.MsgManager.GetMessage("COMMON" + HRM_ADV_WELFARE)));
+            lst.Add(new ItemCombobox(SYS, ftsmain.MsgManager.Localize("COMMON" + SYS)));
+            lst.Add(new ItemCombobox(SHARE, ftsmain.MsgManager.Localize("COMMON" + SHARE)));
+            lst.Add(new ItemCombobox(HRM_TR, ftsmain.MsgManager.Localize("COMMON" + HRM_TR)));
+            lst.Add(new ItemCombobox(HRM_REC, ftsmain.MsgManager.Localize("COMMON" + HRM_REC)));
+            lst.Add(new ItemCombobox(HRM_INFO, ftsmain.MsgManager.Localize("COMMON" + HRM_INFO)));
+            lst.Add(new ItemCombobox(HRM_TIME, ftsmain.MsgManager.Localize("COMMON" + HRM_TIME)));
+            lst.Add(new ItemCombobox(HRM_SA, ftsmain.MsgManager.Localize("COMMON" + HRM_SA)));
+            lst.Add(new ItemCombobox(HRM_PIT, ftsmain.MsgManager.Localize("COMMON" + HRM_PIT)));
+            lst.Add(new ItemCombobox(HRM_SA_ITEM, ftsmain.MsgManager.Localize("COMMON" + HRM_SA_ITEM)));
+            lst.Add(new ItemCombobox(HRM_INS, ftsmain.MsgManager.Localize("COMMON" + HRM_INS)));
+            lst.Add(new ItemCombobox(HRM_TRAINING, ftsmain.MsgManager.Localize("COMMON" + HRM_TRAINING)));
+            lst.Add(new ItemCombobox(HRM_EVALUATION, ftsmain.MsgManager.Localize("COMMON" + HRM_EVALUATION)));
+            lst.Add(new ItemCombobox(HRM_ASM, ftsmain.MsgManager.Localize("COMMON" + HRM_ASM)));
+            lst.Add(new ItemCombobox(HRM_BUILDING, ftsmain.MsgManager.Localize("COMMON" + HRM_BUILDING)));
+            lst.Add(new ItemCombobox(HRM_UNIFORM, ftsmain.MsgManager.Localize("COMMON" + HRM_UNIFORM)));
+            lst.Add(new ItemCombobox(HRM_RATION, ftsmain.MsgManager.Localize("COMMON" + HRM_RATION)));
+            lst.Add(new ItemCombobox(HRM_ADMI, ftsmain.MsgManager.Localize("COMMON" + HRM_ADMI)));
+            lst.Add(new ItemCombobox(SYS_REPORT, ftsmain.MsgManager.Localize("COMMON" + SYS_REPORT)));
+            lst.Add(new ItemCombobox(HRM_LMS, ftsmain.MsgManager.Localize("COMMON" + HRM_LMS)));
+            lst.Add(new ItemCombobox(HRM_MES, ftsmain.MsgManager.Localize("COMMON" + HRM_MES)));
+            lst.Add(new ItemCombobox(HRM_WEB, ftsmain.MsgManager.Localize("COMMON" + HRM_WEB)));
+            lst.Add(new ItemCombobox(HRM_EWMS, ftsmain.MsgManager.Localize("COMMON" + HRM_EWMS)));
+            lst.Add(new ItemCombobox(HRM_BI, ftsmain.MsgManager.Localize("COMMON" + HRM_BI)));
+            lst.Add(new ItemCombobox(HRM_PMS, ftsmain.MsgManager.Localize("COMMON" + HRM_PMS)));
+            lst.Add(new ItemCombobox(HRM_ADV_WELFARE, ftsmain.MsgManager.Localize("COMMON" + HRM_ADV_WELFARE)));
             return lst;
         }
 
@@ -105,11 +105,11 @@ namespace GARRERIA.Base.Security
                     {
                         // Only the display text carries the number; the item value stays the bare
                         // code so callers can match it.
-                        lst.Add(new ItemCombobox(arrModule[j], i.ToString() + " - " + garreriaMain.MsgManager.GetMessage("COMMON" + arrModule[j])));
+                        lst.Add(new ItemCombobox(arrModule[j], i.ToString() + " - " + garreriaMain.MsgManager.Localize("COMMON" + arrModule[j])));
                     }
                     else
                     {
-                        lst.Add(new ItemCombobox(arrModule[j], garreriaMain.MsgManager.GetMessage("COMMON" + arrModule[j])));
+                        lst.Add(new ItemCombobox(arrModule[j], garreriaMain.MsgManager.Localize("COMMON" + arrModule[j])));
                     }
                 }
             }
@@ -123,30 +123,30 @@ namespace GARRERIA.Base.Security
         public static List<ObjectInfo> GetObjInfoModuleList(GARRERIAMain ftsmain)
         {
             List<ObjectInfo> lst = new List<ObjectInfo>();
-            lst.Add(new ObjectInfo(SYS, ftsmain.MsgManager.GetMessage("COMMON" + SYS)));
-            lst.Add(new ObjectInfo(SHARE, ftsmain.MsgManager.GetMessage("COMMON" + SHARE)));
-            lst.Add(new ObjectInfo(HRM_TR, ftsmain.MsgManager.GetMessage("COMMON" + HRM_TR)));
-            lst.Add(new ObjectInfo(HRM_REC, ftsmain.MsgManager.GetMessage("COMMON" + HRM_REC)));
-            lst.Add(new ObjectInfo(HRM_INFO, ftsmain.MsgManager.GetMessage("COMMON" + HRM_INFO)));
-            lst.Add(new ObjectInfo(HRM_TIME, ftsmain.MsgManager.GetMessage("COMMON" + HRM_TIME)));
-            lst.Add(new ObjectInfo(HRM_SA, ftsmain.MsgManager.GetMessage("COMMON" + HRM_SA)));
-            lst.Add(new ObjectInfo(HRM_PIT, ftsmain.MsgManager.GetMessage("COMMON" + HRM_PIT)));
-            lst.Add(new ObjectInfo(HRM_SA_ITEM, ftsmain.MsgManager.GetMessage("COMMON" + HRM_SA_ITEM)));
-            lst.Add(new ObjectInfo(HRM_INS, ftsmain.MsgManager.GetMessage("COMMON" + HRM_INS)));
-            lst.Add(new ObjectInfo(HRM_TRAINING, ftsmain.MsgManager.GetMessage("COMMON" + HRM_TRAINING)));
-            lst.Add(new ObjectInfo(HRM_EVALUATION, ftsmain.MsgManager.GetMessage("COMMON" + HRM_EVALUATION)));
-            lst.Add(new ObjectInfo(HRM_ASM, ftsmain.MsgManager.GetMessage("COMMON" + HRM_ASM)));
-            lst.Add(new ObjectInfo(HRM_BUILDING, ftsmain.MsgManager.GetMessage("COMMON" + HRM_BUILDING)));
-            lst.Add(new ObjectInfo(HRM_UNIFORM, ftsmain.MsgManager.GetMessage("COMMON" + HRM_UNIFORM)));
-            lst.Add(new ObjectInfo(HRM_RATION, ftsmain.MsgManager.GetMessage("COMMON" + HRM_RATION)));
-            lst.Add(new ObjectInfo(HRM_ADMI, ftsmain.MsgManager.GetMessage("COMMON" + HRM_ADMI)));
-            lst.Add(new ObjectInfo(SYS_REPORT, ftsmain.MsgManager.GetMessage("COMMON" + SYS_REPORT)));
-            lst.Add(new ObjectInfo(HRM_LMS, ftsmain.MsgManager.GetMessage("COMMON" + HRM_LMS)));
-            lst.Add(new ObjectInfo(HRM_MES, ftsmain.MsgManager.GetMessage("COMMON" + HRM_MES)));
-            lst.Add(new ObjectInfo(HRM_EWMS, ftsmain.MsgManager.GetMessage("COMMON" + HRM_EWMS)));
-            lst.Add(new ObjectInfo(HRM_BI, ftsmain.MsgManager.GetMessage("COMMON" + HRM_BI)));
-            lst.Add(new ObjectInfo(HRM_PMS, ftsmain.MsgManager.GetMessage("COMMON" + HRM_PMS)));
-            lst.Add(new ObjectInfo(HRM_ADV_WELFARE, ftsmain.MsgManager.GetMessage("COMMON" + HRM_ADV_WELFARE)));
+            lst.Add(new ObjectInfo(SYS, ftsmain.MsgManager.Localize("COMMON" + SYS)));
+            lst.Add(new ObjectInfo(SHARE, ftsmain.MsgManager.Localize("COMMON" + SHARE)));
+            lst.Add(new ObjectInfo(HRM_TR, ftsmain.MsgManager.Localize("COMMON" + HRM_TR)));
+            lst.Add(new ObjectInfo(HRM_REC, ftsmain.MsgManager.Localize("COMMON" + HRM_REC)));
+            lst.Add(new ObjectInfo(HRM_INFO, ftsmain.MsgManager.Localize("COMMON" + HRM_INFO)));
+            lst.Add(new ObjectInfo(HRM_TIME, ftsmain.MsgManager.Localize("COMMON" + HRM_TIME)));
+            lst.Add(new ObjectInfo(HRM_SA, ftsmain.MsgManager.Localize("COMMON" + HRM_SA)));
+            lst.Add(new ObjectInfo(HRM_PIT, ftsmain.MsgManager.Localize("COMMON" + HRM_PIT)));
+            lst.Add(new ObjectInfo(HRM_SA_ITEM, ftsmain.MsgManager.Localize("COMMON" + HRM_SA_ITEM)));
+            lst.Add(new ObjectInfo(HRM_INS, ftsmain.MsgManager.Localize("COMMON" + HRM_INS)));
+            lst.Add(new ObjectInfo(HRM_TRAINING, ftsmain.MsgManager.Localize("COMMON" + HRM_TRAINING)));
+            lst.Add(new ObjectInfo(HRM_EVALUATION, ftsmain.MsgManager.Localize("COMMON" + HRM_EVALUATION)));
+            lst.Add(new ObjectInfo(HRM_ASM, ftsmain.MsgManager.Localize("COMMON" + HRM_ASM)));
+            lst.Add(new ObjectInfo(HRM_BUILDING, ftsmain.MsgManager.Localize("COMMON" + HRM_BUILDING)));
+            lst.Add(new ObjectInfo(HRM_UNIFORM, ftsmain.MsgManager.Localize("COMMON" + HRM_UNIFORM)));
+            lst.Add(new ObjectInfo(HRM_RATION, ftsmain.MsgManager.Localize("COMMON" + HRM_RATION)));
+            lst.Add(new ObjectInfo(HRM_ADMI, ftsmain.MsgManager.Localize("COMMON" + HRM_ADMI)));
+            lst.Add(new ObjectInfo(SYS_REPORT, ftsmain.MsgManager.Localize("COMMON" + SYS_REPORT)));
+            lst.Add(new ObjectInfo(HRM_LMS, ftsmain.MsgManager.Localize("COMMON" + HRM_LMS)));
+            lst.Add(new ObjectInfo(HRM_MES, ftsmain.MsgManager.Localize("COMMON" + HRM_MES)));
+            lst.Add(new ObjectInfo(HRM_EWMS, ftsmain.MsgManager.Localize("COMMON" + HRM_EWMS)));
+            lst.Add(new ObjectInfo(HRM_BI, ftsmain.MsgManager.Localize("COMMON" + HRM_BI)));
+            lst.Add(new ObjectInfo(HRM_PMS, ftsmain.MsgManager.Localize("COMMON" + HRM_PMS)));
+            lst.Add(new ObjectInfo(HRM_ADV_WELFARE, ftsmain.MsgManager.Localize("COMMON" + HRM_ADV_WELFARE)));
             return lst;
         }
     }

@@ -48,7 +48,7 @@ namespace GARRERIA.Base.Security
           
                 // A module with an empty caption in the message catalogue is left out even when
                 // licensed and enabled.
-                if (ftsmain.MsgManager.GetMsg(LanguageTags.ProjectList_ + ProjectList.Finance) != "")
+                if (ftsmain.MsgManager.Localize(LanguageTags.ProjectList_ + ProjectList.Finance) != "")
                 {
                     if (projects.Length != 0)
                     {
@@ -60,7 +60,7 @@ namespace GARRERIA.Base.Security
                             {
                                 if (Functions.InListAbsolute(projects[i], lProject))
                                 {
-                                    listProjectList.Add(new Classes.ItemCombobox(ProjectList.Finance, ftsmain.MsgManager.GetMsg(LanguageTags.ProjectList_ + ProjectList.Finance)));
+                                    listProjectList.Add(new Classes.ItemCombobox(ProjectList.Finance, ftsmain.MsgManager.Localize(LanguageTags.ProjectList_ + ProjectList.Finance)));
                                     // The break adds each module at most once when its code
                                     // appears more than once.
                                     break;
@@ -71,7 +71,7 @@ namespace GARRERIA.Base.Security
                         
                     }
                 }
-                if (ftsmain.MsgManager.GetMsg(LanguageTags.ProjectList_ + ProjectList.Hotel) != "")
+                if (ftsmain.MsgManager.Localize(LanguageTags.ProjectList_ + ProjectList.Hotel) != "")
                 {
                     if (projects.Length != 0)
                     {
@@ -81,7 +81,7 @@ namespace GARRERIA.Base.Security
                             {
                                 if (Functions.InListAbsolute(projects[i], lProject))
                                 {
-                                    listProjectList.Add(new Classes.ItemCombobox(ProjectList.Hotel, ftsmain.MsgManager.GetMsg(LanguageTags.ProjectList_ + ProjectList.Hotel)));
+                                    listProjectList.Add(new Classes.ItemCombobox(ProjectList.Hotel, ftsmain.MsgManager.Localize(LanguageTags.ProjectList_ + ProjectList.Hotel)));
                                     break;
                                 }
                             }
@@ -89,7 +89,7 @@ namespace GARRERIA.Base.Security
 
                     }
                 }
-                if (ftsmain.MsgManager.GetMsg(LanguageTags.ProjectList_ + ProjectList.HRM) != "")
+                if (ftsmain.MsgManager.Localize(LanguageTags.ProjectList_ + ProjectList.HRM) != "")
                 {
                     if (projects.Length != 0)
                     {
@@ -100,7 +100,7 @@ namespace GARRERIA.Base.Security
                                 if (Functions.InListAbsolute(projects[i], lProject))
                                 {
 
-                                    listProjectList.Add(new Classes.ItemCombobox(ProjectList.HRM, ftsmain.MsgManager.GetMsg(LanguageTags.ProjectList_ + ProjectList.HRM)));
+                                    listProjectList.Add(new Classes.ItemCombobox(ProjectList.HRM, ftsmain.MsgManager.Localize(LanguageTags.ProjectList_ + ProjectList.HRM)));
                                     break;
                                 }
                             }
@@ -108,7 +108,7 @@ namespace GARRERIA.Base.Security
 
                     }
                 }
-                if (ftsmain.MsgManager.GetMsg(LanguageTags.ProjectList_ + ProjectList.Transport) != "")
+                if (ftsmain.MsgManager.Localize(LanguageTags.ProjectList_ + ProjectList.Transport) != "")
                 {
                     if (projects.Length != 0)
                     {
@@ -118,7 +118,7 @@ namespace GARRERIA.Base.Security
                             {
                                 if (Functions.InListAbsolute(projects[i], lProject))
                                 {
-                                    listProjectList.Add(new Classes.ItemCombobox(ProjectList.Transport, ftsmain.MsgManager.GetMsg(LanguageTags.ProjectList_ + ProjectList.Transport)));
+                                    listProjectList.Add(new Classes.ItemCombobox(ProjectList.Transport, ftsmain.MsgManager.Localize(LanguageTags.ProjectList_ + ProjectList.Transport)));
                                     break;
                                 }
                             }

@@ -145,9 +145,9 @@ namespace GARRERIA.Base.Security
                 case "@RPTDATE":
                     // Builds the date from message texts around today's day, month and year, e.g.
                     // day 5, month 3, year 2024 gives labels interleaved with "5", "3", "2024".
-                    return GARRERIAMain.MsgManager.GetMessage("MSGRPTDATE") + " " + DateTime.Today.Day.ToString() + " "
-                        + GARRERIAMain.MsgManager.GetMessage("MSGROUTE") + " " + DateTime.Today.Month.ToString() + " "
-                        + GARRERIAMain.MsgManager.GetMessage("MSGYEAR") + " " + DateTime.Today.Year.ToString();
+                    return GARRERIAMain.MsgManager.Localize("MSGRPTDATE") + " " + DateTime.Today.Day.ToString() + " "
+                        + GARRERIAMain.MsgManager.Localize("MSGROUTE") + " " + DateTime.Today.Month.ToString() + " "
+                        + GARRERIAMain.MsgManager.Localize("MSGYEAR") + " " + DateTime.Today.Year.ToString();
                 default:
                     // Unmatched names, including listed @BANKID, @TLNAME, @TELLER and @RPTDATE1,
                     // print as empty text.

@@ -250,15 +250,15 @@ namespace GARRERIA.Base.Security
                 case "END_DAY":
                     return _DayEnd.ToString(FormatStyle.DateFormat);
                 case "DATETIME":
-                    return GARRERIAMain.MsgManager.msg_GetMessageText("34538")
+                    return GARRERIAMain.MsgManager.Localize("34538")
                         + " "
                         + DateTime.Today.Day.ToString(FormatStyle.DateTimeFormat)
                         + " "
-                        + GARRERIAMain.MsgManager.msg_GetMessageText("8072")
+                        + GARRERIAMain.MsgManager.Localize("8072")
                         + " "
                         + DateTime.Today.Month.ToString(FormatStyle.DateTimeFormat)
                         + " "
-                        + GARRERIAMain.MsgManager.msg_GetMessageText("8073")
+                        + GARRERIAMain.MsgManager.Localize("8073")
                         + " "
                         + DateTime.Today.Year.ToString(FormatStyle.DateTimeFormat);
                 default:

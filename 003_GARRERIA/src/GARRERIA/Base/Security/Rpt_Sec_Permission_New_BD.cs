@@ -115,9 +115,9 @@ namespace GARRERIA.Base.Security
 				case Constant.PARAM_DATE:
         			// Builds the printed date from today's day, month and year, each preceded by
         			// its localized label and separated by spaces.
-        			String[] dateParam = new String[]{GARRERIAMain.MsgManager.GetMessage(Constant.PARAM_DAY),Constant.STR_SPACE, DateTime.Today.Day.ToString(Constant.FORMAT_DD),Constant.STR_SPACE,
-                            GARRERIAMain.MsgManager.GetMessage(Constant.PARAM_MONTH),Constant.STR_SPACE, DateTime.Today.Month.ToString(Constant.FORMAT_DD),Constant.STR_SPACE,
-                            GARRERIAMain.MsgManager.GetMessage(Constant.PARAM_YEAR),Constant.STR_SPACE, DateTime.Today.Year.ToString(Constant.FORMAT_YMD2)};
+        			String[] dateParam = new String[]{GARRERIAMain.MsgManager.Localize(Constant.PARAM_DAY),Constant.STR_SPACE, DateTime.Today.Day.ToString(Constant.FORMAT_DD),Constant.STR_SPACE,
+                            GARRERIAMain.MsgManager.Localize(Constant.PARAM_MONTH),Constant.STR_SPACE, DateTime.Today.Month.ToString(Constant.FORMAT_DD),Constant.STR_SPACE,
+                            GARRERIAMain.MsgManager.Localize(Constant.PARAM_YEAR),Constant.STR_SPACE, DateTime.Today.Year.ToString(Constant.FORMAT_YMD2)};
 					return String.Concat(dateParam);
             }
 			// Any name not handled above, including PARAM_TREASURER from the list, yields an empty

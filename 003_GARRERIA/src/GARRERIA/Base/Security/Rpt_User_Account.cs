@@ -101,21 +101,21 @@ namespace GARRERIA.Base.Security
             switch (paraname)
             {
                 case "Title":
-                    return GARRERIAMain.SystemVars.GetSystemVars("Title").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Title").ToString().Trim();
                 case "Business":
-                    return GARRERIAMain.SystemVars.GetSystemVars("EquipTaskPreRegisterBusiness").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("EquipTaskPreRegisterBusiness").ToString().Trim();
                 case "HospitalLogo":
-                    return GARRERIAMain.SystemVars.GetSystemVars("HospitalLogo").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("HospitalLogo").ToString().Trim();
                 case "Address":
-                    return GARRERIAMain.SystemVars.GetSystemVars("Address").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Address").ToString().Trim();
                 case "NAME":
-                    return GARRERIAMain.SystemVars.GetSystemVars("EquipTaskPreRegisterComName").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("EquipTaskPreRegisterComName").ToString().Trim();
                 case "EquipTaskPreRegister":
-                    return GARRERIAMain.SystemVars.GetSystemVars("EquipTaskPreRegister").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("EquipTaskPreRegister").ToString().Trim();
                 case "AccName":
-                    return GARRERIAMain.SystemVars.GetSystemVars("EquipTaskPreRegisterAsset").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("EquipTaskPreRegisterAsset").ToString().Trim();
                 case "DateTime":
-                    var datetime = new string[] { GARRERIAMain.MsgManager.GetMessage("5747"), ": ", DateTime.Today.Day.ToString("00"), ": ", GARRERIAMain.MsgManager.GetMessage("5748"), ": ", DateTime.Today.Month.ToString("00"), ": ", GARRERIAMain.MsgManager.GetMessage("5749"), ": ", DateTime.Today.Year.ToString("0000") };
+                    var datetime = new string[] { GARRERIAMain.MsgManager.Localize("5747"), ": ", DateTime.Today.Day.ToString("00"), ": ", GARRERIAMain.MsgManager.Localize("5748"), ": ", DateTime.Today.Month.ToString("00"), ": ", GARRERIAMain.MsgManager.Localize("5749"), ": ", DateTime.Today.Year.ToString("0000") };
                     return string.Concat(datetime);
                 default:
                     return "";

@@ -38,12 +38,12 @@ namespace GARRERIA.Base.Security
         {
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
 
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Me00", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "Me05", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "mw39", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "mw52", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PK", System.Data.DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "UserID", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Me00", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Me05", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "mw39", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "mw52", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PK", System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UserID", System.Data.DbType.String, true));
         }
 
         public override void LoadOtherDm()
@@ -53,13 +53,13 @@ namespace GARRERIA.Base.Security
             if (DataSet.Tables.IndexOf("Sec_Group") < 0)
             {
                 // The filter "1=0" loads only the table's schema and no rows.
-                DataTable dataTable = GARRERIAMain.TableManager.LoadTable(DataSet, "Sec_Group", "*", "1=0");
+                DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sec_Group", "*", "1=0");
                 // A primary key on GroupID lets rows be found by key with Rows.Find.
                 DataSet.Tables["Sec_Group"].PrimaryKey = new DataColumn[] { DataSet.Tables["Sec_Group"].Columns["GroupID"] };
             }
             if (DataSet.Tables.IndexOf("Sec_User") < 0)
             {
-                DataTable dataTable = GARRERIAMain.TableManager.LoadTable(DataSet, "Sec_User", "*", "1=0");
+                DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sec_User", "*", "1=0");
                 DataSet.Tables["Sec_User"].PrimaryKey = new DataColumn[] { DataSet.Tables["Sec_User"].Columns["UserID"] };
             }
         }

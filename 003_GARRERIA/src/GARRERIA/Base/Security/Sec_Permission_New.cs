@@ -74,28 +74,28 @@ namespace GARRERIA.Base.Security
             // Tạo Danh sách cấu trúc các trường trong bảng
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
             // Mã
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "ID", DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "USER_GROUP_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "USER_GROUP_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "GROUP_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "GROUP_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "PROJECT_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "PROJECT_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "MODULE_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "COMMENTS", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "FUNC_TYPE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "IS_COPY", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "TYPE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "INSERT_BY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "INSERT_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "UPDATE_BY", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "UPDATE_DATE", DbType.DateTime, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "IS_ACTIVE", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "INSERT_MAC", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "UPDATE_MAC", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "INSERT_TERMINAL", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.AddField(this.TableName, "UPDATE_TERMINAL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_GROUP_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USER_GROUP_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUP_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUP_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PROJECT_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PROJECT_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MODULE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COMMENTS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FUNC_TYPE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_COPY", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TYPE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INSERT_BY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INSERT_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_BY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_ACTIVE", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INSERT_MAC", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_MAC", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "INSERT_TERMINAL", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_TERMINAL", DbType.String, false));
 
             ExcludedFieldList = "ID";
         }
@@ -109,7 +109,7 @@ namespace GARRERIA.Base.Security
             DataRow dr = AddNew();
             dr["NAME"] = item.Id;
             dr["USER_GROUP_ID"] = UserGroupID;
-            dr["GROUP_ID"] = GARRERIAMain.ResourceManager.GetString("MENU." + item.Tag.ToString(), "MENU." + item.Tag.ToString());
+            dr["GROUP_ID"] = GARRERIAMain.ResourceManager.GetLocalizedText("MENU." + item.Tag.ToString(), "MENU." + item.Tag.ToString());
             dr["MODULE_ID"] = moduleid;
             dr["PROJECT_ID"] = item.Tag;
 

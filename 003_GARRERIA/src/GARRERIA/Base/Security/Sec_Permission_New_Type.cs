@@ -17,8 +17,8 @@ namespace GARRERIA.Base.Security
             List<Classes.ItemCombobox> lst = new List<Classes.ItemCombobox>();
             // Label key is the type name, a dash and the code; the English text is used when no
             // resource is found.
-            lst.Add(new Classes.ItemCombobox(WIN, ftsmain.ResourceManager.GetString(Global.BaseInfo.Sec_Permission_New_Type + "-" + WIN, "Windows")));
-            lst.Add(new Classes.ItemCombobox(WEB, ftsmain.ResourceManager.GetString(Global.BaseInfo.Sec_Permission_New_Type + "-" + WEB, "Web")));
+            lst.Add(new Classes.ItemCombobox(WIN, ftsmain.ResourceManager.GetLocalizedText(Global.BaseInfo.Sec_Permission_New_Type + "-" + WIN, "Windows")));
+            lst.Add(new Classes.ItemCombobox(WEB, ftsmain.ResourceManager.GetLocalizedText(Global.BaseInfo.Sec_Permission_New_Type + "-" + WEB, "Web")));
             return lst;
         }
     }

@@ -122,7 +122,7 @@ namespace GARRERIA.Base.Security
 		{
 			if(DataSet.Tables.IndexOf("Sec_User_List") < 0) // Hasn't exist this table
 			{
-				DataTable headTableTmp = GARRERIAMain.TableManager.GetStructureOnly(DataSet, "Sec_User_List", "PaySect", "USER_GROUP_ID");
+				DataTable headTableTmp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sec_User_List", "PaySect", "USER_GROUP_ID");
 			}
 		}
         #endregion
@@ -288,12 +288,12 @@ namespace GARRERIA.Base.Security
 
 				if(iClasstypeNew == null || iClasstypeNew == DBNull.Value)
 				{
-					msg = garreriaMain.ResourceManager.GetString("ER", "Không thể Lưu được mẫu báo cáo gửi mail tự động");
+					msg = garreriaMain.ResourceManager.GetLocalizedText("ER", "Không thể Lưu được mẫu báo cáo gửi mail tự động");
 					return false;
 				}
 				file = GARRERIA.Base.Forms.FrmTranPrint.GetFile(garreriaMain, Convert.ToDecimal(iClasstypeNew));
 
-                string subject = garreriaMain.ResourceManager.GetString("UF", "Thư thông báo kích hoạt tài khoản sử dụng phần mềm VALROVEL");
+                string subject = garreriaMain.ResourceManager.GetLocalizedText("UF", "Thư thông báo kích hoạt tài khoản sử dụng phần mềm VALROVEL");
                 string base_url = ((object)garreriaMain.SystemVars["BaseUrl"]).ToString();
 
 				var eventDate = Functions.GetDateTimeServer(garreriaMain);

@@ -63,7 +63,7 @@ namespace GARRERIA.Base.Security
             // Built only when missing, so a table already in the DataSet keeps its rows and key.
             if (this.DataSet.Tables.IndexOf(Sec_User_Group_Permission_Table.TABLE_NAME) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.BuildStructureFromInfo(this.DataSet, Sec_User_Group_Permission_Table.TABLE_NAME, Sec_User_Group_Permission_Table.NAME_PROPERTY, Sec_User_Group_Permission_Table.NAMES_PROPERTY);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Sec_User_Group_Permission_Table.TABLE_NAME, Sec_User_Group_Permission_Table.NAME_PROPERTY, Sec_User_Group_Permission_Table.NAMES_PROPERTY);
                 DataColumn[] keycolumn = new DataColumn[1];
                 // FORM_ID is the key here, so Rows.Find works by form and a second row with the
                 // same form is rejected.
@@ -72,7 +72,7 @@ namespace GARRERIA.Base.Security
             }
             if (this.DataSet.Tables.IndexOf(Sec_Function_Table.TABLE_NAME) < 0)
             {
-                DataTable dt = GARRERIAMain.TableManager.BuildStructureFromInfo(this.DataSet, Sec_Function_Table.TABLE_NAME, Sec_Function_Table.NAME_PROPERTY, Sec_Function_Table.NAMES_PROPERTY);
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Sec_Function_Table.TABLE_NAME, Sec_Function_Table.NAME_PROPERTY, Sec_Function_Table.NAMES_PROPERTY);
                 DataColumn[] keycolumn = new DataColumn[1];
                 // Keyed on FUNCTION_ID so functions can be looked up by id.
                 keycolumn[0] = this.DataSet.Tables[Sec_Function_Table.TABLE_NAME].Columns[Sec_Function_Table_Column.FUNCTION_ID];

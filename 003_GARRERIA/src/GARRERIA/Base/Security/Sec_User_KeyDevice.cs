@@ -50,24 +50,24 @@ namespace GARRERIA.Base.Security
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.UserID, DbType.String, int.Parse(Constants.PCC_63198) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.PaperSizeFull, DbType.String, int.Parse(Constants.PCC_63202) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.TOKEN1, DbType.String, int.Parse(Constants.PCC_63206) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.TOTP16, DbType.String, int.Parse(Constants.PCC_63210) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.USER_LOGIN_NAME, DbType.String, int.Parse(Constants.PCC_63214) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.USER_LOGIN_NAME2, DbType.String, int.Parse(Constants.PCC_63218) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.TOKEN_DATE, DbType.Date, int.Parse(Constants.PCC_63222) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.TOKEN_EXPIRED_DATE, DbType.Date, int.Parse(Constants.PCC_63226) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.TOKEN_NUMBER_OF_TIMES, DbType.Int32, int.Parse(Constants.PCC_63230) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.TOKEN_DAYS, DbType.Int32, int.Parse(Constants.PCC_63234) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.ButtonCode, DbType.String, int.Parse(Constants.PCC_63238) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.MAC, DbType.String, int.Parse(Constants.PCC_63242) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.KeyActive, DbType.String, int.Parse(Constants.PCC_63246) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.AliasName, DbType.String, int.Parse(Constants.PCC_63250) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.TimeoutInterval, DbType.Int32, int.Parse(Constants.PCC_63254) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.ActiveStatus, DbType.Int32, int.Parse(Constants.PCC_63258) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.NumberOfTimes, DbType.Int32, int.Parse(Constants.PCC_63262) != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, Constants.InActiveDate, DbType.Date, int.Parse(Constants.PCC_63266) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.UserID, DbType.String, int.Parse(Constants.PCC_63198) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.PaperSizeFull, DbType.String, int.Parse(Constants.PCC_63202) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.TOKEN1, DbType.String, int.Parse(Constants.PCC_63206) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.TOTP16, DbType.String, int.Parse(Constants.PCC_63210) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.USER_LOGIN_NAME, DbType.String, int.Parse(Constants.PCC_63214) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.USER_LOGIN_NAME2, DbType.String, int.Parse(Constants.PCC_63218) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.TOKEN_DATE, DbType.Date, int.Parse(Constants.PCC_63222) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.TOKEN_EXPIRED_DATE, DbType.Date, int.Parse(Constants.PCC_63226) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.TOKEN_NUMBER_OF_TIMES, DbType.Int32, int.Parse(Constants.PCC_63230) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.TOKEN_DAYS, DbType.Int32, int.Parse(Constants.PCC_63234) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.ButtonCode, DbType.String, int.Parse(Constants.PCC_63238) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.MAC, DbType.String, int.Parse(Constants.PCC_63242) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.KeyActive, DbType.String, int.Parse(Constants.PCC_63246) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.AliasName, DbType.String, int.Parse(Constants.PCC_63250) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.TimeoutInterval, DbType.Int32, int.Parse(Constants.PCC_63254) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.ActiveStatus, DbType.Int32, int.Parse(Constants.PCC_63258) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.NumberOfTimes, DbType.Int32, int.Parse(Constants.PCC_63262) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Constants.InActiveDate, DbType.Date, int.Parse(Constants.PCC_63266) != 0));
             ExcludedFieldList = Constants.PCC_63270;
         }
 
@@ -259,11 +259,11 @@ namespace GARRERIA.Base.Security
                 // fallback text as the second argument.
                 if (garreriaMain.Language == Constants.PCC_103602)
                 {
-                    cont = garreriaMain.ResourceManager.GetString(Constants.PCC_334948, Constants.PCC_335002);
+                    cont = garreriaMain.ResourceManager.GetLocalizedText(Constants.PCC_334948, Constants.PCC_335002);
                 }
                 else
                 {
-                    cont = garreriaMain.ResourceManager.GetString(Constants.PCC_335107, Constants.PCC_335163);
+                    cont = garreriaMain.ResourceManager.GetLocalizedText(Constants.PCC_335107, Constants.PCC_335163);
                 }
 
                 // Success depends only on the mail server call, and msg carries whatever that call

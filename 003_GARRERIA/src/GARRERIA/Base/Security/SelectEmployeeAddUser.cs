@@ -46,49 +46,49 @@ namespace GARRERIA.Base.Security
             // Column list shared by all branches. The employee branches emit zero placeholders for
             // the Check columns, so every branch yields the same schema.
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "KeyFld", System.Data.DbType.Int32, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "FirstColumn", System.Data.DbType.Boolean));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CheckName", System.Data.DbType.Boolean));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CheckName_VNI", System.Data.DbType.Boolean));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CheckUserCode", System.Data.DbType.Boolean));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CheckOrganization", System.Data.DbType.Boolean));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CheckPostion", System.Data.DbType.Boolean));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CheckSex", System.Data.DbType.Boolean));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CheckEmail", System.Data.DbType.Boolean));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CheckPhone", System.Data.DbType.Boolean));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CheckAppSalary", System.Data.DbType.Boolean));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CheckAppLeave", System.Data.DbType.Boolean));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CheckAppNotify", System.Data.DbType.Boolean));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CheckHrEmp", System.Data.DbType.Boolean));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CheckExKeep", System.Data.DbType.Boolean));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CheckAdmin", System.Data.DbType.Boolean));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "HR_EMPID", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "HR_EMPCODE", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "HR_EMPNAME", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "HR_EMPNAME_VNI", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "HR_POSID", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "HR_ORGID", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORG_ID", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_ORGID", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_ORGNAME", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DATEENTER", System.Data.DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DATELEAVE", System.Data.DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DATEQUIT", System.Data.DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DATEDEADLINE", System.Data.DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DATEOUTJOB", System.Data.DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LOCKACC", System.Data.DbType.Int32));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NOTES", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PASSWORD", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USERNAME", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USERCODE", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USERID", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USEMAIL", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "USPHONE", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "WORTYPE", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORG_NAME", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "HRSEX", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PR_POSNAME", System.Data.DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "GARRERIA_VN_ROLL", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "KeyFld", System.Data.DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FirstColumn", System.Data.DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CheckName", System.Data.DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CheckName_VNI", System.Data.DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CheckUserCode", System.Data.DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CheckOrganization", System.Data.DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CheckPostion", System.Data.DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CheckSex", System.Data.DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CheckEmail", System.Data.DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CheckPhone", System.Data.DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CheckAppSalary", System.Data.DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CheckAppLeave", System.Data.DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CheckAppNotify", System.Data.DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CheckHrEmp", System.Data.DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CheckExKeep", System.Data.DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CheckAdmin", System.Data.DbType.Boolean));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_EMPID", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_EMPCODE", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_EMPNAME", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_EMPNAME_VNI", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_POSID", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_ORGID", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG_ID", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORGID", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_ORGNAME", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATEENTER", System.Data.DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATELEAVE", System.Data.DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATEQUIT", System.Data.DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATEDEADLINE", System.Data.DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DATEOUTJOB", System.Data.DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOCKACC", System.Data.DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOTES", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PASSWORD", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USERNAME", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USERCODE", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USERID", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USEMAIL", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USPHONE", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WORTYPE", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG_NAME", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HRSEX", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PR_POSNAME", System.Data.DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GARRERIA_VN_ROLL", System.Data.DbType.String));
         }
 
         public override void LoadData()
@@ -283,7 +283,7 @@ namespace GARRERIA.Base.Security
                     }
                     else
                     {
-                        System.Data.DataTable table = GARRERIAMain.TableManager.LoadSelect(DataSet, "Dm_Organization", "Select * From Dm_Organization where RECORDSTATUS = 0", "ORGID");
+                        System.Data.DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_Organization", "Select * From Dm_Organization where RECORDSTATUS = 0", "ORGID");
                     }
                 }
 
@@ -305,7 +305,7 @@ namespace GARRERIA.Base.Security
                         strs[3] = this.GetPrOrganizationFilter();
                         strs[4] = " Order By Pr_Hr_Organization.LEVELID";
                         string sql = string.Concat(strs);
-                        System.Data.DataTable table = GARRERIAMain.TableManager.LoadSelect(DataSet, "Pr_Hr_Organization", "PR_ORGID", "ORGID", sql);
+                        System.Data.DataTable table = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Pr_Hr_Organization", "PR_ORGID", "ORGID", sql);
                     }
                 }
 
@@ -315,14 +315,14 @@ namespace GARRERIA.Base.Security
                     // own USERID, excluding records whose status is '9'.
                     if (GARRERIA.Base.Utilities.Functions.IsAdmin(GARRERIAMain))
                     {
-                        System.Data.DataTable table = GARRERIAMain.TableManager.LoadAll(DataSet, "Dm_Phanhe", "PHANHEID");
+                        System.Data.DataTable table = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Dm_Phanhe", "PHANHEID");
                     }
                     else
                     {
                         // The user ID is quoted with QuoteSql because it is placed inside a string
                         // literal.
                         string sql = "Select * From Dm_Phanhe where (Dm_Phanhe.PHANHEID in (SELECT PHANHEID FROM GARRERIA_NSD_PHANHE WHERE USERID = '" + QuoteSql(GARRERIAMain.UserInfo.UserID) + "')) AND (RECORDSTATUS<>'9')";
-                        System.Data.DataTable table = GARRERIAMain.TableManager.LoadSelect(DataSet, "Dm_Phanhe", "PR_ORGID", "PHANHEID", sql);
+                        System.Data.DataTable table = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Dm_Phanhe", "PR_ORGID", "PHANHEID", sql);
                         System.Data.DataTable tableDm = DataSet.Tables["Dm_Phanhe"];
                         // The key is reset to IDXINDEX after loading, replacing the key LoadSelect
                         // set, so row lookups on this table go by IDXINDEX.
@@ -350,8 +350,8 @@ namespace GARRERIA.Base.Security
         public static System.Collections.Generic.List<ItemCombobox> GetEmployeeSexList(GARRERIAMain ftsmain)
         {
             System.Collections.Generic.List<ItemCombobox> lstEmpSex = new System.Collections.Generic.List<ItemCombobox>();
-            lstEmpSex.Add(new ItemCombobox("0", ftsmain.MsgManager.GetText("PR_B12_EMPSEX_MALE")));
-            lstEmpSex.Add(new ItemCombobox("1", ftsmain.MsgManager.GetText("PR_B12_EMPSEX_FEMALE")));
+            lstEmpSex.Add(new ItemCombobox("0", ftsmain.MsgManager.Localize("PR_B12_EMPSEX_MALE")));
+            lstEmpSex.Add(new ItemCombobox("1", ftsmain.MsgManager.Localize("PR_B12_EMPSEX_FEMALE")));
             return lstEmpSex;
         }
 

@@ -42,7 +42,7 @@ namespace GARRERIA.Base.TransferData
             mService = new Service();
             mService.Url = url;
 
-            mWorkStation_Id = (int)mFtsmain.SystemVars.GetValue("WORKSTATION_ID");
+            mWorkStation_Id = (int)mFtsmain.SystemVars.GetSystemVar("WORKSTATION_ID");
 
             CredentialSoapHeader credentialSoapHeaderValue = new CredentialSoapHeader();
             credentialSoapHeaderValue.UserName = "<SERVICE_USER>";
@@ -235,7 +235,7 @@ namespace GARRERIA.Base.TransferData
             {
                 Global.Classes.DataInfo data = null;
 
-                Byte[] buffer = mService.DownLoadData(mWorkStation_Id, (int)mFtsmain.SystemVars.GetValue("WORKSTATION_ID"), siteGUID);
+                Byte[] buffer = mService.DownLoadData(mWorkStation_Id, (int)mFtsmain.SystemVars.GetSystemVar("WORKSTATION_ID"), siteGUID);
 
                 using (System.IO.MemoryStream ms = new System.IO.MemoryStream(buffer))
                 {
@@ -398,7 +398,7 @@ namespace GARRERIA.Base.TransferData
                                             mFtsmain.DbMain.LoadDataSet(mFtsmain.DbMain.GetSqlStringCommand("SELECT * FROM " + Global.Collections.SystemTables.BackLog_Archive), dt, Global.Collections.SystemTables.BackLog_Archive);
 
                                             int ret = GARRERIA.Global.Consts.DefValues.BackLog_Limit;
-                                            object oBacklog = mFtsmain.SystemVars.GetValue("BACKLOG");
+                                            object oBacklog = mFtsmain.SystemVars.GetSystemVar("BACKLOG");
                                             if (oBacklog != null && oBacklog != System.DBNull.Value)
                                             {
                                                 ret = System.Convert.ToInt32(oBacklog);
@@ -517,7 +517,7 @@ namespace GARRERIA.Base.TransferData
                                     mFtsmain.DbMain.LoadDataSet(mFtsmain.DbMain.GetSqlStringCommand("SELECT * FROM " + Global.Collections.SystemTables.BackLog_Archive), dt, Global.Collections.SystemTables.BackLog_Archive);
 
                                     int ret = GARRERIA.Global.Consts.DefValues.BackLog_Limit;
-                                    object oBacklog = mFtsmain.SystemVars.GetValue("BACKLOG");
+                                    object oBacklog = mFtsmain.SystemVars.GetSystemVar("BACKLOG");
                                     if (oBacklog != null && oBacklog != System.DBNull.Value)
                                     {
                                         ret = System.Convert.ToInt32(oBacklog);

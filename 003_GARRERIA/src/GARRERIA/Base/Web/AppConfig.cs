@@ -73,14 +73,14 @@ namespace GARRERIA.Base.Web
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Constants.Sys_APP_CONFIG.APP_ID, DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Constants.Sys_APP_CONFIG.DESCRIPTION, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Sys_APP_CONFIG.APP_ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Sys_APP_CONFIG.DESCRIPTION, DbType.String, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Constants.Sys_APP_CONFIG.APP_CONFIG, DbType.String, false, ""));
             // The channel settings column is typed as XML. The default values are XML fragments
             // written into it when a new row is inserted.
             FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Constants.Sys_APP_CONFIG.CHANNEL_CONFIG, DbType.Xml, false, "NULL"));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Constants.Sys_APP_CONFIG.LAST_MODIFIED_ON, DbType.DateTime));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(this.TableName, Constants.Sys_APP_CONFIG.LAST_MODIFIED_BY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Sys_APP_CONFIG.LAST_MODIFIED_ON, DbType.DateTime));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Constants.Sys_APP_CONFIG.LAST_MODIFIED_BY, DbType.String, false));
         }
 
         public override void LoadOtherDm()

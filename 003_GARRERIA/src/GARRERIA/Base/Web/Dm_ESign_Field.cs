@@ -43,13 +43,13 @@ using System.Collections.Generic;
             #region ID Field
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Pr_Key", DbType.Int64, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Pr_Key_Tran_No", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Job_Tran_Id", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Row_Id", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Row_No", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Sell_Over", DbType.String, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddNewField(this.TableName, "Is_New", DbType.Boolean, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Key", DbType.Int64, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Key_Tran_No", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Job_Tran_Id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Row_Id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Row_No", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sell_Over", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Is_New", DbType.Boolean, true));
 
             #endregion
         }

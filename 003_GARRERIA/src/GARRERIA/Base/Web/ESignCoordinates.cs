@@ -55,31 +55,31 @@ namespace GARRERIA.Base.Web
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
             "Serial_No", System.Data.DbType.Int64, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
             "Fr_Key_Ref", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
             "Type_Form", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
             "Employee_Id", System.Data.DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
             "X", System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
             "Y", System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
             "H", System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
             "W", System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
             "Page", System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
             "Margin_Left", System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
             "Margin_Top", System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
             "Margin_Right", System.Data.DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Create(TableName,
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
             "Margin_Bottom", System.Data.DbType.Int32, false));
         }
 
@@ -157,17 +157,17 @@ namespace GARRERIA.Base.Web
             // These ID literals match the FORM_* constants above and must change together with
             // them.
             dataRow["ID"] = "FORM_PRINT";
-            dataRow["Name"] = garreRiaMain.ResourceManager.GetResourceText("MayChamCong", "Tin_Hieu_In");
+            dataRow["Name"] = garreRiaMain.ResourceManager.GetLocalizedText("MayChamCong", "Tin_Hieu_In");
             dmForm_Signature.Rows.Add(dataRow);
 
             dataRow = dmForm_Signature.NewRow();
             dataRow["ID"] = "FORM_REPORT";
-            dataRow["Name"] = garreRiaMain.ResourceManager.GetResourceText("MayChamCong", "Tin_Hieu_BaoCao");
+            dataRow["Name"] = garreRiaMain.ResourceManager.GetLocalizedText("MayChamCong", "Tin_Hieu_BaoCao");
             dmForm_Signature.Rows.Add(dataRow);
 
             dataRow = dmForm_Signature.NewRow();
             dataRow["ID"] = "FORM_FILE";
-            dataRow["Name"] = garreRiaMain.ResourceManager.GetResourceText("MayChamCong", "Tin_Hieu_TapTin");
+            dataRow["Name"] = garreRiaMain.ResourceManager.GetLocalizedText("MayChamCong", "Tin_Hieu_TapTin");
             dmForm_Signature.Rows.Add(dataRow);
 
             return dmForm_Signature;

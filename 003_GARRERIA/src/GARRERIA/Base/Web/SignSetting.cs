@@ -183,12 +183,12 @@ namespace GARRERIA.Base.Web
 
         public void LoadTextAndFont()
         {
-            SignatureValid = garreriaMain.ResourceManager.ajaxGetTextLanguage(GlobalVariable.label_signature_valid, GlobalVariable.label_description);
-            ByTextSign = garreriaMain.ResourceManager.ajaxGetTextLanguage(GlobalVariable.label_by_sign, GlobalVariable.label_description);
-            DateTextSign = garreriaMain.ResourceManager.ajaxGetTextLanguage(GlobalVariable.label_date_sign, GlobalVariable.label_description);
-            ByEmployeeTextSignFinger = garreriaMain.ResourceManager.ajaxGetTextLanguage(GlobalVariable.label_by_employee_sign_finger, GlobalVariable.label_description);
-            ByEmployeeTextSignOTP = garreriaMain.ResourceManager.ajaxGetTextLanguage(GlobalVariable.label_by_employee_sign_otp, GlobalVariable.label_description);
-            ByEmployeeTextSign = garreriaMain.ResourceManager.ajaxGetTextLanguage(GlobalVariable.label_by_employee_sign, GlobalVariable.label_description);
+            SignatureValid = garreriaMain.ResourceManager.GetLocalizedText(GlobalVariable.label_signature_valid, GlobalVariable.label_description);
+            ByTextSign = garreriaMain.ResourceManager.GetLocalizedText(GlobalVariable.label_by_sign, GlobalVariable.label_description);
+            DateTextSign = garreriaMain.ResourceManager.GetLocalizedText(GlobalVariable.label_date_sign, GlobalVariable.label_description);
+            ByEmployeeTextSignFinger = garreriaMain.ResourceManager.GetLocalizedText(GlobalVariable.label_by_employee_sign_finger, GlobalVariable.label_description);
+            ByEmployeeTextSignOTP = garreriaMain.ResourceManager.GetLocalizedText(GlobalVariable.label_by_employee_sign_otp, GlobalVariable.label_description);
+            ByEmployeeTextSign = garreriaMain.ResourceManager.GetLocalizedText(GlobalVariable.label_by_employee_sign, GlobalVariable.label_description);
 
             //Font from the system font folder
             DirectoryInfo windowsDirectory = Directory.GetParent(Environment.GetFolderPath(Environment.SpecialFolder.System));
@@ -1665,13 +1665,13 @@ namespace GARRERIA.Base.Web
                                                 signInfo.Base64 = LoadSignByte(garreriaMain, row[GlobalVariable.column_employee_id].ToString());
                                                 if (string.IsNullOrEmpty(signInfo.TextOut))
                                                 {
-                                                    signInfo.TextOut = garreriaMain.ResourceManager.ajaxGetTextLanguage(GlobalVariable.label_employeebysign, GlobalVariable.label_description) + DateTime.Now.ToString(GlobalVariable.format_sign_text) + Environment.NewLine;
+                                                    signInfo.TextOut = garreriaMain.ResourceManager.GetLocalizedText(GlobalVariable.label_employeebysign, GlobalVariable.label_description) + DateTime.Now.ToString(GlobalVariable.format_sign_text) + Environment.NewLine;
 
                                                     if (row.Table.Columns.Contains(GlobalVariable.column_full_name_alt_2))
                                                     {
                                                         if (!string.IsNullOrEmpty(row[GlobalVariable.column_full_name_alt_2].ToString()))
                                                         {
-                                                            signInfo.TextOut += garreriaMain.ResourceManager.ajaxGetTextLanguage(GlobalVariable.label_bysign_alt, GlobalVariable.label_description) + row[GlobalVariable.column_full_name_alt_2].ToString();
+                                                            signInfo.TextOut += garreriaMain.ResourceManager.GetLocalizedText(GlobalVariable.label_bysign_alt, GlobalVariable.label_description) + row[GlobalVariable.column_full_name_alt_2].ToString();
                                                         }
                                                     }
                                                 }
@@ -1702,12 +1702,12 @@ namespace GARRERIA.Base.Web
                                                     signInfo.Base64 = LoadSignByte(garreriaMain, rowPosition[GlobalVariable.int_default][GlobalVariable.column_employee_id].ToString());
                                                     if (string.IsNullOrEmpty(signInfo.TextOut))
                                                     {
-                                                        signInfo.TextOut = garreriaMain.ResourceManager.ajaxGetTextLanguage(GlobalVariable.label_employeebysign, GlobalVariable.label_description) + DateTime.Now.ToString(GlobalVariable.format_sign_text) + Environment.NewLine;
+                                                        signInfo.TextOut = garreriaMain.ResourceManager.GetLocalizedText(GlobalVariable.label_employeebysign, GlobalVariable.label_description) + DateTime.Now.ToString(GlobalVariable.format_sign_text) + Environment.NewLine;
                                                         if (rowPosition[GlobalVariable.int_default].Table.Columns.Contains(GlobalVariable.column_full_name_2))
                                                         {
                                                             if (!string.IsNullOrEmpty(rowPosition[GlobalVariable.int_default][GlobalVariable.column_full_name_2].ToString()))
                                                             {
-                                                                signInfo.TextOut += garreriaMain.ResourceManager.ajaxGetTextLanguage(GlobalVariable.label_bysign_alt, GlobalVariable.label_description) + rowPosition[GlobalVariable.int_default][GlobalVariable.column_full_name_2].ToString();
+                                                                signInfo.TextOut += garreriaMain.ResourceManager.GetLocalizedText(GlobalVariable.label_bysign_alt, GlobalVariable.label_description) + rowPosition[GlobalVariable.int_default][GlobalVariable.column_full_name_2].ToString();
                                                             }
                                                         }
                                                     }
@@ -1741,12 +1741,12 @@ namespace GARRERIA.Base.Web
                                                     signInfo.Base64 = LoadSignByte(garreriaMain, rowPosition[GlobalVariable.int_default][GlobalVariable.column_employee_id].ToString());
                                                     if (string.IsNullOrEmpty(signInfo.TextOut))
                                                     {
-                                                        signInfo.TextOut = garreriaMain.ResourceManager.ajaxGetTextLanguage(GlobalVariable.label_employeebysign, GlobalVariable.label_description) + DateTime.Now.ToString(GlobalVariable.format_sign_text) + Environment.NewLine;
+                                                        signInfo.TextOut = garreriaMain.ResourceManager.GetLocalizedText(GlobalVariable.label_employeebysign, GlobalVariable.label_description) + DateTime.Now.ToString(GlobalVariable.format_sign_text) + Environment.NewLine;
                                                         if (rowPosition[GlobalVariable.int_default].Table.Columns.Contains(GlobalVariable.column_full_name_2))
                                                         {
                                                             if (!string.IsNullOrEmpty(rowPosition[GlobalVariable.int_default][GlobalVariable.column_full_name_2].ToString()))
                                                             {
-                                                                signInfo.TextOut += garreriaMain.ResourceManager.ajaxGetTextLanguage(GlobalVariable.label_bysign_alt, GlobalVariable.label_description) + rowPosition[GlobalVariable.int_default][GlobalVariable.column_full_name_2].ToString();
+                                                                signInfo.TextOut += garreriaMain.ResourceManager.GetLocalizedText(GlobalVariable.label_bysign_alt, GlobalVariable.label_description) + rowPosition[GlobalVariable.int_default][GlobalVariable.column_full_name_2].ToString();
                                                             }
 
                                                         }
@@ -1782,13 +1782,13 @@ namespace GARRERIA.Base.Web
                                                     signInfo.Base64 = LoadSignByte(garreriaMain, rowPosition[GlobalVariable.int_default][GlobalVariable.column_employee_id].ToString());
                                                     if (string.IsNullOrEmpty(signInfo.TextOut))
                                                     {
-                                                        signInfo.TextOut = garreriaMain.ResourceManager.ajaxGetTextLanguage(GlobalVariable.label_employeebysign, GlobalVariable.label_description) + DateTime.Now.ToString(GlobalVariable.format_sign_text) + Environment.NewLine;
+                                                        signInfo.TextOut = garreriaMain.ResourceManager.GetLocalizedText(GlobalVariable.label_employeebysign, GlobalVariable.label_description) + DateTime.Now.ToString(GlobalVariable.format_sign_text) + Environment.NewLine;
 
                                                         if (rowPosition[GlobalVariable.int_default].Table.Columns.Contains(GlobalVariable.column_full_name_2))
                                                         {
                                                             if (!string.IsNullOrEmpty(rowPosition[GlobalVariable.int_default][GlobalVariable.column_full_name_2].ToString()))
                                                             {
-                                                                signInfo.TextOut += garreriaMain.ResourceManager.ajaxGetTextLanguage(GlobalVariable.label_bysign_alt, GlobalVariable.label_description) + rowPosition[GlobalVariable.int_default][GlobalVariable.column_full_name_2].ToString();
+                                                                signInfo.TextOut += garreriaMain.ResourceManager.GetLocalizedText(GlobalVariable.label_bysign_alt, GlobalVariable.label_description) + rowPosition[GlobalVariable.int_default][GlobalVariable.column_full_name_2].ToString();
                                                             }
                                                         }
                                                     }

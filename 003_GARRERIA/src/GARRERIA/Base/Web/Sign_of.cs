@@ -21,7 +21,7 @@ namespace GARRERIA.Base.Web
         /// </summary>
         public static string GetName(GARRERIA.Base.Systems.GARRERIAMain ftsmain, string ID)
         {
-            return ftsmain.MsgManager.GetMessage("TEXT..." + ID);
+            return ftsmain.MsgManager.Localize("TEXT..." + ID);
         }
 
         /// <summary>
@@ -34,19 +34,19 @@ namespace GARRERIA.Base.Web
             Dm.TableName = "dm_signof";
             System.Data.DataColumn dataColumn = Dm.Columns.Add("ID", typeof(System.String));
             System.Data.DataColumn shortnameColumn = Dm.Columns.Add("Name", typeof(System.String));
-            System.Data.DataRow dr = Dm.Rows.Add(new object[] { Sign_Of.Manager, ftsmain.MsgManager.GetMessage("MayChamCong.Signof.Manager") });
+            System.Data.DataRow dr = Dm.Rows.Add(new object[] { Sign_Of.Manager, ftsmain.MsgManager.Localize("MayChamCong.Signof.Manager") });
 
-            dr = Dm.Rows.Add(new object[] { Sign_Of.Employee, ftsmain.MsgManager.GetMessage("MayChamCong.Signof.Employee") });
+            dr = Dm.Rows.Add(new object[] { Sign_Of.Employee, ftsmain.MsgManager.Localize("MayChamCong.Signof.Employee") });
 
-            dr = Dm.Rows.Add(new object[] { Sign_Of.Step1, ftsmain.MsgManager.GetMessage("MayChamCong.Signof.Step1") });
+            dr = Dm.Rows.Add(new object[] { Sign_Of.Step1, ftsmain.MsgManager.Localize("MayChamCong.Signof.Step1") });
 
-            dr = Dm.Rows.Add(new object[] { Sign_Of.Step2, ftsmain.MsgManager.GetMessage("MayChamCong.Signof.Step2") });
+            dr = Dm.Rows.Add(new object[] { Sign_Of.Step2, ftsmain.MsgManager.Localize("MayChamCong.Signof.Step2") });
 
-            dr = Dm.Rows.Add(new object[] { Sign_Of.Step3, ftsmain.MsgManager.GetMessage("MayChamCong.Signof.Step3") });
+            dr = Dm.Rows.Add(new object[] { Sign_Of.Step3, ftsmain.MsgManager.Localize("MayChamCong.Signof.Step3") });
 
-            dr = Dm.Rows.Add(new object[] { Sign_Of.Step4, ftsmain.MsgManager.GetMessage("MayChamCong.Signof.Step4") });
+            dr = Dm.Rows.Add(new object[] { Sign_Of.Step4, ftsmain.MsgManager.Localize("MayChamCong.Signof.Step4") });
 
-            dr = Dm.Rows.Add(new object[] { Sign_Of.Step5, ftsmain.MsgManager.GetMessage("MayChamCong.Signof.Step5") });
+            dr = Dm.Rows.Add(new object[] { Sign_Of.Step5, ftsmain.MsgManager.Localize("MayChamCong.Signof.Step5") });
 
 
             // Accepting changes marks every row Unchanged, so the table reads as a fixed lookup
@@ -69,8 +69,8 @@ namespace GARRERIA.Base.Web
             Dm.TableName = "dm_signof_contract";
             System.Data.DataColumn dataColumn = Dm.Columns.Add("ID", typeof(System.String));
             System.Data.DataColumn shortnameColumn = Dm.Columns.Add("Name", typeof(System.String));
-            System.Data.DataRow dr = Dm.Rows.Add(new object[] { Sign_Of.Manager, ftsmain.MsgManager.GetMessage("MayChamCong.Signof.Manager2") });
-            dr = Dm.Rows.Add(new object[] { Sign_Of.Employee, ftsmain.MsgManager.GetMessage("MayChamCong.Signof.Employee2") });
+            System.Data.DataRow dr = Dm.Rows.Add(new object[] { Sign_Of.Manager, ftsmain.MsgManager.Localize("MayChamCong.Signof.Manager2") });
+            dr = Dm.Rows.Add(new object[] { Sign_Of.Employee, ftsmain.MsgManager.Localize("MayChamCong.Signof.Employee2") });
             Dm.AcceptChanges();
             Dm.PrimaryKey = new System.Data.DataColumn[] { Dm.Columns["ID"] };
             return Dm;

@@ -80,7 +80,7 @@ namespace GARRERIA.ElteTix.TempHtml
         {
             // Both results here are computed but never read; every placeholder comes from the user
             // profile, not from the loaded row.
-            String TempString = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVars("PR_KEY").ToString();
+            String TempString = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PR_KEY").ToString();
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
             {
                 DataRow mrow = mDataSet.Tables[mTableName].Rows[0];
@@ -88,20 +88,20 @@ namespace GARRERIA.ElteTix.TempHtml
             switch (paraname)
             {
                 case "DEPARTMENT_NAME":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.Get_User_Profile("DEPARTMENT_NAME").ToString().Trim();
+                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("DEPARTMENT_NAME").ToString().Trim();
                 case "EMPLOYEE_NAME":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.Get_User_Profile("EMPLOYEE_NAME").ToString().Trim();
+                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("EMPLOYEE_NAME").ToString().Trim();
                 case "POS_NAME":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.Get_User_Profile("POS_NAME").ToString().Trim();
+                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("POS_NAME").ToString().Trim();
                 case "BRANCH_NAME":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.Get_User_Profile("BRANCH_NAME").ToString().Trim();
+                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("BRANCH_NAME").ToString().Trim();
                 case "BUSINESS_NAME":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.Get_User_Profile("BUSINESS_NAME").ToString().Trim();
+                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("BUSINESS_NAME").ToString().Trim();
 
                 case "CPC_NAME":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.Get_User_Profile("CPC_NAME").ToString().Trim();
+                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("CPC_NAME").ToString().Trim();
                 case "COPYRIGHT":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.Get_User_Profile("COPYRIGHT").ToString().Trim();
+                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("COPYRIGHT").ToString().Trim();
             }
 
             // Names not in GetVarList resolve to an empty string rather than throwing.

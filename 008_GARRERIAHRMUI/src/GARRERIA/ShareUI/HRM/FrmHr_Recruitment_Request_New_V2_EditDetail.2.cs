@@ -206,8 +206,8 @@ namespace GARRERIA.ShareUI.HRM
             // The detail rows come from the same DataSet as the request and are looked up by
             // RequestDetail.TableName.
             MainGrid.CreateGrid(DataObject.DataSet, DataObject.DataSet.Tables[RequestDetail.TableName], RequestDetail.TableName);
-            MainGrid.SetTextColumn(GARRERIAMain.FieldManager.GetFieldColumn(DataObject.DataSet.Tables[RequestDetail.TableName].TableName, "Recruitment_Name", DbType.String, true), true, true);
-            MainGrid.SetTextColumn(GARRERIAMain.FieldManager.GetFieldColumn(DataObject.DataSet.Tables[RequestDetail.TableName].TableName, "Full_Name", DbType.String, true), true, true);
+            MainGrid.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo(DataObject.DataSet.Tables[RequestDetail.TableName].TableName, "Recruitment_Name", DbType.String, true), true, true);
+            MainGrid.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo(DataObject.DataSet.Tables[RequestDetail.TableName].TableName, "Full_Name", DbType.String, true), true, true);
             MainGrid.BindData();
 
         }

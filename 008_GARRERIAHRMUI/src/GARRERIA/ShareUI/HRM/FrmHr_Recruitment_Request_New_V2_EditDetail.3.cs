@@ -153,7 +153,7 @@ namespace GARRERIA.ShareUI.HRM
             catch (Exception ex)
             {
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
-                GARRERIAMessageBox.ShowErrorMessage(MiscUtil.Format(GARRERIAMain.MsgManager.GetMessage("ER003"), "HRM_Request_ID", ex.ToString()));
+                GARRERIAMessageBox.ShowErrorMessage(MiscUtil.Format(GARRERIAMain.MsgManager.Localize("ER003"), "HRM_Request_ID", ex.ToString()));
             }
         }
     }

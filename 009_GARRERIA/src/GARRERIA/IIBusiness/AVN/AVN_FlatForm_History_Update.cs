@@ -38,10 +38,10 @@ namespace GARRERIA.IIBusiness.AVN
             this.FieldCollection = new List<FieldInfo>();
             // FORM_ID and VERSION_ID are both flagged as key fields, so a history row is
             // identified by the form and version pair.
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "FORM_ID", DbType.Int16, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "VERSION_ID", DbType.Int16, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "UPDATE_DATE", DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "UPDATE_BY", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FORM_ID", DbType.Int16, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VERSION_ID", DbType.Int16, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_DATE", DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_BY", DbType.String, false));
         }
     }
 }

@@ -31,15 +31,15 @@ namespace GARRERIA.IIBusiness.AVN
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "AVN_ID", DbType.Currency, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "FORM_ID", DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "FORM_NUMBER", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "FILE_NAME", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "GENERATED_ON", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "GENERATED_ON_DATE", DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "IMPORT_KEY", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "PACKAGE_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "COMPANY_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AVN_ID", DbType.Currency, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FORM_ID", DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FORM_NUMBER", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FILE_NAME", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GENERATED_ON", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GENERATED_ON_DATE", DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IMPORT_KEY", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PACKAGE_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COMPANY_ID", DbType.String, false));
             // COMPANY_ID is declared as a field but named in ExcludedFieldList, so it is listed
             // separately from the other columns.
             this.ExcludedFieldList = "COMPANY_ID";
@@ -50,7 +50,7 @@ namespace GARRERIA.IIBusiness.AVN
             // DataSet, so repeated loads do not add it twice.
             if (this.DataSet.Tables.IndexOf("VNSW_ITEM") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.LvDataTable(this.DataSet, "VNSW_ITEM", "TESTDATATABLE");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "VNSW_ITEM", "TESTDATATABLE");
             }
         }
         public override void LoadEmptyData()

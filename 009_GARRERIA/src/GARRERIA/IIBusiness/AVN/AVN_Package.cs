@@ -34,10 +34,10 @@ namespace GARRERIA.IIBusiness.AVN
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "VERSION_ID", DbType.Currency, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "PACKAGE_DESC", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "IS_ACTIVE", DbType.Boolean, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "UPDATE_BY", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VERSION_ID", DbType.Currency, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PACKAGE_DESC", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_ACTIVE", DbType.Boolean, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_BY", DbType.String, false));
         }
         public override DataRow AddNew()
         {

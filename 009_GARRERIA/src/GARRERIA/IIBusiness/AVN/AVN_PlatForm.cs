@@ -31,22 +31,22 @@ namespace GARRERIA.IIBusiness.AVN
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "FORM_ID", DbType.Currency, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "COMPANY_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "AVN_NUMBER", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "AVN_DATE", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "AVN_STATUS", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "UPDATE_BY", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "VERSION_ID", DbType.Currency, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "UPDATE_DATE", DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.LvField(this.TableName, "PACKAGE_DESC", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FORM_ID", DbType.Currency, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COMPANY_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AVN_NUMBER", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AVN_DATE", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AVN_STATUS", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_BY", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VERSION_ID", DbType.Currency, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_DATE", DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PACKAGE_DESC", DbType.String, false));
             this.ExcludedFieldList = "COMPANY_ID";
         }
         public override void LoadOtherDm()
         {
             if (this.DataSet.Tables.IndexOf("AVN_UnNotifyForm") < 0)
             {
-                DataTable dt = this.GARRERIAMain.TableManager.LvDataTable(this.DataSet, "AVN_UnNotifyForm", "TESTDATATABLE");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "AVN_UnNotifyForm", "TESTDATATABLE");
             }
         }
         /// <summary>

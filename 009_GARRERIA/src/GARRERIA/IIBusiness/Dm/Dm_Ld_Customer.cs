@@ -31,26 +31,26 @@ namespace GARRERIA.IIBusiness.Dm {
         public override void LoadFields() {
             FieldCollection = new List<FieldInfo>();
             // fld_cus_id is the key. AddNew fills it, so callers do not supply it.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_cus_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_cus_code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_cus_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_cus_code", DbType.String, false));
             // The identity document type is stored as an integer, unlike the other text fields.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_id_type", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_id_no", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_title", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_first_name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_middle_name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_last_name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_address", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_contact_name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_organization_name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_organization_type", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_email", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_web_site", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_note", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_auth_note", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_description", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_inactive", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_sys_note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_id_type", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_id_no", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_title", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_first_name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_middle_name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_last_name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_address", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_contact_name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_organization_name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_organization_type", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_email", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_web_site", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_auth_note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_inactive", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_sys_note", DbType.String, false));
         }
 
         /// <summary>

@@ -33,11 +33,11 @@ namespace GARRERIA.IIBusiness.Dm {
 
             FieldCollection = new List<FieldInfo>();
             // fld_form_id is the key. fld_form_no is a separate, non-key number.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_form_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_form_no", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_description", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_inactive", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_sys_note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_form_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_form_no", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_inactive", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_sys_note", DbType.String, false));
         }
     }
 }

@@ -28,11 +28,11 @@ namespace GARRERIA.IIBusiness.Dm {
         public override void LoadFields() {
             FieldCollection = new List<FieldInfo>();
             // fld_pos_id is the key. fld_pos_code is a separate, non-key code.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_pos_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_pos_code", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_description", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_inactive", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_sys_note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_pos_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_pos_code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_inactive", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_sys_note", DbType.String, false));
         }
     }
 }

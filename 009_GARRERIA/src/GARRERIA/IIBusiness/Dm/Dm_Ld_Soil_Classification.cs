@@ -29,11 +29,11 @@ namespace GARRERIA.IIBusiness.Dm {
             FieldCollection = new List<FieldInfo>();
             // fld_soil_class_id is the only key field. fld_auth_note is the only other field
             // besides the shared description, inactive and note fields.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_soil_class_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_auth_note", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_description", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_inactive", DbType.Boolean, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_sys_note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_soil_class_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_auth_note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_inactive", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_sys_note", DbType.String, false));
         }
     }
 }

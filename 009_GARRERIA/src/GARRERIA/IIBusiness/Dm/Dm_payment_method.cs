@@ -27,13 +27,13 @@ namespace GARRERIA.IIBusiness.Dm {
         public override void LoadFields() {
             FieldCollection = new List<FieldInfo>();
             // fld_pay_met_id is the key. fld_pay_met_code is a separate, non-key code.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_pay_met_id", DbType.String, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_pay_met_code", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_description", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_sys_note", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_pay_met_id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_pay_met_code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_description", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_sys_note", DbType.String, false));
             // fld_inactive is declared as Int16 here, while the other tables declare it as
             // Boolean, so code reading it must expect a number.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "fld_inactive", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "fld_inactive", DbType.Int16, false));
         }
     }
 }

@@ -50,14 +50,14 @@ namespace GARRERIA.IIBusiness.HR
 		public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Strings.Employee_Status_ID, DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Strings.Employee_Status_Name, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Strings.Employee_Status_NameE, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Strings.Short_Name, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Strings.Other_Name, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Strings.Description, DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Strings.Sort_Order, DbType.Int16, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, Strings.Is_Working, DbType.Int16, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Employee_Status_ID, DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Employee_Status_Name, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Employee_Status_NameE, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Short_Name, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Other_Name, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Description, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Sort_Order, DbType.Int16, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Strings.Is_Working, DbType.Int16, false));
 		}
 
 		public override void SetRole()
@@ -150,7 +150,7 @@ namespace GARRERIA.IIBusiness.HR
 					// is the row position reported with the error.
 					if (row[IdField].ToString().Contains(Strings.PercentSign) || row[IdField].ToString().Contains(Strings.Apostrophe) || row[IdField].ToString().Contains(Strings.Space) || row[IdField].ToString().Contains(Strings.BackSlash) || row[IdField].ToString().Contains(Strings.Slash))
 					{
-						throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetString(Strings.Str_IDExistsSpecialCharacter, Strings.IDExistsSpecialCharacter), TableName, IdField, i);
+						throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetLocalizedText(Strings.Str_IDExistsSpecialCharacter, Strings.IDExistsSpecialCharacter), TableName, IdField, i);
 					}
 					#endregion
 

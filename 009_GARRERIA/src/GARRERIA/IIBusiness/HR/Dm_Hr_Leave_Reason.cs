@@ -48,29 +48,29 @@ namespace GARRERIA.IIBusiness.HR
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "REASON_ID", DbType.String, true));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "REASON_NAME", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "NOTE", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "HR_REASON_TYPE", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "REASON_SHORT_NAME", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "OVERRIDE_SHIFT", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "MUST_APPROVE", DbType.Int16, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "IS_OVERTIME", DbType.Int16, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "IS_COMP", DbType.Int16, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "IS_PAID", DbType.Int16, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "WORKING_DAY", DbType.Decimal, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "WORKING_DAY_TMP", DbType.Decimal, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "SELECT_OPTION", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "DEFAULT_VALUE", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "SELECTION", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "UNIT", DbType.String, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "IS_CALCULATE_IN_ADVANCE", DbType.Decimal, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "MAX_OF_BREAK_MINUTE", DbType.Decimal, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "MIN_OF_STATUS_PERIOD", DbType.Int32, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "MAX_OF_STATUS_OT_PERIOD", DbType.Decimal, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "MIN_OF_BREAK_TIME", DbType.Decimal, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "EXP_YEAR", DbType.Int16, false));
-            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.CreateField(base.TableName, "PIC_FILE", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "REASON_ID", DbType.String, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "REASON_NAME", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "NOTE", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "HR_REASON_TYPE", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "REASON_SHORT_NAME", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "OVERRIDE_SHIFT", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "MUST_APPROVE", DbType.Int16, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "IS_OVERTIME", DbType.Int16, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "IS_COMP", DbType.Int16, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "IS_PAID", DbType.Int16, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "WORKING_DAY", DbType.Decimal, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "WORKING_DAY_TMP", DbType.Decimal, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SELECT_OPTION", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DEFAULT_VALUE", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "SELECTION", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UNIT", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "IS_CALCULATE_IN_ADVANCE", DbType.Decimal, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "MAX_OF_BREAK_MINUTE", DbType.Decimal, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "MIN_OF_STATUS_PERIOD", DbType.Int32, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "MAX_OF_STATUS_OT_PERIOD", DbType.Decimal, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "MIN_OF_BREAK_TIME", DbType.Decimal, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EXP_YEAR", DbType.Int16, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PIC_FILE", DbType.String, false));
         }
 
         public override void LoadOtherDm()
@@ -80,7 +80,7 @@ namespace GARRERIA.IIBusiness.HR
             // duplicate table name.
             if (base.DataSet.Tables.IndexOf("func_reason_type") < 0)
             {
-                DataTable table = base.GARRERIAMain.TableManager.CreateTable(base.DataSet, "func_reason_type", "fn_get_list_reason_type", "column_value", "label_vn");
+                DataTable table = base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "func_reason_type", "fn_get_list_reason_type", "column_value", "label_vn");
             }
         }
 
@@ -93,7 +93,7 @@ namespace GARRERIA.IIBusiness.HR
         {
             // Unlike LoadOtherDm, this always rebuilds the reason-type lookup, even if it is
             // already in the DataSet.
-            DataTable table = base.GARRERIAMain.TableManager.CreateTable(base.DataSet, "func_reason_type", "fn_get_list_reason_type", "column_value", "label_vn");
+            DataTable table = base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "func_reason_type", "fn_get_list_reason_type", "column_value", "label_vn");
         }
 
         public override void LoadData()
@@ -140,7 +140,7 @@ namespace GARRERIA.IIBusiness.HR
                 {
                     if ((((row[base.IdField].ToString().Contains(" ") || row[base.IdField].ToString().Contains("/")) || row[base.IdField].ToString().Contains(".")) || row[base.IdField].ToString().Contains("&")) || row[base.IdField].ToString().Contains("&"))
                     {
-                        throw new GARRERIAException(null, base.GARRERIAMain.ResourceManager.GetString("BRK10002", "The ID must not contain special characters"), base.TableName, base.IdField, count);
+                        throw new GARRERIAException(null, base.GARRERIAMain.ResourceManager.GetLocalizedText("BRK10002", "The ID must not contain special characters"), base.TableName, base.IdField, count);
                     }
                 }
                 count++;

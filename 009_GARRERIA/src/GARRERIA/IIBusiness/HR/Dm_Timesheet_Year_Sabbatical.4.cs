@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.OleDb;
 using GARRERIA.Base.Utilities;
 using System.Data.Common;
-using GARRERIA.Base.Utilities.Tables;
 using GARRERIA.Base.Systems;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Utilities;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Management;
 using GARRERIA.Base.Business;
 using GARRERIA.Base.Systems;
 using GARRERIA.IIBusiness.PR;
@@ -613,7 +612,7 @@ namespace GARRERIA.IIBusiness.HR
 
                             // On success, error is overwritten with a resource message, so a
                             // non-empty error does not mean failure.
-                            error = GARRERIAMain.ResourceManager.GetPopulateString(StringTable.Get(158519), StringTable.Get(158554));
+                            error = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(158519), StringTable.Get(158554));
                         }
                         catch (Exception ex)
                         {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Callers;
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.IIBusiness.HR
@@ -128,13 +127,13 @@ namespace GARRERIA.IIBusiness.HR
 					// history matches the current organization filter.
 					string strExtraFilter = "Employee_id in (Select Employee_id From HR_Employee_Info_History Where " + "Organization" + GetOrganizationFilter() + ")";
 
-					DataTable dtEmployee = ((GARRERIAMain)GARRERIAMain).TableManager.GetData(DataSet,
+					DataTable dtEmployee = ((GARRERIAMain)GARRERIAMain).TableManager.LoadTableByCommand(DataSet,
 						"HR_Employee", "Employee_id,Code,FirstName+' '+LastName as FullName,Organization,FirstName", GetOrganizationFilter(), strExtraFilter);
 				}
 				else
 				{
 					string strExtraFilter = "";
-					DataTable dtEmployee = ((GARRERIAMain)GARRERIAMain).TableManager.GetData(DataSet,
+					DataTable dtEmployee = ((GARRERIAMain)GARRERIAMain).TableManager.LoadTableByCommand(DataSet,
 						"HR_Employee", "Employee_id,Code,FirstName+' '+LastName as FullName,Organization,FirstName", "Organization", strExtraFilter);
 				}
 			}
@@ -142,17 +141,17 @@ namespace GARRERIA.IIBusiness.HR
 			if (DataSet.Tables.IndexOf("HR_Organization_Info") < 0)
 			{
 
-				DataTable dtOrganization = ((GARRERIAMain)GARRERIAMain).TableManager.GetData(DataSet, "HR_Organization_Info", "Organization_name,Organization");
+				DataTable dtOrganization = ((GARRERIAMain)GARRERIAMain).TableManager.LoadTableByFilter(DataSet, "HR_Organization_Info", "Organization_name,Organization");
 			}
 
 			if (DataSet.Tables.IndexOf("Branch") < 0)
 			{
-				DataTable dtBranch = ((GARRERIAMain)GARRERIAMain).TableManager.GetData(DataSet, "Branch", "Br_ID,Br_Code,Br_Name");
+				DataTable dtBranch = ((GARRERIAMain)GARRERIAMain).TableManager.LoadTableByFilter(DataSet, "Branch", "Br_ID,Br_Code,Br_Name");
 			}
 
 			if (DataSet.Tables.IndexOf("Employee_Type") < 0)
 			{
-				DataTable dtWageType = ((GARRERIAMain)GARRERIAMain).TableManager.GetData(DataSet, "Employee_Type", "Br_ID,Br_Code,Br_Name");
+				DataTable dtWageType = ((GARRERIAMain)GARRERIAMain).TableManager.LoadTableByFilter(DataSet, "Employee_Type", "Br_ID,Br_Code,Br_Name");
 			}
 
 

@@ -12,7 +12,7 @@ namespace GARRERIA.IIBusiness.HR
     /// Business object for one employee's daily timesheet row; every constructor passes the same
     /// object name to the base so all instances share one field definition key.
     /// </summary>
-    public class Dm_Timesheet_Year_Sabbatical:ObjectBase
+    public partial class Dm_Timesheet_Year_Sabbatical:ObjectBase
     {
         private DateTime currentDate = DateTime.Today;
         private DateTime currentTime = DateTime.Now;
@@ -125,56 +125,56 @@ namespace GARRERIA.IIBusiness.HR
             base.FieldCollection = new List<FieldInfo>();
             // timesheet_id is the only field flagged true and is a Guid, marking it as the row
             // key.
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "timesheet_id", System.Data.DbType.Guid, true));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "employee_id", System.Data.DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "shift_id", System.Data.DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "time_date", System.Data.DbType.Date, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "record_take", System.Data.DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "ot_date", System.Data.DbType.Date, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "ot_code", System.Data.DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "ot_formal", System.Data.DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "ot_trategory", System.Data.DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "bank_code", System.Data.DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "leave_code", System.Data.DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "leave_date", System.Data.DbType.Date, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "leave_from_time", System.Data.DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "tran_leave", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "leave_date2", System.Data.DbType.Date, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "datetime_in", System.Data.DbType.Date, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "datetime_out", System.Data.DbType.Date, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_standard", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_small", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_max", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_plus", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_all", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_normal", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_late", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_saturday", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_saturday2", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_holiday", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_triple", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_holiday_trip", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_saturday_trip", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "timesheet_id", System.Data.DbType.Guid, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "employee_id", System.Data.DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "shift_id", System.Data.DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "time_date", System.Data.DbType.Date, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "record_take", System.Data.DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ot_date", System.Data.DbType.Date, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ot_code", System.Data.DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ot_formal", System.Data.DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ot_trategory", System.Data.DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "bank_code", System.Data.DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "leave_code", System.Data.DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "leave_date", System.Data.DbType.Date, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "leave_from_time", System.Data.DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "tran_leave", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "leave_date2", System.Data.DbType.Date, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "datetime_in", System.Data.DbType.Date, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "datetime_out", System.Data.DbType.Date, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_standard", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_small", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_max", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_plus", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_all", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_normal", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_late", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_saturday", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_saturday2", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_holiday", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_triple", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_holiday_trip", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_saturday_trip", System.Data.DbType.Decimal, false));
             // notes, leavecode and flag_lock are declared as Decimal although their names suggest
             // other types; values must convert to decimal to be passed through these fields.
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "notes", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_double_ot", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_double_saturday", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_triple_ot", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_triple_saturday", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_double_holiday", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_double_holiday_trip", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_triple_holiday", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_triple_holiday_trip", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_all_hours", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "leavecode", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "flag_lock", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "note_document_import", System.Data.DbType.String, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "hour_working_of_day", System.Data.DbType.Decimal, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "new_late", System.Data.DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "notes", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_double_ot", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_double_saturday", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_triple_ot", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_triple_saturday", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_double_holiday", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_double_holiday_trip", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_triple_holiday", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_triple_holiday_trip", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_all_hours", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "leavecode", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "flag_lock", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "note_document_import", System.Data.DbType.String, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "hour_working_of_day", System.Data.DbType.Decimal, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "new_late", System.Data.DbType.String, false));
             // The two sabbatical fields are passed as dates, not amounts.
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "sabbatical_paid", System.Data.DbType.Date, false));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(TableName, "sabbatical_unpaid", System.Data.DbType.Date, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sabbatical_paid", System.Data.DbType.Date, false));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "sabbatical_unpaid", System.Data.DbType.Date, false));
             // timesheet_id is left out of the excluded list's companions, so only the key column
             // is skipped by the base wherever that list is applied.
             base.ExcludedFieldList = "timesheet_id";

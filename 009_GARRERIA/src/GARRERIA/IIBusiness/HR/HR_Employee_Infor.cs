@@ -437,13 +437,13 @@ namespace GARRERIA.IIBusiness.HR
                         if (dr_exist["EMPLOYEE_ID"].ToString() != dr["EMPLOYEE_ID"].ToString())
                         {
                             var message = string.Concat(new string[] {
-                                    ((GARRERIAMain)this.GARRERIAMain).ResourceManager.GetString("IDENTITY_NO", "HR"),
+                                    ((GARRERIAMain)this.GARRERIAMain).ResourceManager.GetLocalizedText("IDENTITY_NO", "HR"),
                                     "(",
                                     dr["EMPLOYEE_ID"].ToString(),
                                     Const.SEPERATE_CHAR,
                                     dr_exist[0].ToString(),
                                     "'",
-                                    ((GARRERIAMain)this.GARRERIAMain).ResourceManager.GetString("IDENTITY_NO_EXISTS", "HR"),
+                                    ((GARRERIAMain)this.GARRERIAMain).ResourceManager.GetLocalizedText("IDENTITY_NO_EXISTS", "HR"),
                                     dr["IDENTITY_NO"].ToString()
                                 });
                             throw new GARRERIAException(null, "IDENTITY_NO_EXISTS", this.TableName, message, i);
@@ -637,62 +637,62 @@ namespace GARRERIA.IIBusiness.HR
 			{
 				if (this.DataSet.Tables.IndexOf("HR_DM_PROVINCES") < 0)
 				{
-					DataTable proTable = ((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_PROVINCES", "SELECT  * FROM HR_DM_PROVINCES", "MAPPING");
+					DataTable proTable = ((GARRERIAMain)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HR_DM_PROVINCES", "SELECT  * FROM HR_DM_PROVINCES", "MAPPING");
 				}
 				//danh mục huyện
 				if (this.DataSet.Tables.IndexOf("HR_DM_DISTRICT") < 0)
 				{
-					DataTable proTable = ((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_DISTRICT", "MAPPING");
+					DataTable proTable = ((GARRERIAMain)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "HR_DM_DISTRICT", "MAPPING");
 				}
 				if (this.DataSet.Tables.IndexOf("HR_DM_COMMUNES") < 0)
 				{
-					DataTable proTable = ((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_COMMUNES", "MAPPING");
+					DataTable proTable = ((GARRERIAMain)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "HR_DM_COMMUNES", "MAPPING");
 				}
 				//Danh mục quan hệ gia đình
 				if (this.DataSet.Tables.IndexOf("HR_DM_RELATIVES_TYPE") < 0)
 				{
-					((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_RELATIVES_TYPE", "MAPPING");
+					((GARRERIAMain)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "HR_DM_RELATIVES_TYPE", "MAPPING");
 				}
                 if (this.DataSet.Tables.IndexOf("HR_DM_LABOUR_TYPE") < 0)
                 {
-                    ((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_LABOUR_TYPE", "SELECT * FROM HR_DM_LABOUR_TYPE ORDER BY LABOUR_TYPE_NAME", "MAPPING");
+                    ((GARRERIAMain)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HR_DM_LABOUR_TYPE", "SELECT * FROM HR_DM_LABOUR_TYPE ORDER BY LABOUR_TYPE_NAME", "MAPPING");
                 }
                 if (this.DataSet.Tables.IndexOf("HR_DM_SEX") < 0)
                 {
-                    DataTable sexTable = ((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_SEX", "SELECT * FROM HR_DM_SEX ORDER BY SEX_NAME", "MAPPING");
+                    DataTable sexTable = ((GARRERIAMain)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HR_DM_SEX", "SELECT * FROM HR_DM_SEX ORDER BY SEX_NAME", "MAPPING");
                 }
                 if (this.DataSet.Tables.IndexOf("HR_DM_ETHNIC_GROUPS") < 0)
                 {
-                    DataTable ethnicTable = ((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_ETHNIC_GROUPS", "SELECT * FROM HR_DM_ETHNIC_GROUPS ORDER BY ETHNIC_GROUPS_NAME", "MAPPING");
+                    DataTable ethnicTable = ((GARRERIAMain)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HR_DM_ETHNIC_GROUPS", "SELECT * FROM HR_DM_ETHNIC_GROUPS ORDER BY ETHNIC_GROUPS_NAME", "MAPPING");
                 }
 				//ngân hàng
                 if (this.DataSet.Tables.IndexOf("HR_DM_BANK_BRANCH") < 0)
                 {
-                    DataTable bankTable = ((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_BANK_BRANCH", "SELECT * FROM HR_DM_BANK_BRANCH ORDER BY BANK_NAME", "MAPPING", "BANK_ID");
+                    DataTable bankTable = ((GARRERIAMain)this.GARRERIAMain).TableManager.LoadTableByCommand(this.DataSet, "HR_DM_BANK_BRANCH", "SELECT * FROM HR_DM_BANK_BRANCH ORDER BY BANK_NAME", "MAPPING", "BANK_ID");
                 }
                 if (this.DataSet.Tables.IndexOf("HR_EMPLOYEE_ACCEPT_STATUS") < 0)
                 {
-                    DataTable acceptTable = ((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_EMPLOYEE_ACCEPT_STATUS", "LOOKUP");
+                    DataTable acceptTable = ((GARRERIAMain)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "HR_EMPLOYEE_ACCEPT_STATUS", "LOOKUP");
                 }
                 if (this.DataSet.Tables.IndexOf("HR_DM_RELIGION") < 0)
                 {
-                    DataTable religionTable = ((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_RELIGION", "LOOKUP");
+                    DataTable religionTable = ((GARRERIAMain)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "HR_DM_RELIGION", "LOOKUP");
                 }
                 if (this.DataSet.Tables.IndexOf("HR_DM_NATION") < 0)
                 {
-                    DataTable nationTable = ((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_NATION", "LOOKUP");
+                    DataTable nationTable = ((GARRERIAMain)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "HR_DM_NATION", "LOOKUP");
                 }
                 if (this.DataSet.Tables.IndexOf("HR_DM_POSITION") < 0)
                 {
-                    DataTable positionTable = ((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_POSITION", "1=1", "MAPPING");
+                    DataTable positionTable = ((GARRERIAMain)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HR_DM_POSITION", "1=1", "MAPPING");
                 }
                 if (this.DataSet.Tables.IndexOf("HR_DM_ORGANIZATION") < 0)
                 {
-                    ((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_ORGANIZATION", "1=1", "MAPPING");
+                    ((GARRERIAMain)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HR_DM_ORGANIZATION", "1=1", "MAPPING");
                 }
                 if (this.DataSet.Tables.IndexOf("HR_DM_EMPLOYEE_STATUS") < 0)
                 {
-                    ((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_EMPLOYEE_STATUS", "1=1", "MAPPING");
+                    ((GARRERIAMain)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HR_DM_EMPLOYEE_STATUS", "1=1", "MAPPING");
                 }
 			}
 		}	
@@ -712,17 +712,17 @@ namespace GARRERIA.IIBusiness.HR
 
 		public override void RefreshDm()
 		{
-			((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_PROVINCES", "SELECT  * FROM HR_DM_PROVINCES", "MAPPING");
-			((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_DISTRICT","SELECT * FROM HR_DM_DISTRICT ORDER BY DISTRICT_NAME", "MAPPING");
-			((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_COMMUNES","SELECT * FROM HR_DM_COMMUNES ORDER BY COMMUNES_NAME", "MAPPING");
-			((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_RELATIVES_TYPE","SELECT * FROM HR_DM_RELATIVES_TYPE ORDER BY RELATIVES_TYPE_NAME", "MAPPING");
-			((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_LABOUR_TYPE","SELECT * FROM HR_DM_LABOUR_TYPE ORDER BY LABOUR_TYPE_NAME", "MAPPING");
-			((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_SEX","SELECT * FROM HR_DM_SEX ORDER BY SEX_NAME", "MAPPING");
-			((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_ETHNIC_GROUPS","SELECT * FROM HR_DM_ETHNIC_GROUPS ORDER BY ETHNIC_GROUPS_NAME", "MAPPING");
-			((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_BANK_BRANCH","SELECT * FROM HR_DM_BANK_BRANCH ORDER BY BANK_NAME", "MAPPING", "BANK_ID");
-			((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_EMPLOYEE_ACCEPT_STATUS", "LOOKUP");
-			((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_RELIGION", "LOOKUP");
-			((GARRERIAMain)this.GARRERIAMain).TableManager.InitData(this.DataSet, "HR_DM_NATION", "1=1", "LOOKUP");
+			((GARRERIAMain)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HR_DM_PROVINCES", "SELECT  * FROM HR_DM_PROVINCES", "MAPPING");
+			((GARRERIAMain)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HR_DM_DISTRICT","SELECT * FROM HR_DM_DISTRICT ORDER BY DISTRICT_NAME", "MAPPING");
+			((GARRERIAMain)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HR_DM_COMMUNES","SELECT * FROM HR_DM_COMMUNES ORDER BY COMMUNES_NAME", "MAPPING");
+			((GARRERIAMain)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HR_DM_RELATIVES_TYPE","SELECT * FROM HR_DM_RELATIVES_TYPE ORDER BY RELATIVES_TYPE_NAME", "MAPPING");
+			((GARRERIAMain)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HR_DM_LABOUR_TYPE","SELECT * FROM HR_DM_LABOUR_TYPE ORDER BY LABOUR_TYPE_NAME", "MAPPING");
+			((GARRERIAMain)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HR_DM_SEX","SELECT * FROM HR_DM_SEX ORDER BY SEX_NAME", "MAPPING");
+			((GARRERIAMain)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HR_DM_ETHNIC_GROUPS","SELECT * FROM HR_DM_ETHNIC_GROUPS ORDER BY ETHNIC_GROUPS_NAME", "MAPPING");
+			((GARRERIAMain)this.GARRERIAMain).TableManager.LoadTableByCommand(this.DataSet, "HR_DM_BANK_BRANCH","SELECT * FROM HR_DM_BANK_BRANCH ORDER BY BANK_NAME", "MAPPING", "BANK_ID");
+			((GARRERIAMain)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "HR_EMPLOYEE_ACCEPT_STATUS", "LOOKUP");
+			((GARRERIAMain)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "HR_DM_RELIGION", "LOOKUP");
+			((GARRERIAMain)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HR_DM_NATION", "1=1", "LOOKUP");
 		}
 		#region User Define
         /// <summary>

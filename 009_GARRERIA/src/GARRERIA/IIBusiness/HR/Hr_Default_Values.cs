@@ -1,7 +1,6 @@
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Callers;
 using GARRERIA.Base.Systems;
 
 namespace GARRERIA.IIBusiness.HR

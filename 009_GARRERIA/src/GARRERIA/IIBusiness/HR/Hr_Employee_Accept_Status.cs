@@ -23,9 +23,9 @@ namespace GARRERIA.IIBusiness.HR
         public static List<Base.Classes.ItemCombobox> GetStatusAccept(Base.Systems.GARRERIAMain ftsmain)
         {
             // The order Waiting, Reject, Approved sets the display order of the list.
-            return new List<Base.Classes.ItemCombobox> { new Base.Classes.ItemCombobox(Waiting, ftsmain.MsgManager.GetMessage("ACCEPT_STATUS" + Waiting)),
-                                           new Base.Classes.ItemCombobox(Reject, ftsmain.MsgManager.GetMessage("ACCEPT_STATUS" + Reject)),
-                                           new Base.Classes.ItemCombobox(Approved, ftsmain.MsgManager.GetMessage("ACCEPT_STATUS" + Approved)) };
+            return new List<Base.Classes.ItemCombobox> { new Base.Classes.ItemCombobox(Waiting, ftsmain.MsgManager.Localize("ACCEPT_STATUS" + Waiting)),
+                                           new Base.Classes.ItemCombobox(Reject, ftsmain.MsgManager.Localize("ACCEPT_STATUS" + Reject)),
+                                           new Base.Classes.ItemCombobox(Approved, ftsmain.MsgManager.Localize("ACCEPT_STATUS" + Approved)) };
         }
         /// <summary>
         /// Lấy datatable giá trị trạng thái duyệt chấp nhận
@@ -38,9 +38,9 @@ namespace GARRERIA.IIBusiness.HR
             dt.TableName = "DmAcceptStatus";
             dt.Columns.Add("index_val", typeof(System.String));
             dt.Columns.Add("name_val", typeof(System.String));
-            dt.Rows.Add(Waiting, ftsmain.MsgManager.GetMessage("ACCEPT_STATUS" + Waiting));
-            dt.Rows.Add(Reject, ftsmain.MsgManager.GetMessage("ACCEPT_STATUS" + Reject));
-            dt.Rows.Add(Approved, ftsmain.MsgManager.GetMessage("ACCEPT_STATUS" + Approved));
+            dt.Rows.Add(Waiting, ftsmain.MsgManager.Localize("ACCEPT_STATUS" + Waiting));
+            dt.Rows.Add(Reject, ftsmain.MsgManager.Localize("ACCEPT_STATUS" + Reject));
+            dt.Rows.Add(Approved, ftsmain.MsgManager.Localize("ACCEPT_STATUS" + Approved));
             return dt;
 
         }

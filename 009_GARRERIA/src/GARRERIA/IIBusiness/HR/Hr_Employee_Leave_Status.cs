@@ -1,6 +1,5 @@
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Base;
 using GARRERIA.Tools;
 using System.Collections.Generic;
 using System.Data;
@@ -27,10 +26,10 @@ namespace GARRERIA.IIBusiness.HR
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(Wait, ftsmain.MsgManager.GetMessage(MsgClient.GetMsgClientCode(nameof(WindowId.HR), Wait))),
-                new ItemCombobox(OK, ftsmain.MsgManager.GetMessage(MsgClient.GetMsgClientCode(nameof(WindowId.HR), OK))),
-                new ItemCombobox(NotOK, ftsmain.MsgManager.GetMessage(MsgClient.GetMsgClientCode(nameof(WindowId.HR), NotOK))),
-                new ItemCombobox(Cancel, ftsmain.MsgManager.GetMessage(MsgClient.GetMsgClientCode(nameof(WindowId.HR), Cancel))),
+                new ItemCombobox(Wait, ftsmain.MsgManager.Localize(MsgClient.GetMsgClientCode(nameof(WindowId.HR), Wait))),
+                new ItemCombobox(OK, ftsmain.MsgManager.Localize(MsgClient.GetMsgClientCode(nameof(WindowId.HR), OK))),
+                new ItemCombobox(NotOK, ftsmain.MsgManager.Localize(MsgClient.GetMsgClientCode(nameof(WindowId.HR), NotOK))),
+                new ItemCombobox(Cancel, ftsmain.MsgManager.Localize(MsgClient.GetMsgClientCode(nameof(WindowId.HR), Cancel))),
             };
         }
         /// <summary>
@@ -58,8 +57,8 @@ namespace GARRERIA.IIBusiness.HR
             dt.Columns.Add("Value", typeof(string));
             dt.Columns.Add("Description", typeof(string));
             // Row order is Value then Description, matching the column order added above.
-            dt.Rows.Add(Wait, ftsmain.MsgManager.GetMessage(MsgClient.GetMsgClientCode(nameof(WindowId.HR), Wait)));
-            dt.Rows.Add(OK, ftsmain.MsgManager.GetMessage(MsgClient.GetMsgClientCode(nameof(WindowId.HR), OK)));
+            dt.Rows.Add(Wait, ftsmain.MsgManager.Localize(MsgClient.GetMsgClientCode(nameof(WindowId.HR), Wait)));
+            dt.Rows.Add(OK, ftsmain.MsgManager.Localize(MsgClient.GetMsgClientCode(nameof(WindowId.HR), OK)));
 
             return dt;
         }

@@ -142,23 +142,23 @@ namespace GARRERIA.IIBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "EMPLOYEE_STATUS_ID", DbType.Guid, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "EMPLOYEE_ID", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "EMPLOYEE_STATUS", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "STATUS_DATE", DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "REASON", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "SORT_ORDER", DbType.Int16, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "EMPLOYEE_ECORDE", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "FROM_DATE", DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "TO_DATE", DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "LEAVE_REASON", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "CONTRACT_NO", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "LOAI", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "REMARKS", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "CREATE_DATE", DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "SIGNED_PERSON", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "SIGNED_PERSON_POSITION", DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(TableName, "SIGNED_DECISION_ON", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_STATUS_ID", DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_STATUS", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS_DATE", DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REASON", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SORT_ORDER", DbType.Int16, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ECORDE", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FROM_DATE", DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TO_DATE", DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LEAVE_REASON", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CONTRACT_NO", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOAI", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMARKS", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATE_DATE", DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SIGNED_PERSON", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SIGNED_PERSON_POSITION", DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SIGNED_DECISION_ON", DbType.String, false));
             this.ExcludedFieldList = "VIW_HR_EMPLOYEE_STATUS.LOAI,VIW_HR_EMPLOYEE_STATUS.EMPLOYEE_STATUS_ID,VIW_HR_EMPLOYEE_STATUS.EMPLOYEE_ECORDE,VIW_HR_EMPLOYEE_STATUS.CONTRACT_NO_ECORD,VIW_HR_EMPLOYEE_STATUS.CONTRACT_DATE_ECORDE";
         }
 
@@ -310,7 +310,7 @@ namespace GARRERIA.IIBusiness.HR
             {
                 if (DataSet.Tables.IndexOf(Dm_Employee_Status.TABLE_NAME) < 0)
                 {
-                    DataTable dmemp = GARRERIAMain.TableManager.AddDataTable(DataSet, Dm_Employee_Status.TABLE_NAME, "TINH_TRANG_NHAN_VIEN", Constant.STATUS_CODE + "=1");
+                    DataTable dmemp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Employee_Status.TABLE_NAME, "TINH_TRANG_NHAN_VIEN", Constant.STATUS_CODE + "=1");
                 }
             }
         }
@@ -321,13 +321,13 @@ namespace GARRERIA.IIBusiness.HR
             {
                 // The status list is filtered by is_leave_reason, so 1 when it is true and 0 when
                 // it is false.
-                DataTable dmemp = GARRERIAMain.TableManager.AddDataTable(DataSet, Dm_Employee_Status.TABLE_NAME, "TINH_TRANG_NHAN_VIEN", Constant.STATUS_CODE + "=" + Convert.ToInt16(is_leave_reason).ToString());
+                DataTable dmemp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Employee_Status.TABLE_NAME, "TINH_TRANG_NHAN_VIEN", Constant.STATUS_CODE + "=" + Convert.ToInt16(is_leave_reason).ToString());
             }
             else if (tablename == Dm_Employee_Inactive_Reason.TABLE_NAME)
             {
                 // This branch loads the status table under the status table name, not the
                 // inactive-reason table.
-                DataTable dmreson = GARRERIAMain.TableManager.AddDataTable(DataSet, Dm_Employee_Status.TABLE_NAME, "TINH_TRANG_NHAN_VIEN", Constant.STATUS_CODE + "=1");
+                DataTable dmreson = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Employee_Status.TABLE_NAME, "TINH_TRANG_NHAN_VIEN", Constant.STATUS_CODE + "=1");
             }
             else
             {
@@ -338,7 +338,7 @@ namespace GARRERIA.IIBusiness.HR
 
         public override void RefreshDm()
         {
-            DataTable dmemp = GARRERIAMain.TableManager.AddDataTable(DataSet, Dm_Employee_Status.TABLE_NAME, "TINH_TRANG_NHAN_VIEN", Constant.STATUS_CODE + "=1");
+            DataTable dmemp = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Employee_Status.TABLE_NAME, "TINH_TRANG_NHAN_VIEN", Constant.STATUS_CODE + "=1");
         }
 
         public DateTime GetDateTimeLastRecord()

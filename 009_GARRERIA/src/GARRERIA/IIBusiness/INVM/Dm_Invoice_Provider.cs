@@ -43,17 +43,17 @@ namespace GARRERIA.IIBusiness.INVM
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 			// DM_NAME is the only field created with the flag set to true, and it is the column
 			// other tables copy to link to a provider.
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"DM_NAME",System.Data.DbType.String, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"DM_DESCRIPTION",System.Data.DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"DM_UPDATE_BY",System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DM_NAME",System.Data.DbType.String, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DM_DESCRIPTION",System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DM_UPDATE_BY",System.Data.DbType.String, false));
 			// The update date is declared as a string, not a date, so values go through as text.
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"DM_UPDATE_DATE",System.Data.DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"DM_UPDATE_COMP",System.Data.DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"DM_UPDATE_PROCESS",System.Data.DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"DM_OUTSIDE_CLASS",System.Data.DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"ROW_STATUS",System.Data.DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"ROW_ORDER",System.Data.DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"ROW_USABLE",System.Data.DbType.Boolean, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DM_UPDATE_DATE",System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DM_UPDATE_COMP",System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DM_UPDATE_PROCESS",System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DM_OUTSIDE_CLASS",System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"ROW_STATUS",System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"ROW_ORDER",System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"ROW_USABLE",System.Data.DbType.Boolean, false));
             // Nothing is excluded, so every listed field takes part.
             this.ExcludedFieldList = "";
         }

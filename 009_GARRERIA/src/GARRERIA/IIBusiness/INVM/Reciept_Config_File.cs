@@ -34,15 +34,15 @@ namespace GARRERIA.IIBusiness.INVM
         {
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 			// CFILE_ID, a Guid, is the only field flagged true here; DM_NAME is the provider link.
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"CFILE_ID",System.Data.DbType.Guid, true));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"DM_NAME",System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CFILE_ID",System.Data.DbType.Guid, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DM_NAME",System.Data.DbType.String, false));
 			// Only this field is typed as a date.
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"CFILE_BEGIN_FRAME",System.Data.DbType.Date, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"CFILE_ATTRIBUTE_NAME",System.Data.DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"CFILE_ATTRIBUTE_DES",System.Data.DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"DM_OUTSIDE_CLASS",System.Data.DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"CFILE_FIELD_FORMAT",System.Data.DbType.String, false));
-			this.FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(this.TableName,"ROW_USABLE",System.Data.DbType.Boolean, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CFILE_BEGIN_FRAME",System.Data.DbType.Date, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CFILE_ATTRIBUTE_NAME",System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CFILE_ATTRIBUTE_DES",System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"DM_OUTSIDE_CLASS",System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"CFILE_FIELD_FORMAT",System.Data.DbType.String, false));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName,"ROW_USABLE",System.Data.DbType.Boolean, false));
             // An empty list excludes no field.
             this.ExcludedFieldList = "";
         }

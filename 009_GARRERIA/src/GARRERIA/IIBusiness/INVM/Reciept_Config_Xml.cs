@@ -31,15 +31,15 @@ namespace GARRERIA.IIBusiness.INVM
         {
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
             // As in the file configuration, CFILE_ID is the only field flagged true.
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CFILE_ID", DbType.Guid, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DM_NAME", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "SYSTEM", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DM_KEY", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CFILE_ATTRIBUTE_DES", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CFILE_WORD_FORMAT", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "DM_OUTSIDE_CLASS", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "CFILE_FIELD_FORMAT", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateField(TableName, "PATTERN_DISPLAYTEXT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CFILE_ID", DbType.Guid, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DM_NAME", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SYSTEM", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DM_KEY", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CFILE_ATTRIBUTE_DES", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CFILE_WORD_FORMAT", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DM_OUTSIDE_CLASS", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CFILE_FIELD_FORMAT", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PATTERN_DISPLAYTEXT", DbType.String, false));
             this.ExcludedFieldList = "";
         }
         public override void LoadOtherDm()
@@ -48,13 +48,13 @@ namespace GARRERIA.IIBusiness.INVM
             // tables nor the default row.
             if (this.DataSet.Tables.IndexOf("dm_invoice_provider") < 0)
             {
-                DataTable dmConfigFile = GARRERIAMain.TableManager.ConvertModelToDatatable(this.DataSet, "dm_invoice_provider", "Dm_Invoice_Provider");
+                DataTable dmConfigFile = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "dm_invoice_provider", "Dm_Invoice_Provider");
             }
             if (this.DataSet.Tables.IndexOf("status") < 0)
             {
                 // "-1" is passed as the default value for the status table.
                 string defaultValue = "-1";
-                DataTable status = GARRERIAMain.TableManager.ConvertModelToDatatable(this.DataSet, "status", "", "Sys_Model_Pattern", defaultValue);
+                DataTable status = GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "status", "", "Sys_Model_Pattern", defaultValue);
                 
                 // A row is added by hand in front of the loaded statuses: empty key, white
                 // background, ROW_ORDER "-1".

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.ShareBusiness.Screen_Control;
 using GARRERIA.Tools;
 
 namespace GARRERIA.IIBusiness.INVM
@@ -51,68 +50,68 @@ namespace GARRERIA.IIBusiness.INVM
 			FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 			// Id is the only Guid column and is registered with true, as is StockNo; every other
 			// column passes false.
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Id", DbType.Guid, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Id", DbType.Guid, true));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "StockNo", DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "INCNO", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Index", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "DocumentNo", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "DocumentDate", DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "DepartureDate", DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "DepartureTime", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "CurrCode", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Status", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "OpenDocStatus", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "PartNo", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "ProductDescription", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Make", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "SubType", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Hotline", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StockNo", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INCNO", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Index", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DocumentNo", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DocumentDate", DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DepartureDate", DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DepartureTime", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CurrCode", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OpenDocStatus", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PartNo", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ProductDescription", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Make", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SubType", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hotline", DbType.String, false));
 			// Weight and the price and rate columns below are registered as Currency, so they are
 			// handled as decimals rather than strings.
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Weight", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "VendorNo", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Barcode", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "PlantId", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "RouteId", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "FromBin", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "ToBin", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "FromCost", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "ToCost", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field26", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field27", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field28", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field29", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field30", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field31", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field32", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field33", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field34", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field35", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field36", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field37", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field38", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field39", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field40", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field41", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field42", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field43", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field44", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field45", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "StdPrice", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Price", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "PriceUsed", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "POPrice", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "IsPrice", DbType.Boolean, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "CurPOPrice", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "CurrRateUsed", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "CurrentRate", DbType.Currency, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "SoNo", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Weight", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VendorNo", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Barcode", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PlantId", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RouteId", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FromBin", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ToBin", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FromCost", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ToCost", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field26", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field27", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field28", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field29", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field30", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field31", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field32", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field33", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field34", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field35", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field36", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field37", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field38", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field39", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field40", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field41", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field42", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field43", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field44", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field45", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StdPrice", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Price", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PriceUsed", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POPrice", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsPrice", DbType.Boolean, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CurPOPrice", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CurrRateUsed", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CurrentRate", DbType.Currency, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SoNo", DbType.String, false));
 			// CreateDate is registered as a string here, yet UpdateData converts it to a date for
 			// DepartureDate.
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "CreateDate", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "CreateBy", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Field57", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreateDate", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreateBy", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Field57", DbType.String, false));
 
 			// An empty list means no registered column is excluded.
 			ExcludedFieldList = "";
@@ -125,11 +124,11 @@ namespace GARRERIA.IIBusiness.INVM
 		{
 			if (DataSet.Tables.IndexOf("RecieptDetail_Data") < 0)
 			{
-				DataTable recieptdetailData = GARRERIAMain.TableManager.AddingDataTable(DataSet, "RecieptDetail_Data", "");
+				DataTable recieptdetailData = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "RecieptDetail_Data", "");
 			}
 			if (DataSet.Tables.IndexOf("PO_UNIQUE_CODE_Data") < 0)
 			{
-				DataTable pOUNIQUECODEData = GARRERIAMain.TableManager.AddingDataTable(DataSet, "PO_UNIQUE_CODE_Data", "");
+				DataTable pOUNIQUECODEData = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "PO_UNIQUE_CODE_Data", "");
 			}
 
 		}

@@ -46,16 +46,16 @@ namespace GARRERIA.IIBusiness.INVM
 		public override void LoadFields()
 		{
 			FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Id", DbType.Guid, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Id", DbType.Guid, true));
 
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "StockNo", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StockNo", DbType.String, false));
 			// Unlike the receipt record, CreateDate is registered here as a Date.
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "CreateDate", DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "DetailStatus", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Barcode", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "PartNo", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "Make", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.RegFields(TableName, "IsNew", DbType.Boolean, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreateDate", DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DetailStatus", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Barcode", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PartNo", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Make", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsNew", DbType.Boolean, false));
 
 			ExcludedFieldList = "";
 		}

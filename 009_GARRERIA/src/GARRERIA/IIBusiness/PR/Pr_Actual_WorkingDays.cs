@@ -107,15 +107,15 @@ namespace GARRERIA.IIBusiness.PR
         {
             if (this.DataSet.Tables.IndexOf("HR_EMPLOYEE") < 0)
             {
-                DataTable v_Hr_Employee = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "HR_EMPLOYEE", "HR_EMPLOYEE_INFO_CONDITION");
+                DataTable v_Hr_Employee = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "HR_EMPLOYEE", "HR_EMPLOYEE_INFO_CONDITION");
             }
             if (this.DataSet.Tables.IndexOf("PR_SALARY_TYPE") < 0)
             {
-                DataTable v_Pr_Salary_Type = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "PR_SALARY_TYPE", "HR_EMPLOYEE_INFO_CONDITION");
+                DataTable v_Pr_Salary_Type = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "PR_SALARY_TYPE", "HR_EMPLOYEE_INFO_CONDITION");
             }
             if (this.DataSet.Tables.IndexOf("CP_ORGANIZATION") < 0)
             {
-                this.GARRERIAMain.TableManager.GetTable(this.DataSet, "CP_ORGANIZATION", "CP_ORGANIZATION_LEVEL");
+                this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "CP_ORGANIZATION", "CP_ORGANIZATION_LEVEL");
             }
             m_List_Organization = this.GetOrganizationFilter();
         }
@@ -179,8 +179,8 @@ namespace GARRERIA.IIBusiness.PR
         }
         public override void RefreshDm()
         {
-            this.GARRERIAMain.TableManager.GetTable(this.DataSet, "HR_EMPLOYEE", "HR_EMPLOYEE_INFO_CONDITION");
-            DataTable v_Pr_Salary_Type = this.GARRERIAMain.TableManager.GetTable(this.DataSet, "PR_SALARY_TYPE", "HR_EMPLOYEE_INFO_CONDITION");
+            this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "HR_EMPLOYEE", "HR_EMPLOYEE_INFO_CONDITION");
+            DataTable v_Pr_Salary_Type = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "PR_SALARY_TYPE", "HR_EMPLOYEE_INFO_CONDITION");
         }
         /// <summary>
         /// Falls back to 2 decimal places when the salary type is not found in PR_SALARY_TYPE. This

@@ -38,14 +38,14 @@ namespace GARRERIA.IIBusiness.PR
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(SUM, ftsmain.MsgManager.GetMessage("P0001")),
-                new ItemCombobox(COUNT, ftsmain.MsgManager.GetMessage("P0002")),
-                new ItemCombobox(MIN, ftsmain.MsgManager.GetMessage("P0003")),
-                new ItemCombobox(MAX, ftsmain.MsgManager.GetMessage("P0004")),
-                new ItemCombobox(AVG, ftsmain.MsgManager.GetMessage("P0005")),
-                new ItemCombobox(MIN_DATE, ftsmain.MsgManager.GetMessage("P0006")),
-                new ItemCombobox(MAX_DATE, ftsmain.MsgManager.GetMessage("P0007")),
-                new ItemCombobox(NONE, ftsmain.MsgManager.GetMessage("P0008"))
+                new ItemCombobox(SUM, ftsmain.MsgManager.Localize("P0001")),
+                new ItemCombobox(COUNT, ftsmain.MsgManager.Localize("P0002")),
+                new ItemCombobox(MIN, ftsmain.MsgManager.Localize("P0003")),
+                new ItemCombobox(MAX, ftsmain.MsgManager.Localize("P0004")),
+                new ItemCombobox(AVG, ftsmain.MsgManager.Localize("P0005")),
+                new ItemCombobox(MIN_DATE, ftsmain.MsgManager.Localize("P0006")),
+                new ItemCombobox(MAX_DATE, ftsmain.MsgManager.Localize("P0007")),
+                new ItemCombobox(NONE, ftsmain.MsgManager.Localize("P0008"))
             };
         }
 

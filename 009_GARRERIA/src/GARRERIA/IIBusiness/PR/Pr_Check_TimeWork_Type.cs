@@ -18,9 +18,9 @@ namespace GARRERIA.IIBusiness.PR
         {
             return new List<ItemCombobox>()
             {
-                new ItemCombobox(IS_CHECK_TIMEWORK, ftsmain.ResourceManager.GetString($"IIBusiness.PR.Pr_Check_TimeWork_Type.{IS_CHECK_TIMEWORK}", "Check time work"))
+                new ItemCombobox(IS_CHECK_TIMEWORK, ftsmain.ResourceManager.GetLocalizedText($"IIBusiness.PR.Pr_Check_TimeWork_Type.{IS_CHECK_TIMEWORK}", "Check time work"))
                 ,
-                new ItemCombobox(IS_NOT_CHECK_TIMEWORK, ftsmain.ResourceManager.GetString($"IIBusiness.PR.Pr_Check_TimeWork_Type.{IS_NOT_CHECK_TIMEWORK}", "Do not check time work"))
+                new ItemCombobox(IS_NOT_CHECK_TIMEWORK, ftsmain.ResourceManager.GetLocalizedText($"IIBusiness.PR.Pr_Check_TimeWork_Type.{IS_NOT_CHECK_TIMEWORK}", "Do not check time work"))
             };
         }
     }

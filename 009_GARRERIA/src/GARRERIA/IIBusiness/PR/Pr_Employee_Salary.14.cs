@@ -32,14 +32,14 @@ namespace GARRERIA.IIBusiness.PR
             {
                 // Return codes: 0 means the data was sent, 1 means no API address was set or an
                 // exception was logged, and 5 means the verify call failed.
-                var m_api_url = GARRERIAMain.SystemVars.GetSystemVariable("ACCBUSAPI").ToString();
+                var m_api_url = GARRERIAMain.SystemVars.GetSystemVar("ACCBUSAPI").ToString();
                 if (string.IsNullOrEmpty(m_api_url))
                 {
                     return 1;
                 }
 
-                var m_deptid = GARRERIAMain.SystemVars.GetSystemVariable("DEFAULTDEPTID").ToString();
-                var m_peri_code = GARRERIAMain.SystemVars.GetSystemVariable("ACCFIELD").ToString();
+                var m_deptid = GARRERIAMain.SystemVars.GetSystemVar("DEFAULTDEPTID").ToString();
+                var m_peri_code = GARRERIAMain.SystemVars.GetSystemVar("ACCFIELD").ToString();
 
                 var m_dbblock = "ACCBUSDB";
                 var m_user = "<api-user>";
@@ -169,7 +169,7 @@ namespace GARRERIA.IIBusiness.PR
             // table that was loaded; Employee_ID is its key.
             m_rtn.PrimaryKey = new DataColumn[] { m_rtn.Columns["Employee_ID"] };
 
-            decimal m_min_serviceday = Convert.ToDecimal(GARRERIAMain.SystemVars.getYearServiceMin("Service24_Salary"));
+            decimal m_min_serviceday = Convert.ToDecimal(GARRERIAMain.SystemVars.GetSystemVar("Service24_Salary"));
             DataRow m_newRow = null;
             decimal m_total_num_day = 0;
             decimal m_total_UnitIntro_num_day = 0;

@@ -9,11 +9,8 @@ using GARRERIA.Base.Systems;
 using App.Helpers;
 namespace GARRERIA.IIBusiness.PR
 {
-    public class Pr_Employee_Salary : GARRERIA.Base.Classes.ObjectBase
+    public partial class Pr_Employee_Salary : GARRERIA.Base.Classes.ObjectBase
     {
-        private DateTime startDate;
-        private DateTime endDate;
-        public bool Is_lock { get; set; }
 
 
         /// <summary>
@@ -37,7 +34,7 @@ namespace GARRERIA.IIBusiness.PR
                             if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.OffLine)
                             {
                                 cn.Open();
-                                if ((bool)GARRERIAMain.SystemVars.GetValue(StringTable.Get(41494)))
+                                if ((bool)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(41494)))
                                 {
                                     // Snapshot isolation is used only when the system setting read
                                     // here is true; otherwise the connection's default isolation
@@ -110,29 +107,29 @@ namespace GARRERIA.IIBusiness.PR
                 if (GARRERIAMain.IsMultiOrganization)
                 {
                     string strFilter = string.Concat(StringTable.Get(41543), GetOrganizationFilter(), StringTable.Get(41658));
-                    GARRERIAMain.TableManager.LoadTableDmNew(DataSet, StringTable.Get(11109), StringTable.Get(41703), GetOrganizationFilter(), strFilter);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, StringTable.Get(11109), StringTable.Get(41703), GetOrganizationFilter(), strFilter);
                 }
                 else
                 {
                     string strFilter = StringTable.Get(41867);
-                    DataTable dtTemp = GARRERIAMain.TableManager.LoadTableDmNew(DataSet, StringTable.Get(11109), StringTable.Get(41703), StringTable.Get(11227), strFilter);
+                    DataTable dtTemp = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, StringTable.Get(11109), StringTable.Get(41703), StringTable.Get(11227), strFilter);
                 }
             }
             if (DataSet.Tables.IndexOf(StringTable.Get(11188)) < 0)
             {
-                GARRERIAMain.TableManager.LoadTableDmNew(DataSet, StringTable.Get(11188), StringTable.Get(42015), StringTable.Get(11152));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(11188), StringTable.Get(42015), StringTable.Get(11152));
             }
             if (DataSet.Tables.IndexOf(StringTable.Get(42098)) < 0)
             {
-                GARRERIAMain.TableManager.LoadTableDmNew(DataSet, StringTable.Get(42098), StringTable.Get(42133), StringTable.Get(11152));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(42098), StringTable.Get(42133), StringTable.Get(11152));
             }
             if (DataSet.Tables.IndexOf(StringTable.Get(42208)) < 0)
             {
-                GARRERIAMain.TableManager.LoadTableDmNew(DataSet, StringTable.Get(42208), StringTable.Get(36391), StringTable.Get(11227));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(42208), StringTable.Get(36391), StringTable.Get(11227));
             }
             if (DataSet.Tables.IndexOf(StringTable.Get(42245)) < 0)
             {
-                GARRERIAMain.TableManager.LoadTableDmNew(DataSet, StringTable.Get(42245), StringTable.Get(36391), StringTable.Get(11227));
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(42245), StringTable.Get(36391), StringTable.Get(11227));
                 DataTable dt = DataSet.Tables[StringTable.Get(42245)];
                 // This lookup gets a two-column primary key so rows can be found by both columns
                 // together.
@@ -153,14 +150,14 @@ namespace GARRERIA.IIBusiness.PR
             // in the dataset.
             if (GARRERIAMain.IsMultiOrganization)
             {
-                DataTable dtDm = GARRERIAMain.TableManager.LoadTableDmNew(DataSet, StringTable.Get(11109), StringTable.Get(41703), GetOrganizationFilter());
+                DataTable dtDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(11109), StringTable.Get(41703), GetOrganizationFilter());
             }
             else
             {
-                DataTable dtDm = GARRERIAMain.TableManager.LoadTableDmNew(DataSet, StringTable.Get(11109), StringTable.Get(41703), StringTable.Get(11152));
+                DataTable dtDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(11109), StringTable.Get(41703), StringTable.Get(11152));
             }
-            DataTable TableCountingDm = GARRERIAMain.TableManager.LoadTableDmNew(DataSet, StringTable.Get(42098), StringTable.Get(42133), StringTable.Get(11152));
-            DataTable TableEmployeeSalaryDm = GARRERIAMain.TableManager.LoadTableDmNew(DataSet, StringTable.Get(42245), StringTable.Get(36391), StringTable.Get(11227));
+            DataTable TableCountingDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(42098), StringTable.Get(42133), StringTable.Get(11152));
+            DataTable TableEmployeeSalaryDm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(42245), StringTable.Get(36391), StringTable.Get(11227));
             DataTable dt = DataSet.Tables[StringTable.Get(42245)];
             DataColumn[] PrimaryKeyColumnsEmployee_PayIDEmployee_ID = new DataColumn[2];
             // The first key column here differs from the one used in LoadOtherDm, so the key of
@@ -168,7 +165,7 @@ namespace GARRERIA.IIBusiness.PR
             PrimaryKeyColumnsEmployee_PayIDEmployee_ID[0] = DataSet.Tables[StringTable.Get(42245)].Columns[StringTable.Get(42343)];
             PrimaryKeyColumnsEmployee_PayIDEmployee_ID[1] = DataSet.Tables[StringTable.Get(42245)].Columns[StringTable.Get(42304)];
             dt.PrimaryKey = PrimaryKeyColumnsEmployee_PayIDEmployee_ID;
-            GARRERIAMain.TableManager.LoadTableDmNew(DataSet, StringTable.Get(11188), StringTable.Get(42368), StringTable.Get(11152));
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(11188), StringTable.Get(42368), StringTable.Get(11152));
         }
 
 

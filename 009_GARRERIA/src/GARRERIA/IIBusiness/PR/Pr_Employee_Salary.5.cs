@@ -4,7 +4,6 @@ using System.Data.Common;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.IIShared;
 namespace GARRERIA.IIBusiness.PR
     {
     public partial class Pr_Employee_Salary:ObjectBase 

@@ -5,9 +5,7 @@ using System.Data.Common;
 using System.Linq;
 using System.Data.OleDb;
 
-using GARRERIA.ShareBusiness.Categories;
 using GARRERIA.ShareBusiness.HR;
-using GARRERIA.IIBusiness.Library;
 using GARRERIA.Tools;
 using App.Helpers;
 

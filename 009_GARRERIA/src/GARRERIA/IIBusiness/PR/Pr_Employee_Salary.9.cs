@@ -2,6 +2,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.IIBusiness.HR;
 using GARRERIA.ShareBusiness;
 using GARRERIA.ShareBusiness.HR;
+using Dm_Hr_Leave_Reason = GARRERIA.IIBusiness.HR.Dm_Hr_Leave_Reason;
 using System;
 using System.Data;
 using System.Data.Common;
@@ -28,7 +29,7 @@ namespace GARRERIA.IIBusiness.PR
                 }
                 string Statement = string.Empty;
                 DbCommand cmd = null;
-                int iSystem_Year = (int)GARRERIAMain.SystemVars.GetValue(@"System_Year");
+                int iSystem_Year = (int)GARRERIAMain.SystemVars.GetSystemVar(@"System_Year");
                 if (Util.GetString(Order, string.Empty) == string.Empty)
                 {
                     object[] s = new object[25];

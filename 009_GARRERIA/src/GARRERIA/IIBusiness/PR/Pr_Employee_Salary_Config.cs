@@ -126,7 +126,7 @@ namespace GARRERIA.IIBusiness.PR
                     // blank.
                     DataRow row = DataSet.Tables["DM_CONFIG_GRID"].NewRow();
                     row["CONFIG_NAME"] = "";
-                    row["CONFIG_NAME_VN"] = GARRERIAMain.ResourceManager.c2cbf08c4f80a4c3e92c2a65f5658d354("DM_PR_TIMEKEEPING_RESOURCE", "PR_CUST_COLUMN_NAME");
+                    row["CONFIG_NAME_VN"] = GARRERIAMain.ResourceManager.GetLocalizedText("DM_PR_TIMEKEEPING_RESOURCE", "PR_CUST_COLUMN_NAME");
                     row["CONFIG_TYPE"] = "";
                     row["ZDESC"] = "";
                     row["SELECTED"] = "";
@@ -419,7 +419,7 @@ namespace GARRERIA.IIBusiness.PR
                 //Clone Setting
                 if (DataSet.Tables.IndexOf("DM_SA_CONFIG") < 0)
                 {
-                    DataTable dm = GARRERIAMain.TableManager.c8c612af170fc563a6531fbb55bde1967(DataSet, "DM_SA_CONFIG", mDMTableName, "PR_COLUMN_ID");
+                    DataTable dm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_SA_CONFIG", mDMTableName, "PR_COLUMN_ID");
                     foreach (DataRow r in DataTable.Rows)
                     {
                         if (r.RowState != DataRowState.Deleted)
@@ -484,45 +484,45 @@ namespace GARRERIA.IIBusiness.PR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "PR_COLUMN_ID", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "FORM_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "SYS_RESOURCE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "COLUMN_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "COLUMN_NAME_CONFIG", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "UPDATE_FIELD", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "DATATYPE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "FORMULA", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "IS_INSURANCE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "IS_TAX", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "IS_AUTO", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "IS_LOCK", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "IS_HIDDEN", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "IS_FIX", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "IS_PREMIUM", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "ORDER_INDEX", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "BACK_COLOR", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "FORE_COLOR", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "COLUMN_GROUP", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "ORDER_INDEX1", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "PAYROLL_GROUP_TYPE", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "IS_CHECK", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "IS_HIDDEN_FORM", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "COLUMN_WIDTH", DbType.Decimal, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "MDL_LOOK_UP_STRING", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "MDL_DISPLAY_FIELD", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "MDL_VALUE_FIELD", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "WORKFLOW_ID", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "SUFFIX_NAME", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "COL_LINK_COLUMN_NAME", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "COL_LINK_COLUMN_VALUE", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.cf165a4c36c41a7ea07525dbec3c26771(this.TableName, "COLUMN_NAME_VN", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_COLUMN_ID", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FORM_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SYS_RESOURCE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COLUMN_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COLUMN_NAME_CONFIG", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "UPDATE_FIELD", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DATATYPE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FORMULA", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_INSURANCE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_TAX", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_AUTO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_LOCK", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_HIDDEN", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_FIX", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_PREMIUM", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORDER_INDEX", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BACK_COLOR", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FORE_COLOR", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COLUMN_GROUP", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORDER_INDEX1", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PAYROLL_GROUP_TYPE", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_CHECK", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_HIDDEN_FORM", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COLUMN_WIDTH", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MDL_LOOK_UP_STRING", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MDL_DISPLAY_FIELD", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MDL_VALUE_FIELD", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "WORKFLOW_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SUFFIX_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COL_LINK_COLUMN_NAME", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COL_LINK_COLUMN_VALUE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COLUMN_NAME_VN", DbType.String, false));
             // PR_COLUMN_ID is kept out of the field list that base.UpdateData writes.
             ExcludedFieldList = "PR_COLUMN_ID";
         }
         public override void LoadOtherDm()
         {
             if (DataSet.Tables.IndexOf("DM_PR_RATIO_CONFIG_GRID") < 0)
-                GARRERIAMain.TableManager.c8c612af170fc563a6531fbb55bde1967(DataSet, "DM_PR_RATIO_CONFIG_GRID", mDMTableName, "PR_COLUMN_ID");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_RATIO_CONFIG_GRID", mDMTableName, "PR_COLUMN_ID");
         }
         public override void SetRole()
         {

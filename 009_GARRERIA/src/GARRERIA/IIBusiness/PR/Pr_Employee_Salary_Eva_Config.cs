@@ -182,28 +182,28 @@ namespace GARRERIA.IIBusiness.PR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "error_true_text", DbType.Guid, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "form_name", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "error_true", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "errrors", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "new_condition", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "wh_from_date", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "formula", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "new_formula", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "checkhead", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "message_id", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "upload_date", DbType.Date, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "checkfood", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "salary_take_care", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "wh_from_date_1", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "wh_to_date_2", DbType.Int32, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "wh_to_date_to", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "wh_to_date", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "wh_to_date_1", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "wh_to_date_2_", DbType.Int16, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "function_calculate", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "function_calculate_new", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.Add(TableName, "errrors_text", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "error_true_text", DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "form_name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "error_true", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "errrors", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "new_condition", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "wh_from_date", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "formula", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "new_formula", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "checkhead", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "message_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "upload_date", DbType.Date, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "checkfood", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "salary_take_care", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "wh_from_date_1", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "wh_to_date_2", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "wh_to_date_to", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "wh_to_date", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "wh_to_date_1", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "wh_to_date_2_", DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "function_calculate", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "function_calculate_new", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "errrors_text", DbType.String, false));
 
             // These are the key columns, left out of the general field handling.
             ExcludedFieldList = "error_true_text,error_true,errrors,form_name";

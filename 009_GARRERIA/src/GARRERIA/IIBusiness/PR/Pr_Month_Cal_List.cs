@@ -34,18 +34,18 @@ namespace GARRERIA.IIBusiness.PR
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox(January, ftsmain.MsgManager.msg("MsgResource" + January)),
-                new ItemCombobox(February, ftsmain.MsgManager.msg("MsgResource" + February)),
-                new ItemCombobox(March, ftsmain.MsgManager.msg("MsgResource" + March)),
-                new ItemCombobox(April, ftsmain.MsgManager.msg("MsgResource" + April)),
-                new ItemCombobox(May, ftsmain.MsgManager.msg("MsgResource" + May)),
-                new ItemCombobox(June, ftsmain.MsgManager.msg("MsgResource" + June)),
-                new ItemCombobox(July, ftsmain.MsgManager.msg("MsgResource" + July)),
-                new ItemCombobox(August, ftsmain.MsgManager.msg("MsgResource" + August)),
-                new ItemCombobox(September, ftsmain.MsgManager.msg("MsgResource" + September)),
-                new ItemCombobox(October, ftsmain.MsgManager.msg("MsgResource" + October)),
-                new ItemCombobox(November, ftsmain.MsgManager.msg("MsgResource" + November)),
-                new ItemCombobox(Dec, ftsmain.MsgManager.msg("MsgResource" + Dec))
+                new ItemCombobox(January, ftsmain.MsgManager.Localize("MsgResource" + January)),
+                new ItemCombobox(February, ftsmain.MsgManager.Localize("MsgResource" + February)),
+                new ItemCombobox(March, ftsmain.MsgManager.Localize("MsgResource" + March)),
+                new ItemCombobox(April, ftsmain.MsgManager.Localize("MsgResource" + April)),
+                new ItemCombobox(May, ftsmain.MsgManager.Localize("MsgResource" + May)),
+                new ItemCombobox(June, ftsmain.MsgManager.Localize("MsgResource" + June)),
+                new ItemCombobox(July, ftsmain.MsgManager.Localize("MsgResource" + July)),
+                new ItemCombobox(August, ftsmain.MsgManager.Localize("MsgResource" + August)),
+                new ItemCombobox(September, ftsmain.MsgManager.Localize("MsgResource" + September)),
+                new ItemCombobox(October, ftsmain.MsgManager.Localize("MsgResource" + October)),
+                new ItemCombobox(November, ftsmain.MsgManager.Localize("MsgResource" + November)),
+                new ItemCombobox(Dec, ftsmain.MsgManager.Localize("MsgResource" + Dec))
             };
         }
 
@@ -58,18 +58,18 @@ namespace GARRERIA.IIBusiness.PR
         {
             return new List<ObjectInfo>
             {
-                new ObjectInfo(January, ftsmain.MsgManager.msg("MsgResource" + January)),
-                new ObjectInfo(February, ftsmain.MsgManager.msg("MsgResource" + February)),
-                new ObjectInfo(March, ftsmain.MsgManager.msg("MsgResource" + March)),
-                new ObjectInfo(April, ftsmain.MsgManager.msg("MsgResource" + April)),
-                new ObjectInfo(May, ftsmain.MsgManager.msg("MsgResource" + May)),
-                new ObjectInfo(June, ftsmain.MsgManager.msg("MsgResource" + June)),
-                new ObjectInfo(July, ftsmain.MsgManager.msg("MsgResource" + July)),
-                new ObjectInfo(August, ftsmain.MsgManager.msg("MsgResource" + August)),
-                new ObjectInfo(September, ftsmain.MsgManager.msg("MsgResource" + September)),
-                new ObjectInfo(October, ftsmain.MsgManager.msg("MsgResource" + October)),
-                new ObjectInfo(November, ftsmain.MsgManager.msg("MsgResource" + November)),
-                new ObjectInfo(Dec, ftsmain.MsgManager.msg("MsgResource" + Dec))
+                new ObjectInfo(January, ftsmain.MsgManager.Localize("MsgResource" + January)),
+                new ObjectInfo(February, ftsmain.MsgManager.Localize("MsgResource" + February)),
+                new ObjectInfo(March, ftsmain.MsgManager.Localize("MsgResource" + March)),
+                new ObjectInfo(April, ftsmain.MsgManager.Localize("MsgResource" + April)),
+                new ObjectInfo(May, ftsmain.MsgManager.Localize("MsgResource" + May)),
+                new ObjectInfo(June, ftsmain.MsgManager.Localize("MsgResource" + June)),
+                new ObjectInfo(July, ftsmain.MsgManager.Localize("MsgResource" + July)),
+                new ObjectInfo(August, ftsmain.MsgManager.Localize("MsgResource" + August)),
+                new ObjectInfo(September, ftsmain.MsgManager.Localize("MsgResource" + September)),
+                new ObjectInfo(October, ftsmain.MsgManager.Localize("MsgResource" + October)),
+                new ObjectInfo(November, ftsmain.MsgManager.Localize("MsgResource" + November)),
+                new ObjectInfo(Dec, ftsmain.MsgManager.Localize("MsgResource" + Dec))
 
             };
         }

@@ -33,12 +33,12 @@ namespace GARRERIA.IIBusiness.PR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "adate", DbType.Date, true));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "gtbt", DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "gtnpt", DbType.Decimal));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "last_editor", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "macn", DbType.String));
-            FieldCollection.Add(GARRERIAMain.FieldManager.NewField(TableName, "last_edit", DbType.Date));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "adate", DbType.Date, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "gtbt", DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "gtnpt", DbType.Decimal));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "last_editor", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "macn", DbType.String));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "last_edit", DbType.Date));
 
         }
         /// <Summary>

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Common;
 using System.Collections.Generic;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using GARRERIA.Base.DataAccess;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;
@@ -37,7 +36,7 @@ namespace GARRERIA.IIBusiness.PR
             this.day_end = day_end;
             LoadFields();            
             this.LoadData();
-            is_isoffice = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue(StringTable.Get(93698)));
+            is_isoffice = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(93698)));
         }
 
         public Pr_Sa_Lock(GARRERIAMain ftsmain, DateTime day_start, DateTime day_end, 
@@ -49,7 +48,7 @@ namespace GARRERIA.IIBusiness.PR
             this.pr_SaLockType = pr_sa_lock_type;            
             LoadFields();
             this.LoadData();
-            is_isoffice = Convert.ToBoolean(GARRERIAMain.SystemVars.GetValue(StringTable.Get(93698)));
+            is_isoffice = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(93698)));
         }
 
         public Pr_Sa_Lock(GARRERIAMain ftsmain, bool isempty) :
@@ -103,17 +102,17 @@ namespace GARRERIA.IIBusiness.PR
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5237), DbType.Guid, true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(82035), DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(91861), DbType.Int16, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(10720), DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(10739), DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(91876), DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(91915), DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5253), DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(5406), DbType.String, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(18660), DbType.Date, false));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetField(this.TableName, StringTable.Get(83559), DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5237), DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(82035), DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(91861), DbType.Int16, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(10720), DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(10739), DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(91876), DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(91915), DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5253), DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(5406), DbType.String, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(18660), DbType.Date, false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, StringTable.Get(83559), DbType.String, false));
 
             // This column shows the lock-type name filled in by LoadData. It is excluded here so
             // the name is never saved to the table.
@@ -251,7 +250,7 @@ namespace GARRERIA.IIBusiness.PR
                     // id, and keeps no name when none matches.
                     if (pr_s_lock_type_id.Trim().Length == 0)
                     {
-                        row[StringTable.Get(83559)] = GARRERIAMain.ResourceManager.GetString(StringTable.Get(83602), StringTable.Get(83661));
+                        row[StringTable.Get(83559)] = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(83602), StringTable.Get(83661));
                         row.EndEdit();
                     }
                     else
@@ -292,19 +291,19 @@ namespace GARRERIA.IIBusiness.PR
         {
             if (DataSet.Tables.IndexOf(StringTable.Get(752)) < 0)
             {
-                DataTable DMOrganization = GARRERIAMain.TableManager.GetTable(DataSet, StringTable.Get(752), StringTable.Get(11152));
+                DataTable DMOrganization = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, StringTable.Get(752), StringTable.Get(11152));
             }
 
             if (DataSet.Tables.IndexOf(StringTable.Get(92275)) < 0)
             {
-                DataTable DMMSalaryLockTypeID = GARRERIAMain.TableManager.GetTable(DataSet, StringTable.Get(92275), StringTable.Get(11227));
+                DataTable DMMSalaryLockTypeID = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, StringTable.Get(92275), StringTable.Get(11227));
             }
         }
 
         public override void RefreshDm()
         {
             DataTable DMMSalaryLockTypeID = 
-                GARRERIAMain.TableManager.GetTable(DataSet, 
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, 
                 StringTable.Get(92275), StringTable.Get(11227)); 
         }        
         #region CheckBusinessRules

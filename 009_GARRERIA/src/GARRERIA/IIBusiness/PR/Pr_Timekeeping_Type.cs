@@ -4,9 +4,6 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using System.Data;
 using GARRERIA.Base.Security;
-using GARRERIA.Base.Classes.FieldCollection;
-using GARRERIA.Base.Classes.Exceptions;
-using GARRERIA.Base.Classes.FieldInfoCollection;
 using GARRERIA.Base.Business;
 
 namespace GARRERIA.IIBusiness.PR
@@ -75,24 +72,24 @@ namespace GARRERIA.IIBusiness.PR
             // The list is replaced, not appended to, so calling this again never duplicates
             // fields.
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "type_tmk", DbType.String, true)); //mã kiểu chấm công
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "name_tmk", DbType.String, false)); // kiểu chấm công - tên tiếng việt
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "name_tmk_b", DbType.String, false)); //kiểu chấm công - Tên tiếng anh
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "des_tmk", DbType.String, false)); // diễn giải
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "css_tmk", DbType.String, false)); // màu sắc
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "key_tmk", DbType.String, false)); // Phím tương ứng
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "check_tmk", DbType.String, false)); // công nhân  có được chấm công không
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "type_tmk", DbType.String, true)); //mã kiểu chấm công
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "name_tmk", DbType.String, false)); // kiểu chấm công - tên tiếng việt
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "name_tmk_b", DbType.String, false)); //kiểu chấm công - Tên tiếng anh
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "des_tmk", DbType.String, false)); // diễn giải
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "css_tmk", DbType.String, false)); // màu sắc
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "key_tmk", DbType.String, false)); // Phím tương ứng
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "check_tmk", DbType.String, false)); // công nhân  có được chấm công không
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "object_rec_id", DbType.String, false)); // đối tượng chấm công
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "object_rec_id", DbType.String, false)); // đối tượng chấm công
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "object_type_id", DbType.String, true)); // Loại chấm công
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "object_type_name", DbType.String, true)); // Loại chấm công
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "sa_base_value", DbType.String, true)); // type_sat_base
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "object_type_id", DbType.String, true)); // Loại chấm công
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "object_type_name", DbType.String, true)); // Loại chấm công
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "sa_base_value", DbType.String, true)); // type_sat_base
 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "is_calculate_day_times", DbType.String, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "timekeeping_value", DbType.Int16, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "timekeeping_temp_type", DbType.Int16, false));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetField(this.TableName, "user_id", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_calculate_day_times", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "timekeeping_value", DbType.Int16, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "timekeeping_temp_type", DbType.Int16, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "user_id", DbType.String, false));
         }
 
         /// <summary>
@@ -119,16 +116,16 @@ namespace GARRERIA.IIBusiness.PR
         {
             // Each lookup table is added only when the DataSet lacks it, so repeated calls and a
             // caller-supplied DataSet do not get duplicate tables.
-            if (this.DataSet.Tables.IndexOf("Dm_User") < 0) GARRERIAMain.TableManager.AddNewTable(this.DataSet, "Dm_User", this.TableName);
-            if (this.DataSet.Tables.IndexOf("Dm_HR_Organization") < 0) GARRERIAMain.TableManager.AddNewTable(this.DataSet, "Dm_HR_Organization", this.TableName);
+            if (this.DataSet.Tables.IndexOf("Dm_User") < 0) GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Dm_User", this.TableName);
+            if (this.DataSet.Tables.IndexOf("Dm_HR_Organization") < 0) GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Dm_HR_Organization", this.TableName);
 
-            if (this.DataSet.Tables.IndexOf("v_vdsd_position") < 0) GARRERIAMain.TableManager.AddNewTable(this.DataSet, "v_vdsd_position", this.TableName);
-            if (this.DataSet.Tables.IndexOf("v_hr_employee") < 0) GARRERIAMain.TableManager.AddNewTable(this.DataSet, "v_hr_employee", this.TableName);
+            if (this.DataSet.Tables.IndexOf("v_vdsd_position") < 0) GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "v_vdsd_position", this.TableName);
+            if (this.DataSet.Tables.IndexOf("v_hr_employee") < 0) GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "v_hr_employee", this.TableName);
 
 
             // The object type lookup is keyed on object_type_id and carries object_type_id and
             // object_type_name.
-            if (this.DataSet.Tables.IndexOf("PR_TIMEKEEPING_OBJECT_TYPE") < 0) GARRERIAMain.TableManager.AddNewTable(this.DataSet, "PR_TIMEKEEPING_OBJECT_TYPE", "object_type_id", this.TableName, "object_type_id,object_type_name");
+            if (this.DataSet.Tables.IndexOf("PR_TIMEKEEPING_OBJECT_TYPE") < 0) GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "PR_TIMEKEEPING_OBJECT_TYPE", "object_type_id", this.TableName, "object_type_id,object_type_name");
 
         }
         /// <summary>

@@ -6,15 +6,11 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Classes;
-using GARRERIA.Base.Collections;
 using GARRERIA.Base.Forms;
-using GARRERIA.Base.Utils.GarreriaUtils;
-using GARRERIA.Base.DataManager;
 using GARRERIA.Base.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Business;
 using GARRERIA.ShareBusiness;
-using GARRERIA.ShareBusiness.CONSTANTS;
 using GARRERIA.IIBusiness.HR;
 
 namespace GARRERIA.IIBusiness.PR
@@ -288,11 +284,11 @@ namespace GARRERIA.IIBusiness.PR
                     // The print-date line has the form "<province>, <day> DD <month> MM <year>
                     // YYYY". The labels come from message resources, and the day and month are
                     // zero-padded. For example, 5 March gives "05" and "03".
-                    return ((GARRERIAMain.SystemVars)[CorpConstant.CompanyProvince]).ToString().Trim() + ", " + GARRERIAMain.MsgManager.GetMessageStr("com_day") + " " + DateTime.Today.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessageStr("com_month") + " " + DateTime.Today.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.GetMessageStr("com_year") + " " + DateTime.Today.Year.ToString();
+                    return ((GARRERIAMain.SystemVars)[CorpConstant.CompanyProvince]).ToString().Trim() + ", " + GARRERIAMain.MsgManager.Localize("com_day") + " " + DateTime.Today.Day.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("com_month") + " " + DateTime.Today.Month.ToString().PadLeft(2, '0') + " " + GARRERIAMain.MsgManager.Localize("com_year") + " " + DateTime.Today.Year.ToString();
 				case "@daynow":
                     // This shows the month and year of the report period start, not of _daystart,
                     // and the month is not padded. For example, March 2024 gives "3/2024".
-                    return GARRERIAMain.MsgManager.GetMessageStr("com_month") + " " + base.ReportPeriod.DayStart.Month.ToString() + "/" + base.ReportPeriod.DayStart.Year.ToString();
+                    return GARRERIAMain.MsgManager.Localize("com_month") + " " + base.ReportPeriod.DayStart.Month.ToString() + "/" + base.ReportPeriod.DayStart.Year.ToString();
 				default:
 					break;
 			}

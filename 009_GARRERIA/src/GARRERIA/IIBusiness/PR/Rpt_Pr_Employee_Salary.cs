@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Data;
 using System.Collections;
 using GARRERIA.Base.Forms;
-using GARRERIA.ShareBusiness.Systems;
 
 
 namespace GARRERIA.IIBusiness.PR

@@ -54,22 +54,22 @@ namespace GARRERIA.IIBusiness.SI
             return new System.Collections.Generic.List<ItemCombobox>
                    {
                        new ItemCombobox(IncreaseTmCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + IncreaseTmCode, "Reason TM")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + IncreaseTmCode, "Reason TM")),
 
                         new ItemCombobox(IncreaseTdCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + IncreaseTdCode, "Reason TD")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + IncreaseTdCode, "Reason TD")),
 
                        new ItemCombobox(IncreaseOnCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + IncreaseOnCode, "Reason ON")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + IncreaseOnCode, "Reason ON")),
 
                        new ItemCombobox(IncreaseAdCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + IncreaseAdCode, "Reason AD")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + IncreaseAdCode, "Reason AD")),
 
                        new ItemCombobox(IncreaseTtCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + IncreaseTtCode, "Reason TT")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + IncreaseTtCode, "Reason TT")),
 
                        new ItemCombobox(IncreaseTnCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + IncreaseTnCode, "Reason TN"))
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + IncreaseTnCode, "Reason TN"))
 
                    };
         }
@@ -82,28 +82,28 @@ namespace GARRERIA.IIBusiness.SI
             return new System.Collections.Generic.List<ItemCombobox>
                    {
                        new ItemCombobox(ReductionGhCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + ReductionGhCode, "Reason GH")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + ReductionGhCode, "Reason GH")),
 
                        new ItemCombobox(ReductionGdCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + ReductionGdCode, "Reason GD")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + ReductionGdCode, "Reason GD")),
 
                        new ItemCombobox(ReductionOfCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + ReductionOfCode, "Reason OF")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + ReductionOfCode, "Reason OF")),
 
                        new ItemCombobox(ReductionTsCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + ReductionTsCode, "Reason TS")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + ReductionTsCode, "Reason TS")),
 
                        new ItemCombobox(ReductionKlCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + ReductionKlCode, "Reason KL")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + ReductionKlCode, "Reason KL")),
 
                        new ItemCombobox(ReductionSbCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + ReductionSbCode, "Reason AD")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + ReductionSbCode, "Reason AD")),
 
                        new ItemCombobox(ReductionTuCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + ReductionTuCode, "Reason TU")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + ReductionTuCode, "Reason TU")),
 
                        new ItemCombobox(ReductionGnCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + ReductionGnCode, "Reason GN"))
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + ReductionGnCode, "Reason GN"))
 
                    };
         }
@@ -117,10 +117,10 @@ namespace GARRERIA.IIBusiness.SI
             return new System.Collections.Generic.List<ItemCombobox>
                    {
                        new ItemCombobox(AdjustmentDcCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + AdjustmentDcCode, "Reason DC")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + AdjustmentDcCode, "Reason DC")),
 
                        new ItemCombobox(AdjustmentCdCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + AdjustmentCdCode, "Reason CD"))
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + AdjustmentCdCode, "Reason CD"))
 
                    };
         }
@@ -136,57 +136,57 @@ namespace GARRERIA.IIBusiness.SI
             return new System.Collections.Generic.List<ItemCombobox>
                    {
                        new ItemCombobox(IncreaseTmCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + IncreaseTmCode, "Reason TM")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + IncreaseTmCode, "Reason TM")),
 
                         new ItemCombobox(IncreaseTdCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + IncreaseTdCode, "Reason TD")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + IncreaseTdCode, "Reason TD")),
 
                        new ItemCombobox(IncreaseOnCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + IncreaseOnCode, "Reason ON")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + IncreaseOnCode, "Reason ON")),
 
                        new ItemCombobox(IncreaseAdCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + IncreaseAdCode, "Reason AD")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + IncreaseAdCode, "Reason AD")),
 
                        new ItemCombobox(IncreaseTtCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + IncreaseTtCode, "Reason TT")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + IncreaseTtCode, "Reason TT")),
 
                        new ItemCombobox(IncreaseTnCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + IncreaseTnCode, "Reason TN")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + IncreaseTnCode, "Reason TN")),
                        new ItemCombobox(AdjustmentDcCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + AdjustmentDcCode, "Reason DC")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + AdjustmentDcCode, "Reason DC")),
 
                        new ItemCombobox(AdjustmentCdCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + AdjustmentCdCode, "Reason CD")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + AdjustmentCdCode, "Reason CD")),
 
                        new ItemCombobox(ReductionGhCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + ReductionGhCode, "Reason GH")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + ReductionGhCode, "Reason GH")),
 
                        new ItemCombobox(ReductionGdCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + ReductionGdCode, "Reason GD")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + ReductionGdCode, "Reason GD")),
 
                        new ItemCombobox(ReductionOfCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + ReductionOfCode, "Reason OF")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + ReductionOfCode, "Reason OF")),
 
                        new ItemCombobox(ReductionTsCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + ReductionTsCode, "Reason TS")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + ReductionTsCode, "Reason TS")),
 
                        new ItemCombobox(ReductionKlCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + ReductionKlCode, "Reason KL")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + ReductionKlCode, "Reason KL")),
 
                        new ItemCombobox(ReductionSbCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + ReductionSbCode, "Reason AD")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + ReductionSbCode, "Reason AD")),
 
                        new ItemCombobox(ReductionTuCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + ReductionTuCode, "Reason TU")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + ReductionTuCode, "Reason TU")),
 
                        new ItemCombobox(ReductionGnCode,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + ReductionGnCode, "Reason GN")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + ReductionGnCode, "Reason GN")),
 
                        new ItemCombobox(RETIRED,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + RETIRED, "Reason RET")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + RETIRED, "Reason RET")),
 
                        new ItemCombobox(DEAD,
-                                        ftsmain.ResourceManager.GetString("Si_Reason_Type" + DEAD, "Reason DEA")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Reason_Type" + DEAD, "Reason DEA")),
 
                    };
         }
@@ -215,10 +215,10 @@ namespace GARRERIA.IIBusiness.SI
             return new System.Collections.Generic.List<ItemCombobox>
                    {
                        new ItemCombobox(INCREASE,
-                                        ftsmain.ResourceManager.GetString("Si_Tran_Type_Show" + INCREASE, "Increase")),
+                                        ftsmain.ResourceManager.GetLocalizedText("Si_Tran_Type_Show" + INCREASE, "Increase")),
 
                       new ItemCombobox(REDUCTION,
-                                        ftsmain.MsgManager.GetMessage("Si_Tran_Type_Show" + REDUCTION)),
+                                        ftsmain.MsgManager.Localize("Si_Tran_Type_Show" + REDUCTION)),
                    };
         }
     }
@@ -241,10 +241,10 @@ namespace GARRERIA.IIBusiness.SI
             return new System.Collections.Generic.List<ItemCombobox>
                    {
                        new ItemCombobox(LABOR,
-                                        ftsmain.MsgManager.GetMessage("Si_Reason_Type_Show" + LABOR)),
+                                        ftsmain.MsgManager.Localize("Si_Reason_Type_Show" + LABOR)),
 
                       new ItemCombobox(PREMIUMS,
-                                        ftsmain.MsgManager.GetMessage("Si_Reason_Type_Show" + PREMIUMS))
+                                        ftsmain.MsgManager.Localize("Si_Reason_Type_Show" + PREMIUMS))
                    };
         }
     }
@@ -273,13 +273,13 @@ namespace GARRERIA.IIBusiness.SI
             return new System.Collections.Generic.List<ItemCombobox>
                    {
                        new ItemCombobox(JOINING,
-                                        ftsmain.MsgManager.GetMessage("Si_Employee_Status" + JOINING)),
+                                        ftsmain.MsgManager.Localize("Si_Employee_Status" + JOINING)),
 
                       new ItemCombobox(REDUCTION,
-                                        ftsmain.MsgManager.GetMessage("Si_Employee_Status" + REDUCTION)),
+                                        ftsmain.MsgManager.Localize("Si_Employee_Status" + REDUCTION)),
 
                        new ItemCombobox(TEM_REDUCTION,
-                                        ftsmain.MsgManager.GetMessage("Si_Employee_Status" + TEM_REDUCTION))
+                                        ftsmain.MsgManager.Localize("Si_Employee_Status" + TEM_REDUCTION))
                    };
         }
     }

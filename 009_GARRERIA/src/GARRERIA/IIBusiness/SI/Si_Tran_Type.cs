@@ -31,11 +31,11 @@ namespace GARRERIA.IIBusiness.SI
         public static List<ItemCombobox> GetAllTranTypeList(GARRERIAMain ftsmain)
         {
             return new List<ItemCombobox>() {
-                new ItemCombobox(INCREASE, ftsmain.MsgManager.GetMessage(MessageTable.IISie + INCREASE)),
-                new ItemCombobox(REDUCTION, ftsmain.MsgManager.GetMessage(MessageTable.IISie + REDUCTION)),
-                new ItemCombobox(ADJ_INCREASE, ftsmain.MsgManager.GetMessage(MessageTable.IISie + ADJ_INCREASE)),
-                new ItemCombobox(ADJ_REDUCTION, ftsmain.MsgManager.GetMessage(MessageTable.IISie + ADJ_REDUCTION)),
-                new ItemCombobox(NOT_REG, ftsmain.MsgManager.GetMessage(MessageTable.IISie + NOT_REG))
+                new ItemCombobox(INCREASE, ftsmain.MsgManager.Localize(MessageTable.IISie + INCREASE)),
+                new ItemCombobox(REDUCTION, ftsmain.MsgManager.Localize(MessageTable.IISie + REDUCTION)),
+                new ItemCombobox(ADJ_INCREASE, ftsmain.MsgManager.Localize(MessageTable.IISie + ADJ_INCREASE)),
+                new ItemCombobox(ADJ_REDUCTION, ftsmain.MsgManager.Localize(MessageTable.IISie + ADJ_REDUCTION)),
+                new ItemCombobox(NOT_REG, ftsmain.MsgManager.Localize(MessageTable.IISie + NOT_REG))
             };
         }
 
@@ -46,8 +46,8 @@ namespace GARRERIA.IIBusiness.SI
         public static List<ItemCombobox> GetTranTypeList(GARRERIAMain ftsmain)
         {
             return new List<ItemCombobox>() {
-                new ItemCombobox(INCREASE, ftsmain.MsgManager.GetMessage(MessageTable.IISie + INCREASE)),
-                new ItemCombobox(REDUCTION, ftsmain.MsgManager.GetMessage(MessageTable.IISie + REDUCTION)),
+                new ItemCombobox(INCREASE, ftsmain.MsgManager.Localize(MessageTable.IISie + INCREASE)),
+                new ItemCombobox(REDUCTION, ftsmain.MsgManager.Localize(MessageTable.IISie + REDUCTION)),
             };
         }
     }

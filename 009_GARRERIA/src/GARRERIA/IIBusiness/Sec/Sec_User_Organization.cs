@@ -5,8 +5,6 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Collections.Generic;
-using GARRERIA.IIBusiness.Data.Common;
-using Microsoft.Practices.EnterpriseLibrary.Data.Sql;
 
 namespace GARRERIA.IIBusiness.Sec
 {
@@ -62,19 +60,19 @@ namespace GARRERIA.IIBusiness.Sec
 			// The list is rebuilt on every call. The only key field, marked true, is RegionID; the
 			// rest are marked false.
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "RegionID", DbType.Currency, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "StoreList", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "RegionList", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "OrganizationList", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "StoreListLabel", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "RegionListLabel", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "_IsLocked", DbType.Boolean, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "_IsOwner", DbType.Boolean, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "_IsApproved", DbType.Boolean, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "_IsDeleted", DbType.Boolean, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "_IsDeleting", DbType.Boolean, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "_IsSystem", DbType.Boolean, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.AddField(TableName, "_IsDeletedSystem", DbType.Boolean, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RegionID", DbType.Currency, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StoreList", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RegionList", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OrganizationList", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StoreListLabel", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RegionListLabel", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "_IsLocked", DbType.Boolean, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "_IsOwner", DbType.Boolean, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "_IsApproved", DbType.Boolean, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "_IsDeleted", DbType.Boolean, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "_IsDeleting", DbType.Boolean, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "_IsSystem", DbType.Boolean, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "_IsDeletedSystem", DbType.Boolean, false));
 	
 			ExcludedFieldList = "";
 		}
@@ -206,11 +204,11 @@ namespace GARRERIA.IIBusiness.Sec
 			// duplicate tables to the DataSet.
 			if (DataSet.Tables.IndexOf("Reg_Region") < 0)
             {
-                DataTable tblParent = GARRERIAMain.TableManager.AddNewParentID(DataSet, "Reg_Region", "RegionID", "ID");
+                DataTable tblParent = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Reg_Region", "RegionID", "ID");
             }
 			if (DataSet.Tables.IndexOf("Reg_User_Organization") < 0)
             {
-                GARRERIAMain.TableManager.AddNewParentID(DataSet, "Reg_User_Organization", "RegionID", "ID");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Reg_User_Organization", "RegionID", "ID");
             }
         }
 
@@ -221,8 +219,8 @@ namespace GARRERIA.IIBusiness.Sec
         {
             // Unlike LoadOtherDm, this calls AddNewParentID without checking whether the tables
             // already exist.
-            DataTable tblParent = GARRERIAMain.TableManager.AddNewParentID(this.DataSet, "Reg_Region", "RegionID", "ID");
-            DataTable tblChild1 = GARRERIAMain.TableManager.AddNewParentID(this.DataSet, "Reg_User_Organization", "RegionID", "ID");
+            DataTable tblParent = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Reg_Region", "RegionID", "ID");
+            DataTable tblChild1 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Reg_User_Organization", "RegionID", "ID");
         }
         #endregion 6. Quan hệ khóa ngoại =====================================
 	}

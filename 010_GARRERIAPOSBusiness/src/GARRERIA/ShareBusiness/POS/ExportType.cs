@@ -30,11 +30,11 @@ namespace GARRERIA.ShareBusiness.POS
         {
             return new List<Base.Classes.ItemCombobox>()
             {
-                new GARRERIA.Base.Classes.ItemCombobox(SU_DUNG, ftsmain. MsgManager.GetMessage("EXPORT_TYPE_" + SU_DUNG)),
-                new GARRERIA.Base.Classes.ItemCombobox(HONG, ftsmain. MsgManager.GetMessage("EXPORT_TYPE_" + HONG)),
-                new GARRERIA.Base.Classes.ItemCombobox(HUY, ftsmain. MsgManager.GetMessage("EXPORT_TYPE_" + HUY)),
-                new GARRERIA.Base.Classes.ItemCombobox(MAT, ftsmain. MsgManager.GetMessage("EXPORT_TYPE_" + MAT)),
-                new GARRERIA.Base.Classes.ItemCombobox(XUAT_TRA_LAI, ftsmain. MsgManager.GetMessage("EXPORT_TYPE_" + XUAT_TRA_LAI))
+                new GARRERIA.Base.Classes.ItemCombobox(SU_DUNG, ftsmain. MsgManager.Localize("EXPORT_TYPE_" + SU_DUNG)),
+                new GARRERIA.Base.Classes.ItemCombobox(HONG, ftsmain. MsgManager.Localize("EXPORT_TYPE_" + HONG)),
+                new GARRERIA.Base.Classes.ItemCombobox(HUY, ftsmain. MsgManager.Localize("EXPORT_TYPE_" + HUY)),
+                new GARRERIA.Base.Classes.ItemCombobox(MAT, ftsmain. MsgManager.Localize("EXPORT_TYPE_" + MAT)),
+                new GARRERIA.Base.Classes.ItemCombobox(XUAT_TRA_LAI, ftsmain. MsgManager.Localize("EXPORT_TYPE_" + XUAT_TRA_LAI))
             };
         }
     }

@@ -20,8 +20,8 @@ namespace GARRERIA.ShareBusiness.Sale
         public static List<ItemCombobox> GetPos_DepositTypeList(GARRERIAMain ftsmain)
         {
             return new List<ItemCombobox>() {
-                new ItemCombobox(Pos_Deposit_Type.DEPOSIT, ftsmain.MsgManager.GetMessage("POS_DEPOSIT_TYPE_" + Pos_Deposit_Type.DEPOSIT)),
-                new ItemCombobox(Pos_Deposit_Type.RETURN_DEPOSIT, ftsmain.MsgManager.GetMessage("POS_DEPOSIT_TYPE_" + Pos_Deposit_Type.RETURN_DEPOSIT))
+                new ItemCombobox(Pos_Deposit_Type.DEPOSIT, ftsmain.MsgManager.Localize("POS_DEPOSIT_TYPE_" + Pos_Deposit_Type.DEPOSIT)),
+                new ItemCombobox(Pos_Deposit_Type.RETURN_DEPOSIT, ftsmain.MsgManager.Localize("POS_DEPOSIT_TYPE_" + Pos_Deposit_Type.RETURN_DEPOSIT))
             };
 
         }

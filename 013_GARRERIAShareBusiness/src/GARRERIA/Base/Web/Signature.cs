@@ -1,6 +1,5 @@
 using DevExpress.XtraReports.UI;
 using GARRERIA.Base.Utilities;
-using GARRERIA.Base.Web.Log;
 using GARRERIA.Base.Web.HSM;
 using GARRERIA.Base.Systems;
 using GARRERIA.ShareBusiness.Signature._2ID;

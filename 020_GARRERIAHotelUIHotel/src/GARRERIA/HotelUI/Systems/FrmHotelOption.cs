@@ -86,10 +86,10 @@ namespace GARRERIA.HotelUI.Systems
         private void SetControls()
         {
             DataSet ds = new DataSet();
-            this.GARRERIAMain.TableManager.LoadTable(ds, "DM_PAYMENT_METHOD");
-            this.GARRERIAMain.TableManager.LoadTable(ds, "DM_SERVICE");
-            this.GARRERIAMain.TableManager.LoadTable(ds, "DM_VAT_TAX");
-            this.GARRERIAMain.TableManager.LoadTable(ds, "DM_GUEST_CLASS");
+            this.GARRERIAMain.TableManager.LoadOrganizationTable(ds, "DM_PAYMENT_METHOD");
+            this.GARRERIAMain.TableManager.LoadOrganizationTable(ds, "DM_SERVICE");
+            this.GARRERIAMain.TableManager.LoadOrganizationTable(ds, "DM_VAT_TAX");
+            this.GARRERIAMain.TableManager.LoadOrganizationTable(ds, "DM_GUEST_CLASS");
 
             // The five payment-method combos all point at the same DM_PAYMENT_METHOD table, so the
             // same method can be picked for more than one role.
@@ -130,52 +130,52 @@ namespace GARRERIA.HotelUI.Systems
         /// </summary>
         private void LoadValues()
         {
-            this.cboPayment_Method_Cash.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_CASH");
-            this.cboPayment_Method_Deposit.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT");
-            this.cboPayment_Method_Debit.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEBIT");
-            this.cboPayment_Method_Deposit_Return.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_DEPOSIT_RETURN");
-            this.cboPayment_Method_Transfer.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("PAYMENT_METHOD_TRANSFER");
+            this.cboPayment_Method_Cash.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_CASH");
+            this.cboPayment_Method_Deposit.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT");
+            this.cboPayment_Method_Debit.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEBIT");
+            this.cboPayment_Method_Deposit_Return.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_DEPOSIT_RETURN");
+            this.cboPayment_Method_Transfer.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_TRANSFER");
 
-            this.cboService_Id_Charge_Room.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_ROOM");
-            this.cboService_Id_Charge_Room_Vat_Tax_Id.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_ROOM_VAT_TAX_ID");
-            this.cboService_Id_Charge_Check_In_Before.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_CHECK_IN_BEFORE");
-            this.cboService_Id_Charge_Check_In_Before_Vat_Tax_Id.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_CHECK_IN_BEFORE_VAT_TAX_ID");
-            this.cboService_Id_Charge_Hourly.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_HOURLY");
-            this.cboService_Id_Charge_Hourly_Vat_Tax_Id.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_HOURLY_VAT_TAX_ID");
-            this.cboService_Id_Charge_Check_Out_After.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_CHECK_OUT_AFTER");
-            this.cboService_Id_Charge_Check_Out_After_Vat_Tax_Id.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("SERVICE_ID_CHARGE_CHECK_OUT_AFTER_VAT_TAX_ID");
+            this.cboService_Id_Charge_Room.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_ROOM");
+            this.cboService_Id_Charge_Room_Vat_Tax_Id.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_ROOM_VAT_TAX_ID");
+            this.cboService_Id_Charge_Check_In_Before.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_CHECK_IN_BEFORE");
+            this.cboService_Id_Charge_Check_In_Before_Vat_Tax_Id.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_CHECK_IN_BEFORE_VAT_TAX_ID");
+            this.cboService_Id_Charge_Hourly.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_HOURLY");
+            this.cboService_Id_Charge_Hourly_Vat_Tax_Id.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_HOURLY_VAT_TAX_ID");
+            this.cboService_Id_Charge_Check_Out_After.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_CHECK_OUT_AFTER");
+            this.cboService_Id_Charge_Check_Out_After_Vat_Tax_Id.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_CHECK_OUT_AFTER_VAT_TAX_ID");
             // The unboxing casts to int and bool need the stored value to be exactly a boxed int
             // or a boxed bool. Any other type, or a null, throws here, while the form is still
             // being built.
-            this.numRound_Minute_To_Hour.NumericTextBox.EditValue = (int)this.GARRERIAMain.SystemVars.GetSystemVars("ROUND_MINUTE_TO_HOUR");
+            this.numRound_Minute_To_Hour.NumericTextBox.EditValue = (int)this.GARRERIAMain.SystemVars.GetSystemVar("ROUND_MINUTE_TO_HOUR");
 
-            this.cboDefault_Guest_Class_Id.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("DEFAULT_GUEST_CLASS_ID");
+            this.cboDefault_Guest_Class_Id.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("DEFAULT_GUEST_CLASS_ID");
 
             // SPLIT_NO_NAME_DEFAULT holds the bill name the labels call the room bill, and
             // SPLIT_NO_NAME_ZERO holds the group bill name.
-            this.txtSplit_No_Name_Default.Textbox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_NAME_DEFAULT");
-            this.txtSplit_No_Name_Zero.Textbox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("SPLIT_NO_NAME_ZERO");
+            this.txtSplit_No_Name_Default.Textbox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_NAME_DEFAULT");
+            this.txtSplit_No_Name_Zero.Textbox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_NAME_ZERO");
 
-            this.chkMap_Design.CheckBox.Checked = (bool)this.GARRERIAMain.SystemVars.GetSystemVars("MAP_DESIGN");
-            this.numRoom_Column_Count.NumericTextBox.EditValue = (int)this.GARRERIAMain.SystemVars.GetSystemVars("ROOM_COLUMN_COUNT");
-            this.numRoom_Row_Count.NumericTextBox.EditValue = (int)this.GARRERIAMain.SystemVars.GetSystemVars("ROOM_ROW_COUNT");
+            this.chkMap_Design.CheckBox.Checked = (bool)this.GARRERIAMain.SystemVars.GetSystemVar("MAP_DESIGN");
+            this.numRoom_Column_Count.NumericTextBox.EditValue = (int)this.GARRERIAMain.SystemVars.GetSystemVar("ROOM_COLUMN_COUNT");
+            this.numRoom_Row_Count.NumericTextBox.EditValue = (int)this.GARRERIAMain.SystemVars.GetSystemVar("ROOM_ROW_COUNT");
 
-            this.cboService_Restaurant_Id.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("SERVICE_RESTAURANT_ID");
-            this.cboService_Minibar_Id.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("SERVICE_MINIBAR_ID");
-            this.cboService_Laundary_Id.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("SERVICE_LAUNDARY_ID");
-            this.cboService_Phone_Id.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("SERVICE_PHONE_ID");
-            this.cboService_Phone_Id_Vat_Tax_Id.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("SERVICE_PHONE_ID_VAT_TAX_ID");
+            this.cboService_Restaurant_Id.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("SERVICE_RESTAURANT_ID");
+            this.cboService_Minibar_Id.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("SERVICE_MINIBAR_ID");
+            this.cboService_Laundary_Id.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("SERVICE_LAUNDARY_ID");
+            this.cboService_Phone_Id.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("SERVICE_PHONE_ID");
+            this.cboService_Phone_Id_Vat_Tax_Id.ComboBox.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("SERVICE_PHONE_ID_VAT_TAX_ID");
 
             // No cast is applied here, so the editors receive whatever type the store holds.
             // SetValues saves these two values back as strings.
-            this.hmClose.Hour.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("HT_CLOSE_HOUR");
-            this.hmClose.Minute.EditValue = this.GARRERIAMain.SystemVars.GetSystemVars("HT_CLOSE_MINUTE");
+            this.hmClose.Hour.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("HT_CLOSE_HOUR");
+            this.hmClose.Minute.EditValue = this.GARRERIAMain.SystemVars.GetSystemVar("HT_CLOSE_MINUTE");
 
-            this.chkUse_Ht_Rate.CheckBox.Checked = (bool)this.GARRERIAMain.SystemVars.GetSystemVars("USE_HT_RATE");
+            this.chkUse_Ht_Rate.CheckBox.Checked = (bool)this.GARRERIAMain.SystemVars.GetSystemVar("USE_HT_RATE");
 
             // Checked stores true, meaning daily use on double-click; unchecked means hourly, as
             // the tooltip in InitializeComponent states.
-            this.chkDoubleClickByDaily.CheckBox.Checked = (bool)this.GARRERIAMain.SystemVars.GetSystemVars("DOUBLE_CLICK_BY_DAILY");
+            this.chkDoubleClickByDaily.CheckBox.Checked = (bool)this.GARRERIAMain.SystemVars.GetSystemVar("DOUBLE_CLICK_BY_DAILY");
         }
 
         /// <summary>
@@ -187,48 +187,48 @@ namespace GARRERIA.HotelUI.Systems
         /// </summary>
         private void SetValues()
         {
-            this.GARRERIAMain.SystemVars.SetSystemVar("PAYMENT_METHOD_CASH", this.cboPayment_Method_Cash.ComboBox.EditValue.ToString());
-            this.GARRERIAMain.SystemVars.SetSystemVar("PAYMENT_METHOD_DEPOSIT", this.cboPayment_Method_Deposit.ComboBox.EditValue.ToString());
-            this.GARRERIAMain.SystemVars.SetSystemVar("PAYMENT_METHOD_DEBIT", this.cboPayment_Method_Debit.ComboBox.EditValue.ToString());
-            this.GARRERIAMain.SystemVars.SetSystemVar("PAYMENT_METHOD_DEPOSIT_RETURN", this.cboPayment_Method_Deposit_Return.ComboBox.EditValue.ToString());
-            this.GARRERIAMain.SystemVars.SetSystemVar("PAYMENT_METHOD_TRANSFER", this.cboPayment_Method_Transfer.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("PAYMENT_METHOD_CASH", this.cboPayment_Method_Cash.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("PAYMENT_METHOD_DEPOSIT", this.cboPayment_Method_Deposit.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("PAYMENT_METHOD_DEBIT", this.cboPayment_Method_Debit.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("PAYMENT_METHOD_DEPOSIT_RETURN", this.cboPayment_Method_Deposit_Return.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("PAYMENT_METHOD_TRANSFER", this.cboPayment_Method_Transfer.ComboBox.EditValue.ToString());
 
-            this.GARRERIAMain.SystemVars.SetSystemVar("SERVICE_ID_CHARGE_ROOM", this.cboService_Id_Charge_Room.ComboBox.EditValue.ToString());
-            this.GARRERIAMain.SystemVars.SetSystemVar("SERVICE_ID_CHARGE_ROOM_VAT_TAX_ID", this.cboService_Id_Charge_Room_Vat_Tax_Id.ComboBox.EditValue.ToString());
-            this.GARRERIAMain.SystemVars.SetSystemVar("SERVICE_ID_CHARGE_CHECK_IN_BEFORE", this.cboService_Id_Charge_Check_In_Before.ComboBox.EditValue.ToString());
-            this.GARRERIAMain.SystemVars.SetSystemVar("SERVICE_ID_CHARGE_CHECK_IN_BEFORE_VAT_TAX_ID", this.cboService_Id_Charge_Check_In_Before_Vat_Tax_Id.ComboBox.EditValue.ToString());
-            this.GARRERIAMain.SystemVars.SetSystemVar("SERVICE_ID_CHARGE_HOURLY", this.cboService_Id_Charge_Hourly.ComboBox.EditValue.ToString());
-            this.GARRERIAMain.SystemVars.SetSystemVar("SERVICE_ID_CHARGE_HOURLY_VAT_TAX_ID", this.cboService_Id_Charge_Hourly_Vat_Tax_Id.ComboBox.EditValue.ToString());
-            this.GARRERIAMain.SystemVars.SetSystemVar("SERVICE_ID_CHARGE_CHECK_OUT_AFTER", this.cboService_Id_Charge_Check_Out_After.ComboBox.EditValue.ToString());
-            this.GARRERIAMain.SystemVars.SetSystemVar("SERVICE_ID_CHARGE_CHECK_OUT_AFTER_VAT_TAX_ID", this.cboService_Id_Charge_Check_Out_After_Vat_Tax_Id.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("SERVICE_ID_CHARGE_ROOM", this.cboService_Id_Charge_Room.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("SERVICE_ID_CHARGE_ROOM_VAT_TAX_ID", this.cboService_Id_Charge_Room_Vat_Tax_Id.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("SERVICE_ID_CHARGE_CHECK_IN_BEFORE", this.cboService_Id_Charge_Check_In_Before.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("SERVICE_ID_CHARGE_CHECK_IN_BEFORE_VAT_TAX_ID", this.cboService_Id_Charge_Check_In_Before_Vat_Tax_Id.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("SERVICE_ID_CHARGE_HOURLY", this.cboService_Id_Charge_Hourly.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("SERVICE_ID_CHARGE_HOURLY_VAT_TAX_ID", this.cboService_Id_Charge_Hourly_Vat_Tax_Id.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("SERVICE_ID_CHARGE_CHECK_OUT_AFTER", this.cboService_Id_Charge_Check_Out_After.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("SERVICE_ID_CHARGE_CHECK_OUT_AFTER_VAT_TAX_ID", this.cboService_Id_Charge_Check_Out_After_Vat_Tax_Id.ComboBox.EditValue.ToString());
             // Convert.ToInt32 accepts the decimal or other numeric EditValue the editor holds and
             // rounds to an int. For example, 15.0 is stored as 15.
-            this.GARRERIAMain.SystemVars.SetSystemVar("ROUND_MINUTE_TO_HOUR", Convert.ToInt32(this.numRound_Minute_To_Hour.NumericTextBox.EditValue));
+            this.GARRERIAMain.SystemVars.SetSystemVarInt("ROUND_MINUTE_TO_HOUR", Convert.ToInt32(this.numRound_Minute_To_Hour.NumericTextBox.EditValue));
 
-            this.GARRERIAMain.SystemVars.SetSystemVar("DEFAULT_GUEST_CLASS_ID", this.cboDefault_Guest_Class_Id.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("DEFAULT_GUEST_CLASS_ID", this.cboDefault_Guest_Class_Id.ComboBox.EditValue.ToString());
 
-            this.GARRERIAMain.SystemVars.SetSystemVar("SPLIT_NO_NAME_DEFAULT", this.txtSplit_No_Name_Default.Textbox.EditValue.ToString());
-            this.GARRERIAMain.SystemVars.SetSystemVar("SPLIT_NO_NAME_ZERO", this.txtSplit_No_Name_Zero.Textbox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("SPLIT_NO_NAME_DEFAULT", this.txtSplit_No_Name_Default.Textbox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("SPLIT_NO_NAME_ZERO", this.txtSplit_No_Name_Zero.Textbox.EditValue.ToString());
 
-            this.GARRERIAMain.SystemVars.SetSystemVar("MAP_DESIGN", this.chkMap_Design.CheckBox.Checked);
-            this.GARRERIAMain.SystemVars.SetSystemVar("ROOM_COLUMN_COUNT", Convert.ToInt32(this.numRoom_Column_Count.NumericTextBox.EditValue));
-            this.GARRERIAMain.SystemVars.SetSystemVar("ROOM_ROW_COUNT", Convert.ToInt32(this.numRoom_Row_Count.NumericTextBox.EditValue));
+            this.GARRERIAMain.SystemVars.SetSystemVarBool("MAP_DESIGN", this.chkMap_Design.CheckBox.Checked);
+            this.GARRERIAMain.SystemVars.SetSystemVarInt("ROOM_COLUMN_COUNT", Convert.ToInt32(this.numRoom_Column_Count.NumericTextBox.EditValue));
+            this.GARRERIAMain.SystemVars.SetSystemVarInt("ROOM_ROW_COUNT", Convert.ToInt32(this.numRoom_Row_Count.NumericTextBox.EditValue));
 
-            this.GARRERIAMain.SystemVars.SetSystemVar("SERVICE_RESTAURANT_ID", this.cboService_Restaurant_Id.ComboBox.EditValue.ToString());
-            this.GARRERIAMain.SystemVars.SetSystemVar("SERVICE_MINIBAR_ID", this.cboService_Minibar_Id.ComboBox.EditValue.ToString());
-            this.GARRERIAMain.SystemVars.SetSystemVar("SERVICE_LAUNDARY_ID", this.cboService_Laundary_Id.ComboBox.EditValue.ToString());
-            this.GARRERIAMain.SystemVars.SetSystemVar("SERVICE_PHONE_ID", this.cboService_Phone_Id.ComboBox.EditValue.ToString());
-            this.GARRERIAMain.SystemVars.SetSystemVar("SERVICE_PHONE_ID_VAT_TAX_ID", this.cboService_Phone_Id_Vat_Tax_Id.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("SERVICE_RESTAURANT_ID", this.cboService_Restaurant_Id.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("SERVICE_MINIBAR_ID", this.cboService_Minibar_Id.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("SERVICE_LAUNDARY_ID", this.cboService_Laundary_Id.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("SERVICE_PHONE_ID", this.cboService_Phone_Id.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("SERVICE_PHONE_ID_VAT_TAX_ID", this.cboService_Phone_Id_Vat_Tax_Id.ComboBox.EditValue.ToString());
 
             // The hour and minute are saved as two separate string keys, not as one time value.
             // Anything that reads the closing time must combine HT_CLOSE_HOUR and HT_CLOSE_MINUTE
             // itself.
-            this.GARRERIAMain.SystemVars.SetSystemVar("HT_CLOSE_HOUR", this.hmClose.Hour.EditValue.ToString());
-            this.GARRERIAMain.SystemVars.SetSystemVar("HT_CLOSE_MINUTE", this.hmClose.Minute.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("HT_CLOSE_HOUR", this.hmClose.Hour.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("HT_CLOSE_MINUTE", this.hmClose.Minute.EditValue.ToString());
 
-            this.GARRERIAMain.SystemVars.SetSystemVar("USE_HT_RATE", this.chkUse_Ht_Rate.CheckBox.Checked);
+            this.GARRERIAMain.SystemVars.SetSystemVarBool("USE_HT_RATE", this.chkUse_Ht_Rate.CheckBox.Checked);
 
-            this.GARRERIAMain.SystemVars.SetSystemVar("DOUBLE_CLICK_BY_DAILY", this.chkDoubleClickByDaily.CheckBox.Checked);
+            this.GARRERIAMain.SystemVars.SetSystemVarBool("DOUBLE_CLICK_BY_DAILY", this.chkDoubleClickByDaily.CheckBox.Checked);
         }
 
         /// <summary>

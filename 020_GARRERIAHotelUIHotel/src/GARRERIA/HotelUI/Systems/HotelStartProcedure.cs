@@ -449,7 +449,7 @@ namespace GARRERIA.HotelUI.Systems
                     // or is not a Boolean, and the exception manager then handles it.
                     case "DM_ROOM":
                         /*kiem tra mau thiet ke map*/
-                        if ((Boolean)mGARRERIAMain.SystemVars.GetSystemVars("MAP_DESIGN"))
+                        if ((Boolean)mGARRERIAMain.SystemVars.GetSystemVar("MAP_DESIGN"))
                         {
                             FrmMapDesign mapdesign = new FrmMapDesign(mGARRERIAMain);
                             mapdesign.Show();
@@ -776,7 +776,7 @@ namespace GARRERIA.HotelUI.Systems
             // Reads SYS_TRAN through the table manager rather than a direct query. Rows.Find works
             // only if the loaded table has a primary key, which here must be TRAN_ID, or it
             // throws. Unlike the other methods, this one has no catch, so errors reach the caller.
-            DataRow dr = mGARRERIAMain.TableManager.LoadTable("SYS_TRAN", "TRAN_ID,TRAN_CLASS", "1=1").Rows.Find(tranid);
+            DataRow dr = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("SYS_TRAN", "TRAN_ID,TRAN_CLASS", "1=1").Rows.Find(tranid);
             // An id that is not found skips the switch and falls through to return true.
             if (dr != null)
                 switch (dr["TRAN_CLASS"].ToString())

@@ -15,13 +15,13 @@ namespace GARRERIA.Base.Dar.Object
 
             List<ItemCombobox> list = new List<ItemCombobox>();
             RoomStatus status = RoomStatus.Clean;
-            list.Add(new ItemCombobox(status.ToString(), ftsmain.MsgManager.GetMessage("ROOM_STATUS_" + status.ToString())));
+            list.Add(new ItemCombobox(status.ToString(), ftsmain.MsgManager.Localize("ROOM_STATUS_" + status.ToString())));
             status = RoomStatus.Dirty;
-            list.Add(new ItemCombobox(status.ToString(), ftsmain.MsgManager.GetMessage("ROOM_STATUS_" + status.ToString())));
+            list.Add(new ItemCombobox(status.ToString(), ftsmain.MsgManager.Localize("ROOM_STATUS_" + status.ToString())));
             status = RoomStatus.Inspected;
-            list.Add(new ItemCombobox(status.ToString(), ftsmain.MsgManager.GetMessage("ROOM_STATUS_" + status.ToString())));
+            list.Add(new ItemCombobox(status.ToString(), ftsmain.MsgManager.Localize("ROOM_STATUS_" + status.ToString())));
             status = RoomStatus.OutOfOrder;
-            list.Add(new ItemCombobox(status.ToString(), ftsmain.MsgManager.GetMessage("ROOM_STATUS_" + status.ToString())));
+            list.Add(new ItemCombobox(status.ToString(), ftsmain.MsgManager.Localize("ROOM_STATUS_" + status.ToString())));
             return list;
         }
 
@@ -33,9 +33,9 @@ namespace GARRERIA.Base.Dar.Object
         {
             List<ItemCombobox> list = new List<ItemCombobox>();
             RoomStatus status = RoomStatus.Vacant;
-            list.Add(new ItemCombobox(status.ToString(), ftsmain.MsgManager.GetMessage("FO_STATUS_" + status.ToString())));
+            list.Add(new ItemCombobox(status.ToString(), ftsmain.MsgManager.Localize("FO_STATUS_" + status.ToString())));
             status = RoomStatus.Occupied;
-            list.Add(new ItemCombobox(status.ToString(), ftsmain.MsgManager.GetMessage("FO_STATUS_" + status.ToString())));
+            list.Add(new ItemCombobox(status.ToString(), ftsmain.MsgManager.Localize("FO_STATUS_" + status.ToString())));
             return list;
         }
 
@@ -47,11 +47,11 @@ namespace GARRERIA.Base.Dar.Object
 
             List<ItemCombobox> list = new List<ItemCombobox>();
             RoomStatus status = RoomStatus.Clean;
-            list.Add(new ItemCombobox(status.ToString(), ftsmain.MsgManager.GetMessage("ROOM_STATUS_" + status.ToString())));
+            list.Add(new ItemCombobox(status.ToString(), ftsmain.MsgManager.Localize("ROOM_STATUS_" + status.ToString())));
             status = RoomStatus.Dirty;
-            list.Add(new ItemCombobox(status.ToString(), ftsmain.MsgManager.GetMessage("ROOM_STATUS_" + status.ToString())));
+            list.Add(new ItemCombobox(status.ToString(), ftsmain.MsgManager.Localize("ROOM_STATUS_" + status.ToString())));
             status = RoomStatus.Inspected;
-            list.Add(new ItemCombobox(status.ToString(), ftsmain.MsgManager.GetMessage("ROOM_STATUS_" + status.ToString())));
+            list.Add(new ItemCombobox(status.ToString(), ftsmain.MsgManager.Localize("ROOM_STATUS_" + status.ToString())));
             return list;
         }
     }

@@ -73,33 +73,33 @@ FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTabl
 		// LoadOtherDm after every load adds no duplicate tables.
 		if(this.DataSet.Tables.IndexOf(StringTable.Get(13480)) < 0)
 		{
-		GARRERIAMain.TableManager.LoadLookupTable(DataSet, StringTable.Get(13480), StringTable.Get(118105), StringTable.Get(11227));
+		GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(13480), StringTable.Get(118105), StringTable.Get(11227));
 		}
 		if(this.DataSet.Tables.IndexOf(StringTable.Get(113764)) < 0)
 		{
-		DataTable lookupTable1=this.GARRERIAMain.TableManager.LoadLookupTable(DataSet, StringTable.Get(113764), StringTable.Get(36391), StringTable.Get(11227));
+		DataTable lookupTable1=this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(113764), StringTable.Get(36391), StringTable.Get(11227));
 		}
 		if(this.DataSet.Tables.IndexOf(StringTable.Get(113527)) < 0)
 		{
-		this.GARRERIAMain.TableManager.LoadLookupTable(DataSet, StringTable.Get(113527), StringTable.Get(121330), StringTable.Get(11227));
+		this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(113527), StringTable.Get(121330), StringTable.Get(11227));
 		}
 		// The check is for the name from string 121381, but the table loaded is named by 113128;
 		// if no table 121381 ever appears, this load repeats on each call.
 		if(this.DataSet.Tables.IndexOf(StringTable.Get(121381)) < 0)
 		{
-		DataTable lookupTable2=this.GARRERIAMain.TableManager.LoadLookupTable(DataSet, StringTable.Get(113128), StringTable.Get(36391), StringTable.Get(11227));
+		DataTable lookupTable2=this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(113128), StringTable.Get(36391), StringTable.Get(11227));
 		}
 		if(this.DataSet.Tables.IndexOf(StringTable.Get(752)) < 0)
 		{
-		DataTable lookupTable3=this.GARRERIAMain.TableManager.LoadLookupTable(DataSet, StringTable.Get(752), StringTable.Get(118007), StringTable.Get(11227));
+		DataTable lookupTable3=this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(752), StringTable.Get(118007), StringTable.Get(11227));
 		}
 		if(this.DataSet.Tables.IndexOf(StringTable.Get(113887)) < 0)
 		{
-		this.GARRERIAMain.TableManager.LoadLookupTable(DataSet, StringTable.Get(113887), StringTable.Get(121414), StringTable.Get(11227));
+		this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(113887), StringTable.Get(121414), StringTable.Get(11227));
 		}
 		if(this.DataSet.Tables.IndexOf(StringTable.Get(118964)) < 0)
 		{
-		DataTable lookupTable4=this.GARRERIAMain.TableManager.LoadLookupTable(DataSet, StringTable.Get(118964), StringTable.Get(123198), StringTable.Get(11227));
+		DataTable lookupTable4=this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(118964), StringTable.Get(123198), StringTable.Get(11227));
 		}
 
 		}

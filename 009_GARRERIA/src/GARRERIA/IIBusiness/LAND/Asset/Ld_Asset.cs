@@ -7,12 +7,8 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
-using GARRERIA.Base.Convertor;
 using GARRERIA.Tools;
-using GARRERIA.Tools.Ultils;
 using GARRERIA.Global;
-using GARRERIA.Tools.Security;
-using GARRERIA.Global.ExceptionClasses;
 using GARRERIA.IIBusiness.LAND.Dm;
 
 namespace GARRERIA.IIBusiness.LAND.Asset
@@ -59,26 +55,26 @@ namespace GARRERIA.IIBusiness.LAND.Asset
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, CurrFields.ID, DbType.Guid, true));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, CurrFields.NAME, DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, CurrFields.NAME_SHORT, DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, CurrFields.DESCRIPTION, DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, CurrFields.ORG_ID, DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, CurrFields.HISTORY_STATR, DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, CurrFields.GROUP_ID, DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, Lang.STATUS, DbType.Int32));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, CurrFields.CODE, DbType.String)); 
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, CurrFields.DM_CLASS_ASSET_ID, DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, Lang.PROVINCE_ID, DbType.Int32));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, CurrFields.OFFICE_ID, DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, CurrFields.ORG_CODE, DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, CurrFields.INSERT_DATE, DbType.DateTime));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, CurrFields.UPDATE_DATE, DbType.DateTime));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, CurrFields.USER_DEL, DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, CurrFields.USER_EDIT, DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, CurrFields.USAGE_STATUS, DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, CurrFields.ACCOUNTING_PERIOD, DbType.String));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.New(this.TableName, CurrFields.ORDER, DbType.Int32));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CurrFields.ID, DbType.Guid, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CurrFields.NAME, DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CurrFields.NAME_SHORT, DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CurrFields.DESCRIPTION, DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CurrFields.ORG_ID, DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CurrFields.HISTORY_STATR, DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CurrFields.GROUP_ID, DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Lang.STATUS, DbType.Int32));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CurrFields.CODE, DbType.String)); 
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CurrFields.DM_CLASS_ASSET_ID, DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, Lang.PROVINCE_ID, DbType.Int32));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CurrFields.OFFICE_ID, DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CurrFields.ORG_CODE, DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CurrFields.INSERT_DATE, DbType.DateTime));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CurrFields.UPDATE_DATE, DbType.DateTime));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CurrFields.USER_DEL, DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CurrFields.USER_EDIT, DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CurrFields.USAGE_STATUS, DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CurrFields.ACCOUNTING_PERIOD, DbType.String));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, CurrFields.ORDER, DbType.Int32));
             // ID is excluded from the default-value loop in AddNew.
             this.ExcludedFieldList = CurrFields.ID;
             
@@ -96,23 +92,23 @@ namespace GARRERIA.IIBusiness.LAND.Asset
             }
             if (this.DataSet.Tables.IndexOf(TableDm.DM_CLASS_ASSET) < 0)
             {
-                GARRERIAMain.TableManager.New(this.DataSet, TableDm.DM_CLASS_ASSET, CmTable.FAM_CLASS_ASSET, CurrFields.ORDER);
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableDm.DM_CLASS_ASSET, CmTable.FAM_CLASS_ASSET, CurrFields.ORDER);
             }
             if (this.DataSet.Tables.IndexOf(TableDm.DM_OBJECT_USING) < 0)
             {
-                GARRERIAMain.TableManager.New(this.DataSet, TableDm.DM_OBJECT_USING, CmTable.DM_ORGANIZATION, Fields.CODE);
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableDm.DM_OBJECT_USING, CmTable.DM_ORGANIZATION, Fields.CODE);
             }
             if (this.DataSet.Tables.IndexOf(TableDm.DM_OBJECT_MANAGEMENT) < 0)
             {
-                 GARRERIAMain.TableManager.New(this.DataSet, TableDm.DM_OBJECT_MANAGEMENT, CmTable.DM_MANAGEMENT_UNIT, CurrFields.ORGANIZATION_ORDER);
+                 GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableDm.DM_OBJECT_MANAGEMENT, CmTable.DM_MANAGEMENT_UNIT, CurrFields.ORGANIZATION_ORDER);
             }
             if (this.DataSet.Tables.IndexOf(TableDm.DM_ASSET_GROUP) < 0)
             {
-                GARRERIAMain.TableManager.New(this.DataSet, TableDm.DM_ASSET_GROUP, CmTable.FAM_CLASS_ASSET, Fields.CODE);
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableDm.DM_ASSET_GROUP, CmTable.FAM_CLASS_ASSET, Fields.CODE);
             }
             if (this.DataSet.Tables.IndexOf(TableDm.DM_ASSET_TYPE) < 0)
             {
-                GARRERIAMain.TableManager.New(this.DataSet, TableDm.DM_ASSET_TYPE, CmTable.FAM_ASSET_TYPE, Fields.CODE);
+                GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, TableDm.DM_ASSET_TYPE, CmTable.FAM_ASSET_TYPE, Fields.CODE);
             }
         }
 

@@ -39,7 +39,7 @@ FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTabl
 		{
 		if(this.DataSet.Tables.IndexOf(StringTable.Get(121605)) < 0)
 		{
-		DataTable contractTable=this.GARRERIAMain.TableManager.LoadLookupTable(DataSet, StringTable.Get(121605), StringTable.Get(125533), StringTable.Get(11227));
+		DataTable contractTable=this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(121605), StringTable.Get(125533), StringTable.Get(11227));
 		}
 
 		}		public override void LoadData ( )

@@ -22,8 +22,8 @@ namespace GARRERIA.IIBusiness.LAND.Dm
 			DataColumn Name=table.Columns.Add("ID",typeof(string));			
 			DataColumn Value=table.Columns.Add("NAME",typeof(string));						
 			
-				table.Rows.Add(new object[]{ inStock ,ftsmain.ResourceManager.Get(string.Concat("DM_LAND_STATUS.", inStock), "In stock")});
-				table.Rows.Add(new object[]{ outStock ,ftsmain.ResourceManager.Get(string.Concat("DM_LAND_STATUS.", outStock), "Out of stock")});
+				table.Rows.Add(new object[]{ inStock ,ftsmain.ResourceManager.GetLocalizedText(string.Concat("DM_LAND_STATUS.", inStock), "In stock")});
+				table.Rows.Add(new object[]{ outStock ,ftsmain.ResourceManager.GetLocalizedText(string.Concat("DM_LAND_STATUS.", outStock), "Out of stock")});
 				
 				table.AcceptChanges();
 			table.PrimaryKey=new DataColumn[]{table.Columns["ID"]};

@@ -31,41 +31,41 @@ namespace GARRERIA.IIBusiness.LAND.LandMis
 		{
              
 			FieldCollection=new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LANDID",DbType.Guid, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LANDCODE",DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "LANDNAME",DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "STATUS",DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PROVINCENAME",DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "AREA",DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RENTPRICE",DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "OWNERPRICE",DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PROJECTPRICE",DbType.Int32, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CUSTOMERNAME",DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "PURPOSE",DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DESCRIPTION",DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DONGIAONGAY",DbType.String, false));			
-            FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TUNGAY",DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "DENNGAY",DbType.Date, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NGUOIGIAO",DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "NGUOINHAN",DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ORGID",DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "QD", DbType.Boolean, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "TaxCode", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "owneradd", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "position", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "projectname", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ownername", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "rentalfee", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "apartmentnumber", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "leavedate", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "returndate", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ARNO", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "VATID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "CODE", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ISACUITY", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "RENTFEE", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "ID", DbType.String, false));
-			FieldCollection.Add(GARRERIAMain.FieldManager.CreateFieldInfo(TableName, "OWNERNAME_NEW", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LANDID",DbType.Guid, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LANDCODE",DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LANDNAME",DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS",DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PROVINCENAME",DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AREA",DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RENTPRICE",DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OWNERPRICE",DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PROJECTPRICE",DbType.Int32, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CUSTOMERNAME",DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PURPOSE",DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION",DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DONGIAONGAY",DbType.String, false));			
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TUNGAY",DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DENNGAY",DbType.Date, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NGUOIGIAO",DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NGUOINHAN",DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORGID",DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "QD", DbType.Boolean, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TaxCode", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "owneradd", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "position", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "projectname", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ownername", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "rentalfee", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "apartmentnumber", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "leavedate", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "returndate", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ARNO", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VATID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CODE", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ISACUITY", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "RENTFEE", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OWNERNAME_NEW", DbType.String, false));
             ExcludedFieldList="ISACUITY";
 			
 		}
@@ -78,19 +78,19 @@ namespace GARRERIA.IIBusiness.LAND.LandMis
 			}
 			if(DataSet.Tables.IndexOf("Company")<0)
 			{
-				DataTable dt=GARRERIAMain.TableManager.GetTableFromView(DataSet,"Company","DM_AllOrganization","DM");
+				DataTable dt=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Company","DM_AllOrganization","DM");
 			}
 			if(DataSet.Tables.IndexOf("Currency")<0)
 			{
-				DataTable dt=GARRERIAMain.TableManager.GetTableFromView(DataSet,"Currency","DM_Currency","DM");
+				DataTable dt=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Currency","DM_Currency","DM");
 			}
 			if(DataSet.Tables.IndexOf("Organization")<0)
 			{
-				DataTable dt=GARRERIAMain.TableManager.GetTableFromView(DataSet,"Organization","DM_AllOrganization","DM");
+				DataTable dt=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Organization","DM_AllOrganization","DM");
 			}
 			if(DataSet.Tables.IndexOf("User")<0)
 			{
-				DataTable dt=GARRERIAMain.TableManager.GetTableFromView(DataSet,"User","DM_AllUser","DM");
+				DataTable dt=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"User","DM_AllUser","DM");
 			}
 		}
 		
